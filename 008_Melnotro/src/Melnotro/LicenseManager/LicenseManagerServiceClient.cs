@@ -8,7 +8,7 @@ namespace Melnotro.LicenseManager
 /// </remarks>
 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global::Melnotro.LicenseManager.ILicenseManagerService>, global::Melnotro.LicenseManager.ILicenseManagerService {
+public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService>, global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService {
     /// <summary>Initializes a new instance of the <see cref="LicenseManagerServiceClient"/> class.</summary>
     public LicenseManagerServiceClient() {
     }
@@ -46,7 +46,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ValidateSessionResponse Melnotro.LicenseManager.ILicenseManagerService.ValidateSession(global::Melnotro.LicenseManager.ValidateSessionRequest request) {
+    global::LicenseManager.ValidateSessionResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ValidateSession(global::LicenseManager.ValidateSessionRequest request) {
         // Explicit implementations like this one are hidden from IntelliSense by the
         // EditorBrowsable attribute. Callers normally use the flattened overload below. Both reach
         // the same operation on the underlying channel.
@@ -61,13 +61,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns><c>true</c> if the session is valid, <c>false</c> otherwise.</returns>
     public bool ValidateSession(string APIVersion, string Handle, out string Message) {
-        global::Melnotro.LicenseManager.ValidateSessionRequest inValue = new global::Melnotro.LicenseManager.ValidateSessionRequest();
+        global::LicenseManager.ValidateSessionRequest inValue = new global::LicenseManager.ValidateSessionRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // The call goes through the explicit interface implementation above, so every synchronous
         // wrapper shares one path to the channel. If the call throws, it throws before any out
         // value is set, so callers never see a partial result.
-        global::Melnotro.LicenseManager.ValidateSessionResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ValidateSession(inValue);
+        global::LicenseManager.ValidateSessionResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ValidateSession(inValue);
         // The session check returns two separate things. The Message text comes back whether or
         // not the session is valid, so a non-empty message does not by itself mean failure.
         Message = retVal.Message;
@@ -77,7 +77,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ValidateSessionResponse> ValidateSessionAsync(global::Melnotro.LicenseManager.ValidateSessionRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.ValidateSessionResponse> ValidateSessionAsync(global::LicenseManager.ValidateSessionRequest request) {
         // The async form takes and returns the wrapped request and response types. There are no
         // out parameters, so the caller reads Message and the other outputs from the response
         // object once the task completes.
@@ -90,7 +90,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateLicenseObjectResponse Melnotro.LicenseManager.ILicenseManagerService.CreateLicenseObject(global::Melnotro.LicenseManager.CreateLicenseObjectRequest request) {
+    global::LicenseManager.CreateLicenseObjectResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateLicenseObject(global::LicenseManager.CreateLicenseObjectRequest request) {
         return base.Channel.CreateLicenseObject(request);
     }
     
@@ -103,13 +103,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="MethodResult">The method result.</param>
     /// <returns><c>true</c> if the operation succeeded, <c>false</c> otherwise.</returns>
     public bool CreateLicenseObject(string Handle, global::tempuri.org.TLicenseObject Product, out string ErrorMessage, out global::tempuri.org.CreateLicenseObjectResult MethodResult) {
-        global::Melnotro.LicenseManager.CreateLicenseObjectRequest inValue = new global::Melnotro.LicenseManager.CreateLicenseObjectRequest();
+        global::LicenseManager.CreateLicenseObjectRequest inValue = new global::LicenseManager.CreateLicenseObjectRequest();
         inValue.Handle = Handle;
         inValue.Product = Product;
         // Both ErrorMessage and MethodResult are copied from the response before the Success flag
         // is returned. A caller can therefore inspect MethodResult even when the method returns
         // false.
-        global::Melnotro.LicenseManager.CreateLicenseObjectResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateLicenseObject(inValue);
+        global::LicenseManager.CreateLicenseObjectResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateLicenseObject(inValue);
         ErrorMessage = retVal.ErrorMessage;
         MethodResult = retVal.MethodResult;
         return retVal.Success;
@@ -118,7 +118,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateLicenseObjectResponse> CreateLicenseObjectAsync(global::Melnotro.LicenseManager.CreateLicenseObjectRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.CreateLicenseObjectResponse> CreateLicenseObjectAsync(global::LicenseManager.CreateLicenseObjectRequest request) {
         return base.Channel.CreateLicenseObjectAsync(request);
     }
     
@@ -128,7 +128,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.SafeLoginResponse Melnotro.LicenseManager.ILicenseManagerService.SafeLogin(global::Melnotro.LicenseManager.SafeLoginRequest request) {
+    global::LicenseManager.SafeLoginResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.SafeLogin(global::LicenseManager.SafeLoginRequest request) {
         return base.Channel.SafeLogin(request);
     }
     
@@ -141,12 +141,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Handle">The handle.</param>
     /// <returns><c>true</c> if the login succeeded, <c>false</c> otherwise.</returns>
     public bool SafeLogin(string Username, string Password, out string ErrorMessage, out string Handle) {
-        global::Melnotro.LicenseManager.SafeLoginRequest inValue = new global::Melnotro.LicenseManager.SafeLoginRequest();
+        global::LicenseManager.SafeLoginRequest inValue = new global::LicenseManager.SafeLoginRequest();
         inValue.Username = Username;
         inValue.Password = Password;
         // Handle is taken from the response whatever the value of Success. Callers should only use
         // it when the method returned true.
-        global::Melnotro.LicenseManager.SafeLoginResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).SafeLogin(inValue);
+        global::LicenseManager.SafeLoginResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).SafeLogin(inValue);
         ErrorMessage = retVal.ErrorMessage;
         Handle = retVal.Handle;
         return retVal.Success;
@@ -155,7 +155,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.SafeLoginResponse> SafeLoginAsync(global::Melnotro.LicenseManager.SafeLoginRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.SafeLoginResponse> SafeLoginAsync(global::LicenseManager.SafeLoginRequest request) {
         return base.Channel.SafeLoginAsync(request);
     }
     
@@ -165,7 +165,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateLicenseObjectsResponse Melnotro.LicenseManager.ILicenseManagerService.CreateLicenseObjects(global::Melnotro.LicenseManager.CreateLicenseObjectsRequest request) {
+    global::LicenseManager.CreateLicenseObjectsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateLicenseObjects(global::LicenseManager.CreateLicenseObjectsRequest request) {
         return base.Channel.CreateLicenseObjects(request);
     }
     
@@ -179,13 +179,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="MethodResults">The method results.</param>
     /// <returns><c>true</c> if the operation succeeded, <c>false</c> otherwise.</returns>
     public bool CreateLicenseObjects(string Handle, global::tempuri.org.MorfikListOfTLicenseObjectN9IXULyb Products, System.Nullable<bool> DoNotCreateGroupAdmin, out string ErrorMessage, out global::tempuri.org.CreateLicenseObjectResultList MethodResults) {
-        global::Melnotro.LicenseManager.CreateLicenseObjectsRequest inValue = new global::Melnotro.LicenseManager.CreateLicenseObjectsRequest();
+        global::LicenseManager.CreateLicenseObjectsRequest inValue = new global::LicenseManager.CreateLicenseObjectsRequest();
         inValue.Handle = Handle;
         inValue.Products = Products;
         // DoNotCreateGroupAdmin is nullable and is passed through unchanged. Null is sent as null,
         // not as false, so the service decides the default.
         inValue.DoNotCreateGroupAdmin = DoNotCreateGroupAdmin;
-        global::Melnotro.LicenseManager.CreateLicenseObjectsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateLicenseObjects(inValue);
+        global::LicenseManager.CreateLicenseObjectsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateLicenseObjects(inValue);
         ErrorMessage = retVal.ErrorMessage;
         // MethodResults is a list result that can hold an outcome per product. The single Success
         // flag returned below does not replace checking it.
@@ -196,7 +196,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateLicenseObjectsResponse> CreateLicenseObjectsAsync(global::Melnotro.LicenseManager.CreateLicenseObjectsRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.CreateLicenseObjectsResponse> CreateLicenseObjectsAsync(global::LicenseManager.CreateLicenseObjectsRequest request) {
         return base.Channel.CreateLicenseObjectsAsync(request);
     }
     
@@ -206,7 +206,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateLicense(global::Melnotro.LicenseManager.UpdateLicenseRequest request) {
+    global::LicenseManager.UpdateLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateLicense(global::LicenseManager.UpdateLicenseRequest request) {
         return base.Channel.UpdateLicense(request);
     }
     
@@ -218,10 +218,10 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="ErrorMessage">The error message.</param>
     /// <returns><c>true</c> if the operation succeeded, <c>false</c> otherwise.</returns>
     public bool UpdateLicense(string Handle, string LicenseGUID, out string ErrorMessage) {
-        global::Melnotro.LicenseManager.UpdateLicenseRequest inValue = new global::Melnotro.LicenseManager.UpdateLicenseRequest();
+        global::LicenseManager.UpdateLicenseRequest inValue = new global::LicenseManager.UpdateLicenseRequest();
         inValue.Handle = Handle;
         inValue.LicenseGUID = LicenseGUID;
-        global::Melnotro.LicenseManager.UpdateLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateLicense(inValue);
+        global::LicenseManager.UpdateLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateLicense(inValue);
         ErrorMessage = retVal.ErrorMessage;
         return retVal.Success;
     }
@@ -229,7 +229,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateLicenseResponse> UpdateLicenseAsync(global::Melnotro.LicenseManager.UpdateLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.UpdateLicenseResponse> UpdateLicenseAsync(global::LicenseManager.UpdateLicenseRequest request) {
         return base.Channel.UpdateLicenseAsync(request);
     }
     
@@ -239,7 +239,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LoginResponse Melnotro.LicenseManager.ILicenseManagerService.Login(global::Melnotro.LicenseManager.LoginRequest request) {
+    global::LicenseManager.LoginResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.Login(global::LicenseManager.LoginRequest request) {
         return base.Channel.Login(request);
     }
     
@@ -254,7 +254,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The login result.</returns>
     public global::tempuri.org.Result_Login Login(string APIVersion, string Username, string Password, string Identity, global::tempuri.org.LoginOptions LoginOptions, out string Message) {
-        global::Melnotro.LicenseManager.LoginRequest inValue = new global::Melnotro.LicenseManager.LoginRequest();
+        global::LicenseManager.LoginRequest inValue = new global::LicenseManager.LoginRequest();
         inValue.APIVersion = APIVersion;
         inValue.Username = Username;
         inValue.Password = Password;
@@ -262,7 +262,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.LoginOptions = LoginOptions;
         // Login takes Identity and LoginOptions in addition to the credentials. It returns a
         // Result_Login object rather than a flag, so success has to be read from that object.
-        global::Melnotro.LicenseManager.LoginResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).Login(inValue);
+        global::LicenseManager.LoginResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).Login(inValue);
         Message = retVal.Message;
         return retVal.LoginResult;
     }
@@ -270,7 +270,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LoginResponse> LoginAsync(global::Melnotro.LicenseManager.LoginRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.LoginResponse> LoginAsync(global::LicenseManager.LoginRequest request) {
         return base.Channel.LoginAsync(request);
     }
     
@@ -280,7 +280,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LoginBySessionResponse Melnotro.LicenseManager.ILicenseManagerService.LoginBySession(global::Melnotro.LicenseManager.LoginBySessionRequest request) {
+    global::LicenseManager.LoginBySessionResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.LoginBySession(global::LicenseManager.LoginBySessionRequest request) {
         return base.Channel.LoginBySession(request);
     }
     
@@ -293,13 +293,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The login result.</returns>
     public global::tempuri.org.Result_Login LoginBySession(string APIVersion, string SessionID, string Handle, out string Message) {
-        global::Melnotro.LicenseManager.LoginBySessionRequest inValue = new global::Melnotro.LicenseManager.LoginBySessionRequest();
+        global::LicenseManager.LoginBySessionRequest inValue = new global::LicenseManager.LoginBySessionRequest();
         inValue.APIVersion = APIVersion;
         inValue.SessionID = SessionID;
         inValue.Handle = Handle;
         // The session is identified by SessionID and an existing Handle together. Both values are
         // sent exactly as given.
-        global::Melnotro.LicenseManager.LoginBySessionResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).LoginBySession(inValue);
+        global::LicenseManager.LoginBySessionResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).LoginBySession(inValue);
         Message = retVal.Message;
         return retVal.LoginResult;
     }
@@ -307,7 +307,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LoginBySessionResponse> LoginBySessionAsync(global::Melnotro.LicenseManager.LoginBySessionRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.LoginBySessionResponse> LoginBySessionAsync(global::LicenseManager.LoginBySessionRequest request) {
         return base.Channel.LoginBySessionAsync(request);
     }
     
@@ -317,7 +317,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetAccountDetailsResponse Melnotro.LicenseManager.ILicenseManagerService.GetAccountDetails(global::Melnotro.LicenseManager.GetAccountDetailsRequest request) {
+    global::LicenseManager.GetAccountDetailsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetAccountDetails(global::LicenseManager.GetAccountDetailsRequest request) {
         return base.Channel.GetAccountDetails(request);
     }
     
@@ -330,11 +330,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The account details.</returns>
     public global::LicenseManager.Contracts.Data.Result_AccountDetails GetAccountDetails(string APIVersion, string Handle, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetAccountDetailsRequest inValue = new global::Melnotro.LicenseManager.GetAccountDetailsRequest();
+        global::LicenseManager.GetAccountDetailsRequest inValue = new global::LicenseManager.GetAccountDetailsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetAccountDetailsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetAccountDetails(inValue);
+        global::LicenseManager.GetAccountDetailsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetAccountDetails(inValue);
         Message = retVal.Message;
         return retVal.AccountDetails;
     }
@@ -342,7 +342,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetAccountDetailsResponse> GetAccountDetailsAsync(global::Melnotro.LicenseManager.GetAccountDetailsRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetAccountDetailsResponse> GetAccountDetailsAsync(global::LicenseManager.GetAccountDetailsRequest request) {
         return base.Channel.GetAccountDetailsAsync(request);
     }
     
@@ -352,7 +352,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContact(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
+    global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContact(global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContact(request);
     }
     
@@ -365,11 +365,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC available licenses}_ for contact.</returns>
     public global::tempuri.org.LIC_AvailableLicenseDetails GetLIC_AvailableLicenses_ForContact(string APIVersion, string Handle, string ProductLineGUID, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest inValue = new global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest();
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest inValue = new global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContact(inValue);
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContact(inValue);
         Message = retVal.Message;
         return retVal.LicenseAssignmentDetails;
     }
@@ -377,7 +377,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse> GetLIC_AvailableLicenses_ForContactAsync(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse> GetLIC_AvailableLicenses_ForContactAsync(global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContactAsync(request);
     }
     
@@ -387,7 +387,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContactAD16Plus(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
+    global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContactAD16Plus(global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContactAD16Plus(request);
     }
     
@@ -402,14 +402,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     public global::tempuri.org.LIC_AvailableLicenseDetails GetLIC_AvailableLicenses_ForContactAD16Plus(string APIVersion, string Handle, string ProductLineGUID, out string Message) {
         // This request type is shared with the non-AD16Plus method, so the fields set here must
         // match the ones that method sets.
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest inValue = new global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest();
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest inValue = new global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
         // The AD16Plus variant sends the same request type as GetLIC_AvailableLicenses_ForContact
         // but invokes a separate operation. The two calls share their request and response shapes,
         // so a change to those types affects both.
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContactAD16Plus(inValue);
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContactAD16Plus(inValue);
         Message = retVal.Message;
         return retVal.LicenseAssignmentDetails;
     }
@@ -417,7 +417,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactResponse> GetLIC_AvailableLicenses_ForContactAD16PlusAsync(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetLIC_AvailableLicenses_ForContactResponse> GetLIC_AvailableLicenses_ForContactAD16PlusAsync(global::LicenseManager.GetLIC_AvailableLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContactAD16PlusAsync(request);
     }
     
@@ -427,7 +427,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContactEx(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest request) {
+    global::LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailableLicenses_ForContactEx(global::LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContactEx(request);
     }
     
@@ -441,14 +441,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC available licenses}_ for contact_ ex.</returns>
     public global::tempuri.org.LIC_AvailableLicenseExDetails GetLIC_AvailableLicenses_ForContactEx(string APIVersion, string Handle, string ProductLineGUID, string FeatureFilter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest inValue = new global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest();
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest inValue = new global::LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
         // FeatureFilter is the only input beyond the ForContact call. The result is the Ex details
         // type, read from LicenseAssignmentExDetails.
         inValue.FeatureFilter = FeatureFilter;
-        global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContactEx(inValue);
+        global::LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableLicenses_ForContactEx(inValue);
         Message = retVal.Message;
         return retVal.LicenseAssignmentExDetails;
     }
@@ -456,7 +456,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse> GetLIC_AvailableLicenses_ForContactExAsync(global::Melnotro.LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetLIC_AvailableLicenses_ForContactExResponse> GetLIC_AvailableLicenses_ForContactExAsync(global::LicenseManager.GetLIC_AvailableLicenses_ForContactExRequest request) {
         return base.Channel.GetLIC_AvailableLicenses_ForContactExAsync(request);
     }
     
@@ -466,7 +466,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailableStandaloneLicenses_ForContact(global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest request) {
+    global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailableStandaloneLicenses_ForContact(global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableStandaloneLicenses_ForContact(request);
     }
     
@@ -480,13 +480,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC license details for standalone license}.Contact.</returns>
     public global::tempuri.org.LIC_LicenseDetails GetLIC_AvailableStandaloneLicenses_ForContact(string APIVersion, string Handle, string ProductLineGUID, string Version, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest inValue = new global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest();
+        global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest inValue = new global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
         // Version is sent as a string, unparsed, so its format is whatever the service expects.
         inValue.Version = Version;
-        global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableStandaloneLicenses_ForContact(inValue);
+        global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailableStandaloneLicenses_ForContact(inValue);
         Message = retVal.Message;
         return retVal.LicenseDetails;
     }
@@ -494,7 +494,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse> GetLIC_AvailableStandaloneLicenses_ForContactAsync(global::Melnotro.LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactResponse> GetLIC_AvailableStandaloneLicenses_ForContactAsync(global::LicenseManager.GetLIC_AvailableStandaloneLicenses_ForContactRequest request) {
         return base.Channel.GetLIC_AvailableStandaloneLicenses_ForContactAsync(request);
     }
     
@@ -504,7 +504,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.EnableDisableProfileResponce Melnotro.LicenseManager.ILicenseManagerService.EnableDisableProfile(global::Melnotro.LicenseManager.EnableDisableProfileRequest request) {
+    global::LicenseManager.EnableDisableProfileResponce global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.EnableDisableProfile(global::LicenseManager.EnableDisableProfileRequest request) {
         return base.Channel.EnableDisableProfile(request);
     }
     
@@ -518,14 +518,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.PRT_Result EnableDisableProfile(string APIVersion, string Handle, string ContactGUID, bool Enabled, out string Message) {
-        global::Melnotro.LicenseManager.EnableDisableProfileRequest inValue = new global::Melnotro.LicenseManager.EnableDisableProfileRequest();
+        global::LicenseManager.EnableDisableProfileRequest inValue = new global::LicenseManager.EnableDisableProfileRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ContactGUID = ContactGUID;
         // Enabled is a plain bool, so this one call both enables and disables the profile
         // depending on its value.
         inValue.Enabled = Enabled;
-        global::Melnotro.LicenseManager.EnableDisableProfileResponce retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).EnableDisableProfile(inValue);
+        global::LicenseManager.EnableDisableProfileResponce retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).EnableDisableProfile(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -533,7 +533,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.EnableDisableProfileResponce> EnableDisableProfileAsync(global::Melnotro.LicenseManager.EnableDisableProfileRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.EnableDisableProfileResponce> EnableDisableProfileAsync(global::LicenseManager.EnableDisableProfileRequest request) {
         return base.Channel.EnableDisableProfileAsync(request);
     }
     
@@ -543,7 +543,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadResponce Melnotro.LicenseManager.ILicenseManagerService.GetPreferencesUrlForDownload(global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadRequest request) {
+    global::LicenseManager.GetPreferencesUrlForDownloadResponce global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetPreferencesUrlForDownload(global::LicenseManager.GetPreferencesUrlForDownloadRequest request) {
         return base.Channel.GetPreferencesUrlForDownload(request);
     }
     
@@ -557,11 +557,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns><c>true</c> if the hardware identifier matches, <c>false</c> otherwise.</returns>
     public bool GetPreferencesUrlForDownload(string APIVersion, string Handle, string HardwareIdentifier, out string PreferencesURL, out string Message) {
-        global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadRequest inValue = new global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadRequest();
+        global::LicenseManager.GetPreferencesUrlForDownloadRequest inValue = new global::LicenseManager.GetPreferencesUrlForDownloadRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.HardwareIdentifier = HardwareIdentifier;
-        global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadResponce retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetPreferencesUrlForDownload(inValue);
+        global::LicenseManager.GetPreferencesUrlForDownloadResponce retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetPreferencesUrlForDownload(inValue);
         // PreferencesURL is copied from the response even when IdentifierMatches is false. Callers
         // should check the return value before using the URL.
         PreferencesURL = retVal.PreferencesURL;
@@ -572,7 +572,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadResponce> GetPreferencesUrlForDownloadAsync(global::Melnotro.LicenseManager.GetPreferencesUrlForDownloadRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetPreferencesUrlForDownloadResponce> GetPreferencesUrlForDownloadAsync(global::LicenseManager.GetPreferencesUrlForDownloadRequest request) {
         return base.Channel.GetPreferencesUrlForDownloadAsync(request);
     }
     
@@ -582,7 +582,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetPreferencesUrlForUploadResponce Melnotro.LicenseManager.ILicenseManagerService.GetPreferencesUrlForUpload(global::Melnotro.LicenseManager.GetPreferencesUrlForUploadRequest request) {
+    global::LicenseManager.GetPreferencesUrlForUploadResponce global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetPreferencesUrlForUpload(global::LicenseManager.GetPreferencesUrlForUploadRequest request) {
         return base.Channel.GetPreferencesUrlForUpload(request);
     }
     
@@ -596,11 +596,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns><c>true</c> if the hardware identifier matches, <c>false</c> otherwise.</returns>
     public bool GetPreferencesUrlForUpload(string APIVersion, string Handle, string HardwareIdentifier, out string PreferencesURL, out string Message) {
-        global::Melnotro.LicenseManager.GetPreferencesUrlForUploadRequest inValue = new global::Melnotro.LicenseManager.GetPreferencesUrlForUploadRequest();
+        global::LicenseManager.GetPreferencesUrlForUploadRequest inValue = new global::LicenseManager.GetPreferencesUrlForUploadRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.HardwareIdentifier = HardwareIdentifier;
-        global::Melnotro.LicenseManager.GetPreferencesUrlForUploadResponce retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetPreferencesUrlForUpload(inValue);
+        global::LicenseManager.GetPreferencesUrlForUploadResponce retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetPreferencesUrlForUpload(inValue);
         // The upload variant mirrors the download one. The returned flag reports whether the
         // hardware identifier matched, not whether the URL exists.
         PreferencesURL = retVal.PreferencesURL;
@@ -611,7 +611,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetPreferencesUrlForUploadResponce> GetPreferencesUrlForUploadAsync(global::Melnotro.LicenseManager.GetPreferencesUrlForUploadRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.GetPreferencesUrlForUploadResponce> GetPreferencesUrlForUploadAsync(global::LicenseManager.GetPreferencesUrlForUploadRequest request) {
         return base.Channel.GetPreferencesUrlForUploadAsync(request);
     }
     
@@ -621,7 +621,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ResetPasswordResponse Melnotro.LicenseManager.ILicenseManagerService.ResetPassword(global::Melnotro.LicenseManager.ResetPasswordRequest request) {
+    global::LicenseManager.ResetPasswordResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ResetPassword(global::LicenseManager.ResetPasswordRequest request) {
         return base.Channel.ResetPassword(request);
     }
     
@@ -634,12 +634,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The reset password result.</returns>
     public global::tempuri.org.ResetPasswordResult ResetPassword(string APIVersion, string Username, string SpaceId, out string Message) {
-        global::Melnotro.LicenseManager.ResetPasswordRequest inValue = new global::Melnotro.LicenseManager.ResetPasswordRequest();
+        global::LicenseManager.ResetPasswordRequest inValue = new global::LicenseManager.ResetPasswordRequest();
         inValue.APIVersion = APIVersion;
         inValue.Username = Username;
         // This call carries no Handle, only Username and SpaceId, so it can run before sign-in.
         inValue.SpaceId = SpaceId;
-        global::Melnotro.LicenseManager.ResetPasswordResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ResetPassword(inValue);
+        global::LicenseManager.ResetPasswordResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ResetPassword(inValue);
         Message = retVal.Message;
         return retVal.ResetResult;
     }
@@ -647,7 +647,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ResetPasswordResponse> ResetPasswordAsync(global::Melnotro.LicenseManager.ResetPasswordRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.ResetPasswordResponse> ResetPasswordAsync(global::LicenseManager.ResetPasswordRequest request) {
         return base.Channel.ResetPasswordAsync(request);
     }
     
@@ -657,7 +657,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceResponse Melnotro.LicenseManager.ILicenseManagerService.GetLicenseLinkedToBoardInstance(global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceRequest request) {
+    global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLicenseLinkedToBoardInstance(global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceRequest request) {
         return base.Channel.GetLicenseLinkedToBoardInstance(request);
     }
     
@@ -669,11 +669,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The license linked to a board.</returns>
     public global::tempuri.org.LicenseLinkedToBoard GetLicenseLinkedToBoardInstance(string APIVersion, string BoardUniqueId, out string Message) {
-        global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceRequest inValue = new global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceRequest();
+        global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceRequest inValue = new global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceRequest();
         inValue.APIVersion = APIVersion;
         inValue.BoardUniqueId = BoardUniqueId;
         // The board lookup also carries no Handle. Only the API version and the board id are sent.
-        global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLicenseLinkedToBoardInstance(inValue);
+        global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLicenseLinkedToBoardInstance(inValue);
         Message = retVal.Message;
         return retVal.LicenseLinkedToBoard;
     }
@@ -681,7 +681,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceResponse> GetLicenseLinkedToBoardInstanceAsync(global::Melnotro.LicenseManager.GetLicenseLinkedToBoardInstanceRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceResponse> GetLicenseLinkedToBoardInstanceAsync(global::LicenseManager.Contracts.Data.GetLicenseLinkedToBoardInstanceRequest request) {
         return base.Channel.GetLicenseLinkedToBoardInstanceAsync(request);
     }
     
@@ -691,7 +691,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceResponse Melnotro.LicenseManager.ILicenseManagerService.CreateLicenseLinkedToBoardInstance(global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceRequest request) {
+    global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateLicenseLinkedToBoardInstance(global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceRequest request) {
         return base.Channel.CreateLicenseLinkedToBoardInstance(request);
     }
     
@@ -706,12 +706,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC license.</returns>
     public global::tempuri.org.LIC_License CreateLicenseLinkedToBoardInstance(string APIVersion, string Handle, string ProductLineGUID, string BoardUniqueId, out bool Success, out string Message) {
-        global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceRequest inValue = new global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceRequest();
+        global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceRequest inValue = new global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
         inValue.BoardUniqueId = BoardUniqueId;
-        global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateLicenseLinkedToBoardInstance(inValue);
+        global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateLicenseLinkedToBoardInstance(inValue);
         // Success is an out value here and the License object is the return value. The License can
         // therefore be returned alongside Success == false, and callers must check the flag.
         Success = retVal.Success;
@@ -722,7 +722,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceResponse> CreateLicenseLinkedToBoardInstanceAsync(global::Melnotro.LicenseManager.CreateLicenseLinkedToBoardInstanceRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceResponse> CreateLicenseLinkedToBoardInstanceAsync(global::LicenseManager.Contracts.Data.CreateLicenseLinkedToBoardInstanceRequest request) {
         return base.Channel.CreateLicenseLinkedToBoardInstanceAsync(request);
     }
     
@@ -732,7 +732,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardResponse Melnotro.LicenseManager.ILicenseManagerService.LeaseOnDemandLicenseLinkedToBoard(global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardRequest request) {
+    global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.LeaseOnDemandLicenseLinkedToBoard(global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardRequest request) {
         return base.Channel.LeaseOnDemandLicenseLinkedToBoard(request);
     }
     
@@ -750,7 +750,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The leased license.</returns>
     public global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeaseOnDemandLicenseLinkedToBoard(string APIVersion, string Handle, string ProductLineGUID, string LicenseGUID, string Version, string NodeDetails, System.DateTime LeaseDuration, string LeaseKind, out string Message) {
-        global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardRequest inValue = new global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardRequest();
+        global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardRequest inValue = new global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
@@ -763,7 +763,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.LeaseDuration = LeaseDuration;
         // LeaseKind is a free string sent as given. No validation happens on this side.
         inValue.LeaseKind = LeaseKind;
-        global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).LeaseOnDemandLicenseLinkedToBoard(inValue);
+        global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).LeaseOnDemandLicenseLinkedToBoard(inValue);
         Message = retVal.Message;
         return retVal.LeasedLicense;
     }
@@ -771,7 +771,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardResponse> LeaseOnDemandLicenseLinkedToBoardAsync(global::Melnotro.LicenseManager.LeaseOnDemandLicenseLinkedToBoardRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardResponse> LeaseOnDemandLicenseLinkedToBoardAsync(global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseLinkedToBoardRequest request) {
         return base.Channel.LeaseOnDemandLicenseLinkedToBoardAsync(request);
     }
     
@@ -781,7 +781,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetExchangeRatesResponse Melnotro.LicenseManager.ILicenseManagerService.GetExchangeRates(global::Melnotro.LicenseManager.GetExchangeRatesRequest request) {
+    global::LicenseManager.Contracts.Data.GetExchangeRatesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetExchangeRates(global::LicenseManager.Contracts.Data.GetExchangeRatesRequest request) {
         return base.Channel.GetExchangeRates(request);
     }
     
@@ -793,10 +793,10 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The exchange rates}.</returns>
     public global::tempuri.org.GetExchangeRatesResult GetExchangeRates(string APIVersion, string Handle, out string Message) {
-        global::Melnotro.LicenseManager.GetExchangeRatesRequest inValue = new global::Melnotro.LicenseManager.GetExchangeRatesRequest();
+        global::LicenseManager.Contracts.Data.GetExchangeRatesRequest inValue = new global::LicenseManager.Contracts.Data.GetExchangeRatesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
-        global::Melnotro.LicenseManager.GetExchangeRatesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetExchangeRates(inValue);
+        global::LicenseManager.Contracts.Data.GetExchangeRatesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetExchangeRates(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -804,7 +804,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetExchangeRatesResponse> GetExchangeRatesAsync(global::Melnotro.LicenseManager.GetExchangeRatesRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetExchangeRatesResponse> GetExchangeRatesAsync(global::LicenseManager.Contracts.Data.GetExchangeRatesRequest request) {
         return base.Channel.GetExchangeRatesAsync(request);
     }
     
@@ -814,7 +814,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetPRT_ContactDetailsResponse Melnotro.LicenseManager.ILicenseManagerService.GetPRT_ContactDetails(global::Melnotro.LicenseManager.GetPRT_ContactDetailsRequest request) {
+    global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetPRT_ContactDetails(global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsRequest request) {
         return base.Channel.GetPRT_ContactDetails(request);
     }
     
@@ -827,11 +827,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ contact details.</returns>
     public global::LicenseManager.Contracts.Data.Result_ContactDetails GetPRT_ContactDetails(string APIVersion, string Handle, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetPRT_ContactDetailsRequest inValue = new global::Melnotro.LicenseManager.GetPRT_ContactDetailsRequest();
+        global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsRequest inValue = new global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetPRT_ContactDetailsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetPRT_ContactDetails(inValue);
+        global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetPRT_ContactDetails(inValue);
         Message = retVal.Message;
         return retVal.ContactDetails;
     }
@@ -839,7 +839,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetPRT_ContactDetailsResponse> GetPRT_ContactDetailsAsync(global::Melnotro.LicenseManager.GetPRT_ContactDetailsRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsResponse> GetPRT_ContactDetailsAsync(global::LicenseManager.Contracts.Data.GetPRT_ContactDetailsRequest request) {
         return base.Channel.GetPRT_ContactDetailsAsync(request);
     }
     
@@ -849,7 +849,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlResponse Melnotro.LicenseManager.ILicenseManagerService.GetPRT_GlobalServiceUrl(global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlRequest request) {
+    global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetPRT_GlobalServiceUrl(global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlRequest request) {
         return base.Channel.GetPRT_GlobalServiceUrl(request);
     }
     
@@ -862,11 +862,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The global service URL.</returns>
     public string GetPRT_GlobalServiceUrl(string APIVersion, string Handle, string ServiceName, out string Message) {
-        global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlRequest inValue = new global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlRequest();
+        global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlRequest inValue = new global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ServiceName = ServiceName;
-        global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetPRT_GlobalServiceUrl(inValue);
+        global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetPRT_GlobalServiceUrl(inValue);
         Message = retVal.Message;
         return retVal.ServiceURL;
     }
@@ -874,7 +874,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlResponse> GetPRT_GlobalServiceUrlAsync(global::Melnotro.LicenseManager.GetPRT_GlobalServiceUrlRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlResponse> GetPRT_GlobalServiceUrlAsync(global::LicenseManager.Contracts.Data.GetPRT_GlobalServiceUrlRequest request) {
         return base.Channel.GetPRT_GlobalServiceUrlAsync(request);
     }
     
@@ -884,7 +884,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenseAssignment(global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentRequest request) {
+    global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenseAssignment(global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenseAssignment(request);
     }
     
@@ -898,11 +898,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC active leases for license assignment}.</returns>
     public global::tempuri.org.LIC_LicenseLeaseCertificateDetails GetLIC_ActiveLeasesForLicenseAssignment(string APIVersion, string Handle, string LicenseAssignmentGUIDIn, out string LicenseAssignmentGUIDOut, out string Message) {
-        global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentRequest inValue = new global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentRequest();
+        global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentRequest inValue = new global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseAssignmentGUIDIn = LicenseAssignmentGUIDIn;
-        global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenseAssignment(inValue);
+        global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenseAssignment(inValue);
         // The service echoes the assignment GUID back in LicenseAssignmentGUIDOut. The In and Out
         // values are separate fields and need not be equal.
         LicenseAssignmentGUIDOut = retVal.LicenseAssignmentGUIDOut;
@@ -913,7 +913,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentResponse> GetLIC_ActiveLeasesForLicenseAssignmentAsync(global::Melnotro.LicenseManager.GetActiveLeasesForLicenseAssignmentRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentResponse> GetLIC_ActiveLeasesForLicenseAssignmentAsync(global::LicenseManager.Contracts.Data.GetActiveLeasesForLicenseAssignmentRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenseAssignmentAsync(request);
     }
     
@@ -923,7 +923,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenseAssignments(global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsRequest request) {
+    global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenseAssignments(global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenseAssignments(request);
     }
     
@@ -936,13 +936,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC active leases for license assignments}.</returns>
     public global::tempuri.org.LIC_LicenseLeaseCertificateDetails GetLIC_ActiveLeasesForLicenseAssignments(string APIVersion, string Handle, global::tempuri.org.MorfikListOfstring LicenseAssignmentGUIDS, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsRequest();
+        global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsRequest inValue = new global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // A list of assignment GUIDs is sent in one request and answered with one combined
         // certificate-details result.
         inValue.LicenseAssignmentGUIDS = LicenseAssignmentGUIDS;
-        global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenseAssignments(inValue);
+        global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenseAssignments(inValue);
         Message = retVal.Message;
         return retVal.LeaseCertificates;
     }
@@ -950,7 +950,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsResponse> GetLIC_ActiveLeasesForLicenseAssignmentsAsync(global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicenseAssignmentsRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsResponse> GetLIC_ActiveLeasesForLicenseAssignmentsAsync(global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicenseAssignmentsRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenseAssignmentsAsync(request);
     }
     
@@ -960,7 +960,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLeasesForLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicense(global::Melnotro.LicenseManager.GetLeasesForLicenseRequest request) {
+    global::LicenseManager.Contracts.Data.GetLeasesForLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicense(global::LicenseManager.Contracts.Data.GetLeasesForLicenseRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicense(request);
     }
     
@@ -974,11 +974,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC active leases for license}.</returns>
     public global::tempuri.org.LIC_LicenseLeaseCertificateDetails GetLIC_ActiveLeasesForLicense(string APIVersion, string Handle, string LicenseGUIDIn, out string LicenseGUIDOut, out string Message) {
-        global::Melnotro.LicenseManager.GetLeasesForLicenseRequest inValue = new global::Melnotro.LicenseManager.GetLeasesForLicenseRequest();
+        global::LicenseManager.Contracts.Data.GetLeasesForLicenseRequest inValue = new global::LicenseManager.Contracts.Data.GetLeasesForLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseGUIDIn = LicenseGUIDIn;
-        global::Melnotro.LicenseManager.GetLeasesForLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicense(inValue);
+        global::LicenseManager.Contracts.Data.GetLeasesForLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicense(inValue);
         // As with the assignment variant, the license GUID comes back in a separate Out field.
         LicenseGUIDOut = retVal.LicenseGUIDOut;
         Message = retVal.Message;
@@ -988,7 +988,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLeasesForLicenseResponse> GetLIC_ActiveLeasesForLicenseAsync(global::Melnotro.LicenseManager.GetLeasesForLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetLeasesForLicenseResponse> GetLIC_ActiveLeasesForLicenseAsync(global::LicenseManager.Contracts.Data.GetLeasesForLicenseRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenseAsync(request);
     }
     
@@ -998,7 +998,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenses(global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesRequest request) {
+    global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ActiveLeasesForLicenses(global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicenses(request);
     }
     
@@ -1011,11 +1011,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC active leases for licenses}.</returns>
     public global::tempuri.org.LIC_LicenseLeaseCertificateDetails GetLIC_ActiveLeasesForLicenses(string APIVersion, string Handle, global::tempuri.org.MorfikListOfstring LicenseGUIDs, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesRequest();
+        global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesRequest inValue = new global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseGUIDs = LicenseGUIDs;
-        global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenses(inValue);
+        global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ActiveLeasesForLicenses(inValue);
         Message = retVal.Message;
         return retVal.LeaseCertificates;
     }
@@ -1023,7 +1023,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesResponse> GetLIC_ActiveLeasesForLicensesAsync(global::Melnotro.LicenseManager.GetLIC_ActiveLeasesForLicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesResponse> GetLIC_ActiveLeasesForLicensesAsync(global::LicenseManager.Contracts.Data.GetLIC_ActiveLeasesForLicensesRequest request) {
         return base.Channel.GetLIC_ActiveLeasesForLicensesAsync(request);
     }
     
@@ -1033,7 +1033,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LeaseOnDemandLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.LeaseOnDemandLicense(global::Melnotro.LicenseManager.LeaseOnDemandLicenseRequest request) {
+    global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.LeaseOnDemandLicense(global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseRequest request) {
         return base.Channel.LeaseOnDemandLicense(request);
     }
     
@@ -1052,7 +1052,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC leased licence on demand}.</returns>
     public global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeaseOnDemandLicense(string APIVersion, string Handle, string ProductLineGUID, string LicenseAssignmentGUID, string Version, bool Borrowed, string NodeDetails, System.DateTime LeaseDuration, string LeaseKind, out string Message) {
-        global::Melnotro.LicenseManager.LeaseOnDemandLicenseRequest inValue = new global::Melnotro.LicenseManager.LeaseOnDemandLicenseRequest();
+        global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseRequest inValue = new global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
@@ -1065,7 +1065,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // Same DateTime-typed lease duration as the board-linked lease, sent unchanged.
         inValue.LeaseDuration = LeaseDuration;
         inValue.LeaseKind = LeaseKind;
-        global::Melnotro.LicenseManager.LeaseOnDemandLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).LeaseOnDemandLicense(inValue);
+        global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).LeaseOnDemandLicense(inValue);
         Message = retVal.Message;
         return retVal.LeasedLicense;
     }
@@ -1073,7 +1073,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LeaseOnDemandLicenseResponse> LeaseOnDemandLicenseAsync(global::Melnotro.LicenseManager.LeaseOnDemandLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseResponse> LeaseOnDemandLicenseAsync(global::LicenseManager.Contracts.Data.LeaseOnDemandLicenseRequest request) {
         return base.Channel.LeaseOnDemandLicenseAsync(request);
     }
     
@@ -1083,7 +1083,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ReturnLeaseResponse Melnotro.LicenseManager.ILicenseManagerService.ReturnLease(global::Melnotro.LicenseManager.ReturnLeaseRequest request) {
+    global::LicenseManager.Contracts.Data.ReturnLeaseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ReturnLease(global::LicenseManager.Contracts.Data.ReturnLeaseRequest request) {
         return base.Channel.ReturnLease(request);
     }
     
@@ -1097,14 +1097,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.PRT_Result ReturnLease(string APIVersion, string Handle, string LicenseAssignmentGUID, string NodeDetails, out string Message) {
-        global::Melnotro.LicenseManager.ReturnLeaseRequest inValue = new global::Melnotro.LicenseManager.ReturnLeaseRequest();
+        global::LicenseManager.Contracts.Data.ReturnLeaseRequest inValue = new global::LicenseManager.Contracts.Data.ReturnLeaseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseAssignmentGUID = LicenseAssignmentGUID;
         // The lease is returned for a specific assignment and node. NodeDetails identifies which
         // node's lease is meant.
         inValue.NodeDetails = NodeDetails;
-        global::Melnotro.LicenseManager.ReturnLeaseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ReturnLease(inValue);
+        global::LicenseManager.Contracts.Data.ReturnLeaseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ReturnLease(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1112,7 +1112,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ReturnLeaseResponse> ReturnLeaseAsync(global::Melnotro.LicenseManager.ReturnLeaseRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.ReturnLeaseResponse> ReturnLeaseAsync(global::LicenseManager.Contracts.Data.ReturnLeaseRequest request) {
         return base.Channel.ReturnLeaseAsync(request);
     }
     
@@ -1122,7 +1122,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ForceReturnLeaseResponse Melnotro.LicenseManager.ILicenseManagerService.ForceReturnLease(global::Melnotro.LicenseManager.ForceReturnLeaseRequest request) {
+    global::LicenseManager.Contracts.Data.ForceReturnLeaseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ForceReturnLease(global::LicenseManager.Contracts.Data.ForceReturnLeaseRequest request) {
         return base.Channel.ForceReturnLease(request);
     }
     
@@ -1136,14 +1136,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.PRT_Result ForceReturnLease(string APIVersion, string Handle, string LeaseCertificateGUID, string ReleaseComment, out string Message) {
-        global::Melnotro.LicenseManager.ForceReturnLeaseRequest inValue = new global::Melnotro.LicenseManager.ForceReturnLeaseRequest();
+        global::LicenseManager.Contracts.Data.ForceReturnLeaseRequest inValue = new global::LicenseManager.Contracts.Data.ForceReturnLeaseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // The force return works on a lease certificate GUID rather than an assignment GUID.
         // ReleaseComment travels with it.
         inValue.LeaseCertificateGUID = LeaseCertificateGUID;
         inValue.ReleaseComment = ReleaseComment;
-        global::Melnotro.LicenseManager.ForceReturnLeaseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ForceReturnLease(inValue);
+        global::LicenseManager.Contracts.Data.ForceReturnLeaseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ForceReturnLease(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1151,7 +1151,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ForceReturnLeaseResponse> ForceReturnLeaseAsync(global::Melnotro.LicenseManager.ForceReturnLeaseRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.Contracts.Data.ForceReturnLeaseResponse> ForceReturnLeaseAsync(global::LicenseManager.Contracts.Data.ForceReturnLeaseRequest request) {
         return base.Channel.ForceReturnLeaseAsync(request);
     }
     
@@ -1161,7 +1161,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ActivateStandaloneLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.ActivateStandaloneLicense(global::Melnotro.LicenseManager.ActivateStandaloneLicenseRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ActivateStandaloneLicense(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseRequest request) {
         return base.Channel.ActivateStandaloneLicense(request);
     }
     
@@ -1178,7 +1178,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The leased license.</returns>
     public global::tempuri.org.LIC_LeasedLicense ActivateStandaloneLicense(string APIVersion, string Handle, string ProductLineGUID, string LicenseGUID, string Version, string ActivatingSoftware, string NodeDetails, out string Message) {
-        global::Melnotro.LicenseManager.ActivateStandaloneLicenseRequest inValue = new global::Melnotro.LicenseManager.ActivateStandaloneLicenseRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ProductLineGUID = ProductLineGUID;
@@ -1188,7 +1188,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // not the on-demand lease type.
         inValue.ActivatingSoftware = ActivatingSoftware;
         inValue.NodeDetails = NodeDetails;
-        global::Melnotro.LicenseManager.ActivateStandaloneLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ActivateStandaloneLicense(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ActivateStandaloneLicense(inValue);
         Message = retVal.Message;
         return retVal.LeasedLicense;
     }
@@ -1196,7 +1196,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ActivateStandaloneLicenseResponse> ActivateStandaloneLicenseAsync(global::Melnotro.LicenseManager.ActivateStandaloneLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseResponse> ActivateStandaloneLicenseAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ActivateStandaloneLicenseRequest request) {
         return base.Channel.ActivateStandaloneLicenseAsync(request);
     }
     
@@ -1206,7 +1206,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ValidateLicenseLeaseResponse Melnotro.LicenseManager.ILicenseManagerService.ValidateLicenseLease(global::Melnotro.LicenseManager.ValidateLicenseLeaseRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ValidateLicenseLease(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseRequest request) {
         return base.Channel.ValidateLicenseLease(request);
     }
     
@@ -1225,7 +1225,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns><c>true</c> if the seat count is still exceeded, <c>false</c> otherwise.</returns>
     public bool ValidateLicenseLease(string APIVersion, string Handle, string LicenseAssignmentGUID, string NodeDetails, bool SeatCountWasExceeded, out bool ForceReleaseSeat, out bool ReacquireSeat, out string ForceReleasedByName, out string ForceReleasedComment, out string Message) {
-        global::Melnotro.LicenseManager.ValidateLicenseLeaseRequest inValue = new global::Melnotro.LicenseManager.ValidateLicenseLeaseRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseAssignmentGUID = LicenseAssignmentGUID;
@@ -1234,7 +1234,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // view of whether the count is still exceeded, so callers typically feed this result back
         // in on the next check.
         inValue.SeatCountWasExceeded = SeatCountWasExceeded;
-        global::Melnotro.LicenseManager.ValidateLicenseLeaseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ValidateLicenseLease(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ValidateLicenseLease(inValue);
         // All four seat outputs are copied before the return. When ForceReleaseSeat is set,
         // ForceReleasedByName and ForceReleasedComment describe that release.
         ForceReleaseSeat = retVal.ForceReleaseSeat;
@@ -1248,7 +1248,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ValidateLicenseLeaseResponse> ValidateLicenseLeaseAsync(global::Melnotro.LicenseManager.ValidateLicenseLeaseRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseResponse> ValidateLicenseLeaseAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.ValidateLicenseLeaseRequest request) {
         return base.Channel.ValidateLicenseLeaseAsync(request);
     }
     
@@ -1258,7 +1258,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetAuthenticationModeResponse Melnotro.LicenseManager.ILicenseManagerService.GetAuthenticationMode(global::Melnotro.LicenseManager.GetAuthenticationModeRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetAuthenticationMode(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest request) {
         return base.Channel.GetAuthenticationMode(request);
     }
     
@@ -1269,8 +1269,8 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     public string GetAuthenticationMode() {
         // The request has no fields, so an empty request object is sent. This call needs neither a
         // handle nor an API version.
-        global::Melnotro.LicenseManager.GetAuthenticationModeRequest inValue = new global::Melnotro.LicenseManager.GetAuthenticationModeRequest();
-        global::Melnotro.LicenseManager.GetAuthenticationModeResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetAuthenticationMode(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetAuthenticationMode(inValue);
         return retVal.AuthenticationMode;
     }
     
@@ -1278,7 +1278,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetAuthenticationModeResponse> Melnotro.LicenseManager.ILicenseManagerService.GetAuthenticationModeAsync(global::Melnotro.LicenseManager.GetAuthenticationModeRequest request) {
+    global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeResponse> global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetAuthenticationModeAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest request) {
         return base.Channel.GetAuthenticationModeAsync(request);
     }
     
@@ -1286,11 +1286,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// Gets the authentication mode async.
     /// </summary>
     /// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetAuthenticationModeResponse> GetAuthenticationModeAsync() {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeResponse> GetAuthenticationModeAsync() {
         // The parameterless async form builds the same empty request and routes through the
         // explicit interface method.
-        global::Melnotro.LicenseManager.GetAuthenticationModeRequest inValue = new global::Melnotro.LicenseManager.GetAuthenticationModeRequest();
-        return ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetAuthenticationModeAsync(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetAuthenticationModeRequest();
+        return ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetAuthenticationModeAsync(inValue);
     }
     
     /// <remarks/>
@@ -1299,7 +1299,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LoginResponse Melnotro.LicenseManager.ILicenseManagerService.SimpleLogin(global::Melnotro.LicenseManager.LoginRequest request) {
+    global::LicenseManager.LoginResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.SimpleLogin(global::LicenseManager.LoginRequest request) {
         return base.Channel.SimpleLogin(request);
     }
     
@@ -1316,7 +1316,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     public global::tempuri.org.Result_Login SimpleLogin(string APIVersion, string Username, string Password, string Identity, global::tempuri.org.LoginOptions LoginOptions, out string Message) {
         // The request is filled exactly like Login's. Only the operation invoked on the next lines
         // differs.
-        global::Melnotro.LicenseManager.LoginRequest inValue = new global::Melnotro.LicenseManager.LoginRequest();
+        global::LicenseManager.LoginRequest inValue = new global::LicenseManager.LoginRequest();
         inValue.APIVersion = APIVersion;
         inValue.Username = Username;
         inValue.Password = Password;
@@ -1324,7 +1324,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.LoginOptions = LoginOptions;
         // SimpleLogin reuses the LoginRequest and LoginResponse types of Login but calls a
         // different service operation. Changing either message type affects both operations.
-        global::Melnotro.LicenseManager.LoginResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).SimpleLogin(inValue);
+        global::LicenseManager.LoginResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).SimpleLogin(inValue);
         Message = retVal.Message;
         return retVal.LoginResult;
     }
@@ -1332,7 +1332,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LoginResponse> SimpleLoginAsync(global::Melnotro.LicenseManager.LoginRequest request) {
+    public global::System.Threading.Tasks.Task<global::LicenseManager.LoginResponse> SimpleLoginAsync(global::LicenseManager.LoginRequest request) {
         return base.Channel.SimpleLoginAsync(request);
     }
     
@@ -1342,7 +1342,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLicenseDetailsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLicenseDetails(global::Melnotro.LicenseManager.GetLicenseDetailsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLicenseDetails(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsRequest request) {
         return base.Channel.GetLicenseDetails(request);
     }
     
@@ -1355,12 +1355,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The license details.</returns>
     public global::tempuri.org.LicenseDetails GetLicenseDetails(string APIVersion, string Handle, string Id, out string Message) {
-        global::Melnotro.LicenseManager.GetLicenseDetailsRequest inValue = new global::Melnotro.LicenseManager.GetLicenseDetailsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // Id is sent as a string without parsing.
         inValue.Id = Id;
-        global::Melnotro.LicenseManager.GetLicenseDetailsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLicenseDetails(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLicenseDetails(inValue);
         Message = retVal.Message;
         return retVal.LicenseDetails;
     }
@@ -1368,7 +1368,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLicenseDetailsResponse> GetLicenseDetailsAsync(global::Melnotro.LicenseManager.GetLicenseDetailsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsResponse> GetLicenseDetailsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLicenseDetailsRequest request) {
         return base.Channel.GetLicenseDetailsAsync(request);
     }
     
@@ -1378,7 +1378,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_LicenseDetailsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_LicenseDetails(global::Melnotro.LicenseManager.GetLIC_LicenseDetailsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_LicenseDetails(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsRequest request) {
         return base.Channel.GetLIC_LicenseDetails(request);
     }
     
@@ -1391,11 +1391,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The license details.</returns>
     public global::tempuri.org.LIC_LicenseDetails GetLIC_LicenseDetails(string APIVersion, string Handle, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_LicenseDetailsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_LicenseDetailsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_LicenseDetailsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseDetails(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseDetails(inValue);
         Message = retVal.Message;
         return retVal.LicenseDetails;
     }
@@ -1403,7 +1403,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_LicenseDetailsResponse> GetLIC_LicenseDetailsAsync(global::Melnotro.LicenseManager.GetLIC_LicenseDetailsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsResponse> GetLIC_LicenseDetailsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseDetailsRequest request) {
         return base.Channel.GetLIC_LicenseDetailsAsync(request);
     }
     
@@ -1413,7 +1413,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateLicense_NotificationContactResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateLicense_NotificationContact(global::Melnotro.LicenseManager.UpdateLicense_NotificationContactRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateLicense_NotificationContact(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactRequest request) {
         return base.Channel.UpdateLicense_NotificationContact(request);
     }
     
@@ -1427,12 +1427,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update result.</returns>
     public global::LicenseManager.Contracts.Data.Result_AddUpdate UpdateLicense_NotificationContact(string APIVersion, string Handle, string LicenseGUID, string ContactGUID, out string Message) {
-        global::Melnotro.LicenseManager.UpdateLicense_NotificationContactRequest inValue = new global::Melnotro.LicenseManager.UpdateLicense_NotificationContactRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseGUID = LicenseGUID;
         inValue.ContactGUID = ContactGUID;
-        global::Melnotro.LicenseManager.UpdateLicense_NotificationContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateLicense_NotificationContact(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateLicense_NotificationContact(inValue);
         // UpdateResult is a Result_AddUpdate object. Message may carry detail even when that
         // result reports success.
         Message = retVal.Message;
@@ -1442,7 +1442,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateLicense_NotificationContactResponse> UpdateLicense_NotificationContactAsync(global::Melnotro.LicenseManager.UpdateLicense_NotificationContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactResponse> UpdateLicense_NotificationContactAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLicense_NotificationContactRequest request) {
         return base.Channel.UpdateLicense_NotificationContactAsync(request);
     }
     
@@ -1452,7 +1452,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_LicenseUsagesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_LicenseUsages(global::Melnotro.LicenseManager.GetLIC_LicenseUsagesRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_LicenseUsages(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesRequest request) {
         return base.Channel.GetLIC_LicenseUsages(request);
     }
     
@@ -1466,7 +1466,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_LicenseUsages GetLIC_LicenseUsages(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_LicenseUsagesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_LicenseUsagesRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // LastExecuted is sent for every lookup of this family, such as usages, kinds, permission
@@ -1474,7 +1474,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // as a DateTime, so a default value goes out as DateTime.MinValue.
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_LicenseUsagesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseUsages(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseUsages(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1482,7 +1482,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_LicenseUsagesResponse> GetLIC_LicenseUsagesAsync(global::Melnotro.LicenseManager.GetLIC_LicenseUsagesRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesResponse> GetLIC_LicenseUsagesAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseUsagesRequest request) {
         return base.Channel.GetLIC_LicenseUsagesAsync(request);
     }
     
@@ -1492,7 +1492,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_LicenseKindsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_LicenseKinds(global::Melnotro.LicenseManager.GetLIC_LicenseKindsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_LicenseKinds(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsRequest request) {
         return base.Channel.GetLIC_LicenseKinds(request);
     }
     
@@ -1506,12 +1506,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_LicenseKinds GetLIC_LicenseKinds(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_LicenseKindsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_LicenseKindsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_LicenseKindsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseKinds(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseKinds(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1519,7 +1519,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_LicenseKindsResponse> GetLIC_LicenseKindsAsync(global::Melnotro.LicenseManager.GetLIC_LicenseKindsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsResponse> GetLIC_LicenseKindsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseKindsRequest request) {
         return base.Channel.GetLIC_LicenseKindsAsync(request);
     }
     
@@ -1529,7 +1529,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_PermissionSetsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_PermissionSets(global::Melnotro.LicenseManager.GetLIC_PermissionSetsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_PermissionSets(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsRequest request) {
         return base.Channel.GetLIC_PermissionSets(request);
     }
     
@@ -1543,12 +1543,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_PermissionSets GetLIC_PermissionSets(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_PermissionSetsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_PermissionSetsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_PermissionSetsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_PermissionSets(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_PermissionSets(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1556,7 +1556,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_PermissionSetsResponse> GetLIC_PermissionSetsAsync(global::Melnotro.LicenseManager.GetLIC_PermissionSetsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsResponse> GetLIC_PermissionSetsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_PermissionSetsRequest request) {
         return base.Channel.GetLIC_PermissionSetsAsync(request);
     }
     
@@ -1566,7 +1566,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_ProductsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_Products(global::Melnotro.LicenseManager.GetLIC_ProductsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_Products(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsRequest request) {
         return base.Channel.GetLIC_Products(request);
     }
     
@@ -1580,12 +1580,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_Products GetLIC_Products(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_ProductsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_ProductsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_ProductsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_Products(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_Products(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1593,7 +1593,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_ProductsResponse> GetLIC_ProductsAsync(global::Melnotro.LicenseManager.GetLIC_ProductsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsResponse> GetLIC_ProductsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_ProductsRequest request) {
         return base.Channel.GetLIC_ProductsAsync(request);
     }
     
@@ -1603,7 +1603,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_LicenseGeographicScopes(global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_LicenseGeographicScopes(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesRequest request) {
         return base.Channel.GetLIC_LicenseGeographicScopes(request);
     }
     
@@ -1617,12 +1617,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_LicenseGeographicScopes GetLIC_LicenseGeographicScopes(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseGeographicScopes(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_LicenseGeographicScopes(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1630,7 +1630,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesResponse> GetLIC_LicenseGeographicScopesAsync(global::Melnotro.LicenseManager.GetLIC_LicenseGeographicScopesRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesResponse> GetLIC_LicenseGeographicScopesAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicenseGeographicScopesRequest request) {
         return base.Channel.GetLIC_LicenseGeographicScopesAsync(request);
     }
     
@@ -1640,7 +1640,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_LicensesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_Licenses(global::Melnotro.LicenseManager.GetLIC_LicensesRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_Licenses(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesRequest request) {
         return base.Channel.GetLIC_Licenses(request);
     }
     
@@ -1656,7 +1656,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_Licenses GetLIC_Licenses(string APIVersion, string Handle, System.DateTime LastExecuted, string ProductGUID, string Filter, string ActivationCode, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_LicensesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_LicensesRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // GetLIC_Licenses adds ProductGUID and ActivationCode to the usual LastExecuted and Filter
@@ -1665,7 +1665,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.ProductGUID = ProductGUID;
         inValue.Filter = Filter;
         inValue.ActivationCode = ActivationCode;
-        global::Melnotro.LicenseManager.GetLIC_LicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_Licenses(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_Licenses(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1673,7 +1673,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_LicensesResponse> GetLIC_LicensesAsync(global::Melnotro.LicenseManager.GetLIC_LicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesResponse> GetLIC_LicensesAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.GetLIC_LicensesRequest request) {
         return base.Channel.GetLIC_LicensesAsync(request);
     }
     
@@ -1683,7 +1683,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateLIC_ProductsResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateLIC_Products(global::Melnotro.LicenseManager.UpdateLIC_ProductsRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateLIC_Products(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsRequest request) {
         return base.Channel.UpdateLIC_Products(request);
     }
     
@@ -1696,13 +1696,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update list result.</returns>
     public global::tempuri.org.Result_AddUpdateList UpdateLIC_Products(string APIVersion, string Handle, global::tempuri.org.MorfikListOfLIC_ProductN9IXULyb Records, out string Message) {
-        global::Melnotro.LicenseManager.UpdateLIC_ProductsRequest inValue = new global::Melnotro.LicenseManager.UpdateLIC_ProductsRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // Records is sent as one list and the answer is a single Result_AddUpdateList covering the
         // batch.
         inValue.Records = Records;
-        global::Melnotro.LicenseManager.UpdateLIC_ProductsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_Products(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_Products(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1710,7 +1710,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateLIC_ProductsResponse> UpdateLIC_ProductsAsync(global::Melnotro.LicenseManager.UpdateLIC_ProductsRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsResponse> UpdateLIC_ProductsAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_ProductsRequest request) {
         return base.Channel.UpdateLIC_ProductsAsync(request);
     }
     
@@ -1720,7 +1720,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateLIC_LicensesResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateLIC_Licenses(global::Melnotro.LicenseManager.UpdateLIC_LicensesRequest request) {
+    global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateLIC_Licenses(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesRequest request) {
         return base.Channel.UpdateLIC_Licenses(request);
     }
     
@@ -1733,11 +1733,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update list result.</returns>
     public global::tempuri.org.Result_AddUpdateList UpdateLIC_Licenses(string APIVersion, string Handle, global::tempuri.org.MorfikListOfLIC_LicenseN9IXULyb Records, out string Message) {
-        global::Melnotro.LicenseManager.UpdateLIC_LicensesRequest inValue = new global::Melnotro.LicenseManager.UpdateLIC_LicensesRequest();
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesRequest inValue = new global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Records = Records;
-        global::Melnotro.LicenseManager.UpdateLIC_LicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_Licenses(inValue);
+        global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_Licenses(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1745,7 +1745,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateLIC_LicensesResponse> UpdateLIC_LicensesAsync(global::Melnotro.LicenseManager.UpdateLIC_LicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesResponse> UpdateLIC_LicensesAsync(global::Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService.UpdateLIC_LicensesRequest request) {
         return base.Channel.UpdateLIC_LicensesAsync(request);
     }
     
@@ -1755,7 +1755,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_ProductMapsResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ProductMaps(global::Melnotro.LicenseManager.GetLIC_ProductMapsRequest request) {
+    global::tempuri.org.GetLIC_ProductMapsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ProductMaps(global::tempuri.org.GetLIC_ProductMapsRequest request) {
         return base.Channel.GetLIC_ProductMaps(request);
     }
     
@@ -1770,14 +1770,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_ProductMaps GetLIC_ProductMaps(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, global::tempuri.org.MorfikListOfstring ProductGUIDs, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_ProductMapsRequest inValue = new global::Melnotro.LicenseManager.GetLIC_ProductMapsRequest();
+        global::tempuri.org.GetLIC_ProductMapsRequest inValue = new global::tempuri.org.GetLIC_ProductMapsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
         // ProductGUIDs narrows the maps alongside Filter. Both are forwarded unchanged.
         inValue.ProductGUIDs = ProductGUIDs;
-        global::Melnotro.LicenseManager.GetLIC_ProductMapsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ProductMaps(inValue);
+        global::tempuri.org.GetLIC_ProductMapsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ProductMaps(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1785,7 +1785,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_ProductMapsResponse> GetLIC_ProductMapsAsync(global::Melnotro.LicenseManager.GetLIC_ProductMapsRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetLIC_ProductMapsResponse> GetLIC_ProductMapsAsync(global::tempuri.org.GetLIC_ProductMapsRequest request) {
         return base.Channel.GetLIC_ProductMapsAsync(request);
     }
     
@@ -1795,7 +1795,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.AddLIC_ProductMapsResponse Melnotro.LicenseManager.ILicenseManagerService.AddLIC_ProductMaps(global::Melnotro.LicenseManager.AddLIC_ProductMapsRequest request) {
+    global::tempuri.org.AddLIC_ProductMapsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.AddLIC_ProductMaps(global::tempuri.org.AddLIC_ProductMapsRequest request) {
         return base.Channel.AddLIC_ProductMaps(request);
     }
     
@@ -1808,11 +1808,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update list result.</returns>
     public global::tempuri.org.Result_AddUpdateList AddLIC_ProductMaps(string APIVersion, string Handle, global::tempuri.org.MorfikListOfLIC_ProductMapN9IXULyb Records, out string Message) {
-        global::Melnotro.LicenseManager.AddLIC_ProductMapsRequest inValue = new global::Melnotro.LicenseManager.AddLIC_ProductMapsRequest();
+        global::tempuri.org.AddLIC_ProductMapsRequest inValue = new global::tempuri.org.AddLIC_ProductMapsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Records = Records;
-        global::Melnotro.LicenseManager.AddLIC_ProductMapsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).AddLIC_ProductMaps(inValue);
+        global::tempuri.org.AddLIC_ProductMapsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).AddLIC_ProductMaps(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1820,7 +1820,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.AddLIC_ProductMapsResponse> AddLIC_ProductMapsAsync(global::Melnotro.LicenseManager.AddLIC_ProductMapsRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.AddLIC_ProductMapsResponse> AddLIC_ProductMapsAsync(global::tempuri.org.AddLIC_ProductMapsRequest request) {
         return base.Channel.AddLIC_ProductMapsAsync(request);
     }
     
@@ -1830,7 +1830,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateLIC_ProductMapsResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateLIC_ProductMaps(global::Melnotro.LicenseManager.UpdateLIC_ProductMapsRequest request) {
+    global::tempuri.org.UpdateLIC_ProductMapsResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateLIC_ProductMaps(global::tempuri.org.UpdateLIC_ProductMapsRequest request) {
         return base.Channel.UpdateLIC_ProductMaps(request);
     }
     
@@ -1843,11 +1843,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update list result.</returns>
     public global::tempuri.org.Result_AddUpdateList UpdateLIC_ProductMaps(string APIVersion, string Handle, global::tempuri.org.MorfikListOfLIC_ProductMapN9IXULyb Records, out string Message) {
-        global::Melnotro.LicenseManager.UpdateLIC_ProductMapsRequest inValue = new global::Melnotro.LicenseManager.UpdateLIC_ProductMapsRequest();
+        global::tempuri.org.UpdateLIC_ProductMapsRequest inValue = new global::tempuri.org.UpdateLIC_ProductMapsRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Records = Records;
-        global::Melnotro.LicenseManager.UpdateLIC_ProductMapsResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_ProductMaps(inValue);
+        global::tempuri.org.UpdateLIC_ProductMapsResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateLIC_ProductMaps(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1855,7 +1855,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateLIC_ProductMapsResponse> UpdateLIC_ProductMapsAsync(global::Melnotro.LicenseManager.UpdateLIC_ProductMapsRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.UpdateLIC_ProductMapsResponse> UpdateLIC_ProductMapsAsync(global::tempuri.org.UpdateLIC_ProductMapsRequest request) {
         return base.Channel.UpdateLIC_ProductMapsAsync(request);
     }
     
@@ -1865,7 +1865,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.AddLIC_LicensesResponse Melnotro.LicenseManager.ILicenseManagerService.AddLIC_Licenses(global::Melnotro.LicenseManager.AddLIC_LicensesRequest request) {
+    global::tempuri.org.AddLIC_LicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.AddLIC_Licenses(global::tempuri.org.AddLIC_LicensesRequest request) {
         return base.Channel.AddLIC_Licenses(request);
     }
     
@@ -1878,11 +1878,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The add update list result.</returns>
     public global::tempuri.org.Result_AddUpdateList AddLIC_Licenses(string APIVersion, string Handle, global::tempuri.org.MorfikListOfLIC_LicenseN9IXULyb Records, out string Message) {
-        global::Melnotro.LicenseManager.AddLIC_LicensesRequest inValue = new global::Melnotro.LicenseManager.AddLIC_LicensesRequest();
+        global::tempuri.org.AddLIC_LicensesRequest inValue = new global::tempuri.org.AddLIC_LicensesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Records = Records;
-        global::Melnotro.LicenseManager.AddLIC_LicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).AddLIC_Licenses(inValue);
+        global::tempuri.org.AddLIC_LicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).AddLIC_Licenses(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1890,7 +1890,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.AddLIC_LicensesResponse> AddLIC_LicensesAsync(global::Melnotro.LicenseManager.AddLIC_LicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.AddLIC_LicensesResponse> AddLIC_LicensesAsync(global::tempuri.org.AddLIC_LicensesRequest request) {
         return base.Channel.AddLIC_LicensesAsync(request);
     }
     
@@ -1900,7 +1900,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.CreateLicense(global::Melnotro.LicenseManager.CreateLicenseRequest request) {
+    global::tempuri.org.CreateLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateLicense(global::tempuri.org.CreateLicenseRequest request) {
         return base.Channel.CreateLicense(request);
     }
     
@@ -1919,7 +1919,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC license.</returns>
     public global::tempuri.org.LIC_License CreateLicense(string APIVersion, string Handle, string CampaignCode, string ProductGUID, string UserGUID, string OrganisationGUID, int UserCount, System.Nullable<System.DateTime> StartDate, System.DateTime EndDate, out string Message) {
-        global::Melnotro.LicenseManager.CreateLicenseRequest inValue = new global::Melnotro.LicenseManager.CreateLicenseRequest();
+        global::tempuri.org.CreateLicenseRequest inValue = new global::tempuri.org.CreateLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.CampaignCode = CampaignCode;
@@ -1933,7 +1933,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // always carries a value.
         inValue.StartDate = StartDate;
         inValue.EndDate = EndDate;
-        global::Melnotro.LicenseManager.CreateLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateLicense(inValue);
+        global::tempuri.org.CreateLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateLicense(inValue);
         Message = retVal.Message;
         return retVal.License;
     }
@@ -1941,7 +1941,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateLicenseResponse> CreateLicenseAsync(global::Melnotro.LicenseManager.CreateLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.CreateLicenseResponse> CreateLicenseAsync(global::tempuri.org.CreateLicenseRequest request) {
         return base.Channel.CreateLicenseAsync(request);
     }
     
@@ -1951,7 +1951,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateExtensionLicenseProductResponse Melnotro.LicenseManager.ILicenseManagerService.CreateExtensionLicenseProduct(global::Melnotro.LicenseManager.CreateExtensionLicenseProductRequest request) {
+    global::tempuri.org.CreateExtensionLicenseProductResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateExtensionLicenseProduct(global::tempuri.org.CreateExtensionLicenseProductRequest request) {
         return base.Channel.CreateExtensionLicenseProduct(request);
     }
     
@@ -1971,7 +1971,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The create extension license product result.</returns>
     public global::tempuri.org.CreateExtensionLicenseProductResult CreateExtensionLicenseProduct(string APIVersion, string Handle, string ExtensionID, string ProductLineGUID, string PublisherGUID, string TechnologyName, string LicenseTypeGUID, string LicenseUsageGUID, string GeographicScopeGUID, int LicenseDuration, out string Message) {
-        global::Melnotro.LicenseManager.CreateExtensionLicenseProductRequest inValue = new global::Melnotro.LicenseManager.CreateExtensionLicenseProductRequest();
+        global::tempuri.org.CreateExtensionLicenseProductRequest inValue = new global::tempuri.org.CreateExtensionLicenseProductRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ExtensionID = ExtensionID;
@@ -1983,7 +1983,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.GeographicScopeGUID = GeographicScopeGUID;
         // LicenseDuration is an int whose unit is set by the service, and it is passed unchanged.
         inValue.LicenseDuration = LicenseDuration;
-        global::Melnotro.LicenseManager.CreateExtensionLicenseProductResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateExtensionLicenseProduct(inValue);
+        global::tempuri.org.CreateExtensionLicenseProductResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateExtensionLicenseProduct(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -1991,7 +1991,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateExtensionLicenseProductResponse> CreateExtensionLicenseProductAsync(global::Melnotro.LicenseManager.CreateExtensionLicenseProductRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.CreateExtensionLicenseProductResponse> CreateExtensionLicenseProductAsync(global::tempuri.org.CreateExtensionLicenseProductRequest request) {
         return base.Channel.CreateExtensionLicenseProductAsync(request);
     }
     
@@ -2001,7 +2001,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.SynchronizeWithZuoraResponse Melnotro.LicenseManager.ILicenseManagerService.SynchronizeWithZuora(global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest request) {
+    global::tempuri.org.SynchronizeWithZuoraResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.SynchronizeWithZuora(global::tempuri.org.SynchronizeWithZuoraRequest request) {
         return base.Channel.SynchronizeWithZuora(request);
     }
     
@@ -2010,11 +2010,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="Handle">The handle.</param>
 	/// <param name="Subscriptions">The subscriptions.</param>
     public string SynchronizeWithZuora(string APIVersion, string Handle, global::tempuri.org.MorfikListOfTZuoraSubscriptionN9IXULyb Subscriptions) {
-        global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest inValue = new global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest();
+        global::tempuri.org.SynchronizeWithZuoraRequest inValue = new global::tempuri.org.SynchronizeWithZuoraRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Subscriptions = Subscriptions;
-        global::Melnotro.LicenseManager.SynchronizeWithZuoraResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).SynchronizeWithZuora(inValue);
+        global::tempuri.org.SynchronizeWithZuoraResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).SynchronizeWithZuora(inValue);
         // This wrapper returns only the response Message. It has no separate success flag, so the
         // caller has to interpret the text.
         return retVal.Message;
@@ -2024,7 +2024,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.SynchronizeWithZuoraResponse> Melnotro.LicenseManager.ILicenseManagerService.SynchronizeWithZuoraAsync(global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest request) {
+    global::System.Threading.Tasks.Task<global::tempuri.org.SynchronizeWithZuoraResponse> global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.SynchronizeWithZuoraAsync(global::tempuri.org.SynchronizeWithZuoraRequest request) {
         return base.Channel.SynchronizeWithZuoraAsync(request);
     }
     
@@ -2032,14 +2032,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="APIVersion">The API version.</param>
 	/// <param name="Handle">The handle.</param>
 	/// <param name="Subscriptions">The subscriptions.</param>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.SynchronizeWithZuoraResponse> SynchronizeWithZuoraAsync(string APIVersion, string Handle, global::tempuri.org.MorfikListOfTZuoraSubscriptionN9IXULyb Subscriptions) {
-        global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest inValue = new global::Melnotro.LicenseManager.SynchronizeWithZuoraRequest();
+    public global::System.Threading.Tasks.Task<global::tempuri.org.SynchronizeWithZuoraResponse> SynchronizeWithZuoraAsync(string APIVersion, string Handle, global::tempuri.org.MorfikListOfTZuoraSubscriptionN9IXULyb Subscriptions) {
+        global::tempuri.org.SynchronizeWithZuoraRequest inValue = new global::tempuri.org.SynchronizeWithZuoraRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Subscriptions = Subscriptions;
         // The async form builds the same request and returns the task from the explicit interface
         // method without awaiting it.
-        return ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).SynchronizeWithZuoraAsync(inValue);
+        return ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).SynchronizeWithZuoraAsync(inValue);
     }
     
     /// <remarks/>
@@ -2048,7 +2048,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.UpdateZuoraLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.UpdateZuoraLicense(global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest request) {
+    global::tempuri.org.UpdateZuoraLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateZuoraLicense(global::tempuri.org.UpdateZuoraLicenseRequest request) {
         return base.Channel.UpdateZuoraLicense(request);
     }
     
@@ -2057,11 +2057,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="Handle">The handle.</param>
 	/// <param name="ZuoraLicense">The zuora license.</param>
     public string UpdateZuoraLicense(string APIVersion, string Handle, global::tempuri.org.TZuoraLicense ZuoraLicense) {
-        global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest inValue = new global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest();
+        global::tempuri.org.UpdateZuoraLicenseRequest inValue = new global::tempuri.org.UpdateZuoraLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ZuoraLicense = ZuoraLicense;
-        global::Melnotro.LicenseManager.UpdateZuoraLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateZuoraLicense(inValue);
+        global::tempuri.org.UpdateZuoraLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateZuoraLicense(inValue);
         // As with SynchronizeWithZuora, the Message string is the only output.
         return retVal.Message;
     }
@@ -2070,7 +2070,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateZuoraLicenseResponse> Melnotro.LicenseManager.ILicenseManagerService.UpdateZuoraLicenseAsync(global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest request) {
+    global::System.Threading.Tasks.Task<global::tempuri.org.UpdateZuoraLicenseResponse> global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.UpdateZuoraLicenseAsync(global::tempuri.org.UpdateZuoraLicenseRequest request) {
         return base.Channel.UpdateZuoraLicenseAsync(request);
     }
     
@@ -2078,12 +2078,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="APIVersion">The API version.</param>
 	/// <param name="Handle">The handle.</param>
 	/// <param name="ZuoraLicense">The zuora license.</param>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.UpdateZuoraLicenseResponse> UpdateZuoraLicenseAsync(string APIVersion, string Handle, global::tempuri.org.TZuoraLicense ZuoraLicense) {
-        global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest inValue = new global::Melnotro.LicenseManager.UpdateZuoraLicenseRequest();
+    public global::System.Threading.Tasks.Task<global::tempuri.org.UpdateZuoraLicenseResponse> UpdateZuoraLicenseAsync(string APIVersion, string Handle, global::tempuri.org.TZuoraLicense ZuoraLicense) {
+        global::tempuri.org.UpdateZuoraLicenseRequest inValue = new global::tempuri.org.UpdateZuoraLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ZuoraLicense = ZuoraLicense;
-        return ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).UpdateZuoraLicenseAsync(inValue);
+        return ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).UpdateZuoraLicenseAsync(inValue);
     }
     
     /// <remarks/>
@@ -2092,7 +2092,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailablePrivateServerLicenses(global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesRequest request) {
+    global::tempuri.org.GetLIC_AvailablePrivateServerLicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailablePrivateServerLicenses(global::tempuri.org.GetLIC_AvailablePrivateServerLicensesRequest request) {
         return base.Channel.GetLIC_AvailablePrivateServerLicenses(request);
     }
     
@@ -2106,13 +2106,13 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC license details for private server}.</returns>
     public global::tempuri.org.LIC_LicenseDetails GetLIC_AvailablePrivateServerLicenses(string APIVersion, string Handle, string ContactGUID, global::tempuri.org.MorfikListOfstring ProductLineGUIDs, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesRequest();
+        global::tempuri.org.GetLIC_AvailablePrivateServerLicensesRequest inValue = new global::tempuri.org.GetLIC_AvailablePrivateServerLicensesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ContactGUID = ContactGUID;
         // ProductLineGUIDs is a list, so one call covers several product lines for a contact.
         inValue.ProductLineGUIDs = ProductLineGUIDs;
-        global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailablePrivateServerLicenses(inValue);
+        global::tempuri.org.GetLIC_AvailablePrivateServerLicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailablePrivateServerLicenses(inValue);
         Message = retVal.Message;
         return retVal.LicenseDetails;
     }
@@ -2120,7 +2120,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesResponse> GetLIC_AvailablePrivateServerLicensesAsync(global::Melnotro.LicenseManager.GetLIC_AvailablePrivateServerLicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetLIC_AvailablePrivateServerLicensesResponse> GetLIC_AvailablePrivateServerLicensesAsync(global::tempuri.org.GetLIC_AvailablePrivateServerLicensesRequest request) {
         return base.Channel.GetLIC_AvailablePrivateServerLicensesAsync(request);
     }
     
@@ -2130,7 +2130,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_AvailablePrivateServerLicenses_ForContact(global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactRequest request) {
+    global::tempuri.org.GetPrivateServerLicensesForContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_AvailablePrivateServerLicenses_ForContact(global::tempuri.org.GetPrivateServerLicensesForContactRequest request) {
         return base.Channel.GetLIC_AvailablePrivateServerLicenses_ForContact(request);
     }
     
@@ -2144,12 +2144,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC license details for private server}.Contact.</returns>
     public global::tempuri.org.LIC_LicenseDetails GetLIC_AvailablePrivateServerLicenses_ForContact(string APIVersion, string Handle, string ContactGUID, string ProductLineGUID, out string Message) {
-        global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactRequest inValue = new global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactRequest();
+        global::tempuri.org.GetPrivateServerLicensesForContactRequest inValue = new global::tempuri.org.GetPrivateServerLicensesForContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ContactGUID = ContactGUID;
         inValue.ProductLineGUID = ProductLineGUID;
-        global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailablePrivateServerLicenses_ForContact(inValue);
+        global::tempuri.org.GetPrivateServerLicensesForContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_AvailablePrivateServerLicenses_ForContact(inValue);
         Message = retVal.Message;
         return retVal.LicenseDetails;
     }
@@ -2157,7 +2157,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactResponse> GetLIC_AvailablePrivateServerLicenses_ForContactAsync(global::Melnotro.LicenseManager.GetPrivateServerLicensesForContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetPrivateServerLicensesForContactResponse> GetLIC_AvailablePrivateServerLicenses_ForContactAsync(global::tempuri.org.GetPrivateServerLicensesForContactRequest request) {
         return base.Channel.GetLIC_AvailablePrivateServerLicenses_ForContactAsync(request);
     }
     
@@ -2167,7 +2167,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.LeasePrivateServerLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.LeasePrivateServerLicense(global::Melnotro.LicenseManager.LeasePrivateServerLicenseRequest request) {
+    global::tempuri.org.LeasePrivateServerLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.LeasePrivateServerLicense(global::tempuri.org.LeasePrivateServerLicenseRequest request) {
         return base.Channel.LeasePrivateServerLicense(request);
     }
     
@@ -2184,7 +2184,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The LIC leased licenses}.</returns>
     public global::tempuri.org.LIC_LeasedLicenses LeasePrivateServerLicense(string APIVersion, string Handle, string LicenseGUID, bool IsPrimary, string Version, string NodeDetails, string ProductLineGUID, out string Message) {
-        global::Melnotro.LicenseManager.LeasePrivateServerLicenseRequest inValue = new global::Melnotro.LicenseManager.LeasePrivateServerLicenseRequest();
+        global::tempuri.org.LeasePrivateServerLicenseRequest inValue = new global::tempuri.org.LeasePrivateServerLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LicenseGUID = LicenseGUID;
@@ -2194,7 +2194,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.Version = Version;
         inValue.NodeDetails = NodeDetails;
         inValue.ProductLineGUID = ProductLineGUID;
-        global::Melnotro.LicenseManager.LeasePrivateServerLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).LeasePrivateServerLicense(inValue);
+        global::tempuri.org.LeasePrivateServerLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).LeasePrivateServerLicense(inValue);
         Message = retVal.Message;
         return retVal.LeasedLicenses;
     }
@@ -2202,7 +2202,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.LeasePrivateServerLicenseResponse> LeasePrivateServerLicenseAsync(global::Melnotro.LicenseManager.LeasePrivateServerLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.LeasePrivateServerLicenseResponse> LeasePrivateServerLicenseAsync(global::tempuri.org.LeasePrivateServerLicenseRequest request) {
         return base.Channel.LeasePrivateServerLicenseAsync(request);
     }
     
@@ -2212,7 +2212,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLIC_ProductLinesResponse Melnotro.LicenseManager.ILicenseManagerService.GetLIC_ProductLines(global::Melnotro.LicenseManager.GetLIC_ProductLinesRequest request) {
+    global::tempuri.org.GetLIC_ProductLinesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLIC_ProductLines(global::tempuri.org.GetLIC_ProductLinesRequest request) {
         return base.Channel.GetLIC_ProductLines(request);
     }
     
@@ -2226,12 +2226,12 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The PRT_ web result.</returns>
     public global::tempuri.org.Result_GetLIC_ProductLines GetLIC_ProductLines(string APIVersion, string Handle, System.DateTime LastExecuted, string Filter, out string Message) {
-        global::Melnotro.LicenseManager.GetLIC_ProductLinesRequest inValue = new global::Melnotro.LicenseManager.GetLIC_ProductLinesRequest();
+        global::tempuri.org.GetLIC_ProductLinesRequest inValue = new global::tempuri.org.GetLIC_ProductLinesRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.LastExecuted = LastExecuted;
         inValue.Filter = Filter;
-        global::Melnotro.LicenseManager.GetLIC_ProductLinesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLIC_ProductLines(inValue);
+        global::tempuri.org.GetLIC_ProductLinesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLIC_ProductLines(inValue);
         Message = retVal.Message;
         return retVal.WebResult;
     }
@@ -2239,7 +2239,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLIC_ProductLinesResponse> GetLIC_ProductLinesAsync(global::Melnotro.LicenseManager.GetLIC_ProductLinesRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetLIC_ProductLinesResponse> GetLIC_ProductLinesAsync(global::tempuri.org.GetLIC_ProductLinesRequest request) {
         return base.Channel.GetLIC_ProductLinesAsync(request);
     }
     
@@ -2249,7 +2249,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetEvaluationLicenseResponse Melnotro.LicenseManager.ILicenseManagerService.GetEvaluationLicense(global::Melnotro.LicenseManager.GetEvaluationLicenseRequest request) {
+    global::tempuri.org.GetEvaluationLicenseResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetEvaluationLicense(global::tempuri.org.GetEvaluationLicenseRequest request) {
         return base.Channel.GetEvaluationLicense(request);
     }
     
@@ -2264,7 +2264,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The activation code.</returns>
     public string GetEvaluationLicense(string APIVersion, string Handle, string UserId, string PermissionSetId, int Duration, out string Message) {
-        global::Melnotro.LicenseManager.GetEvaluationLicenseRequest inValue = new global::Melnotro.LicenseManager.GetEvaluationLicenseRequest();
+        global::tempuri.org.GetEvaluationLicenseRequest inValue = new global::tempuri.org.GetEvaluationLicenseRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.UserId = UserId;
@@ -2272,7 +2272,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // Duration is an int passed unchanged. The return value is the activation code, and
         // Message carries any service text.
         inValue.Duration = Duration;
-        global::Melnotro.LicenseManager.GetEvaluationLicenseResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetEvaluationLicense(inValue);
+        global::tempuri.org.GetEvaluationLicenseResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetEvaluationLicense(inValue);
         Message = retVal.Message;
         return retVal.ActivationCode;
     }
@@ -2280,7 +2280,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetEvaluationLicenseResponse> GetEvaluationLicenseAsync(global::Melnotro.LicenseManager.GetEvaluationLicenseRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetEvaluationLicenseResponse> GetEvaluationLicenseAsync(global::tempuri.org.GetEvaluationLicenseRequest request) {
         return base.Channel.GetEvaluationLicenseAsync(request);
     }
     
@@ -2306,7 +2306,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.ExtendEvaluationResponse Melnotro.LicenseManager.ILicenseManagerService.ExtendEvaluation(global::Melnotro.LicenseManager.ExtendEvaluationRequest request) {
+    global::LicenseManager.ExtendEvaluationResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ExtendEvaluation(global::LicenseManager.ExtendEvaluationRequest request) {
         return base.Channel.ExtendEvaluation(request);
     }
     
@@ -2320,7 +2320,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="ProductLineId">The product line id.</param>
     /// <returns>The extend evaluation result.</returns>
     public global::tempuri.org.ExtendEvaluationResult ExtendEvaluation(string APIVersion, string Handle, string Email, int Days, string ProductLineId) {
-        global::Melnotro.LicenseManager.ExtendEvaluationRequest inValue = new global::Melnotro.LicenseManager.ExtendEvaluationRequest();
+        global::LicenseManager.ExtendEvaluationRequest inValue = new global::LicenseManager.ExtendEvaluationRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Email = Email;
@@ -2328,7 +2328,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         // WebResult.
         inValue.Days = Days;
         inValue.ProductLineId = ProductLineId;
-        global::Melnotro.LicenseManager.ExtendEvaluationResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ExtendEvaluation(inValue);
+        global::LicenseManager.ExtendEvaluationResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ExtendEvaluation(inValue);
         return retVal.WebResult;
     }
     
@@ -2336,7 +2336,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ExtendEvaluationResponse> Melnotro.LicenseManager.ILicenseManagerService.ExtendEvaluationAsync(global::Melnotro.LicenseManager.ExtendEvaluationRequest request) {
+    global::System.Threading.Tasks.Task<global::LicenseManager.ExtendEvaluationResponse> global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.ExtendEvaluationAsync(global::LicenseManager.ExtendEvaluationRequest request) {
         return base.Channel.ExtendEvaluationAsync(request);
     }
     
@@ -2346,8 +2346,8 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="Email">The email.</param>
 	/// <param name="Days">The days.</param>
 	/// <param name="ProductLineId">The product line id.</param>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.ExtendEvaluationResponse> ExtendEvaluationAsync(string APIVersion, string Handle, string Email, int Days, string ProductLineId) {
-        global::Melnotro.LicenseManager.ExtendEvaluationRequest inValue = new global::Melnotro.LicenseManager.ExtendEvaluationRequest();
+    public global::System.Threading.Tasks.Task<global::LicenseManager.ExtendEvaluationResponse> ExtendEvaluationAsync(string APIVersion, string Handle, string Email, int Days, string ProductLineId) {
+        global::LicenseManager.ExtendEvaluationRequest inValue = new global::LicenseManager.ExtendEvaluationRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.Email = Email;
@@ -2355,7 +2355,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
         inValue.ProductLineId = ProductLineId;
         // The task comes from the explicit interface method, and the caller reads WebResult from
         // the completed response.
-        return ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).ExtendEvaluationAsync(inValue);
+        return ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).ExtendEvaluationAsync(inValue);
     }
     
     /// <remarks/>
@@ -2364,7 +2364,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetLatestPermissionSetResponse Melnotro.LicenseManager.ILicenseManagerService.GetLatestPermissionSet(global::Melnotro.LicenseManager.GetLatestPermissionSetRequest request) {
+    global::tempuri.org.GetLatestPermissionSetResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetLatestPermissionSet(global::tempuri.org.GetLatestPermissionSetRequest request) {
         return base.Channel.GetLatestPermissionSet(request);
     }
     
@@ -2378,14 +2378,14 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The permission set id.</returns>
     public string GetLatestPermissionSet(string APIVersion, string Handle, string DesignCapabilityId, string ProductLineId, out string Message) {
-        global::Melnotro.LicenseManager.GetLatestPermissionSetRequest inValue = new global::Melnotro.LicenseManager.GetLatestPermissionSetRequest();
+        global::tempuri.org.GetLatestPermissionSetRequest inValue = new global::tempuri.org.GetLatestPermissionSetRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         // DesignCapabilityId and ProductLineId together select the permission set. The returned
         // value is its id as a string.
         inValue.DesignCapabilityId = DesignCapabilityId;
         inValue.ProductLineId = ProductLineId;
-        global::Melnotro.LicenseManager.GetLatestPermissionSetResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetLatestPermissionSet(inValue);
+        global::tempuri.org.GetLatestPermissionSetResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetLatestPermissionSet(inValue);
         Message = retVal.Message;
         return retVal.PermissionSetId;
     }
@@ -2393,7 +2393,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetLatestPermissionSetResponse> GetLatestPermissionSetAsync(global::Melnotro.LicenseManager.GetLatestPermissionSetRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetLatestPermissionSetResponse> GetLatestPermissionSetAsync(global::tempuri.org.GetLatestPermissionSetRequest request) {
         return base.Channel.GetLatestPermissionSetAsync(request);
     }
     
@@ -2403,7 +2403,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.GetActiveLeasesForContactResponse Melnotro.LicenseManager.ILicenseManagerService.GetActiveLeasesForContact(global::Melnotro.LicenseManager.GetActiveLeasesForContactRequest request) {
+    global::tempuri.org.GetActiveLeasesForContactResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.GetActiveLeasesForContact(global::tempuri.org.GetActiveLeasesForContactRequest request) {
         return base.Channel.GetActiveLeasesForContact(request);
     }
     
@@ -2416,11 +2416,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Message">The message.</param>
     /// <returns>The lease certificates}.</returns>
     public global::tempuri.org.LIC_LicenseLeaseCertificate[] GetActiveLeasesForContact(string APIVersion, string Handle, string ContactId, out string Message) {
-        global::Melnotro.LicenseManager.GetActiveLeasesForContactRequest inValue = new global::Melnotro.LicenseManager.GetActiveLeasesForContactRequest();
+        global::tempuri.org.GetActiveLeasesForContactRequest inValue = new global::tempuri.org.GetActiveLeasesForContactRequest();
         inValue.APIVersion = APIVersion;
         inValue.Handle = Handle;
         inValue.ContactId = ContactId;
-        global::Melnotro.LicenseManager.GetActiveLeasesForContactResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).GetActiveLeasesForContact(inValue);
+        global::tempuri.org.GetActiveLeasesForContactResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).GetActiveLeasesForContact(inValue);
         Message = retVal.Message;
         // Unlike most lease queries, which return a details wrapper, this one returns a bare array
         // of certificates.
@@ -2430,7 +2430,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.GetActiveLeasesForContactResponse> GetActiveLeasesForContactAsync(global::Melnotro.LicenseManager.GetActiveLeasesForContactRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.GetActiveLeasesForContactResponse> GetActiveLeasesForContactAsync(global::tempuri.org.GetActiveLeasesForContactRequest request) {
         return base.Channel.GetActiveLeasesForContactAsync(request);
     }
     
@@ -2440,7 +2440,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.CreateLicensesResponse Melnotro.LicenseManager.ILicenseManagerService.CreateLicenses(global::Melnotro.LicenseManager.CreateLicensesRequest request) {
+    global::tempuri.org.CreateLicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.CreateLicenses(global::tempuri.org.CreateLicensesRequest request) {
         return base.Channel.CreateLicenses(request);
     }
     
@@ -2451,19 +2451,19 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="Licenses">The licenses.</param>
     /// <returns>The licenses.</returns>
     public global::tempuri.org.CreateLicenseResult[] CreateLicenses(string Handle, global::tempuri.org.CreateLicensesData[] Licenses) {
-        global::Melnotro.LicenseManager.CreateLicensesRequest inValue = new global::Melnotro.LicenseManager.CreateLicensesRequest();
+        global::tempuri.org.CreateLicensesRequest inValue = new global::tempuri.org.CreateLicensesRequest();
         inValue.Handle = Handle;
         // Licenses is an array sent in one request. The response array is returned as it stands,
         // with no per-item checks here.
         inValue.Licenses = Licenses;
-        global::Melnotro.LicenseManager.CreateLicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).CreateLicenses(inValue);
+        global::tempuri.org.CreateLicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).CreateLicenses(inValue);
         return retVal.Licenses;
     }
     
     /// <remarks/>
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.CreateLicensesResponse> CreateLicensesAsync(global::Melnotro.LicenseManager.CreateLicensesRequest request) {
+    public global::System.Threading.Tasks.Task<global::tempuri.org.CreateLicensesResponse> CreateLicensesAsync(global::tempuri.org.CreateLicensesRequest request) {
         return base.Channel.CreateLicensesAsync(request);
     }
     
@@ -2473,7 +2473,7 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// The object returned from the endpoint.
 	/// </returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::Melnotro.LicenseManager.DeactivateLicensesResponse Melnotro.LicenseManager.ILicenseManagerService.DeactivateLicenses(global::Melnotro.LicenseManager.DeactivateLicensesRequest request) {
+    global::LicenseManager.DeactivateLicensesResponse global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.DeactivateLicenses(global::tempuri.org.DeactivateLicensesRequest request) {
         return base.Channel.DeactivateLicenses(request);
     }
     
@@ -2484,11 +2484,11 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
     /// <param name="LicenseIds">The license ids.</param>
     /// <returns><c>true</c> if the licenses were deactivated, <c>false</c> otherwise.</returns>
     public bool DeactivateLicenses(string Handle, string[] LicenseIds) {
-        global::Melnotro.LicenseManager.DeactivateLicensesRequest inValue = new global::Melnotro.LicenseManager.DeactivateLicensesRequest();
+        global::tempuri.org.DeactivateLicensesRequest inValue = new global::tempuri.org.DeactivateLicensesRequest();
         inValue.Handle = Handle;
         // LicenseIds is sent as an array. The single bool result covers the whole batch.
         inValue.LicenseIds = LicenseIds;
-        global::Melnotro.LicenseManager.DeactivateLicensesResponse retVal = ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).DeactivateLicenses(inValue);
+        global::LicenseManager.DeactivateLicensesResponse retVal = ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).DeactivateLicenses(inValue);
         return retVal.Result;
     }
     
@@ -2496,20 +2496,20 @@ public class LicenseManagerServiceClient : System.ServiceModel.ClientBase<global
 	/// <param name="request">The object sent to the endpoint.</param>
 	/// <returns>The task object representing the asynchronous operation.</returns>
     [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-    global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.DeactivateLicensesResponse> Melnotro.LicenseManager.ILicenseManagerService.DeactivateLicensesAsync(global::Melnotro.LicenseManager.DeactivateLicensesRequest request) {
+    global::System.Threading.Tasks.Task<global::LicenseManager.DeactivateLicensesResponse> global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService.DeactivateLicensesAsync(global::tempuri.org.DeactivateLicensesRequest request) {
         return base.Channel.DeactivateLicensesAsync(request);
     }
     
     /// <remarks/>
 	/// <param name="Handle">The handle.</param>
 	/// <param name="LicenseIds">The license ids.</param>
-    public global::System.Threading.Tasks.Task<global::Melnotro.LicenseManager.DeactivateLicensesResponse> DeactivateLicensesAsync(string Handle, string[] LicenseIds) {
-        global::Melnotro.LicenseManager.DeactivateLicensesRequest inValue = new global::Melnotro.LicenseManager.DeactivateLicensesRequest();
+    public global::System.Threading.Tasks.Task<global::LicenseManager.DeactivateLicensesResponse> DeactivateLicensesAsync(string Handle, string[] LicenseIds) {
+        global::tempuri.org.DeactivateLicensesRequest inValue = new global::tempuri.org.DeactivateLicensesRequest();
         inValue.Handle = Handle;
         inValue.LicenseIds = LicenseIds;
         // The async form returns the response task without awaiting it, so Result is read from the
         // completed response.
-        return ((global::Melnotro.LicenseManager.ILicenseManagerService)(this)).DeactivateLicensesAsync(inValue);
+        return ((global::Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager.ILicenseManagerService)(this)).DeactivateLicensesAsync(inValue);
     }
 }
 }

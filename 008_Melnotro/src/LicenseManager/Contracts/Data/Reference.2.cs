@@ -7,7 +7,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_AccountDetails", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_AccountDetails", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class Result_AccountDetails : tempuri.org.PRT_Result {
         
         private tempuri.org.MorfikListOfPrtAccountlyhNaBZO AccountsField;
@@ -33,7 +33,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_ContactDetails", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_ContactDetails", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class Result_ContactDetails : tempuri.org.PRT_Result {
         
         private tempuri.org.MorfikListOfPrtContactlyhNaBZO ContactsField;
@@ -59,7 +59,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_AddUpdate", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="Result_AddUpdate", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class Result_AddUpdate : tempuri.org.PRT_Result {
         
         private string GUIDField;
@@ -84,7 +84,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="LIC_LeasedLicense_OnDemand", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="LIC_LeasedLicense_OnDemand", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class LIC_LeasedLicense_OnDemand : tempuri.org.LIC_LeasedLicense {
         
         private string LicenseAssignmentGUIDField;
@@ -127,7 +127,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="PrtAccount", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="PrtAccount", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class PrtAccount : tempuri.org.PRT_Object {
         
         private string AccountGUIDField;
@@ -476,7 +476,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="PrtContact", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="PrtContact", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class PrtContact : tempuri.org.PRT_Object {
         
         private string AccountGUIDField;
@@ -937,7 +937,7 @@ namespace LicenseManager.Contracts.Data {
     /// </summary>
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="LIC_PermissionSetMap", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Data")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="LIC_PermissionSetMap", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Data")]
     public class LIC_PermissionSetMap : tempuri.org.PRT_DBObject {
         
         private string PermissionItemGUIDField;

@@ -147,7 +147,7 @@ namespace LicenseManager.Contracts.Data {
     public class LeaseOnDemandLicenseLinkedToBoardResponse {
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense;
+        public global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense;
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
         public string Message;
@@ -155,7 +155,7 @@ namespace LicenseManager.Contracts.Data {
         public LeaseOnDemandLicenseLinkedToBoardResponse() {
         }
         
-        public LeaseOnDemandLicenseLinkedToBoardResponse(LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense, string Message) {
+        public LeaseOnDemandLicenseLinkedToBoardResponse(global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense, string Message) {
             this.LeasedLicense = LeasedLicense;
             this.Message = Message;
         }
@@ -231,7 +231,7 @@ namespace LicenseManager.Contracts.Data {
     public class GetPRT_ContactDetailsResponse {
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public LicenseManager.Contracts.Data.Result_ContactDetails ContactDetails;
+        public global::LicenseManager.Contracts.Data.Result_ContactDetails ContactDetails;
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
         public string Message;
@@ -239,7 +239,7 @@ namespace LicenseManager.Contracts.Data {
         public GetPRT_ContactDetailsResponse() {
         }
         
-        public GetPRT_ContactDetailsResponse(LicenseManager.Contracts.Data.Result_ContactDetails ContactDetails, string Message) {
+        public GetPRT_ContactDetailsResponse(global::LicenseManager.Contracts.Data.Result_ContactDetails ContactDetails, string Message) {
             this.ContactDetails = ContactDetails;
             this.Message = Message;
         }
@@ -527,7 +527,7 @@ namespace LicenseManager.Contracts.Data {
     public class LeaseOnDemandLicenseResponse {
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense;
+        public global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense;
         
         [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
         public string Message;
@@ -535,7 +535,7 @@ namespace LicenseManager.Contracts.Data {
         public LeaseOnDemandLicenseResponse() {
         }
         
-        public LeaseOnDemandLicenseResponse(LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense, string Message) {
+        public LeaseOnDemandLicenseResponse(global::LicenseManager.Contracts.Data.LIC_LeasedLicense_OnDemand LeasedLicense, string Message) {
             this.LeasedLicense = LeasedLicense;
             this.Message = Message;
         }

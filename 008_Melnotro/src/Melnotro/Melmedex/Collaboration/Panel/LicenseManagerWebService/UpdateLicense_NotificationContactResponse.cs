@@ -8,7 +8,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
     public class UpdateLicense_NotificationContactResponse
     {
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 0)]
-        public LicenseManager.Contracts.Data.Result_AddUpdate UpdateResult;
+        public global::LicenseManager.Contracts.Data.Result_AddUpdate UpdateResult;
 
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://tempuri.org/", Order = 1)]
         public string Message;
@@ -17,7 +17,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService
         {
         }
 
-        public UpdateLicense_NotificationContactResponse(LicenseManager.Contracts.Data.Result_AddUpdate UpdateResult, string Message)
+        public UpdateLicense_NotificationContactResponse(global::LicenseManager.Contracts.Data.Result_AddUpdate UpdateResult, string Message)
         {
             this.UpdateResult = UpdateResult;
             this.Message = Message;

@@ -1,3 +1,8 @@
+using LicenseManager;
+using global::LicenseManager.Contracts.Data;
+using tempuri.org;
+using Melnotro.Melmedex.Collaboration.Panel.LicenseManagerWebService;
+
 namespace Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManager {
     using System;
     
@@ -357,8 +362,8 @@ namespace Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManag
         System.Threading.Tasks.Task<tempuri.org.PRT_Result> RequestEvaluation2Async(string Handle, tempuri.org.EvaluationRequest EvaluationRequest);
         
         [System.ServiceModel.OperationContractAttribute(Action="ExtendEvaluation", ReplyAction="http://tempuri.org/ILicenseManagerService/ExtendEvaluationResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/ExtendEvaluationAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/ExtendEvaluationParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/ExtendEvaluationAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/ExtendEvaluationParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
         ExtendEvaluationResponse ExtendEvaluation(ExtendEvaluationRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="ExtendEvaluation", ReplyAction="http://tempuri.org/ILicenseManagerService/ExtendEvaluationResponse")]
@@ -371,23 +376,23 @@ namespace Melnotro.Melmedex.Panel.Panels.Collaboration.Client.Panel.LicenseManag
         System.Threading.Tasks.Task<GetLatestPermissionSetResponse> GetLatestPermissionSetAsync(GetLatestPermissionSetRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetActiveLeasesForContact", ReplyAction="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
         GetActiveLeasesForContactResponse GetActiveLeasesForContact(GetActiveLeasesForContactRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="GetActiveLeasesForContact", ReplyAction="http://tempuri.org/ILicenseManagerService/GetActiveLeasesForContactResponse")]
         System.Threading.Tasks.Task<GetActiveLeasesForContactResponse> GetActiveLeasesForContactAsync(GetActiveLeasesForContactRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateLicenses", ReplyAction="http://tempuri.org/ILicenseManagerService/CreateLicensesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/CreateLicensesAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/CreateLicensesParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/CreateLicensesAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.ParameterFault), Action="http://tempuri.org/ILicenseManagerService/CreateLicensesParameterFaultFault", Name="ParameterFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
         CreateLicensesResponse CreateLicenses(CreateLicensesRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="CreateLicenses", ReplyAction="http://tempuri.org/ILicenseManagerService/CreateLicensesResponse")]
         System.Threading.Tasks.Task<CreateLicensesResponse> CreateLicensesAsync(CreateLicensesRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeactivateLicenses", ReplyAction="http://tempuri.org/ILicenseManagerService/DeactivateLicensesResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/DeactivateLicensesAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/LicenseManager.Contracts.Faults")]
+        [System.ServiceModel.FaultContractAttribute(typeof(global::LicenseManager.Contracts.Faults.AuthenticationFault), Action="http://tempuri.org/ILicenseManagerService/DeactivateLicensesAuthenticationFaultFault", Name="AuthenticationFault", Namespace="http://schemas.datacontract.org/2004/07/global::LicenseManager.Contracts.Faults")]
         DeactivateLicensesResponse DeactivateLicenses(DeactivateLicensesRequest request);
         
         [System.ServiceModel.OperationContractAttribute(Action="DeactivateLicenses", ReplyAction="http://tempuri.org/ILicenseManagerService/DeactivateLicensesResponse")]
