@@ -8,6 +8,9 @@ public enum WorkspaceConnectionType
         Cloud,
         Afs,
         Custom,
+        Unknown,
+        Norm,
+        Desktop,
     }
 
 /// <summary>

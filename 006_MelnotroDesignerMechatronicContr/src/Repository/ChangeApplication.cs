@@ -12,6 +12,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts.Repository
 
         public string Comment { get; set; }
 
+        public System.DateTime CreatedAt { get; set; }
+
+        public string UserId { get; set; }
+
         public bool LastChangeNotificationAcknowledgement { get; set; }
     }
 }

@@ -22,5 +22,6 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetIsWorkspacesLoaded();
         void LoginWorkspace_Async([In, MarshalAs(UnmanagedType.BStr)] string argWorkspaceGUID);
+        void LoginOnPremServer_Async([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argVaultHRID);
     }
 }

@@ -7,5 +7,7 @@ namespace Melnotro.Sdk.DxpAppServer.CollaborationServiceProxy
     public class Domain
     {
         public string Guid { get; set; }
+
+        public string Description { get; set; }
     }
 }

@@ -77,8 +77,8 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
 
         public void ProcessNotification(INotification notification)
         {
-            int notificationCode = notification.GetNotificationCode();
-            string notificationType = notification.GetNotificationType();
+            int notificationCode = ((ITypedNotification)notification).GetNotificationCode();
+            string notificationType = ((ITypedNotification)notification).GetNotificationType();
             // The logged-in state is refreshed on every notification for as long as the user is
             // not logged in.
             if (!serverConnectionService.IsLoggedIn)
@@ -114,7 +114,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
 
             if (notificationType == "melnotro.dxp.document")
             {
-                IDataForDocumentNotification documentNotification = notification.GetNotificationData() as IDataForDocumentNotification;
+                IDataForDocumentNotification documentNotification = ((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification;
 
                 if (documentNotification == null)
                 {
@@ -324,7 +324,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                 var vcsFilesToAdd =
                     Helper.CreateFromFileNames(
                         Helper.GetVcsFileNamesFactory(CommonUtils.VcsManager), newFiles);
-                vcsProj.Add(vcsFilesToAdd, string.Empty, new TVcsAddFlagSet());
+                vcsProj.Add(vcsFilesToAdd, string.Empty, TAddedFileCallBackMethod.Zero, new TVcsAddFlags());
             }
         }
 

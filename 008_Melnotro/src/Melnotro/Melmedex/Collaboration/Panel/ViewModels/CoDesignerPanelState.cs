@@ -11,5 +11,7 @@ public enum CoDesignerPanelState
     NotConnectionToWorkspace,
     ServerUnsupportsCollaboration,
     Connected,
-    WipSharedProject
+    WipSharedProject,
+    NoWorkspaceConnections,
+    NoRepository
 }

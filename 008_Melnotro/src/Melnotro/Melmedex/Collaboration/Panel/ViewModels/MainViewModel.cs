@@ -4,6 +4,7 @@ using System.ComponentModel.Composition;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Input;
+using DXP;
 
 using Melnotro.Melmedex.Collaboration.Common;
 using Melnotro.Melmedex.Collaboration.Common.EDM;
@@ -97,7 +98,7 @@ public class MainViewModel : BaseViewModel
 
     private static void OnSignIn()
     {
-        var dxpClient = DXP.GlobalVars.Client as DXP.IProcessLauncher;
+        var dxpClient = DXP.GlobalVars.Client as RT_ClientServerInterface.IProcessLauncher;
         var strResp = string.Empty;
         dxpClient.SendMessage("EDMSInterface:Signin", ref strResp, null);
     }

@@ -28,13 +28,13 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
             {
                 case WorkspaceConnectionType.Unknown:
                     break;
-                case WorkspaceConnectionType.MelnotroWorkspace:
+                case WorkspaceConnectionType.Cloud:
                     LoginToWorkspace(Model.Id);
                     break;
-                case WorkspaceConnectionType.OnPremServer:
+                case WorkspaceConnectionType.Afs:
                     LoginOnPremServer(Model.Id, Model.Name);
                     break;
-                case WorkspaceConnectionType.SelectAnotherDataManagerServer:
+                case WorkspaceConnectionType.Custom:
                     LoginWithUI();
                     break;
                 default:
