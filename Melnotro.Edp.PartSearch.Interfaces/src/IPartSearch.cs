@@ -24,6 +24,8 @@ namespace Melnotro.Edp.PartSearch.Interfaces
         /// </summary>
         Models.EditManufacturerLinksDialogModel ShowEditManufacturerLinksDialog(IReadOnlyCollection<Models.PartChoiceModel> manufacturerLinks, IDictionary<string, string> componentParameters = null);
 
+        SupplyChain.ISupplyChainWpfView CreateSupplyChainWpfView(SupplyChain.ISupplyChainWpfViewModel viewModel);
+        SupplyChain.ISupplyChainWpfViewModel CreateSupplyChainWpfViewModel(SupplyChain.SupplyChainWpfViewModelType type);
         Task<bool> CreateOrEditPclAsync(string vaultGuid, string itemGuid, string revisionGuid, IDictionary<string, string> componentParameters = null);
     }
 }

@@ -5,7 +5,7 @@ namespace VaultExplorer.Common.Utils
     /// </summary>
     public static class EDMS
     {
-        public static void ShowError(string message, string caption)
+        public static void ShowError(string message, string caption = "")
         {
             DXP.Utils.ShowError(message, caption);
         }

@@ -131,9 +131,9 @@ namespace Plugins.RevisionAspects.PartChoices.Wpf.Adapters
         #region IExternalForm implementation
 
         [DispId(49)] //IExternalForm.SetParentWindow
-        public void SetParentWindow(object argParentWindow)
+        public void SetParentWindow(IExternalFormHolder argParentWindow)
         {
-            ParentWindow = argParentWindow as IExternalFormHolder;
+            ParentWindow = argParentWindow;
             // A null holder means the host is releasing the frame: it is detached and the hosted
             // controls are disposed, so no later call may touch the view.
             if (ParentWindow == null)
@@ -194,11 +194,10 @@ namespace Plugins.RevisionAspects.PartChoices.Wpf.Adapters
         }
 
         [DispId(54)] //IExternalForm.GetHandle
-        public uint GetHandle()
+        public nint GetHandle()
         {
             var handleValue = viewHost.Content.Handle;
-            // The handle is narrowed to 32 bits as the COM signature requires.
-            return (uint)handleValue;
+            return handleValue;
         }
 
         [DispId(55)] //IExternalForm.Hide

@@ -1,0 +1,15 @@
+namespace VaultExplorer.Common.Interfaces.Services
+{
+    /// <summary>
+    /// The explorer's composition (MEF) service: the explorer registers its shared components on
+    /// it, and plug-ins have their view models' imports filled from it.
+    /// </summary>
+    public interface IComponentCompositionService
+    {
+        void SatisfyImportsOnce(object component);
+
+        void RegisterComponent<T>(T instance);
+
+        T TryResolve<T>();
+    }
+}
