@@ -34,3 +34,4 @@ namespace Melnotro.Importers.Common.Utils.XML { }
 namespace Melnotro.Importers.Common.XCore { }
 namespace Melnotro.Importers.Expedition.Utils.Log { }
 namespace RT_Importer_Common { }
+namespace Melnotro.Importer.Dratatia { }

@@ -203,8 +203,8 @@ public interface ILogReportOption
 }
 
 /// <summary>
-/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 13,
-/// with eUnused as Last.
+/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 15,
+/// with eLayerType_UserDefined as Last.
 /// </summary>
 public enum TLayerType : byte
 {
@@ -222,12 +222,14 @@ public enum TLayerType : byte
     eComponentOutline = 11,
     eCourtyard = 12,
     eUnused = 13,
+    eLayerType_Plane = 14,
+    eLayerType_UserDefined = 15,
 }
 
 public static class TLayerTypeConsts
 {
     public const TLayerType First = TLayerType.eNone;
-    public const TLayerType Last = TLayerType.eUnused;
+    public const TLayerType Last = TLayerType.eLayerType_UserDefined;
 }
 /// <summary>
 /// This enum is also byte-sized. Its three values follow the same order as the error, warning and

@@ -6,16 +6,9 @@ using Melnotro.Importers.Common.Utils;
 
 using static Melnotro.Importers.Expedition.MEPlanesAssign;
 using static Melnotro.Importers.Expedition.MEProp;
-using static Melnotro.Importers.Expedition.MEStackUp;
-using static Melnotro.Importers.Expedition.MEProject;
-using static Melnotro.Importers.Common.ImportWorkspaceOptions;
 using static Melnotro.Importers.Expedition.TranslateUtils;
 using Melnotro.Importers.Common.Utils;
-using static Melnotro.Importers.Expedition.MEExcel;
 using static Melnotro.Importers.Expedition.MENetClass;
-using static Melnotro.Importers.Expedition.MEWorksheet;
-using static Melnotro.Importers.Expedition.MEPart;
-using static Melnotro.Importers.Expedition.MERoomDef;
 
 namespace Melnotro.Importers.Expedition
 {

@@ -1,4 +1,4 @@
-
+using PCB;
 using EDP;
 using EDP.Classes;
 

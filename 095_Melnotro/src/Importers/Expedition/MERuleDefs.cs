@@ -2,20 +2,6 @@ using System;
 using System.Linq;
 namespace Melnotro.Importers.Expedition
 {
-    using ISignalLayers = RT_PCB.IPCB_IterateSet<RT_PCB.TLayer>;
-    using SignalLayersEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.TLayer>;
-    using IComponentLayers = RT_PCB.IPCB_IterateSet<RT_PCB.TV6_Layer>;
-    using ComponentLayersEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.TV6_Layer>;
-    using IMaterials = RT_PCB.IPCB_IterateSet<RT_PCB.IPCB_Material>;
-    using MaterialsEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.IPCB_Material>;
-    using INets = RT_PCB.IPCB_IterateSet<RT_PCB.IPCB_Net>;
-    using NetsEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.IPCB_Net>;
-    using IDiffPairs = RT_PCB.IPCB_IterateSet<RT_PCB.IPCB_DifferentialPair>;
-    using DiffPairsEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.IPCB_DifferentialPair>;
-    using IFromTos = RT_PCB.IPCB_IterateSet<RT_PCB.IPCB_FromTo>;
-    using FromTosEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.IPCB_FromTo>;
-    using ILayerStackPair2003s = RT_PCB.IPCB_IterateSet<RT_PCB.IPCB_LayerStackPair2003>;
-    using LayerStackPair2003sEnumerator = RT_PCB.IPCB_IterateSetEnumerator<RT_PCB.IPCB_LayerStackPair2003>;
 
     public static partial class MERuleDefs
     {

@@ -211,8 +211,8 @@ public static class Path
             RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
             centerPoint.x = arc.GetState_CenterX();
             centerPoint.y = arc.GetState_CenterY();
-            double angleFromPoints = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint, centerPoint);
-            double angleFromPoints2 = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint2, centerPoint);
+            double angleFromPoints = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint, centerPoint);
+            double angleFromPoints2 = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint2, centerPoint);
             if (clockwiseArc)
             {
                 arc.SetState_StartAngle(angleFromPoints2);
@@ -238,8 +238,8 @@ public static class Path
             TranslateUtils.MECoordPointToAD(endPoint.Fx, endPoint.Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
             RT_PCB.TCoordPoint tCenterPoint = default(RT_PCB.TCoordPoint);
             TranslateUtils.MECoordPointToAD(centerPoint.Fx, centerPoint.Fy, ref tCenterPoint.x, ref tCenterPoint.y);
-            double angleFromPoints = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint, tCenterPoint);
-            double angleFromPoints2 = Importer.Dratatia.BaseGeometry.GetAngleFromPoints(tCoordPoint2, tCenterPoint);
+            double angleFromPoints = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint, tCenterPoint);
+            double angleFromPoints2 = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint2, tCenterPoint);
             if (clockwiseArc)
             {
                 startAngle = angleFromPoints2;

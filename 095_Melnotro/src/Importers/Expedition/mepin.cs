@@ -4,8 +4,8 @@ using Melnotro.Importer.Dratatia;
 using Melnotro.Importers.Allegro.Utils;
 using Melnotro.Importers.Common.Utils;
 using Melnotro.Importers.Common.Utils.Geometry;
-using DistanceGeometry = Melnotro.Importer.Dratatia.DistanceGeometry;
-using BaseGeometry = Melnotro.Importer.Dratatia.BaseGeometry;
+using DistanceGeometry = Melnotro.Pcb.Common.DistanceGeometry;
+using BaseGeometry = Melnotro.Pcb.Common.BaseGeometry;
 
 namespace Melnotro.Importers.Expedition {
     public static partial class MEPin {
@@ -1693,8 +1693,8 @@ namespace Melnotro.Importers.Expedition {
                                 arc.Angle1 = seg1.Angle1;
                                 arc.Angle2 = seg1.Angle2;
                                 arc.Radius = seg1.Radius;
-                                arc.XC = seg1.cx;
-                                arc.YC = seg1.cy;
+                                arc.xC = seg1.cx;
+                                arc.yC = seg1.cy;
                                 arc.StartPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint.X), (int) Math.Round(approxPoint.Y));
                                 arc.EndPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint2.X), (int) Math.Round(approxPoint2.Y));
                                 if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(array[i][0].X), (int) Math.Round(array[i][0].Y)),
@@ -1789,8 +1789,8 @@ namespace Melnotro.Importers.Expedition {
                                             arc.Angle1 = seg1.Angle1;
                                             arc.Angle2 = seg1.Angle2;
                                             arc.Radius = seg1.Radius;
-                                            arc.XC = seg1.cx;
-                                            arc.YC = seg1.cy;
+                                            arc.xC = seg1.cx;
+                                            arc.yC = seg1.cy;
                                             arc.StartPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint.X), (int) Math.Round(approxPoint.Y));
                                             arc.EndPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint2.X), (int) Math.Round(approxPoint2.Y));
                                             if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(array[0].X), (int) Math.Round(array[0].Y)),

@@ -74,6 +74,58 @@ namespace Melnotro.Pcb.Common
         }
 
         /// <summary>
+        /// The result of a distance query: worked out, or not for an arc without a radius.
+        /// </summary>
+        public enum RDistance
+        {
+            eOKDistance,
+            eBadArc
+        }
+
+        /// <summary>
+        /// The closest points of a segment (aSegmentSide) and an arc (aArcSide). Where they cross,
+        /// both are crossing points (the first and the second crossing from aStart on).
+        /// </summary>
+        public static RDistance GetClosestPoints_BetweenSegAndArc(TCoordPointWrapper aStart, TCoordPointWrapper aEnd, TLowArc aArc, out TCoordPoint aSegmentSide, out TCoordPoint aArcSide)
+        {
+            aSegmentSide = aStart;
+            aArcSide = aArc.StartPt;
+            if (aArc.Radius <= 0)
+                return RDistance.eBadArc;
+            double dx = aEnd.x - aStart.x, dy = aEnd.y - aStart.y, fx = aStart.x - aArc.xC, fy = aStart.y - aArc.yC;
+            double a = dx * dx + dy * dy, b = 2 * (fx * dx + fy * dy), c = fx * fx + fy * fy - (double)aArc.Radius * aArc.Radius;
+            double disc = b * b - 4 * a * c, a1 = Norm(aArc.Angle1), a2 = Norm(aArc.Angle2);
+            var crossings = new System.Collections.Generic.List<TCoordPointWrapper>();
+            if (a > 0 && disc >= 0)
+                foreach (double t in new[] { (-b - System.Math.Sqrt(disc)) / (2 * a), (-b + System.Math.Sqrt(disc)) / (2 * a) })
+                {
+                    double x = aStart.x + t * dx, y = aStart.y + t * dy, angle = Norm(System.Math.Atan2(y - aArc.yC, x - aArc.xC) * 180 / System.Math.PI);
+                    if (t >= 0 && t <= 1 && (a1 <= a2 ? angle >= a1 && angle <= a2 : angle >= a1 || angle <= a2))
+                        crossings.Add(TCoordPointWrapper.FactoryCreate((int)System.Math.Round(x), (int)System.Math.Round(y)));
+                }
+            if (crossings.Count > 0)
+            {
+                aSegmentSide = crossings[0];
+                aArcSide = crossings[crossings.Count - 1];
+                return RDistance.eOKDistance;
+            }
+            // No crossing: the nearest of the segment's ends to the arc and the arc's ends to the segment.
+            double best = double.MaxValue;
+            TCoordPointWrapper p1 = default, p2 = default;
+            foreach (var end in new[] { aStart, aEnd })
+            {
+                var d = GetClosestPoints_BetweenPointAndArc(end, ref aArc, ref p1, ref p2);
+                if (d < best) { best = d; aSegmentSide = p1; aArcSide = p2; }
+            }
+            foreach (var end in new[] { aArc.StartPt, aArc.EndPt })
+            {
+                var d = GetClosestPoints_BetweenPointAndSegment(end, aStart, aEnd, ref p1, ref p2);
+                if (d < best) { best = d; aSegmentSide = p2; aArcSide = p1; }
+            }
+            return RDistance.eOKDistance;
+        }
+
+        /// <summary>
         /// The distance (rounded) from a point to a segment.
         /// </summary>
         public static int DistPointSeg(int ax, int ay, int x1, int y1, int x2, int y2)
