@@ -123,4 +123,12 @@ public class NamedStringList : IReadOnlyCollection<(string Name, string Value)>
         // name.
         return t.Value != null ? t.Name + "=" + t.Value : t.Name ?? ""; 
     }
+
+    /// <summary>
+    /// Adds the file's lines, each parsed as by ParseAndAdd.
+    /// </summary>
+    public void LoadFromFile(string fileName)
+    {
+        AddAndParseStrings(File.ReadAllLines(fileName));
+    }
 }

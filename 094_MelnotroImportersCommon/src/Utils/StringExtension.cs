@@ -211,4 +211,12 @@ public static class StringExtension
         // break.
         return s.Replace("~", "~~").Replace("\r\n", "~1").Replace("|", "~2");
     }
+
+    /// <summary>
+    /// Whether the texts are equal, case ignored (a null text is taken as empty).
+    /// </summary>
+    public static bool SameText(this String s1, String s2)
+    {
+        return DXP.StringUtils.SameText(s1, s2);
+    }
 }

@@ -2286,7 +2286,7 @@ namespace Melnotro.Importers.Expedition
                 MEReader.TDataItem aDataItem;
                 int[] aIntArray;
                 int aCount, aTmpVal;
-                MELibPath.TPath aPath;
+                Path.TPath aPath;
 
                 if ((MELibGlobals.Gv_CellSctnSoldermasks == null) || (MELibGlobals.Gv_CellSctnSoldermaskAttributes == null) || (MELibGlobals.Gv_CellSctnSoldermaskGeometry == null))
                     return;

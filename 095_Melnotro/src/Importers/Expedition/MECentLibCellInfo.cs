@@ -56,7 +56,7 @@ namespace Melnotro.Importers.Expedition
                     return;
 
 				// get basedir for cell.db file
-				baseDir = DXP.StringUtils.Unnull(Path.GetDirectoryName(aReaderCentLib.FileName));
+				baseDir = DXP.StringUtils.Unnull(System.IO.Path.GetDirectoryName(aReaderCentLib.FileName));
 
 				// The list is rebuilt on every call; cells from an earlier library are dropped.
 				fCellInfoList.Clear();
@@ -98,7 +98,7 @@ namespace Melnotro.Importers.Expedition
                                     // backslashes before joining to the directory of the library
                                     // file, so a partition "lib/cells" under directory D gives
                                     // D\lib\cells.
-                                    fCellInfoList[i].FCellDbFilePath = Path.Combine(baseDir, lDataItem.AsString().Replace("/", "\\"));
+                                    fCellInfoList[i].FCellDbFilePath = System.IO.Path.Combine(baseDir, lDataItem.AsString().Replace("/", "\\"));
                                 }
                             }
                         }

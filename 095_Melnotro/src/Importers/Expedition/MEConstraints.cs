@@ -710,7 +710,7 @@ namespace Melnotro.Importers.Expedition
                     stackupElement.Add(new XElement(lsmNamespace + "ImpedanceProfiles"));
 
                     //Save XML Document
-                    var stackupDocumentPath = Path.ChangeExtension(Path.GetTempPath(), ".stackupx");
+                    var stackupDocumentPath = System.IO.Path.ChangeExtension(System.IO.Path.GetTempPath(), ".stackupx");
                     stackupDocument.Save(stackupDocumentPath);
 
                     //Apply changes to LayerStackManager

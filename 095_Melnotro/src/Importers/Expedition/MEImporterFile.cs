@@ -267,7 +267,7 @@ namespace Melnotro.Importers.Expedition
                     (LayerMap as MELayerMap.TMELayerMap)?.Init(fMELayout.LayerDefs);
 
                     // design document output file is the output pcb document file (HasAnalyzed)
-                    string outFile = Path.ChangeExtension(Path.GetFileName(FilePath), "."+DXP.GlobalVars.Client.GetDefaultExtensionForDocumentKind("PCB"));
+                    string outFile = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(FilePath), "."+DXP.GlobalVars.Client.GetDefaultExtensionForDocumentKind("PCB"));
                     AddOutputFileName(outFile);
                 } else 
                     ReadSuccess = false;
@@ -283,12 +283,12 @@ namespace Melnotro.Importers.Expedition
                 try
                 {
                     string extension = "." + DXP.GlobalVars.Client.GetDefaultExtensionForDocumentKind("PCB");
-                    string fileName = Path.ChangeExtension(Path.GetFileName(FilePath), extension);
+                    string fileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(FilePath), extension);
                     aHandler?.PercentBegin(100);
                     aHandler?.Set_StatusText1("Create PCB Document: " + fileName);
                     TranslateUtils.Gv_Handler = new TMEStatusHandler(aHandler);
 
-                    string outputPath = Path.Combine(aOutputDirPath, fileName);
+                    string outputPath = System.IO.Path.Combine(aOutputDirPath, fileName);
                     IServerDocument document = ImporterUtil.CreatePcbDocument(outputPath, BaseFolder, FilePath);
 
                     // add new document to project

@@ -842,7 +842,7 @@ public static class MELayerDefs
                 if (section.Data[i].FIndex > maxIndex)
                     maxIndex = section.Data[i].FIndex;
             }
-            if (maxIndex < 0 || maxIndex >= Array.MaxLength)
+            if (maxIndex < 0 || maxIndex >= 0x7FFFFFC7 /* Array.MaxLength (not on net48) */)
                 return;
             Array.Resize(ref fLayerStackup, maxIndex + 1);
             fLayerStackup[0] = null;

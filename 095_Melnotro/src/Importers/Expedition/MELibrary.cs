@@ -123,7 +123,7 @@ public class TMELibrary
     public void BuildFromMEFiles(IHandler_Status aHandler)
     {
         // Extracted section dumps are written to a folder next to the central library file.
-        MEReader.Gv_PrintSectionsFolder = Path.Combine(StringUtils.Unnull(Path.GetDirectoryName(FilePath)), "ExtratedData");
+        MEReader.Gv_PrintSectionsFolder = System.IO.Path.Combine(StringUtils.Unnull(System.IO.Path.GetDirectoryName(FilePath)), "ExtratedData");
         // Order matters: partition infos must exist before layers, padstacks and cells are read,
         // and cells must exist before the signal layer count can be taken from them.
         PopulateCentLibInfos();
@@ -166,15 +166,15 @@ public class TMELibrary
         // with the PCB library extension.
         for (var i = 0; i <= fCellDbList.Length - 1; i++)
         {
-            var fileName = Path.ChangeExtension(Path.GetFileName(fCellDbList[i].FilePath), "." + GlobalVars.Client.GetDefaultExtensionForDocumentKind("PCBLIB"));
-            TranslateUtils.SetLogSection(aLogSection.AddSubSection("Translate cell partition database " + Path.GetFileName(fCellDbList[i].FilePath) + " to PCB library file " + fileName + "."));
+            var fileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(fCellDbList[i].FilePath), "." + GlobalVars.Client.GetDefaultExtensionForDocumentKind("PCBLIB"));
+            TranslateUtils.SetLogSection(aLogSection.AddSubSection("Translate cell partition database " + System.IO.Path.GetFileName(fCellDbList[i].FilePath) + " to PCB library file " + fileName + "."));
             if (aHandler != null)
             {
                 aHandler.PercentBegin(fCellDbList[i].Cells.Length);
                 aHandler.Set_StatusText1("Create PCB Library: " + fileName);
             }
 
-            var docName = Path.Combine(aOutputDirPath, fileName);
+            var docName = System.IO.Path.Combine(aOutputDirPath, fileName);
             var doc = Utils.ImporterUtil.CreateDocument(docName, "PCBLIB", "Binary", true);
             // The document is registered with the project before it is filled, so the library can
             // be looked up by path below.
@@ -206,7 +206,7 @@ public class TMELibrary
                     // saved next to the library.
                     if (csvFixups.Count != 0)
                     {
-                        File.WriteAllLines(Path.ChangeExtension(docName, ".Fixup.CSV"), csvFixups);
+                        File.WriteAllLines(System.IO.Path.ChangeExtension(docName, ".Fixup.CSV"), csvFixups);
                     }
                 }
                 if (aHandler != null)
@@ -276,7 +276,7 @@ public class TMELibrary
             }
         }
         // Populate library relative path & names
-        var libraryDir = StringUtils.Unnull(Path.GetDirectoryName(FilePath));
+        var libraryDir = StringUtils.Unnull(System.IO.Path.GetDirectoryName(FilePath));
         section = mEReader.FindSection("PartitionName");
         if (section != null)
         {
@@ -288,7 +288,7 @@ public class TMELibrary
                 {
                     if (fLibFileInfoList[j].FCentralLibDbId == section.Items[i].FIndex)
                     {
-                        fLibFileInfoList[j].FLibFilePath = Path.Combine(libraryDir, section.Items[i].AsString().Replace("/", "\\"));
+                        fLibFileInfoList[j].FLibFilePath = System.IO.Path.Combine(libraryDir, section.Items[i].AsString().Replace("/", "\\"));
                         break;
                     }
                 }
@@ -317,7 +317,7 @@ public class TMELibrary
         fMappableLayers.InitDefaultLayers();
         // Job preferences are read first, then cell databases, then padstacks, so layers from the
         // earlier sources are appended first.
-        AppendLayersFromMEFile(Path.Combine(StringUtils.Unnull(Path.GetDirectoryName(FilePath)), "Layout\\JobPrefsDB.jpf"));
+        AppendLayersFromMEFile(System.IO.Path.Combine(StringUtils.Unnull(System.IO.Path.GetDirectoryName(FilePath)), "Layout\\JobPrefsDB.jpf"));
         for (var i = 0; i <= fLibFileInfoList.Length - 1; i++)
         {
             if (fLibFileInfoList[i].FLibFileType == (int)TMELibraryFileType.eMELibFileTypeCellDb)
@@ -383,7 +383,7 @@ public class TMELibrary
     /// </summary>
     private void OutputLogFileMessages()
     {
-        var logSubSection = TranslateUtils.GetLogSection().AddSubSection("Files referenced from " + Path.GetFileName(FilePath) + ".");
+        var logSubSection = TranslateUtils.GetLogSection().AddSubSection("Files referenced from " + System.IO.Path.GetFileName(FilePath) + ".");
         for (var i = 0; i <= fLibFileInfoList.Length - 1; i++)
         {
             if (fLibFileInfoList[i].FLibFileType == (int)TMELibraryFileType.eMELibFileTypePadstack)
@@ -472,7 +472,7 @@ public class TMELibrary
         {
             if (aHandler != null)
             {
-                aHandler.Set_StatusText1("Analyzing Cell Partition Database File : ...\\" + Path.GetFileName(list[j]));
+                aHandler.Set_StatusText1("Analyzing Cell Partition Database File : ...\\" + System.IO.Path.GetFileName(list[j]));
             }
             fCellDbList[j] = new MECell.TMECellPartitionDatabase(list[j]);
             fCellDbList[j].CreateCells(fLibCellInfoDefs, fPadstackDefs, aHandler);
@@ -542,7 +542,7 @@ public class TMELibrary
         fCSVPath = value;
         // Every .csv file in the folder of the chosen path is used, not only the chosen file.
         fCSVFileList.Clear();
-        var s = StringUtils.Unnull(Path.GetDirectoryName(fCSVPath));
+        var s = StringUtils.Unnull(System.IO.Path.GetDirectoryName(fCSVPath));
         if (!string.IsNullOrEmpty(s))
         {
             s = Utils.CommonUtils.IncludeTrailingPathDelimiter(s);

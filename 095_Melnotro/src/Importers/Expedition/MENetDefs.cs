@@ -24,7 +24,7 @@ public static class MENetDefs
             foreach (var dataItem in mEDataItemList)
             {
                 int index = dataItem.FIndex;
-                if (index >= 0 && index < Array.MaxLength && index > maxNetIndex)
+                if (index >= 0 && index < 0x7FFFFFC7 /* Array.MaxLength (not on net48) */ && index > maxNetIndex)
                     maxNetIndex = index;
             }
             InitializeNets(maxNetIndex);

@@ -313,7 +313,7 @@ public static partial class MEPcbCellDefs
             MEGraphicDefs.TMEGraphicDefs graphicDefs, MEPropDefs.TMEPropDefs propDefs,
             MEPcbPinDefs.TMEPcbPinDefs pinDefs)
         {
-            fCurrentDir = DXP.StringUtils.Unnull(Path.GetDirectoryName(mEReaderPartsDB.FileName));
+            fCurrentDir = DXP.StringUtils.Unnull(System.IO.Path.GetDirectoryName(mEReaderPartsDB.FileName));
             TranslateUtils.Gv_Handler.PercentBegin(9);
             TranslateUtils.Gv_Handler.StatusText1 = "Analyzing Cells...";
             ReadCmpCellNames(mEReaderLayout);
@@ -354,11 +354,11 @@ public static partial class MEPcbCellDefs
             pf = default;
             fixupList = new NamedStringList();
             path = DXP.StringUtils.Unnull(Environment.GetEnvironmentVariable("MentorLibraryFixupPath"));
-            if (!string.IsNullOrEmpty(path) && !string.IsNullOrEmpty(Path.GetPathRoot(path)))
+            if (!string.IsNullOrEmpty(path) && !string.IsNullOrEmpty(System.IO.Path.GetPathRoot(path)))
                 ReadFixupFiles(path, fixupList);
             else
             {
-                path = DXP.StringUtils.Unnull(Path.GetDirectoryName(fCurrentDir));
+                path = DXP.StringUtils.Unnull(System.IO.Path.GetDirectoryName(fCurrentDir));
                 if (!string.IsNullOrEmpty(path))
                     ReadFixupFiles(path, fixupList);
             }
@@ -394,7 +394,7 @@ public static partial class MEPcbCellDefs
             string[] data1;
             foreach (string fileName in Directory.GetFiles(path1, "*.Fixup.CSV"))
             {
-                data1 = File.ReadAllLines(Path.Combine(path1, fileName));
+                data1 = File.ReadAllLines(System.IO.Path.Combine(path1, fileName));
                 fixupList1.AddAndParseStrings(data1);
             }
         }

@@ -38,7 +38,7 @@ public const string FIXUPPATH_ENV_VARIABLE = "MentorLibraryFixupPath";
 		{
         	// Unnull guards against GetDirectoryName returning null for a root or bare name, which
         	// Path.Combine would reject.
-        	if (System.IO.File.Exists(Path.Combine(DXP.StringUtils.Unnull(Path.GetDirectoryName(fileName)),"Layout/LayoutDB.lyt")))
+        	if (System.IO.File.Exists(System.IO.Path.Combine(DXP.StringUtils.Unnull(System.IO.Path.GetDirectoryName(fileName)),"Layout/LayoutDB.lyt")))
 		   	{
             	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Design;
         	}

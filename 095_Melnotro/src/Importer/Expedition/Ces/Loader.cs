@@ -28,7 +28,7 @@ public static class Loader
                 // The resolved path must stay inside the data folder; a name that climbs out
                 // through ".." or is rooted elsewhere is rejected before anything gets written.
                 string fullPathName = Path.GetFullPath(fDataDirectoryName + fileName);
-                string basePath = Path.EndsInDirectorySeparator(fDataDirectoryName)
+                string basePath = fDataDirectoryName.EndsWith(Path.DirectorySeparatorChar.ToString()) || fDataDirectoryName.EndsWith(Path.AltDirectorySeparatorChar.ToString())
                     ? fDataDirectoryName
                     : fDataDirectoryName + Path.DirectorySeparatorChar;
                 if (!fullPathName.StartsWith(basePath, StringComparison.Ordinal))

@@ -750,7 +750,7 @@ namespace Melnotro.Importer.Expedition.Ces
                     }
                 }
 
-                fParent2DefMap.TrimExcess();
+                // net48 has no Dictionary.TrimExcess (it only frees spare capacity).
 
                 // Sorting happens after every definition has been added, so the lists come out in
                 // the same order whatever the record order in the file.

@@ -7,5 +7,6 @@ public enum OnDuplicateAction
 {
     Ignore,
     Allow,
-    Error
+    Error,
+    Overwrite
 };

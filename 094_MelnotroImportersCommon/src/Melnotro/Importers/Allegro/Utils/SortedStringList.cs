@@ -12,16 +12,40 @@ namespace Melnotro.Importers.Allegro.Utils
     public class SortedStringList<T> : IEnumerable<T>
     {
         List<(string, T)> list;
+        OnDuplicateAction onDuplicate = OnDuplicateAction.Allow;
         public SortedStringList()
         {
             list = new List<(string, T)>();
         }
+
+        /// <summary>
+        /// A list whose Add meets a key already held as the action says: Allow adds it beside
+        /// the others, Ignore keeps the held entry, Overwrite replaces its value, Error throws.
+        /// </summary>
+        public SortedStringList(OnDuplicateAction onDuplicate) : this()
+        {
+            this.onDuplicate = onDuplicate;
+        }
         public T this[int index] => list[index].Item2;
+
+        public T GetObject(int index) => list[index].Item2;
 
         public int Count => list.Count;
         public void Add(string key, T value)
         {
             var item = (key, value);
+            if (onDuplicate != OnDuplicateAction.Allow)
+            {
+                var held = IndexOfKey(key);
+                if (held >= 0)
+                {
+                    if (onDuplicate == OnDuplicateAction.Error)
+                        throw new InvalidOperationException("Duplicate key: " + key);
+                    if (onDuplicate == OnDuplicateAction.Overwrite)
+                        list[held] = item;
+                    return;
+                }
+            }
             // UpperComparer never returns 0, so BinarySearch never finds a match; the complement
             // is the slot after any equal keys.
             var index = ~list.BinarySearch(0, list.Count, item, UpperComparer.Instance);
