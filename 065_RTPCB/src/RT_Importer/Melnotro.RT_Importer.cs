@@ -203,8 +203,8 @@ public interface ILogReportOption
 }
 
 /// <summary>
-/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 15,
-/// with eLayerType_UserDefined as Last.
+/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 20,
+/// with eLT_PcbMechanical16 as Last.
 /// </summary>
 public enum TLayerType : byte
 {
@@ -224,12 +224,17 @@ public enum TLayerType : byte
     eUnused = 13,
     eLayerType_Plane = 14,
     eLayerType_UserDefined = 15,
+    eLT_PcbMiddle = 16,
+    eLT_PcbBottom = 17,
+    eLT_PcbDrill = 18,
+    eLT_PcbMechanical1 = 19,
+    eLT_PcbMechanical16 = 20,
 }
 
 public static class TLayerTypeConsts
 {
     public const TLayerType First = TLayerType.eNone;
-    public const TLayerType Last = TLayerType.eLayerType_UserDefined;
+    public const TLayerType Last = TLayerType.eLT_PcbMechanical16;
 }
 /// <summary>
 /// This enum is also byte-sized. Its three values follow the same order as the error, warning and

@@ -24,7 +24,8 @@ namespace RT_Importer_Expedition
         MECellDBPartition,
 
         /// <summary>Padstack Library file</summary>
-        MEPadstackDB
+        MEPadstackDB,
+        eMEFile_Design_Unblessed,
     }         // TMEFileType
 
     /// <summary>
@@ -36,9 +37,9 @@ namespace RT_Importer_Expedition
         public const TMEFileType First = TMEFileType.FileType_Unknown;
 
         /// <summary>
-        /// Last is MEPadstackDB (6); moving it or appending after it shifts the range used by
+        /// Last is eMEFile_Design_Unblessed (7); moving it or appending after it shifts the range used by
         /// callers.
         /// </summary>
-        public const TMEFileType Last = TMEFileType.MEPadstackDB;
+        public const TMEFileType Last = TMEFileType.eMEFile_Design_Unblessed;
     } // TMEFileTypeConsts
 }

@@ -85,6 +85,7 @@ namespace RT_PCB
         eBottomPadMaster = eV7_BottomPadMasterPlot,
         eTopCoverlayOutlineLayer = eTopCoverlayOutlineLayers,
         eBottomCoverlayOutlineLayer = eBottomCoverlayOutlineLayers,
+        eDesignatorGraphicsPartition = eMechanical6 + 1,
     }
     /// <summary>
     /// First and Last bound the full range; keep Last pointing at the final member when extending.
@@ -92,6 +93,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.eMechanical6;
+        public const TLayerPartition Last = TLayerPartition.eDesignatorGraphicsPartition;
     }
 }

@@ -62,12 +62,24 @@ namespace RT_PCB
         eSilkScreenTop,
         eSilkScreenBottom,
         eMechanicalLayer_Signal,
-        eMechanicalLayer_NotAssigned = mlUndefined
+        eMechanicalLayer_NotAssigned = mlUndefined,
+        eMechanicalLayer1 = eMechanicalLayer_Signal + 1,
+        eMechanicalLayer2,
+        eMechanicalLayer9,
+        eMechanicalLayer10,
+        eMechanicalLayer11,
+        eMechanicalLayer12,
+        eMechanicalLayer13,
+        eMechanicalLayer14,
+        eMechanicalLayer23,
+        eMechanicalLayer24,
+        eMechanicalLayer26,
+        eMechanicalLayer27,
     }
     public static class TMechanicalLayerKindConsts
     {
         public const TMechanicalLayerKind First = TMechanicalLayerKind.mlUndefined;
-        public const TMechanicalLayerKind Last = TMechanicalLayerKind.eMechanicalLayer_Signal;
+        public const TMechanicalLayerKind Last = TMechanicalLayerKind.eMechanicalLayer27;
     }
 
 }

@@ -42,12 +42,15 @@ namespace RT_PCB
         eComponentLayersPairKindBoard,
         eComponentLayersPairKindMechanical,
         eMechPairKind3DWithMultipleChoice,
-        eMechPairKindStepModel
+        eMechPairKindStepModel,
+        eMechanicalLayerPairPlacementOutline,
+        eMechanicalLayerPairInsertionOutline,
+        eMechanicalLayerPairManufacturing,
     }
     public static class TMechanicalLayerPairKindConsts
     {
         public const TMechanicalLayerPairKind First = TMechanicalLayerPairKind.mlpUndefined;
-        public const TMechanicalLayerPairKind Last = TMechanicalLayerPairKind.eMechPairKindStepModel;
+        public const TMechanicalLayerPairKind Last = TMechanicalLayerPairKind.eMechanicalLayerPairManufacturing;
     }
 
     /// <summary>

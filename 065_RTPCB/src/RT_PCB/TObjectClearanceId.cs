@@ -63,12 +63,15 @@ namespace RT_PCB
         eObjectClearance_PadViaHolePair = 36,
         eObjectClearance_Unknown = 37,
         eObjectId_Undefined = 38,
-        oci_None = 39
+        oci_None = 39,
+        eClearanceObject_eInternalPlane,
+        eClearanceObject_eInternalPlane0,
+        eClearanceObject_eInternalPlane14,
     }
 
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.oci_None;
+        public const TObjectClearanceId Last = TObjectClearanceId.eClearanceObject_eInternalPlane14;
     }
 }

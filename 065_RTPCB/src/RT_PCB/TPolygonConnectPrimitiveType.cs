@@ -21,7 +21,8 @@ namespace RT_PCB
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
         ePrimitiveTypePad = ePolyTHPad,
         ePrimitiveTypeSMDPad = ePolySMDPad,
-        ePrimitiveTypeVia = ePolyVia
+        ePrimitiveTypeVia = ePolyVia,
+        ePolyConnect_InternalPlane = PolygonConnectTrack + 1,
     }
 
     /// <summary>
@@ -30,6 +31,6 @@ namespace RT_PCB
     public static class TPolygonConnectPrimitiveTypeConsts
     {
         public const TPolygonConnectPrimitiveType First = TPolygonConnectPrimitiveType.ePolyPadAndVia;
-        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.PolygonConnectTrack;
+        public const TPolygonConnectPrimitiveType Last = TPolygonConnectPrimitiveType.ePolyConnect_InternalPlane;
     }
 }

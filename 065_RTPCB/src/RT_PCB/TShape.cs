@@ -21,14 +21,15 @@ namespace RT_PCB
         Rectangular = eRectangular,
         Round = eRounded,
         RoundedRectangle = eRoundedRectangular,
+        eMask = eCustomShape + 1,
     }
 
     /// <summary>
-    /// First and Last bracket 0 to 10 and must move with new members.
+    /// First and Last bracket 0 to 11 and must move with new members.
     /// </summary>
     public static class TShapeConsts
     {
         public const TShape First = TShape.eNoShape;
-        public const TShape Last = TShape.eCustomShape;
+        public const TShape Last = TShape.eMask;
     }
 }

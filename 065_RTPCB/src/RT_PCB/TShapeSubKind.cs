@@ -11,6 +11,8 @@ namespace RT_PCB
         eRoundedRectangle,
         eChamferedRectangle,
         eDonut,
+        eRectangle,
+        eShapeSubKind_Unknown,
     }
 
     /// <summary>
@@ -19,6 +21,6 @@ namespace RT_PCB
     public static class TShapeSubKindConsts
     {
         public const TShapeSubKind First = TShapeSubKind.eNoKind;
-        public const TShapeSubKind Last = TShapeSubKind.eDonut;
+        public const TShapeSubKind Last = TShapeSubKind.eShapeSubKind_Unknown;
     }
 }

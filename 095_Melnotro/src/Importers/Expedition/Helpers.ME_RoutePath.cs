@@ -190,7 +190,7 @@ namespace Melnotro.Importers.Expedition
           adNet = netDefs.GetADNetByIndex(routePath.NetId);
           adLayer = layerDefs.GetADLayerFromConductiveLayer(routePath.LayerId);
 
-          if (adLayer.LayerPartition() != TLayerPartition.eLayerUnKnown)
+          if (adLayer.LayerPartition() != TLayerPartition.Invalid)
           {
             mSignalLayer = layerDefs.GetSignalLayerFromLayerStackup(routePath.LayerId);
             if (mSignalLayer is object)

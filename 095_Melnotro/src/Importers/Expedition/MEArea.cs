@@ -476,7 +476,7 @@ namespace Melnotro.Importers.Expedition
         MELayer.TMELayer tmp = layerDefs.GetSignalLayerFromLayerStackup(fLayerId);
 				// Leaves when the stackup has no signal layer for this id or that layer has no
 				// partition, before any conversion of the layer.
-				if ((tmp == null) || (tmp.ADLayer.LayerPartition() == RT_PCB.TLayerPartition.eNoLayerPartition))
+				if ((tmp == null) || (tmp.ADLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer))
 				{
 					return;
 				}
@@ -484,7 +484,7 @@ namespace Melnotro.Importers.Expedition
         PCB.V7_Layer adLayer = layerDefs.GetADLayerFromConductiveLayer(fLayerId);
 				partition = adLayer.LayerPartition();
 				
-        if (partition == RT_PCB.TLayerPartition.eNoLayerPartition)
+        if (partition == RT_PCB.TLayerPartition.eV7_NoLayer)
         {
           // no valid adlayer
           return;
@@ -518,7 +518,7 @@ namespace Melnotro.Importers.Expedition
       {
         PCB.V7_Layer adLayer = layerDefs.GetADLayerFromConductiveLayer(fLayerId);
         // Areas on layers with no partition are dropped without any error.
-        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eNoLayerPartition)
+        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer)
         {
           return;
         }
@@ -565,7 +565,7 @@ namespace Melnotro.Importers.Expedition
                                   MEPlanesAssign.TMEPlanesAssign planesAssign)
       {
         PCB.V7_Layer adLayer = layerDefs.GetADLayerFromConductiveLayer(fLayerId);
-        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eNoLayerPartition)
+        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer)
         {
           return;
         }
@@ -607,7 +607,7 @@ namespace Melnotro.Importers.Expedition
                               int mEConductiveLayer)
       {
         PCB.V7_Layer adLayer = layerDefs.GetADLayerFromConductiveLayer(mEConductiveLayer);
-        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eNoLayerPartition)
+        if (adLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer)
         {
           return;
         }
@@ -685,7 +685,7 @@ namespace Melnotro.Importers.Expedition
         PCB.V7_Layer adLayer = layerDefs.GetADLayerFromConductiveLayer(fLayerId);
         partition = adLayer.LayerPartition();
         
-        if (partition == RT_PCB.TLayerPartition.eNoLayerPartition)
+        if (partition == RT_PCB.TLayerPartition.eV7_NoLayer)
         {
           return;
         }

@@ -1228,7 +1228,7 @@ namespace Melnotro.Importers.Expedition
                                 {
                                     if (aDPadList[k].GetState_StackShapeOnLayer(aLayer.ToTV7()) == RT_PCB.TShape.eMask)
                                     {
-                                        if (aDPadList[k] is RT_PCB.IPCB_CustomPadShape aCustomPadShape && aCustomPadShape.GetProperty_CustomShapeKind(aLayer.ToTV7()) == RT_PCB.TShapeSubKind.eShape_Unknown
+                                        if (aDPadList[k] is RT_PCB.IPCB_CustomPadShape aCustomPadShape && aCustomPadShape.GetProperty_CustomShapeKind(aLayer.ToTV7()) == RT_PCB.TShapeSubKind.eShapeSubKind_Unknown
                                             && MEPin.SetCustomShapeRegionOnLayer(pin, aDPrimitives, aDPadList[k], aLayer.ToV7()) == 0)
                                         {
                                             for (int m = 0; m <= aDPrimitives.Length - 1; m++)
@@ -1236,7 +1236,7 @@ namespace Melnotro.Importers.Expedition
                                                 if (aDPrimitives[m].GetState_Layer() == aLayer)
                                                 {
                                                     AddPrimObject(aDPrimitives[m]);
-                                                    aDPadList[k].SetState_StackShapeOnLayer(aLayer.ToTV7(), RT_PCB.TShape.eRound);
+                                                    aDPadList[k].SetState_StackShapeOnLayer(aLayer.ToTV7(), RT_PCB.TShape.eRounded);
                                                 }
                                             }
                                         }
@@ -2870,7 +2870,7 @@ namespace Melnotro.Importers.Expedition
                     aUserLayerDef = MELibGlobals.Gv_MappableUserLayerDefs.GetUserLayer(i);
                     aADLayer = aUserLayerDef.ADLayer;
                     // Only user layers mapped to a known layer partition are named and enabled.
-                    if (aADLayer.LayerPartition() != RT_PCB.TLayerPartition.ePartition_Unknown)
+                    if (aADLayer.LayerPartition() != RT_PCB.TLayerPartition.Invalid)
                     {
                         var aDLayerObj = aPCBLibrary.GetState_Board().GetState_LayerStack_V7().GetState_LayerObject_V7(aADLayer.ToTV7()) as RT_PCB.IPCB_MechanicalLayer;
                         if (aDLayerObj != null)

@@ -819,7 +819,7 @@ namespace Melnotro.Importers.Expedition
 
                 if (rule != null)
                 {
-                    rule.SetState_NetScope(TNetScope.eNetScope_BetweenDifferentNets);
+                    rule.SetState_NetScope(TNetScope.eNetScope_DifferentNetsOnly);
                     rule.SetState_Name(cr);
 
                     if(!string.IsNullOrEmpty(thisFromClass))
@@ -889,24 +889,24 @@ namespace Melnotro.Importers.Expedition
 
                         if (StringUtils.SameText(key, "PAD_TO_PAD"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_ePadObject, TObjectClearanceId.eClearanceObject_ePadObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_eSMTpadObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_ePadObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_THPad, TObjectClearanceId.eObjectClearanceID_THPad, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eObjectClearanceID_SMDPad, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eObjectClearanceID_THPad, clearance);
                         }
                         else if (StringUtils.SameText(key, "PAD_TO_PLANE"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_ePadObject, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_ePadObject, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_ePadObject, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_THPad, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_THPad, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_THPad, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
 
 
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
                         }
                         else if (StringUtils.SameText(key, "PAD_TO_VIA"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_ePadObject, TObjectClearanceId.eClearanceObject_eViaObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_THPad, TObjectClearanceId.eObjectClearanceID_Via, clearance);
                         }
                         else if (StringUtils.SameText(key, "PLANE_TO_PLANE"))
                         {
@@ -920,48 +920,48 @@ namespace Melnotro.Importers.Expedition
                         }
                         else if (StringUtils.SameText(key, "SMDPAD_TO_TRACE"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eTrackObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eArcObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eObjectClearanceID_Track, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eObjectClearanceID_Arc, clearance);
                         }
                         else if (StringUtils.SameText(key, "SMDPAD_TO_VIA"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eSMTpadObject, TObjectClearanceId.eClearanceObject_eViaObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_SMDPad, TObjectClearanceId.eObjectClearanceID_Via, clearance);
                         }
                         else if (StringUtils.SameText(key, "TRACE_TO_PAD"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eClearanceObject_ePadObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eClearanceObject_ePadObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eObjectClearanceID_THPad, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eObjectClearanceID_THPad, clearance);
                         }
                         else if (StringUtils.SameText(key, "TRACE_TO_PLANE"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
 
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
                         }
                         else if (StringUtils.SameText(key, "TRACE_TO_TRACE"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eTrackObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eArcObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eArcObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eObjectClearanceID_Track, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eObjectClearanceID_Arc, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eObjectClearanceID_Arc, clearance);
                         }
                         else if (StringUtils.SameText(key, "TRACE_TO_VIA"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eTrackObject, TObjectClearanceId.eClearanceObject_eViaObject, clearance);
-                            rule.SetClearance(TObjectClearanceId.eArcObject, TObjectClearanceId.eClearanceObject_eViaObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Track, TObjectClearanceId.eObjectClearanceID_Via, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Arc, TObjectClearanceId.eObjectClearanceID_Via, clearance);
                         }
                         else if (StringUtils.SameText(key, "VIA_TO_PLANE"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eViaObject, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eViaObject, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eViaObject, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Via, TObjectClearanceId.eClearanceObject_eInternalPlane, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Via, TObjectClearanceId.eClearanceObject_eInternalPlane0, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Via, TObjectClearanceId.eClearanceObject_eInternalPlane14, clearance);
                         }
                         else if (StringUtils.SameText(key, "VIA_TO_VIA"))
                         {
-                            rule.SetClearance(TObjectClearanceId.eClearanceObject_eViaObject, TObjectClearanceId.eClearanceObject_eViaObject, clearance);
+                            rule.SetClearance(TObjectClearanceId.eObjectClearanceID_Via, TObjectClearanceId.eObjectClearanceID_Via, clearance);
                         }
                     }
                     // AddPCBObject is also called for a rule that was found by name and already
@@ -1054,7 +1054,7 @@ namespace Melnotro.Importers.Expedition
                 IPCB_MaxMinWidthConstraint rule;
                 IPCB_LayerIterator layerIter;
 
-                layerID = TV6_Layer.eTV6_LayerNone.ToV7();
+                layerID = TV6_Layer.eV6_NoLayer.ToV7();
                 layerIter = fBoard.LayerIterator();
                 layerIter.AddFilter_ElectricalLayers();
                 layerIter.SetBeforeFirst();
@@ -1068,7 +1068,7 @@ namespace Melnotro.Importers.Expedition
                 }
                 // Width rules are only written for a layer that exists on the board by name.
                 // Entries for the "" key resolve to an empty name, find no layer, and are dropped.
-                if (layerID.ToTV6() == TV6_Layer.eTV6_LayerNone)
+                if (layerID.ToTV6() == TV6_Layer.eV6_NoLayer)
                 {
                     return;
                 }
@@ -1128,11 +1128,11 @@ namespace Melnotro.Importers.Expedition
                 // constant, so the "" entry of a diff-pair rule is kept.
                 if (string.IsNullOrEmpty(layerName))
                 {
-                    layerID = TLayerConstant.eLayerConstant_MultiLayer.ToV7();
+                    layerID = TLayerConstant.cMultiLayer.ToV7();
                 }
                 else
                 {
-                    layerID = TV6_Layer.eTV6_LayerNone.ToV7();
+                    layerID = TV6_Layer.eV6_NoLayer.ToV7();
                     IPCB_LayerIterator layerIter = fBoard.LayerIterator();
                     layerIter.AddFilter_ElectricalLayers();
                     layerIter.SetBeforeFirst();
@@ -1145,7 +1145,7 @@ namespace Melnotro.Importers.Expedition
                         }
                     }
                 }
-                if (layerID.ToTV6() == TV6_Layer.eTV6_LayerNone)
+                if (layerID.ToTV6() == TV6_Layer.eV6_NoLayer)
                 {
                     return;
                 }

@@ -178,12 +178,12 @@ namespace Melnotro.Importers.Expedition
                         lBody.SetStandoffHeight(TranslateUtils.MECoordToAD(partUndersideSpace));
                     if (this.fSide == TMESide.eTopSide)
                     {
-                        lBody.SetBodyProjection(RT_PCB.TBoardSide.eBoardFront);
+                        lBody.SetBodyProjection(RT_PCB.TBoardSide.eBoardSide_Top);
                         lBody.SetState_V7Layer(layerDefs.Top3DBodyLayer().ToTV7());
                     }
                     else
                     {
-                        lBody.SetBodyProjection(RT_PCB.TBoardSide.eBoardBack);
+                        lBody.SetBodyProjection(RT_PCB.TBoardSide.eBoardSide_Bottom);
                         lBody.SetState_V7Layer(layerDefs.Bottom3DBodyLayer().ToTV7());
                     }
                     // Returns false when the side has no 3D body layer, so the caller can tell no
@@ -401,7 +401,7 @@ namespace Melnotro.Importers.Expedition
 
                 lRegion = PcbTranslateUtils.BuildADRegion();
                 lRegion.SetState_Kind(RT_PCB.TRegionKind.eRegionKind_BoardCutout);
-                lRegion.SetState_V7Layer(V7LayerHelper.ToTV7(RT_PCB.TLayerPartition.eMechanicalPartition));
+                lRegion.SetState_V7Layer(V7LayerHelper.ToTV7(RT_PCB.TLayerPartition.eMechanicalLayers));
 
                 // A closed path becomes one cutout region directly; an open path is rebuilt below
                 // by merging a contour per segment.
@@ -451,7 +451,7 @@ namespace Melnotro.Importers.Expedition
                         {
                             // The union writes its result into pContour; a failure can leave
                             // pContour damaged, which is why a copy is kept after each success.
-                            lContourUtils.ClipSetSet(RT_PCB.TSetOperation.eSetUnion, pNewContour, pContour, pContour);
+                            lContourUtils.ClipSetSet(RT_PCB.TSetOperation.eSetOperation_Union, pNewContour, pContour, pContour);
                             // Snapshot of the last successful union, restored in the catch block
                             // if a later union throws.
                             pClippedContour = pContour.Replicate();
@@ -722,7 +722,7 @@ namespace Melnotro.Importers.Expedition
                 if (fHeight == 0)
                 {
                     lRegion.SetState_Scope1Expression("All");
-                    lRegion.SetState_Kind(RT_PCB.TConfinementStyle.eRoomKeepOut);
+                    lRegion.SetState_Kind(RT_PCB.TConfinementStyle.eConfineOut);
                 }
 
                 AddToOwner(owner, lRegion);

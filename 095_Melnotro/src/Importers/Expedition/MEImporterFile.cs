@@ -89,7 +89,7 @@ namespace Melnotro.Importers.Expedition
             public TMEFile(string path)
                 : base(path)
             {
-                fType = TMEFileType.ft_Undefined;
+                fType = TMEFileType.FileType_Unknown;
                 // ReadSuccess starts true, so a file that is never analysed counts as read.
                 fReadSuccess = true;
             }
@@ -143,7 +143,7 @@ namespace Melnotro.Importers.Expedition
                 : base(path)
             {
                 fMELibrary = new TMELibrary(path);
-                SetFileType(TMEFileType.ft_TLB);
+                SetFileType(TMEFileType.PcbLibrary);
             }
 
             public override void Analyze(IHandler_Status aHandler)
@@ -206,7 +206,7 @@ namespace Melnotro.Importers.Expedition
                 fCesDB = cesDB;
                 fCesFile = ces;
                 fTopBlock = topBlock;
-                SetFileType(TMEFileType.ft_PcbDoc);
+                SetFileType(TMEFileType.PcbDesign);
             }
 
             #region IDisposable Members

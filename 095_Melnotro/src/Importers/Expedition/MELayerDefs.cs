@@ -42,7 +42,7 @@ public static class MELayerDefs
         dielectric.SetState_DielectricMaterial(mELayer.Description);
 
         if (surface)
-            dielectric.SetState_DielectricType(RT_PCB.TDielectricType.eSurfaceLayer);
+            dielectric.SetState_DielectricType(RT_PCB.TDielectricType.eSurfaceMaterial);
         else
             dielectric.SetState_DielectricType(RT_PCB.TDielectricType.ePrePreg);
 
@@ -112,9 +112,9 @@ public static class MELayerDefs
             {
                 PCB.V7_Layer newLayer = new();
                 if (meLayer.StackPos == 1)
-                    newLayer = RT_PCB.TLayerPartition.eLayerPartition_SolderMaskTop.ToV7();
+                    newLayer = RT_PCB.TLayerPartition.eV7_TopSolder.ToV7();
                 else if (meLayer.StackPos == stackLayerCount)
-                    newLayer = RT_PCB.TLayerPartition.eLayerPartition_SolderMaskBottom.ToV7();
+                    newLayer = RT_PCB.TLayerPartition.eV7_BottomSolder.ToV7();
                 else if (meLayer.LayerType == MELayer.TMELayerType.eMEDielectricLayer)
                 {
                     newLayer.N = (ushort)meLayer.StackPos;
@@ -146,7 +146,7 @@ public static class MELayerDefs
             
             ((RT_PCB.IPCB_MasterLayerStack2) board.GetState_MasterStack()).ClearAllPhysicalLayers();
             // Add SilkScreen_Top
-            layerObjAutoTop = board.GetState_MasterStack().CreateLayer(RT_PCB.TLayerPartition.eLayerPartition_SilkScreenTop.ToV7().ToTV7());
+            layerObjAutoTop = board.GetState_MasterStack().CreateLayer(RT_PCB.TLayerPartition.eV7_TopOverlay.ToV7().ToTV7());
             board.GetState_MasterStack().InsertOnBottom(layerObjAutoTop);
             board.GetState_MasterStack().EnableLayer(board.GetState_LayerStack(), layerObjAutoTop);
 
@@ -207,7 +207,7 @@ public static class MELayerDefs
         
             // Add SilkScreen_Bottom => seems to be necessary
             layerObjAutoTop = board.GetState_MasterStack()
-                .CreateLayer(RT_PCB.TLayerPartition.eLayerPartition_SilkScreenBottom.ToV7().ToTV7());
+                .CreateLayer(RT_PCB.TLayerPartition.eV7_BottomOverlay.ToV7().ToTV7());
             board.GetState_MasterStack().InsertOnBottom(layerObjAutoTop);
             board.GetState_MasterStack().EnableLayer(board.GetState_LayerStack(), layerObjAutoTop);
             
@@ -226,7 +226,7 @@ public static class MELayerDefs
 
             mechPairs.SetState_LayerPairKind(mechPairs.AddPair(fUserLayers[1].ADLayer.ToTV7(),
                     fUserLayers[2].ADLayer.ToTV7()),
-                RT_PCB.TMechanicalLayerPairKind.eMechanicalLayerPairAssemblyTop);
+                RT_PCB.TMechanicalLayerPairKind.mlpAssembly);
             
             mechPairs.SetState_LayerPairKind(
                     mechPairs.AddPair(fUserLayers[3].ADLayer.ToTV7(), fUserLayers[4].ADLayer.ToTV7()),
@@ -245,7 +245,7 @@ public static class MELayerDefs
             {
                 l = fUserLayers[i];
                 tempLayer = l.ADLayer;
-                if (tempLayer.LayerPartition() != RT_PCB.TLayerPartition.eLayerPartition_Invalid &&
+                if (tempLayer.LayerPartition() != RT_PCB.TLayerPartition.Invalid &&
                     !board.GetState_LayerIsUsed(tempLayer.ToTV7()))
                 {
                     layerObjAutoTop = board.GetState_LayerStack_V7().GetState_LayerObject_V7(tempLayer.ToTV7());
@@ -311,7 +311,7 @@ public static class MELayerDefs
         public PCB.V7_Layer GetADLayerFromConductiveLayer(int conductiveLayer)
         {
             MELayer.TMELayer temp;
-            PCB.V7_Layer result = RT_PCB.TLayerPartition.eLayerPartition_Invalid.ToV7();
+            PCB.V7_Layer result = RT_PCB.TLayerPartition.Invalid.ToV7();
             for (int i = 1; i <= fSignalLayers.Length - 1; i++)
             {
                 temp = fSignalLayers[i];
@@ -328,7 +328,7 @@ public static class MELayerDefs
         {
             int tempInt;
             MELayer.TMELayer temp;
-            PCB.V7_Layer result = RT_PCB.TLayerPartition.eLayerPartition_Invalid.ToV7();
+            PCB.V7_Layer result = RT_PCB.TLayerPartition.Invalid.ToV7();
             switch (nonSignalLayer)
             {
                 case cMETopAssembly:
@@ -341,25 +341,25 @@ public static class MELayerDefs
                     result = PlacementOutlineADLayer(topSide);
                     break;
                 case cMETopSilkscreen:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_SilkScreenTop.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_TopOverlay.ToV7();
                     break;
                 case cMEBottomSilkscreen:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_SilkScreenBottom.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_BottomOverlay.ToV7();
                     break;
                 case cMETopSolderMask:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_SolderMaskTop.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_TopSolder.ToV7();
                     break;
                 case cMEBottomSolderMask:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_SolderMaskBottom.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_BottomSolder.ToV7();
                     break;
                 case cMETopSolderPaste:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_PasteMaskTop.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_TopPaste.ToV7();
                     break;
                 case cMEBottomSolderPaste:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_PasteMaskBottom.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_BottomPaste.ToV7();
                     break;
                 case cMEDrillDrawing:
-                    result = RT_PCB.TLayerPartition.eLayerPartition_Drill.ToV7();
+                    result = RT_PCB.TLayerPartition.eV7_DrillDrawing.ToV7();
                     break;
                 default:
                     tempInt = nonSignalLayer & ~cUserLayerMask;
@@ -511,7 +511,7 @@ public static class MELayerDefs
                     tempLayer.Name = layerMapping.Get_NewLayerName();
                 }
                 else
-                    tempLayer.ADLayer = RT_PCB.TLayerPartition.eLayerPartition_Invalid.ToV7();
+                    tempLayer.ADLayer = RT_PCB.TLayerPartition.Invalid.ToV7();
             }
 
             layerCount = UserLayerCount();
@@ -525,7 +525,7 @@ public static class MELayerDefs
                     tempLayer.Name = layerMapping.Get_NewLayerName();
                 }
                 else
-                    tempLayer.ADLayer = RT_PCB.TLayerPartition.eLayerPartition_Invalid.ToV7();
+                    tempLayer.ADLayer = RT_PCB.TLayerPartition.Invalid.ToV7();
             }
         }
         // =======Private Methods===========================================
@@ -638,12 +638,12 @@ public static class MELayerDefs
                 tempDrillPair = fDrillPairs[i];
                 fromLayer = GetADLayerFromConductiveLayer(tempDrillPair.FFromLayer);
                 toLayer = GetADLayerFromConductiveLayer(tempDrillPair.FToLayer);
-                if (fromLayer.LayerPartition() != RT_PCB.TLayerPartition.eLayerPartition_Invalid &&
-                    toLayer.LayerPartition() != RT_PCB.TLayerPartition.eLayerPartition_Invalid)
+                if (fromLayer.LayerPartition() != RT_PCB.TLayerPartition.Invalid &&
+                    toLayer.LayerPartition() != RT_PCB.TLayerPartition.Invalid)
                 {
                     board.AddLayerPair(fromLayer.ToTV7(), toLayer.ToTV7());
                     drillPair = board.GetState_LayerPairByPairEx(fromLayer.ToTV7(), toLayer.ToTV7(),
-                        RT_PCB.TDrillLayerPairType.eThroughLayerPair);
+                        RT_PCB.TDrillLayerPairType.Regular);
                     if (drillPair != null && board.GetState_MasterStack().SubstackCount() > 0)
                     {
                         substack = board.GetState_MasterStack().GetState_Substacks(0);
@@ -726,13 +726,13 @@ public static class MELayerDefs
                     {
                         if (i == 1)
                         {
-                            tempLayer.ADLayer = RT_PCB.TLayerPartition.eLayerPartition_Top.ToV7();
+                            tempLayer.ADLayer = RT_PCB.TLayerPartition.eV7_TopLayer.ToV7();
                             tempLayer.LayerType = MELayer.TMELayerType.eMESignalLayer;
                             AddSignalLayer(tempLayer);
                         }
                         else if (i == conductorLayers.Length - 1)
                         {
-                            tempLayer.ADLayer = RT_PCB.TLayerPartition.eLayerPartition_Bottom.ToV7();
+                            tempLayer.ADLayer = RT_PCB.TLayerPartition.eV7_BottomLayer.ToV7();
                             tempLayer.LayerType = MELayer.TMELayerType.eMESignalLayer;
                             AddSignalLayer(tempLayer);
                         }
@@ -805,7 +805,7 @@ public static class MELayerDefs
                         tempLayer.ADLayer = PCB.V7_Layer.MechanicalLayer((ulong)midPlaneIndex);
                     }
                     else
-                        tempLayer.ADLayer = RT_PCB.TLayerPartition.eLayerPartition_Invalid.ToV7();
+                        tempLayer.ADLayer = RT_PCB.TLayerPartition.Invalid.ToV7();
 
                     midPlaneIndex++;
                 }

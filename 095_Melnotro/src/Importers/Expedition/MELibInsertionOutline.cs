@@ -64,7 +64,7 @@ namespace Melnotro.Importers.Expedition
 
                         }
                         // Marks the region as a plain on-layer shape, not copper or a cutout.
-                        lRegion.SetState_Kind(TRegionKind.eRegionOnLayer);
+                        lRegion.SetState_Kind(TRegionKind.eRegionKind_Copper);
 
                         // Copy the path segments to the shape
                         TPolySegment[] pPolySegment = this.Path.PolySegmentArray();

@@ -186,49 +186,49 @@ public void InitDefaultLayers()
   newlayer = new MELayer.TMELayer("Insertion Outlines Top");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical5);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical5);
   fUserLayers[5] = newlayer;
 
   newlayer = new MELayer.TMELayer("Insertion Outlines Bottom");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical6);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical6);
   fUserLayers[6] = newlayer;
 
   newlayer = new MELayer.TMELayer("Top Ref Designator");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical7);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical7);
   fUserLayers[7] = newlayer;
 
   newlayer = new MELayer.TMELayer("Bottom Ref Designator");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical8);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical8);
   fUserLayers[8] = newlayer;
 
   newlayer = new MELayer.TMELayer("Top Part Name");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical9);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical9);
   fUserLayers[9] = newlayer;
 
   newlayer = new MELayer.TMELayer("Bottom Part Name");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical10);
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical10);
   fUserLayers[10] = newlayer;
 
   newlayer = new MELayer.TMELayer("Top 3D Body");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical11); 
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical11); 
   fUserLayers[11] = newlayer; 
 
   newlayer = new MELayer.TMELayer("Bottom 3D Body");
   newlayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
   newlayer.Name = newlayer.Description;
-  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eMechanical12); 
+  newlayer.ADLayer = V7LayerHelper.ToV7(TV6_Layer.eV6_Mechanical12); 
   fUserLayers[12] = newlayer;
 }
 /// <summary>
@@ -369,22 +369,22 @@ public void SetupLayers()
 //  - collate signal layers, user layers
 {
   Array.Resize<TMechanicalLayerToKindItem>(ref fLayerMap, 13);
-  fLayerMap[0] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[1].ADLayer, TMechanicalLayerKind.eMechanicalLayer_AssemblyTop);
+  fLayerMap[0] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[1].ADLayer, TMechanicalLayerKind.mlAssemblyTop);
 		// We have a new layer type as of 6.9 called Assembly which is the correct mapping for ME assembly
-  fLayerMap[1] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[2].ADLayer, TMechanicalLayerKind.eMechanicalLayer_AssemblyBottom);
+  fLayerMap[1] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[2].ADLayer, TMechanicalLayerKind.mlAssemblyBottom);
 		// We have a new layer type as of 6.9 called Assembly which is the correct mapping for ME assembly
-  fLayerMap[2] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[3].ADLayer, TMechanicalLayerKind.eMechanicalLayer_CourtyardTop);
-  fLayerMap[3] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[4].ADLayer, TMechanicalLayerKind.eMechanicalLayer_CourtyardBottom);
-  fLayerMap[4] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[5].ADLayer, TMechanicalLayerKind.eMechanicalLayer_ComponentOutlineTop);
-  fLayerMap[5] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[6].ADLayer, TMechanicalLayerKind.eMechanicalLayer_ComponentOutlineBottom);
-  fLayerMap[6] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[7].ADLayer, TMechanicalLayerKind.eMechanicalLayer_DesignatorTop);
-  fLayerMap[7] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[8].ADLayer, TMechanicalLayerKind.eMechanicalLayer_DesignatorBottom);
+  fLayerMap[2] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[3].ADLayer, TMechanicalLayerKind.mlCourtyardTop);
+  fLayerMap[3] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[4].ADLayer, TMechanicalLayerKind.mlCourtyardBottom);
+  fLayerMap[4] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[5].ADLayer, TMechanicalLayerKind.mlComponentOutlineTop);
+  fLayerMap[5] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[6].ADLayer, TMechanicalLayerKind.mlComponentOutlineBottom);
+  fLayerMap[6] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[7].ADLayer, TMechanicalLayerKind.mlDesignatorTop);
+  fLayerMap[7] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[8].ADLayer, TMechanicalLayerKind.mlDesignatorBottom);
 		// Expedition ref value needs to map to Top/Bottom Value, not Part Number
-  fLayerMap[8] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[9].ADLayer, TMechanicalLayerKind.eMechanicalLayer_ValueTop);
-  fLayerMap[9] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[10].ADLayer, TMechanicalLayerKind.eMechanicalLayer_ValueBottom);
+  fLayerMap[8] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[9].ADLayer, TMechanicalLayerKind.mlValueTop);
+  fLayerMap[9] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[10].ADLayer, TMechanicalLayerKind.mlValueBottom);
 
-  fLayerMap[10] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[11].ADLayer, TMechanicalLayerKind.eMechanicalLayer_3DBodyTop);
-  fLayerMap[11] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[12].ADLayer, TMechanicalLayerKind.eMechanicalLayer_3DBodyBottom);
+  fLayerMap[10] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[11].ADLayer, TMechanicalLayerKind.ml3DBodyTop);
+  fLayerMap[11] = V7LayerHelper.CreateMechanicalLayerToKindItem(fUserLayers[12].ADLayer, TMechanicalLayerKind.ml3DBodyBottom);
 		// Set up extra (free) user layers
 
   {
@@ -445,10 +445,10 @@ public void ImportToAD(IPCB_Board board)
   IPCB_MechanicalLayerPairs pairs = board.GetState_MechanicalPairs();
   // Assembly, courtyard, component outline and 3D body pairs come from fixed slots 1/2, 3/4, 5/6
   // and 11/12.
-  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[1].ADLayer), V7LayerHelper.ToTV7(fUserLayers[2].ADLayer)), TMechanicalLayerPairKind.eMechanicalLayerPair_Assembly);
-  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[3].ADLayer), V7LayerHelper.ToTV7(fUserLayers[4].ADLayer)), TMechanicalLayerPairKind.eMechanicalLayerPair_Courtyard);
-  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[5].ADLayer), V7LayerHelper.ToTV7(fUserLayers[6].ADLayer)), TMechanicalLayerPairKind.eMechanicalLayerPair_ComponentOutline);
-  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[11].ADLayer), V7LayerHelper.ToTV7(fUserLayers[12].ADLayer)), TMechanicalLayerPairKind.eMechanicalLayerPair_3DBody);
+  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[1].ADLayer), V7LayerHelper.ToTV7(fUserLayers[2].ADLayer)), TMechanicalLayerPairKind.mlpAssembly);
+  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[3].ADLayer), V7LayerHelper.ToTV7(fUserLayers[4].ADLayer)), TMechanicalLayerPairKind.mlpCourtyard);
+  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[5].ADLayer), V7LayerHelper.ToTV7(fUserLayers[6].ADLayer)), TMechanicalLayerPairKind.mlpComponentOutline);
+  pairs.SetState_LayerPairKind(pairs.AddPair(V7LayerHelper.ToTV7(fUserLayers[11].ADLayer), V7LayerHelper.ToTV7(fUserLayers[12].ADLayer)), TMechanicalLayerPairKind.mlp3DBody);
 
   {
     int ii = 13;

@@ -1177,7 +1177,7 @@ public static class MELibUtils
     {
         // Each coordinate is converted to target units, then written in millimetres, giving the
         // form "(x,y)".
-        return ("(" + EDP.Utils.CoordUnitToString(TranslateUtils.MECoordToAD(aMELocation.x), RT_PCB.TUnit.eMM) + "," + EDP.Utils.CoordUnitToString(TranslateUtils.MECoordToAD(aMELocation.y), RT_PCB.TUnit.eMM) + ")");
+        return ("(" + EDP.Utils.CoordUnitToString(TranslateUtils.MECoordToAD(aMELocation.x), RT_PCB.TUnit.eMetric) + "," + EDP.Utils.CoordUnitToString(TranslateUtils.MECoordToAD(aMELocation.y), RT_PCB.TUnit.eMetric) + ")");
     }
 
     // 

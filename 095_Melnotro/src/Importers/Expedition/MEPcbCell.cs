@@ -41,10 +41,10 @@ namespace Melnotro.Importers.Expedition
       {
         foreach (RT_PCB.IPCB_Pad aDPad in aDPadList)
         {
-          RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eV6_MinLayer;
-          for (layer = RT_PCB.TV6_Layer.eV6_Top; layer <= RT_PCB.TV6_Layer.eV6_Bottom; layer++)
+          RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eV6_TopLayer;
+          for (layer = RT_PCB.TV6_Layer.eV6_TopLayer; layer <= RT_PCB.TV6_Layer.eV6_BottomLayer; layer++)
           {
-            if (aDPad.GetState_StackShapeOnLayer(V7LayerHelper.ToTV7(layer)) == RT_PCB.TShape.eShapeCustom)
+            if (aDPad.GetState_StackShapeOnLayer(V7LayerHelper.ToTV7(layer)) == RT_PCB.TShape.eCustomShape)
             {
               RT_PCB.IPCB_CustomPadShape aDPadcustom = aDPad as RT_PCB.IPCB_CustomPadShape;
               if ((aDPadcustom != null)
@@ -153,7 +153,7 @@ namespace Melnotro.Importers.Expedition
         if (aDDesignator != null)
         {
           aDDesignator.SetState_Text(mEDesignator.TextString);
-          aDDesignator.SetState_TextKind(RT_PCB.TTextKind.eTextKind_Stroke);
+          aDDesignator.SetState_TextKind(RT_PCB.TTextKind.eText_StrokeFont);
           aDDesignator.SetState_UseTTFonts(false);
           aDDesignator.SetState_Size((int)(TranslateUtils.MECoordToAD(mEDesignator.Height)));
           if (mEDesignator.StrokeWidth != 0)
@@ -170,7 +170,7 @@ namespace Melnotro.Importers.Expedition
           aDComp.SetState_NameOn(mEDesignator.Visible);
           // The designator layer follows the side of the component, so fPushed must be applied
           // before this is called.
-          if (V7LayerHelper.ToTV6(aDComp.GetState_V7Layer()) == RT_PCB.TV6_Layer.eV6_Bottom)
+          if (V7LayerHelper.ToTV6(aDComp.GetState_V7Layer()) == RT_PCB.TV6_Layer.eV6_BottomLayer)
           {
             aDDesignator.SetState_V7Layer(V7LayerHelper.ToTV7(layerDefs.RefDesignatorBottomADLayer()));
           }
@@ -420,7 +420,7 @@ namespace Melnotro.Importers.Expedition
         aDComp.SetState_Moveable(!fLocked && !fFixed);
         if (fPushed)
         {
-          aDComp.SetState_V7Layer(V7LayerHelper.ToTV7(RT_PCB.TV6_Layer.eV6_Bottom));
+          aDComp.SetState_V7Layer(V7LayerHelper.ToTV7(RT_PCB.TV6_Layer.eV6_BottomLayer));
         }
         RT_PCB.TCoordPoint location;
         location.x = 0;
@@ -565,7 +565,7 @@ namespace Melnotro.Importers.Expedition
             {
               // A part-number prop overwrites any comment text set earlier from fValue.
               aDComp.GetState_Comment().SetState_Text(mEProp.TextString);
-              if (V7LayerHelper.ToTV6(aDComp.GetState_V7Layer()) == RT_PCB.TV6_Layer.eV6_Bottom)
+              if (V7LayerHelper.ToTV6(aDComp.GetState_V7Layer()) == RT_PCB.TV6_Layer.eV6_BottomLayer)
               {
                 aDComp.GetState_Comment().SetState_V7Layer(V7LayerHelper.ToTV7(layerDefs.RefValueBottomADLayer()));
               }
@@ -1041,13 +1041,13 @@ namespace Melnotro.Importers.Expedition
                 // This loop only runs for i = 0, so only the first pad gets the custom mask.
                 for (i = 0; i <= 0; i++)
                 {
-                  for (vLayer = RT_PCB.TV6_Layer.eV6_PasteTop; vLayer <= RT_PCB.TV6_Layer.eV6_SolderBottom; vLayer++)
+                  for (vLayer = RT_PCB.TV6_Layer.eV6_TopPaste; vLayer <= RT_PCB.TV6_Layer.eV6_BottomSolder; vLayer++)
                   {
                     for (j = 0; j <= primArray.Length - 1; j++)
                     {
                       if (V7LayerHelper.ToTV6(primArray[j].GetState_V7Layer()) == vLayer)
                       {
-                        psList[i].SetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer), RT_PCB.TShape.eShapeCustom);
+                        psList[i].SetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer), RT_PCB.TShape.eCustomShape);
                       }
                     }
                   }
@@ -1066,7 +1066,7 @@ namespace Melnotro.Importers.Expedition
                     {
                       psuObj.LinkPrimitive(primArray[j]);
                     }
-                    for (vLayer = RT_PCB.TV6_Layer.eV6_PasteTop; vLayer <= RT_PCB.TV6_Layer.eV6_SolderBottom; vLayer++)
+                    for (vLayer = RT_PCB.TV6_Layer.eV6_TopPaste; vLayer <= RT_PCB.TV6_Layer.eV6_BottomSolder; vLayer++)
                     {
                       psuObj.ShowPrimitivesOnLayer(V7LayerHelper.ToTV7(vLayer));
                     }
@@ -1089,9 +1089,9 @@ namespace Melnotro.Importers.Expedition
                 int iCnt2 = psList.Count;
                 for (i = 0; i < iCnt2; i++)
                 {
-                  for (vLayer = RT_PCB.TV6_Layer.eV6_Top; vLayer <= RT_PCB.TV6_Layer.eV6_Bottom; vLayer++)
+                  for (vLayer = RT_PCB.TV6_Layer.eV6_TopLayer; vLayer <= RT_PCB.TV6_Layer.eV6_BottomLayer; vLayer++)
                   {
-                    if (psList[i].GetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer)) == RT_PCB.TShape.eShapeCustom)
+                    if (psList[i].GetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer)) == RT_PCB.TShape.eCustomShape)
                     {
                       RT_PCB.IPCB_CustomPadShape aDPadcustom = psList[i] as RT_PCB.IPCB_CustomPadShape;
                       if ((aDPadcustom != null)
@@ -1105,7 +1105,7 @@ namespace Melnotro.Importers.Expedition
                         }
                         // Once the region is set from the primitives, the layer shape is reset to
                         // round and the primitives are added to the component.
-                        psList[i].SetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer), RT_PCB.TShape.eShape_Round);
+                        psList[i].SetState_StackShapeOnLayer(V7LayerHelper.ToTV7(vLayer), RT_PCB.TShape.eRounded);
                       }
                     }
                   }
@@ -1127,7 +1127,7 @@ namespace Melnotro.Importers.Expedition
               {
                 keyValue = mEPin.Padstack.UserPads[i];
                 vLyr = layerDefs.GetLayerByName(keyValue.Value);
-                if ((vLyr != null) && (V7LayerHelper.ToTV6(vLyr.ADLayer) != RT_PCB.TV6_Layer.eV6_V6_Unknown))
+                if ((vLyr != null) && (V7LayerHelper.ToTV6(vLyr.ADLayer) != RT_PCB.TV6_Layer.eV6_NoLayer))
                 {
                   primArray = mEPin.CreatePrimsForCustomShape(keyValue.Key, vLyr.ADLayer);
                   for (j = 0; j <= primArray.Length - 1; j++)
@@ -1139,14 +1139,14 @@ namespace Melnotro.Importers.Expedition
                   // pads, so the mask generated for those pads is cleared.
                   if ((primArray.Length - 1 >= 0) && (psList != null))
                   {
-                    if ((V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_PasteTop) || (V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_PasteBottom))
+                    if ((V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_TopPaste) || (V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_BottomPaste))
                     {
                       for (j = 0; j < psList.Count; j++)
                       {
                         MEPin.ClearPadPaste(psList[j], V7LayerHelper.ToV7(psList[j].GetState_Layer()));
                       }
                     }
-                    if ((V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_SolderTop) || (V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_SolderBottom))
+                    if ((V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_TopSolder) || (V7LayerHelper.ToTV6(vLyr.ADLayer) == RT_PCB.TV6_Layer.eV6_BottomSolder))
                     {
                       for (j = 0; j < psList.Count; j++)
                       {

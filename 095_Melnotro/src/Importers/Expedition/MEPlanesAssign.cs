@@ -161,10 +161,10 @@ namespace Melnotro.Importers.Expedition
 						result = TPlaneConnectStyle.ePlaneDirectConnect;
 						break;
 					case TMETieLegType.eMETwo:
-						result = TPlaneConnectStyle.ePlaneRelief;
+						result = TPlaneConnectStyle.eReliefConnectToPlane;
 						break;
 					case TMETieLegType.eMEFour:
-						result = TPlaneConnectStyle.ePlaneRelief;
+						result = TPlaneConnectStyle.eReliefConnectToPlane;
 						break;
 				}
 				return result;
@@ -194,25 +194,25 @@ namespace Melnotro.Importers.Expedition
 			{
 				// Fixed and preferred orientations map alike. An unknown orientation keeps the
 				// 90-degree default.
-				TPolygonReliefAngle result = TPolygonReliefAngle._90Degree;
+				TPolygonReliefAngle result = TPolygonReliefAngle.ePolygonReliefAngle_90;
 
 				switch (TieLegOrient)
 				{
 					case TMETieLegRotation.eMEPrefered0:
 					case TMETieLegRotation.eMEFixed0:
-						result = TPolygonReliefAngle._90Degree;
+						result = TPolygonReliefAngle.ePolygonReliefAngle_90;
 						break;
 					case TMETieLegRotation.eMEPrefered45:
 					case TMETieLegRotation.eMEFixed45:
-						result = TPolygonReliefAngle._45Degree;
+						result = TPolygonReliefAngle.ePolygonReliefAngle_45;
 						break;
 					case TMETieLegRotation.eMEPrefered90:
 					case TMETieLegRotation.eMEFixed90:
-						result = TPolygonReliefAngle._Orthogonal;
+						result = TPolygonReliefAngle.ePolygonReliefAngle_90;
 						break;
 					case TMETieLegRotation.eMEPrefered135:
 					case TMETieLegRotation.eMEFixed135:
-						result = TPolygonReliefAngle._Diagonal;
+						result = TPolygonReliefAngle.ePolygonReliefAngle_45;
 						break;
 				}
 
@@ -702,7 +702,7 @@ namespace Melnotro.Importers.Expedition
 				// overwritten.
 				polygonConnectStyleRule = (IPCB_PolygonConnectStyleRule)FindRuleByName(fBoard, ruleName);
 				if (polygonConnectStyleRule == null)
-					polygonConnectStyleRule = GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnect_Rule) as IPCB_PolygonConnectStyleRule;
+					polygonConnectStyleRule = GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 
 				if (polygonConnectStyleRule != null)
 				{
@@ -740,29 +740,29 @@ namespace Melnotro.Importers.Expedition
 					// style, which then stands for all three.
 					if (planeClass.ConnectVariant() == TMEConnectVariant.eMESameAll)
 					{
-						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eGeneral, planeClass.SmdConnectStyle.AdPlaneConnectStyle);
-						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eGeneral, planeClass.SmdConnectStyle.AdConductorReliefWidth);
-						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eGeneral, planeClass.SmdConnectStyle.AdReliefEntries);
-						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eGeneral, planeClass.SmdConnectStyle.AdPolygonReliefAngle);
-						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eGeneral, planeClass.SmdConnectStyle.AdReliefAirGap);
+						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyPadAndVia, planeClass.SmdConnectStyle.AdPlaneConnectStyle);
+						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyPadAndVia, planeClass.SmdConnectStyle.AdConductorReliefWidth);
+						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyPadAndVia, planeClass.SmdConnectStyle.AdReliefEntries);
+						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyPadAndVia, planeClass.SmdConnectStyle.AdPolygonReliefAngle);
+						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyPadAndVia, planeClass.SmdConnectStyle.AdReliefAirGap);
 					}
 					else
 					{
-						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eThruPad, planeClass.ThruConnectStyle.AdPlaneConnectStyle);
-						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eThruPad, planeClass.ThruConnectStyle.AdConductorReliefWidth);
-						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eThruPad, planeClass.ThruConnectStyle.AdReliefEntries);
-						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eThruPad, planeClass.ThruConnectStyle.AdPolygonReliefAngle);
-						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eThruPad, planeClass.ThruConnectStyle.AdReliefAirGap);
-						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePad, planeClass.SmdConnectStyle.AdPlaneConnectStyle);
-						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePad, planeClass.SmdConnectStyle.AdConductorReliefWidth);
-						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePad, planeClass.SmdConnectStyle.AdReliefEntries);
-						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePad, planeClass.SmdConnectStyle.AdPolygonReliefAngle);
-						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePad, planeClass.SmdConnectStyle.AdReliefAirGap);
-						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.eVia, planeClass.ViaConnectStyle.AdPlaneConnectStyle);
-						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.eVia, planeClass.ViaConnectStyle.AdConductorReliefWidth);
-						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.eVia, planeClass.ViaConnectStyle.AdReliefEntries);
-						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.eVia, planeClass.ViaConnectStyle.AdPolygonReliefAngle);
-						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.eVia, planeClass.ViaConnectStyle.AdReliefAirGap);
+						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.ThruConnectStyle.AdPlaneConnectStyle);
+						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.ThruConnectStyle.AdConductorReliefWidth);
+						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.ThruConnectStyle.AdReliefEntries);
+						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.ThruConnectStyle.AdPolygonReliefAngle);
+						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.ThruConnectStyle.AdReliefAirGap);
+						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.SmdConnectStyle.AdPlaneConnectStyle);
+						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.SmdConnectStyle.AdConductorReliefWidth);
+						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.SmdConnectStyle.AdReliefEntries);
+						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.SmdConnectStyle.AdPolygonReliefAngle);
+						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyTHPad, planeClass.SmdConnectStyle.AdReliefAirGap);
+						polygonConnectStyleRule.SetState_ConnectStyleByType(TPolygonConnectPrimitiveType.ePolyVia, planeClass.ViaConnectStyle.AdPlaneConnectStyle);
+						polygonConnectStyleRule.SetState_ReliefConductorWidthByType(TPolygonConnectPrimitiveType.ePolyVia, planeClass.ViaConnectStyle.AdConductorReliefWidth);
+						polygonConnectStyleRule.SetState_ReliefEntriesByType(TPolygonConnectPrimitiveType.ePolyVia, planeClass.ViaConnectStyle.AdReliefEntries);
+						polygonConnectStyleRule.SetState_PolygonReliefAngleByType(TPolygonConnectPrimitiveType.ePolyVia, planeClass.ViaConnectStyle.AdPolygonReliefAngle);
+						polygonConnectStyleRule.SetState_ReliefAirGapByType(TPolygonConnectPrimitiveType.ePolyVia, planeClass.ViaConnectStyle.AdReliefAirGap);
 					}
 					fBoard.AddPCBObject(polygonConnectStyleRule as IPCB_Primitive);
 				}
@@ -1043,7 +1043,7 @@ namespace Melnotro.Importers.Expedition
 						// registered under it.
 						List<IPCB_Polygon> polygonlist = fPolygonClass[polygonClassName];
 						IPCB_ObjectClass pcbObjectClass;
-						pcbObjectClass = GlobalVars.PCBServer.PCBClassFactoryByClassMember(TClassMemberKind.ePolygonObjectClass);
+						pcbObjectClass = GlobalVars.PCBServer.PCBClassFactoryByClassMember(TClassMemberKind.eClassMemberKind_Polygon);
 						pcbObjectClass.SetState_Name(polygonClassName);
 						for (int i = 0, iMax = polygonlist.Count; i < iMax; ++i)
 						{

@@ -58,7 +58,7 @@ public static class MEProp
             // The default variant and the library-component appurtenance are switched on first, so
             // the lookup and the add below work on the same parameter set.
             primParams.SwitchToDefaultVariant();
-            primParams.SwitchAppurtenance(RT_PCB.TParameterAppurtenance.eAppurtenance_LibraryComponent);
+            primParams.SwitchAppurtenance(RT_PCB.TParameterAppurtenance.paFootprint);
 
             // A duplicate name gets a numeric suffix instead of replacing the existing parameter.
             // For example, "Height" becomes "Height_1", then "Height_2", and so on until a free
@@ -348,7 +348,7 @@ public static class MEProp
             }
             else
             {
-                GeometryUtils.MirrorCoords(ref aDTextMirroredLocationX, ref aDTextMirroredLocationY, 0, RT_PCB.TMirrorOperation.eMirrorVertically);
+                GeometryUtils.MirrorCoords(ref aDTextMirroredLocationX, ref aDTextMirroredLocationY, 0, RT_PCB.TMirrorOperation.eVMirror);
                 GeometryUtils.RotateCoordsAroundXY(ref aDTextMirroredLocationX, ref aDTextMirroredLocationY, 0, 0, rotation);
             }
 
@@ -399,7 +399,7 @@ public static class MEProp
                 // Stroke font settings and size are set before RotateAndMirror runs. The text
                 // object recalculates its position when size, rotation or mirroring changes, so
                 // setting them later would move the placed text.
-                result.SetState_TextKind(RT_PCB.TTextKind.eStroke);
+                result.SetState_TextKind(RT_PCB.TTextKind.eText_StrokeFont);
                 result.SetState_UseTTFonts(false);
                 result.SetState_Size(TranslateUtils.MECoordToAD(fHeight)); // size in 10 of miliinches
                 result.SetState_Text(fText);
@@ -427,7 +427,7 @@ public static class MEProp
 
                 // A layer number that maps to no layer partition drops the whole text, and the
                 // method returns null.
-                if (aDLayer.LayerPartition() != RT_PCB.TLayerPartition.lpNone)
+                if (aDLayer.LayerPartition() != RT_PCB.TLayerPartition.eV7_NoLayer)
                 {
                     result.SetState_V7Layer(V7LayerHelper.ToTV7(aDLayer));
                 }

@@ -1010,44 +1010,44 @@ namespace Melnotro.Importers.Expedition
                            board, "PolygonConnect");
             if (polyConnect == null)
                 polyConnect = PCB.GlobalVars.PCBServer.PCBRuleFactory(
-                           RT_PCB.TRuleKind.ePolygonConnectStyleRule) 
+                           RT_PCB.TRuleKind.eRule_PolygonConnectStyle) 
                            as RT_PCB.IPCB_PolygonConnectStyleRule;
             if (polyConnect != null)
             {
                 polyConnect.SetState_Name("PolygonConnect");
                 polyConnect.SetState_ConnectStyleByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Pads,
-                            RT_PCB.TPlaneConnectStyle.ePlaneConnect_RELIEF_CONNECT);
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyTHPad,
+                            RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane);
                 polyConnect.SetState_ReliefConductorWidthByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Pads,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyTHPad,
                             50000);
                 polyConnect.SetState_ReliefEntriesByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Pads,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyTHPad,
                             4);
                 polyConnect.SetState_PolygonReliefAngleByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Pads,
-                            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45Degree);
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyTHPad,
+                            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45);
                 polyConnect.SetState_ReliefAirGapByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Pads,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyTHPad,
                             60000);
                 polyConnect.SetState_ConnectStyleByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Vias,
-                            RT_PCB.TPlaneConnectStyle.ePlaneConnect_RELIEF_CONNECT);
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyVia,
+                            RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane);
                 polyConnect.SetState_ReliefConductorWidthByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Vias,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyVia,
                             50000);
                 polyConnect.SetState_ReliefEntriesByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Vias,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyVia,
                             4);
                 polyConnect.SetState_PolygonReliefAngleByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Vias,
-                            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45Degree);
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyVia,
+                            RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45);
                 polyConnect.SetState_ReliefAirGapByType(
-                            RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_Vias,
+                            RT_PCB.TPolygonConnectPrimitiveType.ePolyVia,
                             60000);
                 polyConnect.SetState_ConnectStyleByType(
                             RT_PCB.TPolygonConnectPrimitiveType.ePolyConnect_InternalPlane,
-                            RT_PCB.TPlaneConnectStyle.ePlaneConnect_DIRECT);
+                            RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane);
                 board.AddPCBObject(polyConnect);
             }
         }

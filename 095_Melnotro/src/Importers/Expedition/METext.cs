@@ -281,7 +281,7 @@ public RT_PCB.IPCB_Text Translate()
 	GetMETextHeightWidth(ref tmpAdTextHeight, ref tmpAdTextWidth);
 
 	//Set the common properties
-	tmpAdPText.SetState_TextKind(RT_PCB.TTextKind.eText_StrokeFonts);
+	tmpAdPText.SetState_TextKind(RT_PCB.TTextKind.eText_StrokeFont);
 	tmpAdPText.SetState_UseTTFonts(false);
 	tmpAdPText.SetState_Text(this.TextString);
 	tmpAdPText.SetState_Bold(false);
@@ -296,7 +296,7 @@ public RT_PCB.IPCB_Text Translate()
 
 	// Mirrors about a vertical line through the anchor x, so the anchor itself stays in place.
 	if (fMEMirrored)
-    	tmpAdPText.Mirror(tmpAdLoc.x, RT_PCB.TMirrorOperation.eMirrorHorizontally);
+    	tmpAdPText.Mirror(tmpAdLoc.x, RT_PCB.TMirrorOperation.eHMirror);
 
 	if (fRotation != 0)
     	tmpAdPText.RotateAroundXY(tmpAdLoc.x,tmpAdLoc.y,TranslateUtils.MERotationToAD(fRotation));

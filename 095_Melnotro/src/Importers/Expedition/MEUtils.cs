@@ -26,12 +26,12 @@ public const string FIXUPPATH_ENV_VARIABLE = "MentorLibraryFixupPath";
 	public static RT_Importer_Expedition.TMEFileType GetMEFileType(String fileName)
 	{
     	String tmpFileExt;
-    	RT_Importer_Expedition.TMEFileType tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Unknown;
+    	RT_Importer_Expedition.TMEFileType tmpMEFileType = RT_Importer_Expedition.TMEFileType.FileType_Unknown;
     	tmpFileExt = System.IO.Path.GetExtension(fileName).ToUpper();
 
     	if (tmpFileExt.Equals(".LMC")) 
 		{
-        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Library;
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.PcbLibrary;
 
 		} 
 		else if (tmpFileExt.Equals(".PCB") || tmpFileExt.Equals(".EXPPCB"))
@@ -40,7 +40,7 @@ public const string FIXUPPATH_ENV_VARIABLE = "MentorLibraryFixupPath";
         	// Path.Combine would reject.
         	if (System.IO.File.Exists(System.IO.Path.Combine(DXP.StringUtils.Unnull(System.IO.Path.GetDirectoryName(fileName)),"Layout/LayoutDB.lyt")))
 		   	{
-            	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Design;
+            	tmpMEFileType = RT_Importer_Expedition.TMEFileType.PcbDesign;
         	}
 
     	} else if (tmpFileExt.Equals(".PDB")) 
@@ -49,11 +49,11 @@ public const string FIXUPPATH_ENV_VARIABLE = "MentorLibraryFixupPath";
 
     	} else if (tmpFileExt.Equals(".CEL")) 
 		{
-        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Technology_CEL;
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.MECellDBPartition;
 
     	} else if (tmpFileExt.Equals(".PSK")) 
 		{
-        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.eMEFile_Technology_PSK;
+        	tmpMEFileType = RT_Importer_Expedition.TMEFileType.MEPadstackDB;
     	}
 
     	return tmpMEFileType;

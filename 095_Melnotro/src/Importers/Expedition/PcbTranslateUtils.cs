@@ -78,7 +78,7 @@ namespace Melnotro.Importers.Expedition
 
         public static IPCB_ComponentBody BuildADComponentBody()
         {
-            return (Common.Utils.CommonUtils.PCBObjectFactory((PCB.GlobalVars.PCBServer), (TObjectId.eComponentBody)) as IPCB_ComponentBody) ?? throw new InvalidOperationException();
+            return (Common.Utils.CommonUtils.PCBObjectFactory((PCB.GlobalVars.PCBServer), (TObjectId.eComponentBodyObject)) as IPCB_ComponentBody) ?? throw new InvalidOperationException();
         }
 
         /// <summary>

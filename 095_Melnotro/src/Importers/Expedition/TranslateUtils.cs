@@ -392,19 +392,19 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static TShapeSubKind DoFingerPad(MELibUtils.TMEPadShape shape)
         {
-            TShapeSubKind tshapeSubKind = TShapeSubKind.eShapeSubKind_None;
+            TShapeSubKind tshapeSubKind = TShapeSubKind.eNoKind;
             if (Allegro.Utils.InternalOptionsHelper.IsPCBPadCustomShapeRectanglesCornersEnabled())
             {
                 switch (shape)
                 {
                     case MELibUtils.TMEPadShape.eMEPadShapeRoundFinger:
-                        tshapeSubKind = TShapeSubKind.eShapeSubKind_Finger;
+                        tshapeSubKind = TShapeSubKind.eRoundedFinger;
                         break;
                     case MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger:
-                        tshapeSubKind = TShapeSubKind.eShapeSubKind_FingerChamfered;
+                        tshapeSubKind = TShapeSubKind.eOctagonalFinger;
                         break;
                     default:
-                        tshapeSubKind = TShapeSubKind.eShapeSubKind_None;
+                        tshapeSubKind = TShapeSubKind.eNoKind;
                         break;
                 }
             }
@@ -416,20 +416,20 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static TShapeSubKind DoDonutPad(MELibUtils.TMEPadShape shape)
         {
-            TShapeSubKind ret = TShapeSubKind.eShapeSubKind_None;
+            TShapeSubKind ret = TShapeSubKind.eNoKind;
             if (Allegro.Utils.InternalOptionsHelper.IsPCBPadCustomShapeDonut() == true)
             {
                 switch (shape)
                 {
                     case MELibUtils.TMEPadShape.eMEPadShapeRoundDonut:
-                        ret = TShapeSubKind.eShapeSubKind_Donut;
+                        ret = TShapeSubKind.eDonut;
                         break;
                     case MELibUtils.TMEPadShape.eMEPadShapeSquareDonut:
                         // Donut Square is not avail in Melnotro
-                        ret = TShapeSubKind.eShapeSubKind_None;
+                        ret = TShapeSubKind.eNoKind;
                         break;
                     default:
-                        ret = TShapeSubKind.eShapeSubKind_None;
+                        ret = TShapeSubKind.eNoKind;
                         break;
                 }
             }

@@ -183,7 +183,7 @@ namespace Melnotro.Importers.Expedition {
                 int localADSizeX = 0;
                 int localADSizeY = 0;
                 int localADCornerRadius = 0;
-                RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoSubKind;
+                RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoKind;
                 fPadstack.GetADPadShapeParams(localMELayer, ref localADShape, ref localADSizeX, ref localADSizeY, ref localADCornerRadius, ref localADKind);
                 RT_PCB.TCoordPoint localPadOrigin = new RT_PCB.TCoordPoint();
                 localPadOrigin.x = 0;
@@ -388,7 +388,7 @@ namespace Melnotro.Importers.Expedition {
                             }
                         }
                         break;
-                    case RT_PCB.TShape.eRectShape:
+                    case RT_PCB.TShape.eRectangular:
                         shape.SetState_ShapeSegmentCount(4);
                         segment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
                         segment.vx = aXLoc + halfXSize;
@@ -409,7 +409,7 @@ namespace Melnotro.Importers.Expedition {
                         segment.vy = aYLoc - halfYSize;
                         shape.SetState_ShapeSegment(3, segment);
                         break;
-                    case RT_PCB.TShape.eOctogonalShape:
+                    case RT_PCB.TShape.eOctagonal:
                         // The chamfer is sized from the smaller half, so a long octagon keeps 45°
                         // corners. offset = r - round(r·tan 22.5°). For r=100, tan is about
                         // 0.4142, so offset = 100 - 41 = 59. The corner points are then inset 59
@@ -451,7 +451,7 @@ namespace Melnotro.Importers.Expedition {
                     // Rounded-corner rectangle: alternating straight edges and quarter arcs of
                     // radius aCorner. aCorner is used as given and is not clamped here to the half
                     // sizes.
-                    case RT_PCB.TShape.eRectangularCornerShape:
+                    case RT_PCB.TShape.eRoundedRectangular:
                         shape.SetState_ShapeSegmentCount(8);
                         segment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
                         segment.vx = aXLoc + halfXSize;
@@ -740,9 +740,9 @@ namespace Melnotro.Importers.Expedition {
                     if (!(aDPAd1 is RT_PCB.IPCB_CustomPadShape aDPad1)) {
                         return result;
                     }
-                    if ((aDPAd1.GetState_TopShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerPartition.eLayerPartition_Top.ToTV7()) == RT_PCB.TShapeSubKind.eNoSubKind) ||
-                        (aDPAd1.GetState_MidShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerConstant.eLayerInternal.ToTV7()) == RT_PCB.TShapeSubKind.eNoSubKind) ||
-                        (aDPAd1.GetState_BotShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerPartition.eLayerPartition_Bottom.ToTV7()) == RT_PCB.TShapeSubKind.eNoSubKind)) {
+                    if ((aDPAd1.GetState_TopShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerPartition.eV7_TopLayer.ToTV7()) == RT_PCB.TShapeSubKind.eNoKind) ||
+                        (aDPAd1.GetState_MidShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerConstant.LayerMiddle.ToTV7()) == RT_PCB.TShapeSubKind.eNoKind) ||
+                        (aDPAd1.GetState_BotShape() == RT_PCB.TShape.eCustomShape && aDPad1.GetProperty_CustomShapeKind(RT_PCB.TLayerPartition.eV7_BottomLayer.ToTV7()) == RT_PCB.TShapeSubKind.eNoKind)) {
                         result = true;
                     }
                     return result;
@@ -759,7 +759,7 @@ namespace Melnotro.Importers.Expedition {
                     }
                     return result;
                 }
-                if (aDPad.GetState_Mode() == RT_PCB.TPadMode.ePadMode_FullStack) {
+                if (aDPad.GetState_Mode() == RT_PCB.TPadMode.ePadFullStack) {
                     return;
                 }
                 if (IsSimplePad(aDPad)) {
@@ -781,9 +781,9 @@ namespace Melnotro.Importers.Expedition {
                     if (aDPad.GetState_TopYSize() != aDPad.GetState_MidYSize() || aDPad.GetState_TopYSize() != aDPad.GetState_BotYSize()) {
                         return;
                     }
-                    if (aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Top.ToTV7()) !=
-                        aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerConstant.eLayerInternal.ToTV7()) || aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Top.ToTV7()) !=
-                        aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Bottom.ToTV7())) {
+                    if (aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eV7_TopLayer.ToTV7()) !=
+                        aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerConstant.LayerMiddle.ToTV7()) || aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eV7_TopLayer.ToTV7()) !=
+                        aDPad.GetState_StackCRPctOnLayer(RT_PCB.TLayerPartition.eV7_BottomLayer.ToTV7())) {
                         return;
                     }
                     aDPad.SetState_Mode(RT_PCB.TPadMode.ePadMode_Simple);
@@ -799,19 +799,19 @@ namespace Melnotro.Importers.Expedition {
             /// returned unchanged.
             /// </summary>
             protected RT_PCB.TPadMode FindBestMode(RT_PCB.TPadMode currentMode, MELayerDefs.TMELayerDefs layerDefs) {
-                if (currentMode == RT_PCB.TPadMode.ePadMode_FullStack) {
+                if (currentMode == RT_PCB.TPadMode.ePadFullStack) {
                     return currentMode;
                 }
                 if (fThermals.Count == 1) {
-                    if (layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eLayerPartition_Top ||
-                        layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eLayerPartition_Bottom) {
-                        return RT_PCB.TPadMode.ePadMode_TopMidBottom;
+                    if (layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eV7_TopLayer ||
+                        layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eV7_BottomLayer) {
+                        return RT_PCB.TPadMode.ePadTopMiddleBottom;
                     }
                 }
                 if (fThermals.Count == 2) {
-                    if (layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eLayerPartition_Top &&
-                        layerDefs.GetADLayerFromConductiveLayer(fThermals[1].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eLayerPartition_Bottom) {
-                        return RT_PCB.TPadMode.ePadMode_TopMidBottom;
+                    if (layerDefs.GetADLayerFromConductiveLayer(fThermals[0].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eV7_TopLayer &&
+                        layerDefs.GetADLayerFromConductiveLayer(fThermals[1].Value.LayerNumber).LayerPartition() == RT_PCB.TLayerPartition.eV7_BottomLayer) {
+                        return RT_PCB.TPadMode.ePadTopMiddleBottom;
                     }
                 }
                 int i, Size;
@@ -822,7 +822,7 @@ namespace Melnotro.Importers.Expedition {
                 while (i < Size) {
                     if (fThermals[i].Value.AirGap != fThermals[i - 1].Value.AirGap || fThermals[i].Value.Width != fThermals[i - 1].Value.Width || !string.Equals(fThermals[i].Value.TieLegs, fThermals[i - 1].Value.TieLegs) ||
                         !string.Equals(fThermals[i].Value.Angle, fThermals[i - 1].Value.Angle)) {
-                        return RT_PCB.TPadMode.ePadMode_FullStack;
+                        return RT_PCB.TPadMode.ePadFullStack;
                     }
                     i++;
                 }
@@ -843,33 +843,33 @@ namespace Melnotro.Importers.Expedition {
                 localCustomPad.SetProperty_CustomShapeKind(aDLayer.ToTV7(), aDKind);
                 RT_PCB.IPCB_CustomShapeInfo page = localCustomPad.GetState_CustomShapeInfo(aDLayer.ToTV7());
                 if (page != null) {
-                    if (aDKind == RT_PCB.TShapeSubKind.eRectangle || aDKind == RT_PCB.TShapeSubKind.eRoundRectangle) {
+                    if (aDKind == RT_PCB.TShapeSubKind.eRectangle || aDKind == RT_PCB.TShapeSubKind.eRoundedRectangle) {
                         if (page.GetState_CustomShapeParameters() is RT_PCB.IPCB_CustomShapeRectParameters localRectParams) {
                             // For a rectangle subkind, two corners are switched off. Upright pads
                             // lose their bottom pair, or the top pair when flipped. Wide pads lose
                             // their left pair, so only one end is rounded.
                             if (aYSize > aXSize) {
                                 if (fIsFlipped) {
-                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_TopLeft, false);
-                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_TopRight, false);
+                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerTopLeft, false);
+                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerTopRight, false);
                                 } else {
-                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_BottomLeft, false);
-                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_BottomRight, false);
+                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerBottomLeft, false);
+                                    localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerBottomRight, false);
                                 }
                             } else {
-                                localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_BottomLeft, false);
-                                localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eRectCorner_TopLeft, false);
+                                localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerBottomLeft, false);
+                                localRectParams.SetState_CornerEnabled(RT_PCB.TRectCorner.eCornerTopLeft, false);
                             }
                             // A round-rectangle subkind gets a 100% corner radius on the enabled
                             // corners, and a plain rectangle gets 50%.
-                            if (aDKind == RT_PCB.TShapeSubKind.eRoundRectangle) {
+                            if (aDKind == RT_PCB.TShapeSubKind.eRoundedRectangle) {
                                 aDPad.SetState_StackCRPctOnLayer(aDLayer.ToTV7(), 100);
                             } else {
                                 aDPad.SetState_StackCRPctOnLayer(aDLayer.ToTV7(), 50);
                             }
                         }
                     } else {
-                        if (aDKind == RT_PCB.TShapeSubKind.eDonutShape) {
+                        if (aDKind == RT_PCB.TShapeSubKind.eDonut) {
                             if (page.GetState_CustomShapeParameters() is RT_PCB.IPCB_CustomShapeDonutParameters localDonutParams) {
                                 // For donuts, aXSize carries the outer diameter and aYSize the
                                 // ring width.
@@ -1111,7 +1111,7 @@ namespace Melnotro.Importers.Expedition {
                     }
                     localMELayerPad = fPadstack.PadTopSoldermask;
                     if (localMELayerPad != null && IsCustomShape(localMELayerPad)) {
-                        result.AddRange(CreatePrimsForCustomShape(localMELayerPad, RT_PCB.TV6_Layer.eTopSolderMask.ToV7()));
+                        result.AddRange(CreatePrimsForCustomShape(localMELayerPad, RT_PCB.TV6_Layer.eV6_TopSolder.ToV7()));
                     }
                     localMELayerPad = fPadstack.PadTopSolderpaste;
                     if (localMELayerPad != null && IsCustomShape(localMELayerPad)) {
@@ -1157,7 +1157,7 @@ namespace Melnotro.Importers.Expedition {
                         localMELayerPad = fPadstack.PadBottomSoldermask;
                     }
                     if (localMELayerPad != null && IsCustomShape(localMELayerPad)) {
-                        result.AddRange(CreatePrimsForCustomShape(localMELayerPad, RT_PCB.TV6_Layer.eBottomSolderMask.ToV7()));
+                        result.AddRange(CreatePrimsForCustomShape(localMELayerPad, RT_PCB.TV6_Layer.eV6_BottomSolder.ToV7()));
                     }
                     if (fIsFlipped) {
                         localMELayerPad = fPadstack.PadTopSolderpaste;
@@ -1190,7 +1190,7 @@ namespace Melnotro.Importers.Expedition {
                 // Returns the vendor pad used, which may be null.
                 MEPadstack.TMELayerPad TranslateLayerPadDedicatedToPad(MELibUtils.TMEPadLayer aMEPadLayer1, RT_PCB.IPCB_Pad2 aDPadObj) {
                     RT_PCB.TShape localADShape = RT_PCB.TShape.eNoShape;
-                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoSubKind;
+                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoKind;
                     int localADSizeX = 0, localADSizeY = 0, localADCornerRadius = 0;
                     MEPadstack.TMELayerPad dedicatedPad = null;
                     if (Padstack == null) {
@@ -1264,16 +1264,16 @@ namespace Melnotro.Importers.Expedition {
                     aDPadObj1.SetState_YLocation(localLocation.y);
                     aDPadObj1.SetState_Rotation(TranslateUtils.MERotationToAD(Rotation));
                     TranslateHole(aDPadObj1);
-                    aDPadObj1.SetState_Mode(RT_PCB.TPadMode.ePadMode_TopMidBottom);
+                    aDPadObj1.SetState_Mode(RT_PCB.TPadMode.ePadTopMiddleBottom);
                     aDPadObj1.SetState_TopXSize(0);
                     aDPadObj1.SetState_TopYSize(0);
                     aDPadObj1.SetState_MidXSize(0);
                     aDPadObj1.SetState_MidYSize(0);
                     aDPadObj1.SetState_BotXSize(0);
                     aDPadObj1.SetState_BotYSize(0);
-                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Top.ToTV7(), RT_PCB.TShape.eNoShape);
-                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Mid.ToTV7(), RT_PCB.TShape.eNoShape);
-                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eLayerPartition_Bottom.ToTV7(), RT_PCB.TShape.eNoShape);
+                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eV7_TopLayer.ToTV7(), RT_PCB.TShape.eNoShape);
+                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eMidLayers.ToTV7(), RT_PCB.TShape.eNoShape);
+                    aDPadObj1.SetState_StackShapeOnLayer(RT_PCB.TLayerPartition.eV7_BottomLayer.ToTV7(), RT_PCB.TShape.eNoShape);
                     GetADMaskExpansions(ref localSMExp, ref localPMExp);
                     MEPin.UpdatePadModes(aDPadObj1, localSMExp, localPMExp, false);
                 }
@@ -1308,13 +1308,13 @@ namespace Melnotro.Importers.Expedition {
                             localSizeY = mELayerPad1.CrossWidth;
                         }
                         if (aPadLayer == MELibUtils.TMEPadLayer.eMEPadTopLayer) {
-                            localADLayer = RT_PCB.TLayerPartition.eLayerPartition_Top.ToV7();
+                            localADLayer = RT_PCB.TLayerPartition.eV7_TopLayer.ToV7();
                         }
                         if (aPadLayer == MELibUtils.TMEPadLayer.eMEPadInternalLayer) {
-                            localADLayer = RT_PCB.TLayerConstant.eLayerInternal.ToV7();
+                            localADLayer = RT_PCB.TLayerConstant.LayerMiddle.ToV7();
                         }
                         if (aPadLayer == MELibUtils.TMEPadLayer.eMEPadBottomLayer) {
-                            localADLayer = RT_PCB.TLayerPartition.eLayerPartition_Bottom.ToV7();
+                            localADLayer = RT_PCB.TLayerPartition.eV7_BottomLayer.ToV7();
                         }
                         localPad.SetState_StackShapeOnLayer(localADLayer.ToTV7(), RT_PCB.TShape.eRounded);
                         localPad.SetState_XStackSizeOnLayer(localADLayer.ToTV7(), localSizeX);
@@ -1330,7 +1330,7 @@ namespace Melnotro.Importers.Expedition {
                 void TranslateLayerStackPadOnPad(RT_PCB.IPCB_Pad2 aDPadObj, MEPadstack.TMELayerPad mELayerPad1, int lyrId) {
                     RT_PCB.TShape localADShape = RT_PCB.TShape.eNoShape;
                     int localADSizeX = 0, localADSizeY = 0, localADCornerRadius = 0;
-                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoSubKind;
+                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoKind;
                     lyrId--;
                     if (lyrId > 1) {
                         PCB.V7_Layer localADLayer = ((RT_PCB.TV6_Layer) (1 + lyrId)).ToV7();
@@ -1361,7 +1361,7 @@ namespace Melnotro.Importers.Expedition {
                             if (rotatedFingers[i].Key == layer) {
                                 if (rotatedFingers[i].Value == aDPadObj1) {
                                     localCustomPad.SetProperty_CustomShape(layer.ToTV7(), null);
-                                    localCustomPad.SetProperty_CustomShapeKind(layer.ToTV7(), RT_PCB.TShapeSubKind.eNoSubKind);
+                                    localCustomPad.SetProperty_CustomShapeKind(layer.ToTV7(), RT_PCB.TShapeSubKind.eNoKind);
                                 }
                             }
                         }
@@ -1370,11 +1370,11 @@ namespace Melnotro.Importers.Expedition {
                 void ClearPadSoldPaste(RT_PCB.IPCB_Pad2 aDPadObj1, MELibUtils.TMEPadLayer layer) {
                     if (layer == MELibUtils.TMEPadLayer.eMEPadTopLayer) {
                         MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eTopPaste.ToV7());
-                        MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eTopSolderMask.ToV7());
+                        MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eV6_TopSolder.ToV7());
                     }
                     if (layer == MELibUtils.TMEPadLayer.eMEPadBottomLayer) {
                         MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eBottomPaste.ToV7());
-                        MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eBottomSolderMask.ToV7());
+                        MEPin.ClearPadPaste(aDPadObj1, RT_PCB.TV6_Layer.eV6_BottomSolder.ToV7());
                     }
                     // Makes UpdatePadModes on the main pad disable the paste mask.
                     hidePasteMask = true;
@@ -1403,7 +1403,7 @@ namespace Melnotro.Importers.Expedition {
                     aDPad.SetState_YLocation(localADLocation.y);
                     ADRotation = TranslateUtils.MERotationToAD(Rotation);
                     TranslateHole(aDPad);
-                    aDPad.SetState_Mode(RT_PCB.TPadMode.ePadMode_TopMidBottom);
+                    aDPad.SetState_Mode(RT_PCB.TPadMode.ePadTopMiddleBottom);
                     aDPad.SetState_TopXSize(0);
                     aDPad.SetState_TopYSize(0);
                     aDPad.SetState_MidXSize(0);
@@ -1484,11 +1484,11 @@ namespace Melnotro.Importers.Expedition {
                                 // stack, the internal shape is copied to every mid layer, and each
                                 // override then replaces its own layer.
                                 if (fPadstack.OverridePadsCount > 0) {
-                                    aDPad.SetState_Mode(RT_PCB.TPadMode.ePadMode_FullStack);
-                                    for (RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eMidLayer2; layer <= RT_PCB.TV6_Layer.eMidLayer30; layer++) {
-                                        aDPad.SetState_StackShapeOnLayer(layer.ToTV7(), aDPad.GetState_StackShapeOnLayer(RT_PCB.TLayerConstant.eLayerInternal.ToTV7()));
-                                        aDPad.SetState_XStackSizeOnLayer(layer.ToTV7(), aDPad.GetState_XStackSizeOnLayer(RT_PCB.TLayerConstant.eLayerInternal.ToTV7()));
-                                        aDPad.SetState_YStackSizeOnLayer(layer.ToTV7(), aDPad.GetState_YStackSizeOnLayer(RT_PCB.TLayerConstant.eLayerInternal.ToTV7()));
+                                    aDPad.SetState_Mode(RT_PCB.TPadMode.ePadFullStack);
+                                    for (RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eMidLayer2; layer <= RT_PCB.TV6_Layer.eV6_MidLayer30; layer++) {
+                                        aDPad.SetState_StackShapeOnLayer(layer.ToTV7(), aDPad.GetState_StackShapeOnLayer(RT_PCB.TLayerConstant.LayerMiddle.ToTV7()));
+                                        aDPad.SetState_XStackSizeOnLayer(layer.ToTV7(), aDPad.GetState_XStackSizeOnLayer(RT_PCB.TLayerConstant.LayerMiddle.ToTV7()));
+                                        aDPad.SetState_YStackSizeOnLayer(layer.ToTV7(), aDPad.GetState_YStackSizeOnLayer(RT_PCB.TLayerConstant.LayerMiddle.ToTV7()));
                                     }
                                     for (int i = 0, padCount = fPadstack.OverridePadsCount; i < padCount; i++) {
                                         TranslateLayerStackPadOnPad(aDPad, fPadstack.OverridePads[i].Key, fPadstack.OverridePads[i].Value);
@@ -1963,7 +1963,7 @@ namespace Melnotro.Importers.Expedition {
                     aStackOffset = new RT_PCB.TCoordPoint();
                     ISet<MELibUtils.TMEPadLayer> layers = new HashSet<MELibUtils.TMEPadLayer>();
                     RT_PCB.TShape localADShape = RT_PCB.TShape.eNoShape;
-                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoSubKind;
+                    RT_PCB.TShapeSubKind localADKind = RT_PCB.TShapeSubKind.eNoKind;
                     int localADSizeX = 0, localADSizeY = 0, localADCornerRadius = 0;
                     aLayerPad.GetADPadShapeParams(ref localADShape, ref localADSizeX, ref localADSizeY, ref localADCornerRadius, ref localADKind);
                     if (localADShape != RT_PCB.TShape.eNoShape) {
@@ -2061,7 +2061,7 @@ namespace Melnotro.Importers.Expedition {
                 TranslateUtils.MECoordPointToAD(Location.x, Location.y, ref localQryLoc.x, ref localQryLoc.y);
                 double localRot = TranslateUtils.MERotationToAD(Rotation);
                 if (IsFlipped) {
-                    aDPrim.Mirror(localQryLoc.y, RT_PCB.TMirrorOperation.eMirrorObjectOperation);
+                    aDPrim.Mirror(localQryLoc.y, RT_PCB.TMirrorOperation.eVMirror);
                 }
                 if (Rotation != 0) {
                     TranslateUtils.RotateADPrimAroundXY(aDPrim, localRot, localQryLoc.x, localQryLoc.y);
@@ -2192,7 +2192,7 @@ namespace Melnotro.Importers.Expedition {
             private void AdjustADPadMode(RT_PCB.IPCB_Via aDVia) {
                 if (aDVia.GetState_StackSizeOnLayer(RT_PCB.TV6_Layer.eTopLayer.ToTV7()) != aDVia.GetState_StackSizeOnLayer(RT_PCB.TV6_Layer.eBottomLayer.ToTV7()) || aDVia.GetState_StackSizeOnLayer(RT_PCB.TV6_Layer.eTopLayer.ToTV7()) !=
                     aDVia.GetState_StackSizeOnLayer(RT_PCB.TV6_Layer.eMidLayer1.ToTV7())) {
-                    aDVia.SetState_Mode(RT_PCB.TPadMode.ePadMode_TopMidBottom);
+                    aDVia.SetState_Mode(RT_PCB.TPadMode.ePadTopMiddleBottom);
                 } else {
                     aDVia.SetState_Mode(RT_PCB.TPadMode.ePadMode_Simple);
                 }
@@ -2230,7 +2230,7 @@ namespace Melnotro.Importers.Expedition {
                         cache.SolderMaskExpansionValid = RT_PCB.TCacheState.eCacheManual;
                         localVia.SetState_Cache(cache);
                     } else {
-                        localVia.SetState_Mode(RT_PCB.TPadMode.ePadMode_TopMidBottom);
+                        localVia.SetState_Mode(RT_PCB.TPadMode.ePadTopMiddleBottom);
                         InsertSignalLayerPadIntoVia(MELibUtils.TMEPadLayer.eMEPadTopLayer, localVia);
                         InsertSignalLayerPadIntoVia(MELibUtils.TMEPadLayer.eMEPadInternalLayer, localVia);
                         InsertSignalLayerPadIntoVia(MELibUtils.TMEPadLayer.eMEPadBottomLayer, localVia);
@@ -2317,10 +2317,10 @@ namespace Melnotro.Importers.Expedition {
             if (cnt == 1) {
                 if (aDObjArray[ind] as RT_PCB.IPCB_Region is RT_PCB.IPCB_Region region) {
                     if (aDPad is RT_PCB.IPCB_CustomPadShape localCustomPad) {
-                        if (localCustomPad.GetProperty_CustomShapeKind(aDLayer.ToTV7()) == RT_PCB.TShapeSubKind.eNoSubKind) {
+                        if (localCustomPad.GetProperty_CustomShapeKind(aDLayer.ToTV7()) == RT_PCB.TShapeSubKind.eNoKind) {
                             region.MoveByXY(-aDPad.GetState_XLocation(), -aDPad.GetState_YLocation());
                             if (pin.IsFlipped) {
-                                region.Mirror(0, RT_PCB.TMirrorOperation.eMirrorObjectOperation);
+                                region.Mirror(0, RT_PCB.TMirrorOperation.eVMirror);
                             }
                             localCustomPad.SetProperty_CustomShape(aDLayer.ToTV7(), region);
                             result = 1;

@@ -24,12 +24,12 @@ namespace Melnotro.Importers.Expedition.Utils
                 map = map.Where(x => {
                     switch (x.Kind)
                     {
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayerAssemblyTop:
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayerAssemblyBottom:
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayer3DBodyTop:
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayer3DBodyBottom:
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayerGlueDispensingTop:
-                        case RT_PCB.TMechanicalLayerKind.eMechanicalLayerGlueDispensingBottom:
+                        case RT_PCB.TMechanicalLayerKind.mlAssemblyTop:
+                        case RT_PCB.TMechanicalLayerKind.mlAssemblyBottom:
+                        case RT_PCB.TMechanicalLayerKind.ml3DBodyTop:
+                        case RT_PCB.TMechanicalLayerKind.ml3DBodyBottom:
+                        case RT_PCB.TMechanicalLayerKind.mlGluePointsTop:
+                        case RT_PCB.TMechanicalLayerKind.mlGluePointsBottom:
                             return false;
                         default:
                             return true;
