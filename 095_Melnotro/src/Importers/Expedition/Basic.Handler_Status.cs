@@ -63,7 +63,7 @@ namespace Melnotro.Importers.Expedition
                 }
             }
 
-            public void PercentInc(int aTicks)
+            public void PercentInc(int aTicks = 1)
             {
                 if (fStatusHandler != null)
                 {

@@ -175,7 +175,7 @@ public class TMELibrary
             }
 
             var docName = System.IO.Path.Combine(aOutputDirPath, fileName);
-            var doc = Utils.ImporterUtil.CreateDocument(docName, "PCBLIB", "Binary", true);
+            var doc = Common.Utils.ImporterUtil.CreateDocument(docName, "PCBLIB", "Binary", true);
             // The document is registered with the project before it is filled, so the library can
             // be looked up by path below.
             aDProject.DM_AddSourceDocument(docName);
@@ -215,7 +215,7 @@ public class TMELibrary
                     aHandler.Set_StatusText1("Save PCB Library: " + fileName);
                 }
 
-                Utils.ImporterUtil.SaveDocument(doc, true, "Binary");
+                Common.Utils.ImporterUtil.SaveDocument(doc, true, "Binary");
                 GlobalVars.Client.CloseDocument(doc);
                 // Lets the UI process pending events between libraries during a long import.
                 Melnotro.Controls.Wpf.ApplicationEvents.DoEvents();
@@ -345,7 +345,7 @@ public class TMELibrary
             }
             // Zero-length files are skipped before reading, matching what the log reports as
             // ignored.
-            if (Utils.CommonUtils.GetFileSizeByName(aMEFileName) <= 0L)
+            if (Common.Utils.CommonUtils.GetFileSizeByName(aMEFileName) <= 0L)
             {
                 return;
             }
@@ -364,7 +364,7 @@ public class TMELibrary
             {
                 return;
             }
-            if (Utils.CommonUtils.GetFileSizeByName(aMEFileName) <= 0L)
+            if (Common.Utils.CommonUtils.GetFileSizeByName(aMEFileName) <= 0L)
             {
                 return;
             }
@@ -392,7 +392,7 @@ public class TMELibrary
                 {
                     logSubSection.AddLogMessage("Lmc-referenced padstack file not found: " + fLibFileInfoList[i].FLibFilePath);
                 }
-                else if (Utils.CommonUtils.GetFileSizeByName(fLibFileInfoList[i].FLibFilePath) == 0L)
+                else if (Common.Utils.CommonUtils.GetFileSizeByName(fLibFileInfoList[i].FLibFilePath) == 0L)
                 {
                     logSubSection.AddLogMessage("Lmc-referenced padstack file is ignored (zero-length): " + fLibFileInfoList[i].FLibFilePath);
                 }
@@ -407,7 +407,7 @@ public class TMELibrary
                 {
                     logSubSection.AddLogMessage("Lmc-referenced cell partition database not found: " + fLibFileInfoList[i].FLibFilePath);
                 }
-                else if (Utils.CommonUtils.GetFileSizeByName(fLibFileInfoList[i].FLibFilePath) == 0L)
+                else if (Common.Utils.CommonUtils.GetFileSizeByName(fLibFileInfoList[i].FLibFilePath) == 0L)
                 {
                     logSubSection.AddLogMessage("Lmc-referenced cell partition database is ignored (zero-length): " + fLibFileInfoList[i].FLibFilePath);
                 }
@@ -430,7 +430,7 @@ public class TMELibrary
                 var sFileName = fLibFileInfoList[i].FLibFilePath;
                 // Missing or zero-length padstack files are skipped silently;
                 // OutputLogFileMessages reports them.
-                if (File.Exists(sFileName) && Utils.CommonUtils.GetFileSizeByName(sFileName) > 0L)
+                if (File.Exists(sFileName) && Common.Utils.CommonUtils.GetFileSizeByName(sFileName) > 0L)
                 {
                     var mEReader = new MEReader.TMEReader(sFileName);
                     if (mEReader.Read())
@@ -455,7 +455,7 @@ public class TMELibrary
             if (fLibFileInfoList[i].FLibFileType == (int)TMELibraryFileType.eMELibFileTypeCellDb)
             {
                 var sFileName = fLibFileInfoList[i].FLibFilePath;
-                if (File.Exists(sFileName) && Utils.CommonUtils.GetFileSizeByName(sFileName) > 0L)
+                if (File.Exists(sFileName) && Common.Utils.CommonUtils.GetFileSizeByName(sFileName) > 0L)
                 {
                     list.Add(sFileName);
                 }
@@ -545,7 +545,7 @@ public class TMELibrary
         var s = StringUtils.Unnull(System.IO.Path.GetDirectoryName(fCSVPath));
         if (!string.IsNullOrEmpty(s))
         {
-            s = Utils.CommonUtils.IncludeTrailingPathDelimiter(s);
+            s = Common.Utils.CommonUtils.IncludeTrailingPathDelimiter(s);
             fCSVFileList.AddRange(Directory.GetFiles(s, "*.csv"));
         }
     }
@@ -563,7 +563,7 @@ public class TMELibrary
             if (!string.IsNullOrEmpty(name))
             {
                 // Build the property field name list from the first line.
-                var headerFieldNames = Utils.StringExtension.SplitDelimetedText(name, ',', '"', true);
+                var headerFieldNames = Common.Utils.StringExtension.SplitDelimetedText(name, ',', '"', true);
 
                 while (!streamReader.EndOfStream)
                 {
@@ -573,7 +573,7 @@ public class TMELibrary
                         continue;
                     }
 
-                    var fieldValues = Utils.StringExtension.SplitDelimetedText(name, ',', '"', true);
+                    var fieldValues = Common.Utils.StringExtension.SplitDelimetedText(name, ',', '"', true);
                     var fieldItem = new Common.Collections.NamedStringList();
                     // Short rows map only the columns they have; extra values beyond the header
                     // are dropped.

@@ -82,7 +82,7 @@ public class TMENet
             if (fCurNet != null)
             {
                 fCurNet.SetState_Name(fName);
-                fCurNet.SetState_V7Layer(Utils.V7LayerHelper.ToTV7(TLayerPartition.SignalLayers));
+                fCurNet.SetState_V7Layer(Common.Utils.V7LayerHelper.ToTV7(TLayerPartition.SignalLayers));
                 result = fCurNet;
             }
         }

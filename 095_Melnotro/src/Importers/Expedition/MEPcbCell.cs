@@ -128,7 +128,7 @@ namespace Melnotro.Importers.Expedition
           vProp = (MEProp.TMEProp)(fProps[i]);
           if (vProp.IsDesignator())
           {
-            if (vProp.Layer == (Int32)MEEnums.TMELayer.eMELayer_TopSilkscreen || vProp.Layer == (Int32)MEEnums.TMELayer.eMELayer_BottomSilkscreen)
+            if (vProp.Layer == (Int32)MELibUtils.TMECellGraphicLayer.eMELayerTopSilkscreen || vProp.Layer == (Int32)MELibUtils.TMECellGraphicLayer.eMELayerBtmSilkscreen)
             {
               vIdx = i;
               break;
@@ -263,7 +263,7 @@ namespace Melnotro.Importers.Expedition
         Double origOrientation;
         Int32 dummyX, dummyY;
 
-        RT_PCB.IPCB_ComponentBody aDCompBodyObj = CommonUtils.PCBObjectFactory(GlobalVars.PCBServer, RT_PCB.TObjectId.eComponentBodyObject) as RT_PCB.IPCB_ComponentBody;
+        RT_PCB.IPCB_ComponentBody aDCompBodyObj = CommonUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, RT_PCB.TObjectId.eComponentBodyObject) as RT_PCB.IPCB_ComponentBody;
         RT_PCB.IPCB_RegionShape aDBodyShape;
         if (aDCompBodyObj != null)
         {

@@ -702,7 +702,7 @@ namespace Melnotro.Importers.Expedition
 				// overwritten.
 				polygonConnectStyleRule = (IPCB_PolygonConnectStyleRule)FindRuleByName(fBoard, ruleName);
 				if (polygonConnectStyleRule == null)
-					polygonConnectStyleRule = GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
+					polygonConnectStyleRule = PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 
 				if (polygonConnectStyleRule != null)
 				{
@@ -1043,7 +1043,7 @@ namespace Melnotro.Importers.Expedition
 						// registered under it.
 						List<IPCB_Polygon> polygonlist = fPolygonClass[polygonClassName];
 						IPCB_ObjectClass pcbObjectClass;
-						pcbObjectClass = GlobalVars.PCBServer.PCBClassFactoryByClassMember(TClassMemberKind.eClassMemberKind_Polygon);
+						pcbObjectClass = PCB.GlobalVars.PCBServer.PCBClassFactoryByClassMember(TClassMemberKind.eClassMemberKind_Polygon);
 						pcbObjectClass.SetState_Name(polygonClassName);
 						for (int i = 0, iMax = polygonlist.Count; i < iMax; ++i)
 						{

@@ -265,7 +265,7 @@ public RT_PCB.IPCB_Text Translate()
 	/*Now create the Melnotro Designer (ADTP) PCB Text Primitive*/
 
 	//Create the initial text primitive
-	tmpAdPText = DXP.CommonUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, RT_PCB.TObjectId.eTextObject) as RT_PCB.IPCB_Text;
+	tmpAdPText = Common.Utils.CommonUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, RT_PCB.TObjectId.eTextObject) as RT_PCB.IPCB_Text;
 
 	//If it fails just get out 
 	if (tmpAdPText == null)

@@ -369,8 +369,8 @@ public void ImportToAD(
             	RT_PCB.IPCB_Via tmpAdVia = tmpVia.TranslateToVia(layerDefs, graphicDefs);
             	if (tmpAdVia != null) 
 				{
-                	tmpAdVia.SetState_LowLayer(DXP.V7LayerHelper.ToTV7(layerDefs.GetADLayerFromConductiveLayer(tmpVia.StartLayer)));
-                	tmpAdVia.SetState_HighLayer(DXP.V7LayerHelper.ToTV7(layerDefs.GetADLayerFromConductiveLayer(tmpVia.EndLayer)));
+                	tmpAdVia.SetState_LowLayer(Common.Utils.V7LayerHelper.ToTV7(layerDefs.GetADLayerFromConductiveLayer(tmpVia.StartLayer)));
+                	tmpAdVia.SetState_HighLayer(Common.Utils.V7LayerHelper.ToTV7(layerDefs.GetADLayerFromConductiveLayer(tmpVia.EndLayer)));
 
                 	MENet.TMENet tmpNet = netDefs.FindNetByName(tmpVia.NetName);
                 	if (tmpNet != null) 
@@ -384,7 +384,7 @@ public void ImportToAD(
                 	//NOTE : "pad/via template" option in side the FPGA pins/via properties wizard.
                 	if (MEImporterFile.Gv_Options.HandlePadViaTemplateNames) 
 					{
-                    	DXP.ImporterUtil.UpdateTemplateName(board.GetState_PadViaLibrary(), tmpAdVia, tmpVia.Padstack.Name);
+                    	Common.Utils.ImporterUtil.UpdateTemplateName(board.GetState_PadViaLibrary(), tmpAdVia, tmpVia.Padstack.Name);
                 	}
             	}
 
@@ -413,7 +413,7 @@ public void ImportToAD(
                 	// The template name is updated only when the padstack maps to exactly one pad.
                 	if ((tmpAdPads.Count == 1) & (MEImporterFile.Gv_Options.HandlePadViaTemplateNames)) 
 					{
-                    	DXP.ImporterUtil.UpdateTemplateName(board.GetState_PadViaLibrary(), tmpAdPads[0], tmpVia.Padstack.Name);
+                    	Common.Utils.ImporterUtil.UpdateTemplateName(board.GetState_PadViaLibrary(), tmpAdPads[0], tmpVia.Padstack.Name);
                 	}
 
             	}
