@@ -73,6 +73,28 @@ namespace Melnotro.Importers.Common.Utils
         }
 
         /// <summary>
+        /// The length in one unit given in another (the host's internal unit is a ten-thousandth of
+        /// a mil).
+        /// </summary>
+        public static double ConvertMeasureUnits(double value, Rt_Util.TMeasureUnit from, Rt_Util.TMeasureUnit to)
+        {
+            return value * MillimetresPer(from) / MillimetresPer(to);
+        }
+
+        private static double MillimetresPer(Rt_Util.TMeasureUnit unit)
+        {
+            switch (unit)
+            {
+                case Rt_Util.TMeasureUnit.cUnitMil: return 0.0254;
+                case Rt_Util.TMeasureUnit.cUnitIN: return 25.4;
+                case Rt_Util.TMeasureUnit.cUnitCM: return 10;
+                case Rt_Util.TMeasureUnit.cUnitDXP: return 0.0254 / 10000;
+                case Rt_Util.TMeasureUnit.cUnitM: return 1000;
+                default: return 1;
+            }
+        }
+
+        /// <summary>
         /// A new board object of the kind, made by the PCB server.
         /// </summary>
         public static RT_PCB.IPCB_Primitive PCBObjectFactory(this RT_PCB.IPCB_ServerInterface server, RT_PCB.TObjectId objectId)

@@ -2803,7 +2803,7 @@ namespace Melnotro.Importers.Expedition
                                 // The entry's height is converted from mil to metric and scaled by
                                 // 25400. An unparsable or zero height keeps the cell's current
                                 // height.
-                                var partHeight = (int)Math.Round(CommonUtils.ConvertMeasureUnits(GetHeight(fileName), TMeasureUnit.MUnit_Mil, TMeasureUnit.MUnit_Metric) * 25400.000000000000);
+                                var partHeight = (int)Math.Round(CommonUtils.ConvertMeasureUnits(GetHeight(fileName), TMeasureUnit.cUnitMil, TMeasureUnit.cUnitMM) * 25400.000000000000);
                                 if (partHeight != 0)
                                     cell1.PartHeight = partHeight;
                                 fileName = current.GetValue(fileName);

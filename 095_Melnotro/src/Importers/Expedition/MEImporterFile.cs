@@ -34,7 +34,8 @@ namespace Melnotro.Importers.Expedition
         {
             elkPlacementOutline,
             elkAssemblyOutline,
-            elkSilkscreen
+            elkSilkscreen,
+            elkNoExtraction
         }
         #endregion
 

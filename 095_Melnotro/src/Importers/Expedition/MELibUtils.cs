@@ -72,7 +72,8 @@ public static class MELibUtils
         eMEPadShapeSquareDonut = 0x10, // (16):
         eMEPadShapeCustom = 0x11, // (17):
         eMEPadShapeRoundRect = 0x12, // (18):
-        eMEPadShapeChamferRect = 0x13 // (19):
+        eMEPadShapeChamferRect = 0x13, // (19):
+        eMEPadShapeAnnulusFinger = 0x14
     }
 
     public enum TMEHoleShape

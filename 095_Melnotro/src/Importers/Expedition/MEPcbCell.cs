@@ -257,7 +257,7 @@ namespace Melnotro.Importers.Expedition
       private void Make3DBody(RT_PCB.IPCB_Component aDCompObj, MELayerDefs.TMELayerDefs layerDefs)
       {
         Basic.TCoordRect aDRect;
-        V7_Layer b3DBodyLayer;
+        PCB.V7_Layer b3DBodyLayer;
         RT_PCB.TPolySegment[] aDBodyContour;
         TPath vShape;
         Double origOrientation;
@@ -495,7 +495,7 @@ namespace Melnotro.Importers.Expedition
           }
           else if (MEImporterFile.Gv_Options.HandleExtrudedLayer)
           {
-            V7_Layer graphicLayer = layerDefs.GetADLayerFromNonSignalLayer(vGraphic.LayerId, false);
+            PCB.V7_Layer graphicLayer = layerDefs.GetADLayerFromNonSignalLayer(vGraphic.LayerId, false);
             switch (MEImporterFile.Gv_Options.ExtrudeLayer)
             {
               case MEImporterFile.TMEExtractionLayerKind.elkPlacementOutline:
@@ -518,7 +518,7 @@ namespace Melnotro.Importers.Expedition
                 bPlacementOutlineAdded = true;
                 break;
               case MEImporterFile.TMEExtractionLayerKind.elkSilkscreen:
-                if ((graphicLayer.ID == V7_Layer.TopOverlay().ID) || (graphicLayer.ID == V7_Layer.BottomOverlay().ID))
+                if ((graphicLayer.ID == PCB.V7_Layer.TopOverlay().ID) || (graphicLayer.ID == PCB.V7_Layer.BottomOverlay().ID))
                 {
                   if (!vGraphic.ImportToAD(aDComp, layerDefs, null, 0, aDComp.GetState_Height(), 0))
                     break;

@@ -93,7 +93,7 @@ namespace Melnotro.Importers.Expedition
 			{
 				// A point decimal separator is tried first; the comma form is tried only when that
 				// parse fails.
-				if (double.TryParse(str, formatSettingPoint, out val) || double.TryParse(str, formatSettingComma, out val))
+				if (double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, formatSettingPoint, out val) || double.TryParse(str, NumberStyles.Float | NumberStyles.AllowThousands, formatSettingComma, out val))
 				{
 					if (unitType == TMEDesignUnits.eMEMm)
 					{

@@ -993,6 +993,7 @@ public static class Path
         eMEPolylinePath,
         eMEPolylineShape,
         eMEPolyArcPath,
-        eMEPolyArcShape
+        eMEPolyArcShape,
+        eMELinePath
     }
 }

@@ -203,9 +203,9 @@ namespace Melnotro.Importers.Expedition {
                     switch (aMEPadShape) {
                         case MELibUtils.TMEPadShape.eMEPadShapeRectangle:
                         case MELibUtils.TMEPadShape.eMEPadShapeRound:
-                        case MELibUtils.TMEPadShape.eMEPadShapeOval:
+                        case MELibUtils.TMEPadShape.eMEPadShapeObround:
                         case MELibUtils.TMEPadShape.eMEPadShapeSquare:
-                        case MELibUtils.TMEPadShape.eMEPadShapeRectangularCorner:
+                        case MELibUtils.TMEPadShape.eMEPadShapeRoundRect:
                         case MELibUtils.TMEPadShape.eMEPadShapeRoundFinger:
                         case MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger:
                             result = true;
@@ -1053,9 +1053,9 @@ namespace Melnotro.Importers.Expedition {
                 switch (mELayerPad1.Shape) {
                     case MELibUtils.TMEPadShape.eMEPadShapeRectangle:
                     case MELibUtils.TMEPadShape.eMEPadShapeRound:
-                    case MELibUtils.TMEPadShape.eMEPadShapeOval:
+                    case MELibUtils.TMEPadShape.eMEPadShapeObround:
                     case MELibUtils.TMEPadShape.eMEPadShapeSquare:
-                    case MELibUtils.TMEPadShape.eMEPadShapeRectangularCorner:
+                    case MELibUtils.TMEPadShape.eMEPadShapeRoundRect:
                     case MELibUtils.TMEPadShape.eMEPadShapeAnnulusFinger:
                     case MELibUtils.TMEPadShape.eMEPadShapeRoundFinger:
                     case MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger: {
@@ -1085,7 +1085,7 @@ namespace Melnotro.Importers.Expedition {
                 // width) never qualifies, because TranslateToPad turns it into two pads.
                 bool IsCustomShape(MEPadstack.TMELayerPad pad) {
                     bool result = pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeAnnulusFinger || pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger;
-                    if (pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeRectangle || pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeRoundRectangle) {
+                    if (pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeRectangle || pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeRoundRect) {
                         result = !InternalOptionsHelper.IsPCBPadCustomShapeRectanglesCornersEnabled();
                     }
                     if (pad.Shape == MELibUtils.TMEPadShape.eMEPadShapeRoundDonut) {

@@ -23,6 +23,16 @@ namespace Melnotro.Importers.Allegro.Utils
             return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Pad.CustomShape.RectanglesCorners", false);
         }
         
+        internal static bool IsPCBPadCustomShapeDonut()
+        {
+            return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Pad.CustomShape.Donut", false);
+        }
+
+        internal static bool IsPCBPadCustomShapeCornerRadiusAbsolute()
+        {
+            return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("PCB.Pad.CustomShape.CornerRadiusAbsolute", false);
+        }
+
         internal static bool IsDirectReadingOfAllegroDesignsEnabled()
         {
             return DXP.GlobalVars.Client.GetInternalOptions().ReadFeatureBoolean("Importer.Allegro.Direct", false);
