@@ -27,5 +27,13 @@ namespace RT_PCB
         TMaskExpansionMode GetState_PasteMaskExpansionMode();
 
         TMaskExpansionMode GetState_SolderMaskExpansionMode();
+
+        /// <summary>
+        /// Gives the primitive a shared union (the group its linked primitives move with).
+        /// </summary>
+        void CreateSharedUnion();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_SharedUnion GetState_SharedUnion();
     }
 }

@@ -29,5 +29,10 @@ namespace RT_PCB
         /// The rectangle the text's characters actually cover.
         /// </summary>
         Basic.TCoordRect GetActualTextBr();
+
+        /// <summary>
+        /// Places the text again from its snap point and settings.
+        /// </summary>
+        void UpdateTextPosition();
     }
 }

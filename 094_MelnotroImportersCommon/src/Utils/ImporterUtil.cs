@@ -474,6 +474,49 @@ namespace Melnotro.Importers.Common.Utils
         }
 
         /// <summary>
+        /// The board's design rule of that name (case ignored), null if it has none.
+        /// </summary>
+        public static IPCB_Rule FindRuleByName(IPCB_Board board, string ruleName)
+        {
+            var iter = board.BoardIterator_Create();
+            try
+            {
+                iter.AddFilter_AllLayers();
+                iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRuleObject));
+                for (var prim = iter.FirstPCBObject(); prim != null; prim = iter.NextPCBObject())
+                {
+                    if (prim is IPCB_Rule rule && StringUtils.SameText(rule.GetState_Name(), ruleName))
+                        return rule;
+                }
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iter);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Records how many objects of each kind the imported board holds (the feature's
+        /// PCBBoard.Count values); nothing without a monitor or a board.
+        /// </summary>
+        public static void FillMonitorPCBData(Monitor.IAnalyticsMonitor monitor, IPCB_Board board, string featureName)
+        {
+            if (monitor == null || board == null)
+                return;
+            var boardHolder = new BoardHolder { board = board };
+            var kinds = new (string Name, TObjectId Id)[]
+            {
+                ("Components", TObjectId.eComponentObject), ("Nets", TObjectId.eNetObject), ("Pads", TObjectId.ePadObject),
+                ("Vias", TObjectId.eViaObject), ("Tracks", TObjectId.eTrackObject), ("Arcs", TObjectId.eArcObject),
+                ("Polygons", TObjectId.ePolyObject), ("Regions", TObjectId.eRegionObject), ("Texts", TObjectId.eTextObject)
+            };
+            foreach (var kind in kinds)
+                monitor.TrackFeatureValue("Importers", featureName + ".PCBBoard.Count." + kind.Name, CountBoardObjects(new TObjectSet(kind.Id), ref boardHolder));
+        }
+
+        /// <summary>
         /// The iterator is destroyed in finally, so it is released even when iteration throws.
         /// </summary>
         private static int CountBoardObjects(TObjectSet objSet, ref BoardHolder boardHolder)

@@ -700,7 +700,7 @@ namespace Melnotro.Importers.Expedition
 
 				// A rule already on the board under the same name is reused and its settings
 				// overwritten.
-				polygonConnectStyleRule = (IPCB_PolygonConnectStyleRule)FindRuleByName(fBoard, ruleName);
+				polygonConnectStyleRule = (IPCB_PolygonConnectStyleRule)Common.Utils.ImporterUtil.FindRuleByName(fBoard, ruleName);
 				if (polygonConnectStyleRule == null)
 					polygonConnectStyleRule = PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 

@@ -1006,7 +1006,7 @@ namespace Melnotro.Importers.Expedition
         {
             RT_PCB.IPCB_PolygonConnectStyleRule polyConnect;
 
-            polyConnect = (RT_PCB.IPCB_PolygonConnectStyleRule)FindRuleByName(
+            polyConnect = (RT_PCB.IPCB_PolygonConnectStyleRule)Common.Utils.ImporterUtil.FindRuleByName(
                            board, "PolygonConnect");
             if (polyConnect == null)
                 polyConnect = PCB.GlobalVars.PCBServer.PCBRuleFactory(

@@ -2422,8 +2422,8 @@ namespace Melnotro.Importers.Expedition {
         /// </summary>
         private static void SetPadCornerValue(RT_PCB.IPCB_Pad2 aDPad, RT_PCB.TV6_Layer aDLayer, int aXSize, int aYSize, int aCrnrRad) {
             if (InternalOptionsHelper.IsPCBPadCustomShapeCornerRadiusAbsolute()) {
-                aDPad.SetState_StackCRUsePercentOnLayer(aDLayer.ToTV7(), false);
-                aDPad.SetState_StackCRSizeOnLayer(aDLayer.ToTV7(), aCrnrRad);
+                ((RT_PCB.IPCB_Pad3)aDPad).SetState_StackCRUsePercentOnLayer(aDLayer.ToTV7(), false);
+                ((RT_PCB.IPCB_Pad3)aDPad).SetState_StackCRSizeOnLayer(aDLayer.ToTV7(), aCrnrRad);
             } else {
                 aDPad.SetState_StackCRPctOnLayer(aDLayer.ToTV7(), MELibUtils.CalculateReqdCornerRadPercentage(aXSize, aYSize, aCrnrRad));
             }
