@@ -80,7 +80,7 @@ namespace Melnotro.Importers.Expedition
         /// One pad shape as defined for a single layer. For custom shapes the geometry lives in
         /// FCustomObjs and the Dimension fields are not consulted by HasSize.
         /// </summary>
-        public class TMELayerPad : MELibBaseObj.TMELibBaseObj
+        public partial class TMELayerPad : MELibBaseObj.TMELibBaseObj
         {
             private string fName;
             private int fAttributes;
@@ -758,7 +758,7 @@ namespace Melnotro.Importers.Expedition
         /// properties read and write through fCurrentTech. Reads fall back to the "(Default)"
         /// technology when the current one has nothing, except the bottom solderpaste pad.
         /// </summary>
-        public class TMEPadstack : MELibBaseObj.TMELibBaseObj
+        public partial class TMEPadstack : MELibBaseObj.TMELibBaseObj
         {
             private string fName;
             private bool fIsUsed;
