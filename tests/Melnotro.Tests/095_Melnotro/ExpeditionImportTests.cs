@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Linq;
+using MELibUtils = Melnotro.Importers.Expedition.MELibUtils;
+using MEPadstack = Melnotro.Importers.Expedition.MEPadstack;
+using Melnotro.Tests.HostTests;
+using Xunit;
+
+namespace Melnotro.Tests.ImportersExpedition
+{
+    /// <summary>
+    /// Part 095 on the host stand-in: the importer factory, created by name, hands out the library
+    /// importer for a central library (.lmc), which reads it and imports its cell partitions.
+    /// </summary>
+    public class ExpeditionImportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "expedition-" + Guid.NewGuid().ToString("N"));
+
+        public ExpeditionImportTests() => Directory.CreateDirectory(dir);
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        // The database's file: a 10-byte header, its offset table (one section) and the section of
+        // names, string data holding no items, then its end tag.
+        private static byte[] CentralLibrary(bool truncated)
+        {
+            var stream = new MemoryStream();
+            var w = new BinaryWriter(stream);
+            w.Write(new byte[10]);
+            w.Write((short)4);
+            w.Write(16);
+            w.Write((short)0x1001);
+            if (!truncated)
+            {
+                w.Write((short)0);
+                w.Write(new[] { 0, 0, 0, 0x211, 0, 0x2001 }.SelectMany(BitConverter.GetBytes).ToArray());
+            }
+            return stream.ToArray();
+        }
+
+        private (int Code, string Output) Import(params string[] files)
+        {
+            string importer = HostRun.CopyPlugin("Melnotro.Importers.Expedition.dll", dir);
+            var args = new System.Collections.Generic.List<string> { "--importer", "Melnotro.Importers.Expedition.ExpeditionFactory", importer };
+            foreach (var file in files)
+                args.Add("Import=" + Path.Combine(dir, file));
+            return HostRun.Run(args.ToArray());
+        }
+
+        [Fact]
+        public void A_central_library_is_read_and_its_user_layers_go_to_mechanical_layers_while_a_truncated_one_fails()
+        {
+            File.WriteAllBytes(Path.Combine(dir, "central.lmc"), CentralLibrary(false));
+            File.WriteAllBytes(Path.Combine(dir, "broken.lmc"), CentralLibrary(true));
+
+            var (code, output) = Import("central.lmc", "broken.lmc");
+
+            Assert.Contains("Host: log   Expedition layer \"Top Assembly\" is assigned to Melnotro Designer layer Mechanical1.", output);
+            Assert.Contains("Host: log   Expedition user layer \"Bottom 3D Body\" is assigned to Melnotro Designer layer Mechanical12.", output);
+            // No cell partition is listed, so no PCB library is written.
+            Assert.Contains("Host: imported " + Path.Combine(dir, "central.lmc") + " (0 files)", output);
+            Assert.True(Directory.Exists(Path.Combine(dir, "Imported central")));
+            // The reader reports a file it cannot read in a message box, which Mono cannot load.
+            Assert.Equal(3, code);
+            Assert.Contains("Host: import of " + Path.Combine(dir, "broken.lmc") + " failed", output);
+        }
+
+        [Fact]
+        public void Pads_become_board_shapes_as_the_padstack_log_tells()
+        {
+            var chamfered = new MEPadstack.TMELayerPad { Shape = MELibUtils.TMEPadShape.eMEPadShapeChamferRect, Dimension0 = 254000, Dimension1 = 127000, Dimension2 = 25400 };
+            var square = new MEPadstack.TMELayerPad { Shape = MELibUtils.TMEPadShape.eMEPadShapeSquare, Dimension0 = 50800 };
+            var thermal = new MEPadstack.TMELayerPad { Shape = MELibUtils.TMEPadShape.eMEPadShapeRoundTherm4Web, Dimension0 = 254000 };
+            RT_PCB.TShape shape = default;
+            int x = 0, y = 0, radius = 0;
+            RT_PCB.TShapeSubKind kind = default;
+
+            chamfered.GetADPadShapeParams(ref shape, ref x, ref y, ref radius, ref kind);
+            Assert.Equal((RT_PCB.TShape.eRoundedRectangular, 100000, 50000, 10000), (shape, x, y, radius));
+            square.GetADPadShapeParams(ref shape, ref x, ref y, ref radius, ref kind);
+            Assert.Equal((RT_PCB.TShape.eRectangular, 20000, 20000, 0), (shape, x, y, radius));
+            thermal.GetADPadShapeParams(ref shape, ref x, ref y, ref radius, ref kind);
+            Assert.Equal(RT_PCB.TShape.eNoShape, shape);
+        }
+    }
+}
