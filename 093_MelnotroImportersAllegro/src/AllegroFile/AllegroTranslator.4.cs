@@ -1,7 +1,4 @@
 using Melnotro.Importers.Allegro.AllegroFile;
-using Melnotro.Importers.Allegro.Layers.V7;
-using Melnotro.Importers.Allegro.Layers.V7.Extensions;
-using Melnotro.Importers.Allegro.Layers.V7.Interfaces;
 using Melnotro.Importers.Allegro.Logger;
 using Melnotro.Importers.Allegro.Logger.Interface;
 using Melnotro.Importers.Allegro.MetaData.v4_6;
@@ -35,8 +32,6 @@ using Melnotro.Importers.Allegro.Utils.Shape;
 using Melnotro.Importers.Allegro.Importers.BondingPad;
 using Melnotro.Importers.Allegro.Importers.BondingPad.Translators;
 using Melnotro.Importers.Allegro.Importers.BondingPad.Factories;
-using Melnotro.Importers.Allegro.Layers.V7.Extensions;
-using Melnotro.Importers.Allegro.Layers.V7.Interfaces;
 using Melnotro.Importers.Allegro.Utils.Extensions;
 using System.Runtime.Versioning;
 using Common;
