@@ -203,8 +203,8 @@ public interface ILogReportOption
 }
 
 /// <summary>
-/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 20,
-/// with eLT_PcbMechanical16 as Last.
+/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 22,
+/// with eLayerType_Ignored as Last.
 /// </summary>
 public enum TLayerType : byte
 {
@@ -229,12 +229,14 @@ public enum TLayerType : byte
     eLT_PcbDrill = 18,
     eLT_PcbMechanical1 = 19,
     eLT_PcbMechanical16 = 20,
+    eLayerType_Undefined = 21,
+    eLayerType_Ignored = 22,
 }
 
 public static class TLayerTypeConsts
 {
     public const TLayerType First = TLayerType.eNone;
-    public const TLayerType Last = TLayerType.eLT_PcbMechanical16;
+    public const TLayerType Last = TLayerType.eLayerType_Ignored;
 }
 /// <summary>
 /// This enum is also byte-sized. Its three values follow the same order as the error, warning and

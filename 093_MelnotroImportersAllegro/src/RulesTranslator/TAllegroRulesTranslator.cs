@@ -81,8 +81,8 @@ public partial class TAllegroRulesTranslator
 	private readonly string rulesFile;
 
 	private readonly RT_Importer_Allegro.TAllegroUnits userUnit;
-	private readonly List<RT_Basic.TV7_Layer> fElectricalLayers = new();
-	private readonly RT_Basic.TV7_Layer[] v7Layers = [];
+	private readonly List<Basic.TV7_Layer> fElectricalLayers = new();
+	private readonly Basic.TV7_Layer[] v7Layers = [];
 	private readonly Dictionary<string, TAllegroSpacingRuleSet> clearanceRulesData = new();
 	private readonly Dictionary<string, TAllegroSpacingRuleSet> singleNetRulesData = new();
 	private readonly Dictionary<string, TAllegroNetClassRuleSet> netClassRulesData = new();
@@ -122,7 +122,7 @@ public partial class TAllegroRulesTranslator
 		CollectElectricalLayers();
 	}
 
-	private RT_Basic.TV7_Layer[] V7Layers => v7Layers.Length == 0 ? ReadLayers( fIBoard ) : v7Layers;
+	private Basic.TV7_Layer[] V7Layers => v7Layers.Length == 0 ? ReadLayers( fIBoard ) : v7Layers;
 
 	public void TranslateRules()
 	{
@@ -351,10 +351,10 @@ public partial class TAllegroRulesTranslator
 	/// Walks the V7 layer stack from first to last; the array index is the layer position that
 	/// per-layer value lists are matched against.
 	/// </summary>
-	private static RT_Basic.TV7_Layer[] ReadLayers( RT_PCB.IPCB_Board pcbBoard )
+	private static Basic.TV7_Layer[] ReadLayers( RT_PCB.IPCB_Board pcbBoard )
 	{
 		var layerStack = pcbBoard.GetState_LayerStack_V7();
-		var layersList = new List<RT_Basic.TV7_Layer>();
+		var layersList = new List<Basic.TV7_Layer>();
 
 		RT_PCB.IPCB_LayerObject_V7? v7Layer = layerStack.FirstLayer();
 
