@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 using Basic;
 using RT_Importer;
 using RT_Importer_Allegro;
-using Melnotro.Importers.Allegro.AllegroFile.LayerMap;
-using Melnotro.Importers.Allegro.AllegroFile.Load;
+using static Melnotro.Importers.Allegro.AllegroFile.LayerMap;
+using static Melnotro.Importers.Allegro.AllegroFile.Load;
 
 namespace Melnotro.Importers.Allegro;
 

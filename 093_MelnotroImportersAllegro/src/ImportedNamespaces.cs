@@ -46,3 +46,8 @@ namespace RT_Importer.Localization { }
 namespace ResourceStrings_Importer_Allegro { }
 namespace V7Dimensions { }
 namespace V7Microstrip { }
+namespace Melnotro.Importers.Allegro.Properties { }
+namespace Melnotro.Importers.Allegro.Importers.Matchline { }
+namespace Melnotro.Importers.Allegro.Importers.BondingPad { }
+namespace Melnotro.Importers.Allegro.Importers.BondingPad.Translators { }
+namespace Melnotro.Importers.Allegro.Importers.BondingPad.Factories { }

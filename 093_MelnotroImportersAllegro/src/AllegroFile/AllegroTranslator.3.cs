@@ -12,18 +12,13 @@ using Clipper2Lib;
 using DXP;
 using PCB;
 using PCB_Nets;
-using static Melnotro.Importers.Allegro.AllegroFile.AllegroTranslatorHelper;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile;
-using static Melnotro.Importers.Allegro.AllegroFile.AllegroFileHelper;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile.TAllegroObjectId;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroTranslator;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroTranslator.TAllegroTranslator;
-using static Melnotro.Importers.Allegro.AllegroFile.V7OutlineTyepHelper;
-using static Melnotro.Importers.Allegro.AllegroFile.TAllegroRegionHelper;
 using static Melnotro.Importers.Allegro.Utils.V7LayerHelper;
 using static Melnotro.Importers.Allegro.Utils.BaseGeometry;
 using static Melnotro.Importers.Allegro.Utils.ImporterUtil;
-using RR = Melnotro.Importers.Allegro.Properties.Resources;
 
 namespace Melnotro.Importers.Allegro.AllegroFile
 {

@@ -19,10 +19,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Basic;
-using Objs = RT_PCB.Objs;
 using BaseGeometry = Melnotro.Importers.Allegro.Utils.BaseGeometry;
 
-using static Melnotro.Importers.Allegro.Utils.EnumerationNames;
 using static Melnotro.Importers.Allegro.WIP.AllegroFileStubs.Utils.AllegroUtils;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile;
 

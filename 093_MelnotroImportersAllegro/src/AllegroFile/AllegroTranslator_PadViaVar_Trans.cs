@@ -7,7 +7,6 @@ using Melnotro.Importers.Allegro.RulesTranslator;
 using Melnotro.Importers.Allegro.Utils;
 using Melnotro.Importers.Allegro.WIP;
 using Melnotro.Importers.Allegro.WIP.AllegroFileStubs.Utils;
-using RT_ComponentBody_Interfaces = Melnotro.Importers.Allegro.Utils.RT_ComponentBody_Interfaces;
 using System.Resources;
 using ResourceStrings_Importer_Allegro;
 using Melnotro.Importers.Allegro.Result;

@@ -1,4 +1,5 @@
-// Compiler types net48 lacks: init-only setters (records) and the MaybeNullWhen attribute this part uses.
+// Compiler types net48 lacks: init-only setters (records) and the MaybeNullWhen and NotNullIfNotNull
+// attributes this part uses.
 namespace System.Runtime.CompilerServices
 {
     internal static class IsExternalInit
@@ -14,5 +15,13 @@ namespace System.Diagnostics.CodeAnalysis
         public MaybeNullWhenAttribute(bool returnValue) => ReturnValue = returnValue;
 
         public bool ReturnValue { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.ReturnValue, AllowMultiple = true)]
+    internal sealed class NotNullIfNotNullAttribute : Attribute
+    {
+        public NotNullIfNotNullAttribute(string parameterName) => ParameterName = parameterName;
+
+        public string ParameterName { get; }
     }
 }

@@ -30,29 +30,3 @@ public class Text : GraphObject
 
     public int TextSizeIndex { get; }
 }
-
-/// <summary>
-/// Two sets of nine values, ordered left, center, right within top, middle, bottom. The value is
-/// set*9 + row*3 + column, so AlignCenterMiddle is 4 and MelnotroAlignLeftTop is 9.
-/// </summary>
-public enum TextAlign
-{
-    AlignLeftTop,
-    AlignCenterTop,
-    AlignRightTop,
-    AlignLeftMiddle,
-    AlignCenterMiddle,
-    AlignRightMiddle,
-    AlignLeftBottom,
-    AlignCenterBottom,
-    AlignRightBottom,
-    MelnotroAlignLeftTop,
-    MelnotroAlignCenterTop,
-    MelnotroAlignRightTop,
-    MelnotroAlignLeftMiddle,
-    MelnotroAlignCenterMiddle,
-    MelnotroAlignRightMiddle,
-    MelnotroAlignLeftBottom,
-    MelnotroAlignCenterBottom,
-    MelnotroAlignRightBottom
-}

@@ -1687,7 +1687,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             point.Y = Utils.ToInteger(pointY);
         }
 
-        private void RotateAndOffsetPoint(ref State state, ref PointD point)
+        private void RotateAndOffsetPoint(ref State state, ref BoardData.PointD point)
         {
             RotateAndOffsetPoint(ref state, ref point.X, ref point.Y);
         }

@@ -19,8 +19,8 @@ internal class BuildState : StateBase
         Objects = objects;
         ObjectIds = objectIds;
         CreatedObjects = new Dictionary<uint, object>();
-        Nets = new List<Net>();
-        TextSizes = new List<TextSize>();
+        Nets = new List<BoardData.Net>();
+        TextSizes = new List<BoardData.TextSize>();
         connectionSources = new List<IConnectionSource>();
     }
 
@@ -28,8 +28,8 @@ internal class BuildState : StateBase
     public Dictionary<uint, BaseObject> ObjectIds { get; }
     public Dictionary<uint, object> CreatedObjects { get; }
 
-    public List<Net> Nets { get; }
-    public List<TextSize> TextSizes { get; }
+    public List<BoardData.Net> Nets { get; }
+    public List<BoardData.TextSize> TextSizes { get; }
     public Layers Layers { get; internal set; }
     public Classes Classes { get; internal set; }
 
@@ -157,7 +157,7 @@ internal class BuildState : StateBase
         List<BoardData.BaseObject> netObjects = [];
         if (startObjectId != 0)
         {
-            var connection = GetObject<NetObjectLink>(startObjectId);
+            var connection = GetObject<Dto.NetObjectLink>(startObjectId);
             
             while (true)
             {
@@ -168,13 +168,13 @@ internal class BuildState : StateBase
                     break;
                 }
                 
-                connection = GetObject<NetObjectLink>(connection.NextObj);
+                connection = GetObject<Dto.NetObjectLink>(connection.NextObj);
             }
         }
         return netObjects;
     }
 
-    public void BuildNetObjectsFromNetLink(NetObjectLink connection, List<BoardData.BaseObject>? netObjects)
+    public void BuildNetObjectsFromNetLink(Dto.NetObjectLink connection, List<BoardData.BaseObject>? netObjects)
     {
         var obj = GetObject<BaseLinkedObject>(connection.LinkedObj);
 
