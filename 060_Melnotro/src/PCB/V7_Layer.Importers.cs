@@ -93,6 +93,10 @@ namespace PCB
 
         public static V7_Layer MidLayer30() => new V7_Layer(TLayerConstant.cMidLayer30);
 
+        public static V7_Layer SignalLayerFamily() => (TV7_Layer)TV7_LayerWrapper.SignalLayerFamily();
+
+        public bool IsNoLayer() => ((TV7_LayerWrapper)Data).IsNoLayer();
+
         public static V7_Layer KeepOutLayer() => new V7_Layer(TLayerConstant.cKeepOutLayer);
 
         public static V7_Layer DrillDrawing() => new V7_Layer(TLayerConstant.cDrillDrawing);

@@ -24,7 +24,9 @@ namespace RT_Importer_Allegro
         /// </summary>
         eUserUnitsOhm,
 
-        eUserUnitsNS
+        eUserUnitsNS,
+        eMicroInches,
+        eDxfDefined,
     }     // TAllegroUnits
 
     /// <summary>
@@ -34,6 +36,6 @@ namespace RT_Importer_Allegro
     {
         public const TAllegroUnits First = TAllegroUnits.eUserUnitsMils;
 
-        public const TAllegroUnits Last = TAllegroUnits.eUserUnitsNS;
+        public const TAllegroUnits Last = TAllegroUnits.eDxfDefined;
     } // TAllegroUnitsConsts
 }

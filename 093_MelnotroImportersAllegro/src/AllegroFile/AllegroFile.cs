@@ -30,7 +30,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
 
 	
-		public static TAllegroUnits Gv_UserUnits = TAllegroUnits.auMils;
+		public static TAllegroUnits Gv_UserUnits = TAllegroUnits.eUserUnitsMils;
 		/// <summary>
 		/// Added to every converted X coordinate: locations, line ends, arc centres and shape
 		/// origins. It must be set before any primitive is parsed, because the offset is applied at
@@ -92,28 +92,28 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				// changes which unit is picked when a suffix contains more than one token.
 				if (convertedValue > 0)
 				{ //must be mil
-					currentUnits = TAllegroUnits.auMils;
+					currentUnits = TAllegroUnits.eUserUnitsMils;
 				}
 				else
 				{
 					convertedValue = workStr.IndexOf("MM") + 1;
 					if (convertedValue > 0)
 					{ //must be MM
-						currentUnits = TAllegroUnits.auMillimeters;
+						currentUnits = TAllegroUnits.eUserUnitsMM;
 					}
 					else
 					{
 						convertedValue = workStr.IndexOf("INCH") + 1;
 						if (convertedValue > 0)
 						{ //must be inch
-							currentUnits = TAllegroUnits.auInches;
+							currentUnits = TAllegroUnits.eUserUnitsInch;
 						}
 						else
 						{
 							convertedValue = workStr.IndexOf("MICRON") + 1;
 							if (convertedValue > 0)
 							{
-								currentUnits = TAllegroUnits.auMicrons;
+								currentUnits = TAllegroUnits.eUserUnitsMicrons;
 							}
 							else
 							{
@@ -123,14 +123,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
 							if (convertedValue > 0)
 							{
-								currentUnits = TAllegroUnits.auMicrons;
+								currentUnits = TAllegroUnits.eUserUnitsMicrons;
 							}
 							else
 							{
 								convertedValue = workStr.IndexOf("CM") + 1;
 								if (convertedValue > 0)
 								{ //must be CM
-									currentUnits = TAllegroUnits.auCentimeters;
+									currentUnits = TAllegroUnits.eUserUnitsCM;
 								}
 								else
 								{
@@ -140,14 +140,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 										// NS and OHM are recognised so their suffix is cut off.
 										// ConvertFloatToDbUnits has no case for them, so such
 										// values convert to 0.
-										currentUnits = TAllegroUnits.auNSec;
+										currentUnits = TAllegroUnits.eUserUnitsNS;
 									}
 									else
 									{
 										convertedValue = workStr.IndexOf("OHM") + 1;
 										if (convertedValue > 0)
 										{ //ohm
-											currentUnits = TAllegroUnits.auOhm;
+											currentUnits = TAllegroUnits.eUserUnitsOhm;
 										}
 										else
 											convertedValue = workStr.Length + 1;
@@ -179,27 +179,27 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 			int result = 0;
 			switch (currentUnits)
 			{
-				case TAllegroUnits.auMils:
+				case TAllegroUnits.eUserUnitsMils:
 					result = (int)(long)Math.Round(aFloat * 10000); //convert thou to cu
 					break;
 
 
-				case TAllegroUnits.auInches:
+				case TAllegroUnits.eUserUnitsInch:
 					result = (int)(long)Math.Round(aFloat * 10000000); // convert inches to cu
 					break;
 
 
-				case TAllegroUnits.auCentimeters:
+				case TAllegroUnits.eUserUnitsCM:
 					result = (int)(long)Math.Round((aFloat * 10000000) / 2.54); //convert CM to cu
 					break;
 
 
-				case TAllegroUnits.auMillimeters:
+				case TAllegroUnits.eUserUnitsMM:
 					// Example: 1 mm gives 10,000,000 / 25.4 = 393700.79, which rounds to 393701.
 					result = (int)(long)Math.Round((aFloat * 10000000) / 25.4); //convert MM to cu
 					break;
 
-				case TAllegroUnits.auMicrons:
+				case TAllegroUnits.eUserUnitsMicrons:
 					// Example: 1 um gives 10,000,000 / 25400 = 393.7, which rounds to 394.
 					// Sub-micron detail is lost to rounding.
 					result = (int)(long)Math.Round((aFloat * 10000000) / 25400); //convert um to cu
@@ -272,24 +272,24 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 			double result = 0;
 			switch (currentUnits)
 			{
-				case TAllegroUnits.auMils:
+				case TAllegroUnits.eUserUnitsMils:
 					result = aFloat * 10000; //convert thou to cu
 					break;
 
-				case TAllegroUnits.auInches:
+				case TAllegroUnits.eUserUnitsInch:
 					result = aFloat * 10000000; //convert inches to cu
 					break;
 
-				case TAllegroUnits.auCentimeters:
+				case TAllegroUnits.eUserUnitsCM:
 					result = (aFloat * 10000000) / 2.54; //convert CM to cu
 					break;
 
-				case TAllegroUnits.auMillimeters:
+				case TAllegroUnits.eUserUnitsMM:
 					result = (aFloat * 10000000) / 25.4; //convert MM to cu
 					break;
 
 
-				case TAllegroUnits.auMicrons:
+				case TAllegroUnits.eUserUnitsMicrons:
 					result = (aFloat * 10000000) / 25400; //convert um to cu
 					break;
 			}
@@ -316,28 +316,28 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				var convertedValue = workStr.IndexOf("MIL") + 1;
 				if (convertedValue > 0)
 				{
-					currentUnits = TAllegroUnits.auMils;
+					currentUnits = TAllegroUnits.eUserUnitsMils;
 				}
 				else
 				{
 					convertedValue = workStr.IndexOf("MM") + 1;
 					if (convertedValue > 0)
 					{
-						currentUnits = TAllegroUnits.auMillimeters;
+						currentUnits = TAllegroUnits.eUserUnitsMM;
 					}
 					else
 					{
 						convertedValue = workStr.IndexOf("INCH") + 1;
 						if (convertedValue > 0)
 						{
-							currentUnits = TAllegroUnits.auInches;
+							currentUnits = TAllegroUnits.eUserUnitsInch;
 						}
 						else
 						{
 							convertedValue = workStr.IndexOf("MICRON") + 1;
 							if (convertedValue > 0)
 							{
-								currentUnits = TAllegroUnits.auMicrons;
+								currentUnits = TAllegroUnits.eUserUnitsMicrons;
 							}
 							else
 							{
@@ -346,28 +346,28 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
 							if (convertedValue > 0)
 							{
-								currentUnits = TAllegroUnits.auMicrons;
+								currentUnits = TAllegroUnits.eUserUnitsMicrons;
 							}
 							else
 							{
 								convertedValue = workStr.IndexOf("CM") + 1;
 								if (convertedValue > 0)
 								{
-									currentUnits = TAllegroUnits.auCentimeters;
+									currentUnits = TAllegroUnits.eUserUnitsCM;
 								}
 								else
 								{
 									convertedValue = workStr.IndexOf("NS") + 1;
 									if (convertedValue > 0)
 									{
-										currentUnits = TAllegroUnits.auNSec;
+										currentUnits = TAllegroUnits.eUserUnitsNS;
 									}
 									else
 									{
 										convertedValue = workStr.IndexOf("OHM") + 1;
 										if (convertedValue > 0)
 										{
-											currentUnits = TAllegroUnits.auOhm;
+											currentUnits = TAllegroUnits.eUserUnitsOhm;
 										}
 										else
 											convertedValue = workStr.Length + 1;
@@ -2676,7 +2676,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 			//==============================================================================
 			public TAllegroBoardView()
 			{
-				fUnits = TAllegroUnits.auMils;
+				fUnits = TAllegroUnits.eUserUnitsMils;
 				fName = "Blank";
 				fBoardThickness = 0;
 			}
@@ -2688,15 +2688,15 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 			public void SetUserUnits(string unitsStr)
 			{
 				if (SameText(unitsStr, "mils"))
-					fUnits = TAllegroUnits.auMils;
+					fUnits = TAllegroUnits.eUserUnitsMils;
 				else if (SameText(unitsStr, "cm") || SameText(unitsStr, "centimeters"))
-					fUnits = TAllegroUnits.auCentimeters;
+					fUnits = TAllegroUnits.eUserUnitsCM;
 				else if (SameText(unitsStr, "mm") || SameText(unitsStr, "millimeters"))
-					fUnits = TAllegroUnits.auMillimeters;
+					fUnits = TAllegroUnits.eUserUnitsMM;
 				else if (SameText(unitsStr, "inch") || SameText(unitsStr, "inches"))
-					fUnits = TAllegroUnits.auInches;
+					fUnits = TAllegroUnits.eUserUnitsInch;
 				else if (SameText(unitsStr, "micron") || SameText(unitsStr, "microns"))
-					fUnits = TAllegroUnits.auMicrons;
+					fUnits = TAllegroUnits.eUserUnitsMicrons;
 
 				Gv_UserUnits = fUnits;
 			}
@@ -2713,13 +2713,13 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				TUnit result = TUnit.eImperial;
 				switch (fUnits)
 				{
-					case TAllegroUnits.auMils:
-					case TAllegroUnits.auInches:
+					case TAllegroUnits.eUserUnitsMils:
+					case TAllegroUnits.eUserUnitsInch:
 						result = TUnit.eImperial;
 						break;
-					case TAllegroUnits.auCentimeters:
-					case TAllegroUnits.auMillimeters:
-					case TAllegroUnits.auMicrons:
+					case TAllegroUnits.eUserUnitsCM:
+					case TAllegroUnits.eUserUnitsMM:
+					case TAllegroUnits.eUserUnitsMicrons:
 						result = TUnit.eMetric;
 						break;
 				}

@@ -78,7 +78,7 @@ public static partial class AllegroTranslator
             IPCB_Via pcbVia = null;
             if (aVia.LayerShapes.Count > 0)
             {
-                pcbVia = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eViaObject) as IPCB_Via;
+                pcbVia = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eViaObject) as IPCB_Via;
                 if (pcbVia != null)
                 {
                     TV6_Layer aminLayer = TV6_Layer.eNoLayer;
@@ -370,7 +370,7 @@ public static partial class AllegroTranslator
             IPCB_Pad pcbPad = null;
             if (aVia.LayerShapes.Count > 0)
             {
-                pcbPad = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.ePadObject) as IPCB_Pad;
+                pcbPad = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.ePadObject) as IPCB_Pad;
                 if (pcbPad != null)
                 {
                     pcbPad.SetState_XLocation(aVia.Location.x);
@@ -586,7 +586,7 @@ public static partial class AllegroTranslator
             V7_Layer cylelorLayer = ConvertLayerNameToCylelorLayer(aShape.LayerName);
             if (!cylelorLayer.IsNoLayer())
             {
-                IPCB_Track pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                IPCB_Track pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - aShape.Data3 / 2);
@@ -600,7 +600,7 @@ public static partial class AllegroTranslator
                     pcbTrack.SetState_InNet(false);
                     resultObjList.Add(pcbTrack);
                 }
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1);
@@ -626,7 +626,7 @@ public static partial class AllegroTranslator
             V7_Layer cylelorLayer = ConvertLayerNameToCylelorLayer(aShape.LayerName);
             if (!cylelorLayer.IsNoLayer())
             {
-                IPCB_Track pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                IPCB_Track pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - aShape.Data3 / 2);
@@ -639,7 +639,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - aShape.Data3 / 2);
@@ -652,7 +652,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - aShape.Data3 / 2);
@@ -665,7 +665,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 + aShape.Data3 / 2);
@@ -703,7 +703,7 @@ public static partial class AllegroTranslator
                 tA = (int)Math.Round(tH / Math.Sqrt(2));
                 IPCB_Track pcbTrack;
                 // First all horiztonal lines
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - tH / 2);
@@ -716,7 +716,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - tH / 2);
@@ -729,7 +729,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
                 // Now the slanted lines
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 + tH / 2);
@@ -742,7 +742,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - tH / 2);
@@ -755,7 +755,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 + (tH / 2 + tA));
@@ -768,7 +768,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - (tH / 2 + tA));
@@ -805,7 +805,7 @@ public static partial class AllegroTranslator
                 tA = (int)Math.Round(tV / Math.Sqrt(2));
                 IPCB_Track pcbTrack;
                 // First all vertical lines
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 - tH);
@@ -818,7 +818,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1 + tH);
@@ -832,7 +832,7 @@ public static partial class AllegroTranslator
                 }
 
                 // Now the slanted lines
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1);
@@ -845,7 +845,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1);
@@ -858,7 +858,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1);
@@ -871,7 +871,7 @@ public static partial class AllegroTranslator
                     resultObjList.Add(pcbTrack);
                 }
 
-                pcbTrack = AllegroUtils.PCBObjectFactory(GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
+                pcbTrack = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eTrackObject) as IPCB_Track;
                 if (pcbTrack != null)
                 {
                     pcbTrack.SetState_X1(aShape.Data1);

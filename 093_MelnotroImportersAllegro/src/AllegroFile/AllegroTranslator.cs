@@ -201,12 +201,12 @@ public static partial class AllegroTranslator
             TAllegroUnits lAllegroUnits = Melnotro.Importers.Allegro.AllegroFile.AllegroFile.Gv_UserUnits;
             switch (lAllegroUnits)
             {
-                case TAllegroUnits.eMils:
-                case TAllegroUnits.eInches:
+                case TAllegroUnits.eUserUnitsMils:
+                case TAllegroUnits.eUserUnitsInch:
                 case TAllegroUnits.eMicroInches:
                     fIBoard.SetState_DisplayUnit(TUnit.eImperial);
                     return;
-                case TAllegroUnits.eMms:
+                case TAllegroUnits.eUserUnitsMM:
                 case TAllegroUnits.eDxfDefined:
                     fIBoard.SetState_DisplayUnit(TUnit.eMetric);
                     return;

@@ -24,14 +24,14 @@ internal static class TAllegroDesignInternal
 
         // note that MICRON and UM only differ in the dictionary positions
         var units = new Dictionary<string, TAllegroUnits>();
-        units["MIL"] = TAllegroUnits.oumil;
-        units["MM"] = TAllegroUnits.oummillimeter;
-        units["INCH"] = TAllegroUnits.oumInch;
-        units["MICRON"] = TAllegroUnits.oumMicrons;
-        units["UM"] = TAllegroUnits.oumMicrons;
-        units["CM"] = TAllegroUnits.oumCentimeters;
-        units["NS"] = TAllegroUnits.oumNanoseconds;
-        units["OHM"] = TAllegroUnits.oumOhms;
+        units["MIL"] = TAllegroUnits.eUserUnitsMils;
+        units["MM"] = TAllegroUnits.eUserUnitsMM;
+        units["INCH"] = TAllegroUnits.eUserUnitsInch;
+        units["MICRON"] = TAllegroUnits.eUserUnitsMicrons;
+        units["UM"] = TAllegroUnits.eUserUnitsMicrons;
+        units["CM"] = TAllegroUnits.eUserUnitsCM;
+        units["NS"] = TAllegroUnits.eUserUnitsNS;
+        units["OHM"] = TAllegroUnits.eUserUnitsOhm;
 
         var unit = defaultUserUnit;
         var f2 = f;
@@ -71,16 +71,16 @@ internal static class TAllegroDesignInternal
     {
         switch (convertedUnit)
         {
-            case TAllegroUnits.oumil:
+            case TAllegroUnits.eUserUnitsMils:
                 // One mil is 10,000 units, matching cInternalPrecision; e.g. 2.5 mil gives 25,000.
                 return parsedNumber * 10000.0;
-            case TAllegroUnits.oumInch:
+            case TAllegroUnits.eUserUnitsInch:
                 return parsedNumber * 10000000.0;
-            case TAllegroUnits.oumCentimeters:
+            case TAllegroUnits.eUserUnitsCM:
                 return parsedNumber * 10000000.0 / 2.54;
-            case TAllegroUnits.oummillimeter:
+            case TAllegroUnits.eUserUnitsMM:
                 return parsedNumber * 10000000.0 / 25.4;
-            case TAllegroUnits.oumMicrons:
+            case TAllegroUnits.eUserUnitsMicrons:
                 return parsedNumber * 10000000.0 / 25400.0;
             // Nanoseconds, ohms and any other unit convert to 0.
             default:
