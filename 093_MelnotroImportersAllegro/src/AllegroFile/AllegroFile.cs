@@ -3485,7 +3485,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 						lCylelorLayer = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(TLayerPartition.eMechPairRelated, plane_layers).ToV7();
 
 						if (lCylelorLayer.IsNoLayer() != false)
-							lCylelorLayer = TV6_Layer.eMidLayer30.ToV7();
+							lCylelorLayer = TV6_Layer.eV6_MidLayer30.ToV7();
 						else
 							plane_layers.Include(lCylelorLayer.ToTV7());
 						aLayer.SetCylelorLayer(lCylelorLayer);

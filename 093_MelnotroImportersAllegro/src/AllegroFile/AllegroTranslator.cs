@@ -363,7 +363,7 @@ public static partial class AllegroTranslator
 
         if (ContainsIgnoreCase(shapeTypeStr, "Circle"))
         {
-            retVal = TShape.eRound;
+            retVal = TShape.eRounded;
         }
         else if (ContainsIgnoreCase(shapeTypeStr, "Rectangle") || ContainsIgnoreCase(shapeTypeStr, "Square"))
         {
@@ -371,7 +371,7 @@ public static partial class AllegroTranslator
         }
         else if (ContainsIgnoreCase(shapeTypeStr, "Oblong_X") || ContainsIgnoreCase(shapeTypeStr, "Oblong_Y"))
         {
-            retVal = TShape.eRound;
+            retVal = TShape.eRounded;
         }
         else if (ContainsIgnoreCase(shapeTypeStr, "OVAL_SLOT") || ContainsIgnoreCase(shapeTypeStr, "Hexagon_X") || ContainsIgnoreCase(shapeTypeStr, "Hexagon_Y"))
         {

@@ -258,7 +258,7 @@ public static class Load
                             layerV7 = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_MidLayer, layerSet).ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
-                                layerV7 = RT_PCB.TV6_Layer.eMidLayer30.ToV7();
+                                layerV7 = RT_PCB.TV6_Layer.eV6_MidLayer30.ToV7();
                             }
                         }
                     }

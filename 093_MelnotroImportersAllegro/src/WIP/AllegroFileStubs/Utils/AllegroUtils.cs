@@ -284,10 +284,10 @@ public static class AllegroUtils
 
         TPadMode DoGetPadMode()
         {
-            var mode = TPadMode.ePadMode_FullStack;
-            if (modeCount[(int)TPadMode.ePadMode_FullStack] > 0) return mode;
-            mode = TPadMode.ePadMode_TopMidBottom;
-            if (modeCount[(int)TPadMode.ePadMode_TopMidBottom] > 0) return mode;
+            var mode = TPadMode.ePadFullStack;
+            if (modeCount[(int)TPadMode.ePadFullStack] > 0) return mode;
+            mode = TPadMode.ePadTopMiddleBottom;
+            if (modeCount[(int)TPadMode.ePadTopMiddleBottom] > 0) return mode;
             mode = TPadMode.ePadMode_Simple;
             return mode;
         }
@@ -383,14 +383,14 @@ public static class AllegroUtils
         if (isMidDefined)
         {
             if (midSizeDiffers)
-                result = TPadMode.ePadMode_FullStack;
+                result = TPadMode.ePadFullStack;
             else
             {
                 // Simple only when top, bottom and every defined middle layer agree.
                 if (sizeTop == sizeBottom && sizeTop == sizeMiddle)
                     result = TPadMode.ePadMode_Simple;
                 else
-                    result = TPadMode.ePadMode_TopMidBottom;
+                    result = TPadMode.ePadTopMiddleBottom;
             }
         }
         else
@@ -398,7 +398,7 @@ public static class AllegroUtils
             if (sizeTop == sizeBottom)
                 result = TPadMode.ePadMode_Simple;
             else
-                result = TPadMode.ePadMode_TopMidBottom;
+                result = TPadMode.ePadTopMiddleBottom;
         }
 
         return result;
