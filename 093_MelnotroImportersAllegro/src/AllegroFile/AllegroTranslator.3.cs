@@ -119,7 +119,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     {
                         // The layer name ALL creates one room on every electrical layer, all using
                         // the same region.
-                        if (firstObj.LayerName.SameText("ALL"))
+                        if (DXP.StringUtils.SameText(firstObj.LayerName, "ALL"))
                         {
                             for (int i = 0, l = fAllegroFile.LayerStackView.GetLayerCount(); i < l; i++)
                             {
@@ -154,7 +154,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                 var firstObj = sourceObjs[0];
                 // Objects of class PLAN produce nothing here.
-                if (firstObj.AllegroClass.SameText("PLAN"))
+                if (DXP.StringUtils.SameText(firstObj.AllegroClass, "PLAN"))
                     return returnObjects;
 
                 var layer = ConvertLayerNameToCylelorLayer(firstObj.LayerName); ;

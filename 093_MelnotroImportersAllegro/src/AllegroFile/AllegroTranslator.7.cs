@@ -45,7 +45,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             {
                                 var netP = connectivity.GetNet(np);
                                 var pairP = netP.GetRuleValueByKeyword("NET_DIFFERENTIAL_PAIR");
-                                if (pair.SameText(pairP))
+                                if (DXP.StringUtils.SameText(pair, pairP))
                                 {
                                     CreateDifferentialPair(pair, net, netP);
                                     break;
@@ -369,7 +369,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     for (int pi = 0, idx = net.GetNodeCount(); pi < idx; pi++)
                     {
                         var node = net.GetNode(pi);
-                        if (refDes.SameText(node.Refdes) && pinNum.SameText(node.PinNumber))
+                        if (DXP.StringUtils.SameText(refDes, node.Refdes) && DXP.StringUtils.SameText(pinNum, node.PinNumber))
                             return net.Name;
                     }
                 }
@@ -502,9 +502,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 {
                     if (isCompPlacedOnTop)
                     {
-                        if (convertedLayerName.SameText("OUTLINE"))
+                        if (DXP.StringUtils.SameText(convertedLayerName, "OUTLINE"))
                             convertedLayerName = "PLACE_BOUND_TOP";
-                        else if (convertedLayerName.SameText("BODY_CENTER"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "BODY_CENTER"))
                             convertedLayerName = "BODY_CENTER_TOP";
                     }
                     else
@@ -523,27 +523,27 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             }
                         }
 
-                        if (convertedLayerName.SameText("OUTLINE"))
+                        if (DXP.StringUtils.SameText(convertedLayerName, "OUTLINE"))
                             convertedLayerName = "PLACE_BOUND_BOTTOM";
-                        else if (convertedLayerName.SameText("BODY_CENTER"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "BODY_CENTER"))
                             convertedLayerName = "BODY_CENTER_BOTTOM";
-                        else if (convertedLayerName.SameText("SILKSCREEN_BOTTOM"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "SILKSCREEN_BOTTOM"))
                             convertedLayerName = "SILKSCREEN_TOP";
-                        else if (convertedLayerName.SameText("SILKSCREEN_TOP"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "SILKSCREEN_TOP"))
                             convertedLayerName = "SILKSCREEN_BOTTOM";
-                        else if (convertedLayerName.SameText("SOLDERMASK_TOP"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "SOLDERMASK_TOP"))
                             convertedLayerName = "SOLDERMASK_BOTTOM";
-                        else if (convertedLayerName.SameText("SOLDERMASK_BOTTOM"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "SOLDERMASK_BOTTOM"))
                             convertedLayerName = "SOLDERMASK_TOP";
-                        else if (convertedLayerName.SameText("PASTEMASK_TOP"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "PASTEMASK_TOP"))
                             convertedLayerName = "PASTERMASK_BOTTOM";
-                        else if (convertedLayerName.SameText("PASTERMASK_BOTTOM"))
+                        else if (DXP.StringUtils.SameText(convertedLayerName, "PASTERMASK_BOTTOM"))
                             convertedLayerName = "PASTEMASK_TOP";
                     }
                 }
                 V7_Layer cylelorLayer;
                 // "ALL" maps to the multi-layer.
-                if (convertedLayerName.SameText("ALL"))
+                if (DXP.StringUtils.SameText(convertedLayerName, "ALL"))
                 {
                     cylelorLayer = TV6_Layer.eMultiLayer.ToV7();
                 }
@@ -607,9 +607,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 // A missing overall height uses DefaultOverallHeight, and a missing standoff uses
                 // 0. Only the two placement-bound layers produce bodies.
                 var tmpOverallHeight = overallHeight.GetValueOrDefault(DefaultOverallHeight);
-                if (layerName.SameText("PLACE_BOUND_TOP")) Update3DBody(regn, layerName, pcbComp, offset, standoffHeight.GetValueOrDefault(),
+                if (DXP.StringUtils.SameText(layerName, "PLACE_BOUND_TOP")) Update3DBody(regn, layerName, pcbComp, offset, standoffHeight.GetValueOrDefault(),
                     tmpOverallHeight);
-                else if (layerName.SameText("PLACE_BOUND_BOTTOM")) Update3DBody(regn, layerName, pcbComp,
+                else if (DXP.StringUtils.SameText(layerName, "PLACE_BOUND_BOTTOM")) Update3DBody(regn, layerName, pcbComp,
                             offset, standoffHeight.GetValueOrDefault(), tmpOverallHeight);
             }
 

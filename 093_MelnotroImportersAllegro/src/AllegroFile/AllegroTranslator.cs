@@ -361,23 +361,23 @@ public static partial class AllegroTranslator
     {
         TShape retVal = TShape.eNoShape;
 
-        if (ContainsIgnoreCase(shapeTypeStr, "Circle"))
+        if (WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Circle"))
         {
             retVal = TShape.eRounded;
         }
-        else if (ContainsIgnoreCase(shapeTypeStr, "Rectangle") || ContainsIgnoreCase(shapeTypeStr, "Square"))
+        else if (WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Rectangle") || WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Square"))
         {
             retVal = TShape.eRectangular;
         }
-        else if (ContainsIgnoreCase(shapeTypeStr, "Oblong_X") || ContainsIgnoreCase(shapeTypeStr, "Oblong_Y"))
+        else if (WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Oblong_X") || WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Oblong_Y"))
         {
             retVal = TShape.eRounded;
         }
-        else if (ContainsIgnoreCase(shapeTypeStr, "OVAL_SLOT") || ContainsIgnoreCase(shapeTypeStr, "Hexagon_X") || ContainsIgnoreCase(shapeTypeStr, "Hexagon_Y"))
+        else if (WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "OVAL_SLOT") || WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Hexagon_X") || WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Hexagon_Y"))
         {
             retVal = TShape.eRoundedRectangular;
         }
-        else if (ContainsIgnoreCase(shapeTypeStr, "Octagon"))
+        else if (WIP.AllegroFileStubs.Utils.AllegroUtils.ContainsIgnoreCase(shapeTypeStr, "Octagon"))
         {
             retVal = TShape.eOctagonal;
         }
