@@ -322,7 +322,7 @@ public static partial class AllegroTranslator
                     // A simple via if top, bottom and inner sizes match, otherwise try a top-middle-bottom via
                     if (topstacksize == botstacksize && (antidiesize == 0 || topstacksize == IsSameSizeM(pcbVia)))
                     {
-                        pcbVia.SetState_Mode(TPadMode.eSimple);
+                        pcbVia.SetState_Mode(TPadMode.ePadMode_Simple);
                     }
                     else if (topstacksize != 0 && botstacksize != 0 && IsSameSizeM(pcbVia) >= 0)
                     {
@@ -375,7 +375,7 @@ public static partial class AllegroTranslator
                 {
                     pcbPad.SetState_XLocation(aVia.Location.x);
                     pcbPad.SetState_YLocation(aVia.Location.y);
-                    pcbPad.SetState_Mode(TPadMode.eSimple);
+                    pcbPad.SetState_Mode(TPadMode.ePadMode_Simple);
                     pcbPad.SetState_HoleType(TExtendedHoleType.eRoundHole);
                     // A surface test point has no drill.
                     pcbPad.SetState_HoleSize(0);

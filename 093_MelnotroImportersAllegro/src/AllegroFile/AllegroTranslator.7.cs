@@ -207,9 +207,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             }
                             // Widths are set only for the top layer, and the maximum width is set
                             // equal to the favored width.
-                            iParallelRule.SetState_MinWidth(V7LayerHelper.ToTV7(TLayerConstant.eTopLayer), minWidth);
-                            iParallelRule.SetState_FavoredWidth(V7LayerHelper.ToTV7(TLayerConstant.eTopLayer), favWidth);
-                            iParallelRule.SetState_MaxWidth(V7LayerHelper.ToTV7(TLayerConstant.eTopLayer), favWidth);
+                            iParallelRule.SetState_MinWidth(V7LayerHelper.ToTV7(TLayerConstant.cTopLayer), minWidth);
+                            iParallelRule.SetState_FavoredWidth(V7LayerHelper.ToTV7(TLayerConstant.cTopLayer), favWidth);
+                            iParallelRule.SetState_MaxWidth(V7LayerHelper.ToTV7(TLayerConstant.cTopLayer), favWidth);
                         }
 
                         var tmpNetName = widthRule.FNets[0];
@@ -694,7 +694,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     if (gP != null && gP.GetState_Count() > 0)
                     {
                         var holes = gP.Replicate();
-                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_AND, region1.GetGeometricPolygon(), gP, holes);
+                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region1.GetGeometricPolygon(), gP, holes);
                         // This returns true only when the AND of the region and the polygon leaves
                         // no contours, that is, when they do not overlap.
                         bxRet = holes.GetState_Count() == 0;
@@ -718,7 +718,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     if (gP != null && gP.GetState_Count() > 0)
                     {
                         var holes = gP.Replicate();
-                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_AND, region1.GetGeometricPolygon(), gP, holes);
+                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region1.GetGeometricPolygon(), gP, holes);
                         bxRet = holes.GetState_Count() == 0;
                     }
                 }

@@ -48,7 +48,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     pad.SetState_StackShapeOnLayer(PCB.V7_Layer.SignalLayerFamily().Data, pad.GetState_StackShapeOnLayer(topLayer.Data));
                     pad.SetState_XStackSizeOnLayer(PCB.V7_Layer.SignalLayerFamily().Data, pad.GetState_XStackSizeOnLayer(topLayer.Data));
                     pad.SetState_YStackSizeOnLayer(PCB.V7_Layer.SignalLayerFamily().Data, pad.GetState_YStackSizeOnLayer(topLayer.Data));
-                    pad.SetState_Mode(RT_PCB.TPadMode.eSimple);
+                    pad.SetState_Mode(RT_PCB.TPadMode.ePadMode_Simple);
                 }
                 else
                 {

@@ -286,7 +286,7 @@ public static class Load
                         else
                         {
                             layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                                .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_Mechanical, layerSet)
+                                .FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers, layerSet)
                                 .ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
@@ -309,7 +309,7 @@ public static class Load
                         else
                         {
                             layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                                .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_Mechanical, layerSet)
+                                .FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers, layerSet)
                                 .ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
@@ -330,7 +330,7 @@ public static class Load
                         else
                         {
                             layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                                .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_Mechanical, layerSet)
+                                .FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers, layerSet)
                                 .ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
@@ -351,7 +351,7 @@ public static class Load
                         else
                         {
                             layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                                .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_Mechanical, layerSet)
+                                .FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers, layerSet)
                                 .ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
@@ -447,7 +447,7 @@ public static class Load
                     if (alleg_layer.CylelorLayer.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                     {
                         layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                            .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_Mechanical, layerSet).ToV7();
+                            .FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers, layerSet).ToV7();
                         if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                         {
                             layerV7 = V7LayerHelper.MaxMechancialLayer();
@@ -807,7 +807,7 @@ public static class Load
                                 board = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(fileName);
                                 telemetryClient.TrackFeatureStop("Importers", "Allegro.PCB.ImportDuration");
                                 telemetryClient.TrackFeatureValue("Importer", "Allegro.PCB.PCBBoard.Count.Layers", allegroDsgn.GetNumLayers());
-                                ImporterUtil.FillMonitorPCBData(telemetryClient, board, "Allegro.PCB");
+                                Common.Utils.ImporterUtil.FillMonitorPCBData(telemetryClient, board, "Allegro.PCB");
                                 telemetryClient.TrackFeatureBoolean("Importers", "Allegro.PCB.Success", true);
                             }
                         }

@@ -974,7 +974,7 @@ public partial class TAllegroRulesTranslator
 		    ruleSet?.DiffpUnCoupledLength.Count != 1)
 			return;
 		var routingRuleName = "Routing for " + name;
-		var diffPairRoutingRule = (RT_PCB.IPCB_DifferentialPairsRoutingRule?)ImporterUtil.FindRuleByName(fIBoard, routingRuleName);
+		var diffPairRoutingRule = (RT_PCB.IPCB_DifferentialPairsRoutingRule?)Common.Utils.ImporterUtil.FindRuleByName(fIBoard, routingRuleName);
 		if (diffPairRoutingRule == null)
 		{
 			if (PCB.GlobalVars.PCBServer.PCBRuleFactory(RT_PCB.TRuleKind.eRule_DifferentialPairsRouting) is RT_PCB.IPCB_DifferentialPairsRoutingRule newRule)
@@ -1032,7 +1032,7 @@ public partial class TAllegroRulesTranslator
 			{
 				if (TryParseChildValueToInt(el, out var value))
 				{
-					var rule = (RT_PCB.IPCB_MinimumSolderMaskSliverRule?)ImporterUtil.FindRuleByName(fIBoard, "MinimumSolderMaskSliver");
+					var rule = (RT_PCB.IPCB_MinimumSolderMaskSliverRule?)Common.Utils.ImporterUtil.FindRuleByName(fIBoard, "MinimumSolderMaskSliver");
 					if (rule == null
 					    && PCB.GlobalVars.PCBServer.PCBRuleFactory( RT_PCB.TRuleKind.eRule_MinimumSolderMaskSliver ) is RT_PCB.IPCB_MinimumSolderMaskSliverRule newRule)
 					{
@@ -1101,7 +1101,7 @@ public partial class TAllegroRulesTranslator
 		}
 		var netScope = GetCurrentNetScope(isSameNet);
 		var nameClearance = GetDefaultClearanceRuleName(isSameNet);
-		var clearanceRule = (RT_PCB.IPCB_ClearanceConstraint?)ImporterUtil.FindRuleByName(fIBoard, nameClearance);
+		var clearanceRule = (RT_PCB.IPCB_ClearanceConstraint?)Common.Utils.ImporterUtil.FindRuleByName(fIBoard, nameClearance);
 		if (clearanceRule == null)
 		{
 			clearanceRule = CreateOrUpdateClearanceMainRule(nameClearance, netScope, ruleSetDefault);
@@ -1238,7 +1238,7 @@ public partial class TAllegroRulesTranslator
 			}
 			else
 			{
-				fLogSection.AddLogText(RT_Importer.TLogTextType.cLogError, string.Format(ResourceAllegro.Message_DifferentScope2ForSameRuleSet, ruleData.BaseRule.GetState_Name()));
+				fLogSection.AddLogText(RT_Importer.TLogTextType.eLogTextType_Error, string.Format(ResourceAllegro.Message_DifferentScope2ForSameRuleSet, ruleData.BaseRule.GetState_Name()));
 			}
 
 			return null;
@@ -1276,7 +1276,7 @@ public partial class TAllegroRulesTranslator
 		else
 		{
 			// A factory object of the wrong type is destroyed so that it is not left behind.
-			fLogSection.AddLogText(RT_Importer.TLogTextType.cLogError, string.Format(ResourceAllegro.Message_PcbFactoryWrongType, rule.GetType()));
+			fLogSection.AddLogText(RT_Importer.TLogTextType.eLogTextType_Error, string.Format(ResourceAllegro.Message_PcbFactoryWrongType, rule.GetType()));
 			PCB.GlobalVars.PCBServer.DestroyPCBObject( ref rule );
 			return null;
 		}
@@ -1466,7 +1466,7 @@ public partial class TAllegroRulesTranslator
 
 		defaultWidthRuleData = ruleData;
 		// update the existing Default rule, which is added when creating a new project
-		var existingDefaultRule = (RT_PCB.IPCB_MaxMinWidthConstraint?)ImporterUtil.FindRuleByName(fIBoard, WidthDefaultRuleName);
+		var existingDefaultRule = (RT_PCB.IPCB_MaxMinWidthConstraint?)Common.Utils.ImporterUtil.FindRuleByName(fIBoard, WidthDefaultRuleName);
 		if (existingDefaultRule != null)
 		{
 			ruleData.WriteToRule(existingDefaultRule);
@@ -2010,7 +2010,7 @@ public partial class TAllegroRulesTranslator
 						else
 						{
 							var warnMsg = "Unable to convert " + rawValue + " to clearance value. Skipped.";
-							fLogSection.AddLogText( RT_Importer.TLogTextType.cLogError, warnMsg );
+							fLogSection.AddLogText( RT_Importer.TLogTextType.eLogTextType_Error, warnMsg );
 						}
 					}
 					else
