@@ -16,9 +16,9 @@ using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile.TAllegroObjectId;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroTranslator;
 using static Melnotro.Importers.Allegro.AllegroFile.AllegroTranslator.TAllegroTranslator;
-using static Melnotro.Importers.Allegro.Utils.V7LayerHelper;
+using static Melnotro.Importers.Common.Utils.V7LayerHelper;
 using static Melnotro.Importers.Allegro.Utils.BaseGeometry;
-using static Melnotro.Importers.Allegro.Utils.ImporterUtil;
+using static Melnotro.Importers.Common.Utils.ImporterUtil;
 
 namespace Melnotro.Importers.Allegro.AllegroFile
 {

@@ -38,12 +38,12 @@ public static class LayerMap
 
         public virtual TV6_Layer Get_MappedPCBLayer()
         {
-            return Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToV7(Get_MappedPCBLayer_V7()).SafeV6Layer();
+            return Melnotro.Importers.Common.Utils.V7LayerHelper.ToV7(Get_MappedPCBLayer_V7()).SafeV6Layer();
         }
 
         public virtual void Set_MappedPCBLayer(TV6_Layer aValue)
         {
-            Set_MappedPCBLayer_V7(Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToTV7(aValue));
+            Set_MappedPCBLayer_V7(Melnotro.Importers.Common.Utils.V7LayerHelper.ToTV7(aValue));
         }
 
         public virtual TV7_Layer Get_MappedPCBLayer_V7()
@@ -68,7 +68,7 @@ public static class LayerMap
         public TLayerMapping()
         {
             fLayerName = "";
-            FMappedPCBLayer = Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToTV7(TV6_Layer.eNoLayer);
+            FMappedPCBLayer = Melnotro.Importers.Common.Utils.V7LayerHelper.ToTV7(TV6_Layer.eNoLayer);
         }
 
         public TV7_Layer FMappedPCBLayer;
@@ -228,7 +228,7 @@ public static class LayerMap
                 if (mapping != null)
                 {
                     var tempString = aIniFile.ReadString(cPrefSection_Mapping, cPrefIdentHeader_PCBLayer + i, "NoLayer");
-                    mapping.Set_MappedPCBLayer_V7(Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToTV7(Melnotro.Importers.Allegro.Utils.V7LayerHelper.CreateV7LayerFromConciseString(tempString)));
+                    mapping.Set_MappedPCBLayer_V7(Melnotro.Importers.Common.Utils.V7LayerHelper.ToTV7(Melnotro.Importers.Common.Utils.V7LayerHelper.CreateV7LayerFromConciseString(tempString)));
                     tempString = aIniFile.ReadString(cPrefSection_Mapping, cPrefIdentHeader_PCBLayerName + i, "");
                     // An empty or missing PCBLayerName keeps the current replacement name.
                     if (!string.IsNullOrEmpty(tempString))
@@ -260,7 +260,7 @@ public static class LayerMap
             for (int i = 0, iEnd = Get_MappingCount() - 1; i <= iEnd; i++)
             {
                 aIniFile.WriteString(cPrefSection_Mapping, cPrefIdentHeader_LayerName + i, fMappings[i].Get_LayerName());
-                aIniFile.WriteString(cPrefSection_Mapping, cPrefIdentHeader_PCBLayer + i, Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToConciseString(Melnotro.Importers.Allegro.Utils.V7LayerHelper.ToV7(fMappings[i].Get_MappedPCBLayer_V7())));
+                aIniFile.WriteString(cPrefSection_Mapping, cPrefIdentHeader_PCBLayer + i, Melnotro.Importers.Common.Utils.V7LayerHelper.ToConciseString(Melnotro.Importers.Common.Utils.V7LayerHelper.ToV7(fMappings[i].Get_MappedPCBLayer_V7())));
                 // Every entry is cast to IImporterLayerMapping. DoCreateMapping always supplies
                 // one.
                 aIniFile.WriteString(cPrefSection_Mapping, cPrefIdentHeader_PCBLayerName + i, ((IImporterLayerMapping)fMappings[i]).Get_NewLayerName());
