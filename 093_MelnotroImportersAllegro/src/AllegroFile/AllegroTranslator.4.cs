@@ -519,39 +519,39 @@ public static partial class AllegroTranslator
                 {
                     shapeObjs = new List<object>();
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("CROSS"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "CROSS"))
                 {
                     shapeObjs = CreateCrossLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("SQUARE"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "SQUARE"))
                 {
                     shapeObjs = CreateSquareLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("HEXAGON_X"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "HEXAGON_X"))
                 {
                     shapeObjs = CreateHexagonXLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("HEXAGON_Y"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "HEXAGON_Y"))
                 {
                     shapeObjs = CreateHexagonYLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("OCTAGON"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "OCTAGON"))
                 {
                     shapeObjs = CreateOctagonLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("DIAMOND"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "DIAMOND"))
                 {
                     shapeObjs = CreateDiamondLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("TRIANGLE"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "TRIANGLE"))
                 {
                     shapeObjs = CreateTriangleLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("OBLONG_X"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "OBLONG_X"))
                 {
                     shapeObjs = CreateOblongLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("OBLONG_Y"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "OBLONG_Y"))
                 {
                     shapeObjs = CreateOblongLines(aShape);
                 }
@@ -563,7 +563,7 @@ public static partial class AllegroTranslator
                 {
                     shapeObjs = CreateRectangleLines(aShape);
                 }
-                else if (aShape.Shape.ContainsIgnoreCase("CIRCLE"))
+                else if (AllegroUtils.ContainsIgnoreCase(aShape.Shape, "CIRCLE"))
                 {
                     shapeObjs = CreateCircle(aShape);
                 }
