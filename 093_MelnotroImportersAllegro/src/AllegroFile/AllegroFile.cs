@@ -499,7 +499,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				fName = sourceLayer.LayerName;
 				fThermalConductivity = sourceLayer.ThermalConductivity;
 				fThickness = sourceLayer.Thickness;
-				ftype = TLayerType.ltSignal;
+				ftype = TLayerType.eSignal;
 				fCylelorLayer = sourceLayer.CylelorLayer;
 				fEnabled = sourceLayer.Enabled;
 				fMappedLayerName = "";
@@ -3477,7 +3477,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 					{
 						aLayer.SetCylelorLayer(TV6_Layer.eBottomLayer.ToV7());
 					}
-					else if (aLayer.LayerType == TLayerType.ltSignal || aLayer.LayerType == TLayerType.ltPlane && ForceSignalLayers)
+					else if (aLayer.LayerType == TLayerType.eSignal || aLayer.LayerType == TLayerType.ePlane && ForceSignalLayers)
 					{
 						// Signal layers, and plane layers when ForceSignalLayers is set, take the
 						// next free layer from the mechanical-pair range. Once the range is used
@@ -3490,7 +3490,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 							plane_layers.Include(lCylelorLayer.ToTV7());
 						aLayer.SetCylelorLayer(lCylelorLayer);
 					}
-					else if (aLayer.LayerType == TLayerType.ltPlane)
+					else if (aLayer.LayerType == TLayerType.ePlane)
 					{
 						// Plane layers take the next free layer from the drill range, and fall
 						// back to InternalPlane16 once it is used up.
@@ -3535,70 +3535,70 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSolderMask);
+								aLayer.SetType(TLayerType.eSolderMask);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("~BSM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSolderMask);
+								aLayer.SetType(TLayerType.eSolderMask);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("~TPM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltPaintMask);
+								aLayer.SetType(TLayerType.eSolderPaste);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("~BPM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltPaintMask);
+								aLayer.SetType(TLayerType.eSolderPaste);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("SOLDERMASK_TOP", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSolderMask);
+								aLayer.SetType(TLayerType.eSolderMask);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("SOLDERMASK_BOTTOM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSolderMask);
+								aLayer.SetType(TLayerType.eSolderMask);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("SILKSCREEN_TOP", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSilkScreen);
+								aLayer.SetType(TLayerType.eSilkScreen);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("SILKSCREEN_BOTTOM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltSilkScreen);
+								aLayer.SetType(TLayerType.eSilkScreen);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("PASTEMASK_TOP", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltPaintMask);
+								aLayer.SetType(TLayerType.eSolderPaste);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("PASTEMASK_BOTTOM", lname))
 							{
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltPaintMask);
+								aLayer.SetType(TLayerType.eSolderPaste);
 								fLayerStackView.AddLayer(aLayer);
 							}
 							else if (SameText("~DRILL", lname))

@@ -242,8 +242,8 @@ public static class Load
                 while (layer < num_layers)
                 {
                     alleg_layer = allegroDsgn.GetLayer(layer);
-                    if (alleg_layer.LayerType == TLayerType.Signal ||
-                        (alleg_layer.LayerType == TLayerType.Plane && ForceSignalLayers == true))
+                    if (alleg_layer.LayerType == TLayerType.eSignal ||
+                        (alleg_layer.LayerType == TLayerType.ePlane && ForceSignalLayers == true))
                     {
                         if (string.Equals(alleg_layer.LayerName, "TOP"))
                         {
@@ -262,7 +262,7 @@ public static class Load
                             }
                         }
                     }
-                    else if (alleg_layer.LayerType == TLayerType.Plane)
+                    else if (alleg_layer.LayerType == TLayerType.ePlane)
                     {
                         layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
                             .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_InternalPlane, layerSet).ToV7();
@@ -404,7 +404,7 @@ public static class Load
 
                         alleg_layer = new TAllegroLayer();
                         alleg_layer.LayerName = "BODY_CENTER_TOP";
-                        alleg_layer.SetType(TLayerType.Mechanical);
+                        alleg_layer.SetType(TLayerType.eMechanical);
                         layerV7 = PCB.V7_Layer.MechanicalLayer(9);
                         alleg_layer.SetCylelorLayer(layerV7);
                         allegroDsgn.LayerStackView.AddLayer(alleg_layer);
@@ -412,7 +412,7 @@ public static class Load
 
                         alleg_layer = new TAllegroLayer();
                         alleg_layer.LayerName = "BODY_CENTER_BOTTOM";
-                        alleg_layer.SetType(TLayerType.Mechanical);
+                        alleg_layer.SetType(TLayerType.eMechanical);
                         layerV7 = PCB.V7_Layer.MechanicalLayer(10);
                         alleg_layer.SetCylelorLayer(layerV7);
                         allegroDsgn.LayerStackView.AddLayer(alleg_layer);
@@ -939,8 +939,8 @@ public static class Load
                                                         }
                                                     }
 
-                                                    if (allegLayer.LayerType == TLayerType.Signal ||
-                                                        allegLayer.LayerType == TLayerType.Plane)
+                                                    if (allegLayer.LayerType == TLayerType.eSignal ||
+                                                        allegLayer.LayerType == TLayerType.ePlane)
                                                     {
                                                         curLayer.SetState_CopperThickness(allegLayer.CopperThickness);
                                                         curLayer.Dielectric().SetState_DielectricConstant(
