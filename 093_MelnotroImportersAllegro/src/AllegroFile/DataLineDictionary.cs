@@ -86,7 +86,7 @@ public class DataLineDictionary : IReadOnlyDictionary<string, string>
 
     // StringSplitOptions.None keeps empty fields, so field positions always line up with the key
     // order.
-    words = aLine.Split('!', StringSplitOptions.None);
+    words = aLine.Split(new[] { '!' }, StringSplitOptions.None);
     return true;
   }
 }

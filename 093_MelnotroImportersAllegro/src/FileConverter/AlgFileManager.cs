@@ -112,7 +112,7 @@ internal class AlgFileManager
         numericPart = new string(text.Where(c => char.IsAsciiDigit(c) || c == '.').ToArray());
         // The filtered text parses only if at most one dot remains. For example, "16.3.1" becomes
         // "16.3.1" and returns null, and "v17" becomes "17".
-        if (!decimal.TryParse(numericPart, CultureInfo.InvariantCulture, out var numValue))
+        if (!decimal.TryParse(numericPart, NumberStyles.Number, CultureInfo.InvariantCulture, out var numValue))
         {
             return null;
         }
@@ -139,7 +139,7 @@ internal class AlgFileManager
         {
             // Check if `extracta.exe` is on the PATH
             doExtracta = (Environment.GetEnvironmentVariable("PATH") ?? "")
-                .Split(Path.PathSeparator, StringSplitOptions.RemoveEmptyEntries)
+                .Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries)
                 .Any(pathDir => Path.Exists(Path.Combine(pathDir, ExtractaAppName)));
 
             if (!doExtracta)

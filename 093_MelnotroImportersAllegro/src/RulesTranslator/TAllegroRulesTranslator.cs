@@ -812,7 +812,7 @@ public partial class TAllegroRulesTranslator
 			return result;
 		}
 
-		if (double.TryParse( floatStr, CultureInfo.InvariantCulture, out var floatUnitData ))
+		if (double.TryParse(floatStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var floatUnitData ))
 		{
 			data = 0;
 			switch (unitValue)

@@ -89,7 +89,7 @@ public abstract class BaseExporter : IDisposable
     {
         // The header line order is fixed: the parameter line first, then the J line, then the
         // exporter-specific records.
-        writer.WriteLine("A!" + string.Join('!', ExporterParameters) + "!");
+        writer.WriteLine("A!" + string.Join("!", ExporterParameters) + "!");
         WriterJLine(writer);
 
         RunSpecific(writer);

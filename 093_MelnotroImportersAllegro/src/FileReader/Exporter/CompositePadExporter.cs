@@ -63,7 +63,7 @@ public class CompositePadExporter : BaseExporter
                         FormatAngle(pinRotation),
                         FormatAngle(absoluteRotation));
 
-                    writer.WriteLine($"S!{string.Join('!', ValuesForFields.Values.Select(f => f(data)))}!");
+                    writer.WriteLine($"S!{string.Join("!", ValuesForFields.Values.Select(f => f(data)))}!");
                 }
             }
         }

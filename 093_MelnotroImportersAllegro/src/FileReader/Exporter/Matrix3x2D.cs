@@ -148,19 +148,19 @@ public struct Matrix3x2D
             cos = 1.0;
             sin = 0.0;
         }
-        else if (radians is > MathF.PI / 2 - epsilon and < MathF.PI / 2 + epsilon)
+        else if (radians is > (float)Math.PI / 2 - epsilon and < (float)Math.PI / 2 + epsilon)
         {
             // If radians is pi/2, we know that cos(radians) = 0.
             cos = 0.0;
             sin = 1.0;
         }
-        else if (radians is < -MathF.PI + epsilon or > MathF.PI - epsilon)
+        else if (radians is < -(float)Math.PI + epsilon or > (float)Math.PI - epsilon)
         {
             // If radians is -pi or +pi, we know that cos(radians) = -1.
             cos = -1.0;
             sin = 0.0;
         }
-        else if (radians is > -MathF.PI / 2 - epsilon and < -MathF.PI / 2 + epsilon)
+        else if (radians is > -(float)Math.PI / 2 - epsilon and < -(float)Math.PI / 2 + epsilon)
         {
             cos = 0.0;
             sin = -1.0;

@@ -51,7 +51,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             // ExporterParameters, so headers and values stay aligned only while both come from the
             // same dictionary.
             foreach (var layer in Board.Layers)
-                writer.WriteLine($"S!{string.Join('!', ValuesForFields.Values.Select(f => f(layer)))}!");
+                writer.WriteLine($"S!{string.Join("!", ValuesForFields.Values.Select(f => f(layer)))}!");
         }
         #endregion /Public methods
 

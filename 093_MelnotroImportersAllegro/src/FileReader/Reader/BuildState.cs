@@ -323,7 +323,7 @@ internal class BuildState : StateBase
 
             double ToMils(string value)
             {
-                if(!double.TryParse(value, CultureInfo.InvariantCulture, out var r))
+                if(!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var r))
                 {
                     return 0;
                 }

@@ -59,6 +59,6 @@ internal readonly struct DoubleValue
 
         // The invariant culture means only '.' is read as a decimal separator, whatever the user's
         // locale.
-        return double.TryParse(raw, CultureInfo.InvariantCulture, out value);
+        return double.TryParse(raw, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
     }
 }

@@ -428,7 +428,7 @@ public static class AllegroUtils
         // Trailing whitespace is removed before the separator check, so a path ending in spaces
         // gets the separator after the trimmed text.
         path = path.TrimEnd();
-        if (Path.EndsInDirectorySeparator(path))
+        if ((path.EndsWith(Path.DirectorySeparatorChar.ToString()) || path.EndsWith(Path.AltDirectorySeparatorChar.ToString())))
             return path;
 
         return string.Concat(path, Path.DirectorySeparatorChar);

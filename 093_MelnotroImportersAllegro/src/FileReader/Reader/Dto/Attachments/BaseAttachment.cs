@@ -93,7 +93,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto.Attachments
         {
             string basePath = Path.TrimEndingDirectorySeparator(Path.GetFullPath(baseFolder));
             string fullPath = Path.GetFullPath(Path.Combine(basePath, relPath));
-            string prefix = Path.EndsInDirectorySeparator(basePath) ? basePath : basePath + Path.DirectorySeparatorChar;
+            string prefix = (basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString())) ? basePath : basePath + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase) ? fullPath : null;
         }
 
@@ -101,7 +101,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto.Attachments
         {
             if (compressed)
             {
-                using ZLibStream zLibStream = new ZLibStream(stream, CompressionMode.Decompress, true);
+                using DeflateStream zLibStream = new DeflateStream(stream, CompressionMode.Decompress, true);
             }
         }
     }
