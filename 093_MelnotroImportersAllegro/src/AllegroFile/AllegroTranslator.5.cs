@@ -693,7 +693,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 {
                     polyTP.SetProperty_ThermalReliefDataType(V7LayerHelper.ToTV7(aDPad.GetState_Layer()), RT_PCB.TPadViaThermalReliefDataType.eThermalRelief_Setting);
                     RT_PCB.TPadViaThermalReliefData setting = polyTP.GetProperty_ThermalReliefData(V7LayerHelper.ToTV7(aDPad.GetState_Layer()));
-                    setting.DefinedType = RT_PCB.TThermalReliefDefinedType.eThermalDefined_PrimitiveRule;
+                    setting.DefinedType = RT_PCB.TThermalReliefDefinedType.trdRule;
                     setting.ConnectStyle = RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane;
                     if (!PolygonConnectStyleDirect && padStack != null && padStack.HasReliefData)
                     {
@@ -710,7 +710,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         }
                         else
                         {
-                            setting.Rotation = RT_PCB.TPolygonReliefAngle.ePolygonRelief_Rotate45;
+                            setting.Rotation = RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45;
                         }
 
                     }

@@ -570,8 +570,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         IPCB_CustomShapeRectParameters CustomShapeRectParameters = aDCustomShapeInfo.GetState_CustomShapeParameters() as IPCB_CustomShapeRectParameters;
                         if (CustomShapeRectParameters != null)
                         {
-                            CustomShapeRectParameters.SetState_CornerEnabled(TRectCorner.eTopLeft, false);
-                            CustomShapeRectParameters.SetState_CornerEnabled(TRectCorner.eBottomRight, false);
+                            CustomShapeRectParameters.SetState_CornerEnabled(TRectCorner.eCornerTopLeft, false);
+                            CustomShapeRectParameters.SetState_CornerEnabled(TRectCorner.eCornerBottomRight, false);
                         }
                     }
                     Pad4.UpdatePadStructureOnLayer(aDLayer.ToTV7());

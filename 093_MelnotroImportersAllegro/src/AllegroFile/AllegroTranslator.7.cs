@@ -162,11 +162,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                     //Create Width Constraint for all nets != widthWorkingWidthRule
                     string strRuleName = "Net_Width";
-                    if (PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_MaxMinWidthConstraint) is IPCB_MaxMinWidthConstraint iParallelRule)
+                    if (PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_MaxMinWidth) is IPCB_MaxMinWidthConstraint iParallelRule)
                     {
                         // A fresh name is taken for every rule, because several width rules can be
                         // added in one import.
-                        strRuleName = GetNextAvailableRuleName(strRuleName, TRuleKind.eRule_MaxMinWidthConstraint);
+                        strRuleName = GetNextAvailableRuleName(strRuleName, TRuleKind.eRule_MaxMinWidth);
                         iParallelRule.SetState_Name(strRuleName);
                         if (isDri)
                         {

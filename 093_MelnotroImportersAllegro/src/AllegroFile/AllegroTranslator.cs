@@ -223,9 +223,9 @@ public static partial class AllegroTranslator
                 fBoardElectricalLayers = PCB.GlobalVars.PCBServer.LayerSet().EmptySet();
                 fBoardElectricalLayers = fBoardElectricalLayers.ExcludeAllLayers();
                 List<TV6_Layer> layersToInclude = new List<TV6_Layer>();
-                layersToInclude.Add(TV6_Layer.eV6_Layer_TopLayer);
-                layersToInclude.AddRange(EnumRange(TV6_Layer.eV6_Layer_MidLayer1, TV6_Layer.eV6_Layer_MidLayer30));
-                layersToInclude.Add(TV6_Layer.eV6_Layer_BottomLayer);
+                layersToInclude.Add(TV6_Layer.eV6_TopLayer);
+                layersToInclude.AddRange(EnumRange(TV6_Layer.eV6_MidLayer1, TV6_Layer.eV6_MidLayer30));
+                layersToInclude.Add(TV6_Layer.eV6_BottomLayer);
                 TV6_LayerSet includeSet = new TV6_LayerSet(layersToInclude.ToArray());
                 fBoardElectricalLayers = fBoardElectricalLayers.Include(ref includeSet);
             }

@@ -109,7 +109,7 @@ internal class AlgFileManager
         }
 
         // Extract the numeric part (e.g. 2.12s245 -> 2.12245, or 1.0 -> 1.0)
-        numericPart = new string(text.Where(c => char.IsAsciiDigit(c) || c == '.').ToArray());
+        numericPart = new string(text.Where(c => (c >= '0' && c <= '9') || c == '.').ToArray());
         // The filtered text parses only if at most one dot remains. For example, "16.3.1" becomes
         // "16.3.1" and returns null, and "v17" becomes "17".
         if (!decimal.TryParse(numericPart, NumberStyles.Number, CultureInfo.InvariantCulture, out var numValue))

@@ -1348,7 +1348,7 @@ public partial class TAllegroRulesTranslator
 			foreach (var layer in fElectricalLayers)
 			{
 				var thermalData = polygonPad.GetProperty_ThermalReliefData(layer);
-				thermalData.DefinedType = RT_PCB.TThermalReliefDefinedType.eThermalReliefDefinedType_Individual;
+				thermalData.DefinedType = RT_PCB.TThermalReliefDefinedType.trdUser;
 				thermalData.ConnectStyle = connStyle;
 				thermalData.Rotation = reliefAngle;
 				thermalData.Entries = (uint)numSpokes;
