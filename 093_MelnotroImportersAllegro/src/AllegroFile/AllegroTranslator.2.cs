@@ -64,7 +64,7 @@ public static partial class AllegroTranslator
 					iLayerObject.Dielectric().SetState_DielectricHeight(allegroLayer.Thickness);
 					iLayerObject.Dielectric().SetState_DielectricMaterial(allegroLayer.Material);
 					// Every dielectric taken in this way is marked as core.
-					iLayerObject.Dielectric().SetState_DielectricType(RT_PCB.TDielectricType.eDielectric_Core);
+					iLayerObject.Dielectric().SetState_DielectricType(RT_PCB.TDielectricType.eCore);
 
 					fIBoard.SetState_LayerIsUsed(iLayerObject.V7_LayerID(), true);
 					fIBoard.SetState_LayerIsDisplayed(iLayerObject.V7_LayerID(), true);

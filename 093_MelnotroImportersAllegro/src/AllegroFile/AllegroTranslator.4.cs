@@ -86,7 +86,7 @@ public static partial class AllegroTranslator
 
                     pcbVia.SetState_XLocation(aVia.Location.x);
                     pcbVia.SetState_YLocation(aVia.Location.y);
-                    pcbVia.SetState_Mode(TPadMode.eFullStack);
+                    pcbVia.SetState_Mode(TPadMode.ePadFullStack);
 
                     int topstacksize = 0;
                     int antidiesize = 0;
@@ -326,7 +326,7 @@ public static partial class AllegroTranslator
                     }
                     else if (topstacksize != 0 && botstacksize != 0 && IsSameSizeM(pcbVia) >= 0)
                     {
-                        pcbVia.SetState_Mode(TPadMode.eTopMiddleBottom);
+                        pcbVia.SetState_Mode(TPadMode.ePadTopMiddleBottom);
                     }
 
                     // Manual mask rules are switched on when either side is tented, so the tenting

@@ -706,7 +706,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         // shape name gives 45 degrees.
                         if (DXP.StringUtils.SameText(padStack.TRShape, "Rectangle"))
                         {
-                            setting.Rotation = RT_PCB.TPolygonReliefAngle.ePolygonRelief_Rotate0;
+                            setting.Rotation = RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_0;
                         }
                         else
                         {

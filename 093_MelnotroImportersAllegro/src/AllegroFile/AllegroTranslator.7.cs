@@ -277,7 +277,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     // unshifted coordinates. Swapping these two steps would put the mirrored
                     // object in a different place.
                     if (mirrored == true)
-                        iPrim.Mirror(-offSet.x, TMirrorOperation.eMirrorObject);
+                        iPrim.Mirror(-offSet.x, TMirrorOperation.eVMirror);
                     iPrim.MoveByXY(offSet.x, offSet.y);
                     iCmp.AddPCBObject(iPrim);
                 }
@@ -305,13 +305,13 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     switch (aReportKind)
                     {
                         case TReportKind.eImportEvent:
-                            fLogSection.AddLogText(TLogTextType.eInformation, aReportString);
+                            fLogSection.AddLogText(TLogTextType.eLogTextType_Event, aReportString);
                             break;
                         case TReportKind.eImportWarning:
-                            fLogSection.AddLogText(TLogTextType.eWarning, aReportString);
+                            fLogSection.AddLogText(TLogTextType.eLogTextType_Warning, aReportString);
                             break;
                         case TReportKind.eImportError:
-                            fLogSection.AddLogText(TLogTextType.eError, aReportString);
+                            fLogSection.AddLogText(TLogTextType.eLogTextType_Error, aReportString);
                             break;
                     }
                 }
@@ -634,9 +634,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             //Projection should be set according to the Layer.
 
                             if (pcbComp != null && pcbComp.GetState_Layer() == TV6_Layer.eTopLayer)
-                                compBody.SetBodyProjection(TBoardSide.eTopSide);
+                                compBody.SetBodyProjection(TBoardSide.eBoardSide_Top);
                             else
-                                compBody.SetBodyProjection(TBoardSide.eBottomSide);
+                                compBody.SetBodyProjection(TBoardSide.eBoardSide_Bottom);
 
                             List<TPolySegment> lSegList = new List<TPolySegment>();
                             IPCB_RegionShape regionShape = (IPCB_RegionShape)compBody;

@@ -467,12 +467,12 @@ public static partial class AllegroTranslator
 
           if (!context.isKeepIn)
           {
-            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfine_Outside);
+            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfineOut);
             iPCB_ConfinementConstraint.SetState_Name("RoomsKeepOut"+Gv_RoomId);
           }
           else
           {
-            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfine_Inside);
+            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfineIn);
             iPCB_ConfinementConstraint.SetState_Name("RoomsKeepin"+Gv_RoomId);
           }
 

@@ -226,7 +226,7 @@ public static partial class AllegroTranslator
                 layersToInclude.Add(TV6_Layer.eV6_TopLayer);
                 layersToInclude.AddRange(EnumRange(TV6_Layer.eV6_MidLayer1, TV6_Layer.eV6_MidLayer30));
                 layersToInclude.Add(TV6_Layer.eV6_BottomLayer);
-                TV6_LayerSet includeSet = new TV6_LayerSet(layersToInclude.ToArray());
+                RT_PCB.TV6_LayerSet includeSet = new RT_PCB.TV6_LayerSet(layersToInclude.ToArray());
                 fBoardElectricalLayers = fBoardElectricalLayers.Include(ref includeSet);
             }
             return fBoardElectricalLayers;
