@@ -86,9 +86,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     var sourceObj = sourceObjs[0];
                     if (sourceObj.GetObjId() == TAllegroObjectId.eAllegroLine)
                         returnObject = CreateLine(sourceObj);
-                    else if (sourceObj.GetObjId() == TAllegroObjectId.eAllegroArc && AreNotEqual(((TAllegroArc)sourceObj).StartPt, ((TAllegroArc)sourceObj).EndPt))
+                    else if (sourceObj.GetObjId() == TAllegroObjectId.eAllegroArc && Melnotro.Importers.Allegro.Utils.BaseGeometry.AreNotEqual(((TAllegroArc)sourceObj).StartPt, ((TAllegroArc)sourceObj).EndPt))
                         returnObject = CreateArc(sourceObj);
-                    else if (sourceObj.GetObjId() == TAllegroObjectId.eAllegroArc && AreEqual(((TAllegroArc)sourceObj).StartPt, ((TAllegroArc)sourceObj).EndPt))
+                    else if (sourceObj.GetObjId() == TAllegroObjectId.eAllegroArc && Melnotro.Importers.Allegro.Utils.BaseGeometry.AreEqual(((TAllegroArc)sourceObj).StartPt, ((TAllegroArc)sourceObj).EndPt))
                     {
                         var region = CreateRegion(sourceObjs);
                         if (region != null)

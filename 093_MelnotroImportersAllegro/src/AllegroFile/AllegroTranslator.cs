@@ -243,7 +243,7 @@ public static partial class AllegroTranslator
 
             i_regionShape = (IPCB_RegionShape)i_region;
 
-            IPCB_Polygon poly = PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.ePolyObject) as IPCB_Polygon;
+            IPCB_Polygon poly = WIP.AllegroFileStubs.Utils.AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.ePolyObject) as IPCB_Polygon;
             if (poly != null)
             {
                 // The point count equals the segment count, so valid indices run from 0 to count -
