@@ -18,5 +18,7 @@ namespace SCH
         public static ISch_FontManager GetState_FontManager(ISch_ServerInterface server) => server.GetState_FontManager();
 
         public static ISch_DocumentPainterView CreateDocumentPainter(ISch_ServerInterface server) => server.CreateDocumentPainter();
+
+        public static ISch_RobotManager GetState_RobotManager(ISch_ServerInterface server) => server.GetState_RobotManager();
     }
 }

@@ -8,6 +8,7 @@ using SCH;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -139,7 +140,7 @@ namespace CSharpPlugin
 
                 // Only the focused document is walked; its physical documents are the sheets
                 // visited, and the progress bar gets one step per document, schematic or not.
-                IDocument focusedDoc = IWorkspaceHelper.DM_FocusedDocument(workspace);
+                IDocument focusedDoc = workspace.DM_FocusedDocument();
                 if (focusedDoc != null)
                 {
                     int docCount = focusedDoc.DM_PhysicalDocumentCount();
@@ -379,7 +380,7 @@ namespace CSharpPlugin
             }
 
             IDocument physDoc = null;
-            IDocument focusedDoc = IWorkspaceHelper.DM_FocusedDocument(workspace);
+            IDocument focusedDoc = workspace.DM_FocusedDocument();
             if (focusedDoc != null)
             {
                 int docCount = focusedDoc.DM_PhysicalDocumentCount();
@@ -514,15 +515,16 @@ namespace CSharpPlugin
 
         protected override void ReceiveNotificationImpl(INotification argNotification)
         {
-            if (argNotification == null)
+            // The type and code are the typed notification's (the host's ITypedNotification).
+            if (!(argNotification is ITypedNotification typedNotification))
                 return;
 
-            string notifType = argNotification.GetNotificationType();
+            string notifType = typedNotification.GetNotificationType();
             // Only system notifications with the preferences-changed code are handled; all others
             // are ignored.
             if (notifType != null && notifType.Equals("melnotro.dxp.system", StringComparison.OrdinalIgnoreCase))
             {
-                if (argNotification.GetNotificationCode() == NotificationCodePreferencesChanged)
+                if (typedNotification.GetNotificationCode() == NotificationCodePreferencesChanged)
                     UpdateControlsFromNotification(argNotification);
             }
         }
@@ -624,16 +626,19 @@ namespace CSharpPlugin
         /// Both command handlers forward to a new Commands object on each call, so no state is kept
         /// between calls here.
         /// </summary>
-        private void GetState_ConfigureLicense(IServerDocumentView context, ref string parameter,
-            ref bool enabled, ref bool check, ref bool visible, ref string caption, ref string imageFile)
+        private void GetState_ConfigureLicense(IServerDocumentView context, StringBuilder argParameter,
+            ref bool enabled, ref bool check, ref bool visible, StringBuilder argCaption, StringBuilder argImageFile)
         {
+            string parameter = argParameter.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
             new Commands().GetState_ConfigureLicense(context, ref parameter, ref enabled,
                 ref check, ref visible, ref caption, ref imageFile);
+            argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
         }
 
-        private void Command_ConfigureLicense(IServerDocumentView view, ref string argParameters)
+        private void Command_ConfigureLicense(IServerDocumentView view, StringBuilder argParameters)
         {
-            new Commands().Command_ConfigureLicense(view, ref argParameters);
+            string parameters = argParameters.ToString();
+            new Commands().Command_ConfigureLicense(view, ref parameters);
         }
     }
 

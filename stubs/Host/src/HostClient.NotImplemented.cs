@@ -26,9 +26,7 @@ namespace Host
         string IClient.GetDocumentKindFromDocumentPathEx(string argDocumentPath, ref string argSubKind) => throw new NotImplementedException();
         string IClient.GetDocumentKindFromDocumentFileName(string argDocumentName, bool argCheckContents) => throw new NotImplementedException();
         IServerWindowKind IClient.GetWindowKindByName(string argKind) => throw new NotImplementedException();
-        void IClient.AddServerView(IServerView argServerView) => throw new NotImplementedException();
         void IClient.RemoveServerView(IServerView argServerView) => throw new NotImplementedException();
-        IServerView IClient.GetServerViewFromName(string argName) => throw new NotImplementedException();
         IServerRecord IClient.GetServerRecordByName(string argName) => throw new NotImplementedException();
         int IClient.GetServerRecordCount() => throw new NotImplementedException();
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();

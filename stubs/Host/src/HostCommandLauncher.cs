@@ -64,6 +64,12 @@ namespace Host
             }
             var moduleName = process.Substring(0, colon);
             var command = process.Substring(colon + 1);
+            if (String.Equals(process, "Client:SetupPreferences", StringComparison.OrdinalIgnoreCase))
+            {
+                // The host's preferences dialog: no one sits at the stand-in, so it is only named.
+                output.WriteLine($"Host: preferences [{parameters}] shown");
+                return true;
+            }
 
             var module = client.GetServerModuleByName(moduleName);
             if (module == null)

@@ -60,7 +60,7 @@ namespace JTAGMaps.Source_Code
 
         public void LoadImsgColors()
         {
-            DXP.IOptionsReader optionsReader = DXP.Utils.ServerOptionsReader("JTAGMaps");
+            IOptionsReader optionsReader = DXP.Utils.ServerOptionsReader("JTAGMaps");
 
             if (optionsReader != null)
             {
