@@ -10,21 +10,6 @@ using Melnotro.Sch.Layer2Base.UDM.AdaptersUtils;
 using EDP = Melnotro.Sch.Interfaces.EDP;
 using Melnotro.Sch.DataModel.Utils;
 
-using RT_BordSupport = DXP.RT_BordSupport;
-using RT_Document = DXP.RT_Document;
-using RT_DocumentManager = DXP.RT_DocumentManager;
-using RT_DXPWorkspace = DXP.RT_DXPWorkspace;
-using RT_IntegratedLibrary = DXP.RT_IntegratedLibrary;
-using RT_Library = DXP.RT_Library; 
-using RT_LibraryInterface = EDP.RT_LibraryInterface;
-using RT_Project = DXP.RT_Project;
-using RT_SchDataModel = DXP.RT_SchDataModel;
-using RT_Security = DXP.RT_Security;
-using RT_Sim3rdPartySupport = DXP.RT_Sim3rdPartySupport;
-using RT_Specctra2Support = EDP.RT_Specctra2Support;
-using RT_StdLib = DXP.RT_StdLib;
-using RT_VersionControl = DXP.RT_VersionControl;
-using RT_Workspace = DXP.RT_Workspace;
 
 using HarnessImplementation = Melnotro.Har.Base.Design.HarnessImplementation;
 

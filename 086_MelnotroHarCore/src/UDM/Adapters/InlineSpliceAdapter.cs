@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Melnotro.Har.WiringDiagram.Design;
 using Melnotro.Sch.Layer2Base.Design;
 
-using RT_Workspace = DXP.RT_Workspace;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

@@ -8,8 +8,6 @@ using Melnotro.Sch.Base.UDM.ExtraObjects;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel.Utils;
 
-using RT_SchDataModel = DXP.RT_SchDataModel;
-using RT_Workspace = DXP.RT_Workspace;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

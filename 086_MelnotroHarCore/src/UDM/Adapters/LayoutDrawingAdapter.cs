@@ -15,9 +15,6 @@ using Melnotro.Sch.Base.UDM.ExtraObjects;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.UDM.AdaptersUtils;
 
-using RT_LibraryInterface = EDP.RT_LibraryInterface;
-using RT_SchDataModel = DXP.RT_SchDataModel;
-using RT_Workspace = DXP.RT_Workspace;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

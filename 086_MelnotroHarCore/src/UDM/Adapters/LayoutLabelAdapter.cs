@@ -8,8 +8,6 @@ using Melnotro.Sch.Base.Geometry;
 using Melnotro.Sch.Base.UDM.ExtraObjects;
 using Melnotro.Sch.DataModel.Utils;
 
-using RT_Workspace = DXP.RT_Workspace;
-using RT_SchDataModel = DXP.RT_SchDataModel;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Melnotro.Sch.Layer2Base.Design;
 
-using RT_Workspace = DXP.RT_Workspace;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

@@ -1,5 +1,3 @@
-using Rt_Schematic = DXP.Rt_Schematic;
-using RT_Library = DXP.RT_Library;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {

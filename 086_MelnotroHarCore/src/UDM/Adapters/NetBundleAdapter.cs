@@ -6,7 +6,6 @@ using Melnotro.Sch.Base.Utils;
 using Melnotro.Har.Base.Design;
 using Melnotro.Har.Core.UDM.AdaptersUtils;
 
-using RT_Workspace = DXP.RT_Workspace;
 
 namespace Melnotro.Har.Core.UDM.Adapters
 {
