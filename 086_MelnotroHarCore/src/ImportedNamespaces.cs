@@ -2,7 +2,6 @@
 // internal marker class, since an empty namespace does not reach another assembly.
 namespace Default { internal static class NamespaceMarker { } }
 namespace Melnotro.Dxp.Classes.ClientService.CommandLineArguments { internal static class NamespaceMarker { } }
-namespace Melnotro.Dxp.Interfaces.Attributes { internal static class NamespaceMarker { } }
 namespace Melnotro.Dxp.Interfaces.Engine { internal static class NamespaceMarker { } }
 namespace Melnotro.Dxp.Interfaces.Sch.Compilation { internal static class NamespaceMarker { } }
 namespace Melnotro.Dxp.Interfaces.Sch.Engine { internal static class NamespaceMarker { } }

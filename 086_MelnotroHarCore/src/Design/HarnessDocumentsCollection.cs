@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melnotro.DotNetUtils.Contracts;
+using Melnotro.Dxp.Interfaces.Attributes;
 using Melnotro.Har.Base.Design;
 
 namespace Melnotro.Har.Core.Design

@@ -1,4 +1,4 @@
-using Melnotro.DotNetUtils.Contracts;
+using Melnotro.Dxp.Interfaces.Attributes;
 using Melnotro.Har.Base.Design;
 using Melnotro.Har.Base.Design.Interfaces;
 using Melnotro.Har.LayoutDrawing.Design;

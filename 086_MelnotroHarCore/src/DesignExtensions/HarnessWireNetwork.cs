@@ -1,4 +1,4 @@
-using Melnotro.DotNetUtils.Contracts;
+using Melnotro.Dxp.Interfaces.Attributes;
 using Melnotro.Har.Base.Design;
 using Melnotro.Har.WiringDiagram.Design;
 using Melnotro.Sch.Layer2Base.Design;
