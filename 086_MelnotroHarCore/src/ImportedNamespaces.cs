@@ -15,7 +15,6 @@ namespace Melnotro.Edp.Interfaces.Sch.Compilation.Layer2 { internal static class
 namespace Melnotro.Edp.Interfaces.Sch.Harness.Document { internal static class NamespaceMarker { } }
 namespace Melnotro.Har.Base.Interfaces { internal static class NamespaceMarker { } }
 namespace Melnotro.Har.Base.Parts { internal static class NamespaceMarker { } }
-namespace Melnotro.Har.Core.Base { internal static class NamespaceMarker { } }
 namespace Melnotro.Har.Core.Business.CrossSheetConnector { internal static class NamespaceMarker { } }
 namespace Melnotro.Har.Core.Compilation { internal static class NamespaceMarker { } }
 namespace Melnotro.Har.Core.Data { internal static class NamespaceMarker { } }
@@ -71,3 +70,4 @@ namespace RT_UDMInterfaces { internal static class NamespaceMarker { } }
 namespace RT_UnifiedDocLib { internal static class NamespaceMarker { } }
 namespace Rt_ConstraintManagerAPI { internal static class NamespaceMarker { } }
 namespace Rt_Unified { internal static class NamespaceMarker { } }
+namespace RT_Schematic { internal static class NamespaceMarker { } }

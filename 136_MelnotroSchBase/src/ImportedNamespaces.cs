@@ -25,7 +25,6 @@ namespace Melnotro.Sch.Base.Interfaces { internal static class NamespaceMarker {
 namespace Melnotro.Sch.Base.Kernel { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Localization { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Misc { internal static class NamespaceMarker { } }
-namespace Melnotro.Sch.Base.NonStandardImplementations { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.ObjectPooling.ObjectsPools { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Objects { internal static class NamespaceMarker { } }
 namespace Melnotro.Sch.Base.Observables.Abstractions { internal static class NamespaceMarker { } }

@@ -28,5 +28,5 @@ public interface IProjectAdapter
     /// <summary>
     /// Returns an adapter for the harness project <see cref="IUnifiedDataModel">UDM</see>.
     /// </summary>
-    IUnifiedDataModel GetDataModel();
+    RT_Workspace.IUnifiedDataModel GetDataModel();
 }

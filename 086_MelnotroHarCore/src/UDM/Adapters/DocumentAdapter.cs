@@ -201,7 +201,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         /// Falls back to default options when the project has no original document for this path;
         /// otherwise the result may still be null if the wrapper yields no value.
         /// </summary>
-        public override IDocumentAnnotationOptions DM_AnnotationOptions()
+        public override RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions()
         {
             var originalDocument = GetOriginalDocument(DM_FullPath());
             if (originalDocument == null)

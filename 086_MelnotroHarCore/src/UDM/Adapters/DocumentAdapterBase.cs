@@ -37,7 +37,6 @@ using RT_PropertiesDataModel;
 using RT_SchConstraintsManager;
 using RT_UDMInterfaces;
 using RT_Workspace;
-using Document = RT_Workspace.Document;
 using IDocument = RT_Workspace.IDocument;
 using IPart = RT_Workspace.IPart;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Melnotro.Har.Core.Base;
 using Melnotro.Har.Core.Interfaces;
 using Melnotro.Har.Core.UDM.Adapters.Collectors;
 using Melnotro.Har.Core.UDM.ExtraObjects;

@@ -61,7 +61,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             return ComponentBridge.GetDesignator();
         }
 
-        public override DXP.RT_Workspace.IDocument DM_OwnerDocument()
+        public override RT_Workspace.IDocument DM_OwnerDocument()
         {
             return OwnerDocument;
         }

@@ -96,7 +96,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         /// </summary>
         public bool DM_IsSystemParameter() => ParameterAdapterHelper.IsSystemParameter(DM_Name(), DM_IsVirtual());
 
-        public IVariedValueItem DM_VariedValueItems(int index) => throw new System.NotSupportedException();
+        public WS_Interfaces.IVariedValueItem DM_VariedValueItems(int index) => throw new System.NotSupportedException();
 
         public int DM_VariedValueItemCount() => throw new System.NotSupportedException();
 

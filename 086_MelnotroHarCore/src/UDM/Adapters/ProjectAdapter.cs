@@ -113,7 +113,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             errorReportingOptions = new ErrorReportingOptions(ProjectOptions.ErrorReportingOptions as ErrorReportingOptions);
         }
 
-        public IUnifiedDataModel GetDataModel()
+        public RT_Workspace.IUnifiedDataModel GetDataModel()
         {
             var sumProject = OrigProjectProvider.OriginalProject;
             return sumProject?.DM_DataModel();

@@ -13,13 +13,13 @@ public class InlineSpliceAdaptersCollector
         this.documentAdapter = documentAdapter;
     }
 
-    public IReadOnlyList<Model.InlineSpliceAdapter> Collect()
+    public IReadOnlyList<InlineSpliceAdapter> Collect()
     {
-        var inlineSpliceAdapters = new List<Model.InlineSpliceAdapter>();
+        var inlineSpliceAdapters = new List<InlineSpliceAdapter>();
 
         foreach (var inlineSplice in documentAdapter.Document.GetPlaceableObjectsByType<WiringDiagram.Design.HarnessInlineSplice>())
         {
-            var adapter = new Model.InlineSpliceAdapter(Guid.NewGuid(), inlineSplice, documentAdapter);
+            var adapter = new InlineSpliceAdapter(Guid.NewGuid(), inlineSplice, documentAdapter);
             inlineSpliceAdapters.Add(adapter);
         }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Melnotro.Sch.Interfaces.Core.Harness
+namespace Melnotro.Har.Core
 {
     /// <summary>
     /// The options of a harness project that its objects' parameters are evaluated with: the project's

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using Melnotro.Sch.Interfaces.Core.Harness;
 using Melnotro.Sch.Layer2Base.Validation;
+using Melnotro.Har.Core.Project;
 using RT_Workspace;
 
-namespace Melnotro.Har.Core.Project
+namespace Melnotro.Har.Core
 {
     /// <summary>
     /// Immutable options of a harness project, read from the host's project or from the project file

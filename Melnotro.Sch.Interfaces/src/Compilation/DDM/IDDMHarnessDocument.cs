@@ -1,0 +1,9 @@
+namespace Melnotro.Sch.Interfaces.Compilation.DDM
+{
+    /// <summary>
+    /// A compiled harness document (wiring diagram or layout drawing).
+    /// </summary>
+    public interface IDDMHarnessDocument : IDDMDocument
+    {
+    }
+}
