@@ -10,7 +10,6 @@ using Melnotro.Sch.Layer2Base.Utils;
 using RT_SchDataModel;
 using Rt_Schematic;
 
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 using SchEngine = Melnotro.Sch.DataModel.EngineObjects;
 
 namespace Melnotro.Har.Core.Utils;

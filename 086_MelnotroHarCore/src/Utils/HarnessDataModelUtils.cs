@@ -1,6 +1,5 @@
 using Melnotro.Sch.Interfaces.Compilation;
 
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 
 namespace Melnotro.Har.Core.Utils;
 

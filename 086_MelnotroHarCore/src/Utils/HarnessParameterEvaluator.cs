@@ -6,7 +6,6 @@ using Melnotro.Sch.Interfaces.Core.Harness;
 using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Layer2Base.Utils;
 
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 
 namespace Melnotro.Har.Core.Utils;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Melnotro.Sch.Base.Utils;
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 using OriginalParameterInfo = Melnotro.Sch.Interfaces.Design.IParameterInfo;
 
 namespace Melnotro.Har.Core.Utils;
@@ -48,7 +47,7 @@ public class HarnessParameterInfo : OriginalParameterInfo
 
   public bool IsRule { get; }
 
-  public SCHInterfaces.Objects.ISchDataParameter ParameterData { get; }
+  public Melnotro.Sch.Interfaces.Objects.ISchDataParameter ParameterData { get; }
 
   public string OverrideRawValue { get; private set; }
 

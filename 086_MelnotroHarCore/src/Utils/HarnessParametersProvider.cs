@@ -11,7 +11,6 @@ using Melnotro.Sch.Layer2Base.Utils.SpecialStrings;
 using RT_ProductFeatureInterfaces;
 using RT_SchDataModel;
 using Rt_Schematic;
-using SCHInterfaces = Melnotro.Sch.Interfaces;
 
 namespace Melnotro.Har.Core.Utils;
 

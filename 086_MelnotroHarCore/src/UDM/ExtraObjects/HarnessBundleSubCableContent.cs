@@ -120,7 +120,7 @@ public class HarnessBundleSubCableContent : HarnessBundleSubLineContent
         return CablesData.First().DataObject.GetOwner()?.GetState_OwnerSchDocument() as ISchHarnessLayoutDrawing;
     }
 
-    public override IEnumerable<(Layer2Id wireDataId, Layer2Id endJunction1ConnectedObjectId, Layer2Id endJunction2ConnectedObjectId)> GetWiresDataConnections()
+    public override IEnumerable<(Layer2Id subLineId, Layer2Id endJunction1Id, Layer2Id endJunction2Id)> GetWiresDataConnections()
     {
         foreach (var subWireContent in SubWiresContent)
         {
