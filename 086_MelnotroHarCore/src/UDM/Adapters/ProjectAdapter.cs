@@ -86,6 +86,12 @@ namespace Melnotro.Har.Core.UDM.Adapters
         public HarnessProjectOptions ProjectOptions { get; }
         public IOriginalProjectProvider OrigProjectProvider { get; }
 
+        /// <summary>
+        /// This project's copy of the error reporting options (SetErrorLevels changes it), read by its
+        /// violations manager.
+        /// </summary>
+        public ErrorReportingOptions ErrorReportingOptions => errorReportingOptions;
+
         public ProjectAdapter(
             HarnessProject project,
             HarnessProjectOptions projectOptions, 
