@@ -42,7 +42,7 @@ using IPart = RT_Workspace.IPart;
 
 namespace Melnotro.Har.Core.UDM.Adapters;
 
-public abstract class DocumentAdapterBase : DMObjectAdapter, IDDMHarnessDocument
+public abstract partial class DocumentAdapterBase : DMObjectAdapter, IDDMHarnessDocument
 {
     /// <summary>
     /// A new revision id is made per adapter instance and is never changed, so it identifies this

@@ -17,7 +17,7 @@ namespace Melnotro.Har.Core.UDM.Adapters;
 /// implementations come from subclasses. Location, rotation, height and configurator data are fixed
 /// defaults.
 /// </summary>
-public abstract class PartAdapterBase : DMObjectAdapter, IDDMPart, IReferenceObjectInfo
+public abstract partial class PartAdapterBase : DMObjectAdapter, IDDMPart, IReferenceObjectInfo
 {
     public IDocument? OwnerDocument { get; }
 
