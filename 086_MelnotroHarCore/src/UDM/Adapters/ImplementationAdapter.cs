@@ -7,7 +7,6 @@ using Melnotro.Sch.Base.Interfaces;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.UDM.AdaptersUtils;
-using EDP = Melnotro.Sch.Interfaces.EDP;
 using Melnotro.Sch.DataModel.Utils;
 
 
@@ -104,6 +103,14 @@ namespace Melnotro.Har.Core.UDM.Adapters
         {
             return Implementation.ModelType;
         }
+
+        public bool DM_IntegratedModel() => Implementation.DataObject.GetIntegratedModel();
+
+        /// <summary>
+        /// The compiled implementation's data files come from its data object's links; the count is
+        /// not set through the adapter.
+        /// </summary>
+        public void DM_SetDatafileCount(int argCount) { }
 
         /// <summary>
         /// The first call to this or any indexed data file member builds the cached link list.

@@ -88,6 +88,12 @@ public class NoConnectAdapter : NetItemAdapter, INoConnect, IDDMAnnotationObject
     public string GetLogicalDesignator() => NoConnect.Designator;
     public override string DM_PhysicalPartDesignator() => NoConnect.Designator;
 
+    /// <summary>
+    /// A no-connect is one virtual pin and has no footprint.
+    /// </summary>
+    public string DM_PinNumber() => VirtualPin.DM_PinName();
+    public string DM_Footprint() => string.Empty;
+
     public bool IsDesignatorLocked() => PartAnnotationOptions.DesignatorLocked;
     public void SetDesignatorLocked(bool locked) => PartAnnotationOptions.DesignatorLocked = locked;
 

@@ -113,5 +113,10 @@ namespace Melnotro.Har.Core.UDM.Adapters
         public uint DM_NetColor() => 0;
         public bool DM_IsPowerOrGroundNet() => false;
         public virtual string OverrideNetName { get; set; }
+
+        /// <summary>
+        /// The signal's net holds only pins, no schematic wire.
+        /// </summary>
+        public string WireSchHandle() => string.Empty;
     }
 }
