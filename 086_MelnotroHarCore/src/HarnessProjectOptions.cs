@@ -31,8 +31,8 @@ namespace Melnotro.Har.Core
         public HarnessProjectOptions()
             : this(new DocumentsOptions(), new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase),
                 new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase), false, new ErrorReportingOptions(),
-                TSortOrder.SO_LeftToRight, TSortLocation.SL_Default, TPackageCompletion.PC_MinimalAdd, TReplaceSubparts.RS_NoReplace,
-                Array.Empty<(string, bool)>(), string.Empty, TSortOrder.SO_LeftToRight, TSortLocation.SL_Default)
+                TSortOrder.eAcrossThenDown, TSortLocation.aslDesignator, TPackageCompletion.ePackageCompletion_None, TReplaceSubparts.eReplaceSubparts_Off,
+                Array.Empty<(string, bool)>(), string.Empty, TSortOrder.eAcrossThenDown, TSortLocation.aslDesignator)
         {
         }
 

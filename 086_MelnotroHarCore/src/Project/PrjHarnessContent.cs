@@ -41,17 +41,17 @@ namespace Melnotro.Har.Core.Project
             // Starts empty and case-insensitive; nothing is read from the file into it.
             var returnParameters = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             // Each missing or unparsable setting falls back to the default given here; for example
-            // SortOrder becomes SO_LeftToRight.
+            // SortOrder becomes eAcrossThenDown.
             var reportSuppressedErrorsInMessages = ConvertToBool(GetIntValue("ReportSuppressedErrorsInMessages"), false);
             var errorReportingOptions = GetErrorReportingOptions();
-            var sortOrder = (TSortOrder)ConvertToInt(GetIntValue("SortOrder"), (int)TSortOrder.SO_LeftToRight);
-            var sortLocation = (TSortLocation)ConvertToInt(GetIntValue("SortLocation"), (int)TSortLocation.SL_Default);
-            var packageCompletion = (TPackageCompletion)ConvertToInt(GetIntValue("PackageCompletion"), (int)TPackageCompletion.PC_MinimalAdd);
-            var replaceSubparts = (TReplaceSubparts)ConvertToInt(GetIntValue("ReplaceSubparts"), (int)TReplaceSubparts.RS_NoReplace);
+            var sortOrder = (TSortOrder)ConvertToInt(GetIntValue("SortOrder"), (int)TSortOrder.eAcrossThenDown);
+            var sortLocation = (TSortLocation)ConvertToInt(GetIntValue("SortLocation"), (int)TSortLocation.aslDesignator);
+            var packageCompletion = (TPackageCompletion)ConvertToInt(GetIntValue("PackageCompletion"), (int)TPackageCompletion.ePackageCompletion_None);
+            var replaceSubparts = (TReplaceSubparts)ConvertToInt(GetIntValue("ReplaceSubparts"), (int)TReplaceSubparts.eReplaceSubparts_Off);
             var matchParameters = CollectAnnotationMatchParameters();
             var physicalNamingFormat = GetStringValue("PhysicalNamingFormat");
-            var globalIndexSortOrder = (TSortOrder)ConvertToInt(GetIntValue("GlobalIndexSortOrder"), (int)TSortOrder.SO_LeftToRight);
-            var globalIndexSortLocation = (TSortLocation)ConvertToInt(GetIntValue("GlobalIndexSortLocation"), (int)TSortLocation.SL_Default);
+            var globalIndexSortOrder = (TSortOrder)ConvertToInt(GetIntValue("GlobalIndexSortOrder"), (int)TSortOrder.eAcrossThenDown);
+            var globalIndexSortLocation = (TSortLocation)ConvertToInt(GetIntValue("GlobalIndexSortLocation"), (int)TSortLocation.aslDesignator);
 
             return new HarnessProjectOptions(
                 documentsOptions,

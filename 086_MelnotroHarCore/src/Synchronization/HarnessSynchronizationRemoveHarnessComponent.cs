@@ -39,8 +39,8 @@ namespace Melnotro.Har.Core.Synchronization
                 return;
             }
             SchDataIterator iterator = new SchDataIterator(LayoutObject.GetOwnerContainer());
-            iterator.SetDepth(TLookupDepth.TLookupLocalDepth);
-            iterator.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] {Rt_Schematic.TObjectId.HarnessLayoutConnectionPointId}));
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] {Rt_Schematic.TObjectId.eHarnessLayoutConnectionPoint}));
             foreach (ISchDataObject connectionPoint in iterator)
             {
                 ISchDataHarnessLayoutConnectionPoint point = connectionPoint as ISchDataHarnessLayoutConnectionPoint;
@@ -79,8 +79,8 @@ namespace Melnotro.Har.Core.Synchronization
         private int GetPinCount(ISchDataHarnessComponent harnessComponent)
         {
             SchDataIterator iterator = new SchDataIterator(harnessComponent);
-            iterator.SetDepth(TLookupDepth.TLookupLocalDepth);
-            iterator.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] { Rt_Schematic.TObjectId.HarnessElementPinId }));
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] { Rt_Schematic.TObjectId.eHarnessPin }));
 
             return iterator.Count();
         }

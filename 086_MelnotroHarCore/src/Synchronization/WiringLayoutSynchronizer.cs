@@ -390,12 +390,12 @@ internal class WiringLayoutSynchronizer : IIdSynchronizer
         {
             // Before and after notifications bracket all edits; the after message and redraw run
             // even if an action throws.
-            robotManager.SendMessage(DestinationSchLayoutDrawing, nint.Zero, (ushort)TheRobotConsts.RobotMoveToMessages.move_BeforeSavingDocument, null);
+            robotManager.SendMessage(DestinationSchLayoutDrawing, IntPtr.Zero, (ushort)TheRobotConsts.RobotMoveToMessages.move_BeforeSavingDocument, null);
             action.Invoke();
         }
         finally
         {
-            robotManager.SendMessage(DestinationSchLayoutDrawing, nint.Zero, (ushort)TheRobotConsts.RobotMoveToMessages.move_AfterSavingDocument, null);
+            robotManager.SendMessage(DestinationSchLayoutDrawing, IntPtr.Zero, (ushort)TheRobotConsts.RobotMoveToMessages.move_AfterSavingDocument, null);
             DestinationSchLayoutDrawing.GraphicallyInvalidate();
         }
     }

@@ -42,7 +42,7 @@ public class HarnessCompilationParametersProvider : HarnessParametersProvider
   public override void FillDocumentParameters(Action<string, string, int> parametersConsumer)
   {
     // Harness connector can use Harness Connector document or variable as a parameter source
-    if (parametersCollector.OwnerType != TObjectId.eHarnessEntryObject)
+    if (parametersCollector.OwnerType != TObjectId.eHarnessEntry)
     {
       // Fill harness document parameters
       foreach (var documentParameter in HarnessDocument.Parameters)

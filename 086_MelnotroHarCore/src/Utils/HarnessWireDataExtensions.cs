@@ -74,9 +74,9 @@ namespace Melnotro.Har.Core.Utils
 			{	
 				switch(obj.GetState_ObjectId())
 				{
-					case TObjectId.eHSpliceData:
+					case TObjectId.eHarnessSpliceData:
 						return ((ISch_HarnessSpliceData)obj).GetState_Designator();
-					case TObjectId.eHShieldData:
+					case TObjectId.eHarnessShieldData:
 						return ((ISch_HarnessShieldData)obj).GetState_Designator();
 					default:
 						return String.Empty;

@@ -156,7 +156,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
 
         private ISchDataParameter CreateParameter(string name, string value)
         {
-            SchParameter dataParameter = (SchParameter)ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchParameter)!;
+            SchParameter dataParameter = (SchParameter)ObjectsFactory.Instance.CreateObjectById(TObjectId.eParameter)!;
             dataParameter.SetState_Name(name);
             dataParameter.SetState_Text(value);
             dataParameter.SetState_IsHidden(true);
@@ -295,8 +295,8 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             // We cannot use ChildrenWithoutObject extension method here (see ADAT-29423)
             SchDataIterator iterator = new SchDataIterator(dataHarnessComponent);
             // Only direct children are visited, so pins nested deeper are not returned.
-            iterator.SetDepth(TLookupDepth.eLookupChildren);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eSchHarnessPin));
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessPin));
             return ((IEnumerable<ISchDataObject>)iterator).Cast<ISchDataHarnessPin>();
         }
     }

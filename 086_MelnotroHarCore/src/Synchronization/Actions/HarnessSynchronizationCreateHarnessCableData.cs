@@ -49,7 +49,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessCableData ReplicateCable()
         {
-            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_CABLE) as ISchHarnessCableData;
+            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessCable) as ISchHarnessCableData;
             var result = GetDataObject<ISchDataHarnessCableData>(harnessCable);
             // RegisterLayoutUniqueId later reads this origin id, so it must be set before Execute
             // registers the pair.

@@ -102,7 +102,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
 
         private void CreateConnectionPoint(ISchHarnessComponent replicatedComponent)
         {
-            var connectionPointPrototype = ObjectsFactory.Instance.GetGlobalObject(TObjectId.SCH_HARNESS_CONNECTION_POINT,
+            var connectionPointPrototype = ObjectsFactory.Instance.GetGlobalObject(TObjectId.eHarnessLayoutConnectionPoint,
                 DestinationDocument.GetState_UnitSystem()) as ISchHarnessLayoutConnectionPoint;
 
             if (connectionPointPrototype is null)
@@ -234,8 +234,8 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         private HashSet<TLocation> CollectConnectionPointsLocations()
         {
             var iterator = new SchDataIterator(DestinationDocument.GetSchDataObject());
-            iterator.SetDepth(TLookupDepth.cmDataLookupDepth_OwnedObjects);
-            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.SCH_HARNESS_CONNECTION_POINT));
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+            iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessLayoutConnectionPoint));
 
             var result = new HashSet<TLocation>();
 

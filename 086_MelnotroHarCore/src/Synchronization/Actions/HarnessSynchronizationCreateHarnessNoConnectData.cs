@@ -46,7 +46,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessNoConnectData ReplicateNoConnect()
         {
-            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_NO_CONNECTION) as ISchHarnessNoConnectData;
+            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessNoConnect) as ISchHarnessNoConnectData;
             var result = GetDataObject<ISchDataHarnessNoConnectData>(harnessCable);
             // The origin id must be set here, because RegisterLayoutUniqueId reads it to pair the
             // wiring and layout objects.

@@ -46,7 +46,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessShieldData ReplicateShield()
         {
-            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_SHIELD) as ISchHarnessShieldData;
+            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessShield) as ISchHarnessShieldData;
             var result = GetDataObject<ISchDataHarnessShieldData>(harnessCable);
             // The origin id must be set here, because RegisterLayoutUniqueId reads it to pair the
             // wiring and layout objects.

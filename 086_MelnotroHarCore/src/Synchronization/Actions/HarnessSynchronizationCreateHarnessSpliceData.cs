@@ -46,7 +46,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessSpliceData ReplicateSplice()
         {
-            var harnessSplice = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_SPLICE) as ISchHarnessSpliceData;
+            var harnessSplice = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessSplice) as ISchHarnessSpliceData;
             var result = GetDataObject<ISchDataHarnessSpliceData>(harnessSplice);
             // The origin id must be set here, because RegisterLayoutUniqueId reads it to pair the
             // wiring and layout objects.

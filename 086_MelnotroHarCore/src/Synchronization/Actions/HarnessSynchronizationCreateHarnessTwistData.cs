@@ -46,7 +46,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessTwistData ReplicateTwist()
         {
-            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_TWIST) as ISchHarnessTwistData;
+            var harnessCable = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessTwist) as ISchHarnessTwistData;
             var result = GetDataObject<ISchDataHarnessTwistData>(harnessCable);
             // The origin id must be set here, because RegisterLayoutUniqueId reads it to pair the
             // wiring and layout objects.

@@ -47,7 +47,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
         /// </summary>
         private ISchDataHarnessWireData CreateWireData()
         {
-            var harnessWire = ObjectsFactory.Instance.CreateObjectById(TObjectId.HARNESS_WIRE) as ISchHarnessWireData;
+            var harnessWire = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessWire) as ISchHarnessWireData;
             DestinationDocument.I_RegisterInDocument(harnessWire);
 
             var result = GetDataObject<ISchDataHarnessWireData>(harnessWire);

@@ -237,7 +237,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             layoutComponent.MoveToXY(wiringLocation.X, wiringLocation.Y);
 
             var iterator = new SchDataIterator(layoutComponent);
-            iterator.SetDepth(TLookupDepth.eNoDescend);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(SynchronizedPrimitivesIds);
 
             //Delete all object from Layout Component level(like - pin no connect)
@@ -248,7 +248,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
 
             var unitSystem = (wiringComponent.GetOwnerContainer() as ISchDataDocument).GetUnitSystem();
             var iteratorWiring = new SchDataIterator(wiringComponent);
-            iteratorWiring.SetDepth(TLookupDepth.eNoDescend);
+            iteratorWiring.SetDepth(TLookupDepth.eLookupFirstLevel);
             iteratorWiring.AddObjectIdFilter(SynchronizedPrimitivesIds);
             foreach (var obj in iteratorWiring)
             {
@@ -433,7 +433,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             IdSynchronizer.RegisterLayoutUniqueId(LayoutDataComponent.WiringDiagramOriginUniqueId,
                 LayoutDataComponent.GetUniqueId());
             var iterator = new SchDataIterator(LayoutDataComponent);
-            iterator.SetDepth(TLookupDepth.eNoDescend);
+            iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             iterator.AddObjectIdFilter(new TObjectSet(TObjectId.eHarnessPin));
             foreach (var pin in iterator.Cast<ISchDataHarnessPin>())
             {

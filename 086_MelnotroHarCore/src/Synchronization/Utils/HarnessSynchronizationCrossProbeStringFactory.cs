@@ -35,26 +35,26 @@ public class HarnessSynchronizationCrossProbeStringFactory
         {
             case ISchDataHarnessWire wire:
                 // Wires also pass their compound flag so the link can mark compound wires.
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, wire, TWorkspaceObjectId.wid_HarnessWire, wire.GetDesignator().GetText(), wire.IsCompoundWire);
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, wire, TWorkspaceObjectId.eIdSignal, wire.GetDesignator().GetText(), wire.IsCompoundWire);
                 break;
             case ISchDataHarnessCable cable:
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, cable, TWorkspaceObjectId.wid_HarnessCable, cable.GetDesignator().GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, cable, TWorkspaceObjectId.eIdCable, cable.GetDesignator().GetText());
                 break;
             case ISchDataHarnessTwist twist:
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, twist, TWorkspaceObjectId.wid_HarnessTwist, twist.GetDesignator().GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, twist, TWorkspaceObjectId.eIdTwist, twist.GetDesignator().GetText());
                 break;
             case ISchDataHarnessShield shield:
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, shield, TWorkspaceObjectId.wid_HarnessShield, shield.GetDesignator().GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, shield, TWorkspaceObjectId.eIdShield, shield.GetDesignator().GetText());
                 break;
             case ISchDataHarnessSplice splice:
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, splice, TWorkspaceObjectId.wid_HarnessSplice, splice.GetDesignator().GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, splice, TWorkspaceObjectId.eIdSplice, splice.GetDesignator().GetText());
                 break;
             case ISchDataHarnessComponent component:
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, component, TWorkspaceObjectId.wid_HarnessComponent, component.GetDesignator().GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, component, TWorkspaceObjectId.eIdFullComponent, component.GetDesignator().GetText());
                 break;
             case ISchDataHarnessNoConnect noConnect:
                 // No-connects use their text as the primary id rather than a designator.
-                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, noConnect, TWorkspaceObjectId.wid_HarnessNoConnect, noConnect.GetText());
+                crossProbeText = CreateCrossProbeStringInternal(ownerDocument, noConnect, TWorkspaceObjectId.eIdNoConnect, noConnect.GetText());
                 break;
             default:
                 Logger.Fatal($"Unable to create CrossProbe string for {harnessObject.GetType()}");

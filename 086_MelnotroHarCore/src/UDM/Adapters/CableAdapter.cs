@@ -40,7 +40,7 @@ public class CableAdapter : DMObjectAdapter, ICable, IReferenceObjectInfo
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.WO_HarnessCable;
+        return TWorkspaceObjectId.eIdCable;
     }
 
     public override string DM_LongDescriptorString()

@@ -39,7 +39,7 @@ public class ComponentAdapter : PartAdapter, IDDMComponent
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.WO_Component;
+        return TWorkspaceObjectId.eIdFullComponent;
     }
 
     public override string DM_LongDescriptorString()

@@ -54,7 +54,7 @@ public class ConnectionPointAdapter : DMObjectAdapter, IConnectionPoint
 
     public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
     {
-        return RT_Workspace.TWorkspaceObjectId.WO_HarnessConnectionPoint;
+        return RT_Workspace.TWorkspaceObjectId.eIdConnectionPoint;
     }
 
     public override RT_SchDataModel.ISchDataObject? GetSourceObject()

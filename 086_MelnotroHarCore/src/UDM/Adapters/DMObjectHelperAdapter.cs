@@ -866,9 +866,9 @@ namespace Melnotro.Har.Core.UDM.Adapters
             {
                 // For example, a schematic library document in a generic project returns true. The
                 // same document in any other project kind falls through and returns false.
-                if (documentKind == TWorkspaceObjectId.cSchLibDoc || 
-                    documentKind == TWorkspaceObjectId.cPcbLibDoc || 
-                    documentKind == TWorkspaceObjectId.cFootprintLibDoc)
+                if (documentKind == TWorkspaceObjectId.eIdDocumentSCHLIB || 
+                    documentKind == TWorkspaceObjectId.eIdDocumentPCBLIB || 
+                    documentKind == TWorkspaceObjectId.eIdDocumentPCBLIB)
                     return true; // Valid for library documents
             }
 

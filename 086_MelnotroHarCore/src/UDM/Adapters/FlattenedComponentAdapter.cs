@@ -65,7 +65,7 @@ public class FlattenedComponentAdapter : PartAdapterBase, IDDMComponent
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eWorkspaceObjectId_FlatComponent;
+        return TWorkspaceObjectId.eIdFullComponentInstance;
     }
 
     public override int DM_ImageIndex()

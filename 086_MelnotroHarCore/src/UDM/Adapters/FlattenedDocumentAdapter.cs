@@ -42,7 +42,7 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.HIERARCHY_PROJECT;
+        return TWorkspaceObjectId.eIdDocumentFlattened;
     }
 
     public override string DM_FullPath()
@@ -463,7 +463,7 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         foreach (var componentAdapter in ComponentAdapters)
         {
             // Only labels of standard component kind are exported. Other kinds are skipped.
-            if (componentAdapter.GetSourceObject() is ISchDataHarnessLayoutLabel label && label.GetComponentKind() == TComponentKind.CK_Standard)
+            if (componentAdapter.GetSourceObject() is ISchDataHarnessLayoutLabel label && label.GetComponentKind() == TComponentKind.eComponentKind_Standard)
             {
                 labels.Add(ProcessLabel(label, componentAdapter));
             }
@@ -490,7 +490,7 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         foreach (var componentAdapter in ComponentAdapters)
         {
             // As with labels, only coverings of standard component kind are exported.
-            if (componentAdapter.GetSourceObject() is ISchDataHarnessLayoutCovering covering && covering.GetComponentKind() == TComponentKind.CK_Standard)
+            if (componentAdapter.GetSourceObject() is ISchDataHarnessLayoutCovering covering && covering.GetComponentKind() == TComponentKind.eComponentKind_Standard)
             {
                 coverings.Add(ProcessCovering(covering, componentAdapter));
             }

@@ -81,7 +81,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
         {
-            return RT_Workspace.TWorkspaceObjectId.eModel;
+            return RT_Workspace.TWorkspaceObjectId.eIdImplementation;
         }
 
         public override RT_SchDataModel.ISchDataObject GetSourceObject()
@@ -222,9 +222,9 @@ namespace Melnotro.Har.Core.UDM.Adapters
                 // library with an empty identifier.
                 if (DM_DatafileCount() == 0) // not found in a integrated model
                 {
-                    foundIn = ilManager.FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKind_PrimaryIntegratedLibrary, "", 
+                    foundIn = ilManager.FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind.ikIntegrated, "", 
                         entityName, fileKind);
-                    filePath = ilManager.FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKind_PrimaryIntegratedLibrary, "", 
+                    filePath = ilManager.FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind.ikIntegrated, "", 
                         entityName, fileKind);
                 }
                 else // To support having multiple linked datafiles

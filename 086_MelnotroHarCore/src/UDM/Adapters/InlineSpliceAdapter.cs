@@ -45,7 +45,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
         {
-            return RT_Workspace.TWorkspaceObjectId.eInlineSplice;
+            return RT_Workspace.TWorkspaceObjectId.eIdInlineSplice;
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
         {
-            return RT_Workspace.TWorkspaceObjectId.eCovering;
+            return RT_Workspace.TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering;
         }
 
         /// <summary>

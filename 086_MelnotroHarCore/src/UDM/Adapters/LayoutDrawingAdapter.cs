@@ -69,7 +69,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         
         public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
         {
-            return RT_Workspace.TWorkspaceObjectId.eHarnessLayoutDrawing;
+            return RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing;
         }
 
         public override string DM_DocumentKind()

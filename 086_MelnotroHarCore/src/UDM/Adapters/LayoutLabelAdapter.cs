@@ -68,7 +68,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
         {
-            return RT_Workspace.TWorkspaceObjectId.eLayoutLabel;
+            return RT_Workspace.TWorkspaceObjectId.eIdLayoutLabel;
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eWS_Net;
+            return TWorkspaceObjectId.eIdNet;
         }
 
         public override ISchDataObject GetSourceObject()

@@ -58,7 +58,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eWS_Line;
+            return TWorkspaceObjectId.eIdLine;
         }
 
         public int DM_LX()

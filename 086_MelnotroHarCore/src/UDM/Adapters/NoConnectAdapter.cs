@@ -72,7 +72,7 @@ public class NoConnectAdapter : NetItemAdapter, INoConnect, IDDMAnnotationObject
         return ParameterInfoAdaptersBuilder.Build(parameters.GetEvaluatedParametersFromObject(NoConnect, adapter.ProjectAdapter), this);
     }
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eHarnessNoConnect;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdNoConnect;
 
     public override ISchDataObject GetSourceObject() => NoConnect.DataObject;
 

@@ -50,7 +50,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override int DM_LocationY() => NoConnect.Location.Y;
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.ePin;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdPin;
 
         /// <summary>
         /// There is no data object or part behind this pin, so both return null despite the

@@ -32,7 +32,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override IDocument DM_OwnerDocument() => OwnerDocument;
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eHarnessNote;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdNote;
 
         public string DM_Text() => Note.Text;
 

@@ -34,7 +34,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             OwnerObject = ownerObject;
         }
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eParameter;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdParameter;
 
         public override string DM_LongDescriptorString() => ObjectsDescriptorsUtils.GetParameterDescriptor(DM_Name(), DM_Value(), DM_UniqueId());
 
@@ -48,7 +48,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         /// </summary>
         public string DM_ConfigurationName() => throw new System.NotSupportedException();
 
-        public TParameterKind DM_Kind() => TParameterKind.Parameter_Normal;
+        public TParameterKind DM_Kind() => TParameterKind.eParameterKind_String;
 
         public string DM_RawText() => throw new System.NotSupportedException();
 

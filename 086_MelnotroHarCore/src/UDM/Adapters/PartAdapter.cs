@@ -84,7 +84,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         protected override IReadOnlyList<ParameterAdapterBase> CollectParameterAdapters()
         {
-            var parameters = ComponentBase.GetParametersFromComponent(TObjectId.eHarnessPart);
+            var parameters = ComponentBase.GetParametersFromComponent(TObjectId.eHarnessComponent);
             // These values are supplied only while evaluating parameters; VariantName is fixed
             // because harness parts have no variants here.
             Dictionary<string, string> dynamicParameters = new()
@@ -110,7 +110,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             return resultAdapters;
         }
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.ePart;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdPart;
 
         // Used for sorting document model objects in Project. As well as to display different Parts in Variants. Cannot be empty!
         public override string DM_ShortDescriptorString() => DM_FullPhysicalDesignatorForDisplay();

@@ -80,7 +80,7 @@ public abstract partial class PartAdapterBase : DMObjectAdapter, IDDMPart, IRefe
     }
 
     /// <inheritdoc />
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eOBJ_ID_PART;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdPart;
 
     /// <inheritdoc />
     public override string DM_LongDescriptorString() =>

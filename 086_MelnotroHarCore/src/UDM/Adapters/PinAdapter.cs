@@ -105,7 +105,7 @@ public class PinAdapter : NetItemAdapter, IDDMPin
     public override int DM_LocationY() => PinBase.Location.Y;
 
     /// <inheritdoc />
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eOBJ_ID_PARTPIN;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdPin;
 
     public override ISchDataObject? GetSourceObject() => PinBase.DataObject;
 

@@ -144,7 +144,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
                 var documentAdapter = specificDocument as DocumentAdapter;
                 // A non-adapter object of the project or workspace kind is resolved by its full
                 // path. If no adapter matches, the code falls back to the whole-project compile.
-                if (documentAdapter == null && specificDocument.DM_ObjectKind().OneOf(global::RT_Workspace.TWorkspaceObjectId.eWorkspace_Project, global::RT_Workspace.TWorkspaceObjectId.eWorkspace_Workspace))
+                if (documentAdapter == null && specificDocument.DM_ObjectKind().OneOf(global::RT_Workspace.TWorkspaceObjectId.eIdProjectHarnessDesign, global::RT_Workspace.TWorkspaceObjectId.eIdWorkspace))
                     documentAdapter = GetDocumentAdapterByPath(specificDocument.DM_FullPath());
                 if (documentAdapter != null)
                     return documentAdapter.DM_Compile();

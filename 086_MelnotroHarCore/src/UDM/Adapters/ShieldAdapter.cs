@@ -39,7 +39,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override string DM_LongDescriptorString() => ObjectsDescriptorsUtils.GetShieldDescriptor(Shield.Designator);
 
-        public override global::RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => global::RT_Workspace.TWorkspaceObjectId.eWorkspace_ShieldInDocument;
+        public override global::RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => global::RT_Workspace.TWorkspaceObjectId.eIdShield;
 
         public int DM_DesignatorLocationX() => Shield.DesignatorLocation.X;
         public int DM_DesignatorLocationY() => Shield.DesignatorLocation.Y;

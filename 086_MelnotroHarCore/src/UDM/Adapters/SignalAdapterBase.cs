@@ -51,7 +51,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         /// </summary>
         public override int DM_NetIndex_SubNet() => GetFirstOrDefaultNetItemAdapter()?.DM_NetIndex_SubNet() ?? base.DM_NetIndex_SubNet();
 
-        public override global::RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => global::RT_Workspace.TWorkspaceObjectId.eWorkspace_Net;
+        public override global::RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => global::RT_Workspace.TWorkspaceObjectId.eIdNet;
 
         public override int MemberCount() => DM_PinCount();
 

@@ -88,7 +88,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessSplice;
+            return TWorkspaceObjectId.eIdSplice;
         }
 
         public override string DM_ShortDescriptorString()

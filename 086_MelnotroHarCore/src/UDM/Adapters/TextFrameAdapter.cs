@@ -45,7 +45,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessTextFrame;
+            return TWorkspaceObjectId.eIdTextFrame;
         }
 
         #endregion

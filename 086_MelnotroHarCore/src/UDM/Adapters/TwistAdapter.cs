@@ -60,7 +60,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessTwist;
+            return TWorkspaceObjectId.eIdTwist;
         }
 
         #endregion

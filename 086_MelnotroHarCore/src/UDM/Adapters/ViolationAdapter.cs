@@ -68,7 +68,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessViolation;
+            return TWorkspaceObjectId.eIdViolation;
         }
 
         #endregion

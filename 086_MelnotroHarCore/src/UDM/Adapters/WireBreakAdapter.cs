@@ -37,7 +37,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessWireBreak;
+            return TWorkspaceObjectId.eIdWireBreak;
         }
 
         public override RT_SchDataModel.ISchDataObject GetSourceObject()

@@ -63,7 +63,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eHarnessWiringDiagram;
+            return TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
         }
 
         public override string DM_DocumentKind()

@@ -102,7 +102,7 @@ namespace Melnotro.Har.Core.UDM.AdaptersUtils
         {
             // PIN {physicalPartDesignator}-{id} [(Inferred)]
 
-            var pinDesignator = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.Pin);
+            var pinDesignator = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eIdPin);
             var suffixInferred = isInferredObject ? " (Inferred)" : string.Empty;
             // The hyphen is inserted as a char literal, so part "J1" and id "3" give "<pin word>
             // J1-3", with " (Inferred)" appended for inferred objects.

@@ -40,8 +40,8 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
                     // length.
                     if (GetIsJumper())
                     {
-                        SetLengthType(THarnessWireLengthType.THarnessWireLengthType_UserLength);
-                        GetSubLineData().OfType<ISchHarnessWireData>().ForEach(wireData => wireData.SetLengthType(THarnessWireLengthType.THarnessWireLengthType_UserLength));
+                        SetLengthType(THarnessWireLengthType.eUserDefined);
+                        GetSubLineData().OfType<ISchHarnessWireData>().ForEach(wireData => wireData.SetLengthType(THarnessWireLengthType.eUserDefined));
                     }
                 }
                         
@@ -107,12 +107,12 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
             {
                 // Auto length needs a real route and no external value; an external value takes
                 // precedence.
-                case THarnessWireLengthType.THarnessWireLengthType_AutoCalculated:
+                case THarnessWireLengthType.eCalculated:
                     return !HasExternalLengthValue() && !GetIsJumper();
                 // User length is always allowed, which is why jumpers can fall back to it.
-                case THarnessWireLengthType.THarnessWireLengthType_UserLength:
+                case THarnessWireLengthType.eUserDefined:
                     return true;
-                case THarnessWireLengthType.THarnessWireLengthType_ExternalLength:
+                case THarnessWireLengthType.eMCADCoDesigner:
                     return HasExternalLengthValue();
                 default:
                     return false;

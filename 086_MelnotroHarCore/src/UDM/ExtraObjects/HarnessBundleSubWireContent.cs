@@ -100,9 +100,9 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
         /// </summary>
         public override long GetLength() => WireData.LengthType switch
         {
-            THarnessWireLengthType.THarnessWireLengthType_UserLength => WireData.UserLength,
-            THarnessWireLengthType.THarnessWireLengthType_ExternalLength => WireData.Length,
-            THarnessWireLengthType.THarnessWireLengthType_AutoCalculated or _ => BundlesRoute?.Length ?? 0L
+            THarnessWireLengthType.eUserDefined => WireData.UserLength,
+            THarnessWireLengthType.eMCADCoDesigner => WireData.Length,
+            THarnessWireLengthType.eCalculated or _ => BundlesRoute?.Length ?? 0L
         };
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
         /// </summary>
         public override void SetLength(long length)
         {
-            if (WireData.LengthType == THarnessWireLengthType.THarnessWireLengthType_UserLength)
+            if (WireData.LengthType == THarnessWireLengthType.eUserDefined)
             {
                 WireData.UserLength = length;
             }
@@ -120,14 +120,14 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
         /// The offset only applies to auto-calculated length and reads as 0 in other modes, though
         /// the stored value stays.
         /// </summary>
-        public override long GetLengthOffset() => WireData.LengthType == THarnessWireLengthType.THarnessWireLengthType_AutoCalculated ? WireData.LengthOffset : 0;
+        public override long GetLengthOffset() => WireData.LengthType == THarnessWireLengthType.eCalculated ? WireData.LengthOffset : 0;
 
         /// <summary>
         /// Offsets set in other modes are dropped, not stored for later.
         /// </summary>
         public override void SetLengthOffset(long offset)
         {
-            if (WireData.LengthType == THarnessWireLengthType.THarnessWireLengthType_AutoCalculated)
+            if (WireData.LengthType == THarnessWireLengthType.eCalculated)
             {
                 WireData.LengthOffset = offset;
             }

@@ -108,7 +108,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 		public RT_Workspace.TComponentKind GetComponentKind()
 		{
 			// Always graphical, whatever the source object holds.
-			return RT_Workspace.TComponentKind.eCompKindGraphical;
+			return RT_Workspace.TComponentKind.eComponentKind_Graphical;
 		}
 
 		public int GetAllPinCount()

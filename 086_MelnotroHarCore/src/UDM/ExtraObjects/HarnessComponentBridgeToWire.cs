@@ -22,7 +22,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 		{
 		}
 
-		public override THarnessObjectType DM_ObjectType() => THarnessObjectType.HarnessObject_Wire;
+		public override THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessWireType;
 
 		public override IReadOnlyList<ParameterAdapterBase> CollectParameterAdapters(DMObjectAdapter ownerObject)
 		{

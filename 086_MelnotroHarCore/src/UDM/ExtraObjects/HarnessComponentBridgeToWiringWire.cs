@@ -44,7 +44,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 			return Array.Empty<ImplementationAdapter>();
 		}
 
-		public THarnessObjectType DM_ObjectType() => THarnessObjectType.HarnessObject_Wire;
+		public THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessWireType;
 
 		/// <summary>
 		/// Fixed image index used for wiring wires in the data model view.

@@ -30,112 +30,112 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                     // The "IsLogicalSignal" flag in the cross-probe string separates a logical
                     // signal from a wire, since both use the eHarness_Signal kind.
                     createdAdapter = CreateAdapterGeneric(logicalSignal,
-                        TWorkspaceObjectId.eHarness_Signal,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessSignal]} {logicalSignal.Name}",
+                        TWorkspaceObjectId.eIdSignal,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLogicalSignal]} {logicalSignal.Name}",
                         $"{logicalSignal.Name}|IsLogicalSignal={bool.TrueString}");
                     break;
                 case HarnessWire wire:
                     createdAdapter = CreateAdapter(wire,
-                        TWorkspaceObjectId.eHarness_Signal,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessWire]} {wire.Name}",
+                        TWorkspaceObjectId.eIdSignal,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessWire]} {wire.Name}",
                         $"{wire.Name}|IsLogicalSignal={bool.FalseString}", 399);
                     break;
                 case HarnessWireNetwork wireNetwork:
                     // Uses the network's entry-point wire for the handle and document, and adds
                     // IsWireNetwork and IncludePins to the cross-probe string.
                     createdAdapter = CreateAdapter(wireNetwork.NetworkEntryPoint,
-                        TWorkspaceObjectId.eHarness_Signal,
+                        TWorkspaceObjectId.eIdSignal,
                         $"Harness Wire Network",
                         $"{wireNetwork.NetworkEntryPoint.Name}|IsLogicalSignal={bool.FalseString}|IsWireNetwork={bool.TrueString}" +
                         $"|IncludePins={wireNetwork.IncludePins}", 399);
                     break;
                 case HarnessCable cable:
                     createdAdapter = CreateAdapterGeneric(cable,
-                        TWorkspaceObjectId.eHarness_Cable,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessCable]} {cable.Designator}",
+                        TWorkspaceObjectId.eIdCable,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessCable]} {cable.Designator}",
                         cable.Designator);
                     break;
                 case HarnessTwist twist:
                     createdAdapter = CreateAdapterGeneric(twist,
-                        TWorkspaceObjectId.eHarness_Twist,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessWireTwist]} {twist.Designator}",
+                        TWorkspaceObjectId.eIdTwist,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessTwist]} {twist.Designator}",
                         twist.Designator);
                     break;
                 // Placed before HarnessShield so that a shield with a connection is matched here
                 // and gets its own descriptor and image index.
                 case HarnessShieldWithConnection shieldWithConnection:
                     createdAdapter = CreateAdapterGeneric(shieldWithConnection,
-                        TWorkspaceObjectId.eHarness_Shield,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessShield]} with connection {shieldWithConnection.Designator}",
+                        TWorkspaceObjectId.eIdShield,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessShield]} with connection {shieldWithConnection.Designator}",
                         shieldWithConnection.Designator, 390);
                     break;
                 case HarnessShield shield:
                     createdAdapter = CreateAdapterGeneric(shield,
-                        TWorkspaceObjectId.eHarness_Shield,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessShield]} {shield.Designator}",
+                        TWorkspaceObjectId.eIdShield,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessShield]} {shield.Designator}",
                         shield.Designator);
                     break;
                 // Placed before HarnessSplice so that an inline splice is reported as a tap.
                 case HarnessInlineSplice inlineSplice:
                     createdAdapter = CreateAdapterGeneric(inlineSplice,
-                        TWorkspaceObjectId.eHarness_InlineSplice,
+                        TWorkspaceObjectId.eIdInlineSplice,
                         $"Harness Tap {inlineSplice.Designator}", inlineSplice.Designator);
                     break;
                 case HarnessSplice splice:
                     createdAdapter = CreateAdapterGeneric(splice,
-                        TWorkspaceObjectId.eHarness_Splice,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessSplice]} {splice.Designator}",
+                        TWorkspaceObjectId.eIdSplice,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessSplice]} {splice.Designator}",
                         splice.Designator);
                     break;
                 case HarnessComponent component:
                     // Calls the component overload so that a multipart component gets an extra
                     // cross-probe flag.
                     createdAdapter = CreateAdapter(component,
-                        TWorkspaceObjectId.eHarness_Component,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessComponent]} {component.Designator}",
+                        TWorkspaceObjectId.eIdFullComponent,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {component.Designator}",
                         component.Designator);
                     break;
                 case HarnessPin pin:
                     createdAdapter = CreateAdapterGeneric(pin,
-                        TWorkspaceObjectId.eHarness_Pin,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessPin]} {pin.Designator}",
+                        TWorkspaceObjectId.eIdPin,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessPin]} {pin.Designator}",
                         pin.Designator);
                     break;
                 // Harness layout drawing
                 case HarnessBundle bundle:
                     createdAdapter = CreateAdapterGeneric(bundle,
-                        TWorkspaceObjectId.eHarness_Signal,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessBundle]} {bundle.Name}",
+                        TWorkspaceObjectId.eIdSignal,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessBundle]} {bundle.Name}",
                         bundle.Name, 392);
                     break;
                 case HarnessConnectionPoint connectionPoint:
                     createdAdapter = CreateAdapterGeneric(connectionPoint,
-                        TWorkspaceObjectId.eHarness_Connection,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessConnectionPoint]} {connectionPoint.Designator}",
+                        TWorkspaceObjectId.eIdConnectionPoint,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLayoutConnectionPoint]} {connectionPoint.Designator}",
                         connectionPoint.Designator);
                     break;
                 case HarnessLayoutCovering layoutCovering:
                     createdAdapter = CreateAdapterGeneric(layoutCovering,
-                        TWorkspaceObjectId.eHarness_Covering,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessCovering]} {layoutCovering.Designator}",
+                        TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessCovering]} {layoutCovering.Designator}",
                         layoutCovering.Designator);
                     break;
                 case HarnessLayoutLabel layoutLabel:
                     createdAdapter = CreateAdapterGeneric(layoutLabel,
-                        TWorkspaceObjectId.eHarness_Label,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessLabel]} {layoutLabel.Designator}",
+                        TWorkspaceObjectId.eIdLayoutLabel,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLayoutLabel]} {layoutLabel.Designator}",
                         layoutLabel.Designator);
                     break;
                 case HarnessLayoutComponent layoutComponent:
                     createdAdapter = CreateAdapterGeneric(layoutComponent,
-                        TWorkspaceObjectId.eHarness_Component,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessComponent]} {layoutComponent.Designator}",
+                        TWorkspaceObjectId.eIdFullComponent,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {layoutComponent.Designator}",
                         layoutComponent.Designator);
                     break;
                 case HarnessNoConnect noConnect:
                     createdAdapter = CreateAdapterGeneric(noConnect,
-                        TWorkspaceObjectId.eHarness_ConnectMarker,
-                        $"{Consts.cStringForObjectId[TObjectId.kTObjectIdHarnessNoConnect]} {noConnect.Designator}",
+                        TWorkspaceObjectId.eIdNoConnect,
+                        $"{Consts.cStringForObjectId[TObjectId.eHarnessNoConnect]} {noConnect.Designator}",
                         noConnect.Designator);
                     break;
                 case HarnessMissingLineObject missingLineObject:
@@ -143,13 +143,13 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                     // adapter with a message asking the user to synchronize.
                     if (!missingLineObject.IsCable)
                     {
-                        createdAdapter = CreateAdapter(missingLineObject, TObjectId.kTObjectIdHarnessWire);
+                        createdAdapter = CreateAdapter(missingLineObject, TObjectId.eHarnessWire);
                     }
                     else
                     {
                         if (missingLineObject.IsCable)
                         {
-                            createdAdapter = CreateAdapter(missingLineObject, TObjectId.kTObjectIdHarnessCable);
+                            createdAdapter = CreateAdapter(missingLineObject, TObjectId.eHarnessCable);
                         }
                     }
                     break;

@@ -68,7 +68,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.HarnessSource
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eComponentDefinition;
+            return TWorkspaceObjectId.eIdSDComponentDefinition;
         }
 
         public void DM_SetHarnessNames(string argHarnessNames)

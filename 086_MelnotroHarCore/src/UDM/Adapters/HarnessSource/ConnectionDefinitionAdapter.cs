@@ -39,7 +39,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.HarnessSource
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSysDesign_ConnectionDefinition;
+            return TWorkspaceObjectId.eIdSDConnectionDefinition;
         }
 
         public override string DM_ShortDescriptorString()

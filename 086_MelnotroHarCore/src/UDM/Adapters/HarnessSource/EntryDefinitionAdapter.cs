@@ -31,7 +31,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.HarnessSource
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSysDesign_EntryDefinition;
+            return TWorkspaceObjectId.eIdSDEntryDefinition;
         }
 
         public override string DM_Designator()

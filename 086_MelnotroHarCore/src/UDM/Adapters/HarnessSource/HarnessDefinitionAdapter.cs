@@ -25,7 +25,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.HarnessSource
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSysDesign_HarnessDefinition;
+            return TWorkspaceObjectId.eIdSDHarnessDefinition;
         }
 
         public int DM_GetSdId()

@@ -33,11 +33,11 @@ namespace Melnotro.Har.Base.DesignUtils
       // loaded as a wiring diagram.
       if (FileFormatUtils.IsHarnessWiringDiagramDocument(harnessDocumentFilePath))
       {
-        schHarnessDocument = new SchDataHarnessWiringDiagram(null, TObjectId.SCH_OBJECT_ID_SCH_DATA_HARNESS_WIRING_DIAGRAM);
+        schHarnessDocument = new SchDataHarnessWiringDiagram(null, TObjectId.eHarnessWiringDiagram);
       }
       else if (FileFormatUtils.IsHarnessLayoutDrawingDocument(harnessDocumentFilePath))
       {
-        schHarnessDocument = new SchDataHarnessLayoutDrawing(null, TObjectId.SCH_OBJECT_ID_SCH_DATA_HARNESS_LAYOUT_DRAWING);
+        schHarnessDocument = new SchDataHarnessLayoutDrawing(null, TObjectId.eHarnessLayoutDrawing);
       }
       else
       {
