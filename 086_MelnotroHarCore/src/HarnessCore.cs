@@ -18,6 +18,7 @@ using Melnotro.Sch.Interfaces.Core.Harness;
 using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using NLog;
+using NotificationCode = DXP.NotificationCode;
 
 namespace Melnotro.Har.Core
 {
