@@ -30,4 +30,10 @@ public abstract partial class PartAdapterBase
     public void DM_SetFootprintRevisionGUID(string argValue) { }
     public string DM_SourceHierarchicalPath() => string.Empty;
     public string DM_SubProject() => string.Empty;
+
+    // A harness part is one instance of its component; its unique id is its design object's (the
+    // compiler's unique id repair does not change it).
+    public Melnotro.Sch.Interfaces.Compilation.DDM.IDDMComponent OwnerComponent() => this as Melnotro.Sch.Interfaces.Compilation.DDM.IDDMComponent;
+    public void SetUniqueIdName(string value) { }
+    public void SetUniqueIdPath(string value) { }
 }
