@@ -12,7 +12,7 @@ namespace Melnotro.Har.Core.UDM.Adapters;
 /// <summary>
 /// A multi-part component adapter; it requires at least one sub-part and exposes them by index.
 /// </summary>
-public class ComponentAdapter : PartAdapter, IDDMComponent
+public class ComponentAdapter : PartAdapter, IDDMComponent, IComponent
 {
     public IReadOnlyList<PartAdapter> SubParts { get; }
 

@@ -27,7 +27,7 @@ namespace Melnotro.Har.Core.UDM.Adapters;
 /// Presents one flattened harness component to the design data model; nearly every value is read
 /// live from the bridge, so the adapter holds no copies that could go stale.
 /// </summary>
-public class FlattenedComponentAdapter : PartAdapterBase, IDDMComponent
+public class FlattenedComponentAdapter : PartAdapterBase, IDDMComponent, IComponent
 {
     protected IHarnessComponentBridge ComponentBridge { get; }
     public IReadOnlyList<PinAdapter> PinAdapters { get; }

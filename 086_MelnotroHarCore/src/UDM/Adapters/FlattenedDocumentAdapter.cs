@@ -244,8 +244,8 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         // A wire with no name sorts as the empty string.
         wires.Sort((a, b) =>
         {
-            var wireNameA = a.TryGetValue(HarnessManufacturingDataWireParameters.WireName, out var wireNameValueA) ? wireNameValueA : string.Empty;
-            var wireNameB = b.TryGetValue(HarnessManufacturingDataWireParameters.WireName, out var wireNameValueB) ? wireNameValueB : string.Empty;
+            var wireNameA = a.TryGetValue(HarnessManufacturingDataWireParameters.Designator, out var wireNameValueA) ? wireNameValueA : string.Empty;
+            var wireNameB = b.TryGetValue(HarnessManufacturingDataWireParameters.Designator, out var wireNameValueB) ? wireNameValueB : string.Empty;
             
             return AlphaNumericComparatorFast.Instance.Compare(wireNameA, wireNameB);
         });
@@ -289,21 +289,21 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
             return null;
         }
 
-        wireData[HarnessManufacturingDataWireParameters.LayoutFile] = componentAdapter.ComponentDocumentName;
-        wireData[HarnessManufacturingDataWireParameters.WireName] = wire.Name;
+        wireData[HarnessManufacturingDataWireParameters.Layout_Document] = componentAdapter.ComponentDocumentName;
+        wireData[HarnessManufacturingDataWireParameters.Designator] = wire.Name;
         // An explicit cable wire colour takes precedence over the adapter's "Color" parameter.
-        wireData[HarnessManufacturingDataWireParameters.ColorName] = wireColor ?? componentAdapter.DM_GetStringParameterValue("Color");
-        wireData[HarnessManufacturingDataWireParameters.WireComment] = wire.Comment;
+        wireData[HarnessManufacturingDataWireParameters.Color_Name] = wireColor ?? componentAdapter.DM_GetStringParameterValue("Color");
+        wireData[HarnessManufacturingDataWireParameters.Name] = wire.Comment;
         // A missing Gauge or Thickness parameter gives an empty string rather than null.
         wireData[HarnessManufacturingDataWireParameters.Gauge] = wire.GetParameterByName("Gauge")?.GetText() ?? string.Empty;
         wireData[HarnessManufacturingDataWireParameters.Thickness] = wire.GetParameterByName("Thickness")?.GetText() ?? string.Empty;
-        wireData[HarnessManufacturingDataWireParameters.WireLength] = componentAdapter.DM_GetStringParameterValue("Length");
+        wireData[HarnessManufacturingDataWireParameters.Length] = componentAdapter.DM_GetStringParameterValue("Length");
         // Only the first connected twist and the first connected cable are reported. Any others
         // are ignored.
         var twistId = wire.ConnectedTwistsUniqueIds.FirstOrDefault();
         var cableId = wire.ConnectedCablesUniqueIds.FirstOrDefault();
         wireData[HarnessManufacturingDataWireParameters.Twist] = twistId != null && idToDesignator.TryGetValue(twistId, out var twistDesignator) ? twistDesignator : string.Empty;
-        wireData[HarnessManufacturingDataWireParameters.Bundle] = cableId != null && idToDesignator.TryGetValue(cableId, out var cableDesignator) ? cableDesignator : string.Empty;
+        wireData[HarnessManufacturingDataWireParameters.Cable] = cableId != null && idToDesignator.TryGetValue(cableId, out var cableDesignator) ? cableDesignator : string.Empty;
         
         // End vertex 1 fills the From columns and end vertex 2 fills the To columns.
         ProcessWireFromCavity(wireData, wire, pins, componentAdapters, splices, idToDesignator);
@@ -321,8 +321,8 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
     {
         // If the end is not a pin, pin stays null and no cavity columns are written for this end.
         var (component, pinName) = GetPinName(wire.EndVertex1ConnectedObjectUniqueId, pins, splices, idToDesignator, out var pin);
-        wireData[HarnessManufacturingDataWireParameters.ComponentFrom] = component;
-        wireData[HarnessManufacturingDataWireParameters.PinFrom] = pinName;
+        wireData[HarnessManufacturingDataWireParameters.From_Component] = component;
+        wireData[HarnessManufacturingDataWireParameters.From_Cavity] = pinName;
 
         if (pin is ISchDataHarnessCavitiesOwner cavitiesOwner)
         {
@@ -342,23 +342,23 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
 
                 switch (cavitiesType)
                 {
-                    case THarnessCavityPartType.THCPType_Seal:
-                        wireData[HarnessManufacturingDataWireParameters.SealFrom] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctSeal:
+                        wireData[HarnessManufacturingDataWireParameters.From_Seal] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_Lock:
-                        wireData[HarnessManufacturingDataWireParameters.LockFrom] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctPlug:
+                        wireData[HarnessManufacturingDataWireParameters.From_Plug] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_HalfLock:
-                        wireData[HarnessManufacturingDataWireParameters.HalfLockFrom] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctOther:
+                        wireData[HarnessManufacturingDataWireParameters.From_Other] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_Terminal:
-                        wireData[HarnessManufacturingDataWireParameters.TerminalFrom] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctCrimp:
+                        wireData[HarnessManufacturingDataWireParameters.From_Crimp] = connectedComponent.GetComment().GetText();
                         // Strip and pull-off lengths are written only when the terminal part has
                         // its own component adapter.
                         if (componentAdapters.TryGetValue(connectedComponent.GetUniqueId(), out var cavityAdapter))
                         {
-                            wireData[HarnessManufacturingDataWireParameters.StripLengthFrom] = cavityAdapter.DM_GetStringParameterValue("StripLength");
-                            wireData[HarnessManufacturingDataWireParameters.PullOffLengthFrom] = cavityAdapter.DM_GetStringParameterValue("PullOffLength");
+                            wireData[HarnessManufacturingDataWireParameters.From_Strip_Length] = cavityAdapter.DM_GetStringParameterValue("StripLength");
+                            wireData[HarnessManufacturingDataWireParameters.From_Pull_Length] = cavityAdapter.DM_GetStringParameterValue("PullOffLength");
                         }
                         break;
                 }
@@ -376,8 +376,8 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         // This mirrors ProcessWireFromCavity for the second end vertex and the To columns.
         var (component, pinName) = GetPinName(wire.EndVertex2ConnectedObjectUniqueId, pins, splices, idToDesignator, out var pin);
 
-        wireData[HarnessManufacturingDataWireParameters.ComponentTo] = component;
-        wireData[HarnessManufacturingDataWireParameters.PinTo] = pinName;
+        wireData[HarnessManufacturingDataWireParameters.To_Component] = component;
+        wireData[HarnessManufacturingDataWireParameters.To_Cavity] = pinName;
 
         if (pin is ISchDataHarnessCavitiesOwner cavitiesOwner)
         {
@@ -393,21 +393,21 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
 
                 switch (cavitiesType)
                 {
-                    case THarnessCavityPartType.THCPType_Seal:
-                        wireData[HarnessManufacturingDataWireParameters.SealTo] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctSeal:
+                        wireData[HarnessManufacturingDataWireParameters.To_Seal] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_Lock:
-                        wireData[HarnessManufacturingDataWireParameters.LockTo] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctPlug:
+                        wireData[HarnessManufacturingDataWireParameters.To_Plug] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_HalfLock:
-                        wireData[HarnessManufacturingDataWireParameters.HalfLockTo] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctOther:
+                        wireData[HarnessManufacturingDataWireParameters.To_Other] = connectedComponent.GetComment().GetText();
                         break;
-                    case THarnessCavityPartType.THCPType_Terminal:
-                        wireData[HarnessManufacturingDataWireParameters.TerminalTo] = connectedComponent.GetComment().GetText();
+                    case THarnessCavityPartType.hctCrimp:
+                        wireData[HarnessManufacturingDataWireParameters.To_Crimp] = connectedComponent.GetComment().GetText();
                         if (componentAdapters.TryGetValue(connectedComponent.GetUniqueId(), out var cavityAdapter))
                         {
-                            wireData[HarnessManufacturingDataWireParameters.StripLengthTo] = cavityAdapter.DM_GetStringParameterValue("StripLength");
-                            wireData[HarnessManufacturingDataWireParameters.PullOffLengthTo] = cavityAdapter.DM_GetStringParameterValue("PullOffLength");
+                            wireData[HarnessManufacturingDataWireParameters.To_Strip_Length] = cavityAdapter.DM_GetStringParameterValue("StripLength");
+                            wireData[HarnessManufacturingDataWireParameters.To_Pull_Length] = cavityAdapter.DM_GetStringParameterValue("PullOffLength");
                         }
                         break;
                 }
@@ -477,10 +477,10 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         return new Dictionary<HarnessManufacturingDataLabelParameters, string>
         {
             [HarnessManufacturingDataLabelParameters.Designator] = label.GetDesignator().GetText(),
-            [HarnessManufacturingDataLabelParameters.Comment] = label.GetComment().GetText(),
+            [HarnessManufacturingDataLabelParameters.Name] = label.GetComment().GetText(),
             [HarnessManufacturingDataLabelParameters.Description] = label.GetParameterByName("Description")?.GetText() ?? string.Empty,
             [HarnessManufacturingDataLabelParameters.Text] = label.GetText(),
-            [HarnessManufacturingDataLabelParameters.LayoutFile] = labelAdapter.ComponentDocumentName,
+            [HarnessManufacturingDataLabelParameters.Layout_Document] = labelAdapter.ComponentDocumentName,
         };
     }
     
@@ -504,10 +504,10 @@ public class FlattenedDocumentAdapter: DocumentAdapterBase, IHarnessManufacturin
         return new Dictionary<HarnessManufacturingDataCoveringParameters, string>
         {
             [HarnessManufacturingDataCoveringParameters.Designator] = covering.GetDesignator().GetText(),
-            [HarnessManufacturingDataCoveringParameters.Comment] = covering.GetComment().GetText(),
+            [HarnessManufacturingDataCoveringParameters.Name] = covering.GetComment().GetText(),
             [HarnessManufacturingDataCoveringParameters.Description] = covering.GetParameterByName("Description")?.GetText() ?? string.Empty,
-            [HarnessManufacturingDataCoveringParameters.CoveringLength] = coveringAdapter.DM_GetStringParameterValue("Length"),
-            [HarnessManufacturingDataCoveringParameters.LayoutFile] = coveringAdapter.ComponentDocumentName,
+            [HarnessManufacturingDataCoveringParameters.Length] = coveringAdapter.DM_GetStringParameterValue("Length"),
+            [HarnessManufacturingDataCoveringParameters.Layout_Document] = coveringAdapter.ComponentDocumentName,
         };
     }
     

@@ -15,7 +15,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
     /// once; an item may be registered with several of each, but only the first one added is
     /// reported as its owner.
     /// </summary>
-    public abstract class NetItemAdapter : DMObjectAdapter, IDDMNetItem
+    public abstract partial class NetItemAdapter : DMObjectAdapter, IDDMNetItem, INetItem
     {
         protected DMObjectAdapter OwnerObject { get; }
         private List<SignalAdapterBase> SignalAdapters { get; }

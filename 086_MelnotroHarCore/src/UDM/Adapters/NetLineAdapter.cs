@@ -21,7 +21,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
     /// Presents a harness line as a net. ItemAdapters is left unset here, so a derived class must
     /// assign it before items are counted, indexed or numbered.
     /// </summary>
-    public abstract class NetLineAdapter : DMObjectAdapter, IDDMNet
+    public abstract partial class NetLineAdapter : DMObjectAdapter, IDDMNet, INet
     {
         private PartAnnotationOptions partAnnotationOptions;
         private FlattenedComponentAdapter partAdapter;

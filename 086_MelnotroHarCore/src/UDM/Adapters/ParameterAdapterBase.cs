@@ -13,7 +13,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
     /// <summary>
     /// Base class for parameter adapters.
     /// </summary>
-    public abstract class ParameterAdapterBase : DMObjectAdapter, IDDMParameter
+    public abstract class ParameterAdapterBase : DMObjectAdapter, IDDMParameter, IParameter
     {
         /// <summary>
         /// The parameter has no document of its own; the owner document is taken from the owning

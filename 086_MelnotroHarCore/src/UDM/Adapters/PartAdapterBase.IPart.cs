@@ -36,4 +36,15 @@ public abstract partial class PartAdapterBase
     public Melnotro.Sch.Interfaces.Compilation.DDM.IDDMComponent OwnerComponent() => this as Melnotro.Sch.Interfaces.Compilation.DDM.IDDMComponent;
     public void SetUniqueIdName(string value) { }
     public void SetUniqueIdPath(string value) { }
+
+    // The host component's members (the wiring and flattened component adapters are components): a
+    // harness component is its own single physical component, its ids are the part's.
+    public string DM_NexusDeviceId() => string.Empty;
+    public int DM_PhysicalComponentCount() => 1;
+    public IComponent DM_PhysicalComponents(int argIndex) => this as IComponent;
+    public string DM_UniqueIdFromFlatComponent() => DM_UniqueId();
+    public string DM_UniqueIdName_IComponent() => DM_UniqueIdName();
+    public string DM_UniqueIdPath_IComponent() => DM_UniqueIdPath();
+    public string DM_UniqueId_IComponent() => DM_UniqueId();
+    public void DM_IncrementallyUpdatePhysicalDesignators(bool argNewHasDesignatorRecord, bool argNewDesignatorLocked, string argNewPhysicalDesignator) { }
 }

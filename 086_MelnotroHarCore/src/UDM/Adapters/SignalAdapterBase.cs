@@ -17,7 +17,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
     /// Presents a signal as a net containing only pins. Every other net item category is always
     /// reported empty.
     /// </summary>
-    public class SignalAdapterBase : DMObjectAdapter, IDDMNet
+    public partial class SignalAdapterBase : DMObjectAdapter, IDDMNet, global::RT_Workspace.INet
     {
         private IReadOnlyList<NetItemAdapter> PinAdapters { get; }
         protected global::RT_Workspace.IDocument OwnerDocument { get; }
