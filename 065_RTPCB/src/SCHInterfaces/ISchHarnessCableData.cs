@@ -7,7 +7,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessCableData : ISchHarnessBundleSubLineData
+    public interface ISchHarnessCableData : ISchHarnessBundleSubLineData, IBasicContainer
     {
         void SetState_Designator(string designator);
         string GetState_Designator();

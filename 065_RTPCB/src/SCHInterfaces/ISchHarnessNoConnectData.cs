@@ -7,7 +7,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessNoConnectData : ISchConnectivityStorage
+    public interface ISchHarnessNoConnectData : ISchConnectivityStorage, IBasicContainer
     {
         void SetState_Designator(string designator);
         string GetState_Designator();

@@ -8,7 +8,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessShieldData : ISchConnectivityStorage
+    public interface ISchHarnessShieldData : ISchConnectivityStorage, IBasicContainer
     {
         string GetState_Designator();
         void SetState_Designator(string designator);

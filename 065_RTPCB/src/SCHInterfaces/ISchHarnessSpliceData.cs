@@ -8,7 +8,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessSpliceData : ISchConnectivityStorage
+    public interface ISchHarnessSpliceData : ISchConnectivityStorage, IBasicContainer
     {
         string GetState_Designator();
         void SetState_Designator(string designator);

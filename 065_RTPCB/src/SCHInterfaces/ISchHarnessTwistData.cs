@@ -7,7 +7,7 @@ namespace SCHInterfaces
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ISchHarnessTwistData : ISchConnectivityStorage
+    public interface ISchHarnessTwistData : ISchConnectivityStorage, IBasicContainer
     {
         string GetState_Designator();
         void SetState_Designator(string designator);

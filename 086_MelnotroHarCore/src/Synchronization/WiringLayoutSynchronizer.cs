@@ -358,7 +358,7 @@ internal class WiringLayoutSynchronizer : IIdSynchronizer
         {
             dxpMessagesManager.Value.ClearMessages();
             string sourceDocumentName = PathHelper.GetFileName(DestinationLayoutDrawing.FilePath);
-            int infoImageIndex = Consts.cImageIndex_ErrorLevels[TErrorLevel.el_Normal];
+            int infoImageIndex = RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eErrorLevelNoReport];
 
             foreach (var message in messages)
             {

@@ -43,6 +43,15 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// The project path as the compilers keep it: a document in no project (no path) belongs to the
+        /// free documents project.
+        /// </summary>
+        public static string ManageProjectPath(this string projectPath)
+        {
+            return string.IsNullOrEmpty(projectPath) ? "Free Documents" : projectPath;
+        }
+
+        /// <summary>
         /// Whether the project path names the free documents project (the compiler's "Free Documents").
         /// </summary>
         public static bool IsFreeDocumentsProject(this string projectPath)

@@ -16,6 +16,14 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// True for a value left empty or unset ("*").
+        /// </summary>
+        public static bool IsEmptyOrAsterisk(this string value)
+        {
+            return string.IsNullOrEmpty(value) || value.IsAsterisk();
+        }
+
+        /// <summary>
         /// True for a value of at least two characters that starts and ends with an apostrophe.
         /// </summary>
         public static bool IsInApostrophes(this string value)

@@ -38,6 +38,8 @@ namespace Melnotro.Sch.Interfaces.Objects
         void SetOwnerContainerForFieldObjects();
         IEnumerable<ISchDataObject> GetFieldObjects();
         ISchDataParameter GetParameterByName(string name);
+        // The document (or library) that holds the object; every data object has one (086's synchronizer reads it on containers).
+        Rt_Schematic.ISch_BasicContainer GetOwnerDocumentOwner();
         IEnumerable<ISchDataParameter> GetParametersByName(string name);
         bool HasWiringDiagramOrigin();
         IReadOnlyList<ISchDataObject> GetSchDataObjects();

@@ -28,6 +28,5 @@ namespace Melnotro.Sch.Interfaces.Objects
         void MarkFontEntryInFontTable();
         void MoveByXY(int x, int y);
         void MoveToXY(int x, int y);
-        Rt_Schematic.ISch_BasicContainer GetOwnerDocumentOwner();
     }
 }

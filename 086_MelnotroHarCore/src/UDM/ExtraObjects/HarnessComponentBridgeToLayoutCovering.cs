@@ -129,7 +129,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 
 		public string GetComponentDescription()
 		{
-			return Har.LayoutDrawing.Resources.Covering;
+			return Resources.Covering;
 		}
 
 		public RT_Workspace.TComponentKind GetComponentKind()

@@ -119,7 +119,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 
 		public string GetComponentDescription()
 		{
-			return Har.LayoutDrawing.Resources.Shield;
+			return Resources.Shield;
 		}
 
 		public RT_Workspace.TComponentKind GetComponentKind()
@@ -165,7 +165,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 			}
 			// When every comment is null or empty, a generic shields label is returned instead.
 			if (string.IsNullOrEmpty(sortedComment))
-				return Har.LayoutDrawing.Resources.Shields;
+				return Resources.Shields;
 
 			return sortedComment;
 		}

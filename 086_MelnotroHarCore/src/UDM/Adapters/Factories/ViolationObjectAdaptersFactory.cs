@@ -31,13 +31,13 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                     // signal from a wire, since both use the eHarness_Signal kind.
                     createdAdapter = CreateAdapterGeneric(logicalSignal,
                         TWorkspaceObjectId.eIdSignal,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLogicalSignal]} {logicalSignal.Name}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessLogicalSignal]} {logicalSignal.Name}",
                         $"{logicalSignal.Name}|IsLogicalSignal={bool.TrueString}");
                     break;
                 case HarnessWire wire:
                     createdAdapter = CreateAdapter(wire,
                         TWorkspaceObjectId.eIdSignal,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessWire]} {wire.Name}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessWire]} {wire.Name}",
                         $"{wire.Name}|IsLogicalSignal={bool.FalseString}", 399);
                     break;
                 case HarnessWireNetwork wireNetwork:
@@ -52,13 +52,13 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                 case HarnessCable cable:
                     createdAdapter = CreateAdapterGeneric(cable,
                         TWorkspaceObjectId.eIdCable,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessCable]} {cable.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessCable]} {cable.Designator}",
                         cable.Designator);
                     break;
                 case HarnessTwist twist:
                     createdAdapter = CreateAdapterGeneric(twist,
                         TWorkspaceObjectId.eIdTwist,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessTwist]} {twist.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessTwist]} {twist.Designator}",
                         twist.Designator);
                     break;
                 // Placed before HarnessShield so that a shield with a connection is matched here
@@ -66,13 +66,13 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                 case HarnessShieldWithConnection shieldWithConnection:
                     createdAdapter = CreateAdapterGeneric(shieldWithConnection,
                         TWorkspaceObjectId.eIdShield,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessShield]} with connection {shieldWithConnection.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessShield]} with connection {shieldWithConnection.Designator}",
                         shieldWithConnection.Designator, 390);
                     break;
                 case HarnessShield shield:
                     createdAdapter = CreateAdapterGeneric(shield,
                         TWorkspaceObjectId.eIdShield,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessShield]} {shield.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessShield]} {shield.Designator}",
                         shield.Designator);
                     break;
                 // Placed before HarnessSplice so that an inline splice is reported as a tap.
@@ -84,7 +84,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                 case HarnessSplice splice:
                     createdAdapter = CreateAdapterGeneric(splice,
                         TWorkspaceObjectId.eIdSplice,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessSplice]} {splice.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessSplice]} {splice.Designator}",
                         splice.Designator);
                     break;
                 case HarnessComponent component:
@@ -92,50 +92,50 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
                     // cross-probe flag.
                     createdAdapter = CreateAdapter(component,
                         TWorkspaceObjectId.eIdFullComponent,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {component.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {component.Designator}",
                         component.Designator);
                     break;
                 case HarnessPin pin:
                     createdAdapter = CreateAdapterGeneric(pin,
                         TWorkspaceObjectId.eIdPin,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessPin]} {pin.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessPin]} {pin.Designator}",
                         pin.Designator);
                     break;
                 // Harness layout drawing
                 case HarnessBundle bundle:
                     createdAdapter = CreateAdapterGeneric(bundle,
                         TWorkspaceObjectId.eIdSignal,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessBundle]} {bundle.Name}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessBundle]} {bundle.Name}",
                         bundle.Name, 392);
                     break;
                 case HarnessConnectionPoint connectionPoint:
                     createdAdapter = CreateAdapterGeneric(connectionPoint,
                         TWorkspaceObjectId.eIdConnectionPoint,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLayoutConnectionPoint]} {connectionPoint.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessLayoutConnectionPoint]} {connectionPoint.Designator}",
                         connectionPoint.Designator);
                     break;
                 case HarnessLayoutCovering layoutCovering:
                     createdAdapter = CreateAdapterGeneric(layoutCovering,
                         TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessCovering]} {layoutCovering.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessCovering]} {layoutCovering.Designator}",
                         layoutCovering.Designator);
                     break;
                 case HarnessLayoutLabel layoutLabel:
                     createdAdapter = CreateAdapterGeneric(layoutLabel,
                         TWorkspaceObjectId.eIdLayoutLabel,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessLayoutLabel]} {layoutLabel.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessLayoutLabel]} {layoutLabel.Designator}",
                         layoutLabel.Designator);
                     break;
                 case HarnessLayoutComponent layoutComponent:
                     createdAdapter = CreateAdapterGeneric(layoutComponent,
                         TWorkspaceObjectId.eIdFullComponent,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {layoutComponent.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessComponent]} {layoutComponent.Designator}",
                         layoutComponent.Designator);
                     break;
                 case HarnessNoConnect noConnect:
                     createdAdapter = CreateAdapterGeneric(noConnect,
                         TWorkspaceObjectId.eIdNoConnect,
-                        $"{Consts.cStringForObjectId[TObjectId.eHarnessNoConnect]} {noConnect.Designator}",
+                        $"{Rt_Schematic.Consts.cStringForObjectId[TObjectId.eHarnessNoConnect]} {noConnect.Designator}",
                         noConnect.Designator);
                     break;
                 case HarnessMissingLineObject missingLineObject:
@@ -201,7 +201,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Factories
         
         private static ViolationObjectAdapter CreateAdapter(HarnessMissingLineObject missingLine, TObjectId missingObjectType)
         {
-            string longDescriptorString = Consts.cStringForObjectId[missingObjectType] + " "+ missingLine.Designator + " - MISSING. Please save the work in "
+            string longDescriptorString = Rt_Schematic.Consts.cStringForObjectId[missingObjectType] + " "+ missingLine.Designator + " - MISSING. Please save the work in "
                           + "progress and synchronize changes between the Wiring Diagram and the Layout Drawing before revalidating the Project.";
             // There is no canvas object to point at, so the fake-device kind is used with a null
             // handle and the cross-probe string is left out.
