@@ -364,6 +364,11 @@ public enum TWorkspaceObjectId : int
         // the texts of each kind), after the last id.
         eWOB_ComponentCrossRefSheetName = eViewConfiguration + 1,
         eWOB_NetCrossSheetName,
+        // Part 086's kinds with no declared kind of the same meaning: flexible PCB and generic
+        // projects, and the kind of a violation object that stands for no real object.
+        cFlexiblePcbProject,
+        cGenericProject,
+        eFakeDevice,
         // Part 085's name for the free documents project (documents of no real project).
         eWOT_ImplicitProject = eIdProjectFreeDocuments,
 	};
@@ -377,5 +382,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWOB_NetCrossSheetName;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eFakeDevice;
 }

@@ -40,9 +40,9 @@ public class FlattenedComponentAdapter : PartAdapterBase, IDDMComponent, ICompon
     /// The base receives the bridge's own id alongside the adapter id, so both identities stay
     /// linked; the pin list is stored as given and never copied.
     /// </summary>
-    public FlattenedComponentAdapter(Guid id, IHarnessComponentBridge componentBridge, IReadOnlyList<PinAdapter> pinAdapters, IDocument ownerDocument) : base(id, componentBridge.Id, ownerDocument)
+    public FlattenedComponentAdapter(Guid id, IHarnessComponentBridge bridge, IReadOnlyList<PinAdapter> pinAdapters, IDocument flattenedDocumentAdapter) : base(id, bridge.Id, flattenedDocumentAdapter)
     {
-        ComponentBridge = componentBridge;
+        ComponentBridge = bridge;
         PinAdapters = pinAdapters;
     }
   

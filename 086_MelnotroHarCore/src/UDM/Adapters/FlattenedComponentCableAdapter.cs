@@ -14,7 +14,7 @@ public class FlattenedComponentCableAdapter : FlattenedComponentAdapter
 {
     private HarnessComponentBridgeToCable? CableBridge => ComponentBridge as HarnessComponentBridgeToCable;
 
-    public FlattenedComponentCableAdapter(Guid id, IHarnessComponentBridge componentBridge, IReadOnlyList<PinAdapter> pinAdapters, IDocument ownerDocument) : base(id, componentBridge, pinAdapters, ownerDocument)
+    public FlattenedComponentCableAdapter(Guid id, IHarnessComponentBridge bridge, IReadOnlyList<PinAdapter> pinAdapters, IDocument flattenedDocumentAdapter) : base(id, bridge, pinAdapters, flattenedDocumentAdapter)
     {
     }
 
