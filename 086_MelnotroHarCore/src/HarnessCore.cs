@@ -35,9 +35,9 @@ namespace Melnotro.Har.Core
         /// </summary>
         private static readonly string FreeDocumentsProjectPrefix = "Free Documents###";
 
-        private readonly TemplatesHolder templatesWiringDiagram = new TemplatesHolder(RT_Workspace.TTemplateKind.DM_HarnessDrawingTemplate);
-        private readonly TemplatesHolder templatesLayoutDrawing = new TemplatesHolder(RT_Workspace.TTemplateKind.DM_3DPCBHarnessDrawingTemplate);
-        private readonly TemplatesHolder templatesLibrary = new TemplatesHolder(RT_Workspace.TTemplateKind.DM_SchematicLibraryTemplate);
+        private readonly TemplatesHolder templatesWiringDiagram = new TemplatesHolder(RT_Workspace.TTemplateKind.tkHarnessWiring);
+        private readonly TemplatesHolder templatesLayoutDrawing = new TemplatesHolder(RT_Workspace.TTemplateKind.tkHarnessLayout);
+        private readonly TemplatesHolder templatesLibrary = new TemplatesHolder(RT_Workspace.TTemplateKind.tkSymbol);
 
         private ECOMessagesManager ECOMessagesManager { get; } = new ECOMessagesManager();
         public bool IsApplicationStarted { get; private set; }

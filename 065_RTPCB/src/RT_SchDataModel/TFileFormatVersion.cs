@@ -41,6 +41,9 @@ namespace RT_SchDataModel
         FFV_2_9 = 33,
         eFormatVersionJSON = 34,
         eFileFormatVersion_2020 = 35,
+        // Part 086's format of a wiring object replicated into a layout drawing (the older format's
+        // objects), after the last id.
+        eFileFormatVersion_AD16_Compatible = 36,
         // Part 085's name of the newest harness file format (the harness files are read and
         // written in V4 or V5).
         ffv6 = FFV_V5

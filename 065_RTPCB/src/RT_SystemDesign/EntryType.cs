@@ -6,6 +6,8 @@ namespace Rt_SystemDesign
     public enum EntryType
     {
         Male,
-        Female
+        Female,
+        // Part 086's entry of a harness definition whose entry is not known, after the last.
+        Undefined
     }
 }

@@ -114,5 +114,10 @@ namespace Rt_SystemDesign
         TERMINATION_PIN,
         Termination,
         eUnterminated,
+        // Part 086's terminations of harness definitions (not known, not known but terminated, a
+        // terminal), after the last.
+        Unspecified,
+        UnspecifiedTerminated,
+        Terminal,
     }
 }

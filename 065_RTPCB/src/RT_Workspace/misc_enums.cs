@@ -58,13 +58,15 @@ namespace RT_Workspace
     public enum TCompilationStage : int
     {
         eCompilationStage_Compiling = 0,
-        eCompilationStage_Flattening = 1
+        eCompilationStage_Flattening = 1,
+        // Part 086's stage of a violation found when the project is released, after the last.
+        eCompilationStage_Release = 2
     }
 
     public static class TCompilationStageConsts
     {
         public const TCompilationStage First = TCompilationStage.eCompilationStage_Compiling;
-        public const TCompilationStage Last = TCompilationStage.eCompilationStage_Flattening;
+        public const TCompilationStage Last = TCompilationStage.eCompilationStage_Release;
     }
 
     /// <summary>

@@ -17,7 +17,9 @@ public enum THarnessSpliceStyle : int
     eRectangular = 5,
     eTap = 6,
     // A plain splice (not a tap), as 148's connection point assignment tells them apart.
-    HSS_Plain = 7
+    HSS_Plain = 7,
+    // Part 086's detailed splice (drawn as a component, not compiled as a splice), after the last.
+    hssDetailed = 8
 
 }
 
@@ -25,6 +27,6 @@ public static class THarnessSpliceStyleConsts
 {
     public const THarnessSpliceStyle First = THarnessSpliceStyle.eCircle;
 
-    public const THarnessSpliceStyle Last = THarnessSpliceStyle.HSS_Plain;
+    public const THarnessSpliceStyle Last = THarnessSpliceStyle.hssDetailed;
 
 }

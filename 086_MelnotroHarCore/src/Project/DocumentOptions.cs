@@ -47,11 +47,11 @@ namespace Melnotro.Har.Core.Project
             switch (value)
             {
                 case "All":
-                    return TDocAnnotationScope.DAS_All;
+                    return TDocAnnotationScope.eDocAnnotationScope_All;
                 case "Ignore Selected Parts":
-                    return TDocAnnotationScope.DAS_IgnoreSelections;
+                    return TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected;
                 case "Only Selected Parts":
-                    return TDocAnnotationScope.DAS_OnlySelections;
+                    return TDocAnnotationScope.eDocAnnotationScope_OnlySelected;
                 default:
                     throw new InvalidCastException($"Cannot cast string \"{value}\" to {nameof(TDocAnnotationScope)}");
             }

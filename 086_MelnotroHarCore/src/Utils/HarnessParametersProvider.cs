@@ -159,7 +159,7 @@ public class HarnessParametersProvider : IParametersProvider
       var container = ownerContainers.Pop();
 
       foreach (var parameter in SchDataModel.Iterator.SchIterator.GetObjects<SCHInterfaces.ISchParameter>(
-        container, TLookupDepth.Children, TObjectId.eParameter))
+        container, TLookupDepth.eLookInsideChildren, TObjectId.eParameter))
       {
         CollectParameter(
           parametersConsumer, parameter.GetState_Name(), parameter.GetState_Text(), 5);

@@ -23,7 +23,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             ItemAdapters = Array.Empty<IReadOnlyList<NetItemAdapter>>();
         }
 
-        public override int DM_ImageIndex() => (int)RT_Workspace.TDM_ImageIndex.eDMImageIndexLibrary_HarnessBundle;
+        public override int DM_ImageIndex() => Images.Consts.cImageIndexHarnessBundle;
 
         public override string DM_ShortDescriptorString() => DM_FullNetName();
 

@@ -79,7 +79,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         public override int DM_ImageIndex()
         {
-            return (int)RT_Workspace_ImageIndex.RT_Workspace_eBlueNet;
+            return Images.Consts.cImageIndexNet;
         }
 
         public override string DM_ShortDescriptorString()

@@ -139,7 +139,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
             Logger.Trace("(V{0}) ProjectAdapter.MainCompile ({1} - CompileMode:{2}, SpecificDocument:{3}, ForceCompile:{4}, ShowMessagePanel:{5})", Project.Version, Project.ProjectFilePath, compileMode, specificDocument, forceCompile, showMessagePanel);
             // A specific compile of a single document is delegated to that document's adapter and
             // skips project validation. Anything else falls through to a full project compile.
-            if (compileMode == global::RT_Workspace.TCompileMode.eSpecific && specificDocument != null)
+            if (compileMode == global::RT_Workspace.TCompileMode.eCompile_Document && specificDocument != null)
             {
                 var documentAdapter = specificDocument as DocumentAdapter;
                 // A non-adapter object of the project or workspace kind is resolved by its full

@@ -189,7 +189,7 @@ public class HarnessBundleSubCableContent : HarnessBundleSubLineContent
     public override THarnessWireLengthType GetLengthType()
     {
         var uniqueLengthTypes = EnumerateWireLengthTypes().ToHashSet();
-        return uniqueLengthTypes.Count != 1 ? THarnessWireLengthType.ManualEntry : uniqueLengthTypes.First();
+        return uniqueLengthTypes.Count != 1 ? THarnessWireLengthType.eUserDefined : uniqueLengthTypes.First();
     }
 
     public override void SetLengthType(THarnessWireLengthType lengthType) { }

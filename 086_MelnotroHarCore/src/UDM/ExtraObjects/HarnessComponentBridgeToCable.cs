@@ -30,7 +30,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 
 
 
-        public override THarnessObjectType DM_ObjectType() => THarnessObjectType.HARNESS_OBJ_CABLE;
+        public override THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessCableType;
 
         /// <summary>
         /// Parameters of all cable data are merged into one list, with no names excluded.

@@ -37,7 +37,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
             ProjectOptions = projectOptions;
         }
 
-        public THarnessObjectType DM_ObjectType() => THarnessObjectType.HARNESS_OBJ_COMPONENT;
+        public THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessComponentType;
 
         public IReadOnlyList<ParameterAdapterBase> CollectParameterAdapters(DMObjectAdapter ownerObject)
         {

@@ -39,7 +39,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
             ProjectOptions = projectOptions;
         }
 
-        public THarnessObjectType DM_ObjectType() => THarnessObjectType.HARNESS_OBJ_LABEL;
+        public THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessLabelType;
 
         public IReadOnlyList<ParameterAdapterBase> CollectParameterAdapters(DMObjectAdapter ownerObject)
         {

@@ -50,7 +50,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 			ProjectOptions = projectOptions;
 		}
 
-		public RT_Workspace.THarnessObjectType DM_ObjectType() => RT_Workspace.THarnessObjectType.HARNESS_OBJECT_TYPE_PART;
+		public RT_Workspace.THarnessObjectType DM_ObjectType() => RT_Workspace.THarnessObjectType.eHarnessCoveringType;
 
 		public IReadOnlyList<Adapters.ParameterAdapterBase> CollectParameterAdapters([NotNull] Adapters.DMObjectAdapter ownerObject)
 		{

@@ -55,7 +55,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 		{
 			// Typed as a non-component, so the model does not treat it as a part even though part
 			// fields are filled.
-			return RT_Workspace.THarnessObjectType.HARNESS_OBJECT_TYPE_NONE_COMPONENT;
+			return RT_Workspace.THarnessObjectType.eHarnessNoConnectType;
 		}
 
 		public int GetLocationX()

@@ -47,7 +47,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 			Document = document;
 		}
 
-		public RT_Workspace.THarnessObjectType DM_ObjectType() => RT_Workspace.THarnessObjectType.HARNESS_OBJECT_TYPE_SHIELD;
+		public RT_Workspace.THarnessObjectType DM_ObjectType() => RT_Workspace.THarnessObjectType.eHarnessShieldType;
 
 		public IReadOnlyList<Adapters.ParameterAdapterBase> CollectParameterAdapters([NotNull] Adapters.DMObjectAdapter ownerObject)
 		{

@@ -55,7 +55,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 		{
 			// Exported as a wire joiner, unlike the no-connect, which is exported as a
 			// non-component.
-			return RT_Workspace.THarnessObjectType.HARNESS_OBJECT_TYPE_COMPONENT_WIRE_JOINER;
+			return RT_Workspace.THarnessObjectType.eHarnessSpliceType;
 		}
 
 		public int GetLocationX()

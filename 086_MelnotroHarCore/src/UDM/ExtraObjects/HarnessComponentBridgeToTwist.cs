@@ -39,7 +39,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 			TwistDataList = twistDataList.OrderBy(twistData => twistData.GetUniqueId()).ToList();
 		}
 
-		public THarnessObjectType DM_ObjectType() => THarnessObjectType.HarnessObject_Component;
+		public THarnessObjectType DM_ObjectType() => THarnessObjectType.eHarnessTwistType;
 
 		public IReadOnlyList<ParameterAdapterBase> CollectParameterAdapters(DMObjectAdapter ownerObject)
 		{
@@ -100,7 +100,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 
 		public string GetComponentDescription() => Resources.Twist;
 
-		public TComponentKind GetComponentKind() => TComponentKind.Spec;
+		public TComponentKind GetComponentKind() => TComponentKind.eComponentKind_Standard_NoBOM;
 
 		public int GetAllPinCount() => 0;
 

@@ -20,7 +20,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.HarnessSource
         /// </summary>
         public bool IsManaged => !string.IsNullOrEmpty(ItemGUID);
 
-        public TLibIdentifierKind LibraryIdentifierKind => IsManaged ? TLibIdentifierKind.eLibIdentifierKindVaultGUID : TLibIdentifierKind.eLibIdentifierKindLibReference;
+        public TLibIdentifierKind LibraryIdentifierKind => IsManaged ? TLibIdentifierKind.eIdentifierByGUID : TLibIdentifierKind.eLibIdentifierKind_ByName;
 
         public string DisplayName { get; set; }
 

@@ -45,7 +45,7 @@ namespace Melnotro.Har.Base.DesignUtils
         return null;
       }
 
-      if (!FileFormatUtils.GetHarnessSerializerFromFileName(harnessDocumentFilePath, out int headerMagic, out TSerializerType serializerType))
+      if (!FileFormatUtils.GetHarnessSerializerFromFileName(harnessDocumentFilePath, out TFileFormatVersion headerMagic, out TSerializerType serializerType))
       {
         Logger.Error("Unrecognized harness document header in file {0}", harnessDocumentFilePath);
         return null;
@@ -56,7 +56,7 @@ namespace Melnotro.Har.Base.DesignUtils
       if (!HarnessDataModel.Instance.ImportObject(schHarnessDocument,
                                                   harnessDocumentFilePath,
                                                   serializerType,
-                                                  TFileFormatVersion.FFV_Latest,
+                                                  TFileFormatVersion.ffv6,
                                                   new SchDocumentEmptyLoadEventHandler(),
                                                   out string error))
       {
