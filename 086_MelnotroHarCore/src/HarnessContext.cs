@@ -8,6 +8,7 @@ using Melnotro.Sch.DataModel;
 using Melnotro.Sch.Interfaces.Base;
 using Melnotro.Sch.Interfaces.Compilation;
 using Melnotro.Sch.Interfaces.Core.Harness;
+using Melnotro.Sch.Interfaces.Core.Harness.Debug;
 using Melnotro.Sch.Interfaces.Debug;
 using Melnotro.Sch.Interfaces.Design;
 

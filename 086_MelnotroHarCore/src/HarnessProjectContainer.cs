@@ -51,7 +51,7 @@ namespace Melnotro.Har.Core
             => Project?.PartialWiresCollector.GetCompoundWires().FirstOrDefault(wire => wire.WireBreaksIds.Contains(wireBreakId));
 
         public HarnessWireBreak GetWireBreakByName(string name)
-            => Project?.Documents.Values.SelectMany(document => document.GetObjects<HarnessWireBreak>())
+            => Project?.Documents.Values.SelectMany(document => document.GetPlaceableObjectsByType<HarnessWireBreak>())
                 .FirstOrDefault(wireBreak => string.Equals(wireBreak.Text, name, StringComparison.OrdinalIgnoreCase));
 
         public CoreCanvasObject GetObjectById(Layer2Id id) => Project?.GetCoreCanvasObject(id);

@@ -35,7 +35,7 @@ public class HarnessParametersCollector : IParametersCollector
     else
     {
       // Empty names are logged and dropped, never stored.
-      Logger.Warn($"{nameof(ParametersCollector)}.{nameof(AddOrUpdate)} - " +
+      Logger.Warn($"{nameof(HarnessParametersCollector)}.{nameof(AddOrUpdate)} - " +
         $"Empty-name parameters are not supported, addition denied.");
     }
   }
@@ -56,7 +56,7 @@ public class HarnessParametersCollector : IParametersCollector
     }
     else
     {
-      Logger.Warn($"{nameof(ParametersCollector)}.{nameof(TryAdd)} - " +
+      Logger.Warn($"{nameof(HarnessParametersCollector)}.{nameof(TryAdd)} - " +
         $"Empty-name parameters are not supported, addition denied.");
     }
   }

@@ -70,7 +70,7 @@ namespace Melnotro.Har.Core.Utils
 				{
 					// The wrapper is disposed at scope end, so all option reads must happen inside
 					// this block.
-					using var annotationOptionsWrapper = new ComWrapperExt<IDocumentAnnotationOptions>(annotationOptions, document);
+					using var annotationOptionsWrapper = new ComWrapperExt<RT_Annotation.IDocumentAnnotationOptions>(annotationOptions, document);
 					documentOptions.AnnotationEnabled = annotationOptions.GetAnnotationEnabled();
 					documentOptions.AnnotateStartValue = annotationOptions.GetAnnotationStartValue();
 					documentOptions.AnnotationIndexControlEnabled = annotationOptions.GetAnnotationIndexControlEnabled();

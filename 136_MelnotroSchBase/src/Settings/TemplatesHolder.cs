@@ -66,6 +66,11 @@ namespace Melnotro.Sch.Base.Settings
             LoadedServerTemplates = true;
         }
 
+        /// <summary>
+        /// The server list read again off the caller's thread (the server's answer can take a while).
+        /// </summary>
+        public System.Threading.Tasks.Task RefreshServerTemplatesAsync() => System.Threading.Tasks.Task.Run(RefreshServerTemplates);
+
         public void ServerTemplatesLock() => Monitor.Enter(serverTemplatesLock);
 
         public void ServerTemplatesUnLock() => Monitor.Exit(serverTemplatesLock);

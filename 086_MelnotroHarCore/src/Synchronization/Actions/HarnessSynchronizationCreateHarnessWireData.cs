@@ -4,6 +4,7 @@ using Melnotro.Sch.Interfaces.Objects.Harness;
 using Rt_Schematic;
 using RT_SchDataModel;
 using SCHInterfaces;
+using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 
 namespace Melnotro.Har.Core.Synchronization.Actions
 {

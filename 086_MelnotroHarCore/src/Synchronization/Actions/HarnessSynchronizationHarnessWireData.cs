@@ -108,7 +108,7 @@ internal class HarnessSynchronizationHarnessWireData : HarnessSynchronizationAct
             var layoutWireId = LayoutDataWireData!.GetUniqueId();
             // With StringSplitOptions.None, empty segments such as those from "a##b" are also
             // registered.
-            var wiringWiresIdSubstrings = LayoutDataWireData.WiringDiagramOriginUniqueId.Split('#', StringSplitOptions.None);
+            var wiringWiresIdSubstrings = LayoutDataWireData.WiringDiagramOriginUniqueId.Split(new[] { '#' }, StringSplitOptions.None);
             foreach (var wiringWiresIdSubstring in wiringWiresIdSubstrings)
             {
                 IdSynchronizer.RegisterLayoutUniqueId(wiringWiresIdSubstring, layoutWireId);

@@ -42,7 +42,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         /// The address is taken from the Id hash, so it is stable for one Id but two Ids may share
         /// it; do not use it as a unique key.
         /// </summary>
-        public nint DM_ObjectAdress() => new nint(Id.GetHashCode());
+        public nint DM_ObjectAdress() => (nint)Id.GetHashCode();
         public abstract IDocument DM_OwnerDocument();
         public abstract TWorkspaceObjectId DM_ObjectKind();
 

@@ -78,7 +78,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
         {
             // HarnessDocument is IDDMObject - delegate to it
             if (obj is IDDMObject ddmObj)
-                return ddmObj.GetMemberObject(index);
+                return ddmObj.GetMemberObject(index) as IDMObject;
             return OriginalHelper?.GetMemberObject(obj, index);
         }
 

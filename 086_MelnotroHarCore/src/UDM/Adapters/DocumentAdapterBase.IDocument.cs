@@ -58,7 +58,7 @@ public abstract partial class DocumentAdapterBase
     public bool DM_IsPrimaryImplementationDocument() => false;
     public bool DM_IsRequired() => true;
     public string DM_ModelKind() => string.Empty;
-    public bool DM_NeedsCompile() => ProjectAdapter?.NeedsCompile() ?? true;
+    public bool DM_NeedsCompile() => (ProjectAdapter as ProjectAdapter)?.NeedsCompile() ?? true;
     public bool DM_NeedsScrapCompile() => false;
     public IObjectClass DM_NetClasses(int argIndex) => null;
     public virtual bool DM_OpenAndFocusDocument() => false;

@@ -128,7 +128,7 @@ public sealed class HarnessBundlesRoute : IComparable<HarnessBundlesRoute>, IEqu
     {
         HarnessBundlesRoute reversedRoute = Empty;
         Layer2Id nextConnectionPointId = Layer2Id.Empty;
-        foreach (HarnessBundle bundle in Bundles.Reverse())
+        foreach (HarnessBundle bundle in Enumerable.Reverse(Bundles))
         {
             var srcConnectionPointId = reversedRoute.SrcConnectionPointId == Layer2Id.Empty ?
                 DstConnectionPointId : reversedRoute.SrcConnectionPointId;

@@ -39,7 +39,7 @@ internal class HarnessDefinitionAdaptersCollector
             {
                 EntryId = entryId,
                 Designator = componentAdapter.DM_PhysicalDesignator(),
-                EntryType = EntryType.Undefined,
+                EntryType = (int)EntryType.Undefined,
                 TerminationType = TerminationType.UnspecifiedTerminated,
                 MatchedIdHarness = componentAdapter.Layer2Id.ToString()
             };
@@ -76,7 +76,7 @@ internal class HarnessDefinitionAdaptersCollector
             {
                 EntryId = entryId,
                 Designator = noConnectAdapter.GetLogicalDesignator(),
-                EntryType = EntryType.Undefined,
+                EntryType = (int)EntryType.Undefined,
                 TerminationType = TerminationType.Unspecified,
                 MatchedIdHarness = noConnectAdapter.Layer2Id.ToString()
             };
