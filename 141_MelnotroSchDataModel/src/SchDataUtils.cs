@@ -398,7 +398,7 @@ namespace Melnotro.Sch.DataModel
         /// <summary>
         /// A null document falls back to mils.
         /// </summary>
-        public static TUnitSystem GetUnitSystem(ISchDataDocument document)
+        public static TUnitSystem GetUnitSystem(this ISchDataDocument document)
         {
             if (document == null)
             {

@@ -24,6 +24,11 @@ namespace RT_Workspace
         object LoadDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDocumentPath([In, MarshalAs(UnmanagedType.BStr)] string argHandle);
+        /// <summary>
+        /// Whether the document at the path is being loaded now (086 reads it; 167's UnifiedDataModel answers it).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool InDocumentLoading([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
         [return: MarshalAs(UnmanagedType.I1)]
         bool FindDocumentInterfaceByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
     }

@@ -130,8 +130,8 @@ namespace Melnotro.Har.Core.Design
         {
             // Copying with the comparer again keeps lookups case-insensitive; a plain copy would
             // fall back to ordinal case-sensitive keys.
-            return new Dictionary<string, HarnessDocument>(
-                Documents, StringComparer.OrdinalIgnoreCase);
+            return Documents.ToDictionary(
+                pair => pair.Key, pair => pair.Value, StringComparer.OrdinalIgnoreCase);
         }
     }
 }

@@ -32,6 +32,25 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// The error kind by its name, ignoring case (a net's "ErrorKindSetToSuppress" parameter names
+        /// one); false for text that names none.
+        /// </summary>
+        public static bool TryGetErrorKind(string text, out TErrorKind errorKind)
+        {
+            foreach (var pair in Consts.cErrorKindStrings)
+            {
+                if (string.Equals(pair.Value, text?.Trim(), StringComparison.OrdinalIgnoreCase))
+                {
+                    errorKind = pair.Key;
+                    return true;
+                }
+            }
+
+            errorKind = default;
+            return false;
+        }
+
+        /// <summary>
         /// Each comma-separated item is matched whole against the error kind names, ignoring case;
         /// unknown names are skipped, so empty text gives the empty set.
         /// </summary>

@@ -323,7 +323,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             {
                 return;
             }
-            VaultUtils.UpdateToVaultItemRevision(layoutOwnerComponent,
+            VaultUtils.UpdateToVaultItemRevision((ISch_Component)layoutOwnerComponent,
                 WiringDataComponent.GetVaultGUID(),
                 WiringDataComponent.GetItemGUID(), WiringDataComponent.GetRevisionGUID(),
                 WiringDataComponent.GetDesignItemId(), WiringDataComponent.GetSourceLibraryName());

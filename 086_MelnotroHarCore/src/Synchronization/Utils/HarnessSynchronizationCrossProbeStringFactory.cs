@@ -79,7 +79,7 @@ public class HarnessSynchronizationCrossProbeStringFactory
 
         var parameters = new Dictionary<string, string>
         {
-            { "ObjectKind", BasicTypes.GetWorkspaceObjectIdEnumAsString(objectKind) },
+            { "ObjectKind", Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(objectKind) },
             { "SchHandle", SchDataUtils.EncodeHandle(documentUniqueId, objectUniqueId) },
             { "Kind", "SYNCOBJECT" },
             { "TargetFilename", PathHelper.GetFileName(filePath) },

@@ -309,7 +309,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
                 {
                     // SupportsDocument may hand back an object that is not an ISch_Document; in
                     // that case the document counts as not loaded and is reloaded below.
-                    if (modelWrapper.Value.SupportsDocument(DM_DocumentID(), typeof(ISch_Document).GUID, out var tmpDocument) && tmpDocument is ISch_Document doc)
+                    if (modelWrapper.Value.SupportsDocumentInterface(DM_DocumentID(), out var tmpDocument) && tmpDocument is ISch_Document doc)
                     {
                         isDocumentLoaded = doc.GetState_DocumentName().EqualsIgnoreCase(DM_FullPath());
                     }

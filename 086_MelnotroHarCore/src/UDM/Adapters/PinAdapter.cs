@@ -36,10 +36,10 @@ public class PinAdapter : NetItemAdapter, IDDMPin
 
     #endregion
 
-    public PinAdapter(Guid id, HarnessPinBase pinBase, PartAdapterBase ownerObject, IProjectAdapter projectAdapter) :
-        base(id, pinBase.Id, ownerObject)
+    public PinAdapter(Guid id, HarnessPinBase subObject, PartAdapterBase parentComponentAdapter, IProjectAdapter projectAdapter) :
+        base(id, subObject.Id, parentComponentAdapter)
     {
-        PinBase = pinBase;
+        PinBase = subObject;
         ProjectAdapter = projectAdapter;
     }
 

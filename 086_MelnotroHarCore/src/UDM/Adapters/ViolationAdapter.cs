@@ -124,7 +124,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
                 // A null value is read as an empty string, so the parse fails instead of taking a
                 // null.
                 if ("ErrorKindSetToSuppress".Equals(parameter.DM_Name(), StringComparison.OrdinalIgnoreCase) &&
-                    BasicTypes.TryGetErrorKind(parameter.DM_Value() ?? string.Empty, out var errorKind) &&
+                    Melnotro.Sch.Base.Utils.BasicTypes.TryGetErrorKind(parameter.DM_Value() ?? string.Empty, out var errorKind) &&
                     errorKind == Violation.ErrorKind)
                 {
                     return true;
@@ -188,7 +188,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
                 return 1;
             }
 
-            var result = DM_ErrorLevel() - cmpObj.DM_ErrorLevel();
+            var result = (int)DM_ErrorLevel() - (int)cmpObj.DM_ErrorLevel();
             if (result != 0)
             {
                 return result;

@@ -26,7 +26,7 @@ namespace Melnotro.Har.Core.UDM.Adapters
 
         #endregion
 
-        public ViolationObjectAdapter(Guid id, string ownerDocumentFullPath, TWorkspaceObjectId objectKind, string schHandle,
+        public ViolationObjectAdapter(Guid id, string ownerDocumentFullPath, TWorkspaceObjectId objectKind, string schHandle = null,
             string longDescriptorString = null, string primaryCrossProbeString = null, string secondaryCrossProbeString = null, int? imageIndex = null)
             : base(id, Layer2Id.Empty)
         {

@@ -264,7 +264,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Collectors
                     flattenedDocumentAdapter: FlattenedDocumentAdapter
                 );
 
-                foreach (var pin in component.GetSubObjects<HarnessPinBase>())
+                foreach (var pin in component.GetSubObjects())
                 {
                     var pinAdapter = new PinAdapter(
                         id: System.Guid.NewGuid(),

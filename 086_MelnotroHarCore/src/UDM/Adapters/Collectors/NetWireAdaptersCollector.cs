@@ -25,7 +25,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Collectors
         {
             var componentAdapters = DocumentAdapter.ComponentAdapters;
 
-            foreach (var harnessWire in DocumentAdapter.Document.GetWires())
+            foreach (var harnessWire in DocumentAdapter.Document.GetWires(withCompoundInPlaceOfPartial: false))
             {
                 var connectedPinAdapter = new List<PinAdapter>();
                 var netLineSegmentAdapters = new List<NetLineSegmentAdapter>();

@@ -27,7 +27,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Collectors
 			PartAdapters = new List<PartAdapter>();
 			ComponentAdapters = new List<ComponentAdapter>();
 
-			foreach (var harnessComponentObj in wiringDiagramAdapter.Document.GetComponents())
+			foreach (var harnessComponentObj in wiringDiagramAdapter.Document.GetComponents(withMultipartComponents: true))
 			{
 				if (harnessComponentObj is HarnessMultipartComponent harnessMultipartComponent)
 				{
