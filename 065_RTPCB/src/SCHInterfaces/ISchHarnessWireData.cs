@@ -31,5 +31,6 @@ namespace SCHInterfaces
         void SetState_Length(long length);
         uint GetState_Color();
         void SetState_Color(uint color);
+        void SetLengthType(Rt_Schematic.THarnessWireLengthType type);
     }
 }

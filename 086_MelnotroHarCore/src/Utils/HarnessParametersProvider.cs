@@ -85,7 +85,7 @@ public class HarnessParametersProvider : IParametersProvider
   {
     foreach (var documentParameter in HarnessDocument.Parameters)
     {
-      if (documentParameter.Name.TryGetParameterOverrideValue(
+      if (SpecialDocumentParameters.TryGetParameterOverrideValue(documentParameter.Name,
         HarnessDocument.FilePath,
         HarnessProject.ProjectFilePath,
         out var overrideValue))

@@ -24,7 +24,7 @@ namespace Melnotro.Har.Core.Utils
     /// Builds parameter collectors for components, documents and canvas objects, applies
     /// project-level overrides, and resolves formulas and length values.
     /// </summary>
-    public class HarnessParametersUtils
+    public static class HarnessParametersUtils
     {
 		/// <summary>
 		/// Both names are read as integer lengths in internal units and rewritten in the document's
@@ -32,7 +32,7 @@ namespace Melnotro.Har.Core.Utils
 		/// </summary>
 		private static readonly string[] LengthParameterNames = new[] { "PullOffLength", "StripLength" };
 
-		public static HarnessParametersCollector GetParametersFromComponent(IHarnessParametrizedVaultItem component, TObjectId ownerType)
+		public static HarnessParametersCollector GetParametersFromComponent(this IHarnessParametrizedVaultItem component, TObjectId ownerType)
 		{
 			var componentParametersCollector = new HarnessParametersCollector(ownerType);
 
@@ -134,7 +134,7 @@ namespace Melnotro.Har.Core.Utils
         }
 
 		public static HarnessParametersCollector GetEvaluatedParametersFromObject(
-			IEnumerable<HarnessParameter> parameters,
+			this IEnumerable<HarnessParameter> parameters,
 			CoreCanvasObject parameterOwnerObject, 
 			IProjectAdapter projectAdapter)
 		{
@@ -165,7 +165,7 @@ namespace Melnotro.Har.Core.Utils
 			EvaluateParameterValues(parametersCollector, document, projectAdapter.Project, projectAdapter.ProjectOptions, additionalParameters);
 		}
 
-		public static void EvaluateParameterValues(HarnessParametersCollector parametersCollector, HarnessDocument document, 
+		public static void EvaluateParameterValues(this HarnessParametersCollector parametersCollector, HarnessDocument document, 
 			IHarnessProject project, IHarnessProjectOptions projectOptions, Dictionary<string, string> additionalParameters = null)
 		{
 			// Check if parameters collection contains formulas

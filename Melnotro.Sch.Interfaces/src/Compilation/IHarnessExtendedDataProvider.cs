@@ -14,6 +14,8 @@ namespace Melnotro.Sch.Interfaces.Compilation
 
         IHarnessCompoundWire GetCompoundWireFromWireBreak(ISchHarnessWireBreak wireBreak);
 
+        IHarnessCompoundWire GetCompoundWireFromPartialWire(ISchHarnessWire wire);
+
         ISchDataHarnessWireBreak GetWireBreakByName(string name, string documentFilePath);
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
         /// <summary>
         /// Needs a route; with BundlesRoute null this throws before any highlight refresh.
         /// </summary>
-        public virtual void EnableBundlesRouteHighlight() => HarnessHighlighter.Refresh((ISchDocument)GetOwnerLayoutDrawing(), BundlesRoute.Ids.ConvertToConnectedObjectsUniqueIds());
+        public virtual void EnableBundlesRouteHighlight() => HarnessHighlighter.Refresh((ISchDocument)GetOwnerLayoutDrawing(), Layer2Utils.ConvertToConnectedObjectsUniqueIds(BundlesRoute.Ids));
 
         /// <summary>
         /// Passing an empty id list clears the highlight on the owner drawing.

@@ -47,7 +47,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
             return explicitLength != 0;
         }
 
-        protected override long GetTotalLength(long calculatedLength) => WireData.DataObject.GetTotalLength(calculatedLength, true);
+        protected override long GetTotalLength(long calculatedLength) => ((Melnotro.Sch.Interfaces.Base.IParameterizedLengthItem)WireData.DataObject).GetTotalLength(calculatedLength, true);
 
         public override string GetName() => Designator;
 

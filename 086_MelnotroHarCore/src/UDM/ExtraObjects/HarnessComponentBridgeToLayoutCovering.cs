@@ -56,7 +56,7 @@ namespace Melnotro.Har.Core.UDM.ExtraObjects
 		{
 			// Covering parameters are read under the bundle-line object id, so they are filtered
 			// as if the covering were a bundle line.
-			var lParameters = HarnessParametersUtils.GetParametersFromComponent(LayoutCovering, Rt_Schematic.TObjectId.eObjectBundleLine);
+			var lParameters = HarnessParametersUtils.GetParametersFromComponent(LayoutCovering, Rt_Schematic.TObjectId.eHarnessBundle);
 			// Supplies a fixed value for VariantName, so expressions that refer to it evaluate to
 			// "[No Variations]" instead of a variant-specific value.
 			var builtInParams = new Dictionary<string, string>
