@@ -39,7 +39,7 @@ namespace Melnotro.Sch.Base.Utils
         {
             foreach (var pair in Consts.cErrorKindStrings)
             {
-                if (string.Equals(pair.Value, text?.Trim(), StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(pair.Value, text, StringComparison.OrdinalIgnoreCase))
                 {
                     errorKind = pair.Key;
                     return true;
