@@ -12,7 +12,7 @@ using Melnotro.Har.Core.UDM.ExtraObjects;
 using Melnotro.Har.Core.UDM.ExtraObjects.Collectors;
 using Melnotro.Har.LayoutDrawing.Design;
 using Melnotro.Sch.Base.Utils;
-using Melnotro.Sch.DataModel;
+using Melnotro.Sch.Layer2Base.Utils;
 using Melnotro.Sch.DataModel.Iterator;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using Melnotro.Sch.Layer2Base.UDM.AdaptersUtils;
