@@ -539,7 +539,10 @@ public enum TObjectId
 	eGroup = 447,
 	// Another version's kinds with no declared kind of the same meaning (part 090's wire collector: cable ends and partial cables).
 	CABLEEND = 448,
-	PARTIAL_CABLE = 449
+	PARTIAL_CABLE = 449,
+	// Another version's kind with no declared kind of the same meaning (part 191's duplicate designator check: a
+	// multipart component).
+	eHarnessMultipartComponent = 450
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -550,5 +553,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.PARTIAL_CABLE;
+	public const TObjectId Last = TObjectId.eHarnessMultipartComponent;
 }

@@ -14,7 +14,7 @@ namespace Melnotro.Har.Validation.CheckEngine;
 /// <summary>
 /// A Harness layout drawing check that can be performed on a sheet
 /// </summary>
-public abstract class HarnessLayoutDrawingViolationCheck(TErrorKind[] errorKinds) : HarnessViolationCheck(errorKinds),
+public abstract class HarnessLayoutDrawingViolationCheck(params TErrorKind[] errorKinds) : HarnessViolationCheck(errorKinds),
     IHarnessLayoutDrawingObjectsVisitor,
     IHarnessDocumentObjectsVisitor,
     IObjectVisitor,

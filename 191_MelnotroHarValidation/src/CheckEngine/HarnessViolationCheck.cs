@@ -13,7 +13,7 @@ namespace Melnotro.Har.Validation.CheckEngine
         /// </summary>
         protected HarnessProject? Project { get; private set; }
 
-        protected HarnessViolationCheck(TErrorKind[] errorKinds) : base(errorKinds)
+        protected HarnessViolationCheck(params TErrorKind[] errorKinds) : base(errorKinds)
         {
         }
 

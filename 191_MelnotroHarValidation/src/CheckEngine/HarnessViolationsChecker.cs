@@ -82,7 +82,7 @@ namespace Melnotro.Har.Validation.CheckEngine
             {
                 // Each family runs only when it is requested; an empty list runs nothing and
                 // returns no violations.
-                if (checksTypes.Contains(HarnessViolationCheckType.WiringDiagram))
+                if (checksTypes.Contains(HarnessViolationCheckType.eWiringDiagram))
                 {
                     // Fresh check instances are created on every run, because checks keep state
                     // from the visits they receive.
@@ -90,7 +90,7 @@ namespace Melnotro.Har.Validation.CheckEngine
                     violations.AddRange(RunWiringDiagramChecks(wiringDiagramChecks, projectAdapter, errorReportingOptions));
                 }
 
-                if (checksTypes.Contains(HarnessViolationCheckType.LayoutDrawing))
+                if (checksTypes.Contains(HarnessViolationCheckType.eLayoutDrawing))
                 {
                     var layoutDrawingChecks = layoutDrawingChecksTypes.Select(t => (HarnessLayoutDrawingViolationCheck)Activator.CreateInstance(t));
                     violations.AddRange(RunLayoutDrawingChecks(layoutDrawingChecks, projectAdapter, errorReportingOptions));
@@ -108,7 +108,7 @@ namespace Melnotro.Har.Validation.CheckEngine
         private IEnumerable<IViolationBase> RunWiringDiagramChecks(IEnumerable<HarnessWiringDiagramViolationCheck> wiringDiagramChecks, ProjectAdapter projectAdapter, IErrorReportingOptions errorReportingOptions)
         {
             // A check is kept if at least one of its error kinds has a level other than Off.
-            var wiringDiagramChecksToRun = wiringDiagramChecks.Where(wiringDiagramCheck => wiringDiagramCheck.ErrorKinds.Any(errorKind => errorReportingOptions.GetErrorLevelByErrorKind(errorKind) != ErrorLevel.Off)).ToList();
+            var wiringDiagramChecksToRun = wiringDiagramChecks.Where(wiringDiagramCheck => wiringDiagramCheck.ErrorKinds.Any(errorKind => errorReportingOptions.GetErrorLevelByErrorKind(errorKind) != RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport)).ToList();
             
             return RunWiringDiagramChecks(wiringDiagramChecksToRun, projectAdapter, errorReportingOptions);
         }
@@ -168,7 +168,7 @@ namespace Melnotro.Har.Validation.CheckEngine
             foreach (var wiringDiagramCheck in wiringDiagramChecksToRun)
             {
                 wiringDiagramCheck.Finish();
-                CollectCheckViolations(wiringDiagramCheck, violations, errorReportingOptions);
+                CollectCheckViolations(wiringDiagramCheck, violations, errorReportingOptions, null);
             }
 
             return violations;
@@ -176,7 +176,7 @@ namespace Melnotro.Har.Validation.CheckEngine
 
         private IEnumerable<IViolationBase> RunLayoutDrawingChecks(IEnumerable<HarnessLayoutDrawingViolationCheck> layoutDrawingChecks, ProjectAdapter projectAdapter, IErrorReportingOptions errorReportingOptions)
         {
-            var layoutDrawingChecksToRun = layoutDrawingChecks.Where(layoutDrawingCheck => layoutDrawingCheck.ErrorKinds.Any(errorKind => errorReportingOptions.GetErrorLevelByErrorKind(errorKind) != ErrorLevel.Off)).ToList();
+            var layoutDrawingChecksToRun = layoutDrawingChecks.Where(layoutDrawingCheck => layoutDrawingCheck.ErrorKinds.Any(errorKind => errorReportingOptions.GetErrorLevelByErrorKind(errorKind) != RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport)).ToList();
 
             return RunLayoutDrawingChecks(layoutDrawingChecksToRun, projectAdapter, errorReportingOptions);
         }
@@ -227,7 +227,7 @@ namespace Melnotro.Har.Validation.CheckEngine
             foreach (var layoutDrawingCheck in layoutDrawingChecksToRun)
             {
                 layoutDrawingCheck.Finish();
-                CollectCheckViolations(layoutDrawingCheck, violations, errorReportingOptions);
+                CollectCheckViolations(layoutDrawingCheck, violations, errorReportingOptions, null);
             }
 
             return violations;

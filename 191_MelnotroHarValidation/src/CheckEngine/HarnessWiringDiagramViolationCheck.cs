@@ -20,7 +20,7 @@ namespace Melnotro.Har.Validation.CheckEngine
         /// </summary>
         /// <param name="errorKinds">The error kinds.</param>
         /// <exception cref="System.ArgumentNullException">errorKinds</exception>
-        protected HarnessWiringDiagramViolationCheck(RT_Workspace.TErrorKind[] errorKinds)
+        protected HarnessWiringDiagramViolationCheck(params RT_Workspace.TErrorKind[] errorKinds)
             : base(errorKinds)
         {
         }

@@ -7,7 +7,7 @@ namespace Melnotro.Har.Validation.Violations
     /// Base for every harness design-rule report; each subclass supplies its own error kind, while
     /// both connection codes are always fixed to the violation remark.
     /// </summary>
-    public abstract class HarnessViolation(TErrorKind errorKind) : ViolationBase(errorKind, TConnectionCode.Violation_Remark, TConnectionCode.Violation_Remark)
+    public abstract class HarnessViolation(TErrorKind errorKind) : ViolationBase(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
     }
 }

@@ -28,7 +28,7 @@ public class OrphanedWireCheck : HarnessLayoutDrawingViolationCheck
     /// Only the wire error kind is registered, so the runner skips this whole check when that kind
     /// is set to Off, even though cable violations are reported too.
     /// </summary>
-    public OrphanedWireCheck() : base([ErrKind.OrphanedWire])
+    public OrphanedWireCheck() : base([TErrorKind.HarnessOrphanedWire])
     {
     }
 

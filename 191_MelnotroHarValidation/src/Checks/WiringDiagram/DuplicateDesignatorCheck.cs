@@ -44,9 +44,9 @@ public class DuplicateDesignatorCheck : HarnessWiringDiagramViolationCheck
     /// </summary>
     private static readonly List<TObjectId> KindsAllowingDuplicates =
     [
-        TObjectId.HarnessMultipartComponent,
-        TObjectId.HarnessCable,
-        TObjectId.HarnessSplice
+        TObjectId.eHarnessMultipartComponent,
+        TObjectId.eHarnessCable,
+        TObjectId.eHarnessSplice
     ];
 
     public DuplicateDesignatorCheck()
