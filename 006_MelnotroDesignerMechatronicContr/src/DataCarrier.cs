@@ -27,6 +27,8 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // Another version's name that part 009 reads.
         Standalone,
         MultiBoard,
+        // Another version's name that part 195 reads.
+        ELECTRICAL_MELNOTRO,
     }
 
     public enum HostProduct
@@ -57,5 +59,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         // Another version's name that part 009 reads.
         SolidworksIntegrationExtension,
         CoDesigner,
+        // Another version's names that part 195 reads.
+        DXP,
+        Melmedex,
+        DxpDesktopApp,
+        DxpTerminalApp,
     }
 }

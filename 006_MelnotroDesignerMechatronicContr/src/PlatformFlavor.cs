@@ -7,4 +7,8 @@ public enum PlatformFlavor
     CM = 2,
     // Another version's name that part 009 reads.
     Cloud,
+    // Another version's names that part 195 reads.
+    ASG,
+    MELMEDEX,
+    MELNOTRO,
 }

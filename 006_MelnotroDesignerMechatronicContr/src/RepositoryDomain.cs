@@ -9,4 +9,6 @@ public enum RepositoryDomain
     Eda,
     Pcb,
     Platform,
+    // Another version's name that part 195 reads.
+    MyCloud,
 }

@@ -5,7 +5,7 @@ namespace CSharpPlugin
 {
     public class PluginFactory
     {
-        public object? InvokePluginFactory(IClient client)
+        public object? InvokePluginFactory(RT_ClientServerInterface.IClient client)
         {
             try
             {

@@ -34,7 +34,6 @@ namespace Host
         void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
         void IClient.RegisterFilteredNotificationHandler(INotificationHandler argHandler, string argFilter) => throw new NotImplementedException();
         void IClient.DisableServerNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
-        string IClient.GetProductName() => throw new NotImplementedException();
         string IClient.GetProductVersion() => throw new NotImplementedException();
         System.IntPtr IClient.GetMainWindowHandle() => throw new NotImplementedException();
         System.IntPtr IClient.GetRealMainWindowHandle() => throw new NotImplementedException();

@@ -149,6 +149,9 @@ namespace Host
         /// <summary>The host stand-in's product has no product information (no sections or values).</summary>
         IProductInfo IClient.ProductInfo() => productInfo;
 
+        /// <summary>The host stand-in's product name (the stand-in is no edition of the product).</summary>
+        string IClient.GetProductName() => "Host";
+
         IDXPCyleLioortal IClient.GetDXPCyleLioortal() => portal;
     }
 }
