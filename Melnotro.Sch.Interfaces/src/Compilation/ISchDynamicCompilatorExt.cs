@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Melnotro.Sch.Interfaces.Design;
+using Melnotro.Sch.Interfaces.Validation;
 using RT_Workspace;
 using Rt_Schematic;
 using SCHInterfaces;
@@ -11,12 +12,16 @@ namespace Melnotro.Sch.Interfaces.Compilation
     /// compiler's notifications drive it: the project a document belongs to and the active project and
     /// document, command managers for a document (with the router when routing is asked for), the
     /// spatial analysis of a document, refreshes of the open documents, and the workspace's project,
-    /// document and library events it follows. Members whose types stand in the compilation part
-    /// itself (violations manager, schematic extractors, DDM projects, loaded sheets) come with it.
+    /// document and library events it follows. The project's DDM project and violations manager
+    /// are the compilation part's (138's DynamicCompilerChangesWatcher implements it).
     /// </summary>
     public interface ISchDynamicCompilatorExt : ISchDynamicCompilator
     {
         string GetOwnerProjectPath(string documentFullPath);
+
+        IDDMBoardProject GetDDMProject(string projectFullPath);
+
+        IViolationsManager GetViolationsManager(string projectFullPath);
 
         ISchCommandManager CreateCommandManager(string projectPath, string documentFullPath, bool withRouting = false);
 
