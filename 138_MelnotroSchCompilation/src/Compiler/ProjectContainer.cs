@@ -656,6 +656,59 @@ namespace Melnotro.Sch.Compilation.Compiler
         }
         #endregion
 
+        /// <summary>
+        /// Generates the project's system design model, merged into the latest version of the
+        /// solution's model, and uploads it as the model's next version. Nothing is done without
+        /// a platform API session, a compiled project or a solution.
+        /// </summary>
+        public override void GenerateSystemDataModel()
+        {
+            PlatformAPIClientSM platformApiClient = TryToCreatePlatformApiClient();
+            if (platformApiClient == null || ProjectAdapter == null)
+                return;
+
+            string systemModelId = ConstructSystemModelId(AsyncHelper.RunSync(() => platformApiClient.QuerySolutionsAsync()), OriginalProject);
+            if (systemModelId.Length == 0)
+                return;
+
+            var latestSdm = AsyncHelper.RunSync(() => DownloadLatestSdmAsync(platformApiClient, systemModelId));
+            SdmContent sdmContent = SdmGeneratorFromPcbProject.Generate(ProjectAdapter, ReadSdmContent(latestSdm.FilePath));
+            string versionId = AsyncHelper.RunSync(() => UploadFileAsync("SDM.json", System.Text.Json.JsonSerializer.Serialize(sdmContent)));
+            AsyncHelper.RunSync(() => platformApiClient.CreateSdmVersionAsync(systemModelId, versionId, sdmContent.Version, SupportedSdmSchemaVersion)).EnsureNoErrors();
+        }
+
+        /// <summary>
+        /// Compares the latest system design model of the solution with the compiled project and
+        /// shows the resulting changes in the system design ECO dialog, which executes the accepted ones.
+        /// </summary>
+        public override void ApplyChangesFromSystemDataModel()
+        {
+            PlatformAPIClientSM platformApiClient = TryToCreatePlatformApiClient();
+            if (platformApiClient == null || ProjectAdapter?.GetDocumentFlattened() is not DocumentFlattenedAdapter documentFlattened)
+                return;
+
+            string systemModelId = ConstructSystemModelId(AsyncHelper.RunSync(() => platformApiClient.QuerySolutionsAsync()), OriginalProject);
+            if (systemModelId.Length == 0)
+                return;
+
+            var latestSdm = AsyncHelper.RunSync(() => DownloadLatestSdmAsync(platformApiClient, systemModelId));
+            SdmContent sdmContent = ReadSdmContent(latestSdm.FilePath);
+            if (sdmContent == null)
+                return;
+
+            var systemDocument = new Adapters.System.SystemDocumentAdapter(Layer3Id.Create(), systemModelId, latestSdm.FilePath, ProjectAdapter);
+            new AdaptersUtils.System.SystemDataModelUDMModelBuilder(sdmContent, systemDocument).Build();
+            var modifications = new Synchronization.Comparators.System.SdmComparatorsManager(systemDocument, documentFlattened).CompareAndCreateModifications();
+            var modificationsManager = new Synchronization.Modifications.System.SdmModificationsManager(ProjectWatcher.GetProjectData().ProjectFilePath,
+                modifications, new Synchronization.Modifications.System.SdmCacheData(documentFlattened));
+            IoCProvider.ResolveOptional<Melnotro.Edp.Interfaces.DialogManagerInterfaces.IWsmDialogManager>()?.ShowSdmEcoDialog(modificationsManager);
+        }
+
+        private static SdmContent ReadSdmContent(string filePath)
+        {
+            return string.IsNullOrEmpty(filePath) ? null : System.Text.Json.JsonSerializer.Deserialize<SdmContent>(File.ReadAllText(filePath));
+        }
+
         private void EnsureFirstCompilationFinished()
         {
             ProjectData projectData = ProjectWatcher.GetProjectData();
