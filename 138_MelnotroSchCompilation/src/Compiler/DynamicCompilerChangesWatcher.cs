@@ -12,12 +12,13 @@ using Melnotro.Sch.Core.DesignUtils;
 using Melnotro.Sch.Core.Editor;
 using Melnotro.Sch.Core.ProjectUtils;
 using Melnotro.Sch.Core.Subcircuit.Project;
-using Melnotro.Sch.DataModel.Interfaces;
+using Melnotro.Sch.DataModel.EngineObjects.Interfaces;
 using Melnotro.Sch.Interfaces.Compilation;
 using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Interfaces.Validation;
 using Melnotro.Sch.Layer2Base.Model.ConsistencyStrategy;
 using NLog;
+using RT_SchDataModel;
 using RT_Workspace;
 using Rt_Schematic;
 using SCHInterfaces;
@@ -230,7 +231,7 @@ namespace Melnotro.Sch.Compilation.Compiler
 
         public bool IsCrossRefAddedToProject(string projectFullPath)
         {
-            return TryGetProjectContainer(projectFullPath)?.ProjectOptions?.AutomaticCrossReferences?.IsCrossRefAdded() ?? false;
+            return Core.ProjectUtils.ProjectUtils.IsCrossRefAddedToProject(GetOrAddProjectWatcher(projectFullPath).GetProjectData());
         }
 
         public void SetOriginalProject(string projectFullPath, IProject originalProject)

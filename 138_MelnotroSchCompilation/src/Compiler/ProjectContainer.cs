@@ -696,7 +696,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             if (sdmContent == null)
                 return;
 
-            var systemDocument = new Adapters.System.SystemDocumentAdapter(Layer3Id.Create(), systemModelId, latestSdm.FilePath, ProjectAdapter);
+            var systemDocument = new Adapters.System.SystemDocumentAdapter(SignalCreator.Model.Layer3Id.Create(), systemModelId, latestSdm.FilePath, ProjectAdapter);
             new AdaptersUtils.System.SystemDataModelUDMModelBuilder(sdmContent, systemDocument).Build();
             var modifications = new Synchronization.Comparators.System.SdmComparatorsManager(systemDocument, documentFlattened).CompareAndCreateModifications();
             var modificationsManager = new Synchronization.Modifications.System.SdmModificationsManager(ProjectWatcher.GetProjectData().ProjectFilePath,

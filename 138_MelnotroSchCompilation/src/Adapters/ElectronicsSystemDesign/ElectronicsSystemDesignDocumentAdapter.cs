@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
     /// Adapter of <see cref="ElectronicsSystemDesignDocumentData"/>
     /// </summary>
     [DebuggerDisplay("ESD Document Adapter {DocumentData.GetFileName()}")]
-    public class ElectronicsSystemDesignDocumentAdapter : BaseAdapter, RT_Workspace.IElectronicsSystemDesignDocument
+    public class ElectronicsSystemDesignDocumentAdapter : BaseAdapter, RT_Workspace.IElectronicsSystemDesignDocument, RT_ClientServerInterface.IDXPDocument
     {
         /// <summary> Corresponding document </summary>
         public ElectronicsSystemDesignDocumentData DocumentData { get; }
@@ -676,5 +676,48 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
         /// Always null, consistent with a system function count of zero.
         /// </summary>
         public RT_Workspace.ISystemFunction DM_SystemFunction(int index) => null;
+
+        public bool DM_NeedsCompile() => ProjectAdapter.NeedsCompile();
+
+        /// <summary>
+        /// -1: the design document is no physical document (DM_IsPhysicalDocument is false).
+        /// </summary>
+        public int DM_PhysicalDocumentIndex() => -1;
+
+        /// <summary>
+        /// The system design document is the top of its design: it has no design parent.
+        /// </summary>
+        public RT_Workspace.IDocument DM_EdbParent() => null;
+
+        /// <summary>
+        /// The project's documents that hold the design's functions, in the order the functions name them.
+        /// </summary>
+        private IReadOnlyList<RT_Workspace.IDocument> ImplementationDocuments => implementationDocuments ??= FunctionAdapters
+            .Select(functionAdapter => functionAdapter.DM_SchematicFileName())
+            .Where(fileName => !string.IsNullOrEmpty(fileName))
+            .Distinct(StringComparer.OrdinalIgnoreCase)
+            .Select(fileName => ProjectAdapter.GetDocumentByName(fileName))
+            .Where(document => document != null)
+            .ToList();
+        private IReadOnlyList<RT_Workspace.IDocument> implementationDocuments;
+
+        public int DM_ImplementationDocumentsCount() => ImplementationDocuments.Count;
+
+        public RT_Workspace.IDocument DM_ImplementationDocument(int argIndex) => ImplementationDocuments[argIndex];
+
+        public RT_ClientServerInterface.RT_EDPMultiGraphicalObject EDP_GetAssociatedObject(string argTag, RT_Workspace.SCIObjectQuery argQuery)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string[] Functions_FindConnectedObjectDisplayStrings(string argHandle)
+        {
+            throw new NotImplementedException();
+        }
+
+        public string[] Functions_FindAllConnectedObjectDisplayStrings(string argHandle)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -136,5 +136,10 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
         public int DM_ImplementingDocumentsCount() => ImplementingDocumentAdapters.Count;
 
         public RT_Workspace.IDocument DM_ImplementingDocument(int index) => ImplementingDocumentAdapters[index];
+
+        public RT_Workspace.IFunctionKeyComponents DM_FunctionKeyComponents()
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -111,5 +111,31 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
         public int DM_LineCount() => LineAdapters.Count;
 
         public RT_Workspace.ILine DM_Lines(int index) => LineAdapters[index];
+
+        /// <summary>
+        /// The interface is drawn by its connection lines: its id is their schematic handle.
+        /// </summary>
+        public string DM_UniqueId() => DM_SchHandle();
+
+        /// <summary>
+        /// The documents that implement the interface: those of the functions it connects.
+        /// </summary>
+        private IReadOnlyList<RT_Workspace.IDocument> ImplementingDocuments => implementingDocuments ??= FunctionAdapters
+            .Select(functionAdapter => functionAdapter.DM_SchematicFileName())
+            .Where(fileName => !string.IsNullOrEmpty(fileName))
+            .Distinct(StringComparer.OrdinalIgnoreCase)
+            .Select(fileName => OwnerDocumentAdapter.ProjectAdapter.GetDocumentByName(fileName))
+            .Where(document => document != null)
+            .ToList();
+        private IReadOnlyList<RT_Workspace.IDocument> implementingDocuments;
+
+        public int DM_ImplementingDocumentsCount() => ImplementingDocuments.Count;
+
+        public RT_Workspace.IDocument DM_ImplementingDocument(int argIndex) => ImplementingDocuments[argIndex];
+
+        public RT_Workspace.IDMInterfaceModel DM_Model()
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -120,7 +120,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
         public bool DM_SuppressERC() => false;
         public INet DM_BusSectionParent() => null;
         public string DM_HarnessType() => null;
-        public void DM_DoCrossProbe() => (Compiler.SchCompilator.Instance?.GetIDMObjectHelper() as DMObjectInteraction.Interfaces.IDMObjectHelper)?.DMObject_DoCrossProbe(this);
+        public void DM_DoCrossProbe() => (Compiler.SchCompilator.Instance?.GetIDMObjectHelper() as global::DMObjectInteraction.Interfaces.IDMObjectHelper)?.DMObject_DoCrossProbe(this);
         public uint DM_NetColor() => 0;
         public int DM_DesignatorLocationX() => 0;
         public int DM_DesignatorLocationY() => 0;
