@@ -313,6 +313,16 @@ namespace Melnotro.Sch.Compilation.Compiler
             throw new NotImplementedException("WIP: DynamicCompilerChangesWatcher.DocumentLoading (sheet, state, id generator from the document)");
         }
 
+        public void DocumentOpening(string projectFullPath, string documentFullPath)
+        {
+            GetOrAddProjectWatcher(projectFullPath).DocumentOpening(documentFullPath);
+        }
+
+        public bool TryGetAutomaticSheetNumber(string projectFullPath, string documentFullPath, out string sheetNumber)
+        {
+            return GetOrAddProjectWatcher(projectFullPath).TryGetAutomaticSheetNumber(documentFullPath, out sheetNumber);
+        }
+
         public void DocumentAdded(string projectFullPath, string documentFullPath)
         {
             GetOrAddProjectWatcher(projectFullPath).DocumentAdded(documentFullPath, SchematicDataState.eLoaded);

@@ -59,6 +59,10 @@ namespace Melnotro.Sch.Interfaces.Compilation
 
         void DocumentLoading(ISchDocument document, string projectFullPath, string documentFullPath);
 
+        void DocumentOpening(string projectFullPath, string documentFullPath);
+
+        bool TryGetAutomaticSheetNumber(string projectFullPath, string documentFullPath, out string sheetNumber);
+
         void DocumentAdded(string projectFullPath, string documentFullPath);
 
         void DocumentRemoved(string documentFullPath);
