@@ -26,6 +26,10 @@ public enum TECO_Mode
     eCO_Perform = eECO_PerformAction,
     eCO_Validate = eECO_ValidateAction,
     eCO_CheckSupport = eECO_CheckSupportForAction,
+    // Another version's names (part 138's constraint ECOs), read as the mode of the same meaning.
+    eTM_Perform = eECO_PerformAction,
+    eTM_Validate = eECO_ValidateAction,
+    eTM_Preswap = eECO_CheckSupportForAction,
 }
 
 public static class TECO_ModeConsts
