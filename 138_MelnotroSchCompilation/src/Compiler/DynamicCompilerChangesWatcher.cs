@@ -41,6 +41,7 @@ namespace Melnotro.Sch.Compilation.Compiler
         private ConcurrentDictionary<string, IProject> OriginalProjects { get; } = new ConcurrentDictionary<string, IProject>(StringComparer.OrdinalIgnoreCase);
         private readonly ConcurrentDictionary<string, SpatialAnalysisContext> spatialAnalysisContexts = new ConcurrentDictionary<string, SpatialAnalysisContext>(StringComparer.OrdinalIgnoreCase);
 
+        private Adapters.DMObjectHelperAdapter DMObjectHelperAdapter { get; } = new Adapters.DMObjectHelperAdapter();
         private SchProcessAction processAction = SchProcessAction.SchEmpty;
         private string activeProject = string.Empty;
         private string activeDocument = string.Empty;
@@ -242,7 +243,7 @@ namespace Melnotro.Sch.Compilation.Compiler
 
         public object GetIDMObjectHelper()
         {
-            return IoCProvider.Resolve<Adapters.DMObjectHelperAdapter>();
+            return DMObjectHelperAdapter;
         }
 
         public void FinalizeScrapCompile(string documentPath)
