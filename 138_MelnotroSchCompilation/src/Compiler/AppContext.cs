@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Compilation.Compiler
     /// <summary>
     /// Registers the schematic compilation's services, as 086's HarnessContext does for the harness:
     /// the compilator as application state watcher and data model change notifier, one dynamic
-    /// compilator under both of its interfaces, the model types provider and the unhandled exception
+    /// compilator under both of its interfaces, the compilation controller, the model types provider and the unhandled exception
     /// consumer. In the standalone schematic process the empty implementations stand in for the
     /// model types, the change notifications and the exception reports. Runs once, from SchCompilator's constructor.
     /// </summary>
@@ -40,6 +40,8 @@ namespace Melnotro.Sch.Compilation.Compiler
             var dynamicCompilator = new DynamicCompilerChangesWatcher();
             builder.RegisterInstance(dynamicCompilator).As<ISchDynamicCompilatorExt>();
             builder.RegisterInstance(dynamicCompilator).As<ISchDynamicCompilator>();
+
+            builder.RegisterInstance(new CompilationController()).As<ICompilationController>();
 
             IoCProvider.SetOrUpdateContainer(builder);
         }

@@ -11,6 +11,7 @@ using Melnotro.Sch.Compilation.Compiler.Settings;
 using Melnotro.Sch.Compilation.Interfaces;
 using Melnotro.Sch.Core.Design;
 using Melnotro.Sch.Core.Model;
+using Melnotro.Sch.Interfaces.Compilation;
 using Melnotro.Sch.SignalCreator.Project;
 using Melnotro.Sch.SignalCreator.ProjectUtils;
 using NLog;
@@ -22,7 +23,7 @@ namespace Melnotro.Sch.Compilation.Compiler
     /// requested: project structure, hierarchies, pre-compiler plugins, compiled data, the project
     /// adapter's compile (handed to the container), post-compiler plugins, then the compile
     /// notifications registered for that project version. Requests made while a compilation runs
-    /// are merged into one more run.
+    /// are merged into one more run; a suspended project (ICompilationController) is not compiled.
     /// </summary>
     public class BackgroundCompiler : ICompiler, IDisposable
     {
@@ -75,7 +76,8 @@ namespace Melnotro.Sch.Compilation.Compiler
             lock (syncRoot)
             {
                 compilationPending = false;
-                if (stopped || (compiledVersion == ProjectData.Version && projectContainer.ProjectAdapter != null))
+                if (stopped || (compiledVersion == ProjectData.Version && projectContainer.ProjectAdapter != null)
+                    || IoCProvider.Resolve<ICompilationController>().IsSuspended(ProjectData.ProjectFilePath))
                     return;
                 Compile();
                 if (populateMessagesManager)

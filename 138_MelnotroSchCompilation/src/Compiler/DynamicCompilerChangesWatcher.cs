@@ -105,6 +105,11 @@ namespace Melnotro.Sch.Compilation.Compiler
             RequestCompilation(TryGetProjectContainer(projectFilePath), info);
         }
 
+        public void RequestCompilation(string projectFilePath, string info)
+        {
+            RequestCompilation(TryGetProjectContainer(projectFilePath), info);
+        }
+
         private static void RequestCompilation(ProjectContainerBase projectContainer, string info)
         {
             projectContainer?.Compiler?.RequestCompilation(info);
