@@ -31,7 +31,7 @@ public static class TooltipUtils
                 {
                     // Names that differ only in case are shown once, as a combined Net
                     // Name/Physical Name line.
-                    if (net.Signal.FullNameInfo.FullName.Equals(physicalSignals[0].FullNameInfo.FullName, System.StringComparison.OrdinalIgnoreCase))
+                    if (net.Signal.FullNameInfo.FullName.Equals(physicalSignals[0].FullNameInfo.FullName, global::System.StringComparison.OrdinalIgnoreCase))
                     {
                         sb.Append($"{net.Signal.FullNameInfo.FullName} (Net Name/Physical Name)");
                     }
@@ -59,7 +59,7 @@ public static class TooltipUtils
             else
             {
                 DocumentPhysicalAdapter documentPhysicalAdapter = logicalAdapter.GetDocumentPhysicalAdapters()
-                    .FirstOrDefault(docPhysical => physicalRoomName.Equals(docPhysical.DM_PhysicalRoomName(), System.StringComparison.OrdinalIgnoreCase));
+                    .FirstOrDefault(docPhysical => physicalRoomName.Equals(docPhysical.DM_PhysicalRoomName(), global::System.StringComparison.OrdinalIgnoreCase));
                 if (documentPhysicalAdapter != null)
                 {
                     // Only the alphabetically first match within that room's hierarchy is shown.

@@ -318,7 +318,7 @@ public static class UDMUtils
 
     public static string PhysicalInstancePath(DocumentPhysicalAdapter physicalDocument, string channelRoomLevelSeparator = "\\")
     {
-        var sb = new System.Text.StringBuilder();
+        var sb = new global::System.Text.StringBuilder();
         sb.Append(physicalDocument.DM_PhysicalInstanceName());
 
         var parent = physicalDocument.DM_PhysicalDocumentParent();

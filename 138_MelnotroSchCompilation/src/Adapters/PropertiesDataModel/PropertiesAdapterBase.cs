@@ -213,7 +213,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
             // The lookup is recursive, so rule parameters in nested containers also match.
             foreach (var parameter in ((SCHInterfaces.IBasicContainer)parameterSet)
                          .GetObjects<SchParameter>(RT_SchDataModel.TLookupDepth.eLookupRecursive, Rt_Schematic.TObjectId.eParameter)
-                         .Where(parameter => string.Equals(parameter.GetState_Name(), "Rule", System.StringComparison.OrdinalIgnoreCase)))
+                         .Where(parameter => string.Equals(parameter.GetState_Name(), "Rule", global::System.StringComparison.OrdinalIgnoreCase)))
             {
                 var directiveRuleParams = new DXP.ParameterList(parameter.GetState_Text());
                 var nameParam = directiveRuleParams.FindParameter("Name");
@@ -221,9 +221,9 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
 
                 // A rule without a Name or RuleKind entry never matches, because the null value is
                 // not equal to the constraint's string.
-                if (string.Equals(schConstraintName, nameParam?.Value, System.StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(schConstraintName, nameParam?.Value, global::System.StringComparison.OrdinalIgnoreCase))
                 {
-                    if (string.Equals(schConstraintRuleKind, ruleKindParam?.Value, System.StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(schConstraintRuleKind, ruleKindParam?.Value, global::System.StringComparison.OrdinalIgnoreCase))
                     {
                         parameters.Add(parameter);
                     }
