@@ -117,7 +117,7 @@ public class ComponentAdapter : PartAdapter, IDDMComponent
     public override string DM_ObjectKindStringForCrossProbe()
     {
         // Cross-probing reports the part kind, not the component kind, so it resolves like a part.
-        return BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eDMPartObject);
+        return Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eDMPartObject);
     }
 
     public override string DM_PrimaryCrossProbeString()
@@ -272,12 +272,12 @@ public class ComponentAdapter : PartAdapter, IDDMComponent
     /// </summary>
     public void DM_DoCrossProbe()
     {
-        (SchCompilator.Instance?.GetIDMObjectHelper() as IDMObjectHelper)?.DMObject_DoCrossProbe(this);
+        (SchCompilator.Instance?.GetIDMObjectHelper() as global::DMObjectInteraction.Interfaces.IDMObjectHelper)?.DMObject_DoCrossProbe(this);
     }
 
     public override void DM_AddConfigurationParameters()
     {
-        (SchCompilator.Instance?.GetIDMObjectHelper() as IDMObjectHelper)?.Component_AddConfigurationParameters(this);
+        (SchCompilator.Instance?.GetIDMObjectHelper() as global::DMObjectInteraction.Interfaces.IDMObjectHelper)?.Component_AddConfigurationParameters(this);
     }
 
     public override int DM_ChannelOffset()

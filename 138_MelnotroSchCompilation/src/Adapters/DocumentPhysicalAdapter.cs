@@ -207,8 +207,8 @@ namespace Melnotro.Sch.Compilation.Adapters
         public static int Compare(DocumentPhysicalAdapter? docPhysical1, DocumentPhysicalAdapter? docPhysical2)
         {
             #region Assert
-            Debug.Assert(docPhysical1 != null);
-            Debug.Assert(docPhysical2 != null);
+            global::System.Diagnostics.Debug.Assert(docPhysical1 != null);
+            global::System.Diagnostics.Debug.Assert(docPhysical2 != null);
             #endregion // Assert
             var result = Compare(docPhysical1, docPhysical2 as DocumentAdapter);
             if (result != 0)

@@ -715,7 +715,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
 		public void DM_DoCrossProbe()
 		{
-			(SchCompilator.Instance?.GetIDMObjectHelper() as DMObjectInteraction.Interfaces.IDMObjectHelper)?.DMObject_DoCrossProbe(this);
+			(SchCompilator.Instance?.GetIDMObjectHelper() as global::DMObjectInteraction.Interfaces.IDMObjectHelper)?.DMObject_DoCrossProbe(this);
 		}
 
 		public uint DM_NetColor()

@@ -214,7 +214,7 @@ public class PartAdapter : BaseAdapter, IDDMPart, IReferenceObjectInfo
                 ModelType = "SCH",
                 PortMap = string.Empty
             };
-            var targetFileIdString = BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eTarget);
+            var targetFileIdString = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(RT_Workspace.TWorkspaceObjectId.eTarget);
             // The link stores the target file name under the workspace's target-object parameter
             // name.
             subDocLink.DM_AddParameterBase(targetFileIdString, schDataComponent.GetTargetFileName());

@@ -104,7 +104,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 {
                     if ("ErrorKindSetToSuppress".Equals(p.DM_Name(), StringComparison.OrdinalIgnoreCase))
                     {
-                        if (BasicTypes.TryGetErrorKind(p.DM_Value() ?? string.Empty, out TErrorKind errorKind))
+                        if (Melnotro.Sch.Base.Utils.BasicTypes.TryGetErrorKind(p.DM_Value() ?? string.Empty, out TErrorKind errorKind))
                         {
                             return errorKind == this.errorKind;
                         }

@@ -110,7 +110,7 @@ public class NetColorUtils
             return;
         }
 
-        var idmHelper = SchCompilator.Instance?.GetIDMObjectHelper() as DMObjectInteraction.Interfaces.IDMObjectHelper;
+        var idmHelper = SchCompilator.Instance?.GetIDMObjectHelper() as global::DMObjectInteraction.Interfaces.IDMObjectHelper;
         // Continuous compilation stays suspended until the method returns, including on the early
         // return below.
         using var compilationSuspendGuard = new ContinuousCompilationSuspendGuard(projectAdapter.ProjectData.ProjectFilePath);

@@ -69,7 +69,7 @@ public class RuleAdaptersCollector
         string? ruleKindParameter = ruleParameters.FirstOrDefault(ruleParameter => ruleParameter.StartsWith("RuleKind=", StringComparison.OrdinalIgnoreCase));
         // A parameter named Rule whose text has no RuleKind entry, or has an unknown one, yields
         // no adapter and returns false.
-        if (ruleKindParameter is null || !BasicTypes.TryGetRuleKind(ruleKindParameter.Substring("RuleKind=".Length), out TRuleKind ruleKind))
+        if (ruleKindParameter is null || !Melnotro.Sch.Base.Utils.BasicTypes.TryGetRuleKind(ruleKindParameter.Substring("RuleKind=".Length), out TRuleKind ruleKind))
             return ruleAdapter != null;
 
         // When the Z-axis clearance feature is off, rules of that kind are dropped here, before

@@ -423,7 +423,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             }
             else
             {
-                Debug.Fail("Unsupported type!");
+                global::System.Diagnostics.Debug.Fail("Unsupported type!");
                 newBusSignal = busSignal;
             }
 
