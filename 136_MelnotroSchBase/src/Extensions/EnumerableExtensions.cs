@@ -209,6 +209,20 @@ namespace Melnotro.Sch.Base.Extensions
             return value;
         }
 
+        public static TSource MinBy<TSource, TKey>(this IEnumerable<TSource> enumeration, Func<TSource, TKey> keySelector)
+        {
+            return enumeration.MinBy(keySelector, null);
+        }
+
+        /// <summary>
+        /// The minimum's counterpart of MaxBy: an empty source returns default, ties keep the first item.
+        /// </summary>
+        public static TSource MinBy<TSource, TKey>(this IEnumerable<TSource> enumeration, Func<TSource, TKey> keySelector, IComparer<TKey> comparer)
+        {
+            comparer = comparer ?? Comparer<TKey>.Default;
+            return enumeration.MaxBy(keySelector, Comparer<TKey>.Create((key1, key2) => comparer.Compare(key2, key1)));
+        }
+
         public static TSource MinOrDefault<TSource>(this IEnumerable<TSource> source)
             where TSource : struct
         {

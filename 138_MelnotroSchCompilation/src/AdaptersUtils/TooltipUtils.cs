@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Melnotro.Sch.Compilation.Adapters;
 using Melnotro.Sch.SignalCreator.Model;
+using Melnotro.Sch.Base.Extensions;
 
 namespace Melnotro.Sch.Compilation.AdaptersUtils;
 

@@ -5,6 +5,7 @@ using Melnotro.Sch.Compilation.AdaptersUtils.Constraints.Rules;
 using RT_PropertiesDataModel;
 using RT_SchConstraintsManager;
 using SCHInterfaces;
+using Melnotro.Sch.Base.Extensions;
 
 namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel;
 

@@ -8,6 +8,7 @@ using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.SignalCreator.Model.ElectronicsSystemDesign;
 using Melnotro.Sch.SignalCreator.Signals.ElectronicsSystemDesign;
+using Melnotro.Sch.Base.Extensions;
 
 namespace Melnotro.Sch.Compilation.Compiler.Processors.ElectronicsSystemDesign;
 
