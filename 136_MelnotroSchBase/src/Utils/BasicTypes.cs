@@ -8,7 +8,7 @@ namespace Melnotro.Sch.Base.Utils
     /// <summary>
     /// The functions of the host's BasicTypes unit that the schematic parts call: a workspace object
     /// kind by its display name (the workspace manager's table, as cross-probe strings carry it), and
-    /// an error kind set as comma text of the host's error kind names, and one error kind by its name.
+    /// an error kind set as comma text of the host's error kind names.
     /// </summary>
     public static class BasicTypes
     {
@@ -61,24 +61,6 @@ namespace Melnotro.Sch.Base.Utils
                 .Where(pair => names.Contains(pair.Value, StringComparer.OrdinalIgnoreCase))
                 .Select(pair => pair.Key);
             return new TErrorKindSet(kinds.ToArray());
-        }
-
-        /// <summary>
-        /// One error kind by its name, ignoring case, as the sets' items are read.
-        /// </summary>
-        public static bool TryGetErrorKind(string text, out TErrorKind errorKind)
-        {
-            foreach (var pair in Consts.cErrorKindStrings)
-            {
-                if (string.Equals(pair.Value, text, StringComparison.OrdinalIgnoreCase))
-                {
-                    errorKind = pair.Key;
-                    return true;
-                }
-            }
-
-            errorKind = default;
-            return false;
         }
     }
 }
