@@ -435,7 +435,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         }
 
         context.DrawProperties.IsInEditorView = doc.IsInEditorView();
-        context.DrawProperties.DocumentIsMasked = doc.GetState_IsMasked();
+        context.DrawProperties.DocumentIsMasked = doc.GetState_CompilationMasked();
         context.DrawProperties.DocumentIsDimmed = doc.GetState_Dimmed();
         context.DrawProperties.ShowAlternateSymbols = doc.ShowAlternateSymbols();
 
@@ -917,7 +917,7 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
 
         // The top-left pixel colour becomes transparent in the whole image.
         correctedBitmap.MakeTransparent(correctedBitmap.GetPixel(0, 0));
-        group.DrawImage(correctedBitmap, argX - halfwidth, argY - halfheight, argX + halfwidth, argY + halfheight);
+        group.DrawImage(correctedBitmap, argX - halfwidth, argY - halfheight, argX + halfwidth, argY + halfheight, 1.0, true);
     }
 
     public void ResetClipRectangle()

@@ -232,7 +232,7 @@ namespace Melnotro.Sch.Painter
             backPen2.UpdateZoom(zoom);
 
             // Only the part of the grid inside both the clip and the current draw area is painted.
-            var drawClip = clipRect.Intersect(drawRect);
+            var drawClip = RawRectangleFHelper.Intersect(clipRect, drawRect);
             DrawDotGrid(graphics, rect, drawClip, zoom);
         }
 

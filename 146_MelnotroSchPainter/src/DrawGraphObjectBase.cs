@@ -76,8 +76,8 @@ namespace Melnotro.Sch.Painter
       obj.DrawWorkSpace(doc, context);
     }
 
-    public static void Export_ToScreen_Show(ISchPainterContext context, DrawObjectInfo graphObject, bool allowHandles,
-      bool allowGuideLines, bool ignoreEnableDraw, bool backgroundOnly, ISchDocument ownerDocOverride = null)
+    public static void Export_ToScreen_Show(ISchPainterContext context, DrawObjectInfo graphObject, bool allowHandles = false,
+      bool allowGuideLines = false, bool ignoreEnableDraw = false, bool backgroundOnly = false, ISchDocument ownerDocOverride = null)
     {
       if (graphObject == null)
         return;
@@ -211,7 +211,7 @@ namespace Melnotro.Sch.Painter
 
     protected static bool GetShowCommentThreads()
     {
-      return DXP.Edms.GetCurrentCommentsServicePreferences()?.SchShowCommentThreads() ?? false;
+      return global::DXP.Edms.GetCurrentCommentsServicePreferences()?.SchShowCommentThreads() ?? false;
     }
 
     public static void Export_ToScreen_SelectedOnly(ISchPainterContext context, ISchDocument doc)
@@ -224,12 +224,12 @@ namespace Melnotro.Sch.Painter
       includedObjects.Add(TObjectId.eArc);
       if (!context.Settings.IsMetaFile && GetShowCommentThreads())
       {
-        includedObjects.Add(TObjectId.eAnnotationComment);
-        includedObjects.Add(TObjectId.eAnnotationCommentReply);
+        includedObjects.Add(TObjectId.eCommentThread);
+        includedObjects.Add(TObjectId.eCommentThreadNote);
       }
       if (doc.GetState_ShowTemplateGraphics())
       {
-        includedObjects.Add(TObjectId.eTemplateGraphic);
+        includedObjects.Add(TObjectId.eTemplate);
       }
       if (doc.GetState_ObjectId() == TObjectId.eTemplate)
       {
@@ -953,7 +953,7 @@ namespace Melnotro.Sch.Painter
     }
 
     protected void DrawTextWithOverline(ISchPainterContext context, int x, int y, string str, FontInfo font,
-      Color color, TextAlignment justifyFlag, TRotationBy90 orientation)
+      Color color, TextAlignment justifyFlag, TRotationBy90 orientation = TRotationBy90.eRotate0)
     {
       var printString = str;
       if (!DrawOverLine(context, x, y, ref printString, font, color, justifyFlag, orientation))
@@ -1315,7 +1315,7 @@ namespace Melnotro.Sch.Painter
     }
 
     protected void DrawTextFrame(ISchPainterContext context, string text, FontInfo font, Rectangle destRect,
-      Color color, Color areaColor, THorizontalAlign align, bool wordWrap, bool clip, TVerticalAlign verticalAlign = TVerticalAlign.eVerticalAlign_Bottom)
+      Color color, Color areaColor, THorizontalAlign align, bool wordWrap = false, bool clip = false, TVerticalAlign verticalAlign = TVerticalAlign.eVerticalAlign_Bottom)
     {
       if (string.IsNullOrEmpty(text))
         return;
@@ -1735,7 +1735,7 @@ namespace Melnotro.Sch.Painter
     protected IDrawTransform ApplyTextAlignment(ISchPainterContext context, ref double x, ref double y,
       string str, FontInfo font, TextAlignment justifyFlag, TRotationBy90 orientation)
     {
-      var textSize = context.Graphics.MeasureString(str, font);
+      var textSize = context.Graphics.MeasureString(str, font, false);
 
       float offsetX = 0;
       float offsetY = 0;
@@ -1763,7 +1763,7 @@ namespace Melnotro.Sch.Painter
 
     protected virtual void DrawSingleLineText(ISchPainterContext context, int x, int y, string str, FontInfo font,
       BrushInfo brush,
-      TextAlignment justifyFlag, TRotationBy90 orientation, bool applyAlignment)
+      TextAlignment justifyFlag, TRotationBy90 orientation = TRotationBy90.eRotate0, bool applyAlignment = true)
     {
       if (string.IsNullOrEmpty(str))
         return;
@@ -1791,7 +1791,7 @@ namespace Melnotro.Sch.Painter
 
     protected virtual void DrawMultiLineText(ISchPainterContext context, string str, Rectangle destRect,
       FontInfo font, Color color, THorizontalAlign align,
-      TextAlignment justifyFlag, TRotationBy90 orientation, bool applyTextAlignment)
+      TextAlignment justifyFlag, TRotationBy90 orientation, bool applyTextAlignment = true)
     {
       if (string.IsNullOrWhiteSpace(str))
         return;

@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Painter
         {
             get
             {
-                if (transparent == Transparency.Undefined)
+                if (transparent == Transparency.Unknown)
                 {
                     transparent = GetObjTransparent(DrawObj);
                 }
@@ -69,7 +69,7 @@ namespace Melnotro.Sch.Painter
 
         private Transparency GetObjTransparent(IGraphicalObject obj)
         {
-            if (obj is ICircle circ)
+            if (obj is IEllipse circ)
             {
                 if (circ.GetState_Transparent())
                 {
@@ -293,7 +293,7 @@ namespace Melnotro.Sch.Painter
                 TObjectId objectId = obj.GetState_ObjectId();
                 // Document, library and group containers are not measured themselves; only their
                 // inaccessible children are.
-                if (objectId != TObjectId.eSheet && objectId != TObjectId.eSchLib && objectId != TObjectId.ieGroup) //all directly contained objects are visible by default...
+                if (objectId != TObjectId.eSheet && objectId != TObjectId.eSchLib && objectId != TObjectId.eGroup) //all directly contained objects are visible by default...
                 {
                     AddNonAccessibleBounds(container, ref bounds, true);
                 }

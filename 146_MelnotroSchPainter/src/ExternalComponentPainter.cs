@@ -61,8 +61,7 @@ namespace Melnotro.Sch.Painter
             var info = DrawObjectInfo.GetObjectInfo(context, component);
             // The drawing goes into the caller's group through a clone, so the shared context
             // keeps its own group.
-            DrawGraphObjectBase.Export_ToScreen_Show(context.CloneWithNewGroup(drawGroup), info,
-                showDimmed: false, paintInProgress: false, shadowEnabled: true, onlyActiveTextFrame: false, onlyDocBounds: null);
+            DrawGraphObjectBase.Export_ToScreen_Show(context.CloneWithNewGroup(drawGroup), info);
         }
     }
 }

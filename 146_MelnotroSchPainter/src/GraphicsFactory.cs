@@ -57,7 +57,7 @@ namespace Melnotro.Sch.Painter
                 { TObjectId.eImage, new ImageDrawGraphObject() },
                 { TObjectId.eNote, new NoteDrawGraphObject() },
                 { TObjectId.ePort, new PortDrawGraphObject() },
-                { TObjectId.ieGroup, new GroupDrawGraphObject() },
+                { TObjectId.eGroup, new GroupDrawGraphObject() },
                 { TObjectId.ePowerObject, new PowerObjectDrawGraphObject() },
                 { TObjectId.ePin, new PinDrawGraphObject() },
                 { TObjectId.eSymbol, new SymbolDrawGraphObject() },

@@ -116,7 +116,7 @@ namespace Melnotro.Sch.Painter
         {
             halfPen.UpdateZoom(zoom);
             fullPen.UpdateZoom(zoom);
-            var drawClip = clipRect.Intersect(drawRect);
+            var drawClip = RawRectangleFHelper.Intersect(clipRect, drawRect);
             DrawLineGrid(graphics, rect, drawClip, zoom);
         }
 

@@ -22,7 +22,7 @@ namespace Melnotro.Sch.Painter
         /// </summary>
         public ISCHPainter CreatePainter(IHotSpotArrayFactory hotSpotArrayFactory, ISch_FontManager fontManager = null)
         {
-            var client = DXP.GlobalVars.Client;
+            var client = global::DXP.GlobalVars.Client;
             bool useAntiAliasing = UseAntiAliasing();
             return CreatePainter(hotSpotArrayFactory, fontManager, null, null, null, client, false, useAntiAliasing);
         }
@@ -38,7 +38,7 @@ namespace Melnotro.Sch.Painter
 
         public ISCHPainter CreateMetafilePainter(IHotSpotArrayFactory hotSpotArrayFactory)
         {
-            var client = DXP.GlobalVars.Client;
+            var client = global::DXP.GlobalVars.Client;
             bool useAntiAliasing = UseAntiAliasing();
             // Metafile painter built from global state; the font manager is also left for the
             // context to resolve.
@@ -58,7 +58,7 @@ namespace Melnotro.Sch.Painter
         /// </summary>
         public ISCHPainter CreatePdfMetafilePainter(IHotSpotArrayFactory hotSpotArrayFactory)
         {
-            var client = DXP.GlobalVars.Client;
+            var client = global::DXP.GlobalVars.Client;
             bool useAntiAliasing = UseAntiAliasing();
             return CreatePainter(hotSpotArrayFactory, null, null, null, null, client, true, useAntiAliasing, true);
         }
@@ -78,7 +78,7 @@ namespace Melnotro.Sch.Painter
         /// </summary>
         private bool UseAntiAliasing()
         {
-            var options = DXP.GlobalVars.Client.GetInternalOptions();
+            var options = global::DXP.GlobalVars.Client.GetInternalOptions();
             return options == null
                 || (!options.OptionExists("Schematic.Drawing.UseAntiAliasing")
                     || options.ReadBoolean("Schematic.Drawing.UseAntiAliasing"));

@@ -40,7 +40,7 @@ namespace Melnotro.Sch.Painter
         {
             // May stay null when no product features are available, so it is looked up again on
             // each read.
-            get => schematicFeatures ?? (schematicFeatures = Edp.Interfaces.EDPInterfaces.GlobalVars.ProductFeatures?.GetSchematicFeatures());
+            get => schematicFeatures ?? (schematicFeatures = global::EDP.GlobalVars.ProductFeatures?.GetSchematicFeatures());
             set => schematicFeatures = value ?? throw new ArgumentNullException("SchematicFeatures must be assigned");
         }
 

@@ -5,5 +5,7 @@ namespace Rt_Schematic;
 public enum TCrossSheetConnectorStyle
 {
 	eCrossSheetConnectorLeft = 0,
-	eCrossSheetConnectorRight = 1
+	eCrossSheetConnectorRight = 1,
+	// Part 146's painter: a double connector.
+	Double = 2
 }

@@ -10,14 +10,15 @@ public enum TIterationDepth : int
     eIterateFilteredLevels = 1,
 
     eIterateAllLevels = 2,
-    iteratorDepthFirstOnly = 3
-
+    iteratorDepthFirstOnly = 3,
+    // Part 146's painter: no iteration depth given.
+    __None = 4
 }
 
 public static class TIterationDepthConsts
 {
     public const TIterationDepth First = TIterationDepth.eIterateFirstLevel;
 
-    public const TIterationDepth Last = TIterationDepth.iteratorDepthFirstOnly;
+    public const TIterationDepth Last = TIterationDepth.__None;
 
 }

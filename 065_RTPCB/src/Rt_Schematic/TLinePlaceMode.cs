@@ -47,14 +47,19 @@ public enum TLinePlaceMode : int
     ePlaceLineHorizontal = LINEPLACE_FIXED_X,
     ePlaceLineVertical = LINEPLACE_FIXED_Y,
     ePlaceLineClockWise = LINEPLACE_DIAGONAL_XY,
-    ePlaceLineCounterClockWise = LINEPLACE_DIAGONAL_YX
-
+    ePlaceLineCounterClockWise = LINEPLACE_DIAGONAL_YX,
+    // Part 146's wire painter: 45/90 degree wires starting with a 45 or 90 degree segment, manual rectilinear.
+    eLinePlaceMode_45Wire_StartWith45Segment = 19,
+    eLinePlaceMode_45Wire_StartWith90Segment = 20,
+    eLinePlaceMode_90Wire_StartWith45Segment = 21,
+    eLinePlaceMode_90Wire_StartWith90Segment = 22,
+    eLinePlaceMode_ManuallyRectilinear = 23
 }
 
 public static class TLinePlaceModeConsts
 {
     public const TLinePlaceMode First = TLinePlaceMode.eLineAnyAngle;
 
-    public const TLinePlaceMode Last = TLinePlaceMode.TLinePlaceMode_Draw;
+    public const TLinePlaceMode Last = TLinePlaceMode.eLinePlaceMode_ManuallyRectilinear;
 
 }

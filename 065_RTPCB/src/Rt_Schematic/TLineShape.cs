@@ -17,14 +17,16 @@ public enum TLineShape : int
 
     eLineShapeCircle = 5,
 
-    eLineShapeSquare = 6
-
+    eLineShapeSquare = 6,
+    // Part 146's painter's line ends: a diagonal cross, no tail.
+    eyShapeDiagonalCross = 7,
+    eyShapeNoTail = 8
 }
 
 public static class TLineShapeConsts
 {
     public const TLineShape First = TLineShape.eLineShapeNone;
 
-    public const TLineShape Last = TLineShape.eLineShapeSquare;
+    public const TLineShape Last = TLineShape.eyShapeNoTail;
 
 }

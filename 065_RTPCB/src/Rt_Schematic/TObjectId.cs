@@ -542,7 +542,21 @@ public enum TObjectId
 	PARTIAL_CABLE = 449,
 	// Another version's kind with no declared kind of the same meaning (part 191's duplicate designator check: a
 	// multipart component).
-	eHarnessMultipartComponent = 450
+	eHarnessMultipartComponent = 450,
+	// Another version's kinds with no declared kind of the same meaning (part 146's painter).
+	eSegment = 451,
+	eBusCutoutObject = 452,
+	eBusObject = 453,
+	ObjectId_eSchIndirectObject = 454,
+	eLabelSheetObject = 455,
+	eHarnessCoveringLayoutLabel = 456,
+	eSchPhysicalModel = 457,
+	eFormula = 458,
+	ieProject = 459,
+	ieSheetLabel = 460,
+	eSignalHarnessConnector = 461,
+	eBusDesignator = 462,
+	eHarnessDefinitionHeader = 463
 }
 /// <summary>
 /// Defines the first and last values of a enum.
@@ -553,5 +567,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.eHarnessMultipartComponent;
+	public const TObjectId Last = TObjectId.eHarnessDefinitionHeader;
 }

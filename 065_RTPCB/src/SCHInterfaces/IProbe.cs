@@ -12,5 +12,9 @@ namespace SCHInterfaces
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         ISchParameter GetState_ValueDisplay();
+        // The probe's turn and whether it is a simulation probe (the painter's symbol).
+        Rt_Schematic.TRotationBy90 GetState_Orientation();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsSimulationProbe();
     }
 }

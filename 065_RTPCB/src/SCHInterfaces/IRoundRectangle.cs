@@ -16,5 +16,12 @@ namespace SCHInterfaces
         /// <summary>The corner opposite the location (the rectangle's, which the round rectangle extends).</summary>
         void SetState_Corner(rt_basic.TLocation argLocation);
         rt_basic.TLocation GetState_Corner();
+        // The border and fill the painter draws (SchRoundRectangle takes them from its rectangle).
+        Rt_Schematic.TSize GetState_LineWidth();
+        Rt_Schematic.TLineStyle GetState_LineStyle();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsSolid();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_Transparent();
     }
 }

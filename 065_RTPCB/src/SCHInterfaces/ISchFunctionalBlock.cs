@@ -20,6 +20,12 @@ namespace SCHInterfaces
         void SetState_Name(string value);
         THorizontalAlign GetState_NameHorizontalAlignment();
         TVerticalAlign GetState_NameVerticalAlignment();
+        // The block's rectangle as the painter draws it (SchFunctionalBlock takes it from its rectangle).
+        rt_basic.TLocation GetState_Corner();
+        Rt_Schematic.TSize GetState_LineWidth();
+        Rt_Schematic.TLineStyle GetState_LineStyle();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_IsSolid();
         IReadOnlyList<IElectronicsSystemDesignKeyComponent> KeyComponents { get; }
     }
 }

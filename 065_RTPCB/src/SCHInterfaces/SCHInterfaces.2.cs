@@ -304,6 +304,10 @@ namespace SCHInterfaces
 		ctdmAll = 2,
 		// Part 137's display of a thread being edited: all of it.
 		TCommentThreadDisplayMode_Edit = ctdmAll,
+		// Part 146's painter: a thread shown in full, always shown, always hidden.
+		tcdmFullView = 3,
+		tcdmAlwaysShow = 4,
+		tcdmAlwaysHide = 5
 	}
 	
 	/// <summary> TCommentThreadDisplayMode Constants </summary>
@@ -312,7 +316,7 @@ namespace SCHInterfaces
 		/// <summary> TCommentThreadDisplayMode. First enum value </summary>
 		public const TCommentThreadDisplayMode First = SCHInterfaces.TCommentThreadDisplayMode.ctdmNormal;
 		/// <summary> TCommentThreadDisplayMode. Last enum value </summary>
-		public const TCommentThreadDisplayMode Last = SCHInterfaces.TCommentThreadDisplayMode.ctdmAll;
+		public const TCommentThreadDisplayMode Last = SCHInterfaces.TCommentThreadDisplayMode.tcdmAlwaysHide;
 	}
 	
 	/// <summary> TControlId </summary>

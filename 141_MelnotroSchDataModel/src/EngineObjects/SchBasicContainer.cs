@@ -326,12 +326,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     public bool GetState_IgnoreOnLoad() => this.DataObject.GetIgnoreOnLoad();
 
     /// <summary>
-    /// An object with no owner document counts as editable.
+    /// An object with no owner document counts as editable; a document is its own owner, so it
+    /// is editable unless a kind of document says otherwise.
     /// </summary>
     public virtual bool GetState_IsEditable()
     {
       ISchDocument ownerDocumentExt = this.GetOwnerDocumentExt();
-      return ownerDocumentExt == null || ownerDocumentExt.GetState_IsEditable();
+      return ownerDocumentExt == null || ownerDocumentExt == this || ownerDocumentExt.GetState_IsEditable();
     }
 
     public void SetState_IgnoreOnLoad(bool value) => this.DataObject.SetIgnoreOnLoad(value);

@@ -49,6 +49,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             this.openEndLocationsNeedRefresh = true;
         }
 
+        // A sheet reports its kind as every engine object does (the painter draws a document by it).
+        public override TObjectId GetState_ObjectId()
+        {
+            return TObjectId.eSheet;
+        }
+
         public static SchSheet Create(SchDataSheet dataObject)
         {
             SchSheet schSheet = new SchSheet(dataObject);

@@ -357,7 +357,7 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 		// text otherwise.
 		bool transparent = thread.GetIsActive() || thread.GetDisplayMode() == TCommentThreadDisplayMode.tcdmAlwaysShow;
 		// Resolved threads get their text at alpha 125.
-		bool enhancedTransparency = thread.GetStatus() == TCommentThreadStatus.tcsResolved;
+		bool enhancedTransparency = (TCommentThreadStatus)thread.GetStatus() == TCommentThreadStatus.tcsResolved;
 		FontInfo font = GetFontInfo(context, context.Settings.HorizontalSysFontId);
 		BrushInfo textBrush = GetTextBrush(context, transparent, enhancedTransparency);
 		CommentThreadGeometryItem item = new CommentThreadGeometryItem(loc.X, loc.Y, normalPen, normalBrush, text, font, textBrush, context.DrawGroup.WorldTransform);

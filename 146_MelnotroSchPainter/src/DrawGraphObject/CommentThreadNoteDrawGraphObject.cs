@@ -100,10 +100,10 @@ public class CommentThreadNoteDrawGraphObject : DrawGraphObjectBase
 		Rectangle buttonRect = commentNote.GetState_CollapseButtonRectangle().ToRectangle();
 		// The glyph comes from the Marlett symbol font at size 8, so the caller's text selects a
 		// symbol rather than readable characters.
-		int fontId = context.FontManager.GetFontID(8, 0, bItalic: false, bUnderline: false, bStrikeOut: false, bWordWrap: false, "Marlett");
+		int fontId = context.FontManager.GetFontID(8, 0, false, false, false, false, "Marlett");
 		FontInfo font = GetFontInfo(context, fontId);
 		BrushInfo brush = GetBrushInfo(context, ColorManager.GraphicTextColor);
-		DrawSingleLineText(context, buttonRect.Left, buttonRect.Bottom, text, font, brush, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0, mirrored: false);
+		DrawSingleLineText(context, buttonRect.Left, buttonRect.Bottom, text, font, brush, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0);
 	}
 
 	public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -118,7 +118,7 @@ public class CommentThreadNoteDrawGraphObject : DrawGraphObjectBase
 			return;
 		}
 
-		DXP.Edms.GetCurrentCommentsServicePreferences();
+		global::DXP.Edms.GetCurrentCommentsServicePreferences();
 	}
 
 	private Point GetRectCenter(TCoordRect rect)

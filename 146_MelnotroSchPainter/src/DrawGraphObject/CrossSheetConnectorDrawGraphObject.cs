@@ -61,7 +61,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
 
             var font = GetFontInfo(context, context.Settings.HorizontalSysFontId);
-            DrawTextWithOverline(context, xNew, yNew, connector.GetState_DisplayString(), font, color, alignment, rotationBy90:TRotationBy90.eRotate0);
+            DrawTextWithOverline(context, xNew, yNew, connector.GetState_DisplayString(), font, color, alignment, orientation: TRotationBy90.eRotate0);
         }
 
         public override void Draw(DrawObjectInfo grafObject, ISchPainterContext context, bool allowHandles, bool allowGuideLines, bool ignoreEnableDraw)
@@ -102,7 +102,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
                     // The text is anchored at the bottom-left of the custom text rectangle.
                     DrawTextWithOverline(context, customTextRectObj.TextRect.x1, customTextRectObj.TextRect.y2, text, font, color,
-                        TextAlignment.NoUpdateCp, rotationBy90: TRotationBy90.eRotate0);
+                        TextAlignment.NoUpdateCp, orientation: TRotationBy90.eRotate0);
                 }
             }
         }

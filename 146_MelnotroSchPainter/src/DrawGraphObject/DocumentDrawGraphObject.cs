@@ -5,6 +5,7 @@ using Melnotro.Geometry;
 using Melnotro.GeometryMaker;
 using Melnotro.RTL_Schematic.Drawing;
 using Melnotro.Sch.Painter.DrawGraphObject.Harness;
+using Melnotro.Sch.Painter.Properties;
 using Basic;
 using rt_basic;
 using RT_ClientServerInterface;
@@ -384,7 +385,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         // very similar to ContainerVCutDrawGraphObject.DrawLineGrid
         protected void DrawLineGrid(ISchPainterContext context, Rect rect, Rect clipRect, int gridSize, Color lineColor, Color areaColor, DashStyleInfo lineStyle)
         {
-            PenInfo linePen = GetPenInfo(context, lineColor, dashStyle: lineStyle);
+            PenInfo linePen = GetPenInfo(context, lineColor, style: lineStyle);
             PenInfo halfDitheredLinePen;
 
             // if specified style is solid (is Line then), then we use it
@@ -606,8 +607,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             objects.Add(TObjectId.eLabelSheetObject);
             if (!context.Settings.IsMetaFile && GetShowCommentThreads())
             {
-                objects.Add(TObjectId.eIOThreadObject);
-                objects.Add(TObjectId.eIOThreadReplyObject);
+                objects.Add(TObjectId.eCommentThread);
+                objects.Add(TObjectId.eCommentThreadNote);
             }
             if (showTemplate)
                 objects.Add(TObjectId.eSheet);
@@ -792,7 +793,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
 
             // All tiles are drawn in one call at 10% opacity.
-            context.DrawGroup.DrawImage(bitmap, destinations, sources, 0.1f);
+            context.DrawGroup.DrawImage(bitmap, destinations, sources, 0.1f, false);
         }
 
         /// <summary>

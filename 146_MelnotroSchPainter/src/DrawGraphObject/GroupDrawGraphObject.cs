@@ -7,6 +7,7 @@ using SCHInterfaces;
 using SCHTypes;
 using rt_basic;
 using IClipBoardContainer = SCHInterfaces.IClipBoardContainer;
+using Melnotro.Sch.Painter.Properties;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {    
@@ -47,7 +48,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // handle this 'drawing' myself.
             string actualText = string.Format(Strings.SubcircuitInfoHintText, index + 1, count, name);
 
-            FontInfo fi = GetFontInfo(context);
+            FontInfo fi = GetFontInfo(context, 0);
 
             // Draw the background.
             Color backColor = GetDrawingColorForObject(graphObject, context, Color.SteelBlue);

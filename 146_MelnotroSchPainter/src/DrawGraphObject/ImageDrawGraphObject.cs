@@ -34,7 +34,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // which also gets a font and a red brush.
             if (!context.Settings.IsMetaFile && image is ISchematicImage sourceImage && sourceImage.GetImage() is Bitmap bitmap)
             {
-                imageGeometry = new ImageGeometryItem(bitmap, location.X, location.Y, corner.X, corner.Y, 1.0, context.DrawGroup.WorldTransform);
+                imageGeometry = new ImageGeometryItem(bitmap, location.X, location.Y, corner.X, corner.Y, 1.0, context.DrawGroup.WorldTransform, false);
             }
             else
             {

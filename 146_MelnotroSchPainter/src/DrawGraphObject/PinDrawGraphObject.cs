@@ -927,7 +927,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             var font = GetFontInfo(context, fontId);
             var brush = GetBrushInfo(context, color);
             var padDesignator = pin.GetState_PadDesignator();
-            DrawSingleLineText(context, loc.X, loc.Y, padDesignator, font, brush, alignment, txtRotation, threadSafe: true);
+            DrawSingleLineText(context, loc.X, loc.Y, padDesignator, font, brush, alignment, txtRotation);
 
             var pinDesignator = pin.GetState_Designator();
             // The superscript is drawn only when a pin designator exists, the setting is on, and
@@ -1057,7 +1057,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 Color color = ColorManager.ModifyColor(70, padDesignatorColor, context.DrawProperties.DocumentAreaColor);
                 // The pin designator is always wrapped in parentheses and drawn with the pad
                 // designator's alignment and orientation.
-                DrawSingleLineText(context, point.X, point.Y, "(" + pinDesignator + ")", font, GetBrushInfo(context, color), pinDesignatorAlign, pinDesignatorOrientation, threadSafe: true);
+                DrawSingleLineText(context, point.X, point.Y, "(" + pinDesignator + ")", font, GetBrushInfo(context, color), pinDesignatorAlign, pinDesignatorOrientation);
         }
         }
 
@@ -1070,7 +1070,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         private static void CalculatePinNamePosition(ISchPainterContext context, ISchPin pin, int fontId, int horizontalMargin, int verticalMargin, TRotationBy90 rotation, TPinTextRotationAnchor anchor, System.Drawing.Rectangle innerBounds, out Point point, out TRotationBy90 rotationBy90, out PinNameUtils.TextAlignment align)
         {
             var font = GetFontInfo(context, fontId);
-            PinNameUtils.CalculatePinNamePosition(pin, fontId, font.Size, horizontalMargin, verticalMargin, rotation, anchor, innerBounds, out point, out rotationBy90, out align);
+            PinNameUtils.CalculatePinNamePosition(pin, fontId, (int)font.Size, horizontalMargin, verticalMargin, rotation, anchor, innerBounds, out point, out rotationBy90, out align);
         }
 
         private string DeterminePinNameToDraw(ISchPainterContext context, ISchPin pin)

@@ -118,7 +118,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
 
             // The border width enum value is used directly as an index into the line width table.
-            int lineWidth = SchematicConstants.LineWidth[(int)port.GetState_BorderWidth()];
+            int lineWidth = SchematicConstants.LineWidth[port.GetState_BorderWidth()];
 
             // Draw ports in a highlight way if it is in harness.
             if (port.GetState_IsHarnessObject())
@@ -243,7 +243,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 areaPoints.Add(new Point(areaPt.X + half, width + areaPt.Y));
             }
 
-            int lineWidth = SchematicConstants.LineWidth[(int)port.GetState_BorderWidth()];
+            int lineWidth = SchematicConstants.LineWidth[port.GetState_BorderWidth()];
             // Draw ports in a highlight way if it is in harness.
             if (port.GetState_IsHarnessObject())
             {

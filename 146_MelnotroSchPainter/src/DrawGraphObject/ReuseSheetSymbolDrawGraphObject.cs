@@ -58,7 +58,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             base.FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, symbol.GetState_AreaColor()), 
                 state_Location.X, state_Location.Y, state_Location.X + state_XSize, state_Location.Y - state_YSize);
             base.DrawRectangle(context, base.GetPenInfo(context, symbol.GetState_Color(), 
-                SchematicConstants.SheetSymbolLineWidth[(int)symbol.GetState_LineWidth()], 
+                SchematicConstants.SheetSymbolLineWidth[symbol.GetState_LineWidth()], 
                 DashStyleInfo.Solid), state_Location.X, state_Location.Y, 
                 state_Location.X + state_XSize, state_Location.Y - state_YSize);
 

@@ -30,8 +30,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				return;
 			}
 			// Built with a solid dash first, then given the stored line style.
-			PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[(int)roundRectangle.GetState_LineWidth()], DashStyleInfo.Solid, 1f);
-			penInfo.DashStyle = SchematicConstants.LineStyle[(int)roundRectangle.GetState_LineStyle()];
+			PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[roundRectangle.GetState_LineWidth()], DashStyleInfo.Solid, 1f);
+			penInfo.DashStyle = SchematicConstants.LineStyle[roundRectangle.GetState_LineStyle()];
 			int state_CornerXRadius = roundRectangle.GetState_CornerXRadius();
 			int state_CornerYRadius = roundRectangle.GetState_CornerYRadius();
 			if (roundRectangle.GetState_IsSolid())

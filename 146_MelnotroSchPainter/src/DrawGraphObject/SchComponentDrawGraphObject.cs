@@ -10,6 +10,7 @@ using Rt_Util;
 using rt_basic;
 using Rt_Schematic;
 using Melnotro.GeometryMaker;
+using Melnotro.Sch.Painter.Properties;
 
 namespace Melnotro.Sch.Painter.DrawGraphObject
 {
@@ -339,7 +340,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 // ownerDocOverride - IRT CD110 #783 [096-202770]
                 Export_ToScreen_Show(context, objects[i], allowHandles, allowGuideLines, ignoreEnableDraw,
-                    isCommonGroup: false, ownerDocOverride: ownerDocOverride); 
+                    backgroundOnly: false, ownerDocOverride: ownerDocOverride); 
             }
         }
 
@@ -678,7 +679,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             FillRoundedRectangle(context, GetBrushInfo(context, backgroundColor, false),
                 hintRect.Left, hintRect.Bottom, hintRect.Right, hintRect.Top, cornerRadius, cornerRadius);
             DrawSingleLineText(context, hintRect.Left + padding, hintRect.Bottom + padding, hint, font, 
-                GetBrushInfo(context, textColor, false), TextAlignment.Bottom, TRotationBy90.eRotate0, drawTextRect: true);
+                GetBrushInfo(context, textColor, false), TextAlignment.Bottom, TRotationBy90.eRotate0);
         }
 
         /// <summary>

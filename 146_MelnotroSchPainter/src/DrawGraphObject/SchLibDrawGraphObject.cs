@@ -31,11 +31,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
       // Comment threads are left out of metafile output and appear only when the setting is on.
       if (!context.Settings.IsMetaFile && GetShowCommentThreads()) {
-        objIds.AddRange(new[] { Rt_Schematic.TObjectId.eNotchComment, Rt_Schematic.TObjectId.eCommentMarker });
+        objIds.AddRange(new[] { Rt_Schematic.TObjectId.eCommentThread, Rt_Schematic.TObjectId.eCommentThreadNote });
       }
 
       if (showTemplate) {
-        objIds.Add(Rt_Schematic.TObjectId.eSheetTemplate);
+        objIds.Add(Rt_Schematic.TObjectId.eTemplate);
       }
 
       var listObjects = new List<DrawObjectInfo>();

@@ -704,7 +704,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 bool flag1 = context.Preferences.Get_MustHoldShiftToSelect();
                 var dictionary = context.Preferences.Get_HoldShiftToSelectObjectSet();
-                string state_ObjectId = entry.GetState_ObjectId();
+                TObjectId state_ObjectId = entry.GetState_ObjectId();
                 // The Shift requirement applies only when the preference is on and this object's
                 // id is one of the set's values.
                 bool flag2 = flag1 && dictionary.ContainsValue(state_ObjectId);

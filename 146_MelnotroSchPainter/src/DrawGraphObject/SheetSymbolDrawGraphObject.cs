@@ -3,6 +3,7 @@ using Drawing = System.Drawing;
 using Melnotro.Edp.Interfaces.Extensions;
 using Melnotro.GeometryMaker;
 using Melnotro.Sch.Painter.Extensions;
+using Melnotro.Sch.Painter.Properties;
 using RT_ClientServerInterface;
 using SCHInterfaces;
 using rt_basic;

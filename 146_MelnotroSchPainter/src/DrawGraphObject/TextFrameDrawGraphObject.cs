@@ -9,6 +9,7 @@ using RT_ImageFile;
 using RT_Workspace;
 using SCHInterfaces;
 using TPoint = System.Drawing.Point;
+using ITextFrame = SCHInterfaces.ITextFrame;
 using TRect = System.Drawing.Rectangle;
 using Rt_Schematic;
 using Melnotro.Sch.Painter.Extensions;

@@ -40,7 +40,9 @@ namespace Rt_Comments.Interfaces
     // Part 137's comment placer's kinds: a point, an object's thread (included), a dragged area (outside).
     ctkNONE = ctkPoint,
     ctkINCLUDED = ctkObject,
-    ctkOUTSIDE = ctkArea
+    ctkOUTSIDE = ctkArea,
+    // Part 146's painter: a freehand review drawing.
+    tctkFreehand = 9
   }
 
   /// <summary>

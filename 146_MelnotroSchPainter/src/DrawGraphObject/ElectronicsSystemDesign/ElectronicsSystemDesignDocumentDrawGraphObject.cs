@@ -62,7 +62,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
                 System.Windows.Rect rectVisible = new System.Windows.Rect(num6, num7, System.Math.Abs(num3 - num6), System.Math.Abs(num4 - num7));
                 System.Drawing.Color color2 = ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(color)));
                 // Grid dots use the preferred grid colour for this background, darkened by 40.
-                DrawDotGrid(context, rectVisible, in rectVisible, num5, ColorManager.ApplyDark(color2, 40), color, GridDotSize.GridDotSmall);
+                DrawDotGrid(context, rectVisible, rectVisible, num5, ColorManager.ApplyDark(color2, 40), color, GridDotSize.GridDotSmall);
             }
         }
 

@@ -267,11 +267,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // mismatch after that throws.
             if (halfIndicatorEdgePoints.First() == otherHalfIndicatorEdgePoints.First())
             {
-                halfIndicatorEdgePoints = halfIndicatorEdgePoints.Reverse().ToArray();
+                halfIndicatorEdgePoints = Enumerable.Reverse(halfIndicatorEdgePoints).ToArray();
             }
             if (halfIndicatorEdgePoints.Last() == otherHalfIndicatorEdgePoints.Last())
             {
-                otherHalfIndicatorEdgePoints = otherHalfIndicatorEdgePoints.Reverse().ToArray();
+                otherHalfIndicatorEdgePoints = Enumerable.Reverse(otherHalfIndicatorEdgePoints).ToArray();
             }
             if (halfIndicatorEdgePoints.Last() != otherHalfIndicatorEdgePoints.First())
             {
@@ -367,13 +367,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 if (Utils.GetDistanceBetweenLocations(indicatorParallelMarginPoints.First(), segmentBreakMarginPoint2)
                     > Utils.GetDistanceBetweenLocations(indicatorParallelMarginPoints.Last(), segmentBreakMarginPoint2))
                 {
-                    indicatorParallelMarginPoints = indicatorParallelMarginPoints.Reverse().ToArray();
+                    indicatorParallelMarginPoints = Enumerable.Reverse(indicatorParallelMarginPoints).ToArray();
                 }
             }
             else if (Utils.GetDistanceBetweenLocations(indicatorParallelMarginPoints.First(), segmentBreakMarginPoint1)
                     > Utils.GetDistanceBetweenLocations(indicatorParallelMarginPoints.Last(), segmentBreakMarginPoint1))
             {
-                indicatorParallelMarginPoints = indicatorParallelMarginPoints.Reverse().ToArray();
+                indicatorParallelMarginPoints = Enumerable.Reverse(indicatorParallelMarginPoints).ToArray();
             }
 
             // Cap arc followed by the indicator edge forms one closed outline of this half
@@ -473,7 +473,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 LineEquation.CreateParallelGoingThroughPoint(perpendicularPartStart, lineEquation));
             var indicatorWavePoints = indicatorEdge1Points
                 .Skip(perpendicularPartStartIndex)
-                .Concat(indicatorMargins.Reverse().Skip(perpendicularPartStartIndex))
+                .Concat(Enumerable.Reverse(indicatorMargins).Skip(perpendicularPartStartIndex))
                 .ToArray();
             FillPolygon(context, new BrushInfo(Color.Black), indicatorWavePoints);
         }
