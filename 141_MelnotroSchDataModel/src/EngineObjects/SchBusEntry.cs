@@ -18,7 +18,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// <summary>
     /// Represents the sheet object which connects a wire to a bus.
     /// </summary>
-    public class SchBusEntry : SchLine, ISch_BusEntry
+    public class SchBusEntry : SchLine, ISch_BusEntry, SCHInterfaces.IBusEntry
     {
         protected SchBusEntry(SchDataBusEntry dataObject) : base(dataObject)
         {

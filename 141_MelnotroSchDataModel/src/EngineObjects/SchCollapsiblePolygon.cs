@@ -13,7 +13,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// standard straight polygon creation
     /// that can be collapsed instead of hidden.
     /// </summary>
-    public abstract class SchCollapsiblePolygon : SchStraightPolygon, ISch_CollapsiblePolygon
+    public abstract class SchCollapsiblePolygon : SchStraightPolygon, ISch_CollapsiblePolygon, SCHInterfaces.ICollapsiblePolygon
     {
         private SchDataCollapsiblePolygon DataObject { get; }
 

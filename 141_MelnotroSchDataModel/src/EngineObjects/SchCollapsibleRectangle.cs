@@ -13,7 +13,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// <summary>
     /// Represents the sheet object which defines standard rectangle creation that can be collapsed instead of hidden.
     /// </summary>
-    public class SchCollapsibleRectangle : SchRectangle, ISch_CollapsibleRectangle
+    public class SchCollapsibleRectangle : SchRectangle, ISch_CollapsibleRectangle, SCHInterfaces.ICollapsibleRectangle
     {
         private SchDataCollapsibleRectangle DataObject { get; }
 

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// <summary>
     /// Compile-mask area; the rectangle and collapse behaviour come from SchCollapsibleRectangle.
     /// </summary>
-    public class SchCompileMask : SchCollapsibleRectangle, ISch_CompileMask
+    public class SchCompileMask : SchCollapsibleRectangle, ISch_CompileMask, ICompileMask
     {
         private SchDataCompileMask DataObject { get; }
 

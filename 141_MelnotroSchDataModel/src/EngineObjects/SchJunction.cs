@@ -7,7 +7,7 @@ using Melnotro.Edp.Classes.StringParameters;
 
 namespace Melnotro.Sch.DataModel.EngineObjects
 {
-    public class SchJunction : SchGraphicalObject, ISch_Junction
+    public class SchJunction : SchGraphicalObject, ISch_Junction, SCHInterfaces.IJunction
     {
         private SchDataJunction DataObject { get; }
 

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// <summary>
     /// The schematic note object.
     /// </summary>
-    public class SchNote : SchTextFrame, ISch_Note
+    public class SchNote : SchTextFrame, ISch_Note, SCHInterfaces.INote
     {
         /// <summary>
         /// The native object note.

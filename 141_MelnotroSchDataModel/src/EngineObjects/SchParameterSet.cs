@@ -31,7 +31,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// A group of parameters that builds itself from directives, lays them out next to its own
     /// location, and reports bounds by style and orientation.
     /// </summary>
-    public class SchParameterSet : SchParametrizedGroup, ISch_ParameterSet
+    public class SchParameterSet : SchParametrizedGroup, ISch_ParameterSet, IParameterSet
     {
         #region Fields
         private bool isImportedToConstraintManager;

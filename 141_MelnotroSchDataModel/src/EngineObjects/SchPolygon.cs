@@ -25,7 +25,7 @@ using Rt_Schematic;
 using SCHInterfaces;
 
 
-public class SchPolygon : SchGraphicalObject, ISch_Polygon
+public class SchPolygon : SchGraphicalObject, ISch_Polygon, IPolygon
 {
     private SchDataPolygon DataObject { get; }
 

@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// Axis-aligned rectangle stored as Location plus Corner. The geometry operations normalise the
     /// pair so Location is the low corner.
     /// </summary>
-    public class SchRectangle : SchGraphicalObject, ISch_Rectangle
+    public class SchRectangle : SchGraphicalObject, ISch_Rectangle, IRectangle
     {
         /// <summary>
         /// Lower bound that keeps a zero or negative ratio from causing division by zero or sign

@@ -45,7 +45,7 @@ namespace Melnotro.Tests.SchPainter
         private static T Create<T>(TObjectId kind) =>
             (T)ObjectsFactory.Instance.CreateObjectByDataObject(Melnotro.Sch.DataModel.SchDataModel.Instance.CreateDataModelObject(null, kind), TUnitSystem.eImperial);
 
-        private static string ExportRedEllipse(Action<ISCHPainter> setUp)
+        private static string ExportRedEllipseAndBlueSquare(Action<ISCHPainter> setUp)
         {
             var sheet = Create<ISheet>(TObjectId.eSheet);
             sheet.SetState_BorderOn(false);
@@ -58,6 +58,12 @@ namespace Melnotro.Tests.SchPainter
             ellipse.SetState_IsSolid(true);
             ellipse.SetState_AreaColor(0x0000FF); // red, as a Delphi colour (BGR)
             ((ISch_Sheet)sheet).AddSchObject(ellipse);
+            var rectangle = Create<IRectangle>(TObjectId.eRectangle);
+            rectangle.SetState_Location(new TLocation { X = 500000, Y = 500000 });
+            rectangle.SetState_Corner(new TLocation { X = 1500000, Y = 1500000 });
+            rectangle.SetState_IsSolid(true);
+            rectangle.SetState_AreaColor(0xFF0000); // blue
+            ((ISch_Sheet)sheet).AddSchObject((ISch_BasicContainer)rectangle);
             var painter = Melnotro.Sch.DataModel.Utils.PainterFactory.Instance.CreateMetafilePainter();
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             painter.SetVirtualRectOnRect(new TRect { Left = 0, Top = 0, Right = 80, Bottom = 80 }, 0, 0, 8000000, 8000000);
@@ -67,9 +73,9 @@ namespace Melnotro.Tests.SchPainter
         }
 
         [Fact]
-        public void A_sheet_exported_to_png_shows_its_solid_ellipse_in_its_place()
+        public void A_sheet_exported_to_png_shows_its_solid_shapes_in_their_places()
         {
-            using (var image = new Bitmap(ExportRedEllipse(painter => { })))
+            using (var image = new Bitmap(ExportRedEllipseAndBlueSquare(painter => { })))
             {
                 // 80 pixels over 8,000,000 units: the ellipse of radius 2,000,000 at the middle spans pixels 20 to 60.
                 Assert.Equal(80, image.Width);
@@ -77,13 +83,15 @@ namespace Melnotro.Tests.SchPainter
                 Assert.Equal(Color.Red.ToArgb(), image.GetPixel(40, 22).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), image.GetPixel(5, 5).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), image.GetPixel(23, 23).ToArgb());
+                // The square from 500,000 to 1,500,000 sits at the bottom left (y grows upwards).
+                Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(10, 70).ToArgb());
             }
         }
 
         [Fact]
         public void In_gray_scale_the_fill_is_painted_at_its_gray_level()
         {
-            using (var image = new Bitmap(ExportRedEllipse(painter => painter.SetState_PaintColorMode(Rt_Util.TPaintColorMode.ePaintColorMode_GrayScale))))
+            using (var image = new Bitmap(ExportRedEllipseAndBlueSquare(painter => painter.SetState_PaintColorMode(Rt_Util.TPaintColorMode.ePaintColorMode_GrayScale))))
             {
                 // Red's gray level: 255 * 0.30 = 76.5, rounded to even.
                 Assert.Equal(Color.FromArgb(76, 76, 76).ToArgb(), image.GetPixel(40, 40).ToArgb());
