@@ -27,19 +27,14 @@ public enum TNoERCSymbol : int
     eCircle = 12,
     ePlus = 13,
     eCrossBall = 14,
-    Cross = 15,
-    // Part 146's painter's no-ERC symbols.
-    eNoERC_X = 16,
-    eNoERC_Square = 17,
-    eNoERC_Round = 18,
-    eWarningSign = 19,
-    eLightningBolt = 20
+    Cross = 15
+
 }
 
 public static class TNoERCSymbolConsts
 {
     public const TNoERCSymbol First = TNoERCSymbol.eNoERCSymbolCrossThin;
 
-    public const TNoERCSymbol Last = TNoERCSymbol.eLightningBolt;
+    public const TNoERCSymbol Last = TNoERCSymbol.Cross;
 
 }

@@ -110,9 +110,9 @@ public class NoErcDrawGraphObject : DrawGraphObjectBase
 		{
 		// The X, square and round symbols all fall through to the same cross; they differ only in
 		// the half-length and thickness looked up above.
-		case TNoERCSymbol.eNoERC_X:
-		case TNoERCSymbol.eNoERC_Square:
-		case TNoERCSymbol.eNoERC_Round:
+		case TNoERCSymbol.eCross:
+		case TNoERCSymbol.eBox:
+		case TNoERCSymbol.eCircle:
 			DrawCross(context, location, pen, halfLength);
 			break;
 		case TNoERCSymbol.eNoERCSymbolCheckBox:

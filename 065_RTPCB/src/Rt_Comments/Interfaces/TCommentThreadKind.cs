@@ -52,6 +52,6 @@ namespace Rt_Comments.Interfaces
   public static class TCommentThreadKindConsts
   {
     public const Rt_Comments.Interfaces.TCommentThreadKind First = Rt_Comments.Interfaces.TCommentThreadKind.ctkUnknown;
-    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.TCK_Balloon;
+    public const Rt_Comments.Interfaces.TCommentThreadKind Last = Rt_Comments.Interfaces.TCommentThreadKind.tctkFreehand;
   }
 }

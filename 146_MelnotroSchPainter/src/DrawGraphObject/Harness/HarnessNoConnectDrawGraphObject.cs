@@ -44,8 +44,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 // Lightning-bolt and warning-sign styles fall through to the plain cross shape
                 // here.
                 case Rt_Schematic.TNoERCSymbol.eCross:
-                case Rt_Schematic.TNoERCSymbol.eLightningBolt:
-                case Rt_Schematic.TNoERCSymbol.eWarningSign:
+                case Rt_Schematic.TNoERCSymbol.eNoERCSymbolCross60:
+                case Rt_Schematic.TNoERCSymbol.eNoERCSymbolWideX:
                     DrawCross(context, point, pen, halfLength);
                     break;
                 // The check box needs a second pen because its stem uses the base stem thickness,
