@@ -203,8 +203,8 @@ public interface ILogReportOption
 }
 
 /// <summary>
-/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 22,
-/// with eLayerType_Ignored as Last.
+/// The underlying type is byte, so values must stay within 0..255. They currently run from 0 to 24,
+/// with eAllegroLayerTypeDielectricLayer as Last.
 /// </summary>
 public enum TLayerType : byte
 {
@@ -231,12 +231,15 @@ public enum TLayerType : byte
     eLT_PcbMechanical16 = 20,
     eLayerType_Undefined = 21,
     eLayerType_Ignored = 22,
+    // Kinds the Allegro importer (093) gives a drill layer and a stackup's dielectric layers.
+    ltKeepOut = 23,
+    eAllegroLayerTypeDielectricLayer = 24,
 }
 
 public static class TLayerTypeConsts
 {
     public const TLayerType First = TLayerType.eNone;
-    public const TLayerType Last = TLayerType.eLayerType_Ignored;
+    public const TLayerType Last = TLayerType.eAllegroLayerTypeDielectricLayer;
 }
 /// <summary>
 /// This enum is also byte-sized. Its three values follow the same order as the error, warning and

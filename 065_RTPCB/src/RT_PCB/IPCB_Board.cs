@@ -262,5 +262,11 @@ namespace RT_PCB
 
         /// <summary>The Z of the board's top and bottom faces.</summary>
         void GetState_ZTopBottom(out float argZTop, out float argZBottom);
+
+        /// <summary>Sends a message to the board's views (the Allegro importer invalidates them before it translates).</summary>
+        void DispatchMessage(IntPtr argSource, IntPtr argDestination, UInt16 argMessageID, IntPtr argMessageData);
+
+        /// <summary>Whether the board's views draw the grid as dots.</summary>
+        void SetState_DrawDotGrid([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -26,7 +26,9 @@ namespace RT_PCB
         ePolygonReliefAngle45 = ePolygonReliefAngle_45,
         ePolygonReliefAngle90 = ePolygonReliefAngle_90,
         ePolygonReliefAngle22 = 7,
-        ePolygonReliefAngle67 = 8
+        ePolygonReliefAngle67 = 8,
+        // The Allegro importer's (093) relief angle of thermals that are not diagonal.
+        ePolygonReliefAngle_30Degrees = 9
     }
 
     /// <summary>
@@ -36,6 +38,6 @@ namespace RT_PCB
     public static class TPolygonReliefAngleConsts
     {
         public const TPolygonReliefAngle First = TPolygonReliefAngle.ePolygonReliefAngle_45;
-        public const TPolygonReliefAngle Last = TPolygonReliefAngle.ePolygonReliefAngle67;
+        public const TPolygonReliefAngle Last = TPolygonReliefAngle.ePolygonReliefAngle_30Degrees;
     }
 }

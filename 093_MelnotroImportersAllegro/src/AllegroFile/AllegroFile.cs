@@ -3480,9 +3480,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 					else if (aLayer.LayerType == TLayerType.eSignal || aLayer.LayerType == TLayerType.ePlane && ForceSignalLayers)
 					{
 						// Signal layers, and plane layers when ForceSignalLayers is set, take the
-						// next free layer from the mechanical-pair range. Once the range is used
+						// next free layer from the mid-layer range. Once the range is used
 						// up, every remaining layer falls back to MidLayer30 and they share it.
-						lCylelorLayer = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(TLayerPartition.eMechPairRelated, plane_layers).ToV7();
+						lCylelorLayer = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(TLayerPartition.eMidLayers, plane_layers).ToV7();
 
 						if (lCylelorLayer.IsNoLayer() != false)
 							lCylelorLayer = TV6_Layer.eV6_MidLayer30.ToV7();
@@ -3492,9 +3492,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 					}
 					else if (aLayer.LayerType == TLayerType.ePlane)
 					{
-						// Plane layers take the next free layer from the drill range, and fall
+						// Plane layers take the next free layer from the internal plane range, and fall
 						// back to InternalPlane16 once it is used up.
-						lCylelorLayer = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(TLayerPartition.eDrillRelated, drill_layers).ToV7();
+						lCylelorLayer = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(TLayerPartition.eInternalPlaneLayers, drill_layers).ToV7();
 
 						if (lCylelorLayer.IsNoLayer() != false)
 							lCylelorLayer = TV6_Layer.eInternalPlane16.ToV7();
@@ -3613,7 +3613,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 								//generic non-conductive layer
 								aLayer = new TAllegroLayer();
 								aLayer.SetLayerName(lname);
-								aLayer.SetType(TLayerType.ltCustom);
+								aLayer.SetType(TLayerType.eLayerType_UserDefined);
 								fLayerStackView.AddLayer(aLayer);
 							}
 						}

@@ -56,7 +56,7 @@ public static partial class AllegroTranslator
 				// Only electrical and dielectric layers join the ordered stack, and each one is
 				// placed directly below the one before, so file order becomes stack order. The
 				// first one placed becomes the anchor.
-				if (allegroLayer.LayerType == RT_Importer.TLayerType.eAllegroLayerTypeElectricalLayer ||
+				if (allegroLayer.LayerType == RT_Importer.TLayerType.eSignal ||
 					allegroLayer.LayerType == RT_Importer.TLayerType.eAllegroLayerTypeDielectricLayer)
 				{
 					iLayerObject.SetState_CopperThickness(allegroLayer.CopperThickness);
@@ -106,7 +106,7 @@ public static partial class AllegroTranslator
 				var stack = fIBoard.GetState_MasterStack().CreateSubstack();
 				stackup.CylelorLayerStack = stack;
 
-				stack.SetState_LayerStackType(RT_PCB.TLayerStackType.eStackRegular);
+				stack.SetState_LayerStackType(RT_PCB.TLayerStackType.eBoardLayerStack);
 				stack.SetState_Name(stackup.Name);
 				string allegroLayerName;
 				for (int i = 0, count = stackup.Count; i < count; i++)
@@ -365,7 +365,7 @@ public static partial class AllegroTranslator
 				text.SetState_XSizeYSize();
 
 				if (mirror)
-					text.Mirror(0, RT_PCB.TMirrorOperation.eMirrorOperation_V7_BelowToPosY);
+					text.Mirror(0, RT_PCB.TMirrorOperation.eVMirror);
 			}
 
 			//Refdes. Only at the instance but not the definition

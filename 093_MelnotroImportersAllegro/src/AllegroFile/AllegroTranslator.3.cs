@@ -45,7 +45,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             // The layer's stack shape is set to custom before the region is linked
                             // into the pad's shared union, and only on the layer passed in.
                             pcbPad.SetState_StackShapeOnLayer(layer.ToTV7(), RT_PCB.TShape.eCustomShape);
-                            padCustomShape.SetProperty_CustomShapeKind(layer.ToTV7(), RT_PCB.TShapeSubKind.eRegular);
+                            padCustomShape.SetProperty_CustomShapeKind(layer.ToTV7(), RT_PCB.TShapeSubKind.eNoKind);
                             // The shared union is created first, and the region is then linked
                             // into it and shown on this layer.
                             padPrimitive.CreateSharedUnion();

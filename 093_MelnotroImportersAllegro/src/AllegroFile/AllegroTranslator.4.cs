@@ -103,7 +103,7 @@ public static partial class AllegroTranslator
                     }
                     else
                     {
-                        stack = padStackView?.GetPadStackByName(iTPvL.StackName, cDrillLayerName);
+                        stack = padStackView?.GetPadStackByName(iTPvL.StackName, cDrillLayerName, false);
                         holediameter = stack?.HoleDia ?? 0;
                     }
                     pcbVia.SetState_HoleSize(holediameter);
@@ -126,7 +126,7 @@ public static partial class AllegroTranslator
                     // One entry per source pad shape; -1 marks "leave this layer's size untouched"
                     // in the second pass, 0 or more is written.
                     int[] psizes = new int[aVia.LayerShapes.Count];
-                    Array.Fill(psizes, -1);
+                    for (int k = 0; k < psizes.Length; k++) psizes[k] = -1;
 
                     // Converted once so index i here matches aVia.LayerShapes[i] and psizes[i] in
                     // both loops below.
@@ -136,7 +136,7 @@ public static partial class AllegroTranslator
                     {
                         iTPvL = aVia.LayerShapes[i];
                         V7_Layer cylelorLayer = cylelorLayers[i];
-                        stack = padStackView?.GetPadStackByName(iTPvL.StackName, iTPvL.LayerName);
+                        stack = padStackView?.GetPadStackByName(iTPvL.StackName, iTPvL.LayerName, false);
                         if( 
                             stack != null &&
                             (
@@ -333,7 +333,7 @@ public static partial class AllegroTranslator
                     // flags below take effect.
                     if (tentTop || tentBottom)
                     {
-                        (pcbVia as IPCB_Primitive2)?.SetState_SolderMaskExpansionMode(TMaskExpansionMode.eManualRules);
+                        (pcbVia as IPCB_Primitive2)?.SetState_SolderMaskExpansionMode(TMaskExpansionMode.eMaskExpansionMode_Manual);
                     }
 
                     // Set tenting state per side
@@ -458,7 +458,7 @@ public static partial class AllegroTranslator
                 }
                 else
                 {
-                    holediameter = padStackView?.GetPadStackByName(iTPvL.StackName, cDrillLayerName)?.HoleDia ?? 0;
+                    holediameter = padStackView?.GetPadStackByName(iTPvL.StackName, cDrillLayerName, false)?.HoleDia ?? 0;
                 }
 
                 for (int i = 0, ii = aVia.LayerShapes.Count; i < ii; i++)

@@ -691,7 +691,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 RT_PCB.IPCB_PolygonThermalRelief polyTP = aDPad as RT_PCB.IPCB_PolygonThermalRelief;
                 if (polyTP != null)
                 {
-                    polyTP.SetProperty_ThermalReliefDataType(V7LayerHelper.ToTV7(aDPad.GetState_Layer()), RT_PCB.TPadViaThermalReliefDataType.eThermalRelief_Setting);
+                    polyTP.SetProperty_ThermalReliefDataType(V7LayerHelper.ToTV7(aDPad.GetState_Layer()), RT_PCB.TPadViaThermalReliefDataType.trtManual);
                     RT_PCB.TPadViaThermalReliefData setting = polyTP.GetProperty_ThermalReliefData(V7LayerHelper.ToTV7(aDPad.GetState_Layer()));
                     setting.DefinedType = RT_PCB.TThermalReliefDefinedType.trdRule;
                     setting.ConnectStyle = RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane;
@@ -734,8 +734,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                 // The plane connection style is written into the pad cache. When aDPad is not a
                 // pad, only a default cache is changed and nothing is stored back.
-                if (PlaneConnectStyleDirect) { cache.PlaneConnectionStyle = RT_PCB.TPlaneConnectionStyle.ePlaneConnectionSettings_UseProperty; }
-                else { cache.PlaneConnectionStyle = RT_PCB.TPlaneConnectionStyle.ePlaneConnectionSettings_UsePlaneProperties; }
+                if (PlaneConnectStyleDirect) { cache.PlaneConnectionStyle = RT_PCB.TPlaneConnectionStyle.ePlaneDirectConnect; }
+                else { cache.PlaneConnectionStyle = RT_PCB.TPlaneConnectionStyle.ePlaneReliefConnect; }
 
                 if (itfp != null)
                 {

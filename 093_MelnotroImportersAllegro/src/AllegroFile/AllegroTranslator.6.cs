@@ -545,7 +545,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 // switched off.
                 void TryToApplyCustomShapeForFingerPad(RT_PCB.IPCB_Pad aDPad, RT_PCB.TShape aDShape, int aXSize, int aYSize, int radius1, bool mirror, PCB.V7_Layer aDLayer, RT_PCB.TShapeSubKind aDKind)
                 {
-                    if (aDShape != TShape.eCustomShape || aDKind == TShapeSubKind.eShapeSubKind_Round)
+                    if (aDShape != TShape.eCustomShape || aDKind == TShapeSubKind.eRoundedFinger)
                     {
                         return;
                     }
@@ -600,7 +600,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 // after the custom shape.
                 if (padShape.CustomShapeForFingerPad)
                 {
-                    TryToApplyCustomShapeForFingerPad(iPad, TShape.eCustomShape, width, height, radius, mirrored, cylelorLayer, TShapeSubKind.eShapeSubKind_Custom_DefinedWithRules_RoundedCorners);
+                    TryToApplyCustomShapeForFingerPad(iPad, TShape.eCustomShape, width, height, radius, mirrored, cylelorLayer, TShapeSubKind.eRoundedRectangle);
                     iPad.SetState_Rotation(rot);
                     return;
                 }
@@ -680,7 +680,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     try
                     {
                         IPCB_CustomPadShape CustomPadShape = (IPCB_CustomPadShape)iPad;
-                        CustomPadShape.SetProperty_CustomShapeKind(cylelorLayer.ToTV7(), TShapeSubKind.eShapeSubKind_Round);
+                        CustomPadShape.SetProperty_CustomShapeKind(cylelorLayer.ToTV7(), TShapeSubKind.eRoundedFinger);
                         iPad.SetState_StackShapeOnLayer(cylelorLayer.ToTV7(), shape);
                         {
                             CustomPadShape.SetCustomShapeDefaultsOnLayer(cylelorLayer.ToTV7());

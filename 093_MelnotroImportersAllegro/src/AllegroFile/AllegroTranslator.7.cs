@@ -298,7 +298,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
             /// The detail level is not used, and report kinds other than these three are dropped.
             /// With no log section, reports are discarded.
             /// </summary>
-            void AddReport(string aReportString, TReportKind aReportKind, TDetailLevel aDetailLevel)
+            void AddReport(string aReportString, TReportKind aReportKind, TDetailLevel aDetailLevel = TDetailLevel.eNormal)
             {
                 if (fLogSection != null)
                 {

@@ -178,11 +178,11 @@ public static partial class AllegroTranslator
         private static TExtendedHoleType GetHoleType(string antiPadShape)
         {
             if (antiPadShape.Equals("RECTANGLE SLOT", StringComparison.OrdinalIgnoreCase))
-                return TExtendedHoleType.ExtendedHoleType_Square;
+                return TExtendedHoleType.eSquareHole;
             else if (antiPadShape.Equals("CIRCLE_DRILL", StringComparison.OrdinalIgnoreCase))
-                return TExtendedHoleType.ExtendedHoleType_Round;
+                return TExtendedHoleType.eRoundHole;
 
-            return TExtendedHoleType.ExtendedHoleType_Slot;
+            return TExtendedHoleType.eSlotHole;
         }
         /// <summary>
         /// Rotation of a finger whose end is a half-circle arc: the chord angle turned 90 degrees,
@@ -250,8 +250,8 @@ public static partial class AllegroTranslator
                 // 1. The extra closing segment below is written at index count.
                 poly.SetState_PointCount(i_regionShape.GetState_ShapeSegmentCount());
                 poly.SetState_V7Layer(tmp_lyr);
-                poly.SetState_PolyHatchStyle(TPolyHatchStyle.ePolyHatchStyle_Solid);
-                poly.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_PourOver);
+                poly.SetState_PolyHatchStyle(TPolyHatchStyle.ePolySolid);
+                poly.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_SameNet);
                 poly.SetState_TrackSize(Melnotro.Importers.Allegro.AllegroFile.AllegroFile.ConvertFloatStrToDbUnits("1mil"));
                 poly.SetState_PrimitiveLock(false);
 
@@ -797,7 +797,7 @@ public static partial class AllegroTranslator
         IPCB_CustomPadShape aCustomShape = aDPad as IPCB_CustomPadShape;
         if (aCustomShape != null)
         {
-            if (aCustomShape.GetProperty_CustomShapeKind(aDLayer.ToTV7()) == TShapeSubKind.eShapeSubKind_Prm)
+            if (aCustomShape.GetProperty_CustomShapeKind(aDLayer.ToTV7()) == TShapeSubKind.eNoKind)
             {
                 // The region is moved in place to coordinates relative to the pad before it is
                 // assigned, so the caller's region no longer sits at board coordinates.

@@ -179,7 +179,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                                         // to the pad instead.
                                         if (!InternalOptionsHelper.IsPCBPadCustomShapeEnabled())
                                         {
-                                            if (Utils.V7LayerHelper.ToV7(pad.GetState_V7Layer()).IsElectricalLayer())
+                                            if (V7LayerHelper.ToV7(pad.GetState_V7Layer()).IsElectricalLayer())
                                             {
                                                 if (!string.IsNullOrEmpty(pin.NetName))
                                                 {
@@ -454,7 +454,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     var v7Layer = new PCB.V7_Layer(layerIterator.Layer());
                     // Only middle-partition electrical layers are written. The top and bottom
                     // shapes come from the per-layer shapes.
-                    if (v7Layer.LayerPartition() == RT_PCB.TLayerPartition.eMiddleLayers)
+                    if (v7Layer.LayerPartition() == RT_PCB.TLayerPartition.eMidLayers)
                     {
                         aPad.SetState_StackShapeOnLayer(v7Layer.Data, midLayerPadShape);
                         aPad.SetState_XStackSizeOnLayer(v7Layer.Data, aPadStack.SizeX);
@@ -763,7 +763,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     for (int j = 0, cnt2 = fAllegroFile.LayerStackView.GetLayerCount(); j < cnt2; j++)
                     {
                         TAllegroLayer layer = fAllegroFile.LayerStackView.GetLayer(j);
-                        if (layer.LayerUse == TAllegroLayerType.ePlaneLayer &&
+                        if (layer.LayerUse == TAllegroLayerUse.eUseEmbeddedPlane &&
                             layer.ArtWork == TAllegroLayerArtwork.eArtworkNegative)
                         {
                             if (obj.GetObjId() == TAllegroObjectId.eAllegroLine)

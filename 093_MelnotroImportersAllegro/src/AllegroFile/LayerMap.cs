@@ -147,7 +147,7 @@ public static class LayerMap
         }
     }
 
-    public class TLayerMap : ILayerMap2
+    public class TLayerMap : ILayerMap, ILayerMap2
     {
         public int Get_MappingCount()
         {

@@ -169,7 +169,7 @@ public static class Load
                 LLayer = this.fAllegroDesign.LayerStackView.GetLayer(Idx);
                 if (aLayerMap.FindMappingByName(LLayer.LayerName) == null)
                 {
-                    IImporterLayerMapping LMapping = aLayerMap.AddMapping();
+                    IImporterLayerMapping LMapping = (IImporterLayerMapping)aLayerMap.AddMapping();
                     LMapping.Set_LayerName(LLayer.LayerName);
                     LMapping.Set_NewLayerName(LLayer.LayerName);
                     LMapping.Set_MappedPCBLayer_V7(LLayer.CylelorLayer.ToTV7());
@@ -215,7 +215,7 @@ public static class Load
                     LLayer.LayerName = LMapping.Get_LayerName();
                     LLayer.MappedLayerName = LMapping.Get_NewLayerName();
                     LLayer.SetCylelorLayer(LMapping.Get_MappedPCBLayer_V7().ToV7());
-                    if (LMapping.Get_LayerType() != TLayerType.None)
+                    if (LMapping.Get_LayerType() != TLayerType.eNone)
                     {
                         LLayer.SetType(LMapping.Get_LayerType());
                     }
@@ -255,7 +255,7 @@ public static class Load
                         }
                         else
                         {
-                            layerV7 = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_MidLayer, layerSet).ToV7();
+                            layerV7 = PCB.GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(RT_PCB.TLayerPartition.eMidLayers, layerSet).ToV7();
                             if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                             {
                                 layerV7 = RT_PCB.TV6_Layer.eV6_MidLayer30.ToV7();
@@ -265,13 +265,13 @@ public static class Load
                     else if (alleg_layer.LayerType == TLayerType.ePlane)
                     {
                         layerV7 = PCB.GlobalVars.PCBServer.LayerUtils()
-                            .FirstLayerInRange(RT_PCB.TLayerPartition.eLayerPartition_InternalPlane, layerSet).ToV7();
+                            .FirstLayerInRange(RT_PCB.TLayerPartition.eInternalPlaneLayers, layerSet).ToV7();
                         if (layerV7.ToTV6() == RT_PCB.TV6_Layer.eNoLayer)
                         {
                             layerV7 = RT_PCB.TV6_Layer.eInternalPlane16.ToV7();
                         }
                     }
-                    else if (alleg_layer.LayerType == TLayerType.SolderResist)
+                    else if (alleg_layer.LayerType == TLayerType.eSolderMask)
                     {
                         if (string.Equals(alleg_layer.LayerName, "SOLDERMASK_TOP") ||
                             string.Equals(alleg_layer.LayerName, "~TSM"))
@@ -294,7 +294,7 @@ public static class Load
                             }
                         }
                     }
-                    else if (alleg_layer.LayerType == TLayerType.Paste)
+                    else if (alleg_layer.LayerType == TLayerType.eSolderPaste)
                     {
                         if (string.Equals(alleg_layer.LayerName, "PASTEMASK_TOP") ||
                             string.Equals(alleg_layer.LayerName, "~TPM"))
@@ -317,7 +317,7 @@ public static class Load
                             }
                         }
                     }
-                    else if (alleg_layer.LayerType == TLayerType.Silkscreen)
+                    else if (alleg_layer.LayerType == TLayerType.eSilkScreen)
                     {
                         if (string.Equals(alleg_layer.LayerName, "SILKSCREEN_TOP"))
                         {
@@ -338,7 +338,7 @@ public static class Load
                             }
                         }
                     }
-                    else if (alleg_layer.LayerType == TLayerType.Assembly)
+                    else if (alleg_layer.LayerType == TLayerType.eAssembly)
                     {
                         if (string.Equals(alleg_layer.LayerName, "ASSEMBLY_TOP"))
                         {
@@ -363,7 +363,7 @@ public static class Load
                     {
                         layerV7 = PCB.V7_Layer.MechanicalLayer(1);
                     }
-                    else if (alleg_layer.LayerType == TLayerType.Dimension)
+                    else if (alleg_layer.LayerType == TLayerType.eDrill)
                     {
                         if (!layerSet.Contains(RT_PCB.TV6_Layer.eDrillDrawing.ToTV7()))
                         {
@@ -465,7 +465,7 @@ public static class Load
 
         public virtual TAllegroFileType GetAllegroFileType()
         {
-            return TAllegroFileType.Design;
+            return TAllegroFileType.eAllegroFileType_BRD;
         }
         
         
@@ -557,7 +557,7 @@ public static class Load
                     // The mechanical layer that received DIMENSION is marked as the dimension
                     // kind, matched by V7 layer ID.
                     if (new Edp.Classes.DataHelpers.PcbHelperService().GetMechanicalLayers(board).FirstOrDefault(l => l.V7_LayerID().ID == v7.ID) is RT_PCB.IPCB_MechanicalLayer mechLayer)
-                    { mechLayer.SetState_Kind(RT_PCB.TMechanicalLayerKind.eMechanicalLayerKind_DimensionThrough); }
+                    { mechLayer.SetState_Kind(RT_PCB.TMechanicalLayerKind.mlDimensions); }
                 }
 
                 if (allegroDsgn.LayerStackView.GetLayerByName("BODY_CENTER_TOP") != null &&
@@ -570,7 +570,7 @@ public static class Load
                     mlp.SetState_LayerPairKind(mlp.AddPair(
                             allegroDsgn.LayerStackView.GetLayerByName("BODY_CENTER_TOP").CylelorLayer.ToTV7(),
                             allegroDsgn.LayerStackView.GetLayerByName("BODY_CENTER_BOTTOM").CylelorLayer.ToTV7()),
-                        RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_ComponentCenter);
+                        RT_PCB.TMechanicalLayerPairKind.mlpComponentCenter);
                 }
 
                 if (allegroDsgn.LayerStackView.GetLayerByName("PLACE_BOUND_TOP") != null &&
@@ -579,7 +579,7 @@ public static class Load
                     mlp.SetState_LayerPairKind(mlp.AddPair(
                             allegroDsgn.LayerStackView.GetLayerByName("PLACE_BOUND_TOP").CylelorLayer.ToTV7(),
                             allegroDsgn.LayerStackView.GetLayerByName("PLACE_BOUND_BOTTOM").CylelorLayer.ToTV7()),
-                        RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_3DBody);
+                        RT_PCB.TMechanicalLayerPairKind.mlp3DBody);
                 }
 
                 if (allegroDsgn.LayerStackView.GetLayerByName("DFA_BOUND_TOP") != null &&
@@ -588,7 +588,7 @@ public static class Load
                     mlp.SetState_LayerPairKind(mlp.AddPair(
                             allegroDsgn.LayerStackView.GetLayerByName("DFA_BOUND_TOP").CylelorLayer.ToTV7(),
                             allegroDsgn.LayerStackView.GetLayerByName("DFA_BOUND_BOTTOM").CylelorLayer.ToTV7()),
-                        RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_ComponentCourtyard);
+                        RT_PCB.TMechanicalLayerPairKind.mlpCourtyard);
                 }
 
                 if (allegroDsgn.LayerStackView.GetLayerByName("ASSEMBLY_TOP") != null &&
@@ -597,7 +597,7 @@ public static class Load
                     mlp.SetState_LayerPairKind(mlp.AddPair(
                             allegroDsgn.LayerStackView.GetLayerByName("ASSEMBLY_TOP").CylelorLayer.ToTV7(),
                             allegroDsgn.LayerStackView.GetLayerByName("ASSEMBLY_BOTTOM").CylelorLayer.ToTV7()),
-                        RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_Assemply);
+                        RT_PCB.TMechanicalLayerPairKind.mlpAssembly);
                 }
 
                 if (allegroDsgn.LayerStackView.GetLayerByName("DISPLAY_TOP") != null &&
@@ -606,7 +606,7 @@ public static class Load
                     mlp.SetState_LayerPairKind(mlp.AddPair(
                             allegroDsgn.LayerStackView.GetLayerByName("DISPLAY_TOP").CylelorLayer.ToTV7(),
                             allegroDsgn.LayerStackView.GetLayerByName("DISPLAY_BOTTOM").CylelorLayer.ToTV7()),
-                        RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_ComponentOutline);
+                        RT_PCB.TMechanicalLayerPairKind.mlpComponentOutline);
                 }
 
                 // Each parameter layer pair is added only when both of its layers exist in the
@@ -619,7 +619,7 @@ public static class Load
                     if (layer1 is not null && layer2 is not null)
                     {
                         mlp.SetState_LayerPairKind(mlp.AddPair(layer1.CylelorLayer.ToTV7(), layer2.CylelorLayer.ToTV7()),
-                            RT_PCB.TMechanicalLayerPairKind.MechanicalLayerPairKind_Value);
+                            RT_PCB.TMechanicalLayerPairKind.mlpValue);
                     }
                 }
             }
@@ -635,7 +635,7 @@ public static class Load
         /// </summary>
         public override TAllegroFileType GetAllegroFileType()
         {
-            return fAlreadyASCII ? TAllegroFileType.Subdesign : TAllegroFileType.Design;
+            return fAlreadyASCII ? TAllegroFileType.eAllegroFileType_ALG : TAllegroFileType.eAllegroFileType_BRD;
         }
 
         public override void Import(IHandler_Status aHandler, ILogSection aLogSection, string aOutputDirPath, RT_Workspace.IProject aProject, List<string> commonIDList = null)
@@ -686,7 +686,7 @@ public static class Load
                                         UpdateLayerMap(allegroDsgn, LayerMap);
 
                                         AllegroTranslator.TAllegroTranslator trans =
-                                            new AllegroTranslator.TAllegroTranslator(board, allegroDsgn, convertPads:false, ImportAutoCutouts, PolygonConnectStyleDirect, PlaneConnectStyleDirect);
+                                            new AllegroTranslator.TAllegroTranslator(board, allegroDsgn, isLibrary:false, ImportAutoCutouts, PolygonConnectStyleDirect, PlaneConnectStyleDirect);
                                         trans.StatusHandler = aHandler;
                                         trans.LogSection = aLogSection.AddSubSection(ResourceAllegro.Subsection_ImportMessages);
                                         UpdateADLayerMapPairs(allegroDsgn, board);
@@ -835,7 +835,7 @@ public static class Load
         /// </summary>
         public override TAllegroFileType GetAllegroFileType()
         {
-            return fAlreadyASCII ? TAllegroFileType.SubPCBLib : TAllegroFileType.PCBLib;
+            return fAlreadyASCII ? TAllegroFileType.eAllegroFileType_LALG : TAllegroFileType.eAllegroFileType_DRA;
         }
 
 
@@ -891,7 +891,7 @@ public static class Load
                                     var cur = pcbLib.GetState_CurrentComponent();
                                     if (cur is not null)
                                     {
-                                        _ = pcbLib.RemoveComponent(ref cur);
+                                        pcbLib.RemoveComponent(ref cur);
                                     }
 
                                     if (aProject != null && curDocument != null)
@@ -949,7 +949,7 @@ public static class Load
                                                             .SetState_DielectricHeight(allegLayer.Thickness);
                                                         curLayer.Dielectric()
                                                             .SetState_DielectricMaterial(allegLayer.Material);
-                                                        curLayer.Dielectric().SetState_DielectricType(RT_PCB.TDielectricType.eDielectricCore);
+                                                        curLayer.Dielectric().SetState_DielectricType(RT_PCB.TDielectricType.eCore);
 
                                                         pcbLib.GetState_Board()
                                                             .SetState_LayerIsUsed(curLayer.V7_LayerID(), true);
@@ -1027,7 +1027,7 @@ public static class Load
                                         // The 100 ms pause comes before temporary files are
                                         // deleted. Removing it changes the timing between the end
                                         // of translation and the cleanup.
-                                        Thread.Sleep(100);
+                                        System.Threading.Thread.Sleep(100);
                                         allegReader.CleanTemporaryFiles(!fAlreadyASCII);
                                         if (board is RT_PCB.IPCB_BoardEx boardEx2)
                                         {

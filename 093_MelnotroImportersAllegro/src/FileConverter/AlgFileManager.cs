@@ -140,7 +140,7 @@ internal class AlgFileManager
             // Check if `extracta.exe` is on the PATH
             doExtracta = (Environment.GetEnvironmentVariable("PATH") ?? "")
                 .Split(new[] { Path.PathSeparator }, StringSplitOptions.RemoveEmptyEntries)
-                .Any(pathDir => Path.Exists(Path.Combine(pathDir, ExtractaAppName)));
+                .Any(pathDir => File.Exists(Path.Combine(pathDir, ExtractaAppName)));
 
             if (!doExtracta)
             {

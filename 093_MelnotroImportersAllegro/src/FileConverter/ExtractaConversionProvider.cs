@@ -89,7 +89,7 @@ namespace Melnotro.Importers.Allegro.FileConverter
 
         private bool ConvertAllegroFiles(string sourceFilePath, RT_Importer.IHandler_Status? progressStatus)
         {
-            var tempWorkingDirPath = Directory.CreateTempSubdirectory().FullName;
+            var tempWorkingDirPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             var workingSourceFilePath = GetWorkingSourceFilePath(sourceFilePath, tempWorkingDirPath);
 
             // Progress advances by one per section and is incremented before that section runs.

@@ -40,7 +40,7 @@ internal static class TAllegroDesignInternal
         // e.g. "5MM" matches MM only.
         foreach (var item in units)
         {
-            var i = f.IndexOfIgnoreCase(item.Key);
+            var i = AllegroUtils.IndexOfIgnoreCase(f, item.Key);
             if (i > -1)
             {
                 unit = item.Value;

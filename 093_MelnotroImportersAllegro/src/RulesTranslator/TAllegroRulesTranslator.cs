@@ -43,21 +43,21 @@ public partial class TAllegroRulesTranslator
 	internal const string WidthDefaultRuleName = "Width";
 
 	private static readonly Dictionary<RT_PCB.TObjectClearanceId, string> ClearanceNames = new Dictionary<RT_PCB.TObjectClearanceId, string>{
-		{ RT_PCB.TObjectClearanceId.cIsArc, "IsArc" },
-		{ RT_PCB.TObjectClearanceId.cIsTrack, "IsTrack" },
-		{ RT_PCB.TObjectClearanceId.cIsPad, "IsPad" },
-		{ RT_PCB.TObjectClearanceId.cIsThruPin, "IsThruPin" },
-		{ RT_PCB.TObjectClearanceId.cIsThruVia, "IsThruVia" },
-		{ RT_PCB.TObjectClearanceId.cIsFill, "IsFill" },
-		{ RT_PCB.TObjectClearanceId.cInPolygon, "InPolygon" },
-		{ RT_PCB.TObjectClearanceId.cIsRegion, "IsRegion" },
-		{ RT_PCB.TObjectClearanceId.cIsText, "IsText" },
-		{ RT_PCB.TObjectClearanceId.cHoleClearance, "" },
-		{ RT_PCB.TObjectClearanceId.cOutlineEdgeClearance, "OutlineEdge" },
-		{ RT_PCB.TObjectClearanceId.cCavityEdgeClearance, "CavityEdge" },
-		{ RT_PCB.TObjectClearanceId.cCutoutEdgeClearance, "CutoutEdge" },
-		{ RT_PCB.TObjectClearanceId.cSplitBarrierClearance, "SplitBarrier" },
-		{ RT_PCB.TObjectClearanceId.cSplitContinuationClearance, "SplitContinuation" }
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Arc, "IsArc" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Track, "IsTrack" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_SMDPad, "IsPad" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_THPad, "IsThruPin" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Via, "IsThruVia" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Fill, "IsFill" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Poly, "InPolygon" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Region, "IsRegion" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Text, "IsText" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_Hole, "" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_OutlineEdge, "OutlineEdge" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_CavityEdge, "CavityEdge" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_CutoutEdge, "CutoutEdge" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_SplitBarrier, "SplitBarrier" },
+		{ RT_PCB.TObjectClearanceId.eObjectClearanceID_SplitContinuation, "SplitContinuation" }
 	};
 
 	private static readonly Dictionary<string, TAllegroMeasureUnit> MeasureUnits = new Dictionary<string, TAllegroMeasureUnit>(StringComparer.OrdinalIgnoreCase){
@@ -684,7 +684,7 @@ public partial class TAllegroRulesTranslator
 		}
 		// contains all object primitive types
 		var expectedPrimitiveTypes = ClearanceNames.Values.Take(8);
-		var primitiveTypesInExpression = refScopeExpression.Split( LogicExpressionData.OrOperatorSpaced ).ToHashSet();
+		var primitiveTypesInExpression = refScopeExpression.Split( new[] { LogicExpressionData.OrOperatorSpaced }, StringSplitOptions.None ).ToHashSet();
 		// if all expected primitive names are matched, then the expression is same effectively as empty one
 		return primitiveTypesInExpression.SetEquals( expectedPrimitiveTypes );
 	}
@@ -1277,7 +1277,8 @@ public partial class TAllegroRulesTranslator
 		{
 			// A factory object of the wrong type is destroyed so that it is not left behind.
 			fLogSection.AddLogText(RT_Importer.TLogTextType.eLogTextType_Error, string.Format(ResourceAllegro.Message_PcbFactoryWrongType, rule.GetType()));
-			PCB.GlobalVars.PCBServer.DestroyPCBObject( ref rule );
+			RT_PCB.IPCB_Primitive primitive = rule;
+			PCB.GlobalVars.PCBServer.DestroyPCBObject( ref primitive );
 			return null;
 		}
 	}
@@ -1317,16 +1318,16 @@ public partial class TAllegroRulesTranslator
 			int numSpokes;
 			if(string.Equals(connection, "FULL_CONTACT", StringComparison.OrdinalIgnoreCase) ) // no thermals
 			{
-				connStyle = RT_PCB.TPlaneConnectStyle.ePlaneConnect_Direct;
+				connStyle = RT_PCB.TPlaneConnectStyle.eDirectConnectToPlane;
 				reliefAngle = RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_30Degrees;
 				numSpokes = 4;
 				airGap = 0;
 			}
 			else
 			{
-				connStyle = RT_PCB.TPlaneConnectStyle.ePlaneConnect_Relief;
+				connStyle = RT_PCB.TPlaneConnectStyle.eReliefConnectToPlane;
 				reliefAngle = string.Equals(connection, "DIAGONAL", StringComparison.OrdinalIgnoreCase)
-					? RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45Degrees
+					? RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_45
 					: RT_PCB.TPolygonReliefAngle.ePolygonReliefAngle_30Degrees;
 				if (int.TryParse(countStr, out var count) && count == 2)
 				{
@@ -2090,7 +2091,7 @@ public partial class TAllegroRulesTranslator
 	/// </summary>
 	private void CollectElectricalLayers()
 	{
-		var layerIterator = fIBoard.GetState_LayerStack().Iterator(RT_PCB.TLayerClassID.eLayerClassID_Electrical);
+		var layerIterator = fIBoard.GetState_LayerStack().Iterator(RT_PCB.TLayerClassID.eLayerClass_Electrical);
 		while (layerIterator.Next())
 		{
 			fElectricalLayers.Add( layerIterator.Layer() );

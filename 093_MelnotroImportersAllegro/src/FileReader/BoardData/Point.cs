@@ -16,4 +16,13 @@ public struct Point
     }
 
     public static Point Zero => new Point(0, 0);
+
+    /// <summary>
+    /// Moves the point by the same amount along both axes.
+    /// </summary>
+    public void Offset(int delta)
+    {
+        X += delta;
+        Y += delta;
+    }
 }

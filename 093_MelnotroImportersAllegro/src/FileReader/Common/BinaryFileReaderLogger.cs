@@ -67,7 +67,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Common
             if (logLevel == LogLevel.Error)
             {
                 // With no section set, errors are silently dropped.
-                logSection?.AddLogText(TLogTextType.logText, message);
+                logSection?.AddLogText(TLogTextType.eLogTextType_Error, message);
             }
         }
     }

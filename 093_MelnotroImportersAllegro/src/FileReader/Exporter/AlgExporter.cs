@@ -90,7 +90,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
 
                     File.WriteAllBytes(algFileName, ((MemoryStream)streamReader.BaseStream).ToArray());
                     streamReader.BaseStream.Position = 0;
-                    BinaryFileReaderLogger.LogInfo("Export size " + Utils.GetReadableFileSize(algFileName));
+                    BinaryFileReaderLogger.LogInfo("Export size " + Common.Utils.GetReadableFileSize(algFileName));
                 }
 
                 return streamReader;

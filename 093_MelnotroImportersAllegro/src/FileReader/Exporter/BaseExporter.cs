@@ -850,7 +850,7 @@ public abstract class BaseExporter : IDisposable
     /// (0, 0). Without a placed component, the pin's own location is returned without rotation or
     /// offset.
     /// </summary>
-    protected Point? CalcPinLocation(NetPin? netPin)
+    protected Point CalcPinLocation(NetPin? netPin)
     {
         //https://www.cadence.com/content/dam/cadence-www/global/en_US/documents/support/allegro-sigxp/pcb-editor-pad-file-format.pdf
         //Pad_Vialocal=(PadstackOrigin + PinOffset); local pad location referenced relative to padstack origin
@@ -978,7 +978,7 @@ public abstract class BaseExporter : IDisposable
             // StandardCount 10, ids 0 to 243 come from the board data.
             if (rawSubId < 255 - classesData.StandardCount - 1)
             {
-                var subId = (int)rawSubId;
+                var subId = rawSubId;
                 result = classesData.SubClasses[subId].Name;
                 return true;
             }

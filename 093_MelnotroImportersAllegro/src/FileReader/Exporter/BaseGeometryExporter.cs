@@ -1,6 +1,7 @@
 #nullable enable
 
 using Melnotro.Importers.Allegro.FileReader.BoardData;
+using PointD = Melnotro.Importers.Allegro.FileReader.BoardData.PointD;
 using Melnotro.Importers.Allegro.FileReader.Common;
 using Clipper2Lib;
 using System;

@@ -26,7 +26,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader
 		{
 			this.minVersion = minVersion;
 			this.maxVersion = maxVersion;
-			BinaryFileReaderLogger.LogInfo($"Board size {Utils.GetReadableFileSize(fileName)}");
+			BinaryFileReaderLogger.LogInfo($"Board size {Common.Utils.GetReadableFileSize(fileName)}");
 			// The stream stays open until Dispose, and Read uses it from its current position.
 			this.stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 		}

@@ -16,5 +16,6 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto
         V231,
         V241,
         Newest,
+        Unknown,
     }
 }

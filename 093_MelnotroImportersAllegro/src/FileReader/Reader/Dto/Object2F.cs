@@ -28,7 +28,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto
         {
             var layer = new L1(SymbolType.None, SymbolType.None, 0, 0, 0, default(Corners), 0, 0, 0, string.Empty, null);
 
-            return state.RegisterObject(ObjectId, new Melnotro.Importers.Allegro.FileReader.BoardData.PadStack("", PadStackUsage.None, new (), 1, 2, true, layer, null, null, Enumerable.Empty<PadMaskLayer>().ToList(), Enumerable.Empty<PadDesignLayer>().ToList()));
+            return state.RegisterObject(ObjectId, new Melnotro.Importers.Allegro.FileReader.BoardData.PadStack("", PadStackUsage.None, new (), 1, 2, true, layer, null, null, Enumerable.Empty<BoardData.PadMaskLayer>().ToList(), Enumerable.Empty<BoardData.PadDesignLayer>().ToList()));
         }
     }
 }

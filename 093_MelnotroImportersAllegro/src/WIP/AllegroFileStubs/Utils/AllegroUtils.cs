@@ -355,13 +355,13 @@ public static class AllegroUtils
             var v6Layer = layerIterator.Layer();
             switch (v6Layer.ToV7().LayerPartition())
             {
-                case TLayerPartition.ePartition_Top:
+                case TLayerPartition.eV7_TopLayer:
                     sizeTop = sizeCallback(p, v6Layer);
                     break;
-                case TLayerPartition.ePartition_Bottom:
+                case TLayerPartition.eV7_BottomLayer:
                     sizeBottom = sizeCallback(p, v6Layer);
                     break;
-                case TLayerPartition.ePartition_Mid:
+                case TLayerPartition.eMidLayers:
                     if (isMidDefined)
                     {
                         if (sizeCallback(p, v6Layer) > 0 && sizeMiddle != sizeCallback(p, v6Layer))

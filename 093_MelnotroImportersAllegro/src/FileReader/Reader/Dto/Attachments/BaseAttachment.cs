@@ -91,7 +91,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto.Attachments
         
         private static string ResolveInFolder(string baseFolder, string relPath)
         {
-            string basePath = Path.TrimEndingDirectorySeparator(Path.GetFullPath(baseFolder));
+            string basePath = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             string fullPath = Path.GetFullPath(Path.Combine(basePath, relPath));
             string prefix = (basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString())) ? basePath : basePath + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase) ? fullPath : null;
