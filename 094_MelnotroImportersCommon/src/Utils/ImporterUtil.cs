@@ -542,6 +542,67 @@ namespace Melnotro.Importers.Common.Utils
             return _result;
         }
 
+        /// <summary>
+        /// The board's net class of that name (case ignored), null if it has none.
+        /// </summary>
+        public static IPCB_ObjectClass FindNetClassByName(IPCB_Board board, string className)
+        {
+            foreach (var prim in BoardObjects(board, TObjectId.eClassObject))
+            {
+                if (prim is IPCB_ObjectClass objClass && objClass.GetState_MemberKind() == TClassMemberKind.eClassMemberKind_Net
+                    && StringUtils.SameText(objClass.GetState_Name(), className))
+                    return objClass;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Rebuilds the connections of every net of the board (after an import placed its objects).
+        /// </summary>
+        public static void UpdateConnections(IPCB_Board board)
+        {
+            foreach (var prim in BoardObjects(board, TObjectId.eNetObject))
+                (prim as IPCB_Net)?.Rebuild();
+        }
+
+        /// <summary>
+        /// Rebuilds every polygon of the board; with repourAll each is first marked as needing a
+        /// new pour. The status handler, when given, counts the polygons.
+        /// </summary>
+        public static void RebuildPolygons(IPCB_Board board, RT_Importer.IHandler_Status status, bool repourAll)
+        {
+            var polygons = BoardObjects(board, TObjectId.ePolyObject).OfType<IPCB_Polygon>().ToList();
+            status?.PercentBegin(polygons.Count);
+            foreach (var polygon in polygons)
+            {
+                if (repourAll)
+                    polygon.SetState_CopperPourInvalid();
+                polygon.Rebuild();
+                status?.PercentInc(1);
+            }
+            status?.PercentEnd();
+        }
+
+        private static System.Collections.Generic.List<IPCB_Primitive> BoardObjects(IPCB_Board board, TObjectId objectId)
+        {
+            var result = new System.Collections.Generic.List<IPCB_Primitive>();
+            var iter = board.BoardIterator_Create();
+            try
+            {
+                iter.AddFilter_AllLayers();
+                iter.AddFilter_ObjectSet(new TObjectSet(objectId));
+                for (var prim = iter.FirstPCBObject(); prim != null; prim = iter.NextPCBObject())
+                    result.Add(prim);
+            }
+            finally
+            {
+                board.BoardIterator_Destroy(ref iter);
+            }
+
+            return result;
+        }
+
         [StructLayout(LayoutKind.Auto)]
         private struct BoardHolder
         {
