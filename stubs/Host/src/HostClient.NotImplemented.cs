@@ -9,7 +9,6 @@ namespace Host
     {
         IServerDocument IClient.GetServerDocument(string argDocumentPath) => throw new NotImplementedException();
         object IClient.Internal_GetInternalOptions() => throw new NotImplementedException();
-        IGUIManager IClient.GetGUIManager() => throw new NotImplementedException();
         ILayoutSaveLoadManager IClient.GetLayoutSaveLoadManager() => throw new NotImplementedException();
         INavigationSystem IClient.GetNavigationSystem() => throw new NotImplementedException();
         IDocumentPreviewManager IClient.GetDocumentPreviewManager() => throw new NotImplementedException();

@@ -20,13 +20,17 @@ namespace Melnotro.Tests.ComponentSearchPlugin
         }
 
         // The host stand-in creates the plug-in's factory by name; its module starts (the UI log, the
-        // search's services) and builds the search's container, whose WPF converters Mono cannot load.
+        // search's services) and builds the search's container, whose WPF converters Mono cannot load:
+        // none of its commands is reached.
         [Fact]
         public void The_host_starts_the_plugin_up_to_its_wpf_panel()
         {
             string plugin = HostRun.CopyPlugin("Melnotro.Edp.ComponentSearch.Plugin.dll", dir);
+            const string Module = "Melnotro.Edp.ComponentSearch.Plugin:";
 
-            var (code, output) = HostRun.Run(plugin, "Melnotro.Edp.ComponentSearch.Plugin:SearchComponent=RES 10k");
+            var (code, output) = HostRun.Run(plugin, Module + "SearchComponent=RES 10k", Module + "SearchComponentAllRevisions=" + Guid.NewGuid(),
+                Module + "ReplaceManagedComponent=VaultGUID=V1|ItemGUID=I1|RevisionGUID=R1", Module + "ChangeComponentType=CurrentComponentTypeGUID=T2",
+                Module + "OpenMultipleComponents_URL=VaultGUID=" + Guid.NewGuid() + "|RevisionGUID=" + Guid.NewGuid());
 
             Assert.True(code == 1, output);
             Assert.Contains("Melnotro.Edp.ComponentSearch.Plugin.dll could not be loaded: TypeLoadException", output);

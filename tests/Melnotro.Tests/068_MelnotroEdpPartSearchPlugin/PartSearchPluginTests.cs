@@ -18,14 +18,16 @@ namespace Melnotro.Tests.PartSearchPlugin
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
-        // The host stand-in creates the plug-in's factory by name; its module's panel holds 069's WPF
-        // search view model, which Mono cannot load.
+        // The host stand-in creates the plug-in's factory by name; its module's start registers 069's
+        // WPF dialog service and themes, which Mono cannot load: none of its commands is reached.
         [Fact]
         public void The_host_starts_the_plugin_up_to_its_search_panel()
         {
             string plugin = HostRun.CopyPlugin("Melnotro.Edp.PartSearch.Plugin.dll", dir);
+            const string Module = "Melnotro.Edp.PartSearch.Plugin:";
 
-            var (code, output) = HostRun.Run(plugin, "Melnotro.Edp.PartSearch.Plugin:SearchPart=RC0603 Yageo");
+            var (code, output) = HostRun.Run(plugin, Module + "SearchPart=RC0603 Yageo", Module + "SearchPart_URL=RC0603", Module + "CompareParts=RC0603|RC0805",
+                Module + "CompareParts_URL=RC0603|RC0805", Module + "EditManufacturerLinksDB=Supplier 1=Mouser|Supplier Part Number 1=M-1");
 
             Assert.True(code == 1, output);
             Assert.Contains("Melnotro.Edp.PartSearch.Plugin.dll could not be loaded: FileNotFoundException", output);

@@ -1,0 +1,28 @@
+// Stands in for the native host program's GUI manager (RT_ClientServerInterface.IGUIManager, the
+// client's GetGUIManager): no window sits at the host stand-in, so a panel a plug-in shows or
+// activates in the current form is printed (`Host: panel <name> visible|hidden|active`).
+using System;
+using System.Collections.Generic;
+using RT_ClientServerInterface;
+
+namespace Host
+{
+    public partial class HostClient
+    {
+        private IGUIManager guiManager;
+
+        IGUIManager IClient.GetGUIManager() => guiManager ??= HostObject.Of<IGUIManager>(new Dictionary<String, Func<Object[], Object>>
+        {
+            ["SetPanelVisibleInCurrentForm"] = a =>
+            {
+                output.WriteLine($"Host: panel {a[0]} {((Boolean)a[1] ? "visible" : "hidden")}");
+                return null;
+            },
+            ["SetPanelActiveInCurrentForm"] = a =>
+            {
+                output.WriteLine($"Host: panel {a[0]} active");
+                return null;
+            },
+        });
+    }
+}
