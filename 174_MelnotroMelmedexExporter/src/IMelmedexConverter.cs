@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-using PCB;
+using RT_PCB;
 
 namespace Melnotro.Melmedex.Exporter
 {

@@ -38,15 +38,15 @@ namespace Melnotro.Melmedex.Exporter
             return Math.Atan2(y2 - y1, x2 - x1);
         }
 
-        public static double ToRadians(double angleDeg)
+        public static double ToRadians(this double angleDeg)
         {
             return angleDeg / 180 * Math.PI;
         }
-        public static double ToDegrees(double angleRad)
+        public static double ToDegrees(this double angleRad)
         {
             return (angleRad / Math.PI * 180);
         }
-        public static double ToRadiansNormalized(double angleDeg)
+        public static double ToRadiansNormalized(this double angleDeg)
         { 
             return NormalizeAngleRad(ToRadians(angleDeg));
         }

@@ -18,20 +18,11 @@ using Point = System.Windows.Point;
 
 namespace Melnotro.Melmedex.Exporter
 {
-    enum LengthUnit
-    {
-        Mils,
-        Millimeters,
-        Meters
-    }
-
-    
-
     internal static class MelmedexHelper
     {
         struct PadParamsOnLayer
         {
-            public PCB.IPCB_LayerObject Layer { get; set; }
+            public RT_PCB.IPCB_LayerObject Layer { get; set; }
             public global::Melmedex.Ansoft.Edb.Definition.PadType PadType { get; set; }
             public global::Melmedex.Ansoft.Edb.Definition.PadGeometryType GeometryType { get; set; }
             public int ShapeSizeX { get; set; }
@@ -303,7 +294,7 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Конвертация IPCB_Contour в MELMEDEX полигон (все углы острые)
         /// </summary>
-        public static PolygonData ToPolygonData(this PCB.IPCB_Contour pcbContour)
+        public static PolygonData ToPolygonData(this RT_PCB.IPCB_Contour pcbContour)
         {
             int pcbNodeCount = pcbContour.GetState_Count();
             // в MELMEDEX полигон замкнут
@@ -319,7 +310,7 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Convert IPCB_PolygonalShape (Fill, Region, Split plane) to MELMEDEX polygon with arcs
         /// </summary>
-        public static PolygonData ToPolygonData(this PCB.IPCB_PolygonalShape pcbContour)
+        public static PolygonData ToPolygonData(this RT_PCB.IPCB_PolygonalShape pcbContour)
         {
             int n = pcbContour.GetState_ShapeSegmentCount();
 
@@ -339,7 +330,7 @@ namespace Melnotro.Melmedex.Exporter
                 PointData p2 = ToPointData(seg2.Vx, seg2.Vy);
 
                 PCB.PolySegment seg = pcbContour.GetState_ShapeSegment(i);
-                if (seg.Kind == PCB.TPolySegmentType.ePolySegmentArc)
+                if (seg.Kind == RT_PCB.TPolySegmentType.ePolySegmentArc)
                 {
                     // The arc's middle point is taken at the start angle plus half the normalized
                     // sweep, so a sweep across 0 degrees (e.g. 350 to 10) gives 360 rather than
@@ -365,11 +356,11 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Convert IPCB_Fill to MELMEDEX polygon
         /// </summary>
-        public static PolygonData ToPolygonData(this PCB.IPCB_Fill pcbFill)
+        public static PolygonData ToPolygonData(this RT_PCB.IPCB_Fill pcbFill)
         {
             List<PointData> points = new List<PointData>(4);
 
-            double angle = ((PCB.IPCB_RectangularPrimitive)pcbFill).GetState_Rotation().ToRadiansNormalized();
+            double angle = ((RT_PCB.IPCB_RectangularPrimitive)pcbFill).GetState_Rotation().ToRadiansNormalized();
             int x = pcbFill.GetState_LocationX();
             int y = pcbFill.GetState_LocationY();
             // Length and width are halved into half-extents around the center; odd values lose one
@@ -388,7 +379,7 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Заполняет ПЧЛ IPCB_Contour из полигона Melmedex
         /// </summary>
-        public static void FillPCBContourFromEDBPolygonData(this PCB.IPCB_Contour pcbContour, PolygonData polygonData)
+        public static void FillPCBContourFromEDBPolygonData(this RT_PCB.IPCB_Contour pcbContour, PolygonData polygonData)
         {
             pcbContour.Clear();
             foreach (PointData p in polygonData.Points)
@@ -400,8 +391,8 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Заполняет IPCB_GeometricPolygon из полигона Melmedex
         /// </summary>
-        public static void FillPCBGeometricPolygonFromEDBPolygon(this PCB.IPCB_GeometricPolygon pcbGeomPoly,
-            Polygon edbPoly, PCB.IPCB_ServerInterface pcbServerInterface)
+        public static void FillPCBGeometricPolygonFromEDBPolygon(this RT_PCB.IPCB_GeometricPolygon pcbGeomPoly,
+            Polygon edbPoly, RT_PCB.IPCB_ServerInterface pcbServerInterface)
         {
             // The outer contour is always added first, so the polygon has to start empty.
             if (pcbGeomPoly.GetState_Count() > 0)
@@ -410,7 +401,7 @@ namespace Melnotro.Melmedex.Exporter
             }
 
             // внешний контур
-            PCB.IPCB_Contour pcbContour = pcbServerInterface.PCBContourFactory();
+            RT_PCB.IPCB_Contour pcbContour = pcbServerInterface.PCBContourFactory();
             // Arcs are broken into straight segments before copying, since the contour holds only
             // points.
             pcbContour.FillPCBContourFromEDBPolygonData(edbPoly.GetPolygonData().GetPolygonWithoutArcs(0, Math.PI / 6, 8));
@@ -421,7 +412,7 @@ namespace Melnotro.Melmedex.Exporter
                 if (primitive.GetPrimitiveType() == PrimitiveType.Polygon)
                 {
                     PolygonData polygonData = (primitive as Polygon).GetPolygonData().GetPolygonWithoutArcs(0, Math.PI / 6, 8);
-                    PCB.IPCB_Contour voidContour = pcbServerInterface.PCBContourFactory();
+                    RT_PCB.IPCB_Contour voidContour = pcbServerInterface.PCBContourFactory();
                     voidContour.FillPCBContourFromEDBPolygonData(polygonData);
                     pcbGeomPoly.AddContourIsHole(voidContour, true);
                 }
@@ -438,7 +429,7 @@ namespace Melnotro.Melmedex.Exporter
             return new ArcData(ToPointData(startPoint.X, startPoint.Y), ToPointData(endPoint.X, endPoint.Y), direction, ToPointData(center.X, center.Y));
         }
 
-        public static ArcData ToArcData(this PCB.IPCB_Arc pcbArc)
+        public static ArcData ToArcData(this RT_PCB.IPCB_Arc pcbArc)
         {
             int radius = pcbArc.GetState_Radius();
             double start = pcbArc.GetState_StartAngle();
@@ -484,7 +475,7 @@ namespace Melnotro.Melmedex.Exporter
             return edbLayer.GetLayerType() == LayerType.SignalLayer && !((IStackupLayerReadOnly)edbLayer).GetNegative();
         }
 
-        public static global::Melmedex.Ansoft.Edb.Cell.LayerType GetEDBLayerType(this PCB.IPCB_LayerObject pcbLayer)
+        public static global::Melmedex.Ansoft.Edb.Cell.LayerType GetEDBLayerType(this RT_PCB.IPCB_LayerObject pcbLayer)
         {
             if (pcbLayer.V7_Layer().IsSignalLayer())
             {
@@ -516,7 +507,7 @@ namespace Melnotro.Melmedex.Exporter
             }
         }
 
-        public static global::Melmedex.Ansoft.Edb.Cell.LayerType GetEDBLayerType(this PCB.ILsmSdkLayer2 layer)
+        public static global::Melmedex.Ansoft.Edb.Cell.LayerType GetEDBLayerType(this Rt_LayerStackManager.Interfaces.ILsmSdkLayer2 layer)
         {
             switch (layer.GetState_TypeId()?.ToUpperInvariant())
             {
@@ -541,7 +532,7 @@ namespace Melnotro.Melmedex.Exporter
             }
         }
 
-        public static string GetLSMLayerTypeGuid(this PCB.IPCB_LayerObject pcbLayer)
+        public static string GetLSMLayerTypeGuid(this RT_PCB.IPCB_LayerObject pcbLayer)
         {
             if (pcbLayer.V7_Layer().IsSignalLayer())
             {
@@ -565,12 +556,12 @@ namespace Melnotro.Melmedex.Exporter
             }
             else if (pcbLayer.V7_Layer().IsDielectricLayer())
             {
-                PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as PCB.IPCB_DielectricLayer;
+                RT_PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as RT_PCB.IPCB_DielectricLayer;
                 switch (dielecticLayer.GetState_DielectricType())
                 {
-                    case PCB.TDielectricType.eSubstrateDielectric:
+                    case RT_PCB.TDielectricType.eCore:
                         return "{136C62EF-1FA6-4897-AE71-7E797B632B92}";
-                    case PCB.TDielectricType.eCoreDielectric:
+                    case RT_PCB.TDielectricType.ePrePreg:
                         return "{1A79611A-039D-4D40-A204-53C26C50F8B5}";
                     default:
                         return "{56EB1CA5-014A-4387-A43E-1485F44F081E}";
@@ -582,7 +573,7 @@ namespace Melnotro.Melmedex.Exporter
             }
         }
 
-        public static string GetLayerMaterialName(global::Melmedex.Ansoft.Edb.Database database, PCB.IPCB_LayerObject pcbLayer)
+        public static string GetLayerMaterialName(global::Melmedex.Ansoft.Edb.Database database, RT_PCB.IPCB_LayerObject pcbLayer)
         {
             string materialName = null;
 
@@ -594,7 +585,7 @@ namespace Melnotro.Melmedex.Exporter
             }
             else if (pcbLayer.V7_Layer().IsDielectricLayer())
             {
-                PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as PCB.IPCB_DielectricLayer;
+                RT_PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as RT_PCB.IPCB_DielectricLayer;
                 string md = dielecticLayer?.GetState_DielectricMaterial();
 
                 if (!String.IsNullOrEmpty(md))
@@ -634,7 +625,7 @@ namespace Melnotro.Melmedex.Exporter
             return materialName;
         }
 
-        public static string GetLayerMaterialName(global::Melmedex.Ansoft.Edb.Database database, PCB.ILsmSdkLayer2 lsmLayer)
+        public static string GetLayerMaterialName(global::Melmedex.Ansoft.Edb.Database database, Rt_LayerStackManager.Interfaces.ILsmSdkLayer2 lsmLayer)
         {
             string materialName = null;
 
@@ -687,25 +678,25 @@ namespace Melnotro.Melmedex.Exporter
             return materialName;
         }
 
-        public static Color? GetLayerDefaultColor(PCB.IPCB_LayerObject pcbLayer)
+        public static Color? GetLayerDefaultColor(RT_PCB.IPCB_LayerObject pcbLayer)
         {
             switch (pcbLayer.V6_LayerID())
             {
-                case PCB.TV6_Layer.eTopLayer:
+                case RT_PCB.TV6_Layer.eTopLayer:
                     return Color.Red;
-                case PCB.TV6_Layer.eBottomLayer:
+                case RT_PCB.TV6_Layer.eBottomLayer:
                     return Color.Blue;
-                case PCB.TV6_Layer.eTopOverlay:
+                case RT_PCB.TV6_Layer.eTopOverlay:
                     return Color.Yellow;
-                case PCB.TV6_Layer.eBottomOverlay:
+                case RT_PCB.TV6_Layer.eBottomOverlay:
                     return Color.Brown;
-                case PCB.TV6_Layer.eTopSolder:
+                case RT_PCB.TV6_Layer.eTopSolder:
                     return Color.Green;
-                case PCB.TV6_Layer.eBottomSolder:
+                case RT_PCB.TV6_Layer.eBottomSolder:
                     return Color.Green;
-                case PCB.TV6_Layer.eMechanical1:
+                case RT_PCB.TV6_Layer.eMechanical1:
                     return Color.Fuchsia;
-                case PCB.TV6_Layer.eMechanical2:
+                case RT_PCB.TV6_Layer.eMechanical2:
                     return Color.Maroon;
                 default:
                     return null;
@@ -769,7 +760,7 @@ namespace Melnotro.Melmedex.Exporter
             }
         }
 
-        public static global::Melmedex.Ansoft.Edb.Cell.ILayerReadOnly GetEDBLayer(Layout layout, PCB.IPCB_LayerObject pcbLayer)
+        public static global::Melmedex.Ansoft.Edb.Cell.ILayerReadOnly GetEDBLayer(Layout layout, RT_PCB.IPCB_LayerObject pcbLayer)
         {
             return global::Melmedex.Ansoft.Edb.Cell.Layer.FindByName(layout.GetLayerCollection(), pcbLayer.GetState_LayerName());
         }
@@ -778,13 +769,13 @@ namespace Melnotro.Melmedex.Exporter
         /// Создает новый материал для слоев и добавляет в базу, не проверяя существует ли он там. Материал добавляется не в список материалов стека (невозможно импортировать в столь поздний
         /// этап), а в глобальный список материалов базы и имеет правильно настроенную проводимость и диэлектрическую постоянную.
         /// </summary>
-        public static global::Melmedex.Ansoft.Edb.Definition.MaterialDef CreateLayerMaterial(global::Melmedex.Ansoft.Edb.Database database, PCB.IPCB_LayerObject pcbLayer, string materialName)
+        public static global::Melmedex.Ansoft.Edb.Definition.MaterialDef CreateLayerMaterial(global::Melmedex.Ansoft.Edb.Database database, RT_PCB.IPCB_LayerObject pcbLayer, string materialName)
         {
             // не проверяется существует ли материал
             global::Melmedex.Ansoft.Edb.Definition.MaterialDef mdef = MaterialDef.Create(database, materialName);
             if (pcbLayer.V7_Layer().IsDielectricLayer())
             {
-                PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as PCB.IPCB_DielectricLayer;
+                RT_PCB.IPCB_DielectricLayer dielecticLayer = pcbLayer as RT_PCB.IPCB_DielectricLayer;
                 mdef.SetProperty(MaterialPropertyId.Permittivity, dielecticLayer.GetState_DielectricConstant().ToMelmedexValue());
                 mdef.SetProperty(MaterialPropertyId.DielectricLossTangent, dielecticLayer.GetState_DielectricLossTangent().ToMelmedexValue());
             }
@@ -796,7 +787,7 @@ namespace Melnotro.Melmedex.Exporter
             return mdef;
         }
 
-        public static global::Melmedex.Ansoft.Edb.Definition.MaterialDef CreateLayerMaterial(global::Melmedex.Ansoft.Edb.Database database, PCB.ILsmSdkStackup stackup, PCB.ILsmSdkLayer2 layer, string materialName)
+        public static global::Melmedex.Ansoft.Edb.Definition.MaterialDef CreateLayerMaterial(global::Melmedex.Ansoft.Edb.Database database, Rt_LayerStackManager.Interfaces.ILsmSdkStackup stackup, Rt_LayerStackManager.Interfaces.ILsmSdkLayer2 layer, string materialName)
         {
             // не проверяется существует ли материал
             MaterialDef mdef = MaterialDef.Create(database, materialName);
@@ -811,7 +802,7 @@ namespace Melnotro.Melmedex.Exporter
             else if (layer.IsElectrical())
             {
                 // conductivity
-                var resistance = (stackup as PCB.ILsmSdkStackup2).GetState_CopperResistance();
+                var resistance = (stackup as Rt_LayerStackManager.Interfaces.ILsmSdkStackup2).GetState_CopperResistance();
                 // Conductivity is 1e9 divided by the stackup copper resistance; a zero resistance
                 // gives infinity.
                 var cond = 1e9 / resistance;
@@ -917,7 +908,7 @@ namespace Melnotro.Melmedex.Exporter
             return ret;
         }
 
-        public static PadstackDefData CreatePadStackDefData(global::Melmedex.Ansoft.Edb.Database database, PCB.IPCB_Board pcbBoard, PCB.IPCB_Via pcbVia, int viaPlating)
+        public static PadstackDefData CreatePadStackDefData(global::Melmedex.Ansoft.Edb.Database database, RT_PCB.IPCB_Board pcbBoard, RT_PCB.IPCB_Via pcbVia, int viaPlating)
         {
             PadstackDefData psData = PadstackDefData.Create();
 
@@ -975,18 +966,18 @@ namespace Melnotro.Melmedex.Exporter
             return psData;
         }
 
-        static PolygonData CreatePolygonData(PCB.IPCB_ContourMaker contourMaker, PCB.IPCB_Pad pcbPad, PCB.TV6_Layer layerV6, int offsetX, int offsetY)
+        static PolygonData CreatePolygonData(RT_PCB.IPCB_ContourMaker contourMaker, RT_PCB.IPCB_Pad pcbPad, RT_PCB.TV6_Layer layerV6, int offsetX, int offsetY)
         {
             List<PointData> points = new List<PointData>();
 
             // A copy at origin with zero rotation is contoured so the polygon comes out in
             // pad-local coordinates without touching the real pad.
-            PCB.IPCB_Pad pad1 = (PCB.IPCB_Pad)pcbPad.Replicate();
+            RT_PCB.IPCB_Pad pad1 = (RT_PCB.IPCB_Pad)pcbPad.Replicate();
             pad1.SetState_XLocation(0);
             pad1.SetState_YLocation(0);
             pad1.SetState_Rotation(0.0);
 
-            PCB.IPCB_Contour contour = contourMaker.MakeContour(pad1, 0, layerV6).GetState_Contour(0);
+            RT_PCB.IPCB_Contour contour = contourMaker.MakeContour(pad1, 0, layerV6).GetState_Contour(0);
 
             for (int i = 0; i < contour.GetState_Count(); i++)
             {
@@ -1000,16 +991,16 @@ namespace Melnotro.Melmedex.Exporter
             return new PolygonData(points, true);
         }
 
-        public static PadstackDefData CreatePadStackDefData(global::Melmedex.Ansoft.Edb.Database database, PCB.IPCB_Board pcbBoard, PCB.IPCB_ContourMaker contourMaker, PCB.IPCB_Pad pcbPad)
+        public static PadstackDefData CreatePadStackDefData(global::Melmedex.Ansoft.Edb.Database database, RT_PCB.IPCB_Board pcbBoard, RT_PCB.IPCB_ContourMaker contourMaker, RT_PCB.IPCB_Pad pcbPad)
         {
             PadstackDefData psData = PadstackDefData.Create();
 
-            PCB.TV6_Layer v6layer = pcbPad.GetState_Layer();
+            RT_PCB.TV6_Layer v6layer = pcbPad.GetState_Layer();
             // Multi-layer pads take their material from the top layer, since no single layer
             // object exists for the multi layer.
-            if (v6layer == PCB.TV6_Layer.eMultiLayer)
+            if (v6layer == RT_PCB.TV6_Layer.eMultiLayer)
             {
-                v6layer = PCB.TV6_Layer.eTopLayer;
+                v6layer = RT_PCB.TV6_Layer.eTopLayer;
             }
             var layerObj = pcbBoard.GetState_LayerStack().LayerObject(v6layer);
 
@@ -1032,15 +1023,15 @@ namespace Melnotro.Melmedex.Exporter
             {
                 switch (pcbPad.GetState_HoleType())
                 {
-                    case PCB.TExtendedHoleType.ePlatedRoundHole:
+                    case RT_PCB.TExtendedHoleType.eRoundHole:
                         psData.SetHoleParameters(PadGeometryType.Circle, new List<global::Melmedex.Ansoft.Edb.Utility.Value>() { ((double)holeWidth).ToCoordStr() }, 0, 0, 0);
                         break;
-                    case PCB.TExtendedHoleType.ePlatedSquareHole:
+                    case RT_PCB.TExtendedHoleType.eSquareHole:
                         psData.SetHoleParameters(PadGeometryType.Rectangle, // длинное отверстие
                             new List<global::Melmedex.Ansoft.Edb.Utility.Value>() { ((double)holeWidth).ToCoordStr(), ((double)holeSize).ToCoordStr() }, 0, 0, ((double)holeRotation).ToRadiansNormalized().ToMelmedexValue());
                         break;
-                    case PCB.TExtendedHoleType.ePlatedComplexHole:
-                        PolygonData polygonHole = CreatePolygonData(contourMaker, pcbPad, PCB.TV6_Layer.ePadHoleLayer, 0, 0);
+                    case RT_PCB.TExtendedHoleType.eComplexHole:
+                        PolygonData polygonHole = CreatePolygonData(contourMaker, pcbPad, RT_PCB.TV6_Layer.ePadHoleLayer, 0, 0);
                         psData.SetPolygonalHoleParameters(polygonHole, 0, 0, 0);
                         break;
                 }
@@ -1066,13 +1057,13 @@ namespace Melnotro.Melmedex.Exporter
                     var shape = pcbPad.GetState_ShapeOnLayer(layer.V7_LayerID());
                     // A round pad with equal sides is exported as a plain circle; unequal sides
                     // stay an oval.
-                    if (shape == PCB.TShape.eRoundShape && xSize == ySize)
+                    if (shape == RT_PCB.TShape.eRounded && xSize == ySize)
                     {
                         // round pad with equal sizes is a circle
-                        shape = PCB.TShape.eCircleShape;
+                        shape = RT_PCB.TShape.eCircleShape;
                     }
 
-                    if (shape != PCB.TShape.eNoneShape)
+                    if (shape != RT_PCB.TShape.eNoShape)
                     {
                         int xOffset = pcbPad.GetState_XPadOffsetOnLayer(layer.V6_LayerID());
                         int yOffset = pcbPad.GetState_YPadOffsetOnLayer(layer.V6_LayerID());
@@ -1083,11 +1074,11 @@ namespace Melnotro.Melmedex.Exporter
                         PolygonData polygonData = null;
                         switch (shape)
                         {
-                            case PCB.TShape.eCircleShape:
+                            case RT_PCB.TShape.eCircleShape:
                                 geomType = PadGeometryType.Circle;
                                 padParams.Add(((double)xSize).ToCoordStr());
                                 break;
-                            case PCB.TShape.eRoundShape:
+                            case RT_PCB.TShape.eRounded:
                                 geomType = PadGeometryType.Oval;
                                 padParams.Add(((double)xSize).ToCoordStr());
                                 padParams.Add(((double)ySize).ToCoordStr());
@@ -1095,7 +1086,7 @@ namespace Melnotro.Melmedex.Exporter
                                 int heightParam = Math.Min(xSize / 2, ySize / 2);
                                 padParams.Add(((double)heightParam).ToCoordStr());
                                 break;
-                            case PCB.TShape.eRoundedRectangularShape:
+                            case RT_PCB.TShape.eRoundedRectangular:
                                 geomType = PadGeometryType.Oval;
                                 padParams.Add(((double)xSize).ToCoordStr());
                                 padParams.Add(((double)ySize).ToCoordStr());
@@ -1103,10 +1094,10 @@ namespace Melnotro.Melmedex.Exporter
                                 // half the smaller side, e.g. 50% of a 40x20 pad gives 0.5*10 = 5;
                                 // it uses the same formula as the read-back path so the values
                                 // survive a round trip.
-                                int radius = (int)Math.Round((pcbPad as PCB.IPCB_Pad2).GetState_CRPercentageOnLayer(layer.V7_LayerID()) * Math.Min(xSize / 2, ySize / 2) * 0.01);
+                                int radius = (int)Math.Round((pcbPad as RT_PCB.IPCB_Pad2).GetState_CRPercentageOnLayer(layer.V7_LayerID()) * Math.Min(xSize / 2, ySize / 2) * 0.01);
                                 padParams.Add(((double)radius).ToCoordStr());
                                 break;
-                            case PCB.TShape.eRectangularShape:
+                            case RT_PCB.TShape.eRectangular:
                                 geomType = PadGeometryType.Rectangle;
                                 padParams.Add(((double)xSize).ToCoordStr());
                                 padParams.Add(((double)ySize).ToCoordStr());
@@ -1148,44 +1139,44 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Строит контур корпуса по объектам на слое courtyard, если такого слоя нет или контур не получен - по ограничивающему прямоугольнику.
         /// </summary>
-        public static PolygonData ComponentOutlineToPolygonData(this PCB.IPCB_Component pcbComp,
-            PCB.IPCB_ServerInterface pcbServerInterface, PCB.IPCB_ContourMaker pcbContourMaker, PCB.IPCB_ContourUtilities pcbContourUtilities)
+        public static PolygonData ComponentOutlineToPolygonData(this RT_PCB.IPCB_Component pcbComp,
+            RT_PCB.IPCB_ServerInterface pcbServerInterface, RT_PCB.IPCB_ContourMaker pcbContourMaker, RT_PCB.IPCB_ContourUtilities pcbContourUtilities)
         {
             int x0 = pcbComp.GetState_XLocation();
             int y0 = pcbComp.GetState_YLocation();
             double angle = pcbComp.GetState_Rotation();
 
             List<PointData> outlinePoints = null;
-            PCB.TV6_Layer layerV6 = pcbComp.GetState_Layer();
-            PCB.IPCB_Board pcbBoard = ((PCB.IPCB_Primitive)pcbComp).GetState_Board();
+            RT_PCB.TV6_Layer layerV6 = pcbComp.GetState_Layer();
+            RT_PCB.IPCB_Board pcbBoard = ((RT_PCB.IPCB_Primitive)pcbComp).GetState_Board();
 
             // Find the courtyard mechanical layer
-            PCB.IPCB_MechanicalLayer courtyard = layerV6 == PCB.TV6_Layer.eTopLayer
-                ? (pcbBoard?.GetState_MasterStack() as PCB.IPCB_MasterLayerStack2)?.FindLayerByKind(PCB.TMechanicalLayerKind.eMechLayerKind_ComponentCourtyardTop)
-                : (pcbBoard?.GetState_MasterStack() as PCB.IPCB_MasterLayerStack2)?.FindLayerByKind(PCB.TMechanicalLayerKind.eMechLayerKind_ComponentCourtyardBottom);
+            RT_PCB.IPCB_MechanicalLayer courtyard = layerV6 == RT_PCB.TV6_Layer.eTopLayer
+                ? (pcbBoard?.GetState_MasterStack() as RT_PCB.IPCB_MasterLayerStack2)?.FindLayerByKind(RT_PCB.TMechanicalLayerKind.mlCourtyardTop)
+                : (pcbBoard?.GetState_MasterStack() as RT_PCB.IPCB_MasterLayerStack2)?.FindLayerByKind(RT_PCB.TMechanicalLayerKind.mlCourtyardBottom);
                 
             if (courtyard != null)
             {
-                List<PCB.IPCB_Primitive> allPrimitives = pcbComp.GetGroupObjects(p => p.GetState_ObjectID() != PCB.TObjectId.eTextObject && p.GetState_Layer() == courtyard.V6_LayerID()).Cast<PCB.IPCB_Primitive>().ToList();
+                List<RT_PCB.IPCB_Primitive> allPrimitives = pcbComp.GetGroupObjects(p => p.GetState_ObjectID() != RT_PCB.TObjectId.eTextObject && p.GetState_Layer() == courtyard.V6_LayerID()).Cast<RT_PCB.IPCB_Primitive>().ToList();
 
-                PCB.IPCB_GeometricPolygon geoPolygon = pcbServerInterface.PCBGeometricPolygonFactory();
-                foreach (PCB.IPCB_Primitive primitive in allPrimitives)
+                RT_PCB.IPCB_GeometricPolygon geoPolygon = pcbServerInterface.PCBGeometricPolygonFactory();
+                foreach (RT_PCB.IPCB_Primitive primitive in allPrimitives)
                 {
-                    PCB.IPCB_GeometricPolygon singlePolygon = pcbContourMaker.MakeContour(primitive, 0, layerV6);
-                    // Operation 3 combines each primitive's contour into the accumulated polygon,
+                    RT_PCB.IPCB_GeometricPolygon singlePolygon = pcbContourMaker.MakeContour(primitive, 0, layerV6);
+                    // Operation 3 (union) combines each primitive's contour into the accumulated polygon,
                     // with the same polygon as input and output.
-                    pcbContourUtilities.ClipSetSet(3, geoPolygon, singlePolygon, geoPolygon);
+                    pcbContourUtilities.ClipSetSet(RT_PCB.TSetOperation.eSetOperation_Union, geoPolygon, singlePolygon, geoPolygon);
                 }
 
                 int numContours = geoPolygon.GetState_Count();
                 if (numContours > 0)
                 {
                     // find outer path
-                    PCB.IPCB_Contour bestC = geoPolygon.GetState_Contour(0);
+                    RT_PCB.IPCB_Contour bestC = geoPolygon.GetState_Contour(0);
                     double bestArea = bestC.GetState_Area();
                     for (int i = 1; i < numContours; i++)
                     {
-                        PCB.IPCB_Contour c = geoPolygon.GetState_Contour(i);
+                        RT_PCB.IPCB_Contour c = geoPolygon.GetState_Contour(i);
                         double a = c.GetState_Area();
                         if (bestArea < a)
                         {
@@ -1217,14 +1208,14 @@ namespace Melnotro.Melmedex.Exporter
             }
 
             // fallback to boundingbox
-            PCB.IPCB_Primitive objectInDesignSpace = ((PCB.IPCB_Group)pcbComp).ReplicateWithChildren();
+            RT_PCB.IPCB_Primitive objectInDesignSpace = ((RT_PCB.IPCB_Group)pcbComp).ReplicateWithChildren();
             objectInDesignSpace.MoveByXY(-x0, -y0);
             objectInDesignSpace.RotateBy(-angle);
             PCB.CoordRect bounds = objectInDesignSpace.BoundingRectangle();
-            string x1 = bounds.GetX1().ToCoordStr();
-            string x2 = bounds.GetX2().ToCoordStr();
-            string y1 = bounds.GetY1().ToCoordStr();
-            string y2 = bounds.GetY2().ToCoordStr();
+            string x1 = bounds.Left.ToCoordStr();
+            string x2 = bounds.Right.ToCoordStr();
+            string y1 = bounds.Bottom.ToCoordStr();
+            string y2 = bounds.Top.ToCoordStr();
 
             outlinePoints = new List<PointData>(4);
             outlinePoints.Add(new PointData(x1, y1));
@@ -1245,10 +1236,10 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Проставляет ПЧЛ нет из EDB по имени нета, выставляя при этом флаг "Member of Net" (V6_UNION_INNET)
         /// </summary>
-        public static void SetPrimitiveNetFromEDB(this PCB.IPCB_Primitive pcbPrim, global::Melmedex.Ansoft.Edb.Cell.Net edbNet,
-            Dictionary<string, PCB.IPCB_Net> availableNets)
+        public static void SetPrimitiveNetFromEDB(this RT_PCB.IPCB_Primitive pcbPrim, global::Melmedex.Ansoft.Edb.Cell.Net edbNet,
+            Dictionary<string, RT_PCB.IPCB_Net> availableNets)
         {
-            if (edbNet.IsNull() || !availableNets.TryGetValue(edbNet.GetName(), out PCB.IPCB_Net pcbNet))
+            if (edbNet.IsNull() || !availableNets.TryGetValue(edbNet.GetName(), out RT_PCB.IPCB_Net pcbNet))
             {
                 return;
             }
@@ -1260,10 +1251,10 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Проставляет ПЧЛ layer из EDB слоя по подобию имен. Используются только майн слои. Метод необходим для создания падстека и дальнейшей проставки в ПЧЛ.
         /// </summary>
-        public static void SetPrimitiveLayerFromEDB(this PCB.IPCB_Primitive pcbPrim, global::Melmedex.Ansoft.Edb.Cell.ILayerReadOnly edbLayer,
-            Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        public static void SetPrimitiveLayerFromEDB(this RT_PCB.IPCB_Primitive pcbPrim, global::Melmedex.Ansoft.Edb.Cell.ILayerReadOnly edbLayer,
+            Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
-            if (edbLayer.IsNull() || !availableLayers.TryGetValue(edbLayer.GetName(), out PCB.IPCB_LayerObject pcbLayer))
+            if (edbLayer.IsNull() || !availableLayers.TryGetValue(edbLayer.GetName(), out RT_PCB.IPCB_LayerObject pcbLayer))
             {
                 return;
             }
@@ -1300,7 +1291,7 @@ namespace Melnotro.Melmedex.Exporter
             return true;
         }
 
-        static List<PadParamsOnLayer> GetPadParamsOnLayers(PadstackDefData padstackDefData, Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        static List<PadParamsOnLayer> GetPadParamsOnLayers(PadstackDefData padstackDefData, Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
             var iter = availableLayers.GetEnumerator();
             var retval = new List<PadParamsOnLayer>();
@@ -1392,7 +1383,7 @@ namespace Melnotro.Melmedex.Exporter
         /// <summary>
         /// Заполняет PCB Via из PadStackDefinition
         /// </summary>
-        public static void FillPCBViaFromEDBStackDefData(this PCB.IPCB_Via pcbVia, PadstackDefData padstackDefData, Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        public static void FillPCBViaFromEDBStackDefData(this RT_PCB.IPCB_Via pcbVia, PadstackDefData padstackDefData, Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
             padstackDefData.GetHoleParametersValue(out PadGeometryType holeGeomType, out IList<global::Melmedex.Ansoft.Edb.Utility.Value> holeShapeParams,
                 out global::Melmedex.Ansoft.Edb.Utility.Value holeOffsetX, out global::Melmedex.Ansoft.Edb.Utility.Value holeOffsetY, out global::Melmedex.Ansoft.Edb.Utility.Value holeRotation);
@@ -1407,13 +1398,13 @@ namespace Melnotro.Melmedex.Exporter
             return;
         }
 
-        public static void FillPCBPadFromEDBStackDefData(this PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData, Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        public static void FillPCBPadFromEDBStackDefData(this RT_PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData, Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
             SetPCBPadHole(pcbPad, padstackDefData);
             SetPCBPadShape(pcbPad, padstackDefData, availableLayers);
         }
 
-        static void SetPCBPadHole(PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData)
+        static void SetPCBPadHole(RT_PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData)
         {
             // Get Hole Params
             padstackDefData.GetHoleParametersValue(out PadGeometryType holeGeomType, out IList<global::Melmedex.Ansoft.Edb.Utility.Value> holeShapeParams,
@@ -1432,7 +1423,7 @@ namespace Melnotro.Melmedex.Exporter
                         }
 
                         int holeDiameter = holeShapeParams[0].ToPcbCoord();
-                        pcbPad.SetState_HoleType(PCB.TExtendedHoleType.ePlatedRoundHole);
+                        pcbPad.SetState_HoleType(RT_PCB.TExtendedHoleType.eRoundHole);
                         pcbPad.SetState_HoleSize(holeDiameter);
                     }
                     break;
@@ -1445,7 +1436,7 @@ namespace Melnotro.Melmedex.Exporter
 
                         int holeDimension1 = holeShapeParams[0].ToPcbCoord(); // hole size X
                         int holeDimension2 = holeShapeParams[1].ToPcbCoord(); // hole size Y
-                        pcbPad.SetState_HoleType(PCB.TExtendedHoleType.ePlatedSquareHole);
+                        pcbPad.SetState_HoleType(RT_PCB.TExtendedHoleType.eSquareHole);
                         // The second rectangle side becomes the hole size and the first the width,
                         // matching the export, which writes width first.
                         pcbPad.SetState_HoleSize(holeDimension2);
@@ -1460,7 +1451,7 @@ namespace Melnotro.Melmedex.Exporter
             }
         }
 
-        static void SetPCBViaShape(PCB.IPCB_Via pcbVia, PadstackDefData padstackDefData, Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        static void SetPCBViaShape(RT_PCB.IPCB_Via pcbVia, PadstackDefData padstackDefData, Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
             // Get New added PadOnLayers
             List<PadParamsOnLayer> padParams = GetPadParamsOnLayers(padstackDefData, availableLayers);
@@ -1472,13 +1463,13 @@ namespace Melnotro.Melmedex.Exporter
 
             if (AllPadParamsAreSimilar(padParams))
             {
-                pcbVia.SetState_Mode(PCB.TPadMode.eSimpleMode);
+                pcbVia.SetState_Mode(RT_PCB.TPadMode.ePadMode_Simple);
                 // In simple mode the first pad's X size stands for every layer.
                 pcbVia.SetState_Size(padParams[0].ShapeSizeX);
             }
             else
             {
-                pcbVia.SetState_Mode(PCB.TPadMode.eFullStackMode);
+                pcbVia.SetState_Mode(RT_PCB.TPadMode.ePadFullStack);
                 foreach (PadParamsOnLayer p in padParams)
                 {
                     pcbVia.SetState_SizeOnLayer(p.Layer.V7_LayerID(), p.ShapeSizeX);
@@ -1491,7 +1482,7 @@ namespace Melnotro.Melmedex.Exporter
             pcbVia.SetState_HighLayer(padParams.Last().Layer.V7_LayerID());
         }
 
-        static void SetPCBPadShape(PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData, Dictionary<string, PCB.IPCB_LayerObject> availableLayers)
+        static void SetPCBPadShape(RT_PCB.IPCB_Pad pcbPad, PadstackDefData padstackDefData, Dictionary<string, RT_PCB.IPCB_LayerObject> availableLayers)
         {
             // Get New added PadOnLayers
             List<PadParamsOnLayer> padParams = GetPadParamsOnLayers(padstackDefData, availableLayers);
@@ -1503,28 +1494,28 @@ namespace Melnotro.Melmedex.Exporter
 
             // desiding whether use simple (top/bottom, center q) or full shape (per layer)
             bool simpleMode = AllPadParamsAreSimilar(padParams);
-            pcbPad.SetState_Mode(simpleMode ? PCB.TPadMode.eSimpleMode : PCB.TPadMode.eFullStackMode);
+            pcbPad.SetState_Mode(simpleMode ? RT_PCB.TPadMode.ePadMode_Simple : RT_PCB.TPadMode.ePadFullStack);
             foreach (PadParamsOnLayer p in padParams)
             {
                 // In simple mode only the first entry is written, on the top layer, and the loop
                 // stops after it.
-                var layerV7 = simpleMode ? PCB.TV6_Layer.eTopLayer.ToV7Layer() : p.Layer.V7_LayerID();
+                var layerV7 = simpleMode ? RT_PCB.TV6_Layer.eTopLayer.ToV7Layer() : p.Layer.V7_LayerID();
                 switch (p.GeometryType)
                 {
                     case PadGeometryType.Circle:
-                        pcbPad.SetState_StackShapeOnLayer(layerV7, PCB.TShape.eRoundShape);
+                        pcbPad.SetState_StackShapeOnLayer(layerV7, RT_PCB.TShape.eRounded);
                         pcbPad.SetState_XStackSizeOnLayer(layerV7, p.ShapeSizeX);
                         pcbPad.SetState_YStackSizeOnLayer(layerV7, p.ShapeSizeY);
                         break;
                     case PadGeometryType.Oval:
-                        pcbPad.SetState_StackShapeOnLayer(layerV7, p.CornerRadiusPercent == 100 ? PCB.TShape.eRoundShape : PCB.TShape.eRoundedRectangularShape);
+                        pcbPad.SetState_StackShapeOnLayer(layerV7, p.CornerRadiusPercent == 100 ? RT_PCB.TShape.eRounded : RT_PCB.TShape.eRoundedRectangular);
                         pcbPad.SetState_XStackSizeOnLayer(layerV7, p.ShapeSizeX);
                         pcbPad.SetState_YStackSizeOnLayer(layerV7, p.ShapeSizeY);
-                        (pcbPad as PCB.IPCB_Pad2).SetState_StackCRPctOnLayer(layerV7, p.CornerRadiusPercent);
+                        (pcbPad as RT_PCB.IPCB_Pad2).SetState_StackCRPctOnLayer(layerV7, p.CornerRadiusPercent);
                         break;
                     case PadGeometryType.Rectangle:
                     case PadGeometryType.Polygon:
-                        pcbPad.SetState_StackShapeOnLayer(layerV7, PCB.TShape.eRectangularShape);
+                        pcbPad.SetState_StackShapeOnLayer(layerV7, RT_PCB.TShape.eRectangular);
                         pcbPad.SetState_XStackSizeOnLayer(layerV7, p.ShapeSizeX);
                         pcbPad.SetState_YStackSizeOnLayer(layerV7, p.ShapeSizeY);
                         break;
@@ -1532,8 +1523,8 @@ namespace Melnotro.Melmedex.Exporter
 
                 // Offsets are set through the layer's V6 id, unlike the shape and size setters,
                 // which take the V7 id.
-                pcbPad.SetState_XPadOffsetOnLayer(layerV7.DEBUGV6LAYER, p.OffsetX);
-                pcbPad.SetState_YPadOffsetOnLayer(layerV7.DEBUGV6LAYER, p.OffsetY);
+                pcbPad.SetState_XPadOffsetOnLayer(((PCB.V7_Layer)layerV7).DEBUGV6LAYER, p.OffsetX);
+                pcbPad.SetState_YPadOffsetOnLayer(((PCB.V7_Layer)layerV7).DEBUGV6LAYER, p.OffsetY);
 
                 if (simpleMode)
                 {
@@ -1548,7 +1539,7 @@ namespace Melnotro.Melmedex.Exporter
             }
             else
             {
-                pcbPad.SetState_Layer(PCB.TV6_Layer.eMultiLayer);
+                pcbPad.SetState_Layer(RT_PCB.TV6_Layer.eMultiLayer);
             }
         }
     }

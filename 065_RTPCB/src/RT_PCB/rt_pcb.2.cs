@@ -772,12 +772,14 @@ namespace RT_PCB
         ETHT_Round = eRoundHole,
         ETHT_Slot = eSlotHole,
         ETHT_Square = eSquareHole,
+        // Another version's complex (polygonal) hole, which 174 exports as a polygon.
+        eComplexHole = 3,
     }
 
     public static class TExtendedHoleTypeConsts
     {
         public const TExtendedHoleType First = TExtendedHoleType.eRoundHole;
-        public const TExtendedHoleType Last = TExtendedHoleType.eSlotHole;
+        public const TExtendedHoleType Last = TExtendedHoleType.eComplexHole;
     }
 
     public enum TFPGADisplayMode : byte

@@ -10,6 +10,6 @@ namespace CSharpPlugin
         /// <summary>
         /// The host calls this with its client and uses the returned object as the plugin instance.
         /// </summary>
-        object InvokePluginFactory(DXP.IClient client);
+        object InvokePluginFactory(RT_ClientServerInterface.IClient client);
     }
 }

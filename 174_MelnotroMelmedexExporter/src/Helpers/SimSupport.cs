@@ -24,7 +24,7 @@ namespace Melnotro.Melmedex.Exporter.Helpers
         #region Global Object Fields
 
         // SIM Server
-        private static SCH.ISimSupportServerModule simSupportServer;
+        private static Rt_AdvSim.ISimSupportServerModule simSupportServer;
 
         // Method delegates
         private static CreateElementDelegate createElementMethod;
@@ -35,7 +35,7 @@ namespace Melnotro.Melmedex.Exporter.Helpers
 
         #region Global Object Properties
 
-        public static SCH.ISimSupportServerModule SimSupportServer
+        public static Rt_AdvSim.ISimSupportServerModule SimSupportServer
         {
             get
             {
@@ -57,7 +57,7 @@ namespace Melnotro.Melmedex.Exporter.Helpers
 
                     // The "as" cast leaves the cached field null when the module does not
                     // implement ISimSupportServerModule, so the lookup repeats on later calls.
-                    simSupportServer = serverModule as SCH.ISimSupportServerModule;
+                    simSupportServer = serverModule as Rt_AdvSim.ISimSupportServerModule;
                 }
                 return simSupportServer;
             }

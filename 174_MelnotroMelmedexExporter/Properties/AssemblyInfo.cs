@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The exporter's helpers are internal and tested directly.
+[assembly: InternalsVisibleTo("Melnotro.Tests")]

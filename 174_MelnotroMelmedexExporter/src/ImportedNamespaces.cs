@@ -1,0 +1,4 @@
+// Namespaces that files of this part import and that hold no type these files use; declared here
+// so that their using directives resolve.
+namespace Melnotro.Melmedex.Exporter.Misc { }
+namespace Melmedex.Ansoft.Edb.Circuit { }
