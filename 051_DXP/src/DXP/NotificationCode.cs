@@ -15,6 +15,10 @@ namespace DXP
         {
             public const int APPLICATION_STARTUP_COMPLETE = Consts.cApplicationStartupComplete;
             public const int Shut_Down_Melnotro_Vault = Consts.cApplicationShutdownStarted;
+            // Part 138's names of the same codes, and the shown GUI.
+            public const int ApplicationStartupComplete = Consts.cApplicationStartupComplete;
+            public const int Destroying = Consts.cApplicationShutdownStarted;
+            public const int GUIShowed = Consts.cGUIShowed;
 
             public static string ToString(int code) => NameOf(typeof(ViewNotificationCode), code);
         }
@@ -35,6 +39,33 @@ namespace DXP
             public const int DocumentAddToProject = Consts.cDocumentExistingAddedToProject;
             public const int BeforeOpenCurrentProject = Consts.cDocumentWorkspaceLoad_Begin;
             public const int BeginSaveProject = Consts.cDocumentWorkspaceSave_Begin;
+            // Part 138's names (the schematic compiler's document and project codes).
+            public const int FileNew = Consts.cDocumentCreated;
+            public const int FileOpen = Consts.cDocumentOpening;
+            public const int FileClose = Consts.cDocumentClosed;
+            public const int ProjectCompiled = Consts.cDocumentCompiled;
+            public const int FileActive = Consts.cDocumentActivating;
+            public const int ProjActive = Consts.cDocumentProjectActivating;
+            public const int ProjSetting = Consts.cProjectOptionsChange;
+            public const int ProjManagedParametersChanged = Consts.cProjectManagedParametersChanged;
+            public const int FileNameChanging = Consts.cDocumentNameChanging;
+            public const int FileSaved = Consts.cDocumentSaved;
+            public const int ProjVariantChanged = Consts.cProjectVariantChanged;
+            public const int FileSaving = Consts.cDocumentBeforeSave;
+            public const int FileRemove = Consts.cProjectRemoveFile;
+            public const int DocumentRemoved = Consts.cDocumentRemoved;
+            public const int DocumentAdded = Consts.cDocumentAddedToProject;
+            public const int DocumentAddedByPath = Consts.cDocumentExistingAddedToProject;
+            public const int ProjectDocumentsOrderChanged = Consts.cProjectDocumentsOrderChanged;
+            public const int ProjectImportStarted = Consts.cProjectImportStarted;
+            public const int ProjectImportFinished = Consts.cProjectImportFinished;
+            public const int ProjectCreated = Consts.cProjectCreated;
+            public const int DDM_Compiled = Consts.cProjectDDMCompiled;
+            // Numbered here after Consts' document ids: the host's own numbers for them are not in the tree.
+            public const int FileCloseRetainLock = Consts.cDocumentsBatchOpen_End + 1;
+            public const int ProjSettingsChanged = Consts.cDocumentsBatchOpen_End + 2;
+            public const int VariantChanged = Consts.cDocumentsBatchOpen_End + 3;
+            public const int Renamed = Consts.cDocumentsBatchOpen_End + 4;
 
             public static string ToString(int code) => NameOf(typeof(DocumentNotificationCode), code);
         }
@@ -46,6 +77,37 @@ namespace DXP
             public const int LogonComplete = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 2;
 
             public static string ToString(int code) => NameOf(typeof(EDMNotificationCode), code);
+        }
+
+        public static class SystemNotificationCode
+        {
+            public const int PreferenceChanged = Consts.cSystemPreferencesChanged;
+            public const int PreferenceSetChanged = Consts.cPreferencesChangedAndSaved;
+            // Numbered here after Consts' system ids: the host's own numbers for them are not in the tree.
+            public const int AutoSaveChanged = Consts.cOS_PowerSuspended + 1;
+            public const int UpdateCompleted = Consts.cOS_PowerSuspended + 2;
+            public const int SVNOperationsFailureStateChanged = Consts.cOS_PowerSuspended + 3;
+
+            public static string ToString(int code) => NameOf(typeof(SystemNotificationCode), code);
+        }
+
+        public static class VCSNotificationCode
+        {
+            public const int LoadRevisionsCompleted = Consts.cVCSRevisionsChanged;
+            public const int ProjectSvnBranchChanged = Consts.cVCSLocationInRepositoryChanged;
+            // Numbered here after Consts' version control ids: the host's own number is not in the tree.
+            public const int SwitchBranchFileListUpdated = Consts.cVcsProjectUpdatedRemotelyCode + 1;
+        }
+
+        // Groups of which Consts holds no ids: numbered from 0.
+        public static class CyleLioortalNotificationCode
+        {
+            public const int ComponentUploaded = 0;
+        }
+
+        public static class OutputNotificationCode
+        {
+            public const int SpecialStringsRegenerated = 0;
         }
 
         private static string NameOf(System.Type group, int code) =>

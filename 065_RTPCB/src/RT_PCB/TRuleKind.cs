@@ -194,7 +194,9 @@ namespace RT_PCB
         krRoutingLayersDRC = 124,
         krRoutingVia = 125,
         krRoutingVias = 126,
-        krRoutingViasMisc = 127
+        krRoutingViasMisc = 127,
+        // Part 138's kind with no declared kind of the same meaning: a net's ampacity rule.
+        ePCBRule_Ampacity = 128
     }
 
     /// <summary>
@@ -203,6 +205,6 @@ namespace RT_PCB
     public static class TRuleKindConsts
     {
         public const TRuleKind First = TRuleKind.eRule_Clearance;
-        public const TRuleKind Last = TRuleKind.krRoutingViasMisc;
+        public const TRuleKind Last = TRuleKind.ePCBRule_Ampacity;
     }
 }

@@ -39,12 +39,14 @@ namespace RT_SchConstraintsManager
         Physical = 2,
 
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
-        eConstraintDomain_PCB = 3
+        eConstraintDomain_PCB = 3,
+        // Part 138's domain with no declared domain of the same meaning.
+        eACDomain_Schematic = 4
     }
     public static class TConstraintDomainConsts
     {
         public const TConstraintDomain First = TConstraintDomain.None;
-        public const TConstraintDomain Last = TConstraintDomain.eConstraintDomain_PCB;
+        public const TConstraintDomain Last = TConstraintDomain.eACDomain_Schematic;
     }
     
     public enum TConstraintFromToRole : byte

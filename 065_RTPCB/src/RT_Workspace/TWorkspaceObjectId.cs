@@ -369,6 +369,16 @@ public enum TWorkspaceObjectId : int
         cFlexiblePcbProject,
         cGenericProject,
         eFakeDevice,
+        // Part 138's kinds with no declared kind of the same meaning: harness entries of ports and
+        // sheet symbols, the signal nodes of harness and sheet entries, a sub-project's target
+        // file, and the electronics system design's key components and pin configurations.
+        ePortHarnessEntry,
+        eSheetHarnessEntry,
+        eSignalNodeHarnessEntry,
+        eSignalNodeSheetEntry,
+        eTarget,
+        eKeyComponent,
+        eEsdPinConfiguration,
         // Part 085's name for the free documents project (documents of no real project).
         eWOT_ImplicitProject = eIdProjectFreeDocuments,
 	};
@@ -382,5 +392,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eFakeDevice;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eEsdPinConfiguration;
 }

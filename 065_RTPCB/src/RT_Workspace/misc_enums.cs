@@ -33,13 +33,15 @@ namespace RT_Workspace
         OnlyChildSheetName = 5,
         RoomName = 6,
         // Another version's style with no declared style of the same meaning (channels named by their unique item id; part 149).
-        E_UniqueItemId = 7
+        E_UniqueItemId = 7,
+        // Part 138's style with no declared style of the same meaning.
+        ProjectChannelSheet = 8
     }
 
     public static class TChannelRoomNamingStyleConsts
     {
         public const TChannelRoomNamingStyle First = TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames;
-        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.E_UniqueItemId;
+        public const TChannelRoomNamingStyle Last = TChannelRoomNamingStyle.ProjectChannelSheet;
     }
 
     public enum TChooseDocumentMode : int
@@ -153,7 +155,10 @@ namespace RT_Workspace
         cBidirPartSignal = 32,
         cUnusedSignal = 33,
         cUnusedPart = 34,
-        CC_NoReport = 35
+        CC_NoReport = 35,
+        // Part 138's code with no declared code of the same meaning (the expansion-to-expansion
+        // matrix entry).
+        eCC_Expansion = 36
     }
 
     /// <summary>
@@ -162,7 +167,7 @@ namespace RT_Workspace
     public static class TConnectionCodeConsts
     {
         public const TConnectionCode First = TConnectionCode.eCC_PinInput;
-        public const TConnectionCode Last = TConnectionCode.CC_NoReport;
+        public const TConnectionCode Last = TConnectionCode.eCC_Expansion;
     }
 
     /// <summary>

@@ -8,5 +8,7 @@ public enum TSheetSymbolType
 	eSheetSymbolType_Normal = 0,
 	eSheetSymbolType_DeviceSheet = 1,
 	eSheetSymbolType_DesignItem = 2,
-	eSheetSymbolType_Last = eSheetSymbolType_DesignItem
+	// Part 138's kind with no declared kind of the same meaning.
+	ssForm = 3,
+	eSheetSymbolType_Last = ssForm
 }

@@ -171,7 +171,7 @@ namespace Melnotro.Sch.Compilation.Adapters {
         /// null owner, is treated as physical.
         /// </summary>
         protected virtual CompilationType GetCompilationType() {
-            return DM_OwnerDocument() is DocumentLogicalAdapter ? CompilationType.Logical : CompilationType.Physical;
+            return DM_OwnerDocument() is DocumentLogicalAdapter ? CompilationType.eLogical : CompilationType.ePhysical;
         }
 
         #endregion
@@ -398,7 +398,7 @@ namespace Melnotro.Sch.Compilation.Adapters {
             if (GetSourceObject() is { } sourceObject)
                 return sourceObject.GetObjectID();
 
-            return TObjectId.UnknownObject;
+            return TObjectId.eFirstObjectID;
         }
 
         public void SetLocation(TLocation location) {

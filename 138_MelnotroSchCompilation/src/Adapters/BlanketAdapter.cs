@@ -115,7 +115,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         }
 
         public override TWorkspaceObjectId DM_ObjectKind() {
-            return TWorkspaceObjectId.eBlanket;
+            return TWorkspaceObjectId.eIdSpatialBlanket;
         }
 
         public override ISchDataObject GetSourceObject() {

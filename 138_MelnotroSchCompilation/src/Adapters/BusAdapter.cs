@@ -68,7 +68,7 @@ namespace Melnotro.Sch.Compilation.Adapters {
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eBus;
+            return TWorkspaceObjectId.eIdBus;
         }
         #endregion
 
@@ -78,7 +78,7 @@ namespace Melnotro.Sch.Compilation.Adapters {
         {
             // Wire order follows bus direction. Left buses keep id order; otherwise the order is
             // reversed, e.g. with 8 sub-signals, argIndex 0 maps to id 7.
-            int index = (m_signalContext.Kind == TBusKind.eBusLeft) ? argIndex : (m_signalContext.SubSignalsIds.Count - argIndex - 1);
+            int index = (m_signalContext.Kind == TBusKind.eBusKindLowValueFirst) ? argIndex : (m_signalContext.SubSignalsIds.Count - argIndex - 1);
             return m_netsProvider.GetNetAdapter(m_signalContext.SubSignalsIds[index], Signal);
         }
 

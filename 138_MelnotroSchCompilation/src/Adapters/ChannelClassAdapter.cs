@@ -26,7 +26,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eChannelClass;
+            return TWorkspaceObjectId.eIdChannelClass;
         }
 
         public override string DM_LongDescriptorString()

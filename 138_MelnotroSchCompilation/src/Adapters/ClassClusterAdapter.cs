@@ -68,7 +68,7 @@ public class ClassClusterAdapter : ObjectClassBaseAdapter, IObjectClassCluster
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMPCBClassClusterObject;
+        return TWorkspaceObjectId.eIdClassCluster;
     }
 
     public string DM_Name()
@@ -80,9 +80,9 @@ public class ClassClusterAdapter : ObjectClassBaseAdapter, IObjectClassCluster
     {
         return kind switch
         {
-            TPCBClassMemberKind.ePCB_ComponentClassMember => componentClasses.Count,
-            TPCBClassMemberKind.ePCB_NetClassMember => netClasses.Count,
-            TPCBClassMemberKind.ePCB_ClassClusterMember => classClusters.Count,
+            TPCBClassMemberKind.eClassMemberKind_Component => componentClasses.Count,
+            TPCBClassMemberKind.eClassMemberKind_Net => netClasses.Count,
+            TPCBClassMemberKind.eClassMemberKind_ObjectClass => classClusters.Count,
             _ => 0
         };
     }
@@ -95,9 +95,9 @@ public class ClassClusterAdapter : ObjectClassBaseAdapter, IObjectClassCluster
     {
         return kind switch
         {
-            TPCBClassMemberKind.ePCB_ComponentClassMember => componentClasses[index],
-            TPCBClassMemberKind.ePCB_NetClassMember => netClasses[index],
-            TPCBClassMemberKind.ePCB_ClassClusterMember => classClusters[index],
+            TPCBClassMemberKind.eClassMemberKind_Component => componentClasses[index],
+            TPCBClassMemberKind.eClassMemberKind_Net => netClasses[index],
+            TPCBClassMemberKind.eClassMemberKind_ObjectClass => classClusters[index],
             _ => null
         };
     }
@@ -106,9 +106,9 @@ public class ClassClusterAdapter : ObjectClassBaseAdapter, IObjectClassCluster
     {
         return kind switch
         {
-            TPCBClassMemberKind.ePCB_ComponentClassMember => componentClasses[index].Name,
-            TPCBClassMemberKind.ePCB_NetClassMember => netClasses[index].Name,
-            TPCBClassMemberKind.ePCB_ClassClusterMember => classClusters[index].Name,
+            TPCBClassMemberKind.eClassMemberKind_Component => componentClasses[index].Name,
+            TPCBClassMemberKind.eClassMemberKind_Net => netClasses[index].Name,
+            TPCBClassMemberKind.eClassMemberKind_ObjectClass => classClusters[index].Name,
             _ => null
         };
     }
@@ -144,15 +144,15 @@ public class ClassClusterAdapter : ObjectClassBaseAdapter, IObjectClassCluster
                 {
                     // Each case overwrites result; the break after the switch stops at the first
                     // mismatch, so a false is never overwritten by a later kind.
-                    case TPCBClassMemberKind.ePCB_ComponentClassMember:
+                    case TPCBClassMemberKind.eClassMemberKind_Component:
                         result = DMCompare(componentClasses);
                         break;
 
-                    case TPCBClassMemberKind.ePCB_NetClassMember:
+                    case TPCBClassMemberKind.eClassMemberKind_Net:
                         result = DMCompare(netClasses);
                         break;
 
-                    case TPCBClassMemberKind.ePCB_ClassClusterMember:
+                    case TPCBClassMemberKind.eClassMemberKind_ObjectClass:
                         result = DMCompare(classClusters);
                         break;
 

@@ -28,7 +28,7 @@ public class ClearancesMatrixAdapter(
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMClearancesMatrixObject;
+        return TWorkspaceObjectId.eIdClearancesMatrix;
     }
 
     /// <summary>

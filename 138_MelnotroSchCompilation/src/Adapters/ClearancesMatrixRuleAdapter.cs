@@ -118,7 +118,7 @@ public class ClearancesMatrixRuleAdapter : RuleAdapter, IClearancesMatrixRule
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMClearancesMatrixRuleObject;
+        return TWorkspaceObjectId.eIdClearancesMatrixRule;
     }
 
     public IClearancesMatrixScope DM_FromScope() => fromScopeAdapter;

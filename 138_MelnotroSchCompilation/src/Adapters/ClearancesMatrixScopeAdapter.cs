@@ -42,7 +42,7 @@ public class ClearancesMatrixScopeAdapter(
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMClearancesMatrixScopeObject;
+        return TWorkspaceObjectId.eIdClearancesMatrixScope;
     }
 
     public string DM_Name()

@@ -117,7 +117,7 @@ public class ComponentAdapter : PartAdapter, IDDMComponent
     public override string DM_ObjectKindStringForCrossProbe()
     {
         // Cross-probing reports the part kind, not the component kind, so it resolves like a part.
-        return Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eDMPartObject);
+        return Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eIdPart);
     }
 
     public override string DM_PrimaryCrossProbeString()
@@ -152,7 +152,7 @@ public class ComponentAdapter : PartAdapter, IDDMComponent
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMComponentObject;
+        return TWorkspaceObjectId.eIdFullComponent;
     }
 
     // IDMObject

@@ -30,7 +30,7 @@ public class ComponentClassAdapter : ObjectClassAdapter, IDDMComponentClass
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDMPCBComponentClassObject;
+        return TWorkspaceObjectId.eIdComponentClass;
     }
 
     public IDDMRoom? GetRoom()

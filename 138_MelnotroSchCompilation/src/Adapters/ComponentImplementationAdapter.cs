@@ -61,7 +61,7 @@ public class ComponentImplementationAdapter : ImplementationBaseAdapter
 
         CollectParametersFromSchDataContainer(
             parameters,
-            TObjectId.eImplementationParameter,
+            TObjectId.eImplementationParameterObject,
             DataModelUtils.CollectParameters(implementation),
             projectData,
             schematicData,

@@ -44,11 +44,11 @@ public class DifferentialPairAdapter : ObjectClassAdapter, IDifferentialPair
 
         switch (netType)
         {
-            case TDiffPairNetType.ePositive:
+            case TDiffPairNetType.eNTPositiveNet:
                 PositiveNetSuffix = netSuffix;
                 break;
 
-            case TDiffPairNetType.eNegative:
+            case TDiffPairNetType.eNTNegativeNet:
                 NegativeNetSuffix = netSuffix;
                 break;
         }
@@ -60,8 +60,8 @@ public class DifferentialPairAdapter : ObjectClassAdapter, IDifferentialPair
         // supply a proper negative; otherwise the negative signal's pair is used, and a null
         // NegativeSignal there throws.
         if (Info.PositiveSignal != null &&
-            (Info.PositiveSignal.Type == TDiffPairNetType.ePositive ||
-             Info.NegativeSignal == null || Info.NegativeSignal.Type != TDiffPairNetType.eNegative))
+            (Info.PositiveSignal.Type == TDiffPairNetType.eNTPositiveNet ||
+             Info.NegativeSignal == null || Info.NegativeSignal.Type != TDiffPairNetType.eNTNegativeNet))
         {
             return Info.PositiveSignal.DiffPair.Value as DifferentialPair;
         }
@@ -71,7 +71,7 @@ public class DifferentialPairAdapter : ObjectClassAdapter, IDifferentialPair
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eWorkspaceObjectDifferentialPair;
+        return TWorkspaceObjectId.eIdDifferentialPair;
     }
 
     public override ISchDataObject GetSourceObject()
@@ -90,14 +90,14 @@ public class DifferentialPairAdapter : ObjectClassAdapter, IDifferentialPair
     {
         // If both nets were added with the same type, IndexOf finds only the first, and the other
         // lookup returns null.
-        var positiveNetIndex = netTypes.IndexOf(TDiffPairNetType.ePositive);
+        var positiveNetIndex = netTypes.IndexOf(TDiffPairNetType.eNTPositiveNet);
 
         return positiveNetIndex != -1 ? GetMemberObject(positiveNetIndex) as NetAdapter : null;
     }
 
     public INet DM_NegativeNet()
     {
-        var negativeNetIndex = netTypes.IndexOf(TDiffPairNetType.eNegative);
+        var negativeNetIndex = netTypes.IndexOf(TDiffPairNetType.eNTNegativeNet);
 
         return negativeNetIndex != -1 ? GetMemberObject(negativeNetIndex) as NetAdapter : null;
     }

@@ -22,7 +22,7 @@ public sealed class DifferentialPairClassAdapter : DirectiveOwnedObjectClassAdap
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eWorkspaceObjectClassDifferentialPair;
+        return TWorkspaceObjectId.eIdDifferentialPairClass;
     }
 
     /// <summary>

@@ -95,7 +95,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         /// </summary>
         protected override IReadOnlyList<ParameterAdapter> CollectParameterAdapters()
         {
-            ParametersCollector parameterCollector = new ParametersCollector(TObjectId.eSCHDocument,
+            ParametersCollector parameterCollector = new ParametersCollector(TObjectId.eSchDocument,
                 GetCompilationType());
 
             foreach (Parameter schematicDataParam in Schematic.Parameters)
@@ -285,7 +285,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.cWO_SchDocument;
+            return TWorkspaceObjectId.eIdDocumentSCH;
         }
 
         public override ISchDataObject GetSourceObject()

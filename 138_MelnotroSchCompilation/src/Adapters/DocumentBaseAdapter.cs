@@ -322,7 +322,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 // ascending order. Other bus kinds add no names.
                 if (net.DM_IsBusSection())
                 {
-                    if (net.DM_BusKind() == Rt_Util.TBusKind.eBusKind_AscendAsIs)
+                    if (net.DM_BusKind() == Rt_Util.TBusKind.eBusKindLowValueFirst)
                     {
                         // An inclusive upper bound of int.MaxValue would overflow i and never end.
                         // An empty range, where start > end, adds nothing.
@@ -331,7 +331,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                             netNamesForNetsMap.Add(net, net.DM_BusPrefix() + i);
                         }
                     }
-                    else if (net.DM_BusKind() == Rt_Util.TBusKind.eBusKind_DescendAsIs)
+                    else if (net.DM_BusKind() == Rt_Util.TBusKind.eBusKindHighValueFirst)
                     {
                         for (int i = net.DM_BusRangeValue2(), end = net.DM_BusRangeValue1(); i <= end; i++)
                         {

@@ -336,7 +336,7 @@ public class DocumentFlattenedAdapter : DocumentBaseAdapter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eDocumentObject;
+        return TWorkspaceObjectId.eIdDocumentFlattened;
     }
 
     public override string DM_FullPath()

@@ -187,7 +187,7 @@ public class DocumentLogicalAdapter : DocumentAdapter
 
     protected override CompilationType GetCompilationType()
     {
-        return CompilationType.LOGICAL;
+        return CompilationType.eLogical;
     }
 
     protected override Model.CompiledData? GetCompiledData()

@@ -140,7 +140,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSch_SheetSymbol;
+            return TWorkspaceObjectId.eIdSheetSymbol;
         }
 
 

@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TNetScope DM_Scope()
         {
-            return TNetScope.eNetScopeProject;
+            return TNetScope.eScopeGlobal;
         }
 
         public override string DM_CalculatedNetName()

@@ -113,7 +113,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSch_Implementation;
+            return TWorkspaceObjectId.eIdImplementation;
         }
 
         public override string DM_GetStringParameterValue(string argParameterName)
@@ -266,10 +266,10 @@ namespace Melnotro.Sch.Compilation.Adapters
                 // only link 0 supplies the identifier.
                 if (DM_DatafileCount() == 0)
                 {
-                    foundIn = manager.FindDatafileEntitySourceLibraryPath(TLibIdentifierKind.eLINone, string.Empty,
+                    foundIn = manager.FindDatafileEntitySourceLibraryPath(TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier, string.Empty,
                         entityName, fileKind);
                     modelPath =
-                        manager.FindDatafileEntityLibraryPath(TLibIdentifierKind.eLINone, string.Empty, entityName,
+                        manager.FindDatafileEntityLibraryPath(TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier, string.Empty, entityName,
                             fileKind);
                 }
                 else

@@ -109,7 +109,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.eSch_Line;
+            return TWorkspaceObjectId.eIdLine;
         }
 
         /// <summary>

@@ -319,7 +319,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 				dirObject.DM_OwnerDocument() is DocumentAdapter document)
 			{
 				IProjectAdapter project = document.Project;
-				return GetCalculatedParameterValue(argParameter, Rt_Schematic.TObjectId.Wire, parameters.Value, project.ProjectData, document.Schematic,
+				return GetCalculatedParameterValue(argParameter, Rt_Schematic.TObjectId.eWire, parameters.Value, project.ProjectData, document.Schematic,
 					dirObject.HierarchyPath, project.ProjectOptions, project.Annotations, project.OrigProjectProvider);
 			}
 
@@ -328,7 +328,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
 		public override TWorkspaceObjectId DM_ObjectKind()
 		{
-			return TWorkspaceObjectId.eNetObject;
+			return TWorkspaceObjectId.eIdNet;
 		}
 
 		public override string DM_GetStringParameterValue(string argParameterName)
@@ -633,7 +633,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 		public virtual TBusKind DM_BusKind()
 		{
 			// Hench BusSection is the only one what defines DM_BusKind
-			return TBusKind.eBusKind_Undefined;
+			return TBusKind.eBusKindUndefined;
 		}
 
 		public virtual bool DM_IsBusElement()
@@ -777,7 +777,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 		{
 			// A net counts as power or ground when it has any power object, or when a rule
 			// parameter of the power plane clearance kind is attached.
-			return DM_PowerObjectCount() != 0 || TryGetRuleParameterAdapterOfSpecificKind(TRuleKind.ePowerPlaneClearanceRule, out _);
+			return DM_PowerObjectCount() != 0 || TryGetRuleParameterAdapterOfSpecificKind(TRuleKind.eRule_PowerPlaneClearance, out _);
 		}
 
 		public string WireSchHandle()
@@ -789,7 +789,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 			// alphabetically first file wins. With no such wire the result is null.
 			foreach (var line in Lines.OrderBy(line => line.DM_OwnerDocument().DM_FileName()))
 			{
-				if (line.ObjectId == Rt_Schematic.TObjectId.Wire && !line.IsRepeatable)
+				if (line.ObjectId == Rt_Schematic.TObjectId.eWire && !line.IsRepeatable)
 				{
 					var lineHierarchyDepth = line.HierarchyPath.Length;
 					if (lineHierarchyDepth < minHierarchyDepth)
@@ -884,7 +884,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 			return WireSchHandleWithAssignedInterface ?? WireSchHandle();
 		}
 
-		public string WireSchHandleWithAssignedInterface => Lines.FirstOrDefault(line => line.ObjectId == Rt_Schematic.TObjectId.Wire && line.HasAssignedInterface)?.DM_SchHandle();
+		public string WireSchHandleWithAssignedInterface => Lines.FirstOrDefault(line => line.ObjectId == Rt_Schematic.TObjectId.eWire && line.HasAssignedInterface)?.DM_SchHandle();
 
 		// NetInfo
 		public string SchHandle => DM_SchHandle();
@@ -914,18 +914,18 @@ namespace Melnotro.Sch.Compilation.Adapters
 
 				switch (item2.DM_ObjectKind())
 				{
-					case TWorkspaceObjectId.ePartPin:
+					case TWorkspaceObjectId.eIdPin:
 						// For a part pin the text is "Net", then the designator, an underscore and
 						// the pin number, for example R1 pin 2 gives "NetR1_2" followed by the
 						// location.
 						return $"Net{item2.DM_Part().DM_FullLogicalDesignator()}_{item2.DM_PinNumber()}{LocationString(item2)}";
-					case TWorkspaceObjectId.ePort:
+					case TWorkspaceObjectId.eIdPort:
 						return item2.DM_PortName() + LocationString(item2);
-					case TWorkspaceObjectId.eSheetEntry:
+					case TWorkspaceObjectId.eIdSheetEntry:
 						return item2.DM_SheetName() + LocationString(item2);
-					case TWorkspaceObjectId.eNetPowerObject:
+					case TWorkspaceObjectId.eIdPowerObject:
 						return item2.DM_PowerText() + LocationString(item2);
-					case TWorkspaceObjectId.eNetCrossSheet:
+					case TWorkspaceObjectId.eIdCrossSheet:
 						return item2.DM_CrossSheetText() + LocationString(item2);
 					default:
 						return string.Empty;

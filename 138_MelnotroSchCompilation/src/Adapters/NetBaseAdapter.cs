@@ -233,7 +233,7 @@ public abstract class NetBaseAdapter : BaseAdapter
 
         if (Items.Any(IDMObjectType.ePowerObject))
         {
-            return TNetScope.eScopePower;
+            return TNetScope.eScopeGlobal;
         }
 
         return TNetScope.eScopeLocal;

@@ -43,7 +43,7 @@ public sealed class NetClassAdapter : DirectiveOwnedObjectClassAdapter, INetClas
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eNetClass;
+        return TWorkspaceObjectId.eIdNetClass;
     }
 
     /// <summary>

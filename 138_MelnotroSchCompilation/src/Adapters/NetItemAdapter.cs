@@ -296,7 +296,7 @@ public abstract class NetItemAdapter : BaseAdapter, IDDMNetItem
         shouldBeUsed = false;
         var result = string.Empty;
 
-        if (Info is not ObjectInfo info || GetCompilationType() is not CompilationType.ProjectCompile)
+        if (Info is not ObjectInfo info || GetCompilationType() is not CompilationType.ePhysical)
         {
             return result;
         }
@@ -385,7 +385,7 @@ public abstract class NetItemAdapter : BaseAdapter, IDDMNetItem
 
     public TBusKind DM_BusKind()
     {
-        return OwnerNetPhysical?.DM_BusKind() ?? TBusKind.eBusKindNone;
+        return OwnerNetPhysical?.DM_BusKind() ?? TBusKind.eBusKindUndefined;
     }
 
     public int DM_BusIndex()

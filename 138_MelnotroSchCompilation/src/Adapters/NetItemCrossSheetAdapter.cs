@@ -54,7 +54,7 @@ public class NetItemCrossSheetAdapter : NetItemAdapter, ICrossSheet
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eCrossSheet;
+        return TWorkspaceObjectId.eIdCrossSheet;
     }
 
     public override RT_SchDataModel.ISchDataObject GetSourceObject()

@@ -290,7 +290,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 projectAdapter.ProjectOptions, projectAdapter.Annotations, projectAdapter.OrigProjectProvider);
         }
         
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eDirectiveObject;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdDirective;
 
         public override string? DM_GetStringParameterValue(string argParameterName)
         {

@@ -71,7 +71,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         
         public override int DM_ImageIndex() => 149;
         
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eHarnessEntryObject;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdHarnessEntry;
 
         public override ISchDataObject? GetSourceObject() => harnessEntry.SchData;
 

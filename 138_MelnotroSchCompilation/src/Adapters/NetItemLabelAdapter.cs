@@ -67,7 +67,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             return OwnerDocument!.Schematic.GetConnectionLink(id).Id;
         }
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eNetLabel;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdNetLabel;
         public override ISchDataObject? GetSourceObject() => netLabel.SchData;
         public override ICoreObject? GetCoreObject() => netLabel;
         /// <summary>

@@ -213,7 +213,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.ePin;
+            return TWorkspaceObjectId.eIdPin;
         }
 
         public override string DM_GetStringParameterValue(string argParameterName)

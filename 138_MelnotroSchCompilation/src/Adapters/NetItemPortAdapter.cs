@@ -85,7 +85,7 @@ public class NetItemPortAdapter : NetItemAdapter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.ePort;
+        return TWorkspaceObjectId.eIdPort;
     }
 
     public override ISchDataObject GetSourceObject()

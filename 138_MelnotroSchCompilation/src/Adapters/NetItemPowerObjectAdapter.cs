@@ -50,7 +50,7 @@ public class NetItemPowerObjectAdapter : NetItemAdapter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.ePowerObject;
+        return TWorkspaceObjectId.eIdPowerObject;
     }
 
     public override ISchDataObject GetSourceObject()

@@ -105,7 +105,7 @@ public class NetItemSheetEntryAdapter : NetItemAdapter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eSheetEntry;
+        return TWorkspaceObjectId.eIdSheetEntry;
     }
 
     public override ISchDataObject GetSourceObject()

@@ -26,11 +26,11 @@ public class NoteAdapter : TextFrameAdapter, INote
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eNote;
+        return TWorkspaceObjectId.eIdNote;
     }
 
     public override TObjectId GetObjectId()
     {
-        return TObjectId.eNoteArea;
+        return TObjectId.eNote;
     }
 }

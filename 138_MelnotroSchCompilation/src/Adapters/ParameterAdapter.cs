@@ -149,7 +149,7 @@ public class ParameterAdapter : BaseAdapter, IParameter
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eParameterObject;
+        return TWorkspaceObjectId.eIdParameter;
     }
 
     public override RT_SchDataModel.ISchDataObject GetSourceObject()
@@ -174,7 +174,7 @@ public class ParameterAdapter : BaseAdapter, IParameter
 
     public TParameterKind DM_Kind()
     {
-        return TParameterKind.eParameterKind_Parameter;
+        return TParameterKind.eParameterKind_String;
     }
 
     public string DM_Value()

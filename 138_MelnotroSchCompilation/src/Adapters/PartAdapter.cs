@@ -511,7 +511,7 @@ public class PartAdapter : BaseAdapter, IDDMPart, IReferenceObjectInfo
 
     public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind()
     {
-        return RT_Workspace.TWorkspaceObjectId.ePart;
+        return RT_Workspace.TWorkspaceObjectId.eIdPart;
     }
 
     public override string DM_GetStringParameterValue(string argParameterName)
@@ -747,14 +747,14 @@ public class PartAdapter : BaseAdapter, IDDMPart, IReferenceObjectInfo
 
     public string DM_ConfiguratorName()
     {
-        var paramName = RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eConfiguratorName];
+        var paramName = RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSystemParameter_Configuratorname];
         // A missing parameter passes null to GetValueToReturn.
         return UDMUtils.GetValueToReturn(DM_GetParameterByName(paramName)?.DM_Value()!);
     }
 
     public string DM_ConfigurationParameters()
     {
-        var paramName = RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eConfigurationParameters];
+        var paramName = RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSystemParameter_ConfigurableComponent];
         return UDMUtils.GetValueToReturn(DM_GetParameterByName(paramName)?.DM_Value()!);
     }
 

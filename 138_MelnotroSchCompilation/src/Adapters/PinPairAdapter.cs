@@ -45,7 +45,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 		#endregion
 
 		#region IDM_Object interface
-		public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.ePinPairObject;
+		public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdPinPair;
 		#endregion IDM_Object interface
 
 		#region IDMDynamicPage interface

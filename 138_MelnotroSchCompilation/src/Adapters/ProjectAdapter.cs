@@ -297,7 +297,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             isInCompilationState = true;
             try
             {
-                DebugAdapter.Instance.Access?.ProgressStart(ProgressType.Build);
+                DebugAdapter.Instance.Access?.ProgressStart(ProgressType.eUdm);
 
                 documentFlattenedAdapter = new DocumentFlattenedAdapter(Layer3Id.Create(), this);
 
@@ -340,7 +340,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             finally
             {
                 isInCompilationState = false;
-                DebugAdapter.Instance.Access?.ProgressEnd(ProgressType.Build);
+                DebugAdapter.Instance.Access?.ProgressEnd(ProgressType.eUdm);
             }
         }
 
@@ -822,7 +822,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 {
                     foreach (var objectInfo in signal.Objects)
                     {
-                        if (objectInfo.Type == TObjectId.GEN_ConnectionLink && objectInfo.Value is ConnectionLink connectionLink)
+                        if (objectInfo.Type == TObjectId.eWire && objectInfo.Value is ConnectionLink connectionLink)
                         {
                             yield return connectionLink;
                         }

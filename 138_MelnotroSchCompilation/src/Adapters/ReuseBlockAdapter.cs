@@ -50,7 +50,7 @@ public abstract class ReuseBlockAdapter : BaseAdapter, IReuseBlock
 
     #region IReuseBlock implementation
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eReuseBlock;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdReuseBlock;
 
     #region DM methods to be implemented in subclasses
 

@@ -73,7 +73,7 @@ public class ReuseBlockAdaptersContainer : BaseAdapter, IReuseBlocks
 
 	public override IDocument DM_OwnerDocument() => ownerDocument;
 
-	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eReuseBlocks;
+	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdReuseBlocks;
 
 	public int DM_GetReuseBlockCount() => reuseBlocks.Count;
 

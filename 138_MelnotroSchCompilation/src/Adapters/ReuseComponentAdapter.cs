@@ -38,7 +38,7 @@ public class ReuseComponentAdapter : BaseAdapter, IReuseComponent
     public override string DM_ShortDescriptorString() => component.DM_ShortDescriptorString();
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
-	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eReuseComponent;
+	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdReuseComponent;
 	public IComponent DM_Component() => component;
 	/// <summary>
 	/// Separate from the wrapped component's own unique ID; both are kept so either side can be

@@ -28,7 +28,7 @@ public class ReuseNetAdapter : BaseAdapter, IReuseNet
     public override string DM_ShortDescriptorString() => net.DM_ShortDescriptorString();
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
-	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eReuseNet;
+	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdReuseNet;
 	public INet DM_Net() => net;
 
     #endregion IReuseNet implementation

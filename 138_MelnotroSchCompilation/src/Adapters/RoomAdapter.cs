@@ -59,7 +59,7 @@ public class RoomAdapter : BaseAdapter, IDDMRoom
         $" {Consts.cLayerStrings[this.layer]}";
 
     public override IDocument DM_OwnerDocument() => this.ownerDocument;
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eComponentRoom;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdRoom;
 
     public int DM_LX() => this.lx;
     public int DM_LY() => this.ly;

@@ -158,7 +158,7 @@ public class RuleAdapter : BaseAdapter, IRule, IEquatable<RuleAdapter>
     #region IRule implementation
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
-	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eRule;
+	public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdRule;
 
 	public int DM_RuleKind() => (int)ruleKind;
 

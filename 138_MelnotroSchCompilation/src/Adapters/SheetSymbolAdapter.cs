@@ -139,7 +139,7 @@ namespace Melnotro.Sch.Compilation.Adapters
       return this.GetCalculatedParameterValue(argParameter, this.GetObjectId(), this.parameters.Value, projectData, this.SheetSymbol.GetSchematic(projectData), this.hierarchyPath, project.ProjectOptions, project.Annotations, project.OrigProjectProvider);
     }
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSheetSymbol;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSheetSymbol;
 
     public override string? DM_GetStringParameterValue(string argParameterName) => this.DM_GetParameterByName(argParameterName)?.DM_Value();
 

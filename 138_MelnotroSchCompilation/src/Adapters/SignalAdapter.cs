@@ -102,7 +102,7 @@ namespace Melnotro.Sch.Compilation.Adapters
               SignalLinkAdapter signalLinkAdapter = new SignalLinkAdapter(Layer3Id.Create(), node, b, this.document);
               // A link from a driver to another node always goes to the target list, and also to
               // the driver list when the other node is a port or differs in signal or range.
-              if (b.DM_ObjectKind() == TWorkspaceObjectId.ePort || node.DM_Signal() != b.DM_Signal() || node.DM_Range1() != b.DM_Range1() || node.DM_Range2() != b.DM_Range2())
+              if (b.DM_ObjectKind() == TWorkspaceObjectId.eIdPort || node.DM_Signal() != b.DM_Signal() || node.DM_Range1() != b.DM_Range1() || node.DM_Range2() != b.DM_Range2())
                 this.driverLinks.Add(signalLinkAdapter);
               this.targetLinks.Add(signalLinkAdapter);
             }
@@ -111,10 +111,10 @@ namespace Melnotro.Sch.Compilation.Adapters
       }
       // Every sheet entry also targets the first node, so the signal must have at least one node
       // when entries exist; First throws on an empty list.
-      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.eSheetEntry)))
+      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdSheetEntry)))
         this.targetLinks.Add(new SignalLinkAdapter(Layer3Id.Create(), signalNodeAdapter, this.Nodes.First<SignalNodeAdapter>(), this.document));
       // Every port is also driven from the first node.
-      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.ePort)))
+      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdPort)))
         this.driverLinks.Add(new SignalLinkAdapter(Layer3Id.Create(), this.Nodes.First<SignalNodeAdapter>(), signalNodeAdapter, this.document));
     }
 
@@ -122,7 +122,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public override IDocument? DM_OwnerDocument() => (IDocument) this.document;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSignal;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSignal;
 
     public ISignalNode? DM_Namers(int argIndex) => (ISignalNode) this.nodes[argIndex];
 

@@ -34,7 +34,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public override IDocument? DM_OwnerDocument() => (IDocument) this.document;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSignalLink;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSignalLink;
 
     public ISignalNode? DM_DriverNode() => (ISignalNode) this.driverNode;
 

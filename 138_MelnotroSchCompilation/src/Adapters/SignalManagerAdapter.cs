@@ -133,7 +133,7 @@ public class SignalManagerAdapter : BaseAdapter, ISignalManager
                         // A member's nodes are copied into the bus unless the bus's first node is
                         // a sheet entry; the member signal is removed either way.
                         if (signalAdapter.Nodes.Count <= 0 ||
-                            signalAdapter.Nodes.First().DM_ObjectKind() != TWorkspaceObjectId.eSheetEntry)
+                            signalAdapter.Nodes.First().DM_ObjectKind() != TWorkspaceObjectId.eIdSheetEntry)
                         {
                             foreach (var node in innerSignal.Nodes)
                             {
@@ -171,7 +171,7 @@ public class SignalManagerAdapter : BaseAdapter, ISignalManager
 
     public override IDocument DM_OwnerDocument() => document;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSignalManager;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSignalManager;
 
     public ISubNet DM_SubNets(int argIndex) => subNets.Value[argIndex];
     public IInstance DM_Instances(int argIndex) =>

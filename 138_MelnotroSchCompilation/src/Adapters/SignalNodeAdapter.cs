@@ -86,7 +86,7 @@ public class SignalNodeAdapter : BaseAdapter, ISignalNode
     {
         if (NetItem == null)
         {
-            return TWorkspaceObjectId.eNetPin;
+            return TWorkspaceObjectId.eIdPin;
         }
 
         TWorkspaceObjectId clientServerObjectKind = NetItem.DM_ObjectKind();
@@ -94,17 +94,17 @@ public class SignalNodeAdapter : BaseAdapter, ISignalNode
         {
             case TWorkspaceObjectId.ePortHarnessEntry:
             case TWorkspaceObjectId.eSheetHarnessEntry:
-            case TWorkspaceObjectId.eHarnessEntry:
+            case TWorkspaceObjectId.eIdHarnessEntry:
             {
                 return TWorkspaceObjectId.eSignalNodeHarnessEntry;
             }
-            case TWorkspaceObjectId.eSheetEntry:
+            case TWorkspaceObjectId.eIdSheetEntry:
             {
                 return TWorkspaceObjectId.eSignalNodeSheetEntry;
             }
             default:
             {
-                return TWorkspaceObjectId.eSignalNode;
+                return TWorkspaceObjectId.eIdSignalNode;
             }
         }
     }
@@ -181,9 +181,9 @@ public class SignalNodeAdapter : BaseAdapter, ISignalNode
         TPinElectrical electrical = NetItem.DM_Electrical();
         switch (NetItem.DM_ObjectKind())
         {
-            case TWorkspaceObjectId.eSheetEntry:
+            case TWorkspaceObjectId.eIdSheetEntry:
             {
-                if (electrical.OneOf(TPinElectrical.eElectricalInputPin, TPinElectrical.eElectricalBidirectional))
+                if (electrical.OneOf(TPinElectrical.eElectricInput, TPinElectrical.eElectricIO))
                 {
                     return true;
                 }
@@ -192,17 +192,17 @@ public class SignalNodeAdapter : BaseAdapter, ISignalNode
             case TWorkspaceObjectId.ePortHarnessEntry:
             case TWorkspaceObjectId.eSheetHarnessEntry:
             {
-                if (electrical.OneOf(TPinElectrical.eElectricalOutputPin, TPinElectrical.eElectricalBidirectional))
+                if (electrical.OneOf(TPinElectrical.eElectricOutput, TPinElectrical.eElectricIO))
                 {
                     return true;
                 }
                 break;
             }
-            case TWorkspaceObjectId.eNetDiretive:
+            case TWorkspaceObjectId.eIdDirective:
             {
                 return false;
             }
-            case TWorkspaceObjectId.ePowerObject:
+            case TWorkspaceObjectId.eIdPowerObject:
             {
                 return true;
             }

@@ -78,7 +78,7 @@ public class SignalSubNetAdapter : BaseAdapter, ISubNet
 
     public override IDocument DM_OwnerDocument() => signal.DM_OwnerDocument();
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eWireNode;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSubNet;
 
     public ILine DM_Lines(int argIndex) => lines.Value[argIndex];
     /// <summary>

@@ -25,9 +25,9 @@ public class TextFrameAdapter : BaseAdapter, ITextFrame
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eTextFrame;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdTextFrame;
 
-    public override TObjectId GetObjectId() => TObjectId.eTextFrameId;
+    public override TObjectId GetObjectId() => TObjectId.eTextFrame;
 
     /// <summary>
     /// Retrieves the text content associated with this text frame.

@@ -57,7 +57,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override IDocument DM_OwnerDocument() => this.document;
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eViolation;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdViolation;
 
         public TErrorKind DM_ErrorKind() => this.errorKind;
 
@@ -66,7 +66,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         /// <summary>
         /// Always reports the documents stage, whatever the error kind.
         /// </summary>
-        public TCompilationStage DM_CompilationStage() => TCompilationStage.eCompileStage_Documents;
+        public TCompilationStage DM_CompilationStage() => TCompilationStage.eCompilationStage_Compiling;
 
         public void DM_AddRelatedObject(IDMObject argAnObject)
         {

@@ -44,7 +44,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             // Vector buswires keep sub-signal order as given; any other kind is read back to
             // front. With 8 sub-signals, index 0 maps to 7 and index 7 to 0. An index outside 0 to
             // count-1 fails on the list access.
-            int subWireIndex = signalContext.Kind == Rt_Util.TBusKind.kBus_VectorBuswire ? argIndex : signalContext.SubSignalsIds.Count - argIndex - 1;
+            int subWireIndex = signalContext.Kind == Rt_Util.TBusKind.eBusKindLowValueFirst ? argIndex : signalContext.SubSignalsIds.Count - argIndex - 1;
             return netsProvider.GetNetAdapter(signalContext.SubSignalsIds[subWireIndex], Signal);
         }
 

@@ -38,7 +38,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.xObjectKind_xNet;
+            return TWorkspaceObjectId.eIdxNet;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ public class XNetDefinitionAdapter : BaseAdapter, IElectronicsSystemDesignNetImp
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.xObjectKind_xNet;
+        return TWorkspaceObjectId.eIdxNet;
     }
 
     public string DM_DisplayName() => "xNet " + XNet.FullNameInfo.FullName;

@@ -37,7 +37,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.xObjectKind_xSignalClass;
+            return TWorkspaceObjectId.eIdxSignalClass;
         }
 
         /// <summary>

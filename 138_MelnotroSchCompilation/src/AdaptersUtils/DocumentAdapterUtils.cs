@@ -43,13 +43,13 @@ public static class DocumentAdapterUtils
             ? ParameterUtils.TryGetParameterOverrideValue(parameter,
                 physicalDocumentAdapter.Schematic,
                 physicalDocumentAdapter.HierarchyPath,
-                CompilationType.Physical,
+                CompilationType.ePhysical,
                 physicalDocumentAdapter.Project.Annotations,
                 out parameterOverrideValue)
             : ParameterUtils.TryGetParameterOverrideValue(parameter,
                 ownerDocument.Schematic,
                 HierarchyPath.Empty,
-                CompilationType.Schematic,
+                CompilationType.eLogical,
                 ownerDocument.Project.Annotations,
                 out parameterOverrideValue);
     }

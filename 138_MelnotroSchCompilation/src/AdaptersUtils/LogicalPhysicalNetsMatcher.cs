@@ -51,9 +51,9 @@ public static class LogicalPhysicalNetsMatcher
     private static TObjectId GetMatchingObjectId(NetAdapter net) =>
         net switch
         {
-            WideNetAdapter => TObjectId.eBusIndexGlobal,
-            HarnessNetAdapter => TObjectId.eHarnessEntryIndexGlobal,
-            _ => TObjectId.eNet
+            WideNetAdapter => TObjectId.eBus,
+            HarnessNetAdapter => TObjectId.eSignalHarness,
+            _ => TObjectId.eWire
         };
     
     private static bool AreMatchingConnectionLinkInfos(NetAdapter net, ObjectInfo logicalConnLinkInfo, ObjectInfo physicalConnLinkInfo)

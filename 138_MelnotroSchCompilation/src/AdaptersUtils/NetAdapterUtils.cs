@@ -13,7 +13,7 @@ public static class NetAdapterUtils
         TWorkspaceObjectId? objectKind = ownerDocument?.DM_ObjectKind();
         // objectKind has a value whenever ownerDocument is non-null, so the null-forgiving access
         // holds.
-        if (ownerDocument != null && (RT_Workspace.Consts.cClassicSchDocumentIds.Contains(objectKind!.Value) || objectKind.Value == TWorkspaceObjectId.eSheet))
+        if (ownerDocument != null && (RT_Workspace.Consts.cClassicSchDocumentIds.Contains(objectKind!.Value) || objectKind.Value == TWorkspaceObjectId.eIdDocumentSCH))
         {
             int netPinsCount = net.DM_PinCount();
             // A single-pin net still counts if the item lists together hold more than one entry or

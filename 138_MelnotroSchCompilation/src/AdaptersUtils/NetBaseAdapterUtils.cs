@@ -15,10 +15,10 @@ public static class NetBaseAdapterUtils
         switch (kindOfBus)
         {
             // Non-bus kinds have no range, so both ends are 0.
-            case TBusKind.eNone:
-            case TBusKind.eSignalGroup:
+            case TBusKind.eBusKindUndefined:
+            case TBusKind.eBusKindGeneric:
                 return 0;
-            case TBusKind.eBusIncreasing:
+            case TBusKind.eBusKindLowValueFirst:
                 return 0;
             default:
                 return signalContext.Width - 1;
@@ -30,10 +30,10 @@ public static class NetBaseAdapterUtils
         TBusKind kindOfBus = signalContext.Kind;
         switch (kindOfBus)
         {
-            case TBusKind.eNone:
-            case TBusKind.eSignalGroup:
+            case TBusKind.eBusKindUndefined:
+            case TBusKind.eBusKindGeneric:
                 return 0;
-            case TBusKind.eBusIncreasing:
+            case TBusKind.eBusKindLowValueFirst:
                 return signalContext.Width - 1;
             default:
                 return 0;

@@ -55,16 +55,16 @@ public static class ObjectsDescriptorsUtils
                 // otherwise it gets its part designator.
                 return treatPartAsComponent ? GetComponentDescriptor(part) : GetPartDescriptor(part);
             case NetLabel netLabel:
-                return GetNetItemDescriptor(netLabel.Signals.Value, TWorkspaceObjectId.eObjectIDNetLabel, objectInfo?.BusSignalIndex, idToUse);
+                return GetNetItemDescriptor(netLabel.Signals.Value, TWorkspaceObjectId.eIdNetLabel, objectInfo?.BusSignalIndex, idToUse);
             case CrossSheetConnector crossSheetConnector:
                 {
                     var busSignalIndex = objectInfo?.BusSignalIndex;
-                    return GetNetItemDescriptor(crossSheetConnector.GetPin().Signals.Value, TWorkspaceObjectId.eObjectIDCrossSheetConnector, busSignalIndex, idToUse);
+                    return GetNetItemDescriptor(crossSheetConnector.GetPin().Signals.Value, TWorkspaceObjectId.eIdCrossSheet, busSignalIndex, idToUse);
                 }
             case Port port:
-                return GetNetItemDescriptor(port.Signals.Value, TWorkspaceObjectId.eObjectIDPort, objectInfo?.BusSignalIndex, idToUse);
+                return GetNetItemDescriptor(port.Signals.Value, TWorkspaceObjectId.eIdPort, objectInfo?.BusSignalIndex, idToUse);
             case PowerObject powerObject:
-                return GetNetItemDescriptor(powerObject.GetPin().Signals.Value, TWorkspaceObjectId.eObjectIDPowerObject, objectInfo?.BusSignalIndex, idToUse);
+                return GetNetItemDescriptor(powerObject.GetPin().Signals.Value, TWorkspaceObjectId.eIdPowerObject, objectInfo?.BusSignalIndex, idToUse);
             case SheetEntry sheetEntry:
                 return GetSheetEntryDescriptor(sheetEntry, objectInfo, idToUse);
             case HarnessEntry harnessEntry:
@@ -271,7 +271,7 @@ public static class ObjectsDescriptorsUtils
 
     public static string GetSheetEntryDescriptor(bool isInferredObject, string parentSheetSymbolName, string id, string electricalString)
     {
-        var objectKindString = TWorkspaceObjectId.eObjectIDSheetEntry.GetWorkspaceObjectIdEnumAsString();
+        var objectKindString = TWorkspaceObjectId.eIdSheetEntry.GetWorkspaceObjectIdEnumAsString();
         var isInferredObjectStr = isInferredObject ? " (Inferred)" : string.Empty;
         // The label looks like "Sheet Entry S1-DATA(Input)", where the electrical type sits in
         // brackets with no space before it.
@@ -299,7 +299,7 @@ public static class ObjectsDescriptorsUtils
 
     public static string GetPinDescriptor(bool isInferredObject, string physicalPartDesignator, string id)
     {
-        var objectKindString = TWorkspaceObjectId.eObjectIDPin.GetWorkspaceObjectIdEnumAsString();
+        var objectKindString = TWorkspaceObjectId.eIdPin.GetWorkspaceObjectIdEnumAsString();
         var isInferredObjectStr = isInferredObject ? " (Inferred)" : string.Empty;
         return $"{objectKindString} {physicalPartDesignator}{'-'}{id}{isInferredObjectStr}";
     }
@@ -317,7 +317,7 @@ public static class ObjectsDescriptorsUtils
 
     public static string GetSheetSymbolDescriptor(SheetSymbol sheetSymbol)
     {
-        return GetSheetSymbolDescriptor(TWorkspaceObjectId.eObjectIDSheetSymbol.GetWorkspaceObjectIdEnumAsString(), sheetSymbol.GetDesignator());
+        return GetSheetSymbolDescriptor(TWorkspaceObjectId.eIdSheetSymbol.GetWorkspaceObjectIdEnumAsString(), sheetSymbol.GetDesignator());
     }
 
     public static string GetSheetSymbolDescriptor(string objectKindString, string physicalDesignator)
@@ -332,7 +332,7 @@ public static class ObjectsDescriptorsUtils
 
     public static string GetDifferentialPairDescriptor()
     {
-        return TWorkspaceObjectId.eObjectIDDifferentialPair.GetWorkspaceObjectIdEnumAsString();
+        return TWorkspaceObjectId.eIdDifferentialPair.GetWorkspaceObjectIdEnumAsString();
     }
 
     public static string GetDirectiveObjectDescriptor(DirectiveObject directiveObject)
@@ -342,7 +342,7 @@ public static class ObjectsDescriptorsUtils
             return "No ERC";
         }
 
-        return TWorkspaceObjectId.eObjectIDParameterSet.GetWorkspaceObjectIdEnumAsString();
+        return TWorkspaceObjectId.eParameterSet.GetWorkspaceObjectIdEnumAsString();
     }
 
     public static string GetDocumentDescriptor(SchematicData schematic)

@@ -92,7 +92,7 @@ public static class UDMUtils
 
             // The two range values are put into lower/upper order by bus kind, and both bounds are
             // inclusive. With section A[8..23], wire A16 belongs and A7 does not.
-            if (busSection.DM_BusKind() == TBusKind.eBusKind_DownTo)
+            if (busSection.DM_BusKind() == TBusKind.eBusKindHighValueFirst)
             {
                 lower = busSection.DM_BusRangeValue1();
                 upper = busSection.DM_BusRangeValue2();
@@ -313,7 +313,7 @@ public static class UDMUtils
 
     public static bool IsJumperPin(TComponentKind componentKind)
     {
-        return componentKind == TComponentKind.eComponentKind_JumperPin;
+        return componentKind == TComponentKind.eComponentKind_Jumper;
     }
 
     public static string PhysicalInstancePath(DocumentPhysicalAdapter physicalDocument, string channelRoomLevelSeparator = "\\")

@@ -52,11 +52,11 @@ namespace Melnotro.Sch.Compilation.Compiler
             IConstraintsDataEditor constraintsDataEditor, ICompilationSettings compilationSettings)
         {
             CompilationType compilationType = CompilationTypeUtils.GetCompilationType(projectData);
-            if (compilationType == CompilationType.CompleteCompilation)
+            if (compilationType == CompilationType.ePhysical)
             {
                 // Progress start and end are reported only for complete compilations. The
                 // null-conditional skips reporting when no debug access is attached.
-                DebugAdapter.Instance.Access?.ProgressStart(ProgressType.Compilation);
+                DebugAdapter.Instance.Access?.ProgressStart(ProgressType.eLayer3);
             }
 
             Stopwatch stopwatch = Stopwatch.StartNew();
@@ -77,9 +77,9 @@ namespace Melnotro.Sch.Compilation.Compiler
             // Create Electronics System Design document after all other layer 2 objects, so we can use CrossReferenceUtility for them.
             CompileElectronicsSystemDesignDocument(compiledData);
 
-            if (compilationType == CompilationType.CompleteCompilation)
+            if (compilationType == CompilationType.ePhysical)
             {
-                DebugAdapter.Instance.Access?.ProgressEnd(ProgressType.Compilation);
+                DebugAdapter.Instance.Access?.ProgressEnd(ProgressType.eLayer3);
             }
 
             // Integrity checks run after progress ends, so their cost is not counted in the
@@ -96,7 +96,7 @@ namespace Melnotro.Sch.Compilation.Compiler
 
             // Every type other than SchematicCompilation uses the project delay. The setting is in
             // seconds, so 3 sleeps 3000 ms and blocks the calling thread. Zero skips the sleep.
-            if (compilationType == CompilationType.SchematicCompilation)
+            if (compilationType == CompilationType.eLogical)
             {
                 delay = DebugAdapter.Instance.SchematicCompilationDelay;
                 delayType = "Schematic";

@@ -245,7 +245,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             var variants = Variants;
             if (variants != null)
             foreach (ProjectVariant projectVariant in variants)
-                foreach (Variation variation in projectVariant.GetVariationsByKind(TVariationKind.eTVariationKind_AlternateComponent))
+                foreach (Variation variation in projectVariant.GetVariationsByKind(TVariationKind.eVariation_Alternate))
                     if (variation.AlternateLibraryLink.IsLinkedToVault() && variation.PartDefinition == null)
                         return true;
 
@@ -333,13 +333,13 @@ namespace Melnotro.Sch.Compilation.Compiler
             // A partial compile of a single document is tried first. A non-logical document is
             // mapped to its logical adapter through its full path; if no adapter is found, the
             // whole project is compiled instead.
-            if (specificDocument != null && compileMode == TCompileMode.eTCompileMode_PartialDocumentInHierarchy)
+            if (specificDocument != null && compileMode == TCompileMode.eCompile_Document)
             {
                 if (specificDocument is DocumentLogicalAdapter)
                 {
                     result = specificDocument.DM_Compile();
                 }
-                else if (specificDocument.DM_ObjectKind() == TWorkspaceObjectId.eDocumentObject)
+                else if (specificDocument.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentFlattened)
                 {
                     DocumentLogicalAdapter documentLogicalAdapter = ProjectAdapter.GetDocumentLogicalAdapter(specificDocument.DM_FullPath());
                     if (documentLogicalAdapter != null)
@@ -790,8 +790,8 @@ namespace Melnotro.Sch.Compilation.Compiler
         /// </summary>
         public bool HasAnyCompilationNotification(int projectVersion, CompileNotificationType type)
         {
-            return type.HasFlag(CompileNotificationType.Pre) && preCompileNotifications.HasAny(projectVersion)
-                || type.HasFlag(CompileNotificationType.Post) && postCompileNotifications.HasAny(projectVersion);
+            return type.HasFlag(CompileNotificationType.ePreCompile) && preCompileNotifications.HasAny(projectVersion)
+                || type.HasFlag(CompileNotificationType.ePostCompile) && postCompileNotifications.HasAny(projectVersion);
         }
 
         /// <summary>
@@ -801,11 +801,11 @@ namespace Melnotro.Sch.Compilation.Compiler
         public IEnumerable<Action> TakeCompilationNotifications(int projectVersion, CompileNotificationType type)
         {
             IEnumerable<Action> res = Enumerable.Empty<Action>();
-            if (type.HasFlag(CompileNotificationType.Pre))
+            if (type.HasFlag(CompileNotificationType.ePreCompile))
             {
                 res = res.Concat(preCompileNotifications.Take(projectVersion));
             }
-            if (type.HasFlag(CompileNotificationType.Post))
+            if (type.HasFlag(CompileNotificationType.ePostCompile))
             {
                 res = res.Concat(postCompileNotifications.Take(projectVersion));
             }
@@ -884,9 +884,9 @@ namespace Melnotro.Sch.Compilation.Compiler
         {
             switch (type)
             {
-                case CompileNotificationType.Pre:
+                case CompileNotificationType.ePreCompile:
                     return preCompileNotifications;
-                case CompileNotificationType.Post:
+                case CompileNotificationType.ePostCompile:
                     return postCompileNotifications;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -855,7 +855,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             string constraintsXmlFilePath = ConstraintsStorageFactory.CreateConstraintFileName(projectFilePath);
             var storageFactory = new ConstraintsStorageFactory();
             ConstraintsData constraintsData = storageFactory
-                                              .CreateStorageInstance(ConstraintsStorageFactory.ReaderType.Schematic, constraintsXmlFilePath)
+                                              .CreateStorageInstance(ConstraintsStorageFactory.ReaderType.Xml, constraintsXmlFilePath)
                                               .ImportConstraintData();
 
             // The result is imported into the existing ConstraintsData instance. Anyone holding a
@@ -888,7 +888,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                 string constraintsXmlFilePath = ConstraintsStorageFactory.CreateConstraintFileName(projectFilePath);
                 var storageFactory = new ConstraintsStorageFactory();
                 constraintsData = storageFactory
-                    .CreateStorageInstance(ConstraintsStorageFactory.ReaderType.Schematic, constraintsXmlFilePath)
+                    .CreateStorageInstance(ConstraintsStorageFactory.ReaderType.Xml, constraintsXmlFilePath)
                     .ImportConstraintData();
             }
 

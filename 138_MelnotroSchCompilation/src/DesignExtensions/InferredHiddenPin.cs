@@ -29,7 +29,7 @@ namespace Melnotro.Sch.Compilation.DesignExtensions
 
 		public override TUnitSystem GetSchematicDisplaySystem()
 		{
-			return TUnitSystem.TUnitSystem_None;
+			return TUnitSystem.eUnknownSystem;
 		}
 
 		public override bool IsInferred()

@@ -34,10 +34,10 @@ namespace Melnotro.Sch.Compilation.Model
         {
             switch (signal.Type)
             {
-                case TDiffPairNetType.DiffPairPositive:
+                case TDiffPairNetType.eNTPositiveNet:
                     // A typed positive signal may take the slot only from an empty or untyped
                     // occupant; a second positive signal falls through to ignored.
-                    if (PositiveSignal == null || PositiveSignal.Type == TDiffPairNetType.none)
+                    if (PositiveSignal == null || PositiveSignal.Type == TDiffPairNetType.eNTUnknown)
                     {
                         if (PositiveSignal != null)
                         {
@@ -53,10 +53,10 @@ namespace Melnotro.Sch.Compilation.Model
                         return;
                     }
                     break;
-                case TDiffPairNetType.DiffPairNegative:
+                case TDiffPairNetType.eNTNegativeNet:
                     // Mirrors the positive case: an untyped occupant yields to a typed negative
                     // signal and moves to the positive slot if that is free.
-                    if (NegativeSignal == null || NegativeSignal.Type == TDiffPairNetType.none)
+                    if (NegativeSignal == null || NegativeSignal.Type == TDiffPairNetType.eNTUnknown)
                     {
                         if (NegativeSignal != null)
                         {
@@ -72,7 +72,7 @@ namespace Melnotro.Sch.Compilation.Model
                     break;
                 // Untyped signals fill the positive slot first, then the negative one; a third
                 // goes to ignored.
-                case TDiffPairNetType.none:
+                case TDiffPairNetType.eNTUnknown:
                     if (PositiveSignal == null)
                     {
                         PositiveSignal = signal;

@@ -56,7 +56,7 @@ namespace Melnotro.Sch.Compilation.Model
                 {
                     // Single Signal
                     fullName = signal.FullNameInfo.FullName;
-                    type = TDiffPairNetType.none;
+                    type = TDiffPairNetType.eNTUnknown;
                 }
 
                 // Falls back to the default suffix set when no custom pair matches, including for

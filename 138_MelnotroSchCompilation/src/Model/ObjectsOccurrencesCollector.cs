@@ -70,20 +70,20 @@ namespace Melnotro.Sch.Compilation.Model
             // otherwise a lookup reads the wrong map and returns nothing.
             return objectType switch
             {
-                TObjectId.eObjectConnectionLink or
-                    TObjectId.eObjectWire or
-                    TObjectId.eObjectBus           => GetConnectionLinkOccurrences(objectId),
-                TObjectId.eObjectNetLabel          => GetNetLabelOccurrences(objectId),
-                TObjectId.eObjectCrossSheetConnect => GetCrossSheetOccurrences(objectId),
-                TObjectId.eObjectPort              => GetPortOccurrences(objectId),
-                TObjectId.eObjectPowerObject       => GetPowerObjectOccurrences(objectId),
-                TObjectId.eObjectSheetEntry        => GetSheetEntryOccurrences(objectId),
-                TObjectId.eObjectDisplayPair or
-                    TObjectId.eObjectParameterSet or
-                    TObjectId.eObjectBlanket       => GetDirectiveObjectOccurrences(objectId),
-                TObjectId.eObjectBusEntry          => GetBusEntryOccurrences(objectId),
-                TObjectId.eObjectHarnessEntry or
-                    TObjectId.eObjectHarnessConnector => GetHarnessEntryOccurrences(objectId),
+                TObjectId.eConnectionLine or
+                    TObjectId.eWire or
+                    TObjectId.eBus           => GetConnectionLinkOccurrences(objectId),
+                TObjectId.eNetLabel          => GetNetLabelOccurrences(objectId),
+                TObjectId.eCrossSheetConnector => GetCrossSheetOccurrences(objectId),
+                TObjectId.ePort              => GetPortOccurrences(objectId),
+                TObjectId.ePowerObject       => GetPowerObjectOccurrences(objectId),
+                TObjectId.eSheetEntry        => GetSheetEntryOccurrences(objectId),
+                TObjectId.eSchDifferentialPairDirective or
+                    TObjectId.eParameterSet or
+                    TObjectId.eBlanket       => GetDirectiveObjectOccurrences(objectId),
+                TObjectId.eBusEntry          => GetBusEntryOccurrences(objectId),
+                TObjectId.eHarnessEntry or
+                    TObjectId.eHarnessConnector => GetHarnessEntryOccurrences(objectId),
                 _ => []
             };
         }
@@ -368,7 +368,7 @@ namespace Melnotro.Sch.Compilation.Model
             {
                 switch (signalObject.Type)
                 {
-                    case TObjectId.eObjectConnectionLink or TObjectId.eObjectWire or TObjectId.eObjectBus:
+                    case TObjectId.eConnectionLine or TObjectId.eWire or TObjectId.eBus:
                         // Wires and buses share the connection link map and are all looked up by
                         // the connection link id.
                         CollectObjectOccurrence(signalObject, connectionLinkIdToOccurrences);
@@ -380,50 +380,50 @@ namespace Melnotro.Sch.Compilation.Model
                             CollectConnectionsHandles(connectionLink, signalObject.Type);
                         }
                         break;
-                    case TObjectId.eObjectNetLabel:
+                    case TObjectId.eNetLabel:
                         CollectObjectOccurrence(signalObject, netLabelIdToOccurrences);
                         break;
-                    case TObjectId.eObjectCrossSheetConnect:
+                    case TObjectId.eCrossSheetConnector:
                         CollectObjectOccurrence(signalObject, crossSheetIdToOccurrences);
 
                         if (signalObject.Value is CrossSheetConnector crossSheetConnector)
                         {
-                            CollectObjectHandle(crossSheetConnector, TObjectId.eObjectCrossSheetConnect);
+                            CollectObjectHandle(crossSheetConnector, TObjectId.eCrossSheetConnector);
                         }
                         break;
 
-                    case TObjectId.eObjectPort:
+                    case TObjectId.ePort:
                         // The cast assumes every port occurrence arrives as a PortInfo; any other
                         // ObjectInfo with this type throws InvalidCastException.
                         CollectObjectOccurrence((PortInfo)signalObject, portIdToOccurrences);
 
                         if (signalObject.Value is Port port)
                         {
-                            CollectObjectHandle(port, TObjectId.eObjectPort);
+                            CollectObjectHandle(port, TObjectId.ePort);
                         }
                         break;
-                    case TObjectId.eObjectPowerObject:
+                    case TObjectId.ePowerObject:
                         CollectObjectOccurrence((PowerObjectInfo)signalObject, powerObjectIdToOccurrences);
 
                         if (signalObject.Value is PowerObject powerObject)
                         {
-                            CollectObjectHandle(powerObject, TObjectId.eObjectPowerObject);
+                            CollectObjectHandle(powerObject, TObjectId.ePowerObject);
                         }
                         break;
-                    case TObjectId.eObjectSheetEntry:
+                    case TObjectId.eSheetEntry:
                         CollectObjectOccurrence((SheetEntryInfo)signalObject, sheetEntryIdToOccurrences);
 
                         if (signalObject.Value is SheetEntry sheetEntry)
                         {
-                            CollectObjectHandle(sheetEntry, TObjectId.eObjectSheetEntry);
+                            CollectObjectHandle(sheetEntry, TObjectId.eSheetEntry);
                         }
                         break;
-                    case TObjectId.eObjectDisplayPair or TObjectId.eObjectParameterSet or TObjectId.eObjectBlanket:
+                    case TObjectId.eSchDifferentialPairDirective or TObjectId.eParameterSet or TObjectId.eBlanket:
                         CollectObjectOccurrence(signalObject, directiveObjectIdToOccurrences);
 
                         if (signalObject.Value is ParameterSet parameterSet)
                         {
-                            CollectObjectHandle(parameterSet, TObjectId.eObjectParameterSet);
+                            CollectObjectHandle(parameterSet, TObjectId.eParameterSet);
                             // GlobalSignal is assumed non-null for parameter set occurrences; a
                             // null value throws here and stops the rest of this signal's objects
                             // from being collected.
@@ -438,18 +438,18 @@ namespace Melnotro.Sch.Compilation.Model
                         {
                             // Differential pairs are recorded under the parameter set type, so
                             // GetObjectDetails never reports eObjectDisplayPair for a handle.
-                            CollectObjectHandle(differentialPair, TObjectId.eObjectParameterSet);
+                            CollectObjectHandle(differentialPair, TObjectId.eParameterSet);
                             CollectDirectiveObjectGlobalNets(differentialPair, signalObject.GlobalSignal!.Id);
                         }
                         break;
                     // Bus entries and net labels are indexed only; no handle is recorded, so
                     // GetObjectDetails cannot resolve them.
-                    case TObjectId.eObjectBusEntry:
+                    case TObjectId.eBusEntry:
                         CollectObjectOccurrence(signalObject, busEntryIdToOccurrences);
                         break;
                     // Harness connectors share the harness entry map, matching the lookup in
                     // GetObjectOccurrences.
-                    case TObjectId.eObjectHarnessEntry or TObjectId.eObjectHarnessConnector:
+                    case TObjectId.eHarnessEntry or TObjectId.eHarnessConnector:
                         CollectObjectOccurrence(signalObject, harnessEntryIdToOccurrences);
                         break;
                 }

@@ -53,7 +53,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(Bus srcBus)
 		{
 			string document = srcBus.GetSchematicFilePath();
-			TWorkspaceObjectId type = TWorkspaceObjectId.DataModelBus;
+			TWorkspaceObjectId type = TWorkspaceObjectId.eIdBus;
 			// For cross probing, use name only without "Bus="
 			var key = DefineNetNameForCrossProbe(srcBus, "N000-X[X..X]", out string locationString, out string descriptor) + locationString;
 
@@ -65,7 +65,7 @@ namespace Melnotro.Sch.Compilation.Model
 		{
 			// Functional connections live in the electronics system design document, not in a
 			// sheet schematic. If that adapter is missing, null is returned.
-			SchematicData schematic = srcConnectionLink.ConnectionsType == ConnectionType.FunctionalConnection
+			SchematicData schematic = srcConnectionLink.ConnectionsType == ConnectionType.eFunctionalConnectionLine
 				? project.GetElectronicsSystemDesignDocumentAdapter()?.DocumentData
 				: schematics.Get(srcConnectionLink.GetSchematicId());
             if (schematic != null)
@@ -88,15 +88,15 @@ namespace Melnotro.Sch.Compilation.Model
 					if (firstConnection != null)
 					{
 						var document = schematic.GetFilePath();
-						var type = TWorkspaceObjectId.DataModelNet;
+						var type = TWorkspaceObjectId.eIdNet;
 						string key;
 						string descriptor;
 						List<string> functionalConnectionsParticipantsIds;
 
 						switch (firstConnection.GetConnectionType())
 						{
-							case ConnectionType.Connection:
-							case ConnectionType.Bus:
+							case ConnectionType.eNet:
+							case ConnectionType.eBus:
 								// This relies on the bus-related error kinds forming one
 								// contiguous range in TErrorKind, from olEC_BusIndexOutOfRange to
 								// olEC_BusSliceNetSetSizeMismatch. Reordering that enum would
@@ -115,13 +115,13 @@ namespace Melnotro.Sch.Compilation.Model
 								}
 								break;
 
-							case ConnectionType.SignalHarness:
+							case ConnectionType.eSignalHarness:
 								var prefixID = DefineNetNameForCrossProbe(firstConnection, "N000-X", out var locationStrID, out var descID);
 								descriptor = $"Harness Definition in {PathHelper.GetFileName(document)}";
 								key = prefixID + locationStrID;
 								break;
 
-							case ConnectionType.FunctionalConnection:
+							case ConnectionType.eFunctionalConnectionLine:
 								// This enumerates the link's connections a second time with the
 								// same scope, so their pooled objects are released together with
 								// the first set.
@@ -160,7 +160,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(CrossSheetConnector srcCrossSheet)
 		{
 			var schematicFilePath = srcCrossSheet.GetSchematicFilePath();
-            var objectKind = TWorkspaceObjectId.DataModelCrossSheetConnector;
+            var objectKind = TWorkspaceObjectId.eIdCrossSheet;
 
             var netItemDescriptor = srcCrossSheet.GetPin().Signals.Value.GetNetItemDescriptor(objectKind);
             return new FakeDMAdapter(schematicFilePath, objectKind, srcCrossSheet.SchData,
@@ -171,7 +171,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(DifferentialPair srcDifferentialPair)
 		{
 			var schematicFilePath = srcDifferentialPair.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelDifferentialPair;
+			var objectKind = TWorkspaceObjectId.eIdDifferentialPair;
 			var diffPairDescriptor = ObjectsDescriptorsUtils.GetDifferentialPairDescriptor();
 			
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcDifferentialPair.SchData,
@@ -182,7 +182,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(DirectiveObject srcDirectiveObject)
 		{
 			var schematicFilePath = srcDirectiveObject.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelDirective;
+			var objectKind = TWorkspaceObjectId.eIdDirective;
 			ISchDataGraphicalObject schData;
             switch (srcDirectiveObject)
 			{
@@ -209,7 +209,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(HarnessConnector srcHarnessConnector)
 		{
 			var schematicFilePath = srcHarnessConnector.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelHarnessConnector;
+			var objectKind = TWorkspaceObjectId.eIdHarnessConnector;
 			var schData = srcHarnessConnector.SchData;
 			var harnessConnectorDescriptor = srcHarnessConnector.GetHarnessConnectorDescriptor();
 			// The name alone may repeat across the sheet, so the location is appended, e.g.
@@ -226,7 +226,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(HarnessEntry srcHarnessEntry)
 		{
 			var schematicFilePath = srcHarnessEntry.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelHarnessEntry;
+			var objectKind = TWorkspaceObjectId.eIdHarnessEntry;
 			var harnessEntryDescriptor = srcHarnessEntry.GetHarnessEntryDescriptor();
 
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcHarnessEntry.SchData,
@@ -237,7 +237,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(Net srcNet)
 		{
 			var schematicFilePath = srcNet.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelNet;
+			var objectKind = TWorkspaceObjectId.eIdNet;
 
 			// For cross probing, use name only without "Net="
 			var key = DefineNetNameForCrossProbe(srcNet, "N000-X", out var locationString, out var descriptor);
@@ -248,7 +248,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(NetLabel srcNetLabel)
 		{
 			var schematicFilePath = srcNetLabel.GetSchematicFilePath();
-            var objectKind = TWorkspaceObjectId.DataModelNetLabel;
+            var objectKind = TWorkspaceObjectId.eIdNetLabel;
 
 			var netItemDescriptor = srcNetLabel.Signals.Value.GetNetItemDescriptor(objectKind);
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcNetLabel.SchData,
@@ -268,12 +268,12 @@ namespace Melnotro.Sch.Compilation.Model
                 case TErrorKind.olEC_UniqueIdsNotSameImplementationSymbol:
                 case TErrorKind.olEC_UniqueIdsNotSameComponent:
                 case TErrorKind.olEC_DataConsistencyProblem:
-                    type = TWorkspaceObjectId.DataModelComponent;
+                    type = TWorkspaceObjectId.eIdFullComponent;
                     descriptor = srcPart.GetComponentDescriptor();
                     break;
 
                 default:
-                    type = TWorkspaceObjectId.DataModelPart;
+                    type = TWorkspaceObjectId.eIdPart;
                     descriptor = srcPart.GetPartDescriptor();
                     break;
 
@@ -287,7 +287,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(SheetEntry srcSheetEntry)
 		{
 			var schematicFilePath = srcSheetEntry.GetSchematicFilePath();
-            var type = TWorkspaceObjectId.DataModelSheetEntry;
+            var type = TWorkspaceObjectId.eIdSheetEntry;
 			string keyPrefix = srcSheetEntry.OwnerObject.GetSymbolSchematicFileNameRaw() + "-" + srcSheetEntry.GetName();
             var sheetEntryDescriptor = srcSheetEntry.GetSheetEntryDescriptor();
 
@@ -299,7 +299,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(Pin srcPin)
 		{
 			var schematicFilePath = srcPin.GetSchematicFilePath();
-            var type = TWorkspaceObjectId.DataModelPin;
+            var type = TWorkspaceObjectId.eIdPin;
 			// The pin designator is used when it is non-empty, otherwise the pin name. For
 			// example, owner "U1" with pin "3" gives "U1-3".
 			var keyPrefix = $"{srcPin.OwnerObject.Designator}{'-'}{(srcPin.Designator.Length > 0 ? srcPin.Designator : srcPin.SchData.GetName())}";
@@ -313,7 +313,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(Port srcPort)
 		{
 			var schematicFilePath = srcPort.GetSchematicFilePath();
-            var objectKind = TWorkspaceObjectId.DataModelPort;
+            var objectKind = TWorkspaceObjectId.eIdPort;
 
             var netItemDescriptor = srcPort.Signals.Value.GetNetItemDescriptor(objectKind);
             return new FakeDMAdapter(schematicFilePath, objectKind, srcPort.SchData,
@@ -324,7 +324,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(PowerObject srcPowerObject)
 		{
 			var schematicFilePath = srcPowerObject.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelPowerPort;
+			var objectKind = TWorkspaceObjectId.eIdPowerObject;
 
 			var netItemDescriptor = srcPowerObject.GetPin().Signals.Value.GetNetItemDescriptor(objectKind);
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcPowerObject.SchData,
@@ -335,7 +335,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(Parameter srcParameter)
 		{
 			var schematicFilePath = srcParameter.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelParameter;
+			var objectKind = TWorkspaceObjectId.eIdParameter;
 
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcParameter.SchData,
 				srcParameter.SchData.GetParameterDescriptor(), key: null, description: null,
@@ -345,7 +345,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(SheetSymbol srcSheetSymbol)
 		{
 			var schematicFilePath = srcSheetSymbol.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelSheetSymbol;
+			var objectKind = TWorkspaceObjectId.eIdSheetSymbol;
             return new FakeDMAdapter(schematicFilePath, objectKind, srcSheetSymbol.SchData,
 				srcSheetSymbol.GetSheetSymbolDescriptor(), srcSheetSymbol.GetName(), description: null,
 				null, srcSheetSymbol.SchData.GetHandle());
@@ -354,7 +354,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(SignalHarness srcSignalHarness)
 		{
 			var schematicFilePath = srcSignalHarness.GetSchematicFilePath();
-			var objectKind = TWorkspaceObjectId.DataModelNet;
+			var objectKind = TWorkspaceObjectId.eIdNet;
 			var descriptor = $"Harness Definition in {PathHelper.GetFileName(schematicFilePath)}";
 
 			return new FakeDMAdapter(schematicFilePath, objectKind, srcSignalHarness.SchData,
@@ -371,7 +371,7 @@ namespace Melnotro.Sch.Compilation.Model
 		{
 			// There is no document path, schematic data or handle here. The harness definition
 			// file is identified only through the key.
-			return new FakeDMAdapter(null, TWorkspaceObjectId.DataModelHarnessDefinitions, null,
+			return new FakeDMAdapter(null, TWorkspaceObjectId.eIdHarnessDefinition, null,
 				$"Harness Definition in {Path.GetFileName(srcHarnessDefinitionInfo.GetFileName())}",
 				$"DocumentPath={srcHarnessDefinitionInfo.GetFileName()}", null, null, null);
 
@@ -472,7 +472,7 @@ namespace Melnotro.Sch.Compilation.Model
 		public IDMObject CreateLogicalObject(FunctionalBlock srcFunctionalBlock)
 		{
 			var schData = srcFunctionalBlock.SchData;
-			var objectKind = TWorkspaceObjectId.DataModelFunctionalBlock;
+			var objectKind = TWorkspaceObjectId.eIdSLDiagramBlock;
 			// The handle serves as both the lookup key and the final handle argument.
 			var key = schData.GetHandle();
 

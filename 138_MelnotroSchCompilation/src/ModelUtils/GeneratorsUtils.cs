@@ -33,7 +33,7 @@ public static class GeneratorsUtils
     {
         // A caller-supplied collector keeps what it already holds, so its entries are evaluated
         // and returned together with the given parameters.
-        parametersCollector = parametersCollector ?? new ParametersCollector(ownerType, CompilationType.Full);
+        parametersCollector = parametersCollector ?? new ParametersCollector(ownerType, CompilationType.ePhysical);
             
         foreach (var parameter in parameters)
         {

@@ -141,7 +141,7 @@ public static class ObjectsComparator
         {
             // Net labels and cross-sheet connectors go through the connection-link comparison, so
             // their values are expected to be ConnectionLink.
-            case Rt_Schematic.TObjectId.c_ConnectionLink or Rt_Schematic.TObjectId.c_NetLabel or Rt_Schematic.TObjectId.c_CrossSheetConnector:
+            case Rt_Schematic.TObjectId.eWire or Rt_Schematic.TObjectId.eNetLabel or Rt_Schematic.TObjectId.eCrossSheetConnector:
                 {
                     if (objectInfo1.Value is ConnectionLink connectionLink1 && objectInfo2.Value is ConnectionLink connectionLink2 &&
                         layer2CompareVisitor.Compare(connectionLink1, connectionLink2))
@@ -151,7 +151,7 @@ public static class ObjectsComparator
                     
                     break;
                 }
-            case Rt_Schematic.TObjectId.c_SheetEntry:
+            case Rt_Schematic.TObjectId.eSheetEntry:
                 {
                     if (objectInfo1.Value is SheetEntry sheetEntry1 && objectInfo2.Value is SheetEntry sheetEntry2 &&
                         layer2CompareVisitor.GetSheetEntriesComparer().Equals(sheetEntry1, sheetEntry2))
@@ -161,7 +161,7 @@ public static class ObjectsComparator
                     
                     break;
                 }
-            case Rt_Schematic.TObjectId.c_HarnessEntry:
+            case Rt_Schematic.TObjectId.eHarnessEntry:
             {
                 if (objectInfo1.Value is HarnessEntry harnessEntry1 && objectInfo2.Value is HarnessEntry harnessEntry2 &&
                     layer2CompareVisitor.GetHarnessEntriesComparer().Equals(harnessEntry1, harnessEntry2))

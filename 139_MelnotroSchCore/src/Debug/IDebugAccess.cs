@@ -26,5 +26,7 @@ public interface IDebugAccess
 
 public enum ProgressType
 {
-    eLayer2, eLayer3, eUdm, eNotification, ePaint
+    eLayer2, eLayer3, eUdm, eNotification, ePaint,
+    // Part 138's progress with no declared progress of the same meaning.
+    SchematicCompilationProgress
 }

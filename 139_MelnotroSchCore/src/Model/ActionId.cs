@@ -10,4 +10,6 @@ public enum ActionId
     eSheetNumberingChanged,
     eUniqueIdsFixesMessage,
     eProjectVariantsChanged,
+    // Part 138's action with no declared action of the same meaning.
+    ResolveUnInstalledComponentsMismatches,
 }

@@ -16,6 +16,10 @@ namespace Melnotro.Sch.SignalCreator.Model
 		eWide,
 		eBus,
 		eHarness,
+		// Part 138's kinds with no declared kind of the same meaning: the signals of single traced
+		// objects, and unnamed signals.
+		Standalone,
+		Unnamed,
 	}
 
 	/// <summary>

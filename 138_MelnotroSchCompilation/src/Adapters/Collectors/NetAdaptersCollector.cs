@@ -283,9 +283,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
             {
                 switch (objectInfo.Type)
                 {
-                    case TObjectId.Wire:
-                    case TObjectId.Bus:
-                    case TObjectId.Signal_Harness:
+                    case TObjectId.eWire:
+                    case TObjectId.eBus:
+                    case TObjectId.eSignalHarness:
                     {
                         // Objects that are not connection links, or whose schematic cannot be
                         // resolved, add no lines and are not an error.
@@ -334,7 +334,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Net_Item_TextLabel:
+                    case TObjectId.eNetLabel:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var netItemAdapter))
                         {
@@ -349,7 +349,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Power_Object:
+                    case TObjectId.ePowerObject:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var netItemAdapter))
                         {
@@ -364,7 +364,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Schematic_Port:
+                    case TObjectId.ePort:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var netItemAdapter))
                         {
@@ -393,7 +393,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Schematic_NoERC:
+                    case TObjectId.eNoERC:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var netItemAdapter))
                         {
@@ -408,7 +408,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Cross_Sheet_Connector:
+                    case TObjectId.eCrossSheetConnector:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var netItemAdapter))
                         {
@@ -438,9 +438,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Directive_NetName:
-                    case TObjectId.Directive_DisplayPort:
-                    case TObjectId.Net_Directive_PCBLayout:
+                    case TObjectId.eParameterSet:
+                    case TObjectId.eSchDifferentialPairDirective:
+                    case TObjectId.eBlanket:
                     {
                         // The adapter has to be a directive adapter. Any other adapter stored
                         // under this id is treated as missing.
@@ -461,7 +461,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     // Sheet entries are only linked to non-harness signals, and ports only to
                     // harness signals. For any other combination there is no matching case, so the
                     // object is skipped instead of throwing.
-                    case TObjectId.Sheet_Symbol_Entry when signal.GetSignalType() != SignalType.Harness:
+                    case TObjectId.eSheetEntry when signal.GetSignalType() != SignalType.eHarness:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var baseAdapter)
                             && baseAdapter is NetItemHarnessEntryAdapter harnessEntryAdapter)
@@ -476,7 +476,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
 
                         break;
                     }
-                    case TObjectId.Port when signal.GetSignalType() == SignalType.Harness:
+                    case TObjectId.eHarnessPort when signal.GetSignalType() == SignalType.eHarness:
                     {
                         if (netItemAdapters.TryGetValue(objectInfo.Id, out var baseAdapter)
                             && baseAdapter is NetItemHarnessEntryAdapter harnessEntryAdapter)
@@ -514,15 +514,15 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
         {
             switch (signal.GetSignalType())
             {
-                case SignalType.Standard:
+                case SignalType.eNormal:
                     return new NetAdapter(signal.Id, signal, signalOwnerDocumentProvider);
-                case SignalType.Sub:
+                case SignalType.eSub:
                     return new SubNetAdapter(signal.Id, signal, signalOwnerDocumentProvider, signal.Context as SubSignalContext, netsProvider);
-                case SignalType.Wide:
+                case SignalType.eWide:
                     return new WideNetAdapter(signal.Id, signal, signalOwnerDocumentProvider, signal.Context as WideSignalContext, netsProvider);
-                case SignalType.Bus:
+                case SignalType.eBus:
                     return new BusAdapter(signal.Id, signal, signalOwnerDocumentProvider, signal.Context as BusSignalContext, netsProvider);
-                case SignalType.Harness:
+                case SignalType.eHarness:
                     return new HarnessNetAdapter(signal.Id, signal, signalOwnerDocumentProvider, signal.Context as HarnessSignalContext);
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled value for signal type: {signal.GetSignalType()}");

@@ -236,7 +236,7 @@ public sealed class NetClassAdaptersCollector(DocumentFlattenedAdapter documentF
             // Global scope always makes the sheet class. Automatic scope makes it only when the
             // net lies on exactly one physical document, so a net spanning two sheets gets no
             // sheet class under automatic scope.
-            if (documentAutoNetClassScope == TDocAutoNetClassScope.zacGlobal || (documentAutoNetClassScope == TDocAutoNetClassScope.zacAutomatic && documentPhysicalAdapters.Count == 1))
+            if (documentAutoNetClassScope == TDocAutoNetClassScope.eDocAutoNetClassScope_All || (documentAutoNetClassScope == TDocAutoNetClassScope.eDocAutoNetClassScope_LocalOnly && documentPhysicalAdapters.Count == 1))
             {
                // Create netClass with sheetname_Nets
                string netClassName = documentPhysicalAdapter.DM_PhysicalRoomName() + "_Nets";

@@ -362,7 +362,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
             // A null path gives a null comparison result, which is false, so Passive is chosen; a
             // path of 0 or 1 entries gives Bidirectional.
             TPinElectrical pinElectrical = harnessEntryOccurrence.HarnessEntriesPath?.Count <= 1 ? 
-                TPinElectrical.ePE_Bidirectional : TPinElectrical.ePE_Passive;
+                TPinElectrical.eElectricIO : TPinElectrical.eElectricPassive;
 
             NetItemHarnessEntryAdapter netItemHarnessEntryAdapter = new(
                 harnessEntryOccurrence.Id,
@@ -460,7 +460,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
         // Cast is safe only while every item of kind eWO_Port in the removed set is a
         // NetItemPortAdapter; otherwise enumeration throws.
         IEnumerable<NetItemPortAdapter> removedNetItemPortAdapters = removedNetItemAdapters.Values
-            .Where(i => i.DM_ObjectKind() == TWorkspaceObjectId.eWO_Port)
+            .Where(i => i.DM_ObjectKind() == TWorkspaceObjectId.eIdPort)
             .Cast<NetItemPortAdapter>();
 
         foreach (NetItemPortAdapter netItemPortAdapter in removedNetItemPortAdapters)
@@ -476,7 +476,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
         }
 
         IEnumerable<NetItemSheetEntryAdapter> removedNetItemSheetEntryAdapters = removedNetItemAdapters.Values
-            .Where(i => i.DM_ObjectKind() == TWorkspaceObjectId.eWO_SheetEntry)
+            .Where(i => i.DM_ObjectKind() == TWorkspaceObjectId.eIdSheetEntry)
             .Cast<NetItemSheetEntryAdapter>();
 
         foreach (NetItemSheetEntryAdapter netItemSheetEntryAdapter in removedNetItemSheetEntryAdapters)

@@ -74,7 +74,7 @@ public class RuleAdaptersCollector
 
         // When the Z-axis clearance feature is off, rules of that kind are dropped here, before
         // any other parsing.
-        if (!IoCProvider.Resolve<IPCBFeatures>().ZAxisClearanceRule() && ruleKind == TRuleKind.zaxis_clearance)
+        if (!IoCProvider.Resolve<IPCBFeatures>().ZAxisClearanceRule() && ruleKind == TRuleKind.eRule_ZAxisClearance)
             return false;
 
         // This runs before Name and ClassNames are taken out, so neither of those may appear in
@@ -219,7 +219,7 @@ public class RuleAdaptersCollector
             CollectRuleAdaptersFromObject(net, ruleAdapters);
 
             // Besides the live ports, only removed net items that are net labels contribute rules.
-            foreach (INetItem netItem in net.DM_PortCount().GetObjects(net.DM_Ports).Concat(net.DM_RemovedNetItemCount().GetObjects(net.DM_RemovedNetItems).Where(removedNetItem => removedNetItem.DM_ObjectKind() == TWorkspaceObjectId.id_netlabel)))
+            foreach (INetItem netItem in net.DM_PortCount().GetObjects(net.DM_Ports).Concat(net.DM_RemovedNetItemCount().GetObjects(net.DM_RemovedNetItems).Where(removedNetItem => removedNetItem.DM_ObjectKind() == TWorkspaceObjectId.eIdNetLabel)))
                 CollectRuleAdaptersFromObject(netItem, ruleAdapters);
         }
 
@@ -261,20 +261,20 @@ public class RuleAdaptersCollector
             // A rule is generated only for nets that carry power objects and do not already have a
             // user supply nets rule, so user rules are never duplicated.
             if (netAdapter.DM_PowerObjectCount() == 0 ||
-                netAdapter.TryGetRuleParameterAdapterOfSpecificKind(TRuleKind.supplynets, out _))
+                netAdapter.TryGetRuleParameterAdapterOfSpecificKind(TRuleKind.eRule_SupplyNets, out _))
                 continue;
 
             string netScopeForRule = netAdapter.DM_FullNetName();
             // The unique id is derived from the full net name plus the supply nets rule id string.
             // The same net name and kind always give the same input.
-            string ruleUniqueId = UniqueIdUtils.GenerateUniqueId(netScopeForRule + '\\' + Consts.cRuleIdStrings[TRuleKind.supplynets]);
+            string ruleUniqueId = UniqueIdUtils.GenerateUniqueId(netScopeForRule + '\\' + Consts.cRuleIdStrings[TRuleKind.eRule_SupplyNets]);
 
             ruleAdapters.Add
             (
                 new RuleAdapter
                 (
                     Layer3Id.Create(),
-                    TRuleKind.supplynets,
+                    TRuleKind.eRule_SupplyNets,
                     RuleScopesNamesUtils.ForNet(netScopeForRule),
                     "All",
                     "NETSCOPE=AnyNet|LAYERKIND=SameLayer|VOLTAGE=0.000",

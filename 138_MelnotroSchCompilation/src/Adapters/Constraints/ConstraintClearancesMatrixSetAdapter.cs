@@ -15,7 +15,7 @@ public class ConstraintClearancesMatrixSetAdapter : ConstraintSetAdapter, ISchCo
         IConstraintsDataEditor constraintsDataEditor, Action registerConstraintsDataChange, string constraintSetName,
         string originBoardId)
         : base(objectId, ownerDocumentAdapter, constraintsDataEditor, registerConstraintsDataChange,
-            constraintSetName, TConstraintSetType.ConstraintClearancesMatrixSet, originBoardId)
+            constraintSetName, TConstraintSetType.ClearancesMatrixSet, originBoardId)
     {
     }
 

@@ -1747,7 +1747,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     xNetDiffPairData.Prefix, 
                     xNetDiffPairData.PositivexNetPackedScope,
                     xNetDiffPairData.NegativexNetPackedScope);
-                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataAddedMsg, ConstraintManagerDataType.eCMData_xNetDiffPair, xNetDiffPairData.GetState_Name());
+                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataAddedMsg, ConstraintManagerDataType.XNetDiffPair, xNetDiffPairData.GetState_Name());
                 return true;
             }
             
@@ -1786,7 +1786,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     xNetDiffPairData.Prefix, 
                     xNetDiffPairData.PositivexNetPackedScope,
                     xNetDiffPairData.NegativexNetPackedScope);
-                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataModifiedMsg, ConstraintManagerDataType.eCMData_xNetDiffPair, xNetDiffPairData.GetState_Name());
+                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataModifiedMsg, ConstraintManagerDataType.XNetDiffPair, xNetDiffPairData.GetState_Name());
                 return true;
             }
             
@@ -1821,7 +1821,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 {
                     return true;
                 }
-                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataMissingMsg, ConstraintManagerDataType.eCMData_xNetDiffPair, rule.GetState_Name());
+                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataMissingMsg, ConstraintManagerDataType.XNetDiffPair, rule.GetState_Name());
                 return false;
             }
             
@@ -1840,10 +1840,10 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             {
                 if (constraintsManagerAdapter.RemovexNetDiffPairData(xNetDiffPairData.PackedScope))
                 {
-                    cmdResponseMsg = string.Format(Resources.ConstraintManagerDataAddedMsg, ConstraintManagerDataType.eCMData_xNetDiffPair, ruleName);
+                    cmdResponseMsg = string.Format(Resources.ConstraintManagerDataAddedMsg, ConstraintManagerDataType.XNetDiffPair, ruleName);
                     return true;
                 }
-                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataMissingMsg, ConstraintManagerDataType.eCMData_xNetDiffPair, ruleName);
+                cmdResponseMsg = string.Format(Resources.ConstraintManagerDataMissingMsg, ConstraintManagerDataType.XNetDiffPair, ruleName);
                 return false;
             }
             

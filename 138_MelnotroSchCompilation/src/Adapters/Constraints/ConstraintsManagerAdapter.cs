@@ -1593,7 +1593,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 implementedFileVersionInfo.ImplementedFileVersionInfo(compatibilityData =>
                 {
                     // first checking data types, which didn't exist in previous Melnotro versions and therefore aren't present in compatibility data
-                    if (compatibilityData.DocumentType != Melnotro.Edp.Interfaces.SchematicInterfaces.FileVersionDocumentType.CONSTRAINT_MANAGER_DATA) return false;
+                    if (compatibilityData.DocumentType != Melnotro.Edp.Interfaces.SchematicInterfaces.FileVersionDocumentType.ConstraintManager) return false;
 
                     if (compatibilityData is IConstraintManagerRuleCompatibilityData constraintRule)
                     {
@@ -1602,8 +1602,8 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                         // used for that kind and the entry supports that attribute set.
                         return constraintRule.AssociatedRuleKind switch
                         {
-                            TRuleKind.eRule_DifferentialPair => hasDiffPairDynamicPhaseLengthMatching,
-                            TRuleKind.eRule_NeckDown => hasNeckDownRule,
+                            TRuleKind.eRule_DifferentialPairsRouting => hasDiffPairDynamicPhaseLengthMatching,
+                            TRuleKind.eRule_RoutingNeckDown => hasNeckDownRule,
                             _ => usedAttributes.TryGetValue(constraintRule.AssociatedRuleKind, out var attributeSet) && attributeSet.Count > 0 &&
                                  constraintRule.AreAttributesSupported(attributeSet)
                         };
@@ -1626,7 +1626,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                     {
                         switch (constraintManagerData.DataType)
                         {
-                            case ConstraintManagerDataType.xNetDiffPair:
+                            case ConstraintManagerDataType.XNetDiffPair:
                                 return hasxNetDiffPairs;
                             // A data type without a case here throws while saving, so each new
                             // ConstraintManagerDataType needs a case here.
@@ -1670,13 +1670,13 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 var attrDict = attrString.Split('|').Select(a => a.Split('=', StringSplitOptions.RemoveEmptyEntries))
                                          .ToDictionary(a => a.FirstOrDefault(), a => a.LastOrDefault());
 
-                if (!hasNeckDownRule && constraintAdapter.GetKind() == (int)TRuleKind.eRule_NeckDown)
+                if (!hasNeckDownRule && constraintAdapter.GetKind() == (int)TRuleKind.eRule_RoutingNeckDown)
                     hasNeckDownRule = true;
 
                 // Dynamic phase length matching is recognized only when both
                 // CHECKNETSINDIFFPAIR=TRUE and PHASEMATCHING=TRUE appear, compared without regard
                 // to case.
-                if (!hasDiffPairDynamicPhaseLengthMatching && constraintAdapter.GetKind() == (int)TRuleKind.eRule_DifferentialPair &&
+                if (!hasDiffPairDynamicPhaseLengthMatching && constraintAdapter.GetKind() == (int)TRuleKind.eRule_DifferentialPairsRouting &&
                     attrString.Contains("CHECKNETSINDIFFPAIR=TRUE", StringComparison.OrdinalIgnoreCase) &&
                     attrString.Contains("PHASEMATCHING=TRUE", StringComparison.OrdinalIgnoreCase))
                     hasDiffPairDynamicPhaseLengthMatching = true;
@@ -1847,10 +1847,10 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             objectToUniqueId = new Dictionary<IGraphicalObject, string>();
             // Only parameter sets that are direct children of the container, and their direct
             // child parameters, are recorded.
-            foreach (var paramSet in SchIterator.GetObjects<IParameterSet>(container, TLookupDepth.eLookup_Children, TObjectId.eParameterSet))
+            foreach (var paramSet in SchIterator.GetObjects<IParameterSet>(container, TLookupDepth.eLookupFirstLevel, TObjectId.eParameterSet))
             {
                 objectToUniqueId[paramSet] = paramSet.GetState_UniqueId();
-                foreach (var directive in SchIterator.GetObjects<ISchParameter>(paramSet, TLookupDepth.eLookup_Children, TObjectId.eParameter))
+                foreach (var directive in SchIterator.GetObjects<ISchParameter>(paramSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
                 {
                     objectToUniqueId[directive] = directive.GetState_UniqueId();
                 }
@@ -1908,7 +1908,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             var sourceObservedDirectiveParameters = new List<ISchParameter>();
             // Source parameters are matched through the snapshot ids, so parameters missing from
             // the snapshot are ignored.
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(sourceParameterSet, TLookupDepth.eLookup_Children, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(sourceParameterSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
             {
                 if (!objectToUniqueId.TryGetValue(param, out var uniqueId))
                     continue;
@@ -1922,7 +1922,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 var sourceObservedParameter = directive;
                 // A destination parameter counts as a copy when both name and text match without
                 // regard to case; every such match is linked, not only the first.
-                foreach (var destinationObservedDirective in SchIterator.GetObjects<ISchParameter>(destinationParameterSet, TLookupDepth.eLookup_Children, TObjectId.eParameter)
+                foreach (var destinationObservedDirective in SchIterator.GetObjects<ISchParameter>(destinationParameterSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter)
                                                                         .Where(p => p.GetState_Name().EqualsIgnoreCase(sourceObservedParameter.GetState_Name()) &&
                                                                                     p.GetState_Text().EqualsIgnoreCase(sourceObservedParameter.GetState_Text())))
                 {

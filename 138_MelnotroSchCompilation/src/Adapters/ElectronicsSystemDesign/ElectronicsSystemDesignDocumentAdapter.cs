@@ -91,7 +91,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 
         public override string DM_OwnerDocumentName() => DM_FileName();
 
-        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eESDDocument;
+        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign;
 
         public string DM_FullPath() => DocumentData.GetFilePath();
 

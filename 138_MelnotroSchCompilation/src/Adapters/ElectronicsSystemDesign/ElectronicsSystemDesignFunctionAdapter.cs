@@ -114,7 +114,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 
         public override RT_Workspace.IDocument DM_OwnerDocument() => OwnerDocumentAdapter;
 
-        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eFunction;
+        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eIdFunction;
 
         public string DM_Name() => FunctionInfo.Name;
 

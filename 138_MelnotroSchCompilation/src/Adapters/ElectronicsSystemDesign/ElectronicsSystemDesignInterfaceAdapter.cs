@@ -76,7 +76,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 
         public override RT_Workspace.IDocument DM_OwnerDocument() => OwnerDocumentAdapter;
 
-        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eInterface;
+        public override RT_Workspace.TWorkspaceObjectId DM_ObjectKind() => RT_Workspace.TWorkspaceObjectId.eIdInterface;
 
         public override string DM_SchHandle()
         {

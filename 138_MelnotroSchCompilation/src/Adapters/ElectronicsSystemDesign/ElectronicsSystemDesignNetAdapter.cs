@@ -53,7 +53,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
 
         public override IDocument DM_OwnerDocument() => OwnerDocumentAdapter;
 
-        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eEsdSignal;
+        public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdNet;
 
         public string DM_NetName() => DM_FullNetName();
         public string DM_FullNetName() => SignalInfo.Name;

@@ -411,7 +411,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
 
         public bool IsHighSpeedNet()
         {
-            return GetRuleByRuleKind(TRuleKind.ePCBRule_Impedance) != null;
+            return GetRuleByRuleKind(TRuleKind.eRule_MaxMinImpedance) != null;
         }
 
         private ParameterPropertiesAdapter GetRuleByRuleKind(TRuleKind ruleKind)
@@ -591,7 +591,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
             List<SchParameter> constraintManagedParameters = new List<SchParameter>();
             // Names are compared ignoring case and only parameters directly in the set are
             // searched, not those of nested objects.
-            foreach (SchParameter parameter in SchIterator.GetObjects<SchParameter>(parameterSet.Value, TLookupDepth.eLOOKDEPTH_Current, TObjectId.eParameter).Where(parameter => string.Equals(parameter.GetState_Name(), constraintManagedParameterName, StringComparison.OrdinalIgnoreCase)))
+            foreach (SchParameter parameter in SchIterator.GetObjects<SchParameter>(parameterSet.Value, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter).Where(parameter => string.Equals(parameter.GetState_Name(), constraintManagedParameterName, StringComparison.OrdinalIgnoreCase)))
             {
                 constraintManagedParameters.Add(parameter);
             }

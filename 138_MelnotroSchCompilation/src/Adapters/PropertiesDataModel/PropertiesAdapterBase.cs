@@ -212,7 +212,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
 
             // The lookup is recursive, so rule parameters in nested containers also match.
             foreach (var parameter in ((SCHInterfaces.IBasicContainer)parameterSet)
-                         .GetObjects<SchParameter>(RT_SchDataModel.TLookupDepth.eLookupRecursive, Rt_Schematic.TObjectId.eParameter)
+                         .GetObjects<SchParameter>(RT_SchDataModel.TLookupDepth.eLookupSheet, Rt_Schematic.TObjectId.eParameter)
                          .Where(parameter => string.Equals(parameter.GetState_Name(), "Rule", global::System.StringComparison.OrdinalIgnoreCase)))
             {
                 var directiveRuleParams = new DXP.ParameterList(parameter.GetState_Text());

@@ -58,7 +58,7 @@ namespace Melnotro.Sch.Compilation.Adapters.System
 
         public override TWorkspaceObjectId DM_ObjectKind()
         {
-            return TWorkspaceObjectId.xObjectKind_Document;
+            return TWorkspaceObjectId.eIdDocumentSystemDataModel;
         }
 
         public string DM_FullPath() => filePath;

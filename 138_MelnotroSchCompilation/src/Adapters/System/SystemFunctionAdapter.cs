@@ -97,7 +97,7 @@ public class SystemFunctionAdapter : BaseAdapter, ISystemFunction, IDMObject
 
     public override TWorkspaceObjectId DM_ObjectKind()
     {
-        return TWorkspaceObjectId.eSystemFunction;
+        return TWorkspaceObjectId.eIdSystemFunction;
     }
 
     public override ISchDataObject GetSourceObject()

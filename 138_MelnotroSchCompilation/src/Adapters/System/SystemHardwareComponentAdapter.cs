@@ -38,7 +38,7 @@ public class SystemHardwareComponentAdapter : BaseAdapter, ISystemHardwareCompon
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSystemHardwareComponent;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSystemHardwareComponent;
 
     #region ISystemHardwareComponent
     public string DM_Designator() => Designator;

@@ -43,7 +43,7 @@ public class SystemPinAdapter : BaseAdapter, ISystemPin, IDMObject
 
     public override IDocument DM_OwnerDocument() => null;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSystemPin;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSystemPin;
 
     #region ISystemPin
     public string DM_Designator() => Designator;

@@ -21,7 +21,7 @@ public class SystemPortAdapter : BaseAdapter, ISystemPort, IDMObject
 
     public override IDocument DM_OwnerDocument() => null;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSystemPort;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSystemPort;
 
     public string DM_Name() => Name;
 }

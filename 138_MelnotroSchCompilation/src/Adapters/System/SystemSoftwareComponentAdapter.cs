@@ -32,7 +32,7 @@ public class SystemSoftwareComponentAdapter : BaseAdapter, ISystemSoftwareCompon
 
     public override IDocument DM_OwnerDocument() => ownerDocument;
 
-    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eSystemSoftwareComponent;
+    public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSystemSoftwareComponent;
 
     #region ISystemSoftwareComponent
     public string DM_Designator() => Designator;

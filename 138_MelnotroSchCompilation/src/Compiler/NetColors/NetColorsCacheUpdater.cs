@@ -56,12 +56,12 @@ namespace Melnotro.Sch.Compilation.Compiler.NetColors
                             {
                                 switch (objectInfo.Type)
                                 {
-                                    case Rt_Schematic.TObjectId.Id_SheetSymbol:
+                                    case Rt_Schematic.TObjectId.eSheetSymbol:
                                         // Sheet symbols are keyed by their own unique id, while
                                         // links are keyed by each connection id they contain.
                                         newNetColors[((IdentifiableObject) objectInfo.Value).GetUniqueId()] = netColor;
                                         break;
-                                    case Rt_Schematic.TObjectId.Id_ConnectionLink:
+                                    case Rt_Schematic.TObjectId.eWire:
                                         foreach (var layer2Id in ((ConnectionLink) objectInfo.Value)
                                             .GetConnectionsIds())
                                         {
@@ -79,7 +79,7 @@ namespace Melnotro.Sch.Compilation.Compiler.NetColors
                     {
                         if (TryGetNetColor(netInfos, signalInfo.FullNameInfo, out var netColor))
                         {
-                            foreach (var objectInfo in signalInfo.Objects.WhereType(Rt_Schematic.TObjectId.Id_BusLink))
+                            foreach (var objectInfo in signalInfo.Objects.WhereType(Rt_Schematic.TObjectId.eBus))
                             {
                                 foreach (var layer2Id in ((ConnectionLink) objectInfo.Value).GetConnectionsIds())
                                 {

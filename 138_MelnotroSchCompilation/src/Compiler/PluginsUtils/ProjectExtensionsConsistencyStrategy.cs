@@ -121,10 +121,10 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
 
                         switch (schUniqueIdMappingInfo.ObjectType)
                         {
-                            case Rt_Schematic.TObjectId.oPart:
+                            case Rt_Schematic.TObjectId.eSchComponent:
                                 ProcessUniqueIdMappingInfo(DoesUniqueIdOfPartHaveToBeReplaced);
                                 break;
-                            case Rt_Schematic.TObjectId.oSheetSymbol:
+                            case Rt_Schematic.TObjectId.eSheetSymbol:
                                 ProcessUniqueIdMappingInfo(DoesUniqueIdOfSheetSymbolHaveToBeReplaced);
                                 break;
                         }
@@ -270,7 +270,7 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                                 string uniqueIdPathExtension = GetUniqueIdPathExtension();
                                 bool isOldOneRedundantToUse = isOldOneRedundant;
                                 Container.RegisterCompilationNotification(() => fixAction(uniqueIdPath, newUniqueIdPathToUse, uniqueIdPathExtension, isOldOneRedundantToUse),
-                                    project.Version, Core.Model.CompileNotificationType.Custom, Core.Model.ActionId.None);
+                                    project.Version, Core.Model.CompileNotificationType.ePostCompile, Core.Model.ActionId.eCommonAction);
 
                                 Logger.Info(
                                     "Notification registered: Fix Variation/Annotation after Part's UniqueID regeneration " +
@@ -370,7 +370,7 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                             string uniqueIdPathExtension = GetUniqueIdPathExtension();
                             bool isOldOneRedundantToUse = isOldOneRedundantTemp;
                             Container.RegisterCompilationNotification(() => fixAction(uniqueIdPath, newUniqueIdPathToUse, uniqueIdPathExtension, isOldOneRedundantToUse),
-                                project.Version, Core.Model.CompileNotificationType.Custom, Core.Model.ActionId.None);
+                                project.Version, Core.Model.CompileNotificationType.ePostCompile, Core.Model.ActionId.eCommonAction);
                             Logger.Info("Notification registered: Fix Variation/Annotation after SheetSymbol's UniqueID regeneration (OldUniqueIDPath = {0}, NewUniqueIDPath = {1}, RemoveOriginal = {2})",
                                 uniqueIdPath, newUniqueIdPathToUse, isOldOneRedundantToUse);
                         }

@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
 
         public void Process(CompilationState compilationState)
         {
-            var busLinks = compiledData.Project.GetConnectionLinksByType(ConnectionType.BusLink);
+            var busLinks = compiledData.Project.GetConnectionLinksByType(ConnectionType.eBus);
 
             // Process bus links
             foreach (var busLink in busLinks)
@@ -312,7 +312,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             {
                 var currMinIndex = -1;
                 var currMaxIndex = -1;
-                var currKind = TBusKind.ebkNone;
+                var currKind = TBusKind.eBusKindUndefined;
 
                 foreach (var wideSignalId in busSignalContext.WideSignalsIds)
                 {
@@ -339,10 +339,10 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
                             }
                         }
 
-                        if (kind != TBusKind.ebkNone)
+                        if (kind != TBusKind.eBusKindUndefined)
                         {
                             // The kind with the greater enum value wins.
-                            if (currKind == TBusKind.ebkNone || (currKind - kind) < 0)
+                            if (currKind == TBusKind.eBusKindUndefined || (currKind - kind) < 0)
                             {
                                 currKind = kind;
                             }
@@ -350,7 +350,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
                     }
                 }
 
-                if (currKind is not TBusKind.ebkNone and not TBusKind.ebkAlias)
+                if (currKind is not TBusKind.eBusKindUndefined and not TBusKind.eBusKindGeneric)
                 {
                     newBusSignal = CreateNewBusSignal(busSignal, busSignalContext, currMinIndex, currMaxIndex, currKind);
                     return true;
@@ -376,13 +376,13 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             if (busSignals != null)
             {
                 var busKindString = string.Empty;
-                if (currKind == TBusKind.ebkBusDown)
+                if (currKind == TBusKind.eBusKindLowValueFirst)
                 {
                     // Down buses are written low..high, for example [0..7]. Up buses are written
                     // high..low, for example [7..0].
                     busKindString = $"[{currMinIndex}..{currMaxIndex}]";
                 }
-                else if (currKind == TBusKind.ebkBusUp)
+                else if (currKind == TBusKind.eBusKindHighValueFirst)
                 {
                     busKindString = $"[{currMaxIndex}..{currMinIndex}]";
                 }

@@ -35,7 +35,7 @@ internal class HarnessLinksProcessor : IObjectsProcessor
 
         // Each harness link is compiled once per sheet instance of its schematic, so the same link
         // can yield several signals that differ only in hierarchy path.
-        foreach (ConnectionLink signalHarnessLink in compiledData.Project.GetConnectionLinksByType(ConnectionType.SignalHarnessLink))
+        foreach (ConnectionLink signalHarnessLink in compiledData.Project.GetConnectionLinksByType(ConnectionType.eSignalHarness))
         {
             foreach (var hierarchyPath in projectHierarchies.GetAllHierarchy(signalHarnessLink.GetSchematicId()))
             {

@@ -41,8 +41,8 @@ public class HiddenPinsProcessor : IObjectsProcessor
             {
                 // Each new signal gets a fresh Layer3Id, so the same pin at two hierarchy paths
                 // yields two separate signals.
-                var outLinkInfo = new OutLinkInfo(Layer3Id.Create(), TObjectId.eHiddenPin, (IOutLink)hiddenPin.Value, hiddenPin.HierarchyPath);
-                SignalInfo signalInfo = signalsCreator.CreateSignal(outLinkInfo, SignalType.Normal);
+                var outLinkInfo = new OutLinkInfo(Layer3Id.Create(), TObjectId.ePin, (IOutLink)hiddenPin.Value, hiddenPin.HierarchyPath);
+                SignalInfo signalInfo = signalsCreator.CreateSignal(outLinkInfo, SignalType.eNormal);
                 compilationState.AddVisitedConnectionLinks(signalInfo);
 
                 compilationState.AddVisitedPins(signalsCreator.GetVisitedPins(), signalInfo);

@@ -33,7 +33,7 @@ public class NetLinksProcessor : IObjectsProcessor
         ProjectHierarchies projectHierarchies = compiledData.Hierarchies;
 
         // Each net link is compiled once for every sheet instance of its schematic.
-        foreach (ConnectionLink netLink in compiledData.Project.GetConnectionLinksByType(ConnectionType.NetLink))
+        foreach (ConnectionLink netLink in compiledData.Project.GetConnectionLinksByType(ConnectionType.eNet))
         {
             foreach (var hierarchyPath in projectHierarchies.GetAllHierarchy(netLink.GetSchematicId()))
             {

@@ -203,7 +203,7 @@ internal class PartsProcessor: IObjectsProcessor
             
             subPartInfo.AddVariation(variation);
             
-            if (variation.Kind == TVariationKind.cVariationKind_Alternate)
+            if (variation.Kind == TVariationKind.eVariation_Alternate)
             {
                 if (variation.PartDefinition != null)
                 {
@@ -274,7 +274,7 @@ internal class PartsProcessor: IObjectsProcessor
             
             subPartInfo.AddVariation(variation);
             
-            if (variation.Kind == TVariationKind.cVariationKind_Alternate)
+            if (variation.Kind == TVariationKind.eVariation_Alternate)
             {
                 if (variation.PartDefinition != null)
                 {
@@ -330,7 +330,7 @@ internal class PartsProcessor: IObjectsProcessor
         // sub-designator convention to the project's naming.
         if (enforceLastSubPartCreation && (partInfo.Part.IsMultiPart() != partVariation.PartDefinition.IsMultiPart() || partInfo.Part.CurrentPartId != partVariation.PartDefinition.CurrentPartId))
         {
-            var oldSlotId = PartUtils.GetSlotId(partVariation.PartDefinition, MultiPartNaming.UseSubDesignatorConvention);
+            var oldSlotId = PartUtils.GetSlotId(partVariation.PartDefinition, MultiPartNaming.eAlpha);
             var newSlotId = PartUtils.GetSlotId(partVariation.PartDefinition, multiPartNaming);
             alternateFullDesignatorInfo = new PartFullDesignatorInfo(partInfo.FullDesignatorInfo, oldSlotId, newSlotId);
         }

@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Settings
 
         private CompilationSettings()
         {
-            multiPartNaming = MultiPartNaming.NameFormat;
+            multiPartNaming = MultiPartNaming.eAlpha;
             deviceSheetsFolders = new List<SheetFolderInfo>();
             // Defaults, in unit-system order: the first list uses round sizes, the second uses the
             // metric-converted sizes rounded to whole units.

@@ -79,11 +79,11 @@ public class ConstraintDifferentialPairAdaptersCollector(
                 {
                     var pairInfo = new DifferentialPairInfo(constraintDifferentialPair.Name);
                     var positiveSignal = new DifferentialPairInfoSignal(positiveNetAdapter.Signal,
-                        Melnotro.Edp.Interfaces.WorkspaceManager.TDiffPairNetType.DiffPair_Positive, null);
+                        Melnotro.Edp.Interfaces.WorkspaceManager.TDiffPairNetType.eNTPositiveNet, null);
                     pairInfo.AddSignal(positiveSignal);
 
                     var negativeSignal = new DifferentialPairInfoSignal(negativeNetAdapter.Signal,
-                        Melnotro.Edp.Interfaces.WorkspaceManager.TDiffPairNetType.DiffPair_Negative, null);
+                        Melnotro.Edp.Interfaces.WorkspaceManager.TDiffPairNetType.eNTNegativeNet, null);
                     pairInfo.AddSignal(negativeSignal);
                     
                     differentialPairInfos.Add(pairInfo);

@@ -24,7 +24,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 			projectContainer.RegisterUniqueCompilationNotification(
 				() => projectContainer.OriginalProject?.DM_VariantManager().DM_RemoveRedundantVariations(),
 				copiedProjectData.Version,
-				CompileNotificationType.ProjectAndObjectsUpdated,
+				CompileNotificationType.ePostCompile,
 				ActionId.ResolveUnInstalledComponentsMismatches);
 			return true;
 		}

@@ -54,7 +54,7 @@ public class AutoCrossReferencesOptionUpdaterPlugin : OneTimeRunPreCompilerPlugi
                 }
             },
             project.Version,
-            CompileNotificationType.OnAct
+            CompileNotificationType.ePostCompile
         );
 
         return true;

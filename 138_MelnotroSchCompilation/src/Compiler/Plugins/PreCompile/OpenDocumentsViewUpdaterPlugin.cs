@@ -38,7 +38,7 @@ public class OpenDocumentsViewUpdaterPlugin : IPreCompilerPlugin
             input.ProjectContainer.RegisterCompilationNotification(
                 () => IoCProvider.Resolve<ISchDynamicCompilatorExt>().RefreshOpenDocuments(refreshConnections: false),
                 input.Project.Version,
-                CompileNotificationType.BeforeOpenDocumentView
+                CompileNotificationType.ePreCompile
             );
 
             prevMultiPartNamingOptionValue = multiPartNamingOptionValue;
@@ -83,7 +83,7 @@ public class OpenDocumentsViewUpdaterPlugin : IPreCompilerPlugin
                     refreshConnections: false
                 ),
                 input.Project.Version,
-                CompileNotificationType.BeforeOpenDocumentView
+                CompileNotificationType.ePreCompile
             );
         }
     }

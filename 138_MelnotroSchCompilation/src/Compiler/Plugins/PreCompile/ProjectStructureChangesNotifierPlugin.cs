@@ -31,15 +31,15 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 			bool allowDeviceSheetEditingOptionValue = input.GlobalSettings.GetAllowDeviceSheetEditing();
 			// Either trigger is enough. The notification is unique per version and action, so
 			// repeated runs register it once.
-			if (input.ProjectStructuresDiffs.HasFlag(ProjectStructuresDifferences.Hierarchy) ||
+			if (input.ProjectStructuresDiffs.HasFlag(ProjectStructuresDifferences.eDifferentSchematicEntries) ||
 				HaveAutoSheetNumberingActivityOrContentBeenModified(autoSheetNumberingOptionValue, currentProjectDocumentsOrderId, allowDeviceSheetEditingOptionValue))
 			{
 				ProjectContainer projectContainer = input.ProjectContainer;
 				projectContainer.RegisterUniqueCompilationNotification(
 					() => projectContainer.OriginalProject?.DM_ProjectStructureChanged(),
 					project.Version,
-					CompileNotificationType.ProjectAndObjectsUpdated,
-					ActionId.ProjectStructureNotification);
+					CompileNotificationType.ePostCompile,
+					ActionId.eStructureChanged);
 			}
 
 			// The previous values are stored on every run, even when nothing was raised, so each

@@ -53,8 +53,8 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 				// editing toggled.
 				if (this.pendingNotification ||
 					!this.prevAutoSheetNumberingOptionValue ||
-					projectStructuresDiffs.HasFlag(ProjectStructuresDifferences.Hierarchy) ||
-					projectStructuresDiffs.HasFlag(ProjectStructuresDifferences.SheetStyle) ||
+					projectStructuresDiffs.HasFlag(ProjectStructuresDifferences.eDifferentSchematicEntries) ||
+					projectStructuresDiffs.HasFlag(ProjectStructuresDifferences.eDifferentSchDataSheets) ||
 					projectDocumentsOrder.Id != this.prevProjectDocumentsOrderId ||
 					allowDeviceSheetEditingOptionValue != this.prevAllowDeviceSheetEditingOptionValue)
 				{

@@ -34,7 +34,7 @@ public class FunctionalConnectionLineLinksProcessor
     {
         // Links are ordered by their smallest connection id so that creation order, and with it
         // naming, does not depend on document enumeration order.
-        var functionalConnectionLineLinks = compiledData.EsdDocument.GetConnectionLinksByType(ConnectionType.Custom)
+        var functionalConnectionLineLinks = compiledData.EsdDocument.GetConnectionLinksByType(ConnectionType.eFunctionalConnectionLine)
             .OrderBy(funcConnectionLineLink =>
                 funcConnectionLineLink
                     .GetConnectionsIds()

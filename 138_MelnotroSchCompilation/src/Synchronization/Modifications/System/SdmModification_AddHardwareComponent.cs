@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     public class SdmModification_AddHardwareComponent : SdmModification
     {
         public SdmModification_AddHardwareComponent(IDMObject baseObject, IDMObject suggestedBaseObject, Func<IEnumerable<IDMObject>> baseObjectsAllowedForAssociationFunc)
-            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.AddHardwareComponent, baseObject, suggestedBaseObject, baseObjectsAllowedForAssociationFunc)
+            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.eAddHardwareComponent, baseObject, suggestedBaseObject, baseObjectsAllowedForAssociationFunc)
         {
         }
 
@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
             if (Object.BaseObject is not ISystemHardwareComponent hardwareComponent)
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -44,14 +44,14 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             var document = sourceComponent.DM_SubParts(0).DM_OwnerDocument();
             if (!document.DM_DocumentIsLoaded() && !document.DM_LoadDocument())
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
 
             if (sourceComponent.GetSourceObject().GetOwner() is not ISch_Component sourceComponentOwner)
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -64,7 +64,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 if (sourceComponentOwner.Add_Parameter("SDM_Ref_Designator", hardwareComponent.DM_Designator(), out var parameter))
                 {
                     parameter.SetState_IsHidden(true);
-                    parameter.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameter_ReadOnlyState_System);
+                    parameter.SetState_ReadOnlyState(TParameter_ReadOnlyState.proREADONLYSTATE_SYSTEM);
                     cacheData.RefDesignatorToComponent[hardwareComponent.DM_Designator()] = sourceComponent;
 
                     // A single-part component has its pins deselected within this modify block.
@@ -80,7 +80,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                     ExecutionResult = false;
                 }
 
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
             }
             finally 
             {

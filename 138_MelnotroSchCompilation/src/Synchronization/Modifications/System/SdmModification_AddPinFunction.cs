@@ -16,7 +16,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     public class SdmModification_AddPinFunction : SdmModification_PinFunction
     {
         public SdmModification_AddPinFunction(IDMObject baseObject, IDMObject associatedBaseObject, Func<IEnumerable<IDMObject>>? baseObjectsAllowedForAssociationFunc = null)
-            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.AddPinFunction, baseObject, associatedBaseObject, baseObjectsAllowedForAssociationFunc)
+            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.eAddPinFunction, baseObject, associatedBaseObject, baseObjectsAllowedForAssociationFunc)
         {
         }
 
@@ -26,7 +26,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
             if (Object.BaseObject is not ISystemPin systemPin || AssociatedObject is not SdmModificationObject {BaseObject: SystemPinAdapter associatedPin})
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -41,7 +41,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                     out string? errorMessage)) == null)
             {
                 ExecutionMessage = errorMessage;
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -72,7 +72,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 matchingPin.ClearSelectedFunctions();
                 matchingPin.AddSelectedFunction(systemPin.DM_Function());
                 ExecutionResult = true;
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
             }
             finally
             {

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     public class SdmModification_RemoveHardwareComponent : SdmModification
     {
         public SdmModification_RemoveHardwareComponent(IDMObject baseObject, IDMObject associatedBaseObject)
-            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.RemoveHardwareComponent, baseObject, associatedBaseObject)
+            : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.eRemoveHardwareComponent, baseObject, associatedBaseObject)
         {
         }
 
@@ -22,7 +22,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
 
             if (AssociatedObject is not SdmModificationObject {BaseObject: ComponentAdapter sourceComponent})
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             var document = sourceComponent.DM_SubParts(0).DM_OwnerDocument();
             if (!document.DM_DocumentIsLoaded() && !document.DM_LoadDocument())
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -38,7 +38,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             if (sourceComponent.GetSourceObject().GetOwner() is not ISch_Component sourceComponentOwner ||
                 sourceComponentOwner.GetState_SchParameterByName("SDM_Ref_Designator") is not ISch_Parameter refDesignatorParameter)
             {
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -51,7 +51,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 // text.
                 cacheData.RefDesignatorToComponent.Remove(refDesignatorParameter.GetState_Text());
 
-                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Executed;
+                Status = Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.eExecuted;
             }
             finally
             {

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             // modification is never left pending.
             if (!(Object.BaseObject is SystemPinAdapter systemPinAdapter))
             {
-                Status = SdmModificationStatus.Executed;
+                Status = SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -34,7 +34,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
             if (schPin == null)
             {
                 ExecutionMessage = errorMsg;
-                Status = SdmModificationStatus.Executed;
+                Status = SdmModificationStatus.eExecuted;
                 ExecutionResult = false;
                 return;
             }
@@ -51,7 +51,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 schPin.SetState_HidePinNameAsFunction(false);
 
                 ExecutionResult = true;
-                Status = SdmModificationStatus.Executed;
+                Status = SdmModificationStatus.eExecuted;
             }
             finally
             {

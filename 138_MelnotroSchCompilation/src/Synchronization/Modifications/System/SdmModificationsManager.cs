@@ -44,7 +44,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 // priority order. OrderBy is stable, so modifications of equal priority keep their
                 // collection order.
                 foreach (var modification in Modifications
-                             .Where(mod => mod != null && mod.Status == Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.Pending && mod.IsAccepted)
+                             .Where(mod => mod != null && mod.Status == Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationStatus.ePending && mod.IsAccepted)
                              .OfType<SdmModification>()
                              .OrderBy(mod => Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationPriority.Priority(mod.Kind)))
                 {
