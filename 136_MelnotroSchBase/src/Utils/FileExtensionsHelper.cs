@@ -584,7 +584,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">The file name.</param>
         /// <returns> <see langword="true"/> if the file is an electronics system design document, otherwise <see langword="false"/>.</returns>
-        public static bool IsElectronicsSystemDesignDocument(string? fileName)
+        public static bool IsElectronicsSystemDesignDocument(this string? fileName)
         {
             // A null name is not a system design document.
             if (fileName is null)

@@ -37,4 +37,9 @@ public class ComponentClassAdapter : ObjectClassAdapter, IDDMComponentClass
     {
         return Room;
     }
+
+    // The host's names of the class id (its name, as the room reports it) and of its room.
+    string IComponentClass.ClassId() => Name;
+
+    IRoom IComponentClass.Room() => Room;
 }

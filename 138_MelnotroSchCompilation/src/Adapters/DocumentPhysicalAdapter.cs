@@ -378,10 +378,10 @@ namespace Melnotro.Sch.Compilation.Adapters
             // designator, the result is null.
             if (channelValue != NoChannel)
             {
-                var designator = HierarchyPath.GetBottomDesignator().AsSpan();
+                var designator = HierarchyPath.GetBottomDesignator();
                 var lastChannelValueInDesignator = designator.LastIndexOf(channelValue.ToString(), StringComparison.OrdinalIgnoreCase);
                 if (lastChannelValueInDesignator != -1)
-                    return designator.Slice(0, lastChannelValueInDesignator).ToString();
+                    return designator.Substring(0, lastChannelValueInDesignator);
             }
             return null;
         }

@@ -261,7 +261,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             var num1 = objects.Count;
             // -1 marks types that are absent. After the first pass each present type holds its
             // first index, for example types [A,A,C] give A=0, C=2.
-            Array.Fill(offset, -1);
+            for (int i = 0; i < offset.Length; i++) offset[i] = -1;
 
             for (var i = 0; i < num1; ++i)
             {

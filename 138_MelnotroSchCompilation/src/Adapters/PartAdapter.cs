@@ -239,7 +239,7 @@ public class PartAdapter : BaseAdapter, IDDMPart, IReferenceObjectInfo
             var parameterName = parameter.Name;
             // A directive parameter is skipped only when an already added adapter matches it by
             // name and value. A directive parameter with no such match is still added.
-            if (parameterName.IsDirectiveParameterName() && !parameterAdapters.All(param => !param.AreSameByNameValue(parameterName, parameter.Value)))
+            if (Melnotro.Sch.SignalCreator.Utils.ParameterUtils.IsDirectiveParameterName(parameterName) && !parameterAdapters.All(param => !param.AreSameByNameValue(parameterName, parameter.Value)))
             {
                 // Don't add the parameter that are same with directive parameter(JULIAN, YEAR, FOOTPRINTGUID), Don't change the logic of AreSameByNameValue method
                 continue;

@@ -82,4 +82,6 @@ public class RoomAdapter : BaseAdapter, IDDMRoom
     /// </summary>
     public bool HasComponentClass() => this.ownerComponentClass != null;
     public string? GetComponentClassId() => this.ownerComponentClass?.Name;
+
+    IComponentClass IRoom.ComponentClass() => this.ownerComponentClass;
 }

@@ -92,7 +92,7 @@ public static class ObjectsDescriptorsUtils
     /// The sub-part suffix is added only when a multi-part component has more than one implemented
     /// sub-part, so a single-part multi-part symbol keeps its bare designator.
     /// </summary>
-    public static string GetPartDescriptor(Part part) => GetPartDescriptor(part.Designator, part.Designator, part.IsMultiPart() && part.ImplementedSubPartsCount > 1, part.CurrentPartId);
+    public static string GetPartDescriptor(this Part part) => GetPartDescriptor(part.Designator, part.Designator, part.IsMultiPart() && part.ImplementedSubPartsCount > 1, part.CurrentPartId);
     public static string GetPartDescriptor(string fullPhysicalDesignator, string logicalDesignator, bool isMultipart = false, int partId = 1)
     {
         // A null physical designator becomes empty, so it equals the logical designator only when
@@ -115,7 +115,7 @@ public static class ObjectsDescriptorsUtils
         return fullPhysicalDesignator + " (" + logicalDesignator + ")";
     }
 
-    public static string GetComponentDescriptor(Part part)
+    public static string GetComponentDescriptor(this Part part)
     {
         var partType = GetPartType(part);
         var physicalDesignator = part.Designator;
@@ -224,13 +224,13 @@ public static class ObjectsDescriptorsUtils
 
         if (!isInferredObject)
         {
-            return $"{objectKindString} {signalPart}";
+            return $"{objectKindString} {signalPart.ToString()}";
         }
 
-        return $"{objectKindString} {signalPart}{" (Inferred)"}";
+        return $"{objectKindString} {signalPart.ToString()}{" (Inferred)"}";
     }
 
-    public static string GetSheetEntryDescriptor(SheetEntry sheetEntry, ObjectInfo? objectInfo = null, string idToUse = "")
+    public static string GetSheetEntryDescriptor(this SheetEntry sheetEntry, ObjectInfo? objectInfo = null, string idToUse = "")
     {
         bool isInferredObject;
         var id = idToUse;
@@ -278,7 +278,7 @@ public static class ObjectsDescriptorsUtils
         return $"{objectKindString} {parentSheetSymbolName}-{id}({electricalString}){isInferredObjectStr}";
     }
 
-    public static string GetHarnessEntryDescriptor(HarnessEntry harnessEntry)
+    public static string GetHarnessEntryDescriptor(this HarnessEntry harnessEntry)
     {
         // The owner's harness type is used as the parent name, and a harness entry is never marked
         // as inferred here.
@@ -292,7 +292,7 @@ public static class ObjectsDescriptorsUtils
         return $"{objectKindString} {parentSheetSymbolName}{'-'}{id}{isInferredObjectStr}";
     }
 
-    public static string GetPinDescriptor(Pin pin, bool isInferredObject = false)
+    public static string GetPinDescriptor(this Pin pin, bool isInferredObject = false)
     {
         return GetPinDescriptor(isInferredObject, pin.OwnerObject.Designator, pin.Designator);
     }
@@ -304,7 +304,7 @@ public static class ObjectsDescriptorsUtils
         return $"{objectKindString} {physicalPartDesignator}{'-'}{id}{isInferredObjectStr}";
     }
 
-    public static string GetParameterDescriptor(ISchDataParameter parameterData)
+    public static string GetParameterDescriptor(this ISchDataParameter parameterData)
     {
         return GetParameterDescriptor(parameterData.GetName(), parameterData.GetText(), parameterData.GetUniqueId());
     }
@@ -315,7 +315,7 @@ public static class ObjectsDescriptorsUtils
         return $"{name}={value} UniqueID:" + uniqueId;
     }
 
-    public static string GetSheetSymbolDescriptor(SheetSymbol sheetSymbol)
+    public static string GetSheetSymbolDescriptor(this SheetSymbol sheetSymbol)
     {
         return GetSheetSymbolDescriptor(TWorkspaceObjectId.eIdSheetSymbol.GetWorkspaceObjectIdEnumAsString(), sheetSymbol.GetDesignator());
     }
@@ -325,7 +325,7 @@ public static class ObjectsDescriptorsUtils
         return objectKindString + " " + physicalDesignator;
     }
 
-    public static string GetHarnessConnectorDescriptor(HarnessConnector harnessConnector)
+    public static string GetHarnessConnectorDescriptor(this HarnessConnector harnessConnector)
     {
         return "Harness Connector " + harnessConnector.GetHarnessType();
     }
@@ -335,7 +335,7 @@ public static class ObjectsDescriptorsUtils
         return TWorkspaceObjectId.eIdDifferentialPair.GetWorkspaceObjectIdEnumAsString();
     }
 
-    public static string GetDirectiveObjectDescriptor(DirectiveObject directiveObject)
+    public static string GetDirectiveObjectDescriptor(this DirectiveObject directiveObject)
     {
         if (directiveObject is NoErc)
         {
@@ -362,7 +362,7 @@ public static class ObjectsDescriptorsUtils
         return fileName;
     }
 
-    public static string GetFunctionDescription(Melnotro.Sch.Core.Design.ElectronicsSystemDesign.FunctionalBlock functionalBlock)
+    public static string GetFunctionDescription(this Melnotro.Sch.Core.Design.ElectronicsSystemDesign.FunctionalBlock functionalBlock)
     {
         return "Function " + functionalBlock.Name;
     }

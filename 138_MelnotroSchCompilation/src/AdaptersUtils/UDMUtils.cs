@@ -50,7 +50,7 @@ public static class UDMUtils
         }
     }
 
-    public static IEnumerable<T> GetObjectAdapters<T>(int objectCount, Func<int, IDMObject?> objects) where T : BaseAdapter
+    public static IEnumerable<T> GetObjectAdapters<T>(this int objectCount, Func<int, IDMObject?> objects) where T : BaseAdapter
     {
         for (int i = 0; i < objectCount; i++)
         {
@@ -67,7 +67,7 @@ public static class UDMUtils
     /// <param name="originalValue">Original value to check</param>
     /// <returns>Return item original value when it's not empty and not an * value. Otherwise
     /// null is returned</returns>
-    public static string? GetValueToReturn(string originalValue)
+    public static string? GetValueToReturn(this string originalValue)
     {
         // A "*" value is treated as having no value.
         if (string.IsNullOrEmpty(originalValue) || originalValue.IsAsterisk())
@@ -81,7 +81,7 @@ public static class UDMUtils
     /// within the notation range of a <paramref name="busSection"/> i.e. the `A[8..23]`.
     /// </summary>
     /// <returns>True if <paramref name="busWire"/> belongs to <paramref name="busSection"/>.</returns>
-    public static bool DoesBusWireBelongToBusSection(INet busWire, INet busSection)
+    public static bool DoesBusWireBelongToBusSection(this INet busWire, INet busSection)
     {
         // Prefixes are compared case-insensitively, so "a" and "A" count as the same bus.
         if (busWire.DM_IsBusElement() && busSection.DM_IsBusSection() &&
@@ -109,7 +109,7 @@ public static class UDMUtils
         return false;
     }
 
-    public static bool IsCurrentOrPowerProbe(NetItemDirectiveAdapter directiveObject)
+    public static bool IsCurrentOrPowerProbe(this NetItemDirectiveAdapter directiveObject)
     {
         if (directiveObject.DM_GetParameterByName("SimulationProbe") is ParameterAdapter parameter)
         {
@@ -122,7 +122,7 @@ public static class UDMUtils
         return false;
     }
 
-    public static IEnumerable<string> GetMappedPinDesignators(NetItemPinAdapter pin, string documentKind)
+    public static IEnumerable<string> GetMappedPinDesignators(this NetItemPinAdapter pin, string documentKind)
     {
         // Pin designator is the pin number, falling back to the pin name when the number is empty
         var pinDesignator = pin.DM_PinNumber();
@@ -296,12 +296,12 @@ public static class UDMUtils
         return signalInfo.Context is SubSignalContext && signalInfo.Objects.All(obj => obj.BusSignalIndex != null);
     }
 
-    public static bool IsInferredObject(ObjectInfo objectInfo)
+    public static bool IsInferredObject(this ObjectInfo objectInfo)
     {
         return objectInfo.BusSignalIndex is { } busSignalIndex && !ConnectionSignalUtils.IsWideOrBusSignalCreationIndex(busSignalIndex);
     }
 
-    public static bool IsInferredFromHarness(ObjectInfo objectInfo)
+    public static bool IsInferredFromHarness(this ObjectInfo objectInfo)
     {
         return objectInfo.HarnessEntriesPath is not null && !objectInfo.HarnessEntriesPath.IsEmpty();
     }
@@ -316,7 +316,7 @@ public static class UDMUtils
         return componentKind == TComponentKind.eComponentKind_Jumper;
     }
 
-    public static string PhysicalInstancePath(DocumentPhysicalAdapter physicalDocument, string channelRoomLevelSeparator = "\\")
+    public static string PhysicalInstancePath(this DocumentPhysicalAdapter physicalDocument, string channelRoomLevelSeparator = "\\")
     {
         var sb = new global::System.Text.StringBuilder();
         sb.Append(physicalDocument.DM_PhysicalInstanceName());
@@ -333,7 +333,7 @@ public static class UDMUtils
         return sb.ToString();
     }
 
-    public static string PhysicalDesignatorPath(IDocument physicalDocument, string channelRoomLevelSeparator = "\\")
+    public static string PhysicalDesignatorPath(this IDocument physicalDocument, string channelRoomLevelSeparator = "\\")
     {
         var strList = new List<string>();
         // The loop body runs before any null check, so physicalDocument must not be null on entry.

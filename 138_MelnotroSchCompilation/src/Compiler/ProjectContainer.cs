@@ -646,7 +646,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                 HttpClient client = new HttpClient();
                 byte[] compressedContentBytes = await client.GetByteArrayAsync(latestSdm.Data.SysSdmSystemModelById.LatestVersion.DownloadUrl);
 
-                await File.WriteAllBytesAsync(destinationFile, compressedContentBytes);
+                await Task.Run(() => File.WriteAllBytes(destinationFile, compressedContentBytes));
                 return (latestSdm.Data.SysSdmSystemModelById.LatestVersion.Version, destinationFile);
             }
             catch (GraphQLClientException)

@@ -22,7 +22,7 @@ public static class StructureNavigator
     /// Lazily yields sheet entries on parent sheet symbols whose designator, without repeat, equals
     /// the port name case-insensitively. Parents whose sheet symbol is not found are skipped.
     /// </summary>
-    public static IEnumerable<SheetEntry> GetSheetEntriesOfPort(Port port, ProjectStructure structure, ISchematicsCollection schematics)
+    public static IEnumerable<SheetEntry> GetSheetEntriesOfPort(this Port port, ProjectStructure structure, ISchematicsCollection schematics)
     {
         Layer2Id schematicId = port.GetSchematicId();
         IEnumerable<SchematicEntryInfo> schematicEntryInfos = structure.GetSchematicParentSchematicsInfos(schematicId, false);
@@ -50,7 +50,7 @@ public static class StructureNavigator
     /// Yields nothing unless the flatten mode is a hierarchical scope. Child schematics missing
     /// from the collection are skipped, and ports are found by the entry's designator.
     /// </summary>
-    public static IEnumerable<Port> GetPortsOfSheetEntry(SheetEntry sheetEntry, ISchematicsCollection schematics, TFlattenMode projectHierarchyMode)
+    public static IEnumerable<Port> GetPortsOfSheetEntry(this SheetEntry sheetEntry, ISchematicsCollection schematics, TFlattenMode projectHierarchyMode)
     {
         if (IsOneOfHierarchicalScopes(projectHierarchyMode))
         {

@@ -123,7 +123,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// When the port is connected to a harness, its IO kind is ignored and the result is always
         /// eIOPin.
         /// </summary>
-        public static TPinElectrical ConvertToPinElectrical(TPortIO valueToConvert, bool isConnectedToHarness)
+        public static TPinElectrical ConvertToPinElectrical(this TPortIO valueToConvert, bool isConnectedToHarness)
         {
             var pinElectrical = TPinElectrical.eElectricIO;
             if (isConnectedToHarness)
@@ -237,7 +237,7 @@ namespace Melnotro.Sch.Core.DesignUtils
         /// <summary>
         /// The zero passed as the second argument is fixed, so only the index affects the result.
         /// </summary>
-        public static string GetIndexInAlphanumericForm(int index)
+        public static string GetIndexInAlphanumericForm(this int index)
         {
             return SchDataUtils.BuildPartName(index, 0);
         }

@@ -382,7 +382,7 @@ namespace Melnotro.Sch.Core.ProjectUtils
             return result;
         }
 
-        public static IReadOnlyDictionary<Layer2Id, string> GetSchematicIdToFilePath(ProjectData project)
+        public static IReadOnlyDictionary<Layer2Id, string> GetSchematicIdToFilePath(this ProjectData project)
         {
             var schematicIdToFilePathMap = new Dictionary<Layer2Id, string>();
             foreach (var schematic in project.Schematics.Values)

@@ -67,7 +67,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
             }
 
             // The returned list is sorted by name. The map keeps its own order and is unaffected.
-            classClustersList.Sort((classCluster1, classCluster2) => classCluster1.Name.CompareStr(classCluster2.Name));
+            classClustersList.Sort((classCluster1, classCluster2) => AlphaNumericComparatorFast.CompareStr(classCluster1.Name, classCluster2.Name));
             return classClustersList;
         }
 

@@ -383,7 +383,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                 {
                     var otherPin = pins[j];
                     
-                    if (pin.DM_Id().CompareStr(otherPin.DM_Id()) != 0)
+                    if (AlphaNumericComparatorFast.CompareStr(pin.DM_Id(), otherPin.DM_Id()) != 0)
                         break;
                     
                     // Two pins count as duplicates when either the global or the local signal ids

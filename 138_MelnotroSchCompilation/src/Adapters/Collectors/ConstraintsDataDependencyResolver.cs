@@ -46,7 +46,7 @@ public sealed class ConstraintsDataDependencyResolver<T> where T : IConstraintCl
                     continue;
                 }
 
-                string concatenatedClassNames = string.Join(',', paramUniqueIdToObservingClassesNames[directiveObserved], constraintClass.Name);
+                string concatenatedClassNames = string.Join(",", paramUniqueIdToObservingClassesNames[directiveObserved], constraintClass.Name);
                 paramUniqueIdToObservingClassesNames[directiveObserved] = concatenatedClassNames;
             }
         }

@@ -20,7 +20,7 @@ public abstract class ObjectClassAdaptersCollector
 
         HashSet<string> result = new();
 
-        string[] splitClassNames = classNames.Split(',', StringSplitOptions.None);
+        string[] splitClassNames = classNames.Split(new[] { ',' }, StringSplitOptions.None);
         foreach (string className in splitClassNames)
         {
             string className2 = className.Trim();

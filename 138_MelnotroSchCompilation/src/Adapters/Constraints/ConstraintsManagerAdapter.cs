@@ -1667,7 +1667,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 // The attribute string is a '|'-separated list of KEY=VALUE items. For example
                 // "A=1|B=2" gives keys A and B. ToDictionary throws if the same key appears twice
                 // in one string.
-                var attrDict = attrString.Split('|').Select(a => a.Split('=', StringSplitOptions.RemoveEmptyEntries))
+                var attrDict = attrString.Split('|').Select(a => a.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries))
                                          .ToDictionary(a => a.FirstOrDefault(), a => a.LastOrDefault());
 
                 if (!hasNeckDownRule && constraintAdapter.GetKind() == (int)TRuleKind.eRule_RoutingNeckDown)

@@ -91,7 +91,7 @@ namespace Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign
                     .OrderBy(funcConnectionLineId => funcConnectionLineId);
                 // Example: owner D1 with line ids L3 and L1 gives "D1\L1#L3". With no connection
                 // lines the part after the backslash is empty.
-                schHandle = $"{ownerDocumentId}\\{String.Join('#', funcConnectionLineIds)}";
+                schHandle = $"{ownerDocumentId}\\{String.Join("#", funcConnectionLineIds)}";
             }
             return schHandle;
         }

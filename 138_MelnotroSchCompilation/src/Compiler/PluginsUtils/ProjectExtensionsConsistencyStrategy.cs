@@ -317,7 +317,7 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                             }
                         }
                         else if (uniqueIdPathElement.EndsWith(sheetSymbolOriginalUniqueId, StringComparison.OrdinalIgnoreCase) &&
-                            int.TryParse(uniqueIdPathElement.SubstringAsSpan(0, uniqueIdPathElement.Length - sheetSymbolOriginalUniqueId.Length), out _) &&
+                            int.TryParse(uniqueIdPathElement.Substring(0, uniqueIdPathElement.Length - sheetSymbolOriginalUniqueId.Length), out _) &&
                             UpdateUniqueIdPathElements(isRepeatSheetSymbolCase: true, uniqueIdPathElements, i, uniqueIdPathElement, out newUniqueIdPath, out isOldOneRedundant))
                         {
                             return true;

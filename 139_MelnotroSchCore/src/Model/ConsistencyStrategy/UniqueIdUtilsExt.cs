@@ -112,7 +112,7 @@ namespace Melnotro.Sch.Core.Model.ConsistencyStrategy
         /// other sheets and harness connectors are skipped.
         /// </summary>
         public static void RegisterNotificationsRelatedToUniqueIdsFixes(
-            ProjectData project,
+            this ProjectData project,
             IReadOnlyDictionary<string, IReadOnlyList<UniqueIdMappingInfo>> uniqueIdMappingsMap,
             IProjectContainer projectContainer)
         {

@@ -7,7 +7,7 @@ namespace Melnotro.Sch.Interfaces.Compilation.DDM
     /// A compiled design object as the compilation models it: the data object it was made from, its
     /// kind, its member objects (read by index up to their count) and whether comparisons take it.
     /// </summary>
-    public interface IDDMObject
+    public interface IDDMObject : RT_Workspace.IDMObject
     {
         ISchDataObject GetSourceObject();
 

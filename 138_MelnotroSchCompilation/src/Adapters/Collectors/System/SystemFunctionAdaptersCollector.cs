@@ -72,6 +72,6 @@ public class SystemFunctionAdaptersCollector
     {
         // Joins the pin's selected functions with ';', so "A" and "B" become "A;B"; pins of
         // another type, or without functions, give an empty string.
-        return string.Join(';', (pin as NetItemPinAdapter)?.Info.Value.SelectedFunctions ?? global::System.Array.Empty<string>());
+        return string.Join(";", (pin as NetItemPinAdapter)?.Info.Value.SelectedFunctions ?? global::System.Array.Empty<string>());
     }
 }

@@ -80,8 +80,8 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 								this.pendingNotification = false;
 							},
 							project.Version,
-							CompileNotificationType.DataObjectsUpdated,
-							ActionId.RenumberAllPlaceDesignators);
+							Melnotro.Sch.Core.Model.CompileNotificationType.ePostCompile,
+							Melnotro.Sch.Core.Model.ActionId.eSheetNumberingChanged);
 						// Set after registration, so the flag stays true until the callback clears
 						// it.
 						this.pendingNotification = true;
@@ -131,13 +131,13 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 					if (updatedSheetNumber != null && originalSchParam.Name.Equals("SheetNumber", StringComparison.OrdinalIgnoreCase)
 						&& updatedSheetNumber.Equals(originalSchParam.SchData.GetText()))
 					{
-						Parameter parameterWithNewValue = originalSchParam.SchData.CreateParameter(originalSchParam.Name, updatedSheetNumber, originalSchParam.Description);
+						Parameter parameterWithNewValue = Melnotro.Sch.Core.Utils.DataModelUtils.CreateParameter(originalSchParam.SchData, originalSchParam.Name, updatedSheetNumber, originalSchParam.Description);
 						originalSheetParams.Add(parameterWithNewValue);
 					}
 					else if (updatedSheetTotal != null && originalSchParam.Name.Equals("SheetTotal", StringComparison.OrdinalIgnoreCase)
 						&& updatedSheetTotal.Equals(originalSchParam.SchData.GetText()))
 					{
-						Parameter parameterWithNewValue = originalSchParam.SchData.CreateParameter(originalSchParam.Name, updatedSheetTotal, originalSchParam.Description);
+						Parameter parameterWithNewValue = Melnotro.Sch.Core.Utils.DataModelUtils.CreateParameter(originalSchParam.SchData, originalSchParam.Name, updatedSheetTotal, originalSchParam.Description);
 						originalSheetParams.Add(parameterWithNewValue);
 					}
 					else
