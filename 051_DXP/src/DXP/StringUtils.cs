@@ -18,6 +18,12 @@ namespace DXP
         public static bool SameStr(string s1, string s2) => string.Equals(Unnull(s1), Unnull(s2), StringComparison.Ordinal);
 
         /// <summary>
+        /// Equal by the comparison given, a null string counting as the empty string.
+        /// </summary>
+        public static bool EqualsConsideringNullsAndEmptyValuesAsEqual(string s1, string s2, StringComparison comparison) =>
+            string.Equals(Unnull(s1), Unnull(s2), comparison);
+
+        /// <summary>
         /// Case-insensitive comparison by the current culture's rules rather than by ordinal.
         /// </summary>
         public static bool AnsiSameText(string s1, string s2) => string.Compare(Unnull(s1), Unnull(s2), CultureInfo.CurrentCulture, CompareOptions.IgnoreCase) == 0;

@@ -41,12 +41,14 @@ namespace RT_SchConstraintsManager
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
         eConstraintDomain_PCB = 3,
         // Part 138's domain with no declared domain of the same meaning.
-        eACDomain_Schematic = 4
+        eACDomain_Schematic = 4,
+        // Part 138's domain of a net class made from directives' queries.
+        CD_Query = 5
     }
     public static class TConstraintDomainConsts
     {
         public const TConstraintDomain First = TConstraintDomain.None;
-        public const TConstraintDomain Last = TConstraintDomain.eACDomain_Schematic;
+        public const TConstraintDomain Last = TConstraintDomain.CD_Query;
     }
     
     public enum TConstraintFromToRole : byte

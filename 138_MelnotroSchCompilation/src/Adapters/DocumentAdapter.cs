@@ -100,7 +100,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
             foreach (Parameter schematicDataParam in Schematic.Parameters)
             {
-                ParameterInfo parameter = new ParameterInfo(schematicDataParam, overridenLocally: false);
+                ParameterInfo parameter = new ParameterInfo(schematicDataParam);
                 if (DocumentAdapterUtils.TryGetParameterOverrideValue(schematicDataParam, this,
                         out string currentValue))
                 {
@@ -316,8 +316,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         {
             ISch_ServerInterface schServerInterface = SCH.GlobalVars.SchServer;
             using ComWrapperExt<ISch_Document> schServerDocInterface =
-                new(schServerInterface?.GetSchDocumentByPath(DM_FullPath()), schServerInterface,
-                    rental: true);
+                new(schServerInterface?.GetSchDocumentByPath(DM_FullPath()), schServerInterface);
 
             return schServerDocInterface.Value is not null;
         }
@@ -498,7 +497,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             // Error kinds governed by the connection matrix take their level from the
             // expansion-to-expansion matrix entry; every other kind is looked up by kind.
             TErrorLevel errorLevel =
-                Consts.cErrorKindSetUseConnectionMatrix.Contains(argErrorKind)
+                RT_Workspace.Consts.cErrorKindSetUseConnectionMatrix.Contains(argErrorKind)
                     ? Project.ViolationsManager.GetErrorLevelByConnectionCode(TConnectionCode.eCC_Expansion,
                         TConnectionCode.eCC_Expansion)
                     : Project.ViolationsManager.GetErrorLevelByErrorKind(argErrorKind);
@@ -587,7 +586,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                             typeof(ISch_Document).GUID, out object objDocument))
                     {
                         using ComWrapperExt<ISch_Document> docComWrap = new(objDocument as ISch_Document,
-                            unifiedDataModelWrapperExt, rental: true);
+                            unifiedDataModelWrapperExt);
                         // The model may hold a different file under the same id, so a reload is
                         // skipped only when the stored name matches this path, ignoring case.
                         isDocumentEqual = docComWrap.Value.GetState_DocumentName()

@@ -168,8 +168,7 @@ public class DocumentLogicalAdapter : DocumentAdapter
     protected override IReadOnlyList<SchematicEntryInfo> ParentSchematicsFactory()
     {
         return Project.ProjectStructure.GetSchematicParentSchematicsInfos(
-            Schematic.Id,
-            dominantVariantOnly: false);
+            Schematic.Id);
     }
 
     internal override IReadOnlyList<ComponentAdapter> CollectComponentAdapters()

@@ -289,7 +289,7 @@ public abstract class NetBaseAdapter : BaseAdapter
             return default;
         }
 
-        var calculator = new BoundingRectangleCalculator(allowOutsideObjects: true, calculateExactFlag: true, allowOverflow: true);
+        var calculator = new BoundingRectangleCalculator();
 
         for (int i = 0; i < itemCount; i++)
         {

@@ -105,7 +105,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         /// Indexes the electrical-string table by the fixed electrical type, so every type value
         /// must have an entry there.
         /// </summary>
-        public override string DM_ElectricalString() => Consts.cElectricalStrings[inputOutputType!];
+        public override string DM_ElectricalString() => RT_Workspace.Consts.cElectricalStrings[inputOutputType!];
         public override ISheetSymbol DM_SheetSymbol() => ownerHarnessConnector!;
         public override string DM_ParentSheetSymbolSheetName() => ownerHarnessConnector?.DM_SheetSymbolFileName()!;
         public override string DM_ParentSheetSymbolName() => ownerHarnessConnector?.DM_PhysicalDesignator()!;

@@ -67,13 +67,13 @@ namespace Melnotro.Sch.Compilation.Adapters
             var parameterAdapters = new List<ParameterAdapter>();
 
             CollectParametersFromSchDataContainer(parameterAdapters, TObjectId.eParameter,
-                parametersContainer: pin.Parameters,
-                projectData: projectData,
-                schematic: schematic,
-                partHierarchyPath: partInfo.HierarchyPath,
-                projectOptions: projectAdapter.ProjectOptions,
-                annotations: projectAdapter.Annotations,
-                variantProvider: projectAdapter.OrigProjectProvider);
+                pin.Parameters,
+                projectData,
+                schematic,
+                partInfo.HierarchyPath,
+                projectAdapter.ProjectOptions,
+                projectAdapter.Annotations,
+                projectAdapter.OrigProjectProvider);
 
             if (!DM_IsHidden() && !DM_IsInferredObject() && OwnerNetLogical != null)
             {
@@ -200,15 +200,15 @@ namespace Melnotro.Sch.Compilation.Adapters
             var projectAdapter = OwnerDocument.Project;
             var projectData = projectAdapter.ProjectData;
             return GetCalculatedParameterValue(
-                argParameter: argParameter,
-                objectId: GetObjectId(),
-                parameters: parameters.Value,
-                projectData: projectData,
-                schematic: partInfo.Part.GetSchematic(projectData),
-                partHierarchyPath: partInfo.HierarchyPath,
-                projectOptions: projectAdapter.ProjectOptions,
-                annotations: projectAdapter.Annotations,
-                variantProvider: projectAdapter.OrigProjectProvider);
+                argParameter,
+                GetObjectId(),
+                parameters.Value,
+                projectData,
+                partInfo.Part.GetSchematic(projectData),
+                partInfo.HierarchyPath,
+                projectAdapter.ProjectOptions,
+                projectAdapter.Annotations,
+                projectAdapter.OrigProjectProvider);
         }
 
         public override TWorkspaceObjectId DM_ObjectKind()
@@ -309,7 +309,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public override string DM_ElectricalString()
         {
-            return Consts.cElectricalStrings[ElectricalType];
+            return RT_Workspace.Consts.cElectricalStrings[ElectricalType];
         }
 
         public override IPart DM_Part()

@@ -131,7 +131,7 @@ public class NetItemPortAdapter : NetItemAdapter
 
     public override string DM_ElectricalString()
     {
-        return Consts.cElectricalStrings[InputOutputType];
+        return RT_Workspace.Consts.cElectricalStrings[InputOutputType];
     }
 
     public override string DM_BusPrefix()

@@ -96,7 +96,7 @@ public class NetItemPowerObjectAdapter : NetItemAdapter
 
     public override string DM_ElectricalString()
     {
-        return Consts.cElectricalStrings[TPinElectrical.eElectricPower];
+        return RT_Workspace.Consts.cElectricalStrings[TPinElectrical.eElectricPower];
     }
 
     public override bool DM_IsInferredFromHarness()

@@ -143,7 +143,7 @@ public class NetItemSheetEntryAdapter : NetItemAdapter
 
     public override string DM_ElectricalString()
     {
-        return Consts.cElectricalStrings[InputOutputType];
+        return RT_Workspace.Consts.cElectricalStrings[InputOutputType];
     }
 
     public override ISheetSymbol DM_SheetSymbol()

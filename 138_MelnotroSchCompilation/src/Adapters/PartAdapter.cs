@@ -1126,7 +1126,7 @@ public class PartAdapter : BaseAdapter, IDDMPart, IReferenceObjectInfo
         // DM_CalculatedDesignator and the sort order read.
         designator = designator ?? string.Empty;
 
-        PartInfo.FullDesignatorInfo.SetPhysicalDesignator(designator, isComponent: true);
+        PartInfo.FullDesignatorInfo.SetPhysicalDesignator(designator);
     }
 
     #endregion

@@ -79,8 +79,8 @@ namespace Melnotro.Sch.Compilation.Adapters
 				var otherItem = other.DM_VariedValueItems(i);
 				// Variant names are matched ignoring case but values must match exactly; a null
 				// and an empty string count as equal on both sides.
-				if (!StringUtils.EqualsConsideringNullsAndEmptyValuesAsEqual(item.DM_VariantName(), otherItem.DM_VariantName(), StringComparison.OrdinalIgnoreCase) ||
-					!StringUtils.EqualsConsideringNullsAndEmptyValuesAsEqual(item.DM_VariedValue(), otherItem.DM_VariedValue(), StringComparison.Ordinal))
+				if (!global::DXP.StringUtils.EqualsConsideringNullsAndEmptyValuesAsEqual(item.DM_VariantName(), otherItem.DM_VariantName(), StringComparison.OrdinalIgnoreCase) ||
+					!global::DXP.StringUtils.EqualsConsideringNullsAndEmptyValuesAsEqual(item.DM_VariedValue(), otherItem.DM_VariedValue(), StringComparison.Ordinal))
 					return false;
 			}
 

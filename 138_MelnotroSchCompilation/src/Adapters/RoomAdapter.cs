@@ -56,7 +56,7 @@ public class RoomAdapter : BaseAdapter, IDDMRoom
         $"Room" +
         $"{(string.IsNullOrEmpty(this.roomName) ? string.Empty : $" {this.roomName}")}" +
         $"{(string.IsNullOrEmpty(this.scope1Expression) ? string.Empty : $" (Scope={this.scope1Expression})")}" +
-        $" {Consts.cLayerStrings[this.layer]}";
+        $" {RT_PCB.Consts.cLayerStrings[this.layer]}";
 
     public override IDocument DM_OwnerDocument() => this.ownerDocument;
     public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdRoom;

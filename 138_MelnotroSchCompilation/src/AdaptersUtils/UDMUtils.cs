@@ -365,7 +365,7 @@ public static class UDMUtils
 
         var projectOptions = projectContainer.ProjectOptions;
         var projStructure = new ProjectStructureBuilder(projectDataLogical.Schematics, projectOptions)
-                               .Build(isForCompilation: true);
+                               .Build();
         // Annotations start from an empty container rather than the project's own data.
         Annotations annotations = new Annotations(new AnnotationDataContainer());
         var hierarchyData = HierarchyBuilder.Build(projectDataLogical, projStructure, projectOptions, annotations);

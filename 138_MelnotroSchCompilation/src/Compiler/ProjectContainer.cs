@@ -181,7 +181,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                 // state becomes visible through IsProjectLoaded.
                 if (newProjectState == ProjectState.eLoaded)
                 {
-                    ProjectWatcher.GetProjectData().ProjectContentChanged(forceInitialization: true);
+                    ProjectWatcher.GetProjectData().ProjectContentChanged(forceProjectContentAnalyze: true);
                 }
                 projectState = newProjectState;
                 return true;

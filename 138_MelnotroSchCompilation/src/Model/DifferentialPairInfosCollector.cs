@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Compilation.Model
                     string diffPairSuffix = signal.FullNameInfo.DiffPairSuffix;
                     // The name is built so that the positive and negative halves of one pair yield
                     // the same key and meet in one DifferentialPairInfo.
-                    fullName = signal.FullNameInfo.DefineFullName(annotations: null, displayScopeName: false);
+                    fullName = signal.FullNameInfo.DefineFullName(annotations: null, withDiffPairSuffix: false);
                     type = differentialPairNameResolver.DefineSignalType(diffPairSuffix);
                 }
                 else

@@ -75,7 +75,7 @@ namespace Melnotro.Sch.Compilation.Model
                         1).FullNameInfo;
                 // Candidates are fed in name order, so any tie-breaking in the finder follows that
                 // order.
-                var esdInfoBestCandidateFinder = new BestEsdInterfaceAndSignalFinder();
+                var esdInfoBestCandidateFinder = new Melnotro.Sch.Core.Design.BestEsdInterfaceAndSignalFinder();
                 foreach (GlobalSignalInfo signal in signalsArrangedByName)
                 {
                     esdInfoBestCandidateFinder.AddCandidate(signal.EsdInterfaceName, signal.EsdSignalName);

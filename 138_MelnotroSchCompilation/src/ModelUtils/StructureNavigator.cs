@@ -52,7 +52,7 @@ public static class StructureNavigator
     /// </summary>
     public static IEnumerable<Port> GetPortsOfSheetEntry(this SheetEntry sheetEntry, ISchematicsCollection schematics, TFlattenMode projectHierarchyMode)
     {
-        if (IsOneOfHierarchicalScopes(projectHierarchyMode))
+        if (Core.ProjectUtils.ProjectUtils.IsOneOfHierarchicalScopes(projectHierarchyMode))
         {
             IEnumerable<string> schematicNames = sheetEntry.OwnerObject.GetSymbolSchematicNames();
             foreach (string schematicName in schematicNames)

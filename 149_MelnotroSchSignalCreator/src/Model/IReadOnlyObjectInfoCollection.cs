@@ -17,9 +17,10 @@ namespace Melnotro.Sch.SignalCreator.Model
 		eBus,
 		eHarness,
 		// Part 138's kinds with no declared kind of the same meaning: the signals of single traced
-		// objects, and unnamed signals.
+		// objects, unnamed signals and signals of no known type.
 		Standalone,
 		Unnamed,
+		Unknown,
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using Melnotro.Sch.Base.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -65,7 +66,7 @@ public sealed class NetClassAdaptersCollector(DocumentFlattenedAdapter documentF
          constraintsDataDependencyResolver = new ConstraintsDataDependencyResolver<IConstraintNetClass>(constraintNetClasses);
       }
 
-      Project.ProjectClassGenOptions classGenOptions = projectOptions.ClassGenOptions;
+      Data.Project.Project.ProjectClassGenOptions classGenOptions = projectOptions.ClassGenOptions;
 
       // Collect from buses
       foreach (IBus bus in documentFlattenedAdapter.DM_BusCount().GetObjects(i => documentFlattenedAdapter.DM_Buses(i)))

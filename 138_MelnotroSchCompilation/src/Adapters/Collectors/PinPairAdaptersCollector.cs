@@ -1,3 +1,4 @@
+using Melnotro.Sch.Base.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -267,7 +267,7 @@ public class RuleAdaptersCollector
             string netScopeForRule = netAdapter.DM_FullNetName();
             // The unique id is derived from the full net name plus the supply nets rule id string.
             // The same net name and kind always give the same input.
-            string ruleUniqueId = UniqueIdUtils.GenerateUniqueId(netScopeForRule + '\\' + Consts.cRuleIdStrings[TRuleKind.eRule_SupplyNets]);
+            string ruleUniqueId = UniqueIdUtils.GenerateUniqueId(netScopeForRule + '\\' + RT_PCB.Consts.cRuleIdStrings[TRuleKind.eRule_SupplyNets]);
 
             ruleAdapters.Add
             (

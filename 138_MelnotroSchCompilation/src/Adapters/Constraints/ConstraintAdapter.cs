@@ -77,7 +77,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
         /// </summary>
         public RuleAdapter ToRuleAdapter()
         {
-            return new RuleAdapter(Layer3Id.Create(), (TRuleKind)kind, scope1Expression, scope2Expression, string.Join("|", attributes), description, name, comment, objectId.ToString(), ownerDocumentAdapter, ListUtils.EmptyStringList);
+            return new RuleAdapter(Layer3Id.Create(), (RT_PCB.TRuleKind)kind, scope1Expression, scope2Expression, string.Join("|", attributes), description, name, comment, objectId.ToString(), ownerDocumentAdapter, ListUtils.EmptyStringList);
         }
 
         public Guid GetObjectId()

@@ -52,12 +52,12 @@ public class ConstraintSameNetClearancesMatrixAdapter :
     protected override IConstraintClearancesMatrixFromScope AddConstraintClearancesMatrixFromScope(
         Guid constraintObjectAdapterId)
     {
-        return ConstraintsDataEditor.AddConstraintClearancesMatrixFromScope(constraintObjectAdapterId, isSameNet: true);
+        return ConstraintsDataEditor.AddConstraintClearancesMatrixFromScope(constraintObjectAdapterId, sameNet: true);
     }
 
     protected override bool RemoveConstraintClearancesMatrixFromScope(Guid constraintObjectAdapterId)
     {
-        return ConstraintsDataEditor.RemoveConstraintClearancesMatrixFromScope(constraintObjectAdapterId, isSameNet: true);
+        return ConstraintsDataEditor.RemoveConstraintClearancesMatrixFromScope(constraintObjectAdapterId, sameNet: true);
     }
 
     protected override ConstraintClearancesMatrixFromScopeAdapter CreateFromScopeAdapter(
@@ -86,7 +86,7 @@ public class ConstraintSameNetClearancesMatrixAdapter :
             OwnerDocumentAdapter,
             scopeAdapters,
             ruleAdapters,
-            isSameNet: true);
+            sameNetClearances: true);
     }
 
     /// <summary>

@@ -70,7 +70,7 @@ public class ConstraintSameNetClearancesMatrixFromScopeAdapter : ConstraintClear
         var constraintScope = ConstraintsDataEditor.AddConstraintClearancesMatrixToScope(
             ObjectId,
             constraintObjectId,
-            isSameNet: true);
+            sameNet: true);
         // Null from the store means no scope was added, so nothing is reported and null is
         // returned.
         if (constraintScope is not null)

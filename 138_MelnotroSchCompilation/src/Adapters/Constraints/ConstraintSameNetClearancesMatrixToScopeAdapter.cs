@@ -42,7 +42,7 @@ public class ConstraintSameNetClearancesMatrixToScopeAdapter : ConstraintClearan
         string scope2, string comment, IReadOnlyList<string> attributesList, string overrideClearancePairs, int layerType, uint layerId)
     {
         var rule = ConstraintsDataEditor.AddOrUpdateConstraintClearancesMatrixConstraint(OwnerFromScopeAdapter.ObjectId, ObjectId,
-            constraintId, kind, name, description, scope1, scope2, comment, attributesList, overrideClearancePairs, layerType, layerId, addAsNetConstraint: true);
+            constraintId, kind, name, description, scope1, scope2, comment, attributesList, overrideClearancePairs, layerType, layerId, sameNet: true);
 
         if (rule == null) return null;
         
@@ -79,7 +79,7 @@ public class ConstraintSameNetClearancesMatrixToScopeAdapter : ConstraintClearan
         // Same flow as the non-default add or update, but the editor call targets the scope's
         // default rule.
         var rule = ConstraintsDataEditor.AddOrUpdateDefaultConstraintClearancesMatrixConstraint(OwnerFromScopeAdapter.ObjectId, ObjectId,
-            constraintId, kind, name, description, scope1, scope2, comment, attributesList, overrideClearancePairs, layerType, layerId, addAsNetConstraint: true);
+            constraintId, kind, name, description, scope1, scope2, comment, attributesList, overrideClearancePairs, layerType, layerId, sameNet: true);
 
         if (rule == null) return null;
         

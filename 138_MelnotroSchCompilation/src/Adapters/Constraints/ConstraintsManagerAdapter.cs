@@ -266,14 +266,14 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             // Rules are keyed by their first scope expression, compared without regard to case.
             // One key can hold several rules.
             var ruleAdapters = new MultiMap<string, RuleAdapter>(StringComparer.OrdinalIgnoreCase);
-            var netClassesCollector = new NetClassAdaptersCollector(DocFlattenedAdapter, onlyFromDirectives: true);
+            var netClassesCollector = new NetClassAdaptersCollector(DocFlattenedAdapter, forceOldConstraintsManagerMode: true);
             var allNetClassAdapters = netClassesCollector.CollectNetClassAdapters().NetClasses;
             var projectCompiledData = DocFlattenedAdapter.Project;
             directiveNetClassAdapters = allNetClassAdapters.Where(netClassAdapter => netClassAdapter.ComesFromDirective).ToList();
             directiveDifferentialPairAdapters = new DifferentialPairAdaptersCollector(DocFlattenedAdapter, projectCompiledData.CompiledData, projectCompiledData.GetNetAdapter,
-                                                                                      this, onlyFromDirectives: true).CollectDifferentialPairAdapters();
+                                                                                      this, forceOldConstraintsManagerMode: true).CollectDifferentialPairAdapters();
             directiveDifferentialPairClassAdapters =
-                new DifferentialPairClassAdaptersCollector(DocFlattenedAdapter, onlyFromDirectives: true, directiveDifferentialPairAdapters).CollectDifferentialPairClassAdapters();
+                new DifferentialPairClassAdaptersCollector(DocFlattenedAdapter, forceOldConstraintsManagerMode: true, directiveDifferentialPairAdapters).CollectDifferentialPairClassAdapters();
             var directiveRuleAdaptersCollector = new DirectiveRuleAdaptersCollector(DocFlattenedAdapter, this, netClassesCollector.GetNetClassesNamesMappings());
 
             foreach (var ruleAdapter in directiveRuleAdaptersCollector.CollectDirectiveRuleAdapters(allNetClassAdapters, directiveDifferentialPairClassAdapters))
@@ -745,7 +745,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
 
             RegisterConstraintsDataChange();
             var constraintxNetClassAdapter = new ConstraintxNetClassAdapter(constraintxNetClass.ObjectId, DocFlattenedAdapter, constraintsDataEditor,
-                                                                            RegisterConstraintsDataChange, constraintxNetClass.Name, compositeRule: false);
+                                                                            RegisterConstraintsDataChange, constraintxNetClass.Name);
             constraintxNetClassAdapters.Add(constraintxNetClassAdapter);
             return constraintxNetClassAdapter;
         }
@@ -1847,10 +1847,10 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             objectToUniqueId = new Dictionary<IGraphicalObject, string>();
             // Only parameter sets that are direct children of the container, and their direct
             // child parameters, are recorded.
-            foreach (var paramSet in SchIterator.GetObjects<IParameterSet>(container, TLookupDepth.eLookupFirstLevel, TObjectId.eParameterSet))
+            foreach (var paramSet in SchIterator.GetObjects<IParameterSet>(container, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameterSet))
             {
                 objectToUniqueId[paramSet] = paramSet.GetState_UniqueId();
-                foreach (var directive in SchIterator.GetObjects<ISchParameter>(paramSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
+                foreach (var directive in SchIterator.GetObjects<ISchParameter>(paramSet, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter))
                 {
                     objectToUniqueId[directive] = directive.GetState_UniqueId();
                 }
@@ -1908,7 +1908,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             var sourceObservedDirectiveParameters = new List<ISchParameter>();
             // Source parameters are matched through the snapshot ids, so parameters missing from
             // the snapshot are ignored.
-            foreach (var param in SchIterator.GetObjects<ISchParameter>(sourceParameterSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
+            foreach (var param in SchIterator.GetObjects<ISchParameter>(sourceParameterSet, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter))
             {
                 if (!objectToUniqueId.TryGetValue(param, out var uniqueId))
                     continue;
@@ -1922,7 +1922,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
                 var sourceObservedParameter = directive;
                 // A destination parameter counts as a copy when both name and text match without
                 // regard to case; every such match is linked, not only the first.
-                foreach (var destinationObservedDirective in SchIterator.GetObjects<ISchParameter>(destinationParameterSet, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter)
+                foreach (var destinationObservedDirective in SchIterator.GetObjects<ISchParameter>(destinationParameterSet, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter)
                                                                         .Where(p => p.GetState_Name().EqualsIgnoreCase(sourceObservedParameter.GetState_Name()) &&
                                                                                     p.GetState_Text().EqualsIgnoreCase(sourceObservedParameter.GetState_Text())))
                 {

@@ -54,7 +54,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
 
         public override uint GetMatrixItemType()
         {
-            return (uint)Melnotro.Sch.Compilation.Interfaces.Constraints.TConstraintMatrixItemType.cmiXNet;
+            return (uint)RT_PCB.TMatrixItemType.mXNet;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
 
         public override uint GetMatrixItemType()
         {
-            return (uint)Melnotro.Sch.Compilation.Interfaces.Constraints.TConstraintMatrixItemType.cmiXNetClass;
+            return (uint)RT_PCB.TMatrixItemType.mXNetClass;
         }
 
         public void AddConstraintxNet(ConstraintxNetAdapter constraintxNetAdapter)

@@ -348,7 +348,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
             if (connectionLinkOccurrence != null)
             {
                 Point hitLocation = GetHitLocation(connectionLinkOccurrence);
-                TObjectId occurrenceObjectId = connectionLinkOccurrence.Type;
+                Rt_Schematic.TObjectId occurrenceObjectId = connectionLinkOccurrence.Type;
                 string connectionLinkOwnerProjectIdentifier = connectionLinkOccurrence.Value.GetSchematicFilePath();
 
                 SchServerCommands.NetColors(mainCommandParameter, hitLocation, occurrenceObjectId, connectionLinkOwnerProjectIdentifier);
@@ -418,7 +418,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
         {
             // Power and high-speed nets are recognised by having an Ampacity or Impedance rule
             // among the "Rule" parameters, matched on the parameter's text.
-            string ruleKindString = Consts.cRuleIdStrings[ruleKind];
+            string ruleKindString = RT_PCB.Consts.cRuleIdStrings[ruleKind];
 
             return rules.Value.FirstOrDefault(rule => Melnotro.Edp.Classes.StringParameters.ParameterUtils.IsRuleParameterValueOfSpecificKind((rule.GetParameter() as ISchParameter)?.GetState_Text(), ruleKindString));
         }
@@ -591,7 +591,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
             List<SchParameter> constraintManagedParameters = new List<SchParameter>();
             // Names are compared ignoring case and only parameters directly in the set are
             // searched, not those of nested objects.
-            foreach (SchParameter parameter in SchIterator.GetObjects<SchParameter>(parameterSet.Value, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter).Where(parameter => string.Equals(parameter.GetState_Name(), constraintManagedParameterName, StringComparison.OrdinalIgnoreCase)))
+            foreach (SchParameter parameter in SchIterator.GetObjects<SchParameter>(parameterSet.Value, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.eParameter).Where(parameter => string.Equals(parameter.GetState_Name(), constraintManagedParameterName, StringComparison.OrdinalIgnoreCase)))
             {
                 constraintManagedParameters.Add(parameter);
             }

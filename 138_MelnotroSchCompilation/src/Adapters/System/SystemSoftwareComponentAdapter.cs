@@ -26,6 +26,13 @@ public class SystemSoftwareComponentAdapter : BaseAdapter, ISystemSoftwareCompon
         this.ownerDocument = ownerDocument;
     }
 
+    /// <summary>
+    /// Set on the placeholder component that the model builder makes for a model with none.
+    /// </summary>
+    public bool IsInferred { get; set; }
+
+    public override bool DM_IsInferredObject() => IsInferred;
+
     internal override IDMObjectType ObjectType() => IDMObjectType.eSystemSoftwareComponent;
 
     public override string DM_LongDescriptorString() => $"Software Component {Designator}";

@@ -35,17 +35,17 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.Constraints
         /// </summary>
         public static IReadOnlyList<string> GetNetClassParametersUniqueIds(SCHInterfaces.IBasicContainer container)
         {
-            return GetParametersUniqueIds(container, nameof(ConstraintNetClass.ClassName));
+            return GetParametersUniqueIds(container, "ClassName");
         }
 
         public static IReadOnlyList<string> GetDifferentialPairParametersUniqueIds(SCHInterfaces.IBasicContainer container)
         {
-            return GetParametersUniqueIds(container, nameof(ConstraintDifferentialPair.DifferentialPair));
+            return GetParametersUniqueIds(container, "DifferentialPair");
         }
 
         public static IReadOnlyList<string> GetDifferentialPairClassParametersUniqueIds(SCHInterfaces.IBasicContainer container)
         {
-            return GetParametersUniqueIds(container, nameof(ConstraintDifferentialPairClass.DifferentialPairClassName));
+            return GetParametersUniqueIds(container, "DifferentialPairClassName");
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.Constraints
         /// </summary>
         private static IReadOnlyList<string> GetParametersUniqueIds(SCHInterfaces.IBasicContainer container, string parameterName)
         {
-            return GetObjects<SCHInterfaces.ISchParameter>(container, Default, eSchParameter)
+            return GetObjects<SCHInterfaces.ISchParameter>(container, eLookupFirstLevel, eParameter)
                    .Where(p => p.GetState_Name().EqualsIgnoreCase(parameterName))
                    .Select(p => p.GetState_UniqueId())
                    .ToList();

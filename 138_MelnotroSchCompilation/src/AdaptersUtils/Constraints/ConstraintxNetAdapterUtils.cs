@@ -35,7 +35,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.Constraints
                         // Repeats within the same net, or non-discrete components, fall through
                         // and keep a per-pin node.
                         if (netId != constraintNetAdapter.ObjectId &&
-                            docFlattenedAdapter.TryGetComponentByUniqueId(componentUniqueId, out Interfaces.Compilation.DDM.IDDMComponent? component) &&
+                            docFlattenedAdapter.TryGetComponentByUniqueId(componentUniqueId, out Melnotro.Sch.Interfaces.Compilation.DDM.IDDMComponent? component) &&
                             component.IsDiscreteComponent(xNetsDiscretesPrefixes))
                         {
                             // Remove all previous Constraint Nodes for combined nets using same handled discretes component

@@ -77,7 +77,7 @@ namespace Melnotro.Sch.Compilation.Compiler.NetColors
 
         private IReadOnlyList<string> GetOrCreateNetInfosToExport()
         {
-            return netInfosToExport ??= Project.PrjPcbContent.GetNetInfosToExport(netInfos.Map);
+            return netInfosToExport ??= Data.Project.Project.PrjPcbContent.GetNetInfosToExport(netInfos.Map);
         }
     }
 }

@@ -62,7 +62,8 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                 SetCurrentPartLogicalDesignator(designatorAnnotation.LogicalDesignator);
                 // One annotation can expand into several, one for each new path, so results are
                 // collected instead of being replaced one for one.
-                foreach (var fixedDesignatorAnnotation in GetFixedAnnotations(designatorAnnotation, containsPartUniqueId: true, designatorAnnotationFixAction, out var hasAnnotationChanged))
+                bool hasAnnotationChanged;
+                foreach (var fixedDesignatorAnnotation in GetFixedAnnotations(designatorAnnotation, containsPartUniqueId: true, designatorAnnotationFixAction, out hasAnnotationChanged))
                 {
                     fixedAnnotationsData.DesignatorAnnotations.Add(fixedDesignatorAnnotation);
                 }
@@ -77,7 +78,8 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                 // Clears the designator, so GetUniqueIdPathExtension falls back to the file name
                 // and part matching accepts every part.
                 SetCurrentSchematicFileName(sheetNumberAnnotation.SchematicFileName);
-                foreach (var fixedSheetNumberAnnotation in GetFixedAnnotations(sheetNumberAnnotation, containsPartUniqueId: false, sheetNumberAnnotationFixAction, out var hasAnnotationChanged))
+                bool hasAnnotationChanged;
+                foreach (var fixedSheetNumberAnnotation in GetFixedAnnotations(sheetNumberAnnotation, containsPartUniqueId: false, sheetNumberAnnotationFixAction, out hasAnnotationChanged))
                 {
                     fixedAnnotationsData.SheetNumberAnnotations.Add(fixedSheetNumberAnnotation);
                 }

@@ -86,8 +86,9 @@ namespace Melnotro.Sch.Compilation.Compiler.PluginsUtils
                 // Must be set before GetFixedVariations, because the base strategy calls
                 // GetUniqueIdPathExtension and MatchesCurrentPartDesignator while resolving paths.
                 _currentPartPhysicalDesignator = variation.Designator;
+                bool variationHasChanged;
                 foreach (var fixedVariation in GetFixedVariations(variation, fixedProjectVariant, fixAction,
-                    out var variationHasChanged))
+                    out variationHasChanged))
                 {
                     fixedProjectVariant.AddVariation(fixedVariation);
                 }

@@ -148,7 +148,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
 
                 compilationState.AddVisitedConnectionLink(busSignalObject, connectionLink, busSignal);
 
-                if (busSignalObject.Type is TObjectId.BusLink)
+                if (busSignalObject.Type is Rt_Schematic.TObjectId.eBus)
                 {
                     var wideSignal = CreateWideSignal(busSignalObject, connectionLink, compilationState);
                     if (wideSignal != null)
@@ -177,7 +177,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             if (sourceConnectionLinkId != Layer2Id.Empty)
             {
                 var bobjectInfo = busSignal.Objects.FindById(sourceConnectionLinkId);
-                if (bobjectInfo.Type is TObjectId.BusLink)
+                if (bobjectInfo.Type is Rt_Schematic.TObjectId.eBus)
                 {
                     srcBusLinkObjectInfo = bobjectInfo;
                 }
@@ -187,7 +187,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
             {
                 var maxWideSignalsCount = 0;
                 var minSubSignalIndexTmp = 0;
-                foreach (var objectInfo in busSignal.Objects.WhereType(TObjectId.BusLink))
+                foreach (var objectInfo in busSignal.Objects.WhereType(Rt_Schematic.TObjectId.eBus))
                 {
                     if (objectInfo.Value is ConnectionLink connectionLink
                         && GetBusSignals(connectionLink, objectInfo) is { } busLinkSignals)
@@ -259,7 +259,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Processors
                     // Other bus link that should be replaced by sub signal
                     foreach (var busSubSignalBusLink in newSubSignal.Objects)
                     {
-                        if (busSubSignalBusLink.Type is TObjectId.BusLink
+                        if (busSubSignalBusLink.Type is Rt_Schematic.TObjectId.eBus
                             && busSubSignalBusLink.BusSignalIndex is { } busSubSignalBusLinkIndex)
                         {
                             visit = CompilationState.CreateBusLinkVisit(

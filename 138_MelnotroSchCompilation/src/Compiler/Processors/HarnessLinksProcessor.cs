@@ -77,7 +77,7 @@ internal class HarnessLinksProcessor : IObjectsProcessor
         // When no harness type can be resolved for the link, no entry signals are produced.
         if (signalHarnessLink.TryGetConnectedHarnessTypeToUse(signalHarnessLink.GetSchematic(project.Schematics), false, out string harnessTypeToUse))
         {
-            HarnessDefinition harnessDefinition = project.HarnessDefinitions.GetOrCreateHarnessDefinition(harnessTypeToUse);
+            var harnessDefinition = project.HarnessDefinitions.GetOrCreateHarnessDefinition(harnessTypeToUse);
             foreach (Data.Project.Harness.HarnessEntryDef[] entriesUnwind in harnessDefinition.EntriesUnwind)
             {
                 // Each unwound entry chain is reversed before the path is built, so index 0 of the

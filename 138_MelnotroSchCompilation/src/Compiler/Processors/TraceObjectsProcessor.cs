@@ -274,7 +274,7 @@ public class TraceObjectsProcessor : IObjectsProcessor
                                 Layer3Id.Create(),
                                 sheetEntry,
                                 hierarchyPath,
-                                repeatNumber: repeatNumber
+                                repeatValue: repeatNumber
                             );
 
                             var updatedSheetEntryOccurrence = sheetEntry.Signals.Value.IsBusSignalsLabel()
@@ -283,7 +283,7 @@ public class TraceObjectsProcessor : IObjectsProcessor
                                     sheetEntry,
                                     hierarchyPath,
                                     -2,
-                                    repeatNumber: repeatNumber
+                                    repeatValue: repeatNumber
                                 )
                                 : sheetEntryOccurrence;
 

@@ -22,7 +22,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 	/// </summary>
 	public class ConstraintNetsAutoMergerSplitterPlugin : ConstraintNetsAutoModifierPlugin
 	{
-		public override string Name => nameof(ConstraintNetsAutoMergerSplitter);
+		public override string Name => "ConstraintNetsAutoMergerSplitter";
 
 		public override void Execute(PostCompilerPluginsInput input)
 		{

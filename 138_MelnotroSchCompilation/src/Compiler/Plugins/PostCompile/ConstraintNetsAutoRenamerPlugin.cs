@@ -16,7 +16,7 @@ using Melnotro.Sch.Interfaces.Compilation.DDM;
 	/// </summary>
 	public class ConstraintNetsAutoRenamerPlugin : ConstraintNetsAutoModifierPlugin
 	{
-		public override string Name => nameof(ConstraintNetsAutoRenamer);
+		public override string Name => "ConstraintNetsAutoRenamer";
 
 		public override void Execute(PostCompilerPluginsInput input)
 		{

@@ -5,7 +5,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 
 	public class RedundantComponentVariationsRemoverPlugin: OneTimePostCompilerPlugin
 	{
-		public override string Name => nameof(RedundantComponentVariationsRemover);
+		public override string Name => "RedundantComponentVariationsRemover";
 
 		/// <summary>
 		/// Returns true even when there is no top-level document, so the plugin never runs again.

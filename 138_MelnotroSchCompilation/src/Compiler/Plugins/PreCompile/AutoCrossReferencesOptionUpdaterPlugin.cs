@@ -21,7 +21,7 @@ public class AutoCrossReferencesOptionUpdaterPlugin : OneTimeRunPreCompilerPlugi
             return true;
         }
 
-        Project.ProjectOptions projectOptions = input.ProjectOptions;
+        Data.Project.Project.ProjectOptions projectOptions = input.ProjectOptions;
         ProjectData project = input.Project;
 
         // The bool becomes 1 for true and 0 for false.

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 	/// </summary>
 	public class UniqueIdsRepairerPlugin : OneTimeRunPreCompilerPlugin
 	{
-		public override string Name => nameof(UniqueIdsRepairer);
+		public override string Name => "UniqueIdsRepairer";
 
 		protected override bool ExecuteInternal(PreCompilerPluginsInput input, PreCompilerPluginsResult result)
 		{

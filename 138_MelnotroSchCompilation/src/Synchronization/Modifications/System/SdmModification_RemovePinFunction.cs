@@ -13,7 +13,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
     /// </summary>
     public class SdmModification_RemovePinFunction : SdmModification_PinFunction
     {
-        public SdmModification_RemovePinFunction(RT_Workspace.IDMObject baseObject, RT_Workspace.IDMObject associatedBaseObject = null, Func<IEnumerable<RT_Workspace.IDMObject>> baseObjectsAllowedForAssociationFunc = null) : base(SdmModificationKind_SCH.RemoveFunctionFromPin, baseObject, associatedBaseObject, baseObjectsAllowedForAssociationFunc)
+        public SdmModification_RemovePinFunction(RT_Workspace.IDMObject baseObject, RT_Workspace.IDMObject associatedBaseObject = null, Func<IEnumerable<RT_Workspace.IDMObject>> baseObjectsAllowedForAssociationFunc = null) : base(Melnotro.Edp.Interfaces.SystemDataModelInterfaces.SdmModificationKind.eRemovePinFunction, baseObject, associatedBaseObject, baseObjectsAllowedForAssociationFunc)
         {
         }
 
