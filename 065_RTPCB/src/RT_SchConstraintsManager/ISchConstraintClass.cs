@@ -18,5 +18,7 @@ namespace RT_SchConstraintsManager
         bool AddConstraintObject([MarshalAs(UnmanagedType.Interface)] ISchConstraintObject argConstraintObject);
         [return: MarshalAs(UnmanagedType.I1)]
         bool RemoveConstraintObject([MarshalAs(UnmanagedType.Interface)] ISchConstraintObject argConstraintObject);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetName([MarshalAs(UnmanagedType.BStr)] string argNewName);
     }
 }

@@ -15,5 +15,7 @@ namespace RT_SchConstraintsManager
         ISchConstraintNet GetNegativeConstraintNet();
         void SetPositiveConstraintNet([MarshalAs(UnmanagedType.Interface)] ISchConstraintNet argNet);
         void SetNegativeConstraintNet([MarshalAs(UnmanagedType.Interface)] ISchConstraintNet argNet);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetName([MarshalAs(UnmanagedType.BStr)] string argNewName);
     }
 }

@@ -10,5 +10,6 @@ namespace RT_Workspace
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDDMBoardProject
     {
+        uint GetNetColorByName([MarshalAs(UnmanagedType.BStr)] string argNetName);
     }
 }

@@ -15,5 +15,6 @@ namespace RT_Workspace
         void ObjectUpdated([MarshalAs(UnmanagedType.Interface)] IDMObject udmObject);
         void ObjectRemoved(IntPtr udmObjectId);
         void EndUpdate();
+        void Compiled([MarshalAs(UnmanagedType.BStr)] string projectPath, [MarshalAs(UnmanagedType.Interface)] IDocument flattenedDocument);
     }
 }

@@ -43,5 +43,6 @@ namespace RT_Workspace
         int DM_DeviceSheetCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IDocument DM_DeviceSheets(int argIndex);
+        void DM_SetAutoCrossReferences(int argValue);
     }
 }

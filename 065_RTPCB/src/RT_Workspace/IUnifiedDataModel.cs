@@ -31,5 +31,7 @@ namespace RT_Workspace
         bool InDocumentLoading([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
         [return: MarshalAs(UnmanagedType.I1)]
         bool FindDocumentInterfaceByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SupportsDocument([In, MarshalAs(UnmanagedType.BStr)] string argDocumentID, Guid argIID, [MarshalAs(UnmanagedType.Interface)] out object argIntf);
     }
 }

@@ -23,5 +23,7 @@ namespace RT_Workspace
         void DM_RemoveRedundantVariations();
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectVariant DM_Variant(int index);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_CurrentProjectVariant();
     }
 }

@@ -51,6 +51,25 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
+        /// The rule kind by its name, ignoring case (a rule parameter "RuleKind=..." names one);
+        /// false for text that names none.
+        /// </summary>
+        public static bool TryGetRuleKind(string text, out RT_PCB.TRuleKind ruleKind)
+        {
+            foreach (var pair in RT_PCB.Consts.cRuleIdStrings)
+            {
+                if (string.Equals(pair.Value, text, StringComparison.OrdinalIgnoreCase))
+                {
+                    ruleKind = pair.Key;
+                    return true;
+                }
+            }
+
+            ruleKind = default;
+            return false;
+        }
+
+        /// <summary>
         /// Each comma-separated item is matched whole against the error kind names, ignoring case;
         /// unknown names are skipped, so empty text gives the empty set.
         /// </summary>

@@ -24,8 +24,8 @@ public class ClearancesMatrixScopeAdapter(
 
         // Names compare alphanumerically, so numeric parts sort as numbers rather than character
         // by character; item type breaks a tie.
-        result = AlphaNumericComparatorFast.CompareStr(scope1.name, scope2.name);
-        return result != 0 ? result : scope1.itemType.CompareTo(scope2.itemType);
+        result = AlphaNumericComparatorFast.CompareStr(scope1.DM_Name(), scope2.DM_Name());
+        return result != 0 ? result : scope1.DM_ItemType().CompareTo(scope2.DM_ItemType());
     }
 
     internal override IDMObjectType ObjectType() => IDMObjectType.eClearancesMatrixScope;

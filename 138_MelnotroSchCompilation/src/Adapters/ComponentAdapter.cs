@@ -16,7 +16,7 @@ namespace Melnotro.Sch.Compilation.Adapters;
 /// A component built from one or more sub-parts. Many members forward to the first sub-part, which
 /// is why an empty sub-part list is rejected.
 /// </summary>
-public class ComponentAdapter : PartAdapter, IDDMComponent
+public class ComponentAdapter : PartAdapter, IDDMComponent, RT_Workspace.IKeyComponentImplementation
 {
     private readonly string flatUniqueId;
     private readonly Func<IPartInfo, string> topSchematicNameProvider;

@@ -209,7 +209,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
                 foreach (var pin in UDMUtils.GetObjectAdapters<NetItemPinAdapter>(partAdapter.DM_PinCount(), partAdapter.DM_Pins))
                 {
-                    var mappedPinDesignators = pin.GetMappedPinDesignators();
+                    var mappedPinDesignators = pin.GetMappedPinDesignators("PCBLIB");
                     foreach (var pinDesignator in mappedPinDesignators)
                     {
                         // The key has the form "<physical part designator>-<mapped pin

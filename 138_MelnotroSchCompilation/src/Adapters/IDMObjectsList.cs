@@ -227,7 +227,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             if (num1 == 0)
             {
                 // If the table exists but the list is now empty, every run is cleared to length 0.
-                Array.Clear(offset);
+                Array.Clear(offset, 0, offset.Length);
             }
             else
             {

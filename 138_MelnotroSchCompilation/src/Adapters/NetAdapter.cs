@@ -31,7 +31,7 @@ using Melnotro.Sch.Compilation.Adapters.ElectronicsSystemDesign;
 
 namespace Melnotro.Sch.Compilation.Adapters
 {
-	public class NetAdapter : NetBaseAdapter, IDDMNet, INet, IElectronicsSystemDesignNetImplementationOwner, IReferenceObjectInfo
+	public class NetAdapter : NetBaseAdapter, IDDMNet, INet, IElectronicsSystemDesignNetImplementationOwner, IElectronicsSystemDesignNetImplementation, IReferenceObjectInfo
 	{
 		public int Index { get; set; }
 

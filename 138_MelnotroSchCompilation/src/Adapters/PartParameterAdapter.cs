@@ -44,9 +44,9 @@ namespace Melnotro.Sch.Compilation.Adapters
 			
 			// Sorting by variant and then value with ordinal comparison gives a fixed order, so
 			// DM_AreVariedValuesEqual can compare two parameters item by item at the same index.
-			var sortedItems = varied.OrderBy(varValue => varValue.variant, StringComparer.Ordinal).ThenBy(varValue => varValue.value, StringComparer.Ordinal);
+			var sortedItems = varied.OrderBy(varValue => varValue.variantName, StringComparer.Ordinal).ThenBy(varValue => varValue.value, StringComparer.Ordinal);
 			foreach (var valueTuple in sortedItems)
-				list.Add(new VariedValueItemAdapter(valueTuple.variant, valueTuple.value));
+				list.Add(new VariedValueItemAdapter(valueTuple.variantName, valueTuple.value));
 			
 			return list;
 		}

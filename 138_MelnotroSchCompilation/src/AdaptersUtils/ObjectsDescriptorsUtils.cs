@@ -175,7 +175,7 @@ public static class ObjectsDescriptorsUtils
     }
 
     public static string GetNetItemDescriptor(
-        BusSignals busSignals,
+        this BusSignals busSignals,
         TWorkspaceObjectId objectKind,
         int? busSignalIndex = default,
         string idToUse = "")

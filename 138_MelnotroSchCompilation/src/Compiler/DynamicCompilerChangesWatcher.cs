@@ -339,6 +339,26 @@ namespace Melnotro.Sch.Compilation.Compiler
             GetOrAddProjectWatcher(GetOwnerProjectPath(documentFullPath)).DocumentRemoved(documentFullPath);
         }
 
+        /// <summary>
+        /// The removed sheet, its state and whether it is a device sheet, kept by the caller for a
+        /// sheet that is added again (moved between projects).
+        /// </summary>
+        public (Melnotro.Sch.Interfaces.Objects.ISchDataSheet, SchematicDataState, bool) DocumentRemoved(string projectFullPath, string documentFullPath)
+        {
+            return GetOrAddProjectWatcher(projectFullPath).DocumentRemoved(documentFullPath);
+        }
+
+        /// <summary>
+        /// A sheet loaded (or moved in) for the project: its unique ids are fixed first, then it is
+        /// built with the project's schematic id generator.
+        /// </summary>
+        public void DocumentLoading(Melnotro.Sch.Interfaces.Objects.ISchDataSheet sheet, string projectFullPath, string documentFullPath, bool isDeviceSheet, SchematicDataState state)
+        {
+            var projectWatcher = GetOrAddProjectWatcher(projectFullPath);
+            var mappings = projectWatcher.FixUniqueIdsIfRequiredBeforeDocumentLoading(documentFullPath, sheet, out var schIdGenerator);
+            projectWatcher.DocumentLoading(documentFullPath, sheet, isDeviceSheet, state, schIdGenerator, mappings);
+        }
+
         public void DocumentActivate(string documentFullPath)
         {
             activeDocument = documentFullPath ?? string.Empty;

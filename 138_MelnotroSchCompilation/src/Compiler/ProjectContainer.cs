@@ -259,7 +259,7 @@ namespace Melnotro.Sch.Compilation.Compiler
 
         public void WriteProjectStructure()
         {
-            if (ProjectWatcher.IsCompleted() && ProjectType == ProjectType.Sch)
+            if (ProjectWatcher.IsCompleted() && ProjectType == ProjectType.eRegular)
             {
                 ProjectData projectData = ProjectAdapter.ProjectData;
                 ProjectStructureWriter.Write(ProjectAdapter.ProjectStructure, projectData.Schematics, projectData.ProjectFilePath);
@@ -864,7 +864,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                 if (projectVariant != null)
                 {
                     projectVariantId = projectVariant.Id;
-                    ProjectVariantChanged.Trigger(this, projectPath ?? ProjectWatcher.GetProjectData().ProjectFilePath, projectVariant.UniqueId, projectVariant.Description);
+                    Base.MessageBus.Messages.ProjectVariantChanged.Trigger(this, projectPath ?? ProjectWatcher.GetProjectData().ProjectFilePath, projectVariant.UniqueId, projectVariant.Description);
                 }
             }
             projectVariantsContainer.SetProjectVariants(variants, projectVariantId);

@@ -764,7 +764,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             if (constraintsDocument is null) { return; }
 
             IoCProvider.ResolveOptional<RT_ClientServerInterface.IClient>()?
-                       .BroadcastNotification(new DocumentNotification(DocumentNotification.TNotification.WillBeSaved, constraintsDocument,
+                       .BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentBeforeSave, constraintsDocument,
                                                                         constraintsDocument.GetFileName()));
         }
 
@@ -800,7 +800,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             if (isSaved)
             {
                 // To refresh icon for opened document after save
-                client?.BroadcastNotification(new DocumentNotification(DocumentNotification.TNotification.Saved, constraintsDocument, constraintsDocument?.GetFileName()));
+                client?.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentSaved, constraintsDocument, constraintsDocument?.GetFileName()));
             }
             else
             {
@@ -836,7 +836,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             // The full current ConstraintsData is exported into the server document. If the
             // document could not be opened, this step is skipped and the data stays only in
             // memory.
-            constraintsDocument?.Update(ConstraintsData.Export());
+            constraintsDocument?.Update(ConstraintsData);
 
             // The change is broadcast even when no document is open. In that case the notification
             // carries a null document.
@@ -881,7 +881,7 @@ namespace Melnotro.Sch.Compilation.Compiler
             {
                 // After a successful reload, the document's own parsed data is the source. This
                 // keeps the in-memory data and the document in step.
-                constraintsData = constraintsDocument.ConstraintsData;
+                constraintsData = constraintsDocument.ConstraintsData.Export();
             }
             else
             {

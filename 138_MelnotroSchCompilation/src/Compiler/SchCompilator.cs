@@ -93,7 +93,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                 if (!ModelContext.WorksInSchematicStandaloneProcess())
                 {
                     // Skipped in the standalone schematic process.
-                    Utils.MMAccuracy();
+                    global::EDP.Utils.MMAccuracy(0);
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                     if (client != null)
                     {
                         // for other processes
-                        var notification = new DocumentNotification(NotificationCode.DocumentNotificationCode.DDM_Compiled, projectPath);
+                        var notification = new DocumentNotification(NotificationCode.DocumentNotificationCode.DDM_Compiled, null, projectPath);
                         client.BroadcastNotification(notification);
                         Logger.Info("(V{0}) ({1:s\\.fff} s) Project DDM Compiled notifications end", version, stopwatch.Elapsed);
                     }

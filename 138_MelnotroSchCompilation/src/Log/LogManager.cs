@@ -65,7 +65,6 @@ namespace Melnotro.Sch.Compilation.Log
 				{
 					Name = "schematicLogFile",
 					FileName = GetLogPath(),
-					ArchiveNumbering = NLog.Targets.ArchiveNumberingMode.Date,
 					ArchiveEvery = NLog.Targets.FileArchivePeriod.Day,
 					KeepFileOpen = true,
 					MaxArchiveFiles = 3,

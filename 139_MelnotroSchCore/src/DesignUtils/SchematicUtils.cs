@@ -235,13 +235,6 @@ namespace Melnotro.Sch.Core.DesignUtils
         }
         
         /// <summary>
-        /// An object kind's name as the schematic objects' identifier strings give it (the host's
-        /// table, Rt_Schematic.Consts.cStringForObjectId); a kind the table lacks by its enum name.
-        /// </summary>
-        public static string TObjectIdToIdentifierString(Rt_Schematic.TObjectId objectId) =>
-            Rt_Schematic.Consts.cStringForObjectId.TryGetValue(objectId, out var name) ? name : objectId.ToString();
-
-        /// <summary>
         /// The zero passed as the second argument is fixed, so only the index affects the result.
         /// </summary>
         public static string GetIndexInAlphanumericForm(this int index)

@@ -278,7 +278,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public void UpdateDisplayForCurrentSheet() => GetState_ViewNotifier().Notify_FullUpdate();
 
-        public void UpdateDisplayForChangedPhysicalSheet(string physicalName) => UpdateDisplayForLogicalSheet();
+        public void UpdateDisplayForChangedPhysicalSheet(string physicalName)
+        {
+            currentRoomName = physicalName ?? string.Empty;
+            UpdateDisplayForLogicalSheet();
+        }
+
+        /// <summary>
+        /// The physical sheet (room) the document was last shown for; empty before any (138's
+        /// parameter evaluation reads it).
+        /// </summary>
+        public string GetCurrentRoomName() => currentRoomName;
+
+        private string currentRoomName = string.Empty;
 
         public void UpdateEnvironmentVariables() => GetState_ViewNotifier().Notify_FullUpdate();
 

@@ -13,5 +13,10 @@ namespace Melnotro.Sch.SignalCreator.Model
 		/// Logical: designators are numbered continuously across multiple hierarchies.
 		/// </summary>
 		eLogical = 1,
+		/// <summary>
+		/// Part 138's compilation of an electronics system design's implementation (its key
+		/// components and interfaces are mapped).
+		/// </summary>
+		EsdImplementation = 2,
 	}
 }

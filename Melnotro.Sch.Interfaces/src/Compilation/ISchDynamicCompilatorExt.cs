@@ -59,6 +59,8 @@ namespace Melnotro.Sch.Interfaces.Compilation
 
         void DocumentLoading(ISchDocument document, string projectFullPath, string documentFullPath);
 
+        void DocumentLoading(Objects.ISchDataSheet sheet, string projectFullPath, string documentFullPath, bool isDeviceSheet, SchematicDataState state);
+
         void DocumentOpening(string projectFullPath, string documentFullPath);
 
         bool TryGetAutomaticSheetNumber(string projectFullPath, string documentFullPath, out string sheetNumber);
@@ -66,6 +68,8 @@ namespace Melnotro.Sch.Interfaces.Compilation
         void DocumentAdded(string projectFullPath, string documentFullPath);
 
         void DocumentRemoved(string documentFullPath);
+
+        (Objects.ISchDataSheet, SchematicDataState, bool) DocumentRemoved(string projectFullPath, string documentFullPath);
 
         void DocumentActivate(string documentFullPath);
 

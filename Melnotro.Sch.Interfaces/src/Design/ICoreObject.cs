@@ -5,5 +5,6 @@ namespace Melnotro.Sch.Interfaces.Design
     /// </summary>
     public interface ICoreObject
     {
+        bool IsPartOfReuseBlock();
     }
 }

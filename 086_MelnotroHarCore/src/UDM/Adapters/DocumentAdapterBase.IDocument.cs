@@ -71,6 +71,19 @@ public abstract partial class DocumentAdapterBase
     public IDocument DM_PhysicalDocument(int argIndex) => null;
     public int DM_PhysicalDocumentCount() => 0;
     public int DM_PhysicalDocumentIndex() => 0;
+
+    public int PhysicalDocumentIndex() => DM_PhysicalDocumentIndex();
+
+    /// <summary>
+    /// The document's nets of the name, ignoring case; none for a null name.
+    /// </summary>
+    public System.Collections.Generic.IEnumerable<Melnotro.Sch.Interfaces.Compilation.DDM.IDDMNet> GetNetsByNetName(string netName) =>
+        netName == null
+            ? System.Linq.Enumerable.Empty<Melnotro.Sch.Interfaces.Compilation.DDM.IDDMNet>()
+            : System.Linq.Enumerable.Where(
+                System.Linq.Enumerable.OfType<Melnotro.Sch.Interfaces.Compilation.DDM.IDDMNet>(
+                    System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, DM_NetCount()), DM_Nets)),
+                net => string.Equals(net.DM_NetName(), netName, System.StringComparison.OrdinalIgnoreCase));
     public IDocument DM_PhysicalDocumentParent() => null;
     public string DM_PhysicalInstancePath() => string.Empty;
     public IPinPair DM_PinPair(int argIndex) => null;

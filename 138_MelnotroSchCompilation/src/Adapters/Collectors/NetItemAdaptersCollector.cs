@@ -423,7 +423,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
         {
             if (!schematicHIdToNetItemsList.TryGetValue(schematicHId, out IDMObjectsList? netItems))
             {
-                netItems = [];
+                netItems = new IDMObjectsList();
                 schematicHIdToNetItemsList.Add(schematicHId, netItems);
             }
             netItems.Add(netItemAdapter);
@@ -443,7 +443,7 @@ public class NetItemAdaptersCollector : BaseAdaptersCollector
         {
             if (!schematicHIdToRemovedNetItemsList.TryGetValue(schematicHId, out IDMObjectsList? netItems))
             {
-                netItems = [];
+                netItems = new IDMObjectsList();
                 schematicHIdToRemovedNetItemsList.Add(schematicHId, netItems);
             }
             netItems.Add(removedNetItemAdapter);

@@ -122,7 +122,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
                     CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                     IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)schematicBlock.Parameters);
-                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (ReuseBlockObject)schematicBlock, schematicBlock.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (IReuseBlockImplementation)schematicBlock, schematicBlock.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
                     reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                 }
             }
@@ -155,7 +155,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                         Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
                         CollectReuseComponentAndNetAdapters(repeatDesignator, reuseSheetSymbol, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                         IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)reuseSheetSymbol.Parameters);
-                        ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str2, str3, (ReuseBlockObject)reuseSheetSymbol, reuseSheetSymbol.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                        ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str2, str3, (IReuseBlockImplementation)reuseSheetSymbol, reuseSheetSymbol.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
                         reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                     }
                 }
@@ -180,7 +180,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                     IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)dissolvedReuseBlockInfo.Parameters);
                     // A dissolved block has no schematic data of its own, so null is passed.
-                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (ReuseBlockObject)dissolvedReuseBlockInfo, null, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (IReuseBlockImplementation)dissolvedReuseBlockInfo, null, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
                     reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                 }
             }

@@ -185,7 +185,7 @@ public class RuleAdaptersCollector
         => parameter is ParameterAdapter parameterAdapter &&
            parameterAdapter.OriginalOwnerObject is NetItemDirectiveAdapter netItemDirectiveAdapter &&
            UDMUtils.IsInferredFromHarness(netItemDirectiveAdapter.Info)
-            ? $"{parameter.DM_UniqueId()}-{netItemDirectiveAdapter.Info.HarnessEntriesPath.GetHarnessEntriesPartOfSignalName()}"
+            ? $"{parameter.DM_UniqueId()}-{netItemDirectiveAdapter.Info.HarnessEntriesPath.GetHarnessEntriesPartOfSignalName(null)}"
             : parameter.DM_UniqueId();
 
     public IReadOnlyList<RuleAdapter> CollectRuleAdapters()

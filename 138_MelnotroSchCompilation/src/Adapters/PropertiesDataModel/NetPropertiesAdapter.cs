@@ -481,7 +481,7 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
                 // The category passed is always "All"; the empty string after it is passed
                 // unchanged for every rule added from this panel.
                 const string lowerCaseCategory = "All";
-                schConstraint = netConstraints.AddOrUpdateConstraint(uniqueId, kind, name, description, directiveObjectScope, lowerCaseCategory, String.Empty, attributes);
+                schConstraint = netConstraints.AddOrUpdateConstraint(uniqueId, kind, name, description, directiveObjectScope, lowerCaseCategory, String.Empty, attributes, false);
                 // A null from AddOrUpdateConstraint is treated as "already existed and was
                 // updated", so the existing constraint is looked up by id instead of being added
                 // to the cached list again. Guid.Parse throws if uniqueId is not a valid GUID in

@@ -4,9 +4,9 @@ using System.Linq;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Sch.Base;
 using Melnotro.Sch.Compilation.Adapters.Constraints;
+using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Iterator;
-using DXP = global::DXP;
 
 
 namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel

@@ -82,7 +82,7 @@ internal class HarnessLinksProcessor : IObjectsProcessor
             {
                 // Each unwound entry chain is reversed before the path is built, so index 0 of the
                 // path holds the last element of the chain.
-                List<Data.Project.Harness.HarnessEntryDef> reversedcollection = entriesUnwind.Reverse().ToList();
+                List<Data.Project.Harness.HarnessEntryDef> reversedcollection = Enumerable.Reverse(entriesUnwind).ToList();
                 HarnessEntriesPath harnessEntriesPath = new HarnessEntriesPath(reversedcollection.Select(harEntryDef => harEntryDef.Value), reversedcollection.Select(harEntryDef => harEntryDef.HarnessType));
 
                 // A bus label at index 0 sends the entry down the bus, wide and sub-signal route

@@ -535,7 +535,7 @@ internal class PartsProcessor: IObjectsProcessor
         // connectivity tolerance. If none is found, it gets a signal of its own.
         var connectedPinInfo = originalPartInfo
             .GetPins()
-            .Find(pin => !pin.IsHidden() && pin.Location.AreConnected(alternatePin.Location, proximityDelta));
+            .Find<Pin>(pin => !pin.IsHidden() && pin.Location.AreConnected(alternatePin.Location, proximityDelta));
         
         if (connectedPinInfo != null)
         {

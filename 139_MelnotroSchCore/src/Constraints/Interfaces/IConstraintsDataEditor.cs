@@ -209,5 +209,7 @@ namespace Melnotro.Sch.Core.Constraints.Interfaces
 
         void SetMinorVersion(int minorVersion);
         void SetFileVersionInfo(string versionInfo);
+        void BeforeConstraintsDataSave();
+        void SaveConstraintsData();
     }
 }

@@ -18,5 +18,7 @@ namespace Melnotro.Sch.Interfaces.Compilation.DDM
         IDDMObject GetMemberObject(int index);
 
         bool IsValidForComparision();
+
+        string GetRuleScope();
     }
 }

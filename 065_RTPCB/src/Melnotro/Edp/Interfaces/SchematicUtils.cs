@@ -21,5 +21,12 @@ namespace Melnotro.Edp.Interfaces
                 default: return rotation.ToString();
             }
         }
+
+        /// <summary>
+        /// An object kind's name as the schematic objects' identifier strings give it (the host's
+        /// table, Consts.cStringForObjectId); a kind the table lacks by its enum name.
+        /// </summary>
+        public static string TObjectIdToIdentifierString(TObjectId objectId) =>
+            Rt_Schematic.Consts.cStringForObjectId.TryGetValue(objectId, out var name) ? name : objectId.ToString();
     }
 }

@@ -104,7 +104,8 @@ public class ElectronicsSystemDesignInterfaceAdaptersCollector(ElectronicsSystem
                     segment.OwnerObject,
                     null,
                     segment.GetPoint1(),
-                    segment.GetPoint2());
+                    segment.GetPoint2(),
+                    false, false, false, (_, _) => null);
             }
         }
         finally

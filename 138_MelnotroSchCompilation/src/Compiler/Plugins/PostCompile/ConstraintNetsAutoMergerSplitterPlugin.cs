@@ -75,7 +75,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 
 					foreach (BaseObjectInfo constraintNetObject in originalDocumentFlattenedNet.Signal.Content)
 					{
-						ObjectInfo? signalObject = compiledData.GetCollectedOccurrenceThatMatches(constraintNetObject);
+						ObjectInfo? signalObject = compiledData.GetCollectedOccurrenceThatMatches(constraintNetObject) as ObjectInfo;
 						var signal = signalObject?.GlobalSignal;
 						string? signalFullName = signal?.FullNameInfo.FullName;
 						if (signalFullName is not null)

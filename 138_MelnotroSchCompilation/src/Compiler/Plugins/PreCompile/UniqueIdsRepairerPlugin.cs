@@ -52,7 +52,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PreCompile
 					projectContainer);
 				if (actualVariations is not null)
 				{
-					projectContainer.SetProjectVariants(actualVariations);
+					projectContainer.SetProjectVariants(actualVariations, requestCompilation: false);
 				}
 
 				project.RegisterNotificationsRelatedToUniqueIdsFixes(uniqueIdsMappingsMap, projectContainer);
