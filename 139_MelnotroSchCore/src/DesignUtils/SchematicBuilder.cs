@@ -546,7 +546,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eJunction:
                     modelBuilder.AddManualJunction(objectData as ISchDataJunction, id, deleteExisting);
                     break;
-                case Rt_Schematic.TObjectId.eLabel:
+                case Rt_Schematic.TObjectId.eNetLabel:
                     modelBuilder.AddNetLabel(objectData as ISchDataNetLabel, id, deleteExisting);
                     break;
                 case Rt_Schematic.TObjectId.eNoERC:
@@ -778,7 +778,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 case Rt_Schematic.TObjectId.eJunction:
                     modelBuilder.Remove<ManualJunction>(id);
                     break;
-                case Rt_Schematic.TObjectId.eLabel:
+                case Rt_Schematic.TObjectId.eNetLabel:
                     modelBuilder.Remove<NetLabel>(id);
                     break;
                 case Rt_Schematic.TObjectId.eNoERC:

@@ -16,9 +16,10 @@ namespace Melnotro.Sch.Compilation.Compiler.Settings
         {
             multiPartNaming = globalSettings.GetMultiPartNaming();
             deviceSheetsFolders = globalSettings.DeviceSheetsFolders;
-            // Sizing by the enum's name count assumes the enum values run 0..n-1 with no gaps, as
-            // GetGrids indexes by the cast value.
-            grids = new IReadOnlyList<Grid>[typeof(Rt_Schematic.TUnitSystem).GetEnumNames().Length];
+            // One grid list for each unit system with grids, the values before eUnknownSystem, as
+            // GetGrids indexes by the cast value (the enum's name count also holds its aliases and
+            // the unknown system).
+            grids = new IReadOnlyList<Grid>[(int)Rt_Schematic.TUnitSystem.eUnknownSystem];
 
             for (int i = 0; i < grids.Length; i++)
             {

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autofac;
+using Melnotro.Sch.Base.Utils;
+using Melnotro.Tests.GalroZo;
+using Melnotro.Sch.Compilation.Compiler;
+using Melnotro.Sch.DataModel;
+using Melnotro.Sch.Interfaces.Design;
+using Melnotro.Sch.Interfaces.Objects;
+using rt_basic;
+using Rt_Schematic;
+using Xunit;
+
+namespace Melnotro.Tests.SchCompilation
+{
+    /// <summary>
+    /// The compile of a free document (a sheet of no project) through the dynamic compilator:
+    /// the sheet is handed over as the editor loads it, the free documents project compiles it,
+    /// and the compiled document gives the host its nets.
+    /// </summary>
+    public class FreeDocumentCompileTests
+    {
+        static FreeDocumentCompileTests()
+        {
+            // As 141's sheet file tests: the Windows code page, the standalone data model.
+            typeof(DXP.Utils).GetField("encodingACP", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, new System.Lazy<System.Text.Encoding>(() => System.Text.Encoding.GetEncoding(1252)));
+            ProcessContext.Context = Context.Standalone;
+            ModelContext.Init();
+            // The schematic server's utilities the sheet's build asks for: the host's, answering plainly.
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(HostObject.Of<SCHInterfaces.ISchematicUtils>(new Dictionary<string, Func<object[], object>>())).As<SCHInterfaces.ISchematicUtils>();
+            IoCProvider.SetOrUpdateContainer(builder);
+        }
+
+        private static readonly Melnotro.Sch.DataModel.SchDataModel Model = Melnotro.Sch.DataModel.SchDataModel.Instance;
+
+        private static ISchDataWire Wire(int x1, int x2, int y)
+        {
+            var wire = (ISchDataWire)Model.CreateDataModelObject(null, TObjectId.eWire);
+            wire.GetVertices().Add(new TLocation { X = x1, Y = y });
+            wire.GetVertices().Add(new TLocation { X = x2, Y = y });
+            return wire;
+        }
+
+        private static ISchDataNetLabel Label(string text, int x, int y)
+        {
+            var label = (ISchDataNetLabel)Model.CreateDataModelObject(null, TObjectId.eNetLabel);
+            label.SetText(text);
+            label.SetLocation(new TLocation { X = x, Y = y });
+            return label;
+        }
+
+        [Fact]
+        public void Wires_labelled_alike_compile_into_one_net_of_the_label()
+        {
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 1000000, 0));
+            sheet.AddEx(Label("CLK", 500000, 0));
+            sheet.AddEx(Wire(0, 1000000, 3000000));
+            sheet.AddEx(Label("CLK", 500000, 3000000));
+            sheet.AddEx(Wire(0, 1000000, 6000000));
+            sheet.AddEx(Label("DATA", 1000000, 6000000));
+            var path = Path.Combine(Path.GetTempPath(), "Clock.SchDoc");
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var container = compilator.GetOrAddProjectContainer(string.Empty);
+            compilator.DocumentLoading(sheet, "Free Documents", path, false, SchematicDataState.eLoaded);
+            container.Compiler.RequestCompilation("test");
+
+            var document = container.GetDocumentByPath(path);
+            Assert.NotNull(document);
+            var names = Enumerable.Range(0, document.DM_NetCount()).Select(i => document.DM_Nets(i).DM_NetName());
+            Assert.Equal(new[] { "CLK", "DATA" }, names.OrderBy(name => name, StringComparer.Ordinal));
+        }
+    }
+}
