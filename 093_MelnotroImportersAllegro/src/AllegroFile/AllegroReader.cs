@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using Melnotro.Importers.Allegro.AlgFile;
+using Melnotro.Importers.Allegro.FileConverter;
+using RT_Importer;
+using static Melnotro.Importers.Allegro.AllegroFile.AllegroFile;
+
+namespace Melnotro.Importers.Allegro.AllegroFile;
+
+/// <summary>
+/// The reader of an Allegro design that the PCB and library importers use (Load, AllegroPcbFileBase):
+/// the design is first had as extract text (.alg), converted from the binary file when needed
+/// (AlgFileManager), and then parsed into the design's views. The extract is a run of sections, each
+/// an "A!" line naming its fields, a "J!" line and "S!" data lines (DataLineDictionary); a section is
+/// known by its fields, as the exporters (FileReader/Exporter) write them. Written from its callers;
+/// it reads the board, layer, connectivity and geometry sections (lines, arcs, rectangles, texts of
+/// the board, by their CONNECT/NOTCONNECT/SHAPE/VOID/POLYGON kinds); the pad stack and symbol
+/// sections are passed over.
+/// </summary>
+public static class AllegroReader
+{
+  public class TAllegroReader : IDisposable
+  {
+    private readonly string fFilePath;
+    private readonly IHandler_Status fStatusHandler;
+    private readonly AlgFileManager fFileManager;
+    private AllegroAlgFile fAlgFile;
+
+    public TAllegroReader(string aFilePath, IHandler_Status aStatusHandler, ILogSection aLogSection)
+    {
+      fFilePath = aFilePath;
+      fStatusHandler = aStatusHandler;
+      FLogSection = aLogSection;
+      fFileManager = new AlgFileManager(aFilePath, aStatusHandler, aLogSection);
+    }
+
+    /// <summary>The section that load messages go to; set by the importer before parsing.</summary>
+    public ILogSection FLogSection { get; set; }
+
+    public TAllegroFormat AlgFormat { get; set; }
+
+    /// <summary>
+    /// Gets the design as extract text: converted from the binary file when aConvert is set, else
+    /// the file itself is the extract. False when no extract could be had (a declined warning, a
+    /// failed conversion).
+    /// </summary>
+    public bool ReadSourceFile(bool aDoPackageGeometry, bool aConvert, string aFileVersion, string aExtractaVersion, bool aSkipWarning)
+    {
+      fAlgFile?.Dispose();
+      fAlgFile = fFileManager.ConvertFile(aConvert, aDoPackageGeometry, aFileVersion, aExtractaVersion, aSkipWarning);
+      return fAlgFile != null;
+    }
+
+    /// <summary>
+    /// Parses the extract into the design. Without aReadObjects (the analysis before an import)
+    /// only the board and its layers are read. False when nothing was read or no layer was found.
+    /// </summary>
+    public bool ParseInputFile(TAllegroDesign aDesign, bool aReadObjects)
+    {
+      if (fAlgFile == null)
+        return false;
+
+      string[] keys = null;
+      var section = Section.None;
+      var readAny = false;
+      while (!fAlgFile.IsEof())
+      {
+        var line = fAlgFile.GetNextLine();
+        if (line.StartsWith("A!", StringComparison.Ordinal))
+        {
+          keys = line.Split(new[] { '!' }, StringSplitOptions.None);
+          section = SectionOf(keys);
+          continue;
+        }
+
+        if (section == Section.None || keys == null || (!aReadObjects && section > Section.Layers))
+          continue;
+        if (!DataLineDictionary.TryParse(line, keys, out var data))
+          continue;
+
+        readAny = true;
+        switch (section)
+        {
+          case Section.Board:
+            ReadBoard(aDesign, data);
+            break;
+          case Section.Layers:
+            ReadLayer(aDesign, data);
+            break;
+          case Section.Connectivity:
+            ReadNetNode(aDesign, data);
+            break;
+          case Section.Geometry:
+            ReadGeometry(aDesign, data);
+            break;
+        }
+      }
+
+      if (!readAny)
+      {
+        FLogSection?.AddLogText(TLogTextType.eLogTextType_Error, string.Format("No Allegro data read from {0}", fFilePath));
+        return false;
+      }
+
+      aDesign.AlgFormat = AlgFormat;
+      if (aReadObjects)
+      {
+        aDesign.GeometryView.RemoveDuplicateShapes(aDesign.LayerStackView);
+      }
+      aDesign.GatherLayers(new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+      return aDesign.AreLayersLoaded();
+    }
+
+    /// <summary>
+    /// Converted files are kept by the conversion until asked to go (aDelete).
+    /// </summary>
+    public void CleanTemporaryFiles(bool aDelete)
+    {
+      if (aDelete)
+        fFileManager.CleanTemporaryFiles();
+    }
+
+    public void Dispose()
+    {
+      fAlgFile?.Dispose();
+      fAlgFile = null;
+    }
+
+    private enum Section
+    {
+      None,
+      Board,
+      Layers,
+      Connectivity,
+      Geometry,
+    }
+
+    /// <summary>
+    /// The section of a field list ("A", then the field names): by its first field, the geometry
+    /// one being the CLASS list that holds VIA_X but no SYM_NAME.
+    /// </summary>
+    private static Section SectionOf(string[] keys)
+    {
+      var first = keys.Length > 1 ? keys[1] : "";
+      if (first == "BOARD_NAME")
+        return Section.Board;
+      if (first == "LAYER_SORT")
+        return Section.Layers;
+      if (first == "NET_NAME_SORT")
+        return Section.Connectivity;
+      if (first == "CLASS" && Array.IndexOf(keys, "VIA_X") > 0 && Array.IndexOf(keys, "SYM_NAME") < 0)
+        return Section.Geometry;
+      return Section.None;
+    }
+
+    private static string Field(DataLineDictionary data, string key)
+    {
+      return data.TryGetValue(key, out var value) ? value : "";
+    }
+
+    private static void ReadBoard(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      // The units come first: every later value is converted in them.
+      aDesign.BoardView.SetUserUnits(Field(data, "BOARD_UNITS"));
+      aDesign.BoardView.Name = Field(data, "BOARD_NAME");
+      aDesign.BoardView.SetBoardThickness(Field(data, "BOARD_THICKNESS"));
+    }
+
+    /// <summary>
+    /// A conductor is a plane when it is used as an embedded plane, else a signal layer; any other
+    /// row is a dielectric of the stackup.
+    /// </summary>
+    private static void ReadLayer(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var layer = new TAllegroLayer();
+      layer.SetLayerName(Field(data, "LAYER_SUBCLASS"));
+      layer.SetArtWork(Field(data, "LAYER_ARTWORK"));
+      layer.SetLayerUse(Field(data, "LAYER_USE"));
+      var isConductor = DXP.StringUtils.SameText(Field(data, "LAYER_CONDUCTOR"), "YES");
+      layer.SetIsConductor(isConductor);
+      layer.DielectricConstant = Field(data, "LAYER_DIELECTRIC_CONSTANT");
+      layer.ElectricalConductivity = Field(data, "LAYER_ELECTRICAL_CONDUCTIVITY");
+      layer.Material = Field(data, "LAYER_MATERIAL");
+      layer.ThermalConductivity = Field(data, "LAYER_THERMAL_CONDUCTIVITY");
+      layer.SetThickness(Field(data, "LAYER_THICKNESS"));
+      if (isConductor)
+      {
+        layer.SetCopperThickness(Field(data, "LAYER_THICKNESS"));
+        layer.SetType(layer.LayerUse == TAllegroLayerUse.eUseEmbeddedPlane ? TLayerType.ePlane : TLayerType.eSignal);
+      }
+      else
+      {
+        layer.SetType(TLayerType.eAllegroLayerTypeDielectricLayer);
+      }
+      aDesign.LayerStackView.AddLayer(layer);
+    }
+
+    /// <summary>
+    /// One pin of a net: the net is made on its first node.
+    /// </summary>
+    private static void ReadNetNode(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var netName = Field(data, "NET_NAME");
+      if (netName.Length == 0)
+        return;
+      var net = aDesign.ConnectivityView.GetNetByName(netName);
+      if (net == null)
+      {
+        net = new TAllegroNet { Name = netName };
+        aDesign.ConnectivityView.AddNet(net);
+      }
+      var refdes = Field(data, "REFDES");
+      if (refdes.Length > 0)
+      {
+        net.AddNode(new TAllegroNetNode { Refdes = refdes, PinNumber = Field(data, "PIN_NUMBER"), PinName = Field(data, "PIN_NAME") });
+      }
+    }
+
+    /// <summary>
+    /// A line, arc, rectangle or text of the board (records of a symbol's pins and vias are passed
+    /// over); its class, layer (subclass), record tag, net and kind (GRAPHIC_DATA_10) as written.
+    /// </summary>
+    private static void ReadGeometry(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      if (Field(data, "PIN_NUMBER").Length > 0 || Field(data, "VIA_X").Length > 0)
+        return;
+
+      TAllegroObj obj;
+      switch (Field(data, "GRAPHIC_DATA_NAME").ToUpperInvariant())
+      {
+        case "LINE":
+        {
+          var line = new TAllegroLine();
+          line.SetStartPt(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"));
+          line.SetEndPt(Field(data, "GRAPHIC_DATA_3"), Field(data, "GRAPHIC_DATA_4"));
+          line.SetWidth(Field(data, "GRAPHIC_DATA_5"));
+          line.SetType(Field(data, "GRAPHIC_DATA_10"));
+          obj = line;
+          break;
+        }
+        case "ARC":
+        {
+          var arc = new TAllegroArc();
+          arc.SetStartPt(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"));
+          arc.SetEndPt(Field(data, "GRAPHIC_DATA_3"), Field(data, "GRAPHIC_DATA_4"));
+          arc.SetCenterPt(Field(data, "GRAPHIC_DATA_5"), Field(data, "GRAPHIC_DATA_6"));
+          arc.SetRadius(Field(data, "GRAPHIC_DATA_7"));
+          arc.SetWidth(Field(data, "GRAPHIC_DATA_8"));
+          arc.SetDirection(Field(data, "GRAPHIC_DATA_9"));
+          arc.SetType(Field(data, "GRAPHIC_DATA_10"));
+          obj = arc;
+          break;
+        }
+        case "RECTANGLE":
+        {
+          var shape = new TAllegroObjShape { Shape = "RECTANGLE" };
+          shape.SetGraphicData(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"), Field(data, "GRAPHIC_DATA_3"), Field(data, "GRAPHIC_DATA_4"));
+          shape.SetFilledFlag(Field(data, "GRAPHIC_DATA_5"));
+          obj = shape;
+          break;
+        }
+        case "TEXT":
+        {
+          var text = new TAllegroText();
+          text.SetLocation(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"));
+          text.SetRotation(Field(data, "GRAPHIC_DATA_3"));
+          text.SetMirror(Field(data, "GRAPHIC_DATA_4"));
+          text.SetJustification(Field(data, "GRAPHIC_DATA_5"));
+          text.SetFontFields(Field(data, "GRAPHIC_DATA_6"));
+          text.Value = data.TryGetOriginalValue("GRAPHIC_DATA_7", out var value) ? value : "";
+          obj = text;
+          break;
+        }
+        default:
+          return;
+      }
+
+      obj.AllegroClass = Field(data, "CLASS");
+      obj.LayerName = Field(data, "SUBCLASS");
+      obj.NetName = Field(data, "NET_NAME");
+      obj.GraphicDataName = Field(data, "GRAPHIC_DATA_NAME");
+      obj.SetRecordTag(Field(data, "RECORD_TAG"));
+      aDesign.GeometryView.AddObj(obj);
+    }
+  }
+}
