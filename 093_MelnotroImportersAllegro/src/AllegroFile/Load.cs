@@ -150,7 +150,7 @@ public static class Load
 
         public void ImportFile(IHandler_Status aHandler, ILogSection aLogSection, string aOutputDirPath, RT_Workspace.IProject aProject)
         {
-            this.Import(aHandler, aLogSection, aOutputDirPath, aProject);
+            this.Import(aHandler, aLogSection, aOutputDirPath, aProject, null);
         }
 
         /// <summary>

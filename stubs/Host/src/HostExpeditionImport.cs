@@ -33,7 +33,7 @@ namespace Host
                     : factory.CreateLibImporter(file);
                 try
                 {
-                    var status = (IHandler_Status)HostObject.Of(typeof(IHandler_Status), new Dictionary<String, Func<Object[], Object>>(), Default);
+                    var status = Status();
                     importer.AnalyzeFile(status);
                     if (!importer.GetState_ReadSuccess())
                     {
@@ -63,7 +63,11 @@ namespace Host
             return result;
         }
 
-        private static ILogSection LogSection(TextWriter output, String name)
+        /// <summary>The import wizard's status handler (the Allegro import takes it too).</summary>
+        internal static IHandler_Status Status() =>
+            (IHandler_Status)HostObject.Of(typeof(IHandler_Status), new Dictionary<String, Func<Object[], Object>>(), Default);
+
+        internal static ILogSection LogSection(TextWriter output, String name)
         {
             output.WriteLine($"Host: log {name}");
             return HostObject.Of<ILogSection>(new Dictionary<String, Func<Object[], Object>>

@@ -125,6 +125,8 @@ namespace Host
                 var entry = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
                 if (entry is RT_Importer_Expedition.IExpeditionNetFactory expedition)
                     return HostExpeditionImport.Run(expedition, pluginPath, client, commands, output);
+                if (entry is RT_Importer_Allegro.IAllegroNetFactory allegro)
+                    return HostAllegroImport.Run(allegro, pluginPath, client, commands, output);
                 var method = entry.GetType().GetMethod("CreateImporter", BindingFlags.Public | BindingFlags.Instance)
                              ?? throw new MissingMethodException(entry.GetType().FullName, "CreateImporter");
                 importer = (RT_Importer.IImporterController)method.Invoke(entry, new Object[] { client });

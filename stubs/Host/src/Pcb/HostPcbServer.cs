@@ -51,6 +51,8 @@ namespace Host.Pcb
                 ["LoadPCBBoardByPath"] = a => BoardByPath((String)a[0]).Implementation,
                 ["GetCurrentPCBBoard"] = a => CurrentBoard?.Implementation,
                 ["PCBRuleFactory"] = a => NewRule((TRuleKind)a[0]),
+                ["LayerSet"] = a => HostLayerSets.Utils,
+                ["LayerUtils"] = a => HostLayerSets.LayerUtils,
             }, typeof(IPCB_ServerInterface));
         }
 
