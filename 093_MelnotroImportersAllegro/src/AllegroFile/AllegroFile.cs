@@ -2938,7 +2938,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				List<KeyValuePair<string, TAllegroPadStack>> struc;
 				if (fPadStacks.TryGetValue(aName, out struc))
 				{
-					ConvertLayerName(aLayer, aMirrored);
+					aLayer = ConvertLayerName(aLayer, aMirrored);
 					int index = struc.IndexOfKey(aLayer);
 					if (index != -1)
 						fPadStack = struc[index].Value;

@@ -13,9 +13,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile;
 /// (AlgFileManager), and then parsed into the design's views. The extract is a run of sections, each
 /// an "A!" line naming its fields, a "J!" line and "S!" data lines (DataLineDictionary); a section is
 /// known by its fields, as the exporters (FileReader/Exporter) write them. Written from its callers;
-/// it reads the board, layer, connectivity and geometry sections (lines, arcs, rectangles, texts of
-/// the board, by their CONNECT/NOTCONNECT/SHAPE/VOID/POLYGON kinds); the pad stack and symbol
-/// sections are passed over.
+/// it reads the board, layer, connectivity and pad stack sections and the geometry section (lines,
+/// arcs, rectangles, texts of the board by their CONNECT/NOTCONNECT/SHAPE/VOID/POLYGON kinds, the
+/// layer shapes of vias and of pins of no component); the symbol sections are passed over.
 /// </summary>
 public static class AllegroReader
 {
@@ -90,6 +90,9 @@ public static class AllegroReader
           case Section.Connectivity:
             ReadNetNode(aDesign, data);
             break;
+          case Section.PadStacks:
+            ReadPadStackLayer(aDesign, data);
+            break;
           case Section.Geometry:
             ReadGeometry(aDesign, data);
             break;
@@ -132,6 +135,7 @@ public static class AllegroReader
       Board,
       Layers,
       Connectivity,
+      PadStacks,
       Geometry,
     }
 
@@ -148,6 +152,8 @@ public static class AllegroReader
         return Section.Layers;
       if (first == "NET_NAME_SORT")
         return Section.Connectivity;
+      if (first == "PAD_NAME")
+        return Section.PadStacks;
       if (first == "CLASS" && Array.IndexOf(keys, "VIA_X") > 0 && Array.IndexOf(keys, "SYM_NAME") < 0)
         return Section.Geometry;
       return Section.None;
@@ -217,13 +223,16 @@ public static class AllegroReader
     }
 
     /// <summary>
-    /// A line, arc, rectangle or text of the board (records of a symbol's pins and vias are passed
-    /// over); its class, layer (subclass), record tag, net and kind (GRAPHIC_DATA_10) as written.
+    /// A line, arc, rectangle or text of the board, or a layer shape of a via or of a pin of no
+    /// component; its class, layer (subclass), record tag, net and kind (GRAPHIC_DATA_10) as written.
     /// </summary>
     private static void ReadGeometry(TAllegroDesign aDesign, DataLineDictionary data)
     {
       if (Field(data, "PIN_NUMBER").Length > 0 || Field(data, "VIA_X").Length > 0)
+      {
+        ReadPinViaLayer(aDesign, data);
         return;
+      }
 
       TAllegroObj obj;
       switch (Field(data, "GRAPHIC_DATA_NAME").ToUpperInvariant())
@@ -281,6 +290,80 @@ public static class AllegroReader
       obj.GraphicDataName = Field(data, "GRAPHIC_DATA_NAME");
       obj.SetRecordTag(Field(data, "RECORD_TAG"));
       aDesign.GeometryView.AddObj(obj);
+    }
+  
+    /// <summary>
+    /// One layer of a pad stack: the pad (shape, size, offset), its thermal relief shape and anti
+    /// pad on a design or mask layer; the "~DRILL" row gives the hole instead (its size in the first
+    /// column, "P" in the seventh when plated).
+    /// </summary>
+    private static void ReadPadStackLayer(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var name = Field(data, "PAD_NAME");
+      var layerName = Field(data, "LAYER");
+      if (name.Length == 0 || layerName.Length == 0)
+        return;
+      var stack = aDesign.PadStackView.GetOrCreatePadStackByName(name, layerName);
+      stack.Name = name;
+      if (layerName == AllegroTranslator.cDrillLayerName)
+      {
+        stack.SetHoleSize(Field(data, "PADSHAPE1"));
+        stack.Plated = Field(data, "PADSHAPENAME") == "P";
+        return;
+      }
+      stack.Shape = Field(data, "PADSHAPE1");
+      stack.SetSizeX(Field(data, "PADWIDTH"));
+      stack.SetSizeY(Field(data, "PADHGHT"));
+      stack.SetOffsetX(Field(data, "PADXOFF"));
+      stack.SetOffsetY(Field(data, "PADYOFF"));
+      stack.TRShape = Field(data, "TRELSHAPE1");
+      stack.AntiPadShape = Field(data, "APADSHAPE1");
+      stack.AntiPadWidth = ConvertFloatStrToDbUnits(Field(data, "APADWIDTH"));
+    }
+
+    /// <summary>
+    /// A layer shape of a via (at VIA_X/VIA_Y) or of a pin of no component (PIN_X/PIN_Y): its pad
+    /// stack, shape and kind (regular, thermal, anti), size, and for a drawn outline its ends, centre,
+    /// radius and direction; the geometry view gathers a via's layers and hands pins on to the
+    /// symbols view.
+    /// </summary>
+    private static void ReadPinViaLayer(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var isVia = Field(data, "VIA_X").Length > 0;
+      var layer = new TAllegroPinViaLayer();
+      layer.SetLocation(Field(data, isVia ? "VIA_X" : "PIN_X"), Field(data, isVia ? "VIA_Y" : "PIN_Y"));
+      layer.PinNumber = Field(data, "PIN_NUMBER");
+      layer.StackName = Field(data, "PAD_STACK_NAME");
+      layer.ShapeName = Field(data, "PAD_SHAPE_NAME");
+      layer.SetShapeType(Field(data, "PAD_TYPE"));
+      layer.GDataName = Field(data, "GRAPHIC_DATA_NAME");
+      layer.DataNumber = int.TryParse(Field(data, "GRAPHIC_DATA_NUMBER"), out var number) ? number : 0;
+      var dataName = layer.GDataName.ToUpperInvariant();
+      if (dataName == "LINE" || dataName == "ARC")
+      {
+        var ends = new TAllegroLine();
+        ends.SetStartPt(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"));
+        ends.SetEndPt(Field(data, "GRAPHIC_DATA_3"), Field(data, "GRAPHIC_DATA_4"));
+        layer.StartPt = ends.StartPt;
+        layer.EndPt = ends.EndPt;
+        if (dataName == "ARC")
+        {
+          layer.SetCenter(Field(data, "GRAPHIC_DATA_5"), Field(data, "GRAPHIC_DATA_6"));
+          layer.SetRadius(Field(data, "GRAPHIC_DATA_7"));
+          layer.SetDirection(Field(data, "GRAPHIC_DATA_9"));
+        }
+      }
+      else
+      {
+        layer.SetWidth(Field(data, "GRAPHIC_DATA_3"));
+        layer.SetHeight(Field(data, "GRAPHIC_DATA_4"));
+      }
+      layer.AllegroClass = Field(data, "CLASS");
+      layer.LayerName = Field(data, "SUBCLASS");
+      layer.NetName = Field(data, "NET_NAME");
+      layer.GraphicDataName = Field(data, "GRAPHIC_DATA_NAME");
+      layer.SetRecordTag(Field(data, "RECORD_TAG"));
+      aDesign.GeometryView.AddViaObj(layer, aDesign.SymbolsView);
     }
   }
 }

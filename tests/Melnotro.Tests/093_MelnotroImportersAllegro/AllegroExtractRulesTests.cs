@@ -7,7 +7,8 @@ namespace Melnotro.Tests.ImportersAllegro
 {
     /// <summary>
     /// Part 093's rules of the extract text: a data line's fields by the section's field names, a
-    /// record tag's parts, values with or without a unit suffix in board units, a dielectric row's name.
+    /// record tag's parts, values with or without a unit suffix in board units, a dielectric row's name,
+    /// a pad stack's layers by name.
     /// </summary>
     public class AllegroExtractRulesTests
     {
@@ -57,6 +58,21 @@ namespace Melnotro.Tests.ImportersAllegro
             {
                 Gv_UserUnits = saved;
             }
+        }
+
+        [Fact]
+        public void A_pad_stack_layer_is_found_by_its_mask_name_and_a_mirrored_bottom_as_the_top()
+        {
+            var view = new TAllegroPadStackView();
+            var topMask = view.GetOrCreatePadStackByName("VIA20", "~TSM");
+            var top = view.GetOrCreatePadStackByName("via20", "TOP");
+            var bottom = view.GetOrCreatePadStackByName("VIA20", "BOTTOM");
+
+            Assert.Same(topMask, view.GetPadStackByName("VIA20", "SOLDERMASK_TOP", false));
+            Assert.Same(bottom, view.GetPadStackByName("VIA20", "BOTTOM", false));
+            Assert.Same(top, view.GetPadStackByName("VIA20", "BOTTOM", true));
+            Assert.Same(topMask, view.GetPadStackByName("VIA20", "SOLDERMASK_BOTTOM", true));
+            Assert.Null(view.GetPadStackByName("VIA30", "TOP", false));
         }
 
         [Fact]
