@@ -1,7 +1,8 @@
 // Stands in for the native host program's client (RT_ClientServerInterface.IClient): the documents it
 // opens new for a plug-in. Schematic documents and libraries are made by the schematic editor's
 // server (HostSchServer), which starts with the first; the stand-in opens no new document of another
-// kind. A document is shown and closed without a window.
+// kind. A document file is opened by its path (kept open until closed; a PCB document's board read by the
+// PCB server). A document is shown and closed without a window.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,11 +33,42 @@ namespace Host
             return SchServer.NewDocument(argKind, argNewName, output);
         }
 
-        /// <summary>The open document (--document) when the path names its file; else none is open there.</summary>
-        IServerDocument IClient.GetDocumentByPath(String argDocumentPath) =>
-            Document != null && String.Equals(Path.GetFullPath(Document.GetFileName()), Path.GetFullPath(argDocumentPath), StringComparison.OrdinalIgnoreCase)
-                ? Document
-                : null;
+        private readonly Dictionary<String, HostDocument> openedDocuments = new Dictionary<String, HostDocument>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The open document (--document) or one opened since, when the path names its file; else null.</summary>
+        public HostDocument OpenedDocument(String path)
+        {
+            var full = Path.GetFullPath(path);
+            if (Document != null && String.Equals(Path.GetFullPath(Document.GetFileName()), full, StringComparison.OrdinalIgnoreCase))
+                return Document;
+            return openedDocuments.TryGetValue(full, out var document) ? document : null;
+        }
+
+        private HostDocument WithBoards(HostDocument document)
+        {
+            if (document != null)
+                document.Boards = path => StartPcbServer() ? (PCBInterfaces.IPCB_Board2)pcbServer.BoardByPath(path).Implementation : null;
+            return document;
+        }
+
+        IServerDocument IClient.GetDocumentByPath(String argDocumentPath) => OpenedDocument(argDocumentPath);
+
+        /// <summary>Opens the file as a document (shown or not, there is no window); null when there is no such file.</summary>
+        IServerDocument IClient.OpenDocumentShowOrHide(String argKind, String argFileName, Boolean argShow)
+        {
+            var document = OpenedDocument(argFileName);
+            if (document == null && File.Exists(argFileName))
+            {
+                document = WithBoards(new HostDocument(argFileName));
+                openedDocuments[document.GetFileName()] = document;
+                output.WriteLine($"Host: opened {argKind} document {document.GetFileName()}");
+            }
+            return document;
+        }
+
+        Boolean IClient.IsDocumentOpen(String argDocumentPath) => OpenedDocument(argDocumentPath) != null;
+
+        String IClient.GetDocumentKindFromDocumentPath(String argDocumentPath) => HostDocument.KindOf(argDocumentPath);
 
         void IClient.ShowDocument(IServerDocument argDocument)
         {
@@ -44,6 +76,8 @@ namespace Host
 
         void IClient.CloseDocument(IServerDocument argDocument)
         {
+            if (argDocument != null && openedDocuments.Remove(argDocument.GetFileName()))
+                output.WriteLine($"Host: closed document {argDocument.GetFileName()}");
         }
 
         String IClient.GetDefaultExtensionForDocumentKind(String argKind) => ExtensionsByKind.TryGetValue(argKind, out var extension) ? extension : String.Empty;

@@ -15,13 +15,10 @@ namespace Host
         IUpdatesManager IClient.GetUpdatesManager() => throw new NotImplementedException();
         ISecurityServerManager IClient.GetSecurityServerManager() => throw new NotImplementedException();
         IServerDocument IClient.OpenDocument(string argKind, string argFileName) => throw new NotImplementedException();
-        IServerDocument IClient.OpenDocumentShowOrHide(string argKind, string argFileName, bool argShow) => throw new NotImplementedException();
         IServerDocument IClient.OpenDocumentByPath(string argFileName) => throw new NotImplementedException();
         void IClient.ShowDocumentDontFocus(IServerDocument argDocument) => throw new NotImplementedException();
         void IClient.HideDocument(IServerDocument argDocument) => throw new NotImplementedException();
-        bool IClient.IsDocumentOpen(string argDocumentPath) => throw new NotImplementedException();
         bool IClient.IsDocumentOfKind(string argDocumentPath, string argKind) => throw new NotImplementedException();
-        string IClient.GetDocumentKindFromDocumentPath(string argDocumentPath) => throw new NotImplementedException();
         string IClient.GetDocumentKindFromDocumentPathEx(string argDocumentPath, ref string argSubKind) => throw new NotImplementedException();
         string IClient.GetDocumentKindFromDocumentFileName(string argDocumentName, bool argCheckContents) => throw new NotImplementedException();
         IServerWindowKind IClient.GetWindowKindByName(string argKind) => throw new NotImplementedException();

@@ -30,7 +30,7 @@ namespace Host
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
             portal = new HostPortal(output);
-            Workspace = HostWorkspace.Create(output, null);
+            Workspace = HostWorkspace.Create(output, null, OpenedDocument);
         }
 
         /// <summary>The workspace, with the project in focus when one was given (--project).</summary>
@@ -50,8 +50,14 @@ namespace Host
             return true;
         }
 
+        private HostDocument document;
+
         /// <summary>The document open in the host (--document), whose view a command runs in; null: none.</summary>
-        public HostDocument Document { get; set; }
+        public HostDocument Document
+        {
+            get => document;
+            set => document = WithBoards(value);
+        }
 
         /// <summary>
         /// Runs Module:Command with its parameters as the host's command loop does (in the open
@@ -99,13 +105,17 @@ namespace Host
         });
 
         /// <summary>
-        /// A server that is not loaded yet is started: the host stand-in holds two, the schematic
+        /// A server that is not loaded yet is started: the workspace manager's (the client's workspace), and
+        /// the host stand-in holds two more, the schematic
         /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client,
         /// and the PCB editor's ("PCB", HostPcbServer); any other server it cannot start.
         /// </summary>
         Boolean IClient.StartServer(String argServerName)
         {
             if (modules.ContainsKey(argServerName))
+                return true;
+            // The workspace manager's server: the workspace is the client's own here.
+            if (String.Equals(argServerName, "WorkspaceManager", StringComparison.OrdinalIgnoreCase))
                 return true;
             if (String.Equals(argServerName, "PCB", StringComparison.OrdinalIgnoreCase))
                 return StartPcbServer();

@@ -2,8 +2,9 @@
 // (RT_ClientServerInterface.IServerDocument, IServerDocumentView): the file named on the host's
 // command line (--document), held in memory. Its kind follows the file's extension as the host's
 // document kinds do (.PcbDoc PCB, .SchDoc SCH); saving writes the held content to the document's
-// current file name, loading reads it again from there; the view has no window to focus. Members no
-// plug-in calls answer NotImplementedException.
+// current file name, loading reads it again from there; the view has no window to focus. A PCB
+// document is the PCB editor's (PCBInterfaces.IPCBDocumentInterface): its board is the one the client's
+// PCB server reads from its file. Members no plug-in calls answer NotImplementedException.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +12,7 @@ using RT_ClientServerInterface;
 
 namespace Host
 {
-    public class HostDocument : IServerDocument, IServerDocumentView
+    public class HostDocument : IServerDocument, IServerDocumentView, PCBInterfaces.IPCBDocumentInterface
     {
         private static readonly Dictionary<String, String> KindsByExtension = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase)
         {
@@ -35,7 +36,17 @@ namespace Host
 
         public String SetFileName(String argFileName) => fileName = argFileName;
 
-        public String GetKind() => KindsByExtension.TryGetValue(Path.GetExtension(fileName), out var kind) ? kind : String.Empty;
+        public String GetKind() => KindOf(fileName);
+
+        /// <summary>The host's document kind of a file, by its extension; empty when it has none.</summary>
+        public static String KindOf(String file) => KindsByExtension.TryGetValue(Path.GetExtension(file), out var kind) ? kind : String.Empty;
+
+        /// <summary>The board of a PCB file, as the client's PCB server reads it; null when it cannot start.</summary>
+        public Func<String, PCBInterfaces.IPCB_Board2> Boards { get; set; }
+
+        public PCBInterfaces.IPCB_Board2 GetIBoard() => GetKind() == "PCB" ? Boards?.Invoke(fileName) : null;
+
+        public String GetDocumentName() => fileName;
 
         public Boolean GetModified() => modified;
 

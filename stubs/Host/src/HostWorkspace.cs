@@ -5,8 +5,9 @@
 // their designator, unique id and kind) and the source documents added to it (printed; saving the
 // project prints how many it holds). A project opened by its file is read the same way; unique ids
 // are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
-// a plug-in registers as dependent on a document kind. Only the members the plug-ins
-// call are there (HostObject).
+// a plug-in registers as dependent on a document kind. Its Free Documents project holds the documents
+// added to it by path (their server documents the client's, HostClient.Documents.cs), which the
+// workspace finds by path. Only the members the plug-ins call are there (HostObject).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,17 +20,30 @@ namespace Host
 {
     public static class HostWorkspace
     {
-        public static IWorkspace Create(TextWriter output, String projectFile)
+        public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument)
         {
             IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output);
             var uniqueIds = 0;
+            var freeDocuments = new Dictionary<String, IDocument>(StringComparer.OrdinalIgnoreCase);
+            var freeDocumentsProject = HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_ProjectFileName"] = a => "Free Documents",
+                ["DM_AddSourceDocument"] = a =>
+                {
+                    var path = Path.GetFullPath((String)a[0]);
+                    if (!freeDocuments.ContainsKey(path))
+                        freeDocuments[path] = CreateDocument(path, serverDocument);
+                    return null;
+                },
+            });
             return HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_FocusedProject"] = a => project,
                 ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output),
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
-                // The workspace keeps no documents of its own: a path names none (176's Compare).
-                ["DM_GetDocumentFromPath"] = a => null,
+                ["DM_FreeDocumentsProject"] = a => freeDocumentsProject,
+                // Only the documents added to the Free Documents project are found by path (none for 176's Compare).
+                ["DM_GetDocumentFromPath"] = a => freeDocuments.TryGetValue(Path.GetFullPath((String)a[0]), out var document) ? document : null,
                 ["DM_AddOutputLine"] = a =>
                 {
                     output.WriteLine($"Host: output {a[0]}");
@@ -93,6 +107,19 @@ namespace Host
         {
             field = value;
             return null;
+        }
+
+        /// <summary>A document of the workspace: its file, its kind (the host's by extension) and the client's server document.</summary>
+        private static IDocument CreateDocument(String path, Func<String, IServerDocument> serverDocument)
+        {
+            return HostObject.Of<IDocument>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["DM_FullPath"] = a => path,
+                ["DM_FileName"] = a => Path.GetFileName(path),
+                ["DM_DocumentKind"] = a => HostDocument.KindOf(path),
+                ["DM_DocumentID"] = a => path,
+                ["DM_ServerDocument"] = a => serverDocument(path),
+            });
         }
 
         private static IComponent CreateComponent(String designator, String uniqueId)

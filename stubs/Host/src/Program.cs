@@ -43,7 +43,7 @@ namespace Host
             {
                 client.Document = documentFile == null ? null : new HostDocument(documentFile);
                 if (projectFile != null)
-                    client.Workspace = HostWorkspace.Create(output, projectFile);
+                    client.Workspace = HostWorkspace.Create(output, projectFile, client.OpenedDocument);
             }
             catch (Exception ex)
             {

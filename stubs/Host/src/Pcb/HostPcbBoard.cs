@@ -24,6 +24,7 @@ namespace Host.Pcb
         private readonly List<Net> nets = new List<Net>();
         private readonly List<Track> tracks = new List<Track>();
         private readonly List<Via> vias = new List<Via>();
+        private readonly Guid guid = Guid.NewGuid();
 
         /// <summary>Reads the board; the server's data model makes its implementations meanwhile.</summary>
         public HostPcbBoard(String file, HostPcbServer server)
@@ -118,17 +119,87 @@ namespace Host.Pcb
             return HostPcbDataModel.KeptState(type, members, state, more);
         }
 
-        /// <summary>The host's implementation of a board (Boardobj_intf.IBoardImplementation, RT_PCB.IPCB_Board).</summary>
+        /// <summary>The host's implementation of a board (Boardobj_intf.IBoardImplementation, RT_PCB.IPCB_Board and PCBInterfaces.IPCB_Board2).</summary>
         internal IBoardImplementation CreateImplementation()
         {
             return (IBoardImplementation)HostImplementation(typeof(IBoardImplementation), new Dictionary<String, Func<Object[], Object>>
             {
                 ["FileName"] = a => FileName,
+                ["GetState_FileName"] = a => FileName,
+                // The file holds no board GUID: each board read is a board of its own.
+                ["GetGUID"] = a => guid,
                 ["GetState_DisplayUnit"] = a => RT_PCB.TUnit.eImperial,
+                ["BoardIterator_Create"] = a => CreateIterator(),
+                ["BoardIterator_Destroy"] = a => null,
                 ["ProcessAllNets"] = a => Process(nets, a[0]),
                 ["ProcessAllTracks"] = a => Process(tracks, a[0]),
                 ["ProcessAllVias"] = a => Process(vias, a[0]),
-            }, typeof(RT_PCB.IPCB_Board));
+            }, typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2));
+        }
+
+        /// <summary>
+        /// An iterator over the board's objects as the host's SDK objects (RT_PCB.IPCB_Primitive): its nets, then
+        /// its tracks and vias; filtered by object kind when a filter is added (the file gives no layers: a layer
+        /// filter keeps all).
+        /// </summary>
+        private RT_PCB.IPCB_BoardIterator CreateIterator()
+        {
+            var kinds = new HashSet<RT_PCB.TObjectId>();
+            List<RT_PCB.IPCB_Primitive> objects = null;
+            var next = 0;
+            RT_PCB.IPCB_Primitive Next()
+            {
+                objects ??= SdkObjects().Where(o => kinds.Count == 0 || kinds.Contains(o.GetState_ObjectID())).ToList();
+                return next < objects.Count ? objects[next++] : null;
+            }
+            return HostObject.Of<RT_PCB.IPCB_BoardIterator>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["SetState_FilterAll"] = a => { kinds.Clear(); return null; },
+                ["AddFilter_ObjectSet"] = a =>
+                {
+                    var set = (RT_PCB.TObjectSet)a[0];
+                    kinds.UnionWith(Enum.GetValues(typeof(RT_PCB.TObjectId)).Cast<RT_PCB.TObjectId>().Where(k => Basic.SetConverter<RT_PCB.TObjectId>.ContainsValue((Byte)k, set.RawData)));
+                    return null;
+                },
+                ["AddFilter_IPCB_LayerSet"] = a => null,
+                ["FirstPCBObject"] = a => { next = 0; return Next(); },
+                ["NextPCBObject"] = a => Next(),
+            });
+        }
+
+        private List<RT_PCB.IPCB_Primitive> sdkObjects;
+
+        /// <summary>The board's objects as the host's SDK objects, made once: nets are the host's own, tracks and vias answer from their wrappers.</summary>
+        private List<RT_PCB.IPCB_Primitive> SdkObjects()
+        {
+            return sdkObjects ??= nets.Select(n => (RT_PCB.IPCB_Primitive)n.Implementation)
+                .Concat(tracks.Select(t => SdkObject(t, typeof(RT_PCB.IPCB_Track), RT_PCB.TObjectId.eTrackObject, RT_PCB.TViewableObjectID.eViewableObject_Track, new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["GetState_X1"] = a => t.x1,
+                    ["GetState_Y1"] = a => t.y1,
+                    ["GetState_X2"] = a => t.x2,
+                    ["GetState_Y2"] = a => t.y2,
+                    ["GetState_Width"] = a => (Int32)t.Width,
+                })))
+                .Concat(vias.Select(v => SdkObject(v, typeof(RT_PCB.IPCB_Via), RT_PCB.TObjectId.eViaObject, RT_PCB.TViewableObjectID.eViewableObject_Via, new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["GetState_XLocation"] = a => v.x,
+                    ["GetState_YLocation"] = a => v.y,
+                    ["GetState_Size"] = a => v.Size,
+                    ["GetState_HoleSize"] = a => v.HoleSize,
+                })))
+                .ToList();
+        }
+
+        private RT_PCB.IPCB_Primitive SdkObject(Primitive primitive, Type kind, RT_PCB.TObjectId id, RT_PCB.TViewableObjectID viewableId, Dictionary<String, Func<Object[], Object>> members)
+        {
+            var guid = Guid.NewGuid();
+            members["GetState_ObjectID"] = a => id;
+            members["GetState_ViewableObjectID"] = a => viewableId;
+            members["GetState_Net"] = a => (RT_PCB.IPCB_Net)primitive.vNet?.Implementation;
+            members["GetState_Board"] = a => Implementation;
+            members["GetGUID"] = a => guid;
+            return (RT_PCB.IPCB_Primitive)HostPcbDataModel.KeptState(kind, members, new Dictionary<String, Object>(), typeof(RT_PCB.IPCB_Primitive2));
         }
 
         /// <summary>The host's implementation of a net: its name, the routed length of its tracks and its vias.</summary>
@@ -140,7 +211,11 @@ namespace Host.Pcb
             {
                 ["GetState_RoutedLength"] = a => tracks.Where(Mine).Sum(t => (Int64)Math.Round(t.GetLength())),
                 ["GetState_ViaCount"] = a => vias.Count(Mine),
-            });
+                ["GetState_Name"] = a => nets.First(n => n.Implementation == net).Name,
+                ["GetState_UniqueId"] = a => nets.First(n => n.Implementation == net).Name,
+                ["GetState_ObjectID"] = a => RT_PCB.TObjectId.eNetObject,
+                ["GetState_ViewableObjectID"] = a => RT_PCB.TViewableObjectID.eViewableObject_Net,
+            }, typeof(RT_PCB.IPCB_Net), typeof(RT_PCB.IPCB_Primitive2));
         }
     }
 }
