@@ -48,7 +48,11 @@ namespace VaultExplorer.Common.Wpf
 
         public void SetAspectName(string argAspectName) => SetAspectNameImpl(argAspectName);
 
-        protected virtual void SetAspectNameImpl(string argAspectName) => AspectName = argAspectName;
+        protected virtual void SetAspectNameImpl(string argAspectName)
+        {
+            AspectName = argAspectName;
+            ViewModel.AspectName = argAspectName;
+        }
 
         public void SetState(IEDMS_Vault vault, IULB_Item item, IULB_ItemRevision revision) => ViewModel.SetState(vault, item, revision);
 

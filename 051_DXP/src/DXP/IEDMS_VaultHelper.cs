@@ -27,5 +27,12 @@ namespace DXP
 
         public static IULB_RevisionNamingSchemesResult GetAllRevisionNamingSchemes(IEDMS_Vault vault, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
             vault.GetAllRevisionNamingSchemes(flags, callback, context);
+
+        public static IULB_ItemLinksResult GetItemLinksByType(IEDMS_Vault vault, string linkTypeGuid, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context, string parentItemGuid, string childItemGuid) =>
+            vault.GetItemLinksByType(linkTypeGuid, flags, callback, context, parentItemGuid, childItemGuid);
+
+        public static IEDM_AsyncBasicResult DeleteItemLinks(IEDMS_Vault vault, string itemLinkGuids, TEDMS_VaultFlags flags) => vault.DeleteItemLinks(itemLinkGuids, flags);
+
+        public static IEDM_AsyncBasicResult DeleteItems(IEDMS_Vault vault, string itemGuids, TEDMS_VaultFlags flags) => vault.DeleteItems(itemGuids, flags);
     }
 }

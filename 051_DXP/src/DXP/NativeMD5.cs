@@ -5,7 +5,7 @@ namespace DXP
     /// <summary>
     /// MD5 digest of a byte array (16 bytes), by the system's crypto provider.
     /// </summary>
-    internal static class NativeMD5
+    public static class NativeMD5
     {
         public static byte[] GetHash(byte[] input)
         {

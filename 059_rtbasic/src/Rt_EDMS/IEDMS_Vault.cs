@@ -154,5 +154,26 @@ namespace Rt_EDMS
         IULB_LifeCycleDefinitionsResult GetAllLifeCycleDefinitions(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_RevisionNamingSchemesResult GetAllRevisionNamingSchemes(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>The links of one type whose parent item, or child item, is the one given (an empty GUID matches any).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemLinksResult GetItemLinksByType([In, MarshalAs(UnmanagedType.BStr)] string argLinkTypeGUID, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext, [In, MarshalAs(UnmanagedType.BStr)] string argParentItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argChildItemGUID);
+        /// <summary>A new item link, not yet in the vault.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemLink CreateItemLink();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncBasicResult AddItemLinks([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItemLinks, TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncBasicResult DeleteItemLinks([In, MarshalAs(UnmanagedType.BStr)] string argItemLinkGUIDs, TEDMS_VaultFlags argFlags);
+        /// <summary>New items added with their first revisions.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncBasicResult AddItems([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItems, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItemRevisions, TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncBasicResult DeleteItems([In, MarshalAs(UnmanagedType.BStr)] string argItemGUIDs, TEDMS_VaultFlags argFlags);
+        /// <summary>An empty list of the local folders whose files a release sends, by released file type.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_DataFoldersList CreateDataFoldersList();
+        /// <summary>Releases the revision with its linked models and the files of the data folders.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncBasicResult ReleaseItemRevision([In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argItemRevision, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argModels, [In, MarshalAs(UnmanagedType.Interface)] IULB_DataFoldersList argDataFolders, TEDMS_VaultFlags argFlags);
     }
 }

@@ -49,5 +49,8 @@ namespace Rt_EDMS
         // Set by the part search plug-in (068) when it makes the host object from the vault service's.
         void SetCreatedByGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetCreatedByName([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>The folder's attributes, a set of <see cref="TULB_FolderAttributes"/>.</summary>
+        void SetAttributes(int argValue);
+        void SetNamingScheme([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

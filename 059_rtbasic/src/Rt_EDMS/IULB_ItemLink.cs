@@ -18,5 +18,11 @@ namespace Rt_EDMS
         string GetChildItemGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+        void SetParameter([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetParentVaultGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetChildVaultGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetParentItemGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetChildItemGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetLinkTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

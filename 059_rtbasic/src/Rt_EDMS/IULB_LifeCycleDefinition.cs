@@ -24,5 +24,6 @@ namespace Rt_EDMS
         int GetStageCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_LifeCycleStage GetStage([In] int argIndex);
+        TULB_LifeCycleManagement GetLifeCycleManagement();
     }
 }

@@ -14,5 +14,7 @@ namespace Rt_EDMS
         GET_OPTION_RECURSIVE_SEARCH,
         GET_OPTION_SEARCH_INCLUDE_SYSTEM_FOLDER,
         GET_OPTION_CONVERT_DATA_TO_ENUM,
+        // The datasheet aspect's name (of its option enum eGetItemsOption): an item's latest revision comes with it.
+        eGetItemsOption_GetLatestRevision,
     }
 }

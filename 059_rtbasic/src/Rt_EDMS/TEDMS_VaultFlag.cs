@@ -27,5 +27,9 @@ namespace Rt_EDMS
         IEDMS_VaultFlag_direct_vault_query,
         // Part 137's name of the flag that shows a failed request's message.
         evfEmitErrorMessage = edmsShowDialog,
+        // The datasheet aspect's flags: an added object comes back with the properties the vault computes
+        // on adding; folders come with their system dates.
+        eVaultFlag_UpdateAddOnComputedProperties,
+        eVaultFlag_IncludeSystemDates,
     }
 }

@@ -22,5 +22,8 @@ namespace Rt_EDesignData
         /// <summary>Whether an item naming scheme holds an enumerated token (e.g. "CMP-{00000}").</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool ValidateNamingScheme([In, MarshalAs(UnmanagedType.BStr)] string argNamingScheme);
+        /// <summary>The next free item name of the content type in the folder (by the folder's naming scheme), the given count of names ahead.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCandidateItemName([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ContentType argContentType, int argCount);
     }
 }

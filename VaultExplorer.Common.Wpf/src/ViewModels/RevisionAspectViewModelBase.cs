@@ -1,14 +1,28 @@
-using Melnotro.Controls.Wpf;
 using Rt_EDMS;
+using VaultExplorer.Common.Interfaces;
 
 namespace VaultExplorer.Common.Wpf.ViewModels
 {
     /// <summary>
     /// The view model of a revision aspect (a tab of the selected revision's details): the vault,
-    /// item and revision the explorer last handed to it, and their GUIDs.
+    /// item and revision the explorer last handed to it, and their GUIDs; its name (the aspect GUID its
+    /// factory was asked for), the frame whose summary it tells of changes, and its summary texts.
     /// </summary>
-    public abstract class RevisionAspectViewModelBase : NotifyPropertyChangedBase
+    public abstract class RevisionAspectViewModelBase : AspectViewModelBase
     {
+        public string AspectName { get; set; }
+
+        public IRevisionDetailsFrame RevisionDetailsFrame { get; set; }
+
+        private BaseRevisionAspectWpfFormAdapter broadcaster;
+
+        /// <summary>The form that shows the aspect to the host.</summary>
+        public BaseRevisionAspectWpfFormAdapter Broadcaster
+        {
+            get => broadcaster;
+            set => Set(ref broadcaster, value);
+        }
+
         public IEDMS_Vault Vault { get; private set; }
         public IULB_Item Item { get; private set; }
         public IULB_ItemRevision Revision { get; private set; }
@@ -26,5 +40,16 @@ namespace VaultExplorer.Common.Wpf.ViewModels
             ItemID = item?.GetGUID();
             RevisionID = revision?.GetGUID();
         }
+
+        /// <summary>A notification the host broadcast to the explorer.</summary>
+        public virtual void ReceiveNotification(object argNotification)
+        {
+        }
+
+        public virtual string GetSummaryString() => GetNoSummaryString();
+
+        public virtual string GetRetrievingSummaryString() => string.Empty;
+
+        public virtual string GetNoSummaryString() => string.Empty;
     }
 }

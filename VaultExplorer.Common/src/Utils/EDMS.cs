@@ -9,5 +9,19 @@ namespace VaultExplorer.Common.Utils
         {
             DXP.Utils.ShowError(message, caption);
         }
+
+        /// <summary>
+        /// Whether an edit of the vault (an add or delete) succeeded; if not, the failure's description
+        /// and the vault's first error are shown.
+        /// </summary>
+        public static bool HandleFirstEditResult(Rt_EDMS.IEDM_AsyncResult result, string failedDescription)
+        {
+            var outcome = result?.GetResult();
+            if (outcome != null && outcome.GetSuccess())
+                return true;
+            var error = outcome?.GetFirstErrorMessage();
+            ShowError(string.IsNullOrEmpty(error) ? failedDescription : failedDescription + System.Environment.NewLine + error);
+            return false;
+        }
     }
 }

@@ -14,6 +14,9 @@ namespace VaultExplorer.Common.Utils
             return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(vaultGuid);
         }
 
+        /// <summary>A new GUID in upper case (the vault's form of GUIDs).</summary>
+        public static string NewGuidUpperString() => System.Guid.NewGuid().ToString().ToUpperInvariant();
+
         public static string ULB_ReleasedFileTypeToString(TULB_ReleasedFileType fileType)
         {
             return EDP.RtEdmsUtils.ULB_ReleasedFileTypeToString(fileType);

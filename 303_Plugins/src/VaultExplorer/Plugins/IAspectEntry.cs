@@ -10,6 +10,6 @@ namespace VaultExplorer.Plugins
         /// </summary>
         /// <param name="client">DXP client</param>
         /// <param name="aspectGUID">aspect GUID</param>
-        object CreateAspect(DXP.IClient client, string aspectGUID);
+        object CreateAspect(IClient client, string aspectGUID);
     }
 }

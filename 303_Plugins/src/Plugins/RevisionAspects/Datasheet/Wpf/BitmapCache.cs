@@ -15,6 +15,9 @@ namespace Plugins.RevisionAspects.Datasheet.Wpf
     public enum DatasheetStates
     {
         DragAndDrop,
-        DragAndDropEmpty
+        DragAndDropEmpty,
+        // The vault-based list's states once loaded: no rows, rows.
+        Empty,
+        Filled
     }
 }

@@ -466,7 +466,7 @@ namespace Plugins.RevisionAspects.Datasheet.Wpf
         {
             // Assumes the sender is the ObservableCollectionEx of rows; the cast throws for any
             // other sender.
-            VisualStateDatasheet = ((ObservableCollectionEx<RowDatasheet>)sender).Any() ? DatasheetStates.Normal : DatasheetStates.DragAndDropEmpty;
+            VisualStateDatasheet = ((ObservableCollectionEx<RowDatasheet>)sender).Any() ? DatasheetStates.DragAndDrop : DatasheetStates.DragAndDropEmpty;
             UpdateContextMenuState();
         }
 

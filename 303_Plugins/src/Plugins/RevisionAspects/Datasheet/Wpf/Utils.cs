@@ -54,7 +54,7 @@ public static class Utils
     /// </summary>
     private static string GetTextHash(byte[] bytes)
     {
-        byte[] hash = DXP.NativeMd5.GetHash(bytes);
+        byte[] hash = DXP.NativeMD5.GetHash(bytes);
         return BitConverter.ToString(hash).Replace("-", string.Empty);
     }
 
@@ -363,7 +363,7 @@ public static class Utils
     public static IULB_ItemRevision GetLastRevision(IEDMS_Vault vault, string itemGUID)
     {
         //Получение свойства последней ревизии
-        var res = vault.GetItemsByGUID(itemGUID, new TEDMS_GetOptionSet((TEDMS_GetOption)eGetItemsOption.eGetItemsOption_GetLatestRevision), new TEDMS_VaultFlagSet(0), null, null);
+        var res = vault.GetItemsByGUIDEx(itemGUID, new TEDMS_GetOptionSet((TEDMS_GetOption)eGetItemsOption.eGetItemsOption_GetLatestRevision), new TEDMS_VaultFlagSet(0), null, null);
 
         if (res.GetResult().GetSuccess())
         {
@@ -406,7 +406,7 @@ public static class Utils
     /// </summary>
     public static string GetItemGUIDByHash(IEDMS_Vault vault, string fileHash)
     {
-        var result = vault.GetItemRevisionGUIDsByParameter(Parameter.FileHash, fileHash, new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties));
+        var result = vault.GetItemRevisionGUIDsByParameter(Parameter.FileHash, fileHash, new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties), null, null);
 
         if (result.GetResult().GetSuccess() && result.GetGUIDs().GetCount() > 0)
         {
@@ -425,8 +425,11 @@ public static class Utils
     {
         var result = vault.GetFoldersByGUID(
             componetFolderGUID,
-            showExtendedNode: true,
-            new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_IncludeSystemDates));
+            argIncludeAll: true,
+            argErrorIfNoneFound: false,
+            new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_IncludeSystemDates),
+            null,
+            null);
 
         result.WaitUntilDone(30);
 
@@ -457,7 +460,7 @@ public static class Utils
         var result = vault.GetFolders(
             parentFolderGUID,
             string.Empty,
-            showExtendedNode: true,
+            argShowExtendedNode: true,
             new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_IncludeSystemDates),
             null,
             context);
@@ -509,7 +512,7 @@ public static class Utils
         folders.Add(folder);
 
         bool result = EDMS.HandleFirstEditResult(
-            vault.AddFolders(folders, new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties)),
+            vault.AddFolders(folders, new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties), null, null),
             Properties.Resources.Message_FailedToCreateNewFolder);
 
         if (!result)
@@ -534,7 +537,7 @@ public static class Utils
             return string.Empty;
         }
 
-        var typesResult = vault.GetContentTypesByGUID("E7A7EE4E-DBDC-4997-A540-238752C22516", new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties));
+        var typesResult = vault.GetContentTypesByGUID("E7A7EE4E-DBDC-4997-A540-238752C22516", new TEDMS_VaultFlagSet(0, TEDMS_VaultFlag.eVaultFlag_UpdateAddOnComputedProperties), null, null);
 
         var datasheetContentType = typesResult.GetFirstContentType();
 
@@ -833,7 +836,7 @@ public static class Utils
         var folders = vault.CreateDataFoldersList();
         // The whole staging folder is registered as data folder 1, which is why it has to hold
         // only this one file.
-        folders.Add(1, releasePath);
+        folders.Add((TULB_ReleasedFileType)1, releasePath);
 
         revision.SetParameter(Parameter.FileName, Path.GetFileName(fileName));
         revision.SetParameter(Parameter.FileHash, fileHash);
