@@ -19,7 +19,7 @@ namespace Plugins.AdvancedSearch.Wpf
         {
             get
             {
-                return parameterValueConvertorFactory ?? (parameterValueConvertorFactory = Utils.CreateEDMS_ParameterValueConvertorFactory());
+                return parameterValueConvertorFactory ?? (parameterValueConvertorFactory = EDP.Utils.CreateEDMS_ParameterValueConvertorFactory());
             }
         }
 
@@ -44,7 +44,7 @@ namespace Plugins.AdvancedSearch.Wpf
         {
             try
             {
-                return Utils.CreateEDMS_ParameterValueConvertorFactory().TryParseRealValue(realValue, type, ref displayValue);
+                return EDP.Utils.CreateEDMS_ParameterValueConvertorFactory().TryParseRealValue(realValue, type, ref displayValue);
             }
             catch (Exception e)
             {
