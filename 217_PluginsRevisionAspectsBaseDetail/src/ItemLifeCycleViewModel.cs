@@ -154,7 +154,7 @@ namespace Plugins.RevisionAspects.BaseDetails.Wpf.ItemLifeCycle
             // Other notifications are ignored. Only revision vault actions can change the
             // lifecycle data shown here.
             if (!VaultExplorer.Common.Utils.Helpers.Supports(argNotification, typeof(IVEN_Revision_VaultAction)) &&
-                !(argNotification is Notifications.RevisionVaultAction)) return;
+                !(argNotification is VaultExplorer.Common.Entities.SDK.Notifications.RevisionVaultAction)) return;
             var action = IVEN_Revision_VaultActionHelper.GetAction(
                 argNotification as IVEN_Revision_VaultAction);
 

@@ -33,6 +33,16 @@ namespace DXP
 
         public static IEDM_AsyncBasicResult DeleteItemLinks(IEDMS_Vault vault, string itemLinkGuids, TEDMS_VaultFlags flags) => vault.DeleteItemLinks(itemLinkGuids, flags);
 
+        /// <summary>The items of the GUIDs with what the options ask besides (their revisions, state changes ...).</summary>
+        public static IULB_ItemsResult GetItemsByGUID(IEDMS_Vault vault, string guids, TEDMS_GetOptions options, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetItemsByGUIDEx(guids, options, flags, callback, context);
+
+        public static IULB_LifeCycleDefinitionsResult GetLifeCycleDefinitionsByGUID(IEDMS_Vault vault, string guids, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetLifeCycleDefinitionsByGUID(guids, flags, callback, context);
+
+        public static IULB_RevisionNamingSchemesResult GetRevisionNamingSchemesByGUID(IEDMS_Vault vault, string guids, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetRevisionNamingSchemesByGUID(guids, flags, callback, context);
+
         public static IEDM_AsyncBasicResult DeleteItems(IEDMS_Vault vault, string itemGuids, TEDMS_VaultFlags flags) => vault.DeleteItems(itemGuids, flags);
     }
 }

@@ -15,3 +15,22 @@ namespace DXP
         public static rt_basic.IInterfaceList GetItemLinks(IULB_ItemLinksResult result) => result.GetItemLinks();
     }
 }
+
+namespace DXP
+{
+    /// <summary>Calls on a vault's items result given as an argument.</summary>
+    public static class IULB_ItemsResultHelper
+    {
+        public static Rt_EDMS.IULB_Item GetFirstItem(Rt_EDMS.IULB_ItemsResult result) => result.GetFirstItem();
+
+        public static rt_basic.IInterfaceList GetItemRevisions(Rt_EDMS.IULB_ItemsResult result) => result.GetItemRevisions();
+
+        public static rt_basic.IInterfaceList GetLifeCycleStateChanges(Rt_EDMS.IULB_ItemsResult result) => result.GetLifeCycleStateChanges();
+    }
+
+    /// <summary>Calls on the explorer's notification of a revision's vault action.</summary>
+    public static class IVEN_Revision_VaultActionHelper
+    {
+        public static Rt_EDMS.TVaultActionNotification GetAction(Rt_EDMS.IVEN_Revision_VaultAction notification) => notification.GetAction();
+    }
+}

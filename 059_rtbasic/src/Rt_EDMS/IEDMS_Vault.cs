@@ -175,5 +175,12 @@ namespace Rt_EDMS
         /// <summary>Releases the revision with its linked models and the files of the data folders.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDM_AsyncBasicResult ReleaseItemRevision([In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argItemRevision, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argModels, [In, MarshalAs(UnmanagedType.Interface)] IULB_DataFoldersList argDataFolders, TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_LifeCycleDefinitionsResult GetLifeCycleDefinitionsByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_RevisionNamingSchemesResult GetRevisionNamingSchemesByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>Whether the server's task (workflow) service is available.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TaskServiceIsAvailable();
     }
 }

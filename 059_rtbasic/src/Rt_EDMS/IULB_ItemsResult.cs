@@ -21,5 +21,8 @@ namespace Rt_EDMS
         rt_basic.IInterfaceList GetItemRevisions();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision GetFirstItemRevision();
+        /// <summary>The life cycle state changes of the items' revisions (asked with the get option of that name).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetLifeCycleStateChanges();
     }
 }

@@ -19,5 +19,8 @@ namespace Rt_EDMS
         void SetStateTransitionGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetStateAfterGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetNote([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>The life cycle state the revision is in after the change.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetStateAfterGUID();
     }
 }

@@ -16,5 +16,8 @@ namespace Rt_EDMS
         GET_OPTION_CONVERT_DATA_TO_ENUM,
         // The datasheet aspect's name (of its option enum eGetItemsOption): an item's latest revision comes with it.
         eGetItemsOption_GetLatestRevision,
+        // The lifecycle aspect's names: the items come with their revisions and their revisions' state changes.
+        GetItemRevisions,
+        GetLifeCycleStateChanges,
     }
 }

@@ -31,5 +31,7 @@ namespace Rt_EDMS
         // on adding; folders come with their system dates.
         eVaultFlag_UpdateAddOnComputedProperties,
         eVaultFlag_IncludeSystemDates,
+        // The lifecycle aspect's flag: a failed request shows no error.
+        DoNotReportErrors,
     }
 }

@@ -14,6 +14,9 @@ namespace VaultExplorer.Common.Utils
             return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(vaultGuid);
         }
 
+        /// <summary>Whether the object (a host object too) implements the interface.</summary>
+        public static bool Supports(object instance, System.Type interfaceType) => instance != null && interfaceType.IsInstanceOfType(instance);
+
         /// <summary>A new GUID in upper case (the vault's form of GUIDs).</summary>
         public static string NewGuidUpperString() => System.Guid.NewGuid().ToString().ToUpperInvariant();
 
