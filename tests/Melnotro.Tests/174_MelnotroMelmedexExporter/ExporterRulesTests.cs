@@ -10,9 +10,11 @@ using System.Windows;
 using melmedexexporter::Melnotro.Melmedex.Exporter;
 using melmedexexporter::Melnotro.Melmedex.Exporter.Helpers;
 using melmedexexporter::Melnotro.Melmedex.Exporter.Types;
+using Host;
 using Melmedex.Ansoft.Edb;
 using Melmedex.Ansoft.Edb.Definition;
 using Melmedex.Ansoft.Edb.Utility;
+using Rt_LayerStackManager.Interfaces;
 using Xunit;
 
 namespace Melnotro.Tests.MelmedexExporter
@@ -150,6 +152,34 @@ namespace Melnotro.Tests.MelmedexExporter
 
             Assert.Equal(Data("copper").CalculateHashCode(), Data("copper").CalculateHashCode());
             Assert.NotEqual(Data("copper").CalculateHashCode(), Data("gold").CalculateHashCode());
+        }
+
+        [Fact]
+        public void ALayersMaterialIsReusedOnlyWithTheSameProperties()
+        {
+            ILsmSdkLayer2 Layer(string typeId, double permittivity = 0, double lossTangent = 0) => HostObject.Of<ILsmSdkLayer2>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_TypeId"] = a => typeId,
+                ["GetState_MaterialName"] = a => "",
+                ["GetState_DielectricConstant"] = a => new TLsmSdkNullableDouble { HasValue = true, Value = permittivity },
+                ["GetState_LossTangent"] = a => new TLsmSdkNullableDouble { HasValue = true, Value = lossTangent },
+            });
+            var stackup = HostObject.Of<ILsmSdkStackup>(new Dictionary<string, Func<object[], object>> { ["GetState_CopperResistance"] = a => 17.24 }, typeof(ILsmSdkStackup2));
+            var database = new Database();
+
+            var core = Layer("{136c62ef-1fa6-4897-ae71-7e797b632b92}", 4.2, 0.02);
+            string coreMaterial = MelmedexHelper.GetLayerMaterialName(database, core);
+            Assert.Equal("FR4_epoxy", coreMaterial);
+            MelmedexHelper.CreateLayerMaterial(database, stackup, core, coreMaterial);
+            Assert.Equal("FR4_epoxy", MelmedexHelper.GetLayerMaterialName(database, Layer("{1A79611A-039D-4D40-A204-53C26C50F8B5}", 4.2, 0.02)));
+            Assert.Equal("FR4_epoxy_2", MelmedexHelper.GetLayerMaterialName(database, Layer("{1A79611A-039D-4D40-A204-53C26C50F8B5}", 3.5, 0.02)));
+
+            var copper = Layer("{F4ECCD87-2CFB-4F37-BE50-4F3A272B4D01}");
+            Assert.Equal("copper", MelmedexHelper.GetLayerMaterialName(database, copper));
+            MelmedexHelper.CreateLayerMaterial(database, stackup, copper, "copper");
+            Assert.True(MaterialDef.FindByName(database, "copper").GetProperty(MaterialPropertyId.Conductivity, out double conductivity));
+            Assert.Equal(1e9 / 17.24, conductivity, 3);
+            Assert.Equal("solder", MelmedexHelper.GetLayerMaterialName(database, Layer("{E6A36257-B90F-45E5-9F8D-A213ECDB687C}")));
         }
 
         [Fact]
