@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using RT_ClientServerInterface;
 using RT_Workspace;
-using WSM;
 
 using DXP = RT_Classes; // alias for namespace with non WIM source files
+using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

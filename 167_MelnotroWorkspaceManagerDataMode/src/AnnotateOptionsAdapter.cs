@@ -6,6 +6,7 @@ using RT_InterfaceListAdapter;
 using RT_SafeInterfaceList;
 using RT_Workspace;
 using WS_Interfaces;
+using RT_Annotation;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,4 +1,3 @@
-using Melnotro.WorkspaceManager.Utils;
 using Melnotro.WorkspaceManager.Core;
 using RT_Outputs;
 using RT_Workspace;

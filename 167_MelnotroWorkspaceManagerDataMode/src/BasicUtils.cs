@@ -4,10 +4,8 @@ using System.IO;
 using System.Linq;
 
 using Melnotro.Dxp.Interfaces;
-using DXP = Melnotro.Dxp.Classes;
 
 using Melnotro.Edp.Interfaces;
-using EDP = Melnotro.Edp.Classes;
 
 using Autofac;
 using Rt_TreeListAdapter;
@@ -21,11 +19,9 @@ using RT_PCB;
 using RT_Project;
 using RT_Rule;
 using RT_RuleProducer;
-using RT_Schematic;
 using RT_SchematicViewType;
 using RT_Server;
 using RT_Text;
-using RT_Util;
 using RT_VHDL;
 using RT_Workspace;
 using WS_BasicDeclarations;
@@ -33,9 +29,10 @@ using WS_Interfaces;
 
 using Melnotro.DotNetSupport.Enums;
 using Melnotro.DotNetSupport.Math;
-using Melnotro.WorkspaceManager.DataModel.Adapters;
+using static Melnotro.WorkspaceManager.DataModel.Adapters;
 using Melnotro.WorkspaceManager.Core.Common;
 using Melnotro.WorkspaceManager.Core;
+using Rt_Util;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

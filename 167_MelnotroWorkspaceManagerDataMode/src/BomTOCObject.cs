@@ -2,7 +2,6 @@ using DelphiObjects_Interfaces;
 using RT_Outputs;
 using RT_Workspace;
 
-using rt_basic = RT_Basic.Rt_Basic;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

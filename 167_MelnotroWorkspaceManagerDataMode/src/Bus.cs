@@ -1,6 +1,6 @@
 using Melnotro.Edp.Interfaces.WorkspaceManager;
 using DXP.Intf;
-using DXP.Types;
+using static DXP.Types;
 using System;
 
 namespace Melnotro.WorkspaceManager.DataModel

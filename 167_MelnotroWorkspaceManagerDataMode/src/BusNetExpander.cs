@@ -1,6 +1,6 @@
 using System.Linq;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using RT_Workspace;
 
 

@@ -1,13 +1,8 @@
-using DXP.Types;
+using static DXP.Types;
 using RT_Workspace;
 using RT_System;
 
-using WSM.Types;
-using WSM.Primitives;
-using WSM.Functions;
 using WS_Interfaces;
-using WSM.Config;
-using WSM.AdapterProviders;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

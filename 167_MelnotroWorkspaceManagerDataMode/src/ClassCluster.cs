@@ -1,11 +1,11 @@
 using System;
-using Melnotro.WorkspaceManager.WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 
 using DXP;
 using Rt_TreeListAdapter;
 using RT_Workspace;
+using WS_Interfaces;
 
 internal class ClassCluster : LogicalClassBase
 {

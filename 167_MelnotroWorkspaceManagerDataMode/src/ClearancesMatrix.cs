@@ -1,8 +1,8 @@
 using System;
 using DXP.Interfaces;
-using DXP.Types;
+using static DXP.Types;
 using Melnotro.Dxp.Classes;
-using DXP.Utils;
+using static DXP.Utils;
 using DXP.Base;
 using RT_Workspace;
 using WS_Interfaces;

@@ -1,8 +1,8 @@
-using Melnotro.WorkspaceManager.WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 
 using RT_Workspace;
+using WS_Interfaces;
 
 internal class ClearancesMatrixRule : LogicalRule
 {

@@ -1,13 +1,9 @@
 using System;
 using Rt;
-using Melnotro.DXP.Classes;
-using Melnotro.DXP.Interfaces;
 using Melnotro.VDT.API;
-using Melnotro.EDP.Classes;
-using Melnotro.EDP.Interfaces;
-using Melnotro.DXP.Interfaces.RT_TreeListAdapter;
 using Melnotro.WS.Interfaces;
 using Melnotro.WS.Classes.Utils;
+using Rt_TreeListAdapter;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

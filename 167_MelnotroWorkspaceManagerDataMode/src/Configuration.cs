@@ -1,7 +1,7 @@
 using Melnotro.DotNetSupport;
 using Melnotro.WorkspaceManager.Core;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using INIFileParser.Shared;
 using RT_ClientServerInterface;
 using RT_Workspace;

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Melnotro.Dxp.Classes;
-using rt_basic = Rt_Basic._Internals;
 using RT_PCB;
 using WS_Interfaces;
 using System.Runtime.InteropServices;
-using DXP = Melnotro.Dxp.Classes;
-using EDP = Melnotro.Edp.Classes;
 using Rt_Schematic;
 
 namespace Melnotro.WorkspaceManager.DataModel

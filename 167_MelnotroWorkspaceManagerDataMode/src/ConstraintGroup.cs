@@ -1,11 +1,5 @@
-using WS_Interfaces = Melnotro.Edp.Interfaces.WorkspaceManager;
-using RT_Trees = Melnotro.Dxp.Interfaces.Rt_TreeListAdapter;
-using RT_Index = Melnotro.Dxp.Interfaces.RT_Index;
-using Rt_Schematic = Melnotro.Dxp.Interfaces.Rt_Schematic;
-using RT_Workspace = Melnotro.Dxp.Interfaces.RT_Workspace;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Dxp.Classes;
-using DXP = Melnotro.Dxp.Classes;
 using WmCore = Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -4,7 +4,7 @@ using Melnotro.Dxp.Interfaces.Delphi.Types;
 using Melnotro.Edp.Interfaces.Delphi.Types;
 
 using DXP;
-using DXP.Utils;
+using static DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,7 +1,7 @@
 using Melnotro.Edp.Interfaces.WorkspaceManager;
 using DXP.Classes;
 using DXP.Intf;
-using DXP.Types;
+using static DXP.Types;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,7 +1,5 @@
 using DXP;
 using RT_Workspace;
-using Melnotro.Arc.LifeCycle;
-using WS_Constants = Melnotro.WorkspaceManager.Core.WorkspaceConstants;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -9,7 +9,6 @@ using EDP;
 
 using RT_PCB;
 
-using RtCamUtils;
 
 
 

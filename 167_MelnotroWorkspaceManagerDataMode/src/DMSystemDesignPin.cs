@@ -1,7 +1,4 @@
 using Melnotro;
-using Melnotro.Core.Base;
-using Melnotro.Core.ETRANseN_BUNDLE;
-using DataModel;
 using Melnotro.RuntimeComponent;
 using RT_General;
 using RT_Workspace;

@@ -1,6 +1,4 @@
 using System.Runtime.InteropServices;
-using DXP = Melnotro.Dxp.Classes;
-using EDP = Melnotro.Edp.Classes;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,5 +1,3 @@
-using DXP = Melnotro.Dxp.Classes;
-using EDP = Melnotro.Edp.Classes;
 using TLB = Melnotro.Edp.Interfaces;
 
 

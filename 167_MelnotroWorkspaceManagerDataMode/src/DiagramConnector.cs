@@ -10,9 +10,8 @@ using Rt_TreeListAdapter;
 using Melnotro.Framework;
 using Melnotro.Framework.PCB;
 using Melnotro.Framework.User;
-using DXP.Types;
+using static DXP.Types;
 using EDP;
-using Melnotro.Basic;
 using Melnotro.Edp.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel

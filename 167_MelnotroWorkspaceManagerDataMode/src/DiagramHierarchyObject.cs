@@ -7,9 +7,8 @@ using Melnotro.Framework;
 using Melnotro.Framework.PCB;
 using Melnotro.Framework.Sch;
 using Melnotro.Framework.User;
-using Melnotro.Basic;
 using Melnotro.Edp.Interfaces;
-using DXP.Types;
+using static DXP.Types;
 
 using RT_ClientServerInterface;
 using RT_Semantic;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.DXP.Classes;
-using Melnotro.DXP.Interfaces;
-using Melnotro.DXP.Interfaces.RT_TreeListAdapter;
 using Melnotro.WS.Classes.Utils;
+using Rt_TreeListAdapter;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,10 +1,11 @@
 using System;
 using Melnotro.Edp.Interfaces.WorkspaceManager;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using RT_ClientServerInterface;
 using RT_Workspace;
 using WS_Interfaces;
+using rt_basic;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,7 +2,7 @@ using Melnotro.Edp.Interfaces.WorkspaceManager;
 using System;
 using DXP.Classes;
 using DXP.Intf;
-using DXP.Types;
+using static DXP.Types;
 using Rt_Schematic;
 
 namespace Melnotro.WorkspaceManager.DataModel

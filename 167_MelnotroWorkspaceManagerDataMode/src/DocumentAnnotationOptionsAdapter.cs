@@ -1,3 +1,4 @@
+using RT_Annotation;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     using DXP;

@@ -3,6 +3,7 @@ using System.IO;
 using Melnotro.WorkspaceManager.Core;
 
 using static RT_Workspace;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,5 +1,4 @@
 using Melnotro.DelphiScriptImplementation;
-using Melnotro.DXP.Server.ClientInterfaces;
 using Melnotro.ISourceControlService;
 using Melnotro.WorkspaceManager.Core;
 using DXP.IntegratedLibrary;
@@ -8,16 +7,13 @@ using RT_ClientServerInterface;
 using SCH;
 using System.Collections.Generic;
 using System.Linq;
-using WSM;
 using DXP;
 using DXP.FreeDocuments.Genealogy;
 using Rt_Base;
 using WSInterfacesRoutes;
 using WSInterfacesRoutes.Routes;
 using Melnotro.ISourceControlService.Common;
-using Types;
 using Melnotro.WorkspaceManager.Query;
-using Melnotro.Designer.Common.Clr.Utilities;
 using Rt_TreeListAdapter;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EDP = Melnotro.Edp.Interfaces;
 using WS = Melnotro.Edp.Classes;
-using RT_InterfaceListAdapter = Melnotro.Edp.Interfaces.RT_InterfaceListAdapter;
-using RT_PCB = Melnotro.Dxp.Interfaces.RT_PCB;
-using RT_Workspace = Melnotro.Dxp.Interfaces.RT_Workspace;
-using DXP = Melnotro.Dxp.Classes;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

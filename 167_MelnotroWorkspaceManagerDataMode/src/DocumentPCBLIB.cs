@@ -5,7 +5,6 @@ using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
 using Rt_TreeListAdapter;
 using RT_Workspace;
-using DXP = Melnotro.DotNetSupport;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,6 +1,5 @@
 using System;
 
-using DXP = Melnotro.DotNetSupport;
 
 using Rt_LayerStackManager;
 using RT_Workspace;

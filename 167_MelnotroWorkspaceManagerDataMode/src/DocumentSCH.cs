@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 
-using DXP = Melnotro.DotNetSupport;
 
 using Melnotro.WorkspaceManager.Core;
 using RT_Workspace;

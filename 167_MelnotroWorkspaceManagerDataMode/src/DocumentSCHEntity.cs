@@ -1,4 +1,3 @@
-using rt_basic = Rt_Basic._Internals;
 using System.Runtime.InteropServices;
 using Rt_Schematic;
 

@@ -3,7 +3,6 @@ using System;
 using Melnotro.Dxp.Interfaces;
 using Rt_Schematic;
 using Rt_TreeListAdapter;
-using DXP = Melnotro.DotNetSupport;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,6 +1,5 @@
 using System;
 
-using DXP = Melnotro.DotNetSupport;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,7 +2,6 @@ using System;
 
 using AD10=Melnotro.Dxp.Interfaces;
 using AD8=Melnotro.Dxp.Classes;
-using DXP=Melnotro.DotNetSupport;
 using Melnotro.Edp.Classes;       //collection, strings, ..., TP0, TP1, TP2.
 using Rt_TreeListAdapter;
 

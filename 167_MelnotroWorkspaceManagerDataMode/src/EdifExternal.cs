@@ -1,5 +1,4 @@
 using Rt_TreeListAdapter;
-using DXP = Melnotro.AD.Types.DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -4,7 +4,6 @@ using System.IO;
 using Melnotro.DotNetSupport;
 using RT_ClientServerInterface;
 
-using DXP = Melnotro.AD.Types.DXP;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

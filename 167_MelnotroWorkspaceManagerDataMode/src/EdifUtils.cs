@@ -1,6 +1,5 @@
 using System.Text;
 using Melnotro.DotNetSupport;
-using DXP = Melnotro.AD.Types.DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using DXP = Melnotro.DXP;
 
 using Melnotro.DotNetSupport;
 
-using EDP = Melnotro.EDP;
-using DMO = Melnotro.Dxp.Interfaces.Clients;
-using RT_ClientServerInterface = Melnotro.Dxp.Interfaces.Clients;
-using RT_Schematic = Melnotro.Edp.Interfaces.Schematic;
-using Rt_UnifiedDataModel = Melnotro.EDP.Interfaces.UdmModel;
-using RT_Workspace = Melnotro.Edp.Interfaces.Workspace;
+using RT_Schematic = Rt_Schematic;
 
 using Core = Melnotro.WorkspaceManager.Core;
 

@@ -1,8 +1,4 @@
 using System.IO;
-using Melnotro.EDP.Classes;
-using Melnotro.RT.DataModel.Workspace;
-using Melnotro.RT.Outputs;
-using Melnotro.RT.Schematic;
 using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel

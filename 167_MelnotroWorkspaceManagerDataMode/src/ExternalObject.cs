@@ -1,12 +1,10 @@
 using System;
-using rt_basic = Rt_Basic._Internals;
-using DXP = Melnotro.Dxp.Classes;
-using EDP = Melnotro.Edp.Classes;
 using Rt_Schematic;
 using System.Runtime.InteropServices;
 using RT_PCB;
 using Melnotro.Dxp.Classes;
 using Melnotro.WorkspaceManager.Core;
+using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,9 +1,8 @@
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using System;
 using Melnotro.WorkspaceManager.Core;
 using Autofac.Core;
-using Rt_TreeListAdapter = Melnotro.Dxp.Gui.Layout.TreeListAdapter;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     #region FullComponent

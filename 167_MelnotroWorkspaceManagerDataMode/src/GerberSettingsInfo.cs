@@ -1,9 +1,4 @@
-using Melnotro.WorkspaceManager.DataModel.Implementation;
 using Melnotro.WorkspaceManager.DataModel.Interfaces;
-using RT_Outputs = Melnotro.DXP.ReportsOutputsGenerator.Contracts.Outputs;
-using RT_GerberOutputs = Melnotro.DXP.ReportsOutputsGenerator.Contracts.GerberOutputs;
-using RT_PCB = Melnotro.PCB.Types;
-using RT_CommonInterfaces = Melnotro.Contracts.DXP.CommonInterfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

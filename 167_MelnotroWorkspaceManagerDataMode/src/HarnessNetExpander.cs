@@ -1,8 +1,8 @@
 using System;
 using DXP;
 using DXP.Extenders;
-using DXP.Types;
-using DXP.Utils;
+using static DXP.Types;
+using static DXP.Utils;
 using System.Collections.Generic;
 using Melnotro.WorkspaceManager.Core;
 using RT_Workspace;

@@ -3,6 +3,7 @@ using Melnotro.Dxp.Gui.Layout.TreeListAdapter;
 using Melnotro.WorkspaceManager.Core;
 using DXP;
 using System;
+using Rt_Schematic;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     #region Code Memory

@@ -2,6 +2,7 @@ using Melnotro.Dxp.Classes.Rt_Schematic;
 using Melnotro.Dxp.Gui.Layout.TreeListAdapter;
 using Melnotro.WorkspaceManager.Core;
 using DXP;
+using Rt_Schematic;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     #region Code Routine

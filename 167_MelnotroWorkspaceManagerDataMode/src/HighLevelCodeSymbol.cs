@@ -6,6 +6,7 @@ using Melnotro.WorkspaceManager.Core;
 using DXP;
 using Melnotro.Dxp.Classes.Rt_Schematic;
 using Melnotro.Dxp.Gui.Layout.TreeListAdapter;
+using Rt_Schematic;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     #region Code Symbol

@@ -1,6 +1,5 @@
 using System;
 using RT_Workspace;
-using DataModel;
 using WS_Interfaces;
 using DXP;
 

@@ -1,5 +1,4 @@
 using RT_Workspace;
-using DataModel;
 using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Melnotro.WorkspaceManager.Utils;
 using PCB;
 using Path = System.IO.Path;
 using Melnotro.WorkspaceManager.Core;

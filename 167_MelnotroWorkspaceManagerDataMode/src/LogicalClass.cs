@@ -1,5 +1,4 @@
-using DXP = Melnotro.DXP.Interfaces;
-using RT_Workspace = Melnotro.DXP.Interfaces.RT_Workspace;
+using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,4 +1,3 @@
-using RT_Workspace = Melnotro.DXP.Interfaces.RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

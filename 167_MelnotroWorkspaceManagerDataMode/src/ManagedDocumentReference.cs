@@ -1,7 +1,6 @@
 using System;
 using Melnotro.DesignWorkspace;
 using Melnotro.DomainEntities;
-using Melnotro.DXP;
 using RT_ClientServerInterface;
 using RT_Workspace;
 

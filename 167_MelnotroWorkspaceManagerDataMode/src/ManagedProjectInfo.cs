@@ -3,7 +3,7 @@ using System.IO;
 using Melnotro.Dxp.Classes;
 using Melnotro.Edp.Classes;
 using Melnotro.WorkspaceManager.Core;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using DXP;
 using EDP;
 using Rt_EDMS;

@@ -1,5 +1,5 @@
 using Melnotro.Edp.Interfaces.WorkspaceManager;
-using DXP.Types;
+using static DXP.Types;
 using MessagesMgr;
 using RT_ClientServerInterface;
 using RT_Workspace;

@@ -1,5 +1,4 @@
-using Melnotro.WorkspaceManager.v2;
-using DXP.Types;
+using static DXP.Types;
 using RT_ClientServerInterface;
 using RT_Workspace;
 using WS_Interfaces;

@@ -1,4 +1,4 @@
-using DXP.Types;
+using static DXP.Types;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     #region ModelChange

@@ -1,11 +1,8 @@
-using Melnotro.DataModel;
 using Melnotro.DotNetSupport;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.WorkspaceManager.Core;
+using WS_Interfaces;
 
-using DXP = Melnotro.Dxp.Classes;
-using RT_IntLib = Melnotro.Edp.Classes.IntegratedLibraryManager;
-using RT_Library = Melnotro.Edp.Classes.Library;
 
 namespace Melnotro.WorkspaceManager.DataModel {
     /// <summary>

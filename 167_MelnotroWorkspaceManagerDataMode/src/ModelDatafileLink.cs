@@ -1,9 +1,5 @@
 using Melnotro.Dxp.Interfaces;
-using Melnotro.WorkspaceManager.Connectivity;
 using Melnotro.WorkspaceManager.Core;
-using RT_IntLib = Melnotro.Edp.Classes.IntegratedLibraryManager;
-using RT_Library = Melnotro.Edp.Classes.Library;
-using EDP = Melnotro.Edp.Classes.Library;
 
 namespace Melnotro.WorkspaceManager.DataModel {
     /// <summary>

@@ -1,18 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DXP = Melnotro.DXP.Interfaces;
-using DXPTypes = Melnotro.DXP.Interfaces.Types;
-using DXPClasses = Melnotro.DXP.Classes;
-using DXPConsts = Melnotro.DXP.Interfaces.Types.Consts;
-using EdpInterfaces = Melnotro.Edp.Interfaces.Modeling;
+using DXPTypes = DXP.Types;
 using EdpClasses = Melnotro.Edp.Classes;
-using EdpTypes = Melnotro.Edp.Interfaces.Types;
-using RT_Workspace = Melnotro.WorkspaceManager.RTClasses.RT_Workspace;
-using Rt_TreeListAdapter = Melnotro.WorkspaceManager.RTClasses.RT_TreeListAdapter;
 using Melnotro.WorkspaceManager.Core;
-using Rt_Util = Melnotro.WorkspaceManager.RTClasses.RT_Util;
-using XLibIFClasses = Melnotro.WorkspaceManager.RTClasses;
 
 
 namespace Melnotro.WorkspaceManager.DataModel
@@ -1977,7 +1968,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             project.DataModel.BeginRead();
             try
             {
-                if (project.DataModel.SupportsInterface(PcbHandle(), out var tempInterface) && tempInterface is EdpInterfaces.PCBServer.RT.Document.IPCB_Net net)
+                if (project.DataModel.SupportsInterface(PcbHandle(), out var tempInterface) && tempInterface is RT_PCB.IPCB_Net net)
                 {
                     if (net.GetState_OverrideColorForDraw())
                         result = net.GetState_Color();

@@ -1,5 +1,4 @@
 using Autofac;
-using WorkspaceManager.Classes;
 using Melnotro.DotNetSupport;
 using FileSystemUtilities;
 using RT_Workspace;

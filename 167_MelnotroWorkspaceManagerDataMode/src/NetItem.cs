@@ -5,14 +5,8 @@ using Melnotro.WorkspaceManager.Core;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Dxp.Interfaces;
 
-using rt_basic = Melnotro.Dxp.Interfaces.Rt_Basic;
 using WmCore = Melnotro.WorkspaceManager.Core;
-using WS_Interfaces = Melnotro.Edp.Interfaces.WorkspaceManager;
-using RT_Workspace = Melnotro.Dxp.Interfaces.RT_Workspace;
-using Rt_Util = Melnotro.Dxp.Interfaces.Rt_Util;
-using Rt_Schematic = Melnotro.Dxp.Interfaces.Rt_Schematic;
-using RT_Trees = Melnotro.Dxp.Interfaces.Rt_TreeListAdapter;
-using DXP = Melnotro.Dxp.Classes;
+using RT_Trees = Rt_TreeListAdapter;
 
 
 

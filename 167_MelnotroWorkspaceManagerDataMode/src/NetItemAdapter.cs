@@ -1,6 +1,5 @@
 using Autofac;
 using RT_Workspace;
-using WorkspaceManager.Classes;
 using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel

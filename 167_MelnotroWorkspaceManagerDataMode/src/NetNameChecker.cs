@@ -1,14 +1,11 @@
 using System;
 
-using Melnotro.Workspace;
-using Melnotro.Workspace.Utils;
 
 using Melnotro.WorkspaceManager.Core;
 using Melnotro.WorkspaceManager.Core.CommonFoundation;
 using Melnotro.WorkspaceManager.Core.SCH;
 using Melnotro.WorkspaceManager.Core.SCH.LibraryDocumentServer;
 
-using RT_Workspace = Melnotro.Workspace;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

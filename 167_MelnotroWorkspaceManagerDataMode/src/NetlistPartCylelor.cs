@@ -1,5 +1,5 @@
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,6 +1,6 @@
 using Melnotro.Dxp.Classes;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using WS_DocumentWorkspace;
 
 

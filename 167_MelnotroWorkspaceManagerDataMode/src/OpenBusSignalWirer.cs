@@ -1,28 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Melnotro.Basic.DotNetHelpers;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 
 using Melnotro;
-using Melnotro.Basic;
-using Melnotro.DXP;
-using Melnotro.DXP.Classes.DynamicModel;
-using Melnotro.DXP.Classes.MiscUtilsV5SIM;
-using Melnotro.DXP.Classes.RTL.NetConvertor;
-using Melnotro.DXP.Classes.RTL.NetList;
-using Melnotro.DXP.Classes.RTL.Schematic;
-using Melnotro.DXP.Classes.RTL.Toolchain;
-using Melnotro.DXP.Classes.Scrap;
-using Melnotro.DXP.Classes.Toolchain;
-using Melnotro.DXP.Classes.WorkspaceContent;
-using Melnotro.DXP.Components;
-using Melnotro.DXP.DesignObjects.Transitional;
-using Melnotro.DXP.Graphics;
-using Melnotro.DXP.Placement;
-using Melnotro.DXP.Schematic;
-using Melnotro.DXP.Types;
-using Melnotro.DXP.Workspace.DifferenceEngine;
 using Melnotro.DynamicModel;
 using Melnotro.Edp;
 using Melnotro.Edp.Classes;
@@ -32,15 +13,17 @@ using Melnotro.Edp.Interfaces;
 using Melnotro.Edp.Interfaces.Enums;
 using Melnotro.MiscUtilsV5SIM;
 using Melnotro.NetCollector;
-using Melnotro.RTL;
-using Melnotro.Scrap;
 using Melnotro.WorkspaceManager.Core.Rt_Integrated_Library;
 using Melnotro.WorkspaceManager.Core.Rt_Schematic;
 using Melnotro.WorkspaceManager.Core.Rt_SiPhysUtilsV5;
 using Melnotro.WorkspaceManager.Core.Rt_SiPhysUtilsV5.SpatialTree;
 using Autofac;
-using IInterfaceListAdapter = Melnotro.Edp.Interfaces.IInterfaceListAdapter;
 using IO = System.IO;
+using DXP;
+using RT_InterfaceListAdapter;
+using RT_Workspace;
+using Rt_Schematic;
+using rt_basic;
 
 internal class OpenBusSignalWirer
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using DXP;
-using BasicUtils = Melnotro.WorkspaceManager.DataModel.BasicUtils;
 using System.Runtime.CompilerServices;
 
 using System.Resources;

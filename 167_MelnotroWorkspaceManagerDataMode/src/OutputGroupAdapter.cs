@@ -1,6 +1,5 @@
 using System;
 using DXP;
-using BasicUtils = Melnotro.WorkspaceManager.DataModel.BasicUtils;
 using System.Runtime.CompilerServices;
 
 using System.Resources;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 
 using DXP;
-using BasicUtils = Melnotro.WorkspaceManager.DataModel.BasicUtils;
 using System.Resources;
 
 

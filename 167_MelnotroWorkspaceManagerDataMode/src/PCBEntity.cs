@@ -1,11 +1,7 @@
-using Melnotro.Basic;
 using RT_PCB;
 using Melnotro.DxpPrimitives;
-using DXP = Melnotro.DXP;
-using EDP = Melnotro.EDP;
 using RT_Workspace;
-using DXP_ISch = Melnotro.Dxp.Interfaces.Schematic;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
+using Basic;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

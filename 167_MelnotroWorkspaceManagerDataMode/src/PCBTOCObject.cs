@@ -6,7 +6,6 @@ using RT_Root;
 using RT_Workspace;
 using Basic;
 
-using rt_basic = RT_Basic.Rt_Basic;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

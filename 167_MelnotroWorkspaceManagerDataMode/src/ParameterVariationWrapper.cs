@@ -1,4 +1,3 @@
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,6 +1,5 @@
 using DXP;
 using RT_ClientServerInterface;
-using RtCamUtils;
 using RT_Workspace;
 using System;
 using System.IO;

@@ -1,10 +1,9 @@
 using System;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using Rt_TreeListAdapter;
 using WS_DocumentWorkspace;
 using Melnotro.DotNetSupport.Collections;
-using ListUtilities = DXP.ListUtilities;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

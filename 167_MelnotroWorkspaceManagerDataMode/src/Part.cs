@@ -4,7 +4,7 @@ using System.Linq;
 using DXP;
 using EDP;
 using RT_Library;
-using DXP.Types;
+using static DXP.Types;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,4 +1,3 @@
-using RT_Workspace = Melnotro.Workspace;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,5 +1,4 @@
 using RT_PCB;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,6 +1,4 @@
 using System;
-using DXP = Melnotro.DXP;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
 using RT_Workspace;
 
 

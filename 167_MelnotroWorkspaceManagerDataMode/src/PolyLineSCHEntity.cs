@@ -1,6 +1,4 @@
-using DXP = Melnotro.DXP;
 using Rt_Schematic;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
 using rt_basic;
 
 namespace Melnotro.WorkspaceManager.DataModel;

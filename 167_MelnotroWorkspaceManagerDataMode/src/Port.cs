@@ -1,5 +1,4 @@
 using Melnotro.Dxp.Interfaces;
-using RT_Workspace = Melnotro.Dxp.Interfaces.RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -4,7 +4,6 @@ using Melnotro.WorkspaceManager.DataModelInterface.Object;
 using Melnotro.WorkspaceManager.Interfaces.Serialization;
 using Melnotro.WorkspaceManager.SerializeCore;
 using RT_WorkspaceTypes;
-using WorkspaceManager.DataModelInterface.Enumerator;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,13 +1,6 @@
 using System;
 using System.IO;
 
-using DXP = Melnotro.Dxp.Classes;
-using EDP = Melnotro.Edp.Classes;
-using Rt_EDMS = Melnotro.EDMSInternalInterfaces;
-using RT_ClientServerInterface = Melnotro.ClientServerInterface.Interfaces;
-using RT_Workspace = Melnotro.WorkspaceManager.Workspace.Interfaces;
-using WS_BasicDeclarations = Melnotro.Wsm.BasicDeclarations;
-using WS_Interfaces = Melnotro.Wsm.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,10 +2,6 @@ using System;
 
 using Melnotro.WorkspaceManager.Core;
 
-using DXP = Melnotro.Dxp.Classes;
-using RT_Outputs = Melnotro.WorkspaceManager.Output.Interfaces;
-using WS_BasicDeclarations = Melnotro.Wsm.BasicDeclarations;
-using WS_Interfaces = Melnotro.Wsm.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,5 +1,3 @@
-using DXP = Melnotro.DXP;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -14,7 +14,6 @@ using RT_Database;
 using Melnotro.WorkspaceManager.DataModel;
 using Rt_Schematic;
 using RT_Classes;
-using RT_Schematic;
 using RT_IntegratedPackage;
 using Melnotro.WorkspaceManager.Core;
 using DXP.IPC;

@@ -26,6 +26,7 @@ using WS_BasicDeclarations;
 using Melnotro.WorkspaceManager.Core;
 
 using static Melnotro.Dxp.Classes.VFSAPI;
+using EDMS_UtilitiesInterfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -13,13 +13,11 @@ using Melnotro.Dxp.NotificationScheduling;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Edp.Classes.Milestones;
 
-using Melnotro.Log.Interface;
 
 using Melnotro.WorkspaceManager.Core;
 
 using Basic.IO;
 
-using Common;
 
 using DataModels.Interfaces;
 using DataModels.LibraryCompiler;
@@ -50,7 +48,6 @@ using ProjectServices.Interfaces.Server;
 
 using ProjectUtilities.Common;
 
-using description;
 
 using RT_ClientServerInterface;
 
@@ -78,10 +75,9 @@ using RT_Wizard;
 using RT_Workspace;
 using RT_WSDatamodel;
 
-using Utils.DocumentSettings;
 
 using WS_Interfaces;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 
 using DataModels;
 

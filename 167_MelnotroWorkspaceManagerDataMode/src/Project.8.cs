@@ -5,14 +5,13 @@ namespace Melnotro.WorkspaceManager.DataModel
     using System.IO;
     using System.Linq;
 
-    using Microsoft.VisualBasic.FileIO;
 
     using Melnotro.Dxp.Classes;
     using Melnotro.Edp.Classes;
     using Melnotro.WorkspaceManager.Core;
 
     using DXP;
-    using DXP.Types;
+    using static DXP.Types;
 
     internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFileless, RT_ClientServerInterface.INotificationHandler
 	{

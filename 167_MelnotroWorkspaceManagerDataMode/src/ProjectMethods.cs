@@ -10,17 +10,14 @@ using DXP.InstEnv.Utils;
 using DXP.Interfaces;
 using DXP.Interfaces.VaultServices;
 using DXP.MC_Common;
-using DXP.Types;
-using DXP.Utils;
+using static DXP.Types;
+using static DXP.Utils;
 using Melnotro.Dxp.Composite.Protocol.ISR_WorkspaceModel;
 using Melnotro.WorkspaceManager.Core;
-using EdComponent = Melnotro.Dxp.Composite.Protocol.ISR_SourceDocument.Component;
-using PcbImports = Melnotro.Dxp.Composite.Protocol.ISR_SourceDocument.PcbImports;
-using Share = Melnotro.Dxp.Composite.Protocol.ISR_SourceDocument.Share;
-using Library = Melnotro.Dxp.Composite.Protocol.ISR_WorkspaceModel.Library;
-using Document = Melnotro.Dxp.Composite.Protocol.ISR_SourceDocument.Document;
 using Melnotro.Edp.Classes.Prinotiaread;
 using Melnotro.Edp.Classes.Utils;
+using EDMS_UtilitiesInterfaces;
+using RT_ClientServerInterface;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,7 +1,6 @@
 using System;
 using DXP;
 using DelphiObjects_Interfaces;
-using OutputTypes;
 using RT_Outputs;
 using RT_Workspace;
 using PCB_Interfaces;

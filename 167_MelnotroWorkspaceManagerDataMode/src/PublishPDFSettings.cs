@@ -2,7 +2,7 @@ using System;
 using rt_basic;
 using Basic;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using InterfacesBasic;
 using FileUtils;
 using RT_ClientServerInterface;

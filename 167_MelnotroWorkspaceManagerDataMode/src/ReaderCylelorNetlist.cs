@@ -1,17 +1,8 @@
 using System;
 
-using DXP = Melnotro.DXP.Classes;
-using DXP_Types = Melnotro.DXP.Classes.Types;
-using EDP = Melnotro.EDP.Classes;
-using UTypes = Melnotro.EDP.Classes.Types.UnionTypes;
+using DXP_Types = DXP.Types;
 
-using rt_basic = Melnotro.DXP.Interfaces.IBasic;
-using RT_Basic = Melnotro.DXP.Interfaces.IBasic;
-using RT_PCB = Melnotro.EDP.Interfaces.IPCB;
-using RT_PCB_SymbolList = Melnotro.EDP.Interfaces.IPCB.IPCB_SymbolList;
-using RT_Workspace = Melnotro.DXP.Interfaces.IWorkspace;
 
-using BasicUtils = Melnotro.WorkspaceManager.Core.Utils;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using StringUtils = DXP.StringUtils;
 using Utils = DXP.Utils;
-using TAutoEdifDirectionKind = EdifTypes.TAutoEdifDirectionKind;
+using TAutoEdifDirectionKind = Melnotro.WorkspaceManager.DataModel.EdifTypes.TAutoEdifDirectionKind;
 using DotNetAbortException = DXP.DotNetAbortException;
 using TStringList = DXP.TStringList;
 using TextComparer = DXP.TextComparer;

@@ -7,7 +7,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using DXP.Types;
+using static DXP.Types;
 using DXP;
 using EDP;
 using RT_CommonInterfaces;

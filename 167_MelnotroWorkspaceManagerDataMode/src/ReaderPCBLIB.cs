@@ -1,15 +1,5 @@
-using DXP = Melnotro.DXP.Classes;
-using EDP = Melnotro.EDP.Classes;
 
-using rt_basic = Melnotro.DXP.Interfaces.IBasic;
-using RT_PCB = Melnotro.EDP.Interfaces.IPCB;
-using RT_Rectangle = Melnotro.EDP.Interfaces.IRectangle;
-using RT_Workspace = Melnotro.DXP.Interfaces.IWorkspace;
 
-using BasicUtils = Melnotro.WorkspaceManager.Core.Utils;
-using PCB = Melnotro.WorkspaceManager.DataModel.EDP.PCB;
-using DXPTypes = Melnotro.DXP.Classes.Types;
-using Pcbtypes = Melnotro.EDP.Classes.Types;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

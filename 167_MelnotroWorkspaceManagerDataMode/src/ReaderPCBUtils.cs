@@ -1,12 +1,5 @@
-using DXP = Melnotro.DXP.Classes;
-using DXPTypes = Melnotro.DXP.Classes.Types;
-using EDP = Melnotro.EDP.Classes;
-using Pcbtypes = Melnotro.EDP.Classes.Types;
 
-using RT_PCB = Melnotro.EDP.Interfaces.IPCB;
 
-using BasicUtils = Melnotro.WorkspaceManager.Core.Utils;
-using PCB = Melnotro.WorkspaceManager.DataModel.EDP.PCB;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -14,17 +14,16 @@ using Rt_Util;
 using RT_LibraryInterface;
 using RT_Library;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using RT_InterfaceListAdapter;
 using Rt_TreeListAdapter;
 using Melnotro.WorkspaceManager.Core;
 using SCH;
 using Melnotro.DotNetSupport;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Edp.Classes.Utils;
 using EDP;
-using EDMS;
 using System.Runtime.InteropServices;
 
 #endregion

@@ -5,6 +5,7 @@ using Melnotro.Edp.Interfaces.External;
 using Melnotro.Edp.Interfaces.External.Rt_Schematic.Generic;
 using Melnotro.Edp.Interfaces.External.Rt_Schematic.Rt_Schematic;
 using Melnotro.WorkspaceManager.Core;
+using Rt_Schematic;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -5,7 +5,6 @@ namespace Melnotro.WorkspaceManager.DataModel
     using System;
     using RT_Workspace;
     using RT_InterfaceListAdapter;
-    using Melnotro.Basic.DotNetHelpers;
     using Rt_EDMS;
 
 

@@ -1,4 +1,3 @@
-using DXP = Melnotro.DXP;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel;

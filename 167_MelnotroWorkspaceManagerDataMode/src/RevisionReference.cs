@@ -1,6 +1,5 @@
 using Melnotro.Edp.Classes;
 using System;
-using Melnotro.DXP;
 using RT_ClientServerInterface;
 using Rt_EDMS;
 using Rt_RevisionReference;

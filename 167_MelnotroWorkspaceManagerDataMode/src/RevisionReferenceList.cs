@@ -1,5 +1,4 @@
 using Melnotro.Edp.Classes;
-using Melnotro.All.SmartContent.Interfaces.Shared;
 using RT_ClientServerInterface;
 using Rt_EDMS;
 using Rt_Managed_Document_Management;
@@ -9,7 +8,6 @@ using Rt_WorkspaceManager;
 using System;
 using System.Collections.Generic;
 using WS_Interfaces;
-using Melnotro.DXP;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.DataModel

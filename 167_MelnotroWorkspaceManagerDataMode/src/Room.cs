@@ -1,10 +1,8 @@
 using System;
 
-using DXP = Melnotro.DXP;
 using RT_PCB;
 using RT_Workspace;
 using Rt_TreeListAdapter;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

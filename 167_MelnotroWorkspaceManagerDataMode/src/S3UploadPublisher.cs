@@ -2,7 +2,6 @@ namespace Melnotro.WorkspaceManager.DataModel;
 
 using System;
 using System.IO;
-using Melnotro.EDP.Interfaces;
 using Melnotro.Dxp.Classes.Utils;
 using DelphiObjects_Interfaces;
 using DialogManager.Interfaces;

@@ -1,10 +1,6 @@
 using System;
 
-using Rt_Schematic = Melnotro.Workspace;
-using RT_ClientServerInterface = Melnotro.Workspace;
 
-using SCH = Melnotro.Workspace.GlobalVars;
-using EDP = Melnotro.Workspace.GlobalVars;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

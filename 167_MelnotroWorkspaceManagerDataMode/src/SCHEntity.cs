@@ -1,13 +1,8 @@
-using Melnotro.Basic;
 using System;
 using rt_basic;
 using Rt_Schematic;
-using EDP = Melnotro.EDP;
-using DXP = Melnotro.DXP;
-using DXP_ISch = Melnotro.Dxp.Interfaces.Schematic;
-using DXP_SchRt = Melnotro.Dxp.Interfaces.Schematic.RealTime;
 using System.Linq;
-using WS_Interfaces = Melnotro.WorkspaceManager.Interfaces;
+using Basic;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,5 +1,5 @@
-using Melnotro.Basic;
 using Rt_Schematic;
+using Basic;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

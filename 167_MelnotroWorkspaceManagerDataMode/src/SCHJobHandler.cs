@@ -9,9 +9,7 @@ using Melnotro.WorkspaceManager.Core.Exceptions;
 using Melnotro.WorkspaceManager.Core.Interfaces;
 using Melnotro.WorkspaceManager.Core.ReferenceIdentifier;
 using Melnotro.WorkspaceManager.Core.Util;
-using DS = Melnotro.WorkspaceManager.DataModel.Consts;
 
-using D = Melnotro.WorkspaceManager.Core.Interfaces.Designators;
 using Commands;
 using EDP;
 using DXP;

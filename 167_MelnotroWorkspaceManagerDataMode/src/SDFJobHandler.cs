@@ -4,7 +4,6 @@ using Melnotro.WorkspaceManager.Core.Exceptions;
 using Melnotro.WorkspaceManager.Core.Interfaces;
 using Melnotro.WorkspaceManager.Core.ReferenceIdentifier;
 using Melnotro.WorkspaceManager.Core.Util;
-using DS = Melnotro.WorkspaceManager.DataModel.Consts;
 
 using Commands;
 using EDP;

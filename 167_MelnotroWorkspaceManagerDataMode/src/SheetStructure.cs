@@ -1,5 +1,4 @@
 using WS_Interfaces;
-using Melnotro.WorkspaceManager.SystemDesign;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

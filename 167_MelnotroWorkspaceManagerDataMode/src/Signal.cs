@@ -3,6 +3,9 @@ using Melnotro.Edp.Classes.WorkspaceManager;
 using Melnotro.Edp.Interfaces;
 using Melnotro.Edp.Interfaces.WorkspaceManager;
 using Melnotro.WorkspaceManager.Core;
+using DXP;
+using Rt_TreeListAdapter;
+using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,5 +1,6 @@
 using System;
 using Melnotro.Edp.Interfaces.WorkspaceManager;
+using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,8 +1,8 @@
 using System;
-using Melnotro.WorkspaceManager.WS_Interfaces;
 using DXP;
-using DXP.Types;
-using RT = Melnotro.WorkspaceManager.RT_Workspace;
+using static DXP.Types;
+using RT = RT_Workspace;
+using WS_Interfaces;
 
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,8 +1,6 @@
 namespace Melnotro.WorkspaceManager.DataModel
 {
     using AD_Common;
-    using Melnotro.Basic.DotNetHelpers;
-    using Melnotro.Basic.FeatureAvailability;
     using Melnotro.WorkspaceManager.Core;
     using DXP;
     using DXPBasePathItems;

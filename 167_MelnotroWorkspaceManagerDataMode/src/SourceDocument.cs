@@ -10,7 +10,7 @@ using Melnotro.DotNetSupport;
 using Melnotro.Edp.Interfaces.WorkspaceManager;
 using DXP;
 using DXP.Enums;
-using DXP.Types;
+using static DXP.Types;
 using EDMS_UtilitiesInterfaces;
 using Pcbtypes;
 using rt_basic;

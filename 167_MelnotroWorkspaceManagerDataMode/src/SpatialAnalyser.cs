@@ -1,7 +1,7 @@
 using System;
 
 
-using DXP.Utils;
+using static DXP.Utils;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 
@@ -34,6 +34,7 @@ using static DXP.API_StringUtils;
 using static DXP.StringUtils;
 
 using StringUtils = DXP.StringUtils;
+using Rt_Schematic;
 
 
 internal class SpatialAnalyser : AbstractObject

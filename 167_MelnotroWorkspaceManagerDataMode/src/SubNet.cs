@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using RT_Workspace;
 using WS_Interfaces;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Basic;
 using DialogManager.Interfaces;
-using DXP.Types;
+using static DXP.Types;
 using rt_basic;
 using Rt_Schematic;
 using Rt_UnifiedDataModel;

@@ -5,7 +5,6 @@ using EDP.DM;
 using EDP.SdkServices;
 using EDP.WEDIF;
 using Melnotro.DotNetSupport;
-using Melnotro.Workspace;
 using Melnotro.WorkspaceManager.CommonDataModel.Interfaces;
 using Melnotro.WorkspaceManager.Core;
 using RLib = RT_Library;

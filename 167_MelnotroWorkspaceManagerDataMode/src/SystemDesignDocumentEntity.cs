@@ -1,19 +1,4 @@
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using EDP = Melnotro.Edp.Interfaces;
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using RT_ClientServerInterface = Melnotro.Edp.Classes.ClientServerInterface;
-using RT_MBA = Melnotro.Edp.Classes.MultipleBoards;
-using RT_PCB = Melnotro.Edp.Classes.PCB;
-using RT_SystemDesign = Melnotro.Edp.Classes.SystemDesign;
 using RT_Melnotro = Melnotro.Edp.Classes;
-using RT_ObjectState = Melnotro.Edp.Classes.ObjectState;
-using RT_Variant = Melnotro.Edp.Classes.Variant;
-using RT_Workflow = Melnotro.Edp.Classes.Workflow;
-using WS_Interfaces = Melnotro.WorkspaceManager.Core.Interfaces;
-using RT_Library = Melnotro.Edp.Classes.Library;
-using RT_InterfaceListAdapter = Melnotro.Edp.Classes.InterfaceListAdapter;
 using Rt_SystemDesign.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel

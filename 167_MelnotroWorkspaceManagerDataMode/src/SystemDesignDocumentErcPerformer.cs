@@ -1,15 +1,5 @@
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
-using RT_MBA = Melnotro.Edp.Classes.MultipleBoards;
 
 using Melnotro.WorkspaceManager.Core;
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using Rt_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using RT_ClientServerInterface = Melnotro.Edp.Classes.ClientServerInterface;
-using RT_PCB = Melnotro.Edp.Classes.PCB;
-using RT_SystemDesign = Melnotro.Edp.Classes.SystemDesign;
-using EDP = Melnotro.Edp.Interfaces;
 using System;
 
 

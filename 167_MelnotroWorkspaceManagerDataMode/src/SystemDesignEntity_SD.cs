@@ -1,11 +1,3 @@
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using EDP = Melnotro.Edp.Interfaces;
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using RT_ClientServerInterface = Melnotro.Edp.Classes.ClientServerInterface;
-using RT_MBA = Melnotro.Edp.Classes.MultipleBoards;
-using RT_PCB = Melnotro.Edp.Classes.PCB;
 using Rt_SystemDesign.Interfaces;
 using RT_Melnotro = Melnotro.Edp.Classes;
 

@@ -4,11 +4,6 @@ using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
 using Melnotro;
 using Melnotro.WorkspaceManager.Core;
-using RT_Workspace = global::Melnotro.Dxp.Interfaces.RT_Workspace;
-using WS_Interfaces = Melnotro.Dxp.Interfaces.WS_Interfaces;
-using RT_Library = global::Melnotro.Dxp.Interfaces.RT_Library;
-using RT_Security = global::Melnotro.Dxp.Interfaces.RT_Security;
-using RT_SystemDesign = global::Melnotro.Dxp.Interfaces.RT_SystemDesign;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

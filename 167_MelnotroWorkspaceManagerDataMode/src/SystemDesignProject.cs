@@ -1,5 +1,4 @@
 using System;
-using Melnotro.DXP.Settings.Engine;
 using Melnotro.Dxp.Classes;
 using Melnotro.Edp.Classes;
 using DXP;

@@ -1,8 +1,4 @@
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using EDP = Melnotro.Edp.Interfaces;
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
 using RT_Melnotro = Melnotro.Edp.Classes;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.DataModel

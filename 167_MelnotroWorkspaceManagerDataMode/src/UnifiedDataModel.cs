@@ -11,6 +11,7 @@ using Rt_Schematic;
 using Rt_SystemDesign.Interfaces;
 using RT_PCB;
 using Rt_UnifiedDataModel;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,16 +1,6 @@
-using WS_Interfaces = Melnotro.WorkspaceManager.Core.Interfaces;
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using EDP = Melnotro.Edp.Interfaces;
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using RT_ClientServerInterface = Melnotro.Edp.Classes.ClientServerInterface;
-using RT_MBA = Melnotro.Edp.Classes.MultipleBoards;
-using RT_PCB = Melnotro.Edp.Classes.PCB;
-using RT_SystemDesign = Melnotro.Edp.Classes.SystemDesign;
 using Rt_SystemDesign.Interfaces;
 using RT_Melnotro = Melnotro.Edp.Classes;
-using RT_Schematic = Melnotro.Edp.Classes.Schematic;
+using RT_Schematic = Rt_Schematic;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
@@ -25,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (IsSchDocumentKind(kind))
             {
-                return RT_Schematic.GlobalVars.SchServer.GetSchDocumentByPath(argFullPath);
+                return SCH.GlobalVars.SchServer.GetSchDocumentByPath(argFullPath);
             }
             else
             {

@@ -1,7 +1,3 @@
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using WS_Interfaces = Melnotro.WorkspaceManager.Core.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

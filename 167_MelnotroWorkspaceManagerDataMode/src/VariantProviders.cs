@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DXP;
 using RT_Workspace;
 using WS_Interfaces;
-using RtCamUtils;
 using RT_ApplicationInterface;
 
 namespace Melnotro.WorkspaceManager.DataModel

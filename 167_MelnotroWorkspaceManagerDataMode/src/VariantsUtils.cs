@@ -1,18 +1,8 @@
-using DXP = Melnotro.Dxp.Classes.Interfaces;
-using EDP = Melnotro.Edp.Interfaces;
-using RT_Workspace = Melnotro.Edp.Classes.Workspace;
 using RT_Melnotro = Melnotro.Edp.Classes;
-using RT_UnifiedDataModel = Melnotro.Edp.Classes.UnifiedDataModel;
-using WS_Interfaces = Melnotro.WorkspaceManager.Core.Interfaces;
-using RT_Schematic = Melnotro.Edp.Classes.Schematic;
-using RT_Sch = Melnotro.Edp.Classes.Schematic;
-using RT_ClientServerInterface = Melnotro.Edp.Classes.ClientServerInterface;
-using RT_PCB = Melnotro.Edp.Classes.PCB;
-using RT_InterfaceListAdapter = Melnotro.Edp.Classes.InterfaceListAdapter;
-using RT_Library = Melnotro.Edp.Classes.Library;
-using RT_Variant = Melnotro.Edp.Classes.Variant;
+using RT_UnifiedDataModel = RT_Workspace;
+using RT_Schematic = Rt_Schematic;
+using RT_Sch = Rt_Schematic;
 using Rt_Schematic;
-using RT_ObjectState = Melnotro.Edp.Classes.ObjectState;
 using Melnotro.WorkspaceManager.Core;
 
 namespace Melnotro.WorkspaceManager.DataModel
@@ -162,7 +152,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     variantDoc.SetModified(true);
                 }
             }
-            var server = RT_Sch.GlobalVars.SchServer;
+            var server = SCH.GlobalVars.SchServer;
             if(server == null)
             {
                 return null;

@@ -3,7 +3,6 @@ using Rt_EDMS;
 using INIFileParser.Shared;
 using Rt_RevisionReference;
 using System;
-using WorkspaceManager.UtilityClasses.DesignLinker;
 using WS_Interfaces;
 using RT_Workspace;
 using RT_ClientServerInterface;

@@ -10,6 +10,7 @@ using P_AMGS;
 using PnPSupport;
 using rt_basic;
 using Rt_Core;
+using RT_ClientServerInterface;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using EDP;
 using EDP.Classes;
 using MessagesMgr;

@@ -1,5 +1,5 @@
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using RT_Workspace;
 using static RT_Workspace.Consts;
 

@@ -4,7 +4,6 @@ using Melnotro.Edp.Interfaces.WorkspaceManager.Db;
 using Melnotro.Edp.Interfaces.WorkspaceManager.SCH;
 using Melnotro.Edp.Interfaces.WorkspaceManager.Topo;
 using Melnotro.WorkspaceManager.Core;
-using DXP = Melnotro.DXP.Classes;
 //---------------------------------------------------------------------------
 
 

@@ -2,7 +2,7 @@ using Melnotro.DotNetSupport;
 using Melnotro.WorkspaceManager.Core;
 using DelphiObjects_Interfaces;
 using DXP;
-using DXP.Types;
+using static DXP.Types;
 using System;
 using System.IO;
 using System.Threading;

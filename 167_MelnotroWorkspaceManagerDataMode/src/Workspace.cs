@@ -9,6 +9,21 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Threading;
+using DXP;
+using DelphiObjects_Interfaces;
+using DialogManager.Interfaces;
+using RT_ClientServerInterface;
+using RT_CommonInterfaces;
+using RT_InterfaceListAdapter;
+using RT_LocalHistory;
+using RT_NavigationXProbe;
+using RT_ProjectDialogs;
+using RT_VcsInterfaces;
+using RT_Workspace;
+using Rt_EDMS;
+using WS_BasicDeclarations;
+using WS_Interfaces;
+using rt_basic;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

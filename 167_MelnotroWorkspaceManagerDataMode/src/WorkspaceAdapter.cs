@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using Melnotro.WorkspaceManager.Core;
 using Melnotro.WorkspaceManager.Core.Interfaces;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using Differences.Interfaces;
 using EDP;
 using ProjectServices.Interfaces;
@@ -22,9 +22,10 @@ using RT_ProductFeatureInterfaces;
 using RT_ProjectDialogs;
 using RT_Workspace;
 using Rt_EDMS;
-using Workspace;
 using WS_BasicDeclarations;
 using WS_Interfaces;
+using DelphiObjects_Interfaces;
+using DialogManager.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,11 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.WorkspaceManager.Core;
-using DXP = Melnotro.DXP.Classes;
-using EDP = Melnotro.Edp.Classes;
 using Partner = RT_MBA.DataModel;
-using RT_Workspace = Melnotro.Dxp.Interfaces.RT_Workspace;
-using MBA = Melnotro.DXP.Classes.MBA;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,6 +1,4 @@
-using DXP = Melnotro.DXP.Classes;
 using Melnotro.WorkspaceManager.Core;
-using RT_Importer_PCAD = Melnotro.Edp.Classes.RT_Importer_PCAD;
 using Melnotro.Dxp.Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -1,6 +1,5 @@
 using Melnotro.WorkspaceManager.Core.WS_Interfaces;
 using RT_Workspace;
-using WSM;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
