@@ -4,7 +4,6 @@ using System.Linq;
 using RT_ClientServerInterface;
 using RT_Workspace;
 
-using DXP = RT_Classes; // alias for namespace with non WIM source files
 using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -164,7 +164,7 @@ internal static class AnnotationUtils
     // Note that the list is sorted in order of sheet annotation order.
 
     // ..........................................................................................
-    public static List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> Annotate_CreateSheetList(
+    public static List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> Annotate_CreateSheetList(
             RT_Workspace.IProject project,
             RT_Workspace.IDocument document)
     {
@@ -266,7 +266,7 @@ internal static class AnnotationUtils
     // This is so we know which ones to reset. Also creates the current new part IDs.
 
     // ..........................................................................................
-    public static void Annotate_UpdateAllFromOriginal(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList)
+    public static void Annotate_UpdateAllFromOriginal(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList)
     {
         IterateAnnotationObjects(sheetList,
                                  delegate (RT_Workspace.IDDMAnnotationObject annotationObject,
@@ -281,7 +281,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static void Annotate_DoResetDesignators(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
+    public static void Annotate_DoResetDesignators(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
     {
         // Old values are first moved up to the result of the previous step, so a later count of
         // old against new reflects only this reset. Only in-scope objects on annotatable sheets
@@ -292,7 +292,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static void Annotate_DoResetDuplicate(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
+    public static void Annotate_DoResetDuplicate(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
     {
         var annotateOptions = DataModelObjectFactory.Instance.CreateAnnotateOptions();
         // ResetInvalid runs against a separate copy of the project's annotation options. The
@@ -307,7 +307,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static void Annotate_DoAnnotate(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
+    public static void Annotate_DoAnnotate(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project)
     {
         // Old values are moved up to the previous step's result before annotating, so old against
         // new shows only this annotation pass.
@@ -317,7 +317,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static bool Annotate_CreateECO(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project, bool showDialog)
+    public static bool Annotate_CreateECO(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList, RT_Workspace.IProject project, bool showDialog)
     {
         bool returnResult = false;
         int validChanges = 0;
@@ -489,14 +489,14 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static void Annotate_OrderSheetList(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> aSheetList)
+    public static void Annotate_OrderSheetList(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> aSheetList)
     {
         // This sorts in place, using SheetOrderCompare.
         aSheetList.Sort(SheetOrderCompare);
     }
 
     //---------------------------------------------------------------------------------------------
-    public static (RT_Workspace.IDocument doc, RT_Workspace.IDocumentAnnotationOptions ao) CreateSheetInfo(RT_Workspace.IDocument aDocument)
+    public static (RT_Workspace.IDocument doc, RT_Annotation.IDocumentAnnotationOptions ao) CreateSheetInfo(RT_Workspace.IDocument aDocument)
     {
 
         return (aDocument, aDocument.DM_AnnotationOptions());
@@ -504,7 +504,7 @@ internal static class AnnotationUtils
 
     //---------------------------------------------------------------------------------------------
     public delegate void TAnnotationObjectIteratorProc(RT_Workspace.IDDMAnnotationObject annotationObject,
-        (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo);
+        (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo);
 
     //---------------------------------------------------------------------------------------------
     public enum TResetAction
@@ -515,7 +515,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static void IterateAnnotationObjects(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList,
+    public static void IterateAnnotationObjects(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList,
                                          TAnnotationObjectIteratorProc proc, bool onlyAnnotatableSheets)
     {
         void ProcessParts((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
@@ -742,7 +742,7 @@ internal static class AnnotationUtils
     //This is so that we can establish Modified designators and create the appropriate ECO.
 
     // ..........................................................................................
-    public static void Annotate_UpdateOldFromNew(RT_Workspace.IProject project, List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList)
+    public static void Annotate_UpdateOldFromNew(RT_Workspace.IProject project, List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList)
     {
         // Objects outside the sheet's annotation scope keep their old values.
         IterateAnnotationObjects(sheetList,
@@ -762,7 +762,7 @@ internal static class AnnotationUtils
     // Takes a managed class sheet list and converts it into annotation core list.
 
     // ..........................................................................................
-    public static RT_Annotation.ISheetList CreateSheetList(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList)
+    public static RT_Annotation.ISheetList CreateSheetList(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList)
     {
         // This loads the annotation assembly on first use.
         InitAnnotatorFactory();
@@ -775,7 +775,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static RT_Annotation.IAnnotator CreateAnnotator(RT_Workspace.IProject project, RT_Workspace.IAnnotateOptions annotateOptions, RT_Annotation.ISheetList sheetList, bool boardLevelAnnotation)
+    public static RT_Annotation.IAnnotator CreateAnnotator(RT_Workspace.IProject project, RT_Annotation.IAnnotateOptions annotateOptions, RT_Annotation.ISheetList sheetList, bool boardLevelAnnotation)
     {
         InitAnnotatorFactory();
         return annotatorFactory.CreateAnnotator(project, annotateOptions, sheetList, DMObjectHelper.DmObjectHelper, boardLevelAnnotation);
@@ -786,7 +786,7 @@ internal static class AnnotationUtils
     // One place of reference to get annotation options; because we might need to enhance this one day.
 
     // ..........................................................................................
-    public static RT_Workspace.IAnnotateOptions GetAnnotateOptions(RT_Workspace.IProject aProject)
+    public static RT_Annotation.IAnnotateOptions GetAnnotateOptions(RT_Workspace.IProject aProject)
     {
         return aProject.DM_GetAnnotationOptions();
     }
@@ -794,7 +794,7 @@ internal static class AnnotationUtils
     //------------------------------------------------------------------------------
     public static bool IsAnnotationObjectInScope(RT_Workspace.IProject aProject,
                                                    RT_Workspace.IDDMAnnotationObject aAnnotationObject,
-                                                   RT_Workspace.IDocumentAnnotationOptions aDocAnnotationOptions)
+                                                   RT_Annotation.IDocumentAnnotationOptions aDocAnnotationOptions)
     {
         if (aAnnotationObject != null
             && aDocAnnotationOptions != null)
@@ -816,7 +816,7 @@ internal static class AnnotationUtils
     }
 
     //---------------------------------------------------------------------------------------------
-    public static int Annotate_CountChangesFromPrevious(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList)
+    public static int Annotate_CountChangesFromPrevious(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList)
     {
         int changes = 0;
         IterateAnnotationObjects(sheetList,
@@ -837,7 +837,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static int Annotate_CountChangesFromOriginal(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList)
+    public static int Annotate_CountChangesFromOriginal(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList)
     {
         int changes = 0;
         IterateAnnotationObjects(sheetList,
@@ -858,8 +858,8 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    private static int SheetOrderCompare((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) item1,
-                               (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) item2)
+    private static int SheetOrderCompare((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) item1,
+                               (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) item2)
     {
         // Sort them numerically to start with
 
@@ -879,7 +879,7 @@ internal static class AnnotationUtils
     }
 
     // ..........................................................................................
-    public static bool IsSheetAnnotatable(RT_Workspace.IDocument aSheet, RT_Workspace.IDocumentAnnotationOptions annotationOptions)
+    public static bool IsSheetAnnotatable(RT_Workspace.IDocument aSheet, RT_Annotation.IDocumentAnnotationOptions annotationOptions)
     {
         // A sheet is annotatable only when its annotation is enabled and it is not a device sheet.
         return annotationOptions.GetAnnotationEnabled() && !DMObjectHelper.IsDeviceSheet(aSheet);

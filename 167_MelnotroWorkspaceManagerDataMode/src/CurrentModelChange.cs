@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// Immutable record of one proposed model swap on a component; all values are fixed at
     /// construction.
     /// </summary>
-    internal class CurrentModelChange : DXP.AbstractObject
+    internal class CurrentModelChange : AbstractObject
     {
         /// <summary>
         ///     Original model name on the component that is a candidate for change (e.g. via Update Selected Models)

@@ -1,7 +1,6 @@
 using System;
 using RT_Workspace;
 using GroupId = System.Int32;
-using static Melnotro.WorkspaceManager.DataModel.RtSchSearchUtils;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Melnotro.WorkspaceManager.Core;
 
-using static RT_Workspace;
 using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel

@@ -11,7 +11,6 @@ namespace Melnotro.WorkspaceManager.DataModel
     using INTEROP_DTREE;
     using RT_Lib;
     using RtSchTransforms;
-    using Feature = RT_Lib.Feature;
 
     internal class DocumentDraftsman : SourceDocument
     {

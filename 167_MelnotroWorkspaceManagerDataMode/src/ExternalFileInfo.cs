@@ -1,4 +1,5 @@
 using RT_ClientServerInterface;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

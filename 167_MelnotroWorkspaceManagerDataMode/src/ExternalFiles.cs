@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using RT_ClientServerInterface;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

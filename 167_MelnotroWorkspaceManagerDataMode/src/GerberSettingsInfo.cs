@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// interfaces. It holds no state of its own; every member forwards to the settings object
     /// captured at construction, so reads and writes go straight to the generator's settings.
     /// </summary>
-    internal class GerberSettingsInfo : RT_GerberOutputs.IGerberSettingsInfo, RT_Outputs.IGerberSettingsInfoBase
+    internal class GerberSettingsInfo : RT_GerberOutputs.IGerberSettingsInfo, RT_PCB.IGerberSettingsInfoBase
     {
         private OutputConfiguration fOutputConfiguration;
 

@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class HarnessDefinitionListAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IHarnessDefinitionList {
         
-        public HarnessDefinitionListAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public HarnessDefinitionListAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
@@ -21,7 +21,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             return "HarnessDefinitions_Abstract";
         }
         
-        private Melnotro.WorkspaceManager.HarnessDefinitions_Abstract AdaptedObject {
+        private HarnessDefinitions_Abstract AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.HarnessDefinitions_Abstract>();
             }

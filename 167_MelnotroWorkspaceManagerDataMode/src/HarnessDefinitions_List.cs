@@ -1,6 +1,7 @@
 using DXP;
 
 using Melnotro.WorkspaceManager.Core;
+using TDuplicates = DXP.Types.TDuplicates;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -8,11 +8,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class HarnessDesignProjectAdapter : Melnotro.WorkspaceManager.DataModel.ProjectReleaserSourceAdapter, RT_Workspace.IHarnessProject {
         
-        public HarnessDesignProjectAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public HarnessDesignProjectAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.HarnessDesignProject AdaptedObject {
+        private HarnessDesignProject AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.HarnessDesignProject>();
             }

@@ -5,11 +5,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class HashedObjectAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, WS_Interfaces.IHashedObject {
         
-        public HashedObjectAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public HashedObjectAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.HashedObject AdaptedObject {
+        private HashedObject AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedObject>();
             }

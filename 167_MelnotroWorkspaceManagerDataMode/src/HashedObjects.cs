@@ -7,14 +7,13 @@ namespace Melnotro.WorkspaceManager.DataModel
     using Melnotro.Framework;
     using INIFileParser;
 
-    using RT_StringList = DXP.RT_StringList;
     using Melnotro.WorkspaceManager.Core;
 
     /// <summary>
     /// Snapshot node whose Hash_Total combines its own field hash with the totals of all contained
     /// objects, so a change anywhere below shows up at the root.
     /// </summary>
-    internal class HashedObject : DXP.Connective
+    internal class HashedObject : Connective
     {
         protected List<HashedObject> fContainedObjects;
         protected int fHashFieldsOnly;
@@ -42,7 +41,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         protected override WS_Interfaces.IAdapter DoCreateAdapter() { return new HashedObjectAdapter(this); }
 
-        protected override DXP.AbstractObject CreateThis(Connective aDocument)
+        protected override AbstractObject CreateThis(Connective aDocument)
         {
             return new HashedObject(aDocument);
         }

@@ -9,11 +9,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class HashedPCBObjectAdapter : Melnotro.WorkspaceManager.DataModel.HashedObjectAdapter, WS_Interfaces.IHashedPCBObject {
         
-        public HashedPCBObjectAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public HashedPCBObjectAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.HashedPCBObject AdaptedObject {
+        private HashedPCBObject AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedPCBObject>();
             }

@@ -9,11 +9,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class HashedSchObjectAdapter : Melnotro.WorkspaceManager.DataModel.HashedObjectAdapter, WS_Interfaces.IHashedSchObject {
         
-        public HashedSchObjectAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public HashedSchObjectAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.HashedSCHObject AdaptedObject {
+        private HashedSCHObject AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedSCHObject>();
             }

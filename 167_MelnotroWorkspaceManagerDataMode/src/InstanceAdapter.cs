@@ -7,11 +7,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class InstanceAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IInstance {
         
-        public InstanceAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public InstanceAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.Instance AdaptedObject {
+        private Instance AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.Instance>();
             }

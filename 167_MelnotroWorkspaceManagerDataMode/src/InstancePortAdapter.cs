@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class InstancePortAdapter : Melnotro.WorkspaceManager.DataModel.SignalNodeAdapter, RT_Workspace.IInstancePort {
         
-        public InstancePortAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public InstancePortAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
     }

@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class IntegratedLibraryProjectAdapter : Melnotro.WorkspaceManager.DataModel.ProjectAdapter, RT_Workspace.IIntegratedLibraryProject {
         
-        public IntegratedLibraryProjectAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public IntegratedLibraryProjectAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
     }

@@ -8,11 +8,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class LibraryUpdatePartOptionsAdapter : Melnotro.WorkspaceManager.DataModel.BaseAdapter, RT_Workspace.ILibraryUpdatePartOptions {
         
-        public LibraryUpdatePartOptionsAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public LibraryUpdatePartOptionsAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.LibraryUpdatePartOptions AdaptedObject {
+        private LibraryUpdatePartOptions AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.LibraryUpdatePartOptions>();
             }

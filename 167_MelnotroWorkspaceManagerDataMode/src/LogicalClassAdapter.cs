@@ -8,11 +8,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class LogicalClassAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IObjectClass {
         
-        public LogicalClassAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public LogicalClassAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.LogicalClass AdaptedObject {
+        private LogicalClass AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.LogicalClass>();
             }

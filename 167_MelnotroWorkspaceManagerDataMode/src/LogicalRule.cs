@@ -5,6 +5,11 @@ using RT_PCB;
 using RT_Workspace;
 using Rt_Schematic;
 using WS_Interfaces;
+using TRuleKind = RT_PCB.TRuleKind;
+using TRouteVia = RT_PCB.TRouteVia;
+using TNetTopology = RT_PCB.TNetTopology;
+using TRouteLayer = RT_PCB.TRouteLayer;
+using TUnit = RT_PCB.TUnit;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -8,11 +8,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class LogicalRuleAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IRule, WS_Interfaces.IWSM_Rule {
         
-        public LogicalRuleAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public LogicalRuleAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.LogicalRule AdaptedObject {
+        private LogicalRule AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.LogicalRule>();
             }

@@ -9,11 +9,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class ModelChangeAdapter : Melnotro.WorkspaceManager.DataModel.BaseAdapter, RT_Workspace.IModelChange {
         
-        public ModelChangeAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public ModelChangeAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.ModelChange AdaptedObject {
+        private ModelChange AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.ModelChange>();
             }

@@ -8,11 +8,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// </summary>
     internal class ModelChangesAdapter : Melnotro.WorkspaceManager.DataModel.BaseAdapter, RT_Workspace.IModelChanges {
         
-        public ModelChangesAdapter(Melnotro.WorkspaceManager.AbstractObject aAdaptedObject) : 
+        public ModelChangesAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {
         }
         
-        private Melnotro.WorkspaceManager.ModelChanges AdaptedObject {
+        private ModelChanges AdaptedObject {
             get {
                 return this.GetAdaptedObject<Melnotro.WorkspaceManager.ModelChanges>();
             }

@@ -62,7 +62,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 this.SharedData.ParentID = value;
             }
         }
-        public Melnotro.Dxp.Interfaces.RT_Workspace.TPinElectrical Electric 
+        public RT_Workspace.TPinElectrical Electric 
         {
             get
             {

@@ -6,6 +6,7 @@ using RT_PcbPrint;
 using WS_Interfaces;
 using DXP;
 using Melnotro.WorkspaceManager.Core;
+using TCoordPoint = RT_PCB.TCoordPoint;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -6,7 +6,6 @@ using System.Resources;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    using CoreClassesAtr = Melnotro.WorkspaceManager.Core.CoreClassesAttribute;
 
     /// <summary>
     /// Adds the PCB print members; AdaptedObject hides the base property and is typed as

@@ -5,7 +5,6 @@ using System.Resources;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    using CoreClassesAtr = Melnotro.WorkspaceManager.Core.CoreClassesAttribute;
 
     /// <summary>
     /// Adds only the schematic-print members on top of the general configuration adapter.

@@ -3044,7 +3044,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
         }
 
-        private class NotificationCallBackDotNet : RT_Outputs.INotificationCallBackDotNet
+        private class NotificationCallBackDotNet : EDP.INotificationCallBackDotNet
         {
             private readonly OutputGroup outputGroup;
 
@@ -3053,7 +3053,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 this.outputGroup = outputGroup;
             }
 
-            void RT_Outputs.INotificationCallBackDotNet.Notify(RT_Outputs.TOutputNotificationKind notificationKind, string data)
+            void EDP.INotificationCallBackDotNet.Notify(RT_Outputs.TOutputNotificationKind notificationKind, string data)
             {
                 outputGroup.HandleNotificationCallBack(notificationKind, data);
             }

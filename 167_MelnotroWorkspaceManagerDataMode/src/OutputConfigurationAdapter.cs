@@ -9,7 +9,6 @@ using System.Resources;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    using CoreClassesAtr = Melnotro.WorkspaceManager.Core.CoreClassesAttribute;
 
     /// <summary>
     /// Adapter exposing an OutputConfiguration through the scripting and workspace interfaces; each

@@ -8,7 +8,6 @@ using System.Resources;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    using CoreClassesAtr = Melnotro.WorkspaceManager.Core.CoreClassesAttribute;
 
     /// <summary>
     /// Adapter exposing an OutputGroup (an output job) through the scripting and workspace

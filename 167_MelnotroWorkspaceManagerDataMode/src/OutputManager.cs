@@ -11,6 +11,7 @@ using RT_Outputs;
 using OutJob_Interfaces;
 using ExporterRegistryInterface;
 using Melnotro.Dxp.Interfaces;
+using IOutputGenerator = RT_Outputs.IOutputGenerator;
 
 
 /// <summary>

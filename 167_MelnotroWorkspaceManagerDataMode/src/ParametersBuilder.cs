@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Workspace;
 using System;
 using System.IO;
+using static Melnotro.WorkspaceManager.DataModel.RtCamUtils;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -29,7 +29,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return result;
         }
 
-        public RT_Workspace.IConfiguration DM_AddConfiguration(string argConfiguration)
+        public WS_Interfaces.IConfiguration DM_AddConfiguration(string argConfiguration)
         {
             BasicUtils.ObjectSupports(AdaptedObject.AddConfiguration(argConfiguration),
                 out RT_Workspace.IConfiguration result);
@@ -322,7 +322,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public int DM_ConfigurationCount() => AdaptedObject.GetConfigurationCount();
 
-        public RT_Workspace.IConfiguration DM_Configurations(int argIndex)
+        public WS_Interfaces.IConfiguration DM_Configurations(int argIndex)
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetConfiguration(argIndex),
                 out RT_Workspace.IConfiguration result);
@@ -347,11 +347,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             return lVariantManager?.DM_CurrentProjectVariant();
         }
 
-        public Rt_UnifiedDataModel.IUnifiedDataModel DM_DataModel() => AdaptedObject.DataModel;
+        public RT_Workspace.IUnifiedDataModel DM_DataModel() => AdaptedObject.DataModel;
 
         public int DM_DeviceSheetFolderCount() => AdaptedObject.DeviceSheetFolders.Count;
 
-        public RT_Workspace.IDeviceSheetFolder DM_DeviceSheetFolders(int argIndex)
+        public WS_Interfaces.IDeviceSheetFolder DM_DeviceSheetFolders(int argIndex)
         {
             BasicUtils.ObjectSupports((DeviceSheetFolder)AdaptedObject.DeviceSheetFolders[argIndex],
                 out RT_Workspace.IDeviceSheetFolder result);
@@ -633,7 +633,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return result;
         }
 
-        public RT_Workspace.IAnnotateOptions DM_GetAnnotationOptions()
+        public RT_Annotation.IAnnotateOptions DM_GetAnnotationOptions()
         {
             BasicUtils.ObjectSupports(AdaptedObject.ProjectAnnotateOptions,
                 out RT_Workspace.IAnnotateOptions result);
@@ -653,7 +653,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return AdapterUtils.TryGetDDMBoardProject(AdaptedObject, ref lBoardProject) ? lBoardProject.GetAutomaticSheetsNumbers() : null;
         }
 
-        public RT_Workspace.IConfiguration DM_GetConfigurationByName(string argConfiguration)
+        public WS_Interfaces.IConfiguration DM_GetConfigurationByName(string argConfiguration)
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetConfigurationByName(argConfiguration),
                 out RT_Workspace.IConfiguration result);
@@ -661,7 +661,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return result;
         }
 
-        public RT_Workspace.IConfiguration DM_GetDefaultConfiguration()
+        public WS_Interfaces.IConfiguration DM_GetDefaultConfiguration()
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetDefaultConfiguration(),
                 out RT_Workspace.IConfiguration result);

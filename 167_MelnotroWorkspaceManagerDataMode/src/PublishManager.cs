@@ -6,6 +6,7 @@ using RT_Workspace;
 using PCB_Interfaces;
 using WS_BasicDeclarations;
 using WS_Interfaces;
+using static Melnotro.WorkspaceManager.DataModel.OutputTypes;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

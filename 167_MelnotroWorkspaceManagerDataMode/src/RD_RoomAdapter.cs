@@ -7,8 +7,6 @@ using RT_PCB;
 using RT_Workspace;
 using Rt_Util;
 using WS_Interfaces;
-using static RT_Workspace.RT_Globals;
-using static Rt_Util.Rt_Globals;
 namespace Melnotro.WorkspaceManager.DataModel;
 
 

@@ -25,6 +25,7 @@ using Melnotro.Edp.Classes.StringParameters;
 using Melnotro.Edp.Classes.Utils;
 using EDP;
 using System.Runtime.InteropServices;
+using TObjectSet = Rt_Schematic.TObjectSet;
 
 #endregion
 namespace Melnotro.WorkspaceManager.DataModel

@@ -425,7 +425,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override void Export_ToFileReleaseSettings(IOptionsWriter iniFile)
         {
             // Target
-            if (fReleaseMode != TProjectReleaseMode.eRMode_UndefinedMode)
+            if (fReleaseMode != TProjectReleaseMode.eprmNone)
             {
                 iniFile.WriteInteger(ReleaseFileId, "ReleaseTarget", (int)fReleaseMode);
             }

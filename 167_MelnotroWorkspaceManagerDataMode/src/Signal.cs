@@ -53,7 +53,7 @@ internal class Signal : SignalObject
 
     public int RangeValue2 { get; private set; }
 
-    public Num_enum_TBusKind BusKind { get; private set; }
+    public Rt_Util.TBusKind BusKind { get; private set; }
 
     public string Prefix { get; private set; }
 
@@ -91,7 +91,7 @@ internal class Signal : SignalObject
         // negative value as a scalar signal that uses only bit 0.
         RangeValue1 = -1;
         RangeValue2 = -1;
-        BusKind = Num_enum_TBusKind.BusKind_None;
+        BusKind = Rt_Util.TBusKind.eBusKindUndefined;
         PrimaryNode = null;
         PowerNode = null;
     }
@@ -352,13 +352,13 @@ internal class Signal : SignalObject
     {
         string bus_name = null, range1 = null, range2 = null;
         int index1 = 0, index2 = 0;
-        var busKind = Num_enum_TBusKind.BusKind_None;
+        var busKind = Rt_Util.TBusKind.eBusKindUndefined;
         int rangeValue1 = -1, rangeValue2 = -1;
         BasicUtils.AnalyseBusString(netItem.ID, ref bus_name, ref index1, ref index2, ref busKind, ref range1, ref range2, ref rangeValue1, ref rangeValue2);
 
         // A signal whose first node was not a bus keeps BusKind None, so later nodes keep
         // overwriting its range instead of merging with it.
-        if (BusKind == Num_enum_TBusKind.BusKind_None)
+        if (BusKind == Rt_Util.TBusKind.eBusKindUndefined)
         {
             BusKind = busKind;
             Range1 = range1;
@@ -400,7 +400,7 @@ internal class Signal : SignalObject
 
         // The bus kind sets the stored order. Down stores min then max (0, 10); any other kind
         // stores max then min (10, 0). Range1/Range2 text is rewritten to match.
-        if (BusKind == Num_enum_TBusKind.BusKind_Down)
+        if (BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst)
         {
             RangeValue1 = min1;
             RangeValue2 = max1;
@@ -733,7 +733,7 @@ internal class Signal : SignalObject
                 return;
             }
         }
-        else if (targetBusKind == Num_enum_TBusKind.BusKind_Down && driverBusKind == Num_enum_TBusKind.BusKind_Up)
+        else if (targetBusKind == Rt_Util.TBusKind.eBusKindLowValueFirst && driverBusKind == Rt_Util.TBusKind.eBusKindHighValueFirst)
         {
             for (int j = 0, count = driverNode.Width(); j < count; j++)
             {
@@ -747,7 +747,7 @@ internal class Signal : SignalObject
 
             return;
         }
-        else if (driverBusKind == Num_enum_TBusKind.BusKind_Down && targetBusKind == Num_enum_TBusKind.BusKind_Up)
+        else if (driverBusKind == Rt_Util.TBusKind.eBusKindLowValueFirst && targetBusKind == Rt_Util.TBusKind.eBusKindHighValueFirst)
         {
             for (int j = 0, count = driverNode.Width(); j < count; j++)
             {

@@ -31,6 +31,7 @@ using RT_Violation;
 using RT_Workspace;
 using WS_BasicDeclarations;
 using WS_Interfaces;
+using TDocumentMode = WS_BasicDeclarations.TDocumentMode;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -66,7 +66,7 @@ internal class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.IDocument
         }
     }
 
-    public RT_Workspace.IDocumentAnnotationOptions DM_AnnotationOptions()
+    public RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions()
     {
         BasicUtils.ObjectSupports(AdaptedObject.AnnotationOptions, out RT_Workspace.IDocumentAnnotationOptions iface);
         return iface;
@@ -1241,7 +1241,7 @@ internal class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.IDocument
         AdaptedObject.FullPath = DXP.StringUtils.Unnull(argValue);
     }
 
-    public Rt_UnifiedDataModel.IUnifiedDataModel DataModel()
+    public RT_Workspace.IUnifiedDataModel DataModel()
     {
         return AdaptedObject.DataModel;
     }

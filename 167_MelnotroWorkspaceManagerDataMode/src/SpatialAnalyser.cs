@@ -7,30 +7,11 @@ namespace Melnotro.WorkspaceManager.DataModel;
 
 using DXP;
 using rt_basic;
-using static Rt_DXP.API_Base;
-using static rt_basic.rt_math;
-using static Rt_Delphi_System.API_Strings;
-using static RT_Workspace.API_JSON_Vars;
-using static Rt_Schematic.API_Constants;
-using static RT_Workspace.API_Workspace;
 using static DXP.Types;
-using static rt_basic.API_TLocation;
-using static Rt_Schematic.API_Constants_Impl;
-using static Rt_XML.API_XML_Impl;
-using static Rt_TreeListAdapter.API_TreeListAdapter_Impl;
-using static Rt_Schematic.API_DocumentSchematic;
-using static Rt_Schematic.API_Violations_Impl;
 using static System.Double;
-using static Rt_XML.API_XML;
-using static Rt_XML.API;
-using static DXP.API_BasicUtils;
-using static Rt_Delphi_System.API;
 using static System.Math;
 using static Rt_TreeListAdapter.ITree;
-using static Rt_TreeListAdapter.API_TreeListAdapter;
-using static Rt_DXP.API_Base_Impl;
 
-using static DXP.API_StringUtils;
 using static DXP.StringUtils;
 
 using StringUtils = DXP.StringUtils;

@@ -3,6 +3,7 @@ using DXP;
 using RT_Workspace;
 using Rt_Schematic;
 using rt_basic;
+using TSize = rt_basic.TSize;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

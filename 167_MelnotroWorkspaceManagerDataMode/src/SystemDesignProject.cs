@@ -10,9 +10,6 @@ using RT_Workspace;
 using WS_BasicDeclarations;
 using WS_Utils;
 using static DXP.GlobalVars;
-using static RT_PrjApplyDeclarations.GlobalFuncs_RT_PrApplyDeclarations;
-using static RT_UpdateDocumentObjects.GlobalRoutines_RT_UpdateDocumentObjects;
-using static WS_Utils.WS_UtilExports;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using System;
 using System.Collections.Generic;
 using WS_Interfaces;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

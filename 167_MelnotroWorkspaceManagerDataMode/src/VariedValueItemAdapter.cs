@@ -10,7 +10,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// <summary>
     /// Exposes the variant name and varied value of a VariedValueItem. Both are read-only here.
     /// </summary>
-    internal class VariedValueItemAdapter : BaseAdapter,RT_Workspace.IVariedValueItem
+    internal class VariedValueItemAdapter : BaseAdapter,WS_Interfaces.IVariedValueItem
     {
         public VariedValueItemAdapter(AbstractObject aAdaptedObject):base(aAdaptedObject) {}
 

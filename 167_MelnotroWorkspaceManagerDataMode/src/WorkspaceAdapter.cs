@@ -26,6 +26,8 @@ using WS_BasicDeclarations;
 using WS_Interfaces;
 using DelphiObjects_Interfaces;
 using DialogManager.Interfaces;
+using IOpenBus_Component = Rt_Schematic.IOpenBus_Component;
+using IVaultConfiguration = RT_Workspace.IVaultConfiguration;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
@@ -45,7 +47,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// Registers as a preferences listener for the adapter's lifetime; Dispose(true) undoes it.
         /// The object mapper is per adapter, so keys from Add are only valid on this instance.
         /// </summary>
-        public WorkspaceAdapter(DXP.AbstractObject aAdaptedObject) : base(aAdaptedObject)
+        public WorkspaceAdapter(AbstractObject aAdaptedObject) : base(aAdaptedObject)
         {
             objectMapper = new ObjectMapper();
             DM_Preferences().RegisterListener(this);

@@ -3,6 +3,7 @@ using RT_ClientServerInterface;
 using RT_Classes;
 using WS_BasicDeclarations;
 using WS_Interfaces;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

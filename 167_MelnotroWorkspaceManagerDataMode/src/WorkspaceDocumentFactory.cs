@@ -1,6 +1,7 @@
 using Melnotro.Edp.Interfaces;
 using RT_ClientServerInterface;
 using WS_Interfaces;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -1,6 +1,7 @@
 using System;
 using DXP;
 using RT_CommonInterfaces;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace RT_Workspace
+{
+    /// <summary>
+    /// The host's interface of the workspace's access to the harness core (written from 167, which implements it).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IHarnessCoreAccess
+    {
+    }
+}

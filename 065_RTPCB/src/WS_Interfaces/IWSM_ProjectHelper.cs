@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace WS_Interfaces
+{
+    /// <summary>
+    /// The host's interface of the workspace manager's project helper (written from 167, which implements it).
+    /// </summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IWSM_ProjectHelper
+    {
+    }
+}
