@@ -46,7 +46,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         //for embedded documents, unlike regular SIM files, we specified the subcircuit  
         //details, so we don't need Manipulate (pulling values from other doc names etc)
-        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.eCompileMode_Normal)
+        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.eCompile_Smart)
         {
             // Net item lists are built first, then component objects; Manipulate is not called.
             BuildNetItemLists();

@@ -42,7 +42,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// The compile mode argument is ignored, and a full elaboration always runs. With no
         /// project, an error message is logged and components keep their own parameters.
         /// </summary>
-        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = TCompileMode.eCompileFull)
+        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = TCompileMode.eCompile_All)
         {
             if (this.Project == null)
             {
@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // This must run before BuildComponentParameters, which reads the Components and
             // SubParts it fills.
-            base.Elaborate(TCompileMode.eCompileFull);
+            base.Elaborate(TCompileMode.eCompile_All);
 
             // Complete the component parameters with the parameters of its first part.
             BuildComponentParameters();

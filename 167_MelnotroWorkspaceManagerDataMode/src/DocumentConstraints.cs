@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         // Link
         // Process document objects and create constraint objects
-        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.CompileMode_Normal)
+        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_Smart)
         {
             //  Bus references are fully qualified and array size defined
             BuildNetItemLists();

@@ -42,7 +42,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <summary>
         /// The compile mode is ignored, and every call runs the whole sequence in this fixed order.
         /// </summary>
-        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompileFull)
+        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_All)
         {
             BuildNetItemLists();
             FillBusPrefixList(this.Nets);

@@ -425,7 +425,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         // Summary:
         //     Performs all electrical rule checks on loaded design objects. Creates
         //     composite objects based on combinations of basic objects.
-        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.cmSchematic) {
+        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.eCompile_All) {
             // The build and check steps run in dependency order. Items and bus fields come before
             // bus and component objects, and the checks come after all objects exist.
             BuildNetItemLists();

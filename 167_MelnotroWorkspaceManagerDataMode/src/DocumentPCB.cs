@@ -68,7 +68,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             base.Compile();
         }
 
-        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.eCompileMode_InteractiveCompile)
+        public override void Elaborate(RT_Workspace.TCompileMode aCompileMode = RT_Workspace.TCompileMode.eCompile_Smart)
         {
             FillBusPrefixList(Nets);
             BuildCalculateBusFields();

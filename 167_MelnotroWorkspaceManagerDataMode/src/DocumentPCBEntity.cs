@@ -61,7 +61,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// Built from null so no board is read, then filled entirely from this entity through
         /// Assign.
         /// </summary>
-        public override PCBEntity Replicate()
+        public override WS_Interfaces.IWSM_PcbEntity Replicate()
         {
             var rep = new DocumentPCBEntity(null);
             rep.Assign(this);

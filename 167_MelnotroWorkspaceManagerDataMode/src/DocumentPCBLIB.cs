@@ -96,7 +96,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
 
-        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompileMode_Single)
+        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_Document)
         {
             // Does not call the base. Only net item lists and component objects are built.
             BuildNetItemLists();

@@ -157,7 +157,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             fReaderSCH.Reset();
         }
 
-        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompileMode_Single)
+        public override void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_Document)
         {
             base.Elaborate(aCompileMode);
             AnalyzeSignals();

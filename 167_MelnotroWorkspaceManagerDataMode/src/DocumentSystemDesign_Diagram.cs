@@ -133,7 +133,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             base.Compile();
         }
 
-        override public void Elaborate(TCompileMode aCompileMode = TCompileMode.DefaultMode)
+        override public void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_Smart)
         {
             // The compile mode is ignored here; elaboration only builds the component objects.
             BuildComponentObjects();

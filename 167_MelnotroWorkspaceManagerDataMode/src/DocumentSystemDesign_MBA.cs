@@ -129,7 +129,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             base.Compile();
         }
 
-        override public void Elaborate(TCompileMode aCompileMode = TCompileMode.DefaultMode)
+        override public void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_Smart)
         {
             // Both lists are emptied first so that repeated elaboration does not add the same
             // components twice.

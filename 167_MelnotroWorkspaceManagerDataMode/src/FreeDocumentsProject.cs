@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             try
             {
                 Utils.BeginHourGlass();
-                if (compileMode == TCompileMode.CompileModeSingle && specificDocument != null)
+                if (compileMode == TCompileMode.eCompile_Document && specificDocument != null)
                 {
                     // An up-to-date navigable document is skipped unless forceCompile is set.
                     if (specificDocument.ValidForNavigation && specificDocument.GetState_DateModified() <= DateCompiled && !forceCompile)

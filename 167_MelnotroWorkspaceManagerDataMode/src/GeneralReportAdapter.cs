@@ -6,7 +6,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// <summary>
     /// Builds a report through Start/End pairs that are passed straight on.
     /// </summary>
-    internal class GeneralReportAdapter : BaseAdapter, RT_Workspace.IGeneralReport
+    internal partial class GeneralReportAdapter : BaseAdapter, RT_Workspace.IGeneralReport
     {
         public GeneralReportAdapter(AbstractObject aAdaptedObject)
             : base(aAdaptedObject)

@@ -104,7 +104,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override bool CompileProjectOrDocument(IDocument aDocument)
         {
             // Any request compiles the whole project, whatever document is passed.
-            return ProjectAdapter().DM_MainCompile(TCompileMode.CompileModeProject, null, false, true);
+            return ProjectAdapter().DM_MainCompile(TCompileMode.eCompile_All, null, false, true);
         }
         #endregion
 

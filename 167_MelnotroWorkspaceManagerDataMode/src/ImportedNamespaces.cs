@@ -191,7 +191,6 @@ namespace RT_CtxExplorer { }
 namespace RT_CtxObjects { }
 namespace RT_CtxRules { }
 namespace RT_Database { }
-namespace RT_Dispatch { }
 namespace RT_Dll { }
 namespace RT_DocumentProperties { }
 namespace RT_Edif { }

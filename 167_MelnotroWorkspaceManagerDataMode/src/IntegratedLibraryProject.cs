@@ -140,7 +140,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             try
             {
                 Compile_PreProcess(ProjectFullPath());
-                if (compileMode == TCompileMode.compileMode_Build)
+                if (compileMode == TCompileMode.eCompile_All)
                 {
                     SetCompileRequirementsForAllDocuments();
                 }
@@ -177,7 +177,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 CompilerStatus().ShowDocument(specificDocument.FileName);
                 specificDocument.Reset();
                 specificDocument.Compile();
-                specificDocument.Elaborate(TCompileMode.compileMode_Compile);
+                specificDocument.Elaborate(TCompileMode.eCompile_Smart);
                 if (BasicUtils.ObjectSupports(specificDocument, out deriveDocument))
                 {
                     // When the document exposes IDocument, it is re-exported into the physical
@@ -249,7 +249,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // Compile_SingleDocument.
                     sourceDocument.Reset();
                     sourceDocument.Compile();
-                    sourceDocument.Elaborate(TCompileMode.compileMode_Compile);
+                    sourceDocument.Elaborate(TCompileMode.eCompile_Smart);
                 }
             });
 

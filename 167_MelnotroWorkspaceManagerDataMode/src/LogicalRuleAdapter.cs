@@ -6,7 +6,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
     /// <summary>
     /// Exposes a logical design rule to both the workspace and WSM rule interfaces.
     /// </summary>
-    internal class LogicalRuleAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IRule, WS_Interfaces.IWSM_Rule {
+    internal partial class LogicalRuleAdapter : Melnotro.WorkspaceManager.DataModel.ConnectiveAdapter, RT_Workspace.IRule, WS_Interfaces.IWSM_Rule {
         
         public LogicalRuleAdapter(AbstractObject aAdaptedObject) : 
                 base(aAdaptedObject) {

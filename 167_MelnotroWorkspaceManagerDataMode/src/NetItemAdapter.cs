@@ -8,7 +8,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// Adapter exposing a NetItem. Members that apply only to pins or sheet entries type-test the
     /// item and return "", string.Empty, 0 or false for any other kind.
     /// </summary>
-    internal class NetItemAdapter : ConnectiveAdapter, RT_Workspace.INetItem, RT_Workspace.IDMObject, WS_Interfaces.IWSM_NetItem
+    internal partial class NetItemAdapter : ConnectiveAdapter, RT_Workspace.INetItem, RT_Workspace.IDMObject, WS_Interfaces.IWSM_NetItem
     {
         /// <summary>
         /// Hides the base AdaptedObject so members here see the NetItem type.

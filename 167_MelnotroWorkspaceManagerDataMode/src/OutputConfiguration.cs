@@ -1650,10 +1650,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             // and go ahead either way.
             if (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePCBProject || (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePCBProjectEx))
             {
-                if (lProject.NeedsCompile(RT_Workspace.TCompileMode.COMPILE_MODE_LOAD))
+                if (lProject.NeedsCompile(RT_Workspace.TCompileMode.eCompile_Smart))
                 {
                     bool localWasCompiled = false;
-                    bool compileSucceeded = lProject.DoMainCompile(RT_Workspace.TCompileMode.COMPILE_MODE_LOAD, null, ref localWasCompiled, false);
+                    bool compileSucceeded = lProject.DoMainCompile(RT_Workspace.TCompileMode.eCompile_Smart, null, ref localWasCompiled, false);
                     if (!compileSucceeded)
                     {
                         return false;

@@ -161,9 +161,9 @@ internal class ParameterAdapter(AbstractObject aAdaptedObject) :
     /// <summary>
     /// Returns the key at the index, not its mapped value; the index is not range-checked here.
     /// </summary>
-    public rt_workspace.IVariedValueItem DM_VariedValueItems(int argIndex)
+    public WS_Interfaces.IVariedValueItem DM_VariedValueItems(int argIndex)
     {
-        BasicUtils.ObjectSupports(AdaptedObject.VariedValues.Keys[argIndex], out rt_workspace.IVariedValueItem result);
+        BasicUtils.ObjectSupports(AdaptedObject.VariedValues.Keys[argIndex], out WS_Interfaces.IVariedValueItem result);
         return result;
     }
 

@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// Used to adapt OutputConfiguration to RT_Outputs.IPrintSettings
     /// for maintaining old API only needed in WorkspaceManager.Core
     /// </summary>
-    internal class PrintSettingsInfo : RT_Outputs.IPrintSettings
+    internal partial class PrintSettingsInfo : RT_Outputs.IPrintSettings
     {
         public PrintSettingsInfo( OutputConfiguration aConfiguration )
         {

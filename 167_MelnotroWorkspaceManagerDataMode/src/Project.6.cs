@@ -791,7 +791,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     SourceDocument lDoc = lSDs[index];
                     lDoc.Compile();
-                    lDoc.Elaborate(TCompileMode.cmElaborationForCompile);
+                    lDoc.Elaborate(TCompileMode.eCompile_Smart);
                 };
                 
                 if (UsePrinoTiareadedCompilation())

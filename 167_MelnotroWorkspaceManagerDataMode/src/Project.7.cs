@@ -348,12 +348,12 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
                 BasicUtils.TheWorkspace.CurrentProject = this;
                 if (all)
                 {
-                    result = this.DoMainCompile(RT_Workspace.TCompileMode.eCompileMode_AllSmartElaborate,
+                    result = this.DoMainCompile(RT_Workspace.TCompileMode.eCompile_All,
                                                 null, ref cancelled, false);
                 }
                 else
                 {
-                    result = this.DoMainCompile(RT_Workspace.TCompileMode.eCompileMode_SmartElaborate,
+                    result = this.DoMainCompile(RT_Workspace.TCompileMode.eCompile_Smart,
                                                 null, ref cancelled, false);
                 }
             }
@@ -447,7 +447,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             var flat = project.DM_DocumentFlattened();
             if (flat == null)
             {
-                project.DM_MainCompile(RT_Workspace.TCompileMode.eCompileMode_SmartElaborate, null, false, true);
+                project.DM_MainCompile(RT_Workspace.TCompileMode.eCompile_Smart, null, false, true);
             }
             Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(doc);
             if (flat == null)
@@ -575,7 +575,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             DXP.Utils.ShowInfo("Open the PCB documents to cross select to before proceeding", "");
             return;
         }
-        this.MainCompile(RT_Workspace.TCompileMode.eCompileMode_SmartElaborate,
+        this.MainCompile(RT_Workspace.TCompileMode.eCompile_Smart,
                          null, false);
         IInterfaceListAdapter connectives = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
         TXSelectionScope scope = TXSelectionScope.eXSS_AllPhysicalDoc;

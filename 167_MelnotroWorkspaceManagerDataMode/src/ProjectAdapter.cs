@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// get the work first. Only the plain Project path reaches AdaptedObject directly, unless a
     /// method falls back on purpose.
     /// </summary>
-    internal class ProjectAdapter(AbstractObject aAdaptedObject) : ConnectiveAdapter(aAdaptedObject),
+    internal partial class ProjectAdapter(AbstractObject aAdaptedObject) : ConnectiveAdapter(aAdaptedObject),
         RT_Workspace.IProject, RT_ClientServerInterface.IDXPProject, WS_Interfaces.IWSM_Project,
         EDMS_UtilitiesInterfaces.IVaultFileless
     {
@@ -1088,7 +1088,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool lCompileResult;
 
             if (AdapterUtils.TryGetDDMBoardProject(AdaptedObject, ref lBoardProject) && (argCompileMode !=
-                RT_Workspace.TCompileMode.cmOnlyThisSheet || argSpecificDocument == null ||
+                RT_Workspace.TCompileMode.eCompile_Document || argSpecificDocument == null ||
                 argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDocument))
             {
                 lCompileResult = lBoardProject.MainCompile(argCompileMode, argSpecificDocument, argForceCompile,
@@ -1097,7 +1097,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 DDMAfterCompile();
             }
             else if (AdapterUtils.TryGetDDMHarnessProject(AdaptedObject, ref lHarnessProject) &&
-                (argCompileMode != RT_Workspace.TCompileMode.cmOnlyThisSheet || argSpecificDocument == null ||
+                (argCompileMode != RT_Workspace.TCompileMode.eCompile_Document || argSpecificDocument == null ||
                     argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eBoardHarnessDocument ||
                     argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eCableHarnessDocument))
             {
@@ -1161,7 +1161,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return lHarnessProject.NeedsCompile();
             }
 
-            return AdaptedObject.NeedsCompile(RT_Workspace.TCompileMode.cmWhenNeeded);
+            return AdaptedObject.NeedsCompile(RT_Workspace.TCompileMode.eCompile_Smart);
         }
 
         public string DM_OfflineProjectGUID() => AdaptedObject.OfflineProjectGUID;

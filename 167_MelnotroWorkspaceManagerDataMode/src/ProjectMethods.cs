@@ -369,7 +369,7 @@ namespace Melnotro.WorkspaceManager.DataModel
          DocumentFlattened.RemoveRedundantNets(); 
          DocumentFlattened.RemoveRedundantParameters(false);
          //
-         DocumentFlattened.Elaborate(RT_Workspace.TCompileMode.cmProject);
+         DocumentFlattened.Elaborate(RT_Workspace.TCompileMode.eCompile_All);
          DocumentFlattened.AutoNumberNets(ref netColorIndex);
 
          BuildChannelClassObjects();

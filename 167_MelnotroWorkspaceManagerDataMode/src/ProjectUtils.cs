@@ -135,11 +135,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (aDocument == null)
                 {
-                    aProject.DM_MainCompile(TCompileMode.eFullCompile, null, /*bVerify*/ false, /*bPropagate*/ true);
+                    aProject.DM_MainCompile(TCompileMode.eCompile_All, null, /*bVerify*/ false, /*bPropagate*/ true);
                 }
                 else
                 {
-                    aProject.DM_MainCompile(TCompileMode.ePartialCompile, aDocument, /*bVerify*/ false, /*bPropagate*/ true);
+                    aProject.DM_MainCompile(TCompileMode.eCompile_Smart, aDocument, /*bVerify*/ false, /*bPropagate*/ true);
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Propagation is off here, unlike CompileIfNeededExt.
             bool DoProjectCompile(IProject aProject)
             {
-                return aProject.DM_MainCompile(TCompileMode.eFullCompile, null, /*bVerify*/ false, /*bPropagate*/ false);
+                return aProject.DM_MainCompile(TCompileMode.eCompile_All, null, /*bVerify*/ false, /*bPropagate*/ false);
             }
 
             // The document is loaded if needed, then reset, compiled and elaborated in that order.

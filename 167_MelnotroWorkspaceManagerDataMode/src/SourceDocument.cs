@@ -1044,7 +1044,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// later steps read lists that earlier ones fill. For example, UpdateSystemObjectsList
         /// reads the Components built by BuildComponentObjects.
         /// </summary>
-        public virtual void Elaborate(TCompileMode aCompileMode = TCompileMode.cmFull)
+        public virtual void Elaborate(TCompileMode aCompileMode = TCompileMode.eCompile_All)
         {
             BuildNetItemLists();
             if (CheckScrapAborted())
@@ -3591,7 +3591,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             BasicUtils.TheWorkspace.CurrentProject = (Project)Project;
             try
             {
-                ((Project)Project).MainCompile(TCompileMode.cmFull, this, false);
+                ((Project)Project).MainCompile(TCompileMode.eCompile_All, this, false);
             }
             finally
             {

@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel;
 /// and vault interfaces. Almost every member forwards to the adapted object, so behaviour such as
 /// range checks on indexed getters comes from the underlying lists.
 /// </summary>
-internal class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.IDocument, RT_Workspace.IDMObject, RT_ClientServerInterface.IDXPDocument, RT_ClientServerInterface.IReadonlySupportDocument, EDMS_UtilitiesInterfaces.IVaultFileless, IWSM_Document
+internal partial class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.IDocument, RT_Workspace.IDMObject, RT_ClientServerInterface.IDXPDocument, RT_ClientServerInterface.IReadonlySupportDocument, EDMS_UtilitiesInterfaces.IVaultFileless, IWSM_Document
 {
     private string fObjectRevisionId;
 
@@ -1331,7 +1331,7 @@ internal class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.IDocument
     /// </summary>
     public void Elaborate()
     {
-        AdaptedObject.Elaborate(RT_Workspace.TCompileMode.COMPILE);
+        AdaptedObject.Elaborate(RT_Workspace.TCompileMode.eCompile_Document);
     }
 
     public bool DoCompileComponentsOnly()

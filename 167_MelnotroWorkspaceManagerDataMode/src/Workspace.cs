@@ -3826,11 +3826,11 @@ internal partial class Workspace : Connective
                 var lProjectAdapter = lProject.ProjectAdapter();
                 if (lProjectAdapter is not null)
                 {
-                    lProjectAdapter.DM_MainCompile(TCompileMode.ECompileProject, null, false, true);
+                    lProjectAdapter.DM_MainCompile(TCompileMode.eCompile_Smart, null, false, true);
                 }
                 else
                 {
-                    lProject.MainCompile(TCompileMode.ECompileProject);
+                    lProject.MainCompile(TCompileMode.eCompile_Smart);
                 }
             }
         });
@@ -3855,11 +3855,11 @@ internal partial class Workspace : Connective
                 var lProjectAdapter = lProject.ProjectAdapter();
                 if (lProjectAdapter is not null)
                 {
-                    lProjectAdapter.DM_MainCompile(TCompileMode.EBuildProject, null, false, true);
+                    lProjectAdapter.DM_MainCompile(TCompileMode.eCompile_All, null, false, true);
                 }
                 else
                 {
-                    lProject.MainCompile(TCompileMode.EBuildProject);
+                    lProject.MainCompile(TCompileMode.eCompile_All);
                 }
             }
         });

@@ -26,7 +26,7 @@ using WS_BasicDeclarations;
 using WS_Interfaces;
 using DelphiObjects_Interfaces;
 using DialogManager.Interfaces;
-using IOpenBus_Component = Rt_Schematic.IOpenBus_Component;
+using IOpenBus_Component = RT_EmbeddedMemory.IOpenBus_Component;
 using IVaultConfiguration = RT_Workspace.IVaultConfiguration;
 
 namespace Melnotro.WorkspaceManager.DataModel
@@ -65,7 +65,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             base.Dispose(disposing);
         }
 
-        private Workspace.Workspace AdaptedObject => GetAdaptedObject<Workspace.Workspace>();
+        private Workspace AdaptedObject => GetAdaptedObject<Workspace>();
 
         /// <summary>
         /// Resolved on first use and cached. A null result is not cached, so the next access asks

@@ -257,10 +257,10 @@ namespace WS_Interfaces
         void DM_OutputJobDocumentReferencesRemoveByIndex(int argIndex);
 
         /// <summary>
-        /// The source is typed as the base vault configuration, so any object implementing that
+        /// The source is typed as the host's vault configuration (RT_Workspace's), so any object implementing that
         /// interface can be copied from.
         /// </summary>
-        void DM_OutputJobDocumentReferencesCopyFrom([MarshalAs(UnmanagedType.Interface)] IVaultConfiguration argConfiguration);
+        void DM_OutputJobDocumentReferencesCopyFrom([MarshalAs(UnmanagedType.Interface)] RT_Workspace.IVaultConfiguration argConfiguration);
 
         void DM_OutputJobDocumentReferencesClear();
 

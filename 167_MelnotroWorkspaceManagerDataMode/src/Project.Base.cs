@@ -1,0 +1,139 @@
+using DXP;
+using RT_ClientServerInterface;
+using RT_Workspace;
+using WS_BasicDeclarations;
+
+namespace Melnotro.WorkspaceManager.DataModel
+{
+    /// <summary>
+    /// What the project kinds (board, harness, integrated library, script, system design, free
+    /// documents, solution) override and the project's own files call, which no file of the
+    /// first commit held: a plain project's answers, its compile steps, its vault link (the
+    /// project's VaultFileless, as SourceDocument answers it) and its system notification.
+    /// </summary>
+    internal partial class Project
+    {
+        #region Kinds of document and options
+
+        /// <summary>A plain project shows no option page of its own; each kind names its pages.</summary>
+        public virtual bool SupportsOptionsMode(TProjectOptionsMode mode) => false;
+
+        /// <summary>A plain project takes any kind of document.</summary>
+        protected virtual bool SupportsDocumentKind(string kind) => true;
+
+        /// <summary>A plain project names no implementation document.</summary>
+        public virtual bool IsValidImplementationDocument(SourceDocument document) => false;
+
+        public virtual bool IsViewOnly() => false;
+
+        /// <summary>The configuration form of a plain project: none.</summary>
+        protected virtual string GetConfigurationManagerClassName() => string.Empty;
+
+        /// <summary>The kinds of document compiled: none for a plain project (each kind fills the list).</summary>
+        public virtual TStringList CompileDocumentKinds()
+        {
+            fCompileDocumentKinds.Clear();
+            return fCompileDocumentKinds;
+        }
+
+        public virtual bool DocumentKindIsValidToCompile(string documentKind) =>
+            CompileDocumentKinds().IndexOf(documentKind) >= 0;
+
+        #endregion
+
+        #region Compilation
+
+        /// <summary>
+        /// A single document when one is asked for, else the whole project; the hourglass shows
+        /// while it runs.
+        /// </summary>
+        public virtual bool DoMainCompile(TCompileMode compileMode, SourceDocument specificDocument, ref bool cancelled, bool forceCompile = false)
+        {
+            cancelled = false;
+            Utils.BeginHourGlass();
+            try
+            {
+                if (compileMode == TCompileMode.eCompile_Document && specificDocument != null)
+                    return Compile_SingleDocument(specificDocument, ref cancelled);
+                return Compile_WholeProject(compileMode, ref cancelled);
+            }
+            finally
+            {
+                Utils.EndHourGlass();
+            }
+        }
+
+        /// <summary>The project's documents compiled, then elaborated in the mode asked for.</summary>
+        protected virtual bool Compile_WholeProject(TCompileMode compileMode, ref bool cancelled)
+        {
+            cancelled = false;
+            CompileAllLogicalDocuments();
+            ElaborateAllLogicalDocuments(compileMode);
+            return true;
+        }
+
+        /// <summary>One document: shown in the compiler status, compiled and elaborated.</summary>
+        protected virtual bool Compile_SingleDocument(SourceDocument specificDocument, ref bool cancelled)
+        {
+            cancelled = false;
+            CompilerStatus().ShowDocument(specificDocument.FileName);
+            specificDocument.Compile();
+            specificDocument.Elaborate(TCompileMode.eCompile_Document);
+            return true;
+        }
+
+        /// <summary>Each logical document of a kind the project compiles, shown in the compiler status and compiled.</summary>
+        protected virtual void CompileAllLogicalDocuments()
+        {
+            LogicalDocuments.ForEach(item =>
+            {
+                if (item is SourceDocument doc && DocumentKindIsValidToCompile(doc.DocumentKind()))
+                {
+                    CompilerStatus().ShowDocument(doc.FileName);
+                    doc.Compile();
+                }
+            });
+        }
+
+        /// <summary>A plain project compiles itself whatever document is named.</summary>
+        public virtual bool CompileProjectOrDocument(IDocument aDocument) => Compile();
+
+        #endregion
+
+        #region INotificationHandler
+
+        /// <summary>
+        /// The system notification the project registers for (code 4): the project's vault link
+        /// is read again.
+        /// </summary>
+        public void HandleNotification(INotification argNotification)
+        {
+            if (argNotification is ISystemNotification && argNotification.GetCode() == 4)
+                VaultFileless.Refresh(ProjectFullPath());
+        }
+
+        #endregion
+
+        #region IVaultFileless
+
+        public bool GetIsClone() => VaultFileless.GetIsClone();
+        public void SetIsClone(bool argValue) => VaultFileless.SetIsClone(argValue);
+        public bool GetIsEditing() => VaultFileless.GetIsEditing();
+        public bool GetIsLocked() => VaultFileless.GetIsLocked();
+        public bool GetIsModified() => VaultFileless.GetIsModified();
+        public void SetIsModified(bool argValue) => VaultFileless.SetIsModified(argValue);
+        public bool GetIsLocalEditsOnly() => VaultFileless.GetIsLocalEditsOnly();
+        public string GetItemGUID() => VaultFileless.GetItemGUID();
+        public string GetLockGroupGUID() => VaultFileless.GetLockGroupGUID();
+        public string GetRevisionGUID() => VaultFileless.GetRevisionGUID();
+        public string GetRevisionHRID() => VaultFileless.GetRevisionHRID();
+        public string GetVaultGUID() => VaultFileless.GetVaultGUID();
+        public string GetVaultHRID() => VaultFileless.GetVaultHRID();
+        public string GetContentTypeGUID() => VaultFileless.GetContentTypeGUID();
+        public string GetDisplayName() => VaultFileless.GetDisplayName();
+        public void Refresh(string argFullPathname) => VaultFileless.Refresh(argFullPathname);
+        public void LinkToItemAndRevision(string argItemGUID, string argRevisionGUID) => VaultFileless.LinkToItemAndRevision(argItemGUID, argRevisionGUID);
+
+        #endregion
+    }
+}
