@@ -16,7 +16,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public AbstractObject(Connective aDocument)
         {
             OwnerDocument = aDocument;
-            ObjectKind = TWorkspaceObjectId.WOID_NONE;
+            ObjectKind = TWorkspaceObjectId.eIdAbstractObject;
         }
 
         /// <summary>

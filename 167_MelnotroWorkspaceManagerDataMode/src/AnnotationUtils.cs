@@ -21,15 +21,15 @@ internal static class AnnotationUtils
     {
         bool result = false;
 
-        if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDocument
+        if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Document
             && document != null)
         {
             GetDocument(document).DoCompileComponentsOnly();
             result = true;
         }
-        else if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDXPObject_HarnessProject)
+        else if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectHarness)
         {
-            if (document.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram)
+            if (document.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
             {
                 DMObjectHelper.DoCompileComponentsOnly(document);
                 result = true;
@@ -41,7 +41,7 @@ internal static class AnnotationUtils
                 for (int i = 0, endIndex = project.DM_LogicalDocumentCount(); i < endIndex; ++i)
                 {
                     RT_Workspace.IDocument doubleSheet = project.DM_LogicalDocuments(i);
-                    if (doubleSheet.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eHarnessLayoutDrawing)
+                    if (doubleSheet.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing)
                     {
                         DMObjectHelper.DoCompileComponentsOnly(doubleSheet);
                         result = true;
@@ -211,20 +211,20 @@ internal static class AnnotationUtils
         // Always sorted in number order of Sch Annotation in the Project.
         // Unknown (-1) annotation get forced in at the end of list.
 
-        if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDocument)
+        if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Document)
         {
             ProcessSheet(document);
         }
-        else if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDXPObject_HarnessProject)
+        else if (project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectHarness)
         {
             // A wiring diagram passed as document is annotated on its own. Otherwise every layout
             // drawing in the project is used.
-            if (!ProcessHarnessDoc(document, RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram))
+            if (!ProcessHarnessDoc(document, RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram))
             {
                 // Do all Layout Drawings.
                 for (int i = 0, endIndex = project.DM_LogicalDocumentCount(); i < endIndex; ++i)
                 {
-                    ProcessHarnessDoc(project.DM_LogicalDocuments(i), RT_Workspace.TWorkspaceObjectId.eHarnessLayoutDrawing);
+                    ProcessHarnessDoc(project.DM_LogicalDocuments(i), RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing);
                 }
             }
         }
@@ -362,38 +362,38 @@ internal static class AnnotationUtils
 
                         switch (annotationObject.DM_ObjectKind())
                         {
-                            case RT_Workspace.TWorkspaceObjectId.ePin:
+                            case RT_Workspace.TWorkspaceObjectId.eIdPin:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyPinDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.ePart:
-                            case RT_Workspace.TWorkspaceObjectId.eComponent:
+                            case RT_Workspace.TWorkspaceObjectId.eIdPart:
+                            case RT_Workspace.TWorkspaceObjectId.eIdPart:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyPartDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Net:
+                            case RT_Workspace.TWorkspaceObjectId.eIdNet:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyNetName;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessLayoutDrawing_Net:
+                            case RT_Workspace.TWorkspaceObjectId.eIdNet:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyNetName;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Cable:
+                            case RT_Workspace.TWorkspaceObjectId.eIdCable:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyCableDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Splice:
+                            case RT_Workspace.TWorkspaceObjectId.eIdSplice:
                                 modificationKind = RT_Workspace.TModificationKind.eModifySpliceDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_InlineSplice:
+                            case RT_Workspace.TWorkspaceObjectId.eIdInlineSplice:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyInlineSpliceDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Shield:
+                            case RT_Workspace.TWorkspaceObjectId.eIdShield:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyShieldDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Twist:
+                            case RT_Workspace.TWorkspaceObjectId.eIdTwist:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyTwistDesignator;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessLayoutDrawing_Covering:
+                            case RT_Workspace.TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyLabelText;
                                 break;
-                            case RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_NoConnect:
+                            case RT_Workspace.TWorkspaceObjectId.eIdNoConnect:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyNoConnectDesignator;
                                 break;
                         }

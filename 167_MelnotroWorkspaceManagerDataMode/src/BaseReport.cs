@@ -116,7 +116,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             for (var i = 0; i < columnHeadings.Length; i++)
             {
-                this.StartColumnHeader(RT_Report.TColumnDataType.None);
+                this.StartColumnHeader(RT_Report.TColumnDataType.ctNone);
                 this.WriteText(columnHeadings[i]);
                 this.EndColumnHeader();
             }
@@ -132,7 +132,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             XmlElement tableNode = this.PushNode("table") as XmlElement;
 
-            if (tableOptions.ContainsValue(RT_Report.TTableOption.SuppressTitle))
+            if (tableOptions.ContainsValue(RT_Report.TTableOption.ctSuppressTitle))
                 tableNode.SetAttribute("suppress_title", "true");
 
             if (tableOptions.ContainsValue(RT_Report.TTableOption.NumericTotals))
@@ -340,7 +340,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
 
-        public void StartColumnHeader(RT_Report.TColumnDataType columnDataType = RT_Report.TColumnDataType.None)
+        public void StartColumnHeader(RT_Report.TColumnDataType columnDataType = RT_Report.TColumnDataType.ctNone)
         {
             // Only None and Number map to text. Any other value yields null, which SetAttribute
             // would receive.
@@ -349,10 +349,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 string result = null;
                 switch (columnDataType1)
                 {
-                    case RT_Report.TColumnDataType.None:
+                    case RT_Report.TColumnDataType.ctNone:
                         result = "none";
                         break;
-                    case RT_Report.TColumnDataType.Number:
+                    case RT_Report.TColumnDataType.ctNumber:
                         result = "number";
                         break;
                 }
@@ -361,7 +361,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 
             XmlNode node = PushNode("column");
-            if (columnDataType != RT_Report.TColumnDataType.None)
+            if (columnDataType != RT_Report.TColumnDataType.ctNone)
                 (node as XmlElement)!.SetAttribute("data_type", ColumnDataTypeToString(columnDataType));
         }
 

@@ -49,34 +49,34 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         public static readonly TWorkspaceObjectIdSet AllNetItems = new()
         {
-            TWorkspaceObjectId.WSMObjectTypeSheet,
-            TWorkspaceObjectId.WSMObjectTypeDevice,
-            TWorkspaceObjectId.WSMObjectTypeSheetSymbol,
-            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
-            TWorkspaceObjectId.WSMObjectTypeComponent
+            TWorkspaceObjectId.eIdDocumentSCH,
+            TWorkspaceObjectId.wmDevice,
+            TWorkspaceObjectId.eIdSheetSymbol,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPart
         };
         /// <summary>
         /// This relies on CreateWorkspaceObjectIdSetFromTo and on the enum order between Begin and
         /// End. New ids placed outside that range are left out.
         /// </summary>
-        public static readonly TWorkspaceObjectIdSet AllObjectIDs = CreateWorkspaceObjectIdSetFromTo(TWorkspaceObjectId.WSMObjectTypeBegin, TWorkspaceObjectId.WSMObjectTypeEnd);
+        public static readonly TWorkspaceObjectIdSet AllObjectIDs = CreateWorkspaceObjectIdSetFromTo(TWorkspaceObjectId.eIdAbstractObject, TWorkspaceObjectId.eFakeDevice);
         public static readonly HashSet<TWorkspaceObjectId> SheetSymbolWorkspaceObjects = new()
         {
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
-            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
-            TWorkspaceObjectId.WSMObjectTypeSheetSymbol
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPort,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdSheetSymbol
         };
         public static readonly HashSet<TWorkspaceObjectId> SignalHarnessProjectSet = new()
         {
-            TWorkspaceObjectId.WSMObjectTypeDevice,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
-            TWorkspaceObjectId.WSMObjectTypePublicObject,
-            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
-            TWorkspaceObjectId.WSMObjectTypeSheet,
-            TWorkspaceObjectId.WSMObjectTypeSheetSymbol
+            TWorkspaceObjectId.wmDevice,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPort,
+            TWorkspaceObjectId.eIdExternalObject,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdDocumentSCH,
+            TWorkspaceObjectId.eIdSheetSymbol
         };
 
         #endregion
@@ -98,17 +98,17 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         public static readonly HashSet<TWorkspaceObjectId> AllProjectSet =  new()
         {
-            TWorkspaceObjectId.WSMObjectTypeDevice,
-            TWorkspaceObjectId.WSMObjectTypeSheet,
-            TWorkspaceObjectId.WSMObjectTypeSheetSymbol,
-            TWorkspaceObjectId.WSMObjectTypeRelatedPin,
-            TWorkspaceObjectId.WSMObjectTypeAccessPort,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPin,
-            TWorkspaceObjectId.WSMObjectTypeComponent,
-            TWorkspaceObjectId.WSMObjectTypeGraphicalPort,
-            TWorkspaceObjectId.WSMObjectTypeSheetEntry,
-            TWorkspaceObjectId.WSMObjectTypePublicObject,
-            TWorkspaceObjectId.WSMObjectTypeBusEntry
+            TWorkspaceObjectId.wmDevice,
+            TWorkspaceObjectId.eIdDocumentSCH,
+            TWorkspaceObjectId.eIdSheetSymbol,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPort,
+            TWorkspaceObjectId.eIdPin,
+            TWorkspaceObjectId.eIdPart,
+            TWorkspaceObjectId.eIdPort,
+            TWorkspaceObjectId.eIdSheetEntry,
+            TWorkspaceObjectId.eIdExternalObject,
+            TWorkspaceObjectId.eIdSheetEntry
         };
 
         public static readonly HashSet<TConnectionCode> ConnectionCodesPort = new()
@@ -147,16 +147,16 @@ namespace Melnotro.WorkspaceManager.DataModel {
         /// </summary>
         public static readonly TPinElectrical[] ConvertPortIOPinElectrical = new TPinElectrical[]
         {
-            TPinElectrical.Bidirectional,
-            TPinElectrical.Input,
-            TPinElectrical.Output,
-            TPinElectrical.Passive,
-            TPinElectrical.Input,
-            TPinElectrical.Output,
-            TPinElectrical.Bidirectional,
-            TPinElectrical.Output,
-            TPinElectrical.Output,
-            TPinElectrical.Bidirectional
+            TPinElectrical.eElectricIO,
+            TPinElectrical.eElectricInput,
+            TPinElectrical.eElectricOutput,
+            TPinElectrical.eElectricPassive,
+            TPinElectrical.eElectricInput,
+            TPinElectrical.eElectricOutput,
+            TPinElectrical.eElectricIO,
+            TPinElectrical.eElectricOutput,
+            TPinElectrical.eElectricOutput,
+            TPinElectrical.eElectricIO
         };
 
         public static readonly TPrinterOptionSectionSet AllPrinterOptionSections = new()
@@ -177,11 +177,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         public static readonly TPageSetupResultSet PageSetupAllButtons =new()
         {
-            TPageSetupResult.OK,
-            TPageSetupResult.Cancel,
+            TPageSetupResult.ePageSetup_OK,
+            TPageSetupResult.ePageSetup_Cancel,
             TPageSetupResult.Properties,
-            TPageSetupResult.Print,
-            TPageSetupResult.Preview,
+            TPageSetupResult.ePageSetup_Print,
+            TPageSetupResult.ePageSetup_Preview,
             TPageSetupResult.About
         };
     }

@@ -174,7 +174,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return GetObjectIdFromDocumentKind(textDocKind);
             }
-            return TWorkspaceObjectId.kWorkspaceObjectIdUnknown;
+            return TWorkspaceObjectId.eIdAbstractObject;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return GetObjectIdFromDocumentKind(textDocKind);
                 }
             }
-            return TWorkspaceObjectId.kWorkspaceObjectIdUnknown;
+            return TWorkspaceObjectId.eIdAbstractObject;
         }
 
         public static string GetDocumentKindFromFullPath_ExcludeImporters(string fullPath)
@@ -300,204 +300,204 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static TWorkspaceObjectId GetObjectIdFromDocumentKind(string documentKind)
         {
-            TWorkspaceObjectId objectId = TWorkspaceObjectId.kWorkspaceObjectIdUnknown;
+            TWorkspaceObjectId objectId = TWorkspaceObjectId.eIdAbstractObject;
 
             if (DXP.StringUtils.SameText(documentKind, "EDIF"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdEDIF;
+                objectId = TWorkspaceObjectId.eIdDocumentEDIF;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PROTELNETLIST"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCylelorNetlist;
+                objectId = TWorkspaceObjectId.eIdDocumentCylelorNetlist;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCAD16_NETLIST"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCAD16Netlist;
+                objectId = TWorkspaceObjectId.eIdDocumentPCADNetlist;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCB;
+                objectId = TWorkspaceObjectId.eIdDocumentPCB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "Pcb3DR"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCB;
+                objectId = TWorkspaceObjectId.eIdDocumentPCB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SCH"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSCH;
+                objectId = TWorkspaceObjectId.eIdDocumentSCH;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SCHLIB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSCHLIB;
+                objectId = TWorkspaceObjectId.eIdDocumentSCHLIB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCBLIB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCBLIB;
+                objectId = TWorkspaceObjectId.eIdDocumentPCBLIB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PVLIB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPVLIB;
+                objectId = TWorkspaceObjectId.eIdDocumentPVLIB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CUPL"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCUPL;
+                objectId = TWorkspaceObjectId.eIdDocumentCUPL;
             }
             else if (DXP.StringUtils.SameText(documentKind, "MDL"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdMDL;
+                objectId = TWorkspaceObjectId.eIdDocumentAdvSimModel;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CKT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCKT;
+                objectId = TWorkspaceObjectId.eIdDocumentAdvSimSubCircuit;
             }
             else if (DXP.StringUtils.SameText(documentKind, "VHDL"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdVHDL;
+                objectId = TWorkspaceObjectId.eIdDocumentVHDL;
             }
             else if (DXP.StringUtils.SameText(documentKind, "VERILOG"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdVERILOG;
+                objectId = TWorkspaceObjectId.eIdDocumentVERILOG;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CONSTRAINT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCONSTRAINT;
+                objectId = TWorkspaceObjectId.eIdConstraint;
             }
             else if (DXP.StringUtils.SameText(documentKind, "VENDORCONSTRAINT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdVENDORCONSTRAINT;
+                objectId = TWorkspaceObjectId.eIdDocumentVendorConstraints;
             }
             else if (DXP.StringUtils.SameText(documentKind, "FREEDOCSPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdFREEDOCSPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectFreeDocuments;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCBPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCBPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectBoardLevel;
             }
             else if (DXP.StringUtils.SameText(documentKind, "FPGAPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdFPGAPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectFPGA;
             }
             else if (DXP.StringUtils.SameText(documentKind, "COREPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCOREPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectCore;
             }
             else if (DXP.StringUtils.SameText(documentKind, "EMBEDDEDPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdEMBEDDEDPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectEmbedded;
             }
             else if (DXP.StringUtils.SameText(documentKind, "INTEGRATEDLIBRARY"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdINTEGRATEDLIBRARY;
+                objectId = TWorkspaceObjectId.eIdDocumentIntegratedLib;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SCRIPTPROJECT"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSCRIPTPROJECT;
+                objectId = TWorkspaceObjectId.eIdProjectScript;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PROJECTGROUP"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPROJECTGROUP;
+                objectId = TWorkspaceObjectId.eIdWorkspace;
             }
             else if (DXP.StringUtils.SameText(documentKind, "INTLIBRARY"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdINTLIBRARY;
+                objectId = TWorkspaceObjectId.eIdProjectLibrary;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCADPCB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCADPCB;
+                objectId = TWorkspaceObjectId.eIdDocumentPCadPcb;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PCADLIB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPCADLIB;
+                objectId = TWorkspaceObjectId.eIdDocumentPCadLib;
             }
             else if (DXP.StringUtils.SameText(documentKind, "WAVE"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdWAVEFORM;
+                objectId = TWorkspaceObjectId.eIdDocumentWave;
             }
             else if (DXP.StringUtils.SameText(documentKind, "WAVESIM"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdWAVEFORM;
+                objectId = TWorkspaceObjectId.eIdDocumentWave;
             }
             else if (DXP.StringUtils.SameText(documentKind, "LogicAnalyser"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdLOGICANALYSER;
+                objectId = TWorkspaceObjectId.eIdDocumentLogicAnalyser;
             }
             else if (DXP.StringUtils.SameText(documentKind, "OPENBUS"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdBus;
+                objectId = TWorkspaceObjectId.eIdBus;
             }
             else if (DXP.StringUtils.SameText(documentKind, "FSM"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdFSM;
+                objectId = TWorkspaceObjectId.eIdDocumentFSM;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HARNESS"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdBIHarness;
+                objectId = TWorkspaceObjectId.eIdProjectHarness;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SIMDATA"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSimDataFile;
+                objectId = TWorkspaceObjectId.eIdDocumentSimData;
             }
             else if (DXP.StringUtils.SameText(documentKind, "C"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCDocFile;
+                objectId = TWorkspaceObjectId.eIdDocumentC;
             }
             else if (DXP.StringUtils.SameText(documentKind, "H"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHDocFile;
+                objectId = TWorkspaceObjectId.eIdDocumentH;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HWPart"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHWPART;
+                objectId = TWorkspaceObjectId.eIdDocumentHWPartEditor;
             }
             else if (DXP.StringUtils.SameText(documentKind, "BOM"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdBOM;
+                objectId = TWorkspaceObjectId.eIdDocumentBOM;
             }
             else if (DXP.StringUtils.SameText(documentKind, "PcbDrawing"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPcbDrawing;
+                objectId = TWorkspaceObjectId.eIdDocumentDraftsman;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HarnessDrawing"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPcbDrawing;
+                objectId = TWorkspaceObjectId.eIdDocumentDraftsman;
             }
             else if (DXP.StringUtils.SameText(documentKind, "MultiBoardDrawing"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPcbDrawing;
+                objectId = TWorkspaceObjectId.eIdDocumentDraftsman;
             }
             else if (DXP.StringUtils.SameText(documentKind, "LsmPcbDoc"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdLMSPCBDoc;
+                objectId = TWorkspaceObjectId.eIdDocumentPCB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CmPcbDoc"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdCMPCBDoc;
+                objectId = TWorkspaceObjectId.eIdDocumentConstraintManagerPCB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CstrPCB"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdPcbConstraintDataFile;
+                objectId = TWorkspaceObjectId.eIdDocumentConstraintManagerPCB;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CstrSCH"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSchConstraintDataFile;
+                objectId = TWorkspaceObjectId.eIdSchConstraintsData;
             }
             else if (DXP.StringUtils.SameText(documentKind, "VirtualBOM"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdVirtualBomFile;
+                objectId = TWorkspaceObjectId.eIdDocumentVirtualBOM;
             }
             else if (DXP.StringUtils.SameText(documentKind, "VariantManager"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdVariantManager;
+                objectId = TWorkspaceObjectId.eIdVariantManager;
             }
             // AD19Pk3 and higher schematic constraints file
             else if (DXP.StringUtils.SameText(documentKind, "SchConstraintsData"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSchConstraintsFile;
+                objectId = TWorkspaceObjectId.eIdDocumentConstraintManagerSCH;
             }
 
             // If Document Is Any of the Known kind Then Return
-            if (objectId != TWorkspaceObjectId.kWorkspaceObjectIdUnknown)
+            if (objectId != TWorkspaceObjectId.eIdAbstractObject)
             {
                 return objectId;
             }
@@ -505,23 +505,23 @@ namespace Melnotro.WorkspaceManager.DataModel
             // AP
             if (DXP.StringUtils.SameText(documentKind, "SystemDesign"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSystemDesign;
+                objectId = TWorkspaceObjectId.eIdProjectSystemDesign;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HarnessProject"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHarnessProject;
+                objectId = TWorkspaceObjectId.eIdProjectHarness;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SdDoc"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSdDoc;
+                objectId = TWorkspaceObjectId.eIdDocumentSystemDesign;
             }
             else if (DXP.StringUtils.SameText(documentKind, "MultiBoardAssembly"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdMultiBoardAssembly;
+                objectId = TWorkspaceObjectId.eIdDocumentMBA;
             }
 
             // If Document Is Any of the Known kind Then Return
-            if (objectId != TWorkspaceObjectId.kWorkspaceObjectIdUnknown)
+            if (objectId != TWorkspaceObjectId.eIdAbstractObject)
             {
                 return objectId;
             }
@@ -529,27 +529,27 @@ namespace Melnotro.WorkspaceManager.DataModel
             // HDM
             if (DXP.StringUtils.SameText(documentKind, "HarnessDesign"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHarnessDesign;
+                objectId = TWorkspaceObjectId.eIdProjectHarnessDesign;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HarnessWiringDiagram"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdWiringDiagram;
+                objectId = TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HarnessLayoutDrawing"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHarnessLayoutDrawing;
+                objectId = TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing;
             }
             else if (DXP.StringUtils.SameText(documentKind, "HarnessLibrary"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdHarnessLibrary;
+                objectId = TWorkspaceObjectId.eIdDocumentHarnessLibrary;
             }
             else if (DXP.StringUtils.SameText(documentKind, "ESD"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdESD;
+                objectId = TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign;
             }
             else if (DXP.StringUtils.SameText(documentKind, "Solution"))
             {
-                objectId = TWorkspaceObjectId.kWorkspaceObjectIdSolution;
+                objectId = TWorkspaceObjectId.eIdProjectSolution;
             }
 
             return objectId;
@@ -698,38 +698,38 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 case TNetItemKinds.ikShortCircuit:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdShortCircuit;
+                        return TWorkspaceObjectId.eIdDirective;
                     }
                 case TNetItemKinds.ikNoErc:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdNoErc;
+                        return TWorkspaceObjectId.eIdDirective;
                     }
                 case TNetItemKinds.ikNet:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdNet;
+                        return TWorkspaceObjectId.eIdNet;
                     }
                 case TNetItemKinds.ikBus:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdBUS;
+                        return TWorkspaceObjectId.eIdBus;
                     }
                 case TNetItemKinds.ikNetTie_BOM:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdNetTie_BOM;
+                        return TWorkspaceObjectId.eIdPart;
                     }
                 case TNetItemKinds.ikNetTie_NoBOM:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM;
+                        return TWorkspaceObjectId.eIdPart;
                     }
                 case TNetItemKinds.ikSignalHarness:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdSignalHarness;
+                        return TWorkspaceObjectId.eIdProjectHarness;
                     }
                 case TNetItemKinds.ikHarnessEntry:
                     {
-                        return TWorkspaceObjectId.kWorkspaceObjectIdHarnessEntry;
+                        return TWorkspaceObjectId.eIdHarnessEntry;
                     }
                 default:
-                    return TWorkspaceObjectId.kWorkspaceObjectIdNone;
+                    return TWorkspaceObjectId.eIdAbstractObject;
             }
         }
 
@@ -980,35 +980,35 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (aObjectId)
             {
-                case TWorkspaceObjectId.kWorkspaceObjectIdShortCircuit:
+                case TWorkspaceObjectId.eIdDirective:
                     {
                         return TNetItemKinds.ikShortCircuit;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdNoErc:
+                case TWorkspaceObjectId.eIdDirective:
                     {
                         return TNetItemKinds.ikNoErc;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdNet:
+                case TWorkspaceObjectId.eIdNet:
                     {
                         return TNetItemKinds.ikNet;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdBUS:
+                case TWorkspaceObjectId.eIdBus:
                     {
                         return TNetItemKinds.ikBus;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdNetTie_BOM:
+                case TWorkspaceObjectId.eIdPart:
                     {
                         return TNetItemKinds.ikNetTie_BOM;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM:
+                case TWorkspaceObjectId.eIdPart:
                     {
                         return TNetItemKinds.ikNetTie_NoBOM;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSignalHarness:
+                case TWorkspaceObjectId.eIdProjectHarness:
                     {
                         return TNetItemKinds.ikSignalHarness;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdHarnessEntry:
+                case TWorkspaceObjectId.eIdHarnessEntry:
                     {
                         return TNetItemKinds.ikHarnessEntry;
                     }
@@ -1219,7 +1219,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static TWorkspaceObjectId GetProjectIdFromFullPath(string fullPath)
         {
-            TWorkspaceObjectId workspaceObjectId = TWorkspaceObjectId.kWorkspaceObjectIdUnknown;
+            TWorkspaceObjectId workspaceObjectId = TWorkspaceObjectId.eIdAbstractObject;
             string docKind = DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(fullPath);
             if (!string.IsNullOrEmpty(docKind))
             {
@@ -1256,7 +1256,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only members from Binary through Gray are searched. On a miss, Binary is returned
             // with false.
-            for (TFSMEncodingStyle_DropDownList encodingItem = TFSMEncodingStyle_DropDownList.eFSMEncodingStyle_Binary; encodingItem <= TFSMEncodingStyle_DropDownList.eFSMEncodingStyle_Gray; encodingItem++)
+            for (TFSMEncodingStyle_DropDownList encodingItem = TFSMEncodingStyle_DropDownList.eFMSDropDownList_Binary; encodingItem <= TFSMEncodingStyle_DropDownList.eFMSDropDownList_Gray; encodingItem++)
             {
                 if (DXP.StringUtils.SameText(encodingItem.ToString(), encodingString)) // coding string is the same string as in the enum
                 {
@@ -1266,7 +1266,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // none matched
-            encodingStyleEnum = TFSMEncodingStyle_DropDownList.eFSMEncodingStyle_Binary;
+            encodingStyleEnum = TFSMEncodingStyle_DropDownList.eFMSDropDownList_Binary;
             return false;
         }
 
@@ -1297,7 +1297,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
             }
 
-            return GetObjectIdFromDocumentKind(docKind) == TWorkspaceObjectId.kWorkspaceObjectIdSolution;
+            return GetObjectIdFromDocumentKind(docKind) == TWorkspaceObjectId.eIdProjectSolution;
         }
 
         // for sorting reasons
@@ -1475,7 +1475,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else
             {
-                result = GetObjectIdFromDocumentKind(documentKind) == TWorkspaceObjectId.kWorkspaceObjectIdPROJECTGROUP;
+                result = GetObjectIdFromDocumentKind(documentKind) == TWorkspaceObjectId.eIdWorkspace;
             }
 
             return result;
@@ -1490,63 +1490,63 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (objectId)
             {
-                case TWorkspaceObjectId.kWorkspaceObjectIdEDIF:
+                case TWorkspaceObjectId.eIdDocumentEDIF:
                     {
                         return "EDIF";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCylelorNetlist:
+                case TWorkspaceObjectId.eIdDocumentCylelorNetlist:
                     {
                         return "PROTELNETLIST";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCAD16Netlist:
+                case TWorkspaceObjectId.eIdDocumentPCADNetlist:
                     {
                         return "PCAD16_NETLIST";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCB:
+                case TWorkspaceObjectId.eIdDocumentPCB:
                     {
                         return "PCB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSCH:
+                case TWorkspaceObjectId.eIdDocumentSCH:
                     {
                         return "SCH";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSCHLIB:
+                case TWorkspaceObjectId.eIdDocumentSCHLIB:
                     {
                         return "SCHLIB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCBLIB:
+                case TWorkspaceObjectId.eIdDocumentPCBLIB:
                     {
                         return "PCBLIB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCUPL:
+                case TWorkspaceObjectId.eIdDocumentCUPL:
                     {
                         return "CUPL";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdMDL:
+                case TWorkspaceObjectId.eIdDocumentAdvSimModel:
                     {
                         return "MDL";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCKT:
+                case TWorkspaceObjectId.eIdDocumentAdvSimSubCircuit:
                     {
                         return "CKT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdVHDL:
+                case TWorkspaceObjectId.eIdDocumentVHDL:
                     {
                         return "VHDL";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdVERILOG:
+                case TWorkspaceObjectId.eIdDocumentVERILOG:
                     {
                         return "VERILOG";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCONSTRAINT:
+                case TWorkspaceObjectId.eIdConstraint:
                     {
                         return "CONSTRAINT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdVENDORCONSTRAINT:
+                case TWorkspaceObjectId.eIdDocumentVendorConstraints:
                     {
                         return "VENDORCONSTRAINT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSystemDesign:
+                case TWorkspaceObjectId.eIdProjectSystemDesign:
                     {
                         // When system-level design is off, the break falls out of the switch to
                         // the "TEXT" default. No empty string is returned.
@@ -1557,31 +1557,31 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCBPROJECT:
+                case TWorkspaceObjectId.eIdProjectBoardLevel:
                     {
                         return "PCBPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdFPGAPROJECT:
+                case TWorkspaceObjectId.eIdProjectFPGA:
                     {
                         return "FPGAPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCOREPROJECT:
+                case TWorkspaceObjectId.eIdProjectCore:
                     {
                         return "COREPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdEMBEDDEDPROJECT:
+                case TWorkspaceObjectId.eIdProjectEmbedded:
                     {
                         return "EMBEDDEDPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdINTEGRATEDLIBRARY:
+                case TWorkspaceObjectId.eIdDocumentIntegratedLib:
                     {
                         return "INTEGRATEDLIBRARY";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSCRIPTPROJECT:
+                case TWorkspaceObjectId.eIdProjectScript:
                     {
                         return "SCRIPTPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdHarnessProject:
+                case TWorkspaceObjectId.eIdProjectHarness:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
                         {
@@ -1590,7 +1590,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdHarnessDesign:
+                case TWorkspaceObjectId.eIdProjectHarnessDesign:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable())
                         {
@@ -1599,51 +1599,51 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdINTLIBRARY:
+                case TWorkspaceObjectId.eIdProjectLibrary:
                     {
                         return "INTLIBRARY";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCADPCB:
+                case TWorkspaceObjectId.eIdDocumentPCadPcb:
                     {
                         return "PCADPCB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPCADLIB:
+                case TWorkspaceObjectId.eIdDocumentPCadLib:
                     {
                         return "PCADLIB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdFREEDOCSPROJECT:
+                case TWorkspaceObjectId.eIdProjectFreeDocuments:
                     {
                         return "FREEDOCSPROJECT";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdBIHarness:
+                case TWorkspaceObjectId.eIdProjectHarness:
                     {
                         return "HARNESS";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCDocFile:
+                case TWorkspaceObjectId.eIdDocumentC:
                     {
                         return "C";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdHDocFile:
+                case TWorkspaceObjectId.eIdDocumentH:
                     {
                         return "H";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdBOM:
+                case TWorkspaceObjectId.eIdDocumentBOM:
                     {
                         return "BOM";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdPcbConstraintDataFile:
+                case TWorkspaceObjectId.eIdDocumentConstraintManagerPCB:
                     {
                         return "CstrPCB";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSchConstraintDataFile:
+                case TWorkspaceObjectId.eIdSchConstraintsData:
                     {
                         return "CstrSCH";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdCMPCBDoc:
+                case TWorkspaceObjectId.eIdDocumentConstraintManagerPCB:
                     {
                         return "CmPcbDoc";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSdDoc:
+                case TWorkspaceObjectId.eIdDocumentSystemDesign:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
                         {
@@ -1652,7 +1652,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdMultiBoardAssembly:
+                case TWorkspaceObjectId.eIdDocumentMBA:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
                         {
@@ -1661,7 +1661,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdWiringDiagram:
+                case TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable())
                         {
@@ -1669,7 +1669,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdHarnessLayoutDrawing:
+                case TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable())
                         {
@@ -1677,7 +1677,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdESD:
+                case TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign:
                     {
                         if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ElectronicsSystemDesignAvailable())
                         {
@@ -1685,11 +1685,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                         break;
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSchConstraintsFile:
+                case TWorkspaceObjectId.eIdDocumentConstraintManagerSCH:
                     {
                         return "SchConstraintsData";
                     }
-                case TWorkspaceObjectId.kWorkspaceObjectIdSolution:
+                case TWorkspaceObjectId.eIdProjectSolution:
                     {
                         return "Solution";
                     }

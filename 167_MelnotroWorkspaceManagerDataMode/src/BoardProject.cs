@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(null)
         {
             // required for preview as a document
-            ObjectKind = TWorkspaceObjectId.WSObjectIdPCBProject;
+            ObjectKind = TWorkspaceObjectId.eIdProjectBoardLevel;
         }
 
         protected override IAdapter DoCreateAdapter()
@@ -85,7 +85,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override bool IsPrimaryImplementationDocument(SourceDocument document)
         {
             return (document != null) &&
-                   (document.ObjectKind == TWorkspaceObjectId.WSObjectIdPCB);
+                   (document.ObjectKind == TWorkspaceObjectId.eIdDocumentPCB);
         }
         /// <summary>
         /// Schematic, PCB, library, EDIF and harness documents may implement a board project; only
@@ -97,12 +97,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
             switch (document.ObjectKind)
             {
-                case TWorkspaceObjectId.WSObjectIdSchDoc:
-                case TWorkspaceObjectId.WSObjectIdPCB:
-                case TWorkspaceObjectId.WSObjectIdPCBLib:
-                case TWorkspaceObjectId.WSObjectIdSchLib:
-                case TWorkspaceObjectId.WSObjectIdEdif:
-                case TWorkspaceObjectId.WSObjectIdHarness:
+                case TWorkspaceObjectId.eIdDocumentSCH:
+                case TWorkspaceObjectId.eIdDocumentPCB:
+                case TWorkspaceObjectId.eIdDocumentPCBLIB:
+                case TWorkspaceObjectId.eIdDocumentSCHLIB:
+                case TWorkspaceObjectId.eIdDocumentEDIF:
+                case TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram:
                     return true;
                 default:
                     return false;

@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool aIsComponent;
             InitDefaultValues(out aBoundingRectangle, out aHighlightRect, out aHighlightKey, out aPrintOutIndex, out aIsComponent);
             int aIndex = aParent.AddChild(aName, aBoundingRectangle, aHighlightRect, aHighlightKey, aPrintOutIndex,
-               aIsComponent, TTOCObjectKind.boKindBom);
+               aIsComponent, TTOCObjectKind.tocBom);
             return aParent.GetState_Children(aIndex);
         }
 
@@ -101,7 +101,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             int lIndex = aParent.AddChild(aName, lBoundingRectangle, lHighlightRect, lHighlightKey,
-                lPrintOutIndex, lIsComponent, TTOCObjectKind.boKindBom);
+                lPrintOutIndex, lIsComponent, TTOCObjectKind.tocBom);
             return aParent.GetState_Children(lIndex);
         }
     }

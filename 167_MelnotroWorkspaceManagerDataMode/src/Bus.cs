@@ -73,13 +73,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public Bus(Connective aDocument)
 			: base(aDocument)
 		{
-			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.Bus;
+			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdBus;
 			this.Scope = RT_Workspace.TNetScope.NETSCOPE_NONE;
 			// Both lists sort by net name and accept duplicates, so two nets with the same name
 			// can both be held.
 			this.Wires = new ConnectiveList(aDocument, new CompareFunction(DocumentUtils.CompareNetNames), TDuplicates.dupAccept, 10, 50);
 			this.Sections = new ConnectiveList(aDocument, new CompareFunction(DocumentUtils.CompareNetNames), TDuplicates.dupAccept, 10, 50);
-			this.Electric = RT_Workspace.TPinElectrical.EL_Passive;
+			this.Electric = RT_Workspace.TPinElectrical.eElectricPassive;
 			SignalType = string.Empty;
 			this.BusName = string.Empty;
 			ClearCalculatedFields();
@@ -155,7 +155,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			NetItem crossSheet = null;
 			// Electric is reset here, but Scope is not; with no power object and no port, Scope
 			// keeps whatever value it had before this call.
-			Electric = RT_Workspace.TPinElectrical.EL_Passive;
+			Electric = RT_Workspace.TPinElectrical.eElectricPassive;
 			Sections.ForEach(delegate (object item)
 			{
 				Net net = item as Net;
@@ -170,33 +170,33 @@ namespace Melnotro.WorkspaceManager.DataModel
 							{
 								// Sheet symbols are matched only so that they are skipped; they
 								// take no part in type or scope.
-								case RT_Workspace.TWorkspaceObjectId.SheetSymbol:
+								case RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol:
 									break;
-								case RT_Workspace.TWorkspaceObjectId.SheetEntry:
+								case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
 									if (sheetEntry == null)
 									{
 										sheetEntry = netItem;
 									}
 									break;
-								case RT_Workspace.TWorkspaceObjectId.Port:
+								case RT_Workspace.TWorkspaceObjectId.eIdPort:
 									if (port == null)
 									{
 										port = netItem;
 									}
 									break;
-								case RT_Workspace.TWorkspaceObjectId.Part:
+								case RT_Workspace.TWorkspaceObjectId.eIdPart:
 									if (pin == null)
 									{
 										pin = netItem;
 									}
 									break;
-								case RT_Workspace.TWorkspaceObjectId.PowerObject:
+								case RT_Workspace.TWorkspaceObjectId.eIdPowerObject:
 									if (powerObject == null)
 									{
 										powerObject = netItem;
 									}
 									break;
-								case RT_Workspace.TWorkspaceObjectId.CrossSheet:
+								case RT_Workspace.TWorkspaceObjectId.eIdCrossSheet:
 									if (crossSheet == null)
 									{
 										crossSheet = netItem;
@@ -244,7 +244,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			this.RangeValue1 = -1;
 			this.RangeValue2 = -1;
 			this.BusWidth = -1;
-			this.BusKind = Rt_Util.TBusKind.Generic;
+			this.BusKind = Rt_Util.TBusKind.eBusKindGeneric;
 		}
 
 		public override Rt_TreeListAdapter.ITreeNode Export_ToTreeView(Rt_TreeListAdapter.ITree treeView, Rt_TreeListAdapter.ITreeNode treeNode)

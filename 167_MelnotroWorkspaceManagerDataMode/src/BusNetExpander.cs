@@ -183,7 +183,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     //add a pin too, if this is a part's netitem
-                    if (netItem.Part != null && netItem.ObjectKind == TWorkspaceObjectId.klpPart_AIOM)
+                    if (netItem.Part != null && netItem.ObjectKind == TWorkspaceObjectId.eIdPart)
                     {
                         var part = (Part)netItem.Part;
                         // Parts are recorded so their pin arrays are rebuilt after all buses are

@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 								AddWireToBus(net, busFromId);
 								// FPGA projects keep no preferred prefix; elsewhere the net takes
 								// the bus name.
-								if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.wiObjFPGAPrj)
+								if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.eIdProjectFPGA)
 								{
 									net.PreferredPrefix = string.Empty;
 								}
@@ -118,12 +118,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 			net.NetItems.ForEach(delegate (object item)
 			{
 				NetItem netItem = (item as NetItem);
-				if (netItem != null && (netItem.ObjectKind == TWorkspaceObjectId.wiFPGANetPin || netItem.ObjectKind == TWorkspaceObjectId.wiFPGANetPad || netItem.ObjectKind == TWorkspaceObjectId.wiNetLabel || netItem.ObjectKind == TWorkspaceObjectId.wiVHDLNetLabel) && netItem.IsBusSection())
+				if (netItem != null && (netItem.ObjectKind == TWorkspaceObjectId.eIdPin || netItem.ObjectKind == TWorkspaceObjectId.eIdPin || netItem.ObjectKind == TWorkspaceObjectId.eIdNetLabel || netItem.ObjectKind == TWorkspaceObjectId.eIdNetLabel) && netItem.IsBusSection())
 				{
 					Bus bus;
 					// FPGA buses are keyed by the item's bus id; other projects key by the prefix
 					// of the calculated net name.
-					if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.wiObjFPGAPrj)
+					if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.eIdProjectFPGA)
 					{
 						bus = FindOrCreateMatchingBus_FPGA(GetBusIdForNetItem(netItem), netItem.BusPrefix);
 					}
@@ -144,7 +144,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					{
 						UpdateIndicesInBus(bus, netItem);
 						bus.Sections.Add(net);
-						if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.wiObjFPGAPrj)
+						if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.eIdProjectFPGA)
 						{
 							net.PreferredPrefix = string.Empty;
 						}
@@ -174,7 +174,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private string GetBusIdForNetItem(NetItem netItem)
 		{
-			if (sourceDocument.ObjectKind == TWorkspaceObjectId.wiPCBDoc)
+			if (sourceDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentPCB)
 			{
 				return netItem.BusPrefix;
 			}
@@ -185,7 +185,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			aBus.Wires.Add(aWireNet);
 			// On non-PCB documents the wire also receives copies of every section's lines.
-			if (sourceDocument.ObjectKind != TWorkspaceObjectId.wiPCBDoc)
+			if (sourceDocument.ObjectKind != TWorkspaceObjectId.eIdDocumentPCB)
 			{
 				aBus.Sections.ForEach(delegate (object item)
 				{
@@ -222,7 +222,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private bool FoundBusForCalculatedNetName(Net aNet)
 		{
-			if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.wiObjFPGAPrj)
+			if (!(SourceProject() is null) && SourceProject().ObjectKind == TWorkspaceObjectId.eIdProjectFPGA)
 			{
 				return false;
 			}

@@ -12,7 +12,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public ChannelClass(Connective aDocument)
 		: base(aDocument)
 		{
-			ObjectKind = (RT_Workspace.TWorkspaceObjectId)TWorkspaceObjectId.wsoChannelClass;
+			ObjectKind = (RT_Workspace.TWorkspaceObjectId)TWorkspaceObjectId.eIdChannelClass;
 			// Members stay ordered by DocumentUtils.CompareDocuments, and duplicates are accepted.
 			fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareDocuments, TDuplicates.dupAccept, 10, 50);
 		}

@@ -20,7 +20,7 @@ internal class ClassCluster : LogicalClassBase
     public ClassCluster(Connective aDocument)
         : base(aDocument)
     {
-        this.ObjectKind = TWorkspaceObjectId.eClassCluster;
+        this.ObjectKind = TWorkspaceObjectId.eIdClassCluster;
     }
 
     protected override IAdapter DoCreateAdapter()
@@ -119,10 +119,10 @@ internal class ClassCluster : LogicalClassBase
         if (anObject == null) { return false; }
 
         var vKind = anObject.ObjectKind;
-        return vKind == TWorkspaceObjectId.eRoom ||
-                vKind == TWorkspaceObjectId.eComponentClass ||
-                vKind == TWorkspaceObjectId.eNetClass ||
-                vKind == TWorkspaceObjectId.eClassCluster;
+        return vKind == TWorkspaceObjectId.eIdRoom ||
+                vKind == TWorkspaceObjectId.eIdComponentClass ||
+                vKind == TWorkspaceObjectId.eIdNetClass ||
+                vKind == TWorkspaceObjectId.eIdClassCluster;
     }
 
     public override bool IsMember(Connective anObject)
@@ -169,20 +169,20 @@ internal class ClassCluster : LogicalClassBase
     /// </summary>
     private TPCBClassMemberKind GetMemberKind(Connective anObject)
     {
-        var vResult = TPCBClassMemberKind.ePCBMemberKind_Net;
-        if (anObject.ObjectKind == TWorkspaceObjectId.eNetClass)
+        var vResult = TPCBClassMemberKind.eClassMemberKind_Net;
+        if (anObject.ObjectKind == TWorkspaceObjectId.eIdNetClass)
         {
-            vResult = TPCBClassMemberKind.ePCBMemberKind_Net;
+            vResult = TPCBClassMemberKind.eClassMemberKind_Net;
         }
-        else if (anObject.ObjectKind == TWorkspaceObjectId.eComponentClass)
+        else if (anObject.ObjectKind == TWorkspaceObjectId.eIdComponentClass)
         {
             vResult = TPCBClassMemberKind.ePCBMemberKind_Components;
         }
-        else if (anObject.ObjectKind == TWorkspaceObjectId.eRoom)
+        else if (anObject.ObjectKind == TWorkspaceObjectId.eIdRoom)
         {
-            vResult = TPCBClassMemberKind.ePCBMemberKind_FromTo;
+            vResult = TPCBClassMemberKind.eClassMemberKind_FromTo;
         }
-        else if (anObject.ObjectKind == TWorkspaceObjectId.eClassCluster)
+        else if (anObject.ObjectKind == TWorkspaceObjectId.eIdClassCluster)
         {
             vResult = TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules;
         }
@@ -198,7 +198,7 @@ internal class ClassCluster : LogicalClassBase
     public string MemberName(TPCBClassMemberKind aKind, int aIndex)
     {
         var vResult = string.Empty;
-        if (aKind < TPCBClassMemberKind.ePCBMemberKind_Net || aKind > TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules) { return vResult; }
+        if (aKind < TPCBClassMemberKind.eClassMemberKind_Net || aKind > TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules) { return vResult; }
         if (fMemberNames[(int)aKind] == null) { return vResult; }
         if (fMemberNames[(int)aKind].Count == 0) { return vResult; }
         if (aIndex < 0 || aIndex > fMemberNames[(int)aKind].Count - 1) { return vResult; }

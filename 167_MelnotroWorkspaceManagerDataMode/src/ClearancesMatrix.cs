@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public ClearancesMatrix(Connective aDocument, bool sameClearances) : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.WOID_CLEARANCESMATRIX;
+            ObjectKind = TWorkspaceObjectId.eIdClearancesMatrix;
 
             // Both lists accept duplicate entries; Scopes are ordered by
             // CompareClearancesMatrixScopes and Rules by BasicUtils.CompareRules.

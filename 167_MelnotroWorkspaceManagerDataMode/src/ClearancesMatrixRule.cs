@@ -27,7 +27,7 @@ internal class ClearancesMatrixRule : LogicalRule
     public ClearancesMatrixRule(Connective aDocument, Pcbtypes.TRuleKind aRuleKind)
         : base(aDocument, aRuleKind)
     {
-        this.ObjectKind = TWorkspaceObjectId.ePadPasteSolderExpansionRule;
+        this.ObjectKind = TWorkspaceObjectId.eIdRule;
     }
 
     protected override IAdapter DoCreateAdapter()

@@ -15,7 +15,7 @@ internal class ComponentClass : LogicalClass
     public ComponentClass(Connective aDocument)
         : base(aDocument)
     {
-        this.ObjectKind = TWorkspaceObjectId.eComponentClass;
+        this.ObjectKind = TWorkspaceObjectId.eIdComponentClass;
         Room = null;
         fMemberObjects = new ConnectiveList(this, new DXP.Types.CompareFunction(InstanceUtils.CompareComponentNamesAndUniqueIDs), DXP.Types.TDuplicates.dupAccept, 10, 50);
     }
@@ -35,7 +35,7 @@ internal class ComponentClass : LogicalClass
         if (anObject == null) { return false; }
 
         var vKind = anObject.ObjectKind;
-        return vKind == TWorkspaceObjectId.eComponent ||
+        return vKind == TWorkspaceObjectId.eIdPart ||
                 vKind == TWorkspaceObjectId.eFromTo;
     }
 

@@ -87,7 +87,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ComponentImplementation(Connective aSourceDocument, Part aPart)
             : base(aSourceDocument)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoCompImpl;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdImplementation;
             this.Description = System.String.Empty;
             this.UseComponentLibrary = false;
             this.ModelName = System.String.Empty;

@@ -133,12 +133,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 			// Configurators rerun when the assignment moves to or from a system variant project.
 			bool flag = false;
-			if (BasicUtils.GetProjectIdFromFullPath(text) == TWorkspaceObjectId.SYSTEM_VARIANT)
+			if (BasicUtils.GetProjectIdFromFullPath(text) == TWorkspaceObjectId.eIdVariantManager)
 			{
 				flag = true;
 			}
 
-			if (string.IsNullOrEmpty(text) && BasicUtils.GetProjectIdFromFullPath(fSubProjectPath) == TWorkspaceObjectId.SYSTEM_VARIANT)
+			if (string.IsNullOrEmpty(text) && BasicUtils.GetProjectIdFromFullPath(fSubProjectPath) == TWorkspaceObjectId.eIdVariantManager)
 			{
 				flag = true;
 			}
@@ -176,25 +176,25 @@ namespace Melnotro.WorkspaceManager.DataModel
 			TWorkspaceObjectId projectIdFromFullPath = BasicUtils.GetProjectIdFromFullPath(fProjectPath);
 			switch (projectIdFromFullPath)
 			{
-				case TWorkspaceObjectId.PCB_LIBRARY:
+				case TWorkspaceObjectId.eIdDocumentPCBLIB:
 				{
 					TWorkspaceObjectId projectIdFromFullPath3 = BasicUtils.GetProjectIdFromFullPath(aPath);
-					if (projectIdFromFullPath3 == TWorkspaceObjectId.INTEGRATED_LIBRARY || projectIdFromFullPath3 == TWorkspaceObjectId.INTEGRATED_LIBRARY + 2)
+					if (projectIdFromFullPath3 == TWorkspaceObjectId.eIdProjectLibrary || projectIdFromFullPath3 == TWorkspaceObjectId.eIdProjectLibrary + 2)
 					{
 						return true;
 					}
 					return false;
 				}
-				case TWorkspaceObjectId.INTEGRATED_LIBRARY:
+				case TWorkspaceObjectId.eIdProjectLibrary:
 				{
 					TWorkspaceObjectId projectIdFromFullPath2 = BasicUtils.GetProjectIdFromFullPath(aPath);
-					if ((uint)(projectIdFromFullPath2 - 6) <= 1u || projectIdFromFullPath2 == TWorkspaceObjectId.SYSTEM_VARIANT)
+					if ((uint)(projectIdFromFullPath2 - 6) <= 1u || projectIdFromFullPath2 == TWorkspaceObjectId.eIdVariantManager)
 					{
 						return true;
 					}
 					return false;
 				}
-				case TWorkspaceObjectId.SYSTEM_ASSEMBLY:
+				case TWorkspaceObjectId.eIdDocumentMBA:
 				{
 					if (!EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
 					{
@@ -203,9 +203,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 					TWorkspaceObjectId projectIdFromFullPath4 = BasicUtils.GetProjectIdFromFullPath(aPath);
 					return projectIdFromFullPath4 switch
 					{
-						TWorkspaceObjectId.PCB_PROJECT => true,
-						TWorkspaceObjectId.EMBEDDED_BOARD => true,
-						TWorkspaceObjectId.MICROSTRIP_LINE => true,
+						TWorkspaceObjectId.eIdProjectBoardLevel => true,
+						TWorkspaceObjectId.eIdMBAEmbeddedDocument => true,
+						TWorkspaceObjectId.eIdSpatialLine => true,
 						_ => false,
 					};
 				}

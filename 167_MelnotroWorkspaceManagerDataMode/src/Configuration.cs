@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // ObjectKind is set here and overwritten by VaultConfiguration's constructor, which
             // runs afterwards with the value from GetObjectKind().
-            ObjectKind = TWorkspaceObjectId.Configuration;
+            ObjectKind = TWorkspaceObjectId.eIdConfiguration;
 
             fCompiledDeviceNames = new TStringList();
             fCompiledBoardNames = new TStringList();
@@ -162,7 +162,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             for (int i = 0, n = lProject.LogicalDocuments.Count; i < n; i++)
                             {
                                 var lDoc = lProject.LogicalDocuments[i];
-                                if (lDoc.ObjectKind == TWorkspaceObjectId.ConstraintFile)
+                                if (lDoc.ObjectKind == TWorkspaceObjectId.eIdDocumentConstraints)
                                 {
                                     lDocs.Add(lDoc);
                                 }
@@ -440,10 +440,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 var lGroup = (ConstraintGroup)ConstraintGroups[i];
                 switch (lGroup.TargetKind)
                 {
-                    case TWorkspaceObjectId.PCBDocument:
+                    case TWorkspaceObjectId.eIdDocumentPCB:
                         fCompiledBoardNames.Add(lGroup.TargetId);
                         break;
-                    case TWorkspaceObjectId.Device:
+                    case TWorkspaceObjectId.wmDevice:
                         fCompiledDeviceNames.Add(lGroup.TargetId);
                         break;
                 }
@@ -515,7 +515,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, n = ConstraintGroups.Count; i < n; i++)
             {
                 var lGroup = (ConstraintGroup)ConstraintGroups[i];
-                if (lGroup.TargetKind == TWorkspaceObjectId.Device)
+                if (lGroup.TargetKind == TWorkspaceObjectId.wmDevice)
                 {
                     lGroups.AddObject(lGroup.TargetId, lGroup);
                 }

@@ -59,7 +59,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             : base(aDocument)
         {
             // The list is allocated on demand.
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.BASE_Connective;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdConnective;
             this.fCompareFunction = aCompareFunction;
             this.fDuplicates = aDuplicates;
         }

@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         protected virtual void Init()
         {
-            ObjectKind = TWorkspaceObjectId.eNullObject;
+            ObjectKind = TWorkspaceObjectId.eIdAbstractObject;
 
             NetIndex_Flat = -1;
             NetIndex_Sheet = -1;
@@ -1115,7 +1115,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (NeedsToSaveRecovery)
             {
-                TWorkspaceObjectId s_id = TWorkspaceObjectId.eNoObject;
+                TWorkspaceObjectId s_id = TWorkspaceObjectId.eIdAbstractObject;
                 if (ServerDocument() is not null)
                 {
                     s_id = BasicUtils.GetObjectIdFromFullPath(ServerDocument().GetFileName());
@@ -1124,7 +1124,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 BasicUtils.ObjectSupports(this, out documentInterface);
                 // Recovery is retried only when the save fails and the document is a text or
                 // schematic document. For any other document kind, a failed save is dropped.
-                NeedsToSaveRecovery = !DMObjectHelper.SaveRecovery(documentInterface) && ((s_id == TWorkspaceObjectId.eTextDocument) || (s_id == TWorkspaceObjectId.eSchematicDocument));
+                NeedsToSaveRecovery = !DMObjectHelper.SaveRecovery(documentInterface) && ((s_id == TWorkspaceObjectId.eIdDocumentGeneric) || (s_id == TWorkspaceObjectId.eIdDocumentSCH));
 
                 if (!NeedsToSaveRecovery)
                 {

@@ -15,10 +15,10 @@ namespace Melnotro.WorkspaceManager.DataModel
         ------------------------------------------------------------*/
         public ConstraintGroup(Connective aDocument) : base(aDocument)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eConstraintGroup;
-            this.TargetKind = RT_Workspace.TWorkspaceObjectId.eUnknown;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdConstraintGroup;
+            this.TargetKind = RT_Workspace.TWorkspaceObjectId.eIdAbstractObject;
             this.TargetId = string.Empty;
-            this.SourceKind = RT_Workspace.TWorkspaceObjectId.eUnknown;
+            this.SourceKind = RT_Workspace.TWorkspaceObjectId.eIdAbstractObject;
             this.SourceId = string.Empty;
             // A new group is its own Original; Assign copies the source's Original, so replicas
             // keep pointing at the first group.

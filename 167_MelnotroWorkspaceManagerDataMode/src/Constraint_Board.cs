@@ -42,7 +42,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return false;
             }
-            if (aConstraintFile.ObjectKind != RT_Workspace.TWorkspaceObjectId.DesignCompositeWithTimingConstraintFile)
+            if (aConstraintFile.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentVendorConstraints)
             {
                 return false;
             }
@@ -54,7 +54,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     ConstraintGroup constraintGroup = (ConstraintGroup)aConstraintFile.ConstraintGroups[j];
                     AddConstraintGroupToBuffer(constraintGroup);
-                    if (constraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.PCB_PCB)
+                    if (constraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB)
                     {
                         FBoardName = constraintGroup.TargetId;
                     }
@@ -77,7 +77,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     ConstraintGroup constraintGroup = FConstraintGroupsBuffer[j].Replicate();
                     aConstraintGroups.Add(constraintGroup);
-                    if (constraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.PCB_Port)
+                    if (constraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
                     {
                         aPortNames[constraintGroup.TargetId] = null;
                     }
@@ -98,7 +98,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             for (int j = 0, k = aConstraintFile.ConstraintGroups.Count; j < k; j++)
             {
-                if (((ConstraintGroup)aConstraintFile.ConstraintGroups[j]).TargetKind == RT_Workspace.TWorkspaceObjectId.PCB_PCB)
+                if (((ConstraintGroup)aConstraintFile.ConstraintGroups[j]).TargetKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB)
                 {
                     return true;
                 }
@@ -137,7 +137,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // just copy over the stuff, and bail
-            if (aConstraintGroup.IsInferredObject || aConstraintGroup.TargetKind != RT_Workspace.TWorkspaceObjectId.PCB_Port)
+            if (aConstraintGroup.IsInferredObject || aConstraintGroup.TargetKind != RT_Workspace.TWorkspaceObjectId.eIdPort)
             {
                 FConstraintGroupsBuffer.Add(aConstraintGroup.Replicate());
                 return;

@@ -55,10 +55,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     switch (constraintGroup.TargetKind)
                     {
-                        case RT_Workspace.TWorkspaceObjectId.PCB_Port:
+                        case RT_Workspace.TWorkspaceObjectId.eIdPort:
                             lDone = ElaborationConnectionToPort(constraintGroup);
                             break;
-                        case RT_Workspace.TWorkspaceObjectId.PCB_Connection:
+                        case RT_Workspace.TWorkspaceObjectId.eIdConnection:
                             if (constraintGroup.GetParameterByName(ConstraintUtils.ParamConnectTo) != null)
                             {
                                 lDone = ElaborationConnectionToConnector(constraintGroup);
@@ -405,7 +405,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            if (aConstraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.PCB_Port)
+            if (aConstraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
             {
                 if (!aPortNames.TryGetValue(aConstraintGroup.TargetId, out Constraint_BoardInstance lInstance))
                 {
@@ -464,7 +464,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int j = 0, k = aConstraintBoard.FConstraintGroupsBuffer.Count; j < k; j++)
             {
                 ConstraintGroup lConstraintGroup2 = aConstraintBoard.FConstraintGroupsBuffer[j];
-                if (lConstraintGroup2.TargetKind == RT_Workspace.TWorkspaceObjectId.PCB_Connector)
+                if (lConstraintGroup2.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdConnector)
                 {
                     Constraint_Connector newConnector = new Constraint_Connector(this);
                     newConnector.FName = lConstraintGroup2.TargetId;

@@ -76,7 +76,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             // Only constraint files contribute groups; any other document kind is ignored
             // silently.
-            if (aConstraintFile.ObjectKind != TWorkspaceObjectId.SourceConstraintFile)
+            if (aConstraintFile.ObjectKind != TWorkspaceObjectId.eIdDocumentConstraints)
             {
                 return;
             }
@@ -112,7 +112,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 ConstraintGroup vConstraintGroup = this.FConstraintGroupsBuffer[i];
                 // Board instances are made in buffer order, so with duplicate names the first one
                 // wins and later ones are reported.
-                if (vConstraintGroup.TargetKind == TWorkspaceObjectId.ConstraintBoardInstance)
+                if (vConstraintGroup.TargetKind == TWorkspaceObjectId.eIdPCBInstance)
                 {
                     Constraint_BoardInstance vConstraintBoardInstance = CreateConstraintBoardInstance(vConstraintGroup);
                     if (vConstraintBoardInstance != null)
@@ -128,7 +128,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, j = this.FConstraintGroupsBuffer.Count; i < j; i++)
             {
                 ConstraintGroup vConstraintGroup = this.FConstraintGroupsBuffer[i];
-                if (vConstraintGroup.TargetKind == TWorkspaceObjectId.ConstraintBoardCompConn)
+                if (vConstraintGroup.TargetKind == TWorkspaceObjectId.eIdConnection)
                 {
                     bool isConnected = false;
                     // A connector map is consumed by the first instance that accepts it; if none
@@ -191,7 +191,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 int just_for_cs_dir_ToNumber = 0;
 
                 // Groups that are not buses are copied through unchanged.
-                if (vConstraintGroup.TargetKind != TWorkspaceObjectId.Bus)
+                if (vConstraintGroup.TargetKind != TWorkspaceObjectId.eIdBus)
                 {
                     this.fConstraintGroups.Add(vConstraintGroup.Replicate());
                 }

@@ -36,7 +36,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
             }
             //Resolve target as "Connector" member validation    
-            if (aConstraintGroup.TargetKind == TWorkspaceObjectId.ConstraintBoardCompConn)
+            if (aConstraintGroup.TargetKind == TWorkspaceObjectId.eIdConnection)
             {
                 //Resolve ConnectTo parameter to validate a connection has been made to be mapped
                 Parameter vConnectToParameter = aConstraintGroup.GetParameterByName("ConnectTo");

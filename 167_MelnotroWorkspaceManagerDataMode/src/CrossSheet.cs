@@ -14,12 +14,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public CrossSheet(Connective aDocument)
 			: base(aDocument)
 		{
-			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.CrossSheet;
+			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdCrossSheet;
 		}
 		public CrossSheet(Connective aDocument, Connective aSource)
 			: base(aDocument, aSource)
 		{
-			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.CrossSheet;
+			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdCrossSheet;
 		}
 
 		protected override WS_Interfaces.IAdapter DoCreateAdapter()

@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 string vFullPath = fProject.ProjectFullPath();
 
-                if (fProject.ObjectKind == TWorkspaceObjectId.WSObjectIdPCBProject)
+                if (fProject.ObjectKind == TWorkspaceObjectId.eIdProjectBoardLevel)
                 {
                     string vExtension = Path.GetExtension(vFullPath);
                     // Only .PrjPcb and .PrjMbd board projects have a schematic DDM project.
@@ -46,7 +46,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 else
 
-                if (fProject.ObjectKind == TWorkspaceObjectId.WSObjectIdHarnessDesignProject)
+                if (fProject.ObjectKind == TWorkspaceObjectId.eIdProjectHarnessDesign)
                 {
                     // fix 1571985
                     if (StringUtils.SameText(Path.GetExtension(vFullPath), ".PrjHar"))
@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 else
 
-                if (fProject.ObjectKind == TWorkspaceObjectId.WSObjectIdProjectGroup)
+                if (fProject.ObjectKind == TWorkspaceObjectId.eIdWorkspace)
                 {
                     // Project groups ask both compilers for the same path.
                     fDDMBoardProject = EDP.GlobalVars.EDPWorkspace.DM_GetSchCompilator(true).GetDDMProject(vFullPath);

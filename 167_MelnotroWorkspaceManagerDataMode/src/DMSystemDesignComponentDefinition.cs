@@ -32,7 +32,7 @@ internal class DMSystemDesignComponentDefinition : DMSystemDesignObject
 
     public DMSystemDesignComponentDefinition(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdComponentDefinition;
+        ObjectKind = TWorkspaceObjectId.eIdSDComponentDefinition;
     }
 
     protected override WS_Interfaces.IAdapter DoCreateAdapter()

@@ -19,7 +19,7 @@ internal class DMSystemDesignConnection : DMSystemDesignObject
 
     public DMSystemDesignConnection(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdConnection;
+        ObjectKind = TWorkspaceObjectId.eIdSLDiagramConnection;
         ConnectionType = TSdConnectionType.eSdConnectionType_Unknown;
         PhysicalConnections = new ConnectiveList(aDocument, 10, 10);
         // Parts stay ordered by name and number and may hold duplicates; the other two lists use
@@ -46,19 +46,19 @@ internal class DMSystemDesignConnection : DMSystemDesignObject
         string type;
         switch (ConnectionType)
         {
-            case TSdConnectionType.eSdConnectionType_Direct:
+            case TSdConnectionType.sdctDirect:
                 type = "Direct";
                 break;
-            case TSdConnectionType.eSdConnectionType_Wire:
+            case TSdConnectionType.sdctWire:
                 type = "Wire";
                 break;
-            case TSdConnectionType.eSdConnectionType_WireGroup:
+            case TSdConnectionType.sdctWireGroup:
                 type = "Wire Group";
                 break;
-            case TSdConnectionType.eSdConnectionType_Cable:
+            case TSdConnectionType.sdctCable:
                 type = "Cable";
                 break;
-            case TSdConnectionType.eSdConnectionType_Harness:
+            case TSdConnectionType.sdctHarness:
                 type = "Harness";
                 break;
             default:

@@ -21,7 +21,7 @@ internal class DMSystemDesignConnectionDefinition : DMSystemDesignObject
 
     public DMSystemDesignConnectionDefinition(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdConnectionDefinition;
+        ObjectKind = TWorkspaceObjectId.eIdSDConnectionDefinition;
         Connections = new List<(string Pin1, string Pin2)>();
     }
 

@@ -16,7 +16,7 @@ internal class DMSystemDesignEntryDefinition : DMSystemDesignObject
 
     public DMSystemDesignEntryDefinition(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdEntryDefinition;
+        ObjectKind = TWorkspaceObjectId.eIdSDEntryDefinition;
     }
 
     protected override WS_Interfaces.IAdapter DoCreateAdapter()

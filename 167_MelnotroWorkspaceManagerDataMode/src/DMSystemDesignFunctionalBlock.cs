@@ -20,7 +20,7 @@ internal class DMSystemDesignFunctionalBlock : DMSystemDesignObject
 
     public DMSystemDesignFunctionalBlock(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdFunctionalBlock;
+        ObjectKind = TWorkspaceObjectId.eIdSLDiagramBlock;
     }
 
     protected override WS_Interfaces.IAdapter DoCreateAdapter()

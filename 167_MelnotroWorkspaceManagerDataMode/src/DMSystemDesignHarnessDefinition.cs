@@ -20,7 +20,7 @@ internal class DMSystemDesignHarnessDefinition : DMSystemDesignObject
 
     public DMSystemDesignHarnessDefinition(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdHarnessDefinition;
+        ObjectKind = TWorkspaceObjectId.eIdSDHarnessDefinition;
         // These lists are built with no owner document, unlike those in DMSystemDesignModule.
         Entries = new ConnectiveList();
         Components = new ConnectiveList();

@@ -21,7 +21,7 @@ internal class DMSystemDesignModule : DMSystemDesignObject
 
     public DMSystemDesignModule(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdModule;
+        ObjectKind = TWorkspaceObjectId.eIdSLDiagramModule;
         FunctionalBlocks = new ConnectiveList(aDocument, SystemDesignUtils.CompareSdBlocks, DXP.Types.TDuplicates.dupAccept, 10, 10);
         Parts = new ConnectiveList(aDocument, InstanceUtils.ComparePartNamesAndPartNumbers, DXP.Types.TDuplicates.dupAccept, 10, 50);
         Entries = new ConnectiveList(aDocument, SystemDesignUtils.CompareSdModuleEntries, DXP.Types.TDuplicates.dupAccept, 10, 10);

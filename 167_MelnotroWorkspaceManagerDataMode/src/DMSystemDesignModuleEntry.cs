@@ -13,7 +13,7 @@ internal class DMSystemDesignModuleEntry : DMSystemDesignObject
 
     public DMSystemDesignModuleEntry(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdEntry;
+        ObjectKind = TWorkspaceObjectId.eIdSLDiagramConnector;
         Component = new FullComponent(aDocument);
     }
 

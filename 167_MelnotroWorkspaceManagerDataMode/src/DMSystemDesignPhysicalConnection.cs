@@ -15,7 +15,7 @@ internal class DMSystemDesignPhysicalConnection : DMSystemDesignObject
 
     public DMSystemDesignPhysicalConnection(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspace_SdPhysicalConnection;
+        ObjectKind = TWorkspaceObjectId.eIdSLDiagramPhysicalConnection;
         Pins = new ConnectiveList(aDocument, SystemDesignUtils.CompareSdPins, DXP.Types.TDuplicates.dupAccept, 10, 10);
     }
 

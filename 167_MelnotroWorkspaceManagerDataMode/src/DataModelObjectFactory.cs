@@ -309,7 +309,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             var converted = (argExternalObject == null) ? (ExternalObject)null : Adapters.ToClass<ExternalObject>(argExternalObject);
             // The kind is set before CreatePCBEntity is called.
-            converted.ObjectKind = RT_Workspace.TWorkspaceObjectId.eWRWorkspaceObject;
+            converted.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdWorkspace;
             converted.CreatePCBEntity(argPcbObject);
             converted.WasSelected = argPcbObject.GetState_Selected();
             // The rectangle is copied field by field into a new TRect, so BoundingRectangle() is

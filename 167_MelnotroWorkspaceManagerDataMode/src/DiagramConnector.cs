@@ -35,14 +35,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DiagramConnector(Connective aSourceDocument) : base(aSourceDocument)
         {
-            ObjectKind = TWorkspaceObjectId.CLASS_DIAGRAMCONNECTOR;
+            ObjectKind = TWorkspaceObjectId.eIdSLDiagramConnector;
             DiagramObject = null;
             PinMap = string.Empty;
         }
 
         public DiagramConnector(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
         {
-            ObjectKind = TWorkspaceObjectId.CLASS_DIAGRAMCONNECTOR;
+            ObjectKind = TWorkspaceObjectId.eIdSLDiagramConnector;
             DiagramObject = null;
             PinMap = string.Empty;
         }

@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public override int GetImageIndex()
 		{
 			TWorkspaceObjectId kind = fKind;
-			if (kind == TWorkspaceObjectId.WSO_WORKSPACE_SYMBOL)
+			if (kind == TWorkspaceObjectId.eIdDocumentSCHLIB)
 			{
 				return 322;
 			}
@@ -106,7 +106,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		private void SetKind(TWorkspaceObjectId value)
 		{
 			bool value2;
-			if (value == TWorkspaceObjectId.WSO_WORKSPACE_SCHEMATIC || value == TWorkspaceObjectId.WSO_WORKSPACE_SYMBOL)
+			if (value == TWorkspaceObjectId.eIdDocumentSCH || value == TWorkspaceObjectId.eIdDocumentSCHLIB)
 			{
 				value2 = true;
 			}
@@ -117,7 +117,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 			if (!value2)
 			{
-				value = TWorkspaceObjectId.WSO_WORKSPACE_SCHEMATIC;
+				value = TWorkspaceObjectId.eIdDocumentSCH;
 			}
 
 			fKind = value;

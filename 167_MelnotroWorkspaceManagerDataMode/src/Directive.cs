@@ -18,13 +18,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public Directive(Connective aDocument)
 			: base(aDocument)
 		{
-			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.Directive;
+			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDirective;
 			this.fDirectiveData = new DirectiveData(this);
 		}
 		public Directive(Connective aDocument, Connective aSource)
 			: base(aDocument, aSource)
 		{
-			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.Directive;
+			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDirective;
 			this.fDirectiveData = new DirectiveData(this);
 		}
 		protected override WS_Interfaces.IAdapter DoCreateAdapter()

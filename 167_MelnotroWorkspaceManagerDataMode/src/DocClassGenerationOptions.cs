@@ -42,7 +42,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             this.CompClassAutoEnabled = true;
             this.CompClassAutoRoomEnabled = false;
-            this.NetClassAutoScope = RT_Workspace.TDocAutoNetClassScope.dacAll;
+            this.NetClassAutoScope = RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_All;
             this.GenerateClassCluster = false;
         }
 

@@ -24,7 +24,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only the path constructor sets ObjectKind; the copy constructor below leaves it to
             // the base constructor.
-            ObjectKind = (RT_Workspace.TWorkspaceObjectId)(RT_Workspace.TWorkspaceObjectId.eEmbeddedDocumentAdvSimModel);
+            ObjectKind = (RT_Workspace.TWorkspaceObjectId)(RT_Workspace.TWorkspaceObjectId.eIdDocumentAdvSimModel);
         }
 
         public DocumentAdvSimModel(Connective aSourceDocument, Connective aSource)

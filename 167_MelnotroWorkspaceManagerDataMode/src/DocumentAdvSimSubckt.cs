@@ -17,7 +17,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only the path constructor sets ObjectKind; the copy constructor leaves it to the
             // base.
-            ObjectKind = (RT_Workspace.TWorkspaceObjectId)(RT_Workspace.TWorkspaceObjectId.eEmbeddedDocumentAdvSimSubckt);
+            ObjectKind = (RT_Workspace.TWorkspaceObjectId)(RT_Workspace.TWorkspaceObjectId.eIdDocumentAdvSimSubCircuit);
 
 
         }

@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public DocumentBOM(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eBOMDocumentObject;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentBOM;
             fRequireChecks = false;
         }
 

@@ -46,7 +46,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     SmartLoad();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eEmbeddedDocumentFree)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric)
             {
                 SmartLoad();
             }

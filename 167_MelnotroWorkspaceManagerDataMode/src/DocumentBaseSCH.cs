@@ -62,7 +62,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else
             {
                 // Setting the same project again reloads only when it is a free embedded document.
-                if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eEmbeddedDocumentFree)
+                if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric)
                 {
                     SmartLoad();
                 }
@@ -384,7 +384,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         internal static bool IsMultiChannelSheetSymbolItem(ref NetItem netItem1)
         {
            // True only for sheet-symbol net items whose sheet symbol is a multichannel expansion.
-           return netItem1.ObjectKind == RT_Workspace.TWorkspaceObjectId.eNetItemSheetSymbol && netItem1.SheetSymbol != null && ((SheetSymbol)netItem1.SheetSymbol).IsMultiChannelExpansion;
+           return netItem1.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol && netItem1.SheetSymbol != null && ((SheetSymbol)netItem1.SheetSymbol).IsMultiChannelExpansion;
         }
 
     }

@@ -7,7 +7,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 {
     internal class DocumentConstraintManager : DocumentGeneric
     {
-        public DocumentConstraintManager(Connective aOwnerProject, string aFullPath, RT_Workspace.TWorkspaceObjectId kind = RT_Workspace.TWorkspaceObjectId.eRuleSetDocumentObject) : base(aOwnerProject, aFullPath)
+        public DocumentConstraintManager(Connective aOwnerProject, string aFullPath, RT_Workspace.TWorkspaceObjectId kind = RT_Workspace.TWorkspaceObjectId.eIdDocumentConstraintManager) : base(aOwnerProject, aFullPath)
         {
             this.ObjectKind = kind;
         }

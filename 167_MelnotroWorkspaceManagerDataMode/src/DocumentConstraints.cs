@@ -26,7 +26,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             : base(aOwnerProject, aFullPath)
         {
             // Both constructors set the kind, so every instance reports as a constraint file.
-            ObjectKind = TWorkspaceObjectId.ObjId_ConstraintFile;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentConstraints;
             // MinValue marks the document as never compiled, so the first CompileIsOutOfDate check
             // returns true.
             dateCompiled = DateTime.MinValue;
@@ -35,7 +35,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentConstraints(Connective aSourceDocument, Connective aSource)
             : base(aSourceDocument, aSource)
         {
-            ObjectKind = TWorkspaceObjectId.ObjId_ConstraintFile;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentConstraints;
         }
 
 
@@ -162,7 +162,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 net.NetItems.ForEach(item =>
                 {
-                    if (item is NetItem netItem && netItem.ObjectKind == TWorkspaceObjectId.ObjId_InstanceConnection)
+                    if (item is NetItem netItem && netItem.ObjectKind == TWorkspaceObjectId.eIdInstancePort)
                     {
                         // Create a new constraints record
                         ConstraintGroup constraint = new(this)
@@ -178,7 +178,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // Every item in the net is scanned. When several port connections
                             // exist, the last one found sets the source ID.
                             NetItem source = (NetItem)net.NetItems[i];
-                            if (source.ObjectKind == TWorkspaceObjectId.ObjId_PortConnection)
+                            if (source.ObjectKind == TWorkspaceObjectId.eIdPort)
                             {
                                 constraint.SourceKind = netItem.ObjectKind;
                                 constraint.SourceId = source.ID;
@@ -220,7 +220,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 net.NetItems.ForEach(item =>
                 {
                     // filter to get only 'ObjID_NetLabel' items
-                    if (item is NetItem netItem && netItem.ObjectKind == TWorkspaceObjectId.ObjId_NetLabel && !netItem.IsInferredObject)
+                    if (item is NetItem netItem && netItem.ObjectKind == TWorkspaceObjectId.eIdNetLabel && !netItem.IsInferredObject)
                     {
                         // Create a new constraints record
                         ConstraintGroup constraint = new(this)

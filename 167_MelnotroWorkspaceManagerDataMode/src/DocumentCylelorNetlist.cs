@@ -8,7 +8,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentCylelorNetlist(Connective aOwnerProject, String aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.eObjectId_DocumentCylelorNetlist;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentCylelorNetlist;
         }
 
         public DocumentCylelorNetlist(Connective aSourceDocument, Connective aSource)

@@ -97,7 +97,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     LoadDraftsmanDocument();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eProjectObject)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 LoadDraftsmanDocument();
             }

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public DocumentEDIF(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eNetlistDocumentObject;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentCylelorNetlist;
         }
 
         public DocumentEDIF(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)

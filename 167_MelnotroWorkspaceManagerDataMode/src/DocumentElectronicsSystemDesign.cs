@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public DocumentElectronicsSystemDesign(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eElectronicSystemDesignObject;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign;
         }
 
         public DocumentElectronicsSystemDesign(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     this.LoadElectronicsSystemDesign();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eProjectObject)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 this.LoadElectronicsSystemDesign();
             }

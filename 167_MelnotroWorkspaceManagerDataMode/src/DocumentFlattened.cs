@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 
         public DocumentFlattened(Connective aOwnerProject) : base(aOwnerProject, string.Empty) {
-            this.ObjectKind = Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.doFlattenedDocument;
+            this.ObjectKind = Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdDocumentFlattened;
         }
 
 
@@ -312,11 +312,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // entries with each other. The two lists are merged separately, so
                                 // a target never merges with an entry by name alone.
                                 switch ((aNetItem.ObjectKind)) {
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.doTarget:
+                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdPort:
                                         nameMatchList1.Add(aNetItem);
                                         break;
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.doEntry:
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.doBusEntry:
+                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
+                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
                                         nameMatchList2.Add(aNetItem);
                                         break;
                                     default:
@@ -326,7 +326,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // Ports join the target list only in fmFlattenAll, so ports take
                                 // part in global name merging only when the whole design is
                                 // flattened.
-                                if (flattenMode == RT_Workspace.TFlattenMode.fmFlattenAll && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.doPort) {
+                                if (flattenMode == RT_Workspace.TFlattenMode.fmFlattenAll && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort) {
                                     nameMatchList1.Add(aNetItem);
                                 }
                             }
@@ -388,7 +388,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             NetItem aNetItem = item1 as NetItem;
                             // Targets marked forced local keep their own nets even when their
                             // names match.
-                            if (aNetItem != null && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.doTarget &&
+                            if (aNetItem != null && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort &&
                                  !aNetItem.IsForcedLocal) {
                                 nameMatchList.Add(aNetItem);
                             }
@@ -1015,7 +1015,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             NetItem aNetItem = (NetItem)aNet.NetItems[j];
                             // Ports inferred from a harness put the net into a class named after
                             // the harness label text, once for each such port.
-                            if (aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.doPort
+                            if (aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort
                                  && aNetItem.IsInferredFromHarness
                                  && aNetItem.SCHEntity != null) {
                                 NetClass netClass = GetNetClassByID(((NetItemSCHEntity)(aNetItem.SCHEntity)).NetLabelText);

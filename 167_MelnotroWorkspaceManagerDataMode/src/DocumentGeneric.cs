@@ -29,7 +29,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentGeneric(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocGeneric;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric;
         }
 
         public DocumentGeneric(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -89,12 +89,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentHarnessDefinitions(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocHarnessDefinitions;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessDefinitions;
         }
 
         public DocumentHarnessDefinitions(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocHarnessDefinitions;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessDefinitions;
         }
 
         #endregion
@@ -166,7 +166,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentHarnessLayoutDrawing(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocHarnessLayoutDrawing;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing;
         }
 
         public DocumentHarnessLayoutDrawing(Connective aSourceDocument, Connective aSource) : base(aSourceDocument,
@@ -267,7 +267,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     LoadLayoutDrawing();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.wsoProject)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 LoadLayoutDrawing();
             }
@@ -349,7 +349,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentHarnessLibrary(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocHarnessLibraryDocument;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLibrary;
         }
 
         public DocumentHarnessLibrary(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -433,7 +433,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     LoadHarnessLibrary();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.wsoProject && string.IsNullOrEmpty(DocumentID))
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project && string.IsNullOrEmpty(DocumentID))
             {
                 // do not load the document if the document is already in DataModel
                 LoadHarnessLibrary();
@@ -504,7 +504,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentHarnessWiringDiagram(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocHarnessWiringDiagram;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
         }
 
         public DocumentHarnessWiringDiagram(Connective aSourceDocument, Connective aSource) : base(aSourceDocument,
@@ -589,7 +589,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     LoadWiringDiagram();
                 }
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.wsoProject)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 LoadWiringDiagram();
             }
@@ -661,7 +661,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentIntLib(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocLib;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB;
         }
 
         public DocumentIntLib(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -726,7 +726,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentLogicAnalyser(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocLogicAnalyserCharts;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentLogicAnalyser;
         }
 
         public DocumentLogicAnalyser(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -746,7 +746,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentPCAD(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocPCAD;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentPCadPcb;
         }
 
         public DocumentPCAD(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -820,7 +820,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentPCADLib(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocPCADLib;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentPCadLib;
         }
 
         public DocumentPCADLib(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
@@ -898,7 +898,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentPCADNetlist(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wsoSourceDocPCADNetlist;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentPCADNetlist;
         }
 
         public DocumentPCADNetlist(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)

@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentPCB(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eDocumentPCBId;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB;
             ComponentsAddedDuringECO = new Dictionary<string, RT_Workspace.IComponent>();
             RoomsAddedDuringECO = new Dictionary<RT_Workspace.IRoom, string>();
             // Start at 1 so GridUp and GridDown never divide by zero before GetSnapGrids runs.
@@ -233,13 +233,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 switch (referenceObject.DM_ObjectKind())
                 {
-                    case RT_Workspace.TWorkspaceObjectId.eComponent:
+                    case RT_Workspace.TWorkspaceObjectId.eIdPart:
                         ECO_PostProcess_Add_Component(mode, (RT_Workspace.IComponent)referenceObject);
                         break;
-                    case RT_Workspace.TWorkspaceObjectId.eRoom:
+                    case RT_Workspace.TWorkspaceObjectId.eIdRoom:
                         ECO_PostProcess_Add_Room(mode, (RT_Workspace.IRoom)referenceObject);
                         break;
-                    case RT_Workspace.TWorkspaceObjectId.eReuseBlock:
+                    case RT_Workspace.TWorkspaceObjectId.eIdReuseBlock:
                         ECO_PostProcess_Add_ReuseBlock(mode, (RT_Workspace.IReuseBlock)referenceObject);
                         break;
                     default: break;

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentPCBLIB(Connective aOwnerProject, string aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = TWorkspaceObjectId.eObjectId_DocumentPCBLIB;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentPCBLIB;
         }
 
         public DocumentPCBLIB(Connective aSourceDocument, Connective aSource)

@@ -12,7 +12,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentPcbLayerStack(Connective aOwnerProject, string aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = TWorkspaceObjectId.eObjectId_DocumentPcbLayerStack;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentPcbLayerStack;
         }
 
         public DocumentPcbLayerStack(Connective aSourceDocument, Connective aSource)

@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentSCH(Connective aOwnerProject, String aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = TWorkspaceObjectId.eObjectId_DocumentSCH;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentSCH;
             this.HarnessDefinitions = new HarnessDefinitions_Abstract();
         }
 
@@ -280,7 +280,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     devSheetFilename = EDP.RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(sheetSymbol.GetState_SchSheetFileName().GetState_Text());
                                     break;
                                 }
-                            case TSheetSymbolType.eSheet_DesignItem:
+                            case TSheetSymbolType.eSheetSymbolType_DesignItem:
                                 {
                                     // Design-item sheets are resolved against the project's full
                                     // path.

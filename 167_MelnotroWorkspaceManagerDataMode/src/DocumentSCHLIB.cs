@@ -11,7 +11,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentSCHLIB(Connective aOwnerProject, String aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.eObjectId_DocumentSCHLIB;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB;
         }
 
         public DocumentSCHLIB(Connective aSourceDocument, Connective aSource)

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DocumentSchConstraintData(Connective aOwnerProject, String aFullPath)
             : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.eObjectId_DocumentSchCstrMgmtData;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdSchConstraintsData;
         }
 
         public DocumentSchConstraintData(Connective aSourceDocument, Connective aSource)

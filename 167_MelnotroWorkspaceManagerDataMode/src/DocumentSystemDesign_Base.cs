@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (value != null)
                     SmartLoad();
             }
-            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eObjectId_DocumentProject)
+            else if (value != null && value.ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 SmartLoad();
             }

@@ -44,7 +44,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         override protected TWorkspaceObjectId GetDocumentObjectId()
         {
-            return TWorkspaceObjectId.OBJECT_SD_Mergable;
+            return TWorkspaceObjectId.eIdDocumentSystemDesign;
         }
 
         override protected SystemDesignDocumentEntity CreateEntityInstance(object aDocumentIntf)

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public DocumentVirtualBOM(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = TWorkspaceObjectId.VIRTUAL_BOM;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentVirtualBOM;
         }
 
         public DocumentVirtualBOM(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)

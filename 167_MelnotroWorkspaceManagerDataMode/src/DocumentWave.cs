@@ -6,7 +6,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public DocumentWave(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
         {
-            ObjectKind = TWorkspaceObjectId.OBJECT_WAVE_CONFIGURATION;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentWave;
         }
 
         public DocumentWave(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)

@@ -12,7 +12,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public EntityPort(SignalManager aSignalManager, NetItem aNetItem, SubNet aSubNet)
             : base(aSignalManager, aNetItem, aSubNet)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalEntityPort;
+            ObjectKind = TWorkspaceObjectId.eIdEntityPort;
         }
 
         protected override IAdapter DoCreateAdapter()

@@ -72,7 +72,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ExternalObject(Connective aDocument) : base(aDocument)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.BASE_ExternalObject;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdExternalObject;
             Hash = 0;
             Identifier = string.Empty;
             ExtendedDescription = string.Empty;

@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             : base(null)
         {
             // required for preview as a document
-            ObjectKind = TWorkspaceObjectId.WSObjectIdProjectGroup;
+            ObjectKind = TWorkspaceObjectId.eIdWorkspace;
 
             AutoSheetNumbering = false;
 

@@ -19,7 +19,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public FullComponent(Connective aSourceDocument) : base(aSourceDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.cFullComponent;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdFullComponent;
             SubParts = new NotifyConnectiveList(aSourceDocument);
             SubParts.OnNotify = SubPartsChanged;
             PhysicalComponents = new ConnectiveList(aSourceDocument, InstanceUtils.ComparePartNames,
@@ -160,7 +160,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if (usedParts[i] == null)
                     {
                         GetPinsFromSubPart(listPart, i);
-                        if (OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.cSourceDocument && !IsInferredObject )
+                        if (OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument && !IsInferredObject )
                             CreateViolations.CreateViolation_UnusedPartInComponent(OwnerDocument, this, i);
                     }
                 }
@@ -245,7 +245,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     continue;
                 // In layout documents pins are never merged, so every same-ID pair there ends in a
                 // violation.
-                if (firstPin.OwnerDocument.ObjectKind != RT_Workspace.TWorkspaceObjectId.cLayDocument)
+                if (firstPin.OwnerDocument.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentPcbLayerStack)
                 {
                     // 1. Normal checks
                     if (firstPin.OwnerNetLogical == null || firstPin.OwnerNetLogical == secondPin.OwnerNetLogical
@@ -312,12 +312,12 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override string GetState_ObjectKindStringForCrossProbe()
         {
             // Subtracts 1 because the string table has no entry for object id 0.
-            return WMBasicTypes.StringsForObjects[(int)RT_Workspace.TWorkspaceObjectId.cFullComponent - 1];
+            return WMBasicTypes.StringsForObjects[(int)RT_Workspace.TWorkspaceObjectId.eIdFullComponent - 1];
         }
 
         public override int ImageIndex() //ImageIndexIs
         {
-            if (OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.cCompDocument || OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.cDBComponent)
+            if (OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentIntegratedLib || OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdFullComponent)
                 return (int)NativeMethods.ImageList_Contents.ctLibraryComponent;
             return (int)NativeMethods.ImageList_Contents.ctComponent;
         }
@@ -443,13 +443,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // With no project every pin is shown; otherwise pins appear only when the
                 // navigation filter includes pin objects.
                 if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().
-                       ContainsValue(RT_Workspace.TWorkspaceObjectId.cPin))
+                       ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin))
                     pinNode = BasicUtils.AddTreeNode(treeView, myNode, "Pins", (int)NativeMethods.ImageList_Contents.ctPinFolder, PinArray);
             }
 
             // export all pins (I'm a little bit worried about this for layout components) :
             if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().
-                    ContainsValue(RT_Workspace.TWorkspaceObjectId.cPin))
+                    ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin))
             {
                 // If the filter allows pins but pinNode stayed null, the pins are added under a
                 // null node.

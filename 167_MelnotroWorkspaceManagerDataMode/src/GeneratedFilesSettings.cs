@@ -42,7 +42,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       if (project == null)
         return;
       Project project1 = project as Project;
-      if (project1 == null || project1.ObjectKind == TWorkspaceObjectId.eWorkspaceObject_TerminalComponent)
+      if (project1 == null || project1.ObjectKind == TWorkspaceObjectId.eIdPart)
         return;
       this.TimestampFolder = project1.TimeStampedOutputFolder;
     }

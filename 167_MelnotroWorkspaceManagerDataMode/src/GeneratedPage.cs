@@ -31,7 +31,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public GeneratedPage(OutputConfiguration aOutputConfiguration) : base((Connective) null)
         {
-            ObjectKind = TWorkspaceObjectId.eObjectId_TempObject;
+            ObjectKind = TWorkspaceObjectId.eIdAbstractObject;
             OutputConfiguration = aOutputConfiguration;
             MappedBoundingRect = new rt_basic.TRect { Left = 0, Top = 0, Right = 0, Bottom = 0 };
             SourceBoundingRect = new rt_basic.TRect { Left = 0, Top = 0, Right = 0, Bottom = 0 };

@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         protected override TWorkspaceObjectId GetObjectKind()
         {
-            return TWorkspaceObjectId.WSOID_STD_HarnessConfiguration;
+            return TWorkspaceObjectId.eIdHarnessConfiguration;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public HarnessDefinition(SourceDocument aDocument, string aHarnessname)
             : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.WO_HARNESSDEF;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHarnessDefinition;
 
             fHarnessEntries = new TStringList();
             fHarnessEntries.Duplicates = TDuplicates.dupIgnore;

@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public HarnessDesignProject()
         : base(null)
         {
-            ObjectKind = TWorkspaceObjectId.WSObjectIdHarnessDesignProject;
+            ObjectKind = TWorkspaceObjectId.eIdProjectHarnessDesign;
         }
 
         //! overriden method DoCreateAdapter
@@ -88,15 +88,15 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (document == null)
                 return false;
             // Only harness source documents implement this project.
-            return document.ObjectKind == TWorkspaceObjectId.WSObjectIdHarnessSource;
+            return document.ObjectKind == TWorkspaceObjectId.eIdDocumentHarnessDefinitions;
         }
 
         //! overriden method AcceptObjectKind
         public override bool AcceptObjectKind(TWorkspaceObjectId aObjectKind)
         {
             // Every kind is accepted except output jobs and PCBs.
-            return (!((aObjectKind == TWorkspaceObjectId.WSObjectIdOutputJob) ||
-                      (aObjectKind == TWorkspaceObjectId.WSObjectIdPCB)));
+            return (!((aObjectKind == TWorkspaceObjectId.eIdCamJob) ||
+                      (aObjectKind == TWorkspaceObjectId.eIdDocumentPCB)));
         }
 
         #endregion

@@ -20,15 +20,15 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         static readonly HashSet<TWorkspaceObjectId> HarnessNetItemsToInfer = new HashSet<TWorkspaceObjectId>
         {
-            TWorkspaceObjectId.eSHTSheetEntry,
-            TWorkspaceObjectId.eSHTPort
+            TWorkspaceObjectId.eIdSheetEntry,
+            TWorkspaceObjectId.eIdPort
         };
 
         /// <summary>
         /// Passive is used as the "unknown" marker. A harness item that is truly passive cannot be
         /// told apart from an unresolved one.
         /// </summary>
-        const TPinElectrical DirectionUnknown = TPinElectrical.pElectricPassive;
+        const TPinElectrical DirectionUnknown = TPinElectrical.eElectricPassive;
 
         #endregion
 
@@ -39,7 +39,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // A master entry is a sheet entry with an empty ID. Every test for "master" in this
             // class relies on that rule.
-            return ((aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && (string.IsNullOrEmpty(aNetItem.ID)));
+            return ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && (string.IsNullOrEmpty(aNetItem.ID)));
         }
 
 
@@ -61,7 +61,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     // Only sheet entries and ports carrying a harness type can give a net its
                     // harness ID.
-                    if ((aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry || aNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort) &&
+                    if ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry || aNetItem.ObjectKind == TWorkspaceObjectId.eIdPort) &&
                         !string.IsNullOrEmpty(aNetItem.HarnessType))
                     {
                         SetNetHarnessId(aNet, aNetItem.HarnessType);
@@ -240,7 +240,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Violations are not raised for workspace-level projects. The net is still left
                 // unexpanded.
-                if (project.ObjectKind != TWorkspaceObjectId.eWorkspaceProject)
+                if (project.ObjectKind != TWorkspaceObjectId.eWorkspaceObject_Project)
                     CreateViolations.CreateViolation_HarnessNetMissingHarnessType(aNet.OwnerDocument, aNet);
 
                 return;
@@ -250,7 +250,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aHarnessDefn == null)
             {
                 // An unknown harness type is reported on the net, and no child nets are created.
-                if (project.ObjectKind != TWorkspaceObjectId.eWorkspaceProject)
+                if (project.ObjectKind != TWorkspaceObjectId.eWorkspaceObject_Project)
                     CreateViolations.CreateViolation_UnknownHarnessDefinitionName_OnNet(aNet.OwnerDocument, aNet, aNet.HarnessId);
 
                 return;
@@ -310,7 +310,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 aNetItem_Child.SetState_HashID();
                 // A replicated sheet entry must also be registered on its sheet symbol, or the
                 // symbol would not list it.
-                if (aNetItem_Child.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry)
+                if (aNetItem_Child.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
                     ((SheetSymbol)aNetItem_Child.SheetSymbol).SheetEntrys.Add(aNetItem_Child);
 
                 AddNetItemToHarnessEntryNets(aNetItem_Child, harnessEntry);
@@ -349,7 +349,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // An unknown harness type is reported on the entry. The false return keeps the
                 // symbol's sheet entries in place.
-                if (aProject.ObjectKind != TWorkspaceObjectId.eWorkspaceProject)
+                if (aProject.ObjectKind != TWorkspaceObjectId.eWorkspaceObject_Project)
                     CreateViolations.CreateViolation_UnknownHarnessDefinitionName_OnHarnessEntry(aHarnessEntry.OwnerDocument, aHarnessEntry, aHarnessInterfaceType);
 
                 return false;
@@ -374,7 +374,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // Master entries stay on their sheet symbol. Every other sheet entry on the
                 // expanded harness net is removed.
-                if ((aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && (!IsMasterEntry(aNetItem)))
+                if ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && (!IsMasterEntry(aNetItem)))
                     ((SheetSymbol)aNetItem.SheetSymbol).RemoveSheetEntry(aNetItem);
             }
 
@@ -453,10 +453,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // Harness entries leave their net through RemoveHarnessEntryFromNet. Other sheet
                 // entries and ports are removed as plain net items, and other kinds stay in place.
-                if (aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry && ((SheetEntry)aNetItem).IsHarnessEntry())
+                if (aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry && ((SheetEntry)aNetItem).IsHarnessEntry())
                     aNetItem.OwnerNetLogical.RemoveHarnessEntryFromNet(aNetItem);
-                else if (aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry ||
-                         aNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort)
+                else if (aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry ||
+                         aNetItem.ObjectKind == TWorkspaceObjectId.eIdPort)
                     aNetItem.OwnerNetLogical.RemoveNetItem(aNetItem, true);
             }
         }
@@ -478,7 +478,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         static bool NetItemIsHarnessEntry(NetItem aNetItem)
         {
-            return (aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && ((SheetEntry)aNetItem).IsHarnessEntry();
+            return (aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && ((SheetEntry)aNetItem).IsHarnessEntry();
         }
 
 
@@ -606,7 +606,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             void AddNewSheetEntriesToParent(object item)
             {
                 if (!(item is SheetEntry se)) return;
-                if (se.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry)
+                if (se.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
                     ((SheetSymbol)se.SheetSymbol).SheetEntrys.Add(se);
             }
 
@@ -629,20 +629,20 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aHarnessNet is null)
                 return;
 
-            bool hasOutputs = NetHasElectricalType(aHarnessNet, TPinElectrical.pElectricOutput);
+            bool hasOutputs = NetHasElectricalType(aHarnessNet, TPinElectrical.eElectricOutput);
             // Each harness item takes the role opposite to the net's real drivers. If the net only
             // has inputs, a sheet entry becomes Output and a port becomes Input. Other object
             // kinds keep DirectionUnknown.
-            if (NetHasElectricalType(aHarnessNet, TPinElectrical.pElectricInput) && !hasOutputs)
+            if (NetHasElectricalType(aHarnessNet, TPinElectrical.eElectricInput) && !hasOutputs)
             {
                 // Net has inputs but not outputs
                 switch (netItem.ObjectKind)
                 {
-                    case TWorkspaceObjectId.eSHTSheetEntry:
-                        netItem.Electric = TPinElectrical.pElectricOutput;
+                    case TWorkspaceObjectId.eIdSheetEntry:
+                        netItem.Electric = TPinElectrical.eElectricOutput;
                         break;
-                    case TWorkspaceObjectId.eSHTPort:
-                        netItem.Electric = TPinElectrical.pElectricInput;
+                    case TWorkspaceObjectId.eIdPort:
+                        netItem.Electric = TPinElectrical.eElectricInput;
                         break;
                 }
             }
@@ -651,11 +651,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // Net has outputs
                 switch (netItem.ObjectKind)
                 {
-                    case TWorkspaceObjectId.eSHTSheetEntry:
-                        netItem.Electric = TPinElectrical.pElectricInput;
+                    case TWorkspaceObjectId.eIdSheetEntry:
+                        netItem.Electric = TPinElectrical.eElectricInput;
                         break;
-                    case TWorkspaceObjectId.eSHTPort:
-                        netItem.Electric = TPinElectrical.pElectricOutput;
+                    case TWorkspaceObjectId.eIdPort:
+                        netItem.Electric = TPinElectrical.eElectricOutput;
                         break;
                 }
             }
@@ -682,7 +682,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 aNetItem.IsInferredFromHarness = true;
                 aNetItem.OwnerNetLogical = aChildNet;
 
-                if (aNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry)
+                if (aNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
                     ((SheetSymbol)aNetItem.SheetSymbol).SheetEntrys.Add(aNetItem);
 
                 aNetItem.ID = WMBasicUtils.ChainHarnessStrings(aNetItem.ID, aExpandedEntryName);
@@ -786,8 +786,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         if (HarnessNetItemsToInfer.Contains(ni.ObjectKind))
                             harnessNetItems.Add(ni);
                     }
-                    else if (ni.ObjectKind == TWorkspaceObjectId.eSHTPin || ni.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry ||
-                             ni.ObjectKind == TWorkspaceObjectId.eSHTPort || IsSinglePort(ni))
+                    else if (ni.ObjectKind == TWorkspaceObjectId.eIdPin || ni.ObjectKind == TWorkspaceObjectId.eIdSheetEntry ||
+                             ni.ObjectKind == TWorkspaceObjectId.eIdPort || IsSinglePort(ni))
                     {
                         refNetItems.Add(ni);
                     }
@@ -872,7 +872,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             else if (subDir != dir)
                             {
                                 // Found conflicting directions; answer is bi-directional
-                                dir = TPinElectrical.pElectricBidirectional;
+                                dir = TPinElectrical.eElectricIO;
                                 break;
                             }
                         }
@@ -902,9 +902,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (!(item is Net aNet)) return;
 
-                bool hasOutputs = NetHasElectricalType(aNet, TPinElectrical.pElectricOutput);
-                bool hasInputs = NetHasElectricalType(aNet, TPinElectrical.pElectricInput);
-                bool hasIO = NetHasElectricalType(aNet, TPinElectrical.pElectricBidirectional);
+                bool hasOutputs = NetHasElectricalType(aNet, TPinElectrical.eElectricOutput);
+                bool hasInputs = NetHasElectricalType(aNet, TPinElectrical.eElectricInput);
+                bool hasIO = NetHasElectricalType(aNet, TPinElectrical.eElectricIO);
 
                     // Inside each logical net, the directions of all net items must also be specified
                 aNet.NetItems.ForEach(DoNetItem);
@@ -928,11 +928,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (aNetItem.ObjectKind)
                         {
-                            case TWorkspaceObjectId.eSHTSheetEntry:
-                                aNetItem.Electric = TPinElectrical.pElectricOutput;
+                            case TWorkspaceObjectId.eIdSheetEntry:
+                                aNetItem.Electric = TPinElectrical.eElectricOutput;
                                 break;
-                            case TWorkspaceObjectId.eSHTPort:
-                                aNetItem.Electric = TPinElectrical.pElectricInput;
+                            case TWorkspaceObjectId.eIdPort:
+                                aNetItem.Electric = TPinElectrical.eElectricInput;
                                 break;
                         }
                     }
@@ -940,11 +940,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (aNetItem.ObjectKind)
                         {
-                            case TWorkspaceObjectId.eSHTSheetEntry:
-                                aNetItem.Electric = TPinElectrical.pElectricInput;
+                            case TWorkspaceObjectId.eIdSheetEntry:
+                                aNetItem.Electric = TPinElectrical.eElectricInput;
                                 break;
-                            case TWorkspaceObjectId.eSHTPort:
-                                aNetItem.Electric = TPinElectrical.pElectricOutput;
+                            case TWorkspaceObjectId.eIdPort:
+                                aNetItem.Electric = TPinElectrical.eElectricOutput;
                                 break;
                         }
                     }
@@ -952,11 +952,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (aNetItem.ObjectKind)
                         {
-                            case TWorkspaceObjectId.eSHTSheetEntry:
-                                aNetItem.Electric = TPinElectrical.pElectricBidirectional;
+                            case TWorkspaceObjectId.eIdSheetEntry:
+                                aNetItem.Electric = TPinElectrical.eElectricIO;
                                 break;
-                            case TWorkspaceObjectId.eSHTPort:
-                                aNetItem.Electric = TPinElectrical.pElectricBidirectional;
+                            case TWorkspaceObjectId.eIdPort:
+                                aNetItem.Electric = TPinElectrical.eElectricIO;
                                 break;
                         }
                     }
@@ -983,8 +983,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
 
             // Only ports are valid in the HDL case
-            return ((aNetItem.ObjectKind == TWorkspaceObjectId.eSHTHdlPort) ||
-                    ((aNetItem.ObjectKind == TWorkspaceObjectId.eSHTNetItem) && (aNetItem.SCHEntity != null) &&
+            return ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdEntityPort) ||
+                    ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdNet) && (aNetItem.SCHEntity != null) &&
                      (aNetItem.SCHEntity.ObjectId == Sch.TObjectId.eSch_Port)));
         }
 
@@ -1002,9 +1002,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // A port is matched with the opposite electrical type from pins and sheet entries. A
             // port marked Input counts as driving this net, just as an output pin does.
-            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPin) && (aReferenceNetItem.Electric == TPinElectrical.pElectricOutput)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.pElectricOutput)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort) && (aReferenceNetItem.Electric == TPinElectrical.pElectricInput));
+            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPin) && (aReferenceNetItem.Electric == TPinElectrical.eElectricOutput)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.eElectricOutput)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPort) && (aReferenceNetItem.Electric == TPinElectrical.eElectricInput));
         }
 
 
@@ -1013,9 +1013,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aReferenceNetItem is null)
                 return false;
 
-            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPin) && (aReferenceNetItem.Electric == TPinElectrical.pElectricBidirectional)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.pElectricBidirectional)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort) && (aReferenceNetItem.Electric == TPinElectrical.pElectricBidirectional));
+            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPin) && (aReferenceNetItem.Electric == TPinElectrical.eElectricIO)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.eElectricIO)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPort) && (aReferenceNetItem.Electric == TPinElectrical.eElectricIO));
         }
 
 
@@ -1025,9 +1025,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
 
             // A port marked Output counts as receiving from this net, the mirror of IsOutputPort.
-            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPin) && (aReferenceNetItem.Electric == TPinElectrical.pElectricInput)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.pElectricInput)) ||
-                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort) && (aReferenceNetItem.Electric == TPinElectrical.pElectricOutput));
+            return ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPin) && (aReferenceNetItem.Electric == TPinElectrical.eElectricInput)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry) && (aReferenceNetItem.Electric == TPinElectrical.eElectricInput)) ||
+                   ((aReferenceNetItem.ObjectKind == TWorkspaceObjectId.eIdPort) && (aReferenceNetItem.Electric == TPinElectrical.eElectricOutput));
         }
 
 
@@ -1036,10 +1036,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aHarnessNetItem is null)
                 return;
 
-            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry)
-                aHarnessNetItem.Electric = TPinElectrical.pElectricInput;
-            else if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort)
-                aHarnessNetItem.Electric = TPinElectrical.pElectricOutput;
+            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
+                aHarnessNetItem.Electric = TPinElectrical.eElectricInput;
+            else if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdPort)
+                aHarnessNetItem.Electric = TPinElectrical.eElectricOutput;
         }
 
 
@@ -1048,10 +1048,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aHarnessNetItem is null)
                 return;
 
-            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry)
-                aHarnessNetItem.Electric = TPinElectrical.pElectricOutput;
-            else if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort)
-                aHarnessNetItem.Electric = TPinElectrical.pElectricInput;
+            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
+                aHarnessNetItem.Electric = TPinElectrical.eElectricOutput;
+            else if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdPort)
+                aHarnessNetItem.Electric = TPinElectrical.eElectricInput;
         }
 
 
@@ -1060,8 +1060,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aHarnessNetItem is null)
                 return;
             
-            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTSheetEntry || aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eSHTPort)
-                aHarnessNetItem.Electric = TPinElectrical.pElectricBidirectional;
+            if (aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry || aHarnessNetItem.ObjectKind == TWorkspaceObjectId.eIdPort)
+                aHarnessNetItem.Electric = TPinElectrical.eElectricIO;
         }
 
 

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public HarnessProject()
         {
             // required for preview as a document
-            ObjectKind = TWorkspaceObjectId.WSObjectIdHarnessProject;
+            ObjectKind = TWorkspaceObjectId.eIdProjectHarness;
         }
     }
 }

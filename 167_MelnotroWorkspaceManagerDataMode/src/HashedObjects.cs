@@ -120,7 +120,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         // Constructor
         public HashedPCBObject(Connective aDocument, RT_PCB.IPCB_Primitive aPCBObject) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.CLASS_HASHEDPCBOBJECT;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHashedPCBObject;
             CreatePCBEntity(aPCBObject);
             Identifier = aPCBObject.GetState_Identifier();
             Description = aPCBObject.GetState_DescriptorString();
@@ -287,7 +287,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public HashedSCHObject(Connective aDocument, Rt_Schematic.ISch_BasicContainer aSchObject) : base(aDocument)
         {
             CreateSCHEntity(aSchObject, true);
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.CLASS_HASHEDSCHOBJECT;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHashedSCHObject;
             Identifier = aSchObject.GetState_IdentifierString();
             if (aSchObject is Rt_Schematic.ISch_Parameter)
             {

@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         #region Constructors, Destructors
         public HighLevelCodeMemory(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.cHighLevelCodeMemory;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHighLevelCodeMemory;
         }
 
         #endregion

@@ -25,7 +25,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public HighLevelCodeRoutine(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.cHighLevelCodeRoutine;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHighLevelCodeRoutine;
             Entries = new ConnectiveList(aDocument);
         }
 

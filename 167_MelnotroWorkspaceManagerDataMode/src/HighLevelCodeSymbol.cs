@@ -49,7 +49,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public HighLevelCodeSymbol(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.cHighLevelCodeSymbol;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdHighLevelCodeSymbol;
             GeneratedHDLFile = string.Empty;
             Routines = new ConnectiveList(aDocument);
             Memories = new ConnectiveList(aDocument);

@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Instance(SignalManager aSignalManager, Part aPart)
             : base(aSignalManager)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalInstance;
+            ObjectKind = TWorkspaceObjectId.eIdInstance;
             // Initialize resets every field and creates Ports, so it must run before the source
             // object is assigned.
             Initialize();
@@ -51,7 +51,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Instance(SignalManager aSignalManager, SheetSymbol aSheetSymbol)
             : base(aSignalManager)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalInstance;
+            ObjectKind = TWorkspaceObjectId.eIdInstance;
             Initialize();
             SheetSymbol = aSheetSymbol;
             Designator = SheetSymbol.LogicalDesignator;
@@ -150,8 +150,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (SubNetA == SubNetB)
                 return;
 
-            SignalNode nodeA = SubNetA.GetSignalNodeWithinRange(RangeMinA(), RangeMaxA(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eWorkspaceObject_InstancePort));
-            SignalNode nodeB = SubNetB.GetSignalNodeWithinRange(RangeMinB(), RangeMaxB(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eWorkspaceObject_InstancePort));
+            SignalNode nodeA = SubNetA.GetSignalNodeWithinRange(RangeMinA(), RangeMaxA(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eIdInstancePort));
+            SignalNode nodeB = SubNetB.GetSignalNodeWithinRange(RangeMinB(), RangeMaxB(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eIdInstancePort));
 
             // A missing ref pin is probably illegal.
             if (null == nodeA)
@@ -162,7 +162,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (null != nodeA)
                 {
                     SubNetA.CreateNetLabelNodeWithId("JoinA_" + Designator + "[" + nodeA.Range1() + ".." + nodeA.Range2() + "]");
-                    nodeA = SubNetA.GetSignalNodeWithinRange(RangeMinA(), RangeMaxA(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eWorkspaceObject_InstancePort));
+                    nodeA = SubNetA.GetSignalNodeWithinRange(RangeMinA(), RangeMaxA(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eIdInstancePort));
                 }
             }
             if (null == nodeB)
@@ -171,7 +171,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (null != nodeB)
                 {
                     SubNetB.CreateNetLabelNodeWithId("JoinB_" + Designator + "[" + nodeB.Range1() + ".." + nodeB.Range2() + "]");
-                    nodeB = SubNetB.GetSignalNodeWithinRange(RangeMinB(), RangeMaxB(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eWorkspaceObject_InstancePort));
+                    nodeB = SubNetB.GetSignalNodeWithinRange(RangeMinB(), RangeMaxB(), new TWorkspaceObjectIdSet(TWorkspaceObjectId.eIdInstancePort));
                 }
             }
 

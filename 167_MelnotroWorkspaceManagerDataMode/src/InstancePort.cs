@@ -11,7 +11,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public InstancePort(SignalManager aSignalManager, NetItem aNetItem, SubNet aSubNet)
             : base(aSignalManager, aNetItem, aSubNet)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalInstancePort;
+            ObjectKind = TWorkspaceObjectId.eIdInstancePort;
         }
 
         protected override IAdapter DoCreateAdapter()

@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public IntegratedLibraryProject()
             : base(null)
         {
-            ObjectKind = TWorkspaceObjectId.prjId_IntLib;
+            ObjectKind = TWorkspaceObjectId.eIdProjectLibrary;
             // The list is kept sorted and accepts duplicate entries.
             fastModelList = new DXP.TStringList();
             fastModelList.Sorted = true;
@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The returned kind is discarded; the kind test below uses the document id
                 // instead.
                 BasicUtils.GetDocumentKindFromFullPath(sourceDocument.FullPath, createOfNonEDPBasedDocuments: true);
-                if (BasicUtils.GetDocumentIdFromFullPath(sourceDocument.FullPath) == TWorkspaceObjectId.docId_Lib)
+                if (BasicUtils.GetDocumentIdFromFullPath(sourceDocument.FullPath) == TWorkspaceObjectId.eIdDocumentSCHLIB)
                 {
                     string text = ReadHeader(sourceDocument.FullPath);
                     // Only the two old 1.2 - 2.0 header strings are rejected; a library stored as
@@ -106,7 +106,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         SourceDocument sourceDocument2 = LogicalDocuments[j];
                         if (!DXP.RtUtils.IsFullPathToExistingFile(sourceDocument2.FullPath))
                         {
-                            DelphiServiceConcentrator.Instance.LoadSaveManager().ProcessDocumentForSave(sourceDocument2.FullPath, TSaveMode.saveMode_SaveAs, string.Empty);
+                            DelphiServiceConcentrator.Instance.LoadSaveManager().ProcessDocumentForSave(sourceDocument2.FullPath, TSaveMode.eSaveAs, string.Empty);
                         }
                         else if (sourceDocument2.ServerDocument()?.GetModified() == true)
                         {
@@ -238,7 +238,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // that flag on every document for a build and only on changed documents otherwise.
             LogicalDocuments.ForEach(delegate (object item)
             {
-                if (item is SourceDocument sourceDocument && sourceDocument.RequiresCompile && sourceDocument.ObjectKind == TWorkspaceObjectId.docId_Lib)
+                if (item is SourceDocument sourceDocument && sourceDocument.RequiresCompile && sourceDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentSCHLIB)
                 {
                     CompilerStatus().ShowDocument(sourceDocument.FileName);
 

@@ -35,7 +35,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Only the "all documents" print setting walks the project; any other setting
                 // lists just the selected document.
-                case TPrintWhat.ePrintWhat_AllDocuments:
+                case TPrintWhat.ePrintAllDocuments:
                     fJobNode.AddAttribute(CAttributeAllDocs);
                     for (int i = 0; i < project.DM_LogicalDocumentCount(); i++)
                     {

@@ -95,7 +95,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public LogicalRule(Connective aDocument, TRuleKind aRuleKind)
             : base(aDocument)
         {
-            this.ObjectKind = TWorkspaceObjectId.WS_OSrc_PCB_Rule;
+            this.ObjectKind = TWorkspaceObjectId.eIdRule;
 
             this.RuleKind = aRuleKind;
             this.Scope1Expression = "All";
@@ -137,7 +137,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public LogicalRule(Connective aSourceDocument, Connective aSource)
             : base(aSourceDocument, aSource)
         {
-            this.ObjectKind = TWorkspaceObjectId.WS_OSrc_PCB_Rule;
+            this.ObjectKind = TWorkspaceObjectId.eIdRule;
         }
 
         #endregion

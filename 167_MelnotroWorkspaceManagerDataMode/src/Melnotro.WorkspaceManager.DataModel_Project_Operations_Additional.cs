@@ -379,7 +379,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
     /// </summary>
     public void InitVariantSchLibraryIfRequired()
     {
-        if (ObjectKind != RT_Workspace.TWorkspaceObjectId.pjtPCB)
+        if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel)
         {
             return;
         }
@@ -522,14 +522,14 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
         if (designVault != null)
         {
             result = designVault.GetRepositoryType() == RT_VcsInterfaces.TRepositoryType.rtSvn
-                     || designVault.GetProviderType() == RT_VcsInterfaces.TProviderType.ptSvn;
+                     || designVault.GetProviderType() == RT_VcsInterfaces.TProviderType.ptSVN;
         }
         else
         {
             Rt_EDMS.IVCSRepository repository = GetVCSRepository();
             result = repository != null
                      && (repository.GetKind() == RT_VcsInterfaces.TRepositoryType.rtSvn
-                         || repository.GetProvider() == RT_VcsInterfaces.TProviderType.ptSvn);
+                         || repository.GetProvider() == RT_VcsInterfaces.TProviderType.ptSVN);
         }
         return result;
     }
@@ -605,7 +605,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
     {
         return EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ElectronicsSystemDesignAvailable()
                && !EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ElectronicsSystemDesignViewOnly()
-               && ObjectKind != RT_Workspace.TWorkspaceObjectId.pjtFreeDocuments
+               && ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectFreeDocuments
                && ((DXP.TStrings)LogicalDocumentKinds()).IndexOf("ESD") < 0;
     }
     public bool CanAddSchDocument()
@@ -616,9 +616,9 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
     {
         switch (ObjectKind)
         {
-            case RT_Workspace.TWorkspaceObjectId.pjtPCB:
-            case RT_Workspace.TWorkspaceObjectId.pjtMultiBoard:
-            case RT_Workspace.TWorkspaceObjectId.pjtHarness:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectHarness:
                 return true;
             default:
                 return false;
@@ -872,39 +872,39 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
         RT_Workspace.TFilterKind filterKind;
         switch (ObjectKind)
         {
-            case RT_Workspace.TWorkspaceObjectId.pjtMultiBoard:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign:
                 if (!EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
                 {
                     return result;
                 }
                 filterKind = RT_Workspace.TFilterKind.fkMultiBoardProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtPCB:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel:
                 filterKind = RT_Workspace.TFilterKind.fkPCBProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtFPGA:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectFPGA:
                 filterKind = RT_Workspace.TFilterKind.fkFPGAProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtCoreProject:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectCore:
                 filterKind = RT_Workspace.TFilterKind.fkCoreProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtEmbedded:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectEmbedded:
                 filterKind = RT_Workspace.TFilterKind.fkEmbeddedProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtScript:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectScript:
                 filterKind = RT_Workspace.TFilterKind.fkScriptProject;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtIntegratedLibrary:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary:
                 filterKind = RT_Workspace.TFilterKind.fkIntegratedLibrary;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtMultiBoardAssembly:
+            case RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA:
                 if (!EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
                 {
                     return result;
                 }
                 filterKind = RT_Workspace.TFilterKind.fkMultiBoardAssembly;
                 break;
-            case RT_Workspace.TWorkspaceObjectId.pjtHarness:
+            case RT_Workspace.TWorkspaceObjectId.eIdProjectHarness:
                 if (!EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable())
                 {
                     return result;

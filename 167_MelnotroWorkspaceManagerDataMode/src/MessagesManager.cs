@@ -329,7 +329,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             TErrorLevel result;
             try
             {
-                result = TErrorLevel.elDebug;
+                result = TErrorLevel.eLevelInfo;
                 int i = 0;
                 int lCount = InternalMessagesCount();
                 while (i < lCount)
@@ -339,7 +339,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         result = lErrorLevel;
                     }
-                    if (result == TErrorLevel.elFatal)
+                    if (result == TErrorLevel.eErrorLevelFatal)
                     {
                         break;
                     }
@@ -570,8 +570,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         private static TErrorLevel ImageIndexToErrorLevel(int imageIndex)
         {
-            TErrorLevel result = TErrorLevel.elDebug;
-            for (TErrorLevel i = TErrorLevel.elDebug; i <= TErrorLevel.elFatal; i++)
+            TErrorLevel result = TErrorLevel.eLevelInfo;
+            for (TErrorLevel i = TErrorLevel.eLevelInfo; i <= TErrorLevel.eErrorLevelFatal; i++)
             {
                 if (imageIndex == Consts.cImageIndex_ErrorLevels[i])
                 {

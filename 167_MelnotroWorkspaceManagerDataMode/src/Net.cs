@@ -82,7 +82,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Net(Connective aDocument) : base(aDocument)
         {
             CrossSheetGroup = null;
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.ObjectNet;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdNet;
             NetReplicate = null;
             NetItems = new ConnectiveList(aDocument, BasicUtils.CompareNetItemsByObjectKind, DXPTypes.TDuplicates.dupAccept, 10, 50);
             RemovedNetItems = new RemovedNetItems(aDocument, BasicUtils.CompareNetItemsByObjectKind, DXPTypes.TDuplicates.dupAccept);
@@ -290,9 +290,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             // entries with a prefix never set the net's prefix.
             if (!string.IsNullOrEmpty(netItem.BusPrefix))
             {
-                if ((netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectNetLabel ||
-                     netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectCrossSheetConnector ||
-                     netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPort) && !string.IsNullOrEmpty(netItem.BusPrefix))
+                if ((netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNetLabel ||
+                     netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCrossSheet ||
+                     netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort) && !string.IsNullOrEmpty(netItem.BusPrefix))
                 {
                     net.PrefixList.Add(netItem);
                     net.UniquePrefixes.Add(netItem.BusPrefix);
@@ -431,7 +431,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                         // In the port-components pass, only ports flagged as port
                                         // components qualify. && binds tighter than ||, so the
                                         // whole ObjectKind-and-cast check is the right-hand side.
-                                        if (!checkForPortComponentsOnly || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPort && ((Port)netItem).IsPortComponent)
+                                        if (!checkForPortComponentsOnly || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort && ((Port)netItem).IsPortComponent)
                                         {
                                             namer = netItem;
                                             return;
@@ -444,10 +444,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                         RT_Workspace.TWorkspaceObjectId checkForObjectId = BasicUtils.NetItemKindToObjectId(checkFor);
                         // Items already removed from the net still count as namers for these
                         // kinds, so the name can hold after they are merged away.
-                        if (checkForObjectId == RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry ||
-                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.ObjectPowerObject ||
-                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.ObjectCrossSheetConnector ||
-                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.ObjectPort)
+                        if (checkForObjectId == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry ||
+                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.eIdPowerObject ||
+                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.eIdCrossSheet ||
+                            checkForObjectId == RT_Workspace.TWorkspaceObjectId.eIdPort)
                         {
                             // Look for match in removed items
                             for (i = 0, count = this.RemovedNetItems.Count; i < count; i++)
@@ -458,7 +458,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 {
                                     if (!InstanceUtils.IsBusConnectorPin(netItem) && netItem.ObjectKind == BasicUtils.NetItemKindToObjectId(checkFor))
                                     {
-                                        if (!checkForPortComponentsOnly || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPort && ((Port)netItem).IsPortComponent)
+                                        if (!checkForPortComponentsOnly || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort && ((Port)netItem).IsPortComponent)
                                         {
                                             namer = netItem;
                                             return;
@@ -477,8 +477,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPortObject, false);
                 }
 
-                ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkNetLabel, false);
-                ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkCrossSheet, false);
+                ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdNetLabel, false);
+                ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdCrossSheet, false);
 
                 if (!powerPortNamesTakePriority)
                 {
@@ -487,12 +487,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 if (NetNamers_PortsAllowed())
                 {
-                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPort, false);
+                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort, false);
                 }
 
                 if (NetNamers_PortsComponentsAllowed())
                 {
-                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPort, true);
+                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort, true);
                 }
 
                 // A bus member takes the namer's bare prefix as its name, and the namer's range is
@@ -514,7 +514,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // Pins come only after labels, ports and power objects. The name is built from the
                 // designator, e.g. "NetU1_5" for designator U1 and pin ID 5.
-                ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPin, false);
+                ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin, false);
                 if (namer != null)
                 {
                     string calculatedName = "Net" + namer.GetState_PhysicalPartDesignator();
@@ -534,7 +534,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // entry name.
                 if (NetNamers_SheetEntriesAllowed())
                 {
-                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkSheetEntry, false);
+                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdSheetEntry, false);
                 }
 
                 if (namer != null)
@@ -585,25 +585,25 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     switch (netItem.ObjectKind)
                     {
-                        case RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry:
+                        case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
                             if (sheetEntry == null)
                                 sheetEntry = netItem;
                             break;
-                        case RT_Workspace.TWorkspaceObjectId.ObjectPort:
+                        case RT_Workspace.TWorkspaceObjectId.eIdPort:
                             if (port == null)
                                 port = netItem;
                             break;
-                        case RT_Workspace.TWorkspaceObjectId.ObjectPowerObject:
+                        case RT_Workspace.TWorkspaceObjectId.eIdPowerObject:
                             if (powerObject == null)
                                 powerObject = netItem;
                             break;
                         // This branch tests powerObject, not crossSheet, so any later cross sheet
                         // connector overwrites the earlier one until a power object is found.
-                        case RT_Workspace.TWorkspaceObjectId.ObjectCrossSheetConnector:
+                        case RT_Workspace.TWorkspaceObjectId.eIdCrossSheet:
                             if (powerObject == null)
                                 crossSheet = netItem;
                             break;
-                        case RT_Workspace.TWorkspaceObjectId.ObjectPin:
+                        case RT_Workspace.TWorkspaceObjectId.eIdPin:
                             if (pin == null)
                                 pin = netItem;
                             break;
@@ -701,7 +701,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             Project project = GetProjectForNet(this);
             if (project == null) return false;
             
-            return project.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectProjectDesignSubsheet;
+            return project.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol;
         }
 
         public bool MemberOfBus()
@@ -750,7 +750,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ConnectiveList Pins()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkPin);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin);
         }
 
         public ConnectiveList PowerObjects()
@@ -760,22 +760,22 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ConnectiveList Ports()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkPort);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort);
         }
 
         public ConnectiveList NetLabels()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkNetLabel);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdNetLabel);
         }
 
         public ConnectiveList SheetEntrys()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkSheetEntry);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdSheetEntry);
         }
 
         public ConnectiveList CrossSheets()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkCrossSheet);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdCrossSheet);
         }
 
         /// <summary>
@@ -786,7 +786,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (fNetItemKinds[(int)index] == null)
             {
-                if (BasicUtils.NetItemKindToObjectId(index) == RT_Workspace.TWorkspaceObjectId.ObjectPin)
+                if (BasicUtils.NetItemKindToObjectId(index) == RT_Workspace.TWorkspaceObjectId.eIdPin)
                 {
                     fNetItemKinds[(int)index] = new ConnectiveList(this.OwnerDocument, InstanceUtils.CompareDesignatorAndPinNumbers, DXPTypes.TDuplicates.dupAccept, 10, 50);
                 }
@@ -848,7 +848,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private bool IsJumperPin(NetItem netItem)
         {
-            return netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPin && ((Pin)netItem).IsJumperPin;
+            return netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPin && ((Pin)netItem).IsJumperPin;
         }
 
         public bool AllNetItemsAreInferredObjects()
@@ -883,13 +883,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                         {
                             switch (netItem.ObjectKind)
                             {
-                                case RT_Workspace.TWorkspaceObjectId.ObjectPin:
+                                case RT_Workspace.TWorkspaceObjectId.eIdPin:
                                     if (netItem.Electric != RT_Workspace.TPinElectrical.eElectricInput)
                                     {
                                         return true;
                                     }
                                     break;
-                                case RT_Workspace.TWorkspaceObjectId.ObjectPort:
+                                case RT_Workspace.TWorkspaceObjectId.eIdPort:
                                     switch (netItem.Electric)
                                     {
                                         case RT_Workspace.TPinElectrical.eElectricInput:
@@ -949,7 +949,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private void DeleteAllNetItemKinds()
         {
-            for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.nkPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
+            for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
             {
                 fNetItemKinds[(int)index]?.DeleteAll();
             }
@@ -1034,10 +1034,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if (netItem == null)
                         return;
                     
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPin)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPin)
                         return;
                     
-                    if (!copySheetEntries && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry)
+                    if (!copySheetEntries && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)
                         return;
 
                     var replicatedNetItem = netItem.Replicate(aDocument);
@@ -1045,7 +1045,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     
                     // With ownNetItems set, copied sheet entries are handed to this source net's
                     // destroy list.
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)
                     {
                         if (ownNetItems)
                         {
@@ -1058,9 +1058,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     NetItem netItem = item as NetItem;
                     if (netItem == null) return;
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPin)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPin)
                         return;
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)
                         return;
                     
                     this.NetReplicate.RemovedNetItems.Add(netItem.Replicate(aDocument));
@@ -1127,7 +1127,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = this.NetItems.Count - 1; i >= 0; i--)
             {
                 NetItem netItem = (NetItem)this.NetItems[i];
-                if (netItem != null && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectNetLabel && ((NetLabel)netItem).TemporaryConnector)
+                if (netItem != null && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNetLabel && ((NetLabel)netItem).TemporaryConnector)
                 {
                     RemoveNetItem(netItem);
                     return true;
@@ -1141,7 +1141,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, count = this.NetItems.Count; i < count; i++)
             {
                 NetItem netItem = (NetItem)this.NetItems[i];
-                if (netItem != null && netItem.ObjectKind != RT_Workspace.TWorkspaceObjectId.ObjectNetLabel)
+                if (netItem != null && netItem.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdNetLabel)
                 {
                     return false;
                 }
@@ -1154,7 +1154,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = this.NetItems.Count - 1; i >= 0; i--)
             {
                 NetItem netItem = (NetItem)this.NetItems[i];
-                if (netItem != null && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectNetLabel)
+                if (netItem != null && netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNetLabel)
                 {
                     RemoveNetItem(netItem);
                     return true;
@@ -1293,9 +1293,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 RT_Workspace.TWorkspaceObjectIdSet set = BasicDeclarations.AllObjectIDs;
                 if (aDoingFlattened)
                 {
-                    set.Unset(RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry);
-                    set.Unset(RT_Workspace.TWorkspaceObjectId.ObjectPort);
-                    set.Unset(RT_Workspace.TWorkspaceObjectId.ObjectCrossSheetConnector);
+                    set.Unset(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry);
+                    set.Unset(RT_Workspace.TWorkspaceObjectId.eIdPort);
+                    set.Unset(RT_Workspace.TWorkspaceObjectId.eIdCrossSheet);
                 }
 
                 int count = CountOfElectricalType(RT_Workspace.TPinElectrical.eElectricInput, set);
@@ -1666,7 +1666,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (OwnerDocument != null)
             {
-                if (RT_Workspace.Consts.cClassicSchDocumentIds.Contains(OwnerDocument.ObjectKind) || OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectSheetSymbol)
+                if (RT_Workspace.Consts.cClassicSchDocumentIds.Contains(OwnerDocument.ObjectKind) || OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol)
                 {
                     // Schematic-sheet nets are compared only if they have two pins, one pin plus
                     // another item, or one pin with single-pin nets enabled.
@@ -1772,10 +1772,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 string result = BasicUtils.GetPluralString(WMBasicTypes.StringsForObjects[(int)anObjectId]);
 
-                if (anObjectId == RT_Workspace.TWorkspaceObjectId.ObjectPort)
+                if (anObjectId == RT_Workspace.TWorkspaceObjectId.eIdPort)
                 {
                     var project = GetProjectForNet(this);
-                    if (project != null && (project.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectProjectDesignSubsheet || project.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectFPGA))
+                    if (project != null && (project.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol || project.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdProjectFPGA))
                     { 
                         result = "Interface Ports"; 
                     }
@@ -1787,7 +1787,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // A pins-only net lists its pins directly, without a count group node.
             if (this.CountOfNonPinItems() == 0)
             {
-                if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.ObjectPin))
+                if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin))
                 {
                     this.Pins().ForEach((item) =>
                     {
@@ -1799,7 +1799,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else
             {
-                for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.nkPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
+                for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
                 {
                     // The null check stops NetItemKinds from making empty lists just to be
                     // displayed.
@@ -1820,7 +1820,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (this.Lines.Count > 0)
             {
-                if (project == null ||  project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.ObjectGraphicalLine))
+                if (project == null ||  project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdLine))
                 { 
                     this.Lines.Export_ToTreeView(treeView, netTreeNode, 6, "Graphical Lines");
                 }
@@ -1831,13 +1831,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 Connective connective = item as Connective;
                 if (connective != null)
                 {
-                    if (connective.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectPort)
+                    if (connective.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
                     {
                         navPorts.Add(connective);
                         return;
                     }
                     
-                    if (connective.ObjectKind == RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry)
+                    if (connective.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)
                     {
                         navSheetEntries.Add(connective);
                     }
@@ -1856,7 +1856,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             this.RemovedNetItems.ForEach(ProcessPortsAndSheetEntrys);
             if (navPorts.Count > 0 )
             {
-                if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.ObjectPort))
+                if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPort))
                 { 
                     navPorts.Export_ToTreeView(treeView, netTreeNode, 6, "Ports");
                 }
@@ -1864,7 +1864,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (navSheetEntries.Count > 0)
             {
-                if ( project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.ObjectSheetEntry))
+                if ( project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdSheetEntry))
                 { 
                     navSheetEntries.Export_ToTreeView(treeView, netTreeNode, 6, "Sheet Entries");
                 }

@@ -16,12 +16,12 @@ namespace Melnotro.WorkspaceManager.DataModel
         //+++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
         public NetLabel(Connective aDocument) : base(aDocument)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eNetLabel;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdNetLabel;
         }
         //+++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
         public NetLabel(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eNetLabel;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdNetLabel;
         }
         //+++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
         protected override NetItem CreateInstance(Connective aSourceDocument, Connective aSource)

@@ -187,7 +187,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <param name="aNetItem">Any net item that name comparison is required.</param>
         protected string NameWithChannelFromNetItem(NetItem aNetItem)
         {
-            if ((aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eSHEET_ENTRY) &&
+            if ((aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry) &&
                 (aNetItem.SheetSymbol is SheetSymbol))
             {
                 return NameWithChannelFromSheetEntry((SheetEntry)aNetItem);
@@ -222,19 +222,19 @@ namespace Melnotro.WorkspaceManager.DataModel
             switch (aNetItem.ObjectKind)
             {
                 // Cross-sheet connectors always name nets, whatever the project settings say.
-                case RT_Workspace.TWorkspaceObjectId.eCROSS_SHEET_CONNECTOR:
+                case RT_Workspace.TWorkspaceObjectId.eIdCrossSheet:
                     return true;
 
-                case RT_Workspace.TWorkspaceObjectId.ePOWER_OBJECT:
+                case RT_Workspace.TWorkspaceObjectId.eIdPowerObject:
                     return this.fCanPowerObjectNameNets;
 
-                case RT_Workspace.TWorkspaceObjectId.ePORT:
+                case RT_Workspace.TWorkspaceObjectId.eIdPort:
                     return this.fCanPortsNameNets;
 
-                case RT_Workspace.TWorkspaceObjectId.eSHEET_ENTRY:
+                case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
                     return this.fCanSheetEntriesNameNets;
 
-                case RT_Workspace.TWorkspaceObjectId.eNET_LABEL:
+                case RT_Workspace.TWorkspaceObjectId.eIdNetLabel:
                     return this.fNetLabelObjectNameNets;
 
                 default:

@@ -300,7 +300,7 @@ internal class OpenBusSignalWirer
 			// The bus label "INTERRUPT_<proc>_INT_I[15..0]" (or "[31..16]") on the connector
 			// output matches, by bus name, the per-pin labels "INTERRUPT_<proc>_<pin>" put on the
 			// processor's interrupt pins.
-			netLabel.SetupFromSchParameters(pinEnd.X, pinEnd.Y, fReader.DocumentFileName, "INTERRUPT_" + aOrigPart.LogicalDesignator + "_INT_I" + aLabelSuffix, string.Empty, TPinElectrical.ePinElectrical_Passive, false, oBComp, fReader.RunningNormalCompile);
+			netLabel.SetupFromSchParameters(pinEnd.X, pinEnd.Y, fReader.DocumentFileName, "INTERRUPT_" + aOrigPart.LogicalDesignator + "_INT_I" + aLabelSuffix, string.Empty, TPinElectrical.eElectricPassive, false, oBComp, fReader.RunningNormalCompile);
 			netLabel.WasSelected = false;
 			fReader.AddNetItemToAnalyser(netLabel);
 			return connector;
@@ -339,7 +339,7 @@ internal class OpenBusSignalWirer
 					port.WasSelected = schPin.GetState_Selection();
 					port.ID = interceptName;
 					port.ParentID = interceptName;
-					port.Electric = TPinElectrical.ePinElectrical_Output;
+					port.Electric = TPinElectrical.eElectricOutput;
 					port.Location = GetPinEndLocation(schPin);
 					fReader.AddPortToAnalyser(port, port.Location);
 					break;
@@ -349,7 +349,7 @@ internal class OpenBusSignalWirer
 					port.WasSelected = schPin.GetState_Selection();
 					port.ID = interceptName;
 					port.ParentID = interceptName;
-					port.Electric = TPinElectrical.ePinElectrical_Input;
+					port.Electric = TPinElectrical.eElectricInput;
 					port.Location = GetPinEndLocation(schPin);
 					fReader.AddPortToAnalyser(port, port.Location);
 					break;
@@ -362,7 +362,7 @@ internal class OpenBusSignalWirer
 						Port defaultPort = new Port((Connective)fReader.Document);
 						fReader.AddSchObject(defaultPort, schComp1);
 						TLocation pinEnd = GetPinEndLocation(schPin);
-						defaultPort.SetupFromSchParameters(pinEnd.X, pinEnd.Y, fReader.DocumentFileName, netname, string.Empty, TPinElectrical.ePinElectrical_Power, false, schComp1, fReader.RunningNormalCompile);
+						defaultPort.SetupFromSchParameters(pinEnd.X, pinEnd.Y, fReader.DocumentFileName, netname, string.Empty, TPinElectrical.eElectricPower, false, schComp1, fReader.RunningNormalCompile);
 						defaultPort.WasSelected = false;
 						fReader.AddNetItemToAnalyser(defaultPort);
 					}
@@ -388,7 +388,7 @@ internal class OpenBusSignalWirer
 			for (int i = 0; i < fComponents.GetCount(); i++)
 			{
 				IOpenBus_Component processor = (IOpenBus_Component)fComponents.Get(i);
-				if (processor.GetState_CompilationMasked() || processor.GetState_Kind() != TOpenBusComponentKind.eKind_Processor)
+				if (processor.GetState_CompilationMasked() || processor.GetState_Kind() != TOpenBusComponentKind.obckProcessor)
 				{
 					continue;
 				}
@@ -411,7 +411,7 @@ internal class OpenBusSignalWirer
 						{
 							NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 							fReader.AddSchObject(netLabel, processor);
-							netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, "INTERRUPT_" + part.LogicalDesignator + "_" + schPin.GetState_Name(), string.Empty, TPinElectrical.ePinElectrical_Passive, false, processor, fReader.RunningNormalCompile);
+							netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, "INTERRUPT_" + part.LogicalDesignator + "_" + schPin.GetState_Name(), string.Empty, TPinElectrical.eElectricPassive, false, processor, fReader.RunningNormalCompile);
 							netLabel.WasSelected = false;
 							fReader.AddNetItemToAnalyser(netLabel);
 						}
@@ -453,7 +453,7 @@ internal class OpenBusSignalWirer
 					return;
 				}
 				IOpenBus_Component peripheral = (IOpenBus_Component)fComponents.Get(j);
-				if (peripheral.GetState_CompilationMasked() || peripheral.GetState_Kind() != TOpenBusComponentKind.eKind_Peripheral)
+				if (peripheral.GetState_CompilationMasked() || peripheral.GetState_Kind() != TOpenBusComponentKind.obckPeripheral)
 				{
 					continue;
 				}
@@ -476,7 +476,7 @@ internal class OpenBusSignalWirer
 						{
 							NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 							fReader.AddSchObject(netLabel, peripheral);
-							netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, peripheralPart.LogicalDesignator + "_" + schPin.GetState_Name(), string.Empty, TPinElectrical.ePinElectrical_Passive, false, peripheral, fReader.RunningNormalCompile);
+							netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, peripheralPart.LogicalDesignator + "_" + schPin.GetState_Name(), string.Empty, TPinElectrical.eElectricPassive, false, peripheral, fReader.RunningNormalCompile);
 							netLabel.WasSelected = false;
 							fReader.AddNetItemToAnalyser(netLabel);
 							IInterfaceListAdapter parameters = EDP.RtSchUtils.GetState_AllParameters(schPin);
@@ -556,7 +556,7 @@ internal class OpenBusSignalWirer
 								}
 								netLabel = new NetLabel((Connective)fReader.Document);
 								fReader.AddSchObject(netLabel, peripheral);
-								netLabel.SetupFromSchParameters(hotSpot.X, hotSpot.Y, fReader.DocumentFileName, netName, string.Empty, TPinElectrical.ePinElectrical_Passive, false, peripheral, fReader.RunningNormalCompile);
+								netLabel.SetupFromSchParameters(hotSpot.X, hotSpot.Y, fReader.DocumentFileName, netName, string.Empty, TPinElectrical.eElectricPassive, false, peripheral, fReader.RunningNormalCompile);
 								netLabel.WasSelected = false;
 								fReader.AddNetItemToAnalyser(netLabel);
 								((TStrings)usedInterrupts).Add(processorDesignator + "_INT_I" + interruptNumberText);
@@ -647,7 +647,7 @@ internal class OpenBusSignalWirer
 			// Walks every internal pin type from Reset up to Clock in enum order. Pins in Reset
 			// use the default reset net and every other type uses the default clock net, unless
 			// the pin has its own "Net" parameter.
-			for (TOpenBusInternalPinType pinType = TOpenBusInternalPinType.eOpenBusInternal_Reset; pinType <= TOpenBusInternalPinType.eOpenBusInternal_Clock; pinType++)
+			for (TOpenBusInternalPinType pinType = TOpenBusInternalPinType.iptReset; pinType <= TOpenBusInternalPinType.iptClock; pinType++)
 			{
 				// This iterator is not protected by try/finally, so the early return on abort
 				// skips SchIterator_Destroy.
@@ -668,7 +668,7 @@ internal class OpenBusSignalWirer
 					{
 						text = netParameter.GetState_Text();
 					}
-					else if (pinType == TOpenBusInternalPinType.eOpenBusInternal_Reset)
+					else if (pinType == TOpenBusInternalPinType.iptReset)
 					{
 						text = GetDefaultReset();
 					}
@@ -681,7 +681,7 @@ internal class OpenBusSignalWirer
 					{
 						NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 						fReader.AddSchObject(netLabel, component);
-						netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, text, string.Empty, TPinElectrical.ePinElectrical_Passive, false, component, fReader.RunningNormalCompile);
+						netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, text, string.Empty, TPinElectrical.eElectricPassive, false, component, fReader.RunningNormalCompile);
 						netLabel.WasSelected = false;
 						fReader.AddNetItemToAnalyser(netLabel);
 						// Only the first pin to use each net gets a port, so a net such as CLK_I
@@ -726,46 +726,46 @@ internal class OpenBusSignalWirer
 		// "peripheral-like" masters for interconnect and arbiter slaves, but not in the
 		// peripheral-to-peripheral branch, which excludes connectors. A pairing that matches no
 		// branch is ignored.
-		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect)
+		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || masterComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckInterconnect)
 		{
 			ConnectPeripheralMasterToInterconSlave(link, master, slave);
 			return;
 		}
-		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter)
+		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || masterComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckArbiter)
 		{
 			ConnectPeripheralMasterToArbiterSlave(link, master, slave);
 			return;
 		}
-		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
+		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.obckArbiter && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
 		{
 			ConnectArbiterMasterToPeripheralSlave(link, master, slave);
 			return;
 		}
-		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter && slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect)
+		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.obckArbiter && slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckInterconnect)
 		{
 			ConnectArbiterMasterToInterconnectSlave(link, master, slave);
 			return;
 		}
-		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
+		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.obckInterconnect && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
 		{
 			ConnectInterconnectMasterToPeripheralSlave(link, master, slave);
 			return;
 		}
-		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect && slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter)
+		if (masterComponent.GetState_Kind() == TOpenBusComponentKind.obckInterconnect && slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckArbiter)
 		{
 			ConnectInterconnectMasterToArbiterSlave(link, master, slave);
 			return;
 		}
-		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge))
+		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || masterComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge))
 		{
 			ConnectPeripheralMasterToPeripheralSlave(link, master, slave);
 			return;
 		}
-		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
+		if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || masterComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
 		{
 			ConnectPeripheralMasterToConnectorSlave(link, master, slave);
 		}
-		else if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Processor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
+		else if ((masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || masterComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput) && (slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckProcessor || slaveComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneToWishboneBridge || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorInput || slaveComponent.GetState_Kind() == TOpenBusComponentKind.eKind_WishboneConnectorOutput))
 		{
 			ConnectConnectorMasterToPeripheralSlave(link, master, slave);
 		}
@@ -826,13 +826,13 @@ internal class OpenBusSignalWirer
 	protected void CheckCascadedInterconnects()
 	{
 		((TStrings)fCascadedIntercons).Clear();
-		IterateOpenBusComponents(TOpenBusComponentKind.eKind_Interconnect, CallbackCascadedInterconnects);
+		IterateOpenBusComponents(TOpenBusComponentKind.obckInterconnect, CallbackCascadedInterconnects);
 		((TStrings)fCascadedIntercons).Clear();
 	}
 
 	protected void CheckArbiterLoops()
 	{
-		IterateOpenBusComponents(TOpenBusComponentKind.eKind_Arbiter, CallbackArbiterLoops);
+		IterateOpenBusComponents(TOpenBusComponentKind.obckArbiter, CallbackArbiterLoops);
 	}
 
 	protected bool GetLinkPorts(IOpenBus_Link? link, out IOpenBus_Port? master, out IOpenBus_Port? slave)
@@ -863,7 +863,7 @@ internal class OpenBusSignalWirer
 		// Any port type other than master on the input side makes the output the master, so a link
 		// whose two ends are both slaves still returns true, with the output end treated as
 		// master.
-		if (link.GetState_PortIn().GetState_PortType() != TOpenBusPortType.eOpenBusPort_Master)
+		if (link.GetState_PortIn().GetState_PortType() != TOpenBusPortType.obptMaster)
 		{
 			master = link.GetState_PortOut();
 			slave = link.GetState_PortIn();
@@ -1025,7 +1025,7 @@ internal class OpenBusSignalWirer
 		for (int i = 0; i < ports.GetCount(); i++)
 		{
 			IOpenBus_Component? terminalComponent = FindTerminalOpenBusComponent(ports.GetPortsSch(i));
-			if (terminalComponent != null && terminalComponent != aComponent && terminalComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect)
+			if (terminalComponent != null && terminalComponent != aComponent && terminalComponent.GetState_Kind() == TOpenBusComponentKind.obckInterconnect)
 			{
 				// The pair key is two 16-digit hex hash codes joined together. Both orderings are
 				// checked, so A–B and B–A are stored once. Hash codes can collide, so a key does
@@ -1060,13 +1060,13 @@ internal class OpenBusSignalWirer
 			IOpenBus_Component ownerComponent = (IOpenBus_Component)aSourcePort.GetState_SchOwner();
 			switch (ownerComponent.GetState_Kind())
 			{
-			case TOpenBusComponentKind.eKind_Processor:
+			case TOpenBusComponentKind.obckProcessor:
 				if (mcuPorts.IndexOf(aSourcePort) < 0)
 				{
 					mcuPorts.Add(aSourcePort);
 				}
 				return;
-			case TOpenBusComponentKind.eKind_Peripheral:
+			case TOpenBusComponentKind.obckPeripheral:
 			case TOpenBusComponentKind.eKind_WishboneToWishboneBridge:
 				return;
 			}
@@ -1152,18 +1152,18 @@ internal class OpenBusSignalWirer
 		// the slave's DAT_O drives _DATOI, which the master reads as DAT_I.
 		if (aSlavePins)
 		{
-			CreatePin(part, aSchComp, aLinkName + "_STB", aPinPrefix + "STB_I", TPinElectrical.ePinElectrical_Input);
-			CreatePin(part, aSchComp, aLinkName + "_CYC", aPinPrefix + "CYC_I", TPinElectrical.ePinElectrical_Input);
-			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_O", TPinElectrical.ePinElectrical_Output);
+			CreatePin(part, aSchComp, aLinkName + "_STB", aPinPrefix + "STB_I", TPinElectrical.eElectricInput);
+			CreatePin(part, aSchComp, aLinkName + "_CYC", aPinPrefix + "CYC_I", TPinElectrical.eElectricInput);
+			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_O", TPinElectrical.eElectricOutput);
 			if (addrBusWidth > 0)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_I" + text2, TPinElectrical.ePinElectrical_Input);
+				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_I" + text2, TPinElectrical.eElectricInput);
 			}
 			// Arbiters and interconnects always get both data directions and select lines whatever
 			// the port flags say; other components get them only if the flag is set.
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasOutputData)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasOutputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.ePinElectrical_Output);
+				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.eElectricOutput);
 			}
 			else
 			{
@@ -1171,51 +1171,51 @@ internal class OpenBusSignalWirer
 				// link is tied low instead of floating.
 				CreateGround(part, aSchComp, aLinkName + "_DATOI" + text);
 			}
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasInputData)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasInputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.ePinElectrical_Input);
+				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.eElectricInput);
 			}
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasSelectLines)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasSelectLines)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_SEL[3..0]", aPinPrefix + "SEL_I[3..0]", TPinElectrical.ePinElectrical_Input);
+				CreatePin(part, aSchComp, aLinkName + "_SEL[3..0]", aPinPrefix + "SEL_I[3..0]", TPinElectrical.eElectricInput);
 			}
 			else
 			{
 				// Select lines are four bits wide on every link, regardless of the data width.
 				CreateGround(part, aSchComp, aLinkName + "_SEL[3..0]");
 			}
-			CreatePin(part, aSchComp, aLinkName + "_WE", aPinPrefix + "WE_I", TPinElectrical.ePinElectrical_Input);
+			CreatePin(part, aSchComp, aLinkName + "_WE", aPinPrefix + "WE_I", TPinElectrical.eElectricInput);
 		}
 		else
 		{
-			CreatePin(part, aSchComp, aLinkName + "_STB", aPinPrefix + "STB_O", TPinElectrical.ePinElectrical_Output);
-			CreatePin(part, aSchComp, aLinkName + "_CYC", aPinPrefix + "CYC_O", TPinElectrical.ePinElectrical_Output);
-			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_I", TPinElectrical.ePinElectrical_Input);
+			CreatePin(part, aSchComp, aLinkName + "_STB", aPinPrefix + "STB_O", TPinElectrical.eElectricOutput);
+			CreatePin(part, aSchComp, aLinkName + "_CYC", aPinPrefix + "CYC_O", TPinElectrical.eElectricOutput);
+			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_I", TPinElectrical.eElectricInput);
 			if (addrBusWidth > 0)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_O" + text2, TPinElectrical.ePinElectrical_Output);
+				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_O" + text2, TPinElectrical.eElectricOutput);
 			}
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasInputData)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasInputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.ePinElectrical_Input);
+				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.eElectricInput);
 			}
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasOutputData)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasOutputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.ePinElectrical_Output);
+				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.eElectricOutput);
 			}
 			else
 			{
 				CreateGround(part, aSchComp, aLinkName + "_DATIO" + text);
 			}
-			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.eKind_Interconnect || aHasSelectLines)
+			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasSelectLines)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_SEL[3..0]", aPinPrefix + "SEL_O[3..0]", TPinElectrical.ePinElectrical_Output);
+				CreatePin(part, aSchComp, aLinkName + "_SEL[3..0]", aPinPrefix + "SEL_O[3..0]", TPinElectrical.eElectricOutput);
 			}
 			else
 			{
 				CreateGround(part, aSchComp, aLinkName + "_SEL[3..0]");
 			}
-			CreatePin(part, aSchComp, aLinkName + "_WE", aPinPrefix + "WE_O", TPinElectrical.ePinElectrical_Output);
+			CreatePin(part, aSchComp, aLinkName + "_WE", aPinPrefix + "WE_O", TPinElectrical.eElectricOutput);
 		}
 		// Pin arrays are refreshed and checked after each batch of pins is added; the pin counts
 		// seen after this depend on that order.
@@ -1225,7 +1225,7 @@ internal class OpenBusSignalWirer
 
 	protected bool GetArbiterBusWidths_FromSlaves(IOpenBus_Component aComp, ref int addrWidth, ref int dataWidth)
 	{
-		if (aComp.GetState_Kind() != TOpenBusComponentKind.eKind_Arbiter)
+		if (aComp.GetState_Kind() != TOpenBusComponentKind.obckArbiter)
 		{
 			return false;
 		}
@@ -1236,7 +1236,7 @@ internal class OpenBusSignalWirer
 		for (int i = 0; i < ports.GetCount(); i++)
 		{
 			IOpenBus_Port port = ports.GetPortsSch(i);
-			if (port.GetState_PortType() != TOpenBusPortType.eOpenBusPort_Master && port.GetState_SchLink() != null)
+			if (port.GetState_PortType() != TOpenBusPortType.obptMaster && port.GetState_SchLink() != null)
 			{
 				if (port.GetState_SchLink().GetState_PortOut() != port)
 				{
@@ -1262,13 +1262,13 @@ internal class OpenBusSignalWirer
 	protected bool GetArbiterBusWidths_FromMaster(IOpenBus_Component aComp, ref int addrWidth, ref int dataWidth)
 	{
 		bool result = false;
-		if (aComp.GetState_Kind() == TOpenBusComponentKind.eKind_Arbiter)
+		if (aComp.GetState_Kind() == TOpenBusComponentKind.obckArbiter)
 		{
 			IOpenBus_PortCollection ports = aComp.GetState_SchPorts();
 			for (int i = 0; i < ports.GetCount(); i++)
 			{
 				IOpenBus_Port port = ports.GetPortsSch(i);
-				if (port.GetState_PortType() != TOpenBusPortType.eOpenBusPort_Master)
+				if (port.GetState_PortType() != TOpenBusPortType.obptMaster)
 				{
 					continue;
 				}
@@ -1302,7 +1302,7 @@ internal class OpenBusSignalWirer
 		location.Y = fReader.PinOffsetMap.GetOffset(string.Empty);
 		NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 		fReader.AddSchObject(netLabel, aSchComp);
-		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, aNetName, string.Empty, TPinElectrical.ePinElectrical_Passive, false, aSchComp, fReader.RunningNormalCompile);
+		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, aNetName, string.Empty, TPinElectrical.eElectricPassive, false, aSchComp, fReader.RunningNormalCompile);
 		netLabel.WasSelected = false;
 		fReader.AddNetItemToAnalyser(netLabel);
 		// The counter is bumped before it is used, so the first grounding on a reader produces
@@ -1313,7 +1313,7 @@ internal class OpenBusSignalWirer
 		// Each grounding adds a uniquely numbered power net, "GND" plus the incremented counter
 		// with "_BUS[..] <= GND", so two grounded buses never share a GND bus name; it is placed
 		// at the same location as the net label above so the two join.
-		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, "GND" + fReader.PowerBusCounter_GND + "_BUS[..] <= GND", string.Empty, TPinElectrical.ePinElectrical_Passive, false, aSchComp, fReader.RunningNormalCompile);
+		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, "GND" + fReader.PowerBusCounter_GND + "_BUS[..] <= GND", string.Empty, TPinElectrical.eElectricPassive, false, aSchComp, fReader.RunningNormalCompile);
 		netLabel.WasSelected = false;
 		fReader.AddNetItemToAnalyser(netLabel);
 	}
@@ -1348,7 +1348,7 @@ internal class OpenBusSignalWirer
 			return result;
 		}
 		// With obfpIgnorePeripherals, reaching a peripheral yields null rather than the port.
-		if (aOptions != null && aOptions.Contains(TOpenBusFindPortOptions.obfpIgnorePeripherals) && linkedComponent.GetState_Kind() == TOpenBusComponentKind.eKind_Peripheral)
+		if (aOptions != null && aOptions.Contains(TOpenBusFindPortOptions.obfpIgnorePeripherals) && linkedComponent.GetState_Kind() == TOpenBusComponentKind.obckPeripheral)
 		{
 			result = null;
 			return result;
@@ -1359,7 +1359,7 @@ internal class OpenBusSignalWirer
 		};
 		if (aOptions == null || !aOptions.Contains(TOpenBusFindPortOptions.obfpStopAtArbiter))
 		{
-			passThroughKinds.Add(TOpenBusComponentKind.eKind_Arbiter);
+			passThroughKinds.Add(TOpenBusComponentKind.obckArbiter);
 		}
 		if (!passThroughKinds.Contains(linkedComponent.GetState_Kind()))
 		{
@@ -1410,7 +1410,7 @@ internal class OpenBusSignalWirer
 		fReader.AddPinToAnalyser(pin);
 		NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 		fReader.AddSchObject(netLabel, aSchComp);
-		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, aNetName, string.Empty, TPinElectrical.ePinElectrical_Passive, false, aSchComp, fReader.RunningNormalCompile);
+		netLabel.SetupFromSchParameters(location.X, location.Y, fReader.DocumentFileName, aNetName, string.Empty, TPinElectrical.eElectricPassive, false, aSchComp, fReader.RunningNormalCompile);
 		netLabel.WasSelected = false;
 		fReader.AddNetItemToAnalyser(netLabel);
 	}

@@ -139,7 +139,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     lVariantManager.DM_SetCurrentProjectVariantNoNotification(lProjectVariant);
 
                     // Modify document based on documentpath
-                    bool lUsePhysicals = StringUtils.SameText(lOutputConfiguration.DocumentPath, "[Project Physical Documents]") && lProject.ObjectKind != TWorkspaceObjectId.PCBLIB;
+                    bool lUsePhysicals = StringUtils.SameText(lOutputConfiguration.DocumentPath, "[Project Physical Documents]") && lProject.ObjectKind != TWorkspaceObjectId.eIdDocumentPCBLIB;
                     TPrinterOptionsRecord lPrinterOptionsRecord = OutputGroup.PrinterOptions.GetOptions();
                     // Schematic-capable outputs with no document or with physical documents print
                     // every document. All other outputs print only the current document.

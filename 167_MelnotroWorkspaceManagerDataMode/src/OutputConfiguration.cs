@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public OutputConfiguration(OutputGroup aOutputGroup, string aViewName, PredefinedOutput aPredefinedOutput, bool aProjectConfiguration) : base(null)
         {
 
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.eOutputConfig;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdCamOutputDoc;
 
             ViewName = aViewName;
             this.OutputGroup = aOutputGroup;
@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             FCurrentOutputGenerator = null;
             generatorNestingCount = 0;
             PageOptions = DelphiServiceConcentrator.Instance.DelphiObjectFactory().CreatePageOptions();
-            ActiveDataSourceKind = WS_BasicDeclarations.TDataSourceKind.dsProject;
+            ActiveDataSourceKind = WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Project;
             OriginalDocumentPath = string.Empty;
 
             ProjectConfiguration = aProjectConfiguration;
@@ -163,7 +163,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             switch (OutputGroup.JobVariantScope)
             {
-                case RT_Workspace.TOutputJobVariantScope.eOJVS_Configuration:
+                case RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedFromConfiguration:
                     if (!CanProcessVariant(FVariantName))
                     {
                         sLocalVariaFNt = string.Empty;
@@ -273,14 +273,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Work out the physical-documents case before DocumentPath is rewritten below, because
             // the rewrite replaces the bracketed token.
-            bool documentPathIsPhysical = StringUtils.SameText(DocumentPath, "[Project Physical Documents]") && (Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eScriptProject);
+            bool documentPathIsPhysical = StringUtils.SameText(DocumentPath, "[Project Physical Documents]") && (Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectScript);
             // A "[Project]" target (outside script projects) is replaced with the project file
             // path, and the data source becomes the project with no document.
-            if (StringUtils.SameText(DocumentPath, "[Project]") && Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eScriptProject)
+            if (StringUtils.SameText(DocumentPath, "[Project]") && Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectScript)
             {
                 document = null;
                 this.DocumentPath = lProject.ProjectFullPath();
-                dataSourceKind = WS_BasicDeclarations.TDataSourceKind.dsProject;
+                dataSourceKind = WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Project;
             }
             else
             {
@@ -296,9 +296,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // No single document was found. Schematic-capable or project outputs fall back
                     // to the project, except Schematic Print. Page-based schematic outputs instead
                     // switch to batch-printing all sheets.
-                    if (this.SupportsProjectAsDataSource() && Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eScriptProject && !IsSchematicPrint())
+                    if (this.SupportsProjectAsDataSource() && Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectScript && !IsSchematicPrint())
                     {
-                        dataSourceKind = WS_BasicDeclarations.TDataSourceKind.dsProject;
+                        dataSourceKind = WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Project;
                     }
                     else if (Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && PredefinedOutput.IsSupportedDocumentKind("SCH"))
                     {
@@ -328,7 +328,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // From here on, DocumentPath holds the resolved full path rather than the
                     // token or short name the user chose.
                     DocumentPath = document.FullPath;
-                    dataSourceKind = WS_BasicDeclarations.TDataSourceKind.dsDocument;
+                    dataSourceKind = WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Document;
                 }
             }
 
@@ -1341,7 +1341,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return;
             }
 
-            if ((!aProcessFreeDocs) && this.Project.ObjectKind == RT_Workspace.TWorkspaceObjectId.eScriptProject)
+            if ((!aProcessFreeDocs) && this.Project.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdProjectScript)
             {
                 return;
             }
@@ -1440,7 +1440,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return false;
             }
-            if (this.PredefinedOutput is not null && this.Project is not null && this.Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eScriptProject && this.PredefinedOutput.IsSupportedDocumentKind("Project"))
+            if (this.PredefinedOutput is not null && this.Project is not null && this.Project.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectScript && this.PredefinedOutput.IsSupportedDocumentKind("Project"))
             {
                 if (!this.PredefinedOutput.IsBOMOutput() || string.IsNullOrEmpty(this.DocumentPath) || StringUtils.SameText(DocumentPath, "[Project]"))
                 {
@@ -1500,7 +1500,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 docDescription = projectDescription;
             }
             string targetString;
-            if (dataSourceKind == WS_BasicDeclarations.TDataSourceKind.dsDocument)
+            if (dataSourceKind == WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Document)
             {
                 targetString = docDescription;
             }
@@ -1648,7 +1648,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // PCB projects need a successful load-mode compile before generation, and a failed
             // compile returns false. Other project kinds except script projects compile if needed
             // and go ahead either way.
-            if (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePCBProject || (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePCBProjectEx))
+            if (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel || (lProject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel))
             {
                 if (lProject.NeedsCompile(RT_Workspace.TCompileMode.eCompile_Smart))
                 {
@@ -1660,7 +1660,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 }
             }
-            else if (lProject.ObjectKind != RT_Workspace.TWorkspaceObjectId.eScriptProject)
+            else if (lProject.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectScript)
             {
                 lProject.CompileIfNeeded(null);
             }

@@ -75,7 +75,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public OutputGroup(Connective aProject)
             : base((null))
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.wob_ProjectOutputGroup;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdCamJob;
 
             SetProject(aProject);
             Name = "New Output";

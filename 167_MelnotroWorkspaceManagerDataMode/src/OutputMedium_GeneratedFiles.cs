@@ -383,7 +383,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			return false;
 		}
-		if (predefinedOutput.SetCategory != TOutputCategory.eocNetlist)
+		if (predefinedOutput.SetCategory != TOutputCategory.eOutput_Netlist)
 		{
 			return false;
 		}

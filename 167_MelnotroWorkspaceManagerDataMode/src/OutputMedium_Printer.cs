@@ -134,7 +134,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 				case TPrintMode.PrintFinished:
 					result = RunPrint();
 					break;
-				case TPrintMode.PrintPreview:
+				case TPrintMode.ePrintMode_PrintPreview:
 					result = outputConfiguration.Preview_MetaPages();
 					break;
 				}

@@ -84,7 +84,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
       // Walks the enum range in order and indexes CapabilityIniStrings by the enum value, so the
       // array order must match the enum declaration from ocNetlist to ocPrintFitPageWidth.
-      for (TOutputCapability c = TOutputCapability.ocNetlist; c <= TOutputCapability.ocPrintFitPageWidth; c++)
+      for (TOutputCapability c = TOutputCapability.ocNetlist; c <= TOutputCapability.eCapability_PrintFitPageWidth; c++)
       {
         if (ReadBoolean(aIniFile, aSectionId, CapabilityIniStrings[(int)c], false))
         {
@@ -119,8 +119,8 @@ namespace Melnotro.WorkspaceManager.DataModel
     public static TOutputCategory GetOutputCategoryFromString(String s)
     {
       // Unknown or null text falls back to ocOther instead of failing.
-      TOutputCategory Result = TOutputCategory.ocOther;
-      for (TOutputCategory i = TOutputCategory.ocNetlist; i <= TOutputCategory.ocPostProcess; i++)
+      TOutputCategory Result = TOutputCategory.eOutput_Other;
+      for (TOutputCategory i = TOutputCategory.eOutput_Netlist; i <= TOutputCategory.eOutput_PostProcess; i++)
       {
         if (StringUtils.SameText(s, OutputCategoryStrings[(int)i]))
         {
@@ -357,7 +357,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     // GetPrintModeFromParameters
     public static TPrintMode GetPrintModeFromParameters(ref String parameters)
     {
-      TPrintMode Result = TPrintMode.pmPrintDocument;
+      TPrintMode Result = TPrintMode.ePrintMode_PrintDocument;
 
       ParameterList pm = new ParameterList(parameters);
       String s = null;
@@ -370,7 +370,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
       // Indexes PrintModeStrings by the enum value, so the array order must match TPrintMode from
       // pmPageSetup to pmToFile; unknown actions give pmPrintDocument.
-      for (TPrintMode i = TPrintMode.pmPageSetup; i <= TPrintMode.pmToFile; i++)
+      for (TPrintMode i = TPrintMode.ePrintMode_PageSetup; i <= TPrintMode.ePrintMode_ToFile; i++)
       {
         if (StringUtils.SameText(PrintModeStrings[(int)i], s))
         {

@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         protected override TWorkspaceObjectId GetObjectKind()
         {
-            return TWorkspaceObjectId.WSOID_STD_PCBConfiguration;
+            return TWorkspaceObjectId.eIdPCBConfiguration;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool aIsComponent;
             InitDefaultValues(out aBoundingRectangle, out aHighlightRect, out aHighlightKey, out aPrintOutIndex, out aIsComponent);
             int aIndex = aParent.AddChild(aName, aBoundingRectangle, aHighlightRect, aHighlightKey, aPrintOutIndex,
-               aIsComponent, TTOCObjectKind.boKindPcb);
+               aIsComponent, TTOCObjectKind.tocPCB);
             return aParent.GetState_Children(aIndex);
         }
 
@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
             int index = aParent.AddChild(aName, aBoundingRectangle, aHighlightRect, aHighlightKey, aPrintOutParentIndex,
-               lIsComponent, TTOCObjectKind.boKindPcb);
+               lIsComponent, TTOCObjectKind.tocPCB);
             return aParent.GetState_Children(index);
         }
 
@@ -200,7 +200,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             int index = aParent.AddChild(aName, aBoundingRectangle_, aHighlightRect_, aHighlightKey_,
-               aPrintOutParentIndex, aIsComponent_, TTOCObjectKind.boKindPcb);
+               aPrintOutParentIndex, aIsComponent_, TTOCObjectKind.tocPCB);
             return index;
         }
     }

@@ -687,9 +687,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             page.SetPageSize_MetaMM(aMetaFile.GetMMWidth(), aMetaFile.GetMMHeight());
             if (aMetaFile.GetMMHeight() > aMetaFile.GetMMWidth())
-                page.SetOrientation(TPDFPageOrientation.ppoPortrait);
+                page.SetOrientation(TPDFPageOrientation.poPortrait);
             else
-                page.SetOrientation(TPDFPageOrientation.ppoLandscape);
+                page.SetOrientation(TPDFPageOrientation.poLandscape);
 
             double scaleX = CalculatePageScaleX(page);
             double scaleY = CalculatePageScaleY(page);
@@ -829,9 +829,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			IPDFPageWrapper page = fPDFDocument.GetPage(fPageCount);
 
             if (fOutputConfiguration.InputValues.Pixel_PageWidth > fOutputConfiguration.InputValues.Pixel_PageHeight)
-                page.SetOrientation(TPDFPageOrientation.ppoLandscape);
+                page.SetOrientation(TPDFPageOrientation.poLandscape);
             else
-                page.SetOrientation(TPDFPageOrientation.ppoPortrait);
+                page.SetOrientation(TPDFPageOrientation.poPortrait);
 
 			fPageDatas[fPageCount].Scale = 1;
 
@@ -1101,7 +1101,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 TranslateNodes(tocNode, outline, pageIndexOffset);
 
                 //Build the Highlighted hidden key texts for all TOC entries
-                if (tocNode.GetState_Kind() != TTOCObjectKind.ePublishTOCPath && !String.IsNullOrEmpty(tocNode.GetState_HighlightKey()) && !HasNewExternalPages()) // Exclude imported PDFs. TT7933
+                if (tocNode.GetState_Kind() != TTOCObjectKind.tocGroup && !String.IsNullOrEmpty(tocNode.GetState_HighlightKey()) && !HasNewExternalPages()) // Exclude imported PDFs. TT7933
                 {
                     // filter the duplicated headings. SSF 46388
                     if (listOfTOCEntries.ContainsKey(tocNode.GetState_HighlightKey()))
@@ -1375,7 +1375,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             IPDFGoToPageActionWrapper action = null;
 
 			// CAMV to PDFV needs to propagate the highlight string to PDF V
-			if (aTOCNode.GetState_Kind() != TTOCObjectKind.ePublishTOCPath)
+			if (aTOCNode.GetState_Kind() != TTOCObjectKind.tocGroup)
 			{
 				int pageIndex = aTOCNode.GetState_PageIndex() + pageIndexOffset;
 				// The find-word script runs against the final PDF, so its page index also counts

@@ -29,7 +29,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// <summary>
 		/// An unparsable value falls back to aDefault instead of throwing.
 		/// </summary>
-		public static TPDFACompliance StringToPDFAComplianceDef(string aValue, TPDFACompliance aDefault = TPDFACompliance.PDFAComplianceDisabled)
+		public static TPDFACompliance StringToPDFAComplianceDef(string aValue, TPDFACompliance aDefault = TPDFACompliance.pdfaDisabled)
 		{
 			if (TryStringToPDFACompliance(aValue, out TPDFACompliance result))
 			{
@@ -39,7 +39,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			return aDefault;
 		}
 
-		public static TPDFVersion StringToPDFVersionDef(string aValue, TPDFVersion aDefault = TPDFVersion.PDFVersionDefault)
+		public static TPDFVersion StringToPDFVersionDef(string aValue, TPDFVersion aDefault = TPDFVersion.pdfVerDefault)
 		{
 			if (TryStringToPDFVersion(aValue, out TPDFVersion result))
 			{

@@ -29,7 +29,7 @@ internal class Parameter : Connective
     protected override void Init()
     {
         base.Init();
-        ObjectKind = TWorkspaceObjectId.cWO_PARAMETER;
+        ObjectKind = TWorkspaceObjectId.eIdParameter;
         Name = string.Empty;
         Value = string.Empty;
         ConfigurationName = string.Empty;

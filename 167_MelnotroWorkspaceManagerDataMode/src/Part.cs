@@ -46,7 +46,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Part(Connective aSourceDocument)
             : base(aSourceDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.eWorkspaceComponentObject;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eComponentObject;
 
             //NCONPLE-803: If no pins are defined for a component, the error "This Component has no
             //electrical connections and must be removed or corrected before generating a netlist"
@@ -936,7 +936,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // navigation highlighter includes pin objects.
                 if (ownerProject == null
                     || ownerProject.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(
-                            RT_Workspace.TWorkspaceObjectId.eWorkspacePinObject))
+                            RT_Workspace.TWorkspaceObjectId.eIdPin))
                 {
                     element_tn = BasicUtils.AddTreeNode(treeView, result, "Pins",
                        6, PinArray);
@@ -955,7 +955,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // block is skipped then by the same condition.
             if (ownerProject == null
                     || ownerProject.NavigationHighlighter().GetState_ObjectsToDisplay().ContainsValue(
-                            RT_Workspace.TWorkspaceObjectId.eWorkspacePinObject))
+                            RT_Workspace.TWorkspaceObjectId.eIdPin))
             {
                 for (int i = 0, len = PinArray.Count; i < len; i++)
                 {
@@ -975,7 +975,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             base.Export_ToListView(listView);
 
-            if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceComponentObject)
+            if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eComponentObject)
             {
                 BasicUtils.AddListViewParameter(listView, "PhysicalDesignator",
                     FullPhysicalDesignator());

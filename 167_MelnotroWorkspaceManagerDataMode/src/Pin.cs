@@ -9,12 +9,12 @@ internal class Pin:NetItem
     #region
     public Pin(Connective aSourceDocument) : base(aSourceDocument)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.ePinConnective;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPin;
     }
 
     public Pin(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.ePinConnective;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPin;
     }
 
     protected override WS_Interfaces.IAdapter DoCreateAdapter()
@@ -262,8 +262,8 @@ internal class Pin:NetItem
     {
         var aSourceDocument = OwnerDocument;
         // Pins owned by variant outjob or publisher documents get a separate icon.
-        if (aSourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eVariantOutJobFileConnective ||
-            aSourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePublisherFileConnective)
+        if (aSourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCamJob ||
+            aSourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCamOutputDoc)
             return 41;
         return 19;
     }

@@ -11,7 +11,7 @@ internal class PinPair : Connective
 {
     public PinPair(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspaceObjectId_PinPair;
+        ObjectKind = TWorkspaceObjectId.eIdPinPair;
         PinPairName = string.Empty;
         // The list is owned by this pin pair and starts with the capacity and growth values 10 and
         // 50.

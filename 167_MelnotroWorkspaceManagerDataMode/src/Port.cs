@@ -20,11 +20,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         ------------------------------------------------------------*/
         public Port(Connective aDocument) : base(aDocument)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.ePort;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPort;
         }
         public Port(Connective aDocument, Connective aSource) : base(aDocument, aSource)
         {
-            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.ePort;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPort;
         }
         protected override NetItem CreateInstance(Connective aSourceDocument, Connective aSource)
         {

@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool lReturn = false;
             switch (SetCategory)
             {
-                case RT_Workspace.TOutputCategory.Documentation:
+                case RT_Workspace.TOutputCategory.eOutput_Documentation:
                     lReturn = DXP.StringUtils.SameText(SetName, "Composite")
                         || DXP.StringUtils.SameText(SetName, "PCB Print")
                         || DXP.StringUtils.SameText(SetName, "PCBLIB Print");
@@ -177,20 +177,20 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool IsSchematicOutput()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Documentation
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation
                  && DXP.StringUtils.SameText(SetName, "Schematic Print");
         }
 
         // bur 27262 - PDF3D
         public bool IsPDF3DOutput()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Documentation
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation
                 && DXP.StringUtils.SameText(SetName, "PDF3D");
         }
 
         public bool IsPCBDrawingOutput()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Documentation
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation
                 && (DXP.StringUtils.SameText(SetName, "PcbDrawing")
                     || DXP.StringUtils.SameText(SetName, "HarnessDrawing")
                     || DXP.StringUtils.SameText(SetName, "MultiBoardDrawing"));
@@ -280,7 +280,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool IsComponentStateOutput()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Validation &&
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Validation &&
                 DXP.StringUtils.SameText(SetName, "Component states check");
         }
 
@@ -468,7 +468,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public bool IsHarnessPrintOutput()
         {
-            return ( SetCategory == RT_Workspace.TOutputCategory.Documentation ) &&
+            return ( SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation ) &&
                 ( DXP.StringUtils.SameText( SetName, "Harness Wiring Diagram Print" ) ||
                 DXP.StringUtils.SameText( SetName, "Harness Layout Drawing Print" ) );
         }
@@ -478,17 +478,17 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public bool IsESDDocumentPrintOutput()
         {
-            return ( SetCategory == RT_Workspace.TOutputCategory.Documentation ) &&
+            return ( SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation ) &&
                 DXP.StringUtils.SameText( SetName, "ESD Document Print" );
         }
         public bool IsPCB3DVideoOutput()
         {
-            return ( SetCategory == RT_Workspace.TOutputCategory.Documentation ) &&
+            return ( SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation ) &&
                 DXP.StringUtils.SameText( SetName, "PCB 3D Video" );
         }
         public bool IsPCB3DPrintOutput()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Documentation
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Documentation
                 && DXP.StringUtils.SameText(SetName, "PCB 3D Print");
         }
         public string DefaultFolderName()

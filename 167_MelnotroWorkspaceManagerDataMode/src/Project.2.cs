@@ -402,99 +402,99 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             switch (compiledDocObjectId)
             {
-                case TWorkspaceObjectId.WOI_EDIFDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentEDIF:
                     sourceDoc = new DocumentEDIF(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_NETLISTDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentCylelorNetlist:
                     sourceDoc = new DocumentCylelorNetlist(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_PCADNETLISTDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentPCADNetlist:
                     sourceDoc = new DocumentPCADNetlist(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_PCBDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentPCB:
                     sourceDoc = new DocumentPCB(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_SCHDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentSCH:
                     sourceDoc = new DocumentSCH(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_CMPDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentIntegratedLib:
                     sourceDoc = new DocumentDraftsman(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_SCHLIB:
+                case TWorkspaceObjectId.eIdDocumentSCHLIB:
                     sourceDoc = new DocumentSCHLIB(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_PCBLIB:
+                case TWorkspaceObjectId.eIdDocumentPCBLIB:
                     sourceDoc = new DocumentPCBLIB(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_CSTDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentConstraints:
                     sourceDoc = new DocumentConstraints(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_ADVSIM_MODEL:
+                case TWorkspaceObjectId.eIdDocumentAdvSimModel:
                     sourceDoc = new DocumentAdvSimModel(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_ADVSIMSUBCKTDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentAdvSimSubCircuit:
                     sourceDoc = new DocumentAdvSimSubckt(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_PCADDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentPCadPcb:
                     sourceDoc = new DocumentPCAD(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_PCADLIBDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentPCadLib:
                     sourceDoc = new DocumentPCADLib(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_INTLIBDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentIntegratedLib:
                     sourceDoc = new DocumentIntLib(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_WVFDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentWave:
                     sourceDoc = new DocumentWave(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_LOGICANALYSERDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentLogicAnalyser:
                     sourceDoc = new DocumentLogicAnalyser(this, path);
                     break;
                 // Device sheets are loaded as ordinary schematic documents.
-                case TWorkspaceObjectId.WOI_SCHDEVICEDOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentSCH:
                     sourceDoc = new DocumentSCH(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_HARNESSDEFINITIONS:
+                case TWorkspaceObjectId.eIdDocumentHarnessDefinitions:
                     sourceDoc = new DocumentHarnessDefinitions(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_BOM_DOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentBOM:
                     sourceDoc = new DocumentBOM(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_VIRTUAL_BOM_DOCUMENT:
+                case TWorkspaceObjectId.eIdDocumentVirtualBOM:
                     sourceDoc = new DocumentVirtualBOM(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_SYSDES_DIAGRAM:
+                case TWorkspaceObjectId.eIdDocumentSystemDesign:
                     sourceDoc = new DocumentSystemDesign_Diagram(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_SYSDES_MBA:
+                case TWorkspaceObjectId.eIdDocumentMBA:
                     sourceDoc = new DocumentSystemDesign_MBA(this, path);
                     break;
                 // Output job files are created as DocumentPcbLayerStack.
-                case TWorkspaceObjectId.WOI_OUTPUT_JOB:
+                case TWorkspaceObjectId.eIdCamJob:
                     sourceDoc = new DocumentPcbLayerStack(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_CONSTRAINT_MANAGER:
-                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.WOI_CONSTRAINT_MANAGER);
+                case TWorkspaceObjectId.eIdDocumentConstraintManager:
+                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.eIdDocumentConstraintManager);
                     break;
-                case TWorkspaceObjectId.WOI_SCHCONSTRAINT_MANAGER:
-                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.WOI_SCHCONSTRAINT_MANAGER);
+                case TWorkspaceObjectId.eIdDocumentConstraintManagerSCH:
+                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.eIdDocumentConstraintManagerSCH);
                     break;
-                case TWorkspaceObjectId.WOI_CLASS_EDITOR:
-                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.WOI_CLASS_EDITOR);
+                case TWorkspaceObjectId.eIdComponentClass:
+                    sourceDoc = new DocumentConstraintManager(this, path, TWorkspaceObjectId.eIdComponentClass);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_WIRING_DIAGRAM:
+                case TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram:
                     sourceDoc = new DocumentHarnessWiringDiagram(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_HARNESS_2DLAYOUT:
+                case TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing:
                     sourceDoc = new DocumentHarnessLayoutDrawing(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_MANUFACTURER_HARNESS_LIBRARY:
+                case TWorkspaceObjectId.eIdDocumentHarnessLibrary:
                     sourceDoc = new DocumentHarnessLibrary(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_ELECTRONICS_SYSTEM_DESIGN:
+                case TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign:
                     sourceDoc = new DocumentElectronicsSystemDesign(this, path);
                     break;
-                case TWorkspaceObjectId.WOI_DXP_DOCUMENT_SCH_CONSTRAINTS:
+                case TWorkspaceObjectId.eIdDocumentConstraintManagerSCH:
                     sourceDoc = new DocumentSchConstraintData(this, path);
                     break;
                 // Any unlisted id falls back to a generic document, so every branch produces a
@@ -616,7 +616,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     TVCSStatusSet statuses = vcsManager.BackgroundGetStatus(vcsProject, vcsFileNames.GetItems(i));
                     // This walks every status value from _csStaticComponent to _VCSNone inclusive,
                     // so it depends on that enum order.
-                    for (TVCSStatus vcsStatus = TVCSStatus._csStaticComponent; vcsStatus <= TVCSStatus._VCSNone; vcsStatus++)
+                    for (TVCSStatus vcsStatus = TVCSStatus._csStaticComponent; vcsStatus <= TVCSStatus.vcsNone; vcsStatus++)
                     {
                         if (statuses.ContainsValue(vcsStatus))
                             fVCSAllStatuses.Set(vcsStatus);
@@ -710,7 +710,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         doc.SheetSymbols.ForEach(item =>
                         {
-                            if (item is SheetSymbol ss && ss.SymbolType == TSheetSymbolType.cSHT_DeviceSheet &&
+                            if (item is SheetSymbol ss && ss.SymbolType == TSheetSymbolType.eSheetSymbolType_DeviceSheet &&
                                 StringUtils.SameText(ss.SheetSymbolFileName, aAmbiguousDeviceSheet.DeviceSheetName))
                                 aAmbiguousDeviceSheet.SheetSymbols.Add(ss);
                         });
@@ -757,8 +757,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (document.ObjectKind)
                         {
-                            case TWorkspaceObjectId.WOI_VHDLDOCUMENT:
-                            case TWorkspaceObjectId.WOI_VERILOGDOCUMENT:
+                            case TWorkspaceObjectId.eIdDocumentVHDL:
+                            case TWorkspaceObjectId.eIdDocumentVERILOG:
                                 break;
                             default:
                                 documentList.Add(document);
@@ -769,8 +769,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (document.ObjectKind)
                         {
-                            case TWorkspaceObjectId.WOI_VHDLDOCUMENT:
-                            case TWorkspaceObjectId.WOI_VERILOGDOCUMENT:
+                            case TWorkspaceObjectId.eIdDocumentVHDL:
+                            case TWorkspaceObjectId.eIdDocumentVERILOG:
                                 if (document.VHDLEntities.Count != 0)
                                     documentList.Add(document);
                                 break;
@@ -962,8 +962,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Output jobs are never added as logical documents. Harness files are refused for
             // project kinds outside SignalHarnessProjectSet.
-            if (documentKind == TWorkspaceObjectId.WOI_OUTPUT_JOB ||
-                (documentKind == TWorkspaceObjectId.WOI_HARNESSDEFINITIONS && !BasicDeclarations.SignalHarnessProjectSet.Contains(ObjectKind)))
+            if (documentKind == TWorkspaceObjectId.eIdCamJob ||
+                (documentKind == TWorkspaceObjectId.eIdDocumentHarnessDefinitions && !BasicDeclarations.SignalHarnessProjectSet.Contains(ObjectKind)))
                 return null;
 
             SourceDocument result = AddAsLogicalDocument_IgnoringHarnessFiles(documentPath);

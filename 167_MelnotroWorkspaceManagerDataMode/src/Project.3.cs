@@ -98,13 +98,13 @@ namespace Melnotro.WorkspaceManager.DataModel {
             
             // Plain documents are closed even when only removed, not deleted; other object kinds
             // stay open unless the file is being deleted.
-            if (aDeleteFile || sourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.DocumentObject) {
+            if (aDeleteFile || sourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument) {
                 if (sourceDocument.DocumentIsLoadedInClient()) {
                     sourceDocument.Close();
                 }
             }
 
-            if (sourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.ProjectVariantManager) {
+            if (sourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdVariantManager) {
                 Project j = (Project)sourceDocument.Project;
                 if (j != null) {
                     // Marks the virtual BOM as removed on its owning project, so the next save
@@ -145,11 +145,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
                 if (j == null) {
                     RT_Workspace.TWorkspaceObjectId _a4 = sourceDocument.ObjectKind;
-                    bool _a = (_a4 == RT_Workspace.TWorkspaceObjectId.DocumentObject 
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.DocumentHarnessHarness
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.DocumentHarnessDocument
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.DocumentContainerEntity
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.DocumentContainer16xEntity);
+                    bool _a = (_a4 == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument 
+                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing
+                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram
+                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric
+                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric);
 
                     // Only kinds outside this list are moved to the free documents project; plain
                     // documents, harness items and PCB projects are not rehomed.
@@ -217,7 +217,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
 			// Library package projects never take over free documents; they always create a new
 			// entry.
-			if (ObjectKind != RT_Workspace.TWorkspaceObjectId.ProjectLibPkg) {
+			if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary) {
 				SourceDocument g = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
                 if (g != null) {
 					// The document is removed from the free documents project before it is added
@@ -450,7 +450,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 string message = E.Message.Replace(fileName, System.IO.Path.GetFileName(fileName), System.StringComparison.OrdinalIgnoreCase);
                 // Load errors are reported in the Messages panel and not rethrown; callers cannot
                 // tell the load failed from its return.
-                WorkspaceUtils.AddErrorMessage("Failed to load project: " + message, fileName, RT_ClientServerInterface.TErrorLevel.Error, false);
+                WorkspaceUtils.AddErrorMessage("Failed to load project: " + message, fileName, RT_ClientServerInterface.TErrorLevel.eErrorLevelError, false);
                 WorkspaceUtils.BringPanelToFront(null, WS_BasicDeclarations.TPanelKind.pkMessages, true);
             }
         }
@@ -626,7 +626,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             Export_ToFileExternalParameters(f);
             // One output group is written per category from fabrication to simulation, keyed by
             // the enum value plus one.
-            for (int i = (int)RT_Workspace.TOutputCategory.ocFabrication; i <= (int)RT_Workspace.TOutputCategory.ocSimulation; ++i) {
+            for (int i = (int)RT_Workspace.TOutputCategory.eOutput_Fabrication; i <= (int)RT_Workspace.TOutputCategory.ocSimulation; ++i) {
                 Export_ToFileOutputGroup(i + 1, f, OutputJobs((RT_Workspace.TOutputCategory)i));
             }
             for (int i = (int)RT_Workspace.TModificationKind.natModificationLevel; i <= (int)RT_Workspace.TModificationKind.natPolygonDeselectedItemMovedViolation; ++i) {

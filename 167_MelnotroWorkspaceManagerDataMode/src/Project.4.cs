@@ -281,9 +281,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             // yet a logical document.
             switch (ObjectKind)
             {
-                case TWorkspaceObjectId.wsidProject:
-                case TWorkspaceObjectId.wsidComponent:
-                case TWorkspaceObjectId.wsidEmbeddedBoard:
+                case TWorkspaceObjectId.eWorkspaceObject_Project:
+                case TWorkspaceObjectId.eIdPart:
+                case TWorkspaceObjectId.eIdMBAEmbeddedDocument:
                     // Board level automatic annotation conversion option.
                     // Also check whether we already have annotation file added or not
                     // If Not added and annotation exists then need to add that annotation doc as logical doc.
@@ -385,7 +385,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // says.
                 if (WorkspaceUtils.ShouldErrorKindBeIgnored(k))
                 {
-                    ErrorLevels[(int)k] = TErrorLevel.elNoReport;
+                    ErrorLevels[(int)k] = TErrorLevel.eErrorLevelNoReport;
                 }
                 else
                 {
@@ -418,19 +418,19 @@ namespace Melnotro.WorkspaceManager.DataModel
                         {
                             case 'N':
                                 ErrorLevelsForConnections[(int)row, (int)column]
-                                    = TErrorLevel.elNoReport;
+                                    = TErrorLevel.eErrorLevelNoReport;
                                 break;
                             case 'W':
                                 ErrorLevelsForConnections[(int)row, (int)column]
-                                    = TErrorLevel.elWarning;
+                                    = TErrorLevel.eErrorLevelWarning;
                                 break;
                             case 'E':
                                 ErrorLevelsForConnections[(int)row, (int)column]
-                                    = TErrorLevel.elError;
+                                    = TErrorLevel.eErrorLevelError;
                                 break;
                             case 'F':
                                 ErrorLevelsForConnections[(int)row, (int)column]
-                                    = TErrorLevel.elFatalError;
+                                    = TErrorLevel.eErrorLevelFatal;
                                 break;
                         } // switch
                     }  // for column
@@ -832,7 +832,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         private void SetIsConstraintManagerFlowEnabled(bool aValue)
         {
-            if (this.ObjectKind != TWorkspaceObjectId.wsidProject)
+            if (this.ObjectKind != TWorkspaceObjectId.eWorkspaceObject_Project)
             {
                 return;
             }

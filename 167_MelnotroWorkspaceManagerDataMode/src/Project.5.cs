@@ -665,7 +665,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // After loading, every category job that exists receives its predefined outputs. An
             // empty slot is created only when the stored group name equals "<Category> Outputs"
             // and no configuration has consumed that name yet.
-            for (TOutputCategory tOutputCategory = TOutputCategory.ocDebug; tOutputCategory <= TOutputCategory.ocOther; tOutputCategory = (TOutputCategory)((int)tOutputCategory + 1))
+            for (TOutputCategory tOutputCategory = TOutputCategory.ocDebug; tOutputCategory <= TOutputCategory.eOutput_Other; tOutputCategory = (TOutputCategory)((int)tOutputCategory + 1))
             {
                 outputGroup = fOutputJobs[(int)tOutputCategory];
                 bool setProperties = false;
@@ -800,25 +800,25 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             ComparisonManager.Interfaces.IComparisonManager cm = Core.IoCProvider.Resolve<ComparisonManager.Interfaces.IComparisonManager>();
             // Each kind is added only if missing, so calling this again does not add duplicates.
-            if (GetComparisonOptions(TWorkspaceObjectId.woIntegratedLibraryPackage) == null)
+            if (GetComparisonOptions(TWorkspaceObjectId.eIdDocumentIntegratedLib) == null)
             {
-                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.woIntegratedLibraryPackage));
+                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.eIdDocumentIntegratedLib));
             }
-            if (GetComparisonOptions(TWorkspaceObjectId.woIntegratedLibraryComponent) == null)
+            if (GetComparisonOptions(TWorkspaceObjectId.eIdFullComponent) == null)
             {
-                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.woIntegratedLibraryComponent));
+                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.eIdFullComponent));
             }
-            if (GetComparisonOptions(TWorkspaceObjectId.woManufacturer) == null)
+            if (GetComparisonOptions(TWorkspaceObjectId.eIdParameter) == null)
             {
-                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.woManufacturer));
+                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.eIdParameter));
             }
-            if (GetComparisonOptions(TWorkspaceObjectId.woManufacturerPart) == null)
+            if (GetComparisonOptions(TWorkspaceObjectId.eIdPart) == null)
             {
-                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.woManufacturerPart));
+                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.eIdPart));
             }
-            if (GetComparisonOptions(TWorkspaceObjectId.woComponentType) == null)
+            if (GetComparisonOptions(TWorkspaceObjectId.eIdFullComponent) == null)
             {
-                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.woComponentType));
+                fComparisonOptions.Add(cm.CreateComparisonOption(TWorkspaceObjectId.eIdFullComponent));
             }
         }
 

@@ -60,7 +60,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Constraint files from the system or embedded constraint folder are saved by file
             // name only, because a path relative to the project would point into an application
             // folder.
-            if (BasicUtils.GetDocumentIdFromFullPath(documentPath) == TWorkspaceObjectId.wsok_ConstraintFile)
+            if (BasicUtils.GetDocumentIdFromFullPath(documentPath) == TWorkspaceObjectId.eIdDocumentConstraints)
             {
                 bool IsEmbeddedConstraintFile(string aDocumentPath)
                 {
@@ -262,7 +262,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Configuration projects take no generated documents and return null, although a path
             // already in the project is still returned first.
-            if (ObjectKind == TWorkspaceObjectId.wsok_Configuration)
+            if (ObjectKind == TWorkspaceObjectId.eIdConfiguration)
                 return null;
 
             SourceDocument docFromFreeList;
@@ -377,10 +377,10 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only precompile and compile errors and fatal errors count; warnings and other stages
             // do not bring the messages panel forward.
-            return (this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.ER_ERROR) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.ER_FATALERROR) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.ER_ERROR) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.ER_FATALERROR)) > 0;
+            return (this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelError) +
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelFatal) +
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.eErrorLevelError) +
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.eErrorLevelFatal)) > 0;
         }
 
         public string OutputPath
@@ -411,7 +411,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public virtual bool AcceptObjectKind(TWorkspaceObjectId aObjectKind)
         {
-            return aObjectKind != TWorkspaceObjectId.wsok_RTLDocX25 && aObjectKind != TWorkspaceObjectId.wsok_AddSource;
+            return aObjectKind != TWorkspaceObjectId.eIdDocumentVERILOG && aObjectKind != TWorkspaceObjectId.eIdSourceDocument;
         }
 
         public virtual bool AddSourceDocuments(IStrings aDocumentPaths)
@@ -543,18 +543,18 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // A configuration project never accepts a BOM, and a normal project accepts at most
             // one, because any existing "BOM" logical kind blocks another.
-            return ObjectKind != TWorkspaceObjectId.wsok_Configuration &&
+            return ObjectKind != TWorkspaceObjectId.eIdConfiguration &&
                    ((TStrings)LogicalDocumentKinds()).IndexOf("BOM") < 0;
         }
 
         public bool CanAddMbsDocument()
         {
-            return ObjectKind != TWorkspaceObjectId.wsok_Configuration && ((TStrings)LogicalDocumentKinds()).IndexOf("SdDoc") < 0;
+            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && ((TStrings)LogicalDocumentKinds()).IndexOf("SdDoc") < 0;
         }
 
         public bool CanAddMbaDocument() 
         {
-            return ObjectKind != TWorkspaceObjectId.wsok_Configuration && ((TStrings)LogicalDocumentKinds()).IndexOf("MultiBoardAssembly") < 0;
+            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && ((TStrings)LogicalDocumentKinds()).IndexOf("MultiBoardAssembly") < 0;
         }
 
         /// <summary>
@@ -720,7 +720,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int lIndex = 0, lEnd = LogicalDocuments.Count; lIndex < lEnd; ++lIndex)
             {
                 var lDocument = LogicalDocuments[lIndex];
-                if (lDocument.ObjectKind == TWorkspaceObjectId.wsok_HardWareDesc)
+                if (lDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentVHDL)
                     return lDocument;
             }
 
@@ -897,7 +897,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // A configuration project does not take documents from the free list; it always
             // creates a new one.
-            if (ObjectKind != TWorkspaceObjectId.wsok_Configuration)
+            if (ObjectKind != TWorkspaceObjectId.eIdConfiguration)
             {
                 SourceDocument docFromFreeList = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
                 if (docFromFreeList != null)

@@ -333,7 +333,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
         {
             // Message updates are not batched for multi-board assemblies, and the same condition
             // guards EndUpdate so that Begin and End stay paired.
-            if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_MultiBoardAssembly)
+            if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
             {
                 BasicUtils.TheWorkspace.MessagesManager.BeginUpdate();
             }
@@ -359,7 +359,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             }
             finally
             {
-                if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_MultiBoardAssembly)
+                if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
                 {
                     BasicUtils.TheWorkspace.MessagesManager.EndUpdate();
                 }
@@ -442,7 +442,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             return null;
         }
         var kind = doc.DM_ObjectKind();
-        if (kind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_CoreIntegratedLibrary || kind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_DraftedIntegratedLibrary)
+        if (kind == RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary || kind == RT_Workspace.TWorkspaceObjectId.eIdDocumentIntegratedLib)
         {
             var flat = project.DM_DocumentFlattened();
             if (flat == null)
@@ -487,7 +487,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
         {
             return null;
         }
-        if (target.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_CoreIntegratedLibrary)
+        if (target.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary)
         {
             Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(source);
             Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(source);
@@ -731,11 +731,11 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
     {
         // Multi-board assemblies and PCB projects take their kind from the project. Other kinds
         // use the workspace preference, and any unrecognised preference gives "Prompt".
-        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_MultiBoardAssembly)
+        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
         {
             return "MultiBoardAssembly";
         }
-        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_PCBProject)
+        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel)
         {
             if (DefaultPcbPcad)
             {
@@ -751,7 +751,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             {
                 case RT_Workspace.TDefaultPcbKind.eDefaultPcbKind_Native:
                     return "PCB";
-                case RT_Workspace.TDefaultPcbKind.eDefaultPcbKind_PCad:
+                case RT_Workspace.TDefaultPcbKind.dpkPcad:
                     return "PCADPCB";
             }
             return "Prompt";

@@ -201,7 +201,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             CrossProbingSuspended = false;
 
-            ObjectKind = TWorkspaceObjectId.wiProject;
+            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_Project;
             ControlPanelDocuments = new ConnectiveList(null, new DXP.Types.CompareFunction(DocumentUtils.CompareDocuments), DXP.Types.TDuplicates.dupIgnore, 10, 50);
             GeneratedDocuments = new ConnectiveList(null, new DXP.Types.CompareFunction(DocumentUtils.CompareDocuments), DXP.Types.TDuplicates.dupIgnore, 10, 50);
             Configurations = new ConnectiveList(null, null, DXP.Types.TDuplicates.dupIgnore, 10, 50);
@@ -280,7 +280,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // For any kind other than Cylelor99, at most one of these flags is true, and both
                 // stay false for other kinds.
                 DefaultPcbCylelor = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.pcbKind_Cylelor67;
-                DefaultPcbPcad   = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.pcbKind_PCAD;
+                DefaultPcbPcad   = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.dpkPcad;
             }
 
             fNavigationHighlighter = null;
@@ -436,13 +436,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // Warnings and critical warnings are added with the flag set to true, and info
                     // with false. Any other level adds no text unless the violation is suppressed;
                     // suppressed violations always get a "Suppressed" line with false.
-                    if ((errorLevel == TErrorLevel.elWarning) || (errorLevel == TErrorLevel.elCriticalWarning))
+                    if ((errorLevel == TErrorLevel.eErrorLevelWarning) || (errorLevel == TErrorLevel.eErrorLevelError))
                     {
                         pGraphical.AddErrorString(ErrorString, true);
                     }
                     else
                     {
-                        if (errorLevel == TErrorLevel.elInfo)
+                        if (errorLevel == TErrorLevel.eLevelInfo)
                         {
                             pGraphical.AddErrorString(ErrorString, false);
                         }

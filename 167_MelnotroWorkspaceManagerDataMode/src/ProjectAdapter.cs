@@ -1089,7 +1089,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (AdapterUtils.TryGetDDMBoardProject(AdaptedObject, ref lBoardProject) && (argCompileMode !=
                 RT_Workspace.TCompileMode.eCompile_Document || argSpecificDocument == null ||
-                argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eDocument))
+                argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Document))
             {
                 lCompileResult = lBoardProject.MainCompile(argCompileMode, argSpecificDocument, argForceCompile,
                     argShowMessagePanel);
@@ -1098,8 +1098,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else if (AdapterUtils.TryGetDDMHarnessProject(AdaptedObject, ref lHarnessProject) &&
                 (argCompileMode != RT_Workspace.TCompileMode.eCompile_Document || argSpecificDocument == null ||
-                    argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eBoardHarnessDocument ||
-                    argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eCableHarnessDocument))
+                    argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing ||
+                    argSpecificDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram))
             {
                 lCompileResult = lHarnessProject.MainCompile(argCompileMode, argSpecificDocument,
                     argForceCompile, argShowMessagePanel);

@@ -180,7 +180,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                            BuildInterSheetLinksForComponent(component);
                   }
                }
-               if (document.ObjectKind is RT_Workspace.TWorkspaceObjectId.ClassicSchLib or RT_Workspace.TWorkspaceObjectId.Schlib)
+               if (document.ObjectKind is RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB or RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB)
                {
                   for (j = 0; j < document.Parts.Count; ++j)
                   {
@@ -259,7 +259,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (!(item is SourceDocument physicalDocument))
                return;
             //
-            if (!(physicalDocument.ObjectKind is RT_Workspace.TWorkspaceObjectId.ClassicSchLib or RT_Workspace.TWorkspaceObjectId.Schlib))
+            if (!(physicalDocument.ObjectKind is RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB or RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB))
             {
                physicalDocument.Nets.ForEach(h =>
                {
@@ -269,14 +269,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                   net.NetItems.ForEach(c =>
                   {
                      if (c is NetItem netItem)
-                        if ((netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.Port || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.SheetEntry) && netItem.LinkName == null && !netItem.IsInferredObject)
+                        if ((netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort || netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry) && netItem.LinkName == null && !netItem.IsInferredObject)
                         {
-                           if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.Port)
+                           if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
                            {
                               if (physicalDocument.LogicalDocument != null && physicalDocument.LogicalDocument.ParentDocuments.Count > 0)   // An unlinked port in a 'top' sheet is OK
                                  CreateViolations.CreateViolation_PortNotLinkedToSheetSymbol(physicalDocument, net, (Port) netItem);
                            }
-                           else if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.SheetEntry)
+                           else if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSheetEntry)
                            {
                               CreateViolations.CreateViolation_SheetEntryNotLinkedToPort(physicalDocument, net, (SheetEntry) netItem);
                            }
@@ -782,7 +782,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return doc;
 
          SourceDocument result;
-         if (ObjectKind != RT_Workspace.TWorkspaceObjectId.ManagedProject)
+         if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eWorkspaceObject_Project)
          {
             // A managed project never takes over a free document and always creates a new one from
             // the path.

@@ -77,11 +77,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (var row = TConnectionCode.NONE; row <= TConnectionCode.OUTPUT_TO_PASSIVE; row++)
                 {
                     if (shortCode[(int)row] == 'W')
-                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eWarning;
+                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning;
                     else if (shortCode[(int)row] == 'E')
-                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eViolation;
+                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eErrorLevelError;
                     else
-                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eNothing;
+                        crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport;
                 }
             }
         }
@@ -403,7 +403,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 TWorkspaceObjectId lDocumentKind = aDocument.DM_ObjectKind();
 
-                if (aProject.DM_ObjectKind() != TWorkspaceObjectId.ePCB_Project || lDocumentKind != TWorkspaceObjectId.ePCB_Document)
+                if (aProject.DM_ObjectKind() != TWorkspaceObjectId.eIdProjectBoardLevel || lDocumentKind != TWorkspaceObjectId.eIdDocumentPCB)
                     return; // we need perform this operation only for compare schematic's constraints manager with project's pcb document's constraints manager
 
                 IDocument lPcbDocumentFlattened = aProject.DM_DocumentFlattened();
@@ -475,7 +475,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 foreach (IDocument lDocument in aDocumentsForPostProcess)
                 {
-                    if (lDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eMBD_Document)
+                    if (lDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
                     {
                         IMBA_ServerDocument lMBAServerDocument = lDocument.DM_ServerDocument() as IMBA_ServerDocument;
 
@@ -543,8 +543,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (document2 == null)
                     return false;
 
-                if (document1.DM_ObjectKind() != TWorkspaceObjectId.ePCBBOM_Document &&
-                    document2.DM_ObjectKind() != TWorkspaceObjectId.ePCBBOM_Document)
+                if (document1.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentBOM &&
+                    document2.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentBOM)
                     return false;
 
                 return true;
@@ -559,7 +559,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     DXP.Utils.ShowError("Cannot compare a project against itself", "");
                 }
-                else if (project1.DM_ObjectKind() == TWorkspaceObjectId.eFreeDocuments || project2.DM_ObjectKind() == TWorkspaceObjectId.eFreeDocuments)
+                else if (project1.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectFreeDocuments || project2.DM_ObjectKind() == TWorkspaceObjectId.eIdProjectFreeDocuments)
                 {
                     DXP.Utils.ShowError("Cannot compare a project to the free documents list", "");
                 }
@@ -596,7 +596,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     project1 = document1.DM_Project();
                     project2 = document2.DM_Project();
 
-                    if (!DoPhysicalDocumentCompare(TWorkspaceObjectId.eSch_Library) && !DoPhysicalDocumentCompare(TWorkspaceObjectId.ePCB_Library))
+                    if (!DoPhysicalDocumentCompare(TWorkspaceObjectId.eIdDocumentSCHLIB) && !DoPhysicalDocumentCompare(TWorkspaceObjectId.eIdDocumentPCBLIB))
                     {
                         DoDocumentCompile(document1);
                         DoDocumentCompile(document2);
@@ -736,9 +736,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // For system projects, either the system design document's sources are prepared,
                 // or the project's system design document and the given document are compiled.
-                if (aProject.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eProject_System)
+                if (aProject.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                 {
-                    if (aDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document)
+                    if (aDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign)
                     {
                         PrepareSystemDesignDocumentSources(aDocument);
                     }
@@ -767,9 +767,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 project1 = document1.DM_Project();
 
-                if (project2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eProject_System)
+                if (project2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                 {
-                    if (document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document)
+                    if (document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign)
                         document2 = GetSystemDesignDocumentFromProject(project2);
                 }
                 else
@@ -777,7 +777,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     document2 = project2.DM_DocumentFlattened();
                 }
 
-                if (document2 == null && document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document)
+                if (document2 == null && document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign)
                 {
                     DXP.Utils.ShowError("No top level document to compare with", "");
                     return false;
@@ -796,17 +796,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 project2 = document2.DM_Project();
 
-                if (project1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eProject_Harness)
+                if (project1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectHarness)
                 {
-                    if (document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eHarnessPCBLayout_Document)
+                    if (document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing)
                         document1 = GetHarnessProjectWiringDiagram(project1);
                 }
-                else if (project1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eProject_System)
+                else if (project1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                 {
-                    if (document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document)
+                    if (document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign)
                         document1 = GetSystemDesignDocumentFromProject(project1);
 
-                    if (document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Document)
+                    if (document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
                         Prepare_WiringDiagramHarness(document2, document1, project2);
                 }
                 else
@@ -814,7 +814,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     document1 = project1.DM_DocumentFlattened();
                 }
 
-                if (document1 == null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document)
+                if (document1 == null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign)
                 {
                     DXP.Utils.ShowError("No top level document to compare with", "");
                     return false;
@@ -831,10 +831,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 //Put the pcbbom document second
                 if (differenceManager.GetConnective1() != null && differenceManager.GetConnective2() != null)
                 {
-                    if ((differenceManager.GetConnective1().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.ePCB_Document ||
-                         differenceManager.GetConnective1().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.ePCBBOM_Document) &&
-                        (differenceManager.GetConnective2().DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.ePCB_Document &&
-                         differenceManager.GetConnective2().DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.ePCBBOM_Document))
+                    if ((differenceManager.GetConnective1().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB ||
+                         differenceManager.GetConnective1().DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentBOM) &&
+                        (differenceManager.GetConnective2().DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB &&
+                         differenceManager.GetConnective2().DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentBOM))
                     {
                         //swap'em
                         SwapConnectives(differenceManager);
@@ -863,10 +863,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (document2 == null)
                     return false;
 
-                if (document1.DM_ObjectKind() != TWorkspaceObjectId.eSch_Document)
+                if (document1.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentSCH)
                     return false;
 
-                if (document2.DM_ObjectKind() != TWorkspaceObjectId.eSch_Document)
+                if (document2.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentSCH)
                     return false;
 
                 return true;
@@ -883,10 +883,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (document2 == null)
                     return false;
 
-                if (document1.DM_ObjectKind() != TWorkspaceObjectId.ePCB_Document)
+                if (document1.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentPCB)
                     return false;
 
-                if (document2.DM_ObjectKind() != TWorkspaceObjectId.ePCB_Document)
+                if (document2.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentPCB)
                     return false;
 
                 return true;
@@ -897,10 +897,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool DoSystemDesignSourceSynchronization()
             {
                 return (document1 != null
-                        && document1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document
+                        && document1.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign
                         && document2 == null) ||
                        (document2 != null
-                        && document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eSystemDesign_Document
+                        && document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign
                         && document1 == null);
             }
 
@@ -909,10 +909,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool DoSystemDesignProjectSynchronization()
             {
                 //We need only one project and (optional) not-project
-                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eProject_System)
+                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                     return false;
 
-                if (project2 != null && project2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eProject_System)
+                if (project2 != null && project2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                     return false;
 
                 return true;
@@ -921,13 +921,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool DoWiringDiagramSynchronization()
             {
                 //We need only one project and (optional) not-project
-                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eProject_System)
+                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdProjectSystemDesign)
                     return false;
 
-                if (project2 != null && project2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eProject_Harness)
+                if (project2 != null && project2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdProjectHarness)
                     return false;
 
-                if (document2 != null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Document)
+                if (document2 != null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
                     return false;
 
                 return true;
@@ -936,13 +936,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool DoHarnessLayoutSynchronization()
             {
                 //We need only one project and (optional) not-project
-                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eProject_Harness)
+                if (project1 != null && project1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdProjectHarness)
                     return false;
 
-                if (document1 != null && document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eHarnessWiringDiagram_Document)
+                if (document1 != null && document1.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
                     return false;
 
-                if (document2 != null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eHarnessPCBLayout_Document)
+                if (document2 != null && document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing)
                     return false;
 
                 return true;
@@ -956,10 +956,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (document2 == null)
                     return false;
 
-                if (document1.DM_ObjectKind() != TWorkspaceObjectId.ePCB_Document)
+                if (document1.DM_ObjectKind() != TWorkspaceObjectId.eIdDocumentPCB)
                     return false;
 
-                if (document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eMBD_Document)
+                if (document2.DM_ObjectKind() != RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
                     return false;
 
                 return true;
@@ -968,9 +968,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool DoElectronicsSystemDesignSynchronization()
             {
                 return document1 != null &&
-                       document1.DM_ObjectKind() == TWorkspaceObjectId.eMCM_Document &&
+                       document1.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentMBA &&
                        document2 != null &&
-                       document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eElectronicsGatewayDocument;
+                       document2.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign;
             }
 
             // Only MBA documents whose server document exposes the MBA interface are locked and
@@ -980,7 +980,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (aDocument == null)
                     return;
 
-                if (aDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eMBD_Document)
+                if (aDocument.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA)
                 {
                     IMBA_ServerDocument lMBAServerDocument = aDocument.DM_ServerDocument() as IMBA_ServerDocument;
 
@@ -1123,11 +1123,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         lComparator = lComparisonManager.CreateDocumentComparator_PhysicalPcb(differenceManager);
                     }
-                    else if (DoPhysicalDocumentCompare(TWorkspaceObjectId.eSch_Library))
+                    else if (DoPhysicalDocumentCompare(TWorkspaceObjectId.eIdDocumentSCHLIB))
                     {
                         lComparator = lComparisonManager.CreateDocumentComparator_PhysicalSchLib(differenceManager);
                     }
-                    else if (DoPhysicalDocumentCompare(TWorkspaceObjectId.ePCB_Library))
+                    else if (DoPhysicalDocumentCompare(TWorkspaceObjectId.eIdDocumentPCBLIB))
                     {
                         lComparator = lComparisonManager.CreateDocumentComparator_PhysicalPCBLib(differenceManager);
                     }

@@ -313,7 +313,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 				// When the health check monitor is active, its confirmation replaces the shelved
 				// or modified polygon check.
-				if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != RT_ProductFeatures.Types.THealthCheckMonitor_Mode.hc_off)
+				if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != RT_ProductFeatures.Types.THealthCheckMonitor_Mode.eHCM_Off)
 				{
 					// If HealthCheckMonitor was ON or WARN, run the Check function anyway to show a warning if needed.
 					if (!PcbUtils.HealthCheckConfirmation(theOutputer))

@@ -54,8 +54,8 @@ internal class PublishPDFSettings : PublishSettings
         GenerateTOC = true;
         ShowComponentParameters = true;
         GlobalBookmarks = false;
-        PDFACompliance = TPDFACompliance.pvPDF;
-        PDFVersion = TPDFVersion.pvPDF15;
+        PDFACompliance = TPDFACompliance.pdfaDisabled;
+        PDFVersion = TPDFVersion.pdfVer1_5;
 
         ComponentParametersExclusions = new DXP.TStringList ();
         // Exclusions match parameter names case-insensitively, keep insertion order and drop
@@ -206,10 +206,10 @@ internal class PublishPDFSettings : PublishSettings
         // constructor defaults.
         PDFACompliance = PDFUtils.StringToPDFAComplianceDef (aIniFile.ReadString (CPublishSection, 
                                                                 CParamNamePDFACompliance + sIndex, string.Empty).Unnull (), 
-                                                                TPDFACompliance.pvPDF);
+                                                                TPDFACompliance.pdfaDisabled);
         PDFVersion = PDFUtils.StringToPDFVersionDef (aIniFile.ReadString (CPublishSection, 
                                                     CParamNamePDFVersion + sIndex, string.Empty).Unnull (), 
-                                                    TPDFVersion.pvPDF15);
+                                                    TPDFVersion.pdfVer1_5);
         // Runs last, once PublishMethod has been loaded by the base import, because the
         // single-file check depends on it.
         UpdateOutputFileNameIfEmpty (aIniFile.GetFileName ());
@@ -238,10 +238,10 @@ internal class PublishPDFSettings : PublishSettings
             GlobalBookmarks = StringUtils.SameText (sParamVal, "TRUE");
 
         if (parameterList.GetParameterAsString (CParamNamePDFACompliance, ref sParamVal))
-            PDFACompliance = PDFUtils.StringToPDFAComplianceDef (sParamVal, TPDFACompliance.pvPDF);
+            PDFACompliance = PDFUtils.StringToPDFAComplianceDef (sParamVal, TPDFACompliance.pdfaDisabled);
 
         if (parameterList.GetParameterAsString (CParamNamePDFVersion, ref sParamVal))
-            PDFVersion = PDFUtils.StringToPDFVersionDef (sParamVal, TPDFVersion.pvPDF15);
+            PDFVersion = PDFUtils.StringToPDFVersionDef (sParamVal, TPDFVersion.pdfVer1_5);
     }
 
     /// <summary>

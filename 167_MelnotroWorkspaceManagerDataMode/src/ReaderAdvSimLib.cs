@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReaderAdvSimLib(SourceDocument aDocument, RunMode aRunMode)
             : base(null)
         {
-            ObjectKind = TWorkspaceObjectId.klpSrcA_AIOM;
+            ObjectKind = TWorkspaceObjectId.eIdSourceDocument;
             document = aDocument;
             runMode = aRunMode;
             libText = new TStringList();

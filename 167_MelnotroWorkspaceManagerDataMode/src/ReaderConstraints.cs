@@ -22,7 +22,7 @@ internal class ReaderConstraints : AbstractObject
 
     public ReaderConstraints(DocumentConstraints aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.wso_ConstraintsPrimD;
+        ObjectKind = TWorkspaceObjectId.eIdConstraint;
         document = aDocument;
         busNets = new ConnectiveList(document);
         wireNets = new ConnectiveList(document);
@@ -208,8 +208,8 @@ internal class ReaderConstraints : AbstractObject
 
     void ProcessLine(string parameterString, int lineNo = 0, bool ignoreParts = false)
     {
-        TWorkspaceObjectId targetKind = TWorkspaceObjectId.wso_ConstraintsPrimD;
-        TWorkspaceObjectId sourceKind = TWorkspaceObjectId.wso_ConstraintsPrimD;
+        TWorkspaceObjectId targetKind = TWorkspaceObjectId.eIdConstraint;
+        TWorkspaceObjectId sourceKind = TWorkspaceObjectId.eIdConstraint;
         string targetId = string.Empty;
         string sourceId = string.Empty;
 
@@ -252,15 +252,15 @@ internal class ReaderConstraints : AbstractObject
 
             // For included files a parameter target is turned into a component target, which adds
             // no group, and existing parameter groups take this target id as their source.
-            if (targetKind == TWorkspaceObjectId.wso_ParameterPrimD && ignoreParts)
+            if (targetKind == TWorkspaceObjectId.eIdParameter && ignoreParts)
             {
-                targetKind = TWorkspaceObjectId.wso_ComponentPrimD;
+                targetKind = TWorkspaceObjectId.eIdPart;
                 for (int i = 0, count = document.ConstraintGroups.Count; i < count; i++)
                 {
                     ConstraintGroup group = (ConstraintGroup)document.ConstraintGroups[i];
-                    if (group.TargetKind == TWorkspaceObjectId.wso_ParameterPrimD)
+                    if (group.TargetKind == TWorkspaceObjectId.eIdParameter)
                     {
-                        group.SourceKind = TWorkspaceObjectId.wso_ParameterPrimD;
+                        group.SourceKind = TWorkspaceObjectId.eIdParameter;
                         group.SourceId = targetId;
                     }
                 }
@@ -270,7 +270,7 @@ internal class ReaderConstraints : AbstractObject
         {
             // An Include line itself becomes a component target so that it adds nothing after its
             // file is processed.
-            targetKind = TWorkspaceObjectId.wso_ComponentPrimD;
+            targetKind = TWorkspaceObjectId.eIdPart;
             for (int i = 0, count = paramList.Count; i < count; i++)
             {
                 DXP.Parameter dxpParam = paramList[i];
@@ -311,21 +311,21 @@ internal class ReaderConstraints : AbstractObject
         }
         else if (StringUtils.SameText(record, "BUS_LAYOUT_INFO") || StringUtils.SameText(record, "PHYSICAL_MEMORY") || StringUtils.SameText(record, "NEXUS_CORE"))
         {
-            targetKind = TWorkspaceObjectId.wso_Net;
+            targetKind = TWorkspaceObjectId.eIdNet;
             // These records are stored whole as the target id of a net-kind constraint group.
             targetId = parameterString;
         }
 
         switch (targetKind)
         {
-            case TWorkspaceObjectId.wso_ComponentPrimD:
+            case TWorkspaceObjectId.eIdPart:
                 break;
-            case TWorkspaceObjectId.wso_PortPrimP:
-            case TWorkspaceObjectId.wso_NetLabelPrimP:
+            case TWorkspaceObjectId.eIdPort:
+            case TWorkspaceObjectId.eIdNetLabel:
                 Net newNet;
-                if (targetKind == TWorkspaceObjectId.wso_PortPrimP)
+                if (targetKind == TWorkspaceObjectId.eIdPort)
                     newNet = CreateNet_Port(targetKind, targetId, sourceId, parameters, lineNo);
-                else if (targetKind == TWorkspaceObjectId.wso_NetLabelPrimP)
+                else if (targetKind == TWorkspaceObjectId.eIdNetLabel)
                     newNet = CreateNet_NetLabel(targetKind, targetId, sourceId, parameters, lineNo);
                 else
                     newNet = null;

@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ReaderCylelorNetlist(DocumentCylelorNetlist aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.DOCUMENT_SCHLIB;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB;
             document = aDocument;
             netlistFileText = new DXP.TStringList();
             fastPartList = new DXP.TStringList();
@@ -299,7 +299,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             while (!ReachedEof()
                 && (string.IsNullOrEmpty(netName) || netName[0] != ')'))
             {
-                RT_Workspace.TPinElectrical electric = RT_Workspace.TPinElectrical.PASSIVE;
+                RT_Workspace.TPinElectrical electric = RT_Workspace.TPinElectrical.eElectricPassive;
 
                 netName = GetNextLine().Trim();
 
@@ -370,23 +370,23 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Types that match nothing fall back to PASSIVE.
             s = s.ToUpper();
             if (s.Contains("PASSIVE"))
-                return RT_Workspace.TPinElectrical.PASSIVE;  // 4
+                return RT_Workspace.TPinElectrical.eElectricPassive;  // 4
             else if (s.Contains("INPUT"))
-                return RT_Workspace.TPinElectrical.INPUT;    // 0
+                return RT_Workspace.TPinElectrical.eElectricInput;    // 0
             else if (s.Contains("OUTPUT"))
-                return RT_Workspace.TPinElectrical.OUTPUT;   // 2
+                return RT_Workspace.TPinElectrical.eElectricOutput;   // 2
             else if (s.Contains("IO"))
-                return RT_Workspace.TPinElectrical.IO;       // 1
+                return RT_Workspace.TPinElectrical.eElectricIO;       // 1
             else if (s.Contains("OPEN COLLECTER"))
-                return RT_Workspace.TPinElectrical.OPEN_COLLECTOR; // 3
+                return RT_Workspace.TPinElectrical.eElectricOpenCollector; // 3
             else if (s.Contains("HIZ"))
-                return RT_Workspace.TPinElectrical.TriState; // 5
+                return RT_Workspace.TPinElectrical.eElectricHiZ; // 5
             else if (s.Contains("OPEN EMITTER"))
-                return RT_Workspace.TPinElectrical.OPEN_EMITTER;// 6
+                return RT_Workspace.TPinElectrical.eElectricOpenEmitter;// 6
             else if (s.Contains("POWER"))
-                return RT_Workspace.TPinElectrical.HIGH;     // 7
+                return RT_Workspace.TPinElectrical.eElectricHiZ;     // 7
             else
-                return RT_Workspace.TPinElectrical.PASSIVE;
+                return RT_Workspace.TPinElectrical.eElectricPassive;
         }
 
         /// <summary>

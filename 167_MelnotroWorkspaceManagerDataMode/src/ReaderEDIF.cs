@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReaderEDIF(DocumentEDIF aDocument)
              : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.RT_WORKSPACE_OBJECT_EDIF;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentEDIF;
             document = aDocument;
             edifText = new TStringList();
 
@@ -44,8 +44,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             try
             {
-                document.AddParameter("SheetFullPath", document.FullPath, RT_Workspace.TParameterKind.ParameterKind_String);
-                document.AddParameter("FileName", document.FileName, RT_Workspace.TParameterKind.ParameterKind_String);
+                document.AddParameter("SheetFullPath", document.FullPath, RT_Workspace.TParameterKind.eParameterKind_String);
+                document.AddParameter("FileName", document.FileName, RT_Workspace.TParameterKind.eParameterKind_String);
                 BasicUtils.ReadTextFromDocument(document.FullPath, edifText);
 
                 edif = EdifUtils.ProcessEdifFile(edifText, document.FullPath, false);
@@ -146,7 +146,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, count = edifNet.List_Properties.Count; i < count; i++)
             {
                 EdifProperty edifProperty = (EdifProperty)edifNet.List_Properties[i];
-                net.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.ParameterKind_String);
+                net.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.eParameterKind_String);
             }
 
             nets.Add(net);
@@ -176,13 +176,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     switch (edifPort.FDirection.FKind)
                     {
                         case TAutoEdifDirectionKind.eDirectionKind_INOUT:
-                            port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Passive;
+                            port.Electric = RT_Workspace.TPinElectrical.eElectricPassive;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_INPUT:
-                            port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Input;
+                            port.Electric = RT_Workspace.TPinElectrical.eElectricInput;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_OUTPUT:
-                            port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Output;
+                            port.Electric = RT_Workspace.TPinElectrical.eElectricOutput;
                             break;
                     }
                 }
@@ -203,7 +203,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (var i = 0; i < edifPort.List_Properties.Count; ++i)
                 {
                     var edifProperty = (EdifProperty)edifPort.List_Properties[i];
-                    net.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.ParameterKind_String);
+                    net.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.eParameterKind_String);
                 }
 
                 nets.Add(net);
@@ -220,13 +220,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 switch (edifPort.FDirection.FKind)
                 {
                     case TAutoEdifDirectionKind.eDirectionKind_INOUT:
-                        port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Passive;
+                        port.Electric = RT_Workspace.TPinElectrical.eElectricPassive;
                         break;
                     case TAutoEdifDirectionKind.eDirectionKind_INPUT:
-                        port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Input;
+                        port.Electric = RT_Workspace.TPinElectrical.eElectricInput;
                         break;
                     case TAutoEdifDirectionKind.eDirectionKind_OUTPUT:
-                        port.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Output;
+                        port.Electric = RT_Workspace.TPinElectrical.eElectricOutput;
                         break;
                 }
 
@@ -269,13 +269,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     switch (edifPort.FDirection.FKind)
                     {
                         case TAutoEdifDirectionKind.eDirectionKind_INOUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Passive;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricPassive;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_INPUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Input;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricInput;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_OUTPUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Output;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricOutput;
                             break;
                     }
 
@@ -303,13 +303,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     switch (edifPort.FDirection.FKind)
                     {
                         case TAutoEdifDirectionKind.eDirectionKind_INOUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Passive;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricPassive;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_INPUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Input;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricInput;
                             break;
                         case TAutoEdifDirectionKind.eDirectionKind_OUTPUT:
-                            pin.Electric = RT_Workspace.TPinElectrical.ePinElectrical_Output;
+                            pin.Electric = RT_Workspace.TPinElectrical.eElectricOutput;
                             break;
                     }
 
@@ -367,7 +367,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 else
                 {
                     // Properties not named above are kept as string parameters on the part.
-                    part.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.ParameterKind_String);
+                    part.AddParameter(edifProperty.Name(), edifProperty.Value(), RT_Workspace.TParameterKind.eParameterKind_String);
                 }
             }
 
@@ -543,7 +543,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (int j = 0, netItemCount = net.NetItems.Count; j < netItemCount; ++j)
                 {
                     var netItem = (NetItem)net.NetItems[j];
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.RT_WORKSPACE_OBJECT_NET_LABEL)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNetLabel)
                     {
                         List<NetLabel> netLabels;
                         if (!netLabelsNameMap.TryGetValue(netItem.ID, out netLabels))

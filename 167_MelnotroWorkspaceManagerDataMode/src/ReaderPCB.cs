@@ -57,7 +57,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// Read once here, so changing the setting while an instance exists does not change
 			// whether that instance imports reuse blocks.
 			fReuseBlocksEnabled = (EDP.RtEdmsUtils.IsDesignReuse2Enabled);
-			ObjectKind = TWorkspaceObjectId.DocumentPcb;
+			ObjectKind = TWorkspaceObjectId.eIdDocumentPCB;
 			document = aDocument;
 			// Parts are sorted by part name and nets by PCB net handle. Both lists accept
 			// duplicates, so two parts with the same name, or two nets with the same handle, are

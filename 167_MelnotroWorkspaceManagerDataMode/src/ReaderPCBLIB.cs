@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ReaderPCBLIB(DocumentPCBLIB aDocument) : base(null)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.DOCUMENT_PCBLIB;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentPCBLIB;
             document = aDocument;
         }
 

@@ -56,7 +56,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		protected override void InitializeInstance()
 		{
 			base.InitializeInstance();
-			ObjectKind = TWorkspaceObjectId.eSchematicDocumentId;
+			ObjectKind = TWorkspaceObjectId.eIdDocumentSCH;
 			descendIntoSheetParts = true;
 			openBusSignalWirer = new OpenBusSignalWirer(this);
 			PinOffsetMap = new PinLocationOffset();
@@ -319,8 +319,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// set directions on wire nets only.
 			switch (project.ObjectKind)
 			{
-			case TWorkspaceObjectId.eSignalHarnessProjectId:
-			case TWorkspaceObjectId.eAbstractProjectId:
+			case TWorkspaceObjectId.eIdProjectHarness:
+			case TWorkspaceObjectId.eWorkspaceObject_Project:
 				//must be called AFTER WireData.ResolveNamesWithinSheet
 				bool wiresAreExpanded = HarnessNetExpander.SetDirectionsOnHarnessNets_AbstractHDL(wireData.GraphicalNets, true);
 				bool busesAreExpanded = HarnessNetExpander.SetDirectionsOnHarnessBusNets_AbstractHDL(busData.GraphicalNets);
@@ -341,8 +341,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 				// kind. A harness or abstract project therefore skips power marking even when this
 				// document belongs to another project kind.
 				var projectObjectKind = BasicUtils.GetProjectIdFromFullPath(((Project)Document.Project).ProjectFullPath());
-				if(projectObjectKind == TWorkspaceObjectId.eSignalHarnessProjectId ||
-				   projectObjectKind == TWorkspaceObjectId.eAbstractProjectId)
+				if(projectObjectKind == TWorkspaceObjectId.eIdProjectHarness ||
+				   projectObjectKind == TWorkspaceObjectId.eWorkspaceObject_Project)
 				{
 					return;
 				}
@@ -859,7 +859,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 													  DocumentFileName,
 													  schPowerObject.GetState_Text(),
 													  String.Empty,
-													  TPinElectrical.ePowerPort,
+													  TPinElectrical.eElectricPower,
 													  false,
 													  schPowerObject,
 													  RunningNormalCompile);
@@ -1209,7 +1209,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// reported except in component library projects.
 			if (schCompFromLibrary == null)
 			{
-				if (project.ObjectKind != TWorkspaceObjectId.eCmpLibraryId)
+				if (project.ObjectKind != TWorkspaceObjectId.eIdDocumentIntegratedLib)
 				{
 					CreateViolations.CreateViolation_AlternateItemFail(aOriginalComp, aCompVariation.DM_ProjectVariant().DM_Description(), GetItemFailDetails(aCompVariation.DM_AlternateLibraryLink()));
 				}
@@ -1392,7 +1392,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				fullComponent.MergeImplementationsFromSubParts();
 				//Set up for FPGA generation, we need to have the channels in sync for buses and for individual channel
 				//designation as well.
-				if(Document.ObjectKind == TWorkspaceObjectId.eFPGAProjectId)
+				if(Document.ObjectKind == TWorkspaceObjectId.eIdProjectFPGA)
 				{
 					if(fullComponent.SubParts.Count > 0)
 					{
@@ -1748,7 +1748,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				var netItem = (NetItem)aNet.NetItems[index];
 				if(netItem != null)
 				{
-					if(netItem.ObjectKind == TWorkspaceObjectId.eDirectiveId)
+					if(netItem.ObjectKind == TWorkspaceObjectId.eIdDirective)
 					{
 						Parameter aSimulationProbeParam = netItem.GetParameterByName("SimulationProbe");
 						if(aSimulationProbeParam != null
@@ -1760,7 +1760,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 								var netItemI = (NetItem)aNet.NetItems[indexI];
 								if(netItemI != null)
 								{
-									if(netItemI.ObjectKind == TWorkspaceObjectId.ePinKind)
+									if(netItemI.ObjectKind == TWorkspaceObjectId.eIdPin)
 									{
 										if((netItemI.Location.X == netItem.Location.X) && (netItemI.Location.Y == netItem.Location.Y))
 										{
@@ -2224,7 +2224,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					return TNetIdKind.eNetId_Harness;
 				}
-				if(netItem.ObjectKind == TWorkspaceObjectId.ePortKind && busData.IntersectLineAtLocation(((Port)netItem).Location2, out foundLine, out wasSelected, out spatialLine) && foundLine)
+				if(netItem.ObjectKind == TWorkspaceObjectId.eIdPort && busData.IntersectLineAtLocation(((Port)netItem).Location2, out foundLine, out wasSelected, out spatialLine) && foundLine)
 				{
 					return TNetIdKind.eNetId_Harness;
 				}
@@ -2247,7 +2247,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					result = true;
 					break;
 				}
-				if(aNetItem.ObjectKind == TWorkspaceObjectId.ePortKind)
+				if(aNetItem.ObjectKind == TWorkspaceObjectId.eIdPort)
 				{
 					if(SpatialUtils.LocationsEqual(aNetItem.Location2, aHarnessConnector.MasterEntry.Location))
 					{
@@ -2376,7 +2376,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				}
 				// A pin counts as power only when all three conditions hold. Showing hidden pins
 				// makes every pin count as "other".
-				if(aSchPin.GetState_IsHidden() && !aSchComponent.GetState_ShowHiddenPins() && aSchPin.GetState_Electrical() == TPinElectrical.ePowerPort)
+				if(aSchPin.GetState_IsHidden() && !aSchComponent.GetState_ShowHiddenPins() && aSchPin.GetState_Electrical() == TPinElectrical.eElectricPower)
 				{
 					powerPinCount++;
 				}
@@ -2991,7 +2991,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 							for(int aNetItemIndex = 0, aNetItemCount = aSubWire.NetItems.Count; aNetItemIndex < aNetItemCount; aNetItemIndex++)
 							{
 								NetItem netItem = (NetItem)aSubWire.NetItems[aNetItemIndex];
-								if(netItem.ObjectKind == TWorkspaceObjectId.eHarnessEntryKind)
+								if(netItem.ObjectKind == TWorkspaceObjectId.eIdHarnessEntry)
 								{
 									if(StringUtils.SameText(netItem.ID, sheetEntry.ID))
 									{
@@ -3082,7 +3082,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 											   DocumentFileName,
 											   iD,
 											   string.Empty,
-											   TPinElectrical.ePowerPort,
+											   TPinElectrical.eElectricPower,
 											   false,
 											   schObject,
 											   RunningNormalCompile);
@@ -3129,7 +3129,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			net.NetItems.ForEach((item)=>
 			{
 				var netItem = item as NetLabel;
-				if(netItem != null && netItem.ObjectKind == TWorkspaceObjectId.eNetLabelKind)
+				if(netItem != null && netItem.ObjectKind == TWorkspaceObjectId.eIdNetLabel)
 				{
 					netItem.ID = netItem.ID + suffix;
 				}
@@ -3176,11 +3176,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 			ITreeNode rootNode = base.Export_ToTreeView(treeView, treeNode);
 			if(spatialSheetSymbols.Count > 0)
 			{
-				spatialSheetSymbols.Export_ToTreeView(treeView, rootNode, (int)TWorkspaceObjectId.eCharacterStringKind, "Sheet Symbols");
+				spatialSheetSymbols.Export_ToTreeView(treeView, rootNode, (int)TWorkspaceObjectId.eIdTextFrame, "Sheet Symbols");
 			}
 			if(spatialParts.Count > 0)
 			{
-				spatialParts.Export_ToTreeView(treeView, rootNode, (int)TWorkspaceObjectId.eComponentKind, "Parts");
+				spatialParts.Export_ToTreeView(treeView, rootNode, (int)TWorkspaceObjectId.eIdPart, "Parts");
 			}
 			wireData.Export_ToTreeView(treeView, rootNode);
 			busData.Export_ToTreeView(treeView, rootNode);

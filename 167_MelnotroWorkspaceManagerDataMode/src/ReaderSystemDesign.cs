@@ -41,7 +41,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReaderSystemDesign(DocumentSystemDesign_Base aDocument)
             : base(null)
         {
-            ObjectKind = TWorkspaceObjectId.SystemDesign;
+            ObjectKind = TWorkspaceObjectId.eIdDocumentSystemDesign;
             fDocument = aDocument;
             fSdModules = new ConnectiveList(
                 fDocument, SystemDesignUtils.CompareSdModules, TDuplicates.dupAccept, 10, 10);

@@ -15,8 +15,8 @@ internal class RemovedNetItems : OwnedConnectiveList
     /// </summary>
     protected override bool IsOwned(Connective connective)
     {
-        return connective.ObjectKind != TWorkspaceObjectId.eWorkspaceObjectId_Pad
-               && connective.ObjectKind != TWorkspaceObjectId.eWorkspaceObjectId_Via
-               && connective.ObjectKind != TWorkspaceObjectId.eWorkspaceObjectId_Track;
+        return connective.ObjectKind != TWorkspaceObjectId.eOpenPcb_Pad
+               && connective.ObjectKind != TWorkspaceObjectId.eGenericPCBObject
+               && connective.ObjectKind != TWorkspaceObjectId.eIdLine;
     }
 }

@@ -47,7 +47,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReuseBlock(Connective aDocument)
             : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalReuseBlock;
+            ObjectKind = TWorkspaceObjectId.eIdReuseBlock;
             ReuseComponents = new List<ReuseComponent>();
             ReuseNets = new List<ReuseNet>();
         }

@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ReuseBlocks(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalReuseBlocks;
+            ObjectKind = TWorkspaceObjectId.eIdReuseBlocks;
             Items = new List<ReuseBlock>();
         }
 

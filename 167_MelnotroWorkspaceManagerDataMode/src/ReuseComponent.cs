@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReuseComponent(Connective aDocument)
             : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalReuseComponent;
+            ObjectKind = TWorkspaceObjectId.eIdReuseComponent;
         }
 
         protected override IAdapter DoCreateAdapter()

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ReuseNet(Connective aDocument)
             : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_LogicalReuseNet;
+            ObjectKind = TWorkspaceObjectId.eIdReuseNet;
         }
 
         protected override IAdapter DoCreateAdapter()

@@ -23,7 +23,7 @@ internal class Room : Connective
 
     public Room(Connective aDocument) : base(aDocument)
     {
-        ObjectKind = TWorkspaceObjectId.eWorkspaceObjectId_Room;
+        ObjectKind = TWorkspaceObjectId.eIdRoom;
         LX = 0;
         LY = 0;
         // A new room spans 0,0 to 20000000,10000000, twice as wide as it is high, on the top

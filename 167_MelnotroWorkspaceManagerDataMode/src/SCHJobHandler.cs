@@ -104,7 +104,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                              || theProject.DM_HierarchyModeForCompile() ==
                              TFlattenMode.eFM_FlattenHierarchyWithPinConnection);
 
-            if (OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.rtAllDocuments)
+            if (OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.ePrintAllDocuments)
             {
                 fJobNode.AddAttribute(CAttributeAllDocs);
                 if (((OutputConfig_SCHPrint)OutputConfiguration).UsePhysicalDocuments)

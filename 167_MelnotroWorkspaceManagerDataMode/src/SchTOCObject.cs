@@ -36,7 +36,7 @@ internal class SchTOCObject : TOCCreatorBase
 
         var childIndex = aParent.AddChild(aName, boundingRect, highlightRect,
             highlightKey, pageIndex, isComponent,
-            TTOCObjectKind.tocDocSheet);
+            TTOCObjectKind.tocSch);
 
         return aParent.GetState_Children(childIndex);
     }
@@ -137,7 +137,7 @@ internal class SchTOCObject : TOCCreatorBase
 
         var childIndex = aParent.AddChild(aName, boundingRect, highlightRect,
             highlightKey, pageIndex, isComponent,
-            TTOCObjectKind.tocDocSheet);
+            TTOCObjectKind.tocSch);
 
         return aParent.GetState_Children(childIndex);
     }

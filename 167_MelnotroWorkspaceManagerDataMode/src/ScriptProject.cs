@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ScriptProject() :
             base(null)
         {
-            ObjectKind = TWorkspaceObjectId.eProject_ScriptProject;
+            ObjectKind = TWorkspaceObjectId.eIdProjectScript;
         }
         #endregion
 

@@ -40,12 +40,12 @@ internal class SheetEntry : NetItem
     };
     public SheetEntry(Connective aSourceDocument) : base(aSourceDocument)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.eSheetEntryConnective;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdSheetEntry;
     }
 
     public SheetEntry(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.eSheetEntryConnective;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdSheetEntry;
     }
 
     public bool IsHighLevelCodeEntry()

@@ -61,7 +61,7 @@ internal class SheetSymbol : Connective
     protected SheetSymbol(Connective aSourceDocument, DXP.Types.CompareFunction aSheetEntriesCompare) : base(
         aSourceDocument)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.eLiftedSheetSymbolConnective;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdSheetSymbol;
         // The caller supplies the compare function; the public constructor sorts entries by object
         // kind.
         SheetEntrys = new ConnectiveList(aSourceDocument, aSheetEntriesCompare, DXP.Types.TDuplicates.dupAccept, 10,
@@ -387,12 +387,12 @@ internal class SheetSymbol : Connective
         BasicUtils.AddListViewParameter(listView, "Logical Designator", System.IO.Path.GetFileName(LogicalDesignator));
         BasicUtils.AddListViewParameter(listView, "Physical Designator", System.IO.Path.GetFileName(PhysicalDesignator()));
         string name;
-        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.ePublisherProjectConnective)
+        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCamJob)
             name = "Source Filename";
         else
             name = "Sheet Filename";
         BasicUtils.AddListViewParameter(listView, name, System.IO.Path.GetFileName(SheetSymbolFileName));
-        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.ePublisherProjectConnective)
+        if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCamJob)
             name = "Code-Entry Count";
         else
             name = "Sheet-Entry Count";
@@ -402,7 +402,7 @@ internal class SheetSymbol : Connective
         {
             // The cast assumes that every child sheet is a SourceDocument.
             var childSheet = (SourceDocument)ChildSheets[i];
-            if (ObjectKind == RT_Workspace.TWorkspaceObjectId.ePublisherProjectConnective)
+            if (ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdCamJob)
                 name = "Source File ";
             else
                 name = "Child Sheet ";

@@ -65,7 +65,7 @@ internal class Signal : SignalObject
         base(aSignalManager)
     {
         // Initialize object info stuff
-        ObjectKind = TWorkspaceObjectId.eObjectSignal;
+        ObjectKind = TWorkspaceObjectId.eIdSignal;
 
         // initialize class variables
         Prefix = aPrefix;
@@ -773,17 +773,17 @@ internal class Signal : SignalObject
 
         switch (driverNode.ObjectKind)
         {
-            case TWorkspaceObjectId.eObjectBlueprintRuleDesignPin:
+            case TWorkspaceObjectId.eIdPin:
                 srcSignal += "Pin " + driverString;
                 break;
-            case TWorkspaceObjectId.eObjectBlueprintRulePort:
+            case TWorkspaceObjectId.eIdPort:
                 srcSignal += "Port " + driverString;
                 break;
-            case TWorkspaceObjectId.eObjectBlueprintRulePowerPort:
+            case TWorkspaceObjectId.eIdPowerObject:
                 srcSignal += "Supply " + driverString;
                 break;
-            case TWorkspaceObjectId.eObjectHarnessEntry:
-            case TWorkspaceObjectId.eObjectDifferentialPair:
+            case TWorkspaceObjectId.eIdHarnessEntry:
+            case TWorkspaceObjectId.eIdDifferentialPair:
                 srcSignal += driverNode.GetState_ObjectKindString() +
                              @" " + driverString;
                 break;
@@ -809,17 +809,17 @@ internal class Signal : SignalObject
         var srcSignal = shortForm ? string.Empty : (driverString + " Driving ");
         switch (targetNode.ObjectKind)
         {
-            case TWorkspaceObjectId.eObjectBlueprintRuleDesignPin:
+            case TWorkspaceObjectId.eIdPin:
                 srcSignal += "Pin " + targetString;
                 break;
-            case TWorkspaceObjectId.eObjectBlueprintRulePort:
+            case TWorkspaceObjectId.eIdPort:
                 srcSignal += "Port " + targetString;
                 break;
-            case TWorkspaceObjectId.eObjectBlueprintRulePowerPort:
+            case TWorkspaceObjectId.eIdPowerObject:
                 srcSignal += "Supply " + targetString;
                 break;
-            case TWorkspaceObjectId.eObjectHarnessEntry:
-            case TWorkspaceObjectId.eObjectDifferentialPair:
+            case TWorkspaceObjectId.eIdHarnessEntry:
+            case TWorkspaceObjectId.eIdDifferentialPair:
                 srcSignal += targetNode.GetState_ObjectKindString() +
                              @" " + targetString;
                 break;
@@ -837,7 +837,7 @@ internal class Signal : SignalObject
     /// </summary>
     public string GetSignalNodeDescription(SignalNode signalNode)
     {
-        if (signalNode.ObjectKind == TWorkspaceObjectId.eObjectEntityPort)
+        if (signalNode.ObjectKind == TWorkspaceObjectId.eIdEntityPort)
             return WMBasicTypes.StringsForObjects[(int)signalNode.NetItem.ObjectKind] +
                    @" " + signalNode.NetItem.GetState_ShortDescriptorString();
 

@@ -33,7 +33,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public SignalManager(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = RT.TWorkspaceObjectId.eWorkspaceObject_TempSignalObject;
+            ObjectKind = RT.TWorkspaceObjectId.eIdSignal;
             ObjectStore = new ConnectiveList(Document());
             SubNets = new ConnectiveList(Document(), 10, 50);
             Signals = new ConnectiveList(Document(), SignalUtils.CompareSignals, TDuplicates.dupIgnore, 10, 50);
@@ -282,17 +282,17 @@ namespace Melnotro.WorkspaceManager.DataModel
                     SignalNode signalNode;
                     switch (netItem.ObjectKind)
                     {
-                        case RT.TWorkspaceObjectId.eWorkspaceObject_Pin:
-                        case RT.TWorkspaceObjectId.eWorkspaceObject_SheetSymbolPin:
+                        case RT.TWorkspaceObjectId.eIdPin:
+                        case RT.TWorkspaceObjectId.eIdSheetEntry:
                             // Component pins and sheet-symbol pins both become instance ports.
                             // AddInstanceForPart and AddInstanceForSheetSymbol later cast
                             // SignalNode back to InstancePort.
                             signalNode = new InstancePort(this, netItem, subNet);
                             break;
-                        case RT.TWorkspaceObjectId.eWorkspaceObject_Port:
+                        case RT.TWorkspaceObjectId.eIdPort:
                             signalNode = new EntityPort(this, netItem, subNet);
                             break;
-                        case RT.TWorkspaceObjectId.eWorkspaceObject_DiagramConnector:
+                        case RT.TWorkspaceObjectId.eIdSLDiagramConnector:
                             signalNode = new InstancePort(this, netItem, subNet);
                             break;
                         default:
@@ -862,7 +862,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             Signal signal = null;
             SubNet subNet = signalNode.SubNet;
-            if (signalNode.NetItem.ObjectKind != RT.TWorkspaceObjectId.eWorkspaceObject_Port)
+            if (signalNode.NetItem.ObjectKind != RT.TWorkspaceObjectId.eIdPort)
             {
                 var count = subNet.Nodes().Count;
                 for (var index = 0; index < count; index++)
@@ -910,7 +910,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     SignalNode signalNode = (SignalNode) subNet.Nodes()[0];
                     RT.TSignalDirection signalDirection = signalNode.Direction();
                     bool flag;
-                    if ((signalDirection != RT.TSignalDirection.eSIGDIR_INPUT) 
+                    if ((signalDirection != RT.TSignalDirection.eSignalInput) 
                         && (signalDirection != RT.TSignalDirection.eSIGDIR_BIDIRECTIONAL))
                     {
                         flag = false;
@@ -926,7 +926,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     signalDirection = signalNode.Direction();
-                    if ((signalDirection == RT.TSignalDirection.eSIGDIR_OUTPUT) 
+                    if ((signalDirection == RT.TSignalDirection.eSignalOutput) 
                         || (signalDirection == RT.TSignalDirection.eSIGDIR_BIDIRECTIONAL))
                     {
                         flag = true;
@@ -969,7 +969,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string result = "Signal_" + nameFromNetItem;
             switch (netItem.ObjectKind)
             {
-                case RT.TWorkspaceObjectId.eWorkspaceObject_Pin
+                case RT.TWorkspaceObjectId.eIdPin
                     when netItem.Part != null:
                 {
                     var partLogicDes = ((Part)netItem.Part).LogicalDesignator;
@@ -978,7 +978,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     break;
                 }
 
-                case RT.TWorkspaceObjectId.eWorkspaceObject_SheetSymbolPin
+                case RT.TWorkspaceObjectId.eIdSheetEntry
                     when netItem.SheetSymbol != null:
                 {
                     var sheetSymbolLogicDes = ((SheetSymbol)netItem.SheetSymbol).LogicalDesignator;
@@ -986,16 +986,16 @@ namespace Melnotro.WorkspaceManager.DataModel
                     
                     break;
                 }
-                case RT.TWorkspaceObjectId.eWorkspaceObject_Port:
+                case RT.TWorkspaceObjectId.eIdPort:
                     result = "PortSignal_" + nameFromNetItem;
                     break;
-                case RT.TWorkspaceObjectId.eWorkspaceObject_Net:
+                case RT.TWorkspaceObjectId.eIdNet:
                     result = "NamedSignal_" + nameFromNetItem;
                     break;
-                case RT.TWorkspaceObjectId.eWorkspaceObject_Power:
+                case RT.TWorkspaceObjectId.eIdPowerObject:
                     result = "PowerSignal_" + nameFromNetItem;
                     break;
-                case RT.TWorkspaceObjectId.eWorkspaceObject_DiagramConnector
+                case RT.TWorkspaceObjectId.eIdSLDiagramConnector
                     when ((DiagramConnector)netItem).DiagramObject != null:
                 {
                     var diagramObjLogicDes = ((DiagramConnector)netItem).DiagramObject.LogicalDesignator;

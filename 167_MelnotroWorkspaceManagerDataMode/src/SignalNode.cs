@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public SignalNode(SignalManager aSignalManager, NetItem aNetItem, SubNet aSubNet) : base(aSignalManager)
         {
-            ObjectKind = TWorkspaceObjectId.eSignalNode;
+            ObjectKind = TWorkspaceObjectId.eIdSignalNode;
             NetItem = aNetItem;
             SubNet = aSubNet;
             // Both lists start empty and are filled through the signal manager while joins are
@@ -86,43 +86,43 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool result = false;
             switch (NetItem.ObjectKind)
             {
-                case TWorkspaceObjectId.eSheetEntry:
+                case TWorkspaceObjectId.eIdSheetEntry:
                     switch (NetItem.Electric)
                     {
-                        case TPinElectrical.ePinOutput:
-                        case TPinElectrical.ePinBidirectional:
+                        case TPinElectrical.eElectricOutput:
+                        case TPinElectrical.eElectricIO:
                             result = true;
                             break;
                     }
                     break;
-                case TWorkspaceObjectId.ePin:
+                case TWorkspaceObjectId.eIdPin:
                     switch (NetItem.Electric)
                     {
-                        case TPinElectrical.ePinBidirectional:
-                        case TPinElectrical.ePinOutput:
+                        case TPinElectrical.eElectricIO:
+                        case TPinElectrical.eElectricOutput:
                             result = true;
                             break;
                     }
                     break;
-                case TWorkspaceObjectId.ePort:
+                case TWorkspaceObjectId.eIdPort:
                     switch (NetItem.Electric)
                     {
-                        case TPinElectrical.ePinBidirectional:
-                        case TPinElectrical.ePinInput:
+                        case TPinElectrical.eElectricIO:
+                        case TPinElectrical.eElectricInput:
                             result = true;
                             break;
                     }
                     break;
-                case TWorkspaceObjectId.eDiagramConnector:
+                case TWorkspaceObjectId.eIdSLDiagramConnector:
                     result = false;
                     break;
                 // A power object always drives, whatever its electrical type.
-                case TWorkspaceObjectId.ePowerObject:
+                case TWorkspaceObjectId.eIdPowerObject:
                     result = true;
                     break;
-                case TWorkspaceObjectId.eNetLabel:
+                case TWorkspaceObjectId.eIdNetLabel:
                     break;
-                case TWorkspaceObjectId.eCrossSheetConnector:
+                case TWorkspaceObjectId.eIdCrossSheet:
                     break;
             }
             // Any non-empty constant expression makes the node a driver, overriding the kind-based
@@ -178,25 +178,25 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool result = false;
             switch (NetItem.ObjectKind)
             {
-                case TWorkspaceObjectId.eSheetEntry:
-                    if (NetItem.Electric == TPinElectrical.ePinBidirectional)
+                case TWorkspaceObjectId.eIdSheetEntry:
+                    if (NetItem.Electric == TPinElectrical.eElectricIO)
                     {
                         result = true;
                     }
                     break;
-                case TWorkspaceObjectId.ePin:
-                    if (NetItem.Electric == TPinElectrical.ePinBidirectional)
+                case TWorkspaceObjectId.eIdPin:
+                    if (NetItem.Electric == TPinElectrical.eElectricIO)
                     {
                         result = true;
                     }
                     break;
-                case TWorkspaceObjectId.ePort:
-                    if (NetItem.Electric == TPinElectrical.ePinBidirectional)
+                case TWorkspaceObjectId.eIdPort:
+                    if (NetItem.Electric == TPinElectrical.eElectricIO)
                     {
                         result = true;
                     }
                     break;
-                case TWorkspaceObjectId.eDiagramConnector:
+                case TWorkspaceObjectId.eIdSLDiagramConnector:
                     result = false;
                     break;
             }

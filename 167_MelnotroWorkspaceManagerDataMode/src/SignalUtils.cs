@@ -74,7 +74,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             int result = 0;
             if (object1 is SignalNode node1 && object2 is SignalNode node2)
             {
-                if (node1.NetItem.ObjectKind == TWorkspaceObjectId.ePin && node2.NetItem.ObjectKind == TWorkspaceObjectId.ePin)
+                if (node1.NetItem.ObjectKind == TWorkspaceObjectId.eIdPin && node2.NetItem.ObjectKind == TWorkspaceObjectId.eIdPin)
                 {
                     result = InstanceUtils.CompareDesignatorAndPinNumbers((Pin)node1.NetItem, (Pin)node2.NetItem);
                 }
@@ -150,13 +150,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             var result = TSignalDirection.eSignalDirectionUndefined;
             switch (port.Electric)
             {
-                case TPinElectrical.ePinInput:
+                case TPinElectrical.eElectricInput:
                     result = TSignalDirection.eSignalDirectionIn;
                     break;
-                case TPinElectrical.ePinOutput:
+                case TPinElectrical.eElectricOutput:
                     result = TSignalDirection.eSignalDirectionOut;
                     break;
-                case TPinElectrical.ePinBidirectional:
+                case TPinElectrical.eElectricIO:
                     result = TSignalDirection.eSignalDirectionInOut;
                     break;
             }

@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Solution() :
             base(null)
         {
-            ObjectKind = TWorkspaceObjectId.eProject_Solution;
+            ObjectKind = TWorkspaceObjectId.eIdProjectSolution;
         }
 
         #region Public Methods
@@ -42,10 +42,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 TWorkspaceObjectId objectId = BasicUtils.GetObjectIdFromFullPath(document.FullPath);
 
-                if (objectId ==  TWorkspaceObjectId.eProject ||
-                    objectId == TWorkspaceObjectId.eProject_FPGAProject ||
-                    objectId == TWorkspaceObjectId.eProject_FPGAProject2||
-                    objectId == TWorkspaceObjectId.eProject_IntegratedLibrary) 
+                if (objectId ==  TWorkspaceObjectId.eWorkspaceObject_Project ||
+                    objectId == TWorkspaceObjectId.eIdProjectFPGA ||
+                    objectId == TWorkspaceObjectId.eIdProjectFPGA||
+                    objectId == TWorkspaceObjectId.eIdProjectLibrary) 
                 {
                     UpdateOwnedProject(document.FullPath, aUpdateProjectsPanel, ref aChanged);
                 }

@@ -254,7 +254,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             OldSheetCount = 0;
             CurrentInstanceNumber = 0;
             fProject = aProject;
-            ObjectKind = TWorkspaceObjectId.OBJECT_ID_DOCUMENT;
+            ObjectKind = TWorkspaceObjectId.eWorkspaceObject_Document;
             fIsModel = false;
             // fFullPath is emptied before FullPath is assigned, so the setter runs and fills
             // FileName and fIsModel. An empty aFullPath leaves FileName empty.
@@ -471,11 +471,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 var netItem = (NetItem)item;
                 netItem.IDWithoutChannel = netItem.ID;
                 // Bus entries keep their ID.
-                if (netItem.ObjectKind == TWorkspaceObjectId.OBJECT_ID_BUSENTRY)
+                if (netItem.ObjectKind == TWorkspaceObjectId.eIdSheetEntry)
                     return;
                 // Power objects keep their global name unless they are forced local or the
                 // project's flatten mode is manual.
-                if (netItem.ObjectKind == TWorkspaceObjectId.OBJECT_ID_POWEROBJECT && !netItem.IsForcedLocal && ((Project)Project).GetFlattenMode() != TFlattenMode.fmManual)
+                if (netItem.ObjectKind == TWorkspaceObjectId.eIdPowerObject && !netItem.IsForcedLocal && ((Project)Project).GetFlattenMode() != TFlattenMode.fmManual)
                     return;
 
                 TDiffPairNetType netType = TDiffPairNetType.dpn_None;
@@ -609,7 +609,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             net.NetItems.ForEach((object item) =>
                             {
                                 var netItem = (NetItem)item;
-                                if (netItem.ObjectKind != TWorkspaceObjectId.OBJECT_ID_BUSENTRY && netItem.ObjectKind != TWorkspaceObjectId.OBJECT_ID_SHEETENTRY)
+                                if (netItem.ObjectKind != TWorkspaceObjectId.eIdSheetEntry && netItem.ObjectKind != TWorkspaceObjectId.eIdSheetEntry)
                                 {
                                     BasicUtils.ExtractIDAndDiffPairType(netItem.ID, out string name, out TDiffPairNetType netType);
                                     ReBuildNetItemID(netItem, netSuffix, name, netType);
@@ -850,7 +850,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (Project == null)
                 return;
-            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDuplicates] == TErrorLevel.Off)
+            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDuplicates] == TErrorLevel.eErrorLevelNoReport)
                 return;
 
             NetSearchList_Create(false);
@@ -881,16 +881,16 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (Project == null)
                 return;
-            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNonSchematicNetViolation] == TErrorLevel.Off &&
-                ((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsInvalidNetViolation] == TErrorLevel.Off &&
-                ((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNetsNotInSameComponentViolation] == TErrorLevel.Off)
+            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNonSchematicNetViolation] == TErrorLevel.eErrorLevelNoReport &&
+                ((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsInvalidNetViolation] == TErrorLevel.eErrorLevelNoReport &&
+                ((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNetsNotInSameComponentViolation] == TErrorLevel.eErrorLevelNoReport)
                 return;
             var errorChecks = new TErrorKindSet();
-            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNonSchematicNetViolation] != TErrorLevel.Off)
+            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNonSchematicNetViolation] != TErrorLevel.eErrorLevelNoReport)
                 errorChecks.Set(TErrorKind.eDifferentialPairsNonSchematicNetViolation);
-            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsInvalidNetViolation] != TErrorLevel.Off)
+            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsInvalidNetViolation] != TErrorLevel.eErrorLevelNoReport)
                 errorChecks.Set(TErrorKind.eDifferentialPairsInvalidNetViolation);
-            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNetsNotInSameComponentViolation] != TErrorLevel.Off)
+            if (((Project)Project).ErrorLevels[(int)TErrorKind.eDifferentialPairsNetsNotInSameComponentViolation] != TErrorLevel.eErrorLevelNoReport)
                 errorChecks.Set(TErrorKind.eDifferentialPairsNetsNotInSameComponentViolation);
 
             if (DifferentialPairs != null && DifferentialPairs.Count > 0)
@@ -1163,7 +1163,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                           if (item is NetItem netItem)
                           {
                               var objType = netItem.ObjectKind;
-                              if (objType == TWorkspaceObjectId.OBJECT_ID_NETLABEL || objType == TWorkspaceObjectId.OBJECT_ID_PORT || objType == TWorkspaceObjectId.OBJECT_ID_SHEETENTRY || objType == TWorkspaceObjectId.OBJECT_ID_CROSSSHEETCONNECTOR)
+                              if (objType == TWorkspaceObjectId.eIdNetLabel || objType == TWorkspaceObjectId.eIdPort || objType == TWorkspaceObjectId.eIdSheetEntry || objType == TWorkspaceObjectId.eIdCrossSheet)
                               {
                                   string prefix = BasicUtils.GetBusPrefixFromId(netItem.ID);
                                   if (!string.IsNullOrEmpty(prefix))
@@ -1315,7 +1315,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // In a flattened netlist document the channel offset comes from the first sub
                 // part. Elsewhere every sub part gets its component's index in Components, 0 for
                 // the first.
-                if (ObjectKind == TWorkspaceObjectId.OBJECT_ID_NETLIST)
+                if (ObjectKind == TWorkspaceObjectId.eIdDocumentCylelorNetlist)
                 {
                     if (component.SubParts.Count > 0)
                     {
@@ -1348,10 +1348,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                         if (item is NetItem netItem)
                         {
                             var objType = netItem.ObjectKind;
-                            if (objType == TWorkspaceObjectId.OBJECT_ID_NETLABEL ||
-                                objType == TWorkspaceObjectId.OBJECT_ID_PORT ||
-                                objType == TWorkspaceObjectId.OBJECT_ID_SHEETENTRY ||
-                                objType == TWorkspaceObjectId.OBJECT_ID_CROSSSHEETCONNECTOR)
+                            if (objType == TWorkspaceObjectId.eIdNetLabel ||
+                                objType == TWorkspaceObjectId.eIdPort ||
+                                objType == TWorkspaceObjectId.eIdSheetEntry ||
+                                objType == TWorkspaceObjectId.eIdCrossSheet)
                             {
                                 if (!string.IsNullOrEmpty(netItem.Range1) && netItem.RangeValue1 == -1)
                                     AddParameter("Range1", netItem.Range1, TParameterKind.pk_System);
@@ -1544,7 +1544,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (int j = pinPair.PinPairPrimitives.Count - 1; j >= 0; j--)
                 {
                     var connective = (Connective)pinPair.PinPairPrimitives[j];
-                    if (connective.ObjectKind == TWorkspaceObjectId.OBJECT_ID_PART)
+                    if (connective.ObjectKind == TWorkspaceObjectId.eIdPart)
                     {
                         pinPair.PinPairPrimitives.Delete(j);
                         var part = (Part)connective;
@@ -1633,7 +1633,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     if (item.RemovedNetItems.Count == 0 && item.Parameters.Count == 0)
                     {
-                        if (ObjectKind == TWorkspaceObjectId.OBJECT_ID_NETLIST)
+                        if (ObjectKind == TWorkspaceObjectId.eIdDocumentCylelorNetlist)
                         {
                             item.Lines.DeleteAll();
                             item.RemovedHarnessEntries.DeleteAll();
@@ -2963,9 +2963,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             SourceDocument result = null;
 
-            if (part.ObjectKind == TWorkspaceObjectId.OBJECT_ID_PART)
+            if (part.ObjectKind == TWorkspaceObjectId.eIdPart)
                 result = (SourceDocument)part.OwnerDocument;
-            else if (part.ObjectKind == TWorkspaceObjectId.OBJECT_ID_COMPONENT)
+            else if (part.ObjectKind == TWorkspaceObjectId.eIdPart)
             {
                 var comp = (FullComponent)part;
                 if (comp.SubParts.Count > 0)
@@ -3030,7 +3030,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 catch (Exception E)
                 {
-                    WorkspaceUtils.AddErrorMessage(E.Message, FileName, TErrorLevel.elError, false);
+                    WorkspaceUtils.AddErrorMessage(E.Message, FileName, TErrorLevel.eErrorLevelError, false);
                 }
             }
         }
@@ -3042,7 +3042,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (item is not Port port)
                 return;
-            if (port.ObjectKind == TWorkspaceObjectId.OBJECT_ID_CROSSSHEETCONNECTOR)
+            if (port.ObjectKind == TWorkspaceObjectId.eIdCrossSheet)
                 CreateRulesForObject(port);
         }
 
@@ -3271,7 +3271,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Violations for this document are removed before its objects are released.
             RemoveViolationsForDocument();
 
-            if (ObjectKind == TWorkspaceObjectId.OBJECT_ID_NETLIST)
+            if (ObjectKind == TWorkspaceObjectId.eIdDocumentCylelorNetlist)
             {
                 // flattened document
                 Nets.ForEach(DestroyFlattenedNet);
@@ -3610,7 +3610,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool IsVirtualDocument()
         {
-            return ObjectKind == TWorkspaceObjectId.OBJECT_ID_FLATTENED || VaultFileless.GetIsEditing();
+            return ObjectKind == TWorkspaceObjectId.eIdDocumentFlattened || VaultFileless.GetIsEditing();
         }
         /// <summary>
         /// Also true when the open server document's file date, an OLE Automation date, is newer

@@ -39,7 +39,7 @@ internal class SpatialAnalyser : AbstractObject
     public SpatialAnalyser(string aLineType) : 
         base(null)
     {
-        ObjectKind = RT_Workspace.TWorkspaceObjectId.eSpatialAnalyser;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdSpatialAnalyser;
         sheet = null;
         GraphicalNets = new ConnectiveList();
         hiddenNets = new ConnectiveList(null, DocumentUtils.CompareHiddenNetNames, TDuplicates.dupAccept, 50, 50);
@@ -252,7 +252,7 @@ internal class SpatialAnalyser : AbstractObject
             {
                 if (c is NetItem n)
                 {
-                    if (n.ObjectKind != RT_Workspace.TWorkspaceObjectId.ePolySegment)
+                    if (n.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdSpatialLine)
                     {
                         countNetItems++;
                     }
@@ -376,12 +376,12 @@ internal class SpatialAnalyser : AbstractObject
                 if (c is not NetItem n) return;
                 switch (n.ObjectKind)
                 {
-                    case RT_Workspace.TWorkspaceObjectId.eNetLabel:
-                    case RT_Workspace.TWorkspaceObjectId.ePowerObject:
+                    case RT_Workspace.TWorkspaceObjectId.eIdNetLabel:
+                    case RT_Workspace.TWorkspaceObjectId.eIdPowerObject:
                         mergingArray1.Add(n);
                         break;
-                    case RT_Workspace.TWorkspaceObjectId.eSheetEntry:
-                    case RT_Workspace.TWorkspaceObjectId.ePort:
+                    case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
+                    case RT_Workspace.TWorkspaceObjectId.eIdPort:
                         mergingArray2.Add(n);
                         break;
                 }
@@ -560,8 +560,8 @@ internal class SpatialAnalyser : AbstractObject
                 {
                     switch (item.ObjectKind)
                     {
-                        case RT_Workspace.TWorkspaceObjectId.eHarnessEntry:
-                        case RT_Workspace.TWorkspaceObjectId.ePort:
+                        case RT_Workspace.TWorkspaceObjectId.eIdHarnessEntry:
+                        case RT_Workspace.TWorkspaceObjectId.eIdPort:
                             break;
                         default:
                             if (SameText(item.ID, hiddenNet.HiddenNetName))
@@ -591,7 +591,7 @@ internal class SpatialAnalyser : AbstractObject
                     NetItem netItem = (NetItem)net.NetItems[j];
                     // Every power object on a net that also has a port is forced to local scope;
                     // only the last one found is reported with the first port.
-                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePowerObject)
+                    if (netItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPowerObject)
                     {
                         locallyScopedPower = (PowerObject)netItem;
                         locallyScopedPower.IsForcedLocal = true;
@@ -617,7 +617,7 @@ internal class SpatialAnalyser : AbstractObject
                 NetItem item = (NetItem)net.NetItems[i];
                 if (item != default)
                 {
-                    if (item.ObjectKind == RT_Workspace.TWorkspaceObjectId.ePort)
+                    if (item.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
                     {
                         return (Port)item;
                     }
@@ -1305,8 +1305,8 @@ internal class SpatialAnalyser : AbstractObject
     {
         switch (netItem.ObjectKind)
         {
-            case RT_Workspace.TWorkspaceObjectId.eNetLabel:
-            case RT_Workspace.TWorkspaceObjectId.ePolySegment:
+            case RT_Workspace.TWorkspaceObjectId.eIdNetLabel:
+            case RT_Workspace.TWorkspaceObjectId.eIdSpatialLine:
                 // Net labels and poly segments connect anywhere along the line, within the sheet
                 // tolerance, not only at the ends; the range test relies on End1.Y being the lower
                 // end. Other kinds must sit on an end point.
@@ -1322,8 +1322,8 @@ internal class SpatialAnalyser : AbstractObject
     {
         switch (netItem.ObjectKind)
         {
-            case RT_Workspace.TWorkspaceObjectId.eNetLabel:
-            case RT_Workspace.TWorkspaceObjectId.ePolySegment:
+            case RT_Workspace.TWorkspaceObjectId.eIdNetLabel:
+            case RT_Workspace.TWorkspaceObjectId.eIdSpatialLine:
                 // Same rule as the vertical case, along X: the label's X must lie in End1.X-tol ..
                 // End2.X+tol and its Y within tol of the line.
                 return Abs(line.End1.Y - netItem.Location.Y) <= cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] &&
@@ -1338,8 +1338,8 @@ internal class SpatialAnalyser : AbstractObject
     {
         switch (netItem.ObjectKind)
         {
-            case RT_Workspace.TWorkspaceObjectId.eNetLabel:
-            case RT_Workspace.TWorkspaceObjectId.ePolySegment:
+            case RT_Workspace.TWorkspaceObjectId.eIdNetLabel:
+            case RT_Workspace.TWorkspaceObjectId.eIdSpatialLine:
                 return SpatialUtils.CheckPointOnLine(netItem.Location.X, netItem.Location.Y,
                                                       line.End1.X, line.End1.Y, line.End2.X, line.End2.Y,
                                                       cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]);
@@ -1419,7 +1419,7 @@ internal class SpatialAnalyser : AbstractObject
         for (int i = 1, iEnd = aNet.NetItems.Count; i < iEnd; i++)
         {
             NetItem nextItem = (NetItem)aNet.NetItems[i];
-            if (nextItem.ObjectKind != RT_Workspace.TWorkspaceObjectId.ePolySegment)
+            if (nextItem.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdSpatialLine)
             {
                 string nextId = nextItem.ID.ToUpper();
                 if (!string.IsNullOrEmpty(nextId))

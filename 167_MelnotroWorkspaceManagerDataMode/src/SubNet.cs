@@ -35,7 +35,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public SubNet(SignalManager aSignalManager, Net aNet) : base(aSignalManager)
         {
             Net = aNet;
-            ObjectKind = TWorkspaceObjectId.eSignalNet;
+            ObjectKind = TWorkspaceObjectId.eIdNet;
         }
 
         protected override IAdapter DoCreateAdapter()
@@ -92,37 +92,37 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ConnectiveList PortNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.ePort);
+            return GetNodesByKind(TWorkspaceObjectId.eIdPort);
         }
 
         public ConnectiveList PinNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.ePin);
+            return GetNodesByKind(TWorkspaceObjectId.eIdPin);
         }
 
         public ConnectiveList NetLabelNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.eNetLabel);
+            return GetNodesByKind(TWorkspaceObjectId.eIdNetLabel);
         }
 
         public ConnectiveList PowerObjectNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.ePowerObject);
+            return GetNodesByKind(TWorkspaceObjectId.eIdPowerObject);
         }
 
         public ConnectiveList CrossSheetNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.eCrossSheetConnector);
+            return GetNodesByKind(TWorkspaceObjectId.eIdCrossSheet);
         }
 
         public ConnectiveList SheetEntryNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.eSheetEntry);
+            return GetNodesByKind(TWorkspaceObjectId.eIdSheetEntry);
         }
 
         public ConnectiveList DiagramConnectorNodes()
         {
-            return GetNodesByKind(TWorkspaceObjectId.eDiagramConnector);
+            return GetNodesByKind(TWorkspaceObjectId.eIdSLDiagramConnector);
         }
 
         public ConnectiveList GetNodesByKind(TWorkspaceObjectId anObjectKind)
@@ -241,8 +241,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // a link.
                     switch (node.ObjectKind)
                     {
-                        case TWorkspaceObjectId.eNetLabel:
-                        case TWorkspaceObjectId.ePowerObject:
+                        case TWorkspaceObjectId.eIdNetLabel:
+                        case TWorkspaceObjectId.eIdPowerObject:
                             SignalManager.AddDummyLoad(node);
                             break;
                     }
@@ -260,7 +260,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         // A node with the same signal and range as the driver is skipped unless it
                         // is a port, since ports always need an explicit link.
-                        if (target.NetItem.ObjectKind == TWorkspaceObjectId.ePort || driver.Signal != target.Signal || !string.Equals(driver.Range1(), target.Range1()) || !string.Equals(driver.Range2(), target.Range2()))
+                        if (target.NetItem.ObjectKind == TWorkspaceObjectId.eIdPort || driver.Signal != target.Signal || !string.Equals(driver.Range1(), target.Range1()) || !string.Equals(driver.Range2(), target.Range2()))
                         {
                             SignalManager.AddDriver(driver, target);
                             result = true;
@@ -310,11 +310,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // A driven input sheet entry and a driven output cross sheet connector are
                         // not used as drivers, so the pass does not send a signal back the way it
                         // came.
-                        if (node.ObjectKind == TWorkspaceObjectId.eSheetEntry && node.Direction() == TSignalDirection.eSignalDirectionIn)
+                        if (node.ObjectKind == TWorkspaceObjectId.eIdSheetEntry && node.Direction() == TSignalDirection.eSignalDirectionIn)
                         {
                             doAdd = false;
                         }
-                        if (node.ObjectKind == TWorkspaceObjectId.eCrossSheetConnector && node.Direction() == TSignalDirection.eSignalDirectionOut)
+                        if (node.ObjectKind == TWorkspaceObjectId.eIdCrossSheet && node.Direction() == TSignalDirection.eSignalDirectionOut)
                         {
                             doAdd = false;
                         }
@@ -342,7 +342,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         if (driverSignal != targetSignal || !string.Equals(driverNode.Range1(), targetNode.Range1()) || !string.Equals(driverNode.Range2(), targetNode.Range2()))
                         {
                             // A net label may not drive a target that is already a driver.
-                            if (!targetNode.IsDriver() || driverNode.NetItem.ObjectKind != TWorkspaceObjectId.eNetLabel)
+                            if (!targetNode.IsDriver() || driverNode.NetItem.ObjectKind != TWorkspaceObjectId.eIdNetLabel)
                             {
                                 SignalManager.AddDriver(driverNode, targetNode);
                                 result = true;
@@ -397,9 +397,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                         SignalNode target = group[j];
                         switch (target.NetItem.ObjectKind)
                         {
-                            case TWorkspaceObjectId.eSheetEntry:
-                            case TWorkspaceObjectId.ePort:
-                            case TWorkspaceObjectId.ePin:
+                            case TWorkspaceObjectId.eIdSheetEntry:
+                            case TWorkspaceObjectId.eIdPort:
+                            case TWorkspaceObjectId.eIdPin:
                                 {
                                     for (int k = 0, loopTo3 = targetGroups.Count; k < loopTo3; k++)
                                     {

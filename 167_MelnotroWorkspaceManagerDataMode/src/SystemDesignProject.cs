@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
         public SystemDesignProject() : base(null)
         {
-            base.ObjectKind = TWorkspaceObjectId.ePcbSystemDesignProject;
+            base.ObjectKind = TWorkspaceObjectId.eIdProjectSystemDesign;
         }
 
         protected override Configuration CreateConfiguration(Connective aOwnerProject, string aName)
@@ -88,7 +88,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override bool IsPrimaryImplementationDocument(SourceDocument document)
         {
-            return document != null && document.ObjectKind == TWorkspaceObjectId.eSystemDesignDoc;
+            return document != null && document.ObjectKind == TWorkspaceObjectId.eIdDocumentSystemDesign;
         }
 
         public override bool IsValidImplementationDocument(SourceDocument document)
@@ -99,7 +99,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             TWorkspaceObjectId objectKind = document.ObjectKind;
             bool result;
-            if (objectKind == TWorkspaceObjectId.eProjectCompilePackage || objectKind == TWorkspaceObjectId.eSystemDesignDoc || objectKind == TWorkspaceObjectId.eMultiBoardAssemblyDoc)
+            if (objectKind == TWorkspaceObjectId.eIdProjectLibrary || objectKind == TWorkspaceObjectId.eIdDocumentSystemDesign || objectKind == TWorkspaceObjectId.eIdDocumentMBA)
             {
                 result = true;
             }
@@ -142,7 +142,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 SourceDocument sourceDocument = LogicalDocuments[num];
                 TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(sourceDocument.FullPath);
-                if (objectIdFromFullPath == TWorkspaceObjectId.ePcbProject || objectIdFromFullPath == TWorkspaceObjectId.ePcbSystemDesignProject || objectIdFromFullPath == TWorkspaceObjectId.eMultiBoardProject || objectIdFromFullPath == TWorkspaceObjectId.eIntegratedLibraryProject)
+                if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
                 {
                     UpdateOwnedProject(sourceDocument.FullPath, aUpdateProjectsPanel, ref aChanged);
                 }
@@ -159,7 +159,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 string item = aDocumentPaths.GetItem(num2);
                 TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(item);
-                if (objectIdFromFullPath == TWorkspaceObjectId.ePcbProject || objectIdFromFullPath == TWorkspaceObjectId.ePcbSystemDesignProject || objectIdFromFullPath == TWorkspaceObjectId.eMultiBoardProject || objectIdFromFullPath == TWorkspaceObjectId.eIntegratedLibraryProject)
+                if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
                 {
                     UpdateOwnedProject(item, aUpdatePanel: false, ref aChanged);
                 }
@@ -171,7 +171,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             base.RemoveSourceDocument(fileName);
             TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(fileName);
-            if (objectIdFromFullPath == TWorkspaceObjectId.ePcbProject || objectIdFromFullPath == TWorkspaceObjectId.ePcbSystemDesignProject || objectIdFromFullPath == TWorkspaceObjectId.eMultiBoardProject || objectIdFromFullPath == TWorkspaceObjectId.eIntegratedLibraryProject)
+            if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
             {
                 // OwnedProjects holds full paths, so the name is expanded against the project path
                 // before the lookup. A name that is not listed is ignored.
@@ -307,10 +307,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool result;
             switch (aObjectKind)
             {
-                case TWorkspaceObjectId.eFreeDocumentsProject:
-                case TWorkspaceObjectId.eProjectGroup:
-                case TWorkspaceObjectId.eDatabaseLibrary:
-                case TWorkspaceObjectId.eSVNDatabaseLibrary:
+                case TWorkspaceObjectId.eIdProjectFreeDocuments:
+                case TWorkspaceObjectId.eIdWorkspace:
+                case TWorkspaceObjectId.eIdDocumentMelnotroLibrary:
+                case TWorkspaceObjectId.eIdDocumentMelnotroLibrary:
                     result = false;
                     break;
                 default:

@@ -69,9 +69,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             RT_Workspace.TWorkspaceObjectId objectId = BasicUtils.GetObjectIdFromFullPath(aSource);
             
-            return objectId == RT_Workspace.TWorkspaceObjectId.PCB                   ||
-                   objectId == RT_Workspace.TWorkspaceObjectId.MULTI_BOARD_ASSEMBLY  ||
-                   objectId == RT_Workspace.TWorkspaceObjectId.SYSTEM_DESIGN;
+            return objectId == RT_Workspace.TWorkspaceObjectId.eIdDocumentPCB                   ||
+                   objectId == RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA  ||
+                   objectId == RT_Workspace.TWorkspaceObjectId.eIdDocumentSystemDesign;
         }
 
         public static int CompareSdConnections(object object1, object object2)

@@ -18,7 +18,7 @@ internal class TOCCreatorBase
             out var pageIndex, out var isComponent);
 
         var childIndex = aParent.AddChild(aName, boundingRect, highlightRect, highlightKey,
-            pageIndex, isComponent, TTOCObjectKind.tocNode);
+            pageIndex, isComponent, TTOCObjectKind.tocUnknown);
 
         return aParent.GetState_Children(childIndex);
     }

@@ -31,7 +31,7 @@ internal class TOCObject : ITOCNode
 
     public TOCObject(string name, TRect boundingRectangle, TRect highlightRectangle,
         string highlightKey, int pageIndex, bool isComponent,
-        TTOCObjectKind kind = TTOCObjectKind.tocNode)
+        TTOCObjectKind kind = TTOCObjectKind.tocUnknown)
     {
         Initialize();
 

@@ -19,7 +19,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			: base(aSheet)
 		{
 			Text = string.Empty;
-			ObjectKind = TWorkspaceObjectId.wsoTextFrame;
+			ObjectKind = TWorkspaceObjectId.eIdTextFrame;
 		}
 
 		/// <summary>
@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public TextFrame(Connective aSourceDocument, Connective aSource)
 			: base(aSourceDocument, aSource)
 		{
-			ObjectKind = TWorkspaceObjectId.wsoTextFrame;
+			ObjectKind = TWorkspaceObjectId.eIdTextFrame;
 		}
 
 		protected override IAdapter DoCreateAdapter()

@@ -93,7 +93,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public VHDLEntity(Connective aDocument) : base(aDocument)
         {
-            ObjectKind = TWorkspaceObjectId.eSourceDocVHDLEntityObject;
+            ObjectKind = TWorkspaceObjectId.eIdVHDLEntity;
             Name = string.Empty;
             PhysicalName = string.Empty;
         }
@@ -104,7 +104,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public VHDLEntity(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
         {
-            ObjectKind = TWorkspaceObjectId.eSourceDocVHDLEntityObject;
+            ObjectKind = TWorkspaceObjectId.eIdVHDLEntity;
         }
 
         protected override IAdapter DoCreateAdapter()

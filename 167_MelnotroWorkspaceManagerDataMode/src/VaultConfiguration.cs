@@ -152,7 +152,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 //  Specifically when the control is interacting with Design Workspace files, we are dealing with the DatabaseConfiguration
                 //  class object, and this implies that it is handling older (pre 3.4) file strings. The updated class objects (Vault + Database)
                 //  won't leverage these "name" settings saved in the older file structures.
-                if (GetObjectKind() != TWorkspaceObjectId.DatabaseConfiguration)
+                if (GetObjectKind() != TWorkspaceObjectId.eIdConfiguration)
                     Name = StringUtils.Unnull(aIniFile.ReadString(aSection, "Name", Name));
             }
 

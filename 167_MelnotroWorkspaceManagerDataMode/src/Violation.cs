@@ -35,7 +35,7 @@ public string Stamp { get; set; }
 public Violation(Connective aDocument, TErrorKind aErrorKind) 
     : base(aDocument)
 {
-    ObjectKind = TWorkspaceObjectId.eViolation;
+    ObjectKind = TWorkspaceObjectId.eIdViolation;
     ErrorKind = aErrorKind;
     Document = aDocument;
     // Records which compilation stage produced the violation, captured when the violation is
@@ -86,7 +86,7 @@ public bool AddToViolationManager()
 
     // Objects are error-marked only for error kinds valid in this project kind and not set to
     // eNoReport.
-    if (ErrorIsLegalForProjectKind(ErrorKind, proj.ObjectKind) && proj.ErrorLevels[(int)ErrorKind] != TErrorLevel.eNoReport)
+    if (ErrorIsLegalForProjectKind(ErrorKind, proj.ObjectKind) && proj.ErrorLevels[(int)ErrorKind] != TErrorLevel.eErrorLevelNoReport)
     {
         //
         // Update the SCH Objects error flags
@@ -155,7 +155,7 @@ public virtual TErrorLevel ErrorLevel()
 {
     var proj = (Project)GetProject();
     // If the violation has no project, it reports eNoReport.
-    return proj?.ErrorLevels[(int)ErrorKind] ?? TErrorLevel.eNoReport;
+    return proj?.ErrorLevels[(int)ErrorKind] ?? TErrorLevel.eErrorLevelNoReport;
 }
 
 //..............................................................................................
@@ -184,7 +184,7 @@ public static TErrorLevel GetReportingLevelForConnection(Connective connective, 
     }
     else
     {
-        return TErrorLevel.eError;
+        return TErrorLevel.eErrorLevelError;
     }
 }
 
@@ -265,8 +265,8 @@ private static bool ErrorIsLegalForProjectKind(TErrorKind errorKind, TWorkspaceO
 {
     // In integrated-component projects, these pin errors are already reported by the
     // source-document check. Dropping them here prevents them being reported twice.
-    if (projectKind is TWorkspaceObjectId.eCompIntegratedProject
-                    or TWorkspaceObjectId.eFullPhysicalProject)
+    if (projectKind is TWorkspaceObjectId.eIdProjectLibrary
+                    or TWorkspaceObjectId.eIdProjectBoardLevel)
     {
         if (errorKind is TErrorKind.eTooManyUsedPinPositions
                       or TErrorKind.eNoModelMappingForPin)
@@ -283,9 +283,9 @@ private static bool ErrorIsLegalForProjectKind(TErrorKind errorKind, TWorkspaceO
     }
     // The flattened-design and scrap-database errors are never marked on objects in ordinary,
     // scrap or FSM projects.
-    if ((projectKind is TWorkspaceObjectId.eProject
-                     or TWorkspaceObjectId.eScrapProject
-                     or TWorkspaceObjectId.eFsmProject) &&
+    if ((projectKind is TWorkspaceObjectId.eWorkspaceObject_Project
+                     or TWorkspaceObjectId.eIdProjectFreeDocuments
+                     or TWorkspaceObjectId.eIdDocumentFSM) &&
        (errorKind is TErrorKind.eFlattenedDesignComponentMissingLibRef
                   or TErrorKind.eFlattenedDesignComponentNotInDatabase
                   or TErrorKind.eFlattenedDesignComponentHasDifferentLibRef

@@ -252,7 +252,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return;
             }
 
-            if (violation.ErrorLevel() == TErrorLevel.eNoReport)
+            if (violation.ErrorLevel() == TErrorLevel.eErrorLevelNoReport)
             {
                 return;
             }
@@ -429,7 +429,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private static bool ErrorIsLegalForProjectKind(TErrorKind errorKind, TWorkspaceObjectId projectKind)
         {
             bool isLegal = true;
-            bool isFpgaProject = projectKind == TWorkspaceObjectId.eProject_FPGA || projectKind == TWorkspaceObjectId.eProject_Embedded;
+            bool isFpgaProject = projectKind == TWorkspaceObjectId.eIdProjectFPGA || projectKind == TWorkspaceObjectId.eIdProjectEmbedded;
             if (isFpgaProject)
             {
                 bool isBoardLevelShiftError = errorKind == TErrorKind.eWrongLCBLevelDirection || errorKind == TErrorKind.eLCBAttemptingToDriveBackwards;
@@ -439,7 +439,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
 
-            if (projectKind == TWorkspaceObjectId.eProject_PCB || projectKind == TWorkspaceObjectId.eProject_Unknown || projectKind == TWorkspaceObjectId.eProject_Siamese)
+            if (projectKind == TWorkspaceObjectId.eIdProjectBoardLevel || projectKind == TWorkspaceObjectId.eWorkspaceObject_Project || projectKind == TWorkspaceObjectId.eIdProjectCore)
             {
                 bool isFpgaError = errorKind == TErrorKind.eFPGA_UnroutableLink || errorKind == TErrorKind.eFPGA_UnableToMakeUserRouting ||
                                    errorKind == TErrorKind.eFPGA_WrongLevelShiftDirection || errorKind == TErrorKind.eFPGA_LevelShiftAttemptingToDriveBackwards;

@@ -36,7 +36,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, loopTo = aConflictsList.Count; i < loopTo; i++)
             {
                 Connective o = (Connective)aConflictsList[i];
-                if (o.ObjectKind == TWorkspaceObjectId.eHarnessDefinition && o.OwnerDocument != aProjectHarnessDefinition.OwnerDocument)
+                if (o.ObjectKind == TWorkspaceObjectId.eIdHarnessDefinition && o.OwnerDocument != aProjectHarnessDefinition.OwnerDocument)
                 {
                     HarnessDefinitions.Add(((HarnessDefinition)o).Replicate());
                 }

@@ -49,7 +49,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             List<IDocument> schList = new List<IDocument>();
 
             // schList is filled but never used after this.
-            if (OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.rtAllDocuments)
+            if (OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.ePrintAllDocuments)
             {
                 fJobNode.AddAttribute(CAttributeAllDocs);
                 for (int i = 0; i < theProject.DM_LogicalDocumentCount(); i++)
@@ -57,7 +57,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     IDocument document = theProject.DM_LogicalDocuments(i);
                     // Only harness wiring diagrams are listed; all of them appear at top level,
                     // and docList only stops children from being listed again below them.
-                    if (document.DM_ObjectKind() == TWorkspaceObjectId.eHarnessWiringDiagramDocument)
+                    if (document.DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram)
                     {
                         schList.Add(document);
                         if (docList.IndexOf(document) < 0)

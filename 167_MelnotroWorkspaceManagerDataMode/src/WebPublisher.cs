@@ -248,7 +248,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string pdfFileName = Path.Combine(this.TempFolder,
                 this.fPageCount.ToString() + ".pdf");
             var pdfDocument = DelphiServiceConcentrator.Instance.DelphiObjectFactory().GetPDFPublisherHelper()
-                .CreatePDFDocument(pdfFileName, TPDFVersion.pdfVerDefault, TPDFACompliance.pdfNone);
+                .CreatePDFDocument(pdfFileName, TPDFVersion.pdfVerDefault, TPDFACompliance.pdfaDisabled);
             pdfDocument.SetTitle(subtitle);
 
             if (GlobalVars.Client?.GetDXPCyleLioortal() != null)
@@ -262,9 +262,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             pdfDocument.GetPage(0).SetPageSize_MetaMM(aMetaFile.GetMMWidth(), aMetaFile.GetMMHeight());
             // A square page falls to landscape.
             if (aMetaFile.GetMMHeight() > aMetaFile.GetMMWidth())
-                pdfDocument.GetPage(0).SetOrientation(TPDFPageOrientation.pdfPortrait);
+                pdfDocument.GetPage(0).SetOrientation(TPDFPageOrientation.poPortrait);
             else
-                pdfDocument.GetPage(0).SetOrientation(TPDFPageOrientation.pdfLandscape);
+                pdfDocument.GetPage(0).SetOrientation(TPDFPageOrientation.poLandscape);
 
             // Scale fits the whole metafile on the page while keeping its aspect ratio.
             double scale = this.CalculatePageScale(aMetaFile.GetWidth(),
@@ -347,11 +347,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     link = "BOMDOC.gif";
                 }
-                else if (aTOCNode.GetState_Kind() == TTOCObjectKind.tok_Doc_PCB)
+                else if (aTOCNode.GetState_Kind() == TTOCObjectKind.tocPCB)
                 {
                     link = "PCBDOC.gif";
                 }
-                else if (aTOCNode.GetState_Kind() == TTOCObjectKind.tok_Doc_Schematic)
+                else if (aTOCNode.GetState_Kind() == TTOCObjectKind.tocSch)
                 {
                     link = "SCHDOC.gif";
                 }

@@ -128,7 +128,7 @@ internal partial class Workspace : Connective
         // The viewer edition has no local history manager, so LocalHistoryManager is null there.
         LocalHistoryManager = DXP.Utils.IsMelnotroViewer() ? null : new LocalHistoryManager();
 
-        ObjectKind = TWorkspaceObjectId.WorkspaceId;
+        ObjectKind = TWorkspaceObjectId.eIdWorkspace;
         fServerDocument = aServerDocument;
 
         OpenProjectList = new ConnectiveList();
@@ -178,25 +178,25 @@ internal partial class Workspace : Connective
 
         IWSM_WorkspacePanelsFactory factory = Core.DelphiServiceConcentrator.Instance.DialogManager().WorkspacePanelsFactory();
 
-        PanelForms[(int) TPanelKind.WORKSPACE] = factory.CreateWorkspaceForm();
-        PanelForms[(int)TPanelKind.ERRORS] = null;
-        PanelForms[(int)TPanelKind.QUICKLAUNCH] = null;
+        PanelForms[(int) TPanelKind.ePanel_Workspace] = factory.CreateWorkspaceForm();
+        PanelForms[(int)TPanelKind.ePanel_Errors] = null;
+        PanelForms[(int)TPanelKind.ePanel_QuickLaunch] = null;
         PanelForms[(int)TPanelKind.MESSAGES] = factory.CreateMessageListForm();
         PanelForms[(int)TPanelKind.NAVIGATOR] = factory.CreateNavigatorForm();
 
         if (!ProductFeatures.UI_WPF)
         {
-            PanelForms[(int)TPanelKind.NEWDOCUMENTS] = factory.CreateNewDocumentForm();
+            PanelForms[(int)TPanelKind.ePanel_NewDocuments] = factory.CreateNewDocumentForm();
         }
 
         if (!DXP.Utils.IsMelnotroViewer())
         {
-            PanelForms[(int) TPanelKind.DIFFERENCES] = factory.CreateDifferencesListForm();
-            PanelForms[(int) TPanelKind.OUTPUT] = factory.CreateOutputForm();
+            PanelForms[(int) TPanelKind.ePanel_Differences] = factory.CreateDifferencesListForm();
+            PanelForms[(int) TPanelKind.ePanel_Output] = factory.CreateOutputForm();
 
             if (!ProductFeatures.UI_WPF)
             {
-                 PanelForms[(int)TPanelKind.INTERNALPROPERTIES] = factory.CreatePropertyViewForm();
+                 PanelForms[(int)TPanelKind.ePanel_InternalProperties] = factory.CreatePropertyViewForm();
             }
 
             if (ProductFeatures.UI_PanelClipboard)
@@ -206,12 +206,12 @@ internal partial class Workspace : Connective
 
             if (ProductFeatures.UI_PanelToDoList)
             {
-                PanelForms[(int)TPanelKind.TO_DO_LIST] = factory.CreateToDoListForm();
+                PanelForms[(int)TPanelKind.ePanel_ToDoList] = factory.CreateToDoListForm();
             }
         }
 
         // create IServerView
-        for (TPanelKind panelKind = TPanelKind.NEWDOCUMENTS; panelKind <= TPanelKind.QUICKLAUNCH; panelKind++)
+        for (TPanelKind panelKind = TPanelKind.ePanel_NewDocuments; panelKind <= TPanelKind.ePanel_QuickLaunch; panelKind++)
         {
             var panelIndex = (int)panelKind;
             if (PanelForms[panelIndex] != null)
@@ -226,7 +226,7 @@ internal partial class Workspace : Connective
         var free = client.OpenDocument("FreeDocsProject", "Free Documents");
         // The free documents project is created before any other project, so it is the first entry
         // of OpenProjectList.
-        FreeDocumentsProject = (FreeDocumentsProject)CreateProject(TWorkspaceObjectId.FreeDocumentsProjectId, free, true)!;
+        FreeDocumentsProject = (FreeDocumentsProject)CreateProject(TWorkspaceObjectId.eIdProjectFreeDocuments, free, true)!;
 
         SetCurrentProject(FreeDocumentsProject);
 
@@ -265,9 +265,9 @@ internal partial class Workspace : Connective
 
     public void SourceObjectDestroyed(object? aObject)
     {
-        if (PanelForms[(int) TPanelKind.WORKSPACE] is not null)
+        if (PanelForms[(int) TPanelKind.ePanel_Workspace] is not null)
         {
-            PanelForms[(int) TPanelKind.WORKSPACE]!.SourceObjectDestroyed(aObject);
+            PanelForms[(int) TPanelKind.ePanel_Workspace]!.SourceObjectDestroyed(aObject);
         }
 
         if (PanelForms[(int) TPanelKind.NAVIGATOR] is not null)
@@ -319,7 +319,7 @@ internal partial class Workspace : Connective
       
     public IWSM_WorkspaceForm WorkspaceForm()
     {
-        IWSM_WorkspacePanelForm? panel = PanelForms[(int)TPanelKind.WORKSPACE];
+        IWSM_WorkspacePanelForm? panel = PanelForms[(int)TPanelKind.ePanel_Workspace];
 
         if (panel is null)
         {
@@ -416,7 +416,7 @@ internal partial class Workspace : Connective
 
         if (projectIndex != -1)
         {
-            for (TPanelKind panelKind =  TPanelKind.NEWDOCUMENTS;panelKind <=  TPanelKind.QUICKLAUNCH; panelKind++ )
+            for (TPanelKind panelKind =  TPanelKind.ePanel_NewDocuments;panelKind <=  TPanelKind.ePanel_QuickLaunch; panelKind++ )
             {
                 PanelForms[(int)panelKind]?.SetCurrentProjectIndex(projectIndex);
             }
@@ -492,37 +492,37 @@ internal partial class Workspace : Connective
         // then receives null.
         switch (anObjectId)
         {
-            case TWorkspaceObjectId.IntegratedLibraryProjectId:
+            case TWorkspaceObjectId.eIdProjectLibrary:
                 result = new IntegratedLibraryProject();
                 break;
-            case TWorkspaceObjectId.SystemDesignProjectId:
+            case TWorkspaceObjectId.eIdProjectSystemDesign:
                 if (ProductFeatures.IsSystemLevelDesign)
                     result = new SystemDesignProject();
                 break;
 
-            case TWorkspaceObjectId.BoardProjectId:
+            case TWorkspaceObjectId.eIdProjectBoardLevel:
                 result = new BoardProject();
                 break;
 
-            case TWorkspaceObjectId.ScriptProjectId:
+            case TWorkspaceObjectId.eIdProjectScript:
                 result = new ScriptProject();
                 break;
 
-            case TWorkspaceObjectId.HarnessProjectId:
+            case TWorkspaceObjectId.eIdProjectHarness:
                 if (ProductFeatures.IsSystemLevelDesign)
                     result = new HarnessProject();
                 break;
 
-            case TWorkspaceObjectId.HarnessDesignProjectId:
+            case TWorkspaceObjectId.eIdProjectHarnessDesign:
                 if (ProductFeatures.HarnessDesignAvailable)
                     result = new HarnessDesignProject();
                 break;
 
-            case TWorkspaceObjectId.SolutionId:
+            case TWorkspaceObjectId.eIdProjectSolution:
                 result = new Solution();
                 break;
 
-            case TWorkspaceObjectId.FreeDocumentsProjectId:
+            case TWorkspaceObjectId.eIdProjectFreeDocuments:
                 result = new FreeDocumentsProject();
                 break;
 
@@ -592,7 +592,7 @@ internal partial class Workspace : Connective
     {
         OpenProjectList!.Add(aProject);
 
-        for (TPanelKind panelKind =  TPanelKind.NEWDOCUMENTS;panelKind <=  TPanelKind.QUICKLAUNCH; panelKind++)
+        for (TPanelKind panelKind =  TPanelKind.ePanel_NewDocuments;panelKind <=  TPanelKind.ePanel_QuickLaunch; panelKind++)
         {
             PanelForms[(int)panelKind]?.AddProject(aProject.ProjectAdapter());
         }
@@ -625,7 +625,7 @@ internal partial class Workspace : Connective
 
         // Panels are told the project's index before it leaves the list, so the index still refers
         // to the same project for them.
-        for (TPanelKind panelKind = TPanelKind.NEWDOCUMENTS; panelKind <= TPanelKind.QUICKLAUNCH; panelKind++)
+        for (TPanelKind panelKind = TPanelKind.ePanel_NewDocuments; panelKind <= TPanelKind.ePanel_QuickLaunch; panelKind++)
         {
             var panelForm = PanelForms[(int)panelKind];
             panelForm?.RemoveProject(index);
@@ -1128,7 +1128,7 @@ internal partial class Workspace : Connective
                 if (OpenProjectList!.Count > 0)
                 {
                     Project project = (Project) OpenProjectList[OpenProjectList.Count - 1]!;
-                    if ((project).ObjectKind == TWorkspaceObjectId.FreeDocumentsProjectId)
+                    if ((project).ObjectKind == TWorkspaceObjectId.eIdProjectFreeDocuments)
                     {
                         if (OpenProjectList.Count > 1)
                         {
@@ -1158,7 +1158,7 @@ internal partial class Workspace : Connective
             // The full path is replaced by the bare file name in the message, case-insensitively.
             // Failures are reported as a warning in the Messages panel and are not rethrown.
             var exMessage = ex.Message.Replace(fileName, Path.GetFileName(fileName), StringComparison.OrdinalIgnoreCase);
-            WorkspaceUtils.AddErrorMessage("Failed to load workspace: " + exMessage, fileName, TErrorLevel.WARNING);
+            WorkspaceUtils.AddErrorMessage("Failed to load workspace: " + exMessage, fileName, TErrorLevel.eErrorLevelWarning);
             WorkspaceUtils.BringPanelToFront(null, TPanelKind.MESSAGES, true);
         }
     }
@@ -1352,7 +1352,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        for (TPanelKind panel = TPanelKind.NEWDOCUMENTS; panel <= TPanelKind.QUICKLAUNCH; panel++)
+        for (TPanelKind panel = TPanelKind.ePanel_NewDocuments; panel <= TPanelKind.ePanel_QuickLaunch; panel++)
         {
             if (PanelForms[(int)panel] is IDDMObserverExt observer)
             {
@@ -1371,7 +1371,7 @@ internal partial class Workspace : Connective
 
     public IOutputView? OutputForm()
     {
-        return (IOutputView?)FindServerView(TPanelKind.OUTPUT);
+        return (IOutputView?)FindServerView(TPanelKind.ePanel_Output);
     }
 
     public IChangeManager? ChangeManager => GetChangeManager();
@@ -1419,10 +1419,10 @@ internal partial class Workspace : Connective
     {
         switch (Core.IoCProvider.Resolve<IWorkspacePreferences>().GetDefaultPcbKind())
         {
-            case TDefaultPcbKind.DefaultPcbKind_Cylelor:
+            case TDefaultPcbKind.dpkCylelor:
                 return "PCB";
 
-            case TDefaultPcbKind.DefaultPcbKind_PCAD:
+            case TDefaultPcbKind.dpkPcad:
                 return "PCADPCB";
 
             case TDefaultPcbKind.DefaultPcbKind_NoSetting:
@@ -1928,7 +1928,7 @@ internal partial class Workspace : Connective
         OpenProjectList.Delete(sourceIndex);
         OpenProjectList.Insert(targetIndex, sourceProject);
 
-        for (TPanelKind panel = TPanelKind.NEWDOCUMENTS; panel <= TPanelKind.QUICKLAUNCH; panel++)
+        for (TPanelKind panel = TPanelKind.ePanel_NewDocuments; panel <= TPanelKind.ePanel_QuickLaunch; panel++)
         {
             // Panels receive the same index pair so that their rows stay in the same order as
             // OpenProjectList.
@@ -2026,7 +2026,7 @@ internal partial class Workspace : Connective
 
         if (!opened)
         {
-            (PanelForms[(int)TPanelKind.NEWDOCUMENTS] as IWSM_NewDocumentForm)?.FillRecent();
+            (PanelForms[(int)TPanelKind.ePanel_NewDocuments] as IWSM_NewDocumentForm)?.FillRecent();
         }
     }
 
@@ -2066,7 +2066,7 @@ internal partial class Workspace : Connective
 
     public void ServerViewRemoving(IServerView aView)
     {
-        for (TPanelKind panelKind = 0; panelKind <= TPanelKind.QUICKLAUNCH; panelKind++)
+        for (TPanelKind panelKind = 0; panelKind <= TPanelKind.ePanel_QuickLaunch; panelKind++)
         {
             if (DXP.StringUtils.SameText(PanelViewNames[(int)panelKind], aView.GetViewName()))
             {
@@ -2307,7 +2307,7 @@ internal partial class Workspace : Connective
 
         if (!DXP.Utils.IsMelnotroViewer())
         {
-            PanelForms[(int)TPanelKind.TO_DO_LIST]?.HandleNotification_DocumentNameChanging(aOldName, aNewName);
+            PanelForms[(int)TPanelKind.ePanel_ToDoList]?.HandleNotification_DocumentNameChanging(aOldName, aNewName);
         }
 
         var doc = GetDocumentFromPath(aNewName);
@@ -2353,7 +2353,7 @@ internal partial class Workspace : Connective
 
                     if (!DXP.Utils.IsMelnotroViewer())
                     {
-                        PanelForms[(int)TPanelKind.TO_DO_LIST]?.HandleNotification_DocumentActivating(lIndex);
+                        PanelForms[(int)TPanelKind.ePanel_ToDoList]?.HandleNotification_DocumentActivating(lIndex);
                     }
 
                     CurrentProject = lProject;
@@ -2431,7 +2431,7 @@ internal partial class Workspace : Connective
 
         if (!DXP.Utils.IsMelnotroViewer())
         {
-            PanelForms[(int) TPanelKind.INTERNALPROPERTIES]?.HandleNotification_ProjectCompiling(lIndex);
+            PanelForms[(int) TPanelKind.ePanel_InternalProperties]?.HandleNotification_ProjectCompiling(lIndex);
         }
     }
 
@@ -2709,7 +2709,7 @@ internal partial class Workspace : Connective
 
                     if (!DXP.Utils.IsMelnotroViewer())
                     {
-                        PanelForms[(int) TPanelKind.INTERNALPROPERTIES]?.HandleNotification_DocumentClosing(lIndex, aDocumentPath);
+                        PanelForms[(int) TPanelKind.ePanel_InternalProperties]?.HandleNotification_DocumentClosing(lIndex, aDocumentPath);
                     }
                 }
 
@@ -2772,7 +2772,7 @@ internal partial class Workspace : Connective
                             aDocumentPath);
                         if (!DXP.Utils.IsMelnotroViewer())
                         {
-                            PanelForms[(int) TPanelKind.INTERNALPROPERTIES]?.HandleNotification_DocumentClosing(i,
+                            PanelForms[(int) TPanelKind.ePanel_InternalProperties]?.HandleNotification_DocumentClosing(i,
                                 aDocumentPath);
                         }
 
@@ -3407,11 +3407,11 @@ internal partial class Workspace : Connective
         {
             switch (Core.IoCProvider.Resolve<IWorkspacePreferences>().GetDefaultPcbKind())
             {
-                case TDefaultPcbKind.DefaultPcbKind_Cylelor:
+                case TDefaultPcbKind.dpkCylelor:
                     pcbType = "PCB";
                     break;
 
-                case TDefaultPcbKind.DefaultPcbKind_PCAD:
+                case TDefaultPcbKind.dpkPcad:
                     pcbType = "PCADPCB";
                     break;
 
@@ -3449,7 +3449,7 @@ internal partial class Workspace : Connective
             Project? lProject = GetProjectFromPath(document.GetFileName());
             if (lProject is not null)
             {
-                if (lProject.ObjectKind == TWorkspaceObjectId.BoardProjectId)
+                if (lProject.ObjectKind == TWorkspaceObjectId.eIdProjectBoardLevel)
                 {
                     // Board projects get exactly one default PCB flag. Anything but "PCADPCB"
                     // selects Cylelor.
@@ -3907,12 +3907,12 @@ internal partial class Workspace : Connective
 
     public bool IsToDoListVisible()
     {
-        if (PanelForms[(int) TPanelKind.TO_DO_LIST] is null)
+        if (PanelForms[(int) TPanelKind.ePanel_ToDoList] is null)
         {
             return false;
         }
 
-        return PanelForms[(int) TPanelKind.TO_DO_LIST]!.IsVisible();
+        return PanelForms[(int) TPanelKind.ePanel_ToDoList]!.IsVisible();
     }
 
     public delegate void TProjectActionProc(Project aProject);
@@ -4137,7 +4137,7 @@ internal partial class Workspace : Connective
         // Only the folder of the given path is passed on, so every recent entry under that folder
         // is removed.
         Core.DelphiServiceConcentrator.Instance.LoadSaveManager().RemoveRecentDocumentPath(lFirstNameOnly);
-        (PanelForms[(int) TPanelKind.NEWDOCUMENTS] as IWSM_NewDocumentForm)?.FillRecent();
+        (PanelForms[(int) TPanelKind.ePanel_NewDocuments] as IWSM_NewDocumentForm)?.FillRecent();
     }
 
     /// <summary>
@@ -4288,7 +4288,7 @@ internal partial class Workspace : Connective
         }
 
         var projectTypes = BasicDeclarations.AllProjectSet;
-        projectTypes.Remove(TWorkspaceObjectId.FreeDocumentsProjectId);
+        projectTypes.Remove(TWorkspaceObjectId.eIdProjectFreeDocuments);
 
         var projectValues = Enum.GetValues(typeof(TWorkspaceObjectId));
         foreach (TWorkspaceObjectId projectKind in projectValues)
@@ -4338,7 +4338,7 @@ internal partial class Workspace : Connective
             // The free documents project is never matched, even if its ManagedProjectGUID equals
             // the requested one.
             if (DXP.StringUtils.SameText(aProjectNavigation!.ManagedProjectGUID, aProjectUniqueID)
-                && (aProjectNavigation.ObjectKind != TWorkspaceObjectId.FreeDocumentsProjectId))
+                && (aProjectNavigation.ObjectKind != TWorkspaceObjectId.eIdProjectFreeDocuments))
             {
                 break;
             }
@@ -4435,18 +4435,18 @@ internal partial class Workspace : Connective
         }
 
         Project lProject = (Project) OpenProjectList![aProjectIndex]!;
-        if ((lProject is not null) && anActionSet.ContainsValue(TNavigationAction.NavigationAction_Highlight))
+        if ((lProject is not null) && anActionSet.ContainsValue(TNavigationAction.eNA_Highlight))
         {
             lProject.NavigationHighlighter().HighlightObject(aDMObject);
         }
 
         if (!DXP.Utils.IsMelnotroViewer() &&
-            (PanelForms[(int) TPanelKind.INTERNALPROPERTIES] is not null) &&
-            (anActionSet.ContainsValue(TNavigationAction.NavigationAction_Highlight) ||
+            (PanelForms[(int) TPanelKind.ePanel_InternalProperties] is not null) &&
+            (anActionSet.ContainsValue(TNavigationAction.eNA_Highlight) ||
              anActionSet.ContainsValue(TNavigationAction.NavigationAction_Open) ||
              anActionSet.ContainsValue(TNavigationAction.NavigationAction_Zoom)))
         {
-            PanelForms[(int) TPanelKind.INTERNALPROPERTIES]!.HandleNotification_ObjectNavigated(aProjectIndex, aDMObject);
+            PanelForms[(int) TPanelKind.ePanel_InternalProperties]!.HandleNotification_ObjectNavigated(aProjectIndex, aDMObject);
         }
     }
 

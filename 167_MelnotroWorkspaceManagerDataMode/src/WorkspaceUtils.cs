@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // their default level.
             if (!eRCViolationTypeInformation.Supported || ShouldErrorKindBeIgnored(errorKind))
             {
-                eRCViolationTypeInformation.DefaultLevel = TErrorLevel.No_Report;
+                eRCViolationTypeInformation.DefaultLevel = TErrorLevel.eErrorLevelNoReport;
             }
             return eRCViolationTypeInformation;
         }
@@ -96,7 +96,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             return !EDP.RtVcsUtils.IsEmptySet(aVcsProject.GetLocalStatus(aDocFullPath));
         }
 
-        public static void AddErrorMessage(string aMessage, string aDocument = "", TErrorLevel aErrorLevel = TErrorLevel.Error, bool aForceShowMessage = true)
+        public static void AddErrorMessage(string aMessage, string aDocument = "", TErrorLevel aErrorLevel = TErrorLevel.eErrorLevelError, bool aForceShowMessage = true)
         {
             IDXPMessagesManager messagesManager = BasicUtils.TheWorkspace.MessagesManager;
             if (messagesManager == null)

@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ReaderMBA(DocumentSystemDesign_MBA aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.SystemDesignMbaDocument;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA;
 
             fDocument = aDocument;
 

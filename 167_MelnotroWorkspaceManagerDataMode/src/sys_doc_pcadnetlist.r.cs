@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ReaderPCADNetlist(DocumentPCADNetlist aDocument) : base(aDocument)
         {
-            ObjectKind = RT_Workspace.TWorkspaceObjectId.SchematicnetlistDocument;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentCylelorNetlist;
 
             fDocument = aDocument;
         }

@@ -221,7 +221,10 @@ public enum TTOCObjectKind
     tocBom,
     tocPCB,
     tocPCB3D,
-    tocGroup
+    tocGroup,
+    // Another version's kinds (167's web publisher) with no declared kind of the same meaning.
+    tok_DocInternalItem,
+    tok_Doc_MixedSignalSim
 }
 
 public static class TTOCObjectKindConsts
