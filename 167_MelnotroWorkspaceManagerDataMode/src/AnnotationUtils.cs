@@ -120,7 +120,7 @@ internal static class AnnotationUtils
     //..........................................................................................
     private static bool Annotate_RunNonGUI(RT_Workspace.IProject project, RT_Workspace.IDocument document, TResetAction doReset, bool doAnnotate)
     {
-        List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList = null;
+        List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList = null;
         try
         {
             sheetList = Annotate_CreateSheetList(project, document);
@@ -168,7 +168,7 @@ internal static class AnnotationUtils
             RT_Workspace.IProject project,
             RT_Workspace.IDocument document)
     {
-        var newSheetList = new List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)>();
+        var newSheetList = new List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)>();
 
         void ProcessSheet(RT_Workspace.IDocument sheet)
         {
@@ -197,7 +197,7 @@ internal static class AnnotationUtils
         int GetNextId()
         {
             int maxSchOrder = 0;
-            foreach ((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) in newSheetList)
+            foreach ((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) in newSheetList)
             {
                 if (options.GetAnnotationOrder() >= maxSchOrder)
                 {
@@ -240,7 +240,7 @@ internal static class AnnotationUtils
 
         // Deal with the always newly added annotation order of -1
 
-        foreach ((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) in newSheetList)
+        foreach ((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) in newSheetList)
         {
             if (options.GetAnnotationOrder() < 0)
             {
@@ -270,7 +270,7 @@ internal static class AnnotationUtils
     {
         IterateAnnotationObjects(sheetList,
                                  delegate (RT_Workspace.IDDMAnnotationObject annotationObject,
-                                           (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo)
+                                           (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
                                  {
                                      annotationObject.SetOldDesignator(annotationObject.GetLogicalDesignator());
                                      annotationObject.SetNewDesignator(annotationObject.GetLogicalDesignator());
@@ -344,7 +344,7 @@ internal static class AnnotationUtils
                 RT_Workspace.TModificationKind modificationKind = RT_Workspace.TModificationKind.eModifyDesignator;
 
                 void ProcessAnnotationObject(RT_Workspace.IDDMAnnotationObject annotationObject,
-                                             (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo)
+                                             (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
                 {
                     if (!AnnotationUtils.IsAnnotationObjectInScope(project, annotationObject, sheetInfo.options))
                     {
@@ -405,7 +405,7 @@ internal static class AnnotationUtils
                 }
 
 
-                void ProcessChanges(List<(RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options)> sheetList1)
+                void ProcessChanges(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList1)
                 {
                     IterateAnnotationObjects(sheetList1, ProcessAnnotationObject, true);
                 }
@@ -518,7 +518,7 @@ internal static class AnnotationUtils
     public static void IterateAnnotationObjects(List<(RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options)> sheetList,
                                          TAnnotationObjectIteratorProc proc, bool onlyAnnotatableSheets)
     {
-        void ProcessParts((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessParts((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             for (int i = 0, endIndex = sheetInfo1.sheet.DM_PartAnnotateCount(); i < endIndex; ++i)
             {
@@ -532,7 +532,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessWires((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessWires((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             for (int i = 0, endIndex = sheetInfo1.sheet.DM_NetCount(); i < endIndex; ++i)
             {
@@ -544,7 +544,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessCables((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessCables((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             // Every harness helper returns without calling proc when the sheet is not an
             // IHarnessDocument.
@@ -562,7 +562,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessSplices((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessSplices((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -579,7 +579,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessInlineSplices((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessInlineSplices((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -596,7 +596,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessNoConnects((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessNoConnects((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -613,7 +613,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessConnectionPoints((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessConnectionPoints((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -630,7 +630,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessLayoutLabels((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessLayoutLabels((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -647,7 +647,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessShields((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessShields((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -664,7 +664,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessTwists((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessTwists((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -681,7 +681,7 @@ internal static class AnnotationUtils
             }
         }
 
-        void ProcessHarnessLayoutCoverings((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo1)
+        void ProcessHarnessLayoutCoverings((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo1)
         {
             if (sheetInfo1.sheet is not RT_Workspace.IHarnessDocument harnessDocument)
             {
@@ -698,7 +698,7 @@ internal static class AnnotationUtils
             }
         }
 
-        foreach ((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) in sheetList)
+        foreach ((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) in sheetList)
         {
             // When onlyAnnotatableSheets is false, sheets with annotation disabled and device
             // sheets are visited too.
@@ -747,7 +747,7 @@ internal static class AnnotationUtils
         // Objects outside the sheet's annotation scope keep their old values.
         IterateAnnotationObjects(sheetList,
                                  delegate (RT_Workspace.IDDMAnnotationObject annotationObject,
-                                           (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo)
+                                           (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
                                  {
                                      if (IsAnnotationObjectInScope(project, annotationObject, sheetInfo.options))
                                      {
@@ -767,7 +767,7 @@ internal static class AnnotationUtils
         // This loads the annotation assembly on first use.
         InitAnnotatorFactory();
         RT_Annotation.ISheetList returnSheetList = annotatorFactory.CreateSheetList();
-        foreach ((RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) in sheetList)
+        foreach ((RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) in sheetList)
         {
             returnSheetList.Add(sheet, options);
         }
@@ -821,7 +821,7 @@ internal static class AnnotationUtils
         int changes = 0;
         IterateAnnotationObjects(sheetList,
                                  delegate (RT_Workspace.IDDMAnnotationObject annotationObject,
-                                           (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo)
+                                           (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
                                  {
                                      // Old against new shows what the most recent step changed,
                                      // because each step first moves new into old.
@@ -842,7 +842,7 @@ internal static class AnnotationUtils
         int changes = 0;
         IterateAnnotationObjects(sheetList,
                                  delegate (RT_Workspace.IDDMAnnotationObject annotationObject,
-                                           (RT_Workspace.IDocument sheet, RT_Workspace.IDocumentAnnotationOptions options) sheetInfo)
+                                           (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
                                  {
                                      // Logical against new shows everything changed since
                                      // Annotate_UpdateAllFromOriginal took its snapshot.

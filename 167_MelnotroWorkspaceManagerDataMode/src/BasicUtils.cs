@@ -1461,7 +1461,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public static string ErrorLevelToString(TErrorLevel aErroLevel)
         {
-            return Consts.cErrorLevelStrings[aErroLevel];
+            return RT_ClientServerInterface.Consts.cErrorLevelStrings[aErroLevel];
         }
 
         public static bool PathIsWorkspaceFile(string fullPath)

@@ -246,7 +246,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <summary>
         /// Parameters
         /// </summary>
-        public ParametersList Parameters => fParameters ??= new ParametersList(OwnerDocument, CompareParameterNames, TDuplicates.dupAccept, 0, 10);
+        public ParametersList Parameters => fParameters ??= new ParametersList(OwnerDocument, CompareParameterNames, DXP.Types.TDuplicates.dupAccept, 0, 10);
 
         public bool Used { get; set; }
 
@@ -432,12 +432,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (OwnerDocument is not null && OwnerDocument.SCHEntity != null)
                 {
                     var displayUnit = ((DocumentSCHEntity)OwnerDocument.SCHEntity).DisplayUnit;
-                    result = RtSchUtils.CoordUnitToString(Location.X, displayUnit) + "," + RtSchUtils.CoordUnitToString(Location.Y, displayUnit);
+                    result = Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Location.X, displayUnit) + "," + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Location.Y, displayUnit);
                 }
                 else if (OwnerDocument is not null && OwnerDocument.PCBEntity is not null)
                 {
                     var displayUnit = ((DocumentPCBEntity)OwnerDocument.PCBEntity).DisplayUnit;
-                    result = RtPcbUtils.CoordUnitToString(Location.X, displayUnit) + "," + RtPcbUtils.CoordUnitToString(Location.Y, displayUnit);
+                    result = EDP.RtPcbUtils.CoordUnitToString(Location.X, displayUnit) + "," + EDP.RtPcbUtils.CoordUnitToString(Location.Y, displayUnit);
                 }
                 else
                 {
@@ -658,7 +658,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public ConnectiveList CreateReplicateParameterList()
         {
-            ConnectiveList newParameters = new ConnectiveList(OwnerDocument, CompareParameterNames, TDuplicates.dupAccept, 10, 50);
+            ConnectiveList newParameters = new ConnectiveList(OwnerDocument, CompareParameterNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
             Parameters.ForEach(obj => newParameters.Add(((Parameter)obj).Replicate()));
             return newParameters;
         }

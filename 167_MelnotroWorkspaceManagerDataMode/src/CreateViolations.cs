@@ -321,7 +321,7 @@ public static void CreateViolation_CircularDocumentDependency(Connective aDocume
 public static void CreateViolation_UnapplicableRevisionState(Connective document, FullComponent component, IEDMS_Vault vault, string errorMsg)
 {
     // The feature is not allowed. Do nothing.
-    if (vault is not null && !RtEdmsUtils.IsFeatureAllowed(vault, "Melnotro_AFS_Lifecycle"))
+    if (vault is not null && !EDP.RtEdmsUtils.IsFeatureAllowed(vault, "Melnotro_AFS_Lifecycle"))
     {
         return;
     }

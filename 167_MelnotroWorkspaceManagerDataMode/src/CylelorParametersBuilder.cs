@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The parsed list is only read for lookups. Keys appended to lResult below are not
             // added back to it, so every "already present" check looks at the caller's original
             // Parameters.
-            ParameterList lParameterList = new ParameterList(this.Parameters);
+            DXP.ParameterList lParameterList = new DXP.ParameterList(this.Parameters);
 
             string lParameter = null;
             if (!lParameterList.GetParameterAsString("IsCylelorPCB", ref lParameter))

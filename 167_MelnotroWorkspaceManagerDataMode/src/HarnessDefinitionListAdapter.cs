@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private HarnessDefinitions_Abstract AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.HarnessDefinitions_Abstract>();
+                return this.GetAdaptedObject<HarnessDefinitions_Abstract>();
             }
         }
         
@@ -40,13 +40,13 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public RT_Workspace.IHarnessDefinition DM_GetState_HarnessDefinition_ByIndex(int argIndex) {
             RT_Workspace.IHarnessDefinition result;
             // Items that don't support IHarnessDefinition come back as null instead of throwing.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IHarnessDefinition>(this.AdaptedObject.HarnessDefinition_ByIndex(argIndex), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IHarnessDefinition>(this.AdaptedObject.HarnessDefinition_ByIndex(argIndex), out result);
             return result;
         }
         
         public RT_Workspace.IHarnessDefinition DM_GetState_HarnessDefinition_ByType(string argType) {
             RT_Workspace.IHarnessDefinition result;
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IHarnessDefinition>(this.AdaptedObject.HarnessDefinition_ByType(argType), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IHarnessDefinition>(this.AdaptedObject.HarnessDefinition_ByType(argType), out result);
             return result;
         }
         

@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private HarnessDesignProject AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.HarnessDesignProject>();
+                return this.GetAdaptedObject<HarnessDesignProject>();
             }
         }
         

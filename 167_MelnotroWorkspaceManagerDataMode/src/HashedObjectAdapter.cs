@@ -11,7 +11,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private HashedObject AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedObject>();
+                return this.GetAdaptedObject<HashedObject>();
             }
         }
         
@@ -26,7 +26,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public WS_Interfaces.IHashedObject ContainedObjects(int argIndex) {
             WS_Interfaces.IHashedObject result;
             // Items that don't support IHashedObject come back as null.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<WS_Interfaces.IHashedObject>(this.AdaptedObject.ContainedObject(argIndex), out result);
+            BasicUtils.ObjectSupports<WS_Interfaces.IHashedObject>(this.AdaptedObject.ContainedObject(argIndex), out result);
             return result;
         }
         

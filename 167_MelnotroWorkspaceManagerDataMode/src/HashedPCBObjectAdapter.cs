@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private HashedPCBObject AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedPCBObject>();
+                return this.GetAdaptedObject<HashedPCBObject>();
             }
         }
         
@@ -24,7 +24,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             // A null document is passed on as null; otherwise the interface is unwrapped to its
             // Connective class before forwarding. The new child is returned re-wrapped as
             // IHashedPCBObject, or null if it doesn't support that interface.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<WS_Interfaces.IHashedPCBObject>(this.AdaptedObject.AddContainedObject(((argDocument != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.Connective>(((RT_Workspace.IDMObject)(argDocument))) : null), argPcbObject), out result);
+            BasicUtils.ObjectSupports<WS_Interfaces.IHashedPCBObject>(this.AdaptedObject.AddContainedObject(((argDocument != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Connective>(((RT_Workspace.IDMObject)(argDocument))) : null), argPcbObject), out result);
             return result;
         }
         

@@ -15,14 +15,14 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private HashedSCHObject AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.HashedSCHObject>();
+                return this.GetAdaptedObject<HashedSCHObject>();
             }
         }
         
         public WS_Interfaces.IHashedSchObject AddContainedObject(RT_Workspace.IDocument argDocument, Rt_Schematic.ISch_BasicContainer argSchObject) {
             WS_Interfaces.IHashedSchObject result;
             // Follows the same null-document handling and re-wrapping as the PCB variant.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<WS_Interfaces.IHashedSchObject>(this.AdaptedObject.AddContainedObject(((argDocument != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.Connective>(((RT_Workspace.IDMObject)(argDocument))) : null), argSchObject), out result);
+            BasicUtils.ObjectSupports<WS_Interfaces.IHashedSchObject>(this.AdaptedObject.AddContainedObject(((argDocument != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Connective>(((RT_Workspace.IDMObject)(argDocument))) : null), argSchObject), out result);
             return result;
         }
     }

@@ -13,7 +13,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private Instance AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.Instance>();
+                return this.GetAdaptedObject<Instance>();
             }
         }
         
@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         public RT_Workspace.IPart DM_Part() {
             RT_Workspace.IPart result;
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IPart>(this.AdaptedObject.Part, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IPart>(this.AdaptedObject.Part, out result);
             return result;
         }
         
@@ -40,14 +40,14 @@ namespace Melnotro.WorkspaceManager.DataModel {
             RT_Workspace.IInstancePort result;
             // Each port entry is cast to InstancePort before wrapping, so any other element type
             // fails the cast.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IInstancePort>(((Melnotro.WorkspaceManager.InstancePort)(this.AdaptedObject.Ports[argIndex])), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IInstancePort>(((InstancePort)(this.AdaptedObject.Ports[argIndex])), out result);
             return result;
         }
         
         public RT_Workspace.ISheetSymbol DM_SheetSymbol() {
             RT_Workspace.ISheetSymbol result;
             // Returns null when the sheet symbol is absent or doesn't support ISheetSymbol.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.ISheetSymbol>(this.AdaptedObject.SheetSymbol, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.ISheetSymbol>(this.AdaptedObject.SheetSymbol, out result);
             return result;
         }
     }

@@ -401,7 +401,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                  string.Equals(lPredefinedOutput.OutputModule.Name, CODBSetName))
                 )
             {
-                RT_PCB.IPCB_Board lPCBBoard = GlobalVars.PCBServer.GetPCBBoardByPath(OutputConfiguration.DocumentPath);
+                RT_PCB.IPCB_Board lPCBBoard = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(OutputConfiguration.DocumentPath);
                 if (lPCBBoard != null && lPCBBoard.GetState_ObjectID() == TObjectId.eBoardObject)
                 {
                     return lPCBBoard.ReportStackupCompatibilityForEmbeddedBoards(false);

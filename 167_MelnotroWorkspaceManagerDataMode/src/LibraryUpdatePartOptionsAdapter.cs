@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private LibraryUpdatePartOptions AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.LibraryUpdatePartOptions>();
+                return this.GetAdaptedObject<LibraryUpdatePartOptions>();
             }
         }
         
@@ -29,7 +29,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public RT_Workspace.ISheetSymbol GetDeviceSheet() {
             RT_Workspace.ISheetSymbol result;
             // Returns null when no device sheet is set or it doesn't support ISheetSymbol.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.ISheetSymbol>(this.AdaptedObject.DeviceSheet, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.ISheetSymbol>(this.AdaptedObject.DeviceSheet, out result);
             return result;
         }
         
@@ -56,7 +56,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public RT_Workspace.IPart GetLibraryPart() {
             RT_Workspace.IPart result;
             // Returns null when no library part is set or it doesn't support IPart.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IPart>(this.AdaptedObject.LibraryPart, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IPart>(this.AdaptedObject.LibraryPart, out result);
             return result;
         }
         
@@ -111,7 +111,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public void SetDeviceSheet(RT_Workspace.ISheetSymbol argValue) {
             // A null argument clears the device sheet; any other value is unwrapped to its
             // SheetSymbol class first.
-            this.AdaptedObject.DeviceSheet = ((Melnotro.WorkspaceManager.SheetSymbol)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.SheetSymbol>(((RT_Workspace.IDMObject)(argValue))) : null)));
+            this.AdaptedObject.DeviceSheet = ((SheetSymbol)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<SheetSymbol>(((RT_Workspace.IDMObject)(argValue))) : null)));
         }
         
         public void SetDoGraphics(bool argValue) {
@@ -136,7 +136,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         public void SetLibraryPart(RT_Workspace.IPart argValue) {
             // A null argument clears the library part; any other value is unwrapped to Part.
-            this.AdaptedObject.LibraryPart = ((Melnotro.WorkspaceManager.Part)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.Part>(((RT_Workspace.IDMObject)(argValue))) : null)));
+            this.AdaptedObject.LibraryPart = ((Part)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Part>(((RT_Workspace.IDMObject)(argValue))) : null)));
         }
         
         public void SetNewDesignItemID(string argValue) {

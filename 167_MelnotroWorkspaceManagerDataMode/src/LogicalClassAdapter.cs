@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private LogicalClass AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.LogicalClass>();
+                return this.GetAdaptedObject<LogicalClass>();
             }
         }
         

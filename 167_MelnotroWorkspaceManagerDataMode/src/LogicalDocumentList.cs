@@ -166,7 +166,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // schematic documents notify.
                 if (string.IsNullOrEmpty(aDocumentKind) || StringUtils.SameText(aDocumentKind, "SCH"))
                 {
-                    GlobalVars.Client.BroadcastNotification(
+                    DXP.GlobalVars.Client.BroadcastNotification(
                         new DocumentNotification(50, this.fProject.DM_ServerDocument(), this.fProject.DM_ProjectFullPath()));
                 }
             }

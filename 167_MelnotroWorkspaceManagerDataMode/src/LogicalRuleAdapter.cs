@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private LogicalRule AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.LogicalRule>();
+                return this.GetAdaptedObject<LogicalRule>();
             }
         }
         

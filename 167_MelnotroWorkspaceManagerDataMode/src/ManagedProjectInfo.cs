@@ -134,7 +134,7 @@ internal class ManagedProjectInfo : IManagedProjectInfo
 		{
 			if (!string.IsNullOrEmpty(aErrMsg))
 			{
-				Utils.ShowError(aErrMsg, "");
+				DXP.Utils.ShowError(aErrMsg, "");
 			}
 			else
 			{
@@ -227,7 +227,7 @@ internal class ManagedProjectInfo : IManagedProjectInfo
 			}
 			else
 			{
-				fWorkingCopyDir = Path.Combine(GlobalVars.ClientAPI.SpecialFolder_MelnotroApplicationData(), "Projects", projectByGUID.GetRepositoryGUID());
+				fWorkingCopyDir = Path.Combine(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroApplicationData(), "Projects", projectByGUID.GetRepositoryGUID());
 			}
 		}
 		return true;

@@ -16,7 +16,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
 
         void AddToList(string aFileName, string aUsedIn)
         {
-            RT_ClientServerInterface.IExternalFileInfo fileInfo = new ExternalFileInfo(aFileName, aUsedIn);
+            RT_Workspace.IExternalFileInfo fileInfo = new ExternalFileInfo(aFileName, aUsedIn);
             files.Add(fileInfo);
         }
 

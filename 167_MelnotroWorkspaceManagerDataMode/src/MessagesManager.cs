@@ -395,7 +395,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // The cast needs every stored item to implement the set interface; MessageItem
                     // is the only type added here.
-                    MessagesMgr.IDXPMessageItemSet lMsg = (MessagesMgr.IDXPMessageItemSet)Messages(i);
+                    RT_ClientServerInterface.IDXPMessageItemSet lMsg = (RT_ClientServerInterface.IDXPMessageItemSet)Messages(i);
                     if (lMsg.GetSelected())
                     {
                         lCount++;
@@ -424,7 +424,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 int lCount2 = InternalMessagesCount();
                 while (i < lCount2)
                 {
-                    MessagesMgr.IDXPMessageItemSet lMsg = (MessagesMgr.IDXPMessageItemSet)Messages(i);
+                    RT_ClientServerInterface.IDXPMessageItemSet lMsg = (RT_ClientServerInterface.IDXPMessageItemSet)Messages(i);
                     if (lMsg.GetSelected())
                     {
                         lCount++;
@@ -448,7 +448,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                  string messageCallBackProcess, string messageCallBackParameters, string messageCallBackProcess2, string messageCallBackParameters2, string userId, string helpFileName,
                  string helpTopic, int imageIndex, MessagesMgr.TMessageOption messageOption, int messageColor, IDXPMessageItemDetails details)
         {
-            MessagesMgr.IDXPMessageItemSet anItem = null;
+            RT_ClientServerInterface.IDXPMessageItemSet anItem = null;
 
             void DeleteLastMessageOfClass(string msgClass)
             {

@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private ModelChange AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.ModelChange>();
+                return this.GetAdaptedObject<ModelChange>();
             }
         }
         
@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             RT_Workspace.IComponentImplementation result;
             // Returns null when no new model is set or it doesn't support
             // IComponentImplementation; GetOrigModel works the same way.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IComponentImplementation>(this.AdaptedObject.NewModel, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IComponentImplementation>(this.AdaptedObject.NewModel, out result);
             return result;
         }
         
@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         public RT_Workspace.IComponentImplementation GetOrigModel() {
             RT_Workspace.IComponentImplementation result;
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IComponentImplementation>(this.AdaptedObject.OrigModel, out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IComponentImplementation>(this.AdaptedObject.OrigModel, out result);
             return result;
         }
         
@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public void SetNewModel(RT_Workspace.IComponentImplementation argValue) {
             // A null argument clears the model; any other value is unwrapped to
             // ComponentImplementation. SetOrigModel follows the same rule.
-            this.AdaptedObject.NewModel = ((Melnotro.WorkspaceManager.ComponentImplementation)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.ComponentImplementation>(((RT_Workspace.IDMObject)(argValue))) : null)));
+            this.AdaptedObject.NewModel = ((ComponentImplementation)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<ComponentImplementation>(((RT_Workspace.IDMObject)(argValue))) : null)));
         }
         
         public void SetOrigDescr(string argValue) {
@@ -99,7 +99,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         }
         
         public void SetOrigModel(RT_Workspace.IComponentImplementation argValue) {
-            this.AdaptedObject.OrigModel = ((Melnotro.WorkspaceManager.ComponentImplementation)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.ComponentImplementation>(((RT_Workspace.IDMObject)(argValue))) : null)));
+            this.AdaptedObject.OrigModel = ((ComponentImplementation)(((argValue != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<ComponentImplementation>(((RT_Workspace.IDMObject)(argValue))) : null)));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         private ModelChanges AdaptedObject {
             get {
-                return this.GetAdaptedObject<Melnotro.WorkspaceManager.ModelChanges>();
+                return this.GetAdaptedObject<ModelChanges>();
             }
         }
         
@@ -22,19 +22,19 @@ namespace Melnotro.WorkspaceManager.DataModel {
             // Null models are passed through as null; the others are unwrapped to
             // ComponentImplementation. The description strings, unlike the setters on
             // ModelChangeAdapter, are forwarded without Unnull.
-            this.AdaptedObject.AddChange(((Melnotro.WorkspaceManager.ComponentImplementation)(((argOrigModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.ComponentImplementation>(((RT_Workspace.IDMObject)(argOrigModel))) : null))), ((Melnotro.WorkspaceManager.ComponentImplementation)(((argNewModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.ComponentImplementation>(((RT_Workspace.IDMObject)(argNewModel))) : null))), argOrigDescr, argNewDescr, argEnabled);
+            this.AdaptedObject.AddChange(((ComponentImplementation)(((argOrigModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<ComponentImplementation>(((RT_Workspace.IDMObject)(argOrigModel))) : null))), ((ComponentImplementation)(((argNewModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<ComponentImplementation>(((RT_Workspace.IDMObject)(argNewModel))) : null))), argOrigDescr, argNewDescr, argEnabled);
         }
         
         public void AddCurrentChange(string argOrigName, string argNewName, string argModelType, RT_Workspace.IComponentImplementation argNewModel, bool argEnabled) {
             // Names and model type are forwarded as given, without Unnull.
-            this.AdaptedObject.AddCurrentChange(argOrigName, argNewName, argModelType, ((Melnotro.WorkspaceManager.ComponentImplementation)(((argNewModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<Melnotro.WorkspaceManager.ComponentImplementation>(((RT_Workspace.IDMObject)(argNewModel))) : null))), argEnabled);
+            this.AdaptedObject.AddCurrentChange(argOrigName, argNewName, argModelType, ((ComponentImplementation)(((argNewModel != null) ? Melnotro.WorkspaceManager.DataModel.Adapters.ToClass<ComponentImplementation>(((RT_Workspace.IDMObject)(argNewModel))) : null))), argEnabled);
         }
         
         public RT_Workspace.IModelChange ChangeForName(string argKind, string argName) {
             RT_Workspace.IModelChange result;
             // Returns null when no matching change exists or the result doesn't support
             // IModelChange.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IModelChange>(this.AdaptedObject.ChangeForName(argKind, argName), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IModelChange>(this.AdaptedObject.ChangeForName(argKind, argName), out result);
             return result;
         }
         
@@ -48,14 +48,14 @@ namespace Melnotro.WorkspaceManager.DataModel {
         
         public RT_Workspace.ICurrentModelChange CurrentChange(string argKind) {
             RT_Workspace.ICurrentModelChange result;
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.ICurrentModelChange>(this.AdaptedObject.CurrentChange(argKind), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.ICurrentModelChange>(this.AdaptedObject.CurrentChange(argKind), out result);
             return result;
         }
         
         public RT_Workspace.IModelChange GetChanges(string argKind, int argIndex) {
             RT_Workspace.IModelChange result;
             // argIndex is read within the list for argKind, whose size ChangesCount gives.
-            Melnotro.WorkspaceManager.BasicUtils.ObjectSupports<RT_Workspace.IModelChange>(this.AdaptedObject.Changes(argKind, argIndex), out result);
+            BasicUtils.ObjectSupports<RT_Workspace.IModelChange>(this.AdaptedObject.Changes(argKind, argIndex), out result);
             return result;
         }
         

@@ -252,7 +252,7 @@ internal class OpenBusSignalWirer
 			}
 			return -1;
 		}
-		TSize connectorSize = default(TSize);
+		Rt_Schematic.TSize connectorSize = default(Rt_Schematic.TSize);
 		TPoint connectorLocation = default(TPoint);
 		List<ISch_Component> createdConnectors = new List<ISch_Component>();
 		void GetNextConnectorLocation(ISch_Component aSchComp)

@@ -438,7 +438,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             // The document scans are skipped in no-GUI mode, so only the token branches and the
             // "All"/"No" texts can be returned there.
-            if (!ProductFeatures.IsNoGUIMode)
+            if (!DXP.ProductFeatures.IsNoGUIMode)
             {
                 validSchDoc = this.GetSingleValidDocument();
                 validAnyDoc = this.GetFirstValidDocument();
@@ -2328,7 +2328,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return RunOldPropertiesDialog(aOutputGenerator);
                 }
 
-                RT_Outputs.IGerberSettingsInfoBase lGerberSettingsInfo = new GerberSettingsInfo(this);
+                RT_PCB.IGerberSettingsInfoBase lGerberSettingsInfo = new GerberSettingsInfo(this);
 
                 return lGerberSettingsInfo is not null && localPcbDialogManager.ShowGerberPropertiesDialog(lGerberSettingsInfo);
             }
@@ -2748,7 +2748,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && (!this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_SelectiveExport)))
             {
                 BasicUtils.ObjectSupports(this, out RT_Workspace.IOutputer outputer);
-                result = BasicUtils.TheWorkspace.DialogManager.RunPageSetupForm(outputer, BasicDeclarations.PageSetupAllButtons, aReadOnly) != RT_Workspace.TPageSetupResult.ePageSetupResult_Cancel;
+                result = BasicUtils.TheWorkspace.DialogManager.RunPageSetupForm(outputer, BasicDeclarations.PageSetupAllButtons, aReadOnly) != WS_BasicDeclarations.TPageSetupResult.ePageSetupResult_Cancel;
             }
             else
             {

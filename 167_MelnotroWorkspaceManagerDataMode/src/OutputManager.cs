@@ -113,7 +113,7 @@ internal class OutputManager : AbstractObject
       // for partitioned installation, files might be in several directories
       SearchOption GetSearchOption()
          {
-         if (RtUtils.GetIsInstallationPartitioned())
+         if (DXP.RtUtils.GetIsInstallationPartitioned())
             return SearchOption.AllDirectories;
          else
             return SearchOption.TopDirectoryOnly;
@@ -121,7 +121,7 @@ internal class OutputManager : AbstractObject
 
       // The search depth and the folder both depend on whether the installation is partitioned, so
       // the two decisions must stay in step.
-      string[] files = RtUtils.GetFolderFiles(GetOUTFilesPath(), "*.OUT", GetSearchOption());
+      string[] files = DXP.RtUtils.GetFolderFiles(GetOUTFilesPath(), "*.OUT", GetSearchOption());
       LoadOUTFiles(files);
       // do same for extension folder
       LoadExtensionsOUTFiles();
@@ -134,8 +134,8 @@ internal class OutputManager : AbstractObject
 
    private string GetOUTFilesPath()
       {
-      if (RtUtils.GetIsInstallationPartitioned())
-         return RtUtils.GetDirectoryName(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroDesignExplorer().TrimEnd('\\'));
+      if (DXP.RtUtils.GetIsInstallationPartitioned())
+         return DXP.RtUtils.GetDirectoryName(DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroDesignExplorer().TrimEnd('\\'));
       else
          return DXP.GlobalVars.ClientAPI.SpecialFolder_MelnotroSystem();
       }
@@ -159,7 +159,7 @@ internal class OutputManager : AbstractObject
       RtExtensionUtils.ForEachActiveExtension(new RtExtensionUtils.TProcessActiveExtensionCallback(
          (string aExtensionRootFolder, ref bool aBreakProcessing) =>
             {
-            string[] files = RtUtils.GetFolderFiles(aExtensionRootFolder, "*.OUT", SearchOption.TopDirectoryOnly);
+            string[] files = DXP.RtUtils.GetFolderFiles(aExtensionRootFolder, "*.OUT", SearchOption.TopDirectoryOnly);
             LoadOUTFiles(files);
             }));
       }
@@ -344,14 +344,14 @@ internal class OutputManager : AbstractObject
 
       // With this technology set, every module is allowed; without it, the five named
       // manufacturing modules are refused.
-      if (RtUtils.IsTechnologySetSupported("Cylelor_Manufacturer"))
+      if (DXP.RtUtils.IsTechnologySetSupported("Cylelor_Manufacturer"))
          return true;
 
       bool Result = !StringUtils.SameText(aModule.Name, "Gerber") && !StringUtils.SameText(aModule.Name, "Nc Drill") && !StringUtils.SameText(aModule.Name, "Test Points")
          && !StringUtils.SameText(aModule.Name, "Pick Place") && !StringUtils.SameText(aModule.Name, "ODB");
       if (!Result)
          {
-         Utils.ShowError("Generation of " + aModule.Description + " is not supported by your current license", "");
+         DXP.Utils.ShowError("Generation of " + aModule.Description + " is not supported by your current license", "");
          }
       return Result;
       }

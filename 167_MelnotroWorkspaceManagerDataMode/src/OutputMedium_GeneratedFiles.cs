@@ -134,7 +134,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 							// C:\Out\ and folder Gerber.
 							if (GeneratedFilesSettings.SeparateFolderForEachOutput())
 							{
-								aOutputBasePath = RtUtils.AddSlash(RtUtils.GetDirectoryName(outputConfiguration.OutputGroup.ActualOutputFolder.TrimEnd('\\')), '\\');
+								aOutputBasePath = DXP.RtUtils.AddSlash(DXP.RtUtils.GetDirectoryName(outputConfiguration.OutputGroup.ActualOutputFolder.TrimEnd('\\')), '\\');
 								aOutputerFolder = System.IO.Path.GetFileName(outputConfiguration.OutputGroup.ActualOutputFolder.TrimEnd('\\'));
 							}
 							else
@@ -240,7 +240,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 	{
 		// Splits a full path into folder and file name, for example C:\Out\a.txt becomes base
 		// C:\Out and name a.txt.
-		GeneratedFilesSettings.OutputBasePath = RtUtils.GetDirectoryName(aOutputPath);
+		GeneratedFilesSettings.OutputBasePath = DXP.RtUtils.GetDirectoryName(aOutputPath);
 		GeneratedFilesSettings.OutputFileName = System.IO.Path.GetFileName(aOutputPath);
 	}
 
@@ -287,7 +287,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			var setCategory = outputConfiguration.PredefinedOutput.SetCategory;
 			// Categories up to and including document print need the schematic editor technology;
 			// without it the output is skipped and reported as not run.
-			if (setCategory <= TOutputCategory.eocDocumentPrint && !RtUtils.IsTechnologySetSupported("Schematic_Editor"))
+			if (setCategory <= TOutputCategory.eocDocumentPrint && !DXP.RtUtils.IsTechnologySetSupported("Schematic_Editor"))
 			{
 				return result;
 			}
@@ -363,7 +363,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		if (serverDocument != null)
 		{
 			DelphiServiceConcentrator.Instance.LoadSaveManager().AddDocumentToProject(serverDocument, project.ProjectAdapter());
-			Utils.MessageRouterSendCommandToModule(serverName + ":" + command, ref parameters, DXP.GlobalVars.Client.GetCurrentView());
+			DXP.Utils.MessageRouterSendCommandToModule(serverName + ":" + command, ref parameters, DXP.GlobalVars.Client.GetCurrentView());
 		}
 	}
 
@@ -437,7 +437,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			empty = processForRun;
 			empty2 = string.Empty;
 		}
-		var parameterList = new ParameterList(empty2);
+		var parameterList = new DXP.ParameterList(empty2);
 		parameterList.AddOrReplaceParameter("ProjectFullPath", Project().ProjectFullPath());
 		if (!openOutputs)
 		{
@@ -452,7 +452,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			i++;
 		}
 		var text2 = parameterList.ToString();
-		Utils.MessageRouterSendCommandToModule(empty, ref text2, view);
+		DXP.Utils.MessageRouterSendCommandToModule(empty, ref text2, view);
 	}
 
 	public string GeneratedFilesSettingsOutputPath(string aConfigurationName, string aFileNamePrefix, string aTimeStamp, IOutputer aOutputConfiguration, IOutputMedium aOutputMedium)

@@ -65,16 +65,16 @@ internal class OutputMedium_Multimedia : OutputMedium
 			PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
 			PublishMultimediaSettings.GetState_FromParameters(ref parameters);
 			var text = OutputPath(null);
-			var directoryName = RtUtils.GetDirectoryName(text);
+			var directoryName = DXP.RtUtils.GetDirectoryName(text);
 			System.IO.Directory.CreateDirectory(directoryName);
 			// CreateDirectory throws rather than returning on failure, so this check only applies
 			// if the directory still does not exist afterwards.
 			if (!System.IO.Directory.Exists(directoryName))
 			{
-				Utils.ShowError("Can't create " + text + ": " + Utils.GetLastErrorMessage(), "");
+				DXP.Utils.ShowError("Can't create " + text + ": " + DXP.Utils.GetLastErrorMessage(), "");
 				return false;
 			}
-			var parameterList = new ParameterList(parameters);
+			var parameterList = new DXP.ParameterList(parameters);
 			string parameterAsString = null;
 			bool result;
 			// result true means cancelled. With DisableDialog=True the dialog is skipped and
@@ -123,7 +123,7 @@ internal class OutputMedium_Multimedia : OutputMedium
 				}
 				else
 				{
-					System.IO.Directory.CreateDirectory(RtUtils.GetDirectoryName(text));
+					System.IO.Directory.CreateDirectory(DXP.RtUtils.GetDirectoryName(text));
 				}
 				return PublishManager.PublishOutputJobs(this, PublishMultimediaSettings, Project(), outJobFileName, configurations, OutputGroup, OutputGroup.CurrentConfigurationName, OutputGroup.TargetPrefix);
 			}

@@ -124,7 +124,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         // TJobHandlerPCB.ProduceTOCComponentsInternal
         private void ProduceTOCComponents(RT_Workspace.IDocument aDocument, RT_Outputs.ITOCNode aComponentsNode, int aPrintOutIndex)
         {
-            Rt_UnifiedDataModel.IUnifiedDataModel dataModel = this.project.DM_DataModel();
+            RT_Workspace.IUnifiedDataModel dataModel = this.project.DM_DataModel();
             // The data model stays in a read session for the whole component loop, and the finally
             // block always closes it. ProduceTOCPads is called inside this session.
             dataModel.BeginRead();
@@ -321,7 +321,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (!fPublishSettings.MarkPins)
                 return;
 
-            Rt_UnifiedDataModel.IUnifiedDataModel dataModel = this.project.DM_DataModel();
+            RT_Workspace.IUnifiedDataModel dataModel = this.project.DM_DataModel();
             // This opens its own read session for each net, separate from the one used for
             // components.
             dataModel.BeginRead();

@@ -1055,7 +1055,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // Expand any relative path name.
-            if (RtUtils.IsPathRelative(ownerProjectFilePath))
+            if (DXP.RtUtils.IsPathRelative(ownerProjectFilePath))
             {
                 ownerProjectFilePath = Melnotro.Dxp.Classes.VFSAPI.VFS_ExpandRelativePath(
                     ((Project)((SourceDocument)OwnerDocument).Project).ProjectFullPath(),

@@ -76,7 +76,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The scope enum's numeric value indexes DocAutoNetClassScopeStrings.
             // Import_FromDeviceSheet maps the text back by exact string match, so reordering or
             // renaming an entry in that table changes how older files load.
-            iniFile.WriteString(text, "ClassGenNCAutoScope", RT_Workspace.BasicDeclarations.DocAutoNetClassScopeStrings[(int)document.ClassGenerationOptions.NetClassAutoScope]);
+            iniFile.WriteString(text, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[(int)document.ClassGenerationOptions.NetClassAutoScope]);
             iniFile.WriteBoolean(text, "GenerateClassCluster", document.ClassGenerationOptions.GenerateClassCluster);
         }
 
@@ -236,7 +236,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // Numbering starts at Mapping1 and has no gaps. Import stops at the first missing
                 // number, so a gap would drop every later entry.
                 num++;
-                ParameterList parameterList = new ParameterList();
+                DXP.ParameterList parameterList = new DXP.ParameterList();
                 parameterList.AddParameter("SchHandle", text2);
                 parameterList.AddParameter("UniqueIdMapping", fUniqueIdsMappings[text2]);
                 iniFile.WriteString(text, "Mapping" + num, parameterList.ToString());
@@ -456,10 +456,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // An absent key reads as the first scope string. A value that matches no entry in
                 // the range daclassGlobal to daclassHierarchical leaves the document's current
                 // scope unchanged.
-                string value = StringUtils.Unnull(iniFile.ReadString(sectionId, "ClassGenNCAutoScope", RT_Workspace.BasicDeclarations.DocAutoNetClassScopeStrings[0]));
+                string value = StringUtils.Unnull(iniFile.ReadString(sectionId, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[0]));
                 for (RT_Workspace.TDocAutoNetClassScope tDocAutoNetClassScope = RT_Workspace.TDocAutoNetClassScope.daclassGlobal; tDocAutoNetClassScope <= RT_Workspace.TDocAutoNetClassScope.daclassHierarchical; tDocAutoNetClassScope = (RT_Workspace.TDocAutoNetClassScope)((int)tDocAutoNetClassScope + 1))
                 {
-                    if (string.Equals(value, RT_Workspace.BasicDeclarations.DocAutoNetClassScopeStrings[(int)tDocAutoNetClassScope]))
+                    if (string.Equals(value, BasicDeclarations.DocAutoNetClassScopeStrings[(int)tDocAutoNetClassScope]))
                     {
                         sourceDocument.ClassGenerationOptions.NetClassAutoScope = tDocAutoNetClassScope;
                         break;
@@ -536,7 +536,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             // The design-change notification is broadcast for every section index read, including
             // ones with an empty path that added nothing.
-            GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.TNotificationKind.cniDesignChanged | RT_ClientServerInterface.TNotificationKind.cniProjectStructChanged, ServerDocument(), null));
+            DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.TNotificationKind.cniDesignChanged | RT_ClientServerInterface.TNotificationKind.cniProjectStructChanged, ServerDocument(), null));
         }
 
         public void Import_FromFileParameter(int index, RT_ClientServerInterface.IOptionsReader iniFile, ref bool aIsModified)
@@ -735,7 +735,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string text = "UniqueIdsMappings";
             while (iniFile.ValueExists(text, "Mapping" + num))
             {
-                ParameterList parameterList = new ParameterList(StringUtils.Unnull(iniFile.ReadString(text, "Mapping" + num, string.Empty)));
+                DXP.ParameterList parameterList = new DXP.ParameterList(StringUtils.Unnull(iniFile.ReadString(text, "Mapping" + num, string.Empty)));
                 string strValue = null;
                 string strValue2 = null;
                 if (parameterList.GetParameterAsString("SchHandle", ref strValue) && parameterList.GetParameterAsString("UniqueIdMapping", ref strValue2))

@@ -901,7 +901,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 			{
 				// The result is applied through the workspace's project looked up by path, which
 				// skips the update if the project is no longer loaded.
-				WS_Interfaces.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(projectPath);
+				RT_Workspace.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(projectPath);
 				if (project != null)
 				{
 					project.SetHasWriteAccess(hasWriteAccess);
@@ -1040,7 +1040,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		int count = OwnedProjects.Count;
 		while (i < count)
 		{
-			WS_Interfaces.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i]);
+			RT_Workspace.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i]);
 			if (project != null)
 			{
 				project.GetRequiredCapabilities(aCapabilities);
@@ -1143,7 +1143,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		string text = this.OutputPath;
 		if (this.TimeStampedOutputFolder)
 		{
-			text = text.TrimEnd(new char[] { '\\' }) + " " + RtUtils.GetDateAndTimeStamp();
+			text = text.TrimEnd(new char[] { '\\' }) + " " + DXP.RtUtils.GetDateAndTimeStamp();
 		}
 		if (!VFSAPI.VFS_DirectoryExists(text))
 		{

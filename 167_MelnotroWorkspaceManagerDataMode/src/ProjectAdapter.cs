@@ -32,7 +32,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public WS_Interfaces.IConfiguration DM_AddConfiguration(string argConfiguration)
         {
             BasicUtils.ObjectSupports(AdaptedObject.AddConfiguration(argConfiguration),
-                out RT_Workspace.IConfiguration result);
+                out WS_Interfaces.IConfiguration result);
             
             return result;
         }
@@ -325,7 +325,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public WS_Interfaces.IConfiguration DM_Configurations(int argIndex)
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetConfiguration(argIndex),
-                out RT_Workspace.IConfiguration result);
+                out WS_Interfaces.IConfiguration result);
             
             return result;
         }
@@ -354,7 +354,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public WS_Interfaces.IDeviceSheetFolder DM_DeviceSheetFolders(int argIndex)
         {
             BasicUtils.ObjectSupports((DeviceSheetFolder)AdaptedObject.DeviceSheetFolders[argIndex],
-                out RT_Workspace.IDeviceSheetFolder result);
+                out WS_Interfaces.IDeviceSheetFolder result);
             
             return result;
         }
@@ -636,7 +636,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public RT_Annotation.IAnnotateOptions DM_GetAnnotationOptions()
         {
             BasicUtils.ObjectSupports(AdaptedObject.ProjectAnnotateOptions,
-                out RT_Workspace.IAnnotateOptions result);
+                out RT_Annotation.IAnnotateOptions result);
 
             return result;
         }
@@ -656,7 +656,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public WS_Interfaces.IConfiguration DM_GetConfigurationByName(string argConfiguration)
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetConfigurationByName(argConfiguration),
-                out RT_Workspace.IConfiguration result);
+                out WS_Interfaces.IConfiguration result);
             
             return result;
         }
@@ -664,7 +664,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public WS_Interfaces.IConfiguration DM_GetDefaultConfiguration()
         {
             BasicUtils.ObjectSupports(AdaptedObject.GetDefaultConfiguration(),
-                out RT_Workspace.IConfiguration result);
+                out WS_Interfaces.IConfiguration result);
             
             return result;
         }

@@ -58,7 +58,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     catch (IOException exception)
                     {
-                        EDP.GlobalVars.EDPWorkspace.DM_MessagesManager().AddMessage("[" + Consts.cErrorLevelStrings[TErrorLevel.eErrorLevelError] + "]", exception.Message, "Project Structure", fProject.ProjectFileName(), string.Empty, string.Empty, Consts.cImageIndex_ErrorLevels[TErrorLevel.eErrorLevelError], false, string.Empty, string.Empty);
+                        EDP.GlobalVars.EDPWorkspace.DM_MessagesManager().AddMessage("[" + RT_ClientServerInterface.Consts.cErrorLevelStrings[TErrorLevel.eErrorLevelError] + "]", exception.Message, "Project Structure", fProject.ProjectFileName(), string.Empty, string.Empty, RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[TErrorLevel.eErrorLevelError], false, string.Empty, string.Empty);
                         return;
                     }
                 }

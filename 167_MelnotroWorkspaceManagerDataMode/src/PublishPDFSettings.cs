@@ -61,7 +61,7 @@ internal class PublishPDFSettings : PublishSettings
         // Exclusions match parameter names case-insensitively, keep insertion order and drop
         // duplicates silently.
         ComponentParametersExclusions.CaseSensitive = false;
-        ComponentParametersExclusions.Duplicates = TDuplicates.dupIgnore;
+        ComponentParametersExclusions.Duplicates = DXP.Types.TDuplicates.dupIgnore;
         ComponentParametersExclusions.Sorted = false;
     }
 

@@ -100,7 +100,7 @@ internal abstract class ReaderBaseSCH : AbstractObject
                 // During a normal compile a masked sheet symbol also marks each logical document
                 // whose file name matches the symbol's resolved sheet file, compared
                 // case-insensitively, as compilation masked.
-                if (RunningNormalCompile && Consts.SheetSymbolObjectsArray.Contains(aSchObject.GetState_ObjectId()))
+                if (RunningNormalCompile && Rt_Schematic.Consts.SheetSymbolObjectsArray.Contains(aSchObject.GetState_ObjectId()))
                 {
                     ISch_SheetSymbol sheetSymbol = aSchObject as ISch_SheetSymbol;
                     if (sheetSymbol != null && fDocument != null && fDocument.Project != null)

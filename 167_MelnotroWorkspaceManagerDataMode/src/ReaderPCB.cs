@@ -109,14 +109,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 				object pcbDocObj;
 				if (!document.DataModel.SupportsDocumentInterface(document.DocumentID, out pcbDocObj))
 				{
-					Utils.ShowError("Document not loaded:" + document.FileName);
+					DXP.Utils.ShowError("Document not loaded:" + document.FileName);
 					return;
 				}
 
 				IPCB_Board board = pcbDocObj as IPCB_Board;
 				if (board == null)
 				{
-					Utils.ShowError("Document not loaded:" + document.FileName);
+					DXP.Utils.ShowError("Document not loaded:" + document.FileName);
 					return;
 				}
 
@@ -697,8 +697,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 				IPCB_Primitive primitive = pcbPinPair.GetPrimitives(i);
 				if (primitive == null) { continue; }
 
-				TObjectId primitiveTypeId = primitive.GetState_ObjectID();
-				if (primitiveTypeId == TObjectId.ePadObject)
+				Rt_Schematic.TObjectId primitiveTypeId = primitive.GetState_ObjectID();
+				if (primitiveTypeId == RT_PCB.TObjectId.ePadObject)
 				{
 					IPCB_Pad pad = primitive as IPCB_Pad;
 					if (pad == null) { continue; }
@@ -728,7 +728,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						}
 					}
 				}
-				else if (primitiveTypeId == TObjectId.eComponentObject)
+				else if (primitiveTypeId == RT_PCB.TObjectId.eComponentObject)
 				{
 					IPCB_Component pcbComp = primitive as IPCB_Component;
 					if (pcbComp == null) { continue; }
@@ -1421,8 +1421,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 
 				var netScope = aGapByLayerRule.GetState_NetScope();
-				clearancesMatrixRule.SameNet = netScope == TNetScope.eNetScope_SameNets ||
-					netScope == TNetScope.eNetScope_SameNodeNameNets;
+				clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
+					netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
 
 				IPCB_Rule1 rule1 = gapByLayerRule as IPCB_Rule1;
 				if (rule1 != null)
@@ -1465,8 +1465,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 					clearancesMatrixRule.LayerId = ruleKey.Layer.ID;
 
 					var netScope = aGapByLayerRule.GetState_NetScope();
-					clearancesMatrixRule.SameNet = netScope == TNetScope.eNetScope_SameNets ||
-						netScope == TNetScope.eNetScope_SameNodeNameNets;
+					clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
+						netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
 
 					// Added to the list before OverrideClearancePairs is set, so the list holds
 					// the same object that is changed afterwards.
@@ -1521,8 +1521,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			clearancesMatrixRule.LayerId = RtPcbUtils.AllLayers().ID;
 
 			var netScope = clearanceRule.GetState_NetScope();
-			clearancesMatrixRule.SameNet = netScope == TNetScope.eNetScope_SameNets ||
-					netScope == TNetScope.eNetScope_SameNodeNameNets;
+			clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
+					netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
 
 			IPCB_Rule1 rule1 = clearanceRule as IPCB_Rule1;
 			if (rule1 != null)

@@ -61,9 +61,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			openBusSignalWirer = new OpenBusSignalWirer(this);
 			PinOffsetMap = new PinLocationOffset();
 			spatialBlankets = new ConnectiveList(Document);
-			spatialParts = new ConnectiveList(Document, InstanceUtils.ComparePartNamesAndPartNumbers, TDuplicates.dupAccept, 10, 50);
-			spatialSheetSymbols = new ConnectiveList(Document, InstanceUtils.CompareSheetSymbolNames, TDuplicates.dupAccept, 10, 50);
-			spatialHarnessConnectors = new ConnectiveList(Document, InstanceUtils.CompareSheetSymbolNames, TDuplicates.dupAccept, 10, 50);
+			spatialParts = new ConnectiveList(Document, InstanceUtils.ComparePartNamesAndPartNumbers, DXP.Types.TDuplicates.dupAccept, 10, 50);
+			spatialSheetSymbols = new ConnectiveList(Document, InstanceUtils.CompareSheetSymbolNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
+			spatialHarnessConnectors = new ConnectiveList(Document, InstanceUtils.CompareSheetSymbolNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
 			wireData = new SpatialAnalyser("Wire");
 			busData = new SpatialAnalyser("Bus");
 			manualJunctions = new List<ISch_Junction>();
@@ -759,7 +759,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			spatialPort.Location2 = location2;
 			if(RunningNormalCompile)
 			{
-				IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schPort);
+				IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schPort);
 				for(int parameterIndex = 0, parameterCount = intfList_Parameters.GetCount(); parameterIndex < parameterCount; parameterIndex++)
 				{
 					ISch_Parameter parameter = intfList_Parameters.Get(parameterIndex) as ISch_Parameter;
@@ -917,7 +917,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 											 schSet,
 											 RunningNormalCompile);
 			directive.WasSelected = schSet.GetState_Selection();
-			IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schSet);
+			IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schSet);
 			List<Parameter> ruleParameters = new List<Parameter>();
 			List<Parameter> classNameParameters = new List<Parameter>();
 			for(int parameterIndex = 0, parameterCount = intfList_Parameters.GetCount(); parameterIndex < parameterCount; parameterIndex++)
@@ -958,7 +958,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					var ruleParameter = ruleParameters[i];
 					//Parameter's RawText is like ?Rule=(Name=xx,Type=ConnectorsConnected,...)
 					//and we want to override the ClassName property of Rule, replacing it here.
-					ParameterList parList = new ParameterList(ParameterUtils.DecodeParameterString(ruleParameter.RawText));
+					DXP.ParameterList parList = new DXP.ParameterList(ParameterUtils.DecodeParameterString(ruleParameter.RawText));
 					parList.AddOrReplaceParameter("ClassNames", overrideVal);
 					ruleParameter.RawText = ParameterUtils.EncodeParameterString(parList.ToString());
 				}
@@ -1025,7 +1025,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 											 schProbe,
 											 RunningNormalCompile);
 			directive.WasSelected = schProbe.GetState_Selection();
-			IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schProbe);
+			IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters((ISch_BasicContainer)schProbe);
 			for(int parameterIndex = 0, parameterCount = intfList_Parameters.GetCount(); parameterIndex < parameterCount; parameterIndex++)
 			{
 				ISch_Parameter parameter = intfList_Parameters.Get(parameterIndex) as ISch_Parameter;
@@ -1149,7 +1149,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					aComponentToChange.Mirror(aComponentToChange.GetState_Location());
 				}
 				aComponentToChange.MoveToXY(aRefComponent.GetState_Location().X, aRefComponent.GetState_Location().Y);
-				IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters((ISch_BasicContainer)aComponentToChange);
+				IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters((ISch_BasicContainer)aComponentToChange);
 				for(int variationCount = aCompVariation.DM_VariationCount(), variationIndex = 0; variationIndex < variationCount; variationIndex++)
 				{
 					IParameterVariation paramVariation = aCompVariation.DM_Variations(variationIndex);
@@ -1495,11 +1495,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if(aSchComponent.GetState_ObjectId() == TObjectId.eOpenBusComponent)
 				{
 					intfList_Pins = Factory.CreateInterfaceListAdapter();
-					RtSchUtils.FindAllObjectsByIDAndDepth(aSchComponent, TObjectId.ePin, TIterationDepth.TwoLayersDeep, intfList_Pins);
+					EDP.RtSchUtils.FindAllObjectsByIDAndDepth(aSchComponent, TObjectId.ePin, TIterationDepth.TwoLayersDeep, intfList_Pins);
 				}
 				else
 				{
-					intfList_Pins = RtSchUtils.GetState_AllPins(aSchComponent);
+					intfList_Pins = EDP.RtSchUtils.GetState_AllPins(aSchComponent);
 				}
 				for(int pinIndex = 0, pinCount = intfList_Pins.GetCount(); pinIndex < pinCount; pinIndex++)
 				{
@@ -1987,7 +1987,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eSheetFile)
 				{
 					sheetSymbol.RawSheetSymbolFileName = aSchSheetSymbol.GetState_SchSheetFileName().GetState_Text();
-					sheetSymbol.SheetSymbolFileName = Path.GetFileName(RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(sheetSymbol.RawSheetSymbolFileName));
+					sheetSymbol.SheetSymbolFileName = Path.GetFileName(EDP.RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(sheetSymbol.RawSheetSymbolFileName));
 				}
 				else if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eDesignitemId)
 				{
@@ -2010,7 +2010,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					//'not the desire for the top level file.  The other choice was to have ProcureComponent have the ability to
 					//'resolve the ModelDocs (PCB Footprints and SchSymbols) which are located in the binary files section of
 					//'the project, but such support isn't available currently.
-					sheetSymbol.RawSheetSymbolFileName = RtSchUtils.GetResolvedSheetFileName(aSchSheetSymbol.GetState_SchSheetFileName().GetState_Text(), ((Project)Document.Project).ProjectAdapter());
+					sheetSymbol.RawSheetSymbolFileName = EDP.RtSchUtils.GetResolvedSheetFileName(aSchSheetSymbol.GetState_SchSheetFileName().GetState_Text(), ((Project)Document.Project).ProjectAdapter());
 					sheetSymbol.SheetSymbolFileName = sheetSymbol.RawSheetSymbolFileName;
 				}
 				var docKind = DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(sheetSymbol.SheetSymbolFileName);
@@ -2054,7 +2054,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if(RunningNormalCompile)
 				{
 					//This occurs when the Document file is being built, not the structure level.
-					IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters((ISch_BasicContainer)aSchSheetSymbol);
+					IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters((ISch_BasicContainer)aSchSheetSymbol);
 					for(int index = 0, count = intfList_Parameters.GetCount(); index < count; index++)
 					{
 						var schParameter = intfList_Parameters.Get(index) as ISch_Parameter;
@@ -2399,7 +2399,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				spatialPowerObject.WasSelected = schPin.GetState_Selection();
 			}
 
-			IInterfaceListAdapter intfList_Pins = RtSchUtils.GetState_PinsForCurrentMode(aSchComponent);
+			IInterfaceListAdapter intfList_Pins = EDP.RtSchUtils.GetState_PinsForCurrentMode(aSchComponent);
 			for(int pinIndex = 0, pinCount = intfList_Pins.GetCount(); pinIndex < pinCount; pinIndex++)
 			{
 				CheckPin(intfList_Pins.Get(pinIndex));
@@ -2557,7 +2557,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						var pin = schObject as ISch_Pin;
 						if(pin != null)
 						{
-							var hEntry = RtSchUtils.GetState_OpenBusPin_HarnessEntry(pin);
+							var hEntry = EDP.RtSchUtils.GetState_OpenBusPin_HarnessEntry(pin);
 							if(String.IsNullOrEmpty(hEntry) == false)
 							{
 								ProcessPin(pin, WMBasicUtils.ChainHarnessStrings(aHarnessPrefix, hEntry), 
@@ -2623,7 +2623,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 							var schPinGroup = schObject as IOpenBus_PinGroup;
 							if(schPinGroup != null)
 							{
-								ProcessPinGroup(schPinGroup, RtSchUtils.GetOpenBusPinGroup_PortName(schPinGroup));
+								ProcessPinGroup(schPinGroup, EDP.RtSchUtils.GetOpenBusPinGroup_PortName(schPinGroup));
 							}
 						}
 						schObject = schIterator.NextSchObject();
@@ -2640,7 +2640,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			isPortComponent = SchComponentHasParameter(aSchComponent, "PortComponent");
 			if(isPortComponent)
 			{
-				IInterfaceListAdapter intfList_Pins = RtSchUtils.GetState_AllPins(aSchComponent);
+				IInterfaceListAdapter intfList_Pins = EDP.RtSchUtils.GetState_AllPins(aSchComponent);
 				for(int iPinIndex = 0, iPinCount = intfList_Pins.GetCount(); iPinIndex < iPinCount; iPinIndex++)
 				{
 					ISch_Pin aSchPin = intfList_Pins.Get(iPinIndex) as ISch_Pin;
@@ -2720,7 +2720,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			part.IsGenericComponent = aSchComponent.IsGenericComponent();
 			if(RunningNormalCompile)
 			{
-				IInterfaceListAdapter intfList_Implementations = RtSchUtils.GetState_AllImplementations(aSchComponent);
+				IInterfaceListAdapter intfList_Implementations = EDP.RtSchUtils.GetState_AllImplementations(aSchComponent);
 				for(int implIndex = 0, implCount = intfList_Implementations.GetCount(); implIndex < implCount; implIndex++)
 				{
 					var implementation = intfList_Implementations.Get(implIndex) as ISch_Implementation;
@@ -2736,7 +2736,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			if(RunningNormalCompile || Document.ForceAddParameters)
 			{
 				AddComponentStructure(part, aSchComponent);
-				IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters(aSchComponent);
+				IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters(aSchComponent);
 				for(int paramIndex = 0, paramCount = intfList_Parameters.GetCount(); paramIndex < paramCount; paramIndex++)
 				{
 					ISch_Parameter schParameter = intfList_Parameters.Get(paramIndex) as ISch_Parameter;
@@ -3093,7 +3093,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		private static bool SchComponentHasParameter(ISch_Component aSchComponent, string parameterName)
 		{
 			bool result = false;
-			IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters(aSchComponent);
+			IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters(aSchComponent);
 			for(int paramIndex = 0, paramCount = intfList_Parameters.GetCount(); paramIndex < paramCount; paramIndex++)
 			{
 				ISch_Parameter schParameter = intfList_Parameters.Get(paramIndex) as ISch_Parameter;
@@ -3138,7 +3138,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		private static bool SchSheetSymbolHasParameter(ISch_SheetSymbol aSchSheetSymbol, string parameterName, ref string parameterValue)
 		{
 			bool result = false;
-			IInterfaceListAdapter intfList_Parameters = RtSchUtils.GetState_AllParameters(aSchSheetSymbol);
+			IInterfaceListAdapter intfList_Parameters = EDP.RtSchUtils.GetState_AllParameters(aSchSheetSymbol);
 			for(int i = 0, count = intfList_Parameters.GetCount(); i < count; i++)
 			{
 				var schParameter = intfList_Parameters.Get(i) as ISch_Parameter;

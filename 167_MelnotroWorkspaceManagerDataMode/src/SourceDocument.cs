@@ -283,39 +283,39 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             ChildDocuments = new ConnectiveList(this);
             ParentDocuments = new ConnectiveList(this);
-            ParentSheetSymbols = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, TDuplicates.dupAccept, 10, 50);
-            Parts = new ConnectiveList(this, InstanceUtils.ComparePartNamesAndPartNumbers, TDuplicates.dupAccept, 10,
+            ParentSheetSymbols = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            Parts = new ConnectiveList(this, InstanceUtils.ComparePartNamesAndPartNumbers, DXP.Types.TDuplicates.dupAccept, 10,
                 50);
-            Parts_Annotate = new ConnectiveList(this, InstanceUtils.ComparePartNamesAndPartNumbers, TDuplicates.dupAccept, 10, 50);
+            Parts_Annotate = new ConnectiveList(this, InstanceUtils.ComparePartNamesAndPartNumbers, DXP.Types.TDuplicates.dupAccept, 10, 50);
 
-            Components = new ConnectiveList(this, InstanceUtils.CompareComponentNames, TDuplicates.dupAccept, 10, 50);
+            Components = new ConnectiveList(this, InstanceUtils.CompareComponentNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
             // UniqueComponents ignores duplicates and keeps one component per design item id.
             UniqueComponents = new ConnectiveList(this, InstanceUtils.CompareComponentDesignItemIDs,
-                TDuplicates.dupIgnore, 10, 50);
+                DXP.Types.TDuplicates.dupIgnore, 10, 50);
             ReuseBlocks = new ReuseBlocks(this);
-            Ports = new ConnectiveList(this, BasicUtils.CompareNetItemsByObjectKind, TDuplicates.dupAccept, 10, 50);
+            Ports = new ConnectiveList(this, BasicUtils.CompareNetItemsByObjectKind, DXP.Types.TDuplicates.dupAccept, 10, 50);
             CrossSheetConnectors =
-                new ConnectiveList(this, BasicUtils.CompareNetItemsByObjectKind, TDuplicates.dupAccept, 10, 50);
-            SheetSymbols = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, TDuplicates.dupAccept, 10,
+                new ConnectiveList(this, BasicUtils.CompareNetItemsByObjectKind, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            SheetSymbols = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, DXP.Types.TDuplicates.dupAccept, 10,
                 50);
-            HarnessConnectors = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, TDuplicates.dupAccept,
+            HarnessConnectors = new ConnectiveList(this, InstanceUtils.CompareSheetSymbolNames, DXP.Types.TDuplicates.dupAccept,
                 10, 50);
             TextFrames = new ConnectiveList(this);
             UniqueParts = new ConnectiveList(this);
 
-            Nets = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.dupAccept, 10, 50);
-            HarnessNets = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.dupAccept, 10, 50);
-            Buses = new ConnectiveList(this, DocumentUtils.CompareBusNames, TDuplicates.dupAccept, 10, 50);
-            ConstraintGroups = new ConnectiveList(this, ConstraintUtils.CompareConstraintGroups, TDuplicates.dupAccept,
+            Nets = new ConnectiveList(this, DocumentUtils.CompareNetNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            HarnessNets = new ConnectiveList(this, DocumentUtils.CompareNetNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            Buses = new ConnectiveList(this, DocumentUtils.CompareBusNames, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            ConstraintGroups = new ConnectiveList(this, ConstraintUtils.CompareConstraintGroups, DXP.Types.TDuplicates.dupAccept,
                 10, 50);
             // SavedHiddenNets holds each net once, compared by reference.
-            SavedHiddenNets = new ConnectiveList(this, BasicUtils.ComparePointers, TDuplicates.dupIgnore, 10, 50);
+            SavedHiddenNets = new ConnectiveList(this, BasicUtils.ComparePointers, DXP.Types.TDuplicates.dupIgnore, 10, 50);
             RawHarnessConnectorInstances = new ConnectiveList(this);
             PhysicalDocuments = new ConnectiveList(this);
 
             DiagramHierarchyObjects = new ConnectiveList(this, InstanceUtils.CompareDiagramHierObjectsNames,
-                TDuplicates.dupAccept, 10, 50);
-            SystemObjects = new ConnectiveList(this, BasicUtils.ComparePointers, TDuplicates.dupAccept, 10, 50);
+                DXP.Types.TDuplicates.dupAccept, 10, 50);
+            SystemObjects = new ConnectiveList(this, BasicUtils.ComparePointers, DXP.Types.TDuplicates.dupAccept, 10, 50);
 
             PhysicalInstanceUniqueIdPath = string.Empty;
             PhysicalInstancePath = string.Empty;
@@ -324,23 +324,23 @@ namespace Melnotro.WorkspaceManager.DataModel
             PhysicalInstanceUniqueId = string.Empty;
             PhysicalDocumentParent = null;
 
-            Rules = new ConnectiveList(this, BasicUtils.CompareRules, TDuplicates.dupAccept, 10, 50);
-            ChannelClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            ComponentClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            NetClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            DifferentialPairClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            DifferentialPairs = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            Rooms = new ConnectiveList(this, BasicUtils.CompareRooms, TDuplicates.dupAccept, 10, 50);
-            XSignalClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            PinPairs = new ConnectiveList(this, BasicUtils.ComparePinPairs, TDuplicates.dupAccept, 10, 50);
-            XNets = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            XNetClasses = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
-            VHDLEntities = new ConnectiveList(this, BasicUtils.CompareVHDLEntities, TDuplicates.dupAccept, 10, 50);
+            Rules = new ConnectiveList(this, BasicUtils.CompareRules, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            ChannelClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            ComponentClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            NetClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            DifferentialPairClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            DifferentialPairs = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            Rooms = new ConnectiveList(this, BasicUtils.CompareRooms, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            XSignalClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            PinPairs = new ConnectiveList(this, BasicUtils.ComparePinPairs, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            XNets = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            XNetClasses = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
+            VHDLEntities = new ConnectiveList(this, BasicUtils.CompareVHDLEntities, DXP.Types.TDuplicates.dupAccept, 10, 50);
             Blankets = new ConnectiveList(this);
 
             ConstraintManagerDatas = new List<IConstraintManagerData>();
 
-            ClassClusters = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
+            ClassClusters = new ConnectiveList(this, BasicUtils.CompareClasses, DXP.Types.TDuplicates.dupAccept, 10, 50);
             IndentLevel = 0;
             FileModifiedTimeAtLastCompile = DateTime.MinValue;
             PhysicalDocumentIndex = 0;
@@ -899,7 +899,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // for one net next to each other.
                 DXP.TStringList multipleNets = new DXP.TStringList();
                 multipleNets.CaseSensitive = true;
-                multipleNets.Duplicates = TDuplicates.dupAccept;
+                multipleNets.Duplicates = DXP.Types.TDuplicates.dupAccept;
                 multipleNets.Sorted = true;
 
                 DifferentialPairs.ForEach((object item) =>
@@ -975,7 +975,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             NetsSortedByName = new DXP.TStringList();
             NetsSortedByName.Sorted = true;
-            NetsSortedByName.Duplicates = TDuplicates.dupAccept;
+            NetsSortedByName.Duplicates = DXP.Types.TDuplicates.dupAccept;
             NetsSortedByName.CaseSensitive = false;
             Nets.ForEach((object item) =>
              {
@@ -1476,7 +1476,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // when its SourceHandle is a name in that list, compared ignoring case.
                         var mappedPins = new TStringList();
                         mappedPins.CaseSensitive = false;
-                        mappedPins.Duplicates = TDuplicates.dupIgnore;
+                        mappedPins.Duplicates = DXP.Types.TDuplicates.dupIgnore;
                         mappedPins.Sorted = true;
                         mappedPins.Delimiter = ';';
                         mappedPins.StrictDelimiter = true;

@@ -68,7 +68,7 @@ internal partial class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.I
 
     public RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions()
     {
-        BasicUtils.ObjectSupports(AdaptedObject.AnnotationOptions, out RT_Workspace.IDocumentAnnotationOptions iface);
+        BasicUtils.ObjectSupports(AdaptedObject.AnnotationOptions, out RT_Annotation.IDocumentAnnotationOptions iface);
         return iface;
     }
 

@@ -129,7 +129,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				aUnit = default(TUnit);
 			}
-			return "(" + RtSchUtils.CoordUnitToString(X1(), aUnit) + "," + RtSchUtils.CoordUnitToString(Y1(), aUnit) + ") To (" + RtSchUtils.CoordUnitToString(X2(), aUnit) + "," + RtSchUtils.CoordUnitToString(Y2(), aUnit) + ")";
+			return "(" + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(X1(), aUnit) + "," + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Y1(), aUnit) + ") To (" + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(X2(), aUnit) + "," + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Y2(), aUnit) + ")";
 		}
 
 		public int X1()
@@ -171,8 +171,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				aUnit = default(TUnit);
 			}
-			BasicUtils.AddListViewParameter(listView, "From ", "(" + RtSchUtils.CoordUnitToString(X1(), aUnit) + "," + RtSchUtils.CoordUnitToString(Y1(), aUnit) + ")");
-			BasicUtils.AddListViewParameter(listView, "To", "(" + RtSchUtils.CoordUnitToString(X2(), aUnit) + "," + RtSchUtils.CoordUnitToString(Y2(), aUnit) + ")");
+			BasicUtils.AddListViewParameter(listView, "From ", "(" + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(X1(), aUnit) + "," + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Y1(), aUnit) + ")");
+			BasicUtils.AddListViewParameter(listView, "To", "(" + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(X2(), aUnit) + "," + Melnotro.WorkspaceManager.Core.RtSchUtils.CoordUnitToString(Y2(), aUnit) + ")");
 		}
 	}
 }

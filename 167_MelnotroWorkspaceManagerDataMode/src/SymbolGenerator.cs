@@ -299,10 +299,10 @@ internal class SymbolGenerator : AbstractObject
 
         // With dupIgnore, a pin whose name compares equal to one already in the list, ignoring
         // case, is not added. Two ports with the same name therefore give only one pin.
-        fLeftPins = new ConnectiveList(null, CompareByName, TDuplicates.dupIgnore, 10, 50);
-        fRightPins = new ConnectiveList(null, CompareByName, TDuplicates.dupIgnore, 10, 50);
-        fBottomPins = new ConnectiveList(null, CompareByName, TDuplicates.dupIgnore, 10, 50);
-        fTopPins = new ConnectiveList(null, CompareByName, TDuplicates.dupIgnore, 10, 50);
+        fLeftPins = new ConnectiveList(null, CompareByName, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fRightPins = new ConnectiveList(null, CompareByName, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fBottomPins = new ConnectiveList(null, CompareByName, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fTopPins = new ConnectiveList(null, CompareByName, DXP.Types.TDuplicates.dupIgnore, 10, 50);
 
         for (int i = 0, iCount = fPins.Count; i < iCount; i++)
         {
@@ -344,10 +344,10 @@ internal class SymbolGenerator : AbstractObject
     {
         // The comparers sort in descending order, so index 0 holds the highest Y or the largest X.
         // Pins that share a coordinate on one side compare equal and are subject to dupIgnore.
-        fLeftPins = new ConnectiveList(null, CompareByLocationY, TDuplicates.dupIgnore, 10, 50);
-        fRightPins = new ConnectiveList(null, CompareByLocationY, TDuplicates.dupIgnore, 10, 50);
-        fBottomPins = new ConnectiveList(null, CompareByLocationX, TDuplicates.dupIgnore, 10, 50);
-        fTopPins = new ConnectiveList(null, CompareByLocationX, TDuplicates.dupIgnore, 10, 50);
+        fLeftPins = new ConnectiveList(null, CompareByLocationY, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fRightPins = new ConnectiveList(null, CompareByLocationY, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fBottomPins = new ConnectiveList(null, CompareByLocationX, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fTopPins = new ConnectiveList(null, CompareByLocationX, DXP.Types.TDuplicates.dupIgnore, 10, 50);
 
         for (int i = 0, iCount = fPins.Count; i < iCount; i++)
         {
@@ -409,10 +409,10 @@ internal class SymbolGenerator : AbstractObject
     /// </summary>
     protected void SortByAbsoluteRelativePosition()
     {
-        fLeftPins = new ConnectiveList(null, CompareByLocationY, TDuplicates.dupIgnore, 10, 50);
-        fRightPins = new ConnectiveList(null, CompareByLocationY, TDuplicates.dupIgnore, 10, 50);
-        fBottomPins = new ConnectiveList(null, CompareByLocationX, TDuplicates.dupIgnore, 10, 50);
-        fTopPins = new ConnectiveList(null, CompareByLocationX, TDuplicates.dupIgnore, 10, 50);
+        fLeftPins = new ConnectiveList(null, CompareByLocationY, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fRightPins = new ConnectiveList(null, CompareByLocationY, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fBottomPins = new ConnectiveList(null, CompareByLocationX, DXP.Types.TDuplicates.dupIgnore, 10, 50);
+        fTopPins = new ConnectiveList(null, CompareByLocationX, DXP.Types.TDuplicates.dupIgnore, 10, 50);
 
         for (int i = 0, iCount = fPins.Count; i < iCount; i++)
         {

@@ -190,7 +190,7 @@ internal class SymbolOptions : IWSM_SymbolOptions
     /// </summary>
     public void SetState(ref string parameters)
     {
-        ParameterList paramList = new ParameterList(parameters);
+        DXP.ParameterList paramList = new DXP.ParameterList(parameters);
 
         paramList.GetParameterValueAsBool(CSymbolGeneratorAutoCalculateSymbolWidth, ref AutoWidth);
         paramList.GetParameterValueAsBool(CSymbolGeneratorAutoCalculateSymbolHeight, ref AutoHeight);

@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			Category = string.Empty;
 			// Each new item gets a fresh unique ID; parsing text that contains a UID then replaces
 			// it.
-			UniqueID = GlobalVars.EDPWorkspace.DM_GenerateUniqueID();
+			UniqueID = EDP.GlobalVars.EDPWorkspace.DM_GenerateUniqueID();
 		}
 
 		public static ToDoItem MakeToDoItem(string anItem)
@@ -131,8 +131,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			State = ToDoItemState.tdsToDo;
 			Owner = string.Empty;
 			Category = string.Empty;
-			UniqueID = GlobalVars.EDPWorkspace.DM_GenerateUniqueID();
-			ParameterList parameterList = new ParameterList(value);
+			UniqueID = EDP.GlobalVars.EDPWorkspace.DM_GenerateUniqueID();
+			DXP.ParameterList parameterList = new DXP.ParameterList(value);
 			string aValue = null;
 			int result = 0;
 			if (parameterList.GetParameterAsString("Name", ref aValue))

@@ -81,7 +81,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (IsSchDocumentKind(argDocumentKind))
                 {
-                    ISch_BasicContainer schContainer = SCH.GlobalVars.SchServer.SchObjectFactory((TObjectId) argObjectId, TObjectCreationMode.None);
+                    ISch_BasicContainer schContainer = SCH.GlobalVars.SchServer.SchObjectFactory((Rt_Schematic.TObjectId) argObjectId, Rt_Schematic.TObjectCreationMode.None);
 
                     if (schContainer != null)
                         MakeGlobal(schContainer);
@@ -181,12 +181,12 @@ namespace Melnotro.WorkspaceManager.DataModel
             argIntf = null;
             
             DocumentRecord rec = DocumentByPath(argFullPath, out _);
-            return rec != null && Utils.COMObjectSupports(GetInterface(rec), argIID, out argIntf);
+            return rec != null && DXP.Utils.COMObjectSupports(GetInterface(rec), argIID, out argIntf);
         }
 
         public bool FindDocumentInterfaceByPath(string argFullPath, out object argIntf)
         {
-            return FindDocumentByPath(argFullPath, Utils.IID_IUnknown, out argIntf);
+            return FindDocumentByPath(argFullPath, DXP.Utils.IID_IUnknown, out argIntf);
         }
 
         /// <summary>
@@ -248,20 +248,20 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             object result = null;
-            if (FindDocumentByPath(argFullPath, Utils.IID_IUnknown, out result))
+            if (FindDocumentByPath(argFullPath, DXP.Utils.IID_IUnknown, out result))
                 return result;
 
-            if (GlobalVars.Client == null)
+            if (DXP.GlobalVars.Client == null)
                 return result;
 
             // The kind decides which server loads the file. GetInterface must map the kind in the
             // same way, or a registered record cannot be resolved later.
-            string documentKind = GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(argFullPath);
+            string documentKind = DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(argFullPath);
             
             if (IsSchDocumentKind(documentKind))
             {
                 if (SCH.GlobalVars.SchServer == null)
-                    GlobalVars.Client.StartServer("SCH");
+                    DXP.GlobalVars.Client.StartServer("SCH");
 
                 // Only the loading bookkeeping is done under the write lock. The load itself runs
                 // without the lock, so a server callback during the load can re-enter this model
@@ -320,7 +320,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             if ((schDoc as ISch_Sheet).GetState_HasUnsavedUniqueIdsChanges())
                             {
                                 if (!IsManagedDoc(argFullPath))
-                                    GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
+                                    DXP.GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
                             }
                         }
                         else
@@ -333,7 +333,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // left unmarked.
                                 if (!isSheetDoc && !IsManagedDoc(argFullPath))
                                 {
-                                    GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
+                                    DXP.GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
                                 }
                             }
                         }
@@ -351,7 +351,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (IsPCBDocumentKind(documentKind))
             {
                 if (PCB.GlobalVars.PCBServer == null)
-                    GlobalVars.Client.StartServer("PCB");
+                    DXP.GlobalVars.Client.StartServer("PCB");
 
                 if (StringUtils.SameText(documentKind, "PCB") || StringUtils.SameText(documentKind, "Pcb3DR"))
                 {
@@ -455,7 +455,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (StringUtils.SameText(documentKind, "MultiBoardAssembly"))
             {
                 if (MBA.GlobalVars.MBAServer == null)
-                    GlobalVars.Client.StartServer("MultiBoardAssembly");
+                    DXP.GlobalVars.Client.StartServer("MultiBoardAssembly");
 
                 IMBA_ServerDocument mba = null;
                 BeginWrite();
@@ -500,7 +500,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // from the file.
                         if (mba.HasUniqueIDLoadedFromFile() && !IsManagedDoc(argFullPath))
                         {
-                            GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
+                            DXP.GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath)?.SetModified(true);
                         }
                     }
                     
@@ -512,7 +512,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (StringUtils.SameText(documentKind, "SdDoc"))
             {
                 if (SystemDesign.GlobalVars.SystemDesignServer == null)
-                    GlobalVars.Client.StartServer("SystemDesigner");
+                    DXP.GlobalVars.Client.StartServer("SystemDesigner");
 
                 ISdDocument sdDoc = null;
                 BeginWrite();
@@ -564,7 +564,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (IsDraftsmanDocumentKind(documentKind))
             {
                 //PcbDrawing, HarnessDrawing, MultiBoardDrawing
-                IServerDocument document = GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath);
+                IServerDocument document = DXP.GlobalVars.ClientAPIAgile.GetDocumentByPath(argFullPath);
                 if (document == null)
                     return result;
 
@@ -630,7 +630,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     try
                     {
                         schIterator.SetState_FilterAll();
-                        TObjectSet objectSet = new TObjectSet(TObjectId.eArc, TObjectId.eParameter);
+                        Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eArc, Rt_Schematic.TObjectId.eParameter);
                         schIterator.AddFilter_ObjectSet(ref objectSet);
                         
                         for (ISch_BasicContainer container = schIterator.FirstSchObject(); container != null; container = schIterator.NextSchObject())
@@ -739,14 +739,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (IsGlobalHandle(argHandle))
             {
-                result = SupportsObject(argHandle, out object argObject) && Utils.COMObjectSupports(argObject, argIID, out argIntf);
+                result = SupportsObject(argHandle, out object argObject) && DXP.Utils.COMObjectSupports(argObject, argIID, out argIntf);
             }
             else
             {
                 string documentID = null, id = null;
                 if (DecodeHandle(argHandle, ref documentID, ref id))
                 {
-                    if (SupportsDocument(documentID, Utils.IID_IUnknown, out object intf))
+                    if (SupportsDocument(documentID, DXP.Utils.IID_IUnknown, out object intf))
                     {
                         switch (intf)
                         {
@@ -754,7 +754,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             {
                                 result = schDoc.SupportsObject(id, argIID, out ISch_BasicContainer container);
                                 if (result)
-                                    result = Utils.COMObjectSupports(container, argIID, out argIntf);
+                                    result = DXP.Utils.COMObjectSupports(container, argIID, out argIntf);
                                 break;
                             }
                             case IPCB_Board pcbBoard:
@@ -798,18 +798,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         if (StringUtils.SameText(rec.FullPath, argFullPath))
                         {
-                            result = Utils.COMObjectSupports(GetInterface(rec), argIID, out argIntf);
+                            result = DXP.Utils.COMObjectSupports(GetInterface(rec), argIID, out argIntf);
                             return result;
                         }
                     }
                     // This can load and register the document while the read lock is still held,
                     // and loading takes write locks.
-                    result = Utils.COMObjectSupports(LoadDocumentByPath(argFullPath), argIID, out argIntf);
+                    result = DXP.Utils.COMObjectSupports(LoadDocumentByPath(argFullPath), argIID, out argIntf);
                     return result;
                 }
             
                 if (fDocuments.TryGetValue(argFullPath, out DocumentRecord rec1))
-                    result = Utils.COMObjectSupports(GetInterface(rec1), argIID, out argIntf);
+                    result = DXP.Utils.COMObjectSupports(GetInterface(rec1), argIID, out argIntf);
             }
             finally
             {
@@ -825,7 +825,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool SupportsDocumentInterface(string argDocumentID, out object argIntf)
         {
-            return SupportsDocument(argDocumentID, Utils.IID_IUnknown, out argIntf);
+            return SupportsDocument(argDocumentID, DXP.Utils.IID_IUnknown, out argIntf);
         }
 
         public bool SupportsExt(string argHandle, string argIID, out object argIntf)
@@ -835,7 +835,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool SupportsInterface(string argHandle, out object argIntf)
         {
-            return Supports(argHandle, Utils.IID_IUnknown, out argIntf);
+            return Supports(argHandle, DXP.Utils.IID_IUnknown, out argIntf);
         }
 
         /// <summary>
@@ -981,7 +981,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         protected object GetInterface(DocumentRecord rec)
         {
-            string documentKind = GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(rec.FullPath);
+            string documentKind = DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(rec.FullPath);
             
             if (IsSchDocumentKind(documentKind))
                 return SCH.GlobalVars.SchServerAgile.GetSchDocumentBySchDocID(rec.IntfHandle);
@@ -999,14 +999,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return SystemDesign.GlobalVars.SystemDesignServer.GetDocumentDataByDocumentId(rec.IntfHandle);
             
             if (StringUtils.SameText(documentKind, "PcbDrawing"))
-                return GlobalVars.ClientAPIAgile.GetDocumentByPath(rec.FullPath);
+                return DXP.GlobalVars.ClientAPIAgile.GetDocumentByPath(rec.FullPath);
 
             return null;
         }
 
         public static bool IsGlobalHandle(string handle)
         {
-            return !string.IsNullOrEmpty(handle) && StringUtils.SameText(RtUtils.GetDirectoryName(handle), GlobalDocument);
+            return !string.IsNullOrEmpty(handle) && StringUtils.SameText(DXP.RtUtils.GetDirectoryName(handle), GlobalDocument);
         }
 
         /// <summary>
@@ -1016,7 +1016,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public static bool DecodeHandle(string handle, ref string documentID, ref string id)
         {
             id = Path.GetFileName(handle);
-            documentID = RtUtils.GetDirectoryName(handle);
+            documentID = DXP.RtUtils.GetDirectoryName(handle);
             return !string.IsNullOrEmpty(id) && !string.IsNullOrEmpty(documentID);
         }
 

@@ -232,7 +232,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void ExportToMessagesPanel()
         {
-            GlobalVars.EDPWorkspace.DM_MessagesManager().ClearMessages();
+            EDP.GlobalVars.EDPWorkspace.DM_MessagesManager().ClearMessages();
             for (int loopTo = fErrors.Count, errorIndex = 0; errorIndex < loopTo; errorIndex++)
             {
                 AddMessageFromViolation(Errors(errorIndex));
@@ -257,7 +257,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return;
             }
 
-            IObjectMapper objectMapper = GlobalVars.EDPWorkspace as IObjectMapper;
+            IObjectMapper objectMapper = EDP.GlobalVars.EDPWorkspace as IObjectMapper;
             string msgClass10, msgText;
             int imageIndex;
             string variation = string.Empty;
@@ -328,7 +328,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 messageDetails = null;
             }
 
-            GlobalVars.EDPWorkspace.DM_MessagesManager()
+            EDP.GlobalVars.EDPWorkspace.DM_MessagesManager()
                 .AddMessage2(msgClass10, msgText, msgSource, fileName, viewKind,
                              viewData, imageIndex, false, variation, did, messageDetails);
         }
@@ -459,8 +459,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         protected void SetParametersToSuppressViolation(Violation violation, out string aParameters)
         {
-            IObjectMapper objectMapper = GlobalVars.EDPWorkspace as IObjectMapper;
-            ParameterList parameters = new ParameterList();
+            IObjectMapper objectMapper = EDP.GlobalVars.EDPWorkspace as IObjectMapper;
+            DXP.ParameterList parameters = new DXP.ParameterList();
             parameters.AddOrReplaceParameter("Source", "Violation");
             BasicUtils.ObjectSupports<IViolation>(violation, out IViolation violationIntf);
             parameters.AddOrReplaceParameter("ShowError", objectMapper.Add(violationIntf).ToString());
