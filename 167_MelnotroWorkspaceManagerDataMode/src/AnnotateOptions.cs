@@ -5,6 +5,7 @@ using RT_ClientServerInterface;
 using RT_Workspace;
 
 using WS_Interfaces;
+using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -1,6 +1,7 @@
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Dxp.Classes;
 using WmCore = Melnotro.WorkspaceManager.Core;
+using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

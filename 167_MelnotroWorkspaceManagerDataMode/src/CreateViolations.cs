@@ -12,6 +12,7 @@ using static System.Math;
 
 using PnPSupport;
 using rt_basic;
+using SCHInterfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

@@ -3,6 +3,7 @@ using Melnotro.DesignWorkspace;
 using Melnotro.DomainEntities;
 using RT_ClientServerInterface;
 using RT_Workspace;
+using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -24,6 +24,9 @@ using RT_InterfaceListAdapter;
 using RT_Workspace;
 using Rt_Schematic;
 using rt_basic;
+using Basic;
+using RT_IntegratedLibrary;
+using RT_Library;
 
 internal class OpenBusSignalWirer
 {

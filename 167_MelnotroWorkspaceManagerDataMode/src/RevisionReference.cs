@@ -4,6 +4,7 @@ using RT_ClientServerInterface;
 using Rt_EDMS;
 using Rt_RevisionReference;
 using EDP;
+using DXP;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -6,6 +6,7 @@ using Melnotro.WorkspaceManager.Core;
 using DXP;
 using Rt_TreeListAdapter;
 using WS_Interfaces;
+using RT_Workspace;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

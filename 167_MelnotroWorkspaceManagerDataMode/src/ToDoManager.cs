@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using WS_Interfaces;
 using RT_Workspace;
+using Melnotro.Dxp.Classes;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

@@ -24,6 +24,9 @@ using Rt_EDMS;
 using WS_BasicDeclarations;
 using WS_Interfaces;
 using rt_basic;
+using Melnotro.DotNetSupport;
+using Melnotro.Dxp.Classes;
+using Rt_Portal;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 
