@@ -75,5 +75,59 @@ namespace Melnotro.WorkspaceManager.DataModel
         public void EndIgnoreUpdate() => fIgnoreUpdateCount--;
 
         public bool InCompilation() => fInCompilationCount > 0;
+
+        /// <summary>The workspace hides a project it keeps open but does not show.</summary>
+        public bool IsHidden { get; set; }
+
+        /// <summary>The mode the project's sheets are flattened in for its compile: its hierarchy mode.</summary>
+        public RT_Workspace.TFlattenMode GetFlattenMode() => HierarchyMode;
+
+        /// <summary>The project's server document: the one it was opened with.</summary>
+        public void SetServerDocument(RT_ClientServerInterface.IServerDocument aServerDocument) => fServerDocument = aServerDocument;
+
+        public override RT_ClientServerInterface.IServerDocument ServerDocument() => fServerDocument;
+
+        /// <summary>A document is compiled when the project compiles documents of its kind.</summary>
+        public bool IsValidForCompile(SourceDocument aDocument) => DocumentKindIsValidToCompile(aDocument.DocumentKind());
+
+        /// <summary>
+        /// Whether a compile in the mode would do anything: a compile of all always does, else
+        /// one of the documents the project compiles is out of date.
+        /// </summary>
+        public bool NeedsCompile(RT_Workspace.TCompileMode aCompileMode)
+        {
+            if (aCompileMode == RT_Workspace.TCompileMode.eCompile_All)
+                return true;
+            for (int i = 0, c = LogicalDocuments.Count; i < c; i++)
+            {
+                SourceDocument lDocument = LogicalDocuments[i];
+                if (IsValidForCompile(lDocument) && lDocument.CompileIsOutOfDate())
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The project compiled in the mode (one document when one is named), counted as in compilation meanwhile.</summary>
+        public bool MainCompile(RT_Workspace.TCompileMode aCompileMode, SourceDocument aSpecificDocument = null, bool aForceCompile = false)
+        {
+            bool lCancelled = false;
+            fInCompilationCount++;
+            try
+            {
+                return DoMainCompile(aCompileMode, aSpecificDocument, ref lCancelled, aForceCompile);
+            }
+            finally
+            {
+                fInCompilationCount--;
+            }
+        }
+
+        /// <summary>The named document, or the whole project when it is out of date.</summary>
+        public bool CompileIfNeeded(SourceDocument aDocument = null)
+        {
+            if (aDocument != null)
+                return MainCompile(RT_Workspace.TCompileMode.eCompile_Document, aDocument);
+            return !NeedsCompile(RT_Workspace.TCompileMode.eCompile_Smart) || MainCompile(RT_Workspace.TCompileMode.eCompile_Smart);
+        }
     }
 }
