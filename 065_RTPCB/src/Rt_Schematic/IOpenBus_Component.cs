@@ -12,5 +12,15 @@ namespace Rt_Schematic
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_Designator GetState_Designator();
+        // What 167's OpenBus signal wirer asks of a component: its kind, its ports, its internal
+        // pins of a kind, its interface type and whether compilation masks it.
+        TOpenBusComponentKind GetState_Kind();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IOpenBus_PortCollection GetState_SchPorts();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_BasicContainer GetContainer_InternalPins(TOpenBusInternalPinType argPinType);
+        TOpenBusComponentInterfaceType GetState_InterfaceType();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_CompilationMasked();
     }
 }
