@@ -33,5 +33,20 @@ namespace RT_Workspace
         bool FindDocumentInterfaceByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [MarshalAs(UnmanagedType.Interface)] out object argDocumentInterface);
         [return: MarshalAs(UnmanagedType.I1)]
         bool SupportsDocument([In, MarshalAs(UnmanagedType.BStr)] string argDocumentID, Guid argIID, [MarshalAs(UnmanagedType.Interface)] out object argIntf);
+        // What 167's documents tell the model (its UnifiedDataModel answers them): a write
+        // bracket, a document changed, renamed, released, unloaded or removed, an object made global.
+        void BeginWrite();
+        void EndWrite();
+        void DocumentChanged([In, MarshalAs(UnmanagedType.BStr)] string argFullPath, [In, MarshalAs(UnmanagedType.BStr)] string argNewID);
+        void DocumentPathChanged([In, MarshalAs(UnmanagedType.BStr)] string argOldPath, [In, MarshalAs(UnmanagedType.BStr)] string argNewPath);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ReleaseDocument([In, MarshalAs(UnmanagedType.BStr)] string argDocumentID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool UnloadDocument([In, MarshalAs(UnmanagedType.BStr)] string argDocumentID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RemoveDocument([In, MarshalAs(UnmanagedType.BStr)] string argDocumentID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RemoveDocumentByPath([In, MarshalAs(UnmanagedType.BStr)] string argFullPath);
+        void MakeGlobal([MarshalAs(UnmanagedType.Interface)] object argObject);
     }
 }

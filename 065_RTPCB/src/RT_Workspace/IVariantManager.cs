@@ -25,5 +25,18 @@ namespace RT_Workspace
         IProjectVariant DM_Variant(int index);
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectVariant DM_CurrentProjectVariant();
+        // What 167's projects and outputs ask of a project's variant manager (163's implements them):
+        // the current variant and its setting (with or without notification, or silently), the
+        // "no variant", a variant by its description, a new variant and its addition.
+        void DM_SetCurrentProjectVariant([MarshalAs(UnmanagedType.Interface)] IProjectVariant projectVariant);
+        void DM_SetCurrentProjectVariantSilently([MarshalAs(UnmanagedType.Interface)] IProjectVariant projectVariant);
+        void DM_SetCurrentProjectVariantNoNotification([MarshalAs(UnmanagedType.Interface)] IProjectVariant projectVariant);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_NoVariant();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_FindVariantByDescription([MarshalAs(UnmanagedType.BStr)] string description);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_CreateProjectVariant();
+        void DM_AddVariant([MarshalAs(UnmanagedType.Interface)] IProjectVariant projectVariant);
     }
 }
