@@ -366,11 +366,7 @@ internal static class AnnotationUtils
                                 modificationKind = RT_Workspace.TModificationKind.eModifyPinDesignator;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdPart:
-                            case RT_Workspace.TWorkspaceObjectId.eIdPart:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyPartDesignator;
-                                break;
-                            case RT_Workspace.TWorkspaceObjectId.eIdNet:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyNetName;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdNet:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyNetName;

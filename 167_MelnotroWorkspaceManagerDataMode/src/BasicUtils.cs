@@ -432,7 +432,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else if (DXP.StringUtils.SameText(documentKind, "HARNESS"))
             {
-                objectId = TWorkspaceObjectId.eIdProjectHarness;
+                objectId = TWorkspaceObjectId.eIdDocumentHarnessDefinitions;
             }
             else if (DXP.StringUtils.SameText(documentKind, "SIMDATA"))
             {
@@ -476,7 +476,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else if (DXP.StringUtils.SameText(documentKind, "CstrPCB"))
             {
-                objectId = TWorkspaceObjectId.eIdDocumentConstraintManagerPCB;
+                objectId = TWorkspaceObjectId.eIdConstraintManagerData;
             }
             else if (DXP.StringUtils.SameText(documentKind, "CstrSCH"))
             {
@@ -698,7 +698,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 case TNetItemKinds.ikShortCircuit:
                     {
-                        return TWorkspaceObjectId.eIdDirective;
+                        return TWorkspaceObjectId.kWorkspaceObjectIdShortCircuit;
                     }
                 case TNetItemKinds.ikNoErc:
                     {
@@ -714,15 +714,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 case TNetItemKinds.ikNetTie_BOM:
                     {
-                        return TWorkspaceObjectId.eIdPart;
+                        return TWorkspaceObjectId.kWorkspaceObjectIdNetTie_BOM;
                     }
                 case TNetItemKinds.ikNetTie_NoBOM:
                     {
-                        return TWorkspaceObjectId.eIdPart;
+                        return TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM;
                     }
                 case TNetItemKinds.ikSignalHarness:
                     {
-                        return TWorkspaceObjectId.eIdProjectHarness;
+                        return TWorkspaceObjectId.eIdSLDiagramHarness;
                     }
                 case TNetItemKinds.ikHarnessEntry:
                     {
@@ -980,7 +980,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (aObjectId)
             {
-                case TWorkspaceObjectId.eIdDirective:
+                case TWorkspaceObjectId.kWorkspaceObjectIdShortCircuit:
                     {
                         return TNetItemKinds.ikShortCircuit;
                     }
@@ -996,15 +996,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         return TNetItemKinds.ikBus;
                     }
-                case TWorkspaceObjectId.eIdPart:
+                case TWorkspaceObjectId.kWorkspaceObjectIdNetTie_BOM:
                     {
                         return TNetItemKinds.ikNetTie_BOM;
                     }
-                case TWorkspaceObjectId.eIdPart:
+                case TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM:
                     {
                         return TNetItemKinds.ikNetTie_NoBOM;
                     }
-                case TWorkspaceObjectId.eIdProjectHarness:
+                case TWorkspaceObjectId.eIdSLDiagramHarness:
                     {
                         return TNetItemKinds.ikSignalHarness;
                     }
@@ -1615,7 +1615,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         return "FREEDOCSPROJECT";
                     }
-                case TWorkspaceObjectId.eIdProjectHarness:
+                case TWorkspaceObjectId.eIdDocumentHarnessDefinitions:
                     {
                         return "HARNESS";
                     }
@@ -1631,7 +1631,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         return "BOM";
                     }
-                case TWorkspaceObjectId.eIdDocumentConstraintManagerPCB:
+                case TWorkspaceObjectId.eIdConstraintManagerData:
                     {
                         return "CstrPCB";
                     }

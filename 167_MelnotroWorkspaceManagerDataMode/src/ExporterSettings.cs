@@ -1274,7 +1274,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             Project aWsmProject = BasicUtils.TheWorkspace.GetProjectFromPath(iProject.DM_ProjectFullPath());
             if (aWsmProject == null)
                 return;
-            OutputGroup theGroup = aWsmProject.OutputJobs(RT_Workspace.TOutputCategory.pocBOM);
+            OutputGroup theGroup = aWsmProject.OutputJobs(RT_Workspace.TOutputCategory.eOutput_Report);
             if (theGroup == null)
                 return;
             // The loop does not stop at the first match. With several matching views, the last one

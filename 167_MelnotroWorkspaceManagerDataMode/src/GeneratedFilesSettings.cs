@@ -93,7 +93,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       // switches to the common folder.
       if (aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "SeparateFolderForEachOutput" + index1, true))
         return;
-      this.OutputFolder_OutputerSelector = TOutputFolderSelector.eOutputFolder_CommonFolder;
+      this.OutputFolder_OutputerSelector = TOutputFolderSelector.ofsNone;
     }
 
     public override void GetState_FromParameters(ref string parameters)

@@ -212,7 +212,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (ErrorsFound())
             {
-                WorkspaceUtils.BringPanelToFront(ProjectAdapter(), TPanelKind.panel_Messages, false);
+                WorkspaceUtils.BringPanelToFront(ProjectAdapter(), TPanelKind.ePanel_MessageList, false);
             }
         }
 

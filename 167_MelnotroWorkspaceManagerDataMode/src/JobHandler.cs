@@ -187,8 +187,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             TOutputCategory lOutputCategory = OutputConfiguration.PredefinedOutput.SetCategory;
-            if (lOutputCategory == TOutputCategory.eOutputSetCategory_SchematicPrints ||
-                lOutputCategory == TOutputCategory.eOutputSetCategory_ProjectOutputs)
+            if (lOutputCategory == TOutputCategory.eOutput_Documentation ||
+                lOutputCategory == TOutputCategory.eOutput_Report)
             {
                 return lSelectedDocument;
             }
@@ -394,7 +394,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             PredefinedOutput lPredefinedOutput = null;
             if (OutputConfiguration != null && lPredefinedOutput != null &&
                 lPredefinedOutput.IsSupportedDocumentKind("PCB") &&
-                lPredefinedOutput.SetCategory == TOutputCategory.eOutputSetCategory_PCBFabrication &&
+                lPredefinedOutput.SetCategory == TOutputCategory.eOutput_Fabrication &&
                 (string.Equals(lPredefinedOutput.SetName, CGerberSetName) ||
                  string.Equals(lPredefinedOutput.SetName, CODBSetName)) && lPredefinedOutput.OutputModule != null &&
                 (string.Equals(lPredefinedOutput.OutputModule.Name, CGerberSetName) ||
@@ -428,7 +428,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             if ((OutputConfiguration.PredefinedOutput != null) &&
-                (OutputConfiguration.PredefinedOutput.SetCategory == TOutputCategory.eOutputSetCategory_SchematicPrints) &&
+                (OutputConfiguration.PredefinedOutput.SetCategory == TOutputCategory.eOutput_Documentation) &&
                 (!RtUtils.IsTechnologySetSupported("Schematic_Editor")))
             {
                 return;

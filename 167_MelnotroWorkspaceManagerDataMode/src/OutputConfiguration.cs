@@ -80,7 +80,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             PageOptionDefaultHasBeenSet = false;
 
             fPredefinedOutput = aPredefinedOutput;
-            FOutputCategory = RT_Workspace.TOutputCategory.eOC_Normal;
+            FOutputCategory = RT_Workspace.TOutputCategory.eOutput_Other;
             if (aPredefinedOutput != null)
             {
                 FOutputCategory = aPredefinedOutput.SetCategory;
@@ -141,7 +141,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     return result;
                 }
-                if (fPredefinedOutput == null || fPredefinedOutput.SetCategory != RT_Workspace.TOutputCategory.eOC_FabricationOutput)
+                if (fPredefinedOutput == null || fPredefinedOutput.SetCategory != RT_Workspace.TOutputCategory.eOutput_Fabrication)
                 {
                     return result;
                 }

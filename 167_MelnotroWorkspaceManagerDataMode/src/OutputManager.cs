@@ -34,7 +34,7 @@ internal class OutputManager : AbstractObject
       {
       // One list per category value up to and including eOutputCategory_NoValue, so the enum value
       // indexes the array directly.
-      this.OutputCategories = new TStringList[(int)TOutputCategory.eOutputCategory_NoValue + 1];
+      this.OutputCategories = new TStringList[(int)TOutputCategory.eOutput_Other + 1];
       this.fExportersAreRegisteredAlready = false;
 
       this.Modules = new TStringList();
@@ -54,7 +54,7 @@ internal class OutputManager : AbstractObject
       this.knownModuleNames.CaseSensitive = false;
       this.knownModuleNames.Sorted = true;
 
-      for (TOutputCategory c = TOutputCategory.eOutputCategory_System; c <= TOutputCategory.eOutputCategory_NoValue; ++c)
+      for (TOutputCategory c = TOutputCategory.eOutput_Other; c <= TOutputCategory.eOutput_Other; ++c)
          {
          this.OutputCategories[(int)c] = new TStringList();
          this.OutputCategories[(int)c].CaseSensitive = false;
@@ -458,7 +458,7 @@ internal class OutputManager : AbstractObject
             this.GetModule(index);
             }
          this.Modules.Clear();
-         for (TOutputCategory c = TOutputCategory.eOutputCategory_System; c <= TOutputCategory.eOutputCategory_NoValue; ++c)
+         for (TOutputCategory c = TOutputCategory.eOutput_Other; c <= TOutputCategory.eOutput_Other; ++c)
             {
             this.OutputCategories[(int)c].Clear();
             }

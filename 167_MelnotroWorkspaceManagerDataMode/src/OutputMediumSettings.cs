@@ -93,10 +93,10 @@ internal class OutputMediumSettings : AbstractObject
         // set at initialization per project
         fOutputBasePath = string.Empty;
 
-        OutputFolder_MediaSelector = TOutputFolderSelector.OFONone;
+        OutputFolder_MediaSelector = TOutputFolderSelector.ofsNone;
         OutputFolder_MediaValue = string.Empty;
 
-        OutputFolder_OutputerSelector = TOutputFolderSelector.OFOOutputerId;
+        OutputFolder_OutputerSelector = TOutputFolderSelector.ofsOutputType;
         OutputFolder_OutputerPrefix = string.Empty;
         OutputFolder_OutputerValue = string.Empty;
 
@@ -300,21 +300,21 @@ internal class OutputMediumSettings : AbstractObject
         switch (OutputFolder_MediaSelector)
         {
             //No folder for media
-            case WS_BasicDeclarations.TOutputFolderSelector.OFONone:
+            case WS_BasicDeclarations.TOutputFolderSelector.ofsNone:
                 break;
 
             //Media Name
-            case WS_BasicDeclarations.TOutputFolderSelector.OFOMediaName:
+            case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputName:
                 outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(CurrentOutputMediumName));
                 break;
 
             //Media Type
-            case WS_BasicDeclarations.TOutputFolderSelector.OFOMediaType:
+            case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputType:
                 outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(GetState_MediumType()));
                 break;
 
             //Medium special string value
-            case WS_BasicDeclarations.TOutputFolderSelector.OFOSpecial:
+            case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputCustomName:
                 outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(ResolveString(OutputFolder_MediaValue, aOutputConfiguration, aOutputGroup)));
                 break;
         }
@@ -328,22 +328,22 @@ internal class OutputMediumSettings : AbstractObject
                 switch (OutputFolder_OutputerSelector)
                 {
                     //Generator Name
-                    case WS_BasicDeclarations.TOutputFolderSelector.OFOOutputerName:
+                    case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputName:
                         outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(outputConfiguration.ViewName));
                         break;
 
                     //Generator Type
-                    case WS_BasicDeclarations.TOutputFolderSelector.OFOOutputerId:
+                    case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputType:
                         outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(outputConfiguration.GeneratorName()));
                         break;
 
                     //Outputer special string value
-                    case WS_BasicDeclarations.TOutputFolderSelector.OFOSpecial:
+                    case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputCustomName:
                         outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(ResolveString(OutputFolder_OutputerValue, aOutputConfiguration, aOutputGroup)));
                         break;
 
                     //Outputer prefix and Generator Type
-                    case WS_BasicDeclarations.TOutputFolderSelector.OFOOutputerPrefixAndId:
+                    case WS_BasicDeclarations.TOutputFolderSelector.ofsOutputPrefix:
                         outputPath = Path.Combine(outputPath, OutputUtils.GetValidFileName2(OutputFolder_OutputerPrefix + "_" + outputConfiguration.GeneratorName()));
                         break;
                 }
@@ -531,7 +531,7 @@ internal class OutputMediumSettings : AbstractObject
             // When the value is missing but the selector is custom, the selector text itself is
             // the custom value, as OutputFolderSelectorToStr writes it.
             if (string.IsNullOrEmpty(OutputFolder_MediaValue)
-                && OutputFolder_MediaSelector == TOutputFolderSelector.OFOSpecial)
+                && OutputFolder_MediaSelector == TOutputFolderSelector.ofsOutputCustomName)
                 OutputFolder_MediaValue = s;
 
             s = StringUtils.Unnull(aIniFile.ReadString(
@@ -542,7 +542,7 @@ internal class OutputMediumSettings : AbstractObject
             // The same fallback applies to the output folder: an unknown selector string is the
             // prefix.
             if (string.IsNullOrEmpty(OutputFolder_OutputerPrefix)
-                && OutputFolder_OutputerSelector == TOutputFolderSelector.OFOOutputerPrefixAndId)
+                && OutputFolder_OutputerSelector == TOutputFolderSelector.ofsOutputPrefix)
                 OutputFolder_OutputerPrefix = s;
 
             OutputFolder_OutputerValue = StringUtils.Unnull(aIniFile.ReadString(
@@ -569,9 +569,9 @@ internal class OutputMediumSettings : AbstractObject
             // This older layout has no folder or name options, so they are reset to the
             // constructor defaults and the medium is not release managed.
             fReleaseManaged = false;
-            OutputFolder_MediaSelector = TOutputFolderSelector.OFONone;
+            OutputFolder_MediaSelector = TOutputFolderSelector.ofsNone;
             OutputFolder_MediaValue = string.Empty;
-            OutputFolder_OutputerSelector = TOutputFolderSelector.OFOOutputerId;
+            OutputFolder_OutputerSelector = TOutputFolderSelector.ofsOutputType;
             OutputFolder_OutputerPrefix = string.Empty;
             OutputFolder_OutputerValue = string.Empty;
             OutputFileName = string.Empty;
@@ -663,9 +663,9 @@ internal class OutputMediumSettings : AbstractObject
         {
             switch (selector)
             {
-                case TOutputFolderSelector.OFONone: return string.Empty;
-                case TOutputFolderSelector.OFOMediaName: return COutputFolderOptionsMediaName;
-                case TOutputFolderSelector.OFOMediaType: return COutputFolderOptionsMediaType;
+                case TOutputFolderSelector.ofsNone: return string.Empty;
+                case TOutputFolderSelector.ofsOutputName: return COutputFolderOptionsMediaName;
+                case TOutputFolderSelector.ofsOutputType: return COutputFolderOptionsMediaType;
                 default: return value;
             }
         }
@@ -673,10 +673,10 @@ internal class OutputMediumSettings : AbstractObject
         {
             switch (selector)
             {
-                case TOutputFolderSelector.OFONone: return string.Empty;
-                case TOutputFolderSelector.OFOOutputerName: return COutputFolderOptionsOutputerName;
-                case TOutputFolderSelector.OFOOutputerId: return COutputFolderOptionsOutputerType;
-                case TOutputFolderSelector.OFOSpecial: return COutputFolderOptionsOutputerCustom;
+                case TOutputFolderSelector.ofsNone: return string.Empty;
+                case TOutputFolderSelector.ofsOutputName: return COutputFolderOptionsOutputerName;
+                case TOutputFolderSelector.ofsOutputType: return COutputFolderOptionsOutputerType;
+                case TOutputFolderSelector.ofsOutputCustomName: return COutputFolderOptionsOutputerCustom;
                 default: return value;
             }
         }
@@ -691,18 +691,18 @@ internal class OutputMediumSettings : AbstractObject
     public static TOutputFolderSelector StrToOutputFolderSelector(string s, bool isMedia)
     {
         if (string.IsNullOrEmpty(s.Trim()))
-            return TOutputFolderSelector.OFONone;
+            return TOutputFolderSelector.ofsNone;
         if (StringUtils.SameText(s, COutputFolderOptionsMediaName)
             || StringUtils.SameText(s, COutputFolderOptionsOutputerName))
-            return TOutputFolderSelector.OFOMediaName;
+            return TOutputFolderSelector.ofsOutputName;
         if (StringUtils.SameText(s, COutputFolderOptionsMediaType)
             || StringUtils.SameText(s, COutputFolderOptionsOutputerType))
-            return TOutputFolderSelector.OFOMediaType;
+            return TOutputFolderSelector.ofsOutputType;
         if (StringUtils.SameText(s, COutputFolderOptionsOutputerCustom))
-            return TOutputFolderSelector.OFOSpecial;
+            return TOutputFolderSelector.ofsOutputCustomName;
         if (isMedia)
-            return TOutputFolderSelector.OFOSpecial;
-        return TOutputFolderSelector.OFOOutputerPrefixAndId;
+            return TOutputFolderSelector.ofsOutputCustomName;
+        return TOutputFolderSelector.ofsOutputPrefix;
     }
 
     /// <summary>
@@ -737,7 +737,7 @@ internal class OutputMediumSettings : AbstractObject
     /// </summary>
     public bool SeparateFolderForEachOutput()
     {
-        return OutputFolder_OutputerSelector != TOutputFolderSelector.OFONone;
+        return OutputFolder_OutputerSelector != TOutputFolderSelector.ofsNone;
     }
 
     /// <summary>

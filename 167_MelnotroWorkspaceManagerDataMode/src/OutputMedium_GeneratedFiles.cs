@@ -287,7 +287,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			var setCategory = outputConfiguration.PredefinedOutput.SetCategory;
 			// Categories up to and including document print need the schematic editor technology;
 			// without it the output is skipped and reported as not run.
-			if (setCategory <= TOutputCategory.eocDocumentPrint && !DXP.RtUtils.IsTechnologySetSupported("Schematic_Editor"))
+			if (setCategory <= TOutputCategory.eOutput_Documentation && !DXP.RtUtils.IsTechnologySetSupported("Schematic_Editor"))
 			{
 				return result;
 			}
@@ -340,7 +340,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 				result = outputConfiguration.Generate_OutputFiles(outputGroup.ActualOutputFolder, default(TOutputFlags), "");
 				// Document-print outputs that name a run process are handed on to that process
 				// together with the generated documents.
-				if (outputConfiguration.PredefinedOutput.SetCategory == TOutputCategory.eocDocumentPrint && !string.IsNullOrEmpty(outputConfiguration.PredefinedOutput.ProcessForRun) && outputConfiguration.GetCurrentOutputGenerator() != null)
+				if (outputConfiguration.PredefinedOutput.SetCategory == TOutputCategory.eOutput_Documentation && !string.IsNullOrEmpty(outputConfiguration.PredefinedOutput.ProcessForRun) && outputConfiguration.GetCurrentOutputGenerator() != null)
 				{
 					PerformOutputRunAction(outputConfiguration.PredefinedOutput, null, outputConfiguration.OutputGroup.GeneratedDocuments, outputConfiguration.GetCurrentOutputGenerator().GetOpenOutputs());
 				}

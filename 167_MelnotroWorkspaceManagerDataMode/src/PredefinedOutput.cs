@@ -71,7 +71,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             ProcessForStepInto = string.Empty;
             ProcessForStepOver = string.Empty;
             Image = string.Empty;
-            SetCategory = RT_Workspace.TOutputCategory.Undefined;
+            SetCategory = RT_Workspace.TOutputCategory.eOutput_Other;
             RequiresCompatibility = DefaultRequiresCompatibility;
             RequiresCompile = false;
             SharedConfiguration = string.Empty;
@@ -114,11 +114,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                         || DXP.StringUtils.SameText(SetName, "PCBLIB Print");
                     break;
 
-                case RT_Workspace.TOutputCategory.DocumentationDrilling:
+                case RT_Workspace.TOutputCategory.eOutput_Assembly:
                     lReturn = DXP.StringUtils.SameText(SetName, "Assembly");
                     break;
 
-                case RT_Workspace.TOutputCategory.Manufacturing:
+                case RT_Workspace.TOutputCategory.eOutput_Fabrication:
                     lReturn = DXP.StringUtils.SameText(SetName, "CompositeDrill")
                         || DXP.StringUtils.SameText(SetName, "Drill")
                         || DXP.StringUtils.SameText(SetName, "Final")
@@ -139,9 +139,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public bool SupportsVariants(string aDocumentPath)
         {
-            bool lReturn = SetCategory == RT_Workspace.TOutputCategory.DocumentationDrilling
-                || SetCategory == RT_Workspace.TOutputCategory.CircuitSimulation
-                || (SetCategory == RT_Workspace.TOutputCategory.Manufacturing
+            bool lReturn = SetCategory == RT_Workspace.TOutputCategory.eOutput_Assembly
+                || SetCategory == RT_Workspace.TOutputCategory.eOutput_Simulator
+                || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Fabrication
                 && (DXP.StringUtils.SameText(SetName, "ODB")
                     || DXP.StringUtils.SameText(SetName, "Gerber")
                     || DXP.StringUtils.SameText(SetName, "Final")))
@@ -154,7 +154,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().Pad_PasteMask_OutputForVariants())
             {
                 lReturn = lReturn
-                    || (SetCategory == RT_Workspace.TOutputCategory.Manufacturing
+                    || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Fabrication
                     && DXP.StringUtils.SameText(SetName, "Gerber X2"))
                     || IsPCBPrintOutput()
                     || IsIPC2581Output();
@@ -199,7 +199,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         // BUR 36016 re-design IPC2581 output provider
         public bool IsIPC2581Output()
         {
-            return SetCategory == RT_Workspace.TOutputCategory.Manufacturing
+            return SetCategory == RT_Workspace.TOutputCategory.eOutput_Fabrication
                 && DXP.StringUtils.SameText(SetName, "IPC2581");
         }
 
@@ -310,7 +310,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RequiresCompile = Supports(WS_BasicDeclarations.TOutputCapability.ocUsesSourceFromGroup) || Supports(WS_BasicDeclarations.TOutputCapability.ocUsesSourceFromInteractiveComponents);
             // These categories always require compile unless the section explicitly sets
             // RequiresCompile to False.
-            if ((SetCategory == RT_Workspace.TOutputCategory.Development) || (SetCategory == RT_Workspace.TOutputCategory.ComponentMaker) || (SetCategory == RT_Workspace.TOutputCategory.CircuitSimulation)) RequiresCompile = true;
+            if ((SetCategory == RT_Workspace.TOutputCategory.eOutput_PostProcess) || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Export) || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Simulator)) RequiresCompile = true;
             // An explicit True or False, in any case, wins over the derived value. Any other text
             // leaves the derived value unchanged.
             string tempRequiresCompile = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "RequiresCompile", string.Empty));
@@ -397,7 +397,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (string.IsNullOrEmpty(otherPredefinedOutput.ProcessForRun) == false) ProcessForRun = otherPredefinedOutput.ProcessForRun;
             if (string.IsNullOrEmpty(otherPredefinedOutput.ProcessForStepInto) == false) ProcessForStepInto = otherPredefinedOutput.ProcessForStepInto;
             if (string.IsNullOrEmpty(otherPredefinedOutput.ProcessForStepOver) == false) ProcessForStepOver = otherPredefinedOutput.ProcessForStepOver;
-            if (otherPredefinedOutput.SetCategory != RT_Workspace.TOutputCategory.Undefined) SetCategory = otherPredefinedOutput.SetCategory;
+            if (otherPredefinedOutput.SetCategory != RT_Workspace.TOutputCategory.eOutput_Other) SetCategory = otherPredefinedOutput.SetCategory;
             // This one must not change when there are two user-sepcific workspace files, one with requires compatibility and one without.
             RequiresCompatibility |= otherPredefinedOutput.RequiresCompatibility;
             RequiresCompile = RequiresCompile || otherPredefinedOutput.RequiresCompile;
@@ -497,7 +497,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public bool IsGerberOutput()
         {
-            return ( SetCategory == RT_Workspace.TOutputCategory.Manufacturing ) &&
+            return ( SetCategory == RT_Workspace.TOutputCategory.eOutput_Fabrication ) &&
                 ( DXP.StringUtils.SameText( SetName, "Gerber" ) ||
                 DXP.StringUtils.SameText( SetName, "Gerber X2" ) );
         }

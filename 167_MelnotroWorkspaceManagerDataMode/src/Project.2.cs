@@ -417,7 +417,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TWorkspaceObjectId.eIdDocumentSCH:
                     sourceDoc = new DocumentSCH(this, path);
                     break;
-                case TWorkspaceObjectId.eIdDocumentIntegratedLib:
+                case TWorkspaceObjectId.eIdDocumentDraftsman:
                     sourceDoc = new DocumentDraftsman(this, path);
                     break;
                 case TWorkspaceObjectId.eIdDocumentSCHLIB:
@@ -451,9 +451,6 @@ namespace Melnotro.WorkspaceManager.DataModel
                     sourceDoc = new DocumentLogicAnalyser(this, path);
                     break;
                 // Device sheets are loaded as ordinary schematic documents.
-                case TWorkspaceObjectId.eIdDocumentSCH:
-                    sourceDoc = new DocumentSCH(this, path);
-                    break;
                 case TWorkspaceObjectId.eIdDocumentHarnessDefinitions:
                     sourceDoc = new DocumentHarnessDefinitions(this, path);
                     break;
@@ -494,7 +491,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign:
                     sourceDoc = new DocumentElectronicsSystemDesign(this, path);
                     break;
-                case TWorkspaceObjectId.eIdDocumentConstraintManagerSCH:
+                case TWorkspaceObjectId.eIdSchConstraintsData:
                     sourceDoc = new DocumentSchConstraintData(this, path);
                     break;
                 // Any unlisted id falls back to a generic document, so every branch produces a

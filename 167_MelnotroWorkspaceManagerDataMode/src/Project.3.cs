@@ -451,7 +451,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 // Load errors are reported in the Messages panel and not rethrown; callers cannot
                 // tell the load failed from its return.
                 WorkspaceUtils.AddErrorMessage("Failed to load project: " + message, fileName, RT_ClientServerInterface.TErrorLevel.eErrorLevelError, false);
-                WorkspaceUtils.BringPanelToFront(null, WS_BasicDeclarations.TPanelKind.pkMessages, true);
+                WorkspaceUtils.BringPanelToFront(null, WS_BasicDeclarations.TPanelKind.ePanel_MessageList, true);
             }
         }
 
@@ -626,7 +626,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             Export_ToFileExternalParameters(f);
             // One output group is written per category from fabrication to simulation, keyed by
             // the enum value plus one.
-            for (int i = (int)RT_Workspace.TOutputCategory.eOutput_Fabrication; i <= (int)RT_Workspace.TOutputCategory.ocSimulation; ++i) {
+            for (int i = (int)RT_Workspace.TOutputCategory.eOutput_Fabrication; i <= (int)RT_Workspace.TOutputCategory.eOutput_Simulator; ++i) {
                 Export_ToFileOutputGroup(i + 1, f, OutputJobs((RT_Workspace.TOutputCategory)i));
             }
             for (int i = (int)RT_Workspace.TModificationKind.natModificationLevel; i <= (int)RT_Workspace.TModificationKind.natPolygonDeselectedItemMovedViolation; ++i) {

@@ -665,7 +665,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // After loading, every category job that exists receives its predefined outputs. An
             // empty slot is created only when the stored group name equals "<Category> Outputs"
             // and no configuration has consumed that name yet.
-            for (TOutputCategory tOutputCategory = TOutputCategory.ocDebug; tOutputCategory <= TOutputCategory.eOutput_Other; tOutputCategory = (TOutputCategory)((int)tOutputCategory + 1))
+            for (TOutputCategory tOutputCategory = TOutputCategory.eOutput_Validation; tOutputCategory <= TOutputCategory.eOutput_Other; tOutputCategory = (TOutputCategory)((int)tOutputCategory + 1))
             {
                 outputGroup = fOutputJobs[(int)tOutputCategory];
                 bool setProperties = false;

@@ -370,7 +370,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public virtual void Compile_UpdatePanelViews()
         {
             if (ErrorsFound())
-                WorkspaceUtils.BringPanelToFront(ProjectAdapter(), TPanelKind.pnlMessages, false);
+                WorkspaceUtils.BringPanelToFront(ProjectAdapter(), TPanelKind.ePanel_MessageList, false);
         }
 
         public bool ErrorsFound()

@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public OutputConfiguration Outputers(string name)
 		{
-			for (var outputCategory = RT_Workspace.TOutputCategory.eOutputCategory_3DPlot; outputCategory <= RT_Workspace.TOutputCategory.eOutputCategory_PreFabrication; outputCategory++)
+			for (var outputCategory = RT_Workspace.TOutputCategory.eOutput_Documentation; outputCategory <= RT_Workspace.TOutputCategory.eOutput_Fabrication; outputCategory++)
 			{
 				var outputGroup = this.OutputJobs(outputCategory);
 				if (outputGroup != null)

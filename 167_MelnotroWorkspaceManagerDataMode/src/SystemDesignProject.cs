@@ -310,7 +310,6 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TWorkspaceObjectId.eIdProjectFreeDocuments:
                 case TWorkspaceObjectId.eIdWorkspace:
                 case TWorkspaceObjectId.eIdDocumentMelnotroLibrary:
-                case TWorkspaceObjectId.eIdDocumentMelnotroLibrary:
                     result = false;
                     break;
                 default:

@@ -184,8 +184,8 @@ internal partial class Workspace : Connective
         PanelForms[(int) TPanelKind.ePanel_Workspace] = factory.CreateWorkspaceForm();
         PanelForms[(int)TPanelKind.ePanel_Errors] = null;
         PanelForms[(int)TPanelKind.ePanel_QuickLaunch] = null;
-        PanelForms[(int)TPanelKind.MESSAGES] = factory.CreateMessageListForm();
-        PanelForms[(int)TPanelKind.NAVIGATOR] = factory.CreateNavigatorForm();
+        PanelForms[(int)TPanelKind.ePanel_MessageList] = factory.CreateMessageListForm();
+        PanelForms[(int)TPanelKind.ePanel_Navigation] = factory.CreateNavigatorForm();
 
         if (!ProductFeatures.UI_WPF)
         {
@@ -204,7 +204,7 @@ internal partial class Workspace : Connective
 
             if (ProductFeatures.UI_PanelClipboard)
             {
-                PanelForms[(int)TPanelKind.CLIPBOARDSPY] = factory.CreateClipboardForm();
+                PanelForms[(int)TPanelKind.ePanel_Clipboard] = factory.CreateClipboardForm();
             }
 
             if (ProductFeatures.UI_PanelToDoList)
@@ -273,9 +273,9 @@ internal partial class Workspace : Connective
             PanelForms[(int) TPanelKind.ePanel_Workspace]!.SourceObjectDestroyed(aObject);
         }
 
-        if (PanelForms[(int) TPanelKind.NAVIGATOR] is not null)
+        if (PanelForms[(int) TPanelKind.ePanel_Navigation] is not null)
         {
-            PanelForms[(int) TPanelKind.NAVIGATOR]!.SourceObjectDestroyed(aObject);
+            PanelForms[(int) TPanelKind.ePanel_Navigation]!.SourceObjectDestroyed(aObject);
         }
     }
 
@@ -1162,7 +1162,7 @@ internal partial class Workspace : Connective
             // Failures are reported as a warning in the Messages panel and are not rethrown.
             var exMessage = ex.Message.Replace(fileName, Path.GetFileName(fileName), StringComparison.OrdinalIgnoreCase);
             WorkspaceUtils.AddErrorMessage("Failed to load workspace: " + exMessage, fileName, TErrorLevel.eErrorLevelWarning);
-            WorkspaceUtils.BringPanelToFront(null, TPanelKind.MESSAGES, true);
+            WorkspaceUtils.BringPanelToFront(null, TPanelKind.ePanel_MessageList, true);
         }
     }
 
@@ -1823,7 +1823,7 @@ internal partial class Workspace : Connective
 
     public IMessageView? MessageListForm()
     {
-        return (IMessageView?)FindServerView(TPanelKind.MESSAGES);
+        return (IMessageView?)FindServerView(TPanelKind.ePanel_MessageList);
     }
 
     public IReferenceDesignManager? ReferenceDesignManager => GetReferenceDesignManager();
@@ -2352,7 +2352,7 @@ internal partial class Workspace : Connective
                         return;
                     }
 
-                    PanelForms[(int)TPanelKind.NAVIGATOR]?.HandleNotification_DocumentActivating(lIndex);
+                    PanelForms[(int)TPanelKind.ePanel_Navigation]?.HandleNotification_DocumentActivating(lIndex);
 
                     if (!DXP.Utils.IsMelnotroViewer())
                     {
@@ -2399,7 +2399,7 @@ internal partial class Workspace : Connective
         // The project must be checked for navigation again after compiling, before the navigator
         // and workspace panels are told.
         lProject.ValidateForNavigation();
-        PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_ProjectCompiled(lIndex);
+        PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_ProjectCompiled(lIndex);
         WorkspaceForm().HandleNotification_ProjectCompiled(lIndex);
     }
 
@@ -2430,7 +2430,7 @@ internal partial class Workspace : Connective
         // to are rebuilt.
         lProject.NavigationHistory().Reset();
         lProject.NavigationHighlighter().ResetHighlightedNets();
-        PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_ProjectCompiling(lIndex);
+        PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_ProjectCompiling(lIndex);
 
         if (!DXP.Utils.IsMelnotroViewer())
         {
@@ -2532,7 +2532,7 @@ internal partial class Workspace : Connective
 
         string lActivatedPhysicalDocument = lSubjectNotification.GetActivatedPhysicalDocument()!;
 
-        PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_PhysicalDocActivated(lIndex, lActivatedPhysicalDocument);
+        PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_PhysicalDocActivated(lIndex, lActivatedPhysicalDocument);
     }
 
     private void HandleDocumentNotification_OwnershipChanged(string aDocumentPath)
@@ -2708,7 +2708,7 @@ internal partial class Workspace : Connective
                 int lIndex = OpenProjectList!.IndexOf(FreeDocumentsProject);
                 if (lIndex >= 0)
                 {
-                    PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_DocumentClosing(lIndex, aDocumentPath);
+                    PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_DocumentClosing(lIndex, aDocumentPath);
 
                     if (!DXP.Utils.IsMelnotroViewer())
                     {
@@ -2771,7 +2771,7 @@ internal partial class Workspace : Connective
                         }
 
                         project.InvalidateForNavigation(aDocumentPath);
-                        PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_DocumentClosing(i,
+                        PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_DocumentClosing(i,
                             aDocumentPath);
                         if (!DXP.Utils.IsMelnotroViewer())
                         {
@@ -2979,7 +2979,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        if (PanelForms[(int) TPanelKind.NAVIGATOR] is null)
+        if (PanelForms[(int) TPanelKind.ePanel_Navigation] is null)
         {
             return;
         }
@@ -2990,7 +2990,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        PanelForms[(int) TPanelKind.NAVIGATOR]!.HandleNotification_Refresh(lIndex);
+        PanelForms[(int) TPanelKind.ePanel_Navigation]!.HandleNotification_Refresh(lIndex);
     }
 
     private void HandleViewNotification_AppStartupComplete(INotification notification)
@@ -3005,7 +3005,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        if (PanelForms[(int) TPanelKind.NAVIGATOR] is null)
+        if (PanelForms[(int) TPanelKind.ePanel_Navigation] is null)
         {
             return;
         }
@@ -3016,7 +3016,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        PanelForms[(int) TPanelKind.NAVIGATOR]!.HandleNotification_BeginRefresh(lIndex);
+        PanelForms[(int) TPanelKind.ePanel_Navigation]!.HandleNotification_BeginRefresh(lIndex);
     }
 
     public void HandleModuleNotification(IModuleNotification notification)
@@ -4434,7 +4434,7 @@ internal partial class Workspace : Connective
         {
             // Open, highlight and zoom each drive different panels: Open the navigator, Highlight
             // the project highlighter, and any of the three the properties panel.
-            PanelForms[(int) TPanelKind.NAVIGATOR]?.HandleNotification_ObjectNavigated(aProjectIndex, aDMObject);
+            PanelForms[(int) TPanelKind.ePanel_Navigation]?.HandleNotification_ObjectNavigated(aProjectIndex, aDMObject);
         }
 
         Project lProject = (Project) OpenProjectList![aProjectIndex]!;

@@ -689,7 +689,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void DM_ShowMessageView()
         {
-            WorkspaceUtils.BringPanelToFront(null, TPanelKind.pkMessages, false);
+            WorkspaceUtils.BringPanelToFront(null, TPanelKind.ePanel_MessageList, false);
         }
 
         public void DM_ShowProject(string argProjectPath)
@@ -704,7 +704,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void DM_ShowToDoList()
         {
-            WorkspaceUtils.BringPanelToFront(null, TPanelKind.pkToDo, false);
+            WorkspaceUtils.BringPanelToFront(null, TPanelKind.ePanel_ToDoList, false);
         }
 
         public void DM_SuppressUpdateRecentListAdding(bool argValue)
@@ -769,8 +769,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public uint RegisterCustomClipboardFormat(string argFormatName)
         {
-            if (AdaptedObject.PanelForms[(int)TPanelKind.pkStructure] is ICustomClipboardFormat)
-                return ((ICustomClipboardFormat)(AdaptedObject.PanelForms[(int)TPanelKind.pkStructure])).RegisterCustomClipboardFormat(argFormatName);
+            if (AdaptedObject.PanelForms[(int)TPanelKind.ePanel_Workspace] is ICustomClipboardFormat)
+                return ((ICustomClipboardFormat)(AdaptedObject.PanelForms[(int)TPanelKind.ePanel_Workspace])).RegisterCustomClipboardFormat(argFormatName);
             else
                 return 0;
         }

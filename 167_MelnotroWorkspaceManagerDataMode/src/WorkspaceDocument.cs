@@ -53,7 +53,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Walks every panel kind from pkPCBFilter through pkProjScreenVw in enum order; panels
             // not created are skipped.
-            for (TPanelKind kind = TPanelKind.pkPCBFilter; kind <= TPanelKind.pkProjScreenVw; kind++)
+            for (TPanelKind kind = TPanelKindConsts.First; kind <= TPanelKindConsts.Last; kind++)
             {
                 Workspace.PanelForms[(int)kind]?.WorkspaceCreated();
             }

@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (aForceShowMessage)
             {
                 // A null project leaves the current project unchanged.
-                BringPanelToFront((IProject)null, TPanelKind.spkMessages, false);
+                BringPanelToFront((IProject)null, TPanelKind.ePanel_MessageList, false);
             }
         }
 

@@ -379,6 +379,11 @@ public enum TWorkspaceObjectId : int
         eTarget,
         eKeyComponent,
         eEsdPinConfiguration,
+        // The net item kinds 167's workspace manager tells apart with no declared kind of their own: short
+        // circuit directives and the two net tie component kinds.
+        kWorkspaceObjectIdShortCircuit,
+        kWorkspaceObjectIdNetTie_BOM,
+        kWorkspaceObjectIdNetTie_NoBOM,
         // Part 085's name for the free documents project (documents of no real project).
         eWOT_ImplicitProject = eIdProjectFreeDocuments,
 	};
@@ -392,5 +397,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eEsdPinConfiguration;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM;
 }
