@@ -79,8 +79,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             fNet2 = null;
             fNetsCount = 0;
 
-            Net1Type = TDiffPairNetType.eNetNone;
-            Net2Type = TDiffPairNetType.eNetNone;
+            Net1Type = TDiffPairNetType.eNTUnknown;
+            Net2Type = TDiffPairNetType.eNTUnknown;
         }
 
         protected override IAdapter DoCreateAdapter() => new DifferentialPairAdapter(this);
@@ -253,8 +253,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // A swap is needed when the positive net sits only in slot 2, or the negative net sits
             // only in slot 1. If both slots have the same type, nothing moves.
-            bool NeedSwap() => Net1Type != TDiffPairNetType.eNetPositive && Net2Type == TDiffPairNetType.eNetPositive ||
-                               Net2Type != TDiffPairNetType.eNetNegative && Net1Type == TDiffPairNetType.eNetNegative;
+            bool NeedSwap() => Net1Type != TDiffPairNetType.eNTPositiveNet && Net2Type == TDiffPairNetType.eNTPositiveNet ||
+                               Net2Type != TDiffPairNetType.eNTNegativeNet && Net1Type == TDiffPairNetType.eNTNegativeNet;
 
             if (ValidNets())
             {
@@ -273,7 +273,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // With one net, a positive net in slot 2 moves to slot 1 and slot 2 is cleared.
                 // That way "missing negative" is reported rather than "missing positive".
-                if (fNet2 != null && Net2Type == TDiffPairNetType.eNetPositive)
+                if (fNet2 != null && Net2Type == TDiffPairNetType.eNTPositiveNet)
                 {
                     fNet1 = fNet2;
                     fParam1 = fParam2;
@@ -281,9 +281,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     fNet2 = null;
                     fParam2 = null;
-                    Net2Type = TDiffPairNetType.eNetNone;
+                    Net2Type = TDiffPairNetType.eNTUnknown;
                 }
-                else if (fNet1 != null && Net1Type == TDiffPairNetType.eNetNegative)
+                else if (fNet1 != null && Net1Type == TDiffPairNetType.eNTNegativeNet)
                 {
                     fNet2 = fNet1;
                     fParam2 = fParam1;
@@ -291,7 +291,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     fNet1 = null;
                     fParam1 = null;
-                    Net1Type = TDiffPairNetType.eNetNone;
+                    Net1Type = TDiffPairNetType.eNTUnknown;
                 }
             }
             return true;
@@ -329,12 +329,12 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public Net PositiveNet
         {
-            get => Net1Type == TDiffPairNetType.eNetPositive ? fNet1 : Net2Type == TDiffPairNetType.eNetPositive ? fNet2 : null;
+            get => Net1Type == TDiffPairNetType.eNTPositiveNet ? fNet1 : Net2Type == TDiffPairNetType.eNTPositiveNet ? fNet2 : null;
             set
             {
-                if (Net1Type == TDiffPairNetType.eNetPositive)
+                if (Net1Type == TDiffPairNetType.eNTPositiveNet)
                     fNet1 = value;
-                else if (Net2Type == TDiffPairNetType.eNetPositive)
+                else if (Net2Type == TDiffPairNetType.eNTPositiveNet)
                     fNet2 = value;
             }
         }
@@ -345,12 +345,12 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public Net NegativeNet
         {
-            get => Net1Type == TDiffPairNetType.eNetNegative ? fNet1 : Net2Type == TDiffPairNetType.eNetNegative ? fNet2 : null;
+            get => Net1Type == TDiffPairNetType.eNTNegativeNet ? fNet1 : Net2Type == TDiffPairNetType.eNTNegativeNet ? fNet2 : null;
             set
             {
-                if (Net1Type == TDiffPairNetType.eNetNegative)
+                if (Net1Type == TDiffPairNetType.eNTNegativeNet)
                     fNet1 = value;
-                else if (Net2Type == TDiffPairNetType.eNetNegative)
+                else if (Net2Type == TDiffPairNetType.eNTNegativeNet)
                     fNet2 = value;
             }
         }

@@ -10,7 +10,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 {
     internal class Net : Connective
     {
-        protected ConnectiveList[] fNetItemKinds = new ConnectiveList[(int)WS_BasicDeclarations.TNetItemKinds.nkLast + 1];
+        protected ConnectiveList[] fNetItemKinds = new ConnectiveList[(int)WS_BasicDeclarations.TNetItemKindsConsts.Last + 1];
         
         // Net Properties
         public Connective CrossSheetGroup { get; set; }
@@ -474,7 +474,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // they come after cross sheet connectors.
                 if (powerPortNamesTakePriority)
                 {
-                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPortObject, false);
+                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort, false);
                 }
 
                 ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdNetLabel, false);
@@ -482,7 +482,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 if (!powerPortNamesTakePriority)
                 {
-                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.nkPortObject, false);
+                    ProcessNet(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort, false);
                 }
 
                 if (NetNamers_PortsAllowed())
@@ -755,7 +755,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public ConnectiveList PowerObjects()
         {
-            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.nkPortObject);
+            return NetItemKinds(WS_BasicDeclarations.TNetItemKinds.eNetItemIdPort);
         }
 
         public ConnectiveList Ports()
@@ -949,7 +949,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private void DeleteAllNetItemKinds()
         {
-            for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
+            for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKindsConsts.Last; index++)
             {
                 fNetItemKinds[(int)index]?.DeleteAll();
             }
@@ -1799,7 +1799,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else
             {
-                for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKinds.nkLast; index++)
+                for (WS_BasicDeclarations.TNetItemKinds index = WS_BasicDeclarations.TNetItemKinds.eNetItemIdPin; index <= WS_BasicDeclarations.TNetItemKindsConsts.Last; index++)
                 {
                     // The null check stops NetItemKinds from making empty lists just to be
                     // displayed.

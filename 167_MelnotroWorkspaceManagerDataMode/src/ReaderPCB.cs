@@ -669,7 +669,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					if (fastNetList.Find(netName.ToUpper(), ref i))
 					{
 						docDiffPair.AddMember(netName, (Connective)fastNetList.Objects[i]);
-						docDiffPair.Net1Type = TDiffPairNetType.NetPlus;
+						docDiffPair.Net1Type = TDiffPairNetType.eNTPositiveNet;
 						docDiffPair.PositiveNet = (Net)fastNetList.Objects[i];
 					}
 
@@ -677,7 +677,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					if (fastNetList.Find(netName.ToUpper(), ref i))
 					{
 						docDiffPair.AddMember(netName, (Connective)fastNetList.Objects[i]);
-						docDiffPair.Net2Type = TDiffPairNetType.NetMinus;
+						docDiffPair.Net2Type = TDiffPairNetType.eNTNegativeNet;
 						docDiffPair.NegativeNet = (Net)fastNetList.Objects[i];
 					}
 				}

@@ -478,12 +478,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (netItem.ObjectKind == TWorkspaceObjectId.eIdPowerObject && !netItem.IsForcedLocal && ((Project)Project).GetFlattenMode() != TFlattenMode.fmManual)
                     return;
 
-                TDiffPairNetType netType = TDiffPairNetType.dpn_None;
+                TDiffPairNetType netType = TDiffPairNetType.eNTUnknown;
                 BasicUtils.ExtractIDAndDiffPairType(netItem.ID, out string name, out netType);
                 // The differential pair suffix is split off before renaming and put back as "_P"
                 // or "_N" afterwards, so it stays at the end. Base "CLK" with format
                 // "$Component_$ChannelIndex" on channel 2 becomes "CLK_2_P".
-                if (netType == TDiffPairNetType.dpn_Normal || netType == TDiffPairNetType.dpn_Inverted)
+                if (netType == TDiffPairNetType.eNTPositiveNet || netType == TDiffPairNetType.eNTNegativeNet)
                 {
                     netItem.ID = name;
                     netItem.ID = GetNetItemNameForChannel(netItem, this, ((Project)Project).ChannelDesignatorFormat);
@@ -538,11 +538,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             switch (aDiffPairType)
             {
-                case TDiffPairNetType.dpn_Normal:
+                case TDiffPairNetType.eNTPositiveNet:
                     aNetItem.ID = aNetItemID + "_P";
                     break;
 
-                case TDiffPairNetType.dpn_Inverted:
+                case TDiffPairNetType.eNTNegativeNet:
                     aNetItem.ID = aNetItemID + "_N";
                     break;
 
@@ -1397,7 +1397,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                       bool IsDifferentialPair = false;
                       if (item is Parameter diffPairParameter && StringUtils.SameText(diffPairParameter.Name, "DifferentialPair"))
                       {
-                          TDiffPairNetType netType = TDiffPairNetType.dpn_None;
+                          TDiffPairNetType netType = TDiffPairNetType.eNTUnknown;
                           var netID = net.IsBusElement ? net.GetState_NetName() : net.GetState_FullNetName();
                           BasicUtils.ExtractIDAndDiffPairType(netID, out string id, out netType);
                           if (net.IsBusElement)

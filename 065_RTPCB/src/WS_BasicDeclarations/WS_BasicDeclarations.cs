@@ -69,7 +69,7 @@ namespace WS_BasicDeclarations
     public static class TNetItemKindsConsts
 	{
 		public const TNetItemKinds First = TNetItemKinds.eNetItemIdPin;
-		public const TNetItemKinds Last  = TNetItemKinds.eNetItemIdSLDiagramConnector;
+		public const TNetItemKinds Last  = TNetItemKinds.ikNetTie_NoBOM;
 	}
 	public enum TNetItemKinds : byte
 	{
@@ -80,7 +80,16 @@ namespace WS_BasicDeclarations
         eNetItemIdCrossSheet              = 4,
         eNetItemIdPort                    = 5,
         eNetItemIdSLDiagramBlock          = 6,
-		eNetItemIdSLDiagramConnector      = 7};
+		eNetItemIdSLDiagramConnector      = 7,
+        // Another version's net item kinds (167's nets and buses) with no declared kind of the same meaning.
+        ikNet,
+        ikBus,
+        ikHarnessEntry,
+        ikSignalHarness,
+        ikNoErc,
+        ikShortCircuit,
+        ikNetTie_BOM,
+        ikNetTie_NoBOM};
 
     /// <summary>
     /// Values run contiguously 0 to 11, so First to Last covers all twelve capabilities.
