@@ -786,7 +786,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string busPrefix = null;
             int busWidth = 0;
             int busIndex = 0;
-            TBusKind rValue = TBusKind.bkNotABus;
+            TBusKind rValue = TBusKind.eBusKindUndefined;
             string first = null;
             string last = null;
             int firstValue = 0;
@@ -818,7 +818,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             busPrefix = string.Empty;
             busWidth = -1;
             busIndex = -1;
-            busKind = TBusKind.bkNotABus;
+            busKind = TBusKind.eBusKindUndefined;
 
             rangeString1 = string.Empty;
             rangeString2 = string.Empty;
@@ -830,13 +830,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (GetBusPrefixAndRangeFromString(id, ref busPrefix, ref rangeString1, ref rangeString2))
             {
                 // bus Type
-                busKind = TBusKind.bkBus;
+                busKind = TBusKind.eBusKindGeneric;
 
                 // In case some corrupted bus string was passed into us
                 if (string.IsNullOrEmpty(rangeString1))
                 {
                     rangeValue1 = -1;
-                    busKind = TBusKind.bkNotABus;
+                    busKind = TBusKind.eBusKindUndefined;
                 }
                 else if (int.TryParse(rangeString1, out int value1))
                 {
@@ -850,7 +850,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (string.IsNullOrEmpty(rangeString2))
                 {
                     rangeValue2 = -1;
-                    busKind = TBusKind.bkNotABus;
+                    busKind = TBusKind.eBusKindUndefined;
                 }
                 else if (int.TryParse(rangeString2, out int value2))
                 {
@@ -866,11 +866,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     busWidth = Math.Abs(rangeValue2 - rangeValue1) + 1;
                     if (rangeValue1 <= rangeValue2)
                     {
-                        busKind = TBusKind.bkIncreasingBase;
+                        busKind = TBusKind.eBusKindLowValueFirst;
                     }
                     else
                     {
-                        busKind = TBusKind.bkDecreasingBase;
+                        busKind = TBusKind.eBusKindHighValueFirst;
                     }
                 }
             }

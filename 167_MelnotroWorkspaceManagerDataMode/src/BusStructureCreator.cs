@@ -315,7 +315,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public static void UpdateIndicesInBus(Bus bus, NetItem netItem)
 		{
-			if (bus.BusKind == TBusKind.bkNone)
+			if (bus.BusKind == TBusKind.eBusKindUndefined)
 			{
 				bus.BusKind = netItem.BusKind;
 				bus.Range1 = netItem.Range1;
@@ -355,7 +355,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					num2 = netItem.RangeValue2;
 				}
 				// those limits are kept in the order of the bus's existing kind: ascending, otherwise descending
-				if (bus.BusKind == TBusKind.bkAscending)
+				if (bus.BusKind == TBusKind.eBusKindLowValueFirst)
 				{
 					bus.RangeValue1 = num;
 					bus.RangeValue2 = num2;

@@ -154,14 +154,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             string lBusName=null;
             int lBusIndex = 0, lBusWidth = 0;
-            Rt_Util.TBusKind lBusKind=Rt_Util.TBusKind.BusKind_WithoutBus;
+            Rt_Util.TBusKind lBusKind=Rt_Util.TBusKind.eBusKindUndefined;
             string lPrefix = null, lSuffix=null;
             int lBusRange1 = 0, lBusRange2 = 0;
 
             BasicUtils.AnalyseBusString(aConstraintGroup.TargetId, ref lBusName, ref lBusIndex, ref lBusWidth, ref lBusKind, ref lPrefix, ref lSuffix, ref lBusRange1, ref lBusRange2);
             // Only targets that parse as a port range, a bus, or an indexed bit go to a merger;
             // anything else is copied unchanged.
-            if (lBusKind != Rt_Util.TBusKind.BusKind_Port && lBusKind != Rt_Util.TBusKind.BusKind_Bus && lBusIndex == -1)
+            if (lBusKind != Rt_Util.TBusKind.eBusKindGeneric && lBusKind != Rt_Util.TBusKind.eBusKindGeneric && lBusIndex == -1)
             {
                 // bail out - just copy over the stuff
                 FConstraintGroupsBuffer.Add(aConstraintGroup.Replicate());

@@ -96,19 +96,19 @@ namespace Melnotro.WorkspaceManager.DataModel
                 ConstraintGroup constraintGroup = fConstraintGroups[j];
                 string lBusName = null;
                 int lBusIndex = 0, lBusWidth = 0;
-                Rt_Util.TBusKind lBusKind = Rt_Util.TBusKind.BusKind_WithoutBus;
+                Rt_Util.TBusKind lBusKind = Rt_Util.TBusKind.eBusKindUndefined;
                 string lPrefix = null, lSuffix = null;
                 int lBusRange1 = 0, lBusRange2 = 0;
                 BasicUtils.AnalyseBusString(constraintGroup.TargetId, ref lBusName, ref lBusIndex, ref lBusWidth, ref lBusKind, ref lPrefix, ref lSuffix, ref lBusRange1, ref lBusRange2);
                 // A port range matches on its low end and a bus range on its first bound. The next
                 // index to look for then steps below the piece just consumed.
-                if (lBusKind == Rt_Util.TBusKind.BusKind_Port && aLowIndex == lBusRange2)
+                if (lBusKind == Rt_Util.TBusKind.eBusKindGeneric && aLowIndex == lBusRange2)
                 {
                     lResult = MergeConstraintGroups(aConstraintGroup, aHighIndex, aLowIndex, constraintGroup, lBusWidth, true);
                     aLowIndex = lBusRange1 - 1;
                     break;
                 }
-                if (lBusKind == Rt_Util.TBusKind.BusKind_Bus && aLowIndex == lBusRange1)
+                if (lBusKind == Rt_Util.TBusKind.eBusKindGeneric && aLowIndex == lBusRange1)
                 {
                     lResult = MergeConstraintGroups(aConstraintGroup, aHighIndex, aLowIndex, constraintGroup, lBusWidth, false);
                     aLowIndex = lBusRange2 - 1;

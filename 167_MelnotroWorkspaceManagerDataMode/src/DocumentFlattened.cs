@@ -616,12 +616,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // A bus of scalars expects RangeValue1 <= RangeValue2, for example
                                 // 0..7 taking indices 0 to 7. With the bounds reversed, no wire is
                                 // attached.
-                                if (aBusSection.BusKind == Rt_Util.TBusKind.bkBusOfScalars) {
+                                if (aBusSection.BusKind == Rt_Util.TBusKind.eBusKindGeneric) {
                                     if ((aBusSection.RangeValue1 <= (aNet.BusIndex)) && ((aNet.BusIndex) <= aBusSection.RangeValue2)) {
                                         aBusSection.SubWires.Add(aNet);
                                         aNet.BusSectionParent = aBusSection;
                                     }
-                                } else if (aBusSection.BusKind == Rt_Util.TBusKind.bkScalarOfBusses) {
+                                } else if (aBusSection.BusKind == Rt_Util.TBusKind.eBusKindGeneric) {
                                     // A scalar of busses checks the range the other way round. For
                                     // example, RangeValue1=7 and RangeValue2=0 take indices 0 to
                                     // 7.

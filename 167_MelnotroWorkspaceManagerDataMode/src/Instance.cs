@@ -126,7 +126,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string busPrefix = null;
             int busValue1 = 0;
             int busValue2 = 0;
-            Rt_Util.TBusKind busBitType = Rt_Util.TBusKind.eBusKind_None;
+            Rt_Util.TBusKind busBitType = Rt_Util.TBusKind.eBusKindUndefined;
             string bitOperation = null;
             string bitId = null;
 

@@ -350,7 +350,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 
                 // Write the range back in the net's direction. Example: a net at 7..0 (decreasing)
                 // that meets an item at 2..12 becomes 12..0.
-                if(net.BusKind == RT_Util.TBusKind.BusIncreasing){
+                if(net.BusKind == RT_Util.TBusKind.eBusKindLowValueFirst){
                     net.RangeValue1 = min;
                     net.RangeValue2 = max;
                     net.Range1 = net.RangeValue1.ToString();
@@ -1453,19 +1453,19 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     if (itemWithGenericBusWidth == null)
                     {
-                        if (netItem.BusKind == Rt_Util.TBusKind.BusUnknown)
+                        if (netItem.BusKind == Rt_Util.TBusKind.eBusKindUndefined)
                             itemWithGenericBusWidth = netItem;
                     }
 
                     if (itemWithLowValueFirst == null)
                     {
-                        if (netItem.BusKind == Rt_Util.TBusKind.BusIncreasing)
+                        if (netItem.BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst)
                             itemWithLowValueFirst = netItem;
                     }
 
                     if (itemWithHighValueFirst == null)
                     {
-                        if (netItem.BusKind == Rt_Util.TBusKind.BusDecreasing)
+                        if (netItem.BusKind == Rt_Util.TBusKind.eBusKindHighValueFirst)
                             itemWithHighValueFirst = netItem;
                     }
                 }
@@ -1493,7 +1493,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     NetItem netItem = item as NetItem;
                     if (netItem != null && netItem.VHDLEntity == null)
                     {
-                        if (netItem.BusKind != Rt_Util.TBusKind.BusUnknown)
+                        if (netItem.BusKind != Rt_Util.TBusKind.eBusKindUndefined)
                         {
                             CreateViolations.CreateViolation_MixedGenericAndNumericBusLabels(OwnerDocument, this, netItem, itemWithGenericBusWidth);
                         }
@@ -1509,7 +1509,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         NetItem netItem = item as NetItem;
                         if (netItem != null && netItem.VHDLEntity == null)
                         {
-                            if (netItem.BusKind == Rt_Util.TBusKind.BusIncreasing && !InstanceUtils.IsBusConnectorPin(netItem))
+                            if (netItem.BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst && !InstanceUtils.IsBusConnectorPin(netItem))
                             {
                                 CreateViolations.CreateViolation_MismatchedBusLabelOrdering(OwnerDocument, this, netItem, itemWithHighValueFirst);
                             }

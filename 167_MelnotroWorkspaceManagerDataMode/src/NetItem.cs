@@ -362,7 +362,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             this.BusIndex = -1;
             this.BusWidth = -1;
             this.BusPrefix = string.Empty;
-            this.BusKind = Rt_Util.TBusKind.BusNormal;
+            this.BusKind = Rt_Util.TBusKind.eBusKindGeneric;
         }
         /// <summary>
         /// Subclasses override this so Replicate builds the right concrete type before it casts to

@@ -848,8 +848,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			bool isBus;
 			switch (busKind)
 			{
-				case TBusKind.btVector:
-				case TBusKind.btSeparatedBit:
+				case TBusKind.eBusKindGeneric:
 					isBus = true;
 					break;
 				default:

@@ -2770,11 +2770,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 				//'aParameter.Value is of the form "<startRange>..<stopRange>" in a string.
 				//'<aStartRange/aStopRange> are like "\XYZZZ\XYZZZ[0..0]".
 				//'   <aStartRange/aStopRange> => aParameter.Value
-				string startRange = null; int startRange11 = 0; int startRange12 = 0; TBusKind startBusKind = TBusKind.ePlainBus; string startPrefixString = null; string startSuffixString = null; int aIndex1 = 0; int aIndex2 = 0;
+				string startRange = null; int startRange11 = 0; int startRange12 = 0; TBusKind startBusKind = TBusKind.eBusKindGeneric; string startPrefixString = null; string startSuffixString = null; int aIndex1 = 0; int aIndex2 = 0;
 				BasicUtils.AnalyseBusString(parameter1.Value, ref startRange, ref startRange11, ref startRange12, ref startBusKind, ref startPrefixString, ref startSuffixString, ref aIndex1, ref aIndex2);
 				//Use startRange strings, because it is very likely that the pin is every imprecise with respect to its value,
 				//due to its atomic construction in the SCH server's property settings.
-				string stopRange = null; int stopRange11 = 0; int stopRange12 = 0; TBusKind stopBusKind = TBusKind.ePlainBus; string stopPrefixString = null; string stopSuffixString = null; int aIndex11 = 0; int aIndex12 = 0;
+				string stopRange = null; int stopRange11 = 0; int stopRange12 = 0; TBusKind stopBusKind = TBusKind.eBusKindGeneric; string stopPrefixString = null; string stopSuffixString = null; int aIndex11 = 0; int aIndex12 = 0;
 				BasicUtils.AnalyseBusString(pin1.ID, ref stopRange, ref stopRange11, ref stopRange12, ref stopBusKind, ref stopPrefixString, ref stopSuffixString, ref aIndex11, ref aIndex12);
 				// Only pins whose own ID has atomic indices (0 and 0) are rewritten, and only when
 				// the parameter's indices are not negative. The pin ID keeps its own range name
