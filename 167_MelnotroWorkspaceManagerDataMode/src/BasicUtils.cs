@@ -665,7 +665,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // can never be found by name.
             for (TErrorKind kind = (TErrorKind)0; kind <= TErrorKind.ekERCErrorMatchDevices; kind++)
             {
-                cErrorKindCache.AddObject(Consts.cErrorKindStrings[kind], kind);
+                cErrorKindCache.AddObject(RT_Workspace.Consts.cErrorKindStrings[kind], kind);
             }
 
             // Sorting is switched on after all items are added, so Find below can use a sorted
@@ -758,7 +758,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             cConnectionCodes = new Dictionary<string, TConnectionCode>();
             for (TConnectionCode i = TConnectionCode.ccNone; i <= TConnectionCode.ccFarEnd; i++)
             {
-                cConnectionCodes[Consts.cConnectionCodeShortStrings[i]] = i;
+                cConnectionCodes[RT_Workspace.Consts.cConnectionCodeShortStrings[i]] = i;
             }
         }
 
@@ -1443,7 +1443,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public static string GetConnectionNameByShortString(string aShortString)
         {
-            return Consts.cConnectionCodeStrings[GetConnectionCodeByShortString(aShortString)];
+            return RT_Workspace.Consts.cConnectionCodeStrings[GetConnectionCodeByShortString(aShortString)];
         }
 
         /// <summary>

@@ -73,14 +73,14 @@ private static bool LocationIsOnAGridPreset(TLocation aLocation, DocumentSCHEnti
     // grid presets?
     //
 
-    if (GlobalVars.SchServer is null)
+    if (SCH.GlobalVars.SchServer is null)
     {
         return false;
     }
 
     bool locationIsOnTheGrid = false;
     int index = 0;
-    ISch_Preferences preferences = GlobalVars.SchServerAgile.GetState_SchPreferences();
+    ISch_Preferences preferences = SCH.SCH.GlobalVars.SchServerAgile.GetState_SchPreferences();
     // The loop stops at the first match, so the order of the presets does not change the result,
     // only how many are tried.
     while (!locationIsOnTheGrid && index < preferences.GridPresetsCount(anEntity.UnitSystem))

@@ -1,3 +1,4 @@
+using static Rt_Schematic.Consts;
 using rt_basic;
 
 using DXP;

@@ -1,3 +1,4 @@
+using static Basic.DotNetHelpers;
 using System;
 using System.Collections.Generic;
 

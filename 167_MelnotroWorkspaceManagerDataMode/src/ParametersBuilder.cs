@@ -26,7 +26,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ParametersBuilder()
         {
             FFabOutputKind.Server = TPCBServer.eCylelorPCB;
-            FFabOutputKind.CylelorFabOutput = TCylelorFabOut2CAMtastic.eNoCylelor_Output;
+            FFabOutputKind.CylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
             FFabOutputKind.PCADFabOutput = TPCADFabOut2CAMtastic.eNoPCAD_Output;
             ActualFolder = string.Empty;
             DefaultFolderName = string.Empty;

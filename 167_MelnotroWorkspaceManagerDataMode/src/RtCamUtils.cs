@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Create the correct parameter builder depending on which server the FabOut belongs to i.e. CylelorPCB/PCADPCB
             // then create the appropriate szParameter string.
-            TCylelorFabOut2CAMtastic lCylelorFabOut = TCylelorFabOut2CAMtastic.eNoCylelor_Output;
+            TCylelorFabOut2CAMtastic lCylelorFabOut = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
             TPCADFabOut2CAMtastic lPCADFabOut = TPCADFabOut2CAMtastic.eNoPCAD_Output;
 
             // The Cylelor names are tried before the PCAD names, so a set name that matches both
@@ -88,7 +88,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // (eNoCylelor_Output) is rejected; any other value goes on to the builder.
             var lFabOutKind = (TCylelorFabOut2CAMtastic)aFabOutput;
 
-            if (lFabOutKind != TCylelorFabOut2CAMtastic.eNoCylelor_Output)
+            if (lFabOutKind != WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic)
             {
                 var lBuilder = new CylelorParametersBuilder();
                 try
@@ -170,7 +170,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // The out value is reset first, so a false result always leaves it at
             // eNoCylelor_Output.
-            aCylelorFabOutput = TCylelorFabOut2CAMtastic.eNoCylelor_Output;
+            aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
            
 
             if (aCategory == (int)TOutCategory.eOutput__Fabrication)
@@ -178,25 +178,25 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // "Gerber" and "Gerber X2" both map to eGerber_Output, so the builder cannot tell
                 // the two apart.
                 if (DXP.StringUtils.SameText(aSetName, "ODB"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eODB_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput;
                 else if (DXP.StringUtils.SameText(aSetName, "Gerber"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eGerber_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput;
                 else if (DXP.StringUtils.SameText(aSetName, "Gerber X2"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eGerber_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput;
                 else if (DXP.StringUtils.SameText(aSetName, "NC Drill"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eNCDrill_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput;
                 else if (DXP.StringUtils.SameText(aSetName, "Test Points"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eIPC356D_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput;
             }
             else if (aCategory == (int)TOutCategory.eOutput__Assembly)
             {
                 // Test points are recognised under two categories: "Test Points" under Fabrication
                 // and this name under Assembly. Both give eIPC356D_Output.
                 if (DXP.StringUtils.SameText(aSetName, "Test Points For Assembly"))
-                    aCylelorFabOutput = TCylelorFabOut2CAMtastic.eIPC356D_Output;
+                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput;
             }
 
-            return (aCylelorFabOutput != TCylelorFabOut2CAMtastic.eNoCylelor_Output);
+            return (aCylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic);
         }
 
         public static bool IsPCADFabOutput(int aCategory, string aSetName, ref TPCADFabOut2CAMtastic aPCADFabOutput)

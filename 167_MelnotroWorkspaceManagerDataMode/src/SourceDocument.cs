@@ -2459,7 +2459,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
 
-            var sheetNumberParameter = GetParameterByName(Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetNumber]);
+            var sheetNumberParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetNumber]);
             if (sheetNumberParameter != null)
             {
                 // A sheet number record from the annotation manager takes precedence. Without one,
@@ -2477,7 +2477,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     sheetNumberParameter.Value = sheetNumberRecord.SheetNumber;
             }
 
-            var sheetCountParameter = GetParameterByName(Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetCount]);
+            var sheetCountParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetCount]);
             if (sheetCountParameter != null)
             {
                 // The sheet count is the number of physical documents in the project.

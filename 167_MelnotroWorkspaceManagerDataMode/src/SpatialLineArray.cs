@@ -1,3 +1,4 @@
+using static Rt_Schematic.Consts;
 using System;
 using Melnotro.WorkspaceManager.Core;
 using Consts = Rt_Schematic.Consts;

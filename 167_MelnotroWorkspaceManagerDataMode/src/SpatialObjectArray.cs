@@ -1,3 +1,4 @@
+using static Rt_Schematic.Consts;
 using Melnotro.WorkspaceManager.Core;
 using TUnitSystem = Rt_Schematic.TUnitSystem;
 

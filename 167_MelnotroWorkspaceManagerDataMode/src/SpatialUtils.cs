@@ -1,3 +1,4 @@
+using static Rt_Schematic.Consts;
 using System;
 using System.Collections.Generic;
 using Melnotro.WorkspaceManager.Core;

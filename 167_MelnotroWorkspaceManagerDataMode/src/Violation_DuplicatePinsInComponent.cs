@@ -18,7 +18,7 @@ internal class Violation_DuplicatePinsInComponent : Violation
     public Pin Pin2 = null;
 //---------------------------------------------------------------------------
 public Violation_DuplicatePinsInComponent (Connective aDocument, Pin aPin1, Pin aPin2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekDuplicatePinsInComponent)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_DuplicatePinsInComponent)
 {
     this.Pin1 = aPin1;
     this.Pin2 = aPin2;

@@ -17,7 +17,7 @@ internal class Violation_DuplicatePortsInDocument : Violation
     public Port Port2 { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_DuplicatePortsInDocument (Connective aDocument, Port aPort1, Port aPort2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekDuplicatePortsInDocument)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_DuplicatePortsInDocument)
 {
     this.Port1 = aPort1;
     this.Port2 = aPort2;

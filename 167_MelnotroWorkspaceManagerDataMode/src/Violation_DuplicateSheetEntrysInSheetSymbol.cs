@@ -18,7 +18,7 @@ internal class Violation_DuplicateSheetEntrysInSheetSymbol : Violation
     public SheetEntry SheetEntry2 { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_DuplicateSheetEntrysInSheetSymbol (Connective aDocument, SheetEntry aSheetEntry1, SheetEntry aSheetEntry2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekDuplicateSheetEntysInSheetSymbol)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_DuplicateSheetEntrysInSheetSymbol)
 {
     this.SheetEntry1 = aSheetEntry1;
     this.SheetEntry2 = aSheetEntry2;

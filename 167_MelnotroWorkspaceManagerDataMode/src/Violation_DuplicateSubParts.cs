@@ -19,7 +19,7 @@ internal class Violation_DuplicateSubParts : Violation
     public Part Part2 = null;
 //---------------------------------------------------------------------------
 public Violation_DuplicateSubParts (Connective aDocument, FullComponent aComponent, Part aPart1, Part aPart2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekDuplicateSubParts)
+        : base(aDocument, RT_Workspace.TErrorKind.eDuplicateSubParts)
 {
     this.Component = aComponent;
     this.Part1 = aPart1;

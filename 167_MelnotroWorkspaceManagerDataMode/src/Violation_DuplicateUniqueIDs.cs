@@ -20,7 +20,7 @@ internal class Violation_DuplicateUniqueIDs : Violation
     public Connective Connective2 = null;
 //---------------------------------------------------------------------------
 public Violation_DuplicateUniqueIDs (Connective aDocument, Connective aConnective1, Connective aConnective2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekDuplicateUniqueIDs)
+        : base(aDocument, RT_Workspace.TErrorKind.ekDuplicateUniqueIDs)
 {
     this.Connective1 = aConnective1;
     this.Connective2 = aConnective2;

@@ -17,7 +17,7 @@ internal class Violation_ExtraPinInComponentDisplayMode : Violation
     public byte Mode { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_ExtraPinInComponentDisplayMode (Connective aDocument, Pin aPin, byte aMode)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekExtraPinInComponentDisplayMode)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_ExtraPinInComponentDisplayMode)
 {
     this.Pin = aPin;
     this.Mode = aMode;

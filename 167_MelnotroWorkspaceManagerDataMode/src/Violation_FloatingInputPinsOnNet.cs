@@ -17,7 +17,7 @@ internal class Violation_FloatingInputPinsOnNet : Violation
     public Net Net { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_FloatingInputPinsOnNet (Connective aDocument, Net aNet)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekFloatingInputPinsOnNet)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_FloatingInputPinsOnNet)
 {
     this.Net = aNet;
 

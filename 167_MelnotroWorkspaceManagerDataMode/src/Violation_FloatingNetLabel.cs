@@ -17,7 +17,7 @@ internal class Violation_FloatingNetLabel : Violation
     public NetLabel NetLabel { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_FloatingNetLabel (Connective aDocument, NetLabel aNetLabel)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekFloatingNetLabel)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_FloatingNetLabel)
 {
     this.NetLabel = aNetLabel;
 

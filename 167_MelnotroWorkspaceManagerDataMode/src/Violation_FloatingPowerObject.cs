@@ -17,7 +17,7 @@ internal class Violation_FloatingPowerObject : Violation
     public PowerObject PowerObject { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_FloatingPowerObject (Connective aDocument, PowerObject aPowerObject)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekFloatingPowerObject)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_FloatingPowerObject)
 {
     this.PowerObject = aPowerObject;
 

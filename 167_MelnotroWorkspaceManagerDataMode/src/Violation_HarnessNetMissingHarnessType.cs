@@ -18,7 +18,7 @@ internal class Violation_HarnessNetMissingHarnessType : Violation
     public Net Net { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_HarnessNetMissingHarnessType (Connective aDocument, Net aNet)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekHarnessNetMissingHarnessType)
+        : base(aDocument, RT_Workspace.TErrorKind.HarnessNetMissingHarnessType)
 {
     this.Net = aNet;
     // The net goes first, then every line, then every net item, all with no filter.

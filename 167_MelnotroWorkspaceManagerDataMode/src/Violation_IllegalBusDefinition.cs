@@ -17,7 +17,7 @@ internal class Violation_IllegalBusDefinition : Violation
     public NetItem NetItem { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_IllegalBusDefinition (Connective aDocument, NetItem aNetItem)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.IllegalBusDefinition)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_IllegalBusDefinition)
 {
     this.NetItem = aNetItem;
 

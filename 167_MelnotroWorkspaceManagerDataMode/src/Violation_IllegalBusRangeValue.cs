@@ -17,7 +17,7 @@ internal class Violation_IllegalBusRangeValue : Violation
     public NetItem NetItem { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_IllegalBusRangeValue (Connective aDocument, NetItem aNetItem)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekIllegalBusRangeValue)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_IllegalBusRangeValue)
 {
     this.NetItem = aNetItem;
 

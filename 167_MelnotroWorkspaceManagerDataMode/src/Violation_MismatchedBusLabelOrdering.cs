@@ -20,7 +20,7 @@ internal class Violation_MismatchedBusLabelOrdering : Violation
     public NetItem NetItem2 { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MismatchedBusLabelOrdering (Connective aDocument, Net aNet, NetItem aNetItem1, NetItem aNetItem2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MismatchedBusLabelOrdering)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MismatchedBusLabelOrdering)
 {
     this.Net = aNet;
     this.NetItem1 = aNetItem1;

@@ -20,7 +20,7 @@ internal class Violation_MismatchedBusWidths : Violation
     public NetItem NetItem2 { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MismatchedBusWidths (Connective aDocument, Net aNet, NetItem aNetItem1, NetItem aNetItem2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MismatchedBusWidths)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MismatchedBusWidths)
 {
     this.Net = aNet;
     this.NetItem1 = aNetItem1;

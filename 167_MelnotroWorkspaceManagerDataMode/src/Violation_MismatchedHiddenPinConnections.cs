@@ -17,7 +17,7 @@ internal class Violation_MismatchedHiddenPinConnections : Violation
     public Pin Pin2 = null;
 //---------------------------------------------------------------------------
 public Violation_MismatchedHiddenPinConnections (Connective aDocument, Pin aPin1, Pin aPin2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMismatchedHiddenPinConnections)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MismatchedHiddenPinConnections)
 {
     this.Pin1 = aPin1;
     this.Pin2 = aPin2;

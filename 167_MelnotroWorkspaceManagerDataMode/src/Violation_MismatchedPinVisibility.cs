@@ -18,7 +18,7 @@ internal class Violation_MismatchedPinVisibility : Violation
     public Pin Pin2 = null;
 //---------------------------------------------------------------------------
 public Violation_MismatchedPinVisibility (Connective aDocument, Pin aPin1, Pin aPin2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMismatchedPinVisibility)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MismatchedPinVisibility)
 {
     this.Pin1 = aPin1;
     this.Pin2 = aPin2;

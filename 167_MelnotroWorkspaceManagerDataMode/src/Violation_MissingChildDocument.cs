@@ -16,7 +16,7 @@ internal class Violation_MissingChildDocument : Violation
     public SheetSymbol SheetSymbol = null;
 //---------------------------------------------------------------------------
 public Violation_MissingChildDocument (Connective aDocument, SheetSymbol aSheetSymbol)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMissingChildDocument)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MissingChildDocument)
 {
     this.SheetSymbol = aSheetSymbol;
 

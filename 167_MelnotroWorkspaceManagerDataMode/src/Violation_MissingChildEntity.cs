@@ -16,7 +16,7 @@ internal class Violation_MissingChildEntity : Violation
     public SheetSymbol SheetSymbol = null;
 //---------------------------------------------------------------------------
 public Violation_MissingChildEntity (Connective aDocument, SheetSymbol aSheetSymbol)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMissingChildEntity)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MissingChildEntity)
 {
     this.SheetSymbol = aSheetSymbol;
 

@@ -16,7 +16,7 @@ internal class Violation_MissingChildProject : Violation
     public FullComponent Component = null;
 //---------------------------------------------------------------------------
 public Violation_MissingChildProject (Connective aDocument, FullComponent aComponent)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMissingChildProject)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MissingChildProject)
 {
     this.Component = aComponent;
 

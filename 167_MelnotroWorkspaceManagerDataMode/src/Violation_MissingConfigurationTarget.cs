@@ -17,7 +17,7 @@ internal class Violation_MissingConfigurationTarget : Violation
     public Connective Configuration = null;
 //---------------------------------------------------------------------------
 public Violation_MissingConfigurationTarget (Connective aDocument, Connective aConfiguration)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MissingConfigurationTarget)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MissingConfigurationTarget)
 {
     // No related object and no location are set here, so the violation has nothing to point at.
     this.Configuration = aConfiguration;

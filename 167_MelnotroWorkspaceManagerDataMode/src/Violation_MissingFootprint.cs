@@ -16,7 +16,7 @@ internal class Violation_MissingFootprint : Violation
     public FullComponent Component = null;
 //---------------------------------------------------------------------------
 public Violation_MissingFootprint (Connective aDocument, FullComponent aComponent)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMissingFootprint)
+        : base(aDocument, RT_Workspace.TErrorKind.MissingFootprintLink)
 {
     this.Component = aComponent;
 

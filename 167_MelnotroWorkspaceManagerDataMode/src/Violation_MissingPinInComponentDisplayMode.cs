@@ -17,7 +17,7 @@ internal class Violation_MissingPinInComponentDisplayMode : Violation
     public byte Mode { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MissingPinInComponentDisplayMode (Connective aDocument, Pin aPin, byte aMode)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMissingPinInComponentDisplayMode)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MissingPinInComponentDisplayMode)
 {
     this.Pin = aPin;
     this.Mode = aMode;

@@ -20,7 +20,7 @@ internal class Violation_MixedGenericAndNumericBusLabels : Violation
     public NetItem NetItem2 { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MixedGenericAndNumericBusLabels (Connective aDocument, Net aNet, NetItem aNetItem1, NetItem aNetItem2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMixedGenericAndNumericBusLabels)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MixedGenericAndNumericBusLabels)
 {
     this.Net = aNet;
     this.NetItem1 = aNetItem1;

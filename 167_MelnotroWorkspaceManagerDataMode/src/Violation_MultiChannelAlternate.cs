@@ -24,7 +24,7 @@ public Violation_MultiChannelAlternate (Connective aDocument, FullComponent aCom
 protected override RT_Workspace.TErrorKind GetErrorKind()
 {
     // The error kind is supplied by override, not passed to the constructor.
-    return (RT_Workspace.TErrorKind)TSEPC.MultiChannelAlternate;
+    return RT_Workspace.TErrorKind.eError_MultiChannelAlternate;
 }
 //---------------------------------------------------------------------------
 public override string GetState_ErrorDetails ()

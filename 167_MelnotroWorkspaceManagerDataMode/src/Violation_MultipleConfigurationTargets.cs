@@ -19,7 +19,7 @@ internal class Violation_MultipleConfigurationTargets : Violation
     public Connective PartConstraintGroup2 = null;
 //---------------------------------------------------------------------------
 public Violation_MultipleConfigurationTargets (Connective aDocument, Connective aConfiguration, Connective aPartConstraintGroup1, Connective aPartConstraintGroup2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MultipleConfigurationTargets)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MultipleConfigurationTargets)
 {
     // Clone(null) is applied to all three, so the text is built from copies made when the
     // violation is created.

@@ -18,7 +18,7 @@ internal class Violation_MultipleHarnessTypesOnHarnessNet : Violation
     public DXP.TStringList HarnessTypes { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MultipleHarnessTypesOnHarnessNet (Connective aDocument, Net aNet)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MultipleHarnessTypesOnHarnessNet)
+        : base(aDocument, RT_Workspace.TErrorKind.MultipleHarnessTypesOnHarnessNet)
 {
     // The list is sorted and drops duplicates, so types {B, A, B} print as "A, B".
     HarnessTypes = new DXP.TStringList();

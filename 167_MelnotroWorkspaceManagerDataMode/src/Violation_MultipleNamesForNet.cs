@@ -17,7 +17,7 @@ internal class Violation_MultipleNamesForNet : Violation
 
 //---------------------------------------------------------------------------
 public Violation_MultipleNamesForNet (Connective aDocument, Net aNet, ConnectiveList differentNames)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MultipleNetNames)
+        : base(aDocument, RT_Workspace.TErrorKind.eMultipleNetNames)
 {
     this.Net = aNet;
 

@@ -18,7 +18,7 @@ internal class Violation_MultipleSameConnectionCodeOnNet : Violation
     public RT_Workspace.TConnectionCode ConnectionCode { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MultipleSameConnectionCodeOnNet (Connective aDocument, Net aNet, RT_Workspace.TConnectionCode aConnectionCode)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekMultipleSameConnectionCodeOnNet)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MultipleSameConnectionCodeOnNet)
 {
     this.Net = aNet;
     this.ConnectionCode = aConnectionCode;

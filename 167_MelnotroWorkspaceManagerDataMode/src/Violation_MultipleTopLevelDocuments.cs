@@ -17,7 +17,7 @@ internal class Violation_MultipleTopLevelDocuments : Violation
     public Connective ChosenDocument { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_MultipleTopLevelDocuments (Connective aDocument, Connective aChosenDocument, ConnectiveList aDocumentList)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.MultipleTopLevelDocuments)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_MultipleTopLevelDocuments)
 {
     this.ChosenDocument = aChosenDocument;
 

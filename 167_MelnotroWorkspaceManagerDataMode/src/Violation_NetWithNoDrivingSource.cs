@@ -17,7 +17,7 @@ internal class Violation_NetWithNoDrivingSource : Violation
     public Net Net = null;
 //---------------------------------------------------------------------------
 public Violation_NetWithNoDrivingSource (Connective aDocument, Net aNet)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekNetWithNoDrivingSource)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_NetWithNoDrivingSource)
 {
     this.Net = aNet;
 

@@ -17,7 +17,7 @@ internal class Violation_OffDocumentObject : Violation
     public Connective Connective { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_OffDocumentObject (Connective aDocument, Connective aConnective)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekOffDocumentObject)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_OffDocumentObject)
 {
     this.Connective = aConnective;
 

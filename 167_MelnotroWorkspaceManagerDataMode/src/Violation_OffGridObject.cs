@@ -17,7 +17,7 @@ internal class Violation_OffGridObject : Violation
     public Connective Connective { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_OffGridObject (Connective aDocument, Connective aConnective)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekOffGridObject)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_OffGridObject)
 {
     this.Connective = aConnective;
 

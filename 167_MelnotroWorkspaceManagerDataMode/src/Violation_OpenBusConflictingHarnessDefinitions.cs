@@ -19,7 +19,7 @@ internal class Violation_OpenBusConflictingHarnessDefinitions : Violation
     public Connective HarnessDefinition = null;
 //---------------------------------------------------------------------------
 public Violation_OpenBusConflictingHarnessDefinitions(Connective aDocument, Connective aHarnessDefinition, List<Connective> aOBComponents)
-    : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.OpenBusConflictingHarnessDefinitions)
+    : base(aDocument, RT_Workspace.TErrorKind.eConflictingHarnessDefinition)
 {
     this.HarnessDefinition = aHarnessDefinition;
     AddRelatedObject(this.HarnessDefinition);

@@ -16,7 +16,7 @@ internal class Violation_OutOfDateRevision : Violation
     public FullComponent Component { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_OutOfDateRevision (Connective aDocument, FullComponent aComponent)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekOutOfDateRevision)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_OutOfDateRevision)
 {
     this.Component = aComponent;
 

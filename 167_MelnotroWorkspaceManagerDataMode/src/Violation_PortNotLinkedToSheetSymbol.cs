@@ -18,7 +18,7 @@ internal class Violation_PortNotLinkedToSheetSymbol : Violation
     public Net Net { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_PortNotLinkedToSheetSymbol (Connective aDocument, Net aNet, Port aPort)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekPortNotLinkedToSheetSymbol)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_PortNotLinkedToSheetSymbol)
 {
     this.Port = aPort;
     this.Net = aNet;

@@ -20,7 +20,7 @@ internal class Violation_PowerObjectScopeChange : Violation
     public Port Port { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_PowerObjectScopeChange (Connective aDocument, Net aNet, PowerObject aPowerObject, Port aPort)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekPowerObjectScopeChange)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_PowerObjectScopeChange)
 {
     this.Net = aNet;
     this.PowerObject = aPowerObject;

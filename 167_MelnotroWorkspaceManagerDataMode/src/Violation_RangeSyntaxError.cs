@@ -17,7 +17,7 @@ internal class Violation_RangeSyntaxError : Violation
     public NetItem NetItem { get; private set; }
 //---------------------------------------------------------------------------
 public Violation_RangeSyntaxError (Connective aDocument, NetItem aNetItem)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.RangeSyntaxError)
+        : base(aDocument, RT_Workspace.TErrorKind.eError_RangeSyntaxError)
 {
     this.NetItem = aNetItem;
 

@@ -22,7 +22,7 @@ internal class Violation_SameParameterWithDifferentTypes : Violation {
     public Parameter Parameter2 { get; }
 //---------------------------------------------------------------------------
 public Violation_SameParameterWithDifferentTypes (Connective aDocument, Connective aConnective, Parameter aParameter1, Parameter aParameter2)
-        : base(aDocument, (RT_Workspace.TErrorKind)TSEPC.ekSameParameterWithDifferentTypes)
+        : base(aDocument, RT_Workspace.TErrorKind.ekSameParameterWithDifferentTypes)
 {
     Connective = aConnective;
     Parameter1 = aParameter1;
