@@ -168,8 +168,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Round-tripping through the other unit snaps each coordinate to that unit's
             // resolution, so parts that differ only by sub-unit noise compare by the same value.
-            retVal.X = EDP.RtSchUtils.DxpsToCoord(Melnotro.WorkspaceManager.Core.RtSchUtils.CoordToDxps(retVal.X));
-            retVal.Y = EDP.RtSchUtils.DxpsToCoord(Melnotro.WorkspaceManager.Core.RtSchUtils.CoordToDxps(retVal.Y));
+            retVal.X = EDP.RtSchUtils.DxpsToCoord(EDP.RtSchUtils.CoordToDxps(retVal.X));
+            retVal.Y = EDP.RtSchUtils.DxpsToCoord(EDP.RtSchUtils.CoordToDxps(retVal.Y));
             return retVal;
         }
         /// <summary>
