@@ -230,7 +230,7 @@ public enum TTOCObjectKind
 public static class TTOCObjectKindConsts
 {
     public const TTOCObjectKind First = TTOCObjectKind.tocUnknown;
-    public const TTOCObjectKind Last = TTOCObjectKind.tocGroup;
+    public const TTOCObjectKind Last = TTOCObjectKind.tok_Doc_MixedSignalSim;
 }
 
 /// <summary>
