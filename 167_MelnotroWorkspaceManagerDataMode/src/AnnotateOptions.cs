@@ -99,7 +99,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 _lUniqueIDPath = StringUtils.Unnull(iniFile.ReadString("Annotate", "UniqueIDPath" + _lCounter.ToString(), string.Empty));
                 _lDocumentName = StringUtils.Unnull(iniFile.ReadString("Annotate", "DocumentName" + _lCounter.ToString(), string.Empty));
                 bool _lIsEnabled = iniFile.ReadBoolean("Annotate", "IsEnabled" + _lCounter.ToString(), true);
-                TDocAnnotationScope _lSelectionScope = GetDocAnnotationScopeFromString(StringUtils.Unnull(iniFile.ReadString("Annotate", "SelectionScope" + _lCounter.ToString(), string.Empty)), TDocAnnotationScope.Full);
+                TDocAnnotationScope _lSelectionScope = GetDocAnnotationScopeFromString(StringUtils.Unnull(iniFile.ReadString("Annotate", "SelectionScope" + _lCounter.ToString(), string.Empty)), TDocAnnotationScope.eDocAnnotationScope_All);
                 int _lOrder = iniFile.ReadInteger("Annotate", "Order" + _lCounter.ToString(), -1);
                 bool _lIndexEnabled = iniFile.ReadBoolean("Annotate", "IndexEnabled" + _lCounter.ToString(), false);
                 int _lIndexStartValue = iniFile.ReadInteger("Annotate", "IndexStartValue" + _lCounter.ToString(), 1);
@@ -217,7 +217,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public static TDocAnnotationScope GetDocAnnotationScopeFromString(string aString, TDocAnnotationScope aDefault)
         {
             TDocAnnotationScope _lResult = aDefault;
-            for (TDocAnnotationScope _lScope = TDocAnnotationScope.Full; _lScope <= TDocAnnotationScope.Custom; _lScope++)
+            for (TDocAnnotationScope _lScope = TDocAnnotationScope.eDocAnnotationScope_All; _lScope <= TDocAnnotationScope.Custom; _lScope++)
             {
                 if (StringUtils.SameText(aString, BasicDeclarations.DocAnnotationScopeStrings[(int)_lScope]))
                 {

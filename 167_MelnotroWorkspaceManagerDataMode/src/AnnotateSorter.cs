@@ -55,8 +55,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // zones (rows).
             switch (sortOrder)
             {
-                case TSortOrder.eSortOrderUpThenAcross:
-                case TSortOrder.eSortOrderDownThenAcross:
+                case TSortOrder.eUpThenAcross:
+                case TSortOrder.eDownThenAcross:
                     {
                         numberBands = DMObjectHelper.CustomXZones(sheet);
                         // Zero or negative zone counts fall back to one band so the width division
@@ -81,13 +81,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             switch (sortOrder)
             {
-                case TSortOrder.eSortOrderUpThenAcross:
+                case TSortOrder.eUpThenAcross:
                     sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_UpThenAcross);
                     break;
-                case TSortOrder.eSortOrderDownThenAcross:
+                case TSortOrder.eDownThenAcross:
                     sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_DownThenAcross);
                     break;
-                case TSortOrder.eSortOrderAcrossThenUp:
+                case TSortOrder.eAcrossThenUp:
                     sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_AcrossThenUp);
                     break;
                 default:
@@ -214,8 +214,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         switch (sortOrder)
                         {
-                            case TSortOrder.eSortOrderUpThenAcross:
-                            case TSortOrder.eSortOrderDownThenAcross:
+                            case TSortOrder.eUpThenAcross:
+                            case TSortOrder.eDownThenAcross:
                                 {
                                     // A coordinate exactly on the sheet edge divides to
                                     // numberBands, one past the last zone, and just gets a band of
@@ -249,7 +249,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 SetBandIndex(iPart);
             // Across-then-down walks bands from the highest id down, matching its top-to-bottom
             // row order.
-            if (sortOrder == TSortOrder.eSortOrderAcrossThenDown)
+            if (sortOrder == TSortOrder.eAcrossThenDown)
             {
                 for (iBand = maxBand; iBand >= minBand; iBand += -1)
                 {

@@ -798,13 +798,13 @@ internal static class AnnotationUtils
             // Any scope not listed here falls through and the object is treated as out of scope.
             switch (aDocAnnotationOptions.GetAnnotationScope())
             {
-                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_AnnotateAll:
+                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_All:
                     return true;
 
-                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_AnnotateUnselectedOnly:
+                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected:
                     return !IsAnnotationObjectSelected(aProject, aAnnotationObject);
 
-                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_AnnotateSelectedOnly:
+                case RT_Workspace.TDocAnnotationScope.eDocAnnotationScope_OnlySelected:
                     return IsAnnotationObjectSelected(aProject, aAnnotationObject);
             }
         }

@@ -275,7 +275,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         String devSheetFilename = String.Empty;
                         switch (sheetSymbol.GetState_SymbolType())
                         {
-                            case TSheetSymbolType.eSheet_Device:
+                            case TSheetSymbolType.eSheetSymbolType_DeviceSheet:
                                 {
                                     devSheetFilename = EDP.RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(sheetSymbol.GetState_SchSheetFileName().GetState_Text());
                                     break;

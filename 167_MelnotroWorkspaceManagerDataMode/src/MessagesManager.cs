@@ -62,11 +62,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                  string argMessageCallBackProcess2, string argMessageCallBackParameters2)
         {
 
-            MessagesMgr.TMessageOption lOption = MessagesMgr.TMessageOption.mmoNone;
+            MessagesMgr.TMessageOption lOption = MessagesMgr.TMessageOption.eMsgOption_Append;
 
             if (argReplaceLastMessageIfSameClass)
             {
-                lOption = MessagesMgr.TMessageOption.mmoReplaceLastMessageIfSameClass;
+                lOption = MessagesMgr.TMessageOption.eMsgOption_ReplaceLastIfSameClass;
             }
             InternalAddMessage(argMessageClass, argMessageText, argMessageSource, argMessageDocument, argMessageCallBackProcess, argMessageCallBackParameters, argMessageCallBackProcess2, argMessageCallBackParameters2, "", "", "", argImageIndex, lOption, 0, null);
         }
@@ -75,11 +75,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                  string argMessageCallBackProcess, string argMessageCallBackParameters, int argImageIndex, bool argReplaceLastMessageIfSameClass,
                  string argMessageCallBackProcess2, string argMessageCallBackParameters2, IDXPMessageItemDetails argDetails)
         {
-            MessagesMgr.TMessageOption lOption = MessagesMgr.TMessageOption.mmoNone;
+            MessagesMgr.TMessageOption lOption = MessagesMgr.TMessageOption.eMsgOption_Append;
 
             if (argReplaceLastMessageIfSameClass)
             {
-                lOption = MessagesMgr.TMessageOption.mmoReplaceLastMessageIfSameClass;
+                lOption = MessagesMgr.TMessageOption.eMsgOption_ReplaceLastIfSameClass;
             }
             InternalAddMessage(argMessageClass, argMessageText, argMessageSource, argMessageDocument, argMessageCallBackProcess, argMessageCallBackParameters, argMessageCallBackProcess2, argMessageCallBackParameters2, "", "", "", argImageIndex, lOption, 0, argDetails);
         }
@@ -127,15 +127,15 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             string s2 = null;
-            MessagesMgr.TMessageOption messageOption = MessagesMgr.TMessageOption.mmoNone;
+            MessagesMgr.TMessageOption messageOption = MessagesMgr.TMessageOption.eMsgOption_Append;
             if (parameterList.GetParameterAsString("ReplaceLastMessageIfSameClass", ref s2) && StringUtils.SameText(s2, "True"))
             {
-                messageOption = MessagesMgr.TMessageOption.mmoReplaceLastMessageIfSameClass;
+                messageOption = MessagesMgr.TMessageOption.eMsgOption_ReplaceLastIfSameClass;
             }
             // Checked second, so when both options say True the "Of" variant wins.
             if (parameterList.GetParameterAsString("ReplaceLastMessageOfSameClass", ref s2) && StringUtils.SameText(s2, "True"))
             {
-                messageOption = MessagesMgr.TMessageOption.mmoReplaceLastMessageOfSameClass;
+                messageOption = MessagesMgr.TMessageOption.eMsgOption_ReplaceLastOfSameClass;
             }
             int messageColor = 0;
             if (parameterList.GetParameterAsString("TextColor", ref s2))
@@ -477,12 +477,12 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Reuses the last item in place, keeping its message index and position. With no
                 // match the else branches add a new one.
-                if ((messageOption == MessagesMgr.TMessageOption.mmoReplaceLastMessageIfSameClass) && (fMessages.Count > 0) && StringUtils.SameText(((IDXPMessageItem)fMessages[fMessages.Count - 1]).GetMsgClass(), messageClass))
+                if ((messageOption == MessagesMgr.TMessageOption.eMsgOption_ReplaceLastIfSameClass) && (fMessages.Count > 0) && StringUtils.SameText(((IDXPMessageItem)fMessages[fMessages.Count - 1]).GetMsgClass(), messageClass))
                 {
                     lMessageNotification = (int)MessagesMgr.TMessageNotification.mnReplace;
                     anItem = fMessages[fMessages.Count - 1];
                 }
-                else if ((messageOption == MessagesMgr.TMessageOption.mmoReplaceLastMessageOfSameClass) && (fMessages.Count > 0))
+                else if ((messageOption == MessagesMgr.TMessageOption.eMsgOption_ReplaceLastOfSameClass) && (fMessages.Count > 0))
                 {
                     lMessageNotification = (int)MessagesMgr.TMessageNotification.mnReplaceOfClass;
                     // Removes the newest message of this class, wherever it is, then appends the

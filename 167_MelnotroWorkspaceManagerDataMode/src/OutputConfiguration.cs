@@ -169,7 +169,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         sLocalVariaFNt = string.Empty;
                     }
                     break;
-                case RT_Workspace.TOutputJobVariantScope.eOJVS_OutputJob:
+                case RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForWholeOutputJob:
                     // In the job-wide and inside-job scopes, a configuration that does not support
                     // variants keeps its own FVariantName rather than taking the job-level name.
                     if (SupportsVariants())
@@ -184,7 +184,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                     }
                     break;
-                case RT_Workspace.TOutputJobVariantScope.eOJVS_InsideOutputJob:
+                case RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForEachOutput:
                     if (SupportsVariants())
                     {
                         if (CanProcessVariant(ConfigurationLevelVariant))
@@ -1767,8 +1767,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // Virtual printers get the page size in hundredths of a millimetre. For
                         // example, 1700 px at 200 px/in is 8.5 in, which is 215.9 mm, which gives
                         // 21590.
-                        generatedPageOnMetafile.MMWidth = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetWidth() / (double)InputValues.PixelsPerInchX, Rt_Util.TMeasureUnit.eInch, Rt_Util.TMeasureUnit.eMillimeters) * 100);
-                        generatedPageOnMetafile.MMHeight = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetHeight() / (double)InputValues.PixelsPerInchY, Rt_Util.TMeasureUnit.eInch, Rt_Util.TMeasureUnit.eMillimeters) * 100);
+                        generatedPageOnMetafile.MMWidth = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetWidth() / (double)InputValues.PixelsPerInchX, Rt_Util.TMeasureUnit.cUnitIN, Rt_Util.TMeasureUnit.cUnitMM) * 100);
+                        generatedPageOnMetafile.MMHeight = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetHeight() / (double)InputValues.PixelsPerInchY, Rt_Util.TMeasureUnit.cUnitIN, Rt_Util.TMeasureUnit.cUnitMM) * 100);
                     }
                 }
 
@@ -1783,8 +1783,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     if (generatedPageMetafile is RT_Outputs.IGeneratedPageMetafile3 generatedPageMetafile3)
                     {
-                        generatedPageOnMetafile.MMWidth = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetWidth() / (double)InputValues.PixelsPerInchX, Rt_Util.TMeasureUnit.eInch, Rt_Util.TMeasureUnit.eMillimeters) * 100);
-                        generatedPageOnMetafile.MMHeight = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetHeight() / (double)InputValues.PixelsPerInchY, Rt_Util.TMeasureUnit.eInch, Rt_Util.TMeasureUnit.eMillimeters) * 100);
+                        generatedPageOnMetafile.MMWidth = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetWidth() / (double)InputValues.PixelsPerInchX, Rt_Util.TMeasureUnit.cUnitIN, Rt_Util.TMeasureUnit.cUnitMM) * 100);
+                        generatedPageOnMetafile.MMHeight = (int)Math.Round(RtUtils.ConvertMeasureUnits(generatedPageMetafile3.GetHeight() / (double)InputValues.PixelsPerInchY, Rt_Util.TMeasureUnit.cUnitIN, Rt_Util.TMeasureUnit.cUnitMM) * 100);
                     }
                 }
                 result = generatedPageOnMetafile;

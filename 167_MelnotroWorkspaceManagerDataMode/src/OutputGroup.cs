@@ -103,7 +103,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             GeneratedDocuments = new DXP.TStringList();
             StatusReportCurrentlyOpen = false;
             JobVariantName = "[No Variations]";
-            JobVariantScope = RT_Workspace.TOutputJobVariantScope.UseJobVariant;
+            JobVariantScope = RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForWholeOutputJob;
             fSaveJobVariantScope = JobVariantScope;
             CurrentConfigurationName = String.Empty;
             TargetPrefix = String.Empty;
@@ -1313,7 +1313,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public void SetVariantScopeToConfigurationLevel()
         {
             fSaveJobVariantScope = JobVariantScope;
-            JobVariantScope = RT_Workspace.TOutputJobVariantScope.UseConfigLvlVariant;
+            JobVariantScope = RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedFromConfiguration;
         }
 
         /// <summary>
@@ -1521,9 +1521,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The configuration-level scope is a temporary state set by
             // SetVariantScopeToConfigurationLevel. It is not restored from a file; a saved value
             // of that kind loads as the job-variant scope.
-            if (JobVariantScope == RT_Workspace.TOutputJobVariantScope.UseConfigLvlVariant)
+            if (JobVariantScope == RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedFromConfiguration)
             {
-                JobVariantScope = RT_Workspace.TOutputJobVariantScope.UseJobVariant;
+                JobVariantScope = RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForWholeOutputJob;
             }
 
             var enabledOutputMediumNames = new DXP.TStringList();
@@ -1754,7 +1754,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool UseJobVariant()
         {
-            return (JobVariantScope == RT_Workspace.TOutputJobVariantScope.UseJobVariant);
+            return (JobVariantScope == RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForWholeOutputJob);
         }
 
         internal static void FixOffendingCustomerName(ref string aValue)

@@ -604,13 +604,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         switch (_sheetSymbolType)
                         {
-                            case TSheetSymbolType.ssTypeDeviceSheet:
+                            case TSheetSymbolType.eSheetSymbolType_DeviceSheet:
                                 _newSheetFileName = EDP.RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(_sheetFileName);
                                 break;
                             // Managed sheets are found by vault and revision GUID when both are
                             // present. Otherwise they are looked up in the source library by
                             // design item ID.
-                            case TSheetSymbolType.ssTypeManagedSheet:
+                            case TSheetSymbolType.eSheetSymbolType_DesignItem:
                                 if (!string.IsNullOrEmpty(_vaultGuid) && !string.IsNullOrEmpty(_revGuid))
                                 {
                                     _newSheetFileName = EDP.EDMS_RevisionCache.GetDocumentRevisionFromGUIDs(_vaultGuid, _revGuid, ProjectFullPath(), string.Empty);
@@ -627,11 +627,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                         {
                             _newSheetPathList.Add(_newSheetFileName);
                         }
-                        else if (_sheetSymbolType == TSheetSymbolType.ssTypeDeviceSheet)
+                        else if (_sheetSymbolType == TSheetSymbolType.eSheetSymbolType_DeviceSheet)
                         {
                             _missingFileList.Add(_sheetFileName);
                         }
-                        else if (_sheetSymbolType == TSheetSymbolType.ssTypeManagedSheet)
+                        else if (_sheetSymbolType == TSheetSymbolType.eSheetSymbolType_DesignItem)
                         {
                             _missingManagedFileList.Add(_componetDesignatorName);
                         }

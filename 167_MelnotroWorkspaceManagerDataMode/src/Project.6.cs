@@ -192,7 +192,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The scope string is matched case-insensitively against the names from
                 // doasIncludeAll to doasAvoidLockedDesignators; an unmatched string leaves
                 // AnnotationScope as it was.
-                for (TDocAnnotationScope lAnnotationScope = TDocAnnotationScope.doasIncludeAll; lAnnotationScope <= TDocAnnotationScope.doasAvoidLockedDesignators; ++lAnnotationScope)
+                for (TDocAnnotationScope lAnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All; lAnnotationScope <= TDocAnnotationScope.doasAvoidLockedDesignators; ++lAnnotationScope)
                 {
                     if (StringUtils.SameText(lScopeString,
                         BasicDeclarations.DocAnnotationScopeStrings[(int)lAnnotationScope]))
@@ -207,10 +207,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (iniFile.ReadBoolean(sectionId, "AnnotationIgnoreSelected", false))
                     lAnnotationOptions.AnnotationScope = TDocAnnotationScope.doasAsSpecifiedInAnnotationGroupExcept;
                 else
-                    lAnnotationOptions.AnnotationScope = TDocAnnotationScope.doasIncludeAll;
+                    lAnnotationOptions.AnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All;
             }
             else
-                lAnnotationOptions.AnnotationScope = TDocAnnotationScope.doasIncludeAll;
+                lAnnotationOptions.AnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All;
             // -1 is the order used when the file has no "AnnotateOrder" entry.
             lAnnotationOptions.AnnotationOrder = iniFile.ReadInteger(sectionId, "AnnotateOrder", -1);
             document.DoLibraryUpdate = iniFile.ReadBoolean(sectionId, "DoLibraryUpdate", true);

@@ -512,7 +512,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // True only in physical mode, with both documents present and of the given kind.
             bool DoPhysicalDocumentCompare(TWorkspaceObjectId aDocumentObjectKind)
             {
-                if (compareMode != TCompareMode.ePhysicalCompare)
+                if (compareMode != TCompareMode.eCompareOnlyPhysical)
                     return false;
 
                 if (document1 == null)
@@ -854,7 +854,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             bool DoPhysicalSchematicCompare()
             {
-                if (compareMode != TCompareMode.ePhysicalCompare)
+                if (compareMode != TCompareMode.eCompareOnlyPhysical)
                     return false;
 
                 if (document1 == null)
@@ -874,7 +874,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             bool DoPhysicalPcbCompare()
             {
-                if (compareMode != TCompareMode.ePhysicalCompare)
+                if (compareMode != TCompareMode.eCompareOnlyPhysical)
                     return false;
 
                 if (document1 == null)
@@ -1008,15 +1008,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // The dialog can change lPhysicalCompare through ref. Its value here only seeds that
             // dialog.
-            if (compareMode == TCompareMode.ePhysicalCompare)
+            if (compareMode == TCompareMode.eCompareOnlyPhysical)
                 lPhysicalCompare = true;
 
             // The document-pair dialog is skipped only for a physical compare that already has
             // both documents. Modes up to ePhysicalCompare also need a report file name and a
             // first document, or the dialog opens. Cancelling the dialog returns false.
-            if (compareMode != TCompareMode.ePhysicalCompare || document1 == null || document2 == null)
+            if (compareMode != TCompareMode.eCompareOnlyPhysical || document1 == null || document2 == null)
             {
-                if (compareMode <= TCompareMode.ePhysicalCompare
+                if (compareMode <= TCompareMode.eCompareOnlyPhysical
                     && (string.IsNullOrEmpty(reportFileName) || document1 == null))
                 {
                     IWSM_DialogManager2 lDialogManager = EDP.GlobalVars.EDPWorkspace.DM_GetDialogManager() as IWSM_DialogManager2;
@@ -1229,14 +1229,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                                         lDifferencesTree.ClearNodes();
                                 }
                             }
-                            else if (compareMode <= TCompareMode.ePhysicalCompare)
+                            else if (compareMode <= TCompareMode.eCompareOnlyPhysical)
                             {
                                 // With no report file, a physical compare opens the difference
                                 // explorer and leaves lResult false. Other modes up to
                                 // ePhysicalCompare open the edit dialog and return its result.
                                 if (string.IsNullOrEmpty(reportFileName))
                                 {
-                                    if (compareMode == TCompareMode.ePhysicalCompare)
+                                    if (compareMode == TCompareMode.eCompareOnlyPhysical)
                                         differenceManager.Action_ExploreDifferences();
                                     else
                                         lResult = differenceManager.DoEditProperties();

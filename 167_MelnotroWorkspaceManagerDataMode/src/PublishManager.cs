@@ -49,23 +49,23 @@ namespace Melnotro.WorkspaceManager.DataModel
 					aPublisher = new PDFPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
-				case TPublishMethod.pmPrintPDFMulti:
+				case TPublishMethod.pmMultiPDF:
 					aPublisher = new MultiPDFPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
-				case TPublishMethod.pmPrintWebPages:
+				case TPublishMethod.pmWeb:
 					aPublisher = new WebPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
-				case TPublishMethod.pmPrintFFmpeg:
+				case TPublishMethod.pmFFmpeg:
 					aPublisher = new FFmpegPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
-				case TPublishMethod.pmPrintAVI:
+				case TPublishMethod.pmAVI:
 					aPublisher = new AVIPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
-				case TPublishMethod.pmPrintWMV:
+				case TPublishMethod.pmWMV:
 					aPublisher = new WMVPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
@@ -186,7 +186,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				switch (aPublishSettings.PublishMethod)
 				{
 					case TPublishMethod.pmPrintServerDistiller:
-					case TPublishMethod.pmPrintPDFMulti:
+					case TPublishMethod.pmMultiPDF:
 						if (harnessDocsIncluded)
 						{
 							GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor().TrackFeature("HAR", "ExportToPDF");

@@ -41,7 +41,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public PublishMultimediaSettings(Connective project, Connective aOwnerOutputMedium) : base(project, aOwnerOutputMedium)
 		{
-			PublishMethod = TPublishMethod.pmPrintWMV;
+			PublishMethod = TPublishMethod.pmWMV;
 			MediaFormat = CDefaultMediaFormat;
 			FixedDimensions = true;
 			Width = CDefaultMediaWidth;

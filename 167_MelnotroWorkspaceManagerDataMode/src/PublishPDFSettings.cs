@@ -50,7 +50,7 @@ internal class PublishPDFSettings : PublishSettings
     {
         // Defaults for a new medium: one combined PDF with a table of contents, component
         // parameters shown, no global bookmarks, plain PDF at version 1.5.
-        PublishMethod = TPublishMethod.ePM_SingleFile;
+        PublishMethod = TPublishMethod.pmPDF;
         GenerateTOC = true;
         ShowComponentParameters = true;
         GlobalBookmarks = false;
@@ -124,7 +124,7 @@ internal class PublishPDFSettings : PublishSettings
 
     public override bool SeparateFileForEachOutput()
     {
-        return PublishMethod == TPublishMethod.ePM_MultiFile;
+        return PublishMethod == TPublishMethod.pmMultiPDF;
     }
 
     /// <summary>

@@ -173,8 +173,8 @@ internal class PublishSettings : OutputMediumSettings
             // including after the byte cast, become ePM_SingleFile.
             int.TryParse(sPublishMethod, out iValue);
             PublishMethod = (TPublishMethod)(byte) iValue;
-            if ((int) PublishMethod > (int) TPublishMethod.ePM_MultiFile)//1
-                PublishMethod = TPublishMethod.ePM_SingleFile;
+            if ((int) PublishMethod > (int) TPublishMethod.pmMultiPDF)//1
+                PublishMethod = TPublishMethod.pmPDF;
         }
 
         string sZoomLevel = null;

@@ -27,7 +27,7 @@ internal abstract class PublishWebSettings : PublishSettings
     {
         // Web publishing defaults to HTML output, opened once done, with a prompt before
         // overwrite.
-        PublishMethod = TPublishMethod.ePM_AsHTML;
+        PublishMethod = TPublishMethod.pmWeb;
         OpenOutput = true;
         PromptOverwrite = true;
     }

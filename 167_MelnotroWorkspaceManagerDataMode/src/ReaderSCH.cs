@@ -565,7 +565,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			schIterator.AddFilter_ObjectSet(ref objectSet);
 			schIterator.AddFilter_CurrentPartPrimitives();
 			schIterator.AddFilter_CurrentDisplayModePrimitives();
-			schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+			schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 			var schObject = schIterator.FirstSchObject();
 			while(schObject != null)
 			{
@@ -1590,17 +1590,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 				// (10,-10) at 270.
 				switch (aSchPin.GetState_Orientation())
 				{
-				case TRotationBy90.e180Degrees:
+				case TRotationBy90.eRotate180:
 					hotSpot.X = aSchPin.GetState_Location().X - aSchPin.GetState_PinLength();
 					hotSpot.Y = aSchPin.GetState_Location().Y;
 					break;
 
-				case TRotationBy90.e90Degrees:
+				case TRotationBy90.eRotate90:
 					hotSpot.X = aSchPin.GetState_Location().X;
 					hotSpot.Y = aSchPin.GetState_Location().Y + aSchPin.GetState_PinLength();
 					break;
 
-				case TRotationBy90.e270Degrees:
+				case TRotationBy90.eRotate270:
 					hotSpot.X = aSchPin.GetState_Location().X;
 					hotSpot.Y = aSchPin.GetState_Location().Y - aSchPin.GetState_PinLength();
 					break;
@@ -1899,7 +1899,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			schIterator.AddFilter_ObjectSet(ref objectSet);
 			schIterator.AddFilter_CurrentPartPrimitives();
 			schIterator.AddFilter_CurrentDisplayModePrimitives();
-			schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+			schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 			var schObject = schIterator.FirstSchObject();
 			while(schObject != null)
 			{
@@ -1984,12 +1984,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 				// Sheet file symbols store the file name from the resolved path. Design item
 				// symbols keep a name only if the resolved file exists. All other symbols go
 				// through project name resolution.
-				if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eSheetFile)
+				if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eSheetSymbolType_Normal)
 				{
 					sheetSymbol.RawSheetSymbolFileName = aSchSheetSymbol.GetState_SchSheetFileName().GetState_Text();
 					sheetSymbol.SheetSymbolFileName = Path.GetFileName(EDP.RtSchUtils.ConvertSheetFileNameToFullPath_DeviceSheet(sheetSymbol.RawSheetSymbolFileName));
 				}
-				else if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eDesignitemId)
+				else if(aSchSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eSheetSymbolType_DesignItem)
 				{
 					sheetSymbol.RawSheetSymbolFileName = aSchSheetSymbol.GetState_SchSheetFileName().GetState_Text();
 					sheetSymbol.DesignItemId = aSchSheetSymbol.GetState_DesignItemId();
@@ -2473,15 +2473,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 							// analysis.
 							switch (rotation)
 							{
-							case TRotationBy90.e180Degrees:
+							case TRotationBy90.eRotate180:
 								hotSpot2.X += 1;
 								break;
 
-							case TRotationBy90.e90Degrees:
+							case TRotationBy90.eRotate90:
 								hotSpot2.Y -= 1;
 								break;
 
-							case TRotationBy90.e270Degrees:
+							case TRotationBy90.eRotate270:
 								hotSpot2.Y += 1;
 								break;
 
@@ -2548,7 +2548,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				ISch_Iterator schIterator = aParentPinGroup.SchIterator_Create();
 				try
 				{
-					schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+					schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 					TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBus_PinGroup});
 					schIterator.AddFilter_ObjectSet(ref objectSet);
 					var schObject = schIterator.FirstSchObject();
@@ -2600,7 +2600,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					// interfaces read pins two layers deep and do not expand groups.
 					if(aOBComp.GetState_InterfaceType() == TOpenBusComponentInterfaceType.eInterfaceTypeMaster)
 					{
-						schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+						schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 						TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBus_PinGroup});
 						schIterator.AddFilter_ObjectSet(ref objectSet);
 					}
@@ -3201,7 +3201,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			ISch_Iterator schIterator = aSchSheet.SchIterator_Create();
 			try
 			{
-				schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+				schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 				schIterator.AddFilter_ObjectSet(ref aObjectSet);
 				for(var schObject = (ISch_GraphicalObject)schIterator.FirstSchObject(); schObject != null; schObject = (ISch_GraphicalObject)schIterator.NextSchObject())
 				{
@@ -3324,7 +3324,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			ISch_Iterator schIterator = aSchSheet.SchIterator_Create();
 			try
 			{
-				schIterator.SetState_IterationDepth(TIterationDepth.SingleLayerDeep);
+				schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 				TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.eSchComponent});
 				schIterator.AddFilter_ObjectSet(ref objectSet);
 				var schComponent = (ISch_Component)schIterator.FirstSchObject();

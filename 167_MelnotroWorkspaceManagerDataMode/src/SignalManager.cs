@@ -911,7 +911,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     RT.TSignalDirection signalDirection = signalNode.Direction();
                     bool flag;
                     if ((signalDirection != RT.TSignalDirection.eSignalInput) 
-                        && (signalDirection != RT.TSignalDirection.eSIGDIR_BIDIRECTIONAL))
+                        && (signalDirection != RT.TSignalDirection.eSignalInOut))
                     {
                         flag = false;
                     }
@@ -927,7 +927,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     signalDirection = signalNode.Direction();
                     if ((signalDirection == RT.TSignalDirection.eSignalOutput) 
-                        || (signalDirection == RT.TSignalDirection.eSIGDIR_BIDIRECTIONAL))
+                        || (signalDirection == RT.TSignalDirection.eSignalInOut))
                     {
                         flag = true;
                     }

@@ -147,17 +147,17 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static TSignalDirection GetDirection(NetItem port)
         {
-            var result = TSignalDirection.eSignalDirectionUndefined;
+            var result = TSignalDirection.eSignalUndefined;
             switch (port.Electric)
             {
                 case TPinElectrical.eElectricInput:
-                    result = TSignalDirection.eSignalDirectionIn;
+                    result = TSignalDirection.eSignalInput;
                     break;
                 case TPinElectrical.eElectricOutput:
-                    result = TSignalDirection.eSignalDirectionOut;
+                    result = TSignalDirection.eSignalOutput;
                     break;
                 case TPinElectrical.eElectricIO:
-                    result = TSignalDirection.eSignalDirectionInOut;
+                    result = TSignalDirection.eSignalInOut;
                     break;
             }
             return result;

@@ -310,11 +310,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // A driven input sheet entry and a driven output cross sheet connector are
                         // not used as drivers, so the pass does not send a signal back the way it
                         // came.
-                        if (node.ObjectKind == TWorkspaceObjectId.eIdSheetEntry && node.Direction() == TSignalDirection.eSignalDirectionIn)
+                        if (node.ObjectKind == TWorkspaceObjectId.eIdSheetEntry && node.Direction() == TSignalDirection.eSignalInput)
                         {
                             doAdd = false;
                         }
-                        if (node.ObjectKind == TWorkspaceObjectId.eIdCrossSheet && node.Direction() == TSignalDirection.eSignalDirectionOut)
+                        if (node.ObjectKind == TWorkspaceObjectId.eIdCrossSheet && node.Direction() == TSignalDirection.eSignalOutput)
                         {
                             doAdd = false;
                         }
