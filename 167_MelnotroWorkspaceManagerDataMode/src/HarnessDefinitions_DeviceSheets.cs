@@ -1,3 +1,4 @@
+using TDuplicates = DXP.Types.TDuplicates;
 using System.IO;
 using System.Collections.Generic;
 using DXP;

@@ -1,3 +1,4 @@
+using System;
 using WS_Interfaces;
 
 namespace Melnotro.WorkspaceManager.DataModel;

@@ -1,6 +1,7 @@
 namespace Melnotro.WorkspaceManager.DataModel
 {
     using DXP;
+    using static Basic.DotNetHelpers;
     using RT_ClientServerInterface;
     using System;
     using RT_Workspace;

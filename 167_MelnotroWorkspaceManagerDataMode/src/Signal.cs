@@ -1,3 +1,4 @@
+using TDuplicates = DXP.Types.TDuplicates;
 using System;
 using Melnotro.Edp.Classes.WorkspaceManager;
 using Melnotro.Edp.Interfaces;
