@@ -129,5 +129,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return MainCompile(RT_Workspace.TCompileMode.eCompile_Document, aDocument);
             return !NeedsCompile(RT_Workspace.TCompileMode.eCompile_Smart) || MainCompile(RT_Workspace.TCompileMode.eCompile_Smart);
         }
+
+        /// <summary>
+        /// The project's release copy forgotten, and those of its owned projects (SetReleaseProjectCopy
+        /// links them pair by pair).
+        /// </summary>
+        public void ResetReleaseProjectCopy()
+        {
+            if (fReleaseProjectCopy == null)
+                return;
+            fReleaseProjectCopy = null;
+            for (int i = 0; i < ((DXP.TStrings)OwnedProjects).Count; i++)
+                BasicUtils.TheWorkspace.GetProjectFromPath(((DXP.TStrings)OwnedProjects)[i])?.ResetReleaseProjectCopy();
+        }
     }
 }
