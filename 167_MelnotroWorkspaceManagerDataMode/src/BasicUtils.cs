@@ -36,7 +36,7 @@ using Rt_Util;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    internal static class BasicUtils
+    internal static partial class BasicUtils
     {
         /// <summary>
         /// This is null until TheWorkspaceDocument is set.

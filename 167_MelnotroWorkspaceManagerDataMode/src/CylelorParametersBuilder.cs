@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // With no known output kind there is nothing to export, so an empty string is returned
             // and none of the caller's Parameters are passed on.
-            if (this.FFabOutputKind.CylelorFabOutput == WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic)
+            if (this.FFabOutputKind.CylelorFabOutput == RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output)
             {
                 return string.Empty;
             }
@@ -61,8 +61,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // and Gerber both check the "ODB" key because Gerber output is written as ODB=False.
             switch (this.FFabOutputKind.CylelorFabOutput)
             {
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput:
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                 {
                     if (lParameterList.GetParameterAsString("ODB", ref lParameter))
                     {
@@ -71,7 +71,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
                 {
                     if (lParameterList.GetParameterAsString("NCDrill", ref lParameter))
                     {
@@ -80,7 +80,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
                 {
                     if (lParameterList.GetParameterAsString("IPC356D", ref lParameter))
                     {
@@ -103,19 +103,19 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 switch (this.FFabOutputKind.CylelorFabOutput)
                 {
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
                         lResult += string.Concat("|ODBPath=", this.DefaultFolderName);
                         break;
 
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                         lResult += string.Concat("|GerberPath=", this.DefaultFolderName);
                         break;
 
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
                         lResult += string.Concat("|NCDrillPath=", this.DefaultFolderName);
                         break;
 
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
                         lResult += string.Concat("|IPCPath=", this.DefaultFolderName);
                         break;
                 }
@@ -131,8 +131,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // never get a BaseFileName here.
             string lBaseFileName = CylelorParametersBuilder.GetBaseFileName(this.GeneratedDocuments);
             if (string.IsNullOrEmpty(lBaseFileName)
-                && (this.FFabOutputKind.CylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput
-                    && this.FFabOutputKind.CylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput))
+                && (this.FFabOutputKind.CylelorFabOutput != RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output
+                    && this.FFabOutputKind.CylelorFabOutput != RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output))
             {
                 // With a live server document the PCB file name is used, otherwise the document
                 // path. In both cases only the file-name part is kept, including its extension.
@@ -153,8 +153,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // Repeats the format check from the fallback above, because a non-empty prefix
                     // from GetBaseFileName can still occur for IPC-356D and ODB.
-                    if (this.FFabOutputKind.CylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput
-                        && this.FFabOutputKind.CylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput)
+                    if (this.FFabOutputKind.CylelorFabOutput != RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output
+                        && this.FFabOutputKind.CylelorFabOutput != RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output)
                     {
                         lResult += string.Concat("|BaseFileName=", lBaseFileName);
                     }
@@ -165,7 +165,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // again here, independently of the base name chosen above.
             switch (this.FFabOutputKind.CylelorFabOutput)
             {
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
                     {
                         // ODB passes no Gerber or aperture lists, only the rules-file flag when a
                         // matching file is present.
@@ -173,7 +173,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                     {
                         // The Gerber lists are built against the prefix recomputed inside
                         // GenerateGerberFiles, not against lBaseFileName. That lets a fallback or
@@ -186,7 +186,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
                     {
                         // The NC drill list uses lBaseFileName so the matching pick-and-place file
                         // can be recognised and left out. LDPFile is always switched on for drill
@@ -197,7 +197,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
                     {
                         // Only the first .IPC file is named. If there is none, IPCFile is written
                         // with an empty value.
@@ -215,7 +215,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public override string RunSingle()
         {
-            if (this.FFabOutputKind.CylelorFabOutput == WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic)
+            if (this.FFabOutputKind.CylelorFabOutput == RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output)
             {
                 return string.Empty;
             }
@@ -233,13 +233,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             switch (this.FFabOutputKind.CylelorFabOutput)
             {
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
                     {
                         lResult += string.Concat("|ODB=True", CylelorParametersBuilder.GenerateDRCRulesFile(this.GeneratedDocuments, (int)this.FFabOutputKind.CylelorFabOutput));
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                     {
                         // BaseFileName is always written for Gerber in this mode, even when empty,
                         // because no caller value is consulted.
@@ -251,7 +251,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
                     {
                         // The same base name is passed to GenerateNCDrillFiles so the
                         // pick-and-place report for this board is left out of the drill list.
@@ -261,7 +261,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     break;
 
-                case WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput:
+                case RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
                     {
                         lResult += string.Concat("|IPC356D=True|IPCFile=", CylelorParametersBuilder.GetIPCFile(this.GeneratedDocuments));
                     }
@@ -352,7 +352,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // For ODB the whole file name must equal "RUL", ignoring case. A file named
                     // "Board.RUL" does not match here.
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
                         lStr = System.IO.Path.GetFileName(lStr);
                         if (!StringUtils.SameText(lStr, "RUL"))
                         {
@@ -364,7 +364,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     // For Gerber only the extension is compared, so any file ending in .RUL
                     // matches. Other output kinds never match and always get an empty result.
-                    case WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput:
+                    case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                         if (!StringUtils.SameText(System.IO.Path.GetExtension(lStr), ".RUL"))
                         {
                             continue;

@@ -26,7 +26,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ParametersBuilder()
         {
             FFabOutputKind.Server = TPCBServer.eCylelorPCB;
-            FFabOutputKind.CylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
+            FFabOutputKind.CylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output;
             FFabOutputKind.PCADFabOutput = TPCADFabOut2CAMtastic.eNoPCAD_Output;
             ActualFolder = string.Empty;
             DefaultFolderName = string.Empty;

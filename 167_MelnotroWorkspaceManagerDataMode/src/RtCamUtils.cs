@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Create the correct parameter builder depending on which server the FabOut belongs to i.e. CylelorPCB/PCADPCB
             // then create the appropriate szParameter string.
-            TCylelorFabOut2CAMtastic lCylelorFabOut = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
+            TCylelorFabOut2CAMtastic lCylelorFabOut = RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output;
             TPCADFabOut2CAMtastic lPCADFabOut = TPCADFabOut2CAMtastic.eNoPCAD_Output;
 
             // The Cylelor names are tried before the PCAD names, so a set name that matches both
@@ -88,7 +88,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // (eNoCylelor_Output) is rejected; any other value goes on to the builder.
             var lFabOutKind = (TCylelorFabOut2CAMtastic)aFabOutput;
 
-            if (lFabOutKind != WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic)
+            if (lFabOutKind != RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output)
             {
                 var lBuilder = new CylelorParametersBuilder();
                 try
@@ -170,7 +170,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // The out value is reset first, so a false result always leaves it at
             // eNoCylelor_Output.
-            aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic;
+            aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output;
            
 
             if (aCategory == (int)TOutCategory.eOutput__Fabrication)
@@ -178,25 +178,25 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // "Gerber" and "Gerber X2" both map to eGerber_Output, so the builder cannot tell
                 // the two apart.
                 if (DXP.StringUtils.SameText(aSetName, "ODB"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eODBOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output;
                 else if (DXP.StringUtils.SameText(aSetName, "Gerber"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output;
                 else if (DXP.StringUtils.SameText(aSetName, "Gerber X2"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eGerberOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output;
                 else if (DXP.StringUtils.SameText(aSetName, "NC Drill"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eNCDrillOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output;
                 else if (DXP.StringUtils.SameText(aSetName, "Test Points"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output;
             }
             else if (aCategory == (int)TOutCategory.eOutput__Assembly)
             {
                 // Test points are recognised under two categories: "Test Points" under Fabrication
                 // and this name under Assembly. Both give eIPC356D_Output.
                 if (DXP.StringUtils.SameText(aSetName, "Test Points For Assembly"))
-                    aCylelorFabOutput = WS_BasicDeclarations.TFabOutput2CAMtastic.eIPC356DOutput;
+                    aCylelorFabOutput = RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output;
             }
 
-            return (aCylelorFabOutput != WS_BasicDeclarations.TFabOutput2CAMtastic.eNoCAMtastic);
+            return (aCylelorFabOutput != RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output);
         }
 
         public static bool IsPCADFabOutput(int aCategory, string aSetName, ref TPCADFabOut2CAMtastic aPCADFabOutput)
