@@ -636,7 +636,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
         // OutputPath. For example, OutputPath "C:\P\Out" and folder "C:\P\Out\Gerber" give
         // "Gerber". An unrelated folder, which comes back unchanged, or a nested one gives an
         // empty string.
-        if (!string.Equals(relativePath, documentFolder) && !relativePath.Contains(Path.DirectorySeparatorChar))
+        if (!string.Equals(relativePath, documentFolder) && !relativePath.Contains(Path.DirectorySeparatorChar.ToString()))
         {
             return relativePath;
         }

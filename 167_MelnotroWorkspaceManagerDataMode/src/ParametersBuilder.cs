@@ -234,7 +234,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					// A string still ending in '=' has no file yet, so no comma goes before the
 					// first name.
-					if (tmpGerberFiles.EndsWith('='))
+					if (tmpGerberFiles.EndsWith("="))
 					{
 						tmpGerberFiles = tmpGerberFiles + file;
 					}
@@ -263,7 +263,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					if ( StringUtils.SameText(ext, ".APA") ||
 						StringUtils.SameText(ext, ".APR"))
 					{
-						if (tmpApertureFiles.EndsWith('='))
+						if (tmpApertureFiles.EndsWith("="))
 						{
 							tmpApertureFiles = tmpApertureFiles + file;
 						}
@@ -290,7 +290,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if ( (!tmpNCDrillFiles.Contains(file, StringComparison.OrdinalIgnoreCase)) &&
 					StringUtils.SameText(Path.GetExtension(file), ".DRL"))
 				{
-					if (tmpNCDrillFiles.EndsWith('='))
+					if (tmpNCDrillFiles.EndsWith("="))
 					{
 						tmpNCDrillFiles = tmpNCDrillFiles + file;
 					}

@@ -126,7 +126,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             bool IsSpecSymbol(char ch)
             {
-                return " \t=(),".Contains(ch);
+                return " \t=(),".IndexOf(ch) >= 0;
             }
 
             var outStr = string.Empty;
@@ -145,7 +145,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             //trim any comma and whitespace off the end of the string
-            while (str.Length > 0 && (char.IsWhiteSpace(str[0]) || (gobble && "=,".Contains(str[0]))))
+            while (str.Length > 0 && (char.IsWhiteSpace(str[0]) || (gobble && "=,".IndexOf(str[0]) >= 0)))
             {
                 str = str.Remove(0, 1);
             }

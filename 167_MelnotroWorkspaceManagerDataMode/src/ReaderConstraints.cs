@@ -446,7 +446,7 @@ internal class ReaderConstraints : AbstractObject
         // — stuff between quotes;
         // — any combination of characters up to a space, horizontal tab,
         // carriage-return, line-feed, parenthesis, comma or quote.
-        static bool IsSpecSymbol(char ch) => "', \n\r\t()\0".Contains(ch);
+        static bool IsSpecSymbol(char ch) => "', \n\r\t()\0".IndexOf(ch) >= 0;
 
         token = string.Empty;
         char[] ch = [' '];
