@@ -794,17 +794,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public Parameter AddParameter(string name, string value)
         {
-            return AddParameter(name, value, TParameterKind.tString);
+            return AddParameter(name, value, TParameterKind.eParameterKind_String);
         }
 
         public Parameter AddParameter(string name, string value, string rawText)
         {
-            return AddParameter(name, string.Empty, value, rawText, string.Empty, string.Empty, TParameterKind.tString);
+            return AddParameter(name, string.Empty, value, rawText, string.Empty, string.Empty, TParameterKind.eParameterKind_String);
         }
 
         public Parameter AddParameter(string name, int value)
         {
-            return AddParameter(name, value.ToString(), TParameterKind.tInt);
+            return AddParameter(name, value.ToString(), TParameterKind.eParameterKind_Integer);
         }
 
         public void RemoveDuplicateParameters()

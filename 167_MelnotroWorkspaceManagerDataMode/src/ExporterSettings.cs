@@ -1229,7 +1229,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             var fileGenericParam = theBOMConfig.GetParameterByName("General");
             if (fileGenericParam == null)
             {
-                theBOMConfig.AddParameter("General", templateParam, RT_Workspace.TParameterKind.pkString);
+                theBOMConfig.AddParameter("General", templateParam, RT_Workspace.TParameterKind.eParameterKind_String);
             }
             else
             {

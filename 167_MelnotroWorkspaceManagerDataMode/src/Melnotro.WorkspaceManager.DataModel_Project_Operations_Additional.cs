@@ -877,25 +877,25 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
                 {
                     return result;
                 }
-                filterKind = RT_Workspace.TFilterKind.fkMultiBoardProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_SystemDesign;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel:
-                filterKind = RT_Workspace.TFilterKind.fkPCBProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_PCB;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectFPGA:
-                filterKind = RT_Workspace.TFilterKind.fkFPGAProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_FPGA;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectCore:
-                filterKind = RT_Workspace.TFilterKind.fkCoreProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_Core;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectEmbedded:
-                filterKind = RT_Workspace.TFilterKind.fkEmbeddedProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_EMB;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectScript:
-                filterKind = RT_Workspace.TFilterKind.fkScriptProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_SCR;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary:
-                filterKind = RT_Workspace.TFilterKind.fkIntegratedLibrary;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_ILB;
                 break;
             case RT_Workspace.TWorkspaceObjectId.eIdDocumentMBA:
                 if (!EDP.GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign())
@@ -909,7 +909,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
                 {
                     return result;
                 }
-                filterKind = RT_Workspace.TFilterKind.fkHarnessProject;
+                filterKind = RT_Workspace.TFilterKind.eFilter_ProjectSource_Harness;
                 break;
             default:
                 return result;

@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Generate contents to page
             List<RT_Workspace.IDocument> uniqueDocuments = new List<RT_Workspace.IDocument>();
-            if (this.OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == RT_Outputs.TPrintWhat.DT_ADMD_ALLDOCUMENTS)
+            if (this.OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == RT_Outputs.TPrintWhat.ePrintAllDocuments)
             {
                 fJobNode.AddAttribute(CAttributeAllDocs);
 

@@ -145,11 +145,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // every document. All other outputs print only the current document.
                     if ((string.IsNullOrEmpty(lOutputConfiguration.DocumentPath) || lUsePhysicals) && lOutputConfiguration.PredefinedOutput.IsSupportedDocumentKind("SCH"))
                     {
-                        lPrinterOptionsRecord.PrintWhat = TPrintWhat.ptwAll;
+                        lPrinterOptionsRecord.PrintWhat = TPrintWhat.ePrintAllDocuments;
                     }
                     else
                     {
-                        lPrinterOptionsRecord.PrintWhat = TPrintWhat.ptwCurrentDocument;
+                        lPrinterOptionsRecord.PrintWhat = TPrintWhat.ePrintActiveDocument;
                     }
 
                     // GetOptions hands back a record, so the change takes effect only after it is

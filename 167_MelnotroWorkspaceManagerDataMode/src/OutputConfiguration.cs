@@ -303,7 +303,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     else if (Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && PredefinedOutput.IsSupportedDocumentKind("SCH"))
                     {
                         var localPrinterOptions = this.OutputGroup.PrinterOptions.GetOptions();
-                        localPrinterOptions.PrintWhat = RT_Outputs.TPrintWhat.eBatchPrintAll;
+                        localPrinterOptions.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
                         this.OutputGroup.PrinterOptions.SetOptions(localPrinterOptions);
                     }
                 }
@@ -317,7 +317,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // physical-documents token decides between batch print and print-all.
                         if ((string.IsNullOrEmpty(DocumentPath) || documentPathIsPhysical) && PredefinedOutput.IsSupportedDocumentKind("SCH"))
                         {
-                            localPrinterOptions.PrintWhat = RT_Outputs.TPrintWhat.eBatchPrintAll;
+                            localPrinterOptions.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
                         }
                         else
                         {
@@ -1984,10 +1984,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 localPrinterOptions = this.OutputGroup.PrinterOptions;
 
-                if (this.PredefinedOutput.IsSCHPrintOutput() && (localPrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.eBatchPrintAll))
+                if (this.PredefinedOutput.IsSCHPrintOutput() && (localPrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.ePrintAllDocuments))
                 {
                     var localPrintOptionsRecord = localPrinterOptions.GetOptions();
-                    localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.eBatchPrintAll;
+                    localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
                     localPrinterOptions.SetOptions(localPrintOptionsRecord);
                 }
             }
@@ -2006,10 +2006,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 else if (this.PredefinedOutput.IsSCHPrintOutput())
                 {
-                    if (this.OutputGroup.PrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.eBatchPrintAll)
+                    if (this.OutputGroup.PrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.ePrintAllDocuments)
                     {
                         var localPrintOptionsRecord = localPrinterOptions.GetOptions();
-                        localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.eBatchPrintAll;
+                        localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
                         localPrinterOptions.SetOptions(localPrintOptionsRecord);
                     }
 
@@ -2418,10 +2418,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                             {
                                 // Always assume batch printing only with properties dialog to avoid confusion
                                 //    with single printing document; new code does something like this with batch printing
-                                if (this.OutputGroup.PrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.eBatchPrintAll)
+                                if (this.OutputGroup.PrinterOptions.GetOptions().PrintWhat != RT_Outputs.TPrintWhat.ePrintAllDocuments)
                                 {
                                     var localPrintOptionsRecord = this.OutputGroup.PrinterOptions.GetOptions();
-                                    localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.eBatchPrintAll;
+                                    localPrintOptionsRecord.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
                                     this.OutputGroup.PrinterOptions.SetOptions(localPrintOptionsRecord);
                                 }
 

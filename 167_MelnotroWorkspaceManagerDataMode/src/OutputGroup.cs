@@ -759,7 +759,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                         break;
                     }
-                case RT_Outputs.TOutputNotificationKind.NewFileGeneratedAdd:
+                case RT_Outputs.TOutputNotificationKind.eNotifyFinishedGeneratingFile:
                     {
                         OutputMedium outputMedium = OutputMediumByName(TargetOutputMediumName);
                         bool addToProject;
@@ -817,17 +817,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case RT_Outputs.TOutputNotificationKind.PerformingFile:
+                case RT_Outputs.TOutputNotificationKind.eNotifyStartedGeneratingFile:
                     {
                         BasicUtils.TheWorkspace.DialogManager.StatusDialog().SetCurrentFile(Path.GetFileName(aData));
                         break;
                     }
-                case RT_Outputs.TOutputNotificationKind.PrintedFileAdd:
+                case RT_Outputs.TOutputNotificationKind.eNotifyFinishedPrintingDocument:
                     {
                         StatusReport_WriteNewPrintedFile(aData);
                         break;
                     }
-                case RT_Outputs.TOutputNotificationKind.Warning:
+                case RT_Outputs.TOutputNotificationKind.eNotifyWarningInGeneratedFiles:
                     {
                         StatusReport_WriteWarning(aData);
                         break;

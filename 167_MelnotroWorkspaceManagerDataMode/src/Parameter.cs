@@ -38,7 +38,7 @@ internal class Parameter : Connective
         Description = string.Empty;
         // Defaults for a new parameter: text kind, both synchronisations allowed, autoposition on,
         // and not virtual.
-        Kind = TParameterKind.cPK_TEXT;
+        Kind = TParameterKind.eParameterKind_String;
         AllowLibrarySynchronize = true;
         AllowDatabaseSynchronize = true;
         Autoposition = true;

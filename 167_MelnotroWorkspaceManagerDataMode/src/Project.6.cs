@@ -106,7 +106,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             string lParamName = StringUtils.Unnull(iniFile.ReadString(lSectionName, "Name", string.Empty));
             string lParamValue = StringUtils.Unnull(iniFile.ReadString(lSectionName, "Value", string.Empty));
-            const TParameterKind lParamKind = TParameterKind.pkString;
+            const TParameterKind lParamKind = TParameterKind.eParameterKind_String;
 
             // Entries without a name are ignored, and every imported value is added as a string
             // parameter whatever its original kind.
@@ -379,8 +379,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // do not bring the messages panel forward.
             return (this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelError) +
              this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelFatal) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.eErrorLevelError) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csCompile, TErrorLevel.eErrorLevelFatal)) > 0;
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelError) +
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelFatal)) > 0;
         }
 
         public string OutputPath

@@ -235,7 +235,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             ReleaseVaultName = "";
             ChannelDesignatorFormat = "$Component_$RoomName";
             ChannelRoomLevelSeperator = "_";
-            ChannelRoomNamingStyle = TChannelRoomNamingStyle.Style_First;
+            ChannelRoomNamingStyle = TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames;
 
             // A user ID that has not been assigned yet is held as this fixed hexadecimal text, not
             // as an empty string.

@@ -45,8 +45,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void Run()
         {
-            document.AddParameter("SheetFullPath", document.FullPath, RT_Workspace.TParameterKind.STRING);
-            document.AddParameter("FileName", document.FileName, RT_Workspace.TParameterKind.STRING);
+            document.AddParameter("SheetFullPath", document.FullPath, RT_Workspace.TParameterKind.eParameterKind_String);
+            document.AddParameter("FileName", document.FileName, RT_Workspace.TParameterKind.eParameterKind_String);
 
             BasicUtils.ReadTextFromDocument(document.FullPath, netlistFileText);
 

@@ -1305,7 +1305,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				string name, config;
 				BasicUtils.TrySplitParameterNameAndConfig(StringUtils.Unnull(parameter.GetName()), out name, out config);
 				Parameter par = aPart.AddParameter(name, config, StringUtils.Unnull(parameter.GetValue()), string.Empty,
-					string.Empty, string.Empty, TParameterKind.pkText, true, true, true, false);
+					string.Empty, string.Empty, TParameterKind.eParameterKind_String, true, true, true, false);
 
 				if (StringUtils.SameText(name, "Simulation ModelName") ||
 					StringUtils.SameText(name, "Simulation ModelText") ||
@@ -1353,7 +1353,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				string s = StringUtils.Unnull(par.GetValue());
 				if (!string.IsNullOrEmpty(s))
 				{
-					aPart.AddParameter(StringUtils.Unnull(par.GetName()), s, TParameterKind.pkText).VirtualParameter = true;
+					aPart.AddParameter(StringUtils.Unnull(par.GetName()), s, TParameterKind.eParameterKind_String).VirtualParameter = true;
 				}
 			}
 		}

@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Alias parameters are numbered from one, so the alias at index 0 becomes "Alias1"
                 // and the one at index 2 becomes "Alias3".
-                part.AddParameter($"Alias{index + 1}", name, RT_Workspace.TParameterKind.VALUE_String);
+                part.AddParameter($"Alias{index + 1}", name, RT_Workspace.TParameterKind.eParameterKind_String);
             }
             void ProcessPin(ISch_Pin aSchPin)
             {

@@ -1864,14 +1864,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Example with prefix "CH" and PhysicalDocumentIndex 2: "CH2". Without a channel
             // index, the instance name and UniqueInstanceIndex are used instead; "U" and 3 give
             // "U3".
-            if (ChannelRoomNamingStyle() == TChannelRoomNamingStyle.rnsChannelPrefixAndIndex)
+            if (ChannelRoomNamingStyle() == TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatNumericWithNames)
             {
                 if (ChannelIndex > 0)
                     result = ChannelPrefix + PhysicalDocumentIndex.ToString();
                 else
                     result = PhysicalInstanceName + UniqueInstanceIndex.ToString();
             }
-            else if (ChannelRoomNamingStyle() == TChannelRoomNamingStyle.rnsChannelPrefixAndLetter)
+            else if (ChannelRoomNamingStyle() == TChannelRoomNamingStyle.eChannelRoomNamingStyle_FlatAlphaWithNames)
             {
                 // Same as above with a 1-based letter: index 2 gives "CHB", and
                 // UniqueInstanceIndex 3 gives "UC".
@@ -1912,17 +1912,17 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // rnsHierarchicalAlpha gives "CHB_UC".
                         switch (ChannelRoomNamingStyle())
                         {
-                            case TChannelRoomNamingStyle.rnsHierarchicalIndex:
+                            case TChannelRoomNamingStyle.eChannelRoomNamingStyle_NumericNamePath:
                                 if (!string.IsNullOrEmpty(result))
                                     result = ((Project)Project).ChannelRoomLevelSeperator + result;
                                 result = prefix + indexDigit + result;
                                 break;
-                            case TChannelRoomNamingStyle.rnsHierarchicalAlpha:
+                            case TChannelRoomNamingStyle.eChannelRoomNamingStyle_AlphaNamePath:
                                 if (!string.IsNullOrEmpty(result))
                                     result = ((Project)Project).ChannelRoomLevelSeperator + result;
                                 result = prefix + indexChar + result;
                                 break;
-                            case TChannelRoomNamingStyle.rnsHierarchicalThenHierarchical:
+                            case TChannelRoomNamingStyle.eChannelRoomNamingStyle_MixedNamePath:
                                 if (!string.IsNullOrEmpty(result))
                                     result = ((Project)Project).ChannelRoomLevelSeperator + result;
                                 // rnsHierarchicalThenHierarchical alternates per counted level,
