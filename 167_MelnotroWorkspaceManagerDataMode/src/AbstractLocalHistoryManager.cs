@@ -237,7 +237,7 @@ internal abstract class AbstractLocalHistoryManager : ILocalHistoryManager
             vResult = System.IO.Path.Combine(GetProjectPath(argFileName), "History");
         }
 
-        string vFolder = System.IO.Path.GetRelativePath(RtUtils.GetDirectoryName(System.IO.Path.Combine(GetProjectPath(argFileName), GetProjectName(argFileName))), argFileName);
+        string vFolder = PathCompat.GetRelativePath(RtUtils.GetDirectoryName(System.IO.Path.Combine(GetProjectPath(argFileName), GetProjectName(argFileName))), argFileName);
         // A relative path that leaves the project folder, has a drive letter or contains a UNC
         // part cannot be nested safely, so it is replaced by a 16-digit hex hash of the file's
         // directory.

@@ -806,13 +806,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             // IsIdCharacter
             bool IsIdCharacter(char s)
             {
-                return s == '_' || char.IsAsciiLetter(s);
+                return s == '_' || ((s >= 'a' && s <= 'z') || (s >= 'A' && s <= 'Z'));
             }
 
             // IsNumber
             bool IsNumber(char t)
             {
-                return char.IsAsciiDigit(t);
+                return (t >= '0' && t <= '9');
             }
 
             busPrefix = string.Empty;

@@ -146,7 +146,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			fSubProjectPath = text;
 			// Parts store the path relative to the project folder, while fSubProjectPath keeps the
 			// full path.
-			string aSubProjectPath = System.IO.Path.GetRelativePath(DXP.RtUtils.GetDirectoryName(fProjectPath), text);
+			string aSubProjectPath = PathCompat.GetRelativePath(DXP.RtUtils.GetDirectoryName(fProjectPath), text);
 			bool flag2 = false;
 			int i = 0;
 			for (int count = fPartRecords.Count; i < count; i++)

@@ -390,7 +390,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string GetClearFileExt(string aFileName1)
             {
                 string result = System.IO.Path.GetExtension(aFileName1);
-                while (!string.IsNullOrEmpty(result) && char.IsAsciiDigit((result[result.Length - 1])))
+                while (!string.IsNullOrEmpty(result) && (result[result.Length - 1] >= '0' && result[result.Length - 1] <= '9'))
                 {
                     result = result.Remove(result.Length - 1);
                 }

@@ -94,7 +94,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static string ReadHeaderFileV40(string filePath)
         {
-            if(System.IO.Path.Exists(filePath) == false)
+            if((System.IO.File.Exists(filePath) || System.IO.Directory.Exists(filePath)) == false)
                 return string.Empty;
 
             using (System.IO.FileStream fileStream = new(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))

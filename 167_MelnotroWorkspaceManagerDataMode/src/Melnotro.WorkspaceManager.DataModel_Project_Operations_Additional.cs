@@ -825,7 +825,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
                 SourceDocument document = GetDocumentFromPathInclMissing(aDocumentPathList.GetItem(index));
                 if (document != null && document.IsMissingInStorage)
                 {
-                    string relativePath = Path.GetRelativePath(DXP.RtUtils.GetDirectoryName(ProjectFullPath()), aDocumentPathList.GetItem(index));
+                    string relativePath = PathCompat.GetRelativePath(DXP.RtUtils.GetDirectoryName(ProjectFullPath()), aDocumentPathList.GetItem(index));
                     if (DXP.Utils.ConfirmNoYes(string.Format("The project already contains the missing document \"{0}\"\r\nReplace the missing document with new one?", relativePath)))
                     {
                         ((DXP.TStrings)missingDocs).Add(aDocumentPathList.GetItem(index));

@@ -182,7 +182,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
                     // The file may already be gone, for example removed by version control, so its
                     // existence is checked before recycling.
-                    if (System.IO.Path.Exists(path)) {
+                    if (System.IO.File.Exists(path) || System.IO.Directory.Exists(path)) {
                         DXP.RtUtils.SafeDeleteFileToRecycleBin(path);
                     }
                 }

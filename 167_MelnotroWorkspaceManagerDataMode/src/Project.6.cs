@@ -56,7 +56,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public string GetSavePathForDocument(string documentPath)
         {
-            string docPath = Path.GetRelativePath(RtUtils.GetDirectoryName(ProjectFullPath()), documentPath);
+            string docPath = PathCompat.GetRelativePath(RtUtils.GetDirectoryName(ProjectFullPath()), documentPath);
             // Constraint files from the system or embedded constraint folder are saved by file
             // name only, because a path relative to the project would point into an application
             // folder.

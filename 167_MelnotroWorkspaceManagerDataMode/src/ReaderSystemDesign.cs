@@ -392,7 +392,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // so the relative path from the old source folder is re-applied to the
                         // repaired source folder. Example: old source C:\A\M.PrjPcb, board
                         // C:\A\Board\B.PcbDoc, new source D:\X\M.PrjPcb gives D:\X\Board\B.PcbDoc.
-                        var relativePath = Path.GetRelativePath(RtUtils.GetDirectoryName(sourceFullPath), boardFullPath);
+                        var relativePath = PathCompat.GetRelativePath(RtUtils.GetDirectoryName(sourceFullPath), boardFullPath);
                         aDmModule.BoardFileName = Path.GetFullPath(Path.Combine(RtUtils.GetDirectoryName(aDmModule.GetState_ExpandedSource()), relativePath));
                     }
                 }

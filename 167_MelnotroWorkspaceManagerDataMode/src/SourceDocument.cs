@@ -680,7 +680,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             bool IsAlphaNumeric(char i)
             {
-                return char.IsAsciiLetterOrDigit(i);
+                return ((i >= 'a' && i <= 'z') || (i >= 'A' && i <= 'Z') || (i >= '0' && i <= '9'));
             }
 
             // Search for naming element that needs to be changed
@@ -2007,7 +2007,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private static void SplitStringIntoStringAndNumber(string s, ref string alphaString, ref string digitString)
         {
             digitString = string.Empty;
-            while ((s.Length > 0) && char.IsAsciiDigit(s[s.Length - 1]))
+            while ((s.Length > 0) && (s[s.Length - 1] >= '0' && s[s.Length - 1] <= '9'))
             {
                 digitString = s[s.Length - 1] + digitString;
                 s = s.Remove(s.Length - 1);
@@ -2791,7 +2791,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     string dir = RtUtils.GetDirectoryName(FullPath);
                     // ODB text under a project is named by its path relative to the project's
                     // output path, in lower case.
-                    result = Path.Combine(Path.GetRelativePath(((Project)Project).OutputPath, dir), FileName)
+                    result = Path.Combine(PathCompat.GetRelativePath(((Project)Project).OutputPath, dir), FileName)
                         .ToLower();
                 }
                 else
