@@ -5,7 +5,7 @@ using RT_PCB;
 
 namespace Melnotro.WorkspaceManager.Core
 {
-    public static class WMBasicUtils
+    public static partial class WMBasicUtils
     {
         /// <summary>
         /// The description of the host's window kind of that name (e.g. "Schematic"); an empty or
