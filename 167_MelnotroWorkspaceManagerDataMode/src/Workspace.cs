@@ -433,7 +433,7 @@ internal partial class Workspace : Connective
 
         // The broadcast carries the new project's server document, or null when the current
         // project is cleared.
-        GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)TDocumentNotification.CurrentProjectActivated, newServerDocument));
+        GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentProjectActivating, newServerDocument));
 
         WorkspaceForm().HandleNotification_ProjectActivating();
     }
@@ -2182,59 +2182,59 @@ internal partial class Workspace : Connective
         // Only ProjectModifiedChanged and AllProjectDDMCompileFinished may arrive without a
         // document path. Both read the path from the notification data or the file name instead.
         // Every other code needs the server document's file name.
-        if (string.IsNullOrEmpty(documentPath) && notification.GetCode() is not ((int)TDocumentNotification.ProjectModifiedChanged or (int)TDocumentNotification.AllProjectDDMCompileFinished))
+        if (string.IsNullOrEmpty(documentPath) && notification.GetCode() is not ((int)TDocumentNotification.ProjectModifiedChanged or RT_ClientServerInterface.Consts.cProjectDDMCompiled))
         {
             return;
         }
 
         switch (notification.GetCode())
         {
-            case (int) TDocumentNotification.Hiding:
+            case RT_ClientServerInterface.Consts.cDocumentHidden:
                 HandleDocumentNotification_Hidden(documentPath!);
                 break;
-            case (int) TDocumentNotification.Loading:
+            case RT_ClientServerInterface.Consts.cDocumentLoading:
                 HandleDocumentNotification_Loading(documentPath!);
                 break;
-            case (int) TDocumentNotification.Opening:
+            case RT_ClientServerInterface.Consts.cDocumentOpening:
                 HandleDocumentNotification_Opening(documentPath!);
                 break;
-            case (int) TDocumentNotification.NameChanging:
+            case RT_ClientServerInterface.Consts.cDocumentNameChanging:
                 HandleDocumentNotification_NameChanging(notification.GetFileName()!, documentPath!);
                 break;
-            case (int) TDocumentNotification.DisplayNameChanging:
+            case RT_ClientServerInterface.Consts.cDocumentDisplayNameChanging:
                 HandleDocumentNotification_DisplayNameChanging(documentPath!);
                 break;
-            case (int) TDocumentNotification.Activating:
+            case RT_ClientServerInterface.Consts.cDocumentActivating:
                 HandleDocumentNotification_Activating(documentPath!);
                 break;
-            case (int) TDocumentNotification.Compiled:
+            case RT_ClientServerInterface.Consts.cDocumentCompiled:
                 HandleDocumentNotification_Compiled(documentPath!);
                 break;
-            case (int) TDocumentNotification.Compiling:
+            case RT_ClientServerInterface.Consts.cDocumentCompiling:
                 HandleDocumentNotification_Compiling(documentPath!);
                 break;
-            case (int) TDocumentNotification.DocumentSaved:
+            case RT_ClientServerInterface.Consts.cDocumentSaved:
                 HandleDocumentNotification_Saved(documentPath!);
                 break;
-            case (int) TDocumentNotification.PropertiesChanged:
+            case RT_ClientServerInterface.Consts.cDocumentPropertiesChanged:
                 HandleDocumentNotification_PropertiesChanged(documentPath!);
                 break;
             case (int) TDocumentNotification.PhysicalDocumentActivated:
                 HandleDocumentNotification_PhysicalDocActivated(notification);
                 break;
-            case (int) TDocumentNotification.OwnershipChanged:
+            case RT_ClientServerInterface.Consts.cDocumentOwnershipChanged:
                 HandleDocumentNotification_OwnershipChanged(documentPath!);
                 break;
             case (int) TDocumentNotification.ProjectModifiedChanged:
                 HandleDocumentNotification_ProjectChanged(notification);
                 break;
-            case (int) TDocumentNotification.ModifiedChanged:
+            case RT_ClientServerInterface.Consts.cDocumentModifiedChanged:
                 HandleDocumentNotification_ModifiedChanged(documentPath!);
                 break;
-            case (int)TDocumentNotification.Closing:
+            case RT_ClientServerInterface.Consts.cDocumentClosing:
                 HandleDocumentNotification_Closing(documentPath!);
                 break;
-            case (int) TDocumentNotification.AllProjectDDMCompileFinished:
+            case RT_ClientServerInterface.Consts.cProjectDDMCompiled:
                 HandleDocumentNotification_ProjectDDMCompiled(notification);
                 break;
         }
@@ -3611,7 +3611,7 @@ internal partial class Workspace : Connective
                 {
                     document.DoFileSave(string.Empty);
                 }
-                GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)TDocumentNotification.Activating, document));
+                GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentActivating, document));
             }
             GetDocumentFromPath(document.GetFileName());
         }
