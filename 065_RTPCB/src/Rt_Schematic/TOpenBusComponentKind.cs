@@ -22,15 +22,22 @@ public enum TOpenBusComponentKind
 	/// The summary comments do not describe this terminator kind, but it is the last value and Last
 	/// points to it.
 	/// </summary>
-	obckTerminator = 6
+	obckTerminator = 6,
+	// Another version's kinds (167's OpenBus signal wirer tells bridges and connectors from
+	// interconnects) with no declared kind of the same meaning.
+	eKind_WishboneToWishboneBridge,
+	eKind_WishboneConnectorInput,
+	eKind_WishboneConnectorOutput,
+	eComponentKindRTLGen,
+	eComponentKindTLMProxy
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TOpenBusComponentKindConsts {
 	/// <summary>
-	/// Valid kinds run from 0 to 6 inclusive.
+	/// Valid kinds run from 0 to 11 inclusive.
 	/// </summary>
 	public const TOpenBusComponentKind First = TOpenBusComponentKind.obckProcessor;
-	public const TOpenBusComponentKind Last = TOpenBusComponentKind.obckTerminator;
+	public const TOpenBusComponentKind Last = TOpenBusComponentKind.eComponentKindTLMProxy;
 }
