@@ -513,7 +513,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string text = StringUtils.Unnull(iniFile.ReadString(sectionId, "Path", string.Empty));
             string value = StringUtils.Unnull(iniFile.ReadString(sectionId, "Filter", string.Empty));
             bool includeSubFolders;
-            includeSubFolders = iniFile.ReadBoolean(sectionId, "IncludeSubFolders", defaultValue: true);
+            includeSubFolders = iniFile.ReadBoolean(sectionId, "IncludeSubFolders", argDefault: true);
             // An entry is kept if either Path or Filter is non-empty, so a section holding only a
             // Filter still adds a search path, with an empty path.
             if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(value))
@@ -598,7 +598,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 string b = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputName" + num3, string.Empty));
                 string outputTypeName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputType" + num3, string.Empty));
                 string outputDocumentPath = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputDocumentPath" + num3, string.Empty));
-                bool @default = iniFile.ReadBoolean(sectionId, "OutputDefault" + num3, defaultValue: false);
+                bool @default = iniFile.ReadBoolean(sectionId, "OutputDefault" + num3, argDefault: false);
                 string outputVariantName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputVariantName" + num3, string.Empty));
                 // Entries whose type is not a registered predefined output are skipped but do not
                 // end the loop.

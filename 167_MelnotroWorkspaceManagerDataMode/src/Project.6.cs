@@ -50,7 +50,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string lOptionName = string.IsNullOrEmpty(lCurrentUserGuid) ? "LastIsShared" : "IsShared_" + lCurrentUserGuid;
 
             var optionsReader = DXP.GlobalVars.Client.GetOptionsManager().GetOptionsReader("WorkspaceManager", string.Empty);
-            bool isSharedLastSaved = optionsReader.ReadBoolean(lDirectory, lOptionName, defaultValue: false);
+            bool isSharedLastSaved = optionsReader.ReadBoolean(lDirectory, lOptionName, argDefault: false);
             return isSharedLastSaved;
         }
 
