@@ -791,7 +791,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     VaultGUID = WorkspaceUtils.EnterpriseVaultGUID();
                     ReleaseVaultName = WorkspaceUtils.EnterpriseVaultName();
                     Export_ToFile(ProjectFullPath());
-                    BasicUtils.TheWorkspace.NotifyWorkspace(TWorkspaceAction.waFloating, null);
+                    BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.Floating, null);
                 }
             }
         }

@@ -168,7 +168,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 nullDoc.IsMissingInStorage = true;
                 LogicalDocuments.AddNotValidInStorageDocument(nullDoc);
                 nullDoc.Project = this;
-                BasicUtils.TheWorkspace.NotifyWorkspace(WorkspaceEvent.PanelUpdate, this);
+                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.PanelUpdate, this);
             }
             return nullDoc;
         }
@@ -274,12 +274,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocument(docFromFreeList, true);
                 this.GeneratedDocuments.Add(docFromFreeList);
                 docFromFreeList.Project = this;
-                BasicUtils.TheWorkspace.NotifyWorkspace(WorkspaceEvent.DocumentChanged, null);
+                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.DocumentChanged, null);
                 return docFromFreeList;
             }
 
             SourceDocument result = AddDocumentFromPath(documentPath, TDocumentMode.dmGenerated, GeneratedDocuments);
-            BasicUtils.TheWorkspace.NotifyWorkspace(WorkspaceEvent.PanelUpdate, this);
+            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.PanelUpdate, this);
             return result;
         }
 
@@ -689,7 +689,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             lNewDocument.LocalPath = aDocumentPath;
             LogicalDocuments.AddProjectDocument(lNewDocument);
             lNewDocument.Project = this;
-            BasicUtils.TheWorkspace.NotifyWorkspace(WorkspaceEvent.PanelUpdate, this);
+            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.PanelUpdate, this);
             return lNewDocument;
         }
 
@@ -905,7 +905,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocument(docFromFreeList, true);
                     this.ControlPanelDocuments.Add(docFromFreeList);
                     docFromFreeList.Project = this;
-                    BasicUtils.TheWorkspace.NotifyWorkspace(WorkspaceEvent.DocumentChanged, null);
+                    BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.DocumentChanged, null);
                     return docFromFreeList;
                 }
             }

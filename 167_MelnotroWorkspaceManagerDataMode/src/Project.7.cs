@@ -694,7 +694,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		{
 			this.EnsureAllCachedManagedOutputJobs();
 			this.ValidateManagedOutputJobs();
-			BasicUtils.TheWorkspace.NotifyWorkspace(TWorkspaceNotification.eWorkspaceNotificationProjectOptionsChanged, this);
+			BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectOptionsChanged, this);
 		}
 		BasicUtils.TheWorkspace.RightClickProject = oldProject;
 		return result;
@@ -947,7 +947,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		if (this.fHasWriteAccess != aValue)
 		{
 			this.fHasWriteAccess = aValue;
-			BasicUtils.TheWorkspace.NotifyWorkspace(TWorkspaceNotification.eWorkspaceNotificationProjectStateChanged, this);
+			BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectStateChanged, this);
 		}
 	}
 

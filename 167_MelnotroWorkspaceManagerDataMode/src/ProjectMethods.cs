@@ -770,7 +770,7 @@ namespace Melnotro.WorkspaceManager.DataModel
          fViewUpdateCount--;
          if (fViewUpdateCount == 0)
          {
-            BasicUtils.TheWorkspace.NotifyWorkspace(TNotification.workspaceProjectStructureModified, this);
+            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectStructure, this);
          }
       }
 
@@ -796,7 +796,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                // set the project after the document has been added to the collection.               
                doc2.Project = this;
                AddHarnessDefinitionFileIfNecessary_DeviceSheet(doc2);
-               BasicUtils.TheWorkspace.NotifyWorkspace(TNotification.workspaceLoadingProjectDocument, null);
+               BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.LoadingProjectDocument, null);
                return doc2;
             }
          }
@@ -812,7 +812,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                SetModified();
             }
          }
-         BasicUtils.TheWorkspace.NotifyWorkspace(TNotification.workspaceProjectStructureModified, this);
+         BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectStructure, this);
          return result;
       }
 
@@ -845,7 +845,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                   if (project == null)
                   {
                       BasicUtils.TheWorkspace.FreeDocumentsProject.AddLogicalDocumentWithAssociatedHarnessFile(document);
-                      BasicUtils.TheWorkspace.NotifyWorkspace(TNotification.workspaceProjectStructureModified, BasicUtils.TheWorkspace.FreeDocumentsProject);
+                      BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectStructure, BasicUtils.TheWorkspace.FreeDocumentsProject);
                   }
                }
                else

@@ -317,7 +317,7 @@ internal partial class Workspace : Connective
 
         OpenProjectList!.ForEach(ProcessProject);
 
-        NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+        NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
     }
       
     public IWSM_WorkspaceForm WorkspaceForm()
@@ -565,7 +565,7 @@ internal partial class Workspace : Connective
             // The project is added, and so shown in the panels, only after its server document and
             // VCS project are set.
             AddProject(result);
-            NotifyWorkspace((int)TProjectNotification.UpdateProject, result);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, result);
         }
 
         return result;
@@ -1359,7 +1359,7 @@ internal partial class Workspace : Connective
         {
             if (PanelForms[(int)panel] is IDDMObserverExt observer)
             {
-                if (aCode == (int)TWorkspaceNotification.ProjectStructure)
+                if (aCode == (int)RT_Workspace.TWorkspaceNotification.ProjectStructure)
                 {
                     Project project = (Project)aConnective!;
                     if (project is not null)
@@ -1547,7 +1547,7 @@ internal partial class Workspace : Connective
         }
         else
         {
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
         }
     }
 
@@ -1561,7 +1561,7 @@ internal partial class Workspace : Connective
         }
         else
         {
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
         }
     }
 
@@ -2262,7 +2262,7 @@ internal partial class Workspace : Connective
 
         if (DocumentIsProject(aDocumentPath))
         {
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
             return;
         }
 
@@ -2278,7 +2278,7 @@ internal partial class Workspace : Connective
             else
             {
                 FreeDocumentsProject!.AddAsLogicalDocument(aDocumentPath);
-                NotifyWorkspace((int)TProjectNotification.UpdateProject, FreeDocumentsProject);
+                NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, FreeDocumentsProject);
             }
         }
         else
@@ -2732,7 +2732,7 @@ internal partial class Workspace : Connective
                 if (fIsInShutdown || !lDocument.VaultFileless.GetIsEditing())
                 {
                     FreeDocumentsProject.RemoveDocumentAndAssociatedHarnessFile(lDocument, true);
-                    NotifyWorkspace((int)TProjectNotification.UpdateProject, FreeDocumentsProject);
+                    NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, FreeDocumentsProject);
                 }
 
                 RemoveDuplicatedPickATaskDocument(lDocument, aDocumentPath);
@@ -3063,7 +3063,7 @@ internal partial class Workspace : Connective
             }
         }
 
-        NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+        NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
     }
 
     private void HandleManagedRepositoryListChanged()
@@ -3127,7 +3127,7 @@ internal partial class Workspace : Connective
             }
         }
 
-        NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+        NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
     }
 
     public void HandleVCSNotification(IVCSNotification vcsNotification)
@@ -3384,7 +3384,7 @@ internal partial class Workspace : Connective
     {
         if (eDMNotification.GetCode() == (int)TEDMNotification.edmn_SessionDisconnected)
         {
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE, FreeDocumentsProject);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, FreeDocumentsProject);
         }
     }
 
@@ -3838,7 +3838,7 @@ internal partial class Workspace : Connective
             }
         });
 
-        NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+        NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
     }
       
     public void BuildAllProjects()
@@ -3867,7 +3867,7 @@ internal partial class Workspace : Connective
             }
         });
 
-        NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+        NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
     }
 
     public void CompileAbortAllProjects()
@@ -3977,7 +3977,7 @@ internal partial class Workspace : Connective
                 }
                 finally
                 {
-                    NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+                    NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
                 }
             }
             finally
@@ -4003,21 +4003,21 @@ internal partial class Workspace : Connective
         // a document, and only the first match is refreshed.
         if (DXP.StringUtils.SameText(aPath, WorkspaceFullPath()))
         {
-            NotifyWorkspace((int)TWorkspaceNotification.WorkspaceFileName, this);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.WorkspaceFileName, this);
             return;
         }
 
         Project? project = GetProjectFromPath(aPath);
         if (project is not null)
         {
-            NotifyWorkspace((int)TProjectNotification.UpdateProject, project);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, project);
             return;
         }
 
         SourceDocument? document = GetDocumentFromPath(aPath);
         if (document is not null)
         {
-            NotifyWorkspace((int)TProjectNotification.UpdateDocument, document);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.DocumentUpdated, document);
         }
     }
 
@@ -4036,7 +4036,7 @@ internal partial class Workspace : Connective
                 SetModified();
             }
 
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
         }
         else
         {
@@ -4052,7 +4052,7 @@ internal partial class Workspace : Connective
     {
         if (BasicUtils.PathIsProjectFile(aFullPath) || BasicUtils.PathIsWorkspaceFile(aFullPath))
         {
-            NotifyWorkspace((int)TRefreshNotification.PROJECT_UPDATE);
+            NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated);
         }
         else
         {
