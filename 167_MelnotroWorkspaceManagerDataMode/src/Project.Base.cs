@@ -9,7 +9,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// What the project kinds (board, harness, integrated library, script, system design, free
     /// documents, solution) override and the project's own files call, which no file of the
     /// first commit held: a plain project's answers, its compile steps, its vault link (the
-    /// project's VaultFileless, as SourceDocument answers it) and its system notification.
+    /// project's VaultFileless, as SourceDocument answers it) and the system notification it registers for.
     /// </summary>
     internal partial class Project
     {
@@ -103,13 +103,19 @@ namespace Melnotro.WorkspaceManager.DataModel
         #region INotificationHandler
 
         /// <summary>
-        /// The system notification the project registers for (code 4): the project's vault link
-        /// is read again.
+        /// The system notification the project registers for (code 4, the schematic preferences
+        /// changed): a project whose cross references follow the main settings takes their sheet
+        /// and location styles again, as it does when it is read.
         /// </summary>
         public void HandleNotification(INotification argNotification)
         {
-            if (argNotification is ISystemNotification && argNotification.GetCode() == 4)
-                VaultFileless.Refresh(ProjectFullPath());
+            if (argNotification is ISystemNotification && argNotification.GetCode() == RT_ClientServerInterface.Consts.cSchPreferencesChanged
+                && CrossRefFollowFromMainSettings)
+            {
+                var lPreferences = SCH.GlobalVars.SchServer.GetState_SchPreferences();
+                CrossRefSheetStyle = lPreferences.Get_CrossRefSheetStyle();
+                CrossRefLocationStyle = lPreferences.Get_CrossRefLocationStyle();
+            }
         }
 
         #endregion

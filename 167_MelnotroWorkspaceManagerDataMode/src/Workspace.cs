@@ -2822,28 +2822,28 @@ internal partial class Workspace : Connective
     {
         switch (notification.GetCode())
         {
-            case (int)TViewNotification.vn_ObjectNavigated:
+            case RT_ClientServerInterface.Consts.cObjectNavigated:
                 HandleViewNotification_ObjectNavigated(notification);
                 break;
-            case (int)TViewNotification.vn_GroupNavigated:
+            case RT_ClientServerInterface.Consts.cGroupNavigated:
                 HandleViewNotification_GroupNavigated(notification);
                 break;
-            case (int)TViewNotification.vn_ObjectCrossProbed:
+            case RT_ClientServerInterface.Consts.cObjectCrossprobed:
                 HandleViewNotification_ObjectCrossProbed(notification);
                 break;
-            case (int)TViewNotification.vn_GroupCrossProbed:
+            case RT_ClientServerInterface.Consts.cGroupCrossprobed:
                 HandleViewNotification_GroupCrossProbed(notification);
                 break;
-            case (int)TViewNotification.vn_RequestNavigationHistory:
+            case RT_ClientServerInterface.Consts.cNavigationHistory:
                 HandleViewNotification_NavigationHistory(notification);
                 break;
-            case (int)TViewNotification.vn_RequestRefreshNavigationPanels:
+            case RT_ClientServerInterface.Consts.cRefreshNavigationPanels:
                 HandleViewNotification_RefresNavigationPanels();
                 break;
-            case (int)TViewNotification.AppStartupComplete:
+            case RT_ClientServerInterface.Consts.cApplicationStartupComplete:
                 HandleViewNotification_AppStartupComplete(notification);
                 break;
-            case (int)TViewNotification.vn_RequestBeginRefreshNavigationPanels:
+            case RT_ClientServerInterface.Consts.cBeginRefreshNavigationPanels:
                 HandleViewNotification_BeginRefresNavigationPanels();
                 break;
         }
@@ -3036,14 +3036,14 @@ internal partial class Workspace : Connective
         int lCode = systemNotification.GetCode();
         switch (lCode)
         {
-            case (int) TSystemNotification.DocumentPrefsChanged:
+            case RT_ClientServerInterface.Consts.cVersionControlPreferencesChanged:
                 HandleVcsPreferencesChanged();
                 break;
-            case (int)TSystemNotification.ManagedRepositoryListChanged:
+            case RT_ClientServerInterface.Consts.cDXPServerAfterVCSRepoListChanged:
                 HandleManagedRepositoryListChanged();
                 break;
-            case (int) TSystemNotification.Connected:
-            case (int) TSystemNotification.Disconnected:
+            case RT_ClientServerInterface.Consts.cDXPServerConnected:
+            case RT_ClientServerInterface.Consts.cDXPServerDisconnected:
                 HandleDxpServerConnectedOrDisconnected(systemNotification.GetCode());
                 break;
         }
@@ -3082,7 +3082,7 @@ internal partial class Workspace : Connective
     {
         bool IsSubscribeRequired()
         {
-            if (aNotificationCode != (int)TSystemNotification.Connected)
+            if (aNotificationCode != RT_ClientServerInterface.Consts.cDXPServerConnected)
             {
                 return false;
             }
