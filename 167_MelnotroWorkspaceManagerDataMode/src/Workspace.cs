@@ -3135,35 +3135,35 @@ internal partial class Workspace : Connective
         string fileName;
         switch (vcsNotification.GetCode())
         {
-            case (int)TVCSNotification.vcsnRequestDetectChange:
+            case RT_ClientServerInterface.Consts.cVCSStatusChanged:
                 HandleVCSStatusChanged(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnOnRemoteStatusChecked:
+            case RT_ClientServerInterface.Consts.cVCSProjectRemotelyChanged:
                 if (!SearchProjectFile(vcsNotification.GetFileNames(), out fileName))
                 {
                     break;
                 }
                 Core.DelphiServiceConcentrator.Instance.LoadSaveManager().OpenSingleDocument(fileName, true, false, true, string.Empty);
                 break;
-            case (int)TVCSNotification.vcsnProjectPushed:
+            case RT_ClientServerInterface.Consts.cVCSProjectPushed:
                 HandleVCSProjectPushed(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnProjectUpdated:
+            case RT_ClientServerInterface.Consts.cVCSProjectUpdated:
                 HandleVCSProjectUpdated(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnRequestBeforeCommit:
+            case RT_ClientServerInterface.Consts.cVCSDocumentsBeforeCommit:
                 HandleVCSDocumentsBeforeCommit(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnDocumentsCommited:
+            case RT_ClientServerInterface.Consts.cDocumentsCommited:
                 HandleVCSDocumentsCommited(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnDocumentsReverted:
+            case RT_ClientServerInterface.Consts.cVCSDocumentsReverted:
                 HandleVCSDocumentsReverted(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnProjectRevertedToRevision:
+            case RT_ClientServerInterface.Consts.cVCSProjectRevertedToRevision:
                 HandleVCSProjectRevertedToRevision(vcsNotification);
                 break;
-            case (int)TVCSNotification.vcsnRenamedDocumentsReverted:
+            case RT_ClientServerInterface.Consts.cVCSDocumentsRevertedRenamed:
                 // Rename reverts are handled later, at Background priority, after the VCS
                 // operation has returned. The HandleNotification recursion guard is no longer set
                 // at that point.
@@ -3172,7 +3172,7 @@ internal partial class Workspace : Connective
                     HandleVCSDocumentsRevertedRenamed(vcsNotification);
                 }), DispatcherPriority.Background);
                 break;
-            case (int)TVCSNotification.vcsnDocumentsRestored:
+            case RT_ClientServerInterface.Consts.cVCSDocumentsRestored:
                 HandleVCSDocumentsRestored(vcsNotification);
                 break;
         }
