@@ -443,7 +443,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                     // notification see a finished load.
                     fIsLoading = false;
                 }
-                DXP.GlobalVars.Client.BroadcastNotification(new DXP.DocumentNotification(RT_ClientServerInterface.TNotificationKind.namePrjLoaded, ServerDocument(), ProjectFullPath()));
+                DXP.GlobalVars.Client.BroadcastNotification(new DXP.DocumentNotification(RT_ClientServerInterface.Consts.cProjectLoaded, ServerDocument(), ProjectFullPath()));
             } 
             catch (System.Exception E) {
                 // Replace the full file path in the message with the bare file name
