@@ -7,7 +7,7 @@ namespace DXP
     /// A string list with an object per item. fCapacity is the length of fList and fCount items are
     /// in use. With OwnsObjects, removed Disposable objects are disposed.
     /// </summary>
-    public class TStringList : TStrings
+    public partial class TStringList : TStrings
     {
         private TStringItem[] fList;
         private int fCount;
