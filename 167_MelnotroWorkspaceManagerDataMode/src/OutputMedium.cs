@@ -17,7 +17,7 @@ internal abstract class OutputMedium : Connective
    {
    public string Name { get; set; }
 
-   public Connective OutputGroup { get; protected set; }
+   public OutputGroup OutputGroup { get; protected set; }
 
    public OutputMediumSettings Settings { get; protected set; }
 
@@ -25,7 +25,7 @@ internal abstract class OutputMedium : Connective
 
    public OutputMedium(Connective aOutputGroup) : base(null)
       {
-      this.OutputGroup = aOutputGroup;
+      this.OutputGroup = (OutputGroup)aOutputGroup;
       // CreateSettings is virtual and runs inside the base constructor, before any derived
       // constructor body; the base version returns null.
       this.Settings = CreateSettings();
@@ -37,9 +37,9 @@ internal abstract class OutputMedium : Connective
       return new OutputMediumAdapter(this);
       }
 
-   protected Connective Project()
+   protected Project Project()
       {
-      return ((OutputGroup)this.OutputGroup).Project;
+      return (Project)((OutputGroup)this.OutputGroup).Project;
       }
 
    public abstract OutputMedium Clone();
