@@ -108,11 +108,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             return new OutputConfigurationAdapter(this);
         }
 
-        public Connective Project
+        public Project Project
         {
             get
             {
-                return OutputGroup.Project;
+                return (Project)OutputGroup.Project;
             }
         }
         public WS_Interfaces.IWSM_EnhancedPrinterInfo TargetPrinter
