@@ -455,7 +455,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             int.TryParse(GetState_RuleValueByRuleKind(aString, "TRACK"), out int widthInDatabaseUnits);
             if (widthInDatabaseUnits > 0)
             {
-                LogicalRule rule = new LogicalRule(document, Melnotro.EDP.Classes.Types.TRuleKind.WidthConstraint);
+                LogicalRule rule = new LogicalRule(document, RT_PCB.TRuleKind.eRule_MaxMinWidth);
                 rule.Scope1Expression = "InNet('" + aTargetNetName + "')";
                 rule.MaxWidth = widthInDatabaseUnits;
                 rule.MinWidth = widthInDatabaseUnits;
@@ -470,7 +470,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             int.TryParse(GetState_RuleValueByRuleKind(aString, "VIA"), out int widthInDatabaseUnits);
             if (widthInDatabaseUnits > 0)
             {
-                LogicalRule rule = new LogicalRule(document, Melnotro.EDP.Classes.Types.TRuleKind.RoutingViasConstraint);
+                LogicalRule rule = new LogicalRule(document, RT_PCB.TRuleKind.eRule_RoutingViaStyle);
                 rule.Scope1Expression = "InNet('" + aTargetNetName + "')";
                 rule.ViaWidth = widthInDatabaseUnits;
                 // The hole is 60% of the via width, rounded. For example, a width of 50 gives a
@@ -480,7 +480,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 rule.MinViaHole = (int)Math.Round((double)(0.6 * widthInDatabaseUnits));
                 rule.MaxViaWidth = widthInDatabaseUnits;
                 rule.MaxViaHole = (int)Math.Round((double)(0.6 * widthInDatabaseUnits));
-                rule.ViaStyle = Melnotro.EDP.Classes.Types.TRouteVia.Simple;
+                rule.ViaStyle = RT_PCB.TRouteVia.eViaThruHole;
                 rule.DefinedByLogicalDocument = true;
                 document.Rules.Add(rule);
             }
@@ -493,7 +493,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void ImportFromDirectiveString_NetTopologyRule(string aTargetNetName, string aString)
         {
             string value = GetState_RuleValueByRuleKind(aString, "NET TOPOLOGY");
-            LogicalRule rule = new LogicalRule(document, Melnotro.EDP.Classes.Types.TRuleKind.RoutingTopologyConstraint);
+            LogicalRule rule = new LogicalRule(document, RT_PCB.TRuleKind.eRule_RoutingTopology);
             rule.Scope1Expression = "InNet('" + aTargetNetName + "')";
             rule.SetStateFromString_RoutingTopology(value);
             rule.DefinedByLogicalDocument = true;
@@ -503,7 +503,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void ImportFromDirectiveString_RoutingPriorityRule(string aTargetNetName, string aString)
         {
             string value = GetState_RuleValueByRuleKind(aString, "ROUTING PRIORITY");
-            LogicalRule rule = new LogicalRule(document, Melnotro.EDP.Classes.Types.TRuleKind.RoutingPriorityConstraint);
+            LogicalRule rule = new LogicalRule(document, RT_PCB.TRuleKind.eRule_RoutingPriority);
             rule.Scope1Expression = "InNet('" + aTargetNetName + "')";
             rule.SetStateFromString_RoutingPriority(value);
             rule.DefinedByLogicalDocument = true;
@@ -513,7 +513,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void ImportFromDirectiveString_RoutingLayersRule(string aTargetNetName, string aString)
         {
             string layerLayers = GetState_RuleValueByRuleKind(aString, "LAYER");
-            LogicalRule rule = new LogicalRule(document, Melnotro.EDP.Classes.Types.TRuleKind.RoutingLayersConstraint);
+            LogicalRule rule = new LogicalRule(document, RT_PCB.TRuleKind.eRule_RoutingLayers);
             rule.Scope1Expression = "InNet('" + aTargetNetName + "')";
             rule.SetStateFromString_RoutingLayers(layerLayers);
             rule.DefinedByLogicalDocument = true;
