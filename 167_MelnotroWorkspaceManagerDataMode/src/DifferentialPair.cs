@@ -69,7 +69,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DifferentialPair(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspaceDifferentialPair;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDifferentialPair;
             fMemberObjects = new ConnectiveList(this, 2 ,0);
             fChecksKind = new TErrorKindSet();
             fFoundErrors = new TErrorKindSet();
@@ -92,7 +92,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspaceNet;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNet;
         }
 
         /// <summary>

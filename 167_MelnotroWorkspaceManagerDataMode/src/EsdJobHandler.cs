@@ -40,7 +40,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     for (int i = 0; i < project.DM_LogicalDocumentCount(); i++)
                     {
                         IDocument doc = project.DM_LogicalDocuments(i);
-                        if (doc.DM_ObjectKind() == TObjectKind.eESDDocument)
+                        if (doc.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdDocumentElectronicsSystemDesign)
                         {
                             esdDocList.Add(doc);
                             if (uniqueEsdLogDocuments.IndexOf(doc) < 0)

@@ -17,7 +17,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public DifferentialPairClass(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspaceDifferentialPairClass;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDifferentialPairClass;
             fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareDifferentialPairs, TDuplicates.Accept, 10, 50);
         }
 
@@ -39,7 +39,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspaceDifferentialPair;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDifferentialPair;
         }
     }
 
@@ -56,7 +56,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public NetClass(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspaceNetClass;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdNetClass;
             fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.Accept, 10, 50);
         }
 
@@ -75,7 +75,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspaceNet;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNet;
         }
     }
 
@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public xNet(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspacexNet;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxNet;
             fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.Accept, 10, 50);
         }
 
@@ -109,7 +109,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspaceNet;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdNet;
         }
     }
 
@@ -126,7 +126,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public xNetClass(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspacexNetClass;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxNetClass;
             fMemberObjects = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.Accept, 10, 50);
         }
 
@@ -144,7 +144,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspacexNet;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdxNet;
         }
     }
 
@@ -160,7 +160,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public xSignalClass(Connective aDocument)
         : base(aDocument)
         {
-            ObjectKind = ObjectId.WorkspacexSignalClass;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxSignalClass;
             fMemberObjects = new ConnectiveList(this, BasicUtils.ComparePinPairs, TDuplicates.Accept, 10, 50);
         }
 
@@ -181,7 +181,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (anObject == null)
                 return false;
 
-            return anObject.ObjectKind == ObjectId.WorkspacexPin2Pin;
+            return anObject.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPinPair;
         }
     }
 }

@@ -20,7 +20,7 @@ internal class PortTimingSource : NetItem
     {
         // Only this constructor assigns ObjectKind in this class. The two-argument constructor
         // sets nothing here, so its ObjectKind is whatever the base constructor leaves.
-        ObjectKind = WorkspaceObjectId.PortTimingSource;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPortTimingSource;
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ internal class PowerObject : NetItem
     {
         // ObjectKind is assigned only here in this class. The source-based constructor below
         // leaves it to the base constructor.
-        ObjectKind = WorkspaceObjectId.PowerObject;
+        ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdPowerObject;
     }
 
     /// <summary>

@@ -35,9 +35,9 @@ public override string GetState_ErrorDetails ()
     string Prefix = string.Empty;
     // A part is checked before a sheet symbol, and Connective1 before Connective2, so a part on
     // either side wins over a sheet symbol on Connective1.
-    if (Connective1.ObjectKind == (RT_Workspace.TWorkspaceObjectId)TWorkspaceObjectIdDef.cPart)
+    if (Connective1.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPart)
         Prefix = ((Part)Connective1).UniqueIdName;
-    else if (Connective2.ObjectKind == (RT_Workspace.TWorkspaceObjectId)TWorkspaceObjectIdDef.cPart)
+    else if (Connective2.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPart)
         Prefix = ((Part)Connective2).UniqueIdName;
     else if (BasicDeclarations.SheetSymbolWorkspaceObjects.Contains(Connective1.ObjectKind))
         Prefix = ((SheetSymbol)Connective1).UniqueIdName;

@@ -30,7 +30,7 @@ public override string GetState_ErrorDetails ()
     string resourceName;
     // Only the component-source-file kind reads "source file"; every other symbol kind reads
     // "child-sheet".
-    if (this.SheetSymbol.ObjectKind == (RT_Workspace.TWorkspaceObjectId)TWorkspaceObjectIdDef.cComponentSourceFile)
+    if (this.SheetSymbol.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument)
         resourceName = "source file";
     else
         resourceName = "child-sheet";
