@@ -142,5 +142,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0; i < ((DXP.TStrings)OwnedProjects).Count; i++)
                 BasicUtils.TheWorkspace.GetProjectFromPath(((DXP.TStrings)OwnedProjects)[i])?.ResetReleaseProjectCopy();
         }
+
+        /// <summary>The project's top-level logical document (SetupTopLevelDocument finds it).</summary>
+        public SourceDocument GetTopLevelLogicalDocument() => TopLevelLogicalDocument;
     }
 }
