@@ -201,7 +201,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RangeValue2 = -1;
             BusIndex = -1;
             BusWidth = -1;
-            BusKind = Melnotro.WorkspaceManager.RTClasses.RT_Util.TBusKind.BusNone;
+            BusKind = Melnotro.WorkspaceManager.RTClasses.Rt_Util.TBusKind.eBusKindUndefined;
             CalculatedNetName = string.Empty;
             PrefixList.Clear();
             UniquePrefixes.Clear();
@@ -309,7 +309,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             
             // The first item that brings a bus kind sets the net's direction and range. Later
             // items only widen the range, and the direction is kept.
-            if (net.BusKind == RT_Util.TBusKind.BusNone)
+            if (net.BusKind == Rt_Util.TBusKind.eBusKindUndefined)
             {
                 net.BusKind = netItem.BusKind;
                 
@@ -350,7 +350,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 
                 // Write the range back in the net's direction. Example: a net at 7..0 (decreasing)
                 // that meets an item at 2..12 becomes 12..0.
-                if(net.BusKind == RT_Util.TBusKind.eBusKindLowValueFirst){
+                if(net.BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst){
                     net.RangeValue1 = min;
                     net.RangeValue2 = max;
                     net.Range1 = net.RangeValue1.ToString();

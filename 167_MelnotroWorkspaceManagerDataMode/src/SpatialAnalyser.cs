@@ -425,10 +425,10 @@ internal class SpatialAnalyser : AbstractObject
         {
             if (object2 is NetItem n2)
             {
-                result = CompareText(n1.ID, n2.ID);
+                result = DXP.StringUtils.CompareText(n1.ID, n2.ID);
                 if (result == 0)
                 {
-                    result = CompareText(n1.ParentID, n2.ParentID);
+                    result = DXP.StringUtils.CompareText(n1.ParentID, n2.ParentID);
                 }
                 if (result == 0)
                 {
