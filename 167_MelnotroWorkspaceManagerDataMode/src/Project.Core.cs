@@ -145,5 +145,16 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         /// <summary>The project's top-level logical document (SetupTopLevelDocument finds it).</summary>
         public SourceDocument GetTopLevelLogicalDocument() => TopLevelLogicalDocument;
+
+        /// <summary>
+        /// A document path as the project file keeps it, made the path to load: a relative one is
+        /// taken from the project's folder; an empty one stays empty.
+        /// </summary>
+        public string GetLoadPathForDocument(string aDocumentPath)
+        {
+            if (string.IsNullOrEmpty(aDocumentPath) || Path.IsPathRooted(aDocumentPath))
+                return aDocumentPath ?? string.Empty;
+            return Path.GetFullPath(Path.Combine(FullPathProjectFolder(), aDocumentPath));
+        }
     }
 }
