@@ -199,7 +199,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return lSelectedDocument;
             }
 
-            if (OutputConfiguration.Supports(TOutputCapability.eOutputCapability_OutputGenerator))
+            if (OutputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
             {
                 BasicUtils.ObjectSupports<IDocument>(OutputConfiguration.GetFirstValidDocument(), out lSelectedDocument);
                 if (lSelectedDocument != null)
@@ -358,7 +358,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.eCommonAVI_Directory,
                     GetStatusString(CGeneratingStatus, OutputConfiguration.GeneratorName(),
                         OutputConfiguration.ViewName));
-                if (OutputConfiguration.Supports(TOutputCapability.eOutputCapability_OutputGenerator))
+                if (OutputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
                 {
                     BasicUtils.ObjectSupports<IPublisher>(publisher, out IPublisher lPublisher);
                     lResult = this.OutputConfiguration.Generate_MetaPages(
@@ -445,7 +445,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     GetStatusString(CGeneratingStatus, OutputConfiguration.GeneratorName(),
                         OutputConfiguration.ViewName));
 
-                if (OutputConfiguration.Supports(TOutputCapability.eOutputCapability_OutputGenerator))
+                if (OutputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
                 {
                     this.OutputConfiguration.Generate_MetaPages(null, new TOutputFlags(), isExportToPDF);
 

@@ -191,10 +191,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             // neither export mode, single-document export is assumed, so every module supports at
             // least one of the two.
             OutputUtils.ReadCapabilityFromIni(iniFile, "OutputGenerator", Include);
-            if (!capabilities.ContainsValue(TOutputCapability.eOutputCapability_CanExportSingleDocument) &&
-                !capabilities.ContainsValue(TOutputCapability.eOutputCapability_CanExportProject))
+            if (!capabilities.ContainsValue(TOutputCapability.eCapability_SupportsDocument) &&
+                !capabilities.ContainsValue(TOutputCapability.eCapability_SupportsProject))
             {
-                capabilities.Set(TOutputCapability.eOutputCapability_CanExportSingleDocument);
+                capabilities.Set(TOutputCapability.eCapability_SupportsDocument);
             }
             ReadSupportedContainers(iniFile);
         }

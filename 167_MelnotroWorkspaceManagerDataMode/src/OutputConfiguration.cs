@@ -300,7 +300,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         dataSourceKind = WS_BasicDeclarations.TDataSourceKind.eDataSourceKind_Project;
                     }
-                    else if (Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && PredefinedOutput.IsSupportedDocumentKind("SCH"))
+                    else if (Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages) && PredefinedOutput.IsSupportedDocumentKind("SCH"))
                     {
                         var localPrinterOptions = this.OutputGroup.PrinterOptions.GetOptions();
                         localPrinterOptions.PrintWhat = RT_Outputs.TPrintWhat.ePrintAllDocuments;
@@ -309,7 +309,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 else
                 {
-                    if (Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions))
+                    if (Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
                     {
                         var localPrinterOptions = this.OutputGroup.PrinterOptions.GetOptions();
                         // DocumentPath was filled in above, so this empty check only matters if
@@ -472,7 +472,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return validSchDoc.FileName;
             }
-            else if (this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions))
+            else if (this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
             {
                 return "All " + this.PredefinedOutput.AllDocumentKinds() + " Documents";
             }
@@ -671,7 +671,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     // Generator page defaults are applied only once per configuration. After that,
                     // edited page options are kept.
-                    if (this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && (!this.PageOptionDefaultHasBeenSet))
+                    if (this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages) && (!this.PageOptionDefaultHasBeenSet))
                     {
                         RT_Outputs.TPageOptionsRecord tempPageSetupOptions = this.PageOptions.GetOptions();
                         this.FCurrentOutputGenerator.SetPageOptionsToDefault(ref tempPageSetupOptions);
@@ -2376,7 +2376,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return localSchDialogManager.ShowPrintOutPropertiesDialog(localPrintOptions);
             }
 
-            if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptionsExact) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_ExternalProperties))
+            if (!Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PrintFitPageWidth) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PropertiesForm))
             {
                 return true;
             }
@@ -2745,7 +2745,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             bool result;
 
-            if (this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions) && (!this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_SelectiveExport)))
+            if (this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages) && (!this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument)))
             {
                 BasicUtils.ObjectSupports(this, out RT_Workspace.IOutputer outputer);
                 result = BasicUtils.TheWorkspace.DialogManager.RunPageSetupForm(outputer, BasicDeclarations.PageSetupAllButtons, aReadOnly) != WS_BasicDeclarations.TPageSetupResult.ePageSetupResult_Cancel;
@@ -2782,13 +2782,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                         if (fPredefinedOutput.IsPCB3DVideoOutput())
                         {
                             // This is a PCB 3D Video output only supported for Multimedia Output
-                            return ( outputMedium is OutputMedium_Multimedia ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eOC_PageOptions)) );
+                            return ( outputMedium is OutputMedium_Multimedia ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages)) );
                         }
 
                         // Not PCB 3D video, it shouldn't work for Multimedia Output
                         if (outputMedium is OutputMedium_Multimedia)
                         {
-                            return ( fPredefinedOutput.IsPCB3DVideoOutput() ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eOC_PageOptions)) );
+                            return ( fPredefinedOutput.IsPCB3DVideoOutput() ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages)) );
                         }
 
                         // Only PDF3D can be published to PDF directly
@@ -2800,7 +2800,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // Anything else published to PDFs should produce print output
                         if (outputMedium is OutputMedium_PublishToPDF || outputMedium is OutputMedium_PublishToWeb || outputMedium is OutputMedium_Printer)
                         {
-                            if (!this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions))
+                            if (!this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
                             {
                                 return false;
                             }
@@ -2809,7 +2809,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // Outputs without page options and selective export aren't supported when publishing to files
                         if (outputMedium is OutputMedium_GeneratedFiles)
                         {
-                            if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_Export) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_SelectiveExport) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_FileExport))
+                            if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
                             {
                                 return false;
                             }
@@ -2834,20 +2834,20 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (fPredefinedOutput.IsPCB3DVideoOutput())
             {
                 // This is a PCB 3D Video output only supported for Multimedia or AVI paste modes
-                return ( StringUtils.SameText(pasteMode, "Multimedia") ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eOC_PageOptions)) );
+                return ( StringUtils.SameText(pasteMode, "Multimedia") ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages)) );
             }
 
 
             // Not PCB 3D video, it shouldn't work for Multimedia/AVI modes
             if (StringUtils.SameText(pasteMode, "Multimedia"))
             {
-                return ( fPredefinedOutput.IsPCB3DVideoOutput() ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eOC_PageOptions)) );
+                return ( fPredefinedOutput.IsPCB3DVideoOutput() ) && ( this.Supports((WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages)) );
             }
 
             // Anything else published to PDFs should produce print output
             if (StringUtils.SameText(pasteMode, "PDF") || StringUtils.SameText(pasteMode, "Printer"))
             {
-                if (!this.Supports(WS_BasicDeclarations.TOutputCapability.eOC_PageOptions))
+                if (!this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
                 {
                     return false;
                 }
@@ -2856,7 +2856,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Outputs without page options and selective export aren't supported when publishing to files
             if (StringUtils.SameText(pasteMode, "Files"))
             {
-                if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_Export) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_SelectiveExport) && !Supports(WS_BasicDeclarations.TOutputCapability.eOC_FileExport))
+                if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
                 {
                     return false;
                 }

@@ -1041,7 +1041,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 iniFile.WriteBoolean(sectionId, "OutputDefault" + configurationIndex, (outputConfiguration.Default));
 
-                if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.oc_PageOptions))
+                if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
                 {
                     // Page options are exported only for configurations that support them,
                     // although they are serialized for every configuration.
@@ -1633,7 +1633,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             Description = newOutputGroupDescription;
                             newOutputGroupDescription = String.Empty;
                         }
-                        if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.oc_PageOptions))
+                        if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
                         {
                             string pageOptions = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "PageOptions" + outputTypeIndex, String.Empty));
                             if (!string.IsNullOrEmpty(pageOptions))

@@ -364,7 +364,7 @@ internal class OutputManager : AbstractObject
          PredefinedOutput predefinedOutput = OutputFlatList[i];
          // Returns the first output in load order that lists the kind and can print, so load order
          // decides which output is chosen.
-         if (predefinedOutput.DocumentKinds().IndexOf(documentKind) >= 0 && predefinedOutput.Supports(WS_BasicDeclarations.TOutputCapability.eOutputCapability_Print))
+         if (predefinedOutput.DocumentKinds().IndexOf(documentKind) >= 0 && predefinedOutput.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages))
             return predefinedOutput;
          }
 

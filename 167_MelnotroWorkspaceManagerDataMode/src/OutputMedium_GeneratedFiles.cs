@@ -204,11 +204,11 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			{
 				// Design archives produce no predictable files and are skipped; the finally block
 				// still ends generation and post-processes.
-				if (outputConfiguration.Supports(TOutputCapability.eoDesignArchive))
+				if (outputConfiguration.Supports(TOutputCapability.eCapability_PackageDesigns))
 				{
 					continue;
 				}
-				if (outputConfiguration.Supports(TOutputCapability.eoFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+				if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
 				{
 					OutputGroup.MakeBaseOutputFolders(outJobFileName, outputConfiguration);
 					outputConfiguration.PredictOutputFileNames(this, files, default(TOutputFlags));
@@ -329,12 +329,12 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			{
 				return result;
 			}
-			if (outputConfiguration.Supports(TOutputCapability.eoDesignArchive))
+			if (outputConfiguration.Supports(TOutputCapability.eCapability_PackageDesigns))
 			{
 				BasicUtils.ObjectSupports<IOutputer>(outputConfiguration, out var anInterface3);
 				result = DMObjectHelper.RunDesignArchiver(Project().ProjectAdapter(), anInterface3);
 			}
-			else if (outputConfiguration.Supports(TOutputCapability.eoFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+			else if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
 			{
 				outputGroup.MakeBaseOutputFolders(outputJobFileName, outputConfiguration);
 				result = outputConfiguration.Generate_OutputFiles(outputGroup.ActualOutputFolder, default(TOutputFlags), "");

@@ -84,7 +84,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
       // Walks the enum range in order and indexes CapabilityIniStrings by the enum value, so the
       // array order must match the enum declaration from ocNetlist to ocPrintFitPageWidth.
-      for (TOutputCapability c = TOutputCapability.ocNetlist; c <= TOutputCapability.eCapability_PrintFitPageWidth; c++)
+      for (TOutputCapability c = TOutputCapability.eCapability_GenerateNetlist; c <= TOutputCapability.eCapability_PrintFitPageWidth; c++)
       {
         if (ReadBoolean(aIniFile, aSectionId, CapabilityIniStrings[(int)c], false))
         {

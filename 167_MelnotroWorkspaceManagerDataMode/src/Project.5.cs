@@ -157,7 +157,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 iniFile.WriteString(sectionId, "OutputDocumentPath" + text, outputConfiguration.DocumentPath);
                 iniFile.WriteString(sectionId, "OutputVariantName" + text, outputConfiguration.VariantName);
                 iniFile.WriteBoolean(sectionId, "OutputDefault" + text, outputConfiguration.Default);
-                if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.ocBaseOptions))
+                if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
                 {
                     iniFile.WriteString(sectionId, "PageOptions" + text, parameters);
                 }
@@ -294,7 +294,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(orCreateOutputJob, text, predefinedOutputByName, standard: true, string.Empty);
                     outputConfiguration.Default = false;
                     outputConfiguration.DocumentPath = string.Empty;
-                    if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.ocBaseOptions))
+                    if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
                     {
                         string parametersString = StringUtils.Unnull(iniFile.ReadString(sectionId, "PageOptions", string.Empty));
                         if (!string.IsNullOrEmpty(parametersString))
@@ -349,7 +349,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Page options are exported even when they are not written, but only configurations
             // that support base options store the PageOptions key.
             configuration.PageOptions.Export_ToParameters(ref parameters);
-            if (configuration.Supports(WS_BasicDeclarations.TOutputCapability.ocBaseOptions))
+            if (configuration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
             {
                 iniFile.WriteString(sectionId, "PageOptions", parameters);
             }
@@ -629,7 +629,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             outputConfiguration.DocumentPath = outputDocumentPath;
                             outputConfiguration.VariantName = outputVariantName;
                             SetOutputGroupProperties();
-                            if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.ocBaseOptions))
+                            if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
                             {
                                 string parametersString = StringUtils.Unnull(iniFile.ReadString(sectionId, "PageOptions" + num3, string.Empty));
                                 if (!string.IsNullOrEmpty(parametersString))

@@ -136,7 +136,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						// PDF3D sets stream without a TOC. A PcbDrawing gets a TOC only when a PDF
 						// publisher has GenerateTOC set. Other PDF output without a TOC goes
 						// through the no-TOC path.
-						if (aOutputConfiguration.Supports(TOutputCapability.ocWebbable) && aWebPublisher != null)
+						if (aOutputConfiguration.Supports(TOutputCapability.eCapability_GenerateWebPages) && aWebPublisher != null)
 						{
 							result = Generate_WebPages(jobHandler, aWebPublisher, aProject, ref confirmedPolygons);
 						}
