@@ -64,7 +64,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override bool SupportsOptionsMode(TProjectOptionsMode mode)
         {
             // Reuse blocks have no output path option.
-            if (mode == TProjectOptionsMode.OutputPath)
+            if (mode == TProjectOptionsMode.eProjectOptions_Options)
                 return !IsReuseBlock();
             // Board projects show every option page except the BOM, CAD and drill templates.
             return !(mode == TProjectOptionsMode.BOMTemplate || mode == TProjectOptionsMode.CADTemplate ||

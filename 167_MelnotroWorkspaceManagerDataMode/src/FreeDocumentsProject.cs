@@ -122,9 +122,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             switch (mode)
             {
                 case TProjectOptionsMode.Library:
-                case TProjectOptionsMode.Parameters:
+                case TProjectOptionsMode.eProjectOptions_ProjectParameters:
                 case TProjectOptionsMode.PrimaryDoc:
-                case TProjectOptionsMode.ErrorReports:
+                case TProjectOptionsMode.eProjectOptions_ViolationLevels:
                 case TProjectOptionsMode.SchSelectionFilter:
                 case TProjectOptionsMode.CRC:
                 case TProjectOptionsMode.ExternalRevisionId:
@@ -138,8 +138,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TProjectOptionsMode.ManagedContent:
                 case TProjectOptionsMode.ServersSelection:
                 case TProjectOptionsMode.ReleaserSettings:
-                case TProjectOptionsMode.DeviceSheets:
-                case TProjectOptionsMode.ManagedOutputJobs:
+                case TProjectOptionsMode.eProjectOptions_DeviceSheetFolders:
+                case TProjectOptionsMode.eProjectOptions_OutputJobManagement:
                 case TProjectOptionsMode.HtmlPublish:
                     return true;
             }

@@ -197,7 +197,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Accepted modes are the values 0 and 1, the values 5 to 9 inclusive, plus the
             // compiler and parameters modes; the unsigned cast makes any negative value fail the
             // range tests.
-            if ((uint)mode <= 1u || (uint)(mode - 5) <= 4u || mode == TProjectOptionsMode.prjOpts_Compiler || mode == TProjectOptionsMode.prjOpts_Parameters)
+            if ((uint)mode <= 1u || (uint)(mode - 5) <= 4u || mode == TProjectOptionsMode.eProjectOptions_Options || mode == TProjectOptionsMode.eProjectOptions_ProjectParameters)
             {
                 return true;
             }

@@ -30,8 +30,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             switch (mode)
             {
                 case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROCESS_CONFIGURATION:
-                case WS_BasicDeclarations.TProjectOptionsMode.OMPM_ERROR_REPORTS:
-                case WS_BasicDeclarations.TProjectOptionsMode.OMPP_COMPARE:
+                case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_ViolationLevels:
+                case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_DifferenceLevels:
                 case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROJECTRELEASER:
                 case WS_BasicDeclarations.TProjectOptionsMode.OPTIONS_MANAGED:
                     return false;

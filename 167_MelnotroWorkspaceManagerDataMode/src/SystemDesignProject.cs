@@ -71,8 +71,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool result;
             switch (mode)
             {
-                case TProjectOptionsMode.eProjectOptsMode_Comparator:
-                case TProjectOptionsMode.eProjectOptsMode_ECO:
+                case TProjectOptionsMode.eProjectOptions_DifferenceLevels:
+                case TProjectOptionsMode.eProjectOptions_ChangeOrderLevels:
                 case TProjectOptionsMode.eProjectOptsMode_LogicalSimulation:
                 case TProjectOptionsMode.eProjectOptsMode_ThermalSimulation:
                 case TProjectOptionsMode.eProjectOptsMode_Compositions:
