@@ -243,7 +243,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 				Rt_Schematic.ISch_Iterator iterator = sch_Document.SchIterator_Create();
 				iterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-				Rt_Schematic.TObjectSet Set = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchComponent, Rt_Schematic.TObjectId.eSchImplementation);
+				Rt_Schematic.TObjectSet Set = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eSchComponent, Rt_Schematic.TObjectId.eImplementation);
 				iterator.AddFilter_ObjectSet(ref Set);
 				Rt_Schematic.ISch_Component sch_Component = iterator.FirstSchObject() as Rt_Schematic.ISch_Component;
 				while (sch_Component != null)

@@ -35,7 +35,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // owner part id and bounds below.
             switch (aSchObject.GetState_ObjectId())
             {
-                case TObjectId.eSchPin:
+                case TObjectId.ePin:
                     ISch_Pin schPin = aSchObject as ISch_Pin;
                     if (schPin != null)
                     {
@@ -44,7 +44,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     break;
-                case TObjectId.eSchPort:
+                case TObjectId.ePort:
                     ISch_Port schPort = aSchObject as ISch_Port;
                     if (schPort != null)
                     {
@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     break;
-                case TObjectId.eSchNetLabel:
+                case TObjectId.eNetLabel:
                     ISch_NetLabel schNetLabel = aSchObject as ISch_NetLabel;
                     if (schNetLabel != null)
                     {
@@ -60,7 +60,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     break;
-                case TObjectId.eSchPowerObject:
+                case TObjectId.ePowerObject:
                     ISch_PowerObject schPowerObject = aSchObject as ISch_PowerObject;
                     if (schPowerObject != null)
                     {
@@ -70,7 +70,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     break;
-                case TObjectId.eSchCrossSheetConnector:
+                case TObjectId.eCrossSheetConnector:
                     ISch_CrossSheetConnector connector = aSchObject as ISch_CrossSheetConnector;
                     if (connector != null)
                     {

@@ -85,7 +85,7 @@ internal class OpenBusSignalWirer
 			iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 			TObjectSet objectSet = new TObjectSet(new TObjectId[2]
 			{
-				TObjectId.eSchPin,
+				TObjectId.ePin,
 				TObjectId.eOpenBus_PinGroup
 			});
 			iterator.AddFilter_ObjectSet(ref objectSet);
@@ -401,7 +401,7 @@ internal class OpenBusSignalWirer
 				try
 				{
 					pinIterator.SetState_FilterAll();
-					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eSchPin });
+					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.ePin });
 					pinIterator.AddFilter_ObjectSet(ref objectSet);
 					ISch_Pin schPin = (ISch_Pin)pinIterator.FirstSchObject();
 					while (schPin != null)
@@ -466,7 +466,7 @@ internal class OpenBusSignalWirer
 				try
 				{
 					pinIterator.SetState_FilterAll();
-					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eSchPin });
+					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.ePin });
 					pinIterator.AddFilter_ObjectSet(ref objectSet);
 					ISch_Pin schPin = (ISch_Pin)pinIterator.FirstSchObject();
 					while (schPin != null)
@@ -657,7 +657,7 @@ internal class OpenBusSignalWirer
 				// skips SchIterator_Destroy.
 				ISch_Iterator pinIterator = component.GetContainer_InternalPins(pinType).SchIterator_Create();
 				pinIterator.SetState_FilterAll();
-				TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eSchPin });
+				TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.ePin });
 				pinIterator.AddFilter_ObjectSet(ref objectSet);
 				ISch_Pin schPin = (ISch_Pin)pinIterator.FirstSchObject();
 				while (schPin != null)
@@ -778,7 +778,7 @@ internal class OpenBusSignalWirer
 	protected Pin? ProcessPin(Part part, ISch_Component comp, ISch_Pin aSchPin)
 	{
 		Pin? pin = null;
-		if (aSchPin.GetState_ObjectId() == TObjectId.eSchPin && !fReader.CompilationMaskEliminates_SchObject(aSchPin))
+		if (aSchPin.GetState_ObjectId() == TObjectId.ePin && !fReader.CompilationMaskEliminates_SchObject(aSchPin))
 		{
 			pin = fReader.CreateSpatialPinFromPin(comp, aSchPin);
 			if (pin != null)
@@ -793,7 +793,7 @@ internal class OpenBusSignalWirer
 				if (fReader.RunningNormalCompile)
 				{
 					ISch_Iterator parameterIterator = aSchPin.SchIterator_Create();
-					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eSchParameter });
+					TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eParameter });
 					parameterIterator.AddFilter_ObjectSet(ref objectSet);
 					ISch_Parameter parameter = (ISch_Parameter)parameterIterator.FirstSchObject();
 					while (parameter != null)

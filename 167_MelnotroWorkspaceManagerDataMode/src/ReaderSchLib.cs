@@ -114,7 +114,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Only objects whose id is exactly eSchPin become pins; any other object returned
                 // by the pin list is skipped.
-                if (aSchPin.GetState_ObjectId() == TObjectId.eSchPin)
+                if (aSchPin.GetState_ObjectId() == TObjectId.ePin)
                 {
                     var p = CreateSpatialPinFromPin(aSchPin);
                     if (p != null)
