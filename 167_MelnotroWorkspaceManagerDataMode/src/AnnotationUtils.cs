@@ -341,7 +341,7 @@ internal static class AnnotationUtils
                 // object to the next. An object kind not listed in the switch reuses the kind set
                 // for the previous changed object, or eModifyDesignator if no listed kind has been
                 // seen yet.
-                RT_Workspace.TModificationKind modificationKind = RT_Workspace.TModificationKind.eModifyDesignator;
+                RT_Workspace.TModificationKind modificationKind = RT_Workspace.TModificationKind.eModification_ChangeComponentDesignator;
 
                 void ProcessAnnotationObject(RT_Workspace.IDDMAnnotationObject annotationObject,
                                              (RT_Workspace.IDocument sheet, RT_Annotation.IDocumentAnnotationOptions options) sheetInfo)
@@ -363,13 +363,13 @@ internal static class AnnotationUtils
                         switch (annotationObject.DM_ObjectKind())
                         {
                             case RT_Workspace.TWorkspaceObjectId.eIdPin:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyPinDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_ChangePinName;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdPart:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyPartDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_ChangeComponentDesignator;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdNet:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyNetName;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_ChangeNetName;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdCable:
                                 modificationKind = RT_Workspace.TModificationKind.eModifyCableDesignator;
