@@ -253,7 +253,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						sch_Component.SetState_SheetPartFileName(aSubProjectPath);
 						sch_Component.SetState_TargetFileName(aConfigurationName);
 
-						serverDocument.SetModified(Modified: true);
+						serverDocument.SetModified(argValue: true);
 						result = true;
 
 						if (aUpdateConfiguration)

@@ -58,7 +58,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // them.
                         if (result)
                         {
-                            DXP.Utils.ShowError("All source schematic libraries must be saved as Version 5 or greater.", strHelpId: "");
+                            DXP.Utils.ShowError("All source schematic libraries must be saved as Version 5 or greater.");
                         }
                         result = false;
                         sourceDocument.OpenAndFocusDocument();

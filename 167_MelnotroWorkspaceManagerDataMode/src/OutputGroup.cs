@@ -1760,7 +1760,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         internal static void FixOffendingCustomerName(ref string aValue)
         {
             // The replacement is case-insensitive, and a null value stays null.
-            aValue = aValue?.Replace("SiSoft", "MathWorks", StringComparison.OrdinalIgnoreCase);
+            aValue = aValue == null ? null : System.Text.RegularExpressions.Regex.Replace(aValue, "SiSoft", "MathWorks", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
     }
 }
