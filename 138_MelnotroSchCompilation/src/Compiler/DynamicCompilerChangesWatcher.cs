@@ -314,9 +314,18 @@ namespace Melnotro.Sch.Compilation.Compiler
                 ProjectDataChanged(path, nameof(CompilePreferencesChanged));
         }
 
+        /// <summary>
+        /// A document the editor loads (139's system design documents): its sheet as the data model
+        /// holds it, loaded, as no device sheet.
+        /// </summary>
         public void DocumentLoading(ISchDocument document, string projectFullPath, string documentFullPath)
         {
-            throw new NotImplementedException("WIP: DynamicCompilerChangesWatcher.DocumentLoading (sheet, state, id generator from the document)");
+            if ((document as Melnotro.Sch.DataModel.EngineObjects.Interfaces.IDataObjectOwner)?.GetDataObject() is not Melnotro.Sch.Interfaces.Objects.ISchDataSheet sheet)
+            {
+                throw new ArgumentException("The document holds no sheet of the data model.", nameof(document));
+            }
+
+            DocumentLoading(sheet, projectFullPath, documentFullPath, false, SchematicDataState.eLoaded);
         }
 
         public void DocumentOpening(string projectFullPath, string documentFullPath)
