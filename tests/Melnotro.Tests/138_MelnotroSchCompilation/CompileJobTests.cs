@@ -16,13 +16,14 @@ using Xunit;
 namespace Melnotro.Tests.SchCompilation
 {
     /// <summary>
-    /// The compile of a free document (a sheet of no project) through the dynamic compilator:
-    /// the sheet is handed over as the editor loads it, the free documents project compiles it,
-    /// and the compiled document gives the host its nets.
+    /// The compiles through the dynamic compilator: a sheet (made in 141's data model) is handed
+    /// over as the editor loads it, for a free document or a project's document, the free documents
+    /// project or the project's background compiler compiles it, and the compiled document gives the
+    /// host its nets.
     /// </summary>
-    public class FreeDocumentCompileTests
+    public class CompileJobTests
     {
-        static FreeDocumentCompileTests()
+        static CompileJobTests()
         {
             // As 141's sheet file tests: the Windows code page, the standalone data model.
             typeof(DXP.Utils).GetField("encodingACP", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
@@ -31,7 +32,12 @@ namespace Melnotro.Tests.SchCompilation
             ModelContext.Init();
             // The schematic server's utilities the sheet's build asks for: the host's, answering plainly.
             var builder = IoCProvider.GetBuilder();
-            builder.RegisterInstance(HostObject.Of<SCHInterfaces.ISchematicUtils>(new Dictionary<string, Func<object[], object>>())).As<SCHInterfaces.ISchematicUtils>();
+            // Another test class may have registered its own already (the last registration wins).
+            if (IoCProvider.ResolveOptional<SCHInterfaces.ISchematicUtils>() == null)
+            {
+                builder.RegisterInstance(HostObject.Of<SCHInterfaces.ISchematicUtils>(new Dictionary<string, Func<object[], object>>())).As<SCHInterfaces.ISchematicUtils>();
+            }
+            builder.RegisterInstance(new CompilationController()).As<Melnotro.Sch.Interfaces.Compilation.ICompilationController>();
             IoCProvider.SetOrUpdateContainer(builder);
         }
 
@@ -75,6 +81,35 @@ namespace Melnotro.Tests.SchCompilation
             Assert.NotNull(document);
             var names = Enumerable.Range(0, document.DM_NetCount()).Select(i => document.DM_Nets(i).DM_NetName());
             Assert.Equal(new[] { "CLK", "DATA" }, names.OrderBy(name => name, StringComparer.Ordinal));
+        }
+    
+        [Fact]
+        public void A_project_compiles_in_the_background_into_its_flattened_documents_nets()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            var sheetPath = Path.Combine(folder, "Sheet1.SchDoc");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 1000000, 0));
+            sheet.AddEx(Label("RESET", 500000, 0));
+
+            // The one dynamic compilator, as AppContext registers it.
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            // The host's variant manager hands the project's variants over on opening: none here.
+            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
+            compilator.DocumentLoading(sheet, projectPath, sheetPath, false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            var flattened = container.GetDocumentFlattened();
+            var names = Enumerable.Range(0, flattened.DM_NetCount()).Select(i => flattened.DM_Nets(i).DM_NetName());
+            Assert.Equal(new[] { "RESET" }, names);
         }
     }
 }
