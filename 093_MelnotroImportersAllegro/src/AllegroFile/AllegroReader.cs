@@ -15,7 +15,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile;
 /// known by its fields, as the exporters (FileReader/Exporter) write them. Written from its callers;
 /// it reads the board, layer, connectivity and pad stack sections and the geometry section (lines,
 /// arcs, rectangles, texts of the board by their CONNECT/NOTCONNECT/SHAPE/VOID/POLYGON kinds, the
-/// layer shapes of vias and of pins of no component); the symbol sections are passed over.
+/// layer shapes of vias and of pins of no component) and the symbol sections (the footprints' objects,
+/// pins and property texts by reference designator, the placed instances).
 /// </summary>
 public static class AllegroReader
 {
@@ -96,6 +97,12 @@ public static class AllegroReader
           case Section.Geometry:
             ReadGeometry(aDesign, data);
             break;
+          case Section.SymbolDefinitions:
+            ReadSymbolDefinition(aDesign, data);
+            break;
+          case Section.SymbolInstances:
+            ReadSymbolInstance(aDesign, data);
+            break;
         }
       }
 
@@ -137,6 +144,8 @@ public static class AllegroReader
       Connectivity,
       PadStacks,
       Geometry,
+      SymbolDefinitions,
+      SymbolInstances,
     }
 
     /// <summary>
@@ -156,6 +165,10 @@ public static class AllegroReader
         return Section.PadStacks;
       if (first == "CLASS" && Array.IndexOf(keys, "VIA_X") > 0 && Array.IndexOf(keys, "SYM_NAME") < 0)
         return Section.Geometry;
+      if (first == "SYM_NAME" && Array.IndexOf(keys, "CLASS") > 0)
+        return Section.SymbolDefinitions;
+      if (first == "SYM_TYPE" && Array.IndexOf(keys, "SYM_X") > 0)
+        return Section.SymbolInstances;
       return Section.None;
     }
 
@@ -234,6 +247,19 @@ public static class AllegroReader
         return;
       }
 
+      var obj = GraphicObject(data, false);
+      if (obj == null)
+        return;
+      aDesign.GeometryView.AddObj(obj);
+    }
+
+    /// <summary>
+    /// The line, arc, rectangle or text of a record, of its class, layer, net, record tag and kind
+    /// (GRAPHIC_DATA_10); a text of a component property (reference designator, device type, value)
+    /// as an attribute keyed by its class when asked; null for any other graphic.
+    /// </summary>
+    private static TAllegroObj GraphicObject(DataLineDictionary data, bool aPropertyTexts)
+    {
       TAllegroObj obj;
       switch (Field(data, "GRAPHIC_DATA_NAME").ToUpperInvariant())
       {
@@ -270,7 +296,9 @@ public static class AllegroReader
         }
         case "TEXT":
         {
-          var text = new TAllegroText();
+          var text = aPropertyTexts && Array.IndexOf(PropertyTextClasses, Field(data, "CLASS").ToUpperInvariant()) >= 0
+            ? new TAllegroAttribute { Keyword = Field(data, "CLASS") }
+            : new TAllegroText();
           text.SetLocation(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"));
           text.SetRotation(Field(data, "GRAPHIC_DATA_3"));
           text.SetMirror(Field(data, "GRAPHIC_DATA_4"));
@@ -281,15 +309,86 @@ public static class AllegroReader
           break;
         }
         default:
-          return;
+          return null;
       }
 
+      SetObjectFields(obj, data);
+      return obj;
+    }
+
+    private static readonly string[] PropertyTextClasses = { "REF DES", "DEVICE TYPE", "COMPONENT VALUE" };
+
+    private static void SetObjectFields(TAllegroObj obj, DataLineDictionary data)
+    {
       obj.AllegroClass = Field(data, "CLASS");
       obj.LayerName = Field(data, "SUBCLASS");
       obj.NetName = Field(data, "NET_NAME");
       obj.GraphicDataName = Field(data, "GRAPHIC_DATA_NAME");
       obj.SetRecordTag(Field(data, "RECORD_TAG"));
-      aDesign.GeometryView.AddObj(obj);
+    }
+
+    /// <summary>
+    /// A record of a footprint placed as a component (by its reference designator): a pin's layer
+    /// shape (a pad figure with its position and size, or a line or arc of its outline, as a pin
+    /// shape), a property text as an attribute, else one of its objects.
+    /// </summary>
+    private static void ReadSymbolDefinition(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var refdes = Field(data, "REFDES");
+      if (refdes.Length == 0)
+        return;
+      var definition = aDesign.SymbolsView.GetOrCreateSymbolDefByRefdes(refdes);
+      definition.SymbolType = Field(data, "SYM_TYPE");
+      definition.FootPrint = Field(data, "SYM_NAME");
+
+      var pinNumber = Field(data, "PIN_NUMBER");
+      if (pinNumber.Length > 0)
+      {
+        var dataName = Field(data, "GRAPHIC_DATA_NAME").ToUpperInvariant();
+        TAllegroObj shape;
+        if (dataName == "LINE" || dataName == "ARC")
+        {
+          shape = GraphicObject(data, false);
+        }
+        else
+        {
+          var figure = new TAllegroObjShape { Shape = Field(data, "GRAPHIC_DATA_NAME") };
+          figure.SetGraphicData(Field(data, "GRAPHIC_DATA_1"), Field(data, "GRAPHIC_DATA_2"), Field(data, "GRAPHIC_DATA_3"), Field(data, "GRAPHIC_DATA_4"));
+          SetObjectFields(figure, data);
+          shape = figure;
+        }
+        shape.SetType("Pin");
+        definition.AddPin(pinNumber, Field(data, "PIN_NAME"), Field(data, "PIN_X"), Field(data, "PIN_Y"),
+          Field(data, "PAD_STACK_NAME"), Field(data, "PAD_SHAPE_NAME"), Field(data, "PIN_TYPE"), shape);
+        return;
+      }
+
+      var obj = GraphicObject(data, true);
+      if (obj is TAllegroAttribute attribute)
+        definition.AddAttr(attribute);
+      else if (obj != null)
+        definition.AddObj(obj);
+    }
+
+    /// <summary>
+    /// A placed footprint: its name, reference designator, location, centre, rotation and mirror,
+    /// library and kind (mechanical and format symbols told apart from packages).
+    /// </summary>
+    private static void ReadSymbolInstance(TAllegroDesign aDesign, DataLineDictionary data)
+    {
+      var instance = new TAllegroSymbolInst
+      {
+        Name = Field(data, "SYM_NAME"),
+        Refdes = Field(data, "REFDES"),
+        SymbolLibrary = Field(data, "SYM_LIBRARY_PATH"),
+        IsMechanical = DXP.StringUtils.SameText(Field(data, "SYM_TYPE"), "MECHANICAL"),
+        IsFormat = DXP.StringUtils.SameText(Field(data, "SYM_TYPE"), "FORMAT"),
+      };
+      instance.SetLocation(Field(data, "SYM_X"), Field(data, "SYM_Y"));
+      instance.SetCenterLocation(Field(data, "SYM_CENTER_X"), Field(data, "SYM_CENTER_Y"));
+      instance.SetRotation(Field(data, "SYM_ROTATE"));
+      instance.SetMirrorFlag(Field(data, "SYM_MIRROR"));
+      aDesign.SymbolsView.AddSymbolInst(instance);
     }
   
     /// <summary>
