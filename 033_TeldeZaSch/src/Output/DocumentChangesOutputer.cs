@@ -102,11 +102,11 @@ namespace TeldeZa.Sch.Output
 
         /// <summary>
         /// Returns true at the first net item on this sheet that belongs to a net with any change,
-        /// or is itself changed.
+        /// or is itself changed; a physical comparison has no net changes (null).
         /// </summary>
         private bool NetChangesHaveDocumentId(IEnumerable<IChangesContainer> netsChanges, string documentId)
         {
-            foreach (var netChange in netsChanges)
+            foreach (var netChange in netsChanges ?? Enumerable.Empty<IChangesContainer>())
             {
                 // Despite the name, this is also true for added nets and for nets whose properties
                 // changed.

@@ -1,6 +1,7 @@
 // Stands in for the native host program's client (RT_ClientServerInterface.IClient): the documents it
 // opens new for a plug-in. Schematic documents and libraries are made by the schematic editor's
-// server (HostSchServer), which starts with the first; the stand-in opens no new document of another
+// server (HostSchServer), which starts with the first (one made from a file without a new name reads that
+// file's objects, HostSchDocument); the stand-in opens no new document of another
 // kind. A document file is opened by its path (kept open until closed; a PCB document's board read by the
 // PCB server). A document is shown and closed without a window.
 using System;
@@ -29,6 +30,12 @@ namespace Host
             if (!String.Equals(argKind, "SCH", StringComparison.OrdinalIgnoreCase) && !String.Equals(argKind, "SCHLIB", StringComparison.OrdinalIgnoreCase))
                 return null;
             ((IClient)this).StartServer("SCH");
+            // A document made from a file (a sheet in the text its documents are saved as) is named by that file.
+            if (String.IsNullOrEmpty(argNewName) && File.Exists(argFileName))
+            {
+                output.WriteLine($"Host: new {argKind} document from {argFileName}");
+                return SchServer.NewDocument(argKind, Path.GetFullPath(argFileName), output, argFileName);
+            }
             output.WriteLine($"Host: new {argKind} document {argNewName}");
             return SchServer.NewDocument(argKind, argNewName, output);
         }
@@ -62,6 +69,8 @@ namespace Host
                 document = WithBoards(new HostDocument(argFileName));
                 openedDocuments[document.GetFileName()] = document;
                 output.WriteLine($"Host: opened {argKind} document {document.GetFileName()}");
+                // The host loads a document's editor server with it.
+                ((IClient)this).StartServer(document.GetKind());
             }
             return document;
         }

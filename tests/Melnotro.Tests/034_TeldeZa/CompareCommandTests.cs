@@ -1,14 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Melnotro.Tests.HostTests;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Melnotro.Tests.TeldeZaServer
 {
     /// <summary>
-    /// The comparison plug-in's Compare on the host stand-in, on two boards the test writes: the host
-    /// opens both by path as PCB documents whose boards its PCB editor reads; the comparer then asks for
-    /// the layer stack manager's server, which the stand-in does not hold, so the comparison ends there.
+    /// The comparison plug-in's Compare on the host stand-in, on two sheets or two boards the test writes: the
+    /// host opens both by path. Sheets are compared and the differences drawn and reported; for boards the
+    /// comparer asks for the layer stack manager's server, which the stand-in does not hold, so it ends there.
     /// </summary>
     public class CompareCommandTests : IDisposable
     {
@@ -27,6 +30,31 @@ namespace Melnotro.Tests.TeldeZaServer
             File.WriteAllLines(basePath, new[] { "net VCC", "track VCC 0 0 1000 0 10", "via VCC 1000 0 50 28" });
             File.WriteAllLines(newPath, new[] { "net VCC", "net GND", "track VCC 0 0 1000 0 12", "track GND 0 500 300 500 10" });
             return (plugin, basePath, newPath);
+        }
+
+        [Fact]
+        public void ComparingTwoSheetsReportsTheirDifferencesAndDrawsThemOnTheNewerSheet()
+        {
+            string plugin = HostRun.CopyPlugin("TeldeZa.dll", dir);
+            string basePath = Path.Combine(dir, "Base.SchDoc"), newPath = Path.Combine(dir, "New.SchDoc");
+            // The host's sheets in the text its schematic editor saves: kind, then what is set on the object.
+            File.WriteAllLines(basePath, new[] { "eLine Handle=L2 Location=0,0 Corner=1000000,0", "eLabel Handle=L1 Location=1000000,2000000 Text=Hello", "eLabel Handle=L3 Location=0,500000 Text=Gone" });
+            File.WriteAllLines(newPath, new[] { "eLine Handle=L2 Location=0,0 Corner=1000000,0", "eLabel Handle=L1 Location=1000000,3000000 Text=Hello", "eLabel Handle=L4 Location=5000000,5000000 Text=New" });
+
+            var (code, output) = HostRun.Run(plugin, $"TeldeZa.Server:Compare=BaseDocumentPath={basePath}|DocumentPath={newPath}|ComparisonKind=Physical");
+
+            Assert.True(code == 0, output);
+            string run = Directory.GetDirectories(dir).Single();
+            var document = JObject.Parse(File.ReadAllText(Path.Combine(run, "ComparisonResult.json")))["PhysicalChanges"]["Documents"].Single();
+            var items = document["Items"].ToDictionary(i => (string)i["ObjectHandle"], i => (string)i["ModificationKind"]);
+            Assert.Equal(new Dictionary<string, string> { ["L1"] = "Updated", ["L3"] = "Removed", ["L4"] = "Added" }, items);
+            var moved = document["Items"].Single(i => (string)i["ObjectHandle"] == "L1")["ChangedProperties"].Single();
+            Assert.Equal(("Location", "{X=100mil,Y=200mil}", "{X=100mil,Y=300mil}"), ((string)moved["PropertyName"], (string)moved["OldValue"], (string)moved["NewValue"]));
+            // The newer sheet drawn with each change's colour, the removed label drawn back onto it.
+            string svg = File.ReadAllText(Path.Combine(run, "PhysicalChanges", "Svg", "PC.New.SchDoc.svg"));
+            Assert.Contains(">Gone</text>", svg);
+            Assert.Contains(">New</text>", svg);
+            Assert.Equal("Svg", (string)document["Outputs"].Single()["Format"]);
         }
 
         [Fact]

@@ -1,8 +1,9 @@
 // Stands in for a schematic document or library the native host program opens new for a plug-in
 // (RT_ClientServerInterface.IServerDocument with its sheet, a HostSchObject of kind eSheet or
 // eSchLib): saving writes the sheet's objects as text to the document's file and prints how many it
-// holds.
+// holds; a document made from a file reads its objects from that text.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using RT_ClientServerInterface;
@@ -24,6 +25,7 @@ namespace Host
             Sheet = String.Equals(kind, "SCHLIB", StringComparison.OrdinalIgnoreCase)
                 ? new HostSchObject(TObjectId.eSchLib, typeof(ISch_Lib))
                 : new HostSchObject(TObjectId.eSheet, typeof(ISch_Document));
+            Sheet.Set("DocumentName", name);
         }
 
         public HostSchObject Sheet { get; }
@@ -32,7 +34,11 @@ namespace Host
 
         public String GetFileName() => fileName;
 
-        public String SetFileName(String argFileName) => fileName = argFileName;
+        public String SetFileName(String argFileName)
+        {
+            Sheet.Set("DocumentName", argFileName);
+            return fileName = argFileName;
+        }
 
         public Boolean DoFileSave(String argKind)
         {
@@ -42,6 +48,22 @@ namespace Host
             File.WriteAllText(fileName, text.ToString());
             output.WriteLine($"Host: saved {fileName} ({Sheet.Children.Count} objects)");
             return true;
+        }
+
+        /// <summary>Adds the objects of a file in the text DoFileSave writes (one a line, indented two spaces under their owner).</summary>
+        public void Read(String file)
+        {
+            var owners = new List<HostSchObject> { Sheet };
+            foreach (var line in File.ReadAllLines(file))
+            {
+                if (String.IsNullOrWhiteSpace(line))
+                    continue;
+                var level = (line.Length - line.TrimStart(' ').Length) / 2;
+                var o = HostSchObject.Parse(line.Trim());
+                owners[Math.Min(level, owners.Count - 1)].Children.Add(o);
+                owners.RemoveRange(Math.Min(level, owners.Count - 1) + 1, owners.Count - Math.Min(level, owners.Count - 1) - 1);
+                owners.Add(o);
+            }
         }
 
         public void Focus()

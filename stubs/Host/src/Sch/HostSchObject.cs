@@ -1,7 +1,7 @@
 // Stands in for one object of the native host program's schematic editor (a document, library,
 // component, wire, parameter, pin, port ...), as its host interface (Rt_Schematic.ISch_<kind>):
-// it keeps what is set on it (SetState_X, read back by GetState_X; unset values read as empty),
-// the objects added to it (iterated with an object-kind filter), its location as moved, and its
+// it keeps what is set on it (SetState_X, read back by GetState_X or GetX; unset values read as empty),
+// the objects added to it (iterated with an object-kind filter, on the first or all levels), its location as moved, and its
 // designator and comment when it is a component. Saving a document writes its objects as text,
 // one a line, indented under their owner.
 using System;
@@ -46,6 +46,8 @@ namespace Host
 
         public Object Get(String name) => state.TryGetValue(name, out var value) ? value : null;
 
+        public void Set(String name, Object value) => state[name] = value;
+
         // The host interface of a kind: Rt_Schematic.ISch_<kind without its e>, a component ISch_Component.
         private static Type InterfaceOf(TObjectId id)
         {
@@ -67,7 +69,7 @@ namespace Host
                     return null;
                 case "SchIterator_Create":
                 case "SchLibIterator_Create":
-                    return Iterator(Children.ToList());
+                    return Iterator(Children.ToList(), Descendants().ToList());
                 case "SchIterator_Destroy":
                     args[0] = null;
                     return null;
@@ -97,6 +99,8 @@ namespace Host
                 case "Mirror":
                     state["Mirrored"] = true;
                     return null;
+                case "Replicate":
+                    return Copy().Proxy;
                 case "BoundingRectangle_Full":
                     return Bounds();
                 case "SetState_xSizeySize":
@@ -111,10 +115,11 @@ namespace Host
                 state[name.Substring("SetState_".Length)] = args[0];
                 return null;
             }
-            if (name.StartsWith("GetState_", StringComparison.Ordinal) && args.Length == 0)
+            if (name.StartsWith("Get", StringComparison.Ordinal) && args.Length == 0)
             {
-                if (state.TryGetValue(name.Substring("GetState_".Length), out var value))
-                    return value;
+                // GetState_X and GetX read the same value X.
+                if (state.TryGetValue(name.StartsWith("GetState_", StringComparison.Ordinal) ? name.Substring("GetState_".Length) : name.Substring(3), out var value))
+                    return value is String text && method.ReturnType != typeof(String) && method.ReturnType != typeof(Object) ? FromText(text, method.ReturnType) : value;
                 var type = method.ReturnType;
                 return type == typeof(String) ? String.Empty : type.IsValueType ? Activator.CreateInstance(type) : null;
             }
@@ -129,8 +134,12 @@ namespace Host
             return new Basic.TCoordRect { Left = Math.Min(a.X, b.X), Bottom = Math.Min(a.Y, b.Y), Right = Math.Max(a.X, b.X), Top = Math.Max(a.Y, b.Y) };
         }
 
-        private static Object Iterator(List<HostSchObject> objects)
+        private IEnumerable<HostSchObject> Descendants() => Children.SelectMany(c => new[] { c }.Concat(c.Descendants()));
+
+        /// <summary>An iterator over the objects of the first level, or of all levels when its depth says so.</summary>
+        private static Object Iterator(List<HostSchObject> firstLevel, List<HostSchObject> allLevels)
         {
+            var objects = firstLevel;
             var kinds = (TObjectId[])null;
             var next = 0;
             Func<Object> nextObject = () =>
@@ -156,6 +165,11 @@ namespace Host
                     return nextObject();
                 },
                 ["NextSchObject"] = a => nextObject(),
+                ["SetState_IterationDepth"] = a =>
+                {
+                    objects = (TIterationDepth)a[0] == TIterationDepth.eIterateAllLevels ? allLevels : firstLevel;
+                    return null;
+                },
             });
         }
 
@@ -168,6 +182,64 @@ namespace Host
                 copy.state[pair.Key] = pair.Value;
             copy.Children.AddRange(Children.Select(c => c.Copy()));
             return copy;
+        }
+
+        /// <summary>
+        /// The object's objects as a plain SVG picture (the host's SVG export of a sheet): a line from an object's location
+        /// to its corner, else its text at its location, else a dot there; each in the colour set on it (the host's BGR).
+        /// </summary>
+        public String Svg()
+        {
+            var invariant = System.Globalization.CultureInfo.InvariantCulture;
+            var svg = new StringBuilder("<svg xmlns=\"http://www.w3.org/2000/svg\">\n");
+            foreach (var o in Descendants())
+            {
+                var colour = o.state.TryGetValue("Color", out var c) ? Convert.ToInt64(c, invariant) : 0;
+                var fill = $"#{colour & 0xFF:x2}{(colour >> 8) & 0xFF:x2}{(colour >> 16) & 0xFF:x2}";
+                var at = o.LocationOf("Location");
+                if (o.state.ContainsKey("Corner"))
+                {
+                    var corner = o.LocationOf("Corner");
+                    svg.AppendLine($"<line x1=\"{at.X}\" y1=\"{-at.Y}\" x2=\"{corner.X}\" y2=\"{-corner.Y}\" stroke=\"{fill}\"/>");
+                }
+                else if (o.state.TryGetValue("Text", out var text))
+                    svg.AppendLine($"<text x=\"{at.X}\" y=\"{-at.Y}\" fill=\"{fill}\">{System.Security.SecurityElement.Escape(Convert.ToString(text, invariant))}</text>");
+                else
+                    svg.AppendLine($"<circle cx=\"{at.X}\" cy=\"{-at.Y}\" r=\"1\" fill=\"{fill}\"/>");
+            }
+            return svg.Append("</svg>\n").ToString();
+        }
+
+        private TLocation LocationOf(String key) => !state.TryGetValue(key, out var value) ? new TLocation()
+            : value is TLocation location ? location : (TLocation)FromText(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), typeof(TLocation));
+
+        /// <summary>An object from its line of text (Write): its kind, then Name=value pairs; values are kept as text until read.</summary>
+        public static HostSchObject Parse(String line)
+        {
+            var fields = line.Split(' ');
+            var o = new HostSchObject((TObjectId)Enum.Parse(typeof(TObjectId), fields[0]));
+            o.Children.Clear();
+            String key = null;
+            foreach (var field in fields.Skip(1))
+            {
+                var equals = field.IndexOf('=');
+                if (equals > 0)
+                    o.state[key = field.Substring(0, equals)] = field.Substring(equals + 1).Replace("\\n", "\n");
+                else if (key != null)
+                    o.state[key] = o.state[key] + " " + field;
+            }
+            return o;
+        }
+
+        private static Object FromText(String text, Type type)
+        {
+            var invariant = System.Globalization.CultureInfo.InvariantCulture;
+            if (type == typeof(TLocation))
+            {
+                var xy = text.Split(',');
+                return new TLocation { X = Int32.Parse(xy[0], invariant), Y = Int32.Parse(xy[1], invariant) };
+            }
+            return type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, invariant);
         }
 
         /// <summary>The object and its objects as text: its kind, then what was set on it, sorted by name.</summary>

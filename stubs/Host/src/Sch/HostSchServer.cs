@@ -1,8 +1,8 @@
 // Stands in for the native host program's schematic editor server (SCH, Rt_Schematic.ISch_ServerInterface):
 // it makes the schematic objects a plug-in asks for (HostSchObject), keeps the schematic documents
 // and libraries the client opens new (HostSchDocument) by their file names, hands out a font's
-// number by its description (the first font asked for is 1) and loads a copy of a library's
-// component by its library reference.
+// number by its description (the first font asked for is 1) and a number's description and loads a copy of a library's
+// component by its library reference; it saves a sheet as a plain SVG picture.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +19,7 @@ namespace Host
 
         public HostSchServer()
         {
-            var fontManager = HostObject.Of<ISch_FontManager>(new Dictionary<String, Func<Object[], Object>>
+            var fontManager = (ISch_FontManager)HostObject.Of(typeof(ISch_FontManager), new Dictionary<String, Func<Object[], Object>>
             {
                 ["GetFontID"] = a =>
                 {
@@ -28,12 +28,39 @@ namespace Host
                         fonts.Add(font);
                     return fonts.IndexOf(font) + 1;
                 },
+            }, (method, args) =>
+            {
+                // GetFontSpec(id, ref size, ref rotation, ref underline, ref italic, ref bold, ref strikeout, ref name):
+                // a font's values as it was asked for; an unknown id leaves them as they came.
+                if (method.Name != "GetFontSpec")
+                    throw new NotImplementedException($"ISch_FontManager.{method.Name}");
+                var id = (Int32)args[0];
+                if (id >= 1 && id <= fonts.Count)
+                {
+                    var values = fonts[id - 1].Split(new[] { ',' }, 7);
+                    args[1] = Int32.Parse(values[0]);
+                    args[2] = Int32.Parse(values[1]);
+                    for (var i = 2; i < 6; i++)
+                        args[i + 1] = Boolean.Parse(values[i]);
+                    args[7] = values[6];
+                }
+                return null;
             });
             Module = HostObject.Of<IServerModule>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["GetModuleName"] = a => "SCH",
                 ["SchObjectFactory"] = a => new HostSchObject((TObjectId)a[0]).Proxy,
                 ["GetSchDocumentByPath"] = a => Find((String)a[0])?.Sheet.Proxy,
+                ["GetSchDocumentByPathWrapped"] = a => Find((String)a[0])?.Sheet.Proxy,
+                ["LoadSchDocumentByPath"] = a => Find((String)a[0])?.Sheet.Proxy,
+                ["SaveSchDocument"] = a =>
+                {
+                    // The host's export of a sheet to a picture: the stand-in draws SVG only.
+                    if (!String.Equals((String)a[2], "SVG", StringComparison.OrdinalIgnoreCase))
+                        throw new NotImplementedException($"ISch_ServerInterface.SaveSchDocument as {a[2]}");
+                    File.WriteAllText((String)a[1], HostSchObject.Of(a[0]).Svg());
+                    return null;
+                },
                 ["GetState_FontManager"] = a => fontManager,
                 ["LoadComponentFromLibrary"] = a => Find((String)a[1])?.Sheet.Children
                     .FirstOrDefault(c => c.Id == TObjectId.eSchComponent && String.Equals((String)c.Get("LibReference"), (String)a[0], StringComparison.OrdinalIgnoreCase))
@@ -43,10 +70,12 @@ namespace Host
 
         public IServerModule Module { get; }
 
-        /// <summary>A new schematic document (SCH) or library (SCHLIB) named <paramref name="name"/>, not yet saved.</summary>
-        public HostSchDocument NewDocument(String kind, String name, TextWriter output)
+        /// <summary>A new schematic document (SCH) or library (SCHLIB) named <paramref name="name"/>, not yet saved; made from <paramref name="file"/>'s objects when given.</summary>
+        public HostSchDocument NewDocument(String kind, String name, TextWriter output, String file = null)
         {
             var document = new HostSchDocument(kind, name, output);
+            if (file != null)
+                document.Read(file);
             documents.Add(document);
             return document;
         }
