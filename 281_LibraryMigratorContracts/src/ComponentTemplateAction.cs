@@ -9,5 +9,7 @@ namespace LibraryMigrator.Contracts {
     ctaCreateNew,
     ctaUseFromLibrary,
     ctaUseExisting,
+    // Another version's action: the template of each component's type, found by the library's pattern.
+    UseLibraryApplyPattern,
   }
 }

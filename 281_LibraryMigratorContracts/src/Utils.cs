@@ -97,7 +97,7 @@ namespace LibraryMigrator.Contracts {
 
     #region Methods
 
-    public static bool IsSameText(string value1, string value2) {
+    public static bool IsSameText(this string value1, string value2) {
       return string.Equals(value1, value2, StringComparison.OrdinalIgnoreCase);
     }
 

@@ -199,7 +199,7 @@ namespace LibraryMigrator.Engine
                 }
                 // Standard libraries keep every parameter. Integrated libraries keep only Name and
                 // Description.
-                if (libraryKind == TLibraryKind.Standard || isNameParameter || isDescriptionParameter)
+                if (libraryKind == TLibraryKind.SchematicLibrary || isNameParameter || isDescriptionParameter)
                 {
                     var paramValue = param.Value() ?? string.Empty;
                     AddParameter(param.Name(), paramValue, param.IsVisible());
@@ -207,7 +207,7 @@ namespace LibraryMigrator.Engine
             }
             // Integrated components always end up with Name and Description entries, filling in
             // the component name and an empty description when they are missing.
-            if (libraryKind == TLibraryKind.Integrated)
+            if (libraryKind == TLibraryKind.IntegratedLibrary)
             {
                 if (!hasNameParameter)
                 {

@@ -46,10 +46,10 @@ namespace LibraryMigrator.Engine
             if (string.IsNullOrEmpty(filePath)) { return false; }
             switch (LocationType)
             {
-                case PT.tLibIdentifierKind_Any: return true;
-                case PT.tLibIdentifierKind_Path: return Utils.IsSameText(Location, filePath);
-                case PT.tLibIdentifierKind_FileName: return Utils.IsSameText(Location, System.IO.Path.GetFileName(filePath));
-                case PT.tLibIdentifierKind_BaseName: return Utils.IsSameText(Location, System.IO.Path.GetFileNameWithoutExtension(filePath));
+                case PT.eLibIdentifierKind_Any: return true;
+                case PT.eLibIdentifierKind_FullPath: return Utils.IsSameText(Location, filePath);
+                case PT.eLibIdentifierKind_NameWithType: return Utils.IsSameText(Location, System.IO.Path.GetFileName(filePath));
+                case PT.eLibIdentifierKind_NameNoType: return Utils.IsSameText(Location, System.IO.Path.GetFileNameWithoutExtension(filePath));
             }
             // Any other location kind never matches.
             return false;

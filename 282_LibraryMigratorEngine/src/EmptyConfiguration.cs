@@ -5,10 +5,10 @@ using LibraryMigrator.Contracts.Properties;
 namespace LibraryMigrator.Engine
 {
     /// <summary>
-    /// Configuration placeholder whose ObjectId is always LibraryMigratorEntityId.None.
+    /// Configuration placeholder whose ObjectId is always LibraryMigratorEntityId.EmptyConfiguration.
     /// </summary>
     public class EmptyConfiguration : IEmptyConfiguration
     {
-        public LibraryMigratorEntityId ObjectId { get { return LibraryMigratorEntityId.None; } }
+        public LibraryMigratorEntityId ObjectId { get { return LibraryMigratorEntityId.EmptyConfiguration; } }
     }
 }

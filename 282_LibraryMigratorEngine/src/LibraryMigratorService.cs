@@ -27,6 +27,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
 using Utils = LibraryMigrator.Contracts.Utils;
+using TLibraryType = RT_IntegratedLibrary.TLibraryType;
 
 namespace LibraryMigrator.Engine
 {
@@ -323,7 +324,7 @@ namespace LibraryMigrator.Engine
                 return;
             }
 
-            var allowedToSplitLibraryList = libraryList.Where(i => i != null && i.Kind == TLibraryKind.SourceLibrary && !i.Settings.IsSplitted).ToList();
+            var allowedToSplitLibraryList = libraryList.Where(i => i != null && i.Kind == TLibraryKind.eComponent && !i.Settings.IsSplitted).ToList();
             if (!allowedToSplitLibraryList.Any())
             {
                 return;
@@ -929,12 +930,12 @@ namespace LibraryMigrator.Engine
         {
             switch (library.Kind())
             {
-                case TLibraryType.ltType_Integrated:
-                case TLibraryType.ltType_Schematic:
-                case TLibraryType.ltType_Database:
+                case TLibraryType.eLibIntegrated:
+                case TLibraryType.eLibSourceSchematicLibrary:
+                case TLibraryType.eLibDatabase:
                     return true;
                 // A PCB-kind library is accepted only when its path is a PcbLib file.
-                case TLibraryType.ltType_PCB:
+                case TLibraryType.eLibSource:
                     return CommonHelper.IsPcbLibraryFile(library.FilePath());
             }
 
@@ -945,7 +946,7 @@ namespace LibraryMigrator.Engine
         {
             var libraryList = new List<ILibrary>();
 
-            if (libraryData.Kind() == TLibraryType.ltType_Database)
+            if (libraryData.Kind() == TLibraryType.eLibDatabase)
             {
                 var subLibrarySchemaDataList = libraryData.SubLibraryList();
                 var interfaceListAdapter = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(subLibrarySchemaDataList);
@@ -1231,7 +1232,7 @@ namespace LibraryMigrator.Engine
 
         private void RemoveReferenceToLibraryComponentTemplate(ILibrary library)
         {
-            LibraryList.Where(i => i.Settings.ComponentTemplate.Action == ComponentTemplateAction.UseLibraryTemplate && Utils.IsSameText(i.Settings.ComponentTemplate.LibraryName, library.ReadableName)).ToList().
+            LibraryList.Where(i => i.Settings.ComponentTemplate.Action == ComponentTemplateAction.ctaUseFromLibrary && Utils.IsSameText(i.Settings.ComponentTemplate.LibraryName, library.ReadableName)).ToList().
                         ForEach(i => i.Settings.ComponentTemplate = new ValueSettingsComponentTemplate(ComponentTemplateAction.UseLibraryApplyPattern, string.Empty, string.Empty, string.Empty, string.Empty));
         }
 
@@ -1351,13 +1352,13 @@ namespace LibraryMigrator.Engine
 
             if (!ServerHelper.IsMigratePartChoicesSupports(serverDataProvider.Vault, out string versionText))
             {
-                ViolationList.Add(new ViolationGeneralCustom(versionText, ViolationLevel.Info));
+                ViolationList.Add(new ViolationGeneralCustom(versionText, ViolationLevel.Warning));
             }
 
             if (!partProviders.Any())
             {
                 var errorText = "Melnotro or other Parts Providers not available. Part choices will not be imported.";
-                ViolationList.Add(new ViolationGeneralCustom(errorText, ViolationLevel.Info));
+                ViolationList.Add(new ViolationGeneralCustom(errorText, ViolationLevel.Warning));
             }
         }
 
@@ -1468,7 +1469,7 @@ namespace LibraryMigrator.Engine
                 }
 
                 var level = GetConfiguredViolationLevel(library, ViolationKind.LibraryPartChoiceMappingIsInvalid);
-                if (level != ViolationLevel.Off)
+                if (level != ViolationLevel.NoReport)
                 {
                     foreach (var partChoiceMapping in library.Settings.PartChoiceMappingList)
                     {
@@ -1481,7 +1482,7 @@ namespace LibraryMigrator.Engine
 
                 // Datasheet entity checks run only for source libraries that include datasheets
                 // and have at least one datasheet mapping.
-                if (library.Kind == TLibraryKind.SourceLibrary && library.Settings.IncludeDatasheets.Value && library.Settings.DatasheetMappingList.Any())
+                if (library.Kind == TLibraryKind.eComponent && library.Settings.IncludeDatasheets.Value && library.Settings.DatasheetMappingList.Any())
                 {
                     if (featureAllowance.Lifecycle)
                     {
@@ -1638,13 +1639,13 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private void CheckComponentTemplateDuplicatesViolations(ComponentTemplate componentTemplate, ILibrary library)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary || componentTemplate.IsExistent || string.IsNullOrEmpty(componentTemplate.ComponentTypeName))
+            if (library.Kind != TLibraryKind.eComponent || componentTemplate.IsExistent || string.IsNullOrEmpty(componentTemplate.ComponentTypeName))
             {
                 return;
             }
 
             var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentTemplateIsDuplicated);
-            if (level != ViolationLevel.Off)
+            if (level != ViolationLevel.NoReport)
             {
                 var foundItemGuid = serverDataProvider.GetAssociatedComponentTemplateRevisionGuid(componentTemplate.ComponentTypeName);
                 if (!string.IsNullOrEmpty(foundItemGuid))
@@ -1664,7 +1665,7 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private void CheckComponentTemplateLibraryViolations(ComponentTemplate componentTemplate, ILibrary library)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary || library.CanBeReleased || componentTemplate.IsExistent)
+            if (library.Kind != TLibraryKind.eComponent || library.CanBeReleased || componentTemplate.IsExistent)
             {
                 return;
             }
@@ -1672,7 +1673,7 @@ namespace LibraryMigrator.Engine
             if (componentTemplate.SourceLibraryList.Any(i => i != library && i.CanBeReleased))
             {
                 var text = $"Component template {componentTemplate.Name} used in different libraries but source library {library.Name} has errors and cannot be released";
-                componentTemplate.ViolationList.Add(new ViolationComponentTemplatePriorityLibraryHasErrors(text, componentTemplate));
+                componentTemplate.ViolationList.Add(new ViolationComponentTemplatePriorityLibraryHasErrors(text, componentTemplate, null));
             }
         }
 
@@ -1720,7 +1721,7 @@ namespace LibraryMigrator.Engine
             var libraryComponentList = new List<ServerComponent>();
             foreach (var library in libraryList)
             {
-                if (library.Kind != TLibraryKind.SourceLibrary)
+                if (library.Kind != TLibraryKind.eComponent)
                 {
                     continue;
                 }
@@ -1737,8 +1738,8 @@ namespace LibraryMigrator.Engine
                 // The parameter check needs both a unique field name and a level that is not Off.
                 // A library where neither check is active adds its components to the candidate
                 // pool but sends no search parameters.
-                var lookForDuplicatesByParameter = !string.IsNullOrEmpty(uniqueParameterName) && GetConfiguredViolationLevel(library, ViolationKind.ComponentIsDuplicatedByParameter) != ViolationLevel.Off;
-                var lookForDuplicatesByPartChoice = GetConfiguredViolationLevel(library, ViolationKind.ComponentIsDuplicatedByPartChoice) != ViolationLevel.Off;
+                var lookForDuplicatesByParameter = !string.IsNullOrEmpty(uniqueParameterName) && GetConfiguredViolationLevel(library, ViolationKind.ComponentIsDuplicatedByParameter) != ViolationLevel.NoReport;
+                var lookForDuplicatesByPartChoice = GetConfiguredViolationLevel(library, ViolationKind.ComponentIsDuplicatedByPartChoice) != ViolationLevel.NoReport;
                 if (lookForDuplicatesByParameter || lookForDuplicatesByPartChoice)
                 {
                     var param = new ComponentDuplicateSearchParams(componentList, lookForDuplicatesByParameter, uniqueParameterName, lookForDuplicatesByPartChoice);
@@ -1772,7 +1773,7 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private void CheckComponentTemplateHasErrorsViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary || component.Template == null)
+            if (library.Kind != TLibraryKind.eComponent || component.Template == null)
             {
                 return;
             }
@@ -1784,7 +1785,7 @@ namespace LibraryMigrator.Engine
 
             var errorTextList = component.Template.ViolationList.Where(i => i.Level == ViolationLevel.Error || i.Level == ViolationLevel.Warning).Select(i => i.Description).ToArray();
             var errorText = string.Join("; ", errorTextList);
-            component.ViolationList.Add(new ViolationComponentTemplateHasErrors(errorText, component));
+            component.ViolationList.Add(new ViolationComponentTemplateHasErrors(errorText, component, null));
         }
 
         /// <summary>
@@ -1801,7 +1802,7 @@ namespace LibraryMigrator.Engine
 
             if (string.IsNullOrEmpty(component.ID))
             {
-                component.ViolationList.Add(new ViolationComponentHRIDIsEmpty(component));
+                component.ViolationList.Add(new ViolationComponentHRIDIsEmpty(component, null));
                 return;
             }
 
@@ -1815,7 +1816,7 @@ namespace LibraryMigrator.Engine
             else
             {
                 var duplicateComponent = totalComponentHridList[hrid];
-                component.ViolationList.Add(new ViolationComponentHRIDIsDuplicated(component, duplicateComponent));
+                component.ViolationList.Add(new ViolationComponentHRIDIsDuplicated(component, duplicateComponent, null));
             }
         }
 
@@ -1823,7 +1824,7 @@ namespace LibraryMigrator.Engine
         {
             if (component.Description.Length > DescriptionMaxLength)
             {
-                component.ViolationList.Add(new ViolationComponentDescriptionTooLong(DescriptionMaxLength, component));
+                component.ViolationList.Add(new ViolationComponentDescriptionTooLong(DescriptionMaxLength, component, null));
             }
         }
 
@@ -1848,22 +1849,22 @@ namespace LibraryMigrator.Engine
                     // disk.
                     if (!model.IsVFSFile && !string.IsNullOrEmpty(model.FilePath) && !File.Exists(model.FilePath))
                     {
-                        component.ViolationList.Add(new ViolationComponentSimulationFileNotFound(model.FilePath, component));
+                        component.ViolationList.Add(new ViolationComponentSimulationFileNotFound(model.FilePath, component, null));
                     }
                 }
-                else if (model.Type == ModelType.Schematic || model.Type == ModelType.Footprint)
+                else if (model.Type == ModelType.Symbol || model.Type == ModelType.Footprint)
                 {
                     containsFootprintModels = true;
                     if (!component.IsModelExists(model))
                     {
-                        if (model.Type == ModelType.Schematic)
+                        if (model.Type == ModelType.Symbol)
                         {
-                            component.ViolationList.Add(new ViolationComponentSymbolNotFound(model.Name, model.DisplayFilePath, component));
+                            component.ViolationList.Add(new ViolationComponentSymbolNotFound(model.Name, model.DisplayFilePath, component, null));
                         }
                         else if (model.Type == ModelType.Footprint)
                         {
-                            var isIntegratedLinrary = component.Library.Type == TLibraryType.ltType_Integrated;
-                            component.ViolationList.Add(new ViolationComponentFootprintNotFound(model.Name, model.DisplayFilePath, isIntegratedLinrary, component));
+                            var isIntegratedLinrary = component.Library.Type == TLibraryType.eLibIntegrated;
+                            component.ViolationList.Add(new ViolationComponentFootprintNotFound(model.Name, model.DisplayFilePath, isIntegratedLinrary, component, null));
                         }
                     }
                 }
@@ -1871,13 +1872,13 @@ namespace LibraryMigrator.Engine
 
             if (!containsFootprintModels)
             {
-                if (component.Library.Type == TLibraryType.ltType_Database)
+                if (component.Library.Type == TLibraryType.eLibDatabase)
                 {
-                    component.ViolationList.Add(new ViolationComponentSymbolNotFound(component.ComponentData.SymbolName, component.ComponentData.SymbolPath, component));
+                    component.ViolationList.Add(new ViolationComponentSymbolNotFound(component.ComponentData.SymbolName, component.ComponentData.SymbolPath, component, null));
                 }
                 else
                 {
-                    component.ViolationList.Add(new ViolationComponentHasNoModels(component));
+                    component.ViolationList.Add(new ViolationComponentHasNoModels(component, null));
                 }
             }
 
@@ -1890,15 +1891,15 @@ namespace LibraryMigrator.Engine
 
                 if (model.Description.Length > DescriptionMaxLength)
                 {
-                    component.ViolationList.Add(new ViolationComponentModelDescriptionTooLong(DescriptionMaxLength, model.Name, component));
+                    component.ViolationList.Add(new ViolationComponentModelDescriptionTooLong(DescriptionMaxLength, model.Name, component, null));
                 }
 
-                if (model.IsMultipleRelinked && model.Type == ModelType.Schematic)
+                if (model.IsMultipleRelinked && model.Type == ModelType.Symbol)
                 {
                     var originalModel = component.GetOriginalModel(model);
                     if (originalModel != null && !originalModel.Name.Equals(model.OriginalName, StringComparison.OrdinalIgnoreCase))
                     {
-                        component.ViolationList.Add(new ViolationComponentHasDuplicatesByGeometryModels(model, originalModel, component));
+                        component.ViolationList.Add(new ViolationComponentHasDuplicatesByGeometryModels(model, originalModel, component, null));
                     }
                 }
             }
@@ -1918,32 +1919,32 @@ namespace LibraryMigrator.Engine
 
         private void CheckComponentDatasheetsViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary)
+            if (library.Kind != TLibraryKind.eComponent)
             {
                 return;
             }
 
-            var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentHasDatasheetIsAbsent);
-            if (level == ViolationLevel.Off)
+            var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentDatasheetNotFound);
+            if (level == ViolationLevel.NoReport)
             {
                 return;
             }
 
             foreach (var dataSheet in component.Datasheets.Where(i => i.IsAbsent))
             {
-                component.ViolationList.Add(new ViolationComponentDatasheetNotFound(dataSheet.URL, component));
+                component.ViolationList.Add(new ViolationComponentDatasheetNotFound(dataSheet.URL, component, level));
             }
         }
 
         private void CheckComponentTypeViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary)
+            if (library.Kind != TLibraryKind.eComponent)
             {
                 return;
             }
 
             var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentTypeIsUndefined);
-            if (level == ViolationLevel.Off)
+            if (level == ViolationLevel.NoReport)
             {
                 return;
             }
@@ -1956,16 +1957,16 @@ namespace LibraryMigrator.Engine
 
         private void CheckComponentParametersViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary)
+            if (library.Kind != TLibraryKind.eComponent)
             {
                 return;
             }
 
             var levelInvalidParameter = GetConfiguredViolationLevel(library, ViolationKind.ComponentParameterValueIsInvalid);
-            var calcInvalidParameters = levelInvalidParameter != ViolationLevel.Off;
+            var calcInvalidParameters = levelInvalidParameter != ViolationLevel.NoReport;
 
             var levelSystemParameterExists = GetConfiguredViolationLevel(library, ViolationKind.ComponentParameterIsSystem);
-            var calcSystemParameterExists = levelSystemParameterExists != ViolationLevel.Off;
+            var calcSystemParameterExists = levelSystemParameterExists != ViolationLevel.NoReport;
 
             foreach (var parameter in component.Parameters)
             {
@@ -1984,26 +1985,26 @@ namespace LibraryMigrator.Engine
                 {
                     if (parameter.IsRequired && string.IsNullOrEmpty(parameter.DisplayValue))
                     {
-                        component.ViolationList.Add(new ViolationComponentRequiredParameterValueIsEmpty(parameter, component));
+                        component.ViolationList.Add(new ViolationComponentRequiredParameterValueIsEmpty(parameter, component, null));
                     }
                 }
 
                 if (parameter.IsSystem && calcSystemParameterExists)
                 {
-                    component.ViolationList.Add(new ViolationComponentParameterIsSystem(parameter, component));
+                    component.ViolationList.Add(new ViolationComponentParameterIsSystem(parameter, component, levelSystemParameterExists));
                 }
             }
         }
 
         private void CheckComponentPinMappingsViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary)
+            if (library.Kind != TLibraryKind.eComponent)
             {
                 return;
             }
 
             var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentPinMappingNotSupported);
-            if (level == ViolationLevel.Off)
+            if (level == ViolationLevel.NoReport)
             {
                 return;
             }
@@ -2016,13 +2017,13 @@ namespace LibraryMigrator.Engine
 
         private void CheckComponentSimulationViolations(ILibrary library, ServerComponent component)
         {
-            if (library.Kind != TLibraryKind.SourceLibrary)
+            if (library.Kind != TLibraryKind.eComponent)
             {
                 return;
             }
 
             var level = GetConfiguredViolationLevel(library, ViolationKind.ComponentSimulationParametersSkipped);
-            if (level == ViolationLevel.Off)
+            if (level == ViolationLevel.NoReport)
             {
                 return;
             }
@@ -2036,14 +2037,14 @@ namespace LibraryMigrator.Engine
 
         private void CheckComponentsTemplateNotFoundViolations(List<ILibrary> libraryList)
         {
-            foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.SourceLibrary))
+            foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.eComponent))
             {
                 if ((library as Library).GetSearchComponentTemplateData(libraryList, out List<ComponentTemplate> templateList, out ComponentTemplateAction action))
                 {
                     foreach (var component in library.ComponentList.Where(i => !i.IsSkipped && i.Template == null))
                     {
                         var componentTypeName = action == ComponentTemplateAction.UseLibraryApplyPattern ? component.ComponentTypeName : string.Empty;
-                        component.ViolationList.Add(new ViolationComponentTemplateNotFound(componentTypeName, component));
+                        component.ViolationList.Add(new ViolationComponentTemplateNotFound(componentTypeName, component, null));
                     }
                 }
             }
@@ -2058,12 +2059,12 @@ namespace LibraryMigrator.Engine
             var settings = library.Settings.ComponentTemplate;
             switch (settings.Action)
             {
-                case ComponentTemplateAction.UseNoTemplate:
+                case ComponentTemplateAction.ctaNoTemplate:
                 case ComponentTemplateAction.UseLibraryApplyPattern:
                     return true;
-                case ComponentTemplateAction.UseLibraryTemplate:
+                case ComponentTemplateAction.ctaUseFromLibrary:
                     return libraryList.Any(i => Utils.IsSameText(i.ReadableName, settings.LibraryName));
-                case ComponentTemplateAction.UseTemplateFromServer:
+                case ComponentTemplateAction.ctaUseExisting:
                     return FindComponentTemplateCacheItem(settings.ItemGuid, settings.RevisionGuid) != null;
             }
 
@@ -2078,7 +2079,7 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private bool CheckComponentTemplateCircularReference(ILibrary library, List<ILibrary> libraryList)
         {
-            if (library.Settings.ComponentTemplate.Action != ComponentTemplateAction.UseLibraryTemplate)
+            if (library.Settings.ComponentTemplate.Action != ComponentTemplateAction.ctaUseFromLibrary)
             {
                 return true;
             }
@@ -2087,7 +2088,7 @@ namespace LibraryMigrator.Engine
             var currentLibrary = library;
             while (true)
             {
-                if (currentLibrary == null || currentLibrary.Settings.ComponentTemplate.Action != ComponentTemplateAction.UseLibraryTemplate)
+                if (currentLibrary == null || currentLibrary.Settings.ComponentTemplate.Action != ComponentTemplateAction.ctaUseFromLibrary)
                 {
                     return true;
                 }
@@ -2101,7 +2102,7 @@ namespace LibraryMigrator.Engine
                 var referencedLibraryName = currentLibrary.Settings.ComponentTemplate.LibraryName;
                 // The inner Action test is always true here, because the loop head has already
                 // returned for any other action.
-                currentLibrary = currentLibrary.Settings.ComponentTemplate.Action == ComponentTemplateAction.UseLibraryTemplate ?
+                currentLibrary = currentLibrary.Settings.ComponentTemplate.Action == ComponentTemplateAction.ctaUseFromLibrary ?
                                  libraryList.FirstOrDefault(i => Utils.IsSameText(i.ReadableName, referencedLibraryName)) :
                                  null;
             }
@@ -2192,7 +2193,7 @@ namespace LibraryMigrator.Engine
 
         /// <summary>
         /// This returns null when the library has no setting for this kind. Null is not equal to
-        /// ViolationLevel.Off, so an unconfigured kind counts as enabled, and callers pass null
+        /// ViolationLevel.NoReport, so an unconfigured kind counts as enabled, and callers pass null
         /// through as the violation level.
         /// </summary>
         private ViolationLevel? GetConfiguredViolationLevel(ILibrary library, ViolationKind kind)
@@ -2210,7 +2211,7 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private void UpdateComponentTemplateLinks(List<ILibrary> libraryList)
         {
-            foreach (var sourceLibrary in libraryList.Where(i => i.Kind == TLibraryKind.SourceLibrary))
+            foreach (var sourceLibrary in libraryList.Where(i => i.Kind == TLibraryKind.eComponent))
             {
                 sourceLibrary.ComponentList.ForEach(i => i.Template = null);
 
@@ -2250,7 +2251,7 @@ namespace LibraryMigrator.Engine
         {
             var sourceLibraryModelList = new HashSet<LibraryModel>();
             var datasheetModelList = new List<LibraryModel>();
-            GetLibraryListToProcess().Where(i => i.Kind == TLibraryKind.SourceLibrary).SelectMany(i => i.ComponentList.Where(j => j.CanBeReleased)).ToList()
+            GetLibraryListToProcess().Where(i => i.Kind == TLibraryKind.eComponent).SelectMany(i => i.ComponentList.Where(j => j.CanBeReleased)).ToList()
                           .ForEach(i => i.AddModelsToInfoList(sourceLibraryModelList, datasheetModelList));
 
             var modelInfoList = new List<LibraryModel>();
@@ -2521,7 +2522,7 @@ namespace LibraryMigrator.Engine
             // The second command button means use this library for all missing footprints. Cancel
             // aborts, and any other result applies to the current footprint only.
             var taskDialogResult = DXP.Utils.RunTaskDialog(caption, title, text, items, TaskDialogIcon.Warning, TaskDialogCommonButtons.Cancel, null);
-            applyToAll = taskDialogResult == TaskDialogResult.CommandButton2;
+            applyToAll = taskDialogResult == TaskDialogResult.trButton2;
             return taskDialogResult != TaskDialogResult.Cancel;
         }
 

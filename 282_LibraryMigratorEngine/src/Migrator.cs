@@ -9,7 +9,7 @@ using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.PartSearch.Dto.Batch;
 using Melnotro.Services.PartCatalog.Contracts.LegacyCompatible;
 using Melnotro.SupplyChain.Views;
-using Basic.DotNetHelpers;
+using static Basic.DotNetHelpers;
 using DXP;
 using LibraryMigrator.Contracts;
 using LibraryMigrator.Contracts.Violations;
@@ -29,6 +29,7 @@ using Rt_EDesignData;
 using Rt_EDMS;
 using Rt_Schematic;
 using RT_PCB;
+using TObjectId = Rt_Schematic.TObjectId;
 using rt_basic;
 using RT_CommonInterfaces;
 using RT_InterfaceListAdapter;
@@ -202,7 +203,7 @@ namespace LibraryMigrator.Engine
             totalProgressItemCount = 2;
 
             // Only schematic libraries add component, component type and datasheet units.
-            foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.lkSchLib))
+            foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.eComponent))
             {
                 // ComponentTypes + ComponentCount
                 totalProgressItemCount += library.ComponentList.Select(i => i.ComponentTypeName).Where(j => !string.IsNullOrEmpty(j)).Distinct().Count();
@@ -307,7 +308,7 @@ namespace LibraryMigrator.Engine
                 {
                     // If the library has no component type setting, this is null and the next line
                     // throws. The lifecycle and naming scheme GUIDs may themselves be null.
-                    var setting = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.ComponentType);
+                    var setting = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.etComponent);
                     var lifeCycleDefinitionGuid = setting.LifeCycleDefinition.Value?.Guid;
                     var revisionNamingSchemeGuid = setting.RevisionNamingScheme.Value?.Guid;
 
@@ -423,7 +424,7 @@ namespace LibraryMigrator.Engine
             foreach (var library in libraryList)
             {
                 CheckStopped();
-                if (library.Kind == TLibraryKind.lkIntLib)
+                if (library.Kind == TLibraryKind.eModel)
                 {
                     continue;
                 }
@@ -540,7 +541,7 @@ namespace LibraryMigrator.Engine
         {
             foreach (var library in libraryList)
             {
-                if (library.Kind == TLibraryKind.lkIntLib)
+                if (library.Kind == TLibraryKind.eModel)
                 {
                     continue;
                 }
@@ -616,7 +617,7 @@ namespace LibraryMigrator.Engine
             using var tracker = TrackingEngine.TrackStartFillDatasheetList();
             foreach (var library in libraryList)
             {
-                if ((library.Kind != TLibraryKind.lkSchLib) || !library.Settings.IncludeDatasheets.Value)
+                if ((library.Kind != TLibraryKind.eComponent) || !library.Settings.IncludeDatasheets.Value)
                 {
                     continue;
                 }
@@ -666,15 +667,15 @@ namespace LibraryMigrator.Engine
                 {
                     case ModelType.Symbol:
                         namingScheme = CommonHelper.GetResolvedSymbolNamingScheme(library, model, serverDataProvider);
-                        ConfigureModel(library, EntityType.SchematicType, model);
+                        ConfigureModel(library, EntityType.etSymbol, model);
                         break;
                     case ModelType.Footprint:
                         namingScheme = CommonHelper.GetResolvedFootprintNamingScheme(library, model, serverDataProvider);
-                        ConfigureModel(library, EntityType.FootprintType, model);
+                        ConfigureModel(library, EntityType.etFootprint, model);
                         break;
                     case ModelType.Simulation:
                         namingScheme = CommonHelper.GetResolvedSimulationNamingScheme(library, model, serverDataProvider);
-                        ConfigureModel(library, EntityType.SimulationModelType, model);
+                        ConfigureModel(library, EntityType.etSimulation, model);
                         break;
                     // Models of any other type get no ID and no lifecycle settings.
                     default:
@@ -1092,7 +1093,7 @@ namespace LibraryMigrator.Engine
             {
                 CheckStopped();
 
-                var resultInfo = component.ViolationList.Where(i => i.Level == ViolationLevel.vlBlocking || i.Level == ViolationLevel.vlWarning).Select(i => i.Description).ToArray();
+                var resultInfo = component.ViolationList.Where(i => i.Level == ViolationLevel.FatalError || i.Level == ViolationLevel.Warning).Select(i => i.Description).ToArray();
                 var details = string.Join("; ", resultInfo);
                 SendDataToReport("Component skipped", component.Name, String.Empty, details, ReportDataKind.rdkWarning);
             }
@@ -1156,7 +1157,7 @@ namespace LibraryMigrator.Engine
             using var tracker = TrackingEngine.TrackStartReleaseComponentList();
             foreach (var library in libraryList)
             {
-                if (library.Kind != TLibraryKind.lkSchLib)
+                if (library.Kind != TLibraryKind.eComponent)
                 {
                     continue;
                 }
@@ -1404,7 +1405,7 @@ namespace LibraryMigrator.Engine
 
                 Dictionary<string, List<LibraryDatasheet>> datasheetFolderPathInfoList = null;
 
-                if (library.Kind == TLibraryKind.lkSchLib)
+                if (library.Kind == TLibraryKind.eComponent)
                 {
                     datasheetFolderPathInfoList = new Dictionary<string, List<LibraryDatasheet>>();
 
@@ -1798,7 +1799,7 @@ namespace LibraryMigrator.Engine
                                     folderPathListToDelete.Add(tempFolderPath);
                                     var tempFilePath = Path.Combine(tempFolderPath, Path.GetFileName(datasheet.URL));
                                     File.Copy(datasheet.URL, tempFilePath);
-                                    folderList.Add(TULB_ReleasedFileType.edms_rft_Native, tempFolderPath);
+                                    folderList.Add(TULB_ReleasedFileType.eReleasedFileType_Design, tempFolderPath);
 
                                     script.ReleaseItemRevision(itemRevision, interfaceList, folderList, string.Empty);
                                     scriptCount++;
@@ -1927,7 +1928,7 @@ namespace LibraryMigrator.Engine
                 var canNotBeReleasedComponentCount = 0;
                 var totalComponentCount = 0;
 
-                foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.lkSchLib))
+                foreach (var library in libraryList.Where(i => i.Kind == TLibraryKind.eComponent))
                 {
                     migratedComponentCount += library.ComponentList.Where(i => i.IsMigrated).Count();
                     skippedComponentCount += library.ComponentList.Where(i => i.IsSkipped).Count();
@@ -2082,7 +2083,7 @@ namespace LibraryMigrator.Engine
         {
             // This throws if the library has no component type setting or no lifecycle definition
             // in it.
-            var entityTypeSetting = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.ComponentType);
+            var entityTypeSetting = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.etComponent);
             var lifeCycleDefinition = entityTypeSetting.LifeCycleDefinition.Value;
             var lifeCycleStateGuid = lifeCycleDefinition.GetInitialLifeCycleStateGuid();
             var revisionNamingScheme = entityTypeSetting.RevisionNamingScheme.Value;
@@ -2822,7 +2823,7 @@ namespace LibraryMigrator.Engine
                     var manufacturerPart = manufacturerPartList is { Count: > 0 } ? manufacturerPartList[0] : null;
                     if (manufacturerPart == null)
                     {
-                        if (partProvider.ProviderInfo.SourceType == PartProviderType.Starter)
+                        if (partProvider.ProviderInfo.SourceType == PartProviderType.Melnotro)
                         {
                             var choice = CreateUnlinkedPartChoice(componentInfo.Item1, componentInfo.Item2);
                             list.Add(choice);
@@ -2839,13 +2840,13 @@ namespace LibraryMigrator.Engine
             // When a component has both an unlinked choice and a linked manufacturer part, the
             // unlinked choices are dropped so the linked part is kept instead.
             var unlinkedChoiceList = new List<ComponentPartChoice>();
-            int[] priorityList = { (int)PartChoiceType.UnlinkedPartChoice, (int)PartChoiceType.ManufacturerPart };
+            int[] priorityList = { (int)PartChoiceType.UnlinkedMpn, (int)PartChoiceType.Alnevio };
             var groupList = list.GroupBy(c => c.ComponentGuid).Where(w => w.Count() > 1);
             foreach (var group in groupList)
             {
                 if (priorityList.All(g => group.Select(s => s.Type).ToList().Contains(g)))
                 {
-                    unlinkedChoiceList.AddRange(group.Where(w => w.Type == (int)PartChoiceType.UnlinkedPartChoice));
+                    unlinkedChoiceList.AddRange(group.Where(w => w.Type == (int)PartChoiceType.UnlinkedMpn));
                 }
             }
 
@@ -2886,7 +2887,7 @@ namespace LibraryMigrator.Engine
                            Mpn = partDescriptor.PartNumber,
                            ManufacturerName = partDescriptor.Manufacturer,
                            Description = string.Empty,
-                           Type = (int) PartChoiceType.UnlinkedPartChoice,
+                           Type = (int) PartChoiceType.UnlinkedMpn,
                            Rank = 0
                        };
         }
@@ -3066,10 +3067,10 @@ namespace LibraryMigrator.Engine
                         IInterfaceListAdapter entityDataListAdapter = Factory.CreateInterfaceListAdapter();
                         // Templates use the template-type settings for their own lifecycle and
                         // naming, and component-type settings for the components they will create.
-                        var componentType = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.ComponentTemplateType);
+                        var componentType = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.etComponentTemplate);
                         var lifeCycleDefinitionGuid = componentType.LifeCycleDefinition.Value.Guid;
                         var revisionNamingSchemeGuid = componentType.RevisionNamingScheme.Value.Guid;
-                        var componentLifeCycleDefinition = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.ComponentType);
+                        var componentLifeCycleDefinition = library.Settings.EntityTypeSettingList.FirstOrDefault(i => i.EntityType == EntityType.etComponent);
                         var componentLifeCycleDefinitionGuid = componentLifeCycleDefinition.LifeCycleDefinition.Value.Guid;
                         var componentRevisionNamingSchemeGuid = componentLifeCycleDefinition.RevisionNamingScheme.Value.Guid;
                         var componentNamingTemplate = CommonHelper.GetComponentNamingScheme(library);
@@ -3160,7 +3161,7 @@ namespace LibraryMigrator.Engine
         /// </summary>
         private void SetItemManagerSettings(ILibrary library)
         {
-            if (library.Type == RT_IntegratedLibrary.TLibraryType.lkStandard)
+            if (library.Type == RT_IntegratedLibrary.TLibraryType.eLibSourceSchematicLibrary)
             {
                 return;
             }
@@ -3183,7 +3184,7 @@ namespace LibraryMigrator.Engine
                     
                     // In database and integrated libraries, the parameters "Design Item ID" and
                     // "Component Name" map from the component name rather than from a parameter.
-                    var localParamName = (library.Type == RT_IntegratedLibrary.TLibraryType.lkDataBaseIntLib || library.Type == RT_IntegratedLibrary.TLibraryType.lkIntLib) && (Utils.IsSameText(itemParamName, "Design Item ID") || Utils.IsSameText(itemParamName, "Component Name"))? "[ComponentName]" : itemParamName;
+                    var localParamName = (library.Type == RT_IntegratedLibrary.TLibraryType.eLibDatabase || library.Type == RT_IntegratedLibrary.TLibraryType.eLibIntegrated) && (Utils.IsSameText(itemParamName, "Design Item ID") || Utils.IsSameText(itemParamName, "Component Name"))? "[ComponentName]" : itemParamName;
                     
                     foreach (var serverParamName in serverParamNameList)
                     {

@@ -33,4 +33,12 @@ public interface ILibraryComponentData
    Boolean CanEditPCBModels();
    void EditSCHSymbol();
    void EditPCBModel([In, MarshalAs(UnmanagedType.BStr)] String argModelGUID);
+   /// <summary>The component's schematic symbol: its name and the library file it is taken from.</summary>
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String SymbolName();
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String SymbolPath();
+   Int32 ParamCount();
+   [return: MarshalAs(UnmanagedType.Interface)]
+   ILibraryParameterData GetParameter(Int32 argIndex);
 }

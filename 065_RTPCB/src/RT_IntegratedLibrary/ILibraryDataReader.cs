@@ -25,5 +25,16 @@ namespace RT_IntegratedLibrary
         ISearchComponentResultList SearchComponentsEx([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argKeyword, [In, MarshalAs(UnmanagedType.BStr)] string argOptions);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetComponentSymbolExtParameters([In, MarshalAs(UnmanagedType.BStr)] string argLibraryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argComponentGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryLoadContext CreateLibraryLoadContext();
+        /// <summary>Loads a library file, resolving its models against the libraries the context holds.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryData LoadLibraryWithContext([In, MarshalAs(UnmanagedType.BStr)] string argFilePath, [MarshalAs(UnmanagedType.I1)] bool argLoadComponents, [In, MarshalAs(UnmanagedType.Interface)] ILibraryLoadContext argContext);
+        /// <summary>Whether the path names a file inside a library (the host's virtual file system).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsVFSFile([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
+        /// <summary>Copies a file of the virtual file system to a file on disk.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ExportVFSFile([In, MarshalAs(UnmanagedType.BStr)] string argFilePath, [In, MarshalAs(UnmanagedType.BStr)] string argDestinationFilePath);
     }
 }

@@ -23,4 +23,10 @@ public interface ILibraryModelData
    String DisplayFilePath();
    [return: MarshalAs(UnmanagedType.I1)]
    Boolean IsDefault();
+   [return: MarshalAs(UnmanagedType.I1)]
+   Boolean IsVFSFile();
+   /// <summary>Where the model is looked for (a path, file name or base name, as LocationType says).</summary>
+   [return: MarshalAs(UnmanagedType.BStr)]
+   String Location();
+   RT_Library.TLibIdentifierKind LocationType();
 }

@@ -15,6 +15,7 @@ using Utils = LibraryMigrator.Contracts.Utils;
 using LibraryMigrator.Engine.Interfaces;
 using LibraryMigrator.Engine.ModelManager.Types;
 using LibraryMigrator.Engine.ComponentTemplateManager.Types;
+using TLibraryType = RT_IntegratedLibrary.TLibraryType;
 
 namespace LibraryMigrator.Engine.Helpers;
 
@@ -229,8 +230,8 @@ public static class CommonHelper
         // Integrated libraries take the folder from the Component entity setting. Every other
         // library kind takes it from the Package setting.
         var entityType = library.Settings.LibraryKind == TLibraryKind.IntegratedLibrary
-            ? EntityType.Component
-            : EntityType.Package;
+            ? EntityType.etComponent
+            : EntityType.etFootprint;
 
         EntityTypeSetting componentEntityType = library.Settings.EntityTypeSettingList
             .FirstOrDefault(e => e.EntityType == entityType);
@@ -260,7 +261,7 @@ public static class CommonHelper
             resolvedParameterValue = library.ReadableName;
         }
 
-        if(library.Type == TLibraryType.Table && Utils.IsContainsText(serverPath, MacrosTableName))
+        if(library.Type == TLibraryType.eLibDatabase && Utils.IsContainsText(serverPath, MacrosTableName))
         {
             origPath = ReplaceString(serverPath, MacrosTableName, library.TableName);
             resolvedParameterValue = library.TableName;
@@ -331,7 +332,7 @@ public static class CommonHelper
         if(fullPath.IndexOf(MacrosLibraryName, StringComparison.OrdinalIgnoreCase) != -1)
             fullPath = ReplaceString(fullPath, MacrosLibraryName, library.ReadableName);
 
-        if(library.Type == TLibraryType.Table
+        if(library.Type == TLibraryType.eLibDatabase
            && fullPath.IndexOf(MacrosTableName, StringComparison.OrdinalIgnoreCase) != -1)
             fullPath = ReplaceString(fullPath, MacrosTableName, library.TableName);
 
@@ -498,7 +499,7 @@ public static class CommonHelper
         if(Utils.IsContainsText(templateFilePath, MacrosLibraryName))
             templateFilePath = ReplaceString(templateFilePath, MacrosLibraryName, library.ReadableName);
 
-        if(library.Type == TLibraryType.Table
+        if(library.Type == TLibraryType.eLibDatabase
            && Utils.IsContainsText(templateFilePath, MacrosTableName))
             templateFilePath = ReplaceString(templateFilePath, MacrosTableName, library.TableName);
 
@@ -520,7 +521,7 @@ public static class CommonHelper
 
     public static bool IsNeedCreateTemplates(ILibrary library)
     {
-        return library.Settings.ComponentTemplate.Action == ComponentTemplateAction.CreateTemplates;
+        return library.Settings.ComponentTemplate.Action == ComponentTemplateAction.ctaCreateNew;
     }
 
     public static bool IsAvailableComponentTypeName(string value)
@@ -564,27 +565,27 @@ public static class CommonHelper
 
     public static string GetComponentTemplateNamingScheme(ILibrary library)
     {
-        return GetEntityNamingScheme(library, EntityType.ComponentTemplate);
+        return GetEntityNamingScheme(library, EntityType.etComponentTemplate);
     }
 
     public static string GetComponentNamingScheme(ILibrary library)
     {
-        return GetEntityNamingScheme(library, EntityType.Component);
+        return GetEntityNamingScheme(library, EntityType.etComponent);
     }
 
     public static string GetSymbolNamingScheme(ILibrary library)
     {
-        return GetEntityNamingScheme(library, EntityType.Symbol);
+        return GetEntityNamingScheme(library, EntityType.etSymbol);
     }
 
     public static string GetFootprintNamingScheme(ILibrary library)
     {
-        return GetEntityNamingScheme(library, EntityType.Package);
+        return GetEntityNamingScheme(library, EntityType.etFootprint);
     }
 
     public static string GetSimulationNamingScheme(ILibrary library)
     {
-        return GetEntityNamingScheme(library, EntityType.Simulation);
+        return GetEntityNamingScheme(library, EntityType.etSimulation);
     }
 
     public static string GetDatasheetNamingScheme(ILibrary library)
@@ -770,7 +771,7 @@ public static class CommonHelper
         if(!libraryList.Any())
             return false;
 
-        return libraryList.All(i => i.Type == TLibraryType.Table);
+        return libraryList.All(i => i.Type == TLibraryType.eLibDatabase);
     }
 
     /// <summary>

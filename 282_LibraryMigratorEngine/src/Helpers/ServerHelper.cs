@@ -13,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using TLibraryType = RT_IntegratedLibrary.TLibraryType;
 
 namespace LibraryMigrator.Engine.Helpers
 {

@@ -17,6 +17,9 @@ using Rt_Schematic;
 
 using RT_IntegratedLibrary;
 using RT_PCB;
+using TObjectSet = Rt_Schematic.TObjectSet;
+using TObjectId = Rt_Schematic.TObjectId;
+using TLibraryType = RT_IntegratedLibrary.TLibraryType;
 
 namespace LibraryMigrator.Engine.ModelManager
 {

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.PartProviders;
-using DXP = Melnotro.Dxp.Classes;
 using RT_ComponentLibrary = Rt_ComponentLibrary;
 using RT_EDMS = Rt_EDMS;
 using RT_Basic = Rt_Basic;
@@ -155,6 +154,22 @@ namespace LibraryMigrator.Engine.Services
         public List<ComponentTemplateInfo> GetComponentTemplateInfoList()
         {
             return componentTemplateInfoList;
+        }
+
+        /// <summary>
+        /// The template of that revision (its latest known one); else the template of that item, whose
+        /// known revision is then not the one asked for.
+        /// </summary>
+        public ComponentTemplateInfo GetComponentTemplateInfoByRevisionGuid(string revisionGuid, out bool isActualRevision)
+        {
+            var info = componentTemplateInfoList.FirstOrDefault(i => Utils.IsSameText(i.RevisionGuid, revisionGuid));
+            isActualRevision = info != null;
+            return info ?? componentTemplateInfoList.FirstOrDefault(i => Utils.IsSameText(i.ItemGuid, revisionGuid));
+        }
+
+        public void ReloadComponentTypeTagList()
+        {
+            ReloadComponentTypeTagListAsync().GetAwaiter().GetResult();
         }
 
         public async Task ReloadComponentTypeTagListAsync()
@@ -503,7 +518,7 @@ namespace LibraryMigrator.Engine.Services
         {
             // first check the component template of the folder parameter, else the naming scheme
             // of the folder, else the nearest parent folder recursively
-            source = DataSource.NotSpecified;
+            source = DataSource.dsUser;
             if (checkTemplate)
             {
                 // The template revision comes from the folder parameter's default value. Empty
@@ -517,7 +532,7 @@ namespace LibraryMigrator.Engine.Services
                         var component = comonentTemplate.GetItemNamingTemplate()?.GetItemNamingTemplate();
                         if (IsValidItemNamingScheme(component))
                         {
-                            source = DataSource.ComponentTemplateOfFolderParameter;
+                            source = DataSource.dsFolderTemplate;
                             return component;
                         }
                     }
@@ -527,7 +542,7 @@ namespace LibraryMigrator.Engine.Services
             string folderParamValue = folder.GetNamingScheme();
             if (IsValidItemNamingScheme(folderParamValue))
             {
-                source = DataSource.FolderParameter;
+                source = DataSource.dsFolder;
                 return folderParamValue;
             }
 

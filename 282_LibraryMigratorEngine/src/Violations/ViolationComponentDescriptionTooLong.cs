@@ -10,9 +10,9 @@ namespace LibraryMigrator.Engine.Violations
     {
         #region properties
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Critical;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.FatalError;
 
-        public override ViolationKind Kind => ViolationKind.ComponentDescriptionTooLong;
+        public override ViolationKind Kind => ViolationKind.ComponentDescriptionLengthTooLong;
 
         public override string Description
         {

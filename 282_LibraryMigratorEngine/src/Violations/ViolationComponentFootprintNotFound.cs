@@ -15,7 +15,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public string Location { get; private set; }
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Critical;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.FatalError;
 
         public override ViolationKind Kind => ViolationKind.ComponentFootprintNotFound;
 

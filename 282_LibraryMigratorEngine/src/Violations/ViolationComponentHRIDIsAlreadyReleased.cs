@@ -7,7 +7,7 @@ namespace LibraryMigrator.Engine.Violations
     /// </summary>
     public class ViolationComponentHRIDIsAlreadyReleased : ViolationComponentBase
     {
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Information;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         public override ViolationKind Kind => ViolationKind.ComponentHRIDIsAlreadyReleased;
 

@@ -9,7 +9,7 @@ namespace LibraryMigrator.Engine.Violations
     {
         #region properties
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Critical;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.FatalError;
 
         public override ViolationKind Kind => ViolationKind.ComponentHRIDIsEmpty;
 

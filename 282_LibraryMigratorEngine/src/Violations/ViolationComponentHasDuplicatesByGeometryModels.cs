@@ -13,7 +13,7 @@ namespace LibraryMigrator.Engine.Violations
 
         protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
-        public override ViolationKind Kind => ViolationKind.ComponentHasDuplicatesByGeometryModels;
+        public override ViolationKind Kind => ViolationKind.ComponentModelHasDuplicatesModelsByGeometry;
 
         public override string Description
         {

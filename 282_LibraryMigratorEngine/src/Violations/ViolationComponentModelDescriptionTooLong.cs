@@ -17,7 +17,7 @@ namespace LibraryMigrator.Engine.Violations
         public override string Description => $"Description of Model '{name}' of component '{Component.Name}' more then {DescriptionMaxLength} characters.";
         public override string ShortDescription => $"Model description more then {DescriptionMaxLength} characters.";
 
-        public override ViolationKind Kind => ViolationKind.ComponentModelDescriptionTooLong;
+        public override ViolationKind Kind => ViolationKind.ComponentModelDescriptionLengthTooLong;
 
         public ViolationComponentModelDescriptionTooLong(int descriptionMaxLength, string name, ServerComponent component, ViolationLevel? level) : base(descriptionMaxLength, component, level) { this.name = name; }
     }

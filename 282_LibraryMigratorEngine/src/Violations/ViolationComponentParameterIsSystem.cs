@@ -18,7 +18,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.ComponentParameterIsSystem;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         public ViolationComponentParameterIsSystem(ServerParameter parameter, ServerComponent component, ViolationLevel? level)
             : base(component, level)

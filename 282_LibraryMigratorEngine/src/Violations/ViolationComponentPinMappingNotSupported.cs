@@ -13,7 +13,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.ComponentPinMappingNotSupported;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         /// <summary>
         /// Needs only the component, as the message names nothing but the component.

@@ -15,7 +15,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.ComponentSimulationParametersSkipped;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         /// <summary>
         /// The caller joins the parameter names; this class adds only the parentheses.

@@ -21,7 +21,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.ComponentTemplateIsDuplicated;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         public ViolationComponentTemplateIsDuplicated(ComponentTemplate componentTemplate, ILibrary library, string releasedComponentTemplateName, ViolationLevel? level)
             : base(componentTemplate, level)

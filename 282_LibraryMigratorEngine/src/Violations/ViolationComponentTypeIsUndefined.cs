@@ -12,7 +12,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.ComponentTypeIsUndefined;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         public ViolationComponentTypeIsUndefined(ServerComponent component, ViolationLevel? level) : base(component, level) { }
     }

@@ -15,7 +15,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override ViolationKind Kind => ViolationKind.LibraryPartChoiceMappingIsInvalid;
 
-        protected override ViolationLevel DefaultLevel => ViolationLevel.Hint;
+        protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 
         public ViolationLibraryPartChoiceMappingIsInvalid(string description, ILibrary library, ViolationLevel? level)
             : base(library, level)

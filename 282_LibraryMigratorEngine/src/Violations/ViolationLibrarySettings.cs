@@ -13,7 +13,7 @@ namespace LibraryMigrator.Engine.Violations
 
         public override string Description => description;
 
-        public override ViolationKind Kind => ViolationKind.ComponentLibrarySettings;
+        public override ViolationKind Kind => ViolationKind.LibrarySettings;
 
         protected override ViolationLevel DefaultLevel => ViolationLevel.Warning;
 

@@ -33,7 +33,7 @@ namespace LibraryMigrator.Engine.ComponentTemplateManager.Types
                     return string.Empty;
                 }
 
-                var entityTypeSetting = library.Settings.GetEntityTypeSetting(EntityType.ComponentType);
+                var entityTypeSetting = library.Settings.GetEntityTypeSetting(EntityType.etComponent);
                 if (entityTypeSetting == null)
                 {
                     return string.Empty;
@@ -53,7 +53,7 @@ namespace LibraryMigrator.Engine.ComponentTemplateManager.Types
         public bool CanBeReleased
         {
             // Both critical and warning violations block release; lower levels do not.
-            get { return !ViolationList.Any(i => i.Level == Contracts.Violations.ViolationLevel.Critical || i.Level == Contracts.Violations.ViolationLevel.Warning); }
+            get { return !ViolationList.Any(i => i.Level == Contracts.Violations.ViolationLevel.FatalError || i.Level == Contracts.Violations.ViolationLevel.Warning); }
         }
 
         public Library PrioritySourceLibrary

@@ -148,7 +148,7 @@ public class LibraryModel
             {
                 if (!library.Settings.IsSkipped && !library.Settings.IsSplitted && library.ModelIncluded(Type))
                 {
-                    if (library.Kind == TLibraryKind.Local)
+                    if (library.Kind == TLibraryKind.eModel)
                     {
                         return library;
                     }
@@ -239,11 +239,11 @@ public class LibraryModel
         switch (Type)
         {
             case ModelType.Symbol:
-                return EntityType.SymbolsFolder;
+                return EntityType.etSymbol;
             case ModelType.Footprint:
-                return EntityType.FootprintsFolder;
+                return EntityType.etFootprint;
             case ModelType.Simulation:
-                return EntityType.SimulationFolder;
+                return EntityType.etSimulation;
             default:
                 throw new Exception("Undefined ModelType");
         }

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using LibraryMigrator.Contracts;
+using LibraryMigrator.Engine.Violations;
+
+namespace LibraryMigrator.Engine.Interfaces
+{
+    /// <summary>
+    /// A source library taking part in a migration (a component library, or one table or group of
+    /// one split from it): its settings, the components it releases, their datasheets, and the
+    /// violations found for it.
+    /// </summary>
+    public interface ILibrary
+    {
+        string Name { get; }
+        string ReadableName { get; }
+        string ReadableType { get; }
+        string FilePath { get; }
+        string TableName { get; }
+        string Category { get; }
+        TLibraryKind Kind { get; }
+        RT_IntegratedLibrary.TLibraryType Type { get; }
+        LibrarySettings Settings { get; }
+        List<PartChoiceMapping> PartChoiceMappingList { get; }
+
+        List<ServerComponent> ComponentList { get; }
+        int ComponentDataCount { get; }
+        List<LibraryDatasheet> DatasheetList { get; }
+        List<ILibrary> ChildLibraryList { get; }
+        List<ViolationLibraryBase> ViolationList { get; }
+        bool CanBeReleased { get; }
+
+        void LoadComponentDataList();
+        Task LoadModels();
+        void LoadParameterNameList();
+        void UpdateSettings();
+        void PrepareContent();
+        void RefreshComponentTemplate();
+        void RefreshLifeCycleDefinition();
+        void RefreshRevisionNamingScheme();
+        bool IsUsedEntityType(EntityType entityType);
+        List<string> GetSortedKeyParamNameList();
+        List<string> FindMappedServerParameterNameList(string sourceParameterName, bool importedOnly);
+        void ClearViolations();
+        void CancelProcessing();
+        void Clear();
+    }
+}

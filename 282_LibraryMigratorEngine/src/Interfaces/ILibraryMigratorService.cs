@@ -1,0 +1,6 @@
+namespace LibraryMigrator.Engine.Interfaces
+{
+    public interface ILibraryMigratorService
+    {
+    }
+}

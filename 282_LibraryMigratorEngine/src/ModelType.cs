@@ -1,0 +1,12 @@
+namespace LibraryMigrator.Engine
+{
+    /// <summary>
+    /// The kinds of a component's models.
+    /// </summary>
+    public enum ModelType
+    {
+        Symbol,
+        Footprint,
+        Simulation
+    }
+}
