@@ -18,8 +18,7 @@ namespace LibraryMigrator.Contracts
         /// </summary>
         private Dictionary<string, List<LifeCycleDefinition>> cacheDictionary = new Dictionary<string, List<LifeCycleDefinition>>();
         /// <summary>
-        /// Nothing shown here fills this dictionary, so ValidateLifeCycleDefinition returns false
-        /// for every input unless entries are added to it.
+        /// Filled by ReloadValidationData and read by ValidateLifeCycleDefinition.
         /// </summary>
         private Dictionary<string, List<LifeCycleDefinition>> validationDictionary = new Dictionary<string, List<LifeCycleDefinition>>();
 
@@ -35,6 +34,25 @@ namespace LibraryMigrator.Contracts
             // Entries are appended to the existing cache without clearing it, so calling this
             // twice leaves each definition listed twice under its content types.
             return FillData(result, cacheDictionary, out _);
+        }
+
+        /// <summary>
+        /// Loads the life cycle definitions again, in place of those held.
+        /// </summary>
+        public bool ReloadData(IEDMS_Vault vault)
+        {
+            cacheDictionary.Clear();
+            return FillData(vault.GetLifeCycleDefinitionsForUser(), cacheDictionary, out _);
+        }
+
+        /// <summary>
+        /// Loads the definitions that settings are validated against; false, with the error, when
+        /// the vault cannot give them.
+        /// </summary>
+        public bool ReloadValidationData(IEDMS_Vault vault, out string errorMessage)
+        {
+            validationDictionary.Clear();
+            return FillData(vault.GetLifeCycleDefinitionsForUser(), validationDictionary, out errorMessage);
         }
 
         /// <summary>

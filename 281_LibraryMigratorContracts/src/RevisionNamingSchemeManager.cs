@@ -18,8 +18,7 @@ namespace LibraryMigrator.Contracts
         /// </summary>
         private Dictionary<string, List<RevisionNamingScheme>> cacheDictionary = new Dictionary<string, List<RevisionNamingScheme>>();
         /// <summary>
-        /// Nothing shown here fills this dictionary, so ValidateRevisionNamingScheme returns false
-        /// for every input unless entries are added to it.
+        /// Filled by ReloadValidationData and read by ValidateRevisionNamingScheme.
         /// </summary>
         private Dictionary<string, List<RevisionNamingScheme>> validationDictionary = new Dictionary<string, List<RevisionNamingScheme>>();
 
@@ -35,6 +34,25 @@ namespace LibraryMigrator.Contracts
             // Entries are appended to the existing cache without clearing it, and the error
             // message is discarded, so a failure shows only as false.
             return FillData(result, cacheDictionary, out string errorMessage);
+        }
+
+        /// <summary>
+        /// Loads the revision naming schemes again, in place of those held.
+        /// </summary>
+        public bool ReloadData(IEDMS_Vault vault)
+        {
+            cacheDictionary.Clear();
+            return FillData(vault.GetRevisionNamingSchemesForUser(), cacheDictionary, out _);
+        }
+
+        /// <summary>
+        /// Loads the schemes that settings are validated against; false, with the error, when the
+        /// vault cannot give them.
+        /// </summary>
+        public bool ReloadValidationData(IEDMS_Vault vault, out string errorMessage)
+        {
+            validationDictionary.Clear();
+            return FillData(vault.GetRevisionNamingSchemesForUser(), validationDictionary, out errorMessage);
         }
 
         /// <summary>

@@ -257,6 +257,116 @@ namespace LibraryMigrator.Engine
 
                 ComponentList.Add(component);
             }
+
+            PrepareComponentTemplates();
+        }
+
+        /// <summary>
+        /// The templates the library's settings make: one for the library (create new), one per
+        /// component type (apply pattern), or the server's template it names (use existing); a
+        /// template of the same data made for another library is shared.
+        /// </summary>
+        private void PrepareComponentTemplates()
+        {
+            componentTemplateManager.RemoveLibraryTemplates(this);
+            var settings = Settings.ComponentTemplate;
+            var datasheetNameList = Settings.DatasheetMappingList.Select(i => string.IsNullOrEmpty(i.DescriptionParameter) ? "Datasheet" : i.DescriptionParameter).ToList();
+            switch (settings.Action)
+            {
+                case ComponentTemplateAction.ctaUseExisting:
+                    componentTemplateManager.CreateExistingTemplate(this, settings.ItemGuid, settings.RevisionGuid);
+                    break;
+                case ComponentTemplateAction.ctaCreateNew:
+                    AddTemplate(CommonHelper.GetComponentTypeName(this), ComponentList, datasheetNameList);
+                    break;
+                case ComponentTemplateAction.UseLibraryApplyPattern:
+                    foreach (var group in ComponentList.GroupBy(i => i.ComponentTypeName ?? string.Empty, StringComparer.OrdinalIgnoreCase))
+                    {
+                        AddTemplate(group.Key, group.ToList(), datasheetNameList);
+                    }
+                    break;
+            }
+        }
+
+        private void AddTemplate(string componentTypeName, List<ServerComponent> components, List<string> datasheetNameList)
+        {
+            var parameterList = components.SelectMany(i => i.Parameters).Where(i => !i.IsSystem)
+                                          .GroupBy(i => i.Name, StringComparer.OrdinalIgnoreCase)
+                                          .Select(i => new ComponentTemplateParameter(i.Key, i.First().TypeGuid)).ToList();
+            if (!componentTemplateManager.TryToUseExistentTemplate(this, componentTypeName, parameterList, datasheetNameList))
+            {
+                componentTemplateManager.CreateNewTemplate(this, componentTypeName, parameterList, datasheetNameList);
+            }
+        }
+
+        /// <summary>
+        /// The templates the library's components are linked to and the action they follow: a
+        /// library that takes another's templates takes them (through as many libraries as name one
+        /// another); false when its components take no template, or the chain of libraries loops or
+        /// names a library not taking part.
+        /// </summary>
+        public bool GetSearchComponentTemplateData(List<ILibrary> libraryList, out List<ComponentTemplate> templateList, out ComponentTemplateAction action)
+        {
+            var library = this;
+            var visited = new HashSet<Library>();
+            while (library.Settings.ComponentTemplate.Action == ComponentTemplateAction.ctaUseFromLibrary)
+            {
+                visited.Add(library);
+                var libraryName = library.Settings.ComponentTemplate.LibraryName;
+                library = libraryList.OfType<Library>().FirstOrDefault(i => Utils.IsSameText(i.ReadableName, libraryName));
+                if (library == null || visited.Contains(library))
+                {
+                    templateList = new List<ComponentTemplate>();
+                    action = ComponentTemplateAction.ctaUseFromLibrary;
+                    return false;
+                }
+            }
+
+            action = library.Settings.ComponentTemplate.Action;
+            templateList = action == ComponentTemplateAction.ctaNoTemplate ? new List<ComponentTemplate>() : componentTemplateManager.GetIncludedSourceLibraryTemplateList(library);
+            return action != ComponentTemplateAction.ctaNoTemplate;
+        }
+
+        /// <summary>
+        /// Links the component to a footprint of that name found in the PCB library (a footprint it
+        /// names that its own library lacks); false when the library has none of that name.
+        /// </summary>
+        public bool PrepareContentComponentFootprint(ServerComponent component, string footprintName, string libraryPath)
+        {
+            var model = modelManager.FindModelByName(libraryPath, footprintName);
+            if (model == null)
+            {
+                return false;
+            }
+            if (!component.Models.Contains(model))
+            {
+                component.Models.Add(model);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Takes out of the settings what the server does not allow: templates, life cycle
+        /// definitions and revision naming schemes.
+        /// </summary>
+        public void FixSettingsAccordingToFeaturesAllowance()
+        {
+            var features = serverDataProvider.GetFeatureAllowance();
+            if (!features.ComponentTemplates)
+            {
+                Settings.ComponentTemplate = new ValueSettingsComponentTemplate(ComponentTemplateAction.ctaNoTemplate);
+            }
+            foreach (var entity in Settings.EntityTypeSettingList)
+            {
+                if (!features.Lifecycle)
+                {
+                    entity.LifeCycleDefinition.Value = null;
+                }
+                if (!features.RevisionNamingSchemes)
+                {
+                    entity.RevisionNamingScheme.Value = null;
+                }
+            }
         }
 
         /// <summary>

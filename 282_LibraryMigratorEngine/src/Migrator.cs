@@ -30,6 +30,7 @@ using Rt_EDMS;
 using Rt_Schematic;
 using RT_PCB;
 using TObjectId = Rt_Schematic.TObjectId;
+using TObjectSet = Rt_Schematic.TObjectSet;
 using rt_basic;
 using RT_CommonInterfaces;
 using RT_InterfaceListAdapter;

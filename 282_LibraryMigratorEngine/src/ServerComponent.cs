@@ -70,6 +70,26 @@ namespace LibraryMigrator.Engine
         }
 
         /// <summary>
+        /// Adds the component's models to the lists its models' uses are counted in: a model of its
+        /// own library once however many components use it, a model it was relinked to once for each
+        /// use.
+        /// </summary>
+        public void AddModelsToInfoList(HashSet<LibraryModel> sourceLibraryModelList, List<LibraryModel> relinkedModelList)
+        {
+            foreach (var model in Models)
+            {
+                if (OriginalModels.ContainsKey(model))
+                {
+                    relinkedModelList.Add(model);
+                }
+                else
+                {
+                    sourceLibraryModelList.Add(model);
+                }
+            }
+        }
+
+        /// <summary>
         /// The models the component named, by the model each was relinked to.
         /// </summary>
         public Dictionary<LibraryModel, LibraryModel> OriginalModels { get; } = new Dictionary<LibraryModel, LibraryModel>();

@@ -191,5 +191,8 @@ namespace RT_ClientServerInterface
         void SetPrefTransparencyLowest([In] int argValue);
         void SetPrefTransparencyForce([In] int argValue);
         void SetPrefConnectivityInsightHoverDelay([In] int argValue);
+        /// <summary>The checker the client reports used features to (none when feature checks are off).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_EDMS.IFeatureChecker GetFeatureChecker();
     }
 }

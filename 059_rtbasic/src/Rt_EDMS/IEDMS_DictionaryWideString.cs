@@ -8,7 +8,10 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IEDMS_DictionaryWideString
+    public interface IEDMS_DictionaryWideString : rt_basic.IInterfaceList
     {
+        /// <summary>Appends a key and its value (a key may repeat); gives the pair and its index.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_PairWideString NewPair([In, MarshalAs(UnmanagedType.BStr)] string argKey, [In, MarshalAs(UnmanagedType.BStr)] string argValue, out int argIndex);
     }
 }

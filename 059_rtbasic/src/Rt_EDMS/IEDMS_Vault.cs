@@ -182,5 +182,34 @@ namespace Rt_EDMS
         /// <summary>Whether the server's task (workflow) service is available.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool TaskServiceIsAvailable();
+        // What the library migrator (282) releases with: links and tags of new items, folder
+        // parameters, the release's data folders, tags, the user's operations and folder creation.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionLink CreateItemRevisionLink();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemTag CreateItemTag();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderParameter CreateFolderParameter();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_TagsResult AddTags([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argTags, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>The operations the user may run on the folders (filtered by folder and operation; all when empty).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_OperationsResult GetOperations([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argOperationGUID, [MarshalAs(UnmanagedType.I1)] bool argIncludeInherited, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>The access entries of the vault's folder hierarchy (new top level folders are created under them).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ACLEntriesResult GetHierarchysACLEntries(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>How far ahead the vault reserves restricted item ids.</summary>
+        int GetRestrictedHRIDLookaheadMode();
+        /// <summary>Writes the folders' changes (their parameters) to the vault.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FoldersResult UpdateFolders([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argFolders, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_Script CreateScript();
+        /// <summary>Runs the script's commands in one call; the result holds each atomic group's outcome.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncScriptResult ExecuteScript([In, MarshalAs(UnmanagedType.Interface)] IEDM_Script argScript, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        /// <summary>Creates a folder of the type for each name under the parent (top level when null).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_CreateFoldersResult CreateFolders([In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUID, [In, MarshalAs(UnmanagedType.Interface)] IULB_ACLEntry argHierarchyACLEntry, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.BStr)] string[] argHRIDs, int argRestrictedHRIDLookaheadMode, int argFolderAttributes, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argParentFolder);
     }
 }

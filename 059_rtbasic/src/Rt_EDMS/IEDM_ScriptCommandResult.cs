@@ -12,5 +12,8 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGUID();
+        /// <summary>The command's operation (e.g. "AddALU_Items").</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetOperation();
     }
 }

@@ -29,6 +29,11 @@ namespace Rt_EDMS
         bool GetIsActive();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCanUpdate();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetCanCreate();
+        /// <summary>The item naming scheme the folder gives the items created in it.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetNamingScheme();
         int GetParameterCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_FolderParameter GetParameter([In] int argIndex);

@@ -12,6 +12,8 @@ namespace Rt_EDMS
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetFolderGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetHRID();
         void SetFolderGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDefaultValue();

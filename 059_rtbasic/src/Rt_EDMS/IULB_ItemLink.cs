@@ -24,5 +24,7 @@ namespace Rt_EDMS
         void SetParentItemGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetChildItemGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetLinkTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        // Set by the library migrator (282) when it links a component to its datasheet item.
+        void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

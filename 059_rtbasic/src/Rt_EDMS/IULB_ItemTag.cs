@@ -14,5 +14,7 @@ namespace Rt_EDMS
         string GetItemGUID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetTagGUID();
+        void SetItemGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetTagGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

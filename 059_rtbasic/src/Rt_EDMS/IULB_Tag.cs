@@ -19,5 +19,6 @@ namespace Rt_EDMS
         void SetTagFamilyGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParentTagGUID();
+        void SetParentTagGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
     }
 }

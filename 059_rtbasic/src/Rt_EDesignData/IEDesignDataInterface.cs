@@ -25,5 +25,16 @@ namespace Rt_EDesignData
         /// <summary>The next free item name of the content type in the folder (by the folder's naming scheme), the given count of names ahead.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetCandidateItemName([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ContentType argContentType, int argCount);
+        // What the library migrator (282) asks of the server.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_EDMS.IEDMS_DictionaryWideString CreateDictionaryWideString();
+        /// <summary>Generates item ids by the naming scheme and reserves them in the vault, adding them to argHRIDs.</summary>
+        void GenerateAndReserveItemHRIDs([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argNamingScheme, int argCount, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IStrings argHRIDs);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetContentTypeCodeFromContentTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetFolderTypeCodeFromFolderTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUID);
+        /// <summary>Gives a new revision the first revision id of the revision naming scheme.</summary>
+        void SetInitialRevisionId([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argItemRevision, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_RevisionNamingScheme argRevisionNamingScheme);
     }
 }

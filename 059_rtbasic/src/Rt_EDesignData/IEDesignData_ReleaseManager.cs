@@ -20,5 +20,11 @@ namespace Rt_EDesignData
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool ReleaseLibraryExt([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [MarshalAs(UnmanagedType.BStr)] ref string argParameters);
+        /// <summary>The data of one entity (a component, model or template) a batch release takes.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_EDMS.IEDM_ReleaseEntityData CreateReleaseEntityData();
+        /// <summary>Releases the entities of a kind ("CMPT", "SCHLIB", ...) in one batch; the results are the batch's command results.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ReleaseEntityListExt([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argEntityDataList, [In, MarshalAs(UnmanagedType.BStr)] string argEntityKind, [In, MarshalAs(UnmanagedType.BStr)] string argLifeCycleDefinitionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionNamingSchemeGUID, [MarshalAs(UnmanagedType.Interface)] out rt_basic.IInterfaceList argResultList, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
     }
 }

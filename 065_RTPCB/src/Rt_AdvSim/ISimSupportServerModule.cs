@@ -11,5 +11,8 @@ namespace Rt_AdvSim
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         ISimModelCache GetSimModelCacheManager();
+        /// <summary>A new, empty simulation model file (its model, kind, netlist and parameters set by the caller).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISimImplementationFile CreateSimImplementationFile();
     }
 }

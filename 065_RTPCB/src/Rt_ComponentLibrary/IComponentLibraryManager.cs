@@ -25,5 +25,12 @@ namespace Rt_ComponentLibrary
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentLibraryDocument GetCurrentComponentLibrary();
+
+        /// <summary>The vault's component types with the component template each is associated with.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetComponentTypeComponentTemplatePairList();
+
+        /// <summary>The same list, handed to the callback as an IComponentLibraryAsyncResultList.</summary>
+        void GetComponentTypeComponentTemplatePairListAsync([In, MarshalAs(UnmanagedType.Interface)] IComponentLibraryAsyncCallback argCallback);
     }
 }

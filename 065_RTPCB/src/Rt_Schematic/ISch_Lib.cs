@@ -16,6 +16,8 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_Lib : ISch_Document, ISch_GraphicalObject, ISch_BasicContainer
     {
+        /// <summary>Reads the library from a file (its kind from the file name).</summary>
+        void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] System.String argFileName);
         void SetState_Text([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);
 
         void SetState_UniqueId([In, MarshalAs(UnmanagedType.BStr)] System.String argValue);

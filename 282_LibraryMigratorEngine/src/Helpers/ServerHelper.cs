@@ -13,7 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
-using TLibraryType = RT_IntegratedLibrary.TLibraryType;
+using Utils = LibraryMigrator.Contracts.Utils;
 
 namespace LibraryMigrator.Engine.Helpers
 {
@@ -176,7 +176,7 @@ namespace LibraryMigrator.Engine.Helpers
                 return !string.IsNullOrEmpty(preferredPCLControlMode);
             }
 
-            return Melnotro.Edp.Classes.DataHelpers.EDP.Utils.IsPCLControlSupported();
+            return EDP.Utils.IsPCLControlSupported();
         }
 
         public static bool IsFullPCLControlEnabled()
@@ -186,7 +186,7 @@ namespace LibraryMigrator.Engine.Helpers
                 return Utils.IsSameText(preferredPCLControlMode, PCLControlModeFull);
             }
 
-            return Melnotro.Edp.Classes.DataHelpers.EDP.Utils.IsFullPCLControlEnabled();
+            return EDP.Utils.IsFullPCLControlEnabled();
         }
 
         /// <summary>

@@ -22,6 +22,7 @@ namespace LibraryMigrator.Engine.Interfaces
         RT_IntegratedLibrary.TLibraryType Type { get; }
         LibrarySettings Settings { get; }
         List<PartChoiceMapping> PartChoiceMappingList { get; }
+        List<string> ParameterNameList { get; }
 
         List<ServerComponent> ComponentList { get; }
         int ComponentDataCount { get; }
@@ -34,6 +35,7 @@ namespace LibraryMigrator.Engine.Interfaces
         Task LoadModels();
         void LoadParameterNameList();
         void UpdateSettings();
+        void FixSettingsAccordingToFeaturesAllowance();
         void PrepareContent();
         void RefreshComponentTemplate();
         void RefreshLifeCycleDefinition();

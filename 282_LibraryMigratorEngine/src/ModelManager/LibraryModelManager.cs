@@ -19,7 +19,6 @@ using RT_IntegratedLibrary;
 using RT_PCB;
 using TObjectSet = Rt_Schematic.TObjectSet;
 using TObjectId = Rt_Schematic.TObjectId;
-using TLibraryType = RT_IntegratedLibrary.TLibraryType;
 
 namespace LibraryMigrator.Engine.ModelManager
 {
@@ -357,7 +356,7 @@ namespace LibraryMigrator.Engine.ModelManager
             if (!(entity is ISch_Component component))
                 return null;
             
-            ISch_Comment comment = component.GetState_SchComment();
+            ISch_Parameter comment = component.GetState_SchComment();
             string commentText = comment?.GetState_Text() ?? string.Empty;
             string hash = component.GetFullHash(false, false);
            

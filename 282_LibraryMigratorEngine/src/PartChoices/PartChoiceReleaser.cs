@@ -82,7 +82,7 @@ namespace LibraryMigrator.Engine.PartChoices
 
                 PartChoiceChange partChoiceChange = new PartChoiceChange
                 {
-                    Action = ActionPartChoice.Add,
+                    Action = ActionPartChoice.Added,
                     PartChoice = partChoice
                 };
 
@@ -154,13 +154,13 @@ namespace LibraryMigrator.Engine.PartChoices
                     Mpn = componentPartChoice.Mpn,
                     ManufacturerName = componentPartChoice.ManufacturerName,
                     Description = componentPartChoice.Description,
-                    Type = componentPartChoice.Type,
+                    Type = (Melnotro.Services.PartCatalog.Contracts.Dto.PartChoices.PartChoiceType)componentPartChoice.Type,
                     Rank = componentPartChoice.Rank,
                 };
 
                 ServicePartChoiceChange partChoiceChange = new ServicePartChoiceChange
                 {
-                    Action = ServiceActionPartChoice.Add,
+                    Action = ServiceActionPartChoice.Added,
                     PartChoice = partChoice
                 };
 

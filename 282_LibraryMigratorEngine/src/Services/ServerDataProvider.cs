@@ -178,14 +178,13 @@ namespace LibraryMigrator.Engine.Services
             // answers.
             componentTypeTagList.Clear();
 
-            RTEdms.IULB_Tags tags = new Rt_EDMS.ULB_Tags();
-            tags.SetTagFamilyGUID("4D9E8D0B-5C9B-43FD-8668-DD6BDD97C109");
+            // The component type tag family's tags, asked for as the vault declares it (by family;
+            // its flags hold no active-only flag, so inactive tags come too).
             RTEdms.TEDMS_VaultFlags flags = new Rt_EDMS.TEDMS_VaultFlags();
-            flags.Set(Rt_EDMS.TEDMS_VaultFlag.EDMS_VAULT_FLAG_ACTIVE_ONLY);
 
             // The completion source turns the server callback into an awaitable task.
             var tcs = new TaskCompletionSource<RTEdms.IULB_TagsResult>();
-            Vault.GetTagsAsync(tags, flags, ServerCallback.ForCompletion(tcs), null);
+            Vault.GetTagsForTagFamily("4D9E8D0B-5C9B-43FD-8668-DD6BDD97C109", flags, ServerCallback.ForCompletion(tcs), null);
             RTEdms.IULB_TagsResult result = await tcs.Task;
 
             FillComponentTypeTagList(result);
@@ -394,7 +393,8 @@ namespace LibraryMigrator.Engine.Services
             folderCacheByGuid.Clear();
             folderCacheByParentGuid.Clear();
             var tcs = new TaskCompletionSource<RTEdms.IULB_FoldersResult>();
-            Vault.GetFoldersAsync(new RT_Basic.InterfaceList(), ServerCallback.ForCompletion(tcs), null);
+            // All folders of the vault (no GUIDs given, all included).
+            Vault.GetFoldersByGUID(string.Empty, true, false, new RTEdms.TEDMS_VaultFlags(), ServerCallback.ForCompletion(tcs), null);
             var result = await tcs.Task;
             FillFolderCache(result);
         }
@@ -457,7 +457,7 @@ namespace LibraryMigrator.Engine.Services
                 return;
             }
             var componentLibraryManager = CommonHelper.GetComponentLibraryManager();
-            associatedComponentTemplateList.AddRange(DXP.Extensions.GetEnumerable<RT_ComponentLibrary.IComponentTypeComponentTemplatePair>(componentLibraryManager.GetComponentTypeComponentTemplatePairList()));
+            associatedComponentTemplateList.AddRange(Melnotro.Dxp.Classes.InterfaceListExtensions.GetEnumerable<RT_ComponentLibrary.IComponentTypeComponentTemplatePair>(componentLibraryManager.GetComponentTypeComponentTemplatePairList()));
         }
 
         public async Task ReloadAssociatedComponentTemplateListAsync()
@@ -471,7 +471,7 @@ namespace LibraryMigrator.Engine.Services
             var tcs = new TaskCompletionSource<RT_ComponentLibrary.IComponentLibraryAsyncResultList>();
             componentLibraryManager.GetComponentTypeComponentTemplatePairListAsync(ComponentLibraryAsyncCallback.ForCompletion(tcs));
             var result = await tcs.Task;
-            associatedComponentTemplateList.AddRange(DXP.Extensions.GetEnumerable<RT_ComponentLibrary.IComponentTypeComponentTemplatePair>(result.GetResult()));
+            associatedComponentTemplateList.AddRange(Melnotro.Dxp.Classes.InterfaceListExtensions.GetEnumerable<RT_ComponentLibrary.IComponentTypeComponentTemplatePair>(result.GetResult()));
         }
 
         public string GetAssociatedComponentTemplateRevisionGuid(string fullComponentTypeName)
@@ -674,7 +674,7 @@ namespace LibraryMigrator.Engine.Services
             if (result.GetResult().GetSuccess())
             {
                 var tags = result.GetTags();
-                componentTypeTagList.AddRange(tags is null ? null : DXP.Extensions.GetEnumerable<RTEdms.IULB_Tag>(tags));
+                componentTypeTagList.AddRange(tags is null ? null : Melnotro.Dxp.Classes.InterfaceListExtensions.GetEnumerable<RTEdms.IULB_Tag>(tags));
             }
             else
             {

@@ -48,6 +48,9 @@ namespace Host
 
         public IUIDialogManager GetUIDialogManager() => dialogManager;
 
+        // No feature checks in the stand-in: the features a plug-in reports go nowhere.
+        public Rt_EDMS.IFeatureChecker GetFeatureChecker() => null;
+
         /// <summary>The host stand-in works offline: its monitor allows no network area.</summary>
         public RT_NetworkActivityMonitor.INetworkActivityMonitor GetNetworkActivityMonitor() => networkActivityMonitor;
     }
