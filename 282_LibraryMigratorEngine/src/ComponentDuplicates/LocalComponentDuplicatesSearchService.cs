@@ -7,10 +7,10 @@ using Utils = LibraryMigrator.Contracts.Utils;
 namespace LibraryMigrator.Engine.ComponentDuplicates
 {
     /// <summary>
-    /// Finds the components of the migration that duplicate another of its components: the same
-    /// value of the library's unique parameter, or a manufacturer part choice of the same part number
-    /// and manufacturer (a manufacturer's alias names count as the manufacturer). The first
-    /// component met is the original; each later one is a duplicate of it.
+    /// Finds, for each component of a library that looks for duplicates, the other components of
+    /// the migration (of any library) it duplicates: the same value of the library's unique
+    /// parameter, or a manufacturer part choice of the same part number and manufacturer (a
+    /// manufacturer's alias names count as the manufacturer).
     /// </summary>
     public class LocalComponentDuplicatesSearchService
     {
@@ -28,12 +28,11 @@ namespace LibraryMigrator.Engine.ComponentDuplicates
             {
                 foreach (var component in param.ComponentList)
                 {
-                    var earlier = libraryComponentList.TakeWhile(i => i != component);
+                    var others = libraryComponentList.Where(i => i != component).ToList();
                     if (param.IsUseParameter)
                     {
                         var value = GetParameterValue(component, param.ParameterName);
-                        var original = string.IsNullOrEmpty(value) ? null : earlier.FirstOrDefault(i => Utils.IsSameText(GetParameterValue(i, param.ParameterName), value));
-                        if (original != null)
+                        foreach (var original in string.IsNullOrEmpty(value) ? new List<ServerComponent>() : others.Where(i => Utils.IsSameText(GetParameterValue(i, param.ParameterName), value)))
                         {
                             Add(result, new ComponentDuplicateInfoByParameter(component, GetId(original), original.Library?.ReadableName, param.ParameterName, value));
                         }
@@ -43,11 +42,9 @@ namespace LibraryMigrator.Engine.ComponentDuplicates
                     {
                         foreach (var partChoice in component.PartChoiceLists.ManufacturerPartChoiceList)
                         {
-                            var original = earlier.FirstOrDefault(i => i.PartChoiceLists.ManufacturerPartChoiceList.Any(j => IsSamePart(j, partChoice)));
-                            if (original != null)
+                            foreach (var original in others.Where(i => i.PartChoiceLists.ManufacturerPartChoiceList.Any(j => IsSamePart(j, partChoice))))
                             {
                                 Add(result, new ComponentDuplicateInfoByPartChoice(component, GetId(original), original.Library?.ReadableName, partChoice.Name, partChoice.PartNumber));
-                                break;
                             }
                         }
                     }
