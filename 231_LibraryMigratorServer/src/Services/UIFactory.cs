@@ -1,7 +1,6 @@
 using LibraryMigrator.Server.Services.Interfaces;
 using RT_ClientServerInterface;
 using System;
-using System.Windows.Forms;
 using DXP;
 using LibraryMigrator.Contracts.Interfaces;
 using LibraryMigrator.Engine.Helpers;

@@ -6,7 +6,8 @@ namespace LibraryMigrator.Infrastructure.InversionOfControl
 {
     /// <summary>
     /// Maps service types to implementations or instances and builds implementations through their
-    /// widest constructor whose parameters it can resolve or that a resolve names. Registrations chain;
+    /// widest constructor whose parameters it can resolve or that a resolve names (the container
+    /// itself and factories of registered types included). Registrations chain;
     /// a later registration of a type replaces the earlier one. Disposing the container disposes the
     /// singletons it made.
     /// </summary>
@@ -51,6 +52,15 @@ namespace LibraryMigrator.Infrastructure.InversionOfControl
 
         public object Resolve(Type type, params NameValueParameter[] parameters)
         {
+            if (type == typeof(DependencyContainer))
+            {
+                return this;
+            }
+            if (IsFactory(type))
+            {
+                return MakeFactory(type.GetGenericArguments()[0]);
+            }
+
             Registration registration;
             lock (sync)
             {
@@ -110,13 +120,35 @@ namespace LibraryMigrator.Infrastructure.InversionOfControl
             return registration.Factory != null ? registration.Factory() : Build(registration.Implementation, parameters);
         }
 
+        /// <summary>
+        /// What a constructor's parameter can be given: a registered type, the container itself, or
+        /// a factory (Func&lt;T&gt;) of a registered type that resolves it at each call.
+        /// </summary>
         private bool IsRegistered(Type type)
         {
+            if (type == typeof(DependencyContainer))
+            {
+                return true;
+            }
+            if (IsFactory(type))
+            {
+                return IsRegistered(type.GetGenericArguments()[0]);
+            }
             lock (sync)
             {
                 return registrations.ContainsKey(type);
             }
         }
+
+        private static bool IsFactory(Type type) => type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Func<>);
+
+        private object MakeFactory(Type resultType)
+        {
+            var resolve = typeof(DependencyContainer).GetMethod(nameof(ResolveOf), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).MakeGenericMethod(resultType);
+            return resolve.Invoke(this, null);
+        }
+
+        private Func<T> ResolveOf<T>() => () => Resolve<T>();
 
         private object Build(Type type, NameValueParameter[] named)
         {
