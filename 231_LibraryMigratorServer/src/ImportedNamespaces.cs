@@ -8,8 +8,6 @@ namespace LibraryMigrator.Server.Commands { }
 namespace LibraryMigrator.Server.Controllers.Dialogs { }
 namespace LibraryMigrator.Server.Core.Presentation { }
 namespace LibraryMigrator.Server.Models.Infrastructure { }
-namespace LibraryMigrator.Server.Properties { }
-namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Common { }
 namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview.Commands { }
 namespace LibraryMigrator.Server.ViewModels.AdvanceReport { }
 namespace LibraryMigrator.Server.Views.Controls { }

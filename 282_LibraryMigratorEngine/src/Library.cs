@@ -88,6 +88,7 @@ namespace LibraryMigrator.Engine
             Settings.ComponentType = new ValueSettingsString(category);
         }
 
+        public LibraryMigratorEntityId ObjectId => LibraryMigratorEntityId.LibraryConfiguration;
         public string Name { get; }
         public string NativeName { get; }
         public string ReadableName => Name;

@@ -10,7 +10,7 @@ namespace LibraryMigrator.Engine.Interfaces
     /// one split from it): its settings, the components it releases, their datasheets, and the
     /// violations found for it.
     /// </summary>
-    public interface ILibrary
+    public interface ILibrary : LibraryMigrator.Contracts.Interfaces.ILibraryMigratorEntity
     {
         string Name { get; }
         string ReadableName { get; }

@@ -10,12 +10,12 @@ using DevExpress.Xpf.Grid;
 /// Cancels focus moves onto the row whose handle equals ExcludedRowHandle; moves to any other row
 /// go through.
 /// </summary>
-public class CancelChangingRowBehavior : Behavior<GridTableViewEx>
+public class CancelChangingRowBehavior : Behavior<Melnotro.Controls.Wpf.GridTableView>
 {
-    private GridControl Grid => this.AssociatedObject.Grid;
+    private GridControl Grid => this.AssociatedObject.DataControl as GridControl;
 
 
-    private GridTableViewEx View => this.AssociatedObject;
+    private Melnotro.Controls.Wpf.GridTableView View => this.AssociatedObject;
 
     /// <summary>
     /// Left unset, it is 0, so moves to row handle 0 are cancelled.
@@ -31,12 +31,12 @@ public class CancelChangingRowBehavior : Behavior<GridTableViewEx>
     protected override void OnAttached()
     {
         base.OnAttached();
-        this.View.FocusedRowChangingEx += this.View_FocusedRowChanging;
+        this.View.FocusedRowChanging += this.View_FocusedRowChanging;
     }
 
     protected override void OnDetaching()
     {
-        this.View.FocusedRowChangingEx -= this.View_FocusedRowChanging;
+        this.View.FocusedRowChanging -= this.View_FocusedRowChanging;
         base.OnDetaching();
     }
 
