@@ -217,7 +217,7 @@ namespace LibraryMigrator.Server
                 if (!IsSupportedLibrary(libraryPath))
                 {
                     DXP.Utils.ShowError($"Non-existent or unsupported library '{libraryPath}'",
-                        caption: "Simple Library Migrator");
+                        argCaption: "Simple Library Migrator");
                     return;
                 }
 
@@ -589,8 +589,8 @@ namespace LibraryMigrator.Server
             var content = $"Library {document.GetFileName()} should be saved first";
             var result = taskDialog.Show(
                                 title: SaveLibraryDialogTitle,
-                                content: content,
-                                buttons: buttons,
+                                instruction: content,
+                                optionList: buttons,
                                 icon: DXP.TaskDialogIcon.Warning);
             // Button2 is taken as the save choice; any other result cancels.
             if (result != DXP.TaskDialogResult.Button2)

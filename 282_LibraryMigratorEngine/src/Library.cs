@@ -102,6 +102,56 @@ namespace LibraryMigrator.Engine
         public List<PartChoiceMapping> PartChoiceMappingList => Settings.PartChoiceMappingList;
         public List<string> ParameterNameList { get; } = new List<string>();
 
+        /// <summary>
+        /// How the library is shown: a split library's child by its group, any other by its name.
+        /// </summary>
+        public string DisplayName => string.IsNullOrEmpty(Category) ? ReadableName : Category;
+
+        /// <summary>
+        /// Whether the library's group names a component type the server does not have yet.
+        /// </summary>
+        public bool CategoryIsNew => !string.IsNullOrEmpty(Category) && serverDataProvider.FindComponentTypeTagByName(Category) == null;
+
+        /// <summary>
+        /// The models of the library's own file (a PCB or simulation model library's).
+        /// </summary>
+        public List<LibraryModel> ModelList => modelManager.FindCollection(FilePath)?.GetModelList() ?? new List<LibraryModel>();
+
+        public event EventHandler SettingsRestoredEvent;
+        public event EventHandler ComponentTemplateChangedEvent;
+        public event EventHandler ComponentTypeChangedEvent;
+        public event EventHandler ComponentParametersChangedEvent;
+        public event EventHandler ComponentPartChoicesChangedEvent;
+        public event EventHandler EntityIncludedChangedEvent;
+        public event EventHandler EntityFolderPathChangedEvent;
+        public event EventHandler IncludeDatasheetChangedEvent;
+
+        /// <summary>
+        /// The library's parameters that name a component type (the ones a library can be grouped by).
+        /// </summary>
+        public List<string> GetComponentTypeParameterNameList()
+        {
+            return ParameterNameList.Where(Utils.IsComponentTypeParameter).ToList();
+        }
+
+        /// <summary>
+        /// The designator prefixes of the library's components by their component type ("R, RN"
+        /// for resistors): the default mapping that splits a library by designators.
+        /// </summary>
+        public IEnumerable<Tuple<string, string>> GetDesignatorCategoryList()
+        {
+            componentDataList.ForEach(i => i.LoadParameters());
+            var typeParameter = GetComponentTypeParameterNameList().FirstOrDefault();
+            return componentDataList
+                .Where(i => !string.IsNullOrEmpty(i.Designator))
+                .GroupBy(i => (typeParameter == null ? null : CommonHelper.GetParameterValueByName(typeParameter, i.Parameters)) ?? CommonHelper.GetComponentTypeName(this), StringComparer.OrdinalIgnoreCase)
+                .Where(g => !string.IsNullOrEmpty(g.Key))
+                .Select(g => Tuple.Create(string.Join(", ", g.Select(i => DesignatorPrefix(i.Designator)).Where(i => i.Length > 0).Distinct(StringComparer.OrdinalIgnoreCase)), g.Key))
+                .ToList();
+        }
+
+        private static string DesignatorPrefix(string designator) => new string(designator.TakeWhile(char.IsLetter).ToArray());
+
         public List<ServerComponent> ComponentList { get; } = new List<ServerComponent>();
         public int ComponentDataCount => componentDataList.Count;
         public List<LibraryDatasheet> DatasheetList { get; } = new List<LibraryDatasheet>();
@@ -131,7 +181,16 @@ namespace LibraryMigrator.Engine
                 {
                     continue;
                 }
-                componentDataList.Add(new ComponentData(data, settingsKind, libraryData, subLibraryData));
+                var componentData = new ComponentData(data, settingsKind, libraryData, subLibraryData);
+                for (var i = 0; i < data.ParamCount(); i++)
+                {
+                    var parameter = data.GetParameter(i);
+                    if (Utils.IsSameText(parameter?.Name(), "Designator"))
+                    {
+                        componentData.Designator = parameter.Value() ?? string.Empty;
+                    }
+                }
+                componentDataList.Add(componentData);
             }
         }
 
@@ -178,6 +237,7 @@ namespace LibraryMigrator.Engine
             {
                 Settings.AddParameterMapping(DataSource.dsLibrary, false, name, name, string.Empty);
             }
+            ComponentParametersChangedEvent?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -466,7 +526,8 @@ namespace LibraryMigrator.Engine
 
         public void RefreshComponentTemplate()
         {
-            Settings.ComponentTemplate = Settings.ComponentTemplate;
+            PrepareComponentTemplates();
+            ComponentTemplateChangedEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void RefreshLifeCycleDefinition()

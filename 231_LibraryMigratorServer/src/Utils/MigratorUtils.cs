@@ -58,7 +58,7 @@ public static class MigratorUtils
 
         sb.AppendLine("Validation detected a failure");
 
-        var fatals = violations.Count(v => v.Level == Contracts.Violations.ViolationLevel.Fatal);
+        var fatals = violations.Count(v => v.Level == Contracts.Violations.ViolationLevel.FatalError);
         if (fatals > 0)
         {
             sb.AppendLine($" - Fatal Errors: {fatals}");

@@ -81,10 +81,10 @@ namespace LibraryMigrator.Server.ViewModels
         private void Cancel()
         {
             var result = taskDialog.Show(
-                Title: "Stopping...",
-                Text: "Do you want to terminate import process?",
-                Buttons: new string[] { "Yes", "No" },
-                Icon: DXP.TaskDialogIcon.Confirmation
+                title: "Stopping...",
+                instruction: "Do you want to terminate import process?",
+                optionList: new string[] { "Yes", "No" },
+                icon: DXP.TaskDialogIcon.Confirmation
             );
 
             // Any answer other than Yes, including closing the dialog, leaves the import running.

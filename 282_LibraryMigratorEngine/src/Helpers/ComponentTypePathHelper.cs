@@ -51,7 +51,7 @@ namespace LibraryMigrator.Engine.Helpers
         /// "A"), (C, "A\B"). Empty segments from leading, trailing or doubled separators are
         /// removed.
         /// </summary>
-        public static IEnumerable<(string, string)> Split(string path)
+        public static IEnumerable<(string Name, string ParentId)> Split(string path)
         {
             if (path == null)
             {

@@ -23,6 +23,9 @@ namespace LibraryMigrator.Engine.Interfaces
         LibrarySettings Settings { get; }
         List<PartChoiceMapping> PartChoiceMappingList { get; }
         List<string> ParameterNameList { get; }
+        string DisplayName { get; }
+        bool CategoryIsNew { get; }
+        List<ModelManager.Types.LibraryModel> ModelList { get; }
 
         List<ServerComponent> ComponentList { get; }
         int ComponentDataCount { get; }
@@ -43,8 +46,20 @@ namespace LibraryMigrator.Engine.Interfaces
         bool IsUsedEntityType(EntityType entityType);
         List<string> GetSortedKeyParamNameList();
         List<string> FindMappedServerParameterNameList(string sourceParameterName, bool importedOnly);
+        List<string> GetComponentTypeParameterNameList();
+        IEnumerable<System.Tuple<string, string>> GetDesignatorCategoryList();
         void ClearViolations();
         void CancelProcessing();
         void Clear();
+
+        // Raised when what the library migrates changes, so the views showing it reload.
+        event System.EventHandler SettingsRestoredEvent;
+        event System.EventHandler ComponentTemplateChangedEvent;
+        event System.EventHandler ComponentTypeChangedEvent;
+        event System.EventHandler ComponentParametersChangedEvent;
+        event System.EventHandler ComponentPartChoicesChangedEvent;
+        event System.EventHandler EntityIncludedChangedEvent;
+        event System.EventHandler EntityFolderPathChangedEvent;
+        event System.EventHandler IncludeDatasheetChangedEvent;
     }
 }

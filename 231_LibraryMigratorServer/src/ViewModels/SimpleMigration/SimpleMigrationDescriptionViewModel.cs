@@ -210,7 +210,7 @@ namespace LibraryMigrator.Server.ViewModels.SimpleMigration
             var modelTypeCounts = new HashSet<LibraryModel>();
             // Only required project models that are not yet released are counted. The HashSet
             // makes each model count once even if the list repeats it.
-            foreach (var model in manager.GetModelList(ModelLibraryType.Project).Where(model => model.IsRequired && !model.IsReleased))
+            foreach (var model in manager.GetModelList(ModelLibraryType.Undefined).Where(model => model.IsRequired && !model.IsReleased))
             {
                 if (modelTypeCounts.Contains(model))
                 {

@@ -28,7 +28,7 @@ public class AvailableComponentTypesProvider
         var result = new AvailableComponentTypeViewModel
         {
             Name = item.Name,
-            FullName = string.IsNullOrEmpty(parentName) ? item.Name : parentName + "." + item.Name,
+            FullName = LibraryMigrator.Engine.Helpers.ComponentTypePathHelper.Concat(parentName, item.Name),
         };
         result.Children.AddRange((item.Children ?? new List<ComponentTypeTreeItem>()).Select(i => Convert(i, result.FullName)));
         return result;

@@ -11,6 +11,6 @@ namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Sources
     {
         internal Engine.Interfaces.ILibrary ChildModel => Model.ChildLibraryList.Single(); // only 1 child if this class is used
 
-        public bool IsChildAModelLibrary => ChildModel.Kind == TLibraryKind.Model;
+        public bool IsChildAModelLibrary => ChildModel.Kind == TLibraryKind.eModel;
     }
 }

@@ -53,8 +53,8 @@ namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Sources
         }
         
         public bool IsSplitted => Type == SourceLibraryType.Original && Model.Settings.IsSplitted;
-        public bool CanSetUpSplitting => Type == SourceLibraryType.Original && Model.Kind == TLibraryKind.Mixed;
-        public bool IsModelLibrary => Model.Kind == TLibraryKind.Model;
+        public bool CanSetUpSplitting => Type == SourceLibraryType.Original && Model.Kind == TLibraryKind.eComponent;
+        public bool IsModelLibrary => Model.Kind == TLibraryKind.eModel;
 
         public override bool Equals(object obj)
         {

@@ -35,7 +35,7 @@ namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Violations
 
         public ViolationPair[] Lines { get; }
 
-        public bool IsViolation => WorstLevel != ViolationLevel.Normal;
+        public bool IsViolation => WorstLevel != ViolationLevel.NoReport;
 
         /// <summary>
         /// Arguments are reversed so worse levels sort first. A null other throws.
@@ -44,7 +44,7 @@ namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Violations
 
         public override string ToString()
         {
-            return WorstLevel == ViolationLevel.Normal
+            return WorstLevel == ViolationLevel.NoReport
                 ? string.Empty
                 : WorstLevel.ToDescription();
         }

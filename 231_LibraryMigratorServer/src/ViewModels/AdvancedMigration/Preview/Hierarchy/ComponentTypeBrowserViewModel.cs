@@ -63,7 +63,7 @@ namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview.Hierarchy
         {
             var rootList = new List<ComponentTypeViewModel>();
             var sourceLib = migratorService.GetLibraryListToProcess()
-                    .Where(lib => lib.Kind == TLibraryKind.LibraryLike).ToList();
+                    .Where(lib => lib.Kind == TLibraryKind.eComponent).ToList();
 
             // Without library-like sources the list is empty and no root node is shown.
             if (!sourceLib.Any())

@@ -48,7 +48,7 @@ public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<Fol
     private IList<FolderViewModel> BuildFolderTree()
     {
         //Добавляем все компонентные библиотеки
-        var flatComponentLibraryList = migratorService.GetLibraryListToProcess().Where(lib => lib.Kind == TLibraryKind.PcbLib).ToList();
+        var flatComponentLibraryList = migratorService.GetLibraryListToProcess().Where(lib => lib.Kind == TLibraryKind.eComponent).ToList();
 
         // Case-insensitive sets merge paths that differ only in letter case into one folder node.
         // Component folders come only from PcbLib libraries.
@@ -69,7 +69,7 @@ public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<Fol
         var modelManager = migratorService.ModelManager;
 
         // Only required models of each kind contribute folders.
-        var allSchematicModels = modelManager.GetModelList(ModelLibraryType.Schematic).Where(model => model.IsRequired).ToList();
+        var allSchematicModels = modelManager.GetModelList(ModelLibraryType.Sch).Where(model => model.IsRequired).ToList();
         var allSchematicModelPathes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         allSchematicModelPathes.UnionWith(allSchematicModels.Select(m => m.FolderPath));
 
@@ -77,7 +77,7 @@ public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<Fol
         var allFootprintModelPathes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         allFootprintModelPathes.UnionWith(allFootprintModels.Select(m => m.FolderPath));
 
-        var allMathcadModels = modelManager.GetModelList(ModelLibraryType.Mathcad).Where(model => model.IsRequired).ToList();
+        var allMathcadModels = modelManager.GetModelList(ModelLibraryType.Simulation).Where(model => model.IsRequired).ToList();
         var allMathcadModelPathes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         allMathcadModelPathes.UnionWith(allMathcadModels.Select(m => m.FolderPath));
 
@@ -125,7 +125,7 @@ public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<Fol
         void AddModelPathesToGrid(List<LibraryModel> models, ICollection<string> pathes, FolderType type, bool applyTypeOnlyToLastChild = true)
         {
             //Не отображаем модели в случае, когда необходимо оставиться без моделей
-            if (Utils.ReleaseComponentsWithoutModels)
+            if (LibraryMigrator.Contracts.Utils.ReleaseComponentsWithoutModels)
             {
                 return;
             }
