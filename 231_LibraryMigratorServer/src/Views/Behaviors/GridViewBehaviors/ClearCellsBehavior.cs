@@ -53,9 +53,9 @@ public class ClearCellsBehavior : Behavior<GridTableView>
             foreach (GridCell selectedCell in ((TableView)this.View).GetSelectedCells())
             {
                 object row = this.Grid.GetRow(selectedCell.RowHandle);
-                GridColumn column = selectedCell.Column;
+                var column = selectedCell.Column;
                 // Read-only columns and those with AllowEditing False keep their values.
-                if (!column.ReadOnly && column.AllowEditing != DefaultBoolean.False)
+                if (!column.ReadOnly && column.AllowEditing != false)
                 {
                     try
                     {

@@ -105,7 +105,7 @@ public class PasteCellsBehavior : Behavior<GridTableView>
     /// </summary>
     private bool CanEditCell(object rowObject, ColumnBase column)
     {
-        return column.AllowEditing != DefaultBoolean.False;
+        return column.AllowEditing != false;
     }
 
 
@@ -201,7 +201,7 @@ public class PasteCellsBehavior : Behavior<GridTableView>
             {
                 // Column and row are chosen independently. With column B left of D, cells at (row
                 // handle 3, B) and (row handle 1, D) give an origin of row handle 1, column B.
-                col = tableViewCells.MinBy(c => c.Column.VisibleIndex).Column;
+                col = tableViewCells.OrderBy(c => c.Column.VisibleIndex).First().Column;
                 rowHandle = tableViewCells.Min(c => c.RowHandle);
             }
             else
@@ -210,7 +210,7 @@ public class PasteCellsBehavior : Behavior<GridTableView>
 
                 if (treeCells != null && treeCells.Any())
                 {
-                    col = treeCells.MinBy(c => c.Column.VisibleIndex).Column;
+                    col = treeCells.OrderBy(c => c.Column.VisibleIndex).First().Column;
                     rowHandle = treeCells.Min(c => c.RowHandle);
                 }
                 else

@@ -38,6 +38,10 @@ namespace DevExpress.Xpf.Editors {
         private FrameworkElement editCore;
 
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        private bool hasStartValue;
+        private object startValue;
+        /// <summary>Whether the value differs from the one the editor was given first.</summary>
+        public bool IsValueChanged { get { return hasStartValue && !Equals(startValue, EditValue); } }
         /// <summary>True while the editor has the keyboard focus and edits.</summary>
         public bool IsEditorActive { get { return IsKeyboardFocusWithin; } }
         public event EditValueChangingEventHandler EditValueChanging;
@@ -55,6 +59,7 @@ namespace DevExpress.Xpf.Editors {
 
         private static object CoerceEditValue(DependencyObject d, object value) {
             var edit = (BaseEdit)d;
+            if (!edit.hasStartValue) { edit.hasStartValue = true; edit.startValue = value; }
             var old = edit.GetValue(EditValueProperty);
             if (Equals(old, value) || edit.EditValueChanging == null) return value;
             var args = new EditValueChangingEventArgs(old, value);

@@ -74,9 +74,11 @@ namespace DevExpress.Xpf.Grid {
     /// <summary>An event about the editor open in a cell.</summary>
     public class EditorEventArgs : CellEventArgs {
         public EditorEventArgs(int rowHandle, object row, ColumnBase column, object editor) : base(rowHandle, row, column) {
-            Editor = editor;
+            Editor = editor as DevExpress.Xpf.Editors.BaseEdit;
         }
-        public object Editor { get; }
+        public DevExpress.Xpf.Editors.BaseEdit Editor { get; }
+        /// <summary>The editor's value.</summary>
+        public object Value => Editor?.EditValue;
     }
 
     /// <summary>Validation of a new cell value: the handler clears IsValid and gives the error.</summary>

@@ -364,6 +364,8 @@ namespace DevExpress.Xpf.Grid {
 
     /// <summary>A view that shows rows as a tree of nodes, with filtering and custom sort of nodes.</summary>
     public class TreeListView : DataViewBase {
+        /// <summary>The stand-in's tree list selects rows, not cells: no cell is selected.</summary>
+        public IList<GridCell> GetSelectedCells() { return new List<GridCell>(); }
         public TreeListView() {
             Nodes = new TreeListNodeCollection(null) { View = this };
         }
