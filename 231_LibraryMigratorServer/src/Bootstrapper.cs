@@ -17,6 +17,7 @@ namespace LibraryMigrator.Server
             container
                 .Register<IUIFactory, UIFactory>(Lifetime.Singleton)
                 .Register<ITaskDialog, TaskDialog>(Lifetime.Singleton)
+                .Register<IInteractionService, InteractionService>(Lifetime.Singleton)
                 .Register<ISimpleMigrationDialog, SimpleMigrationDialog>()
                 .Register<LibraryMigratorServerModule>(Lifetime.Singleton)
                 .RegisterInstanceFactoryMethodFor(new ContainerManager(Initialize), Lifetime.Singleton);

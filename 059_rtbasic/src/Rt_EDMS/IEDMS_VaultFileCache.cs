@@ -24,5 +24,8 @@ namespace Rt_EDMS
         IEDM_AsyncFileResult GetCachedFilesForItemRevisionEx([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision, [In, MarshalAs(UnmanagedType.BStr)] string argDownloadURL, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsRevisionDirectoryExists([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
+        /// <summary>Whether the file is one the cache holds for editing a vault item (not a library of its own).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsVaultEditCacheFile([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
     }
 }
