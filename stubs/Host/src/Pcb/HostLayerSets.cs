@@ -1,6 +1,7 @@
 // Stands in for the native host program's PCB layer sets (RT_PCB.IPCB_LayerSetUtils, IPCB_LayerSet)
 // and its layer utilities' search for a free layer of a kind (IPCB_LayerUtils.FirstLayerInRange), as
-// the importers use them while they map a design's layers: a set holds layers by their V7 id.
+// the importers use them while they map a design's layers, and the signal layers the tools iterate: a set
+// holds layers by their V7 id.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +16,7 @@ namespace Host.Pcb
         {
             ["EmptySet"] = a => NewSet(new HashSet<UInt32>()),
             ["CreateLayerSet"] = a => NewSet(new HashSet<UInt32>()),
+            ["SignalLayers"] = a => NewSet(new HashSet<UInt32>(Enumerable.Range(1, 32).Select(i => ((TV7_Layer)TV7_LayerWrapper.SignalLayer((UInt64)i)).ID))),
         });
 
         public static IPCB_LayerUtils LayerUtils { get; } = HostObject.Of<IPCB_LayerUtils>(new Dictionary<String, Func<Object[], Object>>

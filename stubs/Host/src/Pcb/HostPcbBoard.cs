@@ -3,6 +3,10 @@
 //   net <name>
 //   track <net> <x1> <y1> <x2> <y2> <width>
 //   via <net> <x> <y> <size> <hole>
+//   teardrop-options <option>...
+// A track or via line may end in the words "selected" (the primitive is selected) and "teardrop" (it
+// is a teardrop); the teardrop options line turns on the board's teardrop options named (e.g.
+// SelectedObjectsOnly; the others start off, every kind of object enabled).
 // The board and its nets are the host's objects (the data model's native implementations, answering
 // the members the plug-ins call); its tracks and vias are the project's own (112's wrappers over
 // 110's implementations). A net's routed length is the length of its tracks, its via count its vias.
@@ -25,11 +29,14 @@ namespace Host.Pcb
         private readonly List<Track> tracks = new List<Track>();
         private readonly List<Via> vias = new List<Via>();
         private readonly Guid guid = Guid.NewGuid();
+        private readonly Dictionary<String, Object> teardropOptions = new Dictionary<String, Object>();
+        private readonly HostPcbServer server;
 
         /// <summary>Reads the board; the server's data model makes its implementations meanwhile.</summary>
         public HostPcbBoard(String file, HostPcbServer server)
         {
             FileName = Path.GetFullPath(file);
+            this.server = server;
             server.Loading = this;
             try
             {
@@ -86,17 +93,39 @@ namespace Host.Pcb
                     var track = new Track { x1 = Mils(fields[2]), y1 = Mils(fields[3]), x2 = Mils(fields[4]), y2 = Mils(fields[5]) };
                     track.Width = Mils(fields[6]);
                     track.vNet = NetNamed(fields[1]);
+                    Flags(track, fields.Skip(7));
                     tracks.Add(track);
                     break;
                 case "via":
                     var via = new Via { x = Mils(fields[2]), y = Mils(fields[3]), Size = Mils(fields[4]), HoleSize = Mils(fields[5]) };
                     via.vNet = NetNamed(fields[1]);
+                    Flags(via, fields.Skip(6));
                     vias.Add(via);
+                    break;
+                case "teardrop-options":
+                    foreach (var option in fields.Skip(1))
+                        teardropOptions[option] = true;
                     break;
                 default:
                     throw new FormatException($"unknown object {fields[0]}");
             }
         }
+
+        private static void Flags(Primitive primitive, IEnumerable<String> words)
+        {
+            foreach (var word in words)
+            {
+                if (word == "selected")
+                    primitive.Selected = true;
+                else if (word == "teardrop")
+                    primitive.SetTearDrop(true);
+                else
+                    throw new FormatException($"unknown word {word}");
+            }
+        }
+
+        /// <summary>The board's tracks and vias.</summary>
+        public IEnumerable<Primitive> Primitives => tracks.Cast<Primitive>().Concat(vias);
 
         /// <summary>Hands each primitive to the callback the data model gave, as the host's board iterates.</summary>
         private static Object Process<T>(IEnumerable<T> primitives, Object proc) where T : BaseWrapper
@@ -134,7 +163,26 @@ namespace Host.Pcb
                 ["ProcessAllNets"] = a => Process(nets, a[0]),
                 ["ProcessAllTracks"] = a => Process(tracks, a[0]),
                 ["ProcessAllVias"] = a => Process(vias, a[0]),
-            }, typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2));
+                ["GetProperty_DataModel"] = a => HostObject.Of<PCBDataModel.Interfaces.DataModel.IPCBDM_DataModel>(new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["CreateFlatIterator"] = b => HostPcbPrimitives.FlatIterator(() => Primitives),
+                }),
+                ["GetProperty_TeardropOptions"] = a => TeardropOptions(),
+                // A primitive taken off the board.
+                ["CancelPrimaryWarehouseRegistration"] = a =>
+                {
+                    tracks.RemoveAll(t => ReferenceEquals(t.Implementation, a[0]));
+                    vias.RemoveAll(v => ReferenceEquals(v.Implementation, a[0]));
+                    sdkObjects = null;
+                    return null;
+                },
+                ["SetState_DocumentHasChanged"] = a => null,
+                ["GetState_SelectecObjectCount"] = a => Primitives.Count(p => p.Selected),
+                ["GetState_SelectecObject"] = a => SdkObjects().Skip(nets.Count).Where((o, i) => Primitives.ElementAt(i).Selected).ElementAt((Int32)a[0]),
+                // Its boards hold no unions (via stitching, shielding ...).
+                ["UnionManager_ItemsCount"] = a => 0,
+                ["GetState_UIManager"] = a => server.UIManager,
+            }, typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2), typeof(RT_PCB.IPCB_Base));
         }
 
         /// <summary>
@@ -200,6 +248,20 @@ namespace Host.Pcb
             members["GetState_Board"] = a => Implementation;
             members["GetGUID"] = a => guid;
             return (RT_PCB.IPCB_Primitive)HostPcbDataModel.KeptState(kind, members, new Dictionary<String, Object>(), typeof(RT_PCB.IPCB_Primitive2));
+        }
+
+        /// <summary>
+        /// The board's teardrop options (RT_PCB.ITeardropOptions), keeping what is set on them; every kind of
+        /// object enabled unless set.
+        /// </summary>
+        private RT_PCB.ITeardropOptions TeardropOptions()
+        {
+            var enabled = new Dictionary<RT_PCB.TTeardropObject, Boolean>();
+            return (RT_PCB.ITeardropOptions)HostPcbDataModel.KeptState(typeof(RT_PCB.ITeardropOptions), new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetState_ObjectEnabled"] = a => !enabled.TryGetValue((RT_PCB.TTeardropObject)a[0], out var value) || value,
+                ["SetState_ObjectEnabled"] = a => { enabled[(RT_PCB.TTeardropObject)a[0]] = (Boolean)a[1]; return null; },
+            }, teardropOptions);
         }
 
         /// <summary>The host's implementation of a net: its name, the routed length of its tracks and its vias.</summary>

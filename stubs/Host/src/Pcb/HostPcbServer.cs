@@ -5,6 +5,8 @@
 // opened from their file paths, the open document's board the current one. Its commands run the tools'
 // board commands on the current board:
 //   PCB:ReportNetlistStatus=FileName=<report file>
+//   PCB:RemoveTearDropsOnSelected
+//   PCB:ApplyViaShielding, PCB:ApplyViaStitching[=Mode=<mode>] (up to their options dialogs, which no user confirms)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,6 +41,22 @@ namespace Host.Pcb
             entry.GetDataModelImplementationsEntryPoint().GetManagedImplementationFactory();
             tools = entry.GetToolsEntryPoint();
 
+            // No user sits at the editor: its options dialogs are printed with what they were given and cancelled.
+            UIManager = HostObject.Of<RT_Kernel.IUIManager>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["ViaShielding_ImportInterfacedOptionsFromUser"] = a =>
+                {
+                    var options = ((IPCB_ViaShieldingSU)a[0]).GetState_Options();
+                    output.WriteLine($"Host: dialog [Via Shielding] net {options.GetState_Net()?.GetState_Name() ?? "(none)"}, {options.GetState_ObjectCount()} objects: cancelled");
+                    return false;
+                },
+                ["ViaStitching_ImportInterfacedFloodOptionsFromUser"] = a =>
+                {
+                    output.WriteLine($"Host: dialog [Via Stitching] net {((IPCB_ViaStitchingSU)a[0]).GetState_Options().GetState_Net()?.GetState_Name() ?? "(none)"}: cancelled");
+                    return false;
+                },
+            });
+
             // LaunchCommand(command, ref parameters[, context]): the parameters come back as they went.
             var launcher = HostObject.Of(typeof(ICommandLauncher), new Dictionary<String, Func<Object[], Object>>(),
                 (method, args) => method.Name == "LaunchCommand" && args[0] is String command ? Launch(command, (String)args[1])
@@ -53,10 +71,18 @@ namespace Host.Pcb
                 ["PCBRuleFactory"] = a => NewRule((TRuleKind)a[0]),
                 ["LayerSet"] = a => HostLayerSets.Utils,
                 ["LayerUtils"] = a => HostLayerSets.LayerUtils,
+                ["PCBAdditionalObjectFactory"] = a => HostObject.Of<IPCB_AdditionalObjectFactory>(new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["CreateSmartUnion"] = b => NewSmartUnion((TSmartUnionObjectType)b[0]),
+                }),
             }, typeof(IPCB_ServerInterface));
         }
 
         public IServerModule Module { get; }
+
+        /// <summary>The editor's dialogs (RT_Kernel.IUIManager).</summary>
+        public RT_Kernel.IUIManager UIManager { get; }
+
 
         /// <summary>The board being read, whose implementations the data model asks for meanwhile.</summary>
         internal HostPcbBoard Loading { get; set; }
@@ -87,6 +113,7 @@ namespace Host.Pcb
             var tools = HostObject.Of<DatamodelCompatibility_intf.ITools>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["CreateReport"] = a => HostPcbReport.Create((String)a[0], (String)a[1], output),
+                ["PrimPrimTools"] = a => HostPcbPrimitives.PrimPrimTools(() => boards.Values.SelectMany(b => b.Primitives)),
             });
             // The system's abort flag (the user stopping a long command): no user stops one here.
             var aborted = false;
@@ -110,6 +137,12 @@ namespace Host.Pcb
                 ["CreateTools"] = a => tools,
                 ["CreateBoardImplementation"] = a => Board.CreateImplementation(),
                 ["CreateNetImplementation"] = a => Board.CreateNetImplementation(),
+                // A via is the host's, of its kind, its own client data handler.
+                ["CreateViaImplementation"] = a => HostPcbBoard.HostImplementation(typeof(Viaobj_intf.IViaImplementation), new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["GetInstance_ObjectID"] = b => TObjectId.eViaObject,
+                }, typeof(IPCB_ClientDataHandler)),
+                ["CreateListContainerImplementation"] = a => HostPcbPrimitives.ListContainer(typeof(ListContainer_intf.IListContainerImplementation)),
             }, (method, args) => method.Name.StartsWith("Create", StringComparison.Ordinal) && method.Name.EndsWith("Implementation", StringComparison.Ordinal)
                 ? HostPcbBoard.HostImplementation(method.ReturnType, new Dictionary<String, Func<Object[], Object>>())
                 : throw new NotImplementedException($"INativeImplementationFactory.{method.Name}"));
@@ -130,6 +163,42 @@ namespace Host.Pcb
                 kindInterface == null ? Type.EmptyTypes : new[] { kindInterface });
         }
 
+        /// <summary>
+        /// A new via stitching or shielding union (RT_PCB.IPCB_ViaStitchingSU, IPCB_ViaShieldingSU), keeping what is set
+        /// on it and its options; no options are stored, so reading them leaves them as they are; the objects added to
+        /// a shielding are kept.
+        /// </summary>
+        private static IPCB_SmartUnionObject NewSmartUnion(TSmartUnionObjectType kind)
+        {
+            var objects = new List<IPCB_Primitive>();
+            var members = new Dictionary<String, Func<Object[], Object>>
+            {
+                ["Import_FromOptionsReader"] = a => null,
+                ["AddObject"] = a => { objects.Add((IPCB_Primitive)a[0]); return null; },
+                ["GetState_ObjectCount"] = a => objects.Count,
+                ["GetState_Objects"] = a => objects[(Int32)a[0]],
+            };
+            var (unionType, optionsType) = kind == TSmartUnionObjectType.eShieldingSmartUnion ? (typeof(IPCB_ViaShieldingSU), typeof(IPCB_ViaShieldingOptions))
+                : kind == TSmartUnionObjectType.eViaStitchingSmartUnion ? (typeof(IPCB_ViaStitchingSU), typeof(IPCB_ViaStitchingOptions))
+                : throw new NotImplementedException($"the host's {kind} union");
+            var options = HostPcbDataModel.KeptState(optionsType, members, new Dictionary<String, Object>());
+            return (IPCB_SmartUnionObject)HostPcbDataModel.KeptState(unionType, new Dictionary<String, Func<Object[], Object>>
+            {
+                ["GetState_Options"] = a => options,
+            }, new Dictionary<String, Object>());
+        }
+
+        /// <summary>A command's parameters as the editor hands them on (RT_ParameterList.IParameterList, IWideParameterList).</summary>
+        private static RT_ParameterList.IParameterList ParameterList(String parameters) => (RT_ParameterList.IParameterList)HostObject.Of(
+            typeof(RT_ParameterList.IParameterList), new Dictionary<String, Func<Object[], Object>>(),
+            (method, args) =>
+            {
+                if (method.Name != "GetState_Parameter")
+                    throw new NotImplementedException($"IWideParameterList.{method.Name}");
+                args[1] = Parameter(parameters, (String)args[0]);
+                return args[1] != null;
+            }, typeof(RT_ParameterList.IWideParameterList));
+
         /// <summary>A command's parameters: Name=Value pairs separated by '|'.</summary>
         private static String Parameter(String parameters, String name) => parameters.Split('|')
             .Select(p => p.Split(new[] { '=' }, 2))
@@ -142,6 +211,15 @@ namespace Host.Pcb
                 case "ReportNetlistStatus":
                     var board = CurrentBoard ?? throw new InvalidOperationException("no board is open");
                     tools.ReportNetlistStatus(board.Implementation, Parameter(parameters, "FileName") ?? Path.ChangeExtension(board.FileName, ".txt"), null);
+                    return true;
+                case "RemoveTearDropsOnSelected":
+                    tools.RemoveTearDropsOnSelected((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation);
+                    return true;
+                case "ApplyViaShielding":
+                    tools.ApplyViaShielding((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation, null, ParameterList(parameters));
+                    return true;
+                case "ApplyViaStitching":
+                    tools.ApplyViaStitching((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation, null, ParameterList(parameters));
                     return true;
                 default:
                     return false;
