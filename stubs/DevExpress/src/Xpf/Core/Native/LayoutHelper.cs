@@ -41,6 +41,11 @@ namespace DevExpress.Xpf.Core.Native {
             return null;
         }
 
+        /// <summary>The nearest element of the type at or above the given one, through its layout (logical) or visual parents.</summary>
+        public static T FindLayoutOrVisualParentObject<T>(DependencyObject child) where T : DependencyObject {
+            return FindParentObject<T>(child);
+        }
+
         /// <summary>The element's visual parents, nearest first (the element itself first when asked).</summary>
         public static IEnumerable<DependencyObject> VisualParents(this DependencyObject element, bool includeThis) {
             if(includeThis)
