@@ -418,9 +418,9 @@ internal static class AnnotationUtils
                     for (int i = 0, endIndex = count; i < endIndex; ++i)
                     {
                         RT_Workspace.IModification modification = changeManager.GetModification(i);
-                        if (modification.ECO_Action(RT_Workspace.TECO_Mode.eExecute))
+                        if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_PerformAction))
                         {
-                            if (modification.ECO_Action(RT_Workspace.TECO_Mode.eValid))
+                            if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction))
                             {
                                 ++validChanges;
                                 modification.SetStatus(RT_Workspace.TModificationStatus.eModifyErr_NoErrors);

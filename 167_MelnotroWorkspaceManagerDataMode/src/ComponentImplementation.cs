@@ -366,8 +366,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // identifier; otherwise only the first link's library is searched.
                 if (this.DatafileLinks.Count == 0)
                 {
-                    foundIn = mgr.FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKindPath, String.Empty, entityName, fileKind);
-                    fullPath = mgr.FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKindPath, String.Empty, entityName, fileKind);
+                    foundIn = mgr.FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath, String.Empty, entityName, fileKind);
+                    fullPath = mgr.FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath, String.Empty, entityName, fileKind);
                 }
                 else
                 {

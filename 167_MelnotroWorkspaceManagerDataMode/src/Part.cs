@@ -96,7 +96,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             SourceHierarchicalPath = string.Empty;
             SourceDesignator = string.Empty;
 
-            ComponentKind = RT_Workspace.TComponentKind.ckStandard;
+            ComponentKind = RT_Workspace.TComponentKind.eComponentKind_Standard;
             ChannelOffset = -1;
             InstanceCount = 0;
             ChildProjectSheet = null;

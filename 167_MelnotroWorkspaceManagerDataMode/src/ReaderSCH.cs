@@ -1437,7 +1437,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						pin.PartId = aSchPin.GetState_OwnerPartId();
 						pin.DisplayMode = aSchPin.GetState_OwnerPartDisplayMode();
 						pin.WasSelected = aSchPin.GetState_Selection();
-						pin.IsJumperPin = aSchComponent.GetState_ComponentKind() == TComponentKind.eJumperComponent;
+						pin.IsJumperPin = aSchComponent.GetState_ComponentKind() == TComponentKind.eComponentKind_Jumper;
 						part.AllPins.Add(pin);
 						if(RunningNormalCompile)
 						{
