@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 
         public DocumentFlattened(Connective aOwnerProject) : base(aOwnerProject, string.Empty) {
-            this.ObjectKind = Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdDocumentFlattened;
+            this.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentFlattened;
         }
 
 
@@ -312,11 +312,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // entries with each other. The two lists are merged separately, so
                                 // a target never merges with an entry by name alone.
                                 switch ((aNetItem.ObjectKind)) {
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdPort:
+                                    case RT_Workspace.TWorkspaceObjectId.eIdPort:
                                         nameMatchList1.Add(aNetItem);
                                         break;
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
-                                    case Melnotro.WorkspaceManager.Core.RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
+                                    case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
                                         nameMatchList2.Add(aNetItem);
                                         break;
                                     default:
