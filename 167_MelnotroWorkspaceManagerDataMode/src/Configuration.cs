@@ -604,7 +604,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // if not.
                         if (LProject.GetDocumentFromPath(LPath) == null)
                         {
-                            SourceDocument document = LProject.CreateDocumentFromPath(LPath, TDocumentMode.Source);
+                            SourceDocument document = LProject.CreateDocumentFromPath(LPath, TDocumentMode.eDocumentMode_SourceDocument);
 
                             if (RtUtils.DocumentIsValidInStorage(LPath))
                                 LProject.LogicalDocuments.AddProjectDocument(document);

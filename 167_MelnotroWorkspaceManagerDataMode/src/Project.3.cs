@@ -229,7 +229,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 }
 			}
 
-			SourceDocument sDoc = AddLogicalDocumentFromPath(documentPath, WS_BasicDeclarations.TDocumentMode.documentModeDocument, false);
+			SourceDocument sDoc = AddLogicalDocumentFromPath(documentPath, WS_BasicDeclarations.TDocumentMode.eDocumentMode_SourceDocument, false);
             BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated, this);
             BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.DocumentAdded, sDoc);
             return sDoc;

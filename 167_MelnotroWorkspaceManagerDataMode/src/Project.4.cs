@@ -801,7 +801,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     && !FileExistsInList(filenames.GetItems(i), removableFiles))
                 {
                     AddLogicalDocumentFromPath(filenames.GetItems(i),
-                                               WS_BasicDeclarations.TDocumentMode.dmNotExistent, false);
+                                               WS_BasicDeclarations.TDocumentMode.eDocumentMode_Unknown, false);
                     newDocCount++;
                 }
             }

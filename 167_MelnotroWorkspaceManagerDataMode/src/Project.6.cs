@@ -159,7 +159,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return null;
 
             SourceDocument nullDoc;
-            nullDoc = this.CreateDocumentFromPath(docPath, TDocumentMode.dmLogical);
+            nullDoc = this.CreateDocumentFromPath(docPath, TDocumentMode.eDocumentMode_SourceDocument);
 
             if (nullDoc == null)
                 Utils.ShowError("Unrecognized Document Type", "");
@@ -278,7 +278,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return docFromFreeList;
             }
 
-            SourceDocument result = AddDocumentFromPath(documentPath, TDocumentMode.dmGenerated, GeneratedDocuments);
+            SourceDocument result = AddDocumentFromPath(documentPath, TDocumentMode.eDocumentMode_Output, GeneratedDocuments);
             BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.PanelUpdate, this);
             return result;
         }
@@ -678,7 +678,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return null;
 
             var lNewDocument = new DocumentSystemDesign_Project(this, aDocumentPath);
-            lNewDocument.DocumentMode = TDocumentMode.dmLogical;
+            lNewDocument.DocumentMode = TDocumentMode.eDocumentMode_SourceDocument;
             lNewDocument.ManagedProjectGUID = aManagedProjectGUID;
             lNewDocument.VaultGUID = aVaultGUID;
             lNewDocument.RevisionGUID = aRevisionGUID;

@@ -248,7 +248,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RunningScrapCompile = false;
             RunningCompOnlyCompile = false;
             ForceAddParameters = false;
-            DocumentMode = TDocumentMode.dm_Undefined;
+            DocumentMode = TDocumentMode.eDocumentMode_Unknown;
             LogicalDocument = null;
             OldSheetNumber = 0;
             OldSheetCount = 0;
