@@ -325,7 +325,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // Ports join the target list only in fmFlattenAll, so ports take
                                 // part in global name merging only when the whole design is
                                 // flattened.
-                                if (flattenMode == RT_Workspace.TFlattenMode.fmFlattenAll && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort) {
+                                if (flattenMode == RT_Workspace.TFlattenMode.eFlatten_Flat && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort) {
                                     nameMatchList1.Add(aNetItem);
                                 }
                             }
@@ -370,7 +370,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // handle global nets in hierarchical project
-            if (flattenMode == RT_Workspace.TFlattenMode.fmHierarchical) ResolveGlobalNetsInHierarchy();
+            if (flattenMode == RT_Workspace.TFlattenMode.eFlatten_Hierarchical_GlobalPorts) ResolveGlobalNetsInHierarchy();
         }
 
 

@@ -250,7 +250,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             PinSwapBy_Pin = true;
             AllowPortNetNames = false;
             AllowSheetEntryNetNames = true;
-            HierarchyMode = TFlattenMode.flMainLogical;
+            HierarchyMode = TFlattenMode.eFlatten_Smart;
             AppendSheetNumberToLocalNets = false;
             NetlistSinglePinNets = false;
             CrossRefSheetStyle = ProjectUtils.GetDefaultCrossRefSheetStyle();

@@ -294,19 +294,19 @@ namespace Melnotro.WorkspaceManager.DataModel
       }
       public virtual void FlattenHierarchy(RT_Workspace.TFlattenMode flattenMode, SourceDocument aTopLevelLogicalDocument = null) //virtual;
       {
-         BasicUtils.GV_CurrentCompilationStage = RT_Workspace.TCompilationStage.fMerging;
-         ViolationManager.RemoveViolationsByCompilationStage(RT_Workspace.TCompilationStage.fMerging);
+         BasicUtils.GV_CurrentCompilationStage = RT_Workspace.TCompilationStage.eCompilationStage_Flattening;
+         ViolationManager.RemoveViolationsByCompilationStage(RT_Workspace.TCompilationStage.eCompilationStage_Flattening);
          //
-         if (flattenMode == RT_Workspace.TFlattenMode.fmNone) // automatically choose a flattening mode
+         if (flattenMode == RT_Workspace.TFlattenMode.eFlatten_Smart) // automatically choose a flattening mode
          {
             // Sheet entries take priority over ports, and ports over having neither. A project
             // with both is flattened per document.
             if (ProjectContainsSheetEntries())
-               flattenMode = RT_Workspace.TFlattenMode.fmDocument;
+               flattenMode = RT_Workspace.TFlattenMode.eFlatten_Hierarchical_GlobalPorts;
             else if (ProjectContainsPorts())
-               flattenMode = RT_Workspace.TFlattenMode.fmSheet;
+               flattenMode = RT_Workspace.TFlattenMode.eFlatten_Global;
             else
-               flattenMode = RT_Workspace.TFlattenMode.fmLocal;
+               flattenMode = RT_Workspace.TFlattenMode.eFlatten_Flat;
          }
          //
          ConnectiveList localLogicalDocuments;

@@ -100,9 +100,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             // sheet; otherwise it becomes the root and other sheets nest under it through their
             // child links.
             bool compiled = (theProject.DM_HierarchyModeForCompile() ==
-                             TFlattenMode.eFM_FlattenHierarchyWithPortConnection
+                             TFlattenMode.eFlatten_Hierarchical_GlobalPorts
                              || theProject.DM_HierarchyModeForCompile() ==
-                             TFlattenMode.eFM_FlattenHierarchyWithPinConnection);
+                             TFlattenMode.eFlatten_Hierarchical_Strict);
 
             if (OutputConfiguration.OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.ePrintAllDocuments)
             {
