@@ -302,7 +302,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             else
             {
-                if (aDocumentOpenMode == TDocumentOpenMode.dmAllDocuments)
+                if (aDocumentOpenMode == TDocumentOpenMode.eDOM_OpenAll)
                 {
                     // 3.1.б) есть открытые документы - откроем все, что нужно c фокусировкой на первом
                     docList.ForEach(ati);
@@ -362,7 +362,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         bool FlagOfDocumentTypeMatch;
                         switch (aDocumentOpenMode)
                         {
-                            case TDocumentOpenMode.dmAllDocuments:
+                            case TDocumentOpenMode.eDOM_OpenAll:
                             // Both all-documents modes show the document without focus. Any other
                             // mode except dmDocumentSelect opens the document but does not show
                             // it.

@@ -3746,7 +3746,7 @@ internal partial class Workspace : Connective
         openDlg.ShowReadOnly = true;
         openDlg.DefaultExt = "PrjEmb";
         openDlg.InitialDirectory = DXP.RtUtils.GetDirectoryName(aCompStructure.GetSubProjectPath());
-        if (aCompStructure.GetType() == TStructureComponentType.SCT_FPGA)
+        if (aCompStructure.GetType() == TStructureComponentType.eFPGAComponent)
         {
             openDlg.Filter = "FPGA Project Files (*.PrjFpg)|*.PrjFpg";
         }
