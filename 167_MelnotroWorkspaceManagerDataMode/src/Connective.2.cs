@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// list with zero for both.
         /// </summary>
         public ConnectiveList(Connective aDocument, DXP.Types.CompareFunction aCompareFunction,
-            DXP.Types.TDuplicates aDuplicates, int aCapacity, int aDelta)
+            DXP.Types.TDuplicates aDuplicates, int aCapacity = 0, int aDelta = 0)
             : base(aDocument)
         {
             // The list is allocated on demand.

@@ -95,7 +95,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0; i < Count; i++)
 			{
 				SpatialLine spatialLine = (SpatialLine)base[i];
-				if (spatialLine != null && (Math.Abs(location.X - spatialLine.End1.X) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End1.Y) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) && (Math.Abs(location.X - spatialLine.End2.X) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End2.Y) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) && SpatialUtils.CheckPointOnLine(location.X, location.Y, spatialLine.End1.X, spatialLine.End1.Y, spatialLine.End2.X, spatialLine.End2.Y, Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]))
+				if (spatialLine != null && (Math.Abs(location.X - spatialLine.End1.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End1.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && (Math.Abs(location.X - spatialLine.End2.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End2.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && SpatialUtils.CheckPointOnLine(location.X, location.Y, spatialLine.End1.X, spatialLine.End1.Y, spatialLine.End2.X, spatialLine.End2.Y, Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]))
 				{
 					isLineSignalHarness = spatialLine.IsSignalHarness;
 					isLineInferredObject = spatialLine.IsInferredObject;
@@ -115,7 +115,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0; i < Count; i++)
 			{
 				SpatialLine spatialLine = (SpatialLine)base[i];
-				if (spatialLine == null || Math.Abs(spatialLine.End1.X - location.X) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || !(location.Y > spatialLine.End1.Y + Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) || !(location.Y < spatialLine.End2.Y - Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]))
+				if (spatialLine == null || Math.Abs(spatialLine.End1.X - location.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || !(location.Y > spatialLine.End1.Y + Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) || !(location.Y < spatialLine.End2.Y - Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]))
 				{
 					continue;
 				}
@@ -136,8 +136,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 					// tried first and only one neighbour receives it.
 					if (OwnerChannelsList != null)
 					{
-						int aCoord = spatialLine.End1.X - Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem];
-						int aCoord2 = spatialLine.End1.X + Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem];
+						int aCoord = spatialLine.End1.X - Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem];
+						int aCoord2 = spatialLine.End1.X + Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem];
 						SpatialLineArray channel = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord));
 						if (channel != this && channel != null)
 						{
@@ -163,7 +163,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0; i < Count; i++)
 			{
 				SpatialLine spatialLine = (SpatialLine)base[i];
-				if (spatialLine == null || Math.Abs(spatialLine.End1.Y - location.Y) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || !(location.X > spatialLine.End1.X + Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) || !(location.X < spatialLine.End2.X - Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]))
+				if (spatialLine == null || Math.Abs(spatialLine.End1.Y - location.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || !(location.X > spatialLine.End1.X + Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) || !(location.X < spatialLine.End2.X - Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]))
 				{
 					continue;
 				}
@@ -179,8 +179,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 					i++;
 					if (OwnerChannelsList != null)
 					{
-						int aCoord = spatialLine.End1.Y - Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem];
-						int aCoord2 = spatialLine.End1.Y + Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem];
+						int aCoord = spatialLine.End1.Y - Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem];
+						int aCoord2 = spatialLine.End1.Y + Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem];
 						SpatialLineArray channel = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord));
 						if (channel != this && channel != null)
 						{
@@ -206,7 +206,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0; i < Count; i++)
 			{
 				SpatialLine spatialLine = (SpatialLine)base[i];
-				if (spatialLine != null && (Math.Abs(location.X - spatialLine.End1.X) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End1.Y) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) && (Math.Abs(location.X - spatialLine.End2.X) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End2.Y) > Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]) && SpatialUtils.CheckPointOnLine(location.X, location.Y, spatialLine.End1.X, spatialLine.End1.Y, spatialLine.End2.X, spatialLine.End2.Y, Consts.cSchInternalTolerance[(int)SpatialUtils.UvSheetUnitSystem]))
+				if (spatialLine != null && (Math.Abs(location.X - spatialLine.End1.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End1.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && (Math.Abs(location.X - spatialLine.End2.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End2.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && SpatialUtils.CheckPointOnLine(location.X, location.Y, spatialLine.End1.X, spatialLine.End1.Y, spatialLine.End2.X, spatialLine.End2.Y, Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]))
 				{
 					SpatialLine spatialLine2 = new SpatialLine(OwnerDocument);
 					if (spatialLine2 != null)

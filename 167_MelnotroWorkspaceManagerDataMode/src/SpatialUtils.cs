@@ -116,7 +116,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public static bool LocationsEqual(rt_basic.TLocation l1, rt_basic.TLocation l2)
 		{
-			if (Math.Abs(l1.X - l2.X) <= Consts.cSchInternalTolerance[(int)UvSheetUnitSystem] && !(Math.Abs(l1.Y - l2.Y) > Consts.cSchInternalTolerance[(int)UvSheetUnitSystem]))
+			if (Math.Abs(l1.X - l2.X) <= Consts.cSchInternalTolerance[UvSheetUnitSystem] && !(Math.Abs(l1.Y - l2.Y) > Consts.cSchInternalTolerance[UvSheetUnitSystem]))
 			{
 				return true;
 			}
