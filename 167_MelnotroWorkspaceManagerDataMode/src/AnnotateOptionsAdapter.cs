@@ -58,7 +58,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public IntPtr DM_ObjectAddress()
         {
-            return AdaptedObject.GetHashCode();
+            return new IntPtr(AdaptedObject.GetHashCode());
         }
 
         public IPhysicalAnnotateOptions FindPhysicalAnnotateOption(string argUniqueIDPath, string argDocumentName)

@@ -19,7 +19,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // The hash code is used as the object address; it is widened to IntPtr, not a real
             // address.
-            return AdaptedObject.GetHashCode();
+            return new IntPtr(AdaptedObject.GetHashCode());
         }
 
         public void EndReport()

@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Uses this adapter's hash code, not the wrapped object's as GeneralReportAdapter
             // does.
-            return this.GetHashCode();
+            return new IntPtr(this.GetHashCode());
         }
     }
 }

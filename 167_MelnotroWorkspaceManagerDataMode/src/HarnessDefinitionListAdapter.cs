@@ -30,7 +30,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public System.IntPtr DM_AdaptedObjectAddress() {
             // This returns the adapted object's hash code rather than a memory address, so two
             // distinct objects can report the same value.
-            return this.AdaptedObject.GetHashCode();
+            return new IntPtr(this.AdaptedObject.GetHashCode());
         }
         
         public int DM_GetState_HarnessDefinitionCount() {
@@ -67,7 +67,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
         /// DM_AdaptedObjectAddress.
         /// </summary>
         public System.IntPtr DM_ObjectAddress() {
-            return this.GetHashCode();
+            return new IntPtr(this.GetHashCode());
         }
     }
 }
