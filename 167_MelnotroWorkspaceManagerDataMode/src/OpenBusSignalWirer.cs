@@ -64,7 +64,7 @@ internal class OpenBusSignalWirer
 		fLinks = Factory.CreateInterfaceListAdapter();
 		fCascadedIntercons = new TStringList();
 		fCascadedIntercons.CaseSensitive = false;
-		fCascadedIntercons.Duplicates = TDuplicates.dupIgnore;
+		fCascadedIntercons.Duplicates = DXP.Types.TDuplicates.dupIgnore;
 		fCascadedIntercons.Sorted = true;
 	}
 
@@ -387,7 +387,7 @@ internal class OpenBusSignalWirer
 			List<ISch_Component> hiConnectors = new List<ISch_Component>();
 			TStringList usedInterrupts = new TStringList();
 			usedInterrupts.CaseSensitive = false;
-			usedInterrupts.Duplicates = TDuplicates.dupIgnore;
+			usedInterrupts.Duplicates = DXP.Types.TDuplicates.dupIgnore;
 			usedInterrupts.Sorted = true;
 			for (int i = 0; i < fComponents.GetCount(); i++)
 			{
@@ -638,7 +638,7 @@ internal class OpenBusSignalWirer
 		}
 		TStringList usedNets = new TStringList();
 		usedNets.CaseSensitive = false;
-		usedNets.Duplicates = TDuplicates.dupIgnore;
+		usedNets.Duplicates = DXP.Types.TDuplicates.dupIgnore;
 		usedNets.Sorted = true;
 		for (int i = 0; i < fComponents.GetCount(); i++)
 		{

@@ -2823,25 +2823,25 @@ internal partial class Workspace : Connective
         switch (notification.GetCode())
         {
             case RT_ClientServerInterface.Consts.cObjectNavigated:
-                HandleViewNotification_ObjectNavigated(notification);
+                HandleViewNotification_ObjectNavigated((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cGroupNavigated:
-                HandleViewNotification_GroupNavigated(notification);
+                HandleViewNotification_GroupNavigated((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cObjectCrossprobed:
-                HandleViewNotification_ObjectCrossProbed(notification);
+                HandleViewNotification_ObjectCrossProbed((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cGroupCrossprobed:
-                HandleViewNotification_GroupCrossProbed(notification);
+                HandleViewNotification_GroupCrossProbed((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cNavigationHistory:
-                HandleViewNotification_NavigationHistory(notification);
+                HandleViewNotification_NavigationHistory((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cRefreshNavigationPanels:
                 HandleViewNotification_RefresNavigationPanels();
                 break;
             case RT_ClientServerInterface.Consts.cApplicationStartupComplete:
-                HandleViewNotification_AppStartupComplete(notification);
+                HandleViewNotification_AppStartupComplete((INotification)notification);
                 break;
             case RT_ClientServerInterface.Consts.cBeginRefreshNavigationPanels:
                 HandleViewNotification_BeginRefresNavigationPanels();
