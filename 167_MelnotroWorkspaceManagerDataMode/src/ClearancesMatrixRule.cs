@@ -24,7 +24,7 @@ internal class ClearancesMatrixRule : LogicalRule
     /// <summary>
     /// The object kind set here is ePadPasteSolderExpansionRule, not a clearance-specific id.
     /// </summary>
-    public ClearancesMatrixRule(Connective aDocument, Pcbtypes.TRuleKind aRuleKind)
+    public ClearancesMatrixRule(Connective aDocument, RT_PCB.TRuleKind aRuleKind)
         : base(aDocument, aRuleKind)
     {
         this.ObjectKind = TWorkspaceObjectId.eIdRule;

@@ -6,7 +6,7 @@ using RT_PcbPrint;
 using WS_Interfaces;
 using DXP;
 using Melnotro.WorkspaceManager.Core;
-using TCoordPoint = RT_PCB.TCoordPoint;
+using TCoordPoint = Pcbtypes.TCoordPoint;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {

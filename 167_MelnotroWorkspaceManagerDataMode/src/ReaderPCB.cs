@@ -754,7 +754,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				return;
 			}
 
-			TPCBClassMemberKind kind = pcbObjectClass.GetState_MemberKind();
+			TPCBClassMemberKind kind = (TPCBClassMemberKind)pcbObjectClass.GetState_MemberKind();
 
 			ChannelClass chanClass = new ChannelClass((Connective)document);
 			chanClass.CreatePCBEntity(pcbObjectClass);
@@ -796,7 +796,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				return;
 			}
 
-			TPCBClassMemberKind kind = pcbObjectClass.GetState_MemberKind();
+			TPCBClassMemberKind kind = (TPCBClassMemberKind)pcbObjectClass.GetState_MemberKind();
 
 			ComponentClass compClass = new ComponentClass(document);
 			compClass.CreatePCBEntity(pcbObjectClass);
@@ -1013,7 +1013,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				return;
 			}
 
-			TPCBClassMemberKind kind = pcbObjectClass.GetState_MemberKind();
+			TPCBClassMemberKind kind = (TPCBClassMemberKind)pcbObjectClass.GetState_MemberKind();
 			int i = 0;
 			if ((fastClassesList[(int)kind] != null) && fastClassesList[(int)kind].Find(pcbObjectClass.GetState_Name().ToUpper(), ref i))
 			{
@@ -1033,7 +1033,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					break;
 				}
-				TPCBClassMemberKind pcbClassMemberKind = j;
+				TPCBClassMemberKind pcbClassMemberKind = (TPCBClassMemberKind)j;
 				for (int k = 0, count = pcbObjectClass.GetState_MembersCountByKind(j); k < count; k = k + 1)
 				{
 					string memberName = pcbObjectClass.GetState_MemberName_IPCB_ObjectClass2(j, k);

@@ -2990,7 +2990,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     string rule = Melnotro.Edp.Classes.StringParameters.ParameterUtils.DecodeParameterString(parameter.RawText);
                     var attributeList = new ParameterList(rule);
-                    TRuleKind ruleKind = default;
+                    RT_PCB.TRuleKind ruleKind = default;
                     if (!GetState_ParameterRuleKind(rule, "RuleKind", ref ruleKind))
                         continue;
                     ReaderPCBUtils.RemoveNonRequiredParametersForRule(attributeList);
