@@ -95,8 +95,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             });
         }
 
-        /// <summary>A plain project compiles itself whatever document is named.</summary>
-        public virtual bool CompileProjectOrDocument(IDocument aDocument) => Compile();
+        /// <summary>The document named (its model object), or the whole project without one.</summary>
+        public virtual bool CompileProjectOrDocument(IDocument aDocument) =>
+            CompileProjectOrDocument(aDocument != null ? aDocument.ToClass<SourceDocument>() : null);
+
+        /// <summary>A plain project compiles the document named, or itself without one (its adapter hands the model object).</summary>
+        public bool CompileProjectOrDocument(SourceDocument aDocument) =>
+            aDocument != null ? MainCompile(TCompileMode.eCompile_Document, aDocument) : Compile();
 
         #endregion
 
