@@ -61,7 +61,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // ConstraintFilePath keys by this sorted order.
             ConstraintDocumentPaths = new TStringList();
             ConstraintDocumentPaths.Sorted = true;
-            ConstraintDocumentPaths.Duplicates = TDuplicates.DupIgnore;
+            ConstraintDocumentPaths.Duplicates = TDuplicates.dupIgnore;
             // MinValue for dateRebuilt and Now for dateModified make CompileIsOutOfDate() report
             // true until the first rebuild.
             dateRebuilt = DateTime.MinValue;
@@ -70,7 +70,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // DupAccept lets several groups share the same sort key. MergeConstraints, run after
             // each compile, combines groups for the same device or board.
             ConstraintGroups = new ConnectiveList(this, ConstraintUtils.CompareConstraintGroups, 
-                    TDuplicates.DupAccept, 10, 50);
+                    TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter()
@@ -511,7 +511,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // distinct device ids count toward Count.
             var lGroups = new TStringList();
             lGroups.Sorted = true;
-            lGroups.Duplicates = TDuplicates.DupIgnore;
+            lGroups.Duplicates = TDuplicates.dupIgnore;
             for (int i = 0, n = ConstraintGroups.Count; i < n; i++)
             {
                 var lGroup = (ConstraintGroup)ConstraintGroups[i];

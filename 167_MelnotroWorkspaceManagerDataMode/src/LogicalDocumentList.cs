@@ -32,7 +32,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Sorted with duplicates raising an error, so adding an ID that is already present
             // fails instead of being stored twice. The comparison is case sensitive, so IDs
             // differing only in case are distinct.
-            this.fDocumentsIDs.Duplicates = DXP.Types.TDuplicates.Error;
+            this.fDocumentsIDs.Duplicates = DXP.Types.TDuplicates.dupError;
             this.fDocumentsIDs.Sorted = true;
             this.fDocumentsIDs.CaseSensitive = true;
             this.fBroadcastingEnabled = false;

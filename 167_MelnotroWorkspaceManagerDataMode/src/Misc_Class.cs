@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(aDocument)
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDifferentialPairClass;
-            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareDifferentialPairs, TDuplicates.Accept, 10, 50);
+            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareDifferentialPairs, TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter() => new DifferentialPairClassAdapter(this);
@@ -57,7 +57,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(aDocument)
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdNetClass;
-            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.Accept, 10, 50);
+            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter() => new NetClassAdapter(this);
@@ -92,7 +92,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(aDocument)
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxNet;
-            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.Accept, 10, 50);
+            fMemberObjects = new ConnectiveList(this, DocumentUtils.CompareNetNames, TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter() => new xNetAdapter(this); 
@@ -127,7 +127,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(aDocument)
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxNetClass;
-            fMemberObjects = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.Accept, 10, 50);
+            fMemberObjects = new ConnectiveList(this, BasicUtils.CompareClasses, TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter() => new xNetClassAdapter(this);
@@ -161,7 +161,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         : base(aDocument)
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdxSignalClass;
-            fMemberObjects = new ConnectiveList(this, BasicUtils.ComparePinPairs, TDuplicates.Accept, 10, 50);
+            fMemberObjects = new ConnectiveList(this, BasicUtils.ComparePinPairs, TDuplicates.dupAccept, 10, 50);
         }
 
         protected override IAdapter DoCreateAdapter() => new xSignalClassAdapter(this);

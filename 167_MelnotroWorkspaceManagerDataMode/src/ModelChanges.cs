@@ -20,13 +20,13 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public ModelChanges(Part aPart) : base(null) {
             fKinds = new DXP.TStringList();
             fKinds.Sorted = true;
-            fKinds.Duplicates = DXP.Types.TDuplicates.DupIgnore;
+            fKinds.Duplicates = DXP.Types.TDuplicates.dupIgnore;
 
             // One CurrentModelChange per model kind, keyed by kind; DupIgnore keeps a second entry
             // for the same kind from being stored.
             fCurrents = new DXP.TStringList();
             fCurrents.Sorted = true;
-            fCurrents.Duplicates = DXP.Types.TDuplicates.DupIgnore;
+            fCurrents.Duplicates = DXP.Types.TDuplicates.dupIgnore;
 
             part = aPart;
         }
@@ -176,7 +176,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             if (result == null) {
                 result = new DXP.TStringList();
                 result.Sorted = true;
-                result.Duplicates = DXP.Types.TDuplicates.DupIgnore;
+                result.Duplicates = DXP.Types.TDuplicates.dupIgnore;
                 result.CaseSensitive = false;
                 fKinds.AddObject(aKind, result);
             }

@@ -33,7 +33,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             fastPartList = new DXP.TStringList();
 
             fastPartList.Sorted = true;
-            fastPartList.Duplicates = DXP_Types.TDuplicates.Accept;
+            fastPartList.Duplicates = DXP_Types.TDuplicates.dupAccept;
             fastPartList.CaseSensitive = false;
 
             currentLineNumber = 0;

@@ -65,7 +65,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Nodes are sorted with duplicates ignored, so adding the same node twice keeps a
                 // single entry.
-                fNodes = new AdvancedList(SignalUtils.CompareSignalNodes, TDuplicates.DupIgnore);
+                fNodes = new AdvancedList(SignalUtils.CompareSignalNodes, TDuplicates.dupIgnore);
             }
             return fNodes;
         }
@@ -85,7 +85,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // A duplicate signal is treated as an error here, which is why AddSignal checks
                 // IndexOf before adding.
-                fSignals = new AdvancedList(SignalUtils.CompareSignals, TDuplicates.DupError);
+                fSignals = new AdvancedList(SignalUtils.CompareSignals, TDuplicates.dupError);
             }
             return fSignals;
         }
@@ -138,7 +138,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Each kind's list is created the first time that kind is asked for, sorted the
                 // same way as Nodes.
-                list = new ConnectiveList(Document(), SignalUtils.CompareSignalNodes, TDuplicates.DupIgnore);
+                list = new ConnectiveList(Document(), SignalUtils.CompareSignalNodes, TDuplicates.dupIgnore);
                 fNodesByKind[(int)BasicUtils.ObjectIdToNetItemKind(anObjectKind)] = list;
             }
             return list;
