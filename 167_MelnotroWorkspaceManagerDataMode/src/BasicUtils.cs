@@ -756,7 +756,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             cConnectionCodes = new Dictionary<string, TConnectionCode>();
-            for (TConnectionCode i = TConnectionCode.ccNone; i <= TConnectionCode.ccFarEnd; i++)
+            for (TConnectionCode i = TConnectionCode.eCC_PinInput; i <= TConnectionCode.CC_NoReport; i++)
             {
                 cConnectionCodes[RT_Workspace.Consts.cConnectionCodeShortStrings[i]] = i;
             }

@@ -256,7 +256,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // IsConnectionPairSuppressed treats null as nothing suppressed.
                             if (fConnectionPairsToSuppress==null)
                             {
-                                fConnectionPairsToSuppress = new bool[(int)RT_Workspace.TConnectionCode.eLastCode+1, (int)RT_Workspace.TConnectionCode.eLastCode+1];
+                                fConnectionPairsToSuppress = new bool[(int)RT_Workspace.TConnectionCode.CC_NoReport+1, (int)RT_Workspace.TConnectionCode.CC_NoReport+1];
                                 Net.SetConnectionPairArrayAll(ref fConnectionPairsToSuppress, false);
                             }
                             
@@ -633,9 +633,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public static void SetConnectionPairArrayAll(ref bool[,] aCCArray, bool aValue)
         {
-            for (RT_Workspace.TConnectionCode k1 = default(RT_Workspace.TConnectionCode); k1 <= RT_Workspace.TConnectionCode.eLastCode; k1++)
+            for (RT_Workspace.TConnectionCode k1 = default(RT_Workspace.TConnectionCode); k1 <= RT_Workspace.TConnectionCode.CC_NoReport; k1++)
             {
-                for (RT_Workspace.TConnectionCode k2 = default(RT_Workspace.TConnectionCode); k2 <= RT_Workspace.TConnectionCode.eLastCode; k2++)
+                for (RT_Workspace.TConnectionCode k2 = default(RT_Workspace.TConnectionCode); k2 <= RT_Workspace.TConnectionCode.CC_NoReport; k2++)
                 {
                     aCCArray[(int)k1, (int)k2] = aValue;
                 }
@@ -1170,8 +1170,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void CheckNetItemConnections(bool doingFlattened)
         {
-            int[] connectionCodeCount = new int[(int)RT_Workspace.TConnectionCode.eLastCode + 1];
-            for (RT_Workspace.TConnectionCode connectionCode = default(RT_Workspace.TConnectionCode); connectionCode <= RT_Workspace.TConnectionCode.eLastCode; connectionCode++)
+            int[] connectionCodeCount = new int[(int)RT_Workspace.TConnectionCode.CC_NoReport + 1];
+            for (RT_Workspace.TConnectionCode connectionCode = default(RT_Workspace.TConnectionCode); connectionCode <= RT_Workspace.TConnectionCode.CC_NoReport; connectionCode++)
             {
                 connectionCodeCount[(int)connectionCode] = 0;
             }
@@ -1216,7 +1216,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 }
 
-                if (!(IsBusSection && hasRealSubWire) && !netItem.IsInferredObject && !netItem.IsInferredFromHarness && !IsJumperPin(netItem) && netItem.VHDLEntity == null && Violation.GetReportingLevelForConnection(netItem, netItem.GetState_ConnectionCode(), RT_Workspace.TConnectionCode.eNoConnection) != RT_Workspace.TErrorReportingLevel.rlNone)
+                if (!(IsBusSection && hasRealSubWire) && !netItem.IsInferredObject && !netItem.IsInferredFromHarness && !IsJumperPin(netItem) && netItem.VHDLEntity == null && Violation.GetReportingLevelForConnection(netItem, netItem.GetState_ConnectionCode(), RT_Workspace.TConnectionCode.eCC_UnConnected) != RT_Workspace.TErrorReportingLevel.rlNone)
                 {
                     bool preventReport = false;
                     for (int i = 0, count = RemovedNetItems.Count; i < count; i++)
@@ -1235,11 +1235,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
 
-            for (RT_Workspace.TConnectionCode connectionCode = default(RT_Workspace.TConnectionCode); connectionCode <= RT_Workspace.TConnectionCode.eLastCode; connectionCode++)
+            for (RT_Workspace.TConnectionCode connectionCode = default(RT_Workspace.TConnectionCode); connectionCode <= RT_Workspace.TConnectionCode.CC_NoReport; connectionCode++)
             {
                 // Repeated codes are checked against the reporting level of the first item.
                 // NetItems[0] assumes the net is not empty once any code has been counted.
-                if (connectionCode != RT_Workspace.TConnectionCode.eNoConnection && connectionCodeCount[(int)connectionCode] > 1 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], connectionCode, connectionCode) != RT_Workspace.TErrorReportingLevel.rlNone)
+                if (connectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && connectionCodeCount[(int)connectionCode] > 1 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], connectionCode, connectionCode) != RT_Workspace.TErrorReportingLevel.rlNone)
                 {
                     CreateViolations.CreateViolation_MultipleSameConnectionCodeOnNet(((NetItem)NetItems[0]).OwnerDocument, this, connectionCode);
                 }
@@ -1247,11 +1247,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Each unordered pair of distinct codes is checked once (second > first).
             // eNoConnection is never paired.
-            for (RT_Workspace.TConnectionCode firstConnectionCode = default(RT_Workspace.TConnectionCode); firstConnectionCode < RT_Workspace.TConnectionCode.eLastCode; firstConnectionCode++)
+            for (RT_Workspace.TConnectionCode firstConnectionCode = default(RT_Workspace.TConnectionCode); firstConnectionCode < RT_Workspace.TConnectionCode.CC_NoReport; firstConnectionCode++)
             {
-                for (RT_Workspace.TConnectionCode secondConnectionCode = firstConnectionCode + 1; secondConnectionCode <= RT_Workspace.TConnectionCode.eLastCode; secondConnectionCode++)
+                for (RT_Workspace.TConnectionCode secondConnectionCode = firstConnectionCode + 1; secondConnectionCode <= RT_Workspace.TConnectionCode.CC_NoReport; secondConnectionCode++)
                 {
-                    if (firstConnectionCode != RT_Workspace.TConnectionCode.eNoConnection && secondConnectionCode != RT_Workspace.TConnectionCode.eNoConnection && connectionCodeCount[(int)firstConnectionCode] > 0
+                    if (firstConnectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && secondConnectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && connectionCodeCount[(int)firstConnectionCode] > 0
                         && connectionCodeCount[(int)secondConnectionCode] > 0 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], firstConnectionCode, secondConnectionCode) != RT_Workspace.TErrorReportingLevel.rlNone)
                     {   
                         // In a flattened check, pin-to-port and pin-to-sheet-entry pairs are not

@@ -465,13 +465,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (!suppressErc)
             {
-                TConnectionCode connectionCode1 = TConnectionCode.eConn_Zero;
-                while ((!suppressErc) && (connectionCode1 <= TConnectionCode.eConn_Last))
+                TConnectionCode connectionCode1 = TConnectionCode.eCC_PinInput;
+                while ((!suppressErc) && (connectionCode1 <= TConnectionCode.CC_NoReport))
                 {
                     // Inner code starts at the outer code, so each unordered pair is tested once,
                     // including a code with itself. With codes 0..2 that gives (0,0) (0,1) (0,2)
                     // (1,1) (1,2) (2,2), six checks rather than nine.
-                    for (TConnectionCode connectionCode2 = connectionCode1; (!suppressErc) && (connectionCode2 <= TConnectionCode.eConn_Last); ++connectionCode2)
+                    for (TConnectionCode connectionCode2 = connectionCode1; (!suppressErc) && (connectionCode2 <= TConnectionCode.CC_NoReport); ++connectionCode2)
                     {
                         suppressErc = AdaptedObject.IsConnectionPairSuppressed(connectionCode1, connectionCode2);
                     }

@@ -166,14 +166,14 @@ internal class Pin:NetItem
     /// </summary>
     private static readonly RT_Workspace.TConnectionCode[] GetConnectionCodeForPin = new[]
     {
-        RT_Workspace.TConnectionCode.ccInputA,
-        RT_Workspace.TConnectionCode.ccIOA,
-        RT_Workspace.TConnectionCode.ccOutputA,
-        RT_Workspace.TConnectionCode.ccOpenCollectorA,
-        RT_Workspace.TConnectionCode.ccPassiveA,
-        RT_Workspace.TConnectionCode.ccHiZA,
-        RT_Workspace.TConnectionCode.ccOpenEmitterA,
-        RT_Workspace.TConnectionCode.ccPowerA
+        RT_Workspace.TConnectionCode.eCC_PinInput,
+        RT_Workspace.TConnectionCode.eCC_PinIO,
+        RT_Workspace.TConnectionCode.eCC_PinOutput,
+        RT_Workspace.TConnectionCode.eCC_PinOpenCollector,
+        RT_Workspace.TConnectionCode.eCC_PinPassive,
+        RT_Workspace.TConnectionCode.eCC_PinHiZ,
+        RT_Workspace.TConnectionCode.eCC_PinOpenEmitter,
+        RT_Workspace.TConnectionCode.eCC_PinPower
     };
 
     public string PartSwapId

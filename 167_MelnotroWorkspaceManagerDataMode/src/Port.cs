@@ -40,14 +40,14 @@ namespace Melnotro.WorkspaceManager.DataModel
          Constants            
         ---------------------------------------------------------*/
         static readonly RT_Workspace.TConnectionCode[] GetConnectionCodeForPort = {
-            RT_Workspace.TConnectionCode.eConnection_PortTypeNotDefined,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeIO,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeInput,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeOutput,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeOutput,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeOutput,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeOutput,
-            RT_Workspace.TConnectionCode.eConnection_PortTypeOutput
+            RT_Workspace.TConnectionCode.eCC_PortUnspecified,
+            RT_Workspace.TConnectionCode.eCC_PortBidirectional,
+            RT_Workspace.TConnectionCode.eCC_PortInput,
+            RT_Workspace.TConnectionCode.eCC_PortOutput,
+            RT_Workspace.TConnectionCode.eCC_PortOutput,
+            RT_Workspace.TConnectionCode.eCC_PortOutput,
+            RT_Workspace.TConnectionCode.eCC_PortOutput,
+            RT_Workspace.TConnectionCode.eCC_PortOutput
         };
         //---------------------------------------------------------
     }

@@ -648,10 +648,10 @@ namespace Melnotro.WorkspaceManager.DataModel {
             }
             // Each matrix row becomes one string with one character per column, from conNone to
             // conOutput; a row key L1 is conNone.
-            for (int i = (int)RT_Workspace.TConnectionCode.conNone; i <= (int)RT_Workspace.TConnectionCode.conOutput; ++i) {
+            for (int i = (int)RT_Workspace.TConnectionCode.eCC_PinInput; i <= (int)RT_Workspace.TConnectionCode.CC_NoReport; ++i) {
                 string keyId = "L" + (i + 1).ToString();
                 string valueStr = string.Empty;
-                for (int j = (int)RT_Workspace.TConnectionCode.conNone; j <= (int)RT_Workspace.TConnectionCode.conOutput; ++j) {
+                for (int j = (int)RT_Workspace.TConnectionCode.eCC_PinInput; j <= (int)RT_Workspace.TConnectionCode.CC_NoReport; ++j) {
 					valueStr += System.Convert.ToString(BasicDeclarations.ErrorLevelChars[(int)ErrorLevelsForConnections[i, j]]);
                 }
                 f.WriteString("ERC Connection Matrix", keyId, valueStr);

@@ -51,7 +51,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // An unconnected net item has no second pin, so its second code is always
             // eC_NotConnect; a repeated-code violation reports the same code twice.
             if (AdaptedObject is Violation_UnconnectedNetItem v1)
-                return RT_Workspace.TConnectionCode.eC_NotConnect;
+                return RT_Workspace.TConnectionCode.eCC_UnConnected;
             else if (AdaptedObject is Violation_MultipleSameConnectionCodeOnNet v2)
                 return v2.ConnectionCode;
             else if (AdaptedObject is Violation_DifferentConnectionCodesOnNet v3)

@@ -475,7 +475,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     cc1 = unconnNetItem.NetItem.GetState_ConnectionCode();
                     // An unconnected item is suppressed as a pair made of its own code and
                     // eUnconnected.
-                    cc2 = TConnectionCode.eUnconnected;
+                    cc2 = TConnectionCode.eCC_UnConnected;
                     parameters.AddOrReplaceParameter("ConnectionPairsToSuppress", WorkspaceUtils.StringFromConnectionPair(cc1, cc2));
                     break;
 
