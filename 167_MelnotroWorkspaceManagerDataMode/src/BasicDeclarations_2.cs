@@ -21,10 +21,10 @@ namespace Melnotro.WorkspaceManager.DataModel {
         {
             TConnectionCode.CyleLioin,
             TConnectionCode.CyleLioort,
-            TConnectionCode.MelnotroBidirectionalPort,
-            TConnectionCode.MelnotroOutputPort,
+            TConnectionCode.eCC_PortBidirectional,
+            TConnectionCode.eCC_PortOutput,
             TConnectionCode.CyleLioower,
-            TConnectionCode.MelnotroSheetSymInputPort,
+            TConnectionCode.eCC_SheetEntryInput,
             TConnectionCode.IEEEStandardPin,
             TConnectionCode.MelnotroBusEntryToBusPin,
             TConnectionCode.MelnotroUnneededComponentPin,
@@ -35,7 +35,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
             TConnectionCode.MelnotroBusEntryToNetLabel,
             TConnectionCode.MelnotroActiveBusEntryToBusPin,
             TConnectionCode.MelnotroSheetEntry,
-            TConnectionCode.MelnotroSheetSymOutputPort,
+            TConnectionCode.eCC_SheetEntryOutput,
             TConnectionCode.MelnotroHarnessEntry,
             TConnectionCode.MelnotroActiveHarnessEntry
         };
@@ -113,12 +113,12 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         public static readonly HashSet<TConnectionCode> ConnectionCodesPort = new()
         {
-            TConnectionCode.MelnotroBidirectionalPort,
-            TConnectionCode.MelnotroInputPort,
-            TConnectionCode.MelnotroOutputPort,
-            TConnectionCode.MelnotroUnspecifiedPort,
-            TConnectionCode.MelnotroSheetSymInputPort,
-            TConnectionCode.MelnotroSheetSymOutputPort,
+            TConnectionCode.eCC_PortBidirectional,
+            TConnectionCode.eCC_PortInput,
+            TConnectionCode.eCC_PortOutput,
+            TConnectionCode.eCC_PortUnspecified,
+            TConnectionCode.eCC_SheetEntryInput,
+            TConnectionCode.eCC_SheetEntryOutput,
             TConnectionCode.MelnotroHdlSimToyHdlPort,
             TConnectionCode.AlitumHdlToHdlSimPort,
             TConnectionCode.MelnotroHdlToIscellPort,
