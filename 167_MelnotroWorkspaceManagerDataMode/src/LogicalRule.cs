@@ -117,7 +117,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             this.MaxViaWidth = 0;
             this.Used = false;
             this.ViaStyle = TRouteVia.VIA_ALLSTYLES;
-            this.Topology = TNetTopology.TOPOLOGY_SHORTEST;
+            this.Topology = TNetTopology.eNetTopology_Shortest;
             this.Priority = default(TRoutePriority);
             this.IsAdvanced = false;
             this.DefinedByLogicalDocument = false;
@@ -298,35 +298,35 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (StringUtils.SameText(aString, "SHORTEST"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_SHORTEST;
+                this.Topology = TNetTopology.eNetTopology_Shortest;
             }
             else if (StringUtils.SameText(aString, "X-BIAS"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_X_BIAS;
+                this.Topology = TNetTopology.eNetTopology_Horizontal;
             }
             else if (StringUtils.SameText(aString, "Y-BIAS"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_Y_BIAS;
+                this.Topology = TNetTopology.eNetTopology_Vertical;
             }
             else if (StringUtils.SameText(aString, "DAISY CHAIN"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_DAISY_CHAIN;
+                this.Topology = TNetTopology.eNetTopology_DaisyChain_Simple;
             }
             else if (StringUtils.SameText(aString, "START/END DAISY CHAIN"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_STARTEND_DAISY_CHAIN;
+                this.Topology = TNetTopology.eNetTopology_DaisyChain_Balanced;
             }
             else if (StringUtils.SameText(aString, "MIN DAISY CHAIN"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_MIN_DAISY_CHAIN;
+                this.Topology = TNetTopology.eNetTopology_DaisyChain_MidDriven;
             }
             else if (StringUtils.SameText(aString, "STAR POINT"))
             {
-                this.Topology = TNetTopology.TOPOLOGY_SHORTEST;
+                this.Topology = TNetTopology.eNetTopology_Shortest;
             }
             else
             {
-                this.Topology = TNetTopology.TOPOLOGY_SHORTEST;
+                this.Topology = TNetTopology.eNetTopology_Shortest;
             }
         }
 
