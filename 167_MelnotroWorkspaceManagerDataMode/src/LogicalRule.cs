@@ -88,7 +88,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         #region Constructors
 
         public LogicalRule(Connective aDocument)
-            : this(aDocument, TRuleKind.RULE_CLEARANCE)
+            : this(aDocument, TRuleKind.eRule_Clearance)
         {
         }
 
@@ -337,23 +337,23 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (StringUtils.SameText(aString,"HIGHEST"))
             {
-                this.Priority = TRoutePriority.ROUTE_PRIORITY_HIGHEST;
+                this.Priority = TRoutePriority.eRoutePriorityHighest;
             }
             else if (StringUtils.SameText(aString,"HIGH"))
             {
-                this.Priority = TRoutePriority.ROUTE_PRIORITY_HIGH;
+                this.Priority = TRoutePriority.eRoutePriorityHigh;
             }
             else if (StringUtils.SameText(aString,"MEDIUM"))
             {
-                this.Priority = TRoutePriority.ROUTE_PRIORITY_MEDIUM;
+                this.Priority = TRoutePriority.eRoutePriorityMedium;
             }
             else if (StringUtils.SameText(aString,"LOW"))
             {
-                this.Priority = TRoutePriority.ROUTE_PRIORITY_LOW;
+                this.Priority = TRoutePriority.eRoutePriorityLow;
             }
             else if (StringUtils.SameText(aString,"LOWEST"))
             {
-                this.Priority = TRoutePriority.ROUTE_PRIORITY_LOWEST;
+                this.Priority = TRoutePriority.eRoutePriorityLowest;
             }
 
         }

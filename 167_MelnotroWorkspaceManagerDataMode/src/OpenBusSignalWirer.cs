@@ -86,7 +86,7 @@ internal class OpenBusSignalWirer
 			TObjectSet objectSet = new TObjectSet(new TObjectId[2]
 			{
 				TObjectId.ePin,
-				TObjectId.eOpenBus_PinGroup
+				TObjectId.eOpenBusPinGroup
 			});
 			iterator.AddFilter_ObjectSet(ref objectSet);
 			ISch_BasicContainer schObject = iterator.FirstSchObject();
@@ -193,7 +193,7 @@ internal class OpenBusSignalWirer
 				continue;
 			}
 			pinGroups.Clear();
-			EDP.RtSchUtils.FindAllObjectsByIDAndDepth((ISch_BasicContainer)obusComponent, TObjectId.eOpenBus_PinGroup, TIterationDepth.eIterateAllLevels, pinGroups);
+			EDP.RtSchUtils.FindAllObjectsByIDAndDepth((ISch_BasicContainer)obusComponent, TObjectId.eOpenBusPinGroup, TIterationDepth.eIterateAllLevels, pinGroups);
 			for (int j = 0; j < pinGroups.GetCount(); j++)
 			{
 				if (fReader.Document.CheckScrapAborted())
@@ -1001,7 +1001,7 @@ internal class OpenBusSignalWirer
 		try
 		{
 			iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-			TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eOpenBus_Component });
+			TObjectSet objectSet = new TObjectSet(new TObjectId[1] { TObjectId.eOpenBusComponent });
 			iterator.AddFilter_ObjectSet(ref objectSet);
 			IOpenBus_Component component = (IOpenBus_Component)iterator.FirstSchObject();
 			while (component != null)

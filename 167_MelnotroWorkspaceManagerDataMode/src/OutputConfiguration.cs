@@ -2524,7 +2524,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             Rt_Schematic.ISch_Parameter localSchParameter = this.GetSchPageSetupParameter();
             if (localSchParameter is null)
             {
-                localSchParameter = SCH.GlobalVars.SchServer.SchObjectFactory(Rt_Schematic.TObjectId.eParameter, Rt_Schematic.TObjectCreationMode.eObjectCreate_Default) as Rt_Schematic.ISch_Parameter;
+                localSchParameter = SCH.GlobalVars.SchServer.SchObjectFactory(Rt_Schematic.TObjectId.eParameter, Rt_Schematic.TObjectCreationMode.eCreate_Default) as Rt_Schematic.ISch_Parameter;
                 if (localSchParameter is not null)
                 {
                     var localSchDocument = this.GetSchDocument();

@@ -249,7 +249,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 fOutputConfiguration.SendToPrinter_MetaPage( lOutputGroup.PrinterOptions.GetOptions().PrintRangeFirst );
             }
-            else if( lPrintRange == RT_Outputs.TPrintRange.prAll )
+            else if( lPrintRange == RT_Outputs.TPrintRange.ePrintRangeAll )
             {
                 fOutputConfiguration.SendToPrinter_MetaPages();
             }

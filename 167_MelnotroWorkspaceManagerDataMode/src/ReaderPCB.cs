@@ -721,7 +721,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 								{
 									var pad3 = pad as IPCB_Pad3;
 
-									pinPair.IsSource = pad3 != null && pad3.GetState_DaisyChainStyle() == TDaisyChainStyle.eDaisyChainStyle_Source;
+									pinPair.IsSource = pad3 != null && pad3.GetState_DaisyChainStyle() == TDaisyChainStyle.eDaisyChainSource;
 								}
 								break;
 							}

@@ -1963,10 +1963,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 			SheetSymbol sheetSymbol = null;
 			bool keepNetIDCase = false;
 			TObjectId objectId = aSchSheetSymbol.GetState_ObjectId();
-			if (objectId == TObjectId.eHL_Symbol)
+			if (objectId == TObjectId.eSymbol)
 			{
 				sheetSymbol = new HighLevelCodeSymbol(Document);
-				targetSchEntryType = TObjectId.eHL_HarnessEntry;
+				targetSchEntryType = TObjectId.eHarnessEntry;
 			}
 			else
 			{
@@ -2075,7 +2075,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					AddSchObject(sheetEntry, aSchSheetEntry);
 					sheetEntry.WasSelected = aSchSheetEntry.GetState_Selection();
 					sheetEntry.Location = aSchSheetEntry.GetState_Location();
-					sheetEntry.IsCodeEntry = aSchSheetEntry.GetState_ObjectId() == TObjectId.eHL_HarnessEntry;
+					sheetEntry.IsCodeEntry = aSchSheetEntry.GetState_ObjectId() == TObjectId.eHarnessEntry;
 					sheetEntry.Name = aSchSheetEntry.GetState_Name();
 					sheetEntry.IOType = aSchSheetEntry.GetState_IOType();
 					var schHLEntry = aSchSheetEntry as ISch_HighLevelCodeEntry;
@@ -2549,7 +2549,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				try
 				{
 					schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-					TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBus_PinGroup});
+					TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBusPinGroup});
 					schIterator.AddFilter_ObjectSet(ref objectSet);
 					var schObject = schIterator.FirstSchObject();
 					while(schObject != null)
@@ -2601,7 +2601,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					if(aOBComp.GetState_InterfaceType() == TOpenBusComponentInterfaceType.eInterfaceTypeMaster)
 					{
 						schIterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-						TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBus_PinGroup});
+						TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin, TObjectId.eOpenBusPinGroup});
 						schIterator.AddFilter_ObjectSet(ref objectSet);
 					}
 					else
@@ -3266,7 +3266,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						break;
 
 					case TObjectId.eSheetSymbol:
-					case TObjectId.eHL_Symbol:
+					case TObjectId.eSymbol:
 						LoadFromSchematic_SheetSymbol(schObject);
 						break;
 
