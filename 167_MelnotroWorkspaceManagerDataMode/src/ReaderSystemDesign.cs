@@ -44,13 +44,13 @@ namespace Melnotro.WorkspaceManager.DataModel
             ObjectKind = TWorkspaceObjectId.eIdDocumentSystemDesign;
             fDocument = aDocument;
             fSdModules = new ConnectiveList(
-                fDocument, SystemDesignUtils.CompareSdModules, TDuplicates.dupAccept, 10, 10);
+                fDocument, SystemDesignUtils.CompareSdModules, DXP.Types.TDuplicates.dupAccept, 10, 10);
 
             fSdConnections = new ConnectiveList(
-                fDocument, SystemDesignUtils.CompareSdConnections, TDuplicates.dupAccept, 10, 10);
+                fDocument, SystemDesignUtils.CompareSdConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
 
             fSdPhysicalConnections = new ConnectiveList(
-                fDocument, SystemDesignUtils.CompareSdPhysicalConnections, TDuplicates.dupAccept, 10, 10);
+                fDocument, SystemDesignUtils.CompareSdPhysicalConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
 
             fNetList = new List<Net>();
             fInternalNetList = new List<Net>();

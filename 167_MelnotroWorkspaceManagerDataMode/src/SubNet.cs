@@ -65,7 +65,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Nodes are sorted with duplicates ignored, so adding the same node twice keeps a
                 // single entry.
-                fNodes = new AdvancedList(SignalUtils.CompareSignalNodes, TDuplicates.dupIgnore);
+                fNodes = new AdvancedList(SignalUtils.CompareSignalNodes, TDuplicates.dupIgnore, 0, 0);
             }
             return fNodes;
         }
@@ -85,7 +85,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // A duplicate signal is treated as an error here, which is why AddSignal checks
                 // IndexOf before adding.
-                fSignals = new AdvancedList(SignalUtils.CompareSignals, TDuplicates.dupError);
+                fSignals = new AdvancedList(SignalUtils.CompareSignals, TDuplicates.dupError, 0, 0);
             }
             return fSignals;
         }
