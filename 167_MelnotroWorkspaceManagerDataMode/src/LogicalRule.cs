@@ -126,7 +126,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             this.RoutingLayers = new TRouteLayer[(int)TV6_Layer.eBottomLayer];
             for (TV6_Layer i = TV6_Layer.eTopLayer; i <= TV6_Layer.eBottomLayer; i++)
             {
-                this.RoutingLayers[((int)i) - 1] = TRouteLayer.ROUTE_LAYER_NONE;
+                this.RoutingLayers[((int)i) - 1] = TRouteLayer.eRLLayerNotUsed;
             }
         }
 
@@ -460,7 +460,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Clears every slot first, so the named layer becomes the only preferred one.
             for (TV6_Layer i = TV6_Layer.eTopLayer; i <= TV6_Layer.eBottomLayer; i++)
             {
-                this.RoutingLayers[(int)i - 1] = TRouteLayer.ROUTE_LAYER_NONE;
+                this.RoutingLayers[(int)i - 1] = TRouteLayer.eRLLayerNotUsed;
             }
             this.RoutingLayers[(int)lLayer - 1] = TRouteLayer.ROUTE_LAYER_PREFERRED;
         }
@@ -469,7 +469,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             for (TV6_Layer i = TV6_Layer.eTopLayer; i <= TV6_Layer.eBottomLayer; i++)
             {
-                if (RoutingLayers[((int)i) - 1] != TRouteLayer.ROUTE_LAYER_NONE)
+                if (RoutingLayers[((int)i) - 1] != TRouteLayer.eRLLayerNotUsed)
                 {
                     return true;
                 }

@@ -1420,8 +1420,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 
 				var netScope = aGapByLayerRule.GetState_NetScope();
-				clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
-					netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
+				clearancesMatrixRule.SameNet = netScope == RT_PCB.TNetScope.eNetScope_SameNetOnly; // the host has no "same node name nets" scope
 
 				IPCB_Rule1 rule1 = gapByLayerRule as IPCB_Rule1;
 				if (rule1 != null)
@@ -1464,8 +1463,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					clearancesMatrixRule.LayerId = ruleKey.Layer.ID;
 
 					var netScope = aGapByLayerRule.GetState_NetScope();
-					clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
-						netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
+					clearancesMatrixRule.SameNet = netScope == RT_PCB.TNetScope.eNetScope_SameNetOnly; // the host has no "same node name nets" scope
 
 					// Added to the list before OverrideClearancePairs is set, so the list holds
 					// the same object that is changed afterwards.
@@ -1520,8 +1518,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			clearancesMatrixRule.LayerId = RtPcbUtils.AllLayers().ID;
 
 			var netScope = clearanceRule.GetState_NetScope();
-			clearancesMatrixRule.SameNet = netScope == RT_Workspace.TNetScope.eNetScope_SameNets ||
-					netScope == RT_Workspace.TNetScope.eNetScope_SameNodeNameNets;
+			clearancesMatrixRule.SameNet = netScope == RT_PCB.TNetScope.eNetScope_SameNetOnly; // the host has no "same node name nets" scope
 
 			IPCB_Rule1 rule1 = clearanceRule as IPCB_Rule1;
 			if (rule1 != null)
