@@ -120,7 +120,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             fOutputConfiguration = null;  // gets updated in OutputConfiguration()
             fOutputConfigurationInitialized = false;  // gets updated in OutputConfiguration()
             fPageOptions = OutputUtils.DefaultPageOptionsRecord();
-            SchPrintKind = RT_Outputs.TPrintKind.ePrint_Colors_Multiple;
+            SchPrintKind = RT_Outputs.TPrintKind.ePrintKind_FullColor;
             FSelectedFiles = new TStringList();
             FSelectedFiles.CaseSensitive = false;
             SchShowNoErc = true;
@@ -134,9 +134,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             });
             SchShowNote = true;
             SchShowNoteCollapsed = true;
-            WirPrintKind = RT_Outputs.TPrintKind.ePrint_Colors_Multiple;
-            LdrPrintKind = RT_Outputs.TPrintKind.ePrint_Colors_Multiple;
-            EsdPrintKind = RT_Outputs.TPrintKind.ePrint_Colors_Multiple;
+            WirPrintKind = RT_Outputs.TPrintKind.ePrintKind_FullColor;
+            LdrPrintKind = RT_Outputs.TPrintKind.ePrintKind_FullColor;
+            EsdPrintKind = RT_Outputs.TPrintKind.ePrintKind_FullColor;
             AddNetsInformation = true;
             AddNetPins = true;
             AddNetNetLabels = true;
@@ -811,7 +811,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 var options = fPageOptions;
                 // This works on a copy of fPageOptions. Setting the kind here forces multi-color
                 // for these documents and leaves the stored PCB print kind unchanged.
-                options.PrintKind = RT_Outputs.TPrintKind.ePrint_Colors_Multiple;   // set TPrintKind to multiple colors for all documents that have no own print configuration
+                options.PrintKind = RT_Outputs.TPrintKind.ePrintKind_FullColor;   // set TPrintKind to multiple colors for all documents that have no own print configuration
                 theConfig.PageOptions.SetOptions(options);
                 theConfig.PageOptionDefaultHasBeenSet = true;
                 theConfig.EnableForOutputMedium(outputMedium1.Name);

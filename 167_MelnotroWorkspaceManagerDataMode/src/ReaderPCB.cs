@@ -1439,7 +1439,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			ConnectiveList aRules)
 		{
 			TGapByLayerInfoKey ruleKey = new TGapByLayerInfoKey();
-			ruleKey.LayerType = TGapByLayerLayerEnum.eGapByLayerLayer_Particular;
+			ruleKey.LayerType = TGapByLayerLayerEnum.eSpecificLayer;
 
 			for (int i = 0, iCount = aSignalLayers.Count; i < iCount; i++)
 			{

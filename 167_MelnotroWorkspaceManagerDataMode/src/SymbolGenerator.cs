@@ -499,7 +499,7 @@ internal class SymbolGenerator : AbstractObject
     /// </summary>
     protected void CalculateOffsets(ISch_Document sheet)
     {
-        ISch_BasicContainer schobj = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eLabel, TObjectCreationMode.eMode_ValidInCurrentDocument);
+        ISch_BasicContainer schobj = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eLabel, TObjectCreationMode.eCreate_Default);
 
         ISch_Label label = schobj as ISch_Label;
 
@@ -598,7 +598,7 @@ internal class SymbolGenerator : AbstractObject
         ISch_Component component1 = FindComponentInLibrary(sheet, Options.ComponentName);
 
         //  Create a new component and give the new component a name.
-        ISch_Component component2 = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eSchComponent, TObjectCreationMode.eMode_ValidInCurrentDocument) as ISch_Component;
+        ISch_Component component2 = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eSchComponent, TObjectCreationMode.eCreate_Default) as ISch_Component;
 
         //  If the new component could not be created, exit.
         if (component2 == null)
@@ -1189,7 +1189,7 @@ internal class SymbolGenerator : AbstractObject
     static void CreateRectangle(ISch_Component aComponent, int x1, int y1, int x2, int y2, bool useColor, int aColor)
     {
         ISch_Rectangle rect = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eRectangle,
-                                                            TObjectCreationMode.eMode_ValidInCurrentDocument) as ISch_Rectangle;
+                                                            TObjectCreationMode.eCreate_Default) as ISch_Rectangle;
         if (rect == null)
         {
             return;
@@ -1216,7 +1216,7 @@ internal class SymbolGenerator : AbstractObject
     static void CreateLabel(ISch_Component aComponent, int x, int y, string aText, bool useColor, int aColor)
     {
         ISch_Label label = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eLabel,
-                                                         TObjectCreationMode.eMode_ValidInCurrentDocument) as ISch_Label;
+                                                         TObjectCreationMode.eCreate_Default) as ISch_Label;
         if (label == null)
         {
             return;
@@ -1246,7 +1246,7 @@ internal class SymbolGenerator : AbstractObject
     static void CreateParameter(ISch_Component aComponent, string aName, string aValue, string aType)
     {
         ISch_Parameter parameter = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eParameter,
-                                                                    TObjectCreationMode.eMode_ValidInCurrentDocument) as ISch_Parameter;
+                                                                    TObjectCreationMode.eCreate_Default) as ISch_Parameter;
         if (parameter == null)
         {
             return;
@@ -1299,7 +1299,7 @@ internal class SymbolGenerator : AbstractObject
      TPinElectrical aElectrical, bool clock, bool activeLow, int pinLength)
     {
         ISch_Pin pin = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.ePin,
-                                                       TObjectCreationMode.eMode_ValidInCurrentDocument) as ISch_Pin;
+                                                       TObjectCreationMode.eCreate_Default) as ISch_Pin;
         if (pin == null)
         {
             return;
