@@ -13,5 +13,11 @@ namespace Melnotro.WorkspaceManager.Core
             loc.Y = y;
             return loc;
         }
+
+        /// <summary>Two locations are equal when both coordinates are.</summary>
+        public static bool LocationEquals(TLocation a, TLocation b)
+        {
+            return a.X == b.X && a.Y == b.Y;
+        }
     }
 }

@@ -153,10 +153,10 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// Both object handle getters always return zero. The string handles come from PcbHandle
         /// and SchHandle.
         /// </summary>
-        public nint DM_PCBObjectHandle() => nint.Zero;
+        public nint DM_PCBObjectHandle() => System.IntPtr.Zero;
         public string DM_PrimaryCrossProbeString() => AdaptedObject.GetState_PrimaryCrossProbeString();
         public string DM_SchHandle() => AdaptedObject.SchHandle();
-        public nint DM_SCHObjectHandle() => nint.Zero;
+        public nint DM_SCHObjectHandle() => System.IntPtr.Zero;
         public string DM_SecondaryCrossProbeString() => AdaptedObject.GetState_SecondaryCrossProbeString();
         public void DM_SetVCSProject(object argValue) { if (AdaptedObject is Project lProject) lProject.FVCSProject = argValue; }
         public int DM_SheetIndex_Logical() => AdaptedObject.SheetIndex_Logical;

@@ -1223,7 +1223,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // Fabrication outputs map to fixed import kinds: 1 for ODB, 2 for
                             // Gerber, 3 for NC drill and 4 for IPC-356D. Any other kind returns
                             // without opening the CAM tool.
-                            RtCamUtils.TCylelorFabOut2CAMtastic lCylelorFabout = RtCamUtils.RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output;
+                            RtCamUtils.TCylelorFabOut2CAMtastic lCylelorFabout = RtCamUtils.TCylelorFabOut2CAMtastic.eNoCylelor_Output;
                             if (RtCamUtils.IsCylelorFabOutput(
                                 (int)specificView.PredefinedOutput.SetCategory, specificView.PredefinedOutput.SetName,
                                 ref lCylelorFabout))
@@ -1235,19 +1235,19 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 String lParameters;
                                 switch (lCylelorFabout)
                                 {
-                                    case RtCamUtils.RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
+                                    case RtCamUtils.TCylelorFabOut2CAMtastic.eODB_Output:
                                         lParameters = RtCamUtils.BuildParameters(1, lDocument, lInputFileName,
                                                                                  GeneratedDocuments, lOutputDirectory);
                                         break;
-                                    case RtCamUtils.RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
+                                    case RtCamUtils.TCylelorFabOut2CAMtastic.eGerber_Output:
                                         lParameters = RtCamUtils.BuildParameters(2, lDocument, lInputFileName,
                                                                                  GeneratedDocuments, lOutputDirectory);
                                         break;
-                                    case RtCamUtils.RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
+                                    case RtCamUtils.TCylelorFabOut2CAMtastic.eNCDrill_Output:
                                         lParameters = RtCamUtils.BuildParameters(3, lDocument, lInputFileName,
                                                                                  GeneratedDocuments, lOutputDirectory);
                                         break;
-                                    case RtCamUtils.RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
+                                    case RtCamUtils.TCylelorFabOut2CAMtastic.eIPC356D_Output:
                                         lParameters = RtCamUtils.BuildParameters(4, lDocument, lInputFileName,
                                                                                  GeneratedDocuments, lOutputDirectory);
                                         break;
