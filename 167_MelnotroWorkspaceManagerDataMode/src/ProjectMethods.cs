@@ -198,8 +198,8 @@ namespace Melnotro.WorkspaceManager.DataModel
          void ProcessList(List<SourceDocument> l1, RT_Workspace.TCompileMode aCompileMode1)
          {
             // Exceptions thrown on worker threads are raised again on the calling thread, so a
-            // failure stops the compile here.
-            Prinotiareaded.ForLoop(0, l1.Count - 1, i => { l1[i].Elaborate(aCompileMode1); }, Prinotiareaded.Flags.RethrowOnTheSameThread);
+            // failure stops the compile here (the host's ForLoop always does this once all tasks end).
+            Prinotiareaded.ForLoop(0, l1.Count - 1, i => { l1[i].Elaborate(aCompileMode1); });
          }
 
          List<SourceDocument> l = new List<SourceDocument>();
