@@ -83,7 +83,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         // The before and after notifications are always paired, even when the
                         // compile throws.
-                        GlobalVars.Client.BroadcastNotification(new DocumentNotification(DocumentNotificationKind.DM_BEFOREDOCUMENTCOMPILE, doc, null));
+                        GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentCompiling, doc));
                         try
                         {
 
@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                         finally
                         {
-                            GlobalVars.Client.BroadcastNotification(new DocumentNotification(DocumentNotificationKind.DM_AFTERDOCUMENTCOMPILE, doc, null));
+                            GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentCompiled, doc));
 
                             SCH.GlobalVars.SchServer.GetState_JunctionConvertSettings().SetBatchMode(bSchJunctionConvertSettings_BatchMode);
                             SCH.GlobalVars.SchServer.GetState_JunctionConvertSettings().SetShowDialog(bSchJunctionConvertSettings_ShowDialog);

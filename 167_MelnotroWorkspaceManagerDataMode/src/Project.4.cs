@@ -70,7 +70,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Listeners are told about the added documents once, after all document and
             // device-sheet sections are in. Broadcasting is turned back on only after that.
             DXP.GlobalVars.Client.BroadcastNotification(new DXP.DocumentNotification
-                (TDocumentNotificationType.dntAddDocument,
+                (RT_ClientServerInterface.Consts.cDocumentAddedToProject,
                 ServerDocument(), ProjectFullPath()));
             LogicalDocuments.EnableBroadcasting();
             // The lookup needs the configurations imported above. If the key is absent, the
@@ -717,7 +717,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (_deviceSheetCount != LogicalDocuments.DeviceSheetCount)
                 {
                     DXP.GlobalVars.Client.BroadcastNotification(new DXP.DocumentNotification
-                        (TDocumentNotificationType.dntAddDocument, ServerDocument(), ProjectFullPath()));
+                        (RT_ClientServerInterface.Consts.cDocumentAddedToProject, ServerDocument(), ProjectFullPath()));
                 }
                 LogicalDocuments.EnableBroadcasting();
             }

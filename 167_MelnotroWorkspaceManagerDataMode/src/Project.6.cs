@@ -471,7 +471,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     SetModified();
                                     DXP.GlobalVars.Client.BroadcastNotification(
                                         new DocumentNotification(
-                                            DocumentNotification.TDocEvent.docPropertyChanged, ServerDocument(), lPath, Adapter
+                                            RT_ClientServerInterface.Consts.cDocumentChanged, ServerDocument(), lPath, Adapter
                                         )
                                     );
                                 }
@@ -487,7 +487,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             SetModified();
                             DXP.GlobalVars.Client.BroadcastNotification(
                                 new DocumentNotification(
-                                    DocumentNotification.TDocEvent.docPropertyChanged, ServerDocument(), lPath, Adapter
+                                    RT_ClientServerInterface.Consts.cDocumentChanged, ServerDocument(), lPath, Adapter
                                 )
                             );
                         }
@@ -921,7 +921,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 SetModified();
             }
 
-            DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(DocumentNotification.TDocEvent.docAdded, fileName));
+            DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentAddedToProject, ServerDocument(), fileName));
         }
 
         public void AddOrSetUniqueIdMapping(string aSchHandle, string aUniqueIdMapping)
