@@ -55,7 +55,7 @@ internal static class AnnotationUtils
             {
                 RT_Workspace.IDocument sheet = project.DM_LogicalDocuments(i);
                 // Unlike Annotate_CreateSheetList, this loop does not leave out device sheets.
-                if (RT_Workspace.Consts.cClassicSchDocumentIds.Contains(sheet.DM_ObjectKind()))
+                if (System.Linq.Enumerable.Contains(RT_Workspace.Consts.cClassicSchDocumentIds, sheet.DM_ObjectKind()))
                 {
                     DMObjectHelper.DoCompileComponentsOnly(sheet);
                     result = true;
@@ -173,7 +173,7 @@ internal static class AnnotationUtils
         void ProcessSheet(RT_Workspace.IDocument sheet)
         {
                 // Device sheets and null or non-schematic documents are left out of the list.
-                if (sheet != null && RT_Workspace.Consts.cClassicSchDocumentIds.Contains(sheet.DM_ObjectKind())
+                if (sheet != null && System.Linq.Enumerable.Contains(RT_Workspace.Consts.cClassicSchDocumentIds, sheet.DM_ObjectKind())
                     && DMObjectHelper.IsDeviceSheet(sheet) == false)
                 {
                     newSheetList.Add(CreateSheetInfo(sheet));

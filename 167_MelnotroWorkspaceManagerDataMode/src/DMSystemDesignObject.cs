@@ -76,7 +76,7 @@ internal class DMSystemDesignObject : Connective
             UniqueIdName = string.Empty;
             return;
         }
-        UniqueIdPath = aValue.GetDirectoryName();
+        UniqueIdPath = System.IO.Path.GetDirectoryName(aValue);
         UniqueIdName = Path.GetFileName(aValue).Unnull();
     }
 

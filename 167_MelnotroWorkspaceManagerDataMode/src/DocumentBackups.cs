@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // A relative backup path is resolved against the project folder. The
                     // process-wide current directory is changed temporarily and always restored.
-                    Directory.SetCurrentDirectory(((Project)aProject).ProjectFullPath().GetDirectoryName());
+                    Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(((Project)aProject).ProjectFullPath()));
                     vBackupFolder = Path.GetFullPath(vBackupFolder);
                 }
                 finally

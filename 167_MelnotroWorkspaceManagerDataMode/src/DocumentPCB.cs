@@ -1209,11 +1209,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     //Get object extents
                     tempRect = lGroup.BoundingRectangle();
 
-                    if (aHeight < tempRect.Width())
+                    if (aHeight < Melnotro.Dxp.Interfaces.Extensions.Width(tempRect))
                     {
                         // aHeight is the row advance and already includes the spacing. For
                         // example, a part 800000 high gives a row 1300000 tall.
-                        aHeight = tempRect.Height() + ComponentSpacing;
+                        aHeight = Melnotro.Dxp.Interfaces.Extensions.Height(tempRect) + ComponentSpacing;
                     }
                     // The offset is the distance from the group's origin to its lower-left corner.
                     // Moving the origin to row position plus offset puts that corner at the row
@@ -1235,7 +1235,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 // Each group is followed by a gap. With spacing 500000, a group 1000000 wide at X0
                 // puts the next one at X0 + 1500000 before grid snapping.
-                lRowX += tempRect.Width() + ComponentSpacing;
+                lRowX += Melnotro.Dxp.Interfaces.Extensions.Width(tempRect) + ComponentSpacing;
                 // When a row passes the clipping limit used by CarefulRound, placement starts a
                 // new row back at the origin X.
                 if (lRowX > 999990000)

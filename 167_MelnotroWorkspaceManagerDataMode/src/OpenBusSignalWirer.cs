@@ -256,7 +256,7 @@ internal class OpenBusSignalWirer
 			}
 			return -1;
 		}
-		Rt_Schematic.TSize connectorSize = default(Rt_Schematic.TSize);
+		rt_basic.TSize connectorSize = default(rt_basic.TSize);
 		TPoint connectorLocation = default(TPoint);
 		List<ISch_Component> createdConnectors = new List<ISch_Component>();
 		void GetNextConnectorLocation(ISch_Component aSchComp)

@@ -58,7 +58,7 @@ internal abstract class VideoPublisher : MultimediaPublisher, IVideoPublisher
     {
         fOutputFileName = GenerateOutputFileName(aOutputConfiguration);
 
-        string folder = fOutputFileName.GetDirectoryName();
+        string folder = System.IO.Path.GetDirectoryName(fOutputFileName);
         // CreateDirectory throws on failure rather than returning, so the Exists check only
         // catches cases where no exception was raised.
         Directory.CreateDirectory(folder);
