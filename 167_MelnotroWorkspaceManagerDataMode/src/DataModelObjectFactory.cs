@@ -28,43 +28,43 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Converting a null document would fail, so a null document becomes a null Connective
             // owner and the parameter starts with no owner.
-            BasicUtils.ObjectOwnedSupports(new Parameter((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out var result);
+            BasicUtils.ObjectOwnedSupports(new Parameter((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out WS_Interfaces.IWSM_Parameter result);
             return result;
         }
 
         public WS_Interfaces.IWSM_Part CreatePart(WS_Interfaces.IWSM_Document argDocument)
         {
-            BasicUtils.ObjectOwnedSupports(new Part((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out var result);
+            BasicUtils.ObjectOwnedSupports(new Part((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out WS_Interfaces.IWSM_Part result);
             return result;
         }
 
         public WS_Interfaces.IWSM_SheetSymbol CreateSheetSymbol(WS_Interfaces.IWSM_Document argDocument)
         {
-            BasicUtils.ObjectOwnedSupports(new SheetSymbol((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out var result);
+            BasicUtils.ObjectOwnedSupports(new SheetSymbol((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out WS_Interfaces.IWSM_SheetSymbol result);
             return result;
         }
 
         public WS_Interfaces.IWSM_Wrapper CreateExternalObject(WS_Interfaces.IWSM_Document argDocument)
         {
-            BasicUtils.ObjectOwnedSupports(new ExternalObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out var result);
+            BasicUtils.ObjectOwnedSupports(new ExternalObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out WS_Interfaces.IWSM_Wrapper result);
             return result;
         }
 
         public RT_Workspace.INet CreateNet(WS_Interfaces.IWSM_Document argDocument)
         {
-            BasicUtils.ObjectOwnedSupports(new Net((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out var result);
+            BasicUtils.ObjectOwnedSupports(new Net((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument)), out RT_Workspace.INet result);
             return result;
         }
 
         public WS_Interfaces.IWSM_Workspace CreateWorkspace(RT_ClientServerInterface.IServerDocument argServerDocument)
         {
-            BasicUtils.ObjectOwnedSupports(new Workspace(argServerDocument), out var result);
+            BasicUtils.ObjectOwnedSupports(new Workspace(argServerDocument), out WS_Interfaces.IWSM_Workspace result);
             return result;
         }
 
         public WS_Interfaces.IWSM_ComponentLibraryModelLinkDocument CreateComponentLibraryModelLinkDocument(WS_Interfaces.IWSM_Project argProject, string argFullPath)
         {
-            BasicUtils.ObjectOwnedSupports(new ComponentLibraryModelLinkDocument((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), argFullPath), out var result);
+            BasicUtils.ObjectOwnedSupports(new ComponentLibraryModelLinkDocument((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), argFullPath), out WS_Interfaces.IWSM_ComponentLibraryModelLinkDocument result);
             return result;
         }
 
@@ -115,19 +115,19 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Nothing new is built here. The shared OutputUtils.OutputManager is returned, so
             // every caller gets the same manager.
-            BasicUtils.ObjectSupports(OutputUtils.OutputManager, out var result);
+            BasicUtils.ObjectSupports(OutputUtils.OutputManager, out WS_Interfaces.IWSM_OutputManager result);
             return result;
         }
 
         public RT_PcbPrint.IPcbPrint_Outputer CreateOutputConfig_PCBPrint(WS_Interfaces.IWSM_OutputJob argOutputGroup, string argViewName, WS_Interfaces.IWSM_PredefinedOutput argPredefinedOutput, bool argProjectConfiguration)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputConfig_PCBPrint((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputConfig_PCBPrint((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out RT_PcbPrint.IPcbPrint_Outputer result);
             return result;
         }
 
         public TeldeZa.ISCHPrint_Outputer CreateOutputConfig_SCHPrint(WS_Interfaces.IWSM_OutputJob argOutputGroup, string argViewName, WS_Interfaces.IWSM_PredefinedOutput argPredefinedOutput, bool argProjectConfiguration)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputConfig_SCHPrint((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputConfig_SCHPrint((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out TeldeZa.ISCHPrint_Outputer result);
             return result;
         }
 
@@ -151,7 +151,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // The converted list is passed to the preview, and its order matches the adapter
                 // list.
-                BasicUtils.ObjectOwnedSupports(new OutputConfig_BatchPrintPreview((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), ownerObjectList), out var result);
+                BasicUtils.ObjectOwnedSupports(new OutputConfig_BatchPrintPreview((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), ownerObjectList), out WS_Interfaces.IWSM_Outputer result);
                 return result;
             }
             finally
@@ -164,49 +164,49 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public WS_Interfaces.IWSM_Outputer CreateOutputConfiguration(WS_Interfaces.IWSM_OutputJob argOutputGroup, string argViewName, WS_Interfaces.IWSM_PredefinedOutput argPredefinedOutput, bool argProjectConfiguration)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputConfiguration((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputConfiguration((argOutputGroup == null) ? (OutputGroup)null : Adapters.ToClass<OutputGroup>(argOutputGroup), argViewName, (argPredefinedOutput == null) ? (PredefinedOutput)null : Adapters.ToClass<PredefinedOutput>(argPredefinedOutput), argProjectConfiguration), out WS_Interfaces.IWSM_Outputer result);
             return result;
         }
 
         public WS_Interfaces.IWSM_OutputJob CreateOutputGroup(WS_Interfaces.IWSM_Project argProject)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputGroup((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject)), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputGroup((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject)), out WS_Interfaces.IWSM_OutputJob result);
             return result;
         }
 
         public WS_Interfaces.IOutputMedium_PublishToPDF CreateOutputMedium_PublishToPDF(WS_Interfaces.IWSM_OutputJob argOutputGroup)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputMedium_PublishToPDF((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputMedium_PublishToPDF((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out WS_Interfaces.IOutputMedium_PublishToPDF result);
             return result;
         }
 
         public WS_Interfaces.IOutputMedium_Multimedia CreateOutputMedium_Multimedia(WS_Interfaces.IWSM_OutputJob argOutputGroup)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputMedium_Multimedia((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputMedium_Multimedia((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out WS_Interfaces.IOutputMedium_Multimedia result);
             return result;
         }
 
         public WS_Interfaces.IOutputMedium_GeneratedFiles CreateOutputMedium_GeneratedFiles(WS_Interfaces.IWSM_OutputJob argOutputGroup)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputMedium_GeneratedFiles((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputMedium_GeneratedFiles((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out WS_Interfaces.IOutputMedium_GeneratedFiles result);
             return result;
         }
 
         public WS_Interfaces.IOutputMedium_Printer CreateOutputMedium_Printer(WS_Interfaces.IWSM_OutputJob argOutputGroup)
         {
-            BasicUtils.ObjectOwnedSupports(new OutputMedium_Printer((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out var result);
+            BasicUtils.ObjectOwnedSupports(new OutputMedium_Printer((argOutputGroup == null) ? (Connective)null : Adapters.ToClass<Connective>(argOutputGroup)), out WS_Interfaces.IOutputMedium_Printer result);
             return result;
         }
 
         public WS_Interfaces.IWSM_AnnotateOptions CreateAnnotateOptions()
         {
-            BasicUtils.ObjectOwnedSupports(new AnnotateOptions(), out var result);
+            BasicUtils.ObjectOwnedSupports(new AnnotateOptions(), out WS_Interfaces.IWSM_AnnotateOptions result);
             return result;
         }
 
         public WS_Interfaces.IWSM_ComponentImplementation CreateComponentImplementation(WS_Interfaces.IWSM_Document argSourceDocument, WS_Interfaces.IWSM_Part argPart)
         {
-            BasicUtils.ObjectOwnedSupports(new ComponentImplementation((argSourceDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argSourceDocument), (argPart == null) ? (Part)null : Adapters.ToClass<Part>(argPart)), out var result);
+            BasicUtils.ObjectOwnedSupports(new ComponentImplementation((argSourceDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argSourceDocument), (argPart == null) ? (Part)null : Adapters.ToClass<Part>(argPart)), out WS_Interfaces.IWSM_ComponentImplementation result);
             return result;
         }
 
@@ -218,7 +218,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (DXP.StringUtils.SameText(argConfigurationClass, "TPCBConfiguration"))
             {
-                BasicUtils.ObjectOwnedSupports(new PCBConfiguration((argOwnerProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerProject), argName), out var result);
+                BasicUtils.ObjectOwnedSupports(new PCBConfiguration((argOwnerProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerProject), argName), out WS_Interfaces.IWSM_Configuration result);
                 return result;
             }
 
@@ -227,7 +227,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public WS_Interfaces.IWSM_SearchPath CreateSearchPath(WS_Interfaces.IWSM_Project argProject)
         {
-            BasicUtils.ObjectOwnedSupports(new SearchPath((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject)), out var result);
+            BasicUtils.ObjectOwnedSupports(new SearchPath((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject)), out WS_Interfaces.IWSM_SearchPath result);
             return result;
         }
 
@@ -242,62 +242,62 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Takes two owners, a project and an output medium. Either may be null and is then
             // passed on as a null Connective.
-            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForFTP((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out var result);
+            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForFTP((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out WS_Interfaces.IWSM_PublishWebSettingsForFTP result);
             return result;
         }
 
         public WS_Interfaces.IWSM_PublishWebSettingsForS3 CreatePublishWebSettingsForS3(WS_Interfaces.IWSM_Project argProject, RT_Workspace.IOutputMedium argOwnerOutputMedium)
         {
-            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForS3((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out var result);
+            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForS3((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out WS_Interfaces.IWSM_PublishWebSettingsForS3 result);
             return result;
         }
 
         public WS_Interfaces.IWSM_PublishWebSettingsForFileSystem CreatePublishWebSettingsForFileSystem(WS_Interfaces.IWSM_Project argProject, RT_Workspace.IOutputMedium argOwnerOutputMedium)
         {
-            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForFileSystem((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out var result);
+            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForFileSystem((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out WS_Interfaces.IWSM_PublishWebSettingsForFileSystem result);
             return result;
         }
 
         public WS_Interfaces.IWSM_PublishWebSettingsForWebDAV CreatePublishWebSettingsForWebDAV(WS_Interfaces.IWSM_Project argProject, RT_Workspace.IOutputMedium argOwnerOutputMedium)
         {
-            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForWebDAV((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out var result);
+            BasicUtils.ObjectOwnedSupports(new PublishWebSettingsForWebDAV((argProject == null) ? (Connective)null : Adapters.ToClass<Connective>(argProject), (argOwnerOutputMedium == null) ? (Connective)null : Adapters.ToClass<Connective>(argOwnerOutputMedium)), out WS_Interfaces.IWSM_PublishWebSettingsForWebDAV result);
             return result;
         }
 
         public WS_Interfaces.IUploadPublisher CreateFTPUploadPublisher(WS_Interfaces.IWSM_PublishWebSettings argSettings)
         {
             // The settings go to the publisher unchanged, with no conversion or null check.
-            BasicUtils.ObjectOwnedSupports(new FTPUploadPublisher(argSettings), out var result);
+            BasicUtils.ObjectOwnedSupports(new FTPUploadPublisher(argSettings), out WS_Interfaces.IUploadPublisher result);
             return result;
         }
 
         public WS_Interfaces.IUploadPublisher CreateS3UploadPublisher(WS_Interfaces.IWSM_PublishWebSettings argSettings)
         {
-            BasicUtils.ObjectOwnedSupports(new S3UploadPublisher(argSettings), out var result);
+            BasicUtils.ObjectOwnedSupports(new S3UploadPublisher(argSettings), out WS_Interfaces.IUploadPublisher result);
             return result;
         }
 
         public WS_Interfaces.IUploadPublisher CreateFSUploadPublisher(WS_Interfaces.IWSM_PublishWebSettings argSettings)
         {
-            BasicUtils.ObjectOwnedSupports(new FSUploadPublisher(argSettings), out var result);
+            BasicUtils.ObjectOwnedSupports(new FSUploadPublisher(argSettings), out WS_Interfaces.IUploadPublisher result);
             return result;
         }
 
         public WS_Interfaces.IUploadPublisher CreateWebDAVUploadPublisher(WS_Interfaces.IWSM_PublishWebSettings argSettings)
         {
-            BasicUtils.ObjectOwnedSupports(new WebDAVUploadPublisher(argSettings), out var result);
+            BasicUtils.ObjectOwnedSupports(new WebDAVUploadPublisher(argSettings), out WS_Interfaces.IUploadPublisher result);
             return result;
         }
 
         public WS_Interfaces.IHashedPCBObject CreateHashedObjectFromPcbObject(RT_Workspace.IDocument argDocument, RT_PCB.IPCB_Primitive argPcbObject)
         {
-            BasicUtils.ObjectOwnedSupports(new HashedPCBObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument), argPcbObject), out var result);
+            BasicUtils.ObjectOwnedSupports(new HashedPCBObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument), argPcbObject), out WS_Interfaces.IHashedPCBObject result);
             return result;
         }
 
         public WS_Interfaces.IHashedSchObject CreateHashedObjectFromSchObject(RT_Workspace.IDocument argDocument, Rt_Schematic.ISch_BasicContainer argSchObject)
         {
-            BasicUtils.ObjectOwnedSupports(new HashedSCHObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument), argSchObject), out var result);
+            BasicUtils.ObjectOwnedSupports(new HashedSCHObject((argDocument == null) ? (Connective)null : Adapters.ToClass<Connective>(argDocument), argSchObject), out WS_Interfaces.IHashedSchObject result);
             return result;
         }
 
