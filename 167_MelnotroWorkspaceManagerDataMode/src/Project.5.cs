@@ -375,7 +375,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             
             void ShowErrorInMessagePanel()
             {
-                ShowMessage(showOnControlPanel: true, "[Error]", errorMessage, "Project", System.IO.Path.GetFileName(text2), 73);
+                ShowMessage(showMessagesPanel: true, "[Error]", errorMessage, "Project", System.IO.Path.GetFileName(text2), 73);
             }
 
             text2 = GetLoadPathForDocument(text2);
@@ -475,7 +475,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             void ShowWarningInMessagePanel(string warnText)
             {
                 string fileName = System.IO.Path.GetFileName(path);
-                ShowMessage(showOnControlPanel: true, "[Warning]", string.Format(warnText, fileName), "Project", fileName, 72);
+                ShowMessage(showMessagesPanel: true, "[Warning]", string.Format(warnText, fileName), "Project", fileName, 72);
             }
             path = GetLoadPathForDocument(path);
             // This mirrors document import. A generated document missing from storage is kept and
