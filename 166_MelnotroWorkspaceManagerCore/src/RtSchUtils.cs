@@ -255,7 +255,7 @@ namespace Melnotro.WorkspaceManager.Core
             return CoordToMStrNoUnit(n, 0) + RtSchUtils.Units[(int)TUnit.eUnitMMS];
         }
 
-        private static string CoordUnitToString(int c, TUnit u)
+        public static string CoordUnitToString(int c, TUnit u)
         {
             switch (u)
             {
