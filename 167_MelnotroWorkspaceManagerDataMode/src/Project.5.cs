@@ -845,7 +845,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 IProjectVariant iProjectVariant = VariantManager.DM_Variant(i);
                 // Descriptions are made unique in variant order. The first occurrence keeps its
                 // text and later duplicates get the next unique string.
-                iProjectVariant.DM_SetDescription(DXP.RtUtils.GetNextUniqueString(tSortedUniqueStringList, iProjectVariant.DM_Description()));
+                iProjectVariant.DM_SetDescription(DXP.RtUtils.GetNextUniqueString(tSortedUniqueStringList, iProjectVariant.DM_Description(), true));
             }
         }
 

@@ -2606,7 +2606,7 @@ internal partial class Workspace : Connective
         lParams.AddOrReplaceParameter("FullDocumentPath", aDocumentPath);
 
         var lParam = lParams.ToString();
-        DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:CheckDocumentRenamed", ref lParam);
+        DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:CheckDocumentRenamed", ref lParam, null);
     }
 
     private void HandleDocumentNotification_Closing(string aDocumentPath)
@@ -4395,10 +4395,10 @@ internal partial class Workspace : Connective
                 {
                     lServerDocument = null;
                     string parameters = $"ObjectKind=DocumentList|Document1={lFilename}|IgnoreModifications=True";
-                    DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:CloseObject", ref parameters);
+                    DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:CloseObject", ref parameters, null);
 
                     parameters = "ObjectKind=FileName|FileName=" + lFilename;
-                    DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:OpenObject", ref parameters);
+                    DXP.Utils.MessageRouterPostCommandToModule("WorkspaceManager:OpenObject", ref parameters, null);
                 }
             }
         }
