@@ -864,7 +864,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             if (this.MemberOfBus())
             {
-                BasicUtils.AddListViewParameter(listView, "Bus Type", WS_Interfaces.Consts.cBusKindStrings[this.BusKind]);
+                BasicUtils.AddListViewParameter(listView, "Bus Type", Melnotro.Edp.Interfaces.WorkspaceManager.Consts.cBusKindStrings[this.BusKind]);
             }
             if (!String.IsNullOrEmpty(this.Range1))
             {

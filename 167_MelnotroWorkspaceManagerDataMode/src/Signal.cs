@@ -602,7 +602,7 @@ internal class Signal : SignalObject
         BasicUtils.AddListViewParameter(listView, @"Prefix", Prefix);
         // BusKind is used as an index into cBusKindStrings, so every bus kind value needs an entry
         // there.
-        BasicUtils.AddListViewParameter(listView, @"Bus Type", Consts.cBusKindStrings[BusKind]);
+        BasicUtils.AddListViewParameter(listView, @"Bus Type", Melnotro.Edp.Interfaces.WorkspaceManager.Consts.cBusKindStrings[BusKind]);
         BasicUtils.AddListViewParameter(listView, @"Range 1", Range1);
         BasicUtils.AddListViewParameter(listView, @"Range 2", Range2);
         BasicUtils.AddListViewParameter(listView, @"Range Value 1", RangeValue1.ToString());
