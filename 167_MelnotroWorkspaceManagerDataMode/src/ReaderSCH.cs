@@ -1802,7 +1802,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for(int busNetIndex = 0, count = aBusNetsList.Count; busNetIndex < count; busNetIndex++)
 			{
 				Net busNet = (Net)aBusNetsList[busNetIndex];
-				((List<object>)diffPairParameters).Clear();
+				diffPairParameters.Clear();
 				GatherBusNetDiffPairParameters(busNet, diffPairParameters);
 				AddDiffPairParametersReplicateToSubwires(busNet, diffPairParameters);
 				// A DifferentialPair parameter ends up only on the sub-wires: it is copied down
@@ -1817,7 +1817,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				Parameter parameter = (Parameter)aBusNet.Parameters[paramIndex];
 				if(StringUtils.SameText(parameter.Name, "DifferentialPair"))
 				{
-					((List<object>)aDiffPairParameters).Add(parameter);
+					aDiffPairParameters.Add(parameter);
 				}
 			}
 		}
@@ -1826,18 +1826,18 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for(int subwireIndex = 0, subwireCount = aBusNet.SubWires.Count; subwireIndex < subwireCount; subwireIndex++)
 			{
 				Net net = (Net)aBusNet.SubWires[subwireIndex];
-				for(int paramIndex = 0, paramCount = ((List<object>)aDiffPairParameters).Count; paramIndex < paramCount; paramIndex++)
+				for(int paramIndex = 0, paramCount = aDiffPairParameters.Count; paramIndex < paramCount; paramIndex++)
 				{
-					Parameter parameter = (Parameter)((List<object>)aDiffPairParameters)[paramIndex];
+					Parameter parameter = (Parameter)aDiffPairParameters[paramIndex];
 					net.AddParameter(parameter);
 				}
 			}
 		}
 		private void RemoveDiffPairParametersFromBus(Net aBusNet, AdvancedList aDiffPairParameters)
 		{
-			for(int paramIndex = 0, paramCount = ((List<object>)aDiffPairParameters).Count; paramIndex < paramCount; paramIndex++)
+			for(int paramIndex = 0, paramCount = aDiffPairParameters.Count; paramIndex < paramCount; paramIndex++)
 			{
-				Parameter parameter = (Parameter)((List<object>)aDiffPairParameters)[paramIndex];
+				Parameter parameter = (Parameter)aDiffPairParameters[paramIndex];
 				aBusNet.Parameters.Remove(parameter);
 			}
 		}

@@ -89,14 +89,14 @@ internal class SchTOCObject : TOCCreatorBase
                 // below.
                 PublishUtils.FlipYAxisRect(
                     PublishUtils.WindowRectToViewPortRect(sheetBoundingRect, metaPageWindowRect, page.ViewPort),
-                    page.MaxYExtent);
+                    (uint)page.MaxYExtent);
 
                 var bounds = PublishUtils.WindowRectToViewPortRect(
                     PublishUtils.BoundingRectToWindowRect(aBoundingRectangle, docRect, sheetBoundingRect),
                     metaPageWindowRect,
                     page.ViewPort);
 
-                var metaPageRect = PublishUtils.FlipYAxisRect(page.ViewPort, page.MaxYExtent);
+                var metaPageRect = PublishUtils.FlipYAxisRect(page.ViewPort, (uint)page.MaxYExtent);
 
                 // Pages whose viewport does not contain the midpoint are skipped. If no page
                 // qualifies, the node keeps the default rectangles and page 0.
@@ -107,7 +107,7 @@ internal class SchTOCObject : TOCCreatorBase
                 }
 
                 boundingRect = PublishUtils.FlippedViewPortRectToMetaPageRect(
-                    PublishUtils.FlipYAxisRect(bounds, page.MaxYExtent),
+                    PublishUtils.FlipYAxisRect(bounds, (uint)page.MaxYExtent),
                     metaPageRect);
 
                 // The zoom is limited to the page size measured from the origin, i.e. width by
@@ -127,7 +127,7 @@ internal class SchTOCObject : TOCCreatorBase
                         PublishUtils.WindowRectToViewPortRect(
                             PublishUtils.BoundingRectToWindowRect(aHighlightRect, docRect, sheetBoundingRect),
                             metaPageWindowRect, page.ViewPort),
-                        page.MaxYExtent),
+                        (uint)page.MaxYExtent),
                     metaPageRect);
 
                 pageIndex = i;
