@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // Only the top level is listed, with files of every kind.
-            foreach (var file in vBackupFolder.GetFolderFiles("*.*", SearchOption.TopDirectoryOnly))
+            foreach (var file in DXP.RtUtils.GetFolderFiles(vBackupFolder, "*.*", SearchOption.TopDirectoryOnly))
                 fBackups.Add(file);
         }
 

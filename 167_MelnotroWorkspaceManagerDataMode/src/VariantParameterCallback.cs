@@ -19,7 +19,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             string ReplaceInvalidChars(string s)
             {
-                return s.ReplaceLineEndings(" ");
+                return System.Text.RegularExpressions.Regex.Replace(s, "\r\n|[\r\n\f\u0085\u2028\u2029]", " "); // as .NET's ReplaceLineEndings(" ")
             }
             string vName = ReplaceInvalidChars(argParameterName);
             string vValue = ReplaceInvalidChars(argVariantValue);
