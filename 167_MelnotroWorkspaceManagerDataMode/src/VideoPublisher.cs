@@ -99,7 +99,7 @@ internal abstract class VideoPublisher : MultimediaPublisher, IVideoPublisher
             // null path.
             if (aOutputConfiguration is not null)
             {
-                fileName = Path.Combine(path, aOutputConfiguration.ViewName.RemoveBadCharactersFromPath('_'));
+                fileName = Path.Combine(path, DXP.RtUtils.RemoveBadCharactersFromPath(aOutputConfiguration.ViewName, '_'));
             }
 
             if (!string.IsNullOrEmpty(FileExtension()))
