@@ -273,12 +273,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				for (int i = 1; i < count; i++)
 				{
-					if (HitLineSegment(location.X, location.Y, polygon[i].X, polygon[i].Y, polygon[i + 1].X, polygon[i + 1].Y, Rt_Schematic.Consts.LineWidthArray[LineWidth], Rt_Schematic.Consts.LineWidthArray[TSize.eSmall]))
+					if (HitLineSegment(location.X, location.Y, polygon[i].X, polygon[i].Y, polygon[i + 1].X, polygon[i + 1].Y, Rt_Schematic.Consts.LineWidthArrayC[LineWidth], Rt_Schematic.Consts.LineWidthArrayC[TSize.eSmall]))
 					{
 						return true;
 					}
 				}
-				if (HitLineSegment(location.X, location.Y, polygon[count].X, polygon[count].Y, polygon[1].X, polygon[1].Y, Rt_Schematic.Consts.LineWidthArray[LineWidth], Rt_Schematic.Consts.LineWidthArray[TSize.eSmall]))
+				if (HitLineSegment(location.X, location.Y, polygon[count].X, polygon[count].Y, polygon[1].X, polygon[1].Y, Rt_Schematic.Consts.LineWidthArrayC[LineWidth], Rt_Schematic.Consts.LineWidthArrayC[TSize.eSmall]))
 				{
 					return true;
 				}
