@@ -3,7 +3,7 @@ using DXP;
 using RT_Workspace;
 using Rt_Schematic;
 using rt_basic;
-using TSize = rt_basic.TSize;
+using TSize = Rt_Schematic.TSize; // the line width size (rt_basic.TSize is a width and height record)
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
