@@ -235,7 +235,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
 
                 fDocument.Connections.Add(connection);
-                if (connection.ConnectionType == TSdConnectionType.HarnessConnection)
+                if (connection.ConnectionType == TSdConnectionType.sdctHarness)
                 {
                     // The indexer is used, so a later harness connection with the same designator
                     // replaces the earlier one here, though both stay in Connections.
@@ -668,7 +668,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private void ImportInternalHarnessConnections(ISdConnection sdConnection)
         {
-            if (sdConnection.GetConnectionType() != TSdConnectionType.HarnessConnection)
+            if (sdConnection.GetConnectionType() != TSdConnectionType.sdctHarness)
             {
                 return;
             }
