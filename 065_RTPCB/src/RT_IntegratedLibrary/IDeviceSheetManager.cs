@@ -17,5 +17,9 @@ namespace RT_IntegratedLibrary
         string GetFolders_FolderPath(int argIndex);
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetFolders_SearchSubFolders(int argIndex);
+        // Lets the user browse for a device sheet, starting from the given path (143's hierarchy
+        // creator); false when the user cancels.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool BrowseDeviceSheet([MarshalAs(UnmanagedType.BStr)] ref string argFilePath, [MarshalAs(UnmanagedType.BStr)] out string argValue);
     }
 }

@@ -384,6 +384,8 @@ public enum TWorkspaceObjectId : int
         kWorkspaceObjectIdShortCircuit,
         kWorkspaceObjectIdNetTie_BOM,
         kWorkspaceObjectIdNetTie_NoBOM,
+        // Part 143's kind of a classification (a project of that kind is given no new sheets).
+        eWSObject_ClassificationId,
         // Part 085's name for the free documents project (documents of no real project).
         eWOT_ImplicitProject = eIdProjectFreeDocuments,
 	};
@@ -397,5 +399,5 @@ public static class TWorkspaceObjectIdConsts
     /// Must be updated whenever a member is appended after eIdSDConnectionDefinition, or the range
     /// silently drops the new ids.
     /// </summary>
-    public const TWorkspaceObjectId Last = TWorkspaceObjectId.kWorkspaceObjectIdNetTie_NoBOM;
+    public const TWorkspaceObjectId Last = TWorkspaceObjectId.eWSObject_ClassificationId;
 }

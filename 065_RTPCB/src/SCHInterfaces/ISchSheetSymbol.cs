@@ -281,6 +281,8 @@ namespace SCHInterfaces
         void SetState_IsSolid([MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetState_ShowHiddenFields([MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetState_SymbolType(Rt_Schematic.TSheetSymbolType argValue);
+        // The symbol type changed with what goes with it (the data model's SchSheetSymbol).
+        void ChangeSymbolType(Rt_Schematic.TSheetSymbolType argValue);
         void SetState_DesignItemId([MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetState_SourceLibraryName([MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetState_VaultGUID([MarshalAs(UnmanagedType.BStr)] string argValue);

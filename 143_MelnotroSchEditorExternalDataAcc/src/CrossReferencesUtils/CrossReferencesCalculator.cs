@@ -16,7 +16,7 @@ using Melnotro.Sch.SignalCreator.Model;
 
 namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
 {
-    public static class CrossReferencesCalculator
+    public static partial class CrossReferencesCalculator
     {
         private const string CrossReferencesSeparator = ", ";
         private const string CrossRefObjectsInfoInnerSeparator = "~@";
@@ -151,13 +151,13 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
             // may hold only a location suffix, or nothing at all.
             var crossReference = crossRefSheetStyle switch
             {
-                RT_Workspace.TCrossRefSheetStyle.SHEET_STYLE_NAME => schematic.GetName(),
-                RT_Workspace.TCrossRefSheetStyle.SHEET_STYLE_NUMBER => schematic.GetSheetNumber(),
+                RT_Workspace.TCrossRefSheetStyle.eCrossRefSheetName => schematic.GetName(),
+                RT_Workspace.TCrossRefSheetStyle.eCrossRefSheetNumber => schematic.GetSheetNumber(),
                 _ => string.Empty
             };
             switch (crossRefLocationStyle)
             {
-                case RT_Workspace.TCrossRefLocationStyle.JUMP_STYLE_ZONE:
+                case RT_Workspace.TCrossRefLocationStyle.eCrossRefLocationZone:
                     var referenceZone = DocumentUtils.GetReferenceZone(
                         schematic.GetBoundingBox().ToCoordRect(),
                         schematic.SheetSizeX, schematic.SheetSizeY,
@@ -172,8 +172,8 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
                     }
 
                     break;
-                case RT_Workspace.TCrossRefLocationStyle.JUMP_STYLE_COORDINATES:
-                    var unitSystem = schematic.GetDisplaySystem();
+                case RT_Workspace.TCrossRefLocationStyle.eCrossRefLocationXY:
+                    var unitSystem = schematic.SchData.GetDisplayUnit();
                     // Coordinates use the sheet's display unit system with no unit text, for
                     // example "Sheet1[100,200]". Any other location style adds no suffix.
                     crossReference += $"[{GeometryUtils.CoordUnitToStringNoUnit(location.X, unitSystem)},{GeometryUtils.CoordUnitToStringNoUnit(location.Y, unitSystem)}]";
@@ -204,8 +204,8 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
         /// </summary>
         private static bool ShouldCrossReferencesBeAssigned(ObjectInfo objectOccurrence, Layer3Id baseObjectOccurrenceId, SignalType signalType) =>
         objectOccurrence.BusSignalIndex == null
-            ? signalType != SignalType.SIGNAL_HARNESS_ENTRY
-            : signalType == SignalType.SIGNAL_HARNESS_ENTRY && objectOccurrence.Id == baseObjectOccurrenceId;
+            ? signalType != SignalType.eHarness
+            : signalType == SignalType.eHarness && objectOccurrence.Id == baseObjectOccurrenceId;
 
         /// <summary>
         /// Outside hierarchical scopes tracing is always possible. Inside them, both occurrences

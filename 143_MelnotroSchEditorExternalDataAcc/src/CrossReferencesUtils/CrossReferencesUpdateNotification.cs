@@ -161,7 +161,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
                 // The wrapper is disposed at the end of the block. The message is added or cleared
                 // only when the workspace provider returns a workspace; otherwise the warning
                 // state is silently left as it was.
-                using (var messagesManager = new ComWrapperExt<IMessagesManager>(workspace.DM_MessagesManager(), workspace))
+                using (var messagesManager = new ComWrapperExt<RT_ClientServerInterface.IDXPMessagesManager>(workspace.DM_MessagesManager(), workspace))
                 {
                     if (warningMessage != null)
                     {
@@ -172,7 +172,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
                             System.IO.Path.GetFileName(warningMessage.Item2),
                             null,
                             null,
-                            (int)TMessageOwnerPtrType.eMOTPT_NoObject,
+                            Images.Consts.cImageIndexMarker_Warning,
                             true, 
                             null,
                             null);

@@ -82,7 +82,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
 
                         var crossRefPorts = projectOptions.CrossRefPorts;
                         
-                        if (crossRefPorts != TCrossRefPorts.eCRP_None)
+                        if (crossRefPorts != TCrossRefPorts.eCrossRefPortsDisabled)
                         {
                             CalculateForPorts(compiledData, crossRefSheetStyle, crossRefLocationStyle, updateNotification,
                                 crossRefPorts);
@@ -173,7 +173,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.CrossReferencesUtils
         {
             var result = false;
             
-            if (crossRefSheetStyle == TCrossRefSheetStyle.eCRSS_SheetNumber)
+            if (crossRefSheetStyle == TCrossRefSheetStyle.eCrossRefSheetNumber)
             {
                 foreach (var schematic in project.Schematics.Values)
                 {

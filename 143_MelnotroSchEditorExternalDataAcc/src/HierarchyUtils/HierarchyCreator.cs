@@ -52,7 +52,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
       {
         // With no symbol given, the user picks one on the document. Cancelling leaves the result
         // null and ends the method with nothing created.
-        sheetSymbol = SchDataModel.Instance.Helper.ChooseGrafObject((object) (document as Rt_Schematic.ISch_Document), (Rt_Schematic.TObjectId) 41, ChooseSheetSymbolMessage) as ISchSheetSymbol;
+        sheetSymbol = SchDataModel.Instance.Helper.ChooseGrafObject(document as Rt_Schematic.ISch_Document, (Rt_Schematic.TObjectId) 41, ChooseSheetSymbolMessage) as ISchSheetSymbol;
         if (sheetSymbol == null)
           return;
       }
@@ -142,9 +142,9 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
           createdDocument.I_RegisterInDocument((IBasicContainer) port);
           // The side is nullable. A port that comes back with no side is registered but counts
           // toward neither column.
-          if (portSide == TLeftRightSide.tLRSide_Left)
+          if (portSide == TLeftRightSide.eLeftSide)
             ++leftPortsCount;
-          else if (portSide.GetValueOrDefault() == TLeftRightSide.tLRSide_Right)
+          else if (portSide.GetValueOrDefault() == TLeftRightSide.eRightSide)
             ++rightPortsCount;
         }
       }
@@ -195,7 +195,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
         ISchDocument documentToCreateFrom = HierarchyCreator.GetDocumentToCreateSheetSymbolFrom(docToPlaceSheetSymbolOn, docToCreateSheetSymbolFromFilePath, interactiveCreate, symbolType, revisionName, ref reversePortConnections, out bool isValidDocument, out string docToCreateSheetSymbolFromKind, out string sheetFileName, out string entityName, client, workspace);
         if (!isValidDocument)
           return (ISchSheetSymbol) null;
-        TUnitSystem unitSystem = TUnitSystem.tUnit_Mil;
+        TUnitSystem unitSystem = TUnitSystem.eImperial;
         // When there is no target document, the mil unit system and the unsnapped default entry
         // grid are used.
         int DocEntryGridSize = Rt_Schematic.Consts.cDefaultSheetEntryGridSize[unitSystem];
@@ -234,7 +234,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
         reversePortConnections = false;
         if (!isValidDocument)
         {
-          if (docToPlaceSheetSymbolOn != null && symbolType == TSheetSymbolType.tSheetSymbolType_Normal)
+          if (docToPlaceSheetSymbolOn != null && symbolType == TSheetSymbolType.eSheetSymbolType_Normal)
           {
             TChooseDocumentMode mode;
             // If the target sheet is a free document, any active document may be chosen. Otherwise
@@ -242,7 +242,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
             using (ComWrapperExt<IProject> freeDocumentsProjectWrapper = new ComWrapperExt<IProject>(workspace.DM_FreeDocumentsProject(), (object) workspace, false))
             {
               using (ComWrapperExt<IDocument> documentWrapper = new ComWrapperExt<IDocument>(freeDocumentsProjectWrapper.Value?.DM_GetDocumentFromPath(docToPlaceSheetSymbolOn.GetState_DocumentName()), (object) freeDocumentsProjectWrapper.Value, true))
-                mode = documentWrapper.Value != null ? TChooseDocumentMode.tChooseDoc_AnyActive : TChooseDocumentMode.tChooseDoc_Specific;
+                mode = documentWrapper.Value != null ? TChooseDocumentMode.eChooseDocument_AllOpen : TChooseDocumentMode.eChooseDocument_ProjectDocuments;
             }
             // The prompt repeats until a valid sheet is picked or the user returns an empty path,
             // which counts as cancel.
@@ -253,7 +253,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
             }
             while (!isValidDocument && !string.IsNullOrEmpty(docToCreateSheetSymbolFromFilePath));
           }
-          else if (symbolType == TSheetSymbolType.tSheetSymbolType_Device)
+          else if (symbolType == TSheetSymbolType.eSheetSymbolType_DeviceSheet)
           {
             string devicesheetFilePath = string.Empty;
             IDeviceSheetManager service = IoCProvider.Resolve<IDeviceSheetManager>();
@@ -289,7 +289,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
       entityName = (string) null;
       // For device sheets the given name is turned into a full path for opening, while the
       // original name is kept as the symbol's sheet file name.
-      string fromDocumentPath = symbolType == TSheetSymbolType.tSheetSymbolType_Device ? RtSchematicExt.ConvertSheetFileNameToFullPath_DeviceSheet(docToCreateSheetSymbolFromFilePath) : docToCreateSheetSymbolFromFilePath;
+      string fromDocumentPath = symbolType == TSheetSymbolType.eSheetSymbolType_DeviceSheet ? RtSchematicExt.ConvertSheetFileNameToFullPath_DeviceSheet(docToCreateSheetSymbolFromFilePath) : docToCreateSheetSymbolFromFilePath;
       if (!string.IsNullOrEmpty(fromDocumentPath))
       {
         // An already open document is reused. Only if none is open is the file opened with the
@@ -310,7 +310,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
               schDocument = schDocumentInterface.GetIData();
               isValidDocument = true;
               docToCreateSheetSymbolFromKind = serverDocument.GetKind() ?? string.Empty;
-              sheetFileName = symbolType == TSheetSymbolType.tSheetSymbolType_Device ? docToCreateSheetSymbolFromFilePath : PathHelper.GetFileName(fromDocumentPath);
+              sheetFileName = symbolType == TSheetSymbolType.eSheetSymbolType_DeviceSheet ? docToCreateSheetSymbolFromFilePath : PathHelper.GetFileName(fromDocumentPath);
               // A non-empty revision name overrides the file-derived entity name.
               entityName = !string.IsNullOrEmpty(revisionName) ? revisionName : PathHelper.GetFileNameWithoutExtension(fromDocumentPath);
             }
@@ -367,7 +367,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
             sheetSymbol.AddContainedObject((IBasicContainer) sheetEntryForPort);
             // Unlike the port case, any side other than Left counts as right, so every added entry
             // moves one of the two counters on.
-            if (sheetEntryForPort.GetState_Side() == TLeftRightSide.tLRSide_Left)
+            if (sheetEntryForPort.GetState_Side() == TLeftRightSide.eLeftSide)
               ++leftEntriesCount;
             else
               ++rightEntriesCount;
@@ -404,9 +404,9 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
         documentPath = string.Empty;
       TSheetSymbolType symbolType;
       if (parameters.TryGetValue("SymbolType", out string symbolTypeText))
-        symbolType = RtSchematicExt.GetSheetSymbolTypeFromString(symbolTypeText, TSheetSymbolType.tSheetSymbolType_Normal);
+        symbolType = RtSchematicExt.GetSheetSymbolTypeFromString(symbolTypeText, TSheetSymbolType.eSheetSymbolType_Normal);
       else
-        symbolType = TSheetSymbolType.tSheetSymbolType_Normal;
+        symbolType = TSheetSymbolType.eSheetSymbolType_Normal;
       bool reversePortConnections;
       if (parameters.TryGetValue("Reverse", out string reverseText))
         reversePortConnections = "True".Equals(reverseText, System.StringComparison.OrdinalIgnoreCase);
@@ -445,8 +445,8 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
               // If interactive placement is still pending, registration is deferred to the
               // finalize callback. Otherwise the symbol is registered right away, but only when
               // positioning succeeded.
-              if (currentEditorWrapper.Value != null && currentEditorWrapper.Value.GetPlacementResult() == TPlacementResult.tPlacementResult_Placed)
-                objectEditorWrapper.Value.RegisterCallback(TInteractiveEvent.tInteractiveEvent_ObjectPlaceFinalize, (IInteractiveEventActions) new InteractiveEventActions((System.Action) (() =>
+              if (currentEditorWrapper.Value != null && currentEditorWrapper.Value.GetPlacementResult() == TPlacementResult.eObjectPlacementSuccessfull)
+                objectEditorWrapper.Value.RegisterCallback(TInteractiveEvent.ieSingleObjectPlaced, (IInteractiveEventActions) new InteractiveEventActions((System.Action) (() =>
                 {
                   docToPlaceSheetSymbolOn.I_RegisterInDocument((IBasicContainer) sheetSymbol);
                   sheetSymbol.GraphicallyInvalidate();
@@ -490,8 +490,8 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
               {
                 // While placement is still in progress, finalization runs in a callback. Otherwise
                 // it runs at once so the placement process is always closed.
-                if (currentEditorWrapper.Value != null && currentEditorWrapper.Value.GetPlacementResult() == TPlacementResult.tPlacementResult_Placed)
-                  objectEditorWrapper.Value.RegisterCallback(TInteractiveEvent.tInteractiveEvent_ObjectPlaceFinalize, (IInteractiveEventActions) new InteractiveEventActions((System.Action) (() => docToPlaceSheetSymbolOn.FinalizePlacementProcess((IGraphicalObject) sheetSymbol))));
+                if (currentEditorWrapper.Value != null && currentEditorWrapper.Value.GetPlacementResult() == TPlacementResult.eObjectPlacementSuccessfull)
+                  objectEditorWrapper.Value.RegisterCallback(TInteractiveEvent.ieSingleObjectPlaced, (IInteractiveEventActions) new InteractiveEventActions((System.Action) (() => docToPlaceSheetSymbolOn.FinalizePlacementProcess((IGraphicalObject) sheetSymbol))));
                 else
                   docToPlaceSheetSymbolOn.FinalizePlacementProcess((IGraphicalObject) sheetSymbol);
               }

@@ -32,32 +32,32 @@ public static class HierarchyObjectsCreator
     public static ISchPort? CreatePortForSheetEntry(ISchSheetEntry sheetEntry, bool reversePortConnections, int leftSidePortsCount, int rightSidePortsCount, 
                                                     out TLeftRightSide? portSide, TUnitSystem unitSystem)
     {
-        var port = ObjectsFactory.Instance.GetGlobalCopy<ISchPort>(TObjectId.eSchPort, unitSystem);
+        var port = ObjectsFactory.Instance.GetGlobalCopy<ISchPort>(TObjectId.ePort, unitSystem);
         if (port is not null)
         {
             // Defaults are applied first so that everything set below overrides the template's
             // state rather than being overwritten by it.
-            port.SetState_Default(unitSystem);
+            port.SetState_Default(unitSystem, true, false);
 
             switch (sheetEntry.GetState_IOType())
             {
-                case TPortIO.ePortIO_Unspecified:
-                    port.SetState_Style(TPortArrowStyle.ePortStyle_None);
-                    port.SetState_IOType(TPortIO.ePortIO_Unspecified);
+                case TPortIO.ePortUnspecified:
+                    port.SetState_Style(TPortArrowStyle.ePortNone);
+                    port.SetState_IOType(TPortIO.ePortUnspecified);
                     break;
-                case TPortIO.ePortIO_Input:
-                    port.SetState_Style(TPortArrowStyle.ePortStyle_Left);
+                case TPortIO.ePortInput:
+                    port.SetState_Style(TPortArrowStyle.ePortLeft);
                     // Reversing connections swaps only Input and Output; Unspecified and
                     // Bidirectional keep their direction either way.
-                    port.SetState_IOType(reversePortConnections ? TPortIO.ePortIO_Output : TPortIO.ePortIO_Input);
+                    port.SetState_IOType(reversePortConnections ? TPortIO.ePortOutput : TPortIO.ePortInput);
                     break;
-                case TPortIO.ePortIO_Output:
-                    port.SetState_Style(TPortArrowStyle.ePortStyle_Left);
-                    port.SetState_IOType(reversePortConnections ? TPortIO.ePortIO_Input : TPortIO.ePortIO_Output);
+                case TPortIO.ePortOutput:
+                    port.SetState_Style(TPortArrowStyle.ePortLeft);
+                    port.SetState_IOType(reversePortConnections ? TPortIO.ePortInput : TPortIO.ePortOutput);
                     break;
-                case TPortIO.ePortIO_Bidirectional:
-                    port.SetState_Style(TPortArrowStyle.ePortStyle_Double);
-                    port.SetState_IOType(TPortIO.ePortIO_Bidirectional);
+                case TPortIO.ePortBidirectional:
+                    port.SetState_Style(TPortArrowStyle.ePortLeftRight);
+                    port.SetState_IOType(TPortIO.ePortBidirectional);
                     break;
                 default:
                     // Adding a TPortIO member without a case here makes port creation throw
@@ -69,20 +69,20 @@ public static class HierarchyObjectsCreator
             int portPositionY;
             // Anything other than eSchRightSide, including an unexpected side value, places the
             // port on the left.
-            if (sheetEntry.GetState_Side() is TLeftRightSide.eSchRightSide)
+            if (sheetEntry.GetState_Side() is TLeftRightSide.eRightSide)
             {
                 portPositionX = RightSidePortsLocationX[(int)unitSystem];
                 // Ports stack downward from the origin, one gap below the last existing port on
                 // that side: with 3 right-side ports and a gap of 2000000 the new port sits at Y =
                 // -8000000.
                 portPositionY = -(rightSidePortsCount + 1) * PortsGapY[(int)unitSystem];
-                portSide = TLeftRightSide.eSchRightSide;
+                portSide = TLeftRightSide.eRightSide;
             }
             else
             {
                 portPositionX = LeftSidePortsLocationX[(int)unitSystem];
                 portPositionY = -(leftSidePortsCount + 1) * PortsGapY[(int)unitSystem];
-                portSide = TLeftRightSide.eSchLeftSide;
+                portSide = TLeftRightSide.eLeftSide;
             }
             port.SetState_Location(new() { X = portPositionX, Y = portPositionY });
 
@@ -110,7 +110,7 @@ public static class HierarchyObjectsCreator
     {
         // Unlike the port path, SetState_Default is never called on the entry, so any state not
         // set below comes from the factory copy.
-        var se = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSchSheetEntry, unitSystem);
+        var se = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetEntry>(TObjectId.eSheetEntry, unitSystem);
 
         if (se is not null)
         {
@@ -118,41 +118,41 @@ public static class HierarchyObjectsCreator
             // left, reversal swaps both, and Unspecified and Bidirectional always go left.
             switch (port.GetState_IOType())
             {
-                case TPortIO.ePortIO_Unspecified:
-                    se.SetState_Side(TLeftRightSide.eSchLeftSide);
-                    se.SetState_Style(TPortArrowStyle.ePortStyle_None);
-                    se.SetState_IOType(TPortIO.ePortIO_Unspecified);
+                case TPortIO.ePortUnspecified:
+                    se.SetState_Side(TLeftRightSide.eLeftSide);
+                    se.SetState_Style(TPortArrowStyle.ePortNone);
+                    se.SetState_IOType(TPortIO.ePortUnspecified);
                     break;
-                case TPortIO.ePortIO_Input:
-                    se.SetState_Style(TPortArrowStyle.ePortStyle_Left);
+                case TPortIO.ePortInput:
+                    se.SetState_Style(TPortArrowStyle.ePortLeft);
                     if (reversePortConnections)
                     {
-                        se.SetState_Side(TLeftRightSide.eSchLeftSide);
-                        se.SetState_IOType(TPortIO.ePortIO_Output);
+                        se.SetState_Side(TLeftRightSide.eLeftSide);
+                        se.SetState_IOType(TPortIO.ePortOutput);
                     }
                     else
                     {
-                        se.SetState_Side(TLeftRightSide.eSchRightSide);
-                        se.SetState_IOType(TPortIO.ePortIO_Input);
+                        se.SetState_Side(TLeftRightSide.eRightSide);
+                        se.SetState_IOType(TPortIO.ePortInput);
                     }
                     break;
-                case TPortIO.ePortIO_Output:
-                    se.SetState_Style(TPortArrowStyle.ePortStyle_Left);
+                case TPortIO.ePortOutput:
+                    se.SetState_Style(TPortArrowStyle.ePortLeft);
                     if (reversePortConnections)
                     {
-                        se.SetState_Side(TLeftRightSide.eSchRightSide);
-                        se.SetState_IOType(TPortIO.ePortIO_Input);
+                        se.SetState_Side(TLeftRightSide.eRightSide);
+                        se.SetState_IOType(TPortIO.ePortInput);
                     }
                     else
                     {
-                        se.SetState_Side(TLeftRightSide.eSchLeftSide);
-                        se.SetState_IOType(TPortIO.ePortIO_Output);
+                        se.SetState_Side(TLeftRightSide.eLeftSide);
+                        se.SetState_IOType(TPortIO.ePortOutput);
                     }
                     break;
-                case TPortIO.ePortIO_Bidirectional:
-                    se.SetState_Side(TLeftRightSide.eSchLeftSide);
-                    se.SetState_Style(TPortArrowStyle.ePortStyle_Double);
-                    se.SetState_IOType(TPortIO.ePortIO_Bidirectional);
+                case TPortIO.ePortBidirectional:
+                    se.SetState_Side(TLeftRightSide.eLeftSide);
+                    se.SetState_Style(TPortArrowStyle.ePortLeftRight);
+                    se.SetState_IOType(TPortIO.ePortBidirectional);
                     break;
                 default:
                     throw new ArgumentOutOfRangeException($"Unhandled TPortIO value: {port.GetState_IOType()}.");
@@ -160,7 +160,7 @@ public static class HierarchyObjectsCreator
 
             // The side must be set by the switch before it is read here, because the entry count
             // used for the offset depends on it.
-            var sheetEntriesCount = se.GetState_Side() is TLeftRightSide.eSchLeftSide ? leftSideSheetEntriesCount : rightSideSheetEntriesCount;
+            var sheetEntriesCount = se.GetState_Side() is TLeftRightSide.eLeftSide ? leftSideSheetEntriesCount : rightSideSheetEntriesCount;
             // The new entry lands one grid step below the existing entries on its side: with 2
             // entries and a grid of 10 the distance is 30.
             se.SetState_DistanceFromTop((sheetEntriesCount + 1) * sheetEntryGridSize);
@@ -179,7 +179,7 @@ public static class HierarchyObjectsCreator
     public static ISchSheetSymbol? CreateSheetSymbol(TSheetSymbolType symbolType, string sheetFileName, string entityName, string? designItemId,
                                                      string? sourceLibraryName, TUnitSystem unitSystem)
     {
-        var ss = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetSymbol>(TObjectId.eSchSheetSymbol, unitSystem);
+        var ss = ObjectsFactory.Instance.GetGlobalCopy<ISchSheetSymbol>(TObjectId.eSheetSymbol, unitSystem);
         if (ss is not null)
         {
             ss.ChangeSymbolType(symbolType);

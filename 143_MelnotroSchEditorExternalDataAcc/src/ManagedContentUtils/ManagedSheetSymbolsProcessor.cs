@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
         {
             if (sheetSymbol is null ||
                 dmWorkspace is null ||
-                sheetSymbol.GetState_SymbolType() != TSheetSymbolType.eSheetSymbol_Managed ||
+                sheetSymbol.GetState_SymbolType() != TSheetSymbolType.eSheetSymbolType_DesignItem ||
                 sheetSymbol.GetState_RevisionGUID().Length == 0)
             {
                 return null;
@@ -60,7 +60,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
         public static IManagedSheetParentSymbolsInfo GetManagedSheetParentSymbolsInfo(ISheetSymbol dmSheetSymbol)
         {
             if (dmSheetSymbol is null ||
-                dmSheetSymbol.DM_SymbolType() != (int)TSheetSymbolType.eSheetSymbol_Managed ||
+                dmSheetSymbol.DM_SymbolType() != (int)TSheetSymbolType.eSheetSymbolType_DesignItem ||
                 string.IsNullOrEmpty(dmSheetSymbol.DM_RevisionGUID()))
             {
                 return null;
@@ -215,7 +215,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                 ISchDocument parentSymbolIData = (serverParentSymbolDocument.Value as ISCH_DocumentInterface)?.GetIData();
                 if (parentSymbolIData is not null &&
                     parentSymbolIData.SupportsObject(
-                        parentSymbolId, typeof(ISch_SheetSymbol).GUID, out ISch_BasicContainer parentSymbol))
+                        parentSymbolId, typeof(ISch_SheetSymbol).GUID, out IBasicContainer parentSymbol))
                 {
                     ISch_SheetSymbol parentSheetSymbol = parentSymbol as ISch_SheetSymbol;
                     // The revision is checked again here, because the symbol may have changed
@@ -228,7 +228,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                         // turned off, so it is recorded as one edit and the symbol is redrawn only
                         // once, afterwards.
                         IRobotManager robotManager = IoCProvider.ResolveOptional<IRobotManager>();
-                        robotManager?.SendMessage(parentSheetSymbol, Consts.c_BroadCast, Consts.SCHM_BeginModify, Consts.c_NoEventData);
+                        robotManager?.SendMessage(parentSheetSymbol, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Rt_Schematic.Consts.c_NoEventData);
                         parentSheetSymbol.SetState_EnableDraw(false);
                         parentSheetSymbol.GraphicallyInvalidate();
                         parentSheetSymbol.PreProcess_Import_FromUser();
@@ -236,7 +236,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                         parentSheetSymbol.PostProcess_Import_FromUser();
                         parentSheetSymbol.SetState_EnableDraw(true);
                         parentSheetSymbol.GraphicallyInvalidate();
-                        robotManager?.SendMessage(parentSheetSymbol, Consts.c_BroadCast, Consts.SCHM_EndModify, Consts.c_NoEventData);
+                        robotManager?.SendMessage(parentSheetSymbol, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Rt_Schematic.Consts.c_NoEventData);
                     }
                 }
 

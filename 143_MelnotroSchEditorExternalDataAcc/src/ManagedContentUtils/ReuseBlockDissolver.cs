@@ -101,7 +101,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                     continue;
                 }
 
-                var realParentObject = currentObject.GetOriginalContainer();
+                var realParentObject = (currentObject as SchDataObject)?.GetOriginalContainer();
                 if (realParentObject != null)
                 {
                     dataReuseBlocks[i] = realParentObject;
@@ -200,7 +200,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
 
             // The iterator is built before the block is unregistered, so it still reaches the
             // block's children at every depth.
-            SchIterator iterator = new SchIterator(schematicBlock, TLookupDepth.eEntireAllLevels, spatialObjectSet);
+            SchIterator iterator = new SchIterator(schematicBlock, TLookupDepth.eLookupSheet, spatialObjectSet);
             sheet.I_UnRegisterFromDocument(schematicBlock);
 
             foreach (IGraphicalObject item in iterator.GetObjects<IGraphicalObject>())

@@ -23,9 +23,9 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
 {
     public static class ReuseBlocksProcessor
     {
-        private static readonly TObjectSet PowerObjectSet = new(TObjectId.eSchPort, TObjectId.eSheetSymbol, TObjectId.ePowerObject, TObjectId.eNet);
+        private static readonly TObjectSet PowerObjectSet = new(TObjectId.ePort, TObjectId.eSheetSymbol, TObjectId.ePowerObject, TObjectId.eNetLabel);
 
-        private static readonly TObjectSet PowerAndReuseObjectSet = new(TObjectId.eSchPort, TObjectId.eSheetSymbol, TObjectId.ePowerObject, TObjectId.eReuseSheetSymbol, TObjectId.eNet);
+        private static readonly TObjectSet PowerAndReuseObjectSet = new(TObjectId.ePort, TObjectId.eSheetSymbol, TObjectId.ePowerObject, TObjectId.eReuseSheetSymbol, TObjectId.eNetLabel);
 
         /// <summary>
         /// Returns blockName unchanged if it is not yet used, otherwise the first free successor
@@ -112,6 +112,13 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                 // Parse-and-increment turns "Block_9" into "Block_10"; an all-zero suffix such as
                 // "007" becomes "8", so the leading zeros are lost.
                 stringBuilder = new System.Text.StringBuilder(num.ToString());
+            }
+            else
+            {
+                // Mended: the digits were dropped from the name and put back after a "_", so
+                // "X99999999999" became "X_99999999999", and that name gave itself again.
+                blockName += stringBuilder.ToString();
+                stringBuilder.Clear();
             }
 
             // The separator is added only when the name is non-empty and does not already end in
@@ -290,7 +297,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                     // The file-name mapping comes from the first instance already at the latest
                     // revision, written as "key=value" lines; it stays null if none is at that
                     // revision.
-                    narrowedExparam ??= string.Join('\n', selectedReuseBlock.ReuseBlockInfo.DocsFileNamesMappings.Select(item => item.Key + "=" + item.Value));
+                    narrowedExparam ??= string.Join("\n", selectedReuseBlock.ReuseBlockInfo.DocsFileNamesMappings.Select(item => item.Key + "=" + item.Value));
                     continue;
                 }
 
@@ -366,7 +373,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
                 return true;
             }
 
-            ISchDocument childSheet = SheetSymbolUtils.GetDocumentAssignedToSheetSymbol(parentSheetSymbol);
+            ISchDocument childSheet = Melnotro.Sch.DataModel.Utils.SheetSymbolUtils.GetDocumentAssignedToSheetSymbol(parentSheetSymbol);
 
             if (childSheet == null)
             {
@@ -375,7 +382,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
 
             // Child sheets are searched at all levels and include reuse sheet symbols, so nested
             // blocks are walked as well.
-            foreach (IGraphicalObject obj in SchIterator.GetObjects<IGraphicalObject>(childSheet, TLookupDepth.eLookupAllLevels, PowerAndReuseObjectSet))
+            foreach (IGraphicalObject obj in SchIterator.GetObjects<IGraphicalObject>(childSheet, TLookupDepth.eLookupSheet, PowerAndReuseObjectSet))
             {
                 switch (obj)
                 {

@@ -127,7 +127,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.PartUtils
         {
             // Only primitives of the current part are iterated, so a multi-part component gets
             // ports just for the part that was placed.
-            var iterator = new SchIterator(component, TLookupDepth.IntLib_ExcludeModels, Sch.ids.eSchPin);
+            var iterator = new SchIterator(component, TLookupDepth.eLookupFirstLevel, Rt_Schematic.TObjectId.ePin);
             iterator.AddFilter_CurrentPartPrimitives();
             foreach (ISchPin pin in iterator.GetObjects<ISchPin>())
             {
@@ -148,7 +148,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.PartUtils
                   pin.GetState_IsHidden() && !component.GetShowHiddenPins()))
             {
                 ISchPort port = ObjectsFactory.Instance.GetGlobalCopy<ISchPort>(
-                    Sch.ids.eSchPort, originalDocument.GetState_UnitSystem());
+                    Rt_Schematic.TObjectId.ePort, originalDocument.GetState_UnitSystem());
                 if (port is null)
                 {
                     return;
@@ -225,8 +225,8 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.PartUtils
 
             // Bus pins get a bus instead of a wire so the connection keeps its bus type.
             IWire wire = pin.IsBusPin() ?
-                ObjectsFactory.Instance.GetGlobalCopy<IWire>(Sch.ids.eSchBus, originalDocument.GetState_UnitSystem()) :
-                ObjectsFactory.Instance.GetGlobalCopy<IWire>(Sch.ids.eSchWire, originalDocument.GetState_UnitSystem());
+                ObjectsFactory.Instance.GetGlobalCopy<IWire>(Rt_Schematic.TObjectId.eBus, originalDocument.GetState_UnitSystem()) :
+                ObjectsFactory.Instance.GetGlobalCopy<IWire>(Rt_Schematic.TObjectId.eWire, originalDocument.GetState_UnitSystem());
             // Vertices start at index 1. The location count is then synced so the object sees
             // exactly the two vertices set here.
             wire.ClearAllVertices();

@@ -18,5 +18,9 @@ namespace Melnotro.Sch.SignalCreator.ProjectUtils
 		/// </summary>
 		eSchematicsCollectionChanged = 6, // eSchematicsAdded | eSchematicsRemoved
 		eDifferentSchDataSheets = 8,
+		// The cross references' updater (143) clears what it wrote when objects changed owner or
+		// the project's settings changed.
+		OwnershipOfObjects = 16,
+		Settings = 32,
 	}
 }

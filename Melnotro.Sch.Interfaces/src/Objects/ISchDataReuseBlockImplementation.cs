@@ -6,11 +6,10 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// A placed reuse block (a schematic block): its name, designator lock, the block's server
     /// parameters and the reuse information it was placed from.
     /// </summary>
-    public interface ISchDataReuseBlockImplementation
+    public interface ISchDataReuseBlockImplementation : ISchDataReuseBlockImplementationInfoOwner
     {
         string BlockName { get; set; }
         bool DesignatorLocked { get; set; }
         HashSet<string> ServerParametersNames { get; }
-        ISchDataReuseBlockImplementationInfo ReuseBlockInfo { get; }
     }
 }

@@ -7,9 +7,8 @@ namespace Melnotro.Sch.Interfaces.Objects
     /// <summary>
     /// The schematic data model's ReuseSheetSymbol object (implemented by Melnotro.Sch.DataModel's SchDataReuseSheetSymbol).
     /// </summary>
-    public interface ISchDataReuseSheetSymbol : ISchDataSheetSymbol
+    public interface ISchDataReuseSheetSymbol : ISchDataSheetSymbol, ISchDataReuseBlockImplementationInfoOwner
     {
-        ISchDataReuseBlockImplementationInfo ReuseBlockInfo { get; }
         string? BlockName { get; set; }
         Dictionary<string, string> PowerObjectsNameMappings { get; }
         HashSet<string> ServerParametersNames { get; }
