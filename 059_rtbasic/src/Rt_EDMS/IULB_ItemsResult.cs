@@ -15,6 +15,11 @@ namespace Rt_EDMS
         IULB_ItemRevision GetItemRevision(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_Item GetFirstItem();
+        // An item and an item revision of the result by GUID (part 150's revision checks).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_Item GetItemByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevision GetItemRevisionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         rt_basic.IInterfaceList GetItems();
         [return: MarshalAs(UnmanagedType.Interface)]

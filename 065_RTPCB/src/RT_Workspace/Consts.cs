@@ -1267,6 +1267,49 @@ namespace RT_Workspace
                 TErrorKind.eError_SignalWithNoDriver
             };
 
+            // The bus kinds' names (the validation's mixed bus labels, part 150).
+            public static readonly IReadOnlyDictionary<Rt_Util.TBusKind, string> cBusKindStrings =
+                new Dictionary<Rt_Util.TBusKind, string>
+                {
+                    {Rt_Util.TBusKind.eBusKindUndefined, "Undefined"},
+                    {Rt_Util.TBusKind.eBusKindLowValueFirst, "Low Value First"},
+                    {Rt_Util.TBusKind.eBusKindHighValueFirst, "High Value First"},
+                    {Rt_Util.TBusKind.eBusKindGeneric, "Generic"},
+                };
+
+            // The parameter kinds' names (the validation's different parameter types, part 150).
+            public static readonly IReadOnlyDictionary<TParameterKind, string> cParameterKindStrings =
+                new Dictionary<TParameterKind, string>
+                {
+                    {TParameterKind.eParameterKind_String, "String"},
+                    {TParameterKind.eParameterKind_Boolean, "Boolean"},
+                    {TParameterKind.eParameterKind_Integer, "Integer"},
+                    {TParameterKind.eParameterKind_Float, "Float"},
+                    {TParameterKind.UserDefined, "User Defined"},
+                    {TParameterKind.Template, "Template"},
+                    {TParameterKind.Device, "Device"},
+                    {TParameterKind.Component, "Component"},
+                    {TParameterKind.eDateTime, "DateTime"},
+                };
+
+            // The connection codes of pins, ports and sheet entries (the validation's connection
+            // matrix check, part 150).
+            public static readonly TConnectionCode[] cConnectionCodes_Pin =
+            {
+                TConnectionCode.eCC_PinInput, TConnectionCode.eCC_PinIO, TConnectionCode.eCC_PinOutput, TConnectionCode.eCC_PinOpenCollector,
+                TConnectionCode.eCC_PinPassive, TConnectionCode.eCC_PinHiZ, TConnectionCode.eCC_PinOpenEmitter, TConnectionCode.eCC_PinPower
+            };
+
+            public static readonly TConnectionCode[] cConnectionCodes_Port =
+            {
+                TConnectionCode.eCC_PortInput, TConnectionCode.eCC_PortOutput, TConnectionCode.eCC_PortBidirectional, TConnectionCode.eCC_PortUnspecified
+            };
+
+            public static readonly TConnectionCode[] cConnectionCodes_SheetEntry =
+            {
+                TConnectionCode.eCC_SheetEntryInput, TConnectionCode.eCC_SheetEntryOutput, TConnectionCode.eCC_SheetEntryBidirectional, TConnectionCode.eCC_SheetEntryUnspecified
+            };
+
             /// <summary>
             /// Error kinds whose checks are driven by the connection matrix. These three kinds are
             /// not in cErrorKindSetCanSuppress.

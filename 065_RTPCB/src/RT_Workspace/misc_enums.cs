@@ -158,7 +158,9 @@ namespace RT_Workspace
         CC_NoReport = 35,
         // Part 138's code with no declared code of the same meaning (the expansion-to-expansion
         // matrix entry).
-        eCC_Expansion = 36
+        eCC_Expansion = 36,
+        // Part 150's code of an emitter pin (139's TPinElectrical.eEmitter).
+        eCC_PinEmitter = 37
     }
 
     /// <summary>
@@ -167,7 +169,7 @@ namespace RT_Workspace
     public static class TConnectionCodeConsts
     {
         public const TConnectionCode First = TConnectionCode.eCC_PinInput;
-        public const TConnectionCode Last = TConnectionCode.eCC_Expansion;
+        public const TConnectionCode Last = TConnectionCode.eCC_PinEmitter;
     }
 
     /// <summary>

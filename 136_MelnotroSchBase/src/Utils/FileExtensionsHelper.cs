@@ -613,7 +613,7 @@ namespace Melnotro.Sch.Base.Utils
         /// </summary>
         /// <param name="fileName">file name / path</param>
         /// <returns>Harness project path</returns>
-        public static string ChangeToHarnessFilePath(string fileName)
+        public static string ChangeToHarnessFilePath(this string fileName)
         {
             // Replaces whatever extension the path has, or appends one if it has none. For
             // example, "a\b.PrjHar" becomes "a\b.Harness".

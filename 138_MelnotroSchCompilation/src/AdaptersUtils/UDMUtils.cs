@@ -289,7 +289,7 @@ public static class UDMUtils
         return minFilePath;
     }
 
-    public static bool IsInferredSignal(SignalInfo signalInfo)
+    public static bool IsInferredSignal(this SignalInfo signalInfo)
     {
         // All returns true for an empty object list, so a sub-signal context with no objects
         // counts as inferred.

@@ -14,5 +14,11 @@ public enum BusSignalParseResult
     eFailureEmptyLeftRangeString,
     eFailureNegativeLeftRange,
     eFailureEmptyRightRangeString,
-    eFailureNegativeRightRange
+    eFailureNegativeRightRange,
+    // Part 150's names with no declared result of the same meaning (its bus range syntax check).
+    ProbablyMissingClosingBracketInFirstIndex,
+    ContainsNonDigitCharactersInFirstIndex,
+    ProbablyMissingClosingBracketInSecondIndex,
+    ContainsNonDigitCharactersInSecondIndex,
+    MoreThanOneCommaCharacter
 }

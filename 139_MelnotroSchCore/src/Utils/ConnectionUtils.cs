@@ -57,7 +57,7 @@ namespace Melnotro.Sch.Core.Utils
         /// stays at the end of the index part, so "R12a" gives index "12a". Null or empty gives two
         /// empty strings.
         /// </summary>
-        public static (string prefix, string index) GetDesignatorPrefixAndIndex(string designator, int suffixLength = 0)
+        public static (string prefix, string index) GetDesignatorPrefixAndIndex(this string designator, int suffixLength = 0)
         {
             if (string.IsNullOrEmpty(designator))
                 return (string.Empty, string.Empty);

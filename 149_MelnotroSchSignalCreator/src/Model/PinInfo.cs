@@ -100,4 +100,9 @@ public sealed class PinInfo : BaseObjectInfo, IEquatable<PinInfo>
 
     /// <inheritdoc />    
     public override int GetHashCode() => base.GetHashCode(); 
+
+    /// <summary>
+    /// A pin of a jumper component (the validation leaves jumpers out of its connection matrix).
+    /// </summary>
+    public bool IsJumperPin() => Value?.OwnerObject?.ComponentKind == RT_Workspace.TComponentKind.eComponentKind_Jumper;
 }

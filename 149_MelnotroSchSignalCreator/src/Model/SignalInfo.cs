@@ -58,5 +58,22 @@ namespace Melnotro.Sch.SignalCreator.Model
         public void SortPins() => Context.SortPins();
 
         public void SortObjects() => Context.SortObjects();
+
+        /// <summary>
+        /// The signal's connection link (the validation's driving link where it found none): the
+        /// first link among its objects, else the link of its first pin on that pin's schematic;
+        /// null for a signal of neither.
+        /// </summary>
+        public ConnectionLink GetConnectionLink(Melnotro.Sch.Core.Interfaces.ISchematicsCollection schematics)
+        {
+            ConnectionLink link = Objects.FindValue<ConnectionLink>();
+            if (link != null || GetAllPins().Count == 0)
+            {
+                return link;
+            }
+
+            Pin pin = GetAllPins().First().Value;
+            return pin.GetSchematic(schematics)?.GetConnectionLink(pin.GetConnectionId());
+        }
     }
 }

@@ -197,7 +197,7 @@ public static class ConnectionSignalUtils
         return outputName;
     }
 
-    public static bool IsNamingObject(CoreObject objectToCheck)
+    public static bool IsNamingObject(this CoreObject objectToCheck)
     {
         return objectToCheck is NetLabel || 
                objectToCheck is CrossSheetConnector || 
@@ -498,7 +498,7 @@ public static class ConnectionSignalUtils
         return new SignalNameFromSignalHarness(harnessEntriesPartOfName, signalHarnessBaseSignalName.SourceObject, signalHarnessLink.Id, signalHarnessBaseSignalName.Value, harnessEntriesPath, busSignalIndex);
     }
 
-    public static SignalName GetConnectionName(ConnectionLink connectionLink, IMaskingDataProvider dataProvider)
+    public static SignalName GetConnectionName(this ConnectionLink connectionLink, IMaskingDataProvider dataProvider)
     {
         var lowestNetLabel = string.Empty;
         CoreObject? coreObject = null;

@@ -20,7 +20,7 @@ namespace Melnotro.Sch.Validation.CheckEngine
         protected ISchematicsCollection Schematics { get; private set; } = null!;
         protected CompiledData CompiledData { get; private set; } = null!;
 
-        protected ProjectViolationCheck(TErrorKind[] errorKinds)
+        protected ProjectViolationCheck(params TErrorKind[] errorKinds)
             : base(errorKinds)
         {
         }
@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Validation.CheckEngine
         protected bool IsConnectedToHarness(Port port)
         {
             var schematicData = port.GetSchematic(Schematics);
-            return ConnectionSignalUtils.IsAnyConnectedToHarness(port.GetPinsBase(fromAllVariants: false), schematicData);
+            return ConnectionSignalUtils.IsAnyConnectedToHarness(port.GetPinsBase(), schematicData);
         }
 
         protected bool IsConnectedToHarness(SheetEntry sheetEntry)

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.Validation.CheckEngine
     /// </summary>
     public abstract class SchViolationCheck : ViolationCheckBase, ISchViolationCheck
     {
-        protected SchViolationCheck(TErrorKind[] errorKinds)
+        protected SchViolationCheck(params TErrorKind[] errorKinds)
             : base(errorKinds)
         {
         }

@@ -90,19 +90,19 @@ namespace Melnotro.Sch.Validation.CheckEngine
             ProjectData project = cp.Project;
             try
             {
-                if (checksTypes.Contains(SchViolationCheckType.SchematicChecks))
+                if (checksTypes.Contains(SchViolationCheckType.eSchematic))
                 {
                     List<SchematicViolationCheck> checks = schematicChecksTypes.Select(t => (SchematicViolationCheck)Activator.CreateInstance(t)).ToList();
                     violations.AddRange(RunSchematicChecks(project, compiledData, checks, reportingOptions, ercConnectionMatrix));
                 }
 
-                if(checksTypes.Contains(SchViolationCheckType.SchematicLongChecks))
+                if(checksTypes.Contains(SchViolationCheckType.eSchematicLong))
                 {
                     List<SchematicViolationCheck> checks = schematicLongChecksTypes.Select(t => (SchematicViolationCheck)Activator.CreateInstance(t)).ToList();
                     violations.AddRange(RunSchematicChecks(project, compiledData, checks, reportingOptions, ercConnectionMatrix));
                 }
 
-                if (checksTypes.Contains(SchViolationCheckType.ProjectChecks))
+                if (checksTypes.Contains(SchViolationCheckType.eProject))
                 {
                     List<ProjectViolationCheck> checks = projectChecksTypes.Select(t => (ProjectViolationCheck)Activator.CreateInstance(t)).ToList();
                     violations.AddRange(RunProjectChecks(project, compiledData, checks, reportingOptions, ercConnectionMatrix));
@@ -138,8 +138,8 @@ namespace Melnotro.Sch.Validation.CheckEngine
                 // their level comes from the matrix rather than the reporting options.
                 List<SchematicViolationCheck> schematicChecksToPerform = schematicChecks.Where(check =>
                     check.ErrorKinds.Any(errorKind =>
-                        reportingOptions.GetErrorLevelByErrorKind(errorKind) != TErrorLevel.TE_NoErr
-                        || Consts.cErrorKindSetUseConnectionMatrix.Contains(errorKind))).ToList();
+                        reportingOptions.GetErrorLevelByErrorKind(errorKind) != TErrorLevel.eErrorLevelNoReport
+                        || RT_Workspace.Consts.cErrorKindSetUseConnectionMatrix.Contains(errorKind))).ToList();
 
                 Perform(project, realCompiledData, reportingOptions, ercConnectionMatrix, schematicChecksToPerform, violations);
             }
@@ -214,8 +214,8 @@ namespace Melnotro.Sch.Validation.CheckEngine
             {
                 List<ProjectViolationCheck> projectChecksToPerform = projectChecks.Where(check =>
                     check.ErrorKinds.Any(errorKind =>
-                        reportingOptions.GetErrorLevelByErrorKind(errorKind) != TErrorLevel.TE_NoErr
-                        || Consts.cErrorKindSetUseConnectionMatrix.Contains(errorKind))).ToList();
+                        reportingOptions.GetErrorLevelByErrorKind(errorKind) != TErrorLevel.eErrorLevelNoReport
+                        || RT_Workspace.Consts.cErrorKindSetUseConnectionMatrix.Contains(errorKind))).ToList();
 
                 Perform(project, reportingOptions, ercConnectionMatrix, projectChecksToPerform, realCompiledData, violations);
             }

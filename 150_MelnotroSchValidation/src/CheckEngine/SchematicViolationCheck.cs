@@ -20,7 +20,7 @@ namespace Melnotro.Sch.Validation.CheckEngine
         protected SchematicData Schematic { get; private set; } = null!;
         protected SuppressionProvider Suppression { get; private set; } = null!;
 
-        protected SchematicViolationCheck(TErrorKind[] errorKinds)
+        protected SchematicViolationCheck(params TErrorKind[] errorKinds)
             : base(errorKinds)
         {
         }

@@ -39,7 +39,7 @@ namespace Melnotro.Sch.Validation.CheckEngine
         public static NoErcsCollectiveInfo GetNoErcsCollectiveInfo(SignalInfo signalInfo)
         {
             // Collects every no-ERC marker attached to the signal's objects.
-            return signalInfo == null ? NoErcsCollectiveInfo.Empty : NoErcsCollectiveInfo.Create(signalInfo.Objects.Where(obj => obj.Type == Rt_Schematic.TObjectId.RT_NOERC).Select(obj => obj.Value).Cast<NoErc>());
+            return signalInfo == null ? NoErcsCollectiveInfo.Empty : NoErcsCollectiveInfo.Create(signalInfo.Objects.Where(obj => obj.Type == Rt_Schematic.TObjectId.eNoERC).Select(obj => obj.Value).Cast<NoErc>());
         }
 
         public static NoErcsCollectiveInfo GetNoErcsCollectiveInfo(DifferentialPairInfo differentialPair)

@@ -100,8 +100,8 @@ public abstract class UnApplicableRevisionStateAndOutOfDateRevisionCheckBase<T> 
     /// </summary>
     private void ProcessVaultItems(ComWrapperExt<IEDMS_Vault> vault, Dictionary<string, List<T>> components, bool isLifecycleCheckAllowed)
     {
-        using ComWrapperExt<IULB_ItemsResult> vaultItems = new(vault.Value.GetItemsByGUID(string.Join("|", components.Keys), EdmsOptions, EdmsVaultFlags, null, null), vault.Value);
-        using ComWrapperExt<IEDM_RecordResultList> edmRecordResultList = new(vaultItems.Value.GetResult(), vaultItems.Value);
+        using ComWrapperExt<IULB_ItemsResult> vaultItems = new(vault.Value.GetItemsByGUIDEx(string.Join("|", components.Keys), EdmsOptions, EdmsVaultFlags, null, null), vault.Value);
+        using ComWrapperExt<IEDM_Result> edmRecordResultList = new(vaultItems.Value.GetResult(), vaultItems.Value);
         // On success each subclass judges the revisions. On failure every instance gets the
         // server's message.
         if(edmRecordResultList.Value.GetSuccess())

@@ -6,7 +6,7 @@ using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Layer2Base.Validation;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.Validation;
-using static Melnotro.Edp.Interfaces.WorkspaceManager.Consts;
+using RT_Workspace;
 
 namespace Melnotro.Sch.Validation.Violations
 {
@@ -47,8 +47,8 @@ namespace Melnotro.Sch.Validation.Violations
             if (DifferentialPair.PositiveSignal != null)
             {
                 var netType = DifferentialPair.PositiveSignal.Type;
-                if (netType == TDiffPairNetType.Positive || DifferentialPair.NegativeSignal == null ||
-                    DifferentialPair.NegativeSignal.Type != TDiffPairNetType.Negative)
+                if (netType == TDiffPairNetType.eNTPositiveNet || DifferentialPair.NegativeSignal == null ||
+                    DifferentialPair.NegativeSignal.Type != TDiffPairNetType.eNTNegativeNet)
                 {
                     return DifferentialPair.PositiveSignal.DiffPair.Value;
                 }

@@ -7,7 +7,7 @@ using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Validation;
 using Melnotro.Sch.Validation;
-using static Melnotro.Edp.Interfaces.WorkspaceManager.Consts;
+using RT_Workspace;
 
 namespace Melnotro.Sch.Validation.Violations
 {

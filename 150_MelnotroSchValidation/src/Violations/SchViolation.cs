@@ -20,8 +20,8 @@ namespace Melnotro.Sch.Validation.Violations
     public abstract class SchViolation : ViolationBase
     {
         protected SchViolation(RT_Workspace.TErrorKind errorKind,
-                               RT_Workspace.TConnectionCode code1 = RT_Workspace.TConnectionCode.cGeneral,
-                               RT_Workspace.TConnectionCode code2 = RT_Workspace.TConnectionCode.cGeneral)
+                               RT_Workspace.TConnectionCode code1 = RT_Workspace.TConnectionCode.CC_NoReport,
+                               RT_Workspace.TConnectionCode code2 = RT_Workspace.TConnectionCode.CC_NoReport)
             : base(errorKind, code1, code2)
         {
         }
@@ -38,16 +38,16 @@ namespace Melnotro.Sch.Validation.Violations
             ObjectInfo objectOccurrence = null;
             switch (connectionsType)
             {
-                case ConnectionType.SingleChannelNet:
+                case ConnectionType.eNet:
                     // Any occurrence will do for a single-channel net.
                     objectOccurrence = objectsOccurrencesCollector.GetConnectionLinkOccurrences(connectionLink.Id)
                                                                   .FirstOrDefault();
                     break;
-                case ConnectionType.BusNet:
+                case ConnectionType.eBus:
                     objectOccurrence = objectsOccurrencesCollector.GetConnectionLinkOccurrences(connectionLink.Id)
                                                                   .FirstOrDefault(occurrence => occurrence.BusSignalIndex == -1);
                     break;
-                case ConnectionType.HarnessNet:
+                case ConnectionType.eSignalHarness:
                     objectOccurrence = objectsOccurrencesCollector.GetConnectionLinkOccurrences(connectionLink.Id)
                                                                   .FirstOrDefault(occurrence => occurrence.HarnessEntriesPath.IsEmpty());
                     break;
@@ -60,7 +60,7 @@ namespace Melnotro.Sch.Validation.Violations
 
             // With no occurrence, a bus still gets its index range from namingObject, e.g. signals
             // 0 to 7 give "N000-X[0..7]".
-            if (connectionsType == ConnectionType.BusNet)
+            if (connectionsType == ConnectionType.eBus)
             {
                 BusSignals busSignals = ConnectionSignalUtils.GetBusSignalsFromCoreObject(namingObject);
                 if (busSignals != null)

@@ -17,7 +17,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
 
 		public override void Visit(ConnectionLink connectionLink)
 		{
-			if (!connectionLink.Is(ConnectionType.Bus))
+			if (!connectionLink.Is(ConnectionType.eBus))
 			{
 				return;
 			}
@@ -53,7 +53,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
 					SignalName memberName = memberConnection.GetConnectionName(Schematic);
 					// A member whose name is not among the bus label's signals is reported as out
 					// of range.
-					if (busBusWidthInfo.CheckIfContains(memberName.Value) == BusSignalsContentCheckResult.NotFound)
+					if (busBusWidthInfo.CheckIfContains(memberName.Value) == Core.Model.BusSignalsContentCheckResult.eIndexOutOfRange)
 					{
 						NoErcsCollectiveInfo noErcsCollectiveInfo = Suppression.GetNoErcsCollectiveInfo(connectionLink);
 						AddViolation(new BusIndexOutOfRange(TErrorKind.eErrorKind_BusIndexOutOfRange, connectionLink, memberConnection,

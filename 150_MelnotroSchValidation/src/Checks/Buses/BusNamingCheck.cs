@@ -44,7 +44,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
 
 		public void Check(ConnectionLink connectionLink, SuppressionProvider suppressionProvider)
 		{
-			if (!connectionLink.Is(ConnectionType.Bus))
+			if (!connectionLink.Is(ConnectionType.eBus))
 			{
 				return;
 			}
@@ -92,13 +92,13 @@ namespace Melnotro.Sch.Validation.Checks.Buses
 				// other kind is reported separately.
 				if (busKindToNamingObjects.Count > 1)
 				{
-					if (busKindToNamingObjects.ContainsKey(TBusKind.eBusKind_LowValueFirst) &&
-						busKindToNamingObjects.ContainsKey(TBusKind.eBusKind_HighValueFirst))
+					if (busKindToNamingObjects.ContainsKey(TBusKind.eBusKindLowValueFirst) &&
+						busKindToNamingObjects.ContainsKey(TBusKind.eBusKindHighValueFirst))
 					{
 						violationReporter.Invoke(new MismatchedBusLabelOrdering(TErrorKind.eErrorKind_MismatchedBusLabelOrdering,
 							CompiledData, connectionLink, busKindToNamingObjects), suppressionProvider.GetNoErcsCollectiveInfo(connectionLink));
 					}
-					if (busKindToNamingObjects.ContainsKey(TBusKind.eBusKind_Generic))
+					if (busKindToNamingObjects.ContainsKey(TBusKind.eBusKindGeneric))
 					{
 						violationReporter.Invoke(new MixedGenericAndNumericBusLabels(TErrorKind.eErrorKind_MixedGenericAndNumericBusLabels,
 							CompiledData, connectionLink, busKindToNamingObjects), suppressionProvider.GetNoErcsCollectiveInfo(connectionLink));
@@ -121,7 +121,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
 				busWidthToNamingObjects.Add(busWidth, namingObject);
 			}
 			TBusKind busKind = busSignals.BusKind;
-			if (busKind != TBusKind.eBusKind_NotInitialized)
+			if (busKind != TBusKind.eBusKindUndefined)
 			{
 				busKindToNamingObjects.Add(busKind, namingObject);
 			}

@@ -40,12 +40,12 @@ namespace Melnotro.Sch.Validation.Checks.Buses
             {
                 // Well-formed ranges and partial bus labels pass, and the method returns before
                 // the type test below.
-                case BusSignalParseResult.Valid:
-                case BusSignalParseResult.PartialBusLabel:
+                case BusSignalParseResult.eSuccess:
+                case BusSignalParseResult.eSuccessRightBracketIsNotLastChar:
                     // ok
                     return;
                 // Malformed bracket, comma or index syntax is reported as a range syntax error.
-                case BusSignalParseResult.ProbablyMissingClosingBracket:
+                case BusSignalParseResult.eFailureRightBracketMissing:
                 case BusSignalParseResult.ProbablyMissingClosingBracketInFirstIndex:
                 case BusSignalParseResult.ContainsNonDigitCharactersInFirstIndex:
                 case BusSignalParseResult.ProbablyMissingClosingBracketInSecondIndex:
@@ -55,8 +55,8 @@ namespace Melnotro.Sch.Validation.Checks.Buses
                     break;
                 // An absent index is a bad range value rather than a syntax error, so it gets its
                 // own error kind.
-                case BusSignalParseResult.MissingFirstIndex:
-                case BusSignalParseResult.MissingSecondIndex:
+                case BusSignalParseResult.eFailureEmptyLeftRangeString:
+                case BusSignalParseResult.eFailureEmptyRightRangeString:
                     AddViolation(new IllegalBusRangeValue<T>(TErrorKind.BusToWireConnectionInvalidRangeValueOfSignalName, connectionItem), suppressionProvider.GetNoErcsCollectiveInfo(connectionItem));
                     break;
             }

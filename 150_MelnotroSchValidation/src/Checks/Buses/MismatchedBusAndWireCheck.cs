@@ -27,7 +27,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
         {
             var connectionsType = connectionLink.GetConnectionsType();
             // Links that are neither bus nor wire carry no mismatch to report.
-            if (connectionsType is not (ConnectionType.Bus or ConnectionType.Wire))
+            if (connectionsType is not (ConnectionType.eBus or ConnectionType.eNet))
             {
                 return;
             }
@@ -35,7 +35,7 @@ namespace Melnotro.Sch.Validation.Checks.Buses
             // Pooled lists returned by the two active-object queries below go back to the pool
             // when this scope is disposed, so the loops must finish inside it.
             using var scope = new PooledObjectsReturnScope();
-            foreach (var netLabel in connectionLink.GetNetLabelsActive(Schematic, retIteratingSegmentsOnly: true, scope))
+            foreach (var netLabel in connectionLink.GetNetLabelsActive(Schematic, withoutRepetition: true, scope))
             {
                 Check(netLabel.Signals.Value, netLabel, connectionsType, connectionLink);
             }
@@ -66,14 +66,14 @@ namespace Melnotro.Sch.Validation.Checks.Buses
         {
             if (busSignals.IsBusSignalsLabel())
             {
-                if (connectionsType == ConnectionType.Wire)
+                if (connectionsType == ConnectionType.eNet)
                 {
                     AddViolation(
                         new MismatchedBusAndWire<T>(TErrorKind.MismatchedBusWire, coreObject, connectionsType),
                         Suppression.GetNoErcsCollectiveInfo(connectionLink));
                 }
             }
-            else if (connectionsType == ConnectionType.Bus)
+            else if (connectionsType == ConnectionType.eBus)
             {
                 AddViolation(
                     new MismatchedBusAndWire<T>(TErrorKind.MismatchedBusWire, coreObject, connectionsType),

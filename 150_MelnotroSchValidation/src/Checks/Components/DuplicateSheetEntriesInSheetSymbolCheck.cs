@@ -51,7 +51,7 @@ namespace Melnotro.Sch.Validation.Checks.Components
                     // Collects every entry with that designator, masked ones included, as the
                     // masking filter applies only to the loop.
                     var violationSheetEntries = sheetSymbol.GetSheetEntries().Where(entry => sheetEntry.Designator.Equals(entry.Designator, StringComparison.OrdinalIgnoreCase));
-                    AddViolation(new DuplicateSheetEntriesInSheetSymbol(TErrorKind.eDuplicateSheetEntriesInSheetSymbol, sheetSymbol, violationSheetEntries), sheetEntry.GetNoErcsCollectiveInfo());
+                    AddViolation(new DuplicateSheetEntriesInSheetSymbol(TErrorKind.eDuplicateSheetEntriesInSheetSymbol, sheetSymbol, violationSheetEntries), Suppression.GetNoErcsCollectiveInfo(sheetEntry));
                 }
             }
         }

@@ -22,7 +22,7 @@ namespace Melnotro.Sch.Validation.Checks.Components
             // violation.
             if (part.IsGenericComponent())
             {
-                AddViolation(new GenericComponent(TErrorKind.eGenericComponent, part), part.GetNoErcsCollectiveInfo());
+                AddViolation(new GenericComponent(TErrorKind.eGenericComponent, part), Suppression.GetNoErcsCollectiveInfo(part));
             }
         }
     }

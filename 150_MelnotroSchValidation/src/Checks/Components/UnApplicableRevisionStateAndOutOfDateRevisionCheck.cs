@@ -10,6 +10,12 @@ namespace Melnotro.Sch.Validation.Checks.Components
 {
 	public class UnApplicableRevisionStateAndOutOfDateRevisionCheck : UnApplicableRevisionStateAndOutOfDateRevisionCheckBase<Part>
 	{
+		// A component's kinds, as the reuse blocks' check gives its own; deleted components too.
+		public UnApplicableRevisionStateAndOutOfDateRevisionCheck() : base(TErrorKind.eError_UnApplicableRevisionState, TErrorKind.eError_OutOfDateRevision,
+			[TErrorKind.eError_UnApplicableRevisionState, TErrorKind.eError_OutOfDateRevision, TErrorKind.eError_DeletedComponent])
+		{
+		}
+
 		public override void Visit(Part part)
 		{
 			string vaultGUID = part.SchData.GetVaultGUID();
@@ -58,7 +64,7 @@ namespace Melnotro.Sch.Validation.Checks.Components
 						// examined further.
 						if (!(item.Value is null) && !item.Value.GetIsActive())
 						{
-							AddDeletedComponent(part, Consts.cErrorKindStrings[TErrorKind.eErrorKind_DeletedComponent]);
+							AddDeletedComponent(part, RT_Workspace.Consts.cErrorKindStrings[TErrorKind.eErrorKind_DeletedComponent]);
 							continue;
 						}
 					}
@@ -87,7 +93,7 @@ namespace Melnotro.Sch.Validation.Checks.Components
 							}
 							else
 							{
-								AddUnApplicableRevisionState(part, Consts.cErrorKindStrings[TErrorKind.eErrorKind_UnapplicableRevisionState]);
+								AddUnApplicableRevisionState(part, RT_Workspace.Consts.cErrorKindStrings[TErrorKind.eErrorKind_UnapplicableRevisionState]);
 								continue;
 							}
 						}

@@ -60,8 +60,8 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                 // Only codes that the matrix marks as an error against themselves are kept.
                 // eCC_NotConnected is left out because it marks objects that have no connection
                 // code at all. The list is built once per Visit.
-                if (code != TConnectionCode.eCC_NotConnected &&
-                    ercConnectionMatrix.ErrorLevel(code, code) != TErrorLevel.eNone)
+                if (code != TConnectionCode.eCC_UnConnected &&
+                    ercConnectionMatrix.ErrorLevel(code, code) != TErrorLevel.eErrorLevelNoReport)
                 {
                     sameConnectionCodesToReport.Add(code);
                 }
@@ -118,24 +118,24 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                 return GetConnectionCode(sheetEntry);
             }
 
-            return TConnectionCode.eCC_NotConnected;
+            return TConnectionCode.eCC_UnConnected;
         }
 
         private TConnectionCode GetConnectionCode(Pin pin)
         {
             switch (pin.SchData.GetElectrical())
             {
-                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_InputPin;
-                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_BiDirectionalPin;
-                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_OutputPin;
-                case TPinElectrical.eElectricOpenCollector:  return TConnectionCode.eCC_OpenCollectorPin;
-                case TPinElectrical.eElectricHiZ:  return TConnectionCode.eCC_HiZPin;
-                case TPinElectrical.eElectricEmitter:  return TConnectionCode.eCC_EmitterPin;
-                case TPinElectrical.eElectricPower:  return TConnectionCode.eCC_PowerPin;
-                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_OpenEmitterPin;
+                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_PinInput;
+                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_PinIO;
+                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_PinOutput;
+                case TPinElectrical.eElectricOpenCollector:  return TConnectionCode.eCC_PinOpenCollector;
+                case TPinElectrical.eElectricHiZ:  return TConnectionCode.eCC_PinHiZ;
+                case TPinElectrical.eEmitter:  return TConnectionCode.eCC_PinEmitter;
+                case TPinElectrical.eElectricPower:  return TConnectionCode.eCC_PinPower;
+                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_PinOpenEmitter;
                 // Pin types not listed here, such as passive ones, get eCC_NotConnected and are
                 // left out of the matrix checks.
-                default:  return TConnectionCode.eCC_NotConnected;
+                default:  return TConnectionCode.eCC_UnConnected;
             }
         }
 
@@ -145,17 +145,17 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
             // different code depending on whether the port is on a harness.
             switch (SchematicUtils.ConvertToPinElectrical(port.SchData.GetIOType(), IsConnectedToHarness(port)))
             {
-                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_InputPort;
-                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_BiDirectionalPort;
-                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_OutputPort;
+                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_PortInput;
+                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_PortBidirectional;
+                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_PortOutput;
                 // Port kinds without a code of their own all map to eCC_OtherPort. The matrix
                 // therefore cannot tell them apart.
                 case TPinElectrical.eElectricOpenCollector:
                 case TPinElectrical.eElectricHiZ:
-                case TPinElectrical.eElectricEmitter:
+                case TPinElectrical.eEmitter:
                 case TPinElectrical.eElectricPower:
-                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_OtherPort;
-                default:  return TConnectionCode.eCC_NotConnected;
+                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_PortUnspecified;
+                default:  return TConnectionCode.eCC_UnConnected;
             }
         }
 
@@ -163,17 +163,17 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
         {
             switch (SchematicUtils.ConvertToPinElectrical(sheetEntry.SchData.GetIOType(), IsConnectedToHarness(sheetEntry)))
             {
-                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_InputSheetEntry;
-                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_BiDirectionalSheetEntry;
-                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_OutputSheetEntry;
+                case TPinElectrical.eElectricInput:  return TConnectionCode.eCC_SheetEntryInput;
+                case TPinElectrical.eElectricIO:  return TConnectionCode.eCC_SheetEntryBidirectional;
+                case TPinElectrical.eElectricOutput:  return TConnectionCode.eCC_SheetEntryOutput;
                 // Sheet-entry kinds without a code of their own all collapse into
                 // eCC_OtherSheetEntry.
                 case TPinElectrical.eElectricOpenCollector:
                 case TPinElectrical.eElectricHiZ:
-                case TPinElectrical.eElectricEmitter:
+                case TPinElectrical.eEmitter:
                 case TPinElectrical.eElectricPower:
-                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_OtherSheetEntry;
-                default:  return TConnectionCode.eCC_NotConnected;
+                case TPinElectrical.eElectricOpenEmitter:  return TConnectionCode.eCC_SheetEntryUnspecified;
+                default:  return TConnectionCode.eCC_UnConnected;
             }
         }
 
@@ -222,7 +222,7 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                     // Objects without a connection code, such as anything other than a pin, port
                     // or sheet entry, never enter the map. This means they take no part in the
                     // conflict or repeat checks.
-                    if (connectionCode != TConnectionCode.eCC_NotConnected)
+                    if (connectionCode != TConnectionCode.eCC_UnConnected)
                     {
                         connectionCodeToObjects.Add(connectionCode, obj);
                     }
@@ -294,7 +294,7 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                 // An item is reported only if the matrix gives its code an error level against
                 // eCC_NotConnected. Objects that map to no code are looked up as eCC_NotConnected
                 // against itself.
-                if (ercConnectionMatrix.ErrorLevel(connectionCode, TConnectionCode.eCC_NotConnected) == TErrorLevel.eNone)
+                if (ercConnectionMatrix.ErrorLevel(connectionCode, TConnectionCode.eCC_UnConnected) == TErrorLevel.eErrorLevelNoReport)
                     return;
 
                 // On a wide signal, one sub-signal that resolves and is not inferred counts as a
@@ -394,7 +394,7 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
 
             // A port and its linked sheet entry are checked against each other only on local
             // signals, whether or not the net holds more than one connection code.
-            if (signal.GetRange() == SignalRange.Local)
+            if (signal.GetRange() == SignalRange.eLocal)
             {
                 CheckPortSheetEntryPairs(signal);
             }
@@ -424,7 +424,7 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                         connectionCode2 = foundConnectionCodes[i];
                     }
 
-                    if (ercConnectionMatrix.ErrorLevel(connectionCode1, connectionCode2) != TErrorLevel.eNone
+                    if (ercConnectionMatrix.ErrorLevel(connectionCode1, connectionCode2) != TErrorLevel.eErrorLevelNoReport
                         && ShouldBeCheckedInThisContext(connectionCode1, connectionCode2, signalRange))
                     {
                         AddViolation(new DifferentConnectionCodesOnNet(
@@ -448,10 +448,10 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
             if (IsPinsRelation(connectionCode1, connectionCode2) ||
                 (IsPortsRelation(connectionCode1, connectionCode2) && !isOneOfHierarchicalScopes))
             {
-                return signalRange == SignalRange.Local;
+                return signalRange == SignalRange.eLocal;
             }
 
-            return signalRange == SignalRange.Global;
+            return signalRange == SignalRange.eGlobal;
         }
 
         private bool IsPinsRelation(TConnectionCode connectionCode1, TConnectionCode connectionCode2)
@@ -496,7 +496,7 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
         {
             TConnectionCode portConnectionCode = GetConnectionCode(portInfo.Value);
             TConnectionCode sheetEntryConnectionCode = GetConnectionCode(sheetEntryInfo.Value);
-            if (ercConnectionMatrix.ErrorLevel(portConnectionCode, sheetEntryConnectionCode) != TErrorLevel.eNone)
+            if (ercConnectionMatrix.ErrorLevel(portConnectionCode, sheetEntryConnectionCode) != TErrorLevel.eErrorLevelNoReport)
             {
                 AddViolation(new DifferentConnectionCodesOnNet(portInfo.Value, sheetEntryInfo.Value, signal.FullNameInfo.FullName, portConnectionCode, sheetEntryConnectionCode), SuppressionProvider.GetNoErcsCollectiveInfo(signal));
             }
@@ -524,11 +524,11 @@ namespace Melnotro.Sch.Validation.Checks.ConnectionMatrix
                 // The rules here follow the pair rules above. Pins and, outside hierarchical
                 // scopes, ports are counted on local signals. Sheet entries and, inside
                 // hierarchical scopes, ports are counted on global signals.
-                case SignalRange.Local:
+                case SignalRange.eLocal:
                     return Consts.cConnectionCodes_Pin.Contains(connectionCode)
                            || (Consts.cConnectionCodes_Port.Contains(connectionCode) && !isOneOfHierarchicalScopes);
 
-                case SignalRange.Global:
+                case SignalRange.eGlobal:
                     return (Consts.cConnectionCodes_Port.Contains(connectionCode) && isOneOfHierarchicalScopes)
                            || Consts.cConnectionCodes_SheetEntry.Contains(connectionCode);
                 default:

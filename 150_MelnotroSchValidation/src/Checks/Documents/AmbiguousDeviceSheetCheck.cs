@@ -32,7 +32,7 @@ public class AmbiguousDeviceSheetCheck : SchematicViolationCheck
 
     public override void Visit(ProjectData project)
     {
-        Project.ProjectOptions projectOptions = compiledData.ProjectOptions;
+        Data.Project.Project.ProjectOptions projectOptions = compiledData.ProjectOptions;
         // Folders from the project options come first, then those from the compilation settings.
         deviceSheetsPaths = projectOptions.DeviceSheetsFolders
             .Concat(compiledData.CompilationSettings.GetDeviceSheetsFolders())
@@ -42,7 +42,7 @@ public class AmbiguousDeviceSheetCheck : SchematicViolationCheck
 
     public override void Visit(SheetSymbol sheetSymbol)
     {
-        if (sheetSymbol.GetSymbolType() != TSheetSymbolType.eSheetDrefSymbol)
+        if (sheetSymbol.GetSymbolType() != TSheetSymbolType.eSheetSymbolType_DeviceSheet)
         {
             return;
         }
@@ -50,7 +50,7 @@ public class AmbiguousDeviceSheetCheck : SchematicViolationCheck
         foreach (string schId in sheetSymbol.GetSymbolSchematicNames())
         {
             var linkedSheets = ProjectUtils.FindLinkedSheetDetails(schId, deviceSheetsPaths, documentOptions)
-                .Select(deviceDetails => deviceDetails.FilePath).Take(2).ToList();
+                .Select(deviceDetails => deviceDetails.linkedSheetFilePath).Take(2).ToList();
 
             if (linkedSheets.Count == 2)
             {

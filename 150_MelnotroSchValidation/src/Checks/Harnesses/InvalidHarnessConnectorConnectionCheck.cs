@@ -63,18 +63,18 @@ namespace Melnotro.Sch.Validation.Checks.Harnesses
 					// An unexpected orientation ends the whole collection loop, so later
 					// connectors on the sheet get neither bounds nor an edge.
 					return;
-				case TLeftRightSide.eLeftRightSideRight:
+				case TLeftRightSide.eRightSide:
 					// Each edge is a zero-width or zero-height box along the side the output
 					// faces; for Right it is the vertical line at Max.X.
 					item2 = new Box2(item.Max.X, item.Min.Y, item.Max.X, item.Max.Y);
 					break;
-				case TLeftRightSide.eLeftRightSideLeft:
+				case TLeftRightSide.eLeftSide:
 					item2 = new Box2(item.Min.X, item.Min.Y, item.Min.X, item.Max.Y);
 					break;
-				case TLeftRightSide.eLeftRightSideBottom:
+				case TLeftRightSide.eBottomSide:
 					item2 = new Box2(item.Min.X, item.Min.Y, item.Max.X, item.Min.Y);
 					break;
-				case TLeftRightSide.eLeftRightSideTop:
+				case TLeftRightSide.eTopSide:
 					item2 = new Box2(item.Min.X, item.Max.Y, item.Max.X, item.Max.Y);
 					break;
 				}

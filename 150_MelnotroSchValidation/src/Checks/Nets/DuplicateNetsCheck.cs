@@ -73,7 +73,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
             Connection connection;
             Layer2Id id = Layer2Id.Create();
 
-            if (signalType == SignalType.eSignalTypeBus)
+            if (signalType == SignalType.eBus)
             {
                 connection = new Bus(id);
             }

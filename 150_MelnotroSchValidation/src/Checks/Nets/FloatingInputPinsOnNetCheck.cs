@@ -40,7 +40,7 @@ public class FloatingInputPinsOnNetCheck(): ProjectViolationCheck(TErrorKind.TE_
       }
     }
 
-    if (signal.GetSignalType() != SignalType.eSignalTypeWide || signal.Context is not WideSignalContext wideCtx)
+    if (signal.GetSignalType() != SignalType.eWide || signal.Context is not WideSignalContext wideCtx)
     {
       return;
     }
@@ -59,6 +59,6 @@ public class FloatingInputPinsOnNetCheck(): ProjectViolationCheck(TErrorKind.TE_
   
   private static bool AllRelatedPinsAreElectricalInputs(IReadOnlyObjectInfoCollection<PinInfo> pins)
   {
-    return pins.All(p => !UDMUtils.IsJumperPin(p) && p.Value.SchData.GetElectrical() == RT_Workspace.TPinElectrical.ePinElectricalInput);
+    return pins.All(p => !UDMUtils.IsJumperPin(p) && p.Value.SchData.GetElectrical() == RT_Workspace.TPinElectrical.eElectricInput);
   }
 }

@@ -6,7 +6,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
     public class HarnessItemOnBusNetCheck : HarnessItemOnNetCheck
     {
         public HarnessItemOnBusNetCheck()
-            : base(new[] { RT_Workspace.TErrorKind.eHarnessTypeOnBus }, Core.Design.ConnectionType.Bus)
+            : base(new[] { RT_Workspace.TErrorKind.eHarnessTypeOnBus }, Core.Design.ConnectionType.eBus)
         {
         }
 

@@ -68,7 +68,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
         {
             var link = Schematic.GetObject<Core.Design.Connection>(pin.GetConnectionId());
             // A pin with no connection object counts as Unknown, which never equals Wire or Bus.
-            return link?.GetConnectionType() ?? Core.Design.ConnectionType.Unknown;
+            return link?.GetConnectionType() ?? Core.Design.ConnectionType.eNoObject;
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
     public class HarnessItemOnWireNetCheck : HarnessItemOnNetCheck
     {
         public HarnessItemOnWireNetCheck()
-            : base(new[] { RT_Workspace.TErrorKind.eHarnessOnWire }, Core.Design.ConnectionType.Wire)
+            : base(new[] { RT_Workspace.TErrorKind.eHarnessOnWire }, Core.Design.ConnectionType.eNet)
         {
         }
 

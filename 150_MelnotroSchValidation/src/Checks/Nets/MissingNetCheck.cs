@@ -23,7 +23,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
                 // signal's type is.
                 if (differentialPair.NegativeSignal == null)
                 {
-                    if (differentialPair.PositiveSignal.Type == TDiffPairNetType.Pos)
+                    if (differentialPair.PositiveSignal.Type == TDiffPairNetType.eNTPositiveNet)
                     {
                         AddViolation(new Violations.Nets.MissingNegativeNet(RT_Workspace.TErrorKind.eDIffPairsMissingNegNet,
                                 differentialPair),
@@ -43,7 +43,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
             {
                 // Reached only when the positive signal is null; the negative signal is
                 // dereferenced without a null check.
-                if (differentialPair.NegativeSignal.Type == TDiffPairNetType.Neg)
+                if (differentialPair.NegativeSignal.Type == TDiffPairNetType.eNTNegativeNet)
                 {
                     AddViolation(new Violations.Nets.MissingPositiveNet(RT_Workspace.TErrorKind.eDIffPairsMissingPosNet,
                             differentialPair),

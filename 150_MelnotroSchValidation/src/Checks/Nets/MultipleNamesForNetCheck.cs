@@ -27,7 +27,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
     public class MultipleNamesForNetCheck : ProjectViolationCheck
     {
         private Compilation.AdaptersUtils.NetItemsIdsProvider netItemsIdsProvider;
-        private Project.ProjectOptions projectOptions;
+        private Data.Project.Project.ProjectOptions projectOptions;
 
         /// <summary>
         /// Caches the device-sheet flag for each schematic so it is looked up once per schematic
@@ -89,18 +89,18 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
                 switch (ncObject.Type)
                 {
-                    case TObjectId.eObjectId_SchNetLabel:
-                    case TObjectId.eObjectId_SchPowerObject:
-                    case TObjectId.eObjectId_SchHarnessConnector:
+                    case TObjectId.eNetLabel:
+                    case TObjectId.ePowerObject:
+                    case TObjectId.eHarnessConnector:
                         ProcessObject(ncObject);
                         break;
-                    case TObjectId.eObjectId_SchPort:
+                    case TObjectId.ePort:
                     {
                         if (projectOptions.AllowPortsToNameNets)
                             ProcessObject(ncObject);
                         break;
                     }
-                    case TObjectId.eObjectId_SchSheetEntry:
+                    case TObjectId.eSheetEntry:
                     {
                         if (projectOptions.AllowSheetEntriesToNameNets)
                             ProcessObject(ncObject);
@@ -123,7 +123,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
             // Chooses the wire or bus link with the largest minimum non-empty connection id, so
             // the choice does not depend on visiting order.
             foreach (var link in signal.Objects.ValuesWhere<ConnectionLink>(
-                link => link.ConnectionsType.OneOf(ConnectionType.Wire, ConnectionType.Bus) && !link.IsEmpty()))
+                link => link.ConnectionsType.OneOf(ConnectionType.eNet, ConnectionType.eBus) && !link.IsEmpty()))
             {
                 Layer2Id schId = link.GetConnectionsIds().Where(id => id != Layer2Id.Empty).MinOrDefault();
                 if (schId != Layer2Id.Empty && schId.CompareTo(drivingLinkSchId) > 0)
@@ -178,7 +178,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
         private string GetSignalNameFromObject(ObjectInfo signalObject, INetItemIdProvider signalNameProvider)
         {
-            if (signalObject.Type == TObjectId.eObjectId_SchSheetEntry)
+            if (signalObject.Type == TObjectId.eSheetEntry)
             {
                 if (signalObject.RepeatValue.HasValue)
                 {

@@ -52,10 +52,10 @@ namespace Melnotro.Sch.Validation.Checks.Nets
             {
                 switch (objectInfo.Type)
                 {
-                    case TObjectId.eObjectId_SchPort:
+                    case TObjectId.ePort:
                         CheckPort((PortInfo)objectInfo);
                         break;
-                    case TObjectId.eObjectId_SchSheetEntry:
+                    case TObjectId.eSheetEntry:
                         CheckSheetEntry((SheetEntryInfo)objectInfo);
                         break;
                     default:
@@ -84,7 +84,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
             validObjectsCount++;
             TPinElectrical electricalType = pinInfo.Value.SchData.GetElectrical();
-            Check(electricalType, TObjectId.eObjectId_SchPin);
+            Check(electricalType, TObjectId.ePin);
         }
 
         private void CheckPort(PortInfo portInfo)
@@ -98,7 +98,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
             validObjectsCount++;
             TPinElectrical electricalType = SchematicUtils.ConvertToPinElectrical(port.SchData.GetIOType(), IsConnectedToHarness(port));
-            Check(electricalType, TObjectId.eObjectId_SchPort);
+            Check(electricalType, TObjectId.ePort);
         }
 
         private void CheckSheetEntry(SheetEntryInfo sheetEntryInfo)
@@ -114,7 +114,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
             validObjectsCount++;
             TPinElectrical electricalType =
                 SchematicUtils.ConvertToPinElectrical(sheetEntry.SchData.GetIOType(), IsConnectedToHarness(sheetEntry));
-            Check(electricalType, TObjectId.eObjectId_SchSheetEntry);
+            Check(electricalType, TObjectId.eSheetEntry);
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
         {
             switch (objectType)
             {
-                case TObjectId.eObjectId_SchPin:
+                case TObjectId.ePin:
                 {
                     switch (electricalType)
                     {
@@ -153,7 +153,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
                     break;
                 }
 
-                case TObjectId.eObjectId_SchPort:
+                case TObjectId.ePort:
                 {
                     switch (electricalType)
                     {
@@ -167,7 +167,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
                     break;
                 }
 
-                case TObjectId.eObjectId_SchSheetEntry:
+                case TObjectId.eSheetEntry:
                 {
                     switch (electricalType)
                     {
@@ -187,7 +187,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
         {
             switch (objectType)
             {
-                case TObjectId.eObjectId_SchPin:
+                case TObjectId.ePin:
                 {
                     if (electricalType == TPinElectrical.eElectricPassive)
                     {
@@ -199,8 +199,8 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
                 // For ports and sheet entries, open-collector, HiZ, open-emitter and power count
                 // as passive instead of driving.
-                case TObjectId.eObjectId_SchPort:
-                case TObjectId.eObjectId_SchSheetEntry:
+                case TObjectId.ePort:
+                case TObjectId.eSheetEntry:
                 {
                     switch (electricalType)
                     {

@@ -28,13 +28,13 @@ namespace Melnotro.Sch.Validation.Checks.Nets
         public override void Visit(CompiledData compiledData)
         {
             // With no flattening the check is turned off for the whole compilation.
-            isEnabled = compiledData.HierarchyMode != TFlattenMode.eFlattenNone;
+            isEnabled = compiledData.HierarchyMode != TFlattenMode.eFlatten_Hierarchical_Strict;
         }
 
         public override void Visit(ConnectionLink connectionLink)
         {
             // Only wire and bus links are examined.
-            if (!isEnabled || !connectionLink.Is(ConnectionType.Wire) && !connectionLink.Is(ConnectionType.Bus))
+            if (!isEnabled || !connectionLink.Is(ConnectionType.eNet) && !connectionLink.Is(ConnectionType.eBus))
                 return;
 
             ProcessConnection(connectionLink);

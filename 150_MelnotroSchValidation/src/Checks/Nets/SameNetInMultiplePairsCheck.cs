@@ -20,7 +20,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
         public override void Visit(DifferentialPairInfo differentialPair)
         {
             var ignoredSignals = differentialPair.GetIgnoredSignals();
-            int positiveCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.Pos);
+            int positiveCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.eNTPositiveNet);
             // Ignored signals are extra uses, so the count reported is ignored count plus one for
             // the pair's own net.
             if (positiveCount > 0)
@@ -32,7 +32,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
                 );
             }
 
-            int negativeCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.Neg);
+            int negativeCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.eNTNegativeNet);
             if (negativeCount > 0)
             {
                 AddViolation(
@@ -44,13 +44,13 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 
             // Standard-typed nets are counted among the ignored signals and in the pair's own
             // positive and negative slots; more than one is reported.
-            int totalCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.Std) +
+            int totalCount = ignoredSignals.Count(signal => signal.Type == TDiffPairNetType.eNTUnknown) +
                              (differentialPair.PositiveSignal != null &&
-                              differentialPair.PositiveSignal.Type == TDiffPairNetType.Std
+                              differentialPair.PositiveSignal.Type == TDiffPairNetType.eNTUnknown
                                  ? 1
                                  : 0)
                              + (differentialPair.NegativeSignal != null &&
-                                differentialPair.NegativeSignal.Type == TDiffPairNetType.Std
+                                differentialPair.NegativeSignal.Type == TDiffPairNetType.eNTUnknown
                                     ? 1
                                     : 0);
             if (totalCount > 1)

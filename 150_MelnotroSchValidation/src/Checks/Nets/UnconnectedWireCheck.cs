@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Validation.Checks.Nets
 		{
 			using PooledObjectsReturnScope scope = new PooledObjectsReturnScope();
 			// The pooled scope returns the objects fetched by these queries when the method exits.
-			if (!connectionLink.GetConnectedPinsActive(Schematic, in scope).Any() && !connectionLink.GetNetLabelsActive(Schematic, isIncludePowerObjects: true, in scope).Any() && HasAtLeastTwoDifferentLocationJunctions(connectionLink, in scope))
+			if (!connectionLink.GetConnectedPinsActive(Schematic, in scope).Any() && !connectionLink.GetNetLabelsActive(Schematic, withoutRepetition: true, in scope).Any() && HasAtLeastTwoDifferentLocationJunctions(connectionLink, in scope))
 			{
 				NoErcsCollectiveInfo noErcsCollectiveInfo = Suppression.GetNoErcsCollectiveInfo(connectionLink);
 				AddViolation(new UnconnectedWire(TErrorKind.UnconnectedWire, connectionLink, Schematic), noErcsCollectiveInfo);

@@ -79,14 +79,14 @@ public class MultiChannelAlternateCheck(): SchematicViolationCheck(TErrorKind.TE
     // non-alternate variation.
     _ = projectVariant.TryGetVariationByUniqueId(basePathString, out Variation? basePartVariation);
 
-    if (basePartVariation is null || basePartVariation.Kind != TVariationKind.VARIATION_ALTERNATE_PART)
+    if (basePartVariation is null || basePartVariation.Kind != TVariationKind.eVariation_Alternate)
     {
       for (int i = 1; i < hierarchyPaths.Count; i++)
       {
         string currPathString = hierarchyPaths[i].GetUniqueIdsPathString(part.GetUniqueId());
 
         if (projectVariant.TryGetVariationByUniqueId(currPathString, out Variation? currPartVariation)
-         && currPartVariation.Kind == TVariationKind.VARIATION_ALTERNATE_PART)
+         && currPartVariation.Kind == TVariationKind.eVariation_Alternate)
         {
           return new MultiChannelAlternate(TErrorKind.TE_ALTERNATE_NOT_EQUIVALENT, part, projectVariant.Description);
         }
@@ -99,7 +99,7 @@ public class MultiChannelAlternateCheck(): SchematicViolationCheck(TErrorKind.TE
         string currpathString = hierarchyPaths[i].GetUniqueIdsPathString(part.GetUniqueId());
 
         if (!projectVariant.TryGetVariationByUniqueId(currpathString, out Variation? cvar)
-         || cvar is not { Kind: TVariationKind.VARIATION_ALTERNATE_PART }
+         || cvar is not { Kind: TVariationKind.eVariation_Alternate }
          || !AreEquivalent(basePartVariation, cvar))
         {
           return new MultiChannelAlternate(TErrorKind.TE_ALTERNATE_NOT_EQUIVALENT, part, projectVariant.Description);

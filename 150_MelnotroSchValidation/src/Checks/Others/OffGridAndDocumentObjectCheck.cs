@@ -59,7 +59,7 @@ public class OffGridAndDocumentObjectCheck(): SchematicViolationCheck(TErrorKind
     sheetSizeY = schematic.SheetSizeY;
     // The tolerance follows the document's display system, letting a location within that distance
     // of a grid line count as on the grid.
-    maxLocationDelta = Consts.cSchInternalTolerance[documentDisplaySystem];
+    maxLocationDelta = Rt_Schematic.Consts.cSchInternalTolerance[documentDisplaySystem];
   }
 
   /// <summary>

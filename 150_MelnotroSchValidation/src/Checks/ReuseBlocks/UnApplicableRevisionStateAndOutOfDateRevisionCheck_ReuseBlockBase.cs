@@ -67,7 +67,7 @@ public abstract class UnApplicableRevisionStateAndOutOfDateRevisionCheck_ReuseBl
                 {
                     if(isLifecycleCheckAllowed)
                     {
-                        AddUnApplicableRevisionState(obj, Consts.cErrorKindStrings[TErrorKind.ekReuseBlock_UnApplicableRevisionState]);
+                        AddUnApplicableRevisionState(obj, RT_Workspace.Consts.cErrorKindStrings[TErrorKind.ekReuseBlock_UnApplicableRevisionState]);
                     }
                     continue;
                 }

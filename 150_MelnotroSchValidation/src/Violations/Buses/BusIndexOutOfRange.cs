@@ -18,7 +18,7 @@ namespace Melnotro.Sch.Validation.Violations.Buses
         private readonly NetLabel netLabel;
 
         public BusIndexOutOfRange(TErrorKind errorKind, ConnectionLink bus, ConnectionLink net, NetLabel netLabel) : base(
-            errorKind, RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET, RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET)
+            errorKind, RT_Workspace.TConnectionCode.CC_NoReport, RT_Workspace.TConnectionCode.CC_NoReport)
         {
             this.bus = bus;
             this.net = net;

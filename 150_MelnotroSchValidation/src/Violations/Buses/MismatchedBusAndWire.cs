@@ -18,7 +18,7 @@ namespace Melnotro.Sch.Validation.Violations.Buses
         private readonly ConnectionType connectionType;
 
         public MismatchedBusAndWire(TErrorKind errorKind, T coreObject, ConnectionType connectionType) : base(errorKind,
-            RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET, RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET)
+            RT_Workspace.TConnectionCode.CC_NoReport, RT_Workspace.TConnectionCode.CC_NoReport)
         {
             this.coreObject = coreObject;
             this.connectionType = connectionType;
@@ -32,9 +32,9 @@ namespace Melnotro.Sch.Validation.Violations.Buses
             // description.
             switch (this.connectionType)
             {
-                case (ConnectionType.BUS):
+                case (ConnectionType.eBus):
                     return $"Bus {ObjectsDescriptorsUtils.GetObjectDescriptor(this.coreObject, false)} at {location} placed on a wire.";
-                case (ConnectionType.WIRE):
+                case (ConnectionType.eNet):
                     return $"Wire {ObjectsDescriptorsUtils.GetObjectDescriptor(this.coreObject, false)} at {location} placed on a bus.";
                 default:
                     return string.Empty;

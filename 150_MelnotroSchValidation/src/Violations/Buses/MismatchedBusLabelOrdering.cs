@@ -18,8 +18,8 @@ namespace Melnotro.Sch.Validation.Violations.Buses
         {
             // Ascending objects go first, so NamingObjects[0] is an ascending label whenever one
             // exists.
-            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.TBusKind_Ascending]);
-            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.TBusKind_Descending]);
+            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.eBusKindLowValueFirst]);
+            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.eBusKindHighValueFirst]);
         }
 
         public override string Description()

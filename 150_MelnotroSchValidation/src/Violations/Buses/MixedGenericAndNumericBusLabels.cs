@@ -24,22 +24,22 @@ namespace Melnotro.Sch.Validation.Violations.Buses
         {
             // Each generic kind is optional, and only kinds present are added to the object list
             // and the message.
-            if (busKindToNamingObjects.TryGetValue(TBusKind.TBusKind_Ascending, out IReadOnlyList<CoreObject> asc))
+            if (busKindToNamingObjects.TryGetValue(TBusKind.eBusKindLowValueFirst, out IReadOnlyList<CoreObject> asc))
             {
                 this.NamingObjects.AddRange(asc);
-                this.busKindsStrings.Add(Edp.Interfaces.WorkspaceManager.Consts.cBusKindStrings[TBusKind.TBusKind_Ascending]);
+                this.busKindsStrings.Add(RT_Workspace.Consts.cBusKindStrings[TBusKind.eBusKindLowValueFirst]);
             }
 
-            if (busKindToNamingObjects.TryGetValue(TBusKind.TBusKind_Descending, out IReadOnlyList<CoreObject> desc))
+            if (busKindToNamingObjects.TryGetValue(TBusKind.eBusKindHighValueFirst, out IReadOnlyList<CoreObject> desc))
             {
                 this.NamingObjects.AddRange(desc);
-                this.busKindsStrings.Add(Edp.Interfaces.WorkspaceManager.Consts.cBusKindStrings[TBusKind.TBusKind_Descending]);
+                this.busKindsStrings.Add(RT_Workspace.Consts.cBusKindStrings[TBusKind.eBusKindHighValueFirst]);
             }
 
             // The numeric kind is read without a check, so the caller must only build this
             // violation when numeric labels exist.
-            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.TBusKind_Numeric]);
-            this.busKindsStrings.Add(Edp.Interfaces.WorkspaceManager.Consts.cBusKindStrings[TBusKind.TBusKind_Numeric]);
+            this.NamingObjects.AddRange(busKindToNamingObjects[TBusKind.eBusKindGeneric]);
+            this.busKindsStrings.Add(RT_Workspace.Consts.cBusKindStrings[TBusKind.eBusKindGeneric]);
         }
 
         public override string Description()

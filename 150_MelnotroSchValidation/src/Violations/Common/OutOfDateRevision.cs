@@ -19,8 +19,8 @@ namespace Melnotro.Sch.Validation.Violations.Common
         private readonly string description;
 
         public OutOfDateRevision(TErrorKind errorKind, T part, string description) : base(
-            errorKind, RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET, 
-            RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET)
+            errorKind, RT_Workspace.TConnectionCode.CC_NoReport, 
+            RT_Workspace.TConnectionCode.CC_NoReport)
         {
             this.parts = new List<T> { part };
             this.description = description;

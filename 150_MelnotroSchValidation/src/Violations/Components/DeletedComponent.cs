@@ -23,8 +23,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
             string description
             ) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport
             )
         {
             parts = new List<Part> { part };

@@ -20,8 +20,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
             string designator, 
             List<IPartInfo> partsList) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport
             )
         {
             this.designator = designator;

@@ -16,8 +16,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
 
         public DuplicatePinsInComponent(IReadOnlyList<PinInfo> pins) : base(
             TErrorKind.eErrorKind_DuplicatePinsInComponent,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
             // Copied to a list so later changes to the caller's collection do not affect this
             // violation.

@@ -16,8 +16,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
 
         public DuplicateSubParts(TErrorKind errorKind, List<Part> parts) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
             this.parts = parts;
         }

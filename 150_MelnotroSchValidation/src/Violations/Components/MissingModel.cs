@@ -15,15 +15,15 @@ namespace Melnotro.Sch.Validation.Violations.Components
 
         public MissingModel(TErrorKind errorKind, IPartInfo partInfo) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
             this.partInfo = partInfo;
         }
 
         public override string Description()
         {
-            return "Footprint of component " + partInfo.GetComponentDescriptor() + " cannot be found";
+            return "Footprint of component " + partInfo.Part.GetComponentDescriptor() + " cannot be found";
         }
 
         public override string DocumentPath()

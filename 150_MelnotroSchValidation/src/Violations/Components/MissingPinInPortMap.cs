@@ -14,8 +14,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
     {
         public MissingPinInPortMap(TErrorKind errorKind) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
         }
 

@@ -25,8 +25,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
             byte alternateModeIndex, 
             IReadOnlyList<Part> occurrences) : base(
                 errorKind,
-                TConnectionCode.eConnectionCode_None,
-                TConnectionCode.eConnectionCode_None)
+                TConnectionCode.CC_NoReport,
+                TConnectionCode.CC_NoReport)
         {
             this.pinsCountDifference = pinsCountDifference;
             this.designItemId = designItemId;

@@ -24,8 +24,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
             IReadOnlyList<int> duplicatedIndexes
         ) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
             this.designator = designator;
             this.problematicRepeatSheetSymbols = problematicRepeatSheetSymbols;

@@ -17,8 +17,8 @@ namespace Melnotro.Sch.Validation.Violations.Components
         private readonly IList<PartInfo> subParts;
         private readonly List<int> missingSubPartsIds;
         public UnusedPartInComponent(TErrorKind errorKind, IList<PartInfo> subParts, List<int> missingSubPartsIds) :
-            base(errorKind, RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET, 
-                RT_Workspace.TConnectionCode.cSLACC_DUPLICATE_NET)
+            base(errorKind, RT_Workspace.TConnectionCode.CC_NoReport, 
+                RT_Workspace.TConnectionCode.CC_NoReport)
         {
             this.subParts = subParts;
             this.missingSubPartsIds = missingSubPartsIds;

@@ -17,8 +17,8 @@ namespace Melnotro.Sch.Validation.Violations.Documents
             SchematicData schematic2
         ) : base(
             TErrorKind.eErrorKind_CircularDocumentDependency,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None 
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport 
         )
         {
             // The pair is put in a fixed order by file name, so A↔B and B↔A give the same

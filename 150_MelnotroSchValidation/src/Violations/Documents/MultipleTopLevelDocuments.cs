@@ -17,8 +17,8 @@ namespace Melnotro.Sch.Validation.Violations.Documents
 
         public MultipleTopLevelDocuments(SchematicData chosenDocument, List<SchematicData> documents) : base(
             TErrorKind.eErrorKind_MultipleTopLevelDocuments, 
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None)
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport)
         {
             this.chosenDocument = chosenDocument;
             this.documents = documents;

@@ -14,8 +14,8 @@ namespace Melnotro.Sch.Validation.Violations.Documents
 
         public PortNotLinkedToSheetSymbol(Port port) : base(
             TErrorKind.eErrorKind_PortNotLinkedToSheetSymbol,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport
         )
         {
             this.port = port;

@@ -15,8 +15,8 @@ namespace Melnotro.Sch.Validation.Violations.Documents
 
         public SheetEntryNotLinkedToPort(SheetEntry sheetEntry) : base(
             TErrorKind.eErrorKind_SheetEntryNotLinkedToPort,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport
         )
         {
             this.sheetEntry = sheetEntry;

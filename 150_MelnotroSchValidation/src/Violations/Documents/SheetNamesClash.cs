@@ -20,8 +20,8 @@ namespace Melnotro.Sch.Validation.Violations.Documents
             SchematicData schematic2
             ) : base(
             errorKind,
-            TConnectionCode.eConnectionCode_None,
-            TConnectionCode.eConnectionCode_None
+            TConnectionCode.CC_NoReport,
+            TConnectionCode.CC_NoReport
             )
         {
                 this.schematic1 = schematic1;

@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Validation.Violations.Harnesses
         private readonly SyntaxErrorKind kind;
 
         public HarnessConnectorNameSyntax(TErrorKind errorKind, HarnessConnector harnessConnector, SyntaxErrorKind kind) :
-                base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+                base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.harnessConnector = harnessConnector;
             this.kind = kind;

@@ -72,11 +72,11 @@ namespace Melnotro.Sch.Validation.Violations.Harnesses
     {
       switch (this.connection.GetConnectionType())
       {
-        case ConnectionType.BusConnection:
+        case ConnectionType.eBus:
           return "Bus";
-        case ConnectionType.Net:
+        case ConnectionType.eNet:
           return "Net";
-        case ConnectionType.HarnessConnection:
+        case ConnectionType.eSignalHarness:
           return "Signal Harness";
         default:
           // Any other connection kind still gives readable text instead of failing.

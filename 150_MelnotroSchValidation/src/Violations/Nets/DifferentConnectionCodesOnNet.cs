@@ -64,8 +64,8 @@ public class DifferentConnectionCodesOnNet : SchViolation
     {
         // Code1 and Code2 index the string table directly, so each code's integer value has to be
         // a valid index into it.
-        var code1Description = Consts.cConnectionCodeStrings[(int)Code1];
-        var code2Description = Consts.cConnectionCodeStrings[(int)Code2];
+        var code1Description = Consts.cConnectionCodeStrings[Code1];
+        var code2Description = Consts.cConnectionCodeStrings[Code2];
         var objectsDescriptions = GetMultipleValuesString(coreObjects.Select(obj => obj.Item1));
         
         return $"{netName} contains {code1Description} and {code2Description} objects ({objectsDescriptions}).";

@@ -20,7 +20,7 @@ public class DuplicateNets : SchViolation
     private readonly string documentPath;
 
     public DuplicateNets(TErrorKind errorKind, string netName, Connection connection1, Connection connection2, string documentPath) : base(errorKind,
-        TConnectionCode.eConnCode_HasElectricalConnection, TConnectionCode.eConnCode_HasElectricalConnection)
+        TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
         this.netName = netName;
         this.connection1 = connection1;

@@ -20,7 +20,7 @@ public class DuplicatedPorts : SchViolation
     private readonly List<Port> ports;
 
     public DuplicatedPorts(TErrorKind errorKind, string name, List<Port> ports) : base(errorKind,
-        TConnectionCode.eConnCode_HasElectricalConnection, TConnectionCode.eConnCode_HasElectricalConnection)
+        TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
         this.name = name;
         this.ports = ports;
@@ -31,7 +31,7 @@ public class DuplicatedPorts : SchViolation
 
     public override string Description()
     {
-        var objectType = BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eObjId_Port);
+        var objectType = Melnotro.Sch.Base.Utils.BasicTypes.GetWorkspaceObjectIdEnumAsString(TWorkspaceObjectId.eIdPort);
         var nameText = ObjectsDescriptorsUtils.GetNetItemDescriptor(name, false, objectType);
         var unitSystem = ports[0].GetSchematicDisplaySystem();
         var locationsText =

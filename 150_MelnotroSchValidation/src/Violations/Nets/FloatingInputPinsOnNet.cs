@@ -21,7 +21,7 @@ public class FloatingInputPinsOnNet : SchViolation
     private readonly List<CoreObject> affectedObjects;
     private readonly string offendingPinsNames;
     public FloatingInputPinsOnNet(string netName, IReadOnlyCollection<PinInfo> offendingPins, ISchematicsCollection schematics) : base(TErrorKind.eErrKind_FloatingInputPins,
-        TConnectionCode.eConnCode_HasElectricalConnection, TConnectionCode.eConnCode_HasElectricalConnection)
+        TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
         this.netName = netName;
         affectedObjects = new List<CoreObject>();

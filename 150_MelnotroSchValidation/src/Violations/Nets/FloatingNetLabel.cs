@@ -12,8 +12,8 @@ public class FloatingNetLabel : SchViolation
 {
     private readonly NetLabel netLabel;
 
-    public FloatingNetLabel(NetLabel netLabel) : base(TErrorKind.eErrKind_FloatingNetLabel, TConnectionCode.eConnCode_HasElectricalConnection,
-        TConnectionCode.eConnCode_HasElectricalConnection)
+    public FloatingNetLabel(NetLabel netLabel) : base(TErrorKind.eErrKind_FloatingNetLabel, TConnectionCode.CC_NoReport,
+        TConnectionCode.CC_NoReport)
     {
         this.netLabel = netLabel;
     }

@@ -12,7 +12,7 @@ public class FloatingPowerObject : SchViolation
 {
     private readonly PowerObject powerObject;
 
-    public FloatingPowerObject(TErrorKind errorKind, PowerObject powerObject) : base(errorKind, TConnectionCode.eConnCode_HasElectricalConnection, TConnectionCode.eConnCode_HasElectricalConnection)
+    public FloatingPowerObject(TErrorKind errorKind, PowerObject powerObject) : base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
         this.powerObject = powerObject;
     }

@@ -23,7 +23,7 @@ public class HarnessItemOnWireOrBusNet : SchViolation
     private readonly CoreObject item;
     private readonly string netName;
     public HarnessItemOnWireOrBusNet(TErrorKind errorKind, CoreObject item, string netName) : base(errorKind,
-        TConnectionCode.eConnCode_HasElectricalConnection, TConnectionCode.eConnCode_HasElectricalConnection)
+        TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
     {
         this.item = item;
         this.netName = netName;

@@ -29,7 +29,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
             IEnumerable<(ObjectInfo, string)> namingObjects,
             ConnectionLink connectionLink,
             string documentPath)
-            : base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+            : base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.netName = netName;
             this.namingObjects = CreateSortedNamingObjects(namingObjects);

@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
 
         public override string Description()
         {
-            string connectionCodeString = Consts.cConnectionCodeStrings[GetTConnectionCode(Code1)];
+            string connectionCodeString = Consts.cConnectionCodeStrings[Code1];
             string multipleValuesString = GetMultipleValuesString(coreObjects.Select(obj => obj.nameString), ViolationBase.CommaSeparator);
             return $"Net {netName} contains multiple {connectionCodeString}s ({multipleValuesString}).";
         }

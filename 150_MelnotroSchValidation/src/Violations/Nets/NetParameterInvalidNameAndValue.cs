@@ -10,7 +10,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         private readonly ParameterSetBase parameterSetBase;
 
         public NetParameterInvalidNameAndValue(TErrorKind errorKind, ParameterSetBase parameterSetBase) :
-                base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+                base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.parameterSetBase = parameterSetBase;
         }

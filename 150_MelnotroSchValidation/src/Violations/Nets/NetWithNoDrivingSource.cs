@@ -21,7 +21,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         private readonly List<CoreObject> affectedObjects = [];
 
         public NetWithNoDrivingSource(TErrorKind errorKind, SignalInfo signalInfo, Core.Interfaces.ISchematicsCollection schematics) :
-                base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+                base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             signalFullName = signalInfo.FullNameInfo.FullName;
             documentPath = UDMUtils.DetermineDocumentPathFromSignal(signalInfo);

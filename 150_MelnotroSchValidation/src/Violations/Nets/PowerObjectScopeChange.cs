@@ -19,7 +19,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         public PowerObjectScopeChange(
             ConnectionLink connection,
             Port port,
-            PowerObject powerObject) : base(TErrorKind.eCPwrObjectScopeChange, TConnectionCode.eBlank, TConnectionCode.eBlank)
+            PowerObject powerObject) : base(TErrorKind.eCPwrObjectScopeChange, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.connection = connection;
             this.port = port;

@@ -18,7 +18,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         private readonly ConnectionLink connectionLink;
 
         public SinglePinNet(TErrorKind errorKind, string signalName, PinInfo pinInfo, ConnectionLink connectionLink) :
-                base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+                base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.signalName = signalName;
             this.pinInfo = pinInfo;

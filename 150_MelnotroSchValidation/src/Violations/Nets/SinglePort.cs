@@ -12,7 +12,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
     {
         private readonly Port port;
 
-        public SinglePort(Port port) : base(TErrorKind.eCSinglePort, TConnectionCode.eBlank, TConnectionCode.eBlank)
+        public SinglePort(Port port) : base(TErrorKind.eCSinglePort, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.port = port;
         }

@@ -13,7 +13,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         private readonly ProjectVariant projectVariant;
 
         public UnconnectedNetItem(CoreObject coreObject, ProjectVariant projectVariant, TConnectionCode connectionCode) :
-                base(TErrorKind.eCUnconnectedNetObj, connectionCode, TConnectionCode.eBlank)
+                base(TErrorKind.eCUnconnectedNetObj, connectionCode, TConnectionCode.CC_NoReport)
         {
             this.coreObject = coreObject;
             this.projectVariant = projectVariant;

@@ -15,7 +15,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         private readonly SchematicData schematic;
 
         public UnconnectedWire(TErrorKind errorKind, ConnectionLink connectionLink, SchematicData schematic) :
-                base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+                base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.connectionLink = connectionLink;
             this.schematic = schematic;

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.Validation.Violations.Nets
         public UnsynchronizedSchAndExternalNetNames(
             TErrorKind errorKind,
             PinInfo pin,
-            SignalInfo signal) : base(errorKind, TConnectionCode.eBlank, TConnectionCode.eBlank)
+            SignalInfo signal) : base(errorKind, TConnectionCode.CC_NoReport, TConnectionCode.CC_NoReport)
         {
             this.pin = pin;
             this.signal = signal;

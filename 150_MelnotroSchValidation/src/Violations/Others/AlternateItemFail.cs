@@ -8,7 +8,7 @@ using Melnotro.Sch.Interfaces.Design;
 using Melnotro.Sch.Layer2Base.Validation;
 using Melnotro.Sch.SignalCreator.Model;
 using Melnotro.Sch.Validation;
-using static Melnotro.Edp.Interfaces.WorkspaceManager.Consts;
+using RT_Workspace;
 
 namespace Melnotro.Sch.Validation.Violations.Others
 {
@@ -28,7 +28,7 @@ namespace Melnotro.Sch.Validation.Violations.Others
 
         private string GetViolationDetail()
         {
-            Project.AlternateLibraryLink alternateLibraryLink = alternatePartInfo.Variation.AlternateLibraryLink;
+            Data.Project.Project.AlternateLibraryLink alternateLibraryLink = alternatePartInfo.Variation.AlternateLibraryLink;
             // Without a library link, the part's own name stands in for the item id.
             string designItemId = alternateLibraryLink?.DesignItemId ??
                                   alternatePartInfo.Part.GetName();

@@ -5,7 +5,7 @@ using Melnotro.Sch.Compilation.AdaptersUtils;
 using Melnotro.Sch.Compilation.Model;
 using Melnotro.Sch.Core.Design;
 using Melnotro.Sch.SignalCreator.Model;
-using static Melnotro.Edp.Interfaces.WorkspaceManager.Consts;
+using static RT_Workspace.Consts;
 
 namespace Melnotro.Sch.Validation.Violations.Parameters
 {

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autofac;
+using Melnotro.Sch.Base.Utils;
+using Melnotro.Sch.Compilation.Compiler;
+using Melnotro.Sch.Core.Validation;
+using Melnotro.Sch.DataModel;
+using Melnotro.Sch.Interfaces.Design;
+using Melnotro.Sch.Interfaces.Objects;
+using Melnotro.Sch.Validation.CheckEngine;
+using Melnotro.Tests.GalroZo;
+using rt_basic;
+using Rt_Schematic;
+using RT_Workspace;
+using Xunit;
+
+namespace Melnotro.Tests.SchValidation
+{
+    /// <summary>
+    /// The design checks as the schematic core joins them: Melnotro.Sch.Validation.dll beside the
+    /// core, its violations checker created by name, run on a project compiled by 138 from a sheet
+    /// made in 141's data model.
+    /// </summary>
+    public class SchValidationTests
+    {
+        static SchValidationTests()
+        {
+            typeof(DXP.Utils).GetField("encodingACP", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .SetValue(null, new System.Lazy<System.Text.Encoding>(() => System.Text.Encoding.GetEncoding(1252)));
+            ProcessContext.Context = Context.Standalone;
+            ModelContext.Init();
+            var builder = IoCProvider.GetBuilder();
+            if (IoCProvider.ResolveOptional<SCHInterfaces.ISchematicUtils>() == null)
+            {
+                builder.RegisterInstance(HostObject.Of<SCHInterfaces.ISchematicUtils>(new Dictionary<string, Func<object[], object>>())).As<SCHInterfaces.ISchematicUtils>();
+            }
+            builder.RegisterInstance(new CompilationController()).As<Melnotro.Sch.Interfaces.Compilation.ICompilationController>();
+            IoCProvider.SetOrUpdateContainer(builder);
+        }
+
+        private static readonly Melnotro.Sch.DataModel.SchDataModel Model = Melnotro.Sch.DataModel.SchDataModel.Instance;
+
+        private static ISchDataWire Wire(int x1, int x2, int y)
+        {
+            var wire = (ISchDataWire)Model.CreateDataModelObject(null, TObjectId.eWire);
+            wire.GetVertices().Add(new TLocation { X = x1, Y = y });
+            wire.GetVertices().Add(new TLocation { X = x2, Y = y });
+            return wire;
+        }
+
+        private static ISchDataNetLabel Label(string text, int x, int y)
+        {
+            var label = (ISchDataNetLabel)Model.CreateDataModelObject(null, TObjectId.eNetLabel);
+            label.SetText(text);
+            label.SetLocation(new TLocation { X = x, Y = y });
+            return label;
+        }
+
+        [Fact]
+        public void TheCoreLoadsTheChecksByNameAndAFloatingNetLabelOfACompiledProjectIsAViolation()
+        {
+            string coreFolder = Path.GetDirectoryName(typeof(ProjectValidatorProvider).Assembly.Location);
+            string checksFile = Path.Combine(coreFolder, "Melnotro.Sch.Validation.dll");
+            if (!File.Exists(checksFile))
+                File.Copy(typeof(SchViolationsChecker).Assembly.Location, checksFile);
+            var checker = new ProjectValidatorProvider().GetChecker();
+            Assert.IsType<SchViolationsChecker>(checker);
+
+            var folder = Path.Combine(Path.GetTempPath(), "sch150-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            var sheetPath = Path.Combine(folder, "Sheet1.SchDoc");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 1000000, 0));
+            sheet.AddEx(Label("RESET", 500000, 0));
+            sheet.AddEx(Label("LOOSE", 5000000, 5000000));
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
+            compilator.DocumentLoading(sheet, projectPath, sheetPath, false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            var violations = ((SchViolationsChecker)checker).Run(container.ProjectAdapter.CompiledData);
+
+            var floating = violations.Where(violation => violation.ErrorKind == TErrorKind.TE_FLOATINGNETLABEL).ToList();
+            Assert.Single(floating);
+            Assert.Contains("LOOSE", floating[0].Description());
+        }
+    }
+}
