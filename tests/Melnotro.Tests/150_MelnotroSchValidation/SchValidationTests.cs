@@ -94,5 +94,40 @@ namespace Melnotro.Tests.SchValidation
             Assert.Single(floating);
             Assert.Contains("LOOSE", floating[0].Description());
         }
+    
+        [Fact]
+        public void TwoLabelsOfDifferentNamesOnOneWireGiveOneViolationNamingBoth()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch150-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 2000000, 0));
+            sheet.AddEx(Label("SDA", 500000, 0));
+            sheet.AddEx(Label("DATA", 1500000, 0));
+            sheet.AddEx(Wire(0, 2000000, 3000000));
+            sheet.AddEx(Label("SCL", 500000, 3000000));
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
+            compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            // The project's options report a net of several names (off by default), as a user sets them.
+            var compiledData = container.ProjectAdapter.CompiledData;
+            compiledData.ProjectOptions.ErrorReporting.SetErrorLevel(TErrorKind.eParamDeclBadSymbol, RT_ClientServerInterface.TErrorLevel.eErrorLevelError);
+            var violations = new SchViolationsChecker().Run(compiledData);
+
+            var multipleNames = violations.Where(violation => violation.ErrorKind == TErrorKind.eParamDeclBadSymbol).ToList();
+            Assert.Single(multipleNames);
+            Assert.Contains("SDA", multipleNames[0].Description());
+            Assert.Contains("DATA", multipleNames[0].Description());
+        }
     }
 }
