@@ -44,6 +44,12 @@ namespace Melmedex.Ansoft.Edb.Definition
 
         public double GetHolePlatingPercentage() => (double)holePlating;
 
+        internal Value HolePlating => holePlating;
+
+        internal PadstackHoleRange HoleRange => holeRange;
+
+        internal PolygonData HolePolygon => hole.Polygon;
+
         public void SetHoleParameters(PadGeometryType type, IList<Value> parameters, Value offsetX, Value offsetY, Value rotation)
         {
             hole = new Pad { Type = type, Parameters = new List<Value>(parameters), OffsetX = offsetX, OffsetY = offsetY, Rotation = rotation };

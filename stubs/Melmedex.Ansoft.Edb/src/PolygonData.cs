@@ -98,9 +98,13 @@ namespace Melmedex.Ansoft.Edb.Geometry
         private PolygonData(List<ArcData> arcs, bool closed)
         {
             edges = arcs;
-            Points = arcs.Select(a => a.Start).ToList();
+            // An open one (a path's centre line) ends at its last edge's end.
+            Points = arcs.Select(a => a.Start).Concat(closed || arcs.Count == 0 ? Enumerable.Empty<PointData>() : new[] { arcs[arcs.Count - 1].End }).ToList();
             Closed = closed;
         }
+
+        /// <summary>The edge that starts at each point (null where it is straight, or where the polygon was made of points).</summary>
+        internal ArcData EdgeFrom(int point) => edges != null && point < edges.Count ? edges[point] : null;
 
         public static PolygonData CreateFromArcs(IList<ArcData> arcs, bool closed) => new PolygonData(arcs.ToList(), closed);
 
@@ -138,6 +142,8 @@ namespace Melmedex.Ansoft.Edb.Geometry
                     points.Add(new PointData(cx + radius * Math.Cos(a), cy + radius * Math.Sin(a)));
                 }
             }
+            if (!Closed && edges.Count > 0)
+                points.Add(edges[edges.Count - 1].End);
             return new PolygonData(points, Closed);
         }
 

@@ -10,6 +10,7 @@
 // The board and its nets are the host's objects (the data model's native implementations, answering
 // the members the plug-ins call); its tracks and vias are the project's own (112's wrappers over
 // 110's implementations). A net's routed length is the length of its tracks, its via count its vias.
+// Its layer stack: HostPcbBoard.Layers.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +22,7 @@ using Netobj_intf;
 
 namespace Host.Pcb
 {
-    public sealed class HostPcbBoard
+    public sealed partial class HostPcbBoard
     {
         private const Int32 CoordsPerMil = 10000;
 
@@ -159,6 +160,7 @@ namespace Host.Pcb
                 ["GetGUID"] = a => guid,
                 ["GetState_DisplayUnit"] = a => RT_PCB.TUnit.eImperial,
                 ["BoardIterator_Create"] = a => CreateIterator(),
+                ["GetState_LayerStack"] = a => LayerStack,
                 ["BoardIterator_Destroy"] = a => null,
                 ["ProcessAllNets"] = a => Process(nets, a[0]),
                 ["ProcessAllTracks"] = a => Process(tracks, a[0]),
@@ -210,6 +212,7 @@ namespace Host.Pcb
                     return null;
                 },
                 ["AddFilter_IPCB_LayerSet"] = a => null,
+                ["AddFilter_AllLayers"] = a => null,
                 ["FirstPCBObject"] = a => { next = 0; return Next(); },
                 ["NextPCBObject"] = a => Next(),
             });
@@ -228,14 +231,15 @@ namespace Host.Pcb
                     ["GetState_X2"] = a => t.x2,
                     ["GetState_Y2"] = a => t.y2,
                     ["GetState_Width"] = a => (Int32)t.Width,
+                    ["GetState_Layer"] = a => RT_PCB.TV6_Layer.eTopLayer,
                 })))
-                .Concat(vias.Select(v => SdkObject(v, typeof(RT_PCB.IPCB_Via), RT_PCB.TObjectId.eViaObject, RT_PCB.TViewableObjectID.eViewableObject_Via, new Dictionary<String, Func<Object[], Object>>
+                .Concat(vias.Select(v => SdkObject(v, typeof(RT_PCB.IPCB_Via), RT_PCB.TObjectId.eViaObject, RT_PCB.TViewableObjectID.eViewableObject_Via, ViaLayers(v, new Dictionary<String, Func<Object[], Object>>
                 {
                     ["GetState_XLocation"] = a => v.x,
                     ["GetState_YLocation"] = a => v.y,
                     ["GetState_Size"] = a => v.Size,
                     ["GetState_HoleSize"] = a => v.HoleSize,
-                })))
+                }))))
                 .ToList();
         }
 

@@ -7,6 +7,7 @@
 //   PCB:ReportNetlistStatus=FileName=<report file>
 //   PCB:RemoveTearDropsOnSelected
 //   PCB:ApplyViaShielding, PCB:ApplyViaStitching[=Mode=<mode>] (up to their options dialogs, which no user confirms)
+//   PCB:ExportMelmedexEDB=Converter=<exporter dll>[|Settings=<export settings>][|File=<database>] (HostPcbServer.Melmedex.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +21,7 @@ using RT_PCB;
 
 namespace Host.Pcb
 {
-    public sealed class HostPcbServer
+    public sealed partial class HostPcbServer
     {
         private readonly Dictionary<String, HostPcbBoard> boards = new Dictionary<String, HostPcbBoard>(StringComparer.OrdinalIgnoreCase);
         private readonly Func<IServerDocument> document;
@@ -29,6 +30,7 @@ namespace Host.Pcb
 
         public HostPcbServer(IDotNetTools dotNetTools, Func<IServerDocument> document, TextWriter output)
         {
+            this.dotNetTools = dotNetTools;
             this.document = document;
             this.output = output;
             var rootAssembly = Path.Combine(Path.GetDirectoryName(typeof(HostPcbServer).Assembly.Location), "Melnotro.Pcb.Root.dll");
@@ -218,6 +220,9 @@ namespace Host.Pcb
                 case "ApplyViaShielding":
                     tools.ApplyViaShielding((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation, null, ParameterList(parameters));
                     return true;
+                case "ExportMelmedexEDB":
+                    return ExportMelmedexEdb(CurrentBoard ?? throw new InvalidOperationException("no board is open"), Parameter(parameters, "Converter"),
+                        Parameter(parameters, "Settings"), Parameter(parameters, "File"));
                 case "ApplyViaStitching":
                     tools.ApplyViaStitching((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation, null, ParameterList(parameters));
                     return true;
