@@ -108,7 +108,7 @@ namespace Host
         /// A server that is not loaded yet is started: the workspace manager's (the client's workspace), and
         /// the host stand-in holds two more, the schematic
         /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client,
-        /// and the PCB editor's ("PCB", HostPcbServer); any other server it cannot start.
+        /// and the PCB editor's ("PCB", HostPcbServer); any other server only when it is installed (--server).
         /// </summary>
         Boolean IClient.StartServer(String argServerName)
         {
@@ -120,7 +120,7 @@ namespace Host
             if (String.Equals(argServerName, "PCB", StringComparison.OrdinalIgnoreCase))
                 return StartPcbServer();
             if (!String.Equals(argServerName, "SCH", StringComparison.OrdinalIgnoreCase))
-                return false;
+                return StartInstalledServer(argServerName);
             modules["SCH"] = SchServer.Module;
             return true;
         }

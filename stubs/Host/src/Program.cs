@@ -17,7 +17,7 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...";
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Host
 
         public static Int32 Run(String[] args, TextWriter output)
         {
-            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var importerClass, out var pluginFile, out var commands, out var error))
+            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var importerClass, out var pluginFile, out var commands, out var error, out var servers))
             {
                 output.WriteLine(error);
                 output.WriteLine(Usage);
@@ -39,6 +39,7 @@ namespace Host
             }
 
             var client = new HostClient(output, libraryFolder, options);
+            servers.ForEach(client.InstallServer);
             try
             {
                 client.Document = documentFile == null ? null : new HostDocument(documentFile);
@@ -171,7 +172,7 @@ namespace Host
 
         // The host calls the factory through its own interface, which every plug-in declares for
         // itself (CSharpPlugin.IPluginFactory); here it is found by name.
-        private static Object InvokePluginFactory(Object factory, HostClient client)
+        internal static Object InvokePluginFactory(Object factory, HostClient client)
         {
             var method = factory.GetType().GetMethod("InvokePluginFactory", BindingFlags.Public | BindingFlags.Instance)
                          ?? throw new MissingMethodException(factory.GetType().FullName, "InvokePluginFactory");
@@ -196,8 +197,9 @@ namespace Host
         }
 
         private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
-            out String documentFile, out String projectFile, out String importerClass, out String pluginFile, out List<(String process, String parameters)> commands, out String error)
+            out String documentFile, out String projectFile, out String importerClass, out String pluginFile, out List<(String process, String parameters)> commands, out String error, out List<String> servers)
         {
+            servers = new List<String>();
             libraryFolder = null;
             importerClass = null;
             documentFile = null;
@@ -210,7 +212,7 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
-                if (arg == "--library" || arg == "--option" || arg == "--document" || arg == "--project" || arg == "--importer")
+                if (arg == "--library" || arg == "--option" || arg == "--server" || arg == "--document" || arg == "--project" || arg == "--importer")
                 {
                     if (i + 1 >= args.Length)
                     {
@@ -221,6 +223,11 @@ namespace Host
                     if (arg == "--library")
                     {
                         libraryFolder = value;
+                        continue;
+                    }
+                    if (arg == "--server")
+                    {
+                        servers.Add(value);
                         continue;
                     }
                     if (arg == "--importer")

@@ -26,7 +26,13 @@ namespace Melnotro.Tests.ChangesApplierPcb
         readonly Dictionary<string, object> state = new Dictionary<string, object>();
         readonly string boardFile = Path.GetTempFileName();
 
-        public void Dispose() => File.Delete(boardFile);
+        IClient client;
+
+        public void Dispose()
+        {
+            File.Delete(boardFile);
+            DXP.GlobalVars.Client = null;
+        }
 
         static T Host<T>(Answers answers, params Type[] more) => HostObject.Of<T>(answers, more);
 
@@ -78,10 +84,12 @@ namespace Melnotro.Tests.ChangesApplierPcb
                 ["GetState_SystemOptions"] = a => options,
                 ["PCBObjectFactory"] = a => Prim<IPCB_Track>("Track", (TObjectId)a[0]),
             }, typeof(IServerModule));
-            var client = Host<IClient>(new Answers
+            var logManager = Host<RT_LoggerInterfaces.ILogManager>(new Answers { ["CreateLogger"] = a => Host<RT_LoggerInterfaces.ILogger>(new Answers()) });
+            client = Host<IClient>(new Answers
             {
                 ["GetServerModuleByName"] = a => server,
                 ["OpenDocumentShowOrHide"] = a => Host<IServerDocument>(new Answers()),
+                ["GetClientAPI"] = a => Host<IClientAPI_Interface>(new Answers { ["GetLogManager"] = b => logManager }),
             });
             var pinPairs = Host<IPCB_PinPairsManager>(new Answers());
             board = Host<IPCB_Board>(new Answers
@@ -149,6 +157,26 @@ namespace Melnotro.Tests.ChangesApplierPcb
             Assert.Contains("GND.Add", calls);
             Assert.Equal(new[] { "GND:Success", "Track:Success", "VCC:TargetNotFound", "Widget:NotImplemented" }, results.OrderBy(r => r));
             Assert.Equal(new[] { "DRC=False", "Begin", "End", "DRC=True" }, calls.Where(c => c.StartsWith("DRC") || c == "Begin" || c == "End"));
+        }
+
+        // The applier as the program reaches it (176's merge): the comparison plug-in (034), joined through its
+        // factory, hands it out, and a change set kept through the serializer it hands out is applied back.
+        [Fact]
+        public void AChangeSetKeptByTheComparisonServerIsAppliedBackThroughItsApplier()
+        {
+            Applier(out var board);
+            DXP.GlobalVars.Client = client;
+            var factory = typeof(TeldeZa.Server.ComparisonServerModule).Assembly.CreateInstance("CSharpPlugin.PluginFactory");
+            var server = (ICMP_ComparisonServer)factory.GetType().GetMethod("InvokePluginFactory").Invoke(factory, new object[] { client });
+            var changes = new TeldeZa.Contracts.Implementation.DocumentChanges("base.PcbDoc", "new.PcbDoc", "PCB", null, "new-id");
+            changes.SetDifferences(Changes(Change("GND", "Net", "NETGNDAA", TCMP_ChangesKind.Updated, new PropertyValue("Name", null, "AGND"))));
+            var serializer = server.CreateChangesSerializer();
+            var kept = serializer.Deserialize(serializer.Serialize(changes));
+
+            server.CreatePCBChangesApplier().ApplyChangesToBoardWithCallback(board, kept.GetDifferences(), Callback());
+
+            Assert.Equal("AGND", state["GND.Name"]);
+            Assert.Equal(new[] { "GND:Success" }, results);
         }
 
         [Fact]

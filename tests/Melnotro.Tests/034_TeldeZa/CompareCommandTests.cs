@@ -11,7 +11,7 @@ namespace Melnotro.Tests.TeldeZaServer
     /// <summary>
     /// The comparison plug-in's Compare on the host stand-in, on two sheets or two boards the test writes: the
     /// host opens both by path. Sheets are compared and the differences drawn and reported; for boards the
-    /// comparer asks for the layer stack manager's server, which the stand-in does not hold, so it ends there.
+    /// comparer opens the board's stackup through the layer stack manager's server, which Mono cannot run to the end.
     /// </summary>
     public class CompareCommandTests : IDisposable
     {
@@ -58,18 +58,25 @@ namespace Melnotro.Tests.TeldeZaServer
         }
 
         [Fact]
-        public void ComparingTwoBoardsOpensBothAndStopsAtTheLayerStackManager()
+        public void ComparingTwoBoardsOpensBothAndStopsAtTheLayerStackManagersWpfDocument()
         {
             var (plugin, basePath, newPath) = Boards();
+            // The layer stack manager's server as the host installs it: part 240's loader, with the newer module beside it.
+            string lsm = HostRun.CopyPlugin("LayerStackManager.dll", Path.Combine(dir, "Servers"));
+            HostRun.CopyPlugin("Melnotro.LayerStackManager.Module.dll", Path.Combine(dir, "Servers", "LayerStackManager2"));
 
-            var (code, output) = HostRun.Run(plugin, $"TeldeZa.Server:Compare=BaseDocumentPath={basePath}|DocumentPath={newPath}|ComparisonKind=Physical");
+            var (code, output) = HostRun.Run("--option", "PCB.RigidFlex.SubstackPlanning=true", "--server", lsm, plugin,
+                $"TeldeZa.Server:Compare=BaseDocumentPath={basePath}|DocumentPath={newPath}|ComparisonKind=Physical");
 
             Assert.True(code == 3, output);
             Assert.Contains("Host: opened PCB document " + basePath, output);
             Assert.Contains("Host: opened PCB document " + newPath, output);
-            Assert.Contains("Compare: failed: Exception: Failed to get LSM server", output);
+            // The comparer starts the server by name; the board's stackup document it opens holds a WPF window, which Mono cannot load.
+            Assert.Contains("Host: started server LayerStackManager as module LayerStackManager", output);
+            Assert.Contains("Compare: failed: TypeLoadException", output);
+            Assert.Contains("LayerStackDocument:dialog", output);
             // The run's output folder is made beside the newer document before the comparison.
-            Assert.Single(Directory.GetDirectories(dir));
+            Assert.Single(Directory.GetDirectories(dir), d => Path.GetFileName(d) != "Servers");
         }
 
         [Fact]
