@@ -96,6 +96,11 @@ namespace Melnotro.Har.Core
 
         public IDocument GetTopLevelPhysicalDocument() => ProjectAdapter?.GetFlattenedDocumentAdapter() as IDocument;
 
+        public IDocument GetHarnessDocumentFlattened() => ProjectAdapter?.GetFlattenedDocumentAdapter() as IDocument;
+
+        // The harness core keeps no reference object manager (as the schematic's free project container).
+        public object ReferenceObjectManager() => null;
+
         #endregion
     }
 }

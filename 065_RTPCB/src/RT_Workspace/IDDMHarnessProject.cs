@@ -42,5 +42,9 @@ namespace RT_Workspace
         IDocument GetTopLevelLogicalDocument();
 
         IDocument GetTopLevelPhysicalDocument();
+
+        IDocument GetHarnessDocumentFlattened();
+
+        object ReferenceObjectManager();
     }
 }

@@ -8,4 +8,11 @@ namespace RT_MBA.DataModel;
 [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 [ComVisible(true)]
 public interface IMBA_ComponentDataModel : IMBA_CoreObjectDataModel {
+    /// <returns> the PCB data of this component (designator, placement, library and vault identity). </returns>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IMBA_ComponentPCBParamsDataModel GetPCBParams();
+
+    /// <returns> the footprint this component is placed with. </returns>
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IMBA_FootprintDataModel GetFootprint();
 }
