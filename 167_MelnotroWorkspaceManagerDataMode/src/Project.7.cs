@@ -901,7 +901,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 			{
 				// The result is applied through the workspace's project looked up by path, which
 				// skips the update if the project is no longer loaded.
-				RT_Workspace.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(projectPath)?.ProjectAdapter();
+				Project project = BasicUtils.TheWorkspace.GetProjectFromPath(projectPath);
 				if (project != null)
 				{
 					project.SetHasWriteAccess(hasWriteAccess);
@@ -1040,7 +1040,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		int count = OwnedProjects.Count;
 		while (i < count)
 		{
-			RT_Workspace.IProject project = BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i])?.ProjectAdapter();
+			Project project = BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i]);
 			if (project != null)
 			{
 				project.GetRequiredCapabilities(aCapabilities);

@@ -10,5 +10,7 @@ namespace RT_AnalyticsSch
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDocumentTracker
     {
+        void TrackBegin(TDocumentTrackScope argScope);
+        void TrackEnd();
     }
 }

@@ -10,5 +10,7 @@ namespace RT_AnalyticsSch
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IScrapTracker
     {
+        void ScrapBegin([MarshalAs(UnmanagedType.BStr)] string argPath, [MarshalAs(UnmanagedType.I1)] bool argForceCompile, [MarshalAs(UnmanagedType.I1)] bool argAllowAbort, [MarshalAs(UnmanagedType.I1)] bool argSpatialAnalysis);
+        void ScrapEnd([MarshalAs(UnmanagedType.BStr)] string argPath, [MarshalAs(UnmanagedType.I1)] bool argScrapAborted);
     }
 }

@@ -40,5 +40,7 @@ namespace RT_ClientServerInterface
         string GetGlobalPreferencesRevisionGUID();
         void ProcessMessage();
         void Synchronize([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IThreadSynchronize argSynchronize);
+
+        void BroadcastNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
     }
 }

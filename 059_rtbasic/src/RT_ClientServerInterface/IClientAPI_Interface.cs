@@ -194,5 +194,18 @@ namespace RT_ClientServerInterface
         /// <summary>The checker the client reports used features to (none when feature checks are off).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_EDMS.IFeatureChecker GetFeatureChecker();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_Desktop();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroEmbeddedConstraintFiles();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroReadOnlyProject();
+        // True when the option to reload documents modified outside was changed in this session.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetReloadDocumentsModifiedOutsideChanged();
+        // The output generator (RT_Outputs.IOutputGenerator) now generating; null when none.
+        void SetCurrentOutputGenerator([In, MarshalAs(UnmanagedType.IUnknown)] object argOutputGenerator);
+        void AddShutdownMessage([In, MarshalAs(UnmanagedType.BStr)] string argMessage);
     }
 }

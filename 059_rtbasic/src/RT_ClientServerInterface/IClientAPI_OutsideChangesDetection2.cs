@@ -12,5 +12,8 @@ namespace RT_ClientServerInterface
     {
         void AddFileToIgnored([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
         void RemoveFileFromIgnored([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsNewFileMonitorActive();
     }
 }

@@ -22,5 +22,8 @@ namespace RT_ClientServerInterface
         string GetPRT_GlobalServiceUrl([In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
         /// <summary>Signs in to the portal; argSilent: without asking the user.</summary>
         void Login([MarshalAs(UnmanagedType.I1)] bool argSilent);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FullName();
     }
 }

@@ -10,5 +10,8 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IExternalFiles
     {
+        int Count();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_Workspace.IExternalFileInfo GetFileInfo(int argIndex);
     }
 }

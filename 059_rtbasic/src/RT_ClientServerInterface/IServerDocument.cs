@@ -50,5 +50,10 @@ namespace RT_ClientServerInterface
         /// <summary>Writes the objects the view selects (by the mode) to a snippet file at the path; false when the document makes no snippets.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool CreateSnippetFile([MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView, [In, MarshalAs(UnmanagedType.BStr)] string argSnippetFilePath, TSnippetCreationMode argMode, [MarshalAs(UnmanagedType.I1)] bool argContextSensitive);
+
+        // The files outside the document that it refers to (null when it refers to none); with
+        // argCheckForExistence only those that exist.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IExternalFiles GetExternalFiles([MarshalAs(UnmanagedType.I1)] bool argCheckForExistence);
     }
 }

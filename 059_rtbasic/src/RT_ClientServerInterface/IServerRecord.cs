@@ -10,5 +10,7 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IServerRecord
     {
+        int GetOutputHandlerCount();
+        void GetOutputHandler(int argIndex, [MarshalAs(UnmanagedType.BStr)] out string argFormat, [MarshalAs(UnmanagedType.BStr)] out string argDocKind, [MarshalAs(UnmanagedType.BStr)] out string argServerName, [MarshalAs(UnmanagedType.BStr)] out string argCommand);
     }
 }

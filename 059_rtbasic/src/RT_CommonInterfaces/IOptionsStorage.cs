@@ -16,5 +16,8 @@ namespace RT_CommonInterfaces
         void DeleteExternalParameter([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>Sets the value of a parameter of the section (adds it when missing).</summary>
         void ModifyExternalParameter([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.BStr)] string argValue);
+
+        void BeginUpdate();
+        void EndUpdate();
     }
 }

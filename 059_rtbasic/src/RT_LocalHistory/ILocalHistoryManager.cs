@@ -20,5 +20,7 @@ namespace RT_LocalHistory
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetAddAutoSaves();
         void SetAddAutoSaves([In, MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        int Add([In, MarshalAs(UnmanagedType.BStr)] string argFileName, [In, MarshalAs(UnmanagedType.BStr)] string argLabel);
     }
 }

@@ -77,5 +77,13 @@ namespace Rt_EDMS
         /// <summary>The server's managed dictionaries (null when the server has none).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_DictionariesManagerWrapper GetDictionariesManagerWrapper();
+
+        // Services of a shared project, reached at the address and with the session the share hands out.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_ManagedProjectsService CreateCustomProjectsService([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argSessionID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_NotificationService CreateCustomSharedNotificationService([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argProjectGUID);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVCSRepository GetCustomSharedVCSRepository([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argSessionID, [In, MarshalAs(UnmanagedType.BStr)] string argRepositoryGUID);
     }
 }

@@ -13,5 +13,8 @@ namespace Rt_EDMS
         /// <summary>Appends a key and its value (a key may repeat); gives the pair and its index.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_PairWideString NewPair([In, MarshalAs(UnmanagedType.BStr)] string argKey, [In, MarshalAs(UnmanagedType.BStr)] string argValue, out int argIndex);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool TryGetValue([In, MarshalAs(UnmanagedType.BStr)] string argKey, [MarshalAs(UnmanagedType.BStr)] out string argValue);
     }
 }

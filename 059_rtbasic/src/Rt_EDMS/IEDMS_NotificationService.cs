@@ -18,5 +18,8 @@ namespace Rt_EDMS
         bool Subscribe([In, MarshalAs(UnmanagedType.BStr)] string argChannel);
         [return: MarshalAs(UnmanagedType.I1)]
         bool UnSubscribe([In, MarshalAs(UnmanagedType.BStr)] string argChannel);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool Connect([MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
     }
 }

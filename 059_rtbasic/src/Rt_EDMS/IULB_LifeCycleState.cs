@@ -39,5 +39,8 @@ namespace Rt_EDMS
         int GetIndex();
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetDefinitionGUID();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetColor();
     }
 }

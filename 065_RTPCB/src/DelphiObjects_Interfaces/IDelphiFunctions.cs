@@ -15,5 +15,12 @@ namespace DelphiObjects_Interfaces
         [return: MarshalAs(UnmanagedType.BStr)]
         string ColorToHRString(uint argColor);
         long HashLineInt([MarshalAs(UnmanagedType.BStr)] string argLine, [MarshalAs(UnmanagedType.I1)] bool argIgnoreCase, [MarshalAs(UnmanagedType.I1)] bool argIgnoreBlanks);
+
+        // Evaluates a parameter formula for a design object (of the workspace's data model), within the
+        // given project variant and its variations.
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string CalculateFormula([MarshalAs(UnmanagedType.Interface)] RT_Workspace.IDMObject argDMObject, [MarshalAs(UnmanagedType.BStr)] string argFormula, [MarshalAs(UnmanagedType.I1)] bool argForComponentVariation, [MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProjectVariant argProjectVariant, [MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argVariations);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string CalculateFormula([MarshalAs(UnmanagedType.BStr)] string argFormula, [MarshalAs(UnmanagedType.IUnknown)] object argObject, [MarshalAs(UnmanagedType.I1)] bool argHasOwnerDocument);
     }
 }

@@ -18,5 +18,9 @@ namespace DelphiObjects_Interfaces
         int GetMMHeight();
         void SetMMHeight(int argValue);
         void LoadFromFile([MarshalAs(UnmanagedType.BStr)] string argFileName);
+
+        void Draw(IntPtr argCanvas, rt_basic.TRect argRect);
+        void SaveToFile([MarshalAs(UnmanagedType.BStr)] string argFileName);
+        void SendToClipboard();
     }
 }

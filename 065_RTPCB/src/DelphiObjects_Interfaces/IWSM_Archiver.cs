@@ -10,5 +10,6 @@ namespace DelphiObjects_Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWSM_Archiver
     {
+        void CreateProjectPackage([MarshalAs(UnmanagedType.BStr)] string argProjectPath, [MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProjectPackagerConfig argConfig);
     }
 }

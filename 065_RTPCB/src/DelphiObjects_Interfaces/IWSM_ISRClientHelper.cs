@@ -10,5 +10,7 @@ namespace DelphiObjects_Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWSM_ISRClientHelper
     {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        WS_Interfaces.IISRClient CreateISRClient([MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [MarshalAs(UnmanagedType.BStr)] string argSubjectGUID, [MarshalAs(UnmanagedType.BStr)] string argManagedProjectGUID, [MarshalAs(UnmanagedType.BStr)] string argProjectFolder, [MarshalAs(UnmanagedType.BStr)] string argProjectFullPath, [MarshalAs(UnmanagedType.I1)] bool argHasExternalRepository, [MarshalAs(UnmanagedType.I1)] bool argIsShared, [MarshalAs(UnmanagedType.I1)] bool argActivate, [MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_NotificationService argNotificationService, [MarshalAs(UnmanagedType.Interface)] WS_Interfaces.IGetProjectFileListEvent argGetProjectFileList);
     }
 }

@@ -10,5 +10,7 @@ namespace RT_Importer
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IImporterManager_ServerInterface
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDocKindForDocument([MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

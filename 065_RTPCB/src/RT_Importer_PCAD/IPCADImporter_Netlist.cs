@@ -9,4 +9,18 @@ using System.Runtime.InteropServices;
 [ComVisible(true)]
 public interface IPCADImporter_Netlist
 {
+    int Get_CompInstCount();
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IPCADImporter_CompInst Get_CompInst(int argIndex);
+
+    int Get_NetCount();
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IPCADImporter_Net Get_Net(int argIndex);
+
+    int Get_NetClassCount();
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IPCADImporter_NetClass Get_NetClass(int argIndex);
 }

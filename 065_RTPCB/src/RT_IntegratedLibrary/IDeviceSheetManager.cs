@@ -21,5 +21,12 @@ namespace RT_IntegratedLibrary
         // creator); false when the user cancels.
         [return: MarshalAs(UnmanagedType.I1)]
         bool BrowseDeviceSheet([MarshalAs(UnmanagedType.BStr)] ref string argFilePath, [MarshalAs(UnmanagedType.BStr)] out string argValue);
+
+        // The project whose device sheet folder options are in use, switched while a project's sheets are
+        // resolved; the folder list editor.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_Workspace.IProject GetCurrentProject();
+        void MakeCurrentProject([MarshalAs(UnmanagedType.Interface)] RT_Workspace.IProject argProject);
+        void EditDeviceFolderList();
     }
 }

@@ -40,5 +40,13 @@ namespace RT_LibraryInterface
         /// <summary>The placement parameters of a generic component (what PlaceGenericComponentIntoSchematic places), for a schematic drop (part 137).</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGenericComponentPlacementParameters([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSymbolRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFootprintRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argTemplateGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FindComponentDesignItemDeviceSheet(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [MarshalAs(UnmanagedType.BStr)] out string argDeviceSheetPath);
+        // Places a vault part of a managed (external) board into the current schematic / board.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceHWPartIntoSchematic_ExtPcb([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParams, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemRevisionGUID);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool PlaceHWPartIntoPCB_ExtPcb([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
     }
 }

@@ -16,5 +16,8 @@ namespace RT_LogicalDocument
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetPhysicalDocuments(int argIndex);
         void SetActivePhysicalDocument([MarshalAs(UnmanagedType.BStr)] string argDocumentName);
+
+        void ClearPhysicalDocuments();
+        void AddPhysicalDocument([MarshalAs(UnmanagedType.BStr)] string argDocumentName);
     }
 }

@@ -35,5 +35,11 @@ namespace RT_MBA
         /// <summary>Adds a board (PCB document) as a part of the assembly.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         RT_MBA.DataModel.IMBA_PartDataModel LoadPCBModel([MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_DocumentID();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasUniqueIDLoadedFromFile();
     }
 }

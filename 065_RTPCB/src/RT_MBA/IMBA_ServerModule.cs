@@ -17,5 +17,7 @@ namespace RT_MBA
         /// <summary>The assembly document at the path, loaded when it is not open.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IMBA_ServerDocument LoadAssemblyByPath([MarshalAs(UnmanagedType.BStr)] string argPath);
+
+        IMBA_ServerDocument GetAssemblyByDocumentId(int argDocumentId);
     }
 }

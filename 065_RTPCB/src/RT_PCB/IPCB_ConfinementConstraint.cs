@@ -40,5 +40,12 @@ namespace RT_PCB
         /// Lets the user draw the room's outline anew in a view of the board.
         /// </summary>
         void RedefineShape(IPCB_Board argBoard, IPCB_GraphicalView argView);
+
+        // The room's constraint kind (as an integer), the components it confines (added to the given
+        // list; false when there are none) and the arranging of those components inside the room.
+        int GetState_ConstraintKind();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetConfinedComponents([MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argComponents);
+        void ArrangeComponents();
     }
 }

@@ -78,5 +78,10 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_TransmitLayerStackTable();
+
+        // The board document the embedded board shows, and that document's path.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Board EmbeddedPCBBoard();
+        string DocumentPath { [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

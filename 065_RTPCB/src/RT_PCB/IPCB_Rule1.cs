@@ -18,5 +18,7 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool CheckExpression([MarshalAs(UnmanagedType.BStr)] string argExpression);
+
+        void Import_FromParameters([MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder argParameters);
     }
 }

@@ -10,5 +10,7 @@ namespace RT_PCB
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IPCB_SpecctraDSNFile
     {
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsValidSpecctraDSNFile([MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 }

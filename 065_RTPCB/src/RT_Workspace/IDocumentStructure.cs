@@ -10,5 +10,17 @@ namespace RT_Workspace
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDocumentStructure
     {
+        // A document of the project's hierarchy and the documents below it (IWSM_DocumentStructure
+        // declares these again beside its own members).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocumentStructure DM_GetDocStructureForPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
+        int DM_GetLogicalSubStructureCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocumentStructure DM_GetLogicalSubStructure(int argIndex);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_GetDocument();
+        int DM_GetSourceDocumentCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDocument DM_GetSourceDocument(int argIndex);
     }
 }

@@ -18,5 +18,8 @@ namespace RT_Workspace
         string DM_GroupOrder();
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_VisibleOrder();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_NeedConfirmForUnshelvedOrModifiedPolygons();
     }
 }

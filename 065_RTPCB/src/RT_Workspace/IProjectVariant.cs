@@ -51,5 +51,9 @@ namespace RT_Workspace
         IComponentVariation DM_FindComponentVariationByPart([MarshalAs(UnmanagedType.Interface)] IPart argComponent);
         [return: MarshalAs(UnmanagedType.Interface)]
         IComponentVariation DM_FindComponentVariationByUniqueIdName([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
+
+        // Adds the variations of the component to the list; false when it has none.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool DM_FindComponentVariations([MarshalAs(UnmanagedType.Interface)] IPart argComponent, [MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argVariations);
     }
 }

@@ -9,5 +9,13 @@ namespace RT_Workspace
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IToDoDocument
     {
+        void ToDo_ScanBegin();
+
+        void ToDo_ScanEnd();
+
+        int ToDo_GetCount();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string ToDo_GetItem(int argIndex);
     }
 }

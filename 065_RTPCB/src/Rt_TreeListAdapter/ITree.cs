@@ -44,4 +44,6 @@ public interface ITree
         [In][MarshalAs(UnmanagedType.BStr)]
         string argValue
     );
+
+    void FocusNode(int argIndex);
 }

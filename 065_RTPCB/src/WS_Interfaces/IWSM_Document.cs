@@ -16,5 +16,11 @@ namespace WS_Interfaces
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool DoCompileComponentsOnly();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string PhysicalSheetNumber();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string PhysicalDocumentNumber();
     }
 }

@@ -9,5 +9,6 @@ namespace WS_Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IWSM_VariantParameterCallback
     {
+        void Invoke([MarshalAs(UnmanagedType.BStr)] string argParameterName, [MarshalAs(UnmanagedType.BStr)] string argVariantValue);
     }
 }

@@ -11,6 +11,12 @@ namespace Host
         string IClientAPI_Interface.GetPrevSettings_SpecialFolder_MelnotroApplicationData(int argPreviousVersionIndex) => throw new NotImplementedException();
         IEncryptUtils IClientAPI_Interface.GetEncryptUtils() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_AdvSimExtension() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_Desktop() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_MelnotroEmbeddedConstraintFiles() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_MelnotroReadOnlyProject() => throw new NotImplementedException();
+        bool IClientAPI_Interface.GetReloadDocumentsModifiedOutsideChanged() => throw new NotImplementedException();
+        void IClientAPI_Interface.SetCurrentOutputGenerator(object argOutputGenerator) => throw new NotImplementedException();
+        void IClientAPI_Interface.AddShutdownMessage(string argMessage) => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_AllUserDocuments() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_CyleLioublicDocuments() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_DesignExamples() => throw new NotImplementedException();

@@ -18,6 +18,8 @@ namespace Host
 
         public String UserName() => String.Empty;
 
+        public String FullName() => String.Empty;
+
         public bool LoggedIn() => false;
 
         public String PortalSessionHandle() => null;

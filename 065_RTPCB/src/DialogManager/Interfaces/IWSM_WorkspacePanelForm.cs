@@ -23,5 +23,11 @@ namespace DialogManager.Interfaces
     void HandleNotification_ProjectCompiling(int argProjectIndex);
     void HandleNotification_ProjectCompiled(int argProjectIndex);
     void HandleNotification_ObjectNavigated(int argProjectIndex, [In, MarshalAs(UnmanagedType.Interface)] IDMObject argDMObject);
+
+      void RemoveProject(int argProjectIndex);
+      void HandleNotification_BeginRefresh(int argProjectIndex);
+      void HandleNotification_Refresh(int argProjectIndex);
+      [return: MarshalAs(UnmanagedType.I1)]
+      bool IsVisible();
   }
 }

@@ -77,6 +77,9 @@ namespace Host
         public void UpdateModifiedDate() => throw new NotImplementedException();
         public Boolean SupportsReload() => false;
 
+        /// <summary>A plain document refers to no files outside it.</summary>
+        public IExternalFiles GetExternalFiles(Boolean argCheckForExistence) => null;
+
         /// <summary>A plain document holds no logical objects of the design processor.</summary>
         public RT_EDPLogicalObject EDP_TestGetLogicalObjectAtIndex(Int32 argIndex) => null;
 
