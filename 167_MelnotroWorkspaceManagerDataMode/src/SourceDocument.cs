@@ -40,7 +40,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     /// logical document can have physical copies, one per channel or repeated sheet. Each copy has
     /// PhysicalDocumentIndex above 0 and its LogicalDocument set.
     /// </summary>
-    internal class SourceDocument : Connective, IVaultFileless, IReadonlySupportDocument
+    internal partial class SourceDocument : Connective, IVaultFileless, IReadonlySupportDocument
     {
         public const string MNWorkspaceManagerMenuDocumentVaultFileless = "MNWorkspaceManagerMenu_DocumentVaultFileless";
         public const string MNWorkspaceManagerMenuMissingFiles = "MNWorkspaceManagerMenu_MissingFiles";
