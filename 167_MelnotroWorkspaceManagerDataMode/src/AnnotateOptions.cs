@@ -217,7 +217,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public static TDocAnnotationScope GetDocAnnotationScopeFromString(string aString, TDocAnnotationScope aDefault)
         {
             TDocAnnotationScope _lResult = aDefault;
-            for (TDocAnnotationScope _lScope = TDocAnnotationScope.eDocAnnotationScope_All; _lScope <= TDocAnnotationScope.Custom; _lScope++)
+            for (TDocAnnotationScope _lScope = TDocAnnotationScope.eDocAnnotationScope_All; _lScope <= TDocAnnotationScope.NewOnly; _lScope++)
             {
                 if (StringUtils.SameText(aString, BasicDeclarations.DocAnnotationScopeStrings[(int)_lScope]))
                 {
@@ -249,14 +249,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Clears the match list first so the defaults below replace it rather than add to it.
             ClearParams();
             SortOrder = TSortOrder.SortByLetterAndNumericSuffix;
-            SortLocation = TSortLocation.SortDirection_LeftToRight;
-            PackageCompletion = TPackageCompletion.ExistingOnly;
-            ReplaceSubparts = TReplaceSubparts.Always;
+            SortLocation = TSortLocation.Left;
+            PackageCompletion = TPackageCompletion.ePackageCompletion_None;
+            ReplaceSubparts = TReplaceSubparts.eReplaceSubparts_On;
             AddParamToMatch("Comment", true);
             AddParamToMatch("Library Reference", true);
             PhysicalNamingFormat = "$Component_$RoomName";
             GlobalIndexSortOrder = TSortOrder.SortByLetterAndNumericSuffix;
-            GlobalIndexSortLocation = TSortLocation.SortDirection_LeftToRight;
+            GlobalIndexSortLocation = TSortLocation.Left;
             ClearAllPhysicalAnnotateOptions();
         }
 

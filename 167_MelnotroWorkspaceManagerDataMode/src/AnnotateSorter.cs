@@ -157,7 +157,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private static Basic.TPoint PartSortLocation(IPart p, TSortLocation aSortLocation)
         {
             Basic.TPoint retVal;
-            if (aSortLocation == TSortLocation.eSortLocationSymbol)
+            if (aSortLocation == TSortLocation.aslPart)
             {
                 retVal = new Basic.TPoint(p.DM_LocationX(), p.DM_LocationY());
             }

@@ -73,8 +73,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             fProject = aProject;
             fFileLoaded = false;
 
-            SheetNumberOrder = TSheetNumberOrder.smXOrder;
-            SheetNumberMethod = TSheetNumberMethod.smFreeForm;
+            SheetNumberOrder = TSheetNumberOrder.eSheetNumberOrder_Display;
+            SheetNumberMethod = TSheetNumberMethod.eSheetNumberMethod_Increase;
 
             fDesignatorRecords = new TStringList();
             fDesignatorRecords.Sorted = true;
@@ -506,7 +506,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Walks the enum values in order and uses each value as an index into
             // SheetNumberOrderStrings. The array must list names in enum order.
-            for (TSheetNumberOrder order = TSheetNumberOrder.smXOrder; order <= TSheetNumberOrder.smZOrder; order++)
+            for (TSheetNumberOrder order = TSheetNumberOrder.eSheetNumberOrder_Display; order <= TSheetNumberOrder.eSheetNumberOrder_BreadthFirst; order++)
             {
                 if (StringUtils.SameText(aString,WMBasicTypes.SheetNumberOrderStrings[(int)order]))
                 {
@@ -522,7 +522,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // The same rule applies: SheetNumberMethodStrings must follow the order of
             // TSheetNumberMethod.
-            for (TSheetNumberMethod method = TSheetNumberMethod.smFreeForm; method <= TSheetNumberMethod.smHierarchical; method++)
+            for (TSheetNumberMethod method = TSheetNumberMethod.eSheetNumberMethod_Increase; method <= TSheetNumberMethod.eSheetNumberMethod_Decrease; method++)
             {
                 if (StringUtils.SameText(aString, WMBasicTypes.SheetNumberMethodStrings[(int)method]))
                 {

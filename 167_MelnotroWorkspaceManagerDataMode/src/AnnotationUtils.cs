@@ -372,25 +372,25 @@ internal static class AnnotationUtils
                                 modificationKind = RT_Workspace.TModificationKind.eModification_ChangeNetName;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdCable:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyCableDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessCable;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdSplice:
-                                modificationKind = RT_Workspace.TModificationKind.eModifySpliceDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessSplice;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdInlineSplice:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyInlineSpliceDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessSplice;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdShield:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyShieldDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessShield;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdTwist:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyTwistDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessTwist;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eObjectKind_SchHarnessLayoutCovering:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyLabelText;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessLayoutCovering;
                                 break;
                             case RT_Workspace.TWorkspaceObjectId.eIdNoConnect:
-                                modificationKind = RT_Workspace.TModificationKind.eModifyNoConnectDesignator;
+                                modificationKind = RT_Workspace.TModificationKind.eModification_AnnotateHarnessNoConnect;
                                 break;
                         }
 
@@ -423,12 +423,12 @@ internal static class AnnotationUtils
                             if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction))
                             {
                                 ++validChanges;
-                                modification.SetStatus(RT_Workspace.TModificationStatus.eModifyErr_NoErrors);
+                                modification.SetStatus(RT_Workspace.TModificationStatus.eStatusPassedVerification);
                             }
                             else
                             {
                                 ++failedChanges;
-                                modification.SetStatus(RT_Workspace.TModificationStatus.eModifyStatus_Invalid);
+                                modification.SetStatus(RT_Workspace.TModificationStatus.eStatusFailedVerification);
                             }
                         }
                     }

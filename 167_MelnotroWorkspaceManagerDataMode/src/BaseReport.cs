@@ -135,7 +135,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (tableOptions.ContainsValue(RT_Report.TTableOption.ctSuppressTitle))
                 tableNode.SetAttribute("suppress_title", "true");
 
-            if (tableOptions.ContainsValue(RT_Report.TTableOption.NumericTotals))
+            if (tableOptions.ContainsValue(RT_Report.TTableOption.ctWriteNumericTotals))
                 tableNode.SetAttribute("numeric_totals", "true");
 
             AddNode("title", title);

@@ -19,25 +19,25 @@ namespace Melnotro.WorkspaceManager.DataModel {
         /// </summary>
         public static readonly HashSet<TConnectionCode> DrivingSourceConnectionCodes = new()
         {
-            TConnectionCode.CyleLioin,
-            TConnectionCode.CyleLioort,
+            TConnectionCode.eCC_PinOutput,
+            TConnectionCode.eCC_PinIO,
             TConnectionCode.eCC_PortBidirectional,
             TConnectionCode.eCC_PortOutput,
-            TConnectionCode.CyleLioower,
+            TConnectionCode.eCC_PinPower,
             TConnectionCode.eCC_SheetEntryInput,
-            TConnectionCode.IEEEStandardPin,
-            TConnectionCode.MelnotroBusEntryToBusPin,
-            TConnectionCode.MelnotroUnneededComponentPin,
-            TConnectionCode.IscellBidirectionalPort
+            TConnectionCode.eCC_PinOpenEmitter,
+            TConnectionCode.eCC_PinHiZ,
+            TConnectionCode.eCC_PinOpenCollector,
+            TConnectionCode.eCC_SheetEntryBidirectional
         };
         public static readonly HashSet<TConnectionCode> PassiveConnectionCodes = new()
         {
-            TConnectionCode.MelnotroBusEntryToNetLabel,
-            TConnectionCode.MelnotroActiveBusEntryToBusPin,
-            TConnectionCode.MelnotroSheetEntry,
+            TConnectionCode.eCC_PinPassive,
+            TConnectionCode.eCC_PortInput,
+            TConnectionCode.eCC_SheetEntryBidirectional,
             TConnectionCode.eCC_SheetEntryOutput,
-            TConnectionCode.MelnotroHarnessEntry,
-            TConnectionCode.MelnotroActiveHarnessEntry
+            TConnectionCode.eCC_SheetEntryUnspecified,
+            TConnectionCode.eCC_PortUnspecified
         };
 
 
@@ -119,26 +119,26 @@ namespace Melnotro.WorkspaceManager.DataModel {
             TConnectionCode.eCC_PortUnspecified,
             TConnectionCode.eCC_SheetEntryInput,
             TConnectionCode.eCC_SheetEntryOutput,
-            TConnectionCode.MelnotroHdlSimToyHdlPort,
-            TConnectionCode.AlitumHdlToHdlSimPort,
-            TConnectionCode.MelnotroHdlToIscellPort,
-            TConnectionCode.MelnotroIscellToHdlPort
+            TConnectionCode.eCC_SheetEntryBidirectional,
+            TConnectionCode.eCC_SheetEntryUnspecified,
+            TConnectionCode.eCC_SheetEntryBidirectional,
+            TConnectionCode.eCC_SheetEntryUnspecified
         };
 
         public static readonly HashSet<TConnectionCode> ConnectionCodesSheetEntry = new()
         {
-            TConnectionCode.MelnotroSheetEntry
+            TConnectionCode.eCC_SheetEntryBidirectional
         };
         public static readonly HashSet<TConnectionCode> ConnectionCodesPin = new()
         {
-            TConnectionCode.MelnotroActivePin,
-            TConnectionCode.MelnotroActiveNegatedPin,
-            TConnectionCode.MelnotroNegatedPin,
-            TConnectionCode.MelnotroNonLogicPin,
-            TConnectionCode.MelnotroRegularPin,
-            TConnectionCode.MelnotroUnneededComponentPin,
-            TConnectionCode.MelnotroSimulationPin,
-            TConnectionCode.IEEEStandardPin
+            TConnectionCode.eCC_PinOutput,
+            TConnectionCode.eCC_PinIO,
+            TConnectionCode.eCC_PinHiZ,
+            TConnectionCode.eCC_PinPassive,
+            TConnectionCode.eCC_PinInput,
+            TConnectionCode.eCC_PinOpenCollector,
+            TConnectionCode.eCC_PinPower,
+            TConnectionCode.eCC_PinOpenEmitter
         };
 
         /// <summary>
@@ -161,10 +161,10 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         public static readonly TPrinterOptionSectionSet AllPrinterOptionSections = new()
         {
-            TPrinterOptionSection.ColorSetOptions,
-            TPrinterOptionSection.GraphicalElementsOptions,
-            TPrinterOptionSection.TextElementsOptions,
-            TPrinterOptionSection.GeneralPrintOptions
+            TPrinterOptionSection.ePrinterOption_What,
+            TPrinterOptionSection.ePrinterOption_Range,
+            TPrinterOptionSection.ePrinterOption_Copies,
+            TPrinterOptionSection.ePrinterOption_JobOptions
         };
 
         /// <summary>
@@ -172,17 +172,17 @@ namespace Melnotro.WorkspaceManager.DataModel {
         /// </summary>
         public static readonly TPrinterOptionSectionSet AllPrinterOptionSectionsAndRelease = AllPrinterOptionSections + new TPrinterOptionSection[]
         {
-            TPrinterOptionSection.MaintenanceOptions
+            TPrinterOptionSection.ePrinterOption_ReleaseManagement
         };
 
         public static readonly TPageSetupResultSet PageSetupAllButtons =new()
         {
             TPageSetupResult.ePageSetup_OK,
             TPageSetupResult.ePageSetup_Cancel,
-            TPageSetupResult.Properties,
+            TPageSetupResult.ePageSetup_SetupPrinter,
             TPageSetupResult.ePageSetup_Print,
             TPageSetupResult.ePageSetup_Preview,
-            TPageSetupResult.About
+            TPageSetupResult.ePageSetup_Advanced
         };
     }
 

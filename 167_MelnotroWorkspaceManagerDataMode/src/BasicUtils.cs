@@ -183,7 +183,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static TWorkspaceObjectId GetObjectIdFromFullPath(string fullPath, TDocumentMode documentMode)
         {
-            if (documentMode != TDocumentMode.DOC_MODE_MAIN_WINDOW)
+            if (documentMode != TDocumentMode.eDocumentMode_ControlPanel)
             {
                 return GetObjectIdFromFullPath(fullPath);
             }
@@ -1239,7 +1239,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public static bool StringToFSMCodingStyle(string codingString, out TFSMCodingStyle_DropDownList codingStyleEnum)
         {
             // Only members from TMachine_01_Text through TMachine_02_CaseI are searched.
-            for (TFSMCodingStyle_DropDownList codingItem = TFSMCodingStyle_DropDownList.eFSMCodingStyle_TMachine_01_Text; codingItem <= TFSMCodingStyle_DropDownList.eFSMCodingStyle_TMachine_02_CaseI; codingItem++)
+            for (TFSMCodingStyle_DropDownList codingItem = TFSMCodingStyle_DropDownList.eFMSDropDownList_OneProcess; codingItem <= TFSMCodingStyle_DropDownList.eFMSDropDownList_ThreeProcesses; codingItem++)
             {
                 if (DXP.StringUtils.SameText(codingItem.ToString(), codingString)) // coding string is the same string as in the enum
                 {
@@ -1249,7 +1249,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // none matched
-            codingStyleEnum = TFSMCodingStyle_DropDownList.eFSMCodingStyle_TMachine_01_Text;
+            codingStyleEnum = TFSMCodingStyle_DropDownList.eFMSDropDownList_OneProcess;
             return false;
         }
         public static bool StringToFSMEncodingStyle(string encodingString, out TFSMEncodingStyle_DropDownList encodingStyleEnum)

@@ -74,7 +74,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			: base(aDocument)
 		{
 			base.ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdBus;
-			this.Scope = RT_Workspace.TNetScope.NETSCOPE_NONE;
+			this.Scope = RT_Workspace.TNetScope.eScopeLocal;
 			// Both lists sort by net name and accept duplicates, so two nets with the same name
 			// can both be held.
 			this.Wires = new ConnectiveList(aDocument, new CompareFunction(DocumentUtils.CompareNetNames), TDuplicates.dupAccept, 10, 50);
@@ -224,13 +224,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			if (powerObject != null)
 			{
-				Scope = RT_Workspace.TNetScope.NETSCOPE_GLOBAL;
+				Scope = RT_Workspace.TNetScope.eScopeGlobal;
 			}
 			// This runs after the power-object check, so a port overrides it: a bus with both a
 			// power object and a port ends up GLOBALOUTPUT, not GLOBAL.
 			if (port != null)
 			{
-				Scope = RT_Workspace.TNetScope.NETSCOPE_GLOBALOUTPUT;
+				Scope = RT_Workspace.TNetScope.eScopeInterface;
 			}
 		}
 		/// <summary>
@@ -293,7 +293,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public bool IsLocal()
 		{
-			return this.Scope == RT_Workspace.TNetScope.NETSCOPE_NONE;
+			return this.Scope == RT_Workspace.TNetScope.eScopeLocal;
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ internal class ClassCluster : LogicalClassBase
         // Free lists because these are shared among other objects
         PCBClassHandle = IntPtr.Zero;
 
-        for (TPCBClassMemberKind vLoop = 0; (int)vLoop <= (int)TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules; ++vLoop)
+        for (TPCBClassMemberKind vLoop = 0; (int)vLoop <= (int)TPCBClassMemberKind.eClassMemberKind_ObjectClass; ++vLoop)
         {
             if (fMemberObjects[(int)vLoop] != null)
             {
@@ -61,7 +61,7 @@ internal class ClassCluster : LogicalClassBase
     {
         int vResult = 0;
 
-        for (TPCBClassMemberKind vMemberKind = 0; vMemberKind <= TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules; ++vMemberKind)
+        for (TPCBClassMemberKind vMemberKind = 0; vMemberKind <= TPCBClassMemberKind.eClassMemberKind_ObjectClass; ++vMemberKind)
         {
             var vList = fMemberObjects[(int)vMemberKind];
             if (vList != null)
@@ -149,7 +149,7 @@ internal class ClassCluster : LogicalClassBase
         ClassId = string.Empty;
         PCBClassHandle = IntPtr.Zero;
 
-        for (TPCBClassMemberKind vLoop = 0; vLoop <= TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules; ++vLoop)
+        for (TPCBClassMemberKind vLoop = 0; vLoop <= TPCBClassMemberKind.eClassMemberKind_ObjectClass; ++vLoop)
         {
             if (fMemberObjects[(int)vLoop] != null)
             {
@@ -176,7 +176,7 @@ internal class ClassCluster : LogicalClassBase
         }
         else if (anObject.ObjectKind == TWorkspaceObjectId.eIdComponentClass)
         {
-            vResult = TPCBClassMemberKind.ePCBMemberKind_Components;
+            vResult = TPCBClassMemberKind.eClassMemberKind_Component;
         }
         else if (anObject.ObjectKind == TWorkspaceObjectId.eIdRoom)
         {
@@ -184,7 +184,7 @@ internal class ClassCluster : LogicalClassBase
         }
         else if (anObject.ObjectKind == TWorkspaceObjectId.eIdClassCluster)
         {
-            vResult = TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules;
+            vResult = TPCBClassMemberKind.eClassMemberKind_ObjectClass;
         }
         return vResult;
     }
@@ -198,7 +198,7 @@ internal class ClassCluster : LogicalClassBase
     public string MemberName(TPCBClassMemberKind aKind, int aIndex)
     {
         var vResult = string.Empty;
-        if (aKind < TPCBClassMemberKind.eClassMemberKind_Net || aKind > TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules) { return vResult; }
+        if (aKind < TPCBClassMemberKind.eClassMemberKind_Net || aKind > TPCBClassMemberKind.eClassMemberKind_ObjectClass) { return vResult; }
         if (fMemberNames[(int)aKind] == null) { return vResult; }
         if (fMemberNames[(int)aKind].Count == 0) { return vResult; }
         if (aIndex < 0 || aIndex > fMemberNames[(int)aKind].Count - 1) { return vResult; }
@@ -221,7 +221,7 @@ internal class ClassCluster : LogicalClassBase
         vResult = MemberCount() == other.DM_MemberCountAllKinds();
         if (!vResult) { return vResult; }
 
-        for (TPCBClassMemberKind vMemberKind = 0; vMemberKind <= TPCBClassMemberKind.ePCBMemberKind_UniqueIdRules; ++vMemberKind)
+        for (TPCBClassMemberKind vMemberKind = 0; vMemberKind <= TPCBClassMemberKind.eClassMemberKind_ObjectClass; ++vMemberKind)
         {
             var vNames = fMemberNames[(int)vMemberKind];
             var vCount = 0;

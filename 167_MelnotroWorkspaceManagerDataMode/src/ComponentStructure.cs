@@ -57,7 +57,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			fSubProjectPath = string.Empty;
 			fConfigurationName = string.Empty;
 			fDocPath = string.Empty;
-			fType = WS_BasicDeclarations.TStructureComponentType.COMPONENT;
+			fType = WS_BasicDeclarations.TStructureComponentType.eFPGAComponent;
 			fComponents = new List<ComponentStructure>();
 			fPartRecords = new List<PartRecord>();
 		}

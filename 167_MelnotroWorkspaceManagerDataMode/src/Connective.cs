@@ -711,7 +711,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 sourceParameter.GetState_Text(),
                 sourceParameter.GetState_UniqueId(),
                 sourceParameter.GetState_DisplayString(),
-                sourceParameter.GetState_ParamType(),
+                (RT_Workspace.TParameterKind)sourceParameter.GetState_ParamType(),
                 sourceParameter.GetState_AllowLibrarySynchronize(),
                 sourceParameter.GetState_AllowDatabaseSynchronize(),
                 sourceParameter.GetState_Autoposition(),

@@ -560,7 +560,7 @@ public static void CreateViolation_PowerObjectScopeChange(Connective document, N
     {
         Project project = (Project)doc.Project;
         // Create Connectivity Matrix of netlist is flatten.
-        if (project is not null && project.GetFlattenMode() == TFlattenMode.eFlattenMode_CreateCompositeGlobals)
+        if (project is not null && project.GetFlattenMode() == TFlattenMode.eFlatten_Global)
         {
             return;
         }

@@ -1256,7 +1256,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (l)
             {
-                case TLayerPartition.eTopSignalLayer:
+                case TLayerPartition.eV7_TopLayer:
                     return "GTL";
 
                 case TLayerPartition.eMidSignalLayer:
@@ -1265,46 +1265,46 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // the extension with its trailing digits removed.
                     return "G";
 
-                case TLayerPartition.eBottomSignalLayer:
+                case TLayerPartition.eV7_BottomLayer:
                     return "GBL";
 
-                case TLayerPartition.eTopSilkLayer:
+                case TLayerPartition.eV7_TopOverlay:
                     return "GTO";
 
-                case TLayerPartition.eBottomSilkLayer:
+                case TLayerPartition.eV7_BottomOverlay:
                     return "GBO";
 
-                case TLayerPartition.eTopPasteMaskLayer:
+                case TLayerPartition.eV7_TopPaste:
                     return "GTP";
 
-                case TLayerPartition.eBottomPasteMaskLayer:
+                case TLayerPartition.eV7_BottomPaste:
                     return "GBP";
 
-                case TLayerPartition.eTopMaskLayer:
+                case TLayerPartition.eV7_TopSolder:
                     return "GTS";
 
-                case TLayerPartition.eBottomMaskLayer:
+                case TLayerPartition.eV7_BottomSolder:
                     return "GBS";
 
-                case TLayerPartition.eInternalPlaneLayer:
+                case TLayerPartition.eInternalPlaneLayers:
                     return "GP";
 
-                case TLayerPartition.eDrillGuideLayer:
+                case TLayerPartition.eV7_DrillGuide:
                     return "GDG";
 
-                case TLayerPartition.eKeepOutLayer:
+                case TLayerPartition.eV7_KeepOutLayer:
                     return "GKO";
 
-                case TLayerPartition.eMechLayer:
+                case TLayerPartition.eMechanicalLayers:
                     return "GM";
 
-                case TLayerPartition.eDrillDrawingLayer:
+                case TLayerPartition.eV7_DrillDrawing:
                     return "GDD";
 
                 case TLayerPartition.eMidLayer:
                     return "GML";
 
-                case TLayerPartition.eMech1Layer:
+                case TLayerPartition.eMechanical1:
                     // Mechanical layer 1 and layers 8 to 13 all share "GBR", so a .GBR file cannot
                     // tell these layers apart.
                     return "GBR";
@@ -1320,16 +1320,16 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TLayerPartition.eMech13Layer:
                     return "GBR";
 
-                case TLayerPartition.eTopCoverlayLayer:
+                case TLayerPartition.eTopCoverlayOutlineLayers:
                     return "GCT";
 
-                case TLayerPartition.eBottomCoverlayLayer:
+                case TLayerPartition.eBottomCoverlayOutlineLayers:
                     return "GCB";
 
-                case TLayerPartition.eTopPadLayer:
+                case TLayerPartition.eV7_TopPadMasterPlot:
                     return "GPT";
 
-                case TLayerPartition.eBottomPadLayer:
+                case TLayerPartition.eV7_BottomPadMasterPlot:
                     return "GPB";
             }
 

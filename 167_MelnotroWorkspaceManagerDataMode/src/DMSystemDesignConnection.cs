@@ -20,7 +20,7 @@ internal class DMSystemDesignConnection : DMSystemDesignObject
     public DMSystemDesignConnection(Connective aDocument) : base(aDocument)
     {
         ObjectKind = TWorkspaceObjectId.eIdSLDiagramConnection;
-        ConnectionType = TSdConnectionType.eSdConnectionType_Unknown;
+        ConnectionType = TSdConnectionType.sdctUnassigned;
         PhysicalConnections = new ConnectiveList(aDocument, 10, 10);
         // Parts stay ordered by name and number and may hold duplicates; the other two lists use
         // the default ordering.

@@ -102,7 +102,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             //loop all objects of type - rect room
             RT_PCB.IPCB_BoardIterator lIterator = aPCBBoard.BoardIterator_Create();
             lIterator.SetState_FilterAll();
-            lIterator.AddFilter_ObjectSet(RT_PCB.MkSet(RT_PCB.TObjectId.eConfinementConstraintObject));
+            lIterator.AddFilter_ObjectSet(RT_PCB.MkSet(RT_PCB.TObjectId.eRuleObject));
             // Only room constraints on the top and keep-out layers are collected.
             lIterator.AddFilter_LayerSet(RT_PCB.MkSet(RT_PCB.TLayer.eTopLayer, RT_PCB.TLayer.eKeepOutLayer));
             RT_PCB.IPCB_Primitive lPrimitive = lIterator.FirstPCBObject();
@@ -257,7 +257,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <returns></returns>
         public bool ECO_PostProcess_Add_Component(RT_Workspace.TECO_Mode mode, RT_Workspace.IComponent aComponent)
         {
-            if (mode == RT_Workspace.TECO_Mode.eCOM_AddObjectMode_IncrementalECO)
+            if (mode == RT_Workspace.TECO_Mode.eECO_PerformAction)
             {
                 string lPCBHandle = aComponent.DM_ExternalPartHandle();
                 if (!string.IsNullOrEmpty(lPCBHandle))
@@ -283,7 +283,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <returns></returns>
         public bool ECO_PostProcess_Add_ReuseBlock(RT_Workspace.TECO_Mode aMode, RT_Workspace.IReuseBlock aReuseBlock)
         {
-            if (aMode != RT_Workspace.TECO_Mode.eCOM_AddObjectMode_IncrementalECO)
+            if (aMode != RT_Workspace.TECO_Mode.eECO_PerformAction)
             {
                 return true;
             }
@@ -301,7 +301,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <returns></returns>
         public bool ECO_PostProcess_Add_Room(RT_Workspace.TECO_Mode mode, RT_Workspace.IRoom aRoom)
         {
-            if (mode == RT_Workspace.TECO_Mode.eCOM_AddObjectMode_IncrementalECO)
+            if (mode == RT_Workspace.TECO_Mode.eECO_PerformAction)
             {
                 string lPCBHandle = aRoom.DM_PcbHandle();
                 if (!string.IsNullOrEmpty(lPCBHandle)) {
@@ -1164,7 +1164,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <param name="targetPartList">List of comps to sort</param>
         private static void SpatiallySortGroup(RT_Workspace.IDocument document, List<RT_Workspace.IPart> targetPartList)
         {
-            List<RT_Workspace.IPart> lList = SpatialUtils.OrderPartsByPosition(document, targetPartList, RT_Workspace.TSortOrder.eSortOrder_X, RT_Workspace.TSortLocation.eSortLocation_TopLeft, false);
+            List<RT_Workspace.IPart> lList = SpatialUtils.OrderPartsByPosition(document, targetPartList, RT_Workspace.TSortOrder.eAcrossThenDown, RT_Workspace.TSortLocation.aslPart, false);
             if (lList != null)
             {
                 // The list is sorted in place. If the sort returns null, the original order is

@@ -448,7 +448,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     RT_InterfaceListAdapter.IInterfaceListAdapter children = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
                     try
                     {
-                        EDP.RtSchUtils.FindAllObjectsByIDAndDepth(component, Rt_Schematic.TObjectId.eOpenBusPinGroup, Rt_Schematic.TIterationDepth.eIterationDepth_GrandChildren, children);
+                        EDP.RtSchUtils.FindAllObjectsByIDAndDepth(component, Rt_Schematic.TObjectId.eOpenBusPinGroup, Rt_Schematic.TIterationDepth.eIterateAllLevels, children);
 						for (int j = 0, top2 = children.GetCount(); j < top2; j++)
 						{
                             Rt_Schematic.IOpenBus_PinGroup pinGroup = children.Get(j) as Rt_Schematic.IOpenBus_PinGroup;

@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // A null project is passed through as null, and the output group is then built without
             // a project.
             this.OutputGroup = new OutputGroup(aProject == null ? null : Adapters.ToClass<Melnotro.WorkspaceManager.DataModel.Project>(aProject));
-            this.OutputGroup.JobVariantScope = RT_Workspace.TOutputJobVariantScope.ojvsAllVariants;
+            this.OutputGroup.JobVariantScope = RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForEachOutput;
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             var parameter = (RT_Schematic.ISch_Parameter)root_it.FirstSchObject();
             while (parameter != null)
             {
-                if (DXP.StringUtils.SameText(parameter.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.spkSheetNumber]))
+                if (DXP.StringUtils.SameText(parameter.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[RT_Workspace.TSystemParameterKind.eSystemParameter_SheetNum]))
                 {
                     int.TryParse(parameter.GetState_Text(), out result);
                     break;

@@ -129,8 +129,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             SchShowBlankets = true;
             Sch_NoERCSymbolsToShow = new Rt_Schematic.TNoERCSymbolSet(new Rt_Schematic.TNoERCSymbol[]
             {
-                Rt_Schematic.TNoERCSymbol.NoERCSymbol_1,
-                Rt_Schematic.TNoERCSymbol.NoERCSymbol_5
+                Rt_Schematic.TNoERCSymbol.eNoERCSymbolCrossThin,
+                Rt_Schematic.TNoERCSymbol.eNoERCSymbolTriangle
             });
             SchShowNote = true;
             SchShowNoteCollapsed = true;
@@ -1463,7 +1463,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // True only when the board's designators are displayed in physical mode. Any
                     // other display mode sets it to false.
                     ExpandLogicalToPhysicalSheets =
-                        aBoard.GetState_DesignatorDisplayMode() == RT_PCB.TDesignatorDisplayMode.eDisplayPhysical;
+                        aBoard.GetState_DesignatorDisplayMode() == RT_PCB.TDesignatorDisplayMode.eDesignatorDisplayMode_Physical;
                     return true;
                 }
             }

@@ -135,7 +135,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TProjectOptionsMode.OperatorInfo:
                 case TProjectOptionsMode.VaultParams:
                 case TProjectOptionsMode.SchematicTemplate:
-                case TProjectOptionsMode.ManagedContent:
+                case TProjectOptionsMode.eProjectOptions_ItemManager:
                 case TProjectOptionsMode.ServersSelection:
                 case TProjectOptionsMode.ReleaserSettings:
                 case TProjectOptionsMode.eProjectOptions_DeviceSheetFolders:

@@ -199,7 +199,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (ComponentKind)
             {
-                case RT_Workspace.TComponentKind.cGenericCmp:
+                case RT_Workspace.TComponentKind.eComponentKind_Graphical:
                 case RT_Workspace.TComponentKind.cPortCmp:
                     break;
                 default:

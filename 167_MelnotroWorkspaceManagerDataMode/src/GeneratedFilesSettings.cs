@@ -34,7 +34,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       // Array of five indexed by the viewer output enum; slot 0 is never read from or written to a
       // file or parameter here, only slots 1 to 4.
       this.OpenOutputs2CAMtastic = new bool[5];
-      for (TFabOutput2CAMtastic primaryIdx = TFabOutput2CAMtastic.eFabO2CAM_FabPrint; primaryIdx <= TFabOutput2CAMtastic.eFabO2CAM_MousebiteDrill; ++primaryIdx)
+      for (TFabOutput2CAMtastic primaryIdx = TFabOutput2CAMtastic.eODBOutput; primaryIdx <= TFabOutput2CAMtastic.eIPC356DOutput; ++primaryIdx)
         this.OpenOutputs2CAMtastic[(int) primaryIdx] = false;
       this.EnableCAMtasticReload = false;
       // Without a project, or for a terminal component, the timestamp default stays false instead

@@ -266,7 +266,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public virtual void ProduceTOC()
         {
             TOC = new TOCObject(CNodeRoot);
-            BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.eCommonAVI_Directory,
+            BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.aviFindFolder,
                 GetStatusString(CGeneratingTOCStatus, OutputConfiguration.ViewName));
             if (this is BOMJobHandler)
             {
@@ -310,7 +310,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             try
             {
                 string lComputedDocumentPath = string.Empty;
-                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.eCommonAVI_Directory,
+                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.aviFindFolder,
                     GetStatusString(CGeneratingStatus, OutputConfiguration.GeneratorName(),
                         OutputConfiguration.ViewName));
                 if (this.fSaveDocumentPath.Contains("[Project]", StringComparison.OrdinalIgnoreCase)
@@ -355,7 +355,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return lResult;
                 }
 
-                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.eCommonAVI_Directory,
+                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.aviFindFolder,
                     GetStatusString(CGeneratingStatus, OutputConfiguration.GeneratorName(),
                         OutputConfiguration.ViewName));
                 if (OutputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
@@ -413,7 +413,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool HasValidFile()
         {
-            return fDataSourceKind == TDataSourceKind.eDataSourceIsAProject || fDocument != null;
+            return fDataSourceKind == TDataSourceKind.eDataSourceKind_Project || fDocument != null;
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return;
                 }
 
-                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.eCommonAVI_Directory,
+                BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(TCommonAVI.aviFindFolder,
                     GetStatusString(CGeneratingStatus, OutputConfiguration.GeneratorName(),
                         OutputConfiguration.ViewName));
 

@@ -116,7 +116,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             this.MaxViaHole = 0;
             this.MaxViaWidth = 0;
             this.Used = false;
-            this.ViaStyle = TRouteVia.VIA_ALLSTYLES;
+            this.ViaStyle = TRouteVia.eViaBlindBuriedAny;
             this.Topology = TNetTopology.eNetTopology_Shortest;
             this.Priority = default(TRoutePriority);
             this.IsAdvanced = false;
@@ -482,7 +482,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         #region GetState_XXX Methods
         public override string GetState_TreeDescriptorString()
         {
-            return this.GetState_Description(TUnit.eMilScale);
+            return this.GetState_Description(TUnit.eImperial);
         }
 
         /// <summary>

@@ -96,9 +96,9 @@ internal class ManagedProjectInfo : IManagedProjectInfo
 			{
 				return false;
 			}
-			if (fVcsDesignVault.GetRepositoryType() == TRepositoryType.rpGitBuiltIn)
+			if (fVcsDesignVault.GetRepositoryType() == TRepositoryType.RT_Git)
 			{
-				return fVcsDesignVault.GetProviderType() == TProviderType.pvGithub;
+				return fVcsDesignVault.GetProviderType() == TProviderType.ptGIT;
 			}
 			return false;
 		}

@@ -521,14 +521,14 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
         RT_VcsInterfaces.IVcsDesignVault designVault = GetVCSDesignVault();
         if (designVault != null)
         {
-            result = designVault.GetRepositoryType() == RT_VcsInterfaces.TRepositoryType.rtSvn
+            result = designVault.GetRepositoryType() == RT_VcsInterfaces.TRepositoryType.External
                      || designVault.GetProviderType() == RT_VcsInterfaces.TProviderType.ptSVN;
         }
         else
         {
             Rt_EDMS.IVCSRepository repository = GetVCSRepository();
             result = repository != null
-                     && (repository.GetKind() == RT_VcsInterfaces.TRepositoryType.rtSvn
+                     && (repository.GetKind() == RT_VcsInterfaces.TRepositoryType.External
                          || repository.GetProvider() == RT_VcsInterfaces.TProviderType.ptSVN);
         }
         return result;

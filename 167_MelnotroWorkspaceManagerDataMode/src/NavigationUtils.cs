@@ -353,7 +353,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         return;
                     }
 
-                    if (aDocumentOpenMode == TDocumentOpenMode.dmDocumentSelect)
+                    if (aDocumentOpenMode == TDocumentOpenMode.eDOM_FocusOpen)
                     {
                         DXP.GlobalVars.Client.ShowDocument(serverDocument);
                     }
@@ -366,7 +366,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // Both all-documents modes show the document without focus. Any other
                             // mode except dmDocumentSelect opens the document but does not show
                             // it.
-                            case TDocumentOpenMode.dmAllDocumentsExceptingView:
+                            case TDocumentOpenMode.eDOM_DoNotFocusOpen:
                                 {
                                     FlagOfDocumentTypeMatch = true;
                                     break;

@@ -188,7 +188,7 @@ internal class OpenBusSignalWirer
 		{
 			// Only components with the standard interface type contribute pin groups; everything
 			// else is skipped.
-			if (!(fComponents.Get(i) is IOpenBus_Component obusComponent) || obusComponent.GetState_InterfaceType() != TOpenBusComponentInterfaceType.eOpenBusComponentInterfaceType_Standard)
+			if (!(fComponents.Get(i) is IOpenBus_Component obusComponent) || obusComponent.GetState_InterfaceType() != TOpenBusComponentInterfaceType.obcitPin)
 			{
 				continue;
 			}
@@ -337,7 +337,7 @@ internal class OpenBusSignalWirer
 				Port port;
 				switch (openBusExportedInterruptsBuilder.GetInterruptExportType(aStartNum + i))
 				{
-				case TOpenBusInterruptExportType.eInterruptExport_Out:
+				case TOpenBusInterruptExportType.ietExportedAsOutput:
 					port = new Port((Connective)fReader.Document);
 					fReader.AddSchObject(port, schPin);
 					port.WasSelected = schPin.GetState_Selection();
@@ -347,7 +347,7 @@ internal class OpenBusSignalWirer
 					port.Location = GetPinEndLocation(schPin);
 					fReader.AddPortToAnalyser(port, port.Location);
 					break;
-				case TOpenBusInterruptExportType.eInterruptExport_In:
+				case TOpenBusInterruptExportType.ietExportedAsInput:
 					port = new Port((Connective)fReader.Document);
 					fReader.AddSchObject(port, schPin);
 					port.WasSelected = schPin.GetState_Selection();
@@ -397,7 +397,7 @@ internal class OpenBusSignalWirer
 					continue;
 				}
 				Part part = fReader.FindPart(processor);
-				ISch_Iterator pinIterator = processor.GetContainer_InternalPins(TOpenBusInternalPinType.eOpenBusInternal_PrimaryInterrupt).SchIterator_Create();
+				ISch_Iterator pinIterator = processor.GetContainer_InternalPins(TOpenBusInternalPinType.iptInterrupt).SchIterator_Create();
 				try
 				{
 					pinIterator.SetState_FilterAll();
@@ -424,7 +424,7 @@ internal class OpenBusSignalWirer
 				}
 				finally
 				{
-					processor.GetContainer_InternalPins(TOpenBusInternalPinType.eOpenBusInternal_PrimaryInterrupt).SchIterator_Destroy(ref pinIterator);
+					processor.GetContainer_InternalPins(TOpenBusInternalPinType.iptInterrupt).SchIterator_Destroy(ref pinIterator);
 				}
 				part.SetStateCurrentPinArray();
 				if (fReader.Document.CheckScrapAborted())
@@ -462,7 +462,7 @@ internal class OpenBusSignalWirer
 					continue;
 				}
 				Part peripheralPart = fReader.FindPart(peripheral);
-				ISch_Iterator pinIterator = peripheral.GetContainer_InternalPins(TOpenBusInternalPinType.eOpenBusInternal_PrimaryInterrupt).SchIterator_Create();
+				ISch_Iterator pinIterator = peripheral.GetContainer_InternalPins(TOpenBusInternalPinType.iptInterrupt).SchIterator_Create();
 				try
 				{
 					pinIterator.SetState_FilterAll();
@@ -571,7 +571,7 @@ internal class OpenBusSignalWirer
 				}
 				finally
 				{
-					peripheral.GetContainer_InternalPins(TOpenBusInternalPinType.eOpenBusInternal_PrimaryInterrupt).SchIterator_Destroy(ref pinIterator);
+					peripheral.GetContainer_InternalPins(TOpenBusInternalPinType.iptInterrupt).SchIterator_Destroy(ref pinIterator);
 				}
 			}
 			for (int l = 0; l < processors.Count; l++)

@@ -1241,11 +1241,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     if (this.SharedConfiguration is null)
                     {
-                        AddParameter(parameterName, parameterValue,RT_Workspace.TParameterKind.pkDefault);
+                        AddParameter(parameterName, parameterValue,RT_Workspace.TParameterKind.eParameterKind_String);
                     }
                     else
                     {
-                        this.SharedConfiguration.AddParameter(parameterName, parameterValue,RT_Workspace.TParameterKind.pkDefault);
+                        this.SharedConfiguration.AddParameter(parameterName, parameterValue,RT_Workspace.TParameterKind.eParameterKind_String);
                     }
                 }
             }
@@ -2748,7 +2748,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateMetaPages) && (!this.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument)))
             {
                 BasicUtils.ObjectSupports(this, out RT_Workspace.IOutputer outputer);
-                result = BasicUtils.TheWorkspace.DialogManager.RunPageSetupForm(outputer, BasicDeclarations.PageSetupAllButtons, aReadOnly) != WS_BasicDeclarations.TPageSetupResult.ePageSetupResult_Cancel;
+                result = BasicUtils.TheWorkspace.DialogManager.RunPageSetupForm(outputer, BasicDeclarations.PageSetupAllButtons, aReadOnly) != WS_BasicDeclarations.TPageSetupResult.ePageSetup_Cancel;
             }
             else
             {
@@ -2809,7 +2809,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         // Outputs without page options and selective export aren't supported when publishing to files
                         if (outputMedium is OutputMedium_GeneratedFiles)
                         {
-                            if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
+                            if (!Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PrintFitPageWidth) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
                             {
                                 return false;
                             }
@@ -2856,7 +2856,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Outputs without page options and selective export aren't supported when publishing to files
             if (StringUtils.SameText(pasteMode, "Files"))
             {
-                if (!Supports(WS_BasicDeclarations.TOutputCapability.eOC_None) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
+                if (!Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PrintFitPageWidth) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsDocument) && !Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateOutputFiles))
                 {
                     return false;
                 }
@@ -3009,7 +3009,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Without a PCB print generator, the design board outline and a zero corner are
             // reported.
-            return RT_PcbPrint.TPCBPrintArea.ePCBPrintArea_DesignBoardOutline;
+            return RT_PcbPrint.TPCBPrintArea.ePCBPrintArea_DesignExtent;
         }
 
         public Pcbtypes.TCoordPoint GetState_PrintAreaLowerLeftCorner()

@@ -186,11 +186,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             RT_Outputs.TPageOptionsRecord tempVar = AdaptedObject.PageOptions.GetOptions();
             if (argFitPrintToPage)
             {
-                tempVar.PrintScaleMode = RT_Outputs.TPrintScaleMode.psmPrintToFitPage;
+                tempVar.PrintScaleMode = RT_Outputs.TPrintScaleMode.ePrintScaleFitDocumentOnPage;
             }
             else
             {
-                tempVar.PrintScaleMode = RT_Outputs.TPrintScaleMode.psmSpecifiedPrintScale;
+                tempVar.PrintScaleMode = RT_Outputs.TPrintScaleMode.ePrintScaleModeCustomScale;
             }
 
             AdaptedObject.PageOptions.SetOptions(tempVar);

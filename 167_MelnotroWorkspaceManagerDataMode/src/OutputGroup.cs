@@ -751,7 +751,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string aData = DXP.StringUtils.Unnull(data);
             switch (notificationKind)
             {
-                case RT_Outputs.TOutputNotificationKind.SetCurrentFilename:
+                case RT_Outputs.TOutputNotificationKind.eNotifyStartedGeneratingFile:
                     {
                         if (!SilentFileGeneration)
                         {
@@ -804,7 +804,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 // Removal matches by prefix, so a folder path removes every generated file below
                 // it. Iterating backwards keeps indices valid while deleting.
-                case RT_Outputs.TOutputNotificationKind.DocumentRemoved:
+                case RT_Outputs.TOutputNotificationKind.eNotifyGeneratedDirectoryExcluded:
                     {
                         string filePath = aData;
                         for (int i = GeneratedDocuments.Count - 1; i >= 0; i--)
@@ -817,7 +817,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         break;
                     }
-                case RT_Outputs.TOutputNotificationKind.eNotifyStartedGeneratingFile:
+                case RT_Outputs.TOutputNotificationKind.eNotifyStartedPrintingDocument:
                     {
                         BasicUtils.TheWorkspace.DialogManager.StatusDialog().SetCurrentFile(Path.GetFileName(aData));
                         break;
@@ -1114,7 +1114,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         message += " " + outputConfiguration.ViewName;
                     }
-                    BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviStandard,
+                    BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviNone,
                                                                                        message);
                 }
 
@@ -1159,7 +1159,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     targetFileName = String.Empty;
                 }
 
-                BasicUtils.TheWorkspace.DialogManager.StatusDialog().Display(DialogManager.Interfaces.TCommonAVI.aviStandard,
+                BasicUtils.TheWorkspace.DialogManager.StatusDialog().Display(DialogManager.Interfaces.TCommonAVI.aviNone,
                                                                              "Generating Outputs ...");
 
                 BasicUtils.TheWorkspace.DialogManager.StatusDialog().Show();
@@ -1516,7 +1516,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             JobVariantName = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "VariantName", "[No Variations]"));
             // A missing VariantScope key loads as UseNoVariant. This differs from the constructor
             // default, UseJobVariant.
-            JobVariantScope = (RT_Workspace.TOutputJobVariantScope)iniFile.ReadInteger(sectionId, "VariantScope", (int)RT_Workspace.TOutputJobVariantScope.UseNoVariant);
+            JobVariantScope = (RT_Workspace.TOutputJobVariantScope)iniFile.ReadInteger(sectionId, "VariantScope", (int)RT_Workspace.TOutputJobVariantScope.eVariantScope_DefinedForEachOutput);
             CurrentConfigurationName = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "CurrentConfigurationName", CurrentConfigurationName));
             // The configuration-level scope is a temporary state set by
             // SetVariantScopeToConfigurationLevel. It is not restored from a file; a saved value

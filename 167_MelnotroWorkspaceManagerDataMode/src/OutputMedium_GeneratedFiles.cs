@@ -208,7 +208,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 				{
 					continue;
 				}
-				if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+				if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
 				{
 					OutputGroup.MakeBaseOutputFolders(outJobFileName, outputConfiguration);
 					outputConfiguration.PredictOutputFileNames(this, files, default(TOutputFlags));
@@ -334,7 +334,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 				BasicUtils.ObjectSupports<IOutputer>(outputConfiguration, out var anInterface3);
 				result = DMObjectHelper.RunDesignArchiver(Project().ProjectAdapter(), anInterface3);
 			}
-			else if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eoIterativePredict) || outputConfiguration.Supports(TOutputCapability.eoIterativeNonDependable))
+			else if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
 			{
 				outputGroup.MakeBaseOutputFolders(outputJobFileName, outputConfiguration);
 				result = outputConfiguration.Generate_OutputFiles(outputGroup.ActualOutputFolder, default(TOutputFlags), "");
@@ -404,7 +404,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			return false;
 		}
-		if (IDoc.GetState_ObjectID() != TObjectId.Board)
+		if (IDoc.GetState_ObjectID() != TObjectId.eBoardObject)
 		{
 			return false;
 		}

@@ -55,7 +55,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 		OutputConfiguration outputConfiguration;
 		var printerOptionSections = default(TPrinterOptionSectionSet);
 		// The output-medium section is removed from the options dialog shown before printing.
-		printerOptionSections.Unset(TPrinterOptionSection.opsOutputMedium);
+		printerOptionSections.Unset(TPrinterOptionSection.ePrinterOption_JobOptions);
 		var result = false;
 		var printMode = OutputUtils.GetPrintModeFromParameters(ref parameters);
 		TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
@@ -85,7 +85,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 			{
 				return true;
 			}
-			if (OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.Job)
+			if (OutputGroup.PrinterOptions.GetOptions().PrintWhat == TPrintWhat.ePrintAllDocuments)
 			{
 				return true;
 			}
@@ -119,19 +119,19 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 			{
 				switch (printMode)
 				{
-				case TPrintMode.AskBeforePrint:
+				case TPrintMode.ePrintMode_PrintWithDialog:
 					if (ConfirmPrint())
 					{
 						result = RunPrint();
 					}
 					break;
-				case TPrintMode.CreateOutputsOnly:
+				case TPrintMode.ePrintMode_ToFile:
 					result = RunPrint();
 					break;
-				case TPrintMode.PrintImmediately:
+				case TPrintMode.ePrintMode_PrintDocument:
 					result = RunPrint();
 					break;
-				case TPrintMode.PrintFinished:
+				case TPrintMode.ePrintMode_PrintSelection:
 					result = RunPrint();
 					break;
 				case TPrintMode.ePrintMode_PrintPreview:
@@ -145,7 +145,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 				// DoNotPrint modes, so that step cannot change the stored choice.
 				TPrintWhat printWhat = OutputGroup.PrinterOptions.GetOptions().PrintWhat;
 				outputConfiguration.PostProcess(aUseMyDoc: false, aPredicting: true);
-				if (printMode == TPrintMode.None || printMode == TPrintMode.DoNotPrint)
+				if (printMode == TPrintMode.ePrintMode_PageSetup || printMode == TPrintMode.ePrintMode_PrinterSetup)
 				{
 					var options = OutputGroup.PrinterOptions.GetOptions();
 					options.PrintWhat = printWhat;

@@ -222,7 +222,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only the selected-area print mode filters anything. In every other mode, and when
             // there is no configuration, everything counts as inside.
-            if ((this.OutputConfiguration != null) && (this.OutputConfiguration.GetState_PrintArea() == RT_PcbPrint.TPCBPrintArea.pcbAreaSelected))
+            if ((this.OutputConfiguration != null) && (this.OutputConfiguration.GetState_PrintArea() == RT_PcbPrint.TPCBPrintArea.ePCBPrintArea_SpecificArea))
             {
                 rt_basic.TRect selectedArea;
                 selectedArea.Left = this.OutputConfiguration.GetState_PrintAreaLowerLeftCorner().x;

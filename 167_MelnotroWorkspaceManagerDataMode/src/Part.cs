@@ -74,7 +74,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             PartType = string.Empty;
             UseLibraryName = true;
             UseDBTableName = true;
-            LibIdentifierKind = TLibIdentifierKind.llikLibraryName;
+            LibIdentifierKind = TLibIdentifierKind.eLibIdentifierKind_NameNoType;
             LibraryIdentifier = string.Empty;
             DesignItemID = string.Empty;
             RevisionGUID = string.Empty; ;

@@ -268,7 +268,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private bool ServerSupports(WS_BasicDeclarations.TOutputCapability capability)
         {
             if (
-                capability == WS_BasicDeclarations.TOutputCapability.ocSupportsComponentLifecycleStateCheck &&
+                capability == WS_BasicDeclarations.TOutputCapability.eCapability_GenerateReport &&
                 IsComponentStateOutput() && 
                 !EDP.RtEdmsUtils.IsActiveServerFeatureAllowed("Melnotro_AFS_Lifecycle"))
             {
@@ -307,7 +307,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // If something is there, but it cannot be properly converted to a bool, then also use the default.
             if (!DXP.BoolUtils.TryParse(DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, ParamNameRequiresCompatibility, DefaultRequiresCompatibility.ToString())), out RequiresCompatibility)) RequiresCompatibility = DefaultRequiresCompatibility;
             // Configurable Requires Compile implementation
-            RequiresCompile = Supports(WS_BasicDeclarations.TOutputCapability.ocUsesSourceFromGroup) || Supports(WS_BasicDeclarations.TOutputCapability.ocUsesSourceFromInteractiveComponents);
+            RequiresCompile = Supports(WS_BasicDeclarations.TOutputCapability.eCapability_SupportsProject) || Supports(WS_BasicDeclarations.TOutputCapability.eCapability_GenerateNetlist);
             // These categories always require compile unless the section explicitly sets
             // RequiresCompile to False.
             if ((SetCategory == RT_Workspace.TOutputCategory.eOutput_PostProcess) || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Export) || (SetCategory == RT_Workspace.TOutputCategory.eOutput_Simulator)) RequiresCompile = true;
@@ -410,7 +410,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (otherPredefinedOutput.fProjectKindOverriden) SetProjectKinds(otherPredefinedOutput.fProjectKinds);
             // Walks the capability range from ocUsesSourceFromInteractiveComponents through
             // ocSupportsBoardFileExport. A capability outside that range is not merged.
-            for (WS_BasicDeclarations.TOutputCapability capability = WS_BasicDeclarations.TOutputCapability.ocUsesSourceFromInteractiveComponents; capability <= WS_BasicDeclarations.TOutputCapability.ocSupportsBoardFileExport; capability++)
+            for (WS_BasicDeclarations.TOutputCapability capability = WS_BasicDeclarations.TOutputCapability.eCapability_GenerateNetlist; capability <= WS_BasicDeclarations.TOutputCapability.eCapability_PrintFitPageWidth; capability++)
             {
                 if (otherPredefinedOutput.fCapabilitiesOverriden.ContainsValue(capability))
                 {

@@ -245,7 +245,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             OutputGroup lOutputGroup = fOutputConfiguration.OutputGroup;
             RT_Outputs.TPrintRange lPrintRange = lOutputGroup.PrinterOptions.GetOptions().PrintRange;
-            if( lPrintRange == RT_Outputs.TPrintRange.prSingle )
+            if( lPrintRange == RT_Outputs.TPrintRange.ePrintCurrent )
             {
                 fOutputConfiguration.SendToPrinter_MetaPage( lOutputGroup.PrinterOptions.GetOptions().PrintRangeFirst );
             }
@@ -253,7 +253,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 fOutputConfiguration.SendToPrinter_MetaPages();
             }
-            else if( lPrintRange == RT_Outputs.TPrintRange.prRange )
+            else if( lPrintRange == RT_Outputs.TPrintRange.ePrintRange )
             {
                 // Page numbers are converted to zero-based indexes here, so a range of 2 to 4
                 // sends pages 1 to 3.

@@ -393,7 +393,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Only compiled mode passes the mode when working out the object id, so the same path
             // can map to a different id when compiled.
-            if (documentMode == WS_BasicDeclarations.TDocumentMode.TDM_COMPILED)
+            if (documentMode == WS_BasicDeclarations.TDocumentMode.eDocumentMode_SourceDocument)
                 compiledDocObjectId = BasicUtils.GetObjectIdFromFullPath(path, documentMode);
             else
                 compiledDocObjectId = BasicUtils.GetObjectIdFromFullPath(path);
@@ -587,7 +587,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (GetDocumentFromPath(harnessFilePath) != null)
                 return;
 
-            SourceDocument harnessDefinitionDocument = CreateDocumentFromPath(harnessFilePath, WS_BasicDeclarations.TDocumentMode.TDM_UNCOMPILED);
+            SourceDocument harnessDefinitionDocument = CreateDocumentFromPath(harnessFilePath, WS_BasicDeclarations.TDocumentMode.eDocumentMode_Unknown);
             if (harnessDefinitionDocument != null)
             {
                 LogicalDocuments.AddDeviceSheet(harnessDefinitionDocument);

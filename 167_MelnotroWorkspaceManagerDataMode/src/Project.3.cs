@@ -248,11 +248,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
 		    RT_VcsInterfaces.IVcsDesignVault vcsDesignVault = GetVCSDesignVault();
 
 		    if (vcsDesignVault != null) {
-                return vcsDesignVault.GetRepositoryType() == RT_VcsInterfaces.TRepositoryType.ertVCS_XSVNRepository;
+                return vcsDesignVault.GetRepositoryType() == RT_VcsInterfaces.TRepositoryType.External;
             }
 
 		    var repository = GetVCSRepository(); 
-            return repository != null && repository.GetKind() == RT_VcsInterfaces.TRepositoryType.ertVCS_XSVNRepository;
+            return repository != null && repository.GetKind() == RT_VcsInterfaces.TRepositoryType.External;
         }
 
         private RT_VcsInterfaces.IVcsDesignVault GetVCSDesignVault()
@@ -414,7 +414,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
 						DXP.Utils.ShowWarning("Project \"" + ProjectFullPath() + "\" is open in another program instance. It's not recommended to work with a project in different Melnotro Designer instances.", "");
                     }
 
-                    DXP.Utils.BeginHourGlass(DXP.CursorIndex.crIWaitCursor);
+                    DXP.Utils.BeginHourGlass(DXP.CursorIndex.crHourGlass);
                     BeginViewUpdate();
                     RT_ClientServerInterface.IOptionsReader iniFile = Melnotro.Dxp.Classes.OptionsManager.Instance.GetOptionsReader_FromIniFile(ProjectFullPath());
                     try {
@@ -629,10 +629,10 @@ namespace Melnotro.WorkspaceManager.DataModel {
             for (int i = (int)RT_Workspace.TOutputCategory.eOutput_Fabrication; i <= (int)RT_Workspace.TOutputCategory.eOutput_Simulator; ++i) {
                 Export_ToFileOutputGroup(i + 1, f, OutputJobs((RT_Workspace.TOutputCategory)i));
             }
-            for (int i = (int)RT_Workspace.TModificationKind.natModificationLevel; i <= (int)RT_Workspace.TModificationKind.natPolygonDeselectedItemMovedViolation; ++i) {
+            for (int i = (int)RT_Workspace.TModificationKind.eModification_Unknown; i <= (int)RT_Workspace.TModificationKind.eModification_ChangeHarnessComponent; ++i) {
                 f.WriteInteger("Modification Levels", "Type" + (i + 1).ToString(), (System.Byte)ModificationLevels[i]);
             }
-            for (int i = (int)RT_Workspace.TDifferenceKind.diffLogicalSymbol; i <= (int)RT_Workspace.TDifferenceKind.diffComponentClass; ++i) {
+            for (int i = (int)RT_Workspace.TDifferenceKind.eDifference_Undefined; i <= (int)RT_Workspace.TDifferenceKind.eDifference_HarnessComponent; ++i) {
                 f.WriteInteger("Difference Levels", "Type" + (i + 1).ToString(), ((System.Int32)DifferenceLevels[i]));
             }
 			RT_ClientServerInterface.TErrorLevel er;

@@ -358,7 +358,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
             // Modification Levels:
-            for (TModificationKind k = (TModificationKind)0; k <= TModificationKind.mkDatabaseSilentUpdateJob; k++)
+            for (TModificationKind k = (TModificationKind)0; k <= TModificationKind.eModification_ChangeHarnessComponent; k++)
             {
                 // Keys are 1-based, so kind 0 is stored as "Type1". A negative or absent value
                 // keeps the current level.
@@ -366,16 +366,16 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (_modLevel >= 0) ModificationLevels[(int)k] = (Changes.Interfaces.TModificationLevel)_modLevel;
             }
             // Difference Levels:
-            for (TDifferenceKind k = (TDifferenceKind)0; k <= TDifferenceKind.dkAllowed; k++)
+            for (TDifferenceKind k = (TDifferenceKind)0; k <= TDifferenceKind.eDifference_HarnessComponent; k++)
             {
                 int _diffLevel = f.ReadInteger("Difference Levels", "Type" + ((int)k + 1).ToString(), -1);
                 if (_diffLevel >= 0)
                 {
                     DifferenceLevels[(int)k] = (TDifferenceCheckLevel)_diffLevel;
                 }
-                else if (k == TDifferenceKind.dkFootprintModel)
+                else if (k == TDifferenceKind.eDifference_ComponentFootprint)
                 {
-                    DifferenceLevels[(int)k] = TDifferenceCheckLevel.dclNone;
+                    DifferenceLevels[(int)k] = TDifferenceCheckLevel.eDifferenceCheck_Off;
                 }
             }
             // ERC Error Levels:
@@ -401,7 +401,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 DuplicateUniqueIDsErrorLevelToExport = (TErrorLevel)_DUID_Error;
             }
             // Electronic Rules Check:
-            for (TConnectionCode row = (TConnectionCode)0; row <= TConnectionCode.ccHighlY; row++)
+            for (TConnectionCode row = (TConnectionCode)0; row <= TConnectionCode.eCC_UnConnected; row++)
             {
                 // Row 0 is read from key "L1". Each character of the string gives the level for
                 // the column at that index, so the string needs one character per column. With two
@@ -410,7 +410,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 string _erc = f.ReadString("ERC Connection Matrix", _section, string.Empty);
                 if (!(string.IsNullOrEmpty(_erc)))
                 {
-                    for (TConnectionCode column = (TConnectionCode)0; column <= TConnectionCode.ccHighlY; column++)
+                    for (TConnectionCode column = (TConnectionCode)0; column <= TConnectionCode.eCC_UnConnected; column++)
                     {
                         // Any character other than N, W, E or F leaves that cell's level
                         // unchanged.
@@ -618,7 +618,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 else
                                 {
                                     EDP.Utils.GetLibraryInterface().FindComponentDesignItemDeviceSheet(
-                                        TLibIdentifierKind.WSM_Lib_IdentifierKind_FileName, _libraryName, _componetDesignatorName, out _newSheetFileName);
+                                        TLibIdentifierKind.eLibIdentifierKind_NameWithType, _libraryName, _componetDesignatorName, out _newSheetFileName);
                                 }
                                 break;
                         }

@@ -192,7 +192,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The scope string is matched case-insensitively against the names from
                 // doasIncludeAll to doasAvoidLockedDesignators; an unmatched string leaves
                 // AnnotationScope as it was.
-                for (TDocAnnotationScope lAnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All; lAnnotationScope <= TDocAnnotationScope.doasAvoidLockedDesignators; ++lAnnotationScope)
+                for (TDocAnnotationScope lAnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All; lAnnotationScope <= TDocAnnotationScope.NewOnly; ++lAnnotationScope)
                 {
                     if (StringUtils.SameText(lScopeString,
                         BasicDeclarations.DocAnnotationScopeStrings[(int)lAnnotationScope]))
@@ -205,7 +205,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (iniFile.ValueExists(sectionId, "AnnotationIgnoreSelected"))
             {
                 if (iniFile.ReadBoolean(sectionId, "AnnotationIgnoreSelected", false))
-                    lAnnotationOptions.AnnotationScope = TDocAnnotationScope.doasAsSpecifiedInAnnotationGroupExcept;
+                    lAnnotationOptions.AnnotationScope = TDocAnnotationScope.eDocAnnotationScope_IgnoreSelected;
                 else
                     lAnnotationOptions.AnnotationScope = TDocAnnotationScope.eDocAnnotationScope_All;
             }
@@ -377,8 +377,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Only precompile and compile errors and fatal errors count; warnings and other stages
             // do not bring the messages panel forward.
-            return (this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelError) +
-             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.csPrecompile, TErrorLevel.eErrorLevelFatal) +
+            return (this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelError) +
+             this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelFatal) +
              this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelError) +
              this.ViolationManager.CountErrorsBy_CompilationStageAndLevel(TCompilationStage.eCompilationStage_Compiling, TErrorLevel.eErrorLevelFatal)) > 0;
         }
@@ -909,7 +909,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return docFromFreeList;
                 }
             }
-            return AddDocumentFromPath(documentPath, TDocumentMode.dmControlPanel, ControlPanelDocuments);
+            return AddDocumentFromPath(documentPath, TDocumentMode.eDocumentMode_ControlPanel, ControlPanelDocuments);
         }
 
         public void AddGeneratedDocument(string fileName)

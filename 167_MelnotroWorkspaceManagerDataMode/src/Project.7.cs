@@ -195,15 +195,15 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             var dialogResult = DXP.Utils.ConfirmNoYesCancelWithCaption("Choose Cross selection scope", text);
             // Yes limits selection to the active channels, No selects on every channel, and Cancel
             // aborts the cross-selection.
-            if (dialogResult == TDialogResult.eDialogYes)
+            if (dialogResult == TDialogResult.mrYes)
             {
                 result = Project.TXSelectionScope.eXSS_ActivePhysicalDoc;
             }
-            else if (dialogResult == TDialogResult.eDialogNo)
+            else if (dialogResult == TDialogResult.mrNo)
             {
                 result = Project.TXSelectionScope.eXSS_AllPhysicalDoc;
             }
-            else if (dialogResult == TDialogResult.eDialogCancel)
+            else if (dialogResult == TDialogResult.mrCancel)
             {
                 result = Project.TXSelectionScope.eXSS_None;
             }
@@ -749,7 +749,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 
 			switch (wsPrefs.GetDefaultPcbKind())
             {
-                case RT_Workspace.TDefaultPcbKind.eDefaultPcbKind_Native:
+                case RT_Workspace.TDefaultPcbKind.dpkCylelor:
                     return "PCB";
                 case RT_Workspace.TDefaultPcbKind.dpkPcad:
                     return "PCADPCB";
@@ -1063,7 +1063,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		}
 		else if (canAdd)
 		{
-			SourceDocument sourceDocument = this.CreateDocumentFromPath(documentPath, TDocumentMode.eMode_Scrap);
+			SourceDocument sourceDocument = this.CreateDocumentFromPath(documentPath, TDocumentMode.eDocumentMode_Unknown);
 			sourceDocument.Project = this;
 			this.fScrapDocuments.AddObject(documentPath, sourceDocument);
 			return sourceDocument;

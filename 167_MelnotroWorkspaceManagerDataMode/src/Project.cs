@@ -158,7 +158,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             fImageIndexHasChanged = false;
 
-            fISRSaveMode = WS_Interfaces.TISRSaveMode.eISRSaveMode_Custom;
+            fISRSaveMode = WS_Interfaces.TISRSaveMode.smNormal;
 
             
             StoreLocalPath = true;
@@ -176,15 +176,15 @@ namespace Melnotro.WorkspaceManager.DataModel
             // members. Each size must stay greater than the ordinal of that last member, or the
             // loop indexes past the end of the array.
             ModificationLevels = new Changes.Interfaces.TModificationLevel[171];
-            for (TModificationKind ModifyIndex = 0; ModifyIndex <= TModificationKind.mkAllModifications; ModifyIndex++)
+            for (TModificationKind ModifyIndex = 0; ModifyIndex <= TModificationKind.eModification_ChangeHarnessComponent; ModifyIndex++)
             {
-                ModificationLevels[(int)ModifyIndex] = Changes.Interfaces.TModificationLevel.mlDefaultVisible;
+                ModificationLevels[(int)ModifyIndex] = Changes.Interfaces.TModificationLevel.eModificationLevel_On;
             }
 
             DifferenceLevels = new TDifferenceCheckLevel[95];
-            for (TDifferenceKind dkDiffKind = 0; dkDiffKind <= TDifferenceKind.dkAllDifferences; dkDiffKind++)
+            for (TDifferenceKind dkDiffKind = 0; dkDiffKind <= TDifferenceKind.eDifference_HarnessComponent; dkDiffKind++)
             {
-                DifferenceLevels[(int)dkDiffKind] = TDifferenceCheckLevel.dcDisplayInPanelWithWizard;
+                DifferenceLevels[(int)dkDiffKind] = TDifferenceCheckLevel.eDifferenceCheck_On;
             }
 
             // Sized to be indexed by (int)TErrorKind. UpdateSchObjectErrorFields reads it with
@@ -255,7 +255,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             NetlistSinglePinNets = false;
             CrossRefSheetStyle = ProjectUtils.GetDefaultCrossRefSheetStyle();
             CrossRefLocationStyle = ProjectUtils.GetDefaultCrossRefLocationStyle();
-            CrossRefPorts = TCrossRefPorts.Ports_Local | TCrossRefPorts.Ports_Global;
+            CrossRefPorts = TCrossRefPorts.eCrossRefPortsSheetEntry | TCrossRefPorts.eCrossRefPortsPorts;
             CrossRefCrossSheets = true;
             CrossRefSheetEntries = false;
             CrossRefFollowFromMainSettings = true;
@@ -270,7 +270,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             IsVirtualBomDocumentRemoved = false;
 
             var aWorkspacePref = IoCProvider.Resolve<IWorkspacePreferences>();
-            if( aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.pcbKind_Cylelor99 )
+            if( aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.dpkCylelor )
             {
                 DefaultPcbCylelor = true;
                 DefaultPcbPcad = false;
@@ -279,7 +279,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // For any kind other than Cylelor99, at most one of these flags is true, and both
                 // stay false for other kinds.
-                DefaultPcbCylelor = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.pcbKind_Cylelor67;
+                DefaultPcbCylelor = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.dpkCylelor;
                 DefaultPcbPcad   = aWorkspacePref.GetDefaultPcbKind() == TDefaultPcbKind.dpkPcad;
             }
 

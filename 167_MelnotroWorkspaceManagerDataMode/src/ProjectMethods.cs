@@ -343,7 +343,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                   physicalDocuments.Add(PhysicalDocuments[i]);
             }
 
-            CompilerStatus().Stage(DialogInterfaces.TCompilerStages.cmpfStageMergingStructure);
+            CompilerStatus().Stage(DialogInterfaces.TCompilerStages.eCompilerStage_Project_CombiningSheets);
             //
             ImportContentsOfAllSheetsIntoFlattenedHierarchy(aTopLevelLogicalDocument, physicalDocuments);
          }
@@ -354,7 +354,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             localLogicalDocuments = null;
             physicalDocuments = null;
             //
-            CompilerStatus().Stage(DialogInterfaces.TCompilerStages.cmpfStageMergingStructure);
+            CompilerStatus().Stage(DialogInterfaces.TCompilerStages.eCompilerStage_Project_CombiningSheets);
             //
             ImportContentsOfAllSheetsIntoFlattenedHierarchy(TopLevelPhysicalDocument, PhysicalDocuments);
          }
@@ -362,7 +362,7 @@ namespace Melnotro.WorkspaceManager.DataModel
          DocumentFlattened.SetOwnerNetsForNetItems_Flattened();
          DocumentFlattened.BuildSheetPortAndCrossConnectorLists();
 
-         CompilerStatus().Stage(DialogInterfaces.TCompilerStages.cmpfStageResolvingNets);
+         CompilerStatus().Stage(DialogInterfaces.TCompilerStages.eCompilerStage_Project_MergingNets);
          CompilerStatus().ShowDocument("Flattened Project");
          DocumentFlattened.ResolveCrossSheetNetsForMergedSheets(flattenMode);
          DocumentFlattened.ResolveNetsForMergedSheets(flattenMode);
@@ -376,7 +376,7 @@ namespace Melnotro.WorkspaceManager.DataModel
          
          // The stage is reset so that violations raised after merging are not filed under the
          // merging stage.
-         BasicUtils.GV_CurrentCompilationStage = RT_Workspace.TCompilationStage.fNone;
+         BasicUtils.GV_CurrentCompilationStage = RT_Workspace.TCompilationStage.eCompilationStage_Compiling;
          CompilerStatus().Clear();
          //
          localLogicalDocuments = null;
@@ -800,7 +800,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                return doc2;
             }
          }
-         result = AddLogicalDocumentFromPath(documentPath, WS_BasicDeclarations.TDocumentMode.docModeIDE, true);
+         result = AddLogicalDocumentFromPath(documentPath, WS_BasicDeclarations.TDocumentMode.eDocumentMode_SourceDocument, true);
          if (result != null)
          {
             AddHarnessDefinitionFileIfNecessary_DeviceSheet(result);

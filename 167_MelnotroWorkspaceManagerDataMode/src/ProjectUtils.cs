@@ -41,23 +41,23 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (code)
             {
-                case TConnectionCode.NONE: return "           W   WW";
-                case TConnectionCode.SIGNAL_TO_SIGNAL: return "  W    WWW W W W ";
-                case TConnectionCode.SIGNAL_TO_PIG: return " WEE EEEE EW EEW ";
-                case TConnectionCode.SIGNAL_TO_INHIBIT: return "  E   WEE  W E W ";
-                case TConnectionCode.SIGNAL_TO_INPUT: return "                 ";
-                case TConnectionCode.POWER_TO_SIGNAL: return "  E    EE  W E W ";
-                case TConnectionCode.POWER_TO_INPUT: return "  EW  WEE  W E W ";
-                case TConnectionCode.POWER_TO_POWER: return " WEE EE EEE  EE  ";
-                case TConnectionCode.POWER_TO_PIG: return " WEE EEEE EW EEWW";
-                case TConnectionCode.POWER_TO_INHIBIT: return " W     E  EW  EW ";
-                case TConnectionCode.POWER_TO_OUTPUT: return "  E    EEE W E W ";
-                case TConnectionCode.OUTPUT_TO_SIGNAL: return "WWWW WW WWW WWW  ";
-                case TConnectionCode.OUTPUT_TO_POWER: return "           W   WW";
-                case TConnectionCode.OUTPUT_TO_PIG: return " WEE EEEE EW EEWW";
-                case TConnectionCode.OUTPUT_TO_INPUT: return "  E    EEE W E WW";
-                case TConnectionCode.OUTPUT_TO_INHIBIT: return "WWWW WW WWW WWW W";
-                case TConnectionCode.OUTPUT_TO_PASSIVE: return "W       W   WWWW ";
+                case TConnectionCode.eCC_PinInput: return "           W   WW";
+                case TConnectionCode.eCC_PinIO: return "  W    WWW W W W ";
+                case TConnectionCode.eCC_PinOutput: return " WEE EEEE EW EEW ";
+                case TConnectionCode.eCC_PinOpenCollector: return "  E   WEE  W E W ";
+                case TConnectionCode.eCC_PinPassive: return "                 ";
+                case TConnectionCode.eCC_PinHiZ: return "  E    EE  W E W ";
+                case TConnectionCode.eCC_PinOpenEmitter: return "  EW  WEE  W E W ";
+                case TConnectionCode.eCC_PinPower: return " WEE EE EEE  EE  ";
+                case TConnectionCode.eCC_PortInput: return " WEE EEEE EW EEWW";
+                case TConnectionCode.eCC_PortOutput: return " W     E  EW  EW ";
+                case TConnectionCode.eCC_PortBidirectional: return "  E    EEE W E W ";
+                case TConnectionCode.eCC_PortUnspecified: return "WWWW WW WWW WWW  ";
+                case TConnectionCode.eCC_SheetEntryInput: return "           W   WW";
+                case TConnectionCode.eCC_SheetEntryOutput: return " WEE EEEE EW EEWW";
+                case TConnectionCode.eCC_SheetEntryBidirectional: return "  E    EEE W E WW";
+                case TConnectionCode.eCC_SheetEntryUnspecified: return "WWWW WW WWW WWW W";
+                case TConnectionCode.eCC_UnConnected: return "W       W   WWWW ";
                 default: return string.Empty;
             }
         }
@@ -70,11 +70,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void SetState_DefaultCrossConnectionArray(ref RT_ClientServerInterface.TErrorLevel[,] crossConnectionArray)
         {
-            for (var col = TConnectionCode.NONE; col <= TConnectionCode.OUTPUT_TO_PASSIVE; col++)
+            for (var col = TConnectionCode.eCC_PinInput; col <= TConnectionCode.eCC_UnConnected; col++)
             {
                 string shortCode = StartupShortCodes(col);
 
-                for (var row = TConnectionCode.NONE; row <= TConnectionCode.OUTPUT_TO_PASSIVE; row++)
+                for (var row = TConnectionCode.eCC_PinInput; row <= TConnectionCode.eCC_UnConnected; row++)
                 {
                     if (shortCode[(int)row] == 'W')
                         crossConnectionArray[(int)row, (int)col] = RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning;
@@ -96,12 +96,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             return isAutomaticCrossReferencesAllowed
                 ? TCrossRefSheetStyle.eSheetStyleAutomatic
-                : TCrossRefSheetStyle.eSheetStyleDesignator;
+                : TCrossRefSheetStyle.eDesignatorOnly;
         }
 
         public static TCrossRefLocationStyle GetDefaultCrossRefLocationStyle()
         {
-            return TCrossRefLocationStyle.eLocationStyleSheetNumberAndZone;
+            return TCrossRefLocationStyle.eCrossRefLocationZone;
         }
 
 
@@ -372,7 +372,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (document == null)
                     return false;
 
-                DXP.Utils.BeginHourGlass(DXP.CursorIndex.eCursorHourGlass);
+                DXP.Utils.BeginHourGlass(DXP.CursorIndex.crHourGlass);
 
                 try
                 {
@@ -1414,7 +1414,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     // Shared projects take the given server's GUID. Other projects keep an
                     // existing release vault, or get the enterprise vault when there is none.
-                    if (aProjectSource == TManagedProjectSource.eSharedProject)
+                    if (aProjectSource == TManagedProjectSource.EDMS_MPS_EDMS_SHARE)
                     {
                         targetProject.DM_SetReleaseVaultGUID(aServerGUID);
                         targetProject.DM_SetIsShared(true);

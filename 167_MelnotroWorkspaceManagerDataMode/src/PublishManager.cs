@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			Publisher aPublisher = null;
 			switch (aPublishSettings.PublishMethod)
 			{
-				case TPublishMethod.pmPrintServerDistiller:
+				case TPublishMethod.pmPDF:
 					aPublisher = new PDFPublisher(aPublishSettings, configurationName, targetPrefix, aOutputGroup);
 					break;
 
@@ -185,7 +185,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 				switch (aPublishSettings.PublishMethod)
 				{
-					case TPublishMethod.pmPrintServerDistiller:
+					case TPublishMethod.pmPDF:
 					case TPublishMethod.pmMultiPDF:
 						if (harnessDocsIncluded)
 						{
@@ -237,7 +237,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					return result;
 				}
 
-				BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviGeneral, "Publishing to " + aWebPublisher.FormatName);
+				BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviNone, "Publishing to " + aWebPublisher.FormatName);
 
 				aJobHandler.ProduceTOC();
 				var html = aJobHandler.ProduceHTML(aProject.ProjectAdapter(), aWebPublisher.TempFolder);
@@ -283,7 +283,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 					if (aJobHandler.Pages.Count > 0)
 					{
-						BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviGeneral, "Publishing to " + aPublisher.FormatName);
+						BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviNone, "Publishing to " + aPublisher.FormatName);
 						result = aPublisher.AppendPages(aJobHandler.Pages);
 					}
 
@@ -341,7 +341,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if (aJobHandler.Pages.Count > 0)
 				{
 					aJobHandler.ProduceTOC();
-					BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviGeneral, "Publishing to " + aPublisher.FormatName);
+					BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviNone, "Publishing to " + aPublisher.FormatName);
 
 					aPublisher.BeginPages(aOutputConfiguration);
 					try
@@ -394,7 +394,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 				if (aJobHandler.Pages.Count > 0)
 				{
-					BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviGeneral, "Publishing to " + aPublisher.FormatName);
+					BasicUtils.TheWorkspace.DialogManager.StatusDialog().UpdateCaption(DialogManager.Interfaces.TCommonAVI.aviNone, "Publishing to " + aPublisher.FormatName);
 
 					aPublisher.BeginPages(aOutputConfiguration);
 					// Document positions are recorded here even when appending fails, and EndPages

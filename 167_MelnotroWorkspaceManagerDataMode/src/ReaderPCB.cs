@@ -697,7 +697,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				IPCB_Primitive primitive = pcbPinPair.GetPrimitives(i);
 				if (primitive == null) { continue; }
 
-				Rt_Schematic.TObjectId primitiveTypeId = primitive.GetState_ObjectID();
+				RT_PCB.TObjectId primitiveTypeId = primitive.GetState_ObjectID();
 				if (primitiveTypeId == RT_PCB.TObjectId.ePadObject)
 				{
 					IPCB_Pad pad = primitive as IPCB_Pad;
@@ -921,7 +921,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		private void ImportxSignalClass_FromBoard(IPCB_ObjectClass2 pcbObjectClass)
 		{
-			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_SignalPin)
+			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_XSignal)
 			{
 				return;
 			}
@@ -952,7 +952,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private void ImportxNet_FromBoard(IPCB_ObjectClass2 pcbObjectClass)
 		{
-			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_NetCustom)
+			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_xNet)
 			{
 				return;
 			}
@@ -978,7 +978,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		private void ImportxNetClass_FromBoard(IPCB_ObjectClass2 pcbObjectClass)
 		{
-			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_NetCustomClass)
+			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_xNetClass)
 			{
 				return;
 			}
@@ -989,9 +989,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			document.XNetClasses.Add(xNetClass1);
 			xNetClass1.ClassId = pcbObjectClass.GetState_Name();
 
-			for (int i = 0, count = pcbObjectClass.GetState_MembersCountByKind(TClassMemberKind.eClassMemberKind_NetCustom); i < count; i++)
+			for (int i = 0, count = pcbObjectClass.GetState_MembersCountByKind(TClassMemberKind.eClassMemberKind_xNet); i < count; i++)
 			{
-				string memberName = pcbObjectClass.GetState_MemberName_IPCB_ObjectClass2(TClassMemberKind.eClassMemberKind_NetCustom, i);
+				string memberName = pcbObjectClass.GetState_MemberName_IPCB_ObjectClass2(TClassMemberKind.eClassMemberKind_xNet, i);
 				int j = 0;
 				if (fastxNetList.Find(memberName.ToUpper(), ref j))
 				{
@@ -1008,7 +1008,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private void ImportClassCluster_FromBoard(IPCB_ObjectClass2 pcbObjectClass)
 		{
-			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_Cluster)
+			if (pcbObjectClass.GetState_MemberKind() != TClassMemberKind.eClassMemberKind_ObjectClass)
 			{
 				return;
 			}
@@ -1027,7 +1027,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			bool isAllElementsAdded = false;
 			// Walks the member kinds from net through custom net class. Members of a kind whose
 			// lookup slot is still null count as unresolved.
-			for (var j = TClassMemberKind.eClassMemberKind_Net; j <= TClassMemberKind.eClassMemberKind_NetCustomClass; j++)
+			for (var j = TClassMemberKind.eClassMemberKind_Net; j <= TClassMemberKind.eClassMemberKind_xNetClass; j++)
 			{
 				if (isAllElementsAdded)
 				{
@@ -1174,7 +1174,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 							if (gapByLayerRule != null)
 							{
 								TGapByLayerInfoKey ruleKey = new TGapByLayerInfoKey();
-								ruleKey.LayerType = TGapByLayerLayerEnum.eGapByLayerLayer_Unknown;
+								ruleKey.LayerType = TGapByLayerLayerEnum.eSameNetClearanceGapByLayer_Undefined;
 								// Layer id 0 together with the unknown or special layer type
 								// selects the sub-rule that is not tied to a specific layer.
 								ruleKey.Layer.ID = 0;
@@ -1186,7 +1186,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 									document.ClearancesMatrix.Rules.Add(createdRule);
 								}
 
-								ruleKey.LayerType = TGapByLayerLayerEnum.eGapByLayerLayer_Special;
+								ruleKey.LayerType = TGapByLayerLayerEnum.eSpecificLayer;
 								ruleKey.Layer.ID = 0;
 
 								createdRule = CreateLogicalRule_FromSubRule(ruleKey, gapByLayerRule,
@@ -1246,7 +1246,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 							}
 
 							TGapByLayerInfoKey ruleKey = new TGapByLayerInfoKey();
-							ruleKey.LayerType = TGapByLayerLayerEnum.eGapByLayerLayer_Unknown;
+							ruleKey.LayerType = TGapByLayerLayerEnum.eSameNetClearanceGapByLayer_Undefined;
 							ruleKey.Layer.ID = 0;
 
 							createdRule = CreateLogicalRule_FromSubRule(ruleKey, gapByLayerRule,
@@ -1256,7 +1256,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 								document.SameClearancesMatrix.Rules.Add(createdRule);
 							}
 
-							ruleKey.LayerType = TGapByLayerLayerEnum.eGapByLayerLayer_Special;
+							ruleKey.LayerType = TGapByLayerLayerEnum.eSpecificLayer;
 							ruleKey.Layer.ID = 0;
 
 							createdRule = CreateLogicalRule_FromSubRule(ruleKey, gapByLayerRule,

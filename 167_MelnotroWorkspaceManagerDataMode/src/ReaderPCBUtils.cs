@@ -38,7 +38,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void TryToFixRuleFieldsByPCBRule(LogicalRule aRule, RT_PCB.IPCB_Board aBoard = null)
         {
-            if (aRule.RuleKind != Pcbtypes.TRuleKind.ClearanceConstraint)
+            if (aRule.RuleKind != RT_PCB.TRuleKind.eRule_Clearance)
                 return;
             if (PCB.GlobalVars.PCBServer == null)
                 DXP.GlobalVars.Client.StartServer("PCB");

@@ -1034,7 +1034,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					AddSchObject(directive.AddParameter(parameter), parameter);
 				}
 			}
-			directive.AddParameter("Probe", "True", TParameterKind.eParameter);
+			directive.AddParameter("Probe", "True", TParameterKind.eParameterKind_String);
 			CheckAndAddDirective(directive);
 		}
 		public Part FindPart(ISch_BasicContainer aSchObject)
@@ -1181,7 +1181,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				}
 
 				string foundPath, foundPackPath;
-				return (libraryInterface.FindLibraryInformation(TLibIdentifierKind.eLibIdentifierKindLibraryName, aLibraryName, String.Empty, out foundPath, out foundPackPath) 
+				return (libraryInterface.FindLibraryInformation(TLibIdentifierKind.eLibIdentifierKind_NameNoType, aLibraryName, String.Empty, out foundPath, out foundPackPath) 
 					&& !string.IsNullOrEmpty(foundPath) && VFSAPI.VFS_FileExists(foundPath));
 			}
 
@@ -1252,7 +1252,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			Document.OldSheetNumber = 1;
 			Document.OldSheetCount = 1;
 			//if the sheet is portrait we need to swop the x and y sheet sizes
-			if(aSchSheet.GetState_WorkspaceOrientation() == TSheetOrientation.eSheetPortait)
+			if(aSchSheet.GetState_WorkspaceOrientation() == TSheetOrientation.ePortrait)
 			{
 				int dummy = Document.SheetSizeX;
 				Document.SheetSizeX = Document.SheetSizeY;
@@ -1495,7 +1495,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				if(aSchComponent.GetState_ObjectId() == TObjectId.eOpenBusComponent)
 				{
 					intfList_Pins = Factory.CreateInterfaceListAdapter();
-					EDP.RtSchUtils.FindAllObjectsByIDAndDepth(aSchComponent, TObjectId.ePin, TIterationDepth.TwoLayersDeep, intfList_Pins);
+					EDP.RtSchUtils.FindAllObjectsByIDAndDepth(aSchComponent, TObjectId.ePin, TIterationDepth.eIterateAllLevels, intfList_Pins);
 				}
 				else
 				{
@@ -2606,7 +2606,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					}
 					else
 					{
-						schIterator.SetState_IterationDepth(TIterationDepth.TwoLayersDeep);
+						schIterator.SetState_IterationDepth(TIterationDepth.eIterateAllLevels);
 						TObjectSet objectSet = new TObjectSet(new TObjectId[]{TObjectId.ePin});
 						schIterator.AddFilter_ObjectSet(ref objectSet);
 					}

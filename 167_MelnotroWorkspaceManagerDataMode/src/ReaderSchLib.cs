@@ -127,7 +127,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         p.CreateSCHEntity(aSchPin, true);
                         part.AllPins.Add(p);
                         ISch_Iterator j = aSchPin.SchIterator_Create();
-                        var parameterSet = new TObjectSet(new TObjectId[] { TObjectId.eSchPinParameter });
+                        var parameterSet = new TObjectSet(new TObjectId[] { TObjectId.eParameter });
                         j.AddFilter_ObjectSet(ref parameterSet);
                         ISch_Parameter parameter = j.FirstSchObject() as ISch_Parameter;
                         while (parameter != null)

@@ -29,11 +29,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (mode)
             {
-                case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROCESS_CONFIGURATION:
+                case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_FPGAConfigurationsManagement:
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_ViolationLevels:
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_DifferenceLevels:
                 case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROJECTRELEASER:
-                case WS_BasicDeclarations.TProjectOptionsMode.OPTIONS_MANAGED:
+                case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_ItemManager:
                     return false;
 
                 default:

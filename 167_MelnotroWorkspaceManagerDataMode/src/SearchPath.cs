@@ -100,7 +100,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     if (BasicUtils.IsSearchPathDocument(lFile))
                     {
-                        SourceDocument lSource = ((Project) Project).CreateDocumentFromPath(lFile, WS_BasicDeclarations.TDocumentMode.dmLinkToData);
+                        SourceDocument lSource = ((Project) Project).CreateDocumentFromPath(lFile, WS_BasicDeclarations.TDocumentMode.eDocumentMode_Library);
                         // Files that yield no document are skipped and are not added to the list.
                         if (lSource != null)
 					    {

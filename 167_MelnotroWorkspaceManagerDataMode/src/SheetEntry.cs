@@ -29,14 +29,14 @@ internal class SheetEntry : NetItem
     /// </summary>
     public static readonly RT_Workspace.TConnectionCode[] GetConnectionCodeForSheetEntry = new[]
     {
-        RT_Workspace.TConnectionCode.ccPowerSourceA,
-        RT_Workspace.TConnectionCode.ccPowerSinkA,
-        RT_Workspace.TConnectionCode.ccIOOpenCollectorA,
-        RT_Workspace.TConnectionCode.ccInputInformationalA,
-        RT_Workspace.TConnectionCode.ccInputInformationalA,
-        RT_Workspace.TConnectionCode.ccInputInformationalA,
-        RT_Workspace.TConnectionCode.ccInputInformationalA,
-        RT_Workspace.TConnectionCode.ccInputInformationalA
+        RT_Workspace.TConnectionCode.eCC_SheetEntryUnspecified,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryBidirectional,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryInput,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryOutput,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryOutput,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryOutput,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryOutput,
+        RT_Workspace.TConnectionCode.eCC_SheetEntryOutput
     };
     public SheetEntry(Connective aSourceDocument) : base(aSourceDocument)
     {

@@ -408,7 +408,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 fLastFullPath = FullPath;
 
-                if (DocumentMode == TDocumentMode.dm_DesignDependency)
+                if (DocumentMode == TDocumentMode.eDocumentMode_Library)
                 {
                     string subKind = fDocSubKind;
                     fDocKind = GlobalVars.Client.GetDocumentKindFromDocumentPathEx(FullPath, ref subKind);
@@ -1354,9 +1354,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 objType == TWorkspaceObjectId.eIdCrossSheet)
                             {
                                 if (!string.IsNullOrEmpty(netItem.Range1) && netItem.RangeValue1 == -1)
-                                    AddParameter("Range1", netItem.Range1, TParameterKind.pk_System);
+                                    AddParameter("Range1", netItem.Range1, TParameterKind.eParameterKind_String);
                                 if (!string.IsNullOrEmpty(netItem.Range2) && netItem.RangeValue2 == -1)
-                                    AddParameter("Range2", netItem.Range2, TParameterKind.pk_System);
+                                    AddParameter("Range2", netItem.Range2, TParameterKind.eParameterKind_String);
                             }
                         }
                     });
@@ -2459,7 +2459,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
 
-            var sheetNumberParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetNumber]);
+            var sheetNumberParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SheetNum]);
             if (sheetNumberParameter != null)
             {
                 // A sheet number record from the annotation manager takes precedence. Without one,
@@ -2477,7 +2477,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     sheetNumberParameter.Value = sheetNumberRecord.SheetNumber;
             }
 
-            var sheetCountParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.spk_SheetCount]);
+            var sheetCountParameter = GetParameterByName(RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SheetCount]);
             if (sheetCountParameter != null)
             {
                 // The sheet count is the number of physical documents in the project.
@@ -3605,7 +3605,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool IsPrimaryImplementationDocument()
         {
-            return DocumentMode == TDocumentMode.dm_PrimaryImplementationDocument;
+            return DocumentMode == TDocumentMode.eDocumentMode_PrimaryImplementationDocument;
         }
 
         public bool IsVirtualDocument()

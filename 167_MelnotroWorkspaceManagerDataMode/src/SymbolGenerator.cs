@@ -201,7 +201,7 @@ internal class SymbolGenerator : AbstractObject
         if (!DXP.Utils.ConfirmNoYes("Create a new schematic library?"))
         {
             string libraryPath = (EDP.GlobalVars.EDPWorkspace.DM_GetDialogManager() as IWSM_DialogManager2).ChooseDocument(
-                "SCHLIB", Options.TopLevelDocument, false, TChooseDocumentMode.eChooseMode_SpecificProject, "Choose an open target schematic library"
+                "SCHLIB", Options.TopLevelDocument, false, TChooseDocumentMode.eChooseDocument_ProjectDocuments, "Choose an open target schematic library"
             );
 
             if (!File.Exists(libraryPath))

@@ -73,7 +73,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 case TProjectOptionsMode.eProjectOptions_DifferenceLevels:
                 case TProjectOptionsMode.eProjectOptions_ChangeOrderLevels:
-                case TProjectOptionsMode.eProjectOptsMode_LogicalSimulation:
+                case TProjectOptionsMode.eProjectOptions_HDLSimulation:
                 case TProjectOptionsMode.eProjectOptsMode_ThermalSimulation:
                 case TProjectOptionsMode.eProjectOptsMode_Compositions:
                 case TProjectOptionsMode.eProjectOptsMode_IntegratedLibraryManager:

@@ -81,7 +81,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (IsSchDocumentKind(argDocumentKind))
                 {
-                    ISch_BasicContainer schContainer = SCH.GlobalVars.SchServer.SchObjectFactory((Rt_Schematic.TObjectId) argObjectId, Rt_Schematic.TObjectCreationMode.None);
+                    ISch_BasicContainer schContainer = SCH.GlobalVars.SchServer.SchObjectFactory((Rt_Schematic.TObjectId) argObjectId, Rt_Schematic.TObjectCreationMode.eCreate_Default);
 
                     if (schContainer != null)
                         MakeGlobal(schContainer);

@@ -25,7 +25,7 @@ internal class Violation_UnconnectedNetItem : Violation
 		// The item counts as suppressed when its net suppresses the pairing of this item's code
 		// with FloatingNetLabel. Without a logical net it is never suppressed.
 		Net net = ViolationManager.NetLogicalFromConnective(NetItem);
-		return net != null && net.IsConnectionPairSuppressed(NetItem.GetState_ConnectionCode(), TConnectionCode.FloatingNetLabel);
+		return net != null && net.IsConnectionPairSuppressed(NetItem.GetState_ConnectionCode(), TConnectionCode.eCC_UnConnected);
 	}
 
 	public override bool IsNoERCASuppressor(Directive aDirective)
@@ -46,6 +46,6 @@ internal class Violation_UnconnectedNetItem : Violation
 	public override TErrorLevel ErrorLevel()
 	{
 		// The reporting level follows the same pair that IsSuppressed checks.
-		return Violation.GetReportingLevelForConnection(NetItem, NetItem.GetState_ConnectionCode(), TConnectionCode.FloatingNetLabel);
+		return Violation.GetReportingLevelForConnection(NetItem, NetItem.GetState_ConnectionCode(), TConnectionCode.eCC_UnConnected);
 	}
 }

@@ -1239,7 +1239,7 @@ internal partial class Workspace : Connective
 
         // Only WarnChanged and WarnAll produce warnings. Below the outermost level, or for any
         // other level, the list is kept until the next outermost start.
-        if (aWarningLevel is not (TFileOwnershipWarningLevel.FileOwnership_WarnChanged or TFileOwnershipWarningLevel.FileOwnership_WarnAll))
+        if (aWarningLevel is not (TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Message or TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog))
         {
             return;
         }
@@ -1428,7 +1428,7 @@ internal partial class Workspace : Connective
             case TDefaultPcbKind.dpkPcad:
                 return "PCADPCB";
 
-            case TDefaultPcbKind.DefaultPcbKind_NoSetting:
+            case TDefaultPcbKind.dpkPrompt:
             default:
                 return "Prompt";
         }
@@ -3418,7 +3418,7 @@ internal partial class Workspace : Connective
                     pcbType = "PCADPCB";
                     break;
 
-                case TDefaultPcbKind.DefaultPcbKind_NoSetting:
+                case TDefaultPcbKind.dpkPrompt:
                 default:
                     // No default PCB kind is set, so the type is taken from
                     // PromptForDefaultPcbType. A null or empty result creates no project.
@@ -3433,8 +3433,8 @@ internal partial class Workspace : Connective
         }
         else if (DXP.StringUtils.SameText(projectKind, "EMBEDDEDPROJECT"))
         {
-            Rt_Util.TExtensionState extensionState = DXP.RtExtensionUtils.GetExtensionState("Embedded", "");
-            if (extensionState != Rt_Util.TExtensionState.Role_Available)
+            DXP.TExtensionState extensionState = DXP.RtExtensionUtils.GetExtensionState("Embedded", "");
+            if (extensionState != DXP.TExtensionState.Installed)
             {
                 DXP.RtExtensionUtils.WarnInvalidExtension("Embedded", extensionState, "Cannot create Embedded project.");
                 return;
@@ -3734,7 +3734,7 @@ internal partial class Workspace : Connective
             return;
         }
 
-        if (aCompStructure.GetType() == TStructureComponentType.SCT_SX)
+        if (aCompStructure.GetType() == TStructureComponentType.eAspCoreComponent)
         {
             return;
         }
@@ -3750,15 +3750,15 @@ internal partial class Workspace : Connective
         {
             openDlg.Filter = "FPGA Project Files (*.PrjFpg)|*.PrjFpg";
         }
-        else if (aCompStructure.GetType() == TStructureComponentType.SCT_Embedded)
+        else if (aCompStructure.GetType() == TStructureComponentType.eHardProcessorComponent)
         {
             openDlg.Filter = "Embedded Project Files (*.PrjEmb)|*.PrjEmb";
         }
-        else if (aCompStructure.GetType() == TStructureComponentType.SCT_Core)
+        else if (aCompStructure.GetType() == TStructureComponentType.eNexusCoreComponent)
         {
             openDlg.Filter = "Embedded Project Files (*.PrjEmb)|*.PrjEmb";
         }
-        else if (aCompStructure.GetType() == TStructureComponentType.SCT_Chip)
+        else if (aCompStructure.GetType() == TStructureComponentType.eCoreProjectComponent)
         {
             openDlg.Filter = "Core Project Files (*.PrjCor)|*.PrjCor";
         }
@@ -4202,7 +4202,7 @@ internal partial class Workspace : Connective
             {
                 IInterfaceListAdapter objectList = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
                 objectList.Add(aDMObject);
-                NavigationUtils.Navigation_OpenHostDocuments(project, objectList, TDocumentOpenMode.DocumentOpenMode_Normal);
+                NavigationUtils.Navigation_OpenHostDocuments(project, objectList, TDocumentOpenMode.eDOM_FocusOpen);
                 objectList = null!;
             }
 
@@ -4242,7 +4242,7 @@ internal partial class Workspace : Connective
 
             lOpenObjects.Add(aFocusedObject);
             NavigationUtils.Navigation_OpenHostDocuments(lDDMProject, lOpenObjects,
-                TDocumentOpenMode.DocumentOpenMode_Restore);
+                TDocumentOpenMode.eDOM_OpenAll);
             PerformNavigationForObject(aFocusedObject, anActionSet, lIndex);
         }
 
@@ -4262,7 +4262,7 @@ internal partial class Workspace : Connective
         if (lOpenObjects.GetCount() > 0)
         {
             NavigationUtils.Navigation_OpenHostDocuments(lDDMProject, lOpenObjects,
-                TDocumentOpenMode.DocumentOpenMode_Restore);
+                TDocumentOpenMode.eDOM_OpenAll);
             aProject.NavigationHighlighter().HighlightGroup(lOpenObjects);
         }
         else
@@ -4365,7 +4365,7 @@ internal partial class Workspace : Connective
             return true;
         }
 
-        return (GlobalVars.ClientAPI.GetReloadDocumentsModifiedOutside() == TConfirmationOption.NoChoice)
+        return (GlobalVars.ClientAPI.GetReloadDocumentsModifiedOutside() == TConfirmationOption.cfnNoConfirmation)
             || (!DXP.RtUtils.UseNewFileMonitoring())
             || (GlobalVars.ClientAPI.GetReloadDocumentsModifiedOutsideChanged())
             || (!lOutsideChangesDetection2.IsNewFileMonitorActive());
@@ -4430,7 +4430,7 @@ internal partial class Workspace : Connective
 
     public void PerformNavigationForObject(IDMObject aDMObject, TNavigationActionSet anActionSet, int aProjectIndex)
     {
-        if (anActionSet.ContainsValue(TNavigationAction.NavigationAction_Open))
+        if (anActionSet.ContainsValue(TNavigationAction.eNA_Navigate))
         {
             // Open, highlight and zoom each drive different panels: Open the navigator, Highlight
             // the project highlighter, and any of the three the properties panel.
@@ -4446,8 +4446,8 @@ internal partial class Workspace : Connective
         if (!DXP.Utils.IsMelnotroViewer() &&
             (PanelForms[(int) TPanelKind.ePanel_InternalProperties] is not null) &&
             (anActionSet.ContainsValue(TNavigationAction.eNA_Highlight) ||
-             anActionSet.ContainsValue(TNavigationAction.NavigationAction_Open) ||
-             anActionSet.ContainsValue(TNavigationAction.NavigationAction_Zoom)))
+             anActionSet.ContainsValue(TNavigationAction.eNA_Navigate) ||
+             anActionSet.ContainsValue(TNavigationAction.eNA_Browse)))
         {
             PanelForms[(int) TPanelKind.ePanel_InternalProperties]!.HandleNotification_ObjectNavigated(aProjectIndex, aDMObject);
         }

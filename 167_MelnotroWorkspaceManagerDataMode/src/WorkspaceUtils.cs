@@ -159,11 +159,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void SetConnectionPairArrayFromString(ref bool[,] aCCArray, string aString)
         {
-            for (TConnectionCode tConnectionCode = TConnectionCode.JumpToTarget; tConnectionCode <= TConnectionCode.BelowThanTarget; tConnectionCode++)
+            for (TConnectionCode tConnectionCode = TConnectionCode.eCC_PinInput; tConnectionCode <= TConnectionCode.eCC_UnConnected; tConnectionCode++)
             {
                 // The inner loop starts at the outer code, so each unordered pair is visited once,
                 // and both cells are written to keep the matrix symmetric.
-                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.BelowThanTarget; tConnectionCode2++)
+                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.eCC_UnConnected; tConnectionCode2++)
                 {
                     bool flag = IsConnectionPairInString(tConnectionCode, tConnectionCode2, aString);
                     aCCArray[(int)tConnectionCode, (int)tConnectionCode2] = flag;
@@ -178,9 +178,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void SetConnectionPairArrayFromString(ref bool[,] aCCArray, string aString, bool value)
         {
-            for (TConnectionCode tConnectionCode = TConnectionCode.JumpToTarget; tConnectionCode <= TConnectionCode.BelowThanTarget; tConnectionCode++)
+            for (TConnectionCode tConnectionCode = TConnectionCode.eCC_PinInput; tConnectionCode <= TConnectionCode.eCC_UnConnected; tConnectionCode++)
             {
-                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.BelowThanTarget; tConnectionCode2++)
+                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.eCC_UnConnected; tConnectionCode2++)
                 {
                     if (IsConnectionPairInString(tConnectionCode, tConnectionCode2, aString))
                     {

@@ -210,7 +210,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // use parent document path
                             dmModule.BoardFileName = part.GetParentDocumentPath();
                         }
-                        else if (part.GetPartType() != RT_MBA.Types.TMBAPartType.eMBAPartType_PCBDocument)
+                        else if (part.GetPartType() != RT_MBA.Types.TMBAPartType.ptPCB)
                         {
                             // not a PCB document, so exclude it from list of modules
                             dmModule = null;
@@ -244,7 +244,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (var i = 0; i < superAssemblies.GetCount(); i++)
                 {
                     var part = superAssemblies.GetItems(i) as Partner.IMBA_PartDataModel;
-                    if (part != null && part.GetPartType() == RT_MBA.Types.TMBAPartType.eMBAPartType_PCBDocument)
+                    if (part != null && part.GetPartType() == RT_MBA.Types.TMBAPartType.ptPCB)
                     {
                         var components = part.GetComponents();
                         // Capacity is set to the component count so the list does not grow while
@@ -309,7 +309,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 for (var i = 0; i < superAssemblies.GetCount(); i++)
                 {
-                    if (superAssemblies.GetItems(i) is Partner.IMBA_PartDataModel parentPart && parentPart.GetPartType() == RT_MBA.Types.TMBAPartType.eMBAPartType_PCBDocument)
+                    if (superAssemblies.GetItems(i) is Partner.IMBA_PartDataModel parentPart && parentPart.GetPartType() == RT_MBA.Types.TMBAPartType.ptPCB)
                     {
                         var components = parentPart.GetComponents();
                         for (var ii = 0; ii < components.GetCount(); ii++)

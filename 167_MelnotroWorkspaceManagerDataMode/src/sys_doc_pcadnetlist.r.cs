@@ -21,8 +21,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void Run()
         {
-            fDocument.AddParameter("SheetFullPath", fDocument.FullPath, RT_Workspace.TParameterKind.unknown);
-            fDocument.AddParameter("FileName", fDocument.FileName, RT_Workspace.TParameterKind.unknown);
+            fDocument.AddParameter("SheetFullPath", fDocument.FullPath, RT_Workspace.TParameterKind.eParameterKind_String);
+            fDocument.AddParameter("FileName", fDocument.FileName, RT_Workspace.TParameterKind.eParameterKind_String);
 
             var lStructure = RtImporterUtils.PCADImporterServer().BuildFileStructure(fDocument.FullPath);
             var netlist = lStructure.Get_Netlist();

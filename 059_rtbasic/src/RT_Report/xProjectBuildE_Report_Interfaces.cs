@@ -23,8 +23,8 @@ namespace RT_Report
     /// These are single option values; a set of options would hold them as flags or a set on the
     /// caller's side.
     /// </summary>
-    public enum TTableOption : byte { ctSpanTitleAcrossHeader, ctSuppressTitle, ctWriteNumericTotals }
-    public static class TTableOptionConsts { public const TTableOption First = TTableOption.ctSpanTitleAcrossHeader; public const TTableOption Last = TTableOption.ctWriteNumericTotals; }
+    public enum TTableOption : byte { ctSpanTitleAcrossHeader, ctSuppressTitle, ctWriteNumericTotals, UseColumnHeaders /* part 167's table with column headers */ }
+    public static class TTableOptionConsts { public const TTableOption First = TTableOption.ctSpanTitleAcrossHeader; public const TTableOption Last = TTableOption.UseColumnHeaders; }
 
     // --- INTERFACES ---
 

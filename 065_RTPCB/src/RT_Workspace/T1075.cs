@@ -838,12 +838,14 @@ namespace RT_Workspace
 		eAcrossThenUp = 2,
 		eAcrossThenDown = 3,
 		Default = 4,
-		TSO_ACROSS = 5
+		TSO_ACROSS = 5,
+		// Part 167's annotation order by designator letter, then numeric suffix.
+		SortByLetterAndNumericSuffix = 6
 	}
 	public static class TSortOrderConsts
 	{
 		public const TSortOrder First = TSortOrder.eUpThenAcross;
-		public const TSortOrder Last = TSortOrder.TSO_ACROSS;
+		public const TSortOrder Last = TSortOrder.SortByLetterAndNumericSuffix;
 	}
 	/// <summary>
 	/// Explicit numbers run without gaps from 0 to 58, 59 kinds in all, so a value v is a defined

@@ -11,11 +11,13 @@ public enum TCrossRefSheetStyle
     eDesignatorOnly = 3,
     cCrossRefSheetStyle_Left = 4,
     Mixed = 5,
-    TCRSS_LINE = 6
+    TCRSS_LINE = 6,
+    // Part 167's default style where automatic cross references are allowed.
+    eSheetStyleAutomatic = 7
 }
 
 public static class TCrossRefSheetStyleConsts
 {
     public const TCrossRefSheetStyle First = TCrossRefSheetStyle.eCrossRefSheetNone;
-    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.TCRSS_LINE;
+    public const TCrossRefSheetStyle Last = TCrossRefSheetStyle.eSheetStyleAutomatic;
 }

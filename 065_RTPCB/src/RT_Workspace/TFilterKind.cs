@@ -19,11 +19,13 @@ public enum TFilterKind
     eFilter_ProjectSource_SCR = 10,
     eFilter_ProjectSource_SystemDesign = 11,
     eFilter_ProjectSource_Harness = 12,
-    eFilter_ProjectSource_HarnessDesign = 13
+    eFilter_ProjectSource_HarnessDesign = 13,
+    // Part 167's filter for multi-board assembly projects.
+    fkMultiBoardAssembly = 14
 }
 
 public static class TFilterKindConsts
 {
     public const TFilterKind First = TFilterKind.eFilter_All;
-    public const TFilterKind Last = TFilterKind.eFilter_ProjectSource_HarnessDesign;
+    public const TFilterKind Last = TFilterKind.fkMultiBoardAssembly;
 }

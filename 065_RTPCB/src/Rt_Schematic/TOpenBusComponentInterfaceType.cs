@@ -17,15 +17,18 @@ public enum TOpenBusComponentInterfaceType
 	/// now sits on the harness connector.
 	/// </summary>
 	obcitPin = 0,
-	obcitHarness = 1
+	obcitHarness = 1,
+	// Part 167's master and slave interface ends of an open bus component.
+	eInterfaceTypeMaster = 2,
+	eOpenBus_Slave = 3
 }
 /// <summary>
 /// Defines the first and last values of a enum.
 /// </summary>
 public static class TOpenBusComponentInterfaceTypeConsts {
 	/// <summary>
-	/// Only the values 0 and 1 exist, and no API produces either one.
+	/// Values 0 to 3; no API produces 0 or 1.
 	/// </summary>
 	public const TOpenBusComponentInterfaceType First = TOpenBusComponentInterfaceType.obcitPin;
-	public const TOpenBusComponentInterfaceType Last = TOpenBusComponentInterfaceType.obcitHarness;
+	public const TOpenBusComponentInterfaceType Last = TOpenBusComponentInterfaceType.eOpenBus_Slave;
 }

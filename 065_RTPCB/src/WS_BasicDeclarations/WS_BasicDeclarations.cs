@@ -120,14 +120,16 @@ namespace WS_BasicDeclarations
     public static class TOutputFlagConsts
 	{
 		public const TOutputFlag First = TOutputFlag.eOutputFlag_IgnorePredefined;
-		public const TOutputFlag Last  = TOutputFlag.eOutputFlag_IgnorePredefined;
+		public const TOutputFlag Last  = TOutputFlag.opts_Batch;
 	}
 	/// <summary>
 	/// Zero is also the default, so an uninitialised field reads as IgnorePredefined.
 	/// </summary>
 	public enum TOutputFlag : byte
 	{
-		eOutputFlag_IgnorePredefined = 0};
+		eOutputFlag_IgnorePredefined = 0,
+		// Part 167's flag of a batch generation.
+		opts_Batch = 1};
 
     public static class TOutputFolderSelectorConsts
 	{

@@ -29,12 +29,14 @@ public enum TISRSaveMode : byte
     smNone,
     smNormal,
     smForce,
+    // Part 167's save mode for an external repository: the save waits for a commit.
+    smWaitForCommit,
 }
 
 public static class TISRSaveModeConsts
 {
     public const TISRSaveMode First = TISRSaveMode.smNone;
-    public const TISRSaveMode Last = TISRSaveMode.smForce;
+    public const TISRSaveMode Last = TISRSaveMode.smWaitForCommit;
 }
 
 public enum TISRSyncStatus : byte

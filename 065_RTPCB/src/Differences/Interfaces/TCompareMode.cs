@@ -23,7 +23,13 @@ namespace Differences.Interfaces
         /// Update document 2 from document 1.
         /// </summary>
         eCompareAndUpdate2 = 3,
-        eCompareMode_Default = 4
+        eCompareMode_Default = 4,
+        /// <summary>
+        /// Part 167's BOM synchronizations: the PCB's BOM updated from the project, and the
+        /// project's BOM updated from the PCB (the two swap when the projects swap).
+        /// </summary>
+        ePCBBOMSynchronize = 5,
+        eProjectBOMSynchronize = 6
     }
     /// <summary>
     /// First and Last bound the valid range 0 to 3; range checks or loops over the modes rely on
@@ -32,6 +38,6 @@ namespace Differences.Interfaces
     public static class TCompareModeConsts
     {
         public const TCompareMode First = TCompareMode.eCompareOnly;
-        public const TCompareMode Last = TCompareMode.eCompareMode_Default;
+        public const TCompareMode Last = TCompareMode.eProjectBOMSynchronize;
     }
 }
