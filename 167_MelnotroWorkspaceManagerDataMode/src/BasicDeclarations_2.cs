@@ -47,15 +47,14 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
         #region ResolveProjectFocus
 
-        public static readonly TWorkspaceObjectIdSet AllNetItems = new()
-        {
+        public static readonly TWorkspaceObjectIdSet AllNetItems = new(
             TWorkspaceObjectId.eIdDocumentSCH,
             TWorkspaceObjectId.wmDevice,
             TWorkspaceObjectId.eIdSheetSymbol,
             TWorkspaceObjectId.eIdPin,
             TWorkspaceObjectId.eIdPin,
             TWorkspaceObjectId.eIdPart
-        };
+        );
         /// <summary>
         /// This relies on CreateWorkspaceObjectIdSetFromTo and on the enum order between Begin and
         /// End. New ids placed outside that range are left out.
@@ -159,31 +158,28 @@ namespace Melnotro.WorkspaceManager.DataModel {
             TPinElectrical.eElectricIO
         };
 
-        public static readonly TPrinterOptionSectionSet AllPrinterOptionSections = new()
-        {
+        public static readonly TPrinterOptionSectionSet AllPrinterOptionSections = new(
             TPrinterOptionSection.ePrinterOption_What,
             TPrinterOptionSection.ePrinterOption_Range,
             TPrinterOptionSection.ePrinterOption_Copies,
             TPrinterOptionSection.ePrinterOption_JobOptions
-        };
+        );
 
         /// <summary>
-        /// This is the four sections above plus MaintenanceOptions.
+        /// This is the four sections above plus ReleaseManagement.
         /// </summary>
-        public static readonly TPrinterOptionSectionSet AllPrinterOptionSectionsAndRelease = AllPrinterOptionSections + new TPrinterOptionSection[]
-        {
+        public static readonly TPrinterOptionSectionSet AllPrinterOptionSectionsAndRelease = AllPrinterOptionSections + new TPrinterOptionSectionSet(
             TPrinterOptionSection.ePrinterOption_ReleaseManagement
-        };
+        );
 
-        public static readonly TPageSetupResultSet PageSetupAllButtons =new()
-        {
+        public static readonly TPageSetupResultSet PageSetupAllButtons =new(
             TPageSetupResult.ePageSetup_OK,
             TPageSetupResult.ePageSetup_Cancel,
             TPageSetupResult.ePageSetup_SetupPrinter,
             TPageSetupResult.ePageSetup_Print,
             TPageSetupResult.ePageSetup_Preview,
             TPageSetupResult.ePageSetup_Advanced
-        };
+        );
     }
 
     #endregion

@@ -318,7 +318,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public virtual RT_Workspace.TConnectionCode GetState_ConnectionCode()
         {
-            return RT_Workspace.TConnectionCode.eConnection_NonPort;
+            return RT_Workspace.TConnectionCode.eConnectionCodesPlusOne;
         }
         public string GetState_LogicalPartDesignator()
         {

@@ -1348,7 +1348,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // designators; only hyperlink objects with a URL become links.
                 iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
 
-                TObjectSet set = new TObjectSet(TObjectId.eSchGraphicalObject, TObjectId.eDesignator);
+                TObjectSet set = new TObjectSet(TObjectId.eHyperlink, TObjectId.eDesignator);
                 iterator.AddFilter_ObjectSet(ref set);
 
                 ISch_BasicContainer basicContainer = iterator.FirstSchObject();

@@ -611,9 +611,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (int i = 0, localInt = vcsFileNames.GetCount() - 1; i <= localInt; i++)
                 {
                     TVCSStatusSet statuses = vcsManager.BackgroundGetStatus(vcsProject, vcsFileNames.GetItems(i));
-                    // This walks every status value from _csStaticComponent to _VCSNone inclusive,
+                    // This walks every status value from vcsNone to eVcsStatus_Ignored inclusive,
                     // so it depends on that enum order.
-                    for (TVCSStatus vcsStatus = TVCSStatus._csStaticComponent; vcsStatus <= TVCSStatus.vcsNone; vcsStatus++)
+                    for (TVCSStatus vcsStatus = TVCSStatus.vcsNone; vcsStatus <= TVCSStatus.eVcsStatus_Ignored; vcsStatus++)
                     {
                         if (statuses.ContainsValue(vcsStatus))
                             fVCSAllStatuses.Set(vcsStatus);

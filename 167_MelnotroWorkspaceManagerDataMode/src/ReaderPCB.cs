@@ -1380,7 +1380,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			var result = new List<Tuple<string, TMatrixItemType>>();
 			// "All" always comes first, ahead of the named matrix items.
-			result.Add(new Tuple<string, TMatrixItemType>("All", TMatrixItemType.mitAll));
+			result.Add(new Tuple<string, TMatrixItemType>("All", TMatrixItemType.AllObjects));
 
 			var matrixItemsEnumerator = aClearanceMatrixConstraint.GetState_ClearanceRulesInfrastructure()
 				.GetMatrixItemsEnumerator();
@@ -1485,7 +1485,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// rule exists.
 			if (aClearanceMatrixConstraint.GetState_DefaultSameClearanceRule() != null)
 			{
-				result.Add(new Tuple<string, TMatrixItemType>("All", TMatrixItemType.mitAll));
+				result.Add(new Tuple<string, TMatrixItemType>("All", TMatrixItemType.AllObjects));
 			}
 			IPCB_MatrixItemEnumerator enumerator = aClearanceMatrixConstraint.GetState_SameClearanceRulesInfrastructure()
 				.GetMatrixItemsEnumerator();

@@ -732,10 +732,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// (150,200).
 			switch (portStyle)
 			{
-			case TPortArrowStyle.eWest2:
-			case TPortArrowStyle.eDoubleEastWest:
-			case TPortArrowStyle.eWest:
-			case TPortArrowStyle.eEast:
+			case TPortArrowStyle.ePortNone:
+			case TPortArrowStyle.ePortLeftRight:
+			case TPortArrowStyle.ePortLeft:
+			case TPortArrowStyle.ePortRight:
 				location2.X = location1.X + schPort.GetState_Width();
 				break;
 

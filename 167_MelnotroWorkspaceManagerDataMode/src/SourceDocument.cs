@@ -475,7 +475,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return;
                 // Power objects keep their global name unless they are forced local or the
                 // project's flatten mode is manual.
-                if (netItem.ObjectKind == TWorkspaceObjectId.eIdPowerObject && !netItem.IsForcedLocal && ((Project)Project).GetFlattenMode() != TFlattenMode.fmManual)
+                if (netItem.ObjectKind == TWorkspaceObjectId.eIdPowerObject && !netItem.IsForcedLocal && ((Project)Project).GetFlattenMode() != TFlattenMode.eFlatten_Hierarchical_Strict)
                     return;
 
                 TDiffPairNetType netType = TDiffPairNetType.eNTUnknown;

@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (AdaptedObject is Violation_DifferentConnectionCodesOnNet v3)
                 return v3.ConnectionCode1;
             else
-                return RT_Workspace.TConnectionCode.eC_Unknown;
+                return RT_Workspace.TConnectionCode.eConnectionCodesPlusOne;
         }
 
         public RT_Workspace.TConnectionCode DM_ConnectionCode2()
@@ -57,7 +57,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             else if (AdaptedObject is Violation_DifferentConnectionCodesOnNet v3)
                 return v3.ConnectionCode2;
             else
-                return RT_Workspace.TConnectionCode.eC_Unknown;
+                return RT_Workspace.TConnectionCode.eConnectionCodesPlusOne;
         }
 
         public string DM_DescriptorString()

@@ -160,11 +160,7 @@ namespace RT_Workspace
         // matrix entry).
         eCC_Expansion = 36,
         // Part 150's code of an emitter pin (139's TPinElectrical.eEmitter).
-        eCC_PinEmitter = 37,
-        // Part 167's codes with no declared code of the same meaning: no code (a violation without
-        // connection codes) and the code of a net item that is no pin, port or sheet entry.
-        eC_Unknown = 38,
-        eConnection_NonPort = 39
+        eCC_PinEmitter = 37
     }
 
     /// <summary>
@@ -173,7 +169,7 @@ namespace RT_Workspace
     public static class TConnectionCodeConsts
     {
         public const TConnectionCode First = TConnectionCode.eCC_PinInput;
-        public const TConnectionCode Last = TConnectionCode.eConnection_NonPort;
+        public const TConnectionCode Last = TConnectionCode.eCC_PinEmitter;
     }
 
     /// <summary>
