@@ -462,7 +462,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 this.RoutingLayers[(int)i - 1] = TRouteLayer.eRLLayerNotUsed;
             }
-            this.RoutingLayers[(int)lLayer - 1] = TRouteLayer.ROUTE_LAYER_PREFERRED;
+            this.RoutingLayers[(int)lLayer - 1] = TRouteLayer.eRLRouteAuto;
         }
 
         public bool RoutingLayerIsDefined()

@@ -2534,7 +2534,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         localSchParameter.SetState_Name("PageSetup");
                         localSchParameter.SetState_Text(parametersString);
                         localSchDocument.AddSchObject(localSchParameter);
-                        localSchParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eParameter_ReadOnly__Hidden);
+                        localSchParameter.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_NameAndValue);
                         localChanges = true;
                     }
                 }

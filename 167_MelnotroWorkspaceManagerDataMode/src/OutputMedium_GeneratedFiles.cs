@@ -192,7 +192,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		for (var count = configurations.Count; i < count; i++)
 		{
 			var outputConfiguration = (OutputConfiguration)configurations[i];
-			TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
+			TDataSourceKind OutSourceKind = TDataSourceKind.eDataSourceKind_Project;
 			SourceDocument DocServer = null;
 			if (!outputConfiguration.PreProcess(string.Empty, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: false, aPredicting: true))
 			{
@@ -277,7 +277,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			return result;
 		}
 		SourceDocument DocServer = null;
-		TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
+		TDataSourceKind OutSourceKind = TDataSourceKind.eDataSourceKind_Project;
 		if (!outputConfiguration.PreProcess(outputJobFileName, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: true, aPredicting: false))
 		{
 			return result;
@@ -310,7 +310,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			{
 				// A configuration-sourced output compiles the whole project rather than a single
 				// document.
-				if (OutSourceKind == TDataSourceKind.CONFIGURATION)
+				if (OutSourceKind == TDataSourceKind.eDataSourceKind_Project)
 				{
 					DocServer = null;
 				}

@@ -58,7 +58,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 		printerOptionSections.Unset(TPrinterOptionSection.ePrinterOption_JobOptions);
 		var result = false;
 		var printMode = OutputUtils.GetPrintModeFromParameters(ref parameters);
-		TDataSourceKind OutSourceKind = TDataSourceKind.CONFIGURATION;
+		TDataSourceKind OutSourceKind = TDataSourceKind.eDataSourceKind_Project;
 		SourceDocument DocServer = null;
 
 		bool RunPrint()
@@ -81,7 +81,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 			{
 				return true;
 			}
-			if (OutSourceKind == TDataSourceKind.CONFIGURATION)
+			if (OutSourceKind == TDataSourceKind.eDataSourceKind_Project)
 			{
 				return true;
 			}

@@ -463,7 +463,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                RT_Workspace.IComponentVariation variation = list.Get_ISafeInterfaceList(i) as RT_Workspace.IComponentVariation;
                // A change other than a footprint update warns only if a footprint variation was
                // already recorded at index 0.
-               if (variation.DM_VariationKind() != RT_Workspace.TVariationKind.vkUpdateFootprint)
+               if (variation.DM_VariationKind() != RT_Workspace.TVariationKind.eVariation_Alternate)
                {
                   if (firstVariation != null)
                   {

@@ -86,7 +86,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RT_Importer_PCAD.IPCADImporter_AsciiFile iPCADImporter_AsciiFile = iPCADImporter_ServerInterface.ConstructAsciiFile(aFilePath);
             try
             {
-                return iPCADImporter_AsciiFile != null && iPCADImporter_AsciiFile.Get_FileType() == RT_Importer_PCAD.TAsciiFileType.afASCII16;
+                return iPCADImporter_AsciiFile != null && iPCADImporter_AsciiFile.Get_FileType() == RT_Importer_PCAD.TAsciiFileType.eAsciiFileType_NETLIST;
             }
             finally
             {
