@@ -2432,7 +2432,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     // dialog opens, to match batch printing.
                                     if (localSCHPrintGenerator is not null && localSCHPrintGenerator.Get_PrintArea() == TeldeZa.TSCHPrintArea.eSCHPrintAreaDocument)
                                     {
-                                        localSCHPrintGenerator.Set_PrintArea(TeldeZa.TSCHPrintArea.eSCHPrintAreaSheet);
+                                        localSCHPrintGenerator.Set_PrintArea(TeldeZa.TSCHPrintArea.eSCHPrintArea_DesignExtent);
                                     }
                                 }
                                 localResult = RunSchPreviewDialog(DocumentPath, this.FCurrentOutputGenerator);

@@ -25,7 +25,9 @@ namespace DelphiObjects_Interfaces
 		eACL_Private,
 		eACL_PublicRead,
 		eACL_PublicReadWrite,
-		eACL_AuthenticatedRead
+		eACL_AuthenticatedRead,
+		// Part 167's upload policy: an object of the same name is replaced.
+		DuplicatePolicy_Replace
 	} // TAmazonPolicy
 	/// <summary>
 	/// First and Last bound the policy range. Keep them in step if members are added at either end.
@@ -33,7 +35,7 @@ namespace DelphiObjects_Interfaces
 	public static class TAmazonPolicyConsts
 	{
 		public const TAmazonPolicy First = TAmazonPolicy.eACL_Private;
-		public const TAmazonPolicy Last = TAmazonPolicy.eACL_AuthenticatedRead;
+		public const TAmazonPolicy Last = TAmazonPolicy.DuplicatePolicy_Replace;
 	}
 
 	[Guid("122724AB-3E9E-498A-A142-F94D8F102C2F"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), ComVisible(true)]

@@ -336,7 +336,11 @@ namespace TeldeZa
         // The names the schematic print preview (142) reads the areas under: the whole sheet, a
         // custom rectangle.
         ePrintArea_AllCurrentSheet = eSCHPrintArea_DesignExtent,
-        ePrintArea_Custom = eSCHPrintArea_SpecificArea
+        ePrintArea_Custom = eSCHPrintArea_SpecificArea,
+
+        // Part 167's area of the whole document, which it turns into the sheet area before the
+        // print dialog opens.
+        eSCHPrintAreaDocument = 2
     }
 
     /// <summary>
@@ -346,14 +350,14 @@ namespace TeldeZa
     {
         /// <summary>
         /// This lower bound supports range checks and loops over TSCHPrintArea, for example from
-        /// First to Last inclusive, which covers the two values 0 and 1.
+        /// First to Last inclusive, which covers the values 0 to 2.
         /// </summary>
         public const TSCHPrintArea First = TSCHPrintArea.eSCHPrintArea_DesignExtent;
         /// <summary>
         /// This upper bound must name the highest enum member. If a new member is added without
         /// updating it, range checks will reject the new value and loops will skip it.
         /// </summary>
-        public const TSCHPrintArea Last = TSCHPrintArea.eSCHPrintArea_SpecificArea;
+        public const TSCHPrintArea Last = TSCHPrintArea.eSCHPrintAreaDocument;
     }
 
     /// <summary>
@@ -532,7 +536,7 @@ namespace TeldeZa
         /// <param name="argValue">The argValue<see cref="bool"/></param>
         void Set_ExpandDocNum([MarshalAs(UnmanagedType.I1)] bool argValue);
         /// <summary>
-        /// The value must lie between TSCHPrintAreaConsts.First and Last, which are 0 and 1. It is
+        /// The value must lie between TSCHPrintAreaConsts.First and Last, which are 0 and 2. It is
         /// passed as one byte, so a value cast from outside that range would still be sent
         /// unchanged. Like its getter, this setter's vtable slot comes from its position in the
         /// declaration order.
