@@ -1,7 +1,8 @@
 // Stands in for the native host program's design server manager (Rt_EDMS.IEDMS_DXPServerManager, which
 // the host hands the plug-ins through DXP.Edms): the host stand-in reaches no design server, so it is
 // not connected, and as a licence server it always refuses: its user is allowed no feature (each
-// check is printed).
+// check is printed). Its workspace manager (Rt_EDMS.IEDMS_AFSManager, which the host's EDMS library
+// hands out) has loaded no workspaces and refuses the user's workspace account licence (printed).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +29,20 @@ namespace Host
             {
                 ["IsConnected"] = a => false,
                 ["GetUserInfo"] = a => user,
+            });
+        }
+
+        public static IEDMS_AFSManager CreateAfsManager(TextWriter output)
+        {
+            return HostObject.Of<IEDMS_AFSManager>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["IsWorkspaceAccountLicenseAvailable"] = a =>
+                {
+                    output.WriteLine("Host: workspace account licence refused");
+                    return false;
+                },
+                ["GetIsWorkspacesLoaded"] = a => false,
+                ["GetWorkspaces"] = a => null,
             });
         }
     }
