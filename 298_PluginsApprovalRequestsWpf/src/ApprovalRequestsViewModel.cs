@@ -451,9 +451,9 @@ namespace Plugins.ApprovalRequests.Wpf
             // Two lookups: all selected rows by GUID, then the focused row by HRID. The focused
             // item and revision are inserted at index 0 of the GUID result, so they come first in
             // the export.
-            var itemsResultGuids = Vault.GetItemsByGUID(GetGuidsOfSelectedItems(), getOptionSet, vaultFlagSet);
+            var itemsResultGuids = Vault.GetItemsByGUIDEx(GetGuidsOfSelectedItems(), getOptionSet, vaultFlagSet, null, null);
             itemsResultGuids.WaitUntilDone(WaitSeconds);
-            var itemsResultId = Vault.GetItemsByHRID(itemId, getOptionSet, vaultFlagSet);
+            var itemsResultId = Vault.GetItemsByHRID(itemId, getOptionSet, vaultFlagSet, null, null);
             itemsResultId.WaitUntilDone(WaitSeconds);
             if (IsItemResultValid(itemsResultId))
             {
@@ -487,7 +487,7 @@ namespace Plugins.ApprovalRequests.Wpf
             TTaskStateTypeSet taskStateSet = new TTaskStateTypeSet(TTaskStateType.TTaskStateType_Incomplete);
             if (ShowFinished)
             {
-                taskStateSet.Add(TTaskStateType.TTaskStateType_Complete);
+                taskStateSet.Set(TTaskStateType.TTaskStateType_Complete);
             }
             searchParams.SetTaskStates(taskStateSet);
             return taskService.GetLifecycleTasks(out taskItems, out errorMsg, ref searchParams);
@@ -505,9 +505,9 @@ namespace Plugins.ApprovalRequests.Wpf
                 IULB_Item item = null;
                 if (!string.IsNullOrEmpty(itemGuid))
                 {
-                    var itemResult = Vault.GetItemsByGUID(itemGuid,
+                    var itemResult = Vault.GetItemsByGUIDEx(itemGuid,
                         new TEDMS_GetOptionSet(default(TEDMS_GetOption), TEDMS_GetOption.TEDMS_GetOption_LoadLatestRevision),
-                        new TEDMS_VaultFlagSet());
+                        new TEDMS_VaultFlagSet(), null, null);
                     itemResult.WaitUntilDone(WaitSeconds);
 
                     if (IsItemResultValid(itemResult))

@@ -18,6 +18,10 @@ namespace DXP
 
         public static int Add(this rt_basic.IInterfaceList list, object item) => DotNetHelpers.Factory.CreateInterfaceListAdapter(list).Add(item);
 
+        public static void Insert(this rt_basic.IInterfaceList list, int index, object item) => DotNetHelpers.Factory.CreateInterfaceListAdapter(list).Insert(index, item);
+
+        public static object First(this rt_basic.IInterfaceList list) => DotNetHelpers.Factory.CreateInterfaceListAdapter(list).First();
+
         /// <summary>The value of the record's parameter of that name (names compared ignoring case), or null.</summary>
         public static string GetParameterByName(this IEDM_ParameterizedRecord record, string name)
         {

@@ -11,6 +11,8 @@ namespace DXP
 
         public static IULB_Item CreateItem(IEDMS_Vault vault) => vault.CreateItem();
 
+        public static IULB_Folder CreateFolder(IEDMS_Vault vault) => vault.CreateFolder();
+
         public static IEDM_AsyncContext CreateAsyncContext(IEDMS_Vault vault) => vault.CreateAsyncContext();
 
         public static IULB_ItemRevision ItemRevisionByGUID(IEDMS_Vault vault, string guid) => vault.ItemRevisionByGUID(guid);

@@ -23,6 +23,8 @@ namespace DXP
     {
         public static Rt_EDMS.IULB_Item GetFirstItem(Rt_EDMS.IULB_ItemsResult result) => result.GetFirstItem();
 
+        public static rt_basic.IInterfaceList GetItems(Rt_EDMS.IULB_ItemsResult result) => result.GetItems();
+
         public static rt_basic.IInterfaceList GetItemRevisions(Rt_EDMS.IULB_ItemsResult result) => result.GetItemRevisions();
 
         public static rt_basic.IInterfaceList GetLifeCycleStateChanges(Rt_EDMS.IULB_ItemsResult result) => result.GetLifeCycleStateChanges();

@@ -182,6 +182,9 @@ namespace Rt_EDMS
         /// <summary>Whether the server's task (workflow) service is available.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool TaskServiceIsAvailable();
+        /// <summary>The server's task service (null when it has none).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDMS_TaskService GetTaskService();
         // What the library migrator (282) releases with: links and tags of new items, folder
         // parameters, the release's data folders, tags, the user's operations and folder creation.
         [return: MarshalAs(UnmanagedType.Interface)]

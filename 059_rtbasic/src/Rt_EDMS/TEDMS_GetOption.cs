@@ -19,5 +19,8 @@ namespace Rt_EDMS
         // The lifecycle aspect's names: the items come with their revisions and their revisions' state changes.
         GetItemRevisions,
         GetLifeCycleStateChanges,
+        // The approval requests folder's names (298): only the data a list needs; the latest revision.
+        TEDMS_GetOption_MinimalDataNeeded,
+        TEDMS_GetOption_LoadLatestRevision = eGetItemsOption_GetLatestRevision,
     }
 }

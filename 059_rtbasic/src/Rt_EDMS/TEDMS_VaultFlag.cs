@@ -33,5 +33,7 @@ namespace Rt_EDMS
         eVaultFlag_IncludeSystemDates,
         // The lifecycle aspect's flag: a failed request shows no error.
         DoNotReportErrors,
+        // The approval requests folder's name (298): the basic request, nothing asked besides.
+        TEDMS_VaultFlag_BasicFlags,
     }
 }

@@ -10,6 +10,10 @@ namespace VaultExplorer.Common.Utils
             DXP.Utils.ShowError(message, caption);
         }
 
+        /// <summary>Whether the vault's user may take part in lifecycle approvals (the server's feature).</summary>
+        public static bool LifecycleApprovalIsAllowed(Rt_EDMS.IEDMS_Vault vault) =>
+            EDP.RtEdmsUtils.IsFeatureAllowed(vault, Rt_EDMS.Consts.cMelnotro_AFS_LifecycleApproval);
+
         /// <summary>
         /// Whether an edit of the vault (an add or delete) succeeded; if not, the failure's description
         /// and the vault's first error are shown.

@@ -20,6 +20,9 @@ namespace VaultExplorer.Common.Utils
         /// <summary>A new GUID in upper case (the vault's form of GUIDs).</summary>
         public static string NewGuidUpperString() => System.Guid.NewGuid().ToString().ToUpperInvariant();
 
+        /// <summary>Whether the vault's server offers its task service.</summary>
+        public static bool TaskServiceIsAvailable(IEDMS_Vault vault) => vault != null && vault.TaskServiceIsAvailable();
+
         public static string ULB_ReleasedFileTypeToString(TULB_ReleasedFileType fileType)
         {
             return EDP.RtEdmsUtils.ULB_ReleasedFileTypeToString(fileType);
