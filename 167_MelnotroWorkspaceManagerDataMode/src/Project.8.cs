@@ -434,7 +434,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					// In expanded-channel mode a port of this kind can have several counterparts.
 					// A single one is used directly, several are offered in a popup, and a
 					// cancelled popup (negative index) falls back to the linked object.
-					if (this.ProjectAdapter().DM_HierarchyModeForCompile() == RT_Workspace.TFlattenMode.PROJECT_CHANNEL_NAMES_EXPANDED && string.Equals(item.DM_ObjectKindString(), WMBasicTypes.StringsForObjects[58]))
+					if (this.ProjectAdapter().DM_HierarchyModeForCompile() == RT_Workspace.TFlattenMode.eFlatten_Flat && string.Equals(item.DM_ObjectKindString(), WMBasicTypes.StringsForObjects[58]))
 					{
 						TStringList tStringList = new TStringList();
 						this.FindAllRelatedPorts(item, tStringList);
