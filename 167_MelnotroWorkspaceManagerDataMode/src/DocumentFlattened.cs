@@ -989,10 +989,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 aNet.GetState_HostsDocuments(hostingDocumentsList);
                 for (Int32 i = 0, count = hostingDocumentsList.Count; i < count; i++) {
                     SourceDocument document = (SourceDocument)hostingDocumentsList[i];
-                    // FlatDocument scope adds the net to every hosting document's class.
-                    // NamedDocument scope adds it only when exactly one document hosts the net.
-                    if (document.LogicalDocument.ClassGenerationOptions.NetClassAutoScope == RT_Workspace.TDocAutoNetClassScope.FlatDocument ||
-                         (document.LogicalDocument.ClassGenerationOptions.NetClassAutoScope == RT_Workspace.TDocAutoNetClassScope.NamedDocument &&
+                    // The All scope adds the net to every hosting document's class.
+                    // The LocalOnly scope adds it only when exactly one document hosts the net.
+                    if (document.LogicalDocument.ClassGenerationOptions.NetClassAutoScope == RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_All ||
+                         (document.LogicalDocument.ClassGenerationOptions.NetClassAutoScope == RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_LocalOnly &&
                          hostingDocumentsList.Count == 1)) {
                         // The class id is the room name followed by "_Nets". For example, room
                         // "CPU" gives "CPU_Nets".

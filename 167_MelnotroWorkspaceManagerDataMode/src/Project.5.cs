@@ -457,7 +457,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // the range daclassGlobal to daclassHierarchical leaves the document's current
                 // scope unchanged.
                 string value = StringUtils.Unnull(iniFile.ReadString(sectionId, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[0]));
-                for (RT_Workspace.TDocAutoNetClassScope tDocAutoNetClassScope = RT_Workspace.TDocAutoNetClassScope.daclassGlobal; tDocAutoNetClassScope <= RT_Workspace.TDocAutoNetClassScope.daclassHierarchical; tDocAutoNetClassScope = (RT_Workspace.TDocAutoNetClassScope)((int)tDocAutoNetClassScope + 1))
+                for (RT_Workspace.TDocAutoNetClassScope tDocAutoNetClassScope = RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_None; tDocAutoNetClassScope <= RT_Workspace.TDocAutoNetClassScope.eDocAutoNetClassScope_LocalOnly; tDocAutoNetClassScope = (RT_Workspace.TDocAutoNetClassScope)((int)tDocAutoNetClassScope + 1))
                 {
                     if (string.Equals(value, BasicDeclarations.DocAutoNetClassScopeStrings[(int)tDocAutoNetClassScope]))
                     {

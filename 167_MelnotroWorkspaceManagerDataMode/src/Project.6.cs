@@ -220,7 +220,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             document.ClassGenerationOptions.GenerateClassCluster = iniFile.ReadBoolean(sectionId, "GenerateClassCluster", false);
 
             lValue = StringUtils.Unnull(iniFile.ReadString(sectionId, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[0]));
-            for (TDocAutoNetClassScope lNetClassAutoScope = TDocAutoNetClassScope.ncasIncludeAll; lNetClassAutoScope <= TDocAutoNetClassScope.ncasIncludeAllExcept; ++lNetClassAutoScope)
+            for (TDocAutoNetClassScope lNetClassAutoScope = TDocAutoNetClassScope.eDocAutoNetClassScope_None; lNetClassAutoScope <= TDocAutoNetClassScope.eDocAutoNetClassScope_LocalOnly; ++lNetClassAutoScope)
             {
                 // Unlike the annotation scope, the net class scope is matched with a
                 // case-sensitive ordinal comparison, so a value differing only in case leaves
