@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 TStringList lDirs = new TStringList();
                 String lOutputDirectory = fFTPSettings.GetOutputDirectory();
-                String[] lDirSplit = Array.ConvertAll(lOutputDirectory.Split('/'), s => s.Trim());
+                String[] lDirSplit = lOutputDirectory.Split('/', StringSplitOptions.TrimEntries);
                 lDirs.AddStrings(lDirSplit);
 
                 // A leading slash makes the path absolute. Otherwise the segments are taken

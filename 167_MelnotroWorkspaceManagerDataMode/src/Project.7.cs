@@ -1125,7 +1125,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             return;
         }
         VcsFileNames vcsFileNames = new VcsFileNames(aPath);
-		vcsProject.Add(vcsFileNames, string.Empty, TAddedFileCallBackMethod.Zero, default(TVcsAddFlags));
+		vcsProject.Add(vcsFileNames, string.Empty, TAddedFileCallBackMethod.eAddedFileCallBackMethod_None, default(TVcsAddFlags));
 		manager.Refresh(vcsFileNames);
 	}
 
