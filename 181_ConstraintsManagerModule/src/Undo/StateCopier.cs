@@ -14,28 +14,115 @@ namespace ConstraintsManager.Module.Undo;
 /// The state copies the undo manager keeps. A snapshot copies the object's fields; the model
 /// objects and collections it holds are copied too (so later edits do not reach the snapshot),
 /// except scopes and layers below the top, which are identities that maps are keyed by and stay
-/// shared. Restore writes a fresh copy of a snapshot's fields back into the original object, so
-/// references to it stay valid and the snapshot can be restored again (undo, redo, undo ...).
+/// shared. Restore writes the snapshot's fields back into the original objects it was taken from
+/// (the top one and those it held), so references to them stay valid, a later step recorded on
+/// one of them still finds it, and the snapshot can be restored again (undo, redo, undo ...).
 /// </summary>
 internal static class StateCopier
 {
     private static readonly Assembly ModuleAssembly = typeof(StateCopier).Assembly;
     private static readonly Assembly ContractsAssembly = typeof(IScopeData).Assembly;
 
-    public static object Snapshot(object target) => Copy(target, true, new Dictionary<object, object>(ReferenceComparer.Instance));
+    public static object Snapshot(object target)
+    {
+        var copies = new Dictionary<object, object>(ReferenceComparer.Instance);
+        var copy = Copy(target, true, copies);
+        var originals = new Dictionary<object, object>(ReferenceComparer.Instance);
+        foreach (var pair in copies)
+        {
+            originals.Add(pair.Value, pair.Key);
+        }
+
+        return new State(copy, originals);
+    }
 
     public static void Restore(object target, object snapshot)
     {
-        if (target == null || snapshot == null || target.GetType() != snapshot.GetType())
+        if (target == null || snapshot is not State state || state.Copy == null || target.GetType() != state.Copy.GetType() ||
+            !state.Originals.TryGetValue(state.Copy, out var original) || !ReferenceEquals(original, target))
         {
             return;
         }
 
-        var fresh = Copy(snapshot, true, new Dictionary<object, object>(ReferenceComparer.Instance));
-        foreach (var field in GetFields(target.GetType()))
+        Rebuild(state.Copy, state, new Dictionary<object, object>(ReferenceComparer.Instance));
+    }
+
+    /// <summary>
+    /// The live value of a snapshot's value: an object the snapshot copied gets the copy's fields
+    /// back and is returned itself; arrays and values (a dictionary's entries) are made anew of
+    /// such values; what the snapshot shared is returned as it is.
+    /// </summary>
+    private static object Rebuild(object value, State state, Dictionary<object, object> done)
+    {
+        if (value == null)
         {
-            field.SetValue(target, field.GetValue(fresh));
+            return null;
         }
+
+        var type = value.GetType();
+        if (type.IsValueType)
+        {
+            // A value is boxed anew each time it is read, so it is known by its type, not by identity.
+            if (type.IsPrimitive || type.IsEnum || !(IsCollection(type) || IsModel(type)))
+            {
+                return value;
+            }
+
+            var fresh = FormatterServices.GetUninitializedObject(type);
+            foreach (var field in GetFields(type))
+            {
+                var fieldValue = field.GetValue(value);
+                field.SetValue(fresh, IsCopiedField(field) ? Rebuild(fieldValue, state, done) : fieldValue);
+            }
+
+            return fresh;
+        }
+
+        if (!state.Originals.TryGetValue(value, out var original))
+        {
+            return value;
+        }
+
+        if (done.TryGetValue(value, out var rebuilt))
+        {
+            return rebuilt;
+        }
+
+        if (value is Array array)
+        {
+            var arrayCopy = (Array)array.Clone();
+            done.Add(value, arrayCopy);
+            for (var i = 0; i < arrayCopy.Length; i++)
+            {
+                arrayCopy.SetValue(Rebuild(array.GetValue(i), state, done), i);
+            }
+
+            return arrayCopy;
+        }
+
+        var target = original;
+        done.Add(value, target);
+        foreach (var field in GetFields(type))
+        {
+            var fieldValue = field.GetValue(value);
+            field.SetValue(target, IsCopiedField(field) ? Rebuild(fieldValue, state, done) : fieldValue);
+        }
+
+        return target;
+    }
+
+    /// <summary>A snapshot: the copy, and for each object it copied the original it was copied from.</summary>
+    private sealed class State
+    {
+        public State(object copy, Dictionary<object, object> originals)
+        {
+            Copy = copy;
+            Originals = originals;
+        }
+
+        public object Copy { get; }
+
+        public Dictionary<object, object> Originals { get; }
     }
 
     private static object Copy(object value, bool isTop, Dictionary<object, object> copies)

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autofac;
+using ConstraintsManager.Contracts.DataModels;
+using ConstraintsManager.Contracts.DataModels.ConstraintSets;
+using ConstraintsManager.Contracts.DataModels.Infrastructure;
+using ConstraintsManager.Contracts.DataModels.Rules;
+using ConstraintsManager.Contracts.DataModels.Rules.Plane;
+using ConstraintsManager.Contracts.DataModels.Scopes;
+using ConstraintsManager.Contracts.Repositories;
+using ConstraintsManager.Contracts.Services;
+using ConstraintsManager.Contracts.Undo;
+using ConstraintsManager.Module.DataModels.Rules.Plane;
+using ConstraintsManager.Module.Filters;
+using Melnotro.Tests.GalroZo;
+using Xunit;
+
+namespace Melnotro.Tests.ConstraintsManagerModule2
+{
+    /// <summary>
+    /// The jobs of a board's constraint document, through the objects its container makes as the
+    /// module builds it for a board (the document's editor form, which Mono cannot load, comes
+    /// before the module's commands reach them): a constraint set added and its rule edited through
+    /// the repository, undone and redone through the undo manager that the module's Undo and Redo
+    /// commands call; a constraint set saved to a template file and loaded into another board's
+    /// document, the user's answers to the file and selection dialogs given.
+    /// </summary>
+    public class ConstraintDocumentJobsTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".CstrDot");
+
+        public ConstraintDocumentJobsTests()
+        {
+            DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetClientAPI"] = a => HostObject.Of<RT_ClientServerInterface.IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>()),
+                ["GetInternalOptions"] = a => HostObject.Of<RT_ClientServerInterface.IInternalOptions>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["ReadFeatureBoolean"] = b => b[1],
+                }),
+            });
+        }
+
+        public void Dispose()
+        {
+            DXP.GlobalVars.Client = null;
+            File.Delete(file);
+        }
+
+        /// <summary>The user names the template file and keeps the dialog's preselected sets.</summary>
+        private sealed class UserAnswers : IContainerServiceProvider
+        {
+            private readonly string file;
+
+            public UserAnswers(string file) => this.file = file;
+
+            public void Register(object containerBuilder) =>
+                ((ContainerBuilder)containerBuilder).RegisterInstance(HostObject.Of<IDialogsProvider>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["ShowSaveDialog"] = a => new FileDialogResult(true, file),
+                    ["ShowOpenDialog"] = a => new FileDialogResult(true, file),
+                    ["SelectConstraintSetsForImportExport"] = a => ((IReadOnlyDictionary<ConstraintSetType, IReadOnlyList<IImportExportItem>>)a[0])
+                        .Values.SelectMany(items => items).Where(item => item.Checked).ToList(),
+                })).As<IDialogsProvider>();
+        }
+
+        private IContainer BoardDocumentContainer() =>
+            global::ConstraintsManager.Module.Services.ContainerBuilderService.Build(
+                new[] { "Services.ContainerServiceProvider", "PcbIntegrations.PcbContainerServiceProvider" }
+                    .Select(name => (IContainerServiceProvider)Activator.CreateInstance(typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module." + name, true), true))
+                    .Append(new UserAnswers(file)).ToArray());
+
+        private static IPhysicalConstraintSetData AddPlanesSet(IConstraintDocument document, IRepository repository)
+        {
+            var rule = new PolygonConnectStyleData();
+            repository.PhysicalDomain.AddPhysicalConstraintSet(document,
+                repository.PhysicalDomain.CreatePhysicalConstraintSet("Planes", new Dictionary<RuleType, IRuleData> { [rule.RuleType] = rule }));
+            var set = document.PhysicalConstraintSets.Single();
+            var added = (IPolygonConnectStyleData)set.RulesByTypeMap[RuleType.PolygonConnectStyle];
+            repository.Rules.PolygonConnectStyleTypeSetConnectStyle(added, added.SMDPad, PlaneConnectStyle.Direct);
+            return set;
+        }
+
+        private static PlaneConnectStyle SmdPadStyle(IConstraintDocument document) =>
+            ((IPolygonConnectStyleData)document.PhysicalConstraintSets.Single().RulesByTypeMap[RuleType.PolygonConnectStyle]).SMDPad.ConnectStyle;
+
+        [Fact]
+        public void A_constraint_set_added_and_edited_is_undone_and_redone_step_by_step()
+        {
+            using var container = BoardDocumentContainer();
+            var document = container.Resolve<IConstraintDocument>();
+            var undo = container.Resolve<IUndoManager>();
+            AddPlanesSet(document, container.Resolve<IRepository>());
+
+            Assert.True(undo.DoUndo());
+            Assert.Equal(PlaneConnectStyle.NoConnect, SmdPadStyle(document));
+            Assert.True(undo.DoUndo());
+            Assert.Empty(document.PhysicalConstraintSets);
+            Assert.False(undo.IsUndoEnabled());
+
+            Assert.True(undo.DoRedo());
+            Assert.Equal(PlaneConnectStyle.NoConnect, SmdPadStyle(document));
+            Assert.True(undo.DoRedo());
+            Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(document));
+            Assert.False(undo.IsRedoEnabled());
+        }
+
+        [Fact]
+        public void A_constraint_set_saved_to_a_template_file_loads_into_another_boards_document()
+        {
+            using (var container = BoardDocumentContainer())
+            {
+                var document = container.Resolve<IConstraintDocument>();
+                var repository = container.Resolve<IRepository>();
+                AddPlanesSet(document, repository);
+
+                repository.ConstraintSetImportExportProvider.Export(document, repository, ConstraintSetType.Physical, new (IScopeData, IScopeData)[0]);
+            }
+
+            using var other = BoardDocumentContainer();
+            var otherDocument = other.Resolve<IConstraintDocument>();
+            var otherRepository = other.Resolve<IRepository>();
+            otherRepository.ConstraintSetImportExportProvider.Import(otherDocument, otherRepository, null);
+
+            Assert.Equal("Planes", otherDocument.PhysicalConstraintSets.Single().Name);
+            Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(otherDocument));
+        }
+    }
+}
