@@ -80,7 +80,7 @@ private static bool LocationIsOnAGridPreset(TLocation aLocation, DocumentSCHEnti
 
     bool locationIsOnTheGrid = false;
     int index = 0;
-    ISch_Preferences preferences = SCH.SCH.GlobalVars.SchServerAgile.GetState_SchPreferences();
+    ISch_Preferences preferences = SCH.GlobalVars.SchServerAgile.GetState_SchPreferences();
     // The loop stops at the first match, so the order of the presets does not change the result,
     // only how many are tried.
     while (!locationIsOnTheGrid && index < preferences.GridPresetsCount(anEntity.UnitSystem))

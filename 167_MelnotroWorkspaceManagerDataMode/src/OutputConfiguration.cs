@@ -847,7 +847,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             }
                         }
                     }
-                    else if (localPrimitive is RT_PCB.IPCB_ViewPort)
+                    else if (localPrimitive is RT_PCB.IPCB_Viewport)
                     {
                         RT_PCB.IPCB_DocumentBoard localDocumentBoard = localPrimitive.DocumentBoard();
                         if (localDocumentBoard is null)

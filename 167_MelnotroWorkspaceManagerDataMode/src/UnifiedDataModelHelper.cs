@@ -20,19 +20,19 @@ namespace Melnotro.WorkspaceManager.DataModel
             else
             {
                 if (DXP.StringUtils.SameText(kind, "PCB"))
-                { return RT_PCB.GlobalVars.PCBServer.GetPCBBoardByPath(argFullPath); }
+                { return PCB.GlobalVars.PCBServer.GetPCBBoardByPath(argFullPath); }
                 else
                 {
                     if (DXP.StringUtils.SameText(kind, "PCBLIB"))
-                    { return RT_PCB.GlobalVars.PCBServer.GetPCBLibraryByPath(argFullPath); }
+                    { return PCB.GlobalVars.PCBServer.GetPCBLibraryByPath(argFullPath); }
                     else
                     {
                         if (DXP.StringUtils.SameText(kind, "MultiBoardAssembly"))
-                        { return RT_MBA.GlobalVars.MBAServer.GetAssemblyByPath(argFullPath); }
+                        { return MBA.GlobalVars.MBAServer.GetAssemblyByPath(argFullPath); }
                         else
                         {
                             if (DXP.StringUtils.SameText(kind, "SdDoc"))
-                            { return RT_SystemDesign.GlobalVars.SystemDesignServer.GetDocumentDataByPath(argFullPath); }
+                            { return SystemDesign.GlobalVars.SystemDesignServer.GetDocumentDataByPath(argFullPath); }
                         }
                     }
                 }

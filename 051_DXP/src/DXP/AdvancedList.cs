@@ -91,6 +91,37 @@ namespace DXP
             return items.IndexOf(item);
         }
 
+        /// <summary>
+        /// True when an item equal to item is held (the compare function decides on a sorted list,
+        /// else the item itself is looked for); index is then its index, else (sorted) where it
+        /// would go.
+        /// </summary>
+        public bool Find(object item, ref int index)
+        {
+            if (!Sorted)
+            {
+                index = items.IndexOf(item);
+                return index >= 0;
+            }
+            int insertIndex = FindInsertIndex(item, out bool found);
+            index = found ? insertIndex - 1 : insertIndex;
+            return found;
+        }
+
+        public void Sort(Comparison<object> compare)
+        {
+            items.Sort(compare);
+        }
+
+        /// <summary>
+        /// Adds the other list's items (the objects themselves, not copies) as Add does.
+        /// </summary>
+        public void ImportContentsFromAnotherList(AdvancedList aOtherList)
+        {
+            foreach (object item in aOtherList.items.ToArray())
+                Add(item);
+        }
+
         public bool Remove(object item)
         {
             int index = IndexOf(item);

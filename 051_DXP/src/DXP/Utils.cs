@@ -529,7 +529,7 @@ namespace DXP
             }
         }
 
-        private static void FileOwnershipWarnListOwnedByOther(List<Owner> filteredFilesDetails, TFileOwnershipWarningLevel warningLevel)
+        internal static void FileOwnershipWarnListOwnedByOther(List<Owner> filteredFilesDetails, TFileOwnershipWarningLevel warningLevel)
         {
             // Viewer users get no lock warnings. Files are still filtered out by the caller.
             if (IsMelnotroViewer() || !filteredFilesDetails.Any())
@@ -585,7 +585,7 @@ namespace DXP
         /// Groups files by owner key, compared case-insensitively, so the dialog lists each owner
         /// once with all of that owner's files.
         /// </summary>
-        private static void FileOwnershipRememberFilesDetails(List<Owner> filteredFilesDetails, string file, string computerName, string userName)
+        internal static void FileOwnershipRememberFilesDetails(List<Owner> filteredFilesDetails, string file, string computerName, string userName)
         {
             var owner = new Owner(computerName, userName);
             var existingOwner = filteredFilesDetails.FirstOrDefault(o => o.Key.Equals(owner.Key, StringComparison.CurrentCultureIgnoreCase));

@@ -38,7 +38,9 @@ namespace RT_ClientServerInterface
         bool GetIsBetaExtensionExists([MarshalAs(UnmanagedType.I1)] ref bool argExists);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetGlobalPreferencesRevisionGUID();
-        void ProcessMessage();
+        // Handles one pending message; false when none was pending.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ProcessMessage();
         void Synchronize([In, MarshalAs(UnmanagedType.Interface)] rt_basic.IThreadSynchronize argSynchronize);
 
         void BroadcastNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);

@@ -17,5 +17,8 @@ namespace RT_VCSFileNames
         void Delete([In] int argIndex);
         /// <summary>The index of the name; -1 when the list does not hold it.</summary>
         int IndexOf([In, MarshalAs(UnmanagedType.BStr)] string argFileName);
+
+        // The value kept with the name at the index (a status or flag of the caller's).
+        int GetValues([In] int argIndex);
     }
 }

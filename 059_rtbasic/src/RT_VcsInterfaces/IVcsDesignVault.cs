@@ -43,5 +43,7 @@ namespace RT_VcsInterfaces
         /// <summary>Creates a new repository where the vault points; empty when done, else the errors.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string CommitCreation();
+
+        void SetDefaultWorkingCopy([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -50,5 +50,12 @@ namespace RT_VcsInterfaces
         /// <summary>The SVN database library's working folder for a search path of the repository at the URL.</summary>
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetSVNDblibWorkingDirectoryNameFromRepositoryPath([In, MarshalAs(UnmanagedType.BStr)] string argRepositoryPath, [In, MarshalAs(UnmanagedType.BStr)] string argRepositoryURL);
+
+        // The version control project of a workspace project: made by the given provider, or (none given)
+        // by the provider whose design vault holds the project's folder; null when no provider does.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVcsProject CreateVcsProject([In, MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IDXPProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argProjectFullPath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVcsProject CreateVcsProjectFromProvider([In, MarshalAs(UnmanagedType.Interface)] IVcsProvider argProvider, [In, MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IDXPProject argProject, [In, MarshalAs(UnmanagedType.BStr)] string argProjectFullPath);
     }
 }

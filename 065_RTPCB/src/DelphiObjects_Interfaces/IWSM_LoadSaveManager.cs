@@ -29,7 +29,9 @@ namespace DelphiObjects_Interfaces
         void ActivateDocumentDefaultPanel([MarshalAs(UnmanagedType.BStr)] string argDocumentKind);
         [return: MarshalAs(UnmanagedType.I1)]
         bool ConfirmOpenDocumentsIfNecessary([MarshalAs(UnmanagedType.Interface)] IStrings argDocumentPaths, [MarshalAs(UnmanagedType.BStr)] string argCaption);
-        void RenameOrRevertSingleEntity([MarshalAs(UnmanagedType.Interface)] IProject argProject, [MarshalAs(UnmanagedType.BStr)] string argOldPath, [MarshalAs(UnmanagedType.BStr)] string argNewPath, [MarshalAs(UnmanagedType.I1)] bool argRevert, [MarshalAs(UnmanagedType.I1)] bool argUpdateProject, [MarshalAs(UnmanagedType.I1)] bool argSaveProject);
+        // False when the entity could not be renamed or reverted.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RenameOrRevertSingleEntity([MarshalAs(UnmanagedType.Interface)] IProject argProject, [MarshalAs(UnmanagedType.BStr)] string argOldPath, [MarshalAs(UnmanagedType.BStr)] string argNewPath, [MarshalAs(UnmanagedType.I1)] bool argRevert, [MarshalAs(UnmanagedType.I1)] bool argUpdateProject, [MarshalAs(UnmanagedType.I1)] bool argSaveProject);
         [return: MarshalAs(UnmanagedType.I1)]
         bool RunOpenDocumentDialog([MarshalAs(UnmanagedType.BStr)] string argCaption, [MarshalAs(UnmanagedType.I1)] bool argAllowMultiSelect, [MarshalAs(UnmanagedType.BStr)] ref string argPath, TFilterKind argFilterKind, int argFilterIndex, [MarshalAs(UnmanagedType.Interface)] out IStrings argDocumentPaths);
         void CrossProbeToTextFile([MarshalAs(UnmanagedType.BStr)] string argFileName, int argLine, int argColumn);

@@ -268,5 +268,11 @@ namespace RT_PCB
 
         /// <summary>Whether the board's views draw the grid as dots.</summary>
         void SetState_DrawDotGrid([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        // A new unique id for a primitive of this board, and the rebuilding of the primitives' handles
+        // after ids changed.
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GenerateUniqueID();
+        void RecreateHandles();
     }
 }

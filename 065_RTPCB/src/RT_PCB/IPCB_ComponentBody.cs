@@ -101,5 +101,9 @@ namespace RT_PCB
         RT_PCB.TCoordPoint Location();
 
         RT_PCB.TUnit DisplayUnit();
+
+        // The embedded board this body shows (null when it shows none).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_EmbeddedBoard EmbeddedBoard();
     }
 }

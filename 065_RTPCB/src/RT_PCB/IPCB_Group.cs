@@ -60,5 +60,9 @@ namespace RT_PCB
 
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Primitive ReplicateWithChildren();
+
+        int GetState_MemberCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_Primitive GetState_Member(int argIndex);
     }
 }

@@ -53,5 +53,8 @@ namespace RT_PCB
         void CancelGroupWarehouseRegistration([MarshalAs(UnmanagedType.Interface)] IPCB_Primitive argPrimitive);
 
         void Rebuild();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_OverrideColorForDraw();
     }
 }

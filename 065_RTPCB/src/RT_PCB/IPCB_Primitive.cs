@@ -328,5 +328,14 @@ namespace RT_PCB
         RT_PCB.IPCB_Primitive Replicate();
 
         void SetState_Preview([MarshalAs(UnmanagedType.I1)] bool argEnable, uint argColor, float argOpacity, int argz, int argHeight, float argsx, float argsy, float argSZ);
+
+        // The room this primitive is (null when it is none); for a view port (IPCB_Viewport), the board document it shows
+        // and that document's path.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_ConfinementConstraint AsPCB_ConfinementConstraint();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPCB_DocumentBoard DocumentBoard();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DocumentReference();
     }
 }

@@ -10,5 +10,10 @@ namespace Rt_SystemDesign.Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISystemDesignServerModule
     {
+        // The system design document's data, by its file or by the document id the unified data model keeps.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISdDocument GetDocumentDataByPath([In, MarshalAs(UnmanagedType.BStr)] string argPath);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISdDocument GetDocumentDataByDocumentId(int argId);
     }
 }

@@ -92,6 +92,8 @@ namespace RT_Workspace
         IDocumentAnnotationOptions DM_AnnotationOptions();
         int DM_BlanketCount();
         int DM_BusCount();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IBus DM_Buses(int argIndex);
         int DM_ChannelClassCount();
         int DM_ChannelIndex();
         [return: MarshalAs(UnmanagedType.BStr)]

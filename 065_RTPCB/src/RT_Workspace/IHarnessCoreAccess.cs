@@ -9,5 +9,8 @@ namespace RT_Workspace
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IHarnessCoreAccess
     {
+        // The compiled harness project of a project file.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDDMHarnessProject GetDDMProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFilePath);
     }
 }

@@ -488,6 +488,9 @@ namespace RT_Workspace
         IProjectVariant DM_CurrentProjectVariant();
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectVariant DM_ProjectVariants(int argIndex);
+        // The project variant of the given description (null when none has it).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_FindProjectVariant([MarshalAs(UnmanagedType.BStr)] string argDescription);
         /// <summary>Makes the variant current without telling the project's listeners.</summary>
         void DM_SetCurrentProjectVariantSilent([MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -13,5 +13,11 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.I1)]
         bool SuspendContinuousCompilation([In, MarshalAs(UnmanagedType.BStr)] string argProjectFileName);
         void ResumeContinuousCompilation([In, MarshalAs(UnmanagedType.BStr)] string argProjectFileName);
+
+        // The compiled board project of a project file, and the schematic data model utilities (ISch_DataModelUtils).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IDDMBoardProject GetDDMProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFullPath);
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetSchDataModelUtils();
     }
 }

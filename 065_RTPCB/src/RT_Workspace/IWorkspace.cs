@@ -159,5 +159,8 @@ namespace RT_Workspace
         void DM_CreateProjectPackage([MarshalAs(UnmanagedType.BStr)] string argProjectPath, [MarshalAs(UnmanagedType.Interface)] IProjectPackagerConfig argConfig);
         [return: MarshalAs(UnmanagedType.Interface)]
         ITemplateManager DM_GetTemplateManager();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IHarnessCoreAccess DM_GetHarnessCoreAccess();
     }
 }

@@ -367,5 +367,8 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_LibraryPath();
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsGenericComponent();
     }
 }

@@ -330,5 +330,8 @@ namespace Rt_Schematic
         /// <summary>The user picks a rectangle on the document's view, seeded with argRect; false when cancelled.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool ChooseRectangleInteractively(ref TCoordRect argRect, [In, MarshalAs(UnmanagedType.BStr)] string argPrompt1, [In, MarshalAs(UnmanagedType.BStr)] string argPrompt2);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool HasServerDocument();
     }
 }

@@ -68,5 +68,7 @@ namespace Rt_Schematic
         /// The popup menu of schematic documents (sheets); 141's Preferences answers it.
         /// </summary>
         string Get_DocMenuID();
+
+        int Get_MultiPartNamingMethod();
     }
 }

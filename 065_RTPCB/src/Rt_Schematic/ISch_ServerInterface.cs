@@ -78,5 +78,14 @@ namespace Rt_Schematic
         /// builder), as the workspace manager's comparators (165) count them.
         /// </summary>
         int ReportSchObjectsDifferences([MarshalAs(UnmanagedType.Interface)] ISch_BasicContainer argSourceContainer, [MarshalAs(UnmanagedType.Interface)] ISch_BasicContainer argReferenceContainer, [MarshalAs(UnmanagedType.I1)] bool argIgnoreLocation, [MarshalAs(UnmanagedType.Interface)] System.Text.StringBuilder argReport);
+
+        // The schematic server's dialogs, the compiled harness project of a project file, and the wire
+        // harness the user picks from the given list (its designator; empty when cancelled).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_DialogManager GetDialogManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_Workspace.IDDMHarnessProject GetDDMHarnessProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFilePath);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SelectWireHarness([In, MarshalAs(UnmanagedType.BStr)] string argHarnessList);
     }
 }

@@ -56,6 +56,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public IServerDocument ServerDocumentBasic() => owner;
 
+        public bool HasServerDocument() => owner != null;
+
         public ISCH_GraphicalViewInterface GetGraphicalView() => ServerDocument()?.GetFirstGraphicalView();
 
         public IProject GetProject() => DocumentUtils.GetProjectFromDocumentPath(GetState_DocumentName(), null)?.Value;

@@ -21,5 +21,7 @@ namespace Melnotro.Vcs.Common.Classes
                 names.RemoveAt(argIndex);
         }
         public int IndexOf(string argFileName) => names.IndexOf(argFileName);
+        /// <summary>This list keeps names only: no name carries a value (0).</summary>
+        public int GetValues(int argIndex) => 0;
     }
 }

@@ -19,6 +19,7 @@ public abstract partial class DocumentAdapterBase
     public virtual RT_Annotation.IDocumentAnnotationOptions DM_AnnotationOptions() => null;
     public int DM_BlanketCount() => 0;
     public int DM_BusCount() => 0;
+    public IBus DM_Buses(int argIndex) => null;
     public IObjectClass DM_ChannelClasses(int argIndex) => null;
     public int DM_ChannelIndex() => 0;
     public string DM_ChannelPrefix() => string.Empty;

@@ -224,6 +224,13 @@ public class VersionControlServerModule : ServerModule, IVersionControlServerMod
 	public void AddProjectFolderToVCSNoUI(IVcsProject argVcsProject, IVcsDesignVault argDesignVault, string argProjectFileName, string argProjectVcsPath, string argComment) =>
 		CommandService.ProjectCommandHandler.AddProjectToVCS_NoUI(argVcsProject, argDesignVault, argProjectFileName, argProjectVcsPath, argComment);
 
+	public IVcsProject CreateVcsProject(IDXPProject argProject, string argProjectFullPath) =>
+		CreateVcsProjectFromProvider(null, argProject, argProjectFullPath);
+
+	/// <summary>Without a provider, the one whose design vault holds the project's folder makes it.</summary>
+	public IVcsProject CreateVcsProjectFromProvider(IVcsProvider argProvider, IDXPProject argProject, string argProjectFullPath) =>
+		CommandService.CreateProject(argProvider ?? ProviderManager.DesignVaultForFolder(System.IO.Path.GetDirectoryName(argProjectFullPath))?.GetProvider(), argProject);
+
 	/// <summary>The host's licence decides; without the host's answer nothing is licensed.</summary>
 	public bool IsTechnologySetSupported(string argTechnologySet) =>
 		(Client?.GetClientAPI() as IClientAPI_AgileInterface)?.IsTechnologySetSupported(argTechnologySet) ?? false;
