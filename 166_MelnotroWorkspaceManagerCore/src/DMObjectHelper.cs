@@ -585,5 +585,50 @@ namespace Melnotro.WorkspaceManager.Core
             dmObjectHelper.ViolationManager_ExportToMessagesPanel(argProject, argShowMessagePanel);
         }
 
+        // The calls below are made as DMObjectHelper.X(...), not as extensions.
+
+        /// <summary>The design-object helper itself (handed to the annotators).</summary>
+        public static IDMObjectHelper DmObjectHelper => dmObjectHelper;
+
+        public static int GetBandId(IPart argPart) => dmObjectHelperExt.GetBandId(argPart);
+
+        public static void SetBandId(IPart argPart, int argBandId) => dmObjectHelperExt.SetBandId(argPart, argBandId);
+
+        public static int CustomXZones(IDocument argSheet) => dmObjectHelperExt.CustomXZones(argSheet);
+
+        public static int CustomYZones(IDocument argSheet) => dmObjectHelperExt.CustomYZones(argSheet);
+
+        public static void SetHasDesignatorRecord(IPart argPart, bool argValue) => dmObjectHelperExt.SetHasDesignatorRecord(argPart, argValue);
+
+        public static void SetDesignatorLocked(IPart argPart, bool argValue) => dmObjectHelperExt.SetDesignatorLocked(argPart, argValue);
+
+        public static void SetCalculatedDesignator(IPart argPart, string argValue) => dmObjectHelperExt.SetCalculatedDesignator(argPart, argValue);
+
+        public static bool IsDeviceSheet(IDocument argDocument) => dmObjectHelperExt.IsDeviceSheet(argDocument);
+
+        public static void DoCompileComponentsOnly(IDocument argDocument) => dmObjectHelperExt.DoCompileComponentsOnly(argDocument);
+
+        public static void ResetCompileElaborate(IDocument argDocument) => dmObjectHelperExt.ResetCompileElaborate(argDocument);
+
+        public static bool SaveRecovery(IDocument argDocument) => dmObjectHelperExt.SaveRecovery(argDocument);
+
+        public static void SaveDocumentToISR(IDocument argDocument) => dmObjectHelperExt.SaveDocumentToISR(argDocument);
+
+        public static void RemoveDocumentFromISR(IDocument argDocument) => dmObjectHelperExt.RemoveDocumentFromISR(argDocument);
+
+        public static INetItem GetLinkObject(IDocument argFlattenedDocument, INetItem argNetItem) => dmObjectHelperExt.GetLinkObject(argFlattenedDocument, argNetItem);
+
+        public static bool RunDesignArchiver(IProject argProject, IOutputer argOutputer) => dmObjectHelperExt.RunDesignArchiver(argProject, argOutputer);
+
+        public static bool UpdateBOMFromDatabase(IProject argProject, IDocument argBOMDocument, bool argCompileBOMDocument) =>
+            dmObjectHelperExt.UpdateBOMFromDatabase(argProject, argBOMDocument, argCompileBOMDocument);
+
+        public static bool IsCrossRefAddedToProject(IProject argProject) => dmObjectHelperExt.IsCrossRefAddedToProject(argProject);
+
+        public static bool IsValidImplementationDocument(IProject argProject, IDocument argDocument) => dmObjectHelperExt.IsValidImplementationDocument(argProject, argDocument);
+
+        public static ILibraryUpdatePartOptions GetLibraryUpdatePartOptions(IPart argReferencePart) => dmObjectHelperExt.GetLibraryUpdatePartOptions(argReferencePart);
+
+        public static object GetAnalyticsSch() => dmObjectHelperExt.GetAnalyticsSch();
     }
 }

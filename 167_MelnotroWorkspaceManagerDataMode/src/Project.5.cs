@@ -771,7 +771,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // projects service.
             if (!string.IsNullOrEmpty(ManagedProjectGUID) && string.IsNullOrEmpty(VaultGUID) && !string.IsNullOrEmpty(WorkspaceUtils.EnterpriseVaultGUID()))
             {
-                IDxpServerManager serverManager = Edms.GetDxpServerManager();
+                Rt_EDMS.IEDMS_DXPServerManager serverManager = Edms.GetDxpServerManager();
                 if (serverManager?.GetUserInfo() == null)
                 {
                     return;

@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, n = this.Count; i < n; i++)
             {
                 RevisionReference lRef = this[i];
-                if (RtEdmsUtils.GUIDsEqual(lRef.VaultGUID, vaultGUID) && RtEdmsUtils.GUIDsEqual(revisionGUID, lRef.RevisionGUID))
+                if (EDP.RtEdmsUtils.GUIDsEqual(lRef.VaultGUID, vaultGUID) && EDP.RtEdmsUtils.GUIDsEqual(revisionGUID, lRef.RevisionGUID))
                 {
                     return lRef;
                 }

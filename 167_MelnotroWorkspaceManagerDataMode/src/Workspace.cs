@@ -177,7 +177,7 @@ internal partial class Workspace : Connective
 
     public void Initialize()
     {
-        ProductFeatures.Init();
+        Core.ProductFeatures.Init();
 
         IWSM_WorkspacePanelsFactory factory = Core.DelphiServiceConcentrator.Instance.DialogManager().WorkspacePanelsFactory();
 
@@ -187,7 +187,7 @@ internal partial class Workspace : Connective
         PanelForms[(int)TPanelKind.ePanel_MessageList] = factory.CreateMessageListForm();
         PanelForms[(int)TPanelKind.ePanel_Navigation] = factory.CreateNavigatorForm();
 
-        if (!ProductFeatures.UI_WPF)
+        if (!Core.ProductFeatures.UI_WPF)
         {
             PanelForms[(int)TPanelKind.ePanel_NewDocuments] = factory.CreateNewDocumentForm();
         }
@@ -197,17 +197,17 @@ internal partial class Workspace : Connective
             PanelForms[(int) TPanelKind.ePanel_Differences] = factory.CreateDifferencesListForm();
             PanelForms[(int) TPanelKind.ePanel_Output] = factory.CreateOutputForm();
 
-            if (!ProductFeatures.UI_WPF)
+            if (!Core.ProductFeatures.UI_WPF)
             {
                  PanelForms[(int)TPanelKind.ePanel_InternalProperties] = factory.CreatePropertyViewForm();
             }
 
-            if (ProductFeatures.UI_PanelClipboard)
+            if (Core.ProductFeatures.UI_PanelClipboard)
             {
                 PanelForms[(int)TPanelKind.ePanel_Clipboard] = factory.CreateClipboardForm();
             }
 
-            if (ProductFeatures.UI_PanelToDoList)
+            if (Core.ProductFeatures.UI_PanelToDoList)
             {
                 PanelForms[(int)TPanelKind.ePanel_ToDoList] = factory.CreateToDoListForm();
             }
@@ -499,7 +499,7 @@ internal partial class Workspace : Connective
                 result = new IntegratedLibraryProject();
                 break;
             case TWorkspaceObjectId.eIdProjectSystemDesign:
-                if (ProductFeatures.IsSystemLevelDesign)
+                if (Core.ProductFeatures.IsSystemLevelDesign)
                     result = new SystemDesignProject();
                 break;
 
@@ -512,12 +512,12 @@ internal partial class Workspace : Connective
                 break;
 
             case TWorkspaceObjectId.eIdProjectHarness:
-                if (ProductFeatures.IsSystemLevelDesign)
+                if (Core.ProductFeatures.IsSystemLevelDesign)
                     result = new HarnessProject();
                 break;
 
             case TWorkspaceObjectId.eIdProjectHarnessDesign:
-                if (ProductFeatures.HarnessDesignAvailable)
+                if (Core.ProductFeatures.HarnessDesignAvailable)
                     result = new HarnessDesignProject();
                 break;
 
@@ -2720,7 +2720,7 @@ internal partial class Workspace : Connective
                 IntPtr tv = lHelper.GetTreeView_Differences();
                 if (tv != IntPtr.Zero)
                 {
-                    IWSM_TreeAdapter lTA = lHelper.GetTreeAdapter(tv)!;
+                    Rt_TreeListAdapter.ITree lTA = lHelper.GetTreeAdapter(tv)!;
                     lTA?.ClearNodes();
                 }
 
@@ -2783,7 +2783,7 @@ internal partial class Workspace : Connective
                         IntPtr tv = lProjectDelphiHelper.GetTreeView_Differences();
                         if (tv != IntPtr.Zero)
                         {
-                            IWSM_TreeAdapter lTreeAdaptor = lProjectDelphiHelper.GetTreeAdapter(tv)!;
+                            Rt_TreeListAdapter.ITree lTreeAdaptor = lProjectDelphiHelper.GetTreeAdapter(tv)!;
                             lTreeAdaptor?.ClearNodes();
                         }
 

@@ -129,5 +129,40 @@ namespace DMObjectInteraction.InterfacesExt
         void SaveDocumentToISR([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
 
         void RemoveDocumentFromISR([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+
+        // The annotation bands of a part (the zone of the sheet the part is sorted in) and the sheet's
+        // custom zone counts.
+        int GetBandId([In][MarshalAs(UnmanagedType.Interface)] IPart argPart);
+        void SetBandId([In][MarshalAs(UnmanagedType.Interface)] IPart argPart, int argBandId);
+        int CustomXZones([In][MarshalAs(UnmanagedType.Interface)] IDocument argSheet);
+        int CustomYZones([In][MarshalAs(UnmanagedType.Interface)] IDocument argSheet);
+
+        // A part's designator record of the annotation file.
+        void SetHasDesignatorRecord([In][MarshalAs(UnmanagedType.Interface)] IPart argPart, [MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetDesignatorLocked([In][MarshalAs(UnmanagedType.Interface)] IPart argPart, [MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetCalculatedDesignator([In][MarshalAs(UnmanagedType.Interface)] IPart argPart, [In][MarshalAs(UnmanagedType.BStr)] string argValue);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsDeviceSheet([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+        void DoCompileComponentsOnly([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+        void ResetCompileElaborate([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+        // False when the document keeps no recovery copy (it is then saved by the workspace).
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SaveRecovery([In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+        // The object of the flattened document a net item links to.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        INetItem GetLinkObject([In][MarshalAs(UnmanagedType.Interface)] IDocument argFlattenedDocument, [In][MarshalAs(UnmanagedType.Interface)] INetItem argNetItem);
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool UpdateBOMFromDatabase([In][MarshalAs(UnmanagedType.Interface)] IProject argProject, [In][MarshalAs(UnmanagedType.Interface)] IDocument argBOMDocument, [MarshalAs(UnmanagedType.I1)] bool argCompileBOMDocument);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsCrossRefAddedToProject([In][MarshalAs(UnmanagedType.Interface)] IProject argProject);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsValidImplementationDocument([In][MarshalAs(UnmanagedType.Interface)] IProject argProject, [In][MarshalAs(UnmanagedType.Interface)] IDocument argDocument);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryUpdatePartOptions GetLibraryUpdatePartOptions([In][MarshalAs(UnmanagedType.Interface)] IPart argReferencePart);
+        // The schematic analytics (RT_AnalyticsSch.IAnalyticsSch).
+        [return: MarshalAs(UnmanagedType.IUnknown)]
+        object GetAnalyticsSch();
     }
 }

@@ -70,5 +70,16 @@ namespace Melnotro.Dxp.Classes
         {
             Instance?.Trace(args == null || args.Length == 0 ? message : string.Format(message, args));
         }
+
+        /// <summary>The start and the end of a named process (with its details) in the log.</summary>
+        public static void LogStartProcess(string processName, string details)
+        {
+            Instance?.LogStartProcess(processName, details);
+        }
+
+        public static void LogStopProcess(string processName, string details)
+        {
+            Instance?.LogStopProcess(processName, details);
+        }
     }
 }

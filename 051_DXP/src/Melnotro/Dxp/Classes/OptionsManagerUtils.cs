@@ -5,7 +5,7 @@ namespace Melnotro.Dxp.Classes
     /// application's registry key (Software\&lt;folder&gt;\DesignExplorer), of this version or of an
     /// earlier installed one.
     /// </summary>
-    public static class OptionsManagerUtils
+    public static partial class OptionsManagerUtils
     {
         private const string PrefKeyFileName = "PrefKey.reg";
         private const string PrefLocFileName = "PrefLoc.ini";
