@@ -348,7 +348,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0, lCount = aGeneratedDocuments.Count; i < lCount; i++)
             {
                 string lStr = aGeneratedDocuments.Strings[i];
-                switch ((TCylelorFabOut2CAMtastic)aFabOutput)
+                switch ((RtCamUtils.TCylelorFabOut2CAMtastic)aFabOutput)
                 {
                     // For ODB the whole file name must equal "RUL", ignoring case. A file named
                     // "Board.RUL" does not match here.

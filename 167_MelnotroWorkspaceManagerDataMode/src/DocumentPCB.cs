@@ -102,9 +102,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             //loop all objects of type - rect room
             RT_PCB.IPCB_BoardIterator lIterator = aPCBBoard.BoardIterator_Create();
             lIterator.SetState_FilterAll();
-            lIterator.AddFilter_ObjectSet(RT_PCB.MkSet(RT_PCB.TObjectId.eRuleObject));
+            lIterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(RT_PCB.TObjectId.eRuleObject));
             // Only room constraints on the top and keep-out layers are collected.
-            lIterator.AddFilter_LayerSet(RT_PCB.MkSet(RT_PCB.TLayer.eTopLayer, RT_PCB.TLayer.eKeepOutLayer));
+            var lLayerSet = new RT_PCB.TV6_LayerSet(RT_PCB.TV6_Layer.eTopLayer, RT_PCB.TV6_Layer.eKeepOutLayer);
+            lIterator.AddFilter_LayerSet(ref lLayerSet);
             RT_PCB.IPCB_Primitive lPrimitive = lIterator.FirstPCBObject();
             while (lPrimitive != null)
             {

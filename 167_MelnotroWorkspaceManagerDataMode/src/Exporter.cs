@@ -438,7 +438,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Items are sorted only for the FPGAPROJECT document kind. For other projects they
             // keep the order in which they were added.
-            if (DXP.StringUtils.SameText(Core.BasicUtils.GetDocumentKindFromFullPath(fileName, true), "FPGAPROJECT"))
+            if (DXP.StringUtils.SameText(BasicUtils.GetDocumentKindFromFullPath(fileName, true), "FPGAPROJECT"))
                 SortItems(this.items, SheetNumberCompare);
 
         }

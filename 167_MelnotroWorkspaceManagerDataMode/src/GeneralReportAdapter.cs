@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public System.String WriteToFile(System.String argFilename)
         {
-            return AdaptedObject.WriteToFile(argFilename, (IFileSaveAsCallback)null);
+            return AdaptedObject.WriteToFile(argFilename, (RT_Report.IReportOutputTransformation)null);
         }
     }
 }

@@ -201,7 +201,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RangeValue2 = -1;
             BusIndex = -1;
             BusWidth = -1;
-            BusKind = Melnotro.WorkspaceManager.RTClasses.Rt_Util.TBusKind.eBusKindUndefined;
+            BusKind = Rt_Util.TBusKind.eBusKindUndefined;
             CalculatedNetName = string.Empty;
             PrefixList.Clear();
             UniquePrefixes.Clear();
@@ -1216,7 +1216,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 }
 
-                if (!(IsBusSection && hasRealSubWire) && !netItem.IsInferredObject && !netItem.IsInferredFromHarness && !IsJumperPin(netItem) && netItem.VHDLEntity == null && Violation.GetReportingLevelForConnection(netItem, netItem.GetState_ConnectionCode(), RT_Workspace.TConnectionCode.eCC_UnConnected) != RT_Workspace.TErrorReportingLevel.rlNone)
+                if (!(IsBusSection && hasRealSubWire) && !netItem.IsInferredObject && !netItem.IsInferredFromHarness && !IsJumperPin(netItem) && netItem.VHDLEntity == null && Violation.GetReportingLevelForConnection(netItem, netItem.GetState_ConnectionCode(), RT_Workspace.TConnectionCode.eCC_UnConnected) != RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport)
                 {
                     bool preventReport = false;
                     for (int i = 0, count = RemovedNetItems.Count; i < count; i++)
@@ -1239,7 +1239,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // Repeated codes are checked against the reporting level of the first item.
                 // NetItems[0] assumes the net is not empty once any code has been counted.
-                if (connectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && connectionCodeCount[(int)connectionCode] > 1 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], connectionCode, connectionCode) != RT_Workspace.TErrorReportingLevel.rlNone)
+                if (connectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && connectionCodeCount[(int)connectionCode] > 1 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], connectionCode, connectionCode) != RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport)
                 {
                     CreateViolations.CreateViolation_MultipleSameConnectionCodeOnNet(((NetItem)NetItems[0]).OwnerDocument, this, connectionCode);
                 }
@@ -1252,7 +1252,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (RT_Workspace.TConnectionCode secondConnectionCode = firstConnectionCode + 1; secondConnectionCode <= RT_Workspace.TConnectionCode.CC_NoReport; secondConnectionCode++)
                 {
                     if (firstConnectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && secondConnectionCode != RT_Workspace.TConnectionCode.eCC_UnConnected && connectionCodeCount[(int)firstConnectionCode] > 0
-                        && connectionCodeCount[(int)secondConnectionCode] > 0 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], firstConnectionCode, secondConnectionCode) != RT_Workspace.TErrorReportingLevel.rlNone)
+                        && connectionCodeCount[(int)secondConnectionCode] > 0 && Violation.GetReportingLevelForConnection((NetItem)NetItems[0], firstConnectionCode, secondConnectionCode) != RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport)
                     {   
                         // In a flattened check, pin-to-port and pin-to-sheet-entry pairs are not
                         // reported, because they only meet within one sheet.

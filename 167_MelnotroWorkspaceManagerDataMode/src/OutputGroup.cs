@@ -512,7 +512,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             AddAllGeneratedFilesToProject();
 
-            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotificationEvent.notify_ProjectAddDocument,
+            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.DocumentAdded,
                                                     (Project)this.Project);
 
             if (FilesToPublish != null)
@@ -1300,7 +1300,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 BasicUtils.TheWorkspace.DialogManager.StatusDialog().Hide();
                 BasicUtils.TheWorkspace.DialogManager.StatusDialog().Kill();
-                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotificationEvent.notify_ProjectAddDocument,
+                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.DocumentAdded,
                                                         (Project)this.Project);
             }
             return result;

@@ -466,7 +466,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 for (int j = 0; j < fComparisonOptions.Count; j++)
                 {
-                    TComparisonOptions _compOptions = GetComparisonOptions(j);
+                    Comparators.Interfaces.IComparisonOption _compOptions = GetComparisonOptions(j);
                     _compOptions.ImportFromParameterString(
                         f.ReadString("Comparison Options",
                             "ComparisonOptions" + i.ToString(), string.Empty)

@@ -1232,7 +1232,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void DM_ProjectStructureChanged()
         {
-            BasicUtils.TheWorkspace.RunDDMObserverAction(RT_Workspace.TDDMObserverActionKind.oaProjectStructureChanged,
+            BasicUtils.TheWorkspace.RunDDMObserverAction(RT_Workspace.TWorkspaceNotification.ProjectStructure,
                 AdaptedObject);
         }
 
@@ -1262,7 +1262,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void DM_RefreshInWorkspaceForm()
         {
-            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TNotificationKind.nkWhenProjectItemsChanged,
+            BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated,
                 AdaptedObject);
         }
 
@@ -1368,7 +1368,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (string.Equals(AdaptedObject.LogicalDocuments[lIndex].FileName, argPath))
                 {
                     AdaptedObject.LogicalDocuments.RemoveDocument(AdaptedObject.LogicalDocuments[lIndex]);
-                    BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TNotificationKind.nkWhenProjectItemsChanged,
+                    BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated,
                         AdaptedObject);
 
                     break;

@@ -23,7 +23,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public ReaderSCHLIB(DocumentSCHLIB aDocument) : base(null)
         {
-            ObjectKind = Melnotro.Dxp.Interfaces.External.RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB;
+            ObjectKind = RT_Workspace.TWorkspaceObjectId.eIdDocumentSCHLIB;
             document = aDocument;
         }
 
