@@ -5,7 +5,7 @@ namespace Melnotro.WorkspaceManager
     /// manager's files call them (on a string); in the parts' common namespace, so every
     /// Melnotro.WorkspaceManager.* file finds them.
     /// </summary>
-    public static class StringExtensions
+    public static partial class StringExtensions
     {
         public static string Unnull(this string s) => DXP.StringUtils.Unnull(s);
 

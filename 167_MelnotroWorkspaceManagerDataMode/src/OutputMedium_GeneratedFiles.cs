@@ -408,7 +408,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			return false;
 		}
-		return IDoc.ReportStackupCompatibilityForEmbeddedBoards(AddToIssues: false);
+		return IDoc.ReportStackupCompatibilityForEmbeddedBoards(argRunReport: false);
 	}
 
 	/// <summary>

@@ -86,7 +86,7 @@ internal class OutputMedium_Multimedia : OutputMedium
 			else
 			{
 				BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
-				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, aWindowed: false, text, aReadOnly: false);
+				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: false, text, argReadOnly: false);
 			}
 			if (!result)
 			{
@@ -147,7 +147,7 @@ internal class OutputMedium_Multimedia : OutputMedium
 		var outputFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(outJobFileName), OutputFileExtension());
 		PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
 		BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
-		return BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, aWindowed: true, outputFileName, aReadOnly);
+		return BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: true, outputFileName, aReadOnly);
 	}
 
 	public override string TypeString()

@@ -70,7 +70,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 		bool ConfirmPrint()
 		{
 			BasicUtils.ObjectSupports<IOutputJob>(OutputGroup, out IOutputJob aOutputJob);
-			return BasicUtils.TheWorkspace.DialogManager.RunPrinterOptionsForm(aOutputJob, printerOptionSections, outputConfiguration.PageOptions, aReadOnly: false);
+			return BasicUtils.TheWorkspace.DialogManager.RunPrinterOptionsForm(aOutputJob, printerOptionSections, outputConfiguration.PageOptions, argReadOnly: false);
 		}
 
 		// A missing source document is still acceptable for configuration sources, whole-job

@@ -1245,7 +1245,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		}
 		// Listeners are notified after every successful load, including a load that produced no
 		// parameters.
-		DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(RtNotificationMsgOption.eNMOProjectManagedParametersChanged, ServerDocument(), ProjectFullPath()));
+		DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cProjectManagedParametersChanged, ServerDocument(), ProjectFullPath()));
 	}
 
 	/// <summary>

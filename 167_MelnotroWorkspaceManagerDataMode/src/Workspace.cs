@@ -2156,10 +2156,10 @@ internal partial class Workspace : Connective
     {
         switch (notification.GetCode())
         {
-            case (int) TCyleLioortal_Notification.LoggedIn:
+            case RT_ClientServerInterface.Consts.cLoggedIn:
                 HandlePortalLoggedIn();
                 break;
-            case (int) TCyleLioortal_Notification.LoggedOut:
+            case RT_ClientServerInterface.Consts.cLoggedOut:
                 HandlePortalLoggedOut();
                 break;
         }

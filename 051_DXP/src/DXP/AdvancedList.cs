@@ -114,6 +114,15 @@ namespace DXP
         }
 
         /// <summary>
+        /// Appends the other list's items in their order (the objects themselves), as a list made
+        /// with the same compare function keeps its order.
+        /// </summary>
+        public void AddRange(AdvancedList aOtherList)
+        {
+            items.AddRange(aOtherList.items);
+        }
+
+        /// <summary>
         /// Adds the other list's items (the objects themselves, not copies) as Add does.
         /// </summary>
         public void ImportContentsFromAnotherList(AdvancedList aOtherList)
