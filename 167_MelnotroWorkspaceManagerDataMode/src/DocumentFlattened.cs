@@ -692,7 +692,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The check is skipped when there is no project or the project has no physical
             // documents.
             if (this.Project == null || ((Project)(this.Project)).PhysicalDocuments.Count == 0) return;
-            Melnotro.WorkspaceManager.Core.WMCheckInternalVerify.NetNameChecker aNetNameChecker = new Melnotro.WorkspaceManager.Core.WMCheckInternalVerify.NetNameChecker(this);
+            NetNameChecker aNetNameChecker = new NetNameChecker(this);
             try {
                 aNetNameChecker.CheckDocument();
             } finally {

@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 TStringList lDirs = new TStringList();
                 String lOutputDirectory = fFTPSettings.GetOutputDirectory();
-                String[] lDirSplit = lOutputDirectory.Split('/', StringSplitOptions.TrimEntries);
+                String[] lDirSplit = System.Array.ConvertAll(lOutputDirectory.Split('/'), s => s.Trim()); // net48: no StringSplitOptions.TrimEntries
                 lDirs.AddStrings(lDirSplit);
 
                 // A leading slash makes the path absolute. Otherwise the segments are taken

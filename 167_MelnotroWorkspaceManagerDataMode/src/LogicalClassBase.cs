@@ -19,7 +19,7 @@ internal abstract class LogicalClassBase : Connective
       // values.
       Used = false;
       ClassId = string.Empty;
-      PCBClassHandle = IntPtr.Zero;
+      PCBClassHandle = System.IntPtr.Zero;
       NameChanged = false;
    }
 

@@ -206,7 +206,7 @@ namespace Melnotro.WorkspaceManager.DataModel
           try
           {
             //File opens in shared mode, so only check for write access.
-            SafeFileHandle handle = File.OpenHandle(path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read, FileOptions.None, 0);
+            SafeFileHandle handle = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read, 1, FileOptions.None).SafeFileHandle; // net48: no File.OpenHandle
             if (handle.IsInvalid)
             {
                inUseList.Add(path);

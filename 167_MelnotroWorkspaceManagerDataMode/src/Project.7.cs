@@ -1125,7 +1125,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
             return;
         }
         VcsFileNames vcsFileNames = new VcsFileNames(aPath);
-		vcsProject.Add(vcsFileNames, string.Empty, TAddedFileCallBackMethod.eAddedFileCallBackMethod_None, default(TVcsAddFlags));
+		vcsProject.Add(vcsFileNames, string.Empty, default(TAddedFileCallBackMethod), default(TVcsAddFlags));
 		manager.Refresh(vcsFileNames);
 	}
 

@@ -1050,7 +1050,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				string text3 = Path.Combine(text2, ivcsProvider.GetMetadataPath());
 				if (Directory.Exists(text3))
 				{
-                    FileSystem.CopyDirectory(text3, text);
+                    Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(text3, text);
 				}
 			}
 			finally

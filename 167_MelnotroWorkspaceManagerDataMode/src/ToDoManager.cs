@@ -249,7 +249,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			else if (openAndShow)
 			{
-				DocumentKind documentKind = GlobalVars.Client.GetDocumentKindFromDocumentPath(aDocPath);
+				string documentKind = GlobalVars.Client.GetDocumentKindFromDocumentPath(aDocPath);
 				document = GlobalVars.Client.OpenDocument(documentKind, aDocPath);
 			}
 			else

@@ -269,13 +269,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return;
                 }
 
-                msgClass10 = "[Suppressed " + cErrorLevelStrings[violation.ErrorLevel()] + "]";
+                msgClass10 = "[Suppressed " + RT_ClientServerInterface.Consts.cErrorLevelStrings[violation.ErrorLevel()] + "]";
                 msgText = violation.ErrorDetails + " (Suppressed)";
                 imageIndex = 259;
             }
             else
             {
-                msgClass10 = "[" + cErrorLevelStrings[violation.ErrorLevel()] + "]";
+                msgClass10 = "[" + RT_ClientServerInterface.Consts.cErrorLevelStrings[violation.ErrorLevel()] + "]";
                 msgText = violation.ErrorDetails;
                 // The error level is used as an index into the four marker images, so levels must
                 // stay within 0..3.

@@ -9,6 +9,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 {
     internal static class WorkspaceUtils
     {
+        private static readonly Random sRandom = new Random();
+
         /// <summary>
         /// Get vault GUID directly using the vault from DXPServerManager
         /// </summary>
@@ -214,7 +216,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             for (int i = 0; i <= 7; i++)
             {
                 // Next(25) yields 0 to 24, so each of the 8 characters falls in 'A' to 'Y'.
-                var aSeed = Random.Shared.Next(25);
+                int aSeed;
+                lock (sRandom) aSeed = sRandom.Next(25); // net48: no Random.Shared
                 text += (char)(aSeed + 65);
             }
             return text;

@@ -64,7 +64,9 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetCachedSetting([In, MarshalAs(UnmanagedType.BStr)] string argName);
         /// <summary>Shows the host's sign-in dialog for the server at the address (empty: the last one used).</summary>
-        void LoginWithUI([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl);
+        // False when the user did not sign in.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool LoginWithUI([In, MarshalAs(UnmanagedType.BStr)] string argServerUrl);
         /// <summary>The manager of who uses which document (conflict prevention checks).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_InUseManager GetInUseManager();

@@ -50,5 +50,9 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetCanDownload();
         void SetCanDownload([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        // The project's parameters (IEDMS_ManagedProjectParameter items).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetParameters();
     }
 }

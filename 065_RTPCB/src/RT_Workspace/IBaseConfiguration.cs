@@ -8,7 +8,7 @@ namespace RT_Workspace
     /// Host interface IBaseConfiguration.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IBaseConfiguration
+    public interface IBaseConfiguration : IDMObject
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string DM_Name();

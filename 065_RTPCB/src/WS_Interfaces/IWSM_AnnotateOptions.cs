@@ -8,7 +8,7 @@ namespace WS_Interfaces
     /// Host interface IWSM_AnnotateOptions.
     /// </summary>
     [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IWSM_AnnotateOptions
+    public interface IWSM_AnnotateOptions : RT_Annotation.IAnnotateOptions
     {
         void CopyFrom([MarshalAs(UnmanagedType.Interface)] IWSM_AnnotateOptions argSource);
     }

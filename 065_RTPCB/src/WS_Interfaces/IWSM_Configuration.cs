@@ -11,7 +11,7 @@ namespace WS_Interfaces
     //! Extended IConfiguration Interface
     [Guid("CB9F5F49-69D1-4787-A6CB-99118A9415F8"), ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IWSM_Configuration : IConfiguration
+    public interface IWSM_Configuration : IConfiguration, IDMObject
     {
         /// <summary>
         /// Raw address of the implementing object, matching ObjectAddress on the component
