@@ -201,11 +201,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                                  || StringUtils.SameText(aDocumentKind, "MultiBoardAssembly");
             if (!lIsDocumentGuid)
             {
-                lDocumentID = Edp.Classes.Utils.UniqueIdUtils.GenerateUniqueId(lSeed);
+                lDocumentID = Melnotro.Sch.Base.Utils.UniqueIdUtils.GenerateUniqueId(lSeed);
             }
             else
             {
-                lDocumentID = Edp.Classes.Utils.UniqueIdUtils.GenerateDocumentGUID(lSeed);
+                lDocumentID = Melnotro.Sch.Base.Utils.UniqueIdUtils.GenerateDocumentGUID(lSeed);
             }
             // test if the created id is unique in whole list
             int index = 0;
@@ -213,11 +213,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (!lIsDocumentGuid)
                 {
-                    lDocumentID = Edp.Classes.Utils.UniqueIdUtils.GetNextUniqueId(lDocumentID);
+                    lDocumentID = Melnotro.Sch.Base.Utils.UniqueIdUtils.GetNextUniqueId(lDocumentID);
                 }
                 else
                 {
-                    lDocumentID = Edp.Classes.Utils.UniqueIdUtils.GetNextDocumentGUID(lDocumentID);
+                    lDocumentID = Melnotro.Sch.Base.Utils.UniqueIdUtils.GetNextDocumentGUID(lDocumentID);
                 }
             }
 

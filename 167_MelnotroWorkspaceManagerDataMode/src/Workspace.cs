@@ -907,7 +907,7 @@ internal partial class Workspace : Connective
 
     public void Export_ToFile(string fileName)
     {
-        GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)Configurator.TConfiguratorNotification.BeginSaveRecovery, ServerDocument()));
+        GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentWorkspaceSave_Begin, ServerDocument()));
         // The file is written to a temporary file first and copied to the target only after Flush.
         // If writing fails partway, the existing project group file is left untouched.
         var tempFilename = Path.GetTempFileName();
@@ -964,7 +964,7 @@ internal partial class Workspace : Connective
         {
             // EndSaveRecovery is always broadcast, even on failure, so it is paired with the
             // BeginSaveRecovery sent at the start.
-            GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)Configurator.TConfiguratorNotification.EndSaveRecovery, ServerDocument()));
+            GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentWorkspaceSave_End, ServerDocument()));
             VFSAPI.VFS_IOResult();
 
             if (File.Exists(tempFilename))
@@ -1047,7 +1047,7 @@ internal partial class Workspace : Connective
                         VFSAPI.CopyVFSFileToFile(localCopy, fileName);
                     }
 
-                    GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)TConfiguratorNotification.BeginOpenRecovery, ServerDocument()));
+                    GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentWorkspaceLoad_Begin, ServerDocument()));
 
                     // The file name is set before projects are loaded, so relative project paths
                     // and SetModified resolve against this file.
@@ -1117,7 +1117,7 @@ internal partial class Workspace : Connective
                         VFSAPI.VFS_IOResult();
 
                         ClearModified();
-                        GlobalVars.Client.BroadcastNotification(new DocumentNotification((int)TConfiguratorNotification.EndOpenRecovery, ServerDocument()));
+                        GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentWorkspaceLoad_End, ServerDocument()));
                     }
                 }
                 finally

@@ -49,5 +49,40 @@ namespace Melnotro.Sch.Base.Utils
 
             return new string(nextId);
         }
+
+        /// <summary>
+        /// The GUID-style id of a document (system design and multi-board documents) made from a
+        /// seed, as GenerateUniqueId makes the short one: the MD5 of the seed's characters,
+        /// case-insensitively, read as a GUID (upper case, no braces).
+        /// </summary>
+        public static string GenerateDocumentGUID(this string seed)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes((seed ?? string.Empty).ToUpperInvariant()));
+                return new System.Guid(hash).ToString("D").ToUpperInvariant();
+            }
+        }
+
+        /// <summary>
+        /// The GUID that follows one when it is taken: its 32 hexadecimal digits counted on by one,
+        /// the last digit first ("...0F" gives "...10", all F gives all 0).
+        /// </summary>
+        public static string GetNextDocumentGUID(this string documentGuid)
+        {
+            char[] digits = System.Guid.Parse(documentGuid).ToString("N").ToUpperInvariant().ToCharArray();
+            const string hex = "0123456789ABCDEF";
+            for (int i = digits.Length - 1; i >= 0; i--)
+            {
+                int index = hex.IndexOf(digits[i]);
+                digits[i] = hex[(index + 1) % hex.Length];
+                if (index + 1 < hex.Length)
+                {
+                    break;
+                }
+            }
+
+            return System.Guid.ParseExact(new string(digits), "N").ToString("D").ToUpperInvariant();
+        }
     }
 }
