@@ -779,7 +779,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void AddMessage(string messageClass, string messageText, int imageIndex)
         {
             // Messages carry only the file name, not the full path.
-            EDP::GlobalVars.EDPWorkspace.DM_MessagesManager().AddMessage(
+            EDP.GlobalVars.EDPWorkspace.DM_MessagesManager().AddMessage(
                 messageClass, messageText, "Advanced PCB",
                 System.IO.Path.GetFileName(this.FileName),
                 string.Empty, string.Empty, imageIndex, false, string.Empty, string.Empty);
