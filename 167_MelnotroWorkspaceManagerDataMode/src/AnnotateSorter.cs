@@ -82,16 +82,16 @@ namespace Melnotro.WorkspaceManager.DataModel
             switch (sortOrder)
             {
                 case TSortOrder.eUpThenAcross:
-                    sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_UpThenAcross);
+                    sortRoutine = Comparer<IPart>.Create(AnnotateSorter.PartSort_UpThenAcross);
                     break;
                 case TSortOrder.eDownThenAcross:
-                    sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_DownThenAcross);
+                    sortRoutine = Comparer<IPart>.Create(AnnotateSorter.PartSort_DownThenAcross);
                     break;
                 case TSortOrder.eAcrossThenUp:
-                    sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_AcrossThenUp);
+                    sortRoutine = Comparer<IPart>.Create(AnnotateSorter.PartSort_AcrossThenUp);
                     break;
                 default:
-                    sortRoutine = Comparer<IPart>.Create(Sch.AnnotateSorter.PartSort_AcrossThenDown);
+                    sortRoutine = Comparer<IPart>.Create(AnnotateSorter.PartSort_AcrossThenDown);
                     break;
             }
 

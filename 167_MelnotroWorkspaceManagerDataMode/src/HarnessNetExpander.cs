@@ -985,7 +985,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Only ports are valid in the HDL case
             return ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdEntityPort) ||
                     ((aNetItem.ObjectKind == TWorkspaceObjectId.eIdNet) && (aNetItem.SCHEntity != null) &&
-                     (aNetItem.SCHEntity.ObjectId == Sch.TObjectId.ePort)));
+                     (aNetItem.SCHEntity.ObjectId == Rt_Schematic.TObjectId.ePort)));
         }
 
 
