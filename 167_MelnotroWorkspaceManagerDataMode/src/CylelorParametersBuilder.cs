@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Marks this builder as the one used for Cylelor PCB output; the base class works from
             // this server kind.
-            this.FFabOutputKind.Server = TPCBServer.eCylelorPCB;
+            this.FFabOutputKind.Server = RtCamUtils.TPCBServer.eCylelorPCB;
         }
 
         #endregion
