@@ -171,7 +171,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			if (parameterList.GetParameterAsString("FramesPerSecond", ref valueStr))
 			{
 				// Parsed with the invariant culture, so "29.97" reads the same under every locale.
-				if (double.TryParse(valueStr, CultureInfo.InvariantCulture, out double value))
+				if (double.TryParse(valueStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double value))
 				{
 					FramesPerSecond = (double)value;
 				} else
