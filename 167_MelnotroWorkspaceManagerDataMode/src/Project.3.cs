@@ -437,7 +437,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                         // project still has its standard contents.
                         AddDefaultStuff(false);
                     }
-                    DXP.GlobalVars.Client.BroadcastNotification(new DXP.ViewNotification(RT_ClientServerInterface.TNotificationKind.cNotify_ProjectViewBuildDone));
+                    DXP.GlobalVars.Client.BroadcastNotification(new DXP.ViewNotification(DXP.NotificationCode.ViewNotificationCode.ProjectViewBuildDone));
                 } finally {
                     // fIsLoading is reset before namePrjLoaded is broadcast, so handlers of that
                     // notification see a finished load.

@@ -536,7 +536,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             // The design-change notification is broadcast for every section index read, including
             // ones with an empty path that added nothing.
-            DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.TNotificationKind.cniDesignChanged | RT_ClientServerInterface.TNotificationKind.cniProjectStructChanged, ServerDocument(), null));
+            DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(DXP.NotificationCode.DocumentNotificationCode.ProjectStructureChanged, ServerDocument(), null));
         }
 
         public void Import_FromFileParameter(int index, RT_ClientServerInterface.IOptionsReader iniFile, ref bool aIsModified)

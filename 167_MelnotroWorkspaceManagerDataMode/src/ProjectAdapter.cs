@@ -1899,7 +1899,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (AdaptedObject.ServerDocument() != null)
             {
                 DXP.GlobalVars.Client.BroadcastNotification(
-                    new DXP.DocumentNotification(RT_ClientServerInterface.TNotification.nProjectAnnotationChanged,
+                    new DXP.DocumentNotification(DXP.NotificationCode.DocumentNotificationCode.ProjectAnnotationChanged,
                         AdaptedObject.ServerDocument(), AdaptedObject.ProjectFullPath()));
             }
         }
@@ -2108,10 +2108,10 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void SendNotificationAfterCompile()
         {
             DXP.GlobalVars.Client.BroadcastNotification(
-                new DXP.DocumentNotification(RT_ClientServerInterface.TNotification.nUpdateROM, this.DM_ServerDocument()));
+                new DXP.DocumentNotification(DXP.NotificationCode.DocumentNotificationCode.UpdateROM, this.DM_ServerDocument()));
 
             DXP.GlobalVars.Client.BroadcastNotification(
-                new DXP.DocumentNotification(RT_ClientServerInterface.TNotification.nUpdateCompiler, this.DM_ServerDocument()));
+                new DXP.DocumentNotification(DXP.NotificationCode.DocumentNotificationCode.UpdateCompiler, this.DM_ServerDocument()));
         }
 
         #endregion

@@ -2182,7 +2182,7 @@ internal partial class Workspace : Connective
         // Only ProjectModifiedChanged and AllProjectDDMCompileFinished may arrive without a
         // document path. Both read the path from the notification data or the file name instead.
         // Every other code needs the server document's file name.
-        if (string.IsNullOrEmpty(documentPath) && notification.GetCode() is not ((int)TDocumentNotification.ProjectModifiedChanged or RT_ClientServerInterface.Consts.cProjectDDMCompiled))
+        if (string.IsNullOrEmpty(documentPath) && notification.GetCode() is not (DXP.NotificationCode.DocumentNotificationCode.ProjectModifiedChanged or RT_ClientServerInterface.Consts.cProjectDDMCompiled))
         {
             return;
         }
@@ -2219,13 +2219,13 @@ internal partial class Workspace : Connective
             case RT_ClientServerInterface.Consts.cDocumentPropertiesChanged:
                 HandleDocumentNotification_PropertiesChanged(documentPath!);
                 break;
-            case (int) TDocumentNotification.PhysicalDocumentActivated:
+            case DXP.NotificationCode.DocumentNotificationCode.PhysicalDocumentActivated:
                 HandleDocumentNotification_PhysicalDocActivated(notification);
                 break;
             case RT_ClientServerInterface.Consts.cDocumentOwnershipChanged:
                 HandleDocumentNotification_OwnershipChanged(documentPath!);
                 break;
-            case (int) TDocumentNotification.ProjectModifiedChanged:
+            case DXP.NotificationCode.DocumentNotificationCode.ProjectModifiedChanged:
                 HandleDocumentNotification_ProjectChanged(notification);
                 break;
             case RT_ClientServerInterface.Consts.cDocumentModifiedChanged:
@@ -3382,7 +3382,7 @@ internal partial class Workspace : Connective
 
     private void HandleEDMNotification(IEDM_Notification eDMNotification)
     {
-        if (eDMNotification.GetCode() == (int)TEDMNotification.edmn_SessionDisconnected)
+        if (eDMNotification.GetCode() == DXP.NotificationCode.EDMNotificationCode.SessionDisconnected)
         {
             NotifyWorkspace((int)RT_Workspace.TWorkspaceNotification.ProjectUpdated, FreeDocumentsProject);
         }
@@ -3537,7 +3537,7 @@ internal partial class Workspace : Connective
         {
             // For a managed project, a BeginRename notification is sent first. If a listener
             // refuses, no document is created.
-            if (!EDP.RtEdmsUtils.BroadcastDocumentNotification(project.ServerDocument(), 9, (int)TProject_Notification.BeginRename, true, new EDP.EDMS_PairWideString("DocumentPath", project.ProjectFullPath())))
+            if (!EDP.RtEdmsUtils.BroadcastDocumentNotification(project.ServerDocument(), 9, DXP.NotificationCode.DocumentNotificationCode.BeginRename, true, new EDP.EDMS_PairWideString("DocumentPath", project.ProjectFullPath())))
             {
                 return;
             }

@@ -19,6 +19,8 @@ namespace DXP
             public const int ApplicationStartupComplete = Consts.cApplicationStartupComplete;
             public const int Destroying = Consts.cApplicationShutdownStarted;
             public const int GUIShowed = Consts.cGUIShowed;
+            // 167's name, numbered here after Consts' view ids: the host's own number is not in the tree.
+            public const int ProjectViewBuildDone = Consts.cWorkspaceClosed + 1;
 
             public static string ToString(int code) => NameOf(typeof(ViewNotificationCode), code);
         }
@@ -66,6 +68,13 @@ namespace DXP
             public const int ProjSettingsChanged = Consts.cDocumentsBatchOpen_End + 2;
             public const int VariantChanged = Consts.cDocumentsBatchOpen_End + 3;
             public const int Renamed = Consts.cDocumentsBatchOpen_End + 4;
+            // 167's names (the workspace's project and document events), numbered on in the same way.
+            public const int ProjectAnnotationChanged = Consts.cDocumentsBatchOpen_End + 5;
+            public const int UpdateROM = Consts.cDocumentsBatchOpen_End + 6;
+            public const int UpdateCompiler = Consts.cDocumentsBatchOpen_End + 7;
+            public const int PhysicalDocumentActivated = Consts.cDocumentsBatchOpen_End + 8;
+            public const int ProjectModifiedChanged = Consts.cDocumentsBatchOpen_End + 9;
+            public const int BeginRename = Consts.cDocumentsBatchOpen_End + 10;
 
             public static string ToString(int code) => NameOf(typeof(DocumentNotificationCode), code);
         }
@@ -75,6 +84,7 @@ namespace DXP
             // Numbered here after Consts' EDM ids: the host's own numbers for them are not in the tree.
             public const int EDM_Sys_TemplateAdded = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 1;
             public const int LogonComplete = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 2;
+            public const int SessionDisconnected = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 3;
 
             public static string ToString(int code) => NameOf(typeof(EDMNotificationCode), code);
         }
