@@ -7,22 +7,13 @@ namespace Melnotro.WorkspaceManager.Core
         public static bool PrimitiveParamsECO;
         public static bool IsSystemLevelDesign;
         public static bool SimulationModelChangeEnabled;
-        public static bool HarnessDesignAvailable;
-        public static bool UI_WPF;
-        public static bool UI_PanelClipboard;
-        public static bool UI_PanelToDoList;
 
         /// <summary>
-        /// Must run before any of the flags are read; until then they all hold false.
+        /// Must run before any of the flags are read; until then all three hold false.
         /// </summary>
         public static void Init()
         {
             IsSystemLevelDesign = GlobalVars.ProductFeatures.GetSystemFeatures().IsSystemLevelDesign();
-            HarnessDesignAvailable = GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable();
-
-            UI_WPF = GlobalVars.ProductFeatures.GetUIFeatures().GetWPF();
-            UI_PanelClipboard = GlobalVars.ProductFeatures.GetUIFeatures().GetPanelClipboard();
-            UI_PanelToDoList = GlobalVars.ProductFeatures.GetUIFeatures().GetPanelToDoList();
 
             PrimitiveParamsECO = GlobalVars.ProductFeatures
                 .GetWSMFeatures().GetECOFeatures().GetPrimitiveParamsECO();
@@ -30,5 +21,12 @@ namespace Melnotro.WorkspaceManager.Core
             SimulationModelChangeEnabled = GlobalVars.ProductFeatures
                 .GetWSMFeatures().GetECOFeatures().GetSimulationModelChangeEnabled();
         }
+
+        // The features the workspace's panels and harness projects ask for, read from the host's
+        // product features when asked.
+        public static bool HarnessDesignAvailable => GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignAvailable();
+        public static bool UI_WPF => GlobalVars.ProductFeatures.GetUIFeatures().GetWPF();
+        public static bool UI_PanelClipboard => GlobalVars.ProductFeatures.GetUIFeatures().GetPanelClipboard();
+        public static bool UI_PanelToDoList => GlobalVars.ProductFeatures.GetUIFeatures().GetPanelToDoList();
     }
 }
