@@ -112,7 +112,7 @@ internal class ManagedProjectInfo : IManagedProjectInfo
 		// use the session, and if no session exists the user is prompted to log in once.
 		if (fIsShared)
 		{
-			projectsService = WorkspaceUtils.GetProjectsService(fVaultGUID, fManagedProjectGUID, fIsShared, fSubjectGUID, TWorkspaceDocAccessMode.dm_access_read, out bool _);
+			projectsService = WorkspaceUtils.GetProjectsService(fVaultGUID, fManagedProjectGUID, fIsShared, fSubjectGUID, Rt_EDMS.Consts.cAccessRights_Read, out bool _);
 		}
 		else
 		{

@@ -930,7 +930,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 			return false;
 		}
 		string errorMessage;
-		bool value = projectsService.HasPermissionOnProject(aProjectGUID, TEDMSPermission.eEDMDefine_PROJ_WRITE, out errorMessage);
+		bool value = projectsService.HasPermissionOnProject(aProjectGUID, Rt_EDMS.Consts.cAccessRights_Update, out errorMessage);
 		if (!value && !string.IsNullOrEmpty(errorMessage) && !EDP.RtEdmsUtils.IsProjectNotFoundError(errorMessage))
 		{
 			throw new Exception(errorMessage);
