@@ -12,6 +12,7 @@ using ConstraintsManager.Contracts.DataModels.Scopes;
 using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Contracts.Undo;
+using ConstraintsManager.Contracts.Undo.Context;
 using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.Filters;
 using Melnotro.Tests.GalroZo;
@@ -105,6 +106,25 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.True(undo.DoRedo());
             Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(document));
             Assert.False(undo.IsRedoEnabled());
+        }
+
+        [Fact]
+        public void Edits_inside_a_transaction_are_undone_as_one_step_that_the_undo_caption_names()
+        {
+            using var container = BoardDocumentContainer();
+            var document = container.Resolve<IConstraintDocument>();
+            var undo = container.Resolve<IUndoManager>();
+
+            using (undo.StartTransaction(ModificationContext.Create("Add planes", DataDomain.Physical)))
+            {
+                AddPlanesSet(document, container.Resolve<IRepository>());
+            }
+
+            Assert.Equal("Add planes", undo.UndoCommandCaption);
+            Assert.True(undo.DoUndo());
+            Assert.Empty(document.PhysicalConstraintSets);
+            Assert.False(undo.IsUndoEnabled());
+            Assert.Equal("Add planes", undo.RedoCommandCaption);
         }
 
         [Fact]
