@@ -159,9 +159,9 @@ public static partial class AllegroTranslator
         private TAllegroDesign fAllegroFile;
         private IPCB_Board fIBoard;
         private bool fIsLibrary;
-        private Dictionary<string, IPCB_Net> fNetList;
-        private Dictionary<string, IPCB_Pad> fPinDict;
-        private List<KeyValuePair<string, IPCB_ObjectClass>> fNetClasses;
+        private Dictionary<string, IPCB_Net> fNetList = new Dictionary<string, IPCB_Net>();
+        private Dictionary<string, IPCB_Pad> fPinDict = new Dictionary<string, IPCB_Pad>();
+        private List<KeyValuePair<string, IPCB_ObjectClass>> fNetClasses = new List<KeyValuePair<string, IPCB_ObjectClass>>();
         private IPCB_LayerSet fBoardElectricalLayers;
 
         private bool inCompPlacementMode;

@@ -3,10 +3,12 @@
 // (Import=<file>): an extract text (.alg) is taken as it is, a binary design is converted first. The
 // file is analysed, the layers it found are printed as the wizard lists them (name, kind), and the
 // design is imported into the project "Imported <name>" beside it (its folder and project file made
-// here, opened through the workspace). Status texts are dropped, log messages printed.
+// here, opened through the workspace), and the boards it made there are printed. Status texts are dropped,
+// log messages printed.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RT_Importer;
 using RT_Importer_Allegro;
 
@@ -57,6 +59,8 @@ namespace Host
                     var project = client.Workspace.DM_OpenProject(projectFile, true);
                     importer.ImportFile(status, HostExpeditionImport.LogSection(output, "Import " + name), folder, project);
                     output.WriteLine($"Host: imported {file} ({importer.GetState_OutputFileCount()} files)");
+                    foreach (var board in client.PcbBoards.Where(b => b.FileName.StartsWith(folder + Path.DirectorySeparatorChar, StringComparison.Ordinal)))
+                        board.Describe(output);
                 }
                 catch (Exception ex)
                 {

@@ -1,9 +1,9 @@
 // Stands in for the native host program's client (RT_ClientServerInterface.IClient): the documents it
 // opens new for a plug-in. Schematic documents and libraries are made by the schematic editor's
 // server (HostSchServer), which starts with the first (one made from a file without a new name reads that
-// file's objects, HostSchDocument); the stand-in opens no new document of another
-// kind. A document file is opened by its path (kept open until closed; a PCB document's board read by the
-// PCB server). A document is shown and closed without a window.
+// file's objects, HostSchDocument); a new PCB document holds a new empty board (the PCB server's); the
+// stand-in opens no new document of another kind. A document file is opened by its path (kept open until
+// closed; a PCB document's board read by the PCB server). A document is shown and closed without a window.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,12 +13,13 @@ namespace Host
 {
     public partial class HostClient
     {
+        // A kind's default extension, without the dot (its callers join it with one).
         private static readonly Dictionary<String, String> ExtensionsByKind = new Dictionary<String, String>(StringComparer.OrdinalIgnoreCase)
         {
-            ["PCB"] = ".PcbDoc",
-            ["SCH"] = ".SchDoc",
-            ["SCHLIB"] = ".SchLib",
-            ["PCBPROJECT"] = ".PrjPcb",
+            ["PCB"] = "PcbDoc",
+            ["SCH"] = "SchDoc",
+            ["SCHLIB"] = "SchLib",
+            ["PCBPROJECT"] = "PrjPcb",
         };
 
         private HostSchServer schServer;
@@ -27,6 +28,16 @@ namespace Host
 
         IServerDocument IClient.OpenNewDocument(String argKind, String argFileName, String argNewName, Boolean argReadOnly)
         {
+            if (String.Equals(argKind, "PCB", StringComparison.OrdinalIgnoreCase))
+            {
+                // A new board starts empty: its document is an empty board file of its own until it is
+                // named; the PCB server reads the board of the file it is named by.
+                var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".PcbDoc");
+                File.WriteAllText(file, "");
+                output.WriteLine($"Host: new {argKind} document {argNewName}");
+                ((IClient)this).StartServer("PCB");
+                return WithBoards(new HostDocument(file));
+            }
             if (!String.Equals(argKind, "SCH", StringComparison.OrdinalIgnoreCase) && !String.Equals(argKind, "SCHLIB", StringComparison.OrdinalIgnoreCase))
                 return null;
             ((IClient)this).StartServer("SCH");
@@ -74,6 +85,9 @@ namespace Host
             }
             return document;
         }
+
+        /// <summary>Opens the file as a document and shows it (there is no window); null when there is no such file.</summary>
+        IServerDocument IClient.OpenDocument(String argKind, String argFileName) => ((IClient)this).OpenDocumentShowOrHide(argKind, argFileName, true);
 
         Boolean IClient.IsDocumentOpen(String argDocumentPath) => OpenedDocument(argDocumentPath) != null;
 

@@ -14,7 +14,6 @@ namespace Host
         IDocumentPreviewManager IClient.GetDocumentPreviewManager() => throw new NotImplementedException();
         IUpdatesManager IClient.GetUpdatesManager() => throw new NotImplementedException();
         ISecurityServerManager IClient.GetSecurityServerManager() => throw new NotImplementedException();
-        IServerDocument IClient.OpenDocument(string argKind, string argFileName) => throw new NotImplementedException();
         IServerDocument IClient.OpenDocumentByPath(string argFileName) => throw new NotImplementedException();
         void IClient.ShowDocumentDontFocus(IServerDocument argDocument) => throw new NotImplementedException();
         void IClient.HideDocument(IServerDocument argDocument) => throw new NotImplementedException();

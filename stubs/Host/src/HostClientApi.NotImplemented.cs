@@ -75,8 +75,6 @@ namespace Host
         bool IClientAPI_Interface.GetPrefHyperlinkInsightHoverEnabled() => throw new NotImplementedException();
         bool IClientAPI_Interface.GetPrefHyperlinkInsightClickEnabled() => throw new NotImplementedException();
         int IClientAPI_Interface.GetPrefConnectivityInsightHoverDelay() => throw new NotImplementedException();
-        void IClientAPI_Interface.BeginCursor(int argCursor) => throw new NotImplementedException();
-        void IClientAPI_Interface.EndCursor() => throw new NotImplementedException();
         IDxpNavigator IClientAPI_Interface.GetDxpNavigator() => throw new NotImplementedException();
         IInternalOptions IClientAPI_Interface.GetInternalOptions() => throw new NotImplementedException();
         void IClientAPI_Interface.DisableMainThreadWakeup() => throw new NotImplementedException();

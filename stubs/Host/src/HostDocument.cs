@@ -91,20 +91,25 @@ namespace Host
 
         public IServerDocument GetOwnerDocument() => this;
 
-        Int32 IServerDocument.GetCount() => throw new NotImplementedException();
-        IServerDocumentView IServerDocument.GetView(Int32 argIndex) => throw new NotImplementedException();
+        /// <summary>The document has its one view, itself.</summary>
+        Int32 IServerDocument.GetCount() => 1;
+        IServerDocumentView IServerDocument.GetView(Int32 argIndex) => argIndex == 0 ? this : null;
         IServerDocumentView IServerDocument.GetViewByName(String argViewName) => throw new NotImplementedException();
         IServerModule IServerDocument.GetServerModule() => throw new NotImplementedException();
-        void IServerDocument.Focus() => throw new NotImplementedException();
+        void IServerDocument.Focus() => SetFocus();
         Boolean IServerDocument.GetIsShown() => throw new NotImplementedException();
         void IServerDocument.AcquireFileOwnership() => throw new NotImplementedException();
         void IServerDocument.ReleaseFileOwnership() => throw new NotImplementedException();
         void IServerDocument.AcquireDataFileHandle() => throw new NotImplementedException();
         void IServerDocument.ReleaseDataFileHandle() => throw new NotImplementedException();
         void IServerDocument.NotifyViews(INotification argNotification) => throw new NotImplementedException();
-        String IServerDocumentView.GetViewName() => throw new NotImplementedException();
-        Boolean IServerDocumentView.GetIsPanel() => throw new NotImplementedException();
-        void IServerDocumentView.PerformAutoZoom() => throw new NotImplementedException();
+        /// <summary>The view is the editor of the document's kind (a PCB document's "PCBEditor"), no panel.</summary>
+        String IServerDocumentView.GetViewName() => GetKind() + "Editor";
+        Boolean IServerDocumentView.GetIsPanel() => false;
+        /// <summary>There is no window to zoom.</summary>
+        void IServerDocumentView.PerformAutoZoom()
+        {
+        }
         void IServerDocumentView.ReceiveNotification(INotification argNotification) => throw new NotImplementedException();
         void IServerDocumentView.UpdateStatusBar() => throw new NotImplementedException();
         Int32 IServerDocumentView.GetHandle() => throw new NotImplementedException();

@@ -184,7 +184,8 @@ namespace Host.Pcb
                 // Its boards hold no unions (via stitching, shielding ...).
                 ["UnionManager_ItemsCount"] = a => 0,
                 ["GetState_UIManager"] = a => server.UIManager,
-            }, typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2), typeof(RT_PCB.IPCB_Base));
+            }.Concat(DesignMembers()).ToDictionary(m => m.Key, m => m.Value),
+            typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2), typeof(RT_PCB.IPCB_Base), typeof(RT_PCB.IPCB_BoardEx), typeof(RT_PCB.IPCB_BoardEx2));
         }
 
         /// <summary>
@@ -240,6 +241,7 @@ namespace Host.Pcb
                     ["GetState_Size"] = a => v.Size,
                     ["GetState_HoleSize"] = a => v.HoleSize,
                 }))))
+                .Concat(added)
                 .ToList();
         }
 

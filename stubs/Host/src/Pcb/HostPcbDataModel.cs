@@ -1,11 +1,12 @@
 // Stands in for the native host program's PCB data model, where the managed implementations (part 110)
 // keep their primitives' state (PCBDataModel.Interfaces.ObjectFactory.IPCBDM_ObjectFactory and the
 // primitives it makes, IPCBDM_Primitive with the interface of its kind, e.g. IPCBDM_Track): a primitive
-// keeps what is set on it (SetX, SetProperty_X or SetState_X, read back by any of GetX, GetProperty_X, GetState_X; unset
-// values read as their type's default) and its client's data handler; one made from a source starts
-// with the source's state. Other members answer NotImplementedException.
+// keeps what is set on it (SetX, SetProperty_X or SetState_X, read back by any of GetX, GetProperty_X, GetState_X; a
+// value of an index, SetX(i, value), by GetX(i); unset values read as their type's default) and its client's data
+// handler; one made from a source starts with the source's state. Other members answer NotImplementedException.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using PCBDataModel.Interfaces.ObjectFactory;
 using PCBDataModel.Interfaces.Primitive;
@@ -59,6 +60,14 @@ namespace Host.Pcb
         // GetProperty_X, GetState_X and GetX name the same value X.
         private static String Key(String name) => name.Substring(3).Replace("Property_", String.Empty).Replace("State_", String.Empty);
 
+        // A value of an index (SetX(i, value), GetX(i)) is kept under the name and the index's values.
+        private static String Key(String name, Object[] args, Int32 count) => count == 0 ? Key(name)
+            : Key(name) + "[" + String.Join(",", args.Take(count).Select(IndexText)) + "]";
+
+        private static String IndexText(Object index) => index == null || index is IConvertible ? Convert.ToString(index, System.Globalization.CultureInfo.InvariantCulture)
+            : index.GetType().IsValueType ? String.Join(";", index.GetType().GetFields().Select(f => IndexText(f.GetValue(index))))
+            : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(index).ToString();
+
         private static Object Answer(Dictionary<String, Object> state, MethodInfo method, Object[] args)
         {
             var name = method.Name;
@@ -70,15 +79,15 @@ namespace Host.Pcb
                         state.Remove(key);
                 return null;
             }
-            if (name.StartsWith("Get", StringComparison.Ordinal) && args.Length == 0)
+            if (name.StartsWith("Get", StringComparison.Ordinal) && method.ReturnType != typeof(void) && !Array.Exists(method.GetParameters(), p => p.ParameterType.IsByRef))
             {
                 var type = method.ReturnType;
-                return state.TryGetValue(Key(name), out var value) ? value
+                return state.TryGetValue(Key(name, args, args.Length), out var value) ? value
                     : type.IsValueType ? Activator.CreateInstance(type) : null;
             }
-            if (name.StartsWith("Set", StringComparison.Ordinal) && args.Length == 1)
+            if (name.StartsWith("Set", StringComparison.Ordinal) && args.Length >= 1)
             {
-                state[Key(name)] = args[0];
+                state[Key(name, args, args.Length - 1)] = args[args.Length - 1];
                 return null;
             }
             throw new NotImplementedException($"{method.DeclaringType.Name}.{name}");

@@ -77,7 +77,7 @@ namespace Host.Pcb
                 {
                     ["CreateSmartUnion"] = b => NewSmartUnion((TSmartUnionObjectType)b[0]),
                 }),
-            }, typeof(IPCB_ServerInterface));
+            }.Concat(DesignMembers()).ToDictionary(m => m.Key, m => m.Value), typeof(IPCB_ServerInterface));
         }
 
         public IServerModule Module { get; }
