@@ -8,6 +8,7 @@ using Rt_EDesignData;
 using Rt_EDMS;
 using VaultExplorer.Common.Entities.SDK;
 using VaultExplorer.Common.EventArguments;
+using VaultExplorer.Common.Interfaces.DynamicButtons;
 using VaultExplorer.Common.Interfaces.Services;
 using VaultExplorer.Common.Wpf.Classes;
 
@@ -34,6 +35,9 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         public IEDMS_Vault Vault { get; internal set; }
 
         public FolderDetailsHeaderViewModel HeaderModel { get; } = new FolderDetailsHeaderViewModel();
+
+        /// <summary>The buttons the folder adds to the folder details header.</summary>
+        public List<IButtonDescriptor> HeaderButtons { get; } = new List<IButtonDescriptor>();
 
         /// <summary>The grid's columns by field name.</summary>
         public Dictionary<string, ColumnVisibilityViewModel> Columns { get; protected set; } = new Dictionary<string, ColumnVisibilityViewModel>();

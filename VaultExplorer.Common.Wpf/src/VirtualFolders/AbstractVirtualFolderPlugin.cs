@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Controls;
 using Rt_EDMS;
 using VaultExplorer.Common.EventArguments;
 using VaultExplorer.Common.Interfaces;
+using VaultExplorer.Common.Interfaces.DynamicButtons;
 using VaultExplorer.Common.Interfaces.UI;
 using VaultExplorer.Common.Wpf.ViewModels;
 
@@ -20,6 +23,7 @@ namespace VaultExplorer.Common.VirtualFolders
         private AbstractVirtualFolderViewModel requestManager;
         private IView headerView;
         private object view;
+        private ReadOnlyCollection<IButtonDescriptor> headerButtons;
 
         public abstract string DisplayNameDetailedView { get; }
 
@@ -37,6 +41,8 @@ namespace VaultExplorer.Common.VirtualFolders
 
         protected virtual IView CreateHeaderView() => null;
 
+        protected virtual ReadOnlyCollection<IButtonDescriptor> CreateHeaderButtons() => null;
+
         /// <summary>The folder's view model, made on first use.</summary>
         public AbstractVirtualFolderViewModel RequestManager
         {
@@ -52,6 +58,9 @@ namespace VaultExplorer.Common.VirtualFolders
         }
 
         public IView HeaderView => headerView ?? (headerView = CreateHeaderView());
+
+        /// <summary>The folder's header buttons, made on first use.</summary>
+        public IEnumerable<IButtonDescriptor> HeaderButtons => headerButtons ?? (headerButtons = CreateHeaderButtons());
 
         /// <summary>The folder's view, made on first use, over the view model.</summary>
         public object ViewContent

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using Rt_EDMS;
+using System.Collections.Generic;
 using VaultExplorer.Common.EventArguments;
+using VaultExplorer.Common.Interfaces.DynamicButtons;
 
 namespace VaultExplorer.Common.Interfaces
 {
@@ -24,6 +26,9 @@ namespace VaultExplorer.Common.Interfaces
         bool DisplayFirst { get; }
 
         bool IsVisible { get; }
+
+        /// <summary>The buttons the folder adds to the folder details header (none when null).</summary>
+        IEnumerable<IButtonDescriptor> HeaderButtons { get; }
 
         /// <summary>Raised when the folder's content or visibility changed.</summary>
         event EventHandler<VirtualFolderUpdateEventArgs> OnUpdate;
