@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.Core
     /// Static extension facade over the design-object helper; every call forwards to one of two
     /// service instances fetched once when the type is first used.
     /// </summary>
-    public static class DMObjectHelper
+    public static partial class DMObjectHelper
     {
         private static IDMObjectHelper dmObjectHelper;
         private static IDMObjectHelperExt dmObjectHelperExt;

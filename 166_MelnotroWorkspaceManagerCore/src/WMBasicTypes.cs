@@ -7,6 +7,14 @@ namespace Melnotro.WorkspaceManager.Core
     public static class WMBasicTypes
     {
         /// <summary>
+        /// The texts the annotation file (167's AnnotationManager) keeps the sheet numbering order
+        /// and method under, indexed by the enums' values (this session's texts: no part held the
+        /// originals).
+        /// </summary>
+        public static readonly string[] SheetNumberOrderStrings = { "Display", "DepthFirst", "BreadthFirst" };
+        public static readonly string[] SheetNumberMethodStrings = { "Increase", "Decrease" };
+
+        /// <summary>
         /// Inclusive bounds for walking TWorkspaceObjectId; GetObjectKindFromString indexes
         /// StringsForObjects by (int)kind for every kind from First to Last, so both tables need an
         /// entry up to Last.

@@ -1,6 +1,7 @@
 using RT_LocalHistory;
 using System;
 using System.Linq;
+using System.IO.Compression;
 
 namespace Melnotro.WorkspaceManager.DataModel;
 

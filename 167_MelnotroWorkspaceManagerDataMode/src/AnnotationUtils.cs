@@ -304,7 +304,7 @@ internal static class AnnotationUtils
         // as in Annotate_DoResetDesignators.
         Annotate_UpdateOldFromNew(project, sheetList);
         var annotatorSheetList = CreateSheetList(sheetList);
-        CreateAnnotator(project, annotateOptions, annotatorSheetList, false).ResetInvalid();
+        CreateAnnotator(project, (RT_Annotation.IAnnotateOptions)annotateOptions, annotatorSheetList, false).ResetInvalid();
     }
 
     // ..........................................................................................

@@ -161,7 +161,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			if (flag2 && BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath) != null)
 			{
 				bool aRegenerate = false;
-				BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath).CompileEx(forceCompile: true, ref aRegenerate);
+				BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath).CompileEx(true, ref aRegenerate);
 			}
 		}
 

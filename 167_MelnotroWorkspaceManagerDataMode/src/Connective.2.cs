@@ -15,7 +15,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("E7F8C6A6-E8FC-4D92-83CB-F812E71FAF4C")]
     [ComVisible(true)]
-    internal class ConnectiveList : AbstractObjects
+    internal partial class ConnectiveList : AbstractObjects
     {
         /// <summary>
         /// Every read path checks this for null; only Add allocates it. Reads on a never-filled

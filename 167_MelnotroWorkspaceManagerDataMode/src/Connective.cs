@@ -1177,7 +1177,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             BasicUtils.AddListViewParameter(listView, "Owner Document", GetState_OwnerDocumentName());
             BasicUtils.AddListViewParameter(listView, "Object-Kind", GetState_ObjectKindString());
             // The object reference is shown as 16 hex digits for identification in the list view.
-            BasicUtils.AddListViewParameter(listView, "MemoryLocation", ((ulong)this).ToString("X16"));
+            BasicUtils.AddListViewParameter(listView, "MemoryLocation", ((ulong)(uint)System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this)).ToString("X16"));
 
             if (Location.X != -9999 &&
                 Location.Y != -9999)

@@ -109,7 +109,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             RT_PCB.IPCB_Primitive lPrimitive = lIterator.FirstPCBObject();
             while (lPrimitive != null)
             {
-                RT_PCB.IPCB_ConfinementConstraint lRoom = lPrimitive.AsPCB_ConfinementConstraint();
+                RT_PCB.IPCB_ConfinementConstraint lRoom = lPrimitive as RT_PCB.IPCB_ConfinementConstraint;
                 if (lRoom != null)
                 {
                     int lState_ConstraintKind = lRoom.GetState_ConstraintKind();
@@ -608,7 +608,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                                     continue;
                                                 }
                                             }
-                                            lUnionRect = lUnionRect.Union(lPCBCompRect);
+                                            lUnionRect = Melnotro.Dxp.Interfaces.Extensions.Union(lUnionRect, lPCBCompRect);
                                             lCnt++;
                                             if (!lCompsPresentInRooms.Contains(lPCBComponent.GetState_UniqueId()))
                                                 lCompsPresentInRooms.Add(lPCBComponent.GetState_UniqueId());
@@ -787,7 +787,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private void Message_Error(string messageClass, string messageText)
         {
-            this.AddMessage(messageClass, messageText, (int)TImageIndex.ErrorMessage);
+            this.AddMessage(messageClass, messageText, Images.Consts.cImageIndexMarker_Error);
         }
         #endregion
 

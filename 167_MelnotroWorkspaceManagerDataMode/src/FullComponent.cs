@@ -318,8 +318,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override int ImageIndex() //ImageIndexIs
         {
             if (OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentIntegratedLib || OwnerDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdFullComponent)
-                return (int)NativeMethods.ImageList_Contents.ctLibraryComponent;
-            return (int)NativeMethods.ImageList_Contents.ctComponent;
+                return Images.Consts.cImageIndexMelnotroComponent;
+            return Images.Consts.cImageIndexComponent;
         }
         #endregion
 
@@ -428,13 +428,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (Implementations.Count == 1)
                     ((ComponentImplementation)Implementations[0]).Export_ToTreeView(treeView, myNode);
                 else
-                    Implementations.Export_ToTreeView(treeView, myNode, (int)NativeMethods.ImageList_Contents.ctModelFolder, "Implementations");
+                    Implementations.Export_ToTreeView(treeView, myNode, Images.Consts.cImageFolder, "Implementations");
             }
 
             if (MaxPartCount > 1)
             {
                 pinNode = null;    // don't show pins for composite components
-                SubParts.Export_ToTreeView(treeView, myNode, (int)NativeMethods.ImageList_Contents.ctModelFolder, "Sub-Parts");
+                SubParts.Export_ToTreeView(treeView, myNode, Images.Consts.cImageFolder, "Sub-Parts");
             }
 
             // export pin folder (I'm a little bit worried about this for layout components) :
@@ -444,7 +444,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // navigation filter includes pin objects.
                 if (project == null || project.NavigationHighlighter().GetState_ObjectsToDisplay().
                        ContainsValue(RT_Workspace.TWorkspaceObjectId.eIdPin))
-                    pinNode = BasicUtils.AddTreeNode(treeView, myNode, "Pins", (int)NativeMethods.ImageList_Contents.ctPinFolder, PinArray);
+                    pinNode = BasicUtils.AddTreeNode(treeView, myNode, "Pins", Images.Consts.cImageIndexPinList, PinArray);
             }
 
             // export all pins (I'm a little bit worried about this for layout components) :

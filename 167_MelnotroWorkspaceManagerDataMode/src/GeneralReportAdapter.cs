@@ -47,9 +47,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             AdaptedObject.StartSection(argSectionName);
         }
 
+        /// <summary>A table without column headings (its rows follow).</summary>
         public void StartTable(System.String argTitle)
         {
-            AdaptedObject.StartTable(argTitle);
+            AdaptedObject.StartTable(argTitle, new string[0], new RT_Report.TTableOptions(new RT_Report.TTableOption[0]));
         }
 
         public void WriteRow(System.String argValues, System.String argHtmlStyles)

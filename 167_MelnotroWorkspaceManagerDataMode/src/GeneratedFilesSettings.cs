@@ -47,7 +47,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       this.TimestampFolder = project1.TimeStampedOutputFolder;
     }
 
-    protected override IAdapter DoCreateAdapter() => (IAdapter) new GeneratedFilesSettingsAdapter((Connective) this);
+    protected override IAdapter DoCreateAdapter() => (IAdapter) new GeneratedFilesSettingsAdapter(this);
 
     public override OutputMediumSettings Clone(OutputMediumSettings aClone)
     {

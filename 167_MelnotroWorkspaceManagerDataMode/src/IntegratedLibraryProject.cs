@@ -44,7 +44,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 SourceDocument sourceDocument = LogicalDocuments[num];
                 // The returned kind is discarded; the kind test below uses the document id
                 // instead.
-                BasicUtils.GetDocumentKindFromFullPath(sourceDocument.FullPath, createOfNonEDPBasedDocuments: true);
+                BasicUtils.GetDocumentKindFromFullPath(sourceDocument.FullPath, true);
                 if (BasicUtils.GetDocumentIdFromFullPath(sourceDocument.FullPath) == TWorkspaceObjectId.eIdDocumentSCHLIB)
                 {
                     string text = ReadHeader(sourceDocument.FullPath);
@@ -257,7 +257,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // with its extension replaced, so a project file named Lib.LibPkg yields Lib.IntLib in
             // that folder.
             string text = Path.ChangeExtension(Path.Combine(InitializeOutputPath("Integrated Libraries"), ProjectFileName()), ".IntLib");
-            DXP.Utils.StatusBarSetState(TStatusBarBarNumber.kStatusInfo, "");
+            DXP.Utils.StatusBarSetState(2, ""); // the status text panel, as the local history's status writes it
             IProject Project;
             BasicUtils.ObjectSupports(this, out Project);
             IIntegratedLibraryManager integratedLibraryManager = EDP.Utils.LoadIntegratedLibraryManager();

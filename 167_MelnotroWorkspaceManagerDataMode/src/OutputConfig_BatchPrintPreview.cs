@@ -128,7 +128,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 bool BeginCount;
                 // Pre-process tasks are turned off both here and in FinishOutputGeneration, so the
                 // two calls stay paired.
-                lOutputConfiguration.BeginOutputGeneration(out BeginCount, bCallPreProcessTasks: false);
+                lOutputConfiguration.BeginOutputGeneration(out BeginCount);
 
                 try
                 {
@@ -174,7 +174,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 finally
                 {
                     // restore document
-                    lOutputConfiguration.FinishOutputGeneration(BeginCount, bCallPreProcessTasks: false);
+                    lOutputConfiguration.FinishOutputGeneration(BeginCount);
                     lOutputConfiguration.DocumentPath = lDocumentPath;
                     lVariantManager.DM_SetCurrentProjectVariantNoNotification(lCurrentProjectVariant);
 

@@ -33,5 +33,22 @@ namespace Melnotro.WorkspaceManager.DataModel
                 OutputGroup.PrinterOptions.GetOptions(), IntPtr.Zero, publisher);
             return pageCount > 0;
         }
+
+        /// <summary>
+        /// The output printed to files (PrintSettingsInfo.PrintToFile): the pages made when there
+        /// are none, then each page's metafile saved as "&lt;view&gt;_&lt;n&gt;.emf" in the group's
+        /// output folder (the project's output path when the group has none yet).
+        /// </summary>
+        public void Save_MetaPages()
+        {
+            if (PageCount() == 0)
+                Generate_MetaPages(null, default(WS_BasicDeclarations.TOutputFlags), false);
+            string folder = OutputGroup?.ActualOutputFolder;
+            if (string.IsNullOrEmpty(folder))
+                folder = ((Project)Project).OutputPath;
+            System.IO.Directory.CreateDirectory(folder);
+            for (int i = 0, count = PageCount(); i < count; i++)
+                GetPage(i).Metafile.SaveToFile(System.IO.Path.Combine(folder, string.Format("{0}_{1}.emf", ViewName, i + 1)));
+        }
     }
 }

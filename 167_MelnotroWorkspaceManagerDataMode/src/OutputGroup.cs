@@ -1033,7 +1033,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // One key is written per medium and per configuration. It holds the print order,
                 // where 0 means disabled. Medium numbers match the OutputMediumN keys written
                 // above.
-                for (int outputMediumIndex = 0, count = FOutputMediumList.Count; outputMediumIndex < count; outputMediumIndex++)
+                for (int outputMediumIndex = 0, mediumCount = FOutputMediumList.Count; outputMediumIndex < mediumCount; outputMediumIndex++)
                 {
                     OutputMedium aOutputMedium = (OutputMedium)FOutputMediumList[outputMediumIndex];
                     iniFile.WriteInteger(sectionId, "OutputEnabled" + configurationIndex + "_OutputMedium" + (outputMediumIndex + 1).ToString(),

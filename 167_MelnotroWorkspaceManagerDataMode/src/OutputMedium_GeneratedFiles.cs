@@ -16,7 +16,7 @@ namespace Melnotro.WorkspaceManager.DataModel;
 /// Output medium that writes each configuration's results to disk and can open the generated files
 /// in CAMtastic once the batch ends.
 /// </summary>
-internal class OutputMedium_GeneratedFiles : OutputMedium
+internal partial class OutputMedium_GeneratedFiles : OutputMedium
 {
 	public GeneratedFilesSettings GeneratedFilesSettings => (GeneratedFilesSettings)Settings;
 
@@ -71,8 +71,8 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			try
 			{
 				PredictOutputFileNames(configurations, outJobFileName, tStringList);
-				// With aDeleteAllFiles false, confirming leaves existing files in place.
-				result = !OutputUtils.ConfirmOverwriteFiles(tStringList, aDeleteAllFiles: false);
+				// Existing files are not asked about (promptOverwrite false): only folders and files in use block.
+				result = !OutputUtils.ConfirmOverwriteFiles(tStringList, promptOverwrite: false);
 			}
 			finally
 			{
@@ -85,7 +85,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		}
 		OutputGroup.Project = Project();
 		OutputGroup.RegisterTimeStamp();
-		OutputGroup.BatchBegin(outJobFileName, aMakeRelativePaths: true);
+		OutputGroup.BatchBegin(outJobFileName, aReportStatus: true);
 		var TOutput2CAMtastic = OutputTypes.TConfirmedModifiedPolygons.eNone;
 		var empty = string.Empty;
 		var flag2 = false;
@@ -178,7 +178,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			// replaces the live settings, so they are kept.
 			GeneratedFilesSettings.TransferReplacementOutputPaths(generatedFilesSettings);
 			Settings = generatedFilesSettings;
-			OutputGroup.BatchEnd(aResetRelativePaths: true);
+			OutputGroup.BatchEnd(aReportStatus: true);
 			OutputGroup.ClearTimeStamp();
 		}
 		return flag;
@@ -194,12 +194,12 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			var outputConfiguration = (OutputConfiguration)configurations[i];
 			TDataSourceKind OutSourceKind = TDataSourceKind.eDataSourceKind_Project;
 			SourceDocument DocServer = null;
-			if (!outputConfiguration.PreProcess(string.Empty, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: false, aPredicting: true))
+			if (!outputConfiguration.PreProcess(string.Empty, ref DocServer, ref OutSourceKind, processingBatch: false, aReportStatus: false))
 			{
 				continue;
 			}
 			var aInstancedPrimitives = false;
-			outputConfiguration.BeginOutputGeneration(out aInstancedPrimitives, aIsPredicting: true);
+			outputConfiguration.BeginOutputGeneration(out aInstancedPrimitives);
 			try
 			{
 				// Design archives produce no predictable files and are skipped; the finally block
@@ -216,10 +216,8 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 			}
 			finally
 			{
-				outputConfiguration.FinishOutputGeneration(aInstancedPrimitives, aIsPredicting: true);
-				// Post-processing passes aPredicting false even though this is a prediction run,
-				// so the flag differs from PreProcess.
-				outputConfiguration.PostProcess(aUseMyDoc: true, aPredicting: false);
+				outputConfiguration.FinishOutputGeneration(aInstancedPrimitives);
+				outputConfiguration.PostProcess(processingBatch: false, aReportStatus: false);
 			}
 		}
 	}
@@ -278,7 +276,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		}
 		SourceDocument DocServer = null;
 		TDataSourceKind OutSourceKind = TDataSourceKind.eDataSourceKind_Project;
-		if (!outputConfiguration.PreProcess(outputJobFileName, ref DocServer, ref OutSourceKind, aUseMyDoc: true, aCompile: true, aPredicting: false))
+		if (!outputConfiguration.PreProcess(outputJobFileName, ref DocServer, ref OutSourceKind, processingBatch: false, aReportStatus: false))
 		{
 			return result;
 		}
@@ -349,9 +347,7 @@ internal class OutputMedium_GeneratedFiles : OutputMedium
 		finally
 		{
 			outputGroup.StatusReport_OutputSectionEnd(outputConfiguration);
-			// This post-process call passes aPredicting true on a real generation run, the reverse
-			// of PreProcess.
-			outputConfiguration.PostProcess(aUseMyDoc: true, aPredicting: true);
+			outputConfiguration.PostProcess(processingBatch: false, aReportStatus: false);
 		}
 		return result;
 	}

@@ -100,7 +100,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 		while (enumerator.MoveNext())
 		{
 			outputConfiguration = (OutputConfiguration)enumerator.Current;
-			if (!outputConfiguration.PreProcess(outJobFileName, ref DocServer, ref OutSourceKind, aUseMyDoc: false, aCompile: true, aPredicting: false))
+			if (!outputConfiguration.PreProcess(outJobFileName, ref DocServer, ref OutSourceKind, processingBatch: false, aReportStatus: false))
 			{
 				// A failed pre-process stops the whole job and returns the result so far, unlike a
 				// missing document, which only skips that configuration.
@@ -144,7 +144,7 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 				// PrintWhat is captured before post-processing and written back for None or
 				// DoNotPrint modes, so that step cannot change the stored choice.
 				TPrintWhat printWhat = OutputGroup.PrinterOptions.GetOptions().PrintWhat;
-				outputConfiguration.PostProcess(aUseMyDoc: false, aPredicting: true);
+				outputConfiguration.PostProcess(processingBatch: false, aReportStatus: false);
 				if (printMode == TPrintMode.ePrintMode_PageSetup || printMode == TPrintMode.ePrintMode_PrinterSetup)
 				{
 					var options = OutputGroup.PrinterOptions.GetOptions();

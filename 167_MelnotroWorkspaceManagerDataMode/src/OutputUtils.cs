@@ -20,6 +20,9 @@ namespace Melnotro.WorkspaceManager.DataModel
   /// </summary>
   internal static class OutputUtils
   {
+    /// <summary>The page options a new exporter starts with: the tree's default page (EDP.PageOptionsRecord).</summary>
+    public static RT_Outputs.TPageOptionsRecord DefaultPageOptionsRecord() => new EDP.PageOptionsRecord().Record;
+
     #region Constants
     public const String SectionOutputGenerator = "OutputGenerator";
     public const String Project = "Project";

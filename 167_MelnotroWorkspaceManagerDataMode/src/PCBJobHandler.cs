@@ -277,7 +277,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private TCoordRect CalculateNetBoundingRectangle(RT_Workspace.INet aNet)
         {
-            TCoordRect boundingRect;
+            TCoordRect boundingRect = default;
             // The seeds are Left and Bottom at int.MaxValue, Right and Top at 0. A net with no PCB
             // items keeps this inverted rectangle. Items lying entirely at negative coordinates
             // never lower Right or Top below 0.

@@ -48,5 +48,21 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 			return aDefault;
 		}
+
+		/// <summary>The compliance whose text (as PDFAComplianceToString writes it) the value is, ignoring case.</summary>
+		public static bool TryStringToPDFACompliance(string aValue, out TPDFACompliance aResult)
+		{
+			int index = System.Array.FindIndex(CPDFAComplianceStrings, s => DXP.StringUtils.SameText(s, aValue));
+			aResult = index >= 0 ? (TPDFACompliance)index : default;
+			return index >= 0;
+		}
+
+		/// <summary>The version whose text (as PDFVersionToString writes it) the value is, ignoring case.</summary>
+		public static bool TryStringToPDFVersion(string aValue, out TPDFVersion aResult)
+		{
+			int index = System.Array.FindIndex(CPDFVersionStrings, s => DXP.StringUtils.SameText(s, aValue));
+			aResult = index >= 0 ? (TPDFVersion)index : default;
+			return index >= 0;
+		}
 	}
 }

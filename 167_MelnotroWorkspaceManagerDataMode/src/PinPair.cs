@@ -45,7 +45,7 @@ internal class PinPair : Connective
     public override Connective GetMemberObject(int index)
     {
         // No range check here; an index outside 0..MemberCount()-1 fails in the list.
-        return PinPairPrimitives[index];
+        return (Connective)PinPairPrimitives[index];
     }
 
     /// <summary>

@@ -695,7 +695,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void AddToAmbiguousDeviceSheetIfNecessary(int anIndex, TStringList aAllDeviceSheets, AmbiguousDeviceSheet aAmbiguousDeviceSheet)
         {
             string documentPath = (string)aAllDeviceSheets.Objects[anIndex];
-            if (!StringUtils.SameText(documentPath, aAmbiguousDeviceSheet.ChosenDeviceSheet.FullPath))
+            if (!StringUtils.SameText(documentPath, ((SourceDocument)aAmbiguousDeviceSheet.ChosenDeviceSheet).FullPath))
                 aAmbiguousDeviceSheet.OtherDeviceSheets.Add(documentPath);
         }
 

@@ -211,7 +211,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if (FindOrCreateOutputView(predefinedOutput) == null)
                     {
                         string description = predefinedOutput.SetDescription;
-                        OutputConfiguration aOutput = OutputUtils.CreateOutputConfiguration(outputGroup, description, predefinedOutput, standard: true, string.Empty);
+                        OutputConfiguration aOutput = OutputUtils.CreateOutputConfiguration(outputGroup, description, predefinedOutput, aProjectConfiguration: true, string.Empty);
                         outputGroup.Add(aOutput);
                     }
                 }
@@ -291,7 +291,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // Targets the group at its publish-to-PDF medium before the configuration is
                     // created in it.
                     orCreateOutputJob.TargetOutputMedium = orCreateOutputJob.GetPublishToPDFMedium();
-                    OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(orCreateOutputJob, text, predefinedOutputByName, standard: true, string.Empty);
+                    OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(orCreateOutputJob, text, predefinedOutputByName, aProjectConfiguration: true, string.Empty);
                     outputConfiguration.Default = false;
                     outputConfiguration.DocumentPath = string.Empty;
                     if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
@@ -534,7 +534,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 AddDeviceSheetFolder(folderPath, includeSubFolders);
             }
-            // The design-change notification is broadcast for every section index read, including
+            // The project-structure notification is broadcast for every section index read, including
             // ones with an empty path that added nothing.
             DXP.GlobalVars.Client.BroadcastNotification(new DocumentNotification(DXP.NotificationCode.DocumentNotificationCode.ProjectStructureChanged, ServerDocument(), null));
         }
@@ -623,7 +623,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // The group is chosen by the predefined output's category, not by the
                             // section, so one section's outputs can spread across several category
                             // jobs.
-                            OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(outputGroup, b, predefinedOutputByName, standard: true, string.Empty);
+                            OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(outputGroup, b, predefinedOutputByName, aProjectConfiguration: true, string.Empty);
                             outputGroup.Add(outputConfiguration);
                             outputConfiguration.Default = @default;
                             outputConfiguration.DocumentPath = outputDocumentPath;

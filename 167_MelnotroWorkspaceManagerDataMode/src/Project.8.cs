@@ -959,7 +959,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			if (!this.fHasWriteAccessChecked)
 			{
-				bool hasWriteAccess = this.CheckHasWriteAccess(this.VaultGUID, this.ManagedProjectGUID, this.IsShared);
+				bool hasWriteAccess = CheckHasWriteAccess(this.VaultGUID, this.ManagedProjectGUID, this.IsShared);
 				this.SetHasWriteAccess(hasWriteAccess);
 			}
 			return this.fHasWriteAccess;

@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return;
             }
 
-            DocumentStructure vConnectedTo = ConnectDocumentSourcesForConnectLine_ConnectedTo(aTopStructure, vSourceDocument.FullPath);
+            DocumentStructure vConnectedTo = FindParentDocStructure(aTopStructure, vSourceDocument.FullPath);
 
             if (vConnectedTo == null)
             {
@@ -69,7 +69,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         if (DXP.StringUtils.SameText(aPort.ID, vPortEntry.ID) || DXP.StringUtils.SameText(aPort.IDWithoutChannel, vPortEntry.ID))
                         {
-                            ConnectDocumentSourcesForDocument(vPortEntry, ref aData, ref aConnections);
+                            CollectConnectedNetsForNetItem(aConnections.FConnectedNets, vPortEntry);
                             break;
                         }
                     }

@@ -793,7 +793,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public RT_Workspace.IPart DM_GetOrCreateLibraryPart(RT_Workspace.IComponentLibraryLink argComponentLibraryLink)
         {
-            return VariantsUtils.GetOrCreateLibraryPart(AdaptedObject.ProjectAdapter(), argComponentLibraryLink);
+            return VariantsUtils.GetOrCreateLibraryPart(AdaptedObject.ProjectAdapter(), argComponentLibraryLink, null);
         }
 
         /// <summary>

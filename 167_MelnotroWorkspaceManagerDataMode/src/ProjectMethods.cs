@@ -117,9 +117,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
          }
          //
-         PhysicalDocuments.ForEach(zb);
-         PhysicalDocuments.ForEach(zc);
-         PhysicalDocuments.ForEach(zd);
+         // Each sheet's instance paths, then its parts' designators on them, then its net items' names.
+         PhysicalDocuments.ForEach(item => (item as SourceDocument)?.SetPathForPhysicalDocument());
+         PhysicalDocuments.ForEach(item => (item as SourceDocument)?.CalculateDesignatorPaths());
+         PhysicalDocuments.ForEach(item => (item as SourceDocument)?.CalculateNetItemPaths());
          //
          SetPhysicalDesignatorFromAnnotationFile();
          PhysicalDocuments.ReSort();

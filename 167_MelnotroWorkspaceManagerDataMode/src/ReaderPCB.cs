@@ -127,7 +127,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 				// Runs after parts have been moved into the document, so it acts on the final set
 				// of parameters.
-				document.RemoveRedundantParameters();
+				document.RemoveRedundantParameters(true);
 
 
 				board = null;

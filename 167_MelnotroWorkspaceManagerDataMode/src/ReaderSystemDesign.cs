@@ -119,11 +119,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // left for that build to pick up.
                             if (!Project().Structure.BuildStructure)
                             {
-                                Project().AddStructureFromDocument(fDocument, aFull: true);
+                                Project().AddStructureFromDocument(fDocument, true);
                                 Project().UpdateStructure();
                             }
 
-                            fDocument.RemoveRedundantParameters(aIgnoreLocked: true);
+                            fDocument.RemoveRedundantParameters(true);
                             return;
                         }
                     }
@@ -515,7 +515,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             void ImportComponents(ISdHarnessDefinition sdHarness, DMSystemDesignHarnessDefinition dmHarness)
             {
-                for (var j = sdHarness.GetComponentCount(), k = 0; k < j; k++)
+                for (int j = sdHarness.GetComponentCount(), k = 0; k < j; k++)
                 {
                     var mComponent = sdHarness.GetComponent(k);
                     var component = new DMSystemDesignComponentDefinition(fDocument);

@@ -161,7 +161,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(item);
                 if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
                 {
-                    UpdateOwnedProject(item, aUpdatePanel: false, ref aChanged);
+                    UpdateOwnedProject(item, false, ref aChanged);
                 }
             }
             return num;
@@ -273,7 +273,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 text4 = System.IO.Path.GetFileNameWithoutExtension(text4);
                 // Without a GUI no checkout is tried. The entry is left out, and the project is
                 // flagged as modified.
-                if (ProductFeatures.IsNoGUIMode || !BasicUtils.TheWorkspace.CheckoutManagedProject(text2, text3, out loadPathForDocument, text6, text4, GetIsSharedOption(), text, aAlwaysGetLatest: false))
+                if (ProductFeatures.IsNoGUIMode || !BasicUtils.TheWorkspace.CheckoutManagedProject(text2, text3, out loadPathForDocument, text6, text4, GetIsSharedOption(), text))
                 {
                     aIsModified = true;
                     return;

@@ -9,7 +9,7 @@ using RT_ClientServerInterface;
 
 namespace Melnotro.WorkspaceManager.DataModel
 {
-    internal abstract class VaultConfiguration : Configuration
+    internal abstract partial class VaultConfiguration : Configuration
     {
         #region temp fields
         private string fReleaseItemGUID;

@@ -117,7 +117,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // A null configuration becomes null here, and reading its reference list on the next
             // line then throws.
             VaultConfiguration nConfiguration = (VaultConfiguration)(
-                argConfiguration != null ? Adapters.ToClass<VaultConfiguration>(argConfiguration) : null
+                argConfiguration != null ? Adapters.ToClass<VaultConfiguration>((RT_Workspace.IDMObject)argConfiguration) : null
             );
             AdaptedObject.OutputJobDocumentReferences.CopyFrom(nConfiguration.OutputJobDocumentReferences);
         }

@@ -1730,11 +1730,11 @@ internal partial class Workspace : Connective
                 string lDocKind = GlobalVars.Client.GetDocumentKindFromDocumentPath(aFilePath);
                 if (DXP.StringUtils.SameText(lDocKind, "SCH"))
                 {
-                    result = (int)BasicDeclarations.TImageIndex.DocumentSchematicVaultedImageIndex;
+                    result = Images.Consts.cImageIndexSchematicSheet;
                 }
                 else if (DXP.StringUtils.SameText(lDocKind, "OUTPUTJOB"))
                 {
-                    result = (int)BasicDeclarations.TImageIndex.DocumentOutputJobVaultedImageIndex;
+                    result = Images.Consts.cImageIndexManagedOutputJob;
                 }
 
                 if (result != -1)

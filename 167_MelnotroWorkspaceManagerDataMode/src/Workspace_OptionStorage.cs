@@ -108,7 +108,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       externalParameter.Section = aSection;
       externalParameter.Name = aName;
       externalParameter.Value = aValue;
-      this.fProject.ExternalParameters.Add((Connective) externalParameter);
+      this.fProject.ExternalParameters.Add(externalParameter);
       this.SmartModified();
     }
 
@@ -239,7 +239,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         externalParameter.Section = aSection;
         externalParameter.Name = aName;
         externalParameter.Value = aValue;
-        this.fWorkspace.ExternalParameters.Add((Connective) externalParameter);
+        this.fWorkspace.ExternalParameters.Add(externalParameter);
       }
       finally
       {

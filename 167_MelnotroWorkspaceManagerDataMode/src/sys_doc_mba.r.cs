@@ -379,7 +379,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // footprint GUIDs above are still copied either way.
             if (!string.IsNullOrEmpty(footprint) && !string.Equals(footprint, "*"))
             {
-                var compImpl = aDmComponent.AddImplementation((aMBAComponent.GetFootprint().GetDescription()) ?? string.Empty, footprint, "PCBLIB");
+                var compImpl = aDmComponent.AddImplementation((aMBAComponent.GetFootprint().GetDescription()) ?? string.Empty, footprint, "PCBLIB", string.Empty, true);
                 compImpl.ModelVaultGUID = (aMBAComponent.GetFootprint().GetVaultGUID()) ?? string.Empty;
                 compImpl.ModelItemGUID = (aMBAComponent.GetFootprint().GetItemGUID()) ?? string.Empty;
                 compImpl.ModelRevisionGUID = (aMBAComponent.GetFootprint().GetItemRevisionGUID()) ?? string.Empty;
@@ -392,7 +392,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // The standard virtual parameters are added before the MBA-specific ones, so both sets
             // sit after the component's own parameters.
-            aDmComponent.AddVirtualParameters();
+            aDmComponent.AddVirtualParameters(false);
             AddVirtualParameter(aDmComponent, "FootprintDescription", (aMBAComponent.GetFootprint().GetDescription()) ?? string.Empty);
 
             AddVirtualParameter(aDmComponent, ParamNameProject, (aSuperAss.GetSourceProjectFileName()) ?? string.Empty);
