@@ -99,7 +99,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             ParameterList parameterList = new ParameterList(aValue);
             for (int i = 0; i < parameterList.Count; i++)
             {
-                Parameter parameter = parameterList[i];
+                DXP.Parameter parameter = parameterList[i];
                 AddParameter(parameter.Name, parameter.Value);
             }
         }

@@ -470,10 +470,25 @@ namespace Melnotro.WorkspaceManager.DataModel
             return releaseManager;
         }
 
+        /// <summary>
+        /// The workspace document as a pointer: a managed object has no address of its own, so a
+        /// (weak) handle of it is given, made once per document.
+        /// </summary>
         public IntPtr DM_GetWorkspaceDocument()
         {
-            return (IntPtr)BasicUtils.TheWorkspaceDocument;
+            var document = BasicUtils.TheWorkspaceDocument;
+            if (document is null)
+                return IntPtr.Zero;
+            if (!fWorkspaceDocumentHandle.IsAllocated || fWorkspaceDocumentHandle.Target != document)
+            {
+                if (fWorkspaceDocumentHandle.IsAllocated)
+                    fWorkspaceDocumentHandle.Free();
+                fWorkspaceDocumentHandle = System.Runtime.InteropServices.GCHandle.Alloc(document, System.Runtime.InteropServices.GCHandleType.Weak);
+            }
+            return System.Runtime.InteropServices.GCHandle.ToIntPtr(fWorkspaceDocumentHandle);
         }
+
+        private static System.Runtime.InteropServices.GCHandle fWorkspaceDocumentHandle;
 
         public IWorkspaceManagerUIFactory DM_GetWorkspaceManagerUIFactory()
         {

@@ -52,6 +52,9 @@ namespace DXP
 
         public int Count => parameters.Count;
 
+        /// <summary>The parameter at the index, in the order the list holds them (the workspace manager walks them so).</summary>
+        public Parameter this[int index] => parameters[index];
+
         public void Clear()
         {
             parameters.Clear();
