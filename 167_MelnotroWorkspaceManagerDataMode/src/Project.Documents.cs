@@ -367,8 +367,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool Import_FromUser_DatabaseUpdate() => RunProjectDialog(p => DialogManager().DoDatabaseUpdate(p, null));
 
-        /// <summary>The page of the project options that a mode names.</summary>
-        private static string OptionsPageName(TProjectOptionsMode aMode) => ((int)aMode).ToString();
+        /// <summary>The page of the project options that a mode names (by the mode's name: no part holds the host's page names).</summary>
+        private static string OptionsPageName(TProjectOptionsMode aMode) => aMode.ToString();
 
         /// <summary>The annotation the mode names, over the whole project.</summary>
         public bool RunAnnotate(TProjectOptionsMode aMode)
