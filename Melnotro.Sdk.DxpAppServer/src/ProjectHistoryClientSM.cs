@@ -26,6 +26,11 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string SessionId { get; set; }
 
+        /// <summary>A project's history (its events), in the session named.</summary>
+        public Task<ProjectHistory> GetProjectHistory(string sessionId, string projectGuid)
+            => JsonRestCall.SendAsync<ProjectHistory>(HttpMethod.Get,
+                $"{serviceUrl.TrimEnd('/')}/v{version}/projects/{JsonRestCall.Escape(projectGuid)}/history", sessionId, null);
+
         public async Task<ProjectHistoryExport> ExportProjectHistory(string projectGuid, ProjectHistoryFilter filter)
         {
             var url = $"{serviceUrl.TrimEnd('/')}/v{version}/projects/{Uri.EscapeDataString(projectGuid ?? string.Empty)}/history/export";
