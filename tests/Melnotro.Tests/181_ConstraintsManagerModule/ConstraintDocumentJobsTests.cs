@@ -13,8 +13,12 @@ using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Contracts.Undo;
 using ConstraintsManager.Contracts.Undo.Context;
+using ConstraintsManager.Contracts.Views;
+using ConstraintsManager.Module.DataModels.Rules.HighSpeed;
 using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.Filters;
+using ConstraintsManager.UI.ViewModels.Common.Rules.ScopeExpressions;
+using Melnotro.Data.Dimensional;
 using Melnotro.Tests.GalroZo;
 using Xunit;
 
@@ -26,7 +30,8 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
     /// before the module's commands reach them): a constraint set added and its rule edited through
     /// the repository, undone and redone through the undo manager that the module's Undo and Redo
     /// commands call; a constraint set saved to a template file and loaded into another board's
-    /// document, the user's answers to the file and selection dialogs given.
+    /// document, the user's answers to the file and selection dialogs given; a bad value (a length
+    /// whose minimum exceeds its maximum) reported by the rule's view model the editor shows.
     /// </summary>
     public class ConstraintDocumentJobsTests : IDisposable
     {
@@ -146,6 +151,22 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
 
             Assert.Equal("Planes", otherDocument.PhysicalConstraintSets.Single().Name);
             Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(otherDocument));
+        }
+
+        [Fact]
+        public void A_length_rule_whose_minimum_exceeds_its_maximum_is_reported_invalid_until_mended()
+        {
+            using var container = BoardDocumentContainer();
+            var rule = new LengthData { Minimum = 5 * Length.Mil, Maximum = 10 * Length.Mil };
+            var view = (ISupportValidationViewModel)container.Resolve<IRuleViewModelFactory>().Construct(rule);
+            void Edit(string bound, LengthValue value) => view.GetType().GetProperty(bound).SetValue(view, value);
+
+            Assert.False(view.HasValidationError);
+            Edit("Minimum", 20 * Length.Mil);
+            Assert.True(view.HasValidationError);
+            Assert.Equal(20, rule.Minimum.ConvertTo(LengthUnit.Mil).Value, 6);
+            Edit("Maximum", 30 * Length.Mil);
+            Assert.False(view.HasValidationError);
         }
     }
 }
