@@ -25,6 +25,22 @@ namespace SDKImporter.Preferences
             return clientApi.GetOptionsManager().GetOptionsReader(serverName).ReadString(section, name, defaultValue);
         }
 
+        /// <summary>
+        /// The names of the values stored in a section (the reader hands them out as name=value).
+        /// </summary>
+        public List<string> GetParamNames(string section)
+        {
+            var values = clientApi.GetOptionsManager().GetOptionsReader(serverName).ReadAllValues(section);
+            var names = new List<string>();
+            for (int i = 0; values != null && i < values.GetCount(); i++)
+            {
+                var item = values.GetItem(i);
+                int separator = item.IndexOf('=');
+                names.Add(separator < 0 ? item : item.Substring(0, separator));
+            }
+            return names;
+        }
+
         public void WriteBool(string section, string name, bool value)
         {
             clientApi.GetOptionsManager().GetOptionsWriter(serverName).WriteBoolean(section, name, value);

@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-using DXP = Melnotro.Designer.Framework.DXP;
-using SCH = Melnotro.Designer.Framework.SCH;
-using EDP = Melnotro.Designer.Framework.EDP;
-using EDIF = Melnotro.Designer.AdvStrings.EDIF;
-using CRLib = SDKImporter.Zuken.CR5000.CRLib;
+using DXP;
+using EDP;
 
 using SDKImporter;
 using SDKImporter.Zuken.CR5000;
 using SDKImporter.LogReport;
 using SDKImporter.Common;
+using SDKImporter.PKF;
 
 namespace SDKImporter
 {
@@ -55,22 +53,22 @@ namespace SDKImporter
 
         internal class LineLAF : LAFToken
         {
-            public LineLAF() => this.Points = new List<DXP.Point>();
-            public List<DXP.Point> Points { get; }
+            public LineLAF() => this.Points = new List<rt_basic.TLocation>();
+            public List<rt_basic.TLocation> Points { get; }
         }
 
         internal class CircleLAF : LAFToken
         {
             public CircleLAF() { }
-            public DXP.Point Center { get; set; }
+            public rt_basic.TLocation Center { get; set; }
             public int Radius { get; set; }
         }
 
         internal class ViewLAF : LAFToken
         {
             public string PropertyName { get; set; }
-            public DXP.Point Point { get; set; }
-            public SCH.TRotationBy90 Rot { get; set; }
+            public rt_basic.TLocation Point { get; set; }
+            public TRotationBy90 Rot { get; set; }
             public ViewLAF() { }
         }
 
@@ -83,8 +81,8 @@ namespace SDKImporter
             }
 
             public int Id { get; set; }
-            public DXP.Point Position { get; set; }
-            public SCH.TRotationBy90 Rot { get; set; }
+            public rt_basic.TLocation Position { get; set; }
+            public TRotationBy90 Rot { get; set; }
             /// <summary>
             /// Read from the PinLabel property, with an empty string when it is absent. The setter
             /// changes only an existing property and never adds one.
@@ -157,13 +155,13 @@ namespace SDKImporter
             /// <summary>
             /// Pins default to passive until CDF port data assigns a direction.
             /// </summary>
-            public EDP.TPinElectrical PinElectrical { get; set; } = EDP.TPinElectrical.eElectricPassive;
+            public TPinElectrical PinElectrical { get; set; } = TPinElectrical.eElectricPassive;
         }
 
         internal class PolygonLAF : LAFToken
         {
-            public PolygonLAF() { this.Points = new List<DXP.Point>(); }
-            public List<DXP.Point> Points { get; }
+            public PolygonLAF() { this.Points = new List<rt_basic.TLocation>(); }
+            public List<rt_basic.TLocation> Points { get; }
         }
 
         internal class LAFData : ZukenFileData
@@ -241,8 +239,8 @@ namespace SDKImporter
                     // from the body.
                     foreach (var myLine in Lines)
                     {
-                        DXP.Point oPt = null;
-                        DXP.Point nPt = null;
+                        rt_basic.TLocation oPt = null;
+                        rt_basic.TLocation nPt = null;
 
                         for (int i = 0; i < myLine.Points.Count; ++i)
                         {
@@ -274,16 +272,16 @@ namespace SDKImporter
                             if (oPt.X == nPt.X)
                             {
                                 if (oPt.Y > nPt.Y)
-                                    myPin.Rot = SCH.TRotationBy90.eRotate90;
+                                    myPin.Rot = TRotationBy90.eRotate90;
                                 else
-                                    myPin.Rot = SCH.TRotationBy90.eRotate270;
+                                    myPin.Rot = TRotationBy90.eRotate270;
                                 // Stops scanning lines once a rotation is assigned, so later lines
                                 // touching the same pin are not considered.
                                 break;
                             }
                             if (oPt.Y == nPt.Y && oPt.X < nPt.X)
                             {
-                                myPin.Rot = SCH.TRotationBy90.eRotate180;
+                                myPin.Rot = TRotationBy90.eRotate180;
                                 break;
                             }
                         }
@@ -351,19 +349,19 @@ namespace SDKImporter
                                                 {
                                                     case "INOUT":
                                                     case "BIDIRECT":
-                                                        myPin.PinElectrical = EDP.TPinElectrical.eElectricIO;
+                                                        myPin.PinElectrical = TPinElectrical.eElectricIO;
                                                         break;
                                                     case "IN":
-                                                        myPin.PinElectrical = EDP.TPinElectrical.eElectricInput;
+                                                        myPin.PinElectrical = TPinElectrical.eElectricInput;
                                                         break;
                                                     case "OUT":
-                                                        myPin.PinElectrical = EDP.TPinElectrical.eElectricOutput;
+                                                        myPin.PinElectrical = TPinElectrical.eElectricOutput;
                                                         break;
                                                     // Any direction other than IN, OUT, INOUT or
                                                     // BIDIRECT, including an empty one, is treated as a
                                                     // power pin.
                                                     default:
-                                                        myPin.PinElectrical = EDP.TPinElectrical.eElectricPower;
+                                                        myPin.PinElectrical = TPinElectrical.eElectricPower;
                                                         break;
                                                 }
                                             }
@@ -515,7 +513,7 @@ namespace SDKImporter
                         ViewLAF lafView = new ViewLAF();
                         lafView.StartLine = currentLineNumber;
                         lafView.Data = vals;
-                        lafView.Point = new DXP.Point();
+                        lafView.Point = new rt_basic.TLocation();
 
                         lafView.Point.X = MelnotroCoord(vals[6]);
                         lafView.Point.Y = MelnotroCoord(vals[7]);
@@ -547,7 +545,7 @@ namespace SDKImporter
                     case "POINT":
                         if (inLine)
                         {
-                            DXP.Point forPoint = new DXP.Point();
+                            rt_basic.TLocation forPoint = new rt_basic.TLocation();
                             forPoint.X = MelnotroCoord(vals[2]);
                             forPoint.Y = MelnotroCoord(vals[3]);
                             lastLine.Points.Add(forPoint);
@@ -561,7 +559,7 @@ namespace SDKImporter
                         lastPin = new PinLAF();
                         lastPin.StartLine = currentLineNumber;
                         lastPin.Id = Convert.ToInt32(vals[1]);
-                        lastPin.Position = new DXP.Point();
+                        lastPin.Position = new rt_basic.TLocation();
                         lastPin.Position.X = MelnotroCoord(vals[3]);
                         lastPin.Position.Y = MelnotroCoord(vals[4]);
                         lastPin.Data = vals;
@@ -575,7 +573,7 @@ namespace SDKImporter
                     case "CIRC":
                         CircleLAF lafCirc = new CircleLAF();
                         lafCirc.Radius = MelnotroCoord(vals[7]);
-                        lafCirc.Center = new DXP.Point();
+                        lafCirc.Center = new rt_basic.TLocation();
                         lafCirc.Center.X = MelnotroCoord(vals[5]);
                         lafCirc.Center.Y = MelnotroCoord(vals[6]);
                         lafCirc.Data = vals;
@@ -595,7 +593,7 @@ namespace SDKImporter
                     // HATP points go to the most recent HAT polygon, with no check that an ENDHAT
                     // has not already closed it.
                     case "HATP":
-                        DXP.Point point = new DXP.Point();
+                        rt_basic.TLocation point = new rt_basic.TLocation();
                         point.X = MelnotroCoord(vals[3]);
                         point.Y = MelnotroCoord(vals[4]);
                         lastPoly.Points.Add(point);
@@ -664,7 +662,7 @@ namespace SDKImporter
                 // The parsed value is scaled by 25.4 * 2 and handed to MilsToCoord as mils. For
                 // example "1.5" gives 1.5 * 50.8 = 76.2 mils before conversion. Parsing uses the
                 // invariant culture so "." is always the decimal point.
-                return Convert.ToInt32(EDP.Utils.MilsToCoord(Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture) * LAFLoader.MMsInInch * 2));
+                return Convert.ToInt32(global::EDP.Utils.MilsToCoord(Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture) * LAFLoader.MMsInInch * 2));
             }
 
             delegate void ProcessLine(string line);
@@ -990,7 +988,7 @@ namespace SDKImporter
 
             public LoaderStatus Status { get; private set; }
 
-            public PrfLoader(SDKImporter.Zuken.CR5000.CRLib.Document document, string fileName) : base(document, fileName) { }
+            public PrfLoader(CRLib.Document document, string fileName) : base(document, fileName) { }
 
             public override void LoadFromFile(string fileName, ZukenFileDataShare share, ZukenFileData data)
             {
@@ -1106,7 +1104,7 @@ namespace SDKImporter
             /// Without a document or file name no log section is created, and every Log call below
             /// does nothing.
             /// </summary>
-            protected ZukenFileDataLoader(SDKImporter.Zuken.CR5000.CRLib.Document document, string fileName)
+            protected ZukenFileDataLoader(CRLib.Document document, string fileName)
             {
                 if (document == null || string.IsNullOrEmpty(fileName))
                     return;

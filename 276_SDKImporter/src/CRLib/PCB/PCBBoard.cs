@@ -74,7 +74,7 @@ namespace CRLib.PCB
 
         }
 
-        public PCBBoard(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions)
+        public PCBBoard(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
         }

@@ -74,7 +74,7 @@ namespace CRLib.PCB
         /// All collections are created here, so they are never null; they are only empty until the
         /// rules are read.
         /// </summary>
-        public PCBDesignRulesDocument(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions)
+        public PCBDesignRulesDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
             FootprintSpecList = new List<string>();

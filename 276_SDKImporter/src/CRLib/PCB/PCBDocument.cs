@@ -25,7 +25,7 @@ namespace CRLib.PCB
 
         protected PCBDocument(
             Project project, string srcFileName, 
-            global::PCB.ILogReportOption reportOptions)
+            RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
             Unit = CRUnit.UNKNOWN;

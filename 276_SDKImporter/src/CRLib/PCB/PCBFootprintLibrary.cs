@@ -19,7 +19,7 @@ namespace CRLib.PCB
         public PCBFootprintPadstackList Padstacks { get; private set; }
 
         public PCBFootprintLibrary(Project project, string srcFileName,
-            global::PCB.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
+            RT_Importer.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
         {
             PadstackGroups = new List<string>();
             Pads = new PCBFootprintPadList();

@@ -3,23 +3,6 @@ using System.Collections.Generic;
 
 namespace CRLib.PCB
 {
-    public enum NetType
-    {
-        Undefined,
-        Digital,
-        Analog,
-        Power,
-        Bidirectional
-    }
-
-    public enum NetLockMode
-    {
-        Undefined,
-        On,
-        Half,
-        Off
-    }
-
     /// <summary>
     /// The pin list is created in the constructor, so Pins is never null. The nullable attributes
     /// stay null when the source omits them.

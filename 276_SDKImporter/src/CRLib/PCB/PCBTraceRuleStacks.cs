@@ -52,6 +52,22 @@ namespace CRLib.PCB
     }
 
     /// <summary>
+    /// A stack's units keyed by their layer number; a unit without a layer, or for a layer the
+    /// list holds already, is refused with false.
+    /// </summary>
+    class PCBTraceRuleUnitList : Dictionary<int, PCBTraceRuleUnit> // key: PCBTraceRuleUnit.Layer
+    {
+        public bool Add(PCBTraceRuleUnit traceRuleUnit)
+        {
+            if (traceRuleUnit == null || !traceRuleUnit.Layer.HasValue || ContainsKey(traceRuleUnit.Layer.Value))
+                return false;
+
+            this[traceRuleUnit.Layer.Value] = traceRuleUnit;
+            return true;
+        }
+    }
+
+    /// <summary>
     /// Width limits for one layer number. Each value stays null when its attribute is absent.
     /// </summary>
     class PCBTraceRuleUnit : PCBObject

@@ -4,6 +4,7 @@ using SDKImporter.Common;
 using SDKImporter.Importers;
 using SDKImporter.SMB;
 using SDKImporter.Zuken.CR5000;
+using SDKImporter.PKF;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -592,12 +592,12 @@ namespace SDKImporter.LCDB
                 {
                     if (element.Component != null && !string.IsNullOrEmpty(element.Component.Name))
                     {
-                        result ^= DXP.Utils.GetFxHashCode(element.Component.Name);
+                        result ^= global::DXP.Utils.GetFxHashCode(element.Component.Name);
                     }
 
                     if (element.Symbol != null && !string.IsNullOrEmpty(element.Symbol.FileName))
                     {
-                        result ^= DXP.Utils.GetFxHashCode(element.Symbol.FileName);
+                        result ^= global::DXP.Utils.GetFxHashCode(element.Symbol.FileName);
                     }
                 }
 

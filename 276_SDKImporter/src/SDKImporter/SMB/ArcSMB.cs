@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -14,7 +12,7 @@ namespace SDKImporter.SMB
         /// <param name="data">Array of the properties of the arc</param>
         public ArcSMB(string[] data) : base(data)
         {
-            Center = new DXP.Point();
+            Center = new rt_basic.TLocation();
             Center.X = SMBToMelnotro.Convert(data[1]);
             Center.Y = SMBToMelnotro.Convert(data[2]);
             Radius = SMBToMelnotro.Convert(data[3]);
@@ -36,7 +34,7 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Arc center
         /// </summary>
-        public DXP.Point Center { get; }
+        public rt_basic.TLocation Center { get; }
 
         /// <summary>
         /// Arc radius

@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -17,7 +15,7 @@ namespace SDKImporter.SMB
             // Row 3 is the property name, row 2 gives X, Y and angle, and the angle is read as a
             // number then cut to a whole one before it becomes a quarter turn.
             PropertyName = string.Join("", Data[3]);
-            Point = new DXP.Point();
+            Point = new rt_basic.TLocation();
             Point.X = SMBToMelnotro.Convert(Data[2][0]);
             Point.Y = SMBToMelnotro.Convert(Data[2][1]);
             Rot = ImporterUtils.AngleToRot(Convert.ToInt32(Convert.ToDouble(Data[2][2], System.Globalization.CultureInfo.InvariantCulture)));
@@ -40,12 +38,12 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Location of the box
         /// </summary>
-        public DXP.Point Point { get; set; }
+        public rt_basic.TLocation Point { get; set; }
 
         /// <summary>
         /// Rotation of the box
         /// </summary>
-        public SCH.TRotationBy90 Rot { get; }
+        public TRotationBy90 Rot { get; }
 
         /// <summary>
         /// Display property

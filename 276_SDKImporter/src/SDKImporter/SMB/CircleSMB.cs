@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -27,7 +25,7 @@ namespace SDKImporter.SMB
                 // The third row holds center X, center Y and radius, and the second row holds the
                 // flags.
                 string[] d = Data[2];
-                Center = new DXP.Point();
+                Center = new rt_basic.TLocation();
                 Center.X = SMBToMelnotro.Convert(d[0]);
                 Center.Y = SMBToMelnotro.Convert(d[1]);
                 Radius = SMBToMelnotro.Convert(d[2]);
@@ -42,7 +40,7 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Center of the circle
         /// </summary>
-        public DXP.Point Center { get; }
+        public rt_basic.TLocation Center { get; }
 
         /// <summary>
         /// Radius of the circle

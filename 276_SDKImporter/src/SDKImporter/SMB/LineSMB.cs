@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 using System.Collections.Generic;
 using System;
 
@@ -18,7 +16,7 @@ namespace SDKImporter.SMB
         {
             // Points and arcs come from the data rows of child nodes, never from the line node's
             // own rows.
-            Points = new List<DXP.Point>();
+            Points = new List<rt_basic.TLocation>();
             Arcs = new List<ArcSMB>();
 
             foreach (SMBNode nodePoints in node.Childs)
@@ -27,7 +25,7 @@ namespace SDKImporter.SMB
                 {
                     if (d[0].Equals("$Point", StringComparison.OrdinalIgnoreCase))
                     {
-                        DXP.Point p = new DXP.Point();
+                        rt_basic.TLocation p = new rt_basic.TLocation();
                         // Coordinates pass through SMBToMelnotro.Convert so they share the units of
                         // the other imported shapes.
                         p.X = SMBToMelnotro.Convert(d[1]);
@@ -49,7 +47,7 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Returns points of the line
         /// </summary>
-        public List<DXP.Point> Points { get; }
+        public List<rt_basic.TLocation> Points { get; }
 
         /// <summary>
         /// Retutrsn of arcs of the line

@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -23,7 +21,7 @@ namespace SDKImporter.SMB
             // order.
             PinId = Convert.ToInt32(Data[1][0]);
             BitCount = Convert.ToInt32(Data[1][1]);
-            Position = new DXP.Point();
+            Position = new rt_basic.TLocation();
             Position.X = SMBToMelnotro.Convert(Data[1][2]);
             Position.Y = SMBToMelnotro.Convert(Data[1][3]);
 
@@ -95,12 +93,12 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Position of attachment of the pin
         /// </summary>
-        public DXP.Point Position { get; }
+        public rt_basic.TLocation Position { get; }
 
         /// <summary>
         /// Rotation of the pin
         /// </summary>
-        public SCH.TRotationBy90 Rot { get; set; }
+        public TRotationBy90 Rot { get; set; }
 
         /// <summary>
         /// Returns value of property 'PinLabel'

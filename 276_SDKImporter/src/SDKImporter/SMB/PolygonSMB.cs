@@ -1,5 +1,3 @@
-using SCH = Schematic.Workspace.ImporterLib.Data;
-using DXP = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -19,7 +17,7 @@ namespace SDKImporter.SMB
         /// <param name="node">Polygon branch</param>
         public PolygonSMB(SMBNode node) : base(node)
         {
-            Points = new List<DXP.Point>();
+            Points = new List<rt_basic.TLocation>();
             Arcs = new List<ArcSMB>();
             foreach (SMBNode nodePoints in node.Childs)
             {
@@ -27,7 +25,7 @@ namespace SDKImporter.SMB
                 {
                     if (d[0].Equals("$Point", StringComparison.OrdinalIgnoreCase))
                     {
-                        DXP.Point p = new DXP.Point();
+                        rt_basic.TLocation p = new rt_basic.TLocation();
                         p.X = SMBToMelnotro.Convert(d[1]);
                         p.Y = SMBToMelnotro.Convert(d[2]);
                         Points.Add(p);
@@ -61,7 +59,7 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Returns points of the polygon
         /// </summary>
-        public List<DXP.Point> Points { get; }
+        public List<rt_basic.TLocation> Points { get; }
 
         /// <summary>
         /// Retutrsn of arcs of the polygon

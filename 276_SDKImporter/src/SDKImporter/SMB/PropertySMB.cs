@@ -1,5 +1,3 @@
-using SCH = Schematic.Workspace.ImporterLib.Data;
-using DXP = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {

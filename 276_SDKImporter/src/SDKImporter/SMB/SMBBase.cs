@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 using System.Collections.Generic;
 using System;
 

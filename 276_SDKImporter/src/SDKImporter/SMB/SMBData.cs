@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -290,8 +288,8 @@ namespace SDKImporter.SMB
                 // Find pin rotation
                 foreach (LineSMB l in Lines)
                 {
-                    DXP.Point fPoint = null;
-                    DXP.Point sPoint = null;
+                    rt_basic.TLocation? fPoint = null;
+                    rt_basic.TLocation? sPoint = null;
 
                     for (int iPoint = 0; iPoint < l.Points.Count; iPoint++)
                     {
@@ -316,7 +314,7 @@ namespace SDKImporter.SMB
                             }
                             // A neighbour at the same place as the pin gives no direction, so the
                             // search goes on along this line.
-                            if ( fPoint.X != sPoint.X || fPoint.Y != sPoint.Y )
+                            if ( fPoint.Value.X != sPoint.Value.X || fPoint.Value.Y != sPoint.Value.Y )
                             {
                                 break;
                             }
@@ -328,23 +326,23 @@ namespace SDKImporter.SMB
                     {
                         // A vertical line gives 90 when the pin is above the neighbour and 270
                         // when it is below.
-                        if (fPoint.X == sPoint.X)
+                        if (fPoint.Value.X == sPoint.Value.X)
                         {
-                            if (fPoint.Y > sPoint.Y)
+                            if (fPoint.Value.Y > sPoint.Value.Y)
                             {
-                                pin.Rot = SCH.TRotationBy90._90;
+                                pin.Rot = TRotationBy90.eRotate90;
                             }
                             else
                             {
-                                pin.Rot = SCH.TRotationBy90._270;
+                                pin.Rot = TRotationBy90.eRotate270;
                             }
                             break;
                         }
                         // A horizontal line running right from the pin gives 180; running left
                         // leaves Rot unchanged and the next line is tried.
-                        if (fPoint.Y == sPoint.Y && fPoint.X < sPoint.X)
+                        if (fPoint.Value.Y == sPoint.Value.Y && fPoint.Value.X < sPoint.Value.X)
                         {
-                            pin.Rot = SCH.TRotationBy90._180;
+                            pin.Rot = TRotationBy90.eRotate180;
                             break;
                         }
                     }

@@ -1,5 +1,3 @@
-using DXP = Schematic.Workspace.ImporterLib.Data;
-using SCH = Schematic.Workspace.ImporterLib.Data;
 using SDKImporter.Common;
 
 namespace SDKImporter.SMB

@@ -1,5 +1,3 @@
-using SCH = Schematic.Workspace.ImporterLib.Data;
-using DXP = Schematic.Workspace.ImporterLib.Data;
 
 namespace SDKImporter.SMB
 {
@@ -11,7 +9,7 @@ namespace SDKImporter.SMB
         /// <summary>
         /// Position of the text
         /// </summary>
-        public DXP.Point Position { get; }
+        public rt_basic.TLocation Position { get; }
 
         /// <summary>
         /// Count of the lines of the text
@@ -47,7 +45,7 @@ namespace SDKImporter.SMB
             {
                 FontID = Convert.ToInt32(Data[idx][1]);
             }
-            Position = new DXP.Point();
+            Position = new rt_basic.TLocation();
             Position.X = SMBToMelnotro.Convert(Data[idx+1][0]);
             Position.Y = SMBToMelnotro.Convert(Data[idx+1][1]);
             RowCount = Convert.ToInt32(Data[idx+2][0]);

@@ -1,6 +1,7 @@
 using System;
 
 using PCB;
+using CoordRect = PCB.CoordRect;
 
 using CRLib;
 using CRLib.PCB;
@@ -39,7 +40,7 @@ namespace SDKImporter.Common.Geometry
         /// </summary>
         public static void RotatePoint(double centerX, double centerY, double angle, ref double pointX, ref double pointY)
         {
-            double angleRad = EDP.Utils.DegreesToRadians(angle);
+            double angleRad = global::EDP.Utils.DegreesToRadians(angle);
 
             double cos = Math.Cos(angleRad);
             double sin = Math.Sin(angleRad);
@@ -57,7 +58,7 @@ namespace SDKImporter.Common.Geometry
         /// </summary>
         public static void IncVector(double x, double y, double delta, out double newX, out double newY)
         {
-            double angleRad = EDP.Utils.DegreesToRadians(CartesianAngle(x, y));
+            double angleRad = global::EDP.Utils.DegreesToRadians(CartesianAngle(x, y));
             double dx = delta * Math.Cos(angleRad);
             double dy = delta * Math.Sin(angleRad);
             newX = x + dx;

@@ -28,7 +28,7 @@ namespace SDKImporter.Importer.SCH
             docKind = "SCHLIB";
         }
 
-        public override void Run(PCB.IHandler_Status importStatus)
+        public override void Run(RT_Importer.IHandler_Status importStatus)
         {
             base.Run(importStatus);
 

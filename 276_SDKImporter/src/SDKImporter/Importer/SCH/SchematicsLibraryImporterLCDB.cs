@@ -41,7 +41,7 @@ namespace SDKImporter.Importer.SCH
 
         protected override string DocKind { get; }
 
-        public override void Run(PCB.IHandler_Status importStatus)
+        public override void Run(RT_Importer.IHandler_Status importStatus)
         {
             base.Run(importStatus);
 

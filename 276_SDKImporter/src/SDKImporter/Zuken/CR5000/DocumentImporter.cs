@@ -28,7 +28,7 @@ namespace SDKImporter.Zuken.CR5000
       if (returnPath.Length > 255)
       {
         string errorMsg = "Document saving error.\nFile : " + returnPath + "\nPath too long! Overall path length should not exceed 255 characters";
-        DXP.Utils.ShowMessage(errorMsg);
+        global::DXP.Utils.ShowMessage(errorMsg);
         throw new ImporterException(errorMsg);
       }
       return returnPath;
@@ -55,11 +55,11 @@ namespace SDKImporter.Zuken.CR5000
     /// Order matters: the document is opened and shown, then given its final path, and only then is
     /// the empty file created on disk.
     /// </summary>
-    protected DXP.IServerDocument CreateDocument(string fileName = null)
+    protected RT_ClientServerInterface.IServerDocument CreateDocument(string fileName = null)
     {
       string filePath = GetDestFileName(fileName);
       string documentName = Path.GetFileName(filePath);
-      DXP.IServerDocument serverDocument = DXP.IClientHelper.OpenNewDocument(GlobalVars.Client, DocKind, documentName, documentName, false);
+      RT_ClientServerInterface.IServerDocument serverDocument = global::DXP.IClientHelper.OpenNewDocument(GlobalVars.Client, DocKind, documentName, documentName, false);
       if (serverDocument == null)
         throw new ZukenException(String.Format("Cannot create document of kind {0} from '{1}'.", DocKind, documentName));
       GlobalVars.Client.ShowDocument(serverDocument);
@@ -67,7 +67,7 @@ namespace SDKImporter.Zuken.CR5000
       ImporterUtils.CreateDocumentFile(filePath);
       return serverDocument;
     }
-    protected void SaveDocument(DXP.IServerDocument document)
+    protected void SaveDocument(RT_ClientServerInterface.IServerDocument document)
     {
       ImporterUtils.SaveDocument(document, IgnoreCompile: true, FileFormat: FileFormat);
     }

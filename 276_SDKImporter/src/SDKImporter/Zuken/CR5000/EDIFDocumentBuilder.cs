@@ -2,8 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using SDKImporter.Common;
-using SDKImporter.Zuken.CR5000.EDIF;
-using static DXP.DXPApplication;
+using EDIF;
 
 namespace SDKImporter.Zuken.CR5000
 {

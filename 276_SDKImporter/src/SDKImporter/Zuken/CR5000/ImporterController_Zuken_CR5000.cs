@@ -12,7 +12,7 @@ using SDKImporter.Zuken.CR5000.SCH;
 
 using CRLib.PCB;
 using CRLib.SCH;
-using DXP = Melnotro.Interfaces;
+using DXP;
 #endregion
 
 namespace SDKImporter.Zuken.CR5000
@@ -94,9 +94,9 @@ namespace SDKImporter.Zuken.CR5000
             DevExpress.Skins.SkinManager.EnableFormSkins();
             // Without a host client, or when the host reports no theme, the form falls back to a
             // fixed named style so the dialog is still skinned.
-            if (DXP.GlobalVars.Client != null)
+            if (global::DXP.GlobalVars.Client != null)
             {
-                DXP.IUITheme Theme = DXP.IUIThemeManagerHelper.CurrentUITheme(DXP.GlobalVars.Client as DXP.IUIThemeManager);
+                DXP.IUITheme Theme = global::DXP.IUIThemeManagerHelper.CurrentUITheme(global::DXP.GlobalVars.Client as DXP.IUIThemeManager);
                 if (Theme != null)
                 {
                     Melnotro.Controls.Style.Init(Theme.GetHRID(), Theme.GetAttributeDictionary());
@@ -117,7 +117,7 @@ namespace SDKImporter.Zuken.CR5000
 
         //==================================================================================================
         //Load input data
-        bool LoadFile(string fileName, global::PCB.IHandler_Status loadStatus, CRLib.Document document, ZukenFileDataShare share, out ZukenFileData designTree)
+        bool LoadFile(string fileName, RT_Importer.IHandler_Status loadStatus, CRLib.Document document, ZukenFileDataShare share, out ZukenFileData designTree)
         {
             Handler_StatusHelper.Set_StatusText1Safe(loadStatus, string.Format("Loading {0} ...", fileName));
             StatusHolder statusHolder = new StatusHolder(loadStatus);
@@ -202,7 +202,7 @@ namespace SDKImporter.Zuken.CR5000
             }
             catch (ImporterException ex)
             {
-                DXP.Utils.ShowMessage("Document loading error.\nFile : " + fileName + "\n" + ex.Message);
+                global::DXP.Utils.ShowMessage("Document loading error.\nFile : " + fileName + "\n" + ex.Message);
                 designTree = null;
             }
             finally
@@ -336,7 +336,7 @@ namespace SDKImporter.Zuken.CR5000
         }
 
         //==================================================================================================
-        bool BuildDocument(DocumentBuilder builder, global::PCB.IHandler_Status buildStatus)
+        bool BuildDocument(DocumentBuilder builder, RT_Importer.IHandler_Status buildStatus)
         {
             Handler_StatusHelper.Set_StatusText1Safe(buildStatus, string.Format("Analysis {0} ...", builder.Document.SrcFileName));
             StatusHolder statusHolder = new StatusHolder(buildStatus);
@@ -354,7 +354,7 @@ namespace SDKImporter.Zuken.CR5000
         }
 
         //==================================================================================================
-        public override void LoadDocuments(List<string> fileNames, global::PCB.IHandler_Status fullLoadStatus, global::PCB.IHandler_Status loadStatus, global::PCB.IHandler_Status buildStatus)
+        public override void LoadDocuments(List<string> fileNames, RT_Importer.IHandler_Status fullLoadStatus, RT_Importer.IHandler_Status loadStatus, RT_Importer.IHandler_Status buildStatus)
         {
             Handler_StatusHelper.PercentClearSafe(fullLoadStatus);
             Handler_StatusHelper.PercentClearSafe(loadStatus);
@@ -418,7 +418,7 @@ namespace SDKImporter.Zuken.CR5000
                 builders.Add(builder);
 
                 // Get footprint library from board path
-                if (document as CRLib.PCB.PCBBoard != null && DXP.GlobalVars.Client != null && DXP.GlobalVars.Client.InTestMode())
+                if (document as CRLib.PCB.PCBBoard != null && global::DXP.GlobalVars.Client != null && global::DXP.GlobalVars.Client.InTestMode())
                 {
                     var footprintLibraryName = Path.ChangeExtension(fileName, SourceFileExtFootprintsLibrary);
                     if (File.Exists(footprintLibraryName))
@@ -501,7 +501,7 @@ namespace SDKImporter.Zuken.CR5000
         }
 
         //==================================================================================================
-        public override void ImportLoaded(string outputDir, global::PCB.IHandler_Status fullImportStatus, global::PCB.IHandler_Status importStatus)
+        public override void ImportLoaded(string outputDir, RT_Importer.IHandler_Status fullImportStatus, RT_Importer.IHandler_Status importStatus)
         {
             Handler_StatusHelper.PercentClearSafe(fullImportStatus);
             projectManager.ImportProjects(outputDir, fullImportStatus, importStatus);
@@ -590,7 +590,7 @@ namespace SDKImporter.Zuken.CR5000
                         {
                             return DocKindSchematicLibraryLaf;
                         }
-                        DXP.Utils.ShowMessage(string.Format("Required file {0} not found!", fileName));
+                        global::DXP.Utils.ShowMessage(string.Format("Required file {0} not found!", fileName));
                         return string.Empty;
                     }
                 case SourceFileExtSchematicLibrarySmb:
@@ -606,7 +606,7 @@ namespace SDKImporter.Zuken.CR5000
                             }
                             else
                             {
-                                DXP.Utils.ShowMessage(string.Format("File {0} has wrong structure and could not be imported!", argFilePath));
+                                global::DXP.Utils.ShowMessage(string.Format("File {0} has wrong structure and could not be imported!", argFilePath));
                                 return string.Empty;
                             }
                         }
@@ -629,9 +629,9 @@ namespace SDKImporter.Zuken.CR5000
     //==================================================================================================
     class StatusHolder
     {
-        global::PCB.IHandler_Status statusHandler;
+        RT_Importer.IHandler_Status statusHandler;
         int lastPercent;
-        public StatusHolder(global::PCB.IHandler_Status statusHandler)
+        public StatusHolder(RT_Importer.IHandler_Status statusHandler)
         {
             this.statusHandler = statusHandler;
             // Each holder restarts its status bar on a 0..100 scale. A new StatusHolder is made

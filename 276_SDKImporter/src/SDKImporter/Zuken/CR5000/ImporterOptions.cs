@@ -6,7 +6,6 @@ using System.Linq;
 using PCB;
 using SDKImporter.Preferences;
 using SDKImporter.Zuken.CR5000.PCB;
-using static DXP.DXPApplication;
 
 
 namespace SDKImporter.Zuken.CR5000
@@ -137,7 +136,7 @@ namespace SDKImporter.Zuken.CR5000
         /// </summary>
         public ImporterOptions()
         {
-            PreferencesManager = new PreferencesManager(DXP.IClientHelper.GetClientAPI(GlobalVars.Client), "Importer_Zuken");
+            PreferencesManager = new PreferencesManager(global::DXP.IClientHelper.GetClientAPI(GlobalVars.Client), "Importer_Zuken");
             BoardLayerMap = new Dictionary<string, V7_Layer>();
             FootprintLayerMap = new Dictionary<string, V7_Layer>();
             LoadPreferences();

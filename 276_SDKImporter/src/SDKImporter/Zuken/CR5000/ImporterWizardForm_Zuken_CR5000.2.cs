@@ -462,9 +462,9 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
     /// </summary>
     private void LoadDocuments()
     {
-        global::PCB.IHandler_Status wholeProgressHandlerStatus = new ProgressBarHandler(label_FullLoadProgress, progressBar_FullLoadProgress);
-        global::PCB.IHandler_Status filesProgressHandlerStatus = new ProgressBarHandler(label_LoadProgress, progressBar_LoadProgress);
-        global::PCB.IHandler_Status documentLoadingStatus = new ProgressBarHandler(label_BuildProgress, progressBar_BuildProgress);
+        RT_Importer.IHandler_Status wholeProgressHandlerStatus = new ProgressBarHandler(label_FullLoadProgress, progressBar_FullLoadProgress);
+        RT_Importer.IHandler_Status filesProgressHandlerStatus = new ProgressBarHandler(label_LoadProgress, progressBar_LoadProgress);
+        RT_Importer.IHandler_Status documentLoadingStatus = new ProgressBarHandler(label_BuildProgress, progressBar_BuildProgress);
 
         ImporterController.ClearLoaded();
         List<string> imports = new List<string>();
@@ -482,8 +482,8 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
 
     private void ImportLoaded()
     {
-        global::PCB.IHandler_Status wholeImportProgressHandlerStatus = new ProgressBarHandler(label_FullImportProgress, progressBar_FullImportProgress);
-        global::PCB.IHandler_Status importProgressHandlerStatus = new ProgressBarHandler(label_ImportProgress, progressBar_ImportProgress);
+        RT_Importer.IHandler_Status wholeImportProgressHandlerStatus = new ProgressBarHandler(label_FullImportProgress, progressBar_FullImportProgress);
+        RT_Importer.IHandler_Status importProgressHandlerStatus = new ProgressBarHandler(label_ImportProgress, progressBar_ImportProgress);
 
         ImporterController.ImportLoaded(OutputDir, wholeImportProgressHandlerStatus, importProgressHandlerStatus);
     }

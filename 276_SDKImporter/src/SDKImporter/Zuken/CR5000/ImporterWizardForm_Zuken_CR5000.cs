@@ -3,7 +3,6 @@ using Melnotro.ServiceComponents.Zuken.CR5000;
 using Melnotro.ServiceComponents.Zuken.CR5000.PCB;
 using Melnotro.ServiceComponents.Zuken.CR5000.SCH;
 using CRLib;
-using CRLib.Common;
 using CRLib.PCB;
 using CRLib.SCH;
 using DevExpress.Utils;
@@ -31,7 +30,7 @@ using static SDKImporter.Common.EnumUtils;
 using static SDKImporter.Common.NameAttribute;
 using static SDKImporter.Common.StringUtils;
 using static SDKImporter.Zuken.CR5000.PCB.LayerUtilites;
-using static Importer_Zuken_CR5000.GlobalVars;
+using static SDKImporter.GlobalVars;
 using LayerUtilites = SDKImporter.Zuken.CR5000.PCB.LayerUtilites;
 
 namespace SDKImporter.Zuken.CR5000
@@ -234,13 +233,13 @@ namespace SDKImporter.Zuken.CR5000
                         // the file.
                         LayerUtilites.ConvertLayerMappingDataSourceToOptions(projectManager.Project.BoardLayerMap, projectManager.Options.BoardLayerMap);
                         projectManager.Options.SaveLayersToFile(projectManager.Options.BoardLayerMap, fileName);
-                        DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
                     }
                     catch (Exception ex)
                     {
                         // The user sees the message, then the exception still goes up to the
                         // caller.
-                        DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
                         throw;
                     }
                 }
@@ -262,11 +261,11 @@ namespace SDKImporter.Zuken.CR5000
                         // loaded.
                         projectManager.Options.LoadLayersFromFile(projectManager.Options.BoardLayerMap, fileName);
                         LayerUtilites.ConvertOptionsToLayerMappingDataSource(projectManager.Options.BoardLayerMap, projectManager.Project.BoardLayerMap);
-                        DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
                     }
                     catch (Exception ex)
                     {
-                        DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
                         throw;
                     }
                 }
@@ -288,11 +287,11 @@ namespace SDKImporter.Zuken.CR5000
                         // the options are written to the file.
                         LayerUtilites.ConvertLayerMappingDataSourceToOptions(projectManager.Project.FootprintLayerMap, projectManager.Options.FootprintLayerMap);
                         projectManager.Options.SaveLayersToFile(projectManager.Options.FootprintLayerMap, fileName);
-                        DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
                     }
                     catch (Exception ex)
                     {
-                        DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
                         throw;
                     }
                 }
@@ -314,11 +313,11 @@ namespace SDKImporter.Zuken.CR5000
                         // data source.
                         projectManager.Options.LoadLayersFromFile(projectManager.Options.FootprintLayerMap, fileName);
                         LayerUtilites.ConvertOptionsToLayerMappingDataSource(projectManager.Options.FootprintLayerMap, projectManager.Project.FootprintLayerMap);
-                        DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
                     }
                     catch (Exception ex)
                     {
-                        DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
                         throw;
                     }
                 }

@@ -32,7 +32,7 @@ namespace SDKImporter.Zuken.CR5000
     private PCB.LayerMappingDataSource footprintLayerMapOriginal = new PCB.LayerMappingDataSource();
 
     // WSM project
-    public EDP.IProject WSMProject { get; private set; }
+    public RT_Workspace.IProject WSMProject { get; private set; }
 
     public Project(ProjectManager owner)
     {
@@ -93,7 +93,7 @@ namespace SDKImporter.Zuken.CR5000
         }
         // The project file must exist before the workspace can open it.
         ImporterUtils.CreateDocumentFile(this.ProjectFileName);
-        WSMProject = EDP.IWorkspaceHelper.DM_OpenProject(GlobalVars.Workspace, ProjectFileName, true);
+        WSMProject = global::EDP.IWorkspaceHelper.DM_OpenProject(GlobalVars.Workspace, ProjectFileName, true);
         if (WSMProject == null)
           throw new ZukenException(String.Format("Cannot open project: '{0}.'", ProjectFileName));
         // Documents whose CanImport returns false are skipped, and the overall bar is not advanced
@@ -142,7 +142,7 @@ namespace SDKImporter.Zuken.CR5000
       WSMProject.DM_AddSourceDocument(filePath);
     }
 
-    public void BuildBoardLayerMap(global::PCB.IPCB_LayerSet availableLayers)
+    public void BuildBoardLayerMap(RT_PCB.IPCB_LayerSet availableLayers)
     {
       BoardLayerMap.Clear();
       BoardLayerMap.GetBoardZukenLayersFromProject(this);
@@ -155,7 +155,7 @@ namespace SDKImporter.Zuken.CR5000
       // entries.
       BoardLayerMapOriginal.AddRange(BoardLayerMap);
     }
-    public void BuildFootprintLayerMap(global::PCB.IPCB_LayerSet availableLayers)
+    public void BuildFootprintLayerMap(RT_PCB.IPCB_LayerSet availableLayers)
     {
       FootprintLayerMap.Clear();
       FootprintLayerMap.GetFootprintZukenLayersFromProject(this);

@@ -54,11 +54,11 @@ namespace SDKImporter.Zuken.CR5000
       return returnPath;
     }
 
-    public void ImportProjects(string outputDir, global::PCB.IHandler_Status fullImportStatus, global::PCB.IHandler_Status importStatus)
+    public void ImportProjects(string outputDir, RT_Importer.IHandler_Status fullImportStatus, RT_Importer.IHandler_Status importStatus)
     {
       if (string.IsNullOrWhiteSpace(outputDir))
         throw new ZukenException("Output Directory not specified.");
-      if (DXP.GlobalVars.Client.InTestMode()) // In test mode, we fine-tune settings, for example layer mappings OR filter items. This action is not available in real imports!
+      if (global::DXP.GlobalVars.Client.InTestMode()) // In test mode, we fine-tune settings, for example layer mappings OR filter items. This action is not available in real imports!
       {
         // Uses the backing field directly, so Project must have been accessed before this call.
         if (project.AllBoardLayersMapped == false)
@@ -85,7 +85,7 @@ namespace SDKImporter.Zuken.CR5000
       }
       if (buildLayerMapNeeded)
       {
-        global::PCB.IPCB_LayerSet availableLayers = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
+        RT_PCB.IPCB_LayerSet availableLayers = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
         // Collect available layers from Melnotro.
         foreach (SDKImporter.PCB.MelnotroLayerRecord record in this.AvailableMelnotroLayers)
           global::PCB.IPCB_LayerSetHelper.Include(availableLayers, record.LayerV7);

@@ -4,11 +4,11 @@ using System.Linq;
 using CRLib.PCB;
 using CRLib;
 using PCB;
-using Common;
+using SDKImporter.Common;
 using System.Drawing;
 using SDKImporter.Common.Geometry;
 
-namespace SDKImporter.Lordalia.CR5000.PCB
+namespace SDKImporter.Zuken.CR5000.PCB
 {
     internal abstract partial class PCBDocumentImporter : DocumentImporter
     {
@@ -68,7 +68,7 @@ namespace SDKImporter.Lordalia.CR5000.PCB
         /// Appends the segments for one vertex outline to polySegments. Nothing is cleared first,
         /// so the list may already hold earlier segments.
         /// </summary>
-        protected void GetPolySegments(CRLib.PCB.VertexList vertices, List<IPolySegment> polySegments)
+        protected void GetPolySegments(CRLib.PCB.VertexList vertices, List<PolySegment> polySegments)
         {
             //vertices = replace targeted arcs with polyline because Melnotro doesn't support targeted arcs
             var replacedVertices = new CRLib.PCB.VertexList();
@@ -352,7 +352,7 @@ namespace SDKImporter.Lordalia.CR5000.PCB
         /// Returns null for an empty list. Segment slots are sized first and then filled by index,
         /// and the contour is rebuilt from the shape only after every slot is set.
         /// </summary>
-        private IPCB_Region CreatePCBRegionFromPolySegments(List<IPolySegment> polySegments)
+        private IPCB_Region CreatePCBRegionFromPolySegments(List<PolySegment> polySegments)
         {
             if (polySegments.Count == 0)
                 return null;
@@ -602,7 +602,7 @@ namespace SDKImporter.Lordalia.CR5000.PCB
                 // then returns ±90 degrees. For example, dX=1 and dY=1 give m=-1 and an angle of
                 // -45.
                 var m = -dX / dY;
-                var angle = (m != 0) ? EDP.Utils.RadiansToDegrees(Math.Atan(m)) : 0;
+                var angle = (m != 0) ? global::EDP.Utils.RadiansToDegrees(Math.Atan(m)) : 0;
 
                 IPCB_DimensionHelper.SetState_TextPosition(linearDimensionPrimitive, TDimensionTextPosition.eDimTextCentered);
                 linearDimensionPrimitive.RotateAroundXY(MelnotroCoordX(linearDimension.Text.BasePoint.X), MelnotroCoordY(linearDimension.Text.BasePoint.Y), angle);

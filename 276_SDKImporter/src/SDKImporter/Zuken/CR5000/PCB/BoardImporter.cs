@@ -10,14 +10,14 @@ using SDKImporter;
 using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 using SDKImporter.LogReport;
-using SDKImporter.PCB;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using static SDKImporter.PCB.PCBDocumentImporter;
+using SDKImporter.PCB;
+using static SDKImporter.Zuken.CR5000.PCB.PCBDocumentImporter;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -30,22 +30,22 @@ namespace SDKImporter.Zuken.CR5000.PCB
     class BoardImporter : PCBDocumentImporter
     {
         protected override String FileFormat { get { return "PCB Binary Files"; } }
-        protected override PCB.IPCB_Board MelnotroBoard { get { return melnotroBoard; } }
-        private PCB.IPCB_Board melnotroBoard;
+        protected override RT_PCB.IPCB_Board MelnotroBoard { get { return melnotroBoard; } }
+        private RT_PCB.IPCB_Board melnotroBoard;
 
         private readonly List<IDPair> addedLayerPairs = new List<IDPair>();
 
         //Nets
-        readonly Dictionary<string, PCB.IPCB_Net> nets = new Dictionary<string, PCB.IPCB_Net>();
+        readonly Dictionary<string, RT_PCB.IPCB_Net> nets = new Dictionary<string, RT_PCB.IPCB_Net>();
 
-        private readonly List<PCB.IPCB_Contour> boardCutouts = new List<PCB.IPCB_Contour>();
+        private readonly List<RT_PCB.IPCB_Contour> boardCutouts = new List<RT_PCB.IPCB_Contour>();
 
         /// <summary>
         /// One pad class per footprint padstack. The keys also drive the power-plane clearance
         /// rules.
         /// </summary>
-        private readonly Dictionary<PCBFootprintPadstack, PCB.IPCB_ObjectClass> padClassesCash = new Dictionary<PCBFootprintPadstack, PCB.IPCB_ObjectClass>();
-        private readonly Dictionary<String, PCB.IPCB_ObjectClass> compClassesCash = new Dictionary<String, PCB.IPCB_ObjectClass>();
+        private readonly Dictionary<PCBFootprintPadstack, RT_PCB.IPCB_ObjectClass> padClassesCash = new Dictionary<PCBFootprintPadstack, RT_PCB.IPCB_ObjectClass>();
+        private readonly Dictionary<String, RT_PCB.IPCB_ObjectClass> compClassesCash = new Dictionary<String, RT_PCB.IPCB_ObjectClass>();
         /// <summary>
         /// Holds only the names of net classes already added to the board.
         /// </summary>
@@ -67,61 +67,61 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// <summary>
         /// Counts objects of the given set on all layers; the iterator is always destroyed.
         /// </summary>
-        int BoardEntityCount(PCB.IPCB_Board board, PCB.TObjectSet objectSet)
+        int BoardEntityCount(RT_PCB.IPCB_Board board, global::PCB.TObjectSet objectSet)
         {
             int foundPrimitives = 0;
-            PCB.IPCB_BoardIterator boardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            RT_PCB.IPCB_BoardIterator boardIterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
                 boardIterator.AddFilter_AllLayers();
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, objectSet);
-                PCB.IPCB_Primitive gp = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, objectSet);
+                RT_PCB.IPCB_Primitive gp = global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
                 while (gp is not null)
                 {
                     foundPrimitives += 1;
-                    gp = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
+                    gp = global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
                 }
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref boardIterator);
+                global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref boardIterator);
             }
             return foundPrimitives;
         }
 
-        public void FillMonitorPCBData(DXP.IAnalyticsMonitor monitor, PCB.IPCB_Board board, string featureName)
+        public void FillMonitorPCBData(RT_AnalyticsMonitorInterface.IAnalyticsMonitor monitor, RT_PCB.IPCB_Board board, string featureName)
         {
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Components"), BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.eComponentObject }));
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Nets"), BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.eNetObject }));
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Pads"), BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.ePadObject }));
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Polygons"), BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.ePolyObject }));
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Rules"), BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.eRuleObject }));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Components"), BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eComponentObject }));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Nets"), BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eNetObject }));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Pads"), BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePadObject }));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Polygons"), BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePolyObject }));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Count.Rules"), BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eRuleObject }));
 
             // md is 1000 mils in board coordinates, so dividing the outline area by md squared
             // gives square inches. For example, a 2000 x 3000 mil outline gives 6.
-            double md = EDP.Utils.MilsToCoord(1000);
-            double area = PCB.IPCB_BoardHelper.GetState_BoardOutline(board).GetState_AreaSize() / (md * md);
+            double md = global::EDP.Utils.MilsToCoord(1000);
+            double area = global::PCB.IPCB_BoardHelper.GetState_BoardOutline(board).GetState_AreaSize() / (md * md);
             monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Size.Area"), Convert.ToInt32(area));
             // Density is components per square inch. With 30 components on a 6 square inch board
             // it is reported as 5 after conversion to int.
-            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Size.ComponentDensity"), Convert.ToInt32(BoardEntityCount(board, new PCB.TObjectSet() { PCB.TObjectId.eComponentObject }) / area));
+            monitor.TrackFeatureValue("Importer", featureName + (".PCBBoard.Size.ComponentDensity"), Convert.ToInt32(BoardEntityCount(board, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eComponentObject }) / area));
         }
 
 
-        public override void Run(PCB.IHandler_Status importStatus)
+        public override void Run(RT_Importer.IHandler_Status importStatus)
         {
             base.Run(importStatus);
-            Teardrops = new List<PCB.IPCB_Region>();
+            Teardrops = new List<RT_PCB.IPCB_Region>();
 
             //Log
-            PCB.ILogSection logSection = Document.AddLogSection(String.Format("Import Document - {0}", GetDestFileName()));
+            RT_Importer.ILogSection logSection = Document.AddLogSection(String.Format("Import Document - {0}", GetDestFileName()));
 
-            DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStart("Importers", "ZukenCR5000.PCB.ImportDuration");
-            Boolean doOnlineDRC = PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).GetState_DoOnlineDRC();
+            global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStart("Importers", "ZukenCR5000.PCB.ImportDuration");
+            Boolean doOnlineDRC = global::PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).GetState_DoOnlineDRC();
             try
             {
                 //Create document, set active and open as primary 
-                DXP.IServerDocument document = CreateDocument();
+                RT_ClientServerInterface.IServerDocument document = CreateDocument();
                 SaveDocument(document);
                 String fileName = document.GetFileName();
                 if (this.Project.WSMProject != null)
@@ -130,7 +130,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 }
 
                 //Get melnotroBoard
-                melnotroBoard = PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(GlobalVars.PCBServer, GetDestFileName());
+                melnotroBoard = global::PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(GlobalVars.PCBServer, GetDestFileName());
 
                 //ShowDocument
                 document.Focus();
@@ -140,7 +140,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     GlobalVars.PCBServer.PreProcess();
                     // Online DRC is switched off during bulk creation; the finally block below
                     // restores the saved setting even on failure.
-                    PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).SetState_DoOnlineDRC(false);
+                    global::PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).SetState_DoOnlineDRC(false);
                     StartProgress(String.Format("Importing data {0} ...", Document.SrcFileName));
 
                     // Each BeginModify is paired with EndModify in a finally block, so the board
@@ -197,7 +197,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         MelnotroBoard.BeginModify();
                         try
                         {
-                            foreach (PCB.IPCB_Region teardrop in Teardrops)
+                            foreach (RT_PCB.IPCB_Region teardrop in Teardrops)
                             {
                                 teardrop.SetState_TearDrop(true);
                             }
@@ -237,13 +237,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         melnotroBoard = null;
                         GlobalVars.Client.CloseDocument(document);
 
-                        document = DXP.IClientHelper.OpenDocument(GlobalVars.Client, this.DocKind, fileName);
+                        document = global::DXP.IClientHelper.OpenDocument(GlobalVars.Client, this.DocKind, fileName);
                         if (document != null)
                         {
                             GlobalVars.Client.ShowDocument(document);
                             document.Focus();
                             SaveDocument(document);
-                            melnotroBoard = PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(GlobalVars.PCBServer, fileName);
+                            melnotroBoard = global::PCB.IPCB_ServerInterfaceHelper.GetPCBBoardByPath(GlobalVars.PCBServer, fileName);
                         }
 
 
@@ -251,29 +251,29 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     }
                 }
 
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStop("Importers", "ZukenCR5000.PCB.ImportDuration");
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStop("Importers", "ZukenCR5000.PCB.ImportDuration");
                 // When reopening fails, MelnotroBoard is null and the board statistics are skipped;
                 // layer count and success are still tracked.
                 if (MelnotroBoard is not null)
                 {
-                    this.FillMonitorPCBData(DXP.GlobalVars.AnalyticsMonitor, MelnotroBoard, "ZukenCR5000.PCB");
+                    this.FillMonitorPCBData(global::DXP.GlobalVars.AnalyticsMonitor, MelnotroBoard, "ZukenCR5000.PCB");
                 }
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureValue("Importers", "ZukenCR5000.PCB.PCBBoard.Count.Layers", LayerUtilites.GetAllLayersFromDocument(Document).Count);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureValue("Importers", "ZukenCR5000.PCB.PCBBoard.Count.Layers", LayerUtilites.GetAllLayersFromDocument(Document).Count);
 
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.PCB.Success", true);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.PCB.Success", true);
                 return;
             }
             catch (ImporterException ex)
             {
                 string logMessage = String.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
                 LogSectionHelper.AddError(logSection, logMessage);
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "ZukenCR5000.PCB.ImportDuration");
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.PCB.Success", false);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "ZukenCR5000.PCB.ImportDuration");
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.PCB.Success", false);
                 return;
             }
             finally
             {
-                PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).SetState_DoOnlineDRC(doOnlineDRC);
+                global::PCB.IPCB_ServerInterfaceHelper.GetState_SystemOptions(GlobalVars.PCBServer).SetState_DoOnlineDRC(doOnlineDRC);
             }
         }
 
@@ -294,15 +294,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
             catch (OverflowException)
             {
                 String message = String.Format("Drawing area too large and could not be imported! {0}, {1}, {2}, {3}", rect.Left, rect.Bottom, rect.Right, rect.Top);
-                DXP.Utils.ShowError(message);
+                global::DXP.Utils.ShowError(message);
                 throw new ImporterException(message);
             }
         }
 
         private void FitBoardAndDimensions()
         {
-            PCB.CoordRect boardRect = PCB.IPCB_PrimitiveHelper.BoundingRectangle(PCB.IPCB_BoardHelper.GetState_BoardOutline(this.MelnotroBoard));
-            PCB.CoordRect primRect = GetAllPrimitivesBoundingRectangle();
+            global::PCB.CoordRect boardRect = global::PCB.IPCB_PrimitiveHelper.BoundingRectangle(global::PCB.IPCB_BoardHelper.GetState_BoardOutline(this.MelnotroBoard));
+            global::PCB.CoordRect primRect = GetAllPrimitivesBoundingRectangle();
 
             // dx and dy move the lower-left corner of all primitives onto the lower-left corner of
             // the board outline. Example: primitives starting at -500 with the outline at 0 give
@@ -312,26 +312,26 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             MelnotroBoard.MoveByXY(dx, dy);
 
-            PCB.IPCB_BoardIterator iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
+            RT_PCB.IPCB_BoardIterator iterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
             try
             {
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, TIterationMethod.eProcessAll);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(iterator, PCB.PCBConstant.V6AllLayersSet);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet() { PCB.TObjectId.eDimensionObject });
+                global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, TIterationMethod.eProcessAll);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(iterator, global::PCB.PCBConstant.V6AllLayersSet);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eDimensionObject });
 
-                PCB.IPCB_Primitive gp = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+                RT_PCB.IPCB_Primitive gp = global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                 while (gp is not null)
                 {
                     // Dimensions are moved one by one after the board move, and the same dx/dy are
                     // then recorded as the primitive offset so later imports land in the shifted
                     // frame.
                     gp.MoveByXY(dx, dy);
-                    gp = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                    gp = global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
                 }
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref iterator);
+                global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref iterator);
             }
 
             SetCyleLiorimitivesOffset(dx, dy);
@@ -344,32 +344,32 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Double width = rect.Right - rect.Left;
             Double height = rect.Top - rect.Bottom;
 
-            PCB.IPCB_Sheet sheet = PCB.IPCB_BoardHelper.GetState_PCBSheet(MelnotroBoard);
+            RT_PCB.IPCB_Sheet sheet = global::PCB.IPCB_BoardHelper.GetState_PCBSheet(MelnotroBoard);
             sheet.SetState_SheetWidth(MelnotroCoord(width));
             sheet.SetState_SheetHeight(MelnotroCoord(height));
             sheet.SetState_LockSheet(true);
             sheet.UpdateSheetPosition();
         }
 
-        private PCB.CoordRect GetAllPrimitivesBoundingRectangle()
+        private global::PCB.CoordRect GetAllPrimitivesBoundingRectangle()
         {
             // The rectangle starts at the origin rather than at the first primitive, so the result
             // always contains (0,0) even if every primitive lies in one positive quadrant.
-            PCB.CoordRect rect = new PCB.CoordRect();
+            global::PCB.CoordRect rect = new global::PCB.CoordRect();
             rect.Left = 0;
             rect.Right = 0;
             rect.Bottom = 0;
             rect.Top = 0;
 
-            PCB.IPCB_BoardIterator iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
+            RT_PCB.IPCB_BoardIterator iterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
             try
             {
                 iterator.SetState_FilterAll();
 
-                PCB.IPCB_Primitive gp = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+                RT_PCB.IPCB_Primitive gp = global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                 while (gp is not null)
                 {
-                    PCB.CoordRect gpRect = PCB.IPCB_PrimitiveHelper.BoundingRectangle(gp);
+                    global::PCB.CoordRect gpRect = global::PCB.IPCB_PrimitiveHelper.BoundingRectangle(gp);
 
                     rect.Left = Math.Min(rect.Left, gpRect.Left);
                     rect.Right = Math.Max(rect.Right, gpRect.Right);
@@ -377,12 +377,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     rect.Bottom = Math.Min(rect.Bottom, gpRect.Bottom);
                     rect.Top = Math.Max(rect.Top, gpRect.Top);
 
-                    gp = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                    gp = global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
                 }
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref iterator);
+                global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref iterator);
             }
 
             return rect;
@@ -392,12 +392,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
             if (boardOutline is null) return;
 
-            List<PCB.IPolySegment> segments = new List<PCB.IPolySegment>();
+            List<PCB.PolySegment> segments = new List<PCB.PolySegment>();
             GetPolySegments(boardOutline, segments);
             if (segments.Count == 0) return;
 
             //Get or create board outline
-            PCB.IPCB_BoardOutline polygon = PCB.IPCB_BoardHelper.GetState_BoardOutline(MelnotroBoard) ?? PCB.IPCB_BoardHelper.CreateBoardOutline(MelnotroBoard);
+            RT_PCB.IPCB_BoardOutline polygon = global::PCB.IPCB_BoardHelper.GetState_BoardOutline(MelnotroBoard) ?? global::PCB.IPCB_BoardHelper.CreateBoardOutline(MelnotroBoard);
 
             //Set polygon segments
             polygon.SetState_PointCount(segments.Count + 1);
@@ -423,23 +423,23 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
             foreach (var contour in this.boardCutouts)
             {
-                var polygon = PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
-                PCB.IPCB_GeometricPolygonHelper.AddContourIsHole(polygon, contour, true);
+                var polygon = global::PCB.IPCB_ServerInterfaceHelper.PCBGeometricPolygonFactory(GlobalVars.PCBServer);
+                global::PCB.IPCB_GeometricPolygonHelper.AddContourIsHole(polygon, contour, true);
 
-                var regionCutout = (PCB.IPCB_Region)CreatePCBObject(PCB.TObjectId.eRegionObject);
-                PCB.IPCB_RegionHelper.SetState_Kind(regionCutout, TRegionKind.eRegionKind_BoardCutout);
+                var regionCutout = (RT_PCB.IPCB_Region)CreatePCBObject(RT_PCB.TObjectId.eRegionObject);
+                global::PCB.IPCB_RegionHelper.SetState_Kind(regionCutout, TRegionKind.eRegionKind_BoardCutout);
 
-                PCB.IPCB_PrimitiveHelper.SetState_Layer(regionCutout, PCB.TV6_Layer.eTopLayer);
+                global::PCB.IPCB_PrimitiveHelper.SetState_Layer(regionCutout, RT_PCB.TV6_Layer.eTopLayer);
                 regionCutout.SetGeometricPolygon(polygon);
                 MelnotroBoard.AddPCBObject(regionCutout);
             }
         }
 
-        private void ImportNets(PCB.ILogSection logSection)
+        private void ImportNets(RT_Importer.ILogSection logSection)
         {
             foreach (PCBNet item in CRBoard.Nets.Values)
             {
-                PCB.IPCB_Net net = (PCB.IPCB_Net)CreatePCBObject(PCB.TObjectId.eNetObject);
+                RT_PCB.IPCB_Net net = (RT_PCB.IPCB_Net)CreatePCBObject(RT_PCB.TObjectId.eNetObject);
                 net.SetState_Name(item.Name);
 
                 MelnotroBoard.AddPCBObject(net);
@@ -450,17 +450,17 @@ namespace SDKImporter.Zuken.CR5000.PCB
             LogSectionHelper.AddEvent(logSection, "Nets was imported.");
         }
 
-        private PCB.IPCB_Net MelnotroNetByZukenNet(PCBNet net)
+        private RT_PCB.IPCB_Net MelnotroNetByZukenNet(PCBNet net)
         {
             Condition.Check(net is not null, "Net not assigned.");
 
-            PCB.IPCB_Net melnotroNet;
+            RT_PCB.IPCB_Net melnotroNet;
             // Returns null for nets not imported rather than throwing.
             if (nets.TryGetValue(net.Name, out melnotroNet)) return melnotroNet;
             return null;
         }
 
-        private void SetNetToPrimitive(PCB.IPCB_Primitive primitive, PCB.IPCB_Net melnotroNet)
+        private void SetNetToPrimitive(RT_PCB.IPCB_Primitive primitive, RT_PCB.IPCB_Net melnotroNet)
         {
             Condition.Check(melnotroNet != null, "Net not assigned.");
             Condition.Check(primitive != null, "Primitive not assigned.");
@@ -469,7 +469,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             primitive.SetState_Net(melnotroNet);
         }
 
-        protected override bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out PCB.IV7_Layer melnotroLayer)
+        protected override bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out global::PCB.IV7_Layer melnotroLayer)
         {
             PCBLayer replacerLayer = zukenLayer;
             // Footprint layers inside a component are first mapped to board layers through that
@@ -481,7 +481,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return base.MelnotroLayerByZukenLayer(replacerLayer, out melnotroLayer);
         }
 
-        protected void Create3DBody(PCB.IPCB_Component pcbComponent, PCBComponent component, PCB.ILogSection logSection)
+        protected void Create3DBody(RT_PCB.IPCB_Component pcbComponent, PCBComponent component, RT_Importer.ILogSection logSection)
         {
             int maxUpperZ = int.MinValue;
 
@@ -498,14 +498,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         int upperZ = MelnotroCoord(area.UpperHeight.Value);
                         if (upperZ > maxUpperZ) maxUpperZ = upperZ;
 
-                        PCB.IPCB_ComponentBody body = (PCB.IPCB_ComponentBody)PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, PCB.TObjectId.eComponentBodyObject, PCB.TDimensionKind.eNoDimension, PCB.TObjectCreationMode.eCreate_Default);
+                        RT_PCB.IPCB_ComponentBody body = (RT_PCB.IPCB_ComponentBody)global::PCB.IPCB_ServerInterfaceHelper.PCBObjectFactory(GlobalVars.PCBServer, RT_PCB.TObjectId.eComponentBodyObject, RT_PCB.TDimensionKind.eNoDimension, RT_PCB.TObjectCreationMode.eCreate_Default);
 
-                        if (body is PCB.IPCB_RegionShape shape)
+                        if (body is RT_PCB.IPCB_RegionShape shape)
                         {
                             body.SetStandoffHeight(lowerZ);
                             body.SetOverallHeight(upperZ);
 
-                            PCB.IV7_Layer melnotroLayer;
+                            global::PCB.IV7_Layer melnotroLayer;
                             if (!MelnotroLayerByZukenLayer(area.Layer, out melnotroLayer))
                             {
                                 LogSectionHelper.AddWarning(logSection, "Cannot create 3D body for {0} because layer is undefined.", component);
@@ -516,18 +516,18 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                             if (SDKImporter.Common.Utils.SameText(component.PlacementSide, "B"))
                             {
-                                PCB.IPCB_ComponentBodyHelper.SetBodyProjection(body, PCB.TBoardSide.eBoardSide_Bottom);
+                                global::PCB.IPCB_ComponentBodyHelper.SetBodyProjection(body, RT_PCB.TBoardSide.eBoardSide_Bottom);
                             }
                             else
                             {
-                                PCB.IPCB_ComponentBodyHelper.SetBodyProjection(body, PCB.TBoardSide.eBoardSide_Top);
+                                global::PCB.IPCB_ComponentBodyHelper.SetBodyProjection(body, RT_PCB.TBoardSide.eBoardSide_Top);
                             }
 
                             body.SetState_V7Layer(melnotroLayer);
                             if(area.Geometry is Surface)
                             {
                                 Surface surface = (Surface)area.Geometry;
-                                List<PCB.IPolySegment> segments = new List<PCB.IPolySegment>();
+                                List<PCB.PolySegment> segments = new List<PCB.PolySegment>();
                                 // The component location is applied temporarily so body vertices
                                 // are placed in board coordinates, then revoked.
                                 SetCyleLiorimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y));
@@ -556,7 +556,34 @@ namespace SDKImporter.Zuken.CR5000.PCB
             pcbComponent.SetState_Height(Math.Max(0, maxUpperZ));
         }
 
-        protected override bool ImportPrimitive(PCB.IPCB_Primitive pcbContainer, PCBPrimitive primitive, PCB.ILogSection logSection)
+        /// <summary>
+        /// A primitive goes into its component or onto the board; with a net of the design it joins
+        /// the net imported for it.
+        /// </summary>
+        protected override void AddPrimitiveToContainer(RT_PCB.IPCB_Primitive melnotroContainer, RT_PCB.IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive = null, PCBNet primitiveNet = null)
+        {
+            if (melnotroContainer.GetState_ObjectID() == RT_PCB.TObjectId.eComponentObject)
+            {
+                ((RT_PCB.IPCB_Component)melnotroContainer).AddPCBObject(cyleLiorimitive);
+            }
+            else if (melnotroContainer.GetState_ObjectID() == RT_PCB.TObjectId.eBoardObject)
+            {
+                MelnotroBoard.AddPCBObject(cyleLiorimitive);
+            }
+            else
+            {
+                throw new ZukenException("Unknown container type: " + melnotroContainer.GetState_ObjectIDString());
+            }
+
+            if (primitiveNet != null)
+            {
+                var melnotroNet = MelnotroNetByZukenNet(primitiveNet);
+                if (melnotroNet != null)
+                    SetNetToPrimitive(cyleLiorimitive, melnotroNet);
+            }
+        }
+
+        protected override bool ImportPrimitive(RT_PCB.IPCB_Primitive pcbContainer, PCBPrimitive primitive, RT_Importer.ILogSection logSection)
         {
             Boolean IsSuccessfull = false;
 
@@ -627,14 +654,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
         }
 
-        private PCB.IPCB_ObjectClass GetOrCreatePadClass(PCBFootprintPadstack padstack)
+        private RT_PCB.IPCB_ObjectClass GetOrCreatePadClass(PCBFootprintPadstack padstack)
         {
             Condition.Check(padstack is not null, "Padstack is undefined.");
 
-            PCB.IPCB_ObjectClass objectClass;
+            RT_PCB.IPCB_ObjectClass objectClass;
             if (padClassesCash.TryGetValue(padstack, out objectClass)) return objectClass;
 
-            objectClass = PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, PCB.TClassMemberKind.eClassMember_Pad);
+            objectClass = global::PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, RT_PCB.TClassMemberKind.eClassMember_Pad);
             objectClass.SetState_Name(padstack.Name);
             MelnotroBoard.AddPCBObject(objectClass);
 
@@ -647,15 +674,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return padClassesCash.Keys;
         }
 
-        protected override PCB.IPCB_Pad CreatePadstackPCBPrimitive(PCB.IPCB_Primitive pcbContainer, PCBPadstack padstack, PCB.ILogSection logSection)
+        protected override RT_PCB.IPCB_Pad CreatePadstackPCBPrimitive(RT_PCB.IPCB_Primitive pcbContainer, PCBPadstack padstack, RT_Importer.ILogSection logSection)
         {
-            PCB.IPCB_Pad pcbPad = base.CreatePadstackPCBPrimitive(pcbContainer, padstack, logSection);
+            RT_PCB.IPCB_Pad pcbPad = base.CreatePadstackPCBPrimitive(pcbContainer, padstack, logSection);
 
             // Pad classes are made only for padstacks with a hole. Surface pads never join a class
             // or a plane-clearance rule.
             if (padstack.FootprintPadstack is not null && padstack.FootprintPadstack.Hole is not null && pcbPad is not null)
             {
-                PCB.IPCB_ObjectClass padClass = GetOrCreatePadClass(padstack.FootprintPadstack);
+                RT_PCB.IPCB_ObjectClass padClass = GetOrCreatePadClass(padstack.FootprintPadstack);
                 String padName = GetGlobalPadName(pcbContainer, pcbPad, padstack);
                 padClass.AddMemberByName(padName);
             }
@@ -663,24 +690,24 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return pcbPad;
         }
 
-        private String GetGlobalPadName(PCB.IPCB_Primitive pcbContainer, PCB.IPCB_Pad pcbPad, PCBPadstack padstack)
+        private String GetGlobalPadName(RT_PCB.IPCB_Primitive pcbContainer, RT_PCB.IPCB_Pad pcbPad, PCBPadstack padstack)
         {
-            PCB.TObjectId objectId = PCB.IPCB_PrimitiveHelper.GetState_ObjectID(pcbContainer);
+            RT_PCB.TObjectId objectId = global::PCB.IPCB_PrimitiveHelper.GetState_ObjectID(pcbContainer);
 
             string padName = pcbPad.GetState_Name();
 
             switch(objectId)
             {
-                case PCB.TObjectId.eComponentObject:
+                case RT_PCB.TObjectId.eComponentObject:
                     {
-                        PCB.IPCB_Text ctext = PCB.IPCB_ComponentHelper.GetState_Name((PCB.IPCB_Component)pcbContainer);
+                        RT_PCB.IPCB_Text ctext = global::PCB.IPCB_ComponentHelper.GetState_Name((RT_PCB.IPCB_Component)pcbContainer);
                         // Component pads are named "designator-pad", which is how the class
                         // resolves members by name.
                         padName = String.Format("{0}-{1}", ctext.GetState_Text(), padName);
                     }
                     break;
 
-                case PCB.TObjectId.eBoardObject:
+                case RT_PCB.TObjectId.eBoardObject:
 
                     if (padstack.Pin is PCBBoardPin)
                     {
@@ -721,11 +748,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Boolean hasBottomLayer = false;
             foreach(BoardPadstackConductiveLayerStatus layerStatus in mypadstack.ConductiveLayers)
             {
-                PCB.IV7_Layer melnotroLayer;
+                global::PCB.IV7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(layerStatus.Item1, out melnotroLayer))
                 {
-                    if (melnotroLayer.GetDEBUGV6LAYER() == PCB.TV6_Layer.eTopLayer) hasTopLayer = true;
-                    if (melnotroLayer.GetDEBUGV6LAYER() == PCB.TV6_Layer.eBottomLayer) hasBottomLayer = true;
+                    if (melnotroLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eTopLayer) hasTopLayer = true;
+                    if (melnotroLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eBottomLayer) hasBottomLayer = true;
                 }
             }                
 
@@ -746,14 +773,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return true;
         }
 
-        protected override PCB.IPCB_DrillLayerPair AddLayerPair(PCB.IV7_Layer lowLayer, PCB.IV7_Layer highLayer)
+        protected override RT_PCB.IPCB_DrillLayerPair AddLayerPair(global::PCB.IV7_Layer lowLayer, global::PCB.IV7_Layer highLayer)
         {
             UInt32 lowLayerID = lowLayer.GetID();
             UInt32 highLayerID = highLayer.GetID();
 
             // Top-to-bottom is left alone; every other pair is added once, tracked by ID in
             // addedLayerPairs.
-            if ((lowLayerID != (UInt32)PCB.TV6_Layer.eTopLayer || highLayerID != (UInt32)PCB.TV6_Layer.eBottomLayer))
+            if ((lowLayerID != (UInt32)RT_PCB.TV6_Layer.eTopLayer || highLayerID != (UInt32)RT_PCB.TV6_Layer.eBottomLayer))
             {
                 IDPair idpair = new IDPair(lowLayerID, highLayerID);
                 if (!addedLayerPairs.Contains(idpair))
@@ -765,7 +792,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             
             // The pair is looked up even when it was not added here, so an existing top-bottom
             // pair still gets drill plots enabled.
-            PCB.IPCB_DrillLayerPair pcbPair = PCB.IPCB_BoardHelper.GetState_LayerPairByPairEx(MelnotroBoard, new PCB.V7_LayerBase(lowLayer), new PCB.V7_LayerBase(highLayer), TDrillLayerPairType.eDrillPair_Extended);
+            RT_PCB.IPCB_DrillLayerPair pcbPair = global::PCB.IPCB_BoardHelper.GetState_LayerPairByPairEx(MelnotroBoard, new global::PCB.V7_LayerBase(lowLayer), new global::PCB.V7_LayerBase(highLayer), TDrillLayerPairType.eDrillPair_Extended);
             if (pcbPair is not null)
             {
                 pcbPair.SetState_PlotDrillGuide(true);
@@ -776,11 +803,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         
 
-        protected override void CreateSurfacePCBPrimitives(Surface surface, PCB.IV7_Layer melnotroLayer, List<PCB.IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
+        protected override void CreateSurfacePCBPrimitives(Surface surface, global::PCB.IV7_Layer melnotroLayer, List<RT_PCB.IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
         {
             // Keep-out surfaces and explicit board-shape surfaces do not become regions. They feed
             // the board outline and cutouts instead.
-            if (new PCB.V7_Layer(melnotroLayer).ID == (uint)PCB.TV6_Layer.eKeepOutLayer || importType == TSurfaceImportType.IMPORT_AS_BOARD_SHAPE)
+            if (new global::PCB.V7_Layer(melnotroLayer).ID == (uint)RT_PCB.TV6_Layer.eKeepOutLayer || importType == TSurfaceImportType.IMPORT_AS_BOARD_SHAPE)
             {
                 // The first keep-out surface sets the outline, while a board-shape surface always
                 // replaces it.
@@ -811,14 +838,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
             base.CreateSurfacePCBPrimitives(surface, melnotroLayer, primitives, importType, createAsRegionKindCopper);
         }
 
-        private PCB.IPCB_ObjectClass GetOrCreateComponentClass(String compClassName)
+        private RT_PCB.IPCB_ObjectClass GetOrCreateComponentClass(String compClassName)
         {
             // An empty or null name makes no class.
             if (String.IsNullOrEmpty(compClassName)) return null;
             var objectClass = GetComponentClass(compClassName);
             if (objectClass is not null) return objectClass;
 
-            objectClass = PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, PCB.TClassMemberKind.eClassMember_Component);
+            objectClass = global::PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, RT_PCB.TClassMemberKind.eClassMember_Component);
             objectClass.SetState_SuperClass(false);
             objectClass.SetState_Name(compClassName);
             MelnotroBoard.AddPCBObject(objectClass);
@@ -827,10 +854,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return objectClass;
         }
 
-        private PCB.IPCB_ObjectClass GetComponentClass(String compClassName)
+        private RT_PCB.IPCB_ObjectClass GetComponentClass(String compClassName)
         {
             if (String.IsNullOrEmpty(compClassName)) return null;
-            PCB.IPCB_ObjectClass objectClass = null;
+            RT_PCB.IPCB_ObjectClass objectClass = null;
 
             if (compClassesCash.TryGetValue(compClassName, out objectClass)) return objectClass;
 
@@ -902,7 +929,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return false;
         }
 
-        private Boolean ImportComponent(PCB.IPCB_Primitive pcbContainer, PCBComponent component, PCB.ILogSection logSection)
+        private Boolean ImportComponent(RT_PCB.IPCB_Primitive pcbContainer, PCBComponent component, RT_Importer.ILogSection logSection)
         {
             Condition.Check(component != null, "Component not assigned.");
             Condition.Check(component.Pt != null, "Pt not assigned.");
@@ -912,9 +939,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
             this.CurrentComponent = component;
             try
             {
-                PCB.IPCB_Component pcbComponent = (PCB.IPCB_Component)CreatePCBObject(PCB.TObjectId.eComponentObject);
+                RT_PCB.IPCB_Component pcbComponent = (RT_PCB.IPCB_Component)CreatePCBObject(RT_PCB.TObjectId.eComponentObject);
                 pcbComponent.SetState_Board(MelnotroBoard);
-                SetLayer(pcbComponent, PCB.TV6_Layer.eTopLayer);
+                SetLayer(pcbComponent, RT_PCB.TV6_Layer.eTopLayer);
                 pcbComponent.SetState_XLocation(MelnotroCoordX(component.Pt.X));
                 pcbComponent.SetState_YLocation(MelnotroCoordY(component.Pt.Y));
                 pcbComponent.SetState_XSizeYSize();
@@ -932,7 +959,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 }
 
 
-                PCB.ILogSection subSection = LogSectionHelper.AddSubSection(logSection, "{0} importing.", component);
+                RT_Importer.ILogSection subSection = LogSectionHelper.AddSubSection(logSection, "{0} importing.", component);
 
                 if (SDKImporter.Common.Utils.SameText(component.PlacementSide, "B"))
                 {
@@ -949,7 +976,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         pcbComponent.SetState_SourceFootprintLibrary(footLibDestName);
                     }
 
-                    SetLayer(pcbComponent, PCB.TV6_Layer.eBottomLayer);
+                    SetLayer(pcbComponent, RT_PCB.TV6_Layer.eBottomLayer);
                 }
 
                 Boolean successfully = false;
@@ -982,7 +1009,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         pcbComponent.RotateAroundXY(pcbComponent.GetState_XLocation(), pcbComponent.GetState_YLocation(), component.Angle.Value);
                     }
 
-                    PCB.IPCB_Text melnotroName = pcbComponent.GetState_Name();
+                    RT_PCB.IPCB_Text melnotroName = pcbComponent.GetState_Name();
                     // The first absolute-coordinate text matching the reference, ignoring case,
                     // becomes the designator. It is removed from the list so it is not imported
                     // again as free text.
@@ -1004,7 +1031,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         pcbComponent.SetState_NameOn(false);
                     }
 
-                    PCB.IPCB_Text cyleLioartName = pcbComponent.GetState_Comment();
+                    RT_PCB.IPCB_Text cyleLioartName = pcbComponent.GetState_Comment();
                     cyleLioartName.SetState_Text(component.Part);
                     pcbComponent.SetState_CommentOn(false);
 
@@ -1031,7 +1058,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     }
                     if (!String.IsNullOrEmpty(compClassName))
                     {
-                        PCB.IPCB_ObjectClass compClass = this.GetOrCreateComponentClass(compClassName);
+                        RT_PCB.IPCB_ObjectClass compClass = this.GetOrCreateComponentClass(compClassName);
                         if (compClass != null)
                         {
                             // Members are added by designator text, so this must run after the
@@ -1060,7 +1087,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
         }
 
-        private Boolean ImportDimensions(PCB.IPCB_Primitive pcbContainer, IEnumerable<PCBAbstractDimension> dimensions, PCBComponent component, PCB.ILogSection logSection)
+        private Boolean ImportDimensions(RT_PCB.IPCB_Primitive pcbContainer, IEnumerable<PCBAbstractDimension> dimensions, PCBComponent component, RT_Importer.ILogSection logSection)
         {
             Boolean success = true;
             foreach(PCBAbstractDimension dimension in dimensions)
@@ -1075,17 +1102,17 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return success;
         }
 
-        protected override PCB.IPCB_Via CreatePadstackPCBPrimitiveAsVia(PCBPadstack padstack, PCB.ILogSection logSection)
+        protected override RT_PCB.IPCB_Via CreatePadstackPCBPrimitiveAsVia(PCBPadstack padstack, RT_Importer.ILogSection logSection)
         {
-            PCB.IPCB_Via pcbVia = base.CreatePadstackPCBPrimitiveAsVia(padstack, logSection);
+            RT_PCB.IPCB_Via pcbVia = base.CreatePadstackPCBPrimitiveAsVia(padstack, logSection);
 
             PCBBoardPadstack boardPadstack = padstack as PCBBoardPadstack;
 
             if (pcbVia is not null && boardPadstack is not null)
             {
-                PCB.IV7_Layer lowLayer;
+                global::PCB.IV7_Layer lowLayer;
                 MelnotroLayerByZukenLayer(boardPadstack.FromTo.FromLayer, out lowLayer);
-                PCB.IV7_Layer highLayer;
+                global::PCB.IV7_Layer highLayer;
                 MelnotroLayerByZukenLayer(boardPadstack.FromTo.ToLayer, out highLayer);
 
                 if(lowLayer is null || highLayer is null)
@@ -1095,7 +1122,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     return pcbVia;
                 }
 
-                PCB.IPCB_DrillLayerPair pcbPair = AddLayerPair(lowLayer, highLayer);
+                RT_PCB.IPCB_DrillLayerPair pcbPair = AddLayerPair(lowLayer, highLayer);
                 pcbPair.SetState_PlotDrillGuide(true);
                 pcbPair.SetState_PlotDrillDrawing(true);
 
@@ -1106,25 +1133,25 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return pcbVia;
         }
 
-        protected override Boolean CreatePolygonRoom(PCB.IPCB_Primitive pcbContainer, PCBPrimitive primitive)
+        protected override Boolean CreatePolygonRoom(RT_PCB.IPCB_Primitive pcbContainer, PCBPrimitive primitive)
         {
             // Rooms are made only for board-level primitives; inside components this reports
             // success without creating anything.
-            if (PCB.IPCB_PrimitiveHelper.GetState_ObjectID(pcbContainer) != PCB.TObjectId.eBoardObject)
+            if (global::PCB.IPCB_PrimitiveHelper.GetState_ObjectID(pcbContainer) != RT_PCB.TObjectId.eBoardObject)
             {
                 return true;
             }
 
-            PCB.IV7_Layer polygoneLayer;
+            global::PCB.IV7_Layer polygoneLayer;
 
             // Layers whose name contains "_B" go to the bottom layer; all others go to the top.
             if (primitive.Layer.Name.Contains("_B"))
             {
-                polygoneLayer = new PCB.V7_Layer(PCB.TV6_Layer.eBottomLayer);
+                polygoneLayer = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eBottomLayer);
             }
             else
             {
-                polygoneLayer = new PCB.V7_Layer(PCB.TV6_Layer.eTopLayer);
+                polygoneLayer = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eTopLayer);
             }
 
             Geometry geometr = null;
@@ -1141,7 +1168,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             if (geometr is not null)
             {
-                PCB.IPCB_Board currentBoard = PCB.IPCB_ServerInterfaceHelper.GetCurrentPCBBoard(GlobalVars.PCBServer);
+                RT_PCB.IPCB_Board currentBoard = global::PCB.IPCB_ServerInterfaceHelper.GetCurrentPCBBoard(GlobalVars.PCBServer);
 
                 if (currentBoard is not null)
                 {
@@ -1169,59 +1196,59 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         return true;
                     }
 
-                    PCB.TV6_Layer polygoneV6Layer;
+                    RT_PCB.TV6_Layer polygoneV6Layer;
                     if (primitive.Layer.Name.Contains("_B"))
                     {
-                        polygoneV6Layer = PCB.TV6_Layer.eBottomLayer;
+                        polygoneV6Layer = RT_PCB.TV6_Layer.eBottomLayer;
                         queryScope += " and OnBottomLayer";
                     }
                     else
                     {
-                        polygoneV6Layer = PCB.TV6_Layer.eTopLayer;
+                        polygoneV6Layer = RT_PCB.TV6_Layer.eTopLayer;
                         queryScope += " and OnTopLayer";
                     }
 
-                    List<PCB.IPCB_Primitive> primitives = new List<PCB.IPCB_Primitive>();
+                    List<RT_PCB.IPCB_Primitive> primitives = new List<RT_PCB.IPCB_Primitive>();
 
                     if (CreateGeometryPCBPrimitives(geometr, polygoneLayer, primitives, false))
                     {
-                        foreach (PCB.IPCB_Primitive p in primitives)
+                        foreach (RT_PCB.IPCB_Primitive p in primitives)
                         {
-                            PCB.IPCB_ConfinementConstraint room = null;
+                            RT_PCB.IPCB_ConfinementConstraint room = null;
 
-                            if (p is PCB.IPCB_Region)
+                            if (p is RT_PCB.IPCB_Region)
                             {
-                                PCB.IPCB_GeometricPolygon poly = PCB.IPCB_RegionHelper.GetGeometricPolygon((PCB.IPCB_Region)p);
+                                RT_PCB.IPCB_GeometricPolygon poly = global::PCB.IPCB_RegionHelper.GetGeometricPolygon((RT_PCB.IPCB_Region)p);
 
                                 if (poly.GetState_Area() > 0)
                                 {
                                     for (int contourIndex = 0; contourIndex < poly.GetState_Count(); contourIndex++)
                                     {
-                                        room = (PCB.IPCB_ConfinementConstraint)PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, PCB.TRuleKind.eRule_ConfinementConstraint);
+                                        room = (RT_PCB.IPCB_ConfinementConstraint)global::PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, RT_PCB.TRuleKind.eRule_ConfinementConstraint);
 
                                         // Holes in the region become outside-region confinements;
                                         // solid contours become inside-region ones.
                                         if (poly.GetState_IsHole(contourIndex))
                                         {
-                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, PCB.TConfinementStyle.eConfine_Outside_Region);
+                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfine_Outside_Region);
                                         }
                                         else
                                         {
-                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, PCB.TConfinementStyle.eConfine_Insize_Region);
+                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfine_Insize_Region);
                                         }
 
                                         room.SetState_Name("Restrict_" + restrictRoomCount.ToString());
-                                        PCB.IPCB_PrimitiveHelper.SetState_Layer(room, polygoneV6Layer);
+                                        global::PCB.IPCB_PrimitiveHelper.SetState_Layer(room, polygoneV6Layer);
 
                                         room.SetState_Scope1Expression(queryScope);
 
-                                        PCB.IPCB_Contour contour = poly.GetState_Contour(contourIndex);
+                                        RT_PCB.IPCB_Contour contour = poly.GetState_Contour(contourIndex);
 
                                         room.SetState_PointCount(contour.GetState_Count());
 
                                         for (int j = 0; j < contour.GetState_Count(); j++)
                                         {
-                                            PCB.PolySegment pr_ps = new PCB.PolySegment();
+                                            global::PCB.PolySegment pr_ps = new global::PCB.PolySegment();
 
                                             pr_ps.Vx = contour.GetState_PointX(j);
                                             pr_ps.Vy = contour.GetState_PointY(j);
@@ -1229,7 +1256,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                             room.SetState_Segments(j, pr_ps);
                                         }
 
-                                        PCB.PolySegment pr_ps1 = new PCB.PolySegment();
+                                        global::PCB.PolySegment pr_ps1 = new global::PCB.PolySegment();
 
                                         pr_ps1.Vx = contour.GetState_PointX(0);
                                         pr_ps1.Vy = contour.GetState_PointY(0);
@@ -1244,7 +1271,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                         // by name.
                                         restrictRoomCount++;
 
-                                        PCB.IPCB_ClearanceConstraint clearanceRule = (PCB.IPCB_ClearanceConstraint)PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, PCB.TRuleKind.eRule_Clearance);
+                                        RT_PCB.IPCB_ClearanceConstraint clearanceRule = (RT_PCB.IPCB_ClearanceConstraint)global::PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, RT_PCB.TRuleKind.eRule_Clearance);
                                         clearanceRule.SetState_Name("Clearance for " + room.GetState_Name());
                                         clearanceRule.SetState_Scope1Expression("WithinRoom(" + room.GetState_Name() + ")");
                                         // The clearance rule pairs objects in the room with the
@@ -1272,7 +1299,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (CRBoard.DesignRules is null) return;
 
             //Remove default rule
-            RemoveDefaultRule(PCB.TRuleKind.eRule_Clearance);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_Clearance);
 
             const String defaultRuleUnitScope = "DEFAULT";
 
@@ -1481,7 +1508,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             // class once.
             if (this.netClassesCash.Contains(netGroup.Name)) return netGroup.Name;
 
-            PCB.IPCB_ObjectClass netClass = PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, PCB.TClassMemberKind.eClassMember_Net);
+            RT_PCB.IPCB_ObjectClass netClass = global::PCB.IPCB_ServerInterfaceHelper.PCBClassFactoryByClassMember(GlobalVars.PCBServer, RT_PCB.TClassMemberKind.eClassMember_Net);
             netClass.SetState_SuperClass(false);
             netClass.SetState_Name(netGroup.Name);
             foreach(String member in netGroup.List)
@@ -1504,16 +1531,16 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Boolean skipGlobal = true;
             Boolean skipSame = true;
 
-            var globalRule = (PCB.IPCB_ClearanceConstraint)CreatePCBRule(PCB.TRuleKind.eRule_Clearance);
-            globalRule.SetState_NetScope(PCB.TNetScope.eScope_DifferentNets);
+            var globalRule = (RT_PCB.IPCB_ClearanceConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_Clearance);
+            globalRule.SetState_NetScope(RT_PCB.TNetScope.eScope_DifferentNets);
             globalRule.SetState_Name(string.Format("Clearance {0} (Different Net) {1}", designRuleUnit.Name, nameSuffix));
             // The gap starts at -1 so only object pairs set through SetClearance_1 carry a value.
             globalRule.SetState_Gap(-1);
             globalRule.SetState_Scope1Expression(scope1String);
             globalRule.SetState_Scope2Expression(scope2String);
 
-            var sameNetRule = (PCB.IPCB_ClearanceConstraint)CreatePCBRule(PCB.TRuleKind.eRule_Clearance);
-            sameNetRule.SetState_NetScope(PCB.TNetScope.eScope_SameNet);
+            var sameNetRule = (RT_PCB.IPCB_ClearanceConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_Clearance);
+            sameNetRule.SetState_NetScope(RT_PCB.TNetScope.eScope_SameNet);
             sameNetRule.SetState_Name(string.Format("Clearance {0} (Same Net) {1}", designRuleUnit.Name, nameSuffix));
             sameNetRule.SetState_Gap(-1);
             sameNetRule.SetState_Scope1Expression(scope1String);
@@ -1571,43 +1598,43 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
         }
 
-        private List<PCB.TObjectClearanceId> FindObjectByRuleElement(RuleElement ruleElement)
+        private List<RT_PCB.TObjectClearanceId> FindObjectByRuleElement(RuleElement ruleElement)
         {
-            List<PCB.TObjectClearanceId> objectsClearance = new List<PCB.TObjectClearanceId>();
+            List<RT_PCB.TObjectClearanceId> objectsClearance = new List<RT_PCB.TObjectClearanceId>();
 
             switch (ruleElement)
             {
                 case RuleElement.WIRE:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_Track);
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_Arc);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Track);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Arc);
                     break;
 
                 case RuleElement.THROUGHHOLEVIA:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
                     break;
 
                 case RuleElement.THROUGHHOLEPIN:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_ThroughHolePad);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_ThroughHolePad);
                     break;
 
                 case RuleElement.SMDPIN:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_SmdPad);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_SmdPad);
                     break;
 
                 case RuleElement.LAYOUTAREA:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_PourOver);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_PourOver);
                     break;
 
                 case RuleElement.BUILDUPVIA:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
                     break;
 
                 case RuleElement.SURFACE:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_AllCopper);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_AllCopper);
                     break;
 
                 case RuleElement.VIA:
-                    objectsClearance.Add(PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
                     break;
 
                 case RuleElement.UNKNOWN:
@@ -1649,7 +1676,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (!padstacks.Any()) return;
 
             //Remove default rule
-            RemoveDefaultRule(PCB.TRuleKind.ePowerPlaneClearanceRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.ePowerPlaneClearanceRule);
 
             // Padstack/layer sets are grouped by clearance value, so each distinct ring width
             // becomes one power-plane rule scoped to its pad classes.
@@ -1704,7 +1731,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         private void ImportPowerPlaneClearanceRule(double clearance, Dictionary<PCBFootprintPadstack, HashSet<PCBFootprintLayer>> padstackWithLayers = null)
         {
-            var rule = (PCB.IPCB_PowerPlaneClearanceRule)CreatePCBRule(PCB.TRuleKind.ePowerPlaneClearanceRule);
+            var rule = (RT_PCB.IPCB_PowerPlaneClearanceRule)CreatePCBRule(RT_PCB.TRuleKind.ePowerPlaneClearanceRule);
             rule.SetState_Clearance(MelnotroCoord(clearance));
             // The rule name carries the raw clearance number, so two equal doubles share one rule
             // and one name.
@@ -1739,11 +1766,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 var conductiveLayer = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, layerNumber.ToString());
 
-                PCB.IV7_Layer melnotroLayer;
+                global::PCB.IV7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(conductiveLayer, out melnotroLayer))
                 {
                     layerCount++;
-                    PCB.V7_Layer myLayer = new PCB.V7_Layer(melnotroLayer);
+                    global::PCB.V7_Layer myLayer = new global::PCB.V7_Layer(melnotroLayer);
                     if (myLayer.IsMidLayer()) inPlaneCount++;
                 }
 
@@ -1865,17 +1892,17 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         private String GetExpressionByLayer(PCBLayer zukenLayer)
         {
-            PCB.IV7_Layer melnotroLayer;
+            global::PCB.IV7_Layer melnotroLayer;
             if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
             {
-                PCB.V7_Layer v7Layer = new PCB.V7_Layer(melnotroLayer);
+                global::PCB.V7_Layer v7Layer = new global::PCB.V7_Layer(melnotroLayer);
                 return GetExpressionByLayer(v7Layer);
             }
 
             return null;
         }
 
-        private String GetExpressionByLayer(PCB.V7_Layer layer)
+        private String GetExpressionByLayer(global::PCB.V7_Layer layer)
         {
             if (layer is null) return null;
 
@@ -1910,10 +1937,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             foreach (PCBLayer zukenLayer in layers)
             {
-                PCB.IV7_Layer melnotroLayer;
+                global::PCB.IV7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
                 {
-                    PCB.V7_Layer v7Layer = new PCB.V7_Layer(melnotroLayer);
+                    global::PCB.V7_Layer v7Layer = new global::PCB.V7_Layer(melnotroLayer);
                     if (v7Layer.IsMidLayer()) midLayerCount++;
                     if (v7Layer.IsSignalLayer()) signalLayerCount++;
                     else notSignalLayerCount++;
@@ -1951,13 +1978,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             foreach (PCBCompDRCGroupClearance clearance in CRBoard.DesignRules.CompDRCGroupClearanceRules)
             {
-                PCB.IPCB_ObjectClass classByGrp1 = this.GetComponentClass(clearance.CompDRCGroup1);
-                PCB.IPCB_ObjectClass classByGrp2 = this.GetComponentClass(clearance.CompDRCGroup2);
+                RT_PCB.IPCB_ObjectClass classByGrp1 = this.GetComponentClass(clearance.CompDRCGroup1);
+                RT_PCB.IPCB_ObjectClass classByGrp2 = this.GetComponentClass(clearance.CompDRCGroup2);
 
                 if(classByGrp1 is not null && classByGrp2 is not null)
                 {
 
-                    PCB.IPCB_ComponentClearanceConstraint rule = (PCB.IPCB_ComponentClearanceConstraint)CreatePCBRule(PCB.TRuleKind.eRule_ComponentClearance);
+                    RT_PCB.IPCB_ComponentClearanceConstraint rule = (RT_PCB.IPCB_ComponentClearanceConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_ComponentClearance);
                     rule.SetState_Gap(MelnotroValueByRuleValue(clearance.Value.Value));
                     String name = $"ComponentClearance_{clearance.Value}";
                     rule.SetState_Name(name);
@@ -2017,7 +2044,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (!allUsedFootprPadstacks.Any()) return;
 
             //Remove default rule
-            RemoveDefaultRule(PCB.TRuleKind.eRoutingViaStyle);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRoutingViaStyle);
 
             foreach (PCBFootprintPadstack padstack in allUsedFootprPadstacks)
             {
@@ -2100,8 +2127,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
             var allLayers = new HashSet<PCBLayer>();
             this.Document.GetUsedLayers(allLayers);
 
-            var subConductiveByLayer = new Dictionary<UInt32, PCB.IV7_Layer>();
-            var scopeLayerSet = PCB.IPCB_LayerSetUtilsHelper.EmptySet(PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
+            var subConductiveByLayer = new Dictionary<UInt32, global::PCB.IV7_Layer>();
+            var scopeLayerSet = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
 
             foreach (var subConductiveLayer in allLayers.Where(conductiveFilter).Cast<PCBNonConductiveLayer>())
             {
@@ -2112,8 +2139,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     continue;
                 }
 
-                PCB.IV7_Layer v7LayerSubCond;
-                PCB.IV7_Layer v7LayerOrigin;
+                global::PCB.IV7_Layer v7LayerSubCond;
+                global::PCB.IV7_Layer v7LayerOrigin;
                 if (this.MelnotroLayerByZukenLayer(subConductiveLayer, out v7LayerSubCond) && this.MelnotroLayerByZukenLayer(referedLayer, out v7LayerOrigin))
                 {
                     scopeLayerSet.Internal_Include(v7LayerSubCond);
@@ -2125,25 +2152,25 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 }
             }
 
-            var regions = new List<PCB.IPCB_Region>();
+            var regions = new List<RT_PCB.IPCB_Region>();
             {
                 //Get Regions
-                var iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
+                var iterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
                 try
                 {
-                    PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, PCB.TIterationMethod.eProcessAll);
+                    global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, RT_PCB.TIterationMethod.eProcessAll);
                     iterator.AddFilter_LayerSet_1(scopeLayerSet);
-                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet() { PCB.TObjectId.eRegionObject });
-                    var pcbRegion = (PCB.IPCB_Region)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+                    global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eRegionObject });
+                    var pcbRegion = (RT_PCB.IPCB_Region)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                     while (pcbRegion != null)
                     {
                         regions.Add(pcbRegion);
-                        pcbRegion = (PCB.IPCB_Region) PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                        pcbRegion = (RT_PCB.IPCB_Region) global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
                     }
                 }
                 finally
                 {
-                    PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref iterator);
+                    global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref iterator);
                 }
 
                 foreach (var region in regions)
@@ -2151,7 +2178,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     var shortCircuitNets = new HashSet<String>();
 
                     var baseLetUsedName = new V7_Layer(region.Internal_GetState_V7Layer());
-                    PCB.IV7_Layer v7LayerOrigin;
+                    global::PCB.IV7_Layer v7LayerOrigin;
                     if (!subConductiveByLayer.TryGetValue(baseLetUsedName.GetID(), out v7LayerOrigin))
                     {
                         // Every region found lies on a layer from this map, because the iterator
@@ -2159,31 +2186,31 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         throw new ZukenException($"Cannot find conductive layer by subconductive: {baseLetUsedName}.");
                     }
 
-                    PCB.IPCB_Net netUnderReg = null;
+                    RT_PCB.IPCB_Net netUnderReg = null;
                     // The region is copied onto the origin conductive layer; the sub-conductive
                     // original is kept.
-                    var newRegion = (PCB.IPCB_Region)region.Replicate();
-                    PCB.IPCB_Component ownerCmp;
+                    var newRegion = (RT_PCB.IPCB_Region)region.Replicate();
+                    RT_PCB.IPCB_Component ownerCmp;
                     string domainObjName;
-                    PCB.IPCB_Pad newPad;
+                    RT_PCB.IPCB_Pad newPad;
                     if (region.GetState_InComponent())
                     {
                         ownerCmp = region.GetState_Component();
                         domainObjName = ownerCmp.GetState_Name().GetState_Text();
-                        var pcbGInterator = PCB.IPCB_GroupHelper.GroupIterator_Create(ownerCmp);
+                        var pcbGInterator = global::PCB.IPCB_GroupHelper.GroupIterator_Create(ownerCmp);
                         try
                         {
-                            var scopeLayerSetV6 = PCB.IPCB_LayerSetUtilsHelper.EmptySet(PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
+                            var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
                             scopeLayerSetV6.Internal_Include(v7LayerOrigin);
                             pcbGInterator.AddFilter_LayerSet_1(scopeLayerSetV6);
-                            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbGInterator, new PCB.TObjectSet() { PCB.TObjectId.ePadObject });
-                            newPad = (PCB.IPCB_Pad)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbGInterator);
+                            global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbGInterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePadObject });
+                            newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbGInterator);
                             while (newPad != null)
                             {
-                                var newPadGeo = PCB.IPCB_RegionHelper.GetGeometricPolygon(region);
+                                var newPadGeo = global::PCB.IPCB_RegionHelper.GetGeometricPolygon(region);
                                 if (PointInContour(newPad.GetState_XLocation(), newPad.GetState_YLocation(), newPadGeo))
                                 {
-                                    var ontoNetNme = PCB.IPCB_PrimitiveHelper.GetState_Net(newPad);
+                                    var ontoNetNme = global::PCB.IPCB_PrimitiveHelper.GetState_Net(newPad);
                                     if (ontoNetNme != null)
                                     {
                                         // The first net found under the region becomes the copy's
@@ -2193,32 +2220,32 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                         shortCircuitNets.Add(ontoNetNme.GetState_Name());
                                     }
                                 }
-                                newPad = (PCB.IPCB_Pad)PCB.IPCB_AbstractIteratorHelper.NextPCBObject(pcbGInterator);
+                                newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(pcbGInterator);
                             }
                         }
-                        finally { PCB.IPCB_GroupHelper.GroupIterator_Destroy(ownerCmp, ref pcbGInterator); }
+                        finally { global::PCB.IPCB_GroupHelper.GroupIterator_Destroy(ownerCmp, ref pcbGInterator); }
                     }
                     else
                     {
                         domainObjName = "Board";
-                        var pcbBoardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
+                        var pcbBoardIterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
 
                         try
                         {
-                            var scopeLayerSetV6 = PCB.IPCB_LayerSetUtilsHelper.EmptySet(PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
+                            var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
                             scopeLayerSetV6.Internal_Include(v7LayerOrigin);
                             pcbBoardIterator.AddFilter_LayerSet_1(scopeLayerSetV6);
                             // Free pads only, so component pads are not counted for board-level
                             // regions.
-                            PCB.IPCB_BoardIteratorHelper.AddFilter_Method(pcbBoardIterator, PCB.TIterationMethod.eProcessFree);
-                            PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbBoardIterator, new PCB.TObjectSet() { PCB.TObjectId.ePadObject });
-                            newPad = (PCB.IPCB_Pad)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbBoardIterator);
+                            global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(pcbBoardIterator, RT_PCB.TIterationMethod.eProcessFree);
+                            global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbBoardIterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePadObject });
+                            newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbBoardIterator);
                             while (newPad != null)
                             {
-                                var newPadGeo = PCB.IPCB_RegionHelper.GetGeometricPolygon(region);
+                                var newPadGeo = global::PCB.IPCB_RegionHelper.GetGeometricPolygon(region);
                                 if (PointInContour(newPad.GetState_XLocation(), newPad.GetState_YLocation(), newPadGeo))
                                 {
-                                    var ontoNetNme = PCB.IPCB_PrimitiveHelper.GetState_Net(newPad);
+                                    var ontoNetNme = global::PCB.IPCB_PrimitiveHelper.GetState_Net(newPad);
                                     if (ontoNetNme != null)
                                     {
                                         if (netUnderReg == null)
@@ -2226,10 +2253,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                         shortCircuitNets.Add(ontoNetNme.GetState_Name());
                                     }
                                 }
-                                newPad = (PCB.IPCB_Pad)PCB.IPCB_AbstractIteratorHelper.NextPCBObject(pcbBoardIterator);
+                                newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(pcbBoardIterator);
                             }
                         }
-                        finally { PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref pcbBoardIterator); }
+                        finally { global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref pcbBoardIterator); }
                     }
 
                     if (netUnderReg != null)
@@ -2251,7 +2278,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
             if (!shortCircuitNets.Any()) return;
             var netShortExp = this.GetExpressionByNets(shortCircuitNets);
-            var shortCircuitRule = (PCB.IPCB_ShortCircuitConstraint)this.CreatePCBRule(PCB.TRuleKind.eRule_ShortCircuit);
+            var shortCircuitRule = (RT_PCB.IPCB_ShortCircuitConstraint)this.CreatePCBRule(RT_PCB.TRuleKind.eRule_ShortCircuit);
             // Shorts are allowed between every pair of the listed nets, since both scopes use the
             // same expression.
             shortCircuitRule.SetState_Allowed(true);
@@ -2265,19 +2292,19 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void RebuildPolygons()
         {
             //Sort polygons by layer and rectangle size
-            var polygonIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
+            var polygonIterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(this.MelnotroBoard);
             try
             {
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(polygonIterator, PCB.TIterationMethod.eProcessAll);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(polygonIterator, PCB.PCBConstant.V6AllLayersSet);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(polygonIterator, new PCB.TObjectSet() { PCB.TObjectId.ePolyObject });
+                global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(polygonIterator, RT_PCB.TIterationMethod.eProcessAll);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(polygonIterator, global::PCB.PCBConstant.V6AllLayersSet);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(polygonIterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePolyObject });
 
-                List<PCB.IPCB_Polygon> polygons = new List<PCB.IPCB_Polygon>();
-                var polygon = (PCB.IPCB_Polygon)PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(polygonIterator);
+                List<RT_PCB.IPCB_Polygon> polygons = new List<RT_PCB.IPCB_Polygon>();
+                var polygon = (RT_PCB.IPCB_Polygon)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(polygonIterator);
                 while (polygon is not null)
                 {
                     polygons.Add(polygon);
-                    polygon = (PCB.IPCB_Polygon) PCB.IPCB_AbstractIteratorHelper.NextPCBObject(polygonIterator);
+                    polygon = (RT_PCB.IPCB_Polygon) global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(polygonIterator);
                 }
 
                 // Polygons are ordered first by layer, then by bounding rectangle, so pour indices
@@ -2285,20 +2312,20 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 // polygons overlap.
                 polygons.Sort((polygone1, polygone2) =>
                 {
-                    PCB.TV6_Layer v6Layer1 = PCB.IPCB_PrimitiveHelper.GetState_Layer(polygone1);
-                    PCB.TV6_Layer v6Layer2 = PCB.IPCB_PrimitiveHelper.GetState_Layer(polygone2);
+                    RT_PCB.TV6_Layer v6Layer1 = global::PCB.IPCB_PrimitiveHelper.GetState_Layer(polygone1);
+                    RT_PCB.TV6_Layer v6Layer2 = global::PCB.IPCB_PrimitiveHelper.GetState_Layer(polygone2);
                     if (v6Layer1 > v6Layer2) return 1;
                     if (v6Layer1 < v6Layer2) return -1;
 
-                    PCB.CoordRect polyRect1 = PCB.IPCB_PrimitiveHelper.BoundingRectangle(polygone1);
-                    PCB.CoordRect polyRect2 = PCB.IPCB_PrimitiveHelper.BoundingRectangle(polygone2);
+                    global::PCB.CoordRect polyRect1 = global::PCB.IPCB_PrimitiveHelper.BoundingRectangle(polygone1);
+                    global::PCB.CoordRect polyRect2 = global::PCB.IPCB_PrimitiveHelper.BoundingRectangle(polygone2);
                     return CompareRect(polyRect1, polyRect2);
                 });
 
                 // Pour indices start at 1 and follow the sorted order exactly. Reordering the sort
                 // changes which copper wins overlaps after the repour.
                 Int32 pourIndex = 1;
-                foreach (PCB.IPCB_Polygon poly in polygons)
+                foreach (RT_PCB.IPCB_Polygon poly in polygons)
                 {
                     poly.SetState_PourIndex(pourIndex);
                     pourIndex++;
@@ -2306,18 +2333,18 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref polygonIterator);
+                global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(this.MelnotroBoard, ref polygonIterator);
             }
 
             //Rebuild polygons
-            var view = DXP.IClientHelper.GetCurrentView(GlobalVars.Client);
+            var view = global::DXP.IClientHelper.GetCurrentView(GlobalVars.Client);
             // Without an active view there is no target for the repour command. Pour order is
             // still stored, but copper is left unpoured.
             if (view is null) return;
-            DXP.Utils.MessageRouterSendCommandToModule("PCB:ChangeObject", "Action=RepourAllPolygons", view);
+            global::DXP.Utils.MessageRouterSendCommandToModule("PCB:ChangeObject", "Action=RepourAllPolygons", view);
         }
 
-        private Int32 CompareRect(PCB.CoordRect polygoneRect1, PCB.CoordRect polygoneRect2)
+        private Int32 CompareRect(global::PCB.CoordRect polygoneRect1, global::PCB.CoordRect polygoneRect2)
         {
             // Rectangles that each lie on or in the other are treated as equal. Otherwise
             // containment decides before area, so a rectangle inside another is never ordered by
@@ -2339,7 +2366,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
 
             //Disable default silk to solder mask clearance rule
-            var _existingRule = FindExistingRuleByKind(PCB.TRuleKind.eRule_SilkToSolderMaskClearance);
+            var _existingRule = FindExistingRuleByKind(RT_PCB.TRuleKind.eRule_SilkToSolderMaskClearance);
             if (_existingRule != null)
             {
                 // Silk rules are switched off; the imported silk-to-silk rule below is also added
@@ -2348,7 +2375,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
 
             //Disable default silk to silk clearance rule
-            _existingRule = FindExistingRuleByKind(PCB.TRuleKind.eRule_SilkToSilkClearance);
+            _existingRule = FindExistingRuleByKind(RT_PCB.TRuleKind.eRule_SilkToSilkClearance);
             if (_existingRule != null)
             {
                 _existingRule.SetState_DRCEnabled(false);
@@ -2365,9 +2392,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 if (clearance.Value is not null && firstScopeElement == RuleElement.SOLDERRESIST && secondScopeElement == RuleElement.SOLDERRESIST)
                 {
                     // A default rule is removed before each import rule is added.
-                    RemoveDefaultRule(PCB.TRuleKind.eRule_SilkToSilkClearance);
+                    RemoveDefaultRule(RT_PCB.TRuleKind.eRule_SilkToSilkClearance);
 
-                    var rule = (PCB.IPCB_SilkToSilkClearanceRule)CreatePCBRule(PCB.TRuleKind.eRule_SilkToSilkClearance);
+                    var rule = (RT_PCB.IPCB_SilkToSilkClearanceRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_SilkToSilkClearance);
                     rule.SetState_SilkToSilkClearance(MelnotroValueByRuleValue(clearance.Value.Value));
                     rule.SetState_DRCEnabled(false);
 
@@ -2377,9 +2404,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 if (clearance.Value is not null && firstScopeElement == RuleElement.SOLDERRESIST && secondScopeElement == RuleElement.CONDUCTOR)
                 {
-                    RemoveDefaultRule(PCB.TRuleKind.eRule_SolderMaskSliver);
+                    RemoveDefaultRule(RT_PCB.TRuleKind.eRule_SolderMaskSliver);
 
-                    var rule = (PCB.IPCB_MinimumSolderMaskSliverRule)CreatePCBRule(PCB.TRuleKind.eRule_SolderMaskSliver);
+                    var rule = (RT_PCB.IPCB_MinimumSolderMaskSliverRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_SolderMaskSliver);
                     rule.SetState_MinSolderMaskSliver(MelnotroValueByRuleValue(clearance.Value.Value));
 
                     MelnotroBoard.AddPCBObject(rule);
@@ -2392,7 +2419,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (CRBoard.DesignRules is null) return;
 
             //Remove default hole size constraint
-            RemoveDefaultRule(PCB.TRuleKind.eRule_HoleSize);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_HoleSize);
 
             if (!String.IsNullOrEmpty(CRBoard.DesignRules.DefaultPadstack))
             {
@@ -2405,7 +2432,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                     int holeSize = ZukenCoordToMelnotroCoord(footprintPadstack.Hole.Circle.R.Value * 2, footprintLibrary.Unit);
 
-                    var maxMinHoleSizeConstraint = (PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(PCB.TRuleKind.eRule_HoleSize);
+                    var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_HoleSize);
                     maxMinHoleSizeConstraint.SetState_AbsoluteValues(true);
                     maxMinHoleSizeConstraint.SetState_MinLimit(holeSize);
                     maxMinHoleSizeConstraint.SetState_MaxLimit(holeSize);
@@ -2426,10 +2453,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     var conductive1 = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, cmdQualifiedPadstack.From.ToString());
                     var conductive2 = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, cmdQualifiedPadstack.To.ToString());
 
-                    PCB.IV7_Layer jayer1;
+                    global::PCB.IV7_Layer jayer1;
                     MelnotroLayerByZukenLayer(conductive1, out jayer1);
 
-                    PCB.IV7_Layer jayer2;
+                    global::PCB.IV7_Layer jayer2;
                     MelnotroLayerByZukenLayer(conductive2, out jayer2);
 
                     if (jayer1 != null && jayer2 != null)
@@ -2439,7 +2466,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                         int holeSize = ZukenCoordToMelnotroCoord(footprintPadstack.Hole.Circle.R.Value * 2, footprintLibrary.Unit);
 
-                        var maxMinHoleSizeConstraint = (PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(PCB.TRuleKind.eRule_HoleSize);
+                        var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_HoleSize);
                         maxMinHoleSizeConstraint.SetState_AbsoluteValues(true);
                         maxMinHoleSizeConstraint.SetState_MinLimit(holeSize);
                         maxMinHoleSizeConstraint.SetState_MaxLimit(holeSize);
@@ -2452,7 +2479,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
         }
 
-        private Boolean RemoveDefaultRule(PCB.TRuleKind ruleKind)
+        private Boolean RemoveDefaultRule(RT_PCB.TRuleKind ruleKind)
         {
             var defaultClearanceRule = FindExistingRuleByKind(ruleKind);
             if (defaultClearanceRule is not null)
@@ -2466,9 +2493,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return false;
         }
 
-        private PCB.IPCB_Rule CreatePCBRule(PCB.TRuleKind ruleKind)
+        private RT_PCB.IPCB_Rule CreatePCBRule(RT_PCB.TRuleKind ruleKind)
         {
-            return PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, ruleKind);
+            return global::PCB.IPCB_ServerInterfaceHelper.PCBRuleFactory(GlobalVars.PCBServer, ruleKind);
         }
 
         private int MelnotroValueByRuleValue(double value)
@@ -2480,28 +2507,28 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return MelnotroCoord(value * 100000);
         }
 
-        private PCB.IPCB_Rule FindExistingRuleByKind(PCB.TRuleKind ruleKind)
+        private RT_PCB.IPCB_Rule FindExistingRuleByKind(RT_PCB.TRuleKind ruleKind)
         {
-            PCB.IPCB_BoardIterator boardIterator = PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
+            RT_PCB.IPCB_BoardIterator boardIterator = global::PCB.IPCB_BoardHelper.BoardIterator_Create(MelnotroBoard);
             try
             {
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, PCB.TIterationMethod.eProcessAll);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(boardIterator, PCB.PCBConstant.V6AllLayersSet);
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet() { PCB.TObjectId.eRuleObject });
+                global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, RT_PCB.TIterationMethod.eProcessAll);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(boardIterator, global::PCB.PCBConstant.V6AllLayersSet);
+                global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eRuleObject });
 
-                PCB.IPCB_Rule gp = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator) as PCB.IPCB_Rule;
+                RT_PCB.IPCB_Rule gp = global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator) as RT_PCB.IPCB_Rule;
                 while (gp is not null)
                 {
                     if (PCB.IPCB_RuleHelper.GetState_RuleKind(gp) == ruleKind)
                     {
                         return gp;
                     }
-                    gp = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator) as PCB.IPCB_Rule;
+                    gp = global::PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator) as RT_PCB.IPCB_Rule;
                 }
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref boardIterator);
+                global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref boardIterator);
             }
 
             return null;
@@ -2510,9 +2537,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void ImportPowerPlaneConnectStyleRule()
         {
             //Remove default power plane connect style rule
-            RemoveDefaultRule(PCB.TRuleKind.ePowerPlaneConnectStyleRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.ePowerPlaneConnectStyleRule);
 
-            var psCSR = (PCB.IPCB_PowerPlaneConnectStyleRule)CreatePCBRule(PCB.TRuleKind.ePowerPlaneConnectStyleRule);
+            var psCSR = (RT_PCB.IPCB_PowerPlaneConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.ePowerPlaneConnectStyleRule);
             PCB.IPCB_PowerPlaneConnectStyleRuleHelper.SetState_PlaneConnectStyle(psCSR, TPlaneConnectStyle.ePlaneConnectStyle_Direct);
 
             MelnotroBoard.AddPCBObject(psCSR);
@@ -2521,9 +2548,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void ImportPolygoneConnectStyleRule()
         {
             //Remove default polygon connect style rule
-            RemoveDefaultRule(PCB.TRuleKind.ePolygoneConnectStyleRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.ePolygoneConnectStyleRule);
 
-            var psCSR = (PCB.IPCB_PolygonConnectStyleRule)CreatePCBRule(PCB.TRuleKind.ePolygoneConnectStyleRule);
+            var psCSR = (RT_PCB.IPCB_PolygonConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.ePolygoneConnectStyleRule);
             PCB.IPCB_PolygonConnectStyleRuleHelper.SetState_ConnectStyle(psCSR, TPlaneConnectStyle.ePlaneConnectStyle_Direct);
 
             MelnotroBoard.AddPCBObject(psCSR);
@@ -2532,7 +2559,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void ImportDiffPairRoutingRules()
         {
             //Remove default differential pairs routing rule
-            RemoveDefaultRule(PCB.TRuleKind.eRule_DifferentialPairsRouting);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_DifferentialPairsRouting);
 
             // Fixed widths and gaps in millimetres are applied to every used conductive layer that
             // maps.
@@ -2544,24 +2571,24 @@ namespace SDKImporter.Zuken.CR5000.PCB
             var maxGap = 0.254;
             var maxUncoupledLength = 12.7;
 
-            var rule = (PCB.IPCB_DifferentialPairsRoutingRule)CreatePCBRule(PCB.TRuleKind.eRule_DifferentialPairsRouting);
+            var rule = (RT_PCB.IPCB_DifferentialPairsRoutingRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_DifferentialPairsRouting);
 
             foreach (PCBConductiveLayer layer in LayerUtilites.GetUsedLayersFromDocument(Document).OfType<PCBConductiveLayer>())
             {
 
-                PCB.IV7_Layer melnotroLayer;
+                global::PCB.IV7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(layer, out melnotroLayer))
                 {
-                    rule.SetState_MinWidth(melnotroLayer, EDP.Utils.MMsToCoord(minWidth));
-                    rule.SetState_PreferedWidth(melnotroLayer, EDP.Utils.MMsToCoord(prefWidth));
-                    rule.SetState_MaxWidth(melnotroLayer, EDP.Utils.MMsToCoord(maxWidth));
-                    rule.SetState_MinGap(melnotroLayer, EDP.Utils.MMsToCoord(minGap));
-                    rule.SetState_PreferedGap(melnotroLayer, EDP.Utils.MMsToCoord(prefGap));
-                    rule.SetState_MaxGap(melnotroLayer, EDP.Utils.MMsToCoord(maxGap));
+                    rule.SetState_MinWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(minWidth));
+                    rule.SetState_PreferedWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(prefWidth));
+                    rule.SetState_MaxWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(maxWidth));
+                    rule.SetState_MinGap(melnotroLayer, global::EDP.Utils.MMsToCoord(minGap));
+                    rule.SetState_PreferedGap(melnotroLayer, global::EDP.Utils.MMsToCoord(prefGap));
+                    rule.SetState_MaxGap(melnotroLayer, global::EDP.Utils.MMsToCoord(maxGap));
                 }
             }
 
-            rule.SetState_MaxUncoupledLength(EDP.Utils.MMsToCoord(maxUncoupledLength));
+            rule.SetState_MaxUncoupledLength(global::EDP.Utils.MMsToCoord(maxUncoupledLength));
 
             MelnotroBoard.AddPCBObject(rule);
         }
@@ -2571,10 +2598,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (CRBoard.DesignRules is null) return;
 
             //Remove default width constraint
-            RemoveDefaultRule(PCB.TRuleKind.eRule_Width);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_Width);
 
             //Set rule
-            var maxMinWidthConstraintRule = (PCB.IPCB_MaxMinWidthConstraint)CreatePCBRule(PCB.TRuleKind.eRule_Width);
+            var maxMinWidthConstraintRule = (RT_PCB.IPCB_MaxMinWidthConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_Width);
             PCBTraceRuleStack defaultTraceRuleStack = CRBoard.DesignRules.DefaultTraceRuleStack;
             if (defaultTraceRuleStack is not null)
             {
@@ -2591,7 +2618,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     if (prefWireWidth < minWireWidth) prefWireWidth = minWireWidth;
                     if (maxWireWidth < prefWireWidth) maxWireWidth = prefWireWidth;
 
-                    PCB.IV7_Layer melnotroLayer;
+                    global::PCB.IV7_Layer melnotroLayer;
                     if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
                     {
                         maxMinWidthConstraintRule.SetState_MinWidth(melnotroLayer, MelnotroValueByRuleValue(minWireWidth));
@@ -2611,12 +2638,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 foreach (PCBConductiveLayer layer in LayerUtilites.GetUsedLayersFromDocument(Document).OfType<PCBConductiveLayer>())
                 {
 
-                    PCB.IV7_Layer melnotroLayer;
+                    global::PCB.IV7_Layer melnotroLayer;
                     if (MelnotroLayerByZukenLayer(layer, out melnotroLayer))
                     {
-                        maxMinWidthConstraintRule.SetState_MinWidth(melnotroLayer, EDP.Utils.MMsToCoord(minWireWidth));
-                        maxMinWidthConstraintRule.SetState_FavoredWidth(melnotroLayer, EDP.Utils.MMsToCoord(prefWireWidth));
-                        maxMinWidthConstraintRule.SetState_MaxWidth(melnotroLayer, EDP.Utils.MMsToCoord(maxWireWidth));
+                        maxMinWidthConstraintRule.SetState_MinWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(minWireWidth));
+                        maxMinWidthConstraintRule.SetState_FavoredWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(prefWireWidth));
+                        maxMinWidthConstraintRule.SetState_MaxWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(maxWireWidth));
                     }
                 }
             }

@@ -225,7 +225,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         {
                             Surface geometry = (Surface)area.Geometry;
 
-                            List<IPolySegment> segments = new List<IPolySegment>();
+                            List<PolySegment> segments = new List<PolySegment>();
                             GetPolySegments(geometry.Shape.Vertices, segments);
 
                             if (segments.Count > 0)

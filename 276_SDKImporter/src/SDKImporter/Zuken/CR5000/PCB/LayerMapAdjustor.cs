@@ -20,7 +20,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private readonly string[] layerMaskBot = new string[] { "bot", "-B", "_B", "Bottom" };
 
         protected LayerMapAdjustor(LayerMappingDataSource layerMap, PCBDocument document,
-            global::PCB.IPCB_LayerSet availableLayers, global::PCB.IPCB_LayerSet usedLayers)
+            RT_PCB.IPCB_LayerSet availableLayers, RT_PCB.IPCB_LayerSet usedLayers)
         {
             LayerMap = layerMap;
             Document = document;
@@ -30,8 +30,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         protected LayerMappingDataSource LayerMap { get; private set; }
         protected PCBDocument Document { get; private set; }
-        protected global::PCB.IPCB_LayerSet AvailableLayers { get; private set; }
-        protected global::PCB.IPCB_LayerSet UsedLayers { get; private set; }
+        protected RT_PCB.IPCB_LayerSet AvailableLayers { get; private set; }
+        protected RT_PCB.IPCB_LayerSet UsedLayers { get; private set; }
 
         public abstract bool Adjust();
 
@@ -45,14 +45,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         protected global::PCB.V7_Layer CreateEmptyLayer()
         {
-            return new global::PCB.V7_Layer(global::PCB.TV6_Layer.eNoLayer);
+            return new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eNoLayer);
         }
 
         /// <summary>
         /// The result may come back as another IV7_Layer implementation, so it is wrapped into a
         /// V7_Layer. Callers still check it against AvailableLayers and UsedLayers.
         /// </summary>
-        private global::PCB.V7_Layer FirstLayerInRange(global::PCB.TLayerPartition layerType)
+        private global::PCB.V7_Layer FirstLayerInRange(RT_PCB.TLayerPartition layerType)
         {
             global::PCB.V7_LayerBase layer = GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(
                 layerType, UsedLayers
@@ -91,7 +91,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return false;
         }
 
-        private bool CheckAvailableNotUsedLayer(global::PCB.TV6_Layer layer, ref global::PCB.V7_Layer result)
+        private bool CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer layer, ref global::PCB.V7_Layer result)
         {
             return CheckAvailableNotUsedLayer(new global::PCB.V7_Layer(layer), ref result);
         }
@@ -108,12 +108,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 case SystemLayerType.BOARD_FIGURE:
                     {
-                        result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eKeepOutLayer);
+                        result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eKeepOutLayer);
                         break;
                     }
                 case SystemLayerType.PADSTACK:
                     {
-                        result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eDrillDrawing);
+                        result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eDrillDrawing);
                         break;
                     }
                 case SystemLayerType.BASEPOINT: // Unused.
@@ -140,13 +140,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
             // Melnotro layers are named after their index (top is 1, bottom is the biggest index among copper layers).
             if (conductiveLayer.LayerType == ConductiveLayerType.POSI)
             {
-                if (conductiveLayer.LayerNumber == 1 && CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopLayer, ref result))
+                if (conductiveLayer.LayerNumber == 1 && CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopLayer, ref result))
                 {
                     return result;
                 }
                 // The last layer is the one whose number equals the document's conductive layer
                 // count, e.g. layer 6 of 6.
-                if (conductiveLayer.LayerNumber == ConductiveLayerCount() && CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomLayer, ref result))
+                if (conductiveLayer.LayerNumber == ConductiveLayerCount() && CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomLayer, ref result))
                 {
                     return result;
                 }
@@ -156,7 +156,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 {
                     return result;
                 }
-                candidate = FirstLayerInRange(global::PCB.TLayerPartition.eMidLayer);
+                candidate = FirstLayerInRange(RT_PCB.TLayerPartition.eMidLayer);
                 CheckAvailableNotUsedLayer(candidate, ref result);
             }
             return result;
@@ -177,11 +177,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(nonConductiveLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopPaste, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopPaste, ref result);
                         }
                         else if (EndsWith(nonConductiveLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomPaste, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomPaste, ref result);
                         }
                         break;
                     }
@@ -189,11 +189,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(nonConductiveLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopSolder, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopSolder, ref result);
                         }
                         else if (EndsWith(nonConductiveLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomSolder, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomSolder, ref result);
                         }
                         break;
                     }
@@ -201,11 +201,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(nonConductiveLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopOverlay, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopOverlay, ref result);
                         }
                         else if (EndsWith(nonConductiveLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomOverlay, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomOverlay, ref result);
                         }
                         break;
                     }
@@ -217,15 +217,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         // layerMaskTop/layerMaskBot lists above.
                         if (nonConductiveLayer.Name.EndsWith("-A", StringComparison.OrdinalIgnoreCase))
                         {
-                            result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eTopLayer);
+                            result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eTopLayer);
                         }
                         else if (nonConductiveLayer.Name.EndsWith("-B", StringComparison.OrdinalIgnoreCase))
                         {
-                            result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eBottomLayer);
+                            result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eBottomLayer);
                         }
                         else if (nonConductiveLayer.Name.EndsWith("-C", StringComparison.OrdinalIgnoreCase))
                         {
-                            result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eKeepOutLayer);
+                            result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eKeepOutLayer);
                         }
                         break;
                     }
@@ -252,26 +252,26 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// </summary>
         private global::PCB.V7_Layer SignalLayerByNumber(int number)
         {
-            global::PCB.TV6_Layer[] signalLayers = new global::PCB.TV6_Layer[] {
-                global::PCB.TV6_Layer.eTopLayer,    global::PCB.TV6_Layer.eMidLayer1,
-                global::PCB.TV6_Layer.eMidLayer2,   global::PCB.TV6_Layer.eMidLayer3,
-                global::PCB.TV6_Layer.eMidLayer4,   global::PCB.TV6_Layer.eMidLayer5,
-                global::PCB.TV6_Layer.eMidLayer6,   global::PCB.TV6_Layer.eMidLayer7,
-                global::PCB.TV6_Layer.eMidLayer8,   global::PCB.TV6_Layer.eMidLayer9,
-                global::PCB.TV6_Layer.eMidLayer10,  global::PCB.TV6_Layer.eMidLayer11,
-                global::PCB.TV6_Layer.eMidLayer12,  global::PCB.TV6_Layer.eMidLayer13,
-                global::PCB.TV6_Layer.eMidLayer14,  global::PCB.TV6_Layer.eMidLayer15,
-                global::PCB.TV6_Layer.eMidLayer16,  global::PCB.TV6_Layer.eMidLayer17,
-                global::PCB.TV6_Layer.eMidLayer18,  global::PCB.TV6_Layer.eMidLayer19,
-                global::PCB.TV6_Layer.eMidLayer20,  global::PCB.TV6_Layer.eMidLayer21,
-                global::PCB.TV6_Layer.eMidLayer22,  global::PCB.TV6_Layer.eMidLayer23,
-                global::PCB.TV6_Layer.eMidLayer24,  global::PCB.TV6_Layer.eMidLayer25,
-                global::PCB.TV6_Layer.eMidLayer26,  global::PCB.TV6_Layer.eMidLayer27,
-                global::PCB.TV6_Layer.eMidLayer28,  global::PCB.TV6_Layer.eMidLayer29,
-                global::PCB.TV6_Layer.eMidLayer30
+            RT_PCB.TV6_Layer[] signalLayers = new RT_PCB.TV6_Layer[] {
+                RT_PCB.TV6_Layer.eTopLayer,    RT_PCB.TV6_Layer.eMidLayer1,
+                RT_PCB.TV6_Layer.eMidLayer2,   RT_PCB.TV6_Layer.eMidLayer3,
+                RT_PCB.TV6_Layer.eMidLayer4,   RT_PCB.TV6_Layer.eMidLayer5,
+                RT_PCB.TV6_Layer.eMidLayer6,   RT_PCB.TV6_Layer.eMidLayer7,
+                RT_PCB.TV6_Layer.eMidLayer8,   RT_PCB.TV6_Layer.eMidLayer9,
+                RT_PCB.TV6_Layer.eMidLayer10,  RT_PCB.TV6_Layer.eMidLayer11,
+                RT_PCB.TV6_Layer.eMidLayer12,  RT_PCB.TV6_Layer.eMidLayer13,
+                RT_PCB.TV6_Layer.eMidLayer14,  RT_PCB.TV6_Layer.eMidLayer15,
+                RT_PCB.TV6_Layer.eMidLayer16,  RT_PCB.TV6_Layer.eMidLayer17,
+                RT_PCB.TV6_Layer.eMidLayer18,  RT_PCB.TV6_Layer.eMidLayer19,
+                RT_PCB.TV6_Layer.eMidLayer20,  RT_PCB.TV6_Layer.eMidLayer21,
+                RT_PCB.TV6_Layer.eMidLayer22,  RT_PCB.TV6_Layer.eMidLayer23,
+                RT_PCB.TV6_Layer.eMidLayer24,  RT_PCB.TV6_Layer.eMidLayer25,
+                RT_PCB.TV6_Layer.eMidLayer26,  RT_PCB.TV6_Layer.eMidLayer27,
+                RT_PCB.TV6_Layer.eMidLayer28,  RT_PCB.TV6_Layer.eMidLayer29,
+                RT_PCB.TV6_Layer.eMidLayer30
             };
 
-            global::PCB.TV6_Layer layer = global::PCB.TV6_Layer.eNoLayer;
+            RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eNoLayer;
 
             if (0 <= number && number < signalLayers.Length)
             {
@@ -315,18 +315,18 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(footprintLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopLayer, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopLayer, ref result);
                         }
                         else if (EndsWith(footprintLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomLayer, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomLayer, ref result);
                         }
                         else
                         {
                             int signalLayerNumber;
                             if (StrUtils.EndsWithNumber(footprintLayer.Name, out signalLayerNumber))
                             {
-                                if (signalLayerNumber == ConductiveLayerCount() && CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomLayer, ref result))
+                                if (signalLayerNumber == ConductiveLayerCount() && CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomLayer, ref result))
                                 {
                                     break;
                                 }
@@ -335,7 +335,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                 {
                                     break;
                                 }
-                                newLayer = FirstLayerInRange(global::PCB.TLayerPartition.eMidLayer);
+                                newLayer = FirstLayerInRange(RT_PCB.TLayerPartition.eMidLayer);
                                 CheckAvailableNotUsedLayer(newLayer, ref result);
                             }
                         }
@@ -345,18 +345,18 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         // Holes always go to the multi-layer, unchecked and never marked used
                         // here.
-                        result = new global::PCB.V7_Layer(global::PCB.TV6_Layer.eMultiLayer);
+                        result = new global::PCB.V7_Layer(RT_PCB.TV6_Layer.eMultiLayer);
                         break;
                     }
                 case FootprintLayerType.METALMASK:
                     {
                         if (EndsWith(footprintLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopPaste, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopPaste, ref result);
                         }
                         else if (EndsWith(footprintLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomPaste, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomPaste, ref result);
                         }
                         break;
                     }
@@ -364,11 +364,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(footprintLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopSolder, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopSolder, ref result);
                         }
                         else if (EndsWith(footprintLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomSolder, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomSolder, ref result);
                         }
                         break;
                     }
@@ -376,11 +376,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (EndsWith(footprintLayer.Name, layerMaskTop))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eTopOverlay, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eTopOverlay, ref result);
                         }
                         else if (EndsWith(footprintLayer.Name, layerMaskBot))
                         {
-                            CheckAvailableNotUsedLayer(global::PCB.TV6_Layer.eBottomOverlay, ref result);
+                            CheckAvailableNotUsedLayer(RT_PCB.TV6_Layer.eBottomOverlay, ref result);
                         }
                         break;
                     }
@@ -406,7 +406,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
             global::PCB.V7_Layer result = CreateEmptyLayer();
 
-            global::PCB.V7_Layer mechLayer = FirstLayerInRange(global::PCB.TLayerPartition.eMechanical);
+            global::PCB.V7_Layer mechLayer = FirstLayerInRange(RT_PCB.TLayerPartition.eMechanical);
 
             CheckAvailableNotUsedLayer(mechLayer, ref result);
 
@@ -425,7 +425,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             MelnotroLayer = melnotroLayer;
         }
 
-        public LayerMappingRecord(PCBLayer zukenLayer, global::PCB.TV6_Layer melnotroLayer)
+        public LayerMappingRecord(PCBLayer zukenLayer, RT_PCB.TV6_Layer melnotroLayer)
         {
             ZukenLayer  = zukenLayer;
             MelnotroLayer = new global::PCB.V7_Layer(melnotroLayer);

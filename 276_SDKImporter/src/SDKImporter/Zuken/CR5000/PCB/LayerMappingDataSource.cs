@@ -90,7 +90,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     if (FindByBoardLayer(boardLayer) == null)
                     {
                         Add(
-                            new LayerMappingRecord(boardLayer, global::PCB.TV6_Layer.eNoLayer)
+                            new LayerMappingRecord(boardLayer, RT_PCB.TV6_Layer.eNoLayer)
                             );
                     }
                 }
@@ -99,7 +99,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     PCBFootprintLayer footprintLayer = (PCBFootprintLayer)zukenLayer;
                     if (FindByFootprintLayer(footprintLayer) == null)
                     {
-                        Add(new LayerMappingRecord(footprintLayer, global::PCB.TV6_Layer.eNoLayer));
+                        Add(new LayerMappingRecord(footprintLayer, RT_PCB.TV6_Layer.eNoLayer));
                     }
                 }
                 else
@@ -122,9 +122,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// suggested for another. Adjust() runs before the &amp;&amp;, so every board is adjusted
         /// even after a failure. The result is false if any adjustor failed.
         /// </summary>
-        public bool AdjustBoardMelnotroLayers(Project project, global::PCB.IPCB_LayerSet availableLayers)
+        public bool AdjustBoardMelnotroLayers(Project project, RT_PCB.IPCB_LayerSet availableLayers)
         {
-            global::PCB.IPCB_LayerSet usedLayers = GlobalVars.PCBServer.LayerSet().EmptySet();
+            RT_PCB.IPCB_LayerSet usedLayers = GlobalVars.PCBServer.LayerSet().EmptySet();
 
             bool result = true;
 
@@ -150,9 +150,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// board. Without boards, only the library's own layers are adjusted. All libraries share
         /// one usedLayers set.
         /// </summary>
-        public bool AdjustFootprintMelnotroLayers(Project project, global::PCB.IPCB_LayerSet availableLayers)
+        public bool AdjustFootprintMelnotroLayers(Project project, RT_PCB.IPCB_LayerSet availableLayers)
         {
-            global::PCB.IPCB_LayerSet usedLayers = GlobalVars.PCBServer.LayerSet().EmptySet();
+            RT_PCB.IPCB_LayerSet usedLayers = GlobalVars.PCBServer.LayerSet().EmptySet();
 
             bool result = true;
 

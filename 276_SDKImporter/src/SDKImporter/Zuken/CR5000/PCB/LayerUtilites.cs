@@ -238,15 +238,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
             global::PCB.V7_Layer newLayer = new global::PCB.V7_Layer();
             int index;
 
-            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(global::PCB.TLayerPartition.eMechanical), out index))
+            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eMechanical), out index))
             {
                 return global::PCB.V7_Layer.MechanicalLayer((ulong)index);
             }
-            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(global::PCB.TLayerPartition.eMidLayer), out index))
+            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eMidLayer), out index))
             {
                 return newLayer.MidLayer((ulong)index);
             }
-            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(global::PCB.TLayerPartition.eInternalPlane), out index))
+            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eInternalPlane), out index))
             {
                 return newLayer.InternalPlaneLayer((ulong)index);
             }

@@ -263,7 +263,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 // Converts arc length to degrees with length / R. With dash 10 and R 20 that is
                 // 0.5 rad, about 28.6 degrees.
-                double angleDash = EDP.Utils.RadiansToDegrees(len / arc.R.Value);
+                double angleDash = global::EDP.Utils.RadiansToDegrees(len / arc.R.Value);
 
                 if (angleBegin + angleDash >= angleEnd)
                 {
@@ -273,8 +273,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 angleBegin += angleDash;
                 len = dashLine.Dash.Value;
 
-                double x = arc.R.Value * Math.Cos(EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.X;
-                double y = arc.R.Value * Math.Sin(EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.Y;
+                double x = arc.R.Value * Math.Cos(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.X;
+                double y = arc.R.Value * Math.Sin(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.Y;
                 Pt end = new Pt(x, y);
                 Arc arc0 = new Arc()
                 {
@@ -290,7 +290,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 addBlank = false;
 
-                angleDash = EDP.Utils.RadiansToDegrees(dashLine.Blank.Value / arc.R.Value);
+                angleDash = global::EDP.Utils.RadiansToDegrees(dashLine.Blank.Value / arc.R.Value);
 
                 if (angleBegin + angleDash >= angleEnd)
                 {
@@ -299,8 +299,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 angleBegin += angleDash;
 
-                x = arc.R.Value * Math.Cos(EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.X;
-                y = arc.R.Value * Math.Sin(EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.Y;
+                x = arc.R.Value * Math.Cos(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.X;
+                y = arc.R.Value * Math.Sin(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.Y;
                 pt = new Pt(x, y);
 
                 addBlank = true;
@@ -316,7 +316,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             // The leftover sweep is turned back into arc length so the carried offset has the same
             // units as on tracks.
             double dAngel = angleEnd - angleBegin;
-            double distFromPtToEnd = arc.R.Value * EDP.Utils.DegreesToRadians(dAngel);
+            double distFromPtToEnd = arc.R.Value * global::EDP.Utils.DegreesToRadians(dAngel);
 
             double resultOffset;
 
@@ -383,7 +383,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             // For a right angle, halfAngle is 45 and shift equals R. So with R 5 the arc meets
             // each segment 5 units from the corner.
-            double shift = currPt.Tarc.R.Value * Math.Tan(EDP.Utils.DegreesToRadians(90 - halfAngle));
+            double shift = currPt.Tarc.R.Value * Math.Tan(global::EDP.Utils.DegreesToRadians(90 - halfAngle));
 
             double sint1 = GeometryUtils.GetDistanceBetweenPoints(prevPt.X, prevPt.Y, currPt.X, currPt.Y) - shift;
             double sint2 = GeometryUtils.GetDistanceBetweenPoints(nextPt.X, nextPt.Y, currPt.X, currPt.Y) - shift;

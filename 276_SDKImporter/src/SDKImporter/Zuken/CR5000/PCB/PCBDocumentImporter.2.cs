@@ -233,7 +233,6 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         //--------------------------------------------------------------------
 
-        protected abstract void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null);
 
         /// <summary>
         /// Returns null when the padstack has no footprint padstack; otherwise builds the pad, sets
@@ -307,7 +306,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             else // can create complex pad
             {
-                DXP.Point location = new DXP.Point();
+                rt_basic.TLocation location = new rt_basic.TLocation();
                 location.X = MelnotroCoordX(padstack.Pt.X);
                 location.Y = MelnotroCoordY(padstack.Pt.Y);
                 // The complex case may move the location, so it is passed by reference and applied
@@ -458,7 +457,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         //-------------------------------------------------------------------
 
-        private void CustomizeNonSIgnalPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadstack padstack, ILogSection logSection, TV6_Layer baseLayer = TV6_Layer.eV6LAYER_UnknownLayer )
+        private void CustomizeNonSIgnalPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadstack padstack, ILogSection logSection, TV6_Layer baseLayer = TV6_Layer.eNoLayer )
         {
             // Get all graphics for appropriate layer(!) w.r.t. signal/non-signal settings.
             List<Tuple<V7_Layer, GeometryList>> geomListsForProcess = new List<Tuple<V7_Layer, GeometryList>>();
@@ -480,7 +479,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         Tuple<V7_Layer, GeometryList> item = new Tuple<V7_Layer, GeometryList>(new V7_Layer(melnotroLayer), padSetItem.Pad.GeometryList);
                         // select to append pad layer to TOP-LAYER (eTopLayer) or to INTER-LAYERS (eV6LAYER_UnknownLayer)
-                        if (baseLayer == TV6_Layer.eTopLayer || baseLayer == TV6_Layer.eV6LAYER_UnknownLayer)
+                        if (baseLayer == TV6_Layer.eTopLayer || baseLayer == TV6_Layer.eNoLayer)
                         {
                             // select NO-SIGN-INNER2 -> TOP (sic!)
                             if (melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer37 || // NNLayer37 
@@ -491,7 +490,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             }
                         }
                         // select to append pad layer to BOTTOM-LAYER (eBottomLayer) or to INTER-LAYERS (eV6LAYER_UnknownLayer)
-                        if (baseLayer == TV6_Layer.eBottomLayer || baseLayer == TV6_Layer.eV6LAYER_UnknownLayer)
+                        if (baseLayer == TV6_Layer.eBottomLayer || baseLayer == TV6_Layer.eNoLayer)
                         {
                             // select NO-SIGN-INNER1 -> BOTTOM (sic!)
                             if (melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer35 || // NNLayer35 

@@ -5,7 +5,6 @@ using Importer_Zuken_PCB.PCB.SchematicReferences;
 using PCB;
 using SDK;
 using SDKImporter.LogReport;
-using DXP = SDK.DXP;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -80,7 +79,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// Builds the pad for a board padstack: first a minimal round multilayer pad, then per-layer
 	/// custom shapes, sizes and paste or mask copies from the footprint padstack pad set.
 	/// </summary>
-	void CustomizeComplexPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadstack padstack, ref DXP.Point p, ILogSection logSection)
+	void CustomizeComplexPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadstack padstack, ref rt_basic.TLocation p, ILogSection logSection)
 	{
 		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.eMultiLayer);
 		Circle minCircle = new Circle();
@@ -110,10 +109,10 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 			if (pasteLayer == null) continue;
 			switch (pasteLayer.GetDEBUGV6LAYER())
 			{
-				case global::PCB.TV6_Layer.eTopPaste: topPasteUsed = true; break;
-				case global::PCB.TV6_Layer.eTopSolder: topSolderUsed = true; break;
-				case global::PCB.TV6_Layer.eBottomPaste: bottomPasteUsed = true; break;
-				case global::PCB.TV6_Layer.eBottomSolder: bottomSolderUsed = true; break;
+				case RT_PCB.TV6_Layer.eTopPaste: topPasteUsed = true; break;
+				case RT_PCB.TV6_Layer.eTopSolder: topSolderUsed = true; break;
+				case RT_PCB.TV6_Layer.eBottomPaste: bottomPasteUsed = true; break;
+				case RT_PCB.TV6_Layer.eBottomSolder: bottomSolderUsed = true; break;
 			}
 		}
 
@@ -208,12 +207,12 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 							{
 								sharedUnion.LinkPrimitive(primitive);
 							}
-							if (paddingLayer.GetDEBUGV6LAYER() == global::PCB.TV6_Layer.eTopLayer)
+							if (paddingLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eTopLayer)
 							{
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopSolder));
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopPaste));
 							}
-							if (paddingLayer.GetDEBUGV6LAYER() == global::PCB.TV6_Layer.eBottomLayer)
+							if (paddingLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eBottomLayer)
 							{
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomSolder));
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomPaste));
@@ -249,7 +248,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 						// A fresh point per side, so the offset accumulated by
 						// CustomPadstackPreparePrimitive for the copper layer is not reused for
 						// the paste and mask copies.
-						DXP.Point pt = new DXP.Point();
+						rt_basic.TLocation pt = new rt_basic.TLocation();
 						if (!topPasteUsed)
 						{
 							primitives = new List<IPCB_Primitive>();
@@ -274,7 +273,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
 					if (paddingLayer.GetDEBUGV6LAYER() == TV6_Layer.eBottomLayer)
 					{
-						DXP.Point pt = new DXP.Point();
+						rt_basic.TLocation pt = new rt_basic.TLocation();
 						if (!bottomPasteUsed)
 						{
 							primitives = new List<IPCB_Primitive>();

@@ -8,6 +8,7 @@ using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 using SDKImporter.Common.Intf;
 using Rectangle = CRLib.PCB.Rectangle;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB;
 

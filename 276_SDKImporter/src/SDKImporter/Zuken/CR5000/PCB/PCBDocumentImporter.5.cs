@@ -8,10 +8,7 @@ using CRLib.Xml.PowerPlanes;
 using CRLib.Xml.Traces;
 using PCB;
 using SDKImporter.Zuken.Common.Utils;
-using IPCB_Text = PCB.IPCB_Text;
-using IPCB_Trace = CRLib.Xml.Traces.IPCB_Trace;
-using IPCB_Via = CRLib.Xml.IPCB_Via;
-using PCB_Board = CRLib.PCB.PCB_Board;
+using IPCB_Text = RT_PCB.IPCB_Text;
 using Pt = CRLib.PCB.Pt;
 
 namespace SDKImporter.Zuken.CR5000.PCB
@@ -75,7 +72,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		void CreateSurfacePCBPrimitivesAsRegions(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
 		{
-			var polySegments = new List<IPolySegment>();
+			var polySegments = new List<PolySegment>();
 			GetPolySegments(surface.Shape.Vertices, polySegments);
 			IPCB_Region region = CreatePCBRegionFromPolySegments(polySegments);
 			(region as IPCB_Region2)?.SetState_ArcApproximation(MinimalPadRadius);
@@ -115,7 +112,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 					IPCB_PolygonHelper.SetState_PolyHatchStyle(polygon, TPolyHatchStyle.ePolySolid);
 				}
 			}
-			var polySegments = new List<IPolySegment>();
+			var polySegments = new List<PolySegment>();
 			GetPolySegments(surface.Shape.Vertices, polySegments);
 			// A surface with no vertices adds no polygon, and nothing is reported to the caller.
 			if (polySegments.Count > 0)

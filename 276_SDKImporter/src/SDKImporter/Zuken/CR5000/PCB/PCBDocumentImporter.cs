@@ -1,26 +1,18 @@
 using Melnotro;
 using Melnotro.POLib;
-using CRLib.Common;
 using CRLib.PCB;
 using PCB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brep = CRLib.PCB.Brep;
-using IPCB_Board = PCB.IPCB_Board;
-using IPCB_BoardHelper = PCB.IPCB_BoardHelper;
-using IPCB_DifferentialPair = PCB.IPCB_DifferentialPair;
-using IPCB_Group = PCB.IPCB_Group;
-using IPCB_LibComponent = PCB.IPCB_LibComponent;
-using IPCB_Primitive = PCB.IPCB_Primitive;
-using IPCB_Process = PCB.IPCB_Process;
-using IPCB_ProcessFactory = PCB.IPCB_ProcessFactory;
+using IPCB_Board = RT_PCB.IPCB_Board;
+using IPCB_BoardHelper = global::PCB.IPCB_BoardHelper;
+using IPCB_DifferentialPair = RT_PCB.IPCB_DifferentialPair;
+using IPCB_Group = RT_PCB.IPCB_Group;
+using IPCB_LibComponent = RT_PCB.IPCB_LibComponent;
+using IPCB_Primitive = RT_PCB.IPCB_Primitive;
 using Pt = CRLib.PCB.Pt;
-using TExportPCBObjects = PCB.TExportPCBObjects;
-using TObjectSet = PCB.TObjectSet;
-using TPCBObjects = PCB.TPCBObjects;
-using TPCBXOutObjects = PCB.TPCBXOutObjects;
-using TProcessParams = PCB.TProcessParams;
+using TObjectSet = global::PCB.TObjectSet;
 using Vertex = CRLib.PCB.Vertex;
 
 namespace SDKImporter.Zuken.CR5000.PCB

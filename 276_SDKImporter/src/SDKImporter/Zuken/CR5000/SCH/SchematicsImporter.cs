@@ -14,6 +14,7 @@ using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 using SDKImporter.LogReport;
 using Document = CRLib.Document;
+using TObjectSet = global::SCH.TObjectSet;
 
 namespace SDKImporter.Zuken.CR5000.SCH
 {
@@ -71,7 +72,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		/// </summary>
 		public override void Run(IHandler_Status importStatus)
 		{
-            DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStart("Importers", "ZukenCR5000.SCH.ImportDuration");
+            global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStart("Importers", "ZukenCR5000.SCH.ImportDuration");
 
 			try
 			{
@@ -79,9 +80,9 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 				if (Project.WSMProject != null)
 				{
-					DXP.DocumentNotification dDocAlreadyOpenNote = new DXP.DocumentNotification(
+					global::DXP.DocumentNotification dDocAlreadyOpenNote = new global::DXP.DocumentNotification(
 						47,
-						EDP.IProjectHelper.DM_ServerDocument(Project.WSMProject));
+						global::EDP.IProjectHelper.DM_ServerDocument(Project.WSMProject));
 					GlobalVars.Client.BroadcastNotification(dDocAlreadyOpenNote);
 				}
 
@@ -92,22 +93,22 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 				StopProgress(string.Format("Imported {0}", Document.SrcFileName));
 
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStop("Importers", "ZukenCR5000.SCH.ImportDuration");
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureValue("Importers", "ZukenCR5000.Project.Count.Files.SCH", pageCount);
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.SCH.Success", true);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureStop("Importers", "ZukenCR5000.SCH.ImportDuration");
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureValue("Importers", "ZukenCR5000.Project.Count.Files.SCH", pageCount);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.SCH.Success", true);
 			}
 			catch
 			{
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "ZukenCR5000.SCH.ImportDuration");
-                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.SCH.Success", false);
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "ZukenCR5000.SCH.ImportDuration");
+                global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.SCH.Success", false);
 			}
 			finally
 			{
 				if (Project.WSMProject != null)
 				{
-					DXP.DocumentNotification dDocOnNote = new DXP.DocumentNotification(
+					global::DXP.DocumentNotification dDocOnNote = new global::DXP.DocumentNotification(
 						48,
-						EDP.IProjectHelper.DM_ServerDocument(Project.WSMProject));
+						global::EDP.IProjectHelper.DM_ServerDocument(Project.WSMProject));
 					GlobalVars.Client.BroadcastNotification(dDocOnNote);
 				}
 			}             
@@ -249,7 +250,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 				"|",
 				parameters.Select(x => x.Key + "=" + x.Value).ToArray());
 
-			DXP.Utils.MessageRouterSendCommandToModule("SCH:ChangeCurrentTemplate", parString, docView);
+			global::DXP.Utils.MessageRouterSendCommandToModule("SCH:ChangeCurrentTemplate", parString, docView);
 		}
 
 		/// <summary>
@@ -679,7 +680,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 						instanceSymbol.SetState_XSize(MelnotroCoord(newPageSize.GetWidth()));
 						instanceSymbol.SetState_YSize(MelnotroCoord(newPageSize.GetHeight()));
 
-						IPoint locationPoint_Melnotro = new DXP.Point();
+						IPoint locationPoint_Melnotro = new rt_basic.TLocation();
 						locationPoint_Melnotro.X = MelnotroCoord(locationPoint.X);
 						locationPoint_Melnotro.Y = MelnotroCoord(locationPoint.Y);
 						instanceSymbol.MoveToXY(locationPoint_Melnotro.X, locationPoint_Melnotro.Y);
@@ -959,7 +960,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			// Rotation and mirroring pivot on the instance origin before the shift, not on the
 			// moved corner.
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(x);
 			location.Y = MelnotroCoord(y);
 			if (x1 < 0)
@@ -1083,7 +1084,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		/// </summary>
 		private void SetDisplayOfGraphicalObject(ISch_GraphicalObject obj, Transform display, TRotationBy90? additionalRotation = null)
 		{
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(display.Origin.X);
 			location.Y = MelnotroCoord(display.Origin.Y);
 			obj.MoveToXY(location.X, location.Y);
@@ -1099,7 +1100,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		/// the object. Power objects add no orientation rotation when their symmetry axis makes the
 		/// orientation a no-op. All other objects are rotated, then mirrored about origin.
 		/// </summary>
-		private void SetOrienationOfGraphicalObject(ISch_GraphicalObject obj, SchOrientation orientation, DXP.Point origin, TRotationBy90 additionalRotation = TRotationBy90.eRotate0, SCHSymmetricAxis symmetric = SCHSymmetricAxis.sxNone)
+		private void SetOrienationOfGraphicalObject(ISch_GraphicalObject obj, SchOrientation orientation, rt_basic.TLocation origin, TRotationBy90 additionalRotation = TRotationBy90.eRotate0, SCHSymmetricAxis symmetric = SCHSymmetricAxis.sxNone)
 		{
 			switch (ISch_BasicContainerHelper.GetState_ObjectId(obj))
 			{
@@ -1336,7 +1337,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		/// </summary>
 		private void SetDisplayOfLabel(ISch_Label schLabel, StringDisplay display)
 		{
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			switch (display.Orientation)
 			{
 				case SchOrientation.UNKNOWN:
@@ -1702,17 +1703,17 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			if (GetOffsetFromOriginForBusEntry(instance, out rotation, out start, out end))
 			{
-				IPoint location = new DXP.Point();
+				IPoint location = new rt_basic.TLocation();
 				location.X = MelnotroCoord(instance.Transform.Origin.X + start.X);
 				location.Y = MelnotroCoord(instance.Transform.Origin.Y + start.Y);
 				schBusEntry.SetState_Location(location);
 
-				IPoint corner = new DXP.Point();
+				IPoint corner = new rt_basic.TLocation();
 				corner.X = MelnotroCoord(instance.Transform.Origin.X + end.X);
 				corner.Y = MelnotroCoord(instance.Transform.Origin.Y + end.Y);
 				schBusEntry.SetState_Corner(corner);
 
-				DXP.Point origin = new DXP.Point();
+				rt_basic.TLocation origin = new rt_basic.TLocation();
 				origin.X = MelnotroCoord(instance.Transform.Origin.X);
 				origin.Y = MelnotroCoord(instance.Transform.Origin.Y);
 				SetOrienationOfGraphicalObject(schBusEntry, instance.Transform.Orientation, origin);
@@ -1819,7 +1820,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			Transform origTransform = instance.Transform;
 
-			DXP.Point location = new DXP.Point();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(origTransform.Origin.X + offset.X);
 			location.Y = MelnotroCoord(origTransform.Origin.Y + offset.Y);
 			int lblfont = GlobalVars.SCHServer.GetState_FontManager().GetFontID(7, 0, false, false, false, false, "Courier New");
@@ -2300,7 +2301,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		/// </summary>
 		private int MelnotroCoord(double coord)
 		{
-			return EDP.Utils.MMsToCoord(coord / 1000.0);
+			return global::EDP.Utils.MMsToCoord(coord / 1000.0);
 		}
 
 		#endregion Methods
@@ -2339,7 +2340,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 				parameters.Select(x => x.Key + "=" + x.Value).ToArray());
 
 			// отсылаем запрос
-			DXP.Utils.MessageRouterSendCommandToModule("SCH:CreateLibraryFromProject",
+			global::DXP.Utils.MessageRouterSendCommandToModule("SCH:CreateLibraryFromProject",
 				parString, serverDocumentView);
 
 			// Открываем созданный документ библиотеки.
@@ -2753,7 +2754,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			if (container is ISch_Component)
 			{
-				DXP.Point schLabelLocation = ISch_GraphicalObjectHelper.GetState_Location(schLabel);
+				rt_basic.TLocation schLabelLocation = ISch_GraphicalObjectHelper.GetState_Location(schLabel);
 				ISch_GraphicalObjectHelper.RotateBy90(schLabel, schLabelLocation, rot);
 			}
 
@@ -2773,7 +2774,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			schPin.SetState_PinLength(owner);
 			schPin.SetState_IsHidden(false);
 
-			IPoint location = new DXP.Point();
+			IPoint location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(portImpl.ConnectLocation.X);
 			location.Y = MelnotroCoord(portImpl.ConnectLocation.Y);
 			schPin.SetState_Location(location);
@@ -2836,7 +2837,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			// leaves the default electrical type.
 			if(Options.ForcePassivePinTypes)
             {
-				schPin.SetState_Electrical(EDP.TPinElectrical.eElectricPassive);
+				schPin.SetState_Electrical(TPinElectrical.eElectricPassive);
             }
 			else if (portImpl.Port != null)
 			{
@@ -2845,13 +2846,13 @@ namespace SDKImporter.Zuken.CR5000.SCH
 					case SchPortDirection.UNKNOWN:
 						break;
 					case SchPortDirection.INOUT:
-						schPin.SetState_Electrical(EDP.TPinElectrical.eElectricIO);
+						schPin.SetState_Electrical(TPinElectrical.eElectricIO);
 						break;
 					case SchPortDirection.INPUT:
-						schPin.SetState_Electrical(EDP.TPinElectrical.eElectricInput);
+						schPin.SetState_Electrical(TPinElectrical.eElectricInput);
 						break;
 					case SchPortDirection.OUTPUT:
-						schPin.SetState_Electrical(EDP.TPinElectrical.eElectricOutput);
+						schPin.SetState_Electrical(TPinElectrical.eElectricOutput);
 						break;
 					default:
 						throw new ArgumentOutOfRangeException();
@@ -2996,7 +2997,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private ISch_Arc CreateArcFromArcCalculator(ArcCalculator arc)
 		{
 			ISch_Arc melnotroArc = (ISch_Arc)SchematicsUtils.CreateSCHObject(TObjectId.eArc);
-			IPoint location = new DXP.Point();
+			IPoint location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(arc.Center.X);
 			location.Y = MelnotroCoord(arc.Center.Y);
 			int radius = MelnotroCoord(arc.Radius);
@@ -3013,7 +3014,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private ISch_Ellipse CreateCircleFromArcCalculator(ArcCalculator arc)
 		{
 			ISch_Ellipse melnotroArc = (ISch_Ellipse)SchematicsUtils.CreateSCHObject(TObjectId.eEllipse);
-			IPoint location = new DXP.Point();
+			IPoint location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(arc.Center.X);
 			location.Y = MelnotroCoord(arc.Center.Y);
 			int radius = MelnotroCoord(arc.Radius);
@@ -3035,7 +3036,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			for (int i = 0; i < polygon.PointList.Count; i++)
 			{
 				Pt poly = polygon.PointList.ElementAt(i);
-				IPoint pPoint = new DXP.Point();
+				IPoint pPoint = new rt_basic.TLocation();
 				pPoint.X = MelnotroCoord(poly.X);
 				pPoint.Y = MelnotroCoord(poly.Y);
 				schPolygon.SetState_Vertex(i + 1, pPoint);
@@ -3068,12 +3069,12 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		{
 			ISch_Line schLine = (ISch_Line)SchematicsUtils.CreateSCHObject(TObjectId.eSchLine);
 
-			IPoint location = new DXP.Point();
+			IPoint location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(beginPoint.X);
 			location.Y = MelnotroCoord(beginPoint.Y);
 			schLine.SetState_Location(location);
 
-			IPoint corner = new DXP.Point();
+			IPoint corner = new rt_basic.TLocation();
 			corner.X = MelnotroCoord(endPoint.X);
 			corner.Y = MelnotroCoord(endPoint.Y);
 			schLine.SetState_Corner(corner);

@@ -1,6 +1,7 @@
 using CRLib.SCH;
 using SCH;
-using Utils = EDP.Utils;
+using Utils = global::EDP.Utils;
+using TObjectId = Rt_Schematic.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.SCH;
 
