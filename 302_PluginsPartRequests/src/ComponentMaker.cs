@@ -2,11 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using Vault = DXP.IEDMS_Vault;
-using File = DXP.IULB_File;
+using Vault = Rt_EDMS.IEDMS_Vault;
+using File = Rt_EDMS.IULB_File;
 using Task = System.Threading.Tasks.Task;
-using Param = DXP.IEDMS_TaskAttribute;
-using Task_Ex = DXP.IEDMS_TaskExt;
+using Param = Rt_EDMS.IEDMS_TaskAttribute;
+using Task_Ex = Rt_EDMS.IEDMS_TaskExt;
 using Newtonsoft.Json;
 using VaultExplorer.Common.Utils;
 using ComponentLib;
@@ -65,7 +65,7 @@ namespace Plugins.PartRequests
 
             // Creating and editing the item depends on this interface, so anything else stops the
             // process without creating anything.
-            if (!(DXP.GlobalVars.EDesignData is IEDesignData_VaultAspectItemsPopup design))
+            if (!(DXP.GlobalVars.EDesignData is IEDesignData_VaultAspectItemsPopup2 design))
                 return null;
 
             var folder = IEDMS_VaultHelper.CreateFolder(vault);

@@ -35,6 +35,10 @@ namespace DXP
 
         public static IEDM_AsyncBasicResult DeleteItemLinks(IEDMS_Vault vault, string itemLinkGuids, TEDMS_VaultFlags flags) => vault.DeleteItemLinks(itemLinkGuids, flags);
 
+        /// <summary>The item revisions of the GUIDs ('|' between them).</summary>
+        public static IULB_ItemRevisionsResult GetItemRevisionsByGUID(IEDMS_Vault vault, string guids, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
+            vault.GetItemRevisionsByGUID(guids, flags, callback, context);
+
         /// <summary>The items of the GUIDs with what the options ask besides (their revisions, state changes ...).</summary>
         public static IULB_ItemsResult GetItemsByGUID(IEDMS_Vault vault, string guids, TEDMS_GetOptions options, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context) =>
             vault.GetItemsByGUIDEx(guids, options, flags, callback, context);

@@ -17,6 +17,10 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetLifecycleTasks([MarshalAs(UnmanagedType.Interface)] out rt_basic.IInterfaceList argTasks, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage, [In, Out, MarshalAs(UnmanagedType.Interface)] ref IEDMS_TaskSearchParams argSearchParams);
 
+        /// <summary>The tasks of the kind the search parameters name (IEDMS_TaskExt); false and the error when the search failed.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetTasks([MarshalAs(UnmanagedType.Interface)] out rt_basic.IInterfaceList argTasks, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage, [In, Out, MarshalAs(UnmanagedType.Interface)] ref IEDMS_TaskSearchParams argSearchParams);
+
         [return: MarshalAs(UnmanagedType.I1)]
         bool ExecuteTaskAction([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Task argTask, TTaskActionType argAction, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
     }
@@ -96,10 +100,35 @@ namespace Rt_EDMS
         string GetActionBackward();
     }
 
+    /// <summary>A task with its attributes: the parameters its author gave and the system's own (IEDMS_TaskAttribute).</summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_TaskExt : IEDMS_Task
+    {
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetParameters();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        rt_basic.IInterfaceList GetSystemParameters();
+    }
+
+    /// <summary>A task's attribute: a name and its value.</summary>
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IEDMS_TaskAttribute
+    {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetName();
+
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetValue();
+    }
+
     /// <summary>The kinds of tasks of the task service.</summary>
     public enum TTaskType : byte
     {
         TTaskType_LifecycleApproval,
+        TTaskType_PartRequest,
     }
 
     /// <summary>

@@ -22,5 +22,8 @@ namespace Rt_EDMS
         // The approval requests folder's names (298): only the data a list needs; the latest revision.
         TEDMS_GetOption_MinimalDataNeeded,
         TEDMS_GetOption_LoadLatestRevision = eGetItemsOption_GetLatestRevision,
+        // The part requests' names (302): an item's effective (latest) revision comes with it; its documents too.
+        GO_EffectiveRevision = eGetItemsOption_GetLatestRevision,
+        GO_GetDocuments,
     }
 }

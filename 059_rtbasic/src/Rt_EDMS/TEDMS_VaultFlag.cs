@@ -35,5 +35,7 @@ namespace Rt_EDMS
         DoNotReportErrors,
         // The approval requests folder's name (298): the basic request, nothing asked besides.
         TEDMS_VaultFlag_BasicFlags,
+        // The part requests' name (302): the request waits for its answer.
+        VF_WaitForever = edmsWait,
     }
 }

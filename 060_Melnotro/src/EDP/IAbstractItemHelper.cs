@@ -10,5 +10,8 @@ namespace EDP
         public static IParameterList Parameters(IAbstractItem item) => item.Parameters();
 
         public static Rt_EDMS.IModelChoiceList ModelChoices(IAbstractItem item) => item.ModelChoices();
+
+        /// <summary>A component definition's model choices, as the component library's list.</summary>
+        public static Rt_ComponentLibrary.IModelChoiceList ModelChoices(IComponentDefinition definition) => definition.ModelChoices();
     }
 }

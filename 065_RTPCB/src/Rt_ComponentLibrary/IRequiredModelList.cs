@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 namespace Rt_ComponentLibrary
 {
     /// <summary>
-    /// The required models of a component set. No file of the tree calls a member of its own on it; the base slots are repeated as every list here does.
+    /// The required models of a component set: the base slots repeated as every list here does, then the
+    /// required model of a model kind found (made when missing) and one more added for a kind.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -12,5 +13,9 @@ namespace Rt_ComponentLibrary
     {
         new IntPtr I_ObjectAddress();
         new Int32 Count();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IRequiredModel FindOrCreate([In] [MarshalAs(UnmanagedType.BStr)] string argModelKind);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IRequiredModel AddForModelKind([In] [MarshalAs(UnmanagedType.BStr)] string argModelKind);
     }
 }

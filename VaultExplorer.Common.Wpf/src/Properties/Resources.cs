@@ -10,5 +10,15 @@ namespace VaultExplorer.Common.Wpf.Properties
         public static string Text_NavigateTo => "Navigate to {0}";
 
         public static string Text_TaskServiceNotAvailable => "The task service is not available.";
+
+        public static string Column_Manufacturer => "Manufacturer";
+
+        public static string Column_ManufacturerPartNumbers => "Manufacturer Part Numbers";
+
+        public static string Column_Description => "Description";
+
+        public static string Column_Assignee => "Assignee";
+
+        public static string Column_State => "State";
     }
 }

@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using System.Windows.Threading;
 using Melnotro.Controls.Wpf;
 
 namespace VaultExplorer.Common.Wpf.ViewModels
@@ -14,6 +15,7 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         private readonly CancellationTokenSource cancellation = new CancellationTokenSource();
         private string progressMessage;
         private int progressValue;
+        private int progressMaxValue = 100;
 
         protected PleaseWaitViewModel()
         {
@@ -32,9 +34,20 @@ namespace VaultExplorer.Common.Wpf.ViewModels
             set => Set(ref progressValue, value);
         }
 
+        public int ProgressMaxValue
+        {
+            get => progressMaxValue;
+            set => Set(ref progressMaxValue, value);
+        }
+
         public ICommand CancelCommand { get; }
 
         public CancellationToken CancellationToken => cancellation.Token;
+
+        public bool IsCancelled => cancellation.IsCancellationRequested;
+
+        /// <summary>The dispatcher of the thread that made the task (the window's).</summary>
+        public Dispatcher UiDispatcher { get; protected set; } = Dispatcher.CurrentDispatcher;
 
         /// <summary>Runs the work; the returned task ends with it.</summary>
         public Task Start() => OnStart();

@@ -22,6 +22,7 @@ namespace VaultExplorer.Common.Wpf.Views
             var message = new TextBlock { Margin = new Thickness(8), TextWrapping = TextWrapping.Wrap };
             message.SetBinding(TextBlock.TextProperty, new Binding(nameof(PleaseWaitViewModel.ProgressMessage)));
             var progress = new ProgressBar { Height = 16, Margin = new Thickness(8, 0, 8, 8), Maximum = 100 };
+            progress.SetBinding(System.Windows.Controls.Primitives.RangeBase.MaximumProperty, new Binding(nameof(PleaseWaitViewModel.ProgressMaxValue)));
             progress.SetBinding(System.Windows.Controls.Primitives.RangeBase.ValueProperty, new Binding(nameof(PleaseWaitViewModel.ProgressValue)));
             var cancel = new Button { Content = "Cancel", Width = 80, Margin = new Thickness(8), HorizontalAlignment = HorizontalAlignment.Right };
             cancel.SetBinding(Button.CommandProperty, new Binding(nameof(PleaseWaitViewModel.CancelCommand)));

@@ -30,5 +30,15 @@ namespace VaultExplorer.Common.Constants
             "53176ED9-426D-47B6-A321-17B6CBE8A274",
             "9235072D-7541-4D79-BF65-C15ECBB62700",
         };
+
+        /// <summary>
+        /// A part request's parameters that do not become parameters of the component made from it
+        /// (its parts become the component's model choices).
+        /// </summary>
+        public static readonly string[] CParamNamesNotTransmittedToCMPLib =
+        {
+            "Parts",
+            "Attachments",
+        };
     }
 }

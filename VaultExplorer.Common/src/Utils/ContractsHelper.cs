@@ -14,5 +14,13 @@ namespace VaultExplorer.Common.Utils
                 throw new ArgumentNullException(name);
             }
         }
+
+        public static void RequiresNonEmptyArgument(string argument, string name)
+        {
+            if (string.IsNullOrEmpty(argument))
+            {
+                throw new ArgumentException("The argument is empty.", name);
+            }
+        }
     }
 }

@@ -92,6 +92,7 @@ namespace DevExpress.Xpf.Grid {
         public object ErrorContent { get; set; }
         public DevExpress.XtraEditors.DXErrorProvider.ErrorType ErrorType { get; set; }
         public object CellValue { get { return Value; } }
+        public GridCell Cell { get { return new GridCell(RowHandle, Column); } }
         /// <summary>Marks the value invalid with the given message.</summary>
         public void SetError(object errorContent) {
             IsValid = false;

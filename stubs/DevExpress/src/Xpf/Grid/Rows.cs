@@ -12,6 +12,8 @@ namespace DevExpress.Xpf.Grid {
         }
         public int RowHandle { get; }
         public ColumnBase Column { get; }
+        /// <summary>The field name of the cell's column.</summary>
+        public string Property { get { return Column?.FieldName; } }
     }
 
     /// <summary>The data behind a shown row: its handle and its item. Row elements carry it as DataContext.</summary>
