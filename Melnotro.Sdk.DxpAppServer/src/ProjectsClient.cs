@@ -35,6 +35,10 @@ namespace Melnotro.Sdk.DxpAppServer
         public VirtualFile GetWIPPreviewFile(string projectGuid, string variantName) =>
             SoapInvoker.Invoke<VirtualFile>(serviceUrl, "GetWIPPreviewFile", ("sessionId", SessionID), ("projectGuid", projectGuid), ("variantName", variantName));
 
+        /// <summary>Whether the session's user holds the access rights (a mask) on the project.</summary>
+        public bool HasPermissionOnProject(int accessRights, string projectGuid) =>
+            SoapInvoker.Invoke<bool>(serviceUrl, "HasPermissionOnProject", ("sessionId", SessionID), ("accessRights", accessRights), ("projectGuid", projectGuid));
+
         /// <summary>Whether the project warns its users of documents others edit.</summary>
         public bool IsProjectConflictPreventionWarningsEnabled(string projectGuid) =>
             SoapInvoker.Invoke<bool>(serviceUrl, "IsProjectConflictPreventionWarningsEnabled", ("sessionId", SessionID), ("projectGuid", projectGuid));

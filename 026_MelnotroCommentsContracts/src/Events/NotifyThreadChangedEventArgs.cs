@@ -38,9 +38,9 @@ namespace Melnotro.Comments.Contracts.Events
         /// </summary>
         public static NotifyThreadChangedEventArgs CreateResetChanged() => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Reset, null, null);
 
-        public static NotifyThreadChangedEventArgs CreateAddChanged(CommentThread[] newThreads) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Add, newThreads, null);
+        public static NotifyThreadChangedEventArgs CreateAddChanged(params CommentThread[] newThreads) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Add, newThreads, null);
 
-        public static NotifyThreadChangedEventArgs CreateRemoveChanged(CommentThread[] removeThreads) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Remove, null, removeThreads);
+        public static NotifyThreadChangedEventArgs CreateRemoveChanged(params CommentThread[] removeThreads) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Remove, null, removeThreads);
 
         /// <summary>
         /// The static type is the base class; handlers test for NotifyDocumentClearedEventArgs to
@@ -48,6 +48,8 @@ namespace Melnotro.Comments.Contracts.Events
         /// </summary>
         public static NotifyThreadChangedEventArgs CreateDocumentClearedArgs(DocumentIdentity document, CommentThread[]? removedThreads) => new NotifyDocumentClearedEventArgs(document, removedThreads);
 
-        public static NotifyThreadChangedEventArgs CreateUpdateChanged(CommentThread[] newThreads, CommentThread[] oldThreads) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Update, newThreads, oldThreads);
+        public static NotifyThreadChangedEventArgs CreateUpdateChanged(CommentThread[] newThreads, CommentThread[] oldThreads = null) => new NotifyThreadChangedEventArgs(NotifyThreadChangedAction.Update, newThreads, oldThreads);
+
+        public static NotifyThreadChangedEventArgs CreateUpdateChanged(CommentThread newThread) => CreateUpdateChanged(new[] { newThread });
     }
 }

@@ -60,7 +60,7 @@ public abstract class AnnotationDictionary<K, V> where V : class
     /// <summary>
     /// Returns the live dictionary rather than a copy, so callers see later changes.
     /// </summary>
-    public IEnumerable<KeyValuePair<K, V>> GetEnumerator() => Values;
+    public IEnumerator<KeyValuePair<K, V>> GetEnumerator() => Values.GetEnumerator();
 
     [Obsolete("Used to serializa fields. System.Text.Json deserialize fields as System.Text.Json.JsonElement")]
     public IDictionary<K, V> ToDictionary() => new Dictionary<K, V>(Values);

@@ -7,6 +7,7 @@ namespace Melnotro.Comments.Contracts.Model
     {
         all = 0,
         my,
-        none
+        none,
+        unread
     }
 }

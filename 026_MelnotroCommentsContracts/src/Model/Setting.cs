@@ -40,6 +40,7 @@ namespace Melnotro.Comments.Contracts.Model
     {
         all = 0,
         my,
-        from
+        from,
+        none
     }
 }

@@ -9,6 +9,8 @@ namespace Melnotro.Comments.Contracts.Model
         LwTask,
         Jira,
         // The provider of the tasks made from comment threads.
-        CommentTask
+        CommentTask,
+        // The second key of the light-weight tasks provider (release tasks).
+        Release
     }
 }

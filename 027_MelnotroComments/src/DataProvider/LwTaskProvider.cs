@@ -26,7 +26,7 @@ namespace Melnotro.Comments.DataProvider
         {
         }
 
-        protected override TaskProvider ProviderType { get; } = TaskProvider.LwTasks;
+        protected override TaskProvider ProviderType { get; } = TaskProvider.LwTask;
 
         public string DisplayName => "LwTask";
 
@@ -111,7 +111,7 @@ namespace Melnotro.Comments.DataProvider
             // effect here.
             TasksAuthStatus ??= new ProjectTasksStatus { IsProjectAuthorized = IsTaskActionAllowed, IsUserAuthorized = IsTaskActionAllowed };
 
-            return ValueTask.FromResult(TasksAuthStatus);
+            return new ValueTask<ProjectTasksStatus>(TasksAuthStatus);
         }
 
         public Task AuthorizeUser()

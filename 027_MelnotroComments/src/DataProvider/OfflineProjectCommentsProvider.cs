@@ -69,7 +69,7 @@ namespace Melnotro.Comments.DataProvider
                 var url = DesignScreenshotService.SaveCommentThreadDesignScreenshot(thread.Guid, thread.DesignScreenshotImageData);
                 commentThread.Attachments.Add(new AttachmentContentBlockModel()
                 {
-                    AttachmentType = AttachmentType.CommentThreadDesignScreenshot,
+                    AttachmentType = AttachmentType.Screenshot,
                     ContentUrl = url
                 });
             }
@@ -173,13 +173,13 @@ namespace Melnotro.Comments.DataProvider
 
             switch (CommentsUserSettings.UserFrom)
             {
-                case UsersFilter.UsersCurrentOrCustomOrganization:
+                case UsersFilter.all:
                     return ConnectionsProvider.GetLoggedInUserIDs();
 
-		          case UsersFilter.UsersGroupOfCurrentOrCustomOrganization:
+		          case UsersFilter.from:
                     return new[] { CommentsUserSettings.UserFromID };
 
-                case UsersFilter.MyOrganizationOnly:
+                case UsersFilter.my:
                     return new[] { ConnectionsProvider.GetPortalUserID() };
 
                 default:

@@ -372,11 +372,11 @@ namespace Melnotro.Comments.DataProvider
             // UserFromID, and None or any other value gives an empty array.
             switch (CommentsUserSettings.UserFrom)
             {
-                case UsersFilter.All:
+                case UsersFilter.all:
                     return ConnectionsProvider.GetLoggedInUserIDs();
-                case UsersFilter.Me:
+                case UsersFilter.my:
                     return new[] { CommentsUserSettings.UserFromID };
-                case UsersFilter.None:
+                case UsersFilter.none:
                 default:
                     return Array.Empty<string>();
             }

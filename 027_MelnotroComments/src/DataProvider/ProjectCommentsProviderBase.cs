@@ -231,17 +231,17 @@ namespace Melnotro.Comments.DataProvider
         {
             switch (CommentsUserSettings.ProviderFrom)
             {
-                case ProvidersFilter.CommentsOnly: return !isTaskThread;
-                case ProvidersFilter.RedmineOnly: return isTaskThread && thread.TaskBinding.Source == TaskProvider.Redmine;
-                case ProvidersFilter.YouTrackOnly: return isTaskThread && thread.TaskBinding.Source == TaskProvider.YouTrack;
-                case ProvidersFilter.All:
+                case ProvidersFilter.comment: return !isTaskThread;
+                case ProvidersFilter.lwtask: return isTaskThread && thread.TaskBinding.Source == TaskProvider.LwTask;
+                case ProvidersFilter.jira: return isTaskThread && thread.TaskBinding.Source == TaskProvider.Jira;
+                case ProvidersFilter.all:
                 default: return true;
             }
         }
 
         private bool FilterByUsers(CommentThread thread, bool isTaskThread)
         {
-            bool FilterByAssigneeOrCreatedBy = TaskProviderGuard(TaskProvider.Redmine) || TaskProviderGuard(TaskProvider.YouTrack);
+            bool FilterByAssigneeOrCreatedBy = TaskProviderGuard(TaskProvider.LwTask) || TaskProviderGuard(TaskProvider.Jira);
             var filteredUserIds = GetFilteredUserIds(FilterByAssigneeOrCreatedBy);
             // An empty user selection means no user filter, so every thread passes this step.
             if (filteredUserIds.Length == 0)

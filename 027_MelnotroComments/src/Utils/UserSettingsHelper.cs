@@ -81,7 +81,7 @@ namespace Melnotro.Comments.Utils
             settings.UserFrom = System.Enum.TryParse(userSettingsValue.Id,
               out UsersFilter usersFilter)
               ? usersFilter
-              : UsersFilter.All;
+              : UsersFilter.all;
             settings.UserFromID = userSettingsValue.UserId;
             break;
           case "ShowCommentsOnDocument":
@@ -97,7 +97,7 @@ namespace Melnotro.Comments.Utils
             settings.NotificationFrom = System.Enum.TryParse(userSettingsDto.Value,
               out NotificationsFilter notificationsFilter)
               ? notificationsFilter
-              : NotificationsFilter.Unread;
+              : NotificationsFilter.unread;
             break;
           case "FilterEnabled":
             settings.IsFilterEnabled = userSettingsDto.Value != "0";
@@ -106,7 +106,7 @@ namespace Melnotro.Comments.Utils
             settings.ProviderFrom = System.Enum.TryParse(userSettingsDto.Value,
               out ProvidersFilter providersFilter)
               ? providersFilter
-              : ProvidersFilter.All;
+              : ProvidersFilter.all;
             break;
         }
       }
@@ -118,13 +118,13 @@ namespace Melnotro.Comments.Utils
       {
         switch (settings.UserFrom)
         {
-          case UsersFilter.All:
+          case UsersFilter.all:
             settings.SelectedUsers = new string[0];
             break;
-          case UsersFilter.Me:
+          case UsersFilter.my:
             settings.SelectedUsers = new[] { portalUserID };
             break;
-          case UsersFilter.User:
+          case UsersFilter.from:
             settings.SelectedUsers = new[] { settings.UserFromID };
             break;
         }

@@ -87,5 +87,6 @@ namespace Rt_EDMS
         IEDMS_NotificationService CreateCustomSharedNotificationService([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argProjectGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IVCSRepository GetCustomSharedVCSRepository([In, MarshalAs(UnmanagedType.BStr)] string argServiceUrl, [In, MarshalAs(UnmanagedType.BStr)] string argSessionID, [In, MarshalAs(UnmanagedType.BStr)] string argRepositoryGUID);
+        void DeleteCustomSharedNotificationService([In, Out, MarshalAs(UnmanagedType.Interface)] ref IEDMS_NotificationService argService);
     }
 }

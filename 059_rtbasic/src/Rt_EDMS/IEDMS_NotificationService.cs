@@ -21,5 +21,7 @@ namespace Rt_EDMS
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool Connect([MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
+
+        void Disconnect();
     }
 }

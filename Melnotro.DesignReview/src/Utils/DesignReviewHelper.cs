@@ -1,4 +1,5 @@
 using System;
+using Melnotro.Dxp.Classes;
 
 namespace Melnotro.DesignReview.Utils
 {
@@ -18,20 +19,7 @@ namespace Melnotro.DesignReview.Utils
         public static Uri GetDesignReviewsUrl(string projectGuid)
         {
             var serviceUrl = GetServiceUrl();
-            return serviceUrl == null ? null : UriExtensions.Append(new Uri(serviceUrl), "projects", projectGuid, "designreviews");
-        }
-    }
-
-    /// <summary>URI helpers.</summary>
-    public static class UriExtensions
-    {
-        /// <summary>The URI with the segments appended to its path, each escaped.</summary>
-        public static Uri Append(Uri uri, params string[] segments)
-        {
-            var path = uri.AbsoluteUri.TrimEnd('/');
-            foreach (var segment in segments)
-                path += "/" + Uri.EscapeDataString(segment ?? string.Empty);
-            return new Uri(path);
+            return serviceUrl == null ? null : new Uri(serviceUrl).Append("projects", projectGuid, "designreviews");
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Melnotro.Comments.DataProvider.Serialization
     /// </summary>
     internal static class CommentsFactory
     {
-        internal static CommentThread CreateThread(AnnotationModel annotation)
+        internal static CommentThread CreateThread(this AnnotationModel annotation)
         {
             // A null annotation gives a null thread, so callers must check the result.
             if (annotation == null)
@@ -47,7 +47,7 @@ namespace Melnotro.Comments.DataProvider.Serialization
             // Because && binds tighter than ||, this reads as (non-graphical task with a summary)
             // OR (any task whose source is Melnotro). A graphical Melnotro task therefore also
             // gets a description comment, even with an empty summary.
-            if (IsTask && !string.IsNullOrEmpty(summary) || HasTask && thread.TaskBinding.Source == TaskProvider.Melnotro)
+            if (IsTask && !string.IsNullOrEmpty(summary) || HasTask && thread.TaskBinding.Source == TaskProvider.LwTask)
             {
                 var taskBinding = thread.TaskBinding;
                 var descriptionComment = new Comment
@@ -152,12 +152,12 @@ namespace Melnotro.Comments.DataProvider.Serialization
                 // and the data is present. Nothing here clears them when that is no longer true.
                 binding.HasOriginalStateScreenshot = bool.TrueString;
                 var screenshotAttachment = commentThread.Attachments
-                    .FirstOrDefault(item => item.AttachmentType == AttachmentType.OriginalScreenshot);
+                    .FirstOrDefault(item => item.AttachmentType == AttachmentType.Screenshot);
                 if (screenshotAttachment == null)
                 {
                     screenshotAttachment = new AttachmentContentBlockModel()
                     {
-                        AttachmentType = AttachmentType.OriginalScreenshot,
+                        AttachmentType = AttachmentType.Screenshot,
                         Name = "original-screenshot"
                     };
                     commentThread.Attachments.Add(screenshotAttachment);
@@ -212,7 +212,7 @@ namespace Melnotro.Comments.DataProvider.Serialization
             thread.AssigneeUserInfo = annotation.Metadata.AssignedTo;
 
             // Annotation properties overwrite any thread property with the same key.
-            foreach (var item in annotation.Properties.GetEnumerator())
+            foreach (var item in annotation.Properties)
                 thread.Properties.AddOrUpdate(item.Key, item.Value);
         }
 
@@ -283,18 +283,18 @@ namespace Melnotro.Comments.DataProvider.Serialization
                 return;
 
             // Older Melnotro comment versions (<= 0.3.14) save the serialized state as a graphical object
-            var reviewData = JsonConvert.DeserializeObject<ReviewGraphicalObject.JSONReviewGraphicalObject>(serializedData);
+            var reviewData = JsonConvert.DeserializeObject<JSONs.ReviewGraphicalObject.JSONReviewGraphicalObject>(serializedData);
 
             if (!string.IsNullOrEmpty(reviewData.Anchor))
             {
                 thread.ObjectUniqueId = reviewData.Anchor;
-                thread.Kind = TCommentThreadKind.Arrow;
+                thread.Kind = TCommentThreadKind.ctkObject;
             }
 
             // Legacy data with an anchor becomes an Arrow. Otherwise the kind defaults to
             // Rectangle, but only when the kind is still Unknown.
-            if (thread.Kind == TCommentThreadKind.Unknown)
-                thread.Kind = TCommentThreadKind.Rectangle;
+            if (thread.Kind == TCommentThreadKind.ctkUnknown)
+                thread.Kind = TCommentThreadKind.ctkArea;
 
             // A legacy object with no vertices still gets its kind set above, but no drawings and
             // no inferred area.
@@ -306,7 +306,7 @@ namespace Melnotro.Comments.DataProvider.Serialization
                 var vertices = verticestArray.Select(v => new Point(v.X, v.Y));
                 var polyline = new PolylineDrawingItem(vertices)
                 {
-                    LineSize = TDrawingLineSize.Large,
+                    LineSize = TDrawingLineSize.dlsLarge,
                     Color = Color.Red,
                 };
 

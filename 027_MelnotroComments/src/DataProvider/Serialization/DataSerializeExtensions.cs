@@ -26,13 +26,13 @@ namespace Melnotro.Comments.DataProvider.Serialization
             {
                 switch ((TDrawingItemType)di.Type)
                 {
-                    case TDrawingItemType.Polyline:
+                    case TDrawingItemType.ditPolyline:
                         // Deferred: points are built when the item's vertices are enumerated, not
                         // here.
                         var vertices = di.Vertices.Select(v => new Point(v.X, v.Y));
                         yield return new PolylineDrawingItem(vertices)
                         {
-                            ItemType = TDrawingItemType.Polyline,
+                            ItemType = TDrawingItemType.ditPolyline,
                             Color = ColorTranslator.FromHtml(di.Color),
                             LineSize = (TDrawingLineSize)di.LineSize,
                             AreaTop = di.AreaTop,

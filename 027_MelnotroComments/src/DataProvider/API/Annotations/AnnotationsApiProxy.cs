@@ -50,8 +50,8 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
                         var taskRepository = RepositoryFactory.CreateLwTasksRepository(Project, Settings, "1.0");
                         var taskProvider = new LwTaskProvider(Project, Settings, taskRepository, providerMetadata.Icon, ConnectionsProvider);
                         // One provider instance serves both keys, and it is subscribed once.
-                        TaskProviders.Add(TaskProvider.RedReviews, taskProvider);
-                        TaskProviders.Add(TaskProvider.LwDesignReviews, taskProvider);
+                        TaskProviders.Add(TaskProvider.Release, taskProvider);
+                        TaskProviders.Add(TaskProvider.LwTask, taskProvider);
                         taskProvider.Subscribe();
                         break;
                     }
@@ -62,7 +62,7 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
                         // null.
                         var taskRepository = CommentsRepository as ITasksRepository;
                         var taskProvider = new JiraTaskProvider(Project, Settings, taskRepository, providerMetadata.Icon, ConnectionsProvider);
-                        TaskProviders.Add(TaskProvider.JiraTasks, taskProvider);
+                        TaskProviders.Add(TaskProvider.Jira, taskProvider);
                         taskProvider.Subscribe();
                         break;
                     }
@@ -161,10 +161,10 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
                         property = PropertyModel.CreateText(commentThread.Document.DocumentName);
                         break;
                     case "Status":
-                        // A resolved thread becomes Closed; an unresolved one becomes None.
+                        // A resolved thread becomes Closed; an unresolved one becomes Open.
                         var status = commentThread.IsResolved
                             ? OpenStatus.Closed
-                            : OpenStatus.None;
+                            : OpenStatus.Open;
                         property = PropertyModel.CreateText(status.ToString());
                         break;
                     default:

@@ -37,7 +37,7 @@ namespace Melnotro.Comments.DataProvider.API.Comments
             var lwTasksProvider = new LwTaskProvider(Project, Settings, lwTasksRepository, string.Empty, ConnectionsProvider);
 
             TaskProviders.Add(TaskProvider.Release, lwTasksProvider);
-            TaskProviders.Add(TaskProvider.General, lwTasksProvider);
+            TaskProviders.Add(TaskProvider.LwTask, lwTasksProvider);
 
             // Subscribe only after both registrations so the provider is reachable under either
             // key by the time it starts receiving updates.
@@ -55,7 +55,7 @@ namespace Melnotro.Comments.DataProvider.API.Comments
             var threads = await CommentsRepository.GetCommentThreads(sessionId, Project.EntityId, null);
 
             // Load additional General Tasks support
-            if (ConnectionsProvider.IsGeneralTasksFeatureAvailable && TaskProviders.TryGetValue(TaskProvider.General, out var generalTasksProvider))
+            if (ConnectionsProvider.IsGeneralTasksFeatureAvailable && TaskProviders.TryGetValue(TaskProvider.LwTask, out var generalTasksProvider))
             {
                 var generalTasks = await generalTasksProvider.GetGeneralTasks();
                 if (generalTasks is not null && generalTasks.Any())
@@ -97,7 +97,7 @@ namespace Melnotro.Comments.DataProvider.API.Comments
                     case "Drawing":
                         // Only the first schematic drawing attachment is sent; without one, the
                         // value is built from null.
-                        var viewerAttachment = commentThread.Attachments.FirstOrDefault(attachment => attachment.AttachmentType == AttachmentType.SchematicDrawing);
+                        var viewerAttachment = commentThread.Attachments.FirstOrDefault(attachment => attachment.AttachmentType == AttachmentType.Drawing);
                         value = PropertyModel.CreateText(viewerAttachment?.Source);
                         break;
                     case "Type":

@@ -8,7 +8,8 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.LwTasks.Enum
 
     public enum LwTaskStatus
     {
-        New
+        New,
+        Completed
     }
 
     public enum LwTaskPriority

@@ -31,5 +31,21 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO
         public List<AffectedFile> AffectedFiles { get; set; }
 
         public DomainDiff DomainDiff { get; set; }
+
+        public string CreatedByGuid { get; set; }
+
+        public string CreatedByName { get; set; }
+
+        public string ProjectGuid { get; set; }
+
+        public string ProjectHrid { get; set; }
+
+        public string ProjectName { get; set; }
+
+        public string SimulationDataUrl { get; set; }
+
+        public ProjectInfo SourceProject { get; set; }
+
+        public ProjectInfo CloneProject { get; set; }
     }
 }

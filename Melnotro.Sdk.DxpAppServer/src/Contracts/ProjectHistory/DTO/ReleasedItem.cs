@@ -10,5 +10,15 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO
         public string Version { get; set; }
 
         public string ItemRevisionGuid { get; set; }
+
+        public string ItemGuid { get; set; }
+
+        public string Variant { get; set; }
+
+        public string LifecycleState { get; set; }
+
+        public string LifecycleColor { get; set; }
+
+        public bool IsApplicable { get; set; }
     }
 }

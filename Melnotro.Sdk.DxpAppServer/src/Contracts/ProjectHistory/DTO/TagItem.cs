@@ -4,5 +4,15 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO
     public class TagItem
     {
         public string Name { get; set; }
+
+        public string Guid { get; set; }
+
+        public string CreatedAt { get; set; }
+
+        public string CreatedByGuid { get; set; }
+
+        public string CreatedByDisplayName { get; set; }
+
+        public string CreatedByAvatarUrl { get; set; }
     }
 }

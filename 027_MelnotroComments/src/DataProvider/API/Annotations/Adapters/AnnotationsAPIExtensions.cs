@@ -214,7 +214,7 @@ namespace Melnotro.Comments.DataProvider.API.Annotations.Adapters
                 // Tasks from this provider keep their id, hrid, priority and status in separate
                 // "LwTask*" properties. Priority and status are stored as strings, so they are
                 // rebuilt here as select and status models from the property's ToString value.
-                case TaskProvider.Melnotro:
+                case TaskProvider.LwTask:
                 {
                     taskBinding.Hrid = properties["LwTaskHrid"]?.ToString();
 
@@ -403,8 +403,8 @@ namespace Melnotro.Comments.DataProvider.API.Annotations.Adapters
                     {
                         IssueKey = lwTaskBinding.Id,
                         Id = StrictIDFactory.ToStrictID<TaskID>(lwTaskBinding.Id),
-                        Source = TaskProvider.Melnotro,
-                        IssueType = PropertyModel.CreateSelect(TaskProvider.Melnotro.ToString()),
+                        Source = TaskProvider.LwTask,
+                        IssueType = PropertyModel.CreateSelect(TaskProvider.LwTask.ToString()),
                         };
                 }
             }
@@ -617,8 +617,8 @@ namespace Melnotro.Comments.DataProvider.API.Annotations.Adapters
                         OriginalText = mention.Text,
                         Picture = mention.Mention?.Picture,
                         Type = mention.Mention != null
-                                   ? mention.Mention.MentionType.TryParseOrDefault(TrusteeType.Unknown)
-                                   : TrusteeType.Unknown,
+                                   ? mention.Mention.MentionType.TryParseOrDefault(TrusteeType.Undefined)
+                                   : TrusteeType.Undefined,
                         Inline = true,
                         IsMasked = mention.Mention?.IsMasked ?? false
                     };
@@ -938,7 +938,7 @@ namespace Melnotro.Comments.DataProvider.API.Annotations.Adapters
                 case TaskBindingModel taskBinding:
                     switch (taskBinding.Source)
                     {
-                        case TaskProvider.Melnotro:
+                        case TaskProvider.LwTask:
                             // Id must be set on a task binding before it is written back. The "!"
                             // means a null Id throws here, so task bindings built without an Id
                             // cannot be sent.

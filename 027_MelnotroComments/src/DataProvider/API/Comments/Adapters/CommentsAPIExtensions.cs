@@ -159,7 +159,7 @@ namespace Melnotro.Comments.DataProvider.API.Comments.Adapters
 
                 // Task bindings read from thread properties are always tagged with this provider,
                 // whatever tracker created them.
-                var taskProvider = TaskProvider.LwDesignReviews;
+                var taskProvider = TaskProvider.LwTask;
                 var taskBinding = new TaskBindingModel
                 {
                     Id = StrictIDFactory.ToStrictID<TaskID>(taskId),
@@ -210,7 +210,7 @@ namespace Melnotro.Comments.DataProvider.API.Comments.Adapters
             return new AttachmentContentBlockModel
             {
                 Id = StrictIDFactory.ToStrictID<AttachmentID>(dtoObject.Guid),
-                AttachmentType = AttachmentType.Image,
+                AttachmentType = AttachmentType.File,
                 ContentUrl = dtoObject.Url,
                 PreviewUrl = dtoObject.PreviewUrl
             };

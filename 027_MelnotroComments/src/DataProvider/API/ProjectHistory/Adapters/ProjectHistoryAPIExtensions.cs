@@ -48,7 +48,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
                 SimulationDataUrl = dtoObject.SimulationDataUrl ?? string.Empty,
                 SourceProject = dtoObject.SourceProject?.ToAdapterModel(),
                 Tags = dtoObject.Tags.AsEmptyIfNull().Select(ToAdapterModel).ToList(),
-                Type = dtoObject.Type,
+                Type = dtoObject.Type.ToModel(),
                 VcsRevision = dtoObject.VcsRevision ?? string.Empty,
             };
         }
@@ -58,7 +58,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
             return new AffectedFileModel
             {
                 Path = dtoObject.Path,
-                Status = dtoObject.Status
+                Status = dtoObject.Status.ToModel<Contracts.Model.VcsFileStatus>()
             };
         }
 
@@ -84,7 +84,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
                 ComponentDiffs = dtoObject.ComponentDiffs.AsEmptyIfNull().Select(ToAdapterModel).ToList(),
                 LayersDiffs = dtoObject.LayersDiffs.AsEmptyIfNull().Select(ToAdapterModel).ToList(),
                 NetDiffs = dtoObject.NetDiffs.AsEmptyIfNull().Select(ToAdapterModel).ToList(),
-                Status = dtoObject.Status,
+                Status = dtoObject.Status.ToModel<Contracts.Model.DiffStatus>(),
                 VariantDiffs = dtoObject.VariantDiffs.AsEmptyIfNull().Select(ToAdapterModel).ToList()
             };
         }
@@ -99,7 +99,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
                 ItemRevisionGuid = dtoObject.ItemRevisionGuid,
                 LifecycleColor = dtoObject.LifecycleColor,
                 LifecycleState = dtoObject.LifecycleState,
-                Type = dtoObject.Type,
+                Type = dtoObject.Type.ToModel(),
                 Variant = dtoObject.Variant,
                 Version = dtoObject.Version
             };
@@ -125,7 +125,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
         {
             return new BoardSizeDiffModel
             {
-                ChangeType = dtoObject.ChangeType
+                ChangeType = dtoObject.ChangeType.ToModel<Contracts.Model.ChangeType>()
             };
         }
         
@@ -139,7 +139,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
                 ReplacedPartNumber = dtoObject.ReplacedPartNumber,
                 SchId = dtoObject.SchId,
                 VariantName = dtoObject.VariantName,
-                ChangeType = dtoObject.ChangeType
+                ChangeType = dtoObject.ChangeType.ToModel<Contracts.Model.ChangeType>()
             };
         }
         
@@ -148,7 +148,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
             return new LayersDiffModel
             {
                 Name = dtoObject.Name,
-                ChangeType = dtoObject.ChangeType
+                ChangeType = dtoObject.ChangeType.ToModel<Contracts.Model.ChangeType>()
             };
         }
 
@@ -157,7 +157,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
             return new NetDiffModel
             {
                 Name = dtoObject.Name,
-                ChangeType = dtoObject.ChangeType
+                ChangeType = dtoObject.ChangeType.ToModel<Contracts.Model.ChangeType>()
             };
         }
         
@@ -168,7 +168,7 @@ namespace Melnotro.Comments.DataProvider.API.ProjectHistory.Adapters
                 Name = dtoObject.Name,
                 OldName = dtoObject.OldName,
                 UniqueId = dtoObject.UniqueId,
-                ChangeType = dtoObject.ChangeType
+                ChangeType = dtoObject.ChangeType.ToModel<Contracts.Model.ChangeType>()
             };
         }
     }

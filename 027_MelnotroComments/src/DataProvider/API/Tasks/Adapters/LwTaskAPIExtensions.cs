@@ -158,11 +158,11 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 				IssueKey = dtoObject.Guid,
 				Id = StrictIDFactory.ToStrictID<TaskID>(dtoObject.Guid),
 				Summary = PropertyModel.CreateText(dtoObject.Name),
-				Source = TaskProvider.OrderOperations,
+				Source = TaskProvider.LwTask,
 				Description = PropertyModel.CreateDocument(dtoObject.Description),
 				Status = PropertyModel.CreateStatus(dtoObject.Status.ToString()),
 				Priority = PropertyModel.CreateSelect(dtoObject.Priority.ToString()),
-				IssueType = PropertyModel.CreateSelect(TaskProvider.OrderOperations.ToString())
+				IssueType = PropertyModel.CreateSelect(TaskProvider.LwTask.ToString())
 			};
 		}
 
@@ -222,7 +222,7 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 				Id = StrictIDFactory.ToStrictID<AttachmentID>(dtoObject.Guid),
 				PreviewUrl = dtoObject.PreviewUrl,
 				ContentUrl = dtoObject.Url,
-				AttachmentType = AttachmentType.Image
+				AttachmentType = AttachmentType.File
 			};
 		}
 
@@ -245,13 +245,13 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 			switch (dtoObject)
 			{
 				case LwTaskMentionType.User:
-					return TrusteeType.TrusteeUser;
+					return TrusteeType.User;
 				case LwTaskMentionType.Group:
-					return TrusteeType.TrusteeGroup;
+					return TrusteeType.Group;
 				// System mentions and any unlisted value map to no trustee.
 				case LwTaskMentionType.System:
 				default:
-					return TrusteeType.NoTrustee;
+					return TrusteeType.Undefined;
 			}
 		}
 
@@ -315,7 +315,7 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 			}
 
 			var images = source.Where(
-					attachment => attachment.AttachmentType == AttachmentType.Image);
+					attachment => attachment.AttachmentType == AttachmentType.File);
 
 			// Images stay null instead of an empty list when the comment has none.
 			if (images.Any())
@@ -336,7 +336,7 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 			// or group.
 			switch (adapterModel.Type)
 			{
-				case TrusteeType.TrusteeUser:
+				case TrusteeType.User:
 					mentionModel.MentionType = LwTaskMentionType.User;
 					mentionModel.User = new LwTaskUserModel
 					{
@@ -344,7 +344,7 @@ namespace Melnotro.Comments.DataProvider.API.Tasks.Adapters
 					};
 					break;
 
-				case TrusteeType.TrusteeGroup:
+				case TrusteeType.Group:
 					mentionModel.MentionType = LwTaskMentionType.Group;
 					mentionModel.Group = new LwTaskMentionGroupModel
 					{

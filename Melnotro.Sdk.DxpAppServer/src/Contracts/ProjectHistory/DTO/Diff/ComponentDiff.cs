@@ -8,5 +8,13 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO.Diff
         public string Designator { get; set; }
 
         public string PartNumber { get; set; }
+
+        public string OldDesignator { get; set; }
+
+        public string ReplacedPartNumber { get; set; }
+
+        public string SchId { get; set; }
+
+        public string VariantName { get; set; }
     }
 }

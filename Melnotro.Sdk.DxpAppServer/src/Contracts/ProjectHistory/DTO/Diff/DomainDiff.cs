@@ -14,5 +14,7 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO.Diff
         public List<LayersDiff> LayersDiffs { get; set; }
 
         public List<BoardSizeDiff> BoardSizeDiffs { get; set; }
+
+        public DiffStatus Status { get; set; }
     }
 }

@@ -6,5 +6,9 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.ProjectHistory.DTO.Diff
         public ChangeType ChangeType { get; set; }
 
         public string Name { get; set; }
+
+        public string OldName { get; set; }
+
+        public string UniqueId { get; set; }
     }
 }
