@@ -14,7 +14,7 @@ namespace Melnotro.Melmedex.Collaboration
     [Export(typeof(IPlatformHostingService)),
         Export(typeof(IFlavor)),
         Export(typeof(IHostingEnvironmentService))]
-    internal class HostingService : IPlatformHostingService
+    internal class HostingService : IPlatformHostingService, IFlavor, IHostingEnvironmentService
     {
         private ServerModule module;
 

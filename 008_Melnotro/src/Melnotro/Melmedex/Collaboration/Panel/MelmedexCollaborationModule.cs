@@ -12,7 +12,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel
 {
     /// <summary>
     /// The collaboration plug-in's server module (made by its plug-in factory, 195): it composes the
-    /// designer's services (007), the platform's (009), the plug-in's own exports and the panel
+    /// designer's services (007, 223), the platform's (009), the plug-in's own exports and the panel
     /// assemblies it is given (beside its own), hands itself to the hosting service and passes the
     /// host's notifications to the panel's project and connection services (in no file; written
     /// from the plug-in factory's call and the services' ProcessNotification members).
@@ -44,6 +44,9 @@ namespace Melnotro.Melmedex.Collaboration.Panel
         {
             var catalog = new AggregateCatalog();
             catalog.Catalogs.Add(new AssemblyCatalog(typeof(ComponentCompositionService).Assembly));
+            // The designer's server settings and push notification services, built in 223 (007's
+            // copies are left out), which 007's services import.
+            catalog.Catalogs.Add(new AssemblyCatalog(typeof(Melnotro.Designer.Mechatronic.Utils.WebUtils).Assembly));
             catalog.Catalogs.Add(new AssemblyCatalog(typeof(IPlatformHostingService).Assembly));
             if (pluginAssembly != GetType().Assembly)
             {

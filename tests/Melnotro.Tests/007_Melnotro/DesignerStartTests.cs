@@ -1,0 +1,76 @@
+extern alias melmedexcollaboration;
+
+using System;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using System.Linq;
+using System.Reflection;
+using Melnotro.Designer.Mechatronic.Composition;
+using Melnotro.Designer.Mechatronic.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Composition;
+using Melnotro.Designer.Mechatronic.Platform;
+using Xunit;
+
+namespace Melnotro.Tests.Designer.Mechatronic
+{
+    /// <summary>
+    /// The designer as the collaboration plug-in starts it: 195's factory makes 008's module, whose
+    /// composition takes the designer's assemblies (007, 223), the platform's (009), the plug-in's
+    /// and the panel's. On the host stand-in it stops at the first WPF type of the designer's
+    /// assembly (the host start is CollaborationPluginTests'); here the same catalogs are made of the
+    /// parts Mono loads, and what the designer builds on them is checked.
+    /// </summary>
+    public class DesignerStartTests
+    {
+        private static Type[] Parts(Assembly assembly)
+        {
+            Type[] types;
+            try
+            {
+                types = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                // Mono has no PresentationFramework: the designer's template selector and the
+                // panel's date converter do not load.
+                types = e.Types.Where(t => t != null).ToArray();
+            }
+            return types.Where(t => t.IsDefined(typeof(ExportAttribute), false)).ToArray();
+        }
+
+        private static IComponentCompositionService Compose()
+        {
+            var catalog = new AggregateCatalog(new[]
+            {
+                typeof(ComponentCompositionService).Assembly,
+                typeof(Melnotro.Designer.Mechatronic.Utils.WebUtils).Assembly,
+                typeof(IPlatformHostingService).Assembly,
+                typeof(melmedexcollaboration::CSharpPlugin.PluginFactory).Assembly,
+                typeof(Melnotro.Melmedex.Collaboration.Panel.MelmedexCollaborationModule).Assembly,
+            }.Select(a => new TypeCatalog(Parts(a))));
+            var container = new CompositionContainer(catalog, true);
+            AttributedModelServices.ComposeExportedValue(container, container);
+            return container.GetExportedValue<IComponentCompositionService>();
+        }
+
+        [Fact]
+        public void TheDesignerRunsOnThePluginsHostingServiceAndTheServerSettings()
+        {
+            var composition = Compose();
+
+            // One hosting object under the plug-in's three contracts, the one the designer's
+            // services find for the PCB editor.
+            var hosting = composition.Resolve<IPlatformHostingService>();
+            Assert.Same(hosting, composition.Resolve<IFlavor>());
+            Assert.Same(hosting, composition.Resolve<IApplicationSpecificServiceFactory>()
+                .GetService<IHostingEnvironmentService>(HostingApplicationType.ELECTRICAL_MELNOTRO, false));
+            Assert.Null(composition.Resolve<IApplicationSpecificServiceFactory>()
+                .GetService<IHostingEnvironmentService>(HostingApplicationType.Mcad, true));
+
+            // The design export and the change indication (which reads the server's settings)
+            // are built over them.
+            Assert.NotNull(composition.Resolve<IDesignExportService>());
+            Assert.NotNull(composition.Resolve<IChangeIndicationService>());
+        }
+    }
+}
