@@ -66,9 +66,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Reuse blocks have no output path option.
             if (mode == TProjectOptionsMode.eProjectOptions_Options)
                 return !IsReuseBlock();
-            // Board projects show every option page except the BOM, CAD and drill templates.
-            return !(mode == TProjectOptionsMode.BOMTemplate || mode == TProjectOptionsMode.CADTemplate ||
-                     mode == TProjectOptionsMode.DrillTemplate);
+            // Board projects show every option page (the host's modes hold no BOM, CAD or drill template page).
+            return true;
         }
 
 

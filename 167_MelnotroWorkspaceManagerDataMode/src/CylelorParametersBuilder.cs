@@ -1259,7 +1259,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TLayerPartition.eV7_TopLayer:
                     return "GTL";
 
-                case TLayerPartition.eMidSignalLayer:
+                case TLayerPartition.eMidLayers:
                     // Mid signal and plane layers use a short stem that is followed by the layer
                     // number, such as "G1" or "GP2". That is why GenerateGerberFiles also tries
                     // the extension with its trailing digits removed.
@@ -1301,23 +1301,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TLayerPartition.eV7_DrillDrawing:
                     return "GDD";
 
-                case TLayerPartition.eMidLayer:
-                    return "GML";
-
                 case TLayerPartition.eMechanical1:
-                    // Mechanical layer 1 and layers 8 to 13 all share "GBR", so a .GBR file cannot
-                    // tell these layers apart.
-                    return "GBR";
-
-                case TLayerPartition.eMech7Layer:
-                    return "GCL";
-
-                case TLayerPartition.eMech8Layer:
-                case TLayerPartition.eMech9Layer:
-                case TLayerPartition.eMech10Layer:
-                case TLayerPartition.eMech11Layer:
-                case TLayerPartition.eMech12Layer:
-                case TLayerPartition.eMech13Layer:
                     return "GBR";
 
                 case TLayerPartition.eTopCoverlayOutlineLayers:

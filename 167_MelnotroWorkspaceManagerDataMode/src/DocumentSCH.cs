@@ -383,7 +383,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // Only existence matters. The first object of this kind adds the toolchain
                     // capability once.
-                    Rt_Schematic.TObjectSet set = new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] { Rt_Schematic.TObjectId.eObjectId_TaskingChc_Component });
+                    Rt_Schematic.TObjectSet set = new Rt_Schematic.TObjectSet(new Rt_Schematic.TObjectId[] { Rt_Schematic.TObjectId.eHighLevelCodeSymbol });
                     iterator.AddFilter_ObjectSet(ref set);
                     if (iterator.FirstSchObject() != null)
                     {

@@ -121,26 +121,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (mode)
             {
-                case TProjectOptionsMode.Library:
                 case TProjectOptionsMode.eProjectOptions_ProjectParameters:
-                case TProjectOptionsMode.PrimaryDoc:
                 case TProjectOptionsMode.eProjectOptions_ViolationLevels:
-                case TProjectOptionsMode.SchSelectionFilter:
-                case TProjectOptionsMode.CRC:
-                case TProjectOptionsMode.ExternalRevisionId:
-                case TProjectOptionsMode.PCBTemplate:
-                case TProjectOptionsMode.TemplatesAndLinks:
-                case TProjectOptionsMode.CRC_Vault:
-                case TProjectOptionsMode.Data_Links:
-                case TProjectOptionsMode.OperatorInfo:
-                case TProjectOptionsMode.VaultParams:
-                case TProjectOptionsMode.SchematicTemplate:
                 case TProjectOptionsMode.eProjectOptions_ItemManager:
-                case TProjectOptionsMode.ServersSelection:
-                case TProjectOptionsMode.ReleaserSettings:
                 case TProjectOptionsMode.eProjectOptions_DeviceSheetFolders:
                 case TProjectOptionsMode.eProjectOptions_OutputJobManagement:
-                case TProjectOptionsMode.HtmlPublish:
                     return true;
             }
             return false;

@@ -76,9 +76,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // enable only the required modes; used to determine what default configuration options are set for this project
 
-            return (!((mode == TProjectOptionsMode.eProjectOptions_Options) ||
-                      (mode == TProjectOptionsMode.BOMTemplate || mode == TProjectOptionsMode.CADTemplate) ||
-                      (mode == TProjectOptionsMode.DrillTemplate)));
+            return (!(mode == TProjectOptionsMode.eProjectOptions_Options));
         }
         #endregion
 

@@ -32,7 +32,6 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_FPGAConfigurationsManagement:
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_ViolationLevels:
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_DifferenceLevels:
-                case WS_BasicDeclarations.TProjectOptionsMode.OPT_PROJECTRELEASER:
                 case WS_BasicDeclarations.TProjectOptionsMode.eProjectOptions_ItemManager:
                     return false;
 

@@ -74,9 +74,6 @@ namespace Melnotro.WorkspaceManager.DataModel
                 case TProjectOptionsMode.eProjectOptions_DifferenceLevels:
                 case TProjectOptionsMode.eProjectOptions_ChangeOrderLevels:
                 case TProjectOptionsMode.eProjectOptions_HDLSimulation:
-                case TProjectOptionsMode.eProjectOptsMode_ThermalSimulation:
-                case TProjectOptionsMode.eProjectOptsMode_Compositions:
-                case TProjectOptionsMode.eProjectOptsMode_IntegratedLibraryManager:
                     result = false;
                     break;
                 default:

@@ -104,13 +104,15 @@ namespace RT_Workspace
         eComponentKind_Jumper = 6,
         ETK_DiPolarComponent = 7,
         ETK_SwapPartComponent = 8,
-        eComponentKind_MultipartPackageEmbedded = 9
+        eComponentKind_MultipartPackageEmbedded = 9,
+        cPortCmp = 10,
+        ePowerPartComponent = 11
     }
 
     public static class TComponentKindConsts
     {
         public const TComponentKind First = TComponentKind.eComponentKind_Standard;
-        public const TComponentKind Last = TComponentKind.eComponentKind_MultipartPackageEmbedded;
+        public const TComponentKind Last = TComponentKind.ePowerPartComponent;
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ namespace Melnotro.Tests.RTPCB
             Assert.Equal(TComponentKind.eComponentKind_NetTie_NoBOM, TComponentKindHelper.ParseFromString("NET TIE"));
             Assert.Equal(TComponentKind.eComponentKind_Jumper, TComponentKindHelper.ParseFromInteger(6));
             Assert.Throws<FormatException>(() => TComponentKindHelper.ParseFromString("Resistor"));
-            Assert.Throws<FormatException>(() => TComponentKindHelper.ParseFromInteger(10));
+            Assert.Throws<FormatException>(() => TComponentKindHelper.ParseFromInteger(12));
             Assert.Equal(TComponentKind.eComponentKind_Graphical, TComponentKindHelper.ParseFromStringDef(null, TComponentKind.eComponentKind_Graphical));
             Assert.Equal(TComponentKind.eComponentKind_Standard, TComponentKindHelper.ParseFromIntegerDef(-1));
         }
@@ -31,7 +31,7 @@ namespace Melnotro.Tests.RTPCB
         [Fact]
         public void EveryComponentKindHasANameThatParsesBackToIt()
         {
-            // The kinds past Jumper (141's) have no name in the first commit's table (README, part 141).
+            // The kinds past Jumper (141's and 167's) have no name in the first commit's table (README, parts 141, 167).
             foreach (TComponentKind kind in Enum.GetValues(typeof(TComponentKind)))
                 if (kind <= TComponentKind.eComponentKind_Jumper)
                     Assert.Equal(kind, TComponentKindHelper.ParseFromString(TComponentKindHelper.ToString(kind)));
