@@ -32,5 +32,27 @@ namespace LibraryMigrator.Engine
             }
             return factory.IsValidateDisplayValue(displayValue, typeGuid) && factory.TryParseDisplayValue(displayValue, typeGuid, ref realValue);
         }
+
+        /// <summary>
+        /// As TryConvert, also giving the value as the type shows it; a value that is not typed is
+        /// shown as it is.
+        /// </summary>
+        public bool TryConvert(string displayValue, string typeGuid, out string convertedDisplayValue, out double realValue)
+        {
+            convertedDisplayValue = displayValue;
+            if (!TryConvert(displayValue, typeGuid, out realValue))
+            {
+                return false;
+            }
+            if (IsTyped(typeGuid) && !string.IsNullOrEmpty(displayValue))
+            {
+                var shown = displayValue;
+                if (factory.TryParseRealValue(realValue, typeGuid, ref shown))
+                {
+                    convertedDisplayValue = shown;
+                }
+            }
+            return true;
+        }
     }
 }

@@ -41,6 +41,22 @@ namespace ComponentSync.Core.Configuration
         }
 
         /// <summary>
+        /// Adds a table of the configuration's kind and notifies; an existing table of the same
+        /// name is returned as it is.
+        /// </summary>
+        internal DataSourceTable Add(string schemaName, string tableName)
+        {
+            var table = tables.FirstOrDefault(t => t.Schema == schemaName && t.Name == tableName);
+            if (table != null)
+                return table;
+
+            table = DataSource.Configuration.CreateTable(DataSource, schemaName, tableName);
+            tables.Add(table);
+            DataSource.Configuration.NotifyDataSourceTableAdded(DataSource, table);
+            return table;
+        }
+
+        /// <summary>
         /// Adds loaded tables without notifying.
         /// </summary>
         internal void AddRange(IEnumerable<DataSourceTable> items) => tables.AddRange(items);

@@ -64,6 +64,15 @@ namespace ComponentSync.Core.Configuration
         }
 
         /// <summary>
+        /// Removes every mapping, each notified as Remove does.
+        /// </summary>
+        public void Clear()
+        {
+            foreach (var mapping in mappings.ToArray())
+                Remove(mapping.ParameterName);
+        }
+
+        /// <summary>
         /// The distinct, non-empty column names the mappings read.
         /// </summary>
         public string[] GetMappedColumnNames() =>

@@ -30,9 +30,9 @@ public class ComponentParameterMapping
     // Any source value not listed, including user-defined ones, falls to ParameterSource.User.
     Source = libraryMigratorParameterMapping.Source switch
     {
-      LibraryMigrator.Contracts.DataSource.SystemParameter => ParameterSource.System,
-      LibraryMigrator.Contracts.DataSource.Template => ParameterSource.Template,
-      LibraryMigrator.Contracts.DataSource.ImportedParameter => ParameterSource.DataTable,
+      LibraryMigrator.Contracts.DataSource.dsSystem => ParameterSource.System,
+      LibraryMigrator.Contracts.DataSource.dsTemplate => ParameterSource.Template,
+      LibraryMigrator.Contracts.DataSource.dsLibrary => ParameterSource.DataTable,
       _ => ParameterSource.User,
     };
 

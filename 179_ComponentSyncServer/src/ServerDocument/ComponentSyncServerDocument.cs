@@ -208,7 +208,7 @@ namespace ComponentSync.Server.ServerDocument
 			);
 
 			// Disposing the form also releases the hosted WPF view.
-			View.Frm.Dispose();
+			View.Form.Dispose();
 		}
 
 		#region Private Methods

@@ -22,15 +22,15 @@ namespace ComponentSync.Server.ServerDocument
 		/// </summary>
 		public ComponentSync.Server.ViewModels.MainViewModel MainViewModel
 		{
-			get => ((ComponentSyncServerEditForm)Frm).MainViewModel;
-			set => ((ComponentSyncServerEditForm)Frm).MainViewModel = value;
+			get => ((ComponentSyncServerEditForm)Form).MainViewModel;
+			set => ((ComponentSyncServerEditForm)Form).MainViewModel = value;
 		}
 
 		public override void SetFocus()
 		{
 			// Focus is only requested when the form does not already have it.
-			if (!Frm.Focused)
-				Frm.Focus();
+			if (!Form.Focused)
+				Form.Focus();
 		}
 	}
 }

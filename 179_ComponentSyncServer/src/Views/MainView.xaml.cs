@@ -15,6 +15,16 @@ public partial class MainView: UserControl
 	}
 
 	/// <summary>
+	/// The plus button shows the add data source menu under it.
+	/// </summary>
+	private void ButtonPlusOnClick(object sender, RoutedEventArgs e)
+	{
+		this.AddDataSourceContextMenu.PlacementTarget = this.PlusButton;
+		this.AddDataSourceContextMenu.Visibility = Visibility.Visible;
+		this.AddDataSourceContextMenu.IsOpen = true;
+	}
+
+	/// <summary>
 	/// The add data source context menu closed event handler.
 	/// </summary>
 	/// <param name="sender"></param>

@@ -92,7 +92,7 @@ namespace DevExpress.Xpf.Grid {
         public object ErrorContent { get; set; }
         public DevExpress.XtraEditors.DXErrorProvider.ErrorType ErrorType { get; set; }
         public object CellValue { get { return Value; } }
-        public GridCell Cell { get { return new GridCell(RowHandle, Column); } }
+        public GridCell Cell { get { return new GridCell(RowHandle, Column, Row); } }
         /// <summary>Marks the value invalid with the given message.</summary>
         public void SetError(object errorContent) {
             IsValid = false;

@@ -4,13 +4,15 @@ using System.Collections.ObjectModel;
 using System.Windows;
 
 namespace DevExpress.Xpf.Grid {
-    /// <summary>A cell of a grid: its row handle and column.</summary>
+    /// <summary>A cell of a grid: its row handle and column (and its row's item, where it is known).</summary>
     public class GridCell {
-        public GridCell(int rowHandle, ColumnBase column) {
+        public GridCell(int rowHandle, ColumnBase column, object row = null) {
             RowHandle = rowHandle;
             Column = column;
+            Row = row;
         }
         public int RowHandle { get; }
+        public object Row { get; }
         public ColumnBase Column { get; }
         /// <summary>The field name of the cell's column.</summary>
         public string Property { get { return Column?.FieldName; } }
