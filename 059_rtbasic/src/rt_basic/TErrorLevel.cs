@@ -9,7 +9,6 @@ namespace RT_ClientServerInterface
         eErrorLevelWarning,
         eErrorLevelError,
         eErrorLevelFatal,
-        eLevelInfo,
         eMajor,
         eMinor,
         // Names 181 reads: aliases of the kinds they name, then kinds of its own at the end.
@@ -21,6 +20,9 @@ namespace RT_ClientServerInterface
         ERROR_LEVEL_HINT = eErrorLevelNoReport,
         ieInformation = eErrorLevelNoReport,
         eInformation = eErrorLevelNoReport,
+        // 139, 140, 141 and 167's information level: the host's info image is the no-report level's
+        // (145's "[Info]" messages take it) and 167 walks the levels from it up to fatal.
+        eLevelInfo = eErrorLevelNoReport,
         ieError = eErrorLevelError
     }
     public static class TErrorLevelConsts
