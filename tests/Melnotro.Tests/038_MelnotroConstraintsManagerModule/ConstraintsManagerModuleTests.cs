@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Autofac;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
+using Melnotro.ConstraintsManager.Abstractions.DataProviders;
+using Melnotro.ConstraintsManager.Abstractions.Integrations.PcbIntegration;
 using Melnotro.ConstraintsManager.Implementation.Constraints;
 using Melnotro.ConstraintsManager.Implementation.Document;
 using Melnotro.ConstraintsManager.Implementation.Rules;
@@ -13,6 +16,8 @@ using Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping;
 using Melnotro.ConstraintsManager.Serialization;
 using Melnotro.Data.Dimensional;
 using Melnotro.Tests.GalroZo;
+using Melnotro.Tests.HostTests;
+using PCBInterfaces;
 using RT_PCB;
 using Xunit;
 
@@ -74,6 +79,70 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerModule
 
             Assert.Equal(144, clearance.ClearanceByObjectTypeMatrix.Count);
             Assert.All(clearance.ClearanceByObjectTypeMatrix.Values, x => Assert.Equal(10, x.Minimum.ConvertTo(LengthUnit.Mil).Value, 6));
+        }
+
+        [Fact]
+        public void The_host_stand_in_loads_no_module_its_factory_merges_the_WPF_theme_first()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "cm-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string plugin = HostRun.CopyPlugin("Melnotro.ConstraintsManager.Module.dll", dir);
+                string board = Path.Combine(dir, "Board.PcbDoc");
+                File.WriteAllLines(board, new[] { "net GND" });
+
+                var (code, output) = HostRun.Run("--document", board, plugin, "ConstraintsManager:OpenPcbConstraintsManager");
+
+                Assert.True(code == 1, output);
+                Assert.Contains("CSharpPlugin.PluginFactory:BuildDictionaryByAssembly due to: Could not load file or assembly 'PresentationFramework", output);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void Saving_puts_a_nets_constraint_on_the_board_as_a_rule_of_its_kind_scope_and_value()
+        {
+            var onBoard = new List<IPCB_Primitive>();
+            var board = HostObject.Of<IPCB_Board4>(new Dictionary<string, Func<object[], object>>
+            {
+                ["BoardIterator_Create"] = a => HostObject.Of<IPCB_BoardIterator>(new Dictionary<string, Func<object[], object>>()),
+                ["RegisterWithPrimaryWarehouse"] = a => { onBoard.Add((IPCB_Primitive)a[0]); return null; },
+            }, typeof(IPCB_BoardEx));
+            var server = HostObject.Of<IPCB_ServerInterface>(new Dictionary<string, Func<object[], object>>
+            {
+                ["PCBRuleFactory"] = a => global::Host.Pcb.HostPcbServer.NewRule((TRuleKind)a[0]),
+            }, typeof(RT_ClientServerInterface.IServerModule));
+            DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetServerModuleByName"] = a => server,
+            });
+            PcbDataProvider provider = null;
+            var services = new ContainerBuilder();
+            services.Register(c => provider).As<IDataProvider>();
+            services.RegisterType<RuleModelBridge>().As<IRuleModelBridge>();
+            using var container = services.Build();
+            provider = new PcbDataProvider(container, "board.PcbDoc", board);
+            var document = new ConstraintDocument();
+            document.Initialize(provider, null);
+            document.AddConstraintSet(new ConstraintSetData(new ScopeGroupData("All") { IsDefault = true }, new IRuleData[0]) { Name = "All" });
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("GND", ScopeGroupType.Net, false, false, false),
+                new IRuleData[] { new RoutingTopologyData { Topology = RoutingTopologyType.Starburst } }));
+            try
+            {
+                document.SaveData();
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+            }
+
+            var rule = (IPCB_RoutingTopologyRule)Assert.Single(onBoard);
+            Assert.Equal(TRuleKind.eRule_RoutingTopology, rule.GetState_RuleKind());
+            Assert.Equal("InNet('GND')", rule.GetState_Scope1Expression());
+            Assert.Equal(TNetTopology.eNetTopology_Starburst, rule.GetState_Topology());
         }
     }
 }

@@ -152,16 +152,22 @@ namespace Host.Pcb
 
         /// <summary>
         /// A new rule of the kind (RT_PCB.IPCB_Rule and its kind's interface, IPCB_&lt;kind&gt;Rule, Constraint or
-        /// the kind's name), keeping what is set on it; its values start unset.
+        /// the kind's name), keeping what is set on it; its values start unset; a change needs no undo or redraw.
         /// </summary>
         public static IPCB_Rule NewRule(TRuleKind kind)
         {
-            var name = kind.ToString().Substring("eRule_".Length);
+            // The kind's eRule_ name: its other names (kr...) stand for the same value.
+            var name = (Enum.GetNames(typeof(TRuleKind)).FirstOrDefault(n => n.StartsWith("eRule_", StringComparison.Ordinal) && Equals(Enum.Parse(typeof(TRuleKind), n), kind))
+                ?? kind.ToString()).Substring("eRule_".Length);
             var kindInterface = new[] { name + "Rule", name + "Constraint", name }
                 .Select(n => typeof(IPCB_Rule).Assembly.GetType("RT_PCB.IPCB_" + n))
                 .FirstOrDefault(t => t != null && t.IsInterface && typeof(IPCB_Rule).IsAssignableFrom(t));
             var state = new Dictionary<String, Object> { ["RuleKind"] = kind };
-            return (IPCB_Rule)HostPcbDataModel.KeptState(typeof(IPCB_Rule), new Dictionary<String, Func<Object[], Object>>(), state,
+            return (IPCB_Rule)HostPcbDataModel.KeptState(typeof(IPCB_Rule), new Dictionary<String, Func<Object[], Object>>
+            {
+                ["BeginModify"] = a => null,
+                ["EndModify"] = a => null,
+            }, state,
                 kindInterface == null ? Type.EmptyTypes : new[] { kindInterface });
         }
 
