@@ -45,5 +45,11 @@ namespace VaultExplorer.Common.Wpf
             var exports = compositionContainer.GetExportedValues<T>().Take(2).ToList();
             return exports.Count == 1 ? exports[0] : default(T);
         }
+
+        public T TryResolve<T>(string contractName)
+        {
+            var exports = compositionContainer.GetExportedValues<T>(contractName).Take(2).ToList();
+            return exports.Count == 1 ? exports[0] : default(T);
+        }
     }
 }

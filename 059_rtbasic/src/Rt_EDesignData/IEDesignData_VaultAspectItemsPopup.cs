@@ -24,6 +24,8 @@ namespace Rt_EDesignData
         [return: MarshalAs(UnmanagedType.I1)]
         bool ChangeRevisionsState([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argRevisions);
         void SendStatisticUseItemRevisionsAsync([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IStrings argRevisionGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argUsage);
+        /// <summary>Places the revision (a component, a snippet ...) in the document being edited.</summary>
+        void PlaceItemRevision([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argRevision);
         /// <summary>An entry of the explorer's own added to the next items popup.</summary>
         void AddMenuItem([In, MarshalAs(UnmanagedType.Interface)] IEDesignData_PopupMenuItem argMenuItem);
         /// <summary>The items popup (with its export of the grid's data) of the items and revisions, at a screen position.</summary>

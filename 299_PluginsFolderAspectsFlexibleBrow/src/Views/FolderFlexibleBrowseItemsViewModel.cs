@@ -55,7 +55,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
         private static readonly List<string> defaultVisibleColumnFieldNames = new List<string> {"HRID", "State", "Comment", "Description"};
         private static readonly List<string> defaultVisibleColumnNames = ColumnNameProvider.TranslateNames(defaultVisibleColumnFieldNames, fieldToVisibilityMap).ToList();
         private static readonly AlphaNumericComparator comparator = new();
-        private readonly DXP.IParameterValueConvertorFactory parameterValueConverter;
+        private readonly Rt_EDMS.IParameterValueConvertorFactory parameterValueConverter;
         private readonly List<ColumnVisibilityViewModel> visibleColumnsLocalPreferences;
         private readonly List<ColumnVisibilityViewModel> activeGrouping;
         private readonly BusyMonitor sortingMonitor;
@@ -276,7 +276,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
         public override async Task Reload(object notification)
         {
             // Notifications of any other type are ignored.
-            if (!(notification is DXP.IVEN_Revision_VaultAction action)) return;
+            if (!(notification is Rt_EDMS.IVEN_Revision_VaultAction action)) return;
 
             var vaultAction = action.GetAction();
             if (IsVaultItemOrRevisionChanged(vaultAction))
@@ -307,7 +307,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
 
         public override void ProcessDeleteItems(object argNotification)
         {
-            var parameters = (argNotification as DXP.IVEN_Revision_VaultAction)?.GetParameters();
+            var parameters = (argNotification as Rt_EDMS.IVEN_Revision_VaultAction)?.GetParameters();
             // The parameters may be a keyed list holding an ItemGUID, or a bare comma-separated
             // list of item GUIDs. When the key is found, its value replaces the whole string,
             // which is then split on commas.
@@ -370,19 +370,19 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             return Helpers.CreateInterfaceListDxp(SelectedComponents, item => item.GetRevision());
         }
 
-        public override DXP.IULB_Item GetSelectedNativeItem()
+        public override Rt_EDMS.IULB_Item GetSelectedNativeItem()
         {
             var component = SelectedComponents.FirstOrDefault();
             return component?.GetItem();
         }
 
-        public override DXP.IULB_ItemRevision GetSelectedNativeRevision()
+        public override Rt_EDMS.IULB_ItemRevision GetSelectedNativeRevision()
         {
             var component = SelectedComponents.FirstOrDefault();
             return component?.GetRevision();
         }
 
-        public override async Task SetState(DXP.IEDMS_Vault vault, DXP.IULB_Folder folder, DXP.IEDM_AsyncContext asyncContext)
+        public override async Task SetState(Rt_EDMS.IEDMS_Vault vault, Rt_EDMS.IULB_Folder folder, Rt_EDMS.IEDM_AsyncContext asyncContext)
         {
             // A missing vault, folder or context leaves the current state unchanged and starts no
             // load.
@@ -477,7 +477,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             await searchService.LoadDataAsync(searchRequest);
         }
 
-        public override DXP.IULB_ItemRevision GetRevisionFromItem(object item)
+        public override Rt_EDMS.IULB_ItemRevision GetRevisionFromItem(object item)
         {
             return (item as ComponentItemViewModel)?.GetRevision();
         }
@@ -525,7 +525,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             return true;
         }
 
-        protected override DXP.IEDMS_GridDataProvider CreateAndInitExportDataProvider()
+        protected override Rt_EDMS.IEDMS_GridDataProvider CreateAndInitExportDataProvider()
         {
             var dictionaryWideString = new DictionaryWideString();
 
@@ -823,7 +823,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             FolderDetailsFrame.TransmitToManager(folderItemsLoadedNotification);
         }
 
-        private string GetContentTypeFilter(DXP.IULB_Folder folder)
+        private string GetContentTypeFilter(Rt_EDMS.IULB_Folder folder)
         {
             string contentTypeFilter = null;
             if (FolderDetailsFrame != null)
@@ -840,14 +840,14 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             return string.Equals(folder.GetGUID(), "CBD6C510-B4E4-4BEB-8825-A135A0494234") ? string.Empty : ContentTypeHelper.ContentTypeGuidByFolderTypeGuid(folder.GetFolderTypeGUID()) ?? string.Empty;
         }
 
-        private DXP.IEDM_SearchFilter QuerySearchFilter(DXP.IEDM_AsyncContext context)
+        private Rt_EDMS.IEDM_SearchFilter QuerySearchFilter(Rt_EDMS.IEDM_AsyncContext context)
         {
             if (!DXP.Utils.SupportsService(context, "EDM_SearchFilter", Logger.Error)) return null;
 
-            return context as DXP.IEDM_SearchFilter;
+            return context as Rt_EDMS.IEDM_SearchFilter;
         }
 
-        private VaultSearchRequest CreateDefaultSearchContext(DXP.IEDMS_Vault vault, DXP.IULB_Folder folder, DXP.IEDM_AsyncContext context, bool sourceChanged)
+        private VaultSearchRequest CreateDefaultSearchContext(Rt_EDMS.IEDMS_Vault vault, Rt_EDMS.IULB_Folder folder, Rt_EDMS.IEDM_AsyncContext context, bool sourceChanged)
         {
             var searchRequest = new VaultSearchRequest(vault, folder, context, QuerySearchFilter(context))
             {
@@ -863,7 +863,7 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
                 if (!string.IsNullOrWhiteSpace(strFocusItemGUID)) searchRequest.FilterItemGUID = strFocusItemGUID.Trim();
             }
 
-            searchRequest.ObjectClass = DXP.EObjectClass.EOCD_Item;
+            searchRequest.ObjectClass = Rt_EDMS.TEDM_ObjectClass.EDM_OBJECT_CLASS_ITEM;
             // The ContentType parameter is ignored except in generic search result folders.
             if (!string.Equals(folder.GetDescription(), Resources.FolderDescription_GenericSearchResult, StringComparison.CurrentCultureIgnoreCase))
             {

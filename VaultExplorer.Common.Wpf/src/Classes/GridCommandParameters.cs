@@ -5,6 +5,8 @@ namespace VaultExplorer.Common.Wpf.Classes
     /// <summary>What a grid's event hands to its view model's command (GridEventCommand).</summary>
     public class GridCommandParameterBase
     {
+        /// <summary>The row (its data) the event happened on; null when none.</summary>
+        public object HitItem { get; set; }
     }
 
     /// <summary>

@@ -6,6 +6,14 @@ namespace VaultExplorer.Common.Classes
     /// </summary>
     public struct FolderItemsSortInfo
     {
+        /// <summary>A column sorted in a grid's order ("asc" or "desc"; empty when unsorted).</summary>
+        public FolderItemsSortInfo(string columnName, GridColumnSortOrder sortOrder)
+        {
+            ColumnName = columnName;
+            ColumnType = null;
+            Order = sortOrder == GridColumnSortOrder.Ascending ? "asc" : sortOrder == GridColumnSortOrder.Descending ? "desc" : string.Empty;
+        }
+
         public string ColumnName { get; set; }
 
         public string ColumnType { get; set; }
@@ -21,5 +29,13 @@ namespace VaultExplorer.Common.Classes
                 && Order == other.Order
                 && (!testColumnType || ColumnType == other.ColumnType);
         }
+    }
+
+    /// <summary>How a grid column is sorted.</summary>
+    public enum GridColumnSortOrder
+    {
+        NoSort,
+        Ascending,
+        Descending,
     }
 }

@@ -16,6 +16,12 @@ namespace VaultExplorer.Common.Utils
                 IsOn(context, "Nav_ShowLatestRevisions"));
         }
 
+        /// <summary>Whether the explorer asked the folder to be read again from the vault (the refresh command).</summary>
+        public static bool IsForceRefreshNeeded(this IEDM_AsyncContext context) => IsOn(context, "Nav_ForceRefresh");
+
+        /// <summary>Whether the explorer asked the folder's items to be read again (the folder changed).</summary>
+        public static bool IsForceFolderRefreshNeeded(this IEDM_AsyncContext context) => IsOn(context, "Nav_ForceRefreshFolder");
+
         private static bool IsOn(IEDM_AsyncContext context, string name)
         {
             return context.GetParameter(name, string.Empty) == bool.TrueString;

@@ -11,5 +11,8 @@ namespace VaultExplorer.Common.Interfaces.Services
         void RegisterComponent<T>(T instance);
 
         T TryResolve<T>();
+
+        /// <summary>The single export of T under the contract name, or default.</summary>
+        T TryResolve<T>(string contractName);
     }
 }
