@@ -23,6 +23,10 @@ namespace Melnotro.Designer.InteractiveProperties.Views
         [ViewGeneratorIgnore]
         public virtual string DataObjectTypeDisplayName => DataObjectType.Name;
 
+        /// <summary>The property the panel focuses first, if any.</summary>
+        [ViewGeneratorIgnore]
+        public virtual string DefaultFocusedPropertyName => null;
+
         [ViewGeneratorIgnore]
         public IEnumerable<IDataObject> DataObjects
         {
@@ -50,7 +54,13 @@ namespace Melnotro.Designer.InteractiveProperties.Views
                         dataObject.PropertyChanged += OnDataObjectPropertyChanged;
                 // Every property shows the new selection.
                 OnPropertyChanged(string.Empty);
+                OnReload();
             }
+        }
+
+        /// <summary>Called when the view model has been given its data objects again.</summary>
+        protected virtual void OnReload()
+        {
         }
 
         protected object GetDataObjectPropertyValue(string propertyName)

@@ -106,6 +106,12 @@ namespace Melnotro.Comments.Contracts.Model
             return ((IDocument)DxpHelper.GetSourceDocument(document)).GetIdentity();
         }
 
+        /// <summary>The document in the open project of that managed project GUID; null without one.</summary>
+        public static IDocument FindDocument(this string managedProjectGuid, DocumentIdentity documentRef)
+        {
+            return EdpHelper.GetProjectByManagedProjectGuid(managedProjectGuid)?.FindDocument(documentRef);
+        }
+
         public static IDocument FindDocument(this IProject project, DocumentIdentity documentRef)
         {
             // BOM documents are never looked up by ID. The scan below returns the first document

@@ -49,7 +49,7 @@ internal static class ExtensionsInternal
             project.DM_IsVaultFileLessEditing());
     }
 
-    internal static void AddCommentThread(this ICommentedDocument2 commentedDocument, Contracts.Model.CommentThread thread, IProjectInfo projectInfo, IUserManagerService userManagerService)
+    internal static void AddCommentThread(this ICommentedDocument2 commentedDocument, Contracts.Model.CommentThread thread, IProjectInfo projectInfo, Contracts.Services.IUserManagerService userManagerService)
     {
         var commentThread = CommentThreadListAdapter.CommentThreadAdapterFactory(thread, projectInfo, userManagerService);
         commentedDocument.AddCommentThread(commentThread);

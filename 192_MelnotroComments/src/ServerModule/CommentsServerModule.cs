@@ -20,7 +20,7 @@ using RT_Workspace;
 namespace Melnotro.Comments.ServerModule;
 
 [System.Runtime.InteropServices.ComVisible(true), System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-public class CommentsServerModule : DXP.ServerModule, ICommentServerModule, ICacheManager, ICommentTypeResolver
+public partial class CommentsServerModule : DXP.ServerModule, ICommentServerModule, ICacheManager, ICommentTypeResolver
 {
     private readonly IContainer container;
     private readonly Lazy<ICommentServiceInternal> interactionServiceFactory;
@@ -252,7 +252,7 @@ public class CommentsServerModule : DXP.ServerModule, ICommentServerModule, ICac
         // Set up the context before any handler runs, since handlers may schedule work on it.
         SynchronizationContextHelper.EnsureUiCurrentContextHasBeenSetup();
 
-        switch (notification.GetCode())
+        switch ((long)notification.GetCode())
         {
             case (long)STANDARD_DOCUMENT_NOTIFY_CODES.SDOC_NOTIFY_SAVED:
                 HandleDocumentSaved(notification);

@@ -8,7 +8,7 @@ namespace Melnotro.Comments.ServerModule;
 /// </summary>
 public class WorkspaceConnectionInfo : IWorkspaceConnectionInfo
 {
-    public WorkspaceConnectionInfo(string name, string id, WorkspaceConnectionType type, string hostingUrl)
+    public WorkspaceConnectionInfo(string name, string id, WorkspaceConnectionType type, string hostingUrl = null)
     {
         Name = name;
         Id = id;

@@ -29,6 +29,9 @@ namespace Host
             {
                 ["IsConnected"] = a => false,
                 ["GetUserInfo"] = a => user,
+                // Pushed messages come over no channel here: a handler is kept and never called.
+                ["RegisterTextMessageHandler"] = a => null,
+                ["UnRegisterTextMessageHandler"] = a => null,
             });
         }
 

@@ -184,7 +184,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
 
         private ICommentDrawingItemCarrier CreateDrawingItemCarrier(TDrawingItemType itemType)
         {
-            if (itemType == TDrawingItemType.PolylineDrawingItem)
+            if (itemType == TDrawingItemType.ditPolyline)
             {
                 // New polylines default to red, large lines, converted to the editor's color
                 // format.
@@ -192,7 +192,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
                     new IppIntegration.CommentPolylineDrawingItemCarrier
                     {
                         Color = CommonHelper.ToDelphiColor(Color.Red),
-                        LineSize = TDrawingLineSize.Large
+                        LineSize = TDrawingLineSize.dlsLarge
                     });
             }
 
@@ -228,14 +228,14 @@ namespace Melnotro.Comments.ServerModule.Adapters
         {
             documentService.RaiseDrawingItemPlaceProcessEvent(new DrawingItemPlaceProcessEventArgs(
                 commentThreadId,
-                DrawingItemPlaceProcessStatus.Begin));
+                DrawingItemPlaceProcessStatus.Started));
         }
 
         public void OnEndDrawingItemPlaceProcess(string commentThreadId)
         {
             documentService.RaiseDrawingItemPlaceProcessEvent(new DrawingItemPlaceProcessEventArgs(
                 commentThreadId,
-                DrawingItemPlaceProcessStatus.End));
+                DrawingItemPlaceProcessStatus.Finished));
         }
 
         private bool GetCommentThread(IProjectCommentServiceInternal provider, string threadId, out CommentThread commentThread)
@@ -274,7 +274,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
 	        var documentKind = DXP.GlobalVars.Client.GetDocumentKindFromDocumentFileName(documentName, true);
 	        var documentIdentity = new DocumentIdentity(documentUniqueId, documentName, documentKind);
 	        // With no provider the result is null and the list adapter receives null.
-	        var result = provider?.GetLoadedCommentThreads(new[] {documentIdentity}, includeProjectComments: false);
+	        var result = provider?.GetLoadedCommentThreads(new[] {documentIdentity});
 
 	        return new CommentThreadListAdapter(result, provider?.ProjectInfo, userManagerService);
         }
@@ -286,7 +286,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
 
         public void ShowCommentThreadPopup(string managedProjectGuid, string threadId, int x, int y)
         {
-	        ShowCommentThreadPopupEx(managedProjectGuid, threadId, x, y, TPopupHorizontalAlignment.Last, null, null);
+	        ShowCommentThreadPopupEx(managedProjectGuid, threadId, x, y, TPopupHorizontalAlignmentConsts.Last, null, null);
         }
 
         public void ShowCommentThreadPopupEx(string managedProjectGuid, string threadId, int x, int y, TPopupHorizontalAlignment horizontalAlignment, string headerText, string headerTooltip)
@@ -495,7 +495,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
 
             // Searches all loaded threads, including project-level comments, for a
             // case-insensitive match on the requirement ID.
-            var result = provider.GetLoadedCommentThreads(documentIdentity: null, includeProjectComments: true)
+            var result = provider.GetLoadedCommentThreads(documentFilter: null)
                 .Where(thread => CommentThreadWithRequirementFilter(thread, argRequirementItemId));
 
             return new CommentThreadListAdapter(result, provider?.ProjectInfo, userManagerService);
@@ -535,7 +535,7 @@ namespace Melnotro.Comments.ServerModule.Adapters
                 return;
             }
 
-            documentService.SetActiveCommentThread(argManagedProjectGUID, thread, navigateToAnnotationItem: true);
+            documentService.SetActiveCommentThread(argManagedProjectGUID, thread, showPopup: true);
         }
     }
 }

@@ -183,7 +183,7 @@ internal class CommentThreadGraphicalAdapter :
     /// </summary>
     public IDrawingItem CreateDrawingItem(TDrawingItemType itemType)
     {
-        if (itemType == TDrawingItemType.DitPolylinie)
+        if (itemType == TDrawingItemType.ditPolyline)
         {
             return new PolylineDrawingItemAdapter(new PolylineDrawingItem());
         }

@@ -183,10 +183,10 @@ namespace Melnotro.Comments.ServerModule.DocumentComments
             var provider = (IProjectCommentServiceInternal)sender;
             switch (args.Action)
             {
-                case NotifyThreadChangedAction.AddThreads:
+                case NotifyThreadChangedAction.Add:
                     HandleAddThreads(provider, args.NewThreads);
                     break;
-                case NotifyThreadChangedAction.RemoveThreads:
+                case NotifyThreadChangedAction.Remove:
                     // A cleared-document notification arrives as RemoveThreads. It is matched
                     // first so the whole document is cleared instead of thread by thread.
                     if (args is NotifyDocumentClearedEventArgs clearedEventArgs)
@@ -194,10 +194,10 @@ namespace Melnotro.Comments.ServerModule.DocumentComments
                     else
                         HandleRemoveThreads(provider, args.OldThreads);
                     break;
-                case NotifyThreadChangedAction.UpdateThreads:
+                case NotifyThreadChangedAction.Update:
                     HandleUpdateThreads(provider, args.NewThreads);
                     break;
-                case NotifyThreadChangedAction.ResetThreads:
+                case NotifyThreadChangedAction.Reset:
                     HandleResetThreads(provider);
                     break;
                 case NotifyThreadChangedAction.Invalidate:

@@ -95,9 +95,9 @@ namespace Melnotro.Comments.ServerModule.Services
             if (IsWorkspacesLoaded)
             {
                 IEnumerable<WorkspaceConnectionInfo> onPremServers = GetAfsServers().Select(a =>
-                        new WorkspaceConnectionInfo(a.GetHRID(), a.GetVaultGUID(), WorkspaceConnectionType.OnPremisesServer));
+                        new WorkspaceConnectionInfo(a.GetHRID(), a.GetVaultGUID(), WorkspaceConnectionType.OnPrem));
                 IEnumerable<WorkspaceConnectionInfo> cloudWorkspaces = GetCloudWorkspaces()
-                    .Select(c => new WorkspaceConnectionInfo(c.GetName(), c.GetSpaceSubscriptionGuid(), WorkspaceConnectionType.CloudWorkspace, c.GetHostingUrl()));
+                    .Select(c => new WorkspaceConnectionInfo(c.GetName(), c.GetSpaceSubscriptionGuid(), WorkspaceConnectionType.Cloud, c.GetHostingUrl()));
                 availableWorkspaceConnections.AddRange(onPremServers);
                 availableWorkspaceConnections.AddRange(cloudWorkspaces);
             }
@@ -132,7 +132,7 @@ namespace Melnotro.Comments.ServerModule.Services
 
         public string GetFocusedProjectVaultHRID()
         {
-            IWSM_Project focusedManagedProject = DxpHelper.GetFocusedProject();
+            RT_ClientServerInterface.IDXPProject focusedManagedProject = DxpHelper.GetFocusedProject();
             return focusedManagedProject?.DM_VaultHRID();
         }
 
@@ -315,7 +315,7 @@ namespace Melnotro.Comments.ServerModule.Services
 
         private IEDMS_AFSManager GetAFSManager()
         {
-            IEDMS_AFSManager afsManager = GlobalVars.GetDXPAFSManager();
+            IEDMS_AFSManager afsManager = EDP.Utils.GetAFSManager();
             if (afsManager == null)
             {
                 throw new Exception("IEDMS_AFSManager is not available");
@@ -354,7 +354,7 @@ namespace Melnotro.Comments.ServerModule.Services
         {
             if (project?.IsFileless == true)
             {
-                return ConnectionState.ConnectionNotRequired;  //Fileless is never linked to any connection
+                return ConnectionState.NoProjectSelected;  //Fileless is never linked to any connection
             }
 
             bool isWorkspacesAvailable = availableWorkspaceConnections.Count > 0;
@@ -364,7 +364,7 @@ namespace Melnotro.Comments.ServerModule.Services
                 {
                     return ConnectionState.Connected;
                 }
-                return ConnectionState.ConnectionLost;
+                return ConnectionState.NoLoggedIn;
             }
             // With both logged in and connected to the server, the first branch is skipped and the
             // second returns ConnectionNotRequired.
@@ -372,14 +372,14 @@ namespace Melnotro.Comments.ServerModule.Services
             {
                 if (IsLoggedIn && IsConnectedToServer == false)
                 {
-                    return isWorkspacesAvailable ? ConnectionState.RemoteServerNotConnected : ConnectionState.RemoteServerNotAvailable;
+                    return isWorkspacesAvailable ? ConnectionState.NotConnectionToWorkspace : ConnectionState.NoWorkspace;
                 }
                 if (IsLoggedIn )
                 {
-                    return ConnectionState.ConnectionNotRequired;
+                    return ConnectionState.NoProjectSelected;
                 }
 
-                return ConnectionState.ConnectionLost;
+                return ConnectionState.NoLoggedIn;
             }
             
             if (!string.IsNullOrEmpty(project.ServerGUID))
@@ -388,18 +388,18 @@ namespace Melnotro.Comments.ServerModule.Services
                 {
                     // A project on the connected server still needs AccessGranted to count as
                     // Connected.
-                    return project.AccessGranted ? ConnectionState.Connected : ConnectionState.ConnectedButUnauthorized;
+                    return project.AccessGranted ? ConnectionState.Connected : ConnectionState.AccessDenied;
                 }
                 // project are correlated to the WS, which user isn't connected to.
                 WorkspaceConnectionInfo workspace = GetWorkspaceConnectionInfo(project.ServerGUID);
                 // Not logged in and the server is either unknown or a cloud workspace: the
                 // connection is reported lost. A known on-premises server only needs connecting,
                 // even without a portal login.
-                if (!IsLoggedIn && (workspace == null || workspace is { Type: WorkspaceConnectionType.CloudWorkspace }))
+                if (!IsLoggedIn && (workspace == null || workspace is { Type: WorkspaceConnectionType.Cloud }))
                 {
-                    return ConnectionState.ConnectionLost;
+                    return ConnectionState.NoLoggedIn;
                 }
-                return ConnectionState.RemoteServerNotConnected;
+                return ConnectionState.NotConnectionToWorkspace;
 
             }
 
@@ -407,24 +407,24 @@ namespace Melnotro.Comments.ServerModule.Services
             {
                 if (!IsLoggedIn)
                 {
-                    return ConnectionState.ConnectionLost;
+                    return ConnectionState.NoLoggedIn;
                 }
-                return ConnectionState.DocumentStoredLocally;
+                return ConnectionState.OfflineMode;
             }
 
             // Connected to a server but the project has no ServerGUID and offline comments are
             // off, so there is nothing to link to.
             if (IsConnectedToServer)
             {
-                return ConnectionState.NoConnection;
+                return ConnectionState.LocalProject;
             }
             
             if (!IsLoggedIn)
             {
-                return ConnectionState.ConnectionLost;
+                return ConnectionState.NoLoggedIn;
             }
 
-            return isWorkspacesAvailable ? ConnectionState.RemoteServerNotConnected : ConnectionState.RemoteServerNotAvailable;
+            return isWorkspacesAvailable ? ConnectionState.NotConnectionToWorkspace : ConnectionState.NoWorkspace;
         }
 
         public string GetPortalUserID()

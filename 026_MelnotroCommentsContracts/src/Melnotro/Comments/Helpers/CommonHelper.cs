@@ -88,7 +88,7 @@ namespace Melnotro.Comments.Helpers
         /// + binds tighter than ^, so this is (h1 * 33) ^ h2, wrapping on overflow. For example, h1
         /// = 1 and h2 = 2 give 33 ^ 2 = 35.
         /// </summary>
-        public static int CombineHashCodes(int h1, int h2) => (h1 << 5) + h1 ^ h2;
+        public static int CombineHashCodes(this int h1, int h2) => (h1 << 5) + h1 ^ h2;
 
         /// <summary>
         /// codes must hold at least one value. Folds left, e.g. (1, 2, 3) gives (35 * 33) ^ 3 =

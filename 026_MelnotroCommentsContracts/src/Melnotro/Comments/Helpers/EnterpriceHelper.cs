@@ -228,7 +228,7 @@ namespace Melnotro.Comments.Helpers
             return SendCommandToView(view, command, paratemets);
         }
 
-        public static bool GetIsCommandEnabled(IServerDocumentView? view, string command, string parameters)
+        public static bool GetIsCommandEnabled(this IServerDocumentView? view, string command, string parameters)
         {
             if (view is null)
                 return false;
@@ -262,7 +262,7 @@ namespace Melnotro.Comments.Helpers
         /// Returns the options flag from GetCommandState, not the enabled flag. The 1024-capacity
         /// builders only receive the menu name and caption, which are ignored.
         /// </summary>
-        public static bool SupportsCommand(IServerDocumentView? view, string command, string parameters)
+        public static bool SupportsCommand(this IServerDocumentView? view, string command, string parameters)
         {
             var document = view?.GetOwnerDocument();
             if (document is null)
