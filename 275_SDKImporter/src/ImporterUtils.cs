@@ -4,7 +4,7 @@ namespace SDKImporter
 {
     /// <summary>
     /// The importers' steps on the host's files: a new document's file made on disk before the
-    /// host opens it, documents saved in a format, the project saved.
+    /// host opens it, documents saved in a format, the project saved; quarter-turn arithmetic.
     /// </summary>
     static class ImporterUtils
     {
@@ -33,6 +33,44 @@ namespace SDKImporter
         public static bool SaveProject(RT_Workspace.IProject project, bool IgnoreCompile, bool saveDocuments)
         {
             return project.DM_ServerDocument().DoFileSave("PCBPROJECT");
+        }
+
+        /// <summary>
+        /// The quarter turn of an angle in degrees (any whole turns dropped), e.g. 450 gives 90.
+        /// </summary>
+        public static TRotationBy90 AngleToRot(int angle)
+        {
+            return (TRotationBy90)((angle % 360 + 360) % 360 / 90);
+        }
+
+        public static int Rotation2Angle(TRotationBy90 rotation)
+        {
+            return (int)rotation * 90;
+        }
+
+        /// <summary>
+        /// Both turns together, e.g. 270 and 180 give 90.
+        /// </summary>
+        public static TRotationBy90 CombineRotations(TRotationBy90 rotation1, TRotationBy90 rotation2)
+        {
+            return (TRotationBy90)(((int)rotation1 + (int)rotation2) % 4);
+        }
+
+        /// <summary>
+        /// The first turn less the second, e.g. 90 less 180 gives 270.
+        /// </summary>
+        public static TRotationBy90 SubtractRotation(TRotationBy90 rotation1, TRotationBy90 rotation2)
+        {
+            return (TRotationBy90)((((int)rotation1 - (int)rotation2) % 4 + 4) % 4);
+        }
+
+        /// <summary>
+        /// The host's pads hold a custom shape on each layer (the pad's custom shape kind), so a
+        /// pad's own outline can be kept instead of being approximated.
+        /// </summary>
+        public static bool IsCustomPadShapeSupported()
+        {
+            return true;
         }
     }
 }

@@ -27,7 +27,6 @@ namespace SDKImporter.Helpers { }
 namespace SDKImporter.Importers { }
 namespace SDKImporter.Interfaces { }
 namespace SDKImporter.UI { }
-namespace SDKImporter.Zuken.Common.Utils { }
 namespace CRLib.PCB.Primitive { }
 namespace Importer_Zuken_CR5000 { }
 namespace PCB.TypeConstants { }

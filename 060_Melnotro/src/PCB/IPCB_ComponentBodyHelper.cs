@@ -14,5 +14,7 @@ namespace PCB
         public static IPCB_Model GetModel(IPCB_ComponentBody body) => body.GetModel();
 
         public static TBoardSide GetBodyProjection(IPCB_ComponentBody body) => body.GetBodyProjection();
+
+        public static void SetBodyProjection(IPCB_ComponentBody body, TBoardSide argValue) => body.SetBodyProjection(argValue);
     }
 }

@@ -14,5 +14,7 @@ namespace SCH
         public static ISch_BasicContainer GetState_SchBasicContainer(ISch_BasicContainer container) => container.GetState_SchBasicContainer();
 
         public static TObjectId GetState_ObjectId(ISch_BasicContainer container) => container.GetState_ObjectId();
+
+        public static void SetState_Default(ISch_BasicContainer container, TUnitSystem argUnit) => container.SetState_Default(argUnit);
     }
 }

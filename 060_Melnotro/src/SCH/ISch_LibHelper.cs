@@ -8,5 +8,7 @@ namespace SCH
     public static class ISch_LibHelper
     {
         public static ISch_Iterator SchLibIterator_Create(ISch_Lib library) => library.SchLibIterator_Create();
+
+        public static ISch_Component GetState_Current_SchComponent(ISch_Lib library) => library.GetState_Current_SchComponent();
     }
 }

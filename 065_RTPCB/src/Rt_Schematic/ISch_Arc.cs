@@ -183,5 +183,13 @@ namespace Rt_Schematic
         int GetState_Radius();
 
         double GetState_StartAngle();
+
+        void SetState_LineWidth(TSize argSize);
+
+        void SetState_StartAngle(double argValue);
+
+        void SetState_EndAngle(double argValue);
+
+        void SetState_Radius(int argValue);
     }
 }

@@ -370,5 +370,7 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsGenericComponent();
+
+        void SetState_SymbolReference([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -313,5 +313,11 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string FullDesignator();
+
+        void SetState_Name_CustomPosition_Margin(int argValue);
+
+        void SetState_Designator_CustomPosition_Margin(int argValue);
+
+        void SetState_SwapIdPin([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -216,5 +216,7 @@ namespace Rt_Schematic
         void SetState_AutoSize([MarshalAs(UnmanagedType.I1)] bool argValue);
 
         void SetState_FontId(int argFontId);
+
+        void SetState_BorderWidth(TSize argValue);
     }
 }

@@ -175,5 +175,7 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         System.String GetHash();
+
+        void SetState_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -194,5 +194,13 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_HarnessType();
+
+        void SetState_IOType(TPortIO argValue);
+
+        void SetState_Side(TLeftRightSide argValue);
+
+        void SetState_DistanceFromTop(int argValue);
+
+        void SetState_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -224,5 +224,9 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_SchSheetFullPath();
+
+        void SetState_XSize(int argValue);
+
+        void SetState_YSize(int argValue);
     }
 }

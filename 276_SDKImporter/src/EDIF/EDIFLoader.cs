@@ -31,7 +31,7 @@ namespace EDIF
 			this.escapeQuotes = escQuotes;
 		}
 
-		private LoaderStatus status = LoaderStatus.Ready;
+		private LoaderStatus status = LoaderStatus.Waiting;
 		public LoaderStatus Status
 		{
 			get { return status; }

@@ -239,8 +239,8 @@ namespace SDKImporter
                     // from the body.
                     foreach (var myLine in Lines)
                     {
-                        rt_basic.TLocation oPt = null;
-                        rt_basic.TLocation nPt = null;
+                        rt_basic.TLocation? oPt = null;
+                        rt_basic.TLocation? nPt = null;
 
                         for (int i = 0; i < myLine.Points.Count; ++i)
                         {
@@ -269,9 +269,9 @@ namespace SDKImporter
                             // A horizontal line with the body to the right gives 180. A horizontal
                             // line with the body to the left keeps the existing rotation and lets
                             // the search go on to later lines.
-                            if (oPt.X == nPt.X)
+                            if (oPt.Value.X == nPt.Value.X)
                             {
-                                if (oPt.Y > nPt.Y)
+                                if (oPt.Value.Y > nPt.Value.Y)
                                     myPin.Rot = TRotationBy90.eRotate90;
                                 else
                                     myPin.Rot = TRotationBy90.eRotate270;
@@ -279,7 +279,7 @@ namespace SDKImporter
                                 // touching the same pin are not considered.
                                 break;
                             }
-                            if (oPt.Y == nPt.Y && oPt.X < nPt.X)
+                            if (oPt.Value.Y == nPt.Value.Y && oPt.Value.X < nPt.Value.X)
                             {
                                 myPin.Rot = TRotationBy90.eRotate180;
                                 break;
@@ -513,10 +513,7 @@ namespace SDKImporter
                         ViewLAF lafView = new ViewLAF();
                         lafView.StartLine = currentLineNumber;
                         lafView.Data = vals;
-                        lafView.Point = new rt_basic.TLocation();
-
-                        lafView.Point.X = MelnotroCoord(vals[6]);
-                        lafView.Point.Y = MelnotroCoord(vals[7]);
+                        lafView.Point = new rt_basic.TLocation { X = MelnotroCoord(vals[6]), Y = MelnotroCoord(vals[7]) };
                         lafView.Rot = ImporterUtils.AngleToRot(Convert.ToInt32(vals[8]));
                         lafView.PropertyName = vals[11];
                         if (inSheet)
@@ -545,9 +542,7 @@ namespace SDKImporter
                     case "POINT":
                         if (inLine)
                         {
-                            rt_basic.TLocation forPoint = new rt_basic.TLocation();
-                            forPoint.X = MelnotroCoord(vals[2]);
-                            forPoint.Y = MelnotroCoord(vals[3]);
+                            rt_basic.TLocation forPoint = new rt_basic.TLocation { X = MelnotroCoord(vals[2]), Y = MelnotroCoord(vals[3]) };
                             lastLine.Points.Add(forPoint);
                         }
                         break;
@@ -559,9 +554,7 @@ namespace SDKImporter
                         lastPin = new PinLAF();
                         lastPin.StartLine = currentLineNumber;
                         lastPin.Id = Convert.ToInt32(vals[1]);
-                        lastPin.Position = new rt_basic.TLocation();
-                        lastPin.Position.X = MelnotroCoord(vals[3]);
-                        lastPin.Position.Y = MelnotroCoord(vals[4]);
+                        lastPin.Position = new rt_basic.TLocation { X = MelnotroCoord(vals[3]), Y = MelnotroCoord(vals[4]) };
                         lastPin.Data = vals;
                         this.fileData.Pins.Add(lastPin);
                         break;
@@ -573,9 +566,7 @@ namespace SDKImporter
                     case "CIRC":
                         CircleLAF lafCirc = new CircleLAF();
                         lafCirc.Radius = MelnotroCoord(vals[7]);
-                        lafCirc.Center = new rt_basic.TLocation();
-                        lafCirc.Center.X = MelnotroCoord(vals[5]);
-                        lafCirc.Center.Y = MelnotroCoord(vals[6]);
+                        lafCirc.Center = new rt_basic.TLocation { X = MelnotroCoord(vals[5]), Y = MelnotroCoord(vals[6]) };
                         lafCirc.Data = vals;
                         lafCirc.StartLine = currentLineNumber;
                         this.fileData.Circles.Add(lafCirc);
@@ -593,9 +584,7 @@ namespace SDKImporter
                     // HATP points go to the most recent HAT polygon, with no check that an ENDHAT
                     // has not already closed it.
                     case "HATP":
-                        rt_basic.TLocation point = new rt_basic.TLocation();
-                        point.X = MelnotroCoord(vals[3]);
-                        point.Y = MelnotroCoord(vals[4]);
+                        rt_basic.TLocation point = new rt_basic.TLocation { X = MelnotroCoord(vals[3]), Y = MelnotroCoord(vals[4]) };
                         lastPoly.Points.Add(point);
                         break;
 

@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using System;
 using SDKImporter.Common.Geometry;
 using SDKImporter.Zuken;
@@ -69,7 +70,7 @@ namespace CRLib.PCB {
 
 		private void CalcAngles( Arc arc ) {
 
-			Condition.Check( arc.Direction != ArcDirection._UNDEFINED, "Arc direction is unknown." );
+			Condition.Check( arc.Direction != ArcDirection.UNKNOWN, "Arc direction is unknown." );
 
 			angleBegin = GeometryUtils.CartesianAngle( arc.Begin.X - Center.X, arc.Begin.Y - Center.Y );
 			angleEnd = GeometryUtils.CartesianAngle( arc.End.X - Center.X, arc.End.Y - Center.Y );

@@ -1,6 +1,5 @@
 namespace CRLib.PCB
 {
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Base for dimension primitives; Font is an optional font number.

@@ -5,7 +5,6 @@ namespace CRLib.PCB
     using SDKImporter.Common;
     using SDKImporter.Zuken;
     using SDKImporter.Zuken.CR5000;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Board document: owns the nets, the layer maps and at most one design rules document, and

@@ -1,7 +1,6 @@
 namespace CRLib.PCB
 {
     using System.Collections.Generic;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Placed component. Its own primitives are relative to Pt; those in

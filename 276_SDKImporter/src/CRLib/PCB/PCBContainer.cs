@@ -1,8 +1,8 @@
+using SDKImporter.Common;
 namespace CRLib.PCB
 {
     using System.Collections.Generic;
     using SDKImporter.Zuken;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Primitive that groups other primitives and is created without a layer of its own.

@@ -1,7 +1,6 @@
 namespace CRLib.PCB
 {
     using System.Collections.Generic;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     internal class PCBDesignRuleUnit : PCBObject
     {

@@ -1,7 +1,6 @@
 namespace CRLib.PCB
 {
     using CLib;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     internal class PCBDimension : PCBAbstractDimension
     {

@@ -1,6 +1,5 @@
 namespace CRLib.PCB
 {
-    using ZCommon = SDKImporter.Zuken.Common;
 
     internal class PCBFootprintHole : PCBObject
     {

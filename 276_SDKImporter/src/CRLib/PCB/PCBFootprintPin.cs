@@ -1,7 +1,6 @@
 namespace CRLib.PCB
 {
     using System.Collections.Generic;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Pin within a footprint; ToString prints "undefined" when no position is set.

@@ -1,7 +1,6 @@
 namespace CRLib.PCB
 {
     using System.Collections.Generic;
-    using ZCommon = SDKImporter.Zuken.Common;
 
     /// <summary>
     /// Gate of a component, identified by its number; pin lock modes are kept by the pin's name

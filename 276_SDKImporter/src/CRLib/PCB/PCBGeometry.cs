@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 using SDKImporter.Zuken;
 using System;

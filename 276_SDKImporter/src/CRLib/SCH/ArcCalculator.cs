@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using System;
 
 using SDKImporter.Zuken;

@@ -7,14 +7,14 @@ namespace SDKImporter.PCB
     /// </summary>
     internal class MelnotroLayerRecord
     {
-        public MelnotroLayerRecord(global::PCB.IV7_Layer layer)
+        public MelnotroLayerRecord(global::PCB.V7_Layer layer)
         {
             LayerV7 = layer;
         }
 
-        public global::PCB.IV7_Layer LayerV7 { get; private set; }
+        public global::PCB.V7_Layer LayerV7 { get; private set; }
 
-        public global::PCB.IV7_Layer MelnotroLayer => LayerV7;
+        public global::PCB.V7_Layer MelnotroLayer => LayerV7;
 
         public string DisplayText => MelnotroLayerHelper.DisplayText(LayerV7);
     }
@@ -28,9 +28,9 @@ namespace SDKImporter.PCB
         /// <summary>
         /// The layer's name as the layer map shows it; no layer shows as empty text.
         /// </summary>
-        public static string DisplayText(global::PCB.IV7_Layer layer)
+        public static string DisplayText(global::PCB.V7_Layer layer)
         {
-            return layer == null || layer.GetID() == 0 ? string.Empty : layer.ToString();
+            return layer == null || layer.ID == 0 ? string.Empty : layer.ToString();
         }
     }
 

@@ -12,9 +12,7 @@ namespace SDKImporter.SMB
         /// <param name="data">Array of the properties of the arc</param>
         public ArcSMB(string[] data) : base(data)
         {
-            Center = new rt_basic.TLocation();
-            Center.X = SMBToMelnotro.Convert(data[1]);
-            Center.Y = SMBToMelnotro.Convert(data[2]);
+            Center = new rt_basic.TLocation { X = SMBToMelnotro.Convert(data[1]), Y = SMBToMelnotro.Convert(data[2]) };
             Radius = SMBToMelnotro.Convert(data[3]);
             // Field 4 is the end angle and field 5 the start angle, both in radians and read with
             // the invariant culture; π becomes 180.

@@ -15,9 +15,7 @@ namespace SDKImporter.SMB
             // Row 3 is the property name, row 2 gives X, Y and angle, and the angle is read as a
             // number then cut to a whole one before it becomes a quarter turn.
             PropertyName = string.Join("", Data[3]);
-            Point = new rt_basic.TLocation();
-            Point.X = SMBToMelnotro.Convert(Data[2][0]);
-            Point.Y = SMBToMelnotro.Convert(Data[2][1]);
+            Point = new rt_basic.TLocation { X = SMBToMelnotro.Convert(Data[2][0]), Y = SMBToMelnotro.Convert(Data[2][1]) };
             Rot = ImporterUtils.AngleToRot(Convert.ToInt32(Convert.ToDouble(Data[2][2], System.Globalization.CultureInfo.InvariantCulture)));
             // The display, name visibility, font and colour fields are read only when row 1 has
             // more than five fields; otherwise they stay 0.

@@ -25,9 +25,7 @@ namespace SDKImporter.SMB
                 // The third row holds center X, center Y and radius, and the second row holds the
                 // flags.
                 string[] d = Data[2];
-                Center = new rt_basic.TLocation();
-                Center.X = SMBToMelnotro.Convert(d[0]);
-                Center.Y = SMBToMelnotro.Convert(d[1]);
+                Center = new rt_basic.TLocation { X = SMBToMelnotro.Convert(d[0]), Y = SMBToMelnotro.Convert(d[1]) };
                 Radius = SMBToMelnotro.Convert(d[2]);
                 Flags = new int[Data[1].Length];
                 for (int iFlags = 0; iFlags < Data[1].Length; iFlags++)

@@ -21,9 +21,7 @@ namespace SDKImporter.SMB
             // order.
             PinId = Convert.ToInt32(Data[1][0]);
             BitCount = Convert.ToInt32(Data[1][1]);
-            Position = new rt_basic.TLocation();
-            Position.X = SMBToMelnotro.Convert(Data[1][2]);
-            Position.Y = SMBToMelnotro.Convert(Data[1][3]);
+            Position = new rt_basic.TLocation { X = SMBToMelnotro.Convert(Data[1][2]), Y = SMBToMelnotro.Convert(Data[1][3]) };
 
             foreach (SMBNode nodePins in node.Childs)
             {

@@ -45,9 +45,7 @@ namespace SDKImporter.SMB
             {
                 FontID = Convert.ToInt32(Data[idx][1]);
             }
-            Position = new rt_basic.TLocation();
-            Position.X = SMBToMelnotro.Convert(Data[idx+1][0]);
-            Position.Y = SMBToMelnotro.Convert(Data[idx+1][1]);
+            Position = new rt_basic.TLocation { X = SMBToMelnotro.Convert(Data[idx+1][0]), Y = SMBToMelnotro.Convert(Data[idx+1][1]) };
             RowCount = Convert.ToInt32(Data[idx+2][0]);
             Text = new List<string>();
             // RowCount comes from the file, and each text line is the first token of its row, so a

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.IO;
 using EDP;
 using SDKImporter.Common;
+using TObjectId = Rt_Schematic.TObjectId;
+using Utils = EDP.Utils;
 
 namespace SDKImporter.Importer.SCH
 {
@@ -142,7 +144,7 @@ namespace SDKImporter.Importer.SCH
             {
                 for (int i = 0; i < line.Points.Count; i++)
                 {
-                    var schLine = (ISch_Line)SchematicsUtils.CreateSCHObject(TObjectId.eSchLine);
+                    var schLine = (ISch_Line)SchematicsUtils.CreateSCHObject(TObjectId.eLine);
                     schLine.SetState_Corner(line.Points[i]);
                     var j = i + 1;
                     if (j == line.Points.Count)
@@ -161,7 +163,7 @@ namespace SDKImporter.Importer.SCH
 
             foreach (CircleLAF circle in fileData.Circles)
             {
-                var ellipse = (ISch_Ellipse)SchematicsUtils.CreateSCHObject(TObjectId.eSchEllipse);
+                var ellipse = (ISch_Ellipse)SchematicsUtils.CreateSCHObject(TObjectId.eEllipse);
                 ellipse.SetState_OwnerPartId(OwnerId);
                 ellipse.SetState_Location(circle.Center);
                 // Convert.ToInt32 rounds the radius to the nearest integer, so 2.5 becomes 2 and
@@ -179,7 +181,7 @@ namespace SDKImporter.Importer.SCH
 
             foreach (PolygonLAF polygon in fileData.Polygons)
             {
-                var schPolygon = (ISch_Polygon)SchematicsUtils.CreateSCHObject(TObjectId.eSchPolygon);
+                var schPolygon = (ISch_Polygon)SchematicsUtils.CreateSCHObject(TObjectId.ePolygon);
 
                 // The vertex count must be set before any vertex is assigned. Vertex indices are
                 // 1-based, so point i goes to vertex i + 1.
@@ -210,7 +212,7 @@ namespace SDKImporter.Importer.SCH
 
             foreach (PinLAF pinLAF in fileData.Pins)
             {
-                var schPin = (ISch_Pin)SchematicsUtils.CreateSCHObject(TObjectId.eSchPin);
+                var schPin = (ISch_Pin)SchematicsUtils.CreateSCHObject(TObjectId.ePin);
 
                 schPin.SetState_Designator(pinLAF.PinDes);
                 schPin.SetState_Name(pinLAF.PinName);
@@ -222,7 +224,7 @@ namespace SDKImporter.Importer.SCH
                 schPin.SetState_Electrical(pinLAF.PinElectrical);
                 schPin.SetState_OwnerPartId(OwnerId);
 
-                schPin.SetState_Name_PositionMode(TPinItemMode.eCustom);
+                schPin.SetState_Name_PositionMode(TPinItemMode.ePinItemMode_Custom);
                 schPin.SetState_Name_CustomPosition_Margin(Utils.MilsToCoord(200));
 
                 schComp.AddSchObject(schPin);
@@ -236,7 +238,7 @@ namespace SDKImporter.Importer.SCH
         {
             foreach (var prop in propList)
             {
-                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eSchParameter);
+                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eParameter);
                 param.SetState_OwnerPartId(OwnerId);
 
                 // The parameter is added to its owner before its state is set. Properties without

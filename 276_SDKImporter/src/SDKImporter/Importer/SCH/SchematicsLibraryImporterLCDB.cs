@@ -12,6 +12,8 @@ using System.IO;
 using System.Linq;
 using EDP;
 using SDKImporter.Common;
+using TObjectId = Rt_Schematic.TObjectId;
+using Utils = EDP.Utils;
 
 namespace SDKImporter.Importer.SCH
 {
@@ -241,7 +243,7 @@ namespace SDKImporter.Importer.SCH
 
             foreach (var footprint in partFootprints)
             {
-                var impl = (ISch_Implementation)SchematicsUtils.CreateSCHObject(TObjectId.eSchImplementation);
+                var impl = (ISch_Implementation)SchematicsUtils.CreateSCHObject(TObjectId.eImplementation);
                 if (impl == null)
                 {
                     // If creating an implementation returns null, this returns at once and no
@@ -265,7 +267,7 @@ namespace SDKImporter.Importer.SCH
 
             foreach (PinSMB pinSmb in fileData.Pins)
             {
-                var schPin = (ISch_Pin)SchematicsUtils.CreateSCHObject(TObjectId.eSchPin);
+                var schPin = (ISch_Pin)SchematicsUtils.CreateSCHObject(TObjectId.ePin);
                 // Dictionary.Add throws on a duplicate PinId. That fails the whole component, and
                 // the error is logged by Run's per-component catch.
                 pinMap?.Add(pinSmb.PinId, schPin);
@@ -279,9 +281,9 @@ namespace SDKImporter.Importer.SCH
                 schPin.SetState_Location(pinSmb.Position);
                 schPin.SetState_Orientation(pinSmb.Rot);
                 schPin.SetState_PinLength(0);
-                schPin.SetState_Name_PositionMode(TPinItemMode.eCustom);
+                schPin.SetState_Name_PositionMode(TPinItemMode.ePinItemMode_Custom);
                 schPin.SetState_Name_CustomPosition_Margin(Utils.MilsToCoord(200));
-                schPin.SetState_Designator_PositionMode(TPinItemMode.eCustom);
+                schPin.SetState_Designator_PositionMode(TPinItemMode.ePinItemMode_Custom);
                 schPin.SetState_Designator_CustomPosition_Margin(Utils.MilsToCoord(-100));
 
                 ImportSymbolProperties(schPin, pinSmb.Properties);
@@ -379,7 +381,7 @@ namespace SDKImporter.Importer.SCH
                 {
                     continue;
                 }
-                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eSchParameter);
+                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eParameter);
                 param.SetState_OwnerPartId(ownerId);
                 param.SetState_OwnerPartDisplayMode((byte)(displayMode - 1));
                 schOwner.AddSchObject(param);
@@ -439,7 +441,7 @@ namespace SDKImporter.Importer.SCH
                     continue;
                 }
 
-                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eSchParameter);
+                var param = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eParameter);
                 param.SetState_OwnerPartId(OwnerId);
                 schOwner.AddSchObject(param);
                 param.SetState_Text(prop.Value);

@@ -792,7 +792,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
     private void RepositoryItemGridLookUpEdit_MelnotroLayer_CustomDisplayText(object sender,
         CustomDisplayTextEventArgs e)
     {
-        global::PCB.IV7_Layer v7Layer = e.Value as global::PCB.IV7_Layer;
+        global::PCB.V7_Layer v7Layer = e.Value as global::PCB.V7_Layer;
         if (v7Layer != null)
         {
             e.DisplayText = SDKImporter.PCB.MelnotroLayerHelper.DisplayText(v7Layer);
@@ -801,7 +801,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
 
     private void RepositoryItemGridLookUpEditView_MelnotroLayer_CustomColumnDisplayText(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDisplayTextEventArgs e)
     {
-        global::PCB.IV7_Layer v7Layer = e.Value as global::PCB.IV7_Layer;
+        global::PCB.V7_Layer v7Layer = e.Value as global::PCB.V7_Layer;
         if (v7Layer != null)
         {
             e.DisplayText = SDKImporter.PCB.MelnotroLayerHelper.DisplayText(v7Layer);
@@ -815,7 +815,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
     {
         if (e.Column == gridColumn_BoardLayerMap_MelnotroLayer)
         {
-            global::PCB.IV7_Layer v7Layer = e.CellValue as global::PCB.IV7_Layer;
+            global::PCB.V7_Layer v7Layer = e.CellValue as global::PCB.V7_Layer;
             if (v7Layer != null)
             {
                 if (v7Layer.GetID() == 0)
@@ -830,7 +830,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
     {
         if (e.Column == gridColumn_FootprintLayerMap_MelnotroLayer)
         {
-            global::PCB.IV7_Layer v7Layer = e.CellValue as global::PCB.IV7_Layer;
+            global::PCB.V7_Layer v7Layer = e.CellValue as global::PCB.V7_Layer;
             if (v7Layer != null)
             {
                 if (v7Layer.GetID() == 0)

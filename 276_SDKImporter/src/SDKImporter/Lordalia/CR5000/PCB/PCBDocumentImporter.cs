@@ -7,6 +7,8 @@ using PCB;
 using SDKImporter.Common;
 using System.Drawing;
 using SDKImporter.Common.Geometry;
+using CoordPoint = CRLib.CoordPoint;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -20,7 +22,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private PolySegment ConstructPolySegmentArc(CRLib.PCB.Arc arc)
         {
             Condition.Check(arc != null, "Arc not assigned.");
-            Condition.Check(arc.Direction != ArcDirection.NO, "Unknown arc direction.");
+            Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Unknown arc direction.");
             Condition.Check(arc.R != null, "Arc radius not assigned.");
             Condition.Check(arc.Begin != null, "Arc begin not assigned.");
             Condition.Check(arc.End != null, "Arc end not assigned.");
@@ -174,7 +176,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         // Any vertex that is neither a point nor an arc stops the whole import
                         // with an exception.
-                        throw new LordaliaException("Unknown Vertex Type: " + vertex.GetType());
+                        throw new ZukenException("Unknown Vertex Type: " + vertex.GetType());
                     }
                 }
                 if ((last != null) && (!last.Equals(first)))
@@ -244,7 +246,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 var arc = (CRLib.PCB.Arc)vertices[0];
 
-                Condition.Check(arc.Direction != ArcDirection.NO, "Unknown arc direction.");
+                Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Unknown arc direction.");
                 Condition.Check(arc.R != null, "Arc radius is undefined.");
                 Condition.Check(arc.Begin != null, "Arc.Begin is undefined.");
                 Condition.Check(arc.End != null, "Arc.End is undefined.");
@@ -301,7 +303,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         var arc = (CRLib.PCB.Arc)vertex;
 
-                        Condition.Check(arc.Direction != ArcDirection.NO, "Unknown arc direction.");
+                        Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Unknown arc direction.");
                         Condition.Check(arc.R != null, "Arc radius is undefined.");
                         Condition.Check(arc.Begin != null, "Arc.Begin is undefined.");
                         Condition.Check(arc.End != null, "Arc.End is undefined.");
@@ -334,7 +336,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         last = arc.End.Point;
                         continue;
                     }
-                    throw new LordaliaException("Unknown Vertex Type: " + vertex.GetType());
+                    throw new ZukenException("Unknown Vertex Type: " + vertex.GetType());
                 }
 
                 // Unlike GetPolySegments, the closing point is added whenever last differs from
@@ -357,7 +359,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (polySegments.Count == 0)
                 return null;
 
-            var region = (IPCB_Region)CreatePCBObject(TObjectId.eRegionObject, TDimensionKind.eDimensionKind_NA);
+            var region = (IPCB_Region)CreatePCBObject(TObjectId.eRegionObject, TDimensionKind.eNoDimension);
             var regionShape = (IPCB_RegionShape)region;
             regionShape.SetState_ShapeSegmentCount(polySegments.Count);
             for (int i = 0; i < polySegments.Count; i++)
@@ -370,7 +372,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// <summary>
         /// Only linear and angle dimensions are handled. Any other subtype throws.
         /// </summary>
-        protected IPCB_Dimension CreateDimensionPCBPrimitive(CRLib.PCB.Dimension dimension, IV7_Layer melnotroLayer)
+        protected IPCB_Dimension CreateDimensionPCBPrimitive(CRLib.PCB.Dimension dimension, V7_Layer melnotroLayer)
         {
             var linearDimension = dimension as CRLib.PCB.LinearDimension;
             if (linearDimension != null)
@@ -380,14 +382,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (angularDimension != null)
                 return CreateAngularDimensionPCBPrimitive(angularDimension, melnotroLayer);
 
-            throw new LordaliaException(string.Format("Unknown type of dimension object '{0}'.", dimension.GetType())); 
+            throw new ZukenException(string.Format("Unknown type of dimension object '{0}'.", dimension.GetType())); 
         }
 
         /// <summary>
         /// Every field listed below must be present, or Condition.Check throws before any target
         /// object is created.
         /// </summary>
-        protected IPCB_LeaderDimension CreateLeaderDimensionPCBPrimitive(CRLib.PCB.LeaderText leaderText, IV7_Layer melnotroLayer)
+        protected IPCB_LeaderDimension CreateLeaderDimensionPCBPrimitive(CRLib.PCB.LeaderText leaderText, V7_Layer melnotroLayer)
         {
             Condition.Check(leaderText != null, "LeaderText is undefined.");
             Condition.Check(melnotroLayer != null, "MelnotroLayer is undefined.");
@@ -401,7 +403,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Condition.Check(leaderText.Arrow.ArrowPoint != null, "Arrow.ArrowPoin is undefined.");
 
 
-            var leaderDimension = (IPCB_LeaderDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eDimensionKind_Leader);
+            var leaderDimension = (IPCB_LeaderDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eLeaderDimension);
             SetLayer(leaderDimension, melnotroLayer);
 
             if (!string.IsNullOrEmpty(Options.FontName))
@@ -455,7 +457,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return leaderDimension;
         }
 
-        private IPCB_Dimension CreateAngularDimensionPCBPrimitive(CRLib.PCB.AngleDimension angleDimension, IV7_Layer melnotroLayer)
+        private IPCB_Dimension CreateAngularDimensionPCBPrimitive(CRLib.PCB.AngleDimension angleDimension, V7_Layer melnotroLayer)
         {
             Condition.Check(angleDimension != null, "AngleDimension is undefined.");
             Condition.Check(melnotroLayer != null, "MelnotroLayer is undefined.");
@@ -470,7 +472,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             var basePoint = angleDimension.GetBasePoint();
             Condition.Check(basePoint != null, "BasePoint is undefined.");
 
-            var angularDimension = (IPCB_AngularDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eDimensionKind_Angular);
+            var angularDimension = (IPCB_AngularDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eAngularDimension);
             SetLayer(angularDimension, melnotroLayer);
 
             var arrowPointBegin = angleDimension.BeginPoint.ArrowPoint;
@@ -549,15 +551,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
             switch (angleDimension.ArrowDir)
             {
                 case DimArrowDir.INSIDE:
-                    IPCB_DimensionHelper.SetState_ArrowPosition(angularDimension, TDimensionArrowPosition.eDimArrowInside);
+                    IPCB_DimensionHelper.SetState_ArrowPosition(angularDimension, TDimensionArrowPosition.eInside);
                     break;
                 case DimArrowDir.OUTSIDE:
-                    IPCB_DimensionHelper.SetState_ArrowPosition(angularDimension, TDimensionArrowPosition.eDimArrowOutside);
+                    IPCB_DimensionHelper.SetState_ArrowPosition(angularDimension, TDimensionArrowPosition.eOutside);
                     break;
             }
             return angularDimension;
         }
-        private IPCB_Dimension CreateLinearDimensionPCBPrimitive(CRLib.PCB.LinearDimension linearDimension, IV7_Layer melnotroLayer)
+        private IPCB_Dimension CreateLinearDimensionPCBPrimitive(CRLib.PCB.LinearDimension linearDimension, V7_Layer melnotroLayer)
         {
             Condition.Check(linearDimension != null, "LinearDimension is undefined.");
             Condition.Check(melnotroLayer != null, "MelnotroLayer is undefined.");
@@ -569,7 +571,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Condition.Check(linearDimension.EndPoint.AssistPoint != null, "EndPoint.AssistPoint is undefined.");
             Condition.Check(linearDimension.EndPoint.ArrowPoint != null, "EndPoint.ArrowPoint is undefined.");
 
-            var linearDimensionPrimitive = (IPCB_LinearDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eDimensionKind_Linear);
+            var linearDimensionPrimitive = (IPCB_LinearDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eLinearDimension);
             SetLayer(linearDimensionPrimitive, melnotroLayer);
 
             SDimensionReference reference = default;
@@ -604,7 +606,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 var m = -dX / dY;
                 var angle = (m != 0) ? global::EDP.Utils.RadiansToDegrees(Math.Atan(m)) : 0;
 
-                IPCB_DimensionHelper.SetState_TextPosition(linearDimensionPrimitive, TDimensionTextPosition.eDimTextCentered);
+                IPCB_DimensionHelper.SetState_TextPosition(linearDimensionPrimitive, TDimensionTextPosition.eTextCenter);
                 linearDimensionPrimitive.RotateAroundXY(MelnotroCoordX(linearDimension.Text.BasePoint.X), MelnotroCoordY(linearDimension.Text.BasePoint.Y), angle);
                 if (linearDimension.Text.Str != null)
                 {
@@ -635,10 +637,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
             switch (linearDimension.ArrowDir)
             {
                 case DimArrowDir.INSIDE:
-                    IPCB_DimensionHelper.SetState_ArrowPosition(linearDimensionPrimitive, TDimensionArrowPosition.eDimArrowInside);
+                    IPCB_DimensionHelper.SetState_ArrowPosition(linearDimensionPrimitive, TDimensionArrowPosition.eInside);
                     break;
                 case DimArrowDir.OUTSIDE:
-                    IPCB_DimensionHelper.SetState_ArrowPosition(linearDimensionPrimitive, TDimensionArrowPosition.eDimArrowOutside);
+                    IPCB_DimensionHelper.SetState_ArrowPosition(linearDimensionPrimitive, TDimensionArrowPosition.eOutside);
                     break;
             }
             return linearDimensionPrimitive;
@@ -663,7 +665,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return 360 - angle;
         }
 
-        private bool CreatePCBPrimitivesFromGeometryList(CRLib.PCB.GeometryList geometries, IV7_Layer melnotroLayer, double? rotateAngle, double? alternateAngle, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
+        private bool CreatePCBPrimitivesFromGeometryList(CRLib.PCB.GeometryList geometries, V7_Layer melnotroLayer, double? rotateAngle, double? alternateAngle, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
         {
             bool result = true;
             foreach (var geometry in geometries)

@@ -186,7 +186,7 @@ class BoardBuilder : PCBDocumentBuilder
 			{
 				// Only the first "type" child sets the layer type. Later ones are reported and
 				// ignored.
-				if (layer.LayerType != NonConductiveLayerType.Unknown)
+				if (layer.LayerType != NonConductiveLayerType.UNKNOWN)
 				{
 					LogWarning(string.Format("Layer type already initialized: {0}.", layer.Name));
 				}
@@ -243,7 +243,7 @@ class BoardBuilder : PCBDocumentBuilder
 			{
 				string? typeStr = GetNodeValue(child);
 				layer.LayerType = StrToConductiveLayerType(typeStr);
-				if (layer.LayerType == ConductiveLayerType.Unknown)
+				if (layer.LayerType == ConductiveLayerType.UNKNOWN)
 				{
 					LogWarning("Layer type is unknown.");
 				}
@@ -268,7 +268,7 @@ class BoardBuilder : PCBDocumentBuilder
 
 						string? typeStr = GetNodeChildValue(child, "type");
 						refer.LayerType = StrToNonConductiveLayerType(typeStr);
-						if (refer.LayerType == NonConductiveLayerType.Unknown)
+						if (refer.LayerType == NonConductiveLayerType.UNKNOWN)
 						{
 							LogWarning("Layer type is unknown.");
 						}
@@ -279,7 +279,7 @@ class BoardBuilder : PCBDocumentBuilder
 							refer.UserDefType = GetNodeValueAsInt(userDefTypeNode);
 						}
 
-						if (nonConductiveLayer.LayerType == NonConductiveLayerType.Unknown)
+						if (nonConductiveLayer.LayerType == NonConductiveLayerType.UNKNOWN)
 						{
 							nonConductiveLayer.LayerType = refer.LayerType;
 						}
@@ -366,7 +366,7 @@ class BoardBuilder : PCBDocumentBuilder
 			layerName = GetNodeValue(layerNode);
 		}
 
-		if (layerClass != LayerClass.Unknown && layerName != null)
+		if (layerClass != LayerClass.Undefined && layerName != null)
 		{
 			boardLayer = (PCBBoardLayer)Board.Layers.GetByName(layerClass, layerName);
 		}
@@ -1130,7 +1130,7 @@ class BoardBuilder : PCBDocumentBuilder
 				{
 					string? connectStatusStr = GetNodeValue(statusNode);
 					var connectStatus = StrToPadstackLayerConnectStatus(connectStatusStr);
-					if (connectStatus == PadstackLayerConnectStatus.Unknown)
+					if (connectStatus == PadstackLayerConnectStatus.UNKNOWN)
 					{
 						LogWarning("Status of layer is unknown.");
 					}

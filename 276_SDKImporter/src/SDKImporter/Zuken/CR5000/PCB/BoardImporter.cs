@@ -469,7 +469,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             primitive.SetState_Net(melnotroNet);
         }
 
-        protected override bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out global::PCB.IV7_Layer melnotroLayer)
+        protected override bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out global::PCB.V7_Layer melnotroLayer)
         {
             PCBLayer replacerLayer = zukenLayer;
             // Footprint layers inside a component are first mapped to board layers through that
@@ -505,7 +505,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             body.SetStandoffHeight(lowerZ);
                             body.SetOverallHeight(upperZ);
 
-                            global::PCB.IV7_Layer melnotroLayer;
+                            global::PCB.V7_Layer melnotroLayer;
                             if (!MelnotroLayerByZukenLayer(area.Layer, out melnotroLayer))
                             {
                                 LogSectionHelper.AddWarning(logSection, "Cannot create 3D body for {0} because layer is undefined.", component);
@@ -748,11 +748,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Boolean hasBottomLayer = false;
             foreach(BoardPadstackConductiveLayerStatus layerStatus in mypadstack.ConductiveLayers)
             {
-                global::PCB.IV7_Layer melnotroLayer;
+                global::PCB.V7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(layerStatus.Item1, out melnotroLayer))
                 {
-                    if (melnotroLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eTopLayer) hasTopLayer = true;
-                    if (melnotroLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eBottomLayer) hasBottomLayer = true;
+                    if (melnotroLayer.DEBUGV6LAYER == RT_PCB.TV6_Layer.eTopLayer) hasTopLayer = true;
+                    if (melnotroLayer.DEBUGV6LAYER == RT_PCB.TV6_Layer.eBottomLayer) hasBottomLayer = true;
                 }
             }                
 
@@ -773,10 +773,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return true;
         }
 
-        protected override RT_PCB.IPCB_DrillLayerPair AddLayerPair(global::PCB.IV7_Layer lowLayer, global::PCB.IV7_Layer highLayer)
+        protected override RT_PCB.IPCB_DrillLayerPair AddLayerPair(global::PCB.V7_Layer lowLayer, global::PCB.V7_Layer highLayer)
         {
-            UInt32 lowLayerID = lowLayer.GetID();
-            UInt32 highLayerID = highLayer.GetID();
+            UInt32 lowLayerID = lowLayer.ID;
+            UInt32 highLayerID = highLayer.ID;
 
             // Top-to-bottom is left alone; every other pair is added once, tracked by ID in
             // addedLayerPairs.
@@ -803,7 +803,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         
 
-        protected override void CreateSurfacePCBPrimitives(Surface surface, global::PCB.IV7_Layer melnotroLayer, List<RT_PCB.IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
+        protected override void CreateSurfacePCBPrimitives(Surface surface, global::PCB.V7_Layer melnotroLayer, List<RT_PCB.IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
         {
             // Keep-out surfaces and explicit board-shape surfaces do not become regions. They feed
             // the board outline and cutouts instead.
@@ -1110,9 +1110,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             if (pcbVia is not null && boardPadstack is not null)
             {
-                global::PCB.IV7_Layer lowLayer;
+                global::PCB.V7_Layer lowLayer;
                 MelnotroLayerByZukenLayer(boardPadstack.FromTo.FromLayer, out lowLayer);
-                global::PCB.IV7_Layer highLayer;
+                global::PCB.V7_Layer highLayer;
                 MelnotroLayerByZukenLayer(boardPadstack.FromTo.ToLayer, out highLayer);
 
                 if(lowLayer is null || highLayer is null)
@@ -1142,7 +1142,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 return true;
             }
 
-            global::PCB.IV7_Layer polygoneLayer;
+            global::PCB.V7_Layer polygoneLayer;
 
             // Layers whose name contains "_B" go to the bottom layer; all others go to the top.
             if (primitive.Layer.Name.Contains("_B"))
@@ -1230,11 +1230,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                         // solid contours become inside-region ones.
                                         if (poly.GetState_IsHole(contourIndex))
                                         {
-                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfine_Outside_Region);
+                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfineOut);
                                         }
                                         else
                                         {
-                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfine_Insize_Region);
+                                            PCB.IPCB_ConfinementConstraintHelper.SetState_Kind(room, RT_PCB.TConfinementStyle.eConfineIn);
                                         }
 
                                         room.SetState_Name("Restrict_" + restrictRoomCount.ToString());
@@ -1532,7 +1532,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Boolean skipSame = true;
 
             var globalRule = (RT_PCB.IPCB_ClearanceConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_Clearance);
-            globalRule.SetState_NetScope(RT_PCB.TNetScope.eScope_DifferentNets);
+            globalRule.SetState_NetScope(RT_PCB.TNetScope.eNetScope_DifferentNetsOnly);
             globalRule.SetState_Name(string.Format("Clearance {0} (Different Net) {1}", designRuleUnit.Name, nameSuffix));
             // The gap starts at -1 so only object pairs set through SetClearance_1 carry a value.
             globalRule.SetState_Gap(-1);
@@ -1568,12 +1568,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             switch (clearance.Type)
                             {
                                 case CRLib.PCB.RuleType.CLEARANCE:
-                                    globalRule.SetClearance_1(type1, type2, value);
+                                    globalRule.SetClearance(type1, type2, value);
                                     skipGlobal = false;
                                     break;
 
                                 case CRLib.PCB.RuleType.SAME_NET_CLEARANCE:
-                                    sameNetRule.SetClearance_1(type1, type2, value);
+                                    sameNetRule.SetClearance(type1, type2, value);
                                     skipSame = false;
                                     break;
 
@@ -1610,23 +1610,23 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     break;
 
                 case RuleElement.THROUGHHOLEVIA:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearanceID_Via);
                     break;
 
                 case RuleElement.THROUGHHOLEPIN:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_ThroughHolePad);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearanceID_THPad);
                     break;
 
                 case RuleElement.SMDPIN:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_SmdPad);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearanceID_SMDPad);
                     break;
 
                 case RuleElement.LAYOUTAREA:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_PourOver);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_PolygonPour);
                     break;
 
                 case RuleElement.BUILDUPVIA:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearanceID_Via);
                     break;
 
                 case RuleElement.SURFACE:
@@ -1634,7 +1634,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     break;
 
                 case RuleElement.VIA:
-                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearance_Via);
+                    objectsClearance.Add(RT_PCB.TObjectClearanceId.eObjectClearanceID_Via);
                     break;
 
                 case RuleElement.UNKNOWN:
@@ -1676,7 +1676,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (!padstacks.Any()) return;
 
             //Remove default rule
-            RemoveDefaultRule(RT_PCB.TRuleKind.ePowerPlaneClearanceRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_PowerPlaneClearance);
 
             // Padstack/layer sets are grouped by clearance value, so each distinct ring width
             // becomes one power-plane rule scoped to its pad classes.
@@ -1731,7 +1731,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         private void ImportPowerPlaneClearanceRule(double clearance, Dictionary<PCBFootprintPadstack, HashSet<PCBFootprintLayer>> padstackWithLayers = null)
         {
-            var rule = (RT_PCB.IPCB_PowerPlaneClearanceRule)CreatePCBRule(RT_PCB.TRuleKind.ePowerPlaneClearanceRule);
+            var rule = (RT_PCB.IPCB_PowerPlaneClearanceRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_PowerPlaneClearance);
             rule.SetState_Clearance(MelnotroCoord(clearance));
             // The rule name carries the raw clearance number, so two equal doubles share one rule
             // and one name.
@@ -1766,7 +1766,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 var conductiveLayer = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, layerNumber.ToString());
 
-                global::PCB.IV7_Layer melnotroLayer;
+                global::PCB.V7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(conductiveLayer, out melnotroLayer))
                 {
                     layerCount++;
@@ -1892,7 +1892,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         private String GetExpressionByLayer(PCBLayer zukenLayer)
         {
-            global::PCB.IV7_Layer melnotroLayer;
+            global::PCB.V7_Layer melnotroLayer;
             if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
             {
                 global::PCB.V7_Layer v7Layer = new global::PCB.V7_Layer(melnotroLayer);
@@ -1937,7 +1937,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             foreach (PCBLayer zukenLayer in layers)
             {
-                global::PCB.IV7_Layer melnotroLayer;
+                global::PCB.V7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
                 {
                     global::PCB.V7_Layer v7Layer = new global::PCB.V7_Layer(melnotroLayer);
@@ -2044,7 +2044,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (!allUsedFootprPadstacks.Any()) return;
 
             //Remove default rule
-            RemoveDefaultRule(RT_PCB.TRuleKind.eRoutingViaStyle);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_RoutingViaStyle);
 
             foreach (PCBFootprintPadstack padstack in allUsedFootprPadstacks)
             {
@@ -2099,7 +2099,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             Circle padGeometry = (Circle)pad.GeometryList.Single();
 
-            var viaStyleRule = (IPCB_RoutingViaStyleRule)this.CreatePCBRule(TRuleKind.eRoutingViaStyle);
+            var viaStyleRule = (IPCB_RoutingViaStyleRule)this.CreatePCBRule(TRuleKind.eRule_RoutingViaStyle);
             viaStyleRule.SetState_Name(name);
 
             // Sizes use diameters, twice the radius. Example: R 0.3 gives 0.6 before conversion.
@@ -2127,7 +2127,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             var allLayers = new HashSet<PCBLayer>();
             this.Document.GetUsedLayers(allLayers);
 
-            var subConductiveByLayer = new Dictionary<UInt32, global::PCB.IV7_Layer>();
+            var subConductiveByLayer = new Dictionary<UInt32, global::PCB.V7_Layer>();
             var scopeLayerSet = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
 
             foreach (var subConductiveLayer in allLayers.Where(conductiveFilter).Cast<PCBNonConductiveLayer>())
@@ -2139,15 +2139,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     continue;
                 }
 
-                global::PCB.IV7_Layer v7LayerSubCond;
-                global::PCB.IV7_Layer v7LayerOrigin;
+                global::PCB.V7_Layer v7LayerSubCond;
+                global::PCB.V7_Layer v7LayerOrigin;
                 if (this.MelnotroLayerByZukenLayer(subConductiveLayer, out v7LayerSubCond) && this.MelnotroLayerByZukenLayer(referedLayer, out v7LayerOrigin))
                 {
-                    scopeLayerSet.Internal_Include(v7LayerSubCond);
+                    scopeLayerSet.Include(v7LayerSubCond);
                     // The first origin layer seen for a sub-conductive layer ID is kept.
-                    if (!subConductiveByLayer.ContainsKey(v7LayerSubCond.GetID()))
+                    if (!subConductiveByLayer.ContainsKey(v7LayerSubCond.ID))
                     {
-                        subConductiveByLayer.Add(v7LayerSubCond.GetID(), v7LayerOrigin);
+                        subConductiveByLayer.Add(v7LayerSubCond.ID, v7LayerOrigin);
                     }
                 }
             }
@@ -2177,9 +2177,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 {
                     var shortCircuitNets = new HashSet<String>();
 
-                    var baseLetUsedName = new V7_Layer(region.Internal_GetState_V7Layer());
-                    global::PCB.IV7_Layer v7LayerOrigin;
-                    if (!subConductiveByLayer.TryGetValue(baseLetUsedName.GetID(), out v7LayerOrigin))
+                    var baseLetUsedName = new V7_Layer(region.GetState_V7Layer());
+                    global::PCB.V7_Layer v7LayerOrigin;
+                    if (!subConductiveByLayer.TryGetValue(baseLetUsedName.ID, out v7LayerOrigin))
                     {
                         // Every region found lies on a layer from this map, because the iterator
                         // was limited to those layers.
@@ -2201,7 +2201,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         try
                         {
                             var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
-                            scopeLayerSetV6.Internal_Include(v7LayerOrigin);
+                            scopeLayerSetV6.Include(v7LayerOrigin);
                             pcbGInterator.AddFilter_LayerSet_1(scopeLayerSetV6);
                             global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbGInterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePadObject });
                             newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbGInterator);
@@ -2233,7 +2233,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         try
                         {
                             var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
-                            scopeLayerSetV6.Internal_Include(v7LayerOrigin);
+                            scopeLayerSetV6.Include(v7LayerOrigin);
                             pcbBoardIterator.AddFilter_LayerSet_1(scopeLayerSetV6);
                             // Free pads only, so component pads are not counted for board-level
                             // regions.
@@ -2404,9 +2404,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                 if (clearance.Value is not null && firstScopeElement == RuleElement.SOLDERRESIST && secondScopeElement == RuleElement.CONDUCTOR)
                 {
-                    RemoveDefaultRule(RT_PCB.TRuleKind.eRule_SolderMaskSliver);
+                    RemoveDefaultRule(RT_PCB.TRuleKind.eRule_MinimumSolderMaskSliver);
 
-                    var rule = (RT_PCB.IPCB_MinimumSolderMaskSliverRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_SolderMaskSliver);
+                    var rule = (RT_PCB.IPCB_MinimumSolderMaskSliverRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_MinimumSolderMaskSliver);
                     rule.SetState_MinSolderMaskSliver(MelnotroValueByRuleValue(clearance.Value.Value));
 
                     MelnotroBoard.AddPCBObject(rule);
@@ -2419,7 +2419,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (CRBoard.DesignRules is null) return;
 
             //Remove default hole size constraint
-            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_HoleSize);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_MaxMinHoleSize);
 
             if (!String.IsNullOrEmpty(CRBoard.DesignRules.DefaultPadstack))
             {
@@ -2432,7 +2432,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                     int holeSize = ZukenCoordToMelnotroCoord(footprintPadstack.Hole.Circle.R.Value * 2, footprintLibrary.Unit);
 
-                    var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_HoleSize);
+                    var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_MaxMinHoleSize);
                     maxMinHoleSizeConstraint.SetState_AbsoluteValues(true);
                     maxMinHoleSizeConstraint.SetState_MinLimit(holeSize);
                     maxMinHoleSizeConstraint.SetState_MaxLimit(holeSize);
@@ -2453,10 +2453,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     var conductive1 = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, cmdQualifiedPadstack.From.ToString());
                     var conductive2 = (PCBConductiveLayer)CRBoard.Layers.GetByName(LayerClass.Conductive, cmdQualifiedPadstack.To.ToString());
 
-                    global::PCB.IV7_Layer jayer1;
+                    global::PCB.V7_Layer jayer1;
                     MelnotroLayerByZukenLayer(conductive1, out jayer1);
 
-                    global::PCB.IV7_Layer jayer2;
+                    global::PCB.V7_Layer jayer2;
                     MelnotroLayerByZukenLayer(conductive2, out jayer2);
 
                     if (jayer1 != null && jayer2 != null)
@@ -2466,7 +2466,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                         int holeSize = ZukenCoordToMelnotroCoord(footprintPadstack.Hole.Circle.R.Value * 2, footprintLibrary.Unit);
 
-                        var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_HoleSize);
+                        var maxMinHoleSizeConstraint = (RT_PCB.IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_MaxMinHoleSize);
                         maxMinHoleSizeConstraint.SetState_AbsoluteValues(true);
                         maxMinHoleSizeConstraint.SetState_MinLimit(holeSize);
                         maxMinHoleSizeConstraint.SetState_MaxLimit(holeSize);
@@ -2537,10 +2537,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void ImportPowerPlaneConnectStyleRule()
         {
             //Remove default power plane connect style rule
-            RemoveDefaultRule(RT_PCB.TRuleKind.ePowerPlaneConnectStyleRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_PowerPlaneConnectStyle);
 
-            var psCSR = (RT_PCB.IPCB_PowerPlaneConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.ePowerPlaneConnectStyleRule);
-            PCB.IPCB_PowerPlaneConnectStyleRuleHelper.SetState_PlaneConnectStyle(psCSR, TPlaneConnectStyle.ePlaneConnectStyle_Direct);
+            var psCSR = (RT_PCB.IPCB_PowerPlaneConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_PowerPlaneConnectStyle);
+            PCB.IPCB_PowerPlaneConnectStyleRuleHelper.SetState_PlaneConnectStyle(psCSR, TPlaneConnectStyle.eDirectConnectToPlane);
 
             MelnotroBoard.AddPCBObject(psCSR);
         }
@@ -2548,10 +2548,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
         private void ImportPolygoneConnectStyleRule()
         {
             //Remove default polygon connect style rule
-            RemoveDefaultRule(RT_PCB.TRuleKind.ePolygoneConnectStyleRule);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_PolygonConnectStyle);
 
-            var psCSR = (RT_PCB.IPCB_PolygonConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.ePolygoneConnectStyleRule);
-            PCB.IPCB_PolygonConnectStyleRuleHelper.SetState_ConnectStyle(psCSR, TPlaneConnectStyle.ePlaneConnectStyle_Direct);
+            var psCSR = (RT_PCB.IPCB_PolygonConnectStyleRule)CreatePCBRule(RT_PCB.TRuleKind.eRule_PolygonConnectStyle);
+            PCB.IPCB_PolygonConnectStyleRuleHelper.SetState_ConnectStyle(psCSR, TPlaneConnectStyle.eDirectConnectToPlane);
 
             MelnotroBoard.AddPCBObject(psCSR);
         }
@@ -2576,7 +2576,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             foreach (PCBConductiveLayer layer in LayerUtilites.GetUsedLayersFromDocument(Document).OfType<PCBConductiveLayer>())
             {
 
-                global::PCB.IV7_Layer melnotroLayer;
+                global::PCB.V7_Layer melnotroLayer;
                 if (MelnotroLayerByZukenLayer(layer, out melnotroLayer))
                 {
                     rule.SetState_MinWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(minWidth));
@@ -2598,10 +2598,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
             if (CRBoard.DesignRules is null) return;
 
             //Remove default width constraint
-            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_Width);
+            RemoveDefaultRule(RT_PCB.TRuleKind.eRule_MaxMinWidth);
 
             //Set rule
-            var maxMinWidthConstraintRule = (RT_PCB.IPCB_MaxMinWidthConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_Width);
+            var maxMinWidthConstraintRule = (RT_PCB.IPCB_MaxMinWidthConstraint)CreatePCBRule(RT_PCB.TRuleKind.eRule_MaxMinWidth);
             PCBTraceRuleStack defaultTraceRuleStack = CRBoard.DesignRules.DefaultTraceRuleStack;
             if (defaultTraceRuleStack is not null)
             {
@@ -2618,7 +2618,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     if (prefWireWidth < minWireWidth) prefWireWidth = minWireWidth;
                     if (maxWireWidth < prefWireWidth) maxWireWidth = prefWireWidth;
 
-                    global::PCB.IV7_Layer melnotroLayer;
+                    global::PCB.V7_Layer melnotroLayer;
                     if (MelnotroLayerByZukenLayer(zukenLayer, out melnotroLayer))
                     {
                         maxMinWidthConstraintRule.SetState_MinWidth(melnotroLayer, MelnotroValueByRuleValue(minWireWidth));
@@ -2638,7 +2638,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 foreach (PCBConductiveLayer layer in LayerUtilites.GetUsedLayersFromDocument(Document).OfType<PCBConductiveLayer>())
                 {
 
-                    global::PCB.IV7_Layer melnotroLayer;
+                    global::PCB.V7_Layer melnotroLayer;
                     if (MelnotroLayerByZukenLayer(layer, out melnotroLayer))
                     {
                         maxMinWidthConstraintRule.SetState_MinWidth(melnotroLayer, global::EDP.Utils.MMsToCoord(minWireWidth));

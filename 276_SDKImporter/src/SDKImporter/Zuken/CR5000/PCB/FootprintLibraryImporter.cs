@@ -10,6 +10,8 @@ using CRLib.PCB;
 using Melnotro.SDK.PCB.Primitives;
 using System.IO;
 using SDKImporter.Zuken.CR5000.Schematic;
+using TObjectCreationMode = RT_PCB.TObjectCreationMode;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -207,7 +209,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
                         ComponentBody.SetStandoffHeight(standoffHeight);
                         ComponentBody.SetOverallHeight(overallHeight);
-                        IV7_Layer layer;
+                        V7_Layer layer;
                         if (MelnotroLayerByZukenLayer(area.Layer, out layer))
                         {
                             IPCB_ComponentBodyHelper.SetBodyProjection(ComponentBody, TBoardSide.eBoardSide_Top);
@@ -307,7 +309,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null)
         {
             if (melnotroContainer.GetState_ObjectID() == TObjectId.eNoObject
-                                         && melnotroContainer.GetState_ViewableObjectID() == TViewableObjectID.eViewableObjectComponentBody)
+                                         && melnotroContainer.GetState_ViewableObjectID() == TViewableObjectID.eViewableObject_ComponentBody)
             {
                 ((IPCB_Group)melnotroContainer).AddPCBObject(cyleLiorimitive);
             }

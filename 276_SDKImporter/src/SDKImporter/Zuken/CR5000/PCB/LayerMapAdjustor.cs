@@ -40,7 +40,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// </summary>
         protected bool IsEmptyLayer(global::PCB.V7_Layer melnotroLayer)
         {
-            return melnotroLayer == null || melnotroLayer.GetID() == 0;
+            return melnotroLayer == null || melnotroLayer.ID == 0;
         }
 
         protected global::PCB.V7_Layer CreateEmptyLayer()
@@ -49,7 +49,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         }
 
         /// <summary>
-        /// The result may come back as another IV7_Layer implementation, so it is wrapped into a
+        /// The result may come back as another V7_Layer implementation, so it is wrapped into a
         /// V7_Layer. Callers still check it against AvailableLayers and UsedLayers.
         /// </summary>
         private global::PCB.V7_Layer FirstLayerInRange(RT_PCB.TLayerPartition layerType)
@@ -59,7 +59,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             );
 
             return layer is global::PCB.V7_Layer ? (global::PCB.V7_Layer)layer :
-                new global::PCB.V7_Layer(layer as global::PCB.IV7_Layer);
+                new global::PCB.V7_Layer(layer as global::PCB.V7_Layer);
         }
 
         /// <summary>
@@ -260,15 +260,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 RT_PCB.TV6_Layer.eMidLayer8,   RT_PCB.TV6_Layer.eMidLayer9,
                 RT_PCB.TV6_Layer.eMidLayer10,  RT_PCB.TV6_Layer.eMidLayer11,
                 RT_PCB.TV6_Layer.eMidLayer12,  RT_PCB.TV6_Layer.eMidLayer13,
-                RT_PCB.TV6_Layer.eMidLayer14,  RT_PCB.TV6_Layer.eMidLayer15,
-                RT_PCB.TV6_Layer.eMidLayer16,  RT_PCB.TV6_Layer.eMidLayer17,
-                RT_PCB.TV6_Layer.eMidLayer18,  RT_PCB.TV6_Layer.eMidLayer19,
-                RT_PCB.TV6_Layer.eMidLayer20,  RT_PCB.TV6_Layer.eMidLayer21,
-                RT_PCB.TV6_Layer.eMidLayer22,  RT_PCB.TV6_Layer.eMidLayer23,
-                RT_PCB.TV6_Layer.eMidLayer24,  RT_PCB.TV6_Layer.eMidLayer25,
-                RT_PCB.TV6_Layer.eMidLayer26,  RT_PCB.TV6_Layer.eMidLayer27,
-                RT_PCB.TV6_Layer.eMidLayer28,  RT_PCB.TV6_Layer.eMidLayer29,
-                RT_PCB.TV6_Layer.eMidLayer30
+                RT_PCB.TV6_Layer.eMidLayer14,  RT_PCB.TV6_Layer.eV6_MidLayer15,
+                RT_PCB.TV6_Layer.eV6_MidLayer16,  RT_PCB.TV6_Layer.eV6_MidLayer17,
+                RT_PCB.TV6_Layer.eV6_MidLayer18,  RT_PCB.TV6_Layer.eV6_MidLayer19,
+                RT_PCB.TV6_Layer.eV6_MidLayer20,  RT_PCB.TV6_Layer.eV6_MidLayer21,
+                RT_PCB.TV6_Layer.eV6_MidLayer22,  RT_PCB.TV6_Layer.eV6_MidLayer23,
+                RT_PCB.TV6_Layer.eV6_MidLayer24,  RT_PCB.TV6_Layer.eV6_MidLayer25,
+                RT_PCB.TV6_Layer.eV6_MidLayer26,  RT_PCB.TV6_Layer.eV6_MidLayer27,
+                RT_PCB.TV6_Layer.eV6_MidLayer28,  RT_PCB.TV6_Layer.eV6_MidLayer29,
+                RT_PCB.TV6_Layer.eV6_MidLayer30
             };
 
             RT_PCB.TV6_Layer layer = RT_PCB.TV6_Layer.eNoLayer;
@@ -406,7 +406,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         {
             global::PCB.V7_Layer result = CreateEmptyLayer();
 
-            global::PCB.V7_Layer mechLayer = FirstLayerInRange(RT_PCB.TLayerPartition.eMechanical);
+            global::PCB.V7_Layer mechLayer = FirstLayerInRange(RT_PCB.TLayerPartition.eMechanicalLayers);
 
             CheckAvailableNotUsedLayer(mechLayer, ref result);
 
@@ -419,7 +419,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
     /// </summary>
     internal class LayerMappingRecord
     {
-        public LayerMappingRecord(PCBLayer zukenLayer, global::PCB.IV7_Layer melnotroLayer)
+        public LayerMappingRecord(PCBLayer zukenLayer, global::PCB.V7_Layer melnotroLayer)
         {
             ZukenLayer  = zukenLayer;
             MelnotroLayer = melnotroLayer;
@@ -432,13 +432,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
         }
 
         public PCBLayer ZukenLayer { get; set; }
-        public global::PCB.IV7_Layer MelnotroLayer { get; set; }
+        public global::PCB.V7_Layer MelnotroLayer { get; set; }
 
         public bool IsMapped
         {
             get
             {
-                return (MelnotroLayer != null) && (MelnotroLayer.GetID() != 0);
+                return (MelnotroLayer != null) && (MelnotroLayer.ID != 0);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return null;
         }
 
-        public global::PCB.IV7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
+        public global::PCB.V7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
         {
             LayerMappingRecord layerMapping = FindByBoardLayer(boardLayer);
             if (layerMapping == null)
@@ -57,7 +57,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             return layerMapping.MelnotroLayer;
         }
 
-        public global::PCB.IV7_Layer MelnotroLayerByFootprintLayer(PCBFootprintLayer footprintLayer)
+        public global::PCB.V7_Layer MelnotroLayerByFootprintLayer(PCBFootprintLayer footprintLayer)
         {
             LayerMappingRecord layerMapping = FindByFootprintLayer(footprintLayer);
             if (layerMapping == null)
@@ -228,7 +228,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 global::PCB.V7_Layer srcAltLayer = new global::PCB.V7_Layer(r.MelnotroLayer);
                 global::PCB.V7_Layer myAltLayer = new global::PCB.V7_Layer(myRecord.MelnotroLayer);
 
-                if (srcAltLayer.GetID() == myAltLayer.GetID())
+                if (srcAltLayer.ID == myAltLayer.ID)
                 {
                     Remove(myRecord);
                 }

@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -238,7 +239,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             global::PCB.V7_Layer newLayer = new global::PCB.V7_Layer();
             int index;
 
-            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eMechanical), out index))
+            if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eMechanicalLayers), out index))
             {
                 return global::PCB.V7_Layer.MechanicalLayer((ulong)index);
             }

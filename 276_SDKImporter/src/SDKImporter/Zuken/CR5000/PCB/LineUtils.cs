@@ -15,6 +15,7 @@ using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 
 using Melnotro.AD.Common;
+using CoordPoint = CRLib.CoordPoint;
 
 
 

@@ -44,7 +44,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             // A document with no recognised unit cannot be imported at all, so this throws instead
             // of logging a warning.
-            if (Document.Unit == CRUnit.NONE)
+            if (Document.Unit == CRUnit.UNKNOWN)
                 throw new ZukenException("Unknown units of document.");
         }
 
@@ -101,7 +101,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     FootprintLayerType footprintLayerType = StrToFootprintLayerType(strLayerType);
                     // A layer of unknown type is still added (with type Empty), so that layer
                     // positions stay in step with the file.
-                    if (footprintLayerType == FootprintLayerType.Empty)
+                    if (footprintLayerType == FootprintLayerType.UNKNOWN)
                         LogWarning("Unknown type of footprint layer.");
 
                     PCBFootprintLayer pcbFootprintLayer = new PCBFootprintLayer(strName, footprintLayerType);
@@ -127,7 +127,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             // The false argument is passed on to StrToPropertyType as given. Its meaning is
             // defined there.
             var propertyType = StrToPropertyType(node.Name, false);
-            if (propertyType == PropertyType.NONE)
+            if (propertyType == PropertyType.UNKNOWN)
                 return false;
 
             var propertyName = GetNodeValue(node, 1);
@@ -339,7 +339,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 LogWarning(string.Format("Unknown child '{0}' of '{1}'.", child, node));
             });
 
-            if (arc.Direction == ArcDirection.NONE || !arc.R.HasValue || arc.Begin == null || arc.End == null || arc.Center == null)
+            if (arc.Direction == ArcDirection.UNKNOWN || !arc.R.HasValue || arc.Begin == null || arc.End == null || arc.Center == null)
                 return null;
 
             return arc;

@@ -1,9 +1,11 @@
+using SDKImporter.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using CRLib.PCB;
 using PCB;
 using SDKImporter.LogReport;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -19,7 +21,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         ///   by a layer graphic that is visible on the outside of the board
         /// </summary>
 
-        protected bool CustomizePadGeometry(IPCB_Pad pad, IV7_Layer melnotroLayer, Geometry geometry, ILogSection logSection)
+        protected bool CustomizePadGeometry(IPCB_Pad pad, V7_Layer melnotroLayer, Geometry geometry, ILogSection logSection)
         {
             // Get pad geom which is visable on the outside of the board !!!!
 
@@ -342,7 +344,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         connLayerBoard = padstackBoard.ConductiveLayers.First();
                     }
-                    IV7_Layer melnotroLayer;
+                    V7_Layer melnotroLayer;
                     if (MelnotroLayerByZukenLayer(connLayerBoard.Item1, out melnotroLayer))
                     {
                         SetLayer(pcbPad, melnotroLayer);
@@ -352,13 +354,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     switch (connLayerBoard.Item2)
                     {
                         case PadstackLayerConnectStatus.CONNECT:
-                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.eDirectConnectToPlane;
+                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.ePlaneDirectConnect;
                             break;
                         case PadstackLayerConnectStatus.NOCONNECT:
-                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.eNoConnect;
+                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.ePlaneNoConnect;
                             break;
                         case PadstackLayerConnectStatus.THERMAL:
-                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.eReliefConnectToPlane;
+                            cache.PlaneConnectionStyle = TPlaneConnectionStyle.ePlaneReliefConnect;
                             break;
                     }
                     pcbPad.SetState_Cache(cache);
@@ -378,7 +380,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 // Customize pad geometries
                 foreach (var geom in padstackBoard.Geometries)
                 {
-                    IV7_Layer layer;
+                    V7_Layer layer;
                     if (MelnotroLayerByZukenLayer(geom.Item1, out layer))
                     {
                         // Customize geometry by type
@@ -402,7 +404,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         pcbPad.SetState_YStackSizeOnLayer(layer, pcbPad.GetState_HoleSize());
 
                         // apply special settings to nun-signal layers / affected geomertries: TOP, BOTTOM, INNER, NO_SIGN_INNNER
-                        CustomizeNonSIgnalPadGeometry(pcbContainer, pcbPad, padstack, logSection, layer.GetDEBUGV6LAYER());
+                        CustomizeNonSIgnalPadGeometry(pcbContainer, pcbPad, padstack, logSection, layer.DEBUGV6LAYER);
                     }
                 }
             }
@@ -463,7 +465,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             List<Tuple<V7_Layer, GeometryList>> geomListsForProcess = new List<Tuple<V7_Layer, GeometryList>>();
             foreach (FootprintPadstackPadConnectStatus padSetItem in padstack.FootprintPadstack.PadSet)
             {
-                IV7_Layer melnotroLayer;
+                V7_Layer melnotroLayer;
                 PadstackLayerConnectStatus connStatus = PadstackLayerConnectStatus.UNKNOWN;
                 if (FindCorrectLayerForBoardPadstack(padstack, padSetItem, out melnotroLayer, out connStatus) &&
                     melnotroLayer != null)
@@ -482,8 +484,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         if (baseLayer == TV6_Layer.eTopLayer || baseLayer == TV6_Layer.eNoLayer)
                         {
                             // select NO-SIGN-INNER2 -> TOP (sic!)
-                            if (melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer37 || // NNLayer37 
-                                melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer38)   // NNLayer38
+                            if (melnotroLayer.DEBUGV6LAYER == TV6_Layer.eV6_TopSolder || // NNLayer37 
+                                melnotroLayer.DEBUGV6LAYER == TV6_Layer.eV6_BottomSolder)   // NNLayer38
                             {
                                 geomListsForProcess.Add(item);    // add it to process layers
                                 continue;
@@ -493,8 +495,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         if (baseLayer == TV6_Layer.eBottomLayer || baseLayer == TV6_Layer.eNoLayer)
                         {
                             // select NO-SIGN-INNER1 -> BOTTOM (sic!)
-                            if (melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer35 || // NNLayer35 
-                                melnotroLayer.GetDEBUGV6LAYER() == TV6_Layer.eV6LAYER_NonSignalLayer36)  // NNLayer36
+                            if (melnotroLayer.DEBUGV6LAYER == TV6_Layer.eV6_TopPaste || // NNLayer35 
+                                melnotroLayer.DEBUGV6LAYER == TV6_Layer.eV6_BottomPaste)  // NNLayer36
                             {
                                 geomListsForProcess.Add(item);    // add it to process layers
                                 continue;
@@ -542,15 +544,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                 {
                                     u2.LinkPrimitive(geomProcessItem);
                                 }
-                                if (geomListProcess.Item1.GetDEBUGV6LAYER() == TV6_Layer.eTopLayer)
+                                if (geomListProcess.Item1.DEBUGV6LAYER == TV6_Layer.eTopLayer)
                                 {
-                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6LAYER_NonSignalLayer35));
-                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6LAYER_NonSignalLayer37));
+                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6_TopPaste));
+                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6_TopSolder));
                                 }
-                                if (geomListProcess.Item1.GetDEBUGV6LAYER() == TV6_Layer.eBottomLayer)
+                                if (geomListProcess.Item1.DEBUGV6LAYER == TV6_Layer.eBottomLayer)
                                 {
-                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6LAYER_NonSignalLayer36));
-                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6LAYER_NonSignalLayer38));
+                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6_BottomPaste));
+                                    u2.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eV6_BottomSolder));
                                 }
                             }
                         }
@@ -576,12 +578,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         //----------------------------------------------------------------
 
-        private bool FindCorrectLayerForBoardPadstack(PCBPadstack padstack, FootprintPadstackPadConnectStatus padSetItem, out IV7_Layer melnotroLayer, out PadstackLayerConnectStatus status)
+        private bool FindCorrectLayerForBoardPadstack(PCBPadstack padstack, FootprintPadstackPadConnectStatus padSetItem, out V7_Layer melnotroLayer, out PadstackLayerConnectStatus status)
         {
             melnotroLayer = null;
             status = PadstackLayerConnectStatus.NOCONNECT;
 
-            IV7_Layer padMelnotroLayer;
+            V7_Layer padMelnotroLayer;
             if (!MelnotroLayerByZukenLayer(padSetItem.Layer, out padMelnotroLayer)) // get pad layer from pad set
             {
                 return false; // layer unknown
@@ -589,15 +591,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
             
             if (padstack is PCBBoardPadstack)
             {
-                IV7_Layer conductiveMelnotroLayer;
+                V7_Layer conductiveMelnotroLayer;
                 PCBBoardPadstack boardPadstack = padstack as PCBBoardPadstack;
-                Tuple<IV7_Layer, PadstackLayerConnectStatus> boardStackItem = null;
+                Tuple<V7_Layer, PadstackLayerConnectStatus> boardStackItem = null;
                 for (int j = 0; j < boardPadstack.ConductiveLayers.Count; j++)
                 {
                     if (MelnotroLayerByZukenLayer(boardPadstack.ConductiveLayers[j].Item1, out conductiveMelnotroLayer) && // and get melnotro layer from board padstack
-                        padMelnotroLayer.GetID() == conductiveMelnotroLayer.GetID())                                        // select only same layer
+                        padMelnotroLayer.ID == conductiveMelnotroLayer.ID)                                        // select only same layer
                     {
-                        boardStackItem = new Tuple<IV7_Layer, PadstackLayerConnectStatus>(conductiveMelnotroLayer, boardPadstack.ConductiveLayers[j].Item2);
+                        boardStackItem = new Tuple<V7_Layer, PadstackLayerConnectStatus>(conductiveMelnotroLayer, boardPadstack.ConductiveLayers[j].Item2);
                         break;
                     }
                 }

@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using System.Collections.Generic;
 using System.Linq;
 using CRLib.PCB;
@@ -5,6 +6,7 @@ using Importer_Zuken_PCB.PCB.SchematicReferences;
 using PCB;
 using SDK;
 using SDKImporter.LogReport;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -17,7 +19,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// </summary>
 	List<CoordPoint> cyleLiorimitivesOffsetStack = new List<CoordPoint>();
 
-	Dictionary<string, IV7_Layer> docLayersList = new Dictionary<string, IV7_Layer>();
+	Dictionary<string, V7_Layer> docLayersList = new Dictionary<string, V7_Layer>();
 
 	protected PCBDocumentImporter(Project project, PCBDocument document, ImporterOptions options) : base(project, document, options) { }
 
@@ -55,7 +57,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// </summary>
 	protected string GetLayerName(global::PCB.IV7_Layer layer)
 	{
-		return GetLayerName(new V7_Layer(layer));
+		return GetLayerName((V7_Layer)layer);
 	}
 
 	protected string GetLayerName(global::PCB.V7_Layer layer)
@@ -66,11 +68,11 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// <summary>
 	/// Дополнительный механический слой Увеличить значение последнего использованного слоя на 1
 	/// </summary>
-	protected IV7_Layer IncLastMechanicalLayer()
+	protected V7_Layer IncLastMechanicalLayer()
 	{
 		// Each call takes the next mechanical layer number after the last one used, so repeated
 		// calls never return the same layer.
-		lastMechanicalLayer = IPCB_LayerUtilsHelper.MechanicalLayer(IPCB_ServerInterfaceHelper.LayerUtils(GlobalVars.PCBServer), lastMechanicalLayer.GetN() + 1);
+		lastMechanicalLayer = IPCB_LayerUtilsHelper.MechanicalLayer(IPCB_ServerInterfaceHelper.LayerUtils(GlobalVars.PCBServer), lastMechanicalLayer.N + 1);
 		return lastMechanicalLayer;
 	}
 	#endregion
@@ -81,7 +83,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// </summary>
 	void CustomizeComplexPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadstack padstack, ref rt_basic.TLocation p, ILogSection logSection)
 	{
-		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.eMultiLayer);
+		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.cMultiLayer);
 		Circle minCircle = new Circle();
 		// The pad starts as a circle of MinimalPadRadius at the padstack point, so it has a valid
 		// base shape before custom layer shapes are applied.
@@ -103,11 +105,11 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		// the second pass can add paste or mask copies only where the source gives none.
 		foreach (FootprintPadstackPadConnectStatus padSetItem in padstack.FootprintPadstack.PadSet)
 		{
-			IV7_Layer pasteLayer;
+			V7_Layer pasteLayer;
 			PadstackLayerConnectStatus connectStatus = PadstackLayerConnectStatus.UNKNOWN;
 			if (!FindCorrectLayerForBoardPadstack(padstack, padSetItem, out pasteLayer, out connectStatus)) continue;
 			if (pasteLayer == null) continue;
-			switch (pasteLayer.GetDEBUGV6LAYER())
+			switch (pasteLayer.DEBUGV6LAYER)
 			{
 				case RT_PCB.TV6_Layer.eTopPaste: topPasteUsed = true; break;
 				case RT_PCB.TV6_Layer.eTopSolder: topSolderUsed = true; break;
@@ -122,14 +124,14 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
 		foreach (FootprintPadstackPadConnectStatus padSetItem in padstack.FootprintPadstack.PadSet)
 		{
-			IV7_Layer paddingLayer;
+			V7_Layer paddingLayer;
 			// Соединение по шаблону
 			PadstackLayerConnectStatus connectStatus = PadstackLayerConnectStatus.UNKNOWN;
 			if (!FindCorrectLayerForBoardPadstack(padstack, padSetItem, out paddingLayer, out connectStatus)) continue;
 			if (paddingLayer == null) continue;
 			// если такие слои уже были обработаны, то пропускаем их
-			if (statuses.ContainsKey(paddingLayer.GetDEBUGV6LAYER())) continue;
-			statuses.Add(paddingLayer.GetDEBUGV6LAYER(), connectStatus);
+			if (statuses.ContainsKey(paddingLayer.DEBUGV6LAYER)) continue;
+			statuses.Add(paddingLayer.DEBUGV6LAYER, connectStatus);
 			// A NOCONNECT layer keeps the pad in the stack but with zero X and Y size on that
 			// layer, so nothing is drawn there.
 			if (connectStatus == PadstackLayerConnectStatus.NOCONNECT)
@@ -207,12 +209,12 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 							{
 								sharedUnion.LinkPrimitive(primitive);
 							}
-							if (paddingLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eTopLayer)
+							if (paddingLayer.DEBUGV6LAYER == RT_PCB.TV6_Layer.eTopLayer)
 							{
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopSolder));
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopPaste));
 							}
-							if (paddingLayer.GetDEBUGV6LAYER() == RT_PCB.TV6_Layer.eBottomLayer)
+							if (paddingLayer.DEBUGV6LAYER == RT_PCB.TV6_Layer.eBottomLayer)
 							{
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomSolder));
 								sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomPaste));
@@ -225,7 +227,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 						// primitives to the container instead of being merged into the pad.
 						foreach (IPCB_Primitive primitivepColor in primitives)
 						{
-							CustomPadstackPreparePrimitive(primitivepColor, pcbContainer, topBottom, paddingLayer.GetDEBUGV6LAYER(), ref p);
+							CustomPadstackPreparePrimitive(primitivepColor, pcbContainer, topBottom, paddingLayer.DEBUGV6LAYER, ref p);
 							AddPrimitiveToContainer(pcbContainer, primitivepColor, padstack);
 						}
 					}
@@ -243,7 +245,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 				// solder entry.
 				if (!ImporterUtils.IsCustomPadShapeSupported())
 				{
-					if (paddingLayer.GetDEBUGV6LAYER() == TV6_Layer.eTopLayer)
+					if (paddingLayer.DEBUGV6LAYER == TV6_Layer.eTopLayer)
 					{
 						// A fresh point per side, so the offset accumulated by
 						// CustomPadstackPreparePrimitive for the copper layer is not reused for
@@ -271,7 +273,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 						}
 					}
 
-					if (paddingLayer.GetDEBUGV6LAYER() == TV6_Layer.eBottomLayer)
+					if (paddingLayer.DEBUGV6LAYER == TV6_Layer.eBottomLayer)
 					{
 						rt_basic.TLocation pt = new rt_basic.TLocation();
 						if (!bottomPasteUsed)
@@ -308,7 +310,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// </summary>
 	void CustomizeComplexPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPadReference pad, Geometry geometry, ILogSection logSection)
 	{
-		IV7_Layer layer;
+		V7_Layer layer;
 		// Pads on layers that have no mapped board layer are skipped without creating any shapes.
 		if (!MelnotroLayerByZukenLayer(pad.Layer, out layer)) return;
 
@@ -316,7 +318,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 			return;
 
 		// Приведение формы КП в соответствие библиотечному компоненту
-		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.eMultiLayer);
+		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.cMultiLayer);
 		Circle minCircle = new Circle();
 		minCircle.R = ZukenCoord(MinimalPadRadius);
 		minCircle.Pt = pad.Pt;
@@ -379,12 +381,12 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 						{
 							sharedUnion.LinkPrimitive(primitive);
 						}
-						if (layer.GetDEBUGV6LAYER() == TV6_Layer.eTopLayer)
+						if (layer.DEBUGV6LAYER == TV6_Layer.eTopLayer)
 						{
 							sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopSolder));
 							sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopPaste));
 						}
-						if (layer.GetDEBUGV6LAYER() == TV6_Layer.eBottomLayer)
+						if (layer.DEBUGV6LAYER == TV6_Layer.eBottomLayer)
 						{
 							sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomSolder));
 							sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomPaste));
@@ -413,11 +415,11 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	/// </summary>
 	void CustomizeComplexPadGeometry(IPCB_Primitive pcbContainer, IPCB_Pad pcbPad, PCBPin pin, PCBSurface geometry, ILogSection logSection)
 	{
-		IV7_Layer layer;
+		V7_Layer layer;
 		if (!MelnotroLayerByZukenLayer(geometry.Layer, out layer)) return;
 
 		// Приведение формы КП в соответствие библиотечному компоненту
-		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.eMultiLayer);
+		V7_Layer melnotroLayer = new V7_Layer(TLayerConstant.cMultiLayer);
 		Circle minCircle = new Circle();
 		minCircle.R = ZukenCoord(MinimalPadRadius);
 		minCircle.Pt = pin.Pt;
@@ -469,12 +471,12 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 					{
 						sharedUnion.LinkPrimitive(primitive);
 					}
-					if (layer.GetDEBUGV6LAYER() == TV6_Layer.eTopLayer)
+					if (layer.DEBUGV6LAYER == TV6_Layer.eTopLayer)
 					{
 						sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopSolder));
 						sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eTopPaste));
 					}
-					if (layer.GetDEBUGV6LAYER() == TV6_Layer.eBottomLayer)
+					if (layer.DEBUGV6LAYER == TV6_Layer.eBottomLayer)
 					{
 						sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomSolder));
 						sharedUnion.ShowPrimitivesOnLayer(new V7_Layer(TV6_Layer.eBottomPaste));
@@ -535,7 +537,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		// Установить слои
 		foreach (FootprintPadstackPadConnectStatus status in padstack.FootprintPadstack.PadSet)
 		{
-			IV7_Layer layer;
+			V7_Layer layer;
 			// Only CONNECT entries on mapped layers size the via; other entries leave that layer
 			// at its default size.
 			if ((status.ConnectStatus == PadstackLayerConnectStatus.CONNECT) && MelnotroLayerByZukenLayer(status.Layer, out layer))
@@ -561,7 +563,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	#endregion
 
 	#region КП
-	protected IPCB_Pad CreatePadReferencePCBPrimitive(IPCB_Primitive pcbContainer, PCBPadReference pad, IV7_Layer melnotroLayer, ILogSection logSection)
+	protected IPCB_Pad CreatePadReferencePCBPrimitive(IPCB_Primitive pcbContainer, PCBPadReference pad, V7_Layer melnotroLayer, ILogSection logSection)
 	{
 		Condition.Check(pad != null, "Pad not assigned.");
 		Condition.Check(pad.Pt != null, "Pt not assigned.");
@@ -592,7 +594,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		{
 			// Адаптация размера, формы, материала и позиционирования КМ
 			// По упоминаниям в файла спецификации на формат: Pad->RoundInfoAddr
-			V7_Layer ml = new V7_Layer(TLayerConstant.eMultiLayer);
+			V7_Layer ml = new V7_Layer(TLayerConstant.cMultiLayer);
 			Geometry r = pad.FootprintPad.GeometryList.FirstOrDefault();
 			// When the first geometry cannot be expressed as a simple pad shape, the whole
 			// geometry list is rebuilt as a custom shape.
@@ -607,7 +609,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	}
 	bool ImportPrimaryPad(IPCB_Primitive pcbContainer, PCBPadReference pad, PCBPin pin, ILogSection logSection)
 	{
-		IV7_Layer layer;
+		V7_Layer layer;
 		if (!MelnotroLayerByZukenLayer(pad.Layer, out layer))
 		{
 			return false;
@@ -709,7 +711,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
     }
     protected bool ImportPad(IPCB_Primitive pcbContainer, PCBPadReference pad, ILogSection logSection)
     {
-        IV7_Layer layer;
+        V7_Layer layer;
         if (!MelnotroLayerByZukenLayer(pad.Layer, out layer))
         {
             return false;
@@ -748,7 +750,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
         // Если не указан библиотечный элемент, то нет шаблона контактного места (нетехнологическое КМ)
         if (pad.FootprintPad == null) return;
 
-        IV7_Layer layer;
+        V7_Layer layer;
         if (!MelnotroLayerByZukenLayer(pad.Layer, out layer)) return;
 
         // The same push and finally pop pairing as for library pads keeps the offset stack

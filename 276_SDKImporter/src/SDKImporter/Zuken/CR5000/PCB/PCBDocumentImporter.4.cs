@@ -9,6 +9,9 @@ using SDKImporter.Common.Geometry;
 using SDKImporter.Common.Intf;
 using Rectangle = CRLib.PCB.Rectangle;
 using TObjectId = RT_PCB.TObjectId;
+using TObjectCreationMode = RT_PCB.TObjectCreationMode;
+using TUnit = RT_PCB.TUnit;
+using Utils = EDP.Utils;
 
 namespace SDKImporter.Zuken.CR5000.PCB;
 
@@ -20,18 +23,18 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         Dictionary<uint, V7_Layer> melnotroLayersWithZukenLayersOrderedByID = new();
         foreach (PCBLayer zukenLayer in LayerUtilites.GetAllLayersFromDocument(Document))
         {
-            if (!MelnotroLayerByZukenLayer(zukenLayer, out IV7_Layer melnotroLayer))
+            if (!MelnotroLayerByZukenLayer(zukenLayer, out V7_Layer melnotroLayer))
                 continue;
             V7_Layer syncMelnotroLayer = new(melnotroLayer);
             // Several source layers can map to the same board layer, so they are grouped by the
             // board layer ID.
-            if (!zukenLayersOrderedByID.TryGetValue(syncMelnotroLayer.GetID(), out HashSet<PCBLayer> zukenLayers))
+            if (!zukenLayersOrderedByID.TryGetValue(syncMelnotroLayer.ID, out HashSet<PCBLayer> zukenLayers))
             {
                 zukenLayers = new HashSet<PCBLayer>();
-                zukenLayersOrderedByID.Add(syncMelnotroLayer.GetID(), zukenLayers);
+                zukenLayersOrderedByID.Add(syncMelnotroLayer.ID, zukenLayers);
             }
             zukenLayers.Add(zukenLayer);
-            melnotroLayersWithZukenLayersOrderedByID[syncMelnotroLayer.GetID()] = syncMelnotroLayer;
+            melnotroLayersWithZukenLayersOrderedByID[syncMelnotroLayer.ID] = syncMelnotroLayer;
         }
 
         // this is needed to put layers in order
@@ -47,7 +50,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
             {
                 // The first layer is inserted on its own, and each following layer goes below the
                 // one before it, which rebuilds the stack top to bottom.
-                LayerStack.InsertLayer((TV6_Layer)melnotroLayer.GetID());
+                LayerStack.InsertLayer((TV6_Layer)melnotroLayer.ID);
             }
             else
             {
@@ -80,7 +83,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
                 {
                     // lastMechanicalLayer is advanced by one step rather than set to this layer,
                     // so it can lag behind a layer whose number is higher.
-                    if (melnotroLayer.N > lastMechanicalLayer.GetN())
+                    if (melnotroLayer.N > lastMechanicalLayer.N)
                         lastMechanicalLayer = IncLastMechanicalLayer();
                 }
             }
@@ -109,7 +112,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return false;
     }
 
-    protected virtual IPCB_DrillLayerPair AddLayerPair(IV7_Layer lowLayer, IV7_Layer highLayer)
+    protected virtual IPCB_DrillLayerPair AddLayerPair(V7_Layer lowLayer, V7_Layer highLayer)
     {
         return null;
     }
@@ -157,7 +160,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
             pad.SetState_YLocation(MelnotroCoordY(oval.Pt.Y));
             // The oval's Width becomes the slot's hole size and its Height the hole width. On the
             // pad, Width goes to Y size and Height to X size.
-            pad.SetState_HoleType(TExtendedHoleType.ePadHole_Slot);
+            pad.SetState_HoleType(TExtendedHoleType.eSlotHole);
             pad.SetState_HoleSize(MelnotroCoord(oval.Width.Value));
             pad.SetState_HoleWidth(MelnotroCoord(oval.Height.Value));
             // Angle is read without a HasValue check, unlike Width and Height, which are both
@@ -353,12 +356,12 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         cyleLiorimitivesOffsetStack.RemoveAt(cyleLiorimitivesOffsetStack.Count - 1);
     }
 
-    protected IV7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
+    protected V7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
     {
         return Project.BoardLayerMap.MelnotroLayerByBoardLayer(boardLayer);
     }
 
-    protected IV7_Layer MelnotroLayerByFootprintLayer(PCBFootprintLayer footprintLayer)
+    protected V7_Layer MelnotroLayerByFootprintLayer(PCBFootprintLayer footprintLayer)
     {
         return Project.FootprintLayerMap.MelnotroLayerByFootprintLayer(footprintLayer);
     }
@@ -368,7 +371,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return false;
     }
 
-    protected virtual bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out IV7_Layer melnotroLayer)
+    protected virtual bool MelnotroLayerByZukenLayer(PCBLayer zukenLayer, out V7_Layer melnotroLayer)
     {
         if (zukenLayer == null)
         {
@@ -390,7 +393,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         }
         // A missing mapping or layer ID 0 means the source layer has no board counterpart, and its
         // primitives are dropped.
-        if (melnotroLayer == null || melnotroLayer.GetID() == 0)
+        if (melnotroLayer == null || melnotroLayer.ID == 0)
             return false;
         // When subclasses force it, signal layers are moved onto mechanical layers, one per
         // caption. The "[doc]" name is the key, so repeated captions reuse the same mechanical
@@ -407,7 +410,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return true;
     }
 
-    protected void SetLayer(IPCB_Primitive pcbPrimitive, IV7_Layer layer)
+    protected void SetLayer(IPCB_Primitive pcbPrimitive, V7_Layer layer)
     {
         pcbPrimitive.SetState_V7Layer(layer);
     }
@@ -417,7 +420,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         IPCB_PrimitiveHelper.SetState_Layer(pcbPrimitive, layer);
     }
 
-    List<IPCB_Primitive> CreatePrimitivesFromSegment(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer, bool beginIsFirstPointInLine, bool endIsLastPointInLine)
+    List<IPCB_Primitive> CreatePrimitivesFromSegment(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer, bool beginIsFirstPointInLine, bool endIsLastPointInLine)
     {
         var result = new List<IPCB_Primitive>();
 
@@ -487,7 +490,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return result;
     }
 
-    IPCB_Track CreateTrackPCBPrimitive(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer)
+    IPCB_Track CreateTrackPCBPrimitive(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer)
     {
         Condition.Check(pointBegin != null, "PointBegin not assigned.");
         Condition.Check(pointEnd != null, "PointEnd not assigned.");
@@ -518,7 +521,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return pcbTrack;
     }
 
-    IPCB_Arc CreateArcPCBPrimitive(Arc arc, double? width, IV7_Layer melnotroLayer)
+    IPCB_Arc CreateArcPCBPrimitive(Arc arc, double? width, V7_Layer melnotroLayer)
     {
         Condition.Check(arc != null, "Arc not assigned.");
         Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Unknown arc direction.");
@@ -548,7 +551,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         return pcbArc;
     }
 
-    protected void CreateRectanglePCBPrimitives(Rectangle rect, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+    protected void CreateRectanglePCBPrimitives(Rectangle rect, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
     {
         Condition.Check(rect != null, "Line not assigned.");
         Condition.Check(rect.Rect() != null, "Rect vertices not assigned.");
@@ -570,7 +573,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         primitives.Add(pcbRegion);
     }
 
-    protected void CreateLinePCBPrimitives(Line line, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+    protected void CreateLinePCBPrimitives(Line line, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
     {
         Condition.Check(line != null, "Line not assigned.");
         Condition.Check(line.Vertices != null, "Line vertices not assigned.");
@@ -580,7 +583,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         CreateVerticesPCBPrimitives(preparedVertices, melnotroLayer, primitives);
     }
 
-    protected void CreateOblongPCBPrimitives(Oblong oblong, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+    protected void CreateOblongPCBPrimitives(Oblong oblong, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
     {
         Condition.Check(oblong != null, "Oblong not assigned.");
         Condition.Check(oblong.Pt1 != null, "Oblong Pt1 not assigned.");
@@ -595,7 +598,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         CreateVerticesPCBPrimitives(vertices, melnotroLayer, primitives);
     }
 
-    void CreateCirclePCBPrimitives(Circle circle, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+    void CreateCirclePCBPrimitives(Circle circle, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
     {
         Condition.Check(circle != null, "Circle not assigned.");
         Condition.Check(circle.Pt != null, "Circle center not assigned.");
@@ -614,7 +617,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         CreateSurfacePCBPrimitives(surface, melnotroLayer, primitives, TSurfaceImportType.IMPORT_AS_REGION, false);
     }
 
-    void CreateDonutPCBPrimitives(Donut donut, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+    void CreateDonutPCBPrimitives(Donut donut, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
     {
         Condition.Check(donut != null, "Donut not assigned.");
         Condition.Check(donut.Pt != null, "Donut center not assigned.");
@@ -651,7 +654,7 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
     /// The default width 10000.0 is in source units and passes through MelnotroCoord when used,
     /// unlike the raw 10000 fallback in CreateTrackPCBPrimitive, which is already in board units.
     /// </summary>
-    protected void CreateVerticesPCBPrimitives(VertexList vertices, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, double? width = 10000.0)
+    protected void CreateVerticesPCBPrimitives(VertexList vertices, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, double? width = 10000.0)
     {
         Condition.Check(vertices != null, "Vertices list not assigned.");
         Condition.Check(vertices.Any(), "Vertices list is empty.");

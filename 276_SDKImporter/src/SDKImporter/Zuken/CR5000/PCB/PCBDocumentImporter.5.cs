@@ -1,3 +1,4 @@
+using SDKImporter.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,9 +8,9 @@ using CRLib.Xml.Nets;
 using CRLib.Xml.PowerPlanes;
 using CRLib.Xml.Traces;
 using PCB;
-using SDKImporter.Zuken.Common.Utils;
 using IPCB_Text = RT_PCB.IPCB_Text;
 using Pt = CRLib.PCB.Pt;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -19,7 +20,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// Returns false for geometry kinds not listed here, so the caller can skip them. Surfaces
         /// are always imported here as regions.
         /// </summary>
-        protected bool CreateGeometryPCBPrimitives(Geometry geometry, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
+        protected bool CreateGeometryPCBPrimitives(Geometry geometry, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
 		{
 			Condition.Check(geometry != null, "Geometry is undefined.");
 			Condition.Check(melnotroLayer != null, "Melnotro layer is undefined.");
@@ -70,7 +71,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			return false;
 		}
 
-		void CreateSurfacePCBPrimitivesAsRegions(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
+		void CreateSurfacePCBPrimitivesAsRegions(Surface surface, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
 		{
 			var polySegments = new List<PolySegment>();
 			GetPolySegments(surface.Shape.Vertices, polySegments);
@@ -95,7 +96,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			}
 		}
 
-		void CreateSurfacePCBPrimitivesAsPolygones(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		void CreateSurfacePCBPrimitivesAsPolygones(Surface surface, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			var polygon = (IPCB_Polygon)CreatePCBObject(TObjectId.ePolyObject);
 			SetLayer(polygon, melnotroLayer);
@@ -130,7 +131,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			}
 		}
 
-		protected void CreateContourPCBPrimitives(VertexList vertices, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		protected void CreateContourPCBPrimitives(VertexList vertices, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			Condition.Check(vertices != null, "Vertices list not assigned.");
 			Condition.Check(vertices.Any(), "Vertices list is empty.");
@@ -173,7 +174,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			CreateVerticesPCBPrimitives(vertices, melnotroLayer, primitives, beginEndWidth);
 		}
 
-		void CreateSurfacePCBPrimitivesAsContour(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		void CreateSurfacePCBPrimitivesAsContour(Surface surface, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			var vertices = new VertexList();
 			LineUtils.PrepareVerticesForDrawing(surface.Shape, vertices);
@@ -187,7 +188,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			}
 		}
 
-        protected virtual void CreateSurfacePCBPrimitives(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
+        protected virtual void CreateSurfacePCBPrimitives(Surface surface, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
 		{
 			switch (importType)
 			{
@@ -224,26 +225,26 @@ namespace SDKImporter.Zuken.CR5000.PCB
 						{
 							case NonConductiveLayerType.ONLYWIRE_PROHIBIT:
 								primitive.SetState_IsKeepout(true);
-								var restrictionTracks = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepoutObj_Tracks };
-								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionTracks));
+								var restrictionTracks = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepout_Track };
+								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionTracks.ToArray()));
 								break;
 							case NonConductiveLayerType.PLACEMENT_PROHIBIT:
 								primitive.SetState_IsKeepout(true);
-								var restrictionComponentBodies = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepoutObj_ComponentBodies, TKeepoutObj.eKeepoutObj_ComponentPads };
-								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionComponentBodies));
+								var restrictionComponentBodies = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepout_SMDPad, TKeepoutObj.eKeepout_THPad };
+								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionComponentBodies.ToArray()));
 								break;
 							case NonConductiveLayerType.WIRE_PROHIBIT:
 								primitive.SetState_IsKeepout(true);
-								var restrictionAnyTrack = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepoutObj_Tracks, TKeepoutObj.eKeepoutObj_Vias };
-								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionAnyTrack));
+								var restrictionAnyTrack = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepout_Track, TKeepoutObj.eKeepout_Via };
+								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionAnyTrack.ToArray()));
 								break;
 							case NonConductiveLayerType.VIA_PROHIBIT:
 							// Via-hole prohibit areas get the same via-only restriction as via
 							// prohibit areas.
 							case NonConductiveLayerType.VIAHOLE_PROHIBIT:
 								primitive.SetState_IsKeepout(true);
-								var restrictionVias = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepoutObj_Vias };
-								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionVias));
+								var restrictionVias = new HashSet<TKeepoutObj> { TKeepoutObj.eKeepout_Via };
+								IPCB_KeepoutRestrictionsHelper.SetState_KeepoutRestrictions(keepoutRestrictions, new TKeepoutRestrictionsSet(restrictionVias.ToArray()));
 								break;
 						}
 					}
@@ -253,7 +254,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		protected bool ImportLine(IPCB_Primitive pcbContainer, PCBLine line)
 		{
-			IV7_Layer melnotroLayer;
+			V7_Layer melnotroLayer;
 			if (!MelnotroLayerByZukenLayer(line.Layer, out melnotroLayer))
 			{
 				return false;
@@ -274,7 +275,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			return false;
 		}
 
-		TSurfaceImportType GetSurfaceImportType(PCBSurface surface, IPCB_Primitive pcbContainer, IV7_Layer melnotroLayer)
+		TSurfaceImportType GetSurfaceImportType(PCBSurface surface, IPCB_Primitive pcbContainer, V7_Layer melnotroLayer)
 		{
 			var systemLayer = surface.Layer as PCBSystemLayer;
 			if ((systemLayer != null) && (systemLayer.LayerType == SystemLayerType.BOARD_FIGURE))
@@ -311,7 +312,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		protected bool ImportSurface(IPCB_Primitive pcbContainer, PCBSurface surface)
 		{
-			IV7_Layer melnotroLayer;
+			V7_Layer melnotroLayer;
 			if (!MelnotroLayerByZukenLayer(surface.Layer, out melnotroLayer))
 			{
 				// An unmapped layer returns true here, unlike the other Import methods, so a
@@ -335,8 +336,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
 					var primitive2 = primitive as IPCB_Primitive2;
 					if (primitive2 != null)
 					{
-						IPCB_Primitive2Helper.SetState_PasteMaskExpansionMode(primitive2, TMaskExpansionMode.eMaskExpansion_Rule);
-						IPCB_Primitive2Helper.SetState_SolderMaskExpansionMode(primitive2, TMaskExpansionMode.eMaskExpansion_Rule);
+						IPCB_Primitive2Helper.SetState_PasteMaskExpansionMode(primitive2, TMaskExpansionMode.eMaskExpansionMode_Rule);
+						IPCB_Primitive2Helper.SetState_SolderMaskExpansionMode(primitive2, TMaskExpansionMode.eMaskExpansionMode_Rule);
 					}
 				}
 				return true;
@@ -347,7 +348,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		protected bool ImportArea(IPCB_Primitive pcbContainer, PCBArea area)
 		{
-			IV7_Layer melnotroLayer;
+			V7_Layer melnotroLayer;
 			if (!MelnotroLayerByZukenLayer(area.Layer, out melnotroLayer))
 			{
 				return false;
@@ -423,7 +424,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		protected bool ImportText(IPCB_Primitive pcbContainer, PCBText text)
 		{
-			IV7_Layer melnotroLayer;
+			V7_Layer melnotroLayer;
 			if (!MelnotroLayerByZukenLayer(text.Layer, out melnotroLayer))
 			{
 				return false;
@@ -453,7 +454,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 			if (!string.IsNullOrEmpty(Options.FontName))
 			{
-				IPCB_TextHelper.SetState_TextKind(pcbText, TTextKind.eTextKind_TrueType);
+				IPCB_TextHelper.SetState_TextKind(pcbText, TTextKind.eText_TrueTypeFont);
 				pcbText.SetState_UseTTFonts(true);
 				pcbText.SetState_FontName(Options.FontName);
 				// Height and Width must have values on this path and on the stroke path, because
@@ -463,7 +464,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			}
 			else
 			{
-				IPCB_TextHelper.SetState_TextKind(pcbText, TTextKind.eTextKind_Stroke);
+				IPCB_TextHelper.SetState_TextKind(pcbText, TTextKind.eText_StrokeFont);
 				SetMelnotroCoord(pcbText.SetState_Width, text.StrokeWidth);
 				// Stroke text height is set to two thirds of the source height. For example, a
 				// source height of 1.5 mm gives a size of 1.0 mm.
@@ -481,7 +482,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			}
 		}
 
-		CoordRect GetPlacedTextRectBoundingRectangle(CRLib.PCB.Text text, IV7_Layer melnotroLayer)
+		CoordRect GetPlacedTextRectBoundingRectangle(CRLib.PCB.Text text, V7_Layer melnotroLayer)
 		{
 			var pcbText = (IPCB_Text)CreatePCBObject(TObjectId.eTextObject);
 			SetLayer(pcbText, melnotroLayer);
@@ -501,7 +502,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			return coordRectGeom;
 		}
 
-		protected IPCB_Text CreateTextPCBPrimitive(CRLib.PCB.Text text, IV7_Layer melnotroLayer)
+		protected IPCB_Text CreateTextPCBPrimitive(CRLib.PCB.Text text, V7_Layer melnotroLayer)
 		{
 			Condition.Check(text != null, "Text not assigned.");
 			Condition.Check(text.Pt != null, "Pt not assigned.");
@@ -619,7 +620,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
 		protected bool ImportDimension(IPCB_Primitive pcbContainer, PCBAbstractDimension dimension, PCBComponent component = null)
 		{
-			IV7_Layer melnotroLayer;
+			V7_Layer melnotroLayer;
 			if (!MelnotroLayerByZukenLayer(dimension.Layer, out melnotroLayer))
 			{
 				return false;

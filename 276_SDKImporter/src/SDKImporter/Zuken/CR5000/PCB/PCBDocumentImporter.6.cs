@@ -7,6 +7,7 @@ using PCB;
 using CRLib.PCB;
 using SDKImporter.LogReport;
 using CRLib.PCB.Modules;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -102,13 +103,13 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 IPCB_PadHelper.SetState_Mode(pad, TPadMode.ePadMode_Simple);
                 // Hole size 0 makes this a surface-mount pad.
                 pad.SetState_HoleSize(0); // For SMD pads
-                IV7_Layer topLayerMelnotro;
+                V7_Layer topLayerMelnotro;
                 if (MelnotroLayerByZukenLayer(pin.Layer, out topLayerMelnotro))
                 {
                     SetLayer(pad, topLayerMelnotro);
                 }
 
-                IV7_Layer bottomLayerMelnotro = new V7_Layer(TLayerConstant.eBottomLayer);
+                V7_Layer bottomLayerMelnotro = new V7_Layer(TLayerConstant.cBottomLayer);
 
                 // Try create Pad geometry form SurfacePCBPrimitive
                 PCBSurface surface = otherPrimitives.First() as PCBSurface;

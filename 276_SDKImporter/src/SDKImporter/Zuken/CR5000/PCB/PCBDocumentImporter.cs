@@ -20,7 +20,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
     abstract internal partial class PCBDocumentImporter : DocumentImporter
     {
         private IPCB_LayerStack_V7 layerStack;
-        private IV7_Layer lastMechanicalLayer;
+        private V7_Layer lastMechanicalLayer;
         private int progressCurrent = 0;
         private int progressMax = 0;
         private const int MinimalPadRadius = 1000;
@@ -35,7 +35,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// Visits the objects of the given kinds that touch a single point, on one layer or on all
         /// layers when layer is null. The iterator is destroyed even if the callback throws.
         /// </summary>
-        private void IterateSpatial(Pt point, TObjectSet objects, IV7_Layer? layer, IteratePrimitivesDelegate func)
+        private void IterateSpatial(Pt point, TObjectSet objects, V7_Layer? layer, IteratePrimitivesDelegate func)
         {
             int xCoord = MelnotroCoordX(point.X);
             int yCoord = MelnotroCoordY(point.Y);
@@ -50,7 +50,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 if (layer != null)
                 {
                     IPCB_LayerSet layerSet = IPCB_LayerSetUtilsHelper.EmptySet(IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
-                    layerSet.Internal_Include(layer);
+                    layerSet.Include(layer);
                     it.AddFilter_LayerSet_1(layerSet as object);
                 }
                 else
@@ -80,7 +80,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             get;
         }
 
-        private List<IPCB_Primitive> CreateTeardropsPCBPrimitives(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer)
+        private List<IPCB_Primitive> CreateTeardropsPCBPrimitives(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer)
         {
             List<IPCB_Primitive> outputPrimitives = new List<IPCB_Primitive>();
 
@@ -169,7 +169,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// leftover segment. All fillet dimensions come from pointBegin.Fillet, and Width, Length
         /// and FilletWidth must all be set.
         /// </summary>
-        private List<IPCB_Primitive> CreateTeardropPCBRegion(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer)
+        private List<IPCB_Primitive> CreateTeardropPCBRegion(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer)
         {
             List<IPCB_Primitive> outputPrimitives = new List<IPCB_Primitive>();
 
@@ -421,7 +421,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 if (connectStatus.ConnectStatus == PadstackLayerConnectStatus.CONNECT)
                 {
-                    IV7_Layer melnotroLayer;
+                    V7_Layer melnotroLayer;
 
                     if (MelnotroLayerByZukenLayer(connectStatus.Layer, out melnotroLayer) &&
                         new V7_Layer(melnotroLayer).IsSignalLayer())
@@ -466,7 +466,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 if (connectStatus.ConnectStatus == PadstackLayerConnectStatus.CONNECT)
                 {
-                    IV7_Layer melnotroLayer;
+                    V7_Layer melnotroLayer;
 
                     if (MelnotroLayerByZukenLayer(connectStatus.Layer, out melnotroLayer) &&
                         new V7_Layer(melnotroLayer).IsSignalLayer())
@@ -556,7 +556,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 if (connectStatus.ConnectStatus == PadstackLayerConnectStatus.CONNECT)
                 {
-                    IV7_Layer melnotroLayer;
+                    V7_Layer melnotroLayer;
 
                     if(MelnotroLayerByZukenLayer(connectStatus.Layer, out melnotroLayer) && 
                         new V7_Layer(melnotroLayer).IsSignalLayer())

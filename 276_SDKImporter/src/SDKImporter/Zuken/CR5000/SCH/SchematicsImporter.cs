@@ -15,6 +15,9 @@ using SDKImporter.Common.Geometry;
 using SDKImporter.LogReport;
 using Document = CRLib.Document;
 using TObjectSet = global::SCH.TObjectSet;
+using CoordRect = CRLib.CoordRect;
+using TObjectId = Rt_Schematic.TObjectId;
+using TUnit = Rt_Schematic.TUnit;
 
 namespace SDKImporter.Zuken.CR5000.SCH
 {
@@ -670,7 +673,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 						ISch_SheetSymbol instanceSymbol = (ISch_SheetSymbol)SchematicsUtils.CreateSCHObject(TObjectId.eSheetSymbol);
 						instanceSymbol.SetState_OwnerPartId(OwnerId);
 						string contentPageUniqueName = val.UniqueName + ".SchDoc";
-						instanceSymbol.SetState_SymbolType(TSheetSymbolType.SOT_Block);
+						instanceSymbol.SetState_SymbolType(TSheetSymbolType.eSheetSymbolType_Normal);
 						instanceSymbol.SetState_SourceLibraryName(contentPageUniqueName);
 
 						ISch_SheetFileName sheetFileName = instanceSymbol.GetState_SchSheetFileName();
@@ -680,7 +683,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 						instanceSymbol.SetState_XSize(MelnotroCoord(newPageSize.GetWidth()));
 						instanceSymbol.SetState_YSize(MelnotroCoord(newPageSize.GetHeight()));
 
-						IPoint locationPoint_Melnotro = new rt_basic.TLocation();
+						rt_basic.TLocation locationPoint_Melnotro = new rt_basic.TLocation();
 						locationPoint_Melnotro.X = MelnotroCoord(locationPoint.X);
 						locationPoint_Melnotro.Y = MelnotroCoord(locationPoint.Y);
 						instanceSymbol.MoveToXY(locationPoint_Melnotro.X, locationPoint_Melnotro.Y);
@@ -824,7 +827,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			ISch_SheetSymbol schSheetSymbol = (ISch_SheetSymbol)SchematicsUtils.CreateSCHObject(TObjectId.eSheetSymbol);
 			schSheetSymbol.SetState_OwnerPartId(OwnerId);
 			string sheet_UniqueName = page.UniqueName + ".SchDoc";
-			schSheetSymbol.SetState_SymbolType(TSheetSymbolType.SOT_Block);
+			schSheetSymbol.SetState_SymbolType(TSheetSymbolType.eSheetSymbolType_Normal);
 			schSheetSymbol.SetState_SourceLibraryName(sheet_UniqueName);
 			ISch_SheetFileName schSheetFilename = schSheetSymbol.GetState_SchSheetFileName();
 			schSheetFilename.SetState_Text(sheet_UniqueName);
@@ -862,16 +865,16 @@ namespace SDKImporter.Zuken.CR5000.SCH
 					switch (port.Direction)
 					{
 						case SchPortDirection.UNKNOWN:
-							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ioUnknown);
+							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ePortUnspecified);
 							break;
 						case SchPortDirection.INOUT:
-							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ioBiDirectional);
+							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ePortBidirectional);
 							break;
 						case SchPortDirection.INPUT:
-							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ioInput);
+							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ePortInput);
 							break;
 						case SchPortDirection.OUTPUT:
-							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ioOutput);
+							ISch_SheetEntryHelper.SetState_IOType(schSheetEntry, TPortIO.ePortOutput);
 							break;
 						default:
 							throw new ArgumentOutOfRangeException();
@@ -911,26 +914,26 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			Pt bottomRight = portPageSize.Pt2;
 			Pt topRight = new Pt(topLeft.X, bottomRight.Y);
 			Pt connectLocation = portImpl.ConnectLocation;
-			TLeftRightSide side = TLeftRightSide.sheetEntrySideLeft;
+			TLeftRightSide side = TLeftRightSide.eLeftSide;
 			double distance = 0;
 			if (connectLocation.X == topLeft.X)
 			{
-				side = TLeftRightSide.sheetEntrySideLeft;
+				side = TLeftRightSide.eLeftSide;
 				distance = topRight.Y - connectLocation.Y;
 			}
 			else if (connectLocation.X == bottomRight.X)
 			{
-				side = TLeftRightSide.sheetEntrySideRight;
+				side = TLeftRightSide.eRightSide;
 				distance = topRight.Y - connectLocation.Y;
 			}
 			else if (connectLocation.Y == topLeft.Y)
 			{
-				side = TLeftRightSide.sheetEntrySideBottom;
+				side = TLeftRightSide.eBottomSide;
 				distance = bottomRight.X - connectLocation.X;
 			}
 			else if (connectLocation.Y == bottomRight.Y)
 			{
-				side = TLeftRightSide.sheetEntrySideTop;
+				side = TLeftRightSide.eTopSide;
 				distance = bottomRight.X - connectLocation.X;
 			}
 
@@ -1109,11 +1112,11 @@ namespace SDKImporter.Zuken.CR5000.SCH
 					switch (orientation)
 					{
 						case SchOrientation.R0:
-							IPoint corner = ISch_LineHelper.GetState_Corner(busEntry);
+							rt_basic.TLocation corner = ISch_LineHelper.GetState_Corner(busEntry);
 							busEntry.SetState_Location(corner);
 							break;
 						case SchOrientation.MX:
-							IPoint corner1 = ISch_LineHelper.GetState_Corner(busEntry);
+							rt_basic.TLocation corner1 = ISch_LineHelper.GetState_Corner(busEntry);
 							// This reflects the corner about the origin's Y.
 							corner1.Y = origin.Y + (origin.Y - corner1.Y);
 							busEntry.SetState_Corner(corner1);
@@ -1123,7 +1126,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 							ISch_GraphicalObjectHelper.RotateBy90(busEntry, origin, TRotationBy90.eRotate270);
 							break;
 						case SchOrientation.MY:
-							IPoint location = ISch_GraphicalObjectHelper.GetState_Location(busEntry);
+							rt_basic.TLocation location = ISch_GraphicalObjectHelper.GetState_Location(busEntry);
 							location.X = origin.X + (origin.X - location.X);
 							busEntry.SetState_Location(location);
 							break;
@@ -1132,8 +1135,8 @@ namespace SDKImporter.Zuken.CR5000.SCH
 							ISch_GraphicalObjectHelper.RotateBy90(busEntry, origin, TRotationBy90.eRotate90);
 							break;
 						case SchOrientation.R180:
-							IPoint corner2 = ISch_LineHelper.GetState_Corner(busEntry);
-							IPoint setLocation = ISch_GraphicalObjectHelper.GetState_Location(busEntry);
+							rt_basic.TLocation corner2 = ISch_LineHelper.GetState_Corner(busEntry);
+							rt_basic.TLocation setLocation = ISch_GraphicalObjectHelper.GetState_Location(busEntry);
 							// Translates both ends so the corner lands on the origin.
 							int deltaY = origin.Y - corner2.Y;
 							int deltaX = origin.X - setLocation.X;
@@ -1411,13 +1414,13 @@ namespace SDKImporter.Zuken.CR5000.SCH
 					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_BottomLeft);
 					goto case SchTextJustify.UNKNOWN;
 				case SchTextJustify.CENTERLEFT:
-					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_MiddleLeft);
+					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_CenterLeft);
 					goto case SchTextJustify.UNKNOWN;
 				case SchTextJustify.CENTERRIGHT:
-					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_MiddleRight);
+					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_CenterRight);
 					goto case SchTextJustify.UNKNOWN;
 				case SchTextJustify.CENTERCENTER:
-					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_MiddleCenter);
+					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_Center);
 					goto case SchTextJustify.UNKNOWN;
 				case SchTextJustify.UPPERLEFT:
 					ISch_LabelHelper.SetState_Justification(schLabel, TTextJustification.eJustify_TopLeft);
@@ -1481,7 +1484,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private ISch_Parameter CreateParameter(string paramName, string paramValue)
 		{
 			ISch_Parameter newParam = (ISch_Parameter)SchematicsUtils.CreateSCHObject(TObjectId.eParameter);
-			newParam.SetState_ParamType(TParameterType.eType_String);
+			newParam.SetState_ParamType(TParameterType.eParameterType_String);
 			newParam.SetState_Name(paramName);
 			newParam.SetState_Text(paramValue);
 			newParam.SetState_OwnerPartId(OwnerId);
@@ -1577,16 +1580,16 @@ namespace SDKImporter.Zuken.CR5000.SCH
 						switch (instance.ParentPort.Port.Direction)
 						{
 							case SchPortDirection.UNKNOWN:
-								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioUnknown);
+								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortUnspecified);
 								break;
 							case SchPortDirection.INOUT:
-								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioBiDirectional);
+								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortBidirectional);
 								break;
 							case SchPortDirection.INPUT:
-								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioInput);
+								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortInput);
 								break;
 							case SchPortDirection.OUTPUT:
-								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioOutput);
+								ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortOutput);
 								break;
 							default:
 								throw new ArgumentOutOfRangeException();
@@ -1603,16 +1606,16 @@ namespace SDKImporter.Zuken.CR5000.SCH
 								switch (v.PinIO())
 								{
 									case "BIDIRECT":
-										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioBiDirectional);
+										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortBidirectional);
 										break;
 									case "INPUT":
-										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioInput);
+										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortInput);
 										break;
 									case "OUTPUT":
-										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioOutput);
+										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortOutput);
 										break;
 									default:
-										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioUnknown);
+										ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortUnspecified);
 										break;
 								}
 							}
@@ -1626,14 +1629,14 @@ namespace SDKImporter.Zuken.CR5000.SCH
 						var cdrt = instance.View.Symbol.Figures.Rect();
 						double centralX = instance.Transform.Origin.X + (cdrt.Left + cdrt.Right) / 2d;
 
-						ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioBiDirectional);
+						ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortBidirectional);
 						if (centralX > instance.ParentPort.ConnectLocation.X)
 						{
-							ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioOutput);
+							ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortOutput);
 						}
 						else if (centralX < instance.ParentPort.ConnectLocation.X)
 						{
-							ISch_PortHelper.SetState_IOType(schObject, TPortIO.ioInput);
+							ISch_PortHelper.SetState_IOType(schObject, TPortIO.ePortInput);
 						}
 					}
 					return schObject;
@@ -1703,12 +1706,12 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			if (GetOffsetFromOriginForBusEntry(instance, out rotation, out start, out end))
 			{
-				IPoint location = new rt_basic.TLocation();
+				rt_basic.TLocation location = new rt_basic.TLocation();
 				location.X = MelnotroCoord(instance.Transform.Origin.X + start.X);
 				location.Y = MelnotroCoord(instance.Transform.Origin.Y + start.Y);
 				schBusEntry.SetState_Location(location);
 
-				IPoint corner = new rt_basic.TLocation();
+				rt_basic.TLocation corner = new rt_basic.TLocation();
 				corner.X = MelnotroCoord(instance.Transform.Origin.X + end.X);
 				corner.Y = MelnotroCoord(instance.Transform.Origin.Y + end.Y);
 				schBusEntry.SetState_Corner(corner);
@@ -1916,18 +1919,18 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			switch (rotation)
 			{
 				case TRotationBy90.eRotate0:
-					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.eArrowStyle_Right);
+					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.ePortRight);
 					break;
 				case TRotationBy90.eRotate90:
-					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.eArrowStyle_Up);
+					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.ePortTop);
 					break;
 				case TRotationBy90.eRotate180:
-					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.eArrowStyle_Left);
+					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.ePortLeft);
 					// Shift to make port visible.
 					location.X = location.X - size;
 					break;
 				case TRotationBy90.eRotate270:
-					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.eArrowStyle_Down);
+					ISch_PortHelper.SetState_Style(schPort, TPortArrowStyle.ePortBottom);
 					// Shift to make port visible.
 					location.Y = location.Y - size;
 					break;
@@ -2259,19 +2262,19 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private void SetDocumentSize(ISch_Document document, PageSize pageSize)
 		{
 			// The imperial default is set first and then the unit is switched to metric.
-			ISch_BasicContainerHelper.Setstate_Default(document, TUnitSystem.eImperial);
+			ISch_BasicContainerHelper.SetState_Default(document, TUnitSystem.eImperial);
 			ISch_DocumentHelper.SetState_Unit(document, TUnit.eMetric);
 			document.SetState_UseCustomSheet(true);
 			if (pageSize.GetHeight() > pageSize.GetWidth())
 			{
-				ISch_DocumentHelper.SetState_WorkspaceOrientation(document, TSheetOrientation.ePageOrientation_Portrait);
+				ISch_DocumentHelper.SetState_WorkspaceOrientation(document, TSheetOrientation.ePortrait);
 
 				document.SetState_CustomX(MelnotroCoord(pageSize.GetHeight()));
 				document.SetState_CustomY(MelnotroCoord(pageSize.GetWidth()));
 			}
 			else
 			{
-				ISch_DocumentHelper.SetState_WorkspaceOrientation(document, TSheetOrientation.ePageOrientation_Landscape);
+				ISch_DocumentHelper.SetState_WorkspaceOrientation(document, TSheetOrientation.eLandscape);
 				document.SetState_CustomX(MelnotroCoord(pageSize.GetWidth()));
 				document.SetState_CustomY(MelnotroCoord(pageSize.GetHeight()));
 			}
@@ -2737,7 +2740,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 			// Labels added to a component are rotated about the component location. For other
 			// containers only the label itself is rotated.
-			IPoint parent = ISch_GraphicalObjectHelper.GetState_Location(container as ISch_Component);
+			rt_basic.TLocation parent = ISch_GraphicalObjectHelper.GetState_Location(container as ISch_Component);
 			double pointX = display.Origin.X;
 			double pointY = display.Origin.Y;
 			GeometryUtils.RotatePoint(parent.X, parent.Y, ImporterUtils.Rotation2Angle(rotation), ref pointX, ref pointY);
@@ -2774,7 +2777,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			schPin.SetState_PinLength(owner);
 			schPin.SetState_IsHidden(false);
 
-			IPoint location = new rt_basic.TLocation();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(portImpl.ConnectLocation.X);
 			location.Y = MelnotroCoord(portImpl.ConnectLocation.Y);
 			schPin.SetState_Location(location);
@@ -2997,7 +3000,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private ISch_Arc CreateArcFromArcCalculator(ArcCalculator arc)
 		{
 			ISch_Arc melnotroArc = (ISch_Arc)SchematicsUtils.CreateSCHObject(TObjectId.eArc);
-			IPoint location = new rt_basic.TLocation();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(arc.Center.X);
 			location.Y = MelnotroCoord(arc.Center.Y);
 			int radius = MelnotroCoord(arc.Radius);
@@ -3014,7 +3017,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 		private ISch_Ellipse CreateCircleFromArcCalculator(ArcCalculator arc)
 		{
 			ISch_Ellipse melnotroArc = (ISch_Ellipse)SchematicsUtils.CreateSCHObject(TObjectId.eEllipse);
-			IPoint location = new rt_basic.TLocation();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(arc.Center.X);
 			location.Y = MelnotroCoord(arc.Center.Y);
 			int radius = MelnotroCoord(arc.Radius);
@@ -3036,7 +3039,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			for (int i = 0; i < polygon.PointList.Count; i++)
 			{
 				Pt poly = polygon.PointList.ElementAt(i);
-				IPoint pPoint = new rt_basic.TLocation();
+				rt_basic.TLocation pPoint = new rt_basic.TLocation();
 				pPoint.X = MelnotroCoord(poly.X);
 				pPoint.Y = MelnotroCoord(poly.Y);
 				schPolygon.SetState_Vertex(i + 1, pPoint);
@@ -3067,14 +3070,14 @@ namespace SDKImporter.Zuken.CR5000.SCH
 
 		private ISch_Line CreateLineSCHPrimitive(Pt beginPoint, Pt endPoint)
 		{
-			ISch_Line schLine = (ISch_Line)SchematicsUtils.CreateSCHObject(TObjectId.eSchLine);
+			ISch_Line schLine = (ISch_Line)SchematicsUtils.CreateSCHObject(TObjectId.eLine);
 
-			IPoint location = new rt_basic.TLocation();
+			rt_basic.TLocation location = new rt_basic.TLocation();
 			location.X = MelnotroCoord(beginPoint.X);
 			location.Y = MelnotroCoord(beginPoint.Y);
 			schLine.SetState_Location(location);
 
-			IPoint corner = new rt_basic.TLocation();
+			rt_basic.TLocation corner = new rt_basic.TLocation();
 			corner.X = MelnotroCoord(endPoint.X);
 			corner.Y = MelnotroCoord(endPoint.Y);
 			schLine.SetState_Corner(corner);

@@ -2,6 +2,7 @@ using CRLib.SCH;
 using SCH;
 using Utils = global::EDP.Utils;
 using TObjectId = Rt_Schematic.TObjectId;
+using TObjectCreationMode = Rt_Schematic.TObjectCreationMode;
 
 namespace SDKImporter.Zuken.CR5000.SCH;
 
@@ -49,6 +50,6 @@ internal class SchematicsUtils
 
     public static ISch_BasicContainer CreateSCHObject(TObjectId objectId)
     {
-        return ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, objectId, TObjectCreationMode.eOCM_DefaultMode);
+        return ISch_ServerInterfaceHelper.SchObjectFactory(GlobalVars.SCHServer, objectId, TObjectCreationMode.eCreate_Default);
     }
 }

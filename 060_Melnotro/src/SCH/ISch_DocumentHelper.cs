@@ -1,0 +1,14 @@
+using Rt_Schematic;
+
+namespace SCH
+{
+    /// <summary>
+    /// Calls on a schematic document given as an argument, for callers that hold it as a parameter.
+    /// </summary>
+    public static class ISch_DocumentHelper
+    {
+        public static void SetState_Unit(ISch_Document document, TUnit argValue) => document.SetState_Unit(argValue);
+
+        public static void SetState_WorkspaceOrientation(ISch_Document document, TSheetOrientation argValue) => document.SetState_WorkspaceOrientation(argValue);
+    }
+}
