@@ -30,6 +30,8 @@ namespace Host
                 output.WriteLine($"Host: panel {a[0]} active");
                 return null;
             },
+            // No status bar: a state the plug-in shows there (busy, ready) is not kept.
+            ["StatusBar_SetState"] = a => null,
         });
     }
 }

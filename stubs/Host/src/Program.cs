@@ -3,6 +3,7 @@
 // named on the command line and runs the given commands through the module the plug-in returns.
 // An importer (--importer <entry class>) is loaded as the host's import wizard loads it: its entry
 // class is created by name and hands out the importer, which imports the files named (Import=<file>).
+// The workspace manager's entry (--workspace-manager) is created by name too (HostWorkspaceManager.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,8 @@ namespace Host
 
         public const String Usage =
             "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
-            "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...";
+            "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...\n" +
+            "       Host.exe --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -31,7 +33,7 @@ namespace Host
 
         public static Int32 Run(String[] args, TextWriter output)
         {
-            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var importerClass, out var pluginFile, out var commands, out var error, out var servers))
+            if (!TryParse(args, out var libraryFolder, out var options, out var documentFile, out var projectFile, out var importerClass, out var pluginFile, out var commands, out var error, out var servers, out var workspaceManager))
             {
                 output.WriteLine(error);
                 output.WriteLine(Usage);
@@ -82,6 +84,8 @@ namespace Host
                 var pluginPath = Path.GetFullPath(pluginFile);
                 if (importerClass != null)
                     return RunImporter(tools, pluginPath, importerClass, client, commands, output);
+                if (workspaceManager)
+                    return HostWorkspaceManager.Run(tools, pluginPath, commands, output);
                 Object module;
                 try
                 {
@@ -197,8 +201,10 @@ namespace Host
         }
 
         private static Boolean TryParse(String[] args, out String libraryFolder, out Dictionary<String, String> options,
-            out String documentFile, out String projectFile, out String importerClass, out String pluginFile, out List<(String process, String parameters)> commands, out String error, out List<String> servers)
+            out String documentFile, out String projectFile, out String importerClass, out String pluginFile, out List<(String process, String parameters)> commands, out String error, out List<String> servers,
+            out Boolean workspaceManager)
         {
+            workspaceManager = false;
             servers = new List<String>();
             libraryFolder = null;
             importerClass = null;
@@ -212,6 +218,11 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
+                if (arg == "--workspace-manager")
+                {
+                    workspaceManager = true;
+                    continue;
+                }
                 if (arg == "--library" || arg == "--option" || arg == "--server" || arg == "--document" || arg == "--project" || arg == "--importer")
                 {
                     if (i + 1 >= args.Length)
@@ -251,7 +262,7 @@ namespace Host
                     }
                     options[value.Substring(0, equals)] = value.Substring(equals + 1);
                 }
-                else if (pluginFile == null && commands.Count == 0 && !(importerClass == null && arg.Contains(":")))
+                else if (pluginFile == null && commands.Count == 0 && !(importerClass == null && !workspaceManager && arg.Contains(":")))
                 {
                     pluginFile = arg;
                 }
@@ -263,7 +274,7 @@ namespace Host
                 }
             }
 
-            if (pluginFile == null && (commands.Count == 0 || importerClass != null))
+            if (pluginFile == null && (commands.Count == 0 || importerClass != null || workspaceManager))
             {
                 error = "no plug-in assembly given";
                 return false;

@@ -1,0 +1,34 @@
+using System.IO;
+using Melnotro.Tests.HostTests;
+using Xunit;
+
+namespace Melnotro.Tests.WorkspaceManagerMain
+{
+    /// <summary>
+    /// The workspace manager's entry as the host creates it by name (the host stand-in, through
+    /// DotNetSupport's CreateObject): the comparison manager (165) and the difference service (168) it
+    /// registers compare the compiled designs of two project files the test writes.
+    /// </summary>
+    public class EntryTests
+    {
+        [Fact]
+        public void Two_projects_compare_through_the_services_the_entry_registers()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "WorkspaceManagerMain." + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string reference = Path.Combine(folder, "Reference.PrjPcb"), target = Path.Combine(folder, "Target.PrjPcb");
+            File.WriteAllLines(reference, new[] { "R1\tAAAAAAAA\t10k", "R2\tBBBBBBBB\t1k", "C1\tCCCCCCCC\t100n" });
+            File.WriteAllLines(target, new[] { "R1\tAAAAAAAA\t22k", "C1\tCCCCCCCC\t100n" });
+
+            var (code, output) = HostRun.Run("--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"),
+                $"Compare={reference}|{target}");
+
+            Assert.True(code == 0, output);
+            Assert.Contains("(Melnotro.WorkspaceManager.Main.Entry)", output);
+            Assert.Contains("Host: compared Reference.PrjPcb with Target.PrjPcb: 2 differences", output);
+            // R2 only in the reference; R1 matched by its unique id with another comment; C1 the same.
+            Assert.Contains("Host: difference eDifference_ExtraComponent R2 1k | -", output);
+            Assert.Contains("Host: difference eDifference_ComponentComment R1 10k | R1 22k", output);
+        }
+    }
+}
