@@ -59,6 +59,59 @@ namespace Melnotro.Tests.SchCompilation
             return label;
         }
 
+        /// <summary>
+        /// A resistor at (<paramref name="x"/>, 0) with pins 1 (left) and 2 (right), each wired from its end to
+        /// the x its wire end gives (none: the pin is left unwired), as a sheet file holds it.
+        /// </summary>
+        internal static void Resistor(ISchDataSheet sheet, string designator, int x, params int?[] wireEnds)
+        {
+            var component = (ISchDataComponent)Model.CreateDataModelObject(null, TObjectId.eSchComponent);
+            component.SetDefault(TUnitSystem.eImperial);
+            component.SetLocation(new TLocation { X = x, Y = 0 });
+            component.GetDesignator().SetText(designator);
+            sheet.AddEx(component);
+            for (var i = 0; i < 2; i++)
+            {
+                var pin = (ISchDataPin)Model.CreateDataModelObject(null, TObjectId.ePin);
+                pin.SetDefault(TUnitSystem.eImperial);
+                pin.SetDesignator((i + 1).ToString());
+                pin.SetOrientation(i == 0 ? TRotationBy90.eRotate180 : TRotationBy90.eRotate0);
+                pin.SetPinLength(200000);
+                pin.SetOwnerPartId(1);
+                pin.SetLocation(new TLocation { X = x + i * 400000, Y = 0 });
+                component.AddEx(pin);
+                if (wireEnds[i] is int end)
+                {
+                    var wire = (ISchDataWire)Model.CreateDataModelObject(null, TObjectId.eWire);
+                    wire.GetVertices().Add(pin.GetEndLocation());
+                    wire.GetVertices().Add(new TLocation { X = end, Y = 0 });
+                    sheet.AddEx(wire);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_component_s_pins_compile_into_the_nets_of_the_wires_at_their_ends()
+        {
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            Resistor(sheet, "R1", 0, -1000000, 1400000);
+            sheet.AddEx(Label("VCC", -800000, 0));
+            sheet.AddEx(Label("GND", 1200000, 0));
+            var path = Path.Combine(Path.GetTempPath(), "Divider.SchDoc");
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var container = compilator.GetOrAddProjectContainer(string.Empty);
+            compilator.DocumentLoading(sheet, "Free Documents", path, false, SchematicDataState.eLoaded);
+            container.Compiler.RequestCompilation("test");
+
+            var document = container.GetDocumentByPath(path);
+            var nets = Enumerable.Range(0, document.DM_NetCount()).Select(i => document.DM_Nets(i))
+                .ToDictionary(net => net.DM_NetName(), net => Enumerable.Range(0, net.DM_PinCount()).Select(j => net.DM_Pins(j).DM_FullPinName()).ToArray());
+            Assert.Equal(new[] { "R1-1" }, nets["VCC"]);
+            Assert.Equal(new[] { "R1-2" }, nets["GND"]);
+        }
+
         [Fact]
         public void Wires_labelled_alike_compile_into_one_net_of_the_label()
         {

@@ -96,6 +96,37 @@ namespace Melnotro.Tests.SchValidation
         }
     
         [Fact]
+        public void ANetReachingOnlyOnePinIsADanglingNet()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch150-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            // R1-2 and R2-1 share the net MID; R1-1's wire leads nowhere; R2-2 is not wired.
+            Melnotro.Tests.SchCompilation.CompileJobTests.Resistor(sheet, "R1", 0, -1000000, 1400000);
+            Melnotro.Tests.SchCompilation.CompileJobTests.Resistor(sheet, "R2", 3000000, 1400000, null);
+            sheet.AddEx(Label("MID", 1400000, 0));
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
+            compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            var violations = new SchViolationsChecker().Run(container.ProjectAdapter.CompiledData);
+
+            var dangling = violations.Where(violation => violation.ErrorKind == TErrorKind.SingleNetPin).ToList();
+            Assert.Single(dangling);
+            Assert.Contains("R1-1", dangling[0].Description());
+            Assert.Equal(RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning, dangling[0].ErrorLevel);
+        }
+
+        [Fact]
         public void TwoLabelsOfDifferentNamesOnOneWireGiveOneViolationNamingBoth()
         {
             var folder = Path.Combine(Path.GetTempPath(), "sch150-" + Guid.NewGuid().ToString("N"));
