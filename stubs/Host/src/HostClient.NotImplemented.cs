@@ -27,7 +27,6 @@ namespace Host
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();
         void IClient.BroadcastNotificationAsynchronously(INotification argNotification) => throw new NotImplementedException();
         void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
-        void IClient.RegisterFilteredNotificationHandler(INotificationHandler argHandler, string argFilter) => throw new NotImplementedException();
         void IClient.DisableServerNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();
         string IClient.GetProductVersion() => throw new NotImplementedException();
         System.IntPtr IClient.GetMainWindowHandle() => throw new NotImplementedException();

@@ -19,6 +19,7 @@ namespace Host
         private readonly HostOptionsManager optionsManager = new HostOptionsManager();
         private readonly TextWriter output;
         private readonly List<INotificationHandler> notificationHandlers = new List<INotificationHandler>();
+        private readonly List<(INotificationHandler handler, String filter)> filteredHandlers = new List<(INotificationHandler, String)>();
         private readonly HostProductInfo productInfo = new HostProductInfo();
         private readonly HostPortal portal;
         private readonly Dictionary<String, IServerModule> modules = new Dictionary<String, IServerModule>(StringComparer.OrdinalIgnoreCase);
@@ -150,11 +151,39 @@ namespace Host
             output.WriteLine($"Host: notification {type}{argNotification.GetCode()}");
             foreach (var handler in notificationHandlers.ToArray())
                 handler.HandleNotification(argNotification);
+            foreach (var (handler, filter) in filteredHandlers.ToArray())
+                if (Matches(filter, argNotification))
+                    handler.HandleNotification(argNotification);
         }
 
         void IClient.RegisterNotificationHandler(INotificationHandler argHandler) => notificationHandlers.Add(argHandler);
 
-        void IClient.UnregisterNotificationHandler(INotificationHandler argHandler) => notificationHandlers.Remove(argHandler);
+        /// <summary>
+        /// The handler gets the broadcasts that meet every condition of its filter (`Name=Value`, joined by ';',
+        /// as DXP's NotificationFilter writes it): `Code=<code>`, `Notification=<IID of an interface the notification is>`.
+        /// </summary>
+        void IClient.RegisterFilteredNotificationHandler(INotificationHandler argHandler, String argFilter) => filteredHandlers.Add((argHandler, argFilter));
+
+        void IClient.UnregisterNotificationHandler(INotificationHandler argHandler)
+        {
+            notificationHandlers.Remove(argHandler);
+            filteredHandlers.RemoveAll(entry => ReferenceEquals(entry.handler, argHandler));
+        }
+
+        private static Boolean Matches(String filter, INotification notification)
+        {
+            foreach (var condition in filter.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var equals = condition.IndexOf('=');
+                var name = equals < 0 ? condition : condition.Substring(0, equals);
+                var value = equals < 0 ? String.Empty : condition.Substring(equals + 1);
+                var met = name == "Code" ? Int32.TryParse(value, out var code) && notification.GetCode() == code
+                    : name == "Notification" && Guid.TryParse(value, out var iid) && notification.GetType().GetInterfaces().Any(i => i.GUID == iid);
+                if (!met)
+                    return false;
+            }
+            return true;
+        }
 
         /// <summary>The host stand-in's product has no product information (no sections or values).</summary>
         IProductInfo IClient.ProductInfo() => productInfo;
