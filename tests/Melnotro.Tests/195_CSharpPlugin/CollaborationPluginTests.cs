@@ -37,6 +37,10 @@ namespace Melnotro.Tests.MelmedexCollaborationPlugin
             Assert.Null(new melmedexcollaboration::CSharpPlugin.PluginFactory().InvokePluginFactory(client));
             var module = Assert.IsType<MelmedexCollaborationModule>(DXP.GlobalVars.Server);
             Assert.Equal("Melmedex Collaboration", module.ModuleName);
+            // No caption among the host's product features: the plug-in's own; the product is the host's.
+            Assert.Equal("Melmedex CoDesigner", module.Caption);
+            Assert.Equal("Host", module.ProductName);
+            Assert.Equal("MelmedexCollaboration.log", module.LogFileName);
             Assert.Equal("Melmedex CoDesigner Panel", Melnotro.Designer.Mechatronic.Contracts.PlatformStrings.ProductName);
         }
     }
