@@ -20,5 +20,8 @@ namespace VaultExplorer.Common.Wpf.Classes
         public bool InColumnHeader { get; set; }
 
         public bool InGroupPanel { get; set; }
+
+        /// <summary>Whether over a row.</summary>
+        public bool InRow { get; set; }
     }
 }

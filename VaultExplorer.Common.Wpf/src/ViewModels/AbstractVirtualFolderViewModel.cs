@@ -147,10 +147,8 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         /// <summary>Navigates the explorer to the vault, item and revision the selection names.</summary>
         public virtual void DoNavigateTo(object args)
         {
-            if (!GetItemNavigateToIDs(out var vaultID, out var itemID, out var revisionID))
-                return;
-            var parameters = $"VaultGUID={vaultID}|ItemID={itemID}|RevisionGUID={revisionID}";
-            DXP.Utils.MessageRouterPostCommandToModule("VaultExplorer:Navigate", ref parameters, null);
+            if (GetItemNavigateToIDs(out var vaultID, out var itemID, out var revisionID))
+                ExplorerNavigation.NavigateTo(vaultID, itemID, revisionID);
         }
 
         protected virtual bool GetItemNavigateToIDs(out string vaultID, out string itemID, out string revisionID)

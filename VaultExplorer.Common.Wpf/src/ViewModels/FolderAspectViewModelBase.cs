@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel.Composition;
 using System.Threading.Tasks;
 using System.Windows;
 using Melnotro.Controls.Wpf;
@@ -20,7 +21,7 @@ namespace VaultExplorer.Common.Wpf.ViewModels
     /// request context the explorer hands it, the frame it is shown in, the vault requests it has
     /// running; the subclass lists the folder's items and tells which are selected.
     /// </summary>
-    public abstract class FolderAspectViewModelBase : AspectViewModelBase
+    public abstract class FolderAspectViewModelBase : AspectViewModelBase, IPartImportsSatisfiedNotification
     {
         public IEDMS_Vault Vault { get; private set; }
 
@@ -99,6 +100,8 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         {
         }
 
+        void IPartImportsSatisfiedNotification.OnImportsSatisfied() => OnSatisfyImports();
+
         /// <summary>The explorer selected a folder: the aspect lists its items.</summary>
         public virtual Task SetState(IEDMS_Vault vault, IULB_Folder folder, IEDM_AsyncContext context)
         {
@@ -164,10 +167,8 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         /// <summary>Navigates the explorer to the vault, item and revision the selection names.</summary>
         public void DoNavigateTo(object args)
         {
-            if (!GetItemNavigateToIDs(out var vaultID, out var itemID, out var revisionID))
-                return;
-            var parameters = $"VaultGUID={vaultID}|ItemID={itemID}|RevisionGUID={revisionID}";
-            DXP.Utils.MessageRouterPostCommandToModule("VaultExplorer:Navigate", ref parameters, null);
+            if (GetItemNavigateToIDs(out var vaultID, out var itemID, out var revisionID))
+                ExplorerNavigation.NavigateTo(vaultID, itemID, revisionID);
         }
 
         protected virtual bool GetItemNavigateToIDs(out string vaultID, out string itemID, out string revisionID)

@@ -1,3 +1,4 @@
+using System.ComponentModel.Composition;
 using Rt_EDMS;
 using VaultExplorer.Common.Interfaces;
 
@@ -8,7 +9,7 @@ namespace VaultExplorer.Common.Wpf.ViewModels
     /// item and revision the explorer last handed to it, and their GUIDs; its name (the aspect GUID its
     /// factory was asked for), the frame whose summary it tells of changes, and its summary texts.
     /// </summary>
-    public abstract class RevisionAspectViewModelBase : AspectViewModelBase
+    public abstract class RevisionAspectViewModelBase : AspectViewModelBase, IPartImportsSatisfiedNotification
     {
         public string AspectName { get; set; }
 
@@ -40,6 +41,21 @@ namespace VaultExplorer.Common.Wpf.ViewModels
             ItemID = item?.GetGUID();
             RevisionID = revision?.GetGUID();
         }
+
+        /// <summary>Called once the composition has filled the view model's imports.</summary>
+        public virtual void OnSatisfyImports()
+        {
+        }
+
+        void IPartImportsSatisfiedNotification.OnImportsSatisfied() => OnSatisfyImports();
+
+        /// <summary>The parameters the explorer hands the aspect with its state (its own text form).</summary>
+        public virtual void SetStateParameters(string value)
+        {
+        }
+
+        /// <summary>The aspect's name in the revision's summary.</summary>
+        protected virtual string AspectSummaryName => AspectName;
 
         /// <summary>A notification the host broadcast to the explorer.</summary>
         public virtual void ReceiveNotification(object argNotification)

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using Melnotro.Controls.Wpf.ColumnSettings;
+using Rt_EDMS;
+using VaultExplorer.Common.Services;
+using VaultExplorer.Common.Wpf.Classes;
+
+namespace VaultExplorer.Common.Wpf.ViewModels
+{
+    /// <summary>
+    /// A revision aspect that lists rows in a grid: its columns shown as the user chose them last (kept
+    /// per grid while the program runs, else its default columns), the column chooser, the export and
+    /// navigation to a row's revision.
+    /// </summary>
+    public abstract class RevisionAspectGridViewModelBase : RevisionAspectViewModelBase
+    {
+        /// <summary>The key the grid's chosen columns are kept under.</summary>
+        protected abstract string ColumnsSettingsKeyForItems { get; }
+
+        /// <summary>The columns (field names) shown until the user chooses.</summary>
+        protected abstract IList<string> ColumnsDefaultNames { get; }
+
+        /// <summary>Shows the chosen columns (in their chosen order), hides the others.</summary>
+        protected void ApplyColumnsVisibilityPreferencesCore(IEnumerable<ColumnVisibilityViewModel> columns)
+        {
+            var visible = UserPreferencesService.GetVisibleColumns(string.Empty, ColumnsSettingsKeyForItems, Vault, ColumnsDefaultNames).ToList();
+            foreach (var column in columns)
+            {
+                column.VisibleIndex = visible.IndexOf(column.FieldName);
+                column.Visible = column.VisibleIndex >= 0;
+            }
+        }
+
+        /// <summary>The column chooser over the columns; the user's choice is kept and shown.</summary>
+        protected void SelectColumnsCore(IEnumerable<ColumnVisibilityViewModel> columns)
+        {
+            var ordered = columns.OrderBy(column => column).ToList();
+            if (!ColumnsConfigurationService.ConfigureSelectedColumns(ordered, Vault))
+                return;
+            UserPreferencesService.SetVisibleColumns(string.Empty, ColumnsSettingsKeyForItems, ordered.Where(column => column.Visible).Select(column => column.FieldName));
+            ApplyColumnsVisibilityPreferencesCore(ordered);
+        }
+
+        protected virtual void SelectColumnsImpl()
+        {
+        }
+
+        protected void ShowSelectColumnsPopup(Point screenPosition) => SelectColumnsImpl();
+
+        protected virtual IEDMS_GridDataProvider CreateAndInitExportDataProvider() => null;
+
+        /// <summary>Navigates the explorer to the vault, item and revision of the selected row.</summary>
+        public virtual void DoNavigateTo(object args)
+        {
+            if (GetItemNavigateToIDs(out var vaultID, out var itemID, out var revisionID))
+                ExplorerNavigation.NavigateTo(vaultID, itemID, revisionID);
+        }
+
+        protected virtual bool GetItemNavigateToIDs(out string vaultID, out string itemID, out string revisionID)
+        {
+            vaultID = itemID = revisionID = string.Empty;
+            return false;
+        }
+    }
+}
