@@ -7,17 +7,17 @@ namespace SDKImporter.LogReport
     /// </summary>
     public static class LogSectionHelper
     {
-        public static void AddError(ILogSection section, string format, params object[] args)
+        public static void AddError(this ILogSection section, string format, params object[] args)
         {
             section.AddLogText(TLogTextType.eLogTextType_Error, Format(format, args));
         }
 
-        public static void AddWarning(ILogSection section, string format, params object[] args)
+        public static void AddWarning(this ILogSection section, string format, params object[] args)
         {
             section.AddLogText(TLogTextType.eLogTextType_Warning, Format(format, args));
         }
 
-        public static void AddEvent(ILogSection section, string format, params object[] args)
+        public static void AddEvent(this ILogSection section, string format, params object[] args)
         {
             section.AddLogText(TLogTextType.eLogTextType_Event, Format(format, args));
         }

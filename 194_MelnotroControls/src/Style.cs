@@ -401,7 +401,7 @@ namespace Melnotro.Controls
                 (control as ExTreeList).EmptyColor = Color.Transparent;
                 (control as ExTreeList).EmptyTextColor = DefaultTextColor;
                 (control as ExTreeList).RowHeight = 16;
-                (control as ExTreeList).OptionsView.FocusRectStyle = DrawFocusRectStyle.None;
+                (control as ExTreeList).OptionsView.FocusRectStyle = DevExpress.XtraTreeList.DrawFocusRectStyle.None;
             }
 
             if (control is BackstageViewControl)

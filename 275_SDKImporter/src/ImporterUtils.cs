@@ -30,7 +30,7 @@ namespace SDKImporter
         /// <summary>
         /// Saves the project's own document (its file, with the documents added to it).
         /// </summary>
-        public static bool SaveProject(RT_Workspace.IProject project, bool IgnoreCompile, bool saveDocuments)
+        public static bool SaveProject(RT_Workspace.IProject project, bool IgnoreCompile, bool saveDocuments = false)
         {
             return project.DM_ServerDocument().DoFileSave("PCBPROJECT");
         }

@@ -26,7 +26,6 @@ namespace SDKImporter.Enumerators { }
 namespace SDKImporter.Helpers { }
 namespace SDKImporter.Importers { }
 namespace SDKImporter.Interfaces { }
-namespace SDKImporter.UI { }
 namespace CRLib.PCB.Primitive { }
 namespace Importer_Zuken_CR5000 { }
 namespace PCB.TypeConstants { }

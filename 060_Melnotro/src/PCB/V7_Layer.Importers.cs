@@ -29,6 +29,21 @@ namespace PCB
         public string LayerPartitionToString(TLayerPartition value) => h.LayerPartitionToConciseString(value);
 
         /// <summary>
+        /// The layer that a concise name names, as ToString writes it (e.g. "TopLayer"), ignoring
+        /// case; a name of no layer gives no layer.
+        /// </summary>
+        public V7_Layer FromString(string name)
+        {
+            for (var layer = TV6_LayerConsts.First; layer <= TV6_LayerConsts.Last; layer++)
+            {
+                var candidate = new V7_Layer(layer);
+                if (string.Equals(candidate.ToString(), name, System.StringComparison.OrdinalIgnoreCase))
+                    return candidate;
+            }
+            return new V7_Layer(TV6_Layer.eNoLayer);
+        }
+
+        /// <summary>
         /// The index-th mid layer (the signal layer after the top one).
         /// </summary>
         public static V7_Layer MidLayer(ulong index) => (TV7_Layer)TV7_LayerWrapper.SignalLayer(index + 1);

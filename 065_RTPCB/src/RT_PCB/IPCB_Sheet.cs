@@ -35,5 +35,7 @@ namespace RT_PCB
         bool GetState_LockSheet();
 
         void SetState_LockSheet([MarshalAs(UnmanagedType.I1)] bool argValue);
+
+        void UpdateSheetPosition();
     }
 }

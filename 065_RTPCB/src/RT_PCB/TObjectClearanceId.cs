@@ -67,11 +67,12 @@ namespace RT_PCB
         eClearanceObject_eInternalPlane,
         eClearanceObject_eInternalPlane0,
         eClearanceObject_eInternalPlane14,
+        eObjectClearance_AllCopper,
     }
 
     public static class TObjectClearanceIdConsts
     {
         public const TObjectClearanceId First = TObjectClearanceId.eObjectClearanceID_Arc;
-        public const TObjectClearanceId Last = TObjectClearanceId.eClearanceObject_eInternalPlane14;
+        public const TObjectClearanceId Last = TObjectClearanceId.eObjectClearance_AllCopper;
     }
 }

@@ -13,6 +13,7 @@ namespace RT_PCB
         eDonut,
         eRectangle,
         eShapeSubKind_Unknown,
+        eShape,
     }
 
     /// <summary>
@@ -21,6 +22,6 @@ namespace RT_PCB
     public static class TShapeSubKindConsts
     {
         public const TShapeSubKind First = TShapeSubKind.eNoKind;
-        public const TShapeSubKind Last = TShapeSubKind.eShapeSubKind_Unknown;
+        public const TShapeSubKind Last = TShapeSubKind.eShape;
     }
 }

@@ -512,12 +512,14 @@ namespace RT_PCB
         eTextInsideLeft = 7,
         eTextUniDirectional = 8,
         eTextManual = 9,
+        eDimTextBehindBar = 10,
+        eDimTextInsideCenter = 11,
     }
 
     public static class TDimensionTextPositionConsts
     {
         public const TDimensionTextPosition First = TDimensionTextPosition.eTextAuto;
-        public const TDimensionTextPosition Last = TDimensionTextPosition.eTextManual;
+        public const TDimensionTextPosition Last = TDimensionTextPosition.eDimTextInsideCenter;
     }
 
     public enum TDimensionUnit : byte
@@ -533,12 +535,13 @@ namespace RT_PCB
         eDegrees = 4,
         eRadians = 5,
         eAutomaticUnit = 6,
+        eNoUnit = 7,
     }
 
     public static class TDimensionUnitConsts
     {
         public const TDimensionUnit First = TDimensionUnit.eMils;
-        public const TDimensionUnit Last = TDimensionUnit.eAutomaticUnit;
+        public const TDimensionUnit Last = TDimensionUnit.eNoUnit;
     }
 
     public enum TDirection : byte
@@ -654,12 +657,13 @@ namespace RT_PCB
         BlindVia = 4,
         eDrillLayerPairType_Exact,
         ePhysicalBackdrillLayerPairType,
+        eDrillPair_Extended,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.ePhysicalBackdrillLayerPairType;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillPair_Extended;
     }
 
     public enum TDrillSymbol : byte

@@ -70,17 +70,17 @@ namespace CRLib
 
 		public void LogError(string message)
 		{
-			ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eLogTextType_Error, message);
+			currentLogSection?.AddLogText(TLogTextType.eLogTextType_Error, message);
 		}
 
 		public void LogWarning(string message)
 		{
-			ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eLogTextType_Warning, message);
+			currentLogSection?.AddLogText(TLogTextType.eLogTextType_Warning, message);
 		}
 
 		public void LogEvent(string message)
 		{
-			ILogSectionHelper.AddLogText(currentLogSection, TLogTextType.eLogTextType_Event, message);
+			currentLogSection?.AddLogText(TLogTextType.eLogTextType_Event, message);
 		}
 
 		private LogSection currentLogSection;

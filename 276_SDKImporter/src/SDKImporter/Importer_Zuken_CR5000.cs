@@ -292,7 +292,7 @@ namespace SDKImporter
                 {
                     // Only CDF entries whose first value equals the LIB name are merged into this
                     // symbol.
-                    if (child.ValueCount > 0 && child.GetValue(1).Equals(Name))
+                    if (child.ValueCount > 1 && child.GetValue(1).Equals(Name))
                     {
                         foreach (var child2 in child.Childs)
                         {
@@ -1104,17 +1104,17 @@ namespace SDKImporter
 
             protected void LogError(string message)
             {
-                logSection?.AddLogText(LogTextType.ltError, message);
+                logSection?.AddLogText(TLogTextType.eLogTextType_Error, message);
             }
 
             protected void LogWarning(string message)
             {
-                logSection?.AddLogText(LogTextType.ltWarning, message);
+                logSection?.AddLogText(TLogTextType.eLogTextType_Warning, message);
             }
 
             protected void LogEvent(string message)
             {
-                logSection?.AddLogText(LogTextType.ltEvent, message);
+                logSection?.AddLogText(TLogTextType.eLogTextType_Event, message);
             }
 
             /// <summary>

@@ -33,7 +33,8 @@ namespace Host
         System.IntPtr IClient.GetRealMainWindowHandle() => throw new NotImplementedException();
         bool IClient.IsQuitting() => throw new NotImplementedException();
         bool IClient.IsInitialized() => throw new NotImplementedException();
-        bool IClient.InTestMode() => throw new NotImplementedException();
+        // The host runs no tests of its own: not in test mode.
+        bool IClient.InTestMode() => false;
         bool IClient.InRubberStampMode() => throw new NotImplementedException();
         bool IClient.GetState_AccessFeaturesInDevelopment() => throw new NotImplementedException();
         bool IClient.AuthInAdvance() => throw new NotImplementedException();

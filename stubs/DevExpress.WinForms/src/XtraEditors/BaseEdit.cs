@@ -182,7 +182,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text editor with buttons beside its box; a button press raises the item's ButtonClick.</summary>
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         private readonly Panel panel = new Panel();
         private readonly TextBox box;
@@ -252,7 +252,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A check box editor; its value is whether it is checked.</summary>
-    public class CheckEdit : BaseEdit
+    public partial class CheckEdit : BaseEdit
     {
         public override string EditorTypeName => "CheckEdit";
 

@@ -8,7 +8,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraEditors
 {
     /// <summary>A form with a look and feel.</summary>
-    public class XtraForm : Form, ISupportLookAndFeel
+    public partial class XtraForm : Form, ISupportLookAndFeel
     {
         public UserLookAndFeel LookAndFeel { get; }
         public bool IgnoreChildren => false;
@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A label whose appearance sets its colours and font.</summary>
-    public class LabelControl : Label, ISupportLookAndFeel
+    public partial class LabelControl : Label, ISupportLookAndFeel
     {
         public LabelControl()
         {

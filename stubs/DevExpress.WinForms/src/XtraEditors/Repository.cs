@@ -17,7 +17,7 @@ namespace DevExpress.XtraEditors.Repository
     /// What an editor shows and allows. Every change is reported to the owning editor
     /// (<see cref="PropertiesChanged"/>), which updates its control, unless inside BeginInit/EndInit.
     /// </summary>
-    public class RepositoryItem : Component, ISupportInitialize
+    public partial class RepositoryItem : Component, ISupportInitialize
     {
         private bool readOnly, autoHeight = true, allowFocused = true;
         private BorderStyles borderStyle;
@@ -183,5 +183,5 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>The repository items a grid or tree list hands to its in-place editors.</summary>
-    public class RepositoryItemCollection : Collection<RepositoryItem> { }
+    public partial class RepositoryItemCollection : Collection<RepositoryItem> { }
 }

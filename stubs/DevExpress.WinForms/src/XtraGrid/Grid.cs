@@ -33,7 +33,7 @@ namespace DevExpress.XtraGrid
     /// A grid: its views (the main one shown), the registrators that make views by name, and a
     /// DataGridView that shows the main view's visible columns, in their visible order, of the data source.
     /// </summary>
-    public class GridControl : Control, ISupportInitialize, ISupportLookAndFeel
+    public partial class GridControl : Control, ISupportInitialize, ISupportLookAndFeel
     {
         private readonly DataGridView dataGrid = new DataGridView
         {
@@ -128,7 +128,7 @@ namespace DevExpress.XtraGrid
 namespace DevExpress.XtraGrid.Columns
 {
     /// <summary>A column: visible while its visible index is not negative.</summary>
-    public class GridColumn
+    public partial class GridColumn
     {
         private int visibleIndex = -1;
 
@@ -212,7 +212,7 @@ namespace DevExpress.XtraGrid.Registrator
 namespace DevExpress.XtraGrid.Views.Base
 {
     /// <summary>The appearances of a view's elements.</summary>
-    public class ViewAppearances
+    public partial class ViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
@@ -282,11 +282,14 @@ namespace DevExpress.XtraGrid.Views.Base.ViewInfo
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         public GridView() { }
         public GridView(GridControl grid) : base(grid) { }
         public override string ViewName => "GridView";
+
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
     }
 }
 
@@ -381,4 +384,43 @@ namespace DevExpress.XtraGrid.Drawing
     {
         public GridElementsPainter ElementsPainter { get; } = new GridElementsPainter();
     }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>A column's text for a row (by its index in the data source), which the handler may change.</summary>
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, int listSourceRowIndex, object value, string displayText)
+        {
+            Column = column;
+            ListSourceRowIndex = listSourceRowIndex;
+            Value = value;
+            DisplayText = displayText;
+        }
+
+        public GridColumn Column { get; }
+        public int ListSourceRowIndex { get; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    /// <summary>A cell about to be drawn: its column, its value and its look, which the handler may change.</summary>
+    public class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public RowCellCustomDrawEventArgs(GridColumn column, object cellValue, AppearanceObject appearance)
+        {
+            Column = column;
+            CellValue = cellValue;
+            Appearance = appearance;
+        }
+
+        public GridColumn Column { get; }
+        public object CellValue { get; }
+        public AppearanceObject Appearance { get; }
+    }
+
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 }

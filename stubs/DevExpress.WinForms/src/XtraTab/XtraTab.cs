@@ -37,7 +37,7 @@ namespace DevExpress.XtraTab
     /// A tab control: its paint style picks a registrator of <see cref="PaintStyleCollection.DefaultPaintStyles"/>
     /// (an unknown name picks the default one), whose view info gives the pages' area.
     /// </summary>
-    public class XtraTabControl : TabControl, IXtraTab, ISupportLookAndFeel
+    public partial class XtraTabControl : TabControl, IXtraTab, ISupportLookAndFeel
     {
         private string paintStyleName = "Default";
         private BaseTabControlViewInfo viewInfo;

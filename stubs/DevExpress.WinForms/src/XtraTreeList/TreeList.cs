@@ -33,16 +33,16 @@ namespace DevExpress.XtraTreeList
 
     public class OptionsLayoutTreeList { public bool StoreAppearance { get; set; } }
     public class TreeListOptionsMenu { public bool EnableColumnMenu { get; set; } = true; }
-    public class TreeListOptionsSelection
+    public partial class TreeListOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
     }
-    public class TreeListOptionsView
+    public partial class TreeListOptionsView
     {
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; } = DefaultBoolean.Default;
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
     }
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
+    public partial class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
     public class TreeListOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; }
 
     /// <summary>The selected nodes.</summary>
@@ -73,7 +73,7 @@ namespace DevExpress.XtraTreeList
     /// A tree list: columns, nodes with a value per column, focus and selection, shown in a TreeView
     /// (each node's text is its first visible column's value). BeginUpdate/EndUpdate hold the view's refresh.
     /// </summary>
-    public class TreeList : Control, ISupportInitialize, ISupportLookAndFeel
+    public partial class TreeList : Control, ISupportInitialize, ISupportLookAndFeel
     {
         private readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false, FullRowSelect = true };
         private int updateCount;
@@ -253,7 +253,7 @@ namespace DevExpress.XtraTreeList
 namespace DevExpress.XtraTreeList.Columns
 {
     /// <summary>A column: visible while its visible index is not negative.</summary>
-    public class TreeListColumn
+    public partial class TreeListColumn
     {
         private int visibleIndex = -1;
 
@@ -310,7 +310,7 @@ namespace DevExpress.XtraTreeList.Columns
 namespace DevExpress.XtraTreeList.Nodes
 {
     /// <summary>A node: a value per column, its child nodes, its TreeView node.</summary>
-    public class TreeListNode
+    public partial class TreeListNode
     {
         private readonly Dictionary<TreeListColumn, object> values = new Dictionary<TreeListColumn, object>();
 
@@ -346,7 +346,7 @@ namespace DevExpress.XtraTreeList.Nodes
             column as TreeListColumn ?? (column is int i ? (i >= 0 && i < TreeList.Columns.Count ? TreeList.Columns[i] : null) : TreeList.Columns[Convert.ToString(column)]);
     }
 
-    public class TreeListNodes : IEnumerable<TreeListNode>
+    public partial class TreeListNodes : IEnumerable<TreeListNode>
     {
         private readonly List<TreeListNode> nodes = new List<TreeListNode>();
 

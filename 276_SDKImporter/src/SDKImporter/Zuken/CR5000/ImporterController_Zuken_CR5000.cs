@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 
 using SDKImporter.Common;
+using SDKImporter.UI;
 using SDKImporter.Zuken.CR5000.PCB;
 using SDKImporter.Zuken.CR5000.SCH;
 
@@ -96,7 +97,7 @@ namespace SDKImporter.Zuken.CR5000
             // fixed named style so the dialog is still skinned.
             if (global::DXP.GlobalVars.Client != null)
             {
-                DXP.IUITheme Theme = global::DXP.IUIThemeManagerHelper.CurrentUITheme(global::DXP.GlobalVars.Client as DXP.IUIThemeManager);
+                RT_UIThemes.IUITheme Theme = global::DXP.IUIThemeManagerHelper.CurrentUITheme(global::DXP.GlobalVars.Client as RT_UIThemes.IUIThemeManager);
                 if (Theme != null)
                 {
                     Melnotro.Controls.Style.Init(Theme.GetHRID(), Theme.GetAttributeDictionary());

@@ -8,6 +8,7 @@ using DevExpress.XtraTreeList.Nodes;
 using SDKImporter;
 using SDKImporter.Zuken.CR5000;
 using SDKImporter.Zuken.CR5000.PCB;
+using SDKImporter.UI;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -355,15 +356,15 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
                     string textType;
                     switch (logText.TextType)
                     {
-                        case global::PCB.TLogTextType.ERROR:
+                        case TLogTextType.eLogTextType_Error:
                             textType = "Error";
                             break;
 
-                        case global::PCB.TLogTextType.WARNING:
+                        case TLogTextType.eLogTextType_Warning:
                             textType = "Warning";
                             break;
 
-                        case global::PCB.TLogTextType.EVENT:
+                        case TLogTextType.eLogTextType_Event:
                             textType = "Event";
                             break;
 
@@ -818,7 +819,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
             global::PCB.V7_Layer v7Layer = e.CellValue as global::PCB.V7_Layer;
             if (v7Layer != null)
             {
-                if (v7Layer.GetID() == 0)
+                if (v7Layer.ID == 0)
                 {
                     e.Appearance.BackColor = Melnotro.Controls.Style.ErrorFillColor;
                 }
@@ -833,7 +834,7 @@ public partial class ImporterWizardForm_Zuken_CR5000 : ImporterWizardForm
             global::PCB.V7_Layer v7Layer = e.CellValue as global::PCB.V7_Layer;
             if (v7Layer != null)
             {
-                if (v7Layer.GetID() == 0)
+                if (v7Layer.ID == 0)
                 {
                     e.Appearance.BackColor = Melnotro.Controls.Style.ErrorFillColor;
                 }

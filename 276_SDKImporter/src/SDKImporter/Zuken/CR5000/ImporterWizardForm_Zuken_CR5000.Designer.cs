@@ -104,7 +104,7 @@ namespace SDKImporter.Zuken.CR5000
             this.gridColumn_MelnotroLayer = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn_MelnotroLayerFamily = new DevExpress.XtraGrid.Columns.GridColumn();
             this.gridColumn_BoardLayerMap_ZukenLayerSortKey = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.exGridView1 = new Melnotro.Controls.GridView.ExGridView();
+            this.exGridView1 = new Melnotro.Controls.Grid.ExGridView();
             this.tabPage_FootprintsLayerMap = new DevExpress.XtraTab.XtraTabPage();
             this.grid_FootprintsLayerMap = new Melnotro.Controls.Grid.ExGridControl();
             this.bindingSource_FootprintsLayerMap = new BindingSource(this.components);
@@ -113,7 +113,7 @@ namespace SDKImporter.Zuken.CR5000
             this.gridColumn_FootprintLayerMap_MelnotroLayer = new DevExpress.XtraGrid.Columns.GridColumn();
             this.repositoryItemGridLookUpEdit_FootprintMelnotroLayer = new DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit();
             this.gridColumn_FootprintLayerMap_ZukenLayerSortKey = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.exGridView2 = new Melnotro.Controls.GridView.ExGridView();
+            this.exGridView2 = new Melnotro.Controls.Grid.ExGridView();
             this.tabPage_ImportProgress = new DevExpress.XtraTab.XtraTabPage();
             this.label_ImportProgress = new DevExpress.XtraEditors.LabelControl();
             this.label_FullImportProgress = new DevExpress.XtraEditors.LabelControl();

@@ -17,6 +17,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Importer_Zuken_CR5000;
+using SDKImporter.UI;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -28,7 +29,6 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using static SDKImporter.Common.EnumUtils;
 using static SDKImporter.Common.NameAttribute;
-using static SDKImporter.Common.StringUtils;
 using static SDKImporter.Zuken.CR5000.PCB.LayerUtilites;
 using static SDKImporter.GlobalVars;
 using LayerUtilites = SDKImporter.Zuken.CR5000.PCB.LayerUtilites;
@@ -233,13 +233,13 @@ namespace SDKImporter.Zuken.CR5000
                         // the file.
                         LayerUtilites.ConvertLayerMappingDataSourceToOptions(projectManager.Project.BoardLayerMap, projectManager.Options.BoardLayerMap);
                         projectManager.Options.SaveLayersToFile(projectManager.Options.BoardLayerMap, fileName);
-                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved, Text);
                     }
                     catch (Exception ex)
                     {
                         // The user sees the message, then the exception still goes up to the
                         // caller.
-                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message, Text);
                         throw;
                     }
                 }
@@ -261,11 +261,11 @@ namespace SDKImporter.Zuken.CR5000
                         // loaded.
                         projectManager.Options.LoadLayersFromFile(projectManager.Options.BoardLayerMap, fileName);
                         LayerUtilites.ConvertOptionsToLayerMappingDataSource(projectManager.Options.BoardLayerMap, projectManager.Project.BoardLayerMap);
-                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone, Text);
                     }
                     catch (Exception ex)
                     {
-                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message, Text);
                         throw;
                     }
                 }
@@ -287,11 +287,11 @@ namespace SDKImporter.Zuken.CR5000
                         // the options are written to the file.
                         LayerUtilites.ConvertLayerMappingDataSourceToOptions(projectManager.Project.FootprintLayerMap, projectManager.Options.FootprintLayerMap);
                         projectManager.Options.SaveLayersToFile(projectManager.Options.FootprintLayerMap, fileName);
-                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringSaved, Text);
                     }
                     catch (Exception ex)
                     {
-                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotSaved + "\n" + ex.Message, Text);
                         throw;
                     }
                 }
@@ -313,11 +313,11 @@ namespace SDKImporter.Zuken.CR5000
                         // data source.
                         projectManager.Options.LoadLayersFromFile(projectManager.Options.FootprintLayerMap, fileName);
                         LayerUtilites.ConvertOptionsToLayerMappingDataSource(projectManager.Options.FootprintLayerMap, projectManager.Project.FootprintLayerMap);
-                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone);
+                        global::DXP.GlobalVars.UIDialogManager.ShowInfo(StringDone, Text);
                     }
                     catch (Exception ex)
                     {
-                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message);
+                        global::DXP.GlobalVars.UIDialogManager.ShowError(StringNotDone + "\n" + ex.Message, Text);
                         throw;
                     }
                 }
@@ -635,7 +635,7 @@ namespace SDKImporter.Zuken.CR5000
         private ButtonEdit buttonEdit_OutputDir;
         private TreeList treeList_Project;
         private XtraTabPage tabPage_Finish;
-        private Melnotro.Controls.GridView.ExGridView exGridView1;
+        private Melnotro.Controls.Grid.ExGridView exGridView1;
         private LabelControl labelHeader;
         private TreeListColumn treeListColumnProjects;
         private XtraTabPage tabPage_ImportProgress;
@@ -679,7 +679,7 @@ namespace SDKImporter.Zuken.CR5000
         private GridColumn gridColumn5;
         private GridColumn gridColumn6;
         private GridColumn gridColumn_FootprintLayerMap_ZukenLayerSortKey;
-        private Melnotro.Controls.GridView.ExGridView exGridView2;
+        private Melnotro.Controls.Grid.ExGridView exGridView2;
         private XtraTabPage tabPage_FootprintFiles;
         private TreeList treeList_LibraryFiles;
         private LabelControl labelFootprintFilesCaption;

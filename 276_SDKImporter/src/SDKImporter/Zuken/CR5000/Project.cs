@@ -93,7 +93,7 @@ namespace SDKImporter.Zuken.CR5000
         }
         // The project file must exist before the workspace can open it.
         ImporterUtils.CreateDocumentFile(this.ProjectFileName);
-        WSMProject = global::EDP.IWorkspaceHelper.DM_OpenProject(GlobalVars.Workspace, ProjectFileName, true);
+        WSMProject = GlobalVars.Workspace.DM_OpenProject(ProjectFileName, true);
         if (WSMProject == null)
           throw new ZukenException(String.Format("Cannot open project: '{0}.'", ProjectFileName));
         // Documents whose CanImport returns false are skipped, and the overall bar is not advanced

@@ -436,22 +436,22 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             // References are filled in this order: arrow tip at 0, begin point at 1, then the bar
             // end appended. The same struct is reused, so every field is reset before each call.
-            SDimensionReference reference = default;
-            reference.Point.X = MelnotroCoordX(c.X);
-            reference.Point.Y = MelnotroCoordY(c.Y);
+            TDimensionReference reference = default;
+            reference.Point.x = MelnotroCoordX(c.X);
+            reference.Point.y = MelnotroCoordY(c.Y);
             reference.Anchor = -1;
-            leaderDimension.SetState_References(0, new DimensionReference(reference));
+            leaderDimension.SetState_References(0, reference);
 
-            reference.Point.X = MelnotroCoordX(a.X);
-            reference.Point.Y = MelnotroCoordY(a.Y);
+            reference.Point.x = MelnotroCoordX(a.X);
+            reference.Point.y = MelnotroCoordY(a.Y);
             reference.Anchor = -1;
-            leaderDimension.SetState_References(1, new DimensionReference(reference));
+            leaderDimension.SetState_References(1, reference);
 
             //for end of line
-            reference.Point.X = MelnotroCoordX(b.X);
-            reference.Point.Y = MelnotroCoordY(b.Y);
+            reference.Point.x = MelnotroCoordX(b.X);
+            reference.Point.y = MelnotroCoordY(b.Y);
             reference.Anchor = -1;
-            leaderDimension.References_Add(new DimensionReference(reference));
+            leaderDimension.References_Add(reference);
             IPCB_DimensionHelper.SetState_TextDimensionUnit(leaderDimension, TDimensionUnit.eNoUnit);
 
             return leaderDimension;
@@ -507,33 +507,33 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 }
             }
 
-            SDimensionReference reference = default;
+            TDimensionReference reference = default;
             // The arrow points are mirrored through the base point by 180 degrees before use. For
             // example, with the base at (0,0), an arrow point at (3,4) becomes (-3,-4).
             double tmpX = arrowPointEnd.X, tmpY = arrowPointEnd.Y;
             GeometryUtils.RotatePoint(basePoint.X, basePoint.Y, 180, ref tmpX, ref tmpY);
-            reference.Point.X = MelnotroCoordX(tmpX);
-            reference.Point.Y = MelnotroCoordY(tmpY);
+            reference.Point.x = MelnotroCoordX(tmpX);
+            reference.Point.y = MelnotroCoordY(tmpY);
             reference.Anchor = -1;
-            angularDimension.SetState_References(0, new DimensionReference(reference));
+            angularDimension.SetState_References(0, reference);
 
-            reference.Point.X = MelnotroCoordX(assistPointBegin.X);
-            reference.Point.Y = MelnotroCoordY(assistPointBegin.Y);
+            reference.Point.x = MelnotroCoordX(assistPointBegin.X);
+            reference.Point.y = MelnotroCoordY(assistPointBegin.Y);
             reference.Anchor = -1;
-            angularDimension.SetState_References(1, new DimensionReference(reference));
+            angularDimension.SetState_References(1, reference);
 
             tmpX = arrowPointBegin.X;
             tmpY = arrowPointBegin.Y;
             GeometryUtils.RotatePoint(basePoint.X, basePoint.Y, 180, ref tmpX, ref tmpY);
-            reference.Point.X = MelnotroCoordX(tmpX);
-            reference.Point.Y = MelnotroCoordY(tmpY);
+            reference.Point.x = MelnotroCoordX(tmpX);
+            reference.Point.y = MelnotroCoordY(tmpY);
             reference.Anchor = -1;
-            angularDimension.SetState_References(2, new DimensionReference(reference));
+            angularDimension.SetState_References(2, reference);
 
-            reference.Point.X = MelnotroCoordX(assistPointEnd.X);
-            reference.Point.Y = MelnotroCoordY(assistPointEnd.Y);
+            reference.Point.x = MelnotroCoordX(assistPointEnd.X);
+            reference.Point.y = MelnotroCoordY(assistPointEnd.Y);
             reference.Anchor = -1;
-            angularDimension.SetState_References(1, new DimensionReference(reference));
+            angularDimension.SetState_References(1, reference);
 
             // The radius is the distance from the base point to the unmirrored begin arrow point.
             // Mirroring keeps that distance the same, so both points give the same value.
@@ -574,7 +574,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             var linearDimensionPrimitive = (IPCB_LinearDimension)CreatePCBObject(TObjectId.eDimensionObject, TDimensionKind.eLinearDimension);
             SetLayer(linearDimensionPrimitive, melnotroLayer);
 
-            SDimensionReference reference = default;
+            TDimensionReference reference = default;
 
             // Font, text placement and rotation are applied only when the dimension carries text.
             // The references below are always set.
@@ -617,15 +617,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             }
 
-            reference.Point.X = MelnotroCoordX(linearDimension.BeginPoint.AssistPoint.X);
-            reference.Point.Y = MelnotroCoordY(linearDimension.BeginPoint.AssistPoint.Y);
+            reference.Point.x = MelnotroCoordX(linearDimension.BeginPoint.AssistPoint.X);
+            reference.Point.y = MelnotroCoordY(linearDimension.BeginPoint.AssistPoint.Y);
             reference.Anchor = -1;
-            linearDimensionPrimitive.SetState_References(0, new DimensionReference(reference));
+            linearDimensionPrimitive.SetState_References(0, reference);
 
-            reference.Point.X = MelnotroCoordX(linearDimension.EndPoint.AssistPoint.X);
-            reference.Point.Y = MelnotroCoordY(linearDimension.EndPoint.AssistPoint.Y);
+            reference.Point.x = MelnotroCoordX(linearDimension.EndPoint.AssistPoint.X);
+            reference.Point.y = MelnotroCoordY(linearDimension.EndPoint.AssistPoint.Y);
             reference.Anchor = -1;
-            linearDimensionPrimitive.SetState_References(1, new DimensionReference(reference));
+            linearDimensionPrimitive.SetState_References(1, reference);
 
             double dimArrowLineLength = 0;
             // A hidden line or a missing length gives an arrow size of zero.

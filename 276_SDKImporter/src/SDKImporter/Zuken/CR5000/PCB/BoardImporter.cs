@@ -2159,7 +2159,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 try
                 {
                     global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, RT_PCB.TIterationMethod.eProcessAll);
-                    iterator.AddFilter_LayerSet_1(scopeLayerSet);
+                    iterator.AddFilter_LayerSet(scopeLayerSet);
                     global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.eRegionObject });
                     var pcbRegion = (RT_PCB.IPCB_Region)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                     while (pcbRegion != null)
@@ -2202,7 +2202,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         {
                             var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
                             scopeLayerSetV6.Include(v7LayerOrigin);
-                            pcbGInterator.AddFilter_LayerSet_1(scopeLayerSetV6);
+                            pcbGInterator.AddFilter_LayerSet(scopeLayerSetV6);
                             global::PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(pcbGInterator, new global::PCB.TObjectSet() { RT_PCB.TObjectId.ePadObject });
                             newPad = (RT_PCB.IPCB_Pad)global::PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(pcbGInterator);
                             while (newPad != null)
@@ -2234,7 +2234,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         {
                             var scopeLayerSetV6 = global::PCB.IPCB_LayerSetUtilsHelper.EmptySet(global::PCB.IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
                             scopeLayerSetV6.Include(v7LayerOrigin);
-                            pcbBoardIterator.AddFilter_LayerSet_1(scopeLayerSetV6);
+                            pcbBoardIterator.AddFilter_LayerSet(scopeLayerSetV6);
                             // Free pads only, so component pads are not counted for board-level
                             // regions.
                             global::PCB.IPCB_BoardIteratorHelper.AddFilter_Method(pcbBoardIterator, RT_PCB.TIterationMethod.eProcessFree);

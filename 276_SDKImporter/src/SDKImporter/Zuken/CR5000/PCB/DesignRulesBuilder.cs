@@ -217,7 +217,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             // A missing or unrecognised shape also rejects the entry, even though the message
             // mentions only the width.
-            if (patterWidth.Width == null || patterWidth.Shape == WidthShape.UNKNOWN)
+            if (patterWidth.Width == null || patterWidth.Shape == PatterWidthShape.UNKNOWN)
             {
                 LogWarning(string.Format("Cannot import {0} because width is undefined.", patterWidth));
                 return null;

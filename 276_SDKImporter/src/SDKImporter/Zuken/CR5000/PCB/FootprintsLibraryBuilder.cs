@@ -3,7 +3,6 @@ using EDIF;
 using SDKImporter.Common;
 using System;
 using System.Linq;
-using static SDKImporter.Common.Utility;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {

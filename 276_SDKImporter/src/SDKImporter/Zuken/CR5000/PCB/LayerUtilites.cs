@@ -245,11 +245,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eMidLayer), out index))
             {
-                return newLayer.MidLayer((ulong)index);
+                return global::PCB.V7_Layer.MidLayer((ulong)index);
             }
             if (GetStringPrefixAndIndex(name, newLayer.LayerPartitionToString(RT_PCB.TLayerPartition.eInternalPlane), out index))
             {
-                return newLayer.InternalPlaneLayer((ulong)index);
+                return global::PCB.V7_Layer.InternalPlaneLayer((ulong)index);
             }
 
             return new global::PCB.V7_Layer().FromString(name);

@@ -871,7 +871,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     dimension.ArrowDir = StrToArrowDir(GetNodeValue(child, 1));
                     // An unknown arrow direction is stored as UNKNOWN, and only a warning is
                     // logged.
-                    if (dimension.ArrowDir == ArrowDir.UNKNOWN)
+                    if (dimension.ArrowDir == DimArrowDir.UNKNOWN)
                     {
                         LogWarning("Cannot parse arrowDir of dimension.");
                         return;

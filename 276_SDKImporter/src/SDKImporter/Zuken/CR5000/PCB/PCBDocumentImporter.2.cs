@@ -144,7 +144,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Donut donut = geometry as Donut;
             if (donut != null)
             {
-                pad.SetState_StackShapeOnLayer(applyMelnotroLayer, (int)TShape.eRounded);
+                pad.SetState_StackShapeOnLayer(applyMelnotroLayer, TShape.eRounded);
                 pad.SetState_StackShapeOnLayer(applyMelnotroLayer, TShape.eRounded);
                 if (pad.GetState_StackShapeOnLayer(applyMelnotroLayer) != TShape.eRounded)
                 {
@@ -169,7 +169,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 // its right and top coordinates as sizes, and a warning records the
                 // simplification.
                 CRLib.CoordRect lineRect = line.Rect();
-                pad.SetState_StackShapeOnLayer(melnotroLayer, (int)TShape.eRectangular);
+                pad.SetState_StackShapeOnLayer(melnotroLayer, TShape.eRectangular);
                 pad.SetState_XStackSizeOnLayer(melnotroLayer, MelnotroCoord(lineRect.Right));
                 pad.SetState_YStackSizeOnLayer(melnotroLayer, MelnotroCoord(lineRect.Top));
 
@@ -202,7 +202,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         melnotroShape = TShape.eRoundedRectangular;
                     }
-                    pad.SetState_StackShapeOnLayer(melnotroLayer, (int)melnotroShape);
+                    pad.SetState_StackShapeOnLayer(melnotroLayer, melnotroShape);
 
                     // Vertex order is not fixed: the first guess pairs pt0 with pt2 for width and
                     // pt0 with pt1 for height, and if either comes out zero the sides are taken
@@ -350,7 +350,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         SetLayer(pcbPad, melnotroLayer);
                     }
                     // Review connect style
-                    V7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
+                    TV7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
                     switch (connLayerBoard.Item2)
                     {
                         case PadstackLayerConnectStatus.CONNECT:
@@ -399,7 +399,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         }
                         // Set the actual stack size to hole size to draw 
                         //   only a selected geometry of selected layer
-                        pcbPad.SetState_StackShapeOnLayer(layer, (int)TShape.eRounded);
+                        pcbPad.SetState_StackShapeOnLayer(layer, TShape.eRounded);
                         pcbPad.SetState_XStackSizeOnLayer(layer, pcbPad.GetState_HoleSize());
                         pcbPad.SetState_YStackSizeOnLayer(layer, pcbPad.GetState_HoleSize());
 
@@ -525,8 +525,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                 pcbPad.SetState_Rotation(padstack.Angle.Value);
                             }
                             pcbPadCustomShape = pcbPad as IPCB_CustomPadShape;
-                            pcbPad.SetState_StackShapeOnLayer(geomListProcess.Item1, (int)TShape.eCustomShape);
-                            pcbPadCustomShape.SetProperty_CustomShapeKind(geomListProcess.Item1, (int)TCustomShapeKind.eCustomShapeKind_Polygon);
+                            pcbPad.SetState_StackShapeOnLayer(geomListProcess.Item1, TShape.eCustomShape);
+                            pcbPadCustomShape.SetProperty_CustomShapeKind(geomListProcess.Item1, TShapeSubKind.eShape);
                             // A single primitive becomes the custom shape directly; several
                             // primitives are linked through a shared union instead.
                             if (primitivesForProcess.Count == 1)

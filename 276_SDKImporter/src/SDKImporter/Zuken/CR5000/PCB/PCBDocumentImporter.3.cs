@@ -72,7 +72,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 	{
 		// Each call takes the next mechanical layer number after the last one used, so repeated
 		// calls never return the same layer.
-		lastMechanicalLayer = IPCB_LayerUtilsHelper.MechanicalLayer(IPCB_ServerInterfaceHelper.LayerUtils(GlobalVars.PCBServer), lastMechanicalLayer.N + 1);
+		lastMechanicalLayer = IPCB_LayerUtilsHelper.MechanicalLayer(IPCB_ServerInterfaceHelper.LayerUtils(GlobalVars.PCBServer), (uint)(lastMechanicalLayer.N + 1));
 		return lastMechanicalLayer;
 	}
 	#endregion
@@ -187,8 +187,8 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 						}
 
 						IPCB_CustomPadShape pcbPadShape = pcbPad as IPCB_CustomPadShape;
-						pcbPad.SetState_StackShapeOnLayer(paddingLayer, TPadShape.eCustomShape);
-						pcbPadShape.SetProperty_CustomShapeKind(paddingLayer, TCustomShapeKind.eShape);
+						pcbPad.SetState_StackShapeOnLayer(paddingLayer, TShape.eCustomShape);
+						pcbPadShape.SetProperty_CustomShapeKind(paddingLayer, TShapeSubKind.eShape);
 
 						// Если фигура одна, то просто обозначаем её регион в качестве фигуры контактной площадки
 						if (primitives.Count == 1)
@@ -330,7 +330,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
 		// 2. Заменить в IPCB_PadCache опережающие нули расширения слоя пасты и маски тем, что заставит MelnotroAPI
 		// пересчитать вычисляемое значение, и укажем значения юольшие, чем опережающие нули
-		V7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
+		TV7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
 		// Marking the cache entries manual with zero expansion makes paste and mask match the
 		// custom shape exactly; UpdateCache must follow SetState_Cache for the values to apply.
 		cache.PasteMaskExpansionValid = TCacheState.eCacheManual;
@@ -340,7 +340,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		cache.SolderMaskBottomExpansion = 0;
 
 		pcbPad.SetState_Cache(cache);
-		pcbPad.UpdateCache();
+		((IPCB_Pad2)pcbPad).UpdateCache();
 
 		// 3. Перенести фигуры в семейство 3D-объектов, содержащихся в графическом объекте контактной площадки
 		// 3.1. Фигуры для переноса в семейство берутся из библиотечного компонента
@@ -362,8 +362,8 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
 					// 3.1.2. Перенести фигуры в графический объект поверхности печатной платы
 					IPCB_CustomPadShape pcbPadShape = pcbPad as IPCB_CustomPadShape;
-					pcbPad.SetState_StackShapeOnLayer(layer, TPadShape.eCustomShape);
-					pcbPadShape.SetProperty_CustomShapeKind(layer, TCustomShapeKind.eShape);
+					pcbPad.SetState_StackShapeOnLayer(layer, TShape.eCustomShape);
+					pcbPadShape.SetProperty_CustomShapeKind(layer, TShapeSubKind.eShape);
 
 					// Если фигура одна, то просто обозначаем её регион в качестве фигуры контактной площадки
 					if (primitives.Count == 1)
@@ -431,7 +431,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
 		// 2. Заменить в IPCB_PadCache опережающие нули расширения слоя пасты и маски тем, что заставит MelnotroAPI
 		// пересчитать вычисляемое значение, и укажем значения юольшие, чем опережающие нули
-		V7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
+		TV7_PadCache cache = IPCB_PadHelper.GetState_Cache(pcbPad);
 		cache.PasteMaskExpansionValid = TCacheState.eCacheManual;
 		cache.SolderMaskExpansionValid = TCacheState.eCacheManual;
 		cache.PasteMaskExpansion = 0;
@@ -439,7 +439,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		cache.SolderMaskBottomExpansion = 0;
 
 		pcbPad.SetState_Cache(cache);
-		pcbPad.UpdateCache();
+		((IPCB_Pad2)pcbPad).UpdateCache();
 
 		// 3. Перенести фигуры в семейство 3D-объектов, содержащихся в графическом объекте контактной площадки
 		// 3.1. Фигуры для переноса в семейство берутся из КМ списка геометрий КМ компонента
@@ -452,8 +452,8 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 			{
 				// 3.1.2. Перенести фигуры в графический объект поверхности печатной платы
 				IPCB_CustomPadShape pcbPadShape = pcbPad as IPCB_CustomPadShape;
-				pcbPad.SetState_StackShapeOnLayer(layer, TPadShape.eCustomShape);
-				pcbPadShape.SetProperty_CustomShapeKind(layer, TCustomShapeKind.eShape);
+				pcbPad.SetState_StackShapeOnLayer(layer, TShape.eCustomShape);
+				pcbPadShape.SetProperty_CustomShapeKind(layer, TShapeSubKind.eShape);
 
 				// Если фигура одна, то просто обозначаем её регион в качестве фигуры контактной площадки
 				if (primitives.Count == 1)

@@ -14,6 +14,7 @@ using IPCB_Primitive = RT_PCB.IPCB_Primitive;
 using Pt = CRLib.PCB.Pt;
 using TObjectSet = global::PCB.TObjectSet;
 using Vertex = CRLib.PCB.Vertex;
+using CoordPoint = CRLib.CoordPoint;
 
 namespace SDKImporter.Zuken.CR5000.PCB
 {
@@ -51,7 +52,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 {
                     IPCB_LayerSet layerSet = IPCB_LayerSetUtilsHelper.EmptySet(IPCB_ServerInterfaceHelper.LayerSet(GlobalVars.PCBServer));
                     layerSet.Include(layer);
-                    it.AddFilter_LayerSet_1(layerSet as object);
+                    it.AddFilter_LayerSet(layerSet);
                 }
                 else
                 {

@@ -1437,7 +1437,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 					schLabel.SetState_Location(location);
 					if (display.FigureGroup.Color != null)
 					{
-						schLabel.SetState_Color(display.FigureGroup.Color.Value);
+						schLabel.SetState_Color((uint)display.FigureGroup.Color.Value);
 					}
 
 					int fsize = CalcFontSize(display.FigureGroup.TextHeight);
@@ -1458,7 +1458,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			ISch_Iterator iter = container.SchIterator_Create();
 			try
 			{
-				iter.AddFilter_ObjectSet(new TObjectSet { TObjectId.eParameter });
+				ISch_IteratorHelper.AddFilter_ObjectSet(iter, new TObjectSet { TObjectId.eParameter });
 				for (ISch_BasicContainer schObject = iter.FirstSchObject();
 					schObject != null;
 					schObject = iter.NextSchObject())
@@ -1695,7 +1695,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			SCHFigure mark = instance.View.Symbol.Figures.FirstOrDefault();
 			if (mark.FigureGroup.Color != null)
 			{
-				schBusEntry.SetState_Color(mark.FigureGroup.Color.Value);
+				schBusEntry.SetState_Color((uint)mark.FigureGroup.Color.Value);
 			}
 
 
@@ -1810,7 +1810,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			SCHFigure mark = instance.View.Symbol.Figures.FirstOrDefault();
 			if (mark.FigureGroup.Color != null)
 			{
-				schPort.SetState_Color(mark.FigureGroup.Color.Value);
+				schPort.SetState_Color((uint)mark.FigureGroup.Color.Value);
 			}
 
 			// get the symmetry and orientation of the instance
@@ -2093,7 +2093,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			SCHFigure mark = instance.View.Symbol.Figures.FirstOrDefault();
 			if (mark.FigureGroup.Color != null)
 			{
-				schGraphicalObject.SetState_Color(mark.FigureGroup.Color.Value);
+				schGraphicalObject.SetState_Color((uint)mark.FigureGroup.Color.Value);
 			}
 
 			// get the symmetry and orientation of the instance
@@ -2435,7 +2435,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 				ISch_Iterator pinIter = schCopyComp.SchIterator_Create();
 				try
 				{
-					pinIter.AddFilter_ObjectSet(new TObjectSet { TObjectId.ePin });
+					ISch_IteratorHelper.AddFilter_ObjectSet(pinIter, new TObjectSet { TObjectId.ePin });
 					for (ISch_Pin schPin = (ISch_Pin)pinIter.FirstSchObject(); schPin != null; schPin = (ISch_Pin)pinIter.NextSchObject())
 					{
 						schPin.SetState_ShowDesignator(true);
@@ -2800,10 +2800,10 @@ namespace SDKImporter.Zuken.CR5000.SCH
                     { 
 					schPin.SetState_ShowDesignator((bool)visible);
 					}
-					schPin.SetState_Designator_PositionMode(1);
+					schPin.SetState_Designator_PositionMode((TPinItemMode)1);
 					int fsize = CalcFontSize(designatorDisplay.FigureGroup.TextHeight);
 					int pnamefont = GlobalVars.SCHServer.GetState_FontManager().GetFontID(fsize, 0, false, false, false, false, "Courier New");
-					schPin.SetState_Designator_FontMode(1);
+					schPin.SetState_Designator_FontMode((TPinItemMode)1);
 					schPin.SetState_Designator_CustomFontID(pnamefont);
 					// The designator margin is negative and the name margin positive. Both use the
 					// larger absolute offset of the text.
@@ -2827,10 +2827,10 @@ namespace SDKImporter.Zuken.CR5000.SCH
                     {
 						schPin.SetState_ShowName((bool)visible);
 					}
-					schPin.SetState_Name_PositionMode(1);
+					schPin.SetState_Name_PositionMode((TPinItemMode)1);
 					int fsize = CalcFontSize(nameDisplay.FigureGroup.TextHeight);
 					int pnamefont = GlobalVars.SCHServer.GetState_FontManager().GetFontID(fsize, 0, false, false, false, false, "Courier New");
-					schPin.SetState_Name_FontMode(1);
+					schPin.SetState_Name_FontMode((TPinItemMode)1);
 					schPin.SetState_Name_CustomFontID(pnamefont);
 					schPin.SetState_Name_CustomPosition_Margin(MelnotroCoord(Math.Max(Math.Abs(nameDisplay.Origin.X), Math.Abs(nameDisplay.Origin.Y))));
 				}
@@ -2934,8 +2934,8 @@ namespace SDKImporter.Zuken.CR5000.SCH
 				// A colour of 0 is treated as unset, so the primitive keeps its default colour.
 				if (figure.FigureGroup.Color != null && (figure.FigureGroup.Color.Value != 0))
 				{
-					primitive.SetState_Color(figure.FigureGroup.Color.Value);
-					primitive.SetState_AreaColor(figure.FigureGroup.Color.Value);
+					primitive.SetState_Color((uint)figure.FigureGroup.Color.Value);
+					primitive.SetState_AreaColor((uint)figure.FigureGroup.Color.Value);
 				}
 				primitive.SetState_OwnerPartId(ownerId);
 				schContainer.AddSchObject(primitive);
