@@ -8,4 +8,4 @@ namespace VaultExplorer.Common.Utils.Wpf { internal static class NamespaceMarker
 namespace VaultExplorer.Common.Views.RevisionAspectsView { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Utils.GridTreeViewExtensions { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.ViewModels.MenuItems { internal static class NamespaceMarker { } }
-namespace Plugins.RevisionAspects.BaseDetails.Wpf.Children { internal static class NamespaceMarker { } }
+

@@ -22,7 +22,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf;
 /// contract and must not change.
 /// </summary>
 [ClassInterface(ClassInterfaceType.AutoDispatch)]
-public sealed class PreviewRevisionAspectAdapter : SupportService, IExternalForm, IEDesignData_PreviewFrame, IView, SCH.IModelEditorSelectionManagerController
+public sealed class PreviewRevisionAspectAdapter : SupportService, IExternalForm, IEDesignData_PreviewFrame, IView, Rt_Schematic.IModelEditorSelectionManagerController
 {
 #pragma warning disable IDE1006 // Стили именования
 	[DispId(1980)]
@@ -38,11 +38,10 @@ public sealed class PreviewRevisionAspectAdapter : SupportService, IExternalForm
 	}
 
 	[DispId(49)]
-	public void SetParentWindow(object argParentWindow)
+	public void SetParentWindow(IExternalFormHolder argParentWindow)
 	{
-		// A value that is not an IExternalFormHolder, null included, counts as detaching, which
-		// tears down the preview host for good.
-		ParentWindow = argParentWindow as IExternalFormHolder;
+		// A null holder counts as detaching, which tears down the preview host for good.
+		ParentWindow = argParentWindow;
 		if (ParentWindow is null)
 		{
 			ParentWindowDestroyed();
@@ -96,11 +95,9 @@ public sealed class PreviewRevisionAspectAdapter : SupportService, IExternalForm
 	}
 
 	[DispId(54)]
-	public uint GetHandle()
+	public nint GetHandle()
 	{
-		// The handle is narrowed to 32 bits because the interface returns an unsigned 32-bit
-		// value.
-		return (uint)ContentHost.Handle;
+		return ContentHost.Handle;
 	}
 
 	[DispId(58)]
@@ -150,7 +147,7 @@ public sealed class PreviewRevisionAspectAdapter : SupportService, IExternalForm
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public void SetManager(object argManager)
 	{
-		previewHost.Manager.SetSelectionManager((SCH.IModelEditorSelectionManager)argManager);
+		previewHost.Manager.SetSelectionManager((Rt_Schematic.IModelEditorSelectionManager)argManager);
 	}
 
 	[DispId(523488)]

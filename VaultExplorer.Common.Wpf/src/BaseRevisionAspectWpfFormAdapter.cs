@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using RT_ClientServerInterface;
 using Rt_EDMS;
 using VaultExplorer.Common.Wpf.ViewModels;
 
@@ -23,6 +24,8 @@ namespace VaultExplorer.Common.Wpf
             base.SetAspectNameImpl(argAspectName);
             ViewModel.AspectName = argAspectName;
         }
+
+        protected override void SetParentWindowImpl(IExternalFormHolder argParentWindow) => ViewModel.ParentWindow = argParentWindow;
 
         public void SetState(IEDMS_Vault vault, IULB_Item item, IULB_ItemRevision revision) => ViewModel.SetState(vault, item, revision);
     }

@@ -46,7 +46,15 @@ namespace VaultExplorer.Common.Wpf
 
         protected IntPtr GetHandleImpl() => Content.Handle;
 
-        public void SetParentWindow(IExternalFormHolder argParentWindow) => parentWindow = argParentWindow;
+        public void SetParentWindow(IExternalFormHolder argParentWindow)
+        {
+            parentWindow = argParentWindow;
+            SetParentWindowImpl(argParentWindow);
+        }
+
+        protected virtual void SetParentWindowImpl(IExternalFormHolder argParentWindow)
+        {
+        }
 
         public void ParentWindowCreated()
         {

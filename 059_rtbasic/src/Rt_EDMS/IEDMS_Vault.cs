@@ -74,6 +74,9 @@ namespace Rt_EDMS
         IULB_LifeCycleDefinition LifeCycleDefinitionByGUID([In, MarshalAs(UnmanagedType.BStr)] string argGUID);
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDMS_UserDetails GetUserDetails();
+        /// <summary>The revision's bill of materials (its links, to the depth asked for) as nodes.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemRevisionNodesResult GetBOMHierarchy([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, int argDepth, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevisionsResult GetItemRevisionsByGUID([In, MarshalAs(UnmanagedType.Struct)] object argGUIDs, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -25,5 +25,7 @@ namespace Rt_EDMS
         // The part requests' names (302): an item's effective (latest) revision comes with it; its documents too.
         GO_EffectiveRevision = eGetItemsOption_GetLatestRevision,
         GO_GetDocuments,
+        // The revision previews' name (305): answered from the vault's cache only.
+        edmsgo_UseCachedOnly,
     }
 }

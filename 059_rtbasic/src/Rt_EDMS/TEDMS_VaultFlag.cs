@@ -37,5 +37,12 @@ namespace Rt_EDMS
         TEDMS_VaultFlag_BasicFlags,
         // The part requests' name (302): the request waits for its answer.
         VF_WaitForever = edmsWait,
+        // The revision previews' names (305): a refresh forced; a download that overwrites the local
+        // files, keeps a local copy, or is not made; a request that does not wait.
+        TEDMS_VaultFlag_ForceRefresh = edmsForceRefresh,
+        TEDMS_VaultFlag_OverwriteExisting,
+        TEDMS_VaultFlag_CreateLocalCopy,
+        EDMS_VAULT_FLAG_NO_DOWNLOADING,
+        edmsvf_DontWait,
     }
 }

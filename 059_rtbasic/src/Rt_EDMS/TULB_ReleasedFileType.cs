@@ -19,5 +19,14 @@ namespace Rt_EDMS
         RFT_ITEMREF,
         RFT_PNG,
         EDMS_FILE_RELEASED_AS_RECORDED = eReleasedFileType_Released,
+        // The revision previews' names (305): the released main data and documents, the design
+        // (snapshot, original native) files, the preview images, the item reference file.
+        ulb_rft_MainData = eReleasedFileType_Released,
+        TULB_ReleasedFileType_Document = eReleasedFileType_Released,
+        TULB_ReleasedFileType_Predefined = eReleasedFileType_Released,
+        TULB_ReleasedFileType_DesignSnapshot = eReleasedFileType_Design,
+        ulb_rft_OriginalNative = eReleasedFileType_Design,
+        ulb_rft_Preview = eReleasedFileType_Images,
+        ulbrftEXTERNAL_REF = RFT_ITEMREF,
     }
 }

@@ -36,5 +36,8 @@ namespace Rt_EDesignData
         string GetFolderTypeCodeFromFolderTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUID);
         /// <summary>Gives a new revision the first revision id of the revision naming scheme.</summary>
         void SetInitialRevisionId([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_ItemRevision argItemRevision, [In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IULB_RevisionNamingScheme argRevisionNamingScheme);
+        /// <summary>The destinations documents are published to.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Rt_Publishing.IPublishingManager GetPublishingManager();
     }
 }

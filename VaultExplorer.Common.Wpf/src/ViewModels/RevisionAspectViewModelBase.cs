@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using RT_ClientServerInterface;
 using Rt_EDMS;
 using VaultExplorer.Common.Interfaces;
 
@@ -13,7 +14,17 @@ namespace VaultExplorer.Common.Wpf.ViewModels
     {
         public string AspectName { get; set; }
 
-        public IRevisionDetailsFrame RevisionDetailsFrame { get; set; }
+        private IExternalFormHolder parentWindow;
+
+        /// <summary>The holder the aspect's form is shown in (the host hands it to the form).</summary>
+        public IExternalFormHolder ParentWindow
+        {
+            get => parentWindow;
+            set => Set(ref parentWindow, value);
+        }
+
+        /// <summary>The revision details frame, when the aspect is shown in one (its holder is the frame).</summary>
+        public IRevisionDetailsFrame RevisionDetailsFrame => ParentWindow as IRevisionDetailsFrame;
 
         private BaseRevisionAspectWpfFormAdapter broadcaster;
 

@@ -35,6 +35,22 @@ namespace VaultExplorer.Common.Constants
         /// A part request's parameters that do not become parameters of the component made from it
         /// (its parts become the component's model choices).
         /// </summary>
+        /// <summary>
+        /// A content type's name for the user, from the vault's constant of that GUID (its name's
+        /// words: "PcbComponent" reads "Pcb Component"); the GUID itself when the vault names none.
+        /// </summary>
+        public static string GetFriendlyNameFromContentTypeGUID(string contentTypeGuid)
+        {
+            const string prefix = "cContentTypeGUID_";
+            foreach (var field in typeof(EDMS_ConstantGUIDs.Consts).GetFields())
+            {
+                if (field.Name.StartsWith(prefix, System.StringComparison.Ordinal)
+                    && string.Equals(field.GetValue(null) as string, contentTypeGuid, System.StringComparison.OrdinalIgnoreCase))
+                    return System.Text.RegularExpressions.Regex.Replace(field.Name.Substring(prefix.Length), "(?<=[a-z0-9])(?=[A-Z])", " ");
+            }
+            return contentTypeGuid;
+        }
+
         public static readonly string[] CParamNamesNotTransmittedToCMPLib =
         {
             "Parts",
