@@ -109,7 +109,7 @@ internal partial class SIPIDesignFileSerializer
         // so the same board yields the same ids in the overview and in the geometry sections,
         // provided the layer list and flag do not change between calls.
         int layerId = 100;
-        var electricalLayers = PcbHelper.GetLayerObjects(board)
+        var electricalLayers = PcbHelper.GetLayerObjects(board, includeDielectrics: false, includeMechanical: false)
             .Where(l => PcbHelper.IsElectrical(l))
             .ToList();
 
@@ -134,7 +134,7 @@ internal partial class SIPIDesignFileSerializer
                 var layerPair = board.GetState_LayerPair(i);
                 // Only blind and buried drill pairs are listed here. Through drill pairs get no
                 // via layer entry in this branch.
-                if ((layerPair.GetState_DrillLayerPairType() == TDrillLayerPairType.eDrillBlind) ||
+                if ((layerPair.GetState_DrillLayerPairType() == TDrillLayerPairType.BlindVia) ||
                     (layerPair.GetState_DrillLayerPairType() == TDrillLayerPairType.eDrillBuried))
                 {
                     // Low layer maps to top and high layer to bottom, and a pair is dropped if
@@ -223,7 +223,7 @@ internal partial class SIPIDesignFileSerializer
             writer.WriteEndElement();
             var pinBoundRect = GetComponentPinsBoundingBox(pin.Component);
             var compPinCount = pin.Component.Pins.Count();
-            GeneralHelper.WriteElementFloat(writer, "disc_radius", PcbHelper.CoordToMeters(GetDiskRadius(pinBoundRect.X2 - pinBoundRect.X1, pinBoundRect.Y2 - pinBoundRect.Y1, compPinCount)));
+            GeneralHelper.WriteElementFloat(writer, "disc_radius", PcbHelper.CoordToMeters(GetDiskRadius(pinBoundRect.x2 - pinBoundRect.x1, pinBoundRect.y2 - pinBoundRect.y1, compPinCount)));
             GeneralHelper.WriteElementInt(writer, "stack_id", GetLayerPosition(board, pcbPin.V7_LayerID()));
             GeneralHelper.WriteElementInt(writer, "layer_id", pcbPin.V7_LayerID().ID);
             writer.WriteElementString("name", pin.Descriptor);
@@ -361,13 +361,13 @@ internal partial class SIPIDesignFileSerializer
     }
     private void WriteViaLayersGeometry(XmlWriter writer, IPDNADocument document, INetworkDataModel[] networks, IPCB_Board board)
     {
-        var netNames = document.SimulationSettings.SkipGround ? networks.GetPowerNetNames() : networks.GetPowerAndGroundNetNames();
+        var netNames = document.SimulationSettings.SkipGround ? networks.GetPowerNetNames() : networks.GetNetsNames();
         var electricalLayers = PcbHelper.GetElectricalLayers(board).ToList();
         // Write via layers
         foreach (var viaLayer in GetViaLayers(board))
         {
             var pcbVias = board
-                .GetBoardObjects(null, isMatchPredicate:
+                .GetBoardObjects(null, acceptPrimitiveFunc:
                 p =>
                 {
                     var netName = p.GetPrimitiveNet()?.GetState_Name();
@@ -463,7 +463,7 @@ internal partial class SIPIDesignFileSerializer
     private bool useRealViaConnections;
     private void WriteTHPadsGeometry(XmlWriter writer, IPDNADocument document, INetworkDataModel[] networks, IPCB_Board board)
     {
-        var netNames = document.SimulationSettings.SkipGround ? networks.GetPowerNetNames() : networks.GetPowerAndGroundNetNames();
+        var netNames = document.SimulationSettings.SkipGround ? networks.GetPowerNetNames() : networks.GetNetsNames();
         // Write via layers
         // Setup an ad hoc layerset. By using eMultiLayerPad the function will retrieve the multi-layer top pad
         // which by Melnotro convention should be the largest thru-hole pad
@@ -474,7 +474,7 @@ internal partial class SIPIDesignFileSerializer
         // TopLayer and BottomLayer are dereferenced below once any net group is written.
         var viaLayer = GetViaLayers(board).FirstOrDefault();
         var pcbVias = board
-            .GetBoardObjects(layerSet, isMatchPredicate:
+            .GetBoardObjects(layerSet, acceptPrimitiveFunc:
             p =>
             {
                 var netName = p.GetPrimitiveNet()?.GetState_Name();

@@ -658,12 +658,13 @@ namespace RT_PCB
         eDrillLayerPairType_Exact,
         ePhysicalBackdrillLayerPairType,
         eDrillPair_Extended,
+        eDrillBuried,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillPair_Extended;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillBuried;
     }
 
     public enum TDrillSymbol : byte

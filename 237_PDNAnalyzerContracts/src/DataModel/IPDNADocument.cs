@@ -148,6 +148,12 @@ namespace PDNAnalyzer.Contracts.DataModel
         ILayerDataModel GetLayerByOdbName(string layerName);
 
         /// <summary>
+        /// Gets the id of a power or ground net of the document's networks (its place among
+        /// them), or -1 for a net they do not hold.
+        /// </summary>
+        int GetNetIdByName(string netName);
+
+        /// <summary>
         /// Returns written vias (for geometry generation via simulation project)
         /// </summary>
         IList<RT_PCB.IPCB_Primitive> WrittenVias { get; }

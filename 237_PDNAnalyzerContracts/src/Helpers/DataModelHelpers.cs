@@ -94,6 +94,14 @@ namespace PDNAnalyzer.Contracts.Helpers
                 .Select(netDataModel => netDataModel.Name);
 
         /// <summary>
+        /// Create list of the power net names from network collection.
+        /// </summary>
+        public static IEnumerable<string> GetPowerNetNames(this IEnumerable<INetworkDataModel> networks) =>
+            networks
+                .SelectMany(networkDataModel => networkDataModel.PowerNets)
+                .Select(netDataModel => netDataModel.Name);
+
+        /// <summary>
         /// Determines whether a sequence is <c>null</c> or is empty.
         /// </summary>
         /// <typeparam name="T"> The type of the source elements. </typeparam>

@@ -449,6 +449,8 @@ namespace PDNAnalyzer.Contracts.Helpers
         public static double GetMilAccuracy(double d) =>
             Round((d - (long)d) * MilAccuracy) / MilAccuracy + (long)d;
 
+        public static double FahrenheitToKelvin(double fahrenheit) => (fahrenheit - 32) * 5 / 9 + 273.15;
+
         public static double CoordToMils(int argC) =>
             GetMilAccuracy(1.0 * argC / InternalUnits);
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using PDNAnalyzer.Contracts.DataModel;
+using PDNAnalyzer.Contracts.Helpers;
 using PDNAnalyzer.DataModel.Objects;
 using IPDNADocument = PDNAnalyzer.Contracts.DataModel.IPDNADocument;
 
@@ -225,6 +226,12 @@ internal class PDNADocument : IPDNADocument
         }
 
         return null;
+    }
+
+    /// <inheritdoc />
+    public int GetNetIdByName(string netName)
+    {
+        return netName is null ? -1 : Networks.GetNetsNames().Distinct().ToList().IndexOf(netName);
     }
 
     #endregion
