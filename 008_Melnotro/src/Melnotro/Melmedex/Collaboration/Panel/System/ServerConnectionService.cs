@@ -59,11 +59,13 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
                 if (connectionInfo?.SessionId != sessionId)
                 {
                     // The collaboration service as the platform's connection service finds it.
-                    string collaborationServiceUrl = IEDMS_DXPServerManagerHelper.GetDiscoveryService(ServerManager)?.GetServiceURL("MCADCS");
+                    var discovery = IEDMS_DXPServerManagerHelper.GetDiscoveryService(ServerManager);
+                    string collaborationServiceUrl = discovery?.GetServiceURL("MCADCS");
                     connectionInfo = new ServerConnectionInfo
                     {
                         SessionId = sessionId,
                         CurrentUserId = IEDMS_DXPServerManagerHelper.GetUserInfo(ServerManager)?.GetGUID(),
+                        IdentityServiceUrl = discovery?.GetServiceURL("IDS"),
                         CollaborationServiceUrl = collaborationServiceUrl,
                         CollaborationSupport = !string.IsNullOrEmpty(collaborationServiceUrl),
                     };
