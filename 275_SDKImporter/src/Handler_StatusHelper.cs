@@ -6,22 +6,22 @@ namespace SDKImporter
     /// </summary>
     static class Handler_StatusHelper
     {
-        public static void Set_StatusText1Safe(RT_Importer.IHandler_Status status, string text)
+        public static void Set_StatusText1Safe(this RT_Importer.IHandler_Status status, string text)
         {
             status?.Set_StatusText1(text);
         }
 
-        public static void PercentBeginSafe(RT_Importer.IHandler_Status status, int totalTicks)
+        public static void PercentBeginSafe(this RT_Importer.IHandler_Status status, int totalTicks)
         {
             status?.PercentBegin(totalTicks);
         }
 
-        public static void PercentIncSafe(RT_Importer.IHandler_Status status, int ticks)
+        public static void PercentIncSafe(this RT_Importer.IHandler_Status status, int ticks)
         {
             status?.PercentInc(ticks);
         }
 
-        public static void PercentEndSafe(RT_Importer.IHandler_Status status)
+        public static void PercentEndSafe(this RT_Importer.IHandler_Status status)
         {
             status?.PercentEnd();
         }
@@ -29,7 +29,7 @@ namespace SDKImporter
         /// <summary>
         /// Ends a bar still running, so the next begin starts from nothing.
         /// </summary>
-        public static void PercentClearSafe(RT_Importer.IHandler_Status status)
+        public static void PercentClearSafe(this RT_Importer.IHandler_Status status)
         {
             status?.PercentEnd();
         }

@@ -112,5 +112,14 @@ namespace SDKImporter
         }
 
         public bool IsEnabled() => true;
+
+        /// <summary>
+        /// The folder the wizard imports from; an importer that keeps it overrides SetBaseFolder_Impl.
+        /// </summary>
+        public void SetBaseFolder(string argFolderPath) => SetBaseFolder_Impl(argFolderPath);
+
+        protected virtual void SetBaseFolder_Impl(string argFolderPath)
+        {
+        }
     }
 }

@@ -72,5 +72,49 @@ namespace SDKImporter
         {
             return true;
         }
+
+        /// <summary>
+        /// A new document of the kind, opened in the host and shown, its file made at the path.
+        /// </summary>
+        public static IServerDocument CreateDocument(string filePath, string docKind)
+        {
+            string name = Path.GetFileName(filePath);
+            IServerDocument serverDocument = DXP.IClientHelper.OpenNewDocument(GlobalVars.Client, docKind, name, name, false);
+            if (serverDocument == null)
+                throw new Common.ImporterException(string.Format("Cannot create document of kind {0} from '{1}'.", docKind, name));
+            GlobalVars.Client.ShowDocument(serverDocument);
+            serverDocument.SetFileName(filePath);
+            CreateDocumentFile(filePath);
+            return serverDocument;
+        }
+
+        /// <summary>
+        /// A new board document (the product's board kind) for the board imported from the source
+        /// file, beside the other imported documents.
+        /// </summary>
+        public static IServerDocument CreatePcbDocument(string filePath, string baseFolder, string srcFileName)
+        {
+            return CreateDocument(filePath, DXP.GlobalVars.ProductInfo?.GetPCBDocumentKind() ?? "PCB");
+        }
+
+        /// <summary>
+        /// The product runs as the KiCad viewer (its "KiCadViewer" UI feature).
+        /// </summary>
+        public static bool IsKiCadViewer() => DXP.GlobalVars.ProductInfo?.SupportsUIFeature("KiCadViewer", false) ?? false;
+
+        /// <summary>
+        /// The product runs without its user interface.
+        /// </summary>
+        public static bool InNoGuiMode() => DXP.ProductFeatures.IsNoGUIMode;
+
+        /// <summary>
+        /// Records, in the process's trace, a source file whose format version the importer does not
+        /// support (an error, or a warning it imports anyway), with the version it supports.
+        /// </summary>
+        public static void WriteSupportMessage(string fileName, bool isError, int level, string version, string supportedVersion, string message)
+        {
+            System.Diagnostics.Trace.WriteLine(string.Format("{0} {1}: '{2}' version '{3}' (supported: {4}): {5}",
+                isError ? "Error" : "Warning", level, fileName, version, supportedVersion, message));
+        }
     }
 }

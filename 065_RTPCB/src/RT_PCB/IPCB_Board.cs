@@ -274,5 +274,9 @@ namespace RT_PCB
         [return: MarshalAs(UnmanagedType.BStr)]
         string GenerateUniqueID();
         void RecreateHandles();
+
+        /// <summary>Whether a system of the board (e.g. "Polygon": its polygons' pours) is valid; the KiCad importer turns
+        /// the polygons' off while it adds objects and repours them later.</summary>
+        void SetState_SystemValid([MarshalAs(UnmanagedType.BStr)] string argSystem, [MarshalAs(UnmanagedType.I1)] bool argValid);
     }
 }

@@ -514,12 +514,13 @@ namespace RT_PCB
         eTextManual = 9,
         eDimTextBehindBar = 10,
         eDimTextInsideCenter = 11,
+        eDimensionTextPosition_FlipText = 12,
     }
 
     public static class TDimensionTextPositionConsts
     {
         public const TDimensionTextPosition First = TDimensionTextPosition.eTextAuto;
-        public const TDimensionTextPosition Last = TDimensionTextPosition.eDimTextInsideCenter;
+        public const TDimensionTextPosition Last = TDimensionTextPosition.eDimensionTextPosition_FlipText;
     }
 
     public enum TDimensionUnit : byte
@@ -659,12 +660,13 @@ namespace RT_PCB
         ePhysicalBackdrillLayerPairType,
         eDrillPair_Extended,
         eDrillBuried,
+        eDrillLayerPairLocked,
     }
 
     public static class TDrillLayerPairTypeConsts
     {
         public const TDrillLayerPairType First = TDrillLayerPairType.Regular;
-        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillBuried;
+        public const TDrillLayerPairType Last = TDrillLayerPairType.eDrillLayerPairLocked;
     }
 
     public enum TDrillSymbol : byte

@@ -5,5 +5,5 @@ namespace SDKImporter;
 /// </summary>
 public interface IImporterEntry
 {
-	object CreateImporter(DXP.IClient client);
+	object CreateImporter(RT_ClientServerInterface.IClient client);
 }

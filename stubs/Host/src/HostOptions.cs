@@ -3,6 +3,7 @@
 // servers, whatever reader or writer a plug-in asks for (by server, registry path or INI file).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using RT_ClientServerInterface;
 using RT_CommonInterfaces;
 
@@ -78,10 +79,26 @@ namespace Host
         // The plug-ins dispose their readers and writers; the store outlives them.
         public void Dispose() { }
 
-        // No plug-in started by the host stand-in lists sections or values, or asks for the file.
+        /// <summary>A section's values as "name=value" texts (none for a section not written).</summary>
+        IStrings IOptionsReader.ReadAllValues(String argSection) => new HostStrings(
+            sections.TryGetValue(argSection, out var values) ? values.Select(v => v.Key + "=" + v.Value) : Enumerable.Empty<String>());
+
+        // No plug-in started by the host stand-in lists sections, or asks for the file.
         String IOptionsReader.ReadSection(String argSection) => throw new NotImplementedException();
         IStrings IOptionsReader.GetSections(String argPrefix) => throw new NotImplementedException();
-        IStrings IOptionsReader.ReadAllValues(String argSection) => throw new NotImplementedException();
         String IOptionsReader.GetFileName() => throw new NotImplementedException();
+    }
+
+    /// <summary>A list of texts handed to a plug-in.</summary>
+    public class HostStrings : IStrings
+    {
+        private readonly List<String> items;
+
+        public HostStrings(IEnumerable<String> items) => this.items = items.ToList();
+
+        public int GetCount() => items.Count;
+        public String GetItem(int argIndex) => items[argIndex];
+        public void Add(String argValue) => items.Add(argValue);
+        public int IndexOf(String argValue) => items.IndexOf(argValue);
     }
 }

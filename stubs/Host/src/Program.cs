@@ -134,6 +134,8 @@ namespace Host
                     return HostAllegroImport.Run(allegro, pluginPath, client, commands, output);
                 var method = entry.GetType().GetMethod("CreateImporter", BindingFlags.Public | BindingFlags.Instance)
                              ?? throw new MissingMethodException(entry.GetType().FullName, "CreateImporter");
+                // The importers map boards' layers onto the PCB editor's, which the host has loaded.
+                ((RT_ClientServerInterface.IClient)client).StartServer("PCB");
                 importer = (RT_Importer.IImporterController)method.Invoke(entry, new Object[] { client });
             }
             catch (Exception ex)

@@ -85,7 +85,7 @@ namespace KiCadLib.PCB
         private void CalcAngles(Arc arc)
         {
             // Direction must be known, since the swap below depends on it.
-            Condition.Check(arc.Direction != ArcDirection.Unknowm, "Arc direction is unknown.");
+            Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Arc direction is unknown.");
 
             this.angleBegin = GeometryUtils.CartesianAngle(arc.Begin.X - Center.X, arc.Begin.Y - Center.Y);
             this.angleEnd = GeometryUtils.CartesianAngle(arc.End.X - Center.X, arc.End.Y - Center.Y);

@@ -106,6 +106,12 @@ namespace KiCadLib.PCB
         [Name("user")]
         [Caption("User")]
         USER,
+
+        ALL,
+        BACK,
+        FRONT,
+        INNER,
+        OUTER,
     }
 
     /// <summary>

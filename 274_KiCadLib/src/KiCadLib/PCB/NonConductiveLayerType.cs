@@ -78,4 +78,6 @@ enum NonConductiveLayerType
     USER_8 = 27,
     [Name("User.9")][Caption("User.9")][Id(58)][Color(0xB2A7E8)]
     USER_9 = 28,
+    [Name("ALL_FAB")][Caption("ALL_FAB")][Id(-1)][Color(0x0)]
+    ALL_FAB = 29,
 };

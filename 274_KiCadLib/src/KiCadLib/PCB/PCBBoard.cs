@@ -45,7 +45,7 @@ namespace KiCadLib.PCB
             return true;
         }
 
-        public PCBBoard(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions)
+        public PCBBoard(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
         }

@@ -32,7 +32,7 @@ namespace KiCadLib.PCB
             set
             {
                 // Write once, as on non-conductive layers: only UseDefault can be replaced.
-                if (this.layerType == ConductiveLayerType.UseDefault)
+                if (this.layerType == ConductiveLayerType.UNKNOWN)
                 {
                     this.layerType = value;
                     return;

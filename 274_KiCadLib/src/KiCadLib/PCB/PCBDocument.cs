@@ -27,7 +27,7 @@ namespace KiCadLib.PCB
         /// </summary>
         public ProV6Document ProDocument { get; set; }
 
-        protected PCBDocument(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions)
+        protected PCBDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions)
             : base(project, srcFileName, reportOptions)
         {
             Container = new PCBContainer(0);

@@ -16,7 +16,7 @@ namespace KiCadLib.PCB
             return Name;
         }
 
-        public PCBLibraryDocument(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions) :
+        public PCBLibraryDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions) :
             base(project, srcFileName, reportOptions)
         {
             ModuleList = new Dictionary<string, string>();

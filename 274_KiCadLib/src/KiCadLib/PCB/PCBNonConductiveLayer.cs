@@ -31,7 +31,7 @@ namespace KiCadLib.PCB
             {
                 // Write once: the first value replaces UseDefault; setting the same value again is
                 // allowed, a different one throws.
-                if (this.layerType == NonConductiveLayerType.UseDefault)
+                if (this.layerType == NonConductiveLayerType.UNKNOWN)
                 {
                     this.layerType = value;
                     return;

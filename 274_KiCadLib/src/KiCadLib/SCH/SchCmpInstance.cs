@@ -129,22 +129,22 @@ namespace KiCadLib.SCH
             {
                 case 0:
                     transform.Orientation = Mirror ? 
-                        SchOrientation.R0Mirror :
+                        SchOrientation.MX :
                         SchOrientation.R0;
                     break;
                 case 90:
                     transform.Orientation = Mirror ? 
-                        SchOrientation.R90Mirror :
+                        SchOrientation.MXR90 :
                         SchOrientation.R90;
                     break;
                 case 180:
                     transform.Orientation = Mirror ? 
-                        SchOrientation.R180Mirror :
+                        SchOrientation.MY :
                         SchOrientation.R180;
                     break;
                 case 270:
                     transform.Orientation = Mirror ? 
-                        SchOrientation.R270Mirror :
+                        SchOrientation.MYR90 :
                         SchOrientation.R270;
                     break;
                 // Any rotation other than the four quarter turns maps to UNKNOWN.

@@ -28,7 +28,7 @@ namespace KiCadLib.SCH
 
         #endregion
 
-        protected SchLibDocument(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
+        protected SchLibDocument(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
         {
         }
     }
@@ -59,7 +59,7 @@ namespace KiCadLib.SCH
         /// The v5 document's Version starts out as the value from Utils.KicadV5Date() instead of
         /// being empty.
         /// </summary>
-        public SchLibV5Document(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
+        public SchLibV5Document(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
         {
             symbols = new SchSymbolList();
             Version = Utils.KicadV5Date();
@@ -96,7 +96,7 @@ namespace KiCadLib.SCH
         /// <summary>
         /// Version is left unset here, unlike in the v5 document.
         /// </summary>
-        public SchLibV6Document(Project project, string srcFileName, global::PCB.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
+        public SchLibV6Document(Project project, string srcFileName, RT_Importer.ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
         {
             symbols = new SchSymbolList();
         }

@@ -42,7 +42,7 @@ namespace KiCadLib.SCH
 
         public SchV5Document(Project project, string srcFileName, ILogReportOption reportOptions) : base(project, srcFileName, reportOptions)
         {
-            Version = Common.Utils.KicadV5Date();
+            Version = SDKImporter.Common.Utils.KicadV5Date();
         }
 
         public override bool CanImport()

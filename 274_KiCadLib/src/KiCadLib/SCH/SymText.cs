@@ -43,7 +43,7 @@ namespace KiCadLib.SCH
 
             var symText = new SymText(version);
             // Only the orientation token "0" is horizontal; every other value is vertical.
-            symText.Text.Orient = tokens[1].Value == "0" ? SchTextBase.Orientation.Horizontal : SchTextBase.Orientation.Vertical;
+            symText.Text.Orient = tokens[1].Value == "0" ? SchTextBase.Orientation.Right : SchTextBase.Orientation.Up;
             symText.Text.Pos = new Pt(tokens[2].IntValue, tokens[3].IntValue);
             symText.Text.Height = tokens[4].IntValue;
             symText.Type = tokens[5].IntValue;

@@ -57,10 +57,10 @@ namespace SDKImporter.KiCad
                 wizard.Font = new System.Drawing.Font(System.Drawing.SystemFonts.MenuFont.FontFamily, 8F);
             DevExpress.Skins.SkinManager.EnableFormSkins();
 
-            var client = DXP.GlobalVars.Client as DXP.IClient;
+            var client = DXP.GlobalVars.Client as IClient;
             if (client != null)
             {
-                var currentUITheme = DXP.IUIThemeManagerHelper.CurrentUITheme(client as DXP.IUIThemeManager);
+                var currentUITheme = DXP.IUIThemeManagerHelper.CurrentUITheme(client as RT_UIThemes.IUIThemeManager);
                 if (currentUITheme != null)
                     Melnotro.Controls.Style.Init(currentUITheme.GetHRID(), currentUITheme.GetAttributeDictionary());
                 else

@@ -5,6 +5,7 @@ using KiCadLib;
 using KiCadLib.PCB;
 using KiCadLib.SCH;
 using SDKImporter.KiCad.SCH;
+using Utils = DXP.Utils;
 
 namespace SDKImporter.KiCad
 {
@@ -131,7 +132,7 @@ namespace SDKImporter.KiCad
                 // The project file is created on disk before the workspace opens it, and the open
                 // is required to succeed before any document is imported.
                 ImporterUtils.CreateDocumentFile(ProjectFileName);
-                WSMProject = IWorkspaceHelper.DM_OpenProject(GlobalVars.Workspace, ProjectFileName, true);
+                WSMProject = GlobalVars.Workspace.DM_OpenProject(ProjectFileName, true);
 				if (WSMProject == null)
                 {
                     throw new KiCadException(

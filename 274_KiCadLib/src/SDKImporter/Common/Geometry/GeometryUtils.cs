@@ -1,6 +1,5 @@
 using System;
 using PCB;
-using EDP = DXP.EDPInterfaces;
 
 namespace SDKImporter.Common.Geometry
 {
@@ -70,7 +69,7 @@ namespace SDKImporter.Common.Geometry
         /// True when sourceRect lies entirely inside or on the edge of self; assumes Bottom &lt;=
         /// Top and Left &lt;= Right.
         /// </summary>
-        public static bool IsRectOnOrIn(this PCB.CoordRect self, PCB.CoordRect sourceRect)
+        public static bool IsRectOnOrIn(this global::PCB.CoordRect self, global::PCB.CoordRect sourceRect)
         {
             CoordRect destRect = self;
             return sourceRect.Left >= destRect.Left

@@ -37,6 +37,9 @@ using SDKImporter.Common;
 using SDKImporter.Common.Geometry;
 using SDKImporter.LogReport;
 using SDKImporter.PCB;
+using StringUtils = KiCadStringUtil.StringUtils;
+using TNetScope = RT_PCB.TNetScope;
+using TObjectId = RT_PCB.TObjectId;
 
 
 namespace SDKImporter.KiCad.PCB
@@ -536,7 +539,7 @@ namespace SDKImporter.KiCad.PCB
                return;
            }
 
-           List<IPolySegment> polySegments = new List<IPolySegment>();
+           List<PolySegment> polySegments = new List<PolySegment>();
 
            GetPolySegments(boardOutline.ShapeList, polySegments);
            if (polySegments.Count > 0)
@@ -740,6 +743,33 @@ namespace SDKImporter.KiCad.PCB
 
        #region Primitives
 
+       /// <summary>
+       /// A primitive goes into the component or onto the board it is imported for, and joins the
+       /// host's net of its KiCad net.
+       /// </summary>
+       protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive kicadPrimitive)
+       {
+           if (melnotroContainer.GetState_ObjectID() == TObjectId.eComponentObject)
+           {
+               ((IPCB_Component)melnotroContainer).AddPCBObject(cyleLiorimitive);
+           }
+           else if (melnotroContainer.GetState_ObjectID() == TObjectId.eBoardObject)
+           {
+               MelnotroBoard.AddPCBObject(cyleLiorimitive);
+           }
+           else
+           {
+               throw new KiCadException("Unknown container type: " + melnotroContainer.GetState_ObjectIDString());
+           }
+
+           if (kicadPrimitive?.Net != null)
+           {
+               var melnotroNet = MelnotroNetByKiCadNet(kicadPrimitive.Net);
+               if (melnotroNet != null)
+                   SetNetToPrimitive(cyleLiorimitive, melnotroNet);
+           }
+       }
+
        protected override bool ImportPrimitive(IPCB_Primitive pcbContainer, PCBPrimitive primitive, ILogSection logSection)
        {
            bool result = false;
@@ -805,7 +835,7 @@ namespace SDKImporter.KiCad.PCB
            return result;
        }
 
-       private TSurfaceImportType GetSurfaceImportType(PCBZone zone, IPCB_Primitive pcbContainer, IV7_Layer melnotroLayer)
+       private TSurfaceImportType GetSurfaceImportType(PCBZone zone, IPCB_Primitive pcbContainer, V7_Layer melnotroLayer)
         {
             V7_Layer pcbLayer = new V7_Layer(melnotroLayer);
             // Zones on signal layers at board level become polygons, or cutouts when keepout is
@@ -842,7 +872,7 @@ namespace SDKImporter.KiCad.PCB
 
         protected bool ImportSurface(IPCB_Primitive pcbContainer, PCBZone zone)
         {
-            IV7_Layer melnotroLayer;
+            V7_Layer melnotroLayer;
             List<IPCB_Primitive> primitives = new List<IPCB_Primitive>();
             if (zone.Layer == null && zone.Layers != null)
             {
@@ -883,7 +913,7 @@ namespace SDKImporter.KiCad.PCB
             return false;
         }
 
-        protected override void CreateSurfacePCBPrimitives(PCBZone zone, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
+        protected override void CreateSurfacePCBPrimitives(PCBZone zone, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
         {
             // Every closed shape on the layer with ID 56 competes for the outline. The one with
             // the largest area so far becomes the outline, the one it replaces becomes a cutout,
@@ -931,7 +961,7 @@ namespace SDKImporter.KiCad.PCB
 
         protected override void CreateLinePCBPrimitives(
            KiCadLib.PCB.Line line,
-           IV7_Layer melnotroLayer,
+           V7_Layer melnotroLayer,
            List<IPCB_Primitive> primitives)
         {
             Condition.Check(line != null, "Line not assigned.");
@@ -970,7 +1000,7 @@ namespace SDKImporter.KiCad.PCB
 
         private bool ImportVia(IPCB_Primitive pcbContainer, PCBVia via)
         {
-            IV7_Layer melnotroLayer;
+            V7_Layer melnotroLayer;
             if (!MelnotroLayerByKiCadLayer(via.Layer, out melnotroLayer))
             {
                 return false;
@@ -986,7 +1016,7 @@ namespace SDKImporter.KiCad.PCB
             return false;
         }
 
-       private IPCB_Via CreateViaPCBPrimitive(PCBVia via, IV7_Layer melnotroLayer)
+       private IPCB_Via CreateViaPCBPrimitive(PCBVia via, V7_Layer melnotroLayer)
        {
            Condition.Check(via != null, "via not assigned.");
 
@@ -1000,10 +1030,10 @@ namespace SDKImporter.KiCad.PCB
 
            SetLayer(pcbVia, TV6_Layer.eMultiLayer);
 
-           IV7_Layer fromLayer;
+           V7_Layer fromLayer;
            MelnotroLayerByKiCadLayer(via.FromTo.FromLayer, out fromLayer);
 
-           IV7_Layer toLayer;
+           V7_Layer toLayer;
            MelnotroLayerByKiCadLayer(via.FromTo.ToLayer, out toLayer);
 
            // A via whose start or end layer doesn't map is skipped (null), and ImportVia reports
@@ -1030,7 +1060,7 @@ namespace SDKImporter.KiCad.PCB
 
            // The solder mask expansion cache is marked manual before tenting is turned on for both
            // sides.
-           V7_PadCache cache = pcbVia.GetState_Cache();
+           TV7_PadCache cache = pcbVia.GetState_Cache();
            cache.SolderMaskExpansionValid = TCacheState.eCacheManual;
            pcbVia.SetState_Cache(cache);
            pcbVia.SetState_IsTenting(true);
@@ -1039,10 +1069,10 @@ namespace SDKImporter.KiCad.PCB
            return pcbVia;
        }
 
-       private IPCB_DrillLayerPair AddLayerPair(IV7_Layer lowLayer, IV7_Layer highLayer)
+       private IPCB_DrillLayerPair AddLayerPair(V7_Layer lowLayer, V7_Layer highLayer)
        {
-           uint lowLayerId = lowLayer.GetID();
-           uint highLayerId = highLayer.GetID();
+           uint lowLayerId = lowLayer.ID;
+           uint highLayerId = highLayer.ID;
 
            // The pair with low ID 1 and high ID 32 is never added, only looked up. Other pairs are
            // added once each, tracked through addedLayerPairs, so vias that share a span don't
@@ -1066,14 +1096,14 @@ namespace SDKImporter.KiCad.PCB
             Condition.Check(component.Pt != null, "Pt not assigned.");
             bool isMirrored = false;
 
-            IV7_Layer layer;
+            V7_Layer layer;
             // layer is used without a null check, so a placed layer that fails to map throws here.
             MelnotroLayerByKiCadLayer(component.PlacedLayer, out layer);
 
            // A component placed on the layer with ID 32 is treated as mirrored. It is flipped
            // along X about its own X location after its texts are set up, and the mirror flag is
            // passed to the text setup.
-           if (layer.GetID() == 32)
+           if (layer.ID == 32)
            {
                isMirrored = true;
            }
@@ -1143,18 +1173,18 @@ namespace SDKImporter.KiCad.PCB
 
                 if (isMirrored)
                 {
-                    IPCB_PrimitiveHelper.FlipXY(pcbComponent, pcbComponent.GetState_XLocation(), TMirrorOperation.eMirrorObjectOperation_FlipAlongX);
+                    IPCB_PrimitiveHelper.FlipXY(pcbComponent, pcbComponent.GetState_XLocation(), TMirrorOperation.eHMirror);
                 }
 
                 if (valueText != null)
                 {
-                    IV7_Layer commentPrimitiveLayer;
+                    V7_Layer commentPrimitiveLayer;
                     MelnotroLayerByKiCadLayer(valueText.Layer, out commentPrimitiveLayer);
                     SetLayer(pcbComponentComment, commentPrimitiveLayer);
                 }
                 if (refText != null)
                 {
-                    IV7_Layer refPrimitiveLayer;
+                    V7_Layer refPrimitiveLayer;
                     MelnotroLayerByKiCadLayer(refText.Layer, out refPrimitiveLayer);
                     SetLayer(pcbComponentName, refPrimitiveLayer);
                 }
@@ -1169,7 +1199,7 @@ namespace SDKImporter.KiCad.PCB
                 // A component with no pads is marked mechanical.
                 if (!component.Primitives.OfType<PCBSymbolPad>().Any())
                 {
-                    pcbComponent.SetState_ComponentKind(EDP.TComponentKind.eComponentKind_Mechanical);
+                    pcbComponent.SetState_ComponentKind(TComponentKind.eComponentKind_Mechanical);
                 }
 
                 var uniqueId = MelnotroBoard.GenerateUniqueID();
@@ -1209,7 +1239,7 @@ namespace SDKImporter.KiCad.PCB
                    IPCB_Text compName = ((IPCB_Component)pcbContainer).GetState_Name();
                    result = string.Format("{0}-{1}", compName.GetState_Text(), result);
                    break;
-               case TObjectId.eFreePrimitiveContainer:
+               case TObjectId.eBoardObject:
                    result = string.Format("Free-{0}", result);
                    break;
                default:
@@ -1276,7 +1306,7 @@ namespace SDKImporter.KiCad.PCB
 
         private bool ImportDimensionV5(IPCB_Primitive pcbContainer, PCBDimension dimension)
         {
-            IV7_Layer melnotroLayer;
+            V7_Layer melnotroLayer;
 
             if (!MelnotroLayerByKiCadLayer(dimension.Layer, out melnotroLayer))
             {
@@ -1319,42 +1349,42 @@ namespace SDKImporter.KiCad.PCB
             // always read as imperial, and the mils branch is never reached.
             if (dimension.Text.String.Contains("mm"))
             {
-                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Metric);
+                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eMillimeters);
                 pcbDimension.SetState_TextPrecision(3);
             }
             else if (dimension.Text.String.Contains("in"))
             {
-                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Imperial);
+                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eInches);
             }
             else if (dimension.Text.String.Contains("mils"))
             {
-                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Mils);
+                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eMils);
             }
             else
             {
-                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Auto);
+                pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eAutomaticUnit);
             }
 
             pcbDimension.SetState_DimensionKind(TDimensionKind.eLinearDimension);
 
-            var pcbDimensionReference1 = new SDimensionReference();
-            pcbDimensionReference1.Point.X = MelnotroCoordX(dimension.Feature1.Vertices.GetPoint(0, 0).X);
-            pcbDimensionReference1.Point.Y = MelnotroCoordY(dimension.Feature1.Vertices.GetPoint(0, 0).Y);
+            var pcbDimensionReference1 = new TDimensionReference();
+            pcbDimensionReference1.Point.x = MelnotroCoordX(dimension.Feature1.Vertices.GetPoint(0, 0).X);
+            pcbDimensionReference1.Point.y = MelnotroCoordY(dimension.Feature1.Vertices.GetPoint(0, 0).Y);
             pcbDimensionReference1.Anchor = -1;
-            pcbDimension.SetState_References(0, new DimensionReference(pcbDimensionReference1));
+            pcbDimension.SetState_References(0, pcbDimensionReference1);
 
-            var pcbDimensionReference2 = new SDimensionReference();
-            pcbDimensionReference2.Point.X =MelnotroCoordX(dimension.Feature2.Vertices.GetPoint(0, 0).X);
-            pcbDimensionReference2.Point.Y = MelnotroCoordY(dimension.Feature2.Vertices.GetPoint(0, 0).Y);
+            var pcbDimensionReference2 = new TDimensionReference();
+            pcbDimensionReference2.Point.x =MelnotroCoordX(dimension.Feature2.Vertices.GetPoint(0, 0).X);
+            pcbDimensionReference2.Point.y = MelnotroCoordY(dimension.Feature2.Vertices.GetPoint(0, 0).Y);
             pcbDimensionReference2.Anchor = -1;
-            pcbDimension.SetState_References(1, new DimensionReference(pcbDimensionReference2));
+            pcbDimension.SetState_References(1, pcbDimensionReference2);
 
             double arrowSize = 0;
             // The arrow size is the length of the first arrow stroke.
             arrowSize = GeometryUtils.GetDistanceBetweenPoints(dimension.Arrow1a.Vertices.GetPoint(0, 0), dimension.Arrow1a.Vertices.GetPoint(1, 0));
             pcbDimension.SetState_ArrowSize(MelnotroCoord(arrowSize));
 
-            pcbDimension.SetState_ArrowPosition(TDimensionArrowPosition.ePosition_Outside);
+            pcbDimension.SetState_ArrowPosition(TDimensionArrowPosition.eOutside);
 
             // The extension offset is the shorter distance from the end of the first feature line
             // to either end of the crossbar.
@@ -1369,7 +1399,7 @@ namespace SDKImporter.KiCad.PCB
                 pcbDimension.SetState_LineWidth(MelnotroCoord(dimension.Width.Value));
             }
 
-            pcbDimension.SetState_Style(TUnitStyle.eStyle_AboveLine);
+            pcbDimension.SetState_Style(TUnitStyle.eYesUnits);
             AddPrimitiveToContainer(pcbContainer, pcbDimension, dimension);
 
             return true;
@@ -1417,7 +1447,7 @@ namespace SDKImporter.KiCad.PCB
 
         private bool ImportDimensionV6(IPCB_Primitive pcbContainer, PCBDimension dimension)
         {
-            IV7_Layer melnotroLayer;
+            V7_Layer melnotroLayer;
             if (!MelnotroLayerByKiCadLayer(dimension.Layer, out melnotroLayer))
             {
                 return false;
@@ -1434,7 +1464,7 @@ namespace SDKImporter.KiCad.PCB
 
             pcbDimension.SetState_DimensionKind(TDimensionKind.eLinearDimension);
 
-            pcbDimension.SetState_ArrowPosition(TDimensionArrowPosition.ePosition_Outside);
+            pcbDimension.SetState_ArrowPosition(TDimensionArrowPosition.eOutside);
 
             if (!String.IsNullOrEmpty(Options.FontName))
             {
@@ -1444,7 +1474,7 @@ namespace SDKImporter.KiCad.PCB
 
             if (dimension.Text != null)
             {
-                pcbDimension.SetState_TextPosition(TDimensionTextPosition.eDimensionTextPosition_Above);
+                pcbDimension.SetState_TextPosition(TDimensionTextPosition.eTextTop);
                 pcbDimension.SetState_TextX(MelnotroCoordX(dimension.Text.Pt.X));
                 pcbDimension.SetState_TextY(MelnotroCoordY(dimension.Text.Pt.Y));
 
@@ -1460,17 +1490,17 @@ namespace SDKImporter.KiCad.PCB
 
             if (dimension.Pts != null && dimension.Pts.Vertices.Count == 2)
             {
-                var pcbDimensionReference1 = new SDimensionReference();
-                pcbDimensionReference1.Point.X = MelnotroCoordX(dimension.Pts.Vertices.GetPoint(0, 0).X);
-                pcbDimensionReference1.Point.Y = MelnotroCoordY(dimension.Pts.Vertices.GetPoint(0, 0).Y);
+                var pcbDimensionReference1 = new TDimensionReference();
+                pcbDimensionReference1.Point.x = MelnotroCoordX(dimension.Pts.Vertices.GetPoint(0, 0).X);
+                pcbDimensionReference1.Point.y = MelnotroCoordY(dimension.Pts.Vertices.GetPoint(0, 0).Y);
                 pcbDimensionReference1.Anchor = -1;
-                pcbDimension.SetState_References(0, new DimensionReference(pcbDimensionReference1));
+                pcbDimension.SetState_References(0, pcbDimensionReference1);
 
-                var pcbDimensionReference2 = new SDimensionReference();
-                pcbDimensionReference2.Point.X = MelnotroCoordX(dimension.Pts.Vertices.GetPoint(1, 0).X);
-                pcbDimensionReference2.Point.Y = MelnotroCoordY(dimension.Pts.Vertices.GetPoint(1, 0).Y);
+                var pcbDimensionReference2 = new TDimensionReference();
+                pcbDimensionReference2.Point.x = MelnotroCoordX(dimension.Pts.Vertices.GetPoint(1, 0).X);
+                pcbDimensionReference2.Point.y = MelnotroCoordY(dimension.Pts.Vertices.GetPoint(1, 0).Y);
                 pcbDimensionReference2.Anchor = -1;
-                pcbDimension.SetState_References(1, new DimensionReference(pcbDimensionReference2));
+                pcbDimension.SetState_References(1, pcbDimensionReference2);
             }
 
             if (dimension.Format != null)
@@ -1478,29 +1508,29 @@ namespace SDKImporter.KiCad.PCB
                 switch (dimension.Format.Format)
                 {
                     case PcbDimensionFormat.UnitFormatType.NoUnit:
-                        pcbDimension.SetState_Style(TUnitStyle.eStyle_NoUnitStyle);
+                        pcbDimension.SetState_Style(TUnitStyle.eNoUnits);
                         break;
                     case PcbDimensionFormat.UnitFormatType.Unit:
-                        pcbDimension.SetState_Style(TUnitStyle.eStyle_AboveLine);
+                        pcbDimension.SetState_Style(TUnitStyle.eYesUnits);
                         break;
                     case PcbDimensionFormat.UnitFormatType.ParenthUnits:
-                        pcbDimension.SetState_Style(TUnitStyle.eStyle_InLineAbove);
+                        pcbDimension.SetState_Style(TUnitStyle.eParenthUnits);
                         break;
                 }
 
                 switch (dimension.Format.Units)
                 {
                     case PcbDimensionFormat.UnitsType.Inches:
-                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Imperial);
+                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eInches);
                         break;
                     case PcbDimensionFormat.UnitsType.Millimeters:
-                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Metric);
+                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eMillimeters);
                         break;
                     case PcbDimensionFormat.UnitsType.Mils:
-                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Mils);
+                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eMils);
                         break;
                     case PcbDimensionFormat.UnitsType.Automatic:
-                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eDimensionUnit_Auto);
+                        pcbDimension.SetState_TextDimensionUnit(TDimensionUnit.eAutomaticUnit);
                         break;
                 }
 
@@ -1569,10 +1599,10 @@ namespace SDKImporter.KiCad.PCB
 
         private void RemoveDefaultRules()
         {
-           RemoveDefaultRule(TRuleKind.eRule_HoleSize);
+           RemoveDefaultRule(TRuleKind.eRule_MaxMinHoleSize);
            RemoveDefaultRule(TRuleKind.eRule_Clearance);
-           RemoveDefaultRule(TRuleKind.eRule_RoutingWidth);
-           RemoveDefaultRule(TRuleKind.eRule_PlaneConnectStyle);
+           RemoveDefaultRule(TRuleKind.eRule_MaxMinWidth);
+           RemoveDefaultRule(TRuleKind.eRule_PolygonConnectStyle);
         }
 
         /// <summary>
@@ -1689,8 +1719,8 @@ namespace SDKImporter.KiCad.PCB
 
             if (minHoleSize != null)
             {
-                RemoveDefaultRule(TRuleKind.eRule_HoleSize);
-                IPCB_MaxMinHoleSizeConstraint holeSizeRule = (IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(TRuleKind.eRule_HoleSize);
+                RemoveDefaultRule(TRuleKind.eRule_MaxMinHoleSize);
+                IPCB_MaxMinHoleSizeConstraint holeSizeRule = (IPCB_MaxMinHoleSizeConstraint)CreatePCBRule(TRuleKind.eRule_MaxMinHoleSize);
                 holeSizeRule.SetState_AbsoluteValues(true);
                 holeSizeRule.SetState_MinLimit(MelnotroCoord(minHoleSize.Value));
                 // The maximum is fixed at 10 in source units.
@@ -1707,8 +1737,8 @@ namespace SDKImporter.KiCad.PCB
                 return;
             }
 
-            RemoveDefaultRule(TRuleKind.eRule_RoutingWidth);
-            IPCB_MaxMinWidthConstraint uWirRule = (IPCB_MaxMinWidthConstraint)CreatePCBRule(TRuleKind.eRule_RoutingWidth);
+            RemoveDefaultRule(TRuleKind.eRule_MaxMinWidth);
+            IPCB_MaxMinWidthConstraint uWirRule = (IPCB_MaxMinWidthConstraint)CreatePCBRule(TRuleKind.eRule_MaxMinWidth);
 
             // The minimum falls back to 0.254 when TraceMin is unset. The preferred width is 0.254
             // unless the "Default" net class sets a trace width. The maximum is fixed at 10.
@@ -1728,7 +1758,7 @@ namespace SDKImporter.KiCad.PCB
             // Widths are set only for conductive layers that are in use and map to a board layer.
             foreach (PCBConductiveLayer layer in LayerUtilites.GetUsedLayersFromDocument(Document).OfType<PCBConductiveLayer>())
             {
-                IV7_Layer melnotroLayer;
+                V7_Layer melnotroLayer;
                 if (MelnotroLayerByKiCadLayer(layer, out melnotroLayer))
                 {
                     uWirRule.SetState_MinWidth(melnotroLayer, MelnotroCoord(minWidth));
@@ -1751,7 +1781,7 @@ namespace SDKImporter.KiCad.PCB
             // replaces the default that RemoveDefaultRules took out.
             if (PolygonConnectStyleRules.Count == 0)
             {
-                 IPCB_PolygonConnectStyleRule pcsBoard = (IPCB_PolygonConnectStyleRule)CreatePCBRule(TRuleKind.eRule_PlaneConnectStyle);
+                 IPCB_PolygonConnectStyleRule pcsBoard = (IPCB_PolygonConnectStyleRule)CreatePCBRule(TRuleKind.eRule_PolygonConnectStyle);
                  pcsBoard.SetState_ConnectStyle(TPlaneConnectStyle.eDirectConnectToPlane);
                  MelnotroBoard.AddPCBObject(pcsBoard);
             }

@@ -1,7 +1,6 @@
 using System;
 using PCB;
 using KiCadLib.PCB;
-using KiCadLib.Common;
 
 namespace SDKImporter.KiCad.PCB
 {

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Windows.Forms;
 using EDIF;
 using SDKImporter.Common;
+using Pt = KiCadLib.PCB.Pt;
+using Arc = KiCadLib.PCB.Arc;
 
 namespace SDKImporter.KiCad.PCB
 {

@@ -50,7 +50,7 @@ namespace SDKImporter.KiCad.PCB
         {
             // A null layer and a layer with ID 0 both count as unmapped, matching
             // LayerMappingRecord.IsMapped.
-            return melnotroLayer == null || melnotroLayer.GetID() == 0;
+            return melnotroLayer == null || melnotroLayer.ID == 0;
         }
         //--------------------------------------------------------------------------------------------
         protected V7_Layer CreateEmptyLayer()
@@ -66,7 +66,7 @@ namespace SDKImporter.KiCad.PCB
 
             // The host may return a plain interface, so it is wrapped to give callers a V7_Layer
             // either way.
-            return result is V7_Layer ? (V7_Layer)result : new V7_Layer((IV7_Layer)result);
+            return result is V7_Layer ? (V7_Layer)result : new V7_Layer((V7_Layer)result);
         }
         //--------------------------------------------------------------------------------------------
         protected void SetLayerMapping(LayerMappingRecord layerMapping, V7_Layer melnotroLayer)
@@ -125,7 +125,7 @@ namespace SDKImporter.KiCad.PCB
                 {
                     // If the numbered layer is taken or not allowed, the first free signal layer
                     // is tried; if that also fails the result stays empty.
-                    defaultMidLayer = FirstLayerInRange(TLayerPartition.eLayerPartition_Signal);        // Fall back to First signal layer
+                    defaultMidLayer = FirstLayerInRange(TLayerPartition.eMidLayer);        // Fall back to First signal layer
                     CheckAvailableNotUsedLayer(defaultMidLayer, ref result);
                 }
             }
@@ -182,29 +182,29 @@ namespace SDKImporter.KiCad.PCB
                     break;
 
                 case NonConductiveLayerType.B_FAB:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical5, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical5, ref result);
                     break;
 
                 case NonConductiveLayerType.F_FAB:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical6, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical6, ref result);
                     break;
 
                 case NonConductiveLayerType.DWGS_USER:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical7, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical7, ref result);
                     break;
 
                 // Shares mechanical 7 with the drawings layer, so whichever of the two is mapped
                 // first takes it and the other falls back.
                 case NonConductiveLayerType.CMTS_USER:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical7, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical7, ref result);
                     break;
 
                 case NonConductiveLayerType.ECO1_USER:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical8, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical8, ref result);
                     break;
 
                 case NonConductiveLayerType.ECO2_USER:
-                    CheckAvailableNotUsedLayer(TV6_Layer.eMechanical9, ref result);
+                    CheckAvailableNotUsedLayer(TV6_Layer.eV6_Mechanical9, ref result);
                     break;
 
                 case NonConductiveLayerType.EDGE_CUTS:
@@ -244,22 +244,22 @@ namespace SDKImporter.KiCad.PCB
                 TV6_Layer.eMidLayer12,
                 TV6_Layer.eMidLayer13,
                 TV6_Layer.eMidLayer14,
-                TV6_Layer.eMidLayer15,
-                TV6_Layer.eMidLayer16,
-                TV6_Layer.eMidLayer17,
-                TV6_Layer.eMidLayer18,
-                TV6_Layer.eMidLayer19,
-                TV6_Layer.eMidLayer20,
-                TV6_Layer.eMidLayer21,
-                TV6_Layer.eMidLayer22,
-                TV6_Layer.eMidLayer23,
-                TV6_Layer.eMidLayer24,
-                TV6_Layer.eMidLayer25,
-                TV6_Layer.eMidLayer26,
-                TV6_Layer.eMidLayer27,
-                TV6_Layer.eMidLayer28,
-                TV6_Layer.eMidLayer29,
-                TV6_Layer.eMidLayer30,
+                TV6_Layer.eV6_MidLayer15,
+                TV6_Layer.eV6_MidLayer16,
+                TV6_Layer.eV6_MidLayer17,
+                TV6_Layer.eV6_MidLayer18,
+                TV6_Layer.eV6_MidLayer19,
+                TV6_Layer.eV6_MidLayer20,
+                TV6_Layer.eV6_MidLayer21,
+                TV6_Layer.eV6_MidLayer22,
+                TV6_Layer.eV6_MidLayer23,
+                TV6_Layer.eV6_MidLayer24,
+                TV6_Layer.eV6_MidLayer25,
+                TV6_Layer.eV6_MidLayer26,
+                TV6_Layer.eV6_MidLayer27,
+                TV6_Layer.eV6_MidLayer28,
+                TV6_Layer.eV6_MidLayer29,
+                TV6_Layer.eV6_MidLayer30,
             };
 
             TV6_Layer result = TV6_Layer.eNoLayer;
@@ -288,7 +288,7 @@ namespace SDKImporter.KiCad.PCB
         {
             V7_Layer result = CreateEmptyLayer();
 
-            V7_Layer layer = FirstLayerInRange(TLayerPartition.eLayerPartition_Mechanical);
+            V7_Layer layer = FirstLayerInRange(TLayerPartition.eMechanicalLayer);
             CheckAvailableNotUsedLayer(layer, ref result);
 
             return result;

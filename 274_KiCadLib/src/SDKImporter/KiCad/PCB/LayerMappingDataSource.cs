@@ -21,7 +21,7 @@ namespace SDKImporter.KiCad.PCB
                        .FirstOrDefault();
         }
         //--------------------------------------------------------------------------------------------
-        public IV7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
+        public V7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
         {
             LayerMappingRecord record = FindByBoardLayer(boardLayer);
             return record == null ? null : record.MelnotroLayer;
@@ -114,7 +114,7 @@ namespace SDKImporter.KiCad.PCB
 
                 // Removes the destination record only when both sides map to the same host layer
                 // ID.
-                if (srcLayer.GetID() == dstLayer.GetID())
+                if (srcLayer.ID == dstLayer.ID)
                     Remove(dstRecord);
             }
         }

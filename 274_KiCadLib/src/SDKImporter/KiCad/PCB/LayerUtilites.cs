@@ -118,12 +118,12 @@ namespace SDKImporter.KiCad.PCB
             int index;
             // Mechanical prefix is tried first; each prefix check is case-insensitive and needs an
             // integer suffix to match.
-            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eLayerPartition_Mechanical), out index))
+            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eMechanicalLayer), out index))
                 return V7_Layer.MechanicalLayer((ulong)index);
-            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eLayerPartition_Signal), out index))
-                return layer.MidLayer((ulong)index);
-            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eLayerPartition_InternalElectricalToRouting), out index))
-                return layer.InternalPlaneLayer((ulong)index);
+            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eMidLayer), out index))
+                return global::PCB.V7_Layer.MidLayer((ulong)index);
+            if (GetStringPrefixAndIndex(name, layer.LayerPartitionToString(TLayerPartition.eInternalPlane), out index))
+                return global::PCB.V7_Layer.InternalPlaneLayer((ulong)index);
             // Names with no known prefix and numeric suffix are parsed by the host's own string
             // format.
             return new V7_Layer().FromString(name);

@@ -14,18 +14,21 @@ using Arc = KiCadLib.PCB.Arc;
 using CoordPoint = PCB.CoordPoint;
 using CoordRect = PCB.CoordRect;
 using CoordRectHelper = SDKImporter.Common.Geometry.CoordRectHelper;
-using Dimension = KiCadLib.PCB.Dimension;
 using Geometry = KiCadLib.PCB.Geometry;
 using GeometryUtils = SDKImporter.Common.Geometry.GeometryUtils;
-using IntfList = SDKImporter.PCB.IntfList;
-using IPCB_GeometricPolygon = PCB.IPCB_GeometricPolygon;
-using IPCB_Pad = PCB.IPCB_Pad;
-using IPCB_Region = PCB.IPCB_Region;
-using IPCB_Text = PCB.IPCB_Text;
+using IntfList = EDP.InterfaceList;
+using IInterfaceList = rt_basic.IInterfaceList;
+using IPCB_GeometricPolygon = RT_PCB.IPCB_GeometricPolygon;
+using IPCB_Pad = RT_PCB.IPCB_Pad;
+using IPCB_Region = RT_PCB.IPCB_Region;
+using IPCB_Text = RT_PCB.IPCB_Text;
 using Line = KiCadLib.PCB.Line;
 using PolySegment = PCB.PolySegment;
 using Text = KiCadLib.PCB.Text;
-using TPlaneConnectStyle = PCB.TPlaneConnectStyle;
+using TPlaneConnectStyle = RT_PCB.TPlaneConnectStyle;
+using TObjectCreationMode = RT_PCB.TObjectCreationMode;
+using TObjectId = RT_PCB.TObjectId;
+using TUnit = RT_PCB.TUnit;
 
 namespace SDKImporter.KiCad.PCB
 {
@@ -101,14 +104,14 @@ namespace SDKImporter.KiCad.PCB
 				if (MelnotroLayerByKiCadLayer(layer, out var melnotroLayer))
 				{
 					V7_Layer v7Layer = new V7_Layer(melnotroLayer);
-					if (!uniqueMelnotroLayers.TryGetValue(v7Layer.GetID(), out var holdLayers))
+					if (!uniqueMelnotroLayers.TryGetValue(v7Layer.ID, out var holdLayers))
 					{
 						holdLayers = new HashSet<PCBLayer>();
-						uniqueMelnotroLayers.Add(v7Layer.GetID(), holdLayers);
+						uniqueMelnotroLayers.Add(v7Layer.ID, holdLayers);
 					}
 
 					holdLayers.Add(layer);
-					uniqueV7altiumLayers[v7Layer.GetID()] = v7Layer;
+					uniqueV7altiumLayers[v7Layer.ID] = v7Layer;
 				}
 			}
 
@@ -123,7 +126,7 @@ namespace SDKImporter.KiCad.PCB
 				// layer.
 				if (lastMelnotroLayerObject == null)
 				{
-					LayerStack.InsertLayer((TV6_Layer)v7Layer.GetID());
+					LayerStack.InsertLayer((TV6_Layer)v7Layer.ID);
 				}
 				else
 				{
@@ -256,7 +259,7 @@ namespace SDKImporter.KiCad.PCB
 
 		#region Создание Графики
 
-		protected void CreateContourPCBPrimitives(VertexList vertices, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		protected void CreateContourPCBPrimitives(VertexList vertices, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			Condition.Check(vertices != null, "Vertices list not assigned.");
 			Condition.Check(vertices.Any(), "Vertices list is empty.");
@@ -307,7 +310,7 @@ namespace SDKImporter.KiCad.PCB
 		/// split into connected parts, each becoming a separate region. Signal layers or an
 		/// explicit request give copper regions; other layers give named regions.
 		/// </summary>
-		private void CreateSurfacePCBPrimitivesAsRegions(Surface surface, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives,
+		private void CreateSurfacePCBPrimitivesAsRegions(Surface surface, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives,
 			bool createAsRegionKindCopper = false)
 		{
 			IPCB_Contour contour = CreatePCBContourFromVertices(surface.Shape.Vertices);
@@ -321,7 +324,7 @@ namespace SDKImporter.KiCad.PCB
 			IPCB_GeometricPolygon polygon = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 			polygon.AddContour(contour);
 			IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
-			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOpAnd, polygon, emptyPoly,
+			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 				polygon);
 			IInterfaceList list = new IntfList();
 			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
@@ -350,7 +353,7 @@ namespace SDKImporter.KiCad.PCB
 		/// <param name="zone"></param>
 		/// <param name="melnotroLayer"></param>
 		/// <param name="primitives"></param>
-		private void CreateSurfacePCBPrimitivesAsCutoutRegions(PCBZone zone, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		private void CreateSurfacePCBPrimitivesAsCutoutRegions(PCBZone zone, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			IPCB_Contour contour = CreatePCBContourFromVertices(zone.Surface.Shape.Vertices);
 			if (contour == null)
@@ -363,7 +366,7 @@ namespace SDKImporter.KiCad.PCB
 			IPCB_GeometricPolygon polygon = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 			polygon.AddContour(contour);
 			IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
-			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOpAnd, polygon, emptyPoly,
+			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 				polygon);
 			IInterfaceList list = new IntfList();
 			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
@@ -382,29 +385,29 @@ namespace SDKImporter.KiCad.PCB
 					if (zone.TracksAllowed.HasValue)
 					{
 						if (!zone.TracksAllowed.Value)
-							keepOutRestriction.Add(TKeepoutObj.eKeepoutObj_Tracks);
+							keepOutRestriction.Add(TKeepoutObj.eKeepout_Track);
 					}
 
 					if (zone.ViasAllowed.HasValue)
 					{
 						if(!zone.ViasAllowed.Value)
-							keepOutRestriction.Add(TKeepoutObj.eKeepoutObj_Vias);
+							keepOutRestriction.Add(TKeepoutObj.eKeepout_Via);
 					}
 
 					if (zone.CopperpourAllowed.HasValue)
 					{
 						if (!zone.CopperpourAllowed.Value)
-							keepOutRestriction.Add(TKeepoutObj.eKeepoutObj_Copperpour);
+							keepOutRestriction.Add(TKeepoutObj.eKeepout_Copper);
 					}
 
-					eg.SetState_KeepoutRestrictions(new TKeepoutRestrictionsSet(keepOutRestriction));
+					eg.SetState_KeepoutRestrictions(new TKeepoutRestrictionsSet(keepOutRestriction.ToArray()));
 				}
 
 				primitives.Add(region);
 			}
 		}
 
-		protected void GetPolySegments(VertexList vertices, List<IPolySegment> polySegments)
+		protected void GetPolySegments(VertexList vertices, List<PolySegment> polySegments)
 		{
 			//------ Один сегмент в списке геометрии и это дуга ------>>
             if (vertices.Count == 1 && vertices[0] is Arc)
@@ -592,10 +595,10 @@ namespace SDKImporter.KiCad.PCB
 			string firstScope = $@"IsNamedPolygon('{polygonName}')";
 
 			var connectDirect =
-				GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+				GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 			connectDirect.SetState_Name($@"Polygon_{polygonName}_ConnectDirect");
 			connectDirect.SetState_Scope1Expression(firstScope);
-			connectDirect.SetState_ConnectStyle(TPlaneConnectStyle.eConnectDirect);
+			connectDirect.SetState_ConnectStyle(TPlaneConnectStyle.eDirectConnectToPlane);
 
 			IPCB_PolygonConnectStyleRule connect90 = null;
 			IPCB_PolygonConnectStyleRule connect45 = null;
@@ -608,22 +611,22 @@ namespace SDKImporter.KiCad.PCB
 					connectDirect.SetState_Scope2Expression("IsVia or IsSMTPin");
 
 					connect90 =
-						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 					connect90.SetState_Name($@"Polygon_{polygonName}_ConnectRelief90");
 					connect90.SetState_Scope1Expression(firstScope);
 					// Through-hole-only mode connects vias and SMD pins directly and gives thermal
 					// reliefs only to through-hole pins: 90-degree spokes for non-round pads and
 					// 45-degree spokes for round ones.
 					connect90.SetState_Scope2Expression("IsThruPin and (PadShape_AllLayers <> 'Round')");
-					connect90.SetState_ConnectStyle(TPlaneConnectStyle.eConnectRelief);
+					connect90.SetState_ConnectStyle(TPlaneConnectStyle.eReliefConnectToPlane);
 					connect90.SetState_PolygonReliefAngle(TPolygonReliefAngle.ePolygonReliefAngle_90);
 
 					connect45 =
-						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 					connect45.SetState_Name($@"Polygon_{polygonName}_ConnectRelief45");
 					connect45.SetState_Scope1Expression(firstScope);
 					connect45.SetState_Scope2Expression("IsThruPin and (PadShape_AllLayers = 'Round')");
-					connect45.SetState_ConnectStyle(TPlaneConnectStyle.eConnectRelief);
+					connect45.SetState_ConnectStyle(TPlaneConnectStyle.eReliefConnectToPlane);
 					connect45.SetState_PolygonReliefAngle(TPolygonReliefAngle.ePolygonReliefAngle_45);
 
 					if (zone.ThermalBridgeWidth != null)
@@ -648,19 +651,19 @@ namespace SDKImporter.KiCad.PCB
 					connectDirect.SetState_Scope2Expression("IsVia");
 
 					connect90 =
-						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 					connect90.SetState_Name($@"Polygon_{polygonName}_ConnectRelief90");
 					connect90.SetState_Scope1Expression(firstScope);
 					connect90.SetState_Scope2Expression("(IsThruPin or IsSMTPin) and (PadShape_AllLayers <> 'Round')");
-					connect90.SetState_ConnectStyle(TPlaneConnectStyle.eConnectRelief);
+					connect90.SetState_ConnectStyle(TPlaneConnectStyle.eReliefConnectToPlane);
 					connect90.SetState_PolygonReliefAngle(TPolygonReliefAngle.ePolygonReliefAngle_90);
 
 					connect45 =
-						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 					connect45.SetState_Name($@"Polygon_{polygonName}_ConnectRelief45");
 					connect45.SetState_Scope1Expression(firstScope);
 					connect45.SetState_Scope2Expression("(IsThruPin or IsSMTPin) and (PadShape_AllLayers = 'Round')");
-					connect45.SetState_ConnectStyle(TPlaneConnectStyle.eConnectRelief);
+					connect45.SetState_ConnectStyle(TPlaneConnectStyle.eReliefConnectToPlane);
 					connect45.SetState_PolygonReliefAngle(TPolygonReliefAngle.ePolygonReliefAngle_45);
 
 					if (zone.ThermalBridgeWidth != null)
@@ -685,7 +688,7 @@ namespace SDKImporter.KiCad.PCB
 					connectDirect.SetState_Scope2Expression("IsVia");
 
 					var connectNo =
-						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.ePolygonConnectStyleRule) as IPCB_PolygonConnectStyleRule;
+						GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_PolygonConnectStyle) as IPCB_PolygonConnectStyleRule;
 					connectNo.SetState_Name($@"Polygon_{polygonName}_ConnectNO");
 					connectNo.SetState_Scope1Expression(firstScope);
 					connectNo.SetState_Scope2Expression("IsThruPin or IsSMTPin");
@@ -706,14 +709,14 @@ namespace SDKImporter.KiCad.PCB
 						// Polygons with the same clearance value share one clearance rule channel,
 						// so each polygon is added to the channel for its value rather than
 						// getting a rule of its own.
-						PCBRuleClearanceChannel rc = rules.GetOrCreateRuleByTypeAndValue(RuleType.POLYGON_CLEARANCE,(double)zone.Clearance);
+						PCBClearanceRule rc = rules.GetOrCreateRuleByTypeAndValue(RuleType.POLYGON_CLEARANCE,(double)zone.Clearance);
 						rc.Elements.Add(polygonName);
 					}
 					break;
 			}
 		}
 
-		private void CreateSurfacePCBPrimitivesAsPolygones(PCBZone zone, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		private void CreateSurfacePCBPrimitivesAsPolygones(PCBZone zone, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
             IPCB_Polygon polygon = (IPCB_Polygon) CreatePCBObject(TObjectId.ePolyObject);
             SetLayer(polygon, melnotroLayer);
@@ -738,11 +741,11 @@ namespace SDKImporter.KiCad.PCB
             //------ Некоторые важные параметры полигона ------>>
             if (zone.ConnectPadsMode == ZoneConnectPadsMode.NO_CONNECT)
             {
-                polygon.SetState_PourOver(TPolygonPourOver.ePolygonOut);
+                polygon.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_None);
             }
             else
             {
-                polygon.SetState_PourOver(TPolygonPourOver.ePolygonOver);
+                polygon.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_SameNet);
             }
 
             // A minimum thickness turns on narrow-neck removal with that width as the threshold;
@@ -770,15 +773,15 @@ namespace SDKImporter.KiCad.PCB
             // treated as filled.
             if (zone.Fill != null && !(bool)zone.Fill)
             {
-	            polygon.SetState_PolyHatchStyle(TPolyHatchStyle.eNoHatch);
+	            polygon.SetState_PolyHatchStyle(TPolyHatchStyle.ePolyNoHatch);
             }
             else
             {
-	            polygon.SetState_PolyHatchStyle(TPolyHatchStyle.eSolidHatch);
+	            polygon.SetState_PolyHatchStyle(TPolyHatchStyle.ePolySolid);
             }
             //<<------ Некоторые важные параметры полигона ------
 
-            List<IPolySegment> polygonSegments = new List<IPolySegment>();
+            List<PolySegment> polygonSegments = new List<PolySegment>();
             if (zone.SmoothingMode == ZoneSmoothingMode.FILLET && zone.Radius != null)
             {
                 VertexList vertices = new VertexList();
@@ -849,7 +852,7 @@ namespace SDKImporter.KiCad.PCB
             }
         }
 		
-		private void CreateSurfacePCBPrimitivesAsContour(PCBZone zone, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		private void CreateSurfacePCBPrimitivesAsContour(PCBZone zone, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			VertexList vertices = new VertexList();
 			if (zone.SmoothingMode == ZoneSmoothingMode.FILLET && zone.Radius != null)
@@ -868,7 +871,7 @@ namespace SDKImporter.KiCad.PCB
 			CreateContourPCBPrimitives(vertices, melnotroLayer, primitives);
 		}
 
-		protected virtual void CreateSurfacePCBPrimitives(PCBZone zone, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives,
+		protected virtual void CreateSurfacePCBPrimitives(PCBZone zone, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives,
 			TSurfaceImportType importType = TSurfaceImportType.IMPORT_AS_REGION, bool createAsRegionKindCopper = false)
 		{
 			switch (importType)
@@ -895,7 +898,7 @@ namespace SDKImporter.KiCad.PCB
 
 		protected bool ImportLine(IPCB_Primitive pcbContainer, PCBLine line)
 		{
-			if (!MelnotroLayerByKiCadLayer(line.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(line.Layer, out V7_Layer melnotroLayer))
 			{
 				return false;
 			}
@@ -917,7 +920,7 @@ namespace SDKImporter.KiCad.PCB
 
 		protected bool ImportArc(IPCB_Primitive pcbContainer, PCBArc arc)
 		{
-			if (!MelnotroLayerByKiCadLayer(arc.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(arc.Layer, out V7_Layer melnotroLayer))
 			{
 				return false;
 			}
@@ -937,7 +940,7 @@ namespace SDKImporter.KiCad.PCB
 		/// </summary>
 		protected bool ImportRect(IPCB_Primitive pcbContainer, PCBRect rect)
 		{
-			if (!MelnotroLayerByKiCadLayer(rect.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(rect.Layer, out V7_Layer melnotroLayer))
 			{
 				return false;
 			}
@@ -961,7 +964,7 @@ namespace SDKImporter.KiCad.PCB
 					IPCB_GeometricPolygon polygon = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 					polygon.AddContour(contour);
 					IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
-					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOpAnd, polygon, emptyPoly,
+					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 						polygon);
 					IInterfaceList list = new IntfList();
 					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
@@ -992,7 +995,7 @@ namespace SDKImporter.KiCad.PCB
 
 		protected bool ImportCircle(IPCB_Primitive pcbContainer, PCBCircle rect)
 		{
-			if (!MelnotroLayerByKiCadLayer(rect.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(rect.Layer, out V7_Layer melnotroLayer))
 			{
 				return false;
 			}
@@ -1016,7 +1019,7 @@ namespace SDKImporter.KiCad.PCB
 					IPCB_GeometricPolygon polygon = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 					polygon.AddContour(contour);
 					IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
-					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOpAnd, polygon, emptyPoly,
+					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 						polygon);
 					IInterfaceList list = new IntfList();
 					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
@@ -1139,7 +1142,7 @@ namespace SDKImporter.KiCad.PCB
 				{
 					foreach (PCBLayer layer in pad.Layers)
 					{
-						if (MelnotroLayerByKiCadLayer(layer, out IV7_Layer melnotroLayer))
+						if (MelnotroLayerByKiCadLayer(layer, out V7_Layer melnotroLayer))
 						{
 							List<IPCB_Primitive> primitives = new List<IPCB_Primitive>();
 							if (CreatePCBPrimitivesFromGeometryList(pad.GeometryList, melnotroLayer, angle, primitives))
@@ -1166,7 +1169,7 @@ namespace SDKImporter.KiCad.PCB
 			}
 			else if (pad.Type == FootprintPadstackType.SMD || pad.Type == FootprintPadstackType.CONNECT)
 			{
-				IV7_Layer pl = new V7_Layer(TLayerConstant.eLayerUnknown);
+				V7_Layer pl = new V7_Layer(TLayerConstant.cNoLayer);
 				foreach (PCBConductiveLayer layer in pad.Layers.OfType<PCBConductiveLayer>())
 				{
 					if (MelnotroLayerByKiCadLayer(layer, out pl))
@@ -1178,7 +1181,7 @@ namespace SDKImporter.KiCad.PCB
 
 				// When no layer in the pad maps, pl is left unknown after each call and the pad
 				// layer is left unchanged.
-				if (pl.GetID() == (uint) TLayerConstant.eLayerUnknown)
+				if (pl.ID == (uint) TLayerConstant.cNoLayer)
 				{
 					foreach (PCBNonConductiveLayer layer in pad.Layers.OfType<PCBNonConductiveLayer>())
 					{
@@ -1214,19 +1217,19 @@ namespace SDKImporter.KiCad.PCB
 				{
 					if (layer is PCBConductiveLayer)
 					{
-						if (MelnotroLayerByKiCadLayer(layer, out IV7_Layer melnotroLayer))
+						if (MelnotroLayerByKiCadLayer(layer, out V7_Layer melnotroLayer))
 						{
 							// The relief data is read, changed and written back per copper layer;
 							// only layers that map to the board get pad-defined relief.
-							PadViaThermalReliefData thermalReliefData = cyleLioolythermalRelief.GetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer));
-							thermalReliefData.DefinedType = TThermalReliefDefinedType.eReliefDefinedForPad;
+							TPadViaThermalReliefData thermalReliefData = cyleLioolythermalRelief.GetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer));
+							thermalReliefData.DefinedType = TThermalReliefDefinedType.trdUser;
 							switch (kicadPad.ZoneConnect)
 							{
 								case 0:		// connect pads mode: None (not connected)
 									thermalReliefData.ConnectStyle = TPlaneConnectStyle.eNoConnect;
 									break;
 								case 1:		// connect pads mode: Thermal Relief
-									thermalReliefData.ConnectStyle = TPlaneConnectStyle.eConnectRelief;
+									thermalReliefData.ConnectStyle = TPlaneConnectStyle.eReliefConnectToPlane;
 
 									if (kicadPad.ThermalGap.HasValue)
 									{
@@ -1240,7 +1243,7 @@ namespace SDKImporter.KiCad.PCB
 
 									break;
 								case 2:		// connect pads mode: Solid
-									thermalReliefData.ConnectStyle = TPlaneConnectStyle.eConnectDirect;
+									thermalReliefData.ConnectStyle = TPlaneConnectStyle.eDirectConnectToPlane;
 									break;
 							}
 
@@ -1271,15 +1274,15 @@ namespace SDKImporter.KiCad.PCB
 			
 			foreach (PCBLayer layer in kicadPad.Layers)
 			{
-				IV7_Layer v7Layer = new V7_Layer(TLayerConstant.eLayerUnknown);
+				V7_Layer v7Layer = new V7_Layer(TLayerConstant.cNoLayer);
 				if (MelnotroLayerByKiCadLayer(layer, out v7Layer))
 				{
-					if (v7Layer.GetID() == (uint)TV6_Layer.eTopSolder) frontMask = true;
-					if (v7Layer.GetID() == (uint)TV6_Layer.eBottomSolder) backMask = true;
-					if (v7Layer.GetID() == (uint)TV6_Layer.eTopPaste) frontPaste = true;
-					if (v7Layer.GetID() == (uint)TV6_Layer.eBottomPaste) backPaste = true;
-					if (v7Layer.GetID() == (uint)TV6_Layer.eTopLayer) topCopper = true;
-					if (v7Layer.GetID() == (uint)TV6_Layer.eBottomLayer) bottomCopper = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eTopSolder) frontMask = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eBottomSolder) backMask = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eTopPaste) frontPaste = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eBottomPaste) backPaste = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eTopLayer) topCopper = true;
+					if (v7Layer.ID == (uint)TV6_Layer.eBottomLayer) bottomCopper = true;
 				}
 			}
 			
@@ -1293,7 +1296,7 @@ namespace SDKImporter.KiCad.PCB
                 // opening to nothing, which removes it from that side. A 1.5 x 2 pad uses -2.
                 double maxSize = Math.Max(kicadPad.Size.X, kicadPad.Size.Y);
 
-                V7_PadCache pcache = cyleLioad.GetState_Cache();
+                TV7_PadCache pcache = cyleLioad.GetState_Cache();
 				
                 // SolderMask setup ------------------------------------------->>
 				if (frontMask != backMask)
@@ -1362,7 +1365,7 @@ namespace SDKImporter.KiCad.PCB
 			Condition.Check(cyleLioad != null, "geometry not assigned.");
 			// The desired layer is always the multi layer, so the check below decides between the
 			// multi layer and the top layer for the stack shape and size.
-			V7_Layer desiredLayer = new V7_Layer(TLayerConstant.eMultiLayer);
+			V7_Layer desiredLayer = new V7_Layer(TLayerConstant.cMultiLayer);
 			V7_Layer actualLayer = null;
 			if (desiredLayer.IsSignalLayer() || desiredLayer.IsFamilyLayer())
 			{
@@ -1377,21 +1380,21 @@ namespace SDKImporter.KiCad.PCB
 			switch (pad.Shape)
 			{
 				case FootprintPadstackShape.RECT:
-					shape = TShape.eShapeRectangular;
+					shape = TShape.eRectangular;
 					break;
 				case FootprintPadstackShape.ROUND_RECT:
-					shape = TShape.eShapeRoundRectangular;
+					shape = TShape.eRoundedRectangular;
 					break;
 				case FootprintPadstackShape.CIRCLE:
-					shape = TShape.eShapeRound;
+					shape = TShape.eRounded;
 					break;
 				// Oval pads use a rounded rectangle with a 100% corner radius, set below, so the
 				// short side is fully rounded.
 				case FootprintPadstackShape.OVAL:
-					shape = TShape.eShapeRoundRectangular;
+					shape = TShape.eRoundedRectangular;
 					break;
 				case FootprintPadstackShape.TRAPEZOID:
-					shape = TShape.eShapeRectangular;
+					shape = TShape.eRectangular;
 					break;
 
 				// A custom pad with no anchor value leaves the shape as no shape and still returns
@@ -1402,12 +1405,12 @@ namespace SDKImporter.KiCad.PCB
 					{
 						if (anchor == "rect")
 						{
-							shape = TShape.eShapeRectangular;
+							shape = TShape.eRectangular;
 							LogSectionHelper.AddWarning(logSection, $"Custom pad '{cyleLioad.GetState_Name()}' shape 'anchor rect' translated to '{shape}'");
 						}
 						else if (anchor == "circle")
 						{
-							shape = TShape.eShapeRound;
+							shape = TShape.eRounded;
 							LogSectionHelper.AddWarning(logSection, $"Custom pad '{cyleLioad.GetState_Name()}' shape 'anchor circle' translated to '{shape}'");
 						}
 						else
@@ -1455,7 +1458,7 @@ namespace SDKImporter.KiCad.PCB
 		/// changed. Rotation is about (0, 0), since the pad point is the pushed origin, and only
 		/// for angles above zero.
 		/// </summary>
-		private bool CreatePCBPrimitivesFromGeometryList(GeometryList geometries, IV7_Layer melnotroLayer, double? rotateAngle, List<IPCB_Primitive> primitives)
+		private bool CreatePCBPrimitivesFromGeometryList(GeometryList geometries, V7_Layer melnotroLayer, double? rotateAngle, List<IPCB_Primitive> primitives)
 		{
 			bool res = true;
 			
@@ -1481,7 +1484,7 @@ namespace SDKImporter.KiCad.PCB
 			return res;
 		}
 		
-		protected bool CreateGeometryPCBPrimitives(Geometry geometry, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
+		protected bool CreateGeometryPCBPrimitives(Geometry geometry, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, bool createAsRegionKindCopper = false)
 		{
 			Condition.Check(geometry != null, "Geometry is undefined.");
 			Condition.Check(melnotroLayer != null, "Melnotro layer is undefined.");
@@ -1513,7 +1516,7 @@ namespace SDKImporter.KiCad.PCB
 		/// </summary>
 		protected bool ImportGraphicsPolygone(IPCB_Primitive pcbContainer, PCBGrPolygone polygone)
 		{
-			if (!MelnotroLayerByKiCadLayer(polygone.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(polygone.Layer, out V7_Layer melnotroLayer))
 			{
 				return true;
 			}
@@ -1544,7 +1547,7 @@ namespace SDKImporter.KiCad.PCB
 
 		protected bool ImportText(IPCB_Primitive pcbContainer, PCBText text)
 		{
-			if (!MelnotroLayerByKiCadLayer(text.Layer, out IV7_Layer melnotroLayer))
+			if (!MelnotroLayerByKiCadLayer(text.Layer, out V7_Layer melnotroLayer))
 			{
 				return false;
 			}
@@ -1604,11 +1607,11 @@ namespace SDKImporter.KiCad.PCB
 				}
 				else
 				{
-					textstring = textstring.Replace("${REFERENCE}", "'" + pcbText.Texts.DESIGNATOR + "'");
-					textstring = textstring.Replace("%R", "'" + pcbText.Texts.DESIGNATOR + "'");
+					textstring = textstring.Replace("${REFERENCE}", "'.Designator'");
+					textstring = textstring.Replace("%R", "'.Designator'");
 
-					textstring = textstring.Replace("${VALUE}", "'" + pcbText.Texts.COMMENT + "'");
-					textstring = textstring.Replace("%V", "'" + pcbText.Texts.COMMENT + "'");
+					textstring = textstring.Replace("${VALUE}", "'.Comment'");
+					textstring = textstring.Replace("%V", "'.Comment'");
 				}
 
 				pcbText.SetState_Text(textstring);
@@ -1630,7 +1633,7 @@ namespace SDKImporter.KiCad.PCB
 		/// The bounding size of text is only known once it is on the board, so a temporary copy is
 		/// added, measured and removed again.
 		/// </summary>
-		private CoordRect GetPlacedTextRectBoundingRectangle(Text text, IV7_Layer melnotroLayer)
+		private CoordRect GetPlacedTextRectBoundingRectangle(Text text, V7_Layer melnotroLayer)
 		{
 			IPCB_Text melnotroText = (IPCB_Text) CreatePCBObject(TObjectId.eTextObject);
 			SetLayer(melnotroText, melnotroLayer);
@@ -1743,7 +1746,7 @@ namespace SDKImporter.KiCad.PCB
 			}
 		}
 
-		protected IPCB_Text CreateTextPCBPrimitive(Text text, IV7_Layer melnotroLayer)
+		protected IPCB_Text CreateTextPCBPrimitive(Text text, V7_Layer melnotroLayer)
 		{
 			Condition.Check(text != null, "Text not assigned.");
 			Condition.Check(text.Pt != null, "Pt not assigned.");
@@ -1756,7 +1759,7 @@ namespace SDKImporter.KiCad.PCB
 			return melnotroText;
 		}
 
-		protected virtual void CreateLinePCBPrimitives(Line line, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
+		protected virtual void CreateLinePCBPrimitives(Line line, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives)
 		{
 			Condition.Check(line != null, "Line not assigned.");
 			Condition.Check(line.Vertices != null, "Line vertices not assigned.");
@@ -1770,7 +1773,7 @@ namespace SDKImporter.KiCad.PCB
 		/// A null vertex ends a run without adding a segment, so the next point starts a new
 		/// polyline. Line width carries forward from the last vertex that set one.
 		/// </summary>
-		protected void CreateVerticesPCBPrimitives(VertexList vertices, IV7_Layer melnotroLayer, List<IPCB_Primitive> primitives, double? width = null)
+		protected void CreateVerticesPCBPrimitives(VertexList vertices, V7_Layer melnotroLayer, List<IPCB_Primitive> primitives, double? width = null)
 		{
 			Condition.Check(vertices != null, "Vertices list not assigned.");
 			Condition.Check(vertices.Any(), "Vertices list is empty.");
@@ -1832,7 +1835,7 @@ namespace SDKImporter.KiCad.PCB
 			}
 		}
 
-		private IPCB_Arc CreateArcPCBPrimitive(Arc arc, double? width, IV7_Layer melnotroLayer)
+		private IPCB_Arc CreateArcPCBPrimitive(Arc arc, double? width, V7_Layer melnotroLayer)
 		{
 			Condition.Check(arc != null, "Arc not assigned.");
 			Condition.Check(arc.Direction != ArcDirection.UNKNOWN, "Unknown arc direction.");
@@ -1864,7 +1867,7 @@ namespace SDKImporter.KiCad.PCB
 		/// <summary>
 		/// Only one track is ever returned; the first-point and last-point flags are not used.
 		/// </summary>
-		private List<IPCB_Primitive> CreatePrimitivesFromSegment(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer, bool beginIsFirstPointInLine,
+		private List<IPCB_Primitive> CreatePrimitivesFromSegment(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer, bool beginIsFirstPointInLine,
 			bool endIsLastPointInLine)
 		{
 			List<IPCB_Primitive> prm = new List<IPCB_Primitive>();
@@ -1873,7 +1876,7 @@ namespace SDKImporter.KiCad.PCB
 			return prm;
 		}
 
-		private IPCB_Track CreateTrackPCBPrimitive(Pt pointBegin, Pt pointEnd, double? width, IV7_Layer melnotroLayer)
+		private IPCB_Track CreateTrackPCBPrimitive(Pt pointBegin, Pt pointEnd, double? width, V7_Layer melnotroLayer)
 		{
 			Condition.Check(pointBegin != null, "PointBegin not assigned.");
 			Condition.Check(pointEnd != null, "PointEnd not assigned.");
@@ -2051,9 +2054,9 @@ namespace SDKImporter.KiCad.PCB
 
 		#region Вспомогательные методы
 
-		protected IPCB_Primitive CreatePCBObject(TObjectId objectId, TDimensionKind dimensionKind = TDimensionKind.eUnknownDimension)
+		protected IPCB_Primitive CreatePCBObject(TObjectId objectId, TDimensionKind dimensionKind = TDimensionKind.eNoDimension)
 		{
-			return GlobalVars.PCBServer.PCBObjectFactory(objectId, dimensionKind, TObjectCreationMode.eObjectCreate_Default);
+			return GlobalVars.PCBServer.PCBObjectFactory(objectId, dimensionKind, TObjectCreationMode.eCreate_Default);
 		}
 
 		protected int KiCadCoordToMelnotroCoord(double coord)
@@ -2160,12 +2163,12 @@ namespace SDKImporter.KiCad.PCB
 
 		#endregion
 
-		protected IV7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
+		protected V7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)
 		{
 			return Project.BoardLayerMap.MelnotroLayerByBoardLayer(boardLayer);
 		}
 
-		protected virtual bool MelnotroLayerByKiCadLayer(PCBLayer kicadLayer, out IV7_Layer melnotroLayer)
+		protected virtual bool MelnotroLayerByKiCadLayer(PCBLayer kicadLayer, out V7_Layer melnotroLayer)
 		{
             if (kicadLayer == null)
             {
@@ -2183,7 +2186,7 @@ namespace SDKImporter.KiCad.PCB
 
             // Layers that the board layer map does not know, or maps to the unknown layer, are
             // reported as unmapped. Layer types other than board layers throw.
-            if (melnotroLayer == null || melnotroLayer.GetID() == (uint)TLayerConstant.eLayerUnknown)
+            if (melnotroLayer == null || melnotroLayer.ID == (uint)TLayerConstant.cNoLayer)
             {
                 return false;
             }
@@ -2191,7 +2194,7 @@ namespace SDKImporter.KiCad.PCB
 			return true;
 		}
 
-		protected void SetLayer(IPCB_Primitive pcbPrimitive, IV7_Layer layer)
+		protected void SetLayer(IPCB_Primitive pcbPrimitive, V7_Layer layer)
 		{
 			pcbPrimitive.SetState_V7Layer(layer);
 		}

@@ -1,5 +1,4 @@
 using System;
-using EDP = DXP.EDPInterfaces;
 using SDKImporter.Common;
 using SDKImporter.LogReport;
 using static KiCadStringUtil.StringUtils;
@@ -7,6 +6,7 @@ using KiCadLib.PCB;
 using PCB;
 using Pt = KiCadLib.PCB.Pt;
 using EDIF;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SDKImporter.KiCad.PCB
 {
@@ -126,7 +126,7 @@ namespace SDKImporter.KiCad.PCB
             if (IPCB_PrimitiveHelper.GetState_ObjectID(melnotroContainer) == TObjectId.eNoObject
                 && IPCB_PrimitiveHelper.GetState_ViewableObjectID(melnotroContainer) == (TViewableObjectID)85)
             {
-                ((IPCB_Group)melnotroContainer).AddPCBObject((object)cyleLiorimitive);
+                ((IPCB_Group)melnotroContainer).AddPCBObject(cyleLiorimitive);
                 return;
             }
             throw new KiCadException($"Unknown container type: " + melnotroContainer.GetState_ObjectIDString());

@@ -1,5 +1,5 @@
 using System;
-using SDKImporter.KiCad.PCB.EDIF;
+using EDIF;
 using SDKImporter.Common;
 using System.IO;
 using DataModel.Geometry;
@@ -15,7 +15,7 @@ namespace SDKImporter.KiCad.PCB
     using DataModel.Geometry;
     using DataModel.Objects.Component.Cosmetic;
     using KiCadLib.PCB;
-    using SDKImporter.KiCad.PCB.EDIF;
+    using EDIF;
 
     /// <summary>
     /// Parser

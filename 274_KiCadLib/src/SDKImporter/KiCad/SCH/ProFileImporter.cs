@@ -33,7 +33,7 @@ internal class ProFileImporter : DocumentImporter
         get { return docKind; }
     }
 
-    public override void Run(global::PCB.IHandler_Status importStatus)
+    public override void Run(global::RT_Importer.IHandler_Status importStatus)
     {
         base.Run(importStatus);
         StartProgress(String.Format("Importing {0} ...", Document.SrcFileName));
