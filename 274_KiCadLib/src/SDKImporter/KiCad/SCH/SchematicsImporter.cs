@@ -187,7 +187,9 @@ namespace SDKImporter.KiCad.SCH
             var symbols = document.Symbols;
             if (symbols == null)
                 return null;
+            // A KiCad 5 cache library names "lib:name" as "lib_name".
             return symbols.FindByName(instance.Symbol.ToString())
+                ?? symbols.FindByName(instance.Symbol.ToString().Replace(':', '_'))
                 ?? symbols.FindByName(instance.Symbol.PartName ?? string.Empty)
                 ?? symbols.Values.FirstOrDefault(s => s.SymName == instance.Symbol.PartName);
         }
