@@ -89,6 +89,38 @@ namespace Melnotro.Tests.KiCadLib
         }
 
         [Fact]
+        public void A_KiCad_5_schematic_takes_its_symbols_from_its_cache_library()
+        {
+            File.WriteAllText(Path.Combine(dir, "old.sch"), string.Join("\n",
+                "EESchema Schematic File Version 4", "$Descr A4 11693 8268", "Sheet 1 1", "Title \"Divider\"", "$EndDescr",
+                "$Comp", "L Device:R R1", "U 1 1 5F000001", "P 5000 3500",
+                "F 0 \"R1\" H 5070 3546 50  0000 L CNN", "F 1 \"10k\" H 5070 3455 50  0000 L CNN",
+                "\t1    5000 3500", "\t0    1    1    0", "$EndComp",
+                "Wire Wire Line", "\t4850 3500 4500 3500", "Connection ~ 4500 3500", "$EndSCHEMATC"));
+            File.WriteAllText(Path.Combine(dir, "old-cache.lib"), string.Join("\n",
+                "EESchema-LIBRARY Version 2.4", "#encoding utf-8", "DEF Device_R R 0 0 N Y 1 F N",
+                "F0 \"R\" 80 0 50 V V C CNN", "F1 \"Device_R\" 0 0 50 V V C CNN", "DRAW",
+                "S -40 -100 40 100 0 1 10 N", "X ~ 1 0 150 50 D 50 50 1 1 P", "X ~ 2 0 -150 50 U 50 50 1 1 P",
+                "ENDDRAW", "ENDDEF", "#End Library"));
+
+            var (code, output) = Import("old.sch");
+
+            Assert.True(code == 0, output);
+            string project = Path.Combine(dir, "Imported old");
+            Assert.Contains("Host: saved project " + Path.Combine(project, "old.PrjPcb") + " (4 documents)", output);
+            string sheet = File.ReadAllText(Path.Combine(project, "old.SchDoc"));
+            // The matrix 0 1 1 0 turns the symbol three quarters; 3500 mil down the A4 sheet's 8267.7.
+            Assert.Contains("eSchComponent ComponentDescription= CurrentPartID=1 DesignItemId=Device_R Location=50000000,47677165 Orientation=eRotate270", sheet);
+            // Pin 2 ends (50 mil out from 4900) where the wire starts.
+            Assert.Contains("ePin Designator=2 Electrical=eElectricPassive IsHidden=False Location=49000000,47677165 Name= Orientation=eRotate180", sheet);
+            Assert.Contains("eDesignator Text=R1", sheet);
+            Assert.Contains("eParameter Name=Comment Text=10k", sheet);
+            Assert.Contains("eWire Vertex1=48500000,47677165 Vertex2=45000000,47677165 VerticesCount=2", sheet);
+            Assert.Contains("eJunction Location=45000000,47677165", sheet);
+            Assert.Contains("eSchComponent ComponentDescription= DesignItemId=Device_R", File.ReadAllText(Path.Combine(project, "old-cache.SchLib")));
+        }
+
+        [Fact]
         public void A_library_cut_short_imports_no_document()
         {
             File.WriteAllText(Path.Combine(dir, "cut.kicad_sym"),
