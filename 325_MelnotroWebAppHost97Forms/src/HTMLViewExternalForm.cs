@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DXP;
-using RT_ClientServerInterface;
+using Melnotro.WebAppHost.WinFormsHosting;
 
 namespace Melnotro.WebAppHost97.Forms;
 
@@ -13,18 +13,19 @@ namespace Melnotro.WebAppHost97.Forms;
 /// the page is the host's browser engine's work (not in this tree): this form keeps the
 /// navigation.
 /// </summary>
-public class HTMLViewExternalForm : IExternalForm, IHTMLViewExternalForm
+public class HTMLViewExternalForm : BrowserExternalForm, IHTMLViewExternalForm
 {
     private string address = "about:blank";
 
-    public HTMLViewExternalForm(bool useThemedBackground)
+    public HTMLViewExternalForm(bool useThemedBackground) : this(new Form(), useThemedBackground)
     {
-        Frm = new Form { FormBorderStyle = FormBorderStyle.None, TopLevel = false, ShowInTaskbar = false };
+    }
+
+    protected HTMLViewExternalForm(Form form, bool useThemedBackground) : base(form)
+    {
         if (useThemedBackground)
             Frm.BackColor = SystemColors.Control;
     }
-
-    public Form Frm { get; }
 
     public void NavigateTo([In, MarshalAs(UnmanagedType.BStr)] string argAddress) => NavigateToImpl(argAddress);
 
@@ -37,34 +38,5 @@ public class HTMLViewExternalForm : IExternalForm, IHTMLViewExternalForm
     public virtual string GetAddress() => address;
 
     [return: MarshalAs(UnmanagedType.BStr)]
-    public virtual string GetCaption() => address;
-
-    public void SetParentWindow([MarshalAs(UnmanagedType.Interface)] IExternalFormHolder argParentWindow)
-    {
-        Frm.Parent = (argParentWindow as ExternalFormComponent) is { } holder ? Control.FromHandle(holder.Handle) : null;
-    }
-
-    public void ParentWindowCreated() { }
-
-    public void ParentWindowDestroyed() { }
-
-    public void GetBounds(ref int argLeft, ref int argTop, ref int argWidth, ref int argHeight)
-    {
-        argLeft = Frm.Left;
-        argTop = Frm.Top;
-        argWidth = Frm.Width;
-        argHeight = Frm.Height;
-    }
-
-    public nint GetHandle() => Frm.Handle;
-
-    public void Hide() => Frm.Hide();
-
-    public void SetBounds(int argLeft, int argTop, int argWidth, int argHeight) => Frm.SetBounds(argLeft, argTop, argWidth, argHeight);
-
-    public void SetFocus() => Frm.Focus();
-
-    public void Show() => Frm.Show();
-
-    public void FocusFirstTabStop() => Frm.SelectNextControl(null, true, true, true, true);
+    public override string GetCaption() => address;
 }

@@ -1,13 +1,14 @@
 namespace RT_ClientServerInterface
 {
     /// <summary>
-    /// The kinds of a document form notification (IDocumentFormNotification.GetCode).
+    /// The kinds of a document form notification (IDocumentFormNotification.GetCode): its codes, read
+    /// as numbers by some handlers and compared with these names by others.
     /// </summary>
-    public enum DocumentFormSubject
+    public static class DocumentFormSubject
     {
-        DFS_NONE,
-        DFS_SELECTED,
-        DFS_DESELECTED,
-        DFS_DYNAMIC_CHANGED,
+        public const int DFS_NONE = 0;
+        public const int DFS_SELECTED = 1;
+        public const int DFS_DESELECTED = 2;
+        public const int DFS_DYNAMIC_CHANGED = 3;
     }
 }

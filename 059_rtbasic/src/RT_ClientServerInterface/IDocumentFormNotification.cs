@@ -11,6 +11,6 @@ namespace RT_ClientServerInterface
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDocumentFormNotification
     {
-        DocumentFormSubject GetCode();
+        int GetCode();
     }
 }

@@ -252,7 +252,7 @@ namespace Melnotro.WebAppIWebBrowser.Forms
 
                 SendOrPostCallback action = (url) =>
                 {
-                    method(GetHandle(), (string)url);
+                    method.Invoke(GetHandle(), (string)url);
                 };
 
                 FormSynchronizationContext.Post(action, args.Url);
