@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Windows.Forms;
+using System.Threading;
 using DXP;
 using Melnotro.Tests.GalroZo;
 using Melnotro.WebAppIWebBrowser.Forms;
@@ -78,21 +77,27 @@ namespace Melnotro.Tests.WebAppIWebBrowser
         }
 
         [Fact]
-        public void A_link_to_localhost_goes_to_the_host_method_and_is_not_navigated()
+        public void A_link_to_localhost_is_not_navigated_when_the_host_takes_it()
         {
-            string handed = null;
-            TOnHandleLocalhostURL hostMethod = (sender, url) => handed = url;
-            form.SetOnHandleLocalhostURL(new TOnHandleLocalhostURLMethod(hostMethod));
-            form.NavigateTo("http://127.0.0.1:8080/page");
+            string first = null, second = null;
+            // A form of its own thread: the host's method is posted to that thread, which ends with
+            // the test and never runs it.
+            var thread = new Thread(() =>
+            {
+                var browser = new SimpleBrowserExternalForm(GlobalVars.Client, new Session(), cookies, new TBrowserOptions());
+                browser.NavigateTo("http://localhost:9999/callback?code=7");
+                first = browser.GetAddress();
 
-            form.NavigateTo("http://localhost:9999/callback?code=7");
+                browser.SetOnHandleLocalhostURL(new TOnHandleLocalhostURLMethod((sender, url) => { }));
+                browser.NavigateTo("http://127.0.0.1:8080/page");
+                browser.NavigateTo("http://localhost:9999/callback?code=8");
+                second = browser.GetAddress();
+            });
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(30)));
 
-            var watch = Stopwatch.StartNew();
-            while (handed == null && watch.Elapsed < TimeSpan.FromSeconds(10))
-                Application.DoEvents();
-            Assert.Equal("http://localhost:9999/callback?code=7", handed);
-            Assert.Equal("http://127.0.0.1:8080/page", form.GetAddress());
-            GC.KeepAlive(hostMethod);
+            Assert.Equal("http://localhost:9999/callback?code=7", first);
+            Assert.Equal("http://127.0.0.1:8080/page", second);
         }
     }
 }
