@@ -14,7 +14,7 @@
 //   POST /projects/projects.asmx, /vcs/vcs.asmx      projects and repositories (StandInServer.Projects.cs)
 //   POST /partsdata/api/...                          the parts data service (StandInServer.PartsData.cs)
 //   POST /platformapi/graphql                        the platform API, GraphQL (StandInServer.PlatformApi.cs)
-//   GET  /mcadcs/...                                 the collaboration service (StandInServer.Collaboration.cs)
+//   GET|POST|PUT /mcadcs/...                         the collaboration service (StandInServer.Collaboration.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -130,7 +130,7 @@ namespace ComponentSyncServer
                 }
                 else if (path.StartsWith(CollaborationPath + "/", StringComparison.Ordinal))
                 {
-                    if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
+                    if (!InCollaborationSession(request))
                         Write(response, 401, "application/json", "{\"Message\":\"Invalid session\"}");
                     else
                         HandleCollaboration(path.Substring(CollaborationPath.Length), request, response);
