@@ -76,7 +76,7 @@ namespace ComponentSyncServer
                 request.InputStream.CopyTo(buffer);
                 body = buffer.ToArray();
             }
-            string Json(JToken token) => token.ToString();
+            string Json(JToken token) => token.ToString(Newtonsoft.Json.Formatting.None);
             lock (sync)
             {
                 var method = request.HttpMethod;

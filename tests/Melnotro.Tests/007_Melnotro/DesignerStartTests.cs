@@ -71,6 +71,19 @@ namespace Melnotro.Tests.Designer.Mechatronic
             // are built over them.
             Assert.NotNull(composition.Resolve<IDesignExportService>());
             Assert.NotNull(composition.Resolve<IChangeIndicationService>());
+
+            // The repository and the panel's licence check, which the host stand-in's portal
+            // (no session) refuses.
+            Assert.NotNull(composition.Resolve<IRepositoryService>());
+            DXP.GlobalVars.Client = new global::Host.HostClient(System.IO.TextWriter.Null, null, new System.Collections.Generic.Dictionary<string, string>());
+            try
+            {
+                Assert.False(composition.Resolve<ILicensingService>().CheckLicense());
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+            }
         }
     }
 }

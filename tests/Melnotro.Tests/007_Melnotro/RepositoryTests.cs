@@ -56,7 +56,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
             Assert.Equal(second, latest.ID);
             Assert.Equal("moved J1", latest.Comment);
             Assert.Equal(RepositoryDomain.Ecad, latest.Domain);
-            Assert.Equal(new[] { RepositoryDomain.Mcad, RepositoryDomain.Ecad }, repository.GetRevisions(connection, project, null, 1, 2).Select(r => r.Domain));
+            Assert.Equal(new[] { "Mcad", "Ecad" }, repository.GetRevisions(connection, project, null, 1, 2).Select(r => r.Domain.ToString()));
 
             // The design as the user actions download it.
             using (var client = new WebClient())
