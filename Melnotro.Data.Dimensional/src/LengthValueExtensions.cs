@@ -19,5 +19,18 @@ namespace Melnotro.Data.Dimensional
 
             return sum ?? LengthValue.Zero;
         }
+
+        /// <summary>The sum of currents (a load's pins), in the unit of the first current.</summary>
+        public static ElectricCurrentValue Sum<T>(this IEnumerable<T> source, Func<T, ElectricCurrentValue> selector)
+        {
+            ElectricCurrentValue? sum = null;
+            foreach (var item in source)
+            {
+                var value = selector(item);
+                sum = sum.HasValue ? sum.Value + value : value;
+            }
+
+            return sum ?? ElectricCurrentValue.Zero;
+        }
     }
 }

@@ -1121,6 +1121,14 @@ namespace Melnotro.Data.Dimensional
             return parsed;
         }
 
+        /// <summary>Reads invariant text; a bare number is in the given unit.</summary>
+        public static bool TryParse(string text, ElectricVoltageUnit defaultUnit, out ElectricVoltageValue value)
+        {
+            var parsed = DimText.TryParse(text, CultureInfo.InvariantCulture, null, null, defaultUnit, out var dimValue, out _);
+            value = parsed ? From(dimValue) : default;
+            return parsed;
+        }
+
         public override string ToString() => ((DimValue)this).ToString();
 
         public string ToString(IFormatProvider provider) => ((DimValue)this).ToString(provider);
@@ -1206,6 +1214,10 @@ namespace Melnotro.Data.Dimensional
             this.Value = value;
             this.Unit = unit;
         }
+
+        /// <summary>A voltage in millivolts, e.g. 0.15 V gives 150 mV.</summary>
+        public static explicit operator ElectricVoltageMillivoltValue(ElectricVoltageValue value) =>
+            new ElectricVoltageMillivoltValue(value.ConvertTo(ElectricVoltageUnit.MilliVolts).Value, ElectricVoltageUnit.MilliVolts);
 
         public double Value { get; }
 
@@ -1332,6 +1344,9 @@ namespace Melnotro.Data.Dimensional
         public IDimUnit DimUnit => DimUnitRepository.Get(this.DimUnitId);
 
         public ElectricCurrentValue ConvertTo(ElectricCurrentUnit unit) => new ElectricCurrentValue(DimUnitRepository.Convert(this.Value, this.Unit, unit), unit);
+
+        /// <summary>The current in the dimension's base unit (amperes).</summary>
+        public ElectricCurrentValue ToStandardUnit() => (ElectricCurrentValue)((DimValue)this).ToStandardUnit();
 
         public DimValue ConvertTo(DimUnitId unit) => ((DimValue)this).ConvertTo(unit);
 

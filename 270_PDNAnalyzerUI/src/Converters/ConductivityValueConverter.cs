@@ -28,9 +28,8 @@ public class ConductivityValueConverter : IMultiValueConverter
         {
             if (values[1] is IDimPreferences dimPreferences)
             {
-                // A missing System is remembered as Imperial, but the display check below also
-                // treats it as non-metric, so both paths stay consistent.
-                measurementSystem = dimPreferences.System ?? UnitSystem.Imperial;
+                // Any system other than Metric is shown per mil.
+                measurementSystem = dimPreferences.System;
 
                 return dimPreferences.System == UnitSystem.Metric
                     ? $"{textBoxValue * MillimeterConversionDelta} {Resource.PDNAnalyzer_SiemensPerMM}"

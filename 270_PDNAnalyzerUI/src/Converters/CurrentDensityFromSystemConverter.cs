@@ -12,7 +12,7 @@ namespace PDNAnalyzer.UI.Converters;
 /// </summary>
 public class CurrentDensityFromSystemConverter : IMultiValueConverter
 {
-    private CurrentDensityUnit units = CurrentDensityUnit.A_m2;
+    private CurrentDensityUnit units = CurrentDensityUnit.APerM2;
 
     public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
@@ -27,7 +27,7 @@ public class CurrentDensityFromSystemConverter : IMultiValueConverter
             }
         }
 
-        units = CurrentDensityUnit.A_m2;
+        units = CurrentDensityUnit.APerM2;
         return string.Empty;
     }
 

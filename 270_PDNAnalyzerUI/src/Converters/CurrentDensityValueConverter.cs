@@ -8,7 +8,7 @@ namespace PDNAnalyzer.UI.Converters;
 
 public class CurrentDensityValueConverter : IMultiValueConverter
 {
-    private CurrentDensityUnit units = CurrentDensityUnit.A_m2;
+    private CurrentDensityUnit units = CurrentDensityUnit.APerM2;
 
     /// <summary>
     /// Formats the value as "number units". The parameter "Round" rounds the display value to 3
@@ -29,7 +29,7 @@ public class CurrentDensityValueConverter : IMultiValueConverter
             }
         }
 
-        units = CurrentDensityUnit.A_m2;
+        units = CurrentDensityUnit.APerM2;
         return string.Empty;
     }
 

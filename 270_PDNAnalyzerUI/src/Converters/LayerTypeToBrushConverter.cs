@@ -21,52 +21,52 @@ public class LayerTypeToBrushConverter : IValueConverter
             {
                 // Dielectric, signal and mixed layers use the default brush, as do values that are
                 // not a LayerType.
-                case LayerType.DielectricLayer:
-                case LayerType.SignalLayer:
+                case LayerType.Dielectric:
+                case LayerType.Signal:
                 case LayerType.MixedLayer:
                     break;
 
-                case LayerType.OverlayLayer:
+                case LayerType.Overlay:
                     return resources["OverlayLayerBrush"] as SolidColorBrush;
 
-                case LayerType.SolderMaskLayer:
+                case LayerType.SolderMask:
                     return resources["SolderMaskLayerBrush"] as SolidColorBrush;
 
                 // All plane layers and Metal3 share the electric brush.
-                case LayerType.PowerPlaneLayer:
+                case LayerType.Plane:
                 case LayerType.GroundPlaneLayer:
                 case LayerType.SplitPlaneLayer:
                 case LayerType.Metal3:
                     return resources["ElectricLayerBrush"] as SolidColorBrush;
 
-                case LayerType.SurfaceMaterialLayer:
+                case LayerType.SurfaceFinish:
                     return resources["SurfaceFinishLayerBrush"] as SolidColorBrush;
 
-                case LayerType.IsolationLayer:
+                case LayerType.Isolation:
                     return resources["IsolationLayerBrush"] as SolidColorBrush;
 
-                case LayerType.CoreLayer:
+                case LayerType.Core:
                     return resources["CoreLayerBrush"] as SolidColorBrush;
 
                 // Both prepreg kinds and RF share the prepreg brush.
-                case LayerType.PrePreg:
+                case LayerType.Prepreg:
                 case LayerType.PrePregBuilder:
                 case LayerType.RF:
                     return resources["PrepregLayerBrush"] as SolidColorBrush;
 
-                case LayerType.PlatingLayer:
+                case LayerType.Plating:
                     return resources["PlatingLayerBrush"] as SolidColorBrush;
 
-                case LayerType.AdhesiveLayer:
+                case LayerType.Adhesive:
                     return resources["AdhesiveLayerBrush"] as SolidColorBrush;
 
-                case LayerType.StiffenerLayer:
+                case LayerType.Stiffener:
                     return resources["StiffenerLayerBrush"] as SolidColorBrush;
 
-                case LayerType.MiscLayer:
+                case LayerType.Misc:
                     return resources["MiscLayerBrush"] as SolidColorBrush;
 
-                case LayerType.MarkingLayer:
+                case LayerType.Marking:
                     return resources["MarkingLayerBrush"] as SolidColorBrush;
             }
         }

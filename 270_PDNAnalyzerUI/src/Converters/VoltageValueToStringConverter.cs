@@ -22,7 +22,7 @@ public class VoltageValueToStringConverter : IMultiValueConverter
 
             // Actual mode rounds to 3 decimals with the voltage unit, e.g. 1.23456 shows as 1.235.
             // Percent mode shows the raw value followed by "%".
-            return displayMode == VoltageHeatmapDisplayMode.Actual
+            return displayMode == VoltageHeatmapDisplayMode.Absolute
                 ? new ElectricVoltageValue(Math.Round(vValue, 3)).ToString()
                 : $"{vValue} %";
         }
@@ -36,7 +36,7 @@ public class VoltageValueToStringConverter : IMultiValueConverter
         {
             switch (voltageHeatmapDisplayMode)
             {
-                case VoltageHeatmapDisplayMode.Actual:
+                case VoltageHeatmapDisplayMode.Absolute:
                     if (ElectricVoltageValue.TryParse(stringValue, default(ElectricVoltageUnit), out ElectricVoltageValue v))
                     {
                         return [v.Value, voltageHeatmapDisplayMode];

@@ -5,11 +5,11 @@ namespace PDNAnalyzer.UI.Extensions;
 public static class DeviceTypeExtensions
 {
     /// <summary>
-    /// True for every VRM variant, including transient and buck-boost.
+    /// True for every VRM variant: linear, switched-mode and switched-mode with sense.
     /// </summary>
     public static bool IsVRMDevice(this DeviceType type) 
     {
-        if (type == DeviceType.VRM || type == DeviceType.VRMTransient || type == DeviceType.VRMBuckBoost)
+        if (type == DeviceType.LinearVoltageRegulator || type == DeviceType.SMPSVoltageRegulator || type == DeviceType.SMPSSenseVoltageRegulator)
         {
             return true;
         }

@@ -110,7 +110,7 @@ internal class CreateReportHelper
         return bitmap;
     }
 
-    public static async Task<System.Drawing.Bitmap> GetGraphScreenShot(FrameworkElement graphView, string[] selected)
+    public static async Task<System.Drawing.Bitmap> GetGraphScreenShot(FrameworkElement graphView, string[] selected = null)
     {
         var graphControl = graphView as AutomaticGraphLayoutControl;
         if (graphControl is null) return null;

@@ -15,11 +15,11 @@ public static class DensityValueHelper
     {
         switch (displayUnits)
         {
-            case CurrentDensityUnit.A_m2:
+            case CurrentDensityUnit.APerM2:
                 return value;
-            case CurrentDensityUnit.A_mm2:
+            case CurrentDensityUnit.APerMM2:
                 return value * 1e-6;
-            case CurrentDensityUnit.A_mil2:
+            case CurrentDensityUnit.APerMil2:
                 return value * 6.4516e-10;
             // Unknown units pass through unchanged, which matches A/m^2.
             default:
@@ -36,11 +36,11 @@ public static class DensityValueHelper
     {
         switch (displayUnits)
         {
-            case CurrentDensityUnit.A_m2:
+            case CurrentDensityUnit.APerM2:
                 return value;
-            case CurrentDensityUnit.A_mm2:
+            case CurrentDensityUnit.APerMM2:
                 return value / 1e-6;
-            case CurrentDensityUnit.A_mil2:
+            case CurrentDensityUnit.APerMil2:
                 return value / 6.4516e-10;
             default:
                 return value;
@@ -50,11 +50,11 @@ public static class DensityValueHelper
     {
         switch (displayUnits)
         {
-            case CurrentDensityUnit.A_m2:
+            case CurrentDensityUnit.APerM2:
                 return "A/m^2";
-            case CurrentDensityUnit.A_mm2:
+            case CurrentDensityUnit.APerMM2:
                 return "A/mm^2";
-            case CurrentDensityUnit.A_mil2:
+            case CurrentDensityUnit.APerMil2:
                 return "A/mil^2";
             // An unknown unit gets an empty suffix, so formatted strings show only the number and
             // prefix.

@@ -14,7 +14,7 @@ public class AddSeriesComponentMessage : MessageBase
         INetDataModel startNet,
         INetDataModel endNet,
         ExtendNetType netType,
-        IComponentDataModel componentToAdd
+        IComponentDataModel componentToAdd = null
     ) : base(sender)
     {
         StartNet = startNet;

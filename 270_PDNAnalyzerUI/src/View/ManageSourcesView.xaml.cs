@@ -4,6 +4,8 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
+using CheckBox = System.Windows.Controls.CheckBox;
+using Hyperlink = System.Windows.Documents.Hyperlink;
 
 namespace PDNAnalyzer.UI.View;
 

@@ -1,6 +1,7 @@
 namespace PDNAnalyzer.UI.ViewModels
 {
     using PDNAnalyzer.UI.Helpers;
+    using PDNAnalyzer.UI.Infrastructure.ViewModels;
 
     using Melnotro.Controls.Wpf.Dialogs;
     using PDNAnalyzer.Contracts.DataModel;

@@ -602,7 +602,7 @@ namespace PDNAnalyzer.UI.ViewModels
 
             // In volts mode the stored points are not used: the default percentages are converted
             // into volts over the current net's range.
-            if (SelectedVoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.PotentialV)
+            if (SelectedVoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Absolute)
             {
                 ConvertEquipotentialPoints(Consts.Visualisation.DefaultEquipotentialLinesValues);
                 return;
@@ -631,21 +631,21 @@ namespace PDNAnalyzer.UI.ViewModels
         }
 
         /// <summary>
-        /// Maps the two check boxes to one arrow type: arrows with suppression give OnlyBorder,
-        /// arrows without give Allowed, no arrows with suppression give Disallowed, and neither
-        /// gives BorderHardcoded.
+        /// Maps the two check boxes to one arrow type: arrows with suppression give
+        /// DrawWithSuppression, arrows without give DrawWithNoSuppression, no arrows with
+        /// suppression give NoDrawSuppressionOn, and neither gives NoDrawSuppressionOff.
         /// </summary>
         public CurrentDirectionArrowsType GetCurrentDirectionArrowsType(bool drawArrows, bool useSuppression)
         {
             if (drawArrows)
             {
                 return useSuppression
-                    ? CurrentDirectionArrowsType.OnlyBorder
-                    : CurrentDirectionArrowsType.Allowed;
+                    ? CurrentDirectionArrowsType.DrawWithSuppression
+                    : CurrentDirectionArrowsType.DrawWithNoSuppression;
             }
             return useSuppression
-                ? CurrentDirectionArrowsType.Disallowed
-                : CurrentDirectionArrowsType.BorderHardcoded;
+                ? CurrentDirectionArrowsType.NoDrawSuppressionOn
+                : CurrentDirectionArrowsType.NoDrawSuppressionOff;
         }
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace PDNAnalyzer.UI.ViewModels
                                                       Math.Abs(this.DensityScaleOptionMinValue - this.DensityScaleOptionMinRange) < ScaleCompareEpsilon &&
                                                       Math.Abs(this.DensityScaleOptionMaxValue - this.DensityScaleOptionMaxRange) < ScaleCompareEpsilon
                                                           ? VisualScaleType.Auto
-                                                          : VisualScaleType.Custom);
+                                                          : VisualScaleType.Manual);
 
             UpdateHeatmap();
         }
@@ -721,7 +721,7 @@ namespace PDNAnalyzer.UI.ViewModels
             UpdateVoltageScaleOptionRange();
 
             // Anything other than Custom is treated as auto and shows the full range.
-            if (VisualisationSettings.VoltageVisualScaleType == VisualScaleType.Custom)
+            if (VisualisationSettings.VoltageVisualScaleType == VisualScaleType.Manual)
             {
                 this.VoltageScaleOptionMinValue = VisualisationSettings.VoltageManualScaleMinValue;
                 this.VoltageScaleOptionMaxValue = VisualisationSettings.VoltageManualScaleMaxValue;
@@ -746,7 +746,7 @@ namespace PDNAnalyzer.UI.ViewModels
                                                       Math.Abs(this.VoltageScaleOptionMinValue - this.VoltageScaleOptionMinRange) < ScaleCompareEpsilon &&
                                                       Math.Abs(this.VoltageScaleOptionMaxValue - this.VoltageScaleOptionMaxRange) < ScaleCompareEpsilon
                                                           ? VisualScaleType.Auto
-                                                          : VisualScaleType.Custom);
+                                                          : VisualScaleType.Manual);
 
             UpdateHeatmap();
         }
@@ -761,13 +761,13 @@ namespace PDNAnalyzer.UI.ViewModels
                 double minValue, maxValue;
                 VisualisationSettings.GetRangeForAutoModeByCurrentNet(
                     document.SimulationResults.MeshResults.Children,
-                    MeshKind.PotentialDistribution,
+                    MeshKind.VoltageDrop,
                     out minValue,
                     out maxValue);
 
                 switch (SelectedVoltageHeatmapDisplayMode)
                 {
-                    case VoltageHeatmapDisplayMode.PotentialV:
+                    case VoltageHeatmapDisplayMode.Absolute:
                         // The range must be set before the values so that the new limits and
                         // precision match the unit the values are converted to.
                         this.SetVoltageScaleOptionRangeForAbsolute(minValue, maxValue);
@@ -777,7 +777,7 @@ namespace PDNAnalyzer.UI.ViewModels
                         VoltageScaleOptionMinValue = MathHelper.LinearDenormalize(VoltageScaleOptionMinValue * 0.01, minValue, maxValue);
                         VoltageScaleOptionMaxValue = MathHelper.LinearDenormalize(VoltageScaleOptionMaxValue * 0.01, minValue, maxValue);
                         break;
-                    case VoltageHeatmapDisplayMode.PercentPDN:
+                    case VoltageHeatmapDisplayMode.Percent:
                         this.SetVoltageScaleOptionRangeForPercent();
                         // Switching to percent turns each absolute scale value into its fraction
                         // of the net's auto range, times 100 and rounded to a whole number to
@@ -805,10 +805,10 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             switch (SelectedVoltageHeatmapDisplayMode)
             {
-                case VoltageHeatmapDisplayMode.PotentialV:
+                case VoltageHeatmapDisplayMode.Absolute:
                     this.SetVoltageScaleOptionRangeForAbsolute();
                     break;
-                case VoltageHeatmapDisplayMode.PercentPDN:
+                case VoltageHeatmapDisplayMode.Percent:
                     this.SetVoltageScaleOptionRangeForPercent();
                     break;
             }
@@ -829,7 +829,7 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 VisualisationSettings.GetRangeForAutoModeByCurrentNet(
                     document.SimulationResults.MeshResults.Children,
-                    MeshKind.PotentialDistribution,
+                    MeshKind.VoltageDrop,
                     out minValue,
                     out maxValue);
             }
@@ -851,8 +851,8 @@ namespace PDNAnalyzer.UI.ViewModels
             // Only the exact, case-sensitive designator "mil" selects mil units; any other value
             // selects millimetres.
             this.CurrentDensityUnit = string.Equals(boardUnit, "mil")
-                                          ? CurrentDensityUnit.MilSquareMil
-                                          : CurrentDensityUnit.MillimetriSquareMillimetri;
+                                          ? CurrentDensityUnit.APerMil2
+                                          : CurrentDensityUnit.APerMM2;
             this.UnitSystemSwitched();
         }
 
@@ -903,12 +903,12 @@ namespace PDNAnalyzer.UI.ViewModels
             double minValue, maxValue;
             VisualisationSettings.GetRangeForAutoModeByCurrentNet(
                 document.SimulationResults.MeshResults.Children,
-                MeshKind.PotentialDistribution,
+                MeshKind.VoltageDrop,
                 out minValue,
                 out maxValue);
             switch (SelectedVoltageHeatmapDisplayMode)
             {
-                case VoltageHeatmapDisplayMode.PotentialV:
+                case VoltageHeatmapDisplayMode.Absolute:
                     this.SetVoltageContourRangeForAbsolute(minValue, maxValue);
                     foreach (var percentValue in equipotentialLinesPoints)
                     {
@@ -920,7 +920,7 @@ namespace PDNAnalyzer.UI.ViewModels
                             VoltageContourMaxRange));
                     }
                     break;
-                case VoltageHeatmapDisplayMode.PercentPDN:
+                case VoltageHeatmapDisplayMode.Percent:
                     this.SetVoltageContourRangeForPercent();
                     foreach (var absoluteValue in equipotentialLinesPoints)
                     {
@@ -944,10 +944,10 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             switch (SelectedVoltageHeatmapDisplayMode)
             {
-                case VoltageHeatmapDisplayMode.PotentialV:
+                case VoltageHeatmapDisplayMode.Absolute:
                     this.SetVoltageContourRangeForAbsolute();
                     break;
-                case VoltageHeatmapDisplayMode.PercentPDN:
+                case VoltageHeatmapDisplayMode.Percent:
                     this.SetVoltageContourRangeForPercent();
                     break;
             }
@@ -968,7 +968,7 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 VisualisationSettings.GetRangeForAutoModeByCurrentNet(
                     document.SimulationResults.MeshResults.Children,
-                    MeshKind.PotentialDistribution,
+                    MeshKind.VoltageDrop,
                     out minValue,
                     out maxValue);
             }

@@ -61,7 +61,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 // device type is treated as a voltage module holding an output voltage in volts.
                 switch (DeviceType)
                 {
-                    case DeviceType.Source:
+                    case DeviceType.ICCurrent:
                         this.current = new ElectricCurrentValue(this.repository.GetCurrentForLoadCurrent(this.FirstComponentPinDataModel), ElectricCurrentUnit.Amp);
                         this.Rules.Add(new DelegateRule<NotifyPropertyChangedBase>("Current", Resource.PDNAnalyzer_Validation_ZeroValue, (o, p) => this.Current.Value > 0));
                         break;
@@ -121,7 +121,7 @@ namespace PDNAnalyzer.UI.ViewModels
 
                 switch (this.DeviceType)
                 {
-                    case DeviceType.Source:
+                    case DeviceType.ICCurrent:
                         return this.Current;
                     case DeviceType.Resistor:
                         return this.Resistance;
@@ -141,7 +141,7 @@ namespace PDNAnalyzer.UI.ViewModels
 
                 switch (this.DeviceType)
                 {
-                    case DeviceType.Source:
+                    case DeviceType.ICCurrent:
                         ElectricCurrentValue current;
                         // The text is parsed with its unit, so "500 mA" and "0.5 A" both give the
                         // same current. Text that fails to parse leaves the value as it was, yet
@@ -244,7 +244,7 @@ namespace PDNAnalyzer.UI.ViewModels
             // The pins are swapped before the values are reread, so the value setters write to the
             // new first pin and run the rules again.
             this.ComponentPinDataModels = newComponentPins;
-            if (this.DeviceType == DeviceType.Source)
+            if (this.DeviceType == DeviceType.ICCurrent)
             {
                 this.Current = new ElectricCurrentValue(this.repository.GetCurrentForLoadCurrent(this.FirstComponentPinDataModel), ElectricCurrentUnit.Amp);
             }
@@ -272,7 +272,7 @@ namespace PDNAnalyzer.UI.ViewModels
 
             if (this.ComponentPinDataModels != null)
             {
-                if (DeviceType == DeviceType.Source)
+                if (DeviceType == DeviceType.ICCurrent)
                 {
                     this.ApplyRules("Current");
                 }
@@ -310,7 +310,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 return true;
             }
 
-            if (DeviceType == DeviceType.Source)
+            if (DeviceType == DeviceType.ICCurrent)
             {
                 return this.Current.Value > 0;
             }

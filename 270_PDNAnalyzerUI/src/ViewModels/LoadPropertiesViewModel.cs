@@ -26,11 +26,11 @@ namespace PDNAnalyzer.UI.ViewModels
 
         private readonly Dictionary<DeviceType, String> loadDevices = new Dictionary<DeviceType, string>
         {
-            {DeviceType.CurrentLoad, Resource.PDNAnalyzer_ICCurrent},
+            {DeviceType.ICCurrent, Resource.PDNAnalyzer_ICCurrent},
             {DeviceType.Resistor, Resource.PDNAnalyzer_Resistor},
-            {DeviceType.LinearRegulator, Resource.PDNAnalyzer_VRMLinear},
-            {DeviceType.SMPS, Resource.PDNAnalyzer_VRMSMPS},
-            {DeviceType.SMPSSense, Resource.PDNAnalyzer_VRMSMPSSense}
+            {DeviceType.LinearVoltageRegulator, Resource.PDNAnalyzer_VRMLinear},
+            {DeviceType.SMPSVoltageRegulator, Resource.PDNAnalyzer_VRMSMPS},
+            {DeviceType.SMPSSenseVoltageRegulator, Resource.PDNAnalyzer_VRMSMPSSense}
         };
 
         public ObservableCollectionEx<LoadPinViewModel> Pins { get; set; } = new ObservableCollectionEx<LoadPinViewModel>();
@@ -121,7 +121,7 @@ namespace PDNAnalyzer.UI.ViewModels
         /// </summary>
         protected override bool CheckRequiredValue(NotifyPropertyChangedBase source, string propertyName)
         {
-            if (propertyName == nameof(Current) && DeviceType == DeviceType.CurrentLoad)
+            if (propertyName == nameof(Current) && DeviceType == DeviceType.ICCurrent)
             {
                 return Current.Value > 0;
             }
@@ -217,7 +217,7 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 // Stops at the first model that isn't a current load, and does nothing at all for
                 // other device types.
-                if (DeviceType != DeviceType.CurrentLoad || componentPinDataModel is not ICurrentLoadDataModel currentLoad)
+                if (DeviceType != DeviceType.ICCurrent || componentPinDataModel is not ICurrentLoadDataModel currentLoad)
                 {
                     return;
                 }
@@ -372,7 +372,7 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             foreach (var componentPinDataModel in ComponentPinDataModels)
             {
-                if (DeviceType != DeviceType.CurrentLoad || componentPinDataModel is not ICurrentLoadDataModel currentLoad)
+                if (DeviceType != DeviceType.ICCurrent || componentPinDataModel is not ICurrentLoadDataModel currentLoad)
                 {
                     return;
                 }

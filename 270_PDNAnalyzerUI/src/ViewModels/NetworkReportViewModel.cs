@@ -489,7 +489,7 @@ namespace PDNAnalyzer.UI.ViewModels
         private void SwitchToPlaneView()
         {
             CancelInitReport();
-            mainViewModel.CommandProxy.ExecuteCommand("SwitchToPlainView");
+            mainViewModel.CommandProxy.ExecuteCommand("SwitchToPlainView", null);
             
         }
 
@@ -529,8 +529,7 @@ namespace PDNAnalyzer.UI.ViewModels
             // The report is exported only when the user confirms the dialog; cancelling it leaves
             // no screenshots attached and writes no files.
             if (DialogContentPresenter.Show(view, Resource.PDNAnalyzer_SaveReportSettings, null, 250, 400,
-                    useAnimation: true,
-                    okButtonContent: Resource.PDNAnalyzer_GenerateReportButtonText))
+                    okButtonText: Resource.PDNAnalyzer_GenerateReportButtonText))
             {
                 // Clearing the ignore list means no network is excluded by it during the export
                 // that follows.

@@ -37,10 +37,10 @@ public sealed partial class NetworkViewModel : ViewModelBase, IDisposable
 
     private static readonly Dictionary<DropLimits, string> dcdropLimits = new Dictionary<DropLimits, string>
     {
-        { DropLimits.DropPercentageCustom, Properties.Resource.PDNAnalyzer_DcDrop_Custom },
-        { DropLimits.DropPercentage3, Properties.Resource.PDNAnalyzer_DcDrop_ThreePercent },
-        { DropLimits.DropPercentage5, Properties.Resource.PDNAnalyzer_DcDrop_FivePercent },
-        { DropLimits.DropPercentage10, Properties.Resource.PDNAnalyzer_DcDrop_TenPercent }
+        { DropLimits.Custom, Properties.Resource.PDNAnalyzer_DcDrop_Custom },
+        { DropLimits.ThreePercents, Properties.Resource.PDNAnalyzer_DcDrop_ThreePercent },
+        { DropLimits.FivePercents, Properties.Resource.PDNAnalyzer_DcDrop_FivePercent },
+        { DropLimits.TenPercents, Properties.Resource.PDNAnalyzer_DcDrop_TenPercent }
     };
 
     private readonly bool isInitialized;
@@ -207,7 +207,7 @@ public sealed partial class NetworkViewModel : ViewModelBase, IDisposable
     /// The custom value can be edited only when the network has no missing nets. Otherwise the
     /// field stays read-only even when the kind is custom.
     /// </summary>
-    public bool IsDcDropLimitCustom => DcDropLimitKind == DropLimits.DropPercentageCustom && !HasMissingNets;
+    public bool IsDcDropLimitCustom => DcDropLimitKind == DropLimits.Custom && !HasMissingNets;
 
     public ElectricVoltageMillivoltValue DcDropLimitValue
     {
@@ -395,6 +395,25 @@ public sealed partial class NetworkViewModel : ViewModelBase, IDisposable
         }
     }
     
+    /// <summary>
+    /// Marks the network's results outdated when it has results and the change touches it: a change
+    /// of the whole network (no pins given) or of one of its component pins. A network without
+    /// results is never outdated.
+    /// </summary>
+    public void UpdateSimulationOutdatedStatus(IComponentPinDataModel[] changedComponentPins)
+    {
+        if (!IsAnalyzeResultAvailable)
+        {
+            SimulationOutdated = false;
+            return;
+        }
+
+        if (changedComponentPins == null || changedComponentPins.Any(componentPin => Model.ComponentPins.Contains(componentPin)))
+        {
+            SimulationOutdated = true;
+        }
+    }
+
     public void ResetSimulationOutdated()
     {
         SimulationOutdated = false;
@@ -445,7 +464,7 @@ public sealed partial class NetworkViewModel : ViewModelBase, IDisposable
     private void LoadNetworkAnalysisSettings()
     {
         DcDropLimitKind = Model.DcDropLimitKind;
-        if (DcDropLimitKind == DropLimits.DropPercentageCustom)
+        if (DcDropLimitKind == DropLimits.Custom)
         {
             var dcDropLimitVoltageValue = new ElectricVoltageValue(Model.DcDropLimit, ElectricVoltageUnit.Volts);
             var millivoltValue = dcDropLimitVoltageValue.ConvertTo(ElectricVoltageUnit.MilliVolts);
@@ -460,18 +479,18 @@ public sealed partial class NetworkViewModel : ViewModelBase, IDisposable
     {
         switch (DcDropLimitKind)
         {
-            case DropLimits.DropPercentage3:
+            case DropLimits.ThreePercents:
                 // The cast turns the voltage product into the millivolt type. A highest source of
                 // 5 V with 3% gives 0.15 V, shown as 150 mV. 5% gives 250 mV and 10% gives 500 mV.
                 DcDropLimitValue = (ElectricVoltageMillivoltValue)(GetMaxSourcesVoltage() * 0.03);
                 break;
-            case DropLimits.DropPercentage5:
+            case DropLimits.FivePercents:
                 DcDropLimitValue = (ElectricVoltageMillivoltValue)(GetMaxSourcesVoltage() * 0.05);
                 break;
-            case DropLimits.DropPercentage10:
+            case DropLimits.TenPercents:
                 DcDropLimitValue = (ElectricVoltageMillivoltValue)(GetMaxSourcesVoltage() * 0.1);
                 break;
-            case DropLimits.DropPercentageCustom:
+            case DropLimits.Custom:
                 break;
             default:
                 // A kind that is not listed in dcdropLimits throws, so a new DropLimits member

@@ -48,7 +48,7 @@ namespace PDNAnalyzer.UI.ViewModels
         private static readonly Dictionary<ConductivitySourceType, string> conductivityTypes = new Dictionary<ConductivitySourceType, string>
         {
             { ConductivitySourceType.PureCopper, Resource.PDNAnalyzer_PureCopper },
-            { ConductivitySourceType.PcbCopper, Resource.PDNAnalyzer_PCBCopper },
+            { ConductivitySourceType.PCBCopper, Resource.PDNAnalyzer_PCBCopper },
             { ConductivitySourceType.Custom, Resource.PDNAnalyzer_Custom },
         };
 
@@ -1847,7 +1847,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 this.ResetSimulationOutdatedForNetworks();
                 // Only a Complete status marks the results as valid. Any other status updates the
                 // items as not successful.
-                this.UpdateSimulationResults(simulationResult == SimulationResultStatus.Complete);
+                this.UpdateSimulationResults(simulationResult == SimulationResultStatus.Success);
             }
             catch (OperationCanceledException)
             {
@@ -2380,9 +2380,9 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 var terminals = this.repository.GetAvailableTerminals(componentPin);
 
-                if (terminals.ContainsKey(TerminalKind.ActiveIn))
+                if (terminals.ContainsKey(TerminalKind.In))
                 {
-                    return terminals[TerminalKind.ActiveIn];
+                    return terminals[TerminalKind.In];
                 }
 
                 if (terminals.ContainsKey(TerminalKind.PassiveIn1))
@@ -2576,8 +2576,8 @@ namespace PDNAnalyzer.UI.ViewModels
                 // The current density unit follows the system: A/mm² for metric and A/mil² for
                 // anything else.
                 this.CurrentDensityUnit = unit.System == UnitSystem.Metric
-                    ? CurrentDensityUnit.AmperePerSquareMillimeter
-                    : CurrentDensityUnit.AmperePerSquareMil;
+                    ? CurrentDensityUnit.APerMM2
+                    : CurrentDensityUnit.APerMil2;
             }
             
             this.OnUnitsChangedForProperties();

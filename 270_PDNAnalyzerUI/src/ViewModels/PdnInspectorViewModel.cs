@@ -512,7 +512,7 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 	{
 		if (value)
 		{
-			repository.ShowHeatMap(document, useDefaultCameraAngle: true, showWarningDialog: true);
+			repository.ShowHeatMap(document);
 		}
 		else
 		{

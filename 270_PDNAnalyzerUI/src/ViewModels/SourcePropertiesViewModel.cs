@@ -21,9 +21,9 @@ namespace PDNAnalyzer.UI.ViewModels
                                                                         {
                                                                             { DeviceType.VoltageSource, Resource.PDNAnalyzer_VoltageSource },
             
-                                                                            { DeviceType.VRM_Linear, Resource.PDNAnalyzer_VRMLinear },
-                                                                            { DeviceType.VRM_SMPS, Resource.PDNAnalyzer_VRMSMPS },
-                                                                            { DeviceType.VRM_SMPS_Sense, Resource.PDNAnalyzer_VRMSMPSSense },
+                                                                            { DeviceType.LinearVoltageRegulator, Resource.PDNAnalyzer_VRMLinear },
+                                                                            { DeviceType.SMPSVoltageRegulator, Resource.PDNAnalyzer_VRMSMPS },
+                                                                            { DeviceType.SMPSSenseVoltageRegulator, Resource.PDNAnalyzer_VRMSMPSSense },
                                                                         };
 
         public SourcePropertiesViewModel(
@@ -61,9 +61,9 @@ namespace PDNAnalyzer.UI.ViewModels
                     }
                     else
                     {
-                        dictionary.Remove(DeviceType.VRM_Linear);
-                        dictionary.Remove(DeviceType.VRM_SMPS);
-                        dictionary.Remove(DeviceType.VRM_SMPS_Sense);
+                        dictionary.Remove(DeviceType.LinearVoltageRegulator);
+                        dictionary.Remove(DeviceType.SMPSVoltageRegulator);
+                        dictionary.Remove(DeviceType.SMPSSenseVoltageRegulator);
                     }
                 }
 

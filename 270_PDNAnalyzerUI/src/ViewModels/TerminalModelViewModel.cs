@@ -485,7 +485,7 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             // Sense components depend on both the selected net and the selected component, so the
             // list is left unchanged until both are set.
-            if (terminalKind != TerminalKind.Sense ||
+            if (terminalKind != TerminalKind.SensePlus ||
                 CurrentNet == null ||
                 CurrentComponent == null)
             {
@@ -551,7 +551,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 if (terminalKind == TerminalKind.Load ||
                     terminalKind == TerminalKind.In ||
                     terminalKind == TerminalKind.Out ||
-                    terminalKind == TerminalKind.SenseGround)
+                    terminalKind == TerminalKind.SenseMinus)
                 {
                     INetDataModel groundNet = network.GroundNets
                         .FirstOrDefault(netDataModel => nets.Contains(netDataModel));

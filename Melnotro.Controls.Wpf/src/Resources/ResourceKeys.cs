@@ -8,5 +8,6 @@ namespace Melnotro.Controls.Wpf.Resources
     public static class ResourceKeys
     {
         public static readonly ComponentResourceKey ImageMessageWarning = new ComponentResourceKey(typeof(ResourceKeys), nameof(ImageMessageWarning));
+        public static readonly ComponentResourceKey ImageMessageConfirmation = new ComponentResourceKey(typeof(ResourceKeys), nameof(ImageMessageConfirmation));
     }
 }

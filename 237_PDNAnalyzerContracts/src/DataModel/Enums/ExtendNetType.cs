@@ -6,6 +6,8 @@ namespace PDNAnalyzer.Contracts.DataModel.Enums
     public enum ExtendNetType
     {
         Power,
-        Ground
+        Ground,
+        // A net extended by hand (another version's kind).
+        Manual
     }
 }

@@ -48,6 +48,13 @@ namespace PDNAnalyzer.Contracts.DataModel.Enums
         /// <summary>
         /// Соответствует SpecialType_NONCONDUCTIVE в старом API.
         /// </summary>
-        NonConductive
+        NonConductive,
+        // Kinds that other versions of the layer stack name and this one lacks.
+        MixedLayer,
+        GroundPlaneLayer,
+        SplitPlaneLayer,
+        Metal3,
+        PrePregBuilder,
+        RF
     }
 }

@@ -46,6 +46,10 @@ public enum ReportProperty : ulong
     /// </summary>
     Passed = 8388608, // 0x0000000000800000
     /// <summary>
+    /// The worst margins given in percent (another version's section).
+    /// </summary>
+    WorstMarginsInfoPercent = 16777216, // 0x0000000001000000
+    /// <summary>
     /// All sets all 64 bits, so it also covers sections added later without changing this value.
     /// </summary>
     All = 18446744073709551615, // 0xFFFFFFFFFFFFFFFF

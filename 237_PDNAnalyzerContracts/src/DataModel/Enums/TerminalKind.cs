@@ -16,6 +16,14 @@ namespace PDNAnalyzer.Contracts.DataModel.Enums
         OutMinus,
         SensePlus,
         SenseMinus,
+        // Kinds that other versions name and this one lacks.
+        IndependentIn,
+        IndependentOut,
+        InOut,
+        PassiveIn1,
+        PassiveIn2,
+        PassiveInOut,
+        Load,
 
     }
 }

@@ -182,7 +182,7 @@ public abstract class ViewModelBase : NotifyPropertyChangedBase, IViewModel, INo
         ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
-    protected override void OnPropertyChanged(string propertyName)
+    protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
     {
         // Listeners see the property change before validation runs.
         base.OnPropertyChanged(propertyName);

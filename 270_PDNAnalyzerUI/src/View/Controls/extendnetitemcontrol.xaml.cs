@@ -55,12 +55,12 @@ namespace PDNAnalyzer.UI.View.Controls
                 // geometry.
                 switch ((ExtendNetType)eventArgs.NewValue)
                 {
-                    case ExtendNetType.OnSegment:
+                    case ExtendNetType.Power:
                         // The lightning shape is looked up in application resources and ends up
                         // null when it isn't found or no Application exists.
                         control.Icon.Data = (Geometry)Application.Current?.TryFindResource("LightningGeometry");
                         break;
-                    case ExtendNetType.OnGround:
+                    case ExtendNetType.Ground:
                         // The ground shape is read only from this control's own resources, not the
                         // application's.
                         control.Icon.Data = (Geometry)control.Resources["GroundGeometry"];

@@ -53,13 +53,13 @@ namespace PDNAnalyzer.UI.View.Controls
             {
                 switch ((ExtendNetType)eventArgs.NewValue)
                 {
-                    case ExtendNetType.OnSegment:
+                    case ExtendNetType.Power:
                         // The lightning shape comes from application resources and is null when it
                         // isn't found or no Application exists.
                         control.Icon.Data = (Geometry)Application.Current?.TryFindResource("LightningGeometry");
                         break;
                     // The ground shape is read only from this control's own resources.
-                    case ExtendNetType.OnGround:
+                    case ExtendNetType.Ground:
                         control.Icon.Data = (Geometry)control.Resources["GroundGeometry"];
                         break;
                 }

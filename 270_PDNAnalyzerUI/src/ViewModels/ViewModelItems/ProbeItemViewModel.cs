@@ -38,7 +38,7 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
         public string ShortDescription => shortDescription ??= GetDescriptionDetails();
         public string Type => Model.Type == ProbeKind.Single ? Resource.PDNAnalyzer_Probe_SingleType : Resource.PDNAnalyzer_Probe_DifferenceType;
         public string Object => Model.IsViaProbe ? Resource.PDNAnalyzer_Probe_ViaCurrent :
-            (Model.ObjectKind != MeshKind.Voltage ? Resource.PDNAnalyzer_Probe_ObjectDensityType : Resource.PDNAnalyzer_Probe_ObjectVoltageType);
+            (Model.ObjectKind != MeshKind.VoltageDrop ? Resource.PDNAnalyzer_Probe_ObjectDensityType : Resource.PDNAnalyzer_Probe_ObjectVoltageType);
         public bool IsSelected { get; set; }
         /// <summary>
         /// A Difference probe shows the first child's value minus the second's; with fewer than two
@@ -81,13 +81,13 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
             {
                 return new ElectricCurrentValue(value, ElectricCurrentUnit.Ampere).ToString();
             }
-            if(meshKind == MeshKind.Voltage)
+            if(meshKind == MeshKind.VoltageDrop)
             {
                 return new ElectricVoltageValue(Math.Round(value, 3), ElectricVoltageUnit.Volt).ToString();
             }
             // Only the exact designator "mil" selects amps per kilosquare mil; any other value
             // falls back to amps per square millimetre.
-            var unitSystem = string.Equals(repository.GetBoardUnitSystemDesignator(), "mil") ? CurrentDensityUnit.AmpsPerKilosquareMils : CurrentDensityUnit.AmpsPerSquareMM;
+            var unitSystem = string.Equals(repository.GetBoardUnitSystemDesignator(), "mil") ? CurrentDensityUnit.APerMil2 : CurrentDensityUnit.APerMM2;
             return new CurrentDensityValueConverter().Convert(new object[] { value, unitSystem}, null, "Round", CultureInfo.CurrentCulture).ToString();
         }
         /// <summary>
@@ -107,20 +107,20 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
                         description = Resource.PDNAnalyzer_ProbeDescriptionTitle_SingleCurrentDensity;
                     }
 
-                    if (Model.ObjectKind == MeshKind.Voltage)
+                    if (Model.ObjectKind == MeshKind.VoltageDrop)
                     {
                         description = Resource.PDNAnalyzer_ProbeDescriptionTitle_SingleVoltageDrop;
                     }
 
                     break;
 
-                case ProbeKind.Difference:
+                case ProbeKind.Diff:
                     if (Model.ObjectKind == MeshKind.CurrentDensity)
                     {
                         description = Resource.PDNAnalyzer_ProbeDescriptionTitle_DiffCurrentDensity;
                     }
 
-                    if (Model.ObjectKind == MeshKind.Voltage)
+                    if (Model.ObjectKind == MeshKind.VoltageDrop)
                     {
                         description = Resource.PDNAnalyzer_ProbeDescriptionTitle_DiffVoltageDrop;
                     }
@@ -145,7 +145,7 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
                     var p = repository.ConvertToLocalCoordinate(Model.X, Model.Y);
                     return $"x: {repository.ConvertCoordinate(p.X)}, y: {repository.ConvertCoordinate(p.Y)}, Layer: {Model.Layer.Name}, Net: {Model.Net}";
 
-                case ProbeKind.Difference:
+                case ProbeKind.Diff:
                     var result = new StringBuilder();
                     var children = Model.GetChildItems();
                     for (int i = 0; i < children.Length; i++)

@@ -45,14 +45,14 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
         {
             switch (violationType)
             {
-                case ViolationType.Voltage:
+                case ViolationType.VoltageDrop:
                     return new ElectricVoltageValue(Math.Round(value, 3), ElectricVoltageUnit.Volt).ToString();
 
-                case ViolationType.CurrentDensityMesh:
-                    var unitSystem = string.Equals(repository.GetBoardUnitSystemDesignator(), "mil") ? CurrentDensityUnit.AmpsPerKilosquareMils : CurrentDensityUnit.AmpsPerSquareMM;
+                case ViolationType.CurrentDensity:
+                    var unitSystem = string.Equals(repository.GetBoardUnitSystemDesignator(), "mil") ? CurrentDensityUnit.APerMil2 : CurrentDensityUnit.APerMM2;
                     return new CurrentDensityValueConverter().Convert(new object[] { value, unitSystem }, null, "Round", CultureInfo.CurrentCulture).ToString();
 
-                case ViolationType.CurrentDensityVia:
+                case ViolationType.ViaCurrent:
                     return new ElectricCurrentValue(value, ElectricCurrentUnit.Ampere).ToString();
 
                 // Unknown violation types print the raw number in invariant culture with no unit.
