@@ -196,7 +196,7 @@ namespace PDNAnalyzer
     /// <summary>
     /// Two overloads do the same PCB/SCH check for workspace documents and server documents.
     /// </summary>
-    private bool IsDocumentSupported(EDP.IDocument document)
+    private bool IsDocumentSupported(RT_Workspace.IDocument document)
     {
       if (document == null)
       {
@@ -218,7 +218,7 @@ namespace PDNAnalyzer
              string.Equals(document.GetKind(), "SCH", StringComparison.OrdinalIgnoreCase);
     }
 
-    private bool ProjectHasPcbDoc(EDP.IProject project)
+    private bool ProjectHasPcbDoc(RT_Workspace.IProject project)
     {
       if (project is null)
         return false;

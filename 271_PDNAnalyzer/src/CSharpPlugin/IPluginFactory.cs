@@ -11,6 +11,6 @@ namespace CSharpPlugin
         /// </summary>
         /// <param name="client">Melnotro Designer BD Server object reference.</param>
         /// <returns>PdnGeoExtractor object instance.</returns>
-        object InvokePluginFactory(DXP.IClient client);
+        object InvokePluginFactory(RT_ClientServerInterface.IClient client);
     }
 }

@@ -10,7 +10,7 @@ namespace PDNAnalyzer.DataModel
     /// that interface.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshColorList : PCB.IPCB_MeshColorList
+    public class MeshColorList : RT_PCB.IPCB_MeshColorList
     {
         private List<uint> items = new List<uint>();
 
@@ -62,7 +62,7 @@ namespace PDNAnalyzer.DataModel
     #region PCB_MeshVertexList
 
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshVertexList : PCB.IPCB_MeshVertexList
+    public class MeshVertexList : RT_PCB.IPCB_MeshVertexList
     {
         private List<PCB.IMeshVertex> items = new List<PCB.IMeshVertex>();
 
@@ -116,7 +116,7 @@ namespace PDNAnalyzer.DataModel
     #region PCB_MeshTriangleList
 
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshTriangleList : PCB.IPCB_MeshTriangleList
+    public class MeshTriangleList : RT_PCB.IPCB_MeshTriangleList
     {
         private List<PCB.IMeshTriangle> items = new List<PCB.IMeshTriangle>();
 
@@ -168,9 +168,9 @@ namespace PDNAnalyzer.DataModel
     #region PCB_MeshItemList
 
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshItemList : PCB.IPCB_MeshItemList
+    public class MeshItemList : RT_PCB.IPCB_MeshItemList
     {
-        private List<PCB.IPCB_MeshItem> items = new List<PCB.IPCB_MeshItem>();
+        private List<RT_PCB.IPCB_MeshItem> items = new List<RT_PCB.IPCB_MeshItem>();
 
         /// <summary>
         /// Anything that is not an IPCB_MeshItem is stored as null, keeping counts but losing the
@@ -178,7 +178,7 @@ namespace PDNAnalyzer.DataModel
         /// </summary>
         public void Add(object argValue)
         {
-            this.items.Add(argValue as PCB.IPCB_MeshItem);
+            this.items.Add(argValue as RT_PCB.IPCB_MeshItem);
         }
 
         public void Clear()
@@ -210,11 +210,11 @@ namespace PDNAnalyzer.DataModel
     /// callers fill them in place.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshItem : PCB.IPCB_MeshItem
+    public class MeshItem : RT_PCB.IPCB_MeshItem
     {
-        private PCB.IPCB_MeshColorList colorList = new MeshColorList();
-        private PCB.IPCB_MeshVertexList vertexList = new MeshVertexList();
-        private PCB.IPCB_MeshTriangleList triangleList = new MeshTriangleList();
+        private RT_PCB.IPCB_MeshColorList colorList = new MeshColorList();
+        private RT_PCB.IPCB_MeshVertexList vertexList = new MeshVertexList();
+        private RT_PCB.IPCB_MeshTriangleList triangleList = new MeshTriangleList();
         private string name;
         private string layerName;
 
@@ -258,9 +258,9 @@ namespace PDNAnalyzer.DataModel
     #region PCB_MeshObject
 
     [ClassInterface(ClassInterfaceType.None)]
-    public class MeshObject : PCB.IPCB_MeshObject
+    public class MeshObject : RT_PCB.IPCB_MeshObject
     {
-        private PCB.IPCB_MeshItemList meshItemList = new MeshItemList();
+        private RT_PCB.IPCB_MeshItemList meshItemList = new MeshItemList();
 
         public object Internal_GetMeshItems()
         {

@@ -35,8 +35,8 @@ internal class PDNADocument : IPDNADocument
     /// <summary>
     /// These hold board primitives already written out; ResetData never clears them.
     /// </summary>
-    public IList<PCB.IPCB_Primitive> WrittenVias { get; } = new List<PCB.IPCB_Primitive>();
-    public IList<PCB.IPCB_Pad> WrittenPins { get; } = new List<PCB.IPCB_Pad>();
+    public IList<RT_PCB.IPCB_Primitive> WrittenVias { get; } = new List<RT_PCB.IPCB_Primitive>();
+    public IList<RT_PCB.IPCB_Pad> WrittenPins { get; } = new List<RT_PCB.IPCB_Pad>();
 
     public PDNADocument()
     {
@@ -54,7 +54,7 @@ internal class PDNADocument : IPDNADocument
     /// <inheritdoc/>
     public bool IsReadOnly { get; set; }
 
-    public PCB.IPCB_Board PcbBoard { get; internal set; }
+    public RT_PCB.IPCB_Board PcbBoard { get; internal set; }
 
     /// <inheritdoc />
     public string WorkingDirectory { get; set; }

@@ -5,8 +5,8 @@ namespace PDNAnalyzer.DxpIntegration
 {
     internal sealed class AnalyticsMonitor : IAnalyticsMonitor
     {
-        private static readonly DXP.IAnalyticsMonitor Monitor;
-        private static readonly DXP.ILogger Logger;
+        private static readonly RT_AnalyticsMonitorInterface.IAnalyticsMonitor Monitor;
+        private static readonly RT_LoggerInterfaces.ILogger Logger;
         private static readonly string Scope;
 
         static AnalyticsMonitor()

@@ -201,7 +201,7 @@ namespace PDNAnalyzer.Repositories
 
             while (layerIteratorStackUp.Next())
             {
-                var layerObjectInStack = (PCB.IPCB_LayerObject)layerIteratorStackUp.Internal_LayerObject();
+                var layerObjectInStack = (RT_PCB.IPCB_LayerObject)layerIteratorStackUp.Internal_LayerObject();
                 if (child.LayerInfo?.Name?.Equals(layerObjectInStack.GetState_LayerName(), StringComparison.InvariantCultureIgnoreCase) == true)
                     return new PCB.V7_Layer(layerObjectInStack.Internal_V7_LayerID()); 
             }
@@ -398,7 +398,7 @@ namespace PDNAnalyzer.Repositories
                 var layerv7 = new PCB.V7_Layer(layerIteratorSu.V7_LayerID());
                 if (layerv7.InDielectricLayers())
                 {
-                    var dielectricLayerSu = layerIteratorSu as PCB.IPCB_DielectricLayer;
+                    var dielectricLayerSu = layerIteratorSu as RT_PCB.IPCB_DielectricLayer;
                     var thicknessInMm = EDP.Utils.CoordToMMs(dielectricLayerSu.GetState_DielectricHeight()) / 1000;
                     if (thicknessInMm <= 0)
                     {
@@ -504,7 +504,7 @@ namespace PDNAnalyzer.Repositories
                 var layerv7 = new PCB.V7_Layer(layerIterator.V7_LayerID());
                 if (layerv7.InDielectricLayers())
                 {
-                    var dielectricLayerSu = layerIterator as PCB.IPCB_DielectricLayer;
+                    var dielectricLayerSu = layerIterator as RT_PCB.IPCB_DielectricLayer;
 
                     var thicknessInMm = EDP.Utils.CoordToMMs(dielectricLayerSu.GetState_DielectricHeight()) / 1000;
 
@@ -560,7 +560,7 @@ namespace PDNAnalyzer.Repositories
             }
         }
 
-        private string GetMaterialTypeString(PCB.IPCB_DielectricLayer layer)
+        private string GetMaterialTypeString(RT_PCB.IPCB_DielectricLayer layer)
         {
             switch (layer.GetState_DielectricType())
             {
@@ -579,36 +579,36 @@ namespace PDNAnalyzer.Repositories
             }
         }
 
-        private string LayerPartitionToODBExtensionString(PCB.TLayerPartition layer_partition)
+        private string LayerPartitionToODBExtensionString(RT_PCB.TLayerPartition layer_partition)
         {
             switch (layer_partition)
             {
                 // Several partitions share the "gbr" extension, and any partition not listed maps
                 // to "unknown".
                 default: return "unknown";
-                case PCB.TLayerPartition.eLayerPartition_TopLayer: return "top";
-                case PCB.TLayerPartition.eLayerPartition_MidLayers: return "mid";
-                case PCB.TLayerPartition.eLayerPartition_BottomLayer: return "bottom";
-                case PCB.TLayerPartition.eLayerPartition_TopOverlay: return "topoverlay";
-                case PCB.TLayerPartition.eLayerPartition_BottomOverlay: return "bottomoverlay";
-                case PCB.TLayerPartition.eLayerPartition_TopPaste: return "toppaste";
-                case PCB.TLayerPartition.eLayerPartition_BottomPaste: return "bottompaste";
-                case PCB.TLayerPartition.eLayerPartition_TopSolderMask: return "topsolder";
-                case PCB.TLayerPartition.eLayerPartition_BottomSolderMask: return "bottomsolder";
-                case PCB.TLayerPartition.eLayerPartition_PlaneLayers: return "plane";
-                case PCB.TLayerPartition.eLayerPartition_DrillGuide: return "drillguide";
-                case PCB.TLayerPartition.eLayerPartition_KeepOut: return "keepout";
-                case PCB.TLayerPartition.eLayerPartition_MechanicalLayers: return "mechanical";
-                case PCB.TLayerPartition.eLayerPartition_DrillDrawing: return "drilldrawing";
-                case PCB.TLayerPartition.eLayerPartition_MultiLayer: return "multilayer";
-                case PCB.TLayerPartition.eLayerPartition_ManualRouteLayer: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_MechanicalLayer1: return "gcl";
-                case PCB.TLayerPartition.eLayerPartition_CemLayer1: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_CemLayer2: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_AutoCrl: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_PowerPlane: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_Diala: return "gbr";
-                case PCB.TLayerPartition.eLayerPartition_RouteToolPathLayer: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_TopLayer: return "top";
+                case RT_PCB.TLayerPartition.eLayerPartition_MidLayers: return "mid";
+                case RT_PCB.TLayerPartition.eLayerPartition_BottomLayer: return "bottom";
+                case RT_PCB.TLayerPartition.eLayerPartition_TopOverlay: return "topoverlay";
+                case RT_PCB.TLayerPartition.eLayerPartition_BottomOverlay: return "bottomoverlay";
+                case RT_PCB.TLayerPartition.eLayerPartition_TopPaste: return "toppaste";
+                case RT_PCB.TLayerPartition.eLayerPartition_BottomPaste: return "bottompaste";
+                case RT_PCB.TLayerPartition.eLayerPartition_TopSolderMask: return "topsolder";
+                case RT_PCB.TLayerPartition.eLayerPartition_BottomSolderMask: return "bottomsolder";
+                case RT_PCB.TLayerPartition.eLayerPartition_PlaneLayers: return "plane";
+                case RT_PCB.TLayerPartition.eLayerPartition_DrillGuide: return "drillguide";
+                case RT_PCB.TLayerPartition.eLayerPartition_KeepOut: return "keepout";
+                case RT_PCB.TLayerPartition.eLayerPartition_MechanicalLayers: return "mechanical";
+                case RT_PCB.TLayerPartition.eLayerPartition_DrillDrawing: return "drilldrawing";
+                case RT_PCB.TLayerPartition.eLayerPartition_MultiLayer: return "multilayer";
+                case RT_PCB.TLayerPartition.eLayerPartition_ManualRouteLayer: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_MechanicalLayer1: return "gcl";
+                case RT_PCB.TLayerPartition.eLayerPartition_CemLayer1: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_CemLayer2: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_AutoCrl: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_PowerPlane: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_Diala: return "gbr";
+                case RT_PCB.TLayerPartition.eLayerPartition_RouteToolPathLayer: return "gbr";
             };
         }
 

@@ -296,7 +296,7 @@ namespace PDNAnalyzer.Repositories
             return result;
         }
 
-        private void TryDetectPowerNets(IPDNADocument document, Dictionary<string, EDP.INet> schNetsMap,
+        private void TryDetectPowerNets(IPDNADocument document, Dictionary<string, RT_Workspace.INet> schNetsMap,
             Dictionary<string, HashSet<string>> netClassesMap, Dictionary<string, HashSet<string>> globalNetMap)
         {
             var factory = EDP.Utils.CreateEDMS_ParameterValueConvertorFactory();
@@ -310,8 +310,8 @@ namespace PDNAnalyzer.Repositories
             }
         }
 
-        private void IdentifyPowerNetVoltage(IPDNADocument document, NetDataModel net, Dictionary<string, EDP.INet> schNetsMap,
-            Dictionary<string, HashSet<string>> netClassesMap, DXP.IParameterValueConvertorFactory factory, 
+        private void IdentifyPowerNetVoltage(IPDNADocument document, NetDataModel net, Dictionary<string, RT_Workspace.INet> schNetsMap,
+            Dictionary<string, HashSet<string>> netClassesMap, Rt_EDMS.IParameterValueConvertorFactory factory, 
             Dictionary<string, HashSet<string>> globalNetMap)
         {
             double voltage;
@@ -532,12 +532,12 @@ namespace PDNAnalyzer.Repositories
             return Regex.Replace(Regex.Replace(Regex.Replace(reg4, @"InNetClass\(", string.Empty), @"InNet\(\'", string.Empty), @"\'\)", string.Empty);
         }
 
-        private Dictionary<string, EDP.INet> GetAvailableSchNets(EDP.IProject project, IEnumerable<EDP.IDocument> schDocuments, 
+        private Dictionary<string, RT_Workspace.INet> GetAvailableSchNets(RT_Workspace.IProject project, IEnumerable<RT_Workspace.IDocument> schDocuments, 
             Dictionary<string, HashSet<string>> globalNamesMap)
         {
             // Schematic nets are keyed without regard to case. The first document that defines a
             // name keeps it, and nets with the same name in later documents are ignored.
-            var result = new Dictionary<string, EDP.INet>(StringComparer.InvariantCultureIgnoreCase);
+            var result = new Dictionary<string, RT_Workspace.INet>(StringComparer.InvariantCultureIgnoreCase);
             // With no project there is no flattened document, so globalNamesMap stays unchanged
             // and only local net names are collected.
             var flattenedDocument = project != null ? project.DM_DocumentFlattened() : null;
@@ -600,7 +600,7 @@ namespace PDNAnalyzer.Repositories
         /// <summary>
         ///  Defines the set of DC power nets.
         /// </summary>
-        private void IdentifyPowerNet(IPDNADocument document, NetDataModel net, Dictionary<string, EDP.INet> schNetsMap, DXP.IParameterValueConvertorFactory factory,
+        private void IdentifyPowerNet(IPDNADocument document, NetDataModel net, Dictionary<string, RT_Workspace.INet> schNetsMap, Rt_EDMS.IParameterValueConvertorFactory factory,
             Dictionary<string, HashSet<string>> globalNamesMap)
         {
             // Classification is checked in order: schematic supply-net rule or power port, then
@@ -663,7 +663,7 @@ namespace PDNAnalyzer.Repositories
             return false;
         }
 
-        private bool TryIdentifyBySchNetTopologyImpl(IAutoRecognitionSettings settings, NetDataModel net, Dictionary<string, EDP.INet> schNetsMap, out EDP.INet schNet, out double voltage)
+        private bool TryIdentifyBySchNetTopologyImpl(IAutoRecognitionSettings settings, NetDataModel net, Dictionary<string, RT_Workspace.INet> schNetsMap, out RT_Workspace.INet schNet, out double voltage)
         {
             voltage = 0;
             schNet = null;
@@ -694,7 +694,7 @@ namespace PDNAnalyzer.Repositories
             return false;
         }
 
-        private bool TryIdentifyBySchNetTopology(IAutoRecognitionSettings settings, NetDataModel net, Dictionary<string, EDP.INet> schNetsMap)
+        private bool TryIdentifyBySchNetTopology(IAutoRecognitionSettings settings, NetDataModel net, Dictionary<string, RT_Workspace.INet> schNetsMap)
         {
             if (TryIdentifyBySchNetTopologyImpl(settings, net, schNetsMap, out var schNet, out double voltage))
             {

@@ -743,14 +743,14 @@ namespace PDNAnalyzer.Repositories
             return false;
         }
 
-        private void HighlightPrimitive(PCB.IPCB_Primitive primitive)
+        private void HighlightPrimitive(RT_PCB.IPCB_Primitive primitive)
         {
             board.AddObjectToHighlightObjectList(primitive);
             THighlightMethodSet highlightMethodSet = new THighlightMethodSet() { THighlightMethod.eHighlight_Zoom, THighlightMethod.eHighlight_Dim };
             PCB.IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, highlightMethodSet, true);
         }
 
-        private PCB.IPCB_Primitive FindViaPrimitive(IPDNADocument document, IViaResultDataModel viaResultDataModel)
+        private RT_PCB.IPCB_Primitive FindViaPrimitive(IPDNADocument document, IViaResultDataModel viaResultDataModel)
         {
             // Via locations are relative to the board origin, so the origin is added to get
             // absolute board coordinates.
@@ -765,7 +765,7 @@ namespace PDNAnalyzer.Repositories
             return FindViaOrPadByCoords((int)x, (int)y, startLayerIdv7, stopLayerIdv7, GetV7LayersIdStack());
         }
 
-        private PCB.IPCB_Primitive FindViaOrPadByCoords(int locationX, int locationY, uint startLayerId, uint stopLayerId, Dictionary<uint, int> layersIdStack)
+        private RT_PCB.IPCB_Primitive FindViaOrPadByCoords(int locationX, int locationY, uint startLayerId, uint stopLayerId, Dictionary<uint, int> layersIdStack)
         {
             var filter = new TObjectSet(new[]
             {
@@ -822,7 +822,7 @@ namespace PDNAnalyzer.Repositories
             return dictionary;
         }
 
-        private bool CheckViaOrPadLayers(PCB.IPCB_Primitive pcbPrimitive, uint startLayerId, uint stopLayerId, Dictionary<uint, int> layersIdStack)
+        private bool CheckViaOrPadLayers(RT_PCB.IPCB_Primitive pcbPrimitive, uint startLayerId, uint stopLayerId, Dictionary<uint, int> layersIdStack)
         {
             if (pcbPrimitive == null)
             {
@@ -832,7 +832,7 @@ namespace PDNAnalyzer.Repositories
             switch (PCB.IPCB_PrimitiveHelper.GetState_ObjectID(pcbPrimitive))
             {
                 case TObjectId.ePadObject:
-                    var pcbPad = pcbPrimitive as PCB.IPCB_Pad;
+                    var pcbPad = pcbPrimitive as RT_PCB.IPCB_Pad;
                     var padLayerId = PCB.IPCB_PrimitiveHelper.GetState_Layer(pcbPad);
                     // A multilayer pad passes through every layer, so it always matches.
                     if (padLayerId == TV6_Layer.eMultiLayer)

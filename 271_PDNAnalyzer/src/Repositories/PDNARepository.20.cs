@@ -28,8 +28,8 @@ using PDNAnalyzer.Messages;
 using PDNAnalyzer.SDK.Helpers;
 using Coordinate = PCB.Coordinate;
 using ICoordinate = PCB.ICoordinate;
-using IPCB_LayerObject = PCB.IPCB_LayerObject;
-using IPCB_LayerStack = PCB.IPCB_LayerStack;
+using IPCB_LayerObject = RT_PCB.IPCB_LayerObject;
+using IPCB_LayerStack = RT_PCB.IPCB_LayerStack;
 using ICoordUnit = PCB.ICoordUnit;
 using PDNAnalyzer.DataModel.Visualization.Pdf;
 

@@ -224,7 +224,7 @@ namespace PDNAnalyzer.Repositories
 
                 for (int i = 0; i < resultItemLinks.GetCount(); i++)
                 {
-                    if (resultItemLinks.Get(i) is DXP.IULB_ItemLink workspaceItemLink)
+                    if (resultItemLinks.Get(i) is Rt_EDMS.IULB_ItemLink workspaceItemLink)
                     {
                         // The caption falls back from Caption to FileName to the item GUID. A
                         // blank Caption stays as an empty string after trimming and does not fall

@@ -21,7 +21,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using TObjectId = PCB.TObjectId;
+using TObjectId = RT_PCB.TObjectId;
 using TObjectSet = PCB.TObjectSet;
 
 namespace PDNAnalyzer.Repositories
@@ -193,7 +193,7 @@ namespace PDNAnalyzer.Repositories
         /// Returns null when nothing matches or the query throws; errors go to the message panel
         /// instead of propagating.
         /// </summary>
-        private Melnotro.Sdk.DxpAppServer.VaultItemRevision FindReleaseRevisionByName(EDP.IProject project, IPDNADocument document, string releaseName)
+        private Melnotro.Sdk.DxpAppServer.VaultItemRevision FindReleaseRevisionByName(RT_Workspace.IProject project, IPDNADocument document, string releaseName)
         {
             try
             {
@@ -415,7 +415,7 @@ namespace PDNAnalyzer.Repositories
             // are enumerated.
             project.DM_ComponentMappings(board.GetState_FileName());
             
-            EDP.IComponent candidate = null;
+            RT_Workspace.IComponent candidate = null;
             foreach (var prjDocument in DxpHelper.GetSchematicDocuments(project))
             {
                 foreach (var component in GetDocumentComponents(prjDocument))
@@ -453,7 +453,7 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         private IEnumerable<IComponentDataModel> GetComponentList(PDNADocument doc, IPCB_Board pcbBoard)
         {
-            var schComponents = new Dictionary<string, EDP.IComponent>();
+            var schComponents = new Dictionary<string, RT_Workspace.IComponent>();
             var project = DxpHelper.GetProjectByDocumentName(pcbBoard);
             project.DM_ComponentMappings(pcbBoard.GetState_FileName());
 
@@ -545,7 +545,7 @@ namespace PDNAnalyzer.Repositories
         /// Resolves the schematic object behind a project component inside a read session. Any
         /// exception yields null, and EndRead always runs.
         /// </summary>
-        private ISch_Component GetSchematicComponent(EDP.IComponent component, EDP.IUnifiedDataModel dataModel)
+        private ISch_Component GetSchematicComponent(RT_Workspace.IComponent component, RT_Workspace.IUnifiedDataModel dataModel)
         {
             ISch_Component ret = null;
 
@@ -573,7 +573,7 @@ namespace PDNAnalyzer.Repositories
             return ret;
         }
 
-        private IEnumerable<EDP.IComponent> GetDocumentComponents(EDP.IDocument document)
+        private IEnumerable<RT_Workspace.IComponent> GetDocumentComponents(RT_Workspace.IDocument document)
         {
             for (var i = 0; i < document.DM_ComponentCount(); ++i)
             {

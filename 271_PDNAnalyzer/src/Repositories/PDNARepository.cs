@@ -153,7 +153,7 @@ namespace PDNAnalyzer.Repositories
             this.isLoading = false;
         }
 
-        private static string FormatCommandParameter(DXP.IULB_ItemLink itemLink)
+        private static string FormatCommandParameter(Rt_EDMS.IULB_ItemLink itemLink)
         {
             // Null parts become empty strings, so the result always has all four keys. For
             // example: "VaultGUID=v|ItemGUID=i|FileName=|Caption=c".
@@ -169,14 +169,14 @@ namespace PDNAnalyzer.Repositories
                 caption);
         }
 
-        private static DXP.IEDM_AsyncCallback CreateCallback(object source, EventHandler<AsyncCallbackEventArgs> handler)
+        private static Rt_EDMS.IEDM_AsyncCallback CreateCallback(object source, EventHandler<AsyncCallbackEventArgs> handler)
         {
             AsyncCallbackDXP callback = new AsyncCallbackDXP(source);
             callback.OnRecieveResult += handler;
             return callback;
         }
 
-        private static bool TryGetVaultByGuid(string vaultGuid, out DXP.IEDMS_Vault vault, out string reason)
+        private static bool TryGetVaultByGuid(string vaultGuid, out Rt_EDMS.IEDMS_Vault vault, out string reason)
         {
             // This one vault GUID is reached through the cloud connection helper rather than the
             // installed vault list. When that connection is down, the reason carries its status.
@@ -203,7 +203,7 @@ namespace PDNAnalyzer.Repositories
             DXP.IEDMS_VaultManager vaultManager = EDP.Utils.GetVaultManager();
             if (vaultManager != null)
             {
-                DXP.IEDMS_Vault installedVault =
+                Rt_EDMS.IEDMS_Vault installedVault =
                     DXP.IEDMS_VaultManagerHelper.GetInstalledVaultByGUID(vaultManager, vaultGuid);
                 if (installedVault == null)
                 {
@@ -224,7 +224,7 @@ namespace PDNAnalyzer.Repositories
                 return true;
             }
 
-            DXP.IEDMS_Vault enterpriseVault =
+            Rt_EDMS.IEDMS_Vault enterpriseVault =
                 DXP.IEDMS_DXPServerManagerHelper.GetEnterpriseVault(EDP.Utils.GetDXPServerManager());
             if (enterpriseVault == null)
             {
@@ -248,7 +248,7 @@ namespace PDNAnalyzer.Repositories
         }
 
         private static bool TryParseNetName(IPDNADocument document, string netName,
-            DXP.IParameterValueConvertorFactory factory, out double voltageValue)
+            Rt_EDMS.IParameterValueConvertorFactory factory, out double voltageValue)
         {
             voltageValue = 0;
             IAutoRecognitionSettings autoRecognitionSettings = document.AutoRecognitionSettings;

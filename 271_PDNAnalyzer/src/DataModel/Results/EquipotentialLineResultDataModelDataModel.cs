@@ -35,12 +35,12 @@ namespace PDNAnalyzer.DataModel.Results
 
         private readonly IVisualisationSettings visualisationSettings;
         private readonly IPDNADocument document;
-        private readonly PCB.IPCB_Board board;
+        private readonly RT_PCB.IPCB_Board board;
         private readonly Contracts.Repositories.IPDNARepository repository;
 
         public EquipotentialLineResultDataModelDataModel(List<EquilineInfoItem> infoMesh,
             IPDNADocument document,
-            PCB.IPCB_Board board,
+            RT_PCB.IPCB_Board board,
             Contracts.Repositories.IPDNARepository repository,
             params ISynthethicMeshItemResultDataModel[] synthethicMeshItemResultDataModels)
         {
