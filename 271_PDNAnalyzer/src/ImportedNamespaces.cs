@@ -93,7 +93,6 @@ namespace PDNAnalyzer.DataModel.Export.ByLayer { }
 namespace PDNAnalyzer.DataModel.Export.BySection { }
 namespace PDNAnalyzer.DataModel.Export.Files { }
 namespace PDNAnalyzer.DataModel.ImportExport.Auto { }
-namespace PDNAnalyzer.DataModel.Mesh { }
 namespace PDNAnalyzer.DataModel.Misc { }
 namespace PDNAnalyzer.DataModel.Nets { }
 namespace PDNAnalyzer.DataModel.OnlineViewer { }
@@ -119,7 +118,6 @@ namespace PDNAnalyzer.MeshTemplates { }
 namespace PDNAnalyzer.Messages { }
 namespace PDNAnalyzer.Model { }
 namespace PDNAnalyzer.Model.ExportImport.Metadata { }
-namespace PDNAnalyzer.PcbIntegration.Helpers { }
 namespace PDNAnalyzer.Repositories.Keysight.Extensions { }
 namespace PDNAnalyzer.SDK.Helpers { }
 namespace PDNAnalyzer.UI.ImpedanceViewer.Services { }
@@ -131,3 +129,4 @@ namespace PDNAnalyzer.UI.Services.Viewer { }
 namespace PDNAnalyzer.UI.ThermalViewer.Services { }
 namespace PDNAnalyzer.UI.ViewModels.NetWorkNavigation.NodeViewModels.DataModels { }
 namespace PDNAnalyzer.Utils { }
+namespace Helpers { }

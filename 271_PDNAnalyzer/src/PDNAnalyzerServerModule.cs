@@ -616,7 +616,7 @@ namespace PDNAnalyzer
     /// A PDNAServerDocument is disposed by both lines before base cleanup, so its Dispose must
     /// tolerate a second call.
     /// </summary>
-    protected override void DestroyDocumentImpl(IServerDocument argDocument)
+    public override void DestroyDocumentImpl(IServerDocument argDocument)
     {
       var pdnaAnalyzerDocument = argDocument as PDNAServerDocument;
       pdnaAnalyzerDocument?.Dispose();

@@ -104,6 +104,12 @@ namespace DXP
 
         public virtual void SetBeingClosed(bool argValue)
         {
+            SetBeingClosedImpl(argValue);
+        }
+
+        /// <summary>The step a document refines to act when it starts (or stops) being closed.</summary>
+        protected virtual void SetBeingClosedImpl(bool argValue)
+        {
             isBeingClosed = argValue;
         }
 
@@ -142,7 +148,7 @@ namespace DXP
         {
             // The modified flag is cleared only on success. The date refresh and the preview save
             // run either way.
-            bool result = FileSave(kind);
+            bool result = DoFileSaveImpl(kind);
             if (result)
                 SetModified(false);
 
@@ -151,6 +157,12 @@ namespace DXP
             GlobalVars.Client.GetDocumentPreviewManager().SavePreview(this);
 
             return result;
+        }
+
+        /// <summary>The step a document refines to write itself (FileSave by default).</summary>
+        protected virtual bool DoFileSaveImpl(String kind)
+        {
+            return FileSave(kind);
         }
 
         public virtual bool SupportsReload()
@@ -190,6 +202,12 @@ namespace DXP
         /// Returns the name the document had before.
         /// </summary>
         public virtual String SetFileName(String argFileName)
+        {
+            return SetFileNameImpl(argFileName);
+        }
+
+        /// <summary>The step a document refines to follow its new name; returns the name it had before.</summary>
+        protected virtual String SetFileNameImpl(String argFileName)
         {
             String oldFileName = fileName;
             String tempOldFileName = fileName;

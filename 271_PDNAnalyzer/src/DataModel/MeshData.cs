@@ -64,9 +64,9 @@ namespace PDNAnalyzer.DataModel
     [ClassInterface(ClassInterfaceType.None)]
     public class MeshVertexList : RT_PCB.IPCB_MeshVertexList
     {
-        private List<PCB.IMeshVertex> items = new List<PCB.IMeshVertex>();
+        private List<RT_PCB.TMeshVertex> items = new List<RT_PCB.TMeshVertex>();
 
-        public void Add(PCB.IMeshVertex argValue)
+        public void Add(RT_PCB.TMeshVertex argValue)
         {
             this.items.Add(argValue);
         }
@@ -86,7 +86,7 @@ namespace PDNAnalyzer.DataModel
             return this.items.Count;
         }
 
-        public PCB.IMeshVertex Internal_Get(int argIndex)
+        public RT_PCB.TMeshVertex Get(int argIndex)
         {
             return this.items[argIndex];
         }
@@ -106,7 +106,7 @@ namespace PDNAnalyzer.DataModel
                     builder.Append(',');
                 }
 
-                builder.Append($"{this.items[i].GetX().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].GetY().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].GetZ().ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)}");
+                builder.Append($"{this.items[i].x.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].y.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)},{this.items[i].z.ToString("0.#", System.Globalization.CultureInfo.InvariantCulture)}");
             }
             return builder.ToString();
         }
@@ -118,9 +118,9 @@ namespace PDNAnalyzer.DataModel
     [ClassInterface(ClassInterfaceType.None)]
     public class MeshTriangleList : RT_PCB.IPCB_MeshTriangleList
     {
-        private List<PCB.IMeshTriangle> items = new List<PCB.IMeshTriangle>();
+        private List<RT_PCB.TMeshTriangle> items = new List<RT_PCB.TMeshTriangle>();
 
-        public void Add(PCB.IMeshTriangle argValue)
+        public void Add(RT_PCB.TMeshTriangle argValue)
         {
             this.items.Add(argValue);
         }
@@ -140,7 +140,7 @@ namespace PDNAnalyzer.DataModel
             return this.items.Count;
         }
 
-        public PCB.IMeshTriangle Internal_Get(int argIndex)
+        public RT_PCB.TMeshTriangle Get(int argIndex)
         {
             return this.items[argIndex];
         }
@@ -158,7 +158,7 @@ namespace PDNAnalyzer.DataModel
                     builder.Append(',');
                 }
 
-                builder.Append($"{this.items[i].GetInd1()},{this.items[i].GetInd2()},{this.items[i].GetInd3()}");
+                builder.Append($"{this.items[i].Ind1},{this.items[i].Ind2},{this.items[i].Ind3}");
             }
             return builder.ToString();
         }
@@ -172,13 +172,9 @@ namespace PDNAnalyzer.DataModel
     {
         private List<RT_PCB.IPCB_MeshItem> items = new List<RT_PCB.IPCB_MeshItem>();
 
-        /// <summary>
-        /// Anything that is not an IPCB_MeshItem is stored as null, keeping counts but losing the
-        /// item.
-        /// </summary>
-        public void Add(object argValue)
+        public void Add(RT_PCB.IPCB_MeshItem argValue)
         {
-            this.items.Add(argValue as RT_PCB.IPCB_MeshItem);
+            this.items.Add(argValue);
         }
 
         public void Clear()
@@ -196,7 +192,7 @@ namespace PDNAnalyzer.DataModel
             return this.items.Count;
         }
 
-        public object Internal_Get(int argIndex)
+        public RT_PCB.IPCB_MeshItem Get(int argIndex)
         {
             return this.items[argIndex];
         }
@@ -238,17 +234,17 @@ namespace PDNAnalyzer.DataModel
             this.layerName = argValue;
         }
 
-        public object Internal_GetColorList()
+        public RT_PCB.IPCB_MeshColorList GetColorList()
         {
             return this.colorList;
         }
 
-        public object Internal_GetVertexList()
+        public RT_PCB.IPCB_MeshVertexList GetVertexList()
         {
             return this.vertexList;
         }
 
-        public object Internal_GetTriangleList()
+        public RT_PCB.IPCB_MeshTriangleList GetTriangleList()
         {
             return this.triangleList;
         }
@@ -262,7 +258,7 @@ namespace PDNAnalyzer.DataModel
     {
         private RT_PCB.IPCB_MeshItemList meshItemList = new MeshItemList();
 
-        public object Internal_GetMeshItems()
+        public RT_PCB.IPCB_MeshItemList GetMeshItems()
         {
             return this.meshItemList;
         }

@@ -19,7 +19,7 @@ namespace PDNAnalyzer.DxpIntegration
         /// The host calls this through IDispatch by this DispId, so the number must stay unchanged.
         /// </summary>
         [DispId(1664), EditorBrowsable(EditorBrowsableState.Never)]
-        public void HandleResult(object argResult)
+        public void HandleResult(Rt_EDMS.IEDM_AsyncResult argResult)
         {
             // The source passed to the constructor goes back with each result, so subscribers can
             // tell which request it answers.

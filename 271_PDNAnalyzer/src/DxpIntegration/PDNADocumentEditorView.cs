@@ -1,5 +1,4 @@
 using System;
-using Melnotro.ConstraintsManager.Module.DxpIntegration;
 using Melnotro.Controls.Wpf;
 using Autofac;
 using DXP;

@@ -41,11 +41,11 @@ namespace PDNAnalyzer.Extensions
                 // absent, and any extra values are ignored.
                 if (vertices.Count < 2)
                     throw new Exception("Invalid vertex from mesh vertices list");
-                MeshVertex vertex = new MeshVertex();
-                vertex.X = vertices[0];
-                vertex.Y = vertices[1];
+                TMeshVertex vertex = new TMeshVertex();
+                vertex.x = vertices[0];
+                vertex.y = vertices[1];
                 if (vertices.Count > 2)
-                    vertex.Z = vertices[2];
+                    vertex.z = vertices[2];
                 vertexList.Add(vertex);
             }
 
@@ -57,7 +57,7 @@ namespace PDNAnalyzer.Extensions
                 if (patch.Length != 3)
                     throw new Exception("Invalid triangle from mesh patch list");
 
-                MeshTriangle triangle = new MeshTriangle();
+                TMeshTriangle triangle = new TMeshTriangle();
                 triangle.Ind1 = patch[0];
                 triangle.Ind2 = patch[1];
                 triangle.Ind3 = patch[2];

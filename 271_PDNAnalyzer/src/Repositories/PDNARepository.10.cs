@@ -26,7 +26,6 @@ using PDNAnalyzer.Contracts.Repositories;
 using PDNAnalyzer.Contracts.Services;
 using PDNAnalyzer.DataModel;
 using PDNAnalyzer.DataModel.Check;
-using PDNAnalyzer.DataModel.Mesh;
 using PDNAnalyzer.DataModel.Reporting;
 using PDNAnalyzer.Helpers;
 using Melnotro.Data.Dimensional;

@@ -29,7 +29,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Unit = PDNAnalyzer.Contracts.DataModel.Enums.Unit;
 using PDNAnalyzer.Contracts.DataModel.Models;
 
 namespace PDNAnalyzer.Repositories

@@ -15,7 +15,6 @@ using PDNAnalyzer.Contracts.Services.PDNA;
 using PDNAnalyzer.DataModel;
 using PDNAnalyzer.Helpers;
 using PDNAnalyzer.UI.Infrastructure;
-using EDP = MelnotroSDK.InterfaceWrappers.IScripting;
 
 namespace PDNAnalyzer.Repositories
 {

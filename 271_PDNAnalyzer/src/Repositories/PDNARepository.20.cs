@@ -26,11 +26,8 @@ using PDNAnalyzer.Extensions;
 using PDNAnalyzer.Helpers;
 using PDNAnalyzer.Messages;
 using PDNAnalyzer.SDK.Helpers;
-using Coordinate = PCB.Coordinate;
-using ICoordinate = PCB.ICoordinate;
 using IPCB_LayerObject = RT_PCB.IPCB_LayerObject;
 using IPCB_LayerStack = RT_PCB.IPCB_LayerStack;
-using ICoordUnit = PCB.ICoordUnit;
 using PDNAnalyzer.DataModel.Visualization.Pdf;
 
 namespace PDNAnalyzer.Repositories

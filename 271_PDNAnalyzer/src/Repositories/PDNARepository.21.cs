@@ -9,7 +9,6 @@ using PDNAnalyzer.DataModel.Primitives;
 using PDNAnalyzer.Properties;
 using System;
 using System.Collections.Generic;
-using AnalyzeFullReport = PDNAnalyzer.Entities.Report.AnalyzeFullReport;
 
 namespace PDNAnalyzer.Repositories;
 

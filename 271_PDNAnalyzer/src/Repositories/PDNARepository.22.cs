@@ -25,7 +25,6 @@ using PDNAnalyzer.DataModel.Settings;
 using PDNAnalyzer.DataModel.Visualization;
 using PDNAnalyzer.Properties;
 using PDNAnalyzer.UI.Converters;
-using MessageType = PDNAnalyzer.Contracts.Commands.Navigator.MessageType;
 using PDNAnalyzer.Contracts.Exceptions;
 
 namespace PDNAnalyzer.Repositories

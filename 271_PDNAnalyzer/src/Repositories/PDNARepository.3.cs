@@ -8,7 +8,6 @@ using PDNAnalyzer.Contracts.Services;
 using PDNAnalyzer.DataModel;
 using PDNAnalyzer.DataModel.Objects;
 using PDNAnalyzer.UI.Extensions;
-using Guard = PDNAnalyzer.Contracts.Guards.Guard;
 using PDNAnalyzer.Contracts.Melnotro.Repositories;
 using PDNAnalyzer.Contracts.Keysight.Repositories;
 using PDNAnalyzer.Model.ExportImport.Metadata;

@@ -43,7 +43,6 @@ using System.Threading.Tasks;
 using Infrastructure.Messaging.Interfaces;
 using PDNA.Simulation.Contracts.Keysight.Assembler;
 using PDNA.Simulation.Contracts.Keysight.Engine;
-using AsyncCallback = DXP.AsyncCallback;
 
 #endregion
 

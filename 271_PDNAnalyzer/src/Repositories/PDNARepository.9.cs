@@ -35,7 +35,6 @@ using PDNAnalyzer.Helpers;
 using PDNAnalyzer.Properties;
 using PDNAnalyzer.UI.Infrastructure;
 using PDNAnalyzer.UI.ViewModels;
-using DataModelConstants = PDNAnalyzer.Contracts.DataModel.Constants;
 using Mesh = PDNAnalyzer.Contracts.DataModel.Mesh;
 
 // ReSharper disable PossibleInvalidOperationException

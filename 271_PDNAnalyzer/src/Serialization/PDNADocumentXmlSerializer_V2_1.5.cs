@@ -31,10 +31,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Threading.Channels;
 using System.Xml;
 using System.Xml.Serialization;
-using ICircuitElement = PDNAnalyzer.Contracts.DataModel.ICircuitElement;
 
 namespace PDNAnalyzer.Serialization
 {
