@@ -64,9 +64,9 @@ namespace SDKImporter.KiCad.PCB
             // yet taken.
             V7_LayerBase result = GlobalVars.PCBServer.LayerUtils().FirstLayerInRange(layerType, UsedLayers);
 
-            // The host may return a plain interface, so it is wrapped to give callers a V7_Layer
+            // The host returns a plain layer value, so it is wrapped to give callers a V7_Layer
             // either way.
-            return result is V7_Layer ? (V7_Layer)result : new V7_Layer((V7_Layer)result);
+            return result is V7_Layer ? (V7_Layer)result : new V7_Layer(result.Data);
         }
         //--------------------------------------------------------------------------------------------
         protected void SetLayerMapping(LayerMappingRecord layerMapping, V7_Layer melnotroLayer)
