@@ -12,6 +12,8 @@ namespace DXP
 
         public static IInternalOptions GetInternalOptions(IClient client) => client.GetInternalOptions();
 
+        public static IProcessControl GetProcessControl(IClient client) => client.GetProcessControl();
+
         public static IProductInfo ProductInfo(IClient client) => client.ProductInfo();
 
         public static IDXPWorkSpace GetDXPWorkspace(IClient client) => client.GetDXPWorkspace();

@@ -91,6 +91,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.Interface)]
         IServerRecord GetServerRecord([In] int argIndex);
         void BroadcastNotification([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
+        IProcessControl GetProcessControl();
         void BroadcastNotificationAsynchronously([In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void DispatchNotification([In, MarshalAs(UnmanagedType.Interface)] IServerModule argServer, [In, MarshalAs(UnmanagedType.Interface)] INotification argNotification);
         void RegisterNotificationHandler([In, MarshalAs(UnmanagedType.Interface)] INotificationHandler argHandler);

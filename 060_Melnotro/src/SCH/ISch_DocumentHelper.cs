@@ -9,6 +9,8 @@ namespace SCH
     {
         public static void SetState_Unit(ISch_Document document, TUnit argValue) => document.SetState_Unit(argValue);
 
+        public static TUnitSystem GetState_UnitSystem(ISch_Document document) => document.GetState_UnitSystem();
+
         public static void SetState_WorkspaceOrientation(ISch_Document document, TSheetOrientation argValue) => document.SetState_WorkspaceOrientation(argValue);
     }
 }

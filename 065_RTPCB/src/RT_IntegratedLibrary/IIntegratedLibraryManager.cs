@@ -51,5 +51,10 @@ namespace RT_IntegratedLibrary
         string FindDatafileEntityLibraryPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argEntityName, [In, MarshalAs(UnmanagedType.BStr)] string argDatafileKind);
         [return: MarshalAs(UnmanagedType.BStr)]
         string FindDatafileEntitySourceLibraryPath(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argEntityName, [In, MarshalAs(UnmanagedType.BStr)] string argDatafileKind);
+        void PlaceLibraryComponent([In, MarshalAs(UnmanagedType.BStr)] string argLibReference, [In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath, [In, MarshalAs(UnmanagedType.BStr)] string argParameters);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetComponentLocation([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath, [In, MarshalAs(UnmanagedType.BStr)] string argComponentName, [MarshalAs(UnmanagedType.BStr)] ref string argFoundLocation);
+        void BrowseForComponentAndPart([MarshalAs(UnmanagedType.BStr)] ref string argLibReference, [MarshalAs(UnmanagedType.BStr)] ref string argLibraryRelationPath, [MarshalAs(UnmanagedType.BStr)] ref string argFootprintName,
+            [MarshalAs(UnmanagedType.BStr)] ref string argSymbolReferenceLocation, [MarshalAs(UnmanagedType.BStr)] ref string argLibraryPath, [MarshalAs(UnmanagedType.BStr)] ref string argFootprintReferenceLocation, ref int argSelectedOption);
     }
 }

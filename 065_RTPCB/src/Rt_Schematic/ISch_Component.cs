@@ -342,6 +342,8 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_Parameter AddSchParameter();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool IsMultiPartComponent();
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetFullHash([MarshalAs(UnmanagedType.I1)] bool argIncludeName, [MarshalAs(UnmanagedType.I1)] bool argIncludeDescription);

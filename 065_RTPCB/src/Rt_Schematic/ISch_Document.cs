@@ -196,6 +196,10 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_SnapGridOn();
+        void SetState_SnapGridOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_VisibleGridOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_HotspotGridOn([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetState_SheetStyle(TSheetStyle argValue);
 
         int GetState_SnapGridSize();
 

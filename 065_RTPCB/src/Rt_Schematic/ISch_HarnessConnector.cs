@@ -177,6 +177,7 @@ namespace Rt_Schematic
         System.String GetHash();
 
         TLocation GetState_MasterEntryLocation();
+        void SetState_YSize(int argValue);
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_HarnessConnectorType GetState_SchHarnessConnectorType();

@@ -182,6 +182,7 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetState_Name();
+        void SetState_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
 
         TPortArrowStyle GetState_Style();
 

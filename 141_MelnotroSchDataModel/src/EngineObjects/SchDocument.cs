@@ -573,6 +573,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public int GetState_HotspotGridSize() => Document.GetHotSpotGridSize();
         public void SetState_HotSpotGridSize(int value) => Document.SetHotSpotGridSize(value);
         void ISch_Document.SetState_HotspotGridSize(int value) => SetState_HotSpotGridSize(value);
+        void ISch_Document.SetState_HotspotGridOn(bool value) => SetState_HotSpotGridOn(value);
         public bool GetState_SnapGridOn() => Document.GetSnapGridOn();
         public void SetState_SnapGridOn(bool value) => Document.SetSnapGridOn(value);
         public int GetState_SnapGridSize() => Document.GetSnapGridSize();

@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Text;
 using DXP;
 
 namespace CSharpPlugin
@@ -25,18 +26,19 @@ namespace CSharpPlugin
         {
             return null;
         }
-        private void GetState_ShowWizard(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, 
-            ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+        private void GetState_ShowWizard(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, 
+            ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
         {
         }
         /// <summary>
         /// Forwards to a new Commands object with the parameter string, which may carry a PinCfg
         /// path.
         /// </summary>
-        private void Command_ShowWizard(IServerDocumentView argView, ref string argParameters)
+        private void Command_ShowWizard(IServerDocumentView argView, StringBuilder argParameters)
         {
             var cmd = new Commands();
-            cmd.Command_ShowWizard(argView, ref argParameters);
+            string parameters = argParameters.ToString();
+            cmd.Command_ShowWizard(argView, ref parameters);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace Host
         IServerRecord IClient.GetServerRecordByName(string argName) => throw new NotImplementedException();
         int IClient.GetServerRecordCount() => throw new NotImplementedException();
         IServerRecord IClient.GetServerRecord(int argIndex) => throw new NotImplementedException();
+        IProcessControl IClient.GetProcessControl() => throw new NotImplementedException();
         void IClient.BroadcastNotificationAsynchronously(INotification argNotification) => throw new NotImplementedException();
         void IClient.DispatchNotification(IServerModule argServer, INotification argNotification) => throw new NotImplementedException();
         void IClient.DisableServerNotificationHandler(INotificationHandler argHandler) => throw new NotImplementedException();

@@ -8,21 +8,21 @@ namespace TaskingPinMapper.Common
 {
     public static class SchHelper
     {
-        public static readonly SchValues ImperialValues = new SchValues(SCH.TUnitSystem.eUS);
-        public static readonly SchValues MetricValues = new SchValues(SCH.TUnitSystem.eMetric);
+        public static readonly SchValues ImperialValues = new SchValues(Rt_Schematic.TUnitSystem.eImperial);
+        public static readonly SchValues MetricValues = new SchValues(Rt_Schematic.TUnitSystem.eMetric);
         /// <summary>
         /// Keyed by unit system. The ListDictionary indexer returns null for an unlisted key, so
         /// GetValues then returns null.
         /// </summary>
         public static readonly ListDictionary Values = new ListDictionary
         {
-            {SCH.TUnitSystem.eUS, ImperialValues},
-            {SCH.TUnitSystem.eMetric, MetricValues},
+            {Rt_Schematic.TUnitSystem.eImperial, ImperialValues},
+            {Rt_Schematic.TUnitSystem.eMetric, MetricValues},
         };
 
-        public static DXP.Point Copy(this DXP.Point point)
+        public static rt_basic.TLocation Copy(this rt_basic.TLocation point)
         {
-            return new DXP.Point(point.Data);
+            return point;
         }
 
         public static int CalcInGrid(int value)
@@ -37,31 +37,31 @@ namespace TaskingPinMapper.Common
         /// Changes and returns the same point. Call Copy first if the original position is still
         /// needed.
         /// </summary>
-        public static DXP.Point CalcInGrid(this DXP.Point point)
+        public static rt_basic.TLocation CalcInGrid(this rt_basic.TLocation point)
         {
             point.X = CalcInGrid(point.X);
             point.Y = CalcInGrid(point.Y);
             return point;
         }
 
-        public static SchValues GetValues(this SCH.TUnitSystem unitSystem)
+        public static SchValues GetValues(this Rt_Schematic.TUnitSystem unitSystem)
         {
             return (SchValues)Values[unitSystem];
         }
 
-        public static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectId objectId, Action<T> action) where T : class, SCH.ISch_BasicContainer
+        public static void ItemsAction<T>(this Rt_Schematic.ISch_BasicContainer container, Rt_Schematic.TObjectId objectId, Action<T> action) where T : class, Rt_Schematic.ISch_BasicContainer
         {
             container.ItemsAction(new SCH.TObjectSet { objectId }, action);
         }
 
-        public static T FirstOrDefault<T>(this SCH.ISch_BasicContainer container, SCH.TObjectId objectId, Func<T, bool> func) where T : class, SCH.ISch_BasicContainer
+        public static T FirstOrDefault<T>(this Rt_Schematic.ISch_BasicContainer container, Rt_Schematic.TObjectId objectId, Func<T, bool> func) where T : class, Rt_Schematic.ISch_BasicContainer
         {
             if (func == null) throw new ArgumentNullException("func");
 
             return container.FirstOrDefault<T>(new SCH.TObjectSet { objectId }, func);
         }
 
-        public static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Action<T> action) where T : class, SCH.ISch_BasicContainer
+        public static void ItemsAction<T>(this Rt_Schematic.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Action<T> action) where T : class, Rt_Schematic.ISch_BasicContainer
         {
             if (action == null) throw new ArgumentNullException("action");
 
@@ -73,7 +73,7 @@ namespace TaskingPinMapper.Common
             });
         }
 
-        public static T FirstOrDefault<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Func<T, bool> func) where T : class, SCH.ISch_BasicContainer
+        public static T FirstOrDefault<T>(this Rt_Schematic.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Func<T, bool> func) where T : class, Rt_Schematic.ISch_BasicContainer
         {
             var result = default(T);
 
@@ -99,10 +99,10 @@ namespace TaskingPinMapper.Common
         /// Walks every level of the container, filtered to the given object set, until the callback
         /// returns true.
         /// </summary>
-        private static void ItemsAction<T>(this SCH.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Func<T, bool> func) where T : class, SCH.ISch_BasicContainer
+        private static void ItemsAction<T>(this Rt_Schematic.ISch_BasicContainer container, SCH.TObjectSet objectIdList, Func<T, bool> func) where T : class, Rt_Schematic.ISch_BasicContainer
         {
             var iterator = SCH.ISch_BasicContainerHelper.SchIterator_Create(container);
-            iterator.SetState_IterationDepth(SCH.TIterationDepth.eIterateAllLevels);
+            iterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateAllLevels);
 
             // A null or empty set means every TObjectId. An empty set passed in is filled in
             // place, so the caller's set changes.
@@ -112,7 +112,7 @@ namespace TaskingPinMapper.Common
             }
             if (objectIdList.Count == 0)
             {
-                foreach (SCH.TObjectId objectId in Enum.GetValues(typeof(SCH.TObjectId)).Cast<SCH.TObjectId>())
+                foreach (Rt_Schematic.TObjectId objectId in Enum.GetValues(typeof(Rt_Schematic.TObjectId)).Cast<Rt_Schematic.TObjectId>())
                 {
                     objectIdList.Add(objectId);
                 }
@@ -139,11 +139,11 @@ namespace TaskingPinMapper.Common
     /// </summary>
     public class SchValues
     {
-        public SchValues(SCH.TUnitSystem unitSystem)
+        public SchValues(Rt_Schematic.TUnitSystem unitSystem)
         {
             switch (unitSystem)
             {
-                case SCH.TUnitSystem.eUS:
+                case Rt_Schematic.TUnitSystem.eImperial:
                     WireLength = 3000000;
                     PortColWidth = 2700000;
                     PortWidth = 10000000;
@@ -169,7 +169,7 @@ namespace TaskingPinMapper.Common
                     YOffset = 1800000;
                     HarnessEntryXOffset = 1000000;
                     break;
-                case SCH.TUnitSystem.eMetric:
+                case Rt_Schematic.TUnitSystem.eMetric:
                     WireLength = 29527559;
                     PortColWidth = 27559055;
                     PortWidth = 23622047;

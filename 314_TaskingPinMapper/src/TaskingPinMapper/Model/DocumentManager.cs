@@ -30,14 +30,14 @@ namespace TaskingPinMapper.Model
             // this path.
             IClientHelper.OpenDocument(DXP.GlobalVars.Client, "SCH", newDoc).SetFileName(path);
             var schForm = server.LoadSchDocumentByPath(path);
-            schForm.SetState_Unit(CDefaultUnit[TUnitSystem.UNIT_MILS]);
+            schForm.SetState_Unit(CDefaultUnit[TUnitSystem.eImperial]);
             schForm.SetState_SnapGridSize(1000000);
             schForm.SetState_SnapGridOn(true);
-            schForm.SetState_VisibleGridSize(CDefaultVisibleGridSize[TUnitSystem.UNIT_MILS]);
+            schForm.SetState_VisibleGridSize(CDefaultVisibleGridSize[TUnitSystem.eImperial]);
             schForm.SetState_VisibleGridOn(true);
             schForm.SetState_HotspotGridOn(true);
             schForm.SetState_HotspotGridSize(40000);
-            schForm.SetState_SheetStyle(TSheetStyle.SIZE_A3);
+            schForm.SetState_SheetStyle(TSheetStyle.eSheet_A3);
             schForm.UpdateDocumentProperties();
             return schForm;
         }

@@ -159,8 +159,8 @@ namespace TaskingPinMapper.Model
 
                 switch (electricalType)
                 {
-                    case TPinElectrical.Input:
-                    case TPinElectrical.IO:
+                    case TPinElectrical.eElectricInput:
+                    case TPinElectrical.eElectricIO:
                         {
                             // Search symbolic name
                             string? symbolicName = GetSymbolicName(gPIO);
@@ -190,13 +190,13 @@ namespace TaskingPinMapper.Model
 
                             switch (electricalType)
                             {
-                                case TPinElectrical.Input:
+                                case TPinElectrical.eElectricInput:
                                     // In group mode all unmapped inputs share the net
                                     // UNUSED_INPUT, which matches the group added after the loop.
                                     netName = Settings.InputPinsWiteType == WireTypes.GroupPort ? "UNUSED_INPUT" : gPIO;
                                     wType = Settings.InputPinsWiteType;
                                     break;
-                                case TPinElectrical.IO:
+                                case TPinElectrical.eElectricIO:
                                     netName = Settings.IoPinsWiteType == WireTypes.GroupPort ? "UNUSED_IO" : gPIO;
                                     wType = Settings.IoPinsWiteType;
                                     break;
@@ -210,7 +210,7 @@ namespace TaskingPinMapper.Model
                         {           
                             // Power pins always become power ports named by their group ("VDD_1"
                             // becomes "VDD"). Other types follow the special function setting.
-                            if (electricalType == TPinElectrical.Power)
+                            if (electricalType == TPinElectrical.eElectricPower)
                             {
                                 // VDD_1 -> VDD, VDD1->VDD1                                
                                 netName = GetGroupName(gPIO);
@@ -242,7 +242,7 @@ namespace TaskingPinMapper.Model
                     Pin = pinInfo,
                     ElectricalType = electricalType,
                     WireType = wType,
-                    PowerObjectStyle = TPowerObjectStyle.Bar
+                    PowerObjectStyle = TPowerObjectStyle.ePowerBar
                 });
 
                 if (wType == WireTypes.Harness)
@@ -256,15 +256,15 @@ namespace TaskingPinMapper.Model
             // Groups are added from the settings alone, even when no pin uses them.
             if (Settings.InputPinsWiteType == WireTypes.GroupPort)
             {
-                AddGroup("UNUSED_INPUT", TPinElectrical.Input);
+                AddGroup("UNUSED_INPUT", TPinElectrical.eElectricInput);
             }
             if (Settings.IoPinsWiteType == WireTypes.GroupPort)
             {
-                AddGroup("UNUSED_IO", TPinElectrical.IO);
+                AddGroup("UNUSED_IO", TPinElectrical.eElectricIO);
             }
             if (Settings.SpecialFuncPinsWiteType == WireTypes.GroupPort)
             {
-                AddGroup("UNUSED_SPECIAL", TPinElectrical.Passive);
+                AddGroup("UNUSED_SPECIAL", TPinElectrical.eElectricPassive);
             }
         }
 

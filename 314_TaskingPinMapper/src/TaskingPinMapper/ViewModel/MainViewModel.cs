@@ -238,13 +238,13 @@ namespace TaskingPinMapper.ViewModel
         /// </summary>
         public bool IsMetricUnitSystem
         {
-            get => Settings == null ? false : Settings.Unit == SCH.TUnitSystem.eUS_Metric;
+            get => Settings == null ? false : Settings.Unit == Rt_Schematic.TUnitSystem.eMetric;
             set
             {
                 if (Settings == null)
                     return;
 
-                Settings.Unit = value ? SCH.TUnitSystem.eUS_Metric : SCH.TUnitSystem.eUS_Imperial;
+                Settings.Unit = value ? Rt_Schematic.TUnitSystem.eMetric : Rt_Schematic.TUnitSystem.eImperial;
             }
         }
 
@@ -554,7 +554,7 @@ namespace TaskingPinMapper.ViewModel
             if (string.IsNullOrEmpty(this.PinsConfigFilePath))
                 throw new ApplicationException("Pins config file was not selected.");
 
-            Tasking.pinSettings pins;
+            Model.InputModel.Tasking.pinSettings pins;
             try
             {
                 pins = this.pinMappingsManager.LoadPinSettings(this.PinsConfigFilePath);

@@ -33,7 +33,7 @@ namespace TaskingPinMapper.Model.Config
         /// <summary>
         /// The units being used to place schematic component items.
         /// </summary>
-        public SCH.TUnitSystem Unit { get; set; }
+        public Rt_Schematic.TUnitSystem Unit { get; set; }
 
         /// <summary>
         /// Chooses whether power pins should be connected to global power ports

@@ -45,13 +45,13 @@ namespace TaskingPinMapper.Source_Code.Common
         /// Each get builds a new dictionary, so a caller can change its copy without affecting
         /// anyone else.
         /// </summary>
-        public static Dictionary<SCH.TUnitSystem, SCH.TUnit>  CDefaultUnit
+        public static Dictionary<Rt_Schematic.TUnitSystem, Rt_Schematic.TUnit>  CDefaultUnit
         {
             get
             {
-                return new Dictionary<SCH.TUnitSystem,SCH.TUnit>{
-                    {SCH.TUnitSystem.eUS, SCH.TUnit.eDXP},
-                    {SCH.TUnitSystem.eMetric, SCH.TUnit.eMM}
+                return new Dictionary<Rt_Schematic.TUnitSystem,Rt_Schematic.TUnit>{
+                    {Rt_Schematic.TUnitSystem.eImperial, Rt_Schematic.TUnit.eDXPs},
+                    {Rt_Schematic.TUnitSystem.eMetric, Rt_Schematic.TUnit.eMM}
                 };
             }
         }
@@ -59,13 +59,13 @@ namespace TaskingPinMapper.Source_Code.Common
         /// <summary>
         /// This is built fresh on every read, like CDefaultUnit. The metric entry equals C1u00MM.
         /// </summary>
-        public static Dictionary<SCH.TUnitSystem, int>  CDefaultVisibleGridSize
+        public static Dictionary<Rt_Schematic.TUnitSystem, int>  CDefaultVisibleGridSize
         {
             get
             {
-                return new Dictionary<SCH.TUnitSystem,int>{
-                    {SCH.TUnitSystem.eUS, CDefaultVisibleGridSizeMils},
-                    {SCH.TUnitSystem.eMetric, CDefaultVisibleGridSizeMMs}
+                return new Dictionary<Rt_Schematic.TUnitSystem,int>{
+                    {Rt_Schematic.TUnitSystem.eImperial, CDefaultVisibleGridSizeMils},
+                    {Rt_Schematic.TUnitSystem.eMetric, CDefaultVisibleGridSizeMMs}
                 };
             }
         }

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 
-namespace TaskingPinMapper.Source_Code.Common
+namespace TaskingPinMapper.Common
 {
     public static class SerializerHelper
     {
@@ -47,13 +47,13 @@ namespace TaskingPinMapper.Source_Code.Common
         /// <summary>
         /// The reader is not disposed here. The caller keeps ownership and closes it.
         /// </summary>
-        public static object XmlDeserializeFromReader(StreamReader streamReader, Type type)
+        public static object XmlDeserializeFromReader(this StreamReader streamReader, Type type)
         {
             XmlSerializer serializer = new XmlSerializer(type);
             return serializer.Deserialize(streamReader);
         }
 
-        public static T XmlDeserializeFromReader<T>(StreamReader streamReader)
+        public static T XmlDeserializeFromReader<T>(this StreamReader streamReader)
         {
             return (T)XmlDeserializeFromReader(streamReader, typeof(T));
         }
