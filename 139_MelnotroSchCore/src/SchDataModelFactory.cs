@@ -7,12 +7,13 @@ namespace Melnotro.Sch.Core
     public class SchDataModelFactory : ISchDataModelFactory
     {
         /// <summary>
-        /// The static constructor runs ModelContext.Init once, before the first use of this factory
-        /// type.
+        /// The static constructor runs ModelContext.Init and then CoreContext.Init once, before the
+        /// first use of this factory type.
         /// </summary>
         static SchDataModelFactory()
         {
             ModelContext.Init();
+            CoreContext.Init();
         }
 
         public ISchDataModel CreateDataModel()

@@ -100,6 +100,12 @@ namespace Melnotro.Sch.Compilation.Compiler
                 : ProjectStructuresComparator.Compare(lastProjectStructure, projectStructure, projectData.Schematics, projectData.Schematics);
             var hierarchies = HierarchyBuilder.Build(projectData, projectStructure, projectOptions, projectContainer.Annotations);
 
+            // The project's variants, when the host handed none over, are those its file holds.
+            if (projectContainer.Variants == null)
+            {
+                var (currentVariant, variants) = Data.Project.Project.PrjPcbReader.Create(projectData.ProjectFilePath).Read().GetProjectVariants();
+                projectContainer.SetProjectVariants(variants.Select(variant => new ProjectVariant(variant)).ToList(), currentVariant, projectData.ProjectFilePath, requestCompilation: false);
+            }
             var preCompileResult = new PreCompilerPluginsResult(hierarchies, projectContainer.Variants, projectContainer.Annotations);
             var preCompileInput = new PreCompilerPluginsInput(projectData, projectStructure, hierarchies, projectOptions, projectContainer.Variants,
                 projectContainer.Annotations, projectStructuresDiffs, projectContainer, globalSettings);
@@ -114,6 +120,8 @@ namespace Melnotro.Sch.Compilation.Compiler
             projectAdapter.DoCompile();
             projectContainer.SetProjectAdapter(projectAdapter);
             projectContainer.TryUpdateProjectState(ProjectState.eLoaded);
+            // The host's queries waiting for the first compilation go on.
+            projectData.Synchronization.CompilationDataReady();
 
             var postCompileInput = new PostCompilerPluginsInput(projectContainer.ConstraintsData, projectAdapter, projectContainer);
             foreach (var plugin in postCompilerPlugins)

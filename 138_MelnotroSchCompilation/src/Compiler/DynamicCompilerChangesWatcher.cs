@@ -436,7 +436,8 @@ namespace Melnotro.Sch.Compilation.Compiler
         public void ProjectActivate(string projectFullPath)
         {
             activeProject = projectFullPath ?? string.Empty;
-            GetOrAddProjectWatcher(projectFullPath).LoadAsync();
+            // A project read from its files is compiled once loaded.
+            GetOrAddProjectWatcher(projectFullPath).LoadAsync(() => RequestCompilation(projectFullPath, "DCW.ProjectLoaded"));
         }
 
         public void ProjectCompiled(string projectFullPath)

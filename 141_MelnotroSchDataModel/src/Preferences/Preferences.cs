@@ -2729,13 +2729,15 @@ namespace Melnotro.Sch.DataModel.Preferences
             displayCrossOvers = false;
             showHints = true;
 
-            wireAutoJunctionsSize = TSize.cSIZE_33_MIL;
+            // The junction sizes are read as the host's size steps (the 33 and 50 mil sizes of
+            // another version are small and medium): the junction size tables hold those.
+            wireAutoJunctionsSize = TSize.eSmall;
             wireAutoJunctionsColor = 0x800000;
             wireAutoJunctionsDisplay = true;
-            busAutoJunctionsSize = TSize.cSIZE_50_MIL;
+            busAutoJunctionsSize = TSize.eMedium;
             busAutoJunctionsColor = 0x800000;
             busAutoJunctionsDisplay = true;
-            manualJunctionsSize = TSize.cSIZE_33_MIL;
+            manualJunctionsSize = TSize.eSmall;
             manualJunctionsColor = 0x800000;
             manualJunctionsDisplay = true;
             dragStepSize = TSize.cSIZE_100_MIL;

@@ -155,8 +155,6 @@ namespace Melnotro.Tests.SchCompilation
             builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
             IoCProvider.SetOrUpdateContainer(builder);
             var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
-            // The host's variant manager hands the project's variants over on opening: none here.
-            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
             compilator.DocumentLoading(sheet, projectPath, sheetPath, false, SchematicDataState.eLoaded);
             ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
 

@@ -29,12 +29,6 @@ namespace Melnotro.Tests.SchHTMLReports
         static ProjectReportJobTests()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CompileJobTests).TypeHandle);
-            // The data model's default junction sizes are another version's (33 and 50 mil), which the
-            // junction size tables do not hold (a loaded sheet's connections are sized by them).
-            var preferences = Melnotro.Sch.DataModel.Preferences.Preferences.Instance;
-            preferences.Set_WireAutoJunctionsSize(TSize.eSmall);
-            preferences.Set_ManualJunctionsSize(TSize.eSmall);
-            preferences.Set_BusAutoJunctionsSize(TSize.eMedium);
         }
 
         private readonly IGlobalSettingsProvider settings = IoCProvider.Resolve<IGlobalSettingsProvider>();
@@ -81,7 +75,6 @@ namespace Melnotro.Tests.SchHTMLReports
             builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
             IoCProvider.SetOrUpdateContainer(builder);
             var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
-            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
             compilator.DocumentLoading(sheet, projectPath, sheetPath, false, SchematicDataState.eLoaded);
             ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
             // Opened in the editor, whose settings show the reports (the process without a user interface shows none).

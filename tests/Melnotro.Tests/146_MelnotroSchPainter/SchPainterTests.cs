@@ -30,11 +30,6 @@ namespace Melnotro.Tests.SchPainter
             builder.RegisterInstance(HostObject.Of<IWirerManager>(new Dictionary<string, Func<object[], object>>())).As<IWirerManager>();
             builder.RegisterInstance(HostObject.Of<ISchematicFeatures>(new Dictionary<string, Func<object[], object>>())).As<ISchematicFeatures>();
             IoCProvider.SetOrUpdateContainer(builder);
-            // The data model's default junction sizes are another version's (33 and 50 mil), which the
-            // painter's size table does not hold; the preferences are set to the table's sizes.
-            var preferences = Melnotro.Sch.DataModel.Preferences.Preferences.Instance;
-            preferences.Set_WireAutoJunctionsSize(Rt_Schematic.TSize.eSmall);
-            preferences.Set_BusAutoJunctionsSize(Rt_Schematic.TSize.eMedium);
             // As shipped, the painter sits beside the data model (the test run may shadow-copy each assembly apart).
             var dataModelFolder = Path.GetDirectoryName(typeof(Melnotro.Sch.DataModel.Utils.PainterFactory).Assembly.Location);
             var painter = new Uri(typeof(Melnotro.Sch.Painter.PainterFactory).Assembly.CodeBase).LocalPath;

@@ -84,7 +84,6 @@ namespace Melnotro.Tests.SchValidation
             builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
             IoCProvider.SetOrUpdateContainer(builder);
             var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
-            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
             compilator.DocumentLoading(sheet, projectPath, sheetPath, false, SchematicDataState.eLoaded);
             ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
 
@@ -114,7 +113,6 @@ namespace Melnotro.Tests.SchValidation
             builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
             IoCProvider.SetOrUpdateContainer(builder);
             var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
-            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
             compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
             ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
 
@@ -146,7 +144,6 @@ namespace Melnotro.Tests.SchValidation
             builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
             IoCProvider.SetOrUpdateContainer(builder);
             var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
-            container.SetProjectVariants(new Melnotro.Sch.Core.Design.ProjectVariant[0], requestCompilation: false);
             compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
             ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
 
