@@ -162,5 +162,29 @@ namespace Melnotro.Tests.SchCompilation
             var names = Enumerable.Range(0, flattened.DM_NetCount()).Select(i => flattened.DM_Nets(i).DM_NetName());
             Assert.Equal(new[] { "RESET" }, names);
         }
-    }
+    
+        [Fact]
+        public void A_project_s_first_compile_takes_the_variants_its_file_holds_and_the_current_one()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "CurrentVariant=Bare", "[Document1]", "DocumentPath=Sheet1.SchDoc",
+                "[ProjectVariant1]", "UniqueID=V1", "Description=Assembled", "[ProjectVariant2]", "UniqueID=V2", "Description=Bare", "[Configuration1]", "Name=Default" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 1000000, 0));
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            Assert.Equal(new[] { "Assembled", "Bare" }, container.Variants.Select(variant => variant.Description));
+            Assert.Equal("V2", container.CurrentProjectVariantId.UniqueId);
+        }
+}
 }
