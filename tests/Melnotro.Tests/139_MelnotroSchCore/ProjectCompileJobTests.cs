@@ -42,8 +42,8 @@ namespace Melnotro.Tests.SchCore
 
         public void Dispose() => DXP.GlobalVars.Client = null;
 
-        [Fact]
-        public void An_activated_project_is_read_compiled_and_checked_through_what_the_host_creates_by_name()
+        /// <summary>A project of one sheet open in the editor, activated and compiled, as the host asks for it.</summary>
+        private static IDDMBoardProject CompiledProject()
         {
             var folder = Path.Combine(Path.GetTempPath(), "sch139-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -89,9 +89,18 @@ namespace Melnotro.Tests.SchCore
                 ["GetServerDocument"] = a => projectDocument,
                 ["GetFileName"] = a => projectPath,
             }));
-            var project = compilator.GetDDMProject(projectPath);
+            return compilator.GetDDMProject(projectPath);
+        }
+
+        private static List<IViolation> Violations(IDDMBoardProject project) =>
+            Enumerable.Range(0, project.GetViolationsCount()).Select(project.GetViolation).ToList();
+
+        [Fact]
+        public void An_activated_project_is_compiled_and_checked_through_what_the_host_creates_by_name()
+        {
+            var project = CompiledProject();
             project.Validate();
-            var violations = Enumerable.Range(0, project.GetViolationsCount()).Select(project.GetViolation).ToList();
+            var violations = Violations(project);
 
             var flattened = project.GetDocumentFlattened();
             var nets = Enumerable.Range(0, flattened.DM_NetCount()).Select(flattened.DM_Nets)
@@ -99,6 +108,20 @@ namespace Melnotro.Tests.SchCore
             Assert.Equal(new[] { "R1-2", "R2-1" }, nets["OUT"]);
             var dangling = Assert.Single(violations, violation => violation.DM_ErrorKind() == TErrorKind.SingleNetPin);
             Assert.Contains("R1-1", dangling.DM_DetailString());
+        }
+
+        [Fact]
+        public void Violations_are_checked_on_demand_and_again_once_an_error_level_changes()
+        {
+            var project = CompiledProject();
+            // Not yet validated: nothing is checked.
+            Assert.Empty(Violations(project));
+            project.Validate();
+            Assert.Contains(Violations(project), violation => violation.DM_ErrorKind() == TErrorKind.SingleNetPin);
+
+            project.SetErrorLevels(TErrorKind.SingleNetPin, TErrorLevel.eErrorLevelNoReport);
+
+            Assert.DoesNotContain(Violations(project), violation => violation.DM_ErrorKind() == TErrorKind.SingleNetPin);
         }
     }
 }

@@ -31,6 +31,12 @@ namespace Melnotro.Tests.SchValidation
                 .SetValue(null, new System.Lazy<System.Text.Encoding>(() => System.Text.Encoding.GetEncoding(1252)));
             ProcessContext.Context = Context.Standalone;
             ModelContext.Init();
+            // As shipped, the checks sit beside the core, whose data model factory the schematic server
+            // creates by name: its context registers the provider the validator takes its checker from.
+            string checksFile = Path.Combine(Path.GetDirectoryName(typeof(ProjectValidatorProvider).Assembly.Location), "Melnotro.Sch.Validation.dll");
+            if (!File.Exists(checksFile))
+                File.Copy(typeof(SchViolationsChecker).Assembly.Location, checksFile);
+            Activator.CreateInstance(typeof(ProjectValidatorProvider).Assembly.GetType("Melnotro.Sch.Core.SchDataModelFactory"));
             var builder = IoCProvider.GetBuilder();
             if (IoCProvider.ResolveOptional<SCHInterfaces.ISchematicUtils>() == null)
             {
@@ -61,10 +67,6 @@ namespace Melnotro.Tests.SchValidation
         [Fact]
         public void TheCoreLoadsTheChecksByNameAndAFloatingNetLabelOfACompiledProjectIsAViolation()
         {
-            string coreFolder = Path.GetDirectoryName(typeof(ProjectValidatorProvider).Assembly.Location);
-            string checksFile = Path.Combine(coreFolder, "Melnotro.Sch.Validation.dll");
-            if (!File.Exists(checksFile))
-                File.Copy(typeof(SchViolationsChecker).Assembly.Location, checksFile);
             var checker = new ProjectValidatorProvider().GetChecker();
             Assert.IsType<SchViolationsChecker>(checker);
 
