@@ -20,7 +20,10 @@ namespace Melnotro.Tests.SchEditorExternalDataAccess
             string editorFile = Path.Combine(coreFolder, "Melnotro.Sch.Editor.dll");
             if (!File.Exists(editorFile))
                 File.Copy(typeof(ReuseBlocksProcessor).Assembly.Location, editorFile);
-            IExternalDataAccess externalDataAccess = ExternalDataAccessProvider.GetExternalDataAccess();
+            // The core's data model factory, as the schematic server creates it: its context registers
+            // the data access, loaded when first asked for.
+            Activator.CreateInstance(typeof(ExternalDataAccessProvider).Assembly.GetType("Melnotro.Sch.Core.SchDataModelFactory"));
+            IExternalDataAccess externalDataAccess = Melnotro.Sch.Base.Utils.IoCProvider.Resolve<IExternalDataAccess>();
 
             Assert.Equal("Melnotro.Sch.Editor.ExternalDataAccess.ExternalDataAccess", externalDataAccess.GetType().FullName);
             var usedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "Amp", "AMP_1" };
