@@ -7,7 +7,6 @@ using System.Linq;
 using DXP;
 using EDP;
 using PCB;
-using GlobalVars = DXP.GlobalVars;
 
 internal static class DxpHelper
 {

@@ -21,8 +21,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using TObjectId = RT_PCB.TObjectId;
-using TObjectSet = PCB.TObjectSet;
 
 namespace PDNAnalyzer.Repositories
 {
