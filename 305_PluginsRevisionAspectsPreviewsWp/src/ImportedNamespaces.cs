@@ -1,5 +1,4 @@
 // Namespaces the part's files import that no file declares.
-namespace VaultExplorer.Common.Entities.SDK.Extensions { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Classes.Grid { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Controlls.DataGrid { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Controlls.Popup { internal static class NamespaceMarker { } }

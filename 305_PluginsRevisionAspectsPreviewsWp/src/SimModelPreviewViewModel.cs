@@ -17,6 +17,7 @@ using VaultExplorer.Common.RevisionAspects.Classes;
 using VaultExplorer.Common.RevisionAspects.Utils;
 using VaultExplorer.Common.Utils;
 using VaultExplorer.Common.Wpf.Utils.GridTreeViewExtensions;
+using Helpers = VaultExplorer.Common.RevisionAspects.Utils.Helpers;
 
 
 namespace Plugins.RevisionAspects.Previews.Wpf;
@@ -218,7 +219,7 @@ public sealed class SimModelPreviewViewModel : SimModelSimplePreviewModel
 				List<string> allHrids = [];
 				GetAllHRID(ReleasedDocumentsList, allHrids);
 				var images = CommonImagesManager.Instance.GetDocumentKindsWithImagePaths(allHrids);
-				ReleasedDocumentsList.ForEach(i => i.UpdateImages(images));
+				ReleasedDocumentsList.ToList().ForEach(i => i.UpdateImages(images));
 			}
 			// Runs even after a failure; with no SimModel entry the selection becomes null, which
 			// resets the preview.

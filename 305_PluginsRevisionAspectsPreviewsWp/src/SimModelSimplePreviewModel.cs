@@ -26,7 +26,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf
     /// Preview for a simulation model file: shows description, model name, model text and
     /// parameters, and writes description edits back through the client.
     /// </summary>
-    public class SimModelSimplePreviewModel : RevisionAspectViewModelBase, IWpfPreview
+    public class SimModelSimplePreviewModel : RevisionAspectViewModelBase, IWpfPreview, IView
     {
         /// <summary>
         /// Signature of the native export; both strings cross as BSTRs, and the model text comes
@@ -324,7 +324,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf
             // Saves even when the document is not a SIM model implementation; in that case the
             // description is not set.
             var document = IClientHelper.OpenNewDocument(GlobalVars.Client, "SimModel", documentPath, documentPath, true);
-            if (document is SCH.ISimModelImplementationDocument simModelImplementationDocument)
+            if (document is Rt_AdvSim.ISimModelImplementationDocument simModelImplementationDocument)
             {
                 SCH.ISimModelImplementationDocumentHelper.GetSimModelFile(simModelImplementationDocument)?.SetDescription(Description);
             }

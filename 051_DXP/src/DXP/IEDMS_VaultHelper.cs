@@ -50,5 +50,17 @@ namespace DXP
             vault.GetRevisionNamingSchemesByGUID(guids, flags, callback, context);
 
         public static IEDM_AsyncBasicResult DeleteItems(IEDMS_Vault vault, string itemGuids, TEDMS_VaultFlags flags) => vault.DeleteItems(itemGuids, flags);
+
+        /// <summary>The revision's data folders (one a released file type asked for) with their files.</summary>
+        public static IULB_DataFoldersResult GetDataFilesForItemRevision(IEDMS_Vault vault, string revisionGuid, TULB_ReleasedFileTypeSet fileTypes, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context = null) =>
+            vault.GetDataFilesForItemRevision(revisionGuid, fileTypes, flags, callback, context);
+
+        /// <summary>The links of the revision to its child revisions.</summary>
+        public static IULB_ItemRevisionLinksResult GetItemRevisionLinks(IEDMS_Vault vault, string parentRevisionGuid, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context = null) =>
+            vault.GetItemRevisionLinks(parentRevisionGuid, flags, callback, context);
+
+        /// <summary>Downloads the revision's files of the types into the folder (a subfolder a type), waiting for the result.</summary>
+        public static IEDM_AsyncFileResult DownloadDataFilesForItemRevision(IEDMS_Vault vault, string revisionGuid, TULB_ReleasedFileTypeSet fileTypes, string targetPath, TEDMS_VaultFlags flags) =>
+            vault.DownloadDataFilesForItemRevision(revisionGuid, fileTypes, targetPath, flags, null, null);
     }
 }

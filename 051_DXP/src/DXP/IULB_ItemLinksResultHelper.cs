@@ -36,3 +36,18 @@ namespace DXP
         public static Rt_EDMS.TVaultActionNotification GetAction(Rt_EDMS.IVEN_Revision_VaultAction notification) => notification.GetAction();
     }
 }
+
+namespace DXP
+{
+    /// <summary>Calls on a vault's data folders result given as an argument.</summary>
+    public static class IULB_DataFoldersResultHelper
+    {
+        public static rt_basic.IInterfaceList GetDataFolders(Rt_EDMS.IULB_DataFoldersResult result) => result.GetDataFolders();
+    }
+
+    /// <summary>Calls on a revision's data folder given as an argument.</summary>
+    public static class IULB_DataFolderHelper
+    {
+        public static Rt_EDMS.IULB_DataFile GetFile(Rt_EDMS.IULB_DataFolder folder, int index) => folder.GetFile(index);
+    }
+}

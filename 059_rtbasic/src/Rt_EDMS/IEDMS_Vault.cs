@@ -217,5 +217,8 @@ namespace Rt_EDMS
         /// <summary>Creates a folder of the type for each name under the parent (top level when null).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_CreateFoldersResult CreateFolders([In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUID, [In, MarshalAs(UnmanagedType.Interface)] IULB_ACLEntry argHierarchyACLEntry, [In, MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.BStr)] string[] argHRIDs, int argRestrictedHRIDLookaheadMode, int argFolderAttributes, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argParentFolder);
+        /// <summary>Downloads the revision's files of the types into the target folder, a subfolder for each type.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncFileResult DownloadDataFilesForItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, TULB_ReleasedFileTypeSet argFileTypes, [In, MarshalAs(UnmanagedType.BStr)] string argTargetPath, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

@@ -27,5 +27,8 @@ namespace Rt_EDMS
         /// <summary>Whether the file is one the cache holds for editing a vault item (not a library of its own).</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsVaultEditCacheFile([In, MarshalAs(UnmanagedType.BStr)] string argFilePath);
+        /// <summary>The folder the cache keeps the vaults' files under.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetCacheBasePath();
     }
 }

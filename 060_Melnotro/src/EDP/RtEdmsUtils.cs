@@ -642,8 +642,8 @@ namespace EDP
         }
 
         /// <summary>
-        /// ContentTypeGUIDHarnessDesign has the same value as ContentTypeGUIDPcbDesign, so one of
-        /// these two keys would throw a duplicate-key exception when the class is initialized.
+        /// ContentTypeGUIDHarnessDesign has the same value as ContentTypeGUIDPcbDesign, so it takes
+        /// the PCB design's icon (a second entry of the key would stop the class's initialization).
         /// </summary>
         private static Dictionary<String, int> mappingGuidToImageIndex = new Dictionary<string, int>
         {
@@ -670,7 +670,6 @@ namespace EDP
             { Consts.ContentTypeGUIDMelnotroLayerstack     , 122 },
             { Consts.ContentTypeGUIDProject              , 108 },
             { Consts.ContentTypeGUIDProjectTemplate      , 108 },
-            { Consts.ContentTypeGUIDHarnessDesign        , 101 },
             { Consts.ContentTypeGUIDHarnessLayout        , 101 },
             { Consts.ContentTypeGUIDHarnessWiring        , 101 },
             { Consts.ContentTypeGUIDRichText             , 111 },

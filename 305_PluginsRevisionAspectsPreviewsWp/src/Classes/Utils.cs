@@ -20,12 +20,12 @@ public static class Utils
     {
         var result = new StringBuilder();
 
-        result.Append(nameof(VaultExplorer.Common.RevisionAspects.Classes.IPreview.BackColor));
+        result.Append("BackColor");
         result.Append('=');
         result.Append(GetReuseModelDocumentPreviewBackColor(docKind).ToString());
         result.Append('|');
 
-        result.Append(nameof(VaultExplorer.Common.RevisionAspects.Classes.IPreview.SizeMode));
+        result.Append("SizeMode");
         result.Append('=');
         // SizeMode is sent as the integer value of the WinForms enum, not its name.
         result.Append(((Int32)System.Windows.Forms.PictureBoxSizeMode.Zoom).ToString());

@@ -455,7 +455,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.DesignObjects
         private Task<Documents> LoadLinksAndPrepareFinalDocumentsAsync(Task<DataFiles> loadDataFilesTask, Int64 version, IEDMS_Vault vault, String revisionID)
         {
             TaskCompletionSource<Documents> tcsGetFinalDocuments = new TaskCompletionSource<Documents>();
-            IEDMS_VaultHelper.GetItemRevisionLinks(vault, revisionID, String.Empty, forceRefreshVaultFlags, CreateCallback(async (s, e) =>
+            IEDMS_VaultHelper.GetItemRevisionLinks(vault, revisionID, forceRefreshVaultFlags, CreateCallback(async (s, e) =>
             {
                 try
                 {
@@ -503,7 +503,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.DesignObjects
             {
                 try
                 {
-                    EDesignData.GetState_ReleaseManager().ShowInVaultExplorer(VaultID, String.Empty, String.Empty, template.GUID);
+                    GlobalVars.EDesignData.GetState_ReleaseManager().ShowInVaultExplorer(VaultID, String.Empty, String.Empty, template.GUID);
                 }
                 catch (Exception ex)
                 {

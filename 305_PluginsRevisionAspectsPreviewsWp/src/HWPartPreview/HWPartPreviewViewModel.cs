@@ -309,7 +309,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.HWPartPreview
         {
             vault = VaultManager.Instance.GetVault(giud);
             return
-                vault.GetItemsByGUID(
+                vault.GetItemsByGUIDEx(
                     itemsToRetrieve,
                     new TEDMS_GetOptionSet(new[] { TEDMS_GetOption.edmsgo_UseCachedOnly }),
                     new TEDMS_VaultFlagSet(new[] { default(TEDMS_VaultFlag), TEDMS_VaultFlag.edmsvf_DontWait }),

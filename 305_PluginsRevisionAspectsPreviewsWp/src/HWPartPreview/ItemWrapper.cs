@@ -25,6 +25,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.HWPartPreview
         public string Comment { get; private set; }
         public string ContentType { get; private set; }
         public string ContentTypeGUID { get; private set; }
+        public string FolderGUID { get; private set; }
         public DateTime ReleaseDate { get; private set; }
 
         /// <summary>The row of the revision a link places (in the link's vault).</summary>
@@ -51,6 +52,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.HWPartPreview
             Description = revision.GetDescription();
             Comment = revision.GetComment();
             ContentTypeGUID = revision.GetContentTypeGUID();
+            FolderGUID = revision.GetFolderGUID();
             ContentType = VaultExplorer.Common.Constants.Constants.GetFriendlyNameFromContentTypeGUID(ContentTypeGUID);
             ReleaseDate = DateTime.FromOADate(revision.GetReleaseDate());
             State = Vault?.LifeCycleStateByGUID(revision.GetLifeCycleStateGUID())?.GetHRID();

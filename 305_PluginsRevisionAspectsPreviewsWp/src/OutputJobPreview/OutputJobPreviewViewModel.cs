@@ -202,7 +202,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.OutputJobPreview
                 if (iULB_DataFolder.GetFileCount() > 0)
                 {
                     string hRID = IULB_DataFolderHelper.GetFile(iULB_DataFolder, 0).GetHRID();
-                    IEDM_AsyncFileResult cachedFilesForItemRevision = IEDMS_VaultFileCacheHelper.GetCachedFilesForItemRevision(Utils.GetEDMS_VaultFileCache(), Vault, parameter, new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[] { TEDMS_VaultFlag.EDMS_VAULT_FLAG_NO_DOWNLOADING, default(TEDMS_VaultFlag) }), null, null);
+                    IEDM_AsyncFileResult cachedFilesForItemRevision = IEDMS_VaultFileCacheHelper.GetCachedFilesForItemRevision(EDP.Utils.GetEDMS_VaultFileCache(), Vault, parameter, new TEDMS_VaultFlagSet(new TEDMS_VaultFlag[] { TEDMS_VaultFlag.EDMS_VAULT_FLAG_NO_DOWNLOADING, default(TEDMS_VaultFlag) }), null, null);
                     if (IEDM_AsyncFileResultHelper.GetResult(cachedFilesForItemRevision).GetSuccess())
                     {
                         // Cached path is the cache folder, then the external-reference type
@@ -304,7 +304,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.OutputJobPreview
             // icon.
             if (type == "Project")
             {
-                return GetImageSourceFromIndex(Images.CImageIndexProject);
+                return GetImageSourceFromIndex(Images.Consts.cImageIndexProject);
             }
 
             return CommonImagesManager.GetImageSourceForFileType(type);

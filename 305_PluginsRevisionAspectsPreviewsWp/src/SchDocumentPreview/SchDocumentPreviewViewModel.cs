@@ -92,7 +92,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf.SchDocumentPreview
                                                       new TULB_ReleasedFileTypeSet(
                                                           TULB_ReleasedFileType.ulb_rft_OriginalNative),
                                                       new TEDMS_VaultFlagSet(),
-                                                      CreateCallback(CallbackGetDataFilesOnReceiveResult));
+                                                      CreateCallback(CallbackGetDataFilesOnReceiveResult), null);
                 }
             }
         }

@@ -32,6 +32,8 @@ namespace VaultExplorer.Common.RevisionAspects.Classes
         Rtf,
         Model3D,
         LayerStack,
-        Other
+        Other,
+        Empty,
+        Wpf
     }
 }

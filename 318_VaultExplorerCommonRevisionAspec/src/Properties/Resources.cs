@@ -12,5 +12,11 @@ namespace VaultExplorer.Common.RevisionAspects.Properties
 
         /// <summary>{0}: the failure.</summary>
         public static string Message_ImpossibleToLoadImage => "Impossible to load the image: {0}";
+
+        public static string ErrorMsg_FailedToDownloadDocuments => "Failed to download documents";
+
+        public static string ErrorMsg_NoDocumentsDownloaded => "No documents were downloaded.";
+
+        public static string ErrorMsg_CanNotCreateTemporaryDirectory => "Cannot create a temporary directory.";
     }
 }

@@ -13,6 +13,9 @@ namespace VaultExplorer.Common.RevisionAspects.Utils
     {
         public static ISch_ServerInterface SchServer => SCH.GlobalVars.SchServer;
 
+        /// <summary>The host's simulation support server (null until it runs).</summary>
+        public static Rt_AdvSim.ISimSupportServerModule SimSupportServer => DXP.GlobalVars.Client?.GetServerModuleByName("Sim") as Rt_AdvSim.ISimSupportServerModule;
+
         /// <summary>
         /// The letter of a part by its index from 0: A to Z, then AA, AB ... as columns are named.
         /// </summary>

@@ -20,5 +20,9 @@ namespace VaultExplorer.Common.Wpf.ViewModels
             callback.OnRecieveResult += handler;
             return callback;
         }
+
+        /// <summary>The current thread and time, as the aspects' diagnostics start their lines.</summary>
+        protected static string FormatThreadAndTime() =>
+            $"[{System.Threading.Thread.CurrentThread.ManagedThreadId} {DateTime.Now:HH:mm:ss.fff}]";
     }
 }

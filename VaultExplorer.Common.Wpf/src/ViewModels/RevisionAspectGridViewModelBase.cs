@@ -3,6 +3,8 @@ using System.Linq;
 using System.Windows;
 using Melnotro.Controls.Wpf.ColumnSettings;
 using Rt_EDMS;
+using DXP;
+using Rt_EDesignData;
 using VaultExplorer.Common.Services;
 using VaultExplorer.Common.Wpf.Classes;
 
@@ -49,6 +51,24 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         protected void ShowSelectColumnsPopup(Point screenPosition) => SelectColumnsImpl();
 
         protected virtual IEDMS_GridDataProvider CreateAndInitExportDataProvider() => null;
+
+        /// <summary>The host's items popup, for the entries of a new popup (null without one).</summary>
+        protected IEDesignData_VaultAspectItemsPopup CreateNewPopup() => DXP.GlobalVars.EDesignData as IEDesignData_VaultAspectItemsPopup;
+
+        /// <summary>Adds the popup's entry that navigates the explorer to the selected row's item.</summary>
+        protected void AddNavigateToMenuItemToPopup(IEDesignData_VaultAspectItemsPopup popup, string itemName) =>
+            popup?.AddMenuItem(new Entities.SDK.MenuItemAdapter(string.Format(Properties.Resources.Text_NavigateTo, itemName), (sender, e) => DoNavigateTo(null)));
+
+        /// <summary>Shows the items popup of the items and revisions (with the grid's export) at the screen position.</summary>
+        protected void ShowPopupExCore(Point screenPosition, IEDesignData_VaultAspectItemsPopup popup, IEDMS_GridDataProvider dataProvider, IEDMS_Vault vault,
+            IULB_Folder folder, rt_basic.IInterfaceList items, rt_basic.IInterfaceList revisions, bool addNavigateToItem)
+        {
+            if (popup == null)
+                return;
+            if (addNavigateToItem && items?.GetCount() > 0 && items.Get(0) is IULB_Item item)
+                AddNavigateToMenuItemToPopup(popup, item.GetHRID());
+            popup.ShowItemsPopup(vault, folder, items, revisions, dataProvider, (int)screenPosition.X, (int)screenPosition.Y);
+        }
 
         /// <summary>Navigates the explorer to the vault, item and revision of the selected row.</summary>
         public virtual void DoNavigateTo(object args)

@@ -73,6 +73,9 @@ namespace VaultExplorer.Common.Wpf.ViewModels
         {
         }
 
+        /// <summary>Tells the revision details frame (when the aspect is in one) that its summary changed.</summary>
+        protected void UpdateFrameSummary() => RevisionDetailsFrame?.SetOnSummaryFrame_UpdateAspectSummary(AspectName);
+
         public virtual string GetSummaryString() => GetNoSummaryString();
 
         public virtual string GetRetrievingSummaryString() => string.Empty;

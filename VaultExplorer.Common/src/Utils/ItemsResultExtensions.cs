@@ -19,5 +19,27 @@ namespace VaultExplorer.Common.Utils
                     yield return revision;
             }
         }
+
+        /// <summary>The data folders of a data folders result.</summary>
+        public static IEnumerable<IULB_DataFolder> AsEnumerable(this IULB_DataFoldersResult result)
+        {
+            var folders = result?.GetDataFolders();
+            for (int i = 0, count = folders?.GetCount() ?? 0; i < count; i++)
+            {
+                if (folders.Get(i) is IULB_DataFolder folder)
+                    yield return folder;
+            }
+        }
+
+        /// <summary>The links of an item revision links result.</summary>
+        public static IEnumerable<IULB_ItemRevisionLink> AsEnumerable(this IULB_ItemRevisionLinksResult result)
+        {
+            var links = result?.GetItemRevisionLinks();
+            for (int i = 0, count = links?.GetCount() ?? 0; i < count; i++)
+            {
+                if (links.Get(i) is IULB_ItemRevisionLink link)
+                    yield return link;
+            }
+        }
     }
 }
