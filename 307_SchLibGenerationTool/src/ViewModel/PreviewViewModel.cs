@@ -23,7 +23,7 @@ namespace SchLibGenerationTool.ViewModel
         /// </summary>
         private const string PreviewCompName = "test";
         private const int DelayMs = 250;
-        private SCH.IComponentPainterView componentPainterView;
+        private Rt_Schematic.IComponentPainterView componentPainterView;
         private readonly PreviewComponentManager previewComponentManager = new();
         private bool isShownFirstTime = true;
 
@@ -69,9 +69,9 @@ namespace SchLibGenerationTool.ViewModel
         /// Created lazily on first display; a failed attempt returns null and is retried on the
         /// next access.
         /// </summary>
-        private SCH.IComponentPainterView ComponentPainterView => componentPainterView ?? (componentPainterView = GetComponentPainterView());
+        private Rt_Schematic.IComponentPainterView ComponentPainterView => componentPainterView ?? (componentPainterView = GetComponentPainterView());
 
-        private SCH.IComponentPainterView GetComponentPainterView()
+        private Rt_Schematic.IComponentPainterView GetComponentPainterView()
         {
             try
             {
@@ -85,7 +85,7 @@ namespace SchLibGenerationTool.ViewModel
                 var componentPainter = schServer.CreateComponentPainter() as IExternalForm;
                 new ExternalFormComponent(()=> PreviewHost.GetControl()).SetExternalForm(componentPainter);
 
-                return componentPainter as SCH.IComponentPainterView;
+                return componentPainter as Rt_Schematic.IComponentPainterView;
             }
             catch (Exception ex)
             {

@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Xpf.Grid;
+using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
 
 using DXP;
 

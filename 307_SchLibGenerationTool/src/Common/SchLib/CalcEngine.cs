@@ -35,7 +35,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <summary>
         /// Is the empty point.
         /// </summary>
-        private static readonly SPoint EmptyPoint = new SPoint();
+        private static readonly rt_basic.TLocation EmptyPoint = new rt_basic.TLocation();
 
         /// <summary>
         /// Is a factory class.
@@ -45,12 +45,12 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <summary>
         /// Is the default position of the component.
         /// </summary>
-        private readonly SPoint defaultPosition;
+        private readonly rt_basic.TLocation defaultPosition;
 
         /// <summary>
         /// Calculated end position.
         /// </summary>
-        private SPoint endPosition;
+        private rt_basic.TLocation endPosition;
 
         /// <summary>
         /// Positions in relation to the center.
@@ -60,7 +60,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <summary>
         /// Is the prepared positions of pins.
         /// </summary>
-        private readonly Dictionary<Guid, SPoint> pinsPositions = new Dictionary<Guid, SPoint>();
+        private readonly Dictionary<Guid, rt_basic.TLocation> pinsPositions = new Dictionary<Guid, rt_basic.TLocation>();
 
         /// <summary>
         /// Is the left maximum width.
@@ -93,7 +93,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <param name="pinsInfo">Is the pins container.</param>
         /// <param name="documentPainterView">Is the document painter.</param>
         /// <param name="factory">Is the factory of object.</param>
-        public CalcEngine(PinsInfo pinsInfo, IDocumentPainterView documentPainterView, SchFactory factory)
+        public CalcEngine(PinsInfo pinsInfo, ISch_DocumentPainterView documentPainterView, SchFactory factory)
         {
             if (pinsInfo == null)
             {
@@ -119,7 +119,7 @@ namespace SchLibGenerationTool.Common.SchLib
             // Top-left corner of the body. X leaves one pin length on the left for the left-side
             // pins. Y sits one Step plus the top text band above the origin, and the body extends
             // downward from it, since endPosition.Y is this Y minus the height.
-            this.defaultPosition = new SPoint
+            this.defaultPosition = new rt_basic.TLocation
             {
                 X = factory.GetPinLength(),
                 Y = Step + this.topMaxText
@@ -142,7 +142,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// Gets the component start position.
         /// </summary>
         /// <returns>Component start point.</returns>
-        public SPoint GetComponentStartPosition()
+        public rt_basic.TLocation GetComponentStartPosition()
         {
             // The shift is added on every read, so calling AddShift after construction still moves
             // all returned points.
@@ -153,7 +153,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// Gets the component end position.
         /// </summary>
         /// <returns>Component end point.</returns>
-        public SPoint GetComponentEndPosition()
+        public rt_basic.TLocation GetComponentEndPosition()
         {
             return this.ApplyShift(this.endPosition);
         }
@@ -163,7 +163,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// </summary>
         /// <param name="pin">Is a pin container.</param>
         /// <returns>Pin position.</returns>
-        public SPoint GetPinPosition(Pin pin)
+        public rt_basic.TLocation GetPinPosition(Pin pin)
         {
             if (pin == null)
             {
@@ -256,9 +256,9 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <returns>The size of the text.</returns>
         private static int GetTextSize(
             string text,
-            IDocumentPainterView documentPainterView,
+            ISch_DocumentPainterView documentPainterView,
             int customFontId,
-            DXP.Point location)
+            rt_basic.TLocation location)
         {
             ICoordRect coordRect;
             // The text is measured at the origin, so the right edge X2 of its bounding box equals
@@ -342,10 +342,10 @@ namespace SchLibGenerationTool.Common.SchLib
         /// </summary>
         /// <param name="pinsInfo">Is the collection of pins.</param>
         /// <param name="documentPainterView">Is the document painter.</param>
-        private void CalcMaxText(PinsInfo pinsInfo, IDocumentPainterView documentPainterView)
+        private void CalcMaxText(PinsInfo pinsInfo, ISch_DocumentPainterView documentPainterView)
         {
             var customFontId = this.factory.GetPinCustomFontId();
-            var location = new DXP.Point();
+            var location = new rt_basic.TLocation();
 
             if (pinsInfo.Pins != null)
             {
@@ -525,7 +525,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <param name="pinsWidth">Is the width of the pins.</param>
         /// <param name="pinsHeight">Is the height of the pins.</param>
         /// <param name="pinsInfo">Is the collection of pins.</param>
-        private SPoint CalcEndPosition(int pinsWidth, int pinsHeight, PinsInfo pinsInfo)
+        private rt_basic.TLocation CalcEndPosition(int pinsWidth, int pinsHeight, PinsInfo pinsInfo)
         {
             var width = MinWidth;
             var height = MinHeight;
@@ -576,7 +576,7 @@ namespace SchLibGenerationTool.Common.SchLib
                 }
             }
 
-            return new SPoint
+            return new rt_basic.TLocation
             {
                 X = this.defaultPosition.X + width,
                 Y = this.defaultPosition.Y - height
@@ -587,7 +587,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// Applies the shift to the point.
         /// </summary>
         /// <param name="point">Is the point.</param>
-        private SPoint ApplyShift(SPoint point)
+        private rt_basic.TLocation ApplyShift(rt_basic.TLocation point)
         {
             // A zero shift returns the point unchanged.
             if (this.shift == Size.Empty)

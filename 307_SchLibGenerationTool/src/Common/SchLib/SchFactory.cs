@@ -96,7 +96,7 @@ namespace SchLibGenerationTool.Common.SchLib
 
             // A pin the engine does not know is placed at the engine's shifted origin.
             var sp = engine.GetPinPosition(pin);
-            schPin.SetState_Location(new DXP.Point(sp));
+            schPin.SetState_Location(sp);
 
             // Orientation follows the side: right 0, top 90, left 180, bottom 270.
             schPin.SetState_Orientation((int)pin.Side.ConvertOrientation());
@@ -130,7 +130,7 @@ namespace SchLibGenerationTool.Common.SchLib
 
             var needAdd = false;
             var rect = this.FindRect(component);
-            SPoint sp;
+            rt_basic.TLocation sp;
 
             // A rectangle already owned by the current part is reused. Only its colours are reset,
             // taken from a fresh default rectangle that is never added.
@@ -148,10 +148,10 @@ namespace SchLibGenerationTool.Common.SchLib
 
             // Location is the engine's top-left corner and Corner its bottom-right one.
             sp = engine.GetComponentStartPosition();
-            rect.SetState_Location(new DXP.Point(sp));
+            rect.SetState_Location(sp);
 
             sp = engine.GetComponentEndPosition();
-            rect.SetState_Corner(new DXP.Point(sp));
+            rect.SetState_Corner(sp);
 
             // Only a new rectangle needs owner fields and adding; a reused one already has them.
             if (needAdd)

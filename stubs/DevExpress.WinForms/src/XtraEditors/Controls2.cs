@@ -15,6 +15,16 @@ namespace DevExpress.XtraEditors
         public XtraForm() { LookAndFeel = new UserLookAndFeel(this); }
     }
 
+    /// <summary>A scrollable control with a look and feel.</summary>
+    public class XtraScrollableControl : ScrollableControl, ISupportLookAndFeel
+    {
+        public UserLookAndFeel LookAndFeel { get; }
+        public bool IgnoreChildren => false;
+        public XtraScrollableControl() { LookAndFeel = new UserLookAndFeel(this); AutoScroll = true; }
+        protected override void OnMouseWheel(MouseEventArgs e) => OnMouseWheelCore(e);
+        protected virtual void OnMouseWheelCore(MouseEventArgs e) => base.OnMouseWheel(e);
+    }
+
     /// <summary>A user control with a look and feel.</summary>
     public class XtraUserControl : UserControl, ISupportLookAndFeel
     {
