@@ -587,7 +587,7 @@ namespace Melnotro.ProjectDialogs.SYRINEX
             return new ProjectShareItem(acl)
             {
                 AccessRight = acl.AccessRights,
-                CanEdit = acl.AccessRights == AccessRight.FullControl,
+                CanEdit = acl.AccessRights == AccessRights.FullEdit,
                 Member = CreateShareMember(acl, isExternalUser, createdByGUID)
             };
         }

@@ -26,6 +26,26 @@ namespace Melnotro.DesignReview
     {
         private static readonly HttpClient Http = new HttpClient();
 
+        /// <summary>The design reviews of a project, in the session named; null without the service or on a refusal.</summary>
+        public async Task<List<Dto.DesignReview>> GetDesignReviewsAsync(string projectGuid, string sessionId)
+        {
+            var serviceUrl = DesignReviewHelper.GetServiceUrl();
+            if (serviceUrl == null || string.IsNullOrEmpty(projectGuid))
+                return null;
+
+            using (var message = new HttpRequestMessage(HttpMethod.Get, serviceUrl.TrimEnd('/') + "/projects/" + Uri.EscapeDataString(projectGuid) + "/designreviews"))
+            {
+                message.Headers.TryAddWithoutValidation("Authorization", "AFSSessionID " + sessionId);
+                using (var response = await Http.SendAsync(message).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                        return null;
+                    var text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    return JsonConvert.DeserializeObject<List<Dto.DesignReview>>(text);
+                }
+            }
+        }
+
         /// <summary>The names of the reviews asked for by id, in the session named.</summary>
         public async Task<List<DesignReviewBaseData>> GetDesignReviewsBaseDataAsync(string[] designReviewIds, string sessionId)
         {

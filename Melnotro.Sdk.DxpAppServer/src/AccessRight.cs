@@ -10,6 +10,7 @@ namespace Melnotro.Sdk.DxpAppServer
     {
         None = 0,
         Read = 1,
-        Write = 2
+        Write = 2,
+        ReadWrite = Read | Write
     }
 }

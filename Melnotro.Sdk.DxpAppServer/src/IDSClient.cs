@@ -9,7 +9,7 @@ namespace Melnotro.Sdk.DxpAppServer
     /// the reason (e.g. "Client.IDS.InvalidCredentials"). Holds no connection: disposing it ends
     /// nothing on the server.
     /// </summary>
-    public class IDSClient : IDisposable
+    public partial class IDSClient : IDisposable
     {
         private readonly string serviceUrl;
 
@@ -50,7 +50,7 @@ namespace Melnotro.Sdk.DxpAppServer
             SoapInvoker.Invoke<IDSUsersResult>(serviceUrl, "QueryUsersDetails", ("sessionId", SessionID),
                 ("accountId", filter.AccountId), ("email", filter.EMail), ("fullName", filter.FullName),
                 ("userName", filter.UserName), ("exact", filter.Exact), ("activationStatus", filter.ActivationStatus),
-                ("maxCount", maxCount)) ?? new IDSUsersResult();
+                ("maxCount", maxCount), ("userIds", filter.UserIds)) ?? new IDSUsersResult();
 
         /// <summary>
         /// The users of the given accounts that match the filter, asked for off the caller's thread
@@ -89,14 +89,16 @@ namespace Melnotro.Sdk.DxpAppServer
         public string UserName { get; set; }
         public bool Exact { get; set; }
         public string ActivationStatus { get; set; }
+        /// <summary>The GUIDs of the users asked for (any, when null).</summary>
+        public List<string> UserIds { get; set; }
     }
 
     public class IDSUsersResult
     {
-        public List<IDSUserDetails> Records { get; set; } = new List<IDSUserDetails>();
+        public List<IDS_User> Records { get; set; } = new List<IDS_User>();
     }
 
-    public class IDSUserDetails
+    public class IDS_User
     {
         public string UserId { get; set; }
         public string UserName { get; set; }

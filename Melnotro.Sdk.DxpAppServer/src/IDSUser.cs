@@ -5,9 +5,9 @@ namespace Melnotro.Sdk.DxpAppServer
     /// </summary>
     public class IDSUser
     {
-        private readonly IDSUserDetails record;
+        private readonly IDS_User record;
 
-        public IDSUser(IDSUserDetails record)
+        public IDSUser(IDS_User record)
         {
             this.record = record;
         }

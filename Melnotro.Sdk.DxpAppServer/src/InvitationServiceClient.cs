@@ -17,11 +17,15 @@ namespace Melnotro.Sdk.DxpAppServer
             ApiVersion = apiVersion;
         }
 
+        public InvitationServiceClient(string serviceUrl) : this(serviceUrl, null)
+        {
+        }
+
         public string ApiVersion { get; }
 
         public Task CreateInvite(string sessionId, DTOInvite invite, bool sendEmail) =>
             Task.Run(() => SoapInvoker.Invoke<object>(serviceUrl, "CreateInvite", ("sessionId", sessionId),
                 ("inviteeEmail", invite.InviteeEmail), ("type", invite.Type),
-                ("parameters", invite.Parameters.Select(p => p.Name + "=" + p.Value).ToArray()), ("sendEmail", sendEmail)));
+                ("parameters", invite.Parameters.Select(p => p.Name + "=" + p.Value).ToArray()), ("sendEmail", sendEmail), ("message", invite.Message)));
     }
 }

@@ -12,7 +12,7 @@ namespace Melnotro.Sdk.DxpAppServer
     /// warns of documents others edit, the preview of a project's work in progress, the projects a repository holds and the zip of a
     /// project's working files at a revision or of a release.
     /// </summary>
-    public class ProjectsClient
+    public partial class ProjectsClient
     {
         private static readonly HttpClient Http = new HttpClient();
         private readonly string serviceUrl;

@@ -64,7 +64,7 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public virtual VaultInfo VaultInfo => GetVaultInfo();
 
-        public VaultItemList GetItems(string filter, VaultRequestOptions options)
+        public VaultItemList GetItems(string filter, VaultRequestOptions options = null)
         {
             var result = new VaultItemList();
             result.AddRange(Invoke<List<ALU_Item>>("GetItems", ("filter", filter), ("options", options)).Select(i => new VaultItem(i)));
@@ -126,6 +126,9 @@ namespace Melnotro.Sdk.DxpAppServer
             result.AddRange(Invoke<List<ALU_Folder>>("GetFolders", ("filter", filter), ("options", options)).Select(f => new VaultFolder(f)));
             return result;
         }
+
+        public Task<VaultFolderList> GetFoldersAsync(string filter, VaultRequestOptions options = null) =>
+            Task.Run(() => GetFolders(filter, options));
 
         public virtual void AddFolders(VaultFolderList folderList) =>
             ProxyClient.AddALU_Folders(VaultApiVersion, folderList.FolderList, SessionID);

@@ -12,6 +12,18 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string ParentFolderGUID => Data.ParentFolderGUID;
 
+        public string Description => Data.Description;
+
+        public string FolderTypeGUID => Data.FolderTypeGUID;
+
+        public System.DateTime CreatedAt => Data.CreatedAt;
+
+        public string CreatedByName => Data.CreatedByName;
+
+        public System.DateTime LastModifiedAt => Data.LastModifiedAt;
+
+        public string LastModifiedByName => Data.LastModifiedByName;
+
         public List<ALU_FolderParameter> FolderParameters => Data.FolderParameters;
     }
 

@@ -14,6 +14,8 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string Description => Data.Description;
 
+        public string FolderGUID => Data.FolderGUID;
+
         public string LifeCycleDefinitionGUID => Data.LifeCycleDefinitionGUID;
 
         public System.DateTime CreatedAt => Data.CreatedAt;

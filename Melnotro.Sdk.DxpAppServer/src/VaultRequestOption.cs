@@ -39,6 +39,7 @@ namespace Melnotro.Sdk.DxpAppServer
         WithHRIDs,
         WithRevisionParameterValues,
         // Read from the server, not from the client's cache (068's placement reads the current revision).
-        NoCaching
+        NoCaching,
+        AttachUsernamesById
     }
 }

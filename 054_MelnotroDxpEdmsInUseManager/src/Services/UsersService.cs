@@ -78,7 +78,7 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                 picturePath != null && File.Exists(picturePath) ? picturePath : null, GetColor(pictureRecord.DefaultAvatarBrush));
         }
 
-        private static IDSUserDetails FindUser(IDSClient client, string userGuid) =>
+        private static IDS_User FindUser(IDSClient client, string userGuid) =>
             client.QueryUsersDetails(new IDSUserFilter { AccountId = userGuid, Exact = true }, 1)?.Records.FirstOrDefault();
 
         /// <summary>

@@ -10,5 +10,7 @@ public enum ShareProjectMemberType
     EveryoneInTeam,
     User,
     Group,
-    Organization
+    Organization,
+    // Another version's name of the same kind.
+    Everyone = EveryoneInTeam
 }

@@ -8,5 +8,11 @@ public enum FolderType
     Generic,
     Project,
     ProjectCatalog,
-    Other
+    Other,
+    // Another version's kinds: the system folders of a repository's live files, its baseline
+    // releases and offline releases; a folder of none of the known kinds.
+    RepositoryLive,
+    BaselineReleases,
+    RepositoryOfflineRelease,
+    Custom = Generic
 }

@@ -8,4 +8,6 @@ public enum ProjectPropertyErrorType
     Unknown,
     AlreadyExists,
     IncorrectValue,
+    // Another version's name of an unknown (no) error.
+    None = Unknown,
 }

@@ -9,4 +9,7 @@ public enum ProjectPropertyName
     RepositoryGuid,
     RepositoryPath,
     VaultFolderPath,
+    // Another version's names of the same properties.
+    Hrid = ProjectName,
+    RepositoryFolderPath = VaultFolderPath,
 }

@@ -8,6 +8,8 @@ namespace Melnotro.Sdk.DxpAppServer.Projects
     /// </summary>
     public class ACLObject
     {
+        public string ObjectGUID { get; set; }
+
         public int TrusteeType { get; set; }
 
         public string TrusteeGUID { get; set; }

@@ -6,6 +6,15 @@ namespace Melnotro.Sdk.DxpAppServer.SecurityServiceProxy
     public enum TACLTrusteeType
     {
         ttUser = 0,
-        ttOrganization = 2
+        ttOrganization = 2,
+        ttVault = 3,
+        ttWorkspace = 5,
+        ttOwner = 6,
+        // Another version's names of the same kinds.
+        User = ttUser,
+        Organization = ttOrganization,
+        Vault = ttVault,
+        Workspace = ttWorkspace,
+        Owner = ttOwner
     }
 }

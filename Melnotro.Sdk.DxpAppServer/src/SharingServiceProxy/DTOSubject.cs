@@ -29,5 +29,8 @@ namespace Melnotro.Sdk.DxpAppServer.SharingServiceProxy
         public bool CanUpdateSharingControl { get; set; }
 
         public DTOSubjectParameter[] Parameters { get; set; }
+
+        /// <summary>The page of the subject's 3D PCB preview.</summary>
+        public string Preview3DPCBUrl { get; set; }
     }
 }

@@ -16,6 +16,8 @@ namespace Melnotro.Sdk.DxpAppServer.VaultServiceProxy
 
         public string Description { get; set; }
 
+        public string FolderGUID { get; set; }
+
         public string LifeCycleDefinitionGUID { get; set; }
 
         /// <summary>The item's string table, each entry written "Key=Text".</summary>

@@ -1,10 +1,12 @@
 // The projects and VCS services of the server stand-in (SOAP, in the session):
 //   /projects/projects.asmx  GetProjectByGuid   a managed project: its GUID, name and repository
+//                            GetProjects        all managed projects (GUID, HRID, name, description)
 //   /vcs/vcs.asmx            GetRepository      a VCS repository by its GUID
 // Projects and repositories are added through AddProject and AddRepository; an unknown GUID gives
 // a nil result.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace ComponentSyncServer
@@ -15,10 +17,11 @@ namespace ComponentSyncServer
         private readonly Dictionary<string, XElement[]> repositories = new Dictionary<string, XElement[]>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Adds a managed project kept in the repository with <paramref name="repositoryGuid"/>.</summary>
-        public void AddProject(string guid, string name, string repositoryGuid)
+        public void AddProject(string guid, string name, string repositoryGuid, string description = null)
         {
             lock (sync)
-                projects[guid] = new[] { Field("GUID", guid), Field("Name", name), Field("RepositoryGUID", repositoryGuid) };
+                projects[guid] = new[] { Field("GUID", guid), Field("Name", name), Field("RepositoryGUID", repositoryGuid),
+                    Field("HRID", name), Field("NAME", name), Field("Description", description) };
         }
 
         /// <summary>Adds a VCS repository of the workspace.</summary>
@@ -37,6 +40,8 @@ namespace ComponentSyncServer
                 {
                     case "/projects/projects.asmx#GetProjectByGuid":
                         return projects.TryGetValue(arg("projectGuid") ?? "", out var project) ? Result(name, project) : Nil(name);
+                    case "/projects/projects.asmx#GetProjects":
+                        return Result(name, projects.Values.Select(p => new XElement(XName.Get("Project", Ns), p)));
                     case "/vcs/vcs.asmx#GetRepository":
                         return repositories.TryGetValue(arg("repositoryGuid") ?? "", out var repository) ? Result(name, repository) : Nil(name);
                     default:

@@ -220,7 +220,7 @@ namespace ComponentSyncServer
                 default:
                     string fault = null;
                     result = HandleVault(path.ToLowerInvariant() + "#" + name, name, Arg, operation)
-                        ?? HandleUsers(path.ToLowerInvariant() + "#" + name, name, Arg)
+                        ?? HandleUsers(path.ToLowerInvariant() + "#" + name, name, Arg, operation)
                         ?? HandleProjects(path.ToLowerInvariant() + "#" + name, name, Arg)
                         ?? HandleSharing(path.ToLowerInvariant() + "#" + name, name, Arg, out fault);
                     if (result == null)

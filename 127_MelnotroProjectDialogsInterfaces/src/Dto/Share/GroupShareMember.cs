@@ -11,7 +11,7 @@ namespace Melnotro.ProjectDialogs.Interfaces.Dto.Share
             return new GroupShareMember(teamGuid, ShareProjectMemberType.EveryoneInTeam, string.Empty).AsTenantMember();
         }
 
-        public static ShareMember CreateWorkspaceGroup(string groupGuid, string groupName)
+        public static ShareMember CreateWorkspaceGroup(string groupGuid, string groupName = "")
         {
             return new GroupShareMember(groupGuid, ShareProjectMemberType.Group, groupName).AsTenantMember();
         }
@@ -19,7 +19,7 @@ namespace Melnotro.ProjectDialogs.Interfaces.Dto.Share
         /// <summary>
         /// Organizations are not marked tenant members, unlike teams and groups.
         /// </summary>
-        public static ShareMember CreateOrganization(string organizationGuid, string organizationName)
+        public static ShareMember CreateOrganization(string organizationGuid, string organizationName = "")
         {
             return new GroupShareMember(organizationGuid, ShareProjectMemberType.Organization, organizationName);
         }

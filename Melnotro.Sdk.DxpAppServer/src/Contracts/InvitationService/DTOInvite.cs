@@ -10,6 +10,7 @@ namespace Melnotro.Sdk.DxpAppServer.Contracts.InvitationService
         public string InviteeEmail { get; set; }
         public DateTime? ValidUntil { get; set; }
         public string Type { get; set; }
+        public string Message { get; set; }
         public DTOInviteParameter[] Parameters { get; set; } = new DTOInviteParameter[0];
     }
 }
