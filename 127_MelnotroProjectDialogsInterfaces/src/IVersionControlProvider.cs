@@ -10,6 +10,10 @@ public enum ProjectCategoryType
     Server,
     VersionControl,
     Local,
+    // Another version's names of the same categories.
+    KnownCloudProvider = Server,
+    Vcs = VersionControl,
+    LocalFileStorage = Local,
 }
 /// <summary>
 /// Version control access for opening, checking out and adding projects.

@@ -39,7 +39,7 @@ namespace Melnotro.ProjectDialogs.UI
                 var taskDialogProvider = container.Resolve<ITaskDialogProvider>();
                 
                 // Only the OpenInAIf choice opens the web view. Any other answer just declines.
-                bool openProjectInWeb = taskDialogProvider.RunWarningTaskDialog(Properties.Resources.UnableToMakeACopyOfTheProject, "You do not have permissions to download this project.", Properties.Resources.NotPossibleToMakeACopyOfTheProject, new List<string> { "Open in Melnotro 365\nThe project will be opened for viewing in your default web browser" }, checkboxChecked: false) == TaskDialogResult.OpenInAIf;
+                bool openProjectInWeb = taskDialogProvider.RunWarningTaskDialog(Properties.Resources.UnableToMakeACopyOfTheProject, "You do not have permissions to download this project.", Properties.Resources.NotPossibleToMakeACopyOfTheProject, new List<string> { "Open in Melnotro 365\nThe project will be opened for viewing in your default web browser" }, hideCancelButton: false) == TaskDialogResult.OpenInAIf;
                 if (openProjectInWeb)
                 {
                     var sParam = $"ManagedProjectGUID={project.GUID}|VaultGUID={connectionProvider.VaultGuid}";

@@ -11,6 +11,8 @@ namespace Melnotro.Sdk.DxpAppServer
         None = 0,
         Read = 1,
         Write = 2,
-        ReadWrite = Read | Write
+        ReadWrite = Read | Write,
+        // Reading, writing, creating and deleting (the vault's full edit).
+        FullEdit = 15
     }
 }

@@ -1,4 +1,4 @@
-namespace Melnotro.Sdk.DxpAppServer
+namespace Melnotro.Sdk.DxpAppServer.OutboundTrafficControl
 {
     /// <summary>
     /// The workspace session a call to a global service is made in; <see cref="None"/> when it is

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net.Http;
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Melnotro.Sdk.DxpAppServer.OutboundTrafficControl;
 using Melnotro.Sdk.DxpAppServer.SharingServiceProxy;
 using Newtonsoft.Json;
 
@@ -42,10 +43,21 @@ namespace Melnotro.Sdk.DxpAppServer
             }
         }
 
-        public async Task<DTOSubject> GetSubject(string globalSessionId, string subjectId, bool includeParameters) =>
+        public async Task<DTOSubject> GetSubject(string globalSessionId, string subjectId, bool includeParameters = false) =>
             JsonConvert.DeserializeObject<DTOSubject>(await SendAsync(HttpMethod.Get,
                 subjectsUrl + "/" + Uri.EscapeDataString(subjectId) + "?includeParameters=" + includeParameters.ToString().ToLowerInvariant(),
                 LocalSessionId.None, globalSessionId, null).ConfigureAwait(false));
+
+        /// <summary>Whom the subject is shared with.</summary>
+        public async Task<DTOSubjectShare[]> GetSubjectShares(LocalSessionId localSessionId, string globalSessionId, string subjectId) =>
+            JsonConvert.DeserializeObject<DTOSubjectShare[]>(await SendAsync(HttpMethod.Get,
+                subjectsUrl + "/" + Uri.EscapeDataString(subjectId) + "/shares", localSessionId, globalSessionId, null).ConfigureAwait(false)) ?? new DTOSubjectShare[0];
+
+        /// <summary>The subjects of that type shared with the user, a page of them (all when the count is 0), with the text when given.</summary>
+        public async Task<DTOSubject[]> GetSharedWithMe(LocalSessionId localSessionId, string globalSessionId, string filter, int startIndex, int count, string type) =>
+            JsonConvert.DeserializeObject<DTOSubject[]>(await SendAsync(HttpMethod.Get,
+                subjectsUrl + "/sharedwithme?type=" + Uri.EscapeDataString(type ?? string.Empty) + "&filter=" + Uri.EscapeDataString(filter ?? string.Empty)
+                + "&startIndex=" + startIndex + "&count=" + count, localSessionId, globalSessionId, null).ConfigureAwait(false)) ?? new DTOSubject[0];
 
         private static async Task<string> SendAsync(HttpMethod method, string url, LocalSessionId localSessionId, string globalSessionId, HttpContent content)
         {

@@ -1,3 +1,5 @@
+using Melnotro.Sdk.DxpAppServer.OutboundTrafficControl;
+
 namespace Melnotro.Sdk.DxpAppServer
 {
     /// <summary>

@@ -11,7 +11,7 @@ namespace RT_ClientServerInterface
     public interface IProductInfo
     {
         [return: MarshalAs(UnmanagedType.I1)]
-        bool SupportsUIFeature([In, MarshalAs(UnmanagedType.BStr)] string argFeature, [In, MarshalAs(UnmanagedType.I1)] bool argDefault);
+        bool SupportsUIFeature([In, MarshalAs(UnmanagedType.BStr)] string argFeature, [In, MarshalAs(UnmanagedType.I1)] bool argDefault = false);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetValue([In, MarshalAs(UnmanagedType.BStr)] string argSection, [In, MarshalAs(UnmanagedType.BStr)] string argName);
         [return: MarshalAs(UnmanagedType.I1)]

@@ -5,7 +5,11 @@ namespace RT_ProjectDialogs
 {
     // --- ENUMS ---
 
-    public enum TSaveDocumentDecision : byte { sddUndefined, sddDiscardChanges, sddSaveLocally, sddSaveToServer }
+    public enum TSaveDocumentDecision : byte { sddUndefined, sddDiscardChanges, sddSaveLocally, sddSaveToServer,
+        // Another version's names of the same decisions.
+        transferNothing = sddDiscardChanges,
+        saveBefore = sddSaveLocally,
+        storeToEDMS = sddSaveToServer }
     /// <summary>
     /// First and Last bound the declared range; adding a member after sddSaveToServer must move
     /// Last, or range loops and checks will miss it.

@@ -981,7 +981,9 @@ namespace RT_Workspace
 		tsAny = 0,
 		tsLocal = 1,
 		tsServer = 2,
-		eUseTemplateFilePath = 3
+		eUseTemplateFilePath = 3,
+		// Another version's name of the client's (local) templates.
+		tsClient = tsLocal
 	}
 	public static class TTemplateSourceConsts
 	{

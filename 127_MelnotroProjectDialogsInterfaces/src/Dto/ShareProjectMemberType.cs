@@ -12,5 +12,8 @@ public enum ShareProjectMemberType
     Group,
     Organization,
     // Another version's name of the same kind.
-    Everyone = EveryoneInTeam
+    Everyone = EveryoneInTeam,
+    TenantUser = User,
+    TenantGroup = Group,
+    ExternalOrganization = Organization
 }

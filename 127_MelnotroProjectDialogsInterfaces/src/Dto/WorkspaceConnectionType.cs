@@ -8,5 +8,10 @@ public enum WorkspaceConnectionType
 {
     Cloud,
     Afs,
-    Custom
+    Custom,
+    // Another version's names: a workspace of the platform (cloud), an on-premises server.
+    PlatformConnection = Cloud,
+    Server = Cloud,
+    Design = Cloud,
+    OnPremServer = Afs
 }

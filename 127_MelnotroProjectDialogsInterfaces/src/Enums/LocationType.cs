@@ -12,4 +12,9 @@ public enum LocationType
     AfsServer,
     AfsDisconectServer,
     SharedWithMe,
+    // Another version's names: an organization's (on-premises) server, the file system; an
+    // application's servers.
+    Organization = AfsServer,
+    FileSystem = Local,
+    Application,
 }

@@ -7,4 +7,7 @@ public enum OpenDialogMode
 {
     Open,
     Choose,
+    // Another version's names of opening.
+    Normal = Open,
+    OpenDesign = Open,
 }

@@ -10,4 +10,6 @@ public enum ProjectParameterSource
     AutoCommon,
     AutoInternal,
     System,
+    // Another version's name of the parameters the project file (CAD) gives.
+    ProjectFile = Cad,
 }

@@ -12,4 +12,11 @@ public enum ProjectType
     Harness,
     OtherOrNone,
     SystemDesign,
+    // Another version's kinds: a flexible board project, a folder of files.
+    Flex,
+    Filesystem,
+    // Another version's names of the same kinds.
+    Board = Pcb,
+    PCB = Pcb,
+    Unknown = OtherOrNone,
 }

@@ -16,5 +16,7 @@ public enum TaskDialogResult
     trButton7,
     trButton8,
     trButton9,
-    trButton10
+    trButton10,
+    // Another version's name of the first option (open in the web).
+    OpenInAIf = trButton1
 }

@@ -12,6 +12,9 @@ namespace Melnotro.Sdk.DxpAppServer.SharingServiceProxy
 
         public string SourceId { get; set; }
 
+        /// <summary>The id of the shared object (a project's GUID) in its tenant.</summary>
+        public string OriginalId { get; set; }
+
         public string Description { get; set; }
 
         public string CreatedBy { get; set; }

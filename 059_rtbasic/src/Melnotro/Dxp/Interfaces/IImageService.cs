@@ -38,6 +38,8 @@ namespace Melnotro.Dxp.Interfaces
         /// changes any integer form that is stored or passed on.
         /// </summary>
         x16,
-        x32
+        x32,
+        // Another version's name of the larger icon.
+        Medium = x32
     }
 }

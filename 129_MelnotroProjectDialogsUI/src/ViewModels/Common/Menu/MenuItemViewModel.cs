@@ -14,7 +14,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu
         /// </summary>
         public ObservableCollectionEx<MenuItemViewModel> SubMenuItems { get; } = new ObservableCollectionEx<MenuItemViewModel>();
 
-        public MenuItemViewModel(string header, ICommand command)
+        public MenuItemViewModel(string header, ICommand command = null)
         {
             Header = header;
             Command = command;

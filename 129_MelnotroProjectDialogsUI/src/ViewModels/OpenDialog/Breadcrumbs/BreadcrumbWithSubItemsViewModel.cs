@@ -1,5 +1,7 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu;
+using MenuItemViewModel = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModel;
+using MenuItemViewModelBase = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModelBase;
 using Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Interfaces;
 
 namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Breadcrumbs
@@ -95,7 +97,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Breadcrumbs
                 foreach (IFolderViewModel folder in folders)
                 {
                     Items.Add(new MenuItemViewModel(
-                        title: folder.Name,
+                        header: folder.Name,
                         command: new AsyncCommand(() => BreadrampsNavigator.NavigateTo(folder), canBeCanceled: false)
                         ));
                 }

@@ -7,6 +7,9 @@ public enum ManagedBrowseKind
 {
     Flat = 0,
     Folders = 1,
+    // Another version's names of the flat list of designs.
+    Designs = Flat,
+    FlatList = Flat,
 }
 
 public enum NavigationCategoryType

@@ -1,5 +1,7 @@
 using Melnotro.Controls.Wpf;
 using Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu;
+using MenuItemViewModel = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModel;
+using MenuItemViewModelBase = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModelBase;
 using System.Windows.Input;
 
 namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane;

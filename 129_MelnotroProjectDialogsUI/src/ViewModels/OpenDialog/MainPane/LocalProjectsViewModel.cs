@@ -139,7 +139,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane
 
         private bool CanNavigateToParentFolder()
         {
-            LocalFolderViewModel parent = CurrentFolder.ParentFolder;
+            LocalFolderViewModel parent = CurrentFolder.ParentFolder as LocalFolderViewModel;
             return parent is not null;
         }
 

@@ -2,6 +2,8 @@ using Melnotro.Controls.Wpf;
 using Melnotro.ProjectDialogs.Interfaces;
 using Melnotro.ProjectDialogs.Interfaces.Enums;
 using Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu;
+using MenuItemViewModel = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModel;
+using MenuItemViewModelBase = Melnotro.ProjectDialogs.UI.ViewModels.Common.Menu.MenuItemViewModelBase;
 using Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Interfaces;
 using Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.ManagedEntities;
 using Melnotro.ProjectDialogs.UI.Properties;

@@ -11,6 +11,7 @@ using Melnotro.ProjectDialogs.Interfaces.Dto.Share;
 using Melnotro.ProjectDialogs.UI.ViewModels.Common;
 using Melnotro.ProjectDialogs.UI.ViewModels.Common.ProjectSharing;
 using static Melnotro.ProjectDialogs.Interfaces.StringExtensions;
+using OutboundTrafficControl = Melnotro.Sdk.DxpAppServer.OutboundTrafficControl;
 
 namespace Melnotro.ProjectDialogs.UI.ViewModels.ShareDialog.MainPane
 {

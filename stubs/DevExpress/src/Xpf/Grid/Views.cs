@@ -45,6 +45,8 @@ namespace DevExpress.Xpf.Grid {
             return item == null || DataControl == null ? DataControlBase.InvalidRowHandle : DataControl.FindRow(item);
         }
         public int FocusedRowHandle { get { return (int)GetValue(FocusedRowHandleProperty); } set { SetValue(FocusedRowHandleProperty, value); } }
+        /// <summary>Focuses the row of that handle.</summary>
+        public void MoveFocusedRow(int rowHandle) { FocusedRowHandle = rowHandle; }
         /// <summary>Whether the view's edit form is shown.</summary>
         public bool IsEditFormVisible { get; protected set; }
         /// <summary>Whether the focus may move to the row; a view that refuses keeps the focused row.</summary>

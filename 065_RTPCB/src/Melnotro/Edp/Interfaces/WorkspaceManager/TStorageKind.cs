@@ -7,6 +7,8 @@ namespace Melnotro.Edp.Interfaces.WorkspaceManager
     { // Directory, shared between projects, multiple designers, no VCS
         Simple=0 ,
         StandaloneVCS , // A single user with Git repository in Directory
-        Managed
+        Managed,
+        // Another version's name of the server's (managed) storage.
+        ServerStorage = Managed
     } ;
 }

@@ -27,7 +27,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.LocalEntitie
       private void OnCustomColumnSort(object sender, CustomColumnSortEventArgs e)
       {
          // Assumes ItemsSource is this collection type; any other source makes the cast throw.
-         var items = ((Controls.Wpf.ObservableCollectionEx<LocalEntityViewModel>)AssociatedObject.ItemsSource);
+         var items = ((Melnotro.Controls.Wpf.ObservableCollectionEx<LocalEntityViewModel>)AssociatedObject.ItemsSource);
          // Only mixed folder and project pairs are handled here. Pairs of the same kind are left
          // unhandled, so the grid sorts them by the column as usual and folders stay above files
          // in either direction.

@@ -30,7 +30,7 @@ public class ManagedEntitySortingBehavior : Behavior<GridControl>
     {
         // Row indexes are list-source indexes, so they index ItemsSource directly, not the sorted
         // view.
-        var entities = (Controls.Wpf.ObservableCollectionEx<ManagedEntityViewModel>)AssociatedObject.ItemsSource;
+        var entities = (Melnotro.Controls.Wpf.ObservableCollectionEx<ManagedEntityViewModel>)AssociatedObject.ItemsSource;
         
         if (entities[e.ListSourceRowIndex1] is FolderViewModel && entities[e.ListSourceRowIndex2] is ProjectViewModel)
         {
