@@ -20,7 +20,7 @@ namespace Melnotro.ProjectDialogs.Plugin
 			// modules.
 			UI.ContainerHelper.Register(builder, isChoose);
 			X2.ContainerHelper.Register(builder);
-			AFS.ContainerHelper.Register(builder);
+			SYRINEX.ContainerHelper.Register(builder);
 			WinFS.ContainerHelper.Register(builder);
 
 			var container = builder.Build(ContainerBuildOptions.None);
@@ -37,7 +37,7 @@ namespace Melnotro.ProjectDialogs.Plugin
 			UI.ContainerHelper.RegisterShareProject(builder);
 			X2.ContainerHelper.RegisterShareProject(builder);
 
-			AFS.ContainerHelper.Register(builder);
+			SYRINEX.ContainerHelper.Register(builder);
 
 			var container = builder.Build(ContainerBuildOptions.None);
 			return container;

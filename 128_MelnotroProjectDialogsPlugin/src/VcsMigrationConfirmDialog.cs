@@ -14,7 +14,7 @@ internal class VcsMigrationConfirmDialog : IVcsMigrationConfirmDialog
     public bool Run([In, MarshalAs(UnmanagedType.Interface)] IVcsMigrationConfirmDialogParameters argParameters)
     {
         // The container is disposed when Run returns, so the runner must not outlive this call.
-        using (var container = ContainerHelper.Build(isDesignMode: false))
+        using (var container = ContainerHelper.Build(false))
         {
             var runner = new VcsMigrationConfirmDialogRunner(container);
 
