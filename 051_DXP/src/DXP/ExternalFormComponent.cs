@@ -14,6 +14,11 @@ namespace DXP
         private readonly Control control;
         private IExternalForm externalForm;
 
+        /// <summary>The control is asked of the caller once, as the holder is made.</summary>
+        public ExternalFormComponent(Func<Control> getControl) : this(getControl())
+        {
+        }
+
         public ExternalFormComponent(Control control)
         {
             this.control = control;

@@ -7,5 +7,9 @@ namespace rt_basic
     {
         public int X;
         public int Y;
+
+        // The SDK reads a location's coordinates through these (the symbol wizard, 307).
+        public int GetX() => X;
+        public int GetY() => Y;
     }
 }

@@ -14,7 +14,7 @@ namespace SCH
         /// <summary>
         /// The set goes to the host as its bit set.
         /// </summary>
-        public static void AddFilter_ObjectSet(ISch_Iterator iterator, TObjectSet argObjectSet)
+        public static void AddFilter_ObjectSet(this ISch_Iterator iterator, TObjectSet argObjectSet)
         {
             var objectSet = new Rt_Schematic.TObjectSet(argObjectSet.ToArray());
             iterator.AddFilter_ObjectSet(ref objectSet);

@@ -235,6 +235,10 @@ namespace Rt_Schematic
         void RemoveSchComponent([MarshalAs(UnmanagedType.Interface)] ISch_Component argComponent);
 
         void SetState_Current_SchComponent([MarshalAs(UnmanagedType.Interface)] ISch_Component argComponent);
+        int GetState_CurrentSchComponentPartId();
+        void SetState_CurrentSchComponentPartId(int argPartId);
+        void Notify_FullUpdate();
+        void SaveToFile([MarshalAs(UnmanagedType.BStr)] string argFileName);
 
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_Iterator SchLibIterator_Create();

@@ -179,6 +179,8 @@ namespace Rt_Schematic
         void SetState_Name([MarshalAs(UnmanagedType.BStr)] string argS);
 
         void SetState_Designator([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_Description([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetState_FunctionsFromName();
 
         void SetState_Orientation(TRotationBy90 argRotation);
 

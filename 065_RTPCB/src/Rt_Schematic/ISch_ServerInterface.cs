@@ -13,6 +13,8 @@ namespace Rt_Schematic
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         ISch_BasicContainer SchObjectFactory(TObjectId argObjectId, TObjectCreationMode argCreationMode = TObjectCreationMode.eCreate_Default);
+        ISch_BasicContainer SchObjectFactoryBySettings(TObjectId argObjectId, TUnitSystem argUnitSystem);
+        ISch_Lib CreateSchLibrary();
 
         void DestroySchObject([MarshalAs(UnmanagedType.Interface)] ref ISch_BasicContainer argObject);
 

@@ -15,6 +15,14 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra
 	{
 		private bool suppressNotification;
 
+		public RangeObservableCollection()
+		{
+		}
+
+		public RangeObservableCollection(IEnumerable<T> collection) : base(collection)
+		{
+		}
+
 		/// <summary>
 		/// While the flag is set, every Add, Clear and Move stays silent for bound views.
 		/// </summary>

@@ -1,3 +1,4 @@
+using System.Text;
 using DXP;
 using SchLibGenerationTool.Import.WpfView;
 using SchLibGenerationTool.WpfView;
@@ -41,14 +42,18 @@ namespace CSharpPlugin
 			return null;
 		}
 
-		private void GetState_ShowSymbolWizard(IServerDocumentView argContext, ref string argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption, ref string argImageFile)
+		private void GetState_ShowSymbolWizard(IServerDocumentView argContext, StringBuilder argParameters, ref bool argEnabled, ref bool argChecked, ref bool argVisible, StringBuilder argCaption, StringBuilder argImageFile)
 		{
-			new Commands().GetState_ShowSymbolWizard(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
+			string parameters = argParameters.ToString(), caption = argCaption.ToString(), imageFile = argImageFile.ToString();
+			new Commands().GetState_ShowSymbolWizard(argContext, ref parameters, ref argEnabled, ref argChecked, ref argVisible, ref caption, ref imageFile);
+			argCaption.Clear().Append(caption); argImageFile.Clear().Append(imageFile);
 		}
 
-		private void Command_ShowSymbolWizard(IServerDocumentView argView, ref string argParameters)
+		private void Command_ShowSymbolWizard(IServerDocumentView argView, StringBuilder argParameters)
 		{
-			new Commands().Command_ShowSymbolWizard(argView, ref argParameters);
+			string parameters = argParameters.ToString();
+			new Commands().Command_ShowSymbolWizard(argView, ref parameters);
+			argParameters.Clear().Append(parameters);
 		}
 	}
 }

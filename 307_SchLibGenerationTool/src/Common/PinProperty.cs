@@ -12,4 +12,6 @@ public enum PinProperty
     ElectricalType,
     Description,
     Side,
+    // No property: a column the import reads as nothing (the import wizard leaves it out of its choices).
+    Undefined,
 }

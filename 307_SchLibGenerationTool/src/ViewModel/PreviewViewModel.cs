@@ -77,13 +77,13 @@ namespace SchLibGenerationTool.ViewModel
             {
                 // Both servers are started before the SCH server is read; a null server or model
                 // type manager gives no preview.
-                GlobalVars.Client.StartServer("SCH");
-                GlobalVars.Client.StartServer("IntegratedLibrary");
+                DXP.GlobalVars.Client.StartServer("SCH");
+                DXP.GlobalVars.Client.StartServer("IntegratedLibrary");
                 var schServer = SCH.GlobalVars.SchServer;
                 if (schServer == null) return null;
-                if (Utils.LoadModelTypeManager() == null) return null;
+                if (EDP.Utils.LoadModelTypeManager() == null) return null;
                 var componentPainter = schServer.CreateComponentPainter() as IExternalForm;
-                new ExternalFormComponent(()=> PreviewHost.GetControl()).SetExternalForm(componentPainter);
+                new ExternalFormComponent(()=> PreviewHost.GetControl).SetExternalForm(componentPainter);
 
                 return componentPainter as Rt_Schematic.IComponentPainterView;
             }

@@ -260,11 +260,11 @@ namespace SchLibGenerationTool.Common.SchLib
             int customFontId,
             rt_basic.TLocation location)
         {
-            ICoordRect coordRect;
+            Basic.TCoordRect coordRect;
             // The text is measured at the origin, so the right edge X2 of its bounding box equals
             // its width.
             documentPainterView.GetStringMaxMin(location, text, customFontId, out coordRect);
-            var maxX = coordRect.GetX2();
+            var maxX = coordRect.x2;
             return maxX;
         }
 

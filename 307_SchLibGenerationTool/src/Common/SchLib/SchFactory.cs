@@ -99,7 +99,7 @@ namespace SchLibGenerationTool.Common.SchLib
             schPin.SetState_Location(sp);
 
             // Orientation follows the side: right 0, top 90, left 180, bottom 270.
-            schPin.SetState_Orientation((int)pin.Side.ConvertOrientation());
+            schPin.SetState_Orientation(pin.Side.ConvertOrientation());
             schPin.SetState_Designator(pin.Designator);
             schPin.SetState_Description(pin.Description);
             schPin.SetState_Name(pin.DisplayName);

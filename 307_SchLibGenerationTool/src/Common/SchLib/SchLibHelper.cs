@@ -28,7 +28,7 @@ namespace SchLibGenerationTool.Common.SchLib
         /// <summary>
         /// Is the iteration depth that visits all levels.
         /// </summary>
-        private const int IterateAllLevels = 2;
+        private const TIterationDepth IterateAllLevels = TIterationDepth.eIterateAllLevels;
 
         private const string VaultGUIDParameter = "VaultGUID";
         private const string VaultHRIDParameter = "VaultHRID";

@@ -300,7 +300,7 @@ public class SchLibManager
         // Builds the parameter string Action=All for the zoom command.
         Utils.SetParamterValue(ref emptyParams, @"Action", @"All");
         var currentView = DXP.GlobalVars.Client.GetCurrentView();
-        _ = Utils.RunCommand("SCH:Zoom", emptyParams, currentView);
+        Utils.RunCommand("SCH:Zoom", emptyParams, currentView);
     }
 
     private void AddPins(PinsInfo pinsInfo, SchFactory factory, CalcEngine calcEngine, ISch_Component component)

@@ -12,7 +12,7 @@ namespace SchLibGenerationTool.Import.ViewModel
     /// </summary>
     public abstract class ImportWizardViewModel : ViewModelBase
     {
-        private readonly IMessenger messenger = new Messenger();
+        private readonly IMessenger messenger = new Messenger(false);
 
         protected ImportWizardViewModel(string inputData)
         {

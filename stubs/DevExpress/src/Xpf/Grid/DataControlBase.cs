@@ -142,7 +142,7 @@ namespace DevExpress.Xpf.Grid {
             var value1 = GetListSourceValue(index1, column);
             var value2 = GetListSourceValue(index2, column);
             if (column.SortMode == DevExpress.Data.ColumnSortMode.Custom && CustomColumnSort != null) {
-                var args = new CustomColumnSortEventArgs(column, index1, index2, value1, value2, sortOrder) { Source = this as GridControl };
+                var args = new CustomColumnSortEventArgs(column, index1, index2, value1, value2, sortOrder) { Source = this as GridControl, Row1 = GetListSourceRow(index1), Row2 = GetListSourceRow(index2) };
                 CustomColumnSort(this, args);
                 if (args.Handled) return args.Result;
             }

@@ -224,6 +224,9 @@ namespace DevExpress.Xpf.Grid {
         public bool Handled { get; set; }
         /// <summary>The grid whose rows are compared (null for a tree list's).</summary>
         public GridControl Source { get; internal set; }
+        /// <summary>The rows (their items) compared.</summary>
+        public object Row1 { get; internal set; }
+        public object Row2 { get; internal set; }
     }
 
     /// <summary>An unbound column gets or sets the value of a row.</summary>
