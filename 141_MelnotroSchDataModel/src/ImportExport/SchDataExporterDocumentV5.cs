@@ -184,12 +184,12 @@ namespace Melnotro.Sch.DataModel.ImportExport
         }
 
         /// <summary>
-        /// In binary saves owner indexes are shifted up by one; other serializer types keep them
-        /// unchanged.
+        /// In ascii saves owner indexes are shifted up by one (the header is the file's first record),
+        /// as the importer reads them; other serializer types keep them unchanged.
         /// </summary>
         protected override void UpdateBaseWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeAsciiArray)
             {
                 obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() + 1);
             }
@@ -197,7 +197,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         protected override void UpdateAdditionalWarehouseOwnerIndex(ISchDataObject obj)
         {
-            if (Serializer.GetSerializerType() == TSerializerType.eSerializeBinary)
+            if (Serializer.GetSerializerType() == TSerializerType.eSerializeAsciiArray)
             {
                 UpdateBaseWarehouseOwnerIndex(obj);
                 if (obj.GetOwnerIndexForSaveAdditionalList())

@@ -69,5 +69,27 @@ namespace Melnotro.Tests.SchDataModel
             Assert.Equal(6000000, objects.OfType<ISchDataRectangle>().Single().GetCorner().Y);
             Assert.True(objects.OfType<ISchDataRectangle>().Single().GetIsSolid());
         }
+    
+        [Fact]
+        public void A_sheet_saved_as_ascii_loads_back_its_objects()
+        {
+            var sheet = NewSheet();
+            var wire = (ISchDataWire)Model.CreateDataModelObject(null, TObjectId.eWire);
+            wire.GetVertices().Add(new TLocation { X = 0, Y = 0 });
+            wire.GetVertices().Add(new TLocation { X = 1000000, Y = 0 });
+            sheet.AddEx(wire);
+            var rectangle = (ISchDataRectangle)Model.CreateDataModelObject(null, TObjectId.eRectangle);
+            rectangle.SetCorner(new TLocation { X = 5000000, Y = 6000000 });
+            sheet.AddEx(rectangle);
+            var path = Path.Combine(Path.GetTempPath(), "ascii-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
+            Assert.True(Model.ExportObject(sheet, path, TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
+
+            var loaded = NewSheet();
+            Assert.True(Model.ImportObject(loaded, path, TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
+
+            var objects = Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).ToList();
+            Assert.Equal(new[] { "eWire", "eRectangle" }, objects.Select(o => o.GetObjectID().ToString()));
+            Assert.Equal(new TLocation { X = 5000000, Y = 6000000 }, ((ISchDataRectangle)objects[1]).GetCorner());
+        }
     }
 }
