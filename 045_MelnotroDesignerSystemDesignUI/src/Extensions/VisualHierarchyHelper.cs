@@ -67,7 +67,7 @@ public static class VisualHierarchyHelper
     /// <summary>
     /// Once a named match is found, its subtree is not searched any further.
     /// </summary>
-    public static void GetChildrenByName<T>(DependencyObject parent, string name, List<T> items)
+    public static void GetChildrenByName<T>(this DependencyObject parent, string name, List<T> items)
         where T : FrameworkElement
     {
         if (parent == null)
