@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -29,6 +30,37 @@ namespace Melnotro.Designer.SystemDesign.Helpers
             if (first == null || second == null)
                 return false;
             return first.SequenceEqual(second);
+        }
+
+        public static T[] Empty<T>()
+        {
+            return Array.Empty<T>();
+        }
+
+        public static bool InSet<T>(T value, IEnumerable<T> set)
+        {
+            return set.Contains(value);
+        }
+
+        public static T[] Concat<T>(IEnumerable<T> first, IEnumerable<T> second)
+        {
+            return first.Concat(second).ToArray();
+        }
+
+        /// <summary>
+        /// The length items of the array from index on.
+        /// </summary>
+        public static T[] SubArray<T>(T[] array, int index, int length)
+        {
+            var result = new T[length];
+            Array.Copy(array, index, result, 0, length);
+            return result;
+        }
+
+        public static void Foreach<T>(IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+                action(item);
         }
     }
 }
