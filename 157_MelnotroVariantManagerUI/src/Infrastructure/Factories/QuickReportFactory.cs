@@ -190,7 +190,7 @@ public class QuickReportFactory
 	/// </summary>
 	public static IEnumerable<T> FindVisualChildren<T>(DependencyObject parent) where T : DependencyObject
 	{
-		ArgumentNullException.ThrowIfNull(parent);
+		if (parent == null) throw new ArgumentNullException(nameof(parent));
 
 		var queue = new Queue<DependencyObject>(new[] { parent });
 

@@ -10,6 +10,7 @@ using DevExpress.Xpf.Grid;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using ScrollViewer = System.Windows.Controls.ScrollViewer;
 
 /// <summary>
 /// Keeps a master and a detail grid aligned: horizontal scrolling is mirrored both ways, and column

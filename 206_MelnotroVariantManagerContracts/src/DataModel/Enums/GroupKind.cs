@@ -8,6 +8,15 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
         Undefined = 0,
         Schematic = 1,
         SheetSymbol = 2,
-        ComponentClass = 3
+        ComponentClass = 3,
+
+        // Other versions' names of the same kinds.
+        Document = Schematic,
+        SchematicSheetSymbol = SheetSymbol,
+        NetClass = ComponentClass,
+
+        // Other versions' kinds that have none of the same meaning here.
+        Channel = 4,
+        Parameter = 5
     }
 }

@@ -7,6 +7,14 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
     {
         Fitted = 0,
         Option = 1,
-        Custom = 2
+        Custom = 2,
+
+        // Other versions' names of the same kinds: no option chosen (the components fitted as
+        // placed); one of the group's options; a variant's custom choice.
+        NotSpecified = Fitted,
+        Or = Option,
+        Predefined = Option,
+        Alternate = Option,
+        CustomVariation = Custom
     }
 }

@@ -7,6 +7,14 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
     public enum VariantParameterType
     {
         Text,
-        Entity
+        Entity,
+
+        // Other versions' names of the same types.
+        String = Text,
+        Standard = Text,
+        Vault = Entity,
+
+        // Another version's type that has none of the same meaning here: a part's own parameter.
+        Part
     }
 }

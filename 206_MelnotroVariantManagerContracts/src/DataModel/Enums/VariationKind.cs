@@ -8,6 +8,19 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
         Unknown = 0,
         Fitted = 1,
         NotFitted = 2,
-        AlternatePart = 3
+        AlternatePart = 3,
+
+        // Other versions' names of the same states: no value; fitted as placed (not varied); not
+        // fitted; an alternate part (a fitted part whose parameters vary, one the user added).
+        Null = Unknown,
+        Normal = Fitted,
+        NotVariated = Fitted,
+        Unfitted = NotFitted,
+        Not_Fitted = NotFitted,
+        Alternate = AlternatePart,
+        Varied = AlternatePart,
+        SimpleParameters = AlternatePart,
+        FitParameterVariation = AlternatePart,
+        Add = AlternatePart
     }
 }

@@ -26,7 +26,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty VisibleIndexProperty = DependencyProperty.Register("VisibleIndex", typeof(int), typeof(BaseColumn), new FrameworkPropertyMetadata(-1, OnShownChanged));
         public static readonly DependencyProperty FixedProperty = DependencyProperty.Register("Fixed", typeof(FixedStyle), typeof(BaseColumn), new FrameworkPropertyMetadata(FixedStyle.None, (d, e) => ((BaseColumn)d).OnFixedChanged()));
         public static readonly DependencyProperty FixedWidthProperty = DependencyProperty.Register("FixedWidth", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(false));
-        public static readonly DependencyProperty HasRightSiblingProperty = DependencyProperty.Register("HasRightSibling", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(false));
+        public static readonly DependencyProperty HasRightSiblingProperty = DependencyProperty.Register("HasRightSibling", typeof(bool), typeof(BaseColumn), new FrameworkPropertyMetadata(false, (d, e) => ((BaseColumn)d).OnHasRightSiblingChanged()));
         public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(BaseColumn), new FrameworkPropertyMetadata(null));
 
         public object Header { get { return GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
@@ -57,6 +57,10 @@ namespace DevExpress.Xpf.Grid {
 
         /// <summary>Called when <see cref="Fixed"/> changes.</summary>
         protected virtual void OnFixedChanged() {
+        }
+
+        /// <summary>Called when <see cref="HasRightSiblingProperty"/> changes.</summary>
+        protected virtual void OnHasRightSiblingChanged() {
         }
 
         /// <summary>A column's visibility or place changed: its view works out the shown columns again.</summary>
