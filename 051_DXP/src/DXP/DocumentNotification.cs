@@ -48,6 +48,12 @@ namespace DXP
         {
         }
 
+        /// <summary>A notification about a document known by its file only (a project's file).</summary>
+        public DocumentNotification(int code, string fileName)
+            : this(code, null, fileName)
+        {
+        }
+
         public int GetCode() => code;
 
         /// <summary>

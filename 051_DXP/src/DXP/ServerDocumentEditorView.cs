@@ -46,6 +46,10 @@ namespace DXP
 
         public virtual void SetFocus() => Form?.Focus();
 
+        /// <summary>Places the view's form where the host lays the view out.</summary>
+        public virtual void SetBounds(int argLeft, int argTop, int argWidth, int argHeight) =>
+            Form?.SetBounds(argLeft, argTop, argWidth, argHeight);
+
         public bool SupportsService(string argServiceName) => SupportsServiceImpl(argServiceName);
 
         protected virtual bool SupportsServiceImpl(string argServiceName) => false;

@@ -55,5 +55,8 @@ namespace RT_ClientServerInterface
         // argCheckForExistence only those that exist.
         [return: MarshalAs(UnmanagedType.Interface)]
         IExternalFiles GetExternalFiles([MarshalAs(UnmanagedType.I1)] bool argCheckForExistence);
+
+        /// <summary>When the document was last edited (an OLE Automation date).</summary>
+        double GetDocumentModifiedDate();
     }
 }

@@ -14,5 +14,9 @@ namespace RT_ComponentSearch
         public string DesignItemID;
         [MarshalAs(UnmanagedType.BStr)]
         public string FootprintName;
+        // The chosen footprint's and symbol part's identity (read by the variant manager, 156).
+        [MarshalAs(UnmanagedType.BStr)]
+        public string FootprintGUID;
+        public int SymbolPartIndex;
     }
 }

@@ -17,5 +17,9 @@ namespace RT_ComponentSearch
         public string FootprintName;
         [MarshalAs(UnmanagedType.BStr)]
         public string VaultHRID;
+        // The chosen footprint's and symbol part's identity (read by the variant manager, 156).
+        [MarshalAs(UnmanagedType.BStr)]
+        public string FootprintGUID;
+        public int SymbolPartIndex;
     }
 }

@@ -67,7 +67,14 @@ public static class TLibrarySourceConsts
          cLibIdentifierKindManaged = 13,
          cLibIdentifierKindInstalledLibrary = 14,
          SchLib = 15,
-         ikIntegrated = 16
+         ikIntegrated = 16,
+         // The variant manager's (156) names of the same kinds, and the kinds it names that have
+         // none of the same meaning here (a database table, the project's alternate library).
+         eUnknown = eLibIdentifierKind_Any,
+         eSimple = eLibIdentifierKind_NameNoType,
+         eManaged = cLibIdentifierKindManaged,
+         eDBTable = 17,
+         eAlternate = 18
       };
       
 /// <summary>

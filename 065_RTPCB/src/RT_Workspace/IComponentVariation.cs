@@ -46,5 +46,11 @@ namespace RT_Workspace
         void DM_RemoveParameterVariationByName([MarshalAs(UnmanagedType.BStr)] string argName);
         void DM_RemoveRedundantParameterVariations();
         void DM_SetNeedsUpdate([MarshalAs(UnmanagedType.I1)] bool argValue);
+        // What the variant manager plug-in (156) sets and reads: the kind without a recompile, the
+        // group option the variation comes from (its unique id).
+        void DM_SetVariationKindWithNoCompilation(TVariationKind argValue);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_ReferenceGroupOption();
+        void DM_SetReferenceGroupOption([MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -513,5 +513,8 @@ namespace RT_Workspace
         IProjectClassGenerationOptions DM_GetProjectClassGenerationOptions();
         /// <summary>Makes the variant current and tells the project's listeners.</summary>
         void DM_SetCurrentProjectVariant([MarshalAs(UnmanagedType.Interface)] IProjectVariant argProjectVariant);
+        /// <summary>The project's report factory (the variant manager's report, 156).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IReportFactory DM_GetReportFactory();
     }
 }

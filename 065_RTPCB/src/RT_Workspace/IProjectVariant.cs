@@ -55,5 +55,14 @@ namespace RT_Workspace
         // Adds the variations of the component to the list; false when it has none.
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_FindComponentVariations([MarshalAs(UnmanagedType.Interface)] IPart argComponent, [MarshalAs(UnmanagedType.Interface)] RT_SafeInterfaceList.ISafeInterfaceList argVariations);
+
+        // What the variant manager plug-in (156) sets when it saves a variant: its variations and
+        // parameters removed, its overwrite and output options.
+        void DM_RemoveComponentVariation(int argIndex);
+        void DM_RemoveParameter([MarshalAs(UnmanagedType.Interface)] IParameter argParameter);
+        void DM_SetOverwriteSchematicSymbol([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void DM_SetOverwritePCBFootprint([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void DM_SetAllowFabricationOutputs([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void DM_SetAllowVariationPastMask([MarshalAs(UnmanagedType.I1)] bool argValue);
     }
 }

@@ -9,5 +9,8 @@ namespace RT_Workspace
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IReportFactory
     {
+        /// <summary>A new general report of the given name (the variant manager's report, 156).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IGeneralReport BuildGeneralReport([MarshalAs(UnmanagedType.BStr)] string argReportName);
     }
 }

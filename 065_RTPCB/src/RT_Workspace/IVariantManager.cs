@@ -38,5 +38,13 @@ namespace RT_Workspace
         [return: MarshalAs(UnmanagedType.Interface)]
         IProjectVariant DM_CreateProjectVariant();
         void DM_AddVariant([MarshalAs(UnmanagedType.Interface)] IProjectVariant projectVariant);
+        // What the variant manager plug-in (156) asks of it: a group by index, a new group, a new
+        // variant.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVariantGroup DM_Group(int index);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVariantGroup DM_AddGroup();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IProjectVariant DM_AddVariant();
     }
 }

@@ -1057,7 +1057,13 @@ namespace RT_Workspace
 	{
 		vgsDocument = 0,
 		vgsSheetSymbol = 1,
-		vgsComponentClass = 2
+		vgsComponentClass = 2,
+		// The variant manager's (156) names of the same source, and the sources it names that have
+		// none of the same meaning here (a channel, a parameter).
+		vgsClass = vgsComponentClass,
+		eVarGroupSourceCompClass = vgsComponentClass,
+		eVarGroupSourceChannel = 3,
+		eVarGroupSourceParameter = 4
 	}
 	public static class TVaraintGroupSourceConsts
 	{
@@ -1090,7 +1096,13 @@ namespace RT_Workspace
 		eVariationKind_NotFitted = eVariation_NotFitted,
 		eVariationKind_AlternatePart = eVariation_Alternate,
 		// Part 137's name: a component removed from a variant is not fitted.
-		eVariationRemove = eVariation_NotFitted
+		eVariationRemove = eVariation_NotFitted,
+		// The variant manager's (156) names of the same kinds.
+		eVariation_NoVariation = eVariation_None,
+		eVariation_AlternateFitted = eVariation_Alternate,
+		vkNormal = eVariation_None,
+		vkNotFitted = eVariation_NotFitted,
+		vkAlternate = eVariation_Alternate
 	}
 	public static class TVariationKindConsts
 	{

@@ -52,6 +52,8 @@ namespace Melnotro.VariantManager.DataModel
         IReadOnlyCollection<IGroupType> IVariantManagerDocument.AvailableGroupTypes => availableGroupTypes;
 
         internal List<IGroupType> AvailableGroupTypes => availableGroupTypes;
+
+        internal List<IGroup> Groups => groups;
         
         IReadOnlyCollection<IGroup> IVariantManagerDocument.Groups => groups;
 

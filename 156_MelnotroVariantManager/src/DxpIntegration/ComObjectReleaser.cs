@@ -40,7 +40,7 @@ public struct ComObjectReleaser : IDisposable
         var comObjectAddr = Marshal.GetIUnknownForObject(comObject);
         try
         {
-            return comObjectAddr;
+            return comObjectAddr.ToInt64();
         }
         finally
         {

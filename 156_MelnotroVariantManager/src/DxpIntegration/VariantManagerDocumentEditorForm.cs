@@ -68,8 +68,8 @@ public class VariantManagerDocumentEditorForm : DXP.ServerEditorForm
     {
         // Ctrl+Key, Alt+Key and function keys are routed to the client manually.
 
-        if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control ||
-            (Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt ||
+        if ((Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control ||
+            (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Alt) == System.Windows.Input.ModifierKeys.Alt ||
             (e.Key >= Key.F1 && e.Key <= Key.F12))
         {
             // The host expects a Win32 virtual-key code, not a WPF Key value.

@@ -17,6 +17,9 @@ namespace Melnotro.VariantManager.Contracts.Integration
         SelectionChanged,
         EntityChanged,
         DisplayUnitsChanged,
-        ValidationChanged
+        ValidationChanged,
+
+        // Another version's name of the same notification.
+        DataChanged = EntityChanged
     }
 }

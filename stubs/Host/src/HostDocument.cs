@@ -58,6 +58,8 @@ namespace Host
 
         public void UpdateModifiedDate() => modifiedDate = DateTime.Now.ToOADate();
 
+        public Double GetDocumentModifiedDate() => modifiedDate;
+
         public Boolean SupportsReload() => true;
 
         /// <summary>A plain document refers to no files outside it.</summary>

@@ -20,5 +20,11 @@ namespace Melnotro.VariantManager.IppIntegration.Messages
         }
 
         public object Sender { get; }
+
+        /// <summary>
+        /// The host reads a message's code through INotification too: the code the message gives
+        /// as a view notification.
+        /// </summary>
+        public int GetCode() => (this as IViewNotification)?.GetCode() ?? 0;
     }
 }

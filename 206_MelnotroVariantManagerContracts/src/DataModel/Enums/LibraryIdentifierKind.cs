@@ -9,6 +9,15 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
         NameNoType,
         NameWithType,
         FullPath,
-        VaultName
+        VaultName,
+
+        // Other versions' names of the same kinds, and the kinds they name that have none of the
+        // same meaning here (a database table, the project's alternate library).
+        Unknown = Any,
+        Unmanaged = Any,
+        Simple = NameNoType,
+        Managed = VaultName,
+        DBTable = 5,
+        Alternate = 6
     }
 }

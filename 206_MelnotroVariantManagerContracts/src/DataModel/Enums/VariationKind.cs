@@ -13,7 +13,6 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
         // Other versions' names of the same states: no value; fitted as placed (not varied); not
         // fitted; an alternate part (a fitted part whose parameters vary, one the user added).
         Null = Unknown,
-        Normal = Fitted,
         NotVariated = Fitted,
         Unfitted = NotFitted,
         Not_Fitted = NotFitted,
@@ -21,6 +20,10 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Enums
         Varied = AlternatePart,
         SimpleParameters = AlternatePart,
         FitParameterVariation = AlternatePart,
-        Add = AlternatePart
+        Add = AlternatePart,
+
+        // Another version's state that has none of the same meaning here (its exporter tells it
+        // from Fitted).
+        Normal = 4
     }
 }

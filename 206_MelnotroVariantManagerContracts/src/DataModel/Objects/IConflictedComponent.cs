@@ -15,8 +15,8 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Objects
         /// <summary>
         /// Maps each variant to a pair of values; Conflicts is the subset that needs a decision.
         /// </summary>
-        Dictionary<IVariant, (IVariantValue, IVariantValue)> Difference { get; }
+        Dictionary<IVariant, (IVariantValue OriginalValue, IVariantValue NewValue)> Difference { get; }
 
-        Dictionary<IVariant, (IVariantValue, IVariantValue)> Conflicts { get;}
+        Dictionary<IVariant, (IVariantValue OriginalValue, IVariantValue NewValue)> Conflicts { get;}
     }
 }

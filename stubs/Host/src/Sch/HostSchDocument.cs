@@ -75,6 +75,7 @@ namespace Host
         public Double GetFileModifiedDate() => throw new NotImplementedException();
         public void SetFileModifiedDate(Double argValue) => throw new NotImplementedException();
         public void UpdateModifiedDate() => throw new NotImplementedException();
+        public Double GetDocumentModifiedDate() => throw new NotImplementedException();
         public Boolean SupportsReload() => false;
 
         /// <summary>A plain document refers to no files outside it.</summary>
