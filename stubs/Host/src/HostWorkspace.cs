@@ -1,9 +1,11 @@
 // Stands in for the native host program's workspace (RT_Workspace.IWorkspace, the client's
 // IDXPWorkSpace) and the one project it holds in focus (--project): the project's file lists the
 // components of its compiled, flattened design, one "<designator><TAB><unique id>" a line. The
-// project keeps in memory the variants a plug-in adds (name, description, component variations with
-// their designator, unique id and kind) and the source documents added to it (printed; saving the
-// project prints how many it holds). A project opened by its file is read the same way; unique ids
+// project's variants are kept in memory by its variant manager, the workspace manager's (part 163,
+// made by its factory as the workspace manager's projects make it): the variants a plug-in adds
+// (name, description, component variations with their designator, unique id and kind, groups and
+// their options); the source documents added to it are kept too (printed; saving the project prints
+// how many it holds). A project opened by its file is read the same way; unique ids
 // are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
 // a plug-in registers as dependent on a document kind. Its Free Documents project holds the documents
 // added to it by path (their server documents the client's, HostClient.Documents.cs), which the
@@ -40,6 +42,8 @@ namespace Host
             {
                 ["DM_FocusedProject"] = a => project,
                 ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output),
+                // The project in focus is the one open project; found by its file.
+                ["DM_GetProjectFromPath"] = a => project != null && String.Equals(Path.GetFullPath((String)a[0]), project.DM_ProjectFullPath(), StringComparison.OrdinalIgnoreCase) ? project : null,
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
                 ["DM_FreeDocumentsProject"] = a => freeDocumentsProject,
                 // Only the documents added to the Free Documents project are found by path (none for 176's Compare).
@@ -59,17 +63,22 @@ namespace Host
 
         private static IProject CreateProject(String file, TextWriter output)
         {
+            IDocument flattened = null;
             var components = File.ReadAllLines(file)
                 .Where(line => !String.IsNullOrWhiteSpace(line))
                 .Select(line => line.Split('\t'))
-                .Select(fields => CreateComponent(fields[0], fields[1]))
+                .Select(fields => CreateComponent(fields[0], fields[1], () => flattened))
                 .ToList();
-            var flattened = HostObject.Of<IDocument>(new Dictionary<String, Func<Object[], Object>>
+            flattened = HostObject.Of<IDocument>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_ComponentCount"] = a => components.Count,
                 ["DM_Components"] = a => components[(Int32)a[0]],
+                ["DM_FileName"] = a => Path.GetFileName(file),
+                ["DM_DocumentID"] = a => file,
             });
-            var variants = new List<IProjectVariant>();
+            IProject project = null;
+            IVariantManager variantManager = null;
+            IVariantManager variants() => variantManager ??= new BelviMex.VariantManager.WorkspaceManagerFactory().CreateVariantManager(project);
             var sourceDocuments = new List<String>();
             var projectDocument = HostObject.Of<IServerDocument>(new Dictionary<String, Func<Object[], Object>>
             {
@@ -80,7 +89,7 @@ namespace Host
                     return true;
                 },
             });
-            return HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
+            project = HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_AddSourceDocument"] = a =>
                 {
@@ -92,20 +101,35 @@ namespace Host
                 ["DM_ProjectFullPath"] = a => file,
                 ["DM_Compile"] = a => true,
                 ["DM_DocumentFlattened"] = a => flattened,
-                ["DM_ProjectVariantCount"] = a => variants.Count,
-                ["DM_ProjectVariants"] = a => variants[(Int32)a[0]],
+                ["DM_ProjectFileName"] = a => Path.GetFileName(file),
+                ["DM_VariantManager"] = a => variants(),
+                ["DM_ProjectVariantCount"] = a => variants().DM_VariantCount(),
+                ["DM_ProjectVariants"] = a => variants().DM_Variant((Int32)a[0]),
                 ["DM_AddProjectVariant"] = a =>
                 {
-                    variants.Add(CreateVariant());
-                    return variants[variants.Count - 1];
+                    var variant = variants().DM_CreateProjectVariant();
+                    variants().DM_AddVariant(variant);
+                    return variant;
                 },
+                ["DM_CurrentProjectVariant"] = a => variants().DM_CurrentProjectVariant(),
+                ["DM_SetCurrentProjectVariant"] = a => Run(() => variants().DM_SetCurrentProjectVariant((IProjectVariant)a[0])),
+                ["DM_SetCurrentProjectVariantSilent"] = a => Run(() => variants().DM_SetCurrentProjectVariantSilently((IProjectVariant)a[0])),
+                // The file gives no project parameters and no library of alternate parts.
+                ["DM_ParameterCount"] = a => 0,
+                ["DM_GetVariantSchLibrary"] = a => String.Empty,
+                // What the variant manager tells the project when it changes: nothing to recompile here.
+                ["DM_BeginUpdate"] = a => null,
+                ["DM_EndUpdate"] = a => null,
+                ["DM_SetModified"] = a => null,
+                ["DM_ResetLastCompileTimeForAllDocuments"] = a => null,
+                ["DM_ProjectVariantChanged"] = a => null,
             });
+            return project;
         }
 
-        // A setter of the host's interfaces returns nothing.
-        private static Object Set<T>(out T field, T value)
+        private static Object Run(Action action)
         {
-            field = value;
+            action();
             return null;
         }
 
@@ -122,47 +146,22 @@ namespace Host
             });
         }
 
-        private static IComponent CreateComponent(String designator, String uniqueId)
+        /// <summary>A component of the compiled design; its owner is the flattened document.</summary>
+        private static IComponent CreateComponent(String designator, String uniqueId, Func<IDocument> owner)
         {
             return HostObject.Of<IComponent>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_PhysicalDesignator"] = a => designator,
+                ["DM_LogicalDesignator"] = a => designator,
                 ["DM_UniqueId"] = a => uniqueId,
-            });
-        }
-
-        private static IProjectVariant CreateVariant()
-        {
-            String name = String.Empty, description = String.Empty;
-            var variations = new List<IComponentVariation>();
-            return HostObject.Of<IProjectVariant>(new Dictionary<String, Func<Object[], Object>>
-            {
-                ["DM_Name"] = a => name,
-                ["DM_SetName"] = a => Set(out name, (String)a[0]),
-                ["DM_Description"] = a => description,
-                ["DM_SetDescription"] = a => Set(out description, (String)a[0]),
-                ["DM_VariationCount"] = a => variations.Count,
-                ["DM_Variations"] = a => variations[(Int32)a[0]],
-                ["DM_AddComponentVariation"] = a =>
-                {
-                    variations.Add(CreateComponentVariation());
-                    return variations[variations.Count - 1];
-                },
-            });
-        }
-
-        private static IComponentVariation CreateComponentVariation()
-        {
-            String uniqueId = String.Empty, designator = String.Empty;
-            TVariationKind kind = default;
-            return HostObject.Of<IComponentVariation>(new Dictionary<String, Func<Object[], Object>>
-            {
-                ["DM_UniqueId"] = a => uniqueId,
-                ["DM_SetUniqueId"] = a => Set(out uniqueId, (String)a[0]),
-                ["DM_PhysicalDesignator"] = a => designator,
-                ["DM_SetPhysicalDesignator"] = a => Set(out designator, (String)a[0]),
-                ["DM_VariationKind"] = a => kind,
-                ["DM_SetVariationKind"] = a => Set(out kind, (TVariationKind)a[0]),
+                ["DM_UniqueIdPath"] = a => String.Empty,
+                ["DM_PhysicalPath"] = a => String.Empty,
+                ["DM_Comment"] = a => String.Empty,
+                ["DM_Description"] = a => String.Empty,
+                ["DM_IsInferredObject"] = a => false,
+                ["DM_LogicalOwnerDocument"] = a => owner(),
+                // The file gives a component no parameters.
+                ["DM_ParameterCount"] = a => 0,
             });
         }
     }
