@@ -84,7 +84,7 @@ public static class TLibrarySourceConsts
 public static class TLibIdentifierKindConsts
 {
    public const TLibIdentifierKind First = TLibIdentifierKind.eLibIdentifierKind_Any;
-   public const TLibIdentifierKind Last = TLibIdentifierKind.ikIntegrated;
+   public const TLibIdentifierKind Last = TLibIdentifierKind.eAlternate;
 }      
    // ************* Types used for library access ************************
    // --------------------------------------------------------

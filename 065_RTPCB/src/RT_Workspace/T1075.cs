@@ -1068,7 +1068,7 @@ namespace RT_Workspace
 	public static class TVaraintGroupSourceConsts
 	{
 		public const TVaraintGroupSource First = TVaraintGroupSource.vgsDocument;
-		public const TVaraintGroupSource Last = TVaraintGroupSource.vgsComponentClass;
+		public const TVaraintGroupSource Last = TVaraintGroupSource.eVarGroupSourceParameter;
 	}
 	public enum TVariantGraphics : int
 	{
