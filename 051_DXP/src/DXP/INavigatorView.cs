@@ -12,5 +12,7 @@ namespace DXP
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetAddress();
         void Close();
+        /// <summary>Stops the page being loaded.</summary>
+        void Stop();
     }
 }

@@ -45,5 +45,8 @@ namespace RT_VcsInterfaces
         string CommitCreation();
 
         void SetDefaultWorkingCopy([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>The repository's address alone, without the project's path in it.</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetRepositoryAddressOnly();
     }
 }

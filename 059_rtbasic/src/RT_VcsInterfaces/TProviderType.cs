@@ -23,5 +23,7 @@ namespace RT_VcsInterfaces
         PROVIDER_FILESARCHIVE,
         PROVIDER_ALTIA,
         Unknown,
+        cptGIT_SVN,
+        cptReadOnly,
     }
 }

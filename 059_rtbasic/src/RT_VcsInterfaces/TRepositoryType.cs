@@ -20,5 +20,6 @@ namespace RT_VcsInterfaces
         External,
         RepType_Internal = TRepositoryType_Internal,
         kRepositoryType_Git = RT_Git,
+        rtMain = External + 1,
     }
 }

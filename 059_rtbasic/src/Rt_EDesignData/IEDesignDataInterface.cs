@@ -39,5 +39,8 @@ namespace Rt_EDesignData
         /// <summary>The destinations documents are published to.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_Publishing.IPublishingManager GetPublishingManager();
+        /// <summary>The actions on projects kept in version control (adding one, finding a design vault).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDesignData_VcsBasedProjectActions GetVcsBasedProjectActions();
     }
 }

@@ -26,5 +26,8 @@ namespace Rt_EDesignData
         /// <summary>Releases the entities of a kind ("CMPT", "SCHLIB", ...) in one batch; the results are the batch's command results.</summary>
         [return: MarshalAs(UnmanagedType.I1)]
         bool ReleaseEntityListExt([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argEntityDataList, [In, MarshalAs(UnmanagedType.BStr)] string argEntityKind, [In, MarshalAs(UnmanagedType.BStr)] string argLifeCycleDefinitionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionNamingSchemeGUID, [MarshalAs(UnmanagedType.Interface)] out rt_basic.IInterfaceList argResultList, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
+        /// <summary>Lets the user pick several released items (their GUIDs in argOutSelectedItemGUIDs), starting in a folder.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool BrowseMultipleReleasedItems([MarshalAs(UnmanagedType.BStr)] ref string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IStrings argInitialSelectedItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IStrings argOutSelectedItemGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argCaption, TBrowseItemsOptionSet argOptions, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argDisplayedVersionFilter, [In, MarshalAs(UnmanagedType.BStr)] string argInitialFolderGUID);
     }
 }

@@ -30,5 +30,7 @@ namespace Rt_EDesignData
         void AddMenuItem([In, MarshalAs(UnmanagedType.Interface)] IEDesignData_PopupMenuItem argMenuItem);
         /// <summary>The items popup (with its export of the grid's data) of the items and revisions, at a screen position.</summary>
         void ShowItemsPopup([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItems, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argRevisions, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_GridDataProvider argDataProvider, int argX, int argY);
+        /// <summary>Creates an item of the content type in the folder and opens it for editing.</summary>
+        void CreateAndEditItem([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [In, MarshalAs(UnmanagedType.Interface)] object argOwner);
     }
 }

@@ -32,5 +32,11 @@ namespace Rt_EDesignData
         bool AddProjectToServiceWithParameters([In, MarshalAs(UnmanagedType.BStr)] string argProjectName, [In, MarshalAs(UnmanagedType.BStr)] string argDocumentKind, [In, MarshalAs(UnmanagedType.BStr)] string argRepositoryGUID, [In, MarshalAs(UnmanagedType.BStr)] string argComment, [In, MarshalAs(UnmanagedType.BStr)] string argProjectVcsPath, [MarshalAs(UnmanagedType.I1)] bool argUseSimpleSync, [In, MarshalAs(UnmanagedType.BStr)] string argParameters, [MarshalAs(UnmanagedType.BStr)] out string argProjectGUID, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
         [return: MarshalAs(UnmanagedType.I1)]
         bool DeleteProjectFromService([In, MarshalAs(UnmanagedType.BStr)] string argProjectGUID, [MarshalAs(UnmanagedType.BStr)] out string argErrorMessage);
+        /// <summary>The design vault (repository) of the version control panel with the name, or null.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IVcsDesignVault FindDesignVaultByName([In, MarshalAs(UnmanagedType.BStr)] string argName);
+        /// <summary>Lets the user pick a path in the repository; true when confirmed, the path in argPath.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SelectRepositoryPath([In, MarshalAs(UnmanagedType.Interface)] IVcsDesignVault argDesignVault, [MarshalAs(UnmanagedType.BStr)] ref string argPath);
     }
 }

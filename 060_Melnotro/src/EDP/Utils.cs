@@ -446,6 +446,9 @@ public class Utils
     public static RT_Outputs.IOutputGeneratorUtils GetGeneratorUtils() =>
         DXP.GlobalVars.Client?.GetServerModuleByName("WorkspaceManager") as RT_Outputs.IOutputGeneratorUtils;
 
+    /// <summary>Whether the signed-in user of the enterprise vault may use the feature (none connected: no).</summary>
+    public static bool IsFeatureAllowed(string featureName) => DXP.Utils.IsFeatureAllowed(GetDXPServerManager()?.GetEnterpriseVault(), featureName);
+
     public static Rt_EDMS.IEDMS_DXPServerManager GetDXPServerManager() => dxpServerManager ??
                                                                            (dxpServerManager =
                                                                                 CreateInterfaceFromLibraryInMainThread<IEDMS_DXPServerManager>(

@@ -9,5 +9,7 @@ namespace SCH
     public static class IManufacturerPartHelper
     {
         public static IItemParameter GetParameterAt(IManufacturerPart part, int argIndex) => part.GetParameterAt(argIndex);
+
+        public static IPartProviderInfo GetProviderInfo(IManufacturerPart part) => part.GetProviderInfo();
     }
 }

@@ -25,5 +25,8 @@ namespace RT_SupplyChain
         int GetParametersCount();
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_MelnotroLibrary.IItemParameter GetParameterAt(int argIndex);
+        /// <summary>The provider the part was found by, or null.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IPartProviderInfo GetProviderInfo();
     }
 }

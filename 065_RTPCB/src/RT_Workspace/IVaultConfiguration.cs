@@ -15,5 +15,11 @@ namespace RT_Workspace
         Rt_EDMS.IULB_Item DM_ReleaseItem();
         [return: MarshalAs(UnmanagedType.Interface)]
         Rt_EDMS.IULB_ItemRevision DM_CurrentRevision();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_GetReleaseItemGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string DM_GetCurrentRevisionGUID();
+        void DM_SetReleaseItemGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
+        void DM_SetCurrentRevisionGUID([MarshalAs(UnmanagedType.BStr)] string argValue);
     }
 }

@@ -32,5 +32,9 @@ namespace Rt_ComponentLibrary
 
         /// <summary>The same list, handed to the callback as an IComponentLibraryAsyncResultList.</summary>
         void GetComponentTypeComponentTemplatePairListAsync([In, MarshalAs(UnmanagedType.Interface)] IComponentLibraryAsyncCallback argCallback);
+
+        /// <summary>The create-component dialog: the chosen component template's revision, component and component type; false when cancelled.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RunCreateComponentDialog([MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_ItemRevision argComponentTemplateRevision, [MarshalAs(UnmanagedType.Interface)] out object argComponent, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_Tag argComponentType);
     }
 }

@@ -73,6 +73,8 @@ namespace Rt_ComponentLibrary
 
 		void SetModelKind([MarshalAs(UnmanagedType.BStr)] string argValue);
 
+		void SetId([MarshalAs(UnmanagedType.BStr)] string argValue);
+
 		[return: MarshalAs(UnmanagedType.BStr)]
 		string GetID();
 

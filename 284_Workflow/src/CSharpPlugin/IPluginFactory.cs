@@ -5,6 +5,6 @@ namespace CSharpPlugin
         /// <summary>
         /// Creates the plugin object for the host client.
         /// </summary>
-        object InvokePluginFactory(DXP.IClient client);
+        object InvokePluginFactory(IClient client);
     }
 }

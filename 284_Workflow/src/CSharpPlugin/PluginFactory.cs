@@ -10,7 +10,7 @@ namespace CSharpPlugin
     [ClassInterface(ClassInterfaceType.None)]
     public class PluginFactory: IPluginFactory
     {
-        public object InvokePluginFactory(DXP.IClient client)
+        public object InvokePluginFactory(IClient client)
         {
             // Each call builds a new module bound to the given client.
             return new PluginServerModule(client, "Workflow");

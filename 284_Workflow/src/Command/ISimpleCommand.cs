@@ -5,6 +5,6 @@ namespace Workflow.Command
     /// </summary>
     public interface ISimpleCommand
     {
-        void Execute(DXP.IServerDocumentView argView, string argParameters);
+        void Execute(IServerDocumentView argView, string argParameters);
     }
 }

@@ -12,7 +12,7 @@ namespace Workflow.Command
             if (Util.UriHelper.IsValidUrl(url))
             {
                 // The process starts only after the URL has been checked.
-                DXP.ProcessHelper.SafeStartProcess(url);
+                ProcessHelper.SafeStartProcess(url);
             }
             else
             {

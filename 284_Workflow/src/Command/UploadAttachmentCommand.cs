@@ -18,7 +18,7 @@ public class UploadAttachmentCommand : AbstractPopupCommand {
         EnableSSlTLsSecureChannel();
     }
 
-    public override void Execute(DXP.IServerDocumentView argView, string argParameters) {
+    public override void Execute(IServerDocumentView argView, string argParameters) {
         var p = new ParametersHelper(argParameters);
         var fieldId = p.GetRequiredStringParameter("FieldId");
         var owner = p.GetRequiredStringParameter("Owner");

@@ -5,7 +5,7 @@ using System.Net;
 namespace Workflow.Util
 {
     [SuppressMessage("ReSharper", "ObsoleteSymbol"), SuppressMessage("ReSharper", "UnusedMember.Local")]
-    [Obsolete($"{nameof(System.Net.WebRequest)}, {nameof(System.Net.HttpWebRequest)}, {nameof(System.Net.ServicePoint)}, and {nameof(System.Net.WebClient)} are obsolete. Use {nameof(System.Net.Http.HttpClient)} instead.", DiagnosticId = "SYSLIB0014")]
+    [Obsolete($"{nameof(System.Net.WebRequest)}, {nameof(System.Net.HttpWebRequest)}, {nameof(System.Net.ServicePoint)}, and {nameof(System.Net.WebClient)} are obsolete. Use {nameof(System.Net.Http.HttpClient)} instead.")]
     public class CookieAwareWebClient : WebClient
     {
         public CookieContainer CookieContainer { get; set; } = new CookieContainer();

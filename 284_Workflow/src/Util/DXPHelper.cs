@@ -129,7 +129,7 @@ namespace Workflow.Util
                 return null;
             }
             var path = workspace.DM_Preferences().GetDefaultDocumentPath();
-            if (!path.EndsWith(Path.DirectorySeparatorChar))
+            if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 path += Path.DirectorySeparatorChar;
             }
@@ -153,7 +153,7 @@ namespace Workflow.Util
             return null;
         }
 
-        public static bool IsProjectUnderVCS(EDP.IProject project)
+        public static bool IsProjectUnderVCS(IProject project)
         {
             IVcsProject vcsProject = project.DM_GetVCSProject() as IVcsProject;
             return vcsProject != null && DocumentIsUnderVCS(vcsProject, project.DM_ProjectFullPath());

@@ -14,7 +14,7 @@ namespace Workflow.ViewModels
     public class BrowserWithMessageControlViewModel : NotifyPropertyChangedBase, IBrowserWithMessage
     {
         private bool showMessage = true;
-        private string messageText = Properties.Text_Loading;
+        private string messageText = Properties.Resources.Text_Loading;
 
         public UserControl ViewContent { get; set; }
 
@@ -33,7 +33,7 @@ namespace Workflow.ViewModels
 
             if (browser is null)
             {       
-                MessageText = Properties.Text_FailedToCreateSimpleBrowserForm;
+                MessageText = Properties.Resources.Text_FailedToCreateSimpleBrowserForm;
                 Logger.Debug(MessageText);
             }
         }

@@ -39,7 +39,7 @@ namespace Workflow.ViewModels
 
             if (workflowServerUri == null)
             {
-                BrowserViewModel.MessageText = Properties.Text_NotConnectedToVault;
+                BrowserViewModel.MessageText = Properties.Resources.Text_NotConnectedToVault;
                 BrowserViewModel.BrowserVisible(false);
                 return;
             }
@@ -54,7 +54,7 @@ namespace Workflow.ViewModels
             }
             else if (absoluteUri.StartsWith($"{workflowServerUri}/login"))
             {
-                BrowserViewModel.MessageText = Properties.Text_PleaseReLogin;
+                BrowserViewModel.MessageText = Properties.Resources.Text_PleaseReLogin;
                 BrowserViewModel.BrowserVisible(false);
             }
         }

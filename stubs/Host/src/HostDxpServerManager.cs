@@ -28,6 +28,8 @@ namespace Host
             return HostObject.Of<IEDMS_DXPServerManager>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["IsConnected"] = a => false,
+                // Not connected: no enterprise vault.
+                ["GetEnterpriseVault"] = a => null,
                 ["GetUserInfo"] = a => user,
                 // Pushed messages come over no channel here: a handler is kept and never called.
                 ["RegisterTextMessageHandler"] = a => null,

@@ -34,6 +34,19 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction.DtoImpl
 
         public int GetParametersCount() => parameters.Count;
 
+        public RT_SupplyChain.IPartProviderInfo GetProviderInfo() => part?.ProviderInfo == null ? null : new ProviderInfo(part.ProviderInfo);
+
+        private sealed class ProviderInfo : RT_SupplyChain.IPartProviderInfo
+        {
+            private readonly Melnotro.Edp.SupplyChain.Contracts.PartProviders.PartProviderInfo info;
+
+            public ProviderInfo(Melnotro.Edp.SupplyChain.Contracts.PartProviders.PartProviderInfo info) => this.info = info;
+
+            public string GetGUID() => info.Guid;
+
+            public string GetName() => info.Name;
+        }
+
         public Rt_MelnotroLibrary.IItemParameter GetParameterAt(int argIndex)
         {
             var parameter = parameters[argIndex];

@@ -17,7 +17,7 @@ namespace Workflow.Command.PartRequest
         {
         }
 
-        public override void Execute(DXP.IServerDocumentView argView, string argParameters)
+        public override void Execute(IServerDocumentView argView, string argParameters)
         {
             Logger.Debug("Received PartRequest command: {0}", argParameters);
 

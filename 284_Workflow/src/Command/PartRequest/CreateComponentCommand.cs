@@ -227,7 +227,7 @@ namespace Workflow.Command.PartRequest
 		/// definition; returns null when a prerequisite is missing or the library has no
 		/// definitions.
 		/// </summary>
-		private ComponentLib.IComponentLibraryDocument CreateComponent(Model.CreateComponentViaClientDto createDto,
+		private Rt_ComponentLibrary.IComponentLibraryDocument CreateComponent(Model.CreateComponentViaClientDto createDto,
 															IULB_ItemRevision componentTemplateRevision,
 															IULB_Tag componentType)
 		{
@@ -255,8 +255,8 @@ namespace Workflow.Command.PartRequest
 
 			// CreateAndEditItem is expected to have made the new library current, so this reads
 			// that document rather than an earlier one.
-			ComponentLib.IComponentLibraryDocument compLib = ComponentLib.GlobalVars.CmplibManager.GetCurrentComponentLibrary();
-			ComponentLib.IComponentSet components = compLib?.GetComponentSet();
+			Rt_ComponentLibrary.IComponentLibraryDocument compLib = ComponentLib.GlobalVars.CmplibManager.GetCurrentComponentLibrary();
+			Rt_ComponentLibrary.IComponentSet components = compLib?.GetComponentSet();
 
 			if (components == null)
 			{
@@ -276,12 +276,12 @@ namespace Workflow.Command.PartRequest
 			return CreateComponentImpl(createDto, componentTemplateRevision, componentType, compLib, components, componentDefinitions);
 		}
 
-		private ComponentLib.IComponentLibraryDocument CreateComponentImpl(Model.CreateComponentViaClientDto createDto, 
+		private Rt_ComponentLibrary.IComponentLibraryDocument CreateComponentImpl(Model.CreateComponentViaClientDto createDto, 
 														IULB_ItemRevision componentTemplateRevision,
 														IULB_Tag componentType,
-														ComponentLib.IComponentLibraryDocument cmpLibDoc,
-														ComponentLib.IComponentSet components,
-														ComponentLib.IComponentDefinitionList componentDefinitions)
+														Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc,
+														Rt_ComponentLibrary.IComponentSet components,
+														Rt_ComponentLibrary.IComponentDefinitionList componentDefinitions)
 		{
 			var componentDefinition = componentDefinitions.Get(0);
 			var supplierSearchResult = createDto.SupplierSearchResult;
@@ -346,9 +346,9 @@ namespace Workflow.Command.PartRequest
 		/// Downloads the attachments and links each file as a Datasheet model choice; if no file is
 		/// downloaded, no model is added.
 		/// </summary>
-		private void ProcessAttachments(ComponentLib.IComponentLibraryDocument cmpLibDoc, 
+		private void ProcessAttachments(Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc, 
 										LibraryComponent libraryComponent, 
-										ComponentLib.IComponentDefinition componentDefinition, 
+										Rt_ComponentLibrary.IComponentDefinition componentDefinition, 
 										List<Model.AttachmentDescriptor> attachmentDescriptors)
 		{
 			List<string> filenames;
@@ -364,7 +364,7 @@ namespace Workflow.Command.PartRequest
 
 			const string modelKind = "Datasheet";
 
-			ComponentLib.IRequiredModel requiredModel = libraryComponent.NewRequiredModel(modelKind, modelKind);
+			Rt_ComponentLibrary.IRequiredModel requiredModel = libraryComponent.NewRequiredModel(modelKind, modelKind);
 
 			var modelLink = libraryComponent.NewModelLink(modelKind);
 
@@ -399,7 +399,7 @@ namespace Workflow.Command.PartRequest
 		/// Saves each attachment next to the library file; names that resolve outside that folder
 		/// are skipped rather than written.
 		/// </summary>
-		private List<string> DownloadAttachments(ComponentLib.IComponentLibraryDocument cmpLibDoc, List<Model.AttachmentDescriptor> attachments)
+		private List<string> DownloadAttachments(Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc, List<Model.AttachmentDescriptor> attachments)
 		{
 			var folder = Path.GetDirectoryName(cmpLibDoc.GetFileName());
 
@@ -442,7 +442,8 @@ namespace Workflow.Command.PartRequest
 		private static bool IsInsideFolder(string folder, string path)
 		{
 			var baseFull = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
-			var relative = Path.GetRelativePath(baseFull, Path.GetFullPath(path));
+			var relativeUri = new Uri(baseFull.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).MakeRelativeUri(new Uri(Path.GetFullPath(path)));
+			var relative = relativeUri.IsAbsoluteUri ? relativeUri.LocalPath : Uri.UnescapeDataString(relativeUri.OriginalString).Replace('/', Path.DirectorySeparatorChar);
 
 			return relative != "." &&
 				   relative != ".." &&
@@ -487,19 +488,19 @@ namespace Workflow.Command.PartRequest
 		/// names as required parameters of the set.
 		/// </summary>
 		private void InitializeParameters(IDictionary<string, string> paramsList,
-										  ComponentLib.IComponentSet componentSet,
-										  ComponentLib.IComponentLibraryDocument result,
-										  ComponentLib.IComponentDefinition componentDefinition)
+										  Rt_ComponentLibrary.IComponentSet componentSet,
+										  Rt_ComponentLibrary.IComponentLibraryDocument result,
+										  Rt_ComponentLibrary.IComponentDefinition componentDefinition)
 		{
-			ComponentLib.IParameterList parameters = componentDefinition.Parameters();
-			ComponentLib.IRequiredParameterList requiredParams = componentSet.RequiredParameters();
+			Rt_ComponentLibrary.IParameterList parameters = componentDefinition.Parameters();
+			Rt_ComponentLibrary.IRequiredParameterList requiredParams = componentSet.RequiredParameters();
 
 			foreach (KeyValuePair<string, string> pair in paramsList)
 			{
-				ComponentLib.IParameter newParam = componentDefinition.FindParameterByName(pair.Key);
+				Rt_ComponentLibrary.IParameter newParam = componentDefinition.FindParameterByName(pair.Key);
 				if (newParam == null)
 				{
-					ComponentLib.IRequiredParameter requiredParam = requiredParams.FindOrCreate(pair.Key);
+					Rt_ComponentLibrary.IRequiredParameter requiredParam = requiredParams.FindOrCreate(pair.Key);
 					newParam = result.CreateParameter();
 					newParam.SetRequiredParameter(requiredParam);
 					newParam.SetValue(pair.Value);
@@ -516,10 +517,10 @@ namespace Workflow.Command.PartRequest
 		/// Closes the document and reopens it by path, falling back to the workspace open command
 		/// when the client does not return it.
 		/// </summary>
-		private void Refresh(ComponentLib.IComponentLibraryDocument cmpLibDoc)
+		private void Refresh(Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc)
 		{
 			string path = cmpLibDoc.GetFileName();
-			GlobalVars.Client.CloseDocument(cmpLibDoc);
+			GlobalVars.Client.CloseDocument((IServerDocument)cmpLibDoc);
 
 			IServerDocument doc = GlobalVars.Client.GetDocumentByPath(path);
 

@@ -20,19 +20,19 @@ namespace Workflow.Command.PartRequest
 		/// </summary>
 		public const string FileExtension = ".CmpLib";
 
-		public ComponentLib.IComponentLibraryDocument CmpLibDoc => cmpLibDoc;
+		public Rt_ComponentLibrary.IComponentLibraryDocument CmpLibDoc => cmpLibDoc;
 
 		/// <summary>
 		/// The Component Library component set.
 		/// </summary>
-		public ComponentLib.IComponentSet CmpSet => componentSet ?? (componentSet = cmpLibDoc.GetComponentSet());
+		public Rt_ComponentLibrary.IComponentSet CmpSet => componentSet ?? (componentSet = cmpLibDoc.GetComponentSet());
 
 		/// <summary>
 		/// Null is not cached, so an empty library is searched again on every access.
 		/// </summary>
-		public ComponentLib.IComponentDefinition Component => component ?? (component = GetFirstComponent());
+		public Rt_ComponentLibrary.IComponentDefinition Component => component ?? (component = GetFirstComponent());
 
-		public LibraryComponent(ComponentLib.IComponentLibraryDocument cmpLibDoc)
+		public LibraryComponent(Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc)
 		{
 			this.cmpLibDoc = cmpLibDoc;
 		}
@@ -88,23 +88,23 @@ namespace Workflow.Command.PartRequest
 			}
 		}
 
-		public ComponentLib.IRequiredModel NewRequiredModel(string kind, string hrid)
+		public Rt_ComponentLibrary.IRequiredModel NewRequiredModel(string kind, string hrid)
 		{
-			ComponentLib.IRequiredModel requiredModel = CmpLibDoc.CreateRequiredModel(); requiredModel.SetModelKind(kind);
+			Rt_ComponentLibrary.IRequiredModel requiredModel = CmpLibDoc.CreateRequiredModel(); requiredModel.SetModelKind(kind);
 			requiredModel.SetId(hrid);
 			return requiredModel;
 		}
 
-		public ComponentLib.IModelLink NewModelLink(string kind)
+		public Rt_ComponentLibrary.IModelLink NewModelLink(string kind)
 		{
-			ComponentLib.IModelLink modelLink = CmpLibDoc.CreateModelLink(); modelLink.SetModelKind(kind);
+			Rt_ComponentLibrary.IModelLink modelLink = CmpLibDoc.CreateModelLink(); modelLink.SetModelKind(kind);
 			modelLink.SetVaultGUID(VaultGuid);
 			return modelLink;
 		}
 
-		public ComponentLib.IModelChoice NewModelChoice(ComponentLib.IRequiredModel requiredModel, ComponentLib.IModelLink modelLink)
+		public Rt_ComponentLibrary.IModelChoice NewModelChoice(Rt_ComponentLibrary.IRequiredModel requiredModel, Rt_ComponentLibrary.IModelLink modelLink)
 		{
-			ComponentLib.IModelChoice modelChoice = CmpLibDoc.CreateModelChoice(); modelChoice.SetRequiredModel(requiredModel);
+			Rt_ComponentLibrary.IModelChoice modelChoice = CmpLibDoc.CreateModelChoice(); modelChoice.SetRequiredModel(requiredModel);
 			modelChoice.SetModelLink(modelLink);
 			return modelChoice;
 		}
@@ -117,9 +117,9 @@ namespace Workflow.Command.PartRequest
 		/// Gets the first component.
 		/// </summary>
 		/// <returns>The first component; otherwise null.</returns>
-		private ComponentLib.IComponentDefinition GetFirstComponent()
+		private Rt_ComponentLibrary.IComponentDefinition GetFirstComponent()
 		{
-			ComponentLib.ITopGroup topGroup = cmpLibDoc.GetComponentSet().TopGroup();
+			Rt_ComponentLibrary.ITopGroup topGroup = cmpLibDoc.GetComponentSet().TopGroup();
 			return GetFirstComponentFromGroup(topGroup);
 		}
 
@@ -129,7 +129,7 @@ namespace Workflow.Command.PartRequest
 		/// </summary>
 		/// <param name="group">The group.</param>
 		/// <returns>The component; otherwise null.</returns>
-		private ComponentLib.IComponentDefinition GetFirstComponentFromGroup(ComponentLib.IGroup group)
+		private Rt_ComponentLibrary.IComponentDefinition GetFirstComponentFromGroup(Rt_ComponentLibrary.IGroup group)
 		{
 			if (group != null)
 			{
@@ -142,7 +142,7 @@ namespace Workflow.Command.PartRequest
 				// check sub-groups
 				for (int il = 0; il < group.Groups().Count(); il++)
 				{
-					ComponentLib.IComponentDefinition componentDefinition = GetFirstComponentFromGroup(group.Groups().Get(il));
+					Rt_ComponentLibrary.IComponentDefinition componentDefinition = GetFirstComponentFromGroup(group.Groups().Get(il));
 					if (componentDefinition != null)
 					{
 						return componentDefinition;
@@ -157,9 +157,9 @@ namespace Workflow.Command.PartRequest
 
 		#region fields
 
-		private ComponentLib.IComponentLibraryDocument cmpLibDoc;
-		private ComponentLib.IComponentSet componentSet;
-		private ComponentLib.IComponentDefinition component;
+		private Rt_ComponentLibrary.IComponentLibraryDocument cmpLibDoc;
+		private Rt_ComponentLibrary.IComponentSet componentSet;
+		private Rt_ComponentLibrary.IComponentDefinition component;
 		private System.Collections.Generic.IReadOnlyList<string> componentTypeGuids;
 
 		#endregion

@@ -9,7 +9,7 @@ using Workflow.Model;
 using Workflow.Util;
 using Workflow.Util.Params;
 using Workflow.ViewModels;
-using IProject = EDP.IProject;
+using IProject = RT_Workspace.IProject;
 
 namespace Workflow.Command.ProjectCreation;
 

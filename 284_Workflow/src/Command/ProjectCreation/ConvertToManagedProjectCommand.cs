@@ -10,7 +10,7 @@ using Workflow.Util;
 using Workflow.Util.Params;
 using Workflow.ViewModels;
 using Workflow.Views;
-using IProject = EDP.IProject;
+using IProject = RT_Workspace.IProject;
 
 using Window = System.Windows.Window;
 

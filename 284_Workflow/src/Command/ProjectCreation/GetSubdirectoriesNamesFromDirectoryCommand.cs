@@ -11,7 +11,7 @@ internal class GetSubdirectoriesNamesFromDirectoryCommand : AbstractPopupCommand
     public GetSubdirectoriesNamesFromDirectoryCommand(BrowserPopupViewModel browserPopupViewModel, WorkflowServerLiaison workflowServer) : base(browserPopupViewModel, workflowServer) {
     }
 
-    public override void Execute(DXP.IServerDocumentView argView, string argParameters) {
+    public override void Execute(IServerDocumentView argView, string argParameters) {
         var p = new ParametersHelper(argParameters);
         var fieldId = p.GetRequiredStringParameter("FieldId");
         var path = p.GetRequiredStringParameter("Path");

@@ -46,7 +46,7 @@ namespace Workflow.Command.ProjectCreation
             string projectFullPath
         )
         {
-            var project = EDP.IWorkspaceHelper.DM_GetProjectFromPath(GlobalVars.DXPWorkSpace as EDP.IWorkspace, projectFullPath);
+            var project = (GlobalVars.DXPWorkSpace as IWorkspace)?.DM_GetProjectFromPath(projectFullPath);
 
             // A path that matches no workspace project shows an error and changes nothing.
             if (project == null)
@@ -80,7 +80,7 @@ namespace Workflow.Command.ProjectCreation
 
             if (!isProjectUnderVcs)
             {
-                ((EDP.IDMObject)project).DM_SetVCSProject((object)null);
+                ((IDMObject)project).DM_SetVCSProject((object)null);
 
                 var designVault = GlobalVars.EDesignData.GetVcsBasedProjectActions().FindDesignVaultByName(designVaultName);
                 if (designVault == null)
@@ -111,7 +111,7 @@ namespace Workflow.Command.ProjectCreation
         /// </summary>
         private void StoreManagedProjectLocalPath(string projectFullPath, string managedProjectGuid)
         {
-            var managedProjectsService = (EDP.Utils.GetDXPServerManager().Internal_GetProjectsService() as DXP.IEDMS_ManagedProjectsService);
+            var managedProjectsService = (EDP.Utils.GetDXPServerManager().GetProjectsService() as IEDMS_ManagedProjectsService);
             if (managedProjectsService == null)
             {
                 Utils.ShowError("ProjectService is not available", string.Empty);
@@ -122,13 +122,13 @@ namespace Workflow.Command.ProjectCreation
             managedProjectsService.GetPreferences().SetManagedProjectLocalPath(userId, managedProjectGuid, System.IO.Path.GetDirectoryName(projectFullPath));
         }
 
-        private void SetManagedProjectGUID(EDP.IProject project, string managedProjectGuid)
+        private void SetManagedProjectGUID(IProject project, string managedProjectGuid)
         {
             project.DM_SetManagedProjectGUID(managedProjectGuid);
             SaveCurrentProject();
         }
 
-        private void RefreshWorkspace(EDP.IProject project)
+        private void RefreshWorkspace(IProject project)
         {
             project.DM_RefreshInWorkspaceForm();
         }
@@ -138,10 +138,10 @@ namespace Workflow.Command.ProjectCreation
         /// unavailable. Otherwise it adds the project and then its folder, using the same vault and
         /// repository path.
         /// </summary>
-        private void AddProjectFolderToVcs(EDP.IProject project, DXP.IVcsDesignVault designVault, string projectFileName, string projectVCSPath)
+        private void AddProjectFolderToVcs(IProject project, IVcsDesignVault designVault, string projectFileName, string projectVCSPath)
         {
-            DXP.IEDesignData_VcsBasedProjectActions vcsBasedProjectActions = GlobalVars.EDesignData.GetVcsBasedProjectActions();
-            if (project != null && ((EDP.IDMObject)project).DM_GetVCSProject() == null && vcsBasedProjectActions != null)
+            IEDesignData_VcsBasedProjectActions vcsBasedProjectActions = GlobalVars.EDesignData.GetVcsBasedProjectActions();
+            if (project != null && ((IDMObject)project).DM_GetVCSProject() == null && vcsBasedProjectActions != null)
             {
                 vcsBasedProjectActions.AddProjectToVCS(null, designVault, projectFileName, projectVCSPath, null);
                 vcsBasedProjectActions.AddProjectFolderToVCS(null, designVault, projectFileName, projectVCSPath);
@@ -153,7 +153,7 @@ namespace Workflow.Command.ProjectCreation
         /// those. Second pass saves every open schematic or PCB in binary format. Closing just the
         /// remembered documents leaves those the user already had open untouched.
         /// </summary>
-        private void ResaveDocuments(EDP.IProject project)
+        private void ResaveDocuments(IProject project)
         {
             var docsForClose = new System.Collections.Generic.List<IServerDocument>();
             for (var i = 0; i < project.DM_LogicalDocumentCount(); i++)
@@ -204,9 +204,9 @@ namespace Workflow.Command.ProjectCreation
         /// it or overwriting the one with the same name. List entries that are not parameters are
         /// skipped.
         /// </summary>
-        private void SetServerProjectParameters(EDP.IProject project, string managedProjectGuid)
+        private void SetServerProjectParameters(IProject project, string managedProjectGuid)
         {
-            var managedProjectsService = EDP.Utils.GetDXPServerManager().Internal_GetProjectsService() as DXP.IEDMS_ManagedProjectsService;
+            var managedProjectsService = EDP.Utils.GetDXPServerManager().GetProjectsService() as IEDMS_ManagedProjectsService;
             if (managedProjectsService == null)
             {
                 Utils.ShowError("ProjectService is not available", string.Empty);
@@ -225,7 +225,7 @@ namespace Workflow.Command.ProjectCreation
             {
                 if (managedProject.GetParameters().Get(i) is IEDMS_ManagedProjectParameter paramValue)
                 {
-                    project.AddOrSetParameter(paramValue.GetParameterName(), paramValue.GetParameterValue());
+                    Util.DXPHelper.AddOrSetParameter(project, paramValue.GetParameterName(), paramValue.GetParameterValue());
                 }
             }
         }
