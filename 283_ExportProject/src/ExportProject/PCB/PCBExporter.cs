@@ -10,6 +10,7 @@ using Logger = ExportProject.Utils.Logger;
 using Point2d = ExportProject.PCB.Dto.Point2d;
 using Region = ExportProject.PCB.Dto.Region;
 using Text = ExportProject.PCB.Dto.Text;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace ExportProject.PCB;
 

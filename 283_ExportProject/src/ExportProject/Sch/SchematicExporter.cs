@@ -22,18 +22,18 @@ public class SchematicExporter
 {
     public static readonly int BottomRenderOrder = 1000001;
 
-    private readonly SCH.ISch_FontManager fontManager;
+    private readonly ISch_FontManager fontManager;
     /// <summary>
     /// Starts one above BottomRenderOrder. The first NextRenderOrder call then returns 999,998.
     /// </summary>
     private int renderOrder = BottomRenderOrder - 1;
 
-    public SchematicExporter(SCH.ISch_FontManager fontManager)
+    public SchematicExporter(ISch_FontManager fontManager)
     {
         this.fontManager = fontManager;
     }
 
-    internal SchematicDocument ExportSchematic(EDP.IDocument document, SCH.ISch_Document schDocument, bool isProjectCompiled)
+    internal SchematicDocument ExportSchematic(IDocument document, ISch_Document schDocument, bool isProjectCompiled)
     {
         EDP.IUnifiedDataModel dataModel = EDP.IProjectHelper.DM_DataModel(EDP.IDocumentHelper.DM_Project(document));
         int currentFont = schDocument.GetState_SystemFont();

@@ -83,9 +83,9 @@ namespace ExportProject.Sch
         /// <summary>
         /// Returns two graphics: the label text first, then its bounding box.
         /// </summary>
-        internal List<DrawingObjects.GraphicalObject> LabelGraphics(ISch_Label label)
+        internal List<Dto.DrawingObjects.GraphicalObject> LabelGraphics(ISch_Label label)
         {
-            return new List<DrawingObjects.GraphicalObject>
+            return new List<Dto.DrawingObjects.GraphicalObject>
             {
                 SchematicGraphicalObjectExporter.LabelGraphics(fontManager, label, true),
                 SchematicGraphicalObjectExporter.BoundingBoxGraphic(label)
@@ -95,9 +95,9 @@ namespace ExportProject.Sch
         /// <summary>
         /// A new empty set is passed on each call, so nothing is shared between parameters.
         /// </summary>
-        internal List<DrawingObjects.GraphicalObject> ParameterGraphics(ISch_Parameter parameter)
+        internal List<Dto.DrawingObjects.GraphicalObject> ParameterGraphics(ISch_Parameter parameter)
         {
-            return new List<DrawingObjects.GraphicalObject>
+            return new List<Dto.DrawingObjects.GraphicalObject>
             {
                 SchematicGraphicalObjectExporter.ParameterGraphics(fontManager, parameter, new HashSet<string>()),
                 SchematicGraphicalObjectExporter.BoundingBoxGraphic(parameter)
@@ -108,9 +108,9 @@ namespace ExportProject.Sch
         /// The bounding box comes before the line here, which is the reverse of the order used for
         /// labels.
         /// </summary>
-        internal List<DrawingObjects.GraphicalObject> BusEntryGraphics(ISch_BusEntry busEntry)
+        internal List<Dto.DrawingObjects.GraphicalObject> BusEntryGraphics(ISch_BusEntry busEntry)
         {
-            return new List<DrawingObjects.GraphicalObject>
+            return new List<Dto.DrawingObjects.GraphicalObject>
             {
                 SchematicGraphicalObjectExporter.BoundingBoxGraphic(busEntry),
                 SchematicGraphicalObjectExporter.LineGraphics(busEntry)

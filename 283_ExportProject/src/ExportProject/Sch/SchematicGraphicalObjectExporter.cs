@@ -5,9 +5,7 @@ using System.IO;
 using ExportProject.Sch.Dto;
 using ExportProject.Sch.Dto.DrawingObjects;
 using ExportProject.Utils;
-using DXP = Melnotro.DXP.GeometricPrimitives;
-using SCH = Melnotro.Sch.DSL;
-using Point = Melnotro.DXP.GeometricPrimitives.Point;
+using Point = rt_basic.TLocation;
 using Ellipse = ExportProject.Sch.Dto.DrawingObjects.Ellipse;
 using Image = ExportProject.Sch.Dto.DrawingObjects.Image;
 using Line = ExportProject.Sch.Dto.DrawingObjects.Line;
@@ -29,19 +27,19 @@ internal class SchematicGraphicalObjectExporter
         Color = 0x00FFC0CB,
         Solid = true,
         AreaColor = 0x00FFC0CB,
-        Size = SCH.TSize.eSmall.ToString()
+        Size = Rt_Schematic.TSize.eSmall.ToString()
     };
 
     #region Converters
 
-    internal static Arc ArcGraphics(SCH.ISch_Arc source)
+    internal static Arc ArcGraphics(Rt_Schematic.ISch_Arc source)
     {
         var dto = new Dto.DrawingObjects.Arc();
         PopulateArc(source, dto);
         return dto;
     }
 
-    internal static Arc EllipticalArcGraphics(SCH.ISch_EllipticalArc source)
+    internal static Arc EllipticalArcGraphics(Rt_Schematic.ISch_EllipticalArc source)
     {
         var dto = new Dto.DrawingObjects.Arc();
         PopulateArc(source, dto);
@@ -49,7 +47,7 @@ internal class SchematicGraphicalObjectExporter
         return dto;
     }
 
-    internal static Arc PieGraphics(SCH.ISch_Pie source)
+    internal static Arc PieGraphics(Rt_Schematic.ISch_Pie source)
     {
         // The Pie object is returned through the Arc type and filled by the same PopulateArc.
         var dto = new Dto.DrawingObjects.Pie();
@@ -57,21 +55,21 @@ internal class SchematicGraphicalObjectExporter
         return dto;
     }
 
-    internal static Rectangle RectangleGraphics(SCH.ISch_Rectangle source)
+    internal static Rectangle RectangleGraphics(Rt_Schematic.ISch_Rectangle source)
     {
         var dto = new Rectangle();
         PopulateRectangle(source, dto);
         return dto;
     }
 
-    internal static RoundRectangle RoundRectangleGraphics(SCH.ISch_RoundRectangle source)
+    internal static RoundRectangle RoundRectangleGraphics(Rt_Schematic.ISch_RoundRectangle source)
     {
         var dto = new RoundRectangle();
         PopulateRectangle(source, dto);
         return dto;
     }
 
-    internal static Polyline PolylineGraphics(SCH.ISch_Polyline polyline)
+    internal static Polyline PolylineGraphics(Rt_Schematic.ISch_Polyline polyline)
     {
         var points = new List<PointDto>(polyline.GetState_VerticesCount());
         // Vertex indices in the SDK start at 1 and run up to and including the count, hence the
@@ -92,7 +90,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Line LineGraphics(SCH.ISch_Line line)
+    internal static Line LineGraphics(Rt_Schematic.ISch_Line line)
     {
         // Line colours pass through ConvertEndians, like every colour here, so outline and fill
         // have the byte order the output expects; fill equals outline because a line has no
@@ -119,7 +117,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Polygon PolygonGraphics(SCH.ISch_Polygon polygon)
+    internal static Polygon PolygonGraphics(Rt_Schematic.ISch_Polygon polygon)
     {
         var points = new List<PointDto>(polygon.GetState_VerticesCount());
         // Same 1-based vertex indexing as in PolylineGraphics.
@@ -136,7 +134,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Dto.DrawingObjects.Symbol SymbolGraphics(SCH.ISch_Symbol schSymbol)
+    internal static Dto.DrawingObjects.Symbol SymbolGraphics(Rt_Schematic.ISch_Symbol schSymbol)
     {
         Point location = schSymbol.GetState_Location();
         return new Dto.DrawingObjects.Symbol
@@ -153,7 +151,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static GraphicalObject BezierGraphics(SCH.ISch_Bezier besier)
+    internal static GraphicalObject BezierGraphics(Rt_Schematic.ISch_Bezier besier)
     {
         var points = new List<PointDto>(besier.GetState_VerticesCount());
         // Same 1-based vertex indexing as in PolylineGraphics.
@@ -183,7 +181,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Ellipse EllipseGraphics(SCH.ISch_Ellipse ellipse)
+    internal static Ellipse EllipseGraphics(Rt_Schematic.ISch_Ellipse ellipse)
     {
         Point position = ellipse.GetState_Location();
         int xRadius = ellipse.GetState_Radius();
@@ -199,7 +197,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Dto.Pin PinGraphics(DesignReviewFontManager fontManager, SCH.ISch_Pin schPin)
+    internal static Dto.Pin PinGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Pin schPin)
     {
         var location = new Point
         {
@@ -212,19 +210,19 @@ internal class SchematicGraphicalObjectExporter
         //A pin has two edges - endLocation is the outer edge, other end is the inner edge, attached to the component
         switch (schPin.GetState_Orientation())
         {
-            case SCH.TRotationBy90.eRotate0:
+            case Rt_Schematic.TRotationBy90.eRotate0:
                 endLocation.X = location.X + length;
                 endLocation.Y = location.Y;
                 break;
-            case SCH.TRotationBy90.eRotate90:
+            case Rt_Schematic.TRotationBy90.eRotate90:
                 endLocation.X = location.X;
                 endLocation.Y = location.Y + length;
                 break;
-            case SCH.TRotationBy90.eRotate180:
+            case Rt_Schematic.TRotationBy90.eRotate180:
                 endLocation.X = location.X - length;
                 endLocation.Y = location.Y;
                 break;
-            case SCH.TRotationBy90.eRotate270:
+            case Rt_Schematic.TRotationBy90.eRotate270:
                 endLocation.X = location.X;
                 endLocation.Y = location.Y - length;
                 break;
@@ -286,19 +284,19 @@ internal class SchematicGraphicalObjectExporter
     /// <summary>
     /// Any mode other than eCustom ignores the custom font ID and uses override font 1.
     /// </summary>
-    private static DesignReviewFontManager.Font DetermineFontId(int customFontId, SCH.TPinItemMode pinItemMode, DesignReviewFontManager fontManager) =>
+    private static DesignReviewFontManager.Font DetermineFontId(int customFontId, Rt_Schematic.TPinItemMode pinItemMode, DesignReviewFontManager fontManager) =>
         // Use the custom font only if the appropriate flag is set
-        pinItemMode.Equals(SCH.TPinItemMode.eCustom) ? fontManager.GetFont(customFontId) : fontManager.GetFontOverride(1);
+        pinItemMode.Equals(Rt_Schematic.TPinItemMode.eCustom) ? fontManager.GetFont(customFontId) : fontManager.GetFontOverride(1);
 
     /// <summary>
     /// Complex text is visible unless it is marked hidden, and it keeps its own font rather than
     /// the override.
     /// </summary>
-    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, SCH.ISch_ComplexText schLabel) => LabelGraphics(fontManager, schLabel, !schLabel.GetState_IsHidden());
+    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_ComplexText schLabel) => LabelGraphics(fontManager, schLabel, !schLabel.GetState_IsHidden());
 
-    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, SCH.ISch_Label schLabel, bool visible) => LabelGraphics(fontManager, schLabel, visible, false);
+    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Label schLabel, bool visible) => LabelGraphics(fontManager, schLabel, visible, false);
 
-    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, SCH.ISch_Label schLabel, bool visible, bool overrideFont)
+    internal static Dto.DrawingObjects.Label LabelGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Label schLabel, bool visible, bool overrideFont)
     {
         var dto = new Dto.DrawingObjects.Label();
         PopulateLabel(fontManager, schLabel, dto, visible, overrideFont);
@@ -318,7 +316,7 @@ internal class SchematicGraphicalObjectExporter
         return dto;
     }
 
-    internal static Dto.DrawingObjects.Hyperlink HyperlinkGraphics(DesignReviewFontManager fontManager, SCH.ISch_Hyperlink schHyperlink)
+    internal static Dto.DrawingObjects.Hyperlink HyperlinkGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Hyperlink schHyperlink)
     {
         var dto = new Dto.DrawingObjects.Hyperlink();
         PopulateLabel(fontManager, schHyperlink, dto, true, false);
@@ -379,7 +377,7 @@ internal class SchematicGraphicalObjectExporter
         return "png";
     }
 
-    internal static Dto.DrawingObjects.Image ImageGraphics(SCH.ISch_Image image)
+    internal static Dto.DrawingObjects.Image ImageGraphics(Rt_Schematic.ISch_Image image)
     {
         var schCoordinates = image.BoundingRectangle();
 
@@ -440,7 +438,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Dto.DrawingObjects.Note NoteGraphics(SCH.ISch_Note note, DesignReviewFontManager fontManager)
+    internal static Dto.DrawingObjects.Note NoteGraphics(Rt_Schematic.ISch_Note note, DesignReviewFontManager fontManager)
     {
         var location = note.GetState_Location();
         return new Dto.DrawingObjects.Note
@@ -454,7 +452,7 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static Dto.DrawingObjects.Parameter ParameterGraphics(DesignReviewFontManager fontManager, SCH.ISch_Parameter schParameter, HashSet<string> parameterUniqueIds)
+    internal static Dto.DrawingObjects.Parameter ParameterGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Parameter schParameter, HashSet<string> parameterUniqueIds)
     {
         // A parameter is exported only if its unique ID is in the given set and its calculated
         // value is not null; otherwise null is returned, so callers must skip null results.
@@ -480,7 +478,7 @@ internal class SchematicGraphicalObjectExporter
         return null;
     }
 
-    internal static Dto.DrawingObjects.Designator DesignatorGraphics(DesignReviewFontManager fontManager, SCH.ISch_Designator schDesignator)
+    internal static Dto.DrawingObjects.Designator DesignatorGraphics(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Designator schDesignator)
     {
         var dto = new Dto.DrawingObjects.Designator();
         PopulateLabel(fontManager, schDesignator, dto, !schDesignator.GetState_IsHidden());
@@ -491,7 +489,7 @@ internal class SchematicGraphicalObjectExporter
         return dto;
     }
 
-    internal static TextFrame TextFrameGraphic(SCH.ISch_TextFrame schTextFrame, DesignReviewFontManager fontManager)
+    internal static TextFrame TextFrameGraphic(Rt_Schematic.ISch_TextFrame schTextFrame, DesignReviewFontManager fontManager)
     {
         var upperLeft = schTextFrame.GetState_Location();
         var bottomRight = schTextFrame.GetState_Corner();
@@ -524,12 +522,12 @@ internal class SchematicGraphicalObjectExporter
         };
     }
 
-    internal static SheetEntry SheetEntryGraphics(SCH.ISch_SheetEntry schSheetEntry)
+    internal static SheetEntry SheetEntryGraphics(Rt_Schematic.ISch_SheetEntry schSheetEntry)
     {
         // Harness data is mapped here.
         string? harnessType = null;
         bool isHarnessObject = false;
-        if (schSheetEntry is SCH.IHarnessTypeHolder holder)
+        if (schSheetEntry is Rt_Schematic.IHarnessTypeHolder holder)
         {
             harnessType = holder.GetState_HarnessType();
             // An entry counts as a harness object either when flagged as one or when it has a
@@ -546,7 +544,7 @@ internal class SchematicGraphicalObjectExporter
             Orientation = schSheetEntry.GetState_Style().ToString(),
             IoType = schSheetEntry.GetState_IOType().ToString(),
             HarnessType = harnessType,
-            Style = ParseStyle(schSheetEntry, true, SCH.TSize.eSmallest.ToString()),
+            Style = ParseStyle(schSheetEntry, true, Rt_Schematic.TSize.eSmallest.ToString()),
             IsHarnessObject = isHarnessObject,
             UniqueId = schSheetEntry.GetState_UniqueId(),
             IdentifierString = schSheetEntry.GetState_IdentifierString(),
@@ -569,19 +567,19 @@ internal class SchematicGraphicalObjectExporter
         // Any side not listed leaves the label at 0,0.
         switch (schSheetEntry.GetState_Side())
         {
-            case SCH.TLeftRightSide.eBottom:
+            case Rt_Schematic.TLeftRightSide.eBottom:
                 x = coord.X1;
                 y = coord.Y1 + 1500000;
                 break;
-            case SCH.TLeftRightSide.eLeft:
+            case Rt_Schematic.TLeftRightSide.eLeft:
                 x = coord.X1 + 1500000;
                 y = coord.Y1;
                 break;
-            case SCH.TLeftRightSide.eRight:
+            case Rt_Schematic.TLeftRightSide.eRight:
                 x = coord.X2 - 3000000;
                 y = coord.Y1;
                 break;
-            case SCH.TLeftRightSide.eTop:
+            case Rt_Schematic.TLeftRightSide.eTop:
                 x = coord.X1;
                 y = coord.Y1 - 1000000;
                 break;
@@ -591,7 +589,7 @@ internal class SchematicGraphicalObjectExporter
         {
             X = x,
             Y = y,
-            Orientation = SCH.TRotationBy90.eRotate0.ToString(),
+            Orientation = Rt_Schematic.TRotationBy90.eRotate0.ToString(),
             Text = schSheetEntry.GetState_Text(),
             Style = new()
             {
@@ -604,7 +602,7 @@ internal class SchematicGraphicalObjectExporter
         return sheetEntry;
     }
 
-    internal static BoundingBox BoundingBoxGraphic(SCH.ISch_GraphicalObject schGraphicalObject)
+    internal static BoundingBox BoundingBoxGraphic(Rt_Schematic.ISch_GraphicalObject schGraphicalObject)
     {
         var boundingBox = schGraphicalObject.BoundingRectangle();
         return new BoundingBox
@@ -622,7 +620,7 @@ internal class SchematicGraphicalObjectExporter
     /// Outline and area colours both go through ConvertEndians; the size is passed in as text
     /// because callers use different enums or widths.
     /// </summary>
-    internal static Style ParseStyle(SCH.ISch_GraphicalObject obj, bool solid, string size) => new()
+    internal static Style ParseStyle(Rt_Schematic.ISch_GraphicalObject obj, bool solid, string size) => new()
     {
         Color = obj.GetState_Color().ConvertEndians(),
         Solid = solid,
@@ -632,7 +630,7 @@ internal class SchematicGraphicalObjectExporter
 
     #region private methods
 
-    private static void PopulateArc(SCH.ISch_Arc source, Dto.DrawingObjects.Arc destination)
+    private static void PopulateArc(Rt_Schematic.ISch_Arc source, Dto.DrawingObjects.Arc destination)
     {
         Point point = source.GetState_Location();
         destination.X = point.X;
@@ -647,7 +645,7 @@ internal class SchematicGraphicalObjectExporter
 
     #region Conversions - End-of-Chain
 
-    private static void PopulateRectangle(SCH.ISch_Rectangle source, Rectangle destination)
+    private static void PopulateRectangle(Rt_Schematic.ISch_Rectangle source, Rectangle destination)
     {
         var location = source.GetState_Location();
         var corner = source.GetState_Corner();
@@ -665,7 +663,7 @@ internal class SchematicGraphicalObjectExporter
     /// The label starts at the pin connection point and takes the pin orientation; callers set
     /// margin, rotation, anchor, mode and visibility afterwards.
     /// </summary>
-    private static PinLabel PinLabelGraphic(string text, Point location,SCH.TRotationBy90 orientation, DesignReviewFontManager.Font font, int color) => new()
+    private static PinLabel PinLabelGraphic(string text, Point location,Rt_Schematic.TRotationBy90 orientation, DesignReviewFontManager.Font font, int color) => new()
     {
         Text = text ?? string.Empty, // some sources have null designator/name, which would cause a parse error downstream
         X = location.X,
@@ -674,7 +672,7 @@ internal class SchematicGraphicalObjectExporter
         Orientation = orientation.ToString()
     };
 
-    private static void PopulateLabel(DesignReviewFontManager fontManager, SCH.ISch_Label source, Dto.DrawingObjects.Label destination, bool visible, bool overrideFont = false)
+    private static void PopulateLabel(DesignReviewFontManager fontManager, Rt_Schematic.ISch_Label source, Dto.DrawingObjects.Label destination, bool visible, bool overrideFont = false)
     {
         // With overrideFont the font manager's override lookup is used for the label's font ID
         // instead of the plain lookup.
@@ -693,7 +691,7 @@ internal class SchematicGraphicalObjectExporter
         destination.Formula = source.GetState_Formula();
     }
 
-    private static Dto.DrawingObjects.Label LabelInLocationOf(SCH.ISch_GraphicalObject graphicalObject) => new()
+    private static Dto.DrawingObjects.Label LabelInLocationOf(Rt_Schematic.ISch_GraphicalObject graphicalObject) => new()
     {
         X = graphicalObject.GetState_Location().X,
         Y = graphicalObject.GetState_Location().Y,

@@ -33,7 +33,7 @@ public class UncompiledNetExporter : INetExportStrategy
     /// Nets come first in the list, followed by the free wiring objects NetExporter finds. Each one
     /// draws a render order from the shared counter as it is built.
     /// </summary>
-    List<WiringObject> INetExportStrategy.ExportWiringObjects(ISch_Document schDocument, EDP.IDocument document)
+    List<WiringObject> INetExportStrategy.ExportWiringObjects(ISch_Document schDocument, IDocument document)
     {
         List<WiringObject> wiringObjects = new List<WiringObject>();
 

@@ -10,9 +10,9 @@ namespace ExportProject.Utils
     {
         private const int MagicFontId = 1;
         private int defaultFontId;
-        private SCH.ISch_FontManager fontManager;
+        private ISch_FontManager fontManager;
 
-        public DesignReviewFontManager(SCH.ISch_FontManager fontManager, int defaultFontId)
+        public DesignReviewFontManager(ISch_FontManager fontManager, int defaultFontId)
         {
             this.fontManager = fontManager;
             this.defaultFontId = defaultFontId;

@@ -1,0 +1,10 @@
+namespace CSharpPlugin
+{
+    public interface IPluginFactory
+    {
+        /// <summary>
+        /// Creates the plugin object for the host client.
+        /// </summary>
+        object InvokePluginFactory(IClient client);
+    }
+}
