@@ -10,9 +10,11 @@ using Logger = ExportProject.Utils.Logger;
 using Point2d = ExportProject.PCB.Dto.Point2d;
 using Region = ExportProject.PCB.Dto.Region;
 using Text = ExportProject.PCB.Dto.Text;
-using TObjectId = RT_PCB.TObjectId;
 
 namespace ExportProject.PCB;
+
+using TObjectId = RT_PCB.TObjectId;
+using TObjectSet = global::PCB.TObjectSet;
 
 /// <summary>
 /// Walks one board document and builds a PcbDocument of board geometry, layers, nets, components
