@@ -458,7 +458,7 @@ public class ProjectExporter(
 
             // TryAdd keeps the first document for a repeated file name, so name lookups pick that
             // one.
-            docData.DocName2Details.TryAdd(documentDetails.Name!, documentDetails);
+            if (!docData.DocName2Details.ContainsKey(documentDetails.Name!)) docData.DocName2Details.Add(documentDetails.Name!, documentDetails);
         }
 
         CollectChildIds(docData);

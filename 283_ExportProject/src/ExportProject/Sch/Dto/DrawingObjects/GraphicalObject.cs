@@ -9,5 +9,11 @@ namespace ExportProject.Sch.Dto.DrawingObjects
     {
         [JsonProperty(PropertyName = "type")]
         public abstract string Type { get; }
+
+        [JsonProperty(PropertyName = "identifierString")]
+        public string IdentifierString { get; set; }
+
+        [JsonProperty(PropertyName = "renderOrder")]
+        public int RenderOrder { get; set; }
     }
 }

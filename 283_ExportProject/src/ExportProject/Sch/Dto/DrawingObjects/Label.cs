@@ -10,9 +10,6 @@ namespace ExportProject.Sch.Dto.DrawingObjects
     {
         public override string Type => "label";
 
-        [JsonProperty(PropertyName = "identifierString")]
-        public string IdentifierString { get; set; }
-
         [JsonProperty(PropertyName = "boundingBox")]
         public BoundingBox BoundingBox { get; set; }
 
