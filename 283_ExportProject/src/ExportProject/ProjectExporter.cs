@@ -505,7 +505,7 @@ public class ProjectExporter(
         }
 
         var iSchIterator = doc.SchIterator_Create();
-        var objectIdFilter = new TObjectSet { TObjectId.eSheetFileNameObject };
+        var objectIdFilter = new TObjectSet { TObjectId.eSheetFileName };
         iSchIterator.AddFilter_ObjectSet(objectIdFilter);
         var schObjectC = iSchIterator.FirstSchObject();
         while (schObjectC != null)

@@ -461,7 +461,7 @@ public class PCBExporter
 		TObjectId.eFromToObject,
 		TObjectId.eNetObject,
 		TObjectId.ePadObject,
-		TObjectId.ePolygonObject,
+		TObjectId.ePolyObject,
 		TObjectId.ePolyRegionObject,
 		TObjectId.eSpareViaObject,
 		TObjectId.eSplitPlaneObject,
@@ -809,7 +809,7 @@ public class PCBExporter
 					result.Board.AddText(ConvertTextToGraphitePrimitives(pcbObject));
 					break;
 				}
-				case TObjectId.ePolygonObject:
+				case TObjectId.ePolyObject:
 				{
 					var polygon = pcbObject as IPCB_Polygon;
 

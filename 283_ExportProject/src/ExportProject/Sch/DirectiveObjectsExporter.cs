@@ -28,11 +28,11 @@ namespace ExportProject.Sch
             }
 
             TObjectSet objectSet = new TObjectSet {
-                TObjectId.eParameterSetObject,
-                TObjectId.eProbeObject,
-                TObjectId.eNoERCMarker,
+                TObjectId.eParameterSet,
+                TObjectId.eProbe,
+                TObjectId.eNoERC,
                 TObjectId.eCompileMask,
-                TObjectId.eBlanketObject
+                TObjectId.eBlanket
             };
 
             ISch_IteratorHelper.AddFilter_ObjectSet(iterator, objectSet);
@@ -43,7 +43,7 @@ namespace ExportProject.Sch
             while (schDirective != null)
             {
                 TObjectId objectId = ISch_BasicContainerHelper.GetState_ObjectId(ISch_BasicContainerHelper.GetState_SchBasicContainer(schDirective));
-                if (!objectId.Equals(TObjectId.eNoteObject))
+                if (!objectId.Equals(TObjectId.eNote))
                 {
                     schDirective = ISch_IteratorHelper.NextSchObject(iterator) as ISch_GraphicalObject;
                     continue;
@@ -61,19 +61,19 @@ namespace ExportProject.Sch
 
                 switch (ISch_BasicContainerHelper.GetState_ObjectId(schDirective))
                 {
-                    case TObjectId.eParameterSetObject:
+                    case TObjectId.eParameterSet:
                         directiveObject.Graphic = ExportParameterSet(schDirective as ISch_ParameterSet, fontManager);
                         break;
-                    case TObjectId.eProbeObject:
+                    case TObjectId.eProbe:
                         directiveObject.Graphic = ExportProbe(schDirective as ISch_Probe, fontManager);
                         break;
-                    case TObjectId.eNoERCMarker:
+                    case TObjectId.eNoERC:
                         directiveObject.Graphic = ExportNoErc(schDirective as ISch_NoERC);
                         break;
                     case TObjectId.eCompileMask:
                         directiveObject.Graphic = ExportCompileMask(schDirective as ISch_CompileMask);
                         break;
-                    case TObjectId.eBlanketObject:
+                    case TObjectId.eBlanket:
                         directiveObject.Graphic = ExportBlanket(schDirective as ISch_Blanket);
                         break;
                     default:

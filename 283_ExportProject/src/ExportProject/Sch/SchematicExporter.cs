@@ -212,11 +212,11 @@ public class SchematicExporter
             TObjectId.eHarnessConnector,
             TObjectId.eHarnessEntry,
             TObjectId.ePie,
-            TObjectId.ePieChart,
+            TObjectId.ePie,
             TObjectId.eText,
             TObjectId.eEllipse,
             TObjectId.eImage,
-            TObjectId.eRectangularImage,
+            TObjectId.eImage,
         };
 
         // Parameters are iterated only for uncompiled documents.
