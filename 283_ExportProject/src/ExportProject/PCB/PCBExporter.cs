@@ -358,10 +358,10 @@ public class PCBExporter
 			Radius = arc.GetState_Radius(),
 			CenterX = arc.GetState_CenterX(),
 			CenterY = arc.GetState_CenterY(),
-			X1 = box.BottomLeft.X,
-			Y1 = box.BottomLeft.Y,
-			X2 = box.TopRight.X,
-			Y2 = box.TopRight.Y,
+			X1 = box.Location1.X,
+			Y1 = box.Location1.Y,
+			X2 = box.Location2.X,
+			Y2 = box.Location2.Y,
 			LineWidth = arc.GetState_LineWidth(),
 			Layer = (int)arc.GetState_Layer(),
 			LayerVariant = LayerUtils.GetCustomLayerId(arc)
@@ -377,10 +377,10 @@ public class PCBExporter
 			Id = IdUtils.GenerateId(),
 			X = fill.GetState_X1Location(),
 			Y = fill.GetState_Y1Location(),
-			X1 = box.BottomLeft.X,
-			Y1 = box.BottomLeft.Y,
-			X2 = box.TopRight.X,
-			Y2 = box.TopRight.Y,
+			X1 = box.Location1.X,
+			Y1 = box.Location1.Y,
+			X2 = box.Location2.X,
+			Y2 = box.Location2.Y,
 			Width = fill.GetState_X2Location() - fill.GetState_X1Location(),
 			Height = fill.GetState_Y2Location() - fill.GetState_Y1Location(),
 			Layer = (int)fill.GetState_Layer(),
@@ -848,29 +848,29 @@ public class PCBExporter
 					// corner1, (x1,y2), corner2, (x2,y1).
 					polygon.AddPoint(new Point2d()
 						{
-							X = box.GetLocation1().GetX(),
-							Y = box.GetLocation1().GetY()
+							X = box.Location1.X,
+							Y = box.Location1.Y
 						}
 					);
 
 					polygon.AddPoint(new Point2d()
 						{
-							X = box.GetLocation1().GetX(),
-							Y = box.GetLocation2().GetY()
+							X = box.Location1.X,
+							Y = box.Location2.Y
 						}
 					);
 
 					polygon.AddPoint(new Point2d()
 						{
-							X = box.GetLocation2().GetX(),
-							Y = box.GetLocation2().GetY()
+							X = box.Location2.X,
+							Y = box.Location2.Y
 						}
 					);
 
 					polygon.AddPoint(new Point2d()
 						{
-							X = box.GetLocation2().GetX(),
-							Y = box.GetLocation1().GetY()
+							X = box.Location2.X,
+							Y = box.Location1.Y
 						}
 					);
 

@@ -428,10 +428,10 @@ internal class SchematicGraphicalObjectExporter
 
         return new Dto.DrawingObjects.Image
         {
-            X1 = schCoordinates.X1,
-            Y1 = schCoordinates.Y1,
-            X2 = schCoordinates.X2,
-            Y2 = schCoordinates.Y2,
+            X1 = schCoordinates.x1,
+            Y1 = schCoordinates.y1,
+            X2 = schCoordinates.x2,
+            Y2 = schCoordinates.y2,
             Style = ParseStyle(image, image.GetState_IsSolid(), image.GetState_LineWidth().ToString()),
             Data = data,
             ImageFormat = format
@@ -568,20 +568,20 @@ internal class SchematicGraphicalObjectExporter
         switch (schSheetEntry.GetState_Side())
         {
             case Rt_Schematic.TLeftRightSide.eBottom:
-                x = coord.X1;
-                y = coord.Y1 + 1500000;
+                x = coord.x1;
+                y = coord.y1 + 1500000;
                 break;
             case Rt_Schematic.TLeftRightSide.eLeft:
-                x = coord.X1 + 1500000;
-                y = coord.Y1;
+                x = coord.x1 + 1500000;
+                y = coord.y1;
                 break;
             case Rt_Schematic.TLeftRightSide.eRight:
-                x = coord.X2 - 3000000;
-                y = coord.Y1;
+                x = coord.x2 - 3000000;
+                y = coord.y1;
                 break;
             case Rt_Schematic.TLeftRightSide.eTop:
-                x = coord.X1;
-                y = coord.Y1 - 1000000;
+                x = coord.x1;
+                y = coord.y1 - 1000000;
                 break;
         }
 
@@ -607,10 +607,10 @@ internal class SchematicGraphicalObjectExporter
         var boundingBox = schGraphicalObject.BoundingRectangle();
         return new BoundingBox
         {
-            X1 = boundingBox.X1,
-            Y1 = boundingBox.Y1,
-            X2 = boundingBox.X2,
-            Y2 = boundingBox.Y2
+            X1 = boundingBox.x1,
+            Y1 = boundingBox.y1,
+            X2 = boundingBox.x2,
+            Y2 = boundingBox.y2
         };
     }
 
