@@ -78,7 +78,7 @@ public class ProjectExporter(
         JsonCache jsonCache = new();
         Dictionary<string, string> pcbDocumentsMap = new Dictionary<string, string>();
         Dictionary<string, int> partRenderOrder = new Dictionary<string, int>();
-        var topLevelDocuments = new Dictionary<string, DXP.IServerDocument>();
+        var topLevelDocuments = new Dictionary<string, IServerDocument>();
 
         // An ERC report is added only when the compiled project has violations; it is inserted
         // before any sheet and is repositioned only by the sort further down.
@@ -87,7 +87,7 @@ public class ProjectExporter(
             projectDocuments.Add(ExportERC(docData.DocPath2Details.Values.ToList()));
         }
 
-        DXP.IClient client = DXP.GlobalVars.Client;
+        IClient client = DXP.GlobalVars.Client;
         foreach (var doc in docData.LogicalDocuments)
         {
             // Only SCH and PCB documents are registered in CollectDocuments, so every other kind

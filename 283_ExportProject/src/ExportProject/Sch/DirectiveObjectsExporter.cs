@@ -98,7 +98,7 @@ namespace ExportProject.Sch
             // Vertices are indexed from 1 up to the count, inclusive.
             for (int verticesCount = 1; verticesCount <= schBlanket.GetState_VerticesCount(); verticesCount++)
             {
-                DXP.Point vertex = ISch_PolygonHelper.GetState_Vertex(schBlanket, verticesCount);
+                rt_basic.TLocation vertex = ISch_PolygonHelper.GetState_Vertex(schBlanket, verticesCount);
                 points.Add(new PointDto { X = vertex.X, Y = vertex.Y });
             }
             return new Blanket

@@ -200,7 +200,7 @@ public partial class CompiledNetExporter : INetExportStrategy
       ILine line = net.DM_Lines(i);
       if (!line.DM_IsInferredObject() && dataModel.SupportsInterface(line.DM_SchHandle(), out object schObject))
       {
-        if (schObject is SCH.ISch_Wire wire)
+        if (schObject is ISch_Wire wire)
         {
           return wire.GetState_UniqueId();
         }
@@ -463,7 +463,7 @@ public class NetExporter
         continue;
       }
 
-      DXP.Point location = entry.GetState_SchOwnerHarnessConnector().GetState_Location();
+      rt_basic.TLocation location = entry.GetState_SchOwnerHarnessConnector().GetState_Location();
       // An entry whose owner's location key matches no collected connector is silently dropped.
       if (!harnessConnectorByLocation.TryGetValue(location.X.ToString() + location.Y.ToString(), out Dto.WiringObjects.HarnessConnector connector))
       {
@@ -509,8 +509,8 @@ public class NetExporter
 
   private static Dto.WiringObjects.Segment ExportBusEntry(ISch_Line busEntry)
   {
-    DXP.Point location = busEntry.GetState_Location();
-    DXP.Point corner = busEntry.GetState_Corner();
+    rt_basic.TLocation location = busEntry.GetState_Location();
+    rt_basic.TLocation corner = busEntry.GetState_Corner();
     Style style = SchematicGraphicalObjectExporter.ParseStyle(busEntry, false, busEntry.GetState_LineWidth().ToString());
     return new()
     {

@@ -35,7 +35,7 @@ public class SchematicExporter
 
     internal SchematicDocument ExportSchematic(IDocument document, ISch_Document schDocument, bool isProjectCompiled)
     {
-        EDP.IUnifiedDataModel dataModel = EDP.IProjectHelper.DM_DataModel(EDP.IDocumentHelper.DM_Project(document));
+        IUnifiedDataModel dataModel = EDP.IProjectHelper.DM_DataModel(EDP.IDocumentHelper.DM_Project(document));
         int currentFont = schDocument.GetState_SystemFont();
         DesignReviewFontManager designReviewFontManager = new DesignReviewFontManager(fontManager, currentFont);
 

@@ -64,7 +64,7 @@ namespace ExportProject.Utils
                     case "manualJunction":
                         return new ManualJunction();
                     case "net":
-                        return new Net();
+                        return new Sch.Dto.WiringObjects.Net();
                     case "port":
                         return new Port();
                     case "powerObject":
@@ -82,7 +82,7 @@ namespace ExportProject.Utils
                 switch (jsonObject["type"].ToString())
                 {
                     case "arc":
-                        return new Arc();
+                        return new Sch.Dto.DrawingObjects.Arc();
                     case "blanket":
                         return new Blanket();
                     case "bezier":
@@ -116,7 +116,7 @@ namespace ExportProject.Utils
                     case "pinLabel":
                         return new Sch.Dto.PinLabel();
                     case "polygon":
-                        return new Polygon();
+                        return new Sch.Dto.DrawingObjects.Polygon();
                     case "polyline":
                         return new Polyline();
                     case "probe":

@@ -20,4 +20,5 @@ public interface IPcbObjectVisitor
     void Visit(Arc arc);
     void Visit(Fill fill);
     void Visit(Net net);
+    void Visit(Layer layer);
 }

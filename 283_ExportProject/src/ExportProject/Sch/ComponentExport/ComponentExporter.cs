@@ -69,7 +69,7 @@ namespace ExportProject.Sch.ComponentExport
             pinIterator.AddFilter_CurrentPartPrimitives();
             TObjectSet objectSet = new()
             {
-                ObjectId.Pin
+                TObjectId.ePin
             };
             pinIterator.AddFilter_ObjectSet(objectSet);
 
@@ -77,7 +77,7 @@ namespace ExportProject.Sch.ComponentExport
             // drops anything else the iterator returns.
             for (ISch_BasicContainer schObject = pinIterator.FirstSchObject(); schObject != null; schObject = pinIterator.NextSchObject())
             {
-                if (schObject.GetState_ObjectId() == ObjectId.Pin)
+                if (schObject.GetState_ObjectId() == TObjectId.ePin)
                 {
                     pins.Add(SchematicGraphicalObjectExporter.PinGraphics(fontManager, schObject as ISch_Pin));
                 }
@@ -105,10 +105,10 @@ namespace ExportProject.Sch.ComponentExport
                 switch (container.GetState_ObjectId())
                 {
                     // Pin
-                    case ObjectId.Pin:
+                    case TObjectId.ePin:
                         continue;
                     // Designator
-                    case ObjectId.Designator:
+                    case TObjectId.eDesignator:
                         continue;
                 }
 
@@ -139,14 +139,14 @@ namespace ExportProject.Sch.ComponentExport
             var propertyIterator = schComponent.SchIterator_Create();
             TObjectSet objectSet = new()
             {
-                ObjectId.Parameter,
-                ObjectId.Implementation
+                TObjectId.eParameter,
+                TObjectId.eImplementation
             };
             propertyIterator.AddFilter_ObjectSet(objectSet);
 
             for (var schObject = propertyIterator.FirstSchObject(); schObject != null; schObject = propertyIterator.NextSchObject())
             {
-                if (ObjectId.Parameter.Equals(schObject.GetState_ObjectId()))
+                if (TObjectId.eParameter.Equals(schObject.GetState_ObjectId()))
                 {
                     var schParameter = (schObject as ISch_Parameter)!;
                     var paramName = schParameter.GetState_Name();
@@ -167,7 +167,7 @@ namespace ExportProject.Sch.ComponentExport
                         });
                     }
                 }
-                else if (ObjectId.Implementation.Equals(schObject.GetState_ObjectId()))
+                else if (TObjectId.eImplementation.Equals(schObject.GetState_ObjectId()))
                 {
                     var schImplementation = (schObject as ISch_Implementation)!;
                     // Only the current PCBLIB footprint sets Footprint; a footprint that is not

@@ -27,7 +27,7 @@ namespace ExportProject.Sch.ComponentExport
             var componentIterator = sch_Document.SchIterator_Create();
             TObjectSet objectSet = new()
             {
-                ObjectId.Component
+                TObjectId.eSchComponent
             };
             componentIterator.AddFilter_ObjectSet(objectSet);
 
