@@ -120,7 +120,7 @@ namespace ExportProject.Sch
         {
             // A cross-style marker is drawn with zero line size, and every other symbol with
             // small.
-            TSize size = ISch_NoERCHelper.GetSymbol(schNoErc).Equals(TNoERCSymbol.eNoERC_CrossX) ? TSize.eZeroSize : TSize.eSmall;
+            TSize size = ISch_NoERCHelper.GetSymbol(schNoErc).Equals(TNoERCSymbol.eNoERCSymbolX) ? TSize.eZeroSize : TSize.eSmall;
             return new NoErc
             {
                 X = ISch_GraphicalObjectHelper.GetState_Location(schNoErc).X,

@@ -386,7 +386,7 @@ public class NetExporter
           BoundingBox = SchematicGraphicalObjectExporter.BoundingBoxGraphic(connector),
           Style = style,
           NetName = SchematicGraphicalObjectExporter.LabelGraphics(fontManager, connector, true, true),
-          StyleRight = connector.GetCrossSheetConnectorStyle() == TCrossSheetConnectorStyle.eCrossSheetConnector_Right,
+          StyleRight = connector.GetCrossSheetConnectorStyle() == TCrossSheetConnectorStyle.eCrossSheetConnectorRight,
           RenderOrder = nextRenderOrder(),
         });
       }
@@ -474,7 +474,7 @@ public class NetExporter
       {
         Id = Guid.NewGuid().ToString(),
         Text = entry.GetState_Text(),
-        Style = SchematicGraphicalObjectExporter.ParseStyle(entry, true, TSize.eSmallest.ToString()),
+        Style = SchematicGraphicalObjectExporter.ParseStyle(entry, true, TSize.sz_Smallest.ToString()),
         TextStyle = new()
         {
           Color = ConvertUtils.ConvertEndians(entry.GetState_TextColor()),

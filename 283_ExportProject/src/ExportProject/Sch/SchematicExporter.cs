@@ -93,7 +93,7 @@ public class SchematicExporter
 
             // In landscape orientation the custom width and height are swapped, and so are the
             // zone counts. For example 1000 x 800 becomes SheetSizeX 800, SheetSizeY 1000.
-            if (TSheetOrientation.eSheetOrientationLandscape.Equals(
+            if (TSheetOrientation.eLandscape.Equals(
                     ISch_DocumentHelper.GetState_WorkspaceOrientation(schDocument)))
             {
                 (sizeX, sizeY) = (sizeY, sizeX);
@@ -138,7 +138,7 @@ public class SchematicExporter
             Date = DateTime.Now.ToShortDateString(),
             FilePath = Path.GetFileName(schDocument.GetState_DocumentName()),
             TextStyle = textStyle,
-            Style = SchematicGraphicalObjectExporter.ParseStyle(schDocument, schDocument.GetState_BorderOn(), TSize.eSizeSmall.ToString()),
+            Style = SchematicGraphicalObjectExporter.ParseStyle(schDocument, schDocument.GetState_BorderOn(), TSize.eSmall.ToString()),
         };
     }
 

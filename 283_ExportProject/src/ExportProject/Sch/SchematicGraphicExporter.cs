@@ -44,7 +44,7 @@ namespace ExportProject.Sch
             result.Name = SchematicGraphicalObjectExporter.LabelGraphics(fontManager, schSheetSymbol.GetState_SchSheetName());
             result.FileName = SchematicGraphicalObjectExporter.LabelGraphics(fontManager, schSheetSymbol.GetState_SchSheetFileName());
             // Any symbol type other than the regular one counts as managed.
-            result.IsManaged = !TSheetSymbolType.eSheetSymbol_Regular.Equals(schSheetSymbol.GetState_SymbolType());
+            result.IsManaged = !TSheetSymbolType.eSheetSymbolType_Normal.Equals(schSheetSymbol.GetState_SymbolType());
             // The symbol takes its render order before its entries do, so entries draw above the
             // symbol body.
             result.RenderOrder = nextRenderOrder();

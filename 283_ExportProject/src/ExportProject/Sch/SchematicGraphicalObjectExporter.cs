@@ -286,7 +286,7 @@ internal class SchematicGraphicalObjectExporter
     /// </summary>
     private static DesignReviewFontManager.Font DetermineFontId(int customFontId, Rt_Schematic.TPinItemMode pinItemMode, DesignReviewFontManager fontManager) =>
         // Use the custom font only if the appropriate flag is set
-        pinItemMode.Equals(Rt_Schematic.TPinItemMode.eCustom) ? fontManager.GetFont(customFontId) : fontManager.GetFontOverride(1);
+        pinItemMode.Equals(Rt_Schematic.TPinItemMode.ePinItemMode_Custom) ? fontManager.GetFont(customFontId) : fontManager.GetFontOverride(1);
 
     /// <summary>
     /// Complex text is visible unless it is marked hidden, and it keeps its own font rather than
@@ -544,7 +544,7 @@ internal class SchematicGraphicalObjectExporter
             Orientation = schSheetEntry.GetState_Style().ToString(),
             IoType = schSheetEntry.GetState_IOType().ToString(),
             HarnessType = harnessType,
-            Style = ParseStyle(schSheetEntry, true, Rt_Schematic.TSize.eSmallest.ToString()),
+            Style = ParseStyle(schSheetEntry, true, Rt_Schematic.TSize.sz_Smallest.ToString()),
             IsHarnessObject = isHarnessObject,
             UniqueId = schSheetEntry.GetState_UniqueId(),
             IdentifierString = schSheetEntry.GetState_IdentifierString(),
@@ -567,7 +567,7 @@ internal class SchematicGraphicalObjectExporter
         // Any side not listed leaves the label at 0,0.
         switch (schSheetEntry.GetState_Side())
         {
-            case Rt_Schematic.TLeftRightSide.eBottom:
+            case Rt_Schematic.TLeftRightSide.eBottomSide:
                 x = coord.x1;
                 y = coord.y1 + 1500000;
                 break;
@@ -575,11 +575,11 @@ internal class SchematicGraphicalObjectExporter
                 x = coord.x1 + 1500000;
                 y = coord.y1;
                 break;
-            case Rt_Schematic.TLeftRightSide.eRight:
+            case Rt_Schematic.TLeftRightSide.eRightSide:
                 x = coord.x2 - 3000000;
                 y = coord.y1;
                 break;
-            case Rt_Schematic.TLeftRightSide.eTop:
+            case Rt_Schematic.TLeftRightSide.eTopSide:
                 x = coord.x1;
                 y = coord.y1 - 1000000;
                 break;
