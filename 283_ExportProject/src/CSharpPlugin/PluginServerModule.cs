@@ -27,16 +27,18 @@ namespace CSharpPlugin
             new Commands().Command_ExportProject(argView, ref argParameters);
         }
 
-        internal void Command_ARKExportProject(IServerDocumentView argView, ref string argParameters)
+        internal void Command_ARKExportProject(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
+            string parameters = argParameters.ToString();
             Logger.Debug("PluginServerModule.ARKExportProject()");
-            new Commands().Command_ARKExportProject(argView, ref argParameters);
+            new Commands().Command_ARKExportProject(argView, ref parameters);
         }
 
-        internal void Command_GenerateSystemBOM(IServerDocumentView argView, ref string argParameters)
+        internal void Command_GenerateSystemBOM(IServerDocumentView argView, System.Text.StringBuilder argParameters)
         {
+            string parameters = argParameters.ToString();
             Logger.Debug("PluginServerModule.GenerateSystemBOM()");
-            new Commands().Command_GenerateSystemBOM(argView, ref argParameters);
+            new Commands().Command_GenerateSystemBOM(argView, ref parameters);
         }
 
 
