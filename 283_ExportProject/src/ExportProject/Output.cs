@@ -19,7 +19,7 @@ namespace ExportProject
                 return;
             }
 
-            Workspace.DM_AddOutputLine(message, false, false);
+            Workspace.DM_AddOutputLine(new System.Text.StringBuilder(message), false, false);
         }
     }
 }

@@ -245,7 +245,7 @@ internal class SchematicGraphicalObjectExporter
             schPin.GetState_Location(),
             schPin.GetState_Orientation(),
             DetermineFontId(schPin.GetState_Designator_CustomFontID(), schPin.GetState_Designator_FontMode(), fontManager),
-            schPin.GetState_Designator_CustomColor());
+            (int)schPin.GetState_Designator_CustomColor());
         designatorLabel.Margin = schPin.GetState_Designator_CustomPosition_Margin();
         designatorLabel.Rotation = schPin.GetState_Designator_CustomPosition_RotationRelative().ToString();
         designatorLabel.Anchor = schPin.GetState_Designator_CustomPosition_RotationAnchor().ToString();
@@ -257,7 +257,7 @@ internal class SchematicGraphicalObjectExporter
             schPin.GetState_Location(),
             schPin.GetState_Orientation(),
             DetermineFontId(schPin.GetState_Name_CustomFontID(), schPin.GetState_Name_FontMode(), fontManager),
-            schPin.GetState_Name_CustomColor());
+            (int)schPin.GetState_Name_CustomColor());
         nameLabel.Margin = schPin.GetState_Name_CustomPosition_Margin();
         nameLabel.Rotation = schPin.GetState_Name_CustomPosition_RotationRelative().ToString();
         nameLabel.Anchor = schPin.GetState_Name_CustomPosition_RotationAnchor().ToString();
