@@ -6,6 +6,8 @@ namespace EDP
     public static class IBomManagerFactoryHelper
     {
         public static IBomManager GetManagerForProject(IBomManagerFactory factory, IProject project) => factory.GetManagerForProject(project);
+
+        public static IBomManager GetManagerForDocument(IBomManagerFactory factory, IDocument document) => factory.GetManagerForDocument(document);
     }
 
     public static class IBomManagerHelper

@@ -12,5 +12,11 @@ namespace SCH
         public static TUnitSystem GetState_UnitSystem(ISch_Document document) => document.GetState_UnitSystem();
 
         public static void SetState_WorkspaceOrientation(ISch_Document document, TSheetOrientation argValue) => document.SetState_WorkspaceOrientation(argValue);
+
+        public static TSheetOrientation GetState_WorkspaceOrientation(ISch_Document document) => document.GetState_WorkspaceOrientation();
+
+        public static TSheetStyle GetState_SheetStyle(ISch_Document document) => document.GetState_SheetStyle();
+
+        public static TSheetDocumentBorderStyle GetState_DocumentBorderStyle(ISch_Document document) => document.GetState_DocumentBorderStyle();
     }
 }

@@ -10,5 +10,7 @@ namespace SCH
         public static ISch_Iterator SchLibIterator_Create(ISch_Lib library) => library.SchLibIterator_Create();
 
         public static ISch_Component GetState_Current_SchComponent(ISch_Lib library) => library.GetState_Current_SchComponent();
+
+        public static ISch_Component GetState_SchComponentByLibRef(ISch_Lib library, string argLibRef) => library.GetState_SchComponentByLibRef(argLibRef);
     }
 }
