@@ -48,7 +48,7 @@ public partial class Commands
         string outputFolderPath = GetRequiredParameter(argParameters, ParameterName.OutputFolder);
 
         IWorkspace workspace = IClientHelper.GetDXPWorkspace(DXP.GlobalVars.Client) as IWorkspace;
-        IProject project = IWorkspaceHelper.DM_OpenProject(workspace, projectPath, false);
+        IProject project = workspace.DM_OpenProject(projectPath, false);
         // The BOM document comes first. A PCB document is searched only when there is no BOM
         // document and the project has no flattened document.
         IDocument document = GetFirstDocument(project, "BOM");
