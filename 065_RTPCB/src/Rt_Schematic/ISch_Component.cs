@@ -374,5 +374,7 @@ namespace Rt_Schematic
         bool IsGenericComponent();
 
         void SetState_SymbolReference([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>The designator with the part's suffix (U1A) of the given part.</summary>
+        string FullPartDesignator(int partId);
     }
 }

@@ -337,5 +337,6 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool HasServerDocument();
+        bool GetState_TitleBlockOn();
     }
 }

@@ -18,5 +18,6 @@ namespace Rt_Schematic
         bool IsFontVertical(int argFontID);
         // The default horizontal system font's id (the painter's image captions); the data model's font manager gives it.
         int GetState_DefaultHorizontalSysFontId();
+        int GetFontSize(int argFontId);
     }
 }

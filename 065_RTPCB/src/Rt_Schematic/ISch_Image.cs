@@ -212,5 +212,8 @@ namespace Rt_Schematic
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_KeepAspect();
+        /// <summary>The image file's full path.</summary>
+        string FullPath();
+        void SaveImageToFile(string fileName);
     }
 }

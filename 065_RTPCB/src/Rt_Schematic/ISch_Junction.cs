@@ -179,5 +179,6 @@ namespace Rt_Schematic
         void SetState_Locked([MarshalAs(UnmanagedType.I1)] bool argValue);
 
         TSize GetState_Size();
+        bool GetState_Locked();
     }
 }

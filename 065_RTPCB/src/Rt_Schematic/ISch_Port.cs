@@ -219,5 +219,8 @@ namespace Rt_Schematic
         void SetState_FontId(int argFontId);
 
         void SetState_BorderWidth(TSize argValue);
+        /// <summary>The colour of the harness the port carries.</summary>
+        uint GetState_HarnessColor();
+        TPortConnectedEnd GetState_ConnectedEnd();
     }
 }

@@ -202,5 +202,7 @@ namespace Rt_Schematic
         void SetState_DistanceFromTop(int argValue);
 
         void SetState_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        /// <summary>The colour of the harness the entry carries.</summary>
+        uint GetState_HarnessColor();
     }
 }

@@ -183,5 +183,6 @@ namespace Rt_Schematic
         int GetState_ScaleFactor();
 
         TSize GetState_LineWidth();
+        bool GetState_IsMirrored();
     }
 }
