@@ -12,15 +12,11 @@ namespace Melnotro.VariantManager.UI.ViewModels.Parameters;
 /// </summary>
 public class VariantSelectorItemViewModel : ViewModelBase
 {
-    private readonly IVariantManagerDocument document;
-    private readonly IVariantManagerRepository repository;
     private bool isChecked;
 
     public VariantSelectorItemViewModel(IVariantManagerDocument document, IVariant variant, IVariantManagerRepository repository, IMessenger messenger)
         : base(messenger)
     {
-        this.document = document;
-        this.repository = repository;
         DataModel = variant;
     }
 
