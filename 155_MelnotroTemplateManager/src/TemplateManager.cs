@@ -5,7 +5,6 @@ using Melnotro.TemplateManager.Common.Interfaces;
 using Melnotro.TemplateManager.DataInfo;
 using Melnotro.TemplateManager.DataProviders;
 using Melnotro.TemplateManager.Views;
-using Basic.DotNetHelpers;
 using DXP;
 using EDP;
 using System;
@@ -22,7 +21,6 @@ using RT_Workspace;
 using Rt_EDesignData;
 using Rt_EDMS;
 using IInterfaces = RT_CommonInterfaces.IInterfaces;
-using ListAdapter = Basic.DotNetHelpers.Factory;
 using IListAdapter = RT_InterfaceListAdapter.IInterfaceListAdapter;
 using RT_ComponentSearch;
 using RT_ClientServerInterface;
@@ -32,7 +30,7 @@ using MessageBox = Melnotro.Controls.Wpf.MessageBox;
 
 namespace Melnotro.TemplateManager
 {
-    public class TemplateManager :
+    public partial class TemplateManager :
             ITemplateManager, ITemplateManagerOptions
             , IServerEventHandler, INotificationHandler
     {
@@ -250,7 +248,7 @@ namespace Melnotro.TemplateManager
 
             // BOM layouts are uploaded from a file chosen on disk instead of being created in the
             // template editor, so the Preferences form is not closed for them.
-            if (kind == RT_Workspace.TTemplateKind.TTemplateKind_BOM_Layout)
+            if (kind == RT_Workspace.TTemplateKind.tkBOM)
             {
                 refreshRequired = AddNewBOMTemplate(designData, vault);
                 return;
@@ -366,7 +364,7 @@ namespace Melnotro.TemplateManager
 
             // Project templates are released as a project; other kinds are pushed through a binary
             // upload with the document type that matches the kind.
-            if (kind == TTemplateKind.TTemplateKind_PDN)
+            if (kind == TTemplateKind.tkProject)
             {
                 string revisionName = System.IO.Path.GetFileNameWithoutExtension(fullFileName);
                 DXP.Utils.SetParamterValue(ref paramters, "RevisionName", revisionName);
@@ -504,13 +502,13 @@ namespace Melnotro.TemplateManager
         /// </summary>
         private bool AddNewBOMTemplate(IEDesignDataInterface designData, IEDMS_Vault vault)
         {
-            string fullFileName = ChooseTemplateFromDisk(TTemplateKind.TTemplateKind_BOM_Layout);
+            string fullFileName = ChooseTemplateFromDisk(TTemplateKind.tkBOM);
             if (string.IsNullOrEmpty(fullFileName) || !File.Exists(fullFileName))
             {
                 return false;
             }
 
-            bool isValidTemplateFiled = Common.Utils.IsSupportedTemplateFile(fullFileName, TTemplateKind.TTemplateKind_BOM_Layout, false);
+            bool isValidTemplateFiled = Common.Utils.IsSupportedTemplateFile(fullFileName, TTemplateKind.tkBOM, false);
             if (!isValidTemplateFiled)
             {
                 ShowInvalidTemplateFileToUploadWarning();
@@ -568,7 +566,7 @@ namespace Melnotro.TemplateManager
 
             // Only project templates carry the vault GUID; the SendToVault branch gets the target
             // only through the folder and content type GUIDs.
-            if (kind == RT_Workspace.TTemplateKind.TTemplateKind_PDN)
+            if (kind == RT_Workspace.TTemplateKind.tkProject)
             {
                 DXP.Utils.SetParamterValue(ref paramters, "ProjFileName", fullFileName);
                 DXP.Utils.SetParamterValue(ref paramters, "KeepFoldersAndContent", "False");
@@ -830,10 +828,10 @@ namespace Melnotro.TemplateManager
                 return;
             }
 
-            IListAdapter itemAdapter = ListAdapter.CreateInterfaceListAdapter();
+            IListAdapter itemAdapter = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
             itemAdapter.Add(item);
 
-            IListAdapter itemRevisionAdapter = ListAdapter.CreateInterfaceListAdapter();
+            IListAdapter itemRevisionAdapter = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
             itemRevisionAdapter.Add(itemRevision);
 
             managed.BatchEditItemRevision(vault, folder, itemAdapter.AsInterfaceList(), itemRevisionAdapter.AsInterfaceList());
@@ -851,7 +849,7 @@ namespace Melnotro.TemplateManager
         /// </summary>
         private string GetModelTypeToChooseFromServer(TTemplateKind kind)
         {
-            if (kind == TTemplateKind.TTemplateKind_PCBLib)
+            if (kind == TTemplateKind.tkFootprint)
             {
                 return "PCBLIB";
             }

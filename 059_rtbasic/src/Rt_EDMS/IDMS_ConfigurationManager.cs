@@ -19,5 +19,10 @@ namespace Rt_EDMS
         IEDMS_ConfigurationItem ConfigurationGetOutJob(int argIndex);
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsDefaultConfiguration();
+        // The server's configuration items of a kind (templates of a kind, layer stacks ...), read
+        // once and kept until invalidated (the template manager's server templates).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_CommonInterfaces.IInterfaces ConfigurationItemList(TConfigItemType argItemType);
+        void ConfigurationInvalidateItems(TConfigItemType argItemType);
     }
 }

@@ -8,7 +8,7 @@ namespace Rt_EDMS
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IULB_ItemRevisionsResult : IEDM_AsyncResult
+    public interface IULB_ItemRevisionsResult : IEDM_AsyncBasicResult
     {
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetFound();

@@ -44,5 +44,7 @@ namespace Rt_EDMS
         TEDMS_VaultFlag_CreateLocalCopy,
         EDMS_VAULT_FLAG_NO_DOWNLOADING,
         edmsvf_DontWait,
+        // The template manager's: a change is made even while the multi-site replication holds a lock.
+        efIgnoreMultiSiteReplicationLock,
     }
 }

@@ -16,5 +16,7 @@ namespace Rt_EDMS
         EDM_OC_ITEM,
         EDM_OC_ITEM_REVISION,
         EDMOBJ_FILE,
+        // The template manager's name: a folder revision (the object an ACL entry shares).
+        ocFolderRevision,
     }
 }

@@ -42,5 +42,13 @@ namespace Rt_EDesignData
         /// <summary>The actions on projects kept in version control (adding one, finding a design vault).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDesignData_VcsBasedProjectActions GetVcsBasedProjectActions();
+        /// <summary>Uploads files (named by the parameters) as a binary document into a new or given item revision; true when started.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool FreeBynaryUpload([In, Out, MarshalAs(UnmanagedType.BStr)] ref string argParameters);
+        /// <summary>Creates an item and its first revision in a folder (the parameters name vault, folder and content type).</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool CreateNewItemExt([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string argParameters, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_Item argItem, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_ItemRevision argItemRevision);
+        /// <summary>Deletes the vault's items (GUIDs with their ids), asking first when told to.</summary>
+        void DeleteItems([MarshalAs(UnmanagedType.I1)] bool argConfirm, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemHRIDs);
     }
 }

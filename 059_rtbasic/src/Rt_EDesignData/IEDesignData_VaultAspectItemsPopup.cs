@@ -32,5 +32,7 @@ namespace Rt_EDesignData
         void ShowItemsPopup([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argItems, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argRevisions, [In, MarshalAs(UnmanagedType.Interface)] IEDMS_GridDataProvider argDataProvider, int argX, int argY);
         /// <summary>Creates an item of the content type in the folder and opens it for editing.</summary>
         void CreateAndEditItem([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.Interface)] IULB_Folder argFolder, [In, MarshalAs(UnmanagedType.BStr)] string argContentTypeGUID, [In, MarshalAs(UnmanagedType.Interface)] object argOwner);
+        /// <summary>Opens the history of an item.</summary>
+        void OpenItemHistory([In, MarshalAs(UnmanagedType.Interface)] IEDMS_Vault argVault, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID);
     }
 }

@@ -962,16 +962,17 @@ namespace RT_Workspace
 		tkScriptBasUnit = 24,
 		tkHarnessWiring = 25,
 		tkHarnessLayout = 26,
-		tkElectronicsSystemDesignDocument = 27
+		tkElectronicsSystemDesignDocument = 27,
+		// Another version's netlist templates (the template manager's); TTemplateKindSet's 4 bytes hold it.
+		tkNetlist = 28
 	}
 	public static class TTemplateKindConsts
 	{
 		public const TTemplateKind First = TTemplateKind.tkBOM;
 		/// <summary>
-		/// Last is tkElectronicsSystemDesignDocument = 27. A kind numbered above it falls outside
-		/// First..Last.
+		/// Last is tkNetlist = 28. A kind numbered above it falls outside First..Last.
 		/// </summary>
-		public const TTemplateKind Last = TTemplateKind.tkElectronicsSystemDesignDocument;
+		public const TTemplateKind Last = TTemplateKind.tkNetlist;
 	}
 	/// <summary>
 	/// tsAny is 0, so default(TTemplateSource) places no limit on the source.

@@ -142,29 +142,29 @@ namespace Melnotro.TemplateManager.Common
 		/// </summary>
 		public static readonly RT.TTemplateKind[] SupportedDefaultTemplateKinds = new[]
 		{
-			RT.TTemplateKind.cTTemplateKindSchematic,
-			RT.TTemplateKind.cTTemplateKindPCB,
-			RT.TTemplateKind.cTTemplateKindDraftsmanDocument,
-			RT.TTemplateKind.cTTemplateKindSymbol,
-			RT.TTemplateKind.cTTemplateKindFootprint,
-			RT.TTemplateKind.cTTemplateKindActiveBOM,
-			RT.TTemplateKind.cTTemplateKindOutputJob,
-			RT.TTemplateKind.cTTemplateKindMultiBoardSchematic,
-			RT.TTemplateKind.cTTemplateKindMultiBoardAssembly,
-			RT.TTemplateKind.cTTemplateKindCAMDocument,
-			RT.TTemplateKind.cTTemplateKindDBLib,
-			RT.TTemplateKind.cTTemplateKindDBLink,
-			RT.TTemplateKind.cTTemplateKindPcb3DLib,
-			RT.TTemplateKind.cTTemplateKindDelphiUnit,
-			RT.TTemplateKind.cTTemplateKindDelphiForm,
-			RT.TTemplateKind.cTTemplateKindVBSUnit,
-			RT.TTemplateKind.cTTemplateKindVBSForm,
-			RT.TTemplateKind.cTTemplateKindJSUnit,
-			RT.TTemplateKind.cTTemplateKindJSForm,
-			RT.TTemplateKind.cTTemplateKindTclUnit,
-			RT.TTemplateKind.cTTemplateKindBasUnit,
-			RT.TTemplateKind.cTTemplateKindHarnessWiring,
-			RT.TTemplateKind.cTTemplateKindHarnessLayout
+			RT.TTemplateKind.tkSchematic,
+			RT.TTemplateKind.tkPCB,
+			RT.TTemplateKind.tkDraftsmanDocument,
+			RT.TTemplateKind.tkSymbol,
+			RT.TTemplateKind.tkFootprint,
+			RT.TTemplateKind.tkActiveBOM,
+			RT.TTemplateKind.tkOutputJob,
+			RT.TTemplateKind.tkMultiBoardSchematic,
+			RT.TTemplateKind.tkMultiBoardAssembly,
+			RT.TTemplateKind.tkCAMTastic,
+			RT.TTemplateKind.tkDatabaseLib,
+			RT.TTemplateKind.tkDatabaseLink,
+			RT.TTemplateKind.tkPcb3DLib,
+			RT.TTemplateKind.tkScriptDSUnit,
+			RT.TTemplateKind.tkScriptDSForm,
+			RT.TTemplateKind.tkScriptVBSUnit,
+			RT.TTemplateKind.tkScriptVBSForm,
+			RT.TTemplateKind.tkScriptJSUnit,
+			RT.TTemplateKind.tkScriptJSForm,
+			RT.TTemplateKind.tkScriptTclUnit,
+			RT.TTemplateKind.tkScriptBasUnit,
+			RT.TTemplateKind.tkHarnessWiring,
+			RT.TTemplateKind.tkHarnessLayout
 		};
 
 		/// <summary>
@@ -172,16 +172,16 @@ namespace Melnotro.TemplateManager.Common
 		/// </summary>
 		public static readonly List<RT.TTemplateKind> TemplatesGridKinds = new()
 		{
-			RT.TTemplateKind.cTTemplateKindProject,
-			RT.TTemplateKind.cTTemplateKindSchematic,
-			RT.TTemplateKind.cTTemplateKindBOM,
-			RT.TTemplateKind.cTTemplateKindDraftsmanDocument,
-			RT.TTemplateKind.cTTemplateKindDraftsmanSheet,
-			RT.TTemplateKind.cTTemplateKindFootprint,
-			RT.TTemplateKind.cTTemplateKindLayerStack,
-			RT.TTemplateKind.cTTemplateKindOutputJob,
-			RT.TTemplateKind.cTTemplateKindHarnessWiring,
-			RT.TTemplateKind.cTTemplateKindHarnessLayout
+			RT.TTemplateKind.tkProject,
+			RT.TTemplateKind.tkSchematic,
+			RT.TTemplateKind.tkBOM,
+			RT.TTemplateKind.tkDraftsmanDocument,
+			RT.TTemplateKind.tkDraftsmanSheet,
+			RT.TTemplateKind.tkFootprint,
+			RT.TTemplateKind.tkLayerStack,
+			RT.TTemplateKind.tkOutputJob,
+			RT.TTemplateKind.tkHarnessWiring,
+			RT.TTemplateKind.tkHarnessLayout
 		};
 
 		/// <summary>
@@ -190,29 +190,29 @@ namespace Melnotro.TemplateManager.Common
 		/// </summary>
 		public static readonly List<RT.TTemplateKind> DefaultsGridKinds = new()
 		{
-			RT.TTemplateKind.cTTemplateKindSchematic,
-			RT.TTemplateKind.cTTemplateKindPCB,
-			RT.TTemplateKind.cTTemplateKindActiveBOM,
-			RT.TTemplateKind.cTTemplateKindDraftsmanDocument,
-			RT.TTemplateKind.cTTemplateKindSymbol,
-			RT.TTemplateKind.cTTemplateKindFootprint,
-			RT.TTemplateKind.cTTemplateKindOutputJob,
-			RT.TTemplateKind.cTTemplateKindMultiBoardSchematic,
-			RT.TTemplateKind.cTTemplateKindMultiBoardAssembly,
-			RT.TTemplateKind.cTTemplateKindCAMDocument,
-			RT.TTemplateKind.cTTemplateKindDBLib,
-			RT.TTemplateKind.cTTemplateKindDBLink,
-			RT.TTemplateKind.cTTemplateKindPcb3DLib,
-			RT.TTemplateKind.cTTemplateKindDelphiUnit,
-			RT.TTemplateKind.cTTemplateKindDelphiForm,
-			RT.TTemplateKind.cTTemplateKindVBSUnit,
-			RT.TTemplateKind.cTTemplateKindVBSForm,
-			RT.TTemplateKind.cTTemplateKindJSUnit,
-			RT.TTemplateKind.cTTemplateKindJSForm,
-			RT.TTemplateKind.cTTemplateKindTclUnit,
-			RT.TTemplateKind.cTTemplateKindBasUnit,
-			RT.TTemplateKind.cTTemplateKindHarnessWiring,
-			RT.TTemplateKind.cTTemplateKindHarnessLayout
+			RT.TTemplateKind.tkSchematic,
+			RT.TTemplateKind.tkPCB,
+			RT.TTemplateKind.tkActiveBOM,
+			RT.TTemplateKind.tkDraftsmanDocument,
+			RT.TTemplateKind.tkSymbol,
+			RT.TTemplateKind.tkFootprint,
+			RT.TTemplateKind.tkOutputJob,
+			RT.TTemplateKind.tkMultiBoardSchematic,
+			RT.TTemplateKind.tkMultiBoardAssembly,
+			RT.TTemplateKind.tkCAMTastic,
+			RT.TTemplateKind.tkDatabaseLib,
+			RT.TTemplateKind.tkDatabaseLink,
+			RT.TTemplateKind.tkPcb3DLib,
+			RT.TTemplateKind.tkScriptDSUnit,
+			RT.TTemplateKind.tkScriptDSForm,
+			RT.TTemplateKind.tkScriptVBSUnit,
+			RT.TTemplateKind.tkScriptVBSForm,
+			RT.TTemplateKind.tkScriptJSUnit,
+			RT.TTemplateKind.tkScriptJSForm,
+			RT.TTemplateKind.tkScriptTclUnit,
+			RT.TTemplateKind.tkScriptBasUnit,
+			RT.TTemplateKind.tkHarnessWiring,
+			RT.TTemplateKind.tkHarnessLayout
 		};
 
 		/// <summary>
@@ -221,10 +221,10 @@ namespace Melnotro.TemplateManager.Common
 		/// </summary>
 		public static readonly List<RT.TTemplateKind> DisabledForSetAsDefaultKinds = new()
 		{
-			RT.TTemplateKind.cTTemplateKindBOM,
-			RT.TTemplateKind.cTTemplateKindProject,
-			RT.TTemplateKind.cTTemplateKindDraftsmanSheet,
-			RT.TTemplateKind.cTTemplateKindLayerStack
+			RT.TTemplateKind.tkBOM,
+			RT.TTemplateKind.tkProject,
+			RT.TTemplateKind.tkDraftsmanSheet,
+			RT.TTemplateKind.tkLayerStack
 		};
 
 		/// <summary>
@@ -233,33 +233,33 @@ namespace Melnotro.TemplateManager.Common
 		/// </summary>
 		public static readonly List<RT.TTemplateKind> SortingOrderKinds = new()
 		{
-			RT.TTemplateKind.cTTemplateKindProject,
-			RT.TTemplateKind.cTTemplateKindSchematic,
-			RT.TTemplateKind.cTTemplateKindBOM,
-			RT.TTemplateKind.cTTemplateKindPCB,
-			RT.TTemplateKind.cTTemplateKindActiveBOM,
-			RT.TTemplateKind.cTTemplateKindDraftsmanDocument,
-			RT.TTemplateKind.cTTemplateKindDraftsmanSheet,
-			RT.TTemplateKind.cTTemplateKindLayerStack,
-			RT.TTemplateKind.cTTemplateKindSymbol,
-			RT.TTemplateKind.cTTemplateKindFootprint,
-			RT.TTemplateKind.cTTemplateKindOutputJob,
-			RT.TTemplateKind.cTTemplateKindMultiBoardSchematic,
-			RT.TTemplateKind.cTTemplateKindMultiBoardAssembly,
-			RT.TTemplateKind.cTTemplateKindCAMDocument,
-			RT.TTemplateKind.cTTemplateKindDBLib,
-			RT.TTemplateKind.cTTemplateKindDBLink,
-			RT.TTemplateKind.cTTemplateKindPcb3DLib,
-			RT.TTemplateKind.cTTemplateKindDelphiUnit,
-			RT.TTemplateKind.cTTemplateKindDelphiForm,
-			RT.TTemplateKind.cTTemplateKindVBSUnit,
-			RT.TTemplateKind.cTTemplateKindVBSForm,
-			RT.TTemplateKind.cTTemplateKindJSUnit,
-			RT.TTemplateKind.cTTemplateKindJSForm,
-			RT.TTemplateKind.cTTemplateKindTclUnit,
-			RT.TTemplateKind.cTTemplateKindBasUnit,
-			RT.TTemplateKind.cTTemplateKindHarnessWiring,
-			RT.TTemplateKind.cTTemplateKindHarnessLayout
+			RT.TTemplateKind.tkProject,
+			RT.TTemplateKind.tkSchematic,
+			RT.TTemplateKind.tkBOM,
+			RT.TTemplateKind.tkPCB,
+			RT.TTemplateKind.tkActiveBOM,
+			RT.TTemplateKind.tkDraftsmanDocument,
+			RT.TTemplateKind.tkDraftsmanSheet,
+			RT.TTemplateKind.tkLayerStack,
+			RT.TTemplateKind.tkSymbol,
+			RT.TTemplateKind.tkFootprint,
+			RT.TTemplateKind.tkOutputJob,
+			RT.TTemplateKind.tkMultiBoardSchematic,
+			RT.TTemplateKind.tkMultiBoardAssembly,
+			RT.TTemplateKind.tkCAMTastic,
+			RT.TTemplateKind.tkDatabaseLib,
+			RT.TTemplateKind.tkDatabaseLink,
+			RT.TTemplateKind.tkPcb3DLib,
+			RT.TTemplateKind.tkScriptDSUnit,
+			RT.TTemplateKind.tkScriptDSForm,
+			RT.TTemplateKind.tkScriptVBSUnit,
+			RT.TTemplateKind.tkScriptVBSForm,
+			RT.TTemplateKind.tkScriptJSUnit,
+			RT.TTemplateKind.tkScriptJSForm,
+			RT.TTemplateKind.tkScriptTclUnit,
+			RT.TTemplateKind.tkScriptBasUnit,
+			RT.TTemplateKind.tkHarnessWiring,
+			RT.TTemplateKind.tkHarnessLayout
 		};
 	}
 }

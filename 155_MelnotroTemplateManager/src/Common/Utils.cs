@@ -95,7 +95,7 @@ namespace Melnotro.TemplateManager.Common
                     return "FC1A77C8-015E-41BE-8C61-DDB93FE93299";
                 case TTemplateKind.tkLayerStack:
                     return "CF332978-0B52-4C68-96D3-C08953FA6EEE";
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return "CB09A478-E317-11DF-B822-12313F0024A2";
                 case TTemplateKind.tkOutputJob:
                     return "DBFEA7B9-79E6-49F3-9107-9C259A6B26DE";
@@ -139,7 +139,7 @@ namespace Melnotro.TemplateManager.Common
             }
             if (IsSameText(value, "CB09A478-E317-11DF-B822-12313F0024A2"))
             {
-                return TTemplateKind.tkPCBLibrary;
+                return TTemplateKind.tkFootprint;
             }
             if (IsSameText(value, "DBFEA7B9-79E6-49F3-9107-9C259A6B26DE"))
             {
@@ -225,7 +225,7 @@ namespace Melnotro.TemplateManager.Common
                     return "DraftsmanSheetTemplate";
                 case TTemplateKind.tkDraftsmanDocument:
                     return "DraftsmanDocumentTemplate";
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return "PCBLIB";
 
             }
@@ -264,9 +264,9 @@ namespace Melnotro.TemplateManager.Common
                     {
                         throw new Exception("Unsupported template sub kind");
                     }
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return "PCBLIB";
-                case TTemplateKind.tkSchematicLibrary:
+                case TTemplateKind.tkSymbol:
                     return "SCHLIB";
                 case TTemplateKind.tkPCB:
                     return "PCB";
@@ -318,9 +318,9 @@ namespace Melnotro.TemplateManager.Common
                     return Consts.DefaultTemplateProjectDocumentsHarness;
                 case TTemplateKind.tkDraftsmanDocument:
                     return Consts.DefaultTemplateProjectDocumentsDraftsmanDocument;
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return Consts.DefaultTemplateProjectDocumentsFootprint;
-                case TTemplateKind.tkSchematicLibrary:
+                case TTemplateKind.tkSymbol:
                     return Consts.DefaultTemplateProjectDocumentsSymbol;
                 case TTemplateKind.tkPCB:
                     return Consts.DefaultTemplateProjectDocumentsPCB;
@@ -409,9 +409,9 @@ namespace Melnotro.TemplateManager.Common
                     // GetSupportedProjectDocumentKindsByTemplateKind, missing product features are
                     // tolerated here and treated as no system-level design.
                     return GlobalVars.ProductFeatures?.GetSystemFeatures()?.IsSystemLevelDesign() == true ? Consts.FileTemplateExtensionsProject : Consts.FileTemplateExtensionsPCBProject;
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return Consts.FileTemplateExtensionsPCBLibrary;
-                case TTemplateKind.tkSchematicLibrary:
+                case TTemplateKind.tkSymbol:
                     return Consts.FileTemplateExtensionsSchematicLibrary;
                 case TTemplateKind.tkPCB:
                     return Consts.FileTemplateExtensionsPCB;
@@ -484,7 +484,7 @@ namespace Melnotro.TemplateManager.Common
             }
             if (Consts.FileTemplateExtensionsPCBLibrary.Contains(ext, StringComparer.OrdinalIgnoreCase))
             {
-                return TTemplateKind.tkPCBLibrary;
+                return TTemplateKind.tkFootprint;
             }
             if (Consts.FileTemplateExtensionsDraftsmanDocument.Contains(ext, StringComparer.OrdinalIgnoreCase))
             {
@@ -667,6 +667,24 @@ namespace Melnotro.TemplateManager.Common
         }
 
         /// <summary>
+        /// The content type's template folder as it already stands in the vault (its default path
+        /// walked without creating a level), when the user may write to it; null otherwise.
+        /// </summary>
+        private static IULB_Folder GetTemplateFolderByContentType(IEDMS_Vault vault, string contentTypeGuid)
+        {
+            IULB_Folder folder = null;
+            foreach (var folderTuple in GetTemplateFolderStructure(contentTypeGuid))
+            {
+                folder = vault.FolderByHRID(folderTuple.Item1, folder == null ? string.Empty : folder.GetGUID());
+                if (folder == null)
+                {
+                    return null;
+                }
+            }
+            return folder != null && HasFolderWriteAccess(folder) ? folder : null;
+        }
+
+        /// <summary>
         /// Each tuple is an HRID and a folder type GUID, ordered from root to leaf;
         /// GetOrCreateTemplateFolderByDefaultPath depends on this order. Content types without a
         /// branch below get only the two root levels.
@@ -769,7 +787,7 @@ namespace Melnotro.TemplateManager.Common
             {
                 BuildSupportedTemplateFileExtensionPattern(builder, "Layer Stack-up File", Consts.FileTemplateExtensionsLayerStack);
             }
-            if (kind == null || kind == TTemplateKind.tkPCBLibrary)
+            if (kind == null || kind == TTemplateKind.tkFootprint)
             {
                 BuildSupportedTemplateFileExtensionPattern(builder, "PCB Library File", Consts.FileTemplateExtensionsPCBLibrary);
             }
@@ -804,10 +822,10 @@ namespace Melnotro.TemplateManager.Common
                 case TTemplateKind.tkDraftsmanDocument:
                     BuildSupportedTemplateFileExtensionPattern(builder, "Draftsman Document File", Consts.FileTemplateExtensionsDraftsmanDocumentDefault);
                     break;
-                case TTemplateKind.tkSchematicLibrary:
+                case TTemplateKind.tkSymbol:
                     BuildSupportedTemplateFileExtensionPattern(builder, "Schematic Library", Consts.FileTemplateExtensionsSchematicLibrary);
                     break;
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     BuildSupportedTemplateFileExtensionPattern(builder, "PCB Library", Consts.FileTemplateExtensionsPCBLibrary);
                     break;
                 case TTemplateKind.tkActiveBOM:
@@ -877,9 +895,9 @@ namespace Melnotro.TemplateManager.Common
                     return folders + "|" + "864DA83E-1A67-4025-B131-2693EB12AAC6" + "|" + "CB55DA5A-E317-11DF-B822-12313F0024A2"; // DocumentTypeDefinition_GUID, SCHLibDocumentKindTypeDefinition_GUID
                 case TTemplateKind.tkPCB:
                     return folders + "|" + "FC1A77C8-015E-41BE-8C61-DDB93FE93299"; // ProjectDocKindTypeDefinition_GUID
-                case TTemplateKind.tkSchematicLibrary:
+                case TTemplateKind.tkSymbol:
                     return folders + "|" + "CB22DA24-E317-11DF-B822-12313F0024A2"; // SCHLibraryDocKindTypeDefinition_GUID
-                case TTemplateKind.tkPCBLibrary:
+                case TTemplateKind.tkFootprint:
                     return folders + "|" + "CB09A478-E317-11DF-B822-12313F0024A2"; // PCBLibFileDocumentKind_TypeDefinition_GUID
                 case TTemplateKind.tkDraftsmanDocument:
                     return folders + "|" + "AF3131C3-D4E7-446B-9AB4-E602454698AC"; // DraftsmanDocumentTypeDefinition_GUID

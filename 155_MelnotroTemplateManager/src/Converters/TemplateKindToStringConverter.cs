@@ -18,85 +18,85 @@ namespace Melnotro.TemplateManager.Converters
 			{
 				switch (kind)
 				{
-					case RT.TTemplateKind.cTTemplateKindBOM:
+					case RT.TTemplateKind.tkBOM:
 						result = "BOM";
 						break;
-					case RT.TTemplateKind.cTTemplateKindSchematic:
+					case RT.TTemplateKind.tkSchematic:
 						result = "Schematic";
 						break;
-					case RT.TTemplateKind.cTTemplateKindHarnessWiring:
+					case RT.TTemplateKind.tkHarnessWiring:
 						result = "Harness Wiring";
 						break;
-					case RT.TTemplateKind.cTTemplateKindHarnessLayout:
+					case RT.TTemplateKind.tkHarnessLayout:
 						result = "Harness Layout";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDraftsmanSheet:
+					case RT.TTemplateKind.tkDraftsmanSheet:
 						result = "Draftsman Sheet";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDraftsmanDocument:
+					case RT.TTemplateKind.tkDraftsmanDocument:
 						result = "Draftsman Document";
 						break;
-					case RT.TTemplateKind.cTTemplateKindProject:
+					case RT.TTemplateKind.tkProject:
 						result = "Project";
 						break;
-					case RT.TTemplateKind.cTTemplateKindFootprint:
+					case RT.TTemplateKind.tkFootprint:
 						result = "Footprint";
 						break;
-					case RT.TTemplateKind.cTTemplateKindSymbol:
+					case RT.TTemplateKind.tkSymbol:
 						result = "Symbol";
 						break;
-					case RT.TTemplateKind.cTTemplateKindOutputJob:
+					case RT.TTemplateKind.tkOutputJob:
 						result = "Output Job File";
 						break;
-					case RT.TTemplateKind.cTTemplateKindPCB:
+					case RT.TTemplateKind.tkPCB:
 						result = "PCB";
 						break;
-					case RT.TTemplateKind.cTTemplateKindActiveBOM:
+					case RT.TTemplateKind.tkActiveBOM:
 						result = "ActiveBOM Document";
 						break;
-					case RT.TTemplateKind.cTTemplateKindMultiBoardSchematic:
+					case RT.TTemplateKind.tkMultiBoardSchematic:
 						result = "Multi-board Schematic";
 						break;
-					case RT.TTemplateKind.cTTemplateKindMultiBoardAssembly:
+					case RT.TTemplateKind.tkMultiBoardAssembly:
 						result = "Multi-board Assembly";
 						break;
-					case RT.TTemplateKind.cTTemplateKindLayerStack:
+					case RT.TTemplateKind.tkLayerStack:
 						result = "Layerstack";
 						break;
-					case RT.TTemplateKind.cTTemplateKindCAMDocument:
+					case RT.TTemplateKind.tkCAMTastic:
 						result = "CAM Document";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDBLib:
+					case RT.TTemplateKind.tkDatabaseLib:
 						result = "Database Lib File";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDBLink:
+					case RT.TTemplateKind.tkDatabaseLink:
 						result = "Database Link File";
 						break;
-					case RT.TTemplateKind.cTTemplateKindPcb3DLib:
+					case RT.TTemplateKind.tkPcb3DLib:
 						result = "PCB3D Library";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDelphiUnit:
+					case RT.TTemplateKind.tkScriptDSUnit:
 						result = "Delphi Script Unit";
 						break;
-					case RT.TTemplateKind.cTTemplateKindDelphiForm:
+					case RT.TTemplateKind.tkScriptDSForm:
 						result = "Delphi Script Form";
 						break;
-					case RT.TTemplateKind.cTTemplateKindVBSUnit:
+					case RT.TTemplateKind.tkScriptVBSUnit:
 						result = "VB Script Unit";
 						break;
-					case RT.TTemplateKind.cTTemplateKindVBSForm:
+					case RT.TTemplateKind.tkScriptVBSForm:
 						result = "VB Script Form";
 						break;
-					case RT.TTemplateKind.cTTemplateKindJSUnit:
+					case RT.TTemplateKind.tkScriptJSUnit:
 						result = "Java Script Unit";
 						break;
-					case RT.TTemplateKind.cTTemplateKindJSForm:
+					case RT.TTemplateKind.tkScriptJSForm:
 						result = "Java Script Form";
 						break;
-					case RT.TTemplateKind.cTTemplateKindTclUnit:
+					case RT.TTemplateKind.tkScriptTclUnit:
 						result = "TCL Script Unit";
 						break;
-					case RT.TTemplateKind.cTTemplateKindBasUnit:
+					case RT.TTemplateKind.tkScriptBasUnit:
 						result = "Basic Script Unit";
 						break;
 				}

@@ -17,13 +17,13 @@ namespace Melnotro.TemplateManager.Converters
 			{
 				switch (source)
 				{
-					case RT.TTemplateSource.cTTemplateSourceBoth:
+					case RT.TTemplateSource.tsAny:
 						result = "Server & Local";
 						break;
-					case RT.TTemplateSource.cTTemplateSourceLocal:
+					case RT.TTemplateSource.tsLocal:
 						result = "Local";
 						break;
-					case RT.TTemplateSource.cTTemplateSourceServer:
+					case RT.TTemplateSource.tsServer:
 						result = "Server only";
 						break;
 				}

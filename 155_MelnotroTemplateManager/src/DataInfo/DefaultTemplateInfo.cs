@@ -49,7 +49,7 @@ namespace Melnotro.TemplateManager.DataInfo
 		public String SubKind()
 		{
 			// Only project templates have a sub kind, which is their document kind.
-			if (kind != TTemplateKind.RT_WKSP_TMPL_Project)
+			if (kind != TTemplateKind.tkProject)
 				return String.Empty;
 
 			return docKind;

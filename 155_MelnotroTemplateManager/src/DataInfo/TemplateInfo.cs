@@ -85,7 +85,7 @@ namespace Melnotro.TemplateManager.DataInfo
 		{
 			var name = System.IO.Path.GetFileNameWithoutExtension(fullFileName);
 			return new TemplateInfo(
-				RT.TTemplateSource.cTTemplateSourceLocal,
+				RT.TTemplateSource.tsLocal,
 				kind,
 				subKind,
 				name,
@@ -142,7 +142,7 @@ namespace Melnotro.TemplateManager.DataInfo
 			string filename = "")
 		{
 			return new TemplateInfo(
-				RT.TTemplateSource.cTTemplateSourceServer,
+				RT.TTemplateSource.tsServer,
 				kind,
 				subKind,
 				displayName,

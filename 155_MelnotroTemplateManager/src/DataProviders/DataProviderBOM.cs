@@ -1,4 +1,5 @@
 using Melnotro.TemplateManager.Common;
+using Consts = Melnotro.TemplateManager.Common.Consts;
 using RT_CommonInterfaces;
 using RT_Workspace;
 using Rt_EDMS;
@@ -13,7 +14,7 @@ public class DataProviderBOM : DataProviderBase
 {
 	protected override string[] FileTemplateExtensions => Consts.FileTemplateExtensionsBOM;
 
-	public override TTemplateKind Kind => TTemplateKind.tTKind_BomTemplate;
+	public override TTemplateKind Kind => TTemplateKind.tkBOM;
 
 	/// <summary>
 	/// Fixed identifier for this content type; keep it unchanged, since other code may match on it.
@@ -22,7 +23,7 @@ public class DataProviderBOM : DataProviderBase
 
 	protected override void FillServerTemplateList(bool forceRefresh, IInterfaces list)
 	{
-		FillServerTemplateListFromConfiguration(TConfigItemType.tCIType_BOMTemplate, TTemplateKind.tTKind_BomTemplate, forceRefresh, list);
+		FillServerTemplateListFromConfiguration(TConfigItemType.tCIType_BOMTemplate, TTemplateKind.tkBOM, forceRefresh, list);
 	}
 
 	/// <summary>

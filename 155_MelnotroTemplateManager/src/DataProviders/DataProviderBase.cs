@@ -117,6 +117,30 @@ public abstract class DataProviderBase
 		Common.Utils.GetLoggedinDXPServerManager()?.GetConfigManager()?.ConfigurationInvalidateItems(itemType);
 	}
 
+	/// <summary>
+	/// Lists the logged-in vault's active revisions of the content type that are applicable to it
+	/// (the server templates of the kinds the configuration does not hold), asking the vault itself
+	/// when forced.
+	/// </summary>
+	protected void FillServerTemplateListFromSearch(string contentTypeGuid, TTemplateKind kind, bool forceRefresh, IInterfaces list)
+	{
+		IEDMS_Vault loggedinVault = Common.Utils.GetLoggedinVault();
+		if (loggedinVault == null)
+		{
+			return;
+		}
+		TEDMS_VaultFlags flags = forceRefresh ? new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.edmsWait, TEDMS_VaultFlag.edmsForceRefresh }) : new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.edmsWait });
+		IULB_ItemsResult itemsResult = loggedinVault.GetItemsByContentTypes(contentTypeGuid, flags, null, null);
+		if (itemsResult?.GetResult() == null || !itemsResult.GetResult().GetSuccess() || itemsResult.GetItemRevisions() == null)
+		{
+			return;
+		}
+		foreach (IULB_ItemRevision revision in itemsResult.GetItemRevisions().GetEnumerable<IULB_ItemRevision>().Where((IULB_ItemRevision i) => i.GetIsActive() && Common.Utils.IsApplicableRevision(loggedinVault, i)))
+		{
+			list.Add(TemplateInfo.CreateServer(kind, string.Empty, DXP.Utils.GetRevisionDisplayName(revision, true), DXP.Utils.GetRevisionDisplayName(revision, false), loggedinVault.GetVaultGUID(), revision.GetItemGUID(), revision.GetItemHRID(), revision.GetGUID(), revision.GetHRID(), revision.GetLifeCycleStateGUID(), revision.GetFolderGUID(), revision.GetDescription(), DXP.Utils.GetRevisionNote(revision)));
+		}
+	}
+
 	protected void FillServerTemplateListFromConfiguration(TConfigItemType itemType, TTemplateKind kind, bool forceRefresh, IInterfaces list)
 	{
 		IEDMS_Vault loggedinVault = Common.Utils.GetLoggedinVault();
@@ -138,7 +162,7 @@ public abstract class DataProviderBase
 				foreach (IEDMS_ConfigurationItem item in list2)
 				{
 					IULB_ItemRevision revision = item.ItemRevision();
-					TemplateInfo obj = TemplateInfo.CreateServer(kind, string.Empty, DXP.Utils.GetRevisionDisplayName(revision, true), DXP.Utils.GetRevisionDisplayName(revision, false), loggedinVault.GetVaultGUID(), revision.GetItemGUID(), revision.GetItemHRID(), item.RevisionGUID(), item.RevisionHRID(), revision.GetLifeCycleStateGUID(), revision.GetFolderGUID(), item.Description(), DXP.Utils.GetRevisionNote(revision), "", isMasterVersionType: true, "");
+					TemplateInfo obj = TemplateInfo.CreateServer(kind, string.Empty, DXP.Utils.GetRevisionDisplayName(revision, true), DXP.Utils.GetRevisionDisplayName(revision, false), loggedinVault.GetVaultGUID(), revision.GetItemGUID(), revision.GetItemHRID(), item.RevisionGUID(), item.RevisionHRID(), revision.GetLifeCycleStateGUID(), revision.GetFolderGUID(), item.Description(), DXP.Utils.GetRevisionNote(revision), "", isApplicable: true, "");
 					list.Add(obj);
 				}
 				return;
@@ -218,14 +242,14 @@ public abstract class DataProviderBase
 	{
 		switch (source)
 		{
-		case TTemplateSource.tTSrc_Auto:
+		case TTemplateSource.tsAny:
 			FillLocalTemplateList(forceRefresh, list);
 			FillServerTemplateList(forceRefresh, list);
 			break;
-		case TTemplateSource.tTSrc_Local:
+		case TTemplateSource.tsLocal:
 			FillLocalTemplateList(forceRefresh, list);
 			break;
-		case TTemplateSource.tTSrc_Server:
+		case TTemplateSource.tsServer:
 			FillServerTemplateList(forceRefresh, list);
 			break;
 		}
@@ -235,14 +259,14 @@ public abstract class DataProviderBase
 	{
 		switch (source)
 		{
-		case TTemplateSource.tTSrc_Auto:
+		case TTemplateSource.tsAny:
 			InvalidateServerCache();
 			InvalidateLocalCache();
 			break;
-		case TTemplateSource.tTSrc_Server:
+		case TTemplateSource.tsServer:
 			InvalidateServerCache();
 			break;
-		case TTemplateSource.tTSrc_Local:
+		case TTemplateSource.tsLocal:
 			InvalidateLocalCache();
 			break;
 		}

@@ -143,9 +143,9 @@ public partial class DataProviderDefaultTemplate
     {
             switch (template.Source())
             {
-                case TTemplateSource.TemplateSource_Local:
+                case TTemplateSource.tsLocal:
                     return template.FullFileName();
-                case TTemplateSource.TemplateSource_Server:
+                case TTemplateSource.tsServer:
                     var fileExt = string.Join(",",GetTemplateFileExtensions(template.Kind(), true)).Replace(".", string.Empty);
                     return "dxp://VaultExplorer:Navigate_URL?" +
                            $"VaultGUID={template.VaultGUID()}&ItemGUID={template.ItemGUID()}" +
@@ -199,12 +199,12 @@ public partial class DataProviderDefaultTemplate
             // group is kept only if the requested source includes it.
             if (IsVaultItemLink(item.Path()))
             {
-                if (source is TTemplateSource.TemplateSource_All or TTemplateSource.TemplateSource_Server)
+                if (source is TTemplateSource.tsAny or TTemplateSource.tsServer)
                 {
                     serverTemplateInfoList.Add(item);
                 }
             }
-            else if (source is TTemplateSource.TemplateSource_All or TTemplateSource.TemplateSource_Local)
+            else if (source is TTemplateSource.tsAny or TTemplateSource.tsLocal)
             {
                 localTemplateInfoList.Add(item);
             }

@@ -12,7 +12,7 @@ public class DataProviderDraftsmanDocument : DataProviderBase
 {
     protected override string[] FileTemplateExtensions => FileTemplateExtensionsDraftsmanDocument;
 
-    public override TTemplateKind Kind => TTemplateKind.TK_DraftsmanDocument;
+    public override TTemplateKind Kind => TTemplateKind.tkDraftsmanDocument;
 
     public override string ContentTypeGuid => "AF3131C3-D4E7-446B-9AB4-E602454698AC";
 

@@ -12,7 +12,7 @@ public class DataProviderDraftsmanSheet : DataProviderBase
 {
     protected override string[] FileTemplateExtensions => FileTemplateExtensionsDraftsmanSheet;
 
-    public override TTemplateKind Kind => TTemplateKind.TK_DraftsmanSheet;
+    public override TTemplateKind Kind => TTemplateKind.tkDraftsmanSheet;
 
     public override string ContentTypeGuid => "BE8AD047-6E27-492B-A6D4-89F83F75E362";
 

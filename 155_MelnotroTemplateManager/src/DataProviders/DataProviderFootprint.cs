@@ -11,7 +11,7 @@ public class DataProviderFootprint : DataProviderBase
 {
     protected override string[] FileTemplateExtensions => FileTemplateExtensionsPCBLibrary;
 
-    public override TTemplateKind Kind => TTemplateKind.TK_Footprint;
+    public override TTemplateKind Kind => TTemplateKind.tkFootprint;
 
     public override string ContentTypeGuid => "CB09A478-E317-11DF-B822-12313F0024A2";
 

@@ -13,7 +13,7 @@ public class DataProviderHarnessLayout : DataProviderBase
 {
     protected override string[] FileTemplateExtensions => FileTemplateExtensionsHarnessLayout;
 
-    public override TTemplateKind Kind => TTemplateKind.TK_HarnessLayout;
+    public override TTemplateKind Kind => TTemplateKind.tkHarnessLayout;
 
     public override string ContentTypeGuid => "DC69385D-F6CD-45A3-B0D5-2907A7CC5F5A";
 
@@ -25,7 +25,7 @@ public class DataProviderHarnessLayout : DataProviderBase
     {
         FillServerTemplateListFromConfiguration(
             TConfigItemType.ITEM_HARNESS_DRAWING_TEMPLATE,
-            TTemplateKind.TK_HarnessLayout, forceRefresh, list);
+            TTemplateKind.tkHarnessLayout, forceRefresh, list);
     }
 
     protected override void InvalidateServerCache()

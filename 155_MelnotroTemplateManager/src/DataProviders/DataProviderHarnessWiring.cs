@@ -13,7 +13,7 @@ public class DataProviderHarnessWiring : DataProviderBase
 {
     protected override string[] FileTemplateExtensions => FileTemplateExtensionsHarnessWiring;
 
-    public override TTemplateKind Kind => TTemplateKind.TK_HarnessWiring;
+    public override TTemplateKind Kind => TTemplateKind.tkHarnessWiring;
 
     public override string ContentTypeGuid => "33763347-FD5F-4FB1-9020-5DE59F2B6441";
 
@@ -25,7 +25,7 @@ public class DataProviderHarnessWiring : DataProviderBase
     {
         FillServerTemplateListFromConfiguration(
             TConfigItemType.ITEM_HARNESS_SCHEMATIC_TEMPLATE,
-            TTemplateKind.TK_HarnessWiring, forceRefresh, list);
+            TTemplateKind.tkHarnessWiring, forceRefresh, list);
     }
 
     protected override void InvalidateServerCache()

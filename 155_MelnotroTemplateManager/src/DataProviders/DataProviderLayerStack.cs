@@ -10,7 +10,7 @@ namespace Melnotro.TemplateManager.DataProviders;
 /// </summary>
 public class DataProviderLayerStack : DataProviderBase
 {
-    public override TTemplateKind Kind => TTemplateKind.TK_LayerStack;
+    public override TTemplateKind Kind => TTemplateKind.tkLayerStack;
 
     public override string ContentTypeGuid => "CF332978-0B52-4C68-96D3-C08953FA6EEE";
 
@@ -19,7 +19,7 @@ public class DataProviderLayerStack : DataProviderBase
     /// </summary>
     protected override void FillServerTemplateList(bool forceRefresh, IInterfaces list)
     {
-        FillServerTemplateListFromConfiguration(TConfigItemType.ITEM_CONFIGURATIONS, TTemplateKind.TK_LayerStack,
+        FillServerTemplateListFromConfiguration(TConfigItemType.ITEM_CONFIGURATIONS, TTemplateKind.tkLayerStack,
             forceRefresh, list);
     }
 

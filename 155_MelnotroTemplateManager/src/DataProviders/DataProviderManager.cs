@@ -10,6 +10,7 @@ using EDP;
 using RT_CommonInterfaces;
 using Melnotro.TemplateManager.DataInfo;
 using Melnotro.TemplateManager.Common;
+using Utils = Melnotro.TemplateManager.Common.Utils;
 using Melnotro.TemplateManager.Common.Interfaces;
 using Melnotro.Dxp.Classes;
 
@@ -192,6 +193,31 @@ namespace Melnotro.TemplateManager.DataProviders
             return asyncResult;
         }
 
+
+        /// <summary>
+        /// Asynchronous operation to get the server templates of the kinds for editing: the logged-in
+        /// vault's items of the kinds' content types; the search callback completes the result.
+        /// </summary>
+        public ITemplatesAsyncResult AsyncGetServerTemplateListForEditing(TTemplateKindSet kinds, Boolean forceRefresh, Action<ITemplatesAsyncResult> callback)
+        {
+            var asyncResult = new TemplatesAsyncResult(callback);
+
+            var vault = Utils.GetLoggedinVault();
+            var contentTypeGuids = GetDataProviderList(kinds).Where(i => i.IsSupportedGetServerTemplatesForEditing && !String.IsNullOrEmpty(i.ContentTypeGuid))
+                .Select(i => i.ContentTypeGuid).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            if (vault == null || !contentTypeGuids.Any())
+            {
+                asyncResult.SetSuccess();
+                return asyncResult;
+            }
+
+            var context = vault.CreateAsyncContext();
+            context.SetParameterIntf(ParameterNameTemplatesAsyncResult, asyncResult);
+            var flags = forceRefresh ? new Rt_EDMS.TEDMS_VaultFlags(new[] { Rt_EDMS.TEDMS_VaultFlag.edmsForceRefresh }) : default(Rt_EDMS.TEDMS_VaultFlags);
+            vault.GetItemsByContentTypes(String.Join("|", contentTypeGuids), flags, new Melnotro.Edp.Classes.Utils.AsyncCallbackDxp(HandleGetServerTemplateListFromSearchCallback), context);
+
+            return asyncResult;
+        }
 
         /// <summary>
         /// Handles client connects to server

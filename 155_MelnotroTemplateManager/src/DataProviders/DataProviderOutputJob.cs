@@ -2,6 +2,7 @@ using System;
 using DXP;
 using RT_CommonInterfaces;
 using Melnotro.TemplateManager.Common;
+using Consts = Melnotro.TemplateManager.Common.Consts;
 using RT_Workspace;
 using Rt_EDMS;
 using static System.Collections.Specialized.BitVector32;
@@ -36,7 +37,7 @@ namespace Melnotro.TemplateManager.DataProviders
 		/// </summary>
 		public override TTemplateKind Kind
 		{
-			get { return TTemplateKind.RT_WKSP_TMPL_OutJob; }
+			get { return TTemplateKind.tkOutputJob; }
 		}
 
 		/// <summary>
@@ -59,7 +60,7 @@ namespace Melnotro.TemplateManager.DataProviders
 		{
 			// Shares the general template configuration item type; only items of the output job
 			// kind are listed.
-			FillServerTemplateListFromConfiguration(TConfigItemType.EDMS_CT_CM_TEMPLATE, TTemplateKind.RT_WKSP_TMPL_OutJob, forceRefresh, list);
+			FillServerTemplateListFromConfiguration(TConfigItemType.EDMS_CT_CM_TEMPLATE, TTemplateKind.tkOutputJob, forceRefresh, list);
 		}
 		/// <summary>
 		/// Invalidates the server cache

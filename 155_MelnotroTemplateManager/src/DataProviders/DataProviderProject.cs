@@ -13,6 +13,7 @@ using Rt_EDMS;
 using Melnotro.Dxp.Classes;
 using Melnotro.TemplateManager.DataInfo;
 using Melnotro.TemplateManager.Common;
+using Utils = Melnotro.TemplateManager.Common.Utils;
 using RT_ProductFeatureInterfaces;
 using static System.Collections.Specialized.BitVector32;
 
@@ -58,7 +59,7 @@ namespace Melnotro.TemplateManager.DataProviders
         /// </summary>
         public override TTemplateKind Kind
         {
-            get { return TTemplateKind.RT_WKSP_TMPL_Project; }
+            get { return TTemplateKind.tkProject; }
         }
         /// <summary>
         /// Gets the content type unique identifier
@@ -294,6 +295,26 @@ namespace Melnotro.TemplateManager.DataProviders
                 return String.Join("|", configurationItemList.Select(i => i.RevisionGUID()).Distinct(StringComparer.OrdinalIgnoreCase));
 
             return String.Empty;
+        }
+
+        /// <summary>
+        /// Reads the project templates' revisions (GUIDs separated by "|") from the logged-in vault:
+        /// in the background, answered through HandleLoadServerTemplatesInfoCallback, or waited for
+        /// on the calling thread (a forced refresh), then null is returned.
+        /// </summary>
+        private Rt_EDMS.IULB_ItemRevisionsResult LoadServerTemplatesInfo(String guids, Boolean isAsync)
+        {
+            var vault = Utils.GetLoggedinVault();
+            if (vault == null || String.IsNullOrEmpty(guids))
+                return null;
+
+            if (!isAsync)
+            {
+                HandleLoadServerTemplatesInfoCallback(vault.GetItemRevisionsByGUID(guids, new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.edmsWait }), null, null));
+                return null;
+            }
+
+            return vault.GetItemRevisionsByGUID(guids, default(TEDMS_VaultFlags), new Melnotro.Edp.Classes.Utils.AsyncCallbackDxp(HandleLoadServerTemplatesInfoCallback), vault.CreateAsyncContext());
         }
 
         /// <summary>

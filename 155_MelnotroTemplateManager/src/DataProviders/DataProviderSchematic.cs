@@ -2,6 +2,7 @@ using System;
 using DXP;
 using RT_CommonInterfaces;
 using Melnotro.TemplateManager.Common;
+using Consts = Melnotro.TemplateManager.Common.Consts;
 using RT_Workspace;
 using Rt_EDMS;
 
@@ -27,7 +28,7 @@ namespace Melnotro.TemplateManager.DataProviders
 		/// </summary>
 		public override TTemplateKind Kind
 		{
-			get { return TTemplateKind.RT_WKSP_TMPL_Schematic; }
+			get { return TTemplateKind.tkSchematic; }
 		}
 
 		/// <summary>

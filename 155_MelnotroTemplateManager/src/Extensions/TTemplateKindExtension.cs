@@ -11,53 +11,47 @@ public static class TTemplateKindExtension
 	{
 		switch (templateKind)
 		{
-		case TTemplateKind.tTKind_BomTemplate:
+		case TTemplateKind.tkBOM:
 			return "BomTemplate.png";
-		case TTemplateKind.tTKind_SchTemplate:
+		case TTemplateKind.tkSchematic:
 			return "SchematicTemplate.png";
-		case TTemplateKind.tTKind_HarnessWirTemplate:
+		case TTemplateKind.tkHarnessWiring:
 			return "HarnessWirTemplate.png";
-		case TTemplateKind.tTKind_HarnessLdrTemplate:
+		case TTemplateKind.tkHarnessLayout:
 			return "HarnessLdrTemplate.png";
-		case TTemplateKind.tTKind_SchDrawingSheet:
+		case TTemplateKind.tkDraftsmanSheet:
 			return "DraftsmanSheetTemplate.png";
-		case TTemplateKind.tTKind_SchDrawingDocument:
+		case TTemplateKind.tkDraftsmanDocument:
 			return "DraftsmanDocumentTemplate.png";
-		case TTemplateKind.tTKind_ProjectTemplate:
+		case TTemplateKind.tkProject:
 			return "ProjectTemplate.png";
-		case TTemplateKind.tTKind_PCBComponent:
+		case TTemplateKind.tkFootprint:
 			return "PcbComponent.png";
-		case TTemplateKind.tTKind_Symbol:
+		case TTemplateKind.tkSymbol:
 			return "Symbol.png";
-		case TTemplateKind.tTKind_OutputJob:
+		case TTemplateKind.tkOutputJob:
 			return "Outputjob.png";
-		case TTemplateKind.tTKind_PCB:
+		case TTemplateKind.tkPCB:
 			return "PCB.png";
-		case TTemplateKind.tTKind_ActiveBOM:
+		case TTemplateKind.tkActiveBOM:
 			return "ActiveBOM.png";
-		case TTemplateKind.tTKind_MultiBoardSchematic:
+		case TTemplateKind.tkMultiBoardSchematic:
 			return "MultiBoardSchematic.png";
-		case TTemplateKind.tTKind_MultiBoardAssembly:
+		case TTemplateKind.tkMultiBoardAssembly:
 			return "MultiBoardAssembly.png";
-		case TTemplateKind.tTKind_Layerstack:
+		case TTemplateKind.tkLayerStack:
 			return "Layerstack.png";
-		case TTemplateKind.tTKind_CAMtastic:
+		case TTemplateKind.tkCAMTastic:
 			return "CAMTastic.png";
-		// Database and script kinds both use the database link icon; the language-specific script
-		// kinds below use the script icon instead.
-		case TTemplateKind.tTKind_Database:
-		case TTemplateKind.tTKind_Script:
+		// Database libraries use the database link icon; the script kinds below use the script icon
+		// (script languages the host's kinds lack fall to the default icon).
+		case TTemplateKind.tkDatabaseLib:
 			return "DatabaseLink.png";
-		case TTemplateKind.tTKind_PCB3DLibrary:
+		case TTemplateKind.tkPcb3DLib:
 			return "Pcb3DLib.png";
-		case TTemplateKind.tTKind_Melnotro_Script:
-		case TTemplateKind.tTKind_TCL_Tcom:
-		case TTemplateKind.tTKind_TCL_Script:
-		case TTemplateKind.tTKind_Python_Package:
-		case TTemplateKind.tTKind_Python_Script:
-		case TTemplateKind.tTKind_JavaScript:
-		case TTemplateKind.tTKind_Java_Package:
-		case TTemplateKind.tTKind_Java_Script:
+		case TTemplateKind.tkScriptDSUnit:
+		case TTemplateKind.tkScriptTclUnit:
+		case TTemplateKind.tkScriptJSUnit:
 			return "Script.png";
 		// Any kind not listed, including kinds added to the enum later, falls back to this icon
 		// rather than failing.

@@ -8,6 +8,7 @@ using Melnotro.Controls.Wpf;
 using Melnotro.Controls.Wpf.FileDialogs;
 using Melnotro.Dxp.Classes;
 using Melnotro.TemplateManager.Common;
+using Consts = Melnotro.TemplateManager.Common.Consts;
 using Melnotro.TemplateManager.Common.Interfaces;
 using Rt_EDMS;
 using RT_Workspace;
@@ -61,7 +62,7 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             templateManager = (TemplateManager)itemplateManager;
             preferences = EDP.GlobalVars.EDPWorkspace?.DM_Preferences();
-            TemplateSources = new List<TTemplateSource> { TTemplateSource.TemplateSource_Local, TTemplateSource.TemplateSource_Vault };
+            TemplateSources = new List<TTemplateSource> { TTemplateSource.tsLocal, TTemplateSource.tsServer };
         }
 
         /// <summary>
@@ -86,10 +87,10 @@ namespace Melnotro.TemplateManager.ViewModels
 
                 // Both flags compare the old value with the new one, so they must be computed
                 // before Set overwrites selectedTemplateSource.
-                bool hideLocalEvent = selectedTemplateSource == TTemplateSource.TemplateSource_Local && value == TTemplateSource.TemplateSource_Vault;
+                bool hideLocalEvent = selectedTemplateSource == TTemplateSource.tsLocal && value == TTemplateSource.tsServer;
                 // This is kept in a field rather than a local because OnLocalTemplatesResult reads
                 // it when the asynchronous reload completes.
-                isLocalShowedAfterHide = selectedTemplateSource == TTemplateSource.TemplateSource_Vault && value == TTemplateSource.TemplateSource_Local;
+                isLocalShowedAfterHide = selectedTemplateSource == TTemplateSource.tsServer && value == TTemplateSource.tsLocal;
 
                 Set(ref selectedTemplateSource, value);
 
@@ -562,7 +563,7 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             get
             {
-                return cloneCommand ?? (cloneCommand = new SimpleCommand(Clone, () => !IsUiDisabled && IsCurrentTemplateInfoConnected && CurrentTemplateInfo.Kind != TTemplateKind.TemplateKind_Netlist));
+                return cloneCommand ?? (cloneCommand = new SimpleCommand(Clone, () => !IsUiDisabled && IsCurrentTemplateInfoConnected && CurrentTemplateInfo.Kind != TTemplateKind.tkNetlist));
             }
         }
 
@@ -783,7 +784,7 @@ namespace Melnotro.TemplateManager.ViewModels
             return !IsUiDisabled &&
                     !IsDefaultsMode &&
                     IsSingleSelectedTemplate &&
-                    !(CurrentTemplateInfo.Location == TemplateLocation.Server && CurrentTemplateInfo.Kind == TTemplateKind.TemplateKind_Netlist) &&
+                    !(CurrentTemplateInfo.Location == TemplateLocation.Server && CurrentTemplateInfo.Kind == TTemplateKind.tkNetlist) &&
                     (CurrentTemplateInfo.Location == TemplateLocation.Local || IsCurrentTemplateInfoConnected);
         }
 
@@ -870,7 +871,7 @@ namespace Melnotro.TemplateManager.ViewModels
                 {
                     if (!processedKinds.Contains(template.Kind))
                     {
-                        templateManager.InvalidateCache(TTemplateSource.TemplateSource_LocalFolder, template.Kind);
+                        templateManager.InvalidateCache(TTemplateSource.tsLocal, template.Kind);
 
                         processedKinds.Add(template.Kind);
                     }
@@ -900,7 +901,7 @@ namespace Melnotro.TemplateManager.ViewModels
                 {
                     if (!processedKinds.Contains(template.Kind))
                     {
-                        templateManager.InvalidateCache(TTemplateSource.TemplateSource_Vault, template.Kind);
+                        templateManager.InvalidateCache(TTemplateSource.tsServer, template.Kind);
 
                         RefreshServerTemplates(forceRefresh: true, kinds: new TTemplateKind[] { template.Kind });
 
@@ -933,7 +934,7 @@ namespace Melnotro.TemplateManager.ViewModels
                 RefreshServerTemplates(forceRefresh: true, kinds: new TTemplateKind[] { CurrentTemplateInfo.Kind });
 
                 // set cloned footprint as default
-                if (old.Kind == TTemplateKind.TemplateKind_Footprint)
+                if (old.Kind == TTemplateKind.tkFootprint)
                 {
                     ApplyDefaults(new List<TemplateInfoViewModel> { old }, false);
                     defaultsModified = true;
@@ -949,7 +950,7 @@ namespace Melnotro.TemplateManager.ViewModels
             }
 
             // select footprint from server
-            var ti = templateManager.ChooseTemplateFromServer(TTemplateKind.TemplateKind_Footprint);
+            var ti = templateManager.ChooseTemplateFromServer(TTemplateKind.tkFootprint);
 
             // A footprint whose revision is already listed is ignored, so it is not added twice.
             if (ti != null && !templates.Any(t => t.RevisionGUID == ti.ItemRevisionGUID()))
@@ -959,7 +960,7 @@ namespace Melnotro.TemplateManager.ViewModels
 
                 // forceRefresh is false because only the local list needs to change to show the
                 // picked footprint.
-                RefreshServerTemplates(forceRefresh: false, kinds: new TTemplateKind[] { TTemplateKind.TemplateKind_Footprint });
+                RefreshServerTemplates(forceRefresh: false, kinds: new TTemplateKind[] { TTemplateKind.tkFootprint });
 
                 // pretend that the selected footprint is a default one
                 ApplyDefaults(new List<TemplateInfoViewModel> { selectedFootprint }, false);
@@ -1146,13 +1147,13 @@ namespace Melnotro.TemplateManager.ViewModels
             // remove all server (for requested kinds if any) templates
             templates.RemoveAll(t => asyncServerTemplatesResultKinds.Contains(t.Kind) && t.Location == TemplateLocation.Server);
 
-            var refreshed = result.TemplateList().GetEnumerable().Select((ti) => CreateTemplate(ti)).ToList();
+            var refreshed = result.TemplateList().GetEnumerable<ITemplateInfo>().Select((ti) => CreateTemplate(ti)).ToList();
 
             templates.AddRange(refreshed);
 
             // Footprints picked from the server are not part of the returned list. They are
             // appended again on every footprint reload so they do not disappear.
-            if (asyncServerTemplatesResultKinds.Contains(TTemplateKind.TemplateKind_Footprint))
+            if (asyncServerTemplatesResultKinds.Contains(TTemplateKind.tkFootprint))
             {
                 // restore footprints chosen from server
                 templates.AddRange(footprintsFromServer);
@@ -1185,7 +1186,7 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             if (!result.IsSuccess())
             {
-                if (SelectedTemplateSource == TTemplateSource.TemplateSource_Local)
+                if (SelectedTemplateSource == TTemplateSource.tsLocal)
                 {
                     IsLoadingLocalError = true;
                 }
@@ -1197,7 +1198,7 @@ namespace Melnotro.TemplateManager.ViewModels
 
             if (asyncLocalTemplatesResultKinds == null)
             {
-                if (SelectedTemplateSource == TTemplateSource.TemplateSource_Local)
+                if (SelectedTemplateSource == TTemplateSource.tsLocal)
                 {
                     // we don't know what kind of templates was requested
                     IsLoadingLocalError = true;
@@ -1216,7 +1217,7 @@ namespace Melnotro.TemplateManager.ViewModels
             // remove all local (for requested kinds if any) templates
             templates.RemoveAll(t => asyncLocalTemplatesResultKinds.Contains(t.Kind) && t.Location == TemplateLocation.Local);
 
-            var refreshed = result.TemplateList().GetEnumerable().Select((ti) => CreateTemplate(ti)).ToList();
+            var refreshed = result.TemplateList().GetEnumerable<ITemplateInfo>().Select((ti) => CreateTemplate(ti)).ToList();
 
             templates.AddRange(refreshed);
 
@@ -1253,7 +1254,7 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             SetLoadingStatus();
 
-            asyncDefaultTemplatesResult = templateManager.AsyncGetDefaultTemplateList(TTemplateSource.TemplateSource_Local, OnDefaultsResult);
+            asyncDefaultTemplatesResult = templateManager.AsyncGetDefaultTemplateList(TTemplateSource.tsLocal, OnDefaultsResult);
         }
 
         /// <summary>
@@ -1269,7 +1270,7 @@ namespace Melnotro.TemplateManager.ViewModels
                 return;
             }
 
-            defaultsFromSettings = result.TemplateList().GetEnumerable().Select((ti) => CreateTemplate(ti)).ToList();
+            defaultsFromSettings = result.TemplateList().GetEnumerable<ITemplateInfo>().Select((ti) => CreateTemplate(ti)).ToList();
 
             var before = templates.Where(t => t.IsDefault).ToList();
 
@@ -1452,7 +1453,7 @@ namespace Melnotro.TemplateManager.ViewModels
                 return;
             }
 
-            var rootFolders = f.GetFolders().GetEnumerable().ToList();
+            var rootFolders = f.GetFolders().GetEnumerable<IULB_Folder>().ToList();
 
             HashSet<IULB_Folder> allfolders = new HashSet<IULB_Folder>();
 
@@ -1544,13 +1545,13 @@ namespace Melnotro.TemplateManager.ViewModels
             var localCompare = new Func<TemplateInfoViewModel, bool>(
                 t =>
                 (t.Kind == template.Kind) &&
-                (t.Kind != TTemplateKind.TemplateKind_Draftsman || t.SubKind == template.SubKind) &&
+                (t.Kind != TTemplateKind.tkDraftsmanDocument || t.SubKind == template.SubKind) &&
                 t.TemplatePath == template.TemplatePath);
 
             var serverCompare = new Func<TemplateInfoViewModel, bool>(
                 t =>
                 (t.Kind == template.Kind) &&
-                (t.Kind != TTemplateKind.TemplateKind_Draftsman || t.SubKind == template.SubKind) &&
+                (t.Kind != TTemplateKind.tkDraftsmanDocument || t.SubKind == template.SubKind) &&
                 t.VaultGUID == template.VaultGUID &&
                 t.ItemGUID == template.ItemGUID);
 
@@ -1603,7 +1604,7 @@ namespace Melnotro.TemplateManager.ViewModels
                             (t is TemplateInfoViewModel) &&
                                 Consts.TemplatesGridKinds.Contains(((TemplateInfoViewModel)t).Kind) &&
                                 (((TemplateInfoViewModel)t).Location == TemplateLocation.Server ||
-                                SelectedTemplateSource == TTemplateSource.TemplateSource_Local);
+                                SelectedTemplateSource == TTemplateSource.tsLocal);
 
             OnPropertyChanged(nameof(Templates));
 
@@ -1648,7 +1649,7 @@ namespace Melnotro.TemplateManager.ViewModels
                                 ((TemplateInfoViewModel)t).IsDefault &&
                                 Consts.DefaultsGridKinds.Contains(((TemplateInfoViewModel)t).Kind) &&
                                 (((TemplateInfoViewModel)t).Location == TemplateLocation.Server ||
-                                SelectedTemplateSource == TTemplateSource.TemplateSource_Local);
+                                SelectedTemplateSource == TTemplateSource.tsLocal);
 
             OnPropertyChanged(nameof(Defaults));
 
@@ -1671,7 +1672,7 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             // When there are no preferences, the local source is treated as the stored value. The
             // folder is compared case-sensitively here.
-            return (SelectedTemplateSource != (preferences?.GetTemplateSource() ?? TTemplateSource.TemplateSource_Local)) ||
+            return (SelectedTemplateSource != (preferences?.GetTemplateSource() ?? TTemplateSource.tsLocal)) ||
                     (TemplatesFolderPath != preferences?.GetTemplatePath_NotExpanded()) ||
                     defaultsModified;
         }
@@ -1720,7 +1721,7 @@ namespace Melnotro.TemplateManager.ViewModels
             SetConnectionStatus();
 
             isProgramChange = true;
-            SelectedTemplateSource = preferences?.GetTemplateSource() ?? TTemplateSource.TemplateSource_Local;
+            SelectedTemplateSource = preferences?.GetTemplateSource() ?? TTemplateSource.tsLocal;
             TemplatesFolderPath = preferences?.GetTemplatePath_NotExpanded();
             isProgramChange = false;
 
@@ -1799,7 +1800,7 @@ namespace Melnotro.TemplateManager.ViewModels
         internal void SetDefaultState()
         {
             isProgramChange = true;
-            SelectedTemplateSource = TTemplateSource.TemplateSource_Local;
+            SelectedTemplateSource = TTemplateSource.tsLocal;
             TemplatesFolderPath = Utils.GetDefaultTemplatePath();
             isProgramChange = false;
 

@@ -25,6 +25,8 @@ namespace Melnotro.Dxp.Edms.VaultClient.Async
 
         public string VaultGuid { get; }
 
+        public string VaultGUID() => VaultGuid;
+
         public IEDM_Result GetOutput() => result;
 
         public IEDM_Result GetResult() => result;

@@ -1,0 +1,2 @@
+// Namespaces a file imports that declare nothing it uses.
+namespace RT_DM_Exports { }
