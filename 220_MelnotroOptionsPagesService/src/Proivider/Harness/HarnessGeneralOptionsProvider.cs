@@ -27,7 +27,7 @@ public class HarnessGeneralOptionsProvider : IOptionsPageProvider
 
     public virtual bool IsViewOnly => false;
 
-    public virtual MeasurementSystem DefaultMeasurementSystem => MeasurementSystem.Millimeter;
+    public virtual MeasurementSystem DefaultMeasurementSystem => MeasurementSystem.Metric;
 
     public HarnessGeneralOptionsProvider(IHarnessGeneralOptionsPageService optionsPageService)
     {

@@ -73,7 +73,7 @@ public abstract class PrimitiveDefaultsProvider : IOptionsPageProvider
     /// <summary>
     /// Millimetres unless a subclass overrides it.
     /// </summary>
-    public virtual MeasurementSystem DefaultMeasurementSystem => MeasurementSystem.Millimeter;
+    public virtual MeasurementSystem DefaultMeasurementSystem => MeasurementSystem.Metric;
 
     public virtual void SetInitialState(IViewModel viewModel)
     {
