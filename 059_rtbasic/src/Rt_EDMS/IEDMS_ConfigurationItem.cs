@@ -19,7 +19,7 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ItemRevision ItemRevision();
         void SetItemRevision([In, MarshalAs(UnmanagedType.Interface)] IULB_ItemRevision argValue);
-            [return: MarshalAs(UnmanagedType.BStr)]
+        [return: MarshalAs(UnmanagedType.BStr)]
         string RevisionHRID();
         [return: MarshalAs(UnmanagedType.BStr)]
         string Description();

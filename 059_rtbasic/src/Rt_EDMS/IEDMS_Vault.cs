@@ -220,7 +220,7 @@ namespace Rt_EDMS
         /// <summary>Downloads the revision's files of the types into the target folder, a subfolder for each type.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDM_AsyncFileResult DownloadDataFilesForItemRevision([In, MarshalAs(UnmanagedType.BStr)] string argItemRevisionGUID, TULB_ReleasedFileTypeSet argFileTypes, [In, MarshalAs(UnmanagedType.BStr)] string argTargetPath, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
-            // A new ACL entry (object, user scope, permissions) and the entries set on an object.
+        // A new ACL entry (object, user scope, permissions) and the entries set on an object.
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_ACLEntry CreateACLEntry();
         [return: MarshalAs(UnmanagedType.Interface)]

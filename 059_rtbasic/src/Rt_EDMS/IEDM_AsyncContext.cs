@@ -19,7 +19,7 @@ namespace Rt_EDMS
         string GetParameterNameAtIndex(int argIndex);
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetParameterValueAtIndex(int argIndex);
-            // An object a request's caller keeps with the request (a list, a result) for its callback.
+        // An object a request's caller keeps with the request (a list, a result) for its callback.
         [return: MarshalAs(UnmanagedType.IUnknown)]
         object GetParameterIntf([In, MarshalAs(UnmanagedType.BStr)] string argName);
         void SetParameterIntf([In, MarshalAs(UnmanagedType.BStr)] string argName, [In, MarshalAs(UnmanagedType.IUnknown)] object argValue);

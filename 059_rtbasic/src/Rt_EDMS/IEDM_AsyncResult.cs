@@ -20,7 +20,7 @@ namespace Rt_EDMS
         bool IsDone();
         /// <summary>The request's callback is not called any more.</summary>
         void CancelCallback();
-            // The GUID of the vault that answers the request.
+        // The GUID of the vault that answers the request.
         [return: MarshalAs(UnmanagedType.BStr)]
         string VaultGUID();
     }

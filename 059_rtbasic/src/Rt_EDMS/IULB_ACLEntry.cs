@@ -10,7 +10,7 @@ namespace Rt_EDMS
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IULB_ACLEntry
     {
-            void SetObjectGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        void SetObjectGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetUserScopeMode(TEDM_ACLUserScopeMode argValue);
         void SetUserScope([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         void SetAllowPermissions(int argValue);
