@@ -3,7 +3,7 @@
 using System.Runtime.InteropServices;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Simulation.Common.BasicTypes.Configuration;
-using Melnotro.Simulation.Common.BasicTypes.VariableTypes;
+using BasicTypes;
 using Melnotro.Simulation.Common.DocumentViews;
 using Melnotro.Simulation.Common.DocumentViews.Helpers;
 using Melnotro.Simulation.Common.DocumentViews.Models;
@@ -36,13 +36,13 @@ public class Callback : ISimSupportCallback, IWaveChangesCallback, IEditExpressi
     /// </summary>
     public IViewNotification GetEditParametersNotification()
     {
-        return new DXP.ViewNotification((uint)SimulationDashboardViewModel.EDashboardViewNotification
+        return new DXP.ViewNotification((int)SimulationDashboardViewModel.EDashboardViewNotification
             .EditSourceParameters);
     }
 
     public IViewNotification GetRunAllAnalyzesNotification()
     {
-        return new DXP.ViewNotification((uint)SimulationDashboardViewModel.EDashboardViewNotification.RunAnalysis);
+        return new DXP.ViewNotification((int)SimulationDashboardViewModel.EDashboardViewNotification.RunAnalysis);
     }
 
     /// <summary>

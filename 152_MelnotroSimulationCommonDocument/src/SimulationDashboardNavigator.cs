@@ -7,7 +7,7 @@ using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.Performance;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.Settings;
 using Melnotro.Simulation.Common.DocumentViews.Repositories;
 using Melnotro.Simulation.Common.DocumentViews.Services;
-using Melnotro.Simulation.Common.DocumentViews.Utils;
+
 using Melnotro.Simulation.Common.DocumentViews.ViewModels;
 using RT_ClientServerInterface;
 

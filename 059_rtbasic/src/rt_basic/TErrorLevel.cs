@@ -23,7 +23,10 @@ namespace RT_ClientServerInterface
         // 139, 140, 141 and 167's information level: the host's info image is the no-report level's
         // (145's "[Info]" messages take it) and 167 walks the levels from it up to fatal.
         eLevelInfo = eErrorLevelNoReport,
-        ieError = eErrorLevelError
+        ieError = eErrorLevelError,
+        // The simulation dashboard's (152) names of the message icons' levels.
+        eNoError = eErrorLevelNoReport,
+        eFatalError = eErrorLevelFatal
     }
     public static class TErrorLevelConsts
     {

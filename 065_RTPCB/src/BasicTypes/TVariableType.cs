@@ -7,7 +7,10 @@ namespace BasicTypes
     {
         eVariableType_General = 0,
         eVariableType_Digital,
-        eVariableType_NodeVoltage
+        eVariableType_NodeVoltage,
+        // The simulation dashboard's (152) names of the same types.
+        Digital = eVariableType_Digital,
+        NodeVoltage = eVariableType_NodeVoltage
     }
     
     /// <summary>

@@ -1103,7 +1103,9 @@ namespace RT_Workspace
 		eVariation_AlternateFitted = eVariation_Alternate,
 		vkNormal = eVariation_None,
 		vkNotFitted = eVariation_NotFitted,
-		vkAlternate = eVariation_Alternate
+		vkAlternate = eVariation_Alternate,
+		// The simulation dashboard's (152) name.
+		eVarNotFitted = eVariation_NotFitted
 	}
 	public static class TVariationKindConsts
 	{

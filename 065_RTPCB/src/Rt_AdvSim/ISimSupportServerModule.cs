@@ -14,5 +14,9 @@ namespace Rt_AdvSim
         /// <summary>A new, empty simulation model file (its model, kind, netlist and parameters set by the caller).</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         ISimImplementationFile CreateSimImplementationFile();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISimProfileManager GetSimProfileManager();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISimProbeManager GetSimProbeManager();
     }
 }

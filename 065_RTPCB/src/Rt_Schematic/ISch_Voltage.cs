@@ -10,5 +10,8 @@ namespace Rt_Schematic
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISch_Voltage
     {
+        /// <summary>The kind of signal the source gives (the simulation dashboard's source kind).</summary>
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetState_SignalType();
     }
 }

@@ -21,7 +21,11 @@ public enum TParameterType
 	PARAM_AUTO = 10,
 	eParameter_NonVisible = 11,
 	// Another version's date and time type (139 converts parameter types to kinds).
-	eDateTimeParameter = 12
+	eDateTimeParameter = 12,
+	// The simulation dashboard's (152) names of the string type.
+	eParameter_STRING = eParameterType_String,
+	eParameterString = eParameterType_String,
+	eParameterType_STRING = eParameterType_String
 }
 /// <summary>
 /// Defines the first and last values of a enum.

@@ -27,7 +27,9 @@ public enum TParameter_ReadOnlyState
 	// The part search plug-in's (068) name for a parameter whose name and value are read-only.
 	eParameter_ReadOnlyState_NameAndValue = eReadOnly_NameAndValue,
 	// Part 088's state with no declared one of the same meaning: read-only as a partition's.
-	ePARAMETER_READ_ONLY_STATE_PARTITION = 16
+	ePARAMETER_READ_ONLY_STATE_PARTITION = 16,
+	// The simulation dashboard's (152) name of the locked state.
+	ReadOnlyState_Locked = eParameterReadOnlyState_Locked
 }
 /// <summary>
 /// Defines the first and last values of a enum.

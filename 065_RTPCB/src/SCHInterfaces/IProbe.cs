@@ -16,5 +16,10 @@ namespace SCHInterfaces
         Rt_Schematic.TRotationBy90 GetState_Orientation();
         [return: MarshalAs(UnmanagedType.I1)]
         bool IsSimulationProbe();
+        // The labels of the probe's generated and custom names (the simulation dashboard's probes).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchParameter GetState_ProbeName();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISchParameter GetState_ProbeCustomName();
     }
 }

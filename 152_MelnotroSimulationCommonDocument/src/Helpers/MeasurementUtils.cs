@@ -32,5 +32,29 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
                 measurementList.Add(measurement);
             }
         }
+
+        /// <summary>
+        /// Hands the edited list back to the chart's measurement editor: its list is cleared, then
+        /// each measurement is added with its parameters' actual values in order.
+        /// </summary>
+        public static void SendMeasurementsToSimView(List<Measurement> measurementList, SDFInterfaces.IEditMeasurements measEditor)
+        {
+            if (measEditor == null)
+                return;
+
+            measEditor.ClearMeasurements();
+            foreach (var measurement in measurementList)
+            {
+                var parameters = measurement.Parameters.ConvertAll(x => x.Value.ActualValue).ToArray();
+                var measData = new SDFInterfaces.TMeasurementData
+                {
+                    Name = measurement.Name,
+                    TypeName = measurement.Type,
+                    ParamsNum = parameters.Length,
+                    Enabled = measurement.Enabled
+                };
+                measEditor.AddMeasurement(measData, parameters);
+            }
+        }
     }
 }

@@ -6,7 +6,7 @@ using RT_ClientServerInterface;
 using RT_Workspace;
 using SCHInterfaces;
 using SDFInterfaces;
-using DXP = DXPClasses.DXP;
+
 
 namespace Melnotro.Simulation.Common.DocumentViews.Helpers
 {

@@ -1,6 +1,6 @@
 using Rt_AdvSim;
 using RT_IntegratedLibrary;
-using DXP = DXPClasses.DXP;
+
 
 namespace Melnotro.Simulation.Common.DocumentViews.Helpers;
 

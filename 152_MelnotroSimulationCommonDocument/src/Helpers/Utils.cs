@@ -1,4 +1,3 @@
-using Melnotro.Basic;
 using Melnotro.Data.Dimensional;
 using Melnotro.Dxp.Interfaces;
 using Melnotro.Edp.Interfaces;

@@ -9,7 +9,7 @@ using Melnotro.Simulation.Common.DocumentViews.Models.Config;
 using Melnotro.Simulation.Common.DocumentViews.Models.Preparation;
 using Melnotro.Simulation.Common.DocumentViews.Models.Profiles;
 using Melnotro.Simulation.Common.DocumentViews.Models.Verification;
-using Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
+using static Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
 using Melnotro.Simulation.Common.DocumentViews.Repositories;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Preparation;
@@ -26,7 +26,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using SCHInterfaces;
-using Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
+using static Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis;
 
 namespace Melnotro.Simulation.Common.DocumentViews.Models
@@ -186,7 +186,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             // still attempted.
             sourceDocument = Repository?.GetSourceDocument();
 
-            var workspace = GlobalVars.DXPWorkSpace as IWorkspace;
+            var workspace = DXP.GlobalVars.DXPWorkSpace as IWorkspace;
             if (sourceDocument?.DM_Project() == workspace?.DM_FreeDocumentsProject())
             {
                 sourceDocument?.DM_Compile();
@@ -197,7 +197,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
         private bool VerifyCircuit(bool limitTime, out Dictionary<MessageGroup, Messages> errors, out bool componentsChanged)
         {
-            var monitor = GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
+            var monitor = DXP.GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
             monitor.TrackFeature("Simulation", "Verification");
 
             ProcessComponentsOnVerification(out componentsChanged);
@@ -261,7 +261,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
                 return;
             }
 
-            if (project == (GlobalVars.DXPWorkSpace as IWorkspace)?.DM_FreeDocumentsProject())
+            if (project == (DXP.GlobalVars.DXPWorkSpace as IWorkspace)?.DM_FreeDocumentsProject())
             {
                 return;
             }
@@ -330,7 +330,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
         {
             TrackComponents(out var templateCount, out var genericsCount, out var genericModelsCount);
 
-            var monitor = GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
+            var monitor = DXP.GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
             if (templateCount > 0)
             {
                 monitor.TrackFeatureValue("Simulation.Models", "Template", templateCount);
@@ -418,7 +418,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
         private void SendMeasurementAnalytics()
         {
-            var monitor = GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
+            var monitor = DXP.GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor();
 
             var setup = SimulationModel.AnalysisSetupStep;
             // The static flags mean each measurement event is sent at most once per application
@@ -768,7 +768,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
         private void UpdateProbes()
         {
-            var sourceProject = (GlobalVars.DXPWorkSpace as IWorkspace)?.DM_FocusedProject();
+            var sourceProject = (DXP.GlobalVars.DXPWorkSpace as IWorkspace)?.DM_FocusedProject();
             var datamodel = sourceProject?.DM_DataModel();
 
             var dataFromSdf = Repository.GetWavesLastValuesFromSdf();
@@ -1148,7 +1148,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
                 yield break;
             }
 
-            var plugin = GlobalVars.Client.GetServerModuleByName("SIM") as ISimSupportServerModule;
+            var plugin = DXP.GlobalVars.Client.GetServerModuleByName("SIM") as ISimSupportServerModule;
             var probeManager = plugin?.GetSimProbeManager();
             if (probeManager == null)
             {
@@ -1207,8 +1207,8 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             var config = SimulationProfileManager.ActiveProfile?.Config ?? string.Empty;
             // Verification overrides the time limit and turns off message display in a copy of the
             // active profile config. The profile itself is left unchanged.
-            Utils.SetParamValue(ref config, "DoLimitTime", Utils.BoolToString(limitTime));
-            Utils.SetParamValue(ref config, "ShowMessages", "False");
+            Config.Utils.SetParamValue(ref config, "DoLimitTime", Config.Utils.BoolToString(limitTime));
+            Config.Utils.SetParamValue(ref config, "ShowMessages", "False");
 
             var netlist = ExternalDllsHelper.GenerateNetlist(sourceDocument, config);
             result = !string.IsNullOrEmpty(netlist);

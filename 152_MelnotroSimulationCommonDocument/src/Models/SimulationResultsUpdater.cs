@@ -76,7 +76,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
         /// Updates Simulation Results panel
         /// </summary>
         /// <param name="forceDocumentLoad">Forces the SDF document to be loaded if it is not loaded already</param>
-        public void Update(bool forceDocumentLoad)
+        public void Update(bool forceDocumentLoad = false)
         {
             // Update the cached SDF Document if it was closed/opened
             var isSdfDocumentUpdated = UpdateSdfDocument(forceDocumentLoad);
@@ -158,7 +158,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             // Uses document results only when a document config exists and the source is the
             // schematic. Otherwise it uses project results, including when the source is the
             // schematic but it has no document config.
-            if (docConfig != null && SimulationModel.CurrentDataSource == DataSource.SchematicDocument)
+            if (docConfig != null && SimulationModel.CurrentDataSource == DataSource.Document)
             {
                 foreach (var resultConfig in docConfig.Results)
                 {
@@ -358,7 +358,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             string dateStr;
             // A LaunchDate in the active profile wins over the current time, so the result date
             // and the config date string come from one value.
-            if (Utils.GetParamValue(simulationProfileConfig, "LaunchDate", out dateStr, true))
+            if (Config.Utils.GetParamValue(simulationProfileConfig, "LaunchDate", out dateStr, true))
             {
                 date = dateStr.DateFromString();
             }
@@ -470,7 +470,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
                 IsLocked = false
             };
 
-            if (this.SimulationModel.CurrentDataSource == DataSource.SchematicDocument)
+            if (this.SimulationModel.CurrentDataSource == DataSource.Document)
             {
                 GlobalConfig.AddResultToDocument(projectConfig, SchDocument, resultConfig);
             }
@@ -664,7 +664,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             }
 
             // docConfig is assumed non-null when the source is the schematic.
-            if (this.SimulationModel.CurrentDataSource == DataSource.SchematicDocument)
+            if (this.SimulationModel.CurrentDataSource == DataSource.Document)
                 docConfig.Results.Remove(resultConfig);
             else
                 projectConfig.Results.Remove(resultConfig);
@@ -738,6 +738,14 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
             {
                 ChartCollection.SetProperty_ActiveChartIndex(0);
             }
+        }
+
+        /// <summary>
+        /// Forgets the cached SDF document before a new run; the run loads it again.
+        /// </summary>
+        public void ClearSdf()
+        {
+            this.sdfDocument = null;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ using Melnotro.Simulation.Common.DocumentViews.Models.Preparation;
 using Melnotro.Simulation.Common.DocumentViews.Models.Profiles;
 using Melnotro.Simulation.Common.DocumentViews.Models.Results;
 using Melnotro.Simulation.Common.DocumentViews.Models.Verification;
-using Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
+using static Melnotro.Simulation.Common.DocumentViews.Models.Verification.Messenger;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis;
 using Melnotro.Simulation.Common.DocumentViews.Views.Windows;
 using Rt_Schematic;
@@ -1669,7 +1669,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Repositories
                 // Those nodes already appear as d() waves.
                 if (!string.IsNullOrEmpty(netName)
                     && !string.Equals(netName, spiceRefNetName, StringComparison.OrdinalIgnoreCase)
-                    && allNodes.Find(x => x.Kind == DigitalNodeKind.Primitive &&
+                    && allNodes.Find(x => x.Kind == DigitalNode.KindDigital &&
                                           string.Equals(x.Name, netName, StringComparison.OrdinalIgnoreCase)) ==
                     null)
                 {

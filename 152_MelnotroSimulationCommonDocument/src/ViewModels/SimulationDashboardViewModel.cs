@@ -31,7 +31,7 @@ using BasicTypes;
 
 namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
 {
-    public class SimulationDashboardViewModel : NotifyPropertyChangedBase, IServerViewNotificationHandler
+    public class SimulationDashboardViewModel : Melnotro.Controls.Wpf.NotifyPropertyChangedBase, IServerViewNotificationHandler
     {
         #region Construction
 
@@ -285,7 +285,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
                 // Only changes made through the UI are tracked for analytics; the plain
                 // CurrentDataSource setter is also used when syncing related dashboards and is not
                 // tracked.
-                Utils.TrackUserInterfaceFeature("Affect." + GetDataSourceNameForAnalytics(value));
+                Helpers.Utils.TrackUserInterfaceFeature("Affect." + GetDataSourceNameForAnalytics(value));
                 this.CurrentDataSource = value;
             }
         }
@@ -336,7 +336,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
 
         private void StartVerification()
         {
-            Utils.TrackUserInterfaceFeature(Repository.BeforeFirstVerification() ? "StartFirstVerification" : "UpdateVerification");
+            Helpers.Utils.TrackUserInterfaceFeature(Repository.BeforeFirstVerification() ? "StartFirstVerification" : "UpdateVerification");
             simulationDataChecker.UpdateSimulationData();
             Repository.StartVerification();
             
@@ -368,6 +368,15 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
         private const int CodeDocumentClosing = 8;
         public const int CodeEditGlobalParameters = 32768;
         public const int CodeRunAllAnalyzes = 32769;
+
+        /// <summary>
+        /// The codes of the view notifications the dashboard handles, as the host's callbacks name them.
+        /// </summary>
+        public enum EDashboardViewNotification : uint
+        {
+            EditSourceParameters = CodeEditGlobalParameters,
+            RunAnalysis = CodeRunAllAnalyzes
+        }
 
         public int[] GetRegisteredViewNotificationCodes()
         {
@@ -675,7 +684,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
         {
             simulationResultsUpdater.AddChartToResult(chartId, newChartId);
             var chart = Helpers.SdfUtils.GetLoadedSdfDocument(SchDocument)?.GetProperty_ChartCollection() as IChartCollection;
-            SimulationResultType resultType = Config.Utils.GetResultTypeByName(chart?.GetProperty_ChartById(chartId)?.GetProperty_Name());
+            SimulationResultType resultType = Models.Config.Utils.GetResultTypeByName(chart?.GetProperty_ChartById(chartId)?.GetProperty_Name());
             SetShowMeasTableChart(resultType, true);
         }
 
@@ -704,7 +713,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
             {
                 // A measurement table chart takes its result type from the chart it relates to,
                 // not from its own name.
-                SimulationResultType resultType = Config.Utils.GetResultTypeByName(chartCollection.GetProperty_ChartById(chart.GetProperty_RelatedChartId())?.GetProperty_Name());
+                SimulationResultType resultType = Models.Config.Utils.GetResultTypeByName(chartCollection.GetProperty_ChartById(chart.GetProperty_RelatedChartId())?.GetProperty_Name());
                 SetShowMeasTableChart(resultType, false);
             }
             else if (chart != null && chart.GetProperty_IsSensitivityChart())
@@ -822,7 +831,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels
             // raised the event may belong to another dashboard.
             activeSimulationDashboard?.simulationModelUpdater.AnalysisViewModel?.UpdateCurrentAnalysis(SimulationDashboardViewModel.currentAnalysis);
             // Locked results are kept while the new run replaces the unlocked one.
-            activeSimulationDashboard?.simulationResultsUpdater.Update(ignoreLockedResults: true);
+            activeSimulationDashboard?.simulationResultsUpdater.Update();
         }
 
         private void NotifyAnalysisFinished()

@@ -24,9 +24,9 @@ public static class GlobalParametersConfig
         int i = 0;
         // Loading stops at the first index with no name entry; a missing value still yields a
         // parameter.
-        while (Utils.GetParamValue(config, GetParamNameTemplate(i), out string name, usePrefix: true))
+        while (Utils.GetParamValue(config, GetParamNameTemplate(i), out string name, replaceDelimiter: true))
         {
-            Utils.GetParamValue(config, GetParamValueTemplate(i), out string value, usePrefix: true);
+            Utils.GetParamValue(config, GetParamValueTemplate(i), out string value, replaceDelimiter: true);
             GlobalParameter param = new() { Name = name, Value = value };
             model.GlobalParameters.Add(param);
             i++;

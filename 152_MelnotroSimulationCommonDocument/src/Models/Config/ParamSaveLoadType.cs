@@ -13,7 +13,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 
         Save,
 
-        LoadProfile
+        LoadProfile,
 
+        // Other versions' names: the start of a simulation loads the settings, and loading a stored
+        // result keeps the defaults as a profile's load does.
+        SimulationStart = Load,
+        LoadKeepDefault = LoadProfile
     }
 }

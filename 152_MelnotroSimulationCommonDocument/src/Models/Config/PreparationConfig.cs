@@ -1,6 +1,6 @@
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Preparation;
 
-using static Melnotro.Simulation.Common.DocumentViews.Tools.Utils;
+using static Melnotro.Simulation.Common.DocumentViews.Models.Config.Utils;
 
 namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 {

@@ -3,13 +3,12 @@ using Melnotro.Simulation.Common.DocumentViews.Models.Config.Xml;
 using Melnotro.Simulation.Common.DocumentViews.Models.Profiles;
 using Melnotro.Simulation.Common.DocumentViews.Models.Results;
 using Melnotro.Simulation.Common.DocumentViews.Repositories;
-using Melnotro.Simulation.Common.DocumentViews.Tools;
+
 using Melnotro.Simulation.Common.DocumentViews.ViewModels;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis;
 using Melnotro.Simulation.Common.DocumentViews.ViewModels.Preparation;
 using System;
 
-using static Melnotro.Simulation.Common.MelnotroConfig;
 
 namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 {
@@ -249,11 +248,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 // any other count, or no project config, goes to project scope (1).
                 bool documentResult = ProjectConfig?.Documents.Count == 1;
                 string sheetsToNetlist = documentResult ? "0" : "1";
-                Tools.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
+                Config.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
 
                 LoadLegacyExpressions(ref config);
 
-                var types = Tools.Utils.GetSimulationTypesFromConfig(config);
+                var types = Config.Utils.GetSimulationTypesFromConfig(config);
                 if (types.Count > 1)
                 {
                     string name = profile.Name;
@@ -264,7 +263,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                         DisableAllAnalyzes(ref config, false);
                         EnableAnalysis(ref config, type);
 
-                        string typeName = Tools.Utils.GetResultNameByType(type);
+                        string typeName = Config.Utils.GetResultNameByType(type);
                         string resultName = name + "_" + typeName;
                         AddResultIfNotExists(resultName, typeName, config, documentResult);
                     }
@@ -272,7 +271,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 else
                 {
                     // A profile with no enabled analysis is still kept, with an empty type.
-                    string typeName = types.Count > 0 ? Tools.Utils.GetResultNameByType(types[0]) : string.Empty;
+                    string typeName = types.Count > 0 ? Config.Utils.GetResultNameByType(types[0]) : string.Empty;
                     AddResultIfNotExists(profile.Name, typeName, config, documentResult);
                 }
             }
@@ -286,11 +285,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
         private void LoadLegacyExpressions(ref string config)
         {
             int i = 0;
-            while (Tools.Utils.GetParamValue(config, "Variable" + i, out string value, true))
+            while (Config.Utils.GetParamValue(config, "Variable" + i, out string value, true))
             {
-                Tools.Utils.SetParamValue(ref config, "DC_Variable" + i, value);
-                Tools.Utils.SetParamValue(ref config, "AC_Variable" + i, value);
-                Tools.Utils.SetParamValue(ref config, "TRAN_Variable" + i, value);
+                Config.Utils.SetParamValue(ref config, "DC_Variable" + i, value);
+                Config.Utils.SetParamValue(ref config, "AC_Variable" + i, value);
+                Config.Utils.SetParamValue(ref config, "TRAN_Variable" + i, value);
                 i += 1;
             }
         }
@@ -307,7 +306,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 return;
             }
 
-            string date = Tools.Utils.DateToString(DateTimeOffset.Now);
+            string date = Config.Utils.DateToString(DateTimeOffset.Now);
             ResultConfig result = new ResultConfig { Name = name, Type = type, Date = date, IsLocked = true, Config = config };
 
             if (documentResult)
@@ -352,13 +351,13 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
             {
                 // Each xx_Enabled flag is copied from its xx_Analysis flag; the empty callbacks
                 // mean nothing is read back into a model.
-                Tools.Utils.GetOrSetParam(ref config, "TF_Enabled", Tools.Utils.AnalysisEnabled(config, "TF_Analysis"), x => { }, ParamSaveLoadType.Save);
-                Tools.Utils.GetOrSetParam(ref config, "PZ_Enabled", Tools.Utils.AnalysisEnabled(config, "PZ_Analysis"), x => { }, ParamSaveLoadType.Save);
-                Tools.Utils.GetOrSetParam(ref config, "Noise_Enabled", Tools.Utils.AnalysisEnabled(config, "Noise_Analysis"), x => { }, ParamSaveLoadType.Save);
-                Tools.Utils.GetOrSetParam(ref config, "TRAN_FourierEnabled", Tools.Utils.AnalysisEnabled(config, "TRAN_FourierAnalysis"), x => { }, ParamSaveLoadType.Save);
+                Config.Utils.GetOrSetParam(ref config, "TF_Enabled", Config.Utils.AnalysisEnabled(config, "TF_Analysis"), x => { }, ParamSaveLoadType.Save);
+                Config.Utils.GetOrSetParam(ref config, "PZ_Enabled", Config.Utils.AnalysisEnabled(config, "PZ_Analysis"), x => { }, ParamSaveLoadType.Save);
+                Config.Utils.GetOrSetParam(ref config, "Noise_Enabled", Config.Utils.AnalysisEnabled(config, "Noise_Analysis"), x => { }, ParamSaveLoadType.Save);
+                Config.Utils.GetOrSetParam(ref config, "TRAN_FourierEnabled", Config.Utils.AnalysisEnabled(config, "TRAN_FourierAnalysis"), x => { }, ParamSaveLoadType.Save);
 
                 string sheetsToNetlist = ProjectConfig?.Documents.Count == 1 ? "0" : "1";
-                Tools.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
+                Config.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
 
                 LoadLegacyExpressions(ref config);
 
@@ -411,7 +410,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
             bool sheetsToNetlist;
             if (!string.IsNullOrEmpty(ProjectConfig?.Config))
             {
-                Tools.Utils.GetParamValue(ProjectConfig.Config, "SheetsToNetlist", out string param, true);
+                Config.Utils.GetParamValue(ProjectConfig.Config, "SheetsToNetlist", out string param, true);
                 sheetsToNetlist = string.Equals(param, "0", StringComparison.OrdinalIgnoreCase);
             }
             else
@@ -436,7 +435,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 return;
             }
 
-            Tools.Utils.SetParamValue(ref config, "SheetsToNetlist", "0");
+            Config.Utils.SetParamValue(ref config, "SheetsToNetlist", "0");
             foreach (DocumentConfig doc in ProjectConfig.Documents)
             {
                 if (doc != null && string.IsNullOrEmpty(doc.Config))
@@ -445,7 +444,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 }
             }
 
-            Tools.Utils.SetParamValue(ref config, "SheetsToNetlist", "1");
+            Config.Utils.SetParamValue(ref config, "SheetsToNetlist", "1");
             ProjectConfig.Config = config;
         }
 
@@ -485,7 +484,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 
             // Operating point always loads user values, while the DC, AC and transient sweeps
             // follow loadUserValues.
-            if (allAnalyzes || Tools.Utils.AnalysisEnabled(config, "OP_Analysis"))
+            if (allAnalyzes || Config.Utils.AnalysisEnabled(config, "OP_Analysis"))
             {
                 OperationPointViewModel opViewModel = AnalysisViewModel.OperationPointSimulation;
                 AnalysisConfig.SetOp(ref config, opViewModel.Model, ParamSaveLoadType.Load);
@@ -496,21 +495,21 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
             // the current defaults.
             var saveLoadType = loadUserValues ? ParamSaveLoadType.Load : ParamSaveLoadType.LoadKeepDefault;
 
-            if (allAnalyzes || Tools.Utils.AnalysisEnabled(config, "DC_Analysis"))
+            if (allAnalyzes || Config.Utils.AnalysisEnabled(config, "DC_Analysis"))
             {
                 DCSweepViewModel dcViewModel = AnalysisViewModel.DcSweepSimulation;
                 AnalysisConfig.SetDc(ref config, dcViewModel.Model, saveLoadType);
                 dcViewModel.Update();
             }
 
-            if (allAnalyzes || Tools.Utils.AnalysisEnabled(config, "AC_Analysis"))
+            if (allAnalyzes || Config.Utils.AnalysisEnabled(config, "AC_Analysis"))
             {
                 ACSweepViewModel acViewModel = AnalysisViewModel.AcSweepSimulation;
                 AnalysisConfig.SetAc(ref config, acViewModel.Model, saveLoadType);
                 acViewModel.Update();
             }
 
-            if (allAnalyzes || Tools.Utils.AnalysisEnabled(config, "TRAN_Analysis"))
+            if (allAnalyzes || Config.Utils.AnalysisEnabled(config, "TRAN_Analysis"))
             {
                 TransientViewModel tranViewModel = AnalysisViewModel.TransientSimulation;
                 AnalysisConfig.SetTran(ref config, tranViewModel.Model, saveLoadType);
@@ -618,22 +617,22 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 
         private void DisableAllAnalyzes(ref string config, bool disableAdvanced)
         {
-            Tools.Utils.SetParamValue(ref config, "OP_Analysis", "False");
-            Tools.Utils.SetParamValue(ref config, "TRAN_Analysis", "False");
-            Tools.Utils.SetParamValue(ref config, "DC_Analysis", "False");
-            Tools.Utils.SetParamValue(ref config, "AC_Analysis", "False");
+            Config.Utils.SetParamValue(ref config, "OP_Analysis", "False");
+            Config.Utils.SetParamValue(ref config, "TRAN_Analysis", "False");
+            Config.Utils.SetParamValue(ref config, "DC_Analysis", "False");
+            Config.Utils.SetParamValue(ref config, "AC_Analysis", "False");
 
             if (disableAdvanced)
             {
-                Tools.Utils.SetParamValue(ref config, "TF_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "PZ_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "Noise_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "SP_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "TRAN_FourierAnalysis", "False");
-                Tools.Utils.SetParamValue(ref config, "TRAN_StressAnalysis", "False");
-                Tools.Utils.SetParamValue(ref config, "TempSweep_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "ParamSweep_Analysis", "False");
-                Tools.Utils.SetParamValue(ref config, "MonteCarlo_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "TF_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "PZ_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "Noise_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "SP_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "TRAN_FourierAnalysis", "False");
+                Config.Utils.SetParamValue(ref config, "TRAN_StressAnalysis", "False");
+                Config.Utils.SetParamValue(ref config, "TempSweep_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "ParamSweep_Analysis", "False");
+                Config.Utils.SetParamValue(ref config, "MonteCarlo_Analysis", "False");
             }
         }
 
@@ -641,10 +640,10 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
         {
             switch (resultType)
             {
-                case SimulationResultType.OperationPoint: Tools.Utils.SetParamValue(ref config, "OP_Analysis", "True"); break;
-                case SimulationResultType.DCSweep: Tools.Utils.SetParamValue(ref config, "DC_Analysis", "True"); break;
-                case SimulationResultType.ACSweep: Tools.Utils.SetParamValue(ref config, "AC_Analysis", "True"); break;
-                case SimulationResultType.Transient: Tools.Utils.SetParamValue(ref config, "TRAN_Analysis", "True"); break;
+                case SimulationResultType.OperationPoint: Config.Utils.SetParamValue(ref config, "OP_Analysis", "True"); break;
+                case SimulationResultType.DCSweep: Config.Utils.SetParamValue(ref config, "DC_Analysis", "True"); break;
+                case SimulationResultType.ACSweep: Config.Utils.SetParamValue(ref config, "AC_Analysis", "True"); break;
+                case SimulationResultType.Transient: Config.Utils.SetParamValue(ref config, "TRAN_Analysis", "True"); break;
             }
         }
 
@@ -692,8 +691,8 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
         private void AddAdvancedSettingsToConfig(ref string config)
         {
             // These two keys are always written with fixed values, whatever the current settings.
-            Tools.Utils.SetParamValue(ref config, "OldCfgLoaded", "True");
-            Tools.Utils.SetParamValue(ref config, "SimViewSetup", "ShowActiveSignalsProbes");
+            Config.Utils.SetParamValue(ref config, "OldCfgLoaded", "True");
+            Config.Utils.SetParamValue(ref config, "SimViewSetup", "ShowActiveSignalsProbes");
             SpiceOptionsConfig.SetOptions(ref config, AdvancedSettings, ParamSaveLoadType.Save);
             StressDeratingsConfig.SetStressDeratings(ref config, AdvancedSettings, ParamSaveLoadType.Save);
         }
@@ -712,13 +711,13 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
         {
             // When there is no dashboard view model, this falls back to project scope ("1").
             string sheetsToNetlist = DashboardViewModel?.CurrentDataSource == DataSource.Document ? "0" : "1";
-            Tools.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
+            Config.Utils.SetParamValue(ref config, "SheetsToNetlist", sheetsToNetlist);
         }
 
         private void AddLaunchDateToConfig(ref string config)
         {
-            string date = Tools.Utils.DateToString(DateTimeOffset.Now);
-            Tools.Utils.SetParamValue(ref config, "LaunchDate", date);
+            string date = Config.Utils.DateToString(DateTimeOffset.Now);
+            Config.Utils.SetParamValue(ref config, "LaunchDate", date);
         }
 
         /// <summary>

@@ -337,7 +337,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 
 		#region Config to enum
 
-		public static string GetResultNameByType(SimulationResultType resultType)
+		public static string GetResultNameByType(this SimulationResultType resultType)
 		{
 			switch (resultType)
 			{
@@ -354,7 +354,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 			}
 		}
 
-		public static SimulationResultType GetResultTypeByName(string resultName)
+		public static SimulationResultType GetResultTypeByName(this string resultName)
 		{
 			// Unknown names fall back to OperationPoint.
 			return GetEnumValueFromString(resultName, SimulationResultType.OperationPoint, GetResultNameByType);
@@ -401,7 +401,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 		/// </summary>
 		/// <param name="date">The date-time to convert.</param>
 		/// <returns>String representation.</returns>
-		public static string DateToString(DateTimeOffset date)
+		public static string DateToString(this DateTimeOffset date)
 		{
 			// The "u" format is invariant, e.g. "2000-01-02 03:04:05Z", so round-tripping does not
 			// depend on culture.
@@ -413,7 +413,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 		/// </summary>
 		/// <param name="value">The value to parse.</param>
 		/// <returns>The instance of date-time.</returns>
-		public static DateTimeOffset DateFromString(string value)
+		public static DateTimeOffset DateFromString(this string value)
 		{
 			// AssumeUniversal treats the text as UTC; unparsable text yields the current local
 			// time rather than failing.

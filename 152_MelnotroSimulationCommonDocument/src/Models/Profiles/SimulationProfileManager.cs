@@ -71,7 +71,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Profiles
             // Writes the profile name into the config as SimulationName; this edits the active
             // profile, on the assumption that the module made the new one active.
             var config = ActiveProfile.Config;
-            Utils.SetParamValue(ref config, "SimulationName", ActiveProfile.Name);
+            Config.Utils.SetParamValue(ref config, "SimulationName", ActiveProfile.Name);
             ActiveProfile.Config = config;
         }
         

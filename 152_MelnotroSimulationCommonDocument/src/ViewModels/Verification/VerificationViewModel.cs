@@ -33,7 +33,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Verification
         /// <summary>
         /// Returns a new empty list rather than null when the component was never searched.
         /// </summary>
-        public static List<string> GetAutoAssignSearchHistory(IComponent component)
+        public static List<string> GetAutoAssignSearchHistory(RT_Workspace.IComponent component)
         {
             if (autoAssignSearchHistory.TryGetValue(component.DM_UniqueId(), out List<string> res))
             {
@@ -181,7 +181,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Verification
         /// Returns success and the message to show. An existing current SIM implementation counts
         /// as success with no message.
         /// </summary>
-        private async Task<Tuple<bool, string>> AssignModel(IComponent component)
+        private async Task<Tuple<bool, string>> AssignModel(RT_Workspace.IComponent component)
         {
             var schComponent = component == null ? null : ComponentHelper.GetSchComponent(component);
             var implementation = schComponent?.GetState_ImplementationCurrentByModelType("SIM");
@@ -293,7 +293,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Verification
 
         private void InitModel(IImplementation implementation, ISchComponent schComponent)
         {
-            var modelEditor = GlobalVars.Client.GetServerModuleByName("SIM") as IModelEditor4;
+            var modelEditor = DXP.GlobalVars.Client.GetServerModuleByName("SIM") as IModelEditor4;
             modelEditor?.InitModel(implementation as ISch_Implementation, schComponent as ISch_Component);
         }
         
@@ -330,7 +330,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Verification
             }
         }
 
-        private void AddAutoAssignHistory(IComponent component, List<string> searchHistory)
+        private void AddAutoAssignHistory(RT_Workspace.IComponent component, List<string> searchHistory)
         {
             string id = component.DM_UniqueId();
 
@@ -383,7 +383,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Verification
 
         private void SendAutoAssignAnalyticsForSource(string sourceName)
         {
-            GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor().TrackFeature("Simulation", "Models.Autoassign." + sourceName);
+            DXP.GlobalVars.Client.GetClientAPI().GetAnalyticsMonitor().TrackFeature("Simulation", "Models.Autoassign." + sourceName);
         }
 
         private string GetSourceName(AutoAssignSource source)
