@@ -1105,7 +1105,9 @@ namespace RT_Workspace
 		vkNotFitted = eVariation_NotFitted,
 		vkAlternate = eVariation_Alternate,
 		// The simulation dashboard's (152) name.
-		eVarNotFitted = eVariation_NotFitted
+		eVarNotFitted = eVariation_NotFitted,
+		// The netlist generator's (289) name of a component fitted with an alternate part.
+		eVariationKind_Fitted_to_Alt = eVariation_Alternate
 	}
 	public static class TVariationKindConsts
 	{

@@ -18,5 +18,8 @@ namespace Rt_AdvSim
         ISimProfileManager GetSimProfileManager();
         [return: MarshalAs(UnmanagedType.Interface)]
         ISimProbeManager GetSimProbeManager();
+        /// <summary>The open simulation model document (.SimModel) of a path; null when none is open.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISimModelImplementationDocument GetSimModelImplementationDocumentByPath([MarshalAs(UnmanagedType.BStr)] string argPath);
     }
 }

@@ -556,7 +556,9 @@ public enum TObjectId
 	ieSheetLabel = 460,
 	eSignalHarnessConnector = 461,
 	eBusDesignator = 462,
-	eHarnessDefinitionHeader = 463
+	eHarnessDefinitionHeader = 463,
+	// The netlist generator's (289) name of the parameter object.
+	eParameterObject = eParameter
 }
 /// <summary>
 /// Defines the first and last values of a enum.

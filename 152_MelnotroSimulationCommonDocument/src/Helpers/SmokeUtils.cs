@@ -182,6 +182,10 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
             Thyristor,
             Transformer,
             DoubleTransformer,
+            // The netlist generator's (289) multi-terminal devices with no declared type of the same
+            // meaning; they have no smoke parameters.
+            Zener,
+            Jfet2,
 
             /// <summary>
             /// This must stay last, because the table-building loops use it as their upper bound.

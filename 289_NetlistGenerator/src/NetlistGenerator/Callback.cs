@@ -9,12 +9,12 @@ namespace NetlistGenerator
         /// <summary> 
         /// Document interface. Is passed in from SetDocument method.
         /// </summary>
-        private EDP.IDocument document;
+        private RT_Workspace.IDocument document;
 
         /// <summary>
         /// Client interface. Is passed in from Initialize method.
         /// </summary>
-        public void Initialize(DXP.IClient client)
+        public void Initialize(RT_ClientServerInterface.IClient client)
         {
             DXP.GlobalVars.Client = client;
         }
@@ -22,7 +22,7 @@ namespace NetlistGenerator
         /// <summary>
         /// Sets document.
         /// </summary>
-        public void SetDocument(EDP.IDocument document)
+        public void SetDocument(RT_Workspace.IDocument document)
         {
             this.document = document;
         }

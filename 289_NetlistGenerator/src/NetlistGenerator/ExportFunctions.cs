@@ -10,7 +10,7 @@ namespace NetlistGenerator
     /// </summary>
     public static class ExportFunctions
     {
-        private static List<EDP.IComponent> componentsWithUnfoundModels = new List<EDP.IComponent>();
+        private static List<RT_Workspace.IComponent> componentsWithUnfoundModels = new List<RT_Workspace.IComponent>();
 
         /// <summary>
         /// Generates the SPICE netlist, given the path to the document and the generator parameters.
@@ -22,8 +22,8 @@ namespace NetlistGenerator
         {
             // Falls back to the focused document when the path does not resolve to a document, so
             // a bad path can still produce a netlist for whatever is focused.
-            var document = DXP.IDXPWorkSpaceHelper.DM_GetDocumentFromPath(DXP.GlobalVars.DXPWorkSpace, documentPath) as EDP.IDocument ??
-                DXP.IDXPWorkSpaceHelper.DM_FocusedDocument(DXP.GlobalVars.DXPWorkSpace) as EDP.IDocument;
+            var document = DXP.IDXPWorkSpaceHelper.DM_GetDocumentFromPath(DXP.GlobalVars.DXPWorkSpace, documentPath) as RT_Workspace.IDocument ??
+                DXP.IDXPWorkSpaceHelper.DM_FocusedDocument(DXP.GlobalVars.DXPWorkSpace) as RT_Workspace.IDocument;
 
             // No document from either lookup means no netlist and leaves the previous
             // unfound-models list in place.
@@ -46,7 +46,7 @@ namespace NetlistGenerator
         /// </summary>
         public static List<object> GetComponentsWithUnfoundModels()
         {
-            // Returns a new list as objects for callers that cannot reference EDP.IComponent.
+            // Returns a new list as objects for callers that cannot reference RT_Workspace.IComponent.
             return componentsWithUnfoundModels.ConvertAll(x => x as object);
         }
 

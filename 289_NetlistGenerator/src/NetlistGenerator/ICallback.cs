@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
-using DXP;  
-using EDP; 
+using RT_ClientServerInterface;
+using RT_Workspace;
 
 namespace NetlistGenerator
 {

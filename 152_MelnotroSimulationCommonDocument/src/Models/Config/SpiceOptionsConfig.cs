@@ -5,7 +5,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config;
 /// <summary>
 /// Спайсовские настройки
 /// </summary>
-internal class SpiceOptionsConfig
+public class SpiceOptionsConfig
 {
     private static void OptionSetter(SpiceOption option, string val)
     {

@@ -1,5 +1,5 @@
 using Melnotro.Data.Dimensional;
-using Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
+using static Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.ACSweep;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.DCSweep;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.OperationPoint;
@@ -463,7 +463,7 @@ public class AnalysisSetupGenerator(
         }
 
         // Add all terminal names for multi-terminal devices
-        if (componentType is SmokeDeviceType.Zener or SmokeDeviceType.Transformer or SmokeDeviceType.Jfet or SmokeDeviceType.Jfet2 or SmokeDeviceType.Mesfet) {
+        if (componentType is SmokeDeviceType.Zener or SmokeDeviceType.Transformer or SmokeDeviceType.JFET or SmokeDeviceType.Jfet2 or SmokeDeviceType.MESFET) {
             for (var i = 1; i <= connectedNets.Length; i++) {
                 currentTerminals.Add(i.ToString());
             }

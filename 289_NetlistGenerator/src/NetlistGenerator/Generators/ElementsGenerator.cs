@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using EDP = Melnotro.Simulation.Common.DocumentViews.Api;
+
 
 namespace NetlistGenerator.Generators
 {
@@ -12,14 +12,14 @@ namespace NetlistGenerator.Generators
         private const char NegationKey = '~';
         private const char TrimmingKey = '#';
 
-        private readonly EDP.IDocument document;
+        private readonly RT_Workspace.IDocument document;
         private readonly ICodeModelsGenerator codeModelsGenerator;
         private readonly string gndNodeName;
         private readonly bool duplicateSpicePrefixes;
         private readonly bool projectHasVariants;
-        private readonly EDP.IProjectVariant currentProjectVariant;
+        private readonly RT_Workspace.IProjectVariant currentProjectVariant;
         private readonly List<ModelsGenerator.Model> generatedModels;
-        private readonly List<EDP.IComponent> componentWithModels;
+        private readonly List<RT_Workspace.IComponent> componentWithModels;
         private readonly Func<bool> checkGenerationTime;
         private List<string> elementList;
         private string codeModelElements;
@@ -28,10 +28,10 @@ namespace NetlistGenerator.Generators
 
         #region Constructor and copies
 
-        public ElementsGenerator(EDP.IDocument document, ICodeModelsGenerator codeModelsGenerator,
+        public ElementsGenerator(RT_Workspace.IDocument document, ICodeModelsGenerator codeModelsGenerator,
             string gndNodeName, bool duplicateSpicePrefixes, bool projectHasVariants,
-            EDP.IProjectVariant currentProjectVariant,
-            out List<ModelsGenerator.Model> generatedModels, out List<EDP.IComponent> componentWithModels, Func<bool> checkGenerationTime)
+            RT_Workspace.IProjectVariant currentProjectVariant,
+            out List<ModelsGenerator.Model> generatedModels, out List<RT_Workspace.IComponent> componentWithModels, Func<bool> checkGenerationTime)
         {
             this.document = document;
             this.codeModelsGenerator = codeModelsGenerator;
@@ -40,7 +40,7 @@ namespace NetlistGenerator.Generators
             this.projectHasVariants = projectHasVariants;
             this.currentProjectVariant = currentProjectVariant;
             this.generatedModels = generatedModels = new List<ModelsGenerator.Model>();
-            this.componentWithModels = componentWithModels = new List<EDP.IComponent>();
+            this.componentWithModels = componentWithModels = new List<RT_Workspace.IComponent>();
             this.checkGenerationTime = checkGenerationTime;
             elementList = new List<string>();
             codeModelElements = string.Empty;
@@ -110,7 +110,7 @@ namespace NetlistGenerator.Generators
             return elements;
         }
 
-        private List<string> GetSingleElementLines(EDP.IComponent component)
+        private List<string> GetSingleElementLines(RT_Workspace.IComponent component)
         {
             var elementLines = new List<string>();
             int subPartCount = component.DM_SubPartCount();
@@ -130,9 +130,9 @@ namespace NetlistGenerator.Generators
 
         #region Single Part
 
-        private string GetSinglePart(EDP.IComponent component, EDP.IPart part)
+        private string GetSinglePart(RT_Workspace.IComponent component, RT_Workspace.IPart part)
         {
-            EDP.IComponentImplementation implementation = GetSimImplementation(part); // could be null
+            RT_Workspace.IComponentImplementation implementation = GetSimImplementation(part); // could be null
             if (implementation == null)
                 return null;
 
@@ -171,21 +171,21 @@ namespace NetlistGenerator.Generators
             return elementLine;
         }
 
-        private EDP.IComponentImplementation GetSimImplementation(EDP.IPart part)
+        private RT_Workspace.IComponentImplementation GetSimImplementation(RT_Workspace.IPart part)
         {
             if (part == null)
                 return null;
             return EDP.IPartHelper.DM_CurrentImplementation(part, "SIM");
         }
 
-        private bool IsPartExcluded(EDP.IPart part, Parameters parameters)
+        private bool IsPartExcluded(RT_Workspace.IPart part, Parameters parameters)
         {
             string[] excludedParts = GetExcludedParts(parameters);
             string id = part.DM_PartID().ToString();
             return excludedParts.Contains(id);
         }
 
-        private Parameters GetAllParameters(EDP.IPart part, EDP.IComponentImplementation implementation)
+        private Parameters GetAllParameters(RT_Workspace.IPart part, RT_Workspace.IComponentImplementation implementation)
         {
             var allParameters = new Parameters();
             GetParameters(part, allParameters);
@@ -203,7 +203,7 @@ namespace NetlistGenerator.Generators
             return allParameters;
         }
 
-        private void GetParameters(EDP.IDMObject container, Parameters parameters)
+        private void GetParameters(RT_Workspace.IDMObject container, Parameters parameters)
         {
             int parameterCount = container.DM_ParameterCount();
             for (int i = 0; i < parameterCount; i++)
@@ -479,8 +479,8 @@ namespace NetlistGenerator.Generators
             }
         }
 
-        private void ReplaceNodes(ref string netlistTemplate, EDP.IComponentImplementation implementation,
-            EDP.IComponent component, EDP.IPart part, string spicePrefix, string componentName)
+        private void ReplaceNodes(ref string netlistTemplate, RT_Workspace.IComponentImplementation implementation,
+            RT_Workspace.IComponent component, RT_Workspace.IPart part, string spicePrefix, string componentName)
         {
             string map = implementation.DM_PortMap();
             var modelPinsBySchPin = ParsePortMap(map);
@@ -535,7 +535,7 @@ namespace NetlistGenerator.Generators
             netlistTemplate = netlistTemplate.Replace(@"\n", Environment.NewLine);
         }
 
-        private void SetComponentWithModel(EDP.IComponent component, string netlistTemplate)
+        private void SetComponentWithModel(RT_Workspace.IComponent component, string netlistTemplate)
         {
             if (Regex.IsMatch(netlistTemplate, @"@MODEL\b", RegexOptions.IgnoreCase) ||
                 Regex.IsMatch(netlistTemplate, @"\bGENERATED_MODEL_@DESIGNATOR\b", RegexOptions.IgnoreCase))
@@ -581,29 +581,29 @@ namespace NetlistGenerator.Generators
             return map;
         }
 
-        private EDP.INetItem GetPartPinByModelPinName(
+        private RT_Workspace.INetItem GetPartPinByModelPinName(
             List<Tuple<string, string[]>> modelPinsBySchPin,
-            EDP.IPart part,
+            RT_Workspace.IPart part,
             string modelPinName)
         {
             // Only pins whose part ID is this sub-part's are accepted.
             return GetSchPinByModelPinName(modelPinsBySchPin, part, modelPinName, pin => pin?.DM_PartID() == part.DM_PartID());
         }
 
-        private EDP.INetItem GetCompPinByModelPinName(
+        private RT_Workspace.INetItem GetCompPinByModelPinName(
             List<Tuple<string, string[]>> modelPinsBySchPin,
-            EDP.IComponent component,
+            RT_Workspace.IComponent component,
             string modelPinName)
         {
-            bool CheckPin(EDP.INetItem pin) => pin != null;
+            bool CheckPin(RT_Workspace.INetItem pin) => pin != null;
             return GetSchPinByModelPinName(modelPinsBySchPin, component, modelPinName, CheckPin);
         }
 
-        private EDP.INetItem GetSchPinByModelPinName(
+        private RT_Workspace.INetItem GetSchPinByModelPinName(
             List<Tuple<string, string[]>> modelPinsBySchPin,
-            EDP.IPart part,
+            RT_Workspace.IPart part,
             string modelPinName,
-            Func<EDP.INetItem, bool> condition)
+            Func<RT_Workspace.INetItem, bool> condition)
         {
             foreach (var tuple in modelPinsBySchPin)
             {
@@ -618,7 +618,7 @@ namespace NetlistGenerator.Generators
             return null;
         }
 
-        private EDP.INetItem GetPartSchPinByNumber(EDP.IPart part, string pinNumber)
+        private RT_Workspace.INetItem GetPartSchPinByNumber(RT_Workspace.IPart part, string pinNumber)
         {
             int pinCount = part.DM_PinCount();
             for (int i = 0; i < pinCount; i++)
@@ -680,7 +680,7 @@ namespace NetlistGenerator.Generators
 
         #region Project variants
 
-        private bool ProcessPartForCurrentProjectVariant(EDP.IPart part, Parameters parameters)
+        private bool ProcessPartForCurrentProjectVariant(RT_Workspace.IPart part, Parameters parameters)
         {
             if (!projectHasVariants)
                 return true;
@@ -694,7 +694,7 @@ namespace NetlistGenerator.Generators
             return true;
         }
 
-        private EDP.IComponentVariation GetVariation(EDP.IPart part, out bool ignorePart)
+        private RT_Workspace.IComponentVariation GetVariation(RT_Workspace.IPart part, out bool ignorePart)
         {
             string partUniqueId = part.DM_UniqueIdName();
             const string atSymbol = "@";
@@ -715,17 +715,17 @@ namespace NetlistGenerator.Generators
             var variation = currentProjectVariant != null
                 ? EDP.IProjectVariantHelper.DM_FindComponentVariationByUniqueId(currentProjectVariant, partUniqueId)
                 : null;
-            EDP.TVariationKind? variationKind = variation != null
+            RT_Workspace.TVariationKind? variationKind = variation != null
                 ? EDP.IComponentVariationHelper.DM_VariationKind(variation)
-                : (EDP.TVariationKind?)null;
+                : (RT_Workspace.TVariationKind?)null;
             // Parts fitted to an alternate or not fitted are left out of the netlist.
-            bool notFitted = variationKind == EDP.TVariationKind.eVariationKind_Fitted_to_Alt;
-            bool notValid = variationKind == EDP.TVariationKind.eVariationKind_NotFitted;
+            bool notFitted = variationKind == RT_Workspace.TVariationKind.eVariationKind_Fitted_to_Alt;
+            bool notValid = variationKind == RT_Workspace.TVariationKind.eVariationKind_NotFitted;
             ignorePart = notFitted || notValid;
             return variation;
         }
 
-        private void UpdateVariationParameters(EDP.IComponentVariation variation, Parameters parameters)
+        private void UpdateVariationParameters(RT_Workspace.IComponentVariation variation, Parameters parameters)
         {
             int variationCount = variation.DM_VariationCount();
             for (int i = 0; i < variationCount; i++)

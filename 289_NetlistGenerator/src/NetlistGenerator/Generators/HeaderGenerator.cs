@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using EDP = Melnotro.Simulation.Common.DocumentViews.Api;
+
 
 namespace NetlistGenerator.Generators
 {
@@ -10,12 +10,12 @@ namespace NetlistGenerator.Generators
         private readonly bool duplicateSpicePrefixes;
         private readonly bool showMeasTableChart;
         private readonly bool projectHasVariants;
-        private readonly EDP.IProjectVariant currentProjectVariant;
+        private readonly RT_Workspace.IProjectVariant currentProjectVariant;
 
         #region Constructor
 
         public HeaderGenerator(string fileName, bool duplicateSpicePrefixes, bool showMeasTableChart,
-            bool projectHasVariants, EDP.IProjectVariant currentProjectVariant)
+            bool projectHasVariants, RT_Workspace.IProjectVariant currentProjectVariant)
         {
             this.fileName = fileName;
             this.duplicateSpicePrefixes = duplicateSpicePrefixes;

@@ -248,7 +248,7 @@ namespace NetlistGenerator.Generators
 
             var cacheLocation = GetCacheLocation(implementation);
             var useSchLibrary = implementation.DM_UseComponentLibrary();
-            var libIdentifierKind = TLibIdentifierKind.eLibIdentifierKindAny;
+            var libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindAny;
             string kindValue = string.Empty,
                 libIdentifier = string.Empty,
                 simLocation = string.Empty;
@@ -262,7 +262,7 @@ namespace NetlistGenerator.Generators
                 }
                 else
                 {
-                    libIdentifierKind = TLibIdentifierKind.eLibIdentifierKindAtLocation;
+                    libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindAtLocation;
                     libIdentifier = IComponentImplementationHelper.DM_Part(implementation)?.DM_SourceLibraryName();
                     kindValue = IComponentImplementationHelper.DM_Part(implementation)?.DM_LibraryReference();
                 }
@@ -300,7 +300,7 @@ namespace NetlistGenerator.Generators
             // Only .SimModel documents carry a model file name. Any other extension yields null.
             if (!string.Equals(Path.GetExtension(path), @".SimModel", StringComparison.OrdinalIgnoreCase))
                 return null;
-            var simSupportServer = Utils.GetSimSupportServer();
+            var simSupportServer = Helpers.Utils.GetSimSupportServer();
             var document = simSupportServer?.GetSimModelImplementationDocumentByPath(path);
             // If the support server does not know the document yet, it is opened in the client and
             // the query is repeated once.
@@ -323,7 +323,7 @@ namespace NetlistGenerator.Generators
             var match = regex.Match(netlistTemplate);
             if (!match.Success) return;
 
-            var globalModelFolder = (Utils.GetSimSupportServer() as ISimSupportPreferences)?.GetModelPath() ?? string.Empty;
+            var globalModelFolder = (Helpers.Utils.GetSimSupportServer() as ISimSupportPreferences)?.GetModelPath() ?? string.Empty;
             // A relative model folder is resolved against the library special folder.
             if (!Path.IsPathRooted(globalModelFolder))
                 globalModelFolder = DXP.IClientHelper.GetClientAPI(DXP.GlobalVars.Client).SpecialFolder_MelnotroLibrary()

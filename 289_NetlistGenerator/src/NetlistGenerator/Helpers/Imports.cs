@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
+using static Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
 using DXP;
 
 namespace NetlistGenerator.Helpers
@@ -44,7 +44,7 @@ namespace NetlistGenerator.Helpers
         private delegate void DoubleToStringDelegate(double value, [MarshalAs(UnmanagedType.BStr)] out string result);
 
         [UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.StdCall)]
-        private delegate void GetCodeModelsGeneratorDelegate([MarshalAs(UnmanagedType.Interface)] EDP.IDocument document, [MarshalAs(UnmanagedType.BStr)] string parameters,
+        private delegate void GetCodeModelsGeneratorDelegate([MarshalAs(UnmanagedType.Interface)] RT_Workspace.IDocument document, [MarshalAs(UnmanagedType.BStr)] string parameters,
                                             [MarshalAs(UnmanagedType.Interface)] out ICodeModelsGenerator result);
 
         private static readonly VfsFileExistsDelegate VfsFileExistsMethod;
@@ -311,7 +311,7 @@ namespace NetlistGenerator.Helpers
             return result.Replace(',', '.');
         }
 
-        public static ICodeModelsGenerator GetCodeModelsGenerator(EDP.IDocument document, string parameters)
+        public static ICodeModelsGenerator GetCodeModelsGenerator(RT_Workspace.IDocument document, string parameters)
         {
             ICodeModelsGenerator result = null;
             // Null when the advanced simulation extension or its export was not loaded.
@@ -320,7 +320,7 @@ namespace NetlistGenerator.Helpers
             return result;
         }
 
-        public static double GetSignalFrequency(EDP.IComponent component)
+        public static double GetSignalFrequency(RT_Workspace.IComponent component)
         {
             // 0 when the document views export is unavailable.
             return GetSignalFrequencyPtr?.Invoke(component) ?? 0;
@@ -333,7 +333,7 @@ namespace NetlistGenerator.Helpers
             return (GetSmokeParametersPtr != null) ? GetSmokeParametersPtr(calculateValues, collectNetNames).Select(SmokeParameterInfo.CastFromObject).ToList() : new List<SmokeParameterInfo>();
         }
 
-        public static string GetModelFileLocation(bool useComponentLibrary, EDP.TLibIdentifierKind libIdentifierKind, string libraryIdentifier, string designItemID, string modelName, string modelLocation,
+        public static string GetModelFileLocation(bool useComponentLibrary, RT_Library.TLibIdentifierKind libIdentifierKind, string libraryIdentifier, string designItemID, string modelName, string modelLocation,
             string cachedLocation, bool useIntAndDbLibrary)
         {
             // Reflection failures, including exceptions thrown inside the target method, are
@@ -353,7 +353,7 @@ namespace NetlistGenerator.Helpers
             }
         }
 
-        public static string GetCachedModels(EDP.IDocument doc, List<string> requestedModels)
+        public static string GetCachedModels(RT_Workspace.IDocument doc, List<string> requestedModels)
         {
             try
             {

@@ -8,10 +8,10 @@ namespace NetlistGenerator.Helpers
         /// Starts the SIM server on first use; still returns null if it cannot be started or does
         /// not implement the support interface.
         /// </summary>
-        public static SCH.ISimSupportServerModule GetSimSupportServer()
+        public static Rt_AdvSim.ISimSupportServerModule GetSimSupportServer()
         {
             // Get simulation server and start it if it is not running
-            IServerModule serverModule = IClientHelper.GetServerModuleByName(GlobalVars.Client, "SIM");
+            RT_ClientServerInterface.IServerModule serverModule = IClientHelper.GetServerModuleByName(GlobalVars.Client, "SIM");
 
             if (serverModule == null)
             {
@@ -19,7 +19,7 @@ namespace NetlistGenerator.Helpers
                 serverModule = IClientHelper.GetServerModuleByName(GlobalVars.Client, "SIM");
             }
 
-            return serverModule as SCH.ISimSupportServerModule;
+            return serverModule as Rt_AdvSim.ISimSupportServerModule;
         }
     }
 }

@@ -20,6 +20,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Analysis.Settings
         Octave,
 
         [Display(Name = "AnalysisStep_Settings_SweepType_List", ResourceType = typeof(Melnotro.Simulation.Common.DocumentViews.Properties.Resources))]
-        List
+        List,
+
+        // The netlist generator's (289) global and model parameter sweeps, which put their type
+        // keyword first.
+        Global,
+        Model
     }
 }
