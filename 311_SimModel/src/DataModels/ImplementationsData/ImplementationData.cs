@@ -1,4 +1,4 @@
-using Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
+using static Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
 using RT_ClientServerInterface;
 using RT_Library;
 using Rt_Schematic;

@@ -1,4 +1,3 @@
-using Rt_Schematic = RT_Schematic;
 
 namespace SimModel.DataModels.ImplementationsData
 {
