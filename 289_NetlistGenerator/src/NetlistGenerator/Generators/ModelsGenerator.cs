@@ -248,7 +248,7 @@ namespace NetlistGenerator.Generators
 
             var cacheLocation = GetCacheLocation(implementation);
             var useSchLibrary = implementation.DM_UseComponentLibrary();
-            var libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindAny;
+            var libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKind_Any;
             string kindValue = string.Empty,
                 libIdentifier = string.Empty,
                 simLocation = string.Empty;
@@ -262,7 +262,7 @@ namespace NetlistGenerator.Generators
                 }
                 else
                 {
-                    libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKindAtLocation;
+                    libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath;
                     libIdentifier = IComponentImplementationHelper.DM_Part(implementation)?.DM_SourceLibraryName();
                     kindValue = IComponentImplementationHelper.DM_Part(implementation)?.DM_LibraryReference();
                 }
