@@ -39,7 +39,9 @@ namespace Melnotro.Tests.RTPCB
                 if (length != size && type != typeof(RT_Workspace.TSystemParameterKindSet) && type != typeof(RT_Workspace.THighlightMethodSet)
                     && type != typeof(RT_Workspace.TErrorKindSet) && type != typeof(RT_Workspace.TErrorKinds)
                     && type != typeof(Rt_Schematic.TObjectSet) && type != typeof(RT_Workspace.TWorkspaceObjectIdSet)
-                    && type != typeof(RT_Workspace.TModificationKindSet) && type != typeof(RT_PCB.TRuleSet))
+                    && type != typeof(RT_Workspace.TModificationKindSet) && type != typeof(RT_PCB.TRuleSet)
+                    // The tree names four analyses of the sixteen its two bytes hold (289's probe questions).
+                    && type != typeof(Rt_AdvSim.TSimAnalysisTypeSet))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).
