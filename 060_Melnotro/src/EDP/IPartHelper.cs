@@ -22,23 +22,7 @@ namespace EDP
         public static INet DM_OwnerNetPhysical(INetItem netItem) => netItem.DM_OwnerNetPhysical();
     }
 
-    /// <summary>
-    /// Calls on a project variant given as an argument.
-    /// </summary>
-    public static class IProjectVariantHelper
-    {
-        public static IComponentVariation DM_FindComponentVariationByUniqueId(IProjectVariant variant, string argUniqueId) => variant.DM_FindComponentVariationByUniqueId(argUniqueId);
-    }
 
-    /// <summary>
-    /// Calls on a component variation given as an argument.
-    /// </summary>
-    public static class IComponentVariationHelper
-    {
-        public static TVariationKind DM_VariationKind(IComponentVariation variation) => variation.DM_VariationKind();
-
-        public static IParameterVariation DM_Variations(IComponentVariation variation, int argIndex) => variation.DM_Variations(argIndex);
-    }
 
     /// <summary>
     /// Calls on a component implementation given as an argument.

@@ -8,5 +8,7 @@ namespace EDP
     public static class IProjectVariantHelper
     {
         public static IComponentVariation DM_Variations(IProjectVariant variant, int argIndex) => variant.DM_Variations(argIndex);
+
+        public static IComponentVariation DM_FindComponentVariationByUniqueId(IProjectVariant variant, string argUniqueId) => variant.DM_FindComponentVariationByUniqueId(argUniqueId);
     }
 }
