@@ -22,8 +22,6 @@ namespace EDP
         public static INet DM_OwnerNetPhysical(INetItem netItem) => netItem.DM_OwnerNetPhysical();
     }
 
-
-
     /// <summary>
     /// Calls on a component implementation given as an argument.
     /// </summary>
