@@ -1,0 +1,9 @@
+using System;
+
+namespace Melnotro.Designer.SystemDesign.Interfaces.Editing
+{
+    // The end of an item editor's session, which no file of the tree held: written from its callers.
+    public class DrawingItemEditingEndedEventArgs : EventArgs
+    {
+    }
+}

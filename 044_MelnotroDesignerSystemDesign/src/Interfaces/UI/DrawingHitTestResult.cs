@@ -1,0 +1,7 @@
+namespace Melnotro.Designer.SystemDesign.Interfaces.UI
+{
+    // The system designer's own hit-test result, which no file of the tree held: written from its callers.
+    public class DrawingHitTestResult
+    {
+    }
+}

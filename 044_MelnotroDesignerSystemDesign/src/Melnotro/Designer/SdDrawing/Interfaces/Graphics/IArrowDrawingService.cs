@@ -1,0 +1,7 @@
+namespace Melnotro.Designer.SdDrawing.Interfaces.Graphics
+{
+    // The drawing of arrow heads, which no file of the tree held: written from its callers.
+    public interface IArrowDrawingService
+    {
+    }
+}
