@@ -24,7 +24,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
             var part = typeof(Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
             var container = new CompositionContainer(new TypeCatalog(new[]
             {
-                "DesignExportService", "DataSerializationService", "MeasurementUnitsService", "Core.BoardGeometryService", "HashingService",
+                "DesignExportService", "DesignImportService", "Core.Mba.MbaObjectsFactory", "DataSerializationService", "MeasurementUnitsService", "Core.BoardGeometryService", "HashingService",
             }.Select(n => part.GetType("Melnotro.Designer.Mechatronic." + n, true))));
             container.ComposeExportedValue(errors);
             container.ComposeExportedValue(HostObject.Of<IHostingEnvironmentService>(new Dictionary<string, Func<object[], object>>
@@ -58,6 +58,84 @@ namespace Melnotro.Tests.Designer.Mechatronic
             Assert.Contains("H1", text);
             Assert.Contains(loaded.Body.Items, i => i is IdxSchema2.EDMDCurveSet2d);
             Assert.Equal(text, Encoding.UTF8.GetString(saved.ToArray()));
+        }
+
+        [Fact]
+        public void ImportReadsBackTheDesignTheExportWrote()
+        {
+            var errors = HostObject.Of<IErrorHandlingService>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Logger"] = a => NLog.LogManager.GetLogger("test"),
+                ["LogError"] = a => throw (Exception)a[1] ?? new Exception((string)a[0]),
+            });
+            var container = Compose(errors);
+            var type = new BoardComponentType
+            {
+                Id = "SOIC8", CompanyComponentId = "CC-1", IsFromLocalPcbLibrary = true,
+                Properties = new[] { Tuple.Create("Value", "10k") },
+                BodyShape = new ComponentBodyShape
+                {
+                    Height = 5000, StandoffHeight = 100,
+                    Shape = new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(4000, 0), new BoardPoint(4000, 2000), new BoardPoint(0, 2000) } },
+                },
+            };
+            type.Components.Add(new BoardComponent { Id = "C-U1", Designator = "U1", ComponentType = type, Location = new BoardPoint(10000, 20000), Rotation = 90, Placement = BoardComponentPlacement.Bottom, IsLocked = true });
+            type.Components.Add(new BoardComponent { Id = "C-U2", Designator = "U2", ComponentType = type, Location = new BoardPoint(-5000, 3000), Rotation = 30, Placement = BoardComponentPlacement.Top });
+            var design = new BoardDesignData(new[] { type },
+                new[] { new BoardHole { Designator = "H1", OriginalDesignator = "P1", UniqueID = "ABC", Location = new BoardPoint(1000, 2000), Diameter = 300, Size = new BoardPoint(300, 300), HoleType = HoleType.Circular, IsPlated = true } },
+                new[] { new BoardCutout { Designator = "CUT1", Shape = new CircleShape { Center = new BoardPoint(50000, 50000), Diameter = 8000 } } },
+                new[] { new BoardArea { Designator = "K1", UniqueID = "K-UID", Placement = BoardComponentPlacement.Bottom, RestrictsVia = true, Shape = new CircleShape { Center = new BoardPoint(70000, 10000), Diameter = 6000 } } },
+                false, errors);
+            design.BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000) } } } };
+            design.BoardThickness = 62000;
+            design.BoardLayers = new List<BoardLayer>
+            {
+                new BoardLayer { Name = "Top Layer", LayerType = BoardLayerType.Signal, LayerPosition = BoardLayerPosition.Top, Thickness = 1400 },
+                new BoardLayer { Name = "Core", LayerType = BoardLayerType.Dielectric, LayerPosition = BoardLayerPosition.Internal, Thickness = 59200 },
+                new BoardLayer { Name = "Bottom Layer", LayerType = BoardLayerType.Signal, LayerPosition = BoardLayerPosition.Bottom, Thickness = 1400 },
+            };
+            design.Tracks = new[] { new BoardTrack { LayerName = "Top Layer", NetName = "GND", Width = 1000, Points = new[] { new BoardPoint(1000, 1000), new BoardPoint(9000, 1000), new BoardPoint(9000, 5000) } } };
+            design.Vias = new[] { new BoardVia { Location = new BoardPoint(9000, 5000), CopperDiameter = 2000, HoleDiameter = 1000, StartLayerName = "Top Layer", EndLayerName = "Bottom Layer" } };
+            design.LayersExportMode = LayersExportMode.AllLayers;
+            design.DesignFileName = "Board.PcbDoc";
+            design.BoardOrigin = new BoardPoint(100, 200);
+
+            var exported = new MemoryStream();
+            container.GetExportedValue<IDesignExportService>().ExportDesign(design, exported);
+            var read = container.GetExportedValue<IDesignImportService>().ImportDesign(new MemoryStream(exported.ToArray()), new DataImportContext(), null);
+
+            Assert.Equal(BoardUnitType.Coord, read.Unit);
+            Assert.Equal("Board.PcbDoc", read.DesignFileName);
+            Assert.Equal(new BoardPoint(100, 200), read.BoardOrigin);
+            Assert.Equal(62000, read.BoardThickness);
+            Assert.Equal(new[] { "Top Layer", "Core", "Bottom Layer" }, read.BoardLayers.Select(l => l.Name));
+            Assert.Equal(new[] { 1400, 59200, 1400 }, read.BoardLayers.Select(l => l.Thickness));
+            Assert.Equal(((PolylineShape)design.BoardOutline.Shapes[0]).Points, ((PolylineShape)read.BoardOutline.Shapes.Single()).Points);
+
+            var readType = read.GetComponentTypeById("SOIC8");
+            Assert.Equal("CC-1", readType.CompanyComponentId);
+            Assert.True(readType.IsFromLocalPcbLibrary);
+            Assert.Equal("10k", readType.Properties.Single().Item2);
+            Assert.Equal((5000, 100), (readType.BodyShape.Height, readType.BodyShape.StandoffHeight));
+            Assert.Equal(4, ((PolylineShape)readType.BodyShape.Shape).Points.Length);
+            var u1 = read.GetComponentById("C-U1");
+            Assert.Equal(("U1", BoardComponentPlacement.Bottom, new BoardPoint(10000, 20000), true), (u1.Designator, u1.Placement, u1.Location, u1.IsLocked));
+            Assert.Equal(90, u1.Rotation, 6);
+            var u2 = read.GetComponentById("C-U2");
+            Assert.Equal((BoardComponentPlacement.Top, new BoardPoint(-5000, 3000)), (u2.Placement, u2.Location));
+            Assert.Equal(30, u2.Rotation, 6);
+
+            var hole = read.Holes.Single();
+            Assert.Equal(("H1", "P1", "ABC", 300, true, new BoardPoint(1000, 2000)), (hole.Designator, hole.OriginalDesignator, hole.UniqueID, hole.Diameter, hole.IsPlated, hole.Location));
+            var cutout = (CircleShape)read.Cutouts.Single().Shape;
+            Assert.Equal((new BoardPoint(50000, 50000), 8000), (cutout.Center, cutout.Diameter));
+            var keepout = read.BoardAreas.Single();
+            Assert.Equal(("K1", "K-UID", BoardComponentPlacement.Bottom, true, false), (keepout.Designator, keepout.UniqueID, keepout.Placement, keepout.RestrictsVia, keepout.RestrictsTrack));
+            var via = read.Vias.Single();
+            Assert.Equal((new BoardPoint(9000, 5000), 2000, 1000, "Bottom Layer"), (via.Location, via.CopperDiameter, via.HoleDiameter, via.EndLayerName));
+            var track = read.Tracks.Single();
+            Assert.Equal(("Top Layer", "GND", 1000), (track.LayerName, track.NetName, track.Width));
+            Assert.Equal(design.Tracks[0].Points, track.Points);
         }
 
         [Fact]
