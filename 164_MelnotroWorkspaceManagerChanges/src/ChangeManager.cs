@@ -463,9 +463,8 @@ namespace Melnotro.WorkspaceManager.Changes
                         Int32 modificationCounter = 0;
 
                         // Walks the ModificationOrder table by position, so kinds run in table
-                        // order and not in enum order; the loop bound assumes
-                        // ecoChangeComponentLinks is the last kind.
-                        for (TModificationKind kind = 0; kind <= TModificationKind.ecoChangeComponentLinks; kind++)
+                        // order and not in enum order, to the table's end.
+                        for (TModificationKind kind = 0; (Int32)kind < ChangeManagerUtils.ModificationOrder.Length; kind++)
                         {
                             TModificationKind modificationKind = ChangeManagerUtils.ModificationOrder[(Int32)kind];
                             if (this.Modifications.ModificationsByKindCount(modificationKind) > 0)

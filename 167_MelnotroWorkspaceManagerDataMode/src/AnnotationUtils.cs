@@ -419,7 +419,7 @@ internal static class AnnotationUtils
                     for (int i = 0, endIndex = count; i < endIndex; ++i)
                     {
                         RT_Workspace.IModification modification = changeManager.GetModification(i);
-                        if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_PerformAction))
+                        if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_CheckSupportForAction))
                         {
                             if (modification.ECO_Action(RT_Workspace.TECO_Mode.eECO_ValidateAction))
                             {

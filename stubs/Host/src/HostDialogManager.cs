@@ -1,6 +1,7 @@
 // Stands in for the native host program's dialog manager (RT_ClientServerInterface.IUIDialogManager):
 // no user sits at the host stand-in, so each message is printed with its caption, and a confirmation
-// is printed and answered as a user who declines would (Cancel, No).
+// is printed and answered as a user who declines would (Cancel, No), or, run with --confirm, as one who
+// accepts (OK, Yes).
 using System;
 using System.IO;
 using RT_ClientServerInterface;
@@ -16,6 +17,9 @@ namespace Host
             this.output = output;
         }
 
+        /// <summary>Whether the user accepts each confirmation (--confirm).</summary>
+        public static Boolean Accept { get; set; }
+
         public void ShowInfo(String argText, String argCaption) => Print("information", argText, argCaption);
 
         public void ShowWarning(String argText, String argCaption) => Print("warning", argText, argCaption);
@@ -24,20 +28,20 @@ namespace Host
 
         public Boolean ConfirmOKCancel(String argText, String argCaption)
         {
-            Print("confirmation (Cancel)", argText, argCaption);
-            return false;
+            Print(Accept ? "confirmation (OK)" : "confirmation (Cancel)", argText, argCaption);
+            return Accept;
         }
 
         public Boolean ConfirmNoYes(String argText, String argCaption)
         {
-            Print("confirmation (No)", argText, argCaption);
-            return false;
+            Print(Accept ? "confirmation (Yes)" : "confirmation (No)", argText, argCaption);
+            return Accept;
         }
 
         public TDialogResult ConfirmNoYesCancel(String argText, String argCaption)
         {
-            Print("confirmation (Cancel)", argText, argCaption);
-            return TDialogResult.mrCancel;
+            Print(Accept ? "confirmation (Yes)" : "confirmation (Cancel)", argText, argCaption);
+            return Accept ? TDialogResult.mrYes : TDialogResult.mrCancel;
         }
 
         private void Print(String kind, String text, String caption)

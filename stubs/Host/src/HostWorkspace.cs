@@ -53,6 +53,8 @@ namespace Host
                     output.WriteLine($"Host: output {a[0]}");
                     return null;
                 },
+                // The messages panel: no messages (a change order counts them around each change it performs).
+                ["DM_MessagesManager"] = a => HostObject.Of<IDXPMessagesManager>(new Dictionary<String, Func<Object[], Object>> { ["MessagesCount"] = b => 0 }),
                 ["DM_RegisterDependentDocuments"] = a =>
                 {
                     output.WriteLine($"Host: workspace keeps {a[1]} files with {a[0]} documents");

@@ -22,6 +22,7 @@ using ComparisonManager.Interfaces;
 using DelphiObjects_Interfaces;
 using Differences.Interfaces;
 using DMObjectInteraction.Interfaces;
+using DMObjectInteraction.InterfacesExt;
 using Melnotro.DotNetSupport;
 using Melnotro.WorkspaceManager.Core;
 using RT_ClientServerInterface;
@@ -30,7 +31,7 @@ using RT_Workspace;
 
 namespace Host
 {
-    public static class HostWorkspaceManager
+    public static partial class HostWorkspaceManager
     {
         public const String EntryClass = "Melnotro.WorkspaceManager.Main.Entry";
 
@@ -57,6 +58,12 @@ namespace Host
             foreach (var (process, parameters) in commands)
             {
                 var files = parameters.Split('|');
+                if (process == "Annotate")
+                {
+                    if (!Annotate(files, pluginPath, output))
+                        result = 3;
+                    continue;
+                }
                 if (process != "Compare" || files.Length != 2)
                 {
                     output.WriteLine($"Host: workspace manager command {process}={parameters} unknown");
@@ -81,17 +88,33 @@ namespace Host
         {
             var helper = HostObject.Of<IDMObjectHelper>(new Dictionary<String, Func<Object[], Object>>
             {
+                // The annotation's sheets (HostWorkspaceManager.Annotate.cs): none is a device sheet, each
+                // designator change is performed on the sheet's component.
+                ["IsDeviceSheet"] = a => false,
+                ["Document_IsDeviceSheet"] = a => false,
+                // A sheet of the stand-in has one zone across and one down.
+                ["Document_CustomXZones"] = a => 1,
+                ["Document_CustomYZones"] = a => 1,
+                ["Part_SetBandId"] = a => Set(() => PartBands[a[0]] = (Int32)a[1]),
+                ["Part_GetBandId"] = a => PartBands.TryGetValue(a[0], out var band) ? band : 0,
+                // The project's ECO options: every modification kind generated (the host's default).
+                ["Project_GetModificationLevel"] = a => Changes.Interfaces.TModificationLevel.eModificationLevel_On,
+                ["Document_ECO_Begin"] = a => null,
+                ["Document_ECO_End"] = a => null,
+                ["Document_ECO_ChangeObject"] = a => AnnotationChange((TECO_Mode)a[1], (TModificationKind)a[2], a[3]),
                 ["IsValidForComparision"] = a => a[0] != null,
                 ["Part_HasUniqueId"] = a => !String.IsNullOrEmpty((a[0] as IComponent)?.DM_UniqueId()),
                 // The project file sets no comparison options and no class members.
                 ["GetComparisonOptions"] = a => null,
                 ["MemberCount"] = a => 0,
-            });
+            }, typeof(IDMObjectHelperExt));
             var messages = HostObject.Of<IDXPMessagesManager>(new Dictionary<String, Func<Object[], Object>> { ["ClearMessages"] = a => null });
             var workspace = HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DMObjectHelper"] = a => helper,
                 ["DM_MessagesManager"] = a => messages,
+                // No schematic compilator runs beside the workspace manager here: nothing to suspend.
+                ["DM_IsSchCompilatorLoaded"] = a => false,
             }, typeof(IDelphiObjectFactory));
             var eco = HostObject.Of<IECOFeatures>(new Dictionary<String, Func<Object[], Object>>
             {

@@ -20,7 +20,7 @@ namespace Host
         public const String Usage =
             "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...\n" +
-            "       Host.exe --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>]...";
+            "       Host.exe [--confirm] --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>|Annotate=<mode>|<sheet>[|<sheet>]...]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -220,6 +220,11 @@ namespace Host
             for (var i = 0; i < args.Length; i++)
             {
                 var arg = args[i];
+                if (arg == "--confirm")
+                {
+                    HostDialogManager.Accept = true;
+                    continue;
+                }
                 if (arg == "--workspace-manager")
                 {
                     workspaceManager = true;

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Linq;
+using Melnotro.Tests.HostTests;
+using Xunit;
+
+namespace Melnotro.Tests.SchAnnotation
+{
+    /// <summary>
+    /// The annotation job as the workspace manager runs it on the host stand-in: its entry created by
+    /// name, the project's quiet annotation (167) loading 135 from the system folder, the new
+    /// designators turned into a change order (164) that the host performs on the sheet's components.
+    /// </summary>
+    public class AnnotationJobTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "annotation-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        private (int Code, string Output, string[] Designators) AnnotateQuiet(bool confirm)
+        {
+            Directory.CreateDirectory(dir);
+            string sheet = Path.Combine(dir, "Sheet1.SchDoc");
+            File.WriteAllLines(sheet, new[] { "R?", "R1", "R?", "C?" }.SelectMany((designator, i) => new[]
+            {
+                $"eSchComponent LibReference=Part{i} Location={(i + 1) * 1000000},5000000",
+                $"  eDesignator Text={designator}",
+            }));
+            var arguments = new[] { "--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"), $"Annotate=AnnotateQuiet|{sheet}" };
+            var (code, output) = HostRun.Run(confirm ? new[] { "--confirm" }.Concat(arguments).ToArray() : arguments);
+            var designators = File.ReadAllLines(sheet).Where(l => l.Contains("eDesignator")).Select(l => l.Split('=')[1]).ToArray();
+            return (code, output, designators);
+        }
+
+        [Fact]
+        public void Annotating_a_sheet_quietly_renumbers_its_designators_once_the_change_order_is_confirmed()
+        {
+            var (code, output, designators) = AnnotateQuiet(true);
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: confirmation (Yes) [Confirm Designator Changes] There are 3 Designators Requiring Update", output);
+            Assert.Equal(new[] { "R2", "R1", "R3", "C1" }, designators);
+        }
+
+        [Fact]
+        public void A_declined_change_order_leaves_the_sheet_as_it_was()
+        {
+            var (code, output, designators) = AnnotateQuiet(false);
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: confirmation (No) [Confirm Designator Changes] There are 3 Designators Requiring Update", output);
+            Assert.Equal(new[] { "R?", "R1", "R?", "C?" }, designators);
+            Assert.DoesNotContain("Host: saved", output);
+        }
+    }
+}
