@@ -10,10 +10,10 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants
     /// runtime type of its sender or target, falling back to a default invalidator when neither
     /// matches.
     /// </summary>
-    public class GraphicalInvalidatorAssistants : Infrastructure.Implementation.Assistants.DocumentContextAssistantBase
+    public class GraphicalInvalidatorAssistants : Melnotro.Infrastructure.Implementation.Assistants.DocumentContextAssistantBase
     {
         [Import]
-        private Infrastructure.Composition.IComponentCompositionService compositionService;
+        private Melnotro.Infrastructure.Composition.IComponentCompositionService compositionService;
 
         private IGraphicalInvalidator defaultInvalidator;
         private Dictionary<Type, IGraphicalInvalidator> itemTypeToInvalidator = null!;

@@ -104,14 +104,14 @@ public class SystemDesignServerDocument : ServerDocument, ISystemDesignServerDoc
 
         GlobalVars.Client.BroadcastNotification(new DocumentNotification(36, this, null));
 
-        drawingDocument.LogicalDocument.Context.AddListener<Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this, OnExceptionOccurred);
+        drawingDocument.LogicalDocument.Context.AddListener<Melnotro.Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this, OnExceptionOccurred);
 
         CommentsController = new CommentsController(this, componentCompositionService, drawingDocumentUi);
     }
 
     public CommentsController CommentsController { get; }
 
-    private void OnExceptionOccurred(Infrastructure.Commands.Messages.ExceptionOccurredMessage message)
+    private void OnExceptionOccurred(Melnotro.Infrastructure.Commands.Messages.ExceptionOccurredMessage message)
     {
         Logger.Error(message.Exception, null);
     }
@@ -133,7 +133,7 @@ public class SystemDesignServerDocument : ServerDocument, ISystemDesignServerDoc
         drawingDocumentUiService.UnregisterDrawingDocumentUi(drawingDocumentUi.DrawingDocument);
 
         drawingDocumentUi.DrawingDocument?.CommandContext.Clear();
-        drawingDocumentUi.DrawingDocument?.LogicalDocument?.Context?.RemoveListener<Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this);
+        drawingDocumentUi.DrawingDocument?.LogicalDocument?.Context?.RemoveListener<Melnotro.Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this);
 
         drawingDocumentUi.SetDrawingDocument(null);
         drawingDocumentUi.EditorView = null;
@@ -185,7 +185,7 @@ public class SystemDesignServerDocument : ServerDocument, ISystemDesignServerDoc
             // and registered.
             loadedDocument.Context.SendMessage(new DocumentLoadedMessage(this, (loadedDocument)));
 
-            loadedDocument.Context.AddListener<Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this, OnExceptionOccurred);
+            loadedDocument.Context.AddListener<Melnotro.Infrastructure.Commands.Messages.ExceptionOccurredMessage>(this, OnExceptionOccurred);
 
             ReportDocumentAnalytics(loadedDocument);
         }

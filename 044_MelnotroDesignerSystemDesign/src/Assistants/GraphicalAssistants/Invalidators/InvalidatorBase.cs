@@ -14,7 +14,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
 /// </summary>
 public abstract class InvalidatorBase : IGraphicalInvalidator
 {
-    protected Infrastructure.Implementation.DocumentContext Context { get; private set; }
+    protected Melnotro.Infrastructure.Implementation.DocumentContext Context { get; private set; }
 
     private readonly Dictionary<Type, Action<IMessage>> messageTypeToActions = new Dictionary<Type, Action<IMessage>>();
     
@@ -56,7 +56,7 @@ public abstract class InvalidatorBase : IGraphicalInvalidator
     /// <summary>
     /// The context may be null between Unsubscribe and the next Subscribe.
     /// </summary>
-    public void Initialize(Infrastructure.Implementation.DocumentContext context)
+    public void Initialize(Melnotro.Infrastructure.Implementation.DocumentContext context)
     {
         this.Context = context;
     }

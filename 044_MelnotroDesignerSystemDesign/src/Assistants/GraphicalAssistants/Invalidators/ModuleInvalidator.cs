@@ -18,7 +18,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
     [GraphicalInvalidator(typeof(ModuleDocumentItem))]
     public class ModuleInvalidator : InvalidatorBase
     {
-        [Import] private Infrastructure.Composition.IComponentCompositionService componentCompositionService;
+        [Import] private Melnotro.Infrastructure.Composition.IComponentCompositionService componentCompositionService;
 
         public ModuleInvalidator()
         {

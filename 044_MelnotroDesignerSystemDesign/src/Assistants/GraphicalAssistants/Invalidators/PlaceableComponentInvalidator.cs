@@ -19,7 +19,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
     [GraphicalInvalidator(typeof(PlaceableComponentDocumentItem))]
     public class PlaceableComponentInvalidator : InvalidatorBase
     {
-        [Import] private Infrastructure.Composition.IComponentCompositionService componentCompositionService;
+        [Import] private Melnotro.Infrastructure.Composition.IComponentCompositionService componentCompositionService;
 
         public PlaceableComponentInvalidator()
         {

@@ -17,7 +17,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
     [GraphicalInvalidator(typeof(VirtualModuleDocumentItem))]
     public class VirtualModuleInvalidator : InvalidatorBase
     {
-        [Import] private Infrastructure.Composition.IComponentCompositionService componentCompositionService;
+        [Import] private Melnotro.Infrastructure.Composition.IComponentCompositionService componentCompositionService;
 
         public VirtualModuleInvalidator()
         {

@@ -524,7 +524,7 @@ public class MultipleModuleEntryDragHelper
 
     private ICommand[] GetChangeCommands()
     {
-        var commandList = new List<Infrastructure.Commands.Implementation.CommandBase>(allChildrenStates.Count);
+        var commandList = new List<Melnotro.Infrastructure.Commands.Implementation.CommandBase>(allChildrenStates.Count);
 
         // The parent's bounds are restored before the command is made, so that executing the
         // command applies the change once and undo can go back to the saved bounds.

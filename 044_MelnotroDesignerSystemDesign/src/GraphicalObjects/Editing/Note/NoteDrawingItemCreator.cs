@@ -75,7 +75,7 @@ internal class NoteDrawingItemCreator : DrawingItemEditor<NoteDocumentItem>
             }
 
             page.Document.CommandContext.Execute(
-                new AddOrRemoveDocumentItemCommand(page, this.Model, Infrastructure.Commands.Types.AddOrRemoveOperation.Add));
+                new AddOrRemoveDocumentItemCommand(page, this.Model, Melnotro.Infrastructure.Commands.Types.AddOrRemoveOperation.Add));
         }
         finally
         {

@@ -40,7 +40,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
         private PinEditor pinEditor;
         private PinEditor PinEditor => pinEditor ?? (pinEditor = new PinEditor(PropertyCommandService, AddCommand));
 
-        internal PhysicalConnectionEditor(Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, Action<Infrastructure.Commands.Interfaces.ICommand> commandOutputer = null) : base(propertyCommandService, commandOutputer)
+        internal PhysicalConnectionEditor(Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, Action<Melnotro.Infrastructure.Commands.Interfaces.ICommand> commandOutputer = null) : base(propertyCommandService, commandOutputer)
         { }
 
         private static string GetPhysicalConnectionsPropertyName(BaseLogicalObject container)
@@ -367,8 +367,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
                 AddPin(pin1, connection2);
         }
 
-        public static Infrastructure.Commands.Interfaces.ICommand GetMatePinsCommand(
-            Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
+        public static Melnotro.Infrastructure.Commands.Interfaces.ICommand GetMatePinsCommand(
+            Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
             Pin pin1,
             Pin pin2,
             bool tryToMateOldMatedPins)
@@ -404,8 +404,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             return editor.GetMultiCommand();
         }
 
-        public static Infrastructure.Commands.Interfaces.ICommand GetMatePinsCommand(
-            Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
+        public static Melnotro.Infrastructure.Commands.Interfaces.ICommand GetMatePinsCommand(
+            Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
             IEnumerable<Pin> fromPinsCollection,
             IEnumerable<Pin> toPinsCollection,
             PinMappingType mappingType)
@@ -461,8 +461,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             return editor.GetMultiCommand();
         }
 
-        public static Infrastructure.Commands.Interfaces.ICommand GetRemoveMatedPinsCommand(
-            Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
+        public static Melnotro.Infrastructure.Commands.Interfaces.ICommand GetRemoveMatedPinsCommand(
+            Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService,
             IEnumerable<Pin> pins)
         {
             var editor = new PhysicalConnectionEditor(propertyCommandService);
@@ -472,8 +472,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             return editor.GetMultiCommand();
         }
 
-        public static Infrastructure.Commands.Interfaces.ICommand GetCreateConnectionCommand(
-            Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, LogicalConnection logicalConnection)
+        public static Melnotro.Infrastructure.Commands.Interfaces.ICommand GetCreateConnectionCommand(
+            Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, LogicalConnection logicalConnection)
         {
             // Single() requires the logical connection to hold exactly one entries connection. The
             // new connection starts with no pins.
@@ -485,8 +485,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             return editor.GetMultiCommand();
         }
 
-        public static Infrastructure.Commands.Interfaces.ICommand GetRemoveConnectionCommand(
-            Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, PhysicalConnection physicalConnection)
+        public static Melnotro.Infrastructure.Commands.Interfaces.ICommand GetRemoveConnectionCommand(
+            Melnotro.Infrastructure.Commands.Interfaces.IPropertyCommandService propertyCommandService, PhysicalConnection physicalConnection)
         {
             var editor = new PhysicalConnectionEditor(propertyCommandService);
 
