@@ -22,7 +22,7 @@ namespace PDNAnalyzer.DataModel
 
 		public double MaxPowerPinsCurrentCriteria { get; set; } = 10.0;
 
-		public override DeviceType DeviceType => DeviceType.Voltage;
+		public override DeviceType DeviceType => DeviceType.VoltageSource;
 
 		/// <summary>
 		/// Resistance divided by the sum of inverse pin counts; with 4 power and 4 ground pins,

@@ -82,13 +82,13 @@ namespace PDNAnalyzer.DataModel
             switch (this)
             {
                 case CurrentLoadDataModel currentLoad:
-                    return terminalDataModels[TerminalKind.LOAD];
+                    return terminalDataModels[TerminalKind.Load];
                 case LinearVoltageRegulatorDataModel linearVR:
-                    return terminalDataModels[TerminalKind.VRM_OUT];
+                    return terminalDataModels[TerminalKind.Out];
                 case SwitchedModeVoltageRegulatorDataModel smVR:
-                    return terminalDataModels[TerminalKind.SMVRM_SW];
+                    return terminalDataModels[TerminalKind.Out];
                 case SwitchedModeSenseVoltageRegulatorDataModel smsenseVR:
-                    return terminalDataModels[TerminalKind.SMVRM_SW];
+                    return terminalDataModels[TerminalKind.Out];
             }
 
             return null;

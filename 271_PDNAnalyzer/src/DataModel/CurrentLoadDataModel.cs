@@ -15,7 +15,7 @@ namespace PDNAnalyzer.DataModel
 
         public Dictionary<string, double> PinsLoadCurrent { get; } = new Dictionary<string, double>();
 
-        public override DeviceType DeviceType => DeviceType.CurrentGenerator;
+        public override DeviceType DeviceType => DeviceType.ICCurrent;
 
         public override double ResistPinValue
         {

@@ -40,20 +40,20 @@ namespace PDNAnalyzer.DataModel
 
         public ITerminalDataModel InTerminal
         {
-            get => GetTerminal(TerminalKind.VRM_IN);
-            set => SetTerminal(TerminalKind.VRM_IN, value);
+            get => GetTerminal(TerminalKind.In);
+            set => SetTerminal(TerminalKind.In, value);
         }
 
         public ITerminalDataModel OutTerminal
         {
-            get => GetTerminal(TerminalKind.VRM_OUT);
-            set => SetTerminal(TerminalKind.VRM_OUT, value);
+            get => GetTerminal(TerminalKind.Out);
+            set => SetTerminal(TerminalKind.Out, value);
         }
 
         public ITerminalDataModel RefTerminal
         {
-            get => GetTerminal(TerminalKind.VRM_GND);
-            set => SetTerminal(TerminalKind.VRM_GND, value);
+            get => GetTerminal(TerminalKind.Ref);
+            set => SetTerminal(TerminalKind.Ref, value);
         }
 
         IReadOnlyList<ILinearVRMStatus> ILinearVoltageRegulatorDataModel.IterationHistory => iterationHistory;

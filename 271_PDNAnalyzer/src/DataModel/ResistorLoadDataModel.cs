@@ -12,7 +12,7 @@ namespace PDNAnalyzer.DataModel;
 internal class ResistorLoadDataModel : PowerGroundLoadComponentPinDataModel, IResistorLoadDataModel, IResistanceSource
 {
     /// <inheritdoc />
-    public override DeviceType DeviceType => DeviceType.ResistorLoad;
+    public override DeviceType DeviceType => DeviceType.Resistor;
 
     /// <inheritdoc />
     public double Resistance { get; set; }

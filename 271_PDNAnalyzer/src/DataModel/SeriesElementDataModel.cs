@@ -13,7 +13,7 @@ namespace PDNAnalyzer.DataModel;
 internal class SeriesElementDataModel : ComponentPinDataModel, ISeriesElementDataModel, IResistanceSource, IMaxCurrentCriteriaSource
 {
     /// <inheritdoc/>
-    public override DeviceType DeviceType => DeviceType.SerialElement;
+    public override DeviceType DeviceType => DeviceType.SeriesElement;
 
     /// <inheritdoc/>
     public double Voltage { get; set; }

@@ -19,7 +19,7 @@ internal class SimulationSettings : ISimulationSettings
     /// <inheritdoc/>
     public double BaseTemperature => ConductivitySource switch
     {
-        ConductivitySourceType.Cu36OZ or ConductivitySourceType.Cu341OZ => 77,
+        ConductivitySourceType.PureCopper or ConductivitySourceType.PCBCopper => 77,
         _ => CustomBaseTemperature
     };
 
@@ -32,8 +32,8 @@ internal class SimulationSettings : ISimulationSettings
     /// <inheritdoc/>
     public double BaseConductivity => ConductivitySource switch
     {
-        ConductivitySourceType.Cu36OZ => 5.88E7,
-        ConductivitySourceType.Cu341OZ => 4.7E7,
+        ConductivitySourceType.PureCopper => 5.88E7,
+        ConductivitySourceType.PCBCopper => 4.7E7,
         _ => CustomBaseConductivity
     };
 

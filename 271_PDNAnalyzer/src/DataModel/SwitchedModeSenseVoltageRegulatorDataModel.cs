@@ -54,18 +54,18 @@ namespace PDNAnalyzer.DataModel
             }
         }
 
-        public override DeviceType DeviceType => DeviceType.SwitchedModeSenseVRM;
+        public override DeviceType DeviceType => DeviceType.SMPSSenseVoltageRegulator;
 
         public ITerminalDataModel SensePlusTerminal
         {
-            get => GetTerminal(TerminalKind.SMSensePlus);
-            set => SetTerminal(TerminalKind.SMSensePlus, value);
+            get => GetTerminal(TerminalKind.SensePlus);
+            set => SetTerminal(TerminalKind.SensePlus, value);
         }
 
         public ITerminalDataModel SenseMinusTerminal
         {
-            get => GetTerminal(TerminalKind.SMSenseMinus);
-            set => SetTerminal(TerminalKind.SMSenseMinus, value);
+            get => GetTerminal(TerminalKind.SenseMinus);
+            set => SetTerminal(TerminalKind.SenseMinus, value);
         }
 
         IReadOnlyList<ISwitchedModeSenseVRMStatus> ISwitchedModeSenseVRMDataModel.IterationHistory => iterationHistory;

@@ -30,7 +30,7 @@ namespace PDNAnalyzer.DataModel
             this.Resistance = copyFrom.Resistance;
         }
 
-        public override DeviceType DeviceType => DeviceType.SwitchedModeVRM;
+        public override DeviceType DeviceType => DeviceType.SMPSVoltageRegulator;
 
         public override bool IsStabilized
         {

@@ -80,7 +80,7 @@ namespace PDNAnalyzer.Extensions
                 block.Y = MathHelper.ConvertMilToCoord(equilineInfoItem.Position.Y + visSettings.YOffsetMils - normalz.Y * shift - normolizedDir.Y * text_shift * percentOrAbsoluteValueZoomCorrect);
                 block.Z = MathHelper.ConvertMilToCoord(scaleK - equilineInfoItem.Position.Z - 0.25 + Consts.Graphic.ZCorrectionFor3DOverlayMode);
 
-                if (visSettings.VisualDisplayMode == VisualDisplayMode.Mode2D && layerInfo != null)
+                if (visSettings.VisualDisplayMode == VisualDisplayMode.PDN2D && layerInfo != null)
                 {
                     // In 2D mode the layer's Z2D overrides the 3D height, and this value is
                     // converted with ConvertMsToCoord rather than the mil conversion.
@@ -102,7 +102,7 @@ namespace PDNAnalyzer.Extensions
         {
             switch (viewDescription.DisplayMode)
             {
-                case VoltageHeatmapDisplayMode.Value:
+                case VoltageHeatmapDisplayMode.Absolute:
                     return StringHelper.DoubleToEngineerString(viewDescription.AbsoluteValue, 4) + "V";
                 case VoltageHeatmapDisplayMode.Percent:
                     return viewDescription.PercentValue.ToString() + "%";

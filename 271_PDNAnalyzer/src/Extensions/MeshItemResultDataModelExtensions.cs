@@ -158,13 +158,13 @@ namespace PDNAnalyzer.Extensions
 
             // In relative mode the captions run from 0 to 100 percent unless a manual range
             // applies below.
-            bool legendInPercents = (model.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.RelativeToMax);
+            bool legendInPercents = (model.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Percent);
 
             double minValue = 0;
             double maxValue = 100;
 
             //use manual range for PlaneHeatMap and only manual option
-            if (model.MeshKind == MeshKind.PlaneMesh && legendInPercents && model.VoltageVisualScaleType == VisualScaleType.Manual)
+            if (model.MeshKind == MeshKind.VoltageDrop && legendInPercents && model.VoltageVisualScaleType == VisualScaleType.Manual)
             {
                 minValue = model.VoltageManualScaleMinValue;
                 maxValue = model.VoltageManualScaleMaxValue;

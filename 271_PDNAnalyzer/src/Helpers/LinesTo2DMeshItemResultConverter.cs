@@ -30,7 +30,7 @@ namespace PDNAnalyzer.Helpers
             );
             ((MeshItemResultDataModel)originalChild).Contours.ClipAndTriangulateLines(lines2d, eqlines[0].PointA.Z, LineHeightAboveLayer,
                 true,
-                settings.VisualDisplayMode == VisualDisplayMode.ThreeD, mesh);
+                settings.VisualDisplayMode == VisualDisplayMode.PDN3D, mesh);
 
 
             if (copiesAdditionalZ != null && copiesAdditionalZ.Length > 0)

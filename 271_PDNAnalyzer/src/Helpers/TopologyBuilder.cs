@@ -35,11 +35,11 @@ namespace PDNAnalyzer.Helpers
             IPDNARepository repository,
             Dictionary<string, string> groundNetMap)
         {
-            var vrms = devices[DeviceType.LinearVRM].ToList();
-            vrms.AddRange(devices[DeviceType.SwitchVRM]);
-            vrms.AddRange(devices[DeviceType.SenseVRM]);
-            var loads = devices[DeviceType.CapacitorBank].ToList();
-            loads.AddRange(devices[DeviceType.IC]);
+            var vrms = devices[DeviceType.LinearVoltageRegulator].ToList();
+            vrms.AddRange(devices[DeviceType.SMPSVoltageRegulator]);
+            vrms.AddRange(devices[DeviceType.SMPSSenseVoltageRegulator]);
+            var loads = devices[DeviceType.Passive].ToList();
+            loads.AddRange(devices[DeviceType.ICCurrent]);
             // Inverts the ground sequence map: each merged ground name lists every raw ground net
             // mapped to it.
             var groundsMap = new Dictionary<string, HashSet<string>>();
@@ -126,7 +126,7 @@ namespace PDNAnalyzer.Helpers
                                         // A sense VRM with no two-pin part between its feedback
                                         // net and the output is skipped entirely for that output,
                                         // so no child network is created for it.
-                                        if (devices[DeviceType.SenseVRM].Contains(vrm))
+                                        if (devices[DeviceType.SMPSSenseVoltageRegulator].Contains(vrm))
                                         {
                                             senseComponent = GetSenseComponent(document, outNet, vrm);
                                             if (senseComponent is null)
@@ -156,11 +156,11 @@ namespace PDNAnalyzer.Helpers
                                         // Type checks run in order linear, sense, switch; any VRM
                                         // not in the first two lists is modelled as a switching
                                         // regulator.
-                                        if (devices[DeviceType.LinearVRM].Contains(vrm))
+                                        if (devices[DeviceType.LinearVoltageRegulator].Contains(vrm))
                                         {
                                             vrmWithSource = repository.AddLinearVRM(document, vrm, parameters) as IVoltageSource;
                                         }
-                                        else if (devices[DeviceType.SenseVRM].Contains(vrm))
+                                        else if (devices[DeviceType.SMPSSenseVoltageRegulator].Contains(vrm))
                                         {
                                             // Falls back to the primary ground net when the VRM
                                             // has no pin on another ground-group key.
@@ -337,8 +337,8 @@ namespace PDNAnalyzer.Helpers
             IPDNARepository repository,
             Dictionary<string, string> groundNetsSequence)
         {
-            var loads = devices[DeviceType.CapacitorBank].ToList();
-            loads.AddRange(devices[DeviceType.IC]);
+            var loads = devices[DeviceType.Passive].ToList();
+            loads.AddRange(devices[DeviceType.ICCurrent]);
             var groundsMap = new Dictionary<string, HashSet<string>>();
             foreach (var item in groundNetsSequence)
             {
@@ -379,7 +379,7 @@ namespace PDNAnalyzer.Helpers
             {
                 // A part already attached to this network is never added twice; capacitor banks
                 // become resistors, everything else an IC current load.
-                if (devices[DeviceType.CapacitorBank].Contains(model) && !network.ComponentPins.Any(componentPin => componentPin.Component == model))
+                if (devices[DeviceType.Passive].Contains(model) && !network.ComponentPins.Any(componentPin => componentPin.Component == model))
                 {
                     // Defaults of 0.001 for ESR and 0.15 for current apply when the parameter is
                     // missing or does not parse with the current culture.
@@ -443,7 +443,7 @@ namespace PDNAnalyzer.Helpers
                 {
                     var outNet = document.AvailableNetsMap[currentNet];
                     var newOutNet = document.AvailableNetsMap[anotherSeriesPin.NetName];
-                    repository.SaveNetworkExtensions(network, outNet, newOutNet, new IComponentDataModel[] { currentExtension }, ExtendNetType.Inductor);
+                    repository.SaveNetworkExtensions(network, outNet, newOutNet, new IComponentDataModel[] { currentExtension }, ExtendNetType.Power);
 
                     // After crossing the part, the whole network and its voltage sources take the
                     // higher nominal voltage; an unset voltage (zero) on the far side is instead

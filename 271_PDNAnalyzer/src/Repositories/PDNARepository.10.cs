@@ -206,7 +206,7 @@ namespace PDNAnalyzer.Repositories
                 {
                     ILayerInfo layerInfo = ILayerStackInfoHelper.GetLayerInfo(stackInfo, i);
 
-                    LayerType type = LayerType.None;
+                    LayerType type = LayerType.Unknown;
                     string typeName = string.Empty;
                     string sTypeId = layerInfo.GetState_TypeId();
                     if (!string.IsNullOrEmpty(sTypeId))
@@ -491,7 +491,7 @@ namespace PDNAnalyzer.Repositories
             // KeyNotFoundException.
             if (!LayerTypeToNameMap.ContainsKey(layerType))
             {
-                return new Tuple<LayerType, string>(LayerType.None, "Unknown");
+                return new Tuple<LayerType, string>(LayerType.Unknown, "Unknown");
             }
 
             return LayerTypeToNameMap[layerType];
@@ -657,7 +657,7 @@ namespace PDNAnalyzer.Repositories
                 IPCB_LayerObject layerObj = layerStackIterator.LayerObject;
                 if (layerObj != null)
                 {
-                    LayerType type = LayerType.None;
+                    LayerType type = LayerType.Unknown;
                     string typeName = string.Empty;
                     string sTypeId = layerObj.V7_TypeId.Internal_V7_LayerKindId;
                     if (!string.IsNullOrEmpty(sTypeId))
@@ -753,7 +753,7 @@ namespace PDNAnalyzer.Repositories
                     // FinalisateAfterMeshesUpdating so it shows the mesh for the layer just made
                     // visible.
                     Bitmap pcbScreenshot = this.CropBitmap(GetPcbScreenshot(), bounds);
-                    var reportImageDescriptor = ReportImageCacheService.AddImage(pcbScreenshot, ReportImageClearType.Mesh);
+                    var reportImageDescriptor = ReportImageCacheService.AddImage(pcbScreenshot, ReportImageClearType.SaveToReport);
                     this.FinalisateAfterMeshesUpdating();
 
                     results.Add(new ArtworkLayerItem(layer.Name, reportImageDescriptor.FullFilePath));
@@ -884,7 +884,7 @@ namespace PDNAnalyzer.Repositories
         /// <inheritdoc cref="IPDNARepository"/>
         public IImageDescription[] GetScreenshotsForNetwork(INetworkDataModel network)
         {
-            return ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.Copper, network);
+            return ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.Network, network);
         }
 
         /// <inheritdoc cref="IPDNARepository"/>
@@ -896,13 +896,13 @@ namespace PDNAnalyzer.Repositories
         /// <inheritdoc cref="IPDNARepository"/>
         public IImageDescription MakeScreenshotForNetwork(INetworkDataModel network)
         {
-            return ReportImageCacheService.AddImage(this.GetPcbScreenshot(), ReportImageClearType.User, UserDefinedImageSource.Copper, network, this.GenerateScreenshotName(network));
+            return ReportImageCacheService.AddImage(this.GetPcbScreenshot(), ReportImageClearType.UserDefined, UserDefinedImageSource.Network, network, this.GenerateScreenshotName(network));
         }
 
         /// <inheritdoc cref="IPDNARepository"/>
         public IImageDescription MakeScreenshotForProbe(INetworkDataModel network, IProbeDescription probeDescription, string description)
         {
-            return ReportImageCacheService.AddProbeImage(this.GetPcbScreenshot(), ReportImageClearType.User, probeDescription, network, this.GenerateScreenshotName(network, true), description);
+            return ReportImageCacheService.AddProbeImage(this.GetPcbScreenshot(), ReportImageClearType.UserDefined, probeDescription, network, this.GenerateScreenshotName(network, true), description);
         }
 
         /// <inheritdoc cref="IPDNARepository"/>
@@ -921,11 +921,11 @@ namespace PDNAnalyzer.Repositories
 
             if (network == null)
             {
-                images = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.PcbArtwork);
+                images = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.System);
             }
             else
             {
-                images = ReportImageCacheService.GetImagesForSource(isProbeScreenshot ? UserDefinedImageSource.Probe : UserDefinedImageSource.Copper, network);
+                images = ReportImageCacheService.GetImagesForSource(isProbeScreenshot ? UserDefinedImageSource.Probe : UserDefinedImageSource.Network, network);
 
                 // Characters invalid in file names are removed from the network name, since the
                 // name may become part of an image file name.

@@ -219,7 +219,7 @@ namespace PDNAnalyzer.Repositories
         {
             this.ReportSimulationLog(
                 document,
-                SimulationLogItemSeverity.Information,
+                SimulationLogItemSeverity.Info,
                 $"{Resources.SimulationAnalysisStartMessage} {document.DocumentName}");
             
             try
@@ -275,12 +275,12 @@ namespace PDNAnalyzer.Repositories
 
                 this.ReportSimulationLog(
                     document,
-                    SimulationLogItemSeverity.Information,
+                    SimulationLogItemSeverity.Info,
                     $"{Resources.SimulationAnalysisCompleteMessage} {document.DocumentName}");
 
                 this.ReportSimulationLog(
                     document,
-                    SimulationLogItemSeverity.Information,
+                    SimulationLogItemSeverity.Info,
                     $"{Resources.SimulationAnalysisStatusMessage} {status}");
 
                 return status;
@@ -289,7 +289,7 @@ namespace PDNAnalyzer.Repositories
             {
                 this.ReportSimulationLog(
                     document,
-                    SimulationLogItemSeverity.Information,
+                    SimulationLogItemSeverity.Info,
                     Resources.SimulationAnalysisCancelledMessage);
 
                 // Cancellation is logged and rethrown. Other exceptions are logged and swallowed,
@@ -318,7 +318,7 @@ namespace PDNAnalyzer.Repositories
                 ReportDocumentInfo(document);
             }
 
-            return SimulationResultStatus.Succeeded;
+            return SimulationResultStatus.Success;
         }
 
         public IVirtualPinResultDataModel AddVirtualPinResult(IPDNADocument document, IComponentPinDataModel model, IPinDataModel pin, double voltage, double current)

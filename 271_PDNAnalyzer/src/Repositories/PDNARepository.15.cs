@@ -37,12 +37,12 @@ namespace PDNAnalyzer.Repositories
                                         return new FakeLinearVRMSourceResultDataModel(
                                             (ILinearVoltageRegulatorDataModel)fake.OriginalComponentPinDataModel, pinModel);
                                     }
-                                case DeviceType.SwitchedModeVoltageRegulator:
+                                case DeviceType.SMPSVoltageRegulator:
                                     {
                                         return new FakeSwitchedModeVRMSourceResultDataModel(
                                             (ISwitchedModeVRMDataModel)fake.OriginalComponentPinDataModel, pinModel);
                                     }
-                                case DeviceType.SwitchedModeSenseVoltageRegulator:
+                                case DeviceType.SMPSSenseVoltageRegulator:
                                     {
                                         return new FakeSwitchedModeSenseVRMSourceResultDataModel(
                                             (ISwitchedModeSenseVRMDataModel)fake.OriginalComponentPinDataModel, pinModel);
@@ -65,23 +65,23 @@ namespace PDNAnalyzer.Repositories
 
                         return new LinearVRMLoadResultDataModel((ILinearVoltageRegulatorDataModel)pinModel);
                     }
-                case DeviceType.SwitchedModeVoltageRegulator:
+                case DeviceType.SMPSVoltageRegulator:
                     {
                         if (IsSourceInNetworkOrBattery(network, pinModel))
                             return new SwitchedModeVRMSourceResultDataModel((ISwitchedModeVRMDataModel)pinModel);
 
                         return new SwitchedModeVRMLoadResultDataModel((ISwitchedModeVRMDataModel)pinModel);
                     }
-                case DeviceType.SwitchedModeSenseVoltageRegulator:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     {
                         if (IsSourceInNetworkOrBattery(network, pinModel))
                             return new SwitchedModeSenseVRMSourceResultDataModel((ISwitchedModeSenseVRMDataModel)pinModel);
 
                         return new SwitchedModeSenseVRMLoadResultDataModel((ISwitchedModeSenseVRMDataModel)pinModel);
                     }
-                case DeviceType.CurrentLoad:
+                case DeviceType.ICCurrent:
                     return new CurrentLoadResultDataModel((ICurrentLoadDataModel)pinModel);
-                case DeviceType.ResistorLoad:
+                case DeviceType.Resistor:
                     return new ResistorLoadResultDataModel((IResistorLoadDataModel)pinModel);
                 case DeviceType.SeriesElement:
                     return new SeriesElementResultDataModel((ISeriesElementDataModel)pinModel);

@@ -211,9 +211,9 @@ namespace PDNAnalyzer.Repositories
                     return Resources.DataModel_TerminalKind_InPlus;
                 case TerminalKind.InMinus:
                     return Resources.DataModel_TerminalKind_InMinus;
-                case TerminalKind.OutlPlus:
+                case TerminalKind.OutPlus:
                     return Resources.DataModel_TerminalKind_OutlPlus;
-                case TerminalKind.OutlMinus:
+                case TerminalKind.OutMinus:
                     return Resources.DataModel_TerminalKind_InMinus;
                 default:
                     // Any TerminalKind without a case here throws, so new enum values need a case.

@@ -51,18 +51,18 @@ namespace PDNAnalyzer.Repositories
 
             switch (model.DcDropLimitKind)
             {
-                case DropLimits.Absolute:
+                case DropLimits.Custom:
                     dropLimits = model.DcDropLimit;
                     break;
-                case DropLimits.Vnom3:
+                case DropLimits.ThreePercents:
                     // Example: with a 5 V nominal, 3% gives 0.15 V, so the load window is 4.85 V
                     // to 5.15 V.
                     dropLimits = Math.Abs(nominalVoltage * 0.03);
                     break;
-                case DropLimits.Vnom5:
+                case DropLimits.FivePercents:
                     dropLimits = Math.Abs(nominalVoltage * 0.05);
                     break;
-                case DropLimits.Vnom10:
+                case DropLimits.TenPercents:
                     dropLimits = Math.Abs(nominalVoltage * 0.10);
                     break;
             }
@@ -241,7 +241,7 @@ namespace PDNAnalyzer.Repositories
 
             //Direct connected InductorsSeriesDP
             var directInductors = this.TryDetectSeriesElements(document.AutoRecognitionSettings, componentsToRecognize, detectedPowerNets, false);
-            AddTypedComponents(typedComponents, directInductors, DeviceType.Inductor, componentsToRecognize);
+            AddTypedComponents(typedComponents, directInductors, DeviceType.SeriesElement, componentsToRecognize);
 
             // Nets on the far side of the power series elements become power nets, which widens
             // the search for the sequential pass.
@@ -260,7 +260,7 @@ namespace PDNAnalyzer.Repositories
                 TryDetectSeriesElementsConnectedSequentiallyToPower(document.AutoRecognitionSettings, componentsToRecognize,
                     directInductors, detectedPowerNets);
 
-            AddTypedComponents(typedComponents, directInductors, DeviceType.Inductor, componentsToRecognize);
+            AddTypedComponents(typedComponents, directInductors, DeviceType.SeriesElement, componentsToRecognize);
 
             //Removing series elements from net sets
             var netToRemove = new List<string>();
@@ -279,7 +279,7 @@ namespace PDNAnalyzer.Repositories
 
             var powerComponents = this.TryDetectPowerComponents(componentsToRecognize, detectedPowerNets, gndNets);
             AddTypedComponents(typedComponents, TryDetectSourceComponent(document.AutoRecognitionSettings, powerComponents),
-                DeviceType.Battery, powerComponents);
+                DeviceType.VoltageSource, powerComponents);
 
             var vrmComponents = TryDetectVrmComponents(document, powerComponents, detectedPowerNets);
             // Regulator candidates are taken out of the power components so that they are
@@ -287,10 +287,10 @@ namespace PDNAnalyzer.Repositories
             // sense, then linear.
             powerComponents = powerComponents.Except(vrmComponents).ToList();
 
-            AddTypedComponents(typedComponents, TryDetectSMPSVRM(vrmComponents, gndNets), DeviceType.SmpsRegulator, vrmComponents);
-            AddTypedComponents(typedComponents, TryDetectSenseVRM(document, vrmComponents), DeviceType.SenseRegulator,
+            AddTypedComponents(typedComponents, TryDetectSMPSVRM(vrmComponents, gndNets), DeviceType.SMPSVoltageRegulator, vrmComponents);
+            AddTypedComponents(typedComponents, TryDetectSenseVRM(document, vrmComponents), DeviceType.SMPSSenseVoltageRegulator,
                 vrmComponents);
-            AddTypedComponents(typedComponents, TryDetectLinearVRM(vrmComponents, detectedPowerNets), DeviceType.LinearRegulator,
+            AddTypedComponents(typedComponents, TryDetectLinearVRM(vrmComponents, detectedPowerNets), DeviceType.LinearVoltageRegulator,
                 vrmComponents);
 
             // Regulator candidates that no detector claimed go back into the general pool for
@@ -301,7 +301,7 @@ namespace PDNAnalyzer.Repositories
             powerComponents = FilterComponentByIgnoreSettings(document, powerComponents);
 
             AddTypedComponents(typedComponents, TryDetectResistors(document, powerComponents), DeviceType.Resistor, null);
-            AddTypedComponents(typedComponents, powerComponents, DeviceType.Capacitor, null);
+            AddTypedComponents(typedComponents, powerComponents, DeviceType.Passive, null);
 
             // Build receives ground nets through groundNetsSequence, so every series-connected
             // ground net carries its root ground net.

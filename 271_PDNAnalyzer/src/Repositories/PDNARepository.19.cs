@@ -267,7 +267,7 @@ namespace PDNAnalyzer.Repositories
                     // violation.Key indexes the mesh's CurrentDensity array, so each worst place
                     // carries the density value at that index.
                     var current = new KeyValuePair<double, MeshContours>(currentDensity[violation.Key], violation.Value);
-                    var viol = new MeshViolationDataModel(ViolationType.MeshRedViolation, current.Value, current.Key, meshResult);
+                    var viol = new MeshViolationDataModel(ViolationType.CurrentDensity, current.Value, current.Key, meshResult);
 
                     violations.Add(viol);
                 }
@@ -277,7 +277,7 @@ namespace PDNAnalyzer.Repositories
                 {
                     // The same indexing applies to the voltage array for low-voltage places.
                     var current = new KeyValuePair<double, MeshContours>(voltage[violation.Key], violation.Value);
-                    var viol = new MeshViolationDataModel(ViolationType.MeshBlueViolation, current.Value, current.Key, meshResult);
+                    var viol = new MeshViolationDataModel(ViolationType.VoltageDrop, current.Value, current.Key, meshResult);
 
                     violations.Add(viol);
                 }
@@ -286,7 +286,7 @@ namespace PDNAnalyzer.Repositories
             // Via violations
             foreach (var via in document.SimulationResults.GetViaResultsByNets(nets))
             {
-                var viaViolation = new ViaViolationDataModel(ViolationType.ViaGreenViolation, via);
+                var viaViolation = new ViaViolationDataModel(ViolationType.ViaCurrent, via);
                 violations.Add(viaViolation);
             }
 
@@ -354,7 +354,7 @@ namespace PDNAnalyzer.Repositories
             double via2MaxCurrent,
             double viaMaxCurrentDensity)
         {
-            if (violation.ViolationType == ViolationType.ViaGreenViolation)
+            if (violation.ViolationType == ViolationType.ViaCurrent)
             {
                 var viaViolation = ((ViaViolationDataModel)violation);
                 var ViaResultDataModel = viaViolation.ViaResultDataModel;
@@ -390,7 +390,7 @@ namespace PDNAnalyzer.Repositories
         private IEnumerable<IViolationDataModel> FilterMeshViolations(IPDNADocument document, IViolationDataModel violation,
             double surfaceLayersMaxCurrentDensity, double internalLayersMaxCurrentDensity)
         {
-            if (violation.ViolationType == ViolationType.MeshRedViolation)
+            if (violation.ViolationType == ViolationType.CurrentDensity)
             {
                 var meshViolation = (MeshViolationDataModel)violation;
                 
@@ -417,7 +417,7 @@ namespace PDNAnalyzer.Repositories
 
             // Blue violations are kept only when the voltage is below the minimum expected voltage
             // of the net's network. Meshes whose net name matches no network are dropped.
-            if (violation.ViolationType == ViolationType.MeshBlueViolation)
+            if (violation.ViolationType == ViolationType.VoltageDrop)
             {
                 var meshViolation = (MeshViolationDataModel)violation;
                 
@@ -453,7 +453,7 @@ namespace PDNAnalyzer.Repositories
             const double OFFSET_FOR_ELEVATED_3DVIEW = 7.5;
             const double OFFSET_FOR_VISUAL_SEPARATION = 0.125;
 
-            if (visualisationSettings.VisualDisplayMode == VisualDisplayMode.Mode3D)
+            if (visualisationSettings.VisualDisplayMode == VisualDisplayMode.PDN3D)
             {
                 meshes = contours.ToDashedContourMesh(3.5, true);
                 for (var i = 0; i < meshes.Length; i++)
@@ -699,7 +699,7 @@ namespace PDNAnalyzer.Repositories
 
             // BoundsRect
             Mesh baseMesh;
-            if (visualDisplayMode == VisualDisplayMode.Mode2D)
+            if (visualDisplayMode == VisualDisplayMode.PDN2D)
             {
                 baseMesh = MeshTemplate2DBoundsRect.Generate(c, 12);
             }

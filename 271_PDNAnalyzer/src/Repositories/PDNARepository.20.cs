@@ -69,7 +69,7 @@ namespace PDNAnalyzer.Repositories
 
             if (identifyVisualDisplayMode)
             {
-                SetVisualDisplayMode(document.VisualisationSettings, board.GetState_ViewConfigIs3D() ? VisualDisplayMode.Mode3D : VisualDisplayMode.Mode2D);
+                SetVisualDisplayMode(document.VisualisationSettings, board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D);
             }
 
             SetViewConfig(document.VisualisationSettings.VisualDisplayMode, document.VisualisationSettings.VisualOverlayMode);
@@ -84,7 +84,7 @@ namespace PDNAnalyzer.Repositories
                 return;
             }
 
-            var newVisualDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.Mode3D : VisualDisplayMode.Mode2D;
+            var newVisualDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
             // Nothing is redrawn when the mode has not actually changed.
             if (newVisualDisplayMode == document.VisualisationSettings.VisualDisplayMode)
             {
@@ -153,7 +153,7 @@ namespace PDNAnalyzer.Repositories
 
         public void SwitchViewMode(VisualDisplayMode visualDisplayMode)
         {
-            var commandName = visualDisplayMode == VisualDisplayMode.Mode3D ? SwitchTo3DCommand : SwitchTo2DCommand;
+            var commandName = visualDisplayMode == VisualDisplayMode.PDN3D ? SwitchTo3DCommand : SwitchTo2DCommand;
             var view = GlobalVars.Client.GetDocumentByPath(board.GetState_FileName()).GetViewByName(PcbViewName);
             string result = string.Empty;
             (GlobalVars.Client as IProcessLauncher)?.SendMessage(commandName, ref result, view);
@@ -228,7 +228,7 @@ namespace PDNAnalyzer.Repositories
             // Only the config of the mode active now can be read. The other mode's config fields
             // stay null until UpdateVisualState fills them.
             board.GetState_ViewConfigAsString(out string argConfigType, out string argConfig);
-            VisualDisplayMode displayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.Mode3D : VisualDisplayMode.Mode2D;
+            VisualDisplayMode displayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
             visualisationViewState = new VisualisationViewState
             {
                 StoredDisplayRect = board.GraphicalView_ViewportRect(),
@@ -237,7 +237,7 @@ namespace PDNAnalyzer.Repositories
                 CurrentLayer = board.GetState_CurrentLayerV7()
             };
 
-            if (displayMode == VisualDisplayMode.Mode2D)
+            if (displayMode == VisualDisplayMode.PDN2D)
             {
                 visualisationViewState.ArgConfigType2D = argConfigType;
                 visualisationViewState.ArgConfig2D = argConfig;
@@ -260,7 +260,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             board.GetState_ViewConfigAsString(out string argConfigType, out string argConfig);
-            VisualDisplayMode displayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.Mode3D : VisualDisplayMode.Mode2D;
+            VisualDisplayMode displayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
             visualisationViewState.StoredDisplayRect = board.GraphicalView_ViewportRect();
             visualisationViewState.DisplayMode = displayMode;
             visualisationViewState.CurrentLayer = board.GetState_CurrentLayerV7();
@@ -268,13 +268,13 @@ namespace PDNAnalyzer.Repositories
             // A mode's config is captured only the first time that mode is seen. Later calls run
             // while the heat-map config is applied, so overwriting here would store the heat-map
             // config instead of the user's own config for that mode.
-            if ((displayMode == VisualDisplayMode.Mode2D) && (visualisationViewState.ArgConfigType2D == null))
+            if ((displayMode == VisualDisplayMode.PDN2D) && (visualisationViewState.ArgConfigType2D == null))
             {
                 visualisationViewState.ArgConfigType2D = argConfigType;
                 visualisationViewState.ArgConfig2D = argConfig;
             }
 
-            if ((displayMode == VisualDisplayMode.Mode3D) && (visualisationViewState.ArgConfigType3D == null))
+            if ((displayMode == VisualDisplayMode.PDN3D) && (visualisationViewState.ArgConfigType3D == null))
             {
                 visualisationViewState.ArgConfigType3D = argConfigType;
                 visualisationViewState.ArgConfig3D = argConfig;
@@ -339,7 +339,7 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         private void RestoreViewConfig()
         {
-            if (visualisationViewState.DisplayMode == VisualDisplayMode.Mode2D)
+            if (visualisationViewState.DisplayMode == VisualDisplayMode.PDN2D)
             {
                 board.SetState_ViewConfigFromString(visualisationViewState.ArgConfigType3D, visualisationViewState.ArgConfig3D);
                 board.SetState_ViewConfigFromString_ForceRebuild(visualisationViewState.ArgConfigType2D, visualisationViewState.ArgConfig2D);
@@ -359,7 +359,7 @@ namespace PDNAnalyzer.Repositories
         {
             // Net meshes get no equipotential lines. When line drawing is off, existing lines are
             // left as they are here.
-            if (document.VisualisationSettings.MeshKind == MeshKind.Net || !document.VisualisationSettings.DrawEquipotentialLines)
+            if (document.VisualisationSettings.MeshKind == MeshKind.CurrentDensity || !document.VisualisationSettings.DrawEquipotentialLines)
             {
                 return;
             }
@@ -519,16 +519,16 @@ namespace PDNAnalyzer.Repositories
 
             switch (visualDisplayMode)
             {
-                case VisualDisplayMode.Mode2D:
+                case VisualDisplayMode.PDN2D:
                     configType = ".config_2dsimple";
-                    configFileName = visualOverlayMode == VisualOverlayMode.Color
+                    configFileName = visualOverlayMode == VisualOverlayMode.Disabled
                         ? "2DOverlayViewConfig.config_2dsimple"
                         : "2DViewConfig.txt";
                     break;
 
-                case VisualDisplayMode.Mode3D:
+                case VisualDisplayMode.PDN3D:
                     configType = ".config_3d";
-                    configFileName = visualOverlayMode == VisualOverlayMode.Color
+                    configFileName = visualOverlayMode == VisualOverlayMode.Disabled
                         ? "3DOverlayViewConfig.config_3d"
                         : "3DViewConfig.txt";
                     break;
@@ -662,7 +662,7 @@ namespace PDNAnalyzer.Repositories
                 return;
             }
 
-            visualisationSettings.GetRangeForNet(meshItems, currentMeshItem.NetInfo, MeshKind.Copper, out double minVoltage, out double maxVoltage);
+            visualisationSettings.GetRangeForNet(meshItems, currentMeshItem.NetInfo, MeshKind.VoltageDrop, out double minVoltage, out double maxVoltage);
             var newDescriptions = GetLineViewDescriptionFromPoints(minVoltage, maxVoltage, visualisationSettings).ToList();
 
 
@@ -698,7 +698,7 @@ namespace PDNAnalyzer.Repositories
                 var dashedPaths = MeshHelper.GetDashedVector3Path(lines, DashPeriodLength, 3);
                 // In 2D one offset is enough. In 3D the line mesh is placed on both sides of the
                 // layer so it stays visible from above and below.
-                double[] zOffsets = visualisationSettings.VisualDisplayMode == VisualDisplayMode.Mode2D
+                double[] zOffsets = visualisationSettings.VisualDisplayMode == VisualDisplayMode.PDN2D
                     ? new[] { WhiteMeshZOffset }
                     : new[] { WhiteMeshZOffset, -WhiteMeshZOffset };
                 ISynthethicMeshItemResultDataModel lineMesh = currentMeshItem.IsLayer3D

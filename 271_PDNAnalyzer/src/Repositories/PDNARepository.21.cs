@@ -25,12 +25,12 @@ public partial class PDNARepository : IPDNARepository, IDisposable, ISimulationL
         {
             // In Value mode the points are percentages of the min..max range. For example, 25 with
             // min 1.0 and max 1.8 on a linear scale gives 1.2.
-            if (visualisationSettings.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Value)
+            if (visualisationSettings.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Absolute)
             {
                 var res = new EquipotentialLineViewDescription
                 {
                     PercentValue = dpercent,
-                    DisplayMode = VoltageHeatmapDisplayMode.Value,
+                    DisplayMode = VoltageHeatmapDisplayMode.Absolute,
                     AbsoluteValue = (useLogScale ? MathHelper.LogDenormalize(dpercent * 0.01, minValue, maxValue)
                         : MathHelper.LinearDenormalize(dpercent * 0.01, minValue, maxValue))
                 };
@@ -62,7 +62,7 @@ public partial class PDNARepository : IPDNARepository, IDisposable, ISimulationL
         List<IEquipotentialLineViewDescription> potentialGroups)
     {
         // The contours are always built from voltage, whatever MeshKind the settings hold.
-        IList<double> values = ExtractUsingValues(child, MeshKind.VOLTAGE);
+        IList<double> values = ExtractUsingValues(child, MeshKind.VoltageDrop);
         Dictionary<IEquipotentialLineViewDescription, List<Line3D>> output = new Dictionary<IEquipotentialLineViewDescription, List<Line3D>>();
         foreach (IList<int> patch in child.Patches)
         {
@@ -197,9 +197,9 @@ public partial class PDNARepository : IPDNARepository, IDisposable, ISimulationL
     {
         switch (meshKind)
         {
-            case MeshKind.VOLTAGE:
+            case MeshKind.VoltageDrop:
                 return meshDescription.Voltage;
-            case MeshKind.CURRENT_DENSITY:
+            case MeshKind.CurrentDensity:
                 return meshDescription.CurrentDensity;
 
             default:
@@ -213,34 +213,34 @@ public partial class PDNARepository : IPDNARepository, IDisposable, ISimulationL
     /// </summary>
     private static readonly Dictionary<Guid, Tuple<LayerType, string>> LayerTypeToNameMap = new Dictionary<Guid, Tuple<LayerType, string>>
     {
-        { new Guid("{5EE2359D-AD77-4DAD-BD77-5A2334695235}"), Tuple.Create(LayerType.ABSTRACT, Resources.LayerName_Abstract) },
-        { new Guid("{4AF561F4-6919-43D8-942A-D3579B371C26}"), Tuple.Create(LayerType.UNKNOWN, Resources.LayerName_Unknown) },
-        { new Guid("{DAA9ECCC-0064-462D-854E-0B9E829EF563}"), Tuple.Create(LayerType.PHYSICAL, Resources.LayerName_Physical) },
-        { new Guid("{56EB1CA5-014A-4387-A43E-1485F44F081E}"), Tuple.Create(LayerType.DIELECTRIC, Resources.LayerName_Dielectric) },
-        { new Guid("{C7EF040E-8D00-490B-B00C-A7E7823FF174}"), Tuple.Create(LayerType.OVERLAY, Resources.LayerName_Overlay) },
-        { new Guid("{7B384237-13D8-4318-8BCB-ACCD8D9A51E7}"), Tuple.Create(LayerType.SOLDER_MASK, Resources.LayerName_SolderMask) },
-        { new Guid("{8DE65238-89ED-47C5-BBF8-0F6F02D1899C}"), Tuple.Create(LayerType.COVERLAY, Resources.LayerName_Coverlay) },
-        { new Guid("{E6A36257-B90F-45E5-9F8D-A213ECDB687C}"), Tuple.Create(LayerType.PASTE_MASK, Resources.LayerName_PasteMask) },
-        { new Guid("{7A47E6B3-B591-41F7-A27B-8C6B0477E458}"), Tuple.Create(LayerType.MECHANICAL, Resources.LayerName_Mechanical) },
-        { new Guid("{31E48829-E750-4C28-95E0-1A8313F0158E}"), Tuple.Create(LayerType.FOIL, Resources.LayerName_Foil) },
-        { new Guid("{F59FAB94-C5ED-467D-94CD-F60A323C5D5B}"), Tuple.Create(LayerType.PLANE, Resources.LayerName_Plane) },
-        { new Guid("{F4ECCD87-2CFB-4F37-BE50-4F3A272B4D01}"), Tuple.Create(LayerType.SIGNAL, Resources.LayerName_Signal) },
-        { new Guid("{B0827674-798C-4CF8-807C-8E6C2A11C145}"), Tuple.Create(LayerType.SURFACE_FINISH, Resources.LayerName_SurfaceFinish) },
-        { new Guid("{92B02D5E-8D69-48A8-880E-AC4B77DB099D}"), Tuple.Create(LayerType.ISOLATION, Resources.LayerName_Isolation) },
-        { new Guid("{136C62EF-1FA6-4897-AE71-7E797B632B92}"), Tuple.Create(LayerType.CORE, Resources.LayerName_Core) },
-        { new Guid("{1A79611A-039D-4D40-A204-53C26C50F8B5}"), Tuple.Create(LayerType.PREPREG, Resources.LayerName_Prepreg) },
-        { new Guid("{90B89AA0-A48A-45F4-82F5-B3ECA4EC8CCE}"), Tuple.Create(LayerType.PLATING, Resources.LayerName_Plating) },
-        { new Guid("{448F9952-79BA-41D8-A8F4-4713EE7A3828}"), Tuple.Create(LayerType.ADHESIVE, Resources.LayerName_Adhesive) },
-        { new Guid("{9FD889FA-C97A-401C-A066-E5F746678381}"), Tuple.Create(LayerType.STIFFENER, Resources.LayerName_Stiffener) },
-        { new Guid("{786B5F28-F093-4084-BBA7-46E8F4F24F55}"), Tuple.Create(LayerType.MISC, Resources.LayerName_Misc) },
-        { new Guid("{886956F5-B2E9-4114-93F3-F69AF872BFFB}"), Tuple.Create(LayerType.MARKING, Resources.LayerName_Marking) },
-        { new Guid("{8053A284-8886-43E8-BAA0-5AA1D8DE97D1}"), Tuple.Create(LayerType.PE_LAYER, Resources.LayerName_PELayer) },
-        { new Guid("{C558FE3F-D914-4761-9D82-A12591CEB133}"), Tuple.Create(LayerType.CONDUCTIVE, Resources.LayerName_Conductive) },
-        { new Guid("{18BE3C27-BFEB-4BBA-8E9A-DF4CAEEE1731}"), Tuple.Create(LayerType.NON_CONDUCTIVE, Resources.LayerName_NonConductive) },
+        { new Guid("{5EE2359D-AD77-4DAD-BD77-5A2334695235}"), Tuple.Create(LayerType.Abstract, Resources.LayerName_Abstract) },
+        { new Guid("{4AF561F4-6919-43D8-942A-D3579B371C26}"), Tuple.Create(LayerType.Unknown, Resources.LayerName_Unknown) },
+        { new Guid("{DAA9ECCC-0064-462D-854E-0B9E829EF563}"), Tuple.Create(LayerType.Physical, Resources.LayerName_Physical) },
+        { new Guid("{56EB1CA5-014A-4387-A43E-1485F44F081E}"), Tuple.Create(LayerType.Dielectric, Resources.LayerName_Dielectric) },
+        { new Guid("{C7EF040E-8D00-490B-B00C-A7E7823FF174}"), Tuple.Create(LayerType.Overlay, Resources.LayerName_Overlay) },
+        { new Guid("{7B384237-13D8-4318-8BCB-ACCD8D9A51E7}"), Tuple.Create(LayerType.SolderMask, Resources.LayerName_SolderMask) },
+        { new Guid("{8DE65238-89ED-47C5-BBF8-0F6F02D1899C}"), Tuple.Create(LayerType.Coverlay, Resources.LayerName_Coverlay) },
+        { new Guid("{E6A36257-B90F-45E5-9F8D-A213ECDB687C}"), Tuple.Create(LayerType.PasteMask, Resources.LayerName_PasteMask) },
+        { new Guid("{7A47E6B3-B591-41F7-A27B-8C6B0477E458}"), Tuple.Create(LayerType.Mechanical, Resources.LayerName_Mechanical) },
+        { new Guid("{31E48829-E750-4C28-95E0-1A8313F0158E}"), Tuple.Create(LayerType.Foil, Resources.LayerName_Foil) },
+        { new Guid("{F59FAB94-C5ED-467D-94CD-F60A323C5D5B}"), Tuple.Create(LayerType.Plane, Resources.LayerName_Plane) },
+        { new Guid("{F4ECCD87-2CFB-4F37-BE50-4F3A272B4D01}"), Tuple.Create(LayerType.Signal, Resources.LayerName_Signal) },
+        { new Guid("{B0827674-798C-4CF8-807C-8E6C2A11C145}"), Tuple.Create(LayerType.SurfaceFinish, Resources.LayerName_SurfaceFinish) },
+        { new Guid("{92B02D5E-8D69-48A8-880E-AC4B77DB099D}"), Tuple.Create(LayerType.Isolation, Resources.LayerName_Isolation) },
+        { new Guid("{136C62EF-1FA6-4897-AE71-7E797B632B92}"), Tuple.Create(LayerType.Core, Resources.LayerName_Core) },
+        { new Guid("{1A79611A-039D-4D40-A204-53C26C50F8B5}"), Tuple.Create(LayerType.Prepreg, Resources.LayerName_Prepreg) },
+        { new Guid("{90B89AA0-A48A-45F4-82F5-B3ECA4EC8CCE}"), Tuple.Create(LayerType.Plating, Resources.LayerName_Plating) },
+        { new Guid("{448F9952-79BA-41D8-A8F4-4713EE7A3828}"), Tuple.Create(LayerType.Adhesive, Resources.LayerName_Adhesive) },
+        { new Guid("{9FD889FA-C97A-401C-A066-E5F746678381}"), Tuple.Create(LayerType.Stiffener, Resources.LayerName_Stiffener) },
+        { new Guid("{786B5F28-F093-4084-BBA7-46E8F4F24F55}"), Tuple.Create(LayerType.Misc, Resources.LayerName_Misc) },
+        { new Guid("{886956F5-B2E9-4114-93F3-F69AF872BFFB}"), Tuple.Create(LayerType.Marking, Resources.LayerName_Marking) },
+        { new Guid("{8053A284-8886-43E8-BAA0-5AA1D8DE97D1}"), Tuple.Create(LayerType.PELayer, Resources.LayerName_PELayer) },
+        { new Guid("{C558FE3F-D914-4761-9D82-A12591CEB133}"), Tuple.Create(LayerType.Conductive, Resources.LayerName_Conductive) },
+        { new Guid("{18BE3C27-BFEB-4BBA-8E9A-DF4CAEEE1731}"), Tuple.Create(LayerType.NonConductive, Resources.LayerName_NonConductive) },
 
-        { new Guid("{8590CC63-42D8-48CB-8307-72991910BCC9}"), Tuple.Create(LayerType.ISOLATION, Resources.LayerName_Isolation) },
-        { new Guid("{E9A93AD8-17EE-438C-A1B6-92A3995DFDA8}"), Tuple.Create(LayerType.CORE, Resources.LayerName_Core) },
-        { new Guid("{743DE2F9-2902-4E35-B39C-BACD385F87DD}"), Tuple.Create(LayerType.PREPREG, Resources.LayerName_Prepreg) },
+        { new Guid("{8590CC63-42D8-48CB-8307-72991910BCC9}"), Tuple.Create(LayerType.Isolation, Resources.LayerName_Isolation) },
+        { new Guid("{E9A93AD8-17EE-438C-A1B6-92A3995DFDA8}"), Tuple.Create(LayerType.Core, Resources.LayerName_Core) },
+        { new Guid("{743DE2F9-2902-4E35-B39C-BACD385F87DD}"), Tuple.Create(LayerType.Prepreg, Resources.LayerName_Prepreg) },
     };
 
 

@@ -91,7 +91,7 @@ namespace PDNAnalyzer.Repositories
 
             // When this is true, nothing is added and null is returned; VRM device types skip the
             // VRM-ownership part of the test.
-            bool alreadyExists = !(deviceType == DeviceType.Source &&
+            bool alreadyExists = !(deviceType == DeviceType.VoltageSource &&
                                    powerNetwork.ComponentPins.Any(componentPin => componentPin.Component.Equals(component))) &&
                                  !deviceType.IsVRMDevice() && GetVRMsForNetwork(document, network)
                                                            .Any(vrm => vrm.Component.Equals(component));
@@ -109,21 +109,21 @@ namespace PDNAnalyzer.Repositories
 
             switch (deviceType)
             {
-                case DeviceType.Source:
+                case DeviceType.VoltageSource:
                     deviceConcrete = AddBatterySource(network, component) as ComponentPinDataModel;
                     break;
-                case DeviceType.LinearVRM:
+                case DeviceType.LinearVoltageRegulator:
                     // VRMs made here are registered on the document, not in the network's
                     // component pins, and get no terminals or in/out networks. Those are set
                     // later, for example through UpdateVRMInputNet and UpdateVRMOutputNet.
                     deviceConcrete = new LinearVoltageRegulatorDataModel();
                     concretePdnaDocument.VoltageRegulators.Add(deviceConcrete as IVoltageRegulatorDataModel);
                     break;
-                case DeviceType.DCDCVRM:
+                case DeviceType.SMPSVoltageRegulator:
                     deviceConcrete = new SwitchedModeVoltageRegulatorDataModel();
                     concretePdnaDocument.VoltageRegulators.Add(deviceConcrete as IVoltageRegulatorDataModel);
                     break;
-                case DeviceType.DCDCWithFBVRM:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     deviceConcrete = new SwitchedModeSenseVoltageRegulatorDataModel();
                     concretePdnaDocument.VoltageRegulators.Add(deviceConcrete as IVoltageRegulatorDataModel);
                     break;

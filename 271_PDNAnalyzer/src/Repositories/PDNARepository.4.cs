@@ -258,7 +258,7 @@ namespace PDNAnalyzer.Repositories
         {
             switch (model.DeviceType)
             {
-                case DeviceType.BatterySource:
+                case DeviceType.VoltageSource:
                     var batterySource = (BatterySourceDataModel)model;
                     return new Dictionary<TerminalKind, ITerminalDataModel>
                     {
@@ -273,7 +273,7 @@ namespace PDNAnalyzer.Repositories
                         { TerminalKind.Out, linearVoltageRegulator.OutTerminal },
                         { TerminalKind.Ref, linearVoltageRegulator.RefTerminal }
                     };
-                case DeviceType.SwitchedModeVoltageRegulator:
+                case DeviceType.SMPSVoltageRegulator:
                     var switchedModeVoltageRegulator = (SwitchedModeVoltageRegulatorDataModel)model;
                     return new Dictionary<TerminalKind, ITerminalDataModel>
                     {
@@ -282,7 +282,7 @@ namespace PDNAnalyzer.Repositories
                         { TerminalKind.OutPlus, switchedModeVoltageRegulator.OutPlusTerminal },
                         { TerminalKind.OutMinus, switchedModeVoltageRegulator.OutMinusTerminal }
                     };
-                case DeviceType.SwitchedModeSenseVoltageRegulator:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     var switchedModeSenseVoltageRegulator = (SwitchedModeSenseVoltageRegulatorDataModel)model;
                     return new Dictionary<TerminalKind, ITerminalDataModel>
                     {
@@ -293,14 +293,14 @@ namespace PDNAnalyzer.Repositories
                         { TerminalKind.SensePlus, switchedModeSenseVoltageRegulator.SensePlusTerminal },
                         { TerminalKind.SenseMinus, switchedModeSenseVoltageRegulator.SenseMinusTerminal }
                     };
-                case DeviceType.CurrentLoad:
+                case DeviceType.ICCurrent:
                     var currentLoad = (CurrentLoadDataModel)model;
                     return new Dictionary<TerminalKind, ITerminalDataModel>
                     {
                         { TerminalKind.Power, currentLoad.PowerTerminal },
                         { TerminalKind.Ground, currentLoad.GroundTerminal }
                     };
-                case DeviceType.ResistiveLoad:
+                case DeviceType.Resistor:
                     var resistiveLoad = (ResistorLoadDataModel)model;
                     return new Dictionary<TerminalKind, ITerminalDataModel>
                     {
@@ -339,7 +339,7 @@ namespace PDNAnalyzer.Repositories
             // and an unknown type is left unchanged.
             switch (model.DeviceType)
             {
-                case DeviceType.BatterySource:
+                case DeviceType.VoltageSource:
                     var batterySource = (BatterySourceDataModel)model;
                     switch (kind)
                     {
@@ -369,13 +369,13 @@ namespace PDNAnalyzer.Repositories
                 case DeviceType.LinearVoltageRegulator:
                     var linearVoltageRegulator = (LinearVoltageRegulatorDataModel)model;
                     throw new NotSupportedException();
-                case DeviceType.SwitchedModeVoltageRegulator:
+                case DeviceType.SMPSVoltageRegulator:
                     var switchedModeVoltageRegulator = (SwitchedModeVoltageRegulatorDataModel)model;
                     throw new NotSupportedException();
-                case DeviceType.SwitchedModeSenseVoltageRegulator:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     var switchedModeSenseVoltageRegulator = (SwitchedModeSenseVoltageRegulatorDataModel)model;
                     throw new NotSupportedException();
-                case DeviceType.CurrentLoad:
+                case DeviceType.ICCurrent:
                     var currentLoad = (CurrentLoadDataModel)model;
                     switch (kind)
                     {
@@ -400,7 +400,7 @@ namespace PDNAnalyzer.Repositories
                     }
 
                     break;
-                case DeviceType.ResistiveLoad:
+                case DeviceType.Resistor:
                     var resistiveLoad = (ResistorLoadDataModel)model;
                     throw new NotSupportedException();
                 case DeviceType.SeriesElement:

@@ -207,7 +207,7 @@ namespace PDNAnalyzer.Repositories
         {
             if (container.TryResolve(out IPDNADocumentHelper documentHelper))
             {
-                documentHelper.Save(filePath, document, PDNADocumentFormat.PDNADesign);
+                documentHelper.Save(filePath, document, PDNADocumentFormat.Ver21Zipped);
                 // The cast requires the concrete PDNADocument type, and it runs only after the
                 // file has already been written.
                 var localDocument = (PDNADocument)document;
@@ -241,7 +241,7 @@ namespace PDNAnalyzer.Repositories
         {
             if (container.TryResolve(out IPDNADocumentHelper documentHelper))
             {
-                await documentHelper.SaveAsync(filePath, document, PDNADocumentFormat.PDNADesign, cancellationToken);
+                await documentHelper.SaveAsync(filePath, document, PDNADocumentFormat.Ver21Zipped, cancellationToken);
                 var localDocument = (PDNADocument)document;
                 if (!saveCopy)
                 {
@@ -277,15 +277,15 @@ namespace PDNAnalyzer.Repositories
         {
             switch (kind)
             {
-                case TerminalKind.PowerSource:
-                case TerminalKind.Sense:
-                case TerminalKind.ControlSignal:
+                case TerminalKind.Power:
+                case TerminalKind.SensePlus:
+                case TerminalKind.InPlus:
                     // Power-side and ground-side terminal kinds are answered from the network
                     // alone, so document and componentPin are not used for them.
                     return network.PowerNets.ToArray();
-                case TerminalKind.GroundSource:
-                case TerminalKind.Return:
-                case TerminalKind.FeedbackGround:
+                case TerminalKind.Ground:
+                case TerminalKind.Ref:
+                case TerminalKind.SenseMinus:
                     return network.GroundNets.ToArray();
                 default:
                     // componentPin is read before the document null check, so a null componentPin
@@ -343,7 +343,7 @@ namespace PDNAnalyzer.Repositories
             double current = 0;
             // The device type is checked instead of the runtime type. A pin marked
             // SourceCurrentLoad must therefore be a CurrentLoadDataModel, or the cast throws.
-            if (model.DeviceType == DeviceType.SourceCurrentLoad)
+            if (model.DeviceType == DeviceType.ICCurrent)
             {
                 current = ((CurrentLoadDataModel)model).LoadCurrent;
             }
@@ -365,12 +365,12 @@ namespace PDNAnalyzer.Repositories
             // modified.
             switch (model.DeviceType)
             {
-                case DeviceType.SourceBattery:
+                case DeviceType.VoltageSource:
                     ((BatterySourceDataModel)model).Voltage = voltage;
                     break;
-                case DeviceType.SourceVRM:
-                case DeviceType.LoadVRM:
-                case DeviceType.LoadBiasVRM:
+                case DeviceType.LinearVoltageRegulator:
+                case DeviceType.SMPSVoltageRegulator:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     ((VoltageRegulatorDataModel)model).Voltage = voltage;
                     break;
             }
@@ -379,7 +379,7 @@ namespace PDNAnalyzer.Repositories
 
         public double GetCurrentForLoadCurrent(IComponentPinDataModel model)
         {
-            return model.DeviceType == DeviceType.SourceCurrentLoad ? ((CurrentLoadDataModel)model).LoadCurrent : 0;
+            return model.DeviceType == DeviceType.ICCurrent ? ((CurrentLoadDataModel)model).LoadCurrent : 0;
         }
 
         public void SetCurrentForPinModel(IPDNADocument pdnaDocument, IComponentPinDataModel model, double value) 
@@ -392,12 +392,12 @@ namespace PDNAnalyzer.Repositories
         }
         public double GetResistanceForLoadResistor(IComponentPinDataModel model)
         {
-            return model.DeviceType == DeviceType.LoadResistor ? ((ResistorLoadDataModel)model).Resistance : 0;
+            return model.DeviceType == DeviceType.Resistor ? ((ResistorLoadDataModel)model).Resistance : 0;
         }
 
         public void SetResistanceForLoadResistor(IPDNADocument pdnaDocument, IComponentPinDataModel model, double value)
         {
-            if (model.DeviceType != DeviceType.LoadResistor)
+            if (model.DeviceType != DeviceType.Resistor)
             {
                 return;
             }
@@ -596,7 +596,7 @@ namespace PDNAnalyzer.Repositories
                 {
                     if (!Equals(voltageRegulator.InNetwork, removedNetwork))
                     {
-                        ReplaceVrmToComponent(localDocument, voltageRegulator.InNetwork, voltageRegulator, DeviceType.SourceCurrentLoad);
+                        ReplaceVrmToComponent(localDocument, voltageRegulator.InNetwork, voltageRegulator, DeviceType.ICCurrent);
                         AddModifiedNetworks(modifiedNetworks, voltageRegulator.InNetwork);
                     }
                     else
@@ -613,7 +613,7 @@ namespace PDNAnalyzer.Repositories
                 // equal to the removed network is skipped, since nothing remains to attach to.
                 if (voltageRegulator.OutNetwork != null && !Equals(voltageRegulator.OutNetwork, removedNetwork))
                 {
-                    ReplaceVrmToComponent(localDocument, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.SourceBattery);
+                    ReplaceVrmToComponent(localDocument, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.VoltageSource);
                     AddModifiedNetworks(modifiedNetworks, voltageRegulator.OutNetwork);
                 }
             }
@@ -647,7 +647,7 @@ namespace PDNAnalyzer.Repositories
 
                 if (voltageRegulator.OutNetwork != null)
                 {
-                    ReplaceVrmToComponent(document, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.SourceBattery);
+                    ReplaceVrmToComponent(document, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.VoltageSource);
                 }
             }
 
@@ -672,14 +672,14 @@ namespace PDNAnalyzer.Repositories
             {
                 if (voltageRegulator.InNetwork != null)
                 {
-                    ReplaceVrmToComponent(document, voltageRegulator.InNetwork, voltageRegulator, DeviceType.SourceCurrentLoad);
+                    ReplaceVrmToComponent(document, voltageRegulator.InNetwork, voltageRegulator, DeviceType.ICCurrent);
                 }
             }
             else
             {
                 if (voltageRegulator.OutNetwork != null)
                 {
-                    ReplaceVrmToComponent(document, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.SourceBattery);
+                    ReplaceVrmToComponent(document, voltageRegulator.OutNetwork, voltageRegulator, DeviceType.VoltageSource);
                 }
             }
 
@@ -704,7 +704,7 @@ namespace PDNAnalyzer.Repositories
             // component is added to it as a battery source in place of the regulator's output.
             if (!RemoveEmptyNetwork(document, network))
             {
-                AddNetworkComponent(document, network, voltageRegulator.Component, DeviceType.SourceBattery, false);
+                AddNetworkComponent(document, network, voltageRegulator.Component, DeviceType.VoltageSource, false);
             }
             MarkDocumentAsModifiedIfRequired(document);
         }

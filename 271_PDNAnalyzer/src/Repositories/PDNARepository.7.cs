@@ -63,8 +63,8 @@ namespace PDNAnalyzer.Repositories
                     var meshes = document.SimulationResults.MeshResults.Children.ToArray();
                     // The min and max ranges are computed over all meshes together (null net), so
                     // every exported mesh shares one voltage scale and one density scale.
-                    document.VisualisationSettings.GetRangeForNet(meshes, null, MeshKind.Voltage, out var minVoltage, out var maxVoltage);
-                    document.VisualisationSettings.GetRangeForNet(meshes, null, MeshKind.Density, out var minDensity, out var maxDensity);
+                    document.VisualisationSettings.GetRangeForNet(meshes, null, MeshKind.VoltageDrop, out var minVoltage, out var maxVoltage);
+                    document.VisualisationSettings.GetRangeForNet(meshes, null, MeshKind.CurrentDensity, out var minDensity, out var maxDensity);
                     // The Z correction is computed once for the whole board and applied to every
                     // mesh during export.
                     var zVoltageCorrection = document.VisualisationSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);

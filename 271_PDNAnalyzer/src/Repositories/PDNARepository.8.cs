@@ -74,13 +74,13 @@ namespace PDNAnalyzer.Repositories
                         vrmCount++;
                         vrmCountForCurrentVersion++;
 
-                        if (pin.DeviceType == DeviceType.Smps)
+                        if (pin.DeviceType == DeviceType.SMPSVoltageRegulator)
                         {
                             smpsCount++;
                             smpsCountForCurrentVersion++;
                         }
 
-                        if (pin.DeviceType == DeviceType.Sense)
+                        if (pin.DeviceType == DeviceType.SMPSSenseVoltageRegulator)
                         {
                             senseCount++;
                             senseCountForCurrentVersion++;
@@ -95,7 +95,7 @@ namespace PDNAnalyzer.Repositories
                         loadsCountForCurrentVersion++;
                     }
 
-                    if (pin.DeviceType == DeviceType.Series)
+                    if (pin.DeviceType == DeviceType.SeriesElement)
                     {
                         maxNumberOfCOmponentsInOneNetForCurrentVersion++;
                     }
@@ -662,13 +662,13 @@ namespace PDNAnalyzer.Repositories
             var maxZValue = document.SimulationResults.MeshResults.GetAllChildrenByLayer(probeDescription.Layer).FirstOrDefault()?.BoundingBox.DimensionZ.Max ?? 0;
             switch (document.VisualisationSettings.VisualDisplayMode)
             {
-                case VisualDisplayMode.VisualDisplayMode2D:
+                case VisualDisplayMode.PDN2D:
                     // In 2D the layer's own Z2D value is used when the layer is set, with the top
                     // of the layer mesh as the fallback. In 3D the Z is measured down from the
                     // board thickness correction.
                     dz = MathHelper.ConvertMsToCoord(Consts.Graphic.ZCorrectionFor2DOverlayMode + (probeDescription.Layer?.Z2D ?? maxZValue));
                     break;
-                case VisualDisplayMode.VisualDisplayMode3D:
+                case VisualDisplayMode.PDN3D:
                     var boardThickness = document.VisualisationSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);
                     dz = MathHelper.ConvertMilToCoord(Consts.Graphic.ZCorrectionFor3DOverlayMode + boardThickness - maxZValue);
                     break;
@@ -861,22 +861,22 @@ namespace PDNAnalyzer.Repositories
         {
             foreach (int id in visualizedContourMeshesIDs)
             {
-                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eMV_ColorMap : TPCBMeshViewMode.eMV_Hidden);
+                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
 
             foreach (int id in visualizedboundRectMeshesIDs)
             {
-                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eMV_ColorMap : TPCBMeshViewMode.eMV_Hidden);
+                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
 
             foreach (int id in visualizedDirectionArrorMeshesIDs)
             {
-                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eMV_ColorMap : TPCBMeshViewMode.eMV_Hidden);
+                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
 
             foreach (int id in visualizedProbesMeshesIDs)
             {
-                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eMV_ColorMap : TPCBMeshViewMode.eMV_Hidden);
+                board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
         }
 

@@ -60,9 +60,9 @@ namespace PDNAnalyzer.Repositories
             await Task.Delay(200, cancelToken);
             
             // Read before switching, or the restore at the end would always go back to 2D.
-            var initialDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.MODE_3D : VisualDisplayMode.MODE_2D;
+            var initialDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
             //We must use the 2D display mode when load a report.
-            SwitchViewMode(VisualDisplayMode.MODE_2D);
+            SwitchViewMode(VisualDisplayMode.PDN2D);
 
             // The header is built only on the first load; later loads keep its project name, date
             // and settings even if they have changed since.
@@ -97,10 +97,10 @@ namespace PDNAnalyzer.Repositories
 
                 // Capturing redraws the board, so cancellation is checked after each capture
                 // instead of only once per network.
-                var currentData = GetHeatMapScreenshots(networkDataModel, MeshKind.DC_CURRENT_DENSITY, document, cancelToken);
+                var currentData = GetHeatMapScreenshots(networkDataModel, MeshKind.CurrentDensity, document, cancelToken);
                 CheckCancellation(cancelToken);
 
-                var voltageData = GetHeatMapScreenshots(networkDataModel, MeshKind.DC_VOLTAGE, document, cancelToken);
+                var voltageData = GetHeatMapScreenshots(networkDataModel, MeshKind.VoltageDrop, document, cancelToken);
                 CheckCancellation(cancelToken);
 
                 // Missing analysis results count as failed.
@@ -123,8 +123,8 @@ namespace PDNAnalyzer.Repositories
                     FailedViaSummaryInfo = GetFailedViaSummaryInfo(document, networkDataModel),
                     ExcessiveNonViaCurrentDensityInfo = GetExcessiveNonViaCurrentDensityInfo(document, networkDataModel),
                     ComponentDefinitionSummariesInfo = GetComponentDefinitionSummaryInfo(document, networkDataModel),
-                    CustomImages = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.UserDefinedArtwork, networkDataModel),
-                    ProbesImages = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.ProbeArtwork, networkDataModel)
+                    CustomImages = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.Network, networkDataModel),
+                    ProbesImages = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.Probe, networkDataModel)
                 };
 
                 // A report is added only when all of its sections are ready, so a cancellation
@@ -157,9 +157,9 @@ namespace PDNAnalyzer.Repositories
             ReportProperty reportProperty = ReportProperty.All)
         {
             //We must use the 2D display mode when recreate the report.
-            var initialDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.MODE_3D : VisualDisplayMode.MODE_2D;
+            var initialDisplayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
 
-            SwitchViewMode(VisualDisplayMode.MODE_2D);
+            SwitchViewMode(VisualDisplayMode.PDN2D);
             // Screenshots taken here cannot be cancelled.
             await Task.Run(() =>
             {
@@ -192,7 +192,7 @@ namespace PDNAnalyzer.Repositories
                     fullReport.AnalyzerSettings = GetAnalyzerSettings(document, dimPreferences);
                 }
 
-                if (reportProperty.HasFlag(ReportProperty.LayerStackup) || isAll)
+                if (reportProperty.HasFlag(ReportProperty.LayersInfo) || isAll)
                 {
                     fullReport.LayersInfo = GetLayersInfo(dimPreferences);
                 }
@@ -208,15 +208,15 @@ namespace PDNAnalyzer.Repositories
                         analyzeReport.Passed = ReportingHelper.IsPassedToString(GetAnalyzeResults(document, networkDataModel)?.Passed ?? false);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.CurrentDensityImage) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.CurrentDensityArtworkLayers) || isAll)
                     {
-                        analyzeReport.CurrentDensityArtworkLayers = GetHeatMapScreenshots(networkDataModel, MeshKind.DC_CURRENT_DENSITY,
+                        analyzeReport.CurrentDensityArtworkLayers = GetHeatMapScreenshots(networkDataModel, MeshKind.CurrentDensity,
                             document, CancellationToken.None);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.VoltageDropImage) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.VoltageDropArtworkLayers) || isAll)
                     {
-                        analyzeReport.VoltageDropArtworkLayers = GetHeatMapScreenshots(networkDataModel, MeshKind.DC_VOLTAGE, document,
+                        analyzeReport.VoltageDropArtworkLayers = GetHeatMapScreenshots(networkDataModel, MeshKind.VoltageDrop, document,
                             CancellationToken.None);
                     }
 
@@ -241,7 +241,7 @@ namespace PDNAnalyzer.Repositories
                         analyzeReport.ListOfViolationsInfo = GetListOfViolationsInfo(document, networkDataModel);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.VoltageSourcePerformanceSummary) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.VoltageSourcePerformanceSummaryInfo) || isAll)
                     {
                         analyzeReport.VoltageSourcePerformanceSummaryInfo = GetVoltageSourcePerformanceSummaryInfo(document, networkDataModel);
                     }
@@ -267,23 +267,23 @@ namespace PDNAnalyzer.Repositories
                         analyzeReport.SeriesElementPerformanceSummaryInfo = GetSeriesElementPerformanceSummaryInfo(document, networkDataModel);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.SeriesElementPinVoltageCurrentDetailsInfo) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.SeriesElementPinVoltageCurrentDetails) || isAll)
                     {
                         analyzeReport.SeriesElementPinVoltageCurrentDetails =
                             GetSeriesElementPinVoltageCurrentDetailsInfo(document, networkDataModel);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.FailedViaSummary) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.FailedViaSummaryInfo) || isAll)
                     {
                         analyzeReport.FailedViaSummaryInfo = GetFailedViaSummaryInfo(document, networkDataModel);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.FailedViaSummary) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.ExcessiveNonViaCurrentDensityInfo) || isAll)
                     {
                         analyzeReport.ExcessiveNonViaCurrentDensityInfo = GetExcessiveNonViaCurrentDensityInfo(document, networkDataModel);
                     }
 
-                    if (reportProperty.HasFlag(ReportProperty.ComponentDefinitionSummaries) || isAll)
+                    if (reportProperty.HasFlag(ReportProperty.ComponentDefinitionSummariesInfo) || isAll)
                     {
                         analyzeReport.ComponentDefinitionSummariesInfo = GetComponentDefinitionSummaryInfo(document, networkDataModel);
                     }
@@ -347,7 +347,7 @@ namespace PDNAnalyzer.Repositories
             };
 
             double[] values = new double[3];
-            if (document.VisualisationSettings.MeshKind == MeshKind.DC_VOLTAGE)
+            if (document.VisualisationSettings.MeshKind == MeshKind.VoltageDrop)
             {
                 values[0] = mesh.Voltage[patchIndex0];
                 values[1] = mesh.Voltage[patchIndex1];

@@ -315,7 +315,7 @@ namespace PDNAnalyzer.Repositories
         {
             return new NetworkDataModel(name)
             {
-                DcDropLimitKind = DropLimits.Both,
+                DcDropLimitKind = DropLimits.Custom,
                 PowerNets = { powerNet },
                 GroundNets = { groundNet }
             };
@@ -476,8 +476,8 @@ namespace PDNAnalyzer.Repositories
             var value = 0.0d;
             switch (model.DeviceType)
             {
-                case DeviceType.DecouplingCapacitor:
-                case DeviceType.Load:
+                case DeviceType.Passive:
+                case DeviceType.ICCurrent:
                 {
                     value = ((PowerGroundLoadComponentPinDataModel)model).MinVoltageCriteria;
                     break;
@@ -492,8 +492,8 @@ namespace PDNAnalyzer.Repositories
             var value = 0.0d;
             switch (model.DeviceType)
             {
-                case DeviceType.DecouplingCapacitor:
-                case DeviceType.Load:
+                case DeviceType.Passive:
+                case DeviceType.ICCurrent:
                 {
                     value = ((PowerGroundLoadComponentPinDataModel)model).MaxVoltageCriteria;
                     break;

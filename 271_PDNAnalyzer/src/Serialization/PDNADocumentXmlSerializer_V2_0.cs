@@ -1520,16 +1520,16 @@ namespace PDNAnalyzer.Serialization
         {
             switch (voltageRegulator.DeviceType)
             {
-                case DeviceType.Linear:
+                case DeviceType.LinearVoltageRegulator:
                     // All three kinds share one element name. The reader tells them apart by the
                     // xsi type attribute written inside each one.
                     writer.WriteElement("VRMModelData", () => WriteVrmContent(writer, voltageRegulator as LinearVoltageRegulatorDataModel));
                     break;
 
-                case DeviceType.SwitchedMode:
+                case DeviceType.SMPSVoltageRegulator:
                     writer.WriteElement("VRMModelData", () => WriteVrmContent(writer, voltageRegulator as SwitchedModeVoltageRegulatorDataModel));
                     break;
-                case DeviceType.SwitchedModeSense:
+                case DeviceType.SMPSSenseVoltageRegulator:
                     writer.WriteElement("VRMModelData", () => WriteVrmContent(writer, voltageRegulator as SwitchedModeSenseVoltageRegulatorDataModel));
                     break;
             }

@@ -590,7 +590,7 @@ namespace PDNAnalyzer.Serialization
          // The scale type, the manual scale range and the equipotential points are written only in
          // Continuous mode. For any other mode, files carry no such values, and readers must keep
          // their defaults.
-         if (visualisationSettings.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Continuous)
+         if (visualisationSettings.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Absolute)
          {
             writer.WriteElement("VoltageVisualScaleType", visualisationSettings.VoltageVisualScaleType.ToString());
             writer.WriteElement("VoltageManualScaleMinValue", visualisationSettings.VoltageManualScaleMinValue);

@@ -219,13 +219,13 @@ namespace PDNAnalyzer.Serialization
 						WriteVrmContent(writer, voltageRegulator as LinearVoltageRegulatorDataModel);
 					});
 					break;
-				case DeviceType.SwitchedModeVoltageRegulator:
+				case DeviceType.SMPSVoltageRegulator:
 					XmlWriterExtensions.WriteElement(writer, "VRMModelData", delegate
 					{
 						WriteVrmContent(writer, voltageRegulator as SwitchedModeVoltageRegulatorDataModel);
 					});
 					break;
-				case DeviceType.SwitchedModeSenseVoltageRegulator:
+				case DeviceType.SMPSSenseVoltageRegulator:
 					XmlWriterExtensions.WriteElement(writer, "VRMModelData", delegate
 					{
 						WriteVrmContent(writer, voltageRegulator as SwitchedModeSenseVoltageRegulatorDataModel);

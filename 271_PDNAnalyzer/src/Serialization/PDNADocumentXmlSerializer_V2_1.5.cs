@@ -46,7 +46,7 @@ namespace PDNAnalyzer.Serialization
         private IViolationDataModel ReadLocalizedViolation(XmlReader reader, PDNADocument document)
         {
             bool isVia = false;
-            ViolationType violationType = ViolationType.None;
+            ViolationType violationType = default;
             string layerName = null;
             double value = 0;
             int x = 0;

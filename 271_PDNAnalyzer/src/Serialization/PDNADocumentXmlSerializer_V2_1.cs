@@ -477,11 +477,11 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
         // attribute, which the reader then skips.
         switch (componentPin.DeviceType)
         {
-            case DeviceType.BatterySource:
+            case DeviceType.VoltageSource:
                 WriteBatterySourceDataModel(writer, componentPin as BatterySourceDataModel);
                 break;
 
-            case DeviceType.CurrentLoad:
+            case DeviceType.ICCurrent:
                 WriteCurrentLoadModelData(writer, componentPin as CurrentLoadDataModel);
                 break;
 
@@ -489,7 +489,7 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
                 WriteSeriesElementDataModel(writer, componentPin as SeriesElementDataModel);
                 break;
 
-            case DeviceType.ResistorLoad:
+            case DeviceType.Resistor:
                 WriteResisterLoadDataModel(writer, componentPin as ResistorLoadDataModel);
                 break;
 
@@ -497,11 +497,11 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
                 WriteLinearVoltageRegulatorDataModel(writer, componentPin as LinearVoltageRegulatorDataModel);
                 break;
 
-            case DeviceType.SwitchVoltageRegulator:
+            case DeviceType.SMPSVoltageRegulator:
                 WriteSwitchedModeVoltageRegulatorDataModel(writer, componentPin as SwitchedModeVoltageRegulatorDataModel);
                 break;
 
-            case DeviceType.SwitchedModeSenseVoltageRegulator:
+            case DeviceType.SMPSSenseVoltageRegulator:
                 WriteSwitchedModeSenseVoltageRegulatorDataModel(writer, componentPin as SwitchedModeSenseVoltageRegulatorDataModel);
                 break;
         }

@@ -11,5 +11,12 @@ namespace Melnotro.Controls.Wpf
         /// </summary>
         public static readonly PropertyInfo IsSelectionChangeActiveProperty =
             typeof(System.Windows.Controls.TreeView).GetProperty("IsSelectionChangeActive", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>The template of the tree's items (296's batch view sets it): the items' template.</summary>
+        public System.Windows.HierarchicalDataTemplate HierarchicalDataTemplate
+        {
+            get => ItemTemplate as System.Windows.HierarchicalDataTemplate;
+            set => ItemTemplate = value;
+        }
     }
 }

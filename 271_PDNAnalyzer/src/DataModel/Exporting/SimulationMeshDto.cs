@@ -171,7 +171,7 @@ namespace PDNAnalyzer.DataModel.Exporting
                     target.Add(MathHelper.ConvertMilToCoord(boardZCorrection - source[2] + Consts.Graphic.ZCorrectionFor3DOverlayMode));
                     // In 2D, Z is replaced by the layer's flat height, so each layer draws as a
                     // plane.
-                    if (settings.VisualDisplayMode == VisualDisplayMode.TwoDimentional &&
+                    if (settings.VisualDisplayMode == VisualDisplayMode.PDN2D &&
                         meshItemResult.LayerInfo != null)
                     {
                         target[2] = MathHelper.ConvertMsToCoord(

@@ -35,7 +35,7 @@ namespace PDNAnalyzer.DataModel.Objects
         {
            AddPoint2(synthethicMeshItemResult, Position, 0.75, 6);
 
-           if (visualDisplayMode == VisualDisplayMode.Static3D)
+           if (visualDisplayMode == VisualDisplayMode.PDN3D)
            {
               AddPoint2(synthethicMeshItemResult, Position, -0.75, 6);
            }

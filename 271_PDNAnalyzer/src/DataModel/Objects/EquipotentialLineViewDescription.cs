@@ -25,7 +25,7 @@ namespace PDNAnalyzer.DataModel.Objects
             var result = AbsoluteValue.ToString(CultureInfo.CurrentCulture);
             switch (DisplayMode)
             {
-                case VoltageHeatmapDisplayMode.Volts: result += "V"; break;
+                case VoltageHeatmapDisplayMode.Absolute: result += "V"; break;
                 case VoltageHeatmapDisplayMode.Percent: result += "%"; break;
                 default: throw new ArgumentOutOfRangeException();
             }

@@ -78,8 +78,8 @@ namespace PDNAnalyzer.DataModel.Objects
         /// </summary>
         public void Init()
         {
-            VisualDisplayMode = VisualDisplayMode.TwoDimentional;
-            VisualOverlayMode = VisualOverlayMode.Overlay;
+            VisualDisplayMode = VisualDisplayMode.PDN2D;
+            VisualOverlayMode = VisualOverlayMode.Enabled;
             MeshKind = MeshKind.CurrentDensity;
             DensityVisualScaleType = VisualScaleType.Auto;
             VoltageVisualScaleType = VisualScaleType.Auto;
@@ -90,7 +90,7 @@ namespace PDNAnalyzer.DataModel.Objects
             MinimumInterlayerDistance = 1;
             SuperRailsSet = new NetworkSuperRailsSet();
             EquipotentialLinesPoints = Consts.Visualisation.DefaultEquipotentialLinesValues;
-            VoltageHeatmapDisplayMode = VoltageHeatmapDisplayMode.Actual;
+            VoltageHeatmapDisplayMode = VoltageHeatmapDisplayMode.Absolute;
         }
 
 
@@ -190,7 +190,7 @@ namespace PDNAnalyzer.DataModel.Objects
             // Kinds other than the two listed keep Auto, so they always get the auto range.
             switch (loadMeshKind)
             {
-                case MeshKind.VoltageDropPercents:
+                case MeshKind.VoltageDrop:
                     visualScaleType = VoltageVisualScaleType;
                     manualScaleMinValue = VoltageManualScaleMinValue;
                     manualScaleMaxValue = VoltageManualScaleMaxValue;
@@ -209,7 +209,7 @@ namespace PDNAnalyzer.DataModel.Objects
                 case VisualScaleType.Manual:
                     // In percent mode the manual bounds are percentages and are mapped onto the
                     // actual voltage span first.
-                    if (loadMeshKind == MeshKind.VoltageDropPercents
+                    if (loadMeshKind == MeshKind.VoltageDrop
                             && VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Percent)
                     {
                         minValue = ConvertVoltageScaleValue(meshItems, manualScaleMinValue);

@@ -26,8 +26,8 @@ namespace PDNAnalyzer.DataModel.Reporting
         public int Z => firstChildDescription?.Z ?? 0;
         public ILayerDataModel Layer { get; set; }
         public string Net { get; set; }
-        public MeshKind ObjectKind => firstChildDescription?.ObjectKind ?? MeshKind.None;
-        public ProbeKind Type => ProbeKind.Difference;
+        public MeshKind ObjectKind => firstChildDescription?.ObjectKind ?? default;
+        public ProbeKind Type => ProbeKind.Diff;
         public bool IsViaProbe => firstChildDescription?.IsViaProbe ?? false;
         public double Value => firstChildDescription?.Value ?? 0;
 

@@ -207,7 +207,7 @@ namespace PDNAnalyzer.DataModel.Visualization.DTO
                     // 3D.
                     convertedVertices.Add(MathHelper.ConvertMilToCoord(boardZCorrection - vertice[2] + Consts.Graphic.ZCorrectionFor3DOverlayMode));
 
-                    if (settings.VisualDisplayMode == VisualDisplayMode.Overlay2D && meshItemResult.LayerInfo != null)
+                    if (settings.VisualDisplayMode == VisualDisplayMode.PDN2D && meshItemResult.LayerInfo != null)
                     {
                         // In 2D overlay mode the Z from the mesh is replaced by the layer's flat
                         // 2D height plus offsets.

@@ -93,7 +93,7 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.ReportParts
 
             // A null result means no diagram image was stored, so the whole diagram block is
             // removed rather than left with an empty image path.
-            var newItem = ((AnalyzeReport)report).ReportImageCacheService.AddImage(report.NetworkDetailsBitmap, ReportImageClearType.UntilNextReport);
+            var newItem = ((AnalyzeReport)report).ReportImageCacheService.AddImage(report.NetworkDetailsBitmap, ReportImageClearType.DisposeNetwork);
             int indexOut;
             if (newItem == null)
             {

@@ -35,7 +35,7 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.ReportParts
             // implementation leaves the report untouched.
             if (fullReportModel is null) return;
 
-            var newItem = fullReportModel.ReportImagesHelper.AddImage(fullReport.FullGraphBitmap, ReportImageClearType.UntilNextReport);
+            var newItem = fullReportModel.ReportImagesHelper.AddImage(fullReport.FullGraphBitmap, ReportImageClearType.DisposeNetwork);
             if (newItem == null)
             {
                 // With no stored image the diagram block is removed rather than shown with an

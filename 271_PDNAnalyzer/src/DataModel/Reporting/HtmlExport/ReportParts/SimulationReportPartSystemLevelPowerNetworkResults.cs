@@ -33,7 +33,7 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.ReportParts
 
             var partStart = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlReport, InReportSignatureDiagramStart, InReportSignatureDiagramEnd, out var indexOut, false);
             // The image result is used without a null check, unlike the network details diagram.
-            var newItem = ((AnalyzeReport)analyzeReport).ReportImageCacheService.AddImage(analyzeReport.GraphBitmap, ReportImageClearType.UntilNextReport);
+            var newItem = ((AnalyzeReport)analyzeReport).ReportImageCacheService.AddImage(analyzeReport.GraphBitmap, ReportImageClearType.DisposeNetwork);
             ExportReportToHtmlHelper.ReplaceSignature(ref partStart, InReportSignatureImageUrl, newItem.ReportRelativeFilePath);
             ExportReportToHtmlHelper.ReplaceSignature(ref partStart, InReportSignatureImageTitle, "System-Level Diagram");
             // The filled block is inserted at the index it was cut from, so its position in the

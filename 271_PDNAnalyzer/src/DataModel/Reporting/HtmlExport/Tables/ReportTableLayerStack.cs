@@ -78,7 +78,7 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables
                         color = "#AABBBB";
                         break;
                     // These types keep the fallback colour set above the switch.
-                    case LayerType.None:
+                    case LayerType.Unknown:
                         break;
                     case LayerType.Overlap:
                         break;
