@@ -53,22 +53,22 @@ namespace PDNAnalyzer
     /// Forwards to the document's own command proxy; does nothing when the view is not a PDNA
     /// editor view.
     /// </summary>
-    private void ExportToServerCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void ExportToServerCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
       var commandProxy = GetCommandProxy(argcontext);
-      commandProxy?.ExecuteCommand("ExportToServer", argparameters);
+      commandProxy?.ExecuteCommand("ExportToServer", argparameters.ToString());
     }
 
     /// <summary>
     /// Hidden unless a server connection exists and the signed-in user has the named feature
     /// allowed; any exception also hides it.
     /// </summary>
-    private void CanExportToServerCommandState(IServerDocumentView argcontext, ref string argparameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void CanExportToServerCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argparameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       try
       {
         // A null server manager counts as not connected, so the command stays hidden.
-        if (!DXP.Utils.GetDXPServerManager()?.IsConnected() ?? true)
+        if (!EDP.Utils.GetDXPServerManager()?.IsConnected() ?? true)
         {
           visible = false;
           return;
@@ -107,9 +107,9 @@ namespace PDNAnalyzer
     /// Refuses projects that are missing, are the free-documents project, or hold no PCB document,
     /// then asks the workspace to create a new PDNAKeysight document.
     /// </summary>
-    private void CreatePDNAnalyzerDocumentCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void CreatePDNAnalyzerDocumentCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
-      var workspace = (this.Client?.GetDXPWorkspace() as EDP.IWorkspace);
+      var workspace = (this.Client?.GetDXPWorkspace() as IWorkspace);
       var currentProject = DxpHelper.GetCurrentProject();
       if (currentProject == null || workspace.DM_FreeDocumentsProject() == currentProject || !ProjectHasPcbDoc(currentProject))
       {
@@ -127,7 +127,7 @@ namespace PDNAnalyzer
     /// Reuses an open analyzer document for the same board file, otherwise creates a hidden one,
     /// then shows it.
     /// </summary>
-    private void OpenPDNAnalyzerDocumentCommand(IServerDocumentView documentView, ref string argparameters)
+    private void OpenPDNAnalyzerDocumentCommand(IServerDocumentView documentView, System.Text.StringBuilder argparameters)
     {
       // Falls back to the current document when no view is given.
       var currentDocument = documentView?.GetOwnerDocument() ?? DxpHelper.GetCurrentDocument();
@@ -155,7 +155,7 @@ namespace PDNAnalyzer
     {
       for (var i = 0; i < this.DocumentCount; ++i)
       {
-        var document = Internal_GetDocuments(i) as ServerDocument;
+        var document = GetDocuments(i) as ServerDocument;
         if (document != null &&
             string.Equals(document.PcbFileName, pcbFileName, StringComparison.OrdinalIgnoreCase) &&
             !File.Exists(document.GetFileName()))
@@ -173,9 +173,9 @@ namespace PDNAnalyzer
     /// Enables only for a real project with a PCB document; hides the command when the focused
     /// document is neither PCB nor SCH.
     /// </summary>
-    private void RunPdnAnalyzerCommandState(IServerDocumentView argcontext, ref string argparameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void RunPdnAnalyzerCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argparameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
-      var workspace = (this.Client?.GetDXPWorkspace() as EDP.IWorkspace);
+      var workspace = (this.Client?.GetDXPWorkspace() as IWorkspace);
       var currentProject = DxpHelper.GetCurrentProject();
       enabled = true;
       if (currentProject == null ||
@@ -238,7 +238,7 @@ namespace PDNAnalyzer
     /// Cycles to the unit after the first active one, wrapping to index 0. With 3 units and index 2
     /// active, next is 0.
     /// </summary>
-    private void ToggleMeasurementCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void ToggleMeasurementCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       var state = commandProxy?.GetCommandState("ChangeMeasurementUnits");
@@ -270,7 +270,7 @@ namespace PDNAnalyzer
       }
     }
 
-    private void ToggleMeasurementCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void ToggleMeasurementCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       enabled = true;
     }
@@ -287,9 +287,9 @@ namespace PDNAnalyzer
     /// <summary>
     /// Expects "Index=n" in the parameters; a missing or non-numeric value throws from int.Parse.
     /// </summary>
-    private void SwitchMeasurementCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SwitchMeasurementCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
-      var id = int.Parse(this.GetParameterValue("Index", argParameters));
+      var id = int.Parse(this.GetParameterValue("Index", argParameters.ToString()));
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("ChangeMeasurementUnits", id);
     }
@@ -316,7 +316,7 @@ namespace PDNAnalyzer
     /// Each menu item carries its own Index; out-of-range or unparsable indexes hide the item, and
     /// the caption is taken from the unit name list.
     /// </summary>
-    private void SwitchMeasurementCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SwitchMeasurementCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       var state = commandProxy?.GetCommandState("ChangeMeasurementUnits");
@@ -324,7 +324,7 @@ namespace PDNAnalyzer
       if (state != null)
       {
         int index;
-        if (!int.TryParse(this.GetParameterValue("Index", argParameters), out index))
+        if (!int.TryParse(this.GetParameterValue("Index", argParameters.ToString()), out index))
         {
           visible = false;
           return;
@@ -341,7 +341,7 @@ namespace PDNAnalyzer
         // The range check above means only activatedList[index]() decides this.
         @checked = index >= names.Count || activatedList[index]();
         enabled = commandProxy.CanExecuteCommand("ChangeMeasurementUnits", index);
-        caption = names[index];
+        caption.Clear().Append(names[index]);
       }
       else
       {
@@ -349,61 +349,61 @@ namespace PDNAnalyzer
       }
     }
 
-    private void AutorecognitionTopologyCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void AutorecognitionTopologyCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("AutorecognitionTopology", null);
     }
 
-    private void AutorecognitionTopologyCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void AutorecognitionTopologyCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       enabled = commandProxy?.CanExecuteCommand("AutorecognitionTopology", null) ?? false;
     }
 
-    private void ManageNetsCommandCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void ManageNetsCommandCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("ManageNets", null);
     }
 
-    private void ManageNetsCommandCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void ManageNetsCommandCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       enabled = commandProxy?.CanExecuteCommand("ManageNets", null) ?? false;
     }
 
-    private void SavePdnAnalyzerDocumentCopyCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SavePdnAnalyzerDocumentCopyCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("SaveTemplateCopyToFile", null);
     }
 
-    private void SavePdnAnalyzerDocumentCopyCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SavePdnAnalyzerDocumentCopyCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       enabled = commandProxy?.CanExecuteCommand("SaveTemplateCopyToFile", null) ?? false;
     }
 
-    private void SaveToFileCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SaveToFileCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("SaveTemplateToFile", null);
     }
 
-    private void SaveToFileCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SaveToFileCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       enabled = commandProxy?.CanExecuteCommand("SaveTemplateToFile", null) ?? false;
     }
 
-    private void LoadFromFileCommandState(IServerDocumentView argcontext, ref string argparameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void LoadFromFileCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argparameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       enabled = commandProxy?.CanExecuteCommand("LoadTemplateFromFile", null) ?? false;
     }
 
-    private void LoadFromFileCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void LoadFromFileCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
       var commandProxy = this.GetCommandProxy(argcontext);
       commandProxy?.ExecuteCommand("LoadTemplateFromFile", null);
@@ -478,8 +478,8 @@ namespace PDNAnalyzer
     protected override void ReceiveNotificationImpl(INotification notification)
     {
       base.ReceiveNotificationImpl(notification);
-      var msgId = notification.GetNotificationCode();
-      if (notification.GetNotificationType() != "melnotro.dxp.document")
+      var msgId = notification.GetCode();
+      if ((notification as ITypedNotification)?.GetNotificationType() != "melnotro.dxp.document")
       {
         return;
       }
@@ -487,7 +487,7 @@ namespace PDNAnalyzer
       switch (msgId)
       {
         case DocumentPanelShowNotification:
-          if (notification.GetNotificationData() is IDataForDocumentNotification data &&
+          if (((ITypedNotification)notification).GetNotificationData() is IDataForDocumentNotification data &&
               data.GetServerDocument() is PDNAServerDocument document)
           {
             // On first show only the board state id is recorded; later shows raise an
@@ -528,7 +528,7 @@ namespace PDNAnalyzer
         // analyzer document; closing a PCB closes its analyzer documents.
         case DocumentCloseNotification:
           {
-            var closedDocument = (notification.GetNotificationData() as IDataForDocumentNotification)?.GetServerDocument();
+            var closedDocument = (((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification)?.GetServerDocument();
             if (closedDocument != null && string.Equals(closedDocument.GetKind(), "PDNAKeysight", StringComparison.InvariantCultureIgnoreCase))
             {
               var pcbDocument = DxpHelper.GetDocumentByPath((closedDocument as PDNAServerDocument)?.PcbFileName);
@@ -591,7 +591,7 @@ namespace PDNAnalyzer
       var result = new List<PDNAServerDocument>();
       for (var i = 0; i < this.DocumentCount; ++i)
       {
-        if (this.Internal_GetDocuments(i) is PDNAServerDocument child &&
+        if (this.GetDocuments(i) is PDNAServerDocument child &&
             child.PcbBoard?.GetState_BoardID() == pcbBoard.GetState_BoardID())
         {
           result.Add(child);
@@ -603,7 +603,7 @@ namespace PDNAnalyzer
 
     private IEnumerable<PDNAServerDocument> GetChildPdnaDocuments(INotification notification)
     {
-      var document = (notification.GetNotificationData() as IDataForDocumentNotification)?.GetServerDocument();
+      var document = (((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification)?.GetServerDocument();
       return GetChildPdnaDocuments(document);
     }
 

@@ -341,7 +341,7 @@ namespace PDNAnalyzer.DxpIntegration
             if (PcbBoard == null)
                 return null;
 
-            var workspace = DXP.GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace;
+            var workspace = DXP.GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
             var document = workspace?.DM_GetDocumentFromPath(PcbBoard.GetState_FileName());
             if (document == null)
                 return null;

@@ -282,7 +282,7 @@ namespace PDNAnalyzer.Repositories
 
         private void ReportToMessageManager(string documentName, SimulationLogItemSeverity severity, string message)
         {
-            var messageManager = DXP.GlobalVars.Client?.GetDXPWorkspace() as EDP.IWorkspace;
+            var messageManager = DXP.GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
 
             // The severity value indexes both constMessageClassString and
             // constMessageClassImageIndex, so both arrays must stay in enum order. When no

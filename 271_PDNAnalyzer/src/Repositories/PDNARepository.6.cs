@@ -177,14 +177,14 @@ namespace PDNAnalyzer.Repositories
 
             // Opens the board file as a project in the active workspace. The returned value is
             // ignored.
-            _ = EDP.IWorkspaceHelper.DM_OpenProject(activeWorkspace, board.GetState_FileName(), true);
+            _ = activeWorkspace.DM_OpenProject(board.GetState_FileName(), true);
         }
 
         public void NavigateToPdnAnalyzer(IPDNADocument document)
         {
             var activeWorkspace = DxpHelper.GetWorkspace();
 
-            _ = EDP.IWorkspaceHelper.DM_OpenProject(activeWorkspace, document.DocumentFileName, true);
+            _ = activeWorkspace.DM_OpenProject(document.DocumentFileName, true);
         }
 
         private void ReplaceVrmToComponent(
@@ -560,7 +560,7 @@ namespace PDNAnalyzer.Repositories
 
         public bool IsConnectedToWorkspace()
         {
-            return EDP.Utils.IsConnectedToServer() && EDP.Utils.IsConnectedToWorkspace();
+            return DXP.Edms.IsConnectedToServer() && DXP.Edms.IsConnectedToWorkspace();
         }
     }
 }

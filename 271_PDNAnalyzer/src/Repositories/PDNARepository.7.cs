@@ -163,7 +163,7 @@ namespace PDNAnalyzer.Repositories
             RestSharp.RestRequest request = new RestSharp.RestRequest(RestSharp.Method.Post);
             // The DXP session id is sent as the Authorization header; with no server manager the
             // header value is null.
-            request.AddHeader("Authorization", DXP.Utils.GetDXPServerManager()?.GetSessionID());
+            request.AddHeader("Authorization", EDP.Utils.GetDXPServerManager()?.GetSessionID());
 
             string obj = JsonConvert.SerializeObject(new
             {
@@ -198,7 +198,7 @@ namespace PDNAnalyzer.Repositories
                 var releaseSrcName = "SRC-" + releaseName;
                 var mrService = new Melnotro.Sdk.DxpAppServer.VaultClient(
                     DXP.IEDMS_DXPServerManagerHelper.GetDiscoveryService(EDP.Utils.GetDXPServerManager()).VaultUrl())
-                { SessionID = DXP.Utils.GetDXPServerManager()?.GetSessionID() };
+                { SessionID = EDP.Utils.GetDXPServerManager()?.GetSessionID() };
 
                 // Single quotes in the project GUID are doubled so the value stays one quoted
                 // literal inside the vault query string.
