@@ -10,7 +10,7 @@ using PCB;
 
 internal static class DxpHelper
 {
-	internal static IClient Client => GlobalVars.Client;
+	internal static IClient Client => DXP.GlobalVars.Client;
 	internal static IDXPWorkSpace Workspace => Client?.GetDXPWorkspace();
 	internal static IServerModule GetServerModuleByName(string moduleName) => Client?.GetServerModuleByName(moduleName);
 	internal static bool StartServer(string moduleName) => Client?.StartServer(moduleName) ?? false;
@@ -19,8 +19,8 @@ internal static class DxpHelper
 	/// The focused document is resolved again by full path, so the result is a server document.
 	/// </summary>
 	internal static IServerDocument GetCurrentDocument() => GetWorkspace()?.DM_FocusedDocument() is { } document ? GetDocumentByPath(document.DM_FullPath()) : null;
-	internal static IWorkspace GetWorkspace() => GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
-	internal static IServerDocument GetDocumentByPath(string path) => GlobalVars.Client.GetDocumentByPath(path);
+	internal static IWorkspace GetWorkspace() => DXP.GlobalVars.Client?.GetDXPWorkspace() as IWorkspace;
+	internal static IServerDocument GetDocumentByPath(string path) => DXP.GlobalVars.Client.GetDocumentByPath(path);
 
 	internal static bool SendCommandToModule(string module, string command, string paratemets)
 	{
@@ -168,7 +168,7 @@ internal static class DxpHelper
 		if (hasSchematics && project.DM_NeedsCompile())
 		{
 			var parameterString = "Action=Compile|ObjectKind=FocusedProject|SuppressMessagesPanel=True";
-			_ = GlobalVars.Client.GetCommandLauncher().LaunchCommand("WorkspaceManager:Compile", ref parameterString, null);
+			_ = DXP.GlobalVars.Client.GetCommandLauncher().LaunchCommand("WorkspaceManager:Compile", ref parameterString, null);
 		}
 
 		// Return the documents
@@ -180,7 +180,7 @@ internal static class DxpHelper
 
 	internal static IProject GetProjectByDocumentName(IPCB_Board board) => GetProjectByFilePath(board.GetState_FileName());
 
-	internal static IProject GetProjectByFilePath(String filePath) => GlobalVars.Client.GetDXPWorkspace()?.DM_GetDocumentFromPath(filePath)?.DM_Project() as IProject;
+	internal static IProject GetProjectByFilePath(String filePath) => DXP.GlobalVars.Client.GetDXPWorkspace()?.DM_GetDocumentFromPath(filePath)?.DM_Project() as IProject;
 
 	public static void ReportHintMessage(string source, string message) => ReportMessageImpl(source, message, Severity.Hint);
 
@@ -191,7 +191,7 @@ internal static class DxpHelper
 	private static void ReportMessageImpl(string source, string message, Severity severity)
 	{
 		// Add a hint to the System and Design Compiler Messages panel
-		if (!((GlobalVars.Client?.GetDXPWorkspace() as IWorkspace)?.DM_MessagesManager() is { } messageManager))
+		if (!((DXP.GlobalVars.Client?.GetDXPWorkspace() as IWorkspace)?.DM_MessagesManager() is { } messageManager))
 		{
 			return;
 		}
@@ -204,8 +204,8 @@ internal static class DxpHelper
 		messageManager.AddMessage(messageTypes[Convert.ToInt32(severity)], message, "Power Analyzer by Keysight", source, string.Empty, string.Empty, pictoIndices[Convert.ToInt32(severity)], false, string.Empty, string.Empty);
 	}
 
-	public static IServerDocument OpenDocument(string kind, string path) => GlobalVars.Client.OpenDocument(kind, path);
-	public static void CloseDocument(IServerDocument serverDocument) => GlobalVars.Client.CloseDocument(serverDocument);
+	public static IServerDocument OpenDocument(string kind, string path) => DXP.GlobalVars.Client.OpenDocument(kind, path);
+	public static void CloseDocument(IServerDocument serverDocument) => DXP.GlobalVars.Client.CloseDocument(serverDocument);
 
 	private static IEnumerable<T> GetEnumerable<T>(int count, Func<int, T> itemProvider) =>
 		Enumerable.Range(0, count).Select(itemProvider);
@@ -218,9 +218,9 @@ internal static class DxpHelper
 		{
 			// Only a non-null module is cached, so a lookup that fails is retried on the next
 			// access.
-			if (vcsManager == null && GlobalVars.Client != null)
+			if (vcsManager == null && DXP.GlobalVars.Client != null)
 			{
-				var manager = GlobalVars.Client.GetServerModuleByName("VersionControl");
+				var manager = DXP.GlobalVars.Client.GetServerModuleByName("VersionControl");
 				if (manager != null)
 				{
 					vcsManager = manager as IVcsManager;

@@ -180,7 +180,7 @@ namespace PDNAnalyzer.Repositories
         private bool IsSurfaceLayer(uint layerId)
         {
             // Only the top and bottom signal layers count as surface layers.
-            return layerId is (int)PCB.TV6_SignalLayer.eTopLayer or (int)PCB.TV6_SignalLayer.eBottomLayer;
+            return layerId is (int)TV6_Layer.eTopLayer or (int)TV6_Layer.eBottomLayer;
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace PDNAnalyzer.Repositories
         {
             // Layers are matched by name, ignoring case, and the first match wins. Null is
             // returned when no stack layer has that name.
-            var layerIteratorStackUp = (PCB.IPCB_LayerObjectIterator)((PCB.IPCB_LayerStackBase)board.Internal_GetState_MasterStack()).Internal_Iterator();
+            var layerIteratorStackUp = (RT_PCB.IPCB_LayerObjectIterator)((RT_PCB.IPCB_LayerStackBase)board.Internal_GetState_MasterStack()).Internal_Iterator();
             layerIteratorStackUp.SetBeforeFirst();
 
             while (layerIteratorStackUp.Next())
@@ -391,7 +391,7 @@ namespace PDNAnalyzer.Repositories
             errorMessage = string.Empty;
 
             var layerStackSu = board.GetState_LayerStack();
-            var layerIteratorSu = layerStackSu.First(PCB.TLayerClassID.eLayerClass_Physical);
+            var layerIteratorSu = layerStackSu.First(RT_PCB.TLayerClassID.eLayerClass_Physical);
             while (layerIteratorSu != null)
             {
                 var layerStackName = layerIteratorSu.GetState_LayerName();
@@ -414,7 +414,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 else if (layerv7.InElectricalLayers())
                 {
-                    var thicknessInMm = EDP.Utils.CoordToMMs((layerIteratorSu as PCB.IPCB_ElectricalLayer)
+                    var thicknessInMm = EDP.Utils.CoordToMMs((layerIteratorSu as RT_PCB.IPCB_ElectricalLayer)
                         .GetState_CopperThickness()) / 1000;
                     if (thicknessInMm <= 0)
                     {
@@ -423,7 +423,7 @@ namespace PDNAnalyzer.Repositories
                     }
                 }
 
-                layerIteratorSu = layerStackSu.Next(PCB.TLayerClassID.eLayerClass_Physical, layerIteratorSu);
+                layerIteratorSu = layerStackSu.Next(RT_PCB.TLayerClassID.eLayerClass_Physical, layerIteratorSu);
             }
 
             return true;
@@ -482,7 +482,7 @@ namespace PDNAnalyzer.Repositories
             // layers added so far in this pass.
             pdnaDocument.Layers.Clear();
             var layerStack = board.GetState_LayerStack();
-            var layerIterator = layerStack.First(PCB.TLayerClassID.eLayerClass_Physical);
+            var layerIterator = layerStack.First(RT_PCB.TLayerClassID.eLayerClass_Physical);
             // Z accumulates the thickness of every dielectric and electrical layer already placed,
             // so each layer's Z is its bottom offset from the top of the stack.
             var height = 0.0;
@@ -537,7 +537,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 else if (layerv7.InElectricalLayers())
                 {
-                    var thicknessInMm = EDP.Utils.CoordToMMs((layerIterator as PCB.IPCB_ElectricalLayer)
+                    var thicknessInMm = EDP.Utils.CoordToMMs((layerIterator as RT_PCB.IPCB_ElectricalLayer)
                         .GetState_CopperThickness()) / 1000;
 
                     var layer = new LayerDataModel(layerv7.ID)
@@ -556,7 +556,7 @@ namespace PDNAnalyzer.Repositories
                     height += thicknessInMm;
                 }
 
-                layerIterator = layerStack.Next(PCB.TLayerClassID.eLayerClass_Physical, layerIterator);
+                layerIterator = layerStack.Next(RT_PCB.TLayerClassID.eLayerClass_Physical, layerIterator);
             }
         }
 
@@ -564,15 +564,15 @@ namespace PDNAnalyzer.Repositories
         {
             switch (layer.GetState_DielectricType())
             {
-                case PCB.TDielectricType.eNoDielectric:
+                case RT_PCB.TDielectricType.eNoDielectric:
                     return @"None";
-                case PCB.TDielectricType.eCore:
+                case RT_PCB.TDielectricType.eCore:
                     return @"Core";
-                case PCB.TDielectricType.ePrePreg:
+                case RT_PCB.TDielectricType.ePrePreg:
                     return @"Prepreg";
-                case PCB.TDielectricType.eSurfaceMaterial:
+                case RT_PCB.TDielectricType.eSurfaceMaterial:
                     return @"Surface Material";
-                case PCB.TDielectricType.eFilm:
+                case RT_PCB.TDielectricType.eFilm:
                     return @"Film";
                 default:
                     return string.Empty;

@@ -843,9 +843,9 @@ namespace PDNAnalyzer.Repositories
                     // end layer.
                     return startLayerId == (uint)padLayerId || stopLayerId == (uint)padLayerId;
                 case TObjectId.eViaObject:
-                    var via = pcbPrimitive as PCB.IPCB_Via;
-                    var startLayer = PCB.IPCB_LayerObjectHelper.V7_LayerID(PCB.IPCB_ViaHelper.GetState_StartLayer(via));
-                    var stopLayer = PCB.IPCB_LayerObjectHelper.V7_LayerID(PCB.IPCB_ViaHelper.GetState_StopLayer(via));
+                    var via = pcbPrimitive as RT_PCB.IPCB_Via;
+                    var startLayer = PCB.IPCB_LayerObjectHelper.V7_LayerID(via.GetState_StartLayer());
+                    var stopLayer = PCB.IPCB_LayerObjectHelper.V7_LayerID(via.GetState_StopLayer());
                     return IsLayersAcrossed(layersIdStack, startLayerId, stopLayerId, startLayer.ID, stopLayer.ID);
                 default:
                     return false;

@@ -554,7 +554,7 @@ namespace PDNAnalyzer.Repositories
                 // The display unit toggles between imperial and metric. Any other value is
                 // switched to imperial.
                 PCB.IPCB_BoardHelper.SetState_DisplayUnit(board,
-                    unit == PCB.TUnit.eImperial ? PCB.TUnit.eMetric : PCB.TUnit.eImperial);
+                    unit == RT_PCB.TUnit.eImperial ? RT_PCB.TUnit.eMetric : RT_PCB.TUnit.eImperial);
             }
         }
 

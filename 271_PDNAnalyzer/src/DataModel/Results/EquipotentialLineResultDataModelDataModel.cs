@@ -86,7 +86,7 @@ namespace PDNAnalyzer.DataModel.Results
         {
             // Meshes can only be added through the extended board interface; other boards draw
             // nothing.
-            if (!(board is PCB.IPCB_BoardEx boardEx)) 
+            if (!(board is RT_PCB.IPCB_BoardEx boardEx)) 
                 return;
 
             // Any stored id means the line mesh is already on the board, so it is drawn at most
@@ -101,7 +101,7 @@ namespace PDNAnalyzer.DataModel.Results
 
         private void DrawInfoMesh(PCB.IV7_Layer layer)
         {
-            if (!(board is PCB.IPCB_BoardEx boardEx))
+            if (!(board is RT_PCB.IPCB_BoardEx boardEx))
                 return;
             
             // A null or empty legend list draws nothing and leaves InfoMeshId unchanged.

@@ -1,5 +1,6 @@
 using PDNAnalyzer.Contracts.DataModel.Reporting;
 using PDNAnalyzer.Helpers;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables
 {
