@@ -818,10 +818,10 @@ namespace PDNAnalyzer.Repositories
                 // Exactly one physical layer, the one whose V6 ID matches, stays displayed and
                 // becomes current; all others are hidden.
                 bool show = (uint)IPCB_LayerObjectHelper.V6_LayerID(layerObject) == layer.Id;
-                this.board.SetState_LayerIsDisplayed(layerObject.Internal_V7_LayerID(), show);
+                this.board.SetState_LayerIsDisplayed(layerObject.V7_LayerID(), show);
                 if (show)
                 {
-                    this.board.SetState_CurrentLayerV7(layerObject.Internal_V7_LayerID());
+                    this.board.SetState_CurrentLayerV7(layerObject.V7_LayerID());
                 }
 
                 layerObject = IPCB_LayerStackBaseHelper.Next(layerStack, TLayerClassID.eLayerClass_Physical, layerObject);

@@ -196,14 +196,14 @@ namespace PDNAnalyzer.Repositories
         {
             // Layers are matched by name, ignoring case, and the first match wins. Null is
             // returned when no stack layer has that name.
-            var layerIteratorStackUp = (RT_PCB.IPCB_LayerObjectIterator)((RT_PCB.IPCB_LayerStackBase)board.Internal_GetState_MasterStack()).Internal_Iterator();
+            var layerIteratorStackUp = (RT_PCB.IPCB_LayerObjectIterator)((RT_PCB.IPCB_LayerStackBase)board.GetState_MasterStack()).Iterator();
             layerIteratorStackUp.SetBeforeFirst();
 
             while (layerIteratorStackUp.Next())
             {
-                var layerObjectInStack = (RT_PCB.IPCB_LayerObject)layerIteratorStackUp.Internal_LayerObject();
+                var layerObjectInStack = (RT_PCB.IPCB_LayerObject)layerIteratorStackUp.LayerObject();
                 if (child.LayerInfo?.Name?.Equals(layerObjectInStack.GetState_LayerName(), StringComparison.InvariantCultureIgnoreCase) == true)
-                    return new PCB.V7_Layer(layerObjectInStack.Internal_V7_LayerID()); 
+                    return new PCB.V7_Layer(layerObjectInStack.V7_LayerID()); 
             }
 
             return null;

@@ -288,7 +288,7 @@ namespace PDNAnalyzer.Repositories
 
             while (layer != null)
             {
-                IV7_Layer v7Layer = layer.Internal_V7_LayerID();
+                IV7_Layer v7Layer = layer.V7_LayerID();
                 bool isVisible = board.GetState_LayerIsDisplayed(v7Layer);
                 // The first visibility recorded for a layer is kept, so a repeated call does not
                 // overwrite it with the heat-map visibility.

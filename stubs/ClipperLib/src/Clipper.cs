@@ -1,6 +1,7 @@
 // Stand-in for the Clipper library's ClipperLib (see the README's stand-ins table): the clipper,
 // its polygons handed to the served Clipper2 with the even-odd fill rule (version 4's default), or
-// with the fill rule version 6's Execute names; version 6's point-in-polygon test.
+// with the fill rule version 6's Execute names; version 6's point-in-polygon test, clearing the paths,
+// simplifying polygons (their union under a fill rule) and the offsetter (part 271's mesh contours).
 using System.Collections.Generic;
 using System.Linq;
 using Clipper2Lib;
@@ -68,6 +69,26 @@ namespace ClipperLib
             solution.AddRange(result.Select(path => path.Select(p => new IntPoint(p.X, p.Y)).ToList()));
             return true;
         }
+
+        public void Clear()
+        {
+            subjects.Clear();
+            clips.Clear();
+        }
+
+        /// <summary>The polygons without self-intersections: their union under the fill rule.</summary>
+        public static List<List<IntPoint>> SimplifyPolygons(List<List<IntPoint>> polys, PolyFillType fillType = PolyFillType.pftEvenOdd)
+        {
+            var result = new List<List<IntPoint>>();
+            var clipper = new Clipper();
+            clipper.AddPaths(polys, PolyType.ptSubject, true);
+            clipper.Execute(ClipType.ctUnion, result, fillType, fillType);
+            return result;
+        }
+
+        internal static Path64 ToPath(List<IntPoint> path) => new Path64(path.Select(p => new Point64(p.X, p.Y)));
+
+        internal static List<List<IntPoint>> FromPaths(Paths64 paths) => paths.Select(path => path.Select(p => new IntPoint(p.X, p.Y)).ToList()).ToList();
 
         /// <summary>0 when the point is outside the polygon, 1 inside, -1 on its boundary.</summary>
         public static int PointInPolygon(IntPoint pt, List<IntPoint> path)
