@@ -26,24 +26,24 @@ internal static class DxpHelper
 	{
 		var fullCommandName = module + ":" + command;
 		// A command that the router reports as disabled is not sent, and the caller gets false.
-		if (!Utils.MessageRouterGetCommandEnabled(fullCommandName, paratemets, null))
+		if (!DXP.Utils.MessageRouterGetCommandEnabled(fullCommandName, paratemets, null))
 		{
 			return false;
 		}
 
-		Utils.MessageRouterSendCommandToModule(fullCommandName, ref paratemets, null);
+		DXP.Utils.MessageRouterSendCommandToModule(fullCommandName, ref paratemets, null);
 		return true;
 	}
 
 	internal static bool SendCommandToModule(string module, string command, string paratemets, IServerDocumentView view)
 	{
 		var fullCommandName = module + ":" + command;
-		if (!Utils.MessageRouterGetCommandEnabled(fullCommandName, paratemets, view))
+		if (!DXP.Utils.MessageRouterGetCommandEnabled(fullCommandName, paratemets, view))
 		{
 			return false;
 		}
 
-		Utils.MessageRouterSendCommandToModule(fullCommandName, ref paratemets, view);
+		DXP.Utils.MessageRouterSendCommandToModule(fullCommandName, ref paratemets, view);
 		return true;
 	}
 

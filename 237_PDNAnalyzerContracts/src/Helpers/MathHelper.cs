@@ -451,7 +451,7 @@ namespace PDNAnalyzer.Contracts.Helpers
 
         public static double FahrenheitToKelvin(double fahrenheit) => (fahrenheit - 32) * 5 / 9 + 273.15;
 
-        public static double CoordToMils(int argC) =>
+        public static double CoordToMils(this int argC) =>
             GetMilAccuracy(1.0 * argC / InternalUnits);
 
 
@@ -475,7 +475,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// <summary>
         /// Clamps to 0..100. NaN passes through unchanged.
         /// </summary>
-        public static double ValidatePercentValue(double value)
+        public static double ValidatePercentValue(this double value)
         {
             if (value < 0)
             {

@@ -140,7 +140,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         /// Returns one designator when the two are equal ignoring case; otherwise returns "A, B".
         /// Returns empty when either one is null.
         /// </summary>
-        public static string GetReferenceDesignators(string designator1, string designator2)
+        public static string GetReferenceDesignators(this string designator1, string designator2)
         {
             if (designator1 == null || designator2 == null)
             {

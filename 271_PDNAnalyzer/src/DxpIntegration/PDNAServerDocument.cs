@@ -378,7 +378,7 @@ namespace PDNAnalyzer.DxpIntegration
             {
                 // Highlights are cleared and the board invalidated before meshes go, then the view
                 // is fully redrawn.
-                PcbBoard.SetState_Navigate_HighlightObjectList(new THighlightMethodSet(), true);
+                PcbBoard.SetState_Navigate_HighlightObjectList(new RT_Workspace.THighlightMethodSet(), true);
                 PcbBoard.ViewManager_GraphicallyInvalidatePrimitive(PcbBoard);
 
                 PcbBoard.ClearMeshes();

@@ -296,14 +296,14 @@ namespace PDNAnalyzer.Repositories
             try
             {
                 // Set the DLL search path before calling DLL methods
-                NativeHelpers.SetDllDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+                PDNA.Common.NativeUtils.SetDllDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
                 // Embed the cert
-                NativeHelpers.SignFile(filePath);
+                PDNA.Common.NativeUtils.SignFile(filePath);
             }
             finally
             {
                 // Always reset the DLL search path
-                NativeHelpers.SetDllDirectory(null);
+                PDNA.Common.NativeUtils.SetDllDirectory(null);
             }
         }
 

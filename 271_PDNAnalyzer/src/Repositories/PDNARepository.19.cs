@@ -746,7 +746,7 @@ namespace PDNAnalyzer.Repositories
         private void HighlightPrimitive(RT_PCB.IPCB_Primitive primitive)
         {
             board.AddObjectToHighlightObjectList(primitive);
-            THighlightMethodSet highlightMethodSet = new THighlightMethodSet() { THighlightMethod.eHighlight_Zoom, THighlightMethod.eHighlight_Dim };
+            EDP.THighlightMethodSet highlightMethodSet = new EDP.THighlightMethodSet() { THighlightMethod.eHighlight_Zoom, THighlightMethod.eHighlight_Dim };
             PCB.IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, highlightMethodSet, true);
         }
 

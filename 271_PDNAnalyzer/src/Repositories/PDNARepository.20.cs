@@ -215,11 +215,11 @@ namespace PDNAnalyzer.Repositories
                 {
                     // The dimming expression highlights the whole board, and the board itself is
                     // then added as the highlighted object.
-                    expressionManager.HighlightByExpression(DimmAllExpression, board, new EDP.THighlightMethodSet(new EDP.THighlightMethod[1]));
+                    expressionManager.HighlightByExpression(DimmAllExpression, board, new RT_Workspace.THighlightMethodSet(new THighlightMethod[1]));
                 }
 
                 board.AddObjectToHighlightObjectList(board);
-                boardEx.SetState_Navigate_HighlightObjectListEx(new EDP.THighlightMethodSet(new EDP.THighlightMethod[1]), false, true, false);
+                boardEx.SetState_Navigate_HighlightObjectListEx(new RT_Workspace.THighlightMethodSet(new THighlightMethod[1]), false, true, false);
             }
         }
 
@@ -468,8 +468,8 @@ namespace PDNAnalyzer.Repositories
 
             // The origin offsets are stored before the meshes are built, because mesh conversion
             // reads them from the settings.
-            SetXOffsetMils(settings, Utils.CoordToMils(board.GetState_XOrigin()));
-            SetYOffsetMils(settings, Utils.CoordToMils(board.GetState_YOrigin()));
+            SetXOffsetMils(settings, EDP.Utils.CoordToMils(board.GetState_XOrigin()));
+            SetYOffsetMils(settings, EDP.Utils.CoordToMils(board.GetState_YOrigin()));
             double boardZCorrection = settings.CalculateBoardZCorrection(document.SimulationResults.Layers);
 
             var meshItems = simData.MeshResults
@@ -649,7 +649,7 @@ namespace PDNAnalyzer.Repositories
 
         private void ClearHighlightObjects()
         {
-            board?.SetState_Navigate_HighlightObjectList(new EDP.THighlightMethodSet());
+            board?.SetState_Navigate_HighlightObjectList(new RT_Workspace.THighlightMethodSet(), true);
         }
 
         public void UpdateEquipotentialLines(IMeshItemResultDataModel[] meshItems, IMeshItemResultDataModel currentMeshItem, IPDNADocument document)

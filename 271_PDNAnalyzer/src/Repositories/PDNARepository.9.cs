@@ -82,7 +82,7 @@ namespace PDNAnalyzer.Repositories
 
             foreach (INetworkDataModel networkDataModel in networkDataModels)
             {
-                CheckCancellation(cancelToken);
+                cancelToken.ThrowIfCancellationRequested();
                 // Networks are matched with Equals, so a network that already has a report is
                 // never rebuilt here; use the update method for that.
                 var existingReport = AnalyzeFullReport.Reports.FirstOrDefault(report => Equals(report.Network, networkDataModel));
@@ -98,10 +98,10 @@ namespace PDNAnalyzer.Repositories
                 // Capturing redraws the board, so cancellation is checked after each capture
                 // instead of only once per network.
                 var currentData = GetHeatMapScreenshots(networkDataModel, MeshKind.CurrentDensity, document, cancelToken);
-                CheckCancellation(cancelToken);
+                cancelToken.ThrowIfCancellationRequested();
 
                 var voltageData = GetHeatMapScreenshots(networkDataModel, MeshKind.VoltageDrop, document, cancelToken);
-                CheckCancellation(cancelToken);
+                cancelToken.ThrowIfCancellationRequested();
 
                 // Missing analysis results count as failed.
                 var report = new AnalyzeReport(ReportImageCacheService)

@@ -162,10 +162,10 @@ namespace PDNAnalyzer.DataModel.Primitives
         public IntPointBoundRect ToDisplayRect(CoordRect externalLimits, double bordersOffset, double xoffset, double yoffset, double minWidthMills, double minHeightMills)
         {
             // The int cast truncates coordinates outside the int range.
-            double minX = Utils.CoordToMils((int)this.MinX);
-            double maxX = Utils.CoordToMils((int)this.MaxX);
-            double minY = Utils.CoordToMils((int)this.MinY);
-            double maxY = Utils.CoordToMils((int)this.MaxY);
+            double minX = EDP.Utils.CoordToMils((int)this.MinX);
+            double maxX = EDP.Utils.CoordToMils((int)this.MaxX);
+            double minY = EDP.Utils.CoordToMils((int)this.MinY);
+            double maxY = EDP.Utils.CoordToMils((int)this.MaxY);
 
             double width = maxX - minX, height = maxY - minY;
 
@@ -193,10 +193,10 @@ namespace PDNAnalyzer.DataModel.Primitives
             minY += yoffset;
             maxY += yoffset;
 
-            var resultMinX = Utils.MilsToCoord(minX);
-            var resultMaxX = Utils.MilsToCoord(maxX);
-            var resultMinY = Utils.MilsToCoord(minY);
-            var resultMaxY = Utils.MilsToCoord(maxY);
+            var resultMinX = EDP.Utils.MilsToCoord(minX);
+            var resultMaxX = EDP.Utils.MilsToCoord(maxX);
+            var resultMinY = EDP.Utils.MilsToCoord(minY);
+            var resultMaxY = EDP.Utils.MilsToCoord(maxY);
 
             if (externalLimits != null)
             {
