@@ -1,4 +1,5 @@
 using System.Linq;
+using System.IO;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.Helpers;
 using PDNAnalyzer.DataModel.Objects;

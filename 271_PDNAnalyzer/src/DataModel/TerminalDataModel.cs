@@ -64,8 +64,8 @@ namespace PDNAnalyzer.DataModel
 
             // Pins are sorted by designator so two terminals listing the same pins in different
             // order still compare equal.
-            var thisOrderedPins = Pins.OrderBy(a => a.Designator, DesignatorComparer.Current);
-            var otherOrderedPins = other.Pins.OrderBy(a => a.Designator, DesignatorComparer.Current);
+            var thisOrderedPins = Pins.OrderBy(a => a.Designator, PDNAnalyzer.Contracts.Helpers.StringHelper.Comparator);
+            var otherOrderedPins = other.Pins.OrderBy(a => a.Designator, PDNAnalyzer.Contracts.Helpers.StringHelper.Comparator);
 
             return thisOrderedPins.SequenceEqual(otherOrderedPins);
         }

@@ -31,7 +31,7 @@ namespace PDNAnalyzer.DxpIntegration
             IntPtr ptr = Marshal.GetIUnknownForObject(comObject);
             try
             {
-                return ptr;
+                return ptr.ToInt64();
             }
             finally
             {

@@ -32,7 +32,7 @@ namespace PDNAnalyzer.PcbIntegration
         {
             // The base class handles every notification first, and the events fire afterwards.
             base.ReceiveNotificationImpl(argNotification);
-            var notificationCode = argNotification.GetNotificationCode();
+            var notificationCode = argNotification.GetCode();
             if (notificationCode == ViewConfigurationChangedCode)
             {
                 OnViewConfigurationChanged();

@@ -122,7 +122,7 @@ namespace PDNAnalyzer.Repositories
             var badMeshResults = document
                 .SimulationResults
                 .MeshResults
-                .GetAllChildrenByNetwork(networkDataModel, onlyPositions: true, whenViolationsOnly: false);
+                .GetAllChildrenByNetwork(networkDataModel, true, false);
 
             foreach (var results in badMeshResults)
             {
@@ -145,7 +145,7 @@ namespace PDNAnalyzer.Repositories
                     continue;
                 }
 
-                var location = results.FindFirstPointByCurrentDensity(maxCurrentDensity);
+                var location = results.FindFirstPointByCurrentDensity(maxCurrentDensity, 0);
         
                 // A value of -1 means no point at the maximum density was found, and then no
                 // violation is reported.

@@ -614,7 +614,7 @@ namespace PDNAnalyzer.Repositories
 
         private string GetLayerObjectOdbNameByLayerPartition(PCB.V7_Layer layer)
         {
-            return layer.LayerToString(layer, LayerPartitionToODBExtensionString, null);
+            return PCB.V7_Layer.LayerToString(layer, LayerPartitionToODBExtensionString, null);
         }
 
         /// <summary>

@@ -256,10 +256,10 @@ namespace PDNAnalyzer.Repositories
         // A match always exists here, because this network entered the rebuild set only when a key
         // with the same name was found.
         KeyValuePair<INetDataModel, INetDataModel> keyValuePair = newNetsDictionary.FirstOrDefault<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (pair => pair.Key.Name.Equals(network1.Name, StringComparison.Ordinal)));
-        networks.Add((INetworkDataModel) this.CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
+        networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       }
       foreach (KeyValuePair<INetDataModel, INetDataModel> keyValuePair in array3)
-        networks.Add((INetworkDataModel) this.CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
+        networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       // Runs even when nothing changed; whether the document is marked is left to that method.
       this.MarkDocumentAsModifiedIfRequired(document);
     }
@@ -313,7 +313,7 @@ namespace PDNAnalyzer.Repositories
       List<IComponentDataModel> list1 = GetSourcesForNetwork(document, network).Select<IComponentPinDataModel, IComponentDataModel>((Func<IComponentPinDataModel, IComponentDataModel>) (p => p.Component)).ToList<IComponentDataModel>();
       List<IComponentDataModel> list2 = list1.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) selectedSources).ToList<IComponentDataModel>();
       List<IComponentDataModel> list3 = selectedSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) list1).ToList<IComponentDataModel>();
-      this.RemoveComponentsFromNetwork(pdnaDocument, networkDataModel, true, list2.ToArray());
+      RemoveComponentsFromNetwork(pdnaDocument, networkDataModel, true, list2.ToArray());
       foreach (IComponentDataModel componentDataModel in list3)
         this.AddBatterySource(network, componentDataModel);
       var _messenger = this.Messenger;

@@ -473,7 +473,7 @@ namespace PDNAnalyzer.Repositories
             double boardZCorrection = settings.CalculateBoardZCorrection(document.SimulationResults.Layers);
 
             var meshItems = simData.MeshResults
-                .GetAllChildrenByNets(settings.CurrentNets.ToArray()).ToArray();
+                .GetAllChildrenByNets(settings.CurrentNets.ToArray(), true, false).ToArray();
             var layersMap = GetLayerIdToV7LayerMap();
 
             foreach (var mesh in meshItems)
@@ -643,7 +643,7 @@ namespace PDNAnalyzer.Repositories
 
         private void FinalisateAfterMeshesUpdating()
         {
-            board.Update_PCBGraphicalView();
+            board.Update_PCBGraphicalView(false, true);
             board.ViewManager_FullUpdate();
         }
 
@@ -663,7 +663,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             visualisationSettings.GetRangeForNet(meshItems, currentMeshItem.NetInfo, MeshKind.VoltageDrop, out double minVoltage, out double maxVoltage);
-            var newDescriptions = GetLineViewDescriptionFromPoints(minVoltage, maxVoltage, visualisationSettings).ToList();
+            var newDescriptions = GetLineViewDescriptionFromPoints(minVoltage, maxVoltage, visualisationSettings, visualisationSettings.UseLogScale).ToList();
 
 
             // Existing lines whose description matches a new one are kept, and their match is

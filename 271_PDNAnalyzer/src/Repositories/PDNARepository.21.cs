@@ -121,7 +121,7 @@ public partial class PDNARepository : IPDNARepository, IDisposable, ISimulationL
                     if (center != null)
                     {
                         Vector3D? vec = default;
-                        center = Line3D.GetNearestPoint(line3Ds, center, ref vec);
+                        center = Line3D.GetNearestPoint(line3Ds, center, out vec);
                         if (center != null && vec != null)
                         {
                             valueInfoItem = new EquilineInfoItem(child, dValue, center.Value, Vector3D.One, vec.Value);

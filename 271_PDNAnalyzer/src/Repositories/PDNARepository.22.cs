@@ -158,7 +158,7 @@ namespace PDNAnalyzer.Repositories
                     new LengthValue(
                             simulationSettings.ViaPlatingThickness,
                             LengthUnit.Nanometer).
-                        ConvertTo(platingMetalThicknessUnitPreferences.DimUnitId.Value.UnitId).ToString(currentCulture, null);
+                        ConvertTo(platingMetalThicknessUnitPreferences.DimUnitId.Value).ToString(currentCulture, null);
 
                 var viaPlatingThicknessItem = new AnalyzerGlobalSettingsItem("Via plating thickness", viaPlatingThickness);
 
@@ -183,7 +183,7 @@ namespace PDNAnalyzer.Repositories
             if (simulationSettings.UseSimulationMeshSize && platingMetalThicknessUnitPreferences.DimUnitId != null)
             {
                 var simulationMeshSize = new LengthValue(simulationSettings.SimulationMeshSize, LengthUnit.Nanometer)
-                    .ConvertTo(platingMetalThicknessUnitPreferences.DimUnitId.Value.UnitId).ToString(currentCulture, null);
+                    .ConvertTo(platingMetalThicknessUnitPreferences.DimUnitId.Value).ToString(currentCulture, null);
 
                 var simulationMeshSizeItem = new AnalyzerGlobalSettingsItem("Simulation Mesh Size", simulationMeshSize);
 

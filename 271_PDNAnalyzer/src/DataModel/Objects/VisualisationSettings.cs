@@ -63,13 +63,13 @@ namespace PDNAnalyzer.DataModel.Objects
         public bool IsNeedDrawCurrentDensityArrows
         {
             // Arrows are drawn only for AllWithSuppress and Suppressed; None draws nothing.
-            get { return (CurrentDirectionArrowsType == CurrentDirectionArrowsType.AllWithSuppress) || (CurrentDirectionArrowsType == CurrentDirectionArrowsType.Suppressed); }
+            get { return (CurrentDirectionArrowsType == CurrentDirectionArrowsType.DrawWithSuppression) || (CurrentDirectionArrowsType == CurrentDirectionArrowsType.NoDrawSuppressionOn); }
         }
 
         public bool DrawCurrentDensityArrowsWithSuppression
         {
             // None also counts here, so this reads true even when no arrows are drawn at all.
-            get { return (CurrentDirectionArrowsType == CurrentDirectionArrowsType.Suppressed) || (CurrentDirectionArrowsType == CurrentDirectionArrowsType.None); }
+            get { return (CurrentDirectionArrowsType == CurrentDirectionArrowsType.NoDrawSuppressionOn) || (CurrentDirectionArrowsType == CurrentDirectionArrowsType.NoDrawSuppressionOff); }
         }
 
         /// <summary>
@@ -83,10 +83,10 @@ namespace PDNAnalyzer.DataModel.Objects
             MeshKind = MeshKind.CurrentDensity;
             DensityVisualScaleType = VisualScaleType.Auto;
             VoltageVisualScaleType = VisualScaleType.Auto;
-            CurrentDensityUnit = CurrentDensityUnit.KW_cm2;
+            CurrentDensityUnit = CurrentDensityUnit.APerMM2;
             DensityManualScaleMinValue = 0;
             DensityManualScaleMaxValue = 0;
-            CurrentDirectionArrowsType = CurrentDirectionArrowsType.None;
+            CurrentDirectionArrowsType = CurrentDirectionArrowsType.NoDrawSuppressionOff;
             MinimumInterlayerDistance = 1;
             SuperRailsSet = new NetworkSuperRailsSet();
             EquipotentialLinesPoints = Consts.Visualisation.DefaultEquipotentialLinesValues;
