@@ -278,5 +278,32 @@ namespace RT_PCB
         /// <summary>Whether a system of the board (e.g. "Polygon": its polygons' pours) is valid; the KiCad importer turns
         /// the polygons' off while it adds objects and repours them later.</summary>
         void SetState_SystemValid([MarshalAs(UnmanagedType.BStr)] string argSystem, [MarshalAs(UnmanagedType.I1)] bool argValid);
+
+        // What the PDN analyzer (part 271) asks of the board and its view: meshes drawn over the
+        // board (added from their JSON text, shown, hidden, deleted by id), the view's rectangle,
+        // zoom and configuration, the current layer in both numberings, a layer's visibility, a
+        // location the user picks and the mesh patch under a point.
+        int AddMesh([MarshalAs(UnmanagedType.BStr)] string argMesh);
+        void DeleteMesh(int argMeshID);
+        void ClearMeshes();
+        void SetState_MeshViewMode(int argMeshID, TPCBMeshViewMode argMode);
+        TCoordRect GraphicalView_ViewportRect();
+        TCoordRect Internal_GraphicalView_ViewportRect();
+        void GraphicalView_ZoomOnRect(int argX1, int argY1, int argX2, int argY2);
+        void GraphicalView_ZoomRedraw();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_ViewConfigAsString([MarshalAs(UnmanagedType.BStr)] out string argConfigType, [MarshalAs(UnmanagedType.BStr)] out string argConfig);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool SetState_ViewConfigFromString([MarshalAs(UnmanagedType.BStr)] string argConfigType, [MarshalAs(UnmanagedType.BStr)] string argConfig);
+        TV6_Layer GetState_CurrentLayer();
+        void SetState_CurrentLayerV7(TV7_Layer argLayer);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_LayerIsDisplayed(TV7_Layer argLayer);
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool ChooseLocation(ref int argX, ref int argY, [MarshalAs(UnmanagedType.BStr)] string argPrompt);
+        int GetState_XCursor();
+        int GetState_YCursor();
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetMeshPatchFromPoint(int argX, int argY, ref int argMeshID, ref int argPatchIndex0, ref int argPatchIndex1, ref int argPatchIndex2, ref int argIntersectionX, ref int argIntersectionY, ref int argIntersectionZ);
     }
 }

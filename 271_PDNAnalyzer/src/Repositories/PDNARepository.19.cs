@@ -655,7 +655,7 @@ namespace PDNAnalyzer.Repositories
         {
             foreach (var id in this.contourMeshesIDs)
             {
-                this.board.SetState_MeshViewMode(id, enabled ? 2 : 3);
+                this.board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
         }
 
@@ -677,7 +677,7 @@ namespace PDNAnalyzer.Repositories
                 counter++;
 
                 bool enabled = scaledVisible == visibleEnabled;
-                this.board.SetState_MeshViewMode(id, enabled ? 2 : 3);
+                this.board.SetState_MeshViewMode(id, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
             }
         }
 

@@ -234,7 +234,7 @@ namespace PDNAnalyzer.Repositories
                 StoredDisplayRect = board.GraphicalView_ViewportRect(),
                 DisplayMode = displayMode,
                 IsVisibleHeatMap = IsShownHeatMap,
-                CurrentLayer = board.GetState_CurrentLayerV7()
+                CurrentLayer = (V7_Layer)board.GetState_CurrentLayerV7()
             };
 
             if (displayMode == VisualDisplayMode.PDN2D)
@@ -263,7 +263,7 @@ namespace PDNAnalyzer.Repositories
             VisualDisplayMode displayMode = board.GetState_ViewConfigIs3D() ? VisualDisplayMode.PDN3D : VisualDisplayMode.PDN2D;
             visualisationViewState.StoredDisplayRect = board.GraphicalView_ViewportRect();
             visualisationViewState.DisplayMode = displayMode;
-            visualisationViewState.CurrentLayer = board.GetState_CurrentLayerV7();
+            visualisationViewState.CurrentLayer = (V7_Layer)board.GetState_CurrentLayerV7();
 
             // A mode's config is captured only the first time that mode is seen. Later calls run
             // while the heat-map config is applied, so overwriting here would store the heat-map
@@ -288,8 +288,8 @@ namespace PDNAnalyzer.Repositories
 
             while (layer != null)
             {
-                IV7_Layer v7Layer = layer.V7_LayerID();
-                bool isVisible = board.GetState_LayerIsDisplayed(v7Layer);
+                IV7_Layer v7Layer = (V7_Layer)layer.V7_LayerID();
+                bool isVisible = board.GetState_LayerIsDisplayed((V7_Layer)v7Layer);
                 // The first visibility recorded for a layer is kept, so a repeated call does not
                 // overwrite it with the heat-map visibility.
                 if (!visualisationViewState.LayersState.ContainsKey(v7Layer))
@@ -307,12 +307,12 @@ namespace PDNAnalyzer.Repositories
 
             if (visualisationViewState.CurrentLayer != null)
             {
-                board.SetState_CurrentLayerV7(visualisationViewState.CurrentLayer);
+                board.SetState_CurrentLayerV7((V7_Layer)visualisationViewState.CurrentLayer);
             }
 
             foreach (var pair in visualisationViewState.LayersState)
             {
-                board.SetState_LayerIsDisplayed(pair.Key, pair.Value);
+                board.SetState_LayerIsDisplayed((V7_Layer)pair.Key, pair.Value);
             }
 
             board.GraphicalView_ZoomOnRect(visualisationViewState.StoredDisplayRect.X1, visualisationViewState.StoredDisplayRect.Y1,
@@ -720,7 +720,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             // Draw lines that have to be on current layer
-            var currentLayerId = board.GetState_CurrentLayerV7()?.ID;
+            var currentLayerId = board.GetState_CurrentLayerV7().ID;
             foreach (var meshItemsEquipotentialLine in currentMeshItem.EquipotentialLines.Values)
             {
                 // Check if line belongs to this layer

@@ -96,7 +96,7 @@ namespace PDNAnalyzer.DataModel.Results
 
             var correctionValue = visualisationSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);
             var dto = new MeshDto(MeshChildren.ToArray(), visualisationSettings, correctionValue).ToJsonString();
-            MeshIDs.Add(boardEx.AddMeshToLayer(dto, layer));
+            MeshIDs.Add(boardEx.AddMeshToLayer(dto, (PCB.V7_Layer)layer));
         }
 
         private void DrawInfoMesh(PCB.IV7_Layer layer)
@@ -109,7 +109,7 @@ namespace PDNAnalyzer.DataModel.Results
                 return;
 
             var json = InfoMesh.ToArray().ToJsonColorLegend(document).ToJsonString();
-            InfoMeshId = boardEx.AddMeshToLayer(json, layer);
+            InfoMeshId = boardEx.AddMeshToLayer(json, (PCB.V7_Layer)layer);
         }
 
         public void RemoveMeshesFromBoard(bool removeLines = true, bool removeInfos = true)
