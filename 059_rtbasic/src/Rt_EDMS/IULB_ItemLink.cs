@@ -26,5 +26,8 @@ namespace Rt_EDMS
         void SetLinkTypeGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         // Set by the library migrator (282) when it links a component to its datasheet item.
         void SetGUID([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        // Read by the PDN analyzer (271) as a datasheet link's last caption.
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
     }
 }

@@ -921,7 +921,7 @@ namespace PDNAnalyzer.Repositories
 
             if (network == null)
             {
-                images = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.System);
+                images = ReportImageCacheService.GetImagesForSource(UserDefinedImageSource.System, null);
             }
             else
             {

@@ -321,7 +321,7 @@ namespace PDNAnalyzer.Repositories
 
         public bool IsLicenseExist()
         {
-            if (DXP.GlobalVars.Server is not DXP.IServerSecurity serverSecurity || !serverSecurity.IsTechnologySetSupported("Melnotro_Power_Analyzer_by_Keysight"))
+            if (DXP.GlobalVars.Server is not RT_ClientServerInterface.IServerSecurity serverSecurity || !serverSecurity.IsTechnologySetSupported("Melnotro_Power_Analyzer_by_Keysight"))
                 return false;
 
             return true;

@@ -2,6 +2,7 @@ using Melnotro.Data.Dimensional.FieldTypes;
 using Melnotro.Data.Dimensional.Units;
 using Melnotro.Data.Revisions;
 using Autofac;
+using DXP;
 using Newtonsoft.Json;
 
 using PDNA.Simulation.Contracts;
@@ -214,7 +215,7 @@ namespace PDNAnalyzer.Repositories
                 if (sourceComponent == null)
                     return;
 
-                var workspaceResult = e.Result as DXP.IULB_ItemLinksResult;
+                var workspaceResult = e.Result as Rt_EDMS.IULB_ItemLinksResult;
 
                 if (!DXP.IEDM_AsyncBasicResultHelper.GetResult(workspaceResult).GetSuccess())
                     return;

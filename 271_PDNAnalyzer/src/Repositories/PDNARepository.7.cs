@@ -106,7 +106,7 @@ namespace PDNAnalyzer.Repositories
                     // Projects without a version control binding are uploaded against a release
                     // revision. Versioned projects are uploaded as work in progress against their
                     // latest revision.
-                    var vcsProj = currentProject.DM_GetVCSProject() as DXP.IVcsProject;
+                    var vcsProj = currentProject.DM_GetVCSProject() as RT_VcsInterfaces.IVcsProject;
                     if (vcsProj == null)
                     {
                         var release = FindReleaseRevisionByName(currentProject, document,
@@ -133,7 +133,7 @@ namespace PDNAnalyzer.Repositories
                         {
                             // Index 0 is taken as the latest revision, and its revision id tags
                             // the upload.
-                            var latest = revisions.Internal_GetItems(0) as DXP.IVcsRevisionInfo;
+                            var latest = revisions.Internal_GetItems(0) as RT_VcsInterfaces.IVcsRevisionInfo;
                             if (latest != null)
                             {
                                 SendSimulationData("wip", mrFileName, projGuid, latest.GetRevision());

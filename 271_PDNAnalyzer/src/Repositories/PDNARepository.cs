@@ -159,8 +159,8 @@ namespace PDNAnalyzer.Repositories
             // example: "VaultGUID=v|ItemGUID=i|FileName=|Caption=c".
             string vaultGuid = itemLink.GetChildVaultGUID()?.Trim() ?? string.Empty;
             string itemGuid = itemLink.GetChildItemGUID()?.Trim() ?? string.Empty;
-            string fileName = ((DXP.IEDM_ParameterizedRecord)itemLink).GetParameterByName("FileName")?.Trim() ?? string.Empty;
-            string caption = ((DXP.IEDM_ParameterizedRecord)itemLink).GetParameterByName("Caption")?.Trim() ?? string.Empty;
+            string fileName = ((Rt_EDMS.IEDM_ParameterizedRecord)itemLink).GetParameterByName("FileName")?.Trim() ?? string.Empty;
+            string caption = ((Rt_EDMS.IEDM_ParameterizedRecord)itemLink).GetParameterByName("Caption")?.Trim() ?? string.Empty;
             return string.Format(
                 "VaultGUID={0}|ItemGUID={1}|FileName={2}|Caption={3}",
                 vaultGuid,
@@ -200,7 +200,7 @@ namespace PDNAnalyzer.Repositories
 
             // With a vault manager, only its installed and enabled vaults are accepted. The
             // enterprise server vault is tried only when no manager is available.
-            DXP.IEDMS_VaultManager vaultManager = EDP.Utils.GetVaultManager();
+            Rt_EDMS.IEDMS_VaultManager vaultManager = EDP.Utils.GetVaultManager();
             if (vaultManager != null)
             {
                 Rt_EDMS.IEDMS_Vault installedVault =
@@ -411,7 +411,7 @@ namespace PDNAnalyzer.Repositories
             string documentFileName = document.DocumentFileName;
             // An unsaved document has no file on disk, so the project currently open in the host
             // is used instead.
-            DXP.IDXPProject project =
+            RT_ClientServerInterface.IDXPProject project =
                 File.Exists(documentFileName)
                     ? DxpHelper.GetProjectByFilePath(documentFileName)
                     : DxpHelper.GetCurrentProject();
