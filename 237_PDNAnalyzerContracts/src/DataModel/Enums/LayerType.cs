@@ -55,6 +55,18 @@ namespace PDNAnalyzer.Contracts.DataModel.Enums
         SplitPlaneLayer,
         Metal3,
         PrePregBuilder,
-        RF
+        RF,
+        // Kinds the report's layer stack table colours (271) that no value above means.
+        SignalH,
+        Overglass,
+        Resist,
+        SolderPaste,
+        Epoxy,
+        WireWrap,
+        Themal,
+        Filler,
+        Connect,
+        Overlap,
+        Jumper
     }
 }

@@ -33,7 +33,7 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables
                 switch (layer.Type)
                 {
                     // Both signal orientations share one colour so they look alike in the stack.
-                    case LayerType.SignalV:
+                    case LayerType.Signal:
                         color = "#8DBD8A";
                         break;
                     case LayerType.SignalH:
@@ -51,18 +51,18 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables
                     case LayerType.Dielectric:
                         color = "#888888";
                         break;
-                    case LayerType.PrePreg:
+                    case LayerType.Prepreg:
                         color = "#888888";
                         break;
                     case LayerType.Overlay:
                         color = "#A8A696";
                         break;
-                    case LayerType.Paste:
+                    case LayerType.PasteMask:
                     case LayerType.SolderPaste:
                     case LayerType.Epoxy:
                         color = "#DBD8C5";
                         break;
-                    case LayerType.PlaneNegative:
+                    case LayerType.Plane:
                         color = "#AB7948";
                         break;
                     case LayerType.WireWrap:
