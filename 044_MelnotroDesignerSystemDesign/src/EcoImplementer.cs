@@ -44,7 +44,6 @@ using Rt_UnifiedDataModel;
 using static Melnotro.Designer.SystemDesign.Helpers.PathHelper;
 
 using ComponentDefinition = Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSource.ComponentDefinition;
-using Document = Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Document;
 using DxpHelper = Melnotro.Designer.SystemDesign.External.Dxp.DxpHelper;
 using MessageBox = Melnotro.Controls.Wpf.MessageBox;
 using Module = Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Module;

@@ -44,6 +44,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObj
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObjectBase.Drawing.Base { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObjectBase.Drawing.Base.Shape { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObjectBase.Drawing.Base.Terminals { internal static class NamespaceMarker { } }
+namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Port { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Primitives { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Route { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Selecting { internal static class NamespaceMarker { } }
@@ -60,9 +61,11 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1.Devic
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1.PrimitiveDefaultNoteData { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1.PrimitiveDefaultTextData { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Shapes { internal static class NamespaceMarker { } }
+namespace Melnotro.Designer.SystemDesign.GraphicalObjects.SpecificationFactories { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Tools.Snapping { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Undo { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Implementation.Data.Services { internal static class NamespaceMarker { } }
+namespace Melnotro.Designer.SystemDesign.Implementation.Environment.Options { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Implementation.Graphics.Font { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Implementation.Hosting.DocumentEditor { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Implementation.UI.SystemEditor { internal static class NamespaceMarker { } }
@@ -80,6 +83,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Exceptions { internal st
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers.Extensions { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Comments { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Common { internal static class NamespaceMarker { } }
+namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectivity { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectors { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Data.Project.Autonaming { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.DrawingObjects.Core { internal static class NamespaceMarker { } }

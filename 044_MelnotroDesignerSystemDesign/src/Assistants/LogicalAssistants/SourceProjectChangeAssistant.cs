@@ -256,7 +256,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
             // An empty SourceProject means the source is the document itself, so its own file name
             // is used; otherwise the path is resolved relative to the document.
             var absoluteFileName = !string.IsNullOrEmpty(sourceOperation.Source.SourceProject) ?
-                modifiedDocument.FileName.GetAbsolutePath(sourceOperation.Source.SourceProject) :
+                PathHelper.GetAbsolutePath(modifiedDocument.FileName, sourceOperation.Source.SourceProject) :
                 modifiedDocument.FileName;
             // Skips a source that resolves to the document's own project, so the project is never
             // added to or removed from itself.

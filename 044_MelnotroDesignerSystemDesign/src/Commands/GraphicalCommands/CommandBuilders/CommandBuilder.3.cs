@@ -23,14 +23,11 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Editing;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Pins;
-using Melnotro.Designer.SystemDesign.Resources;
 using Melnotro.Designer.SystemDesign.ShapeDescriptor;
 using Melnotro.Infrastructure.Commands.Interfaces;
 using Melnotro.Rosetta.Messaging.Types;
 using RT_SystemDesign.ECO;
 using Melnotro.Designer.SystemDesign.Interfaces.Commands.GraphicalCommands.CommandBuilders;
-using Melnotro.Designer.SystemDesign.Module.GraphicalObjects.Implementation.Module;
 using Melnotro.Designer.SystemDesign.ShapeDescriptor.Units;
 using Melnotro.Infrastructure.Commands.Types;
 

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Windows;
 using System.ComponentModel.Composition;
-using Melnotro.Designer.SystemDesign.Documents;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;

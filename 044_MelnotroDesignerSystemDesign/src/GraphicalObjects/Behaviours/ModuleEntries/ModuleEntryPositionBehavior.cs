@@ -4,7 +4,6 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.ModuleEntri
     using System.Linq;
     using System.Windows;
     using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
-    using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.ModuleEntries;
     using Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering;
     using Melnotro.Designer.SystemDesign.Infrastructure.SlotMachine;
     using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page;

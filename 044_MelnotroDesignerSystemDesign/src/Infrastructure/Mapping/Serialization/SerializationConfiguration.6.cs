@@ -1,6 +1,5 @@
 using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Items;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Project.Autonaming;

@@ -4,7 +4,7 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Interfaces;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using RwdFacade = Melnotro.Designer.SystemDesign.RT_SystemDesign;
+using RwdFacade = RT_SystemDesign;
 
 
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections

@@ -3,7 +3,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Module;
 using Melnotro.Designer.SystemDesign.Services.Serialization.Binders;
 using System.Collections.Generic;
 

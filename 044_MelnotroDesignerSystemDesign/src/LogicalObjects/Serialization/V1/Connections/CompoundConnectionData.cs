@@ -4,8 +4,6 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Components;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Components;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Entries;
 using Melnotro.Designer.SystemDesign.Services.Serialization.SerializationBinders;
 
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Connections

@@ -11,6 +11,7 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools.Style
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.Services.DialogDirector;
 using Melnotro.Designer.SystemDesign.UI.Messaging.InteractiveProperties.Converters;
 using Rt_SystemDesign;
 using RT_Workspace;

@@ -476,7 +476,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
             if (string.IsNullOrWhiteSpace(source)) return null;
             var documentFileName = GetDocumentName();
             if (!IsDocumentSaved(documentFileName, false)) return null;
-            return EdpHelper.GetProjectByFileName(documentFileName.GetAbsolutePath(source));
+            return EdpHelper.GetProjectByFileName(PathHelper.GetAbsolutePath(documentFileName, source));
         }
 
         private IEnumerable<string> GetBoards(string source, bool showErrorIfNotSaved)

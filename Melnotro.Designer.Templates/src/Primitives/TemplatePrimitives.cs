@@ -4,14 +4,6 @@ using System.Windows.Media;
 namespace Melnotro.Designer.Templates.Primitives
 {
     /// <summary>
-    /// A primitive of a sheet template, placed by its rectangle in the template's units.
-    /// </summary>
-    public abstract class SheetTemplatePrimitive
-    {
-        public Rect Rect { get; set; }
-    }
-
-    /// <summary>
     /// A line from its start to its end point.
     /// </summary>
     public class LineTemplatePrimitive : SheetTemplatePrimitive
