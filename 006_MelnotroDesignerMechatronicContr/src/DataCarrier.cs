@@ -22,13 +22,14 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         Ecad,
         Mcad,
         Main,
-        Melnotro,
         Easm,
-        // Another version's name that part 009 reads.
-        Standalone,
         MultiBoard,
-        // Another version's name that part 195 reads.
-        ELECTRICAL_MELNOTRO,
+        // Other versions' names of the PCB editor's host: 009's project, multi-board and indication
+        // services (Melnotro), its connection, settings and UI services (Standalone), 195's hosting
+        // service (ELECTRICAL_MELNOTRO), beside 009's board design service and 008's panel (PCB).
+        Melnotro = PCB,
+        Standalone = PCB,
+        ELECTRICAL_MELNOTRO = PCB,
     }
 
     public enum HostProduct
