@@ -85,5 +85,45 @@ namespace Melnotro.Tests.Designer.Mechatronic
                 DXP.GlobalVars.Client = null;
             }
         }
+        [Fact]
+        public void ThePanelsComposeOnTheRealUserActionsAndStopAtWpfsDispatcher()
+        {
+            // The plug-in's start on the host stand-in's client: its factory makes the module (the
+            // module's server) before its composition stops at the WPF types; the same catalogs then
+            // compose here.
+            var client = new global::Host.HostClient(System.IO.TextWriter.Null, null, new System.Collections.Generic.Dictionary<string, string>());
+            DXP.GlobalVars.Client = client;
+            Assert.Null(new melmedexcollaboration::CSharpPlugin.PluginFactory().InvokePluginFactory(client));
+            var composition = Compose();
+            try
+            {
+                // The designer's panel model, resolved as its UI factory does, composes on its user
+                // actions (the design import, the change detection's product flags). Initialized for
+                // the platform UI service's configuration, the user actions find the PCB host's board,
+                // multi-board, connection and project services, then stop where they make WPF's
+                // dispatcher context, which Mono does not implement.
+                Melnotro.Designer.Mechatronic.UiFactory.ComponentCompositionServiceInstance = composition;
+                var panel = composition.Resolve<Melnotro.Designer.Mechatronic.UI2.Models.Panel>();
+                var stop = Assert.Throws<NotImplementedException>(() => panel.Initialize(
+                    new CollaborationUiConfiguration { HostApplication = HostingApplicationType.Standalone, RepositoryDomain = RepositoryDomain.Ecad }));
+                Assert.Contains("UserActionsService.InitAutoTestClient", stop.StackTrace);
+                Assert.False(panel.IsConnected);
+
+                // The collaboration panel's own user actions (008's, over the designer's), initialized
+                // as its main view model does, for the PCB host (the main view model's composition
+                // itself stops earlier, at the WPF types its connection service uses): the same stop;
+                // with no board open on the host, its pull from Melmedex downloads nothing.
+                var edb = composition.Resolve<Melnotro.Melmedex.Collaboration.Panel.UI.IUserActionsServiceEdb>();
+                var edbStop = Assert.Throws<NotImplementedException>(() => edb.Initialize(
+                    new CollaborationUiConfiguration { HostApplication = HostingApplicationType.PCB, RepositoryDomain = RepositoryDomain.Mcad }));
+                Assert.Contains("UserActionsService.InitAutoTestClient", edbStop.StackTrace);
+                Assert.Null(edb.DownloadFiles());
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+                Melnotro.Designer.Mechatronic.UiFactory.ComponentCompositionServiceInstance = null;
+            }
+        }
     }
 }
