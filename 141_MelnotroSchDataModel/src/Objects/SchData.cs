@@ -93,10 +93,9 @@ namespace Melnotro.Sch.DataModel.Objects
             // as their owner index so the loader can re-link them.
             int index = argList.Count() - 1;
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
-            // The iterator already walks all depths, and each nested container recurses again, so
-            // a grandchild container is reached both by the outer walk and by its parent's
-            // recursion.
+            // Another version's ALL_CHILDREN: every child of this container; each nested container
+            // adds its own children as it recurses.
+            schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             foreach (ISchDataObject data in schDataIterator)
             {
                 if (data is ISchDataContainer schDataContainer2)
@@ -534,11 +533,12 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             int num = 0;
             SchDataIterator schDataIterator = new SchDataIterator(this);
-            schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
+            // Another version's ALL_CHILDREN: every child, whose own children AddToListForSave
+            // saves under it.
+            schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             foreach (ISchDataObject item in schDataIterator)
             {
-                // Objects marked ignore-on-save are skipped, but the iterator may still have
-                // descended into their children.
+                // Objects marked ignore-on-save are skipped.
                 if (item.GetIgnoreOnSave())
                 {
                     continue;

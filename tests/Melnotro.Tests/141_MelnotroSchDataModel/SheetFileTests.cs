@@ -8,6 +8,7 @@ using rt_basic;
 using RT_SchDataModel;
 using Rt_Schematic;
 using RT_Workspace;
+using Autofac;
 using Xunit;
 
 namespace Melnotro.Tests.SchDataModel
@@ -90,6 +91,47 @@ namespace Melnotro.Tests.SchDataModel
             var objects = Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).ToList();
             Assert.Equal(new[] { "eWire", "eRectangle" }, objects.Select(o => o.GetObjectID().ToString()));
             Assert.Equal(new TLocation { X = 5000000, Y = 6000000 }, ((ISchDataRectangle)objects[1]).GetCorner());
+        }
+    
+        [Fact]
+        public void A_sheet_saved_as_ascii_loads_back_each_component_with_its_own_pins()
+        {
+            // Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
+            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
+            builder.RegisterInstance(Melnotro.Tests.GalroZo.HostObject.Of<IStringSizeCalculator>(new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+            {
+                ["GetStringBounds"] = a => new Basic.TCoordRect(),
+            })).As<IStringSizeCalculator>();
+            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+            var sheet = NewSheet();
+            foreach (var (designator, x) in new[] { ("R1", 0), ("R2", 2000000) })
+            {
+                var component = (ISchDataComponent)Model.CreateDataModelObject(null, TObjectId.eSchComponent);
+                component.SetDefault(TUnitSystem.eImperial);
+                component.GetDesignator().SetText(designator);
+                sheet.AddEx(component);
+                foreach (var pinDesignator in new[] { "1", "2" })
+                {
+                    var pin = (ISchDataPin)Model.CreateDataModelObject(null, TObjectId.ePin);
+                    pin.SetDefault(TUnitSystem.eImperial);
+                    pin.SetDesignator(designator + "." + pinDesignator);
+                    pin.SetOwnerPartId(1);
+                    pin.SetLocation(new TLocation { X = x, Y = 0 });
+                    component.AddEx(pin);
+                }
+            }
+            var path = Path.Combine(Path.GetTempPath(), "ascii-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
+            const TSerializerType kind = TSerializerType.eSerializeAsciiArray;
+            Assert.True(Model.ExportObject(sheet, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
+
+            var loaded = NewSheet();
+            Assert.True(Model.ImportObject(loaded, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
+
+            var components = Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).OfType<ISchDataComponent>().ToList();
+            var pins = components.Select(c => string.Join(" ", Enumerable.Range(0, c.Count()).Select(c.GetAt).OfType<ISchDataPin>().Select(p => p.GetDesignator()))).ToList();
+            // Each pin is saved once, under its own component.
+            Assert.Equal(new[] { "R1.1 R1.2", "R2.1 R2.2" }, pins);
+            Assert.Equal(4, File.ReadAllLines(path).Count(l => l.StartsWith("|RECORD=2|")));
         }
     }
 }
