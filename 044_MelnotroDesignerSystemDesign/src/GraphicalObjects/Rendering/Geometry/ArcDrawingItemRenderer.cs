@@ -21,7 +21,7 @@ using Melnotro.Designer.SystemDesign.Interfaces.GraphicalCompilation;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Selection;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Snaps;
-using Melnotro.Designer.SystemDesign.SdDrawing.Interfaces.Drawing.StructureBuilding;
+using Melnotro.Designer.SdDrawing.Interfaces.Drawing.StructureBuilding;
 using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 using Melnotro.Infrastructure.Helpers;
 using Point = System.Windows.Point;

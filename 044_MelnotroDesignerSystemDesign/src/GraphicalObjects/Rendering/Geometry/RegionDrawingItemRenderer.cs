@@ -12,8 +12,8 @@ using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Selection;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Snaps;
 using Melnotro.Designer.SystemDesign.Services.PolygonRendering;
-using Melnotro.Designer.SystemDesign.SdDrawing.Implementation.Extensions;
-using Melnotro.Designer.SystemDesign.SdDrawing.Interfaces.StructureBuilding;
+using Melnotro.Designer.SdDrawing.Implementation.Extensions;
+using Melnotro.Designer.SdDrawing.Interfaces.StructureBuilding;
 using Point = System.Windows.Point;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering.Geometry

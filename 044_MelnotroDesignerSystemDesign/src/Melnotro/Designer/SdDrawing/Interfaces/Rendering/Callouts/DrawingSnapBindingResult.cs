@@ -1,7 +1,13 @@
+// The snap a callout's anchor was bound to and the renderer of its item, which no file of the tree held: written from its callers.
+using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
+using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Snaps;
+
 namespace Melnotro.Designer.SdDrawing.Interfaces.Rendering.Callouts
 {
-    // The result of binding a callout's anchor to a snap, which no file of the tree held: written from its callers.
     public class DrawingSnapBindingResult
     {
+        public DrawingSnapPrimitive Snap { get; set; }
+
+        public IDrawingItemRenderer TargetRenderer { get; set; }
     }
 }

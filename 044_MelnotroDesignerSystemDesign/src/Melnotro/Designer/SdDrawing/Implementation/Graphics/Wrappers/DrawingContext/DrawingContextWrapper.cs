@@ -20,7 +20,6 @@ using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implem
 using Point = System.Windows.Point;
 using Rect = System.Windows.Rect;
 using Size = System.Windows.Size;
-using Melnotro.GeometryMaker.GeometryMaker;
 using Melnotro.Infrastructure.Composition;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext;

@@ -6,7 +6,6 @@ using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SdDrawing.Interfaces.Graphics;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
-using Melnotro.GeometryMaker.GeometryMaker;
 using Melnotro.Infrastructure.Composition;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.StreamGeometry;

@@ -1,7 +1,14 @@
+// An element of a note (a numbered line of text with its border), which no file of the tree held: written from its callers.
+using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.Note;
+
 namespace Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Note
 {
-    // An element of a note, which no file of the tree held: written from its callers.
     public class NoteElementItem
     {
+        public string Id { get; set; }
+
+        public string Text { get; set; }
+
+        public ReferenceBorderStyle BorderStyle { get; set; }
     }
 }
