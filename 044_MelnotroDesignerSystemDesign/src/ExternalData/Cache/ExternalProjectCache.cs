@@ -9,7 +9,7 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Components;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Interfaces;
 using Melnotro.Designer.SystemDesign.Msg;
 using Melnotro.Edp.Interfaces.RT_LogicalDocuments;
-using Melnotro.Edp.Interfaces.RT_Workspace;
+using RT_Workspace;
 using Melnotro.Edp.Interfaces.RT_Workspace.Server;
 using Melnotro.Edp.Interfaces.UnifiedData;
 using Melnotro.Edp.Interfaces.UnifiedData.Enums;

@@ -1,6 +1,6 @@
 using Melnotro.Designer.SystemDesign.External.Edp;
 using Melnotro.Designer.SystemDesign.Helpers;
-using Melnotro.Edp.Interfaces.RT_Workspace;
+using RT_Workspace;
 using Melnotro.Edp.Interfaces.RT_Workspace.Server;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Melnotro.Edp.Interfaces;
-using Melnotro.Designer.SCH.Interfaces;
 using Melnotro.Designer.SystemDesign.Interfaces.Globals;
 using Melnotro.Edp.Classes.DataHelpers;
 using Melnotro.Edp.Classes.Utils;

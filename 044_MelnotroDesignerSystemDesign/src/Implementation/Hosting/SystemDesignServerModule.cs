@@ -38,7 +38,6 @@ using Melnotro.Dxp.Shared;
 using Melnotro.Edp.Shared;
 using Melnotro.Serialization.Json.Extensions;
 using Newtonsoft.Json;
-using ECS_PortTypeEnum = Rt_SystemDesign.Interfaces.ECS_PortTypeEnum;
 using RT_ClientServerInterface;
 using System.Text;
 using Melnotro.Controls.Wpf;

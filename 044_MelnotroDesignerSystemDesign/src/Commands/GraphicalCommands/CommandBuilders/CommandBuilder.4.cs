@@ -15,8 +15,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.SystemParameters;
-using Althaea = Melnotro.Theater.Althaea;
-using Rt_SystemDesign = Melnotro.Theater.Rt.SystemDesign;
 using Melnotro.Designer.SystemDesign.Commands.PropertyCommands;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObjectBase.Base;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.PartObjectBase.Drawing.Base.Shape;

@@ -27,7 +27,7 @@ using Melnotro.Graphics.Implementation.Geometry;
 using Melnotro.Infrastructure.Commands.Implementation;
 using Melnotro.Infrastructure.Commands.Interfaces;
 using Melnotro.Infrastructure.Commands.Types;
-using Melnotro.Sch.Melnotro.Designer.SystemDesign.rt_systemdesign;
+using Rt_SystemDesign;
 
 namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuilders
 {

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using System.Windows;
+using JetBrains.Annotations;
 using Melnotro.DataStore;
 using Melnotro.Designer.SdDrawing.Implementation.Extensions;
 using Melnotro.Designer.SystemDesign.Application.UndoRedo.DocumentItems;

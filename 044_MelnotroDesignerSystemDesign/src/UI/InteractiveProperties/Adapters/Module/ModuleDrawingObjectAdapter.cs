@@ -16,8 +16,7 @@ using Melnotro.Designer.SystemDesign.Services.DialogDirector;
 using Melnotro.GeometryMaker;
 using Melnotro.Infrastructure.Commands.Implementation;
 using Melnotro.Infrastructure.Editing;
-using Basic.DotNetHelpers;
-using DXP.GlobalVars;
+using static DXP.GlobalVars;
 using rt_basic;
 using RT_ClientServerInterface;
 using Rt_EDMS;
@@ -30,7 +29,6 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
-using GeometryMakerPoint = Melnotro.GeometryMaker.Point;
 
 namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Module
 {

@@ -6,8 +6,6 @@ using Melnotro.Dxp.Interfaces.DxpRoot;
 using RT_ClientServerInterface;
 using RT_Dxp;
 using RT_Navigation;
-using Screen = RT_Screen.Screen;
-using Window = Melnotro.Dxp.Interfaces.DxpRoot.Window;
 
 namespace Melnotro.Designer.SdDrawing.Interfaces.UI
 {

@@ -12,7 +12,6 @@ using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Units;
 using Melnotro.Designer.SystemDesign.UI.Graphics.Font;
 using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
-using Color = Melnotro.Dxp.CoreClasses.Color;
 using MediaColor = System.Windows.Media.Color;
 using FontStyle = Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle;
 using HorizontalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment;
