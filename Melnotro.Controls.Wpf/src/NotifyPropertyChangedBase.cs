@@ -43,6 +43,13 @@ namespace Melnotro.Controls.Wpf
         }
 
         /// <summary>As <see cref="Set{T}"/>, then runs <paramref name="onChanged"/> when the value changed.</summary>
+        /// <summary>Sets the field and raises the change even when the value is the same.</summary>
+        protected void UnconditionalSet<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            field = value;
+            OnPropertyChanged(propertyName);
+        }
+
         protected bool SetAndRun<T>(ref T field, T value, Action onChanged, [CallerMemberName] string propertyName = null)
         {
             if (!Set(ref field, value, propertyName))

@@ -22,7 +22,17 @@ namespace Melnotro.Sdk.DxpAppServer
             this.serviceUrl = serviceUrl;
         }
 
+        /// <summary>A client in the session the function gives (asked once, as the client is made).</summary>
+        public ProjectsClient(string serviceUrl, Func<string> sessionId) : this(serviceUrl)
+        {
+            SessionID = sessionId();
+        }
+
         public string SessionID { get; set; }
+
+        /// <summary>Deletes the project, with its folder's content or all its linked data as the mode says.</summary>
+        public void DeleteProjectOptional(ProjectInfo project, Projects.ProjectDeleteMode mode) =>
+            SoapInvoker.Invoke<object>(serviceUrl, "DeleteProjectOptional", ("sessionId", SessionID), ("projectGuid", project.GUID), ("mode", mode));
 
         public ProjectInfo GetProjectByGuid(string projectGuid) =>
             SoapInvoker.Invoke<ProjectInfo>(serviceUrl, "GetProjectByGuid", ("sessionId", SessionID), ("projectGuid", projectGuid));

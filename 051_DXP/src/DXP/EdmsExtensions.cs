@@ -51,6 +51,13 @@ namespace DXP
             return types != null && types.GetCount() > 0 ? types.Get(0) as IULB_ContentType : null;
         }
 
+        /// <summary>Waits until the result is done.</summary>
+        public static void WaitUntilDone(this IEDM_AsyncResult result)
+        {
+            while (!result.IsDone())
+                Thread.Sleep(10);
+        }
+
         /// <summary>Waits until the result is done or the seconds have passed; whether it is done.</summary>
         public static bool WaitUntilDone(this IEDM_AsyncResult result, int seconds)
         {

@@ -62,5 +62,23 @@ namespace DXP
         /// <summary>Downloads the revision's files of the types into the folder (a subfolder a type), waiting for the result.</summary>
         public static IEDM_AsyncFileResult DownloadDataFilesForItemRevision(IEDMS_Vault vault, string revisionGuid, TULB_ReleasedFileTypeSet fileTypes, string targetPath, TEDMS_VaultFlags flags) =>
             vault.DownloadDataFilesForItemRevision(revisionGuid, fileTypes, targetPath, flags, null, null);
+
+        // The vault explorer's (321) calls.
+        public static IEDM_AsyncRecordResultList DeleteFolders(IEDMS_Vault vault, string folderGuids, TEDMS_VaultFlags flags) => vault.DeleteFolders(folderGuids, flags);
+
+        public static IULB_FolderItemsCountResult GetFolderItemsCount(IEDMS_Vault vault, string folderGuids) => vault.GetFolderItemsCount(folderGuids);
+
+        /// <summary>The folders under the folders (GUIDs separated by '|').</summary>
+        public static IULB_FolderListResult GetFolders(IEDMS_Vault vault, string parentFolderGuids) =>
+            vault.GetFolders(parentFolderGuids, string.Empty, false, new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsWait), null, null);
+
+        public static IULB_FolderTypesResult GetAllFolderTypes(IEDMS_Vault vault, TEDMS_VaultFlags flags) => vault.GetAllFolderTypes(flags);
+
+        public static IULB_FoldersResult GetFoldersByGUID(IEDMS_Vault vault, string folderGuids, bool includeAll, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback = null, IEDM_AsyncContext context = null) =>
+            vault.GetFoldersByGUID(folderGuids, includeAll, false, flags, callback, context);
+
+        public static IULB_ItemsResult GetItemsPerPageForFolder(IEDMS_Vault vault, string folderGuid, string relationTypeGuid, string filter, string sortField, string sortOrder,
+            TEDMS_GetOptions options, TEDMS_VaultFlags flags, IEDM_AsyncCallback callback, IEDM_AsyncContext context, int page, int pageSize) =>
+            vault.GetItemsPerPageForFolder(folderGuid, relationTypeGuid, filter, sortField, sortOrder, options, flags, callback, context, page, pageSize);
     }
 }

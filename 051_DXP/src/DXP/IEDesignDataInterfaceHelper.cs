@@ -10,5 +10,8 @@ namespace DXP
         public static IEDesignData_GUIActions GetGUIActions(IEDesignDataInterface eDesignData) => eDesignData?.GetGUIActions();
 
         public static IEDesignData_ReleaseManager GetState_ReleaseManager(IEDesignDataInterface eDesignData) => eDesignData?.GetState_ReleaseManager();
+
+        public static RT_CommonInterfaces.IStrings GetSubFolderTypesFromFolderType(IEDesignDataInterface eDesignData, string folderTypeGuid) =>
+            eDesignData.GetSubFolderTypesFromFolderType(folderTypeGuid);
     }
 }

@@ -4,7 +4,7 @@ namespace DXP
 {
     /// <summary>
     /// The host's HTML view with the handlers it calls: a new location, a change of its loading
-    /// state and a message the page's script sends.
+    /// state, a message the page's script sends and a resource's response.
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -15,5 +15,7 @@ namespace DXP
         void SetOnLoadingStateChanged([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewLoadingStateChangedEvent argValue);
 
         void SetOnJavascriptMessageReceived([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewJavascriptMessageReceivedEvent argValue);
+
+        void SetOnResourceResponse([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewSetOnResourceResponseEvent argValue);
     }
 }

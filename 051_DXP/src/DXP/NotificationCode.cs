@@ -75,6 +75,8 @@ namespace DXP
             public const int PhysicalDocumentActivated = Consts.cDocumentsBatchOpen_End + 8;
             public const int ProjectModifiedChanged = Consts.cDocumentsBatchOpen_End + 9;
             public const int BeginRename = Consts.cDocumentsBatchOpen_End + 10;
+            // The vault explorer's (321): the modules a document view offers changed.
+            public const int ViewAvailableModulesChanged = Consts.cDocumentsBatchOpen_End + 11;
 
             public static string ToString(int code) => NameOf(typeof(DocumentNotificationCode), code);
         }
@@ -85,6 +87,8 @@ namespace DXP
             public const int EDM_Sys_TemplateAdded = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 1;
             public const int LogonComplete = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 2;
             public const int SessionDisconnected = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 3;
+            // The vault explorer's (321): the design server connection's state changed.
+            public const int ConnectionStateChanged = Consts.cEDM_Notification_ProjectRequirementsUnlinked + 4;
 
             public static string ToString(int code) => NameOf(typeof(EDMNotificationCode), code);
         }

@@ -12,5 +12,8 @@ namespace RT_WebAppHost
         AutonomousBrowserRegion,
         // The browser handles its accelerator keys itself (the project history page, 306).
         bBrowserAcceleratorKeys,
+        // The browser without its title bar, and a plain browser component (the vault explorer's pages, 321).
+        eBR_HideTitle,
+        tbPlainComponent,
     }
 }

@@ -225,5 +225,24 @@ namespace Rt_EDMS
         IULB_ACLEntry CreateACLEntry();
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDM_AsyncBasicResult SetACLEntries([In, MarshalAs(UnmanagedType.BStr)] string argObjectGUID, TEDM_ObjectClass argObjectClass, [MarshalAs(UnmanagedType.I1)] bool argReplace, [In, MarshalAs(UnmanagedType.Interface)] rt_basic.IInterfaceList argEntries, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        // The vault explorer's (321) calls: all folders of the vault, folders deleted (a '|'-separated
+        // list, a record for each), how many items folders hold, the folder types, a page of a folder's
+        // items (of a relation, filtered and sorted), the vault's cache dropped, items moved to a folder
+        // (a record for each) and its session checked.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FoldersResult GetAllFolders(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncRecordResultList DeleteFolders([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs, TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderItemsCountResult GetFolderItemsCount([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_FolderTypesResult GetAllFolderTypes(TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IULB_ItemsResult GetItemsPerPageForFolder([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRelationTypeGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFilter, [In, MarshalAs(UnmanagedType.BStr)] string argSortField, [In, MarshalAs(UnmanagedType.BStr)] string argSortOrder, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext, int argPage, int argPageSize);
+        void InvalidateCache();
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncRecordResultList MoveItems([In, MarshalAs(UnmanagedType.BStr)] string argItemGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argFolderGUID, TEDMS_VaultFlags argFlags);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IEDM_AsyncResult ValidateVaultSession(TEDMS_VaultFlags argFlags, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncCallback argCallback, [In, MarshalAs(UnmanagedType.Interface)] IEDM_AsyncContext argContext);
     }
 }

@@ -57,5 +57,8 @@ namespace Rt_EDMS
         /// <summary>The folder's attributes, a set of <see cref="TULB_FolderAttributes"/>.</summary>
         void SetAttributes(int argValue);
         void SetNamingScheme([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        // The folder's place among its siblings (0: none, sorted by name).
+        int GetWeight();
+        void SetWeight(int argValue);
     }
 }

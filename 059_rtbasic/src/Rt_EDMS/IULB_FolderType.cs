@@ -11,5 +11,10 @@ namespace Rt_EDMS
     public interface IULB_FolderType
     {
         void SetDescription([In, MarshalAs(UnmanagedType.BStr)] string argValue);
+        // The type's GUID and name (the explorer's subfolder menu, 321).
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDescription();
     }
 }

@@ -9,5 +9,7 @@ namespace Rt_EDMS
     public enum TBrowseItemsOption : byte
     {
         bioThresholdTo16k,
+        // A browse that stays in the vault it started in (the explorer's folder move, 321).
+        evdBIO_RestrictBrowseToCurrentVault,
     }
 }

@@ -27,5 +27,7 @@ namespace Rt_EDMS
         GO_GetDocuments,
         // The revision previews' name (305): answered from the vault's cache only.
         edmsgo_UseCachedOnly,
+        // The items with their folder's path (the vault explorer's path box, 321).
+        GET_OPTION_INCLUDE_FOLDER_PATH,
     }
 }

@@ -50,5 +50,9 @@ namespace Rt_EDesignData
         bool CreateNewItemExt([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_Vault argVault, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string argParameters, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_Item argItem, [MarshalAs(UnmanagedType.Interface)] out Rt_EDMS.IULB_ItemRevision argItemRevision);
         /// <summary>Deletes the vault's items (GUIDs with their ids), asking first when told to.</summary>
         void DeleteItems([MarshalAs(UnmanagedType.I1)] bool argConfirm, [In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemGUIDs, [In, MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IWideStrings argItemHRIDs);
+        // The vault explorer's folder menu (321): the folder types a folder of a type may hold, a managed project's permissions form.
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_CommonInterfaces.IStrings GetSubFolderTypesFromFolderType([In, MarshalAs(UnmanagedType.BStr)] string argFolderTypeGUID);
+        void ExecuteManagedProjectPermissionForm([In, MarshalAs(UnmanagedType.Interface)] Rt_EDMS.IEDMS_ManagedProject argProject);
     }
 }

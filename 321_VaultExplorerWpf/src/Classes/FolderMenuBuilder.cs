@@ -493,7 +493,7 @@ namespace VaultExplorer.Wpf.Classes
             // untouched.
             if (FolderProperties.Show() == 0)
             {
-                treePresenter.UpdateNode(node, parentNode, FolderProperties.CurrentFolder);
+                treePresenter.UpdateNode(node, parentNode, FolderProperties.CurrentFolder, true);
             }
         }
 
@@ -675,15 +675,15 @@ namespace VaultExplorer.Wpf.Classes
                     switch (result)
                     {
                         // "No" skips only this project; the loop continues with the next one.
-                        case TaskDialogResult.btnNo:
+                        case TaskDialogResult.trCancel:
                             continue;
-                        case TaskDialogResult.btnYes:
+                        case TaskDialogResult.trButton1:
                             hierarchicalDeleteMode = ProjectDeleteMode.DeleteProject;
                             break;
-                        case TaskDialogResult.btnCustom1:
+                        case TaskDialogResult.trButton2:
                             hierarchicalDeleteMode = ProjectDeleteMode.DeleteProjectWithLinkedData;
                             break;
-                        case TaskDialogResult.btnCustom2:
+                        case TaskDialogResult.trButton3:
                             hierarchicalDeleteMode = ProjectDeleteMode.DeleteAll;
                             break;
                     }
@@ -723,8 +723,8 @@ namespace VaultExplorer.Wpf.Classes
             // The "apply to all" checkbox is offered only when more than one project is being
             // deleted.
             return projectFolders.Count == 1 ?
-                DXP.Utils.RunTaskDialog(caption, string.Empty, positions, TaskDialogIcon.iWarning, false) :
-                DXP.Utils.RunTaskDialogEx(caption, Empty, positions, TaskDialogIcon.iWarning, false, useThatModeForAllProjectsCaption, ref useThatModeForAllProjects);
+                DXP.Utils.RunTaskDialog(caption, string.Empty, positions, TaskDialogIcon.Warning, false) :
+                DXP.Utils.RunTaskDialogEx(caption, Empty, Empty, positions, TaskDialogIcon.Warning, ref useThatModeForAllProjects, verifyCaption: useThatModeForAllProjectsCaption);
         }
 
         private void DeleteFolders(IList<VaultFolderWrapper> selectedNodes)
@@ -801,7 +801,7 @@ namespace VaultExplorer.Wpf.Classes
 
         private void Command_ProjectPermissions(ITreeNode node)
         {
-            var projectsService = EDP.Utils.GetDXPServerManager().Internal_GetProjectsService() as IEDMS_ManagedProjectsService;
+            var projectsService = EDP.Utils.GetDXPServerManager().GetProjectsService() as IEDMS_ManagedProjectsService;
             var projectGuid = (node as VaultFolderWrapper)?.Guid;
             string errorString;
             IEDMS_ManagedProject project = IEDMS_ManagedProjectsServiceHelper.GetProjectByGUID(projectsService, projectGuid, out errorString);

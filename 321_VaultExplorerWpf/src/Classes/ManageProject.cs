@@ -21,7 +21,7 @@ namespace VaultExplorer.Wpf.Classes
         /// </summary>
         private readonly Lazy<IEDMS_DXPServerManager> dxpServerManager = new(() =>
         {
-            var result = Utils.GetDXPServerManager();
+            var result = EDP.Utils.GetDXPServerManager();
             if (result == null)
                 throw new Exception("EDMS_DXPServerManager is not available.");
 

@@ -302,7 +302,7 @@ namespace VaultExplorer.Wpf.ViewModels
             // cleared.
             if (forceRefresh || forceFetchData)
             {
-                ssf.Add(TEDMS_VaultFlag.FLAG_DONT_TOUCH_CACHE);
+                ssf.Set(TEDMS_VaultFlag.edmsForceRefresh);
             }
             forceFetchData = false;
             foldersResult = CurrentVault.GetAllFolders(Helpers.GetVaultFlagsFromContext(context, ssf), fc, context);
@@ -430,7 +430,7 @@ namespace VaultExplorer.Wpf.ViewModels
                 if (previousFolder != null && pathArray.Length - pathSeparatorNumber == 1)
                 {
                     string searchedFolderName = pathArray[pathSeparatorNumber];
-                    IULB_ItemsResult result = CurrentVault.GetItemsByHRID(searchedFolderName, new TEDMS_GetOptionSet(TEDMS_GetOption.GET_OPTION_INCLUDE_FOLDER_PATH), new TEDMS_VaultFlagSet(new[] { default(TEDMS_VaultFlag) }));
+                    IULB_ItemsResult result = CurrentVault.GetItemsByHRID(searchedFolderName, new TEDMS_GetOptionSet(TEDMS_GetOption.GET_OPTION_INCLUDE_FOLDER_PATH), new TEDMS_VaultFlagSet(new[] { default(TEDMS_VaultFlag) }), null, null);
                     IULB_ItemRevision itemRevision = null;
                     if (result.GetResult().GetSuccess() && (itemRevision = result.GetFirstItemRevision()) != null)
                     {
@@ -1275,7 +1275,7 @@ namespace VaultExplorer.Wpf.ViewModels
 
             // Blocks for up to 30 seconds while the vault stores the new weights. The result is
             // not checked here.
-            CurrentVault.UpdateFolders(list, new TEDMS_VaultFlagSet()).WaitUntilDone(30);
+            CurrentVault.UpdateFolders(list, new TEDMS_VaultFlagSet(), null, null).WaitUntilDone(30);
         }
 
         private int CalculateTargetIndexShiftOnChangeOrder(DrapDropParameters e)

@@ -140,7 +140,7 @@ namespace VaultExplorer.Wpf.ViewModels
             }
         }
 
-        public void AddFolder(string vaultId, DXP.IULB_Folder folder)
+        public void AddFolder(string vaultId, Rt_EDMS.IULB_Folder folder)
         {
             if (folder == null)
             {
@@ -152,7 +152,7 @@ namespace VaultExplorer.Wpf.ViewModels
             AddItem(vaultId, folder.GetHRID(), path, icon);
         }
 
-        public void AddRevision(string vaultId, DXP.IULB_ItemRevision revision)
+        public void AddRevision(string vaultId, Rt_EDMS.IULB_ItemRevision revision)
         {
             if (revision == null)
             {

@@ -25,7 +25,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// </summary>
         private const string UrlVaultSuffix = "vault/";
 
-        private DXP.IEDMS_Vault lastUsedVault;
+        private Rt_EDMS.IEDMS_Vault lastUsedVault;
         private bool isLoaded;
         private string lastNavigatedUrl;
         private bool showWebView;
@@ -33,7 +33,7 @@ namespace VaultExplorer.Wpf.ViewModels
 
         public object ViewContent { get; set; }
 
-        public DXP.IExternalForm BrowserControl { get; private set; }
+        public RT_ClientServerInterface.IExternalForm BrowserControl { get; private set; }
 
         public static string LibraryHealthFolderId => VirtualFolders.LibraryHealth.ToString();
 
@@ -98,13 +98,13 @@ namespace VaultExplorer.Wpf.ViewModels
         public void RecreateBrowserControl()
         {
             var serverModule = DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client, "WebAppHost") as DXP.IWebAppHostModule;
-            BrowserControl = serverModule == null ? null : DXP.IWebAppHostModuleHelper.CreateSimpleBrowserForm(serverModule, null, new DXP.TBrowserOptionsSet(DXP.TBrowserOptions.tbPlainComponent));
+            BrowserControl = serverModule == null ? null : DXP.IWebAppHostModuleHelper.CreateSimpleBrowserForm(serverModule, null, new RT_WebAppHost.TBrowserOptions(RT_WebAppHost.TBrowserOptionsValues.tbPlainComponent));
             BrowserViewWithEvents?.SetOnLoadingStateChanged(new HTMLViewLoadingStateChangedEvent(OnBrowserLoadingStateChanged));
             BrowserViewWithEvents?.SetOnResourceResponse(new HTMLViewSetOnResourceResponseEvent(OnBrowserResourceResponse));
             BrowserReInitialized?.Invoke(BrowserControl, EventArgs.Empty);
         }
 
-        public void Init(DXP.IEDMS_Vault vault)
+        public void Init(Rt_EDMS.IEDMS_Vault vault)
         {
             this.lastUsedVault = vault;
         }
@@ -114,7 +114,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// logged here. Validation always recreates the browser and resets isLoaded, so the
         /// dashboard is loaded again afterwards.
         /// </summary>
-        public async void Show(DXP.IEDMS_Vault vault)
+        public async void Show(Rt_EDMS.IEDMS_Vault vault)
         {
             try
             {
@@ -134,7 +134,7 @@ namespace VaultExplorer.Wpf.ViewModels
             }
         }
 
-        private void NavigateToDashBoard(DXP.IEDMS_Vault vault)
+        private void NavigateToDashBoard(Rt_EDMS.IEDMS_Vault vault)
         {
             InfoText = Resources.Text_Loading;
             // Blanking the page and pumping messages clears the previous vault's dashboard before
@@ -153,7 +153,7 @@ namespace VaultExplorer.Wpf.ViewModels
             HtmlViewer.NavigateTo(browserUrl);
         }
 
-        private async Task ValidateSession(DXP.IEDMS_Vault vault)
+        private async Task ValidateSession(Rt_EDMS.IEDMS_Vault vault)
         {
             await ExecuteVaultAsyncOperation(vault.ValidateVaultSession, vault, () => { });
         }
@@ -162,7 +162,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// Blocks a pool thread with a 1 ms poll until the callback sets the flag. If the callback
         /// never fires, the await never completes.
         /// </summary>
-        private async Task ExecuteVaultAsyncOperation(Func<DXP.TEDMS_VaultFlagSet, DXP.IEDM_AsyncCallback, DXP.IEDM_AsyncContext, DXP.IEDM_AsyncResult> function, DXP.IEDMS_Vault vault, Action postExecuteAction)
+        private async Task ExecuteVaultAsyncOperation(Func<TEDMS_VaultFlagSet, Rt_EDMS.IEDM_AsyncCallback, Rt_EDMS.IEDM_AsyncContext, Rt_EDMS.IEDM_AsyncResult> function, Rt_EDMS.IEDMS_Vault vault, Action postExecuteAction)
         {
             var callback = new AsyncCallbackDXP();
             var executeIsFinished = false;
@@ -178,7 +178,7 @@ namespace VaultExplorer.Wpf.ViewModels
 
             callback.OnRecieveResult += CallbackOnOnRecieveResult;
 
-            var result = function.Invoke(new DXP.TEDMS_VaultFlagSet(new[] { DXP.TEDMS_VaultFlag.ev_Async, default(DXP.TEDMS_VaultFlag) }), callback, DXP.IEDMS_VaultHelper.CreateAsyncContext(vault));
+            var result = function.Invoke(new TEDMS_VaultFlagSet(new[] { Rt_EDMS.TEDMS_VaultFlag.eVF_AsyncComms, default(Rt_EDMS.TEDMS_VaultFlag) }), callback, DXP.IEDMS_VaultHelper.CreateAsyncContext(vault));
 
             await Task.Run(() =>
             {
@@ -211,7 +211,7 @@ namespace VaultExplorer.Wpf.ViewModels
             }
         }
 
-        private bool ChangeVault(DXP.IEDMS_Vault vault)
+        private bool ChangeVault(Rt_EDMS.IEDMS_Vault vault)
         {
             if (vault == null)
             {

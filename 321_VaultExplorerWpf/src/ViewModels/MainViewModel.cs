@@ -1040,14 +1040,14 @@ namespace VaultExplorer.Wpf.ViewModels
             IsServerLoginVisible = !VaultManager.Instance.IsContentVaultAccessible;
         }
 
-        public void NotifyFromSystem(INotification notification)
+        public void NotifyFromSystem(ITypedNotification notification)
         {
             int notificationCode = notification.GetNotificationCode();
             string notificationType = notification.GetNotificationType();
 
             switch (notificationType)
             {
-                case NotificationTypes.DXPPortalNotificationType:
+                case RT_ClientServerInterface.Consts.cCyleLioortalNotification:
                     switch (notificationCode)
                     {
                         case 1:
@@ -1071,7 +1071,7 @@ namespace VaultExplorer.Wpf.ViewModels
                     }
 
                     return;
-                case NotificationTypes.DXPSystemNotificationType:
+                case RT_ClientServerInterface.Consts.cSystemNotification:
                     switch (notificationCode)
                     {
                         case NotificationCodes.SessionLogin:
@@ -1088,7 +1088,7 @@ namespace VaultExplorer.Wpf.ViewModels
                     }
 
                     return;
-                case NotificationTypes.DXPEDMNotificationType:
+                case RT_ClientServerInterface.Consts.cEDM_Notification:
                     switch (notificationCode)
                     {
                         case NotificationCodes.EDMConnectionStateChanged:
@@ -1101,7 +1101,7 @@ namespace VaultExplorer.Wpf.ViewModels
                     }
 
                     break;
-                case NotificationTypes.DXPDocumentNotificationType:
+                case RT_ClientServerInterface.Consts.cDocumentNotification:
                     switch (notificationCode)
                     {
                         case NotificationCodes.DocumentViewAvailableModulesChanged:
@@ -1110,7 +1110,7 @@ namespace VaultExplorer.Wpf.ViewModels
                             {
                                 // When the available modules change, the folders of the current
                                 // vault are fetched again asynchronously.
-                                FolderTreeViewModel.BeginFetchFolders(vault.CreateAsyncContext());
+                                FolderTreeViewModel.BeginFetchFolders(vault.CreateAsyncContext(), false);
                             }
 
                             break;

@@ -1,5 +1,5 @@
 using Melnotro.Controls.Wpf;
-using DXP = Melnotro.SDK.Interfaces.EDP.EDM;
+using DXP;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,8 +41,8 @@ namespace VaultExplorer.Wpf.ViewModels
 
         private const string FeatureVEProjectViewSupport = "VEProjectViewSupport";
 
-        private DXP.IEDMS_Vault vault;
-        private DXP.IULB_Folder currentFolder;
+        private Rt_EDMS.IEDMS_Vault vault;
+        private Rt_EDMS.IULB_Folder currentFolder;
         private string lastProject;
         private string currentProject;
         private string currentSessionId;
@@ -51,7 +51,7 @@ namespace VaultExplorer.Wpf.ViewModels
         private bool showMessage;
         private bool showProjectDetails;
         private bool showExtCloneButton;
-        private DXP.IExternalForm browser;
+        private RT_ClientServerInterface.IExternalForm browser;
 
         private MenuItemViewModel projectViewSettingsItem;
         private MenuItemViewModel classicViewSettingsItem;
@@ -63,9 +63,9 @@ namespace VaultExplorer.Wpf.ViewModels
         /// Vault calls made with this flag set are used as if they return their result directly;
         /// the result helpers read it straight after the call.
         /// </summary>
-        private readonly DXP.TEDMS_VaultFlagSet waitFlag = new DXP.TEDMS_VaultFlagSet(DXP.TEDMS_VaultFlag.EDMS_VF_DontUseAsync);
-        private readonly DXP.TEDMS_GetOptionSet emptyOptions = new();
-        private readonly DXP.TEDMS_GetOptionSet getAllRevisionsOptions = new(DXP.TEDMS_GetOption.EDMS_GO_AllRevisions);
+        private readonly TEDMS_VaultFlagSet waitFlag = new TEDMS_VaultFlagSet(Rt_EDMS.TEDMS_VaultFlag.edmsWait);
+        private readonly TEDMS_GetOptionSet emptyOptions = new();
+        private readonly TEDMS_GetOptionSet getAllRevisionsOptions = new(Rt_EDMS.TEDMS_GetOption.GetItemRevisions);
 
         private readonly Dictionary<string, string> settingOptions = new Dictionary<string, string>
         {
@@ -118,13 +118,13 @@ namespace VaultExplorer.Wpf.ViewModels
 
         public bool ShowExtCloneButton => showExtCloneButton;
 
-        public Action<DXP.IULB_Folder> OnProjectDeleted { get; set; }
+        public Action<Rt_EDMS.IULB_Folder> OnProjectDeleted { get; set; }
 
-        public Action<DXP.IULB_Folder> OnProjectCloned { get; set; }
+        public Action<Rt_EDMS.IULB_Folder> OnProjectCloned { get; set; }
 
-        public DXP.IEDM_AsyncContext Context { get; set; }
+        public Rt_EDMS.IEDM_AsyncContext Context { get; set; }
 
-        public DXP.IULB_Folder Folder { get; set; }
+        public Rt_EDMS.IULB_Folder Folder { get; set; }
 
         public Dictionary<string, string> SettingOptions => settingOptions;
 
@@ -146,8 +146,8 @@ namespace VaultExplorer.Wpf.ViewModels
         /// The browser form is created on first access and cached; when the WebAppHost module is
         /// missing this stays null and is retried on the next access.
         /// </summary>
-        public DXP.IExternalForm BrowserControl => browser ?? (browser = DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client, "WebAppHost") is DXP.IWebAppHostModule webhost
-                ? DXP.IWebAppHostModuleHelper.CreateSimpleBrowserForm(webhost, (DXP.IWebSessionManager)null, new DXP.TBrowserOptionsSet(new DXP.TBrowserOptions[] { DXP.TBrowserOptions.eBR_HideTitle }))
+        public RT_ClientServerInterface.IExternalForm BrowserControl => browser ?? (browser = DXP.IClientHelper.GetServerModuleByName(DXP.GlobalVars.Client, "WebAppHost") is DXP.IWebAppHostModule webhost
+                ? DXP.IWebAppHostModuleHelper.CreateSimpleBrowserForm(webhost, (string)null, new RT_WebAppHost.TBrowserOptions(new RT_WebAppHost.TBrowserOptionsValues[] { RT_WebAppHost.TBrowserOptionsValues.eBR_HideTitle }))
                 : null);
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// Finds the folder that holds the item with the given GUID, or returns null when there is
         /// no such item.
         /// </summary>
-        private DXP.IULB_Folder GetProjectFolder(string projectGuid)
+        private Rt_EDMS.IULB_Folder GetProjectFolder(string projectGuid)
         {
             // get project for version guid ...
             var item = DXP.IULB_ItemsResultHelper.GetFirstItem(DXP.IEDMS_VaultHelper.GetItemsByGUID(vault, projectGuid, emptyOptions, waitFlag, null, null));
@@ -227,7 +227,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// the folder is not a project folder of the enterprise vault or no single linked project
         /// resolves.
         /// </summary>
-        public string Init(DXP.IEDMS_Vault vault, DXP.IULB_Folder folder, DXP.IEDM_AsyncContext context)
+        public string Init(Rt_EDMS.IEDMS_Vault vault, Rt_EDMS.IULB_Folder folder, Rt_EDMS.IEDM_AsyncContext context)
         {
             this.vault = vault;
             Folder = folder;
@@ -266,9 +266,9 @@ namespace VaultExplorer.Wpf.ViewModels
             if (DXP.IEDM_AsyncBasicResultHelper.GetResult(relatedProjectsResult).GetSuccess() &&
                 DXP.IULB_ItemsResultHelper.GetItems(relatedProjectsResult) is { } items &&
                 items.GetCount() == 1 &&
-                items.First() is DXP.IULB_Item item)
+                items.First() is Rt_EDMS.IULB_Item item)
             {
-                if (!(EDP.Utils.GetDXPServerManager().Internal_GetProjectsService() is DXP.IEDMS_ManagedProjectsService projectsService))
+                if (!(EDP.Utils.GetDXPServerManager().GetProjectsService() is Rt_EDMS.IEDMS_ManagedProjectsService projectsService))
                 {
                     EDMS.ShowError("ProjectService is not available", string.Empty);
                     return string.Empty;
@@ -288,7 +288,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// Skips reloading when the same project is already shown under the same session, unless
         /// forced; a new session handle always reloads so the cookie gets refreshed.
         /// </summary>
-        public void SetState(string projectGuid, DXP.IULB_Folder folder, bool forced = false)
+        public void SetState(string projectGuid, Rt_EDMS.IULB_Folder folder, bool forced = false)
         {
             DoShowProjectView(null); // don't use ShowProjectDetails= false since SettingsPanel is visible outside ClassicView / Classic folder views
 
@@ -464,7 +464,7 @@ namespace VaultExplorer.Wpf.ViewModels
         /// </summary>
         private bool IsRequiredRefreshCloneMenu()
         {
-            DXP.IExternalActionItemList list = GetWorkflowCloneActionList();
+            rt_basic.IInterfaceList list = GetWorkflowCloneActionList();
             if (list != null && list.GetCount() > 0)
             {
                 if (!showExtCloneButton || cloneExtPopup.ActionsMenu.Count != list.GetCount())
@@ -494,7 +494,7 @@ namespace VaultExplorer.Wpf.ViewModels
 
         private void RefreshCloneMenu()
         {
-            DXP.IExternalActionItemList list = GetWorkflowCloneActionList();
+            rt_basic.IInterfaceList list = GetWorkflowCloneActionList();
             if (list != null && list.GetCount() > 0)
             {
                 cloneExtPopup.ActionsMenu.Clear();
@@ -579,7 +579,7 @@ namespace VaultExplorer.Wpf.ViewModels
             RefreshCloneMenu();
         }
 
-        private DXP.IExternalActionItemList GetWorkflowCloneActionList()
+        private rt_basic.IInterfaceList GetWorkflowCloneActionList()
         {
             return DXP.IGUIManagerHelper.GetActionListFromTree(DXP.IClientHelper.GetGUIManager(DXP.GlobalVars.Client), "MNManagedProjectCloneExternal");
         }

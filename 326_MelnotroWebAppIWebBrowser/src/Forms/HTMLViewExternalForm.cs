@@ -20,6 +20,8 @@ namespace Melnotro.WebAppIWebBrowser.Forms
         private readonly Dictionary<string, Dictionary<string, string>> elementAttributes = new Dictionary<string, Dictionary<string, string>>();
         private IHTMLViewLoadingStateChangedEvent loadingStateChanged;
         private IHTMLViewJavascriptMessageReceivedEvent javascriptMessageReceived;
+        // Kept for the page's resources; the browser here reports no response codes, so it is not called.
+        private IHTMLViewSetOnResourceResponseEvent resourceResponse;
 
         public HTMLViewExternalForm(bool useThemedBackground) : base(new SynchronizedBaseForm(), useThemedBackground)
         {
@@ -30,6 +32,8 @@ namespace Melnotro.WebAppIWebBrowser.Forms
         public void SetOnLoadingStateChanged([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewLoadingStateChangedEvent argValue) => loadingStateChanged = argValue;
 
         public void SetOnJavascriptMessageReceived([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewJavascriptMessageReceivedEvent argValue) => javascriptMessageReceived = argValue;
+
+        public void SetOnResourceResponse([In, MarshalAs(UnmanagedType.Interface)] IHTMLViewSetOnResourceResponseEvent argValue) => resourceResponse = argValue;
 
         protected override void NavigateToImpl(string url)
         {

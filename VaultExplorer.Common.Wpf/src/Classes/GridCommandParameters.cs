@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 
 namespace VaultExplorer.Common.Wpf.Classes
@@ -23,5 +24,34 @@ namespace VaultExplorer.Common.Wpf.Classes
 
         /// <summary>Whether over a row.</summary>
         public bool InRow { get; set; }
+    }
+
+    /// <summary>A grid event that its handler may mark handled (a context menu not to open ...).</summary>
+    public class GridCommandHandledParameter : GridCommandParameterBase
+    {
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>
+    /// Rows dragged over a grid or tree: the rows, the row under them and where on it they would
+    /// land, and whether the handler allows the drop.
+    /// </summary>
+    public class DrapDropParameters
+    {
+        public enum DropTargetType
+        {
+            None,
+            InsideRow,
+            AboveRow,
+            BelowRow
+        }
+
+        public IList<object> DraggingRows { get; set; } = new List<object>();
+
+        public object Target { get; set; }
+
+        public DropTargetType DragDropTargetType { get; set; }
+
+        public bool AllowDrop { get; set; }
     }
 }

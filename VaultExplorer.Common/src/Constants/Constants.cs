@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace VaultExplorer.Common.Constants
 {
     /// <summary>
@@ -39,6 +41,27 @@ namespace VaultExplorer.Common.Constants
         /// A content type's name for the user, from the vault's constant of that GUID (its name's
         /// words: "PcbComponent" reads "Pcb Component"); the GUID itself when the vault names none.
         /// </summary>
+        /// <summary>The folder type of a managed project's folder.</summary>
+        public const string PROJ_TYPE_GUID = EDMS_ConstantGUIDs.Consts.cFolderTypeGUID_Project;
+
+        /// <summary>The folder type of a components folder.</summary>
+        public const string COMPONENTS_FOLDER_TYPE_GUID = EDMS_ConstantGUIDs.Consts.cFolderTypeGUID_ComponentLibrary;
+
+        /// <summary>The folder types no one adds as a subfolder: the vault's zones and the content cart.</summary>
+        public static readonly string[] CFolderTypesExcludeGUIDs =
+            typeof(EDMS_ConstantGUIDs.Consts).GetFields()
+                .Where(f => f.Name.StartsWith("cFolderTypeGUID_", System.StringComparison.Ordinal)
+                            && (f.Name.EndsWith("Zone", System.StringComparison.Ordinal) || f.Name == "cFolderTypeGUID_ContentCart"))
+                .Select(f => (string)f.GetValue(null)).ToArray();
+
+        /// <summary>The place of each folder type in the subfolder menu: the order the vault's constants declare them.</summary>
+        public static readonly System.Collections.Generic.Dictionary<string, int> CFolderTypesPositionOrder =
+            typeof(EDMS_ConstantGUIDs.Consts).GetFields()
+                .Where(f => f.Name.StartsWith("cFolderTypeGUID_", System.StringComparison.Ordinal))
+                .Select(f => (string)f.GetValue(null)).Distinct(System.StringComparer.OrdinalIgnoreCase)
+                .Select((guid, index) => new { guid, index })
+                .ToDictionary(p => p.guid, p => p.index, System.StringComparer.OrdinalIgnoreCase);
+
         public static string GetFriendlyNameFromContentTypeGUID(string contentTypeGuid)
         {
             const string prefix = "cContentTypeGUID_";

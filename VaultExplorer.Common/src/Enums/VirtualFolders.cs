@@ -8,5 +8,7 @@ namespace VaultExplorer.Common.Enums
     {
         ApprovalRequests,
         PartRequests,
+        AdvancedSearchFolder,
+        LibraryHealth,
     }
 }

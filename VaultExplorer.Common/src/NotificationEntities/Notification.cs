@@ -8,6 +8,8 @@ namespace VaultExplorer.Common.NotificationEntities
     {
         NotificationTypes_Gui,
         NotificationTypes_Vault,
+        // The server's setup changed (a server connected or disconnected; 321's main view).
+        ServerSetupChanged,
     }
 
     /// <summary>
@@ -48,5 +50,19 @@ namespace VaultExplorer.Common.NotificationEntities
         public event EventHandler<Notification> OnNotificationReceive;
 
         public void Receive(object sender, Notification notification) => OnNotificationReceive?.Invoke(sender, notification);
+    }
+
+    /// <summary>
+    /// The host's notification codes the explorer's main view follows (321), by the host's ids of the
+    /// same meaning: a design server user's login and logout (the server's disconnection), the
+    /// vaults' changes; the connection's state and the modules a document view offers as 051 numbers them.
+    /// </summary>
+    public static class NotificationCodes
+    {
+        public const int SessionLogin = RT_ClientServerInterface.Consts.cDXPServerUserLoggedIn;
+        public const int SessionLogout = RT_ClientServerInterface.Consts.cDXPServerDisconnected;
+        public const int EDMConnectionStateChanged = DXP.NotificationCode.EDMNotificationCode.ConnectionStateChanged;
+        public const int EDMVaultChanged = RT_ClientServerInterface.Consts.cEDM_Notification_VaultsChanged;
+        public const int DocumentViewAvailableModulesChanged = DXP.NotificationCode.DocumentNotificationCode.ViewAvailableModulesChanged;
     }
 }

@@ -22,6 +22,15 @@ namespace VaultExplorer.Common.Utils
         /// <summary>Whether the explorer asked the folder's items to be read again (the folder changed).</summary>
         public static bool IsForceFolderRefreshNeeded(this IEDM_AsyncContext context) => IsOn(context, "Nav_ForceRefreshFolder");
 
+        /// <summary>Copies the context's parameters into the other context (replacing those of the same name).</summary>
+        public static void MergeInto(this IEDM_AsyncContext context, IEDM_AsyncContext target)
+        {
+            for (var i = 0; i < context.GetParameterCount(); i++)
+            {
+                target.SetParameter(context.GetParameterNameAtIndex(i), context.GetParameterValueAtIndex(i));
+            }
+        }
+
         private static bool IsOn(IEDM_AsyncContext context, string name)
         {
             return context.GetParameter(name, string.Empty) == bool.TrueString;

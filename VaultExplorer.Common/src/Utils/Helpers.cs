@@ -56,5 +56,65 @@ namespace VaultExplorer.Common.Utils
         {
             return EDP.RtEdmsUtils.ULB_ReleasedFileTypeToString(fileType);
         }
+
+        /// <summary>The start of the explorer's navigation commands (the URL form names the other command).</summary>
+        public const string NavigateCommandPrefix = "DXP://VaultExplorer:Navigate?";
+
+        private const string NavigateUrlCommandPrefix = "DXP://VaultExplorer:Navigate_URL?";
+
+        /// <summary>The explorer's command that shows the vault's folder at a path (its names separated by '\\').</summary>
+        public static string GetDxpCommandByFolderPath(string vaultGuid, string folderPath) =>
+            $"{NavigateCommandPrefix}VaultGUID={vaultGuid}&Plugin=Folders&FolderPath={folderPath?.Trim()}";
+
+        public static string GetDxpCommandByFolderGuid(string vaultGuid, string folderGuid) =>
+            $"{NavigateCommandPrefix}VaultGUID={vaultGuid}&Plugin=Folders&FolderGUID={folderGuid}";
+
+        public static string GetDxpCommandByRevisionGuid(string vaultGuid, string revisionGuid) =>
+            $"{NavigateCommandPrefix}VaultGUID={vaultGuid}&Plugin=Folders&RevisionGUID={revisionGuid}";
+
+        /// <summary>The folder path a navigation command names; the text itself when it names none.</summary>
+        public static string GetFolderPathFromDxpCommand(string command)
+        {
+            var parameters = ParseParameters(command);
+            return parameters != null && parameters.TryGetValue("FolderPath", out var path) ? path : command;
+        }
+
+        /// <summary>
+        /// A navigation command's parameters by name (any case): the text after the command's '?' (or
+        /// all of it), "Name=Value" pairs separated by '&amp;' or '|'; null for no text.
+        /// </summary>
+        public static System.Collections.Generic.Dictionary<string, string> ParseParameters(string command)
+        {
+            if (command == null)
+                return null;
+            var text = command.Trim();
+            foreach (var prefix in new[] { NavigateCommandPrefix, NavigateUrlCommandPrefix })
+            {
+                if (text.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase))
+                    text = text.Substring(prefix.Length);
+            }
+
+            var result = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
+            foreach (var pair in text.Split(new[] { '&', '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                var separator = pair.IndexOf('=');
+                if (separator > 0)
+                    result[pair.Substring(0, separator).Trim()] = pair.Substring(separator + 1).Trim();
+            }
+
+            return result;
+        }
+
+        /// <summary>The flags, with the vault asked to read afresh when the context asks for a refresh.</summary>
+        public static TEDMS_VaultFlags GetVaultFlagsFromContext(IEDM_AsyncContext context, TEDMS_VaultFlags flags)
+        {
+            if (ContainsForceRefresh(context))
+                flags.Set(TEDMS_VaultFlag.edmsForceRefresh);
+            return flags;
+        }
+
+        /// <summary>Whether the context asks for the vault or the folder to be read again.</summary>
+        public static bool ContainsForceRefresh(IEDM_AsyncContext context) =>
+            context != null && (context.IsForceRefreshNeeded() || context.IsForceFolderRefreshNeeded());
     }
 }

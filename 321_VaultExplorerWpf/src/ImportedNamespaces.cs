@@ -1,0 +1,11 @@
+// Namespaces the part's files import that no file declares.
+namespace VaultExplorer.ServerConnection.Wpf.Communication { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.Resources.Themes { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.Wpf.ViewModels.MenuItems { internal static class NamespaceMarker { } }
+namespace EDMS_Server { internal static class NamespaceMarker { } }
+namespace EDMS_Client { internal static class NamespaceMarker { } }
+namespace DXPServerSDK { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.Interfaces.Engine { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.Entities.Common { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.Entities.DynamicButtons { internal static class NamespaceMarker { } }
+namespace VaultExplorer.Common.PluginStateArguments { internal static class NamespaceMarker { } }
