@@ -21,7 +21,7 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.LibraryIn
             if (getComponentId == null)
                 getComponentId = genericGetId;
 
-            ILibraryInterface libraryInterface = LibraryInterfaceHelper.GetLibraryInterface();
+            ILibraryInterface libraryInterface = EDP.Utils.GetLibraryInterface();
             if(libraryInterface == null)
                return null;
 
