@@ -51,12 +51,7 @@ using Melnotro.UdmV6.Components;
 using Rt_SystemDesign.Interfaces.ECO.Main;
 using Rt_SystemDesign.Interfaces.ECS;
 using Rt_SystemDesign.LogicalObjects;
-using EDP_PropertyValueType = DXP.EDP_PropertyValueType;
-using EDP_ScopeType = DXP.EDP_ScopeType;
-using EDP_ToOptionsType = DXP.EDP_ToOptionsType;
-using Globals = DXP.Globals;
 using RT_ProductFeatureInterfaces;
-using EDP_DocumentState = DXP.EDP_DocumentState;
 using Melnotro.Designer.SystemDesign.UI.Helpers;
 using Melnotro.Sch.Primitive;
 
@@ -1031,7 +1026,7 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 		uiService.PropagateDxpNotification(notification);
 
 		if (notification is IDocumentNotification documentNotification &&
-		    documentNotification.GetCode() == (int)EDP_DocumentState.EDP_DocumentStateSaved)
+		    documentNotification.GetCode() == (int)ENotificationCode.eNotification_DocumentSaved)
 		{
 			OnDocumentSaved(documentNotification);
 		}

@@ -415,7 +415,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Callouts
             arrowDrawingService.DrawArrowLine(pageWrapper, callout.ArrowStyle, leaderEndPoint, targetPoint, callout.LineStyle);
             // The arrow head is drawn separately on the real context in canvas coordinates, and
             // only when a head style is set.
-            if (callout.ArrowStyle.HeadStyle != ArrowType.None)
+            if (callout.ArrowStyle.HeadStyle != SystemDesign.Interfaces.Data.Document.Page.Items.ArrowHeadStyle.None)
             {
                 this.arrowDrawingService.DrawArrowHead(pageWrapper.RealContext, callout.ArrowStyle, this.PageRenderer.PointOnPageToCanvas(leaderEndPoint), this.PageRenderer.PointOnPageToCanvas(targetPoint), callout.LineStyle);
             }

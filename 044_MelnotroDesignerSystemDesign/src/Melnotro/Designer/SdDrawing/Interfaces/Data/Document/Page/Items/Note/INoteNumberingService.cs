@@ -1,7 +1,7 @@
 // The numbering of notes' elements across a document, which no file of the tree held: written from its callers.
 using System;
 using System.Collections.Generic;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.Note;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 
 namespace Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Note
