@@ -8,4 +8,3 @@ namespace DXPServerSDK { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Interfaces.Engine { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Entities.Common { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Entities.DynamicButtons { internal static class NamespaceMarker { } }
-namespace VaultExplorer.Common.PluginStateArguments { internal static class NamespaceMarker { } }

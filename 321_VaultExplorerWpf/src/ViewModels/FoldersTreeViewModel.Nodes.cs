@@ -67,6 +67,20 @@ namespace VaultExplorer.Wpf.ViewModels
             }
         }
 
+        /// <summary>Shows a plug-in's virtual folder with its current name, registering it when the tree has none.</summary>
+        public void RefreshTreeNode(VaultExplorer.Common.Interfaces.IPluginVirtualFolder plugin)
+        {
+            var node = FindFolder(Folders, plugin.ID);
+            if (node == null)
+            {
+                RegisterVirtualFolder(plugin.DisplayNameTreeNode, plugin.ID, plugin.ImageTreeNode, plugin.DisplayFirst);
+                return;
+            }
+
+            node.Folder.SetHRID(plugin.DisplayNameTreeNode);
+            node.Update(node.Folder);
+        }
+
         /// <summary>A folder may be dropped on another real folder it does not hold, when both can be changed.</summary>
         private bool CanDragFolder(VaultFolderWrapper dragged, VaultFolderWrapper target)
         {

@@ -59,4 +59,12 @@ namespace VaultExplorer.Common.EventArguments
 
         public string Name { get; set; }
     }
+
+    /// <summary>What an aggregator plug-in's run gave: the explorer it ran for (the presenter's name) and its result.</summary>
+    public class ResultsEventArgs : EventArgs
+    {
+        public string Id { get; set; }
+
+        public object Result { get; set; }
+    }
 }

@@ -69,6 +69,9 @@ namespace VaultExplorer.Common.Interfaces.UI
 
         void OnFinishLoading();
 
+        /// <summary>Shows the folder details again (cleared first when no vault is current).</summary>
+        void Refresh();
+
         bool Focus();
 
         void InitializeVaultsDropDown(IEnumerable<IEDMS_Vault> allVaults, object argument = null);

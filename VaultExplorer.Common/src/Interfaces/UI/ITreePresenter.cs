@@ -69,5 +69,8 @@ namespace VaultExplorer.Common.Interfaces.UI
         void RemoveTreeNode(string folderGuid, bool searchSubFolders = false);
 
         void MoveNodes(MoveFoldersEventArgs e);
+
+        /// <summary>Shows a plug-in's virtual folder again (its name), adding it when missing.</summary>
+        void RefreshTreeNode(IPluginVirtualFolder plugin);
     }
 }
