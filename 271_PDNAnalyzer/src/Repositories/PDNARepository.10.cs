@@ -31,6 +31,7 @@ using PDNAnalyzer.Helpers;
 using Melnotro.Data.Dimensional;
 using Melnotro.Data.Dimensional.GenericRepository;
 using Melnotro.ProjectManager;
+using Rt_LayerStackManager.Interfaces;
 namespace PDNAnalyzer.Repositories
 {
     /// <summary>
@@ -196,15 +197,15 @@ namespace PDNAnalyzer.Repositories
 
             List<ILayerInfoItem> layersInfo = new List<ILayerInfoItem>();
 
-            var layerStackProvider = ILayerStackManagerHelper.GetLayerStackProvider(layerStackManager, this.board);
+            var layerStackProvider = layerStackManager.GetLayerStackProvider(this.board);
 
             try
             {
-                ILayerStackInfo stackInfo = ILayerStackProviderHelper.GetDefaultStack(layerStackProvider);
+                ILayerStackInfo stackInfo = layerStackProvider.GetDefaultStack();
 
                 for (int i = 0; i < stackInfo.GetLayersCount(); i++)
                 {
-                    ILayerInfo layerInfo = ILayerStackInfoHelper.GetLayerInfo(stackInfo, i);
+                    ILayerInfo layerInfo = stackInfo.GetLayerInfo(i);
 
                     LayerType type = LayerType.Unknown;
                     string typeName = string.Empty;

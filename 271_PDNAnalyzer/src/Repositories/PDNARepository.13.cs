@@ -323,9 +323,9 @@ namespace PDNAnalyzer.Repositories
         {
             var meshItemResults = new List<IMeshItemResultDataModel>();
 
-            for (int iMeshItem = 0; iMeshItem < document.SimulationResults.MeshResults.Children.Count; iMeshItem++)
+            for (int iMeshItem = 0; iMeshItem < document.SimulationResults.MeshResults.Children.Count(); iMeshItem++)
             {
-                var meshItemResult = document.SimulationResults.MeshResults.Children[iMeshItem];
+                var meshItemResult = document.SimulationResults.MeshResults.Children.ElementAt(iMeshItem);
                 // An item is excluded only when it is flagged for a layer kind that is turned off.
                 // An item flagged as neither 2D nor 3D is always included.
                 if (!meshItemResult.IsLayer3D || (meshItemResult.IsLayer3D && use3DLayers))

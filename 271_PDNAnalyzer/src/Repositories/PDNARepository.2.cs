@@ -184,7 +184,7 @@ namespace PDNAnalyzer.Repositories
           result = new DimUnitPreferences(value);
         foreach (UnitSystem key in Enum.GetValues(typeof (UnitSystem)))
         {
-          int num = key == UnitSystem.Metric ? PcbPrecisionProvider.MetricDigits : PcbPrecisionProvider.ImperialDigits;
+          int num = key == UnitSystem.Metric ? Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.MetricDigits : Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.ImperialDigits;
           result.AutoPrecisions[key] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.NumberOfDigits, num);
         }
       }

@@ -641,7 +641,7 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
                     terminal = reader.ReadElementContentAsString();
                     break;
                 case "PinResult":
-                    pinResult = ReadPinResult(reader, document, network);
+                    pinResult = ReadPinResult(reader, network.ComponentPins.SelectMany(componentPin => componentPin.AllPins));
                     break;
                 default:
                     reader.Skip();
@@ -668,10 +668,10 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
                 case "ComponentPinReference":
                     // The component pin is accepted only if it belongs to the supplied
                     // componentPins collection.
-                    componentPin = ReadComponentPinByReference(reader, document, c => componentPins.Contains(c));
+                    componentPin = ReadComponentPinByReference(reader, document, componentPins);
                     break;
                 case "PinReference":
-                    pin = ReadPinByReference(reader, componentPins);
+                    pin = ReadPinByReference(reader, componentPins.SelectMany(c => c.AllPins));
                     break;
                 case "Voltage":
                     voltage = reader.ReadElementContentAsDouble();

@@ -452,7 +452,7 @@ namespace PDNAnalyzer.Serialization
                         // Depends on the ComponentPin element having been read first. If PinResult
                         // comes earlier, or the component type was unknown, null is passed as the
                         // pin.
-                        pinResult = this.ReadVirtualPinResult(reader, document, componentPinResult?.ComponentPin);
+                        pinResult = this.ReadVirtualPinResult(reader, document, new[] { componentPinResult?.ComponentPin }.Where(pin => pin != null));
                         break;
 
                     default:
