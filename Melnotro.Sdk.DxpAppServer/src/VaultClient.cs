@@ -186,6 +186,10 @@ namespace Melnotro.Sdk.DxpAppServer
             Task.Run(() => Invoke<List<ALU_ItemParameter>>("GetItemParameters", ("filter", DatabaseExtensions.GenerateSqlInClause(new[] { itemGuid }, "OwnerGUID")), ("options", null))
                 .Select(p => new VaultItemParameter(p)).ToList());
 
+        /// <summary>The revision parameters the filter selects (271: a project's revisions by their project GUID parameter).</summary>
+        public List<VaultItemRevisionParameter> GetItemRevisionParameters(string filter) =>
+            Invoke<List<ALU_ItemRevisionParameter>>("GetItemRevisionParameters", ("filter", filter), ("options", null)).Select(p => new VaultItemRevisionParameter(p)).ToList();
+
         /// <summary>The parameters of the revision with the GUID.</summary>
         public Task<List<VaultItemRevisionParameter>> GetItemRevisionParametersByOwnerGUIDAsync(string revisionGuid) =>
             Task.Run(() => Invoke<List<ALU_ItemRevisionParameter>>("GetItemRevisionParameters", ("filter", DatabaseExtensions.GenerateSqlInClause(new[] { revisionGuid }, "OwnerGUID")), ("options", null))

@@ -10,6 +10,9 @@ namespace Melnotro.Sdk.DxpAppServer
 
         public string ParameterValue => Data.ParameterValue;
 
+        /// <summary>The revision the parameter belongs to (its owner; 271 finds a project's revisions by it).</summary>
+        public string ItemRevisionGUID => Data.OwnerGUID;
+
         /// <summary>The value, as the text the string table holds for it when it is one of its keys.</summary>
         public string GetValue(VaultStringTable strings) => strings?.GetString(ParameterValue) ?? ParameterValue;
     }

@@ -40,6 +40,8 @@ namespace Melnotro.Sdk.DxpAppServer
         WithRevisionParameterValues,
         // Read from the server, not from the client's cache (068's placement reads the current revision).
         NoCaching,
-        AttachUsernamesById
+        AttachUsernamesById,
+        // The option 271's release lookup names when it selects revisions by their GUIDs.
+        GetById
     }
 }

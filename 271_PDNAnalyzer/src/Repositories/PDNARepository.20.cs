@@ -720,7 +720,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             // Draw lines that have to be on current layer
-            var currentLayerId = board.GetState_CurrentLayerV7().ID;
+            var currentLayerId = (uint?)board.GetState_CurrentLayerV7().ID;
             foreach (var meshItemsEquipotentialLine in currentMeshItem.EquipotentialLines.Values)
             {
                 // Check if line belongs to this layer

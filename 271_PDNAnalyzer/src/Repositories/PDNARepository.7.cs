@@ -127,13 +127,13 @@ namespace PDNAnalyzer.Repositories
 
                     if (isWipMethod && hasProjGuid)
                     {
-                        var revisions = DXP.IVcsProjectHelper.GetRevisions(vcsProj,
+                        var revisions = vcsProj.GetRevisions(
                             Path.GetDirectoryName(currentProject.DM_ProjectFullPath()), null);
                         if (revisions != null && revisions.GetCount() > 0)
                         {
                             // Index 0 is taken as the latest revision, and its revision id tags
                             // the upload.
-                            var latest = revisions.Internal_GetItems(0) as RT_VcsInterfaces.IVcsRevisionInfo;
+                            var latest = revisions.GetItems(0) as RT_VcsInterfaces.IVcsRevisionInfo;
                             if (latest != null)
                             {
                                 SendSimulationData("wip", mrFileName, projGuid, latest.GetRevision());
@@ -160,7 +160,7 @@ namespace PDNAnalyzer.Repositories
             // Use RestSharp directly with unlimited timeout to avoid 10-minute timeout
             RestSharp.RestClient client = new RestSharp.RestClient(new Uri(DXP.IEDMS_DXPServerManagerHelper.GetDiscoveryService(EDP.Utils.GetDXPServerManager()).GetServiceURL("MCADCS").Replace("/McadService.svc", string.Empty), UriKind.Absolute).AbsoluteUri + "/api/v2.0/Simulation/push") { Timeout = -1 };
 
-            RestSharp.RestRequest request = new RestSharp.RestRequest(RestSharp.Method.Post);
+            RestSharp.RestRequest request = new RestSharp.RestRequest(RestSharp.Method.POST);
             // The DXP session id is sent as the Authorization header; with no server manager the
             // header value is null.
             request.AddHeader("Authorization", EDP.Utils.GetDXPServerManager()?.GetSessionID());
@@ -220,7 +220,7 @@ namespace PDNAnalyzer.Repositories
                 var projectGUIDsList = string.Join(",", itemRevisionGUIDs);
                 // Newest release first, so when several revisions share the same HRID,
                 // FirstOrDefault picks the most recently released one.
-                var filteredMrs = mrService.GetItemRevisions($"GUID IN ({projectGUIDsList})", new Melnotro.Sdk.DxpAppServer.VaultRequestOptions(Melnotro.Sdk.DxpAppServer.VaultRequestOption.GetMetadataParameters, Melnotro.Sdk.DxpAppServer.VaultRequestOption.GetMetadataAttachments, Melnotro.Sdk.DxpAppServer.VaultRequestOption.GetById)).OrderByDescending(x => x.ReleaseDate);
+                var filteredMrs = mrService.GetItemRevisions($"GUID IN ({projectGUIDsList})", new Melnotro.Sdk.DxpAppServer.VaultRequestOptions(Melnotro.Sdk.DxpAppServer.VaultRequestOption.Parameters, Melnotro.Sdk.DxpAppServer.VaultRequestOption.loMetaData, Melnotro.Sdk.DxpAppServer.VaultRequestOption.GetById)).OrderByDescending(x => x.ReleaseDate);
                 // Releases are matched by HRID "SRC-" plus the project file name without
                 // extension; for a project file "Board.PrjPcb" that is "SRC-Board".
                 return filteredMrs.FirstOrDefault(it => string.Equals(it.HRID, releaseSrcName));
@@ -345,7 +345,7 @@ namespace PDNAnalyzer.Repositories
                 TObjectId[] filterForPolygons =
                 {
                     TObjectId.ePolyObject, // polygon includes split planes as well as manually placed polygons
-                    TObjectId.ePlaneObject // Also include negative ePlanes objects (in case of "cutouts")
+                    TObjectId.eSplitPlaneObject // Also include negative ePlanes objects (in case of "cutouts")
                 };
                 pcbGroupIterator.AddFilter_ObjectSet(new TObjectSet(filterForPolygons));
                 pcbGroupIterator.AddFilter_LayerSet(PCBConstant.V6AllLayersSet);
@@ -458,7 +458,7 @@ namespace PDNAnalyzer.Repositories
             foreach (var schComponent in DxpHelper.GetSchematicDocuments(project).SelectMany(GetDocumentComponents))
             {
                 // Keyed by unique id name; a later duplicate overwrites an earlier one.
-                schComponents[schComponent.DM_UniqueIdName_1()] = schComponent;
+                schComponents[schComponent.DM_UniqueIdName()] = schComponent;
             }
 
             var dataModel = project.DM_DataModel();
@@ -697,7 +697,7 @@ namespace PDNAnalyzer.Repositories
             var schIterator = component.SchIterator_Create();
             try
             {
-                var iteratorLayers = new SCH.TObjectSet { SCH.TObjectId.ePin };
+                var iteratorLayers = new SCH.TObjectSet { Rt_Schematic.TObjectId.ePin };
                 schIterator.AddFilter_ObjectSet(iteratorLayers);
                 var schObject = schIterator.FirstSchObject();
                 while (schObject != null)

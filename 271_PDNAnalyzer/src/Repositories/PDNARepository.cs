@@ -159,8 +159,8 @@ namespace PDNAnalyzer.Repositories
             // example: "VaultGUID=v|ItemGUID=i|FileName=|Caption=c".
             string vaultGuid = itemLink.GetChildVaultGUID()?.Trim() ?? string.Empty;
             string itemGuid = itemLink.GetChildItemGUID()?.Trim() ?? string.Empty;
-            string fileName = ((Rt_EDMS.IEDM_ParameterizedRecord)itemLink).GetParameterByName("FileName")?.Trim() ?? string.Empty;
-            string caption = ((Rt_EDMS.IEDM_ParameterizedRecord)itemLink).GetParameterByName("Caption")?.Trim() ?? string.Empty;
+            string fileName = itemLink.GetParameterByName("FileName")?.Trim() ?? string.Empty;
+            string caption = itemLink.GetParameterByName("Caption")?.Trim() ?? string.Empty;
             return string.Format(
                 "VaultGUID={0}|ItemGUID={1}|FileName={2}|Caption={3}",
                 vaultGuid,
@@ -185,7 +185,7 @@ namespace PDNAnalyzer.Repositories
                 vaultGuid,
                 StringComparison.OrdinalIgnoreCase))
             {
-                DxpHelper.VaultConnectionResult cloudResult = DxpHelper.GetCloudVaultConnectionResult();
+                var cloudResult = Melnotro.Edp.Classes.VaultExtensions.GetCloudVaultConnectionResult();
                 if (!cloudResult.IsConnected)
                 {
                     vault = null;
@@ -204,7 +204,7 @@ namespace PDNAnalyzer.Repositories
             if (vaultManager != null)
             {
                 Rt_EDMS.IEDMS_Vault installedVault =
-                    DXP.IEDMS_VaultManagerHelper.GetInstalledVaultByGUID(vaultManager, vaultGuid);
+                    vaultManager.GetInstalledVaultByGUID(vaultGuid);
                 if (installedVault == null)
                 {
                     vault = null;
@@ -411,7 +411,7 @@ namespace PDNAnalyzer.Repositories
             string documentFileName = document.DocumentFileName;
             // An unsaved document has no file on disk, so the project currently open in the host
             // is used instead.
-            RT_ClientServerInterface.IDXPProject project =
+            RT_Workspace.IProject project =
                 File.Exists(documentFileName)
                     ? DxpHelper.GetProjectByFilePath(documentFileName)
                     : DxpHelper.GetCurrentProject();
