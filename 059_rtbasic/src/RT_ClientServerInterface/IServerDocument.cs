@@ -58,5 +58,8 @@ namespace RT_ClientServerInterface
 
         /// <summary>When the document was last edited (an OLE Automation date).</summary>
         double GetDocumentModifiedDate();
+
+        /// <summary>Adds a view to the document's views (the PDN analyzer, 271, adds its violations panel to a board's document).</summary>
+        void AddView([MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView);
     }
 }

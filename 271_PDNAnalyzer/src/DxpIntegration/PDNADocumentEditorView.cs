@@ -55,7 +55,7 @@ namespace PDNAnalyzer.DxpIntegration
         {
             // The document is taken from the owner only once the handle exists, because attaching
             // requires a created handle and returns early otherwise.
-            Document = (GetOwnerDocumentImpl() as PDNAServerDocument)?.PDNADocument;
+            Document = (GetOwnerDocument() as PDNAServerDocument)?.PDNADocument;
         }
 
         private void EditorForm_HandleDestroyed(object sender, EventArgs e)

@@ -275,7 +275,7 @@ namespace PDNAnalyzer.DxpIntegration
                 return;
 
             var lsmDocument = DXP.GlobalVars.Client?.GetLsmDocumentFromPcb(PcbBoard);
-            if (lsmDocument?.GetState_Stackup() is not ILsmSdkStackup2 stackup)
+            if (lsmDocument?.GetState_Stackup() is not Rt_LayerStackManager.Interfaces.ILsmSdkStackup2 stackup)
                 return;
 
             settings.ViaPlatingThickness = stackup.GetState_ViaPlatingThickness_mil();

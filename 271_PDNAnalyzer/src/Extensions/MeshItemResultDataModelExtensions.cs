@@ -86,7 +86,7 @@ namespace PDNAnalyzer.Extensions
 
             // The legend range comes from the settings, which see both the whole collection and
             // the current item, so one item can be scaled against all of them.
-            settings.GetRangeForMeshItemResult(meshItems, currentMeshItem, repository, document, out minValue, out maxValue);
+            settings.GetRangeForMeshItemResult(meshItems, currentMeshItem, repository, document, null, out minValue, out maxValue);
             //------
 
             return new MeshDto(currentMeshItem, settings, boardZCorrection, minValue, maxValue);
@@ -172,7 +172,7 @@ namespace PDNAnalyzer.Extensions
 
             //use computed range for density and voltage in Volts
             if (!legendInPercents)
-                model.GetRange(meshItems, out minValue, out maxValue);
+                model.GetRange(meshItems, null, out minValue, out maxValue);
             // Get range of values for the legend.
             //------
 

@@ -96,7 +96,10 @@ namespace Host
         /// <summary>The document has its one view, itself.</summary>
         Int32 IServerDocument.GetCount() => 1;
         IServerDocumentView IServerDocument.GetView(Int32 argIndex) => argIndex == 0 ? this : null;
-        IServerDocumentView IServerDocument.GetViewByName(String argViewName) => throw new NotImplementedException();
+        /// <summary>The views a plug-in added to the document (its own view has no name).</summary>
+        IServerDocumentView IServerDocument.GetViewByName(String argViewName) => addedViews.Find(view => view.GetViewName() == argViewName);
+        void IServerDocument.AddView(IServerDocumentView argView) => addedViews.Add(argView);
+        private readonly List<IServerDocumentView> addedViews = new List<IServerDocumentView>();
         IServerModule IServerDocument.GetServerModule() => throw new NotImplementedException();
         void IServerDocument.Focus() => SetFocus();
         Boolean IServerDocument.GetIsShown() => throw new NotImplementedException();

@@ -98,5 +98,6 @@ namespace Host
         public void AcquireDataFileHandle() => throw new NotImplementedException();
         public void ReleaseDataFileHandle() => throw new NotImplementedException();
         public void NotifyViews(INotification argNotification) => throw new NotImplementedException();
+        public void AddView(IServerDocumentView argView) => throw new NotImplementedException();
     }
 }
