@@ -36,9 +36,9 @@ namespace PDNAnalyzer
     class DCNetManager
     {
         public IList<DCNetData> TotalNets { get; set; }
-        public EDP.IProject Project { get; private set; }
+        public RT_Workspace.IProject Project { get; private set; }
 
-        public DCNetManager(EDP.IProject project)
+        public DCNetManager(RT_Workspace.IProject project)
         {
             this.Project = project;
             TotalNets = new List<DCNetData>();

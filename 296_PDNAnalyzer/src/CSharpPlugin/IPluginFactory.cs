@@ -8,6 +8,6 @@ namespace CSharpPlugin
         /// <summary>
         /// Receives the host client and returns the created plugin instance, typed as object.
         /// </summary>
-        object InvokePluginFactory(DXP.IClient client);
+        object InvokePluginFactory(IClient client);
     }
 }

@@ -212,7 +212,7 @@ namespace PDNAnalyzer.Data
         }
 
         List<CsvViaResultItem> result = new List<CsvViaResultItem>();
-        public CsvViasResult(string viasCsvResultFilePath, PCB.IPCB_Board board,
+        public CsvViasResult(string viasCsvResultFilePath, RT_PCB.IPCB_Board board,
             IList<PDNA.DataModel.LayerObject> layers, JsonResult jsonResult, double viaWallThicknessInMil)
         {
             LoadFromFile(viasCsvResultFilePath, board, layers, jsonResult, viaWallThicknessInMil);
@@ -253,7 +253,7 @@ namespace PDNAnalyzer.Data
             return result;
         }
 
-        private void LoadFromFile(string csvFilePath, PCB.IPCB_Board board,
+        private void LoadFromFile(string csvFilePath, RT_PCB.IPCB_Board board,
             IList<PDNA.DataModel.LayerObject> layers, JsonResult jsonResult, double viaWallThicknessInMil)
         {
             CsvFileUtils.ReplaceSemicolonToComma(csvFilePath);

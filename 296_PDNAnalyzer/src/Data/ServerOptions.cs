@@ -149,7 +149,7 @@ namespace PDNAnalyzer.Data
         /// The section name is the server name joined to the caller's name by an underscore, and
         /// Load must use the same name to find it.
         /// </summary>
-        public void Save(DXP.IOptionsWriter writer, string sectionName)
+        public void Save(IOptionsWriter writer, string sectionName)
         {
             string section = $"{PDNAnalyzer.Common.ConstValue.PDNServerName}_{sectionName}";
             writer.WriteBoolean(section, nameof(FilterByConnectPoly), FilterByConnectPoly);
@@ -159,7 +159,7 @@ namespace PDNAnalyzer.Data
             writer.WriteInteger(section, nameof(MinPinNum), MinPinNum);
             writer.WriteString(section, nameof(NameFilter), NameFilter);
         }
-        public void Load(DXP.IOptionsReader reader, string sectionName)
+        public void Load(IOptionsReader reader, string sectionName)
         {
             string section = $"{PDNAnalyzer.Common.ConstValue.PDNServerName}_{sectionName}";
             // An absent or empty section leaves every field as it is, so the defaults below apply
@@ -187,14 +187,14 @@ namespace PDNAnalyzer.Data
         public bool HideGndCap { get; set; }
         public bool LinkGNDPwrPerPin { get; set; }
 
-        public void Save(DXP.IOptionsWriter writer, string sectionName)
+        public void Save(IOptionsWriter writer, string sectionName)
         {
             string section = $"{PDNAnalyzer.Common.ConstValue.PDNServerName}_{sectionName}";
             writer.WriteBoolean(section, nameof(HidePwrCap), HidePwrCap);
             writer.WriteBoolean(section, nameof(HideGndCap), HideGndCap);
             writer.WriteBoolean(section, nameof(LinkGNDPwrPerPin), LinkGNDPwrPerPin);
         }
-        public void Load(DXP.IOptionsReader reader, string sectionName)
+        public void Load(IOptionsReader reader, string sectionName)
         {
             // Same section rule as NetSelectOption: nothing is read unless the section already
             // exists.

@@ -21,7 +21,7 @@ namespace PDNAnalyzer.Source_Code
     /// </summary>
     public static class GlobalPdnaProjects
     {
-        private static Dictionary<EDP.IProject, PdnaProject> pdnaProjects = new Dictionary<IProject,PdnaProject>(); 
+        private static Dictionary<RT_Workspace.IProject, PdnaProject> pdnaProjects = new Dictionary<IProject,PdnaProject>(); 
 
         public static PdnaProject GetPdnaProject(IProject project)
         {

@@ -18,9 +18,9 @@ namespace PDNAnalyzer.Source_Code
         private static readonly string ODBFileName = "odb.tgz";
         private static readonly string ODBCacheFileName = "OdbCache.cfg";
 
-        private Melnotro.EDP.IProject project = default;
+        private RT_Workspace.IProject project = default;
         private DCNetManager dcnetManager = default;        
-        public Melnotro.EDP.IProject Project
+        public RT_Workspace.IProject Project
         {
             get
             {
@@ -51,7 +51,7 @@ namespace PDNAnalyzer.Source_Code
         /// The output folder must exist before DC net settings load, because the settings file
         /// lives inside it.
         /// </summary>
-        public PdnaProject(Melnotro.EDP.IProject project)
+        public PdnaProject(RT_Workspace.IProject project)
         {
             this.project = project;
             CreateWorkingDirectory();

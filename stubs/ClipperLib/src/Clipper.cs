@@ -13,6 +13,15 @@ namespace ClipperLib
         private readonly Paths64 subjects = new Paths64();
         private readonly Paths64 clips = new Paths64();
 
+        public Clipper()
+        {
+        }
+
+        /// <summary>Version 6's form with its init options (reverse solution, strictly simple, preserve collinear), which the stand-in does not take up (part 296 passes none).</summary>
+        public Clipper(int initOptions)
+        {
+        }
+
         public bool AddPolygon(List<IntPoint> polygon, PolyType polyType)
         {
             if (polygon == null || polygon.Count < 3)

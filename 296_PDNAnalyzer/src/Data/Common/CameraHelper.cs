@@ -15,7 +15,7 @@ namespace PDNAnalyzer.Data.Common
         {
         }
 
-        public void Update(PCB.IPCB_GraphicalView graphicalView)
+        public void Update(RT_PCB.IPCB_GraphicalView graphicalView)
         {
             float fx, fy, fz;
             float ax, ay, az, aw;

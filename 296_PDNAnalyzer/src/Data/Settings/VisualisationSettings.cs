@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using PDNAnalyzer.Source_Code;
 using PDNA.DataModel;
 using PDNAnalyzer.WPF.ViewModel;
-using PDNAnalyzer.Source_Code.CurrentDirectionArrows.Helper;
+using static PDNAnalyzer.Source_Code.CurrentDirectionArrows.Helper;
 using PDNAnalyzer.Data.Common;
 using System.IO;
 using PDNAnalyzer.Common;
@@ -89,7 +89,7 @@ namespace PDNAnalyzer.Data.Settings
         [DataMember]
         public bool EnableCurrentDensityNoiseFiltering { get; set; }
 
-        public static string GetUnitSizeName(PCB.TUnit unit)
+        public static string GetUnitSizeName(RT_PCB.TUnit unit)
         {
             switch (unit)
             {

@@ -69,7 +69,7 @@ namespace PDNAnalyzer.Serialization.Data
                     }).ToArray()
             };
         }
-        internal SimulatorManager ToObject(PCB.IPCB_Board board)
+        internal SimulatorManager ToObject(RT_PCB.IPCB_Board board)
         {
             var simulator = new SimulatorManager(board)
             {

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using EDP = Melnotro.Edp.Client;
-using PCB = Melnotro.PCB.Client;
+using EDP;
+using RT_PCB;
 using System.Runtime.InteropServices;
 using System.IO.Compression;
 using PDNA.Common;
 using Melnotro;
 using PDNAnalyzer.WPF.ViewModel;
 using System.Windows.Controls;
-using DXP = Melnotro.DXP.Client;
+using DXP;
 using PDNAnalyzer.Source_Code.Report.Utils;
 using PDNA.Services;
 using PDNA.DataModel;
@@ -94,7 +94,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// Formats a board coordinate in mils for imperial units and in millimetres otherwise. When
         /// extractUnitName is set, only the numeric characters are kept.
         /// </summary>
-        public static string ValueToUnitStr(int value, PCB.TUnit displayUnits, bool extractUnitName = true)
+        public static string ValueToUnitStr(int value, RT_PCB.TUnit displayUnits, bool extractUnitName = true)
         {
             if (displayUnits == PCB.TUnit.eImperial)
             {

@@ -1,11 +1,11 @@
-using PCB = Melnotro.PCB.Client;
+using RT_PCB;
 using System.Drawing;
 using System.Collections.Generic;
 using PDNAnalyzer.Data;
 using PDNAnalyzer.Data.Common;
 using System;
 using PDNA.DataModel;
-using DXP = Melnotro.DXP.Client;
+using DXP;
 using PDNA.Services;
 using PDNAnalyzer.Source_Code.Report.Utils;
 using System.Windows.Controls;
@@ -98,7 +98,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// The board colour holds red in the low byte, then green, then blue, in the same order as
         /// Win32 COLORREF.
         /// </summary>
-        private Color GetLayerColor(PCB.TV6_Layer layerV6)
+        private Color GetLayerColor(RT_PCB.TV6_Layer layerV6)
         {
             uint color = simulator.Board.GetState_LayerColor(layerV6);
             byte r = (byte)(color & 0xFF);
@@ -150,7 +150,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// Displays every physical layer whose V6 ID matches and hides the rest. The match also
         /// becomes the current layer.
         /// </summary>
-        private void ShowOneLayer(PCB.IPCB_Board board, PCB.TV6_Layer iv6)
+        private void ShowOneLayer(RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer iv6)
         {
             PCB.IPCB_LayerStack layerStack = board.GetState_LayerStack();
             PCB.IPCB_LayerObject lo = layerStack.First(PCB.TLayerClassID.eLayerClassPhysical);
@@ -173,7 +173,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// the snippet view has no owner document or the owner is not a PCB. The board argument is
         /// replaced by the board looked up from the view.
         /// </summary>
-        public Bitmap MakeScreenshot(PCB.IPCB_Board board)
+        public Bitmap MakeScreenshot(RT_PCB.IPCB_Board board)
         {
             string fileName = simulator.Board.GetState_FileName();
             var view = PDNAServiceProvider.ADService.GetDocumentByPath(fileName).GetSnippetView();

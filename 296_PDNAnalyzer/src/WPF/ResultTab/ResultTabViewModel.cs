@@ -4,9 +4,9 @@ using PDNAnalyzer.Data;
 using PDNAnalyzer.Source_Code;
 using PDNAnalyzer.Source_Code.CurrentDirectionArrows;
 using PDNAnalyzer.Source_Code.EquipotentialLines;
-using PDNAnalyzer.Source_Code.EquipotentialLines.Settings;
+using static PDNAnalyzer.Source_Code.EquipotentialLines.Settings;
 using PDNAnalyzer.Source_Code.EquipotentialLines.Utils;
-using PDNAnalyzer.Source_Code.WorstCasesHighlighting.Helper;
+using static PDNAnalyzer.Source_Code.WorstCasesHighlighting.Helper;
 using PDNAnalyzer.WPF.ElementControl.CheckBoxTreeList;
 using PDNAnalyzer.WPF.Tools;
 using PDNAnalyzer.WPF.ViewModel;
@@ -400,7 +400,7 @@ namespace PDNAnalyzer.WPF.ResultTab
         private string scaleOptionMin = "0";
         private string scaleOptionMax = "0";
 
-        private List<TabItem> resultTabItems = new List<TabItem>();
+        private List<System.Windows.Controls.TabItem> resultTabItems = new List<System.Windows.Controls.TabItem>();
         private bool isMakingReport = false;
         private bool? lastDrawingOverlayEnabled;
 

@@ -52,7 +52,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         ObservableCollection<LogItem> logData;
         public ObservableCollection<LogItem> LogData { get { return logData; } }
 
-        public EDP.IProject Project { get { return PdnaProject.Project; } }
+        public RT_Workspace.IProject Project { get { return PdnaProject.Project; } }
 
         ProgressState progressState;
         BackgroundWorker batchRunner;
@@ -136,7 +136,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// simulator reported last, then sets the flag on the new one, so at most one simulator
         /// shows as running.
         /// </summary>
-        private void BatchRunner_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void BatchRunner_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             if (ProgressState != null && ProgressState.RunningSimulatorVM != null)
             {
@@ -222,7 +222,7 @@ namespace PDNAnalyzer.WPF.ViewModel
             PCB.IPCB_Board board = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentBoard();
             if (board == null)
             {
-                EDP.IProject project = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentProject();
+                RT_Workspace.IProject project = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentProject();
                 List<string> names = PDNA.Services.PDNAServiceProvider.ADService.GetProjectBoardFileNames(project);
                 if (names.Count == 1)
                 {

@@ -1,10 +1,10 @@
-using PCB = Melnotro.PCB.Client;
+using RT_PCB;
 using System.Drawing;
 using System.Collections.Generic;
 using PDNAnalyzer.Data;
 using PDNAnalyzer.Data.Common;
 using PDNA.DataModel;
-using DXP = Melnotro.DXP.Client;
+using DXP;
 using PDNA.Services;
 using System;
 using System.Drawing.Imaging;

@@ -12,7 +12,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         /// <summary>
         /// Any dielectric type not listed gives an empty string.
         /// </summary>
-        private String GetMaterialTypeString(PCB.IPCB_DielectricLayer layer)
+        private String GetMaterialTypeString(RT_PCB.IPCB_DielectricLayer layer)
         {
             String materialType = "";
             switch (PCB.IPCB_DielectricLayerHelper.GetState_DielectricType(layer))

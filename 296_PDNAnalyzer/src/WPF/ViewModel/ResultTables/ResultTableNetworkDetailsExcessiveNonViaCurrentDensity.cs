@@ -3,8 +3,8 @@ using PDNAnalyzer.Resources.Localizations;
 using PDNA.Common;
 using PDNA.DataModel;
 using PDNAnalyzer.Source_Code;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Line;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Text;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Line;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Text;
 
 namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 {

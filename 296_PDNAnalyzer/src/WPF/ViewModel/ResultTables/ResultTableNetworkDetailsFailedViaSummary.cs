@@ -1,11 +1,11 @@
-using PDNAnalyzer.WPF.ViewModel.ResultTable;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable;
 using PDNA.Common;
 using PDNAnalyzer.Data;
 using PDNAnalyzer.Resources.Localizations;
 using PDNA.DataModel;
 using PDNAnalyzer.Source_Code;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Line;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Text;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Line;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Text;
 
 namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 {

@@ -1,9 +1,9 @@
 using PDNAnalyzer.Data;
 using PDNA.DataModel;
 using PDNAnalyzer.Source_Code;
-using PDNAnalyzer.WPF.ViewModel.ResultTable;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Line;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Text;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Line;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Text;
 
 namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 {

@@ -1,8 +1,8 @@
 using PDNAnalyzer.Data;
 using PDNA.DataModel;
 using PDNAnalyzer.Source_Code;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Line;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Text;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Line;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Text;
 using PDNA.Common;
 
 namespace PDNAnalyzer.WPF.ViewModel.ResultTables

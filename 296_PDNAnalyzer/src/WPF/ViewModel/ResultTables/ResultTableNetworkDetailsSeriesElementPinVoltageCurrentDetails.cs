@@ -2,8 +2,8 @@ using PDNAnalyzer.Data;
 using PDNAnalyzer.Resources.Localizations;
 using PDNA.DataModel.ResultDataModel;
 using PDNAnalyzer.Source_Code;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Line;
-using static PDNAnalyzer.WPF.ViewModel.ResultTable.Text;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Line;
+using static PDNAnalyzer.WPF.ViewModel.ResultTables.ResultTable.Text;
 using PDNA.Common;
 using PDNA.DataModel;
 

@@ -15,7 +15,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         /// returns a scrolling list of header lines and boxed tables, or null when nothing would be
         /// shown.
         /// </summary>
-        public static TabItem ConvertToWPFTabItem(string tabName, List<KeyValuePair<string, string>> header, params ResultTable[] tables)
+        public static System.Windows.Controls.TabItem ConvertToWPFTabItem(string tabName, List<KeyValuePair<string, string>> header, params ResultTable[] tables)
         {
             if (IsSingleTable(header, tables))
             {
@@ -87,7 +87,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             return true;
         }
 
-        static TabItem CreateTabWithSingleTable(string tabName, ResultTable table)
+        static System.Windows.Controls.TabItem CreateTabWithSingleTable(string tabName, ResultTable table)
         {
             ResultTableComponent tableView = new ResultTableComponent();
             (tableView.DataContext as ResultTableComponentViewModel).Init(tableView, table);
