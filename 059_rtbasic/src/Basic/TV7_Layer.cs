@@ -36,6 +36,15 @@ namespace Basic
         [FieldOffset(0)]
         public byte DEBUGV6LAYER;
 
+        /// <summary>
+        /// The bytes above DEBUGV6LAYER: both zero when the layer is one of the old numbering.
+        /// </summary>
+        [FieldOffset(1)]
+        public byte DEBUGV6LAYERVALIDIFZERO1;
+
+        [FieldOffset(2)]
+        public ushort DEBUGV6LAYERVALIDIFZERO2;
+
         [FieldOffset(2)]
         public ushort Flags;
 

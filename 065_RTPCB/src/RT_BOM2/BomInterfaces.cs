@@ -52,6 +52,7 @@ namespace RT_BOM2
         IBomSchema GetSchema();
         void UpdateSchema([MarshalAs(UnmanagedType.I1)] bool argDeferredUpdate);
         void ExportSchemaEncoding([MarshalAs(UnmanagedType.BStr)] string argExporterName, [MarshalAs(UnmanagedType.BStr)] string argFileName, TBomExportEncoding argEncoding);
+        void ExportSchema([MarshalAs(UnmanagedType.BStr)] string argExporterName, [MarshalAs(UnmanagedType.BStr)] string argFileName);
     }
 
     [ComVisible(true)]
@@ -61,6 +62,8 @@ namespace RT_BOM2
         void SetAutoGroup([MarshalAs(UnmanagedType.I1)] bool value);
         void SetGroupOrder([MarshalAs(UnmanagedType.BStr)] string value);
         void SetMultiVariant([MarshalAs(UnmanagedType.I1)] bool value);
+        void SetIncludeDbParameters([MarshalAs(UnmanagedType.I1)] bool value);
+        void SetIncludePcbParameters([MarshalAs(UnmanagedType.I1)] bool value);
     }
 
     [ComVisible(true)]

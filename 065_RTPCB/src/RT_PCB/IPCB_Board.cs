@@ -305,5 +305,8 @@ namespace RT_PCB
         int GetState_YCursor();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetMeshPatchFromPoint(int argX, int argY, ref int argMeshID, ref int argPatchIndex0, ref int argPatchIndex1, ref int argPatchIndex2, ref int argIntersectionX, ref int argIntersectionY, ref int argIntersectionZ);
+
+        /// <summary>The colour the board shows a layer in, the layer given by its V6 number (the web review export reads it).</summary>
+        uint GetState_LayerColor(byte argV6Layer);
     }
 }

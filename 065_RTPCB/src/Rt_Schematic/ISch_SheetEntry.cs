@@ -204,5 +204,8 @@ namespace Rt_Schematic
         void SetState_Name([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         /// <summary>The colour of the harness the entry carries.</summary>
         uint GetState_HarnessColor();
+        /// <summary>The entry's arrow style, as a port's.</summary>
+        TPortArrowStyle GetState_Style();
+        uint GetState_TextColor();
     }
 }

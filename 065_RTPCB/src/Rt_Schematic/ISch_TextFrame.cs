@@ -228,5 +228,8 @@ namespace Rt_Schematic
         bool GetState_ClipToRect();
 
         System.Int32 GetState_TextMargin();
+
+        /// <summary>The text's margins from the frame's edges, one per side (the web review export reads them).</summary>
+        Basic.TCoordRect GetState_TextMargins();
     }
 }

@@ -557,6 +557,10 @@ public enum TObjectId
 	eSignalHarnessConnector = 461,
 	eBusDesignator = 462,
 	eHarnessDefinitionHeader = 463,
+	// The web review export's (283) lead labels, bounding rectangles and template texts.
+	eLeadLabel = 464,
+	eBoundingRectangle = 465,
+	eTemplateText = 466,
 	// The netlist generator's (289) name of the parameter object.
 	eParameterObject = eParameter
 }
@@ -569,5 +573,5 @@ public static class TObjectIdConsts {
 	/// and 115.
 	/// </summary>
 	public const TObjectId First = TObjectId.eFirstObjectID;
-	public const TObjectId Last = TObjectId.eHarnessDefinitionHeader;
+	public const TObjectId Last = TObjectId.eTemplateText;
 }

@@ -274,6 +274,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         }
 
         /// <summary>
+        /// The text's margins from the frame's four edges: its one margin on each side.
+        /// </summary>
+        public Basic.TCoordRect GetState_TextMargins()
+        {
+            var margin = this.DataObject.GetTextMargin();
+            return new Basic.TCoordRect { x1 = margin, y1 = margin, x2 = margin, y2 = margin };
+        }
+
+        /// <summary>
         /// The GetState_DisplayString
         /// </summary>
         /// <returns>The <see cref="string"/></returns>

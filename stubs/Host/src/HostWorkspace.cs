@@ -1,6 +1,8 @@
 // Stands in for the native host program's workspace (RT_Workspace.IWorkspace, the client's
 // IDXPWorkSpace) and the one project it holds in focus (--project): the project's file lists the
-// components of its compiled, flattened design, one "<designator><TAB><unique id>" a line. The
+// components of its compiled, flattened design, one "<designator><TAB><unique id>" a line, and its
+// logical documents, one path (from the project's folder) a line (its compile makes nothing of
+// them, so it always needs one; it has no violations). The
 // project's variants are kept in memory by its variant manager, the workspace manager's (part 163,
 // made by its factory as the workspace manager's projects make it): the variants a plug-in adds
 // (name, description, component variations with their designator, unique id and kind, groups and
@@ -24,7 +26,7 @@ namespace Host
     {
         public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument)
         {
-            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output);
+            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output, serverDocument);
             var uniqueIds = 0;
             var freeDocuments = new Dictionary<String, IDocument>(StringComparer.OrdinalIgnoreCase);
             var freeDocumentsProject = HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
@@ -41,7 +43,7 @@ namespace Host
             return HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_FocusedProject"] = a => project,
-                ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output),
+                ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output, serverDocument),
                 // The project in focus is the one open project; found by its file.
                 ["DM_GetProjectFromPath"] = a => project != null && String.Equals(Path.GetFullPath((String)a[0]), project.DM_ProjectFullPath(), StringComparison.OrdinalIgnoreCase) ? project : null,
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
@@ -60,14 +62,24 @@ namespace Host
                     output.WriteLine($"Host: workspace keeps {a[1]} files with {a[0]} documents");
                     return null;
                 },
+                // No project of the stand-in holds a device sheet.
+                ["DM_IsReferencedAsDeviceSheet"] = a => false,
             }, typeof(IDXPWorkSpace));
         }
 
-        private static IProject CreateProject(String file, TextWriter output)
+        private static IProject CreateProject(String file, TextWriter output, Func<String, IServerDocument> serverDocument)
         {
             IDocument flattened = null;
+            IProject project = null;
+            // A line without a tab names one of the project's documents, by its path from the project's folder
+            // (read when first asked for).
+            List<IDocument> documents = null;
+            List<IDocument> Documents() => documents ??= File.ReadAllLines(file)
+                .Where(line => !String.IsNullOrWhiteSpace(line) && !line.Contains('\t'))
+                .Select(line => CreateDocument(Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), line.Trim())), serverDocument, () => project))
+                .ToList();
             var components = File.ReadAllLines(file)
-                .Where(line => !String.IsNullOrWhiteSpace(line))
+                .Where(line => !String.IsNullOrWhiteSpace(line) && line.Contains('\t'))
                 .Select(line => line.Split('\t'))
                 .Select(fields => CreateComponent(fields[0], fields[1], () => flattened))
                 .ToList();
@@ -78,7 +90,6 @@ namespace Host
                 ["DM_FileName"] = a => Path.GetFileName(file),
                 ["DM_DocumentID"] = a => file,
             });
-            IProject project = null;
             IVariantManager variantManager = null;
             IVariantManager variants() => variantManager ??= new BelviMex.VariantManager.WorkspaceManagerFactory().CreateVariantManager(project);
             var sourceDocuments = new List<String>();
@@ -102,6 +113,16 @@ namespace Host
                 ["DM_ServerDocument"] = a => projectDocument,
                 ["DM_ProjectFullPath"] = a => file,
                 ["DM_Compile"] = a => true,
+                // The stand-in's compile builds nothing from the sheets (no nets), so the project still
+                // needs one; it has no violations and no managed project's GUID.
+                ["DM_NeedsCompile"] = a => true,
+                ["DM_ViolationCount"] = a => 0,
+                ["DM_ManagedProjectGUID"] = a => String.Empty,
+                // Its data model holds no compiled objects.
+                ["DM_DataModel"] = a => HostObject.Of<IUnifiedDataModel>(new Dictionary<String, Func<Object[], Object>>()),
+                ["DM_LogicalDocumentCount"] = a => Documents().Count,
+                ["DM_LogicalDocuments"] = a => Documents()[(Int32)a[0]],
+                ["DM_IndexOfSourceDocument"] = a => Documents().FindIndex(d => String.Equals(d.DM_FullPath(), Path.GetFullPath((String)a[0]), StringComparison.OrdinalIgnoreCase)),
                 ["DM_DocumentFlattened"] = a => flattened,
                 ["DM_ProjectFileName"] = a => Path.GetFileName(file),
                 ["DM_VariantManager"] = a => variants(),
@@ -136,7 +157,7 @@ namespace Host
         }
 
         /// <summary>A document of the workspace: its file, its kind (the host's by extension) and the client's server document.</summary>
-        private static IDocument CreateDocument(String path, Func<String, IServerDocument> serverDocument)
+        private static IDocument CreateDocument(String path, Func<String, IServerDocument> serverDocument, Func<IProject> project = null)
         {
             return HostObject.Of<IDocument>(new Dictionary<String, Func<Object[], Object>>
             {
@@ -145,6 +166,10 @@ namespace Host
                 ["DM_DocumentKind"] = a => HostDocument.KindOf(path),
                 ["DM_DocumentID"] = a => path,
                 ["DM_ServerDocument"] = a => serverDocument(path),
+                // Its editor reads the file when asked for it; a scrap compile makes nothing.
+                ["DM_LoadDocument"] = a => true,
+                ["DM_Project"] = a => project?.Invoke(),
+                ["DM_ScrapCompile"] = a => true,
             });
         }
 

@@ -118,7 +118,7 @@ public class PCBExporter
 
 	private void ExportLayers(IPCB_Board pcbBoard, Board board)
 	{
-		var pcbBoardLayerSetManager = pcbBoard.GetState_BoardLayerSetManager();
+		var pcbBoardLayerSetManager = ((PCBInterfaces.IPCB_Board4)pcbBoard).GetState_BoardLayerSetManager();
 		var layerSetToLayers = new Dictionary<string, List<Layer>>();
 
 		var size = pcbBoardLayerSetManager.GetState_Count();
@@ -249,9 +249,9 @@ public class PCBExporter
 
 			if (board1 != null)
 			{
-				board1.ShortName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eShortName);
-				board1.MediumName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eMediumName);
-				board1.LongName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eLongName);
+				board1.ShortName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Short);
+				board1.MediumName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Medium);
+				board1.LongName = layerObject.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Long);
 			}
 		}
 	}
@@ -462,7 +462,7 @@ public class PCBExporter
 		TObjectId.eNetObject,
 		TObjectId.ePadObject,
 		TObjectId.ePolyObject,
-		TObjectId.ePolyRegionObject,
+		TObjectId.eRegionObject,
 		TObjectId.eSpareViaObject,
 		TObjectId.eSplitPlaneObject,
 		TObjectId.eTextObject,
@@ -511,7 +511,7 @@ public class PCBExporter
 			Designator = component.GetState_Identifier() ?? string.Empty
 		};
 
-		var ipcbPrimitiveParameters = parametersFactory.CreatePrimitiveParameters(component);
+		var ipcbPrimitiveParameters = parametersFactory.CreatePrimitiveParameters(component, string.Empty);
 		var count = ipcbPrimitiveParameters.Count();
 
 		for (var i = 0; i < count; i++)
@@ -563,8 +563,8 @@ public class PCBExporter
 			var segments = polygon.GetState_Segments(i);
 			var position = new Point2d
 			{
-				X = segments.Vx,
-				Y = segments.Vy
+				X = segments.vx,
+				Y = segments.vy
 			};
 
 			if (points.Count == 0 || !points.Last().Equals(position))
@@ -592,7 +592,7 @@ public class PCBExporter
 
 				while (pcbObject != null)
 				{
-					if (pcbObject.GetState_ObjectID() == TObjectId.ePolyRegionObject)
+					if (pcbObject.GetState_ObjectID() == TObjectId.eRegionObject)
 					{
 						outputPolygon.AddRegion(ProcessRegion(pcbObject as IPCB_Region));
 					}
@@ -620,7 +620,7 @@ public class PCBExporter
 		for (int itemIndex = 0; itemIndex < itemCount; itemIndex++)
 		{
 			var geometryLayerData = geometryItems.Item(itemIndex)
-				.GetLayerData(region.GetState_V7Layer(), TGeometryLayerType.eGeometryOriginal);
+				.GetLayerData(region.GetState_V7Layer(), TGeometryLayerType.rltStandart);
 
 			if (geometryLayerData != null)
 			{
@@ -716,7 +716,7 @@ public class PCBExporter
 		{
 			var geometryItem = geometryItems.Item(i);
 			var geometryLayerData =
-				geometryItem.GetLayerData(boardOutline.GetState_V7Layer(), TGeometryLayerType.eGeometryOriginal);
+				geometryItem.GetLayerData(boardOutline.GetState_V7Layer(), TGeometryLayerType.rltStandart);
 
 			if (geometryLayerData != null)
 			{
@@ -760,7 +760,7 @@ public class PCBExporter
 		pcbBoardIterator.SetState_FilterAll();
 		// Iterates every object on all layers. The type set built just above is not passed to the
 		// iterator.
-		pcbBoardIterator.AddFilter_LayerSet_2(PCBConstant.AllLayersSet);
+		pcbBoardIterator.AddFilter_AllLayers();
 		pcbBoardIterator.AddFilter_Method(TIterationMethod.eProcessAll);
 		// Board and layers are built before any primitive, so the Add calls below always have a
 		// Board to add to.
@@ -821,7 +821,7 @@ public class PCBExporter
 					result.Board.AddPolygon(ProcessPolygon(polygon));
 					break;
 				}
-				case TObjectId.ePolyRegionObject:
+				case TObjectId.eRegionObject:
 				{
 					var region = pcbObject as IPCB_Region;
 
@@ -962,7 +962,7 @@ public class PCBExporter
 		for (int i = 0; i < count; i++)
 		{
 			var geometryItem = geometryItems.Item(i);
-			var layerData = geometryItem.GetLayerData(text.GetState_V7Layer(), TGeometryLayerType.eGeometryOriginal);
+			var layerData = geometryItem.GetLayerData(text.GetState_V7Layer(), TGeometryLayerType.rltStandart);
 
 			if (layerData == null)
 			{

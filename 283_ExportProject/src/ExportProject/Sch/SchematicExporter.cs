@@ -161,7 +161,7 @@ public class SchematicExporter
         ISch_Iterator schIterator = SCH_BasicContainerHelper.SchIterator_Create(schDocument);
         TObjectSet iteratorFilter = new TObjectSet
         {
-            TObjectId.eSheetDevice
+            TObjectId.eSheetSymbol
         };
         SCH_IteratorHelper.AddFilter_ObjectSet(schIterator, iteratorFilter);
 

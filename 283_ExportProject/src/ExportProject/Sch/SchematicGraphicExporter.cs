@@ -64,7 +64,7 @@ namespace ExportProject.Sch
             List<SheetEntry> sheetEntries = new List<SheetEntry>();
             // The filter limits the iterator to sheet entries, so the casts below return null only
             // at the end of the walk.
-            var filter = new TObjectSet { (TObjectId)SchObjectIdEnum.eSheetEntryObject };
+            var filter = new TObjectSet { TObjectId.eSheetEntry };
             ISch_Iterator iterator = schSheetSymbol.SchIterator_Create();
             iterator.AddFilter_ObjectSet(filter);
             ISch_SheetEntry obj = iterator.FirstSchObject() as ISch_SheetEntry;

@@ -514,10 +514,10 @@ internal class SchematicGraphicalObjectExporter
             ClipToArea = schTextFrame.GetState_ClipToRect(),
             Margins = new()
             {
-                X1 = margins.X1,
-                X2 = margins.X2,
-                Y1 = margins.Y1,
-                Y2 = margins.Y2
+                X1 = margins.x1,
+                X2 = margins.x2,
+                Y1 = margins.y1,
+                Y2 = margins.y2
             }
         };
     }

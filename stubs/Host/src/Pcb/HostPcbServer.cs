@@ -73,6 +73,10 @@ namespace Host.Pcb
                 ["PCBRuleFactory"] = a => NewRule((TRuleKind)a[0]),
                 ["LayerSet"] = a => HostLayerSets.Utils,
                 ["LayerUtils"] = a => HostLayerSets.LayerUtils,
+                // What the web review export (283) takes from the editor before it reads a board (no board
+                // of the stand-in has geometry or parameters of its own).
+                ["PCBGeometryMaker"] = a => HostObject.Of<IPCB_GeometryMaker>(new Dictionary<String, Func<Object[], Object>>()),
+                ["GetParametersFactory"] = a => HostObject.Of<IPCB_ParametersFactory>(new Dictionary<String, Func<Object[], Object>>()),
                 ["PCBAdditionalObjectFactory"] = a => HostObject.Of<IPCB_AdditionalObjectFactory>(new Dictionary<String, Func<Object[], Object>>
                 {
                     ["CreateSmartUnion"] = b => NewSmartUnion((TSmartUnionObjectType)b[0]),

@@ -79,6 +79,12 @@ namespace Host
                     return implementation.Proxy;
                 case "GetState_SchDesignator":
                     return Children.First(c => c.Id == TObjectId.eDesignator).Proxy;
+                case "FullPartDesignator":
+                    // The stand-in's components have one part: its designator is the designator's text.
+                    return Children.First(c => c.Id == TObjectId.eDesignator).Get("Text") as String ?? String.Empty;
+                case "GetState_CalculatedValueString":
+                    // A text has no expression to work out here: its value is its text.
+                    return Get("Text") as String ?? String.Empty;
                 case "GetState_SchComment":
                     return Children.First(c => c.Id == TObjectId.eParameter && (String)c.Get("Name") == "Comment").Proxy;
                 case "SetState_Vertex":
@@ -101,6 +107,7 @@ namespace Host
                     return null;
                 case "Replicate":
                     return Copy().Proxy;
+                case "BoundingRectangle":
                 case "BoundingRectangle_Full":
                     return Bounds();
                 case "SetState_xSizeySize":
@@ -129,8 +136,10 @@ namespace Host
         // The rectangle of the object's location and corner (a point when it has no corner).
         private Basic.TCoordRect Bounds()
         {
-            var a = state.TryGetValue("Location", out var l) ? (TLocation)l : new TLocation();
-            var b = state.TryGetValue("Corner", out var c) ? (TLocation)c : a;
+            // A location read from a file is kept as its text until it is read.
+            TLocation At(Object value) => value is String text ? (TLocation)FromText(text, typeof(TLocation)) : (TLocation)value;
+            var a = state.TryGetValue("Location", out var l) ? At(l) : new TLocation();
+            var b = state.TryGetValue("Corner", out var c) ? At(c) : a;
             return new Basic.TCoordRect { Left = Math.Min(a.X, b.X), Bottom = Math.Min(a.Y, b.Y), Right = Math.Max(a.X, b.X), Top = Math.Max(a.Y, b.Y) };
         }
 
@@ -165,6 +174,9 @@ namespace Host
                     return nextObject();
                 },
                 ["NextSchObject"] = a => nextObject(),
+                // The stand-in's objects have one part and one display mode: these filters keep all.
+                ["AddFilter_CurrentDisplayModePrimitives"] = a => null,
+                ["AddFilter_CurrentPartPrimitives"] = a => null,
                 ["SetState_IterationDepth"] = a =>
                 {
                     objects = (TIterationDepth)a[0] == TIterationDepth.eIterateAllLevels ? allLevels : firstLevel;

@@ -9,6 +9,9 @@ public class Layer : IVisitable
     public int LayerVariant { get; set; }
     public string Name { get; set; }
     public uint Color { get; set; }
+    public string ShortName { get; set; }
+    public string MediumName { get; set; }
+    public string LongName { get; set; }
 
     public void Accept(IPcbObjectVisitor visitor)
     {
