@@ -139,6 +139,47 @@ namespace Melnotro.Tests.Designer.Mechatronic
         }
 
         [Fact]
+        public void ImportReadsBackTheMultiboardAssemblyTheExportWrote()
+        {
+            var container = Compose(null);
+            var factory = container.GetExportedValue<IMbaObjectsFactory>();
+            var design = factory.CreateEmptyDesign();
+            design.Unit = BoardUnitType.Metric;
+            var body = factory.CreateBodyPart();
+            body.Name = "Enclosure";
+            body.UID = "B1";
+            body.Title = "Case";
+            body.ModelData = new Board3dBodyModelData { ModelFileHash = "hash", ModelDisplayName = "case.step", ModelFileExtension = ".step", ModelIdOnServer = "M1", IsEcadProvidesRaw3dModel = true };
+            body.Transform = MathUtilities.GetTransformationMatrix(0, 0, 90, 10, 20, 5);
+            var pcb = factory.CreatePcbPart();
+            pcb.Name = "Main";
+            pcb.Designator = "PCB1";
+            pcb.Title = "Main board";
+            pcb.ManagedProjectGuid = "P-GUID";
+            pcb.ProjectRevisionGuid = "R-GUID";
+            pcb.Transform = MathUtilities.GetTransformationMatrix(0, 0, 0, -3, 4, 0);
+            design.Children.Add(body);
+            design.Children.Add(pcb);
+
+            var exported = new MemoryStream();
+            container.GetExportedValue<IDesignExportService>().ExportMBADesign(design, exported);
+            var read = container.GetExportedValue<IDesignImportService>().ImportMBADesign(new MemoryStream(exported.ToArray()), new DataImportContext());
+
+            Assert.Equal(BoardUnitType.Metric, read.Unit);
+            var readBody = Assert.IsAssignableFrom<IMbaPartBody>(read.Children[0]);
+            Assert.Equal(("Enclosure", "B1", "Case"), (readBody.Name, readBody.UID, readBody.Title));
+            Assert.Equal(("hash", "case.step", "M1", true), (readBody.ModelData.ModelFileHash, readBody.ModelData.ModelDisplayName, readBody.ModelData.ModelIdOnServer, readBody.ModelData.IsEcadProvidesRaw3dModel));
+            var readPcb = Assert.IsAssignableFrom<IMbaPartPcb>(read.Children[1]);
+            Assert.Equal(("Main", "PCB1", "P-GUID", "R-GUID"), (readPcb.Name, readPcb.Designator, readPcb.ManagedProjectGuid, readPcb.ProjectRevisionGuid));
+            for (var column = 0; column < 4; column++)
+                for (var row = 0; row < 4; row++)
+                {
+                    Assert.Equal(body.Transform[column, row], readBody.Transform[column, row], 9);
+                    Assert.Equal(pcb.Transform[column, row], readPcb.Transform[column, row], 9);
+                }
+        }
+
+        [Fact]
         public void HashesAreMd5InBase64()
         {
             var hashing = Compose(null).GetExportedValue<IHashingService>();
