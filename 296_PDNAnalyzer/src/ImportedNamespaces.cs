@@ -2,6 +2,7 @@
 // they use: declared empty, so the imports stand.
 
 namespace DCAnalyzer { }
+namespace Interop.DXP { }
 namespace Melnotro.BOM { }
 namespace Melnotro.Calc { }
 namespace Melnotro.Common { }
@@ -22,6 +23,7 @@ namespace PDNA.DataModel.DesignMappers { }
 namespace PDNA.DataModel.ViewModel { }
 namespace PDNA.Services.Common.Contracts { }
 namespace PDNA.Services.DesignDataServices { }
+namespace PDNA.Services.Scheme3D { }
 namespace PDNAnalyzer.Acceleration { }
 namespace PDNAnalyzer.BasicData { }
 namespace PDNAnalyzer.Common.Helper { }
@@ -51,3 +53,4 @@ namespace PDNAnalyzer.WPF.Model { }
 namespace PDNAnalyzer.WPF.Tools.Layout.NetSpecs { }
 namespace PDNAnalyzer.WPF.View { }
 namespace PDNAnalyzer.WPF.ViewTools { }
+namespace WindowsApplication { }

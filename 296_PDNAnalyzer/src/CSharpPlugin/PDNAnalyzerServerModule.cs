@@ -37,7 +37,7 @@ namespace CSharpPlugin
         /// <summary>
         /// Fetched from the client on every access, so it is never cached here.
         /// </summary>
-        internal static IAnalyticsMonitor Monitor
+        internal static RT_AnalyticsMonitorInterface.IAnalyticsMonitor Monitor
         {
             get
             {
