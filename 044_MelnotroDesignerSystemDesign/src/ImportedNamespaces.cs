@@ -146,7 +146,6 @@ namespace DevExpress.Diagram.Core { internal static class NamespaceMarker { } }
 namespace Melnotro.DataStore { internal static class NamespaceMarker { } }
 namespace Melnotro.DesignFlow.Server.RT_Helpers { internal static class NamespaceMarker { } }
 namespace Melnotro.DesignFlow.UI.RT_Interfaces { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.Brush.Pen { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext.Renderers { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.LineStyles { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Implementation.Preferences.UI { internal static class NamespaceMarker { } }

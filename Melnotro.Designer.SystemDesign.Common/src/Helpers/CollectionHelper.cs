@@ -9,7 +9,7 @@ namespace Melnotro.Designer.SystemDesign.Helpers
     /// </summary>
     public static class CollectionHelper
     {
-        public static void AddIfNotNull<T>(ICollection<T> collection, T item)
+        public static void AddIfNotNull<T>(this ICollection<T> collection, T item)
         {
             if (item != null)
                 collection.Add(item);

@@ -8,6 +8,7 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
+using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 {
@@ -60,6 +61,16 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         public virtual bool IsPersistent => true;
 
         /// <summary>
+        /// Whether a selection (select all, a click) may take the item; a template's items may not.
+        /// </summary>
+        public bool Selectable { get; set; } = true;
+
+        /// <summary>
+        /// Whether the item was made from the document's sheet template.
+        /// </summary>
+        public bool OriginatedFromTemplate { get; set; }
+
+        /// <summary>
         /// True between BeginInitialize and the matching EndInitialize.
         /// </summary>
         public bool IsInitializing => initializeCount > 0;
@@ -95,9 +106,30 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         {
         }
 
+        /// <summary>
+        /// Brings the style's dash pattern and thickness up to the document's presets that it names.
+        /// </summary>
+        public void ActualizeLineStyle(LineStyle lineStyle)
+        {
+            LineStyleSettings settings = Document?.DocumentOptions?.LineStyleSettings;
+            if (lineStyle == null || settings == null)
+                return;
+            if (lineStyle.DashPatternPresetId.HasValue)
+            {
+                double[] dashPattern = settings.GetDashPatternById(lineStyle.DashPatternPresetId.Value);
+                if (dashPattern != null)
+                    lineStyle.DashPattern = dashPattern;
+            }
+
+            if (lineStyle.ThicknessPresetId.HasValue)
+                lineStyle.Thickness = settings.GetThicknessById(lineStyle.ThicknessPresetId.Value);
+        }
+
         public T GetBehaviour<T>() => behaviours.OfType<T>().FirstOrDefault();
 
         public IEnumerable<T> GetBehaviours<T>() => behaviours.OfType<T>();
+
+        public IEnumerable<T> GetAllBehaviours<T>() => GetBehaviours<T>();
 
         public IEnumerable<IBehaviour> GetBehaviours() => behaviours;
 

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 
@@ -22,6 +23,11 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         public event EventHandler DrawingDocumentChanged;
 
         public int Id { get; set; }
+
+    /// <summary>
+    /// The id as invariant text (the geometry maker's group names).
+    /// </summary>
+    public string IdString => Id.ToString(CultureInfo.InvariantCulture);
 
         public DrawingDocument Document
         {

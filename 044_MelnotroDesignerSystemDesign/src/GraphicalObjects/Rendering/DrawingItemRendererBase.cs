@@ -1,7 +1,9 @@
 // The base of the drawing items' renderers, which no file of the tree held: written from its callers (the renderers
-// that derive from it and the page that hosts them through IDrawingItemRenderer). A renderer draws its item through a
-// drawing context made for the WPF, PDF or geometry-maker target; item content coordinates are the page's unless a
-// renderer says otherwise; its snaps are those GetPossibleSnapTargets offers.
+// that derive from it, the page that places its control on its canvas and the document control that finds it by
+// hit-testing the visual tree). A renderer is a visual held by its control, which the page places at the control
+// location; invalidated, it draws its item in the page's canvas coordinates through a drawing context made for the
+// WPF, PDF or geometry-maker target; item content coordinates are the page's unless a renderer says otherwise; its
+// snaps are those GetPossibleSnapTargets offers.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -24,13 +26,15 @@ using PdfSharp.Drawing;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 {
-    public abstract class DrawingItemRendererBase : IDrawingItemRenderer
+    public abstract class DrawingItemRendererBase : DrawingVisual, IDrawingItemRenderer
     {
+        private readonly RendererHost host;
         private Point controlLocation;
 
         protected DrawingItemRendererBase(DrawingDocumentItem item, IDrawingPageRenderer pageRenderer)
         {
             PageRenderer = pageRenderer;
+            host = new RendererHost(this);
         }
 
         public event EventHandler ControlLocationChanged;
@@ -46,9 +50,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
         public IDrawingItemRenderer ParentRenderer { get; set; }
 
         /// <summary>
-        /// The WPF control the renderer shows over the page; none unless a renderer makes one.
+        /// The element the page places on its canvas, holding the renderer.
         /// </summary>
-        public virtual FrameworkElement Control => null;
+        public FrameworkElement Control => host;
 
         public Point ControlLocation
         {
@@ -112,9 +116,20 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 
         public virtual DrawingItemContentHitTestResult ContentHitTest(Point pointOnPage) => null;
 
-        public void Invalidate() => PageRenderer?.Invalidate();
+        public void Invalidate() => InvalidateVisual();
 
-        public void InvalidateVisual() => Invalidate();
+        /// <summary>
+        /// Draws the item again, in canvas coordinates moved back by the control's place on the canvas.
+        /// </summary>
+        public void InvalidateVisual()
+        {
+            using (DrawingContext drawingContext = RenderOpen())
+            {
+                drawingContext.PushTransform(new System.Windows.Media.TranslateTransform(-ControlLocation.X, -ControlLocation.Y));
+                RenderToWindowsContext(drawingContext);
+                drawingContext.Pop();
+            }
+        }
 
         public virtual void OnGeometryChanged(bool invalidate)
         {
@@ -207,6 +222,11 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 
         protected virtual DrawingItemSnapTargets GetPossibleSnapTargets() => new DrawingItemSnapTargets(Array.Empty<DrawingSnapPrimitive>());
 
+        /// <summary>
+        /// The item's geometry changed: the renderer updates and draws it again.
+        /// </summary>
+        protected void OnGeometryChanged() => OnGeometryChanged(true);
+
         protected void OnControlPointsChanged() => ControlPointsChanged?.Invoke(this, EventArgs.Empty);
 
         protected void FillObservableProperties(object item)
@@ -232,6 +252,24 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
                     continue;
                 context.DrawRectangle(PageRenderer.RectOnPageToCanvas(rect), null, RenderingDefaults.DefaultInvalidPositionFillStyle);
             }
+        }
+
+        /// <summary>
+        /// The element that holds a renderer's visual on the page's canvas.
+        /// </summary>
+        private sealed class RendererHost : FrameworkElement
+        {
+            private readonly Visual visual;
+
+            public RendererHost(Visual visual)
+            {
+                this.visual = visual;
+                AddVisualChild(visual);
+            }
+
+            protected override int VisualChildrenCount => 1;
+
+            protected override Visual GetVisualChild(int index) => visual;
         }
 
         private static double DistanceToSnap(Point point, DrawingSnapPrimitive snap)

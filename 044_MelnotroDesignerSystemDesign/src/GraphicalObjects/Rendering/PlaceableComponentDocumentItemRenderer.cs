@@ -1,5 +1,4 @@
 using System.Windows;
-using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.Brush.Pen;
 using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext;
 using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.SdDrawing.Interfaces.Rendering.Snaps;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Media;
-using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.Brush.Pen;
 using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext;
 using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.LineStyles;
 using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items;

@@ -14,5 +14,9 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Editing
         /// Float alignment is relative to text alignment center
         /// </summary>
         Center,
+
+        // The kinds of alignment lines the snapping controls draw in their own colour, after the last.
+        Horizontal,
+        ObjectAlignment,
     }
 }

@@ -10,5 +10,10 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Rendering
         public Point Location { get; set; }
 
         public bool Active { get; set; }
+
+        /// <summary>
+        /// A hidden control point is not shown with the item's selection.
+        /// </summary>
+        public bool IsHidden { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows;
+using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 
 namespace Melnotro.Designer.SystemDesign.Interfaces.Rendering.Selection
 {
@@ -11,5 +12,10 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Rendering.Selection
         public Point[] Points { get; set; }
 
         public SelectionIndicatorPrimitiveArc Arc { get; set; }
+
+        /// <summary>
+        /// The line style a polyline is drawn with instead of the selection's; null for the selection's.
+        /// </summary>
+        public LineStyle CustomLineStyle { get; set; }
     }
 }

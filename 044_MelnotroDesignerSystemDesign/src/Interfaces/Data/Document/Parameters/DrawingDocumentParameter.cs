@@ -17,6 +17,8 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Parameters
 
         public bool IsProjectParameter { get; set; }
 
+        public bool IsEditable { get; set; }
+
         public DrawingDocumentParameter Clone() => (DrawingDocumentParameter)MemberwiseClone();
     }
 }

@@ -26,10 +26,13 @@ using PdfSharp.Pdf;
 using SharpDX.Mathematics.Interop;
 using Melnotro.Designer.SystemDesign.Helpers;
 using SelectionFrameToolControl = Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.SelectionFrameToolControl;
+using ScaleTransform = System.Windows.Media.ScaleTransform;
+using TranslateTransform = System.Windows.Media.TranslateTransform;
 using Melnotro.Designer.SystemDesign;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
 {
+    using Math = System.Math;
     internal class DrawingDocumentControl : Canvas, IDrawingDocumentRenderer, IDisposable
     {
         public const double PagesOuterMargin = 10;

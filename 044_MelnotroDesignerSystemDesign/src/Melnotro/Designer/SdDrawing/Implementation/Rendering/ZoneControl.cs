@@ -22,6 +22,7 @@ using HorizontalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Impl
 using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Rendering;
+using Math = System.Math;
 
 /// <summary>
 /// Draws zone ticks and labels in the sheet margins: letters along one axis, numbers along the

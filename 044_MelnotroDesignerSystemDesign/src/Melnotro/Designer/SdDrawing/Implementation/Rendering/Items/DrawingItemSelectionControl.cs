@@ -114,7 +114,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items
                 {
                     foreach (var selectionIndicator in ItemRenderer.SelectionIndicators)
                     {
-                        if (selectionIndicator.Type == SelectionIndicatorPrimitiveType.Line)
+                        if (selectionIndicator.Type == SelectionIndicatorPrimitiveType.Polyline)
                         {
                             // Line indicators with fewer than two points are skipped because they
                             // form no segment.

@@ -22,6 +22,7 @@ using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implem
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext
 {
+    using Math = System.Math;
 	/// <summary>
 	/// Records drawing calls into an IGeometryGroupContext instead of rendering them, so the output
 	/// stays vector geometry that can be replayed or exported.

@@ -48,7 +48,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
                 font.Decorations.HasFlag(FontDecorationFlags.Bold),
                 font.Decorations.HasFlag(FontDecorationFlags.Italic),
                 font.Decorations.HasFlag(FontDecorationFlags.Underline),
-                font.Decorations.HasFlag(FontDecorationFlags.Strikethrough),
+                font.Decorations.HasFlag(FontDecorationFlags.StrikeOut),
                 font.FamilyName);
 
             return result;

@@ -21,6 +21,7 @@ using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implem
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext
 {
+    using Math = System.Math;
     /// <summary>
     /// PDF drawing context. Draw grahical PDF on given canvas
     /// </summary>
@@ -182,8 +183,8 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 
             // The image is placed in the rectangle given by the two converted corners, so it is
             // stretched to fit.
-            var image = XImage.FromBitmapSource(source);
-            this.DrawingContext.DrawImage(image, new XRect(new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight))));
+            var image = source.ToXImage();
+            this.DrawingContext.DrawImage(image, new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect());
         }
 
         /// <summary>
@@ -207,10 +208,10 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
             // Scaling must come before moving, because the move is computed from the bounds of the
             // already scaled geometry.
             PathGeometry scaledGeometry = GetScaledGeometry(polyline, pdfRect);
-            XGraphicsPath path = new XGraphicsPath(GetTranslatedGeometry(pdfRect, scaledGeometry));
+            XGraphicsPath path = GetTranslatedGeometry(pdfRect, scaledGeometry).ToXGraphicsPath();
             // A missing fill draws only the outline. The pen is built after the thickness has been
             // halved above.
-            this.DrawingContext.DrawGeometry(graphicResourcesService.GetPdfPen(lineStyle), fillStyle != null ? graphicResourcesService.GetPdfBrush(fillStyle) : null, path);
+            this.DrawingContext.DrawPath(graphicResourcesService.GetPdfPen(lineStyle), fillStyle != null ? graphicResourcesService.GetPdfBrush(fillStyle) : null, path);
         }
 
         /// <summary>
@@ -223,7 +224,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
         {
             // Both ends are converted separately, so the line keeps its direction and length in
             // PDF units.
-            this.DrawingContext.DrawLine(graphicResourcesService.GetPdfPen(lineStyle), measurementUnitsService.PointsToPdf(p1), measurementUnitsService.PointsToPdf(p2));
+            this.DrawingContext.DrawLine(graphicResourcesService.GetPdfPen(lineStyle), measurementUnitsService.PointsToPdf(p1).ToXPoint(), measurementUnitsService.PointsToPdf(p2).ToXPoint());
         }
 
         /// <summary>
@@ -236,7 +237,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
         {
             // Either the pen or the brush may be null, which gives an unstroked or unfilled
             // rectangle. The rectangle is rebuilt from converted corners.
-            this.DrawingContext.DrawRectangle(lineStyle == null ? null : graphicResourcesService.GetPdfPen(lineStyle), fillStyle == null ? null : graphicResourcesService.GetPdfBrush(fillStyle), new XRect(new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight))));
+            this.DrawingContext.DrawRectangle(lineStyle == null ? null : graphicResourcesService.GetPdfPen(lineStyle), fillStyle == null ? null : graphicResourcesService.GetPdfBrush(fillStyle), new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect());
         }
 
         /// <summary>
@@ -251,7 +252,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
             // The corner size is doubled because the PDF call takes the ellipse size of each
             // corner, while the design value is a radius. For example, radius 3 becomes 6 after
             // conversion.
-            this.DrawingContext.DrawRoundedRectangle(lineStyle == null ? null : graphicResourcesService.GetPdfPen(lineStyle), fillStyle == null ? null : graphicResourcesService.GetPdfBrush(fillStyle), new System.Windows.Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)), new System.Windows.Size(measurementUnitsService.PointsToPdf(radius.Width) * 2, measurementUnitsService.PointsToPdf(radius.Height) * 2));
+            this.DrawingContext.DrawRoundedRectangle(lineStyle == null ? null : graphicResourcesService.GetPdfPen(lineStyle), fillStyle == null ? null : graphicResourcesService.GetPdfBrush(fillStyle), new System.Windows.Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight)).ToXRect(), new XSize(measurementUnitsService.PointsToPdf(radius.Width) * 2, measurementUnitsService.PointsToPdf(radius.Height) * 2));
         }
 
         /// <summary>
@@ -289,7 +290,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
                 // and alignment is relative to that point.
                 XRect layoutRectangle = new XRect()
                 {
-                    Location = measurementUnitsService.PointsToPdf(location2),
+                    Location = measurementUnitsService.PointsToPdf(location2).ToXPoint(),
                 };
                 if (maxTextWidth.HasValue)
                     layoutRectangle.Width = measurementUnitsService.PointsToPdf(maxTextWidth.Value);
@@ -297,7 +298,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
                 // Line breaks are trimmed because each formatted line is drawn on its own.
                 // Measuring goes through the callback so PdfSharp uses the same metrics as the
                 // layout.
-                this.DrawingContext.DrawString(lineText.TrimEnd('\r', '\n'), xfont, xbrush, layoutRectangle, new XStringFormat { Alignment = HorizontalAlignmentToXStringAlignment(horizontalAlignment) }, MeasureStringCallback);
+                this.DrawingContext.DrawString(lineText.TrimEnd('\r', '\n'), xfont, xbrush, layoutRectangle, new XStringFormat { Alignment = HorizontalAlignmentToXStringAlignment(horizontalAlignment) });
                 // Advances in points, before the next conversion. The location and the limit stay
                 // in design units throughout.
                 location2.Y += lineInfo.Size.Height;
@@ -320,8 +321,11 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
         /// </summary>
         public override void PopTransform()
         {
-            // Assigns the saved matrix back, so any transform applied since is discarded with it.
-            this.DrawingContext.Transform = transformStack.Pop();
+            // Brings the saved matrix back, so any transform applied since is discarded with it (the served PDFsharp
+            // has no setter of the transform: the current one is undone and the saved one applied).
+            XMatrix undo = this.DrawingContext.Transform;
+            undo.Invert();
+            this.DrawingContext.MultiplyTransform(undo * transformStack.Pop(), XMatrixOrder.Append);
         }
 
         /// <summary>
@@ -537,7 +541,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
             }
             if (font.Strikeout)
             {
-                flags |= FontDecorationFlags.Strikeout;
+                flags |= FontDecorationFlags.StrikeOut;
             }
             if (font.Underline)
             {

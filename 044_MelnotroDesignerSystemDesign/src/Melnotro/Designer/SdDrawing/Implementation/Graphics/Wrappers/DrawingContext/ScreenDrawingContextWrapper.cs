@@ -21,6 +21,7 @@ using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implem
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext
 {
+    using Math = System.Math;
     /// <summary>
     /// WPF drawing context. Draw grahical WPF on given canvas
     /// </summary>

@@ -10,6 +10,7 @@ using Melnotro.GeometryMaker.SVG;
 using SharpDX.Mathematics.Interop;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.StreamGeometry;
+using Math = System.Math;
 
 /// <summary>
 /// Path item that keeps its nodes already in world coordinates and derives a flattened polygon from

@@ -59,7 +59,7 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
     public override void LineTo(Point point, bool isStroked, bool isSmoothJoin)
     {
         Point point2 = measurementUnitsService.PointsToPdf(point);
-        Path.AddLine(lastPoint, point2);
+        Path.AddLine(lastPoint.ToXPoint(), point2.ToXPoint());
         lastPoint = point2;
     }
 
@@ -69,7 +69,7 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
         Point point2 = measurementUnitsService.PointsToPdf(point);
         double num = measurementUnitsService.PointsToPdf(radius);
         // Zero rotation; the WPF sweep direction is passed through as it is.
-        Path.AddArc(new XPoint(lastPoint), new XPoint(point2), new XSize(num, num), 0.0, isLargeArc, sweepDirection);
+        Path.AddArc(lastPoint.ToXPoint(), point2.ToXPoint(), new XSize(num, num), 0.0, isLargeArc, (XSweepDirection)sweepDirection);
         lastPoint = point2;
     }
 
@@ -83,7 +83,7 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
         double num2 = measurementUnitsService.PointsToPdf(radius.Height);
         // The ellipse is added from its bounding box, spanning the centre plus or minus each
         // radius.
-        Path.AddEllipse(new XRect(new Point(point.X - num, point.Y - num2), new Point(point.X + num, point.Y + num2)));
+        Path.AddEllipse(new XRect(new XPoint(point.X - num, point.Y - num2), new XPoint(point.X + num, point.Y + num2)));
     }
 
     public override void Draw(LineStyle lineStyle, FillStyle fillStyle)

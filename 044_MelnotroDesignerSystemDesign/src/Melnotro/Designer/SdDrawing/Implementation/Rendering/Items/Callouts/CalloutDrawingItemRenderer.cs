@@ -26,6 +26,7 @@ using VerticalAlignment = Melnotro.Designer.SystemDesign.GraphicalObjects.Implem
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Callouts
 {
+    using Math = System.Math;
     /// <summary>
     /// Renders a callout whose leader runs from a target anchor to the anchor position plus the
     /// Leader vector, ending in a text tag with optional elbow, border and arrow.
@@ -146,7 +147,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Callouts
             // Only the first source is used; an empty Sources collection throws here, and source
             // types other than Custom and NoteItem throw.
             CalloutSource source = Callout.Sources.First();
-            if (source.SourceType == CalloutSourceType.Custom)
+            if (source.SourceType == CalloutSourceType.CustomText)
             {
                 // Custom text has document parameters substituted before display.
                 return documentParameterService.ProcessParameters(source.CustomText, Callout);
@@ -189,7 +190,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Callouts
         private ReferenceBorderStyle GetBorderStyle()
         {
             CalloutSource source = Callout.Sources.First();
-            if (source.SourceType == CalloutSourceType.Custom)
+            if (source.SourceType == CalloutSourceType.CustomText)
             {
                 return source.BorderStyle;
             }

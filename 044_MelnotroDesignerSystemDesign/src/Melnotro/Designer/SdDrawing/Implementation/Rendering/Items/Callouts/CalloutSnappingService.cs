@@ -12,6 +12,7 @@ using Melnotro.Designer.SdDrawing.Interfaces.Rendering.Callouts;
 using Melnotro.Designer.SdDrawing.Interfaces.Rendering.Snaps;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Callouts;
+using Math = System.Math;
 
 [Export(typeof(ICalloutSnappingService))]
 internal class CalloutSnappingService : ICalloutSnappingService
@@ -63,7 +64,7 @@ internal class CalloutSnappingService : ICalloutSnappingService
 
         var result = new Point();
         var offset = anchor.SnapPointOffset;
-        if (anchor.AnchorType == CalloutAnchorType.Point)
+        if (anchor.AnchorType == CalloutAnchorType.PointOnPage)
         {
             result = anchor.PointOnPage;
         }

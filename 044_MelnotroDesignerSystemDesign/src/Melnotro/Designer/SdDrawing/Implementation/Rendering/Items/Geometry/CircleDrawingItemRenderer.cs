@@ -41,7 +41,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Geometry
         {
             // Only line-style setting changes can alter the resolved preset dash pattern or
             // thickness.
-            if (e.PropertyName == nameof(Document.DrawingDocument.DrawingDocument.DocumentOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(SystemDesign.GraphicalObjects.Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
             {
                 // If the document options change and the circle uses a preset, we need to refresh it
                 if (Circle.LineStyle.DashPatternPresetId != null || Circle.LineStyle.ThicknessPresetId != null)

@@ -49,7 +49,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Geometry
         {
             // Only a change to the line-style settings can alter a preset's resolved dash pattern
             // or thickness. Other option changes are ignored.
-            if (e.PropertyName == nameof(Document.DrawingDocument.DrawingDocument.DocumentOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(SystemDesign.GraphicalObjects.Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
             {
                 // If the document options change and the connection uses a preset, we need to refresh it
                 if (Connection.LineStyle.DashPatternPresetId != null || Connection.LineStyle.ThicknessPresetId != null)

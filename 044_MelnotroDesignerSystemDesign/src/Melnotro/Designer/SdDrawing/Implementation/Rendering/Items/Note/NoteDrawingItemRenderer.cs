@@ -26,6 +26,7 @@ using FontStyle = Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle;
 using FillStyle = Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle;
 
 namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Note;
+using Math = System.Math;
 
 /// <summary>
 /// The note drawing item renderer.
@@ -360,7 +361,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
             string number = nodeNumber.ToString();
             var nodeNumberText = textCachingService.GetFormattedText(number, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left);
 
-            if (noteElement.BorderStyle == ReferenceBorderStyle.Round)
+            if (noteElement.BorderStyle == ReferenceBorderStyle.Circle)
                 number += ".";
 
             double bulletY;
@@ -382,7 +383,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
 
             // Round bullets position the number like the element text, with a "." suffix added
             // above.
-            if (noteElement.BorderStyle == ReferenceBorderStyle.Round)
+            if (noteElement.BorderStyle == ReferenceBorderStyle.Circle)
                 tmp1 = y - (elementHeight - textHeight) / 2;
 
 
