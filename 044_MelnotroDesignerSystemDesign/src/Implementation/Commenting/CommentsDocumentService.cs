@@ -12,7 +12,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Comments;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.UI;
 using Melnotro.Designer.SystemDesign.Interfaces.Commenting;
 using Melnotro.Designer.SystemDesign.Interfaces.UI;
 using DXP;

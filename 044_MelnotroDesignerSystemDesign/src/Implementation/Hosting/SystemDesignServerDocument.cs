@@ -13,7 +13,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Selecting;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.UI.VisualElements;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Interfaces;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Interfaces.DrawingItemData;
 using Melnotro.Designer.SystemDesign.Implementation.Commenting;

@@ -7,7 +7,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.DrawingTool
     using GraphicalObjects.Implementation;
     using GraphicalObjects.Implementation.Connection;
     using GraphicalObjects.Implementation.Page;
-    using Interfaces.Graphics;
+    using SystemDesign.Interfaces.Graphics;
     using SystemDesign.Helpers;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Special
     using System.Windows;
     using GraphicalObjects.Implementation;
     using GraphicalObjects.Implementation.Geometry;
-    using Interfaces.Data.Document.Page.Items;
+    using SystemDesign.Interfaces.Data.Document.Page.Items;
     using SystemDesign.Implementation.Extensions;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Melnotro.Designer.SystemDesign.ECO;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.DrawingTools;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools.Contexts;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;

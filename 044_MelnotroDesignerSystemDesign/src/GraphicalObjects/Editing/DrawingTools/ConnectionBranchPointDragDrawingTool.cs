@@ -13,7 +13,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Infrastructure.Services;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Infrastructure.Undo;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.Implementation.Extensions;
-using Melnotro.Designer.SystemDesign.Infrastructure.Services;
 using Melnotro.Designer.SystemDesign.Infrastructure.Undo;
 using Melnotro.Designer.SystemDesign.InternalInfrastructure.Undo;
 using Melnotro.Designer.SystemDesign.Interfaces.Graphics;

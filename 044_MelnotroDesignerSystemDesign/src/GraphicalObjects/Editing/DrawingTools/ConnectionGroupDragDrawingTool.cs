@@ -6,7 +6,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Infrastructure.Services;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.Implementation.Extensions;
-using Melnotro.Designer.SystemDesign.Infrastructure.Services;
 using Melnotro.Designer.SystemDesign.Interfaces.Graphics;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools;

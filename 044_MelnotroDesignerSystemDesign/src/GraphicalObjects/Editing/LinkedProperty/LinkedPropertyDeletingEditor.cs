@@ -2,8 +2,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.LinkedProperty
 
 using System.ComponentModel.Composition;
 using Commands.GraphicalCommands.CommandBuilders;
-using Interfaces.Data.Document.Page.Items;
-using Interfaces.Editing;
+using SystemDesign.Interfaces.Data.Document.Page.Items;
+using SystemDesign.Interfaces.Editing;
 using Implementation;
 
 /// <summary>

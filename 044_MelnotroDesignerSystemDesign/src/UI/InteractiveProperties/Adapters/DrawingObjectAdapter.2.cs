@@ -5,7 +5,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document.Settings;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page.Items;
 using Melnotro.Designer.SystemDesign.Interfaces.Data;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;

@@ -1,6 +1,5 @@
 using Melnotro.Designer.SystemDesign.Common;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page.Items;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.DrawingObjects.Core;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.DrawingObjects.Parameters;

@@ -8,7 +8,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
-using Melnotro.Designer.SystemDesign.RT_ClientServerInterface;
 using Melnotro.Designer.SystemDesign.Services;
 using Melnotro.Designer.SystemDesign.Specifications;
 using Melnotro.Infrastructure.Commands.Implementation;

@@ -16,7 +16,7 @@ using Implementation;
 using Implementation.Document;
 using Implementation.Geometry;
 using Implementation.Page;
-using Interfaces.Rendering;
+using SystemDesign.Interfaces.Rendering;
 
 /// <summary>
 /// Draws a rectangle in two clicks and adds it through an undoable command, using the same

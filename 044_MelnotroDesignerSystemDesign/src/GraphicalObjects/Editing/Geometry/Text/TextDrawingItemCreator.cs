@@ -17,7 +17,7 @@ using Implementation;
 using Implementation.Document;
 using Implementation.Geometry;
 using Implementation.Page;
-using Interfaces.Rendering;
+using SystemDesign.Interfaces.Rendering;
 
 /// <summary>
 /// Draws a text box in two clicks: the first sets one corner, the second sets the opposite corner

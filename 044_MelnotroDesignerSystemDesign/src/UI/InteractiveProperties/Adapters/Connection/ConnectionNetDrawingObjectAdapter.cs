@@ -3,7 +3,6 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 	using System.Collections.Generic;
 	using System.ComponentModel.Composition;
 	using System.Linq;
-	using Melnotro.Designer.SystemDesign.Commands.Services;
 	using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 	using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 	using Melnotro.Designer.SystemDesign.LogicalObjects.Editing;
