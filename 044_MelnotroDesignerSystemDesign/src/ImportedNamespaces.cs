@@ -34,7 +34,6 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.CircleArcEdit 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Coloring { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Selection { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Selection.Interfaces { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers.MeasurementUnitsHelper { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Arcs { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Attribute { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Base { internal static class NamespaceMarker { } }

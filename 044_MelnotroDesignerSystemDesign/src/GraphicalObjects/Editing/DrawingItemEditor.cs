@@ -22,9 +22,9 @@ public abstract class DrawingItemEditor<T> : InteractiveDrawingItemEditorBase
     protected T EditingItem => (T)this.ItemEditingData?.Item;
 
     /// <summary>
-    /// The edited item (for a creator, the new item the editing data holds).
+    /// The edited item, taken when the edit begins (GetModel).
     /// </summary>
-    protected T Model => this.EditingItem;
+    protected T Model { get; private set; }
 
     protected IDrawingItemRenderer EditingItemRenderer => this.ItemEditingData?.Renderer;
 
@@ -39,12 +39,21 @@ public abstract class DrawingItemEditor<T> : InteractiveDrawingItemEditorBase
 
     public override bool CanEdit(DrawingDocumentEditingData data)
     {
-        return base.CanEdit(data) && data.EditingItems.Length == 1 && data.EditingItems[0].Item is T;
+        return base.CanEdit(data) && (data.EditingItems.Length == 0 || data.EditingItems.Length == 1 && data.EditingItems[0].Item is T);
     }
 
     public override void OnBeginEdit(DrawingDocumentEditingData data)
     {
         base.OnBeginEdit(data);
+        this.Model = this.GetModel(data);
         this.SavedState = new PropertySet<T>(this.PropertyAccessorProvider);
+    }
+
+    /// <summary>
+    /// The item the edit is of: the editing data's item (for a creator, the new item it holds).
+    /// </summary>
+    protected virtual T GetModel(DrawingDocumentEditingData data)
+    {
+        return data.EditingItems.FirstOrDefault()?.Item as T;
     }
 }

@@ -1,5 +1,3 @@
-using Geometry = System.Windows.Media.Geometry;
-
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph
 {
     /// <summary>
@@ -7,12 +5,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph
     /// </summary>
     public abstract class BaseGlyph
     {
-        protected BaseGlyph(Geometry glyphGeometry)
+        protected BaseGlyph(System.Windows.Media.Geometry glyphGeometry)
         {
             GlyphGeometry = glyphGeometry;
         }
 
-        public Geometry GlyphGeometry { get; }
+        public System.Windows.Media.Geometry GlyphGeometry { get; }
     }
 
     /// <summary>
@@ -20,7 +18,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph
     /// </summary>
     public class Glyph<T> : BaseGlyph where T : struct
     {
-        public Glyph(Geometry glyphGeometry) : base(glyphGeometry)
+        public Glyph(System.Windows.Media.Geometry glyphGeometry) : base(glyphGeometry)
         {
         }
     }

@@ -13,7 +13,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
     /// <summary>
     /// Adapter for <see cref="ILineStyleHolder"/>.
     /// </summary>
-    public class LineStyleHolderDrawingObjectAdapter<T> : ParametrizedObjectAdapter<T> where T : ItemsHostDrawingDocumentItem, ILineStyleHolder
+    public class LineStyleHolderDrawingObjectAdapter<T> : ParametrizedObjectAdapter<T> where T : ItemsHostDrawingDocumentItem, GraphicalObjects.Implementation.ILineStyleHolder
     {
         /// <summary>
         /// The parametrized object is passed to the base.

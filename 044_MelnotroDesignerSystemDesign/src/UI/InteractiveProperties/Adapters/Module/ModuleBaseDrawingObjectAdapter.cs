@@ -22,7 +22,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
 /// Adapter for the Module x and y size.
 /// </summary>
 public abstract class ModuleBaseDrawingObjectAdapter<TDocumentItem, TLogicalItem> : LineStyleHolderDrawingObjectAdapter<TDocumentItem>,
-    IParametrizedDrawingPrimitive, IDrawingPrimitive, IDesignatorHolder, ILineStyleHolder, ILogicalObjectHolder
+    IParametrizedDrawingPrimitive, IDrawingPrimitive, IDesignatorHolder, Rt_SystemDesign.ILineStyleHolder, ILogicalObjectHolder
     where TDocumentItem : ModuleBaseDocumentItem<TLogicalItem>
     where TLogicalItem : ModuleBase
 {
