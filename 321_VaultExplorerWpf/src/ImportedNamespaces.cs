@@ -6,5 +6,4 @@ namespace EDMS_Server { internal static class NamespaceMarker { } }
 namespace EDMS_Client { internal static class NamespaceMarker { } }
 namespace DXPServerSDK { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Interfaces.Engine { internal static class NamespaceMarker { } }
-namespace VaultExplorer.Common.Entities.Common { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Entities.DynamicButtons { internal static class NamespaceMarker { } }

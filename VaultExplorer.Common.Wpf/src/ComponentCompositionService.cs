@@ -24,9 +24,11 @@ namespace VaultExplorer.Common.Wpf
 
         public static IComponentCompositionService Instance { get; private set; }
 
+        /// <summary>Fills the component's imports; a composition target then has its parts' filled.</summary>
         public void SatisfyImportsOnce(object component)
         {
             compositionContainer.SatisfyImportsOnce(component);
+            (component as IComponentCompositionTarget)?.OnSatisfyImports();
         }
 
         public void RegisterComponent<T>(T instance)

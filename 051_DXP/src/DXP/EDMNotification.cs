@@ -15,6 +15,17 @@ namespace DXP
             code = argCode;
         }
 
+        /// <summary>A notification with its parameters (the GUIDs of what changed ...) and a description.</summary>
+        public EDMNotification(int argCode, string argParameters, string argDescription) : this(argCode)
+        {
+            Parameters = argParameters;
+            Description = argDescription;
+        }
+
+        public string Parameters { get; }
+
+        public string Description { get; }
+
         public int GetCode()
         {
             return code;

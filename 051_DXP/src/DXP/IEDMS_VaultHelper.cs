@@ -66,7 +66,8 @@ namespace DXP
         // The vault explorer's (321) calls.
         public static IEDM_AsyncRecordResultList DeleteFolders(IEDMS_Vault vault, string folderGuids, TEDMS_VaultFlags flags) => vault.DeleteFolders(folderGuids, flags);
 
-        public static IULB_FolderItemsCountResult GetFolderItemsCount(IEDMS_Vault vault, string folderGuids) => vault.GetFolderItemsCount(folderGuids);
+        public static IULB_FolderItemsCountResult GetFolderItemsCount(IEDMS_Vault vault, string folderGuids) =>
+            vault.GetFolderItemsCount(folderGuids, string.Empty, string.Empty, string.Empty, string.Empty, new TEDMS_GetOptions(), new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsWait));
 
         /// <summary>The folders under the folders (GUIDs separated by '|').</summary>
         public static IULB_FolderListResult GetFolders(IEDMS_Vault vault, string parentFolderGuids) =>

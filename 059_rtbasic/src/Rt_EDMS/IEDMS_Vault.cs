@@ -234,7 +234,7 @@ namespace Rt_EDMS
         [return: MarshalAs(UnmanagedType.Interface)]
         IEDM_AsyncRecordResultList DeleteFolders([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs, TEDMS_VaultFlags argFlags);
         [return: MarshalAs(UnmanagedType.Interface)]
-        IULB_FolderItemsCountResult GetFolderItemsCount([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs);
+        IULB_FolderItemsCountResult GetFolderItemsCount([In, MarshalAs(UnmanagedType.BStr)] string argFolderGUIDs, [In, MarshalAs(UnmanagedType.BStr)] string argRelationTypeGUID, [In, MarshalAs(UnmanagedType.BStr)] string argFilter, [In, MarshalAs(UnmanagedType.BStr)] string argSortField, [In, MarshalAs(UnmanagedType.BStr)] string argSortOrder, TEDMS_GetOptions argOptions, TEDMS_VaultFlags argFlags);
         [return: MarshalAs(UnmanagedType.Interface)]
         IULB_FolderTypesResult GetAllFolderTypes(TEDMS_VaultFlags argFlags);
         [return: MarshalAs(UnmanagedType.Interface)]

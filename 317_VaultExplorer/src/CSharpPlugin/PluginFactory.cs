@@ -8,7 +8,7 @@ namespace CSharpPlugin
     [ComVisible(true)]
     public class PluginFactory
     {
-        public object InvokePluginFactory(DXP.IClient client)
+        public object InvokePluginFactory(IClient client)
         {
             PluginServerModule svrMod = new PluginServerModule(client, "VaultExplorer");
 

@@ -40,7 +40,7 @@ namespace CSharpPlugin
     /// This class represents all functions of this module.
     /// The API functions will be displayed in the Server Ribbon Panel
     [ClassInterface(ClassInterfaceType.AutoDispatch)]
-    public class PluginServerModule : ServerModule, IVaultExplorerServer, IEDesignData_VaultAspectItemsPopup, IServerInternalOptions
+    public partial class PluginServerModule : ServerModule, IVaultExplorerServer, IEDesignData_VaultAspectItemsPopup, IServerInternalOptions
     {
         private const string TechnologySetSchematicEditor = "Schematic_Editor";
         private const string FileNamePrefix = "filename=";
@@ -88,8 +88,8 @@ namespace CSharpPlugin
         private static bool IsUsingEditorLicense(ServerModule serverModule)
         {
             return serverModule != null
-                   && serverModule.IsTechnologySetSupported("DXP_Platform")
-                   && serverModule.IsTechnologySetSupported(TechnologySetSchematicEditor);
+                   && IsTechnologySetSupported("DXP_Platform")
+                   && IsTechnologySetSupported(TechnologySetSchematicEditor);
         }
 
         /// <summary>
@@ -98,14 +98,14 @@ namespace CSharpPlugin
         protected override void InitializeCommands()
         {
             CommandLauncher commandLauncher = (CommandLauncher)CommandLauncher;
-            commandLauncher.RegisterCommand("Navigate", new CommandProc(Command_Navigate), null);
-            commandLauncher.RegisterCommand("Navigate_URL", new CommandProc(Command_Navigate), null);
-            commandLauncher.RegisterCommand("OpenInSystemWebBrowser_URL", new CommandProc(Command_OpenInSystemWebBrowser), null);
-            commandLauncher.RegisterCommand("SoftDeleteWithConfirmation", new CommandProc(Command_SoftDeleteWithConfirmation), null);
-            commandLauncher.RegisterCommand("SoftDeleteProjectWithConfirmation_URL", new CommandProc(Command_SoftDeleteProjectWithConfirmation), null);
-            commandLauncher.RegisterCommand("RestoreProjectCommand", new CommandProc(Command_RestoreProject), null);
-            commandLauncher.RegisterCommand("AddNewModel", new CommandProc(Command_AddNewModel), null);
-            commandLauncher.RegisterCommand("Download_URL", new CommandProc(Command_DownloadUrl), null);
+            commandLauncher.RegisterCommand("Navigate", RefProc(Command_Navigate), null);
+            commandLauncher.RegisterCommand("Navigate_URL", RefProc(Command_Navigate), null);
+            commandLauncher.RegisterCommand("OpenInSystemWebBrowser_URL", RefProc(Command_OpenInSystemWebBrowser), null);
+            commandLauncher.RegisterCommand("SoftDeleteWithConfirmation", RefProc(Command_SoftDeleteWithConfirmation), null);
+            commandLauncher.RegisterCommand("SoftDeleteProjectWithConfirmation_URL", RefProc(Command_SoftDeleteProjectWithConfirmation), null);
+            commandLauncher.RegisterCommand("RestoreProjectCommand", RefProc(Command_RestoreProject), null);
+            commandLauncher.RegisterCommand("AddNewModel", RefProc(Command_AddNewModel), null);
+            commandLauncher.RegisterCommand("Download_URL", RefProc(Command_DownloadUrl), null);
 
         }
 
@@ -576,7 +576,7 @@ namespace CSharpPlugin
             base.ReceiveNotificationImpl(argNotification);
 
             if (this.vaultExplorerPresenter != null && this.vaultExplorerPresenter.Visible)
-                this.vaultExplorerPresenter.NotifyPanelVaultExplorer(argNotification);
+                this.vaultExplorerPresenter.NotifyPanelVaultExplorer(argNotification as ITypedNotification);
 
             if (argNotification is ValidateStateTransitionNotification)
                 return;
@@ -619,7 +619,7 @@ namespace CSharpPlugin
         [EditorBrowsable(EditorBrowsableState.Never)]
         public void NotifyModalVaultExplorer(object argNotification)
         {
-            var notification = argNotification as INotification;
+            var notification = argNotification as ITypedNotification;
             this.vaultExplorerPresenter.NotifyModalVaultExplorer(notification);
             if (Marshal.IsComObject(notification))
             {

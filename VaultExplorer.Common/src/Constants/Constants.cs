@@ -41,6 +41,9 @@ namespace VaultExplorer.Common.Constants
         /// A content type's name for the user, from the vault's constant of that GUID (its name's
         /// words: "PcbComponent" reads "Pcb Component"); the GUID itself when the vault names none.
         /// </summary>
+        /// <summary>The friendly content types of the folders a library can be imported into (its components).</summary>
+        public static readonly string[] ImportLibraryPossibilityForFolders = { "Component" };
+
         /// <summary>The folder type of a managed project's folder.</summary>
         public const string PROJ_TYPE_GUID = EDMS_ConstantGUIDs.Consts.cFolderTypeGUID_Project;
 

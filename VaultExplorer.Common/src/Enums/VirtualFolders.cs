@@ -10,5 +10,7 @@ namespace VaultExplorer.Common.Enums
         PartRequests,
         AdvancedSearchFolder,
         LibraryHealth,
+        SearchResult,
+        DifferencesVersions,
     }
 }

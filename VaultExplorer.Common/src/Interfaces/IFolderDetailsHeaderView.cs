@@ -5,6 +5,11 @@ namespace VaultExplorer.Common.Interfaces
     /// </summary>
     public interface IFolderDetailsHeaderView : IView
     {
+        /// <summary>The header's buttons.</summary>
+        DynamicButtons.IComponentHeader ComponentHeader { get; }
+
+        /// <summary>The header's settings (the view chosen).</summary>
+        DynamicButtons.IFolderDetailsSettings Settings { get; }
     }
 
     /// <summary>

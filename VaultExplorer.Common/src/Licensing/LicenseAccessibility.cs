@@ -26,6 +26,19 @@ namespace VaultExplorer.Common.Licensing
             return true;
         }
 
+        /// <summary>A revision aspect where the licence allows the revisions of the content type it is shown for.</summary>
+        public static bool IsAspectAllowed(VaultExplorer.Common.Classes.AspectViewInfo aspect, IEDMS_Vault vault, string contentTypeGuid)
+        {
+            if (aspect == null)
+                return false;
+            if (string.Equals(contentTypeGuid, EDMS_ConstantGUIDs.Consts.cContentTypeGUID_ReuseBlock, StringComparison.OrdinalIgnoreCase))
+                return EDP.RtEdmsUtils.IsFeatureAllowed(vault, Consts.cMelnotro_AFS_Reuse_Blocks);
+            if (string.Equals(contentTypeGuid, EDMS_ConstantGUIDs.Consts.cContentTypeGUID_SchematicSnippet, StringComparison.OrdinalIgnoreCase)
+                || string.Equals(contentTypeGuid, EDMS_ConstantGUIDs.Consts.cContentTypeGUID_PCBSnippet, StringComparison.OrdinalIgnoreCase))
+                return EDP.RtEdmsUtils.IsFeatureAllowed(vault, Consts.cMelnotro_AFS_Reuse_Snippets);
+            return true;
+        }
+
         public static bool IsParameterAllowed(IEDMS_Vault vault, string parameterName) =>
             !lifecycleParameters.Contains(parameterName, StringComparer.OrdinalIgnoreCase)
             || EDP.RtEdmsUtils.IsFeatureAllowed(vault, Consts.cMelnotro_AFS_Lifecycle);

@@ -19,8 +19,28 @@ namespace VaultExplorer.Common.Managers
         {
         }
 
-        /// <summary>The explorer's options; null without a host client.</summary>
-        public IOptionsReader OptionsManager => DXP.GlobalVars.Client?.GetOptionsManager()?.GetOptionsReader(OptionsServerName);
+        /// <summary>The explorer's options (read and written through the host's client).</summary>
+        public VaultOptionsManager OptionsManager { get; } = new VaultOptionsManager(OptionsServerName);
+
+        /// <summary>The folder the user last chose for downloads.</summary>
+        public string DownloadFolderPath { get; set; }
+
+        /// <summary>The installed vaults (only the enabled ones when asked).</summary>
+        public System.Collections.Generic.List<IEDMS_Vault> GetAllVaults(bool onlyEnabled)
+        {
+            var result = new System.Collections.Generic.List<IEDMS_Vault>();
+            var manager = EDP.Utils.GetVaultManager();
+            for (int i = 0, count = manager?.GetInstalledVaultCount() ?? 0; i < count; i++)
+            {
+                var vault = manager.GetInstalledVault(i);
+                if (vault != null && (!onlyEnabled || vault.GetEnabled()))
+                    result.Add(vault);
+            }
+            return result;
+        }
+
+        /// <summary>Drops what the vault keeps of its answers, so the explorer reads it afresh.</summary>
+        public void ClearCache(IEDMS_Vault vault) => vault?.InvalidateCache();
 
         public IEDMS_Vault GetVault(string vaultGuid) => Utils.Helpers.GetVault(vaultGuid);
 

@@ -10,6 +10,13 @@ namespace VaultExplorer.Common.NotificationEntities
         NotificationTypes_Vault,
         // The server's setup changed (a server connected or disconnected; 321's main view).
         ServerSetupChanged,
+        // The explorer's presenter's (317): a revision selected, a refresh, the top level shown, a
+        // revision checked out, folders to read again.
+        Select,
+        Refresh,
+        TopLevel,
+        CheckedOut,
+        AddFolderListToForceRefresh,
     }
 
     /// <summary>

@@ -45,5 +45,16 @@ namespace VaultExplorer.Common.Utils
         /// <summary>Null for a folder type that holds items of no one content type.</summary>
         public static string ContentTypeGuidByFolderTypeGuid(string folderTypeGuid) =>
             folderTypeGuid != null && contentTypeByFolderType.TryGetValue(folderTypeGuid, out var contentTypeGuid) ? contentTypeGuid : null;
+
+        /// <summary>The friendly name of the content type a folder type holds ("Component" ...); empty for none.</summary>
+        public static string GetFriendlyContentTypeByFolderTypeGuid(string folderTypeGuid)
+        {
+            var contentTypeGuid = ContentTypeGuidByFolderTypeGuid(folderTypeGuid);
+            return contentTypeGuid == null ? string.Empty : Constants.Constants.GetFriendlyNameFromContentTypeGUID(contentTypeGuid);
+        }
+
+        /// <summary>Whether items can be added to a folder of the type (it holds items of one content type).</summary>
+        public static bool IsAddItemSupported(Rt_EDMS.IEDMS_Vault vault, string folderTypeGuid) =>
+            vault != null && ContentTypeGuidByFolderTypeGuid(folderTypeGuid) != null;
     }
 }

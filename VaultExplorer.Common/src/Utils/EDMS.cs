@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace VaultExplorer.Common.Utils
 {
     /// <summary>
@@ -16,6 +18,10 @@ namespace VaultExplorer.Common.Utils
         /// <summary>Whether the folder is a virtual folder of the tree (no vault folder: its type GUID is its GUID).</summary>
         public static bool IsVirtualFolder(Rt_EDMS.IULB_Folder folder) =>
             folder != null && string.Equals(folder.GetGUID(), folder.GetFolderTypeGUID(), System.StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>Whether the id is a virtual folder's (one of the explorer's virtual folders, by name).</summary>
+        public static bool IsVirtualFolderID(string id) =>
+            System.Enum.GetNames(typeof(VaultExplorer.Common.Enums.VirtualFolders)).Any(name => string.Equals(name, id, System.StringComparison.OrdinalIgnoreCase));
 
         /// <summary>The enterprise vault of the host's server manager; null when not connected.</summary>
         public static Rt_EDMS.IEDMS_Vault GetEnterpriseVault() => EDP.Utils.GetDXPServerManager()?.GetEnterpriseVault();

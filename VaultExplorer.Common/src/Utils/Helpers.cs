@@ -29,7 +29,7 @@ namespace VaultExplorer.Common.Utils
             && System.Array.Exists(Constants.Constants.CAvailableParameterTypeGUIDs, guid => string.Equals(guid, parameterType, System.StringComparison.OrdinalIgnoreCase));
 
         /// <summary>Writes the context's parameters to the log (each on its own line, or all on one).</summary>
-        public static void PrintContext(IEDM_AsyncContext context, string label, bool multiline)
+        public static void PrintContext(IEDM_AsyncContext context, string label, bool multiline = false)
         {
             if (context == null)
                 return;
@@ -116,5 +116,50 @@ namespace VaultExplorer.Common.Utils
         /// <summary>Whether the context asks for the vault or the folder to be read again.</summary>
         public static bool ContainsForceRefresh(IEDM_AsyncContext context) =>
             context != null && (context.IsForceRefreshNeeded() || context.IsForceFolderRefreshNeeded());
+
+        private static System.Func<bool> isEditorsLicense;
+
+        /// <summary>Keeps how to tell whether the explorer runs under an editor's licence (the plug-in's module hands it).</summary>
+        public static void SetIsEditorsLicenseValueFunction(System.Func<bool> function) => isEditorsLicense = function;
+
+        /// <summary>Whether the explorer runs under an editor's licence (no: until the module says how to tell).</summary>
+        public static bool IsEditorsLicense => isEditorsLicense?.Invoke() ?? false;
+
+        /// <summary>The vault's folder with the GUID (waiting for the vault); null when there is none.</summary>
+        public static IULB_Folder GetFolderByGUID(IEDMS_Vault vault, string folderGuid)
+        {
+            if (vault == null || string.IsNullOrEmpty(folderGuid))
+                return null;
+            var result = DXP.IEDMS_VaultHelper.GetFoldersByGUID(vault, folderGuid, false, new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsWait));
+            return result?.GetFirstFolder();
+        }
+
+        public static bool IsGuid(string text) => System.Guid.TryParse(text, out _);
+
+        /// <summary>A pause of the milliseconds (to let the vault apply a change).</summary>
+        public static System.Threading.Tasks.Task ShowDelay(int milliseconds) => System.Threading.Tasks.Task.Delay(milliseconds);
+
+        /// <summary>
+        /// The context with the navigation the vault state asks for: the folder, item and revision to
+        /// focus, the page and its size, whether filtered (nothing for no state).
+        /// </summary>
+        public static IEDM_AsyncContext GetNavigationParameters(VaultExplorer.Common.EventArguments.VaultStateEventArg state, IEDM_AsyncContext context)
+        {
+            if (state == null || context == null)
+                return context;
+            void Put(string name, string value)
+            {
+                if (!string.IsNullOrEmpty(value))
+                    context.SetParameter(name, value);
+            }
+            Put("Nav_FocusFolderGUID", state.FocusFolderGUID);
+            Put("Nav_FocusItemGUID", state.ItemGUID);
+            Put("Nav_FocusRevisionGUID", state.RevisionGUID);
+            Put("Nav_PageInFolder", state.PageInFolder.ToString());
+            Put("Nav_PageSize", state.PageSize.ToString());
+            if (state.Filtered)
+                Put("Nav_Filtered", bool.TrueString);
+            return context;
+        }
     }
 }

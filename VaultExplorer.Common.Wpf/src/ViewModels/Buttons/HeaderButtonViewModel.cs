@@ -7,8 +7,8 @@ namespace VaultExplorer.Common.Wpf.ViewModels.Buttons
 {
     /// <summary>
     /// A button of the folder details header: its id, caption and command. It shows while its
-    /// command can run for the state the header was last updated with (the command's predicate is
-    /// the button's visibility).
+    /// visibility handler allows the state the header was last updated with, else while its command
+    /// can run for it (the command's predicate is then the button's visibility).
     /// </summary>
     public class HeaderButtonViewModel : NotifyPropertyChangedBase, IButtonDescriptor
     {
@@ -20,7 +20,9 @@ namespace VaultExplorer.Common.Wpf.ViewModels.Buttons
 
         public ICommand Command { get; set; }
 
-        public bool IsVisible => Command?.CanExecute(state) ?? true;
+        public System.Func<IStateDescriptor, bool> IsVisibleHandler { get; set; }
+
+        public bool IsVisible => IsVisibleHandler != null ? IsVisibleHandler(state as IStateDescriptor) : Command?.CanExecute(state) ?? true;
 
         /// <summary>Takes the header's state and shows or hides the button for it.</summary>
         public void Update(object newState)
@@ -34,5 +36,10 @@ namespace VaultExplorer.Common.Wpf.ViewModels.Buttons
     public class HeaderPopupButtonViewModel : HeaderButtonViewModel
     {
         public ObservableCollection<MenuItemViewModel> ActionsMenu { get; } = new ObservableCollection<MenuItemViewModel>();
+    }
+
+    /// <summary>A header popup button shown as an icon (the explorer's add-component menu).</summary>
+    public class HeaderIconPopupButtonViewModel : HeaderPopupButtonViewModel
+    {
     }
 }

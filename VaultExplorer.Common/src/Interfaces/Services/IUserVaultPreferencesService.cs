@@ -21,6 +21,12 @@ namespace VaultExplorer.Common.Interfaces.Services
 
         List<string> GetAllExpandedFolderGuids(string vaultGuid);
 
+        /// <summary>Keeps the folder last selected in the vault.</summary>
+        void Save(string vaultGuid, string folderGuid);
+
+        /// <summary>Keeps the folder (when given) and the revision last selected in the vault.</summary>
+        void Save(string vaultGuid, string folderGuid, string revisionGuid);
+
         /// <summary>Keeps a node's expanded state.</summary>
         void Save(string vaultGuid, ITreeNode node);
 

@@ -69,6 +69,9 @@ namespace VaultExplorer.Common.Interfaces.UI
 
         void OnFinishLoading();
 
+        /// <summary>Lays the view out for the panels the next time it shows.</summary>
+        void QueueActionOnShow(TVaultExplorerPanelsSet panels);
+
         /// <summary>Shows the folder details again (cleared first when no vault is current).</summary>
         void Refresh();
 

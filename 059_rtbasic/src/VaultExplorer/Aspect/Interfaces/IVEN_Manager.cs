@@ -10,5 +10,7 @@ namespace VaultExplorer.Aspect.Interfaces
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IVEN_Manager
     {
+        /// <summary>A notification an aspect's frame takes to the manager.</summary>
+        void ReceiveNotification([MarshalAs(UnmanagedType.Interface)] IVaultExplorerNotification argNotification);
     }
 }

@@ -30,8 +30,8 @@ namespace VaultExplorer.Source_Code.Presenters
     {
         #region Plugins ID's
 
-        private static readonly string AdvancedSearchPluginID = VirtualFolders.AdvancedSearch.ToString();
-        private static readonly string PartRequestPluginID = VirtualFolders.PartRequest.ToString();
+        private static readonly string AdvancedSearchPluginID = VirtualFolders.AdvancedSearchFolder.ToString();
+        private static readonly string PartRequestPluginID = VirtualFolders.PartRequests.ToString();
 
         #endregion
 
@@ -434,7 +434,7 @@ namespace VaultExplorer.Source_Code.Presenters
             this.ModalVaultExplorer.SetVisible(false);
         }
 
-        public void HandleGuiManagerNotification(DXP.INotification notification)
+        public void HandleGuiManagerNotification(ITypedNotification notification)
         {
             if (this.PanelPresenter == null)
             {
@@ -450,7 +450,7 @@ namespace VaultExplorer.Source_Code.Presenters
             }
         }
 
-        public void NotifyModalVaultExplorer(DXP.INotification notification)
+        public void NotifyModalVaultExplorer(ITypedNotification notification)
         {
             if (this.PanelPresenter == null)
             {
@@ -562,7 +562,7 @@ namespace VaultExplorer.Source_Code.Presenters
             this.defferUpdateAction = () => { this.RefreshVaultsCommand(startFromDialog, action); };
         }
 
-        public void NotifyPanelVaultExplorer(DXP.INotification notification)
+        public void NotifyPanelVaultExplorer(ITypedNotification notification)
         {
             if (this.PanelPresenter == null || notification == null)
             {
@@ -597,7 +597,7 @@ namespace VaultExplorer.Source_Code.Presenters
 
         public bool IsPanelActive => (this.MainServerPanelForm?.IsActive).GetValueOrDefault();
 
-        private void HandleSystemNotification(DXP.INotification notification)
+        private void HandleSystemNotification(ITypedNotification notification)
         {
             int num = notification.GetNotificationCode();
             switch (num)

@@ -40,8 +40,6 @@ using VaultExplorer.Wpf;
 using VaultExplorer.Wpf.Enums;
 using VaultExplorer.Wpf.ViewModels;
 using Trace = VaultExplorer.Common.Managers.Logger;
-using TraceEventType = VaultExplorer.Common.Managers.TraceEventType;
-using TraceSwitch = VaultExplorer.Common.Managers.TraceSwitch;
 
 namespace VaultExplorer.Source_Code.Presenters
 {
@@ -1595,7 +1593,7 @@ namespace VaultExplorer.Source_Code.Presenters
         {
             if(e != null)
             {
-                if(e.AspectName == ProjectViewMode.ProjectManagement.ToString())
+                if(e.AspectName == ProjectViewMode.ProjectView.ToString())
                 {
                     var webBrowserGuid = webBrowserControl.Init(CurrentVault, currentFolder, currentContext);
                     webBrowserControl.SetState(webBrowserGuid, currentFolder);

@@ -9,7 +9,7 @@ using VaultExplorer.Source_Code.Classes.EventArguments;
 /// Relays host drag-and-drop callbacks as .NET events, casting each payload to IDragDropObject.
 /// </summary>
 [ClassInterface(ClassInterfaceType.AutoDispatch)]
-public class VaultExplorerDropTarget : SupportService, IDragDropTarget
+public partial class VaultExplorerDropTarget : SupportService, IDragDropTarget
 {
     public event EventHandler<DragDropEventArgs>? OnDragEnter;
 
@@ -53,7 +53,7 @@ public class VaultExplorerDropTarget : SupportService, IDragDropTarget
     }
 
     [DispId(2510)]
-    public void HandleDragPaint(object? argDragDropInfo, ItagMSG argMsg)
+    public void HandleDragPaint(object? argDragDropInfo, TMsg argMsg)
     {
     }
 
