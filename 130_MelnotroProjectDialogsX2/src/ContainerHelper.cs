@@ -7,8 +7,8 @@ namespace Melnotro.ProjectDialogs.X2
 {
     /// <summary>
     /// Registers the dialogs' providers over the host (one instance each): its defaults, session,
-    /// projects, version control, task dialogs, share manager, menus, icons, workspace, recent
-    /// projects and the mappers of its objects.
+    /// projects, version control, task dialogs, share manager, menus, icons, workspace, connection,
+    /// recent projects and the mappers of its objects.
     /// </summary>
     public static class ContainerHelper
     {
@@ -39,6 +39,7 @@ namespace Melnotro.ProjectDialogs.X2
             containerBuilder.RegisterType<ProjectTypeMapper>().As<IProjectTypeMapper>().SingleInstance();
             containerBuilder.RegisterType<IconProvider>().As<IIconProvider>().SingleInstance();
             containerBuilder.RegisterType<WorkspaceService>().As<IWorkspaceService>().SingleInstance();
+            containerBuilder.RegisterType<ActiveConnectionProvider>().As<IActiveConnectionProvider>().SingleInstance();
         }
     }
 }
