@@ -7,8 +7,8 @@ namespace PDNAnalyzer.Helpers
     /// Mesh algorithms the result models, contours and violation search call (no file of this part
     /// held them; written from their callers, as the older analyzer, part 296, has them in its
     /// MeshTools and current-direction helper): vertex and triangle neighbours, islands, peaks,
-    /// dashed paths, thin line strips and current direction arrows. Patches hold 1-based vertex
-    /// indexes.
+    /// dashed paths, thin line strips and current direction arrows. A result's patches hold 1-based
+    /// vertex indexes; the meshes made here (synthetic items) 0-based ones, as the mesh DTO reads them.
     /// </summary>
     public static class MeshHelper
     {
@@ -270,7 +270,7 @@ namespace PDNAnalyzer.Helpers
                 At(-0.5, -0.05), At(0.1, -0.05), At(0.1, 0.05), At(-0.5, 0.05),
                 At(0.1, -0.2), At(0.5, 0), At(0.1, 0.2)
             };
-            var triangles = new List<List<int>> { new List<int> { 1, 2, 3 }, new List<int> { 1, 3, 4 }, new List<int> { 5, 6, 7 } };
+            var triangles = new List<List<int>> { new List<int> { 0, 1, 2 }, new List<int> { 0, 2, 3 }, new List<int> { 4, 5, 6 } };
             return new Mesh(vertices, triangles);
         }
     }

@@ -90,7 +90,7 @@ namespace PDNAnalyzer.Helpers
             List<KeyValuePair<int, MeshContours>> contoursSimplified = new List<KeyValuePair<int, MeshContours>>(contours.Count);
             foreach (KeyValuePair<int, MeshContours> contour in contours)
             {
-                MeshContours simplified = contour.Value.GetSimplifiedContours();
+                MeshContours simplified = contour.Value.GetSimplifiedContours(2, 1500, 200000);
                 contoursSimplified.Add(new KeyValuePair<int, MeshContours>(contour.Key, simplified));
             }
             return contoursSimplified;

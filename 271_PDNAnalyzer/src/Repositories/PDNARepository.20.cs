@@ -197,7 +197,7 @@ namespace PDNAnalyzer.Repositories
             var pcbBound = board.BoundingRectangle();
             // The rectangle is shifted by the board-origin offsets and the mesh Z offset, so it
             // matches the coordinates the meshes were drawn with.
-            IntPointBoundRect displayRect = boundRect.ToDisplayRect(pcbBound, WhiteMeshZOffset, document.VisualisationSettings.XOffsetMils, document.VisualisationSettings.YOffsetMils);
+            IntPointBoundRect displayRect = boundRect.ToDisplayRect(pcbBound, WhiteMeshZOffset, document.VisualisationSettings.XOffsetMils, document.VisualisationSettings.YOffsetMils, 700, 700);
             board.GraphicalView_ZoomOnRect((int)(displayRect.MinX), (int)(displayRect.MinY), (int)(displayRect.MaxX), (int)(displayRect.MaxY));
         }
 
