@@ -17,7 +17,7 @@ namespace PDNAnalyzer.Extensions
         /// <summary>
         /// Returns null for a null or empty array instead of an empty legend.
         /// </summary>
-        public static ColorLegendDto ToJsonColorLegend(EquilineInfoItem[] items, IPDNADocument document)
+        public static ColorLegendDto ToJsonColorLegend(this EquilineInfoItem[] items, IPDNADocument document)
         {
             if (items == null)
             {
