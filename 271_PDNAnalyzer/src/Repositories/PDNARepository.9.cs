@@ -419,7 +419,7 @@ namespace PDNAnalyzer.Repositories
                 circle.Add(Vector3D.Vec3Create(x, y, 0));
             }
 
-            MeshContours circleOutline = new MeshContours(MeshContours.VectorsToPaths(new List<IList<Vector3D>> { circle}));
+            MeshContours circleOutline = new MeshContours(MeshContours.VectorsToPaths(new List<IList<Vector3D>> { circle}), null);
             // Index 0 holds one set of dash segments and index 1 the gaps, coloured black and
             // white below.
             Mesh[] meshRing = circleOutline.ToDashedContourMesh(3.0);
