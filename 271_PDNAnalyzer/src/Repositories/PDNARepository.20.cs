@@ -219,7 +219,7 @@ namespace PDNAnalyzer.Repositories
                 }
 
                 board.AddObjectToHighlightObjectList(board);
-                boardEx.SetState_Navigate_HighlightObjectListEx(new RT_Workspace.THighlightMethodSet(new THighlightMethod[1]), false, true, false);
+                boardEx.SetState_Navigate_HighlightObjectListEx(new RT_Workspace.THighlightMethodSet(new THighlightMethod[1]), false, true, false, true);
             }
         }
 
