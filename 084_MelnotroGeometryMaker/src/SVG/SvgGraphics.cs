@@ -24,7 +24,7 @@ using System.Numerics;
 /// svgDocument, and EndDraw joins them, so StartDraw must run before any drawing and EndDraw once
 /// at the end.
 /// </summary>
-public class SvgGraphics : I2DGraphics
+public class SvgGraphics : I2DGraphics, IDisposable
 {
     private readonly String filename;
     private readonly float svgWidth;

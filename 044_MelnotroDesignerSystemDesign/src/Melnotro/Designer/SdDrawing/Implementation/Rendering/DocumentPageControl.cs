@@ -230,7 +230,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
                 double width = Page.SheetProperties.Size.Width;
                 double height = Page.SheetProperties.Size.Height;
                 var bitmapCache = new Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker.PdfGraphics(graphics, this.textCachingService);
-                using var maker = new GeometryMaker.GeometryMaker(thickerLines: true);
+                using var maker = new GeometryMaker.GeometryMaker(true);
                 var rootGroup = maker.CreateOrFindGroup(null!, Page.IdString);
                 frame.RenderToGeometry(rootGroup);
                 zoneControl.RenderToGeometry(rootGroup);

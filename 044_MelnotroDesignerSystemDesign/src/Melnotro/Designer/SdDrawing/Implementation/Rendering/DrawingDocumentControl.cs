@@ -253,7 +253,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
                         control.ExportToSvg(temp, group);
                     }
 
-                    temp.Present(svg, new RawRectangleF(0, 0, (float)width, (float)height));
+                    temp.Present(svg, new RawRectangleF(0, 0, (float)width, (float)height), 1f);
                 }
             }
         }
