@@ -25,6 +25,8 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 using Melnotro.Infrastructure.Helpers;
 using Rt_SystemDesign;
+using FillStyle = Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle;
+using LineStyle = Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles.LineStyle;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Interfaces;
-using Common;
 
 namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation
 {

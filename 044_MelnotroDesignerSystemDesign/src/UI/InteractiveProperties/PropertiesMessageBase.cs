@@ -17,5 +17,13 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties
         }
 
         public object Sender { get; set; }
+
+        /// <summary>
+        /// A message that is also a view notification gives its view code; any other gives 0.
+        /// </summary>
+        int INotification.GetCode()
+        {
+            return this is IViewNotification viewNotification ? viewNotification.GetCode() : 0;
+        }
     }
 }

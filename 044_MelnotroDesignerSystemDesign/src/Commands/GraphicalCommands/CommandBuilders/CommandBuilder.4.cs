@@ -25,7 +25,6 @@ using Melnotro.Designer.SystemDesign.LogicalObjects.Editing;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Modules;
 using Melnotro.Designer.SystemDesign.Primitives.Implementation;
 using Melnotro.Designer.SystemDesign.Rendering;
 using Melnotro.Designer.SystemDesign.Serialization;

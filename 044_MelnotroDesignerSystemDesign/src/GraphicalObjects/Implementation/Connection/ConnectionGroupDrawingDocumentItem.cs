@@ -12,7 +12,6 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Special;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Wire;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Interfaces;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;

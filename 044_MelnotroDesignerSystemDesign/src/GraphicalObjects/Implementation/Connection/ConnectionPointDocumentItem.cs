@@ -8,7 +8,6 @@ using Melnotro.Designer.SystemDesign.Binding;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
-using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Wire;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Interfaces;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering;
 using Melnotro.Designer.SystemDesign.Implementation.Extensions;

@@ -19,7 +19,6 @@ using Melnotro.Designer.SystemDesign.Interfaces.Primitives;
 using Melnotro.Designer.SystemDesign.Interfaces.Primitives.Documents.Page.Items;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries;
-using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Modules;
 using Melnotro.Infrastructure.Composition;
 using RT_SystemDesign.UI;
 using Rt_SystemDesign;

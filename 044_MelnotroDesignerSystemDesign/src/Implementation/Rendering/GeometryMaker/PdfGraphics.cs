@@ -3,6 +3,7 @@ using Melnotro.Designer.SdDrawing.Interfaces.Graphics;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment;
 using Melnotro.Designer.SystemDesign.UI.Graphics.Font;
 using Melnotro.GeometryMaker;
+using Melnotro.GeometryMaker.GeometryItem;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using System;
@@ -39,7 +40,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             this.textCachingService = textCachingService;
         }
 
-        public void BeginGroup(GeometryItem.GeometryItemsGroup geometryGroup, string parameters)
+        public void BeginGroup(GeometryItemsGroup geometryGroup, string parameters)
         {
         }
 

@@ -9,7 +9,6 @@ using Melnotro.Designer.SystemDesign.Builders;
 using Melnotro.Designer.SystemDesign.Clipboard;
 using Melnotro.Designer.SystemDesign.ExternalData;
 using Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.IntegratedLibrary;
-using Melnotro.Designer.SystemDesign.External.Melnotro;
 using Melnotro.Designer.SystemDesign.External.Edp;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Messages;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ConnectionManagement;

@@ -4,7 +4,6 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
     using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items;
     using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
     using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
-    using UI.Graphics.Color;
     using UI.Graphics.Font;
     using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 

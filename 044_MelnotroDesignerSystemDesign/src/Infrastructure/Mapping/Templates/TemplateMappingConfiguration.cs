@@ -102,7 +102,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Templates
                 .AfterMap((primitive, item) =>
                 {
                     // The middle point must be set before the end points are edited. It is placed
-                    // straight below the centre, one radius away, so the arc has a point on its
+                    // straight above the centre (page Y grows upwards), one radius away, so the arc has a point on its
                     // circle before the extreme-point strategies run.
                     item.MiddlePoint = item.CenterPoint + new Vector(0, item.Radius);
 

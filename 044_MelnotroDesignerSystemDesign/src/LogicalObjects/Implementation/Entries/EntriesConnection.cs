@@ -2,6 +2,7 @@ using Melnotro.Designer.SystemDesign.Common;
 using Melnotro.Designer.SystemDesign.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.PhysicalConnections;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Interfaces;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -46,6 +47,15 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Entries
             => GetItems(LogicalObjectKind.PhysicalConnection).Cast<PhysicalConnection>();
 
         IEnumerable<PhysicalConnection> IContainer<PhysicalConnection>.Items => PhysicalConnections;
+
+        /// <summary>
+        /// An entries connection carries nothing of its own to copy: its entries belong to the
+        /// blocks it joins and its physical connections are objects of their own, so whoever
+        /// clones it sets those.
+        /// </summary>
+        public override void Assign(BaseLogicalObject source, Func<int> getId)
+        {
+        }
 
         /// <summary>
         /// Only a blank object with the new id is created here. The entries are not copied by this

@@ -1,5 +1,4 @@
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.PhysicalConnections;
-using Common;
 using RT_SystemDesign.ECO;
 using System;
 using System.Collections.Generic;

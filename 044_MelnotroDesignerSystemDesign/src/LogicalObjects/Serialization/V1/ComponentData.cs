@@ -42,12 +42,18 @@ internal class ComponentData : ParametrizedObjectData
         {
             TerminationType.CrimpFerrule => new Implementation.Components.CrimpFerruleComponent(Id, Order),
             TerminationType.WireTermination => new Implementation.Components.WireTerminationComponent(Id, Order),
-            _ => new Implementation.Components.Component(Id),
+            _ => CreateObject(),
         };
 
         SetDataToObject(obj);
         return obj;
     }
+
+    /// <summary>
+    /// The component a record without a termination type builds; the records of the termination
+    /// components (stored under their own type names) build theirs.
+    /// </summary>
+    protected virtual Implementation.Components.Component CreateObject() => new Implementation.Components.Component(Id);
 
     protected void GetDataFromObject(Implementation.Components.Component obj)
     {

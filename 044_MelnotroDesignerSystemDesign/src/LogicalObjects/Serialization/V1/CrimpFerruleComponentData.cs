@@ -10,6 +10,6 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1
     [LogicalItemTypeSerialization(nameof(CrimpFerruleComponent))]
     internal class CrimpFerruleComponentData : ComponentData
     {
-        protected override Component CreateObject() => new CrimpFerruleComponent(Id);
+        protected override Component CreateObject() => new CrimpFerruleComponent(Id, Order);
     }
 }

@@ -10,6 +10,6 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1
         /// Passing the stored Id keeps the rebuilt termination under the identity it was saved
         /// with, so references from other records still resolve.
         /// </summary>
-        protected override Component CreateObject() => new WireTerminationComponent(Id);
+        protected override Component CreateObject() => new WireTerminationComponent(Id, Order);
     }
 }

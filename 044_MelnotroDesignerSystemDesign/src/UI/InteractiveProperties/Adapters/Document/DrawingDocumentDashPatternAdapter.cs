@@ -5,6 +5,7 @@ using Melnotro.Infrastructure.Commands.Interfaces;
 using Rt_SystemDesign;
 using CommandContextWrapper = Melnotro.Infrastructure.Interfaces.IDocumentContext;
 using System.Linq.Expressions;
+using LineDashPatternPreset = Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles.LineDashPatternPreset;
 
 namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Document;
 

@@ -3,7 +3,6 @@ using Melnotro.Designer.SystemDesign.Commands.GraphicalCommands;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Arc.PointEditors;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Extensions;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
-using Melnotro.Designer.SystemDesign.Utils;
 using Melnotro.Infrastructure.Commands.PropertySets;
 using Rt_SystemDesign;
 

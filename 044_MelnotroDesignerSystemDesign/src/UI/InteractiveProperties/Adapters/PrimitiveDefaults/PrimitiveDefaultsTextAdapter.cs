@@ -1,6 +1,5 @@
 using Melnotro.Designer.SystemDesign.UI.Messaging.InteractiveProperties.Converters;
 using Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults;
-using Melnotro.Designer.SystemDesign.UI.Schematic.Primitives;
 using RT_ClientServerInterface;
 using Rt_SystemDesign;
 
