@@ -2,6 +2,4 @@
 namespace Melnotro.Controls.WPF.Extensions { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Extensions { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Common.Wpf.Components.Dialogs { internal static class NamespaceMarker { } }
-namespace VaultExplorer.Common.Wpf.ViewModels.Deletion { internal static class NamespaceMarker { } }
-namespace VaultExplorer.Source_Code.Utils { internal static class NamespaceMarker { } }
 namespace VaultExplorer.Source_Code.Views.Wpf { internal static class NamespaceMarker { } }

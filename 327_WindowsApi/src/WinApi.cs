@@ -55,6 +55,9 @@ public static partial class WinApi
     [return: MarshalAs(UnmanagedType.Bool)]
     public static extern bool SetDllDirectory(string lpPathName);
 
+    [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
+    public static extern uint GetShortPathName(string lpszLongPath, System.Text.StringBuilder lpszShortPath, uint cchBuffer);
+
     /// <summary>The map mode in which one logical unit is one device pixel.</summary>
     public const int MM_TEXT = 1;
 

@@ -7,6 +7,25 @@ namespace WindowsApi;
 
 public static class WinApiHelper
 {
+    /// <summary>The file's short (8.3) path; the path itself where the system gives none (or has no such call).</summary>
+    public static string GetShortFilePath(string path)
+    {
+        try
+        {
+            var buffer = new System.Text.StringBuilder(260);
+            var length = WinApi.GetShortPathName(path, buffer, (uint)buffer.Capacity);
+            return length == 0 || length > buffer.Capacity ? path : buffer.ToString();
+        }
+        catch (DllNotFoundException)
+        {
+            return path;
+        }
+        catch (EntryPointNotFoundException)
+        {
+            return path;
+        }
+    }
+
     /// <summary>
     /// Process messages for the current thread.
     /// </summary>

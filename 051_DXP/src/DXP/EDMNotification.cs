@@ -4,9 +4,10 @@ namespace DXP
 {
     /// <summary>
     /// A notification of the vault data (EDM) that the host broadcasts to its modules; its code
-    /// says what changed (3: refresh the vault explorer).
+    /// says what changed (3: refresh the vault explorer; 10: items deleted, their GUIDs in its
+    /// parameters, which its data gives).
     /// </summary>
-    public class EDMNotification : INotification
+    public class EDMNotification : INotification, ITypedNotification, IDataForEDM_Notification
     {
         private readonly int code;
 
@@ -23,6 +24,14 @@ namespace DXP
         }
 
         public string Parameters { get; }
+
+        public string GetNotificationType() => Consts.cEDM_Notification;
+
+        public int GetNotificationCode() => code;
+
+        public object GetNotificationData() => this;
+
+        public string GetDItemGUID() => Parameters ?? string.Empty;
 
         public string Description { get; }
 

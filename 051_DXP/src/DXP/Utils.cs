@@ -1524,6 +1524,20 @@ namespace DXP
                 PercentUpdate();
             }
         }
+        /// <summary>Sets the progress to the count (of the total) and shows it.</summary>
+        public static void PercentUpdateSetNumber(int argNumber)
+        {
+            if (!commandShowStatus)
+            {
+                return;
+            }
+            if (PercentActive())
+            {
+                // PercentUpdate adds one more, so one less than the count is stored.
+                CurrentPercentState().CurrentPercentCount = argNumber - 1;
+                PercentUpdate();
+            }
+        }
         public static void PercentUpdate()
         {
             if (!commandShowStatus)

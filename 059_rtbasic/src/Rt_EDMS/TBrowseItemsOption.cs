@@ -11,5 +11,7 @@ namespace Rt_EDMS
         bioThresholdTo16k,
         // A browse that stays in the vault it started in (the explorer's folder move, 321).
         evdBIO_RestrictBrowseToCurrentVault,
+        // The items browsed by their files' names (the modal explorer's default, 317).
+        FileName,
     }
 }

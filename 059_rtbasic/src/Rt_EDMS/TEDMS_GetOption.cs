@@ -29,5 +29,7 @@ namespace Rt_EDMS
         edmsgo_UseCachedOnly,
         // The items with their folder's path (the vault explorer's path box, 321).
         GET_OPTION_INCLUDE_FOLDER_PATH,
+        // The items without their use tracked (the explorer's soft delete, 317).
+        GetOption_NOTRACK,
     }
 }

@@ -46,5 +46,8 @@ namespace Rt_EDMS
         edmsvf_DontWait,
         // The template manager's: a change is made even while the multi-site replication holds a lock.
         efIgnoreMultiSiteReplicationLock,
+        // The explorer's (317): a search that tells cases apart, the trashed (soft deleted) objects too.
+        VaultFlg_CaseSensitiveSearch,
+        VaultFlg_Trashed,
     }
 }

@@ -32,6 +32,10 @@ namespace Rt_EDMS
         public TVaultExplorerPanelsSet(params TVaultExplorerPanels[] panels) : base(panels)
         {
         }
+
+        public TVaultExplorerPanelsSet(IEnumerable<TVaultExplorerPanels> panels) : base(panels)
+        {
+        }
     }
 
     /// <summary>How the modal explorer was closed.</summary>

@@ -395,7 +395,7 @@ public class Utils
         return client?.GetServerModuleByName(serverModuleName);
     }
 
-    private static RT_PartSearch.IPartSearchServer GetPartSearchServer() => GetServerModuleByName("Melnotro.Edp.PartSearch.Plugin") as RT_PartSearch.IPartSearchServer;
+    public static RT_PartSearch.IPartSearchServer GetPartSearchServer() => GetServerModuleByName("Melnotro.Edp.PartSearch.Plugin") as RT_PartSearch.IPartSearchServer;
 
     /// <remarks>Starts the server.</remarks>
     public static bool InitializePartSearchServer() => GetPartSearchServer() != null;

@@ -390,7 +390,7 @@ namespace CSharpPlugin
             }
 
             var filter = new TEDMS_VaultFlagSet(TEDMS_VaultFlag.VaultFlg_CaseSensitiveSearch, TEDMS_VaultFlag.VaultFlg_Trashed);
-            var result = vault.GetFoldersByGUID(projectFolderGuid, false, filter);
+            var result = IEDMS_VaultHelper.GetFoldersByGUID(vault, projectFolderGuid, false, filter);
             if (!result.GetResult().GetSuccess())
             {
                 MessageBox.ShowError(
@@ -440,8 +440,8 @@ namespace CSharpPlugin
             IULB_ItemsResult itemResult;
             try
             {
-                itemResult = vault.GetItemsByGUID(string.Join("|", itemGuids),
-                    itemGetFlags, firstItemGetResultFilter);
+                itemResult = IEDMS_VaultHelper.GetItemsByGUID(vault, string.Join("|", itemGuids),
+                    itemGetFlags, firstItemGetResultFilter, null, null);
                 itemResult.WaitUntilDone(300);
             }
             finally
@@ -452,8 +452,8 @@ namespace CSharpPlugin
             if (!itemResult.GetResult().GetSuccess())
                 return false;
 
-            items = itemResult.GetItems().AsEnumerable().ToList();
-            revisions = itemResult.GetItemRevisions().AsEnumerable().ToList();
+            items = itemResult.GetItems().AsEnumerable<IULB_Item>().ToList();
+            revisions = itemResult.GetItemRevisions().AsEnumerable<IULB_ItemRevision>().ToList();
 
             return true;
         }

@@ -15,6 +15,9 @@ namespace VaultExplorer.Common.Wpf.EventArguments
 
         public Key Key => Args.Key;
 
+        /// <summary>Whether a Ctrl key is held.</summary>
+        public bool IsControl => (Keyboard.Modifiers & ModifierKeys.Control) != 0;
+
         public bool Handled
         {
             get => Args.Handled;

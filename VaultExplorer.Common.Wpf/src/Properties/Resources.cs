@@ -20,5 +20,9 @@ namespace VaultExplorer.Common.Wpf.Properties
         public static string Column_Assignee => "Assignee";
 
         public static string Column_State => "State";
+
+        public static string Button_CreateOtherItem => "Create Other Item";
+
+        public static string Button_ImportLibrary => "Import Library";
     }
 }

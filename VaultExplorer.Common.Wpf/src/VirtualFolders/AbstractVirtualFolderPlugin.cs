@@ -18,7 +18,7 @@ namespace VaultExplorer.Common.VirtualFolders
     /// when first asked for; the vault and state the explorer hands it go to the view model, whose
     /// updates are raised as OnUpdate.
     /// </summary>
-    public abstract class AbstractVirtualFolderPlugin : IPluginVirtualFolder, IView, IViewWithHeaderPanel
+    public abstract class AbstractVirtualFolderPlugin : IPluginVirtualFolderView, IViewWithHeaderPanel
     {
         private AbstractVirtualFolderViewModel requestManager;
         private IView headerView;
@@ -98,5 +98,8 @@ namespace VaultExplorer.Common.VirtualFolders
         }
 
         public void SetState(IEDMS_Vault vault, object arg) => RequestManager.SetState(vault, arg);
+
+        /// <summary>The vault shown, with no state argument (the explorer shows the folder's view).</summary>
+        public void SetState(IEDMS_Vault vault) => SetState(vault, null);
     }
 }

@@ -46,7 +46,10 @@ namespace VaultExplorer.Common.NotificationEntities
 
         public IULB_ItemRevision Revision { get; set; }
 
-        public object Context { get; set; }
+        public IEDM_AsyncContext Context { get; set; }
+
+        /// <summary>What the notification carries on for the revision's details (the aspects' parameters).</summary>
+        public object Parameters { get; set; }
     }
 
     /// <summary>

@@ -41,5 +41,15 @@ namespace VaultExplorer.Common.Utils
                     yield return link;
             }
         }
+
+        /// <summary>The objects of a host list that are of the type.</summary>
+        public static System.Collections.Generic.IEnumerable<T> AsEnumerable<T>(this rt_basic.IInterfaceList list)
+        {
+            for (int i = 0, count = list == null ? 0 : DXP.EdmsExtensions.GetCount(list); i < count; i++)
+            {
+                if (DXP.EdmsExtensions.Get(list, i) is T value)
+                    yield return value;
+            }
+        }
     }
 }

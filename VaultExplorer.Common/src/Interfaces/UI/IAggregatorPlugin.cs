@@ -46,6 +46,9 @@ namespace VaultExplorer.Common.Interfaces.UI
         void SaveUserDefinedSettings(string presenterName, IEDM_AsyncContext context);
 
         void LoadUserDefinedSettings(string presenterName, IEDM_AsyncContext context);
+
+        /// <summary>Shows the header buttons (a virtual folder's) in the plug-in's header for an explorer.</summary>
+        void SetupButtons(string presenterName, System.Collections.Generic.IEnumerable<DynamicButtons.IButtonDescriptor> buttons);
     }
 
     /// <summary>An aggregator that brings a main tab: its name and the tab's model for an explorer.</summary>

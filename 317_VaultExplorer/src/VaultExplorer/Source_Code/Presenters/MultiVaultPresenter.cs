@@ -337,7 +337,7 @@ namespace VaultExplorer.Source_Code.Presenters
                 var selectedItems = this.CurrentActivePresenter.GetSelectedItems;
                 for (int i = 0; i < selectedItems.GetCount(); i++)
                 {
-                    parameterValue = (selectedItems.Get(i) as DXP.IULB_Item).GetGUID();
+                    parameterValue = (selectedItems.Get(i) as IULB_Item).GetGUID();
                     if (i == 0)
                     {
                         parameters.Add("ItemGUID", parameterValue);
@@ -351,7 +351,7 @@ namespace VaultExplorer.Source_Code.Presenters
                 var selectedRevisions = this.CurrentActivePresenter.GetSelectedRevisions;
                 for (int i = 0; i < selectedRevisions.GetCount(); i++)
                 {
-                    parameterValue = (selectedRevisions.Get(i) as DXP.IULB_ItemRevision).GetGUID();
+                    parameterValue = (selectedRevisions.Get(i) as IULB_ItemRevision).GetGUID();
                     if (i == 0)
                     {
                         parameters.Add("RevisionGUID", parameterValue);
@@ -396,7 +396,7 @@ namespace VaultExplorer.Source_Code.Presenters
         {
             if (this.DialogPresenter != null)
             {
-                this.DialogPresenter.BrowseItemsOptions = ((VaultExplorerForm)sender).BrowseItemsOptionSet;
+                this.DialogPresenter.BrowseItemsOptions = ((VaultExplorerForm)sender).BrowseItemsOptionSet.GetValueOrDefault();
             }
         }
 
@@ -421,7 +421,7 @@ namespace VaultExplorer.Source_Code.Presenters
                 this.customForm.OnSelectionChanged(this.CurrentActivePresenter.GetCurrentSelection());
             }
 
-            this.DialogPresenter.BrowseItemsOptions = new DXP.TBrowseItemsOptionSet(DXP.TBrowseItemsOption.FileName);
+            this.DialogPresenter.BrowseItemsOptions = new TBrowseItemsOptionSet(TBrowseItemsOption.FileName);
 
             this.DialogPresenter.IsDisabled = true;
             this.PanelPresenter.IsDisabled = false;
@@ -444,7 +444,7 @@ namespace VaultExplorer.Source_Code.Presenters
             int code = notification.GetNotificationCode();
             object notificationData = notification.GetNotificationData();
 
-            if (code == 0 && notificationData != null && DXP.IGUIManagerNotificationHelper.GetData(notificationData as DXP.IGUIManagerNotification).IndexOf("MNEDesignDataSubmitRequestVaultExplorer") > -1)
+            if (code == 0 && notificationData != null && (notificationData as IGUIManagerNotification)?.GetData().IndexOf("MNEDesignDataSubmitRequestVaultExplorer") > -1)
             {
                 this.ResetSearchHeader(this.PanelPresenter, resetVirtualFolderButtons: true);
             }
@@ -712,7 +712,7 @@ namespace VaultExplorer.Source_Code.Presenters
         {
             catalogs.Add(new AssemblyCatalog(Assembly.GetAssembly(typeof(ComponentCompositionService))));
             catalogs.Add(new AssemblyCatalog(Assembly.GetAssembly(typeof(PluginsManager))));
-            catalogs.Add(new AssemblyCatalog(Assembly.GetAssembly(typeof(WpfExternalForm))));
+            catalogs.Add(new AssemblyCatalog(Assembly.GetAssembly(typeof(VaultExplorer.Wpf.Views.MainViewDialog))));
             catalogs.Add(new AssemblyCatalog(Assembly.GetAssembly(typeof(ISearchService))));
         }
 

@@ -1857,8 +1857,9 @@ namespace VaultExplorer.Source_Code.Presenters
         {
             if (currentFolder == null)
                 return;
-            if (LibraryHelper.TryToChooseLibrary(LibraryHelper.SupportedLibraryFileExtensions.ToArray(), out string libraryPath))
+            if (LibraryHelper.TryToChooseLibrary(LibraryHelper.SupportedLibraryFileExtensions.ToArray(), false, string.Empty, out var libraryPaths) && libraryPaths.Length > 0)
             {
+                var libraryPath = libraryPaths[0];
                 var command = $@"Server=LibraryMigrator|Command=MigrateCurrentLibrary|LibraryPath={libraryPath}|FolderGUID={currentFolder.GetGUID()}";
                 DXP.Utils.MessageRouterSendCommandToModule("LibraryMigrator:MigrateCurrentLibrary", ref command, null);
             }

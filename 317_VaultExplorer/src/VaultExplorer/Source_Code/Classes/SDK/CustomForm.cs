@@ -99,7 +99,7 @@ public class CustomForm : SupportService, ICurrentSelection, ICustomForm
         // the user's last bounds.
         this.SaveSettings();
 
-        this.ModalAction?.SetModalActionResult(modalResult);
+        this.ModalAction?.SetModalActionResult((TModalActionResult)modalResult);
 
         this.OnModalClose?.Invoke(this, EventArgs.Empty);
 

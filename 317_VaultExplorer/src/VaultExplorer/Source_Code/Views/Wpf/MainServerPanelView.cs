@@ -41,7 +41,14 @@ namespace VaultExplorer.Source_Code.Views
         public void SetState_ActivateAspect(string argAspectName) =>
             OnActivateAspect?.Invoke(this, new AspectUpdateEventArgs { AspectName = argAspectName });
 
-        /// <summary>Brings the modal explorer's selection up to date with the panel's.</summary>
-        public void GetState_Selected() => OnGetStateSelected?.Invoke(this, EventArgs.Empty);
+        /// <summary>The state the explorer selected, "Name=Value|..." (VaultGUID, FolderGUID, ItemGUID, RevisionGUID ...).</summary>
+        public string StateSelected { get; set; }
+
+        /// <summary>The explorer's selection, brought up to date first.</summary>
+        public string GetState_Selected()
+        {
+            OnGetStateSelected?.Invoke(this, EventArgs.Empty);
+            return StateSelected;
+        }
     }
 }
