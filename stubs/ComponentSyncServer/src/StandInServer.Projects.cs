@@ -1,6 +1,8 @@
 // The projects and VCS services of the server stand-in (SOAP, in the session):
 //   /projects/projects.asmx  GetProjectByGuid   a managed project: its GUID, name and repository
 //                            GetProjects        all managed projects (GUID, HRID, name, description)
+//                            HasPermissionOnProject  whether the session's user may use a project: any
+//                                               rights on a project added, none on an unknown one
 //   /vcs/vcs.asmx            GetRepository      a VCS repository by its GUID
 // Projects and repositories are added through AddProject and AddRepository; an unknown GUID gives
 // a nil result.
@@ -42,6 +44,8 @@ namespace ComponentSyncServer
                         return projects.TryGetValue(arg("projectGuid") ?? "", out var project) ? Result(name, project) : Nil(name);
                     case "/projects/projects.asmx#GetProjects":
                         return Result(name, projects.Values.Select(p => new XElement(XName.Get("Project", Ns), p)));
+                    case "/projects/projects.asmx#HasPermissionOnProject":
+                        return Result(name, projects.ContainsKey(arg("projectGuid") ?? "") ? "true" : "false");
                     case "/vcs/vcs.asmx#GetRepository":
                         return repositories.TryGetValue(arg("repositoryGuid") ?? "", out var repository) ? Result(name, repository) : Nil(name);
                     default:

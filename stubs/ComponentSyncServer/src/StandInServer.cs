@@ -15,6 +15,7 @@
 //   POST /partsdata/api/...                          the parts data service (StandInServer.PartsData.cs)
 //   POST /platformapi/graphql                        the platform API, GraphQL (StandInServer.PlatformApi.cs)
 //   GET|POST|PUT /mcadcs/...                         the collaboration service (StandInServer.Collaboration.cs)
+//   /comments/v<version>/projects/...                the comments service, COMMENTS (StandInServer.Comments.cs)
 // An uploaded zip is unpacked into <imports folder>/<request id>/ and imported at once: the
 // event service then reports SUCCESS for it and the state is IDLE.
 using System;
@@ -135,6 +136,13 @@ namespace ComponentSyncServer
                     else
                         HandleCollaboration(path.Substring(CollaborationPath.Length), request, response);
                 }
+                else if (path.StartsWith(CommentsPath + "/", StringComparison.Ordinal))
+                {
+                    if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
+                        Write(response, 401, "application/json", "{\"Message\":\"Invalid session\"}");
+                    else
+                        HandleComments(path.Substring(CommentsPath.Length), request, response);
+                }
                 else if (path.StartsWith("/eis/", StringComparison.Ordinal))
                 {
                     if (request.Headers["Authorization"] != "AFSSessionID " + sessionId)
@@ -176,7 +184,9 @@ namespace ComponentSyncServer
                     result = Result(name,
                         EndPoint("VAULT", Address + "/vault/vault.asmx"),
                         EndPoint("EIS", Address + "/eis"),
-                        EndPoint("EDS", Address + "/eds/eds.asmx"));
+                        EndPoint("EDS", Address + "/eds/eds.asmx"),
+                        EndPoint("COMMENTS", Address + CommentsPath),
+                        EndPoint("PROJECTS", Address + "/projects/projects.asmx"));
                     break;
 
                 case "/servicediscovery/servicediscovery.asmx#Login":

@@ -28,5 +28,18 @@ namespace Melnotro.Tests.CommentsModule
             Assert.Contains("Host: view Comments added", output);
             Assert.Single(output.Split('\n').Where(line => line.Trim() == "Host: panel Comments visible"));
         }
+
+        // PlaceComment asks for the focused document through the host's native workspace library
+        // (060's EDP.GlobalVars.EDPWorkspace, loaded with kernel32's LoadLibrary), which Mono cannot load.
+        [Fact]
+        public void Place_comment_stops_at_the_native_workspace()
+        {
+            string plugin = HostRun.CopyPlugin("Melnotro.Comments.ServerModule.dll", dir);
+
+            var (code, output) = HostRun.Run(plugin, "Comments:PlaceComment");
+
+            Assert.True(code == 3, output);
+            Assert.Contains("Host: Comments:PlaceComment: failed: EntryPointNotFoundException: LoadLibrary", output);
+        }
     }
 }
