@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Melnotro.Designer.SdDrawing.Implementation.Extensions;
+using Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext;
 using Melnotro.Designer.SdDrawing.Implementation.Rendering.Items;
 using Melnotro.Designer.SdDrawing.Implementation.UI;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Media;
-using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Note;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using FontStyle = Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle;

@@ -1,7 +1,6 @@
 // An element of a note (a numbered line of text with its border), which no file of the tree held: written from its callers.
-using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.Note;
 
-namespace Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Note
+namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.Note
 {
     public class NoteElementItem
     {
