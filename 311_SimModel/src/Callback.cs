@@ -36,7 +36,7 @@ namespace SimModel
         {
             // The robot start/end messages and the cache update are sent only for schematic
             // components, not for other edit contexts.
-            if(context == TModelEditContext.CTX_SCH_COMPONENT)
+            if(context == TModelEditContext.eModelEditContext_Schematic)
             {
                 SendRobotMessage(component, ComponentEditingSessionStarts);
             }
@@ -57,7 +57,7 @@ namespace SimModel
                 // same as cancel.
                 if(result.GetValueOrDefault() && viewModel.IsModelSelected())
                 {
-                    if(context == TModelEditContext.CTX_SCH_COMPONENT)
+                    if(context == TModelEditContext.eModelEditContext_Schematic)
                     {
                         // Clear unused models from cache:
                         SimModelCacheImports.RemoveUnusedModels(implementation.GetState_OwnerSchDocument());
@@ -72,7 +72,7 @@ namespace SimModel
                 // Runs on success, cancel and exception alike, so the repository is cleaned up and
                 // the end message always follows the start message.
                 repository.CleanUp();
-                if(context == TModelEditContext.CTX_SCH_COMPONENT)
+                if(context == TModelEditContext.eModelEditContext_Schematic)
                 {
                     SendRobotMessage(component, ComponentEditingSessionEnds);
                     UpdateDataModel();
@@ -109,7 +109,7 @@ namespace SimModel
             }
 
             SendRobotMessage(component, ComponentEditingSessionStarts);
-            var repository = RepositoryFactory.GetRepository(implementation, component, TModelEditContext.CTX_SCH_COMPONENT);
+            var repository = RepositoryFactory.GetRepository(implementation, component, TModelEditContext.eModelEditContext_Schematic);
             try
             {
                 // Runs the same view model as the dialog but accepts at once, so missing

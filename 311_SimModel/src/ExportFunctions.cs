@@ -43,7 +43,7 @@ namespace SimModel
 
             // Create repository and view model
             IRepository repository = RepositoryFactory.GetRepository(implementation, component,
-                RT_IntegratedLibrary.TModelEditContext.CTX_SCH_COMPONENT);
+                RT_IntegratedLibrary.TModelEditContext.eModelEditContext_Schematic);
             try
             {
                 MainViewModel viewModel = new MainViewModel(repository, false);
@@ -87,7 +87,7 @@ namespace SimModel
 
             // Create repository and view model
             IRepository repository = RepositoryFactory.GetRepository(implementation, component,
-                RT_IntegratedLibrary.TModelEditContext.CTX_SCH_COMPONENT);
+                RT_IntegratedLibrary.TModelEditContext.eModelEditContext_Schematic);
             try
             {
                 MainViewModel viewModel = new MainViewModel(repository, false);
@@ -130,7 +130,7 @@ namespace SimModel
 
             // Create repository and view model
             IRepository repository = RepositoryFactory.GetRepository(implementation, component,
-                RT_IntegratedLibrary.TModelEditContext.CTX_SCH_COMPONENT);
+                RT_IntegratedLibrary.TModelEditContext.eModelEditContext_Schematic);
             try
             {
                 MainViewModel viewModel = new MainViewModel(repository, false);
@@ -250,7 +250,7 @@ namespace SimModel
 
             // Create repository and view model
             IRepository repository = RepositoryFactory.GetRepository(implementation, component,
-                RT_IntegratedLibrary.TModelEditContext.CTX_SCH_COMPONENT);
+                RT_IntegratedLibrary.TModelEditContext.eModelEditContext_Schematic);
             try
             {
                 MainViewModel viewModel = new MainViewModel(repository, false);

@@ -26,6 +26,12 @@ namespace Melnotro.Edp.PartSearch.Interfaces
 
         SupplyChain.ISupplyChainWpfView CreateSupplyChainWpfView(SupplyChain.ISupplyChainWpfViewModel viewModel);
         SupplyChain.ISupplyChainWpfViewModel CreateSupplyChainWpfViewModel(SupplyChain.SupplyChainWpfViewModelType type);
+        /// <summary>Shows the part search dialog with the options; the part chosen.</summary>
+        Models.PartSearchDialogModel ShowSelectPartWithOptionsDialog(SelectPartOptions options);
+
+        /// <summary>The parts a search with the options finds, each as a chosen part.</summary>
+        Task<List<Models.PartSearchDialogModel>> GetPartsWithOptionsAsync(SelectPartOptions options);
+
         Task<bool> CreateOrEditPclAsync(string vaultGuid, string itemGuid, string revisionGuid, IDictionary<string, string> componentParameters = null);
     }
 }

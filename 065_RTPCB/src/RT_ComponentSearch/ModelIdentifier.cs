@@ -10,5 +10,10 @@ namespace RT_ComponentSearch
     {
         [MarshalAs(UnmanagedType.BStr)]
         public string RevisionGUID;
+        // The simulation model editor (311) reads the chosen model's vault and item too.
+        [MarshalAs(UnmanagedType.BStr)]
+        public string VaultGUID;
+        [MarshalAs(UnmanagedType.BStr)]
+        public string ItemGUID;
     }
 }

@@ -56,5 +56,8 @@ namespace RT_IntegratedLibrary
         string GetComponentLocation([In, MarshalAs(UnmanagedType.BStr)] string argLibraryPath, [In, MarshalAs(UnmanagedType.BStr)] string argComponentName, [MarshalAs(UnmanagedType.BStr)] ref string argFoundLocation);
         void BrowseForComponentAndPart([MarshalAs(UnmanagedType.BStr)] ref string argLibReference, [MarshalAs(UnmanagedType.BStr)] ref string argLibraryRelationPath, [MarshalAs(UnmanagedType.BStr)] ref string argFootprintName,
             [MarshalAs(UnmanagedType.BStr)] ref string argSymbolReferenceLocation, [MarshalAs(UnmanagedType.BStr)] ref string argLibraryPath, [MarshalAs(UnmanagedType.BStr)] ref string argFootprintReferenceLocation, ref int argSelectedOption);
+        /// <summary>Lets the user pick a model of a simulation library file (311): true with its name and type when one was picked.</summary>
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool BrowseSimModelFromFile([In, MarshalAs(UnmanagedType.BStr)] string argFilePath, [MarshalAs(UnmanagedType.BStr)] ref string argModelName, ref int argModelType, [In, MarshalAs(UnmanagedType.BStr)] string argDataFileTypes);
     }
 }

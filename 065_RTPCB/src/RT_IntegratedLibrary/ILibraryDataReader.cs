@@ -13,6 +13,9 @@ namespace RT_IntegratedLibrary
         int Count();
         [return: MarshalAs(UnmanagedType.Interface)]
         ILibraryData Get(int argIndex);
+        /// <summary>The metadata of the library at the index (311 reads its file path before loading it).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ILibraryMetadata GetMetadata(int argIndex);
         [return: MarshalAs(UnmanagedType.Interface)]
         ILibraryComponentData GetComponentByDesignItemID([In, MarshalAs(UnmanagedType.BStr)] string argLibraryName, [In, MarshalAs(UnmanagedType.BStr)] string argTableName, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemID, [MarshalAs(UnmanagedType.I1)] bool argForceLoad);
         [return: MarshalAs(UnmanagedType.Interface)]

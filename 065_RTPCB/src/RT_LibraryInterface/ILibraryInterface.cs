@@ -48,5 +48,11 @@ namespace RT_LibraryInterface
         bool PlaceHWPartIntoSchematic_ExtPcb([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argParams, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemRevisionGUID);
         [return: MarshalAs(UnmanagedType.I1)]
         bool PlaceHWPartIntoPCB_ExtPcb([In, MarshalAs(UnmanagedType.BStr)] string argVaultGUID, [In, MarshalAs(UnmanagedType.BStr)] string argItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemGUID, [In, MarshalAs(UnmanagedType.BStr)] string argSelectedItemRevisionGUID, [In, MarshalAs(UnmanagedType.BStr)] string argRevisionGUID);
+        // The simulation model editor's (311) look-ups of a component's library and of its model's
+        // file, skipping the libraries not loaded when asked.
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FindComponentLibraryPathEx(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [MarshalAs(UnmanagedType.I1)] bool argIgnoreNotLoadedLibraries);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string FindModelLibraryPathEx(RT_Library.TLibIdentifierKind argLibIdentifierKind, [In, MarshalAs(UnmanagedType.BStr)] string argLibIdentifier, [In, MarshalAs(UnmanagedType.BStr)] string argDesignItemId, [In, MarshalAs(UnmanagedType.BStr)] string argModelName, [In, MarshalAs(UnmanagedType.BStr)] string argModelType, [MarshalAs(UnmanagedType.I1)] bool argIgnoreNotLoadedLibraries);
     }
 }

@@ -421,7 +421,9 @@ namespace RT_Workspace
                     {TSystemParameterKind.spkCurrentPartID, "CurrentPartID"},
                     {TSystemParameterKind.spkPartCount, "PartCount"},
                     {TSystemParameterKind.spkDisplayMode, "DisplayMode"},
-                    {TSystemParameterKind.spkDisplayModeCount, "DisplayModeCount"}
+                    {TSystemParameterKind.spkDisplayModeCount, "DisplayModeCount"},
+                    {TSystemParameterKind.Designator, "Designator"},
+                    {TSystemParameterKind.UniqueIDParameter, "UniqueID"}
                 });
 
             /// <summary>

@@ -1,6 +1,7 @@
 using Rt_EDMS;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace SimModel.Infrastructure;
@@ -53,7 +54,7 @@ public static class VaultAsyncExtensions
     public static async Task<IULB_ItemRevision> GetLastItemRevisionAsync(this IEDMS_Vault vault, string itemGuid)
     {
         // Continues on the captured context so callers on the UI thread resume there.
-        return (await vault.GetItemByGUID(itemGuid).GetItemRevisionsAsync().ConfigureAwait(continueOnCapturedContext: true)).GetLast();
+        return (await vault.ItemByGUID(itemGuid).GetItemRevisionsAsync().ConfigureAwait(continueOnCapturedContext: true)).GetLast();
     }
 
     /// <summary>
@@ -89,4 +90,37 @@ public static class VaultAsyncExtensions
         // Filters to simulation model items only before fetching.
         return (await vault.CreateFilter().WhereItemIsSimulationModel().GetItemsAsync().ConfigureAwait(continueOnCapturedContext: true)).ToEnumerable();
     }
+
+    // Written from their callers above: an item's revisions (oldest first) and the last of them,
+    // and a search of the vault's item revisions by content type.
+    private const string SimulationModelContentTypeGuid = "CB8A2ED6-E317-11DF-B822-12313F0024A2";
+
+    private static Task<List<IULB_ItemRevision>> GetItemRevisionsAsync(this IULB_Item item) =>
+        Task.Run(() => Melnotro.Dxp.Classes.InterfaceListExtensions.GetEnumerable<IULB_ItemRevision>(item.GetRevisions()).ToList());
+
+    private static IULB_ItemRevision GetLast(this List<IULB_ItemRevision> revisions) => revisions.LastOrDefault();
+
+    private sealed class ItemRevisionFilter
+    {
+        public ItemRevisionFilter(IEDMS_Vault vault) => Vault = vault;
+
+        public IEDMS_Vault Vault { get; }
+
+        public string ContentTypeGuid { get; set; } = string.Empty;
+    }
+
+    private static ItemRevisionFilter CreateFilter(this IEDMS_Vault vault) => new ItemRevisionFilter(vault);
+
+    private static ItemRevisionFilter WhereItemIsSimulationModel(this ItemRevisionFilter filter)
+    {
+        filter.ContentTypeGuid = SimulationModelContentTypeGuid;
+        return filter;
+    }
+
+    private static Task<IULB_ItemRevisionsResult> GetItemsAsync(this ItemRevisionFilter filter) =>
+        Task.Run(() => filter.Vault.SearchItemRevisions(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
+            filter.ContentTypeGuid, string.Empty, string.Empty, int.MaxValue, default(TEDMS_VaultFlags), null, null));
+
+    private static IEnumerable<IULB_ItemRevision> ToEnumerable(this IULB_ItemRevisionsResult result) =>
+        result == null ? Enumerable.Empty<IULB_ItemRevision>() : Enumerable.Range(0, result.GetItemRevisionCount()).Select(result.GetItemRevision);
 }

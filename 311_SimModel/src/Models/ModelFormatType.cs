@@ -18,6 +18,9 @@ namespace SimModel.Models
         /// <summary>
         /// The PSpice format.
         /// </summary>
-        PSpice
+        PSpice,
+
+        // A syntax the editor does not know (read from a model's text).
+        Unknown
     }
 }

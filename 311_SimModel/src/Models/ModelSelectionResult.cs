@@ -9,7 +9,7 @@ public struct ModelSelectionResult
 {
     public static ModelSelectionResult EmptyResult { get; } = new ModelSelectionResult(false, string.Empty, -1, string.Empty, string.Empty, null);
     
-    public ModelSelectionResult(bool success, string modelName, int modelType, string modelPath, string libraryIdentifier, SimImplementationFile implementationFile, string designItemId = "")
+    public ModelSelectionResult(bool success, string modelName, int modelType, string modelPath, string libraryIdentifier = "", SimImplementationFile implementationFile = null, string designItemId = "")
     {
         Success = success;
         ModelName = modelName;

@@ -57,7 +57,7 @@ public static class SimulationGenericsHandler
             integLibraryManager.ModelCount(componentName, "Simulation Generic Components.IntLib", "SIM") <= 0) 
             return string.Empty;
         
-        modelName = integLibraryManager.ModelName(componentName, "Simulation Generic Components.IntLib", "SIM");
+        modelName = integLibraryManager.ModelName(componentName, "Simulation Generic Components.IntLib", "SIM", 0);
         modelNamesByCompNames.Add(componentName, modelName);
         return modelName;
     }

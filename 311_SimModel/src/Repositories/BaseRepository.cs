@@ -31,6 +31,15 @@ namespace SimModel.Repositories
 
         protected ImplementationData ImplementationData { get; }
 
+        // Written from its callers: the library edit contexts (a model file is then loaded as a
+        // library one) and the document kinds of libraries whose models are not listed.
+        public BaseRepository(ImplementationData implementationData)
+        {
+            this.ImplementationData = implementationData;
+            this.libraryContext = new[] { TModelEditContext.eModelEditContext_Library, TModelEditContext.eModelEditContext_MelnotroLibrary };
+            this.excludedLib = new[] { "PCBLIB", "PCB3DLIB", "DBLIB", "SVNDBLIB" };
+        }
+
         protected TModelEditContext? Context { get; set; }
 
         public virtual string GetDialogCaption()
@@ -236,7 +245,7 @@ namespace SimModel.Repositories
 
         public IList<ParameterModel> GetStressParameters(IImplementationDataSource dataSource, SmokeDeviceType deviceType)
         {
-            var parameters = this.ImplementationData.GetStressParametersByDeviceType(deviceType, setDefaults: true);
+            var parameters = this.ImplementationData.GetStressParametersByDeviceType(deviceType, resetParameterValues: true);
             return this.FromParameterDictionary(dataSource, parameters, ParameterModelType.Stress);
         }
 
@@ -505,7 +514,7 @@ namespace SimModel.Repositories
                 if (!isPCBLibrary)
                 {
                     var data = dataReader.Get(idx);
-                    if (data.Kind() != TLibraryType.ICLibrary)
+                    if (data.Kind() != TLibraryType.eLibDatabase)
                     {
                         librariesList.Add(new LibraryModel(data.Name(), data.FilePath(), data.Kind(), null));
                     }
@@ -646,7 +655,7 @@ namespace SimModel.Repositories
         {
             List<string> parts = new List<string>();
 
-            StringUtils.ExtractStrings(new[] { ',' }, new[] { ' ' }, excludedParts, parts);
+            SimModel.Infrastructure.StringUtils.ExtractStrings(new[] { ',' }, new[] { ' ' }, excludedParts, parts);
 
             foreach (var pin in this.ImplementationData.ComponentPinList)
             {

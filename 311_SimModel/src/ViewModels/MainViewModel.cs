@@ -707,9 +707,9 @@ namespace SimModel.ViewModels
         private void SetAvailableStressDeviceTypes()
         {
             List<SmokeDeviceType> deviceTypes = new List<SmokeDeviceType>();
-            // Relies on the enum values from Unknown to KeyboardControlledSwitch being contiguous,
+            // Relies on the enum values from Unknown to DoubleTransformer being contiguous,
             // since every integer in that range is listed.
-            for (SmokeDeviceType type = SmokeDeviceType.Unknown; type <= SmokeDeviceType.KeyboardControlledSwitch; type++)
+            for (SmokeDeviceType type = SmokeDeviceType.Unknown; type <= SmokeDeviceType.DoubleTransformer; type++)
             {
                 deviceTypes.Add(type);
             }
@@ -874,7 +874,7 @@ namespace SimModel.ViewModels
         {
             // Only a Default source is inferred here, and an explicitly attached source is kept.
             // The checks run in priority order, and the first match wins.
-            if (AttachedModelSource.Source != Models.ModelSource.Default)
+            if (AttachedModelSource.Source != Models.AttachedModelSource.Default.Source)
             {
                 return;
             }

@@ -68,5 +68,14 @@ namespace Melnotro.Controls.Wpf.Dialogs
             OnPropertyChanged(propertyName);
             return true;
         }
+
+        /// <summary>As <see cref="Set{T}"/>, then runs <paramref name="onChanged"/> when the value changed.</summary>
+        protected bool SetAndRun<T>(ref T field, T value, Action onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!Set(ref field, value, propertyName))
+                return false;
+            onChanged?.Invoke();
+            return true;
+        }
     }
 }

@@ -29,7 +29,8 @@ namespace Host
         /// <summary>The client's options (HostOptionsManager).</summary>
         public IOptionsManager GetOptionsManager() => optionsManager;
 
-        public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory;
+        // The host names its folders with a closing separator (callers append file names to them).
+        public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>The program's key below HKEY_CURRENT_USER, under which plug-ins keep their settings.</summary>
         public String SpecialKey_SoftwareMelnotroAppDXP() => @"Software\Melnotro\Host";

@@ -44,7 +44,12 @@ namespace Host
         {
             var call = (IMethodCallMessage)message;
             if (members.TryGetValue(call.MethodName, out var member))
+            {
+                // A ref argument comes back as it left (an iterator's filter set is the caller's to use again).
+                if (Array.Exists(call.MethodBase.GetParameters(), p => p.ParameterType.IsByRef && !p.IsOut))
+                    return new ReturnMessage(member(call.InArgs), call.Args, call.Args.Length, call.LogicalCallContext, call);
                 return new ReturnMessage(member(call.InArgs), null, 0, call.LogicalCallContext, call);
+            }
             if (fallback != null)
             {
                 // The fallback gets every argument by position; a ref argument comes back as it left.

@@ -186,7 +186,7 @@ namespace SimModel.DataModels.ImplementationsData
 
         protected List<ISch_Pin> GetPins(ISch_Component schComponent)
         {
-            const TObjectId pinObjectId = TObjectId.eSchPin;
+            const TObjectId pinObjectId = TObjectId.ePin;
             List<ISch_Pin> pins = new List<ISch_Pin>();
             TObjectSet filterObjectSet = new TObjectSet(pinObjectId);
             ISch_Iterator iterator = schComponent.SchIterator_Create();

@@ -70,8 +70,8 @@ namespace SimModel.DataModels.ImplementationsData
             FullFilename = string.Empty;
             ModelLoaded = FindModel();
             // FileType is decided from the found model text alone: text starting with .SUBCKT in
-            // any case is Ckt, anything else, including empty text when nothing was found, is Mdl.
-            FileType = ModelText?.StartsWith(KeySubckt, StringComparison.OrdinalIgnoreCase) == true ? ModelFileType.Ckt : ModelFileType.Mdl;
+            // any case is Subckt, anything else, including empty text when nothing was found, is Model.
+            FileType = ModelText?.StartsWith(KeySubckt, StringComparison.OrdinalIgnoreCase) == true ? ModelFileType.Subckt : ModelFileType.Model;
         }
 
         private bool FindModel()
@@ -162,7 +162,7 @@ namespace SimModel.DataModels.ImplementationsData
             RT_Workspace.IDocument? model_document = sch_project?.DM_DocumentFlattened();
             // For a project object the flattened document is replaced by the document of the
             // current view, compiled before the cache is queried.
-            if (sch_project is not null && sch_project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.Project_Object)
+            if (sch_project is not null && sch_project.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectBoardLevel)
             {
                 string filename = DXP.GlobalVars.Client?.GetCurrentView()?.GetOwnerDocument()?.GetFileName();
                 model_document = sch_project.DM_GetDocumentFromPath(filename);
@@ -215,8 +215,8 @@ namespace SimModel.DataModels.ImplementationsData
             // wins.
             foreach (string datafileKind in new[] { "mdl", "ckt", "lb" })
             {
-                string FoundIn = integratedLibraryManager.FindDatafileEntitySourceDatafilePathEx(RT_Library.TLibIdentifierKind.eLibIdentifierKindLibPath, libraryPath, ModelName, datafileKind, this.UseIntAndDBLibrary, this.IgnoreNotLoadedLibraries);
-                string modelFilePath = integratedLibraryManager.FindDatafileEntityDatafilePathEx(RT_Library.TLibIdentifierKind.eLibIdentifierKindLibPath, libraryPath, ModelName, datafileKind, UseIntAndDBLibrary, IgnoreNotLoadedLibraries);
+                string FoundIn = integratedLibraryManager.FindDatafileEntitySourceDatafilePathEx(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath, libraryPath, ModelName, datafileKind, this.UseIntAndDBLibrary, this.IgnoreNotLoadedLibraries);
+                string modelFilePath = integratedLibraryManager.FindDatafileEntityDatafilePathEx(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath, libraryPath, ModelName, datafileKind, UseIntAndDBLibrary, IgnoreNotLoadedLibraries);
                 if (!VfsImports.FileExists(modelFilePath)) continue;
                 string ModelFileText = SimSupportImports.GetModelFileText(modelFilePath);
                 if (string.IsNullOrEmpty(ModelFileText)) continue;

@@ -8,8 +8,8 @@ namespace SimModel.DataModels.ImplementationsData
     {
         public ParameterData()
         {
-            ParameterType = Rt_Schematic.TParameterType.eString;
-            ReadOnlyState = Rt_Schematic.TParameter_ReadOnlyState.eNormal;
+            ParameterType = Rt_Schematic.TParameterType.eParameterType_String;
+            ReadOnlyState = Rt_Schematic.TParameter_ReadOnlyState.eReadOnly_None;
             IsComponentParameter = false;
             IsMainParameter = false;
         }

@@ -80,7 +80,7 @@ public class SchRepository : BaseRepository
             // model and its library path.
             if (integratedLibraryManager is not null && integratedLibraryManager.ModelCount(itemId, modelLocation, "SIM") > 0)
             {
-                var kind = TLibIdentifierKind.eLibIKFileName;
+                var kind = TLibIdentifierKind.eLibIdentifierKind_NameWithType;
                 name = integratedLibraryManager.ModelName(itemId, modelLocation, "SIM", 0);
                 libraryPath = integratedLibraryManager.FindModelLibraryPath(kind, modelLocation, itemId, name, "SIM");
             }
@@ -186,7 +186,7 @@ public class SchRepository : BaseRepository
         // An empty revision GUID means the latest revision of the item; otherwise the exact
         // revision is used.
         var itemRevision = string.IsNullOrEmpty(revisionGuid) ? Vault?.GetLastItemRevision(itemGuid) : Vault?.ItemRevisionByGUID(revisionGuid);
-        var fileResult = EDP.Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(Vault, itemRevision, TULB_ReleasedFileType.eULB_SimulationModel);
+        var fileResult = EDP.Utils.GetEDMS_VaultFileCache().GetItemRevisionCachedFilesPath(Vault, itemRevision, TULB_ReleasedFileType.eReleasedFileType_Released);
         if (fileResult.GetSuccess())
         {
             string filePath = fileResult.GetFilePath();

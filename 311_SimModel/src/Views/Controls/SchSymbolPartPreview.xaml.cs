@@ -114,7 +114,7 @@ namespace SimModel.Views.Controls
             // If the factory cannot create an empty component, a full replica is used, with
             // comment and parameters included.
             ISch_Component result = SCH.GlobalVars.SchServer?
-                .SchObjectFactory(TObjectId.eComponent, TObjectCreationMode.eCreate_Default) as ISch_Component;
+                .SchObjectFactory(TObjectId.eSchComponent, TObjectCreationMode.eCreate_Default) as ISch_Component;
             if(result == null)
             {
                 return component.Replicate() as ISch_Component;
@@ -132,17 +132,17 @@ namespace SimModel.Views.Controls
             var iterator = component.SchIterator_Create();
             try
             {
-                TObjectSet objectSet = default(TObjectSet);
+                Rt_Schematic.TObjectSet objectSet = default(Rt_Schematic.TObjectSet);
 
-                // Copy all primitives except user data (id = 27) and param set (id = 25), because they are not
+                // Copy all primitives except the parameters (id = 27) and parameter sets (id = 28), because they are not
                 // part of schematic symbol, but part of schematic component
-                for (var objectId = TObjectId.eAdvancedPlacementPropertyContainer;
-                     objectId < TObjectId.eMAX_OBJECT_ID;
+                for (var objectId = TObjectId.eFirstObjectID;
+                     objectId < TObjectId.eLastObjectId;
                      objectId++)
                 {
                     // Advanced placement properties and parameter sets are skipped because they
                     // belong to the component, not the symbol.
-                    if (objectId != TObjectId.eAdvancedPlacementProperties && objectId != TObjectId.eParameterSet)
+                    if (objectId != TObjectId.eParameter && objectId != TObjectId.eParameterSet)
                     {
                         objectSet.Set(objectId);
                     }

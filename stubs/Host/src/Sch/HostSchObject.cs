@@ -77,6 +77,12 @@ namespace Host
                     var implementation = new HostSchObject(TObjectId.eImplementation);
                     Children.Add(implementation);
                     return implementation.Proxy;
+                case "GetState_ImplementationCurrentByModelType":
+                    // The component's current implementation of the model type (SetState_ModelType, SetState_IsCurrent).
+                    return Children.FirstOrDefault(c => c.Id == TObjectId.eImplementation && Equals(c.Get("ModelType"), args[0]) && Equals(c.Get("IsCurrent"), true))?.Proxy;
+                case "GetState_SchParameterByName":
+                    // An object's parameter by name (any case); none: null.
+                    return Children.FirstOrDefault(c => c.Id == TObjectId.eParameter && String.Equals(c.Get("Name") as String, (String)args[0], StringComparison.OrdinalIgnoreCase))?.Proxy;
                 case "GetState_SchDesignator":
                     return Children.First(c => c.Id == TObjectId.eDesignator).Proxy;
                 case "FullPartDesignator":

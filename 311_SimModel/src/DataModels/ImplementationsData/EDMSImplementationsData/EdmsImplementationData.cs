@@ -54,7 +54,7 @@ namespace SimModel.DataModels.ImplementationsData.EDMSImplementationsData
 
         public override void FillImplementationData()
         {
-            ComponentLibIdentifierKind = TLibIdentifierKind.LibIdKind_VaultGUID;
+            ComponentLibIdentifierKind = TLibIdentifierKind.eLibIdentifierKind_VaultName;
             // Without a vault, the source library name and identifier stay unset while the design
             // item id is still taken from the revision.
             if (Vault != null)
@@ -88,8 +88,8 @@ namespace SimModel.DataModels.ImplementationsData.EDMSImplementationsData
                 var currParam = new ParameterData();
                 currParam.Name = ItemRevision.GetParameterName(i);
                 currParam.Value = ItemRevision.GetParameterValue(i);
-                currParam.ParameterType = TParameterType.String;
-                currParam.ReadOnlyState = TParameter_ReadOnlyState.NotReadOnly;
+                currParam.ParameterType = TParameterType.eParameterType_String;
+                currParam.ReadOnlyState = TParameter_ReadOnlyState.eReadOnly_None;
                 currParam.IsComponentParameter = true;
                 Parameters.AddParameter(currParam);
             }
@@ -119,7 +119,7 @@ namespace SimModel.DataModels.ImplementationsData.EDMSImplementationsData
                     var currParamData = new ParameterData();
                     currParamData.Name = currParamName;
                     currParamData.Value = currParamValue;
-                    currParamData.ParameterType = TParameterType.String;
+                    currParamData.ParameterType = TParameterType.eParameterType_String;
                     currParamData.IsComponentParameter = false;
                     Parameters.AddParameter(currParamData);
                 }

@@ -64,8 +64,8 @@ namespace SimModel.DataModels.ImplementationsData.EDMSImplementationsData
                     Parameters.AddParameter(paramData);
                 }
                 paramData.Value = currParam.Value;
-                paramData.ParameterType = TParameterType.String;
-                paramData.ReadOnlyState = TParameter_ReadOnlyState.NotReadOnly;
+                paramData.ParameterType = TParameterType.eParameterType_String;
+                paramData.ReadOnlyState = TParameter_ReadOnlyState.eReadOnly_None;
                 paramData.IsComponentParameter = false;
             }
         }
@@ -116,8 +116,8 @@ namespace SimModel.DataModels.ImplementationsData.EDMSImplementationsData
         public EdmsInternalImplementationData(SimImplementationFile implementationFile)
         {
             this.implementationFile = implementationFile;
-            // There is no component, so the library identifier kind is marked Invalid.
-            ComponentLibIdentifierKind = TLibIdentifierKind.LibIdKind_Invalid;
+            // There is no component, so the library identifier kind is marked as having none.
+            ComponentLibIdentifierKind = TLibIdentifierKind.eLibIdentifierKind_HasNoLibIdentifier;
         }
 
         public override void LoadModelFile(bool useComponentLibrary, string libraryIdentifier, string modelName, string modelLocation, bool useIntOrDbLibrary)

@@ -99,7 +99,7 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
             SimImplementation.ClearAllDatafileLinks();
             if (ModelFile != null)
             {
-                string modelFileExt = (ModelFile.FileType == EmModelFileType.Model) ?
+                string modelFileExt = (ModelFile.FileType == ModelFileType.Model) ?
                     "mdl" :
                     "ckt";
                 SimImplementation.AddDataFileLink(ModelName, ModelLocation, modelFileExt);
@@ -167,8 +167,8 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
                     // Comment, Designator and the unique-ID parameter are system parameters and
                     // are never moved or rewritten here.
                     if (!(StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "Comment") || 
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
                     {
                         var paramData = UpdatedParameters.GetByName(currParam.GetState_Name());
 
@@ -241,14 +241,14 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
             }
 
             // AddParameter() methods have to be called in the following order, because it causes the parameters to be ordered in this way.
-            AddUniqueModelParameter("Kind", ModelKind, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("SubKind", ModelSubKind, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("Spice Prefix", ModelPrefix, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("Excluded Parts", ExcludedParts, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("Netlist", ModelNetlist, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("Syntax", Syntax, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
-            AddUniqueModelParameter("SimulationCacheLocation", ModelCacheLocation, TParameterType.String, TParameter_ReadOnlyState.ReadOnly_Blocking, implParameters, simImpl);
-            AddUniqueModelParameter("Source", Source, TParameterType.String, TParameter_ReadOnlyState.NotReadOnly, implParameters, simImpl);
+            AddUniqueModelParameter("Kind", ModelKind, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("SubKind", ModelSubKind, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("Spice Prefix", ModelPrefix, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("Excluded Parts", ExcludedParts, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("Netlist", ModelNetlist, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("Syntax", Syntax, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
+            AddUniqueModelParameter("SimulationCacheLocation", ModelCacheLocation, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_NameAndValue, implParameters, simImpl);
+            AddUniqueModelParameter("Source", Source, TParameterType.eParameterType_String, TParameter_ReadOnlyState.eReadOnly_None, implParameters, simImpl);
             // Each edited parameter is written to its target container. AddUniqueModelParameter
             // reuses a parameter of the same name from the collected list, so a name is never
             // created twice.
@@ -275,7 +275,7 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
         {
             // The filter holds only parameter objects, and depth is limited to the first level so
             // nested objects are skipped.
-            var textFilter = new TObjectSet(new TObjectId[] { TObjectId.eParameter });
+            var textFilter = new Rt_Schematic.TObjectSet(new TObjectId[] { TObjectId.eParameter });
             var iter = component.SchIterator_Create();
             iter.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
             iter.AddFilter_ObjectSet(ref textFilter);
@@ -290,8 +290,8 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
                     if (ImplementationDataUtils.Supports<ISch_Parameter>(schObject, out currParam))
                     {
                         if (!(StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "Comment") ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
                         { 
                             var currParamData = new ParameterData();
                             currParamData.Name = currParam.GetState_Name();
@@ -494,7 +494,7 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
         {
             // Server library components have no attached STRESS model, so stress data is stored as
             // prefixed parameters on the implementation itself.
-            if (Context == TModelEditContext.eContext_ServerLibraryComponent)
+            if (Context == TModelEditContext.eModelEditContext_MelnotroLibrary)
             {
                 SaveStressParametersToServerSimModel();
                 return;
@@ -530,13 +530,13 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
             }
 
             string name = StressUtils.GetSmokeDeviceTypeName(StressDeviceType);
-            implementation.AddParameter(TParameterType.String, "Stress DeviceType", name);
-            implementation.AddParameter(TParameterType.String, "Stress PortMap", StressMap);
+            implementation.AddParameter(TParameterType.eParameterType_String, "Stress DeviceType", name);
+            implementation.AddParameter(TParameterType.eParameterType_String, "Stress PortMap", StressMap);
 
             foreach (ParameterData param in StressParameters.Values)
             {
                 string paramName = "Stress " + param.Name;
-                implementation.AddParameter(TParameterType.String, paramName, param.Value);
+                implementation.AddParameter(TParameterType.eParameterType_String, paramName, param.Value);
                 UpdateSmokeParameterInComponent(param);
             }
         }
@@ -554,8 +554,8 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
                 {
                     component = Component.AddSchParameter();
                     component.SetState_Name(param.Name);
-                    component.SetState_ParamType(TParameterType.String);
-                    component.SetState_ReadOnlyState(TParameter_ReadOnlyState.NotReadOnly);
+                    component.SetState_ParamType(TParameterType.eParameterType_String);
+                    component.SetState_ReadOnlyState(TParameter_ReadOnlyState.eReadOnly_None);
                 }
                 component.SetState_Text(param.Value);
             }
@@ -570,7 +570,7 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
         {
             // Server library components keep stress data as parameters, not as a STRESS model, so
             // there is nothing to remove.
-            if (Context == TModelEditContext.eContext_ServerLibraryComponent)
+            if (Context == TModelEditContext.eModelEditContext_MelnotroLibrary)
             {
                 return;
             }

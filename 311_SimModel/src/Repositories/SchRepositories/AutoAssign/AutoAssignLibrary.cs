@@ -41,7 +41,7 @@ public class AutoAssignLibrary : AutoAssignBase
                         var modelName = lim.ModelName(componentName, libraryFile, "SIM", modelIndex);
                         if (!string.IsNullOrEmpty(modelName))
                         {
-                            var modelPath = lim.FindModelLibraryPath(TLibIdentifierKind.eLibIKFileName, libraryFile, componentName, modelName, "SIM");
+                            var modelPath = lim.FindModelLibraryPath(TLibIdentifierKind.eLibIdentifierKind_NameWithType, libraryFile, componentName, modelName, "SIM");
                             if (!string.IsNullOrEmpty(modelPath))
                             {
                                 this.AddInfoToResultList(ref result, componentName, modelName, modelPath, libName);

@@ -86,7 +86,7 @@ namespace SimModel.Repositories.SchRepositories.AutoAssign
 
             foreach (var revision in revisions)
             {
-                string nameAndDescription = DXP.Utils.GetRevisionDisplayName(revision, displayRev: false);
+                string nameAndDescription = DXP.Utils.GetRevisionDisplayName(revision, includeRevisionId: false);
 
                 if (string.IsNullOrEmpty(nameAndDescription))
                 {
