@@ -421,9 +421,7 @@ namespace RT_Workspace
                     {TSystemParameterKind.spkCurrentPartID, "CurrentPartID"},
                     {TSystemParameterKind.spkPartCount, "PartCount"},
                     {TSystemParameterKind.spkDisplayMode, "DisplayMode"},
-                    {TSystemParameterKind.spkDisplayModeCount, "DisplayModeCount"},
-                    {TSystemParameterKind.Designator, "Designator"},
-                    {TSystemParameterKind.UniqueIDParameter, "UniqueID"}
+                    {TSystemParameterKind.spkDisplayModeCount, "DisplayModeCount"}
                 });
 
             /// <summary>

@@ -919,12 +919,7 @@ namespace RT_Workspace
 		spkCurrentPartID = 61,
 		spkPartCount = 62,
 		spkDisplayMode = 63,
-		spkDisplayModeCount = 64,
-		// The component's designator and unique id parameters, which the simulation model editor
-		// (311) leaves out of a model's parameters; past Last, so the ranges walked over the kinds
-		// above do not meet them.
-		Designator = 65,
-		UniqueIDParameter = 66
+		spkDisplayModeCount = 64
 	}
 	public static class TSystemParameterKindConsts
 	{

@@ -167,8 +167,8 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
                     // Comment, Designator and the unique-ID parameter are system parameters and
                     // are never moved or rewritten here.
                     if (!(StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "Comment") || 
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_ComponentConfigurator.Consts.cSysParamName_Designator) ||
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "UniqueID")))
                     {
                         var paramData = UpdatedParameters.GetByName(currParam.GetState_Name());
 
@@ -290,8 +290,8 @@ namespace SimModel.DataModels.ImplementationsData.SchImplementationsData
                     if (ImplementationDataUtils.Supports<ISch_Parameter>(schObject, out currParam))
                     {
                         if (!(StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "Comment") ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.Designator]) ||
-                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.UniqueIDParameter])))
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), RT_ComponentConfigurator.Consts.cSysParamName_Designator) ||
+                        StringUtils.StringsEqualIgnoreCase(currParam.GetState_Name(), "UniqueID")))
                         { 
                             var currParamData = new ParameterData();
                             currParamData.Name = currParam.GetState_Name();
