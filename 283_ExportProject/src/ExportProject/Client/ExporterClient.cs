@@ -26,15 +26,12 @@ namespace ExportProject.Client
         }
 
         /// <summary>
-        /// Removes the JSON files of an earlier export (other files stay) and makes the folder.
+        /// Makes the folder; files already in it stay (an output folder the user named may hold
+        /// others, and a document's file is named by its id, new on each export).
         /// </summary>
         public void Cleanup()
         {
             Directory.CreateDirectory(folder);
-            foreach (var file in Directory.GetFiles(folder, "*.json"))
-            {
-                File.Delete(file);
-            }
         }
 
         public void CreateDocument(object document)
