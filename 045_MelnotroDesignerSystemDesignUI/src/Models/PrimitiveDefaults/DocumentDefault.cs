@@ -11,5 +11,18 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults
         public PrimitiveDefaultDirectConnection DirectConnection { get; set; } = new PrimitiveDefaultDirectConnection();
         public PrimitiveDefaultWireConnection WireConnection { get; set; } = new PrimitiveDefaultWireConnection();
         public PrimitiveDefaultHarnessConnection HarnessConnection { get; set; } = new PrimitiveDefaultHarnessConnection();
+        public PrimitiveDefaultCableConnection CableConnection { get; set; } = new PrimitiveDefaultCableConnection();
+        public PrimitiveDefaultModule VirtualModule { get; set; } = new PrimitiveDefaultModule();
+        public PrimitiveDefaultFunctionalBlock FunctionalBlock { get; set; } = new PrimitiveDefaultFunctionalBlock();
+        public PrimitiveDefaultPowerPort PowerPort { get; set; } = new PrimitiveDefaultPowerPort();
+        public PrimitiveDefaultPlaceableComponent PlaceableComponent { get; set; } = new PrimitiveDefaultPlaceableComponent();
+        public PrimitiveDefaultLine Line { get; set; } = new PrimitiveDefaultLine();
+        public PrimitiveDefaultCircle Circle { get; set; } = new PrimitiveDefaultCircle();
+        public PrimitiveDefaultRectangle Rectangle { get; set; } = new PrimitiveDefaultRectangle();
+        public PrimitiveDefaultArc Arc { get; set; } = new PrimitiveDefaultArc();
+        public PrimitiveDefaultRegion Region { get; set; } = new PrimitiveDefaultRegion();
+        public PrimitiveDefaultText Text { get; set; } = new PrimitiveDefaultText();
+        public PrimitiveDefaultPicture Picture { get; set; } = new PrimitiveDefaultPicture();
+        public PrimitiveDefaultNote Note { get; set; } = new PrimitiveDefaultNote();
     }
 }

@@ -6,7 +6,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults
     /// <summary>
     /// Defaults of a connection: its designator, its line and the line presets offered for it.
     /// </summary>
-    public abstract class PrimitiveDefaultConnection
+    public abstract class PrimitiveDefaultConnection : IPrimitiveDefaultConnection
     {
         public PrimitiveDefaultLinkedProperty Designator { get; set; } = new PrimitiveDefaultLinkedProperty();
         public LineStyle LineStyle { get; set; } = new LineStyle();

@@ -10,9 +10,11 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults
         public string Pattern { get; set; }
         public FontStyle FontStyle { get; set; } = new FontStyle();
 
+        public bool IsVisible { get; set; }
+
         public PrimitiveDefaultLinkedProperty Clone()
         {
-            return new PrimitiveDefaultLinkedProperty { Pattern = Pattern, FontStyle = FontStyle?.Clone() };
+            return new PrimitiveDefaultLinkedProperty { Pattern = Pattern, FontStyle = FontStyle?.Clone(), IsVisible = IsVisible };
         }
     }
 }
