@@ -337,7 +337,7 @@ public partial class CommandBuilder
 
     public ConnectionPointDocumentItem CreateVisualConnectionPoint(Point position, Vector direction,
     DrawingDocumentItem pinItem, ConnectionDrawingItemTypes connectionItemType, bool isSelectable = true,
-    TSdConnectionType connectionType = TSdConnectionType.eWire)
+    TSdConnectionType connectionType = TSdConnectionType.sdctWire)
     {
         // User defaults are applied before the explicit values are set, so the arguments override
         // any default for position, direction, pin and type.

@@ -102,6 +102,17 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Documen
 
         public bool IsUpdating => updateCount > 0;
 
+        /// <summary>
+        /// The ECO callbacks of the document, made by its server document when first asked for.
+        /// </summary>
+        internal Eco.Implementation.EcoImplementer EcoImplementer { get; set; }
+
+        /// <summary>
+        /// The version of the file format the document is saved in: the newest this build writes (its loader
+        /// reads up to 2).
+        /// </summary>
+        public int DetermineFileVersion() => 2;
+
         public int GenItemId() => ++MaxItemId;
 
         public void ResetCurrentPage() => CurrentPage = Pages.FirstOrDefault();
