@@ -106,7 +106,7 @@ namespace SimModelCache
                 // stay apart.
                 string uniqueId = doc.GetState_UniqueId();
                 cacheParam.SetState_Name(Consts.CacheParamName + uniqueId);
-                cacheParam.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.eParameter_ReadOnlySystemAllowRename);
+                cacheParam.SetState_ReadOnlyState(Rt_Schematic.TParameter_ReadOnlyState.proREADONLYSTATE_SYSTEM);
                 cacheParam.SetState_IsHidden(true);
                 doc.AddSchObject(cacheParam);
             }

@@ -7,7 +7,7 @@ namespace SimModelCache
         /// <summary>
         /// The cache parameter name is this system name followed by the document id.
         /// </summary>
-        public static string CacheParamName => RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eGlobalData_Root];
+        public static string CacheParamName => RT_Workspace.Consts.cSystemParameterNames[TSystemParameterKind.eSystemParameter_SimulationModelCache];
         public static string CacheLocationParamName => "SimulationCacheLocation";
         public static string CacheLocationPrefix => "document_sim_cache";
         /// <summary>

@@ -130,7 +130,7 @@ namespace SimModelCache
 
             bool useCompLib = impl.GetState_UseComponentLibrary();
             string modelName = impl.GetState_ModelName();
-            RT_Library.TLibIdentifierKind libIdentifierKind = RT_Library.TLibIdentifierKind.eLI_ByLibraryName;
+            RT_Library.TLibIdentifierKind libIdentifierKind = RT_Library.TLibIdentifierKind.eLibIdentifierKind_NameNoType;
             string revisionGuid = string.Empty;
             string libIdentifier = string.Empty;
             string foundIn = string.Empty;
@@ -195,7 +195,7 @@ namespace SimModelCache
                     modelName,
                     foundIn,
                     oldCacheLocation,
-                    createCache: true,
+                    useIntAndDbLibrary: true,
                     ignoreNotLoadedLibraries);
 
                 string libFileName;
@@ -613,7 +613,7 @@ namespace SimModelCache
                     CacheFrame.FindInCacheResult res = frame.FindModel(entity.Name, entity.Text, dependencies);
                     switch (res)
                     {
-                        case CacheFrame.FindInCacheResult.Record_Equals:
+                        case CacheFrame.FindInCacheResult.Found:
                             entity.CacheFrame = frame;
                             return frame;
                         case CacheFrame.FindInCacheResult.NotFound:

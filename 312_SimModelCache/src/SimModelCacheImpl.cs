@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ModelExtractorCallback;
+using static SimModelCache.ModelExtractorCallback;
 using Rt_Schematic;
 using SCHInterfaces;
 
