@@ -4,7 +4,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers
     /// Lengths between the drawing's points (1/96 inch, as WPF's units), millimetres, mils (1/1000
     /// inch), the host's coordinates (1/10,000,000 inch) and PDF points (1/72 inch).
     /// </summary>
-    public static class MeasurementUnitsHelper
+    public static partial class MeasurementUnitsHelper
     {
         internal const double PointsInInch = 96;
         internal const double MmsInInch = 25.4;

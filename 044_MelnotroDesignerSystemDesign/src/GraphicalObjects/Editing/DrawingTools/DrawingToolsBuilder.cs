@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 using Melnotro.Infrastructure.Commands.PropertySets;
 using Melnotro.Infrastructure.ObjectPropertyAccession;
+using RT_SystemDesign.ECO;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 {
@@ -69,5 +71,47 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
         }
 
         public DrawingToolResult GetResult() => new DrawingToolResult(savedStates.ToDictionary(s => s.Key, s => s.Value));
+
+        /// <summary>
+        /// A connection point a tool draws with (not yet in the document, so without an id of its
+        /// own, as the tools' other preview items): at the position, facing the direction, pinned to
+        /// the item when a point can be pinned to it, in the group when one is given.
+        /// </summary>
+        public ConnectionPointDocumentItem CreateConnectionPoint(Point position, Vector direction, DrawingDocumentItem pinItem,
+            ConnectionDrawingItemTypes connectionItemType, ConnectionGroupDrawingDocumentItem group, TSdConnectionType connectionType)
+        {
+            var point = new ConnectionPointDocumentItem(0, position, connectionItemType)
+            {
+                IsCreating = true,
+                ConnectionType = connectionType,
+                Direction = direction,
+            };
+
+            if (pinItem != null && point.CanPin(pinItem))
+                point.PinItem = pinItem;
+            if (group != null)
+                point.Parent = group;
+
+            return point;
+        }
+
+        /// <summary>
+        /// A connection line a tool draws between two of its points (not yet in the document; setting
+        /// its ends tells each point of it), in the group when one is given.
+        /// </summary>
+        public ConnectionDocumentItem CreateConnectionLine(ConnectionPointDocumentItem firstPoint, ConnectionPointDocumentItem secondPoint,
+            ConnectionDrawingItemTypes connectionItemType, ConnectionGroupDrawingDocumentItem group)
+        {
+            var line = new ConnectionDocumentItem(0, connectionItemType, isCreatingNew: true)
+            {
+                FirstPoint = firstPoint,
+                SecondPoint = secondPoint,
+            };
+
+            if (group != null)
+                line.Parent = group;
+
+            return line;
+        }
     }
 }
