@@ -3,6 +3,7 @@
 //                            GetProjects        all managed projects (GUID, HRID, name, description)
 //                            HasPermissionOnProject  whether the session's user may use a project: any
 //                                               rights on a project added, none on an unknown one
+//                            DeleteProjectOptional   the project deleted (DeletedProjects: its GUID and the mode)
 //   /vcs/vcs.asmx            GetRepository      a VCS repository by its GUID
 // Projects and repositories are added through AddProject and AddRepository; an unknown GUID gives
 // a nil result.
@@ -17,6 +18,17 @@ namespace ComponentSyncServer
     {
         private readonly Dictionary<string, XElement[]> projects = new Dictionary<string, XElement[]>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, XElement[]> repositories = new Dictionary<string, XElement[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> deletedProjects = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The projects deleted, each with the deletion's mode (what it took with it).</summary>
+        public IReadOnlyDictionary<string, string> DeletedProjects
+        {
+            get
+            {
+                lock (sync)
+                    return new Dictionary<string, string>(deletedProjects, StringComparer.OrdinalIgnoreCase);
+            }
+        }
 
         /// <summary>Adds a managed project kept in the repository with <paramref name="repositoryGuid"/>.</summary>
         public void AddProject(string guid, string name, string repositoryGuid, string description = null)
@@ -42,6 +54,12 @@ namespace ComponentSyncServer
                 {
                     case "/projects/projects.asmx#GetProjectByGuid":
                         return projects.TryGetValue(arg("projectGuid") ?? "", out var project) ? Result(name, project) : Nil(name);
+                    case "/projects/projects.asmx#DeleteProjectOptional":
+                        var deleted = arg("projectGuid") ?? "";
+                        if (!projects.Remove(deleted))
+                            return Nil(name);
+                        deletedProjects[deleted] = arg("mode");
+                        return Result(name);
                     case "/projects/projects.asmx#GetProjects":
                         return Result(name, projects.Values.Select(p => new XElement(XName.Get("Project", Ns), p)));
                     case "/projects/projects.asmx#HasPermissionOnProject":

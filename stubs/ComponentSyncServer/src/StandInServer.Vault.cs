@@ -8,6 +8,8 @@
 //   GetLifeCycleStateChanges   the state changes of the stage and item (and revision, when given)
 //   RawSearchVault   the revisions a search condition selects (terms, wildcard and boolean queries
 //             over their fields, in any case), one page of them; no filter fields
+//   SoftDeleteItems   the items (and their revisions) moved to the vault's trash: the vault's
+//             queries no longer find them (TrashedItems lists them)
 // Tests add objects through AddVaultObject (an element named after the object's data contract,
 // ALU_ItemRevision ..., its children the properties) and files through AddRevisionFile.
 using System;
@@ -44,6 +46,18 @@ namespace ComponentSyncServer
         /// <summary>The GUID of the stand-in's vault.</summary>
         public string VaultGuid { get; } = Guid.NewGuid().ToString().ToUpperInvariant();
 
+        private readonly List<XElement> trashedObjects = new List<XElement>();
+
+        /// <summary>The GUIDs of the items in the vault's trash (soft deleted).</summary>
+        public IReadOnlyList<string> TrashedItems
+        {
+            get
+            {
+                lock (sync)
+                    return trashedObjects.Where(o => o.Name.LocalName == "ALU_Item").Select(o => (string)o.Element(XName.Get("GUID", Ns))).ToList();
+            }
+        }
+
         /// <summary>How many revision downloads the vault has served.</summary>
         public int Downloads { get; private set; }
 
@@ -70,6 +84,20 @@ namespace ComponentSyncServer
             {
                 var guids = request.Element(XName.Get("revisionGuids", Ns))?.Elements().Select(e => e.Value) ?? Enumerable.Empty<string>();
                 return Result(name, guids.Select(g => new XElement(XName.Get("string", Ns), Address + "/vault/download/" + g)));
+            }
+
+            if (operation == "/vault/vault.asmx#SoftDeleteItems")
+            {
+                var guids = new HashSet<string>(request.Element(XName.Get("itemGuids", Ns))?.Elements().Select(e => e.Value) ?? Enumerable.Empty<string>(),
+                    StringComparer.OrdinalIgnoreCase);
+                bool Trashed(XElement o) => guids.Contains((string)o.Element(XName.Get(o.Name.LocalName == "ALU_Item" ? "GUID" : "ItemGUID", Ns)) ?? "")
+                    && (o.Name.LocalName == "ALU_Item" || o.Name.LocalName == "ALU_ItemRevision");
+                lock (sync)
+                {
+                    trashedObjects.AddRange(vaultObjects.Where(Trashed));
+                    vaultObjects.RemoveAll(o => Trashed(o));
+                }
+                return Result(name);
             }
 
             if (operation == "/vault/vault.asmx#RawSearchVault")
