@@ -1,3 +1,5 @@
+using Melnotro.Designer.InteractiveProperties.Contracts.DataObjects;
+
 namespace Melnotro.Designer.InteractiveProperties.Contracts
 {
     /// <summary>
@@ -9,5 +11,6 @@ namespace Melnotro.Designer.InteractiveProperties.Contracts
         int ObjectId { get; }
         DataObjectDomain GetDomain();
         ExternalObjectType GetExternalObjectType();
+        PropertiesPanelDisplayMode DisplayMode { get; set; }
     }
 }

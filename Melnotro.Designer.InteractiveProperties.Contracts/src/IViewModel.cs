@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
+using Melnotro.Designer.InteractiveProperties.Contracts.DataObjects;
 
 namespace Melnotro.Designer.InteractiveProperties.Contracts
 {
@@ -15,5 +17,21 @@ namespace Melnotro.Designer.InteractiveProperties.Contracts
         string DataObjectTypeDisplayName { get; }
 
         IEnumerable<IDataObject> DataObjects { get; set; }
+
+        bool HideSingleTab { get; set; }
+
+        PropertiesPanelDisplayMode DisplayMode { get; set; }
+
+        void AddBehavior(IBehavior behavior);
+
+        IEnumerable<PropertyInfo> GetPropertyList();
+
+        void Reload();
+
+        string Title { get; }
+
+        object GetPropertyValue(string propertyName);
+
+        void SetPropertyValue(string propertyName, object value);
     }
 }

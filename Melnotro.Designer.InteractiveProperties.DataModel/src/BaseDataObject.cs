@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Melnotro.Designer.InteractiveProperties.Contracts;
+using Melnotro.Designer.InteractiveProperties.Contracts.DataObjects;
 using RT_InteractiveProcess;
 
 namespace Melnotro.Designer.InteractiveProperties.DataModel
@@ -34,6 +35,9 @@ namespace Melnotro.Designer.InteractiveProperties.DataModel
         public virtual int ObjectId => 0;
 
         public virtual DataObjectDomain GetDomain() => DataObjectDomain.Undefined;
+
+        /// <summary>What the panel shows the object for (set to Defaults by the defaults page).</summary>
+        public PropertiesPanelDisplayMode DisplayMode { get; set; }
 
         /// <summary>
         /// A type built from a host interactive process (its constructor takes one) wraps a

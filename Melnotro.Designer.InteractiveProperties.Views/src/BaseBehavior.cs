@@ -1,10 +1,12 @@
+using Melnotro.Designer.InteractiveProperties.Contracts;
+
 namespace Melnotro.Designer.InteractiveProperties.Views
 {
     /// <summary>
     /// A behaviour of a view model: which of its properties are visible and enabled, and which
     /// others to look at again when one changes.
     /// </summary>
-    public abstract class BaseBehavior
+    public abstract class BaseBehavior : IBehavior
     {
         protected BaseBehavior(BaseViewModel viewModel)
         {

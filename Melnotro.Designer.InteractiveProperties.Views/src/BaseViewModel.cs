@@ -27,6 +27,10 @@ namespace Melnotro.Designer.InteractiveProperties.Views
         [ViewGeneratorIgnore]
         public virtual MeasurementSystem MeasurementSystem => MeasurementSystem.Metric;
 
+        /// <summary>The view model's title in the panel (the primitive's name).</summary>
+        [ViewGeneratorIgnore]
+        public virtual string Title => null;
+
         /// <summary>The behaviour types the panel attaches to this view model.</summary>
         public virtual IEnumerable<Type> GetAssociatedBehaviorTypes() => Enumerable.Empty<Type>();
 

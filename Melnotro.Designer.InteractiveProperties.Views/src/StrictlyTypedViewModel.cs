@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using Melnotro.Designer.InteractiveProperties.Common;
 using Melnotro.Designer.InteractiveProperties.Contracts;
+using Melnotro.Designer.InteractiveProperties.Contracts.DataObjects;
 using Melnotro.Designer.InteractiveProperties.DataModel;
 
 namespace Melnotro.Designer.InteractiveProperties.Views
@@ -38,6 +40,31 @@ namespace Melnotro.Designer.InteractiveProperties.Views
                 DataObjectsInternal = value;
                 OnPropertyChanged(nameof(DataObjects));
             }
+        }
+
+        [ViewGeneratorIgnore]
+        public bool HideSingleTab { get; set; }
+
+        [ViewGeneratorIgnore]
+        public PropertiesPanelDisplayMode DisplayMode { get; set; }
+
+        public void AddBehavior(IBehavior behavior) => AttachBehavior((BaseBehavior)behavior);
+
+        /// <summary>The properties the panel shows: all public ones but those its view generator ignores.</summary>
+        public IEnumerable<PropertyInfo> GetPropertyList() =>
+            GetType().GetProperties().Where(p => !p.IsDefined(typeof(ViewGeneratorIgnoreAttribute), true));
+
+        public override string Title => DataObjectTypeDisplayName;
+
+        public object GetPropertyValue(string propertyName) => GetType().GetProperty(propertyName)?.GetValue(this);
+
+        public void SetPropertyValue(string propertyName, object value) => GetType().GetProperty(propertyName)?.SetValue(this, value);
+
+        /// <summary>Every property shows its data objects' present values again.</summary>
+        public void Reload()
+        {
+            OnPropertyChanged(string.Empty);
+            OnReload();
         }
 
         protected IEnumerable<IDataObject> DataObjectsInternal

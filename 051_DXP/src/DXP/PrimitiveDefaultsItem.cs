@@ -6,7 +6,7 @@ namespace DXP
     /// An immutable record of a caption, a group, a primitive object, an image source and a unit
     /// system.
     /// </summary>
-    public class PrimitiveDefaultsItem : IPrimitiveDefaultsItem
+    public class PrimitiveDefaultsItem : IPrimitiveDefaultsItem, IPrimitiveDefaultItemSupportMeasureUnits
     {
         private readonly string caption;
         private readonly string imageSource;
@@ -55,5 +55,7 @@ namespace DXP
         {
             return unitSystem;
         }
+
+        int IPrimitiveDefaultItemSupportMeasureUnits.GetMeasureUnit() => unitSystem;
     }
 }

@@ -46,6 +46,7 @@ namespace DXP
         }
 
         public IClient Client { get; }
+        public IClient GetClient() => Client;
 
         public string ModuleName { get; }
 

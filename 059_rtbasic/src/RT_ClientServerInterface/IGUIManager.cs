@@ -32,6 +32,8 @@ namespace RT_ClientServerInterface
         void SetPanelDockedWidth([In, MarshalAs(UnmanagedType.BStr)] string argPanelName, [In] int argWidth);
         void BringMainWindowToTop();
         void ShowTreeAsPopup([In, MarshalAs(UnmanagedType.BStr)] string argTreeID);
+        /// <summary>Shows a command tree as a popup menu at a screen point.</summary>
+        void ShowTreeAsPopupAt([In, MarshalAs(UnmanagedType.BStr)] string argTreeID, [In] Basic.TPoint argPoint);
         [return: MarshalAs(UnmanagedType.I1)]
         bool AddKeyStrokeAndLaunch([In] ushort argKeyID);
         void UpdateInterfaceState();

@@ -22,5 +22,8 @@ namespace RT_ClientServerInterface
         ICommandLauncher GetCommandLauncher();
         [return: MarshalAs(UnmanagedType.Interface)]
         IProcessControl GetProcessControl();
+        /// <summary>The client that runs the module.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IClient GetClient();
     }
 }

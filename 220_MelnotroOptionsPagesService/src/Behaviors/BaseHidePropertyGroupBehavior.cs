@@ -12,7 +12,7 @@ public class HidePropertyGroupDescription
     public HidePropertyGroupDescription(params string[] propertyNames) : this(string.Empty, propertyNames)
     { }
 
-    public HidePropertyGroupDescription(string primitive, string[] propertyNames)
+    public HidePropertyGroupDescription(string primitive, params string[] propertyNames)
     {
         PropertyNames = propertyNames;
         Primitive = primitive;
@@ -27,7 +27,7 @@ public class HidePropertyGroupDescription
 /// Hides properties listed for the view model's title or for all titles, unless excluded for that
 /// title.
 /// </summary>
-public class BaseHidePropertyGroupBehavior : BaseBehavior
+public class BaseHidePropertyGroupBehavior : BaseBehavior<BaseViewModel>
 {
     private HidePropertyGroupDescription[] hidePropertyGroupDescriptions;
     private HidePropertyGroupDescription[] excludeHidePropertyGroupDescriptions;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnotro.DXP.Util;
 using Melnotro.Edp.Classes.Exceptions;
 using Melnotro.Edp.Classes.Utils;
 using Melnotro.OptionsPages.Service.Interfaces;
@@ -32,8 +31,8 @@ public class HarnessGeneralViewModel : ViewModelBase, IOptionsViewModel
         /// </summary>
         public static HarnessPageState Default { get; } = new()
         {
-            LengthUnit = THarnessLengthUnit.hLU_MM,
-            SheetStyle = TSheetStyle.A
+            LengthUnit = THarnessLengthUnit.eMillimeter,
+            SheetStyle = TSheetStyle.eSheetA
         };
 
         public HarnessPageState Clone() => new HarnessPageState()
@@ -121,24 +120,24 @@ public class HarnessGeneralViewModel : ViewModelBase, IOptionsViewModel
 
     private void InitStyleSheetSizes()
     {
-        SheetStyles.Add(TSheetStyle.A4, "A4");
-        SheetStyles.Add(TSheetStyle.A3, "A3");
-        SheetStyles.Add(TSheetStyle.A2, "A2");
-        SheetStyles.Add(TSheetStyle.A1, "A1");
-        SheetStyles.Add(TSheetStyle.A0, "A0");
-        SheetStyles.Add(TSheetStyle.A, "A");
-        SheetStyles.Add(TSheetStyle.B, "B");
-        SheetStyles.Add(TSheetStyle.C, "C");
-        SheetStyles.Add(TSheetStyle.D, "D");
-        SheetStyles.Add(TSheetStyle.E, "E");
-        SheetStyles.Add(TSheetStyle.Letter, "Letter");
-        SheetStyles.Add(TSheetStyle.Legal, "Legal");
-        SheetStyles.Add(TSheetStyle.Tabloid, "Tabloid");
-        SheetStyles.Add(TSheetStyle.DratatiaA, "DratatiaA");
-        SheetStyles.Add(TSheetStyle.DratatiaB, "DratatiaB");
-        SheetStyles.Add(TSheetStyle.DratatiaC, "DratatiaC");
-        SheetStyles.Add(TSheetStyle.DratatiaD, "DratatiaD");
-        SheetStyles.Add(TSheetStyle.DratatiaE, "DratatiaE");
+        SheetStyles.Add(TSheetStyle.eSheet_A4, "A4");
+        SheetStyles.Add(TSheetStyle.eSheet_A3, "A3");
+        SheetStyles.Add(TSheetStyle.eSheet_A2, "A2");
+        SheetStyles.Add(TSheetStyle.eSheet_A1, "A1");
+        SheetStyles.Add(TSheetStyle.eSheet_A0, "A0");
+        SheetStyles.Add(TSheetStyle.eSheetA, "A");
+        SheetStyles.Add(TSheetStyle.eSheetB, "B");
+        SheetStyles.Add(TSheetStyle.eSheetC, "C");
+        SheetStyles.Add(TSheetStyle.eSheetD, "D");
+        SheetStyles.Add(TSheetStyle.eSheetE, "E");
+        SheetStyles.Add(TSheetStyle.eSheetLetter, "Letter");
+        SheetStyles.Add(TSheetStyle.eSheetLegal, "Legal");
+        SheetStyles.Add(TSheetStyle.eSheetTabloid, "Tabloid");
+        SheetStyles.Add(TSheetStyle.eSheetDratatia_A, "DratatiaA");
+        SheetStyles.Add(TSheetStyle.eSheetDratatia_B, "DratatiaB");
+        SheetStyles.Add(TSheetStyle.eSheetDratatia_C, "DratatiaC");
+        SheetStyles.Add(TSheetStyle.eSheetDratatia_D, "DratatiaD");
+        SheetStyles.Add(TSheetStyle.eSheetDratatia_E, "DratatiaE");
     }
 
     /// <summary>

@@ -62,7 +62,7 @@ public class PreferenceFormInteractiveProperty : OptionsForm
     {
         // Marks the message handled only when the keys are Keys.None after AppendModifierStates;
         // otherwise it passes on.
-        if (msg == CMWANTSPECIALKEY && (AppendModifierStates((Keys)wParam.ToInt32()) == Keys.None)) handled = true;
+        if (msg == CMWANTSPECIALKEY && (AppendModifierStates((Keys)((IntPtr)wParam).ToInt32()) == Keys.None)) handled = true;
 
         return hwnd;
     }
