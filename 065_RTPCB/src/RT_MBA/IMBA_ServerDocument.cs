@@ -9,7 +9,7 @@ namespace RT_MBA
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IMBA_ServerDocument
+    public interface IMBA_ServerDocument : RT_ClientServerInterface.IServerDocument
     {
         [return: MarshalAs(UnmanagedType.Interface)]
         IMBA_DocumentDataModel GetState_DataModel();

@@ -8,7 +8,7 @@ namespace RT_MBA
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IMBA_ServerModule
+    public interface IMBA_ServerModule : RT_ClientServerInterface.IServerModule
     {
         /// <summary>The assembly document open at the path, or null.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
