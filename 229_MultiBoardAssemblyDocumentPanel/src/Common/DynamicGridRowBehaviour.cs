@@ -6,6 +6,7 @@ using System.Windows.Media;
 using Melnotro.Controls.Wpf;
 using MultiBoardAssembly.DocumentPanel.ViewModels;
 using Expander = Melnotro.Controls.Wpf.Expander;
+using Grid = System.Windows.Controls.Grid;
 
 namespace MultiBoardAssembly.DocumentPanel.Common;
 
@@ -49,7 +50,7 @@ public class DynamicGridRowBehaviour
 
 		if (gridItem.GetValue(GridLengthProperty) == null)
 		{
-			border = gridItem.FindVisualChildren(
+			border = gridItem.FindVisualChildren<DependencyObject>(
 				element => element.GetValue(GridLengthProperty) != null,
 				element => element.GetValue(GridLengthProperty) == null)
 				.FirstOrDefault();

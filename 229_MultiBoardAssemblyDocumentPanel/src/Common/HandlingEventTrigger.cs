@@ -8,7 +8,7 @@ namespace MultiBoardAssembly.DocumentPanel.Common;
 /// Event trigger that marks routed events as handled
 /// before invoking its actions
 /// </summary>
-public class HandlingEventTrigger : EventTrigger
+public class HandlingEventTrigger : System.Windows.Interactivity.EventTrigger
 {
 	/// <summary>
 	/// Marks routed events handled before the actions run, so they stop routing further.

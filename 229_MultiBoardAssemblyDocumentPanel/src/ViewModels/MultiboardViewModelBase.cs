@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Composition;
 using Melnotro.Controls.Wpf;
 using Melnotro.Designer.MultiBoardAssembly.Contracts;
+using Melnotro.Designer.Mechatronic.Contracts.Composition;
 
 namespace MultiBoardAssembly.DocumentPanel.ViewModels
 {

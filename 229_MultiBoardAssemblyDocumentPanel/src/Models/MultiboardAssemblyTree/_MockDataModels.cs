@@ -33,7 +33,7 @@ public class MockTreeItemDataObject : IDataObject
 /// </summary>
 internal class PartDataObject : GenericTreeItemDataObject, IPartDataObject
 {
-	public TMBAPartType PartType { get; set; } = TMBAPartType.Physical;
+	public TMBAPartType PartType { get; set; } = TMBAPartType.ptPCB;
 	public string PartFileName { get; set; }
 	public string Designator { get; set; }
 	public string Title { get; set; }

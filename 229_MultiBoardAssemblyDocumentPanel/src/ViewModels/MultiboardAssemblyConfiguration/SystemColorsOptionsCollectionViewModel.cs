@@ -39,7 +39,7 @@ public class SystemColorsOptionsCollectionViewModel : ItemsCollectionViewModel<S
     public void ReceiveNotification([In][MarshalAs(UnmanagedType.Interface)] IMBA_Notification argNotification)
     {
         // All other notification kinds are ignored.
-        if (argNotification.GetKind() == TMBA_NotificationKind.CHANGED_PLANELIST)
+        if (argNotification.GetKind() == TMBA_NotificationKind.nkUpdateSectionView)
             Reload();
     }
 }

@@ -34,12 +34,12 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
         private static readonly Dictionary<TSdConnectionType, string> displayConnectionType = 
             new Dictionary<TSdConnectionType, string>()
                 {
-                    { TSdConnectionType.Unassigned, "Unassigned" },
-                    { TSdConnectionType.Direct, "Direct" },
-                    { TSdConnectionType.Cable, "Cable" },
-                    { TSdConnectionType.Harness, "Harness" },
-                    { TSdConnectionType.Wire, "Wire" },
-                    { TSdConnectionType.WireGroup, "WireGroup" }
+                    { TSdConnectionType.sdctUnassigned, "Unassigned" },
+                    { TSdConnectionType.sdctDirect, "Direct" },
+                    { TSdConnectionType.sdctCable, "Cable" },
+                    { TSdConnectionType.sdctHarness, "Harness" },
+                    { TSdConnectionType.sdctWire, "Wire" },
+                    { TSdConnectionType.sdctWireGroup, "WireGroup" }
                 };
 
         private string GetConnectionTypeDisplayText(TSdConnectionType connectionType)

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyConfiguration
+{
+    /// <summary>
+    /// A form of option groups (the pages of the configuration panel): its groups reload, report
+    /// their changes and apply together.
+    /// </summary>
+    public class FormPanelViewModel : ItemsCollectionViewModel<MultiboardViewModelBase>
+    {
+        public FormPanelViewModel(IEnumerable<MultiboardViewModelBase> viewModels)
+        {
+            SetViewModels(viewModels);
+        }
+
+        private bool isSearchVisible;
+
+        /// <summary>Whether the form shows its search box.</summary>
+        public bool IsSearchVisible
+        {
+            get => isSearchVisible;
+            set => Set(ref isSearchVisible, value);
+        }
+    }
+}
