@@ -23,8 +23,6 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing
 
         protected DrawingToolContext DrawingToolContext { get; private set; }
 
-        protected DrawingDocumentPage EditingPage { get; private set; }
-
         public override void OnBeginEdit(DrawingDocumentEditingData data)
         {
             base.OnBeginEdit(data);

@@ -37,6 +37,19 @@ public abstract class InteractiveDrawingItemEditorBase : DrawingItemEditorBase, 
     [Import]
     protected IPropertyAccessorProvider PropertyAccessorProvider { get; set; }
 
+    /// <summary>
+    /// The page the edit happens on: set when editing begins, from the first edited item's page
+    /// (or the document's current page when no item has one yet); an editor may set its own.
+    /// </summary>
+    protected DrawingDocumentPage EditingPage { get; set; }
+
+    public override void OnBeginEdit(DrawingDocumentEditingData data)
+    {
+        base.OnBeginEdit(data);
+        EditingPage = data?.EditingItems?.Select(i => i.Item?.Page).FirstOrDefault(p => p != null)
+                      ?? data?.UI?.DrawingDocument?.CurrentPage;
+    }
+
     public virtual bool DocumentDeactivationStopsEditing
     {
         get { return true; }

@@ -20,6 +20,24 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping;
 internal static class ResolutionContextExtensions
 {
 	/// <summary>
+	/// The items the map was called with (AutoMapper 10 gives them through the context's options);
+	/// false when there are none to read.
+	/// </summary>
+	private static bool TryGetItems(this ResolutionContext context, out IDictionary<string, object> items)
+	{
+		try
+		{
+			items = context?.Items;
+		}
+		catch (InvalidOperationException)
+		{
+			items = null;
+		}
+
+		return items != null;
+	}
+
+	/// <summary>
 	/// Throws when the item is missing; the cast throws when the stored value has another type.
 	/// </summary>
 	public static T GetItem<T>(this ResolutionContext context, string key)
@@ -94,7 +112,7 @@ public static class MappingExpressionExtensions
 
 public static class MappingHelper
 {
-	public static int GetStyleId<TSource>(ResolutionContext context, StyleType styleType, TSource style)
+	public static int GetStyleId<TSource>(this ResolutionContext context, StyleType styleType, TSource style)
 	{
 		// The style ids are expected under the type name of StyleNormalizationResult in the
 		// context items.

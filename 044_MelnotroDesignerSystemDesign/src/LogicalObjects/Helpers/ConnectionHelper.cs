@@ -13,6 +13,13 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 internal static class ConnectionHelper
 {
     /// <summary>
+    /// True for the connections made of entries and components (harnesses and cables), which are
+    /// compound connections.
+    /// </summary>
+    internal static bool IsHarnessOrCable(this LogicalConnection connection)
+        => connection is HarnessConnection || connection is CableConnection;
+
+    /// <summary>
     /// This yields null, not an empty sequence, when the connection is not a CompoundConnection;
     /// GetEntries relies on that null to fall back to ModuleEntries.
     /// </summary>

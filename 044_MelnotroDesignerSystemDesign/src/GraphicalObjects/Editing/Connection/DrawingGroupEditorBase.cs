@@ -15,9 +15,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Connection
         public string GroupKey { get; set; }
         #endregion
 
+        /// <summary>
+        /// Takes the page the group is edited on.
+        /// </summary>
         public void Init(DrawingDocumentPage editingPage)
         {
-
+            EditingPage = editingPage;
         }
     }
 }
