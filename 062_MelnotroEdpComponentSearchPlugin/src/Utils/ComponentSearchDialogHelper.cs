@@ -100,6 +100,9 @@ internal static class ComponentSearchDialogHelper
         }
 
         model.RevisionGUID = chosen.RevisionGuid ?? chosen.ItemGuid;
+        // The model editor (311) downloads the chosen model from its vault and item.
+        model.VaultGUID = chosen.VaultGuid;
+        model.ItemGUID = chosen.ItemGuid;
         return true;
     }
 
