@@ -23,7 +23,7 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
         protected const string HiddenItemSuffix = " (hidden)";
 
         private readonly ObservableCollection<IAssemblyTreeItemViewModel> children = new ObservableCollection<IAssemblyTreeItemViewModel>();
-        private ListCollectionView childrenView;
+        private ICollectionView childrenView;
         private bool isExpanded;
 
         protected AssemblyTreeItemViewModelBase(IAssemblyTreeViewModel parentTreeViewModel, IDataObject dataModel)
@@ -89,9 +89,10 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
             {
                 if (childrenView == null)
                 {
-                    childrenView = new ListCollectionView(children);
-                    childrenView.CustomSort = Comparer<object>.Create((a, b) =>
+                    var view = new ListCollectionView(children);
+                    view.CustomSort = Comparer<object>.Create((a, b) =>
                         CompareChildren((IAssemblyTreeItemViewModel)a, (IAssemblyTreeItemViewModel)b));
+                    childrenView = view;
                 }
                 return childrenView;
             }
