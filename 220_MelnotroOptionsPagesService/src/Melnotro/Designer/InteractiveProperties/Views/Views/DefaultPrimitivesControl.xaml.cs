@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using Melnotro.Controls.Wpf;
+using ListView = System.Windows.Controls.ListView;
 
 namespace Melnotro.Designer.InteractiveProperties.Views.Views
 {
