@@ -248,15 +248,15 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // Clears the match list first so the defaults below replace it rather than add to it.
             ClearParams();
-            SortOrder = TSortOrder.SortByLetterAndNumericSuffix;
-            SortLocation = TSortLocation.Left;
+            SortOrder = TSortOrder.eAcrossThenDown;
+            SortLocation = TSortLocation.aslDesignator;
             PackageCompletion = TPackageCompletion.ePackageCompletion_None;
             ReplaceSubparts = TReplaceSubparts.eReplaceSubparts_On;
             AddParamToMatch("Comment", true);
             AddParamToMatch("Library Reference", true);
             PhysicalNamingFormat = "$Component_$RoomName";
-            GlobalIndexSortOrder = TSortOrder.SortByLetterAndNumericSuffix;
-            GlobalIndexSortLocation = TSortLocation.Left;
+            GlobalIndexSortOrder = TSortOrder.eAcrossThenDown;
+            GlobalIndexSortLocation = TSortLocation.aslDesignator;
             ClearAllPhysicalAnnotateOptions();
         }
 

@@ -838,14 +838,12 @@ namespace RT_Workspace
 		eAcrossThenUp = 2,
 		eAcrossThenDown = 3,
 		Default = 4,
-		TSO_ACROSS = 5,
-		// Part 167's annotation order by designator letter, then numeric suffix.
-		SortByLetterAndNumericSuffix = 6
+		TSO_ACROSS = 5
 	}
 	public static class TSortOrderConsts
 	{
 		public const TSortOrder First = TSortOrder.eUpThenAcross;
-		public const TSortOrder Last = TSortOrder.SortByLetterAndNumericSuffix;
+		public const TSortOrder Last = TSortOrder.TSO_ACROSS;
 	}
 	/// <summary>
 	/// Explicit numbers run without gaps from 0 to 58, 59 kinds in all, so a value v is a defined

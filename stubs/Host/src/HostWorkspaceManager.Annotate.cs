@@ -93,8 +93,7 @@ namespace Host
             IProject project = null;
             // The project's options as a project file without an annotation section gives them to the host: its
             // first values (up then across, by the designator's location, no package completion, no matching
-            // parameters). 167's own defaults are another version's (by letter and suffix, left to right), which
-            // 135 refuses.
+            // parameters). The reset of duplicates takes 167's own defaults (across then down, by the designator's location).
             var options = Design<IAnnotateOptions>(new Dictionary<String, Func<Object[], Object>>(), typeof(WS_Interfaces.IWSM_AnnotateOptions));
             var documents = sheets.Select(s => AnnotationSheet(s, () => project)).ToList();
             project = Design<IProject>(new Dictionary<String, Func<Object[], Object>>

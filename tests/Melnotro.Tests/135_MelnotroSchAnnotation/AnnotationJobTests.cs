@@ -17,16 +17,18 @@ namespace Melnotro.Tests.SchAnnotation
 
         public void Dispose() => Directory.Delete(dir, true);
 
-        private (int Code, string Output, string[] Designators) AnnotateQuiet(bool confirm)
+        private (int Code, string Output, string[] Designators) AnnotateQuiet(bool confirm) => Annotate("AnnotateQuiet", confirm, "R?", "R1", "R?", "C?");
+
+        private (int Code, string Output, string[] Designators) Annotate(string mode, bool confirm, params string[] sheetDesignators)
         {
             Directory.CreateDirectory(dir);
             string sheet = Path.Combine(dir, "Sheet1.SchDoc");
-            File.WriteAllLines(sheet, new[] { "R?", "R1", "R?", "C?" }.SelectMany((designator, i) => new[]
+            File.WriteAllLines(sheet, sheetDesignators.SelectMany((designator, i) => new[]
             {
                 $"eSchComponent LibReference=Part{i} Location={(i + 1) * 1000000},5000000",
                 $"  eDesignator Text={designator}",
             }));
-            var arguments = new[] { "--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"), $"Annotate=AnnotateQuiet|{sheet}" };
+            var arguments = new[] { "--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"), $"Annotate={mode}|{sheet}" };
             var (code, output) = HostRun.Run(confirm ? new[] { "--confirm" }.Concat(arguments).ToArray() : arguments);
             var designators = File.ReadAllLines(sheet).Where(l => l.Contains("eDesignator")).Select(l => l.Split('=')[1]).ToArray();
             return (code, output, designators);
@@ -51,6 +53,15 @@ namespace Melnotro.Tests.SchAnnotation
             Assert.Contains("Host: confirmation (No) [Confirm Designator Changes] There are 3 Designators Requiring Update", output);
             Assert.Equal(new[] { "R?", "R1", "R?", "C?" }, designators);
             Assert.DoesNotContain("Host: saved", output);
+        }
+
+        [Fact]
+        public void Resetting_duplicates_resets_all_but_the_first_of_a_duplicated_designator()
+        {
+            var (code, output, designators) = Annotate("AnnotateResetDuplicates", true, "R1", "C1", "R1", "R2");
+
+            Assert.True(code == 0, output);
+            Assert.Equal(new[] { "R1", "C1", "R?", "R2" }, designators);
         }
     }
 }
