@@ -24,7 +24,7 @@ namespace Host
 
         private HostSchServer schServer;
 
-        private HostSchServer SchServer => schServer ??= new HostSchServer();
+        private HostSchServer SchServer => schServer ??= new HostSchServer(() => DotNetTools, output);
 
         IServerDocument IClient.OpenNewDocument(String argKind, String argFileName, String argNewName, Boolean argReadOnly)
         {
@@ -49,6 +49,32 @@ namespace Host
             }
             output.WriteLine($"Host: new {argKind} document {argNewName}");
             return SchServer.NewDocument(argKind, argNewName, output);
+        }
+
+        /// <summary>
+        /// The open schematic document shown view-only (--view-only): the schematic server puts its view-only
+        /// badge over it, which its documents ask of the server's dialogs factory (145); false when it could not.
+        /// </summary>
+        public Boolean ShowViewOnlyBadge()
+        {
+            if (Document?.GetKind() != "SCH")
+            {
+                output.WriteLine("Host: --view-only: no schematic document open");
+                return false;
+            }
+            ((IClient)this).StartServer("SCH");
+            try
+            {
+                var badge = ((SCHInterfaces.ISchematicDialogsFactory)SchServer.Module).CreateViewOnlyIndicatorWidget(Document, () => output.WriteLine("Host: view-only badge clicked"));
+                var rect = badge.GetWidgetLocationRect();
+                output.WriteLine($"Host: view-only badge over {Document.GetFileName()} ({badge.GetType().Name}) at {rect.Left},{rect.Top},{rect.Right},{rect.Bottom}");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                output.WriteLine($"Host: view-only badge over {Document.GetFileName()} not shown: {Program.Describe(ex)}");
+                return false;
+            }
         }
 
         private readonly Dictionary<String, HostDocument> openedDocuments = new Dictionary<String, HostDocument>(StringComparer.OrdinalIgnoreCase);

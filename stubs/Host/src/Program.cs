@@ -18,13 +18,13 @@ namespace Host
         public const String PluginFactoryClass = "CSharpPlugin.PluginFactory";
 
         public const String Usage =
-            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file>] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
+            "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file> [--view-only]] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...\n" +
             "       Host.exe [--confirm] --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>|Annotate=<mode>|<sheet>[|<sheet>]...]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
-        /// 3 the plug-in loaded but a command was unknown or failed.
+        /// 3 the plug-in loaded but a command was unknown or failed (or the view-only badge could not be shown).
         /// </summary>
         public static Int32 Main(String[] args)
         {
@@ -77,6 +77,8 @@ namespace Host
             }
             tools.SetClientInterface(client);
             client.DotNetTools = tools;
+            if (viewOnly && !client.ShowViewOnlyBadge())
+                return 3;
 
             // Without a plug-in the commands go to the host's own servers (PCB).
             if (pluginFile != null)
@@ -192,6 +194,9 @@ namespace Host
             }
         }
 
+        // --view-only: the open schematic document is shown view-only.
+        private static Boolean viewOnly;
+
         internal static String Describe(Exception ex)
         {
             while (ex is TargetInvocationException or TypeInitializationException && ex.InnerException != null)
@@ -223,6 +228,11 @@ namespace Host
                 if (arg == "--confirm")
                 {
                     HostDialogManager.Accept = true;
+                    continue;
+                }
+                if (arg == "--view-only")
+                {
+                    viewOnly = true;
                     continue;
                 }
                 if (arg == "--workspace-manager")
@@ -281,7 +291,7 @@ namespace Host
                 }
             }
 
-            if (pluginFile == null && (commands.Count == 0 || importerClass != null || workspaceManager))
+            if (pluginFile == null && (commands.Count == 0 && !viewOnly || importerClass != null || workspaceManager))
             {
                 error = "no plug-in assembly given";
                 return false;

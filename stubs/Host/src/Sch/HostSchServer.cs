@@ -2,11 +2,15 @@
 // it makes the schematic objects a plug-in asks for (HostSchObject), keeps the schematic documents
 // and libraries the client opens new (HostSchDocument) by their file names, hands out a font's
 // number by its description (the first font asked for is 1) and a number's description and loads a copy of a library's
-// component by its library reference; it saves a sheet as a plain SVG picture.
+// component by its library reference; it saves a sheet as a plain SVG picture. Its module is the
+// schematic dialogs' factory too (SCHInterfaces.ISchematicDialogsFactory, as the data model asks it,
+// 141): part 147's factory, created by name from the host's folder through DotNetSupport.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Remoting;
+using Melnotro.DotNetSupport;
 using RT_ClientServerInterface;
 using Rt_Schematic;
 
@@ -17,8 +21,14 @@ namespace Host
         private readonly List<HostSchDocument> documents = new List<HostSchDocument>();
         private readonly List<String> fonts = new List<String>();
 
-        public HostSchServer()
+        private readonly Func<IDotNetTools> tools;
+        private readonly TextWriter output;
+        private SCHInterfaces.ISchematicDialogsFactory dialogs;
+
+        public HostSchServer(Func<IDotNetTools> tools, TextWriter output)
         {
+            this.tools = tools;
+            this.output = output;
             var fontManager = (ISch_FontManager)HostObject.Of(typeof(ISch_FontManager), new Dictionary<String, Func<Object[], Object>>
             {
                 ["GetFontID"] = a =>
@@ -66,10 +76,26 @@ namespace Host
                 ["LoadComponentFromLibrary"] = a => Find((String)a[1])?.Sheet.Children
                     .FirstOrDefault(c => c.Id == TObjectId.eSchComponent && String.Equals((String)c.Get("LibReference"), (String)a[0], StringComparison.OrdinalIgnoreCase))
                     ?.Copy().Proxy,
-            }, typeof(ISch_ServerInterface));
+                ["CreateViewOnlyIndicatorWidget"] = a => Dialogs.CreateViewOnlyIndicatorWidget((IServerDocument)a[0], (SCHInterfaces.TAction)a[1]),
+            }, typeof(ISch_ServerInterface), typeof(SCHInterfaces.ISchematicDialogsFactory));
         }
 
         public IServerModule Module { get; }
+
+        /// <summary>Part 147's factory, made when first asked for.</summary>
+        private SCHInterfaces.ISchematicDialogsFactory Dialogs
+        {
+            get
+            {
+                if (dialogs != null)
+                    return dialogs;
+                var dll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melnotro.Sch.SchematicDialogs.Plugin.dll");
+                var handle = tools().CreateObject(dll, "Melnotro.Sch.SchematicDialogs.Plugin.SchematicDialogsFactory");
+                dialogs = (SCHInterfaces.ISchematicDialogsFactory)(handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle);
+                output.WriteLine($"Host: schematic dialogs {dialogs.GetType().FullName} created from {dll}");
+                return dialogs;
+            }
+        }
 
         /// <summary>A new schematic document (SCH) or library (SCHLIB) named <paramref name="name"/>, not yet saved; made from <paramref name="file"/>'s objects when given.</summary>
         public HostSchDocument NewDocument(String kind, String name, TextWriter output, String file = null)
