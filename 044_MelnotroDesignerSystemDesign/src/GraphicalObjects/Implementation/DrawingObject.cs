@@ -49,7 +49,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         {
         }
 
-        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        /// <summary>
+    /// Tells the object's listeners that the property changed (a host tells its children so).
+    /// </summary>
+    public void NotifyPropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
+
+    protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -17,6 +17,11 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Editing
 
         public Point MouseDraggingStartPointOnPage { get; set; }
 
+        /// <summary>
+        /// The index of the control point the drag started on.
+        /// </summary>
+        public int MouseDraggingControlPointIndex { get; set; }
+
         public object State { get; set; }
     }
 }

@@ -38,7 +38,17 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.UI
         /// </summary>
         DrawingHitTestResult HitTest(Point windowPoint, DrawingHitTestOptions options = DrawingHitTestOptions.None, Func<DrawingDocumentItem, bool> filterFunc = null);
 
-        IDrawingPageRenderer GetPageRenderer(DrawingDocumentPage page);
+        /// <summary>
+    /// All that lies under the point in window coordinates, topmost first.
+    /// </summary>
+    DrawingHitTestResult[] HitTests(Point windowPoint, DrawingHitTestOptions options = DrawingHitTestOptions.None, Func<DrawingDocumentItem, bool> filterFunc = null);
+
+    IDrawingPageRenderer GetPageRenderer(DrawingDocumentPage page);
+
+    /// <summary>
+    /// The host's editor form the view's editor view belongs to.
+    /// </summary>
+    DXP.ServerEditorForm DxpServerForm { get; }
 
         void SetStatusBarText(int panel, string text);
 

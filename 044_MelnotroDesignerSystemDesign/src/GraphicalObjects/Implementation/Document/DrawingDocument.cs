@@ -129,6 +129,13 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Documen
             return null;
         }
 
+        /// <summary>
+        /// Undoes the last transaction of the document's commands.
+        /// </summary>
+        public void Undo() => CommandContext.Undo();
+
+        public void Redo() => CommandContext.Redo();
+
         public void BeginUpdate() => updateCount++;
 
         public void EndUpdate()
