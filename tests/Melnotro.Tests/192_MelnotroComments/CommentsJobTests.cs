@@ -33,6 +33,8 @@ namespace Melnotro.Tests.CommentsModule
 
         public CommentsJobTests()
         {
+            // The host's workspace as the module first finds it: none loaded (another test may have left one).
+            typeof(EDP.GlobalVars).GetField("workspace", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             server.Start();
             server.AddProject(ProjectGuid, "Board", "repo-1");
             var discoveryUrl = server.Address + "/servicediscovery/servicediscovery.asmx";
