@@ -12,7 +12,10 @@ namespace Rt_SimView
         eSimViewChartType_XYscatterNoApproximation = 4,
         eSimViewChartType_MeasTable = 5,
         eSimViewChartType_Sensitivity = 6,
-        eSimViewChartType_Smoke = 7
+        eSimViewChartType_Smoke = 7,
+        // The time-domain reflectometry chart, which the sim data panel (151) gives no waveform
+        // measurements; numbered after the others: the host's own number is not in the tree.
+        eSimViewChartType_TDR = 8
     }
 
 
@@ -22,6 +25,6 @@ namespace Rt_SimView
     public static class TSimViewChartTypeConsts
     {
         public const TSimViewChartType First = TSimViewChartType.eSimViewChartType_XYscatter;
-        public const TSimViewChartType Last = TSimViewChartType.eSimViewChartType_Smoke;
+        public const TSimViewChartType Last = TSimViewChartType.eSimViewChartType_TDR;
     }
 }

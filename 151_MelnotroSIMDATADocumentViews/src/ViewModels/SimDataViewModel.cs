@@ -18,6 +18,9 @@ using RT_ClientServerInterface;
 using Rt_SimView;
 using SDF = SDFInterfaces;
 using Cursor = Melnotro.SimData.DocumentViews.Model.Cursor;
+using CursorIndex = Melnotro.SimData.DocumentViews.Model.CursorIndex;
+using NotifyPropertyChangedBase = Melnotro.Controls.Wpf.NotifyPropertyChangedBase;
+using Utils = Melnotro.Simulation.Common.DocumentViews.Helpers.Utils;
 
 namespace Melnotro.SimData.DocumentViews.ViewModels
 {
@@ -61,7 +64,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
             get
             {
                 return (isdfDocumentReference.Document as SDF.ISDFDocument)
-                    ?.GetProperty_ChartCollection();
+                    ?.GetProperty_ChartCollection() as SDF.IChartCollection;
             }
         }
 
@@ -673,7 +676,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
             // The delta is B minus A, so it comes out negative when B lies to the left of A.
             double deltaX = xreal2 - xreal1;
             double deltaY = CursorB.GetProperty_YVal() - CursorA.GetProperty_YVal();
-            var deltaXMeasurement = new Measurement(MiscUtils.DeltaTypeStrings[BasicTypes.TDeltaType.DxCalc]);
+            var deltaXMeasurement = new Measurement(MiscUtils.DeltaTypeStrings[BasicTypes.TDeltaType.eBminusA]);
             deltaXMeasurement.X = MiscUtils.ValueToTextWithPrecision(deltaX, MaxPrecision);
             if (!isDigital)
             {
@@ -684,20 +687,20 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
 
             if (!isDigital && ReferenceEquals(cursorWaveA, cursorWaveB))
             {
-                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.DyCalcMin, ActiveChart));
-                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.DyCalcMax, ActiveChart));
-                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.DyCalcIntegral, ActiveChart));
+                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.eMinBtoA, ActiveChart));
+                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.eMaxBtoA, ActiveChart));
+                CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.eAverageBtoA, ActiveChart));
                 // RMS and frequency rows are shown only when the X units are exactly "s" (ordinal
                 // comparison), that is, on time-domain charts.
                 if (ActiveChart.GetProperty_XUnits()?.Equals("s", StringComparison.InvariantCulture) == true)
                 {
-                    CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.DyCalcRMS, ActiveChart));
-                    CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.DyCalcRMSAlt, ActiveChart));
+                    CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.eAcRmsBtoA, ActiveChart));
+                    CursorsWaveMeasurement.Add(GetMeasurement(BasicTypes.TDeltaType.eRmsBtoA, ActiveChart));
                     // When the two X values are equal, the tiny constant stands in for 1/0 so no
                     // infinity is shown. Example: a delta-X of 2e-3 gives 500 Hz.
                     double val = deltaX == 0.0 ? smallestDataValue : Math.Abs(1.0 / deltaX);
 
-                    var freq = GetMeasurement(BasicTypes.TDeltaType.Frequency, ActiveChart);
+                    var freq = GetMeasurement(BasicTypes.TDeltaType.eFrequency, ActiveChart);
                     freq.X = MiscUtils.ValueToTextWithPrecision(val, MaxPrecision) + "Hz";
                     CursorsWaveMeasurement.Add(freq);
                 }
@@ -764,12 +767,12 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
             var biasValue = 0.0;
 
             // measuring RMS value with bias Y value
-            if (deltaItem == BasicTypes.TDeltaType.DyCalcRMS)
+            if (deltaItem == BasicTypes.TDeltaType.eAcRmsBtoA)
             {
                 // The RMS figure takes the mean over the span as its bias, so it measures the
                 // spread around that mean. The recursive call walks the whole span a second time.
                 // DyCalcRMSAlt skips this and measures around zero.
-                biasValue = ProcessValuesBetweenCursors(chart, BasicTypes.TDeltaType.DyCalcIntegral);
+                biasValue = ProcessValuesBetweenCursors(chart, BasicTypes.TDeltaType.eAverageBtoA);
             }
 
             // The slot at index 0 holds the segment start, index 1 the segment end, and index 2
@@ -808,7 +811,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
 
                 switch (deltaItem)
                 {
-                    case BasicTypes.TDeltaType.DyCalcIntegral:
+                    case BasicTypes.TDeltaType.eAverageBtoA:
                         intSum += MiscUtils.IntegrationSegmentArea(x1, y1, x2, yAtx2);
 
                         if (x2 != xLow)
@@ -823,9 +826,9 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
                             val = 0.0;
                         }
                         break;
-                    case BasicTypes.TDeltaType.DyCalcRMS:
-                    case BasicTypes.TDeltaType.DyCalcRMSAlt:
-                        if (deltaItem == BasicTypes.TDeltaType.DyCalcRMS)
+                    case BasicTypes.TDeltaType.eAcRmsBtoA:
+                    case BasicTypes.TDeltaType.eRmsBtoA:
+                        if (deltaItem == BasicTypes.TDeltaType.eAcRmsBtoA)
                         {
                             yLow = y1 - biasValue;
                             yHigh = yAtx2 - biasValue;
@@ -850,12 +853,12 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
                             val = 0.0;
                         }
                         break;
-                    case BasicTypes.TDeltaType.DyCalcMin:
+                    case BasicTypes.TDeltaType.eMinBtoA:
                         vals[2] = minVal;
                         minVal = vals.Min();
                         val = minVal;
                         break;
-                    case BasicTypes.TDeltaType.DyCalcMax:
+                    case BasicTypes.TDeltaType.eMaxBtoA:
                         vals[2] = maxVal;
                         maxVal = vals.Max();
                         val = maxVal;
@@ -885,7 +888,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
         private void Notify_UpdateWaveMeasurementValues()
         {
             if (ActiveChart == null
-                || ActiveChart.GetProperty_ChartType() == TSimViewChartType.Chart_TDR
+                || ActiveChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_TDR
                 || ActiveChart.GetProperty_ActiveWave() == null)
             {
                 ClearDataInWaveMeasurementsList();
@@ -906,7 +909,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
 
             // On a log axis, XMin and XMax are exponents. Raising the log base to them gives real
             // X values. Example: base 10 and XMin 3 give 1000.
-            if (ActiveChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.Scale_Log)
+            if (ActiveChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.eLog)
             {
                 min.X = Math.Pow(ActiveChart.GetProperty_LogScaleBase(), ActiveChart.GetProperty_XMin());
                 max.X = Math.Pow(ActiveChart.GetProperty_LogScaleBase(), ActiveChart.GetProperty_XMax());
@@ -921,7 +924,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
             var axis = ActiveChart.GetPlotByWave(wave).GetAxisForWave(wave);
             var unitsString = axis.GetUnitsString(wave);
 
-            if (ActiveChart.GetProperty_View() == BasicTypes.TChartView.View_Cellular)
+            if (ActiveChart.GetProperty_View() == BasicTypes.TChartView.eAllPlots)
             {
                 double cellularYMin, cellularYMax;
                 // The Y range is computed first, so the cellular min and max read next are

@@ -26,7 +26,7 @@ public partial class AddMeasHistoWindow : Melnotro.Controls.Wpf.Window
 
         DataContext = viewModel;
 
-        Title = viewModel.IsPlotWindow ? Resources.AddMeasHistoWindow_Title_Plot : Resources.AddMeasHistoWindow_Title_Histogram;
+        Title = viewModel.IsPlotWindow ? Properties.Resources.AddMeasHistoWindow_Title_Plot : Properties.Resources.AddMeasHistoWindow_Title_Histogram;
 
         // With 3 parameters the plot window is 259 + 3*25 = 334 high. With 8 it stops at 259 +
         // 5*25 = 384 and a scrollbar appears.

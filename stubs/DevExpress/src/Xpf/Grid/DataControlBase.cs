@@ -113,7 +113,7 @@ namespace DevExpress.Xpf.Grid {
             if (updateLocks > 0) return;
             items.Clear();
             if (ItemsSource is IEnumerable source) foreach (var item in source) items.Add(item);
-            var indices = Enumerable.Range(0, items.Count).Where(IsRowVisible).ToList();
+            var indices = Enumerable.Range(0, items.Count).Where(i => IsRowVisible(i) && MatchesSearch(i)).ToList();
             var sorted = SortInfo.Count > 0
                 ? SortInfo.Select(i => Tuple.Create((ColumnBase)(Columns[i.FieldName] ?? new GridColumn { FieldName = i.FieldName }), i.SortOrder == ListSortDirection.Descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending)).ToList()
                 : Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).Select(c => Tuple.Create((ColumnBase)c, c.SortOrder)).ToList();
@@ -130,6 +130,15 @@ namespace DevExpress.Xpf.Grid {
             order = indices;
             viewCore?.OnRowsRefreshed();
             if (sorted.Count > 0) EndSorting?.Invoke(this, new RoutedEventArgs());
+        }
+
+        /// <summary>The shown rows' items, in the order shown (what the filter and the view's search string leave).</summary>
+        public IList VisibleItems { get { return order.Select(i => items[i]).ToList(); } }
+
+        /// <summary>Whether a column's value of the row contains the view's search string (any case); all rows when there is none.</summary>
+        private bool MatchesSearch(int listSourceRowIndex) {
+            var search = viewCore?.SearchString;
+            return string.IsNullOrEmpty(search) || Columns.Any(c => GetListSourceValue(listSourceRowIndex, c)?.ToString().IndexOf(search, StringComparison.CurrentCultureIgnoreCase) >= 0);
         }
 
         /// <summary>Whether the row at the list-source index is shown; the stand-in's own filtering hides none.</summary>
@@ -162,6 +171,12 @@ namespace DevExpress.Xpf.Grid {
                 if (i >= 0) SortInfo.RemoveAt(i);
                 if (sortOrder != ColumnSortOrder.None) SortInfo.Insert(0, new GridSortInfo(column.FieldName, sortOrder == ColumnSortOrder.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending));
             }
+            RefreshData();
+        }
+        /// <summary>Sorts the rows by the column at the given place among the sorting columns.</summary>
+        public void SortBy(ColumnBase column, ColumnSortOrder sortOrder, int sortIndex) {
+            column.SortOrder = sortOrder;
+            column.SortIndex = sortIndex;
             RefreshData();
         }
         public void SortBy(ColumnBase column) { SortBy(column, ColumnSortOrder.Ascending); }

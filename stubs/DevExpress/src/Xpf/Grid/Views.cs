@@ -22,11 +22,14 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(true));
         public static readonly DependencyProperty AllowPerPixelScrollingProperty = DependencyProperty.Register("AllowPerPixelScrolling", typeof(bool), typeof(DataViewBase), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty VisibleColumnsProperty = DependencyProperty.Register("VisibleColumns", typeof(IList<GridColumn>), typeof(DataViewBase), new FrameworkPropertyMetadata(null));
+        public static readonly DependencyProperty SearchStringProperty = DependencyProperty.Register("SearchString", typeof(string), typeof(DataViewBase), new FrameworkPropertyMetadata(null, (d, e) => ((DataViewBase)d).DataControl?.RefreshData()));
         public static readonly DependencyProperty EditorShowModeProperty = DependencyProperty.Register("EditorShowMode", typeof(EditorShowMode), typeof(DataViewBase), new FrameworkPropertyMetadata(EditorShowMode.Default));
         private object editorValue;
         private bool editorOpen;
         private DataControlBase dataControl;
 
+        /// <summary>The text the shown rows contain in one of their columns (none: all rows show).</summary>
+        public string SearchString { get { return (string)GetValue(SearchStringProperty); } set { SetValue(SearchStringProperty, value); } }
         /// <summary>The grid or tree list this view shows; the view makes its behaviour when it first joins one.</summary>
         public DataControlBase DataControl {
             get { return dataControl; }
@@ -270,6 +273,7 @@ namespace DevExpress.Xpf.Grid {
         public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty ShowCheckBoxSelectorColumnProperty = DependencyProperty.Register("ShowCheckBoxSelectorColumn", typeof(bool), typeof(TableView), new FrameworkPropertyMetadata(false));
         public static readonly DependencyProperty RowMinHeightProperty = DependencyProperty.Register("RowMinHeight", typeof(double), typeof(TableView), new FrameworkPropertyMetadata(20d));
+        public static readonly DependencyProperty HeaderPanelMinHeightProperty = DependencyProperty.Register("HeaderPanelMinHeight", typeof(double), typeof(TableView), new FrameworkPropertyMetadata(20d));
         public static readonly DependencyProperty ScrollingModeProperty = DependencyProperty.Register("ScrollingMode", typeof(ScrollingMode), typeof(TableView), new FrameworkPropertyMetadata(ScrollingMode.Deferred));
         public static readonly DependencyProperty VerticalScrollbarVisibilityProperty = DependencyProperty.Register("VerticalScrollbarVisibility", typeof(System.Windows.Controls.ScrollBarVisibility), typeof(TableView), new FrameworkPropertyMetadata(System.Windows.Controls.ScrollBarVisibility.Auto));
         private readonly List<GridCell> selectedCells = new List<GridCell>();
@@ -279,6 +283,8 @@ namespace DevExpress.Xpf.Grid {
         public bool ShowCheckBoxSelectorColumn { get { return (bool)GetValue(ShowCheckBoxSelectorColumnProperty); } set { SetValue(ShowCheckBoxSelectorColumnProperty, value); } }
         /// <summary>The height a row has at least (one line of text).</summary>
         public double RowMinHeight { get { return (double)GetValue(RowMinHeightProperty); } set { SetValue(RowMinHeightProperty, value); } }
+        /// <summary>The height the column header panel has at least (one line of text).</summary>
+        public double HeaderPanelMinHeight { get { return (double)GetValue(HeaderPanelMinHeightProperty); } set { SetValue(HeaderPanelMinHeightProperty, value); } }
         public ScrollingMode ScrollingMode { get { return (ScrollingMode)GetValue(ScrollingModeProperty); } set { SetValue(ScrollingModeProperty, value); } }
         public System.Windows.Controls.ScrollBarVisibility VerticalScrollbarVisibility { get { return (System.Windows.Controls.ScrollBarVisibility)GetValue(VerticalScrollbarVisibilityProperty); } set { SetValue(VerticalScrollbarVisibilityProperty, value); } }
 
