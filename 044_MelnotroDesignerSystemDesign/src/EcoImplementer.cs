@@ -278,26 +278,26 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             // The order of these checks matters. The pin and add-or-remove-member kinds are tested
             // before the object type, so a module or component that arrives with one of those
             // kinds never reaches ChangeModule or ChangeComponent.
-            if (kind == TModificationKind.eKModificationKindAddOrRemoveMember)
+            if (kind == TModificationKind.eModification_ChangeSystemDesignFunctionalBlock)
             {
                 return ChangeFunctionalBlock(mode, kind, (IDM_SystemDesignObject)objectToChange, referenceObject,
                     updateParameterOptions);
             }
-            else if (CollectionHelper.InSet(kind, new[]{TModificationKind.eKModificationKindAddPinToNet,
-                                                        TModificationKind.eKModificationKindRemovePinFromNet}))
+            else if (CollectionHelper.InSet(kind, new[]{TModificationKind.eModification_AddSystemDesignPinToNet,
+                                                        TModificationKind.eModification_RemoveSystemDesignPinFromNet}))
             {
                 return AddOrRemovePinToOrFromNet(mode, kind, objectToChange, referenceObject,
                     updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindChangePinNetName)
+            else if (kind == TModificationKind.eModification_ChangeSystemDesignPinNetName)
             {
                 return ChangePinNetName(mode, objectToChange, referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindSwapPins)
+            else if (kind == TModificationKind.eModification_SystemDesignPinSwap)
             {
                 return SwapPins(mode, objectToChange, referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindInternalSheetPinOrder)
+            else if (kind == TModificationKind.eModification_ChangeSystemDesignPin)
             {
                 return ChangePin(mode, objectToChange, referenceObject, updateParameterOptions);
             }
@@ -309,17 +309,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             {
                 return ChangeComponent(mode, kind, changeComponent, referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindChangeDefinitionEntry)
+            else if (kind == TModificationKind.eModification_ChangeSystemDesignEntryDefinition)
             {
                 return ChangeEntryDefinition(mode, kind, (IDM_SystemDesignEntryDefinition)objectToChange,
                     referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindChangeDefinitionComponent)
+            else if (kind == TModificationKind.eModification_ChangeSystemDesignComponentDefinition)
             {
                 return ChangeComponentDefinition(mode, kind, (IDM_SystemDesignComponentDefinition)objectToChange,
                     referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindChangeDefinitionConnection)
+            else if (kind == TModificationKind.eModification_ChangeSystemDesignConnectionDefinition)
             {
                 return ChangeConnectionDefinition(mode, kind, (IDM_SystemDesignConnectionDefinition)objectToChange,
                     referenceObject, updateParameterOptions);
@@ -331,18 +331,18 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDM_SystemDesignEntryDefinition entryToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 // In simulate mode the change is supported only when both sides have the same
                 // termination type.
                 return referenceObject is IDM_SystemDesignEntryDefinition referenceEntryDefinition &&
                     entryToChange.DM_GetTerminationType() == referenceEntryDefinition.DM_GetTerminationType();
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return referenceObject is IDM_SystemDesignEntryDefinition && entryToChange != null;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeDefinition<EntryDefinition>(entryToChange.DM_GetSdId(), referenceObject,
                     UpdateEntry);
@@ -369,16 +369,16 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDM_SystemDesignComponentDefinition componentToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return referenceObject is IDM_SystemDesignComponentDefinition referenceComponentDefinition &&
                     componentToChange.DM_GetTerminationType() == referenceComponentDefinition.DM_GetTerminationType();
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return referenceObject is IDM_SystemDesignComponentDefinition;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeDefinition<ComponentDefinition>(componentToChange.DM_GetSdId(), referenceObject,
                     UpdateComponent);
@@ -421,15 +421,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool RemoveComponent(TECO_Mode mode, IDM_SystemDesignComponentDefinition componentToRemove)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeDefinition<ComponentDefinition>(componentToRemove.DM_GetSdId(), null,
                     PerformRemoveComponent);
@@ -455,15 +455,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool AddComponent(TECO_Mode mode, IDM_SystemDesignComponentDefinition componentToAdd)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportAddComponent(componentToAdd);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformAddComponent(componentToAdd);
             }
@@ -506,15 +506,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDM_SystemDesignConnectionDefinition connectionToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return referenceObject is IDM_SystemDesignConnectionDefinition;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeDefinition<ConnectionEntriesConnectionDefinition>(connectionToChange.DM_GetSdId(),
                     referenceObject, UpdateConnection);
@@ -552,15 +552,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool RemoveConnection(TECO_Mode mode, IDM_SystemDesignConnectionDefinition connectionToRemove)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeDefinition<ConnectionEntriesConnectionDefinition>(connectionToRemove.DM_GetSdId(), null,
                     PerformRemoveConnection);
@@ -583,15 +583,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool AddConnection(TECO_Mode mode, IDM_SystemDesignConnectionDefinition connectionToAdd)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportAddConnection(connectionToAdd);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return true;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformAddConnection(connectionToAdd);
             }
@@ -756,7 +756,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IUpdateParameterOptions updateParameterOptions)
         {
             var everyChanged = false;
-            if (kind == TModificationKind.eKModificationKindAddOrRemoveMember)
+            if (kind == TModificationKind.eModification_ChangeSystemDesignFunctionalBlock)
             {
                 // The |= operator makes sure both properties are always set, and true comes back
                 // if at least one changed.
@@ -806,7 +806,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IUpdateParameterOptions updateParameterOptions)
         {
             // Validation accepts a reference only if it is a component or a sheet symbol.
-            return kind == TModificationKind.eKModificationKindAddOrRemoveMember &&
+            return kind == TModificationKind.eModification_ChangeSystemDesignFunctionalBlock &&
                 (referenceObject is IComponent || referenceObject is ISheetSymbol);
         }
 
@@ -816,7 +816,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return CollectionHelper.InSet(kind, new[] { TModificationKind.eKModificationKindAddOrRemoveMember });
+            return CollectionHelper.InSet(kind, new[] { TModificationKind.eModification_ChangeSystemDesignFunctionalBlock });
         }
 
         private bool ChangeFunctionalBlock(
@@ -826,7 +826,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportChangeFunctionalBlock(
                     kind,
@@ -834,7 +834,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
                     referenceObject,
                     updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateChangeFunctionalBlock(
                     kind,
@@ -842,7 +842,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
                     referenceObject,
                     updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeFunctionalBlock(
                     kind,
@@ -926,15 +926,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool RemoveModule(TECO_Mode mode, IDM_SystemDesignModule moduleToRemove)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportRemoveModule(moduleToRemove);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateRemoveModule(moduleToRemove);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformRemoveModule(moduleToRemove);
             }
@@ -988,7 +988,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDM_SystemDesignModule moduleToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return kind == TModificationKind.eKModificationKindChangeFileRef &&
+            return kind == TModificationKind.eModification_ChangeSystemDesignModuleFileName &&
                 PerformChangeModuleFileName(moduleToChange, referenceObject, updateParameterOptions);
         }
 
@@ -996,29 +996,29 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDM_SystemDesignModule moduleToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return kind == TModificationKind.eKModificationKindChangeFileRef && referenceObject is IProject;
+            return kind == TModificationKind.eModification_ChangeSystemDesignModuleFileName && referenceObject is IProject;
         }
 
         private bool CheckSupportChangeModule(TModificationKind kind,
             IDM_SystemDesignModule moduleToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return CollectionHelper.InSet(kind, new[] { TModificationKind.eKModificationKindChangeFileRef });
+            return CollectionHelper.InSet(kind, new[] { TModificationKind.eModification_ChangeSystemDesignModuleFileName });
         }
 
         private bool ChangeModule(TECO_Mode mode, TModificationKind kind,
             IDM_SystemDesignModule moduleToChange, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportChangeModule(kind, moduleToChange, referenceObject, updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateChangeModule(kind, moduleToChange, referenceObject, updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeModule(kind, moduleToChange, referenceObject, updateParameterOptions);
             }
@@ -1072,7 +1072,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
             switch (kind)
             {
-                case TModificationKind.eKModificationKindAddPinToNet:
+                case TModificationKind.eModification_AddSystemDesignPinToNet:
                     // Adding a pin to a net is valid only when the pin has no net yet and the
                     // reference item already has a net name. Removing is the mirror case. Each
                     // refusal is also posted to the workspace message panel.
@@ -1089,7 +1089,7 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
                     }
 
                     return true;
-                case TModificationKind.eKModificationKindRemovePinFromNet:
+                case TModificationKind.eModification_RemoveSystemDesignPinFromNet:
                     if (string.IsNullOrEmpty(pin.ExternalNetName))
                     {
                         MessageError("Remove Pin from Net", "The Pin is not in the Net");
@@ -1124,17 +1124,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportAddOrRemovePinToOrFromNet(kind, objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateAddOrRemovePinToOrFromNet(kind, objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModePerform)
+            if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformAddOrRemovePinToOrFromNet(kind, objectToChange, referenceObject, updateParameterOptions);
             }
@@ -1260,17 +1260,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
              IDMObject referenceObject,
              IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportSwapPins(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateSwapPins(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModePerform)
+            if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformSwapPins(objectToChange, referenceObject, updateParameterOptions);
             }
@@ -1284,17 +1284,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
              IDMObject referenceObject,
              IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportChangePinNetName(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateChangePinNetName(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModePerform)
+            if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangePinNetName(objectToChange, referenceObject, updateParameterOptions);
             }
@@ -1308,17 +1308,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportChangePin(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateChangePin(objectToChange, referenceObject, updateParameterOptions);
             }
 
-            if (mode == TECO_Mode.eECO_ModePerform)
+            if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangePin(objectToChange, referenceObject, updateParameterOptions);
             }
@@ -1390,15 +1390,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
         private bool AddMemberToModule(TECO_Mode mode, IDMObject referenceMember, IDMObject referenceParent,
             IDM_SystemDesignModule targetModule)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportAddMemberToModule(referenceMember, referenceParent, targetModule);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateAddMemberToModule(referenceMember, referenceParent, targetModule);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformAddMemberToModule(referenceMember, referenceParent, targetModule);
             }
@@ -1533,11 +1533,11 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             Component component, IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (kind == TModificationKind.eKModificationKindChangeComponentComment)
+            if (kind == TModificationKind.eModification_ChangeComponentComment)
             {
                 return PerformChangeComponentComment(component, referenceObject, updateParameterOptions);
             }
-            else if (kind == TModificationKind.eKModificationKindChangeComponentDesignator)
+            else if (kind == TModificationKind.eModification_ChangeComponentDesignator)
             {
                 return PerformChangeComponentDesignator(component, referenceObject, updateParameterOptions);
             }
@@ -1574,8 +1574,8 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return CollectionHelper.InSet(kind, new[]{TModificationKind.eKModificationKindChangeComponentComment,
-                TModificationKind.eKModificationKindChangeComponentDesignator}) &&
+            return CollectionHelper.InSet(kind, new[]{TModificationKind.eModification_ChangeComponentComment,
+                TModificationKind.eModification_ChangeComponentDesignator}) &&
                 referenceObject is IComponent;
         }
 
@@ -1585,8 +1585,8 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            return CollectionHelper.InSet(kind, new[]{TModificationKind.eKModificationKindChangeComponentDesignator,
-                TModificationKind.eKModificationKindChangeComponentComment});
+            return CollectionHelper.InSet(kind, new[]{TModificationKind.eModification_ChangeComponentDesignator,
+                TModificationKind.eModification_ChangeComponentComment});
         }
 
         private bool ChangeComponent(TECO_Mode mode, TModificationKind kind,
@@ -1594,17 +1594,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             IDMObject referenceObject,
             IUpdateParameterOptions updateParameterOptions)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportChangeComponent(kind, componentToChange, referenceObject,
                     updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateChangeComponent(kind, componentToChange, referenceObject,
                     updateParameterOptions);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformChangeComponent(kind, componentToChange, referenceObject,
                     updateParameterOptions);
@@ -1618,17 +1618,17 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
         private bool AddComponent(TECO_Mode mode, IComponent referenceComponent,
             IDMObject referenceParent, IDMObject targetParent)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 // Only simulation can succeed here, for a project target. Validation and perform
                 // always return false.
                 return targetParent is IProject;
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return false;
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return false;
             }
@@ -1742,15 +1742,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool RemoveMemberFromModule(TECO_Mode mode, IDMObject memberObject, IDM_SystemDesignModule parentModule)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportRemoveMemberFromModule(memberObject, parentModule);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateRemoveMemberFromModule(memberObject, parentModule);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformRemoveMemberFromModule(memberObject, parentModule);
             }
@@ -1813,15 +1813,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
         private bool AddMemberToComponent(TECO_Mode mode, IDMObject referenceMember, IDMObject referenceParent,
             IComponent targetComponent)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportAddMemberToComponent(referenceMember, referenceParent, targetComponent);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateAddMemberToComponent(referenceMember, referenceParent, targetComponent);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformAddMemberToComponent(referenceMember, referenceParent, targetComponent);
             }
@@ -1870,15 +1870,15 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
 
         private bool RemoveMemberFromComponent(TECO_Mode mode, IDMObject memberObject, IComponent parentComponent)
         {
-            if (mode == TECO_Mode.eECO_ModeSimulate)
+            if (mode == TECO_Mode.eECO_CheckSupportForAction)
             {
                 return CheckSupportRemoveMemberFromComponent(memberObject, parentComponent);
             }
-            else if (mode == TECO_Mode.eECO_ModeValidateBeforeAndAfter)
+            else if (mode == TECO_Mode.eECO_ValidateAction)
             {
                 return ValidateRemoveMemberFromComponent(memberObject, parentComponent);
             }
-            else if (mode == TECO_Mode.eECO_ModePerform)
+            else if (mode == TECO_Mode.eECO_PerformAction)
             {
                 return PerformRemoveMemberFromComponent(memberObject, parentComponent);
             }

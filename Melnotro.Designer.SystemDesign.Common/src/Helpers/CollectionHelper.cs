@@ -15,7 +15,7 @@ namespace Melnotro.Designer.SystemDesign.Helpers
                 collection.Add(item);
         }
 
-        public static bool IsNullOrEmpty<T>(IEnumerable<T> collection)
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> collection)
         {
             return collection == null || !collection.Any();
         }
@@ -57,7 +57,7 @@ namespace Melnotro.Designer.SystemDesign.Helpers
             return result;
         }
 
-        public static void Foreach<T>(IEnumerable<T> items, Action<T> action)
+        public static void Foreach<T>(this IEnumerable<T> items, Action<T> action)
         {
             foreach (var item in items)
                 action(item);

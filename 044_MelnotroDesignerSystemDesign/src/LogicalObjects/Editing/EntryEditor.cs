@@ -71,7 +71,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
 
             BaseEntry matedEntry = entry.MatedEntry;
             ConnectionEntry connectionEntry = matedEntry as ConnectionEntry;
-            if (connectionEntry == null || connectionEntry.TerminationType == TerminationType.None)
+            if (connectionEntry == null || connectionEntry.TerminationType == TerminationType.TERMINATION_NONE)
             {
                 return;
             }
@@ -90,10 +90,10 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
             Component component;
             switch (connectionEntry.TerminationType)
             {
-                case TerminationType.Crimping:
+                case TerminationType.CrimpFerrule:
                     component = new CrimpFerruleComponent(entry.Document.GenObjectId(), entry.Document.GenObjectId(), pinIndex);
                     break;
-                case TerminationType.Soldering:
+                case TerminationType.WireTermination:
                     component = new WireTerminationComponent(entry.Document.GenObjectId(), entry.Document.GenObjectId(), pinIndex);
                     break;
                 default:
@@ -123,7 +123,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
 
             BaseEntry matedEntry = entry.MatedEntry;
             ConnectionEntry connectionEntry = matedEntry as ConnectionEntry;
-            if (connectionEntry == null || connectionEntry.TerminationType == TerminationType.None)
+            if (connectionEntry == null || connectionEntry.TerminationType == TerminationType.TERMINATION_NONE)
             {
                 return;
             }

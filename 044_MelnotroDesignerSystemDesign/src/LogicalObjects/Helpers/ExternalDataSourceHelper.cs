@@ -18,8 +18,8 @@ internal static class ExternalDataSourceHelper
 
         return source1.SourceType switch
         {
-            SourceType.ProjectFile => source1.SourceProject.SameText(source2.SourceProject),
-            SourceType.Design => source1.ProjectGuid == source2.ProjectGuid && source1.RevisionGuid == source2.RevisionGuid,
+            SourceType.Local => source1.SourceProject.SameText(source2.SourceProject),
+            SourceType.Managed => source1.ProjectGuid == source2.ProjectGuid && source1.RevisionGuid == source2.RevisionGuid,
             _ => throw new ArgumentOutOfRangeException()
         };
     }
@@ -31,8 +31,8 @@ internal static class ExternalDataSourceHelper
     internal static bool IsEmpty(this ExternalDataSource source)
        => source.SourceType switch
        {
-           SourceType.ProjectFile => string.IsNullOrWhiteSpace(source.SourceProject),
-           SourceType.Design => string.IsNullOrWhiteSpace(source.ProjectGuid) && string.IsNullOrWhiteSpace(source.ProjectName) && string.IsNullOrWhiteSpace(source.RevisionGuid) && string.IsNullOrWhiteSpace(source.RevisionName),
+           SourceType.Local => string.IsNullOrWhiteSpace(source.SourceProject),
+           SourceType.Managed => string.IsNullOrWhiteSpace(source.ProjectGuid) && string.IsNullOrWhiteSpace(source.ProjectName) && string.IsNullOrWhiteSpace(source.RevisionGuid) && string.IsNullOrWhiteSpace(source.RevisionName),
            _ => throw new ArgumentOutOfRangeException()
        };
 }

@@ -101,7 +101,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers
 
             if (connection != null)
             {
-                if (connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.ctHarness)
+                if (connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.sdctHarness)
                 {
                     return true;
                 }
@@ -117,7 +117,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers
         internal static bool BelongsToHarnessOrCable(this Pin pin)
         {
             var connection = pin.Owner?.Owner as LogicalConnection;
-            return (connection != null) && ((connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.ctHarness) || (connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.ctCable));
+            return (connection != null) && ((connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.sdctHarness) || (connection.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.sdctCable));
         }
 
         /// <summary>

@@ -56,13 +56,13 @@ public sealed class PrimitiveDefaultsSettingsService : IPrimitivesDefaultsSettin
         // string.
         switch (connectionType)
         {
-            case TSdConnectionType.eDirectConnection:
+            case TSdConnectionType.sdctDirect:
                 return preferences.DirectConnection.Designator.Pattern;
-            case TSdConnectionType.eCableConnection:
+            case TSdConnectionType.sdctCable:
                 return preferences.CableConnection.Designator.Pattern;
-            case TSdConnectionType.eWireConnection:
+            case TSdConnectionType.sdctWire:
                 return preferences.WireConnection.Designator.Pattern;
-            case TSdConnectionType.eHarness:
+            case TSdConnectionType.sdctHarness:
                 return preferences.HarnessConnection.Designator.Pattern;
             default:
                 return string.Empty;

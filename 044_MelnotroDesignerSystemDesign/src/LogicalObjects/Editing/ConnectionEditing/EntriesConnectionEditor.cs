@@ -57,12 +57,12 @@ internal class EntriesConnectionEditor : BaseLogicalObjectEditor
 		// when entry1 has no termination.
 		if (entry1 is ConnectionEntry entry1Entry)
 		{
-			if (entry1Entry.TerminationType != TerminationType.None)
+			if (entry1Entry.TerminationType != TerminationType.TERMINATION_NONE)
 				MatchPinsCount(document, entry1Entry, pins1, pins2);
 		}
 		else if (entry2 is ConnectionEntry entry2Entry)
 		{
-			if (entry2Entry.TerminationType != TerminationType.None)
+			if (entry2Entry.TerminationType != TerminationType.TERMINATION_NONE)
 				MatchPinsCount(document, entry2Entry, pins2, pins1);
 		}
 

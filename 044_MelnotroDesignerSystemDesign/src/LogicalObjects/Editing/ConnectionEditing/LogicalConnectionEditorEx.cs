@@ -53,7 +53,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             // by library and design item, with an empty item GUID.
             if (selection.IsManaged)
             {
-                libraryIdentifierKind = TLibIdentifierKind.eManagedLibraryIdentifier;
+                libraryIdentifierKind = TLibIdentifierKind.cLibIdentifierKindManaged;
                 libraryIdentifier = selection.ManagedComponent.VaultGUID;
                 itemGUID = selection.ManagedComponent.ItemRevision.GetItemGUID();
                 designItemId = selection.ManagedComponent.ItemRevision.GetGUID();
@@ -119,7 +119,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
 
         internal static bool AddManagedPartToEntry(BaseEntry entry, IPropertyCommandService propertyCommandService, ICommandContext commandContext, string vaultGUID, string itemGUID, string revisionGUID, ref string errorReason, bool replaceMode = false)
         {
-            var commands = CreateCommandsToAddPartToEntry(entry, propertyCommandService, TLibIdentifierKind.eManagedLibraryIdentifier, vaultGUID, itemGUID, revisionGUID, true, ref errorReason, replaceMode);
+            var commands = CreateCommandsToAddPartToEntry(entry, propertyCommandService, TLibIdentifierKind.cLibIdentifierKindManaged, vaultGUID, itemGUID, revisionGUID, true, ref errorReason, replaceMode);
             if (commands == null)
             {
                 return false;
@@ -166,8 +166,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             // pins from an earlier creation.
             ExternalData.SdObjectCreators.Sch.ComponentCreator.ClearPinsCache();
 
-            var terminationType = (entry as ConnectionEntry)?.TerminationType ?? TerminationType.None;
-            bool isSinglePinComponentMode = terminationType != TerminationType.None;
+            var terminationType = (entry as ConnectionEntry)?.TerminationType ?? TerminationType.TERMINATION_NONE;
+            bool isSinglePinComponentMode = terminationType != TerminationType.TERMINATION_NONE;
 
             // A termination entry gets one single-pin component per pin on the mating end, or per
             // pin on its own end when there is no mate. There is always at least one, so a mate
@@ -204,9 +204,9 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
                 var component = ExternalData.SdObjectCreators.LibraryInterface.ComponentCreator.CreateComponent(
                     id => t switch
                     {
-                        TerminationType.None => new Component(id),
+                        TerminationType.TERMINATION_NONE => new Component(id),
                         TerminationType.CrimpFerrule => new CrimpFerruleComponent(id, index),
-                        TerminationType.Wire => new WireTerminationComponent(id, index),
+                        TerminationType.WireTermination => new WireTerminationComponent(id, index),
                         _ => throw new NotSupportedException($"Termination type {t} is not supported")
                     },
                     libraryIdentifierKind,

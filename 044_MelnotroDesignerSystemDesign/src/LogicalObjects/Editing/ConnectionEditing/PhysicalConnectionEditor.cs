@@ -214,13 +214,13 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
         {
             switch (pinMappingType)
             {
-                case PinMappingType.Direct:
+                case PinMappingType.MapByPinOrder:
                     return OrderMethod.Direct;
 
-                case PinMappingType.Reverse:
+                case PinMappingType.MapByOppositePinOrders:
                     return OrderMethod.Reverse;
 
-                case PinMappingType.OddEvenSwap:
+                case PinMappingType.MapByPairs:
                     return OrderMethod.OddEvenSwap;
 
                 default:
@@ -303,7 +303,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
 
             var fromPhysicalConnection = entry.EntriesConnection.Connection;
 
-            MatePinsTryToUseExistingConnections(fromEntry.GetPins(), entryPins, PinMappingType.Direct, allowUnassignedPin2Entry: true, document);
+            MatePinsTryToUseExistingConnections(fromEntry.GetPins(), entryPins, PinMappingType.MapByPinOrder, allowUnassignedPin2Entry: true, document);
 
             return true;
         }
@@ -313,7 +313,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
         {
             void MateMethod(Pin pin1, Pin pin2) => MatePinsByCreatingConnection(entriesConnection, logicalConnection, document, pin1, pin2);
 
-            MatePins(pins1, pins2, PinMappingType.Direct, MateMethod);
+            MatePins(pins1, pins2, PinMappingType.MapByPinOrder, MateMethod);
         }
 
         internal void SwapMatedPins(Pin pin1, Pin pin2)

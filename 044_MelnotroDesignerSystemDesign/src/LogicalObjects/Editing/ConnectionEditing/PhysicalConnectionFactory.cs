@@ -19,12 +19,12 @@ internal static class PhysicalConnectionFactory
     {
         switch (connectionType)
         {
-            case TSdConnectionType.NormalConnection:
-            case TSdConnectionType.ChildHarnessConnection:
-            case TSdConnectionType.SimpleHarnessConnection:
+            case TSdConnectionType.sdctDirect:
+            case TSdConnectionType.sdctCable:
+            case TSdConnectionType.sdctHarness:
                 return PhysicalConnectionType.PinToPin;
-            case TSdConnectionType.Wire:
-            case TSdConnectionType.CrimpFerrule:
+            case TSdConnectionType.sdctWire:
+            case TSdConnectionType.sdctWireGroup:
                 return PhysicalConnectionType.Wire;
             default:
                 throw new NotImplementedException();
@@ -48,15 +48,15 @@ internal static class PhysicalConnectionFactory
         }
     }
     /// <summary>
-    /// Only the two harness connection types get an internal connection; every other type throws,
-    /// including Wire and NormalConnection.
+    /// Only the harness and cable connection types get an internal connection; every other type throws,
+    /// including wire and direct.
     /// </summary>
     internal static InternalConnection CreateInternalConnection(TSdConnectionType connectionType, Func<int> getId)
     {
         switch (connectionType)
         { 
-            case TSdConnectionType.SimpleHarnessConnection: 
-            case TSdConnectionType.ChildHarnessConnection:
+            case TSdConnectionType.sdctHarness: 
+            case TSdConnectionType.sdctCable:
                 return new InternalConnection(getId()){PinPair = new PinPair(getId())};
             default:
                 throw new NotImplementedException();

@@ -24,7 +24,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
         /// The termination type can only be changed on harness connections. It is false when there
         /// is no owner.
         /// </summary>
-        public bool CanChangeTerminationType => Connection?.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.Harness;
+        public bool CanChangeTerminationType => Connection?.ConnectionType == RT_SystemDesign.ECO.TSdConnectionType.sdctHarness;
 
         public CompoundConnection Connection => (CompoundConnection)Owner;
 

@@ -10,7 +10,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
 
         public override RT_SystemDesign.ECO.TSdConnectionType ConnectionType
         {
-            get { return RT_SystemDesign.ECO.TSdConnectionType.Direct; }
+            get { return RT_SystemDesign.ECO.TSdConnectionType.sdctDirect; }
         }
 
         protected override BaseLogicalObject CreateClone(int id)

@@ -15,7 +15,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
 
         public override RT_SystemDesign.ECO.TSdConnectionType ConnectionType
         {
-            get { return RT_SystemDesign.ECO.TSdConnectionType.Harness; }
+            get { return RT_SystemDesign.ECO.TSdConnectionType.sdctHarness; }
         }
 
         protected override BaseLogicalObject CreateClone(int id)

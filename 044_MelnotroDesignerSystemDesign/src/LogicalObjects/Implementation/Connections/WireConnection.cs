@@ -16,7 +16,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
         /// Reports the plain wire connection type, which differs from WireGroupConnection in this
         /// value alone.
         /// </summary>
-        public override TSdConnectionType ConnectionType => TSdConnectionType.scmConnection_Wire;
+        public override TSdConnectionType ConnectionType => TSdConnectionType.sdctWire;
 
         /// <summary>
         /// Only a bare instance with the new id is created here, so copying the state is left to

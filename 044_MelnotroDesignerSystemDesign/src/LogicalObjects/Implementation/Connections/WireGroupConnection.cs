@@ -16,7 +16,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
         /// Reports the wire-group type, and this value is the only behaviour that sets it apart
         /// from WireConnection.
         /// </summary>
-        public override TSdConnectionType ConnectionType => TSdConnectionType.scmConnection_WireGroup;
+        public override TSdConnectionType ConnectionType => TSdConnectionType.sdctWireGroup;
 
         /// <summary>
         /// Only the bare instance is created here, and the cloner copies the children afterwards.

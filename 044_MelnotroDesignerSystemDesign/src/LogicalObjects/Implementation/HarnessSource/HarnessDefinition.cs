@@ -412,12 +412,12 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
 					if (entry.EntryType != definition.EntryType)
 					{
 						propertyCommandService.SetProperty(entry, definition.EntryType, e => e.EntryType, context);
-						// A mated entry gets the opposite type: Connector on this side gives
-						// WireSeal on the mated side, any other type gives Connector.
+						// A mated entry gets the opposite type: Male on this side gives
+						// Female on the mated side, any other type gives Male.
 						if (entry.MatedEntry != null)
 						{
 							propertyCommandService.SetProperty(entry.MatedEntry,
-								definition.EntryType == EntryType.Connector ? EntryType.WireSeal : EntryType.Connector, e => e.EntryType, context);
+								definition.EntryType == EntryType.Male ? EntryType.Female : EntryType.Male, e => e.EntryType, context);
 						}
 					}
 
@@ -496,7 +496,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
 
 					// Insert part into the entry
 					if (definition.TerminationType == TerminationType.Connector ||
-						(definition.TerminationType == TerminationType.Splice && !string.IsNullOrEmpty(definition.DesignItemId)))
+						(definition.TerminationType == TerminationType.CrimpFerrule && !string.IsNullOrEmpty(definition.DesignItemId)))
 					{
 						LogicalConnectionEditorEx.AddPartToEntry(entry, propertyCommandService, definition.LibraryIdentifierKind,
 							definition.IsManaged ? definition.VaultGUID : definition.SourceLibraryName, definition.ItemGUID,
@@ -518,9 +518,9 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
 					{
 						index++;
 
-						var singlePinComponent = definition.TerminationType switch
+						BaseSinglePinComponent singlePinComponent = definition.TerminationType switch
 						{
-							TerminationType.Splice => new CrimpFerruleComponent(GenerateObjectId(), GenerateObjectId(), index),
+							TerminationType.CrimpFerrule => new CrimpFerruleComponent(GenerateObjectId(), GenerateObjectId(), index),
 							TerminationType.WireTermination => new WireTerminationComponent(GenerateObjectId(), GenerateObjectId(), index),
 							_ => throw new NotSupportedException($"Termination type {definition.TerminationType} is not supported")
 						};

@@ -14,11 +14,11 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Connect
             // or saving and loading will fail.
             return obj switch
             {
-                TSdConnectionType.sdcDirectLine => ConnectionTypeData.Direct,
-                TSdConnectionType.sdcWireLine => ConnectionTypeData.Wire,
-                TSdConnectionType.sdcWireGroup => ConnectionTypeData.WireGroup,
-                TSdConnectionType.sdcCable => ConnectionTypeData.Cable,
-                TSdConnectionType.sdcHarness => ConnectionTypeData.Harness,
+                TSdConnectionType.sdctDirect => ConnectionTypeData.Direct,
+                TSdConnectionType.sdctWire => ConnectionTypeData.Wire,
+                TSdConnectionType.sdctWireGroup => ConnectionTypeData.WireGroup,
+                TSdConnectionType.sdctCable => ConnectionTypeData.Cable,
+                TSdConnectionType.sdctHarness => ConnectionTypeData.Harness,
                 _ => throw new NotImplementedException(nameof(FromObject))
             };
         }
@@ -27,11 +27,11 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Connect
         {
             return data switch
             {
-                ConnectionTypeData.Direct => TSdConnectionType.sdcDirectLine,
-                ConnectionTypeData.Wire => TSdConnectionType.sdcWireLine,
-                ConnectionTypeData.WireGroup => TSdConnectionType.sdcWireGroup,
-                ConnectionTypeData.Cable => TSdConnectionType.sdcCable,
-                ConnectionTypeData.Harness => TSdConnectionType.sdcHarness,
+                ConnectionTypeData.Direct => TSdConnectionType.sdctDirect,
+                ConnectionTypeData.Wire => TSdConnectionType.sdctWire,
+                ConnectionTypeData.WireGroup => TSdConnectionType.sdctWireGroup,
+                ConnectionTypeData.Cable => TSdConnectionType.sdctCable,
+                ConnectionTypeData.Harness => TSdConnectionType.sdctHarness,
                 _ => throw new NotImplementedException(nameof(ToObject))
             };
         }
