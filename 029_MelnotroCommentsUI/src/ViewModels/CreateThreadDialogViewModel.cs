@@ -72,8 +72,8 @@ namespace Melnotro.Comments.UI.ViewModels
             try
             {
                 IsBusyProcessing = true;
-                var created = await projectCommentProvider.CreateCommentThreadAsync(thread);
-                await projectCommentProvider.CreateCommentAsync((created ?? thread).Guid, content);
+                thread.SetContent(content.GetItems());
+                await projectCommentProvider.CreateCommentThreadAsync(thread);
             }
             finally
             {
