@@ -22,6 +22,10 @@ namespace RT_ClientServerInterface
         string GetPRT_GlobalServiceUrl([In, MarshalAs(UnmanagedType.BStr)] string argServiceName);
         /// <summary>Signs in to the portal; argSilent: without asking the user.</summary>
         void Login([MarshalAs(UnmanagedType.I1)] bool argSilent);
+        /// <summary>Signs in to the portal with a caption and sign-in options (the SI analyzer's trial licence request).</summary>
+        void Login([MarshalAs(UnmanagedType.I1)] bool argSilent, [In, MarshalAs(UnmanagedType.BStr)] string argCaption, TLoginOptionSet argOptions);
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string Password();
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string FullName();

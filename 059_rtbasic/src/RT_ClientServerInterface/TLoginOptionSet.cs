@@ -11,8 +11,12 @@ using System.Runtime.InteropServices;
 /// Bit set of TLoginOption values, marshaled inline as a single byte through RawData.
 /// </summary>
 [StructLayout(LayoutKind.Sequential)]
-public struct TLoginOptionSet
+public struct TLoginOptionSet : System.Collections.IEnumerable
 {
+    /// <summary>Adds an option (a collection initializer's form of <see cref="Set"/>).</summary>
+    public void Add(TLoginOption value) => Set(value);
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => (RawData == null ? new TLoginOption[0] : GetValues()).GetEnumerator();
 
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
     public byte[] RawData;

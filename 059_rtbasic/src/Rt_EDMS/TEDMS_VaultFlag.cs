@@ -49,5 +49,7 @@ namespace Rt_EDMS
         // The explorer's (317): a search that tells cases apart, the trashed (soft deleted) objects too.
         VaultFlg_CaseSensitiveSearch,
         VaultFlg_Trashed,
+        // The PDN analyzer's (271) flag of its request for a component's datasheet links.
+        EdmVltFlag_LockLT,
     }
 }

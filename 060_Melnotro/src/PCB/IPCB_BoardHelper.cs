@@ -26,6 +26,9 @@ namespace PCB
 
         public static IPCB_LayerStack GetState_LayerStack(IPCB_Board board) => board.GetState_LayerStack();
 
+        /// <summary>A layer's colour: the PCB editor's system options hold the layer colours the board is shown in.</summary>
+        public static uint GetState_LayerColor(IPCB_Board board, TV6_Layer layer) => ((IPCB_ServerInterface)DXP.GlobalVars.Client.GetServerModuleByName("PCB")).GetState_SystemOptions().GetState_LayerColors(layer);
+
         public static IPCB_LayerStack_V7 GetState_LayerStack_V7(IPCB_Board board) => board.GetState_LayerStack_V7();
 
         public static IPCB_LayerObjectIterator LayerIterator(IPCB_Board board) => board.LayerIterator();

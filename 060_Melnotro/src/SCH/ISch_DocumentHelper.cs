@@ -17,6 +17,8 @@ namespace SCH
 
         public static TSheetStyle GetState_SheetStyle(ISch_Document document) => document.GetState_SheetStyle();
 
+        public static void SetState_SheetStyle(ISch_Document document, TSheetStyle argValue) => document.SetState_SheetStyle(argValue);
+
         public static TSheetDocumentBorderStyle GetState_DocumentBorderStyle(ISch_Document document) => document.GetState_DocumentBorderStyle();
     }
 }

@@ -15,6 +15,8 @@ namespace SCH
 
         public static ISch_Document GetSchDocumentByPath(ISch_ServerInterface server, string argPath) => server.GetSchDocumentByPath(argPath);
 
+        public static ISch_Document LoadSchDocumentByPath(ISch_ServerInterface server, string argPath) => server.LoadSchDocumentByPath(argPath);
+
         public static ISch_FontManager GetState_FontManager(ISch_ServerInterface server) => server.GetState_FontManager();
 
         public static ISch_DocumentPainterView CreateDocumentPainter(ISch_ServerInterface server) => server.CreateDocumentPainter();

@@ -166,9 +166,9 @@ public class TV6_LayerSetReference : Basic.SetReference<TV6_Layer>
 public struct TLayerPartitionSet
 {
     /// <summary>
-    /// Marshalled as exactly 7 inline bytes, the packed bit form of the partition set.
+    /// Marshalled as exactly 8 inline bytes, the packed bit form of the partition set.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
     public byte[] RawData;
 
     public TLayerPartitionSet(params TLayerPartition[] values)

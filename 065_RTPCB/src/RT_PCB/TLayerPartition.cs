@@ -86,6 +86,14 @@ namespace RT_PCB
         eTopCoverlayOutlineLayer = eTopCoverlayOutlineLayers,
         eBottomCoverlayOutlineLayer = eBottomCoverlayOutlineLayers,
         eDesignatorGraphicsPartition = eMechanical6 + 1,
+        // Partitions the PDN analyzer's ODB extensions name (271), after the last one.
+        eLayerPartition_ManualRouteLayer = eDesignatorGraphicsPartition + 1,
+        eLayerPartition_CemLayer1,
+        eLayerPartition_CemLayer2,
+        eLayerPartition_AutoCrl,
+        eLayerPartition_PowerPlane,
+        eLayerPartition_Diala,
+        eLayerPartition_RouteToolPathLayer,
     }
     /// <summary>
     /// First and Last bound the full range; keep Last pointing at the final member when extending.
@@ -93,6 +101,6 @@ namespace RT_PCB
     public static class TLayerPartitionConsts
     {
         public const TLayerPartition First = TLayerPartition.eV7_NoLayer;
-        public const TLayerPartition Last = TLayerPartition.eDesignatorGraphicsPartition;
+        public const TLayerPartition Last = TLayerPartition.eLayerPartition_RouteToolPathLayer;
     }
 }

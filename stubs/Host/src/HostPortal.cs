@@ -29,5 +29,9 @@ namespace Host
         public String GetPRT_GlobalServiceUrl(String argServiceName) => String.Empty;
 
         public void Login(bool argSilent) => output.WriteLine("Host: portal sign-in" + (argSilent ? " (silent)" : String.Empty) + ": no portal, signed out");
+
+        public void Login(bool argSilent, String argCaption, TLoginOptionSet argOptions) => Login(argSilent);
+
+        public String Password() => String.Empty;
     }
 }
