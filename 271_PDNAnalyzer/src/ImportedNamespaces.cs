@@ -18,7 +18,6 @@ namespace Melnotro.sdk.interfaces { }
 namespace Melnotro.sdkReplacement { }
 namespace Messaging.Bus { }
 namespace PCB3D { }
-namespace PDNA.Simulation.Contracts { }
 namespace PDNA.Simulation.Contracts.Dtos.Violations { }
 namespace PDNA.Simulation.Contracts.Keysight { }
 namespace PDNA.Simulation.Contracts.Keysight.Assembler { }
@@ -114,7 +113,6 @@ namespace PDNAnalyzer.DxpIntegration.Model { }
 namespace PDNAnalyzer.Engine.Keysight.Services { }
 namespace PDNAnalyzer.Engine.Services { }
 namespace PDNAnalyzer.Helper { }
-namespace PDNAnalyzer.MeshTemplates { }
 namespace PDNAnalyzer.Messages { }
 namespace PDNAnalyzer.Model { }
 namespace PDNAnalyzer.Model.ExportImport.Metadata { }

@@ -553,7 +553,7 @@ namespace PDNAnalyzer.Repositories
                 case IBatterySourceDataModel battery:
                     // A battery counts when any power net in the network includes it among its
                     // pins.
-                    return network.PowerNets.Any(net => net.ComponentPins.Contains(battery));
+                    return network.PowerNets.Any(net => net.Equals(battery.PowerNet));
                 case IVoltageRegulatorDataModel voltageRegulator:
                     // A regulator counts as a source only for its output network.
                     return voltageRegulator.OutNetwork.Equals(network);

@@ -38,11 +38,11 @@ namespace PDNAnalyzer.Repositories
             // names compare case-insensitively, and any other pin type is never in a network.
             return model switch
             {
-                ICurrentLoadDataModel currentLoad => network.PowerNets.Any(net => net.FriendlyName.Equals(currentLoad.PositivePin.Net.FriendlyName, StringComparison.InvariantCultureIgnoreCase)),
-                IResistorLoadDataModel resistorLoad => network.PowerNets.Any(net => net.FriendlyName.Equals(resistorLoad.NegativePin.Net.FriendlyName, StringComparison.InvariantCultureIgnoreCase)),
+                ICurrentLoadDataModel currentLoad => network.PowerNets.Any(net => net.Name.Equals(currentLoad.PowerNet.Name, StringComparison.InvariantCultureIgnoreCase)),
+                IResistorLoadDataModel resistorLoad => network.PowerNets.Any(net => net.Name.Equals(resistorLoad.GroundNet.Name, StringComparison.InvariantCultureIgnoreCase)),
                 ISeriesElementDataModel seriesElement => network.PowerNets.Any(net =>
-                    seriesElement.UpperPortNet!.FriendlyName.Equals(net.FriendlyName, StringComparison.InvariantCultureIgnoreCase) &&
-                    seriesElement.LowerPortNet!.FriendlyName.Equals(net.FriendlyName, StringComparison.InvariantCultureIgnoreCase)
+                    seriesElement.InTerminal.Net!.Name.Equals(net.Name, StringComparison.InvariantCultureIgnoreCase) &&
+                    seriesElement.OutTerminal.Net!.Name.Equals(net.Name, StringComparison.InvariantCultureIgnoreCase)
                 ),
                 IVoltageRegulatorDataModel voltageRegulator => voltageRegulator.InNetwork.Equals(network),
                 _ => false,
@@ -65,7 +65,7 @@ namespace PDNAnalyzer.Repositories
 
             //add component pin result of virtual pins with different nets
             var componentPinResults =
-                simulationResults.VirtualPinsResult.Select(r => r.OriginalComponentPin).Distinct() //have to distinct in case there are two virtual pin connected to original pin with different nets
+                simulationResults.VirtualPinsResult.Select(r => r.ComponentPin).Distinct() //have to distinct in case there are two virtual pin connected to original pin with different nets
                 .Where(pin => IsLoadInNetwork(network, pin)).ToArray();
             foreach (var componentPinResult in componentPinResults)
             {
@@ -82,14 +82,14 @@ namespace PDNAnalyzer.Repositories
             }
 
             
-            var curPowerConsumption = networkResult.ComponentPinResults.Where(result => result is ISourceResultDataModel).Cast<ISourceResultDataModel>().Sum(source => source.CurPower);
+            var curPowerConsumption = networkResult.ComponentPinResults.Where(result => result is ISourceResultDataModel).Cast<ISourceResultDataModel>().Sum(source => source.OutputPower);
 
-            var curLoss = networkResult.ComponentPinResults.Where(result => result is IVoltageRegulatorLoadResultDataModel).Cast<IVoltageRegulatorLoadResultDataModel>().Sum(regResult => regResult.CurLoss);
+            var curLoss = networkResult.ComponentPinResults.Where(result => result is IVoltageRegulatorLoadResultDataModel).Cast<IVoltageRegulatorLoadResultDataModel>().Sum(regResult => regResult.ActualPower);
 
             // Only current loads with at least one relation spanning two different nets add to the
             // consumption. A load whose pins sit on one net is left out.
             var loadCurPower = networkResult.ComponentPinResults.Where(result => result is ICurrentLoadResultDataModel)
-                .Cast<ICurrentLoadResultDataModel>().Where(result => result.LoadRelations.Any(r => !r.PositivePin.Net.Equals(r.NegativePin.Net))).Sum(result => result.CurPower);
+                .Cast<ICurrentLoadResultDataModel>().Where(result => !result.CurrentLoad.PowerNet.Equals(result.CurrentLoad.GroundNet)).Sum(result => result.ActualVoltage * result.ActualCurrent);
 
             // Each term takes its absolute value before combining, so sign conventions of the
             // solver do not matter. For example, sources of -10 W, a regulator loss of 2 W and
@@ -99,7 +99,7 @@ namespace PDNAnalyzer.Repositories
 
             // Only nets without virtual sub-nets that sit at this network's position are attached.
             networkResult.NetResults.AddRange(simulationResults.NetsResult.Where(
-                r => !r.VirtualNetResults.Any() && r.WrappedNet.Position!.Equals(network.Position)));
+                r => network.PowerNets.Concat(network.GroundNets).Any(net => net.Name == r.Net)));
 
 
             // The result is appended, so calling this twice for one network adds two entries.

@@ -333,7 +333,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 // The datasheet list arrives asynchronously via OnReceiveItemLinksByType and is
                 // not set by this call.
-                IEDMS_VaultHelper.GetItemLinksByType(vault, "3F4AE0F7-CE34-4626-B5AE-C87D2E3AE56D", new TEDMS_VaultFlagSet(new[] { TEDMS_VaultFlag.EdmVltFlag_LockLT }), CreateCallback(model, OnReceiveItemLinksByType), null, item_guid, string.Empty);
+                IEDMS_VaultHelper.GetItemLinksByType(vault, "3F4AE0F7-CE34-4626-B5AE-C87D2E3AE56D", new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.EdmVltFlag_LockLT }), CreateCallback(model, OnReceiveItemLinksByType), null, item_guid, string.Empty);
             }
             
         }

@@ -220,10 +220,10 @@ namespace PDNAnalyzer.Repositories
 
                 // A new document is created as A3 and is switched to A4 here, so
                 // PlaceAndResizeImage works with the A4 size.
-                ISch_DocumentHelper.SetState_SheetStyle(document, TSheetStyle.ssA4);
+                ISch_DocumentHelper.SetState_SheetStyle(document, TSheetStyle.eSheet_A4);
                 document.UpdateDocumentProperties();
 
-                ISch_Image image = (ISch_Image)ISch_ServerInterfaceHelper.SchObjectFactory(server, TObjectId.eImage, TObjectCreationMode.eCreate_Default);
+                ISch_Image image = (ISch_Image)ISch_ServerInterfaceHelper.SchObjectFactory(server, Rt_Schematic.TObjectId.eImage, Rt_Schematic.TObjectCreationMode.eCreate_Default);
                 document.AddSchObject(image);
                 image.SetState_FileName(imageFilename);
                 image.SetState_EmbedImage(true);
@@ -288,7 +288,7 @@ namespace PDNAnalyzer.Repositories
 
             ISch_Document document = ISch_ServerInterfaceHelper.GetSchDocumentByPath(server, path);
 
-            ISch_DocumentHelper.SetState_Unit(document, TUnit.eUnitMM);
+            ISch_DocumentHelper.SetState_Unit(document, Rt_Schematic.TUnit.eUnitMM);
 
             // Grid sizes are in internal coordinate units, with snap 1000000, visible 100000 and
             // hotspot 40000. Their ratios are 25 to 2.5 to 1.
@@ -300,7 +300,7 @@ namespace PDNAnalyzer.Repositories
             document.SetState_HotspotGridOn(true);
             document.SetState_HotspotGridSize(40000);
 
-            ISch_DocumentHelper.SetState_SheetStyle(document, TSheetStyle.ssA3);
+            ISch_DocumentHelper.SetState_SheetStyle(document, TSheetStyle.eSheet_A3);
 
             document.UpdateDocumentProperties();
             return document;
@@ -314,19 +314,19 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         private List<ISch_GraphicalObject> GetExistsObjects(ISch_Document schDocument, string imageFilename)
         {
-            var set = new TObjectSet
+            var set = new SCH.TObjectSet
             {
-                TObjectId.eSchLabel,
-                TObjectId.eSchDesignator,
-                TObjectId.eParameter,
-                TObjectId.eParameterSet,
-                TObjectId.eJunction,
-                TObjectId.eWire,
-                TObjectId.eLine,
-                TObjectId.ePolygon,
-                TObjectId.ePolyline,
-                TObjectId.eSchBezier,
-                TObjectId.eImage
+                Rt_Schematic.TObjectId.eLabel,
+                Rt_Schematic.TObjectId.eDesignator,
+                Rt_Schematic.TObjectId.eParameter,
+                Rt_Schematic.TObjectId.eParameterSet,
+                Rt_Schematic.TObjectId.eJunction,
+                Rt_Schematic.TObjectId.eWire,
+                Rt_Schematic.TObjectId.eLine,
+                Rt_Schematic.TObjectId.ePolygon,
+                Rt_Schematic.TObjectId.ePolyline,
+                Rt_Schematic.TObjectId.eBezier,
+                Rt_Schematic.TObjectId.eImage
             };
 
             var objectList = new List<ISch_GraphicalObject>();
@@ -336,7 +336,7 @@ namespace PDNAnalyzer.Repositories
 
         private void AddExistingItemAction(ISch_GraphicalObject graphical, string imageFilename, List<ISch_GraphicalObject> objectList)
         {
-            if (graphical.GetState_ObjectId() == TObjectId.eImage)
+            if (graphical.GetState_ObjectId() == Rt_Schematic.TObjectId.eImage)
             {
                 if (graphical is ISch_Image image)
                 {
@@ -400,8 +400,8 @@ namespace PDNAnalyzer.Repositories
             // margin + 1000 - 900, which is margin + 100.
             var imageY = document.GetState_SheetMarginWidth() + activeHeight / 2 - imageHeight / 2;
 
-            image.SetState_Location(new DXP.Point { X = imageX, Y = imageY });
-            image.SetState_Corner(new DXP.Point { X = imageX + imageWidth, Y = imageY + imageHeight });
+            image.SetState_Location(new rt_basic.TLocation { X = imageX, Y = imageY });
+            image.SetState_Corner(new rt_basic.TLocation { X = imageX + imageWidth, Y = imageY + imageHeight });
         }
 
         public IProbeDescription[] GetAvailableProbes(INetworkDataModel network)

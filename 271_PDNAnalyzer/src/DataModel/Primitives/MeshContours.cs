@@ -571,6 +571,18 @@ namespace PDNAnalyzer.DataModel.Primitives
         }
 
         /// <summary>
+        /// The contours simplified (non-zero rule) without the paths whose area is below minArea
+        /// (another version's form, called by the violations' merge of islands).
+        /// </summary>
+        public MeshContours GetSimplifiedContours(double minArea)
+        {
+            var paths = Clipper.SimplifyPolygons(ContourPaths, PolyFillType.pftNonZero)
+                .Where(path => Math.Abs(path.Select((p, i) => (double)p.X * path[(i + 1) % path.Count].Y - (double)path[(i + 1) % path.Count].X * p.Y).Sum()) / 2 >= minArea)
+                .ToList();
+            return new MeshContours(paths, Owner);
+        }
+
+        /// <summary>
         /// Получение упрощенных контуров
         /// </summary>
         public MeshContours GetSimplifiedContours(double miterLimit, double arcTolerance, double roundOffset)

@@ -40,7 +40,7 @@ namespace PDNAnalyzer.DataModel.Primitives
         /// Subdivides while a node has more than maxElementsInQuad elements; an element crossing
         /// several quadrants is stored in each of them.
         /// </summary>
-        public void Rebuild(ICollection<T> inputElems, IntPointBoundRect insideRect, int maxElementsInQuad)
+        public void Rebuild(ICollection<T> inputElems, IntPointBoundRect insideRect, int maxElementsInQuad = 8)
         {
             Clear(); // clear old tree
 
