@@ -145,6 +145,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Commands.CommandFrameworks { interna
 namespace Melnotro.Designer.SystemDesign.UI.Commands.CommandManager { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.UI.Commands.Messaging.Graphical { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.UI.Components.Common.Hittest { internal static class NamespaceMarker { } }
+namespace Melnotro.Designer.SystemDesign.UI.DataWrappers.PhysicalConnectionWrapper.Factory { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.UI.Explorer { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.UI.Graphics.Colors { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.UI.Graphics.Cursors { internal static class NamespaceMarker { } }
