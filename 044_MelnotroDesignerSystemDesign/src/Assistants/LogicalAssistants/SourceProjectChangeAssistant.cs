@@ -266,7 +266,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
 
             switch (sourceOperation.Operation) {
                 case AddOrRemoveOperation.Add:
-                    if (sourceOperation.Source.SourceType == SourceType.Project) {
+                    if (sourceOperation.Source.SourceType == SourceType.Local) {
                         modifiedDocumentProject?.AddSubManagedProject(sourceOperation.Source.ProjectGuid,
                                                                       sourceOperation.Source.RevisionGuid,
                                                                       absoluteFileName);
@@ -279,7 +279,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
                     // A source is detached only when no remaining module or connection in the
                     // document still uses it, since several consumers can share one source.
                     if (!FindAnyConsumerBySource(modifiedDocument, sourceOperation.Source)) {
-                        if (sourceOperation.Source.SourceType == SourceType.Project) {
+                        if (sourceOperation.Source.SourceType == SourceType.Local) {
                             modifiedDocumentProject?.RemoveSubManagedProject(sourceOperation.Source.ProjectGuid,
                                                                              sourceOperation.Source.RevisionGuid,
                                                                              absoluteFileName);

@@ -111,7 +111,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             {
                 var position = ui.EditorView.Frm.PointToScreen(new System.Drawing.Point(ui.EditorView.Frm.Width, 0));
                 var logicalPosition = DpiHelper.DevicePixelsToLogical(new Point(position.X, position.Y));
-                CommentsService.ShowCommentThreadPopupEx(projectGuid, mark.CommentsThreadId, (int)logicalPosition.X, (int)logicalPosition.Y, TPopupHorizontalAlignment.poHrAlignLeft);
+                CommentsService.ShowCommentThreadPopupEx(projectGuid, mark.CommentsThreadId, (int)logicalPosition.X, (int)logicalPosition.Y, TPopupHorizontalAlignment.phaLeft);
             }
         }
 
@@ -228,7 +228,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             // a project.
             var commentThreadGraphical = (ICommentThreadGraphical)CommentsService.GetCommentThread(project.DM_ManagedProjectGUID(), mark.CommentsThreadId);
             var drawingItem = (IPolylineDrawingItem)commentThreadGraphical.CreateDrawingItem(TDrawingItemType.ditPolyline);
-            drawingItem.SetLineSize(TDrawingLineSize.lsSmall);
+            drawingItem.SetLineSize(TDrawingLineSize.dlsSmall);
 
             foreach (var point in line)
             {

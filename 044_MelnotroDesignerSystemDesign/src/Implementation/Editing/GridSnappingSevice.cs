@@ -8,6 +8,7 @@ using Point = System.Windows.Point;
 
 namespace Melnotro.Designer.SystemDesign.Implementation.Editing
 {
+    using Math = System.Math;
     [Export(typeof(IGridSnappingSevice))]
     internal class GridSnappingSevice : IGridSnappingSevice
     {

@@ -5,6 +5,7 @@ using System.Windows;
 
 namespace Melnotro.Designer.SystemDesign.Implementation.Editing
 {
+    using Math = System.Math;
     public sealed class LineHitTest : IHitTestable
     {
         private readonly double tolerance;

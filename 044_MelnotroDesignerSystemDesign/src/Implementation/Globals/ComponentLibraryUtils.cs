@@ -67,7 +67,7 @@ public static class ComponentLibraryUtils
 
     public static void ValidateLink(string vaultGuid, string libraryIdentifier, string designItemId, string itemGuid)
     {
-        CommonLibraryUtils.ValidateLink(vaultGuid, libraryIdentifier, RT_Library.TLibIdentifierKind.ltkDocumentKey, designItemId, itemGuid,
+        CommonLibraryUtils.ValidateLink(vaultGuid, libraryIdentifier, RT_Library.TLibIdentifierKind.eLibIdentifierKind_Any, designItemId, itemGuid,
             () => new VaultHelperService().GetVaultManager(),
             (value, owner) => new ComObjectReleaser(value));
     }

@@ -64,8 +64,8 @@ public class SystemDesignServerDocument : ServerDocument, ISystemDesignServerDoc
 
     private readonly THighlightMethod[] supportedCrossprobeTypes =
     [
-        THighlightMethod.cHighlightMethod_Smart,
-        THighlightMethod.cHighlightMethod_Zoom
+        THighlightMethod.eHighlight_Select,
+        THighlightMethod.eHighlight_Zoom
     ];
 
     private readonly List<HighlightMethod> highlightMethods = new List<HighlightMethod>();
@@ -477,7 +477,7 @@ public class SystemDesignServerDocument : ServerDocument, ISystemDesignServerDoc
     {
         // Every method other than Smart maps to Zoom. Because of this, Add and Remove for any
         // unsupported method act on the Zoom entry.
-        return argHighlightMethod == THighlightMethod.cHighlightMethod_Smart
+        return argHighlightMethod == THighlightMethod.eHighlight_Select
             ? HighlightMethod.Select
             : HighlightMethod.Zoom;
     }

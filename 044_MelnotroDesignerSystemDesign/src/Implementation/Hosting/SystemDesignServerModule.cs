@@ -441,7 +441,7 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 	}
 
 	private void InsertDirectConnectionCommand(IServerDocumentView document, StringBuilder argParameters) =>
-		InsertConnectionCommandImpl(document, TSdConnectionType.DirectConnection);
+		InsertConnectionCommandImpl(document, TSdConnectionType.sdctDirect);
 
     /// <summary>
     /// Wire placement is hidden when the global option is off. Unlike other drawing inserts, it is
@@ -454,13 +454,13 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
     }
 
     private void InsertWireConnectionCommand(IServerDocumentView document, StringBuilder argParameters) =>
-		InsertConnectionCommandImpl(document, TSdConnectionType.WireConnection);
+		InsertConnectionCommandImpl(document, TSdConnectionType.sdctWire);
 
     private void InsertCableConnectionCommand(IServerDocumentView document, StringBuilder argParameters) =>
-		InsertConnectionCommandImpl(document, TSdConnectionType.CableConnection);
+		InsertConnectionCommandImpl(document, TSdConnectionType.sdctCable);
 
     private void InsertHarnessConnectionCommand(IServerDocumentView document, StringBuilder argParameters) =>
-		InsertConnectionCommandImpl(document, TSdConnectionType.HarnessConnection);
+		InsertConnectionCommandImpl(document, TSdConnectionType.sdctHarness);
 
 	private void InsertConnectionCommandImpl(IServerDocumentView document, TSdConnectionType connectionType)
 	{

@@ -191,7 +191,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                     var createdEntry = editor.CreateConnectionEntry(compoundConnection, document.LogicalDocument);
                     // The new connection entry takes the opposite direction of the module entry it
                     // mates with: an Output entry gets an Input, and anything else gets an Output.
-                    createdEntry.EntryType = itemEntry.EntryType == EntryType.Output ? EntryType.Input : EntryType.Output;
+                    createdEntry.EntryType = itemEntry.EntryType == EntryType.Male ? EntryType.Female : EntryType.Male;
 
                     editor.MateEntries(itemEntry.LogicalObject, createdEntry, compoundConnection, document.LogicalDocument);
 
@@ -210,8 +210,8 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                                           editor.CreateConnectionEntry(compoundConnection, document.LogicalDocument);
                         var childEntry = childConnectionPoint.LogicalObject ??
                                          editor.CreateConnectionEntry(compoundConnection, document.LogicalDocument);
-                        parentEntry.EntryType = EntryType.Input;
-                        childEntry.EntryType = EntryType.Output;
+                        parentEntry.EntryType = EntryType.Female;
+                        childEntry.EntryType = EntryType.Male;
                         editor.MateEntries(parentEntry, childEntry, compoundConnection, document.LogicalDocument);
                         if (entryPointPair.Key.LogicalObject == null)
                         {

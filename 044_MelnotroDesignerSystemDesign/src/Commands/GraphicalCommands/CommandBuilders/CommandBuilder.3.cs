@@ -124,8 +124,8 @@ public partial class CommandBuilder
         }
         // The two points face opposite ways, each pointing along its own branch, and both are
         // typed as inline connectors.
-        var newP1 = CreateConnectionPoint(p1, -direction, null, group1, ConnectionDrawingItemTypes.Branch, TSdConnectionType.eInlineConnector);
-        var newP2 = CreateConnectionPoint(p2, direction, null, group2, ConnectionDrawingItemTypes.Branch, TSdConnectionType.eInlineConnector);
+        var newP1 = CreateConnectionPoint(p1, -direction, null, group1, ConnectionDrawingItemTypes.Branch, TSdConnectionType.sdctHarness);
+        var newP2 = CreateConnectionPoint(p2, direction, null, group2, ConnectionDrawingItemTypes.Branch, TSdConnectionType.sdctHarness);
 
         newP1.MatedConnectionPoint = newP2;
         newP2.MatedConnectionPoint = newP1;
@@ -181,11 +181,11 @@ public partial class CommandBuilder
         // Entry types follow the same orientation as the male/female choice, so the source entry
         // always belongs to the male point.
         firstConnectionEntry.EntryType = !reverseConnection
-            ? Rt_SystemDesign.EntryType.eSource
-            : Rt_SystemDesign.EntryType.eTarget;
+            ? Rt_SystemDesign.EntryType.Male
+            : Rt_SystemDesign.EntryType.Female;
         secondConnectionEntry.EntryType = !reverseConnection
-            ? Rt_SystemDesign.EntryType.eTarget
-            : Rt_SystemDesign.EntryType.eSource;
+            ? Rt_SystemDesign.EntryType.Female
+            : Rt_SystemDesign.EntryType.Male;
 
         firstConnectionEntry.IsInterConnection = true;
         secondConnectionEntry.IsInterConnection = true;

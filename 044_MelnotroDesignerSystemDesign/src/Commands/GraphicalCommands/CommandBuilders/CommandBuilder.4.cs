@@ -337,7 +337,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                         // are already mated.
                         if (point.LogicalObject != null && point.LogicalObject.MatedEntry != connectedModuleEntry.LogicalObject)
                         {
-                            var entryType = connectedModuleEntry.EntryType == Rt_SystemDesign.EntryType.Start ? Rt_SystemDesign.EntryType.End : Rt_SystemDesign.EntryType.Start;
+                            var entryType = connectedModuleEntry.EntryType == Rt_SystemDesign.EntryType.Male ? Rt_SystemDesign.EntryType.Female : Rt_SystemDesign.EntryType.Male;
                             AddPropertyChangeCommand(point.LogicalObject, e => e.EntryType, entryType);
                             logicCommandBuilder.SetModuleEntryConnection(connectedModuleEntry.LogicalObject, connectionGroup.LogicalConnection);
                             logicCommandBuilder.MateEntries(connectedModuleEntry.LogicalObject, point.LogicalObject, connectionGroup.LogicalConnection, document.LogicalDocument);

@@ -48,7 +48,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
 
             // Any real termination forces the entry to female; this also flips the paired module
             // entry or mated inter-connection through ChangeEntryType.
-            if (terminationType != TerminationType.None)
+            if (terminationType != TerminationType.TERMINATION_NONE)
             {
                 ChangeEntryType(connectionPoint, EntryType.Female);
             }
@@ -72,7 +72,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
 
             var editor = new ComponentContainerEditor(propertyCommandService, commands.Add);
 
-            if (terminationType == TerminationType.None)
+            if (terminationType == TerminationType.TERMINATION_NONE)
             {
                 // With no termination all existing parts are removed and nothing is mated.
                 components.Foreach(editor.RemoveComponent);
@@ -102,8 +102,8 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                 // returns earlier.
                 BaseSinglePinComponent newSinglePinComponent = terminationType switch
                 {
-                    TerminationType.Ferrule => new CrimpFerruleComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
-                    TerminationType.RawWire => new WireTerminationComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
+                    TerminationType.CrimpFerrule => new CrimpFerruleComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
+                    TerminationType.WireTermination => new WireTerminationComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
                     _ => throw new NotSupportedException($"Termination type {terminationType} is not supported")
                 };
 

@@ -86,19 +86,19 @@ public partial class CommandBuilder
         double yPos = ConvertCoordinates(y);
         switch (orientation)
         {
-            case TRotationBy90.eR0:
+            case TRotationBy90.eRotate0:
                 entry.DockedToModuleSide = Dock.Right;
                 entry.Offset = new Vector(xPos - bounds.Right, -bounds.Bottom + yPos - entry.Size.Height / 2);
                 break;
-            case TRotationBy90.eR90:
+            case TRotationBy90.eRotate90:
                 entry.DockedToModuleSide = Dock.Bottom;
                 entry.Offset = new Vector(xPos - bounds.Right - entry.Size.Width / 2, -bounds.Bottom + yPos);
                 break;
-            case TRotationBy90.eR180:
+            case TRotationBy90.eRotate180:
                 entry.DockedToModuleSide = Dock.Left;
                 entry.Offset = new Vector(xPos - bounds.Left - entry.Size.Width, yPos - bounds.Top - entry.Size.Height / 2);
                 break;
-            case TRotationBy90.eR270:
+            case TRotationBy90.eRotate270:
                 entry.DockedToModuleSide = Dock.Top;
                 entry.Offset = new Vector(xPos - bounds.Left - entry.Size.Width / 2, yPos - bounds.Top - entry.Size.Height);
                 break;

@@ -304,7 +304,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                     var command = PhysicalConnectionEditor.GetMatePinsCommand(
                         propertyCommandService,
                         femalePins, malePins,
-                        PinMappingType.NotPhysical);
+                        PinMappingType.MapByPinOrder);
                     addPartToEntriesCommand.AddCommand(command);
 
                     // Takes any other point of the same group to link with the connector entry. It
@@ -367,7 +367,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                         return;
                     }
 
-                    var command = PhysicalConnectionEditor.GetMatePinsCommand(propertyCommandService, femalePins, malePins, PinMappingType.NotPhysical);
+                    var command = PhysicalConnectionEditor.GetMatePinsCommand(propertyCommandService, femalePins, malePins, PinMappingType.MapByPinOrder);
                     matePinsCommand.AddCommand(command);
 
 

@@ -18,6 +18,7 @@ using Point = System.Windows.Point;
 
 namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
 {
+    using Math = System.Math;
     public class PdfGraphics : I2DGraphics
     {
         private readonly Melnotro.Designer.SdDrawing.Interfaces.Graphics.ITextCachingService textCachingService;
@@ -153,14 +154,14 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             {
                 Melnotro.Designer.SdDrawing.Implementation.Native.NativeMethods.DeleteObject(handle);
             }
-            return XImage.FromBitmapSource(source);
+            return Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.PdfSharpConversions.ToXImage(source);
         }
 
         private Rt_Schematic.TRotationBy90 GetRotation()
         {
             if (!transforms.TryPeek(out var transform))
             {
-                return Rt_Schematic.TRotationBy90.R0;
+                return Rt_Schematic.TRotationBy90.eRotate0;
             }
 
             // Atan2 of M12 and M11 gives the rotation angle of the combined transform, ignoring
@@ -190,7 +191,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             using (var pdfImage = ConvertImage(bitmap, rotation))
             {
                 var tempMatrix = pdf.Transform;
-                if (rotation != Rt_Schematic.TRotationBy90.R0)
+                if (rotation != Rt_Schematic.TRotationBy90.eRotate0)
                 {
                     // Stack.ElementAt(0) is the most recently pushed entry. That is the PDF
                     // transform saved before the last PushTransform, so the last push's rotation
@@ -200,7 +201,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                     pdf.Transform = pdfOnlyTransforms.ElementAt(0);
                     // A quarter turn swaps the image's footprint, so width and height trade
                     // places.
-                    if (rotation is Rt_Schematic.TRotationBy90.R90 or Rt_Schematic.TRotationBy90.R270)
+                    if (rotation is Rt_Schematic.TRotationBy90.eRotate90 or Rt_Schematic.TRotationBy90.eRotate270)
                     {
                         (width, height) = (height, width);
                     }
@@ -208,14 +209,14 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                     // now lands, using the swapped sizes.
                     switch (rotation)
                     {
-                        case Rt_Schematic.TRotationBy90.R90:
+                        case Rt_Schematic.TRotationBy90.eRotate90:
                             y += width;
                             break;
-                        case Rt_Schematic.TRotationBy90.R180:
+                        case Rt_Schematic.TRotationBy90.eRotate180:
                             x += width;
                             y += height;
                             break;
-                        case Rt_Schematic.TRotationBy90.R270:
+                        case Rt_Schematic.TRotationBy90.eRotate270:
                             x += height;
                             break;
                         default:
@@ -286,28 +287,28 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             pdf.DrawRoundedRectangle(GetPdfPen(pen), x1, y1, Math.Abs(x1 - x2), Math.Abs(y1 - y2), cornerXRadius * 2, cornerYRadius * 2);
         }
 
-        private XFontStyle GetPdfFontStyle(FontInfo font)
+        private XFontStyleEx GetPdfFontStyle(FontInfo font)
         {
-            XFontStyle xFontStyle = XFontStyle.Regular;
+            XFontStyleEx xFontStyle = XFontStyleEx.Regular;
 
             if (font.Italic)
             {
-                xFontStyle |= XFontStyle.Italic;
+                xFontStyle |= XFontStyleEx.Italic;
             }
 
             if (font.Bold)
             {
-                xFontStyle |= XFontStyle.Bold;
+                xFontStyle |= XFontStyleEx.Bold;
             }
 
             if (font.Underline)
             {
-                xFontStyle |= XFontStyle.Underline;
+                xFontStyle |= XFontStyleEx.Underline;
             }
 
             if (font.Strikout)
             {
-                xFontStyle |= XFontStyle.Strikeout;
+                xFontStyle |= XFontStyleEx.Strikeout;
             }
 
             return xFontStyle;
@@ -328,7 +329,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             string text,
             PdfSharp.Drawing.XFont font)
         {
-            FontDecorationFlags decorations = FontDecorationFlags.Regular;
+            FontDecorationFlags decorations = FontDecorationFlags.None;
 
             if (font.Bold)
             {
@@ -347,7 +348,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
 
             if (font.Underline)
             {
-                decorations |= FontDecorationFlags.UnderLine;
+                decorations |= FontDecorationFlags.Underline;
             }
 
             IFormattedText formattedText = textCachingService.GetFormattedText(
@@ -438,7 +439,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
 
         public SizeF MeasureString(string text, FontInfo font)
         {
-            FontDecorationFlags decorations = FontDecorationFlags.Regular;
+            FontDecorationFlags decorations = FontDecorationFlags.None;
 
             if (font.Bold)
             {
@@ -451,7 +452,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             }
             if (font.Underline)
             {
-                decorations |= FontDecorationFlags.UnderLine;
+                decorations |= FontDecorationFlags.Underline;
             }
 
             IFormattedText formattedText = textCachingService.GetFormattedText(

@@ -24,6 +24,7 @@ using Point = System.Windows.Point;
 using Size = System.Windows.Size;
 
 namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker;
+using Math = System.Math;
 
 /// <summary>
 /// Drawing using Windows Presentation Foundation
@@ -303,7 +304,7 @@ internal class WpfGraphics : I2DGraphics
 
     public nint GetDC()
     {
-        return nint.Zero;
+        return IntPtr.Zero;
     }
 
     public void HandleResize()

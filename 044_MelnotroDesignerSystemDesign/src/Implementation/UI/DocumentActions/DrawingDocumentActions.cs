@@ -1002,7 +1002,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.UI.DocumentActions
                 return null;
             }
 
-            if (connectionGroup.ConnectionType != RT_SystemDesign.ECO.TSdConnectionType.Harness)
+            if (connectionGroup.ConnectionType != RT_SystemDesign.ECO.TSdConnectionType.sdctHarness)
             {
                 return null;
             }

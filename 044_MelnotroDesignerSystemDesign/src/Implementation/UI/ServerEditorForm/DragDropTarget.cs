@@ -90,7 +90,7 @@ public class DragDropTarget : RT_DragDrop.IDragDropTarget
         paramsDictionary.TryGetValue("RevisionGUID", out var RevisionGUIDStr);
         var libraryInterface = EDP.Utils.GetLibraryInterface();
         var vaultParameters = libraryInterface.GetComponentPlacementParameters(
-            RT_Library.TLibIdentifierKind.eLibIdentifierKindUniqueId,
+            RT_Library.TLibIdentifierKind.eIdentifierByGUID,
             VaultGUIDStr,
             RevisionGUIDStr);
         return ComponentLibraryUtils.LoadComponent(vaultParameters);

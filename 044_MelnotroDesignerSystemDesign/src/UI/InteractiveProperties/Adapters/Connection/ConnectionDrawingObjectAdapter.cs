@@ -50,9 +50,9 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 
         private static readonly TSdConnectionType[] ShowEntriesConnectionTypes =
         {
-            TSdConnectionType.Bundle,
-            TSdConnectionType.Cable,
-            TSdConnectionType.Harness
+            TSdConnectionType.sdctWireGroup,
+            TSdConnectionType.sdctCable,
+            TSdConnectionType.sdctHarness
         };
 
         private readonly LinkedPropertyDocumentItem designatorProperty;
@@ -305,7 +305,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 
             // The value is passed through PathHelper.GetPath before it is stored as a project
             // source.
-            DoSetSource(SourceType.Project, PathHelper.GetPath(value));
+            DoSetSource(SourceType.Local, PathHelper.GetPath(value));
         }
 
         private void DoSetSource(SourceType newSourceType, string newSource)
@@ -378,7 +378,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
             // Acts only when something differs: the source is not yet Database, the revision GUID
             // changed, or a non-empty project GUID differs from the stored one. Otherwise it
             // returns with no command and no checkout.
-            if (harnessConnection.Source.SourceType != SourceType.Database ||
+            if (harnessConnection.Source.SourceType != SourceType.Local ||
                 !string.Equals(harnessConnection.Source.RevisionGuid, value.Guid) ||
                 (!string.IsNullOrEmpty(projectGuid) &&
                  !string.Equals(projectGuid, harnessConnection.Source.ProjectGuid)))
@@ -417,14 +417,14 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
                 {
                     var relativeFileName = PathHelper.GetRelativePath(Model.Document.FileName, implFilePath);
 
-                    DoSetSource(SourceType.Database, relativeFileName);
+                    DoSetSource(SourceType.Local, relativeFileName);
                 }
             }
         }
 
         public void SelectHarnessSource()
         {
-            if (item.ConnectionType != TSdConnectionType.HarnessDef)
+            if (item.ConnectionType != TSdConnectionType.sdctHarness)
             {
                 return;
             }

@@ -236,7 +236,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 			if (this.connectionPoint == null)
 			{
 				// With no connection point the entry is reported as FEMALE.
-				return EntryType.FEMALE;
+				return EntryType.Female;
 			}
 
 			return this.connectionPoint.EntryType;

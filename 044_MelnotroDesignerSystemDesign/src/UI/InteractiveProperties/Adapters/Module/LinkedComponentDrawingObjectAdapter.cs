@@ -25,7 +25,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
 
         public override ObjectType GetPrimitiveType()
         {
-            return ObjectType.Component;
+            return ObjectType.LinkedComponent;
         }
 
         public string GetPart()

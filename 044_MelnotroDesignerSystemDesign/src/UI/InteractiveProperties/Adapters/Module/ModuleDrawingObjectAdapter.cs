@@ -85,7 +85,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
 
         public override ObjectType GetPrimitiveType()
         {
-            return ObjectType.eModule;
+            return ObjectType.Module;
         }
 
         public String GetSource()
@@ -354,7 +354,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
 
         public void SetSource(string value)
         {
-            DoSetSource(SourceType.Project, PathHelper.GetPath(value));
+            DoSetSource(SourceType.Local, PathHelper.GetPath(value));
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
             // Runs when the module is not yet a checked-out document, or the revision differs, or
             // a different project guid is being applied. This lets SelectProject force a checkout
             // even when the revision guid is unchanged.
-            if (module.Source.SourceType != SourceType.Document
+            if (module.Source.SourceType != SourceType.Local
                 || !string.Equals(module.Source.RevisionGuid, value.Guid)
                 || !string.IsNullOrEmpty(projectGuid) && !string.Equals(projectGuid, module.Source.ProjectGuid))
             {
@@ -432,7 +432,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
                 if (EdpHelper.CheckoutManagedProject(projectGuid ?? module.Source.ProjectGuid, value.Guid, out checkoutPrjFilename))
                 {
                     var relativePath = PathHelper.GetRelativePath(Model.Document.FileName, checkoutPrjFilename);
-                    DoSetSource(SourceType.Document, relativePath);
+                    DoSetSource(SourceType.Local, relativePath);
                 }
             }
         }

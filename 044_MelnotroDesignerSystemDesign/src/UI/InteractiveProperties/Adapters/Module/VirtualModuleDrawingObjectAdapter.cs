@@ -114,14 +114,14 @@ public class VirtualModuleDrawingObjectAdapter :
 
         if (result!.IsManaged)
         {
-            kind = TLibIdentifierKind.Managed;
+            kind = TLibIdentifierKind.cLibIdentifierKindManaged;
             libraryIdentifier = result.ManagedComponent.VaultGUID;
             revisionGuid = result.ManagedComponent.ItemRevision.GetItemGUID();
             itemGuid = result.ManagedComponent.ItemRevision.GetGUID();
         }
         else
         {
-            kind = TLibIdentifierKind.RecentComponentsLibrary;
+            kind = TLibIdentifierKind.eLibIdentifierKind_Any;
             libraryIdentifier = result.LibraryComponent.LibraryIdentifier;
             revisionGuid = string.Empty;
             itemGuid = result.LibraryComponent.DesignItemID;
@@ -218,7 +218,7 @@ public class VirtualModuleDrawingObjectAdapter :
 
                 var component = Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.LibraryInterface.ComponentCreator.CreateComponent(
                     id => new Component(id),
-                    TLibIdentifierKind.Managed,
+                    TLibIdentifierKind.cLibIdentifierKindManaged,
                     linkedComponent.GetVaultGuid(),
                     linkedComponent.GetRevisionGuid(),
                     linkedComponent.GetItemGuid(),

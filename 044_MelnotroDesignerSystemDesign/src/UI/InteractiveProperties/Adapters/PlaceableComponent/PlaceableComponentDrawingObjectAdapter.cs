@@ -121,7 +121,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Place
 
         private ISch_Component LoadSchComponent(ISch_Component schComponent)
         {
-            var componentParameters = EDP.Utils.GetLibraryInterface().GetComponentPlacementParameters(TLibIdentifierKind.ltkByRevisionItemGUID, schComponent.GetState_VaultGUID(), schComponent.GetState_RevisionGUID());
+            var componentParameters = EDP.Utils.GetLibraryInterface().GetComponentPlacementParameters(TLibIdentifierKind.eIdentifierKindRevisionGUID, schComponent.GetState_VaultGUID(), schComponent.GetState_RevisionGUID());
             return Globals.ComponentLibraryUtils.LoadComponent(componentParameters);
         }
 

@@ -27,7 +27,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public ObjectType GetPrimitiveType()
         {
-            return ObjectType.eNoteElement;
+            return ObjectType.Note;
         }
 
         public IDrawingDocument? GetGraphicalDocument()

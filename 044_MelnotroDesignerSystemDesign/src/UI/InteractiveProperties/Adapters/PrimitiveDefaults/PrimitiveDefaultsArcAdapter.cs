@@ -21,7 +21,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public int GetIdentity() => 0;
 
-        public ObjectType GetPrimitiveType() => ObjectType.ObjArc;
+        public ObjectType GetPrimitiveType() => ObjectType.Arc;
 
         public IDrawingDocument GetGraphicalDocument() => null;
 

@@ -21,7 +21,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
     {
         private IL.ILinkedPropertySource designatorSource;
 
-        public PrimitiveDefaultsCableConnectionAdapter(DocumentDefault documentDefault, IP.IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams, ECO.TSdConnectionType.CableLoop)
+        public PrimitiveDefaultsCableConnectionAdapter(DocumentDefault documentDefault, IP.IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams, ECO.TSdConnectionType.sdctCable)
         {
             // The designator source is built once here, so later edits go through this same
             // instance for the adapter's lifetime.

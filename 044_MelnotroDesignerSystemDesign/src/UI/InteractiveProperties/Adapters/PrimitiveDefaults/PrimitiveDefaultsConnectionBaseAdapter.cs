@@ -44,7 +44,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public IL.ObjectType GetPrimitiveType()
         {
-            return IL.ObjectType.SdConnection;
+            return IL.ObjectType.Connection;
         }
 
         public IL.IDrawingDocument GetGraphicalDocument()

@@ -19,7 +19,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
     {
         private IL.ILinkedPropertySource designatorSource;
 
-        public PrimitiveDefaultsDirectConnectionAdapter(DocumentDefault documentDefault, IP.IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams, ECO.TSdConnectionType.DirectConnection)
+        public PrimitiveDefaultsDirectConnectionAdapter(DocumentDefault documentDefault, IP.IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams, ECO.TSdConnectionType.sdctDirect)
         {
             // The designator binding is created once from the direct connection designator
             // default.

@@ -35,7 +35,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public ObjectType GetPrimitiveType()
         {
-            return ObjectType.eLine;
+            return ObjectType.Line;
         }
 
         public IDrawingDocument? GetGraphicalDocument()

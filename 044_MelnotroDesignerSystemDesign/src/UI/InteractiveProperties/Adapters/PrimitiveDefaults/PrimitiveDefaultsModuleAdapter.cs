@@ -41,7 +41,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public ObjectType GetPrimitiveType()
         {
-            return ObjectType.eModule;
+            return ObjectType.Module;
         }
 
         public IDrawingDocument? GetGraphicalDocument()
@@ -166,7 +166,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public SourceType GetSourceType()
         {
-            return SourceType.LocalFile;
+            return SourceType.Local;
         }
 
         public void SetSourceType(SourceType value)

@@ -29,7 +29,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public ObjectType GetPrimitiveType()
         {
-            return ObjectType.eModuleEntry;
+            return ObjectType.ModuleEntry;
         }
 
         public IDrawingDocument? GetGraphicalDocument()

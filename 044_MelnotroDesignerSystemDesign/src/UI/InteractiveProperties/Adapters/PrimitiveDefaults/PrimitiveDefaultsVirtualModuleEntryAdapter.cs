@@ -31,7 +31,7 @@ public class PrimitiveDefaultsVirtualModuleEntryAdapter : PrimitiveDefaultsAdapt
 
     public ObjectType GetPrimitiveType()
     {
-        return ObjectType.VirtualModuleEntry;
+        return ObjectType.ModuleEntry;
     }
 
     public IDrawingDocument GetGraphicalDocument()

@@ -19,7 +19,7 @@ public class PrimitiveDefaultsWireConnectionAdapter : PrimitiveDefaultsConnectio
 
     public PrimitiveDefaultsWireConnectionAdapter(DocumentDefault documentDefault,
         IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams,
-        TSdConnectionType.sdcWire)
+        TSdConnectionType.sdctWire)
     {
         // Wraps the stored wire designator default so that edits in the panel change that default.
         designatorSource = new PrimitiveDefaultsLinkedPropertySource(DocumentDefaults.WireConnection.Designator,

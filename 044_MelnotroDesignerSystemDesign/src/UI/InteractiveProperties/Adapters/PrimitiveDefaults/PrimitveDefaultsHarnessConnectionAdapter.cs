@@ -18,7 +18,7 @@ public class PrimitveDefaultsHarnessConnectionAdapter : PrimitiveDefaultsConnect
 
     public PrimitveDefaultsHarnessConnectionAdapter(DocumentDefault documentDefault,
         IDefaultPrimitivesOptionsPageParams optionsPageParams) : base(documentDefault, optionsPageParams,
-        TSdConnectionType.sdcHarness)
+        TSdConnectionType.sdctHarness)
     {
         // Wraps the stored harness designator default so that edits in the panel change that
         // default.

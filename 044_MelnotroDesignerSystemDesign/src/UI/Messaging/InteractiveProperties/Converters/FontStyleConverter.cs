@@ -88,9 +88,9 @@ public class FontStyleConverter
         if (decoration.StrikeOut != null)
         {
             if (decoration.StrikeOut.Value == true)
-                AddFlag(style, FontDecorationFlags.Strikeout);
+                AddFlag(style, FontDecorationFlags.StrikeOut);
             else
-                RemoveFlag(style, FontDecorationFlags.Strikeout);
+                RemoveFlag(style, FontDecorationFlags.StrikeOut);
         }
 
         if (decoration.Underline != null)

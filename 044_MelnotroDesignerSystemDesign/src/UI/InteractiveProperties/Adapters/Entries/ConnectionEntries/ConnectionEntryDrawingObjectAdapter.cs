@@ -47,7 +47,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Entri
         //     Gets type of primitive.
         public override ObjectType GetPrimitiveType()
         {
-            return ObjectType.ConnectionEntryDrawingObject;
+            return ObjectType.ConnectionEntry;
         }
 
         // Summary:
