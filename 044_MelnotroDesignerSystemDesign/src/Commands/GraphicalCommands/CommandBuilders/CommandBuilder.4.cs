@@ -140,7 +140,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
             var prev = startPoint;
             foreach (var cornerPoint in newPath)
             {
-                var point = this.CreateVisualConnectionPoint(cornerPoint.Position, cornerPoint.Direction, branchConnectionType: branch.ConnectionType);
+                var point = this.CreateVisualConnectionPoint(cornerPoint.Position, cornerPoint.Direction, null, ConnectionDrawingItemTypes.Visual, connectionType: branch.ConnectionType);
                 AddChild(point, branch);
 
                 AddVisualConnectionLine(prev, point, branch, lineStyle);

@@ -143,8 +143,9 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
             queue.Enqueue(branch.FirstPoint);
 
             var itemsToCheck = group1Items;
-            while (queue.TryDequeue(out var con))
+            while (queue.Count > 0)
             {
+                var con = queue.Dequeue();
                 // An id already collected means the item was reached by another path. Skipping it
                 // stops the walk from cycling on closed loops.
                 if (itemsToCheck.ContainsKey(con.Id))
@@ -181,8 +182,9 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
             // around the branch.
             queue.Enqueue(points.First(c => !group1Items.ContainsKey(c.Id)));
 
-            while (queue.TryDequeue(out var con))
+            while (queue.Count > 0)
             {
+                var con = queue.Dequeue();
                 if (itemsToCheck.ContainsKey(con.Id))
                 {
                     continue;

@@ -314,7 +314,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
         /// The page removal is queued before the detach. The action passed in decides how the item
         /// leaves its host.
         /// </summary>
-        public void RemoveItem(DrawingDocumentItem item, ModifyAction action)
+        public void RemoveItem(DrawingDocumentItem item, ModifyAction action = ModifyAction.Delete)
         {
             this.commands.Add(new AddOrRemoveDocumentItemCommand(this.page, item, AddOrRemoveOperation.Remove));
 

@@ -12,6 +12,7 @@ using Rt_SystemDesign;
 
 namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
 {
+    using FontStyle = Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle;
     public class FontDrawingAdapter : ChangeableObjectAdapter, IFontDrawingPrimitive
     {
         /// <summary>
@@ -66,7 +67,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (value != GetFontSize())
             {
-                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, size: value);
+                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, fontSize: value);
                 Expression<Func<DrawingDocumentItem, FontStyle>> expression = documentItem => ((IFontStyleHolder)documentItem).Font;
                 ExecutePropertyChangeCommand(host, expression, font);
             }
@@ -104,7 +105,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
             if (value != GetFontBold())
             {
                 // Only Bold is set; the other decorations keep the current font's values.
-                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decorations: new FontDecorationAdapter
+                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decoration: new FontDecorationAdapter
                 {
                     Bold = value
                 });
@@ -122,7 +123,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (value != GetFontItalic())
             {
-                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decorations: new FontDecorationAdapter
+                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decoration: new FontDecorationAdapter
                 {
                     Italic = value
                 });
@@ -140,7 +141,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (value != GetFontStrikeOut())
             {
-                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decorations: new FontDecorationAdapter
+                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decoration: new FontDecorationAdapter
                 {
                     StrikeOut = value
                 });
@@ -158,7 +159,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (value != GetFontUnderline())
             {
-                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decorations: new FontDecorationAdapter
+                FontStyle font = FontStyleConverter.ConvertFrom(FontStyleHolder?.Font, decoration: new FontDecorationAdapter
                 {
                     Underline = value
                 });

@@ -71,7 +71,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (Property != null)
             {
-                this.ExecutePropertyChangeCommand(Property, item => item.ShowPropertyName, show, DrawingDocumentItemType.LinkedProperty);
+                this.ExecutePropertyChangeCommand<bool>(Property, item => item.ShowPropertyName, show, DrawingDocumentItemType.LinkedProperty);
             }
         }
 
@@ -84,7 +84,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (Property != null)
             {
-                this.ExecutePropertyChangeCommand(Property, item => item.LockPropertyValue, @lock, DrawingDocumentItemType.LinkedProperty);
+                this.ExecutePropertyChangeCommand<bool>(Property, item => item.LockPropertyValue, @lock, DrawingDocumentItemType.LinkedProperty);
             }
         }
         public void SetFontStyle(Rt_SystemDesign.FontStyle fontStyle)
@@ -93,8 +93,8 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
             {
                 // Passing null as the item type here and the type only on the color command below
                 // means the type is attached once for the pair.
-                this.ExecutePropertyChangeCommand(Property, item => item.PropertyFont, FontStyleConverter.ConvertFrom(fontStyle), null);
-                this.ExecutePropertyChangeCommand(Property, item => item.Color, ColorConverter.ConvertFrom(fontStyle.Color), DrawingDocumentItemType.LinkedProperty);
+                this.ExecutePropertyChangeCommand<UI.Graphics.Font.FontStyle>(Property, item => item.PropertyFont, FontStyleConverter.ConvertFrom(fontStyle), null);
+                this.ExecutePropertyChangeCommand<System.Windows.Media.Color>(Property, item => item.Color, ColorConverter.ConvertFrom(fontStyle.Color), DrawingDocumentItemType.LinkedProperty);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
         {
             if (Property != null)
             {
-                this.ExecutePropertyChangeCommand(Property, item => item.IsVisible, visible, DrawingDocumentItemType.LinkedProperty);
+                this.ExecutePropertyChangeCommand<bool>(Property, item => item.IsVisible, visible, DrawingDocumentItemType.LinkedProperty);
             }
         }
 

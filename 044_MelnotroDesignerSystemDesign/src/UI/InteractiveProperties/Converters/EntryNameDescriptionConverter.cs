@@ -20,7 +20,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
             {
                 return entry.Designator;
             }
-            string partsComment = EntryHelper.GetPartsComments(entry);
+            string partsComment = EntryHelper.GetPartsComments(entry, false);
             if (!string.IsNullOrEmpty(partsComment))
             {
                 return $"{entry.Designator} ({partsComment})";
@@ -38,8 +38,8 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
             {
                 return "No Mated Entry";
             }
-            string partsComment = EntryHelper.GetPartsComments(entry);
-            string partsDesignator = EntryHelper.GetPartsDesignators(entry);
+            string partsComment = EntryHelper.GetPartsComments(entry, false);
+            string partsDesignator = EntryHelper.GetPartsDesignators(entry, false);
             if (string.IsNullOrEmpty(partsComment) &&
                 string.IsNullOrEmpty(partsDesignator) && entry is ConnectionEntry)
             {

@@ -16,8 +16,8 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
                 return "No Mated Entry";
             }
 
-            string partsDesignator = EntryHelper.GetPartsDesignators(matedEntry);
-            string partsComment = EntryHelper.GetPartsComments(matedEntry);
+            string partsDesignator = EntryHelper.GetPartsDesignators(matedEntry, false);
+            string partsComment = EntryHelper.GetPartsComments(matedEntry, false);
 
             if (string.IsNullOrEmpty(partsDesignator))
             {

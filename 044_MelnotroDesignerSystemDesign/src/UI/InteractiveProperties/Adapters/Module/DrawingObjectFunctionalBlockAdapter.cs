@@ -39,17 +39,17 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
         {
             // The change targets the logical block, tagged as a FunctionalBlock item so the host
             // can tell what changed.
-            ExecutePropertyChangeCommand(block, (FunctionalBlock c) => c.Designator, value, DrawingDocumentItemType.FunctionalBlock);
+            ExecutePropertyChangeCommand<string>(block, (FunctionalBlock c) => c.Designator, value, DrawingDocumentItemType.FunctionalBlock);
         }
 
         public void SetSource(string value)
         {
-            ExecutePropertyChangeCommand(block, (FunctionalBlock c) => c.Source, value, DrawingDocumentItemType.FunctionalBlock);
+            ExecutePropertyChangeCommand<string>(block, (FunctionalBlock c) => c.Source, value, DrawingDocumentItemType.FunctionalBlock);
         }
 
         public void SetTitle(string value)
         {
-            ExecutePropertyChangeCommand(block, (FunctionalBlock c) => c.Title, value, DrawingDocumentItemType.FunctionalBlock);
+            ExecutePropertyChangeCommand<string>(block, (FunctionalBlock c) => c.Title, value, DrawingDocumentItemType.FunctionalBlock);
         }
     }
 }

@@ -93,7 +93,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Place
 
             // All existing entries are removed before new ones are created from pins; nothing from
             // the old entries carries over.
-            CommandBuilder.RemoveModuleEntries(Model.Children.OfType<ModuleEntryDocumentItem>());
+            CommandBuilder.RemoveModuleEntries(Model.Children.OfType<ModuleEntryDocumentItem>(), false);
 
             var pins = PlaceableComponentUtils.GetPins(schComponent);
             foreach (var pin in pins)

@@ -250,7 +250,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Entri
 
         public string GetPart()
         {
-            return Model.LogicalObject.GetPartsComments();
+            return Model.LogicalObject.GetPartsComments(false);
         }
 
         // Summary:
