@@ -107,6 +107,11 @@ namespace DXP
             return document;
         }
 
+        public void DestroyDocument(IServerDocument argDocument)
+        {
+            DestroyDocumentImpl(argDocument);
+        }
+
         public virtual void DestroyDocumentImpl(IServerDocument argDocument)
         {
             documents.Remove(argDocument);

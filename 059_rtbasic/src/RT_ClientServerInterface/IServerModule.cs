@@ -25,5 +25,7 @@ namespace RT_ClientServerInterface
         /// <summary>The client that runs the module.</summary>
         [return: MarshalAs(UnmanagedType.Interface)]
         IClient GetClient();
+        /// <summary>Closes one of the module's documents (a system-design document that failed to load, 044).</summary>
+        void DestroyDocument([MarshalAs(UnmanagedType.Interface)] IServerDocument argDocument);
     }
 }

@@ -9,5 +9,6 @@ namespace Rt_SystemDesign
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDrawingObjectNoteElement
     {
+        int GetIdentity();
     }
 }

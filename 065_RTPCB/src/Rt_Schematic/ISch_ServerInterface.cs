@@ -89,5 +89,12 @@ namespace Rt_Schematic
         RT_Workspace.IDDMHarnessProject GetDDMHarnessProject([In, MarshalAs(UnmanagedType.BStr)] string argProjectFilePath);
         [return: MarshalAs(UnmanagedType.BStr)]
         string SelectWireHarness([In, MarshalAs(UnmanagedType.BStr)] string argHarnessList);
+
+        // A component written to, and read back from, a memory-mapped file (the system designer's stored placed
+        // components, 044).
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_CommonInterfaces.IMemoryMappedFile SaveComponentToMemoryFile([MarshalAs(UnmanagedType.Interface)] ISch_Component argComponent);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        ISch_Component LoadComponentFromMemoryFile([MarshalAs(UnmanagedType.Interface)] RT_CommonInterfaces.IMemoryMappedFile argFile);
     }
 }

@@ -24,7 +24,7 @@ public abstract class DrawingItemEditorBase : IDrawingItemEditor
 
     public virtual int Priority => 0;
 
-    public DrawingDocumentEditingData EditingData { get; private set; }
+    public DrawingDocumentEditingData EditingData { get; protected set; }
 
     public event EventHandler<DrawingItemEditingEndedEventArgs> EditEnded;
 

@@ -9,6 +9,7 @@ using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
 using Melnotro.Designer.SystemDesign.Interfaces.Data;
 using Melnotro.Designer.SystemDesign.Interfaces.Editing;
 using Melnotro.Designer.SystemDesign.Interfaces.Graphics;
+using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Snaps;
 using Melnotro.Designer.SystemDesign.Interfaces.UI;
 using Melnotro.Infrastructure.ObjectPropertyAccession;
@@ -192,6 +193,23 @@ public abstract class InteractiveDrawingItemEditorBase : DrawingItemEditorBase, 
         }
 
         return snap.Bounds.TopLeft;
+    }
+
+    /// <summary>
+    /// The page the edit runs on.
+    /// </summary>
+    protected void InitPage(DrawingDocumentPage page)
+    {
+        EditingPage = page;
+    }
+
+    /// <summary>
+    /// The control point moved by the offset.
+    /// </summary>
+    protected static ControlPointData OffsetControlPoint(ControlPointData controlPoint, Vector offset)
+    {
+        controlPoint.Location += offset;
+        return controlPoint;
     }
 
     protected Point GetPointOnGrid(Point point, PageProperties sheetProperties)

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connection;
 using Melnotro.Designer.SystemDesign.Helpers;
+using Melnotro.Designer.SystemDesign.Implementation.Extensions;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
 
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers

@@ -98,7 +98,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 
         public override void InvalidateVisual()
         {
-            OnPropertyChanged(nameof(Notification.InvalidateVisual));
+            OnPropertyChanged(nameof(InvalidateVisual));
         }
 
         public abstract BlockObjectDocumentItem<T> InternalCloneToDocument(DrawingDocument document);

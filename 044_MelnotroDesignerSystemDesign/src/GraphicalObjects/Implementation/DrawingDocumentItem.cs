@@ -3,10 +3,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Page;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Validations;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
 using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 
@@ -75,6 +77,21 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         /// </summary>
         public bool IsInitializing => initializeCount > 0;
 
+        /// <summary>
+        /// The rules Validate applies; an item registers its own.
+        /// </summary>
+        protected RuleCollection<DrawingDocumentItem> Rules { get; } = new RuleCollection<DrawingDocumentItem>();
+
+        /// <summary>
+        /// Whether the last Validate found a rule the item does not pass.
+        /// </summary>
+        public bool HasErrors { get; private set; }
+
+        /// <summary>
+        /// While set, an item's setters skip the redraw a change would start.
+        /// </summary>
+        public bool FreezePropertyChangedEvents { get; set; }
+
         public virtual IEnumerable<Point> LinkedPropertySnapPoints => Enumerable.Empty<Point>();
 
         public virtual Rect GetBounds() => Rect.Empty;
@@ -104,6 +121,19 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 
         public virtual void Validate()
         {
+            HasErrors = Rules.Apply(this, null).Count > 0;
+        }
+
+        /// <summary>
+        /// Sets the field and tells the listeners, when the value differs; true when it did.
+        /// </summary>
+        protected bool SetAndNotify<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+                return false;
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
         }
 
         /// <summary>

@@ -178,11 +178,11 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
             get
             {
                 var point = FirstPoint;
-                // Falls back to the second point's type, then to Signal when neither endpoint is
+                // Falls back to the second point's type, then to Direct when neither endpoint is
                 // set.
                 return point?.ConnectionType ??
                        SecondPoint?.ConnectionType ??
-                       TSdConnectionType.Signal;
+                       TSdConnectionType.sdctDirect;
             }
         }
 

@@ -102,7 +102,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
             // original one.
             return new PlaceableComponentDocumentItem(document.GenItemId())
             {
-                SchComponent = SchComponent.Replicate()
+                SchComponent = (Rt_Schematic.ISch_Component)SchComponent.Replicate()
             };
         }
 

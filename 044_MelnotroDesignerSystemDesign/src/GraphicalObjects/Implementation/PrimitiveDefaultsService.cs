@@ -551,7 +551,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
             // connection type. Every other item type is built from the id alone.
             if (itemType ==  DrawingDocumentItemType.ConnectionGroup)
             {
-                args = new object[] { document.GenItemId(), CollectionHelper.Empty<ModuleEntry>(), ConnectionType.Direct };
+                args = new object[] { document.GenItemId(), CollectionHelper.Empty<ModuleEntry>(), ConnectionType.sdctDirect };
             }
 
             var result = factory.Build(itemType, args);

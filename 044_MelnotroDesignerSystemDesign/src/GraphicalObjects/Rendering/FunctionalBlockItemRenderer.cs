@@ -36,7 +36,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
         private void OnDocumentOptionsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             // Only changes to the document's line style settings can affect how this block looks.
-            if (e.PropertyName != nameof(IDrawingDocument.LineStyleSettings))
+            if (e.PropertyName != nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
                 return;
 
             // A set preset id means the block's dash or thickness comes from the document presets,

@@ -188,8 +188,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
         {
             // The document font matters only when the label uses it; a change of scale always
             // updates the geometry.
-            if (e.PropertyName == nameof(IDrawingDocument.FontStyle) && SheetSymbol.UseDocumentFont
-                || e.PropertyName == nameof(IDrawingDocument.Scale))
+            if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.FontStyle) && SheetSymbol.UseDocumentFont
+                || e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.Scale))
             {
                 OnGeometryChanged(true);
             }
@@ -220,7 +220,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 
             // A z-index of 99 lifts the label above most other items while it is dragged
             // unattached.
-            Panel.SetZIndex(this, 99); // The 99 is for reducing superimposition with other items when dragging as unattached
+            Panel.SetZIndex(Control, 99); // The 99 is for reducing superimposition with other items when dragging as unattached
 
             var textCenter = PageRenderer.RectOnPageToCanvas(SheetSymbol.GetBounds());
             // The text is drawn on its baseline, so the origin moves down by the label height from
@@ -241,7 +241,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
                 SheetSymbol.Font,
                 SheetSymbol.Color,
                 Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left,
-                Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Base,
+                Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Bottom,
                 null,
                 SheetSymbol.Size.Height
             );

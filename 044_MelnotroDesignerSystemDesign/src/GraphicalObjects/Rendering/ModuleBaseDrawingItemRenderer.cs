@@ -182,7 +182,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
         {
             // Preset-based styles resolve thickness or dash from document settings, so only
             // modules using a preset need new geometry when those settings change.
-            if (e.PropertyName == nameof(SdDocumentOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
             {
                 if (Module.LineStyle.DashPatternPresetId != null || Module.LineStyle.ThicknessPresetId != null)
                 {
@@ -204,7 +204,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 
             // Changes to the children collection do not move the module itself, so geometry is
             // left alone.
-            if (e.PropertyName != nameof(ModuleBase.Children))
+            if (e.PropertyName != nameof(ItemsHostDrawingDocumentItem.Children))
             {
                 OnGeometryChanged(true);
             }

@@ -236,7 +236,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
 
         private void OnDocumentOptionsChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(SdDocumentOptions.LineStyleSettings))
+            if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
             {
                 if (SheetSymbol.LineStyle.DashPatternPresetId != null || SheetSymbol.LineStyle.ThicknessPresetId != null)
                 {

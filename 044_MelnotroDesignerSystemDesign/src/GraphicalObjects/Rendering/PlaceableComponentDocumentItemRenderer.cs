@@ -65,7 +65,7 @@ internal class PlaceableComponentDocumentItemRenderer : DrawingItemRendererBase
             var componentPainter = painterFactory.CreateExternalComponentPainter(
                 context.RenderingContext.GeometryContext.GeometryMaker);
 
-            componentPainter.DrawGraphicalObject(PlaceableComponent.SchComponent, context.RenderingContext.GeometryContext);
+            componentPainter.DrawGraphicalObject((SCHInterfaces.IGraphicalObject)PlaceableComponent.SchComponent, context.RenderingContext.GeometryContext);
         }
         finally
         {

@@ -16,6 +16,7 @@ using Melnotro.Designer.SystemDesign.Interfaces.Rendering;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Selection;
 using Melnotro.Designer.SystemDesign.Interfaces.Rendering.Snaps;
 using PowerPortGlyph = Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph.PowerPortGlyph;
+using Glyphs = Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph.Glyphs;
 using Point = System.Windows.Point;
 using System.ComponentModel;
 
@@ -165,7 +166,7 @@ internal sealed class PowerPortDrawingItemRenderer : DrawingItemRendererBase
 
     private void OnDocumentOptionsChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(DocumentOptions.LineStyleSettings))
+        if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings))
         {
             // Only ports that use presets depend on these settings, so other ports skip the
             // rebuild.
@@ -194,7 +195,7 @@ internal sealed class PowerPortDrawingItemRenderer : DrawingItemRendererBase
         var powerPortGlyph = Glyphs.PowerPort.GetGlyph(PowerPortGlyph.Circle);
         // The rotation is about the centre of the canvas rect and is negated to match view
         // orientation.
-        if (PowerPort.Rotation != Interfaces.Editing.Rotation.Zero)
+        if (PowerPort.Rotation != OrthogonalRotation.Zero)
         {
             var center = rectOnCanvas.Location + 0.5 * (Vector)rectOnCanvas.Size;
             context.PushTransform(new RotateTransform(-RotationHelper.GetViewRotationValue(PowerPort.Rotation),

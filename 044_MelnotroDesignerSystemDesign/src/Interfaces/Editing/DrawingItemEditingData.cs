@@ -20,7 +20,7 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Editing
         /// <summary>
         /// The index of the control point the drag started on.
         /// </summary>
-        public int MouseDraggingControlPointIndex { get; set; }
+        public int? MouseDraggingControlPointIndex { get; set; }
 
         public object State { get; set; }
     }

@@ -12,7 +12,7 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Graphics
         /// <summary>
         /// When ignoreChildren is true, the item's children are left out of the check.
         /// </summary>
-        bool HasCollisions(DrawingDocumentItem item, bool ignoreChildren);
+        bool HasCollisions(DrawingDocumentItem item, bool ignoreChildren = false);
         bool HasCollisions(DrawingDocumentItem item, bool ignoreChildren, string[] excludeRules);
         CollisionPoint[] GetCollisions(DrawingDocumentItem item);
         CollisionPoint[] GetCollisions(DrawingDocumentItem item, string[] excludeRules);

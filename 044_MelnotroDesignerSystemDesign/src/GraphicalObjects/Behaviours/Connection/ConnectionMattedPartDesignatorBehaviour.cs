@@ -30,7 +30,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
 
             // Parameter labels get one fixed spot per direction and take no slot; a direction
             // other than the four listed leaves the default position.
-            if (item.Group == LinkedPropertyGroup.Parameter)
+            if (item.Group == LinkedPropertyGroupType.Parameters)
             {
                 if (item2.Direction == Vectors.Down)
                 {

@@ -105,7 +105,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
             PointEditor?.Validate();
         }
 
-        public bool HasCollisions(bool ignoreChildren)
+        public bool HasCollisions(bool ignoreChildren = false)
         {
             return PointEditor?.HasCollisions(ignoreChildren) == true;
         }

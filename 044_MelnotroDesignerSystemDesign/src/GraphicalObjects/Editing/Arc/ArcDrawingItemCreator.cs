@@ -38,8 +38,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Arc
         {
             if (base.CanEdit(data))
             {
-                if ((data.HasItemType(Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc))
-                 || (data.HasItemType(Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc3)))
+                if ((data.HasItemType(SystemDesign.Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc))
+                 || (data.HasItemType(SystemDesign.Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc3)))
                 {
                     return data.EditingMode == DrawingItemEditingMode.Creation;
                 }
@@ -59,7 +59,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Arc
             this.pointsCreationOrder = new Queue<IControlPointEditStrategy>();
             // A centre arc takes its centre first, then two end points. A three-point arc takes
             // its first end, then its second end, then the middle point.
-            if (EditingData.HasItemType(Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc))
+            if (EditingData.HasItemType(SystemDesign.Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Arc))
             {
                 this.pointsCreationOrder.Enqueue(new CenterPointCreationStrategy());
                 this.pointsCreationOrder.Enqueue(new FirstExtremePointCreationStrategy(createSnapEndPoint: true));

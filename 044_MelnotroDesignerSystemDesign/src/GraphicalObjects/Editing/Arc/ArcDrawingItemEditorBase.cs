@@ -27,7 +27,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Arc
             }
 
             DrawingDocumentOptions documentOptions = this.Model.Document.DocumentOptions;
-            return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Geometric && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.Vertex) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
+            return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Point && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.None) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
         }
 
         protected void HighlightSnaps(DrawingSnapPrimitive snap)

@@ -293,16 +293,16 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
                     // The mark is item-pointing only if an item was found and the attach
                     // succeeded. Otherwise it is detached and becomes graphical pointing.
                     if (detectedItem is { } && Model.SetAttachedTo(detectedItem, true))
-                        Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.CTC_ItemPointing;
+                        Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.ctkObject;
                     else
                     {
-                        Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.CTC_GraphicalPointing;
+                        Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.ctkPoint;
                         Model.SetAttachedTo(null, false);
                     }
                     break;
 
                 case Mode.DrawingArea:
-                    Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.CTC_DrawingAreaPointing;
+                    Model.CommentKind = Rt_Comments.Interfaces.TCommentThreadKind.ctkArea;
                     // The rectangle runs from the unsnapped press point to the snapped current
                     // point. The text mark sits at its bottom-right corner.
                     Model.Area = new Rect(mouseDownPosition.Value, GetEditingPoint(hitResult.PointOnPage, null, hitResult.Page.SheetProperties));

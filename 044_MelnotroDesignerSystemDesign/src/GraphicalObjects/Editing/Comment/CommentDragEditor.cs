@@ -115,7 +115,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
                 case CommentImagePart.CommentedPoint:
                     // Only graphical-pointing comments can move their commented point. For other
                     // kinds this part is ignored.
-                    if (Model.CommentKind == Rt_Comments.Interfaces.TCommentThreadKind.CTC_GraphicalPointing)
+                    if (Model.CommentKind == Rt_Comments.Interfaces.TCommentThreadKind.ctkPoint)
                         Model.Area = new Rect(point, new System.Windows.Size(0, 0));
                     break;
 
@@ -156,7 +156,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
                 grabbedImagePart = CommentImagePart.TextMark;
                 grabOffset = Model.TextPosition - point;
             }
-            else if ((Model.CommentKind == Rt_Comments.Interfaces.TCommentThreadKind.CTC_GraphicalPointing)
+            else if ((Model.CommentKind == Rt_Comments.Interfaces.TCommentThreadKind.ctkPoint)
                   && Model.Area.HasValue
                   && (Model.Area.Value.TopLeft - point).Length < RenderingDefaults.Comment.PlacingPointerSize)
             {

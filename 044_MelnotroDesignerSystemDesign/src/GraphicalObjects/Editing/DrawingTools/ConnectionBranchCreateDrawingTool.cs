@@ -299,7 +299,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 			EditPoint = connectionPoint2;
 			hostMouseOverBehaviour.HostConnect(connectionPoint);
 			pathFinder.StartNewPath(connectionPoint.ConnectToPosition, vector);
-			pathFinder.AddStopPoint(connectionPoint2.ConnectToPosition, Vectors.Empty, startPoint: true);
+			pathFinder.AddStopPoint(connectionPoint2.ConnectToPosition, Vectors.Empty, true);
 			// The branch's own segments and its edit point are excluded from obstacle checks, so
 			// the path is not routed around itself.
 			pathFinder.SetEditingItemToIgnoreObstacles(GraphicConnectionHelper.GetSegments(Item), EditPoint);
@@ -308,7 +308,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 
 		private void AddTarget()
 		{
-			pathFinder.AddStopPoint(mouseContext.Position, Vectors.Empty, startPoint: false);
+			pathFinder.AddStopPoint(mouseContext.Position, Vectors.Empty, false);
 		}
 
 		private bool HasCollisions()
@@ -317,7 +317,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 			{
 				// The edit point is checked with detouchItem set, separately from the whole
 				// branch.
-				return collisionService.HasCollisions(EditPoint, detouchItem: true);
+				return collisionService.HasCollisions(EditPoint, ignoreChildren: true);
 			}
 			return true;
 		}

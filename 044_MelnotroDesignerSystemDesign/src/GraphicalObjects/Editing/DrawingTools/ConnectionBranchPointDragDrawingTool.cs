@@ -165,7 +165,7 @@ public class ConnectionBranchPointDragDrawingTool(DrawingDocumentPage page, Draw
             return Item.PathPoints;
         }
 
-        return Item.PathPoints.Reverse().ToArray();
+        return Enumerable.Reverse(Item.PathPoints).ToArray();
     }
 
     private void InitStartPoint()

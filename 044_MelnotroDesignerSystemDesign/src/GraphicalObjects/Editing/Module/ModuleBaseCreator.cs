@@ -95,7 +95,7 @@ public abstract class ModuleBaseCreator<TDocumentItem, TLogicalItem>
             bool hasCollisions
                 = this.HasCollisions(
                 this.Model,
-                resolveCollisions: false);
+                false);
 
             // A cancel with no collision before the first corner also ends the repeated creation
             // mode.

@@ -125,8 +125,8 @@ internal abstract class ModuleBaseEditor<TDocumentItem, TLogicalItem>
 			Model.Document.DocumentOptions.SnappingDistance,
 			i => i != Model,
 			(i, s) =>
-				s.SnapType == DrawingSnapType.Points
-					&& ((options.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.EndPoint)
+				s.SnapType == DrawingSnapType.Point
+					&& ((options.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.None)
 						|| (options.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter)
 						|| (options.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)),
 			out _);

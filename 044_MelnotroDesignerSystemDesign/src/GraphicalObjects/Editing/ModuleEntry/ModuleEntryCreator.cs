@@ -223,7 +223,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
             if (this.IsCurrentPageSpec.IsSatisfiedBy(hitTestResult)
                 && hitTestResult.DrawingItem != null
                 && this.Model.HasErrors == false
-                && !this.HasCollisions(this.Model, fullConversionMode: false)
+                && !this.HasCollisions(this.Model, false)
                 && this.IsValid())
             {
                 this.OnEndEdit(false);
@@ -292,7 +292,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
                 {
                     var connection = hitTestResult.DrawingItem as ConnectionDocumentItem;
                     // Only straight connections can be split with an inline entry.
-                    if (connection != null && connection.ConnectionType == TSdConnectionType.Straight)
+                    if (connection != null && connection.ConnectionType == TSdConnectionType.sdctDirect)
                     {
                         var snap = this.GetConnectionSnapCenterPoint(hitTestResult, connection);
                         var side = Dock.Center;
@@ -309,7 +309,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
                             this.Model.Parent = connection;
                             this.Model.DockedToModuleSide = side;
                             this.Model.IsInlineConnection = true;
-                            this.Model.EntryType = EntryType.Normal;
+                            this.Model.EntryType = EntryType.Male;
                             this.splitLocation = location;
                             // Left and right docks keep a full offset from the top-left; other
                             // docks keep only the Y distance from the bottom edge, with X set to

@@ -33,7 +33,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
         /// <param name="cancel"><value>True</value> to cancel editing.</param>
         protected override void CreateCommands(CommandBuilder commandBuilder, Boolean cancel)
         {
-            commandBuilder.RemoveModuleEntry(this.EditingItem);
+            commandBuilder.RemoveModuleEntry(this.EditingItem, true);
         }
 
         public override bool CanEdit(DrawingDocumentEditingData data)

@@ -175,7 +175,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
             var hitTestResult = this.EditingData.UI.HitTest(cursorLocationInWindow, DrawingHitTestOptions.None);
             if (this.IsCurrentPageSpec.IsSatisfiedBy(hitTestResult)
                 && hitTestResult.DrawingItem != null
-                && !this.HasCollisions(fullConversionMode: false)
+                && !this.HasCollisions(false)
                 && !this.connectionGroupDragBehavior.HasErrors)
             {
                 // A press ends the drag, committing when the checks pass and cancelling otherwise.
@@ -193,7 +193,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
         {
             var hitTestResult = this.EditingData.UI.HitTest(cursorLocationInWindow, DrawingHitTestOptions.None);
             if (this.IsCurrentPageSpec.IsSatisfiedBy(hitTestResult)
-                && !this.HasCollisions(fullConversionMode: false)
+                && !this.HasCollisions(false)
                 && !this.connectionGroupDragBehavior.HasErrors)
             {
                 this.OnEndEdit(false);
@@ -261,7 +261,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
             this.Model.Offset = side == Dock.Bottom || side == Dock.Right ? location - this.Model.Parent.GetBounds().BottomRight : location - this.Model.Parent.GetBounds().TopLeft;
 
             // Lets connections attached to the entry follow it during the drag.
-            this.connectionGroupDragBehavior.BeginDragItem(this.Model, isDropping: false);
+            this.connectionGroupDragBehavior.BeginDragItem(this.Model, false);
             this.connectionGroupDragBehavior.EndDrag();
 
             return true;

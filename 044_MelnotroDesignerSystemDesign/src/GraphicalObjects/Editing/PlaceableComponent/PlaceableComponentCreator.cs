@@ -143,14 +143,14 @@ internal class PlaceableComponentCreator : DrawingItemEditor<PlaceableComponentD
 
         Func<DrawingDocumentItem, DrawingSnapPrimitive, bool> snapPointFilter = (item, snap) =>
         {
-            if (snap.SnapType != DrawingSnapType.Vertices)
+            if (snap.SnapType != DrawingSnapType.Point)
             {
                 return false;
             }
 
             // A vertex-type snap passes only when its designation is switched on in the document
             // options.
-            if (!(drawingDocumentOptions.SnapToVertices && snap.SnapDesignation == DrawingSnapDesignation.Vertex)
+            if (!(drawingDocumentOptions.SnapToVertices && snap.SnapDesignation == DrawingSnapDesignation.None)
                 && !(drawingDocumentOptions.SnapToLineCenters && snap.SnapDesignation == DrawingSnapDesignation.LineCenter)
                 && !(drawingDocumentOptions.SnapToCircleCenters && snap.SnapDesignation == DrawingSnapDesignation.CircleCenter))
             {
@@ -193,7 +193,7 @@ internal class PlaceableComponentCreator : DrawingItemEditor<PlaceableComponentD
         if (snap != null)
         {
             SnapHighlightingService.HighlightSnaps(
-                this.EditingData.UI.Editing, hitTestResult.Page, snap);
+                this.EditingData.UI.Editing, hitTestResult.Page, new[] { snap });
         }
         else
         {

@@ -48,7 +48,7 @@ public class ConnectionGroupDrawingDocumentItem : GroupDrawingDocumentItem,
   }
 
   public ConnectionGroupDrawingDocumentItem(int id, ModuleEntry[] moduleEntries)
-    : this(id, moduleEntries, TSdConnectionType.ConnectionType_Undefined)
+    : this(id, moduleEntries, TSdConnectionType.sdctUnassigned)
   {
   }
 

@@ -45,8 +45,8 @@ public class ConnectionPointDocumentItem : ConnectionDocumentItemBase,
     private bool isEditing;
     private ConnectionMattedPartDesignatorBehaviour branchDesignatorBehaviour;
     private TerminationType terminationType;
-    private EntryType entryType = EntryType.OpenEnd;
-    private TSdConnectionType connectionType = TSdConnectionType.ConnectionType_Wire;
+    private EntryType entryType = EntryType.Undefined;
+    private TSdConnectionType connectionType = TSdConnectionType.sdctWire;
 
     public ConnectionPointDocumentItem(int id, ConnectionDrawingItemTypes connectionItemType) : base(id, connectionItemType)
     {

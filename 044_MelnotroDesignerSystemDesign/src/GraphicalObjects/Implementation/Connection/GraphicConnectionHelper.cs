@@ -158,7 +158,7 @@ public static class GraphicConnectionHelper
 
     public static bool ConnectionTypesAllowBranches(this RT_SystemDesign.ECO.TSdConnectionType connectionType)
     {
-        return connectionType is RT_SystemDesign.ECO.TSdConnectionType.BusModular or RT_SystemDesign.ECO.TSdConnectionType.BusPoint;
+        return connectionType is RT_SystemDesign.ECO.TSdConnectionType.sdctWireGroup;
     }
 
     public static bool IsBranchesAllowed(this ConnectionDocumentItemBase connectionItem)
@@ -438,7 +438,7 @@ public static class GraphicConnectionHelper
         }
     }
 
-    public static bool IsBranchSame(ConnectionDocumentItemBase item1, ConnectionDocumentItemBase item2)
+    public static bool IsBranchSame(this ConnectionDocumentItemBase item1, ConnectionDocumentItemBase item2)
     {
         var branch1Connection = GetBranchConnection(item1);
         var branch2Connection = GetBranchConnection(item2);
@@ -451,7 +451,7 @@ public static class GraphicConnectionHelper
         return (item1.ConnectionGroup == item2.ConnectionGroup) && (item1.ConnectionGroup != null);
     }
 
-    public static bool IsPointConnectTwoVisualLines(DrawingDocumentItem[] items)
+    public static bool IsPointConnectTwoVisualLines(this DrawingDocumentItem[] items)
     {
         // Two lines meeting at one visual point are tried first; if that fails, one line with one
         // of its own end points is accepted instead.
@@ -494,7 +494,7 @@ public static class GraphicConnectionHelper
     /// </summary>
     /// <param name="item">a connected document item</param>
     /// <returns>TRUE - if it is start of branch, FALSE - if it isn't</returns>
-    public static bool IsStartOfConnectionBranch(ConnectionDocumentItemBase item)
+    public static bool IsStartOfConnectionBranch(this ConnectionDocumentItemBase item)
     {
         if (item is ConnectionDocumentItem)
         {
@@ -1035,8 +1035,8 @@ public static class GraphicConnectionHelper
             return null;
         }
 
-        // Any entry that is not DriveOut, whatever its type, gives DriveOut as the opposite side.
-        return entryDocumentItem.EntryType == EntryType.DriveOut ? EntryType.DriveIn : EntryType.DriveOut;
+        // Any entry that is not Male, whatever its type, gives Male as the opposite side.
+        return entryDocumentItem.EntryType == EntryType.Male ? EntryType.Female : EntryType.Male;
     }
 
     /// <summary>

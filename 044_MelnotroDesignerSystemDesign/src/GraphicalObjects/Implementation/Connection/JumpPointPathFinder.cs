@@ -141,7 +141,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connect
 
             // The search returns cells from its start argument to its end argument, and it swaps
             // them internally, so Reverse gives the order from start to end.
-            var points = (Jps.StartSearch(realStart.X, realStart.Y, realEnd.X, realEnd.Y)).Reverse()
+            var points = Enumerable.Reverse(Jps.StartSearch(realStart.X, realStart.Y, realEnd.X, realEnd.Y))
                          .Select(p => new CornerPointItem {Position = ToGridPoint(p)}).ToArray();
 
             var result = new List<CornerPointItem>();

@@ -196,7 +196,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering.Geometry
         {
             // Only arcs that use a dash or thickness preset depend on the document line style
             // settings, so other arcs skip the redraw.
-            if (e.PropertyName == nameof(Document.AssignedDocumentOptions.LineStyleSettings) &&
+            if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings) &&
                 (Arc.LineStyle.DashPatternPresetId.HasValue || Arc.LineStyle.ThicknessPresetId.HasValue))
             {
                 OnGeometryChanged(true);

@@ -48,7 +48,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering.Geometry
 
         private void OnDocumentOptionsChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(Document.AssignedDocumentOptions.LineStyleSettings) &&
+            if (e.PropertyName == nameof(Implementation.Document.DrawingDocumentOptions.LineStyleSettings) &&
                 (Region.LineStyle.DashPatternPresetId.HasValue || Region.LineStyle.ThicknessPresetId.HasValue))
             {
                 OnGeometryChanged(true);

@@ -1,5 +1,6 @@
 using Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.Board;
 using Melnotro.Designer.SystemDesign.Services.Serialization.SerializationBinders;
+using Melnotro.Sch.DataModel.Serialization;
 using Newtonsoft.Json;
 using System.Windows;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment;

@@ -105,12 +105,12 @@ public class ConnectionDefaults : IDefaultStyleProvider
     {
         switch (connectionType)
         {
-            case TSdConnectionType.eConnect_Wire:
-            case TSdConnectionType.eConnect_Bus:
+            case TSdConnectionType.sdctWire:
+            case TSdConnectionType.sdctWireGroup:
                 return defaults.WireConnection;
-            case TSdConnectionType.eConnect_Cable:
+            case TSdConnectionType.sdctCable:
                 return defaults.CableConnection;
-            case TSdConnectionType.eConnect_Harness:
+            case TSdConnectionType.sdctHarness:
                 return defaults.HarnessConnection;
             default:
                 return defaults.DirectConnection;

@@ -11,7 +11,7 @@ public sealed class NeighborhoodIntersectionsRule : Rule<DrawingDocumentItem>
 {
     private const string ErrorMessage = "Item is intersects with neighbors";
     private readonly DrawingDocumentItemType[] neighborhoodTypes;
-    public NeighborhoodIntersectionsRule(string propertyName, DrawingDocumentItemType[] types)
+    public NeighborhoodIntersectionsRule(string propertyName, params DrawingDocumentItemType[] types)
         : base(propertyName, ErrorMessage)
     {
         this.neighborhoodTypes = types;

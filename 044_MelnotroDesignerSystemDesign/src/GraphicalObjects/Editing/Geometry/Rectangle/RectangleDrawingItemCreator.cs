@@ -32,7 +32,7 @@ internal class RectangleDrawingItemCreator : DrawingItemEditor<RectangleDocument
 
     public override bool CanEdit(DrawingDocumentEditingData data)
     {
-        return base.CanEdit(data) && data.HasItemType(Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Rectangle) && data.EditingMode == DrawingItemEditingMode.Creation;
+        return base.CanEdit(data) && data.HasItemType(SystemDesign.Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Rectangle) && data.EditingMode == DrawingItemEditingMode.Creation;
     }
 
     public override void OnBeginEdit(DrawingDocumentEditingData data)
@@ -152,7 +152,7 @@ internal class RectangleDrawingItemCreator : DrawingItemEditor<RectangleDocument
         }
 
         DrawingDocumentOptions documentOptions = this.Model.Document.DocumentOptions;
-        return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Geometric && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.Vertex) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
+        return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Point && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.None) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
     }
 
     /// <summary>

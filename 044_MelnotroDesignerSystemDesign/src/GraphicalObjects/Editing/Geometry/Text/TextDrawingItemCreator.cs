@@ -38,7 +38,7 @@ internal class TextDrawingItemCreator : DrawingItemEditor<TextDocumentItem>
 
     public override bool CanEdit(DrawingDocumentEditingData data)
     {
-        return data.HasItemType(Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Text) && data.EditingMode == DrawingItemEditingMode.Creation;
+        return data.HasItemType(SystemDesign.Interfaces.Data.Document.Page.Items.DrawingDocumentItemType.Text) && data.EditingMode == DrawingItemEditingMode.Creation;
     }
 
     public override void OnBeginEdit(DrawingDocumentEditingData data)
@@ -106,7 +106,7 @@ internal class TextDrawingItemCreator : DrawingItemEditor<TextDocumentItem>
 
         // Only geometric vertex, line centre and circle centre snaps are taken, each when its own
         // option is on; the item being drawn is left out so it never snaps to itself.
-        return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Geometric && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.Vertex) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
+        return hitTestResult.PageRenderer.GetClosestSnap(hitTestResult.PointOnPage, documentOptions.SnappingDistance, item => item != this.Model, (i, s) => s.SnapType == DrawingSnapType.Point && ((documentOptions.SnapToVertices && s.SnapDesignation == DrawingSnapDesignation.None) || (documentOptions.SnapToLineCenters && s.SnapDesignation == DrawingSnapDesignation.LineCenter) || (documentOptions.SnapToCircleCenters && s.SnapDesignation == DrawingSnapDesignation.CircleCenter)), out _);
     }
 
     public override bool HasEditingStarted => this.currentPointIndex > 0;

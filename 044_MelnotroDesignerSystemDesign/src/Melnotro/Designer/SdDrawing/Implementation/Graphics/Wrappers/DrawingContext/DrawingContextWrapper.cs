@@ -112,7 +112,7 @@ public abstract class DrawingContextWrapper
 
     public abstract void DrawBitmap(Rect rect, Bitmap bitmap);
 
-    public abstract void DrawGlyph(Rect rect, BaseGlyph glyph, LineStyle lineStyle, FillStyle fillStyle);
+    public abstract void DrawGlyph(Rect rect, BaseGlyph glyph, LineStyle lineStyle, FillStyle fillStyle = null);
 
     public abstract void PushTransform(Transform transform);
 
