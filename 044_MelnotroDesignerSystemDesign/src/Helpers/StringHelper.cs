@@ -12,6 +12,8 @@ namespace Melnotro.Designer.SystemDesign.Helpers
         {
             return string.Equals(first ?? string.Empty, second ?? string.Empty, StringComparison.OrdinalIgnoreCase);
         }
+
+        public static bool IsNullOrWhiteSpace(this string text) => string.IsNullOrWhiteSpace(text);
     }
 
     /// <summary>

@@ -51,7 +51,7 @@ namespace Melnotro.Designer.SystemDesign.Eco.ConflictManage
 
             if (existingConflictEco is not null)
             {
-                this.RemoveItem(doc, existingConflictEco, nameof(LogicalDocument.Conflicts));
+                this.RemoveItem<ConflictBase>(doc, existingConflictEco, nameof(LogicalDocument.Conflicts));
 
                 // Restore original object value
                 if (existingConflictEco.IsValid && !existingConflictEco.IsResolved)
@@ -73,7 +73,7 @@ namespace Melnotro.Designer.SystemDesign.Eco.ConflictManage
             };
             conflict.AddRelatedObjects(relatedObjects);
 
-            this.AddItem(doc, conflict, nameof(LogicalDocument.Conflicts));
+            this.AddItem<ConflictBase>(doc, conflict, nameof(LogicalDocument.Conflicts));
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace Melnotro.Designer.SystemDesign.Eco.ConflictManage
 
         #endregion
 
-        public override TSdConflictKind ConflictKind => TSdConflictKind.skPinNetName;
+        public override TSdConflictKind ConflictKind => TSdConflictKind.sdckConflict_PinNetName;
 
         public Pin Pin => Obj;
 

@@ -32,13 +32,13 @@ namespace Melnotro.Designer.SystemDesign.External.Sch
         
         internal SchIterator OnFirstLevel()
         {
-            iterator.SetState_IterationDepth(TIterationDepth.eIterate_FirstLevel);
+            iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
             return this;
         }
 
         internal SchIterator OnAllLevels()
         {
-            iterator.SetState_IterationDepth(TIterationDepth.eIterate_EntireHierarchy);
+            iterator.SetState_IterationDepth(TIterationDepth.eIterateAllLevels);
             return this;
         }
 

@@ -26,7 +26,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Adapters
 
         public string GetHarnessNames()
         {
-            return HarnessDefinitionHelper.GetHarnessDesignators(AdaptedObject.Owner);
+            return HarnessDefinitionHelper.GetHarnessDesignators((HarnessDefinition)AdaptedObject.Owner);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Adapters
 
         public string GetHarnessNames()
         {
-            return HarnessDefinitionHelper.GetHarnessDesignators(AdaptedObject.Owner);
+            return HarnessDefinitionHelper.GetHarnessDesignators((HarnessDefinition)AdaptedObject.Owner);
         }
 
         public int GetEntry1()

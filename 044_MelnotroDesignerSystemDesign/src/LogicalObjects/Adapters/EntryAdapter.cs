@@ -35,7 +35,7 @@ internal abstract class EntryAdapter<TEntry> : ParametrizedObjectAdapter<TEntry>
 
     public TSdEntryType GetEntryType()
     {
-        return AdaptedObject.EntryType;
+        return (TSdEntryType)AdaptedObject.EntryType;
     }
 
     public ISdPinList GetPins()

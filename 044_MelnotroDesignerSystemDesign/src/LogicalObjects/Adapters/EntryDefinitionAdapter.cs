@@ -25,7 +25,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Adapters
         public string GetHarnessNames()
         {
             // Lists the designators of the owning harness definition, not of this entry.
-            return HarnessDefinitionHelper.GetHarnessDesignators(AdaptedObject.Owner);
+            return HarnessDefinitionHelper.GetHarnessDesignators((HarnessDefinition)AdaptedObject.Owner);
         }
 
         public string GetDesignator()

@@ -21,7 +21,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
         internal void AddItem<TItem>(IContainer<TItem> container, TItem item, string containerPropertyName)
             where TItem : BaseLogicalObject
         {
-            this.AddCommand(new AddOrRemoveLogicalObjectCommand<TItem>(container, item, AddOrRemoveOperation.AddItem, containerPropertyName));
+            this.AddCommand(new AddOrRemoveLogicalObjectCommand<TItem>(container, item, AddOrRemoveOperation.Add, containerPropertyName));
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
         internal void RemoveItem<TItem>(IContainer<TItem> container, TItem item, string containerPropertyName)
             where TItem : BaseLogicalObject
         {
-            this.AddCommand(new AddOrRemoveLogicalObjectCommand<TItem>(container, item, AddOrRemoveOperation.RemoveItem, containerPropertyName));
+            this.AddCommand(new AddOrRemoveLogicalObjectCommand<TItem>(container, item, AddOrRemoveOperation.Remove, containerPropertyName));
         }
     }
 }

@@ -1,4 +1,5 @@
 using Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditing;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Components;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;

@@ -76,7 +76,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers
         }
 
         internal static string GetComponentsDesignators(
-            IEnumerable<Component> components,
+            this IEnumerable<Component> components,
             Func<Component, string> getPrefix = null)
         {
             return GetComponentsProperties(
@@ -88,7 +88,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers
         }
 
         internal static string GetComponentsComments(
-            IEnumerable<Component> components,
+            this IEnumerable<Component> components,
             Func<Component, string> getPrefix = null)
         {
             return GetComponentsProperties(

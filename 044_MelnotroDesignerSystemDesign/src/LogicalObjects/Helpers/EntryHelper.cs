@@ -48,7 +48,7 @@ internal static class EntryHelper
     /// This is true only when the component has at least one pin in this entry and none of its pins
     /// map to another entry. Pins that map to no entry do not count against it.
     /// </summary>
-    internal static bool IsComponentBelongsToEntryEntirely(Component component, BaseEntry entry)
+    internal static bool IsComponentBelongsToEntryEntirely(this Component component, BaseEntry entry)
     {
         var entryPinMap = entry.GetEntryPinMap();
 

@@ -226,12 +226,12 @@ public class LogicalDocument : ParametrizedObject, IContainer<Module>, IContaine
 
     public void AddItem(PowerPort item)
     {
-        AddItem((LogicalObjectContainer)item);
+        AddItem((BaseLogicalObject)item);
     }
 
     public void RemoveItem(PowerPort item)
     {
-        RemoveItem((LogicalObjectContainer)item);
+        RemoveItem((BaseLogicalObject)item);
     }
 
     public void AddRange(IEnumerable<PowerPort> items)
@@ -360,12 +360,12 @@ public class LogicalDocument : ParametrizedObject, IContainer<Module>, IContaine
 
     public void AddItem(ConflictBase item)
     {
-        AddItem((LogicalObjectContainer)item);
+        AddItem((BaseLogicalObject)item);
     }
 
     public void RemoveItem(ConflictBase item)
     {
-        RemoveItem((LogicalObjectContainer)item);
+        RemoveItem((BaseLogicalObject)item);
     }
 
     public void AddRange(IEnumerable<ConflictBase> items)

@@ -38,7 +38,7 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Sch
             component.Designator = schComponent.GetState_SchDesignator().GetState_Text();
             component.Comment = schComponent.GetState_SchComment().GetState_SimpleCalculatedString();
 
-            var wantObjectSet = (TObjectSet)new SetWrapper<TObjectId>(new[] { TObjectId.eSchematicObject_Pin });
+            var wantObjectSet = (TObjectSet)new SetWrapper<TObjectId>(new[] { TObjectId.ePin });
 
             if (!PinsCache.TryGetValue(schComponent.GetState_RevisionGUID(), out var pinslist))
             {

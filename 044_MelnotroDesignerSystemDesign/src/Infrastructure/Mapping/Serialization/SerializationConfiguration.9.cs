@@ -179,11 +179,11 @@ public partial class SerializationConfiguration : MapperConfiguration
                         => context.GetStyleId(StyleType.LineStyle, res?.LineStyle)))
                 .ForMember(i => i.ParentId, opts => opts.Condition(item => item.Parent != null))
                 .ForMember(i => i.FirstPointId,
-                    opts => opts.Condition(i => i.FirstPoint != null)
-                        .MapFrom(i => i.FirstPoint.Id))
+                    opts => { opts.Condition(i => i.FirstPoint != null);
+                        opts.MapFrom(i => i.FirstPoint.Id); })
                 .ForMember(i => i.SecondPointId,
-                    opts => opts.Condition(i => i.SecondPoint != null)
-                        .MapFrom(i => i.SecondPoint.Id));
+                    opts => { opts.Condition(i => i.SecondPoint != null);
+                        opts.MapFrom(i => i.SecondPoint.Id); });
 
             #endregion
 

@@ -125,7 +125,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
             cfg.CreateMap<PrimitiveDefaultPowerPortData, PrimitiveDefaultPowerPort>()
                 .ForMember(m => m.Designator, opts => opts.Condition(i => i.Designator != null));
             cfg.CreateMap<PrimitiveDefaultLinkedPropertySourceData, PrimitiveDefaultLinkedProperty>()
-                .ForMember(m => m.FontStyle, opts => opts.Condition(i => i.FontStyle != default(FontStyle)));
+                .ForMember(m => m.FontStyle, opts => opts.Condition(i => i.FontStyle != default(FontStyleData)));
             cfg.CreateMap<PrimitiveDefaultLineData, PrimitiveDefaultLine>();
             cfg.CreateMap<PrimitiveDefaultCircleData, PrimitiveDefaultCircle>();
             cfg.CreateMap<PrimitiveDefaultRectangleData, PrimitiveDefaultRectangle>();
@@ -133,7 +133,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
             cfg.CreateMap<PrimitiveDefaultArcData, PrimitiveDefaultArc>();
             cfg.CreateMap<PrimitiveDefaultRegionData, PrimitiveDefaultRegion>();
             cfg.CreateMap<PrimitiveDefaultTextData, PrimitiveDefaultText>()
-                .ForMember(m => m.FontStyle, opts => opts.Condition(i => i.FontStyle != default(FontStyle)));
+                .ForMember(m => m.FontStyle, opts => opts.Condition(i => i.FontStyle != default(FontStyleData)));
             cfg.CreateMap<PrimitiveDefaultNoteData, PrimitiveDefaultNote>()
                 .ForMember(m => m.TitleFontStyle, opts => opts.Condition(i => i.TitleFontStyle != default(FontStyle)))
                 .ForMember(m => m.ElementFontStyle, opts => opts.Condition(i => i.ElementFontStyle != default(FontStyle)))

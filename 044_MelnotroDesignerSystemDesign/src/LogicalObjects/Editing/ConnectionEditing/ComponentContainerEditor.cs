@@ -106,9 +106,9 @@ internal class ComponentContainerEditor : BaseLogicalObjectEditor
 			return;
 		}
 
-		if (component.Owner is CompoundConnection connection)
+		if (component.Owner is CompoundConnection compoundConnection)
 		{
-			RemoveComponent(component, connection);
+			RemoveComponent(component, compoundConnection);
 			return;
 		}
 	}

@@ -208,11 +208,11 @@ internal class EntriesConnectionEditor : BaseLogicalObjectEditor
 
 		foreach (var entry in connectionEntries)
 		{
-			AddCommand(PropertyCommandService.GetCommand(entry, false, e => e.IsInterConnection, unit: null));
+			AddCommand(PropertyCommandService.GetCommand(entry, false, e => e.IsInterConnection));
 
 			// delete inline bond on other side
 			if (entry.MatedEntry is ConnectionEntry { IsInterConnection: true } matedEntry)
-				AddCommand(PropertyCommandService.GetCommand(matedEntry, false, e => e.IsInterConnection, unit: null));
+				AddCommand(PropertyCommandService.GetCommand(matedEntry, false, e => e.IsInterConnection));
 		}
 	}
 

@@ -452,8 +452,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
                 fromPins.Select(pin => pin.GetMatedPin()).Where(matedPin => matedPin != null)
                     .Foreach(pin => editor.EntryEditor.SetPinEntry(pin, toEntry));
 
-                editor.AddCommand(Commands.LogicalCommands.GenEntryDesignatorCommand.Create(fromEntryMated));
-                editor.AddCommand(Commands.LogicalCommands.GenEntryDesignatorCommand.Create(toEntry));
+                editor.AddCommand(SystemDesign.Commands.LogicalCommands.GenEntryDesignatorCommand.Create(fromEntryMated));
+                editor.AddCommand(SystemDesign.Commands.LogicalCommands.GenEntryDesignatorCommand.Create(toEntry));
             }
 
             editor.MatePinsTryToUseExistingConnections(fromPins, toPins, mappingType);

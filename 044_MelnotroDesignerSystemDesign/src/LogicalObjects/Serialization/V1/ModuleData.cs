@@ -72,7 +72,7 @@ internal class ModuleData : ParametrizedObjectData
         }
         if (Entries != null)
         {
-            obj.AddRange(Entries.Select(c => c.ToObject(moduleEntriesLogicalConnections)));
+            obj.AddRange(Entries.Select(c => c.ToObject(moduleEntriesLogicalConnections, obj.Components)));
         }
         // Runs after components and entries are added, since the map refers to their pins and
         // entries by ID.

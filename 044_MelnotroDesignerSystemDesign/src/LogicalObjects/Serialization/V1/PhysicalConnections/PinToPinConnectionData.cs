@@ -40,7 +40,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Physica
             SetDataToObject(obj);
             // PinPair is used without a null check, so every saved record must carry one, and
             // getPin must know both of its pins.
-            obj.PinPair = PinPair.ToObject(getPin);
+            obj.PinPair = (Implementation.Nets.PinPair)PinPair.ToObject(getPin);
         }
     }
 }
