@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 using SIAnalyzer.Contracts.DataModel.Enums;
 
 namespace SIAnalyzer.Contracts.DataModel.Reporting;
@@ -12,4 +14,10 @@ public interface IReport
     string ProjectName { get; }
 
     string DateTime { get; }
+
+    /// <summary>The nets to report, by the id of their class.</summary>
+    Dictionary<string, IReadOnlyList<INetConstraintsWrapperDataModel>> GetSelectedNetsDictionary();
+
+    /// <summary>A class's summary texts (impedance, delay, insertion and return losses, status), by the id of the class.</summary>
+    Dictionary<string, string[]> GetCalculatedNetClassValuesDictionary();
 }

@@ -16,4 +16,6 @@ public interface ILayerDataModel
     string TypeId { get; }
 
     int ThicknessInternal { get; }
+
+    int OrderIndexElectrical { get; }
 }

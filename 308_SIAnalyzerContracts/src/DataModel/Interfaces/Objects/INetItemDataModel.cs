@@ -1,3 +1,4 @@
+using SIAnalyzer.Contracts.DataModel.Enums;
 namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 
 /// <summary>
@@ -18,4 +19,8 @@ public interface INetItemDataModel
     int X { get; }
 
     int Y { get; }
+
+    NetItemType ItemType { get; }
+
+    ILayerDataModel Layer { get; }
 }

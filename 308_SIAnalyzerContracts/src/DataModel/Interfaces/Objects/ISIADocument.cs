@@ -29,6 +29,8 @@ public interface ISIADocument
 
     bool IsSpecificationsSynchronized { get; }
 
+    bool IsSynchronized { get; }
+
     IReadOnlyList<INetworkClassDataModel> NetworkClasses { get; }
 
     IEnumerable<INetworkClassDataModel> SelectedNetworkClasses { get; }

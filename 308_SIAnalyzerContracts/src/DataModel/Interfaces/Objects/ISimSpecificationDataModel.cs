@@ -1,3 +1,4 @@
+using SIAnalyzer.Contracts.DataModel.Enums;
 using System;
 
 namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
@@ -16,4 +17,14 @@ public interface ISimSpecificationDataModel
     bool IsSyncRequired { get; set; }
 
     DateTime TimeStamp { get; }
+
+    SpecType SpecificationType { get; }
+
+    bool IsHidden { get; }
+
+    IImpedanceSpecificationDataModel ImpedanceSpecification { get; }
+
+    ILossesSpecificationDataModel InsertionLossesSpecification { get; }
+
+    ILossesSpecificationDataModel ReturnLossesSpecification { get; }
 }

@@ -1,3 +1,4 @@
+using SIAnalyzer.Contracts.DataModel.Enums;
 namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 
 /// <summary>
@@ -16,4 +17,16 @@ public interface ITransmissionLineElement
     string LayerName { get; }
 
     int LayerIndex { get; }
+
+    NetItemType ItemType { get; }
+}
+
+/// <summary>
+/// A via's element of a transmission line: the upper layer it reaches and the via's kind.
+/// </summary>
+public interface ITransmissionLineViaElement : ITransmissionLineElement
+{
+    int LayerHighIndex { get; }
+
+    string ViaTypeString { get; }
 }

@@ -1,13 +1,19 @@
 using System.Collections.Generic;
+using SIAnalyzer.Contracts.DataModel.Enums;
 
 namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 
 /// <summary>
-/// An element of the analyzer's tree (a net class or a net) that screenshots are attached to.
+/// An element of the analyzer's trees (a class or a net): its kind, selection, assigned
+/// specifications and screenshots.
 /// </summary>
-public interface ITreeElement
+public interface ITreeElement : ITreeElementCore
 {
-    string Id { get; }
+    NetElementType ElementType { get; }
+
+    bool IsSelected { get; }
+
+    IReadOnlyList<ISimSpecificationDataModel> AssignedSpecifications { get; }
 
     IEnumerable<IPcbScreenshotImage> Images { get; }
 }
