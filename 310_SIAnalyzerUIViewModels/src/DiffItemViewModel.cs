@@ -26,7 +26,7 @@ namespace SIAnalyzer.UI.ViewModels
             ItemsCollectionView = new ListCollectionView(Items);
             specificationStatus =
                 localSpecification != null
-                    ? SpecificationStatus.Changed
+                    ? SpecificationStatus.Differ
                     : SpecificationStatus.Added;
 
             switch (type)

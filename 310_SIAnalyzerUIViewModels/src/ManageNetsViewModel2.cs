@@ -384,7 +384,7 @@ public class ManageNetsViewModel2 : NotifyPropertyChangedBase
             }
         }
 
-        public IEnumerable<(NetElementType Type, bool? Selected)> GetGroupSelections()
+        public IEnumerable<(NetElementType ElementType, bool? IsSelected)> GetGroupSelections()
         {
             foreach (var pair in selectedGroupsDictionary)
             {

@@ -1,4 +1,5 @@
 using System;
+using Melnotro.Controls.Wpf;
 using Infrastructure.Messaging.Interfaces;
 using SIAnalyzer.Contracts.DataModel.Enums;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
@@ -152,13 +153,13 @@ namespace SIAnalyzer.UI.ViewModels
 
             var impedance = parentModel.GetImpedanceForNetItem(Model);
 
-            if (impedance.violation != null)
+            if (impedance.Violation != null)
             {
                 IsImpedanceViolation = true;
             }
 
-            MaxImpedance = impedance.max;
-            MinImpedance = impedance.min;
+            MaxImpedance = impedance.Max;
+            MinImpedance = impedance.Min;
             // Shows a range only when the values differ by more than 0.01 Ohm, for example
             // "49.80-51.20Ohm"; otherwise one value, such as "50.00Ohm".
             ImpedanceDisplayValue = Math.Abs(MaxImpedance - MinImpedance) > 0.01 ? $"{MinImpedance:0.00}-{MaxImpedance:0.00}Ohm" : $"{MaxImpedance:0.00}Ohm";
@@ -168,15 +169,15 @@ namespace SIAnalyzer.UI.ViewModels
 
             var delay = parentModel.GetDelayForNetItem(Model);
 
-            if (delay.isViolation)
+            if (delay.Violation)
             {
                 IsDelayViolation = true;
             }
 
             // Delays are converted from seconds to picoseconds: 1.5e-10 s becomes 150 ps.
-            StartDelay = delay.value.StartDelay * 1e12;
-            EndDelay = delay.value.EndDelay * 1e12;
-            OwnDelay = delay.value.OwnDelay * 1e12;
+            StartDelay = delay.Delay.StartDelay * 1e12;
+            EndDelay = delay.Delay.EndDelay * 1e12;
+            OwnDelay = delay.Delay.OwnDelay * 1e12;
             // Shows own delay followed by the accumulated start-to-end range, for example
             // "20(100-120)ps"; when start and end are equal only the end is shown.
             DelayDisplayValue = Math.Abs(EndDelay - StartDelay) > 0.01 ? $"{OwnDelay:0}({StartDelay:0}-{EndDelay:0})ps" : $"{OwnDelay:0}({EndDelay:0})ps";

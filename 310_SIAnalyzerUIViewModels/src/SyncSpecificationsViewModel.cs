@@ -86,7 +86,7 @@ namespace SIAnalyzer.UI.ViewModels
 
             // A local match starts the status as Equal even if its attributes differ. The list of
             // differences below shows what actually changed.
-            specificationStatus = localSpecificationModel != null ? SpecificationStatus.Equal : SpecificationStatus.NewItem;
+            specificationStatus = localSpecificationModel != null ? SpecificationStatus.Differ : SpecificationStatus.Added;
 
             Items = new ObservableCollectionEx<IItemTree>();
             ItemsCollectionView = new ListCollectionView(Items);

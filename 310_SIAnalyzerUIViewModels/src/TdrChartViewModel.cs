@@ -184,8 +184,8 @@ namespace SIAnalyzer.UI.ViewModels
 
          var points = d.Data.Select(p => new ArgumentValuePoint
                                          {
-                                            Argument = p.time * sGain,
-                                            Value    = p.value,
+                                            Argument = p.timeSec * sGain,
+                                            Value    = p.reflectedToIncidentVoltageRatio,
                                          });
 
          return new LineSeriesModel(this,
