@@ -33,4 +33,15 @@ public interface IPCB_LayerObject
 
     [return: MarshalAs(UnmanagedType.BStr)]
     string GetState_LayerDisplayName(TLayerNameDisplayMode argValue);
+
+    // Another SDK version's members, which the PDN analyzer's report (271) reads from a board's layer:
+    // its kind's id and its thickness (copper or dielectric) in internal units.
+    TV7_TypeId V7_TypeId { get; }
+    int Thickness { get; }
 };
+
+/// <summary>The id of a layer's kind (a GUID's text), as the layer stack manager's layer types name them.</summary>
+public struct TV7_TypeId
+{
+    public string Internal_V7_LayerKindId;
+}

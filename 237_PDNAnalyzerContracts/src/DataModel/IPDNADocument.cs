@@ -89,6 +89,11 @@ namespace PDNAnalyzer.Contracts.DataModel
         ISimulationSettings SimulationSettings { get; }
 
         /// <summary>
+        /// Gets the simulation criteria the full report lists.
+        /// </summary>
+        Setting.SimulationCriteria SimulationCriteria { get; }
+
+        /// <summary>
         /// Gets the visualisation settings.
         /// </summary>
         IVisualisationSettings VisualisationSettings { get; }

@@ -455,6 +455,8 @@ namespace PDNAnalyzer.Contracts.Helpers
             GetMilAccuracy(1.0 * argC / InternalUnits);
 
 
+        public static double CoordToInches(int argC) => (double)argC / InternalUnits / 1000;
+
         public static double CoordToMMs(int argC) =>
             GetMMAccuracy(MMsInMil * argC / InternalUnits);
 

@@ -35,4 +35,17 @@ public interface IAnalyzeFullReport : IDisposable
     /// Drops cached images that are no longer needed.
     /// </summary>
     void ClearUnusedCacheImages();
+
+    // The HTML export's part of the report (another version's model): the analysed project, the
+    // header, the board, and the data file written beside the report.
+    CyleLiorojectInfoReport AnalyzedProject { get; set; }
+
+    GeneralInfo GeneralInfo { get; set; }
+
+    ReportBoardInfo ReportBoardInfo { get; set; }
+
+    /// <summary>
+    /// Writes the report's data into the report folder, with a copy of the setup data folder.
+    /// </summary>
+    void BuildReportDataFile(string reportFolder, string setupDataFolder);
 }

@@ -9,6 +9,12 @@ namespace PDNAnalyzer.Contracts.DataModel.Interfaces.Objects
     /// </summary>
     public interface IVisualisationSettings
     {
+        /// <summary>The network the full report is exported for.</summary>
+        INetworkDataModel SelectedNetworkDataModel { get; }
+
+        /// <summary>The networks whose mesh styles the report keeps (a network once).</summary>
+        ICollection<INetworkDataModel> MeshStylesDictionary { get; }
+
         /// <summary>
         /// Unit in which current density values are shown and ranged.
         /// </summary>
