@@ -50,7 +50,6 @@ namespace PDNAnalyzer.Contracts.DataModel.Reporting.HtmlExport { }
 namespace PDNAnalyzer.Contracts.DataModel.Reporting.Interfaces { }
 namespace PDNAnalyzer.Contracts.DataModel.Reporting.ReportValues { }
 namespace PDNAnalyzer.Contracts.DataModel.Results { }
-namespace PDNAnalyzer.Contracts.DataModel.Setting { }
 namespace PDNAnalyzer.Contracts.DataModel.Settings { }
 namespace PDNAnalyzer.Contracts.DataModel.Simulator { }
 namespace PDNAnalyzer.Contracts.DataModel.Vias { }

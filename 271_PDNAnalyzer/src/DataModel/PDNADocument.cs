@@ -97,6 +97,9 @@ internal class PDNADocument : IPDNADocument
     public ISimulationSettings SimulationSettings { get; internal set; }
 
     /// <inheritdoc />
+    public PDNAnalyzer.Contracts.DataModel.Setting.SimulationCriteria SimulationCriteria { get; } = new PDNAnalyzer.Contracts.DataModel.Setting.SimulationCriteria();
+
+    /// <inheritdoc />
     public Contracts.DataModel.Interfaces.Objects.IVisualisationSettings VisualisationSettings { get; internal set; }
 
     /// <inheritdoc />

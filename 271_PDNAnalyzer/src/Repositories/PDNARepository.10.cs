@@ -374,7 +374,7 @@ namespace PDNAnalyzer.Repositories
             await Task.Run(() =>
             {
                 var server = DXP.GlobalVars.Server;
-                currentConfigFilePath = ((Melnotro.ProjectManager.IProDocument)DXP.GlobalVars.Client.GetDocumentByPath(document.FileName)).GetContentServerFilePath(string.Empty);
+                currentConfigFilePath = DXP.GlobalVars.Client.GetDocumentByPath(document.DocumentFileName).GetFileName();
                 // The selected network is added to the mesh styles dictionary before the report is
                 // built; calling this twice for the same network depends on that Add tolerating a
                 // duplicate.
@@ -403,8 +403,8 @@ namespace PDNAnalyzer.Repositories
 
                 this.AnalyzeFullReport.AnalyzedProject = new CyleLiorojectInfoReport
                 {
-                    CyleLioroject = DXP.GlobalVars.WorkspaceManager.GetProject(document.FileName).FileName,
-                    CyleLiocb = document.FileName
+                    CyleLioroject = DXP.GlobalVars.DXPWorkSpace.DM_GetDocumentFromPath(document.DocumentFileName).DM_Project().DM_ProjectFullPath(),
+                    CyleLiocb = document.DocumentFileName
                 };
 
                 this.AnalyzeFullReport.GeneralInfo = new GeneralInfo
@@ -422,7 +422,7 @@ namespace PDNAnalyzer.Repositories
                 // dimensions and aspect ratio below are left unset.
                 while (next != null)
                 {
-                    if (IPCB_LayerObjectHelper.V7_LayerID(next).V7_LayerID_ID == Helpers.PCBBoardHelper.TLayerDefinedValueToIntResultPCB(TLayer.eLayerOutline))
+                    if (IPCB_LayerObjectHelper.V7_LayerID(next).ID == Helpers.PCBBoardHelper.TLayerDefinedValueToIntResultPCB(TLayer.eLayerOutline))
                     {
                         foundOutlineLayer = true;
                         break;
@@ -431,7 +431,7 @@ namespace PDNAnalyzer.Repositories
                     next = IPCB_LayerStackBaseHelper.Next(IPCB_BoardHelper.GetState_LayerStack(board), TLayerClassID.eLayerClass_Electrical, next);
                 }
 
-                var layerStackOptResult = PCBOptLayerStackRetriever.LayerStackSync(CoreHelpers.GetServerSideFilePath(this.board.FileName));
+                var layerStackOptResult = PCBOptLayerStackRetriever.LayerStackSync(CoreHelpers.GetServerSideFilePath(this.board.GetState_FileName()));
 
                 this.AnalyzeFullReport.ReportBoardInfo = new ReportBoardInfo
                 {
@@ -460,7 +460,7 @@ namespace PDNAnalyzer.Repositories
 
                     // The outline area is cast to int before conversion, so an area beyond int
                     // range overflows.
-                    this.AnalyzeFullReport.ReportBoardInfo.SurfaceAreaMm = MathHelper.CoordToMMs((int)boardOutline.AreaSize());
+                    this.AnalyzeFullReport.ReportBoardInfo.SurfaceAreaMm = MathHelper.CoordToMMs((int)boardOutline.GetState_AreaSize());
                     this.AnalyzeFullReport.ReportBoardInfo.WidthMm = MathHelper.CoordToMMs(bounds.Right - bounds.Left);
                     this.AnalyzeFullReport.ReportBoardInfo.LengthMm = MathHelper.CoordToMMs(bounds.Top - bounds.Bottom);
 
@@ -473,7 +473,7 @@ namespace PDNAnalyzer.Repositories
             ((PDNAnalyzer.DataModel.Reporting.AnalyzeFullReport)this.AnalyzeFullReport).ReportImagesHelper.SaveImagesToReport(document, reportFolderName);
 
             // copy config
-            await this.SaveDocumentTemplateAsync(document, currentConfigFilePath, cancellationToken, copyThermal: true);
+            await this.SaveDocumentTemplateAsync(document, currentConfigFilePath, cancellationToken, saveCopy: true);
 
             // copy simulation data
             this.AnalyzeFullReport.BuildReportDataFile(Path.GetDirectoryName(mainReportFileFullPath), PDNAnalyzer.Contracts.Helpers.PDNALocationHelper.GetSetupDataFolder());
@@ -645,17 +645,17 @@ namespace PDNAnalyzer.Repositories
         {
             // A missing board, layer stack or first layer yields an empty sequence instead of
             // throwing.
-            if ((this.board == null) || (this.board.LayerStack == null) || (this.board.LayerStack.FirstLayer == null))
+            if ((this.board == null) || (IPCB_BoardHelper.GetState_LayerStack(this.board) == null) || (IPCB_LayerStackBaseHelper.First(IPCB_BoardHelper.GetState_LayerStack(this.board), TLayerClassID.eLayerClass_All) == null))
             {
                 yield break;
             }
 
             ILayerInfoItem analyzerLayerInfo;
 
-            IPCB_LayerStackIterator layerStackIterator = this.board.LayerStack.GetLayerStackIterator();
+            IPCB_LayerObjectIterator layerStackIterator = IPCB_BoardHelper.GetState_LayerStack(this.board).Iterator();
             while (layerStackIterator.Next())
             {
-                IPCB_LayerObject layerObj = layerStackIterator.LayerObject;
+                IPCB_LayerObject layerObj = layerStackIterator.LayerObject();
                 if (layerObj != null)
                 {
                     LayerType type = LayerType.Unknown;
@@ -700,8 +700,8 @@ namespace PDNAnalyzer.Repositories
 
                     analyzerLayerInfo = new LayerInfoItem
                     {
-                        Number = layerObj.LayerID, 
-                        Name = layerObj.Name,
+                        Number = layerObj.V7_LayerID().ID.ToString(), 
+                        Name = layerObj.GetState_LayerName(),
                         Material = string.Empty,
                         Type = type,
                         TypeName = typeName,
@@ -851,7 +851,7 @@ namespace PDNAnalyzer.Repositories
                 // start at the origin; zero or negative maxima make the Bitmap constructor throw.
                 bitmap = new Bitmap(maxx, maxy);
 
-                Rect rect = new Rect
+                rt_basic.TRect rect = new rt_basic.TRect
                     {
                         Bottom = maxy,
                         Right = maxx

@@ -17,6 +17,10 @@ namespace PDNAnalyzer.DataModel.Objects
     /// </summary>
     public class VisualisationSettings : IVisualisationSettings
     {
+        public INetworkDataModel SelectedNetworkDataModel { get; set; }
+
+        public ICollection<INetworkDataModel> MeshStylesDictionary { get; } = new HashSet<INetworkDataModel>();
+
         public VisualisationSettings()
         {
             Init();

@@ -31,6 +31,46 @@ namespace PDNAnalyzer.DataModel.Reporting
 
         public Bitmap FullGraphBitmap { get; set; }
 
+        public CyleLiorojectInfoReport AnalyzedProject { get; set; }
+
+        public GeneralInfo GeneralInfo { get; set; }
+
+        public ReportBoardInfo ReportBoardInfo { get; set; }
+
+        /// <summary>
+        /// Writes ReportData.json into the report folder (the header, settings, layers, analysed
+        /// project, general and board information and the networks reported) and copies the setup
+        /// data folder's files, when there is one, into its SetupData folder.
+        /// </summary>
+        public void BuildReportDataFile(string reportFolder, string setupDataFolder)
+        {
+            System.IO.Directory.CreateDirectory(reportFolder);
+            var data = new
+            {
+                PDNAnalyzerVersion,
+                DateTime,
+                ProjectName,
+                SimulationEngineName,
+                AnalyzerSettings = AnalyzerSettings?.Select(item => new { item.Parameter, item.Value }).ToArray(),
+                LayersInfo = LayersInfo?.ToArray(),
+                AnalyzedProject,
+                GeneralInfo,
+                ReportBoardInfo,
+                Networks = Reports.Select(report => report.Network?.Name).ToArray(),
+            };
+            System.IO.File.WriteAllText(System.IO.Path.Combine(reportFolder, "ReportData.json"), Newtonsoft.Json.JsonConvert.SerializeObject(data, Newtonsoft.Json.Formatting.Indented));
+
+            if (!System.IO.Directory.Exists(setupDataFolder))
+                return;
+            var target = System.IO.Path.Combine(reportFolder, "SetupData");
+            foreach (var file in System.IO.Directory.GetFiles(setupDataFolder, "*", System.IO.SearchOption.AllDirectories))
+            {
+                var copy = System.IO.Path.Combine(target, file.Substring(setupDataFolder.Length).TrimStart('\\', '/'));
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(copy));
+                System.IO.File.Copy(file, copy, true);
+            }
+        }
+
         public void ClearUnusedCacheImages()
         {
             // Collects every artwork image path from both current-density and voltage-drop layers
