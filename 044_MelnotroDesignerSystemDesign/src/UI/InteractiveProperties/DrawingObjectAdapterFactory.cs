@@ -72,7 +72,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties
                     if (connectionDocumentItem is ConnectionPointDocumentItem connectionPoint &&
                         connectionPoint.LogicalObject != null)
                     {
-                        drawingObjectAdapter = new ConnectionEntryDrawingObjectAdapter(connectionPoint, document);
+                        drawingObjectAdapter = new Adapters.Entries.ConnectionEntries.ConnectionEntryDrawingObjectAdapter(connectionPoint, document);
                     }
                     else
                     {

@@ -53,7 +53,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Editing.Items
         {
             // Only modules, placeable components and virtual modules get a behaviour; other items
             // store null, which the callers skip with the null-conditional call.
-            connectionPointDragBehaviours[data] = data.ItemType.HasAnyFlag(DrawingDocumentItemType.Module,
+            connectionPointDragBehaviours[data] = data.ItemType.InSet(DrawingDocumentItemType.Module,
                 DrawingDocumentItemType.PlaceableComponent,
                 DrawingDocumentItemType.VirtualModule)
                 ? MultiConnectionGroupDragBehaviour.BeginEdit(ComponentCompositionService)
@@ -62,7 +62,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Editing.Items
 
         public override void OnBeginEdit(DrawingDocumentEditingData data)
         {
-            EditingData = data;
+            base.OnBeginEdit(data);
             var dataArray = GetRootEditingData(data);
             if (dataArray.IsNullOrEmpty())
                 return;
@@ -78,7 +78,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Editing.Items
                 if (!helper.PrepareToDrag(data, dataArray))
                     return;
 
-                InitPage(helper.DocumentPage);
+                EditingPage = helper.DocumentPage;
 
                 multipleModuleEntryDraggingHelper = helper;
                 return;
@@ -91,7 +91,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Editing.Items
             // The first item's drag start stands for the whole group, since all items share one
             // offset.
             mouseDraggingStartPointOnPage = singleData.MouseDraggingStartPointOnPage;
-            InitPage(singleData.Renderer.DrawingItem.Page);
+            EditingPage = singleData.Renderer.DrawingItem.Page;
             savedGroupBounds = GetPrimitiveGroupBounds(validData.Select(d => d.Renderer));
             foreach (var editingData in validData)
             {

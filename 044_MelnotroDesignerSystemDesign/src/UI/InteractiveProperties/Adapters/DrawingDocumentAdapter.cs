@@ -33,6 +33,19 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
 
         public DrawingDocument DrawingDocument => Document;
 
+        /// <summary>The document's own property and option changes (item adapters follow them).</summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            add => Document.PropertyChanged += value;
+            remove => Document.PropertyChanged -= value;
+        }
+
+        public event System.ComponentModel.PropertyChangedEventHandler DocumentOptionsChanged
+        {
+            add => Document.DocumentOptionsChanged += value;
+            remove => Document.DocumentOptionsChanged -= value;
+        }
+
         private DrawingDocumentOptions Options => Document.DocumentOptions;
 
         /// <summary>

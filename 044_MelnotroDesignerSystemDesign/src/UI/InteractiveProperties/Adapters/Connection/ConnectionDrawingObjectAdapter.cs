@@ -361,7 +361,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
             if (!commandContext.InTransaction)
             {
                 // When the source changes, force a refresh of the harness
-                harnessConnection.HarnessDefinition.SynchronizeHarnesses(PropertyCommandService, _ => harnessConnection);
+                harnessConnection.HarnessDefinition.SynchronizeHarnesses(PropertyCommandService, new[] { harnessConnection });
 				
                 Document.CurrentPage.InvalidateVisual();
             }
@@ -555,7 +555,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
             }
             // Runs after the outer transaction has committed, because DoSetSource skipped this
             // step while the transaction was open.
-            connection.HarnessDefinition.SynchronizeHarnesses(PropertyCommandService, _ => connection);
+            connection.HarnessDefinition.SynchronizeHarnesses(PropertyCommandService, new[] { connection });
 			
             this.Document.CurrentPage.InvalidateVisual();
         }

@@ -159,7 +159,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
                     return new List<AssemblyRevision>();
                 }
                 var revisions = ((IWorkspace)Client.GetDXPWorkspace()).DM_GetAssemblyRevisions(this.Model.LogicalObject.Source.ProjectGuid);
-                var objectList = Factory.CreateInterfaceListAdapter(revisions);
+                var objectList = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(revisions);
                 this.assemblyRevisions = new List<AssemblyRevision>();
                 for (int i = 0; i < objectList.GetCount(); i++)
                 {
@@ -511,7 +511,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
         {
             // A file name without a directory part is taken to mean a document that has never been
             // saved, so relative paths cannot be resolved against it.
-            if (!string.IsNullOrEmpty(documentFileName.GetDirectoryName()))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(documentFileName)))
             {
                 return true;
             }

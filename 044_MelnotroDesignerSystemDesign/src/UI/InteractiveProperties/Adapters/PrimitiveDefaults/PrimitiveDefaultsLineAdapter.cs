@@ -142,7 +142,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
         {
             // The unboxing cast needs an int or null. A boxed value of any other type throws
             // InvalidCastException before anything is written.
-            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Line.LineStyle, GetLineStyleSettings(), thicknessId: (int?)value);
+            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Line.LineStyle, GetLineStyleSettings(), thicknessPresetId: (int?)value);
             DocumentDefaults.Line.LineStyle = lineStyle;
             // The style is assigned back before SetModified, so the modified mark always follows a
             // completed write.
@@ -156,7 +156,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public void SetDashPatternPresetId(object value)
         {
-            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Line.LineStyle, GetLineStyleSettings(), dashPatternId: (int?)value);
+            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Line.LineStyle, GetLineStyleSettings(), dashPatternPresetId: (int?)value);
             DocumentDefaults.Line.LineStyle = lineStyle;
             SetModified();
         }

@@ -301,7 +301,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
         {
             // The value must unbox to int or null, or the cast throws before the border style is
             // written.
-            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Module.BorderStyle, GetLineStyleSettings(), thicknessId: (int?)value);
+            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Module.BorderStyle, GetLineStyleSettings(), thicknessPresetId: (int?)value);
             DocumentDefaults.Module.BorderStyle = lineStyle;
             SetModified();
         }
@@ -313,7 +313,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
 
         public void SetDashPatternPresetId(object value)
         {
-            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Module.BorderStyle, GetLineStyleSettings(), dashPatternId: (int?)value);
+            var lineStyle = LineStyleConverter.ConvertFrom(DocumentDefaults.Module.BorderStyle, GetLineStyleSettings(), dashPatternPresetId: (int?)value);
             DocumentDefaults.Module.BorderStyle = lineStyle;
             SetModified();
         }

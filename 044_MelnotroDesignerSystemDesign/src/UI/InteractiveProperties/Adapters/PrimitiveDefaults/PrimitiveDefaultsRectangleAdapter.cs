@@ -141,7 +141,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
             // Starts from the current line style and changes only the colour, so the thickness and
             // dash settings are kept.
             var lineStyle = LineStyleConverter.ConvertFrom(
-                DocumentDefaults.Rectangle.LineStyle, GetLineStyleSettings(), lineColor: value);
+                DocumentDefaults.Rectangle.LineStyle, GetLineStyleSettings(), color: value);
             DocumentDefaults.Rectangle.LineStyle = lineStyle;
             SetModified();
         }

@@ -115,7 +115,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
             // Starts from the current region line style and changes only the colour, so the
             // thickness and dash settings are kept.
             var lineStyle = LineStyleConverter.ConvertFrom(
-                DocumentDefaults.Region.LineStyle, GetLineStyleSettings(), lineColor: value);
+                DocumentDefaults.Region.LineStyle, GetLineStyleSettings(), color: value);
             DocumentDefaults.Region.LineStyle = lineStyle;
             SetModified();
         }

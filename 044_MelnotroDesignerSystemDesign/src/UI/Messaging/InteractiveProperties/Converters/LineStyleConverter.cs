@@ -55,7 +55,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Messaging.InteractiveProperties.Conv
                 return RenderingDefaults.DefaultLineStyle;
             }
 
-            Graphics.LineStyles.LineStyle resLineStyle = new Graphics.LineStyles.LineStyle(lineStyle);
+            Graphics.LineStyles.LineStyle resLineStyle = new Graphics.LineStyles.LineStyle(lineStyle, 1);
 
             if (color.HasValue)
             {
