@@ -111,7 +111,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             {
                 var position = ui.EditorView.Form.PointToScreen(new System.Drawing.Point(ui.EditorView.Form.Width, 0));
                 var logicalPosition = DpiHelper.DevicePixelsToLogical(new Point(position.X, position.Y));
-                CommentsService.ShowCommentThreadPopupEx(projectGuid, mark.CommentsThreadId, (int)logicalPosition.X, (int)logicalPosition.Y, TPopupHorizontalAlignment.phaLeft);
+                CommentsService.ShowCommentThreadPopupEx(projectGuid, mark.CommentsThreadId, (int)logicalPosition.X, (int)logicalPosition.Y, TPopupHorizontalAlignment.phaLeft, null, null);
             }
         }
 

@@ -16,7 +16,7 @@ public static class ComponentLibraryUtils
     /// </summary>
     public static Rt_Schematic.ISch_Component LoadComponent(string parametersString)
     {
-        var schematicLoadParams = Utils.ParseParametersStateString(parametersString);
+        var schematicLoadParams = Melnotro.Edp.Classes.StringParameters.ParameterUtils.ParseParametersStateString(parametersString);
 
         schematicLoadParams.TryGetValue("Library", out var libraryPath);
         // A "LibraryPath:" prefix marks a path relative to the directory that holds the

@@ -26,7 +26,7 @@ public class ArcRenderingHelper : IArcRenderingHelper
         // so an ellipse with both radii equal to radius is drawn instead.
         if (startPoint == endPoint)
         {
-            streamGeometry.AddEllipse(center, new Size(radius, radius));
+            streamGeometry.AddEllipse(center, new Size(radius, radius), false);
         }
         else
         {
@@ -49,9 +49,9 @@ public class ArcRenderingHelper : IArcRenderingHelper
             // The figure is neither filled nor closed, so only the stroke from the line style
             // appears.
             streamGeometry.BeginFigure(startPoint, false, false);
-            streamGeometry.ArcTo(endPoint, radius, isLargeArc, SweepDirection.Clockwise);
+            streamGeometry.ArcTo(endPoint, radius, isLargeArc, SweepDirection.Clockwise, true);
         }
 
-        streamGeometry.Draw(lineStyle);
+        streamGeometry.Draw(lineStyle, null);
     }
 }

@@ -159,14 +159,15 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
 
         private Rt_Schematic.TRotationBy90 GetRotation()
         {
-            if (!transforms.TryPeek(out var transform))
+            if (transforms.Count == 0)
             {
                 return Rt_Schematic.TRotationBy90.eRotate0;
             }
 
             // Atan2 of M12 and M11 gives the rotation angle of the combined transform, ignoring
             // any translation.
-            return GeometryUtils.GetOrthogonalRotation(MathF.Atan2(transform.M12, transform.M11));
+            var transform = transforms.Peek();
+            return GeometryUtils.GetOrthogonalRotation((float)Math.Atan2(transform.M12, transform.M11));
         }
 
         public void DrawImage(
@@ -198,7 +199,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                     // is dropped and not applied on top of the already-rotated pixels. A non-R0
                     // rotation implies the transform stacks are non-empty, because both stacks are
                     // pushed together.
-                    pdf.Transform = pdfOnlyTransforms.ElementAt(0);
+                    SetPdfTransform(pdfOnlyTransforms.ElementAt(0));
                     // A quarter turn swaps the image's footprint, so width and height trade
                     // places.
                     if (rotation is Rt_Schematic.TRotationBy90.eRotate90 or Rt_Schematic.TRotationBy90.eRotate270)
@@ -233,7 +234,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                     height);
 
                 // Puts back the transform replaced above, so later drawing is unaffected.
-                pdf.Transform = tempMatrix;
+                SetPdfTransform(tempMatrix);
             }
         }
 
@@ -371,7 +372,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
         {
             if (font.TransformedRotation == 0)
             {
-                pdf.DrawString(s, GetPdfFont(font), GetPdfBrush(brush), new XPoint(x, y), defaultFormat, MeasureStringCallback);
+                pdf.DrawString(s, GetPdfFont(font), GetPdfBrush(brush), new XPoint(x, y), defaultFormat);
             }
             else
             {
@@ -382,10 +383,10 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                 // The rotation is pushed through PushTransform so it is popped again once this
                 // string is drawn, leaving other drawing unrotated.
                 using (PushTransform(
-                           Matrix3x2.CreateRotation((float) font.TransformedRotation.ToRadians(),
+                           Matrix3x2.CreateRotation((float) (font.TransformedRotation * Math.PI / 180),
                                new System.Numerics.Vector2((float) point.X, (float) point.Y))))
                 {
-                    pdf.DrawString(s, GetPdfFont(font), GetPdfBrush(brush), new XPoint(x, y), defaultFormat, MeasureStringCallback);
+                    pdf.DrawString(s, GetPdfFont(font), GetPdfBrush(brush), new XPoint(x, y), defaultFormat);
 
                 }
             }
@@ -489,6 +490,17 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
         /// reverse push order, because disposing pops both stacks and restores the PDF transform
         /// saved here.
         /// </summary>
+        /// <summary>
+        /// Makes the PDF's transform the given one (PDFsharp 6 only multiplies it): the current
+        /// transform's inverse is undone first.
+        /// </summary>
+        private void SetPdfTransform(XMatrix transform)
+        {
+            var inverse = pdf.Transform;
+            inverse.Invert();
+            pdf.MultiplyTransform(inverse * transform, XMatrixOrder.Append);
+        }
+
         public IDisposable PushTransform(Matrix3x2 transformMatrix)
         {
             transforms.Push(transforms.Count > 0 ? Matrix3x2.Multiply(transformMatrix, transforms.Peek()) : transformMatrix);
@@ -497,10 +509,10 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             var m = Matrix32ToXmatrix(transformMatrix);
             // The PDF transform is multiplied by the new matrix alone, because pdf.Transform
             // already holds the parents.
-            pdf.Transform *= m;
+            pdf.MultiplyTransform(m, XMatrixOrder.Append);
             return new EventDisposible(() =>
             {
-                pdf.Transform = pdfOnlyTransforms.Pop();
+                SetPdfTransform(pdfOnlyTransforms.Pop());
                 transforms.Pop();
             });
         }

@@ -336,7 +336,7 @@ internal class WpfGraphics : I2DGraphics
     /// </summary>
     public IDisposable PushTransform(Matrix3x2 transform)
     {
-        var matrixTransform = new MatrixTransform(transform.M11, transform.M12, transform.M21, transform.M22, transform.M31, transform.M32);
+        var matrixTransform = new System.Windows.Media.MatrixTransform(transform.M11, transform.M12, transform.M21, transform.M22, transform.M31, transform.M32);
         drawingContext.PushTransform(matrixTransform);
         return new EventDisposible(()=> drawingContext.Pop());
     }

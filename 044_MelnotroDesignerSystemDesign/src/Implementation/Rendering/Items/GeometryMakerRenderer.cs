@@ -23,6 +23,6 @@ internal class GeometryMakerRenderer : FrameworkElement
         GeometryMaker.WpfGraphics graphics = new GeometryMaker.WpfGraphics(drawingContext);
         // The present area covers the whole page control, starting at its origin.
         RawRectangleF rect = new RawRectangleF(0, 0, (float)pageControl.Width, (float)pageControl.Height);
-        pageControl.GeometryMaker.Present(graphics, rect);
+        pageControl.GeometryMaker.Present(graphics, rect, 1f);
     }
 }

@@ -1051,7 +1051,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.UI.DocumentActions
         {
             var connectionDocumentItem = documentItem as ConnectionDocumentItemBase;
             if (connectionDocumentItem != null)
-                return connectionDocumentItem.GetLogicalConnection() is IContainer<Component>;
+                return GraphicConnectionHelper.GetLogicalConnection(connectionDocumentItem) is IContainer<Component>;
 
             var logicalDataHolder = documentItem as ILogicalDataHolder;
             if (logicalDataHolder != null && logicalDataHolder.LogicalObject is IContainer<Component>)
@@ -1094,7 +1094,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.UI.DocumentActions
                 {
                     // Each item gets its own deep copy of the catalog component, with ids from the
                     // target document, so no two items share one component instance.
-                    Component catalogComponentCloned = (Component)CloneHelper.CloneRecursive(component, document.LogicalDocument.GenObjectId);
+                    Component catalogComponentCloned = (Component)LogicalObjects.Helpers.CloneHelper.CloneRecursive(component, document.LogicalDocument.GenObjectId);
                     ecoObjectCreator.PutComponentToDocumentItem(catalogComponentCloned, documentItem, builder);
                 }
 
@@ -1157,7 +1157,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.UI.DocumentActions
                 // Harness connections without a definition contribute no id.
                 IEnumerable<int> harnesses = GetSelectedHarnessConnections().Select(harness => harness.HarnessDefinition)
                     .Where(definition => definition != null).Select(definition => definition.Id);
-                string sources = string.Join(';', modules.Concat(harnesses));
+                string sources = string.Join(";", modules.Concat(harnesses));
 
                 parameterList.AddParameter("Sources", sources);
                 parameters = parameterList.ToString();

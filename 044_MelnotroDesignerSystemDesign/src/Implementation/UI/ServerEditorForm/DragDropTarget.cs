@@ -85,7 +85,7 @@ public class DragDropTarget : RT_DragDrop.IDragDropTarget
         var parameters = vaultComponent.GetSymbolParametersSafe();
         // Missing keys leave the GUID strings null, and they are still passed on to the library
         // lookup.
-        var paramsDictionary = Utils.ParseParametersStateString(parameters);
+        var paramsDictionary = Melnotro.Edp.Classes.StringParameters.ParameterUtils.ParseParametersStateString(parameters);
         paramsDictionary.TryGetValue("VaultGUID", out var VaultGUIDStr);
         paramsDictionary.TryGetValue("RevisionGUID", out var RevisionGUIDStr);
         var libraryInterface = EDP.Utils.GetLibraryInterface();

@@ -122,7 +122,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Place
         private ISch_Component LoadSchComponent(ISch_Component schComponent)
         {
             var componentParameters = EDP.Utils.GetLibraryInterface().GetComponentPlacementParameters(TLibIdentifierKind.eIdentifierKindRevisionGUID, schComponent.GetState_VaultGUID(), schComponent.GetState_RevisionGUID());
-            return Globals.ComponentLibraryUtils.LoadComponent(componentParameters);
+            return Implementation.Globals.ComponentLibraryUtils.LoadComponent(componentParameters);
         }
 
         public ISch_Component GetSchComponent()
