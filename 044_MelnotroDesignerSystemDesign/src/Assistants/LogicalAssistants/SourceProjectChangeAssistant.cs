@@ -267,11 +267,11 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
             switch (sourceOperation.Operation) {
                 case AddOrRemoveOperation.Add:
                     if (sourceOperation.Source.SourceType == SourceType.Local) {
-                        modifiedDocumentProject?.AddSubManagedProject(sourceOperation.Source.ProjectGuid,
+                        modifiedDocumentProject?.DM_AddSubManagedProject(sourceOperation.Source.ProjectGuid,
                                                                       sourceOperation.Source.RevisionGuid,
                                                                       absoluteFileName);
                     } else {
-                        modifiedDocumentProject?.AddSourceDocument(absoluteFileName);
+                        modifiedDocumentProject?.DM_AddSourceDocument(absoluteFileName);
                     }
                     break;
 
@@ -280,11 +280,11 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
                     // document still uses it, since several consumers can share one source.
                     if (!FindAnyConsumerBySource(modifiedDocument, sourceOperation.Source)) {
                         if (sourceOperation.Source.SourceType == SourceType.Local) {
-                            modifiedDocumentProject?.RemoveSubManagedProject(sourceOperation.Source.ProjectGuid,
+                            modifiedDocumentProject?.DM_RemoveSubManagedProject(sourceOperation.Source.ProjectGuid,
                                                                              sourceOperation.Source.RevisionGuid,
                                                                              absoluteFileName);
                         } else {
-                            modifiedDocumentProject?.RemoveSourceDocument(absoluteFileName);
+                            modifiedDocumentProject?.DM_RemoveSourceDocument(absoluteFileName);
                         }
                         modifiedDocument.RemoveHarnessDefinitionForSource(sourceOperation.Source);
 
@@ -293,7 +293,7 @@ namespace Melnotro.Designer.SystemDesign.Assistants.LogicalAssistants
                         EdpHelper.Workspace?.DM_CloseProject(absoluteFileName);
 
                         var unusedDocumentsProject = EdpHelper.Workspace?.DM_FreeDocumentsProject();
-                        unusedDocumentsProject?.RemoveSourceDocument(absoluteFileName);
+                        unusedDocumentsProject?.DM_RemoveSourceDocument(absoluteFileName);
                     }
                     break;
             }

@@ -1,3 +1,4 @@
+using Melnotro.Designer.SystemDesign.GraphicalObjects;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Infrastructure.Commands.Implementation;

@@ -84,7 +84,7 @@ internal class PageDebugInfoControl : FrameworkElement
             objName = string.Empty;
         }
 
-        if (collisionService.HasCollisions(item, false))
+        if (collisionService.HasCollisions(item))
         {
             drawBrush = new SolidColorBrush(Colors.Red);
 

@@ -163,12 +163,12 @@ public partial class CommandBuilder
         // ends are skipped because the new branches already supply them as their start and end
         // points.
         var distinctSegment =
-            cornerPoints1.GroupBy(p => p.Position).Select(g => g.First()).Skip(1).SkipLast(1).ToArray();
+            cornerPoints1.GroupBy(p => p.Position).Select(g => g.First()).Skip(1).Reverse().Skip(1).Reverse().ToArray();
         RebuildConnectionVisualPath(newBranch1, newPoint1, newP1, distinctSegment,
             group1.LineStyle);
 
         distinctSegment =
-            cornerPoints2.GroupBy(p => p.Position).Select(g => g.First()).Skip(1).SkipLast(1).ToArray();
+            cornerPoints2.GroupBy(p => p.Position).Select(g => g.First()).Skip(1).Reverse().Skip(1).Reverse().ToArray();
         RebuildConnectionVisualPath(newBranch2, newP2, lastDesignatorPoint, distinctSegment,
             group2.LineStyle);
 

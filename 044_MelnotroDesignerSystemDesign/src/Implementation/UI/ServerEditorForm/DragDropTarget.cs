@@ -1,3 +1,4 @@
+using DXP;
 using System.Runtime.InteropServices;
 using Melnotro.Designer.SystemDesign.Implementation.Globals;
 using Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items;
