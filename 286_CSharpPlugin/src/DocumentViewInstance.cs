@@ -753,7 +753,7 @@ namespace CSharpPlugin
                 (PardDesignLoader.LoadPCB(this, DXP.GlobalVars.Client,
                             dataModelUniqueId,
                             dataModelDesignator, dataModelTitle, dataModelBoardFileName, dataModelSourceProjectFileName,
-                            partInternalUID, out partData) == PardDesignLoader.PartLoadingResultType.SUCCESSFUL &&
+                            partInternalUID, out partData) == PardDesignLoader.PartLoadingResultType.Success &&
                  ApplyPartDesignData(dataModelUniqueId, partData, needCacheToOperationsStack, true, useComponentHeightLimit));
         }
 
@@ -762,7 +762,7 @@ namespace CSharpPlugin
             int partInternalUID = FindFreePartID();
 
             return
-                (PardDesignLoader.LoadStep(fileName, partInternalUID, out stepData) == PardDesignLoader.PartLoadingResultType.SUCCESSFUL
+                (PardDesignLoader.LoadStep(fileName, partInternalUID, out stepData) == PardDesignLoader.PartLoadingResultType.Success
                     && ApplyPartDesignData(stepData.GetECOProperties().GetSourceUniqueID(), stepData, needCacheToOperationsStack, true, false));
         }
 
@@ -771,7 +771,7 @@ namespace CSharpPlugin
             int tmpUID = FindFreePartID_ForPreview();
 
             if (PardDesignLoader.LoadStep(fileName, tmpUID, out var part)
-                == PardDesignLoader.PartLoadingResultType.SUCCESSFUL)
+                == PardDesignLoader.PartLoadingResultType.Success)
             {
                 // Preview parts start hidden and locked, so they cannot be moved until shown. They
                 // are tinted by SetPartComponentsCustomColor_ForPreview.
@@ -811,7 +811,7 @@ namespace CSharpPlugin
             int tmpUID = FindFreePartID_ForPreview();
 
             return (PardDesignLoader.LoadPcb_ForPreview(this, DXP.GlobalVars.Client, dataModelUniqueId, dataModelBoardFileName, dataModelSourceProjectFileName,
-                       tmpUID, out partData) == PardDesignLoader.PartLoadingResultType.SUCCESSFUL
+                       tmpUID, out partData) == PardDesignLoader.PartLoadingResultType.Success
                     && ApplyPartDesignData_ForPreview(dataModelUniqueId, partData));
         }
 
@@ -859,7 +859,7 @@ namespace CSharpPlugin
             ExportTo3DViewer.DeleteExportingTemporaryFiles(partData);
             DXP.Utils.PercentEndUndeterminedOperation();
 
-            if (result != ViewerCallback.ResultCode.SUCCESSFUL)
+            if (result != ViewerCallback.ResultCode.SUCCESS)
             {
                 MessageBoxUtils.ShowError("Unable to load " + partData.DesignFileName + ": " + result.ToFriendlyString(), "Error");
                 return false;
@@ -898,7 +898,7 @@ namespace CSharpPlugin
             ExportTo3DViewer.DeleteExportingTemporaryFiles(partData);
             DXP.Utils.PercentEndUndeterminedOperation();
 
-            if (result != ViewerCallback.ResultCode.SUCCESSFUL)
+            if (result != ViewerCallback.ResultCode.SUCCESS)
             {
                 return false;
             }
@@ -915,7 +915,7 @@ namespace CSharpPlugin
         /// </summary>
         public bool UpdatePartDesignDataFromPCB(PartDesignData partData)
         {
-            if (partData.GetPartType() != TMBAPartType.MBAPT_PCB)
+            if (partData.GetPartType() != TMBAPartType.ptPCB)
             {
                 return false;
             }
@@ -924,7 +924,7 @@ namespace CSharpPlugin
             PardDesignLoader.PartLoadingResultType result = PardDesignLoader.UpdatePCB(this, DXP.GlobalVars.Client, partData);
             DXP.Utils.PercentEndUndeterminedOperation();
 
-            if (result != PardDesignLoader.PartLoadingResultType.SUCCESSFUL)
+            if (result != PardDesignLoader.PartLoadingResultType.Success)
             {
                 MessageBoxUtils.ShowError("Unable to update " + partData.DesignFileName + ". Please check that the file exists at the following location: " + Document.GetAbsolutePath(partData.DocumentPath), "Error");
                 return false;
@@ -938,7 +938,7 @@ namespace CSharpPlugin
             ExportTo3DViewer.DeleteExportingTemporaryFiles(partData);
             DXP.Utils.PercentEndUndeterminedOperation();
 
-            if (viewerResult != ViewerCallback.ResultCode.SUCCESSFUL)
+            if (viewerResult != ViewerCallback.ResultCode.SUCCESS)
             {
                 MessageBoxUtils.ShowError("Unable to update " + partData.DesignFileName + ": " + viewerResult.ToFriendlyString(), "Error");
                 return false;
@@ -1063,7 +1063,7 @@ namespace CSharpPlugin
             foreach (var boardData in loadedSuperassemblies)
             {
                 var boardType = boardData.GetPartType();
-                if (boardType == TMBAPartType.MBAPT_PCB || boardType == TMBAPartType.MBAPT_STEP)
+                if (boardType == TMBAPartType.ptPCB || boardType == TMBAPartType.ptSTEP)
                 {
                     if (nested)
                     {
@@ -1100,7 +1100,7 @@ namespace CSharpPlugin
                         ExportTo3DViewer.DeleteExportingTemporaryFiles(boardData);
                     }, 1000);
 
-                    if (result != ViewerCallback.ResultCode.SUCCESSFUL)
+                    if (result != ViewerCallback.ResultCode.SUCCESS)
                     {
                         MessageBoxUtils.Show("Unable to load " + boardData.DesignFileName + ": " + result.ToFriendlyString(),
                                         "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -1248,7 +1248,7 @@ namespace CSharpPlugin
             foreach (var boardData in loadedSuperassemblies)
             {
                 var boardType = boardData.GetPartType();
-                if (boardType == TMBAPartType.MBAPT_PCB || boardType == TMBAPartType.MBAPT_STEP)
+                if (boardType == TMBAPartType.ptPCB || boardType == TMBAPartType.ptSTEP)
                 {
                     if (nested)
                     {
@@ -1275,7 +1275,7 @@ namespace CSharpPlugin
                         ExportTo3DViewer.DeleteExportingTemporaryFiles(boardData);
                     }, 1000);
 
-                    if (result != ViewerCallback.ResultCode.SUCCESSFUL)
+                    if (result != ViewerCallback.ResultCode.SUCCESS)
                     {
                         MessageBoxUtils.Show("Unable to load " + boardData.DesignFileName + ": " + result.ToFriendlyString(),
                                         "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -2270,7 +2270,7 @@ namespace CSharpPlugin
             var docState = Document.GetState_DataModel() as IMBA_DocumentDataModel;
             // Toggles between metric and imperial. Mate captions are then refreshed, because they
             // show values in the active units.
-            var newUnitsState = docState.GetMeasurementSystem() == TMBAMeasurementSystem.MBAMS_Metric ? TMBAMeasurementSystem.MBAMS_Imperial : TMBAMeasurementSystem.MBAMS_Metric;
+            var newUnitsState = docState.GetMeasurementSystem() == TMBAMeasurementSystem.msMetric ? TMBAMeasurementSystem.msImperial : TMBAMeasurementSystem.msMetric;
             docState.SetMeasurementSystem(newUnitsState);
 
             ProcessCommand(new Command(Command.CommandType.Command_SetDisplayUnits, (int)newUnitsState));
@@ -2286,7 +2286,7 @@ namespace CSharpPlugin
 
         public double GetMateOffsetStep()
         {
-            if ((Document.GetState_DataModel() as MBA2DocumentDataModel).GetMeasurementSystem() == TMBAMeasurementSystem.MBAMS_Metric)
+            if ((Document.GetState_DataModel() as MBA2DocumentDataModel).GetMeasurementSystem() == TMBAMeasurementSystem.msMetric)
             {
                 // Offset step per unit system: 0.1 in metric, 0.127 otherwise (0.127 mm is 0.005
                 // inch).
@@ -2339,7 +2339,7 @@ namespace CSharpPlugin
         /// </summary>
         public void UpdateStepPartFromFile(PartDesignData destStepPart, string fileName)
         {
-            if (TMBAPartType.MBAPT_STEP != destStepPart.GetPartType())
+            if (TMBAPartType.ptSTEP != destStepPart.GetPartType())
             {
                 return;
             }
@@ -2348,7 +2348,7 @@ namespace CSharpPlugin
             // the viewer then uses as the source for Command_ReplaceSTEPPart.
             int tmpUID = FindFreePartID();
             if (PardDesignLoader.LoadStep(fileName, tmpUID, out var part)
-                != PardDesignLoader.PartLoadingResultType.SUCCESSFUL)
+                != PardDesignLoader.PartLoadingResultType.Success)
             {
                 return;
             }
@@ -2365,7 +2365,7 @@ namespace CSharpPlugin
             ExportTo3DViewer.DeleteExportingTemporaryFiles(part);
             DXP.Utils.PercentEndUndeterminedOperation();
 
-            if (result != ViewerCallback.ResultCode.SUCCESSFUL)
+            if (result != ViewerCallback.ResultCode.SUCCESS)
             {
                 MessageBoxUtils.ShowError("Unable to load " + part.DesignFileName + ": " + result.ToFriendlyString(), "Error");
                 RenderingStateContinue();
@@ -2458,8 +2458,8 @@ namespace CSharpPlugin
         /// </summary>
         public void UpdateStepPartByStepPart_ForPreview(PartDesignData destStepPart, PartDesignData sourceStepPart)
         {
-            if (TMBAPartType.MBAPT_STEP != destStepPart.GetPartType()
-                || TMBAPartType.MBAPT_STEP != sourceStepPart.GetPartType())
+            if (TMBAPartType.ptSTEP != destStepPart.GetPartType()
+                || TMBAPartType.ptSTEP != sourceStepPart.GetPartType())
             {
                 return;
             }

@@ -176,7 +176,7 @@ namespace CSharpPlugin
             {
                 var partData = SuperAssemblies.GetItems(i) as CSharpPlugin.PCBLoad.PartDesignData;
                 // Only PCB and PCB library parts are exported; other super-assemblies are skipped.
-                if (partData != null && (partData.PartType == RT_MBA.Types.TMBAPartType.PartTypePCB || partData.PartType == RT_MBA.Types.TMBAPartType.PartTypePCBLib))
+                if (partData != null && (partData.PartType == RT_MBA.Types.TMBAPartType.ptPCB || partData.PartType == RT_MBA.Types.TMBAPartType.ptPCB))
                     WritePCBPart(StdArchive, partData);
             }
 

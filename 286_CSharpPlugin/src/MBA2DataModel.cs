@@ -280,7 +280,7 @@ public class MBA2DocumentDataModel : MBACoreObjectDataModel, IMBA_DocumentDataMo
 
     public override TMBAObjectKind GetObjectKind()
     {
-        return TMBAObjectKind.Kind_DocumentDataModel;
+        return TMBAObjectKind.okDocument;
     }
 
     [return: MarshalAs(UnmanagedType.Interface)]
@@ -780,6 +780,6 @@ public class MBA2FootprintDataModel : MBACoreObjectDataModel, IMBA_FootprintData
     
     public override TMBAObjectKind GetObjectKind()
     {
-        return TMBAObjectKind.Kind_FootprintDataModel;
+        return TMBAObjectKind.okFootprint;
     }
 }

@@ -1,9 +1,3 @@
-extern alias DXP;
-extern alias RT_ClientServerInterface;
-extern alias RT_ProductFeatureInterfaces;
-extern alias RT_MBA;
-extern alias ViewerCallback;
-extern alias Melnotro_Edp_Custom;
 
 using System;
 using System.Collections.Generic;
@@ -382,7 +376,7 @@ namespace CSharpPlugin
                     return;
                 }
 
-                RT_MBA.Types.TMBAMateOrientation mateOrientation = (currentMatingPair.GetMateOrientation() == RT_MBA.Types.TMBAMateOrientation.AH) ? RT_MBA.Types.TMBAMateOrientation.HH : RT_MBA.Types.TMBAMateOrientation.AH;
+                RT_MBA.Types.TMBAMateOrientation mateOrientation = (currentMatingPair.GetMateOrientation() == RT_MBA.Types.TMBAMateOrientation.moOutsideOutside) ? RT_MBA.Types.TMBAMateOrientation.moOutsideInside : RT_MBA.Types.TMBAMateOrientation.moOutsideOutside;
                 currentMatingPair.SetMateOrientation(mateOrientation);
             }
         }

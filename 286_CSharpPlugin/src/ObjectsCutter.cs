@@ -8,7 +8,7 @@ namespace CSharpPlugin
         /// <summary>
         /// Both Active and Freeze count as active; only ModeOff does not.
         /// </summary>
-        public bool IsActive => state != TMBASectionViewState.TMBASectionViewStateModeOff;
+        public bool IsActive => state != TMBASectionViewState.svOff;
 
         private DocumentViewInstance documentViewInstance;
 
@@ -23,7 +23,7 @@ namespace CSharpPlugin
         /// <summary>
         /// Cycles through Off → Active → Freeze → Off via ToggleEnable.
         /// </summary>
-        private TMBASectionViewState state = TMBASectionViewState.TMBASectionViewStateModeOff;
+        private TMBASectionViewState state = TMBASectionViewState.svOff;
         private bool visible = false;
         private bool flipCutoutZone = false;
         private ObjectsCutterPlane clipPlanesFunction;
@@ -53,15 +53,15 @@ namespace CSharpPlugin
             // Going from Off straight to Freeze first applies the settings as Active with
             // rendering paused, so there is an active cut to freeze; the recursive call cannot
             // enter this branch again because this.state is no longer Off.
-            if (this.state == TMBASectionViewState.TMBASectionViewStateModeOff
-                && state == TMBASectionViewState.TMBASectionViewStateModeFreeze)
+            if (this.state == TMBASectionViewState.svOff
+                && state == TMBASectionViewState.svFixed)
             {
                 documentViewInstance.RenderingStateSetPause();
                 SetSettings(sectionViewPlaneXOptions,
                             sectionViewPlaneYOptions,
                             sectionViewPlaneZOptions,
                             flipCutoutZone,
-                            TMBASectionViewState.TMBASectionViewStateModeActive,
+                            TMBASectionViewState.svOn,
                             null);
 
                 // change state for changes notice
@@ -75,7 +75,7 @@ namespace CSharpPlugin
 
             clipPlanesFunction.Set(sectionViewPlaneXOptions, sectionViewPlaneYOptions, sectionViewPlaneZOptions);
             // Plane gizmos are shown only in Active mode, and are hidden while frozen.
-            ToggleVisible(state == TMBASectionViewState.TMBASectionViewStateModeActive);
+            ToggleVisible(state == TMBASectionViewState.svOn);
             // A null or empty cutPlanesState leaves the current plane positions untouched.
             if (!string.IsNullOrEmpty(cutPlanesState))
             {
@@ -89,14 +89,14 @@ namespace CSharpPlugin
         {
             switch (state)
             {
-                case TMBASectionViewState.TMBASectionViewStateModeOff:
-                    state = TMBASectionViewState.TMBASectionViewStateModeActive;
+                case TMBASectionViewState.svOff:
+                    state = TMBASectionViewState.svOn;
                     break;
-                case TMBASectionViewState.TMBASectionViewStateModeActive:
-                    state = TMBASectionViewState.TMBASectionViewStateModeFreeze;
+                case TMBASectionViewState.svOn:
+                    state = TMBASectionViewState.svFixed;
                     break;
-                case TMBASectionViewState.TMBASectionViewStateModeFreeze:
-                    state = TMBASectionViewState.TMBASectionViewStateModeOff;
+                case TMBASectionViewState.svFixed:
+                    state = TMBASectionViewState.svOff;
                     break;
             }
 
@@ -104,21 +104,21 @@ namespace CSharpPlugin
             // published to the document view.
             RefreshViewer();
             // mode changed here
-            ToggleVisible(state == TMBASectionViewState.TMBASectionViewStateModeActive);
+            ToggleVisible(state == TMBASectionViewState.svOn);
             documentViewInstance.SetSectionViewState(state);
         }
 
         private void RefreshViewer()
         {
             // Freeze is sent without a plane code and takes priority over the plane settings.
-            if (state == TMBASectionViewState.TMBASectionViewStateModeFreeze)
+            if (state == TMBASectionViewState.svFixed)
             {
                 documentViewInstance.ProcessCommand(new Command(Command.CommandType.Command_SwitchClipPlanesEnable, (int)Function.Freeze, 0));
                 return;
             }
 
             // With no planes enabled, clipping is switched off even while Active.
-            if (state == TMBASectionViewState.TMBASectionViewStateModeOff || clipPlanesFunction.NoOnePlaneActive())
+            if (state == TMBASectionViewState.svOff || clipPlanesFunction.NoOnePlaneActive())
             {
                 documentViewInstance.ProcessCommand(new Command(Command.CommandType.Command_SwitchClipPlanesEnable, (int)Function.Off, 0));
                 return;

@@ -70,7 +70,7 @@ namespace CSharpPlugin
             // Output is zero whenever false is returned.
             documentOriginPoint = Vector3.Zero.ToF3DVec();
 
-            bool isComponentFound = point.GetState_ObjectKind() != TRaycastHitObject.RaycastHitKindNone;
+            bool isComponentFound = point.GetState_ObjectKind() != TRaycastHitObject.RAYCAST_NONE;
             if (!isComponentFound)
             {
                 return false;

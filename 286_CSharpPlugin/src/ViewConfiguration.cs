@@ -520,7 +520,7 @@ namespace CSharpPlugin
             },
         };
 
-        public static TMBASectionViewState DefaultSectionViewState { get; } = TMBASectionViewState.svsCutAway;
+        public static TMBASectionViewState DefaultSectionViewState { get; } = TMBASectionViewState.svOn;
         public static bool DefaultFlipCutoutZone { get; } = false;
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace CSharpPlugin
         /// </summary>
         public static View3DOptions DefaultView3DOptions { get; } = new(null)
         {
-            ProjectionType = TMBAProjectionType.apOrthogonal,
+            ProjectionType = TMBAProjectionType.ptOrthographic,
         };
 
         private readonly DocumentViewInstance documentViewInstance;

@@ -41,5 +41,11 @@ namespace RT_MBA
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool HasUniqueIDLoadedFromFile();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_MBA.ViewConfiguration.IMBA_ViewConfiguration GetState_ViewConfiguration();
+
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_MBA.Notifications.IMBA_NotificationPublisher GetState_NotificationPublisher();
     }
 }

@@ -202,7 +202,7 @@ namespace CSharpPlugin.Export
             exportedBoard.ZTop = boardDesignData.ZTop;
             exportedBoard.ZBottom = boardDesignData.ZBottom;
 
-            if (boardDesignData.PartType == RT_MBA.Types.TMBAPartType.PCB)
+            if (boardDesignData.PartType == RT_MBA.Types.TMBAPartType.ptPCB)
             {
                 ApplyRegionsMates(boardDesignData, ref exportedBoard, exportedAllocatedObjects);
                 ApplyGeometry2D(boardDesignData, ref exportedBoard, exportedAllocatedObjects);
@@ -246,7 +246,7 @@ namespace CSharpPlugin.Export
             List<ExportedGenericData> occGenerics = new List<ExportedGenericData>(0);
             exportedBoard.OCCGenerics = exportedAllocatedObjects.LockData(occGenerics);
 
-            if (boardDesignData.PartType == RT_MBA.Types.TMBAPartType.Component)
+            if (boardDesignData.PartType == RT_MBA.Types.TMBAPartType.ptSTEP)
             {
                 ApplyComponents(boardDesignData, ref exportedBoard, exportedAllocatedObjects);
                 ApplySTEPGenerics(boardDesignData, ref exportedBoard, exportedAllocatedObjects);

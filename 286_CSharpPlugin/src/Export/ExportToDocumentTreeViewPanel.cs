@@ -8,7 +8,7 @@ using CSharpPlugin.PCBLoad.Board.Items;
 using RT_MBA;
 using RT_MBA.Types;
 using RT_MBA.DataModel;
-using Document = CSharpPlugin.Export.Document;
+using Document = CSharpPlugin.Document;
 using CSharpPlugin.Export.TreeViewPanel;
 using System.Linq;
 
@@ -99,7 +99,7 @@ namespace CSharpPlugin.Export
         {
             PartDesignData superassemblyData = documentDataModel.GetSuperAssembly(matedItem.SuperassemblyUID);
 
-            if (matingPair.Environment == MatingPair.MateEnvironment.Board)
+            if (matingPair.Environment == MatingPair.MateEnvironment.Assembly)
             {
                 return superassemblyData.DesignFileName;
             }
@@ -153,11 +153,11 @@ namespace CSharpPlugin.Export
             var partType = coreObjectDataModel.GetPartType();
             switch (partType)
             {
-                case TMBAPartType.mba_pt_Board:
+                case TMBAPartType.ptPCB:
                     return ExportToDocumentTreeViewPanel.GetExportedPCB(coreObjectDataModel as PartDesignData);
-                case TMBAPartType.mba_pt_Step:
+                case TMBAPartType.ptSTEP:
                     return ExportToDocumentTreeViewPanel.GetExportedSTEP(coreObjectDataModel as PartDesignData);
-                case TMBAPartType.mba_pt_Group:
+                case TMBAPartType.ptMBA:
                 default:
                     break;
             }
@@ -183,17 +183,17 @@ namespace CSharpPlugin.Export
             TreeViewPanelItem rootNode = new TreeViewPanelItem(boardDesignData.InternalUID, TreeViewPanelItem.Type.PCBBoard, boardDesignData.IsVisible, boardDesignData.IsSelected, boardDesignData.IsLocked, isTransparent: false);
             rootNode.Name = boardDesignData.GetName();
             rootNode.Children.Add(ExportToDocumentTreeViewPanel.GetExportedBoard(boardDesignData));
-            TreeViewPanelItem top = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.cmptPlacement_Top);
+            TreeViewPanelItem top = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.eComponentPlacement_BodyUp);
             if (top != null)
             {
                 rootNode.Children.Add(top);
             }
-            TreeViewPanelItem bottom = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.cmptPlacement_Bottom);
+            TreeViewPanelItem bottom = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.eComponentPlacement_BodyDown);
             if (bottom != null)
             {
                 rootNode.Children.Add(bottom);
             }
-            TreeViewPanelItem unknown = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.cmptPlacement_Unknown);
+            TreeViewPanelItem unknown = ExportToDocumentTreeViewPanel.GetExportedComponents(boardDesignData, TComponentPlacementType.eComponentPlacement_None);
             if (unknown != null)
             {
                 rootNode.Children.Add(unknown);
@@ -226,15 +226,15 @@ namespace CSharpPlugin.Export
             string name = "";
             switch (componentPlacementType)
             {
-                case TComponentPlacementType.cmptPlacement_Top:
+                case TComponentPlacementType.eComponentPlacement_BodyUp:
                     exportedItemType = TreeViewPanelItem.Type.TopSideComponentsList;
                     name = "Top Side Components";
                     break;
-                case TComponentPlacementType.cmptPlacement_Bottom:
+                case TComponentPlacementType.eComponentPlacement_BodyDown:
                     exportedItemType = TreeViewPanelItem.Type.BottomSideComponentsList;
                     name = "Bottom Side Components";
                     break;
-                case TComponentPlacementType.cmptPlacement_Unknown:
+                case TComponentPlacementType.eComponentPlacement_None:
                     exportedItemType = TreeViewPanelItem.Type.UnknownSideComponentsList;
                     name = "Other Components";
                     break;

@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class CameraMoveMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.CameraMoveMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkCameraMove;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class DocumentMouseClickMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.DocumentMouseClickMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkDocumentMouseClick;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

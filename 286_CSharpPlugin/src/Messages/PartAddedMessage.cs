@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class PartAddedMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.PartAddedMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkAddPart;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class PartRemovedMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.PartRemovedMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkRemovePart;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

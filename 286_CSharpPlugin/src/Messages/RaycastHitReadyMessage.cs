@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class RaycastHitReadyMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.RaycastHitReadyMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkRaycastHitReady;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class SuperassembliesTransformsMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.SuperassembliesTransformsMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkSATransforms;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class UpdateSectionViewMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.UpdateSectionViewMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkUpdateSectionView;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

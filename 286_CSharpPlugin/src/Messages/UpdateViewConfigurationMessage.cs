@@ -10,7 +10,7 @@ namespace CSharpPlugin.Messages
     /// </summary>
     class UpdateViewConfigurationMessage : IMBA_Notification
     {
-        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.UpdateViewConfigurationMessage;
+        public TMBA_NotificationKind GetKind() => TMBA_NotificationKind.nkUpdateViewConfiguration;
         public Guid GetAffectedObjectID() => Guid.Empty;
     }
 }

@@ -91,7 +91,7 @@ public static class PardDesignLoader
   {
     // A part of any other type is rejected with the board-loading failure code, because there is
     // no separate result value for a wrong part type.
-    if (boardData.GetPartType() != TMBAPartType.BoardDesign)
+    if (boardData.GetPartType() != TMBAPartType.ptPCB)
       return PartLoadingResultType.PcbBoardLoadingFailed;
     if (client == null)
       return PartLoadingResultType.ClienIsNull;
@@ -130,7 +130,7 @@ public static class PardDesignLoader
     var components = new List<IPCB_Primitive>();
     BoardUtils.SortComponents(primitivesSorted, components, boardPrimitives);
 
-    var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.ePCB_BoardObject],
+    var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
       boardPoint1);
 
     boardData.Unit = ipcb_Board.GetState_DisplayUnit();
@@ -231,7 +231,7 @@ public static class PardDesignLoader
       // The part object is created only after the board has been found and its primitives sorted,
       // so a failure before this point leaves boardData null.
       boardData = new PartDesignData(internalUID);
-      boardData.PartType = TMBAPartType.BoardDesign;
+      boardData.PartType = TMBAPartType.ptPCB;
       boardData.GetECOProperties().SetSourceUniqueID(dataModelUniqueId);
       boardData.GetECOProperties().SetDesignator(dataModelDesignator);
       boardData.SetTitle(dataModelTitle);
@@ -243,7 +243,7 @@ public static class PardDesignLoader
       boardData.ParentMBAUniqueID = "";
 
       boardData.PCBMcadOrigin = BoardUtils.BoardMcadOriginTranslation(ipcb_Board);
-      var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.ePCB_BoardObject],
+      var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
         boardPoint1);
 
       boardData.Unit = ipcb_Board.GetState_DisplayUnit();
@@ -327,7 +327,7 @@ public static class PardDesignLoader
       BoardUtils.SortComponents(primitivesSorted, components, boardPrimitives);
 
       boardData = new PartDesignData(internalUID);
-      boardData.PartType = TMBAPartType.BoardDesign;
+      boardData.PartType = TMBAPartType.ptPCB;
       boardData.GetECOProperties().SetSourceUniqueID(dataModelUniqueId);
       boardData.GetECOProperties().SetDesignator("");
       boardData.SetTitle("");
@@ -338,7 +338,7 @@ public static class PardDesignLoader
       boardData.PCBInitialOffset = boardPoint1;
       boardData.ParentMBAUniqueID = "";
 
-      var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.ePCB_BoardObject],
+      var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
         boardPoint1);
 
       boardData.Unit = ipcb_Board.GetState_DisplayUnit();
@@ -386,7 +386,7 @@ public static class PardDesignLoader
   public static PartLoadingResultType LoadStep(string fileName, int internalUID, out PartDesignData stepData)
   {
     stepData = new PartDesignData(internalUID);
-    stepData.PartType = TMBAPartType.ModelStep;
+    stepData.PartType = TMBAPartType.ptSTEP;
     // Each load gets a new GUID, so loading the same file twice gives two parts with different
     // source IDs.
     stepData.GetECOProperties().SetSourceUniqueID(Guid.NewGuid().ToString());
@@ -417,7 +417,7 @@ public static class PardDesignLoader
     stepData.Components.Add(component);
     component.SetRegion(0);
     component.TreeNodeName = stepData.DesignFileName;
-    component.ComponentPlacementType = TComponentPlacementType.TCPT_TOP;
+    component.ComponentPlacementType = TComponentPlacementType.eComponentPlacement_BodyUp;
     var model = new MBoardComponentBodyGeneric();
     component.Generics.Add(model);
     model.ModelID = 1;

@@ -195,7 +195,7 @@ namespace CSharpPlugin.PCBLoad
 
         public override TMBAObjectKind GetObjectKind()
         {
-            return TMBAObjectKind.otPart;
+            return TMBAObjectKind.okPart;
         }
 
         /// <summary>
@@ -223,8 +223,8 @@ namespace CSharpPlugin.PCBLoad
         {
             // Both this part and the source have to be STEP model parts; otherwise nothing is
             // copied and the call returns quietly.
-            if (TMBAPartType.ptStepModel != this.GetPartType() ||
-                TMBAPartType.ptStepModel != sourseStepPart.GetPartType())
+            if (TMBAPartType.ptSTEP != this.GetPartType() ||
+                TMBAPartType.ptSTEP != sourseStepPart.GetPartType())
             {
                 return;
             }

@@ -7,7 +7,7 @@ namespace CSharpPlugin.Panels
     /// <summary>
     /// This is a helper Behavior that allows the WPF PropertyGrid attached to the event to handle all the UI events internally so that the DLL's main window doesn't get these events.
     /// </summary>
-    public class HandlingEventTrigger : EventTrigger
+    public class HandlingEventTrigger : System.Windows.Interactivity.EventTrigger
     {
         protected override void OnEvent(EventArgs eventArgs)
         {

@@ -15,7 +15,7 @@ namespace CSharpPlugin.SDK
         /// Part ID and component ID identify a component; component ID zero stands for the board
         /// itself.
         /// </summary>
-        public SdkComponentAdapter(Document document, SdkComponent sdkComponent) : base(document, sdkComponent, TMBAObjectKind.ok_Component)
+        public SdkComponentAdapter(Document document, SdkComponent sdkComponent) : base(document, sdkComponent, TMBAObjectKind.okComponent)
         {
         }
 

@@ -10,7 +10,7 @@ namespace CSharpPlugin.SDK
     /// </summary>
     internal class SdkDataModelAdapter : SdkObjectAdapter, IMBA2_SDK_DataModel
     {
-        public SdkDataModelAdapter(Document document, MBA2DocumentDataModel dataModel) : base(document, dataModel, TMBAObjectKind.ok_DataModel)
+        public SdkDataModelAdapter(Document document, MBA2DocumentDataModel dataModel) : base(document, dataModel, TMBAObjectKind.okDocument)
         {
         }
 

@@ -5,7 +5,7 @@ namespace CSharpPlugin.SDK
 {
     internal class SdkFaceAdapter : SdkObjectAdapter, IMBA2_SDK_Face
     {
-        public SdkFaceAdapter(Document document, SdkFace sdkFace) : base(document, sdkFace, TMBAObjectKind.ok_Face)
+        public SdkFaceAdapter(Document document, SdkFace sdkFace) : base(document, sdkFace, TMBAObjectKind.okFace)
         {
         }
 

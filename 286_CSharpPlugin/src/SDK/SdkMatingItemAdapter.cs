@@ -5,7 +5,7 @@ namespace CSharpPlugin.SDK
 {
     internal class SdkMatingItemAdapter : SdkObjectAdapter, IMBA2_SDK_MatingItem
     {
-        public SdkMatingItemAdapter(Document document, SdkMatingItem sdkMatingItem) : base(document, sdkMatingItem, TMBAObjectKind.ok_MatingItem)
+        public SdkMatingItemAdapter(Document document, SdkMatingItem sdkMatingItem) : base(document, sdkMatingItem, TMBAObjectKind.okMatingItem)
         {
         }
 

@@ -6,7 +6,7 @@ namespace CSharpPlugin.SDK
 {
     internal class SdkMatingPairAdapter : SdkObjectAdapter, IMBA2_SDK_MatingPair
     {
-        public SdkMatingPairAdapter(Document document, MatingPair matingPair) : base(document, matingPair, TMBAObjectKind.ok_MatingPair)
+        public SdkMatingPairAdapter(Document document, MatingPair matingPair) : base(document, matingPair, TMBAObjectKind.okMate)
         {
         }
 

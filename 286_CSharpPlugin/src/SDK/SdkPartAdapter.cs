@@ -7,7 +7,7 @@ namespace CSharpPlugin.SDK
 {
     internal class SdkPartAdapter : SdkObjectAdapter, IMBA2_SDK_Part
     {
-        public SdkPartAdapter(Document document, PCBLoad.PartDesignData partData) : base(document, partData, TMBAObjectKind.ok_Part)
+        public SdkPartAdapter(Document document, PCBLoad.PartDesignData partData) : base(document, partData, TMBAObjectKind.okPart)
         {
         }
 

@@ -11,10 +11,10 @@ namespace CSharpPlugin.Utils
         {
             switch (me)
             {
-                case TMBAMeasurementSystem.Metric:
+                case TMBAMeasurementSystem.msMetric:
                     return "mm";
 
-                case TMBAMeasurementSystem.Imperial:
+                case TMBAMeasurementSystem.msImperial:
                     return "mil";
 
                 default:

@@ -11,13 +11,13 @@ namespace CSharpPlugin.Utils
         {
             switch (me)
             {
-                case TMBAPartType.Pcb:
+                case TMBAPartType.ptPCB:
                     return "PCB";
 
-                case TMBAPartType.Mba:
+                case TMBAPartType.ptMBA:
                     return "MBA";
 
-                case TMBAPartType.Step:
+                case TMBAPartType.ptSTEP:
                     return "STEP";
 
                 default:

@@ -8,7 +8,7 @@ namespace CSharpPlugin.Utils
     /// Collects written options into a flat parameter list whose ToString output
     /// StringOptionsReader can read back. Section names are discarded.
     /// </summary>
-    internal class StringOptionsWriter : IOptionsWriter
+    internal partial class StringOptionsWriter : IOptionsWriter
     {
         private ParameterList options = new ParameterList();
 

@@ -34,12 +34,12 @@ namespace CSharpPlugin.Utils
                 return value;
             }
             
-            if(fromMeasurementSystem == TMBAMeasurementSystem.ms_Metric && toMeasurementSystem == TMBAMeasurementSystem.ms_Imperial)
+            if(fromMeasurementSystem == TMBAMeasurementSystem.msMetric && toMeasurementSystem == TMBAMeasurementSystem.msImperial)
             {
                 return MMToMil(value);
             }
             
-            if(fromMeasurementSystem == TMBAMeasurementSystem.ms_Imperial && toMeasurementSystem == TMBAMeasurementSystem.ms_Metric)
+            if(fromMeasurementSystem == TMBAMeasurementSystem.msImperial && toMeasurementSystem == TMBAMeasurementSystem.msMetric)
             {
                 return MilToMM(value);
             }

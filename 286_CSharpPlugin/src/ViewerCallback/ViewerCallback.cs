@@ -8,7 +8,7 @@ using CSharpPlugin.Parts.RaycastHit;
 using CSharpPlugin.Parts.Camera;
 using CSharpPlugin.Parts.Collisions;
 using CSharpPlugin.Parts.Distance;
-using static CSharpPlugin.ViewerCallback.Command;
+using static CSharpPlugin.Command;
 using Position = CSharpPlugin.ViewerCallback.Position;
 
 namespace CSharpPlugin.ViewerCallback

@@ -18,4 +18,7 @@ public interface IMBA_DocumentDataModel : IMBA_CoreObjectDataModel {
     TMBAMeasurementSystem GetMeasurementSystem();
 
     void SetMeasurementSystem([In] TMBAMeasurementSystem argMeasurementSystem);
+
+    [return: MarshalAs(UnmanagedType.Interface)]
+    IMBA_TreeNode GetTree();
 }

@@ -26,7 +26,6 @@ namespace CSharpPlugin.PCBLoad.ExportToCpp
 
   using SimpleIoC;
 
-  using User = iCApiSessionCalls.User;
   using CSharpPlugin.Util;
   
 

@@ -46,7 +46,7 @@ namespace CSharpPlugin.PCBLoad.Legacy
 	/// Numbers are explicit and contiguous from zero; changing one alters what existing values
 	/// mean.
 	/// </summary>
-	internal enum ObjectType
+	internal enum ViewerObjectType
 	{
 		oidUnknown = 0,
 		oidNamedObject = 1,

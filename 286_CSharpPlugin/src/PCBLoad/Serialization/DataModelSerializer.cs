@@ -38,8 +38,8 @@ namespace CSharpPlugin.PCBLoad.Serialization
                                         // Only Item and STEP model parts are written; parts of any
                                         // other type are left out of the archive.
                                         TMBAPartType partType = (superAss as IMBA_PartDataModel).GetPartType();
-                                        if (partType == TMBAPartType.ptItem ||
-                                            partType == TMBAPartType.ptStepModel)
+                                        if (partType == TMBAPartType.ptPCB ||
+                                            partType == TMBAPartType.ptSTEP)
                                         {
                                             PartSerializer.Serialize(superAss as PartDesignData, archive);
                                         }

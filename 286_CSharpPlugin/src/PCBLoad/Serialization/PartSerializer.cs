@@ -289,7 +289,7 @@ namespace CSharpPlugin.PCBLoad.Serialization
 
                 // Only board STEP data is deduplicated; OCC data and non-board parts keep their
                 // model IDs.
-                if (board3DData == boardData.STEPData && boardData.PartType == TMBAPartType.BOARD)
+                if (board3DData == boardData.STEPData && boardData.PartType == TMBAPartType.ptPCB)
                 {
                     if (!modelData.ContainsKey(crc32))
                     {

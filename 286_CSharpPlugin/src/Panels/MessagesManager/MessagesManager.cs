@@ -44,31 +44,31 @@ namespace CSharpPlugin.Panels.MessagesManager
             // brackets. For example, in metric, 25.4 becomes "25.400 mm (1.000 in)" if the
             // friendly strings are those.
             TMBAMeasurementSystem msys = (documentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel).GetMeasurementSystem();
-            TMBAMeasurementSystem msysOther = msys == TMBAMeasurementSystem.eMetric ? TMBAMeasurementSystem.eImperial : TMBAMeasurementSystem.eMetric;
+            TMBAMeasurementSystem msysOther = msys == TMBAMeasurementSystem.msMetric ? TMBAMeasurementSystem.msImperial : TMBAMeasurementSystem.msMetric;
 
             // Distance and point coordinates are taken as metric, which is why every conversion
             // starts from eMetric.
             double measureDistance = measureDistanceResult.Distance;
             string measureDistanceMsg = string.Format("Distance = {0:0.000} {1} ({2:0.000} {3})",
-                UnitsConverter.ConvertUnits(measureDistance, TMBAMeasurementSystem.eMetric, msys), msys.ToFriendlyString(),
-                UnitsConverter.ConvertUnits(measureDistance, TMBAMeasurementSystem.eMetric, msysOther), msysOther.ToFriendlyString());
+                UnitsConverter.ConvertUnits(measureDistance, TMBAMeasurementSystem.msMetric, msys), msys.ToFriendlyString(),
+                UnitsConverter.ConvertUnits(measureDistance, TMBAMeasurementSystem.msMetric, msysOther), msysOther.ToFriendlyString());
 
             // The per-axis deltas are absolute values, so the order of P0 and P1 does not change
             // the output.
             double xDelta = System.Math.Abs(measureDistanceResult.P1.X - measureDistanceResult.P0.X);
             string xDeltaMsg = string.Format("By X axis = {0:0.000} {1} ({2:0.000} {3})",
-                UnitsConverter.ConvertUnits(xDelta, TMBAMeasurementSystem.eMetric, msys), msys.ToFriendlyString(),
-                UnitsConverter.ConvertUnits(xDelta, TMBAMeasurementSystem.eMetric, msysOther), msysOther.ToFriendlyString());
+                UnitsConverter.ConvertUnits(xDelta, TMBAMeasurementSystem.msMetric, msys), msys.ToFriendlyString(),
+                UnitsConverter.ConvertUnits(xDelta, TMBAMeasurementSystem.msMetric, msysOther), msysOther.ToFriendlyString());
 
             double yDelta = System.Math.Abs(measureDistanceResult.P1.Y - measureDistanceResult.P0.Y);
             string yDeltaMsg = string.Format("By Y axis = {0:0.000} {1} ({2:0.000} {3})",
-                UnitsConverter.ConvertUnits(yDelta, TMBAMeasurementSystem.eMetric, msys), msys.ToFriendlyString(),
-                UnitsConverter.ConvertUnits(yDelta, TMBAMeasurementSystem.eMetric, msysOther), msysOther.ToFriendlyString());
+                UnitsConverter.ConvertUnits(yDelta, TMBAMeasurementSystem.msMetric, msys), msys.ToFriendlyString(),
+                UnitsConverter.ConvertUnits(yDelta, TMBAMeasurementSystem.msMetric, msysOther), msysOther.ToFriendlyString());
 
             double zDelta = System.Math.Abs(measureDistanceResult.P1.Z - measureDistanceResult.P0.Z);
             string zDeltaMsg = string.Format("By Z axis = {0:0.000} {1} ({2:0.000} {3})",
-                UnitsConverter.ConvertUnits(zDelta, TMBAMeasurementSystem.eMetric, msys), msys.ToFriendlyString(),
-                UnitsConverter.ConvertUnits(zDelta, TMBAMeasurementSystem.eMetric, msysOther), msysOther.ToFriendlyString());
+                UnitsConverter.ConvertUnits(zDelta, TMBAMeasurementSystem.msMetric, msys), msys.ToFriendlyString(),
+                UnitsConverter.ConvertUnits(zDelta, TMBAMeasurementSystem.msMetric, msysOther), msysOther.ToFriendlyString());
 
             Point3D objCenter = Point3D.GetMiddlePoint(measureDistanceResult.P0, measureDistanceResult.P1);
             double distance = Point3D.GetDistance(measureDistanceResult.P0, measureDistanceResult.P1);

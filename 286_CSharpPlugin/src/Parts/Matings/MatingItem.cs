@@ -1,6 +1,6 @@
 using RT_MBA;
 using CSharpPlugin.Utils;
-using static CSharpPlugin.ViewerCallback.Command;
+using static CSharpPlugin.Command;
 
 namespace CSharpPlugin.Parts.Matings
 {

@@ -15,6 +15,7 @@ namespace Melnotro.Designer.MultiBoardAssembly.Server
   using Implementation;
 
   using Contracts;
+  using Melnotro.Designer.Mechatronic.Contracts.Composition;
 
   /// <summary>
   /// MEF-exported facade over the imported CompositionContainer.

@@ -4,7 +4,6 @@ using System.Windows.Forms.Integration;
 using Melnotro.Controls.Wpf.Extensions;
 using RT_ClientServerInterface;
 using Melnotro.Designer.MultiBoardAssembly.Contracts;
-using DXP = RT_ClientServerInterface.DXP;
 using WindowsFormsApplication = System.Windows.Forms.Application;
 
 namespace Melnotro.Designer.MultiBoardAssembly.Server.Implementation.UI
