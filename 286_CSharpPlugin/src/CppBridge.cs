@@ -28,7 +28,7 @@ namespace CSharpPlugin
 
             // A zero handle is the only failure signal from CreateView; every other call expects
             // this non-zero value.
-            if (vp != nuint.Zero)
+            if (vp != 0)
                 return vp;
             else
                 throw new Exception("CreateView failed");

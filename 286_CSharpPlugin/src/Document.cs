@@ -10,6 +10,7 @@ using RT_MBA;
 using RT_MBA.DataModel;
 using RT_MBA.Notifications;
 using RT_MBA.ViewConfiguration;
+using RT_MBA2.SDK;
 using SharpDX;
 
 namespace CSharpPlugin
@@ -20,7 +21,7 @@ namespace CSharpPlugin
     /// it, and its file, loaded into its view instance and saved as DataModelSerializer writes it.
     /// Paths of the parts it holds are kept relative to its folder. Written from its callers.
     /// </summary>
-    public class Document : ServerDocument, IMBA_ServerDocument
+    public class Document : ServerDocument, IMBA_ServerDocument, IMBA2_SDK_Document
     {
         private readonly MBA2DocumentDataModel dataModel = new MBA2DocumentDataModel();
         private readonly Dictionary<string, IMBA_PartDataModel> previewParts = new Dictionary<string, IMBA_PartDataModel>();
@@ -41,7 +42,9 @@ namespace CSharpPlugin
         /// </summary>
         public bool HasUniqueIdLoadedFromFile { get; set; }
 
-        public IMBA_DocumentDataModel GetState_DataModel() => dataModel;
+        public MBA2DocumentDataModel GetState_DataModel() => dataModel;
+
+        IMBA_DocumentDataModel IMBA_ServerDocument.GetState_DataModel() => dataModel;
 
         public PartDesignData FindPart(int internalUID) => dataModel.GetSuperAssembly(internalUID);
 
@@ -164,6 +167,36 @@ namespace CSharpPlugin
         {
             DataModelSerializer.Serialize(this, dataModel, GetFileName());
             return true;
+        }
+
+        /// <summary>
+        /// The document's data model as the SDK sees it.
+        /// </summary>
+        public IMBA2_SDK_DataModel GetDataModel() => SDK.SdkHelper.GetAdapter<SDK.SdkDataModelAdapter>(this, dataModel);
+
+        /// <summary>
+        /// Removes a part of the assembly (and its mates), as deleting it in the view does.
+        /// </summary>
+        public void RemovePart(IMBA2_SDK_Part argPart)
+        {
+            var deletedParts = new List<KeyValuePair<string, PartDesignData>>();
+            var deletedMates = new List<MatingPair>();
+            var deletedNodes = new List<Tuple<DocumentTreeNode, DocumentTreeNode>>();
+            DocumentViewInstance.DeleteModule(((SDK.SdkPartAdapter)argPart).Part.GetECOProperties().GetSourceUniqueID(), ref deletedParts, ref deletedMates, ref deletedNodes);
+        }
+
+        /// <summary>
+        /// Places a part by its transform (the SDK's rows and columns as the part's matrix).
+        /// </summary>
+        public void SetPartTransformByPartId(int argPartId, TMBAMat4 argTransform)
+        {
+            var placements = new PlacementsCollection(PlacementsCollection.TransformsOwners.Parts);
+            placements.Placements.Add(argPartId, new Matrix(
+                (float)argTransform.M00, (float)argTransform.M01, (float)argTransform.M02, (float)argTransform.M03,
+                (float)argTransform.M10, (float)argTransform.M11, (float)argTransform.M12, (float)argTransform.M13,
+                (float)argTransform.M20, (float)argTransform.M21, (float)argTransform.M22, (float)argTransform.M23,
+                (float)argTransform.M30, (float)argTransform.M31, (float)argTransform.M32, (float)argTransform.M33));
+            DocumentViewInstance.ProcessCommand(new Command(Command.CommandType.Command_ApplyTransform, 0, 0, placements.AsString()));
         }
 
         private string GetFolder()

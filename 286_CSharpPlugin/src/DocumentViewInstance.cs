@@ -100,7 +100,7 @@ namespace CSharpPlugin
             DocumentViewForm = new MainForm(this, systemFeatures);
             DocumentView = new EditorView(DocumentViewForm, "DocumentView", Document, this);            
             Document.AddView(DocumentView);
-            SceneViewer = CppBridge.CreateView(DocumentView.GetHandle());
+            SceneViewer = CppBridge.CreateView((IntPtr)DocumentView.GetHandle());
             RaycastHitManager = new RaycastHitManager(this);
             ObjectsCutter = new ObjectsCutter(this);
             ViewConfig = new ViewConfiguration(this);
@@ -347,7 +347,7 @@ namespace CSharpPlugin
             var except = command.GetExportedVariant();
             // The command is exported to the native format before the call. The native side
             // answers through ptr, which is wrapped into a managed callback.
-            var commandResult = CppBridge.ProcessCommand(SceneViewer, except, out var ptr);
+            CppBridge.ProcessCommand(SceneViewer, except, out var ptr);
             var callback = ViewerCallback.ViewerCallback.FromPtr(this, command, ptr);
             if (callback != null)
             {
@@ -671,7 +671,7 @@ namespace CSharpPlugin
 
                     // When the last mate is removed, the empty "Mates" node is removed as well.
                     // ApplyMatingPairToTreeView creates it again when needed.
-                    if (child.Children.IsNotEmpty)
+                    if (child.Children.Count > 0)
                     {
                         break;
                     }

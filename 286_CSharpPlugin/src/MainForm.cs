@@ -454,7 +454,7 @@ namespace CSharpPlugin
 
             if (e.Button == MouseButtons.Left)
             {
-                if (eventListenerPtr.OperationMode == OperationMode.Default)
+                if (eventListenerPtr.OperationMode == OperationMode.MoveAssemblies)
                 {
                     // A left press in Default or MoveComponents mode starts a recordable
                     // operation. MouseUp pushes it onto its stack, so each drag makes one entry.
@@ -659,7 +659,7 @@ namespace CSharpPlugin
 
                 // In Default mode the part context menu is shown. In MoveComponents mode the menu
                 // for the part being edited is shown.
-                if (eventListenerPtr.OperationMode == OperationMode.Default)
+                if (eventListenerPtr.OperationMode == OperationMode.MoveAssemblies)
                 {
                     DXP.GlobalVars.Client.GetGUIManager().ShowTreeAsPopup("MNMBAPart");
                     return;

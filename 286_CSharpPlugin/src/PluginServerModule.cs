@@ -37,7 +37,7 @@ namespace CSharpPlugin
         {
             var container = new CompositionContainer(new TypeCatalog(typeof(ComponentCompositionService), typeof(MBAPromotionService)));
             container.ComposeExportedValue(container);
-            ComponentCompositionService = (ComponentCompositionService)container.GetExportedValue<IComponentCompositionService>();
+            ComponentCompositionService = (ComponentCompositionService)container.GetExportedValue<Melnotro.Designer.Mechatronic.Contracts.Composition.IComponentCompositionService>();
         }
 
         public ComponentCompositionService ComponentCompositionService { get; }

@@ -22,7 +22,7 @@ namespace CSharpPlugin
 
         public IDocumentPoint GetHitResult()
         {
-            var pnt = new DocumentPointImpl();
+            var pnt = new Melnotro.Comments.UI.Views.CommentsLayer.DocumentAdapters.MbaDocumentPointImpl();
 
             var ri = documentViewInstance.HitInfo;
             if (ri == null)

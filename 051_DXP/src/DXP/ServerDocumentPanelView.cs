@@ -14,7 +14,7 @@ namespace DXP
     public class ServerDocumentPanelView : ExternalForm, IServerDocumentView
     {
         private readonly string viewName;
-        private readonly IServerDocument ownerDocument;
+        private IServerDocument ownerDocument;
 
         public ServerDocumentPanelView(ServerPanelForm argFrm, string argViewName, IServerDocument argOwnerDocument)
             : base(argFrm)
@@ -24,6 +24,15 @@ namespace DXP
         }
 
         public IServerDocument GetOwnerDocument() => ownerDocument;
+
+        /// <summary>
+        /// The document the panel shows; a panel lets go of it when it is disposed.
+        /// </summary>
+        protected IServerDocument OwnerDocument
+        {
+            get => ownerDocument;
+            set => ownerDocument = value;
+        }
 
         public string GetViewName() => viewName;
 

@@ -113,6 +113,11 @@ namespace DXP
                 return DotNetRuntime.Unknown;
             }
 
+            if (description.StartsWith("Mono"))
+            {
+                return DotNetRuntime.Mono;
+            }
+
             if (description.StartsWith(".NET Framework"))
             {
                 return DotNetRuntime.NetFramework;

@@ -112,7 +112,8 @@ namespace DXP
 		Unknown = 0,
 		NetCore = 1,
 		NetFramework = 2,
-		NetNative = 3
+		NetNative = 3,
+		Mono = 4
 	}
 
 	/// <summary>

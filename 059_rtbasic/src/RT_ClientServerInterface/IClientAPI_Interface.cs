@@ -207,5 +207,8 @@ namespace RT_ClientServerInterface
         // The output generator (RT_Outputs.IOutputGenerator) now generating; null when none.
         void SetCurrentOutputGenerator([In, MarshalAs(UnmanagedType.IUnknown)] object argOutputGenerator);
         void AddShutdownMessage([In, MarshalAs(UnmanagedType.BStr)] string argMessage);
+        // The folder of the program's button and cursor images.
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string SpecialFolder_MelnotroSystemButtons();
     }
 }

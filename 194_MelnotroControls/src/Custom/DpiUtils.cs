@@ -15,6 +15,12 @@ namespace Melnotro.Controls.Custom
             }
         }
 
+        /// <summary>A size (or length) scaled to the control's screen DPI.</summary>
+        public static int ScaleSize(Control control, int size)
+        {
+            return (int)(size * GetMultiplyScaleIndex(control));
+        }
+
         public static Size GetScaledSize(double scaleIndex, Image image)
         {
             return GetScaledSize(scaleIndex, image.Size);

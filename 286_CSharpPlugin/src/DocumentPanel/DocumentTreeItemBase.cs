@@ -105,6 +105,8 @@ namespace CSharpPlugin.DocumentPanel
 
         public virtual void OnMouseRightButtonUp() { }
 
+        public virtual void OnMouseDoubleClick() { }
+
         public void ClearChildren() => Children.Clear();
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace CSharpPlugin.Messages
     /// Fixed code 11 and a type name. GetCode always equals GetNotificationCode, and the data is
     /// always null.
     /// </summary>
-    class UpdateIPPMessage : IMBA_UpdateIPPNotification
+    class UpdateIPPMessage : IMBA_UpdateIPPNotification, RT_ClientServerInterface.INotification
     {
         public int GetCode() => GetNotificationCode();
 

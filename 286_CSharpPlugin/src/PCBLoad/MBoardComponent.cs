@@ -69,6 +69,17 @@ namespace CSharpPlugin.PCBLoad
         public List<MBoardComponentBodyExtruded> Extrudes { get; set; } = new List<MBoardComponentBodyExtruded>();
         public List<MBoardComponentBodyGeneric> Generics { get; set; } = new List<MBoardComponentBodyGeneric>();
 
+        /// <summary>
+        /// Takes the 3D bodies of a STEP part's component (the part's model was reloaded).
+        /// </summary>
+        public void ImportGeometryFromStepPart(MBoardComponent source)
+        {
+            Cylinders = new List<MBoardComponentBodyCylinder>(source.Cylinders);
+            Spheres = new List<MBoardComponentBodySphere>(source.Spheres);
+            Extrudes = new List<MBoardComponentBodyExtruded>(source.Extrudes);
+            Generics = new List<MBoardComponentBodyGeneric>(source.Generics);
+        }
+
         public void SetRegion(int internalRegionUID)
         {
             InternalRegionUID = internalRegionUID;

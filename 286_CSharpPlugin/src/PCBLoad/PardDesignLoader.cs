@@ -30,7 +30,7 @@ public static class PardDesignLoader
     // changed.
     pcbViewSwitched = false; // reset
     var pcbViewMode = pcbBoard.GetState_MainGraphicalView().GetState_ViewMode();
-    if (pcbViewMode == TPCBViewMode.eEditModeOutline)
+    if (pcbViewMode == TPCBViewMode.vmEditBoardOutline)
     {
       // Get the path to the PCB
       string projectPath = pcbBoard.GetState_FileName();
@@ -347,7 +347,7 @@ public static class PardDesignLoader
 
       boardData.LayerStack = BoardUtils.CollectLayers(ipcb_Board);
       // Every preview layer is drawn violet, whatever colour the board itself uses.
-      boardData.LayerStack.ToList().ForEach(x => x.Value.Color = (uint)Color.Violet.ToArgb());
+      boardData.LayerStack.ToList().ForEach(x => x.Value.Color = (uint)System.Drawing.Color.Violet.ToArgb());
       boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardPoint1);
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);

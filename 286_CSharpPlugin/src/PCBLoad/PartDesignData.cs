@@ -401,7 +401,7 @@ namespace CSharpPlugin.PCBLoad
         }
 
         public TMBAUnit GetUnit() {
-            return this.Unit;
+            return (TMBAUnit)this.Unit;
         }
 
         public string GetSourceUniqueID() {

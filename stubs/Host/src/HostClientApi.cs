@@ -32,6 +32,9 @@ namespace Host
         // The host names its folders with a closing separator (callers append file names to them).
         public String SpecialFolder_MelnotroSystem() => AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
 
+        /// <summary>The system folder's Buttons folder (the program's button and cursor images: none here).</summary>
+        public String SpecialFolder_MelnotroSystemButtons() => System.IO.Path.Combine(SpecialFolder_MelnotroSystem(), "Buttons") + System.IO.Path.DirectorySeparatorChar;
+
         /// <summary>The program's key below HKEY_CURRENT_USER, under which plug-ins keep their settings.</summary>
         public String SpecialKey_SoftwareMelnotroAppDXP() => @"Software\Melnotro\Host";
 

@@ -13,4 +13,8 @@ public interface IMBA_ECOProperties {
 
     [return: MarshalAs(UnmanagedType.BStr)]
     string GetSourceUniqueID();
+
+    void SetDesignator([MarshalAs(UnmanagedType.BStr)] string argValue);
+
+    void SetSourceUniqueID([MarshalAs(UnmanagedType.BStr)] string argValue);
 }

@@ -27,11 +27,11 @@ namespace CSharpPlugin.FormsHelper.UI
                 // Capped at 100 steps. With 30 steps done, the final update adds 70.
                 if (stepsPassed < 100)
                 { 
-                    Utils.PercentUpdate();
+                    DXP.Utils.PercentUpdate();
                     stepsPassed++;
                 }
             }
-            Utils.PercentUpdateByNumber(100 - stepsPassed);
+            DXP.Utils.PercentUpdateByNumber(100 - stepsPassed);
         }
     }
 }

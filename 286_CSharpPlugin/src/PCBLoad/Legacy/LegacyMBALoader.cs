@@ -76,9 +76,9 @@ namespace CSharpPlugin.PCBLoad.Legacy
         {
             try
             {
-                using (CompoundFile cf = new CompoundFile(filename))
+                using (RootStorage cf = RootStorage.OpenRead(filename))
                 {
-                    CFStream dataStream = cf.RootStorage.GetStream("DocumentTag");
+                    CfbStream dataStream = cf.OpenStream("DocumentTag");
                     string docType = System.Text.Encoding.UTF8.GetString(dataStream.GetData());
                     if (docType.Contains("MultiBoardAssembly"))
                     {
@@ -95,10 +95,10 @@ namespace CSharpPlugin.PCBLoad.Legacy
 
         public void Load()
         {
-            using (CompoundFile cf = new CompoundFile(filename))
+            using (RootStorage cf = RootStorage.OpenRead(filename))
             {
                 // Document data
-                CFStream dataStream = cf.RootStorage.GetStream("DocumentData");
+                CfbStream dataStream = cf.OpenStream("DocumentData");
                 byte[] dataBytes = dataStream.GetData();
                 using (BinaryReader reader = new BinaryReader(new MemoryStream(dataBytes)))
                 {
@@ -141,7 +141,7 @@ namespace CSharpPlugin.PCBLoad.Legacy
 
 
                 // View Configuration
-                dataStream = cf.RootStorage.GetStream("ViewConfiguration");
+                dataStream = cf.OpenStream("ViewConfiguration");
                 dataBytes = dataStream.GetData();
                 using (StreamReader reader = new StreamReader(new MemoryStream(dataBytes)))
                 {
