@@ -22,7 +22,23 @@ namespace Melnotro.Designer.SystemDesign.External.Edp
         /// </summary>
         internal static IProject GetProjectByDocumentFileName(string documentFileName) => Workspace?.DM_GetDocumentFromPath(documentFileName)?.DM_Project();
 
-        internal static IProject GetProject(IServerDocument document) => GetProjectByDocumentFileName(document.GetFileName());
+        internal static IProject GetProject(this IServerDocument document) => GetProjectByDocumentFileName(document.GetFileName());
+
+        /// <summary>
+        /// Tells the workspace that the document's file changed now (its date modified).
+        /// </summary>
+        internal static void UpdateDocumentModifiedDate(string documentFileName) => Workspace?.DM_GetDocumentFromPath(documentFileName)?.DM_UpdateDateModified();
+
+        /// <summary>
+        /// Checks the managed project's revision out of the vault through the workspace; false (no
+        /// path) without a workspace or when the checkout fails.
+        /// </summary>
+        internal static bool CheckoutManagedProject(string managedProjectGuid, string revisionGuid, out string managedProjectPath)
+        {
+            managedProjectPath = null;
+            var workspace = Workspace;
+            return workspace != null && workspace.DM_CheckoutManagedProject(managedProjectGuid, revisionGuid, out managedProjectPath);
+        }
 
         internal static void Compile(IProject project)
         {

@@ -1,6 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DXP;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Helpers;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Components;
+using RT_SystemDesign.ECO;
 using RT_Workspace;
 
 namespace Melnotro.Designer.SystemDesign.External.Edp
@@ -27,14 +32,15 @@ namespace Melnotro.Designer.SystemDesign.External.Edp
         }
 
         /// <summary>
-        /// The project's logical documents of the kind (compared as the host does, ignoring case).
+        /// The project's logical documents of the kind (compared as the host does, ignoring case);
+        /// all of them without a kind.
         /// </summary>
-        internal static IEnumerable<IDocument> LogicalDocuments(this IProject project, string documentKind)
+        internal static IEnumerable<IDocument> LogicalDocuments(this IProject project, string documentKind = null)
         {
             for (int index = 0; index < project.DM_LogicalDocumentCount(); index++)
             {
                 IDocument document = project.DM_LogicalDocuments(index);
-                if (StringUtils.SameText(document.DM_DocumentKind(), documentKind))
+                if (documentKind == null || StringUtils.SameText(document.DM_DocumentKind(), documentKind))
                 {
                     yield return document;
                 }
@@ -49,7 +55,95 @@ namespace Melnotro.Designer.SystemDesign.External.Edp
         /// </summary>
         internal static string GetDocumentKind(IProject project) => EdpHelper.Workspace?.DM_GetDocumentFromPath(project.DM_ProjectFullPath())?.DM_DocumentKind();
 
-        internal static bool IsPin(IDMObject dmObject) => dmObject?.DM_ObjectKind() == TWorkspaceObjectId.eIdPin;
+        /// <summary>
+        /// The physical documents of a logical document (one a channel of a multi-channel design).
+        /// </summary>
+        internal static IEnumerable<IDocument> PhysicalDocuments(IDocument document)
+        {
+            for (int index = 0; index < document.DM_PhysicalDocumentCount(); index++)
+            {
+                yield return document.DM_PhysicalDocument(index);
+            }
+        }
+
+        internal static IEnumerable<IComponent> Components(this IDocument document)
+        {
+            for (int index = 0; index < document.DM_ComponentCount(); index++)
+            {
+                yield return document.DM_Components(index);
+            }
+        }
+
+        internal static IEnumerable<INetItem> Pins(this IComponent component)
+        {
+            for (int index = 0; index < component.DM_PinCount(); index++)
+            {
+                yield return component.DM_Pins(index);
+            }
+        }
+
+        internal static IEnumerable<IParameter> Parameters(this IDMObject dmObject)
+        {
+            for (int index = 0; index < dmObject.DM_ParameterCount(); index++)
+            {
+                yield return dmObject.DM_Parameters(index);
+            }
+        }
+
+        internal static string GetDesignator(this IComponent component) => component.DM_PhysicalDesignator();
+
+        internal static string GetNetName(this INetItem netItem) => netItem.DM_NetName();
+
+        /// <summary>
+        /// The system designer's own object the host's object stands for: a pin by its id (the
+        /// host's unique id name of a system design pin, as the ECO compares pins), any other object
+        /// by its full id (its owners' path and its id, which the adapters hand the host as its
+        /// unique id); null when the document has none.
+        /// </summary>
+        internal static BaseLogicalObject TryToGetLogicalObjectByEdpObject(this LogicalDocument document, IDMObject dmObject)
+        {
+            if (document == null || dmObject == null)
+            {
+                return null;
+            }
+
+            Func<BaseLogicalObject, bool> standsFor;
+            if (dmObject is INetItem netItem)
+            {
+                string pinId = netItem.DM_UniqueIdName();
+                standsFor = logicalObject => logicalObject is Pin && logicalObject.Id.ToString() == pinId;
+            }
+            else
+            {
+                string uniqueId = GetUniqueId(dmObject);
+                if (string.IsNullOrEmpty(uniqueId))
+                {
+                    return null;
+                }
+
+                standsFor = logicalObject => logicalObject.GetIdFull() == uniqueId;
+            }
+
+            BaseLogicalObject found = null;
+            document.ProcessObjectRecursive(logicalObject =>
+            {
+                if (found == null && standsFor(logicalObject))
+                {
+                    found = logicalObject;
+                }
+            });
+            return found;
+        }
+
+        private static string GetUniqueId(IDMObject dmObject) => dmObject switch
+        {
+            IDM_SystemDesignObject systemDesignObject => systemDesignObject.DM_UniqueId(),
+            IComponent component => component.DM_UniqueId(),
+            ISheetSymbol sheetSymbol => sheetSymbol.DM_UniqueId(),
+            _ => null
+        };
+
+        internal static bool IsPin(this IDMObject dmObject) => dmObject?.DM_ObjectKind() == TWorkspaceObjectId.eIdPin;
 
         /// <summary>
         /// Takes the marker of a not yet identified part off the end of the id.

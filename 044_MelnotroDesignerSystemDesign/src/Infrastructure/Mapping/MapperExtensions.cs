@@ -139,7 +139,7 @@ public static class MappingHelper
 		}
 	}
 
-	public static LineStyle GetLineStyleById(ResolutionContext context, int? source)
+	public static LineStyle GetLineStyleById(this ResolutionContext context, int? source)
 	{
 		// A missing id, missing data or unknown id each give a copy of the default style.
 		if (!source.HasValue)
@@ -156,7 +156,7 @@ public static class MappingHelper
 		return styleData.LineStyleIdToLineStyle.TryGetValue(id, out var lineStyle) ? lineStyle.Clone() : RenderingDefaults.DefaultLineStyle.Clone();
 	}
 
-	public static MelnotroHlpFill GetFillStyleById(ResolutionContext context, int? source)
+	public static MelnotroHlpFill GetFillStyleById(this ResolutionContext context, int? source)
 	{
 		if (!source.HasValue)
 			return RenderingDefaults.DefaultFillStyle.Clone();

@@ -70,25 +70,25 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Dialogs
                 .ConvertUsing<ConnectionAddressTypeConverter>();
 
             cfg.CreateMap<Component, ModuleEntryComponent>()
-                .ForMember(record => record.ComponentName, opts => opts.MapFrom(component => component.ConvertTo()))
+                .ForMember(record => record.ComponentName, opts => opts.MapFrom(component => PartDescriptionConverter.ConvertTo(component)))
                 .ForMember(record => record.MatedComponentName,
                     opts => opts.MapFrom(component =>
-                        component.Pins
+                        PartDescriptionConverter.ConvertToMated(component.Pins
                             .Where(pin => pin.GetMatedComponent() != null)
                             .Select(pin => pin.GetMatedComponent())
-                            .FirstOrDefault().ConvertToMated()))
+                            .FirstOrDefault())))
                 .ForMember(record => record.Id, opts => opts.MapFrom(component => component.Id))
                 .ForMember(record => record.ComponentType, opts => opts.MapFrom(component => ModuleEntryComponentType.Part));
             cfg.CreateMap<Pin, ModuleEntryComponent>()
-                .ForMember(record => record.ComponentName, opts => opts.MapFrom(pin => pin.ConvertTo()))
+                .ForMember(record => record.ComponentName, opts => opts.MapFrom(pin => PinDescriptionConverter.ConvertTo(pin)))
                 .ForMember(record => record.MatedComponentName,
-                    opts => opts.MapFrom(pin => pin.GetMatedPin().ConvertToMated(((ModuleEntry)pin.GetEntry()).Connection)))
+                    opts => opts.MapFrom(pin => PinDescriptionConverter.ConvertToMated(pin.GetMatedPin(), ((ModuleEntry)pin.GetEntry()).Connection)))
                 .ForMember(record => record.Id, opts => opts.MapFrom(pin => pin.Id))
                 .ForMember(record => record.ComponentType, opts => opts.MapFrom(pin => ModuleEntryComponentType.Pin));
 
             cfg.CreateMap<ModuleEntry, ModuleEntryModel>()
-                .ForMember(record => record.EntryName, opts => opts.MapFrom(entry => entry.ConvertTo()))
-                .ForMember(record => record.MatedEntryName, opts => opts.MapFrom(entry => entry.MatedEntry.ConvertToMated()))
+                .ForMember(record => record.EntryName, opts => opts.MapFrom(entry => EntryNameDescriptionConverter.ConvertTo(entry)))
+                .ForMember(record => record.MatedEntryName, opts => opts.MapFrom(entry => EntryNameDescriptionConverter.ConvertToMated(entry.MatedEntry)))
                 .ForMember(record => record.Components,
                     opts => opts.MapFrom(entry => entry.GetParts().Count() > 1 ? entry.GetParts().OfType<BaseLogicalObject>() : entry.GetPins()))
                 .AfterMap((entry, record) =>

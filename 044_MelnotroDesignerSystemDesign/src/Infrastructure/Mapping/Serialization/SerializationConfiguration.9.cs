@@ -73,8 +73,8 @@ public partial class SerializationConfiguration : MapperConfiguration
             // document. Mapping the same document twice gives two different stamps. The file
             // version comes from the document itself.
             config.CreateMap<DrawingDocument, CoreData>()
-                .ForMember(i => i.FileVersion, opts => opts.MapFrom(doc => doc.DetermineFileVersion()))
-                .ForMember(i => i.UpdatedTimestamp, opts => opts.MapFrom(doc => DateTime.UtcNow));
+                .ForMember(i => i.Version, opts => opts.MapFrom(doc => doc.DetermineFileVersion()))
+                .ForMember(i => i.Modified, opts => opts.MapFrom(doc => DateTime.UtcNow));
 
             #endregion
 
@@ -89,7 +89,7 @@ public partial class SerializationConfiguration : MapperConfiguration
                 .ForMember(i => i.Size, opts => opts.MapFrom(i => i.SheetProperties.Size))
                 .ForMember(i => i.Margin, opts => opts.MapFrom(i => i.SheetProperties.Margin))
                 .ForMember(i => i.TemplateFileName, opts => opts.MapFrom(i => i.SheetProperties.TemplateFileName))
-                .ForMember(i => i.PageSizingMode, opts => opts.MapFrom(i => i.SheetProperties.PageSizingMode))
+                .ForMember(i => i.SheetSizingMode, opts => opts.MapFrom(i => i.SheetProperties.PageSizingMode))
                 .ForMember(i => i.VerticalZoneCount, opts => opts.MapFrom(i => i.SheetProperties.VerticalZoneCount))
                 .ForMember(i => i.StandardSizeName, opts => opts.MapFrom(i => i.SheetProperties.StandardSizeName))
                 .ForMember(i => i.ShowZones, opts => opts.MapFrom(i => i.SheetProperties.ShowZones))
@@ -178,10 +178,10 @@ public partial class SerializationConfiguration : MapperConfiguration
                     opts => opts.MapFrom((res, dest, member, context)
                         => context.GetStyleId(StyleType.LineStyle, res?.LineStyle)))
                 .ForMember(i => i.ParentId, opts => opts.Condition(item => item.Parent != null))
-                .ForMember(i => i.FirstPointId,
+                .ForMember(i => i.EndItemId1,
                     opts => { opts.Condition(i => i.FirstPoint != null);
                         opts.MapFrom(i => i.FirstPoint.Id); })
-                .ForMember(i => i.SecondPointId,
+                .ForMember(i => i.EndItemId2,
                     opts => { opts.Condition(i => i.SecondPoint != null);
                         opts.MapFrom(i => i.SecondPoint.Id); });
 

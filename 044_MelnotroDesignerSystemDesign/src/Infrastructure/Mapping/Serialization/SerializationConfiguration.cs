@@ -135,8 +135,8 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
             cfg.CreateMap<PrimitiveDefaultTextData, PrimitiveDefaultText>()
                 .ForMember(m => m.FontStyle, opts => opts.Condition(i => i.FontStyle != default(FontStyleData)));
             cfg.CreateMap<PrimitiveDefaultNoteData, PrimitiveDefaultNote>()
-                .ForMember(m => m.TitleFontStyle, opts => opts.Condition(i => i.TitleFontStyle != default(FontStyle)))
-                .ForMember(m => m.ElementFontStyle, opts => opts.Condition(i => i.ElementFontStyle != default(FontStyle)))
+                .ForMember(m => m.TitleFontStyle, opts => opts.Condition(i => i.TitleFontStyle != default(FontStyleData)))
+                .ForMember(m => m.ElementFontStyle, opts => opts.Condition(i => i.ElementFontStyle != default(FontStyleData)))
                 .ForMember(m => m.Elements, opts => opts.Condition(i => i.Elements != null));
             cfg.CreateMap<PrimitiveDefaultNoteElementData, PrimitiveDefaultNoteElement>();
 

@@ -171,7 +171,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Templates
             => Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None |
                 (primitive.Bold ? Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.Bold : Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None) |
                 (primitive.Italic ? Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.Italic : Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None) |
-                (primitive.StrikeOut ? Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.Strikeout : Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None) |
+                (primitive.StrikeOut ? Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.StrikeOut : Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None) |
                 (primitive.Underline ? Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.Underline : Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontDecorationFlags.None);
 
         #endregion
