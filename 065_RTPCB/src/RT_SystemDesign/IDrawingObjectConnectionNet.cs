@@ -9,5 +9,7 @@ namespace Rt_SystemDesign
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDrawingObjectConnectionNet
     {
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetDesignator();
     }
 }

@@ -402,7 +402,7 @@ public static class GraphicConnectionHelper
         return item.ConnectionGroup.LogicalConnection;
     }
 
-    public static DrawingDocumentItem? GetNextNode(DrawingDocumentItem itemPrev, DrawingDocumentItem item)
+    public static DrawingDocumentItem? GetNextNode(this DrawingDocumentItem itemPrev, DrawingDocumentItem item)
     {
         if (item is ConnectionDocumentItem connection)
         {
@@ -1000,7 +1000,7 @@ public static class GraphicConnectionHelper
         return false;
     }
 
-    public static ConnectionDocumentItem? GetVisualConnectionOfBranchToPoint(ConnectionDocumentItem connection, ConnectionPointDocumentItem item)
+    public static ConnectionDocumentItem? GetVisualConnectionOfBranchToPoint(this ConnectionDocumentItem connection, ConnectionPointDocumentItem item)
     {
         // First throws when no child line of the branch touches the point.
         return connection.Children.OfType<ConnectionDocumentItem>().First(c => c.ConnectionPoints.Any(p => p == item));
@@ -1046,7 +1046,7 @@ public static class GraphicConnectionHelper
     /// <param name="removedBranch">Removed branch</param>
     /// <returns>ConnectionPointDocumentItem</returns>
     public static ConnectionPointDocumentItem? FindNewConnectionPointForConnectionDesignator(
-        ConnectionGroupDrawingDocumentItem group, ConnectionDocumentItem? removedBranch)
+        this ConnectionGroupDrawingDocumentItem group, ConnectionDocumentItem? removedBranch)
     {
         var segments = group.Children.OfType<ConnectionPointDocumentItem>()
             .Where(p =>
@@ -1058,7 +1058,7 @@ public static class GraphicConnectionHelper
         return segments;
     }
 
-    public static IReadOnlyList<ModuleEntry> GetRemainEntries(ConnectionDocumentItem branch)
+    public static IReadOnlyList<ModuleEntry> GetRemainEntries(this ConnectionDocumentItem branch)
     {
         var entryIsBranch = branch.ConnectionPoints.Select(c => c.PinItem).OfType<ModuleEntryDocumentItem>().Select(c => c.LogicalObject).ToArray();
         // The group's entries not pinned at the ends of this branch, i.e. those that stay after

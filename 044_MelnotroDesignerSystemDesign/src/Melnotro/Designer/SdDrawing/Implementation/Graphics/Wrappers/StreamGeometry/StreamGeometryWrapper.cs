@@ -82,9 +82,9 @@ public abstract class StreamGeometryWrapper
 
     public abstract void LineTo(Point point, bool isStroked, bool isSmoothJoin);
 
-    public abstract void ArcTo(Point point, double radius, bool isLargeArc, SweepDirection sweepDirection, bool isSmoothJoin);
+    public abstract void ArcTo(Point point, double radius, bool isLargeArc, SweepDirection sweepDirection, bool isSmoothJoin = false);
 
-    public abstract void AddEllipse(Point center, Size radius, bool isFilled);
+    public abstract void AddEllipse(Point center, Size radius, bool isFilled = false);
 
-    public abstract void Draw(LineStyle lineStyle, FillStyle fillStyle);
+    public abstract void Draw(LineStyle lineStyle, FillStyle fillStyle = null);
 }
