@@ -1044,7 +1044,7 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 			return;
 
 		string kind = document.GetKind();
-		if (StringHelper.SameText(DocumentKind.SdDoc, kind))
+		if (StringHelper.SameText(RT_Workspace.Consts.cDocKind_SD, kind))
 		{
 			RT_Workspace.IProject project = EdpHelper.GetProject(document);
 			if (project == null) return;
@@ -1052,19 +1052,19 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 			string projectKind = EdpObjectHelper.GetDocumentKind(project);
 			// Only projects of the system-design kind are saved. An SdDoc inside another kind of
 			// project leaves that project untouched.
-			if (StringHelper.SameText(ProjectKind.SystemDesign, projectKind))
+			if (StringHelper.SameText(RT_Workspace.Consts.cDocKind_SystemDesign, projectKind))
 			{
 				EdpHelper.Save(project);
 			}
 		}
-		else if (StringHelper.SameText(ProjectKind.SystemDesign, kind))
+		else if (StringHelper.SameText(RT_Workspace.Consts.cDocKind_SystemDesign, kind))
 		{
 			string path = document.GetFileName();
 			RT_Workspace.IProject project = EdpHelper.Workspace.DM_GetProjectFromPath(path);
 			if (project == null) return;
 
 			foreach (RT_Workspace.IDocument projectDocument in
-			         EdpObjectHelper.LogicalDocuments(project, DocumentKind.SdDoc).ToArray())
+			         EdpObjectHelper.LogicalDocuments(project, RT_Workspace.Consts.cDocKind_SD).ToArray())
 			{
 				string projectDocumentPath = PathHelper.GetDirectoryName(projectDocument.DM_FullPath());
 				// Documents whose full path yields no directory are skipped.

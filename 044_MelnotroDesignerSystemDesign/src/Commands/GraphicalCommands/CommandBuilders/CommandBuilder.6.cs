@@ -59,7 +59,7 @@ public partial class CommandBuilder
         // Pins already on the target are included so the designator reflects the whole merged
         // entry, not only the moved pins.
         var allPins = pins.Concat(toEntry.GetPins()).ToArray();
-        var components = allPins.Select(pin => pin.Owner).Distinct().ToArray();
+        var components = allPins.Select(pin => pin.Component).Distinct().ToArray();
 
         // Pins from more than one component name the entry by all component designators; a single
         // component gets pin numbers appended unless all its pins are present.

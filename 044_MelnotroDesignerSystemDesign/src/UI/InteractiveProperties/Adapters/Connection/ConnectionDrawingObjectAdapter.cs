@@ -191,7 +191,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 
         public ILinkedPropertySource GetDesignator()
         {
-            var linkedPropertySource = GetLinkedPropertySource<LogicalConnection>(designatorProperty);
+            var linkedPropertySource = (LinkedPropertySourceAdapter<ConnectionGroupDrawingDocumentItem, LogicalConnection>)GetLinkedPropertySource<LogicalConnection>(designatorProperty);
             linkedPropertySource.CustomSource = Model.LogicalConnection;
             // Edits to the designator are written to the logical connection's Designator, not to
             // the linked property item.
