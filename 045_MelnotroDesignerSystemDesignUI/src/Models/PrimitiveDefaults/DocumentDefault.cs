@@ -24,5 +24,8 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults
         public PrimitiveDefaultText Text { get; set; } = new PrimitiveDefaultText();
         public PrimitiveDefaultPicture Picture { get; set; } = new PrimitiveDefaultPicture();
         public PrimitiveDefaultNote Note { get; set; } = new PrimitiveDefaultNote();
+
+        /// <summary>Whether the defaults are kept for later sessions (the options page's permanent switch).</summary>
+        public bool IsPermanent { get; set; }
     }
 }

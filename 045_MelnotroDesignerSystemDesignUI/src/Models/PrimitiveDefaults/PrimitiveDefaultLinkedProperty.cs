@@ -12,9 +12,15 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.PrimitiveDefaults
 
         public bool IsVisible { get; set; }
 
+        /// <summary>Whether the text shows the property's name before its value.</summary>
+        public bool ShowPropertyName { get; set; }
+
+        /// <summary>Whether the value follows the item (locked) rather than being edited on its own.</summary>
+        public bool LockPropertyValue { get; set; }
+
         public PrimitiveDefaultLinkedProperty Clone()
         {
-            return new PrimitiveDefaultLinkedProperty { Pattern = Pattern, FontStyle = FontStyle?.Clone(), IsVisible = IsVisible };
+            return new PrimitiveDefaultLinkedProperty { Pattern = Pattern, FontStyle = FontStyle?.Clone(), IsVisible = IsVisible, ShowPropertyName = ShowPropertyName, LockPropertyValue = LockPropertyValue };
         }
     }
 }
