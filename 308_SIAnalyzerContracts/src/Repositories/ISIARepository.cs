@@ -278,7 +278,7 @@ public interface ISIARepository : IDisposable
     /// Item2 - User ODB SimSpecification
     /// Item3 - SyncType
     /// </param>
-    void SynchronizeUserSpecifications(IReadOnlyList<(ISimSpecificationDataModel, ISimSpecificationDataModel, SpecificationSyncType)> syncList);
+    void SynchronizeUserSpecifications(IReadOnlyList<(ISimSpecificationDataModel PreviousSpecification, ISimSpecificationDataModel UpdatedSpecification, SpecificationSyncType SynchronizationType)> syncList);
 
     /// <summary>
     /// Checks whether the SimSpecification requires synchronization.
@@ -421,7 +421,7 @@ public interface ISIARepository : IDisposable
     /// <summary>
     /// Launches the interactive probe creation on heat map.
     /// </summary>
-    Task<(IProbe proble, INetConstraintsWrapperDataModel model)> AddProbeOnHeatmap();
+    Task<(IProbe probe, INetConstraintsWrapperDataModel netWrapper)> AddProbeOnHeatmap();
 
     /// <summary>
     /// Displays the probe on the PCB.

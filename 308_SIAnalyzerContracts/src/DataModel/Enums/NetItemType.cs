@@ -1,15 +1,14 @@
 namespace SIAnalyzer.Contracts.DataModel.Enums;
 
 /// <summary>
-/// The kind of a net's item or of a transmission-line element made of items: a track, an arc, a via,
-/// a pad, a run of lines, the transition between them.
+/// The kind of a net's item (a transmission-line element is of its first item's kind): a track, an
+/// arc, a via, a pad, or the pad a net starts from.
 /// </summary>
 public enum NetItemType
 {
-    Track,
+    NetLineItem,
     Arc,
-    Via,
-    Pad,
-    Line,
-    ExtendedTransition
+    NetViaItem,
+    NetPadItem,
+    NetStartingPadItem
 }

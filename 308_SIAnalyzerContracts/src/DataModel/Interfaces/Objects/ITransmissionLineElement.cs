@@ -8,8 +8,6 @@ public interface ITransmissionLineElement
 {
     string NetId { get; }
 
-    INetItemDataModel[] NetItems { get; }
-
     bool HasResults { get; }
 
     string Name { get; }

@@ -12,25 +12,6 @@ public interface IImpedanceResult
 }
 
 /// <summary>
-/// The delay (s) of a net's item: from the start of the net to the item's start and end, and the
-/// item's own.
-/// </summary>
-public readonly struct NetItemDelayResult
-{
-    public NetItemDelayResult(double startDelay, double endDelay)
-    {
-        StartDelay = startDelay;
-        EndDelay = endDelay;
-    }
-
-    public double StartDelay { get; }
-
-    public double EndDelay { get; }
-
-    public double OwnDelay => EndDelay - StartDelay;
-}
-
-/// <summary>
 /// An impedance outside the specification's boundaries: above the upper (or below the lower).
 /// </summary>
 public readonly struct ImpedanceViolation
@@ -59,17 +40,13 @@ public interface IProcessedResult
 
     double MaxCrosstalk { get; }
 
-    ILossesResult InsertionLossesResult { get; }
-
-    ILossesResult ReturnLossesResult { get; }
-
     IEnumerable<ILossesResult> InsertionLossesResults { get; }
 
     IEnumerable<ILossesResult> ReturnLossesResults { get; }
 
-    (double minImpedance, double maxImpedance)? GetImpedanceForNetItem(INetItemDataModel netItem);
+    (double Min, double Max)? GetImpedanceForNetItem(INetItemDataModel netItem);
 
-    (double minImpedance, double maxImpedance)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem);
+    (double Min, double Max)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem);
 
     NetItemDelayResult? GetDelayForNetItem(INetItemDataModel netItem);
 }

@@ -13,8 +13,6 @@ public interface IResultSectionKey
 
     Guid SimResultId { get; }
 
-    void CheckSimResultId(ISimulationResult simResult);
-
     bool IsLinear();
 
     bool IsPin();

@@ -1,0 +1,29 @@
+using System.Globalization;
+using SIAnalyzer.Contracts.DataModel.Enums;
+using SIAnalyzer.Contracts.DataModel.HeatMap;
+using SIAnalyzer.Contracts.Properties;
+
+namespace SIAnalyzer.Contracts.Helpers;
+
+/// <summary>
+/// The texts of a probe's description: its kind, its heat map's kind and its value in that heat
+/// map's unit (impedance in ohms, delay in picoseconds from seconds, resistance in ohms).
+/// </summary>
+public static class StringHelper
+{
+    public static string ProbeTypeToString(ProbeType probeType) =>
+        probeType == ProbeType.SingleProbe ? Resources.EpScanPanelForm_Single : Resources.EpScanPanelForm_Diff;
+
+    public static string HeatMapTypeToString(HeatMapType heatMapType) => heatMapType switch
+    {
+        HeatMapType.Impedance => Resources.SIAnalyzer_Impedance,
+        HeatMapType.Delay => Resources.SIAnalyzer_Delay,
+        _ => heatMapType.ToString()
+    };
+
+    public static string HeatMapValueToString(double value, HeatMapType heatMapType) => heatMapType switch
+    {
+        HeatMapType.Delay => (value * 1e12).ToString("0", CultureInfo.InvariantCulture) + "ps",
+        _ => value.ToString("0.00", CultureInfo.InvariantCulture) + "Ohm"
+    };
+}
