@@ -5,7 +5,6 @@ using SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 using SIAnalyzer.Contracts.Repositories;
 using SIAnalyzer.UI.Enums;
-using SIAnalyzer.UI.Properties;
 
 namespace SIAnalyzer.UI.ViewModels;
 
@@ -123,7 +122,7 @@ public class EpScanPanelClassItemViewModel : IEpScanPanelItemViewModel
 /// the general settings (violations, probes, screenshots) and the heat map's settings; a change of
 /// the heat map's range shows the heat map of the selected item on the board.
 /// </summary>
-public class NormalEpScanPanelViewModel : NotifyPropertyChangedBase
+public class NormalEpScanPanelViewModel : NotifyPropertyChangedBase, IDisposable
 {
     private readonly ISIARepository repository;
     private IEpScanPanelItemViewModel selectedItem;
@@ -133,7 +132,7 @@ public class NormalEpScanPanelViewModel : NotifyPropertyChangedBase
         this.repository = repository;
         GeneralSettings = new EpScanPanelGeneralSettingsViewModel(repository, new SimpleCommand(Analyze, () => !repository.Document.IsReadOnly));
         HeatmapSettings = new EpScanHeatmapSettingsViewModel(this);
-        HeatmapSettings.OnUpdateHeatmapSettings += (_, _) => ShowHeatmap(false);
+        HeatmapSettings.OnUpdateHeatmapSettings += OnUpdateHeatmapSettings;
     }
 
     public ObservableCollectionEx<IEpScanPanelItemViewModel> Items { get; } = new ObservableCollectionEx<IEpScanPanelItemViewModel>();
@@ -175,6 +174,19 @@ public class NormalEpScanPanelViewModel : NotifyPropertyChangedBase
         Items.ReplaceAll(item == null ? Enumerable.Empty<IEpScanPanelItemViewModel>() : new[] { item });
         SelectedItem = item;
     }
+
+    /// <summary>
+    /// Closes the panel's data: the heat map is cleared from the board and the tree emptied.
+    /// </summary>
+    public void Dispose()
+    {
+        HeatmapSettings.OnUpdateHeatmapSettings -= OnUpdateHeatmapSettings;
+        Items.Clear();
+        selectedItem = null;
+        repository.ClearHeatMap();
+    }
+
+    private void OnUpdateHeatmapSettings(object sender, EventArgs e) => ShowHeatmap(false);
 
     private void ShowHeatmap(bool zoom)
     {

@@ -15,7 +15,7 @@ namespace SIAnalyzer.UI.ViewModels
     {
         public NetItemViewModel Create(INetItemDataModel model, IMessenger messenger, INetConstraintsWrapperDataModel parentModel)
         {
-            if (model.ItemType == NetItemType.Via)
+            if (model.ItemType == NetItemType.NetViaItem)
             {
                 return new NetVerticalItemViewModel((INetViaItemDataModel)model, messenger, parentModel);
             }

@@ -15,7 +15,7 @@ namespace SIAnalyzer.UI.ViewModels
          INetConstraintsWrapperDataModel? parentModel,
          ISIARepository                   repository)
       {
-         if (model.ItemType == NetItemType.Via)
+         if (model.ItemType == NetItemType.NetViaItem)
          {
             return new TransmissionLineViaItemViewModel(model, parentModel, repository);
          }

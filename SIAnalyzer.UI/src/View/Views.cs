@@ -90,3 +90,12 @@ public class LossesChartView : ChartViewBase
 public class TdrChartView : ChartViewBase
 {
 }
+
+/// <summary>The scan panel on the board, bound to its view model.</summary>
+public class EpScanPanelView : UserControl
+{
+    public EpScanPanelView(SIAnalyzer.UI.ViewModels.NormalEpScanPanelViewModel viewModel)
+    {
+        DataContext = viewModel;
+    }
+}

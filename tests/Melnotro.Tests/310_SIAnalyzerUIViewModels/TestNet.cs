@@ -83,23 +83,20 @@ namespace Melnotro.Tests.SIAnalyzerUIViewModels
         public double MaxDelaySec => 0;
         public IReadOnlyList<INetItemDataModel> NetItemsTransmissionLineWithCalculatedResult => throw new NotSupportedException();
         public double MaxCrosstalk => throw new NotSupportedException();
-        public ILossesResult InsertionLossesResult => throw new NotSupportedException();
-        public ILossesResult ReturnLossesResult => throw new NotSupportedException();
         public IEnumerable<ILossesResult> InsertionLossesResults => throw new NotSupportedException();
         public IEnumerable<ILossesResult> ReturnLossesResults => throw new NotSupportedException();
-        public (double minImpedance, double maxImpedance)? GetImpedanceForNetItem(INetItemDataModel netItem) => throw new NotSupportedException();
-        public (double minImpedance, double maxImpedance)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem) => throw new NotSupportedException();
+        public (double Min, double Max)? GetImpedanceForNetItem(INetItemDataModel netItem) => throw new NotSupportedException();
+        public (double Min, double Max)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem) => throw new NotSupportedException();
         public NetItemDelayResult? GetDelayForNetItem(INetItemDataModel netItem) => throw new NotSupportedException();
     }
 
     internal sealed class TestElement : ITransmissionLineElement
     {
         public string NetId => "N1";
-        public INetItemDataModel[] NetItems => new INetItemDataModel[0];
         public bool HasResults { get; set; }
         public string Name => "T1";
         public string LayerName => "Top Layer";
         public int LayerIndex => 1;
-        public NetItemType ItemType => NetItemType.Line;
+        public NetItemType ItemType => NetItemType.NetLineItem;
     }
 }
