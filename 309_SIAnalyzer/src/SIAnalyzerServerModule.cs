@@ -584,7 +584,7 @@ public class SIAnalyzerServerModule : ServerModule
         Client.HandleException(e.ExceptionObject.ToString());
     }
 
-    protected override void DestroyDocumentImpl(IServerDocument argDocument)
+    public override void DestroyDocumentImpl(IServerDocument argDocument)
     {
         // An analysis document may have Dispose called twice here, once directly and once through
         // IDisposable, so its Dispose must tolerate repeated calls.

@@ -19,7 +19,7 @@ namespace SIAnalyzer.DxpIntegration
 
         [DispId(1664)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public void HandleResult(object argResult)
+        public void HandleResult(IEDM_AsyncResult argResult)
         {
             OnRecieveResult?.Invoke(this, new AsyncCallbackEventArgs {Source = Source, Result = argResult});
         }

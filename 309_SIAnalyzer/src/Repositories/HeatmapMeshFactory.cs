@@ -20,7 +20,7 @@ namespace SIAnalyzer.Repositories
         private const string ColorLegendFontName = "Arial";
         private const int ColorLegendRectsCount = 50;
 
-        public PCB.IPCB_MeshObject CreateOneColorMeshObject(string meshName, List<IntPoint> points, double offsetFactor, string layerName, uint color)
+        public RT_PCB.IPCB_MeshObject CreateOneColorMeshObject(string meshName, List<IntPoint> points, double offsetFactor, string layerName, uint color)
         {
             var offsetPolygons = OffsetLineToPolygon(points, offsetFactor);
             var trianglePolygons = new List<IList<Vec3>>();
@@ -34,7 +34,7 @@ namespace SIAnalyzer.Repositories
             return CreateMeshObject(meshName, layerName, v => color, trianglePolygons);
         }
 
-        public PCB.IPCB_MeshObject CreateMultiColorMeshObject(string meshName, List<IntPoint> points, double offsetFactor, string layerName, Func<Vec3, uint> getColor)
+        public RT_PCB.IPCB_MeshObject CreateMultiColorMeshObject(string meshName, List<IntPoint> points, double offsetFactor, string layerName, Func<Vec3, uint> getColor)
         {
             var offsetPolygons = OffsetLineToPolygon(points, offsetFactor);
             var trianglePolygons = new List<IList<Vec3>>();
@@ -187,15 +187,15 @@ namespace SIAnalyzer.Repositories
             return jsonString;
         }
 
-        private PCB.IPCB_MeshObject CreateMeshObject(string name, string layerName, Func<Vec3, uint> getColorForVertex, List<IList<Vec3>> polygons)
+        private RT_PCB.IPCB_MeshObject CreateMeshObject(string name, string layerName, Func<Vec3, uint> getColorForVertex, List<IList<Vec3>> polygons)
         {
             // Создаем меш-объект
-            PCB.IPCB_MeshObject meshObject = new SIAnalyzer.DataModel.HeatMap.MeshObject();
+            RT_PCB.IPCB_MeshObject meshObject = new SIAnalyzer.DataModel.HeatMap.MeshObject();
 
             var meshItemList = meshObject.GetMeshItems();
 
             // Создаем объект для хранения всех вершин
-            PCB.IPCB_MeshItem meshItem = new SIAnalyzer.DataModel.HeatMap.MeshItem();
+            RT_PCB.IPCB_MeshItem meshItem = new SIAnalyzer.DataModel.HeatMap.MeshItem();
             meshItem.SetName(name);
             meshItem.SetLayerName(layerName);
 

@@ -21,7 +21,7 @@ using SIAnalyzer.DataModel.Objects.NetItemIds;
 using SIAnalyzer.DataModel.SimulationResultsProcessing;
 using static SIAnalyzer.Contracts.PcbAdapter.Enums.Units;
 using SIADocument = SIAnalyzer.DataModel.Objects.SIADocument;
-using TObjectId = PCB.TObjectId;
+using TObjectId = RT_PCB.TObjectId;
 
 namespace SIAnalyzer.Repositories
 {
@@ -34,17 +34,17 @@ namespace SIAnalyzer.Repositories
         /// </summary>
         private IReadOnlyList<NetworkClassDataModel> LoadNetworkClasses(bool isNewDocument)
         {
-            List<(PCB.IPCB_ObjectClass2 PcbClassObject, NetworkClassDataModel Model)> objectClassMap = [];
+            List<(RT_PCB.IPCB_ObjectClass2 PcbClassObject, NetworkClassDataModel Model)> objectClassMap = [];
 
-            PCB.IPCB_BoardIterator classIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            RT_PCB.IPCB_BoardIterator classIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
                 classIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eClassObject));
                 classIter.AddFilter_AllLayers();
 
-                for (PCB.IPCB_Primitive prim = classIter.FirstPCBObject(); prim != null; prim = classIter.NextPCBObject())
+                for (RT_PCB.IPCB_Primitive prim = classIter.FirstPCBObject(); prim != null; prim = classIter.NextPCBObject())
                 {
-                    if (prim is PCB.IPCB_ObjectClass2 classObject)
+                    if (prim is RT_PCB.IPCB_ObjectClass2 classObject)
                     {
                         PCB.TClassMemberKind classType = classObject.GetState_MemberKind();
                         switch (classType)
@@ -78,7 +78,7 @@ namespace SIAnalyzer.Repositories
             finally
             {
                 // The iterator is destroyed even if reading a class throws.
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref classIter);
+                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref classIter);
             }
 
             // Must run after all classes are collected, since every net is tested against every
@@ -92,21 +92,21 @@ namespace SIAnalyzer.Repositories
         /// Runs three passes that share netModels: single nets first, then differential pairs, then
         /// pin pairs. The pin-pair pass depends on the ids registered by the first two.
         /// </summary>
-        private void CombineWithNets(List<(PCB.IPCB_ObjectClass2, NetworkClassDataModel)> objectClassMap)
+        private void CombineWithNets(List<(RT_PCB.IPCB_ObjectClass2, NetworkClassDataModel)> objectClassMap)
         {
             Dictionary<string, NetDataModel> netModels = [];
 
-            PCB.IPCB_BoardIterator netIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            RT_PCB.IPCB_BoardIterator netIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
                 netIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eNetObject));
                 netIter.AddFilter_AllLayers();
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(netIter, PCB.TIterationMethod.eProcessAll);
+                RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(netIter, PCB.TIterationMethod.eProcessAll);
                 
-                PCB.IPCB_Primitive prim = netIter.FirstPCBObject();
+                RT_PCB.IPCB_Primitive prim = netIter.FirstPCBObject();
                 while (prim != null)
                 {
-                    if (prim is PCB.IPCB_Net net)
+                    if (prim is RT_PCB.IPCB_Net net)
                     {
                         NetDataModel netModel = null;
                         foreach (var (classObject, classModel) in objectClassMap)
@@ -133,24 +133,24 @@ namespace SIAnalyzer.Repositories
             }
             finally
             {
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref netIter);
+                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref netIter);
             }
 
             {
-                PCB.IPCB_BoardIterator diffIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+                RT_PCB.IPCB_BoardIterator diffIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
                 try
                 {
                     diffIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eDifferentialPairObject));
                     diffIter.AddFilter_AllLayers();
-                    PCB.IPCB_BoardIteratorHelper.AddFilter_Method(diffIter, PCB.TIterationMethod.eProcessAll);
+                    RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(diffIter, PCB.TIterationMethod.eProcessAll);
 
-                    PCB.IPCB_Primitive prim = diffIter.FirstPCBObject();
+                    RT_PCB.IPCB_Primitive prim = diffIter.FirstPCBObject();
                     while (prim != null)
                     {
-                        if (prim is PCB.IPCB_DifferentialPair diffPair)
+                        if (prim is RT_PCB.IPCB_DifferentialPair diffPair)
                         {
-                            PCB.IPCB_Net net1 = diffPair.GetState_PositiveNet();
-                            PCB.IPCB_Net net2 = diffPair.GetState_NegativeNet();
+                            RT_PCB.IPCB_Net net1 = diffPair.GetState_PositiveNet();
+                            RT_PCB.IPCB_Net net2 = diffPair.GetState_NegativeNet();
                             // Pairs missing either net are ignored and get no model.
                             if (net1 != null && net2 != null)
                             {
@@ -180,7 +180,7 @@ namespace SIAnalyzer.Repositories
                 }
                 finally
                 {
-                    PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref diffIter);
+                    RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref diffIter);
                 }
 
                 var pinPairsManager = board.GetState_PinPairsManager();
@@ -192,7 +192,7 @@ namespace SIAnalyzer.Repositories
 
                 for (int i = 0; i < pinPairsManager.GetState_PinPairsCount(); i++)
                 {
-                    PCB.IPCB_PinPair pinPairObj = pinPairsManager.GetState_PinPairs(i);
+                    RT_PCB.IPCB_PinPair pinPairObj = pinPairsManager.GetState_PinPairs(i);
 
                     // A pin pair without primitives has no net to look up, so it is skipped.
                     if (pinPairObj.GetState_PrimitivesCount() == 0) continue;
@@ -272,13 +272,13 @@ namespace SIAnalyzer.Repositories
             }
         }
 
-        private void CreateNetConstraintsWrapperDataModel(INetCommonDataModel netModel, (PCB.IPCB_ObjectClass2 PcbClassObject, NetworkClassDataModel Model) mapObject)
+        private void CreateNetConstraintsWrapperDataModel(INetCommonDataModel netModel, (RT_PCB.IPCB_ObjectClass2 PcbClassObject, NetworkClassDataModel Model) mapObject)
         {
             var netConstraintsWrapper = new NetConstraintsWrapperDataModel(netModel, mapObject.Model, specificationsProvider);
             mapObject.Model.AddNetElement(netConstraintsWrapper);
         }
 
-        private NetDataModel CreateNetDataModel(PCB.IPCB_Net net)
+        private NetDataModel CreateNetDataModel(RT_PCB.IPCB_Net net)
         {
             string id = net.GetState_Identifier();
             string name = net.GetState_Name();
@@ -290,7 +290,7 @@ namespace SIAnalyzer.Repositories
         /// Returns the positive net model; the negative one is reachable only through its
         /// DiffPairNet and is marked as the negative line.
         /// </summary>
-        private NetDataModel CreateDiffPairNetDataModel(PCB.IPCB_Net positive, PCB.IPCB_Net negative)
+        private NetDataModel CreateDiffPairNetDataModel(RT_PCB.IPCB_Net positive, RT_PCB.IPCB_Net negative)
         {
             string idPositive = positive.GetState_Identifier();
             string idNegative = negative.GetState_Identifier();
@@ -330,14 +330,14 @@ namespace SIAnalyzer.Repositories
         /// <summary>
         /// Throws for any primitive that is not an arc, track, pad or via.
         /// </summary>
-        private ValueType GetNetItemId(PCB.IPCB_Primitive primitive)
+        private ValueType GetNetItemId(RT_PCB.IPCB_Primitive primitive)
         {
             return primitive.GetState_ObjectID() switch
             {
-                TObjectId.eArcObject => new ArcId((PCB.IPCB_Arc)primitive),
-                TObjectId.eTrackObject => new TrackId((PCB.IPCB_Track)primitive),
-                TObjectId.ePadObject => new PadId((PCB.IPCB_Pad)primitive),
-                TObjectId.eViaObject => new ViaId((PCB.IPCB_Via)primitive),
+                TObjectId.eArcObject => new ArcId((RT_PCB.IPCB_Arc)primitive),
+                TObjectId.eTrackObject => new TrackId((RT_PCB.IPCB_Track)primitive),
+                TObjectId.ePadObject => new PadId((RT_PCB.IPCB_Pad)primitive),
+                TObjectId.eViaObject => new ViaId((RT_PCB.IPCB_Via)primitive),
                 _ => throw new InvalidOperationException(),
             };
         }
@@ -355,33 +355,33 @@ namespace SIAnalyzer.Repositories
                 return;
             }
 
-            PCB.IPCB_Primitive item = null;
+            RT_PCB.IPCB_Primitive item = null;
             switch (netItem.ItemType)
             {
-                case NetItemType.Track:
+                case NetItemType.NetLineItem:
                     if (netItem is NetTrackItemDataModel lineItem)
                     {
                         item = net.GetGroupObjects(p => p.GetState_Net() != null, TObjectId.eTrackObject)
-                            .Cast<PCB.IPCB_Track>()
+                            .Cast<RT_PCB.IPCB_Track>()
                             .FirstOrDefault(t => lineItem.TrackId.Equals(new TrackId(t)));
                     }
                     else if (netItem is NetArcItemDataModel arcItem)
                     {
                         item = net.GetGroupObjects(p => p.GetState_Net() != null, TObjectId.eArcObject)
-                            .Cast<PCB.IPCB_Arc>()
+                            .Cast<RT_PCB.IPCB_Arc>()
                             .FirstOrDefault(a => arcItem.ArcId.Equals(new ArcId(a)));
                     }
                     break;
-                case NetItemType.Via:
+                case NetItemType.NetViaItem:
                     item = net.GetGroupObjects(p => p.GetState_Net() != null, TObjectId.eViaObject)
-                        .Cast<PCB.IPCB_Via>()
+                        .Cast<RT_PCB.IPCB_Via>()
                         .FirstOrDefault(
                             v => ((NetViaItemDataModel)netItem).ViaId.Equals(new ViaId(v)));
                     break;
-                case NetItemType.SmdPad:
-                case NetItemType.ThtPad:
+                case NetItemType.NetPadItem:
+                case NetItemType.NetStartingPadItem:
                     item = net.GetGroupObjects(p => p.GetState_Net() != null, TObjectId.ePadObject)
-                        .Cast<PCB.IPCB_Pad>()
+                        .Cast<RT_PCB.IPCB_Pad>()
                         .FirstOrDefault(pad => ((NetPadItemDataModel)netItem).PadId.Equals(new PadId(pad)));
                     break;
             }
@@ -438,7 +438,7 @@ namespace SIAnalyzer.Repositories
             {
                 switch (netConstraintsWrapper.ElementType)
                 {
-                    case NetElementType.Full:
+                    case NetElementType.Net:
                         addNetToHighlightObjectList(netConstraintsWrapper.Id);
                         if (netConstraintsWrapper.IsDifferentialPair)
                         {
@@ -457,7 +457,7 @@ namespace SIAnalyzer.Repositories
 
             void addPinPairToHighlightObjectList(string pinPairName)
             {
-                PCB.IPCB_PinPair pinPair = GetPinPair(pinPairName);
+                RT_PCB.IPCB_PinPair pinPair = GetPinPair(pinPairName);
                 if (pinPair == null)
                 {
                     return;
@@ -500,7 +500,7 @@ namespace SIAnalyzer.Repositories
             {
                 switch (netConstraintsWrapper.ElementType)
                 {
-                    case NetElementType.Full:
+                    case NetElementType.Net:
                         netNetConstraintsWrapper.Add(netConstraintsWrapper);
                         break;
                     case NetElementType.XSignal:
@@ -539,13 +539,13 @@ namespace SIAnalyzer.Repositories
             {
                 return false;
             }
-            PCB.IPCB_PinPair pinPair = GetPinPair(signalInternal.Name);
+            RT_PCB.IPCB_PinPair pinPair = GetPinPair(signalInternal.Name);
             signalInternal.LoadXSignalData(GetXSignalData(pinPair, DocumentInternal.NetsDictionary));
 
             if (signalInternal.IsDifferentialPair)
             {
                 var diffPair = (XSignalDataModel)signalInternal.DiffPairNet;
-                PCB.IPCB_PinPair pinPairNegative = GetPinPair(diffPair.Name);
+                RT_PCB.IPCB_PinPair pinPairNegative = GetPinPair(diffPair.Name);
                 diffPair.LoadXSignalData(GetXSignalData(pinPairNegative, DocumentInternal.NegativeNetsDictionary));
             }
 

@@ -198,7 +198,7 @@ public partial class SIARepository : ISIARepository, IDisposable
         {
             var pad = netInternal.PadsDictionary[new PadId(iPcbPad)];
             // Pads of type Pad are treated as starting points and all other pads as endpoints.
-            if (pad.ItemType == NetItemType.Pad)
+            if (pad.ItemType == NetItemType.NetStartingPadItem)
                 startingPads.Add((pad, iPcbPad));
             else
                 pads.Add((pad, iPcbPad));

@@ -21,7 +21,7 @@ namespace SIAnalyzer.Repositories
     using IDrawingPrimitive = SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed.IDrawingPrimitive;
 
     /// <summary>
-    ///     Provides access to <see cref="PCB.IPCB_Board" />.
+    ///     Provides access to <see cref="RT_PCB.IPCB_Board" />.
     /// </summary>
     public partial class SIARepository : SIAnalyzer.Contracts.Repositories.ISIARepository, IDisposable
     {
@@ -29,9 +29,9 @@ namespace SIAnalyzer.Repositories
         /// Yields the net items along the shortest connectivity path between the two primitives in
         /// path order; yields nothing when no path is found.
         /// </summary>
-        internal IEnumerable<INetItemDataModel> GetTransmissionLineBetween(PCB.IPCB_ConnectivityGraph connectivityGraph, PCB.IPCB_Primitive startingPrim, PCB.IPCB_Primitive endingPrim, NetDataModel netInternal)
+        internal IEnumerable<INetItemDataModel> GetTransmissionLineBetween(RT_PCB.IPCB_ConnectivityGraph connectivityGraph, RT_PCB.IPCB_Primitive startingPrim, RT_PCB.IPCB_Primitive endingPrim, NetDataModel netInternal)
         {
-            var primList = PCB.IPCB_ConnectivityGraphHelper.FindShortestPath(connectivityGraph, startingPrim, endingPrim);
+            var primList = RT_PCB.IPCB_ConnectivityGraphHelper.FindShortestPath(connectivityGraph, startingPrim, endingPrim);
             if (primList == null)
             {
                 yield break;
@@ -39,28 +39,28 @@ namespace SIAnalyzer.Repositories
 
             for (var i = 0; i < primList.GetCount(); ++i)
             {
-                var prim = PCB.IPCB_PrimitiveListHelper.Get(primList, i);
-                switch (PCB.IPCB_PrimitiveHelper.GetState_ObjectID(prim))
+                var prim = RT_PCB.IPCB_PrimitiveListHelper.Get(primList, i);
+                switch (RT_PCB.IPCB_PrimitiveHelper.GetState_ObjectID(prim))
                 {
-                    case PCB.TObjectId.ePadObject:
-                        var pad = (PCB.IPCB_Pad)prim;
+                    case RT_PCB.TObjectId.ePadObject:
+                        var pad = (RT_PCB.IPCB_Pad)prim;
                         // Dictionary indexing throws KeyNotFoundException if the path contains a
                         // pad, via, track or arc that the net data model does not hold.
                         var netPad = netInternal.PadsDictionary[new PadId(pad)];
                         yield return netPad;
                         break;
-                    case PCB.TObjectId.eViaObject:
-                        var via = (PCB.IPCB_Via)prim;
+                    case RT_PCB.TObjectId.eViaObject:
+                        var via = (RT_PCB.IPCB_Via)prim;
                         var netVia = netInternal.ViasDictionary[new ViaId(via)];
                         yield return netVia;
                         break;
-                    case PCB.TObjectId.eTrackObject:
-                        var track = (PCB.IPCB_Track)prim;
+                    case RT_PCB.TObjectId.eTrackObject:
+                        var track = (RT_PCB.IPCB_Track)prim;
                         var netLine = netInternal.TracksDictionary[new TrackId(track)];
                         yield return netLine;
                         break;
-                    case PCB.TObjectId.eArcObject:
-                        var arc = (PCB.IPCB_Arc)prim;
+                    case RT_PCB.TObjectId.eArcObject:
+                        var arc = (RT_PCB.IPCB_Arc)prim;
                         var netArc = netInternal.ArcsDictionary[new ArcId(arc)];
                         yield return netArc;
                         // Other primitive kinds on the path, such as fills or regions, are skipped
@@ -74,13 +74,13 @@ namespace SIAnalyzer.Repositories
         /// Returns the first pin pair whose name matches exactly (case-sensitive), or null if none
         /// matches.
         /// </summary>
-        private PCB.IPCB_PinPair GetPinPair(string signalName)
+        private RT_PCB.IPCB_PinPair GetPinPair(string signalName)
         {
-            var pairsManager = PCB.IPCB_BoardHelper.GetState_PinPairsManager(board);
+            var pairsManager = RT_PCB.IPCB_BoardHelper.GetState_PinPairsManager(board);
 
             for (var i = 0; i < pairsManager.GetState_PinPairsCount(); i++)
             {
-                var pair = PCB.IPCB_PinPairsManagerHelper.GetState_PinPairs(pairsManager, i);
+                var pair = RT_PCB.IPCB_PinPairsManagerHelper.GetState_PinPairs(pairsManager, i);
                 if (pair.GetState_Name() == signalName)
                 {
                     return pair;
@@ -94,32 +94,32 @@ namespace SIAnalyzer.Repositories
         /// <param name="netId">Name of the net to find. E.g. "+3.3V"</param>
         /// <returns>The found net</returns>
         /// <seealso cref="GetNet"/>
-        public PCB.IPCB_Net GetNet(string netId) {
-            var iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+        public RT_PCB.IPCB_Net GetNet(string netId) {
+            var iterator = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
-                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(PCB.TObjectId.eNetObject));
+                RT_PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
                 iterator.AddFilter_AllLayers();
-                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, PCB.TIterationMethod.eProcessAll);
+                RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, PCB.TIterationMethod.eProcessAll);
 
-                var prim = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+                var prim = RT_PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                 while (prim != null)
                 {
                     // Net names are compared ignoring case with the invariant culture, so the
                     // first net whose name differs only in case is returned.
-                    if (prim is PCB.IPCB_Net net && net.GetState_Identifier().Equals(netId, StringComparison.InvariantCultureIgnoreCase))
+                    if (prim is RT_PCB.IPCB_Net net && net.GetState_Identifier().Equals(netId, StringComparison.InvariantCultureIgnoreCase))
                     {
                         return net;
                     }
                     
-                    prim = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                    prim = RT_PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
                 }
             }
             finally
             {
                 // The iterator is destroyed in finally so it is freed even on the early return of
                 // a matching net.
-                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iterator);
+                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iterator);
             }
 
             return null;
@@ -180,7 +180,7 @@ namespace SIAnalyzer.Repositories
         private string GetProbeDescription(IProbeInternal probe)
         {
             // Falls back to imperial units when no board is loaded.
-            var coordUnit = board?.GetState_DisplayUnit() ?? PCB.TUnit.eImperial;
+            var coordUnit = board?.GetState_DisplayUnit() ?? RT_PCB.TUnit.eImperial;
             return probe.GetDescription(coordUnit);
         }
 
@@ -559,7 +559,7 @@ namespace SIAnalyzer.Repositories
 
         private void FilterHeatmap(bool clearingExistingHighlight)
         {
-            PCB.IPCB_ExpressionManager pcbExpressionManager = PcbHelper.AsBoardEx(board).GetExpressionManager();
+            RT_PCB.IPCB_ExpressionManager pcbExpressionManager = PcbHelper.AsBoardEx(board).GetExpressionManager();
             if (pcbExpressionManager != null)
             {
                 pcbExpressionManager.HighlightByExpression(DimmAllExpression, board, new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }));
@@ -567,7 +567,7 @@ namespace SIAnalyzer.Repositories
 
             board.AddObjectToHighlightObjectList(board);
 
-            PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }), clearingExistingHighlight, true, false, true);
+            RT_PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }), clearingExistingHighlight, true, false, true);
         }
 
         private void ShowHeatMapForClassItem(INetConstraintsWrapperDataModel wrapper, HeatMapType heatMapType, double min, double max, IDictionary<string, PCB.V7_Layer> layerMap)

@@ -200,7 +200,7 @@ public partial class SIARepository : ISIARepository, IDisposable
                                                 s => s.ProcessedResultSection.ResultSectionKey.Equals(resultSection));
             // The magnitude is in seconds and is scaled to ps for comparison with minimum and
             // maximum.
-            var magnitudeValues = new SimulationValues(pair.Magnitude * 1e12, minimum, maximum);
+            var magnitudeValues = new SimulationValues(pair.Value * 1e12, minimum, maximum);
             return magnitudeValues.GenerateColor(isTwoSidedGradient);
         };
     }

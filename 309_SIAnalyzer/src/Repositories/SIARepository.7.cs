@@ -16,7 +16,7 @@ using SIAnalyzer.UI.Messages;
 using Infrastructure.Messaging.Interfaces;
 using SIAnalyzer.Properties;
 using NetItemDataModel = SIAnalyzer.DataModel.Objects.NetItemDataModel;
-using IPCB_ObjectClass = System.ValueTuple<PCB.IPCB_ObjectClass2, SIAnalyzer.DataModel.Objects.NetworkClassDataModel>;
+using IPCB_ObjectClass = System.ValueTuple<RT_PCB.IPCB_ObjectClass2, SIAnalyzer.DataModel.Objects.NetworkClassDataModel>;
 using SIAnalyzer.DataModel.Adapters;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Adapters;
 using SIAnalyzer.Contracts.DataModel.Reporting;

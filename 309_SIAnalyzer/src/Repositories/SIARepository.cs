@@ -24,7 +24,7 @@ using SIAnalyzer.Services;
 using SIAnalyzer.UI.Messages;
 using SIAnalyzer.UI.Properties;
 using SIAnalyzer.UI.Helpers;
-using SIAnalyzer.DataModel.Objects.SimSpecificationDataModel;
+using static SIAnalyzer.DataModel.Objects.SimSpecificationDataModel;
 using SIAnalyzer.DataModel.SimulationResultsProcessing;
 using SIAnalyzer.Serialization;
 
@@ -39,7 +39,7 @@ namespace SIAnalyzer.Repositories
         private readonly SpecificationsProvider specificationsProvider;
         private readonly ISimulationLogger logger;
 
-        private PCB.IPCB_Board board;
+        private RT_PCB.IPCB_Board board;
         private int boardXOrigin;
         private int boardYOrigin;
         private IContainer container;
@@ -90,7 +90,7 @@ namespace SIAnalyzer.Repositories
                                                                        ? reportImageCacheService
                                                                        : null);
 
-        public PCB.IPCB_Board Board => board;
+        public RT_PCB.IPCB_Board Board => board;
 
         public int BoardXOrigin => boardXOrigin;
 
@@ -233,7 +233,7 @@ namespace SIAnalyzer.Repositories
         /// The container is stored even when there is no document or board, so Messenger can still
         /// resolve. Everything else runs only when both a document and a board exist.
         /// </summary>
-        internal void Initialize(IContainer initContainer, PCB.IPCB_Board initBoard)
+        internal void Initialize(IContainer initContainer, RT_PCB.IPCB_Board initBoard)
         {
             container = initContainer;
             if (DocumentInternal == null)

@@ -73,7 +73,7 @@ internal class DiffProbe : IProbeInternal
             // 9.0e10.
             const double maxDist = 3.0e5;
             const double maxSqDist = maxDist * maxDist;
-            if ((p0 - r0.pt).LengthSquared < maxSqDist)
+            if ((p0 - r0.Location).LengthSquared < maxSqDist)
             {
                 if (processedResult.TryGetResultAtPoint(p1, HeatMapType, out var r1, s =>
                 {
@@ -81,17 +81,17 @@ internal class DiffProbe : IProbeInternal
                         && layer.ID == Layer1 && s.ProcessedResultSection.ResultSectionKey.IsVia() == IsOnVia1;
                 }))
                 {
-                    if ((p1 - r1.pt).LengthSquared < maxSqDist)
+                    if ((p1 - r1.Location).LengthSquared < maxSqDist)
                     {
                         // The sign is second point minus first, so swapping the ends negates the
                         // value.
-                        Value = r1.value - r0.value;
+                        Value = r1.Value - r0.Value;
                         // The probe moves to the matched result points, truncated to int, so later
                         // updates start from those points.
-                        X0 = (int)r0.pt.X;
-                        Y0 = (int)r0.pt.Y;
-                        X1 = (int)r1.pt.X;
-                        Y1 = (int)r1.pt.Y;
+                        X0 = (int)r0.Location.X;
+                        Y0 = (int)r0.Location.Y;
+                        X1 = (int)r1.Location.X;
+                        Y1 = (int)r1.Location.Y;
 
                         return true;
                     }
@@ -102,13 +102,13 @@ internal class DiffProbe : IProbeInternal
         return false;
     }
 
-    public string GetDescription(PCB.TUnit unit)
+    public string GetDescription(RT_PCB.TUnit unit)
     {
         // Only eImperial gives mil strings; every other unit falls back to millimetres.
-        var x0Str = unit == PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(X0) : EDP.Utils.CoordToMMStr(X0);
-        var y0Str = unit == PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(Y0) : EDP.Utils.CoordToMMStr(Y0);
-        var x1Str = unit == PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(X1) : EDP.Utils.CoordToMMStr(X1);
-        var y1Str = unit == PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(Y1) : EDP.Utils.CoordToMMStr(Y1);
+        var x0Str = unit == RT_PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(X0) : EDP.Utils.CoordToMMStr(X0);
+        var y0Str = unit == RT_PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(Y0) : EDP.Utils.CoordToMMStr(Y0);
+        var x1Str = unit == RT_PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(X1) : EDP.Utils.CoordToMMStr(X1);
+        var y1Str = unit == RT_PCB.TUnit.eImperial ? EDP.Utils.CoordToMilStr(Y1) : EDP.Utils.CoordToMMStr(Y1);
         return $"{StringHelper.ProbeTypeToString(ProbeType)} {StringHelper.HeatMapTypeToString(HeatMapType)}: {x0Str},{y0Str}; {x1Str},{y1Str}; {StringHelper.HeatMapValueToString(Value, HeatMapType)}";
     }
 }

@@ -126,7 +126,7 @@ namespace SIAnalyzer.DataModel.Objects
         {
             // Only signals are checked, since a signal id may no longer exist. Net wrappers always
             // count as valid.
-            return parentClass.ElementType != NetElementType.Signal || signalsDictionary.ContainsKey(wrappedObjectIdTemp);
+            return parentClass.ElementType != NetElementType.NetXSignalClassElement || signalsDictionary.ContainsKey(wrappedObjectIdTemp);
         }
 
         public void LoadData(
@@ -141,12 +141,12 @@ namespace SIAnalyzer.DataModel.Objects
 
             switch (ParentClass.ElementType)
             {
-                case NetElementType.Net:
+                case NetElementType.NetClassElement:
                     // The indexer throws when the id is missing. Callers use IsValid beforehand to
                     // drop wrappers whose signal is gone.
                     WrappedObject = netsDictionary[wrappedObjectIdTemp];
                     break;
-                case NetElementType.Signal:
+                case NetElementType.NetXSignalClassElement:
                     WrappedObject = signalsDictionary[wrappedObjectIdTemp];
                     break;
             }
@@ -306,8 +306,8 @@ namespace SIAnalyzer.DataModel.Objects
             }
 
             var delayConstraintSec = GetActualDelayConstraint() / 1e12;
-            var violation = delay.Value.Delay > delayConstraintSec;
-            return (delay.Value.ZeroLenghDelay, delay.Value.Delay, violation);
+            var violation = delay.Value.Max > delayConstraintSec;
+            return (delay.Value.Min, delay.Value.Max, violation);
         }
 
         [JsonIgnore] public bool HasCrosstalkViolation { get; private set; }
@@ -554,7 +554,7 @@ namespace SIAnalyzer.DataModel.Objects
         {
             // A signal depends on the given ids when any of its owner nets is among them.
             // Otherwise, and for plain nets, only the wrapper's own id is checked.
-            if (ElementType != NetElementType.Signal || !((IXSignalDataModel) WrappedObject).Owners.Select(o => o.Id).Any(netIds.Contains))
+            if (ElementType != NetElementType.XSignal || !((IXSignalDataModel) WrappedObject).Owners.Select(o => o.Id).Any(netIds.Contains))
             {
                 return netIds.Contains(Id);
             }

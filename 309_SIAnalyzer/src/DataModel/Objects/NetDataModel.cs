@@ -352,7 +352,7 @@ internal class NetDataModel : INetDataModel
     public IProcessedResult? ProcessedResult { get; private set; }
 
     [JsonIgnore]
-    public NetElementType ElementType => NetElementType.Normal;
+    public NetElementType ElementType => NetElementType.Net;
     
     /// <summary>
     /// These starting pads are stored while pad is defined as starting (e.q. pad was double click) and

@@ -558,7 +558,7 @@ namespace SIAnalyzer.DataModel.Objects
                 INetCommonDataModel wrappedObject = newWrapper.WrappedObject;
                 switch (networkClassDataModel.ElementType)
                 {
-                    case NetElementType.Net:
+                    case NetElementType.NetClassElement:
                         {
                             var wrappedNet = (INetDataModel)wrappedObject;
 
@@ -583,7 +583,7 @@ namespace SIAnalyzer.DataModel.Objects
                         }
                         break;
 
-                    case NetElementType.XSignal:
+                    case NetElementType.NetXSignalClassElement:
                         {
                             var wrappedSignal = (IXSignalDataModel)wrappedObject;
 
@@ -675,7 +675,7 @@ namespace SIAnalyzer.DataModel.Objects
             if (oldNet.Items != null && oldNet.Items.Any())
             {
                 // Only the Ids of component pads are kept, as starting pads for the rebuilt net.
-                newNet.PreservedStartingPads = new List<string>(oldNet.Items.Where(i => i.ItemType == NetItemType.ComponentPad).Select(i => i.Id));
+                newNet.PreservedStartingPads = new List<string>(oldNet.Items.Where(i => i.ItemType == NetItemType.NetStartingPadItem).Select(i => i.Id));
             }
         }
 

@@ -17,7 +17,7 @@ namespace SIAnalyzer.DataModel.Objects
         {
             // This value is overwritten by the first item before it is read, so it never reaches
             // the output.
-            var currItemType = NetItemType.ExtendedTransition;
+            var currItemType = NetItemType.NetLineItem;
             List<INetItemDataModel> currGroupItems = null;
             foreach (var netItem in netItemsTransmissionLine)
             {
@@ -29,7 +29,7 @@ namespace SIAnalyzer.DataModel.Objects
 
                 if (currItemType != netItem.ItemType)
                 {
-                    if (currItemType == NetItemType.Line)
+                    if (currItemType == NetItemType.NetLineItem)
                     {
                         // A finished track run is oriented toward the item that follows it, before
                         // it is handed out.
@@ -48,7 +48,7 @@ namespace SIAnalyzer.DataModel.Objects
             // No group is produced for empty input.
             if (currGroupItems != null)
             {
-                if (currItemType == NetItemType.Line)
+                if (currItemType == NetItemType.NetLineItem)
                 {
                     // Last line item can be ignored, because it is assumed controlled
                     yield break;
@@ -115,7 +115,7 @@ namespace SIAnalyzer.DataModel.Objects
         {
             foreach (var group in GroupNetItems(netItemsTransmissionLine))
             {
-                if (group.itemType == NetItemType.Line)
+                if (group.itemType == NetItemType.NetLineItem)
                 {
                     // Same width tracks are grouped under one transmission line element
                     foreach (var tracksByWidth in group.netItems.Cast<INetLineItemDataModel>()
@@ -124,7 +124,7 @@ namespace SIAnalyzer.DataModel.Objects
                         transmissionLineElements.Add(new TrackTransmissionLineElement(tracksByWidth.Cast<INetItemDataModel>().ToArray()));
                     }
                 }
-                else if (group.itemType == NetItemType.Via)
+                else if (group.itemType == NetItemType.NetViaItem)
                 {
                     transmissionLineElements.Add(new TransmissionLineViaElement(group.netItems.ToArray()));
                 }

@@ -80,13 +80,13 @@ class DiffXSignalProcessedResult : IDiffPairProcessedResult, IProcessedResultInt
     /// Lookups try the positive signal first and fall back to the negative one, so an item present
     /// in both reports the positive value.
     /// </summary>
-    public (double IntegralVal, double Length)? GetImpedanceForNetItem(INetItemDataModel netItem)
+    public (double Min, double Max)? GetImpedanceForNetItem(INetItemDataModel netItem)
     {
         return positiveXSignalProcessedResult.GetImpedanceForNetItem(netItem)
                ?? negativeXSignalProcessedResult.GetImpedanceForNetItem(netItem);
     }
 
-    public (double IntegralVal, double Length)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem)
+    public (double Min, double Max)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem)
     {
         return positiveXSignalProcessedResult.GetImpedanceForTransmissionLineElement(lineItem)
                ?? negativeXSignalProcessedResult.GetImpedanceForTransmissionLineElement(lineItem);
@@ -98,7 +98,7 @@ class DiffXSignalProcessedResult : IDiffPairProcessedResult, IProcessedResultInt
                ?? negativeXSignalProcessedResult.GetDelayForNetItem(netItem);
     }
 
-    public (double StartDelaySec, double EndDelaySec)? GetDelayForTransmissionLineElement(ITransmissionLineElement lineItem)
+    public (double Min, double Max)? GetDelayForTransmissionLineElement(ITransmissionLineElement lineItem)
     {
         return positiveXSignalProcessedResult.GetDelayForTransmissionLineElement(lineItem)
                ?? negativeXSignalProcessedResult.GetDelayForTransmissionLineElement(lineItem);
@@ -120,7 +120,7 @@ class DiffXSignalProcessedResult : IDiffPairProcessedResult, IProcessedResultInt
     /// <summary>
     /// Searches both single-signal results together, positive first.
     /// </summary>
-    public bool TryGetResultAtPoint(Vector queryPt, HeatMapType heatmapType, out (double, Vector, ProcessedResultSection) result, Func<ResultSegmentSpatial, bool> filter)
+    public bool TryGetResultAtPoint(Vector queryPt, HeatMapType heatmapType, out (double Value, Vector Location, ProcessedResultSection Section) result, Func<ResultSegmentSpatial, bool> filter)
     {
         return ResultAtPointCombinedSearchHelper.TryGetResultAtPoint(EnumerateProcessedResults(), queryPt, heatmapType, out result, out _, filter);
     }

@@ -280,7 +280,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
     public IEnumerable<ProcessedResultSection> ProcessedResultSections => processedResultSections.Values;
 
     public bool TryGetResultAtPoint(Vector queryPt, HeatMapType heatmapType,
-        out (double resultValue, Vector position, ProcessedResultSection element) result,
+        out (double Value, Vector Location, ProcessedResultSection Section) result,
         Func<ResultSegmentSpatial, bool>? filter)
     {
         switch (heatmapType)
@@ -435,7 +435,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
     /// <summary>
     /// Returns null for items that have no impedance mapped.
     /// </summary>
-    public (double minImpedance, double maxImpedance)? GetImpedanceForNetItem(INetItemDataModel netItem)
+    public (double Min, double Max)? GetImpedanceForNetItem(INetItemDataModel netItem)
     {
         if (netItemsImpedanceResults.TryGetValue(netItem, out var results))
         {
@@ -447,7 +447,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
         return null;
     }
 
-    public (double minImpedance, double maxImpedance)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem)
+    public (double Min, double Max)? GetImpedanceForTransmissionLineElement(ITransmissionLineElement lineItem)
     {
         return transmissionLineElementSearcher.GetImpedanceForTransmissionLineElement(processedResultSections, lineItem);
     }
@@ -462,7 +462,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
         return null;
     }
 
-    public (double minDelay, double maxDelay)? GetDelayForTransmissionLineElement(ITransmissionLineElement lineItem)
+    public (double Min, double Max)? GetDelayForTransmissionLineElement(ITransmissionLineElement lineItem)
     {
         return transmissionLineElementSearcher.GetDelayForTransmissionLineElement(processedResultSections, lineItem);
     }
@@ -674,7 +674,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
 
         // Accumulated delay starts from pin sections mapped to pad items.
         var sourcePads = simulationResultMapping.PinSectionMap
-            .Where(p => p.Value.ItemType == NetItemType.PadItem).Select(p => SimulationResult.GetPinSectionByKey(p.Key)).ToList();
+            .Where(p => p.Value.ItemType == NetItemType.NetStartingPadItem).Select(p => SimulationResult.GetPinSectionByKey(p.Key)).ToList();
         simulationResultsNodeGraphProcessor2.CalculateAccumulatedDelay(sourcePads, lineSectionCalculatedDelays);
 
         var anyStartingSegmentProcessed = simulationResultsNodeGraphProcessor2.LoadPinsDelays.Any();
@@ -1120,7 +1120,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
         var addedLineSections = new HashSet<IResultSectionKey>();
         foreach (var tlElement in net.TransmissionLine.Cast<TransmissionLineElement>())
         {
-            if (tlElement.ItemType == NetItemType.NetTrackLineItem)
+            if (tlElement.ItemType == NetItemType.NetLineItem)
             {
                 CreateTrackProcessedTransmissionLineElement(net, simulationResultMapping, tlElement, addedLineSections);
             }
@@ -1133,7 +1133,7 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
 
     private void CreateProcessedTransmissionLineElement(NetDataModel net, SimulationResultMapping simulationResultMapping, TransmissionLineElement transmissionLineElement, HashSet<IResultSectionKey> addedLineSections)
     {
-        if (transmissionLineElement.ItemType == NetItemType.NetViaLineItem)
+        if (transmissionLineElement.ItemType == NetItemType.NetViaItem)
         {
             var viaSections = new List<IResultSectionKey>();
             foreach (var netViaLineItem in transmissionLineElement.NetItems)

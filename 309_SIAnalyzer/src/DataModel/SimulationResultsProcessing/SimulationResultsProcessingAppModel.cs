@@ -275,15 +275,15 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
         }
 
         public IEnumerable<ProcessedResultSection> ProcessedResultSections => processedResultSections.Values;
-        public bool TryGetResultAtPoint(Vector queryPt, HeatMap.HeatMapType heatmapType, 
-            out (double Value, Vector ClosestPt, ProcessedResultSection Section) result, 
+        public bool TryGetResultAtPoint(Vector queryPt, Contracts.DataModel.HeatMap.HeatMapType heatmapType, 
+            out (double Value, Vector Location, ProcessedResultSection Section) result, 
             Func<ResultSegmentSpatial, bool> filter)
         {
             switch (heatmapType)
             {
-                case HeatMap.HeatMapType.ImpedanceOhm:
+                case Contracts.DataModel.HeatMap.HeatMapType.Impedance:
                     return processedResultSpatialSearcher.TryGetImpedanceAtPoint(queryPt, out result, filter);
-                case HeatMap.HeatMapType.GroupDelaySec:
+                case Contracts.DataModel.HeatMap.HeatMapType.Delay:
                     return processedResultSpatialSearcher.TryGetDelaySecAtPoint(queryPt, out result, filter);
             }
 

@@ -13,6 +13,7 @@ namespace SIAnalyzer.DataModel.Spatial;
 abstract class PolylineSegmentSpatialBase : ISpatialData
 {
 	private readonly Envelope envelope;
+	public ref readonly Envelope Envelope => ref envelope;
 	public int StartPtIndex { get; }
 	public Vector StartPt { get; }
 	public Vector EndPt { get; }

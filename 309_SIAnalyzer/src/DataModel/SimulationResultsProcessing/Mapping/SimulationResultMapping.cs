@@ -132,10 +132,10 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             {
                 #region Maps net pads/vias to board objects
                 var netPcbNet = repository.GetNet(net.Id);
-                var netPads = new Dictionary<Objects.NetItemIds.PadId, PCB.IPCB_Pad>();
+                var netPads = new Dictionary<Objects.NetItemIds.PadId, RT_PCB.IPCB_Pad>();
                 // Pads are keyed by PadId and the first one wins, so duplicate ids from the group
                 // never throw.
-                foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { PCB.TObjectId.ePadObject }).Cast<PCB.IPCB_Pad>())
+                foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
                 {
                     var key = new Objects.NetItemIds.PadId(pad);
                     if (!netPads.ContainsKey(key))
@@ -144,8 +144,8 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                     }
                 }
 
-                var netVias = new Dictionary<Objects.NetItemIds.ViaId, PCB.IPCB_Via>();
-                foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { PCB.TObjectId.eViaObject }).Cast<PCB.IPCB_Via>())
+                var netVias = new Dictionary<Objects.NetItemIds.ViaId, RT_PCB.IPCB_Via>();
+                foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
                 {
                     var key = new Objects.NetItemIds.ViaId(via);
                     if (!netVias.ContainsKey(key))
@@ -160,7 +160,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 {
                     var diffPairNetPcbNet = repository.GetNet(net.DiffPairNet.Id);
 
-                    foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { PCB.TObjectId.ePadObject }).Cast<PCB.IPCB_Pad>())
+                    foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
                     {
                         var key = new Objects.NetItemIds.PadId(pad);
                         if (!netPads.ContainsKey(key))
@@ -169,7 +169,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                         }
                     }
 
-                    foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { PCB.TObjectId.eViaObject }).Cast<PCB.IPCB_Via>())
+                    foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
                     {
                         var key = new Objects.NetItemIds.ViaId(via);
                         if (!netVias.ContainsKey(key))
@@ -180,7 +180,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 }
                 #endregion
 
-                var connGraph = ((PCB.IPCB_BoardEx3)repository.Board).GetCurrentConnectivityGraph();
+                var connGraph = ((RT_PCB.IPCB_BoardEx3)repository.Board).GetCurrentConnectivityGraph();
 
                 var mappedItems = new HashSet<INetItemDataModel>();
                 foreach (var resultConnection in simulationResultsNodeGraphProcessor2.GetSectionsBetweenPinsAndVias())
@@ -192,14 +192,14 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                         // Indexers throw if the data model pad or via has no board primitive with
                         // the same id in either net.
                         var boardPrimitive1 = netItem1 is Objects.NetPadItemDataModel netPadItemDataModel1
-                            ? (PCB.IPCB_Primitive)netPads[netPadItemDataModel1.PadId]
+                            ? (RT_PCB.IPCB_Primitive)netPads[netPadItemDataModel1.PadId]
                             : netVias[((Objects.NetViaItemDataModel)netItem1).ViaId];
                         var lastResultSection = resultConnection.Last();
                         var netItem2 = GetNetItemDataModelFromSection(lastResultSection, simulationResultsNodeGraphProcessor2, simulationResult);
                         if (netItem2 is not null)
                         {
                             var boardPrimitive2 = netItem2 is Objects.NetPadItemDataModel netPadItemDataModel2
-                                ? (PCB.IPCB_Primitive)netPads[netPadItemDataModel2.PadId]
+                                ? (RT_PCB.IPCB_Primitive)netPads[netPadItemDataModel2.PadId]
                                 : netVias[((Objects.NetViaItemDataModel)netItem2).ViaId];
 
                             // The trace is searched within the net that owns the first endpoint;
@@ -285,7 +285,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             string pinName)
         {
             var primitivesAtPoint = Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, null,
-                new[] { PCB.TObjectId.ePadObject }).Cast<PCB.IPCB_Pad>().ToList();
+                new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>().ToList();
 
             Contracts.DataModel.Interfaces.Objects.INetPadItemDataModel closestNetPadItemDataModel = null;
 
@@ -338,7 +338,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             SIAnalyzer.Repositories.SIARepository repository)
         {
             var primitivesAtPoint = Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, null,
-                new[] { PCB.TObjectId.eViaObject }).Cast<PCB.IPCB_Via>().ToList();
+                new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>().ToList();
 
             var primitivesMatchingBothLayers = primitivesAtPoint.Where(v =>
             {
