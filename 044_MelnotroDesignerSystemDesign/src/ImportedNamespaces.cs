@@ -28,7 +28,6 @@ namespace Melnotro.Designer.SystemDesign.Dom.Logical.Pins { internal static clas
 namespace Melnotro.Designer.SystemDesign.Eco.Creation { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.External.Edp.Configuration { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.External.Edp.Enums { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SystemDesign.External.IntegratedLibrary { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Data.Entries { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Drawings.ConnectionTraces { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Drawings.ConnectionTraces.Specification { internal static class NamespaceMarker { } }
@@ -87,7 +86,6 @@ namespace Melnotro.Designer.SystemDesign.Implementation.UI.SystemEditor.Controls
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Application.Autonaming.Views.Page.Configuration.Drawable { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Context.Implementation { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Documents { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Dialogs.Resolvers { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization.Implementation.Entries { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Undo { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.InternalInfrastructure.Undo { internal static class NamespaceMarker { } }

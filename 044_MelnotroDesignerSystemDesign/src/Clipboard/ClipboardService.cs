@@ -265,8 +265,8 @@ namespace Melnotro.Designer.SystemDesign.Clipboard
 
             switch (item.ItemType)
             {
-                case DrawingDocumentItemType.NetConnection:
-                case DrawingDocumentItemType.SignalNet:
+                case DrawingDocumentItemType.Connection:
+                case DrawingDocumentItemType.ConnectionGroup:
                 case DrawingDocumentItemType.LinkedProperty:
                     {
                         return true;

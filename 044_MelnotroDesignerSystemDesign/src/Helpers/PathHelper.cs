@@ -52,6 +52,14 @@ namespace Melnotro.Designer.SystemDesign.Helpers
             return string.IsNullOrEmpty(fileName) ? string.Empty : Path.GetDirectoryName(fileName) ?? string.Empty;
         }
 
+        /// <summary>
+        /// A source path as it is stored: its text without surrounding blanks, empty for none.
+        /// </summary>
+        public static string GetPath(string path)
+        {
+            return string.IsNullOrWhiteSpace(path) ? string.Empty : path.Trim();
+        }
+
         public static string GetFileName(string path)
         {
             return Path.GetFileName(path);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Melnotro.Designer.SystemDesign.Helpers
 {
@@ -14,6 +15,31 @@ namespace Melnotro.Designer.SystemDesign.Helpers
         }
 
         public static bool IsNullOrWhiteSpace(this string text) => string.IsNullOrWhiteSpace(text);
+
+        /// <summary>
+        /// Numbers in the given order as runs of consecutive ones: 1, 2, 3, 5 gives "1-3, 5".
+        /// </summary>
+        public static string GetStringRange(this IEnumerable<int> numbers)
+        {
+            var runs = new List<string>();
+            int? first = null, last = null;
+            foreach (int number in numbers)
+            {
+                if (last.HasValue && number == last.Value + 1)
+                {
+                    last = number;
+                    continue;
+                }
+
+                if (first.HasValue)
+                    runs.Add(first == last ? first.ToString() : first + "-" + last);
+                first = last = number;
+            }
+
+            if (first.HasValue)
+                runs.Add(first == last ? first.ToString() : first + "-" + last);
+            return string.Join(", ", runs);
+        }
     }
 
     /// <summary>

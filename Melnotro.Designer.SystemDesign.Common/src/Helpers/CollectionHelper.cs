@@ -62,5 +62,18 @@ namespace Melnotro.Designer.SystemDesign.Helpers
             foreach (var item in items)
                 action(item);
         }
+
+        /// <summary>
+        /// The items and, after each, all of its descendants (depth first) as getChildren gives them.
+        /// </summary>
+        public static IEnumerable<T> RecursiveSelector<T>(this IEnumerable<T> items, Func<T, IEnumerable<T>> getChildren)
+        {
+            foreach (var item in items)
+            {
+                yield return item;
+                foreach (var descendant in RecursiveSelector(getChildren(item) ?? Enumerable.Empty<T>(), getChildren))
+                    yield return descendant;
+            }
+        }
     }
 }

@@ -50,6 +50,23 @@ namespace Melnotro.Designer.SystemDesign.External.Edp
         internal static IEnumerable<IDocument> GetBoards(IProject project) => project.LogicalDocuments(BoardDocumentKind);
 
         /// <summary>
+        /// The paths, relative to the document's folder, of the project's documents of the kinds;
+        /// none when the document fails the check (a document never saved has no folder).
+        /// </summary>
+        internal static IEnumerable<string> GetRelativeDocumentPaths(IProject project, string documentFileName, string[] documentKinds, Func<string, bool> documentCheck = null)
+        {
+            if (documentCheck != null && !documentCheck(documentFileName))
+            {
+                return Enumerable.Empty<string>();
+            }
+
+            return project.LogicalDocuments()
+                .Where(document => documentKinds.Any(kind => StringUtils.SameText(document.DM_DocumentKind(), kind)))
+                .Select(document => Helpers.PathHelper.GetRelativePath(documentFileName, document.DM_FullPath()))
+                .ToArray();
+        }
+
+        /// <summary>
         /// The kind of the project's own file (a system design, a PCB project ...) as the workspace
         /// knows it; null when it does not.
         /// </summary>

@@ -56,7 +56,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
             // Entries are unmated and inline connectors broken before the module entries lose
             // their connection link, while that link is still there.
             this.EntriesConnectionEditor.UnmateEntriesIfNeeded(connection.ModuleEntries);
-            this.EntriesConnectionEditor.BreakInlineConnectors(ConnectionHelper.GetConnectionEntries(connection), breakConnectorOnConnectorSide: true);
+            this.EntriesConnectionEditor.BreakInlineConnectors(ConnectionHelper.GetConnectionEntries(connection), true);
             connection.ModuleEntries.Foreach(me => this.EntryEditor.SetModuleEntryConnection(me, null));
             this.RemoveItem(document, connection, "Connections");
         }

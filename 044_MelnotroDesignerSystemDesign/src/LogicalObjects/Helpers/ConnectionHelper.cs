@@ -16,6 +16,12 @@ internal static class ConnectionHelper
     /// True for the connections made of entries and components (harnesses and cables), which are
     /// compound connections.
     /// </summary>
+    /// <summary>
+    /// Wires and wire groups: the connections whose nets are wires.
+    /// </summary>
+    internal static bool IsWire(this LogicalConnection connection)
+        => connection is WireConnection || connection is WireGroupConnection;
+
     internal static bool IsHarnessOrCable(this LogicalConnection connection)
         => connection is HarnessConnection || connection is CableConnection;
 

@@ -116,7 +116,7 @@ namespace Melnotro.Designer.SystemDesign.Services.PolygonRendering
             // Only the previous segment's kind decides the shape of the edge.
             if (previousSegment.Kind == PolySegmentKind.Line)
             {
-                middlePoint = previousSegment.Point.GetMiddlePoint(segment.Point);
+                middlePoint = PointHelper.MiddlePoint(previousSegment.Point, segment.Point);
             }
             else
             {

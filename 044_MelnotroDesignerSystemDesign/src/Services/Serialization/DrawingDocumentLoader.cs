@@ -253,7 +253,7 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
                 List<DrawingDocumentParameter> list = new List<DrawingDocumentParameter>();
                 list.AddRange(parameters);
 
-                documentParameterService.SmartCopyParameterList(list, document.Parameters, deep:false, replace:true);
+                documentParameterService.SmartCopyParameterList(list, document.Parameters, false, true);
             }
         }
 

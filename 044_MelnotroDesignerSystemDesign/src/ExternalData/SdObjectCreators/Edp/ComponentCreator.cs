@@ -26,7 +26,7 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Edp
                 Comment = edpComponent.DM_Comment()
             };
 
-            IDMDocument edpDocument = edpComponent.DM_OwnerDocument();
+            IDocument edpDocument = edpComponent.DM_OwnerDocument();
             component.SetParentSourceId(edpDocument.DM_DocumentID(), getId);
 
             ParametrizedObjectHelper.AddParameter(component, "PhysicalPath", edpComponent.DM_PhysicalPath(), getId);

@@ -87,7 +87,7 @@ internal class ConnectionAddressTypeConverter : ITypeConverter
                 // must have a unique start pin and a unique end pin within the connection; two
                 // wrappers sharing a start pin would give a count of 2 and disable swapping.
                 addressModel.AreSwapCommandsPossible = wrapper.LogicalConnection.ConnectionType !=
-                    TSdConnectionType.Bundle
+                    TSdConnectionType.sdctWireGroup
                     || wrappersToCheck.All(
                         wrap =>
                             wrappers.Count(w => w.FirstPin.Equals(wrap.FirstPin)) <= 1

@@ -57,8 +57,8 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
             {
                 // When harness source is enabled, only Single uses the plain designator. When it
                 // is disabled, everything except MultiSpecific does.
-                if ((GlobalOptions.GetHarnessSourceEnabled() && TerminationType == Rt_SystemDesign.TerminationType.Single) ||
-                    (!GlobalOptions.GetHarnessSourceEnabled() && TerminationType != Rt_SystemDesign.TerminationType.MultiSpecific))
+                if ((GlobalOptions.GetHarnessSourceEnabled() && TerminationType == Rt_SystemDesign.TerminationType.TERMINATION_NONE) ||
+                    (!GlobalOptions.GetHarnessSourceEnabled() && TerminationType != Rt_SystemDesign.TerminationType.CrimpFerrule))
                     return base.Designator;
                 else
                 {
@@ -82,7 +82,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
             if (baseDesignator == null)
                 baseDesignator = base.Designator;
 
-            if (terminationType == Rt_SystemDesign.TerminationType.Single)
+            if (terminationType == Rt_SystemDesign.TerminationType.TERMINATION_NONE)
                 return baseDesignator;
 
             // An empty base falls back to "P", so it becomes "P1", or "P_1" for SinglePin when
@@ -91,7 +91,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
                 baseDesignator = "P";
 
             // A base that already ends in a digit is kept as it is, for example "J2" stays "J2".
-            if (!GlobalOptions.GetHarnessSourceEnabled() && terminationType == Rt_SystemDesign.TerminationType.SinglePin)
+            if (!GlobalOptions.GetHarnessSourceEnabled() && terminationType == Rt_SystemDesign.TerminationType.WireTermination)
                 baseDesignator += "_1";
             else if (!char.IsDigit(baseDesignator.Last()))
                 baseDesignator += "1";
@@ -114,7 +114,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
                 // example, "X5" gives X5, X6 and X7 in pin order. Pins without a component still
                 // take up a number.
                 DefinedDesignator = value;
-                if (TerminationType == Rt_SystemDesign.TerminationType.MultiSpecific)
+                if (TerminationType == Rt_SystemDesign.TerminationType.CrimpFerrule)
                 {
                     int index = GetPostfixInteger(value);
                     // Only trailing digits are trimmed, so "A1B2" becomes "A1B".
@@ -135,7 +135,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
             get
             {
                 var termType = TerminationType;
-                if (termType == Rt_SystemDesign.TerminationType.Single)
+                if (termType == Rt_SystemDesign.TerminationType.TERMINATION_NONE)
                     return Designator;
                 // For a single pin or no pins, there is no distinct last designator, so the result
                 // is null.
@@ -174,7 +174,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connectio
             IEnumerable<string> defaultDesignators = baseDesignator != null
                ? new[] { baseDesignator }
                : base.EnumerateDesignators();
-            if (TerminationType != Rt_SystemDesign.TerminationType.Single)
+            if (TerminationType != Rt_SystemDesign.TerminationType.TERMINATION_NONE)
             {
                 return defaultDesignators.Concat(Enumerable.Range(0, Pins.Count())
                     .Select(index => CreateSinglePinComponentDesignator(index, TerminationType, baseDesignator)));
