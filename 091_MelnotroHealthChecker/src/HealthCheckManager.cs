@@ -1,7 +1,6 @@
 using Melnotro.HealthChecker.DataSources;
 using Melnotro.HealthChecker.HealthChecks;
 using Melnotro.HealthChecker.HealthChecks.Common;
-using Melnotro.PCB.HealthCheck;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -85,7 +84,7 @@ namespace Melnotro.HealthChecker
                 // Runs only the checks with this id, taken from the ON_DEMAND scope; if that scope
                 // does not hold the id, nothing runs and no events are sent.
                 Func<IHealthCheck, Boolean> filter = argHealthCheck => argHealthCheck.HealthCheckId() == argHealthCheckId;
-                CheckObjectsInternal(THealthCheckScope.ON_DEMAND, argCanceler, filter);
+                CheckObjectsInternal(THealthCheckScope.eHealthCheckScopeAll, argCanceler, filter);
             }, logger);
         }
 
@@ -236,7 +235,7 @@ namespace Melnotro.HealthChecker
         {
             List<Tuple<HealthCheckData, List<Tuple<IHealthCheck, IHealthCheckCommonContext>>>> result = new List<Tuple<HealthCheckData, List<Tuple<IHealthCheck, IHealthCheckCommonContext>>>>();
             var preparingDataLogMessage = ClassNameGetter.Get(this) + ".RunCheckObjectsForScope.CollectDataFromDataSources";
-            logger.LogStartProcess(preparingDataLogMessage, level: TLogLevel.Profile);
+            logger.LogStartProcess(preparingDataLogMessage, level: TLogLevel.TLOG_TRACE);
             foreach (var item in checksWithDataSource)
             {
                 List<Tuple<IHealthCheck, IHealthCheckCommonContext>> decoratedChecks = DecorateChecksWithContexts(item.HealthChecks, argCheckFlter);
@@ -248,7 +247,7 @@ namespace Melnotro.HealthChecker
                 // unused sources are never read.
                 result.Add(new Tuple<HealthCheckData, List<Tuple<IHealthCheck, IHealthCheckCommonContext>>>(item.HealthCheckDataSource.GetData(), decoratedChecks));
             };
-            logger.LogStopProcess(preparingDataLogMessage, level: TLogLevel.Profile);
+            logger.LogStopProcess(preparingDataLogMessage, level: TLogLevel.TLOG_TRACE);
 
             return result;
         }
@@ -256,7 +255,7 @@ namespace Melnotro.HealthChecker
         private void CheckObjectsInternalWithTimeMeasurement(THealthCheckScope argHealthCheckScope, List<Tuple<HealthCheckData, List<Tuple<IHealthCheck, IHealthCheckCommonContext>>>> argpPreparedData, IPCB_Canceler argCanceler)
         {
             var testLogMessage = ClassNameGetter.Get(this) + ".CheckObjectsInternalSafe()";
-            logger.LogStartProcess(testLogMessage, level: TLogLevel.Profile);
+            logger.LogStartProcess(testLogMessage, level: TLogLevel.TLOG_TRACE);
             // Exceptions from checking are logged here, not rethrown, so the profiling stop always
             // pairs with the start.
             try
@@ -265,11 +264,11 @@ namespace Melnotro.HealthChecker
             }
             catch (Exception ex)
             {
-                logger.Log(TLogLevel.Error, ex.ToString());
+                logger.Log(TLogLevel.TLOG_ERROR, ex.ToString());
             }
             finally
             {
-                logger.LogStopProcess(testLogMessage, level: TLogLevel.Profile);
+                logger.LogStopProcess(testLogMessage, level: TLogLevel.TLOG_TRACE);
             }
         }
 
@@ -303,7 +302,7 @@ namespace Melnotro.HealthChecker
         /// </summary>
         private bool IsAnalyticsShouldBeSent(THealthCheckScope argHealthCheckScope, IList<Tuple<HealthCheckData, List<Tuple<IHealthCheck, IHealthCheckCommonContext>>>> argChecksWithObjectsSources)
         {
-            if(argHealthCheckScope == THealthCheckScope.ALL)
+            if(argHealthCheckScope == THealthCheckScope.eHealthCheckScopeAll)
             {
                 return true;
             }
@@ -319,7 +318,7 @@ namespace Melnotro.HealthChecker
 
         private bool IsAnalyticsShouldBeSent(THealthCheckScope argHealthCheckScope, THealthCheckId id)
         {
-            if (argHealthCheckScope == THealthCheckScope.ALL)
+            if (argHealthCheckScope == THealthCheckScope.eHealthCheckScopeAll)
             {
                 return true;
             }

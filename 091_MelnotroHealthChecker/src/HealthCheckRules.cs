@@ -40,9 +40,9 @@ namespace Melnotro.HealthChecker
         private void InitChecks()
         {
             // Dictionary.Add throws on a repeated scope, so each scope is registered exactly once.
-            Add(THealthCheckScope.AllManualChecks, GetAllManualChecks());
-            Add(THealthCheckScope.PCBLoading, GetPCBLoadingChecks());
-            Add(THealthCheckScope.FabricationOutputs, GetFabricationOutputChecks());
+            Add(THealthCheckScope.eHealthCheckScopeAll, GetAllManualChecks());
+            Add(THealthCheckScope.eHealthCheckScopePCBLoading, GetPCBLoadingChecks());
+            Add(THealthCheckScope.eHealthCheckScopeFabricationOutput, GetFabricationOutputChecks());
         }
 
         private IHealthCheckScopeDescription GetAllManualChecks()
@@ -110,12 +110,12 @@ namespace Melnotro.HealthChecker
                 THealthCheckId.ComponentCourtyard,
                 THealthCheckId.ComponentDanglingComponentPad,
                 THealthCheckId.ComponentSilkScreen,
-                THealthCheckId.MirroredFootprint,
+                THealthCheckId.eHealthCheckCompMirroredFootprints,
             };
             // MirroredFootprint is dropped when the option is unsupported and always during board
             // loading.
             if (!PcbHelper.IsOptioncPCBComponentMirroredFootprintSupported() || isPCBLoading)
-                componentIds.Remove(THealthCheckId.MirroredFootprint);
+                componentIds.Remove(THealthCheckId.eHealthCheckCompMirroredFootprints);
             argRules.Add(CreateComponentChecks(componentIds));
 
             var padsIds = new List<THealthCheckId> {
@@ -143,7 +143,7 @@ namespace Melnotro.HealthChecker
             };
             argRules.Add(CreateEmbeddedBoardsChecks(regions));
 
-            var viaIds = new List<THealthCheckId> { THealthCheckId.ViaNoDrill };
+            var viaIds = new List<THealthCheckId> { THealthCheckId.eHealthCheckViaNoDrillSpan };
             argRules.Add(CreateViaChecks(viaIds));
 
             var polygon = new List<THealthCheckId> { THealthCheckId.PolygonIslandAndNotch, THealthCheckId.PolygonInvalidOutline };

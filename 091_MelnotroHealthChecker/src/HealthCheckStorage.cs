@@ -91,7 +91,7 @@ namespace Melnotro.HealthChecker
 
         private bool GetDefaultHealthCheckState(THealthCheckId id)
         {
-            bool excludeFromDefault = id == THealthCheckId.MirroredFootprint;
+            bool excludeFromDefault = id == THealthCheckId.eHealthCheckCompMirroredFootprints;
 
             return excludeFromDefault ? false : defaultCheckState;
         }

@@ -33,7 +33,7 @@ namespace Melnotro.HealthChecker
 
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.ViaNoDrill;
+            return THealthCheckId.eHealthCheckViaNoDrillSpan;
         }
 
         public override string GetAnalyticsName()

@@ -10,7 +10,9 @@ public enum TReportType : byte
     rtMin,
     rtMax,
     rtSum,
-    rtCount
+    rtCount,
+    // A value reported as a percentage (part 091's health check reports).
+    RT_Percent
 }
 
 public static class TReportTypeConsts
@@ -19,5 +21,5 @@ public static class TReportTypeConsts
     /// Bounds for checking a report type value.
     /// </summary>
     public const TReportType First = TReportType.rtList;
-    public const TReportType Last = TReportType.rtCount;
+    public const TReportType Last = TReportType.RT_Percent;
 }

@@ -27,5 +27,9 @@ namespace PCBInterfaces
 
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetState_NeckWidthFromRule();
+
+        // Whether the polygon's poured copper is out of date (it must be repoured).
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool GetState_CopperPourInvalid();
     }
 }

@@ -83,5 +83,9 @@ namespace RT_PCB
         [return: MarshalAs(UnmanagedType.Interface)]
         IPCB_Board EmbeddedPCBBoard();
         string DocumentPath { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        // Whether the embedded board's layer stack fits the panel's.
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool AreLayerStacksCompatible();
     }
 }

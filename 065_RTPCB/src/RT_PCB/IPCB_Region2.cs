@@ -19,5 +19,11 @@ namespace RT_PCB
         void SetState_ArcApproximation(int argValue);
 
         int GetState_ArcApproximation();
+
+        // The points where the region's outline crosses itself, and the area of its triangles (091's
+        // self-intersection check compares it with the outline's area).
+        int GetState_SelfIntersectionsCount();
+
+        long GetTrisArea();
     }
 }

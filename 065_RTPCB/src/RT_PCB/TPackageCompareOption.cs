@@ -9,12 +9,15 @@ namespace RT_PCB
         ePrimitiveHashOption_CheckOverlayLayers,
         ePrimitiveHashOption_CheckAssemblyLayers,
         ePrimitiveHashOption_OffsetDetection,
-        ePrimitiveHashOption_SkipRotationForComparedComponent
+        ePrimitiveHashOption_SkipRotationForComparedComponent,
+        // Compare by the PCB pattern; compare with the rotation reset (part 091's mirrored footprint check).
+        ePCOs_PcbPattern,
+        ePCOs_ResetRotation
     }
 
     public static class TPackageCompareOptionConsts
     {
         public const TPackageCompareOption First = TPackageCompareOption.ePrimitiveHashOption_CheckOverlayLayers;
-        public const TPackageCompareOption Last = TPackageCompareOption.ePrimitiveHashOption_SkipRotationForComparedComponent;
+        public const TPackageCompareOption Last = TPackageCompareOption.ePCOs_ResetRotation;
     }
 }

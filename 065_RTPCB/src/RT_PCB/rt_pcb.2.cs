@@ -410,12 +410,15 @@ namespace RT_PCB
     {
         eDesignatorDisplayMode_Physical = 0,
         eDesignatorDisplayMode_Logical = 1,
+        // Designators shown as annotation name and value, or value only (part 091 reads them).
+        eAnnotationNameValue = 2,
+        eAnnotationValue = 3,
     }
 
     public static class TDesignatorDisplayModeConsts
     {
         public const TDesignatorDisplayMode First = TDesignatorDisplayMode.eDesignatorDisplayMode_Physical;
-        public const TDesignatorDisplayMode Last = TDesignatorDisplayMode.eDesignatorDisplayMode_Logical;
+        public const TDesignatorDisplayMode Last = TDesignatorDisplayMode.eAnnotationValue;
     }
 
     public enum TDielectricType : byte
@@ -1036,6 +1039,28 @@ namespace RT_PCB
         eHealthCheckUnusedFromTos = 18,
         eHealthCheckZeroAreaPolygons = 19,
         eHealthCheckCompMirroredFootprints = 20,
+        // The checks another version's rules (part 091's HealthCheckRules) and its manager name;
+        // no check of this version is one of them.
+        RegionArc,
+        RegionInvalidId,
+        RegionOutline,
+        RegionSlot,
+        RegionCutout,
+        ComponentClearanceSimple,
+        ComponentCourtyard,
+        ComponentDanglingComponentPad,
+        ComponentSilkScreen,
+        PadClearance,
+        PinPairClearanceComponents,
+        NetPinPair,
+        FromToNet,
+        ElectricalLayerMinCu,
+        EnabledDrcRules,
+        EmbeddedBoardScope,
+        PolygonIslandAndNotch,
+        PolygonInvalidOutline,
+        DanglingArc,
+        RoutingViaCheck,
     }
 
     public static class THealthCheckIdConsts

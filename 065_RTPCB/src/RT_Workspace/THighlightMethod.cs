@@ -29,11 +29,14 @@ public enum THighlightMethod
     eZoom = eHighlight_Zoom,
     eSelectPrimitives = eHighlight_Select,
     eDimPrimitives = eHighlight_Dim,
-    eParkPrimitives = 19
+    eParkPrimitives = 19,
+    // Highlighted through the panels in the preferences' context and through selection (part 091).
+    eHighlightViaPanelsInPrefContext = 20,
+    eHighlightViaSelection = 21
 }
 
 public static class THighlightMethodConsts
 {
     public const THighlightMethod First = THighlightMethod.eHighlight_Filter;
-    public const THighlightMethod Last = THighlightMethod.eParkPrimitives;
+    public const THighlightMethod Last = THighlightMethod.eHighlightViaSelection;
 }

@@ -43,7 +43,7 @@ namespace Melnotro.HealthChecker.DataSources
          // The category joins class and method name so the start and stop log entries pair up.
          string logCategory = ClassNameGetter.Get(this) + "." + MethodInfo.GetCurrentMethod().Name;
 
-         logger.LogStartProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStartProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          var result = new List<IAgileObject>();
 
@@ -52,7 +52,7 @@ namespace Melnotro.HealthChecker.DataSources
          // Always one entry; it is null when the stack does not implement IAgileObject.
          result.Add(stack as IAgileObject);
 
-         logger.LogStopProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStopProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          return result;
       }

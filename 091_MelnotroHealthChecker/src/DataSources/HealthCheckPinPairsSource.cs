@@ -43,7 +43,7 @@ namespace Melnotro.HealthChecker.DataSources
       {
          string logCategory = ClassNameGetter.Get(this) + "." + MethodInfo.GetCurrentMethod().Name;
 
-         logger.LogStartProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStartProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          var result = new List<IAgileObject>();
 
@@ -60,7 +60,7 @@ namespace Melnotro.HealthChecker.DataSources
             result.Add(pinPair as IAgileObject);
          }
 
-         logger.LogStopProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStopProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          return result;
       }

@@ -54,13 +54,13 @@ namespace Melnotro.HealthChecker.DataSources
          // the log.
          string logCategory = $"{ClassNameGetter.Get(this)}.{MethodInfo.GetCurrentMethod().Name}({GetLoggerDescription()})";
 
-         logger.LogStartProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStartProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          IList<IAgileObject> result = CollectPrimitivesToCheck(primTypes);
 
          logger.Debug($"{logCategory}.Count={result.Count}");
 
-         logger.LogStopProcess(logCategory, "", TLogLevel.Debug);
+         logger.LogStopProcess(logCategory, "", TLogLevel.TLOG_DEBUG);
 
          return result;
       }

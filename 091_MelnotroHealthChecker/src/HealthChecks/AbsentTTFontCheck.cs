@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Melnotro.HealthChecker.HealthChecks.Common;
-using RT_ProductFeatureInterfaces = RT.ProductFeature.Interfaces;
 
 namespace Melnotro.HealthChecker.HealthChecks
 {
-    using PCBInterfaces = Dxp.Interfaces.PCB;
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Reports TrueType fonts that could not be found when the board was loaded; it runs on the
@@ -14,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     /// </summary>
     public class AbsentTTFontCheck : HealthCheckBase
     {
-        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckId_AbsentTTFonts;
+        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckAbsentTTFont;
 
         public override string GetAnalyticsName()
         {

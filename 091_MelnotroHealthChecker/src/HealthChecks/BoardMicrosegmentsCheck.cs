@@ -1,13 +1,12 @@
 namespace Melnotro.HealthChecker.HealthChecks
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Microsegment check limited to regions in the board category.
     /// </summary>
     public class BoardMicrosegmentsCheck : MicrosegmentsCheckBase
     {
-        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckId_BoardMicroSegments;
+        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckMicrosegmentsBoard;
 
         public override string GetAnalyticsName()
         {

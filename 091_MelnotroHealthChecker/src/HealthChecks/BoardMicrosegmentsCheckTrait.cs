@@ -1,8 +1,7 @@
 namespace Melnotro.HealthChecker.HealthChecks
 {
     using Converters;
-    using PCB = Dxp.Interfaces.PCB;
-    using RT_ProductFeatureInterfaces = RT.ProductFeature.Interfaces;
+    using PCB = RT_PCB;
     using Common;
 
     /// <summary>

@@ -2,14 +2,13 @@ using Melnotro.HealthChecker.HealthChecks.Common;
 
 namespace Melnotro.HealthChecker.HealthChecks
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Makes one record per rule that reports itself invalid.
     /// </summary>
     public class BrokenRuleCheck : HealthCheckBase
     {
-        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckId_BrokenRules;
+        public override RT_PCB.THealthCheckId HealthCheckId() => RT_PCB.THealthCheckId.eHealthCheckBrokenRule;
 
         public override string GetAnalyticsName()
         {

@@ -11,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     {
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eBrokenXSignalsCheck;
+            return THealthCheckId.eHealthCheckBrokenXSignals;
         }
 
         public override string GetAnalyticsName()

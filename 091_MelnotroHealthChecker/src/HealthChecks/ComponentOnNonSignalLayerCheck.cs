@@ -12,7 +12,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     {
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eComponentOnNonSignalLayerCheck;
+            return THealthCheckId.eHealthCheckComponentOnNonSignalLayer;
         }
 
         public override string GetAnalyticsName()

@@ -97,11 +97,11 @@ namespace Melnotro.HealthChecker.HealthChecks
                     {
                         // Mirroring around the component's own location reverses the left-right
                         // flip while the component stays in place.
-                        component.Mirror(component.GetState_XLocation(), TMirrorOperation.eMirrorOperation_HorizontalAxis_LeftRight);
+                        component.Mirror(component.GetState_XLocation(), TMirrorOperation.eHMirror);
                     }
                     else if (componentInfo.MirroredMode == TComponentMirrorMode.eMirroredY)
                     {
-                        component.Mirror(component.GetState_YLocation(), TMirrorOperation.eMirrorOperation_VerticalAxis_TopBottom);
+                        component.Mirror(component.GetState_YLocation(), TMirrorOperation.eVMirror);
                     }
                     component.EndModify();
                     // Redraws the component so the change shows at once.
@@ -118,7 +118,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eComponentsMirroredFootprintsCheck;
+            return THealthCheckId.eHealthCheckCompMirroredFootprints;
         }
 
         public override string GetAnalyticsName()
@@ -182,9 +182,9 @@ namespace Melnotro.HealthChecker.HealthChecks
                     IPCB_Component componentMirroredX = component.ReplicateWithChildren() as IPCB_Component;
                     IPCB_Component componentMirroredY = component.ReplicateWithChildren() as IPCB_Component;
                     componentMirroredX.Mirror(componentMirroredX.GetState_XLocation(),
-                        TMirrorOperation.eMirrorOperation_HorizontalAxis_LeftRight);
+                        TMirrorOperation.eHMirror);
                     componentMirroredY.Mirror(componentMirroredY.GetState_YLocation(),
-                        TMirrorOperation.eMirrorOperation_VerticalAxis_TopBottom);
+                        TMirrorOperation.eVMirror);
                     cacheComponents = new CacheComponents(component, componentMirroredX, componentMirroredY);
                     context.LibComponentMap.Add(mapKey, cacheComponents);
                 }

@@ -8,7 +8,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     {
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eCopperMicrosegmentsCheck;
+            return THealthCheckId.eHealthCheckMicrosegmentsCopper;
         }
 
         public override string GetAnalyticsName()

@@ -96,7 +96,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eDuplicatedComponentDesignatorsCheck;
+            return THealthCheckId.eHealthCheckDuplicatedComponentDesignators;
         }
 
         public override string GetAnalyticsName()

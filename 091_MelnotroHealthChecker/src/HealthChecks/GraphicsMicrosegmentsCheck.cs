@@ -11,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     {
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eGraphicsMicrosegmentsCheck;
+            return THealthCheckId.eHealthCheckMicrosegmentsGraphics;
         }
 
         public override string GetAnalyticsName()

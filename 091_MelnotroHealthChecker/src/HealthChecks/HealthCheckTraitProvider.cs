@@ -44,67 +44,67 @@ namespace Melnotro.HealthChecker.HealthChecks
 
             switch (argHealthCheckId)
             {
-                case THealthCheckId.eBrokenRuleCheck:
+                case THealthCheckId.eHealthCheckBrokenRule:
                     result = new BrokenRuleCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eBrokenXSignalsCheck:
+                case THealthCheckId.eHealthCheckBrokenXSignals:
                     result = new BrokenXSignalsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eComponentOnNonSignalLayerCheck:
+                case THealthCheckId.eHealthCheckComponentOnNonSignalLayer:
                     result = new ComponentOnNonSignalLayerCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eRotation360Check:
+                case THealthCheckId.eHealthCheckComponentRotation360:
                     result = new Rotation360CheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eDuplicatedComponentDesignatorsCheck:
+                case THealthCheckId.eHealthCheckDuplicatedComponentDesignators:
                     result = new DuplicatedComponentDesignatorsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.ePanelizedAndBoardStacksInconsistencyCheck:
+                case THealthCheckId.eHealthCheckEmbeddedBoardIncompatibleStack:
                     result = new PanelizedAndBoardStacksInconsistencyCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eLayerIndicesDisorderCheck:
+                case THealthCheckId.eHealthCheckLayerIndicesDisorder:
                     result = new LayerIndicesDisorderCheckTrait(productFeatures,board);
                     break;
-                case THealthCheckId.eGraphicsMicrosegmentsCheck:
+                case THealthCheckId.eHealthCheckMicrosegmentsGraphics:
                     result = new GraphicsMicrosegmentsCheckTrait(productFeatures,board);
                     break;
-                case THealthCheckId.eBoardMicrosegmentsCheck:
+                case THealthCheckId.eHealthCheckMicrosegmentsBoard:
                     result = new BoardMicrosegmentsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eCopperMicrosegmentsCheck:
+                case THealthCheckId.eHealthCheckMicrosegmentsCopper:
                     result = new CopperMicrosegmentsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.ePadHoleLengthCheck:
+                case THealthCheckId.eHealthCheckPadHoleLength:
                     result = new PadHoleLengthCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eReferencePointOutsideAreaCheck:
+                case THealthCheckId.eHealthCheckReferencePointOutsideArea:
                     result = new ReferencePointOutsideAreaCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eSelfIntersectionsCheck:
+                case THealthCheckId.eHealthCheckSelfIntersections:
                     result = new SelfIntersectionsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eZeroAreaRegionsCheck:
+                case THealthCheckId.eHealthCheckZeroAreaRegions:
                     result = new ZeroAreaRegionsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eShelvedPolygonCheck:
+                case THealthCheckId.eHealthCheckShelvedPolygon:
                     result = new ShelvedPolygonCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eViaNoDrillSpanCheck:
+                case THealthCheckId.eHealthCheckViaNoDrillSpan:
                     result = new ViaNoDrillSpanCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eAbsentTTFontCheck:
+                case THealthCheckId.eHealthCheckAbsentTTFont:
                     result = new AbsentTTFontCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eUnusedxSignalsCheck:
+                case THealthCheckId.eHealthCheckUnusedxSignals:
                     result = new UnusedxSignalsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eUnusedFromToCheck:
+                case THealthCheckId.eHealthCheckUnusedFromTos:
                     result = new UnusedFromToCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eZeroAreaPolygonCheck:
+                case THealthCheckId.eHealthCheckZeroAreaPolygons:
                     result = new ZeroAreaPolygonsCheckTrait(productFeatures, board);
                     break;
-                case THealthCheckId.eComponentsMirroredFootprintsCheck:
+                case THealthCheckId.eHealthCheckCompMirroredFootprints:
                     result = new ComponentsMirroredFootprintsCheckTrait(productFeatures, board);
                     break;
                 default:

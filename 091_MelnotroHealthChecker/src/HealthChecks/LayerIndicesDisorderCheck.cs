@@ -11,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
     {
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.eLayerIndicesDisorderCheck;
+            return THealthCheckId.eHealthCheckLayerIndicesDisorder;
         }
 
         public override string GetAnalyticsName()
@@ -30,8 +30,8 @@ namespace Melnotro.HealthChecker.HealthChecks
             IPCB_MasterLayerStack layerStack = argLayerStack as IPCB_MasterLayerStack;
             // Signal layers are tested first; the mechanical layers are not examined once a
             // signal-layer disorder is found.
-            return ((IsMasterLayersReordered(layerStack, TLayerClassID.eLayerClassSignalPlane) ||
-                     IsMasterLayersReordered(layerStack, TLayerClassID.eLayerClassMechanical))) ? 1 : 0;
+            return ((IsMasterLayersReordered(layerStack, TLayerClassID.eLayerClass_Electrical) ||
+                     IsMasterLayersReordered(layerStack, TLayerClassID.eLayerClass_Mechanical))) ? 1 : 0;
         }
 
         private static bool IsMasterLayersReordered(IPCB_MasterLayerStack argLayerStack, TLayerClassID argLayerClass)

@@ -161,7 +161,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 			// only when a view exists and is in board view mode.
 			return new MicrosegmentsCheckCommonContext(
 				board.GetState_BoardOutline(),
-				view is not null && view.GetState_ViewMode() == TPCBViewMode.eView_Board,
+				view is not null && view.GetState_ViewMode() == TPCBViewMode.vmGeneralPCB,
 				rigidFlex2Enabled);
 		}
 

@@ -11,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_PadNarrowerHole;
+			return THealthCheckId.eHealthCheckPadHoleLength;
 		}
 
 		public override string GetAnalyticsName()

@@ -10,7 +10,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_BoardLayerStackInconsistency;
+			return THealthCheckId.eHealthCheckEmbeddedBoardIncompatibleStack;
 		}
 
 		public override string GetAnalyticsName()

@@ -33,9 +33,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 				argHealthCheckRecord,
 				Board,
 				Strings.NonCompatibleLayerStackIssueMessage,
-				argGetDesignator: true,
-				argTryPlaceToLayerStackTab: false,
-				true);
+				argUseCenter: true);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_ComponentRefPointOutside;
+			return THealthCheckId.eHealthCheckReferencePointOutsideArea;
 		}
 
 		public override string GetAnalyticsName()

@@ -18,7 +18,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_Component360degreesRotation;
+			return THealthCheckId.eHealthCheckComponentRotation360;
 		}
 
 		public override string GetAnalyticsName()
@@ -78,8 +78,8 @@ namespace Melnotro.HealthChecker.HealthChecks
 			// launch processes, nothing is sent.
 			return new CommonFixer(() =>
 			{
-				IServerDocumentView activeView = GlobalVars.Client.GetCurrentView();
-				(GlobalVars.Client as RT_ClientServerInterface.IProcessLauncher)?.SendMessage(
+				IServerDocumentView activeView = DXP.GlobalVars.Client.GetCurrentView();
+				(DXP.GlobalVars.Client as RT_ClientServerInterface.IProcessLauncher)?.SendMessage(
 					new StringBuilder(@"PCB:OptimizeComponentRotation"),
 					new StringBuilder(""),
 					0,

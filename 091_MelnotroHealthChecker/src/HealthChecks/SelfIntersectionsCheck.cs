@@ -1,5 +1,5 @@
 using Melnotro.HealthChecker.Converters;
-using Melnotro.HealthChecker.Geometry.GeometryUtilities;
+using static Melnotro.HealthChecker.Geometry.GeometryUtilities;
 using Melnotro.HealthChecker.HealthChecks.Common;
 using Melnotro.HealthChecker.NativeAlgorithms;
 using Melnotro.HealthChecker.Records;
@@ -30,7 +30,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_RegionSelfIntersections;
+			return THealthCheckId.eHealthCheckSelfIntersections;
 		}
 
 		public override string GetAnalyticsName()

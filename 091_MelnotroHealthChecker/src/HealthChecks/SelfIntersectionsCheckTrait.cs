@@ -1,5 +1,5 @@
 using Melnotro.HealthChecker.Converters;
-using Melnotro.HealthChecker.Geometry.GeometryUtilities;
+using static Melnotro.HealthChecker.Geometry.GeometryUtilities;
 using Melnotro.HealthChecker.HealthChecks.Common;
 using Melnotro.HealthChecker.NativeAlgorithms;
 using RT_PCB;
@@ -43,7 +43,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
 			base.NavigateTo(argRecord, argPos);
 			// The stored point is shifted by the board origin and turned into mils before zooming.
-			InterfacedCoordPoint point = RecordToIssuesConverterUtils.GetPointInMills(
+			TCoordPoint point = RecordToIssuesConverterUtils.GetPointInMills(
 				RecordToIssuesConverterUtils.GetCoordWithOriginOffset(
 					(argRecord as IPCB_HealthCheckSelfIntersectionsRecord).GetPoint(argPos),
 					Board));

@@ -17,7 +17,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_ShelvedPolygon;
+			return THealthCheckId.eHealthCheckShelvedPolygon;
 		}
 
 		public override string GetAnalyticsName()

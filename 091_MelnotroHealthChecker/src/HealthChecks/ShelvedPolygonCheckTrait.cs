@@ -33,9 +33,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 				argHealthCheckRecord,
 				Board,
 				Strings.ShelvedModifiedPolygonIssueMessage,
-				argGetDesignator: true,
-				argTryPlaceToLayerStackTab: false,
-				true);
+				argUseCenter: true);
 		}
 
 		public override bool IsFixable()

@@ -14,7 +14,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 	{
 		public override THealthCheckId HealthCheckId()
 		{
-			return THealthCheckId.eHealthCheckId_UnusedFromTo;
+			return THealthCheckId.eHealthCheckUnusedFromTos;
 		}
 
 		public override string GetAnalyticsName()
@@ -81,7 +81,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 				unUsedObjects = RuleUtils.GetClassObjects(
 					argBoard,
 					rulesContext.GetUsedNames(),
-					TClassMemberKind.eFromToClass);
+					TClassMemberKind.eClassMemberKind_FromTo);
 			}
 
 			List<string> queriesAll = new List<string>()

@@ -19,7 +19,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
             // The board is read from the context, so the context must be a RulesContext for this
             // check.
-            int violationsCount = GetViolationsCount(argPrimitive, argContext);
+            int violationsCount = GetViolationsCount(argPrimitive, argContext, null);
             IPCB_Board board = (argContext as RulesContext).GetBoard();
             if (violationsCount <= 0) return null;
 
@@ -28,7 +28,7 @@ namespace Melnotro.HealthChecker.HealthChecks
                                                 board.GetState_PinPairsManager());
         }
 
-        public override THealthCheckId HealthCheckId() { return THealthCheckId.HealthCheck_xSignalUnused; }
+        public override THealthCheckId HealthCheckId() { return THealthCheckId.eHealthCheckUnusedxSignals; }
 
         public override string GetAnalyticsName() { return "PCBBoard.Count.xSignals.Unused"; }
 
@@ -64,7 +64,7 @@ namespace Melnotro.HealthChecker.HealthChecks
             ISet<string> usedMembers = null;
             if (!isAllUsed)
             {
-                usedMembers = RuleUtils.GetClassObjects(argBoard, usedContext.GetUsedNames(), TClassMemberKind.eClassMemberKind_xSignal);
+                usedMembers = RuleUtils.GetClassObjects(argBoard, usedContext.GetUsedNames(), TClassMemberKind.eClassMemberKind_Signal);
             }
 
             var nonUsedNames = new List<string>()

@@ -14,7 +14,7 @@ namespace Melnotro.HealthChecker.HealthChecks
         {
             if (!IsTypeForCheck(argPrimitive)) return null;
 
-            int violationsCount = GetViolationsCount(argPrimitive, argContext);
+            int violationsCount = GetViolationsCount(argPrimitive, argContext, null);
             if (violationsCount <= 0) return null;
 
             // Builds a zero-area polygon record that holds the primitive, so navigation can find
@@ -24,7 +24,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.HealthCheck_ZeroAreaPolygon;
+            return THealthCheckId.eHealthCheckZeroAreaPolygons;
         }
 
         public override string GetAnalyticsName()

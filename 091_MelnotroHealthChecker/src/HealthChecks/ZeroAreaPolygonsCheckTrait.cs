@@ -48,7 +48,7 @@ namespace Melnotro.HealthChecker.HealthChecks
             TCoordPoint coord = RecordToIssuesConverterUtils.GetCenterCoordFromPrimitive(healthCheckPrimitiveRecord.GetPrimitive());
             // The origin offset is applied before the point is converted to mils for the zoom
             // command.
-            TPointMelnotro melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(coord, Board);
+            TCoordPoint melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(coord, Board);
             ZoomToPoint(RecordToIssuesConverterUtils.GetPointInMills(melnotroCalculatedCoord));
         }
 

@@ -13,7 +13,7 @@ namespace Melnotro.HealthChecker.HealthChecks
         {
             if (!IsTypeForCheck(argPrimitive)) return null;
 
-            int violationsCount = GetViolationsCount(argPrimitive, argContext);
+            int violationsCount = GetViolationsCount(argPrimitive, argContext, null);
             if (violationsCount <= 0) return null;
 
             return new HealthCheckZeroAreaRegionRecord(HealthCheckId(), violationsCount, argPrimitive as IPCB_Primitive);
@@ -21,7 +21,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
         public override THealthCheckId HealthCheckId()
         {
-            return THealthCheckId.HealthCheck_ZeroAreaRegion;
+            return THealthCheckId.eHealthCheckZeroAreaRegions;
         }
 
         public override string GetAnalyticsName()

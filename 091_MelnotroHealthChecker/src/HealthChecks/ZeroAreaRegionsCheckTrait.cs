@@ -50,7 +50,7 @@ namespace Melnotro.HealthChecker.HealthChecks
 
             // The origin offset is applied before the point is converted to mils, the same as for
             // polygons.
-            TPointMelnotro melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(coord, Board);
+            TCoordPoint melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(coord, Board);
             ZoomToPoint(RecordToIssuesConverterUtils.GetPointInMills(melnotroCalculatedCoord));
         }
 

@@ -4,8 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Melnotro.HealthChecker.NativeAlgorithms
 {
-    using PCB = Dxp.Interfaces.PCB;
-    using RT_PolyShapeUtils_Interfaces = RT.PolyShapeUtils.Interfaces;
+    using PCB = RT_PCB;
 
     /// <summary>
     /// Turns a board region shape into a polygon-utilities shape by calling the native pcb library.

@@ -4,7 +4,6 @@ using static System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Melnotro.Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for one component in a duplicate-designator group; fixing it hands off to the check's

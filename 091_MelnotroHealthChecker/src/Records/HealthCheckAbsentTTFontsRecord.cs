@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Lists the TrueType fonts that were absent when the board was loaded.

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a rule whose validity check failed; it holds the rule itself as its primitive.

@@ -1,10 +1,8 @@
-using PCBInterfaces = Melnotro.Dxp.Interfaces.PCB;
 using System.Diagnostics.CodeAnalysis;
 using System;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for an unused from-to; fixing it removes the from-to from the board.

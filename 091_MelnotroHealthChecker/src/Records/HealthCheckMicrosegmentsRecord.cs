@@ -4,8 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using PCBInterfaces = Dxp.Interfaces.PCB;
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a region with microsegments; fixing cleans the shape, or deletes it when nothing

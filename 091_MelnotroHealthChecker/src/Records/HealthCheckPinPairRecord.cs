@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for an unused pin pair; fixing deletes it through the pin pair manager.

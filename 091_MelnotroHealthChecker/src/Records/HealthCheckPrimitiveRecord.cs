@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 namespace Melnotro.HealthChecker.Records
 {
     using System;
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Base for records tied to a single board object; the object must not be null.

@@ -5,7 +5,6 @@ using static System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Melnotro.Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Base for records whose repair is shared with others through a common fixer; the fixer must

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Root record: which check produced it and how many violations it found.

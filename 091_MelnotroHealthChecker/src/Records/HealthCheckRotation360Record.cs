@@ -2,7 +2,6 @@ using Melnotro.HealthChecker.HealthChecks.Common;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a component with a large rotation value; the shared fixer repairs it.

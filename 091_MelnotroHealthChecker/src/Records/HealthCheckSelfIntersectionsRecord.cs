@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 namespace Melnotro.HealthChecker.Records
 {
     using Geometry;
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a self-intersecting shape, holding the intersection points.

@@ -1,8 +1,6 @@
 namespace Melnotro.HealthChecker.Records
 {
     using HealthChecks.Common;
-    using RT_PCB = Melnotro.Dxp.Interfaces.PCB;
-    using PCBInterfaces = Melnotro.Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a shelved and modified polygon; the shared fixer repairs it.

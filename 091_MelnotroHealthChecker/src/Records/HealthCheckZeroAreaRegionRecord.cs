@@ -2,8 +2,6 @@ using System;
 
 namespace Melnotro.HealthChecker.Records
 {
-    using PCBInterfaces = Dxp.Interfaces.PCB;
-    using RT_PCB = Dxp.Interfaces.PCB;
 
     /// <summary>
     /// Record for a zero-area region; fixing removes it from its board.

@@ -12,7 +12,10 @@ namespace RT_ProductFeatures.Types
 
         eHCM_UserMode = 1,
 
-        eHCM_DebugMode = 2
+        eHCM_DebugMode = 2,
+
+        // No health check monitor option (part 091 reads it).
+        eHCM_NoOption = 3
     }
 
     /// <summary>
@@ -23,7 +26,7 @@ namespace RT_ProductFeatures.Types
     {
         public const THealthCheckMonitor_Mode First = THealthCheckMonitor_Mode.eHCM_Off;
 
-        public const THealthCheckMonitor_Mode Last = THealthCheckMonitor_Mode.eHCM_DebugMode;
+        public const THealthCheckMonitor_Mode Last = THealthCheckMonitor_Mode.eHCM_NoOption;
     }
 
     /// <summary>

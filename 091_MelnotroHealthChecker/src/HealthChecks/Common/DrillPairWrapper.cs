@@ -98,12 +98,12 @@ namespace Melnotro.HealthChecker.HealthChecks.Common
         private TDrillLayerPairType GetDrillPairType(IDrillPairInfo argDrillPairInfo)
         {
             if (argDrillPairInfo.GetState_IsMicroVia())
-                return TDrillLayerPairType.eMicroVia;
+                return TDrillLayerPairType.MicroViaDrill;
 
             if (argDrillPairInfo.GetState_IsBackDrill())
-                return TDrillLayerPairType.eBackDrill;
+                return TDrillLayerPairType.Backdrill;
 
-            return TDrillLayerPairType.eStandardThroughHole;
+            return TDrillLayerPairType.Regular;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Melnotro.HealthChecker.HealthChecks.Common
             if (!IsTypeForCheck(argPrimitive))
                 return null;
 
-            int violationsCount = GetViolationsCount(argPrimitive, argContext);
+            int violationsCount = GetViolationsCount(argPrimitive, argContext, null);
             if (violationsCount <= 0)
                 return null;
 

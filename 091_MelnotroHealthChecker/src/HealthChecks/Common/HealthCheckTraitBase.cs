@@ -63,10 +63,10 @@ namespace Melnotro.HealthChecker.HealthChecks.Common
         public bool IsHealthCheckActive()
         {
             THealthCheckMonitor_Mode healthCheckMonitor = productFeatures.GetPCBFeatures().HealthCheckMonitor();
-            if (healthCheckMonitor == THealthCheckMonitor_Mode.healthCheckMonitor_Disabled)
+            if (healthCheckMonitor == THealthCheckMonitor_Mode.eHCM_Off)
                 return false;
             // In debug-only mode, traits that mark themselves debug-only are turned off.
-            if ((healthCheckMonitor == THealthCheckMonitor_Mode.healthCheckMonitor_DebugModeOnly) && IsDebugModeOnly())
+            if ((healthCheckMonitor == THealthCheckMonitor_Mode.eHCM_DebugMode) && IsDebugModeOnly())
                 return false;
 
             return true;

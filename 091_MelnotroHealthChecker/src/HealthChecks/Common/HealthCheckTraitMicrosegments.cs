@@ -25,7 +25,7 @@ namespace Melnotro.HealthChecker.HealthChecks.Common
             base.NavigateTo(argRecord, argPos);
 
             // argPos picks the segment inside the record, so it must be a valid segment index.
-            TPointMelnotro melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(record.GetSegment(argPos).FirstPoint, Board);
+            TCoordPoint melnotroCalculatedCoord = RecordToIssuesConverterUtils.GetCoordWithOriginOffset(record.GetSegment(argPos).FirstPoint, Board);
             ZoomToPoint(RecordToIssuesConverterUtils.GetPointInMills(melnotroCalculatedCoord));
         }
 
