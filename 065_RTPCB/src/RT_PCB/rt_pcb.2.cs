@@ -1066,7 +1066,7 @@ namespace RT_PCB
     public static class THealthCheckIdConsts
     {
         public const THealthCheckId First = THealthCheckId.eHealthCheckBrokenRule;
-        public const THealthCheckId Last = THealthCheckId.eHealthCheckCompMirroredFootprints;
+        public const THealthCheckId Last = THealthCheckId.RoutingViaCheck;
     }
 
     public enum THealthCheckScope : byte
