@@ -31,7 +31,7 @@ namespace Host
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
             portal = new HostPortal(output);
-            Workspace = HostWorkspace.Create(output, null, OpenedDocument);
+            Workspace = HostWorkspace.Create(output, null, OpenedDocument, () => Document);
         }
 
         /// <summary>The workspace, with the project in focus when one was given (--project).</summary>

@@ -11,7 +11,7 @@
 // are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
 // a plug-in registers as dependent on a document kind. Its Free Documents project holds the documents
 // added to it by path (their server documents the client's, HostClient.Documents.cs), which the
-// workspace finds by path. Only the members the plug-ins call are there (HostObject).
+// workspace finds by path. Its focused document is the client's open one. Only the members the plug-ins call are there (HostObject).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,7 +24,7 @@ namespace Host
 {
     public static class HostWorkspace
     {
-        public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument)
+        public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument, Func<IServerDocument> focusedDocument = null)
         {
             IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output, serverDocument);
             var uniqueIds = 0;
@@ -43,6 +43,8 @@ namespace Host
             return HostObject.Of<IWorkspace>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["DM_FocusedProject"] = a => project,
+                // The document in focus is the client's open document (--document), when there is one.
+                ["DM_FocusedDocument"] = a => focusedDocument?.Invoke() is { } focused ? CreateDocument(Path.GetFullPath(focused.GetFileName()), serverDocument, () => project) : null,
                 ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output, serverDocument),
                 // The project in focus is the one open project; found by its file.
                 ["DM_GetProjectFromPath"] = a => project != null && String.Equals(Path.GetFullPath((String)a[0]), project.DM_ProjectFullPath(), StringComparison.OrdinalIgnoreCase) ? project : null,

@@ -46,7 +46,7 @@ namespace Host
             {
                 client.Document = documentFile == null ? null : new HostDocument(documentFile);
                 if (projectFile != null)
-                    client.Workspace = HostWorkspace.Create(output, projectFile, client.OpenedDocument);
+                    client.Workspace = HostWorkspace.Create(output, projectFile, client.OpenedDocument, () => client.Document);
             }
             catch (Exception ex)
             {

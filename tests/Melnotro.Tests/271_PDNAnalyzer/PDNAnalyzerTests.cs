@@ -1,0 +1,139 @@
+extern alias pdnanalyzer;
+
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autofac;
+using ClipperLib;
+using Melnotro.Tests.HostTests;
+using PDNAnalyzer.Contracts.DataModel;
+using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Serialization;
+using Xunit;
+using PDNADocumentHelper = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentHelper;
+using PDNADocumentXmlSerializer_V2_0 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_0;
+using PDNADocumentXmlSerializer_V2_1 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_1;
+using MeshContours = pdnanalyzer::PDNAnalyzer.DataModel.Primitives.MeshContours;
+
+namespace Melnotro.Tests.PDNAnalyzerKeysight
+{
+    /// <summary>
+    /// Part 271 (module PDNAnalyzerKeysight) on the host stand-in: its commands are registered and run
+    /// up to where Mono stops them (the analyzer's document holds a WPF control, its error box is WPF's).
+    /// </summary>
+    public class PDNAnalyzerHostTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pdnanalyzer-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+
+        private (int Code, string Output) Run(params string[] args)
+        {
+            string plugin = HostRun.CopyPlugin("PDNAnalyzerKeysight.dll", dir);
+            return HostRun.Run(new[] { "--library", dir, plugin }.Concat(args).ToArray());
+        }
+
+        [Fact]
+        public void CreateNewPDNAnalyzerDocument_without_a_project_stops_at_its_error_box()
+        {
+            var (code, output) = Run("PDNAnalyzerKeysight:CreateNewPDNAnalyzerDocument");
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: loaded", output);
+            Assert.Contains("Melnotro.Controls.Wpf.MessageBox:Show", output);
+            Assert.Contains("PDNAnalyzerKeysight:CreateNewPDNAnalyzerDocument: failed", output);
+        }
+
+        [Fact]
+        public void OpenPDNAnalyzerDocument_opens_nothing_without_a_board_and_reaches_the_analyzer_document_of_one()
+        {
+            var (code, output) = Run("PDNAnalyzerKeysight:OpenPDNAnalyzerDocument");
+            Assert.Equal(0, code);
+            Assert.Contains("Host: PDNAnalyzerKeysight:OpenPDNAnalyzerDocument: done", output);
+
+            string board = Path.Combine(dir, "Board.PcbDoc");
+            File.WriteAllText(board, "net VCC\ntrack VCC 0 0 1000 0 20\n");
+            (code, output) = Run("--document", board, "PDNAnalyzerKeysight:OpenPDNAnalyzerDocument");
+            Assert.Equal(3, code);
+            Assert.Contains("PDNAnalyzerKeysight:OpenPDNAnalyzerDocument: failed: " + InspectorStop, output);
+        }
+
+        private const string InspectorStop = "TypeLoadException: Could not load type of field 'PDNAnalyzer.DxpIntegration.PDNAServerDocument:pdnInspector'";
+
+        [Fact]
+        public void The_document_commands_reach_the_analyzer_document_whose_inspector_Mono_cannot_load()
+        {
+            var commands = new[] { "ManageNets", "AutorecognitionTopology", "SaveTemplateToFile", "LoadTemplateFromFile", "ExportToServer", "SwitchMeasurement=Index=1" };
+            var (code, output) = Run(commands.Select(c => "PDNAnalyzerKeysight:" + c).ToArray());
+
+            Assert.Equal(3, code);
+            foreach (var command in commands)
+                Assert.Contains($"PDNAnalyzerKeysight:{command.Split('=')[0]}: failed: {InspectorStop}", output);
+        }
+    }
+
+    /// <summary>
+    /// The rules the analyzer's jobs rest on: templates saved and loaded through the document's
+    /// serializers, and the violations' contours simplified by area.
+    /// </summary>
+    public class PDNAnalyzerRulesTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pdnanalyzer-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void A_template_saved_zipped_is_read_back_into_another_document()
+        {
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "Board.PdnConfig");
+            // The helper with the serializers keyed by format, as the document's container registers them.
+            var builder = new ContainerBuilder();
+            builder.RegisterType<PDNADocumentXmlSerializer_V2_0>().As<IPDNADocumentSerializer>().Keyed<IPDNADocumentSerializer>("V2.0");
+            builder.RegisterType<PDNADocumentXmlSerializer_V2_1>().As<IPDNADocumentSerializer>().Keyed<IPDNADocumentSerializer>("V2.1");
+            builder.RegisterType<PDNADocumentHelper>().As<IPDNADocumentHelper>();
+            using (var container = builder.Build())
+            {
+                var helper = container.Resolve<IPDNADocumentHelper>();
+                var document = NewDocument();
+                document.SimulationSettings.GetType().GetProperty("WorkTemperature").SetValue(document.SimulationSettings, 85.0);
+                helper.Save(file, document, PDNADocumentFormat.Ver21Zipped);
+
+                byte[] content = File.ReadAllBytes(file);
+                Assert.Equal("PK", new string(new[] { (char)content[0], (char)content[1] }));
+                var read = NewDocument();
+                Assert.NotEqual(85.0, read.SimulationSettings.WorkTemperature);
+                helper.Read(file, read);
+                Assert.Equal(85.0, read.SimulationSettings.WorkTemperature);
+            }
+        }
+
+        private static IPDNADocument NewDocument() =>
+            (IPDNADocument)Activator.CreateInstance(typeof(PDNADocumentHelper).Assembly.GetType("PDNAnalyzer.DataModel.PDNADocument"), true);
+
+        private static List<IntPoint> Square(long x, long y, long size) => new List<IntPoint>
+        {
+            new IntPoint(x, y), new IntPoint(x + size, y), new IntPoint(x + size, y + size), new IntPoint(x, y + size),
+        };
+
+        [Fact]
+        public void Contours_simplified_by_area_drop_the_paths_smaller_than_it()
+        {
+            var contours = new MeshContours(new List<List<IntPoint>> { Square(0, 0, 1000), Square(5000, 0, 100) }, null);
+
+            var simplified = contours.GetSimplifiedContours(minArea: 100_000);
+
+            var kept = Assert.Single(simplified.ContourPaths);
+            Assert.Equal(1000L * 1000, Math.Abs(kept.Select((p, i) => p.X * kept[(i + 1) % kept.Count].Y - kept[(i + 1) % kept.Count].X * p.Y).Sum()) / 2);
+        }
+    }
+}
