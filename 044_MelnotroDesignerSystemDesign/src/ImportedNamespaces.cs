@@ -176,7 +176,6 @@ namespace Melnotro.DesignFlow.Server.RT_Helpers { internal static class Namespac
 namespace Melnotro.DesignFlow.UI.RT_Interfaces { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingContext.Renderers { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.LineStyles { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SdDrawing.Implementation.Preferences.UI { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Interfaces.Documents { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Interfaces.Drawing.StructureBuilding { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SdDrawing.Interfaces.Math { internal static class NamespaceMarker { } }
@@ -191,7 +190,6 @@ namespace Melnotro.Designer.SystemDesign.Interfaces.Commands.GraphicalCommands.C
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Common { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.ColorSchemes { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.HatchPatterns { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.Dimensions { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Element { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Exceptions { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.Interfaces.Data.Geometry { internal static class NamespaceMarker { } }

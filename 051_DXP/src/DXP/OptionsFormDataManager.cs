@@ -8,7 +8,7 @@ namespace DXP
     /// through it. A page whose options pre-R10 preferences or settings files do not hold reads and
     /// writes nothing there.
     /// </summary>
-    public abstract class OptionsFormDataManager : IOptionsFormDataManager
+    public class OptionsFormDataManager : IOptionsFormDataManager
     {
         public virtual void SaveSettingsToFiles(IStrings settingsFiles)
         {
@@ -18,7 +18,9 @@ namespace DXP
         {
         }
 
-        public abstract void LoadSettingsFromPreviousVersion(int previousVersionIndex);
+        public virtual void LoadSettingsFromPreviousVersion(int previousVersionIndex)
+        {
+        }
 
         public virtual void LoadSettingsFromPreR10DXPPrefs(string registryPath, string extractedPath)
         {
