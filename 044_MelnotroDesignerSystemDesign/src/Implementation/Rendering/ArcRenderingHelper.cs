@@ -26,7 +26,7 @@ public class ArcRenderingHelper : IArcRenderingHelper
         // so an ellipse with both radii equal to radius is drawn instead.
         if (startPoint == endPoint)
         {
-            streamGeometry.AddEllipse(center, new Size(radius, radius), false);
+            streamGeometry.AddEllipse(center, new Size(radius, radius));
         }
         else
         {
@@ -49,9 +49,9 @@ public class ArcRenderingHelper : IArcRenderingHelper
             // The figure is neither filled nor closed, so only the stroke from the line style
             // appears.
             streamGeometry.BeginFigure(startPoint, false, false);
-            streamGeometry.ArcTo(endPoint, radius, isLargeArc, SweepDirection.Clockwise, true);
+            streamGeometry.ArcTo(endPoint, radius, isLargeArc, SweepDirection.Clockwise);
         }
 
-        streamGeometry.Draw(lineStyle, null);
+        streamGeometry.Draw(lineStyle);
     }
 }
