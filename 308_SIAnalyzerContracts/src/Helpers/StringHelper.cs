@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using SIAnalyzer.Contracts.DataModel.Enums;
 using SIAnalyzer.Contracts.DataModel.HeatMap;
@@ -6,11 +7,16 @@ using SIAnalyzer.Contracts.Properties;
 namespace SIAnalyzer.Contracts.Helpers;
 
 /// <summary>
-/// The texts of a probe's description: its kind, its heat map's kind and its value in that heat
+/// New ids, and the texts of a probe's description: its kind, its heat map's kind and its value in that heat
 /// map's unit (impedance in ohms, delay in picoseconds from seconds, resistance in ohms).
 /// </summary>
 public static class StringHelper
 {
+    /// <summary>
+    /// A new unique id as the base-64 text of a new GUID's bytes (24 characters).
+    /// </summary>
+    public static string GetNewGuidStringBase64() => Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+
     public static string ProbeTypeToString(ProbeType probeType) =>
         probeType == ProbeType.SingleProbe ? Resources.EpScanPanelForm_Single : Resources.EpScanPanelForm_Diff;
 

@@ -11,9 +11,12 @@ public interface IReport
 {
     ReportSettingsFlags ReportSettings { get; }
 
-    string ProjectName { get; }
+    string ProjectName { get; set; }
 
-    string DateTime { get; }
+    string DateTime { get; set; }
+
+    /// <summary>The report's verdict (PASSED or FAILED).</summary>
+    string Result { get; }
 
     /// <summary>The nets to report, by the id of their class.</summary>
     Dictionary<string, IReadOnlyList<INetConstraintsWrapperDataModel>> GetSelectedNetsDictionary();

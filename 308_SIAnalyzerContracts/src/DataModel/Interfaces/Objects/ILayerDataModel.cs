@@ -18,4 +18,6 @@ public interface ILayerDataModel
     int ThicknessInternal { get; }
 
     int OrderIndexElectrical { get; }
+
+    bool IsElectrical { get; }
 }

@@ -1,3 +1,4 @@
+using SIAnalyzer.Contracts.DataModel.Enums;
 using System.Collections.Generic;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 
@@ -10,6 +11,9 @@ namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 public interface INetConstraintsWrapperDataModel : ITreeElement, INetCommonDataModel
 {
     bool IsSelected { get; }
+
+    /// <summary>The wrapped net's kind (a net or an xSignal).</summary>
+    new NetElementType ElementType { get; }
 
     IEnumerable<IProbe> Probes { get; }
 

@@ -5,7 +5,7 @@ namespace SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 /// <summary>
 /// A net of the board with its items and transmission line.
 /// </summary>
-public interface INetDataModel
+public interface INetDataModel : INetCommonDataModel
 {
     string Id { get; }
 
@@ -20,4 +20,8 @@ public interface INetDataModel
     IReadOnlyList<ITransmissionLineElement> TransmissionLine { get; }
 
     bool ContainsLoops { get; }
+
+    bool IsTransmissionLineInitialized { get; }
+
+    IReadOnlyList<IXSignalDataModel> XSignals { get; }
 }

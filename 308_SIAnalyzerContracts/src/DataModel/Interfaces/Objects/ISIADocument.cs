@@ -36,4 +36,6 @@ public interface ISIADocument
     IEnumerable<INetworkClassDataModel> SelectedNetworkClasses { get; }
 
     IReadOnlyDictionary<string, INetDataModel> NetsDictionary { get; }
+
+    IReadOnlyList<ILayerDataModel> Layers { get; }
 }

@@ -3,7 +3,7 @@ using SIAnalyzer.Contracts.DataModel.HeatMap;
 namespace SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 
 /// <summary>
-/// A probe placed on a heat map: the value read at a board point.
+/// A probe placed on a heat map: the value read there (at a point, or between two for a pair).
 /// </summary>
 public interface IProbe
 {
@@ -12,12 +12,4 @@ public interface IProbe
     HeatMapType HeatMapType { get; }
 
     double Value { get; }
-
-    int X { get; }
-
-    int Y { get; }
-
-    uint Layer { get; }
-
-    bool IsOnVia { get; }
 }

@@ -34,6 +34,8 @@ public interface IProcessedResult
 
     IReadOnlyList<INetItemDataModel> NetItemsTransmissionLineWithCalculatedResult { get; }
 
+    IReadOnlyList<ITransmissionLineElement> TransmissionLineWithCalculatedResult { get; }
+
     IImpedanceResult ImpedanceOfLongestSection { get; }
 
     double MaxDelaySec { get; }

@@ -46,6 +46,10 @@ public readonly struct LossesViolation
 /// </summary>
 public interface ILossesResult
 {
+    string NetId { get; }
+
+    string DiffPairNetId { get; }
+
     string DisplayName { get; }
 
     IReadOnlyList<LossesResultPoint> ChartPoints { get; }
@@ -59,6 +63,8 @@ public interface ILossesResult
 /// </summary>
 public interface ITdrData
 {
+    string NetId { get; }
+
     string DisplayName { get; }
 
     IReadOnlyList<(double reflectedToIncidentVoltageRatio, double timeSec)> Data { get; }
