@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using Melnotro.Controls.Wpf;
 
-namespace SIAnalyzer.UI.ViewModels;
+namespace SIAnalyzer.UI.View;
 
 /// <summary>
 /// What the board's scan panel shows while no analyzer document is open: a command that opens one.

@@ -82,6 +82,7 @@ namespace Melnotro.Tests.SIAnalyzerUIViewModels
         public bool IsOutdated => false;
         public double MaxDelaySec => 0;
         public IReadOnlyList<INetItemDataModel> NetItemsTransmissionLineWithCalculatedResult => throw new NotSupportedException();
+        public IReadOnlyList<ITransmissionLineElement> TransmissionLineWithCalculatedResult => throw new NotSupportedException();
         public double MaxCrosstalk => throw new NotSupportedException();
         public IEnumerable<ILossesResult> InsertionLossesResults => throw new NotSupportedException();
         public IEnumerable<ILossesResult> ReturnLossesResults => throw new NotSupportedException();
