@@ -74,9 +74,9 @@ namespace SIAnalyzer
         internal static bool SendCommandToModule(string module, string command, string paratemets)
         {
             string routerString = module + ":" + command;
-            if (Utils.MessageRouterGetCommandEnabled(routerString, paratemets, null))
+            if (DXP.Utils.MessageRouterGetCommandEnabled(routerString, paratemets, null))
             {
-                Utils.MessageRouterSendCommandToModule(routerString, ref paratemets, null);
+                DXP.Utils.MessageRouterSendCommandToModule(routerString, ref paratemets, null);
                 return true;
             }
 
@@ -86,9 +86,9 @@ namespace SIAnalyzer
         internal static bool SendCommandToModule(string module, string command, string paratemets, IServerDocumentView view)
         {
             string routerString = module + ":" + command;
-            if (Utils.MessageRouterGetCommandEnabled(routerString, paratemets, view))
+            if (DXP.Utils.MessageRouterGetCommandEnabled(routerString, paratemets, view))
             {
-                Utils.MessageRouterSendCommandToModule(routerString, ref paratemets, view);
+                DXP.Utils.MessageRouterSendCommandToModule(routerString, ref paratemets, view);
                 return true;
             }
 

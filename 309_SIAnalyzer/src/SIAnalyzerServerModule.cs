@@ -44,29 +44,29 @@ public class SIAnalyzerServerModule : ServerModule
         commandLauncher.RegisterCommand("ManageNets", ManageNetsCommandCommand, ManageNetsCommandCommandState);
     }
 
-    private void ManageNetsCommandCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void ManageNetsCommandCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
         var commandProxy = GetCommandProxy(argcontext);
         commandProxy?.ExecuteCommand(SIAnalyzer.Services.CommandProxyManager.Commands.ManageNetsCommand, null);
     }
 
-    private void ManageNetsCommandCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void ManageNetsCommandCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var commandProxy = GetCommandProxy(argcontext);
         enabled = commandProxy?.CanExecuteCommand(SIAnalyzer.Services.CommandProxyManager.Commands.ManageNetsCommand, null) ?? false;
     }
 
-    private void ExportToServerCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void ExportToServerCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
         var commandProxy = GetCommandProxy(argcontext);
         commandProxy?.ExecuteCommand(SIAnalyzer.Services.CommandProxyManager.Commands.ExportToServerCommand, argparameters);
     }
 
-    private void CreateSIAnalyzerDocumentCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void CreateSIAnalyzerDocumentCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
         var workspaceManager = Client?.GetDXPWorkspace() as IWorkspace;
 
-        var freeProject = IWorkspaceHelper.DM_FreeDocumentsProject(workspaceManager);
+        var freeProject = workspaceManager.DM_FreeDocumentsProject();
         var project = DxpHelper.GetCurrentProject();
         // A document must belong to a real project that holds a PCB; the free-documents project
         // and projects without a board are rejected with an error.
@@ -81,7 +81,7 @@ public class SIAnalyzerServerModule : ServerModule
         DxpHelper.SendCommandToModule("WorkspaceManager", "OpenObject", "ObjectKind=NewAnything|Kind=SIAKeysight|SourceId=Rcs");
     }
 
-    private void OpenSIAnalyzerDocumentCommand(IServerDocumentView documentView, ref string argparameters)
+    private void OpenSIAnalyzerDocumentCommand(IServerDocumentView documentView, System.Text.StringBuilder argparameters)
     {
         // Prefer the document owning the clicked view and fall back to the focused document when
         // the host passes no view.
@@ -117,7 +117,7 @@ public class SIAnalyzerServerModule : ServerModule
     {
         for (var i = 0; i < DocumentCount; i++)
         {
-            if (Internal_GetDocuments(i) is SIAServerDocument siaServerDocument &&
+            if (GetDocuments(i) is SIAServerDocument siaServerDocument &&
                 string.Equals(siaServerDocument.PcbFileName, pcbFileName, StringComparison.OrdinalIgnoreCase) &&
                 !File.Exists(siaServerDocument.GetFileName()))
             {
@@ -146,7 +146,7 @@ public class SIAnalyzerServerModule : ServerModule
         return null;
     }
 
-    private void RunSIAnalyzerCommandState(IServerDocumentView argcontext, ref string argparameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void RunSIAnalyzerCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argparameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var workspaceManager = Client?.GetDXPWorkspace() as IWorkspace;
 
@@ -155,12 +155,12 @@ public class SIAnalyzerServerModule : ServerModule
         // Enabled needs a real project with a PCB; visible needs the focused document to be a PCB
         // or schematic. The two flags are set independently.
         enabled = true;
-        if (project == null || IWorkspaceHelper.DM_FreeDocumentsProject(workspaceManager) == project || !ProjectHasPcbDoc(project))
+        if (project == null || workspaceManager.DM_FreeDocumentsProject() == project || !ProjectHasPcbDoc(project))
         {
             enabled = false;
         }
 
-        var document = IWorkspaceHelper.DM_FocusedDocument(workspaceManager);
+        var document = workspaceManager.DM_FocusedDocument();
         if (!IsDocumentSupported(document))
         {
             visible = false;
@@ -214,7 +214,7 @@ public class SIAnalyzerServerModule : ServerModule
     /// Steps to the unit after the first activated one and wraps to index 0; with three units and
     /// unit 2 active, the next index is 0. When none is activated it starts from 0 and moves to 1.
     /// </summary>
-    private void ToggleMeasurementCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void ToggleMeasurementCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
         var commandState = GetCommandProxy(argcontext)?.GetCommandState("ChangeMeasurementUnits");
         if (commandState != null)
@@ -246,7 +246,7 @@ public class SIAnalyzerServerModule : ServerModule
         }
     }
 
-    private void ToggleMeasurementCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void ToggleMeasurementCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         enabled = true;
     }
@@ -267,11 +267,11 @@ public class SIAnalyzerServerModule : ServerModule
         return container.Resolve<ICommandProxyManager>();
     }
 
-    private void SwitchMeasurementCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SwitchMeasurementCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
         // Parameters look like "Index=2"; a missing or non-numeric Index makes int.Parse throw
         // here, while the state handler hides the item instead.
-        var index = int.Parse(GetParameterValue("Index", argParameters));
+        var index = int.Parse(GetParameterValue("Index", argParameters.ToString()));
 
         GetCommandProxy(argcontext)?.ExecuteCommand("ChangeMeasurementUnits", index);
     }
@@ -295,12 +295,12 @@ public class SIAnalyzerServerModule : ServerModule
         return paramName_Value[1];
     }
 
-    private void SwitchMeasurementCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SwitchMeasurementCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var commandState = GetCommandProxy(argcontext)?.GetCommandState("ChangeMeasurementUnits");
         if (commandState is not null)
         {
-            if (!int.TryParse(GetParameterValue("Index", argParameters), out var index))
+            if (!int.TryParse(GetParameterValue("Index", argParameters.ToString()), out var index))
             {
                 visible = false;
 
@@ -318,7 +318,7 @@ public class SIAnalyzerServerModule : ServerModule
             var isActivated = (List<Func<bool>>)commandState["activated"];
             @checked = index >= names.Count ? false : isActivated[index]();
             enabled = GetCommandProxy(argcontext).CanExecuteCommand("ChangeMeasurementUnits", index);
-            caption = names[index];
+            caption.Clear().Append(names[index]);
 
             return;
         }
@@ -326,35 +326,35 @@ public class SIAnalyzerServerModule : ServerModule
         visible = false;
     }
 
-    private void SaveSIAnalyzerDocumentCopyCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SaveSIAnalyzerDocumentCopyCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
         GetCommandProxy(argcontext)?.ExecuteCommand(CommandProxyManager.Commands.SaveSIAnalyzerDocumentCopyCommand, null);
     }
 
-    private void SaveSIAnalyzerDocumentCopyCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SaveSIAnalyzerDocumentCopyCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var commandProxy = GetCommandProxy(argcontext);
         enabled = commandProxy?.CanExecuteCommand(CommandProxyManager.Commands.SaveSIAnalyzerDocumentCopyCommand, null) ?? false;
     }
 
-    private void SaveToFileCommand(IServerDocumentView argcontext, ref string argParameters)
+    private void SaveToFileCommand(IServerDocumentView argcontext, System.Text.StringBuilder argParameters)
     {
         GetCommandProxy(argcontext)?.ExecuteCommand(CommandProxyManager.Commands.SaveSIAnalyzerDocumentCommand, null);
     }
 
-    private void SaveToFileCommandState(IServerDocumentView argcontext, ref string argParameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void SaveToFileCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argParameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var commandProxy = GetCommandProxy(argcontext);
         enabled = commandProxy?.CanExecuteCommand(CommandProxyManager.Commands.SaveSIAnalyzerDocumentCommand, null) ?? false;
     }
 
-    private void LoadFromFileCommandState(IServerDocumentView argcontext, ref string argparameters, ref bool enabled, ref bool @checked, ref bool visible, ref string caption, ref string imagefile)
+    private void LoadFromFileCommandState(IServerDocumentView argcontext, System.Text.StringBuilder argparameters, ref bool enabled, ref bool @checked, ref bool visible, System.Text.StringBuilder caption, System.Text.StringBuilder imagefile)
     {
         var commandProxy = GetCommandProxy(argcontext);
         enabled = commandProxy?.CanExecuteCommand(CommandProxyManager.Commands.LoadSIAnalyzerDocumentCommand, null) ?? false;
     }
 
-    private void LoadFromFileCommand(IServerDocumentView argcontext, ref string argparameters)
+    private void LoadFromFileCommand(IServerDocumentView argcontext, System.Text.StringBuilder argparameters)
     {
         GetCommandProxy(argcontext)?.ExecuteCommand(CommandProxyManager.Commands.LoadSIAnalyzerDocumentCommand, null);
     }
@@ -419,8 +419,8 @@ public class SIAnalyzerServerModule : ServerModule
         // The base handler runs first; only document notifications are handled here.
         base.ReceiveNotificationImpl(notification);
 
-        var notificationCode = notification.GetNotificationCode();
-        if (notification.GetNotificationType() != "melnotro.dxp.document")
+        var notificationCode = notification.GetCode();
+        if ((notification as ITypedNotification)?.GetNotificationType() != "melnotro.dxp.document")
         {
             return;
         }
@@ -477,7 +477,7 @@ public class SIAnalyzerServerModule : ServerModule
 
     private void OnDocumentBeforeClose(INotification notification)
     {
-        var data = notification.GetNotificationData() as IDataForDocumentNotification;
+        var data = ((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification;
         var closedDocument = data?.GetServerDocument();
 
         // Closing the last analysis document of a board clears the board's panel so it no longer
@@ -547,7 +547,7 @@ public class SIAnalyzerServerModule : ServerModule
         {
             // Linked by board ID rather than by file name, so a renamed board keeps its analysis
             // documents.
-            if (Internal_GetDocuments(i) is SIAServerDocument siaServerDocument &&
+            if (GetDocuments(i) is SIAServerDocument siaServerDocument &&
                 siaServerDocument.PcbBoard?.GetState_BoardID() == board.GetState_BoardID())
             {
                 yield return siaServerDocument;
@@ -560,7 +560,7 @@ public class SIAnalyzerServerModule : ServerModule
     /// </summary>
     private IEnumerable<SIAServerDocument> GetChildSiaDocuments(INotification notification)
     {
-        var data = notification.GetNotificationData() as IDataForDocumentNotification;
+        var data = ((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification;
         var document = data?.GetServerDocument();
 
         return GetChildSiaDocuments(document);
@@ -568,7 +568,7 @@ public class SIAnalyzerServerModule : ServerModule
 
     private SIAServerDocument GetCurrentSiaDocument(INotification notification)
     {
-        var data = notification.GetNotificationData() as IDataForDocumentNotification;
+        var data = ((ITypedNotification)notification).GetNotificationData() as IDataForDocumentNotification;
         var document = data?.GetServerDocument();
 
         if (document is SIAServerDocument siaDoc)

@@ -66,7 +66,7 @@ namespace SIAnalyzer.Helpers
         private static bool IsInsideFolder(string baseFolder, string path)
         {
             var basePath = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder);
-            basePath = Path.TrimEndingDirectorySeparator(basePath) + Path.DirectorySeparatorChar;
+            basePath = basePath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             var fullPath = Path.GetFullPath(path);
             return fullPath.Length > basePath.Length &&
                    fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);

@@ -622,13 +622,13 @@ namespace SIAnalyzer.HtmlExport
                             var reportCurrentNetString = "";
                             bool containsSomething = false;
 
-                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReportNets))
+                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.NetsResults))
                             {
                                 containsSomething = true;
                                 reportCurrentNetString += GenerateSuperClassNetTableSection(net);
                             }
 
-                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.InsertLossesChart))
+                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.InsertionLossesMagnitude))
                             {
                                 containsSomething = true;
                                 // First throws if the cache holds no insertion loss chart for this
@@ -642,7 +642,7 @@ namespace SIAnalyzer.HtmlExport
                                 reportCurrentNetString += GenerateImageSection("Insertion Losses (IL) Chart:", "Images", imageFileName);
                             }
 
-                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReturnLossChart))
+                            if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReturnLossesMagnitude))
                             {
                                 containsSomething = true;
                                 var returnLossChart = repository.ReportImageCacheService.GetImagesBySource(ImageSourceType.Net, net.Id)
@@ -681,18 +681,18 @@ namespace SIAnalyzer.HtmlExport
                         string reportCurrentNetString = "";
                         bool containsSomething = false;
 
-                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReportNets))
+                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.NetsResults))
                         {
                             containsSomething = true;
                             reportCurrentNetString += GenerateNetsTableSection(reportData, key);
                         }
 
-                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.InsertLossesChart))
+                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.InsertionLossesMagnitude))
                         {
                             containsSomething = true;
                             // Class charts are looked up by the class key, not by net id, so one
                             // chart covers the whole class.
-                            var insertionLossChart = repository.ReportImageCacheService.GetImagesBySource(ImageSourceType.Class, key)
+                            var insertionLossChart = repository.ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, key)
                                 .First(x => x.ImageType == ImageType.InsertionLossChart);
 
                             var imageFileName = Path.GetFileName(repository.ReportImageCacheService.SaveImageToReport(repository.Document, Path.GetDirectoryName(reportTemplateFileFullPath), insertionLossChart));
@@ -700,10 +700,10 @@ namespace SIAnalyzer.HtmlExport
                             reportCurrentNetString += GenerateImageSection("Insertion Losses (IL) Chart:", "Images", imageFileName);
                         }
 
-                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReturnLossChart))
+                        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReturnLossesMagnitude))
                         {
                             containsSomething = true;
-                            var returnLossChart = repository.ReportImageCacheService.GetImagesBySource(ImageSourceType.Class, key)
+                            var returnLossChart = repository.ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, key)
                                 .First(x => x.ImageType == ImageType.ReturnLossChart);
 
                             var imageFileName = Path.GetFileName(repository.ReportImageCacheService.SaveImageToReport(repository.Document, Path.GetDirectoryName(reportTemplateFileFullPath), returnLossChart));
@@ -756,18 +756,18 @@ namespace SIAnalyzer.HtmlExport
             insertionLossesDisplayValue = returnLossesDisplayValue = "";
 
             var resultImpedance = parentModel.GetImpedanceForNetItem(model);
-            if (resultImpedance.violation != null) impedanceViolation = true;
-            var impedanceMax = resultImpedance.max;
-            var impedanceMin = resultImpedance.min;
+            if (resultImpedance.Violation != null) impedanceViolation = true;
+            var impedanceMax = resultImpedance.Max;
+            var impedanceMin = resultImpedance.Min;
             // The range is shown only when min and max differ by more than 0.01. For example, min
             // 48.2 and max 52.7 give "48.20-52.70Ohm", while 50 and 50.005 give "50.00Ohm".
             impedanceDisplayValue = Math.Abs(impedanceMax - impedanceMin) > 0.01 ? $"{impedanceMin:0.00}-{impedanceMax:0.00}Ohm" : $"{impedanceMax:0.00}Ohm";
 
             var resultDelay = parentModel.GetDelayForNetItem(model);
-            if (resultDelay.violation) delayViolation = true;
-            var delayStart = resultDelay.delay.StartDelay * 1e12;
-            var delayEnd = resultDelay.delay.EndDelay * 1e12;
-            var delayOwn = resultDelay.delay.OwnDelay * 1e12;
+            if (resultDelay.Violation) delayViolation = true;
+            var delayStart = resultDelay.Delay.StartDelay * 1e12;
+            var delayEnd = resultDelay.Delay.EndDelay * 1e12;
+            var delayOwn = resultDelay.Delay.OwnDelay * 1e12;
             // For example, own 35ps with start 100 and end 135 gives "35(100-135)ps". Equal start
             // and end give "35(135)ps".
             delayDisplayValue = Math.Abs(delayEnd - delayStart) > 0.01 ? $"{delayOwn:0}({delayStart:0}-{delayEnd:0})ps" : $"{delayOwn:0}({delayEnd:0})ps";

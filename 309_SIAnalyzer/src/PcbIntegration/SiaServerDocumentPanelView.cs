@@ -39,7 +39,7 @@ public class SiaServerDocumentPanelView : ServerDocumentPanelView
     // The base handler runs first. Each code then raises at most one of the two events.
     base.ReceiveNotificationImpl(argNotification);
 
-    var notificationCode = argNotification.GetNotificationCode();
+    var notificationCode = argNotification.GetCode();
     if (notificationCode == ViewConfigurationChangedCode)
     {
       ViewConfigurationChanged?.Invoke(this, EventArgs.Empty);

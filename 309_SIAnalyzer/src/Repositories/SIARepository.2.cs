@@ -36,22 +36,22 @@ namespace SIAnalyzer.Repositories
         {
             List<(RT_PCB.IPCB_ObjectClass2 PcbClassObject, NetworkClassDataModel Model)> objectClassMap = [];
 
-            RT_PCB.IPCB_BoardIterator classIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            RT_PCB.IPCB_BoardIterator classIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
-                classIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eClassObject));
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(classIter, new PCB.TObjectSet(TObjectId.eClassObject));
                 classIter.AddFilter_AllLayers();
 
                 for (RT_PCB.IPCB_Primitive prim = classIter.FirstPCBObject(); prim != null; prim = classIter.NextPCBObject())
                 {
                     if (prim is RT_PCB.IPCB_ObjectClass2 classObject)
                     {
-                        PCB.TClassMemberKind classType = classObject.GetState_MemberKind();
+                        RT_PCB.TClassMemberKind classType = classObject.GetState_MemberKind();
                         switch (classType)
                         {
-                            case PCB.TClassMemberKind.eClassMemberKind_Net:
-                            case PCB.TClassMemberKind.eClassMemberKind_DifferentialPair:
-                            case PCB.TClassMemberKind.eClassMemberKind_Component:
+                            case RT_PCB.TClassMemberKind.eClassMemberKind_Net:
+                            case RT_PCB.TClassMemberKind.eClassMemberKind_DifferentialPair:
+                            case RT_PCB.TClassMemberKind.eClassMemberKind_Component:
                                 bool isSuperClass = classObject.GetState_SuperClass();
                                 string name = classObject.GetState_Name();
                                 // Of the super classes only "All Nets" is kept; other super
@@ -60,8 +60,8 @@ namespace SIAnalyzer.Repositories
                                 {
                                     continue;
                                 }
-                                bool isImpedanceClass = classType == PCB.TClassMemberKind.eClassMemberKind_DifferentialPair;
-                                bool isVoltageClass = classType == PCB.TClassMemberKind.eClassMemberKind_Component;
+                                bool isImpedanceClass = classType == RT_PCB.TClassMemberKind.eClassMemberKind_DifferentialPair;
+                                bool isVoltageClass = classType == RT_PCB.TClassMemberKind.eClassMemberKind_Component;
                                 var networkClassModel = new NetworkClassDataModel(classObject.GetState_UniqueId(), name, isSuperClass, isImpedanceClass, isVoltageClass);
                                 // On a new document, impedance and voltage classes start selected;
                                 // net classes and reloaded documents keep their default selection.
@@ -78,7 +78,7 @@ namespace SIAnalyzer.Repositories
             finally
             {
                 // The iterator is destroyed even if reading a class throws.
-                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref classIter);
+                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref classIter);
             }
 
             // Must run after all classes are collected, since every net is tested against every
@@ -96,12 +96,12 @@ namespace SIAnalyzer.Repositories
         {
             Dictionary<string, NetDataModel> netModels = [];
 
-            RT_PCB.IPCB_BoardIterator netIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            RT_PCB.IPCB_BoardIterator netIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
-                netIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eNetObject));
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(netIter, new PCB.TObjectSet(TObjectId.eNetObject));
                 netIter.AddFilter_AllLayers();
-                RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(netIter, PCB.TIterationMethod.eProcessAll);
+                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(netIter, RT_PCB.TIterationMethod.eProcessAll);
                 
                 RT_PCB.IPCB_Primitive prim = netIter.FirstPCBObject();
                 while (prim != null)
@@ -133,16 +133,16 @@ namespace SIAnalyzer.Repositories
             }
             finally
             {
-                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref netIter);
+                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref netIter);
             }
 
             {
-                RT_PCB.IPCB_BoardIterator diffIter = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+                RT_PCB.IPCB_BoardIterator diffIter = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
                 try
                 {
-                    diffIter.AddFilter_ObjectSet(new PCB.TObjectSet(TObjectId.eDifferentialPairObject));
+                    PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(diffIter, new PCB.TObjectSet(TObjectId.eDifferentialPairObject));
                     diffIter.AddFilter_AllLayers();
-                    RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(diffIter, PCB.TIterationMethod.eProcessAll);
+                    PCB.IPCB_BoardIteratorHelper.AddFilter_Method(diffIter, RT_PCB.TIterationMethod.eProcessAll);
 
                     RT_PCB.IPCB_Primitive prim = diffIter.FirstPCBObject();
                     while (prim != null)
@@ -180,7 +180,7 @@ namespace SIAnalyzer.Repositories
                 }
                 finally
                 {
-                    RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref diffIter);
+                    PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref diffIter);
                 }
 
                 var pinPairsManager = board.GetState_PinPairsManager();

@@ -31,7 +31,7 @@ namespace SIAnalyzer.Repositories
         /// </summary>
         internal IEnumerable<INetItemDataModel> GetTransmissionLineBetween(RT_PCB.IPCB_ConnectivityGraph connectivityGraph, RT_PCB.IPCB_Primitive startingPrim, RT_PCB.IPCB_Primitive endingPrim, NetDataModel netInternal)
         {
-            var primList = RT_PCB.IPCB_ConnectivityGraphHelper.FindShortestPath(connectivityGraph, startingPrim, endingPrim);
+            var primList = PCB.IPCB_ConnectivityGraphHelper.FindShortestPath(connectivityGraph, startingPrim, endingPrim);
             if (primList == null)
             {
                 yield break;
@@ -39,8 +39,8 @@ namespace SIAnalyzer.Repositories
 
             for (var i = 0; i < primList.GetCount(); ++i)
             {
-                var prim = RT_PCB.IPCB_PrimitiveListHelper.Get(primList, i);
-                switch (RT_PCB.IPCB_PrimitiveHelper.GetState_ObjectID(prim))
+                var prim = PCB.IPCB_PrimitiveListHelper.Get(primList, i);
+                switch (PCB.IPCB_PrimitiveHelper.GetState_ObjectID(prim))
                 {
                     case RT_PCB.TObjectId.ePadObject:
                         var pad = (RT_PCB.IPCB_Pad)prim;
@@ -76,11 +76,11 @@ namespace SIAnalyzer.Repositories
         /// </summary>
         private RT_PCB.IPCB_PinPair GetPinPair(string signalName)
         {
-            var pairsManager = RT_PCB.IPCB_BoardHelper.GetState_PinPairsManager(board);
+            var pairsManager = PCB.IPCB_BoardHelper.GetState_PinPairsManager(board);
 
             for (var i = 0; i < pairsManager.GetState_PinPairsCount(); i++)
             {
-                var pair = RT_PCB.IPCB_PinPairsManagerHelper.GetState_PinPairs(pairsManager, i);
+                var pair = PCB.IPCB_PinPairsManagerHelper.GetState_PinPairs(pairsManager, i);
                 if (pair.GetState_Name() == signalName)
                 {
                     return pair;
@@ -95,14 +95,14 @@ namespace SIAnalyzer.Repositories
         /// <returns>The found net</returns>
         /// <seealso cref="GetNet"/>
         public RT_PCB.IPCB_Net GetNet(string netId) {
-            var iterator = RT_PCB.IPCB_BoardHelper.BoardIterator_Create(board);
+            var iterator = PCB.IPCB_BoardHelper.BoardIterator_Create(board);
             try
             {
-                RT_PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
                 iterator.AddFilter_AllLayers();
-                RT_PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, PCB.TIterationMethod.eProcessAll);
+                PCB.IPCB_BoardIteratorHelper.AddFilter_Method(iterator, RT_PCB.TIterationMethod.eProcessAll);
 
-                var prim = RT_PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+                var prim = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
                 while (prim != null)
                 {
                     // Net names are compared ignoring case with the invariant culture, so the
@@ -112,14 +112,14 @@ namespace SIAnalyzer.Repositories
                         return net;
                     }
                     
-                    prim = RT_PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                    prim = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
                 }
             }
             finally
             {
                 // The iterator is destroyed in finally so it is freed even on the early return of
                 // a matching net.
-                RT_PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iterator);
+                PCB.IPCB_BoardHelper.BoardIterator_Destroy(board, ref iterator);
             }
 
             return null;
@@ -347,8 +347,8 @@ namespace SIAnalyzer.Repositories
                     case DiffProbe diffProbe:
                         // Stored layers are old-style layer numbers and are converted to the
                         // current layer type before drawing.
-                        DisplayProbePointCore(diffProbe.X0, diffProbe.Y0, "1", new PCB.V7_Layer((PCB.TV6_Layer)diffProbe.Layer0));
-                        DisplayProbePointCore(diffProbe.X1, diffProbe.Y1, "2", new PCB.V7_Layer((PCB.TV6_Layer)diffProbe.Layer1));
+                        DisplayProbePointCore(diffProbe.X0, diffProbe.Y0, "1", new PCB.V7_Layer((RT_PCB.TV6_Layer)diffProbe.Layer0));
+                        DisplayProbePointCore(diffProbe.X1, diffProbe.Y1, "2", new PCB.V7_Layer((RT_PCB.TV6_Layer)diffProbe.Layer1));
                         minX = Math.Min(diffProbe.X0, diffProbe.X1);
                         minY = Math.Min(diffProbe.Y0, diffProbe.Y1);
                         maxX = Math.Max(diffProbe.X0, diffProbe.X1);
@@ -356,7 +356,7 @@ namespace SIAnalyzer.Repositories
                         break;
                     default:
                         var singleProbe = (SingleProbe)probe;
-                        DisplayProbePointCore(singleProbe.X, singleProbe.Y, null, new PCB.V7_Layer((PCB.TV6_Layer)singleProbe.Layer));
+                        DisplayProbePointCore(singleProbe.X, singleProbe.Y, null, new PCB.V7_Layer((RT_PCB.TV6_Layer)singleProbe.Layer));
                         minX = singleProbe.X;
                         minY = singleProbe.Y;
                         maxX = singleProbe.X;
@@ -567,7 +567,7 @@ namespace SIAnalyzer.Repositories
 
             board.AddObjectToHighlightObjectList(board);
 
-            RT_PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }), clearingExistingHighlight, true, false, true);
+            PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }), clearingExistingHighlight, true, false, true);
         }
 
         private void ShowHeatMapForClassItem(INetConstraintsWrapperDataModel wrapper, HeatMapType heatMapType, double min, double max, IDictionary<string, PCB.V7_Layer> layerMap)

@@ -326,20 +326,20 @@ public partial class SIARepository : ISIARepository, IDisposable
 
         if (bool.TryParse(layerStackupSettings, out var layerStackupValue))
         {
-            settings = layerStackupValue ? settings | ReportSettingsFlags.LayerStackup : settings & ~ReportSettingsFlags.LayerStackup;
+            settings = layerStackupValue ? settings | ReportSettingsFlags.LayerStackUp : settings & ~ReportSettingsFlags.LayerStackUp;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.LayerStackup;
+            settings &= ~ReportSettingsFlags.LayerStackUp;
         }
 
         if (bool.TryParse(netsSettings, out var netsValue))
         {
-            settings = netsValue ? settings | ReportSettingsFlags.Nets : settings & ~ReportSettingsFlags.Nets;
+            settings = netsValue ? settings | ReportSettingsFlags.NetsResults : settings & ~ReportSettingsFlags.NetsResults;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.Nets;
+            settings &= ~ReportSettingsFlags.NetsResults;
         }
 
         if (bool.TryParse(impedanceSettings, out var impedanceValue))
@@ -371,65 +371,65 @@ public partial class SIARepository : ISIARepository, IDisposable
 
         if (bool.TryParse(insertionLossesSettings, out var insertionLossesValue))
         {
-            settings = insertionLossesValue ? settings | ReportSettingsFlags.IL : settings & ~ReportSettingsFlags.IL;
+            settings = insertionLossesValue ? settings | ReportSettingsFlags.InsertionLosses : settings & ~ReportSettingsFlags.InsertionLosses;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.IL;
+            settings &= ~ReportSettingsFlags.InsertionLosses;
         }
 
         if (bool.TryParse(insertionLossesMagnitudeSettings, out var insertionLossesMagnitudeValue))
         {
-            settings = insertionLossesMagnitudeValue ? settings | ReportSettingsFlags.ILMagnitude : settings & ~ReportSettingsFlags.ILMagnitude;
+            settings = insertionLossesMagnitudeValue ? settings | ReportSettingsFlags.InsertionLossesMagnitude : settings & ~ReportSettingsFlags.InsertionLossesMagnitude;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.ILMagnitude;
+            settings &= ~ReportSettingsFlags.InsertionLossesMagnitude;
         }
 
         if (bool.TryParse(insertionLossesPhaseSettings, out var insertionLossesPhaseValue))
         {
-            settings = insertionLossesPhaseValue ? settings | ReportSettingsFlags.ILPhase : settings & ~ReportSettingsFlags.ILPhase;
+            settings = insertionLossesPhaseValue ? settings | ReportSettingsFlags.InsertionLossesPhase : settings & ~ReportSettingsFlags.InsertionLossesPhase;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.ILPhase;
+            settings &= ~ReportSettingsFlags.InsertionLossesPhase;
         }
 
         if (bool.TryParse(returnLossesSettings, out var returnLossesValue))
         {
-            settings = returnLossesValue ? settings | ReportSettingsFlags.RL : settings & ~ReportSettingsFlags.RL;
+            settings = returnLossesValue ? settings | ReportSettingsFlags.ReturnLosses : settings & ~ReportSettingsFlags.ReturnLosses;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.RL;
+            settings &= ~ReportSettingsFlags.ReturnLosses;
         }
 
         if (bool.TryParse(returnLossesMagnitudeSettings, out var returnLossesMagnitudeValue))
         {
-            settings = returnLossesMagnitudeValue ? settings | ReportSettingsFlags.RLMagnitude : settings & ~ReportSettingsFlags.RLMagnitude;
+            settings = returnLossesMagnitudeValue ? settings | ReportSettingsFlags.ReturnLossesMagnitude : settings & ~ReportSettingsFlags.ReturnLossesMagnitude;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.RLMagnitude;
+            settings &= ~ReportSettingsFlags.ReturnLossesMagnitude;
         }
 
         if (bool.TryParse(returnLossesPhaseSettings, out var returnLossesPhaseValue))
         {
-            settings = returnLossesPhaseValue ? settings | ReportSettingsFlags.RLPhase : settings & ~ReportSettingsFlags.RLPhase;
+            settings = returnLossesPhaseValue ? settings | ReportSettingsFlags.ReturnLossesPhase : settings & ~ReportSettingsFlags.ReturnLossesPhase;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.RLPhase;
+            settings &= ~ReportSettingsFlags.ReturnLossesPhase;
         }
 
         if (bool.TryParse(timeDomainReflectionsSettings, out var timeDomainReflectionsValue))
         {
-            settings = timeDomainReflectionsValue ? settings | ReportSettingsFlags.TDR : settings & ~ReportSettingsFlags.TDR;
+            settings = timeDomainReflectionsValue ? settings | ReportSettingsFlags.TimeDomainReflections : settings & ~ReportSettingsFlags.TimeDomainReflections;
         }
         else
         {
-            settings &= ~ReportSettingsFlags.TDR;
+            settings &= ~ReportSettingsFlags.TimeDomainReflections;
         }
 
         return settings;
@@ -502,7 +502,7 @@ public partial class SIARepository : ISIARepository, IDisposable
 
     private void SetReportLayerStackReportPart(IReport reportData, string reportTemplateFileFullPath, ref string fileContent)
     {
-        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.LayerStackup))
+        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.LayerStackUp))
         {
             // First() throws when no layer stack image is cached for the document, so the image
             // must be captured before the report is built with this flag.
@@ -527,28 +527,28 @@ public partial class SIARepository : ISIARepository, IDisposable
         var selectedNetsDictionary = reportData.GetSelectedNetsDictionary().FirstOrDefault();
         var netClassId = selectedNetsDictionary.Key;
 
-        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.Nets))
+        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.NetsResults))
         {
             detailAvailable = true;
             detailsHtml += ReportPartDetail.GenerateNetsTableSection(reportData, netClassId);
             detailsHtml += ReportPartDetail.GenerateNetsTableSectionScript();
         }
 
-        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ILMagnitude))
+        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.InsertionLossesMagnitude))
         {
             detailAvailable = true;
             // This First throws if the net class has no cached IL image. The RL lookup below works
             // the same way.
-            var ilImageDescription = ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, netClassId).First(x => x.ImageType == ImageType.Il);
+            var ilImageDescription = ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, netClassId).First(x => x.ImageType == ImageType.InsertionLoss);
             var insertionLossesFileName = Path.GetFileName(ReportImageCacheService.SaveImageToReport(DocumentInternal, Path.GetDirectoryName(reportTemplateFileFullPath), ilImageDescription));
 
             detailsHtml += ReportPartDetail.GenerateImageSection("Insertion Losses (IL) Chart:", "Images", insertionLossesFileName);
         }
 
-        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.RLMagnitude))
+        if (reportData.ReportSettings.HasFlag(ReportSettingsFlags.ReturnLossesMagnitude))
         {
             detailAvailable = true;
-            var rlImageDescription = ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, netClassId).First(x => x.ImageType == ImageType.Rl);
+            var rlImageDescription = ReportImageCacheService.GetImagesBySource(ImageSourceType.NetClass, netClassId).First(x => x.ImageType == ImageType.ReturnLoss);
             var returnLossesFileName = Path.GetFileName(ReportImageCacheService.SaveImageToReport(DocumentInternal, Path.GetDirectoryName(reportTemplateFileFullPath), rlImageDescription));
 
             detailsHtml += ReportPartDetail.GenerateImageSection("Return Losses (RL) Chart:", "Images", returnLossesFileName);
@@ -667,18 +667,18 @@ public partial class SIARepository : ISIARepository, IDisposable
     {
         var settingsService = container.Resolve<ISettingsService>();
 
-        settingsService.WriteSection("ReportSettings", "LayerStackup", settingsFlags.HasFlag(ReportSettingsFlags.LayerStackup).ToString());
-        settingsService.WriteSection("ReportSettings", "NetsResults", settingsFlags.HasFlag(ReportSettingsFlags.Nets).ToString());
+        settingsService.WriteSection("ReportSettings", "LayerStackup", settingsFlags.HasFlag(ReportSettingsFlags.LayerStackUp).ToString());
+        settingsService.WriteSection("ReportSettings", "NetsResults", settingsFlags.HasFlag(ReportSettingsFlags.NetsResults).ToString());
         settingsService.WriteSection("ReportSettings", "Impedance", settingsFlags.HasFlag(ReportSettingsFlags.Impedance).ToString());
         settingsService.WriteSection("ReportSettings", "Delay", settingsFlags.HasFlag(ReportSettingsFlags.Delay).ToString());
         settingsService.WriteSection("ReportSettings", "Crosstalk", settingsFlags.HasFlag(ReportSettingsFlags.Crosstalk).ToString());
-        settingsService.WriteSection("ReportSettings", "InsertionLosses", settingsFlags.HasFlag(ReportSettingsFlags.IL).ToString());
-        settingsService.WriteSection("ReportSettings", "InsertionLossesMagnitude", settingsFlags.HasFlag(ReportSettingsFlags.ILMagnitude).ToString());
-        settingsService.WriteSection("ReportSettings", "InsertionLossesPhase", settingsFlags.HasFlag(ReportSettingsFlags.ILPhase).ToString());
-        settingsService.WriteSection("ReportSettings", "ReturnLosses", settingsFlags.HasFlag(ReportSettingsFlags.RL).ToString());
-        settingsService.WriteSection("ReportSettings", "ReturnLossesMagnitude", settingsFlags.HasFlag(ReportSettingsFlags.RLMagnitude).ToString());
-        settingsService.WriteSection("ReportSettings", "ReturnLossesPhase", settingsFlags.HasFlag(ReportSettingsFlags.RLPhase).ToString());
-        settingsService.WriteSection("ReportSettings", "TimeDomainReflections", settingsFlags.HasFlag(ReportSettingsFlags.TDR).ToString());
+        settingsService.WriteSection("ReportSettings", "InsertionLosses", settingsFlags.HasFlag(ReportSettingsFlags.InsertionLosses).ToString());
+        settingsService.WriteSection("ReportSettings", "InsertionLossesMagnitude", settingsFlags.HasFlag(ReportSettingsFlags.InsertionLossesMagnitude).ToString());
+        settingsService.WriteSection("ReportSettings", "InsertionLossesPhase", settingsFlags.HasFlag(ReportSettingsFlags.InsertionLossesPhase).ToString());
+        settingsService.WriteSection("ReportSettings", "ReturnLosses", settingsFlags.HasFlag(ReportSettingsFlags.ReturnLosses).ToString());
+        settingsService.WriteSection("ReportSettings", "ReturnLossesMagnitude", settingsFlags.HasFlag(ReportSettingsFlags.ReturnLossesMagnitude).ToString());
+        settingsService.WriteSection("ReportSettings", "ReturnLossesPhase", settingsFlags.HasFlag(ReportSettingsFlags.ReturnLossesPhase).ToString());
+        settingsService.WriteSection("ReportSettings", "TimeDomainReflections", settingsFlags.HasFlag(ReportSettingsFlags.TimeDomainReflections).ToString());
     }
 
     /// <summary>

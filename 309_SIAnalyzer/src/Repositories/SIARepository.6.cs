@@ -87,7 +87,7 @@ namespace SIAnalyzer.Repositories
                     }
                 }
                 
-                yield return new LayerInfoItem
+                yield return new DataModel.Reporting.LayerInfoItem
                 {
                     Number = layer.Number.ToString(CultureInfo.InvariantCulture),
                     Name = layer.Name,
@@ -165,7 +165,7 @@ namespace SIAnalyzer.Repositories
         private async Task UpdateDataDependentOnCalculatedNets(HashSet<string> calculatedNets, CancellationToken cancellationToken)
         {
             // The layer name map is built once and shared by all affected wrappers.
-            var odbLayerNameMap = PcbHelper.GetOdbLayerNameMap(board);
+            var odbLayerNameMap = Helpers.PcbHelper.GetOdbLayerNameMap(board);
             // Only wrappers that own at least one simulated net are rechecked. ToList takes a
             // snapshot before the updates run.
             foreach (var ncw in DocumentInternal.NetworkClasses
@@ -482,7 +482,7 @@ namespace SIAnalyzer.Repositories
             IPCB_BoardIterator nets_iterator = IPCB_BoardHelper.BoardIterator_Create(this.board);
             try
             {
-                IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(nets_iterator, new TObjectSet(TObjectId.eNetObject));
+                IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(nets_iterator, new PCB.TObjectSet(TObjectId.eNetObject));
                 nets_iterator.AddFilter_AllLayers();
 
                 IPCB_BoardIteratorHelper.AddFilter_Method(nets_iterator, TIterationMethod.eProcessAll);
@@ -653,7 +653,7 @@ namespace SIAnalyzer.Repositories
             DocumentInternal?.UserSimSpecificationsCheckSynchronization(specificationsProvider.UserSimSpecifications);
         }
 
-        public ISimSpecificationDataModelBuilder GetUserSpecificationBuilder() => new SimSpecificationDataModel.SimSpecificationDataModelBuilder(Contracts.DataModel.Enums.SpecType.UserDefined);
+        public ISimSpecificationDataModelBuilder GetUserSpecificationBuilder() => new SimSpecificationDataModel.SimSpecificationDataModelBuilder(Contracts.DataModel.Enums.SpecType.User);
 
         public void AddUserSimSpecification(ISimSpecificationDataModel model)
         {

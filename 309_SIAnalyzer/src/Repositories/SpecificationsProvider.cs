@@ -22,12 +22,12 @@ internal class SpecificationsProvider : IDisposable
   /// </summary>
   private SpecificationsProvider()
   {
-    var defaultSpecBuilder = new SimSpecificationDataModel.SimSpecificationDataModelBuilder(Contracts.DataModel.Enums.SpecType.SimpleVoltage);
+    var defaultSpecBuilder = new SimSpecificationDataModel.SimSpecificationDataModelBuilder(Contracts.DataModel.Enums.SpecType.BuiltIn);
     defaultSpecBuilder.SetImpedanceConstraint(new ImpedanceSpecificationDataModel(80, .1, .1));
     defaultSpecBuilder.SetDelayConstraint(500);
-    var insertionLossesDataModel = new LossesSpecificationDataModel(new[] { new LossesBoundary(0, 2, -20, -20, isInsertionLosses: true) }, 2, isInsertionLosses: true);
+    var insertionLossesDataModel = new LossesSpecificationDataModel(new[] { new LossesBoundary(0, 2, -20, -20, isLowerBoundary: true) }, 2, allowableLossByLowerBoundary: true);
     defaultSpecBuilder.SetInsertionLossesSpecification(insertionLossesDataModel);
-    var returnLossesSpecification = new LossesSpecificationDataModel(new[] { new LossesBoundary(0, 2, -15, -15, isInsertionLosses: false) }, 2, isInsertionLosses: false);
+    var returnLossesSpecification = new LossesSpecificationDataModel(new[] { new LossesBoundary(0, 2, -15, -15, isLowerBoundary: false) }, 2, allowableLossByLowerBoundary: false);
     defaultSpecBuilder.SetReturnLossesSpecification(returnLossesSpecification);
     defaultSpecBuilder.SetId("default");
 

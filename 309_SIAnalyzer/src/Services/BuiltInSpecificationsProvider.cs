@@ -42,7 +42,7 @@ namespace SIAnalyzer.Services
 
                 foreach (var spec in dict.Values)
                 {
-                    var builder = new SimSpecificationDataModel.SimSpecificationDataModelBuilder(SpecType.Pass_Fail);
+                    var builder = new SimSpecificationDataModel.SimSpecificationDataModelBuilder(SpecType.BuiltIn);
                     switch (spec.Category)
                     {
                         case "LineImpedance":

@@ -20,7 +20,7 @@ internal class DiffProbe : IProbeInternal
 {
     [JsonConstructor]
     public DiffProbe(HeatMapType heatMapType, double value, int x0, int y0, int x1, int y1, uint layer0, uint layer1,
-        bool isOnVia0, bool isOnVia1, string id)
+        bool isOnVia0, bool isOnVia1, string id = null)
     {
         HeatMapType = heatMapType;
         Value = value;

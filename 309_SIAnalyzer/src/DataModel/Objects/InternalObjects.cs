@@ -1,6 +1,7 @@
 using SIAnalyzer.Contracts.DataModel.Enums;
 using SIAnalyzer.Contracts.DataModel.HeatMap;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
+using SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 using SIAnalyzer.DataModel.SimulationResultsProcessing.Interfaces;
 
 namespace SIAnalyzer.DataModel.Objects;
@@ -8,15 +9,9 @@ namespace SIAnalyzer.DataModel.Objects;
 /// <summary>
 /// A probe as the analyzer keeps it: moved onto a new result, and described in the board's unit.
 /// </summary>
-internal interface IProbeInternal
+internal interface IProbeInternal : IProbe
 {
-    string Id { get; }
-
     ProbeType ProbeType { get; }
-
-    HeatMapType HeatMapType { get; }
-
-    double Value { get; }
 
     bool UpdateByProcessedResult(IProcessedResultInternal processedResult, IDictionary<string, PCB.V7_Layer> layerMap);
 

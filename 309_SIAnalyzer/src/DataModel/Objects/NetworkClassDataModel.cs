@@ -129,12 +129,12 @@ internal class NetworkClassDataModel : INetworkClassDataModel, ITreeElementInter
     [JsonProperty]
     public IEnumerable<string> AssignedSpecificationNames =>
         assignedSpecifications
-            .Where(s => s.SpecificationType != SpecType.CustomNetClassSpecification)
+            .Where(s => s.SpecificationType != SpecType.Custom)
             .Select(s => s.Name);
 
     [JsonProperty]
     public IEnumerable<ISimSpecificationDataModel> CustomSpecifications =>
-        assignedSpecifications.Where(s => s.SpecificationType == SpecType.CustomNetClassSpecification);
+        assignedSpecifications.Where(s => s.SpecificationType == SpecType.Custom);
 
     public IEnumerable<IPcbScreenshotImage> Images => images;
 

@@ -26,7 +26,7 @@ namespace SIAnalyzer.DataModel.Objects
         private const double neighborhoodDistance = 300000;
 
         [JsonConstructor]
-        public SingleProbe(HeatMapType heatMapType, double value, int x, int y, uint layer, bool isOnVia, string id)
+        public SingleProbe(HeatMapType heatMapType, double value, int x, int y, uint layer, bool isOnVia, string id = null)
         {
             HeatMapType = heatMapType;
             Value = value;
@@ -78,8 +78,8 @@ namespace SIAnalyzer.DataModel.Objects
 
         public string GetDescription(TUnit unit)
         {
-            var x = unit == TUnit.eIMPERIAL ? Utils.CoordToMilStr(X) : Utils.CoordToMMStr(X);
-            var y = unit == TUnit.eIMPERIAL ? Utils.CoordToMilStr(Y) : Utils.CoordToMMStr(Y);
+            var x = unit == TUnit.eImperial ? EDP.Utils.CoordToMilStr(X) : EDP.Utils.CoordToMMStr(X);
+            var y = unit == TUnit.eImperial ? EDP.Utils.CoordToMilStr(Y) : EDP.Utils.CoordToMMStr(Y);
             return $"{StringHelper.ProbeTypeToString(ProbeType)} {StringHelper.HeatMapTypeToString(HeatMapType)}: {x},{y}; {StringHelper.HeatMapValueToString(Value, HeatMapType)}";
         }
     }

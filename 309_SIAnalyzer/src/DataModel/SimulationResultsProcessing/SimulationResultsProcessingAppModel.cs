@@ -163,7 +163,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
                         transitionDelays.Take(processedResultInd).Sum() :
                         0;
 
-                    foreach (var section in pinPairData.resultSections)
+                    foreach (var section in pinPairData.ProcessedResultSections)
                     {
                         var shiftedSection = section.GetCopyWithAdditionalDelay(crossDelay);
                         // Add throws on a duplicate key, so two pin pairs must never yield the
@@ -171,7 +171,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
                         processedResultSections.Add(shiftedSection.ResultSectionKey, shiftedSection);
                     }
 
-                    transmissionLineWithCalculatedResult.AddRange(pinPairData.elements);
+                    transmissionLineWithCalculatedResult.AddRange(pinPairData.ProcessedTransmissionLineElements);
 
                 }
 

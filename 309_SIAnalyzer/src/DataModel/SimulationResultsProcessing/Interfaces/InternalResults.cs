@@ -7,20 +7,26 @@ using SIAnalyzer.Contracts.DataModel.Interfaces.Results.SectionKeys;
 namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Interfaces;
 
 /// <summary>
-/// The impedance of a section of the solver's result, with the section's length and key.
+/// A value of the solver's result for one of its sections (named by the section's key).
 /// </summary>
-internal interface IImpedanceResultInternal : IImpedanceResult
+internal interface IProcessedSimulationResultElement
+{
+    IResultSectionKey ResultSectionKey { get; }
+}
+
+/// <summary>
+/// The impedance of a section of the solver's result, with the section's length.
+/// </summary>
+internal interface IImpedanceResultInternal : IImpedanceResult, IProcessedSimulationResultElement
 {
     double Length { get; }
-
-    IResultSectionKey ResultSectionKey { get; }
 }
 
 /// <summary>
 /// The delay (s) of a section of the solver's result: from the net's start to the section's start and
 /// end, its own, and whether the signal runs against the section's direction.
 /// </summary>
-internal interface IDelayResultInternal
+internal interface IDelayResultInternal : IProcessedSimulationResultElement
 {
     double StartDelaySec { get; }
 
@@ -29,8 +35,6 @@ internal interface IDelayResultInternal
     double OwnDelaySec { get; }
 
     bool SignalDirectionIsReversed { get; set; }
-
-    IResultSectionKey ResultSectionKey { get; }
 }
 
 /// <summary>

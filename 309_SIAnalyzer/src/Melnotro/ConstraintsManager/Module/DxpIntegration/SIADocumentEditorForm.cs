@@ -75,8 +75,8 @@ namespace Melnotro.ConstraintsManager.Module.DxpIntegration
         private void RouteKeystrokeToClientIfNeeded(KeyEventArgs e)
         {
             // Have to do this for control, alt or for F keys.
-            if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control
-                || (Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt
+            if ((Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Control) == System.Windows.Input.ModifierKeys.Control
+                || (Keyboard.Modifiers & System.Windows.Input.ModifierKeys.Alt) == System.Windows.Input.ModifierKeys.Alt
                 || ((int)e.Key >= (int)Key.F1 && (int)e.Key <= (int)Key.F12))
             {
                 var virtualKeyCode = System.Convert.ToUInt16(KeyInterop.VirtualKeyFromKey(e.Key));
