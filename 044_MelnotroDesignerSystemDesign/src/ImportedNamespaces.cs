@@ -45,7 +45,6 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Collisi
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connector { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Document.Settings { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Extensions { internal static class NamespaceMarker { } }
-namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph.Glyphs { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Glyph.Visuals { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Graphs { internal static class NamespaceMarker { } }
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Modelling { internal static class NamespaceMarker { } }

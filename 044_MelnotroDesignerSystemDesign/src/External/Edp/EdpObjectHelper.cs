@@ -160,6 +160,38 @@ namespace Melnotro.Designer.SystemDesign.External.Edp
             _ => null
         };
 
+        /// <summary>
+        /// A component or sheet symbol the designer takes for a functional block: its System
+        /// parameter says Block, as the host's own system objects are told apart.
+        /// </summary>
+        internal static bool IsFunctionalBlock(this IDMObject dmObject) => HasSystemParameter(dmObject, RT_Workspace.Consts.cDiagramSystem_Block);
+
+        /// <summary>
+        /// A component whose System parameter says Connector.
+        /// </summary>
+        internal static bool IsConnector(this IComponent component) => HasSystemParameter(component, RT_Workspace.Consts.cDiagramSystem_Connector);
+
+        private static bool HasSystemParameter(IDMObject dmObject, string value)
+            => dmObject.Parameters().Any(parameter => StringUtils.SameText(parameter.DM_Name(), RT_Workspace.Consts.cParameterName_System)
+                                                   && StringUtils.SameText(parameter.DM_Value(), value));
+
+        /// <summary>
+        /// A component the host made for a system design entry without parts of its own: its unique
+        /// id is the entry's full id followed by the marker; entryPath is that full id.
+        /// </summary>
+        internal static bool IsSystemEntryComponent(this IComponent component, out string entryPath)
+        {
+            entryPath = component.DM_UniqueId();
+            if (entryPath == null || !entryPath.EndsWith(UnidentifiedPartMarker))
+            {
+                entryPath = null;
+                return false;
+            }
+
+            RemoveUnidentifiedPartMarker(ref entryPath);
+            return true;
+        }
+
         internal static bool IsPin(this IDMObject dmObject) => dmObject?.DM_ObjectKind() == TWorkspaceObjectId.eIdPin;
 
         /// <summary>

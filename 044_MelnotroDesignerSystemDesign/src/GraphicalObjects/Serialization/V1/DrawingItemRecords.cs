@@ -295,4 +295,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Serialization.V1
 
         public OrthogonalRotation Rotation { get; set; }
     }
+
+    /// <summary>
+    /// The stored form of a dimension's anchor.
+    /// </summary>
+    [JsonObject]
+    public class DimensionAnchorData
+    {
+    }
 }

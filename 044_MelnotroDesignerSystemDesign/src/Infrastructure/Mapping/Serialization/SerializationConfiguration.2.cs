@@ -92,19 +92,20 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
             cfg.CreateMap<FontStyleData, Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle>()
                 .IgnoreAllNullStructure();
 
-            cfg.CreateMap<Scale, ScaleData>()
+            cfg.CreateMap<GraphicalObjects.Implementation.Document.Scale, ScaleData>()
                 .ForMember(data => data.Numenator, y => {
                     // Numenator and Denominator are both converted with PointsData. A scale that
                     // is a plain ratio of them keeps the same value only while PointsData is
                     // proportional.
-                    y.MapFrom(i => Units.PointsData(i.Numenator));
+                    y.MapFrom(i => Units.PointsData(i.Drawn));
                 })
                 .ForMember(data => data.Denominator, y =>
                 {
-                    y.MapFrom(i => Units.PointsData(i.Denominator));
+                    y.MapFrom(i => Units.PointsData(i.Real));
                 });
 
-            cfg.CreateMap<ScaleData, Scale>().IgnoreAllNullStructure();
+            cfg.CreateMap<ScaleData, GraphicalObjects.Implementation.Document.Scale>().IgnoreAllNullStructure()
+                .ConstructUsing(data => new GraphicalObjects.Implementation.Document.Scale(data.Numenator, data.Denominator));
 
             cfg.CreateMap<System.Windows.Size, SizeData>()
                 .ForMember(data => data.Width, y =>

@@ -60,7 +60,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             }
             else
             {
-                libraryIdentifierKind = TLibIdentifierKind.eLocalLibraryIdentifier;
+                libraryIdentifierKind = TLibIdentifierKind.eLibIdentifierKind_FullPath;
                 libraryIdentifier = selection.LibraryComponent.LibraryIdentifier;
                 itemGUID = string.Empty;
                 designItemId = selection.LibraryComponent.DesignItemID;

@@ -14,7 +14,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
     {
         public int EntryDefinitionId { get; set; }
         public Rt_SystemDesign.TerminationType TerminationType { get; set; }
-        public RT_Library.TLibIdentifierKind LibraryIdentifierKind { get { return RT_Library.TLibIdentifierKind.LibIdentifierKind_DesignItemID; } }
+        public RT_Library.TLibIdentifierKind LibraryIdentifierKind { get { return RT_Library.TLibIdentifierKind.eLibIdentifierKind_Any; } }
         public bool IsManaged { get; set; }
         public string DesignItemId { get; set; }
         public string SourceLibraryName { get; set; }
