@@ -79,6 +79,15 @@ namespace DXP
         }
 
         /// <summary>
+        /// A WPF options page of this module: the host's client makes it by the module's and the
+        /// page's names over the actions handed in (IOptionsPageFactory); null when it makes none.
+        /// </summary>
+        protected IOptionsPage CreateOptionsPage(string pageName, IOptionPageActions actions)
+        {
+            return (Client as IOptionsPageFactory)?.CreateOptionsPage(ModuleName, pageName, actions);
+        }
+
+        /// <summary>
         /// Makes a document through NewDocumentInstance and keeps it; null when the kind is not the
         /// module's.
         /// </summary>

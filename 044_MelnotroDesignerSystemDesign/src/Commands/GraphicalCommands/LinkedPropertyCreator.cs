@@ -39,7 +39,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands
                     AnchorType = propertySettings.AnchorType
                 };
             // Grouped properties display their name alongside the value.
-            if (propertySettings.GroupType != LinkedPropertiesGroupType.None)
+            if (propertySettings.GroupType != LinkedPropertyGroupType.Designator)
                 linkedPropertyDocumentItem.ShowPropertyName = true;
             linkedPropertyDocumentItem.Parent = host;
             linkedPropertyDocumentItem.Document = page.Document;

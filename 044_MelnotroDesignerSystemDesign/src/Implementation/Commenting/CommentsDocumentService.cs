@@ -165,7 +165,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             SetFreehandDrawing(commentMark, (ICommentThreadGraphical)commentThread);
 
             // Only stsResolved counts as resolved. Every other status clears the flag.
-            commentMark.Resolved = commentThread.GetStatus() == TCommentStatus.stsResolved;
+            commentMark.Resolved = commentThread.GetStatus() == (int)TCommentThreadStatus.tcsResolved;
 
             var attachedTo = ((ICommentThreadGraphical)commentThread).GetObjectUniqueId();
             // A match on the object id is case-insensitive and may be null when no item matches.

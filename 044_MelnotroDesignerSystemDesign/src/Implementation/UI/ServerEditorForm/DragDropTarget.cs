@@ -124,8 +124,8 @@ public class DragDropTarget : RT_DragDrop.IDragDropTarget
     {
         return dragDropInfo switch
         {
-            RT_DragDrop.IDragDropLibraryComponent libraryComponent => LoadLibraryComponent(libraryComponent),
             RT_DragDrop.IDragDropVaultComponent vaultComponent => LoadVaultComponent(vaultComponent),
+            RT_DragDrop.IDragDropLibraryComponent libraryComponent => LoadLibraryComponent(libraryComponent),
             RT_DragDrop2.IDragDropOfflineVaultComponent offlineVaultComponent => LoadOfflineVaultComponent(offlineVaultComponent),
             _ => null
         };
