@@ -8,5 +8,10 @@ namespace RT_LicenseManagement
     /// </summary>
     public enum TLicenseOperation : byte
     {
+        // The operations the licence frame's repository asks about (part 106); their numbering is
+        // the store service's eligibility codes as read, a guess (README, part 106).
+        Renew,
+        AddSeat,
+        TradeIn,
     }
 }

@@ -63,8 +63,8 @@ namespace Melnotro.License.FrameViews.Converters
             // Permanent and viewer licences never show the expired buttons even when marked
             // expired.
             if (expireState == LicenseExpireState.Expired &&
-                licenseType != TLicenseType.lcPermanent &&
-                licenseType != TLicenseType.lcView)
+                licenseType != TLicenseType.TLPerpetual &&
+                licenseType != TLicenseType.TLFloatingViewer)
             {
                 return this.ExpiredLicenseButtonsTemplate;
             }

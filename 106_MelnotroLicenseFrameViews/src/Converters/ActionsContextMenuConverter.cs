@@ -62,11 +62,11 @@ namespace Melnotro.License.FrameViews.Converters
             }
 
             if (expireState == LicenseExpireState.Expired &&
-                licenseType != TLicenseType.lcPermanent &&
-                licenseType != TLicenseType.lcView)
+                licenseType != TLicenseType.TLPerpetual &&
+                licenseType != TLicenseType.TLFloatingViewer)
             {
                 // Trial takes precedence over standalone and admin for expired licences.
-                if (licenseType == TLicenseType.lcTrial)
+                if (licenseType == TLicenseType.TLTrial)
                 {
                     return "ExpiredTrialLicenseMenuItems";
                 }
@@ -93,7 +93,7 @@ namespace Melnotro.License.FrameViews.Converters
                     return "InUseStandAloneLicenseMenuItems";
                 }
 
-                if (licenseType == TLicenseType.lcView)
+                if (licenseType == TLicenseType.TLFloatingViewer)
                 {
                     return "InUseViewerLicenseMenuItems";
                 }
@@ -106,7 +106,7 @@ namespace Melnotro.License.FrameViews.Converters
                 return "AvailableStandAloneLicenseMenuItems";
             }
 
-            if (licenseType == TLicenseType.lcView)
+            if (licenseType == TLicenseType.TLFloatingViewer)
             {
                 return "AvailableViewerLicenseMenuItems";
             }

@@ -28,7 +28,7 @@ namespace Melnotro.License.FrameViews.TemplateSelectors
                 return StandAloneTemplate;
             }
 
-            if (licenseViewModel.LicenseType == RT_LicenseManagement.TLicenseType.ltViewer)
+            if (licenseViewModel.LicenseType == RT_LicenseManagement.TLicenseType.TLFloatingViewer)
             {
                 return ViewerTemplate;
             }

@@ -20,6 +20,7 @@ namespace Host
         public const String Usage =
             "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file> [--view-only]] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...\n" +
+            "       Host.exe --licence-frame <Melnotro.License.FrameViews.dll>\n" +
             "       Host.exe [--confirm] --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>|Annotate=<mode>|<sheet>[|<sheet>]...]...";
 
         /// <summary>
@@ -84,6 +85,8 @@ namespace Host
             if (pluginFile != null)
             {
                 var pluginPath = Path.GetFullPath(pluginFile);
+                if (licenceFrame)
+                    return HostLicenseUIManager.ShowFrame(tools, pluginPath, output);
                 if (importerClass != null)
                     return RunImporter(tools, pluginPath, importerClass, client, commands, output);
                 if (workspaceManager)
@@ -197,6 +200,9 @@ namespace Host
         // --view-only: the open schematic document is shown view-only.
         private static Boolean viewOnly;
 
+        // --licence-frame: the plug-in is the licence management frame (HostLicenseUIManager.cs).
+        private static Boolean licenceFrame;
+
         internal static String Describe(Exception ex)
         {
             while (ex is TargetInvocationException or TypeInitializationException && ex.InnerException != null)
@@ -212,6 +218,7 @@ namespace Host
             out Boolean workspaceManager)
         {
             workspaceManager = false;
+            licenceFrame = false;
             servers = new List<String>();
             libraryFolder = null;
             importerClass = null;
@@ -233,6 +240,11 @@ namespace Host
                 if (arg == "--view-only")
                 {
                     viewOnly = true;
+                    continue;
+                }
+                if (arg == "--licence-frame")
+                {
+                    licenceFrame = true;
                     continue;
                 }
                 if (arg == "--workspace-manager")

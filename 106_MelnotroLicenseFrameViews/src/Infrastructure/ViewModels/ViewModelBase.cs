@@ -64,7 +64,7 @@ namespace Melnotro.License.FrameViews.Infrastructure.ViewModels
         /// </summary>
         protected String CalculateAppIconTemplate()
         {
-            var productName = GlobalVars.Client.GetProductName().Unnull();
+            var productName = StringUtils.Unnull(GlobalVars.Client.GetProductName());
 
             // The prefix check ignores case, but the cut uses the fixed prefix length, which
             // matches the same character count.

@@ -30,9 +30,9 @@ namespace Melnotro.License.FrameViews.Models.Licenses
             Usage = LicenseUsage.None,
             State = TLicenseState.lsHidden,
             ExpireState = LicenseExpireState.None,
-            LicenseType = TLicenseType.lcView,
+            LicenseType = TLicenseType.TLFloatingViewer,
             UniqueId = Resources.LicensesView_Licenses_Viewer_Product,
-            LicenseSource = TLicenseSource.lsCloud,
+            LicenseSource = TLicenseSource.SOURCE_CLOUD,
         };
 
         public String Name { get; set; }

@@ -81,7 +81,7 @@ namespace Melnotro.PCB.FrameViews
         {
             // Only Alt or Ctrl combinations and F1 to F12 are passed on; plain typing stays with
             // the WPF control.
-            if ((Keyboard.Modifiers & (ModifierKeys.Alt | ModifierKeys.Control)) != 0 ||
+            if ((Keyboard.Modifiers & (System.Windows.Input.ModifierKeys.Alt | System.Windows.Input.ModifierKeys.Control)) != 0 ||
                 (e.Key >= Key.F1 && e.Key <= Key.F12))
             {
                 // KeyInterop turns the WPF Key into a Win32 virtual-key code, and the client's

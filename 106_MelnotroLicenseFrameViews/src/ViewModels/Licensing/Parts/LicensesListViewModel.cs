@@ -252,8 +252,8 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
                         // other types
                         bool isExpired0 = l0.ExpireState == LicenseExpireState.Expired;
                         bool isExpired1 = l1.ExpireState == LicenseExpireState.Expired;
-                        bool isViewer0 = l0.LicenseType == TLicenseType.LICENSE_TYPE_VIEWER;
-                        bool isViewer1 = l1.LicenseType == TLicenseType.LICENSE_TYPE_VIEWER;
+                        bool isViewer0 = l0.LicenseType == TLicenseType.TLFloatingViewer;
+                        bool isViewer1 = l1.LicenseType == TLicenseType.TLFloatingViewer;
                         // Licenses that are neither expired nor viewers form the middle group.
                         // Expired trials and viewers are split apart in the checks below.
                         bool isElse0 = !isExpired0 && !isViewer0;
@@ -261,8 +261,8 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
                         compare = isElse0.CompareTo(isElse1);
                         if (compare != 0)
                             return -compare;
-                        bool isTrial0 = l0.LicenseType == TLicenseType.LICENSE_TYPE_TRIAL;
-                        bool isTrial1 = l1.LicenseType == TLicenseType.LICENSE_TYPE_TRIAL;
+                        bool isTrial0 = l0.LicenseType == TLicenseType.TLTrial;
+                        bool isTrial1 = l1.LicenseType == TLicenseType.TLTrial;
                         bool isTrialExpired0 = isTrial0 && isExpired0;
                         bool isTrialExpired1 = isTrial1 && isExpired1;
                         compare = isTrialExpired0.CompareTo(isTrialExpired1);
@@ -329,7 +329,7 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
             {
                 this.preservedLicenseDisplayOrder[license.UniqueId] = n++;
                 LicenseBaseViewModel licenseModel = null;
-                if (license.LicenseType == TLicenseType.LICENSE_TYPE_VIEWER)
+                if (license.LicenseType == TLicenseType.TLFloatingViewer)
                 {
                     licenseModel = new ViewerLicenseViewModel(license, this.repository, Messenger, accountViewModel.Value);
                     isViewerLicenseFound = true;
@@ -342,7 +342,7 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
 
                 // Only ever set to true here and never reset, so it stays true after expired
                 // licenses disappear. Expired trials do not count.
-                if (!HasExpired && license.LicenseType != TLicenseType.LICENSE_TYPE_TRIAL && license.ExpireState == LicenseExpireState.Expired)
+                if (!HasExpired && license.LicenseType != TLicenseType.TLTrial && license.ExpireState == LicenseExpireState.Expired)
                 {
                     HasExpired = true;
                 }
@@ -477,7 +477,7 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
             {
                 return false;
             }
-            else if (this.HideExpired && licenseViewModel.LicenseType != TLicenseType.LICENSE_TYPE_TRIAL && licenseViewModel.ExpireState == LicenseExpireState.Expired)
+            else if (this.HideExpired && licenseViewModel.LicenseType != TLicenseType.TLTrial && licenseViewModel.ExpireState == LicenseExpireState.Expired)
             {
                 return false;
             }

@@ -32,7 +32,7 @@ namespace Melnotro.License.FrameViews.ViewModels.Licensing.Parts
 
         public override string SubscriptionRenew => UserFriendlyEmptyName;
 
-        public override string LicenseTypeString => Usage == TLicenseUsageType.luNodeLocked ? UserFriendlyEmptyName : base.LicenseTypeString;
+        public override string LicenseTypeString => LicenseSource == TLicenseSource.SOURCE_LOCALMACHINE ? UserFriendlyEmptyName : base.LicenseTypeString;
 
         protected bool CanGetViewerLicense()
         {
