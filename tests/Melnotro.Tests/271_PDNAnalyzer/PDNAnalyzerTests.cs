@@ -12,6 +12,7 @@ using PDNAnalyzer.Contracts.DataModel.Enums;
 using PDNAnalyzer.Contracts.Serialization;
 using Xunit;
 using PDNADocumentHelper = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentHelper;
+using PDNARepository = pdnanalyzer::PDNAnalyzer.Repositories.PDNARepository;
 using PDNADocumentXmlSerializer_V2_0 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_0;
 using PDNADocumentXmlSerializer_V2_1 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_1;
 using MeshContours = pdnanalyzer::PDNAnalyzer.DataModel.Primitives.MeshContours;
@@ -79,7 +80,7 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
 
     /// <summary>
     /// The rules the analyzer's jobs rest on: templates saved and loaded through the document's
-    /// serializers, and the violations' contours simplified by area.
+    /// serializers, the licence, and the violations' contours simplified by area.
     /// </summary>
     public class PDNAnalyzerRulesTests : IDisposable
     {
@@ -119,6 +120,13 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
 
         private static IPDNADocument NewDocument() =>
             (IPDNADocument)Activator.CreateInstance(typeof(PDNADocumentHelper).Assembly.GetType("PDNAnalyzer.DataModel.PDNADocument"), true);
+
+        [Fact]
+        public void The_analyzer_is_not_licensed_unless_the_host_grants_its_technology_set()
+        {
+            // The simulation's precondition and the trial request ask this first; no stand-in grants it.
+            Assert.False(new PDNARepository().IsLicenseExist());
+        }
 
         private static List<IntPoint> Square(long x, long y, long size) => new List<IntPoint>
         {
