@@ -201,6 +201,12 @@ public partial class SerializationConfiguration : MapperConfiguration
                     opts => opts.MapFrom(i => i.ModuleEntries.Select(c => c.Id).ToArray()));
 
             #endregion
+
+            // The values, the document's core records and every page item kind. AutoMapper keeps
+            // the last map of a pair, so where these repeat a pair above theirs are the ones used.
+            RegisterDtoPrimitives(config);
+            RegisterDtoCoreObjects(config);
+            RegisterDrawingItemsMapping(config);
         })
     {
     }
