@@ -603,7 +603,7 @@ namespace SimView
 
         public TMeasurementCursorData(SDFInterfaces.IPlot argPlot) : base()
         {
-            primitiveId = BasicTypes.TPrimitiveId.eMeasurementCursorData;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_MeasurementCursorData;
             parentPlot = argPlot;
             visible = true;
         }
@@ -648,7 +648,7 @@ namespace SimView
 
         public TPlotTitle(SDFInterfaces.IPlot argPlot) : base()
         {
-            primitiveId = BasicTypes.TPrimitiveId.ePlotTitle;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_PlotTitle;
             parentPlot = argPlot;
             visible = false;
         }
@@ -699,7 +699,7 @@ namespace SimView
         public TSelectionButton(SDFInterfaces.IPlot argPlot) : base()
         {
             parentPlot = argPlot;
-            primitiveId = BasicTypes.TPrimitiveId.eSelectionButton;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_SelectionButton;
             visible = false;
         }
 
@@ -730,7 +730,7 @@ namespace SimView
         {
             parentLegend = argWaveLegend;
             direction = argDirection;
-            primitiveId = BasicTypes.TPrimitiveId.eScrollArrow;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_ScrollArrow;
             visible = false;
             mouseOver = false;
         }
@@ -776,7 +776,7 @@ namespace SimView
 
         public TWaveLegend(SDFInterfaces.IPlot argPlot) : base()
         {
-            primitiveId = BasicTypes.TPrimitiveId.eWaveLegend;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_WaveLegend;
             parentPlot = argPlot;
             topWaveIndex = 0;
             upArrow = new TScrollArrow(this, BasicTypes.TScrollArrowDirection.eUp);
@@ -876,7 +876,7 @@ namespace SimView
 
         public TGridLines(SDFInterfaces.IPlot argPlot, BasicTypes.TGridLineType argGridLineType) : base()
         {
-            primitiveId = BasicTypes.TPrimitiveId.eGridLines;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_GridLines;
             parentPlot = argPlot;
             gridLineType = argGridLineType;
         }
@@ -888,12 +888,12 @@ namespace SimView
         public override BasicTypes.TViewablePrimitiveId GetProperty_ViewablePrimitiveId()
         {
             if (ParentPlot?.GetProperty_ParentChart() == null)
-                return BasicTypes.TViewablePrimitiveId.eNone;
+                return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
             else
             {
                 SDFInterfaces.IChart chart = ParentPlot.GetProperty_ParentChart();
                 if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ePolarChart)
-                    return BasicTypes.TViewablePrimitiveId.eNone;
+                    return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
                 if (chart.GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
                     return BasicTypes.TViewablePrimitiveId.eGraphEditorViewGridLines;
                 return BasicTypes.TViewablePrimitiveId.eDocumentViewGridLines;
@@ -927,7 +927,7 @@ namespace SimView
 
         public TGridArea(SDFInterfaces.IPlot argPlot) : base()
         {
-            primitiveId = BasicTypes.TPrimitiveId.eGridArea;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_GridArea;
             parentPlot = argPlot;
         }
 
@@ -942,12 +942,12 @@ namespace SimView
         public override BasicTypes.TViewablePrimitiveId GetProperty_ViewablePrimitiveId()
         {
             if (ParentPlot?.GetProperty_ParentChart() == null)
-                return BasicTypes.TViewablePrimitiveId.eNone;
+                return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
             else
             {
                 SDFInterfaces.IChart chart = ParentPlot.GetProperty_ParentChart();
                 if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ePolarChart)
-                    return BasicTypes.TViewablePrimitiveId.eNone;
+                    return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
                 if (chart.GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
                     return BasicTypes.TViewablePrimitiveId.eGraphEditorViewGridArea;
                 return BasicTypes.TViewablePrimitiveId.eDocumentViewGridArea;

@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
+using INVOKEKIND = System.Runtime.InteropServices.ComTypes.INVOKEKIND;
+using DISPPARAMS = System.Runtime.InteropServices.ComTypes.DISPPARAMS;
 using RT_ClientServerInterface;
 using SDFInterfaces;
 

@@ -388,151 +388,151 @@ public static class Commands
         // handed the same parameters the matching Command_ method would get, so its answer can
         // depend on them.
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EAbortSimulation, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eAbortSimulation, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_AddPlot(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EAddPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eAddPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_AddWaveToPlot(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EAddWaveToPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eAddWaveToPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_AddYAxis(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EAddYAxis, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eAddYAxis, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ChartSettings(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EChartSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eChartSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Clear(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EClear, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eClear, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CreateFFTChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECreateFFTChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCreateFFTChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CreateSmokeChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECreateSmokeChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCreateSmokeChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Copy(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECopy, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCopy, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CopyToClip(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECopyToClip, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCopyToClip, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CopyToClipAsText(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECopyToClipAsText, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCopyToClipAsText, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CrossProbeChoose(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECrossProbeChoose, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCrossProbeChoose, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CrossProbeNotify(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECrossProbeNotify, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCrossProbeNotify, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CursorA(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECursorA, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCursorA, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_CursorB(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECursorB, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCursorB, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Cut(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ECut, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eCut, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Delete(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EDelete, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eDelete, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_DeleteChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EDeleteChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eDeleteChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_DuplicateChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EDuplicateChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eDuplicateChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_EditWaveform(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EEditWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eEditWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ExportChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EExportChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eExportChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ExportPlot(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EExportPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eExportPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ExportWaveform(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EExportWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eExportWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_FitWaveforms(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EFitWaveforms, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eFitWaveforms, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_FormatWave(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EFormatWave, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eFormatWave, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     /// <summary>
@@ -543,7 +543,7 @@ public static class Commands
     public static void GetState_ImportWaveforms(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EImportWaveforms, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eImportWaveforms, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_InsertCell(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
@@ -555,126 +555,126 @@ public static class Commands
     public static void GetState_ModifyWaveColors(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EModifyWaveColors, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eModifyWaveColors, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_MoveWaveCursor(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EMoveWaveCursor, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eMoveWaveCursor, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_NewChart(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ENewChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eNewChart, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Paste(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EPaste, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.ePaste, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_PlotSettings(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EPlotSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.ePlotSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_PrintDocument(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EPrintDocument, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.ePrintDocument, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_RecallWaveform(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ERecallWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eRecallWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_RemoveWave(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ERemoveWave, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eRemoveWave, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_RemovePlot(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ERemovePlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eRemovePlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_RemoveYAxis(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ERemoveYAxis, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eRemoveYAxis, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ClearFilter(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EClearFilter, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eClearFilter, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Scroll(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EScroll, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eScroll, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_SetCurrentAnalysis(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ESetCurrentAnalysis, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eSetCurrentAnalysis, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_SetupDocumentOptions(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ESetupDocumentOptions, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eSetupDocumentOptions, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_SetupPrinter(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ESetupPrinter, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eSetupPrinter, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_SetupScaling(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ESetupScaling, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eSetupScaling, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_SourceData(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.ESourceData, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eSourceData, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_StoreWaveform(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EStoreWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eStoreWaveform, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_XAxisSettings(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EXAxisSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eXAxisSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_YAxisSettings(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EYAxisSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eYAxisSettings, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_Zoom(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EZoom, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eZoom, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 }

@@ -307,7 +307,7 @@ namespace SimView {
                         SimView.FileUtils.WriteLine(file, "WaveGenType: " + ((int) wave.GetProperty_GenerationData().GenType).ToString());
                         SimView.FileUtils.WriteLine(file, "Cycles: " + wave.GetProperty_GenerationData().Cycles.ToString());
                         SimView.FileUtils.WriteLine(file, "Samples: " + wave.GetProperty_GenerationData().Samples.ToString());
-                        if (wave.GetProperty_GenerationData().GenType == BasicTypes.TGenerationType.Gen_Sine)
+                        if (wave.GetProperty_GenerationData().GenType == BasicTypes.TGenerationType.eSine)
                         {
                             SimView.FileUtils.WriteLine(file, "SineOffset: " + DoubleToStr(wave.GetProperty_GenerationData().Offset));
                             SimView.FileUtils.WriteLine(file, "SineAmp: " + DoubleToStr(wave.GetProperty_GenerationData().Amplitude));
@@ -316,7 +316,7 @@ namespace SimView {
                             SimView.FileUtils.WriteLine(file, "SineDamp: " + DoubleToStr(wave.GetProperty_GenerationData().Damping));
                             SimView.FileUtils.WriteLine(file, "SinePhase: " + DoubleToStr(wave.GetProperty_GenerationData().Phase));
                         }
-                        else if (wave.GetProperty_GenerationData().GenType == BasicTypes.TGenerationType.Gen_Pulse)
+                        else if (wave.GetProperty_GenerationData().GenType == BasicTypes.TGenerationType.ePulse)
                         {
                             SimView.FileUtils.WriteLine(file, "PulseInit: " + DoubleToStr(wave.GetProperty_GenerationData().Initial));
                             SimView.FileUtils.WriteLine(file, "PulsePulse: " + DoubleToStr(wave.GetProperty_GenerationData().Pulse));
@@ -754,7 +754,7 @@ namespace SimView {
             }
             // Unless all waves were requested, the caller's list is replaced with every wave
             // plotted on the active chart. This changes the list the caller passed in.
-            if (!argExportSettings.ExportAllWaves && argExportSettings.ExportType == SDFInterfaces.TExportType.Chart)
+            if (!argExportSettings.ExportAllWaves && argExportSettings.ExportType == SDFInterfaces.TExportType.eExport_Chart)
             {
                 argWavesList.Clear();
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
@@ -1296,7 +1296,7 @@ namespace SimView {
             FileUtils.WriteLine(argFile, "ChartFourier: " + MiscUtils.BooleanString(argChart.GetProperty_FourierFlag()));
             // Both the old "ChartTable:" flag and "ChartType:" are written. On load, "ChartType:"
             // comes later and sets the final type.
-            FileUtils.WriteLine(argFile, "ChartTable: " + MiscUtils.BooleanString(argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ChartType_Table));
+            FileUtils.WriteLine(argFile, "ChartTable: " + MiscUtils.BooleanString(argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table));
             FileUtils.WriteLine(argFile, "ChartType: " + Rt_SimView.Consts.cChartTypeStrings[argChart.GetProperty_ChartType()]);
             FileUtils.WriteLine(argFile, "ChartXUnitStr: " + argChart.GetProperty_XUnits());
             FileUtils.WriteLine(argFile, "ChartXLabel: " + argChart.GetProperty_XAxisLabel());
@@ -1346,7 +1346,7 @@ namespace SimView {
         private static void Save_ChartSetup(System.IO.BinaryWriter argFile, SDFInterfaces.IChart argChart, bool argSDFFlag)
         {
             Save_ChartSetupHeader(argFile, argChart, argSDFFlag);
-            if (argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ChartType_Table)
+            if (argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table)
             {
                 int Count = argChart.Table_WaveCount();
                 for (int i = 0; i < Count; i++)
@@ -1546,7 +1546,7 @@ namespace SimView {
         /// </summary>
         private static void ProcessPlotString(string argString, SDFInterfaces.IChartCollection argChartCollection, SDFInterfaces.IChart argChart, ref SDFInterfaces.IPlot argPlot, ref bool argNeedToAddAxis)
         {
-            if (argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ChartType_Table)
+            if (argChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table)
             {
                 return;
             }
@@ -1859,10 +1859,10 @@ namespace SimView {
             {
                 if (MiscUtils.ExtractBooleanAfterKey(argString))
                 {
-                    argChart.SetProperty_ChartType(Rt_SimView.TSimViewChartType.ChartType_Table);
+                    argChart.SetProperty_ChartType(Rt_SimView.TSimViewChartType.eSimViewChartType_Table);
                     return;
                 }
-                argChart.SetProperty_ChartType(Rt_SimView.TSimViewChartType.ChartType_XY_Pair);
+                argChart.SetProperty_ChartType(Rt_SimView.TSimViewChartType.eSimViewChartType_XYscatter);
                 return;
             }
             if (StringUtils.Pos("ChartType:", argString, 1) == 1)
@@ -2036,7 +2036,7 @@ namespace SimView {
                     return;
                 }
                 argWave = sourceWave.MakeCopy();
-                if (argChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.ChartType_Table)
+                if (argChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.eSimViewChartType_Table)
                 {
                     if (argPlot != null)
                     {
@@ -2052,7 +2052,7 @@ namespace SimView {
                 // "WaveName:" creates a plotted wave by name. It is not tied to a loaded source
                 // wave.
                 argWave = new TPlottedWave(argChart, MiscUtils.ExtractStringAfterKey(argString), "", "", uint.MaxValue, false, argChart.GetProperty_IsYComplex(), null);
-                if (argChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.ChartType_Table)
+                if (argChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.eSimViewChartType_Table)
                 {
                     if (argPlot != null)
                     {

@@ -25,9 +25,9 @@ namespace SimView
 			//vpi_chart					
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_chart] = new TGraphicallyEditStandardChart();
 			//vpi_cellular_chart			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_chart] = new TGraphicallyEditCellularChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularChart] = new TGraphicallyEditCellularChart();
 			//vpi_table_chart
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_table_chart] = new TGraphicallyEditTableChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_TableChart] = new TGraphicallyEditTableChart();
 			//vpi_smoke_measurement_chart			
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_measurement_chart] = new TGraphicallyEditMeasTableChart();
 			//vpi_smoke_sensitivity_chart			
@@ -37,57 +37,57 @@ namespace SimView
 			//vpi_plot					
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_plot] = new TGraphicallyEditStandardPlot();
 			//vpi_cellular_plot			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_plot] = new TGraphicallyEditCellularPlot();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularPlot] = new TGraphicallyEditCellularPlot();
 			//vpi_wave					
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave] = new TGraphicallyEditStandardWave();
 			//vpi_cellular_wave			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_wave] = new TGraphicallyEditCellularWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularWave] = new TGraphicallyEditCellularWave();
 			//vpi_poleZero_wave			
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_poleZero_wave] = new TGraphicallyEditPoleZeroStandardWave();
 			//vpi_poleZero_cellular_wave	
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_poleZero_cellular_wave] = new TGraphicallyEditPoleZeroCellularWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PoleZeroCellularWave] = new TGraphicallyEditPoleZeroCellularWave();
 			//vpi_table_wave
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_table_wave] = new TGraphicallyEditTableWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_TableWave] = new TGraphicallyEditTableWave();
 			//vpi_wave_legend			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave_legend] = new TGraphicallyEditWaveLegend();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_WaveLegend] = new TGraphicallyEditWaveLegend();
 			//vpi_wave_label				
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave_label] = new TGraphicallyEditWaveLabel();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_WaveLabel] = new TGraphicallyEditWaveLabel();
 			//vpi_scroll_arrow			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_scroll_arrow] = new TGraphicallyEditScrollArrow();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_ScrollArrow] = new TGraphicallyEditScrollArrow();
 			//vpi_selection_button		
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_selection_button] = new TGraphicallyEditSelectionButton();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SelectionButton] = new TGraphicallyEditSelectionButton();
 			//vpi_chart_title			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_chart_title] = new TGraphicallyEditChartTitle();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_ChartTitle] = new TGraphicallyEditChartTitle();
 			//vpi_plot_title				
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_plot_title] = new TGraphicallyEditPlotTitle();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PlotTitle] = new TGraphicallyEditPlotTitle();
 			//vpi_measurement_cursor		
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_measurement_cursor] = new TGraphicallyEditStandardMeasurementCursor();
 			//vpi_measurement_cursor_data
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_measurement_cursor_data] = new TGraphicallyEditMeasurementCursorData();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_MeasurementCursorData] = new TGraphicallyEditMeasurementCursorData();
 			//vpi_cellular_measurement_cursor	
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_measurement_cursor] = new TGraphicallyEditCellularMeasurementCursor();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularMeasurementCursor] = new TGraphicallyEditCellularMeasurementCursor();
 			//vpi_grid_area				
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_area] = new TGraphicallyEditStandardGridArea();
 			//vpi_cellular_grid_area		
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_grid_area] = new TGraphicallyEditCellularGridArea();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularGridArea] = new TGraphicallyEditCellularGridArea();
 			//vpi_grid_lines				
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_lines] = new TGraphicallyEditStandardGridLines();
 			//vpi_cellular_grid_lines		
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_grid_lines] = new TGraphicallyEditCellularGridLines();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularGridlines] = new TGraphicallyEditCellularGridLines();
 			//vpi_x_axis					
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_x_axis] = new TGraphicallyEditStandardXAxis();
 			//vpi_cellular_x_axis			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_x_axis] = new TGraphicallyEditCellularXAxis();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularXAxis] = new TGraphicallyEditCellularXAxis();
 			//vpi_y_axis					
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_y_axis] = new TGraphicallyEditStandardYAxis();
 			//vpi_cellular_y_axis			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_cellular_y_axis] = new TGraphicallyEditCellularYAxis();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularYAxis] = new TGraphicallyEditCellularYAxis();
 			//vpi_histogram_wave			
 			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_histogram_wave] = new TGraphicallyEditHistogramStandardWave();
 			//vpi_histogram_cellular_wave	
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_histogram_cellular_wave] = new TGraphicallyEditHistogramCellularWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave] = new TGraphicallyEditHistogramCellularWave();
 			//vpi_digital_wave		
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_digital_wave] = new TGraphicallyEditDigitalWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_DigitalWave] = new TGraphicallyEditDigitalWave();
 		}
 	}
 
@@ -103,53 +103,53 @@ namespace SimView
 			// delete, and any id not listed gets no menu.
 			switch ( argPrimitive.GetProperty_ViewablePrimitiveId() )
 			{
-			case TViewablePrimitiveId.vpi_chart_title:
-			case TViewablePrimitiveId.vpi_wave_legend:
-			case TViewablePrimitiveId.vpi_plot_title:
-			case TViewablePrimitiveId.vpi_scroll_arrow:
-			case TViewablePrimitiveId.vpi_selection_button:
+			case TViewablePrimitiveId.eViewablePrimitive_ChartTitle:
+			case TViewablePrimitiveId.eViewablePrimitive_WaveLegend:
+			case TViewablePrimitiveId.eViewablePrimitive_PlotTitle:
+			case TViewablePrimitiveId.eViewablePrimitive_ScrollArrow:
+			case TViewablePrimitiveId.eViewablePrimitive_SelectionButton:
 			case TViewablePrimitiveId.vpi_chart:
 			case TViewablePrimitiveId.vpi_plot:
 			case TViewablePrimitiveId.vpi_grid_area:
 			case TViewablePrimitiveId.vpi_grid_lines:
-			case TViewablePrimitiveId.vpi_cellular_chart:
-			case TViewablePrimitiveId.vpi_cellular_plot:
-			case TViewablePrimitiveId.vpi_cellular_grid_area:
-			case TViewablePrimitiveId.vpi_cellular_grid_lines:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularChart:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularPlot:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularGridArea:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularGridlines:
 				{
 					return TPopupMenuType.chart_edit;
 				}
-			case TViewablePrimitiveId.vpi_wave_label:
+			case TViewablePrimitiveId.eViewablePrimitive_WaveLabel:
 			case TViewablePrimitiveId.vpi_wave:
-			case TViewablePrimitiveId.vpi_cellular_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularWave:
 			case TViewablePrimitiveId.vpi_poleZero_wave:
-			case TViewablePrimitiveId.vpi_poleZero_cellular_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_PoleZeroCellularWave:
 			case TViewablePrimitiveId.vpi_histogram_wave:
-			case TViewablePrimitiveId.vpi_histogram_cellular_wave:
-			case TViewablePrimitiveId.vpi_digital_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave:
+			case TViewablePrimitiveId.eViewablePrimitive_DigitalWave:
 				{
 					return TPopupMenuType.delete_only;
 				}
 			case TViewablePrimitiveId.vpi_measurement_cursor:
-			case TViewablePrimitiveId.vpi_cellular_measurement_cursor:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularMeasurementCursor:
 				{
 					return TPopupMenuType.measurement_cursor_edit;
 				}
 			case TViewablePrimitiveId.vpi_x_axis:
-			case TViewablePrimitiveId.vpi_cellular_x_axis:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularXAxis:
 				{
 					return TPopupMenuType.x_axis_edit;
 				}
 			case TViewablePrimitiveId.vpi_y_axis:
-			case TViewablePrimitiveId.vpi_cellular_y_axis:
+			case TViewablePrimitiveId.eViewablePrimitive_CellularYAxis:
 				{
 					return TPopupMenuType.y_axis_edit;
 				}
-			case TViewablePrimitiveId.vpi_table_chart:
+			case TViewablePrimitiveId.eViewablePrimitive_TableChart:
 				{
 					return TPopupMenuType.chart_edit_table;
 				}
-			case TViewablePrimitiveId.vpi_table_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_TableWave:
 				{
 					return TPopupMenuType.wave_edit_table;
 				}
@@ -167,7 +167,7 @@ namespace SimView
 			{
 				return THitTestResult.hit;
 			}
-			return THitTestResult.none;
+			return THitTestResult.eHitTest_Fail;
 		}
 		public virtual IPrimitive GetState_HitPrimitive(IPrimitive argPrimitive, int x, int y, TViewablePrimitiveSetReference.Data argPrimSet, ISDFGraphicalView argGraphicalView)
 		{
@@ -177,7 +177,7 @@ namespace SimView
 			{
 				return (IPrimitive)null;
 			}
-			if (GetState_HitTest(argPrimitive, x, y) == THitTestResult.none)
+			if (GetState_HitTest(argPrimitive, x, y) == THitTestResult.eHitTest_Fail)
 			{
 				return (IPrimitive)null;
 			}

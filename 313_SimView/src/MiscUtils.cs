@@ -735,10 +735,10 @@ namespace SimView
 	    double rangeVal = argMaxVal - argMinVal;
 	    switch(argScaleMode)
 	    {
-	    case BasicTypes.TScaleMode.msLinear : 
+	    case BasicTypes.TScaleMode.eLinear : 
 		refVal = Math.Max(AbsDouble(argMinVal), AbsDouble(argMaxVal));
 		break;
-	    case BasicTypes.TScaleMode.msLogarithmic : 
+	    case BasicTypes.TScaleMode.eLog : 
 		refVal = argVal;
 		break;
 	    default : 
@@ -746,7 +746,7 @@ namespace SimView
 		break;
 	    }
 
-	    if ((argScaleMode == BasicTypes.TScaleMode.msLinear) && (Math.Abs(refVal) < Consts.OrderVal[0] * 1000) && (AbsDouble(rangeVal) > (double) 0.0) && (AbsDouble(((double) argVal) / rangeVal) < (double) 0.0001))
+	    if ((argScaleMode == BasicTypes.TScaleMode.eLinear) && (Math.Abs(refVal) < Consts.OrderVal[0] * 1000) && (AbsDouble(rangeVal) > (double) 0.0) && (AbsDouble(((double) argVal) / rangeVal) < (double) 0.0001))
 	    {
 		double divisionValue = 0;
 		string unitStr = "";
@@ -961,9 +961,9 @@ namespace SimView
 	{
 	    switch(argScaleMode)
 	    {
-		case BasicTypes.TScaleMode.msLinear: 
+		case BasicTypes.TScaleMode.eLinear: 
 		    return argValue ;
-		case BasicTypes.TScaleMode.msLogarithmic: 
+		case BasicTypes.TScaleMode.eLog: 
 		    return InverseLogN(argValue, argBase) ;
 		default: 
 		    return 0;
@@ -1000,9 +1000,9 @@ namespace SimView
 
 	    switch (argScaleMode)
 	    {
-	    case BasicTypes.TScaleMode.msLinear: 
+	    case BasicTypes.TScaleMode.eLinear: 
 		return temp;
-	    case BasicTypes.TScaleMode.msLogarithmic: 
+	    case BasicTypes.TScaleMode.eLog: 
 		return LoggN(temp, argBase);
 	    default: 
 		return 0;
@@ -1015,9 +1015,9 @@ namespace SimView
 
 	    switch (argScaleMode)
 	    {
-	    case BasicTypes.TScaleMode.msLinear: 
+	    case BasicTypes.TScaleMode.eLinear: 
 		return temp;
-	    case BasicTypes.TScaleMode.msLogarithmic: 
+	    case BasicTypes.TScaleMode.eLog: 
 		return LoggY(temp, argBase);
 	    default: 
 		return 0;
@@ -1029,13 +1029,13 @@ namespace SimView
 	{
 	    switch(argDataType)
 	    {
-	    case Rt_SimView.TDataType.dtReal: 
+	    case Rt_SimView.TDataType.eReal: 
 		return argReal;
-	    case Rt_SimView.TDataType.dtImaginary: 
+	    case Rt_SimView.TDataType.eImaginary: 
 		return argImaginary;
-	    case Rt_SimView.TDataType.dtMagnitude: 
+	    case Rt_SimView.TDataType.eMagnitude: 
 		return GetMagnitude(argReal, argImaginary);
-	    case Rt_SimView.TDataType.dtDecibel: 
+	    case Rt_SimView.TDataType.eMagnitudeInDecibels: 
 		return GetMagnitudeInDecibels(argReal, argImaginary);
 	    default: 
 		return 0;
@@ -1048,16 +1048,16 @@ namespace SimView
 	/// </summary>
 	public static double ConvertYNumberWithoutLimits(TDataValue argReal, TDataValue argImaginary, TDataValue xReal, Rt_SimView.TDataType argDataType, TDataValueList argDataList, int index)
 	{
-	    if (argDataType == Rt_SimView.TDataType.dtGroupDelay)
+	    if (argDataType == Rt_SimView.TDataType.eGroupDelay)
 		return GetGroupDelay(argReal, argImaginary, xReal, argDataList, index);
-	    if (argDataType == Rt_SimView.TDataType.dtDegrees)
+	    if (argDataType == Rt_SimView.TDataType.ePhaseInDegrees)
 	    {
 		if (index > 0)
 		    return GetPhaseInDegrees(argReal, argImaginary, argDataList.GetYPhase(index - 1));
 		else
 		    return GetPhaseInDegrees(argReal, argImaginary, 0);
 	    }
-	    if (argDataType == Rt_SimView.TDataType.dtRadians)
+	    if (argDataType == Rt_SimView.TDataType.ePhaseInRadians)
 	    {
 		if (index > 0)
 		    return GetPhaseInRadians(argReal, argImaginary, argDataList.GetYPhase(index - 1));
@@ -1193,19 +1193,19 @@ namespace SimView
 	{
 	    switch(argDataType)
 	    {
-	    case Rt_SimView.TDataType.dtMagnitude: 
+	    case Rt_SimView.TDataType.eMagnitude: 
 		return argUnitStr;
-	    case Rt_SimView.TDataType.dtDecibel: 
+	    case Rt_SimView.TDataType.eMagnitudeInDecibels: 
 		return "dB";
-	    case Rt_SimView.TDataType.dtRadians: 
+	    case Rt_SimView.TDataType.ePhaseInRadians: 
 		return "Rad";
-	    case Rt_SimView.TDataType.dtDegrees: 
+	    case Rt_SimView.TDataType.ePhaseInDegrees: 
 		return "Deg";
-	    case Rt_SimView.TDataType.dtReal: 
+	    case Rt_SimView.TDataType.eReal: 
 		return argUnitStr;
-	    case Rt_SimView.TDataType.dtImaginary: 
+	    case Rt_SimView.TDataType.eImaginary: 
 		return "j";
-	    case Rt_SimView.TDataType.dtGroupDelay: 
+	    case Rt_SimView.TDataType.eGroupDelay: 
 		return "s";
 	    default: 
 		return "";

@@ -163,7 +163,7 @@ namespace SimView
             }
             // Table charts need their own writer because they hold one value per wave instead of
             // sampled traces.
-            if (charts.GetProperty_ActiveChart().GetProperty_ChartType() == TSimViewChartType.TABLE)
+            if (charts.GetProperty_ActiveChart().GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table)
                 FileIOFunctions.SaveWaveAsText_Table(saveAsTextOptions, charts, argWavesList);
             else
                 FileIOFunctions.SaveWaveAsText(saveAsTextOptions, charts, argWavesList);
@@ -194,7 +194,7 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            if (activeChart.GetProperty_ChartType() == TSimViewChartType.TABLE)
+            if (activeChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table)
                 return;
             if (ImportFunctions.ShowAddPlotDialog(activeChart))
             {
@@ -209,7 +209,7 @@ namespace SimView
             if (activeChart == null)
                 return;
             // Table charts accept new waveforms without an active plot.
-            if (activeChart.GetProperty_ActivePlot() == null && activeChart.GetProperty_ChartType() != TSimViewChartType.TABLE)
+            if (activeChart.GetProperty_ActivePlot() == null && activeChart.GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_Table)
                 return;
             activeChart.DefineNewWaveform(false);
         }
@@ -237,7 +237,7 @@ namespace SimView
             {
                 var viewManager = charts.GetProperty_ViewManager();
                 // Table charts have no panel controls to refresh.
-                if (activeChart.GetProperty_ChartType() != TSimViewChartType.TABLE)
+                if (activeChart.GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_Table)
                     viewManager.UpdatePanelControls();
                 viewManager.InvalidateWindows();
                 charts.SetProperty_Modified(true);
@@ -266,7 +266,7 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            if (activeChart.GetProperty_ChartType() != TSimViewChartType.TABLE)
+            if (activeChart.GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_Table)
                 return;
             List<string> toclip = new List<string>();
             int count = activeChart.Table_WaveCount();
@@ -342,7 +342,7 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            if (activeChart.GetProperty_ChartType() == TSimViewChartType.TABLE)
+            if (activeChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table)
                 return;
             var activeWave = activeChart.GetProperty_ActiveWave();
             if (activeWave == null)
@@ -362,7 +362,7 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            if (activeChart.GetProperty_ChartType() == TSimViewChartType.TABLE)
+            if (activeChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table)
                 return;
             var activeWave = activeChart.GetProperty_ActiveWave();
             if (activeWave == null)
@@ -432,9 +432,9 @@ namespace SimView
             // A FileName parameter is used directly only if CheckFileName accepts it. Otherwise
             // the save dialog opens with the chart name as the default.
             if (Utils.GetState_Parameter(parameters, "FileName", ref fileName) && CheckFileName(fileName))
-                ExportWaveforms(waveList, fileName, false, TExportType.CHART);
+                ExportWaveforms(waveList, fileName, false, TExportType.eExport_Chart);
             else
-                ExportWaveforms(waveList, activeChart.GetProperty_Name(), true, TExportType.CHART);
+                ExportWaveforms(waveList, activeChart.GetProperty_Name(), true, TExportType.eExport_Chart);
         }
         public virtual void ExportPlot(StringBuilder parameters)
         {
@@ -452,9 +452,9 @@ namespace SimView
             RemoveDuplicates(waveList);
             String fileName = String.Empty;
             if (Utils.GetState_Parameter(parameters, "FileName", ref fileName) && CheckFileName(fileName))
-                ExportWaveforms(waveList, fileName, false, TExportType.PLOT);
+                ExportWaveforms(waveList, fileName, false, TExportType.eExport_Plot);
             else
-                ExportWaveforms(waveList, waveList.GetProperty_PlottedWave(0).GetProperty_Name(), true, TExportType.PLOT);
+                ExportWaveforms(waveList, waveList.GetProperty_PlottedWave(0).GetProperty_Name(), true, TExportType.eExport_Plot);
         }
         public virtual void ExportWaveform(StringBuilder parameters)
         {
@@ -707,7 +707,7 @@ namespace SimView
             if (activeChart == null)
                 return;
             // Stacked views have no removable Y axis, which matches the RemoveYAxis enable rule.
-            if (activeChart.GetProperty_View() == TChartView.STACKED)
+            if (activeChart.GetProperty_View() == TChartView.eAllPlots)
                 return;
             var plot = activeChart.GetProperty_ActivePlot();
             if (plot == null)
@@ -784,7 +784,7 @@ namespace SimView
                 else
                     direction = TScrollDirection.RIGHTCURSOR_ONESTEP; //original = Right
             }
-            else if (wave && vertical && activeChart.GetProperty_ActiveWave() != null && activeChart.GetProperty_ChartType() != TSimViewChartType.TABLE)
+            else if (wave && vertical && activeChart.GetProperty_ActiveWave() != null && activeChart.GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_Table)
             {
                 // Example: "WaveUp" with a vertical direction and an active wave in a plot of 3
                 // waves gives UPTOWAVE_BOTTOM. If that plot has only 1 wave, the step falls back
@@ -899,7 +899,7 @@ namespace SimView
             // In a stacked view the X axis settings come from the first plot, matching
             // FitWaveforms, which copies plot 0's interval to all plots. Otherwise the active plot
             // is used.
-            var activePlot = activeChart != null && activeChart.GetProperty_View() == TChartView.STACKED && activeChart.GetProperty_PlotCount() > 0 ? activeChart.GetProperty_Plot(0) : activeChart?.GetProperty_ActivePlot();
+            var activePlot = activeChart != null && activeChart.GetProperty_View() == TChartView.eAllPlots && activeChart.GetProperty_PlotCount() > 0 ? activeChart.GetProperty_Plot(0) : activeChart?.GetProperty_ActivePlot();
             if (activePlot == null)
                 return;
             if (ImportFunctions.ShowAxisSettingsDialog(activePlot.GetProperty_XAxis()))
@@ -919,7 +919,7 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            if (activeChart.GetProperty_View() == TChartView.STACKED)
+            if (activeChart.GetProperty_View() == TChartView.eAllPlots)
                 return;
             var activePlot = activeChart.GetProperty_ActivePlot();
             if (activePlot == null)
@@ -985,45 +985,45 @@ namespace SimView
             SDFInterfaces.IChart activeChart = charts.GetProperty_ActiveChart();
             switch (commandType)
             {
-                case TCommandType.AbortSimulation:
+                case TCommandType.eAbortSimulation:
                     enabled = !String.IsNullOrEmpty(charts.GetProcessForStopSimulator());
                     break;
-                case TCommandType.SourceData:
-                    enabled = activeChart != null && activeChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.TABLE;
+                case TCommandType.eSourceData:
+                    enabled = activeChart != null && activeChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table;
                     break;
-                case TCommandType.AddPlot:
-                case TCommandType.FitWaveforms:
+                case TCommandType.eAddPlot:
+                case TCommandType.eFitWaveforms:
                 case TCommandType.InsertCell:
-                    enabled = activeChart != null && activeChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.TABLE;
+                    enabled = activeChart != null && activeChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.eSimViewChartType_Table;
                     break;
-                case TCommandType.AddWaveToPlot:
-                    enabled = activeChart != null && (activeChart.GetProperty_ActivePlot() != null || activeChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.TABLE);
+                case TCommandType.eAddWaveToPlot:
+                    enabled = activeChart != null && (activeChart.GetProperty_ActivePlot() != null || activeChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table);
                     break;
-                case TCommandType.Clear:
-                case TCommandType.RemoveWave:
-                case TCommandType.YAxisSettings:
+                case TCommandType.eClear:
+                case TCommandType.eRemoveWave:
+                case TCommandType.eYAxisSettings:
                     enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null;
                     break;
                 case TCommandType.CopyCommand:
-                case TCommandType.ChartSettings:
+                case TCommandType.eChartSettings:
                 case TCommandType.TransientResults:
-                case TCommandType.ExportChart:
-                case TCommandType.ExportPlot:
-                case TCommandType.ExportWaveform:
-                case TCommandType.RecallWaveform:
-                case TCommandType.SetCurrentAnalysis:
-                case TCommandType.StoreWaveform:
+                case TCommandType.eExportChart:
+                case TCommandType.eExportPlot:
+                case TCommandType.eExportWaveform:
+                case TCommandType.eRecallWaveform:
+                case TCommandType.eSetCurrentAnalysis:
+                case TCommandType.eStoreWaveform:
                 case TCommandType.SetSimulationResults:
-                case TCommandType.XAxisSettings:
+                case TCommandType.eXAxisSettings:
                     enabled = activeChart != null;
                     break;
-                case TCommandType.CopyToClip:
-                case TCommandType.CopyToClipAsText:
-                case TCommandType.Cut:
-                case TCommandType.Delete:
+                case TCommandType.eCopyToClip:
+                case TCommandType.eCopyToClipAsText:
+                case TCommandType.eCut:
+                case TCommandType.eDelete:
                     enabled = activeChart != null && (activeChart.GetProperty_ActiveWave() != null || activeChart.GetProperty_ActivePlot() != null);
                     break;
-                case TCommandType.CreateFFTChart:
+                case TCommandType.eCreateFFTChart:
                     enabled = IsTransientAnalysisChart(activeChart);
                     break;
                 case TCommandType.GetSmokeChart:
@@ -1032,58 +1032,58 @@ namespace SimView
                     visible = EDP.GlobalVars.ProductFeatures.GetSimulationFeatures().StressEnabled();
                     enabled = IsTransientAnalysisChart(activeChart) || IsSmokeAnalysisChart(activeChart);
                     break;
-                case TCommandType.CrossProbeChoose:
-                case TCommandType.CrossProbeNotify:
+                case TCommandType.eCrossProbeChoose:
+                case TCommandType.eCrossProbeNotify:
                 case TCommandType.PlotPage2Selected:
                     enabled = false;
                     visible = false;
                     break;
-                case TCommandType.CursorA:
-                case TCommandType.CursorB:
-                    enabled = activeChart != null && activeChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.TABLE && activeChart.GetProperty_ActiveWave() != null;
+                case TCommandType.eCursorA:
+                case TCommandType.eCursorB:
+                    enabled = activeChart != null && activeChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.eSimViewChartType_Table && activeChart.GetProperty_ActiveWave() != null;
                     // The check mark mirrors the cursor toggle: on when that cursor already sits
                     // on the active wave.
-                    if (enabled && commandType == TCommandType.CursorA)
+                    if (enabled && commandType == TCommandType.eCursorA)
                         @checked = (activeChart.GetProperty_CursorInterface(0).GetProperty_WaveInterface() == activeChart.GetProperty_ActiveWave());
                     else if (enabled)
                         @checked = (activeChart.GetProperty_CursorInterface(1).GetProperty_WaveInterface() == activeChart.GetProperty_ActiveWave());
                     break;
-                case TCommandType.ClearFilter:
-                case TCommandType.FormatWave:
-                case TCommandType.MoveWaveCursor:
-                case TCommandType.ModifyWaveColors:
-                case TCommandType.EditWaveform:
+                case TCommandType.eClearFilter:
+                case TCommandType.eFormatWave:
+                case TCommandType.eMoveWaveCursor:
+                case TCommandType.eModifyWaveColors:
+                case TCommandType.eEditWaveform:
                     enabled = activeChart != null && activeChart.GetProperty_ActiveWave() != null;
                     break;
                 case TCommandType.ExportStandardWaveFile:
-                case TCommandType.NewChart:
-                case TCommandType.ImportWaveforms:
+                case TCommandType.eNewChart:
+                case TCommandType.eImportWaveforms:
                     enabled = true;
                     break;
-                case TCommandType.Paste:
+                case TCommandType.ePaste:
                     // Paste needs an active chart and something in the cut container.
                     enabled = activeChart != null && CutContainer.GvCutContainer.Status != CutContainer.TCutContainerStatus.csEmpty;
                     break;
-                case TCommandType.PrintDocument:
+                case TCommandType.ePrintDocument:
                     // Printing is offered only when Windows reports at least one installed
                     // printer.
                     enabled = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0;
                     break;
-                case TCommandType.RemoveYAxis:
+                case TCommandType.eRemoveYAxis:
                     // At least two axes are required, so one always remains after removal.
-                    enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null && activeChart.GetProperty_View() != TChartView.STACKED && activeChart.GetProperty_ActivePlot().GetProperty_AxisCount() > 1;
+                    enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null && activeChart.GetProperty_View() != TChartView.eAllPlots && activeChart.GetProperty_ActivePlot().GetProperty_AxisCount() > 1;
                     break;
-                case TCommandType.AddYAxis:
-                case TCommandType.PlotSettings:
-                    enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null && activeChart.GetProperty_View() != TChartView.STACKED;
+                case TCommandType.eAddYAxis:
+                case TCommandType.ePlotSettings:
+                    enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null && activeChart.GetProperty_View() != TChartView.eAllPlots;
                     break;
-                case TCommandType.RemovePlot:
+                case TCommandType.eRemovePlot:
                     enabled = activeChart != null && activeChart.GetProperty_ActiveWave() != null;
                     break;
-                case TCommandType.Scroll:
+                case TCommandType.eScroll:
                     enabled = charts.GetProperty_ChartCount() > 0;
                     break;
-                case TCommandType.SetupScaling:
+                case TCommandType.eSetupScaling:
                     enabled = activeChart != null && (activeChart.GetProperty_CursorInterface(0).GetProperty_Selected() || activeChart.GetProperty_CursorInterface(1).GetProperty_Selected());
                     break;
             }

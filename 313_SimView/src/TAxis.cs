@@ -35,7 +35,7 @@ public class TAxis : TPrimitive, IAxis, IPrimitive, IObjectInterface
 	{
 		parentPlot = argPlot;
 		axisType = TAxisType.eValueYAxis;
-		scaleMode = TScaleMode.eLINEAR;
+		scaleMode = TScaleMode.eLinear;
 		logScaleBase = 10;
 	}
 

@@ -21,6 +21,9 @@ namespace SimView
 {
 	public class TChartCollection : TAbstractObjectWithRefCounting, IChartCollection, IObjectInterface, Rt_SimView.ISimViewChartCollection
 	{
+		// A managed object has no native object behind it.
+		public System.IntPtr GetProperty_IObjectHandle() => System.IntPtr.Zero;
+
 		private ISDFDocument serverWindow;
 		private IViewManager viewManager;
 		private TChartList charts;
@@ -584,7 +587,7 @@ namespace SimView
 				DeleteSingleChart(idx, keepWaveList);
 
 				// Create destination chart ...
-				IChart fftChart = CreateNewChart(name, "", "Hz", "", false, BasicTypes.TScaleMode.LINEAR, TSimViewChartType.WAVEFORM, TChartView.SINGLE_PLOT, idx);
+				IChart fftChart = CreateNewChart(name, "", "Hz", "", false, BasicTypes.TScaleMode.eLinear, TSimViewChartType.eSimViewChartType_XYscatter, TChartView.ePlot, idx);
 
 				// Move kept waves ...
 				for (int i = 0; i < keepWaveList.Count; i++)
@@ -681,7 +684,7 @@ namespace SimView
 
 			// Events are pumped only when a waveform chart moves to a new X. CheckProcessMessages
 			// limits this to one pump every 0.1 time units.
-			if ((argChart.GetProperty_ChartType() == TSimViewChartType.WAVEFORM) && (argRealX != argChart.GetProperty_CurrentXVal()))
+			if ((argChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_XYscatter) && (argRealX != argChart.GetProperty_CurrentXVal()))
 			{
 				// If new time point: CheckEventQue 
 				CheckProcessMessages(Utils.GetTotalSeconds());
@@ -983,9 +986,9 @@ namespace SimView
 
 				if (resultChart == null)
 				{
-					newChart = SV_CreateChart("Measurement Histogram", TSimViewChartType.XY_PLOT, 4, false);
+					newChart = SV_CreateChart("Measurement Histogram", TSimViewChartType.eSimViewChartType_XYscatter, 4, false);
 
-					newChart.SV_FormatXAxis("", "", TSimViewGridType.LINEAR, min, max);
+					newChart.SV_FormatXAxis("", "", TSimViewGridType.eSimViewGridType_Linear, min, max);
 
 					resultChart = newChart as IChart;
 					resultChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());
@@ -1035,7 +1038,7 @@ namespace SimView
 
 				if (plot.GetProperty_WaveCount() == 0)
 				{
-					plot.SetXScale(min, max, 10, BasicTypes.TScaleMode.LINEAR, 0);
+					plot.SetXScale(min, max, 10, BasicTypes.TScaleMode.eLinear, 0);
 				}
 
 				resultChart.SetProperty_ActivePlot(plot);
@@ -1263,7 +1266,7 @@ namespace SimView
 			if (measurementPlotChart == null) // new chart
 			{
 				tableIntf = SV_CreateChart("Measurement Plot", TSimViewChartType.SPARAM_REPORT, 4, false);
-				tableIntf.SV_FormatXAxis("", "", TSimViewGridType.LINEAR, 0, 1);
+				tableIntf.SV_FormatXAxis("", "", TSimViewGridType.eSimViewGridType_Linear, 0, 1);
 
 				measurementPlotChart = tableIntf as IChart;
 				measurementPlotChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());
@@ -1358,7 +1361,7 @@ namespace SimView
 				if (plot.GetProperty_WaveCount() == 0)
 				{
 					// Set min. and max. values for the X-Axis
-					plot.SetXScale(pair.Value[0].X, pair.Value[pair.Value.Count - 1].X, 10, BasicTypes.TScaleMode.LINEAR, 0);
+					plot.SetXScale(pair.Value[0].X, pair.Value[pair.Value.Count - 1].X, 10, BasicTypes.TScaleMode.eLinear, 0);
 				}
 
 				measurementPlotChart.ShowWaveEx(sampleWave, false, false, false, !(argColor == -1));
@@ -1706,7 +1709,7 @@ namespace SimView
 
 			if (sensitivityChart == null) // new chart
 			{
-				tableIntf = SV_CreateChart("Sensitivity", TSimViewChartType.SENSITIVITY_REPORT, 4, false);
+				tableIntf = SV_CreateChart("Sensitivity", TSimViewChartType.eSimViewChartType_Sensitivity, 4, false);
 
 				sensitivityChart = tableIntf as IChart;
 				sensitivityChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());
@@ -2008,7 +2011,7 @@ namespace SimView
 
 			if (smokeChart == null) // new chart
 			{
-				smokeChart = SV_CreateChart("Stress", TSimViewChartType.SMOKE_REPORT, 4, false) as IChart;
+				smokeChart = SV_CreateChart("Stress", TSimViewChartType.eSimViewChartType_Smoke, 4, false) as IChart;
 				smokeChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());
 			}
 			else
@@ -2293,7 +2296,7 @@ namespace SimView
 				// ActiveChart is not null.
 				for (int i = 0; i < ChartCount; i++)
 				{
-					Charts(i).OnDataComplete(!RestoreSetup && ActiveChart.GetProperty_View() == TChartView.SINGLE_PLOT);
+					Charts(i).OnDataComplete(!RestoreSetup && ActiveChart.GetProperty_View() == TChartView.ePlot);
 				}
 			}
 			finally
@@ -2307,7 +2310,7 @@ namespace SimView
 			{
 				for (int i = 0; i < ChartCount; i++)
 				{
-					if (Charts(i).GetProperty_ChartType() == Rt_SimView.TSimViewChartType.WAVEFORM)
+					if (Charts(i).GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_XYscatter)
 					{
 						varAnalyticsMonitorIntf.TrackFeatureValue("Simulation", "Waves.Plotted.Count", Charts(i).GetProperty_PlottedWaveCount());
 					}
@@ -2362,10 +2365,10 @@ namespace SimView
 			}
 			else
 			{
-				view = TChartView.SINGLE_PLOT;
+				view = TChartView.ePlot;
 			}
 
-			IChart chart = CreateNewChart(argChartName, "", "", "", false, BasicTypes.TScaleMode.LINEAR, argChartType, view, index);
+			IChart chart = CreateNewChart(argChartName, "", "", "", false, BasicTypes.TScaleMode.eLinear, argChartType, view, index);
 
 			// Move kept waves.
 			for (int i = 0; i < keepWaveList.Count; i++)
@@ -2407,7 +2410,7 @@ namespace SimView
 				chart.SetProperty_ActiveWave(null);
 
 				// Copy data ...
-				if (OriginChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.DATA_TABLE)
+				if (OriginChart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Table)
 				{
 					for (int i = 0; i < OriginChart.Table_WaveCount(); i++)
 					{

@@ -35,7 +35,7 @@ public class TChartOptions : TAbstractObjectWithRefCounting, SDFInterfaces.IChar
         autoXMin = true;
         autoXMax = true;
         autoXDiv = true;
-        xScaleMode = BasicTypes.TScaleMode.SM_LINEAR;
+        xScaleMode = BasicTypes.TScaleMode.eLinear;
         // The base starts at 10 even in linear mode, so a later switch to a log scale already has
         // a base.
         logScaleBase = 10;

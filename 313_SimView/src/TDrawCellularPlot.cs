@@ -20,23 +20,23 @@ namespace SimView
         {
             if (argPlot is null)
                 return;
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
-            painter.SetBrushColor(parentChart.Property_DocumentOptions.Property_BackgroundColor);
-            int yTop = Math.Max(0, argPlot.Property_GridTop + 10);
+            painter.SetBrushColor(parentChart.GetProperty_DocumentOptions().GetProperty_BackgroundColor());
+            int yTop = Math.Max(0, argPlot.GetProperty_GridTop() + 10);
 
             // A cell whose inset top lies below the canvas has nothing visible, so no fill is
             // issued.
-            if (yTop > painter.Property_CanvasHeight_Mils)
+            if (yTop > painter.GetProperty_CanvasHeight_Mils())
             {
                 return;
             }
 
             // Example: GridTop 1000 and CellularHeight 500 give a fill from 1010 to 1490, cut to
             // the canvas height if that is smaller.
-            int yBot = Math.Min(argPlot.Property_GridTop + argPlot.Property_CellularHeight - 10, painter.Property_CanvasHeight_Mils);
+            int yBot = Math.Min(argPlot.GetProperty_GridTop() + argPlot.GetProperty_CellularHeight() - 10, painter.GetProperty_CanvasHeight_Mils());
 
-            painter.DoFillRect(TRectHelper.Create(argPlot.Property_BoundingRect.Left, yTop, argPlot.Property_BoundingRect.Right, yBot));
+            painter.DoFillRect(TRectHelper.Create(argPlot.GetProperty_BoundingRect().Left, yTop, argPlot.GetProperty_BoundingRect().Right, yBot));
         }
 
         /// <summary>
@@ -47,29 +47,29 @@ namespace SimView
         {
             if (argPlot is null)
                 return;
-            argPlot.Property_GridTop = argPlot.Property_BoundingRect.Top;
-            argPlot.Property_GridBottom = argPlot.Property_BoundingRect.Bottom;
+            argPlot.SetProperty_GridTop(argPlot.GetProperty_BoundingRect().Top);
+            argPlot.SetProperty_GridBottom(argPlot.GetProperty_BoundingRect().Bottom);
             // The value is discarded; the property is read only for its side effect on the plot
             // state.
-            _ = argPlot.State_YMinMax;
+            _ = argPlot.GetState_YMinMax();
 
-            argPlot.Property_PlotTitle.Property_Visible = false;
+            argPlot.GetProperty_PlotTitle().SetProperty_Visible(false);
 
             // The legend sits in the strip left of the grid, inset 32 units on every side.
-            argPlot.Property_WaveLegend.Property_BoundingRect = TRectHelper.Create(argPlot.Property_BoundingRect.Left + 32,
-                                                                                   argPlot.Property_GridTop + 32,
-                                                                                   argPlot.Property_GridLeft - 32,
-                                                                                   argPlot.Property_GridBottom - 32);
+            argPlot.GetProperty_WaveLegend().GetProperty_BoundingRect() = TRectHelper.Create(argPlot.GetProperty_BoundingRect().Left + 32,
+                                                                                   argPlot.GetProperty_GridTop() + 32,
+                                                                                   argPlot.GetProperty_GridLeft() - 32,
+                                                                                   argPlot.GetProperty_GridBottom() - 32);
 
-            argPlot.Property_SelectionButton.Property_Visible = false;
+            argPlot.GetProperty_SelectionButton().SetProperty_Visible(false);
 
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
             // The X scale bar is the 155 units just above CellularTopMargin and spans the full
             // canvas width.
-            argPlot.Property_XAxis.Property_BoundingRect = TRectHelper.Create(0,
+            argPlot.GetProperty_XAxis().GetProperty_BoundingRect() = TRectHelper.Create(0,
                                                                               parentChart.CellularTopMargin - 155, //CellularTopMargin is the height of the scale bar in Cellular Graphs.
-                                                                              painter.Property_CanvasWidth_Mils,
+                                                                              painter.GetProperty_CanvasWidth_Mils(),
                                                                               parentChart.CellularTopMargin);
 
             // Measurement cursor text is only laid out when at least one measurement is switched
@@ -77,11 +77,11 @@ namespace SimView
             // chart title. Example: 6 entries with a text height of 100 give 200 + 75 below the
             // title.
             if (parentChart.GetProperty_CursorData(argPlot) is List<string> cursorData)
-                if (parentChart.Property_AcRms || parentChart.Property_Average || parentChart.Property_BminusA || parentChart.Property_Frequency || parentChart.Property_Maximum || parentChart.Property_Minimum || parentChart.Property_RMS || parentChart.Property_XY)
-                    argPlot.Property_MeasurementCursorData.Property_BoundingRect = TRectHelper.Create(parentChart.Property_BoundingRect.Left,
-                                                                                                                        parentChart.Property_ChartTitle.Property_BoundingRect.Bottom + 75,
-                                                                                                                        parentChart.Property_BoundingRect.Right,
-                                                                                                                        parentChart.Property_ChartTitle.Property_BoundingRect.Bottom + (cursorData.Count / 3 * painter.GetTextHeight(cursorData[0]) + 75));
+                if (parentChart.GetProperty_AcRms() || parentChart.GetProperty_Average() || parentChart.GetProperty_BminusA() || parentChart.GetProperty_Frequency() || parentChart.GetProperty_Maximum() || parentChart.GetProperty_Minimum() || parentChart.GetProperty_RMS() || parentChart.GetProperty_XY())
+                    argPlot.GetProperty_MeasurementCursorData().GetProperty_BoundingRect() = TRectHelper.Create(parentChart.GetProperty_BoundingRect().Left,
+                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + 75,
+                                                                                                                        parentChart.GetProperty_BoundingRect().Right,
+                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + (cursorData.Count / 3 * painter.GetTextHeight(cursorData[0]) + 75));
         }
 
         /// <summary>
@@ -92,20 +92,20 @@ namespace SimView
         {
             if (argPlot is null)
                 return;
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
-            painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.Property_DocumentOptions));
+            painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.GetProperty_DocumentOptions()));
 
 
             // The previous clip rectangle is kept and restored afterwards, so later drawing is not
             // limited to this cell.
-            var tRect = painter.SetClipRect(parentChart.GetClipRect(argPlot.Property_GridLeft, argPlot.Property_GridTop + 10, argPlot.Property_GridRight, argPlot.Property_GridBottom - 10, painter));
+            var tRect = painter.SetClipRect(parentChart.GetClipRect(argPlot.GetProperty_GridLeft(), argPlot.GetProperty_GridTop() + 10, argPlot.GetProperty_GridRight(), argPlot.GetProperty_GridBottom() - 10, painter));
 
-            painter.Export_ToScreen_Paint(parentChart.Property_Plot(0).Property_XAxis);
+            painter.Export_ToScreen_Paint(parentChart.GetProperty_Plot(0).GetProperty_XAxis());
 
             painter.SetClipRect(tRect);
 
-            painter.SetPenColor((parentChart.Property_DocumentOptions.Property_ForegroundColor));
+            painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor()));
 
             WriteYScale(argPlot, painter);
         }
@@ -119,29 +119,29 @@ namespace SimView
         {
             if (argPlot is null)
                 return;
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
-            if (parentChart.Property_IsPrinting || parentChart.Property_IsMetafile)
+            if (parentChart.GetProperty_IsPrinting() || parentChart.GetProperty_IsMetafile())
                 return;
 
             if (selected)
-                painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.Property_DocumentOptions));
+                painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.GetProperty_DocumentOptions()));
             else
-                painter.SetPenColor((parentChart.Property_DocumentOptions.Property_BackgroundColor));
+                painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_BackgroundColor()));
 
             // Uses the same inset and clamping as ErasePlot, so the frame matches the filled area.
-            int yTop = Math.Max(0, argPlot.Property_GridTop + 10);
+            int yTop = Math.Max(0, argPlot.GetProperty_GridTop() + 10);
 
-            if (yTop > painter.Property_CanvasHeight_Mils)
+            if (yTop > painter.GetProperty_CanvasHeight_Mils())
             {
                 return;
             }
 
-            int yBot = Math.Min(argPlot.Property_GridTop + argPlot.Property_CellularHeight - 10, painter.Property_CanvasHeight_Mils);
+            int yBot = Math.Min(argPlot.GetProperty_GridTop() + argPlot.GetProperty_CellularHeight() - 10, painter.GetProperty_CanvasHeight_Mils());
 
-            painter.DrawRect(TRectHelper.Create(0, yTop, argPlot.Property_GridLeft - 10, yBot));
+            painter.DrawRect(TRectHelper.Create(0, yTop, argPlot.GetProperty_GridLeft() - 10, yBot));
 
-            painter.SetPenColor((parentChart.Property_DocumentOptions.Property_ForegroundColor)); // go back
+            painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor())); // go back
         }
 
         /// <summary>
@@ -153,18 +153,18 @@ namespace SimView
 
             if (argPlot is null)
                 return;
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
-            painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.Property_DocumentOptions));
+            painter.SetPenColor(MiscUtils.GetBorderColor(parentChart.GetProperty_DocumentOptions()));
 
-            painter.DoMoveTo(0, argPlot.Property_BoundingRect.Bottom);
-            painter.DoLineTo(painter.Property_CanvasWidth_Mils, argPlot.Property_BoundingRect.Bottom);
+            painter.DoMoveTo(0, argPlot.GetProperty_BoundingRect().Bottom);
+            painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), argPlot.GetProperty_BoundingRect().Bottom);
 
-            painter.DoMoveTo(argPlot.Property_GridLeft, argPlot.Property_BoundingRect.Top);
-            painter.DoLineTo(argPlot.Property_GridLeft, argPlot.Property_BoundingRect.Bottom);
+            painter.DoMoveTo(argPlot.GetProperty_GridLeft(), argPlot.GetProperty_BoundingRect().Top);
+            painter.DoLineTo(argPlot.GetProperty_GridLeft(), argPlot.GetProperty_BoundingRect().Bottom);
 
-            painter.DoMoveTo(argPlot.Property_GridRight, argPlot.Property_BoundingRect.Top);
-            painter.DoLineTo(argPlot.Property_GridRight, argPlot.Property_BoundingRect.Bottom);
+            painter.DoMoveTo(argPlot.GetProperty_GridRight(), argPlot.GetProperty_BoundingRect().Top);
+            painter.DoLineTo(argPlot.GetProperty_GridRight(), argPlot.GetProperty_BoundingRect().Bottom);
         }
 
         /// <summary>
@@ -177,35 +177,35 @@ namespace SimView
             // With no waves there is no unit or scale to show, so nothing is written.
             if (argPlot?.GetFirstWave() is not IPlottedWave firstPlot)
                 return;
-            IChart parentChart = argPlot.Property_ParentChart;
+            IChart parentChart = argPlot.GetProperty_ParentChart();
 
             // Both labels use the larger of the two precisions, so min and max are formatted
             // alike.
-            int precision = Math.Max(MiscUtils.GetPrecision(argPlot.Property_CellularYMin, argPlot.Property_CellularYMin, argPlot.Property_CellularYMax, parentChart.Property_YScaleMode, parentChart.Property_LogScaleBase), MiscUtils.GetPrecision(argPlot.Property_CellularYMax, argPlot.Property_CellularYMin, argPlot.Property_CellularYMax, parentChart.Property_YScaleMode, parentChart.Property_LogScaleBase));
-            String yMinStr = MiscUtils.AxisValToEng(argPlot.Property_CellularYMin, argPlot.Property_CellularYMin, argPlot.Property_CellularYMax, parentChart.Property_YScaleMode, precision, parentChart.Property_LogScaleBase);
-            String yMaxStr = MiscUtils.AxisValToEng(argPlot.Property_CellularYMax, argPlot.Property_CellularYMin, argPlot.Property_CellularYMax, parentChart.Property_YScaleMode, precision, parentChart.Property_LogScaleBase);
+            int precision = Math.Max(MiscUtils.GetPrecision(argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMax(), parentChart.GetProperty_YScaleMode(), parentChart.GetProperty_LogScaleBase()), MiscUtils.GetPrecision(argPlot.GetProperty_CellularYMax(), argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMax(), parentChart.GetProperty_YScaleMode(), parentChart.GetProperty_LogScaleBase()));
+            String yMinStr = MiscUtils.AxisValToEng(argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMax(), parentChart.GetProperty_YScaleMode(), precision, parentChart.GetProperty_LogScaleBase());
+            String yMaxStr = MiscUtils.AxisValToEng(argPlot.GetProperty_CellularYMax(), argPlot.GetProperty_CellularYMin(), argPlot.GetProperty_CellularYMax(), parentChart.GetProperty_YScaleMode(), precision, parentChart.GetProperty_LogScaleBase());
 
             // A unit is added only when it is the same for every wave; otherwise it would be
             // misleading.
-            if (argPlot.State_AllWavesHaveSameUnit)
+            if (argPlot.GetState_AllWavesHaveSameUnit())
             {
-                yMinStr = MiscUtils.AppendUnit(yMinStr, MiscUtils.GetUnitStr(firstPlot.Property_YUnits, parentChart.Property_PrimaryYDataType));
-                yMaxStr = MiscUtils.AppendUnit(yMaxStr, MiscUtils.GetUnitStr(firstPlot.Property_YUnits, parentChart.Property_PrimaryYDataType));
+                yMinStr = MiscUtils.AppendUnit(yMinStr, MiscUtils.GetUnitStr(firstPlot.GetProperty_YUnits(), parentChart.GetProperty_PrimaryYDataType()));
+                yMaxStr = MiscUtils.AppendUnit(yMaxStr, MiscUtils.GetUnitStr(firstPlot.GetProperty_YUnits(), parentChart.GetProperty_PrimaryYDataType()));
             }
 
-            painter.DoTextOut(argPlot.Property_GridRight + 20, argPlot.Property_BoundingRect.Top + 20, yMaxStr);
+            painter.DoTextOut(argPlot.GetProperty_GridRight() + 20, argPlot.GetProperty_BoundingRect().Top + 20, yMaxStr);
             // The minimum label is lifted by one text height so it ends at the bottom of the cell.
-            painter.DoTextOut(argPlot.Property_GridRight + 20, argPlot.Property_BoundingRect.Top + argPlot.Property_CellularHeight - painter.GetTextHeight("1"), yMinStr);
+            painter.DoTextOut(argPlot.GetProperty_GridRight() + 20, argPlot.GetProperty_BoundingRect().Top + argPlot.GetProperty_CellularHeight() - painter.GetTextHeight("1"), yMinStr);
 
-            painter.SetPenColor((parentChart.Property_DocumentOptions.Property_GridColor));
+            painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_GridColor()));
 
             // Short 50-unit ticks mark the max and min levels at the right edge of the grid.
-            painter.DoMoveTo(argPlot.Property_GridRight - 50, argPlot.Property_BoundingRect.Top + 21);
-            painter.DoLineTo(argPlot.Property_GridRight, argPlot.Property_BoundingRect.Top + 21);
-            painter.DoMoveTo(argPlot.Property_GridRight - 50, argPlot.Property_BoundingRect.Bottom - 21);
-            painter.DoLineTo(argPlot.Property_GridRight, argPlot.Property_BoundingRect.Bottom - 21);
+            painter.DoMoveTo(argPlot.GetProperty_GridRight() - 50, argPlot.GetProperty_BoundingRect().Top + 21);
+            painter.DoLineTo(argPlot.GetProperty_GridRight(), argPlot.GetProperty_BoundingRect().Top + 21);
+            painter.DoMoveTo(argPlot.GetProperty_GridRight() - 50, argPlot.GetProperty_BoundingRect().Bottom - 21);
+            painter.DoLineTo(argPlot.GetProperty_GridRight(), argPlot.GetProperty_BoundingRect().Bottom - 21);
 
-            painter.SetPenColor(parentChart.Property_DocumentOptions.Property_ForegroundColor);
+            painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }
 
         public override void Export_ToScreen_HighLight(IPrimitive argPrimitive, bool hide, IPainter painter)
@@ -227,14 +227,14 @@ namespace SimView
         public override BasicTypes.THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
         {
             if (!argPrimitive.Supports<IPlot>(out var plotInterface))
-                return BasicTypes.THitTestResult.HT_NONE;
-            if (plotInterface is null || !plotInterface.Property_Visible)
-                return BasicTypes.THitTestResult.HT_NONE;
-            if (Utils.PtInRect(TRectHelper.Create(plotInterface.Property_BoundingRect.Left, plotInterface.Property_BoundingRect.Bottom - 20, plotInterface.Property_BoundingRect.Right, plotInterface.Property_BoundingRect.Bottom + 20), TPointHelper.Create(x, y)))
+                return BasicTypes.THitTestResult.eHitTest_Fail;
+            if (plotInterface is null || !plotInterface.GetProperty_Visible())
+                return BasicTypes.THitTestResult.eHitTest_Fail;
+            if (Utils.PtInRect(TRectHelper.Create(plotInterface.GetProperty_BoundingRect().Left, plotInterface.GetProperty_BoundingRect().Bottom - 20, plotInterface.GetProperty_BoundingRect().Right, plotInterface.GetProperty_BoundingRect().Bottom + 20), TPointHelper.Create(x, y)))
                 return BasicTypes.THitTestResult.HT_PLOT_XAXIS;
-            if (Utils.PtInRect(argPrimitive.Property_BoundingRect, TPointHelper.Create(x, y)))
+            if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
                 return BasicTypes.THitTestResult.HT_PLOT;
-            return BasicTypes.THitTestResult.HT_NONE;
+            return BasicTypes.THitTestResult.eHitTest_Fail;
         }
 
         public override void ModifyPrimitive(IPrimitive argPrimitive, int x, int y, ISDFGraphicalView argGraphicalView)

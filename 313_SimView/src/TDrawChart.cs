@@ -32,11 +32,11 @@ namespace SimView
         {
             if (argChart is null)
                 return;
-            painter.SetClipRect(argChart.GetClipRect(0, 0, painter.Property_CanvasWidth_Mils, painter.Property_CanvasHeight_Mils, painter));
+            painter.SetClipRect(argChart.GetClipRect(0, 0, painter.GetProperty_CanvasWidth_Mils(), painter.GetProperty_CanvasHeight_Mils(), painter));
             // The pen width is 10 units scaled by the X factor, so the line thickness follows the
             // zoom and output device.
-            painter.SetPenWidth((int)Math.Round(10.0 * painter.Property_XScaleFactor));
-            painter.SetBrushColor((argChart.Property_DocumentOptions.Property_BackgroundColor));
+            painter.SetPenWidth((int)Math.Round(10.0 * painter.GetProperty_XScaleFactor()));
+            painter.SetBrushColor((argChart.GetProperty_DocumentOptions().GetProperty_BackgroundColor()));
             painter.SetFontStyle(new TFontStyles());
             painter.SetPenMode(4);
         }
@@ -47,12 +47,12 @@ namespace SimView
                 return;
             painter.SetFontStyle(new TFontStyles(TFontStyle.fsBold));
             // The height is measured in bold, the style the title is painted in.
-            argChart.Property_ChartTitle.Property_BoundingRect = TRectHelper.Create(0, 0, painter.Property_CanvasWidth_Mils, 60 + painter.GetTextHeight(argChart.Property_Title));
+            argChart.GetProperty_ChartTitle().SetProperty_BoundingRect(TRectHelper.Create(0, 0, painter.GetProperty_CanvasWidth_Mils(), 60 + painter.GetTextHeight(argChart.GetProperty_Title())));
             painter.SetFontStyle(new TFontStyles());
-            argChart.Property_ChartTitle.Property_Visible = argChart.Property_DocumentOptions.Property_ShowChartTitle && !string.IsNullOrEmpty(argChart.Property_Title);
+            argChart.GetProperty_ChartTitle().SetProperty_Visible(argChart.GetProperty_DocumentOptions().GetProperty_ShowChartTitle() && !string.IsNullOrEmpty(argChart.GetProperty_Title()));
 
-            if (argChart.Property_ChartTitle.Property_Visible)
-                painter.Export_ToScreen_Paint(argChart.Property_ChartTitle);
+            if (argChart.GetProperty_ChartTitle().GetProperty_Visible())
+                painter.Export_ToScreen_Paint(argChart.GetProperty_ChartTitle());
         }
 
         protected virtual void DrawChartBorders(IChart argChart, IPainter painter) { }
@@ -65,10 +65,10 @@ namespace SimView
         {
             // Guards against re-entry. A paint started while one is already running is ignored,
             // and the flag is cleared in finally even if drawing throws.
-            if (painter.Property_DoingRedraw)
+            if (painter.GetProperty_DoingRedraw())
                 return;
 
-            painter.Property_DoingRedraw = true;
+            painter.SetProperty_DoingRedraw(true);
 
             try
             {
@@ -97,7 +97,7 @@ namespace SimView
             }
             finally
             {
-                painter.Property_DoingRedraw = false;
+                painter.SetProperty_DoingRedraw(false);
             }
         }
 
@@ -152,28 +152,28 @@ namespace SimView
 
             try
             {
-                int plotCount = chartInterface.Property_PlotCount;
+                int plotCount = chartInterface.GetProperty_PlotCount();
 
                 for (int plotIndex = 0; plotIndex < plotCount; plotIndex++)
                 {
-                    IPlot plotInterface = chartInterface.Property_Plot(plotIndex);
-                    int axisCount = plotInterface.Property_AxisCount;
+                    IPlot plotInterface = chartInterface.GetProperty_Plot(plotIndex);
+                    int axisCount = plotInterface.GetProperty_AxisCount();
 
                     for (int axisIndex = 0; axisIndex < axisCount; axisIndex++)
                     {
-                        IPlotAxis axisInterface = plotInterface.Property_AxisInterface(axisIndex);
-                        int waveCount = axisInterface.Property_WaveCount;
+                        IPlotAxis axisInterface = plotInterface.GetProperty_AxisInterface(axisIndex);
+                        int waveCount = axisInterface.GetProperty_WaveCount();
 
                         for (int waveIndex = 0; waveIndex < waveCount; waveIndex++)
                         {
-                            IPlottedWave waveInterface = axisInterface.Property_WaveInterface(waveIndex);
-                            int waveCount2 = waveInterface.Property_PointCount;
+                            IPlottedWave waveInterface = axisInterface.GetProperty_WaveInterface(waveIndex);
+                            int waveCount2 = waveInterface.GetProperty_PointCount();
                             if (redrawFlag)
-                                waveInterface.Property_LastUpdateTime = 0;
+                                waveInterface.SetProperty_LastUpdateTime(0);
                             // A wave is updated when it has points beyond the last drawn index. A
                             // single-point wave that was never drawn also qualifies, since index 0
                             // alone would not trigger.
-                            if (waveInterface.Property_LastUpdateIndex < (waveCount2 - 1) || (waveCount2 == 1 && waveInterface.Property_LastUpdateTime == 0))
+                            if (waveInterface.GetProperty_LastUpdateIndex() < (waveCount2 - 1) || (waveCount2 == 1 && waveInterface.GetProperty_LastUpdateTime() == 0))
                                 painter.Export_ToScreen_Update(waveInterface, waveInterface.XPlot(waveCount2 - 1));
                         }
                     }
@@ -199,10 +199,10 @@ namespace SimView
                 return null;
 
             // Only the active chart takes part in hit testing.
-            if (chartInterface is null || chartInterface != chartInterface.Property_Parent.Property_ActiveChart)
+            if (chartInterface is null || chartInterface != chartInterface.GetProperty_Parent().GetProperty_ActiveChart())
                 return null;
 
-            IPrimitive? foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.Property_ChartTitle.Property_ViewablePrimitiveId].GetState_HitPrimitive(chartInterface.Property_ChartTitle, x, y, argPrimSet, argGraphicalView);
+            IPrimitive? foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.GetProperty_ChartTitle().GetProperty_ViewablePrimitiveId()].GetState_HitPrimitive(chartInterface.GetProperty_ChartTitle(), x, y, argPrimSet, argGraphicalView);
 
             if (foundPrimitive is not null)
                 return foundPrimitive;
@@ -211,23 +211,23 @@ namespace SimView
             // they can be grabbed over the grid.
             for (int index = 0; index < 2; index++)
             {
-                foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.Property_CursorInterface(index).Property_ViewablePrimitiveId]
-                    .GetState_HitPrimitive(chartInterface.Property_CursorInterface(index), x, y, argPrimSet, argGraphicalView);
+                foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.GetProperty_CursorInterface(index).GetProperty_ViewablePrimitiveId()]
+                    .GetState_HitPrimitive(chartInterface.GetProperty_CursorInterface(index), x, y, argPrimSet, argGraphicalView);
                 if (foundPrimitive is not null)
                     return foundPrimitive;
             }
 
-            for (int index = 0; index < chartInterface.Property_PlotCount; index++)
+            for (int index = 0; index < chartInterface.GetProperty_PlotCount(); index++)
             {
-                foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.Property_Plot(index).Property_ViewablePrimitiveId]
-                    .GetState_HitPrimitive(chartInterface.Property_Plot(index), x, y, argPrimSet, argGraphicalView);
+                foundPrimitive = GraphicallyEdit.GvEditPrimitives[(int)chartInterface.GetProperty_Plot(index).GetProperty_ViewablePrimitiveId()]
+                    .GetState_HitPrimitive(chartInterface.GetProperty_Plot(index), x, y, argPrimSet, argGraphicalView);
                 if (foundPrimitive is not null)
                     return foundPrimitive;
             }
 
             // if the passed primset includes the Chart, return it.
 
-            if (argPrimSet.GetValues().Contains(chartInterface.Property_ViewablePrimitiveId))
+            if (argPrimSet.GetValues().Contains(chartInterface.GetProperty_ViewablePrimitiveId()))
                 return chartInterface;
 
             // Reaching here means nothing was hit, so this returns null.
@@ -236,7 +236,7 @@ namespace SimView
 
         public override void EditProperties(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
         {
-            argGraphicalView.Property_Charts.Property_Commands.SetupDocumentOptions(new System.Text.StringBuilder(""));
+            argGraphicalView.GetProperty_Charts().GetProperty_Commands().SetupDocumentOptions(new System.Text.StringBuilder(""));
         }
     }
 
@@ -247,7 +247,7 @@ namespace SimView
     {
         public override void EditProperties(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
         {
-            argGraphicalView.Property_Charts.Property_Commands.ChartSettings(new System.Text.StringBuilder("Title"));
+            argGraphicalView.GetProperty_Charts().GetProperty_Commands().ChartSettings(new System.Text.StringBuilder("Title"));
         }
     }
 }

@@ -12,20 +12,20 @@ namespace SimView
         {
             if (!argPrimitive.Supports<IChartTitle>(out var chartTitleInterface))
                 return;
-            if (chartTitleInterface.Property_Visible)
+            if (chartTitleInterface.GetProperty_Visible())
             {
-                IChart? parentChart = chartTitleInterface.Property_ParentChart;
+                IChart? parentChart = chartTitleInterface.GetProperty_ParentChart();
 
-                painter.SetFontColor(parentChart.Property_DocumentOptions.Property_ForegroundColor);
+                painter.SetFontColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
 
                 // The title is centred horizontally within the title rectangle. y is fixed at 60,
                 // which matches the title height computed in TDrawChart.DrawChartTitle.
-                int x = (chartTitleInterface.Property_BoundingRect.Right - chartTitleInterface.Property_BoundingRect.Left - painter.GetTextWidth(chartTitleInterface.Property_TitleText)) / 2;
+                int x = (chartTitleInterface.GetProperty_BoundingRect().Right - chartTitleInterface.GetProperty_BoundingRect().Left - painter.GetTextWidth(chartTitleInterface.GetProperty_TitleText())) / 2;
                 int y = 60;
                 // The bold style must match the one used when measuring the title height. It is
                 // reset to the default afterwards.
                 painter.SetFontStyle(new TFontStyles(TFontStyle.fsBold));
-                painter.DoTextOut(x, y, chartTitleInterface.Property_TitleText);
+                painter.DoTextOut(x, y, chartTitleInterface.GetProperty_TitleText());
                 painter.SetFontStyle(new TFontStyles());
             }
         }

@@ -78,7 +78,7 @@ namespace SimView
 
             // Colours and the chart are set before resizing and showing, so the table appears
             // already configured.
-            SetTableColor(control, argChart.Property_DocumentOptions.Property_BackgroundColor, argChart.Property_DocumentOptions.Property_ForegroundColor);
+            SetTableColor(control, argChart.GetProperty_DocumentOptions().GetProperty_BackgroundColor(), argChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
             SetTableChart(control, argChart);
             UpdateTableSize(control);
             ShowTable(control, true);
@@ -193,20 +193,20 @@ namespace SimView
             if (!argGridArea.Supports<IGridArea>(out var gridareaInterface))
                 return;
 
-            if (gridareaInterface.Property_ParentPlot is null || gridareaInterface.Property_ParentPlot.Property_ParentChart is null)
+            if (gridareaInterface.GetProperty_ParentPlot() is null || gridareaInterface.GetProperty_ParentPlot().GetProperty_ParentChart() is null)
                 return;
 
-            IChart? parentChart = gridareaInterface.Property_ParentPlot.Property_ParentChart;
+            IChart? parentChart = gridareaInterface.GetProperty_ParentPlot().GetProperty_ParentChart();
 
-            painter.SetPenColor((parentChart.Property_DocumentOptions.Property_GridColor));
+            painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_GridColor()));
 
-            painter.DoMoveTo(gridareaInterface.Property_GridRight, gridareaInterface.Property_GridTop);
-            painter.DoLineTo(gridareaInterface.Property_GridRight, gridareaInterface.Property_GridBottom);
-            painter.DoLineTo(gridareaInterface.Property_GridLeft, gridareaInterface.Property_GridBottom);
-            painter.DoLineTo(gridareaInterface.Property_GridLeft, gridareaInterface.Property_GridTop);
-            painter.DoLineTo(gridareaInterface.Property_GridRight, gridareaInterface.Property_GridTop);
+            painter.DoMoveTo(gridareaInterface.GetProperty_GridRight(), gridareaInterface.GetProperty_GridTop());
+            painter.DoLineTo(gridareaInterface.GetProperty_GridRight(), gridareaInterface.GetProperty_GridBottom());
+            painter.DoLineTo(gridareaInterface.GetProperty_GridLeft(), gridareaInterface.GetProperty_GridBottom());
+            painter.DoLineTo(gridareaInterface.GetProperty_GridLeft(), gridareaInterface.GetProperty_GridTop());
+            painter.DoLineTo(gridareaInterface.GetProperty_GridRight(), gridareaInterface.GetProperty_GridTop());
 
-            painter.SetPenColor((parentChart.Property_DocumentOptions.Property_ForegroundColor));
+            painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor()));
         }
     }
 
@@ -217,9 +217,9 @@ namespace SimView
     {
         public override BasicTypes.THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
         {
-            if (Utils.PtInRect(argPrimitive.Property_BoundingRect, TPointHelper.Create(x, y)))
+            if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
                 return BasicTypes.THitTestResult.HT_GRIDAREA;
-            return BasicTypes.THitTestResult.HT_NONE;
+            return BasicTypes.THitTestResult.eHitTest_Fail;
         }
 
         /// <summary>
@@ -234,27 +234,27 @@ namespace SimView
             if (!argPrimitive.Supports<IGridArea>(out var gridAreaInterface))
                 return;
 
-            if (gridAreaInterface?.Property_ParentPlot is null)
+            if (gridAreaInterface?.GetProperty_ParentPlot() is null)
                 return;
 
-            IPlot? parentPlot = gridAreaInterface.Property_ParentPlot;
+            IPlot? parentPlot = gridAreaInterface.GetProperty_ParentPlot();
 
-            IChart? parentChart = parentPlot?.Property_ParentChart;
+            IChart? parentChart = parentPlot?.GetProperty_ParentChart();
             // Returns early on a zero grid width, which would break the X scaling below.
-            if (parentChart is null || parentChart.Property_GridWidth == 0 || parentPlot?.Property_SelectedAxisInterface is null)
+            if (parentChart is null || parentChart.GetProperty_GridWidth() == 0 || parentPlot?.GetProperty_SelectedAxisInterface() is null)
                 return;
-            IPlotAxis? yPlotAxis = parentPlot.Property_SelectedAxisInterface;
-            IXAxis? parentXAxis = parentPlot.Property_XAxis;
+            IPlotAxis? yPlotAxis = parentPlot.GetProperty_SelectedAxisInterface();
+            IXAxis? parentXAxis = parentPlot.GetProperty_XAxis();
             // Linear mapping from pixel to X within the zoomed range. Example: XMin 0, offset 0,
             // range 10, with x at the middle of the grid, gives 5.
-            double xValue = parentXAxis.Property_XMin + parentXAxis.Property_ZoomXOffset + (x - parentPlot.Property_GridLeft) / (double)(parentPlot.Property_GridWidth) * parentXAxis.Property_ZoomXRange;
+            double xValue = parentXAxis.GetProperty_XMin() + parentXAxis.GetProperty_ZoomXOffset() + (x - parentPlot.GetProperty_GridLeft()) / (double)(parentPlot.GetProperty_GridWidth()) * parentXAxis.GetProperty_ZoomXRange();
             string xUnitStr = parentXAxis.GetUnitsString();
             // The Y baseline is YDivSize × (round(YDivisions/2) − YDivisions) − YOffset, with
             // GridBottom mapping to it. Example: 10 divisions of 1 with no offset span −5 at the
             // bottom to +5 at the top.
-            double yValue = (yPlotAxis.Property_YDivSize * ((int)Math.Round(yPlotAxis.Property_YDivisions / 2.0) - yPlotAxis.Property_YDivisions)) - yPlotAxis.Property_YOffset + ((parentPlot.Property_GridBottom - y) / (double)parentPlot.Property_GridHeight) * yPlotAxis.Property_YDivisions * yPlotAxis.Property_YDivSize;
-            string yUnitStr = yPlotAxis.Property_WaveCount > 0 ? yPlotAxis.GetUnitsString(yPlotAxis.Property_WaveInterface(0)) : string.Empty;
-            string xValStr = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(xValue, parentXAxis.Property_XScaleMode, parentXAxis.Property_LogScaleBase), 3);
+            double yValue = (yPlotAxis.GetProperty_YDivSize() * ((int)Math.Round(yPlotAxis.GetProperty_YDivisions() / 2.0) - yPlotAxis.GetProperty_YDivisions())) - yPlotAxis.GetProperty_YOffset() + ((parentPlot.GetProperty_GridBottom() - y) / (double)parentPlot.GetProperty_GridHeight()) * yPlotAxis.GetProperty_YDivisions() * yPlotAxis.GetProperty_YDivSize();
+            string yUnitStr = yPlotAxis.GetProperty_WaveCount() > 0 ? yPlotAxis.GetUnitsString(yPlotAxis.GetProperty_WaveInterface(0)) : string.Empty;
+            string xValStr = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(xValue, parentXAxis.GetProperty_XScaleMode(), parentXAxis.GetProperty_LogScaleBase()), 3);
             string yValStr = MiscUtils.ValToEngPrec(yValue, 3);
             string coordsStr = $"{xValStr}{xUnitStr} {yValStr}{yUnitStr}";
 
@@ -267,14 +267,14 @@ namespace SimView
             {
                 MoveZoomDrag.DoZoomWindowInGridArea(gridAreaInterface, x, y, argGraphicalView);
 
-                IPlot? parentPlot = gridAreaInterface?.Property_ParentPlot;
-                IChart? parentChart = parentPlot?.Property_ParentChart;
+                IPlot? parentPlot = gridAreaInterface?.GetProperty_ParentPlot();
+                IChart? parentChart = parentPlot?.GetProperty_ParentChart();
                 if (parentChart is null)
                     return;
                 // A zoom in a grid area makes its plot the active one.
-                if (parentChart.Property_ActivePlot != parentPlot)
+                if (parentChart.GetProperty_ActivePlot() != parentPlot)
                 { 
-                    parentChart.Property_ActivePlot = parentPlot;
+                    parentChart.SetProperty_ActivePlot(parentPlot);
                 }
             }
         }

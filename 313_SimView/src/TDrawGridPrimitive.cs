@@ -12,16 +12,16 @@ namespace SimView
         /// </summary>
         protected void DrawLogXAxisGrid(IChart argChart, int argLeft, int argRight, int argTickStartY, int argMinorTickStopY, int argMajorTickStopY, int argTextYPosition, IPlot argPlot, IPainter painter)
         {
-            IXAxis xAxis = argPlot.XAxis;
-            double zoomRange = MiscUtils.GetValidRange(xAxis.ZoomXRange);
-            double minValue = xAxis.XMin + xAxis.ZoomXOffset;
-            double maxValue = xAxis.XMax + xAxis.ZoomXOffset;
+            IXAxis xAxis = argPlot.GetProperty_XAxis();
+            double zoomRange = MiscUtils.GetValidRange(xAxis.GetProperty_ZoomXRange());
+            double minValue = xAxis.GetProperty_XMin() + xAxis.GetProperty_ZoomXOffset();
+            double maxValue = xAxis.GetProperty_XMax() + xAxis.GetProperty_ZoomXOffset();
             // Pixels per decade; zoomRange is in decades, so a 6000-wide grid over 3 decades gives
             // 2000 per decade.
             int decadeWidth = (int)Math.Round((double)(argRight - argLeft) / zoomRange);
             // minValue equals XMin + ZoomXOffset, so this difference is always zero and originX
             // equals argLeft.
-            int originX = argLeft - (int)Math.Round((xAxis.XMin + xAxis.ZoomXOffset - minValue) * (double)decadeWidth);
+            int originX = argLeft - (int)Math.Round((xAxis.GetProperty_XMin() + xAxis.GetProperty_ZoomXOffset() - minValue) * (double)decadeWidth);
             // Skips decade labels when decades are narrow: a width of 200 gives 625/200 = 3, so
             // only every 4th decade is labelled. The Math.Max guards against dividing by zero.
             int labelSkip = 625 / Math.Max(decadeWidth, 1);
@@ -32,21 +32,21 @@ namespace SimView
             for (int decade = 0; decade <= MiscUtils.RoundDown(maxValue - minValue); ++decade)
             {
                 int nextDecadeX = originX + decadeWidth * (decade + 1);
-                for (int step = 1; step < xAxis.LogScaleBase; ++step)
+                for (int step = 1; step < xAxis.GetProperty_LogScaleBase(); ++step)
                 {
-                    int tickX = originX + (int)Math.Round((double)decadeWidth * ((double)decade + MiscUtils.LoggN(step, xAxis.LogScaleBase)));
+                    int tickX = originX + (int)Math.Round((double)decadeWidth * ((double)decade + MiscUtils.LoggN(step, xAxis.GetProperty_LogScaleBase())));
                     if (tickX >= argLeft && tickX <= argRight)
                     {
                         painter.DoMoveTo(tickX, argTickStartY);
                         // Only the first step of a decade, or any step when the view is zoomed to
                         // one decade or less, gets a full-height grid line. It also needs cellular
                         // view or the X grid turned on.
-                        if ((step == 1 || zoomRange <= 1.0) && (argChart.View == TChartView.cvCellular || argPlot.XGrid))
+                        if ((step == 1 || zoomRange <= 1.0) && (argChart.GetProperty_View() == TChartView.eAllPlots || argPlot.GetProperty_XGrid()))
                         {
                             // Cellular charts always draw solid lines; standard charts use the
                             // plot's grid style.
-                            if (argChart.View != TChartView.cvCellular)
-                                painter.SetPenStyle(argPlot.GridStyle);
+                            if (argChart.GetProperty_View() != TChartView.eAllPlots)
+                                painter.SetPenStyle(argPlot.GetProperty_GridStyle());
                             painter.DoLineTo(tickX, argMajorTickStopY);
                             // The pen style is reset to 0 before the short tick, so the tick is
                             // always solid even when the grid line above it was styled.
@@ -56,14 +56,14 @@ namespace SimView
                             painter.DoMoveTo(tickX, argTickStartY);
                             painter.DoLineTo(tickX, argMinorTickStopY);
                         }
-                        else if (argChart.View == TChartView.cvCellular || step == 1 || zoomRange <= 1.0 || argPlot.MinorGrid)
+                        else if (argChart.GetProperty_View() == TChartView.eAllPlots || step == 1 || zoomRange <= 1.0 || argPlot.GetProperty_MinorGrid())
                         {
                             painter.DoLineTo(tickX, argMinorTickStopY);
                         }
-                        text = MiscUtils.AxisValToEng(minValue + (double)decade + MiscUtils.LoggN(step, xAxis.LogScaleBase), minValue, maxValue, xAxis.XScaleMode, 3, xAxis.LogScaleBase);
+                        text = MiscUtils.AxisValToEng(minValue + (double)decade + MiscUtils.LoggN(step, xAxis.GetProperty_LogScaleBase()), minValue, maxValue, xAxis.GetProperty_XScaleMode(), 3, xAxis.GetProperty_LogScaleBase());
                         // Units go next to each value when no separate axis label line will be
                         // drawn.
-                        if (argChart.View == TChartView.cvCellular || !argChart.DocumentOptions.ShowAxisLabels)
+                        if (argChart.GetProperty_View() == TChartView.eAllPlots || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
                             text = MiscUtils.AppendUnit(text, xAxis.GetUnitsString());
                         int textWidth = painter.GetTextWidth(text);
                         int textX = tickX - textWidth / 2;
@@ -81,12 +81,12 @@ namespace SimView
                     }
                 }
             }
-            if (argChart.View == TChartView.cvStandard && argChart.DocumentOptions.ShowAxisLabels)
+            if (argChart.GetProperty_View() == TChartView.ePlot && argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
             {
-                string str = xAxis.XAxisLabel + " (" + xAxis.GetUnitsString() + ")";
+                string str = xAxis.GetProperty_XAxisLabel() + " (" + xAxis.GetUnitsString() + ")";
                 // Centres the label under the grid. The vertical offset uses the height of the
                 // last tick text, which stays empty when no tick was drawn.
-                painter.DoTextOut(argPlot.GridLeft + (argPlot.GridRight - painter.GetTextWidth(str) - argPlot.GridLeft) / 2, argTextYPosition + painter.GetTextHeight(text), str);
+                painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(str) - argPlot.GetProperty_GridLeft()) / 2, argTextYPosition + painter.GetTextHeight(text), str);
             }
         }
         /// <summary>
@@ -95,36 +95,36 @@ namespace SimView
         /// </summary>
         protected void DrawLinearXAxisGrid(IChart argChart, int argLeft, int argRight, int argTickStartY, int argMinorTickStopY, int argMajorTickStopY, int argTextYPosition, int argDivWidth, IPlot argPlot, IPainter painter)
         {
-            IXAxis xAxis = argPlot.XAxis;
+            IXAxis xAxis = argPlot.GetProperty_XAxis();
             // The number of divisions to skip between labels, so labels about as wide as the scale
             // field (plus 100) do not overlap.
             int mySkipCount = (argChart.GetState_XScaleFieldWidth() + 100) / Math.Max(1, argDivWidth);
-            double axisValue = xAxis.XMin + xAxis.XOffset;
+            double axisValue = xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset();
             // Shifts the first division by the gap between the axis offset and the zoom offset,
             // scaled to screen width.
-            int x = argLeft + (int)Math.Round((xAxis.XOffset - xAxis.ZoomXOffset) * (argRight - argLeft) / xAxis.ZoomXRange);
+            int x = argLeft + (int)Math.Round((xAxis.GetProperty_XOffset() - xAxis.GetProperty_ZoomXOffset()) * (argRight - argLeft) / xAxis.GetProperty_ZoomXRange());
             int i = 0;
 
             void DrawStep()
             {
                 // The first and last divisions get no tick or grid line, because they sit on the
                 // grid border.
-                if (i > 0 && i < xAxis.XDivisions)
+                if (i > 0 && i < xAxis.GetProperty_XDivisions())
                 {
                     painter.DoMoveTo(x, argTickStartY);
-                    if (argChart.View == TChartView.cvCellular)
+                    if (argChart.GetProperty_View() == TChartView.eAllPlots)
                         painter.DoLineTo(x, argMajorTickStopY);
-                    else if (argPlot != null && argPlot.XGrid)
+                    else if (argPlot != null && argPlot.GetProperty_XGrid())
                     {
-                        painter.SetPenStyle(argPlot.GridStyle);
+                        painter.SetPenStyle(argPlot.GetProperty_GridStyle());
                         painter.DoLineTo(x, argMajorTickStopY);
                         painter.SetPenStyle(0);
                     }
                     painter.DoMoveTo(x, argTickStartY);
                     painter.DoLineTo(x, argMinorTickStopY);
                 }
-                string text = MiscUtils.AxisValToEng(axisValue, xAxis.XMin + xAxis.XOffset, xAxis.XMin + xAxis.XOffset + (double)xAxis.XDivisions * xAxis.XDivSize, xAxis.XScaleMode, argPlot.GetMaxXAxisPrecision(), xAxis.LogScaleBase);
-                if (argChart.View == TChartView.cvCellular || !argChart.DocumentOptions.ShowAxisLabels)
+                string text = MiscUtils.AxisValToEng(axisValue, xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset(), xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset() + (double)xAxis.GetProperty_XDivisions() * xAxis.GetProperty_XDivSize(), xAxis.GetProperty_XScaleMode(), argPlot.GetMaxXAxisPrecision(), xAxis.GetProperty_LogScaleBase());
+                if (argChart.GetProperty_View() == TChartView.eAllPlots || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
                     text = MiscUtils.AppendUnit(text, xAxis.GetUnitsString());
                 // Labels appear on every (mySkipCount+1)-th division, counted from the unshifted
                 // origin so they stay fixed while scrolling.
@@ -136,7 +136,7 @@ namespace SimView
                 }
                 // Minor ticks fill the gap after this division; the last division has nothing to
                 // its right.
-                if (i < xAxis.XDivisions && argPlot != null && argPlot.MinorGrid)
+                if (i < xAxis.GetProperty_XDivisions() && argPlot != null && argPlot.GetProperty_MinorGrid())
                     DrawMinorTicks(x, argLeft, argRight, argTickStartY, argMinorTickStopY, argDivWidth, painter);
             }
 
@@ -146,27 +146,27 @@ namespace SimView
             {
                 x += argDivWidth;
                 i++;
-                axisValue += xAxis.XDivSize;
+                axisValue += xAxis.GetProperty_XDivSize();
             }
             // Fills the minor ticks of the partial division just before the first visible one.
-            if (argPlot != null && argPlot.MinorGrid)
+            if (argPlot != null && argPlot.GetProperty_MinorGrid())
                 DrawMinorTicks(x - argDivWidth, argLeft, argRight, argTickStartY, argMinorTickStopY, argDivWidth, painter);
             while (x <= argRight)
             {
                 DrawStep();
                 x += argDivWidth;
                 i++;
-                axisValue += xAxis.XDivSize;
+                axisValue += xAxis.GetProperty_XDivSize();
             }
-            if (argChart.View != TChartView.cvStandard || !argChart.DocumentOptions.ShowAxisLabels)
+            if (argChart.GetProperty_View() != TChartView.ePlot || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
                 return;
-            string str = xAxis.XAxisLabel;
+            string str = xAxis.GetProperty_XAxisLabel();
             if (!string.IsNullOrEmpty(xAxis.GetUnitsString()))
                 str = str + " (" + xAxis.GetUnitsString() + ")";
             // No label line is drawn when there is neither a label nor units.
             if (string.IsNullOrEmpty(str))
                 return;
-            painter.DoTextOut(argPlot.GridLeft + (argPlot.GridRight - painter.GetTextWidth(str) - argPlot.GridLeft) / 2, argPlot.GridBottom + 60 + painter.GetTextHeight(str), str);
+            painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(str) - argPlot.GetProperty_GridLeft()) / 2, argPlot.GetProperty_GridBottom() + 60 + painter.GetTextHeight(str), str);
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace SimView
                             y2 = argAxisPosition - argMinorTickLength;
                         else
                             x2 = argAxisPosition + argMinorTickLength;
-                        if (argScaleMode == TScaleMode.smLinear)
+                        if (argScaleMode == TScaleMode.eLinear)
                         {
                             for (int minorIndex = 1; minorIndex < argMinorDivisions; ++minorIndex)
                             {
@@ -266,7 +266,7 @@ namespace SimView
                                 painter.DoLineTo(x2, y2);
                             }
                         }
-                        else if (argScaleMode == TScaleMode.smLog)
+                        else if (argScaleMode == TScaleMode.eLog)
                         {
                             // On a log scale, the minor ticks at log(2..base-1) sit inside each
                             // major interval.
@@ -296,29 +296,29 @@ namespace SimView
         /// </summary>
         protected void DrawYGridData(IPlotAxis argAxis, int argAxisPosition, int argMajorTickLength, int argMinorTickLength, bool showMajor, bool showMinor, bool showFirst, IPainter painter, bool showScale, int argPrecision, double argMinScale, double argMaxScale, double argDivSize, bool showUnits, string argUnitStr)
         {
-            IPlot parentPlot = argAxis.ParentPlot;
-            if (parentPlot.IsDigital)
+            IPlot parentPlot = argAxis.GetProperty_ParentPlot();
+            if (parentPlot.GetProperty_IsDigital())
             {
                 DrawDigitalYGridData(argAxis, argAxisPosition, argMajorTickLength, showMajor, painter);
             }
-            else if (argAxis.ScaleMode == TScaleMode.smLog)
+            else if (argAxis.GetProperty_ScaleMode() == TScaleMode.eLog)
             {
-                DrawYLogGridData(parentPlot.GridBottom, parentPlot.GridTop, argAxisPosition, argMajorTickLength, argMinorTickLength, argAxis.LogScaleBase, argAxis.ScaleMode, showMajor, showMinor, painter, showScale, argPrecision, argMinScale, argMaxScale, showUnits, argUnitStr);
+                DrawYLogGridData(parentPlot.GetProperty_GridBottom(), parentPlot.GetProperty_GridTop(), argAxisPosition, argMajorTickLength, argMinorTickLength, argAxis.GetProperty_LogScaleBase(), argAxis.GetProperty_ScaleMode(), showMajor, showMinor, painter, showScale, argPrecision, argMinScale, argMaxScale, showUnits, argUnitStr);
             }
             else
             {
-                DrawGridData(parentPlot.GridBottom, parentPlot.GridTop, argAxisPosition, argMajorTickLength, argMinorTickLength, argAxis.YDivisions, 5, argAxis.LogScaleBase, argAxis.ScaleMode, false, showMajor, showMinor, showFirst, painter, showScale, argPrecision, argMinScale, argMaxScale, argDivSize, showUnits, argUnitStr);
+                DrawGridData(parentPlot.GetProperty_GridBottom(), parentPlot.GetProperty_GridTop(), argAxisPosition, argMajorTickLength, argMinorTickLength, argAxis.GetProperty_YDivisions(), 5, argAxis.GetProperty_LogScaleBase(), argAxis.GetProperty_ScaleMode(), false, showMajor, showMinor, showFirst, painter, showScale, argPrecision, argMinScale, argMaxScale, argDivSize, showUnits, argUnitStr);
             }
         }
         protected void DrawDigitalYGridData(IPlotAxis argAxis, int argAxisPosition, int argMajorTickLength, bool showMajor, IPainter painter)
         {
-            IPlot parentPlot = argAxis.ParentPlot;
-            int y = parentPlot.GridTop;
+            IPlot parentPlot = argAxis.GetProperty_ParentPlot();
+            int y = parentPlot.GetProperty_GridTop();
             // Digital waves take a fixed 250-unit row each. At least one row is drawn, and never
             // more than there are waves.
-            int lineCount = (int)Math.Floor((double)(parentPlot.GridBottom - y) / 250.0);
+            int lineCount = (int)Math.Floor((double)(parentPlot.GetProperty_GridBottom() - y) / 250.0);
             lineCount = Math.Max(lineCount, 1);
-            lineCount = Math.Min(lineCount, argAxis.WaveCount);
+            lineCount = Math.Min(lineCount, argAxis.GetProperty_WaveCount());
             int tickEnd = argAxisPosition + argMajorTickLength;
             if (!showMajor)
                 return;
@@ -393,7 +393,7 @@ namespace SimView
                             {
                                 // Labels show the real linear values, so linear mode with base 10
                                 // is used here.
-                                string Text = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, TScaleMode.smLinear, argPrecision, 10);
+                                string Text = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, TScaleMode.eLinear, argPrecision, 10);
                                 if (showUnits)
                                     Text = MiscUtils.AppendUnit(Text, argUnitStr);
                                 painter.DoTextOut(argAxisPosition - painter.GetTextWidth(Text) - 60, y1 - painter.GetTextHeight(Text) / 2, Text);

@@ -35,7 +35,7 @@ namespace SimView
                     PlotHasA = chart.GetProperty_CursorAWaveOnPlot(plot);
                     PlotHasB = chart.GetProperty_CursorBWaveOnPlot(plot);
                 }
-                else if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.vpi_MeasTableChart)
+                else if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_MeasTableChart)
                 {
                     PlotHasA = (CursorA.GetProperty_WaveInterface() != null);
                     PlotHasB = (CursorB.GetProperty_WaveInterface() != null);
@@ -98,7 +98,7 @@ namespace SimView
                 // measured from the side that holds the table.
                 step = (plot.GetProperty_GridRight() - chart.GetProperty_BoundingRect().Left) / 3;
             }
-            else if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.vpi_MeasTableChart)
+            else if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_MeasTableChart)
             {
                 step = (chart.GetProperty_BoundingRect().Right - plot.GetProperty_GridLeft()) / 3;
             }

@@ -10,25 +10,25 @@ namespace SimView
             IGridLines igridLines;
             if (!Utils.Supports<IGridLines>(argGridLines, out igridLines))
                 return;
-            IPlot parentPlot = igridLines.ParentPlot;
-            IChart parentChart = parentPlot.ParentChart;
-            IPlotAxis selectedAxisInterface = parentPlot.SelectedAxisInterface;
+            IPlot parentPlot = igridLines.GetProperty_ParentPlot();
+            IChart parentChart = parentPlot.GetProperty_ParentChart();
+            IPlotAxis selectedAxisInterface = parentPlot.GetProperty_SelectedAxisInterface();
             double argMinScale = 0.0;
             double argMaxScale = 0.0;
             if (selectedAxisInterface != null)
                 selectedAxisInterface.GetScaleDetails(ref argMinScale, ref argMaxScale);
-            painter.SetPenColor(parentChart.DocumentOptions.GridColor);
+            painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_GridColor());
             // Thirds and quarter lines use pen style 2 instead of the plot's grid style.
-            if (igridLines.GridLineType == TGridLineType.gltThirds || igridLines.GridLineType == TGridLineType.gltQuartres)
+            if (igridLines.GetProperty_GridLineType() == TGridLineType.gltThirds || igridLines.GetProperty_GridLineType() == TGridLineType.gltQuartres)
                 painter.SetPenStyle(2);
             else
-                painter.SetPenStyle(parentPlot.GridStyle);
+                painter.SetPenStyle(parentPlot.GetProperty_GridStyle());
             // A tick as long as the grid width turns each major Y tick into a full grid line. No
             // scale text is drawn here.
-            if (igridLines.GridLineType == TGridLineType.gltMajor && parentPlot.YGrid)
-                DrawYGridData(selectedAxisInterface, parentPlot.GridLeft, parentPlot.GridWidth, 0, true, false, false, painter, false, 0, argMinScale, argMaxScale, 0.0, false, "");
+            if (igridLines.GetProperty_GridLineType() == TGridLineType.gltMajor && parentPlot.GetProperty_YGrid())
+                DrawYGridData(selectedAxisInterface, parentPlot.GetProperty_GridLeft(), parentPlot.GetProperty_GridWidth(), 0, true, false, false, painter, false, 0, argMinScale, argMaxScale, 0.0, false, "");
             painter.SetPenStyle(0);
-            painter.SetPenColor(parentChart.DocumentOptions.ForegroundColor);
+            painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }
     }
 }

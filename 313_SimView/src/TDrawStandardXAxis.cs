@@ -8,7 +8,7 @@ namespace SimView
     {
         private void DrawXAxisGrid(IChart argChart, int argLeft, int argRight, int argTickStartY, int argMinorTickStopY, int argMajorTickStopY, int argTextYPosition, int argDivWidth, IPlot argPlot, IPainter painter)
         {
-            if (argPlot.XAxis.XScaleMode == TScaleMode.smLog)
+            if (argPlot.GetProperty_XAxis().GetProperty_XScaleMode() == TScaleMode.eLog)
             {
                 DrawLogXAxisGrid(argChart, argLeft, argRight, argTickStartY, argMinorTickStopY, argMajorTickStopY, argTextYPosition, argPlot, painter);
             }
@@ -16,7 +16,7 @@ namespace SimView
             {
                 // Scales the grid's division width by the ratio of division size to zoomed range.
                 // It is kept at 1 or more so the drawing loop always moves forward.
-                int divWidth = (int)Math.Round((double)argDivWidth * argPlot.XAxis.XDivSize / argPlot.XAxis.ZoomXRange);
+                int divWidth = (int)Math.Round((double)argDivWidth * argPlot.GetProperty_XAxis().GetProperty_XDivSize() / argPlot.GetProperty_XAxis().GetProperty_ZoomXRange());
                 if (divWidth <= 0)
                     divWidth = 1;
                 DrawLinearXAxisGrid(argChart, argLeft, argRight, argTickStartY, argMinorTickStopY, argMajorTickStopY, argTextYPosition, divWidth, argPlot, painter);
@@ -28,18 +28,18 @@ namespace SimView
             IXAxis ixAxis;
             if (!Utils.Supports<IXAxis>(argXAxis, out ixAxis))
                 return;
-            IPlot parentPlot = ixAxis.ParentPlot;
-            IChart parentChart = parentPlot.ParentChart;
-            if (!parentPlot.Visible)
+            IPlot parentPlot = ixAxis.GetProperty_ParentPlot();
+            IChart parentChart = parentPlot.GetProperty_ParentChart();
+            if (!parentPlot.GetProperty_Visible())
                 return;
-            painter.SetPenColor(parentChart.DocumentOptions.GridColor);
+            painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_GridColor());
             painter.SetPenStyle(0);
-            painter.SetFontColor(parentChart.DocumentOptions.ForegroundColor);
+            painter.SetFontColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
             // Ticks rise 80 units from the grid bottom, grid lines reach the grid top, and labels
             // sit 60 units below.
-            DrawXAxisGrid(parentChart, parentPlot.GridLeft, parentPlot.GridRight, parentPlot.GridBottom, parentPlot.GridBottom - 80, parentPlot.GridTop, parentPlot.GridBottom + 60, parentPlot.GridWidth, parentPlot, painter);
-            painter.SetPenColor(parentChart.DocumentOptions.ForegroundColor);
-            painter.SetFontColor(parentChart.DocumentOptions.ForegroundColor);
+            DrawXAxisGrid(parentChart, parentPlot.GetProperty_GridLeft(), parentPlot.GetProperty_GridRight(), parentPlot.GetProperty_GridBottom(), parentPlot.GetProperty_GridBottom() - 80, parentPlot.GetProperty_GridTop(), parentPlot.GetProperty_GridBottom() + 60, parentPlot.GetProperty_GridWidth(), parentPlot, painter);
+            painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
+            painter.SetFontColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }
     }
 }

@@ -263,7 +263,7 @@ TDataValue yImag = argDataList.HasYImag ? argDataList.GetYImag(argIndex) : (TDat
 
   // Pole-zero charts plot the complex value itself: real part on X and imaginary part on Y, with
   // no scale conversion.
-  if (argChartType == Rt_SimView.TSimViewChartType.VACT_PZ){
+  if (argChartType == Rt_SimView.TSimViewChartType.eSimViewChartType_PoleZero){
     argXPlot = (double)yReal;
     argYPlot = (double)yImag;
   }
@@ -508,7 +508,7 @@ int xLogScaleBase = xAxis.GetProperty_LogScaleBase();
   // data point startIndex.
   List<TPoint> d = new List<TPoint>(new TPoint[pointCount - startIndex]);
   //Draw the wave 
-  if (xAxis.GetProperty_XScaleMode() == BasicTypes.TScaleMode.SM_LOG && startIndex == 0 && pointCount > 1  &&
+  if (xAxis.GetProperty_XScaleMode() == BasicTypes.TScaleMode.eLog && startIndex == 0 && pointCount > 1  &&
     (double)IWaveExtensions.XReal(argWave, 0) == 0)
     startIndex = 1;
 
@@ -554,7 +554,7 @@ int xLogScaleBase = xAxis.GetProperty_LogScaleBase();
   int endIndex = i - startIndex - 1;
 
   //last draw point for first of list of points
-  if (xAxis.GetProperty_XScaleMode() == BasicTypes.TScaleMode.SM_LOG && startIndex == 1  && pointCount > 1 &&
+  if (xAxis.GetProperty_XScaleMode() == BasicTypes.TScaleMode.eLog && startIndex == 1  && pointCount > 1 &&
     (double)IWaveExtensions.XReal(argWave, 0) == 0)
     startIndex = 0;
   // An incremental update starts the new points from the last point drawn before, so the trace

@@ -10,7 +10,7 @@ namespace SimView
         /// </summary>
         public override void EditProperties(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
         {
-            argGraphicalView.Charts.Commands.XAxisSettings(new StringBuilder(""));
+            argGraphicalView.GetProperty_Charts().GetProperty_Commands().XAxisSettings(new StringBuilder(""));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SimView
                 return THitTestResult.htFinalHit;
             }
 
-            return THitTestResult.htNone;
+            return THitTestResult.eHitTest_Fail;
         }
         
         /// <summary>

@@ -14,22 +14,22 @@ namespace SimView
             IXAxis ixAxis;
             if (!Utils.Supports<IXAxis>(argPrimitive, out ixAxis))
                 return;
-            if (ixAxis?.ParentPlot == null)
+            if (ixAxis?.GetProperty_ParentPlot() == null)
                 return;
-            IPlot parentPlot = ixAxis.ParentPlot;
-            IChart parentChart = parentPlot.ParentChart;
+            IPlot parentPlot = ixAxis.GetProperty_ParentPlot();
+            IChart parentChart = parentPlot.GetProperty_ParentChart();
             // Nothing happens when there is no chart or the plot is already active.
-            if (parentChart == null || parentChart.ActivePlot == parentPlot)
+            if (parentChart == null || parentChart.GetProperty_ActivePlot() == parentPlot)
                 return;
-            IPlot previousPlot = parentChart.ActivePlot;
-            parentChart.ActivePlot = parentPlot;
+            IPlot previousPlot = parentChart.GetProperty_ActivePlot();
+            parentChart.SetProperty_ActivePlot(parentPlot);
             argGraphicalView.GraphicallyHighlight((IPrimitive)previousPlot, true);
             argGraphicalView.GraphicallyHighlight((IPrimitive)parentPlot, false);
         }
 
         public override void EditProperties(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)
         {
-            argGraphicalView.Charts.Commands.XAxisSettings(new StringBuilder(""));
+            argGraphicalView.GetProperty_Charts().GetProperty_Commands().XAxisSettings(new StringBuilder(""));
         }
     }
 }

@@ -1,5 +1,5 @@
 using SDFInterfaces;
-using Point = DXP.FrequentlyUsedTypes.Point;
+using Point = rt_basic.TLocation;
 using BasicTypes;
 using BasicGraphControl;
 using DXP;
@@ -18,7 +18,7 @@ namespace SimView
         /// </summary>
         public override THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
         {
-            return Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)) ? THitTestResult.htSolid : THitTestResult.htNone;
+            return Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)) ? THitTestResult.htSolid : THitTestResult.eHitTest_Fail;
         }
 
         public override string GetState_Hint(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)

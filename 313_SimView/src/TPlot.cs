@@ -11,6 +11,10 @@ namespace SimView {
     /// and RemoveWave create a fresh empty axis whenever the list would be left empty.
     /// </summary>
     public class TPlot : TPrimitive, IPlot, ISimViewPlot {
+        // Slots of the host's plot interface no one uses.
+        public void DoNotUse_UpdateAllWaves_70() { }
+        public void DoNotUse_UpdateAllWaves_71() { }
+
         private bool visible;
         private IGridArea gridArea;
         private IGridLines gridLinesMajorX;
@@ -66,10 +70,10 @@ namespace SimView {
             gridStyle = 0;
             waveLegend = new TWaveLegend(this);
             plotTitle = new TPlotTitle(this);
-            gridLinesMajorX = new TGridLines(this, TGridLineType.GLT_MAJORX);
-            gridLinesMajorY = new TGridLines(this, TGridLineType.GLT_MAJORY);
-            gridLinesMinorX = new TGridLines(this, TGridLineType.GLT_MINORX);
-            gridLinesMinorY = new TGridLines(this, TGridLineType.GLT_MINORY);
+            gridLinesMajorX = new TGridLines(this, TGridLineType.eGridLine_MajorX);
+            gridLinesMajorY = new TGridLines(this, TGridLineType.eGridLine_MajorY);
+            gridLinesMinorX = new TGridLines(this, TGridLineType.eGridLine_MinorX);
+            gridLinesMinorY = new TGridLines(this, TGridLineType.eGridLine_MinorY);
             digital = false;
             partial = false;
             measurementCursorData = new TMeasurementCursorData(this);
@@ -757,14 +761,14 @@ namespace SimView {
             // log base changes, each cursor that has a wave is converted: back to a linear value
             // using the old base, then into the new mode. For example, in base 10, a log cursor at
             // 2 becomes 100 when the axis switches to linear.
-            if (XAxis.GetProperty_XScaleMode() != argXScaleMode || (argXScaleMode == TScaleMode.SCALE_LOG && argLogBase != XAxis.GetProperty_LogScaleBase()))
+            if (XAxis.GetProperty_XScaleMode() != argXScaleMode || (argXScaleMode == TScaleMode.eLog && argLogBase != XAxis.GetProperty_LogScaleBase()))
                 for (int i = 0; i < 2; i++) {
                     if (parentChart.GetProperty_CursorInterface(i).GetProperty_WaveInterface() != null) {
-                        if (XAxis.GetProperty_XScaleMode() != TScaleMode.SCALE_LIN)
+                        if (XAxis.GetProperty_XScaleMode() != TScaleMode.eLinear)
                             x = Math.Pow(XAxis.GetProperty_LogScaleBase(), parentChart.GetProperty_CursorInterface(i).GetProperty_XVal());
                         else
                             x = parentChart.GetProperty_CursorInterface(i).GetProperty_XVal();
-                        if (argXScaleMode == TScaleMode.SCALE_LOG)
+                        if (argXScaleMode == TScaleMode.eLog)
                             x = MiscUtils.LoggN(x, argLogBase);
                         parentChart.GetProperty_CursorInterface(i).SetProperty_XVal(x);
                     }
@@ -772,7 +776,7 @@ namespace SimView {
             // The mode must be set only after the cursors are converted, because the conversion
             // reads the old mode and base from the axis.
             XAxis.SetProperty_XScaleMode(argXScaleMode);
-            if (argXScaleMode == TScaleMode.SCALE_LOG)
+            if (argXScaleMode == TScaleMode.eLog)
                 SetLogScale(argLogBase);
         }
 
@@ -796,7 +800,7 @@ namespace SimView {
             double oDivSize = 0.0;
             int oDivisionCount = 0;
             double t1, t2;
-            if (argXScaleMode == TScaleMode.SCALE_LOG) {
+            if (argXScaleMode == TScaleMode.eLog) {
                 // If the log range comes out inverted, the minimum is taken from the second point
                 // of the first wave. With no waves the out parameters are left unchanged.
                 if (xMin > xMax) {
@@ -855,7 +859,7 @@ namespace SimView {
                 return;
             double newMin = 0, newDiv = 0, newMax = 0;
             int newDivCount = 0;
-            if (scaleMode == TScaleMode.SCALE_LOG) {
+            if (scaleMode == TScaleMode.eLog) {
                 // Division boundaries are rounded out to whole decades. A single-decade result is
                 // widened by one on each side.
                 newMin = MiscUtils.RoundDown(xMin);

@@ -391,10 +391,10 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			plottedWave.GetState_MinMax(ref argXMin, ref xMax, ref yMin2, ref yMax2, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
 			// On a log axis the limits are converted before the grid is chosen, so the grid is
 			// laid out in the converted space.
-			if (this.scaleMode == TScaleMode.eLOG)
+			if (this.scaleMode == TScaleMode.eLog)
 			{
-				yMin2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMin2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, this.scaleMode, null, 0, this.logScaleBase);
-				yMax2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMax2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, this.scaleMode, null, 0, this.logScaleBase);
+				yMin2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMin2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
+				yMax2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMax2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
 			}
 			yMin = Math.Min(yMin2, yMin);
 			yMax = Math.Max(yMax2, yMax);
@@ -402,7 +402,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		double yOffset = 0.0;
 		double divSize = 0.0;
 		int Divisions = 0;
-		if (this.scaleMode == TScaleMode.eLOG)
+		if (this.scaleMode == TScaleMode.eLog)
 		{
 			MiscUtils.GetLogGridParameters(yMin, yMax, this.logScaleBase, ref yOffset, ref divSize, ref Divisions);
 		}
@@ -539,10 +539,10 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			double xMax = 0.0;
 			double yMax = 0.0;
 			this.waves[i].GetState_MinMax(ref argXMin, ref xMax, ref yMin, ref yMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
-			if (this.ScaleMode == TScaleMode.eLOG)
+			if (this.ScaleMode == TScaleMode.eLog)
 			{
-				yMin = (double)MiscUtils.ConvertYNumber((TDataValue)yMin, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, this.scaleMode, null, 0, this.logScaleBase);
-				yMax = (double)MiscUtils.ConvertYNumber((TDataValue)yMax, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, this.scaleMode, null, 0, this.logScaleBase);
+				yMin = (double)MiscUtils.ConvertYNumber((TDataValue)yMin, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
+				yMax = (double)MiscUtils.ConvertYNumber((TDataValue)yMax, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
 			}
 			// The first wave replaces the sentinels outright, so only real data sets the range.
 			if (i == 0)
@@ -557,7 +557,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			}
 		}
 		double divSize = 0.0;
-		if (this.ScaleMode == TScaleMode.eLOG)
+		if (this.ScaleMode == TScaleMode.eLog)
 		{
 			MiscUtils.GetLogGridParameters(argMin, argMax, this.LogScaleBase, ref yMin, ref divSize, ref argDiv);
 		}
@@ -775,10 +775,10 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			TCoord argPoint2 = default(TCoord);
 			flag |= this.waves[i].GetMinimum(argMin, argMax, ref argPoint);
 			flag |= this.waves[i].GetMaximum(argMin, argMax, ref argPoint2);
-			if (ScaleMode == TScaleMode.eLOG)
+			if (ScaleMode == TScaleMode.eLog)
 			{
-				argPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, ScaleMode, null, 0, LogScaleBase);
-				argPoint2.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint2.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eINVALID_TYPE, ScaleMode, null, 0, LogScaleBase);
+				argPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
+				argPoint2.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint2.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
 			}
 			if (i == 0)
 			{
@@ -793,7 +793,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		}
 		double gridOffset = 0.0;
 		double divSize = 0.0;
-		if (this.scaleMode == TScaleMode.eLOG)
+		if (this.scaleMode == TScaleMode.eLog)
 		{
 			MiscUtils.GetLogGridParameters(argYMin, argYMax, LogScaleBase, ref gridOffset, ref divSize, ref argDiv);
 		}

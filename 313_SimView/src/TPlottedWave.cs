@@ -9,6 +9,10 @@ namespace SimView;
 /// </summary>
 public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimViewPlottedWave
 {
+    // Slots of the host's plotted-wave interface no one uses.
+    public void DoNotUse_CreateWaveFromRef_29() { }
+    public void DoNotUse_AddDataPoint_32() { }
+
     /// <summary>
     /// The wave label is built from this instance, so it is created last, after name, color and
     /// equations are set.
@@ -225,8 +229,8 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     {
         if (IsParsed())
             return true;
-        Rt_SimView.TDataType argYDataType = Rt_SimView.TDataType.Undefined;
-        Rt_SimView.TDataType argXDataType = Rt_SimView.TDataType.Undefined;
+        Rt_SimView.TDataType argYDataType = Rt_SimView.TDataType.eNone;
+        Rt_SimView.TDataType argXDataType = Rt_SimView.TDataType.eNone;
         SDFInterfaces.IChart chart = ParentChart;
         string functionName = string.Empty;
         nint newExpression = chart.ParseExpression(equationString, suffix, ref argYDataType, ref functionName);
@@ -676,7 +680,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     public double GetNextXVal(double argXVal, int argDirection)
     {
         Rt_SimView.TSimViewChartType cType = ParentChart.GetProperty_ChartType();
-        BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.Linear;
+        BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.eLinear;
         int unitNum = 0;
         GetXScaleMode(ref scaleMode, ref unitNum);
 
@@ -709,7 +713,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     public int GetNextPoint(double argXVal, int argDirection)
     {
         Rt_SimView.TSimViewChartType cType = ParentChart.GetProperty_ChartType();
-        BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.Linear;
+        BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.eLinear;
         int unitNum = 0;
         GetXScaleMode(ref scaleMode, ref unitNum);
 
@@ -971,9 +975,9 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
         if (isDigital)
         {
             Rt_SimView.TSimViewChartType cType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode xScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode xScaleMode = BasicTypes.TScaleMode.eLinear;
             int xUnitNum = 0;
-            BasicTypes.TScaleMode yScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yScaleMode = BasicTypes.TScaleMode.eLinear;
             int yUnitNum = 0;
             GetXScaleMode(ref xScaleMode, ref xUnitNum);
             GetYScaleMode(ref yScaleMode, ref yUnitNum);
@@ -982,7 +986,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
             // interval that holds xValue (step shape), or 0 outside all intervals.
             for (int i = 0; i < PointCount - 1; i++)
             {
-                if (ParentChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.Log && XReal(i) == 0)
+                if (ParentChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.eLog && XReal(i) == 0)
                     continue;
                 double xVal1 = GetXPlotPoint(i, cType, xScaleMode, xUnitNum);
                 double xVal2 = GetXPlotPoint(i + 1, cType, xScaleMode, xUnitNum);

@@ -7,6 +7,9 @@ namespace SimView;
 /// </summary>
 public class TPrimitive : TAbstractObjectWithRefCounting, SDFInterfaces.IPrimitive, SDFInterfaces.IObjectInterface
 {
+    // A managed object has no native object behind it.
+    public System.IntPtr GetProperty_IObjectHandle() => System.IntPtr.Zero;
+
     protected BasicTypes.TPrimitiveId primitiveId;
     protected rt_basic.TRect boundingRect;
 
@@ -29,7 +32,7 @@ public class TPrimitive : TAbstractObjectWithRefCounting, SDFInterfaces.IPrimiti
         // respected.
         return PrimitiveId switch
         {
-            BasicTypes.TPrimitiveId.PID_TABLECHART => BasicTypes.TViewablePrimitiveId.VID_TABLECHART,
+            BasicTypes.TPrimitiveId.PID_TABLECHART => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_TableChart,
             BasicTypes.TPrimitiveId.PID_BODEPLOTCHART => BasicTypes.TViewablePrimitiveId.VID_BODEPLOTCHART,
             BasicTypes.TPrimitiveId.PID_SMITHCHART => BasicTypes.TViewablePrimitiveId.VID_SMITHCHART,
             BasicTypes.TPrimitiveId.PID_NOISECHART => BasicTypes.TViewablePrimitiveId.VID_NOISECHART,

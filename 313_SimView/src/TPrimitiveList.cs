@@ -13,6 +13,25 @@ using SDFInterfaces;
 /// specific interface only when read.
 /// </summary>
 public class TPrimitiveList : List<Object>, IPrimitiveList, IInterfaceList {
+    // The host's list interfaces keep these vtable slots unused.
+    public void DoNotUse_Get_0() { }
+    public void DoNotUse_GetCapacity_1() { }
+    public void DoNotUse_GetCount_2() { }
+    public void DoNotUse_Put_3() { }
+    public void DoNotUse_SetCapacity_4() { }
+    public void DoNotUse_SetCount_5() { }
+    public void DoNotUse_Clear_6() { }
+    public void DoNotUse_Delete_7() { }
+    public void DoNotUse_Exchange_8() { }
+    public void DoNotUse_First_9() { }
+    public void DoNotUse_IndexOf_10() { }
+    public void DoNotUse_Add_11() { }
+    public void DoNotUse_Insert_12() { }
+    public void DoNotUse_Last_13() { }
+    public void DoNotUse_Remove_14() { }
+    public void DoNotUse_Lock_15() { }
+    public void DoNotUse_Unlock_16() { }
+
     public void Delete(int argIndex) { Delete_IPrimitiveList(argIndex); }
     public int Add(Object argItem) { return Add_IPrimitiveList(argItem); }
     public Object First() { return First_IPrimitiveList(); }

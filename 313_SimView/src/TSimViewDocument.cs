@@ -1,3 +1,4 @@
+using System;
 using RT_ClientServerInterface;
 
 namespace SimView;

@@ -1,7 +1,6 @@
 using SDFInterfaces;
 using Rt_SimView;
-using static SimView.BasicTypes;
-using static SimView.SDFInterfaces;
+using BasicTypes;
 
 namespace SimView;
 
@@ -46,7 +45,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
         string myEquationString = waveList.GetProperty_PlottedWave(j).GetProperty_EquationString();
 
         // Deal with Complex-specific syntax.
-        TDataType myDataType = TDataType.dtUnknown;
+        TDataType myDataType = TDataType.eNone;
 
         // On a complex chart the equation text carries complex syntax, which must be stripped
         // before it can be compared with the wave name.
@@ -163,7 +162,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
     // reciprocal, the Period).
     double myPeriod;
 
-    if (GenerationData.GenType == TGenerationType.gtSine) {
+    if (GenerationData.GenType == TGenerationType.eSine) {
       myPeriod = 1.0 / GenerationData.Frequency;
     } else {
       myPeriod = GenerationData.Period;
@@ -183,7 +182,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
         double TimeLeft;
         double PhaseInRadians;
 
-        if (GenerationData.GenType == TGenerationType.gtSine) // SINE.
+        if (GenerationData.GenType == TGenerationType.eSine) // SINE.
         {
           TimeLeft = TimeNow - GenerationData.Delay;
 

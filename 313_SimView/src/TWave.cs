@@ -13,6 +13,11 @@ namespace SimView
     /// </summary>
     public class TWave : TPrimitive, IWave, ISimViewWave
     {
+        // Slots of the host's wave interfaces no one uses.
+        public void DoNotUse_GetProperty_Point_15() { }
+        public void DoNotUse_GetDataList_50() { }
+        public void DoNotUse_GetDataIndeces_51() { }
+
         SDFInterfaces.IChart parentChart;
         string name;
 
@@ -60,8 +65,8 @@ namespace SimView
             this.parentChart = argChart;
 
             this.xYDataValid = false;
-            this.lastXScaleMode = BasicTypes.TScaleMode.Linear;
-            this.lastYScaleMode = BasicTypes.TScaleMode.Linear;
+            this.lastXScaleMode = BasicTypes.TScaleMode.eLinear;
+            this.lastYScaleMode = BasicTypes.TScaleMode.eLinear;
             this.lastLogScaleBase = 10;
 
             // ParentChart reads parentChart, so this call needs the field assigned just above.
@@ -210,10 +215,23 @@ namespace SimView
         /// </summary>
         public TDataValue GetProperty_XPlotEx(int index)
         {
-            BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode scaleMode = BasicTypes.TScaleMode.eLinear;
             int logScaleBase = 0;
             GetXScaleMode(ref scaleMode, ref logScaleBase);
             return GetXPlotPoint(index, ParentChart.GetProperty_ChartType(), scaleMode, logScaleBase);
+        }
+
+        // The scales a wave is drawn on are its chart's: the X axis's mode and log base, the Y mode.
+        public void GetXScaleMode(ref BasicTypes.TScaleMode argXScaleMode, ref int argXLogScaleBase)
+        {
+            argXScaleMode = ParentChart.GetProperty_XScaleMode();
+            argXLogScaleBase = ParentChart.GetProperty_LogScaleBase();
+        }
+
+        public void GetYScaleMode(ref BasicTypes.TScaleMode argYScaleMode, ref int argYLogScaleBase)
+        {
+            argYScaleMode = ParentChart.GetProperty_YScaleMode();
+            argYLogScaleBase = ParentChart.GetProperty_LogScaleBase();
         }
 
         public float GetProperty_YReal(int index)
@@ -333,9 +351,9 @@ namespace SimView
         public virtual double GetProperty_YValue(double xValue)
         {
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int argXAxisLogScaleBase = 0;
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetXScaleMode(ref argXAxisScaleMode, ref argXAxisLogScaleBase);
@@ -345,7 +363,7 @@ namespace SimView
             {
                 // The skip tests the raw XReal against zero, not the plot value, because a log of
                 // zero has no plot value. Skipping point i also drops the segment from i to i+1.
-                if (ParentChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.Log && (double)XReal(i) == 0)
+                if (ParentChart.GetProperty_XScaleMode() == BasicTypes.TScaleMode.eLog && (double)XReal(i) == 0)
                 {
                     //Log X-scale: Ignore zero X-values as well as interpolated Log values of zero X-values.
                     continue;
@@ -385,9 +403,9 @@ namespace SimView
         public double GetProperty_XValue(double yValue)
         {
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int argXAxisLogScaleBase = 0;
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetXScaleMode(ref argXAxisScaleMode, ref argXAxisLogScaleBase);
@@ -395,7 +413,7 @@ namespace SimView
 
             for (int i = 0; i < PointCount - 1; i++)
             {
-                if (ParentChart.GetProperty_YScaleMode() == BasicTypes.TScaleMode.Log && (double)YReal(i) == 0)
+                if (ParentChart.GetProperty_YScaleMode() == BasicTypes.TScaleMode.eLog && (double)YReal(i) == 0)
                 {
                     //Log Y-scale: Ignore zero Y-values as well as interpolated Log values of zero Y-values.
                     continue;
@@ -581,7 +599,7 @@ namespace SimView
         /// </summary>
         public void GetState_MinMax(ref double argMinX, ref double argMaxX, ref double argMinY, ref double argMaxY)
         {
-            BasicTypes.TScaleMode xScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode xScaleMode = BasicTypes.TScaleMode.eLinear;
             int xLogScaleBase = 0;
 
             this.GetXScaleMode(ref xScaleMode, ref xLogScaleBase);
@@ -608,7 +626,7 @@ namespace SimView
                 maxX = -1E+20;
                 minY = 1E+20;
                 maxY = -1E+20;
-                BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+                BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
                 int yAxisLogScaleBase = 0;
 
                 this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -620,7 +638,7 @@ namespace SimView
                     // them.
                     minX = Math.Min(minX, xPlot);
 
-                    if (argXScaleMode != BasicTypes.TScaleMode.Log || (double)XReal(i) != 0)
+                    if (argXScaleMode != BasicTypes.TScaleMode.eLog || (double)XReal(i) != 0)
                     {
                         //Log X-scale: Ignore zero X-values as well as interpolated Log values of zero X-values.
                         maxX = Math.Max(maxX, xPlot);
@@ -731,7 +749,7 @@ namespace SimView
             argResult.Y = 3.4e+38;
 
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -782,7 +800,7 @@ namespace SimView
             argResult.Y = -3.4e+38;
 
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -1076,7 +1094,7 @@ namespace SimView
             }
 
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -1322,7 +1340,7 @@ namespace SimView
 
             //Find the first element after half the amplitude (rising edge)
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -1413,7 +1431,7 @@ namespace SimView
 
             //Find the point where yPre is closest to y (leaving the empty area)
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
@@ -1504,7 +1522,7 @@ namespace SimView
 
             //Find the point where yPre is closest to y (leaving the empty area)
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.Linear;
+            BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);

@@ -3,6 +3,9 @@ using DXP;
 using Pluggable;
 using rt_basic;
 using Rt_SimView;
+using TScaleMode = BasicTypes.TScaleMode;
+using TDeltaType = BasicTypes.TDeltaType;
+using TSimViewChartType = Rt_SimView.TSimViewChartType;
 using SDFInterfaces;
 using SimView.WaveBuilders;
 using System;
@@ -17,6 +20,10 @@ namespace SimView;
 
 public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 {
+    // Slots of the host's chart interface no one uses.
+    public void DoNotUse_GetProperty_CursorData_133() { }
+    public void DoNotUse_DeleteSourceWaves_197() { }
+
     private IChartCollection parentChartCollection;
 
     private TSourceWaveList sourceData;
@@ -1045,11 +1052,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public override TViewablePrimitiveId GetProperty_ViewablePrimitiveId() {
         return ChartType switch
         {
-            TSimViewChartType.eChartType_Table => TViewablePrimitiveId.eTable_Chart, 
-            TSimViewChartType.eChartType_MeasurementTable => TViewablePrimitiveId.eMeasTable_Chart, 
-            TSimViewChartType.eChartType_Sensitivity => TViewablePrimitiveId.eSensitivity_Chart, 
+            TSimViewChartType.eSimViewChartType_Table => TViewablePrimitiveId.eViewablePrimitive_TableChart, 
+            TSimViewChartType.eSimViewChartType_MeasTable => TViewablePrimitiveId.eViewablePrimitive_MeasTableChart, 
+            TSimViewChartType.eSimViewChartType_Sensitivity => TViewablePrimitiveId.eSensitivity_Chart, 
             TSimViewChartType.eChartType_Stress => TViewablePrimitiveId.eStress_Chart, 
-            _ => (View == TChartView.eOnePlot) ? TViewablePrimitiveId.eMultiPlot_Chart : TViewablePrimitiveId.eOnePlot_Chart, 
+            _ => (View == TChartView.ePlot) ? TViewablePrimitiveId.eMultiPlot_Chart : TViewablePrimitiveId.eOnePlot_Chart, 
         };
     }
 
@@ -1117,9 +1124,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         if (DocumentOptions.GetProperty_MaxPlotsVisible() < 1)
         {
-            return TChartView.eOnePlot;
+            return TChartView.ePlot;
         }
-        return TChartView.eMultiPlot;
+        return TChartView.eAllPlots;
     }
 
     public bool GetProperty_AutoMargins()
@@ -1387,7 +1394,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public bool GetProperty_IsMeasurementHistogramChart()
     {
         // These checks need both the chart type and the exact built-in chart name.
-        return ChartType == TSimViewChartType.eChartType_MeasurementHistogram && Name == "Measurement Histogram";
+        return ChartType == TSimViewChartType.eSimViewChartType_Histogram && Name == "Measurement Histogram";
     }
     public bool GetProperty_IsMeasurementPlotChart()
     {
@@ -1396,12 +1403,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool GetProperty_IsMeasurementTableChart()
     {
-        return ChartType == TSimViewChartType.eChartType_MeasurementTable && Name == "Measurement Table";
+        return ChartType == TSimViewChartType.eSimViewChartType_MeasTable && Name == "Measurement Table";
     }
 
     public bool GetProperty_IsSensitivityChart()
     {
-        return ChartType == TSimViewChartType.eChartType_Sensitivity && Name == "Sensitivity";
+        return ChartType == TSimViewChartType.eSimViewChartType_Sensitivity && Name == "Sensitivity";
     }
 
     public bool GetProperty_IsSmokeChart()
@@ -1659,7 +1666,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public TWaveChart(string argName, IChartCollection argChartCollection)
     {
-        primitiveId = TPrimitiveId.eChart;
+        primitiveId = TPrimitiveId.ePrimitive_Chart;
         parentChartCollection = argChartCollection;
         documentOptions = new TDocumentOptions();
         chartOptions = new TChartOptions(argName);
@@ -1667,8 +1674,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         sourceData = new TSourceWaveList();
         plots = new TPlotList();
         activeWave = null;
-        chartType = TSimViewChartType.eChartType_XY;
-        xDataType = TDataType.eUndefined;
+        chartType = TSimViewChartType.eSimViewChartType_XYscatter;
+        xDataType = TDataType.eNone;
         yScaleMode = TScaleMode.eLinear;
         updateFilteredStatus = true;
         chartTitle = new TChartTitle(this);
@@ -1827,7 +1834,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         ClearRunningPlotWaves();
         UseInitialXMinMax = false;
         SimRunning = false;
-        if (argRescale && !KeepXYScale || View == TChartView.eOnePlot)
+        if (argRescale && !KeepXYScale || View == TChartView.ePlot)
         {
             for (int i = 0; i < PlotCount; i++)
             {
@@ -1912,7 +1919,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool IsApproximationEnabled()
     {
-        if (ChartType != TSimViewChartType.eChartType_MeasurementHistogram)
+        if (ChartType != TSimViewChartType.eSimViewChartType_Histogram)
         {
             return ChartType != TSimViewChartType.eChartType_MeasurementPlot;
         }
@@ -2105,7 +2112,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 Cursors[i].SetProperty_Label('b');
             }
         }
-        primaryYDataType = TDataType.eUndefined;
+        primaryYDataType = TDataType.eNone;
         DocumentOptions.SetProperty_ShowAxisLabels(true);
         DisplayMeasurements = false;
         XDivisions = 8;
@@ -2189,13 +2196,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         string suffix = string.Empty;
         string hint = string.Empty;
-        TDataType dataType = TDataType.eUndefined;
-        TDataType waveXDataType = TDataType.eUndefined;
+        TDataType dataType = TDataType.eNone;
+        TDataType waveXDataType = TDataType.eNone;
         string newWaveName = "";
         string newEquation = "";
         string newXEquation = "";
         // A table chart always works on plot 0, which is created when the chart has no plots yet.
-        if (chartType == TSimViewChartType.eChartType_Table && ActivePlot == null)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table && ActivePlot == null)
         {
             if (PlotCount == 0)
             {
@@ -2243,7 +2250,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             {
                 wave.YUnits = exprData.Units;
             }
-            if (chartType != TSimViewChartType.eChartType_Table)
+            if (chartType != TSimViewChartType.eSimViewChartType_Table)
             {
                 wave.Color = exprData.Color;
             }
@@ -2394,7 +2401,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     private void GetWaveRange(IPlottedWave argWave, IPlot argPlot, List<IPlottedWave> argWaveList)
     {
         IPlottedWaveList waveList;
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             waveList = tableWaveList;
         }
@@ -2667,7 +2674,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     else
                     {
                         exprData.ExpressionX = "";
-                        waveXDataType = TDataType.eUndefined;
+                        waveXDataType = TDataType.eNone;
                     }
                 }
             }
@@ -3581,7 +3588,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             waveChangesCallback?.RemovePlot(UniqueId, PlotNumberToProfilePlotNumber(num3));
         }
         plots.Remove((object)argPlot);
-        if (View == TChartView.eOnePlot)
+        if (View == TChartView.ePlot)
         {
             if ((object)TopPlot == (object)argPlot)
             {
@@ -3631,9 +3638,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public void UpdateAllTables()
     {
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
-            TDataType argDataType = TDataType.eUndefined;
+            TDataType argDataType = TDataType.eNone;
             string argErrorMessage = string.Empty;
             // Runs backwards, because a wave that fails to parse is deleted from the list inside
             // the loop.
@@ -3823,7 +3830,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         // In the one-plot view a plot that was only cleared is repainted by itself. Any other case
         // repaints all windows.
-        if (argRemovePlot || View != TChartView.eOnePlot)
+        if (argRemovePlot || View != TChartView.ePlot)
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
         }
@@ -3853,7 +3860,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         // Running waves are registered before the table check, so streamed points also reach table
         // waves.
         AddRunningPlotWave(argWave);
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             Table_AddWave(argWave);
             return null;
@@ -3910,7 +3917,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         else
         {
             iPlot = AppendNewPlot(null, 0);
-            if (View == TChartView.eMultiPlot && (object)ActivePlot == null)
+            if (View == TChartView.eAllPlots && (object)ActivePlot == null)
             {
                 ActivePlot = iPlot;
             }
@@ -3920,7 +3927,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             TopIndex = PlotIndexByPlot(iPlot);
         }
-        if (View == TChartView.eMultiPlot)
+        if (View == TChartView.eAllPlots)
         {
             ActivePlot = iPlot;
             // The view scrolls down until the plot that received the wave is within the visible
@@ -3959,7 +3966,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             ActiveWave = null;
         }
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             int num = Table_IndexOfWave(argWave);
             Table_RemoveWave(num);
@@ -4160,7 +4167,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public IPlottedWave AddEquationWave(string equation, IntPtr argEngineExpression, string xEquation, string waveName, TDataType dataType, bool argForceNewPlotFlag, bool argNewAxisFlag, uint argColor, StringBuilder argYUnitStr, StringBuilder argXUnitStr, string argSuffix, string argHint)
     {
-        if (chartType == TSimViewChartType.eChartType_Table && tableKeepWaves)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table && tableKeepWaves)
         {
             for (int i = 0; i < tableWaveList.Count; i++)
             {
@@ -4171,7 +4178,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
         }
         IntPtr xExpr = IntPtr.Zero;
-        TDataType argDataType = TDataType.eUndefined;
+        TDataType argDataType = TDataType.eNone;
         if (!string.IsNullOrEmpty(xEquation))
         {
             string argErrorMessage = string.Empty;
@@ -4259,7 +4266,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool DefineNewWaveform(bool argNewPlotFlag = false)
     {
-        bool argNewAxisFlag = argNewPlotFlag || ChartType == TSimViewChartType.eChartType_Table;
+        bool argNewAxisFlag = argNewPlotFlag || ChartType == TSimViewChartType.eSimViewChartType_Table;
         IPlottedWave[] argNewWaves = new IPlottedWave[0];
         if (!AddWavesArray(ref argNewAxisFlag, ref argNewWaves))
         {
@@ -4280,7 +4287,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         Parent.SetProperty_Modified(argValue: true);
         Parent.GetProperty_ViewManager().UpdateMeasurementsList();
-        if ((View == TChartView.eOnePlot || ChartType == TSimViewChartType.eChartType_Table) || argNewPlotFlag)
+        if ((View == TChartView.ePlot || ChartType == TSimViewChartType.eSimViewChartType_Table) || argNewPlotFlag)
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
         }
@@ -4504,7 +4511,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public int GetIdByWave(IPlottedWave argWave)
     {
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             return Table_IndexOfWave(argWave);
         }
@@ -4527,7 +4534,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public IPlottedWave GetWaveById(int argId)
     {
         int num = 0;
-        if (chartType == TSimViewChartType.eChartType_Table)
+        if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             return Table_Waves(argId);
         }
@@ -4703,7 +4710,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         // In decades mode, one division spans one power of the base. When both limits round to the
         // same value, the range is widened by one decade on each side.
-        if (argXScaleMode == TScaleMode.eInDecades)
+        if (argXScaleMode == TScaleMode.eLog)
         {
             // When min is above max in decades mode, the second X point of the first source wave
             // is used as the minimum. The first point is skipped, probably because it is X=0,
@@ -4746,7 +4753,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public void RescaleToXLimits()
     {
         double argMaxX, argMinX;
-        if (XScaleMode == TScaleMode.eInDecades)
+        if (XScaleMode == TScaleMode.eLog)
         {
             argMinX = Math.Pow(LogScaleBase, XMin);
             argMaxX = Math.Pow(LogScaleBase, XMax);
@@ -4912,7 +4919,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return num;
         }
-        if (simRunning && View == TChartView.eOnePlot)
+        if (simRunning && View == TChartView.ePlot)
         {
             return Painter.GetTextWidth("-0.00000mV");
         }
@@ -4923,7 +4930,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public int GetState_WaveLabelFieldWidth()
     {
         int argFirstPlot, argLastPlot;
-        if (View == TChartView.eMultiPlot)
+        if (View == TChartView.eAllPlots)
         {
             argFirstPlot = TopIndex;
             argLastPlot = Math.Min(TopIndex + VisiblePlots, PlotCount) - 1;
@@ -4946,7 +4953,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public int GetMaxYAxisPrecision(IPlot argPlot)
     {
         int num;
-        if (View == TChartView.eOnePlot)
+        if (View == TChartView.ePlot)
         {
             num = 3;
             for (int i = 0; i < PlotCount; i++)
@@ -5093,7 +5100,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         XDivisions = argXDivisions;
         XOffset = 0.0;
         XDivSize = (XMax - XMin) / (double)MiscUtils.GetValidDivisions(XDivisions);
-        if (XScaleMode != argXScaleMode || (argXScaleMode == TScaleMode.eInDecades && argLogBase != LogScaleBase))
+        if (XScaleMode != argXScaleMode || (argXScaleMode == TScaleMode.eLog && argLogBase != LogScaleBase))
         {
             for (int i = 0; i < 2; i++)
             {
@@ -5108,7 +5115,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     {
                         value = Cursors[i].GetProperty_XVal();
                     }
-                    if (argXScaleMode == TScaleMode.eInDecades)
+                    if (argXScaleMode == TScaleMode.eLog)
                     {
                         value = MiscUtils.LoggN(value, argLogBase);
                     }
@@ -5117,7 +5124,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
         }
         XScaleMode = argXScaleMode;
-        if (argXScaleMode == TScaleMode.eInDecades)
+        if (argXScaleMode == TScaleMode.eLog)
         {
             // SetLogScale uses XMin and XMax from above, so the limits have to be set first.
             SetLogScale(argLogBase);
@@ -5227,7 +5234,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             SetState_InitialGridX();
             Parent.GetProperty_ViewManager().XDivisionChange();
-            if (View == TChartView.eMultiPlot)
+            if (View == TChartView.eAllPlots)
             {
                 for (int i = 0; i < PlotCount; i++)
                 {
@@ -5289,11 +5296,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     XScaleMode = TScaleMode.eLinear;
                     break;
                 case TSimViewGridType.eDecadesX:
-                    XScaleMode = TScaleMode.eInDecades;
+                    XScaleMode = TScaleMode.eLog;
                     SetLogScale(10);
                     break;
                 default:
-                    XScaleMode = TScaleMode.eInDecades;
+                    XScaleMode = TScaleMode.eLog;
                     SetLogScale(2);
                     break;
             }
@@ -5349,7 +5356,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         IPlottedWave iPlottedWave = iSourceWave.MakeCopy();
         AddRunningPlotWave(iPlottedWave);
         iPlottedWave.SetProperty_Color(MiscUtils.GetColor(PlottedWaveCount, DocumentOptions.GetProperty_BackgroundColor()));
-        if (ChartType == TSimViewChartType.eChartType_Table)
+        if (ChartType == TSimViewChartType.eSimViewChartType_Table)
         {
             int index = 0;
             bool flag = false;
@@ -5400,7 +5407,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         int visiblePlots = VisiblePlots;
         bool argForceNewPlotFlag = true;
         IPlot iPlot = ActivePlot;
-        if (ChartType != TSimViewChartType.eChartType_Table && !string.IsNullOrEmpty(argFindPlotWaveName) && !StringUtils.StringsEqual(argFindPlotWaveName, argEquation))
+        if (ChartType != TSimViewChartType.eSimViewChartType_Table && !string.IsNullOrEmpty(argFindPlotWaveName) && !StringUtils.StringsEqual(argFindPlotWaveName, argEquation))
         {
             IPlot plotByWaveName = GetPlotByWaveName(argFindPlotWaveName);
             if (plotByWaveName != null)
@@ -5425,7 +5432,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int SV_NewPoleZeroRoot(string argWaveName, string argFindPlotName, double argReal, double argImag, TSimViewPZType argPZType, string argUnitStr)
     {
-        if (chartType != TSimViewChartType.eChartType_PoleZeroPlot)
+        if (chartType != TSimViewChartType.eSimViewChartType_PoleZero)
         {
             return -1;
         }
@@ -5453,7 +5460,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public int SV_ShowWaveOnPlot(string argWaveName, int argPlotIndex)
     {
         int result = -1;
-        if (ChartType == TSimViewChartType.eChartType_Table)
+        if (ChartType == TSimViewChartType.eSimViewChartType_Table)
         {
             return result;
         }
@@ -5508,7 +5515,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             return false;
         }
         string cWTitle;
-        bool flag = argChart.GetProperty_ChartType() == TSimViewChartType.eChartType_Table;
+        bool flag = argChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table;
         if (!string.IsNullOrEmpty(argExprData.ExpressionY))
         {
             cWTitle = (string.IsNullOrEmpty(argSuffix) ? "Edit Waveform" : "Edit Waveforms");

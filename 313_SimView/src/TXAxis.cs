@@ -237,7 +237,7 @@ public class TXAxis : TAxis, IXAxis, IAxis, IPrimitive, IObjectInterface
 		: base(argPlot)
 	{
 		this.axisType = TAxisType.eValueXAxis;
-		this.primitiveId = TPrimitiveId.eXAXIS;
+		this.primitiveId = TPrimitiveId.ePrimitive_XAxis;
 		IChart iChart = argPlot.GetProperty_ParentChart();
 		// With no parent chart every field keeps its default: null strings, a zero range and no
 		// zoom window.

@@ -137,8 +137,8 @@ namespace SDFInterfaces
         /// </summary>
         void DoNotUse_UpdateAllWaves_70();
         void DoNotUse_UpdateAllWaves_71();
-        void UpdateAllWavesDouble(double argX, double argPoint);
-        void UpdateAllWavesComplex(double argX, double argPoint);
+        void UpdateAllWavesDouble(double argX, double[] argPoint);
+        void UpdateAllWavesComplex(double argX, double[] argPoint);
         void RescaleToXLimits(double argMin, double argMax);
         void AddWaveToNewAxis([MarshalAs(UnmanagedType.Interface)] IPlottedWave argMovedWave);
         void SelectAxis(int argnAxisIndex);

@@ -191,8 +191,8 @@ namespace SDFInterfaces
         /// Placeholder keeps the generic add slot; use the double or complex variant.
         /// </summary>
         void DoNotUse_AddDataPoint_32();
-        void AddDataPointDouble(double argX, double argValues);
-        void AddDataPointComplex(double argX, double argValues);
+        void AddDataPointDouble(double argX, double[] argValues);
+        void AddDataPointComplex(double argX, double[] argValues);
         double GetNextXVal(double argnXVal, int argDirection);
         int GetNextPoint(double argnXVal, int argDirection);
         void FormatWave();

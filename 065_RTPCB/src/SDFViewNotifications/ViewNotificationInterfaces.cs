@@ -28,3 +28,20 @@ namespace SDFViewNotifications
         [return: MarshalAs(UnmanagedType.Interface)] IPrimitive GetState_Primitive();
     }
 }
+
+namespace SDFViewNotifications
+{
+    // The waveform viewer's (313) parameterless and scroll notifications, as its classes implement them.
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IViewNotification_NoParameter : RT_ClientServerInterface.IViewNotification
+    {
+        int GetCode();
+    }
+
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IViewNotification_Scroll : RT_ClientServerInterface.IViewNotification
+    {
+        int GetCode();
+        BasicTypes.TScrollDirection GetState_ScrollDirection();
+    }
+}

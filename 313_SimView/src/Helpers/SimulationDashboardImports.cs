@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
+using static Melnotro.Simulation.Common.DocumentViews.Helpers.SmokeUtils;
 
 namespace SimView.Helpers
 {

@@ -362,7 +362,7 @@ namespace SimView.WaveBuilders
 			string suffix = wave.GetProperty_Suffix();
 
 			error = string.Empty;
-			Rt_SimView.TDataType expDataType = Rt_SimView.TDataType.VD_NOTUSED;
+			Rt_SimView.TDataType expDataType = Rt_SimView.TDataType.eNone;
 			// expDataType and error are filled by the parser; a zero handle means the equation
 			// failed to parse.
 			nint expr = chart.ParseExpression(wave.GetProperty_EquationString(), suffix, ref expDataType, ref error);
@@ -373,7 +373,7 @@ namespace SimView.WaveBuilders
 			}
 
 			string xEq = wave.GetProperty_XEquationString();
-			Rt_SimView.TDataType xExpDataType = Rt_SimView.TDataType.VD_NOTUSED;
+			Rt_SimView.TDataType xExpDataType = Rt_SimView.TDataType.eNone;
 			nint exprX = nint.Zero;
 
 			if (!string.IsNullOrEmpty(xEq))

@@ -1,0 +1,186 @@
+// The viewer's own helpers that its files call as Utils.* (written from the callers; the host's
+// DXP.Utils members are called qualified and stay there).
+namespace SimView;
+
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+
+public static partial class Utils
+{
+    /// <summary>Delphi's Supports: the object as T when it implements T.</summary>
+    public static bool Supports<T>(this object obj, out T result) where T : class
+    {
+        result = obj as T;
+        return result != null;
+    }
+
+    /// <summary>Delphi's SetLength of a dynamic array: kept items stay, new ones are default.</summary>
+    public static void SetLength<T>(ref T[] array, int length)
+    {
+        Array.Resize(ref array, length);
+    }
+
+    public static int Size<T>(T[] array) => array == null ? 0 : array.Length;
+
+    /// <summary>A command's parameter ("Name=Value|...") by name.</summary>
+    public static bool GetState_Parameter(StringBuilder parameters, string name, ref string value)
+    {
+        return DXP.Utils.GetParamterValue(parameters?.ToString(), name, ref value);
+    }
+
+    /// <summary>Whether the point lies in the rectangle (right and bottom edges outside, as Windows has it).</summary>
+    public static bool PtInRect(rt_basic.TRect rect, rt_basic.TLocation point)
+    {
+        return point.X >= rect.Left && point.X < rect.Right && point.Y >= rect.Top && point.Y < rect.Bottom;
+    }
+
+    private static readonly Stopwatch clock = Stopwatch.StartNew();
+
+    /// <summary>Seconds since the viewer started; callers take differences.</summary>
+    public static double GetTotalSeconds() => clock.Elapsed.TotalSeconds;
+
+    /// <summary>
+    /// Creates the named class of an assembly in the host's system folder and hands it out as T;
+    /// false when the assembly, the class or the interface is missing.
+    /// </summary>
+    public static bool GetInterfaceFromAssembly<T>(string relativePath, string typeName, out T result) where T : class
+    {
+        result = null;
+        try
+        {
+            Type type = Assembly.LoadFrom(System.IO.Path.Combine(DXP.Utils.MelnotroSystemPath, relativePath)).GetType(typeName);
+            result = type == null ? null : Activator.CreateInstance(type) as T;
+        }
+        catch (Exception e) when (e is System.IO.IOException || e is BadImageFormatException || e is TargetInvocationException)
+        {
+        }
+        return result != null;
+    }
+
+    public static double[] GetDoublesFromPointer(IntPtr pointer, int count)
+    {
+        double[] result = new double[count];
+        if (count > 0) Marshal.Copy(pointer, result, 0, count);
+        return result;
+    }
+
+    public static List<int> GetIntegersFromPointer(IntPtr pointer, int count)
+    {
+        int[] result = new int[count];
+        if (count > 0) Marshal.Copy(pointer, result, 0, count);
+        return new List<int>(result);
+    }
+
+    /// <summary>An array of pointers to zero-terminated ANSI strings.</summary>
+    public static List<string> GetAnsiStringsFromPointer(IntPtr pointer, int count)
+    {
+        var result = new List<string>(count);
+        for (int i = 0; i < count; i++) result.Add(Marshal.PtrToStringAnsi(Marshal.ReadIntPtr(pointer, i * IntPtr.Size)));
+        return result;
+    }
+
+    /// <summary>An array of pointers to zero-terminated UTF-16 strings.</summary>
+    public static List<string> GetUnicodeStringsFromPointer(IntPtr pointer, int count)
+    {
+        var result = new List<string>(count);
+        for (int i = 0; i < count; i++) result.Add(Marshal.PtrToStringUni(Marshal.ReadIntPtr(pointer, i * IntPtr.Size)));
+        return result;
+    }
+
+    /// <summary>Delphi's Val: the number in s, code 0, or the 1-based position of the first bad character.</summary>
+    public static void Val(string s, ref double value, ref int code)
+    {
+        s = s ?? string.Empty;
+        if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out double v)) { value = v; code = 0; return; }
+        code = BadCharPosition(s);
+    }
+
+    public static void Val(string s, ref int value, ref int code)
+    {
+        s = s ?? string.Empty;
+        if (int.TryParse(s, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out int v)) { value = v; code = 0; return; }
+        code = BadCharPosition(s);
+    }
+
+    private static int BadCharPosition(string s)
+    {
+        for (int i = 0; i < s.Length; i++)
+        {
+            if (!(char.IsDigit(s[i]) || s[i] == '.' || ((s[i] == '-' || s[i] == '+') && i == 0))) return i + 1;
+        }
+        return s.Length + 1;
+    }
+
+    /// <summary>Delphi's Str: the number as text.</summary>
+    public static void Str(int value, ref string text) => text = value.ToString(CultureInfo.InvariantCulture);
+
+    /// <summary>A new unique id of eight upper-case letters, as the host's objects have.</summary>
+    public static string GenerateNewUniqueId()
+    {
+        var chars = new char[8];
+        for (int i = 0; i < chars.Length; i++) chars[i] = (char)('A' + random.Next(26));
+        return new string(chars);
+    }
+
+    private static readonly Random random = new Random();
+}
+
+public static class TRectHelper
+{
+    public static rt_basic.TRect Create(int left, int top, int right, int bottom) =>
+        new rt_basic.TRect { Left = left, Top = top, Right = right, Bottom = bottom };
+}
+
+public static class TPointHelper
+{
+    public static rt_basic.TLocation Create(int x, int y) => new rt_basic.TLocation { X = x, Y = y };
+}
+
+/// <summary>Delphi's string routines with 1-based positions, as the viewer's files call them.</summary>
+public static class StringUtils
+{
+    /// <summary>The 1-based position of sub in s from offset on, 0 when absent.</summary>
+    public static int Pos(string sub, string s, int offset)
+    {
+        if (string.IsNullOrEmpty(sub) || s == null || offset < 1 || offset > s.Length) return 0;
+        return s.IndexOf(sub, offset - 1, StringComparison.Ordinal) + 1;
+    }
+
+    /// <summary>Names compare without regard to case.</summary>
+    public static bool StringsEqual(string a, string b) => string.Equals(a ?? string.Empty, b ?? string.Empty, StringComparison.OrdinalIgnoreCase);
+
+    /// <summary>Count characters from the 1-based index (clipped to the string).</summary>
+    public static string Copy(this string s, int index, int count)
+    {
+        s = s ?? string.Empty;
+        if (index < 1) index = 1;
+        if (index > s.Length || count <= 0) return string.Empty;
+        return s.Substring(index - 1, Math.Min(count, s.Length - index + 1));
+    }
+
+    public static string MidStr(string s, int index, int count) => Copy(s, index, count);
+
+    public static string LeftStr(string s, int count) => Copy(s, 1, count);
+
+    public static string Trim(string s) => (s ?? string.Empty).Trim(' ', '\t', '\r', '\n', '\0');
+
+    /// <summary>The character at the 1-based index.</summary>
+    public static char DIndex(this string s, int index) => s[index - 1];
+
+    /// <summary>The 1-based position of the last delimiter in s, 0 when there is none.</summary>
+    public static int LastDelimiter(char delimiter, string s) => (s ?? string.Empty).LastIndexOf(delimiter) + 1;
+
+    public static int StrToInt(string s) => int.Parse(s.Trim(), CultureInfo.InvariantCulture);
+
+    public static bool TryStrToFloat(string s, ref double value)
+    {
+        if (!double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out double v)) return false;
+        value = v;
+        return true;
+    }
+}
