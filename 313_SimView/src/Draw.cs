@@ -1,3 +1,4 @@
+using System;
 using BasicTypes;
 
 namespace SimView;

@@ -406,7 +406,7 @@ namespace SimView {
             bool isYComplex = false;
             bool extendedDataLoaded = false;
             System.Collections.Generic.List<bool> list = new System.Collections.Generic.List<bool>();
-            BasicTypes.TGenerationData generationData = new SimView.BasicTypes.TGenerationData();
+            BasicTypes.TGenerationData generationData = new BasicTypes.TGenerationData();
             MiscUtils.ProgressBar_Init("Loading " + argFileName, totalPoints);
             while (SimView.FileUtils.ReadLine(reader, out str))
             {

@@ -1,9 +1,6 @@
-using Axiom.SDF.Common;
 using BasicTypes;
 using DXP;
-using PMProcess;
 using SDFInterfaces;
-using SharedTypes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

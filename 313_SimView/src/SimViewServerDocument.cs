@@ -1,14 +1,8 @@
-using Axiom.SDF.Common;
-using Axiom.SDF.RuntimeModel;
-using Axiom.SDF.Sim;
-using Axiom.SDF.SimUMC;
 using BasicTypes;
 using DXP;
 using RT_ClientServerInterface;
-using SDF.Common;
 using SDFInterfaces;
 using SDFViewNotifications;
-using SimCommon;
 
 
 

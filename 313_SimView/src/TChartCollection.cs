@@ -1,4 +1,3 @@
-using DelphiCompatibility;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -369,7 +368,7 @@ namespace SimView
 					return;
 				}
 
-				DocumentNotification modifiedNotification = new DocumentNotification(RT_ClientServerInterface.TNotificationType.NOTIFY_DOCUMENT_MODIFIED, serverDocument, null);
+				DocumentNotification modifiedNotification = new DocumentNotification(DXP.TNotificationId.eNID_ModifiedChanged, serverDocument, null);
 				DXP.GlobalVars.Client.BroadcastNotification(modifiedNotification);
 			}
 		}

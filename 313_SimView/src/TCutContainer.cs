@@ -175,7 +175,7 @@ namespace SimView
         private void UpdateSimDataPanel(IChart argChart)
         {
             if (Utils.Supports(argChart.GetProperty_Parent().GetProperty_ServerWindow(), out RT_ClientServerInterface.IServerDocument ServerDoc))
-                ServerDoc.NotifyViews(new TViewNotification_NoParameter(TViewNotificationKind.vnkSimulationDataChanged));
+                ServerDoc.NotifyViews(new TViewNotification_NoParameter(Rt_SimView.ViewNotificationCodes.UpdatePanelControls));
         }
         public void Clear()
         {

@@ -1,4 +1,3 @@
-using Melnotro.SimData.SDFAdapter;
 using rt_basic;
 using SDFInterfaces;
 using System;

@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
 
-using Address_Book;
-using static Address_Book.Windows_API;
 using SDFInterfaces;
 using Rt_SimView;
 using BasicTypes;
 
-using rt_basic; using rt_util;
+using rt_basic;
 
 using Basic;
 

@@ -1,11 +1,8 @@
 using Melnotro.Edp.Interfaces;
-using Melnotro.SimData.SDFAdapter;
 using rt_basic;
 using SDFInterfaces;
 using System;
 using System.Collections.Generic;
-using Melnotro.SimData.SDFEngine;
-using static Melnotro.Edp.Interfaces.DelphiParser;
 
 namespace SimView
 {

@@ -1,9 +1,7 @@
-using Address_Book;
-using static Address_Book.Windows_API;
 using SDFInterfaces;
 using Rt_SimView;
 
-using rt_basic; using rt_util;
+using rt_basic;
 
 namespace SimView
 {

@@ -1,6 +1,4 @@
 using System;
-using SimpleDataFramework;
-using Rt_SDFInterfaces;
 
 namespace SimView
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SimpleDataFramework;
 
 namespace SimView
 {

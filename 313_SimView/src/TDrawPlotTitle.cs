@@ -1,4 +1,3 @@
-using SimpleDataFramework;
 
 namespace SimView
 {

@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Address_Book;
-using static Address_Book.Windows_API;
 using SDFInterfaces;
 using Rt_SimView;
 
 using Basic;
 
-using rt_basic; using rt_util;
+using rt_basic;
 
 namespace SimView
 {

@@ -8,25 +8,7 @@ using System.Windows.Forms;
 using BasicTypes;
 using Basic;
 using rt_basic;
-using Melnotro.Cam.Basic;
-using Melnotro.Cam.Interfaces.Basic;
-using Melnotro.Cam.Interfaces.Canvas;
-using Melnotro.Cam.Interfaces.Util;
-using Melnotro.Cam.Interfaces.SDF;
-using Melnotro.Cam.SDF;
-using Melnotro.Cam.SDF.DXP;
-using Melnotro.Cam.Interfaces.RTL;
-using Melnotro.Cam.RTL;
-using Melnotro.Cam.Util;
-using Melnotro.Cam.Interfaces.View.Common;
-using Melnotro.Cam.Interfaces.View.Windowed;
-using Melnotro.Cam.Interfaces.Commands;
-using Melnotro.Cam.Interfaces.Engine.SimView;
 using rt_SimView = Rt_SimView;
-using Melnotro.Cam.View.Common;
-using Melnotro.Cam.View;
-using Melnotro.Cam.View.Windows.Canvas;
-using Melnotro.Cam.View.Engine.SimView;
 
 
 namespace SimView{

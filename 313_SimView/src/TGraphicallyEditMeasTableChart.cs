@@ -1,6 +1,5 @@
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
-using SimpleDataFramework;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
 

@@ -1,7 +1,6 @@
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;
 using System.Text;
-using SimpleDataFramework;
 using Melnotro.Dxp.Classes;
 using Melnotro.Dxp.Interfaces;
 

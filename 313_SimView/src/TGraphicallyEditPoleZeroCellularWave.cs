@@ -1,5 +1,3 @@
-using Address_Book;
-using static Address_Book.Windows_API;
 using SDFInterfaces;
 using Rt_SimView;
 

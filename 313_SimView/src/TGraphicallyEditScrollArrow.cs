@@ -1,6 +1,4 @@
 using SDFInterfaces;
-using DXP.FrequentlyUsedTypes;
-using BasicGraphControl;
 using BasicTypes;
 
 namespace SimView

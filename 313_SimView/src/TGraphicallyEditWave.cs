@@ -1,7 +1,5 @@
 using System.Text;
 
-using Address_Book;
-using static Address_Book.Windows_API;
 using SDFInterfaces;
 using Rt_SimView;
 

@@ -1,7 +1,6 @@
 using SDFInterfaces;
 using Point = rt_basic.TLocation;
 using BasicTypes;
-using BasicGraphControl;
 using DXP;
 
 namespace SimView

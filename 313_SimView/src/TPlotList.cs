@@ -1,7 +1,6 @@
 namespace SimView;
 
 
-using static SimUtility.Utility;
 
 using rt_basic;
 using SDFInterfaces;

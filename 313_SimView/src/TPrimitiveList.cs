@@ -3,7 +3,6 @@ namespace SimView;
 using System;
 using System.Collections.Generic;
 
-using static SimUtility.Utility;
 
 using rt_basic;
 using SDFInterfaces;

@@ -1,3 +1,4 @@
+using System;
 using SDFInterfaces;
 using Rt_SimView;
 using BasicTypes;

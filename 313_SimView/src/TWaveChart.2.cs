@@ -1,6 +1,5 @@
 using BasicTypes;
 using DXP;
-using Pluggable;
 using rt_basic;
 using Rt_SimView;
 using TScaleMode = BasicTypes.TScaleMode;
@@ -1579,7 +1578,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 if (CursorDisplay_BminusA)
                 {
                     arg = "(" + MiscUtils.ValToEngPrec(num, 4) + text2 + ", " + MiscUtils.ValToEngPrec(num2, 4) + text3 + ")";
-                    cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_BminusA] + " = " + arg);
+                    cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + arg);
                 }
                 // Minimum, maximum and average between the cursors are computed only when both
                 // cursors sit on the same wave.
@@ -1587,31 +1586,31 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 {
                     if (CursorDisplay_Minimum)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eDelta_Minimum);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_Minimum] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMinBtoA);
+                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eMinBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     if (CursorDisplay_Maximum)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eDelta_Maximum);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_Maximum] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMaxBtoA);
+                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eMaxBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     if (CursorDisplay_Average)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eDelta_Average);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_Average] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAverageBtoA);
+                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eAverageBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     // Only a time axis in seconds gets AC RMS, RMS and frequency readouts.
                     if (StringUtils.StringsEqual(iXAxis.GetUnitsString(), "s"))
                     {
                         if (CursorDisplay_AcRms)
                         {
-                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eDelta_AcRms);
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_AcRms] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAcRmsBtoA);
+                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eAcRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                         }
                         if (CursorDisplay_RMS)
                         {
-                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eDelta_RMS);
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_RMS] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eRmsBtoA);
+                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                         }
                         if (CursorDisplay_Frequency)
                         {
@@ -1626,7 +1625,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                             {
                                 num3 = 1.5E-45;
                             }
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eDelta_Frequency] + " = " + MiscUtils.ValToEngPrec(num3, 4) + "Hz");
+                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eFrequency] + " = " + MiscUtils.ValToEngPrec(num3, 4) + "Hz");
                         }
                     }
                 }
@@ -2121,7 +2120,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         SimulationPass = 0;
         UseInitialXMinMax = false;
         currentXVal = -1E+20;
-        DeltaItem = TDeltaType.eDelta_BminusA;
+        DeltaItem = TDeltaType.eBminusA;
         acRms = false;
         average = false;
         bMinusA = false;

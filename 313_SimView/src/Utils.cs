@@ -13,7 +13,7 @@ using System.Text;
 public static partial class Utils
 {
     /// <summary>Delphi's Supports: the object as T when it implements T.</summary>
-    public static bool Supports<T>(this object obj, out T result) where T : class
+    public static bool Supports<T>(object obj, out T result) where T : class
     {
         result = obj as T;
         return result != null;
@@ -130,6 +130,12 @@ public static partial class Utils
     private static readonly Random random = new Random();
 }
 
+/// <summary>Supports called on the object itself.</summary>
+public static class ObjectExtensions
+{
+    public static bool Supports<T>(this object obj, out T result) where T : class => Utils.Supports(obj, out result);
+}
+
 public static class TRectHelper
 {
     public static rt_basic.TRect Create(int left, int top, int right, int bottom) =>
@@ -183,4 +189,38 @@ public static class StringUtils
         value = v;
         return true;
     }
+}
+
+/// <summary>
+/// A sweep step's waves carry the step's suffix (e.g. "#2") after their name and expressions, as
+/// the sim data panel (151) strips it: "v(out)#2" is "v(out)" of step "#2". Written from the callers.
+/// </summary>
+public static class WaveFunctions
+{
+    public static string DecorateWaveName(string name, string suffix) => DecorateWaveExpression(name, suffix);
+
+    public static string UndecorateWaveName(string name, string suffix) => UndecorateWaveExpression(name, suffix);
+
+    /// <summary>An empty expression stays empty; one that already ends in the suffix is kept.</summary>
+    public static string DecorateWaveExpression(string expression, string suffix)
+    {
+        if (string.IsNullOrEmpty(expression) || string.IsNullOrEmpty(suffix) || expression.EndsWith(suffix)) return expression ?? string.Empty;
+        return expression + suffix;
+    }
+
+    public static string UndecorateWaveExpression(string expression, string suffix)
+    {
+        if (string.IsNullOrEmpty(expression) || string.IsNullOrEmpty(suffix) || !expression.EndsWith(suffix)) return expression ?? string.Empty;
+        return expression.Substring(0, expression.Length - suffix.Length);
+    }
+
+    public static bool SameDecoratedExpression(string expression1, string suffix1, string expression2, string suffix2) =>
+        StringUtils.StringsEqual(UndecorateWaveExpression(expression1, suffix1), UndecorateWaveExpression(expression2, suffix2));
+
+    public static bool SameDecoratedName(string name1, string suffix1, string name2, string suffix2) =>
+        SameDecoratedExpression(name1, suffix1, name2, suffix2);
+
+    /// <summary>Two waves of one sweep step carry the same suffix.</summary>
+    public static bool GuessWaveInSameSweepStep(SDFInterfaces.IPlottedWave wave1, SDFInterfaces.IPlottedWave wave2) =>
+        wave1.GetProperty_Suffix() == wave2.GetProperty_Suffix();
 }

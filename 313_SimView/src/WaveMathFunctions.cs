@@ -1,5 +1,3 @@
-using Melnotro.Dxp.Interfaces.Shared.ScriptTools;
-using Melnotro.Edp.Classes.Platform.Resources;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

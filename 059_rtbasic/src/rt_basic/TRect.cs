@@ -12,5 +12,9 @@ namespace rt_basic
         public int Top;
         public int Right;
         public int Bottom;
+
+        // The waveform viewer (313) sizes its drawing buffer by these.
+        public int GetWidth() => Right - Left;
+        public int GetHeight() => Bottom - Top;
     }
 }

@@ -61,7 +61,7 @@ namespace SimView.WaveBuilders
 			// Without an X expression the point's X is the real argument with zero imaginary part.
 			Complex point = new Complex(x, 0);
 
-			if (exprX != nint.Zero)
+			if (exprX != System.IntPtr.Zero)
 			{
 				WaveMathFunctions.EvaluateComplexExpression(exprX, dataPoint, out point);
 			}
@@ -81,7 +81,7 @@ namespace SimView.WaveBuilders
 		private readonly T waveTraits = new();
 
 		public ConstantPlottedWaveBuilder(IPlottedWave wave, nint expr, TWaveChart chart)
-			: base(wave, expr, nint.Zero)
+			: base(wave, expr, System.IntPtr.Zero)
 		{
 			for (int i = 0, iN = chart.SourceWaveCount; i < iN; ++i)
 			{
@@ -106,8 +106,8 @@ namespace SimView.WaveBuilders
 			{
 				// A null data point is passed because a constant expression reads no engine
 				// variables.
-				waveTraits.AddPoint(Wave, YExpression, nint.Zero, minX, null);
-				waveTraits.AddPoint(Wave, YExpression, nint.Zero, maxX, null);
+				waveTraits.AddPoint(Wave, YExpression, System.IntPtr.Zero, minX, null);
+				waveTraits.AddPoint(Wave, YExpression, System.IntPtr.Zero, maxX, null);
 			}
 		}
 	}
@@ -146,8 +146,8 @@ namespace SimView.WaveBuilders
 		/// </summary>
 		/// <param name="wave">A wave to add data to</param>
 		/// <param name="expr">Engine expression to evaluate Y coordinate of a point</param>
-		/// <param name="exprX">Engine expression to evaluate X coordinate of a point. Is nint.Zero, in case when the wave has no equation for its X coordinate and uses the value of the argument instead</param>
-		/// <param name="x">If exprX is nint.Zero the argument is used as the X coordinate of the point</param>
+		/// <param name="exprX">Engine expression to evaluate X coordinate of a point. Is System.IntPtr.Zero, in case when the wave has no equation for its X coordinate and uses the value of the argument instead</param>
+		/// <param name="x">If exprX is System.IntPtr.Zero the argument is used as the X coordinate of the point</param>
 		/// <param name="dataPoint">Engine variables required for evaluation</param>
 		void AddPoint(IPlottedWave wave, nint expr, nint exprX, double x, double[] dataPoint);
 	}
@@ -350,7 +350,7 @@ namespace SimView.WaveBuilders
 		{
 			double y = WaveMathFunctions.EvaluateDoubleExpression(expr, dataPoint);
 			// The X expression, when present, replaces the source X entirely.
-			x = exprX == nint.Zero ? x : WaveMathFunctions.EvaluateDoubleExpression(exprX, dataPoint);
+			x = exprX == System.IntPtr.Zero ? x : WaveMathFunctions.EvaluateDoubleExpression(exprX, dataPoint);
 			wave.AddPoint(x, 0.0, y, 0.0);
 		}
 	}
@@ -367,20 +367,20 @@ namespace SimView.WaveBuilders
 			// failed to parse.
 			nint expr = chart.ParseExpression(wave.GetProperty_EquationString(), suffix, ref expDataType, ref error);
 
-			if (expr == nint.Zero)
+			if (expr == System.IntPtr.Zero)
 			{
 				return null;
 			}
 
 			string xEq = wave.GetProperty_XEquationString();
 			Rt_SimView.TDataType xExpDataType = Rt_SimView.TDataType.eNone;
-			nint exprX = nint.Zero;
+			nint exprX = System.IntPtr.Zero;
 
 			if (!string.IsNullOrEmpty(xEq))
 			{
 				exprX = chart.ParseExpression(xEq, suffix, ref xExpDataType, ref error);
 
-				if (exprX == nint.Zero)
+				if (exprX == System.IntPtr.Zero)
 				{
 					// The Y expression was already created, so it is destroyed here when the X
 					// equation fails to parse.
@@ -410,7 +410,7 @@ namespace SimView.WaveBuilders
 			}
 
 			// One variable and no X expression lets points be copied one to one without alignment.
-			if (exprX == nint.Zero && sources.Length == 1)
+			if (exprX == System.IntPtr.Zero && sources.Length == 1)
 			{
 				if (chart.IsYComplex)
 				{
@@ -422,7 +422,7 @@ namespace SimView.WaveBuilders
 				}
 			}
 
-			if (exprX != nint.Zero)
+			if (exprX != System.IntPtr.Zero)
 			{
 				int[] xSources = null;
 				WaveMathFunctions.GetVariableNumbers(exprX, ref xSources);
@@ -464,7 +464,7 @@ namespace SimView.WaveBuilders
 		private readonly T waveTraits = new();
 
 		public SingleVariablePlottedWaveBuilder(IPlottedWave wave, nint expr, int sourceIndex, TWaveChart chart)
-			: base(wave, expr, nint.Zero)
+			: base(wave, expr, System.IntPtr.Zero)
 		{
 			this.sourceIndex = sourceIndex;
 			this.source = chart.GetProperty_SourceWave(sourceIndex) as TSourceWave;
@@ -492,7 +492,7 @@ namespace SimView.WaveBuilders
 		private readonly TSourceWave source;
 
 		public TableChartRecordBuilder(IPlottedWave wave, nint expr, int sourceIndex, TWaveChart chart)
-			: base(wave, expr, nint.Zero)
+			: base(wave, expr, System.IntPtr.Zero)
 		{
 			this.source = chart.GetProperty_SourceWave(sourceIndex) as TSourceWave;
 		}
