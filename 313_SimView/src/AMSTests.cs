@@ -779,8 +779,8 @@ namespace SimView
             primitiveId = BasicTypes.TPrimitiveId.ePrimitive_WaveLegend;
             parentPlot = argPlot;
             topWaveIndex = 0;
-            upArrow = new TScrollArrow(this, BasicTypes.TScrollArrowDirection.eUp);
-            downArrow = new TScrollArrow(this, BasicTypes.TScrollArrowDirection.eDown);
+            upArrow = new TScrollArrow(this, BasicTypes.TScrollArrowDirection.eScrollUp);
+            downArrow = new TScrollArrow(this, BasicTypes.TScrollArrowDirection.eScrollDown);
         }
 
         public SDFInterfaces.IPlot GetProperty_ParentPlot()

@@ -549,7 +549,7 @@ public static class Commands
     public static void GetState_InsertCell(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)
     {
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
-            simViewDocument.CheckProcess(TCommandType.EInsertCell, parameters, ref isEnabled, ref isChecked, ref isVisible);
+            simViewDocument.CheckProcess(TCommandType.eInsertPlot, parameters, ref isEnabled, ref isChecked, ref isVisible);
     }
 
     public static void GetState_ModifyWaveColors(IServerDocumentView view, StringBuilder parameters, ref bool isEnabled, ref bool isChecked, ref bool isVisible, StringBuilder caption, StringBuilder image)

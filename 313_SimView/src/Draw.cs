@@ -19,12 +19,12 @@ public static class Draw
     static Draw()
     {
         // The undefined id has no drawer; callers must handle the null entry.
-        GvDrawPrimitives[(int)TViewablePrimitiveId.pi_undefined] = null;
+        GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_None] = null;
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardChart] = new TDrawStandardChart();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularChart] = new TDrawCellularChart();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_TableChart] = new TDrawTableChart();
-        GvDrawPrimitives[(int)TViewablePrimitiveId.pi_measuretableChart] = new TDrawMeasTableChart();
-        GvDrawPrimitives[(int)TViewablePrimitiveId.pi_raddmgtableChart] = new TDrawSensTableChart();
+        GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_MeasTableChart] = new TDrawMeasTableChart();
+        GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SensTableChart] = new TDrawSensTableChart();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SmokeTableChart] = new TDrawSmokeTableChart();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardPlot] = new TDrawStandardPlot();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularPlot] = new TDrawCellularPlot();
@@ -36,7 +36,7 @@ public static class Draw
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_WaveLegend] = new TDrawWaveLegend();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_WaveLabel] = new TDrawWaveLabel();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_ScrollArrow] = new TDrawScrollArrow();
-        GvDrawPrimitives[(int)TViewablePrimitiveId.pi_selectButton] = new TDrawSelectionButton();
+        GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SelectionButton] = new TDrawSelectionButton();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_ChartTitle] = new TDrawChartTitle();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PlotTitle] = new TDrawPlotTitle();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor] = new TDrawStandardMeasurementCursor();
@@ -52,6 +52,6 @@ public static class Draw
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularYAxis] = new TDrawCellularYAxis();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_HistogramStandardWave] = new TDrawHistogramStandardWave();
         GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave] = new TDrawHistogramCellularWave();
-        GvDrawPrimitives[(int)TViewablePrimitiveId.pi_tableDigitalWave] = new TDrawDigitalWave();
+        GvDrawPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_DigitalWave] = new TDrawDigitalWave();
     }
 }

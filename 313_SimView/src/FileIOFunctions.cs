@@ -584,7 +584,7 @@ namespace SimView {
                     }
                     // Runs after every line, so a generated wave ends up holding the generation
                     // values as they stand after its last generation key.
-                    if ((wave != null) && (wave.GetProperty_WaveType() == BasicTypes.TWaveType.WAVETYPE_GENERATED))
+                    if ((wave != null) && (wave.GetProperty_WaveType() == BasicTypes.TWaveType.eGenerated))
                     {
                         wave.SetProperty_GenerationData(generationData);
                     }

@@ -21,29 +21,29 @@ namespace SimView
 			// slot until an editor is assigned here.
 			GvEditPrimitives = new TGraphicallyEditPrimitive[ System.Enum.GetNames( typeof( TViewablePrimitiveId ) ).Length ];
 			//vpi_nothing				
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_nothing] = (TGraphicallyEditPrimitive)null;
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_None] = (TGraphicallyEditPrimitive)null;
 			//vpi_chart					
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_chart] = new TGraphicallyEditStandardChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardChart] = new TGraphicallyEditStandardChart();
 			//vpi_cellular_chart			
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularChart] = new TGraphicallyEditCellularChart();
 			//vpi_table_chart
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_TableChart] = new TGraphicallyEditTableChart();
 			//vpi_smoke_measurement_chart			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_measurement_chart] = new TGraphicallyEditMeasTableChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_MeasTableChart] = new TGraphicallyEditMeasTableChart();
 			//vpi_smoke_sensitivity_chart			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_sensitivity_chart] = new TGraphicallyEditSensTableChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SensTableChart] = new TGraphicallyEditSensTableChart();
 			//vpi_smoke_chart
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_smoke_chart] = new TGraphicallyEditSmokeTableChart();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_SmokeTableChart] = new TGraphicallyEditSmokeTableChart();
 			//vpi_plot					
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_plot] = new TGraphicallyEditStandardPlot();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardPlot] = new TGraphicallyEditStandardPlot();
 			//vpi_cellular_plot			
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularPlot] = new TGraphicallyEditCellularPlot();
 			//vpi_wave					
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_wave] = new TGraphicallyEditStandardWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardWave] = new TGraphicallyEditStandardWave();
 			//vpi_cellular_wave			
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularWave] = new TGraphicallyEditCellularWave();
 			//vpi_poleZero_wave			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_poleZero_wave] = new TGraphicallyEditPoleZeroStandardWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PoleZeroStandardWave] = new TGraphicallyEditPoleZeroStandardWave();
 			//vpi_poleZero_cellular_wave	
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PoleZeroCellularWave] = new TGraphicallyEditPoleZeroCellularWave();
 			//vpi_table_wave
@@ -61,29 +61,29 @@ namespace SimView
 			//vpi_plot_title				
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_PlotTitle] = new TGraphicallyEditPlotTitle();
 			//vpi_measurement_cursor		
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_measurement_cursor] = new TGraphicallyEditStandardMeasurementCursor();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor] = new TGraphicallyEditStandardMeasurementCursor();
 			//vpi_measurement_cursor_data
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_MeasurementCursorData] = new TGraphicallyEditMeasurementCursorData();
 			//vpi_cellular_measurement_cursor	
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularMeasurementCursor] = new TGraphicallyEditCellularMeasurementCursor();
 			//vpi_grid_area				
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_area] = new TGraphicallyEditStandardGridArea();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardGridArea] = new TGraphicallyEditStandardGridArea();
 			//vpi_cellular_grid_area		
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularGridArea] = new TGraphicallyEditCellularGridArea();
 			//vpi_grid_lines				
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_grid_lines] = new TGraphicallyEditStandardGridLines();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardGridlines] = new TGraphicallyEditStandardGridLines();
 			//vpi_cellular_grid_lines		
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularGridlines] = new TGraphicallyEditCellularGridLines();
 			//vpi_x_axis					
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_x_axis] = new TGraphicallyEditStandardXAxis();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardXAxis] = new TGraphicallyEditStandardXAxis();
 			//vpi_cellular_x_axis			
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularXAxis] = new TGraphicallyEditCellularXAxis();
 			//vpi_y_axis					
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_y_axis] = new TGraphicallyEditStandardYAxis();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_StandardYAxis] = new TGraphicallyEditStandardYAxis();
 			//vpi_cellular_y_axis			
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_CellularYAxis] = new TGraphicallyEditCellularYAxis();
 			//vpi_histogram_wave			
-			GvEditPrimitives[(int)TViewablePrimitiveId.vpi_histogram_wave] = new TGraphicallyEditHistogramStandardWave();
+			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_HistogramStandardWave] = new TGraphicallyEditHistogramStandardWave();
 			//vpi_histogram_cellular_wave	
 			GvEditPrimitives[(int)TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave] = new TGraphicallyEditHistogramCellularWave();
 			//vpi_digital_wave		
@@ -108,54 +108,54 @@ namespace SimView
 			case TViewablePrimitiveId.eViewablePrimitive_PlotTitle:
 			case TViewablePrimitiveId.eViewablePrimitive_ScrollArrow:
 			case TViewablePrimitiveId.eViewablePrimitive_SelectionButton:
-			case TViewablePrimitiveId.vpi_chart:
-			case TViewablePrimitiveId.vpi_plot:
-			case TViewablePrimitiveId.vpi_grid_area:
-			case TViewablePrimitiveId.vpi_grid_lines:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardChart:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardPlot:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardGridArea:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardGridlines:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularChart:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularPlot:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularGridArea:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularGridlines:
 				{
-					return TPopupMenuType.chart_edit;
+					return TPopupMenuType.pmChart;
 				}
 			case TViewablePrimitiveId.eViewablePrimitive_WaveLabel:
-			case TViewablePrimitiveId.vpi_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardWave:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularWave:
-			case TViewablePrimitiveId.vpi_poleZero_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_PoleZeroStandardWave:
 			case TViewablePrimitiveId.eViewablePrimitive_PoleZeroCellularWave:
-			case TViewablePrimitiveId.vpi_histogram_wave:
+			case TViewablePrimitiveId.eViewablePrimitive_HistogramStandardWave:
 			case TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave:
 			case TViewablePrimitiveId.eViewablePrimitive_DigitalWave:
 				{
 					return TPopupMenuType.delete_only;
 				}
-			case TViewablePrimitiveId.vpi_measurement_cursor:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularMeasurementCursor:
 				{
-					return TPopupMenuType.measurement_cursor_edit;
+					return TPopupMenuType.pmMeasurementCursor;
 				}
-			case TViewablePrimitiveId.vpi_x_axis:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardXAxis:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularXAxis:
 				{
-					return TPopupMenuType.x_axis_edit;
+					return TPopupMenuType.pmXAxis;
 				}
-			case TViewablePrimitiveId.vpi_y_axis:
+			case TViewablePrimitiveId.eViewablePrimitive_StandardYAxis:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularYAxis:
 				{
-					return TPopupMenuType.y_axis_edit;
+					return TPopupMenuType.pmYAxis;
 				}
 			case TViewablePrimitiveId.eViewablePrimitive_TableChart:
 				{
-					return TPopupMenuType.chart_edit_table;
+					return TPopupMenuType.pmTableChart;
 				}
 			case TViewablePrimitiveId.eViewablePrimitive_TableWave:
 				{
-					return TPopupMenuType.wave_edit_table;
+					return TPopupMenuType.pmTableWave;
 				}
 			default:
 				{
-					return TPopupMenuType.none;
+					return TPopupMenuType.pmNone;
 				}
 			}
 		}

@@ -1005,7 +1005,7 @@ namespace SimView
 	    case BasicTypes.TScaleMode.eLog: 
 		return LoggN(temp, argBase);
 	    default: 
-		return 0;
+		return 0.0;
 	    }
 	}
 
@@ -1020,7 +1020,7 @@ namespace SimView
 	    case BasicTypes.TScaleMode.eLog: 
 		return LoggY(temp, argBase);
 	    default: 
-		return 0;
+		return 0.0;
 	    }
 	}
 	 

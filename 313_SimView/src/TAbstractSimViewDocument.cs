@@ -232,7 +232,7 @@ namespace SimView
             if (activeChart == null)
                 return;
             // A null parameter string opens the dialog at its default tab.
-            TInitialFocus initialFocus = StringUtils.StringsEqual(parameters?.ToString(), "Title") ? TInitialFocus.CHART_TITLE_FOCUS : TInitialFocus.DEFAULT_FOCUS;
+            TInitialFocus initialFocus = StringUtils.StringsEqual(parameters?.ToString(), "Title") ? TInitialFocus.eFocusChartTitle : TInitialFocus.eFocusChartName;
             if (ImportFunctions.ShowChartSettingsDialog(charts, activeChart, initialFocus))
             {
                 var viewManager = charts.GetProperty_ViewManager();
@@ -647,7 +647,7 @@ namespace SimView
         public virtual void NewChart(StringBuilder parameters)
         {
             // A null chart makes the settings dialog create a new chart.
-            ImportFunctions.ShowChartSettingsDialog(charts, null, TInitialFocus.DEFAULT_FOCUS);
+            ImportFunctions.ShowChartSettingsDialog(charts, null, TInitialFocus.eFocusChartName);
         }
         public virtual void Paste(StringBuilder parameters)
         {
@@ -763,26 +763,26 @@ namespace SimView
             TScrollDirection direction;
             if (top && vertical)
             {   //in original project this is the enum TScrolDirection = (...,MoveTop, MoveBottom, ...)
-                direction = TScrollDirection.UPTOWAVE_TOP; //original = MoveTop in project          
+                direction = TScrollDirection.eVertTop; //original = MoveTop in project          
             }
             else if (top && !vertical)
             {
-                direction = TScrollDirection.LEFTTOCURSOR_START; //original = MoveTop in project          
+                direction = TScrollDirection.eHorzTop; //original = MoveTop in project          
             }
             else if (bottom && vertical)
             {   //in original project this is the enum TScrolDirection = (...,MoveTop, MoveBottom, ...)
-                direction = TScrollDirection.DOWNTOWAVE_BOTTOM; //original = MoveBottom in project      
+                direction = TScrollDirection.eVertBottom; //original = MoveBottom in project      
             }
             else if (bottom && !vertical) //in original project this is the enum TScrolDirection = (...,MoveTop, MoveBottom, ...)
             {
-                direction = TScrollDirection.RIGHTTOCURSOR_END; //original = MoveBottom in project           
+                direction = TScrollDirection.eHorzBottom; //original = MoveBottom in project           
             }
             else if (!vertical && activeChart.GetProperty_ActiveCursorIndex() >= 0 && activeChart.GetProperty_CursorInterface(activeChart.GetProperty_ActiveCursorIndex()).GetProperty_Selected())
             {
                 if (up)
-                    direction = TScrollDirection.LEFTCURSOR_ONESTEP; //original = Left
+                    direction = TScrollDirection.eCursorLeft; //original = Left
                 else
-                    direction = TScrollDirection.RIGHTCURSOR_ONESTEP; //original = Right
+                    direction = TScrollDirection.eCursorRight; //original = Right
             }
             else if (wave && vertical && activeChart.GetProperty_ActiveWave() != null && activeChart.GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_Table)
             {
@@ -795,30 +795,30 @@ namespace SimView
                 var waveCount = plot.GetProperty_WaveCount();
                 // Both operands are bool, so the non-short-circuit & gives the same result as &&.
                 if ((waveCount == 1) & up)
-                    direction = TScrollDirection.UP_ONESTEPTOWAVE_BOTTOM; //original = Up
+                    direction = TScrollDirection.eVertLineUp; //original = Up
                 else if ((waveCount == 1) && !up)
-                    direction = TScrollDirection.DOWN_ONESTEPTOWAVE_TOP; //original = Down
+                    direction = TScrollDirection.eVertLineDown; //original = Down
                 else if (up)
-                    direction = TScrollDirection.UPTOWAVE_BOTTOM; // NextWave
+                    direction = TScrollDirection.eWaveUp; // NextWave
                 else
-                    direction = TScrollDirection.DOWNTOWAVE_TOP; //Previous Wave
+                    direction = TScrollDirection.eWaveDown; //Previous Wave
             }
             else if (page && up && vertical)
-                direction = TScrollDirection.UPPAGE;
+                direction = TScrollDirection.eVertPageUp;
             else if (page && !up && vertical)
-                direction = TScrollDirection.DOWNPAGE;
+                direction = TScrollDirection.eVertPageDown;
             else if (page && up && !vertical)
-                direction = TScrollDirection.LEFTPAGE;
+                direction = TScrollDirection.eHorzPageUp;
             else if (page && !up && !vertical)
-                direction = TScrollDirection.RIGHTPAGE;
+                direction = TScrollDirection.eHorzPageDown;
             else if (!page && up && vertical)
-                direction = TScrollDirection.UP_ONESTEPTOWAVE_BOTTOM; //original = Up
+                direction = TScrollDirection.eVertLineUp; //original = Up
             else if (!page && !up && vertical)
-                direction = TScrollDirection.DOWN_ONESTEPTOWAVE_TOP; //original = Down
+                direction = TScrollDirection.eVertLineDown; //original = Down
             else if (!page && up && !vertical)
-                direction = TScrollDirection.LEFTTOCURSOR; // NEXTLEFT       
+                direction = TScrollDirection.eHorzLineUp; // NEXTLEFT       
             else if (!page && !up && !vertical)
-                direction = TScrollDirection.RIGHTTOCURSOR; // NEXTRIGHT
+                direction = TScrollDirection.eHorzLineDown; // NEXTRIGHT
             else
                 return;
             charts.GetProperty_ViewManager().Scroll(direction);
@@ -993,7 +993,7 @@ namespace SimView
                     break;
                 case TCommandType.eAddPlot:
                 case TCommandType.eFitWaveforms:
-                case TCommandType.InsertCell:
+                case TCommandType.eInsertPlot:
                     enabled = activeChart != null && activeChart.GetProperty_ChartType() != Rt_SimView.TSimViewChartType.eSimViewChartType_Table;
                     break;
                 case TCommandType.eAddWaveToPlot:
@@ -1004,7 +1004,7 @@ namespace SimView
                 case TCommandType.eYAxisSettings:
                     enabled = activeChart != null && activeChart.GetProperty_ActivePlot() != null;
                     break;
-                case TCommandType.CopyCommand:
+                case TCommandType.eCopy:
                 case TCommandType.eChartSettings:
                 case TCommandType.TransientResults:
                 case TCommandType.eExportChart:

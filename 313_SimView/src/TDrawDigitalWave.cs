@@ -6,6 +6,7 @@ using Rt_SimView;
 using BasicTypes;
 
 using rt_basic;
+using TScaleMode = BasicTypes.TScaleMode;
 
 using Basic;
 

@@ -33,7 +33,7 @@ namespace SimView
             // Kept so the redraw below happens only when the index really changed.
             int oldTopWaveIndex = parentLegend.GetProperty_TopWaveIndex();
 
-            if (scrollArrowPrimitive.GetProperty_Direction() == TScrollArrowDirection.saDown)
+            if (scrollArrowPrimitive.GetProperty_Direction() == TScrollArrowDirection.eScrollDown)
                 parentLegend.SetProperty_TopWaveIndex(parentLegend.GetProperty_TopWaveIndex() + 1);
             else
                 parentLegend.SetProperty_TopWaveIndex(parentLegend.GetProperty_TopWaveIndex() - 1);

@@ -13,6 +13,28 @@ namespace SimView
         private TMeasurementData[] measurements;
         private string[] measParams;
         
+        /// <summary>An editor holding the wave's measurements (none without a wave).</summary>
+        public TMeasurementEditor(IPlottedWave argWave)
+        {
+            measurements = new TMeasurementData[0];
+            measParams = new string[0];
+            if (argWave == null)
+                return;
+            for (int i = 0; i < argWave.GetProperty_TotalMeasurements(); i++)
+            {
+                IMeasurement m = argWave.GetProperty_Measurement(i);
+                string[] values = new string[m.GetProperty_TotalParams()];
+                for (int j = 0; j < values.Length; j++)
+                    values[j] = m.GetProperty_ParamValue(j);
+                AddMeasurement(new TMeasurementData { Name = m.GetProperty_Name(), TypeName = m.GetProperty_TypeName(), ParamsNum = values.Length, Enabled = m.GetProperty_Enabled() }, values);
+            }
+        }
+
+        public void SetMeasurementEnabled(int argIndex, bool argEnabled)
+        {
+            measurements[argIndex].Enabled = argEnabled;
+        }
+
         public TMeasurementData GetMeasurementData(int argIndex)
         {
             return measurements.Length > argIndex ? measurements[argIndex] : default(TMeasurementData);

@@ -88,15 +88,15 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
   }
 
   public bool GetProperty_Generated() {
-    return WaveType == TWaveType.dtwGenerated;
+    return WaveType == TWaveType.eGenerated;
   }
 
   public bool GetProperty_Datapoints() {
-    return WaveType == TWaveType.dtwDataPoints;
+    return WaveType == TWaveType.eDatapoints;
   }
 
   public bool GetProperty_Imported() {
-    return WaveType == TWaveType.dtwImported;
+    return WaveType == TWaveType.eImported;
   }
 
   public bool GetProperty_Independent() {

@@ -280,7 +280,7 @@ namespace SimView
 
         public void SetProperty_XReal(int index, float value)
         {
-            SetProperty_XRealEx(index, value);
+            SetProperty_XRealEx(index, (double)value);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace SimView
 
         public void SetProperty_XImag(int index, float value)
         {
-            SetProperty_XImagEx(index, value);
+            SetProperty_XImagEx(index, (double)value);
         }
 
         public void SetProperty_XImagEx(int index, TDataValue value)
@@ -314,7 +314,7 @@ namespace SimView
 
         public void SetProperty_YReal(int index, float value)
         {
-            SetProperty_YRealEx(index, value);
+            SetProperty_YRealEx(index, (double)value);
         }
 
         public void SetProperty_YRealEx(int index, TDataValue value)
@@ -329,7 +329,7 @@ namespace SimView
 
         public void SetProperty_YImag(int index, float value)
         {
-            SetProperty_YImagEx(index, value);
+            SetProperty_YImagEx(index, (double)value);
         }
 
         public void SetProperty_YImagEx(int index, TDataValue value)

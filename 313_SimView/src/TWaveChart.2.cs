@@ -2205,7 +2205,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             if (PlotCount == 0)
             {
-                AddPlot(new TPlot(this, argNewPlotFlag: true));
+                AddPlot(new TPlot(this, argCreateInitialAxisFlag: true));
             }
             ActivePlot = Plots(0);
         }
@@ -3408,7 +3408,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public IPlot AppendNewPlot(IPlottedWave argWave, int argPlotWidth)
     {
-        TPlot tPlot = new TPlot(this, argNewPlotFlag: true);
+        TPlot tPlot = new TPlot(this, argCreateInitialAxisFlag: true);
         tPlot.CellularHeight = 520;
         int num;
         if (PlotCount == 0)
@@ -3437,7 +3437,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public IPlot InsertNewPlot(IPlot argReferencePlot)
     {
-        TPlot tPlot = new TPlot(this, argNewPlotFlag: true);
+        TPlot tPlot = new TPlot(this, argCreateInitialAxisFlag: true);
         tPlot.CellularHeight = 520;
         if (argReferencePlot == null)
         {
@@ -3653,7 +3653,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     CreateEquationWave(intPtr, IntPtr.Zero, iPlottedWave);
                     continue;
                 }
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + argErrorMessage, "SimView", "", "", "", 73, DoRepaint: false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
                 DeleteWave(ref iPlottedWave);
             }
             Painter?.Export_ToScreen_Paint(this);
@@ -3690,7 +3690,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                         if (iMeasurement.GetProperty_Enabled())
                         {
                             iMeasurement.Parse();
-                            iPlottedWave.CalcMeasurementForWave(iMeasurement);
+                            iPlottedWave.CalcMeasurementForWave(iMeasurement, 0);
                         }
                     }
                 }
@@ -4019,7 +4019,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             if (iChart.GetProperty_ViewablePrimitiveId() == TViewablePrimitiveId.eMultiPlot_Chart)
             {
-                argToPlot = new TPlot(iChart, argNewPlotFlag: true);
+                argToPlot = new TPlot(iChart, argCreateInitialAxisFlag: true);
                 iChart.AddPlot(argToPlot);
             }
             else
@@ -4155,7 +4155,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         IntPtr intPtr = ParseExpression(equation, argSuffix, ref dataType, ref argErrorMessage);
         if (intPtr == IntPtr.Zero)
         {
-            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + argErrorMessage, "SimView", "", "", "", 73, DoRepaint: false);
+            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
             return null;
         }
         return AddEquationWave(equation, intPtr, xEquation, waveName, dataType, argForceNewPlotFlag, argNewAxisFlag, argColor, argYUnitStr, argXUnitStr, argSuffix, argHint);
@@ -4187,7 +4187,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 // The Y engine expression passed in belongs to this method, and it is destroyed
                 // when the X expression fails.
                 WaveMathFunctions.DestroyEngineExpression(argEngineExpression);
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + argErrorMessage, "SimView", "", "", "", 73, DoRepaint: false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
                 return null;
             }
         }

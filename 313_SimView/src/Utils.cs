@@ -34,7 +34,7 @@ public static partial class Utils
     }
 
     /// <summary>Whether the point lies in the rectangle (right and bottom edges outside, as Windows has it).</summary>
-    public static bool PtInRect(rt_basic.TRect rect, rt_basic.TLocation point)
+    public static bool PtInRect(rt_basic.TRect rect, Basic.TPoint point)
     {
         return point.X >= rect.Left && point.X < rect.Right && point.Y >= rect.Top && point.Y < rect.Bottom;
     }
@@ -144,7 +144,7 @@ public static class TRectHelper
 
 public static class TPointHelper
 {
-    public static rt_basic.TLocation Create(int x, int y) => new rt_basic.TLocation { X = x, Y = y };
+    public static Basic.TPoint Create(int x, int y) => new Basic.TPoint(x, y);
 }
 
 /// <summary>Delphi's string routines with 1-based positions, as the viewer's files call them.</summary>
@@ -158,7 +158,7 @@ public static class StringUtils
     }
 
     /// <summary>Names compare without regard to case.</summary>
-    public static bool StringsEqual(string a, string b) => string.Equals(a ?? string.Empty, b ?? string.Empty, StringComparison.OrdinalIgnoreCase);
+    public static bool StringsEqual(this string a, string b) => string.Equals(a ?? string.Empty, b ?? string.Empty, StringComparison.OrdinalIgnoreCase);
 
     /// <summary>Count characters from the 1-based index (clipped to the string).</summary>
     public static string Copy(this string s, int index, int count)
@@ -223,4 +223,42 @@ public static class WaveFunctions
     /// <summary>Two waves of one sweep step carry the same suffix.</summary>
     public static bool GuessWaveInSameSweepStep(SDFInterfaces.IPlottedWave wave1, SDFInterfaces.IPlottedWave wave2) =>
         wave1.GetProperty_Suffix() == wave2.GetProperty_Suffix();
+}
+
+/// <summary>
+/// An array copied to unmanaged memory for a native or callback call, freed on Dispose: strings as
+/// an array of pointers to UTF-16 strings (as the dashboard's callback, 152, reads them), integers
+/// as 32-bit values.
+/// </summary>
+public sealed class ArrayAllocHelper : IDisposable
+{
+    private readonly IntPtr block;
+    private readonly List<IntPtr> strings = new List<IntPtr>();
+
+    public ArrayAllocHelper(string[] values)
+    {
+        values = values ?? new string[0];
+        block = Marshal.AllocHGlobal(Math.Max(1, values.Length) * IntPtr.Size);
+        for (int i = 0; i < values.Length; i++)
+        {
+            IntPtr s = Marshal.StringToHGlobalUni(values[i] ?? string.Empty);
+            strings.Add(s);
+            Marshal.WriteIntPtr(block, i * IntPtr.Size, s);
+        }
+    }
+
+    public ArrayAllocHelper(int[] values)
+    {
+        values = values ?? new int[0];
+        block = Marshal.AllocHGlobal(Math.Max(1, values.Length) * sizeof(int));
+        if (values.Length > 0) Marshal.Copy(values, 0, block, values.Length);
+    }
+
+    public static implicit operator IntPtr(ArrayAllocHelper helper) => helper.block;
+
+    public void Dispose()
+    {
+        foreach (IntPtr s in strings) Marshal.FreeHGlobal(s);
+        Marshal.FreeHGlobal(block);
+    }
 }

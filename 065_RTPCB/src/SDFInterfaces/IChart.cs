@@ -398,7 +398,7 @@ public interface IChart : IPrimitive, IObjectInterface
 	void ClearPlot([MarshalAs(UnmanagedType.Interface)] ref IPlot argPlot, [MarshalAs(UnmanagedType.I1)] bool argRemovePlot);
 
 	[return: MarshalAs(UnmanagedType.Interface)]
-	IPlot AppendNewPlot([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, int argPlotWidth);
+	IPlot AppendNewPlot([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, int argPlotWidth = 0);
 
 	[return: MarshalAs(UnmanagedType.Interface)]
 	IPlot InsertNewPlot([MarshalAs(UnmanagedType.Interface)] IPlot argReferencePlot);
@@ -436,7 +436,7 @@ public interface IChart : IPrimitive, IObjectInterface
 	bool PlotIsLastInSet(int argPlotNumber);
 
 	[return: MarshalAs(UnmanagedType.Interface)]
-	IPlot ShowWave([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, [MarshalAs(UnmanagedType.I1)] bool argForceNewPlotFlag, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag, [MarshalAs(UnmanagedType.I1)] bool argKeepColorFlag);
+	IPlot ShowWave([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, [MarshalAs(UnmanagedType.I1)] bool argForceNewPlotFlag = false, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag = false, [MarshalAs(UnmanagedType.I1)] bool argKeepColorFlag = false);
 
 	/// <summary>
 	/// The wave is passed by reference so the callee can update the caller's variable after
@@ -466,7 +466,7 @@ public interface IChart : IPrimitive, IObjectInterface
 	[return: MarshalAs(UnmanagedType.I1)]
 	bool MoveWave([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, [MarshalAs(UnmanagedType.Interface)] IPlot argToPlot, [MarshalAs(UnmanagedType.Interface)] IPlotAxis argToAxis, int argToIndex);
 
-	void AddWaveToTargetPlot([MarshalAs(UnmanagedType.Interface)] IPlottedWave argMovedWave, [MarshalAs(UnmanagedType.Interface)] IPlot argTargetPlot, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag, [MarshalAs(UnmanagedType.I1)] bool argRescaleFlag);
+	void AddWaveToTargetPlot([MarshalAs(UnmanagedType.Interface)] IPlottedWave argMovedWave, [MarshalAs(UnmanagedType.Interface)] IPlot argTargetPlot, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag, [MarshalAs(UnmanagedType.I1)] bool argRescaleFlag = true);
 
     [return: MarshalAs(UnmanagedType.Interface)]
     IPlottedWave AddAWave([MarshalAs(UnmanagedType.I1)] ref bool argNewAxisFlag);
@@ -669,7 +669,7 @@ public interface IChart : IPrimitive, IObjectInterface
     bool IsApproximationEnabled();
 
     [return: MarshalAs(UnmanagedType.Interface)]
-    IPlot ShowWaveEx([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, [MarshalAs(UnmanagedType.I1)] bool argReportAddWave, [MarshalAs(UnmanagedType.I1)] bool argForceNewPlotFlag, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag, [MarshalAs(UnmanagedType.I1)] bool argKeepColorFlag);
+    IPlot ShowWaveEx([MarshalAs(UnmanagedType.Interface)] IPlottedWave argWave, [MarshalAs(UnmanagedType.I1)] bool argReportAddWave, [MarshalAs(UnmanagedType.I1)] bool argForceNewPlotFlag = false, [MarshalAs(UnmanagedType.I1)] bool argNewAxisFlag = false, [MarshalAs(UnmanagedType.I1)] bool argKeepColorFlag = false);
     void RunPostprocessorCommands();
 
     [return: MarshalAs(UnmanagedType.I1)]
