@@ -51,15 +51,15 @@ namespace SimView
             argPlot.SetProperty_GridBottom(argPlot.GetProperty_BoundingRect().Bottom);
             // The value is discarded; the property is read only for its side effect on the plot
             // state.
-            _ = argPlot.GetState_YMinMax();
+            argPlot.GetState_YMinMax();
 
             argPlot.GetProperty_PlotTitle().SetProperty_Visible(false);
 
             // The legend sits in the strip left of the grid, inset 32 units on every side.
-            argPlot.GetProperty_WaveLegend().GetProperty_BoundingRect() = TRectHelper.Create(argPlot.GetProperty_BoundingRect().Left + 32,
+            argPlot.GetProperty_WaveLegend().SetProperty_BoundingRect(TRectHelper.Create(argPlot.GetProperty_BoundingRect().Left + 32,
                                                                                    argPlot.GetProperty_GridTop() + 32,
                                                                                    argPlot.GetProperty_GridLeft() - 32,
-                                                                                   argPlot.GetProperty_GridBottom() - 32);
+                                                                                   argPlot.GetProperty_GridBottom() - 32));
 
             argPlot.GetProperty_SelectionButton().SetProperty_Visible(false);
 
@@ -67,10 +67,10 @@ namespace SimView
 
             // The X scale bar is the 155 units just above CellularTopMargin and spans the full
             // canvas width.
-            argPlot.GetProperty_XAxis().GetProperty_BoundingRect() = TRectHelper.Create(0,
-                                                                              parentChart.CellularTopMargin - 155, //CellularTopMargin is the height of the scale bar in Cellular Graphs.
+            argPlot.GetProperty_XAxis().SetProperty_BoundingRect(TRectHelper.Create(0,
+                                                                              parentChart.GetCellularTopMargin() - 155, //CellularTopMargin is the height of the scale bar in Cellular Graphs.
                                                                               painter.GetProperty_CanvasWidth_Mils(),
-                                                                              parentChart.CellularTopMargin);
+                                                                              parentChart.GetCellularTopMargin()));
 
             // Measurement cursor text is only laid out when at least one measurement is switched
             // on. The line count divided by 3 sets the box height, starting 75 units below the
@@ -78,10 +78,10 @@ namespace SimView
             // title.
             if (parentChart.GetProperty_CursorData(argPlot) is List<string> cursorData)
                 if (parentChart.GetProperty_AcRms() || parentChart.GetProperty_Average() || parentChart.GetProperty_BminusA() || parentChart.GetProperty_Frequency() || parentChart.GetProperty_Maximum() || parentChart.GetProperty_Minimum() || parentChart.GetProperty_RMS() || parentChart.GetProperty_XY())
-                    argPlot.GetProperty_MeasurementCursorData().GetProperty_BoundingRect() = TRectHelper.Create(parentChart.GetProperty_BoundingRect().Left,
+                    argPlot.GetProperty_MeasurementCursorData().SetProperty_BoundingRect(TRectHelper.Create(parentChart.GetProperty_BoundingRect().Left,
                                                                                                                         parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + 75,
                                                                                                                         parentChart.GetProperty_BoundingRect().Right,
-                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + (cursorData.Count / 3 * painter.GetTextHeight(cursorData[0]) + 75));
+                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + (cursorData.Count / 3 * painter.GetTextHeight(cursorData[0]) + 75)));
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace SimView
 
             int yBot = Math.Min(argPlot.GetProperty_GridTop() + argPlot.GetProperty_CellularHeight() - 10, painter.GetProperty_CanvasHeight_Mils());
 
-            painter.DrawRect(TRectHelper.Create(0, yTop, argPlot.GetProperty_GridLeft() - 10, yBot));
+            painter.DrawRect(TRectHelper.Create(0, yTop, argPlot.GetProperty_GridLeft() - 10, yBot), 0);
 
             painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor())); // go back
         }

@@ -41,7 +41,7 @@ namespace SimView
             }
             // When a plot has several axes, each scale is drawn in the colour of its first wave.
             if (ipAxis.GetProperty_WaveCount() > 0 && parentPlot.GetProperty_AxisCount() > 1)
-                painter.SetFontColor(ipAxis.get_WaveInterface(0).Color);
+                painter.SetFontColor(ipAxis.GetProperty_WaveInterface(0).GetProperty_Color());
             bool showUnits = parentPlot.GetState_IsYUnitShowable(parentChart.GetProperty_ActiveWave()) && !parentChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels();
             if (showUnits)
                 str = ipAxis.GetUnitsString(parentChart.GetProperty_ActiveWave());

@@ -22,5 +22,11 @@ namespace RT_UIThemes
         /// </summary>
         [return: MarshalAs(UnmanagedType.Bool)]
         bool GetElementSize([MarshalAs(UnmanagedType.BStr)] string argElementName, [MarshalAs(UnmanagedType.BStr)] string argState, out int argSize);
+        /// <summary>
+        /// The colour the theme gives an element of a group (the waveform viewer, 313, reads its
+        /// chart colours so); false when the theme sets none.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Bool)]
+        bool GetElementColor([MarshalAs(UnmanagedType.BStr)] string argGroupName, [MarshalAs(UnmanagedType.BStr)] string argElementName, out uint argColor);
     }
 }

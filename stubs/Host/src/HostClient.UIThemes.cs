@@ -1,7 +1,7 @@
 // Stands in for the native host program's client as its UI theme manager
 // (RT_UIThemes.IUIThemeManager): the stand-in shows one plain theme, the light one, with the default
 // layout and its palette of colours ("Name=#RRGGBB" lines, the names the controls' theme reads); it
-// is always the selected one; it sets no element sizes.
+// is always the selected one; it sets no element sizes or colours.
 using System;
 using RT_UIThemes;
 
@@ -25,6 +25,12 @@ namespace Host
             public Boolean GetElementSize(String argElementName, String argState, out Int32 argSize)
             {
                 argSize = 0;
+                return false;
+            }
+            /// <summary>The plain theme sets no element colours.</summary>
+            public Boolean GetElementColor(String argGroupName, String argElementName, out UInt32 argColor)
+            {
+                argColor = 0;
                 return false;
             }
         }
