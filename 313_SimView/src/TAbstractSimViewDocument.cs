@@ -488,9 +488,9 @@ namespace SimView
                 waveList.Add(wave);
             }
             if (Utils.GetState_Parameter(parameters, "FileName", ref waveName) && CheckFileName(waveName))
-                ExportWaveforms(waveList, waveName, false, TExportType.WAVE);
+                ExportWaveforms(waveList, waveName, false, TExportType.eExport_WaveForm);
             else
-                ExportWaveforms(waveList, waveList[0].GetProperty_Name(), true, TExportType.WAVE);
+                ExportWaveforms(waveList, waveList[0].GetProperty_Name(), true, TExportType.eExport_WaveForm);
         }
 
         public virtual void EditWaveform(StringBuilder parameters)

@@ -512,7 +512,7 @@ namespace SimView
 			{
 				ISourceWave sourceWave = chart.GetProperty_SourceWave(i);
 
-				if (sourceWave.GetProperty_WaveType() != TWaveType.MAIN_WAVEFORM)
+				if (sourceWave.GetProperty_WaveType() != TWaveType.eSim)
 				{
 					argKeepWaveList.Add(sourceWave);
 					chart.DeleteSourceWave(i);
@@ -2033,8 +2033,8 @@ namespace SimView
 
 			IDXPMessagesManager messagesManager = DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager();
 			string messageDocument = Path.GetFileName(serverWindow.GetProperty_DocumentName());
-			string messageClass = Consts.cErrorLevelStrings[RT_ClientServerInterface.TErrorLevel.SIM_Warning];
-			int imageIndex = Consts.cImageIndex_ErrorLevels[RT_ClientServerInterface.TErrorLevel.SIM_Warning];
+			string messageClass = RT_ClientServerInterface.Consts.cErrorLevelStrings[RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning];
+			int imageIndex = RT_ClientServerInterface.Consts.cImageIndex_ErrorLevels[RT_ClientServerInterface.TErrorLevel.eErrorLevelWarning];
 
 			void messengerProcedure(int lineNum, string message)
 			{

@@ -145,7 +145,7 @@ namespace SimView
             double prevY = 0d;
             // On a logarithmic x axis, a first sample at x = 0 cannot be placed, so drawing starts
             // at the second sample.
-            if (xAxis.GetProperty_XScaleMode() == TScaleMode.smLog && startIndex == 0 && pointCount > 1 && (double)IWaveExtensions.XReal(argWave, 0) == 0d)
+            if (xAxis.GetProperty_XScaleMode() == TScaleMode.eLog && startIndex == 0 && pointCount > 1 && (double)IWaveExtensions.XReal(argWave, 0) == 0d)
             {
                 startIndex = 1;
             }

@@ -29,7 +29,7 @@ namespace SimView
                 bool PlotHasA, PlotHasB;
 
 
-                if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.vpi_WaveMeasTableChart)
+                if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_MeasTableChart)
                 {
                     PlotHasA = chart.GetProperty_CursorAWaveOnPlot(plot);
                     PlotHasB = chart.GetProperty_CursorBWaveOnPlot(plot);
@@ -91,7 +91,7 @@ namespace SimView
             if (cursorData == null) return;
             int step;
 
-            if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.vpi_WaveMeasTableChart)
+            if (chart.GetProperty_ViewablePrimitiveId() == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_MeasTableChart)
             {
                 // The column width is a third of the span from the chart edge to the grid edge,
                 // measured from the side that holds the table.

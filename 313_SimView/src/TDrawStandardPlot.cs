@@ -209,7 +209,7 @@ namespace SimView
             // Draw cursors
             for (int I = 0; I < 2; ++I)
             {
-                IWaveLabelCursor Temp = chart.GetProperty_CursorInterface(I);
+                IMeasurementCursor Temp = chart.GetProperty_CursorInterface(I);
 
                 if (Temp.GetProperty_WaveInterface() == null)
                 {
@@ -239,7 +239,7 @@ namespace SimView
             // both cursors here it is painted twice.
             for (int I = 0; I < 2; ++I)
             {
-                IWaveLabelCursor Cursor = chart.GetProperty_CursorInterface(I);
+                IMeasurementCursor Cursor = chart.GetProperty_CursorInterface(I);
 
                 if (Cursor.GetProperty_WaveInterface() == null)
                 {

@@ -48,7 +48,7 @@ namespace SimView {
         /// one at index 0.
         /// </summary>
         public TPlot(IChart argChart, bool argCreateInitialAxisFlag = true) {
-            primitiveId = TPrimitiveId.PRIM_PLOT;
+            primitiveId = TPrimitiveId.ePrimitive_Plot;
             title = "";
             axes = new TAxisList();
             selectionButton = new TSelectionButton(this);

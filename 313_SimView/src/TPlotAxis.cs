@@ -179,7 +179,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	public TPlotAxis(IPlot argPlot)
 		: base(argPlot)
 	{
-		this.primitiveId = TPrimitiveId.ePLOTAXIS;
+		this.primitiveId = TPrimitiveId.ePrimitive_YAxis;
 		this.waves = new TPlottedWaveList();
 		this.axisLabel = "";
 		this.units = "";
@@ -310,7 +310,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		{
 			return TViewablePrimitiveId.eY_AXIS_TIME;
 		}
-		return TViewablePrimitiveId.eY_AXIS;
+		return TViewablePrimitiveId.eViewablePrimitive_StandardYAxis;
 	}
 
 	/// <summary>

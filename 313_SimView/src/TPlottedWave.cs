@@ -446,7 +446,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     {
         switch (varType)
         {
-            case BasicTypes.TVariableType.NA_Type:
+            case BasicTypes.TVariableType.eVariableType_General:
             {
                 var match = System.Text.RegularExpressions.Regex.Match(waveName, @"^i\((.*):[0-9]*\)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (match.Success)
@@ -456,8 +456,8 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
                     return match.Groups[1].Value + "#branch";
                 return waveName;
             }
-            case BasicTypes.TVariableType.V_Type:
-            case BasicTypes.TVariableType.D_Type:
+            case BasicTypes.TVariableType.eVariableType_NodeVoltage:
+            case BasicTypes.TVariableType.eVariableType_Digital:
             {
                 var match = System.Text.RegularExpressions.Regex.Match(waveName, @"^[v|d]\((.*)\)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (match.Success)

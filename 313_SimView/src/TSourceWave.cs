@@ -23,7 +23,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
     independent = false;
 
     // To ensure proper operation of Automation.
-    variableType = TVariableType.dtvNone;
+    variableType = TVariableType.eVariableType_General;
   }
 
   // Overridden :
@@ -124,7 +124,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
     Result.YUnits = yUnits;
 
     // Hack to make copies of Digital inputs retain that property.
-    Result.SetIsDigital((variableType == TVariableType.dtvDigital));
+    Result.SetIsDigital((variableType == TVariableType.eVariableType_Digital));
 
     return Result;
   }

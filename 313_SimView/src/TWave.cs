@@ -56,7 +56,7 @@ namespace SimView
         public TWave(SDFInterfaces.IChart argChart, string argName, bool argXComplexFlag, bool argYComplexFlag)
             : base()
         {
-            this.primitiveId = BasicTypes.TPrimitiveId.WAVEFORM;
+            this.primitiveId = BasicTypes.TPrimitiveId.ePrimitive_Wave;
             this.name = argName;
             this.suffix = "";
             this.data = new TDataValueList();

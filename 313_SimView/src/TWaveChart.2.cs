@@ -1055,7 +1055,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             TSimViewChartType.eSimViewChartType_MeasTable => TViewablePrimitiveId.eViewablePrimitive_MeasTableChart, 
             TSimViewChartType.eSimViewChartType_Sensitivity => TViewablePrimitiveId.eSensitivity_Chart, 
             TSimViewChartType.eChartType_Stress => TViewablePrimitiveId.eStress_Chart, 
-            _ => (View == TChartView.ePlot) ? TViewablePrimitiveId.eMultiPlot_Chart : TViewablePrimitiveId.eOnePlot_Chart, 
+            _ => (View == TChartView.ePlot) ? TViewablePrimitiveId.eViewablePrimitive_CellularChart : TViewablePrimitiveId.eViewablePrimitive_StandardChart, 
         };
     }
 
@@ -1521,12 +1521,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         // The placement flags depend on the chart kind. A one-plot chart needs the cursor's wave
         // on the given plot, and a multi-plot chart only needs the cursor to be attached to some
         // wave.
-        if (ViewablePrimitiveId == TViewablePrimitiveId.eOnePlot_Chart)
+        if (ViewablePrimitiveId == TViewablePrimitiveId.eViewablePrimitive_StandardChart)
         {
             flag = CursorDisplay_CursorAWaveOnPlot(plot);
             flag2 = CursorDisplay_CursorBWaveOnPlot(plot);
         }
-        else if (ViewablePrimitiveId == TViewablePrimitiveId.eMultiPlot_Chart)
+        else if (ViewablePrimitiveId == TViewablePrimitiveId.eViewablePrimitive_CellularChart)
         {
             flag = measurementCursor.GetProperty_WaveInterface() != null;
             flag2 = measurementCursor2.GetProperty_WaveInterface() != null;
@@ -1578,7 +1578,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 if (CursorDisplay_BminusA)
                 {
                     arg = "(" + MiscUtils.ValToEngPrec(num, 4) + text2 + ", " + MiscUtils.ValToEngPrec(num2, 4) + text3 + ")";
-                    cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + arg);
+                    cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + arg);
                 }
                 // Minimum, maximum and average between the cursors are computed only when both
                 // cursors sit on the same wave.
@@ -1587,17 +1587,17 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     if (CursorDisplay_Minimum)
                     {
                         double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMinBtoA);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eMinBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMinBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     if (CursorDisplay_Maximum)
                     {
                         double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMaxBtoA);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eMaxBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMaxBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     if (CursorDisplay_Average)
                     {
                         double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAverageBtoA);
-                        cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eAverageBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAverageBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                     }
                     // Only a time axis in seconds gets AC RMS, RMS and frequency readouts.
                     if (StringUtils.StringsEqual(iXAxis.GetUnitsString(), "s"))
@@ -1605,12 +1605,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                         if (CursorDisplay_AcRms)
                         {
                             double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAcRmsBtoA);
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eAcRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAcRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                         }
                         if (CursorDisplay_RMS)
                         {
                             double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eRmsBtoA);
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
                         }
                         if (CursorDisplay_Frequency)
                         {
@@ -1625,7 +1625,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                             {
                                 num3 = 1.5E-45;
                             }
-                            cursorData.Add(Consts.cDeltaTypeStrings[TDeltaType.eFrequency] + " = " + MiscUtils.ValToEngPrec(num3, 4) + "Hz");
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eFrequency] + " = " + MiscUtils.ValToEngPrec(num3, 4) + "Hz");
                         }
                     }
                 }
@@ -4017,7 +4017,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         if (argToPlot == null)
         {
-            if (iChart.GetProperty_ViewablePrimitiveId() == TViewablePrimitiveId.eMultiPlot_Chart)
+            if (iChart.GetProperty_ViewablePrimitiveId() == TViewablePrimitiveId.eViewablePrimitive_CellularChart)
             {
                 argToPlot = new TPlot(iChart, argCreateInitialAxisFlag: true);
                 iChart.AddPlot(argToPlot);
@@ -5288,13 +5288,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         XAxisLabel = argXLabel;
         if (!KeepXYScale)
         {
-            InitializeXAxis(argMinX, argMaxX, argGridType != TSimViewGridType.eLinearX);
+            InitializeXAxis(argMinX, argMaxX, argGridType != TSimViewGridType.eSimViewGridType_Linear);
             switch (argGridType)
             {
-                case TSimViewGridType.eLinearX:
+                case TSimViewGridType.eSimViewGridType_Linear:
                     XScaleMode = TScaleMode.eLinear;
                     break;
-                case TSimViewGridType.eDecadesX:
+                case TSimViewGridType.eSimViewGridType_Logarithmic:
                     XScaleMode = TScaleMode.eLog;
                     SetLogScale(10);
                     break;

@@ -23,7 +23,7 @@ namespace SimView
         public TWaveLabel(TPlottedWave argWave)
         {
             parentWave          =   argWave;
-            primitiveId         =   BasicTypes.TPrimitiveId.ePrimitiveId_WaveLabel;
+            primitiveId         =   BasicTypes.TPrimitiveId.ePrimitive_WaveLabel;
             visible             =   false;
             waveIndex           =   0;
         }
@@ -88,7 +88,7 @@ namespace SimView
         /// </summary>
         public TChartTitle(TWaveChart argChart)
         {
-            primitiveId = BasicTypes.TPrimitiveId.ePrimitiveId_ChartTitle;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_ChartTitle;
             parentChart = argChart;
             visible = false;
         }
@@ -155,7 +155,7 @@ namespace SimView
                 // parent chart, falls back to the ordinary measurement cursor.
                 return BasicTypes.TViewablePrimitiveId.eViewablePrimitiveId_SecondaryMeasurementCursor;
             }
-            return BasicTypes.TViewablePrimitiveId.eViewablePrimitiveId_MeasurementCursor;
+            return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor;
         }
 
         public Int32 GetProperty_XPos()
@@ -244,7 +244,7 @@ namespace SimView
         /// </summary>
         public TMeasurementCursor()
         {
-            primitiveId = BasicTypes.TPrimitiveId.ePrimitiveId_MeasurementCursor;
+            primitiveId = BasicTypes.TPrimitiveId.ePrimitive_MeasurementCursor;
 
             xPos = 0;
             yPos = 0;

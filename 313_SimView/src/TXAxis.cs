@@ -471,7 +471,7 @@ public class TXAxis : TAxis, IXAxis, IAxis, IPrimitive, IObjectInterface
 		{
 			return TViewablePrimitiveId.eX_AXIS_TIME;
 		}
-		return TViewablePrimitiveId.eX_AXIS;
+		return TViewablePrimitiveId.eViewablePrimitive_StandardXAxis;
 	}
 
 	/// <summary>
