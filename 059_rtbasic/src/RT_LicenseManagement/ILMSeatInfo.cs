@@ -10,5 +10,14 @@ namespace RT_LicenseManagement
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ILMSeatInfo
     {
+        // What the licence frame's repository reads of a seat (part 106).
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetGUID();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUserName();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetUsage();
+        [return: MarshalAs(UnmanagedType.BStr)]
+        string GetExpiration();
     }
 }

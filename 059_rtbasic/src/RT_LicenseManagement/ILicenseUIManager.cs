@@ -27,6 +27,9 @@ namespace RT_LicenseManagement
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetViewerLicense();
 
+        [return: MarshalAs(UnmanagedType.I1)]
+        bool RequestTrialLicense();
+
         void AddStandaloneLicense();
         void ReactivateStandalone([MarshalAs(UnmanagedType.BStr)] string argUniqueId);
 

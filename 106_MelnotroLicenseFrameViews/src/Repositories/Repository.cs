@@ -120,6 +120,7 @@ namespace Melnotro.License.FrameViews.Repositories
                 SubscriptionRenew = renew > 0 ? DateTime.FromOADate(renew).ToShortDateString() : null,
                 SeatsCount = l.GetMaxSeats(),
                 GeoScope = l.GetGeoScope(),
+                // The host's in-use state, read in the model's order (its members are named nowhere).
                 Usage = (LicenseUsage)(int)l.GetInUse(),
                 State = l.GetState(),
                 ExpireState = expireState,
@@ -130,6 +131,11 @@ namespace Melnotro.License.FrameViews.Repositories
                 LicenseSource = l.GetSource(),
                 UniqueId = l.GetUniqueId(),
             };
+            for (int i = 0; i < l.GetSeatCount(); i++)
+            {
+                var seat = l.GetSeatInfo(i);
+                model.AddSeat(new Seat { GUID = seat.GetGUID(), UserName = seat.GetUserName(), Usage = seat.GetUsage(), Expiration = seat.GetExpiration() });
+            }
             return model;
         }
 
@@ -183,7 +189,7 @@ namespace Melnotro.License.FrameViews.Repositories
         }
 
         public Task<bool> RequestAccessForLicenses() => this.storeService.RequestLicenseAccess();
-        public Task<bool> RequestTrialLicense() => this.storeService.RequestLicenseAccess();
+        public Task<bool> RequestTrialLicense() => Task.FromResult(this.manager?.RequestTrialLicense() ?? false);
         public Task<bool> RequestAdditionalSeats(License license) => this.storeService.RequestLicenseAddSeat(license.GUID);
         public Task<bool> RequestLicRenew(License license) => this.storeService.RequestLicenseRenew(license.GUID);
         public Task<bool> RequestSubRenew(License license) => this.storeService.RequestSubscriptionRenew(license.GUID);
@@ -194,7 +200,6 @@ namespace Melnotro.License.FrameViews.Repositories
             if (server == null) return null;
             return new PrivateServer
             {
-                Name = server.GetUserName(),
                 UserProfile = server.GetUserName(),
                 Company = server.GetCompanyName(),
                 IsConnected = server.GetIsConnected(),

@@ -76,6 +76,8 @@ namespace Host
 
         public Boolean GetViewerLicense() => Refuse("viewer licence");
 
+        public Boolean RequestTrialLicense() => Refuse("trial licence");
+
         public void AddStandaloneLicense() => Refuse("standalone licence file");
 
         public void ReactivateStandalone(String argUniqueId) => Refuse($"reactivation of {argUniqueId}");

@@ -32,11 +32,11 @@ namespace Melnotro.Tests.LicenseFrameViews
         /// <summary>
         /// What the frame's entry does before it builds its view (Entry.GetFrameView): the container
         /// its bootstrap fills, the repository over the host's licence manager; the licences come
-        /// back none, the sign-in is refused, and the content view models (WPF collection views)
+        /// back none, the sign-in and the trial are refused, and the content view models (WPF collection views)
         /// stop under Mono.
         /// </summary>
         [Fact]
-        public async Task The_frame_loads_no_licence_from_the_host_and_sign_in_is_refused()
+        public async Task The_frame_loads_no_licence_from_the_host_and_sign_in_and_trial_are_refused()
         {
             var output = new StringWriter();
             DXP.GlobalVars.Client = new Host.HostClient(output, null, new Dictionary<string, string>());
@@ -55,6 +55,7 @@ namespace Melnotro.Tests.LicenseFrameViews
                     Assert.False(repository.SignInToMelnotroAccount());
                     Assert.False(repository.ConnectToPrivateServer());
                     Assert.False(repository.GetViewerLicense());
+                    Assert.False(await repository.RequestTrialLicense());
 
                     var mainViewModel = container.Resolve<IMainViewModel>();
                     var stop = Record.Exception(() => mainViewModel.Initialize(container.Resolve<IEnumerable<IContentViewModel>>()));
@@ -68,6 +69,7 @@ namespace Melnotro.Tests.LicenseFrameViews
                     "Host: licence manager: account sign-in refused",
                     "Host: licence manager: private server connection refused",
                     "Host: licence manager: viewer licence refused",
+                    "Host: licence manager: trial licence refused",
                 }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
             }
             finally
