@@ -119,5 +119,8 @@ namespace Rt_SystemDesign
         Unspecified,
         UnspecifiedTerminated,
         Terminal,
+        // The system designer's (044) termination of a harness definition's entry that is a harness, not a component,
+        // after the last.
+        Harness,
     }
 }
