@@ -28,7 +28,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Entri
         {
             // Resolved once at construction so every call to GetDesignator reuses the same linked
             // property.
-            designatorProperty = GetLinkedProperty(nameof(FixedDesignatorDocumentItem.Designator));
+            designatorProperty = GetLinkedProperty(nameof(ConnectionEntry.Designator));
         }
 
         /// <summary>
