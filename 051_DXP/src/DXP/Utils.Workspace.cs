@@ -45,5 +45,17 @@ namespace DXP
             int imageIndex = GetImageIndexByErrorLevel(TErrorLevel.eErrorLevelWarning);
             messagesManager.AddMessage(messageClass, message, GlobalVars.Client.GetProductName(), string.Empty, string.Empty, string.Empty, imageIndex, false, string.Empty, string.Empty);
         }
+
+        /// <summary>
+        /// Adds a message of the error level given to the workspace's messages panel, with its
+        /// document and call-back processes; nothing happens without a workspace.
+        /// </summary>
+        public static void AddWorkspaceMessage(string message, string messageClass, string document, TErrorLevel errorLevel,
+            bool replaceLastMessageIfSameClass, string callBackProcess, string callBackParameters, string callBackProcess2, string callBackParameters2)
+        {
+            GlobalVars.DXPWorkSpace?.DM_MessagesManager()?.AddMessage(messageClass, message, GlobalVars.Client.GetProductName(), document ?? string.Empty,
+                callBackProcess ?? string.Empty, callBackParameters ?? string.Empty, GetImageIndexByErrorLevel(errorLevel), replaceLastMessageIfSameClass,
+                callBackProcess2, callBackParameters2);
+        }
     }
 }

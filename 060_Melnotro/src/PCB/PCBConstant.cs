@@ -19,6 +19,11 @@ namespace PCB
         /// The signal layers of the older numbering: top, the thirty mid layers and bottom.
         /// </summary>
         public static readonly TV6_LayerSet V6SignalLayersSet = new TV6_LayerSet(Enumerable.Range((int)TV6_Layer.eV6_TopLayer, TV6_Layer.eV6_BottomLayer - TV6_Layer.eV6_TopLayer + 1).Select(l => (TV6_Layer)l).ToArray());
+
+        /// <summary>
+        /// The internal planes of the older numbering: the sixteen planes.
+        /// </summary>
+        public static readonly TV6_LayerSet V6InternalPlanes = new TV6_LayerSet(Enumerable.Range((int)TV6_Layer.eV6_InternalPlane1, TV6_Layer.eV6_InternalPlane16 - TV6_Layer.eV6_InternalPlane1 + 1).Select(l => (TV6_Layer)l).ToArray());
     
 
         /// <summary>

@@ -13,6 +13,12 @@ namespace ClipperLib
             offset = new Clipper2Lib.ClipperOffset(miterLimit, arcTolerance);
         }
 
+        public double ArcTolerance
+        {
+            get => offset.ArcTolerance;
+            set => offset.ArcTolerance = value;
+        }
+
         public void AddPath(List<IntPoint> path, JoinType joinType, EndType endType)
         {
             offset.AddPath(Clipper.ToPath(path), joinType switch
