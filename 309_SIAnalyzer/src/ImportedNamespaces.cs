@@ -18,7 +18,6 @@ namespace SIAnalyzer.Contracts.Mediator.Messages.PeakCapacityPlotWindow { }
 namespace SIAnalyzer.Contracts.Mediator.Messages.SignalAnalysisWindow { }
 namespace SIAnalyzer.Contracts.Mediator.Messages.SimulatedNetProbing { }
 namespace SIAnalyzer.Contracts.Mediator.Messages.SimulationResultsProcessing.Settings { }
-namespace SIAnalyzer.Contracts.PcbAdapter { }
 namespace SIAnalyzer.Contracts.Providers { }
 namespace SIAnalyzer.Contracts.Repositories.Enums { }
 namespace SIAnalyzer.Contracts.Utils { }
@@ -28,11 +27,8 @@ namespace SIAnalyzer.DataModel.Interop { }
 namespace SIAnalyzer.Engine.Keysight.DataModel.PreProcessedItems { }
 namespace SIAnalyzer.Engine.ResultImport { }
 namespace SIAnalyzer.Keysight.POC { }
-namespace SIAnalyzer.Serialization { }
-namespace SIAnalyzer.Serialization.Specifications { }
 namespace SIAnalyzer.UI.Keysight.Infrastructure { }
 namespace SIAnalyzer.UI.PcbPlacement { }
-namespace SIAnalyzer.UI.Services { }
 namespace SIAnalyzer.WpfUi { }
 namespace SIAnalyzer.WpfUi.Dialogs.WaitingPublisher { }
 namespace CircuitStudio.Contracts.API { }

@@ -47,7 +47,7 @@ namespace SIAnalyzer.DxpIntegration
 
         private void EditorForm_HandleCreated(object sender, EventArgs e)
         {
-            var container = ((SIAServerDocument)GetOwnerDocumentImpl()).Container;
+            var container = ((SIAServerDocument)GetOwnerDocument()).Container;
             Repository = container.Resolve<ISIARepository>();
         }
 

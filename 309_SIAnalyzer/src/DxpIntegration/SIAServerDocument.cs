@@ -336,7 +336,7 @@ public class SIAServerDocument : ServerDocument, IDisposable, IUndoRedoSupport
         }
         try
         {
-            PcbBoard.SetState_Navigate_HighlightObjectList(new THighlightMethodSet(), true);
+            PcbBoard.SetState_Navigate_HighlightObjectList(new RT_Workspace.THighlightMethodSet(), true);
             PcbBoard.ViewManager_GraphicallyInvalidatePrimitive(PcbBoard);
             PcbBoard.ClearMeshes();
             PcbBoard.Update_PCBGraphicalView(false, true);

@@ -80,7 +80,7 @@ public class SiaServerDocumentPanelView : ServerDocumentPanelView
 
   protected override void SetParentWindowImpl(IExternalFormHolder? argParentWindow)
   {
-    var getViewParentWindowResult = argParentWindow?.GetParentWindow();
+    var getViewParentWindowResult = (argParentWindow == null ? (uint?)null : VaultExplorer.Common.Wpf.Utils.IExternalFormHolderHelper.GetParentWindow(argParentWindow));
     // A missing result and a zero handle are treated alike, as no usable parent.
     var parentWindow = getViewParentWindowResult.HasValue ? IntPtrConversion.ToIntPtr(getViewParentWindowResult.Value) : IntPtr.Zero;
 
@@ -92,7 +92,7 @@ public class SiaServerDocumentPanelView : ServerDocumentPanelView
     }
 
     // only set parent window if the current one is missing or has no window handle
-    if ((base.ParentWindow == null || IntPtrConversion.ToIntPtr(base.ParentWindow.GetParentWindow()) == IntPtr.Zero))
+    if ((base.ParentWindow == null || IntPtrConversion.ToIntPtr(VaultExplorer.Common.Wpf.Utils.IExternalFormHolderHelper.GetParentWindow(base.ParentWindow)) == IntPtr.Zero))
     {
       base.SetParentWindowImpl(argParentWindow);
     }

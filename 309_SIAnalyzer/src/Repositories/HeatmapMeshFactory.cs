@@ -190,12 +190,12 @@ namespace SIAnalyzer.Repositories
         private RT_PCB.IPCB_MeshObject CreateMeshObject(string name, string layerName, Func<Vec3, uint> getColorForVertex, List<IList<Vec3>> polygons)
         {
             // Создаем меш-объект
-            RT_PCB.IPCB_MeshObject meshObject = new SIAnalyzer.DataModel.HeatMap.MeshObject();
+            RT_PCB.IPCB_MeshObject meshObject = new PDNAnalyzer.DataModel.MeshObject();
 
             var meshItemList = meshObject.GetMeshItems();
 
             // Создаем объект для хранения всех вершин
-            RT_PCB.IPCB_MeshItem meshItem = new SIAnalyzer.DataModel.HeatMap.MeshItem();
+            RT_PCB.IPCB_MeshItem meshItem = new PDNAnalyzer.DataModel.MeshItem();
             meshItem.SetName(name);
             meshItem.SetLayerName(layerName);
 

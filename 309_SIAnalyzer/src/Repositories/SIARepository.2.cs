@@ -114,7 +114,7 @@ namespace SIAnalyzer.Repositories
                             // Nets that belong to a differential pair are left to the diff-pair
                             // pass below, so each such net is represented once, through its
                             // positive net model.
-                            if (classObject.IsMember_1(net) && !net.GetState_InDifferentialPair())
+                            if (classObject.IsMember_IPCB_ObjectClass2(net) && !net.GetState_InDifferentialPair())
                             {
                                 // A net in several classes gets one model shared by all its class
                                 // wrappers, created on first match, so netModels holds each id
@@ -159,7 +159,7 @@ namespace SIAnalyzer.Repositories
                                 {
                                     // A pair counts as a member if the class holds the pair itself
                                     // or its positive net; the negative net is not checked.
-                                    if (classObject.IsMember_1(diffPair) || classObject.IsMember_1(net1))
+                                    if (classObject.IsMember_IPCB_ObjectClass2(diffPair) || classObject.IsMember_IPCB_ObjectClass2(net1))
                                     {
                                         if (netModel == null)
                                         {
@@ -168,7 +168,7 @@ namespace SIAnalyzer.Repositories
                                             // the pin-pair pass can resolve a signal on either net
                                             // of the pair.
                                             netModels.Add(netModel.Id, netModel);
-                                            netModels.Add(netModel.DiffPairNet.Id, netModel.DiffPairNet);
+                                            netModels.Add(netModel.DiffPairNet.Id, (NetDataModel)netModel.DiffPairNet);
                                         }
                                         CreateNetConstraintsWrapperDataModel(netModel, (classObject, classModel));
                                     }
@@ -206,7 +206,7 @@ namespace SIAnalyzer.Repositories
                         // Super classes are skipped for pin pairs, so "All Nets", the only super
                         // class kept, never receives signal wrappers.
                         if (classObject.GetState_SuperClass()) continue;
-                        if (classObject.IsMember_1(pinPairObj))
+                        if (classObject.IsMember(pinPairObj.GetState_Name()))
                         {
                             if (xSignal == null)
                             {
@@ -398,10 +398,10 @@ namespace SIAnalyzer.Repositories
                 board.AddObjectToHighlightObjectList(item);
                 EDP.THighlightMethodSet highlightMethods = new EDP.THighlightMethodSet
                 {
-                    EDP.THighlightMethod.eHighlight_Zoomed,
-                    EDP.THighlightMethod.eHighlight_Selected
+                    RT_Workspace.THighlightMethod.eHighlight_Zoom,
+                    RT_Workspace.THighlightMethod.eHighlight_Select
                 };
-                board.SetState_Navigate_HighlightObjectList(highlightMethods, true);
+                PCB.IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, highlightMethods, true);
                 // force the Melnotro to navigate without displaying a zoom/pan prompt above the PCB, where it can be confused
                 board.Update_PCBGraphicalView(false, true);
             }
@@ -421,15 +421,15 @@ namespace SIAnalyzer.Repositories
         {
             EDP.THighlightMethodSet highlightMethods = new EDP.THighlightMethodSet
             {
-                EDP.THighlightMethod.eHighlight_Selected
+                RT_Workspace.THighlightMethod.eHighlight_Select
             };
 
             if (zoom)
             {
-                highlightMethods.Add(EDP.THighlightMethod.eHighlight_Zoomed);
+                highlightMethods.Add(RT_Workspace.THighlightMethod.eHighlight_Zoom);
             }
 
-            board.SetState_Navigate_HighlightObjectList(highlightMethods, true);
+            PCB.IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, highlightMethods, true);
         }
 
         private void AddNetItemsToHighlightObjectList(INetConstraintsWrapperDataModel[] netConstraintsWrappers)
@@ -480,7 +480,7 @@ namespace SIAnalyzer.Repositories
         public void ResetHighlight()
         {
             EDP.THighlightMethodSet highlightMethods = new EDP.THighlightMethodSet();
-            board.SetState_Navigate_HighlightObjectList(highlightMethods, true);
+            PCB.IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, highlightMethods, true);
         }
 
         /// <summary>

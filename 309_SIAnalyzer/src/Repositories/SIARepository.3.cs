@@ -246,7 +246,7 @@ public partial class SIARepository : ISIARepository, IDisposable
 
         // Each starting pad contributes one list; the stack yields them in reverse order of
         // pushing, so the last starting pad's list comes first.
-        netInternal.LoadItemsTransmissionLine(nonSerializable.transmissionLineElementsStack.ToList());
+        netInternal.LoadItemsTransmissionLine(nonSerializable.transmissionLineElementsStack.SelectMany(l => l));
         if (netInternal.IsDifferentialPair)
         {
             // The partner net of a differential pair gets its own transmission line; it returns

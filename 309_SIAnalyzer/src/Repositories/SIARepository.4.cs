@@ -187,7 +187,7 @@ namespace SIAnalyzer.Repositories
         private BitmapImage GetPcbScreenshot()
         {
             var fileName = board.GetState_FileName();
-            var serverView = DXP.GlobalVars.Client.GetDocumentByPath(fileName).GetSnippetView();
+            var serverView = DXP.IServerDocumentHelper.GetSnippetView(DXP.GlobalVars.Client.GetDocumentByPath(fileName));
             BitmapImage bitmapSource = null;
 
             if (serverView.GetOwnerDocument() != null && serverView.GetOwnerDocument().GetKind() == "PCB")
@@ -196,14 +196,14 @@ namespace SIAnalyzer.Repositories
                 var left = 0;
                 var right = 0;
                 var bottom = 0;
-                serverView.GetBounds(ref left, ref top, ref right, ref bottom);
+                DXP.ServerFileExtensions.GetBounds(serverView, ref left, ref top, ref right, ref bottom);
 
                 // Width and height are taken from right and bottom with left and top ignored, so
                 // the capture assumes the view bounds start at zero; a zero width or height makes
                 // the Bitmap constructor throw.
                 using (var bitmap = new Bitmap(right, bottom))
                 {
-                    var rect = new DXP.Rect
+                    var rect = new rt_basic.TRect
                     {
                         Bottom = bottom,
                         Right = right
@@ -222,7 +222,7 @@ namespace SIAnalyzer.Repositories
                     // board.
                     board = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(
                         serverView.GetOwnerDocument().GetFileName());
-                    board.GetState_MainGraphicalView().RenderToDC(uIntPtr.ToObject(), right, bottom, rect, rect);
+                    board.GetState_MainGraphicalView().RenderToDC(PDNAnalyzer.Helpers.UIntPtrHelper.ToObject(uIntPtr), right, bottom, rect, rect);
 
                     // The HDC must be released before the bitmap is read; GDI+ does not allow the
                     // Graphics or bitmap to be used while the handle is held.
@@ -562,12 +562,12 @@ namespace SIAnalyzer.Repositories
             RT_PCB.IPCB_ExpressionManager pcbExpressionManager = PcbHelper.AsBoardEx(board).GetExpressionManager();
             if (pcbExpressionManager != null)
             {
-                pcbExpressionManager.HighlightByExpression(DimmAllExpression, board, new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }));
+                pcbExpressionManager.HighlightByExpression(DimmAllExpression, board, new RT_Workspace.THighlightMethodSet(new[] { default(RT_Workspace.THighlightMethod) }));
             }
 
             board.AddObjectToHighlightObjectList(board);
 
-            PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(EDP.THighlightMethod) }), clearingExistingHighlight, true, false, true);
+            PCB.IPCB_BoardExHelper.SetState_Navigate_HighlightObjectListEx(PcbHelper.AsBoardEx(board), new EDP.THighlightMethodSet(new[] { default(RT_Workspace.THighlightMethod) }), clearingExistingHighlight, true, false, true);
         }
 
         private void ShowHeatMapForClassItem(INetConstraintsWrapperDataModel wrapper, HeatMapType heatMapType, double min, double max, IDictionary<string, PCB.V7_Layer> layerMap)
@@ -625,7 +625,7 @@ namespace SIAnalyzer.Repositories
 
             var impedance = impedanceResult.Impedance;
             var simValues = new SimulationValues(impedance, min, max);
-            var color = simValues.GenerateColor(greenCenter: true);
+            var color = simValues.GenerateColor(isTwoSidedGradient: true);
 
             // Half the section width, rounded to the nearest integer, is the offset on each side
             // of the path; for a width of 9 it gives 4 (banker's rounding of 4.5).

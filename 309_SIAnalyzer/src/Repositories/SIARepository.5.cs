@@ -106,7 +106,7 @@ public partial class SIARepository : ISIARepository, IDisposable
             var nameValue1 = processedResultSectionVia.LayerNameBottom;
             var signalMeshValue1 = heatmapMeshFactory.CreateOneColorMeshObject(meshName, processedResultSection.PointsInt.ToList(), offsetFactor,
                                                                          nameValue1, 
-                                                                         simulationValues.GenerateColor());
+                                                                         simulationValues.GenerateColor(false));
             yield return PutMeshOnLayer(signalMeshValue1, nameValue1, layerMap);
 
             var newSimulationValues = new SimulationValues((delayResult.SignalDirectionIsReversed ? delayResult.StartDelaySec 
@@ -114,7 +114,7 @@ public partial class SIARepository : ISIARepository, IDisposable
             var nameValue2 = processedResultSectionVia.LayerNameTop;
             var signalMeshValue2 = heatmapMeshFactory.CreateOneColorMeshObject(meshName, processedResultSection.PointsInt.ToList(), offsetFactor,
                                                                          nameValue2, 
-                                                                         newSimulationValues.GenerateColor());
+                                                                         newSimulationValues.GenerateColor(false));
             yield return PutMeshOnLayer(signalMeshValue2, nameValue2, layerMap);
         }
     }
@@ -240,7 +240,7 @@ public partial class SIARepository : ISIARepository, IDisposable
 
         // The eHighlight_Zoom method makes the board navigate to the highlighted nets, so the net
         // items must be added before this call.
-        IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, new THighlightMethodSet(new[] { THighlightMethod.eHighlight_Zoom }), true);
+        IPCB_BoardHelper.SetState_Navigate_HighlightObjectList(board, new EDP.THighlightMethodSet(new[] { THighlightMethod.eHighlight_Zoom }), true);
     }
 
     private void ZoomRectangleWithOffset(int minX, int maxX, int minY, int maxY, double bordersOffset, int minWidth, int minHeight)
@@ -295,7 +295,7 @@ public partial class SIARepository : ISIARepository, IDisposable
                 foreach (UnitSystem units in Enum.GetValues(typeof(UnitSystem)))
                 {
                     // Every unit system other than Metric uses the imperial digit count.
-                    var pres = units == UnitSystem.Metric ? PcbPrecisionProvider.MetricDigits : PcbPrecisionProvider.ImperialDigits;
+                    var pres = units == UnitSystem.Metric ? Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.MetricDigits : Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.ImperialDigits;
                     unitPreferences.AutoPrecisions[units] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.Places, pres);
                 }
             }
@@ -698,7 +698,7 @@ public partial class SIARepository : ISIARepository, IDisposable
             {
                 return "Core";
             }
-            case TDielectricType.ePrepreg:
+            case TDielectricType.ePrePreg:
             {
                 return "Prepreg";
             }

@@ -78,10 +78,10 @@ namespace SIAnalyzer.Repositories
                         switch (dimensionPreferences.System)
                         {
                             case UnitSystem.Metric:
-                                thick = layer.ThicknessInternal.CoordToMMs().ToString(CultureInfo.InvariantCulture) + thickSuffix;
+                                thick = MathHelper.CoordToMMs(layer.ThicknessInternal).ToString(CultureInfo.InvariantCulture) + thickSuffix;
                                 break;
                             case UnitSystem.Imperial:
-                                thick = layer.ThicknessInternal.CoordToMils().ToString(CultureInfo.InvariantCulture) + thickSuffix;
+                                thick = MathHelper.CoordToMils(layer.ThicknessInternal).ToString(CultureInfo.InvariantCulture) + thickSuffix;
                                 break;
                         }
                     }
@@ -169,8 +169,8 @@ namespace SIAnalyzer.Repositories
             // Only wrappers that own at least one simulated net are rechecked. ToList takes a
             // snapshot before the updates run.
             foreach (var ncw in DocumentInternal.NetworkClasses
-                .SelectMany(nc => nc.MembersAndMatches)
-                .Where(ncw => ncw.NetDataModel.Owners.Intersect(calculatedNets).Any()).Cast<NetConstraintsWrapperDataModel>().ToList())
+                .SelectMany(nc => nc.NetConstraintsWrappers)
+                .Where(ncw => (ncw.WrappedObject is IXSignalDataModel s ? s.Owners.Select(o => o.Id) : new[] { ncw.Id }).Intersect(calculatedNets).Any()).Cast<NetConstraintsWrapperDataModel>().ToList())
             {
                 ncw.CheckViolations();
                 ncw.UpdateProbes(odbLayerNameMap);
@@ -446,8 +446,8 @@ namespace SIAnalyzer.Repositories
             outputer.DM_ClearParameters();
             // Parameters are cleared on the outputer, and the global parameter list is rebuilt
             // inside ConstructOdbExportParametersString, before generation.
-            if (!outputer.DM_Generate_OutputFilesTo(outputDirectoryTemporaryPath,
-                    ConstructOdbExportParametersString()))
+            if (!outputer.DM_Generate_OutputFilesTo(outputDirectoryTemporaryPath, new System.Text.StringBuilder(
+                    ConstructOdbExportParametersString())))
             {
                 throw new Exception(Properties.Resources.FailedToGenerateOdbException);
             }

@@ -295,7 +295,7 @@ namespace SIAnalyzer.Repositories
         public string GetBoardUnitSystemDesignator()
         {
             // Any unit other than metric, including a missing board, is shown as "mil".
-            return board?.GetState_DisplayUnit() == IPCB_BoardDisplayUnit.eMetric ? "mm" : "mil";
+            return board?.GetState_DisplayUnit() == RT_PCB.TUnit.eMetric ? "mm" : "mil";
         }
 
         public void NavigateToPcb()
@@ -609,7 +609,7 @@ namespace SIAnalyzer.Repositories
                 for (int i = 0; i < stackInfo.GetLayersCount(); i++)
                 {
                     ILayerInfo layerInfo = stackInfo.GetLayerInfo(i);
-                    uint layerIndex = layerInfo.GetState_ID().ID;
+                    uint layerIndex = layerInfo.GetState_Id().ID;
                     string layerName = layerInfo.GetState_Name();
                     string material = layerInfo.GetState_Material();
                     string layerType = layerInfo.GetState_TypeId();
@@ -618,7 +618,7 @@ namespace SIAnalyzer.Repositories
                     // Signal layers and internal planes get a running 1-based signal index in
                     // stack order. For example, stack Top, Dielectric, Plane1, Bottom gives signal
                     // indexes 1, 2, 3 at positions 1, 3, 4.
-                    if (PCBConstant.V6SignalLayers.Contains((TV6_Layer)layerIndex) ||
+                    if (PCBConstant.V6SignalLayersSet.Contains((TV6_Layer)layerIndex) ||
                         PCBConstant.V6InternalPlanes.Contains((TV6_Layer)layerIndex))
                     {
                         signalLayerIndex++;

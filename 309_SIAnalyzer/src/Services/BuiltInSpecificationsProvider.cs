@@ -68,7 +68,7 @@ namespace SIAnalyzer.Services
                             var maxFrequency = spec.Goal.Max.Max(c => c.Range.Max.Data / 1_000_000_000d);
 
                             builder.SetReturnLossesSpecification(
-                                new LossesSpecificationDataModel(lossesBoundaries, maxFrequency, isApplicationRange: false));
+                                new LossesSpecificationDataModel(lossesBoundaries, maxFrequency, allowableLossByLowerBoundary: false));
                             break;
 
                         // Other categories still yield a model, with only the ID and name set.
@@ -80,7 +80,7 @@ namespace SIAnalyzer.Services
                     builder.SetId(specId);
                     builtInIndex++;
                     var model = builder.Build(spec.Name);
-                    model.IsHidden = hiddenIds.Any(h => h.Equals(specId));
+                    ((SimSpecificationDataModel)model).IsHidden = hiddenIds.Any(h => h.Equals(specId));
                     yield return model;
                 }
             }

@@ -146,10 +146,10 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
 
     private bool GetResultElementsValid(IEnumerable<IProcessedSimulationResultElement> resultElements)
     {
-        // A loaded result is rejected if a Common section lacks a coupled key, or if a Track or
-        // Pin section lacks a via-sub key.
-        if (resultElements.Any(r => r.ResultSectionKey.ElementType == ElementType.Common && r.ResultSectionKey is not ResultSectionKeyCoupled ||
-            (r.ResultSectionKey.ElementType == ElementType.Track || r.ResultSectionKey.ElementType == ElementType.Pin) && r.ResultSectionKey is not ResultSectionKeyViaSub))
+        // A loaded result is rejected if a coupled line section lacks a coupled key, or if a via
+        // section of either net lacks a via-sub key.
+        if (resultElements.Any(r => r.ResultSectionKey.ElementType == ElementType.CoupledLineSection && r.ResultSectionKey is not ResultSectionKeyCoupled ||
+            (r.ResultSectionKey.ElementType == ElementType.ViaSection || r.ResultSectionKey.ElementType == ElementType.ViaSection2) && r.ResultSectionKey is not ResultSectionKeyViaSub))
         {
             return false;
         }
@@ -583,24 +583,24 @@ internal class ProcessedResult : IDiffPairProcessedResult, IProcessedResultInter
     {
         foreach (var r in impedanceResults)
         {
-            // The overall longest section covers every element type. Track-like and Common
-            // sections also compete for the positive net, and NoConnect, Pin, Via and Common
-            // sections compete for the negative net. Common sections count for both nets. Other
-            // element types update only the overall result.
+            // The overall longest section covers every element type. The first net's line, pin and
+            // via sections also compete for the positive net, the second net's for the negative
+            // net, and coupled line sections count for both nets. Other element types update only
+            // the overall result.
             ImpedanceOfLongestSectionInternal = ImpedanceOfLongestSectionInternal == null || r.Length > ImpedanceOfLongestSectionInternal.Length ? r : ImpedanceOfLongestSectionInternal;
             switch (r.ResultSectionKey.ElementType)
             {
-                case ElementType.Track:
-                case ElementType.TrackStackedVia:
-                case ElementType.Composite:
+                case ElementType.ViaSection:
+                case ElementType.PinSection:
+                case ElementType.LineSection:
                     ImpedanceOfLongestSectionPositiveInternal = ImpedanceOfLongestSectionPositiveInternal == null || r.Length > ImpedanceOfLongestSectionPositiveInternal.Length ? r : ImpedanceOfLongestSectionPositiveInternal;
                     break;
-                case ElementType.NoConnect:
-                case ElementType.Pin:
-                case ElementType.Via:
+                case ElementType.LineSection2:
+                case ElementType.ViaSection2:
+                case ElementType.PinSection2:
                     ImpedanceOfLongestSectionNegativeInternal = ImpedanceOfLongestSectionNegativeInternal == null || r.Length > ImpedanceOfLongestSectionNegativeInternal.Length ? r : ImpedanceOfLongestSectionNegativeInternal;
                     break;
-                case ElementType.Common:
+                case ElementType.CoupledLineSection:
                     ImpedanceOfLongestSectionPositiveInternal = ImpedanceOfLongestSectionPositiveInternal == null || r.Length > ImpedanceOfLongestSectionPositiveInternal.Length ? r : ImpedanceOfLongestSectionPositiveInternal;
                     ImpedanceOfLongestSectionNegativeInternal = ImpedanceOfLongestSectionNegativeInternal == null || r.Length > ImpedanceOfLongestSectionNegativeInternal.Length ? r : ImpedanceOfLongestSectionNegativeInternal;
                     break;

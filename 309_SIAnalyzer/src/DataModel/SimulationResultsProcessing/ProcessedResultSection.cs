@@ -103,7 +103,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
             var copy = new ProcessedResultSection(
                 ResultSectionKey,
                 ImpedanceResult,
-                new DelayResult(DelayResult, additionalDelay),
+                new DelayResult((DelayResult)DelayResult, additionalDelay),
                 PointsInt,
                 PointsFloating,
                 AccumulatedLength,

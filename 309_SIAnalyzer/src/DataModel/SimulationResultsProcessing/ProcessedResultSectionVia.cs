@@ -55,7 +55,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
             var copy = new ProcessedResultSectionVia(
                 ResultSectionKey,
                 ImpedanceResult,
-                new DelayResult(DelayResult, additionalDelay),
+                new DelayResult((DelayResult)DelayResult, additionalDelay),
                 PointsInt,
                 PointsFloating,
                 AccumulatedLength,

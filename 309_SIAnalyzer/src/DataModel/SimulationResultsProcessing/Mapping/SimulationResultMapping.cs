@@ -59,7 +59,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 }
                 else
                 {
-                    _ = DXP.Utils.AddWorkspaceMessage("Pad \"" + pinSection.Name + "\" not found in simulation results", "SI Analyzer by Keysight");
+                    DXP.Utils.AddWorkspaceMessage("Pad \"" + pinSection.Name + "\" not found in simulation results", "SI Analyzer by Keysight");
                 }
             }
             #endregion
@@ -135,7 +135,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 var netPads = new Dictionary<Objects.NetItemIds.PadId, RT_PCB.IPCB_Pad>();
                 // Pads are keyed by PadId and the first one wins, so duplicate ids from the group
                 // never throw.
-                foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
+                foreach (var pad in PDNAnalyzer.Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
                 {
                     var key = new Objects.NetItemIds.PadId(pad);
                     if (!netPads.ContainsKey(key))
@@ -145,7 +145,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 }
 
                 var netVias = new Dictionary<Objects.NetItemIds.ViaId, RT_PCB.IPCB_Via>();
-                foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
+                foreach (var via in PDNAnalyzer.Contracts.Helpers.PcbHelper.GetGroupObjects(netPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
                 {
                     var key = new Objects.NetItemIds.ViaId(via);
                     if (!netVias.ContainsKey(key))
@@ -160,7 +160,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                 {
                     var diffPairNetPcbNet = repository.GetNet(net.DiffPairNet.Id);
 
-                    foreach (var pad in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
+                    foreach (var pad in PDNAnalyzer.Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>())
                     {
                         var key = new Objects.NetItemIds.PadId(pad);
                         if (!netPads.ContainsKey(key))
@@ -169,7 +169,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
                         }
                     }
 
-                    foreach (var via in Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
+                    foreach (var via in PDNAnalyzer.Contracts.Helpers.PcbHelper.GetGroupObjects(diffPairNetPcbNet, null, new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>())
                     {
                         var key = new Objects.NetItemIds.ViaId(via);
                         if (!netVias.ContainsKey(key))
@@ -284,7 +284,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             PCB.V7_Layer v7Layer,
             string pinName)
         {
-            var primitivesAtPoint = Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, null,
+            var primitivesAtPoint = PDNAnalyzer.Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, (PCB.V7_LayerBase)null,
                 new[] { RT_PCB.TObjectId.ePadObject }).Cast<RT_PCB.IPCB_Pad>().ToList();
 
             Contracts.DataModel.Interfaces.Objects.INetPadItemDataModel closestNetPadItemDataModel = null;
@@ -296,7 +296,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             bool multipleMarkers = primitivesAtPoint.Count > 1 && !string.IsNullOrEmpty(pinName);
             foreach (var primitiveAtPoint in primitivesAtPoint)
             {
-                if (v7Layer == null || Contracts.Helpers.PcbHelper.DefinedOnLayer(primitiveAtPoint, v7Layer))
+                if (v7Layer == null || PDNAnalyzer.Contracts.Helpers.PcbHelper.DefinedOnLayer(primitiveAtPoint, v7Layer))
                 {
                     if(multipleMarkers)
                     {
@@ -337,7 +337,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing.Mapping
             PCB.V7_Layer topLayer,
             SIAnalyzer.Repositories.SIARepository repository)
         {
-            var primitivesAtPoint = Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, null,
+            var primitivesAtPoint = PDNAnalyzer.Contracts.Helpers.PcbHelper.GetPrimitivesAtPoint(repository.Board, x, y, (PCB.V7_LayerBase)null,
                 new[] { RT_PCB.TObjectId.eViaObject }).Cast<RT_PCB.IPCB_Via>().ToList();
 
             var primitivesMatchingBothLayers = primitivesAtPoint.Where(v =>
