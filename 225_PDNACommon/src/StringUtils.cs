@@ -27,7 +27,7 @@ namespace PDNA.Common
             "August", "September", "October", "November", "December"
         };
 
-        public static string ToPercentString(double percent, int maxSignificant = 4)
+        public static string ToPercentString(this double percent, int maxSignificant = 4)
         {
             string significantString = "G" + maxSignificant;
             // The input is a fraction: 0.123456 with 4 significant digits gives "12.35%".
@@ -35,22 +35,22 @@ namespace PDNA.Common
             return string.Format(CultureInfo.CurrentCulture, "{0}%", number);
         }
 
-        public static string ToEngineerVoltageString(double voltage, int maxSignificant = 4)
+        public static string ToEngineerVoltageString(this double voltage, int maxSignificant = 4)
         {
             return string.Format("{0}V", DoubleToEngineerString(voltage, maxSignificant));
         }
 
-        public static string ToEngineerCurrentString(double current, int maxSignificant = 4)
+        public static string ToEngineerCurrentString(this double current, int maxSignificant = 4)
         {
             return string.Format("{0}A", DoubleToEngineerString(current, maxSignificant));
         }
 
-        public static string ToEngineerResistanceString(double resistance, int maxSignificant = 4)
+        public static string ToEngineerResistanceString(this double resistance, int maxSignificant = 4)
         {
             return string.Format("{0}Ω", DoubleToEngineerString(resistance, maxSignificant));
         }
 
-        public static string ToEngineerPowerString(double power, int maxSignificant = 4)
+        public static string ToEngineerPowerString(this double power, int maxSignificant = 4)
         {
             return string.Format("{0}W", DoubleToEngineerString(power, maxSignificant));
         }
@@ -59,7 +59,7 @@ namespace PDNA.Common
         /// Picks the largest power of 1000 not above the magnitude, e.g. 4700 gives "4.7K" and
         /// 0.0022 gives "2.2m". Kilo is written as upper-case K.
         /// </summary>
-        public static string DoubleToEngineerString(double val, int maxSignificant = 4)
+        public static string DoubleToEngineerString(this double val, int maxSignificant = 4)
         {
             double actVal = 0;
             string separator;

@@ -19,7 +19,7 @@ public class Commands
     // Show the server result panel if it is not visible yet
     public static void ShowResultView()
     {
-        IGUIManager gui = IClientHelper.GetGUIManager(GlobalVars.Client);
+        IGUIManager gui = IClientHelper.GetGUIManager(DXP.GlobalVars.Client);
         if (gui == null) return;
         if (!gui.IsPanelVisibleInCurrentForm(PDNServerResultPanelName))
             gui.SetPanelVisibleInCurrentForm(PDNServerResultPanelName, true);
@@ -51,21 +51,21 @@ public class Commands
         ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption,
         ref string argImageFile)
     {
-        IClient client = GlobalVars.Client;
+        IClient client = DXP.GlobalVars.Client;
         if (client == null) return;
 
         // Enable this command only when the project has a PCB document opened
         IWorkspace workspace = IClientHelper.GetDXPWorkspace(client) as IWorkspace;
 
         if (workspace == null) return;
-        IProject project = IWorkspaceHelper.DM_FocusedProject(workspace);
+        IProject project = workspace.DM_FocusedProject();
         if (project == null) return;
         argEnabled = true;
         if (!ProjectHasPcbDoc(project))
         {
             argEnabled = false;
         }
-        IDocument document = IWorkspaceHelper.DM_FocusedDocument(workspace);
+        IDocument document = workspace.DM_FocusedDocument();
 
         if (document == null) return;
         if (!string.Equals(document.DM_DocumentKind(), "PCB", System.StringComparison.OrdinalIgnoreCase) &&
@@ -77,24 +77,24 @@ public class Commands
 
     public void Command_RunPIDC(IServerDocumentView view, ref string parameters)
     {
-        IClient client = GlobalVars.Client;
+        IClient client = DXP.GlobalVars.Client;
         if (client == null) return;
         IWorkspace workspace = IClientHelper.GetDXPWorkspace(client) as IWorkspace;
         if (workspace == null) return;
-        IProject project = IWorkspaceHelper.DM_FocusedProject(workspace);
+        IProject project = workspace.DM_FocusedProject();
         if (project == null) return;
 
         // The free-documents project is rejected before the PCB check so it gets its own error
         // message.
-        if (IWorkspaceHelper.DM_FreeDocumentsProject(workspace) == project)
+        if (workspace.DM_FreeDocumentsProject() == project)
         {
-            Utils.ShowError(SimulationConstants.FreeProjectErrorMessage,
+            DXP.Utils.ShowError(SimulationConstants.FreeProjectErrorMessage,
                 SimulationConstants.ErrorDialogTitle);
             return;
         }
         else if (!ProjectHasPcbDoc(project))
         {
-            Utils.ShowError(SimulationConstants.NoPCBFileOpenedErrorMessage,
+            DXP.Utils.ShowError(SimulationConstants.NoPCBFileOpenedErrorMessage,
                         SimulationConstants.ErrorDialogTitle);
             return;
         }
@@ -103,11 +103,11 @@ public class Commands
         if (document == null) return;
 
         // Check license
-        IServerSecurity serverSecurity = GlobalVars.Server as IServerSecurity;
+        IServerSecurity serverSecurity = DXP.GlobalVars.Server as IServerSecurity;
         // A server without the security interface is treated the same as a missing licence.
         if (serverSecurity == null || !serverSecurity.IsTechnologySetSupported(SimulationConstants.TechSet))
         {
-            Utils.ShowError(SimulationConstants.LicenseNotActivatedMessage,
+            DXP.Utils.ShowError(SimulationConstants.LicenseNotActivatedMessage,
                SimulationConstants.ErrorDialogTitle);
             return;
         }
@@ -119,14 +119,14 @@ public class Commands
         }
         catch (System.Exception e)
         {
-            Utils.ShowError(e.Message, SimulationConstants.ErrorDialogTitle);
+            DXP.Utils.ShowError(e.Message, SimulationConstants.ErrorDialogTitle);
             return;
         }
     }
 
     public static void ShowMainPanel(IServerDocument document)
     {
-        IGUIManager gui = IClientHelper.GetGUIManager(GlobalVars.Client);
+        IGUIManager gui = IClientHelper.GetGUIManager(DXP.GlobalVars.Client);
         if (gui == null ||
             MainPanelView == null) return;
 
@@ -146,7 +146,7 @@ public class Commands
 
     public static void HideMainPanel()
     {
-        IGUIManager gui = IClientHelper.GetGUIManager(GlobalVars.Client);
+        IGUIManager gui = IClientHelper.GetGUIManager(DXP.GlobalVars.Client);
         if (gui == null || MainPanelView == null) return;
         if (gui.IsPanelVisibleInCurrentForm(PDNServerPanelName))
         {

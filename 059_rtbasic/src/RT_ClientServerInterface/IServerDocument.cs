@@ -61,5 +61,9 @@ namespace RT_ClientServerInterface
 
         /// <summary>Adds a view to the document's views (the PDN analyzer, 271, adds its violations panel to a board's document).</summary>
         void AddView([MarshalAs(UnmanagedType.Interface)] IServerDocumentView argView);
+
+        /// <summary>The view a snippet or a picture of the document is made from (the PDN and SI analyzers, 296 and 309, render a board's); null for none.</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        IServerDocumentView GetSnippetView();
     }
 }

@@ -12,5 +12,8 @@ namespace RT_ClientServerInterface
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetViewName();
+
+        // The notification the host hands a view (the PDN analyzer 296 passes its module's on to its panel).
+        void ReceiveNotification(INotification argNotification);
     }
 }

@@ -33,6 +33,10 @@ namespace PCB
 
         public static IPCB_LayerObjectIterator LayerIterator(IPCB_Board board) => board.LayerIterator();
 
+        public static void SetState_MeshViewMode(IPCB_Board board, int argMeshID, TPCBMeshViewMode argMode) => board.SetState_MeshViewMode(argMeshID, argMode);
+
+        public static CoordRect GraphicalView_ViewportRect(IPCB_Board board) => new CoordRect(board.GraphicalView_ViewportRect());
+
         public static TUnit GetState_DisplayUnit(IPCB_Board board) => board.GetState_DisplayUnit();
 
         public static void SetState_DisplayUnit(IPCB_Board board, TUnit argn) => board.SetState_DisplayUnit(argn);

@@ -8,7 +8,9 @@ namespace RT_PCB
         eShowIn2D,
         eShowIn3D,
         eShowBoth,
-        eHideBoth
+        eHideBoth,
+        // Another version's view-only mode (shown, not picked by the user's clicks), which the analyzer 296 sets.
+        eShowNonInteracting
     }
     public static class TPCBMeshViewModeConsts
     {

@@ -154,17 +154,19 @@ namespace CSharpPlugin
             return null;
         }
 
-        private void GetState_RunPIDC(IServerDocumentView argContext, ref string argParameters,
-            ref bool argEnabled, ref bool argChecked, ref bool argVisible, ref string argCaption,
-            ref string argImageFile)
+        private void GetState_RunPIDC(IServerDocumentView argContext, System.Text.StringBuilder argParametersText,
+            ref bool argEnabled, ref bool argChecked, ref bool argVisible, System.Text.StringBuilder argCaptionText,
+            System.Text.StringBuilder argImageFileText)
         {
             Commands cmdClass = new Commands();
+            string argParameters = argParametersText?.ToString(), argCaption = argCaptionText?.ToString(), argImageFile = argImageFileText?.ToString();
             cmdClass.GetState_RunPIDC(argContext, ref argParameters, ref argEnabled, ref argChecked, ref argVisible, ref argCaption, ref argImageFile);
         }
 
-        private void Command_RunPIDC(IServerDocumentView argView, ref string argParameters)
+        private void Command_RunPIDC(IServerDocumentView argView, System.Text.StringBuilder argParametersText)
         {
             Commands cmdClass = new Commands();
+            string argParameters = argParametersText?.ToString();
             cmdClass.Command_RunPIDC(argView, ref argParameters);
         }
 
@@ -180,7 +182,7 @@ namespace CSharpPlugin
                     PDNServerOptions.Save();
                     return;
                 }
-                IServerView nativeView = IClientHelper.GetServerViewFromName(IServerModuleHelper.GetClient(this),
+                IServerView nativeView = IClientHelper.GetServerViewFromName(this.GetClient(),
                     ConstValue.PDNServerPanelName);
                 if (nativeView != null)
                 {

@@ -24,7 +24,7 @@ namespace PDNAnalyzer.Common
                 // Add object type filter
                 IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(
                     boardIterator,
-                    new TObjectSet(objectId));
+                    new PCB.TObjectSet(objectId));
                 
                 // Add all layers filter
                 IPCB_AbstractIteratorHelper.AddFilter_LayerSet(
@@ -114,8 +114,8 @@ namespace PDNAnalyzer.Common
                     // A via matches when its own start-to-stop span overlaps the requested span.
                     return IsLayersAcrossed(
                         v7layersIDStack,
-                        IPCB_ViaHelper.GetState_StartLayer(via),
-                        IPCB_ViaHelper.GetState_StopLayer(via),
+                        via.GetState_StartLayer(),
+                        via.GetState_StopLayer(),
                         startLayer,
                         stopLayer);
             }
@@ -135,7 +135,7 @@ namespace PDNAnalyzer.Common
             IPCB_LayerObject stopLayer,
             Dictionary<uint, int> v7layersIDStack)
         {
-            TObjectSet objectSet = new TObjectSet(TObjectId.eViaObject, TObjectId.ePadObject);
+            PCB.TObjectSet objectSet = new PCB.TObjectSet(TObjectId.eViaObject, TObjectId.ePadObject);
             IPCB_SpatialIterator boardIterator = IPCB_BoardHelper.SpatialIterator_Create(board);
             
             // Configure iterator filters

@@ -4,9 +4,9 @@ using System.Drawing.Drawing2D;
 
 namespace PDNAnalyzer.Common
 {
-    class ControlUtils
+    static class ControlUtils
     {
-        public static void MakeLabelInCenterWidth(Label label)
+        public static void MakeLabelInCenterWidth(this Label label)
         {
             // Needs a parent that has already been laid out. A label wider than its parent gets a
             // negative X.
@@ -18,12 +18,12 @@ namespace PDNAnalyzer.Common
             label.Font = GraphicConstants.DefaultFont;
         }
 
-        public static void MakeLabelInCenterHeight(Label label)
+        public static void MakeLabelInCenterHeight(this Label label)
         {
             label.Location = new Point(label.Location.X, (label.Parent.Height - label.Height) / 2);
         }
 
-        public static void MakeControlBottomMargin(Control control, int margin)
+        public static void MakeControlBottomMargin(this Control control, int margin)
         {
             // Puts the control margin pixels above its parent's bottom edge; the result is in
             // client coordinates only when Parent.Height matches the client height.
@@ -74,7 +74,7 @@ namespace PDNAnalyzer.Common
         /// Resizes the control to the bitmap and clips it to the bitmap's non-background pixels, so
         /// the image decides the shape.
         /// </summary>
-        public static void CreateControlRegion(Control control, Bitmap bitmap)
+        public static void CreateControlRegion(this Control control, Bitmap bitmap)
         {
             if (control == null || bitmap == null) return;
 

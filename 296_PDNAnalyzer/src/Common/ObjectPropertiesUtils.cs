@@ -39,7 +39,7 @@ namespace PDNAnalyzer.Common
                                 PDNA.DataModel.ParameterType.Current => ((double)value).ToEngineerCurrentString(),
                                 PDNA.DataModel.ParameterType.Resistance => ((double)value).ToEngineerResistanceString(),
                                 PDNA.DataModel.ParameterType.Power => ((double)value).ToEngineerPowerString(),
-                                PDNA.DataModel.ParameterType.Percent => ((double)value).ToPercentString(),
+                                PDNA.DataModel.ParameterType.Percentage => ((double)value).ToPercentString(),
                                 _ => value,
                             };
                         }

@@ -49,7 +49,7 @@ namespace PDNAnalyzer.Data
                 // Colour range comes from the settings for this child, not from the child's own
                 // values alone.
                 settings.GetMinMaxDisplayedValueRangeForResultChild(out double minValue, out double maxValue,
-                    jsonResultChild);
+                    jsonResultChild, null);
 
                 // With log scale the colours follow current density, otherwise voltage;
                 // ToMeshColors then reads the same flag to pick the normalisation.
@@ -126,7 +126,7 @@ namespace PDNAnalyzer.Data
                     // smaller display Z.
                     point.Add(Common.Math.ConvertMilToCoord(zCorrection - vertex[2] + GraphicConstants.ZCorrectionFor3DOverlayMode));
 
-                    if (settings.CurrentDisplayMode == VisualisationSettings.DisplayMode.Overlay &&
+                    if (settings.CurrentOverlayMode == VisualisationSettings.OverlayMode.Enabled &&
                         jsonResultItem.LayerObject.Info != null)
                     {
                         // In overlay mode the whole layer is flattened to the layer's 2D height,

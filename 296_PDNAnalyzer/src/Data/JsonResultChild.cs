@@ -135,6 +135,12 @@ namespace PDNAnalyzer.Data
             PCB.V7_Layer layer = PCBGetV7Layer(simulator);
             return layer.IsTopLayer() || layer.IsBottomLayer();
         }
+        /// <summary>The board layer of this child's layer (no file held this method; written from its caller):
+        /// its layer object's board layer.</summary>
+        private PCB.V7_Layer PCBGetV7Layer(SimulatorManager simulator)
+        {
+            return new PCB.V7_Layer(LayerObject.LayerObj.V7_LayerID());
+        }
         public LayerObject LayerObject { get; set; } = null;
         public NetObject NetObject { get; set; } = null;
         public Dictionary<PDNAnalyzer.Source_Code.EquipotentialLines.OneLineDescription, PDNAnalyzer.Source_Code.EquipotentialLines.Result> EquipotentialLines { get; set; }
@@ -211,7 +217,7 @@ namespace PDNAnalyzer.Data
         {
             foreach (var eq in EquipotentialLines.Values)
             {
-                eq.RemoveMeshesFromBoard(removeFromPCB: true, removeFromPCBLib: true);
+                eq.RemoveMeshesFromBoard(removeLines: true, removeInfos: true);
             }
         }
 
@@ -298,7 +304,7 @@ namespace PDNAnalyzer.Data
                 return false;
             if (!filter.FilterNets.Contains(NetObject))
                 return false;
-            if(settings.CurrentDisplayMode == PDNAnalyzer.Data.Mode.mode3D)
+            if(settings.CurrentDisplayMode == VisualisationSettings.DisplayMode.PDN3D)
             {
                 // if we are 3d mode and this mesh appertains to via then there isn't need to draw
                 if (IsLayer3D())

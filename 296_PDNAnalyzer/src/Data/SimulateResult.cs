@@ -509,7 +509,7 @@ namespace PDNAnalyzer.Data
             layer = "";
             value = 0;
             // A zero threshold or a voltage view turns off stepping.
-            if (settings.CurrentDensityThreshold <= 0 || settings.LoadMeshKind == VisualisationSettings.LoadMeshKinds.Voltage)
+            if (settings.CurrentDensityThreshold <= 0 || settings.LoadMeshKind == VisualisationSettings.MeshKind.Voltage)
             {
                 return false;
             }
@@ -601,7 +601,7 @@ namespace PDNAnalyzer.Data
             IList<double>[] triangles = { meshResultItem.Vertices[patchIndex0], meshResultItem.Vertices[patchIndex1], meshResultItem.Vertices[patchIndex2] };
             double[] results = new double[3];
             // Any kind other than Voltage reads current density.
-            if (loadMeshSettings.LoadMeshKind == VisualisationSettings.LoadMeshKinds.Voltage)
+            if (loadMeshSettings.LoadMeshKind == VisualisationSettings.MeshKind.Voltage)
             {
                 results[0] = meshResultItem.Voltage[patchIndex0];
                 results[1] = meshResultItem.Voltage[patchIndex1];

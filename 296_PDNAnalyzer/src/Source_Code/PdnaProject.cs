@@ -133,7 +133,7 @@ namespace PDNAnalyzer.Source_Code
                 // Nets and components are visited in one pass; counters therefore follow iteration
                 // order.
                 iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eComponentObject, TObjectId.eNetObject));
-                iter.AddFilter_LayerSet(PCBConstant.V6AllLayersSet);
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(iter, PCB.PCBConstant.V6AllLayersSet);
                 iter.AddFilter_Method(TIterationMethod.eProcessAll);
                 IPCB_Primitive pr = iter.FirstPCBObject();
 
@@ -290,7 +290,7 @@ namespace PDNAnalyzer.Source_Code
             try
             {
                 iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eComponentObject));
-                iter.AddFilter_LayerSet(PCBConstant.V6AllLayersSet);
+                PCB.IPCB_AbstractIteratorHelper.AddFilter_LayerSet(iter, PCB.PCBConstant.V6AllLayersSet);
                 iter.AddFilter_Method(TIterationMethod.eProcessAll);
                 IPCB_Primitive pr = iter.FirstPCBObject();
                 while (pr != null)
@@ -412,7 +412,7 @@ namespace PDNAnalyzer.Source_Code
                     tempServerDocument = melnotroDesignerService.OpenDocument("PCB", tempFileName);
                     if (tempServerDocument != null)
                     {
-                        IPCB_Board tempBoard = GlobalVars.PCBServer.GetPCBBoardByPath(tempFileName);
+                        IPCB_Board tempBoard = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(tempFileName);
                         if (tempBoard == null)
                         {
                             return null;

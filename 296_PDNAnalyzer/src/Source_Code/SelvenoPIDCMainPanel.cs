@@ -315,8 +315,8 @@ namespace PDNAnalyzer.Source_Code
                 return;
             }
 
-            string notificationType = argNotification.GetNotificationType();
-            int notificationCode = argNotification.GetNotificationCode();
+            string notificationType = (argNotification as ITypedNotification)?.GetNotificationType();
+            int notificationCode = argNotification.GetCode();
 
             if (GetCurrentSimulator() != null && GetCurrentSimulator().IsRunningSimulation)
             {
@@ -325,7 +325,7 @@ namespace PDNAnalyzer.Source_Code
 
             if (notificationType == "melnotro.dxp.document")
             {
-                IDataForDocumentNotification dataForDocNotification = argNotification.GetNotificationData() as IDataForDocumentNotification;
+                IDataForDocumentNotification dataForDocNotification = (argNotification as ITypedNotification)?.GetNotificationData() as IDataForDocumentNotification;
                 if (dataForDocNotification == null)
                 {
                     return;

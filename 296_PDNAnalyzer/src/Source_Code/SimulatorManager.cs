@@ -382,7 +382,7 @@ namespace PDNAnalyzer.Source_Code
 		}
 
 		// Create a layer stack
-		// PCB.IPCB_LayerStack, PCB.IPCB_Layer, PCB.IPCB_ElectricalLayer, PCB.IPCB_DielectricLayer
+		// RT_PCB.IPCB_LayerStack, PCB.IPCB_Layer, PCB.IPCB_ElectricalLayer, PCB.IPCB_DielectricLayer
 		private void BuildLayerInfo()
 		{
 			layers.Clear();
@@ -556,7 +556,7 @@ namespace PDNAnalyzer.Source_Code
 			{
 				if (showMessage)
 				{
-					OutputMessage(MessageClass.Info, "Generated the settings file: " + scriptFileName);
+					OutputMessage(MessageClass.eMessage_Info, "Generated the settings file: " + scriptFileName);
 				}
 				SignMe(scriptFileName);
 			}
@@ -578,12 +578,12 @@ namespace PDNAnalyzer.Source_Code
 			PDNAnalyzerServerModule.TrackFeatureStart("RunSolver");
 			try
 			{
-				string arguments = "-i " + StringUtils.AddQuotes(GetScriptFileName());
+				string arguments = "-i " + PDNA.Common.StringUtils.AddQuotes(GetScriptFileName());
 				Process process = new Process()
 				{
 					StartInfo = new ProcessStartInfo()
 					{
-						FileName = StringUtils.AddQuotes(solver),
+						FileName = PDNA.Common.StringUtils.AddQuotes(solver),
 						Arguments = arguments,
 						RedirectStandardOutput = true,
 						RedirectStandardError = true,
@@ -655,11 +655,11 @@ namespace PDNAnalyzer.Source_Code
 
 			if (!SimulateResult.IsPassCritieria())
 			{
-				OutputMessage(MessageClass.Info, SimulationConstants.FoundViolationMessage);
+				OutputMessage(MessageClass.eMessage_Info, SimulationConstants.FoundViolationMessage);
 			}
 			else
 			{
-				OutputMessage(MessageClass.Info, SimulationConstants.NoViolationMessage);
+				OutputMessage(MessageClass.eMessage_Info, SimulationConstants.NoViolationMessage);
 			}
 		}
 
@@ -674,7 +674,7 @@ namespace PDNAnalyzer.Source_Code
 			if (!string.IsNullOrEmpty(backupConfigFileName))
 			{
 				IPDNASerializtionService serializtionService = new PDNASerializtionService();
-				serializtionService.SaveSimulatorToFile(this, backupConfigFileName);
+				serializtionService.SaveSimulatorToFile(this, backupConfigFileName, false);
 			}
 		}
 
@@ -699,7 +699,7 @@ namespace PDNAnalyzer.Source_Code
 		{
 			try
 			{
-				OutputMessage(MessageClass.Info, SimulationConstants.LoadAndAnalyzeResult + Name);
+				OutputMessage(MessageClass.eMessage_Info, SimulationConstants.LoadAndAnalyzeResult + Name);
 
 				IsRunningSimulation = false;
 				string progressMessage = SimulationConstants.RunFailedMessage;
@@ -720,17 +720,17 @@ namespace PDNAnalyzer.Source_Code
 					if (!File.Exists(meshFileName))
 					{
 						meshFileName = "";
-						OutputMessage(MessageClass.Error, SimulationConstants.NoMeshResultFile);
+						OutputMessage(MessageClass.eMessage_Error, SimulationConstants.NoMeshResultFile);
 					}
 					else if (!File.Exists(pinsResultFile))
 					{
 						pinsResultFile = "";
-						OutputMessage(MessageClass.Error, SimulationConstants.NoPinsResultFile);
+						OutputMessage(MessageClass.eMessage_Error, SimulationConstants.NoPinsResultFile);
 					}
 					else if (!File.Exists(viasResultFile))
 					{
 						viasResultFile = "";
-						OutputMessage(MessageClass.Error, SimulationConstants.NoViassResultFile);
+						OutputMessage(MessageClass.eMessage_Error, SimulationConstants.NoViassResultFile);
 					}
 					else
 					{
@@ -762,7 +762,7 @@ namespace PDNAnalyzer.Source_Code
 			}
 			catch (Exception ex)
 			{
-				OutputMessage(MessageClass.Error, "Analyze Result Failed: " + ex.Message);
+				OutputMessage(MessageClass.eMessage_Error, "Analyze Result Failed: " + ex.Message);
 			}
 		}
 
@@ -804,7 +804,7 @@ namespace PDNAnalyzer.Source_Code
 						if (exitCodeStr.Length > 0)
 						{
 							string exitCode;
-							if (StringUtils.ExtractSolverExitCode(exitCodeStr, out exitCode))
+							if (PDNA.Common.StringUtils.ExtractSolverExitCode(exitCodeStr, out exitCode))
 							{
 								PDNAnalyzerServerModule.TrackFeature("SolverExitCode." + exitCode);
 							}
@@ -823,7 +823,7 @@ namespace PDNAnalyzer.Source_Code
 			if (isFoundError)
 			{
 				errorLog += e.Data + Environment.NewLine;
-				OutputMessage(MessageClass.Error, e.Data);
+				OutputMessage(MessageClass.eMessage_Error, e.Data);
 			}
 		}
 
@@ -912,7 +912,7 @@ namespace PDNAnalyzer.Source_Code
 			// update ODB++ if needed
 			if (id == 0 /* just for "Run" */ && GlobalPdnaProjects.GetPdnaProject(project).IsODBOutOfDate(BoardInfo))
 			{
-				OutputMessage(MessageClass.Info, @"ODB file is out of date, regenerating it...");
+				OutputMessage(MessageClass.eMessage_Info, @"ODB file is out of date, regenerating it...");
 				GlobalPdnaProjects.GetPdnaProject(project).UpdateODBIfNecessary(BoardInfo);
 			}
 			string odbFileFullName = GetODBppZipFileFullName();
@@ -971,7 +971,7 @@ namespace PDNAnalyzer.Source_Code
 		{
 			if (outputToMessage)
 			{
-				OutputMessage(MessageClass.Debug, message);
+				OutputMessage(MessageClass.eMessage_Hint, message);
 			}
 		}
 
@@ -1021,22 +1021,22 @@ namespace PDNAnalyzer.Source_Code
 
 		private bool IsRunable()
 		{
-			if (GlobalVars.Client.IsQuitting())
+			if (DXP.GlobalVars.Client.IsQuitting())
 			{
 				return false;
 			}
 
-			var serverSecurity = GlobalVars.Server as IServerSecurity;
+			var serverSecurity = DXP.GlobalVars.Server as IServerSecurity;
 			if (serverSecurity == null || !serverSecurity.IsTechnologySetSupported(SimulationConstants.TechSet))
 			{
-				OutputMessage(MessageClass.Error, SimulationConstants.LicenseNotActivatedMessage);
+				OutputMessage(MessageClass.eMessage_Error, SimulationConstants.LicenseNotActivatedMessage);
 				return false;
 			}
 
 			string errorMessage = "";
 			if (!IsLayerStackValidForSimulation(out errorMessage))
 			{
-				OutputMessage(MessageClass.Error, errorMessage);
+				OutputMessage(MessageClass.eMessage_Error, errorMessage);
 				return false;
 			}
 			return true;
@@ -1051,7 +1051,7 @@ namespace PDNAnalyzer.Source_Code
 					return;
 				}
 
-				OutputMessage(MessageClass.Info, string.Format("Begin analyzing {0}", Name));
+				OutputMessage(MessageClass.eMessage_Info, string.Format("Begin analyzing {0}", Name));
 
 				// Set before the solver loop so other functions are blocked while running; the
 				// finally block always clears it again.
@@ -1103,17 +1103,17 @@ namespace PDNAnalyzer.Source_Code
 				}
 				else
 				{
-					OutputMessage(MessageClass.Error, SimulationConstants.NoResultFolder);
+					OutputMessage(MessageClass.eMessage_Error, SimulationConstants.NoResultFolder);
 				}
 			}
 			catch (Exception ex)
 			{
-				OutputMessage(MessageClass.Error, ex.Message);
-				PDNAnalyzerServerModule.TrackException(ex);
+				OutputMessage(MessageClass.eMessage_Error, ex.Message);
+				PDNAnalyzerServerModule.TrackException(ex, ex.Message);
 			}
 			finally
 			{
-				OutputMessage(MessageClass.Info, string.Format("Analysis Complete {0}", Name));
+				OutputMessage(MessageClass.eMessage_Info, string.Format("Analysis Complete {0}", Name));
 				IsRunningSimulation = false;
 				RefreshCalculationState();
 
@@ -1148,7 +1148,7 @@ namespace PDNAnalyzer.Source_Code
 				if (NeedCalculateVRMProgress())
 				{
 					double progress = CalculateVRMSimulationProgress();
-					OutputMessage(MessageClass.Info, $"Simulation Progress: {StringUtils.ToPercentString(progress, 4)}");
+					OutputMessage(MessageClass.eMessage_Info, $"Simulation Progress: {PDNA.Common.StringUtils.ToPercentString(progress, 4)}");
 				}
 
 				// The solver loop in Run continues while any single regulator is still unstable;
@@ -1240,7 +1240,7 @@ namespace PDNAnalyzer.Source_Code
 
 			}
 
-			OutputMessage(MessageClass.Info, SimulationConstants.RunCancelledMessage);
+			OutputMessage(MessageClass.eMessage_Info, SimulationConstants.RunCancelledMessage);
 			IsRunningSimulation = false;
 			RefreshCalculationState();
 		}

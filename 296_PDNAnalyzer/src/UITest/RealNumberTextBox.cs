@@ -99,7 +99,7 @@ namespace UITest
                 // them at any position.
                 if (pressChar.Equals(decimalSymbol) || pressChar.Equals(negativeSymbol))
                 {
-                    if (textType == StringUtils.NumberTextType.INT)//整型值不允许输入小数和负号
+                    if (textType == StringUtils.NumberTextType.Integer)//整型值不允许输入小数和负号
                     {
                         e.Handled = true;//不用担心之前被截掉的，因水为有符号的小数点等符号都是被截掉的原因是无法转化为整型值
                     }
@@ -108,7 +108,7 @@ namespace UITest
                 else if (e.KeyChar != (char)Keys.Back)
                 {
                     //如果是有单位的实数框，则要判断是否为允许的符号
-                    if (!(textType == StringUtils.NumberTextType.REAL_WITHUNIT && validChars.Contains(e.KeyChar)))
+                    if (!(textType == StringUtils.NumberTextType.UnitNumber && validChars.Contains(e.KeyChar)))
                     {
                         //判断ctrl或alt是否按下，按下时不做字符筛选；否则e.Handled = true，字符不被输入。
                         if ((System.Windows.Forms.Control.ModifierKeys & (Keys.Control | Keys.Alt)) == 0)//&是位与的意思。
@@ -129,21 +129,21 @@ namespace UITest
         {
             // Text is always overwritten with the adjusted string, whether or not parsing
             // succeeded. e.Cancel is never set, so focus can always leave.
-            if (TextType == StringUtils.NumberTextType.INT)
+            if (TextType == StringUtils.NumberTextType.Integer)
             {
                 int intValue;
                 string adjustText;
                 StringUtils.TryParseIntString(Text, out intValue, out adjustText);
                 Text = adjustText;
             }
-            else if (TextType == StringUtils.NumberTextType.REAL)
+            else if (TextType == StringUtils.NumberTextType.Decimal)
             {
                 double doubleValue;
                 string adjustText;
                 StringUtils.TryParseDoubleString(Text, out doubleValue, out adjustText);
                 Text = adjustText;
             }
-            else if (TextType == StringUtils.NumberTextType.REAL_WITHUNIT)
+            else if (TextType == StringUtils.NumberTextType.UnitNumber)
             {
                 double doubleValue;
                 string adjustText;

@@ -15,6 +15,13 @@ namespace PDNAnalyzer.WPF
         }
         
 
+        /// <summary>The Setup... button (no handler was in the tree): the current simulator's settings window.</summary>
+        private void SetupButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (DataContext is MainViewModel vm && vm.CurrentSimulator != null && vm.CurrentSimulator.ShowSettingsWindowCmd.CanExecute(null))
+                vm.CurrentSimulator.ShowSettingsWindowCmd.Execute(null);
+        }
+
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);

@@ -57,16 +57,16 @@ namespace PDNAnalyzer.WPF
                 case DeviceType.VoltageSource:
                     testDrawing = GlobalResourceUtil.GlobalResourceDictionary["VoltageSchematicDrawing"] as System.Windows.Media.Drawing;
                     break;
-                case DeviceType.LinearSource:
+                case DeviceType.LinearVRM:
                     testDrawing = GlobalResourceUtil.GlobalResourceDictionary["LinearSchematicDrawing"] as System.Windows.Media.Drawing;
                     break;
-                case DeviceType.SMPSSource:
+                case DeviceType.SMPSVRM:
                     testDrawing = GlobalResourceUtil.GlobalResourceDictionary["SMPSSchematicDrawing"] as System.Windows.Media.Drawing;
                     break;
-                case DeviceType.SMPSSenseSource:
+                case DeviceType.SMPSVRMSense:
                     testDrawing = GlobalResourceUtil.GlobalResourceDictionary["SMPSSenseSchematicDrawing"] as System.Windows.Media.Drawing;
                     break;
-                case DeviceType.CurrentLoad:
+                case DeviceType.ICCurrent:
                     testDrawing = GlobalResourceUtil.GlobalResourceDictionary["CurrentSchematicDrawing"] as System.Windows.Media.Drawing;
                     break;
                 case DeviceType.Resistor:

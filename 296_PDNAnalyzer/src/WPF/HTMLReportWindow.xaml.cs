@@ -143,8 +143,8 @@ namespace PDNAnalyzer.WPF
         {
             NetsListDataContext = new CheckBoxTreeListViewModel("Networks to Include");
 
-            GenerateReportCommand = new RelayCommand(GenerateReportClick);
-            ManageImageCapturesCommand = new RelayCommand(ManageImageCapturesClick);
+            GenerateReportCommand = new PDNA.Common.RelayCommand(GenerateReportClick);
+            ManageImageCapturesCommand = new PDNA.Common.RelayCommand(ManageImageCapturesClick);
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace PDNAnalyzer.WPF
             }
 
             var manageImagesWindow = new ManageImageCapturesWindow();
-            (manageImagesWindow.DataContext as ManageImageCapturesWindowViewModel).Init(simulator, () => { });
+            (manageImagesWindow.DataContext as ManageImageCapturesWindowViewModel).Init(simulator, () => { }, null);
             manageImagesWindow.ShowDialog();
         }
 

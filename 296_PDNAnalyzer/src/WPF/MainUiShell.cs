@@ -119,15 +119,15 @@ namespace PDNAnalyzer.WPF
             {
                 return;
             }
-            string strNotificationType = argNotification.GetNotificationType();
-            int iNotificationCode = argNotification.GetNotificationCode();
+            string strNotificationType = (argNotification as ITypedNotification)?.GetNotificationType();
+            int iNotificationCode = argNotification.GetCode();
 
             // Only document show and before-close events and one view event are acted on. All
             // other notifications are ignored.
             if (strNotificationType == "melnotro.dxp.document")
             {
-                IDataForDocumentNotification docDataObject = argNotification.GetNotificationData() as IDataForDocumentNotification;
-                IServerDocument argServerDocument = IDataForDocumentNotificationHelper.GetServerDocument(docDataObject);
+                IDataForDocumentNotification docDataObject = (argNotification as ITypedNotification)?.GetNotificationData() as IDataForDocumentNotification;
+                IServerDocument argServerDocument = docDataObject?.GetServerDocument();
                 if (docDataObject == null)
                 {
                     return;

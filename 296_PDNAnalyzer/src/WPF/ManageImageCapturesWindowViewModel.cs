@@ -192,8 +192,8 @@ namespace PDNAnalyzer.WPF
             AvailableNetworks = new ObservableCollection<NetworkItemDescription>();
             SelectedNetwork = null;
 
-            SaveChangesCommand = new RelayCommand(SaveChangesClick);
-            CloseWindowCommand = new RelayCommand(CloseSelfWindow);
+            SaveChangesCommand = new PDNA.Common.RelayCommand(SaveChangesClick);
+            CloseWindowCommand = new PDNA.Common.RelayCommand(CloseSelfWindow);
 
             PropertyChanged += ManageImageCapturesWindowViewModel_PropertyChanged;
         }
@@ -240,7 +240,7 @@ namespace PDNAnalyzer.WPF
             var addedObjects = new HashSet<object>();
             foreach (var storedImage in simulator.Report.ImagesHelper.StoredImages)
             {
-                if (storedImage.Managing == ImagesHelper.ManagingType.ManagedAsDeleted) continue;
+                if (storedImage.Managing == ImagesHelper.ManagingType.NoManaged) continue;
 
                 if (storedImage.AssotiatedObject == null) continue;
 

@@ -145,10 +145,10 @@ namespace PDNAnalyzer.WPF
         #region Constructor
         public PickProbeWindowViewModel()
         {
-            PickLocation1Comand = new RelayCommand(OnPickLocation1Click, null);
-            PickLocation2Comand = new RelayCommand(OnPickLocation2Click, null);
-            AddtoReportComand = new RelayCommand(OnAddtoReportClick, null);
-            CopyToClipboardCommand = new RelayCommand(OnCopyToClipboardClick, null);
+            PickLocation1Comand = new PDNA.Common.RelayCommand(OnPickLocation1Click, null);
+            PickLocation2Comand = new PDNA.Common.RelayCommand(OnPickLocation2Click, null);
+            AddtoReportComand = new PDNA.Common.RelayCommand(OnAddtoReportClick, null);
+            CopyToClipboardCommand = new PDNA.Common.RelayCommand(OnCopyToClipboardClick, null);
 
             IsShown = false;
             OwnView = null;

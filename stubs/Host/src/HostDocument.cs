@@ -99,6 +99,8 @@ namespace Host
         /// <summary>The views a plug-in added to the document (its own view has no name).</summary>
         IServerDocumentView IServerDocument.GetViewByName(String argViewName) => addedViews.Find(view => view.GetViewName() == argViewName);
         void IServerDocument.AddView(IServerDocumentView argView) => addedViews.Add(argView);
+        // The document is its own one view.
+        IServerDocumentView IServerDocument.GetSnippetView() => this;
         private readonly List<IServerDocumentView> addedViews = new List<IServerDocumentView>();
         IServerModule IServerDocument.GetServerModule() => throw new NotImplementedException();
         void IServerDocument.Focus() => SetFocus();

@@ -504,7 +504,7 @@ namespace PDNAnalyzer.Data.Common
             {
                 // Lines are chained while each starts within 0.01 of where the last ended; at a
                 // gap the chain so far is dashed and a new chain starts.
-                if (curLine.PointA.IsEqual(curPnt, eps: 0.01))
+                if (curLine.PointA.IsEqual(curPnt, sqrEpsilon: 0.01 * 0.01))
                 {
                     //this is new line's part
                     curPnt = curLine.PointB;

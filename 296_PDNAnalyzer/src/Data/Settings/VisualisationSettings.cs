@@ -93,8 +93,8 @@ namespace PDNAnalyzer.Data.Settings
         {
             switch (unit)
             {
-                case PCB.TUnit.eU_Metric: return "μm";
-                case PCB.TUnit.eU_Imperial:
+                case RT_PCB.TUnit.eMetric: return "μm";
+                case RT_PCB.TUnit.eImperial:
                 // Any unit other than metric is shown as mil.
                 default: return "mil";
             }
@@ -432,8 +432,8 @@ namespace PDNAnalyzer.Data.Settings
             {
                 // For metric boards the value goes through board coordinates to mm and is then
                 // multiplied by 1000, giving microns to match GetUnitSizeName.
-                case PCB.TUnit.eU_Metric: return EDP.Utils.CoordToMMs(EDP.Utils.MilsToCoord(value)) * 1000; // to microns
-                case PCB.TUnit.eU_Imperial:
+                case RT_PCB.TUnit.eMetric: return EDP.Utils.CoordToMMs(EDP.Utils.MilsToCoord(value)) * 1000; // to microns
+                case RT_PCB.TUnit.eImperial:
                 default: return value;
             }
         }
@@ -443,8 +443,8 @@ namespace PDNAnalyzer.Data.Settings
             {
                 // Microns are turned to mm (times 0.001) and then to mils through board
                 // coordinates.
-                case PCB.TUnit.eU_Metric: return EDP.Utils.CoordToMils(EDP.Utils.MMsToCoord(value * 0.001));
-                case PCB.TUnit.eU_Imperial:
+                case RT_PCB.TUnit.eMetric: return EDP.Utils.CoordToMils(EDP.Utils.MMsToCoord(value * 0.001));
+                case RT_PCB.TUnit.eImperial:
                 default: return value;
             }
         }

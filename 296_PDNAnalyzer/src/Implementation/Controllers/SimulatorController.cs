@@ -65,7 +65,7 @@ namespace PDNAnalyzer.Implementation.Controllers
             // The recent-config list is refreshed only while a project is loaded.
             if (this.simulator.Project != null)
             {
-                ProjectOptions projectOptions = Server.CSharpPlugin.PDNAnalyzerServerModule.PDNServerOptions.GetProjectOption(this.simulator.Project.DM_ProjectFullPath());
+                ProjectOptions projectOptions = CSharpPlugin.PDNAnalyzerServerModule.PDNServerOptions.GetProjectOption(this.simulator.Project.DM_ProjectFullPath());
                 this.mainView.SetMostRecentTemplate(projectOptions.RecentConfigList);
             }
         }

@@ -21,12 +21,12 @@ namespace PDNAnalyzer.Implementation.View
             // This runs after the base update, so the region picked here is the last one applied.
             if (this.IsPassCriteria)
             {
-                ControlUtils.CreateControlRegion(this, Resources.Load_success_with_results);
+                ControlUtils.CreateControlRegion(this, Properties.Resources.Load_success_with_results);
 
             }
             else
             {
-                ControlUtils.CreateControlRegion(this, Resources.Error_simulation_with_description_opt1);
+                ControlUtils.CreateControlRegion(this, Properties.Resources.Error_simulation_with_description_opt1);
             }
         }
 

@@ -97,10 +97,10 @@ namespace PDNAnalyzer.Implementation.View
         /// </summary>
         private Bitmap GenerateNetBackgroundImage()
         {
-            Bitmap originalBackground = Resources.Loads_Power_Net_setup;
+            Bitmap originalBackground = Properties.Resources.Loads_Power_Net_setup;
             if (controlStatus == ControlStatus.Disabled)
             {
-                originalBackground = Resources.Loads_Power_Net_setup1;
+                originalBackground = Properties.Resources.Loads_Power_Net_setup1;
             }
 
             Bitmap result = new Bitmap(Width, originalBackground.Height);
@@ -142,7 +142,7 @@ namespace PDNAnalyzer.Implementation.View
             descLabel.Top = this.Height - descLabel.Height - 3;
             descLabel.MakeControlBottomMargin(0);
 
-            deleteButton.CreateControlRegion(Resources.delete_grey);
+            deleteButton.CreateControlRegion(Properties.Resources.delete_grey);
         }
         /// <summary>
         /// The generated bitmap is exactly Width wide and has to be regenerated on every resize.

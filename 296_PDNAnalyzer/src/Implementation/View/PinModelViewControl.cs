@@ -125,7 +125,7 @@ namespace PDNAnalyzer.Implementation.View
 
         private void PinModelViewControl_Load(object sender, EventArgs e)
         {
-            deleteButton.CreateControlRegion(Resources.delete_grey);
+            deleteButton.CreateControlRegion(Properties.Resources.delete_grey);
             UpdateControlLocation();
         }
 

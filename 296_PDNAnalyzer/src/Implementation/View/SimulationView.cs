@@ -44,8 +44,8 @@ namespace PDNAnalyzer.Implementation.View
             // The connection lines are repainted on every Invalidate, so double buffering keeps
             // relayouts from flickering.
             this.DoubleBuffered = true;
-            ControlUtils.CreateControlRegion(addButton, Resources.add_new_load);
-            ControlUtils.CreateControlRegion(gndNetSymbolPanel, Resources.ground_icon);
+            ControlUtils.CreateControlRegion(addButton, Properties.Resources.add_new_load);
+            ControlUtils.CreateControlRegion(gndNetSymbolPanel, Properties.Resources.ground_icon);
             // Reset works on the designer controls, so it must run after InitializeComponent.
             Reset();
         }
@@ -628,7 +628,7 @@ namespace PDNAnalyzer.Implementation.View
             // 
             // addButton
             // 
-            this.addButton.BackgroundImage = Resources.add_new_load;
+            this.addButton.BackgroundImage = Properties.Resources.add_new_load;
             this.addButton.BackgroundImageLayout = ImageLayout.Center;
             this.addButton.Location = new Point(892, 207);
             this.addButton.Name = "addButton";

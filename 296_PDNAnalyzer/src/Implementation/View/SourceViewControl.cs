@@ -209,17 +209,17 @@ namespace PDNAnalyzer.Implementation.View
         {
             if (CurrentStatus == ControlStatus.Disabled)
             {
-                ControlUtils.CreateControlRegion(this, Resources.battery_disabled);
+                ControlUtils.CreateControlRegion(this, Properties.Resources.battery_disabled);
             }
             else
             {
                 if (hovered)
                 {
-                    ControlUtils.CreateControlRegion(this, Resources.battery_enabled);
+                    ControlUtils.CreateControlRegion(this, Properties.Resources.battery_enabled);
                 }
                 else
                 {
-                    ControlUtils.CreateControlRegion(this, Resources.battery_enabled);
+                    ControlUtils.CreateControlRegion(this, Properties.Resources.battery_enabled);
                 }
             }
 

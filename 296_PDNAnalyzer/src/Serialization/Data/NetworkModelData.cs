@@ -44,16 +44,16 @@ namespace PDNAnalyzer.Serialization.Data
         {
                 switch((DeviceType)(pinModel.DeviceType))
                 {
-                    case DeviceType.Battery:
+                    case DeviceType.VoltageSource:
                         return BatterySourceModelData.FromObject((BatterySourceModel)pinModel);
 
-                    case DeviceType.CurrentLoad:
+                    case DeviceType.ICCurrent:
                         return CurrentLoadModelData.FromObject((CurrentLoadModel)pinModel);
 
-                    case DeviceType.ResisterLoad:
+                    case DeviceType.Resistor:
                         return ResisterLoadModelData.FromObject((ResisterLoadModel)pinModel);
 
-                    case DeviceType.Series:
+                    case DeviceType.SeriesElement:
                         return new SeriesElementModelData((SeriesElementModel)pinModel);
 
                     case DeviceType.Passive:

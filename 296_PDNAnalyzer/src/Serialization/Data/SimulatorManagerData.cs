@@ -32,13 +32,13 @@ namespace PDNAnalyzer.Serialization.Data
         {
             switch ((DeviceType)vrmModel.DeviceType)
             {
-                case DeviceType.Linear:
+                case DeviceType.LinearVRM:
                     return new LinearVRMModelData((LinearVRMModel)vrmModel);
                     
-                case DeviceType.SwitchedMode:
+                case DeviceType.SMPSVRM:
                     return new SwitchedModeVRMModelData((SwitchedModeVRMModel)vrmModel);
 
-                case DeviceType.SwitchedModeSense:
+                case DeviceType.SMPSVRMSense:
                     return new SwitchedModeSenseVRMModelData((SwitchedModeSenseVRMModel)vrmModel);
             }
 

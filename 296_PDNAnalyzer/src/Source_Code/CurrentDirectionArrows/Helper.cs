@@ -221,7 +221,7 @@ namespace PDNAnalyzer.Source_Code.CurrentDirectionArrows
         {
             foreach (int i in meshesIDs)
             {
-                PCB.IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, i, PCB.TPCBMeshViewMode._3DShown_NonInteractingWithUser);
+                PCB.IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, i, RT_PCB.TPCBMeshViewMode.eShowNonInteracting);
             }
         }
 
@@ -229,7 +229,7 @@ namespace PDNAnalyzer.Source_Code.CurrentDirectionArrows
         {
             foreach (int i in meshesIDs)
             {
-                PCB.IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, i, PCB.TPCBMeshViewMode._3DShown_InteractingWithUser);
+                PCB.IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, i, RT_PCB.TPCBMeshViewMode.eShowBoth);
             }
         }
         /// <summary>

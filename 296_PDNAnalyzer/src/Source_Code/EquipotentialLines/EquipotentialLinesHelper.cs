@@ -269,8 +269,8 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines
 
                 // Vertical mode gets one dash value and other modes a pair with a negated second
                 // value. The black dashes are double the white ones.
-                double[] whiteDashes = (simulator.Settings.Visualisation.CurrentDisplayMode == VisualisationSettings.DisplayingMode.Vertically) ? new double[] {0.25} : new double[] {0.25,-0.25};
-                double[] blackDashes = (simulator.Settings.Visualisation.CurrentDisplayMode == VisualisationSettings.DisplayingMode.Vertically) ? new double[] { 0.5} : new double[] { 0.5, -0.5 } ;
+                double[] whiteDashes = (simulator.Settings.Visualisation.CurrentDisplayMode == VisualisationSettings.DisplayMode.PDN3D) ? new double[] {0.25} : new double[] {0.25,-0.25};
+                double[] blackDashes = (simulator.Settings.Visualisation.CurrentDisplayMode == VisualisationSettings.DisplayMode.PDN3D) ? new double[] { 0.5} : new double[] { 0.5, -0.5 } ;
 
 
                 JsonResultChildSynthetic convertedLines1 =
@@ -408,10 +408,10 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines
             lock (MeshIDs)
             {
                 foreach (int id in MeshIDs)
-                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, id, PCB.TPCBMeshViewMode.eViewMode_ViewOnly);
+                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, id, RT_PCB.TPCBMeshViewMode.eShowNonInteracting);
 
                 if (InfoMeshID != -1)
-                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, InfoMeshID, PCB.TPCBMeshViewMode.eViewMode_ViewOnly);
+                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, InfoMeshID, RT_PCB.TPCBMeshViewMode.eShowNonInteracting);
                 
             }
         }
@@ -421,10 +421,10 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines
             lock (MeshIDs)
             {
                 foreach (int id in MeshIDs)
-                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, id, PCB.TPCBMeshViewMode.eViewMode_Default);
+                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, id, RT_PCB.TPCBMeshViewMode.eShowBoth);
 
                 if (InfoMeshID != -1)
-                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, InfoMeshID, PCB.TPCBMeshViewMode.eViewMode_Default);
+                    PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board, InfoMeshID, RT_PCB.TPCBMeshViewMode.eShowBoth);
 
             }
         }

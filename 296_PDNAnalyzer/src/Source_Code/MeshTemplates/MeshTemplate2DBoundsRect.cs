@@ -16,8 +16,8 @@ namespace PDNAnalyzer.Source_Code.MeshTemplates
         {
             // Bar length is 30% of the side, capped at DefLineLength. A 100-wide side gives 30, a
             // 500-wide side gives 70, and a zero-size side gives zero-length bars.
-            double lineLength = Math.Min(DefLineLength, boundBox.DimensionX.Size * 0.3);
-            double lineLengthY = Math.Min(DefLineLength, boundBox.DimensionY.Size * 0.3);
+            double lineLength = System.Math.Min(DefLineLength, boundBox.DimensionX.Size * 0.3);
+            double lineLengthY = System.Math.Min(DefLineLength, boundBox.DimensionY.Size * 0.3);
             // offsetYTo points toward -Y and offsetYNg toward +Y, the reverse of the X pair. Each
             // corner below picks the pair that aims both bars into the box.
             Vector3D offsetYTo = Vector3D.Vec3Create(0, -lineLengthY, 0);

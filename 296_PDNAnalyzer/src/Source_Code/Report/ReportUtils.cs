@@ -96,7 +96,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// </summary>
         public static string ValueToUnitStr(int value, RT_PCB.TUnit displayUnits, bool extractUnitName = true)
         {
-            if (displayUnits == PCB.TUnit.eImperial)
+            if (displayUnits == RT_PCB.TUnit.eImperial)
             {
                 string milStr = EDP.Utils.CoordToMilStr(value);
                 if (extractUnitName)
@@ -270,7 +270,7 @@ namespace PDNAnalyzer.Source_Code.Report
         public static string GetNetworkStringID(NetworkModel network)
         {
             string str = NetworkHashAdditionalFix + "_" + network.Name + "_" + NetworkHashAdditionalFix;
-            return StringUtils.CalculateMD5Hash(str).Replace("=", "").Replace("/", "");
+            return PDNA.Common.StringUtils.CalculateMD5Hash(str).Replace("=", "").Replace("/", "");
         }
 
         public static string GetLayerStringID(LayerObject layer)
@@ -278,7 +278,7 @@ namespace PDNAnalyzer.Source_Code.Report
             string layerNameEx = layer.DisplayedName + (layer.Info == null ? "" : layer.Info.LayerName);
             string str = LayerHashAdditionalFix + "_" + layerNameEx + "_" + LayerHashAdditionalFix;
             // Unlike network IDs, '/' is kept here.
-            return StringUtils.CalculateMD5Hash(str).Replace("=", "");
+            return PDNA.Common.StringUtils.CalculateMD5Hash(str).Replace("=", "");
         }
     }
 }

@@ -70,14 +70,14 @@ namespace PDNAnalyzer.Source_Code.Report
 
             BoundBox childrenBounds = simulator.SimulateResult.JsonResult.GetChildrenBounds(null);
             
-            double proportion = Math.Min(4096d / childrenBounds.Width, 4096d / childrenBounds.Height);
+            double proportion = System.Math.Min(4096d / childrenBounds.Width, 4096d / childrenBounds.Height);
 
-            int w = (int)Math.Round(childrenBounds.Width *  proportion);
-            int h = (int)Math.Round(childrenBounds.Height * proportion);
+            int w = (int)System.Math.Round(childrenBounds.Width *  proportion);
+            int h = (int)System.Math.Round(childrenBounds.Height * proportion);
             Bitmap screenBM = new Bitmap(w, h);
 
             // A layer without a layer object is drawn in the multi-layer colour.
-            PCB.TV6_Layer layerV6 = layer.LayerObj == null ? PCB.TV6_Layer.eTV6_MultiLayer : layer.LayerObj.V6_LayerID();
+            RT_PCB.TV6_Layer layerV6 = layer.LayerObj == null ? RT_PCB.TV6_Layer.eMultiLayer : layer.LayerObj.V6_LayerID();
             
             var gr = Graphics.FromImage(screenBM);
             gr.FillRectangle(Brushes.Black, -1, -1, screenBM.Width + 1, screenBM.Height + 1);
@@ -100,7 +100,7 @@ namespace PDNAnalyzer.Source_Code.Report
         /// </summary>
         private Color GetLayerColor(RT_PCB.TV6_Layer layerV6)
         {
-            uint color = simulator.Board.GetState_LayerColor(layerV6);
+            uint color = simulator.Board.GetState_LayerColor((byte)layerV6);
             byte r = (byte)(color & 0xFF);
             byte g = (byte)((color >> 8) & 0xFF);
             byte b = (byte)((color >> 16) & 0xFF);
@@ -127,15 +127,15 @@ namespace PDNAnalyzer.Source_Code.Report
 
             var BoardRect = simulator.Board.GetState_BoardOutline().BoundingRectangle();
             // Min and Max put the corners in order whatever direction the outline's axes run.
-            simulator.Board.GraphicalView_ZoomOnRect(Math.Min(BoardRect.Left, BoardRect.Right), Math.Min(BoardRect.Top, BoardRect.Bottom), Math.Max(BoardRect.Left, BoardRect.Right), Math.Max(BoardRect.Top, BoardRect.Bottom));
+            simulator.Board.GraphicalView_ZoomOnRect(System.Math.Min(BoardRect.Left, BoardRect.Right), System.Math.Min(BoardRect.Top, BoardRect.Bottom), System.Math.Max(BoardRect.Left, BoardRect.Right), System.Math.Max(BoardRect.Top, BoardRect.Bottom));
             
             simulator.Board.GraphicalView_ZoomRedraw();
             simulator.FinalisateAfterMeshesUpdating();
 
             Bitmap screenBM = MakeScreenshot(simulator.Board);
 
-            double viewHeight = Math.Abs(BoardRect.Top - BoardRect.Bottom);
-            double proportion = Math.Abs(BoardRect.Left - BoardRect.Right) / viewHeight;
+            double viewHeight = System.Math.Abs(BoardRect.Top - BoardRect.Bottom);
+            double proportion = System.Math.Abs(BoardRect.Left - BoardRect.Right) / viewHeight;
             // Skips cropping for a board of zero height, where the proportion would be infinite or
             // NaN.
             if (viewHeight > 1.5e-323)
@@ -152,19 +152,19 @@ namespace PDNAnalyzer.Source_Code.Report
         /// </summary>
         private void ShowOneLayer(RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer iv6)
         {
-            PCB.IPCB_LayerStack layerStack = board.GetState_LayerStack();
-            PCB.IPCB_LayerObject lo = layerStack.First(PCB.TLayerClassID.eLayerClassPhysical);
+            RT_PCB.IPCB_LayerStack layerStack = board.GetState_LayerStack();
+            RT_PCB.IPCB_LayerObject lo = layerStack.First(RT_PCB.TLayerClassID.eLayerClass_Physical);
             while (lo != null)
             {
                 bool flag = (lo.V6_LayerID() == iv6);
 
-                board.SetState_LayerIsDisplayed(lo.Internal_V7_LayerID(), flag);
+                board.SetState_LayerIsDisplayed(lo.V7_LayerID(), flag);
                 if (flag)
                 {
-                    board.SetState_CurrentLayerV7(lo.Internal_V7_LayerID());
+                    board.SetState_CurrentLayerV7(lo.V7_LayerID());
                 }
 
-                lo = layerStack.Next(PCB.TLayerClassID.eLayerClassPhysical, lo);
+                lo = layerStack.Next(RT_PCB.TLayerClassID.eLayerClass_Physical, lo);
             }
         }
 
@@ -185,9 +185,9 @@ namespace PDNAnalyzer.Source_Code.Report
                 int top = 0;
                 int width = 0;
                 int height = 0;
-                ((DXP.IExternalForm)view).GetBounds(ref left, ref top, ref width, ref height);
+                ((RT_ClientServerInterface.IExternalForm)view).GetBounds(ref left, ref top, ref width, ref height);
                 bmp = new Bitmap(width, height);
-                DXP.Rect rect = new DXP.Rect { Bottom = height, Right = width };
+                rt_basic.TRect rect = new rt_basic.TRect { Bottom = height, Right = width };
 
                 var gfx = Graphics.FromImage(bmp);
                 var hdc = gfx.GetHdc();
@@ -196,7 +196,7 @@ namespace PDNAnalyzer.Source_Code.Report
 
                 board = PCB.GlobalVars.PCBServer.GetPCBBoardByPath(view.GetOwnerDocument().GetFileName());
 
-                board.GetState_MainGraphicalView().RenderToDC(result.ToObject(), width, height, rect, rect);
+                board.GetState_MainGraphicalView().RenderToDC((IntPtr)(long)result.ToUInt64(), width, height, rect, rect);
 
                 // The HDC must be released before the Graphics or bitmap is used again.
                 gfx.ReleaseHdc(hdc);

@@ -231,7 +231,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
             {
                 foreach (int meshId in contourMeshesIDs)
                 {
-                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, enabled ? TPCBMeshViewMode.eMeshShown : TPCBMeshViewMode.eMeshHidden);
+                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
             {
                 foreach (int meshId in boundRectMeshesIDs)
                 {
-                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, enabled ? TPCBMeshViewMode.eMeshShown : TPCBMeshViewMode.eMeshHidden);
+                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, enabled ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
                 }
             }
         }
@@ -262,7 +262,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
                     index++;
 
                     bool meshShown = evenMesh == enabled;
-                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, meshShown ? TPCBMeshViewMode.eMeshShown : TPCBMeshViewMode.eMeshHidden);
+                    IPCB_BoardHelper.SetState_MeshViewMode(Simulator.Board, meshId, meshShown ? TPCBMeshViewMode.eShowBoth : TPCBMeshViewMode.eHideBoth);
                 }
             }
         }
@@ -495,7 +495,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
                 {
                     // With a screen scope, only contours that overlap the viewport and have a
                     // point inside it are ranked.
-                    if (HighlightingSettings.ScopeFrom != WorstCasesHighlightingSettings.Place.Screen || IsMeshContoursInScreenBounds(meshesPair.Value, scopeBounds))
+                    if (HighlightingSettings.ScopeFrom != WorstCasesHighlightingSettings.Scope.InView || IsMeshContoursInScreenBounds(meshesPair.Value, scopeBounds))
                     {
                         // Dictionary.Add throws if the same MeshContours instance is reached
                         // twice.

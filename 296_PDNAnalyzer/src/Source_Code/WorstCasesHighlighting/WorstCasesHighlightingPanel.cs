@@ -216,7 +216,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
             ValueTextBox.Text = StringUtils.DoubleToEngineerString(HighlightingHelper.CurrentLocationValue, 3);
             // Static load meshes show voltages, so the unit is volts. Other mesh kinds show
             // current density in the unit string the visualisation settings return.
-            if (HighlightingHelper.Simulator.Settings.Visualisation.LoadMeshKind == Data.Settings.VisualisationSettings.LoadMeshType.Static)
+            if (HighlightingHelper.Simulator.Settings.Visualisation.LoadMeshKind == Data.Settings.VisualisationSettings.MeshKind.Voltage)
             {
                 ValueName.Text = "V";
             }

@@ -64,7 +64,7 @@ namespace PDNAnalyzer.WPF.Dialogs
         /// </summary>
         private void Selector_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (sender is ListView sv)
+            if (sender is System.Windows.Controls.ListView sv)
             {
                 var vm = GetDCNetIdentificationViewModel();
                 var selectedNet = sv.SelectedValue as DCNetDataViewModel;

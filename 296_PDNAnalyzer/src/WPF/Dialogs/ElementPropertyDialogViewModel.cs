@@ -139,34 +139,34 @@ namespace PDNAnalyzer.WPF.Dialogs
             terminals.Clear();
             switch (SelectedDeviceType)
             {
-                case DeviceType.VoltageRegulator:
+                case DeviceType.VoltageSource:
                     terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Power));
                     terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Ground));
                     break;
-                case DeviceType.Capacitor:
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Input));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Output));
+                case DeviceType.SeriesElement:
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.In));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Out));
                     break;
                 case DeviceType.LinearVRM:
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Input));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Output));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Reference));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.In));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Out));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Ref));
                     break;
-                case DeviceType.SmpsVRM:
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsInput));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsOutput));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutputGnd));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsGround));
+                case DeviceType.SMPSVRM:
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.InPlus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutPlus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutMinus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.InMinus));
                     break;
-                case DeviceType.IntegratedSmpsVrm:
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsInput));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsOutput));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutputGnd));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SmpsGround));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Enable));
-                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.InputReference));
+                case DeviceType.SMPSVRMSense:
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.InPlus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutPlus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.OutMinus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.InMinus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SensePlus));
+                    terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.SenseMinus));
                     break;
-                case DeviceType.LoadCurrent:
+                case DeviceType.ICCurrent:
 
                     terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Power));
                     terminals.Add(GetOrCreateDefaultTerminalDataItem(TerminalKind.Ground));
@@ -252,7 +252,7 @@ namespace PDNAnalyzer.WPF.Dialogs
             this.components = components;
             // Also rebuilds terminals even if the parameterless constructor left the type at the
             // same value.
-            SelectedDeviceType = DeviceType.VoltageRegulator;
+            SelectedDeviceType = DeviceType.VoltageSource;
         }
 
         private TerminalDataItem currentTerminalItem;
@@ -498,25 +498,25 @@ namespace PDNAnalyzer.WPF.Dialogs
         public void UpdateVisibility()
         {
             // Voltage parameter and voltage criteria show for all four regulator types.
-            VoltageParamControlVisible = SelectedDeviceType == DeviceType.VoltageRegulator ||
+            VoltageParamControlVisible = SelectedDeviceType == DeviceType.VoltageSource ||
                 SelectedDeviceType == DeviceType.LinearVRM ||
-                SelectedDeviceType == DeviceType.SmpsVRM ||
-                SelectedDeviceType == DeviceType.IntegratedSmpsVrm;
+                SelectedDeviceType == DeviceType.SMPSVRM ||
+                SelectedDeviceType == DeviceType.SMPSVRMSense;
             LinearVRMParamControlVisible = SelectedDeviceType == DeviceType.LinearVRM;
-            SmpsVRMParamControlVisible = SelectedDeviceType == DeviceType.SmpsVRM ||
-                SelectedDeviceType == DeviceType.IntegratedSmpsVrm;
-            LoadCurrentParamControlVisible = SelectedDeviceType == DeviceType.LoadCurrent;
+            SmpsVRMParamControlVisible = SelectedDeviceType == DeviceType.SMPSVRM ||
+                SelectedDeviceType == DeviceType.SMPSVRMSense;
+            LoadCurrentParamControlVisible = SelectedDeviceType == DeviceType.ICCurrent;
             ResistorParamControlVisible = SelectedDeviceType == DeviceType.Resistor;
-            SeriesElementParamControlVisible = SelectedDeviceType == DeviceType.Capacitor;
+            SeriesElementParamControlVisible = SelectedDeviceType == DeviceType.SeriesElement;
 
-            VoltageCriteriaControlVisible = SelectedDeviceType == DeviceType.VoltageRegulator ||
+            VoltageCriteriaControlVisible = SelectedDeviceType == DeviceType.VoltageSource ||
                 SelectedDeviceType == DeviceType.LinearVRM ||
-                SelectedDeviceType == DeviceType.SmpsVRM ||
-                SelectedDeviceType == DeviceType.IntegratedSmpsVrm;
+                SelectedDeviceType == DeviceType.SMPSVRM ||
+                SelectedDeviceType == DeviceType.SMPSVRMSense;
             LinearVRMCriterialControlVisible = SelectedDeviceType == DeviceType.LinearVRM;
             // Load voltage criteria are shared by loads and resistors.
-            LoadCriteriaControlVisible = SelectedDeviceType == DeviceType.LoadCurrent || SelectedDeviceType == DeviceType.Resistor;
-            SeriesElementCriteriaControlVisible = SelectedDeviceType == DeviceType.Capacitor;
+            LoadCriteriaControlVisible = SelectedDeviceType == DeviceType.ICCurrent || SelectedDeviceType == DeviceType.Resistor;
+            SeriesElementCriteriaControlVisible = SelectedDeviceType == DeviceType.SeriesElement;
         }
 
         private void ChangeSchematicImage()
@@ -544,7 +544,7 @@ namespace PDNAnalyzer.WPF.Dialogs
             {
                 if (okCommand == null)
                 {
-                    okCommand = new RelayCommand(ExecuteOK, CanExecuteOK);
+                    okCommand = new PDNA.Common.RelayCommand(ExecuteOK, CanExecuteOK);
                 }
                 return okCommand;
             }
@@ -556,7 +556,7 @@ namespace PDNAnalyzer.WPF.Dialogs
             {
                 if (setLoadVoltageCriteriaCommand == null)
                 {
-                    setLoadVoltageCriteriaCommand = new RelayCommand<string>(SetLoadVoltageCriteria, CanSetLoadVoltageCriteria);
+                    setLoadVoltageCriteriaCommand = new PDNA.Common.RelayCommand<string>(SetLoadVoltageCriteria, CanSetLoadVoltageCriteria);
                 }
                 return setLoadVoltageCriteriaCommand;
             }
@@ -761,7 +761,7 @@ namespace PDNAnalyzer.WPF.Dialogs
             bool isParaValid = true;
             switch (SelectedDeviceType)
             {
-                case DeviceType.VoltageRegulator:
+                case DeviceType.VoltageSource:
                     isParaValid =
                         //---If nominal round value text box contain error message
                     string.IsNullOrEmpty(this["VoltageParameter"]) &&
@@ -783,8 +783,8 @@ namespace PDNAnalyzer.WPF.Dialogs
                     string.IsNullOrEmpty(this["MaxPinsCurrentCriteria"])
                         ;
                     break;
-                case DeviceType.SmpsVRM:
-                case DeviceType.IntegratedSmpsVrm:
+                case DeviceType.SMPSVRM:
+                case DeviceType.SMPSVRMSense:
                     isParaValid =
                     string.IsNullOrEmpty(this["VoltageParameter"]) &&
                     string.IsNullOrEmpty(this["ResistanceParameter"]) &&
@@ -794,7 +794,7 @@ namespace PDNAnalyzer.WPF.Dialogs
                     string.IsNullOrEmpty(this["MaxPinsCurrentCriteria"])
                         ;
                     break;
-                case DeviceType.LoadCurrent:
+                case DeviceType.ICCurrent:
                     // LoadCurrentParameter has no rule in the indexer, so this check always
                     // passes.
                     isParaValid =
@@ -810,7 +810,7 @@ namespace PDNAnalyzer.WPF.Dialogs
                     string.IsNullOrEmpty(this["MaxVoltageCriteria"])
                     ;
                     break;
-                case DeviceType.Capacitor:
+                case DeviceType.SeriesElement:
                     isParaValid =
                     string.IsNullOrEmpty(this["ResistanceParameter"])
                         ;
@@ -855,8 +855,8 @@ namespace PDNAnalyzer.WPF.Dialogs
             {
                 //if it is a power net or an output net, it will update the voltage parameter by it.
                 if ((terminalDataItem.TerminalKind == TerminalKind.Power &&
-                    SelectedDeviceType == DeviceType.VoltageRegulator) ||
-                (terminalDataItem.TerminalKind == TerminalKind.Output &&
+                    SelectedDeviceType == DeviceType.VoltageSource) ||
+                (terminalDataItem.TerminalKind == TerminalKind.Out &&
                     SelectedDeviceType == DeviceType.LinearVRM)
                     )
                 {

@@ -270,18 +270,18 @@ public class TerminalDataItem : ViewModelBase
             }
         }
 
-        // Nets are matched by name, not by reference. Terminal1 must be a power net and Terminal2
+        // Nets are matched by name, not by reference. Power must be a power net and Ground
         // a ground net; any other kind is rejected.
-        if (Owner.SelectedDeviceType == DeviceType.Load
-            || Owner.SelectedDeviceType == DeviceType.ChipResistor
-            || Owner.SelectedDeviceType == DeviceType.ChipInductor)
+        if (Owner.SelectedDeviceType == DeviceType.ICCurrent
+            || Owner.SelectedDeviceType == DeviceType.Resistor
+            || Owner.SelectedDeviceType == DeviceType.VoltageSource)
         {
             // Simple two terminals element. 1,2
-            if (TerminalKind == TerminalKind.Terminal1 && PowerNets.Any(x => x.Name == net.Name))
+            if (TerminalKind == TerminalKind.Power && PowerNets.Any(x => x.Name == net.Name))
             {
                 return true;
             }
-            else if (TerminalKind == TerminalKind.Terminal2 && GroundNets.Any(x => x.Name == net.Name))
+            else if (TerminalKind == TerminalKind.Ground && GroundNets.Any(x => x.Name == net.Name))
             {
                 return true;
             }
@@ -290,22 +290,22 @@ public class TerminalDataItem : ViewModelBase
                 return false;
             }
         }
-        else if (Owner.SelectedDeviceType == DeviceType.VRM)
+        else if (Owner.SelectedDeviceType == DeviceType.LinearVRM)
         {
             // VRM: Vin,Vout,Gnd,CNTL
-            if (TerminalKind == TerminalKind.Gnd)
+            if (TerminalKind == TerminalKind.Ref)
             {
                 return GroundNets.Any(x => x.Name == net.Name);
             }
             // Whether DeviceTypes contains Load swaps the roles: with Load, Vout is a power net
             // and Vin a DC net with nonzero voltage; without it, the reverse.
-            if (Enumerable.Contains(Owner.DeviceTypes, DeviceType.Load))
+            if (Enumerable.Contains(Owner.DeviceTypes, DeviceType.ICCurrent))
             {
-                if (TerminalKind == TerminalKind.Vout)
+                if (TerminalKind == TerminalKind.Out)
                 {
                     return PowerNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.Vin)
+                else if (TerminalKind == TerminalKind.In)
                 {
                     // Passes when the DC filter is off or Dcnets is empty; otherwise the net must
                     // be listed with NominalVoltage other than 0.
@@ -314,35 +314,35 @@ public class TerminalDataItem : ViewModelBase
             }
             else
             {
-                if (TerminalKind == TerminalKind.Vin)
+                if (TerminalKind == TerminalKind.In)
                 {
                     return PowerNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.Vout)
+                else if (TerminalKind == TerminalKind.Out)
                 {
                     return !Owner.ListDCNetOnly || Dcnets.Count() <= 0 || Dcnets.FirstOrDefault(x => x.Name == net.Name && x.NominalVoltage != 0) != null;
                 }
             }
         }
-        else if (Owner.SelectedDeviceType == DeviceType.TransistorN || Owner.SelectedDeviceType == DeviceType.TransistorP)
+        else if (Owner.SelectedDeviceType == DeviceType.SeriesElement || Owner.SelectedDeviceType == DeviceType.SeriesElement)
         {
             // With Load offered, drain or collector is power, source or emitter ground, gate a
             // nonzero DC net and GateControl a 0 V DC net.
-            if (Enumerable.Contains(Owner.DeviceTypes, DeviceType.Load))
+            if (Enumerable.Contains(Owner.DeviceTypes, DeviceType.ICCurrent))
             {
-                if (TerminalKind == TerminalKind.Drain || TerminalKind == TerminalKind.Collector)
+                if (TerminalKind == TerminalKind.In || TerminalKind == TerminalKind.In)
                 {
                     return PowerNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.Source || TerminalKind == TerminalKind.Emitter)
+                else if (TerminalKind == TerminalKind.Out || TerminalKind == TerminalKind.Out)
                 {
                     return GroundNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.Gate)
+                else if (TerminalKind == TerminalKind.SensePlus)
                 {
                     return !Owner.ListDCNetOnly || Dcnets.Count() <= 0 || Dcnets.FirstOrDefault(x => x.Name == net.Name && x.NominalVoltage != 0) != null;
                 }
-                else if (TerminalKind == TerminalKind.GateControl)
+                else if (TerminalKind == TerminalKind.SenseMinus)
                 {
                     return !Owner.ListDCNetOnly || Dcnets.Count() <= 0 || Dcnets.FirstOrDefault(x => x.Name == net.Name && x.NominalVoltage == 0) != null;
                 }
@@ -351,19 +351,19 @@ public class TerminalDataItem : ViewModelBase
             {
                 // Without Load, gate is power and GateControl ground; drain or collector needs
                 // nonzero DC and source or emitter 0 V DC.
-                if (TerminalKind == TerminalKind.Gate)
+                if (TerminalKind == TerminalKind.SensePlus)
                 {
                     return PowerNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.GateControl)
+                else if (TerminalKind == TerminalKind.SenseMinus)
                 {
                     return GroundNets.Any(x => x.Name == net.Name);
                 }
-                else if (TerminalKind == TerminalKind.Drain || TerminalKind == TerminalKind.Collector)
+                else if (TerminalKind == TerminalKind.In || TerminalKind == TerminalKind.In)
                 {
                     return !Owner.ListDCNetOnly || Dcnets.Count() <= 0 || Dcnets.FirstOrDefault(x => x.Name == net.Name && x.NominalVoltage != 0) != null;
                 }
-                else if (TerminalKind == TerminalKind.Source || TerminalKind == TerminalKind.Emitter)
+                else if (TerminalKind == TerminalKind.Out || TerminalKind == TerminalKind.Out)
                 {
                     return !Owner.ListDCNetOnly || Dcnets.Count() <= 0 || Dcnets.FirstOrDefault(x => x.Name == net.Name && x.NominalVoltage == 0) != null;
                 }
@@ -383,7 +383,7 @@ public class TerminalDataItem : ViewModelBase
 
             view.Filter = (x) => PassComponentFilter((ComponentObject)x);
             // Owner must be set; the comparer flag is true only for ChipInductor.
-            view.CustomSort = new RefDesComparer(Owner.SelectedDeviceType == DeviceType.ChipInductor);
+            view.CustomSort = new RefDesComparer(Owner.SelectedDeviceType == DeviceType.Resistor);
         }
     }
     private bool PassComponentFilter(ComponentObject component)
@@ -407,7 +407,7 @@ public class TerminalDataItem : ViewModelBase
         {
             if (selectAllPinsCommand == null)
             {
-                selectAllPinsCommand = new RelayCommand<bool>(
+                selectAllPinsCommand = new PDNA.Common.RelayCommand<bool>(
                     SelectAllPins,
                     CanSelectAllPins
                     );

@@ -56,7 +56,7 @@ namespace PDNAnalyzer.WPF.PickProbe
                 if (InvalidIndex != pointHighlighterMeshIDs[i])
                 {
                     PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board,
-                        pointHighlighterMeshIDs[i], PCB.TPCBMeshViewMode.pcbmvmWireframe);
+                        pointHighlighterMeshIDs[i], RT_PCB.TPCBMeshViewMode.eShowNonInteracting);
                 }
             }
         }
@@ -68,7 +68,7 @@ namespace PDNAnalyzer.WPF.PickProbe
                 if (InvalidIndex != pointHighlighterMeshIDs[i])
                 {
                     PCB.IPCB_BoardHelper.SetState_MeshViewMode(simulator.Board,
-                        pointHighlighterMeshIDs[i], PCB.TPCBMeshViewMode.pcbmvmSolid);
+                        pointHighlighterMeshIDs[i], RT_PCB.TPCBMeshViewMode.eShowBoth);
                 }
             }
         }
@@ -116,15 +116,15 @@ namespace PDNAnalyzer.WPF.PickProbe
                 MeshTemplate.MeshName.ProbePoint2D);
             // Point X and Y are truncated to int and shifted by the visualisation offset,
             // converted from mils to board coordinates.
-            int x = Math.ConvertMilToCoord(simulator.Settings.Visualisation.XOffsetMils) + (int)points[index].Value.X;
-            int y = Math.ConvertMilToCoord(simulator.Settings.Visualisation.YOffsetMils) + (int)points[index].Value.Y;
+            int x = PDNAnalyzer.Data.Common.Math.ConvertMilToCoord(simulator.Settings.Visualisation.XOffsetMils) + (int)points[index].Value.X;
+            int y = PDNAnalyzer.Data.Common.Math.ConvertMilToCoord(simulator.Settings.Visualisation.YOffsetMils) + (int)points[index].Value.Y;
             // Any display mode other than PDN2D or PDN3D leaves the marker at Z zero.
             int z = 0;
             switch (simulator.Settings.Visualisation.CurrentDisplayMode)
             {
                 case VisualisationSettings.DisplayMode.PDN2D:
                     {
-                        z = Math.ConvertMsToCoord(GraphicConstants.ZCorrectionFor2DOverlayMode + zcoords2D[index]);
+                        z = PDNAnalyzer.Data.Common.Math.ConvertMsToCoord(GraphicConstants.ZCorrectionFor2DOverlayMode + zcoords2D[index]);
                         break;
                     }
                 case VisualisationSettings.DisplayMode.PDN3D:
@@ -133,7 +133,7 @@ namespace PDNAnalyzer.WPF.PickProbe
                         var zProbePoint = zcoords3D[index];
                         // In 3D the probe height is subtracted from the board correction, so a
                         // higher point gives a smaller Z.
-                        z = Math.ConvertMilToCoord(GraphicConstants.ZCorrectionFor3DOverlayMode + zBoardCorrMils - zProbePoint);
+                        z = PDNAnalyzer.Data.Common.Math.ConvertMilToCoord(GraphicConstants.ZCorrectionFor3DOverlayMode + zBoardCorrMils - zProbePoint);
                         break;
                     }
             }

@@ -76,9 +76,9 @@ namespace PDNAnalyzer.WPF.ResultTab
                     return;
 
                 simulator.Settings.Visualisation.LoadMeshKind = value;
-                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRangeForAutoMode(out double minValue, out double maxValue);
-                ScaleOptionMin = StringUtils.DoubleToTextValueString(minValue);
-                ScaleOptionMax = StringUtils.DoubleToTextValueString(maxValue);
+                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRangeForAutoMode(out double minValue, out double maxValue, null);
+                ScaleOptionMin = StringUtils.DoubleToTextValueString(minValue, StringUtils.NumberTextType.Decimal);
+                ScaleOptionMax = StringUtils.DoubleToTextValueString(maxValue, StringUtils.NumberTextType.Decimal);
                 OnPropertyChanged(nameof(DisplayMeshKind));
                 OnPropertyChanged(nameof(DisplayValuesUnit));
                 OnPropertyChanged(nameof(HighlightWorstCasesValue));
@@ -409,19 +409,19 @@ namespace PDNAnalyzer.WPF.ResultTab
             this.dispatcher = dispatcher;
             this.parentWindowViewModel = parentWindowViewModel;
 
-            this.ProbeValueCommand = new RelayCommand(OnButtonProbeValueClick);
-            this.View2DCommand = new RelayCommand(OnButonView2DClick);
-            this.View3DCommand = new RelayCommand(OnButonView3DClick);
-            this.SetOverlayStandard2DViewCommand = new RelayCommand(SetOverlayStandard2DView);
-            this.UpdateColorScalingCommand = new RelayCommand(OnUpdateColorScalingWithMinMaxClick);
-            this.VoltageContourRefreshCommand = new RelayCommand(VoltageContourRefreshClick);
-            this.VoltageContourResetCommand = new RelayCommand(VoltageContourResetClick);
-            this.HighlightWorstCasesShowMinMaxCommand = new RelayCommand(HighlightWorstCasesShowMinMaxClick);
-            this.HighlightWorstCasesShowPreviousCommand = new RelayCommand(HighlightWorstCasesShowPreviousClick);
-            this.HighlightWorstCasesShowNextCommand = new RelayCommand(HighlightWorstCasesShowNextClick);
-            this.HighlightWorstCasesNavigateCommand = new RelayCommand(HighlightWorstCasesNavigateClick);
-            this.MakeReportCommand = new RelayCommand(MakeReportCommandClick);
-            this.CaptureImageCommand = new RelayCommand(CaptureImageClick);
+            this.ProbeValueCommand = new PDNA.Common.RelayCommand(OnButtonProbeValueClick);
+            this.View2DCommand = new PDNA.Common.RelayCommand(OnButonView2DClick);
+            this.View3DCommand = new PDNA.Common.RelayCommand(OnButonView3DClick);
+            this.SetOverlayStandard2DViewCommand = new PDNA.Common.RelayCommand(SetOverlayStandard2DView);
+            this.UpdateColorScalingCommand = new PDNA.Common.RelayCommand(OnUpdateColorScalingWithMinMaxClick);
+            this.VoltageContourRefreshCommand = new PDNA.Common.RelayCommand(VoltageContourRefreshClick);
+            this.VoltageContourResetCommand = new PDNA.Common.RelayCommand(VoltageContourResetClick);
+            this.HighlightWorstCasesShowMinMaxCommand = new PDNA.Common.RelayCommand(HighlightWorstCasesShowMinMaxClick);
+            this.HighlightWorstCasesShowPreviousCommand = new PDNA.Common.RelayCommand(HighlightWorstCasesShowPreviousClick);
+            this.HighlightWorstCasesShowNextCommand = new PDNA.Common.RelayCommand(HighlightWorstCasesShowNextClick);
+            this.HighlightWorstCasesNavigateCommand = new PDNA.Common.RelayCommand(HighlightWorstCasesNavigateClick);
+            this.MakeReportCommand = new PDNA.Common.RelayCommand(MakeReportCommandClick);
+            this.CaptureImageCommand = new PDNA.Common.RelayCommand(CaptureImageClick);
 
             changesSuppressor = new PropertyChangesSuppressor(AfterPropertyChanges);
             PropertyChanged += changesSuppressor.OnPropertyChanged;
@@ -735,13 +735,13 @@ namespace PDNAnalyzer.WPF.ResultTab
                 StackPanel tabHeaderPanel = new StackPanel();
                 tabHeaderPanel.Orientation = Orientation.Horizontal;
 
-                TextBlock tbHeaderTextBlock = new TextBlock();
+                System.Windows.Controls.TextBlock tbHeaderTextBlock = new System.Windows.Controls.TextBlock();
                 tbHeaderTextBlock.Text = tabName;
                 tabHeaderPanel.Children.Add(tbHeaderTextBlock);
 
                 // The "*" marker is bound to the simulator view model's stale flag, so it shows
                 // only while results are stale.
-                TextBlock bStale = new TextBlock();
+                System.Windows.Controls.TextBlock bStale = new System.Windows.Controls.TextBlock();
                 bStale.Text = "*";
                 tabHeaderPanel.Children.Add(bStale);
 
@@ -813,20 +813,20 @@ namespace PDNAnalyzer.WPF.ResultTab
             {
                 if (DisplayMeshKind == VisualisationSettings.MeshKind.CurrentDensity)
                 {
-                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(simulator.Settings.Visualisation.ManualScaleMinValue));
-                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(simulator.Settings.Visualisation.ManualScaleMaxValue));
+                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(simulator.Settings.Visualisation.ManualScaleMinValue), StringUtils.NumberTextType.Decimal);
+                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(simulator.Settings.Visualisation.ManualScaleMaxValue), StringUtils.NumberTextType.Decimal);
                 }
                 else
                 {
-                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ManualScaleMinValue);
-                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ManualScaleMaxValue);
+                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ManualScaleMinValue, StringUtils.NumberTextType.Decimal);
+                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ManualScaleMaxValue, StringUtils.NumberTextType.Decimal);
                 }
             }
             else
             {
                 // In automatic modes the auto range is copied into the manual limits, so switching
                 // to Manual starts from it.
-                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRangeForAutoMode(out double minValue, out double maxValue);
+                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRangeForAutoMode(out double minValue, out double maxValue, null);
                 simulator.Settings.Visualisation.ManualScaleMinValue = minValue;
                 simulator.Settings.Visualisation.ManualScaleMaxValue = maxValue;
             }
@@ -840,18 +840,18 @@ namespace PDNAnalyzer.WPF.ResultTab
 
             // MinMax shows the range of the values currently displayed, converted to display units
             // for current density.
-            if (ColorScaleOption == VisualisationSettings.ValueScaleType.MinMax)
+            if (ColorScaleOption == VisualisationSettings.ValueScaleType.Auto)
             {
-                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRange(out double minValue, out double maxValue);
+                simulator.Settings.Visualisation.GetMinMaxDisplayedValueRange(out double minValue, out double maxValue, null);
                 if (DisplayMeshKind == VisualisationSettings.MeshKind.CurrentDensity)
                 {
-                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(minValue));
-                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(maxValue));
+                    ScaleOptionMin = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(minValue), StringUtils.NumberTextType.Decimal);
+                    ScaleOptionMax = StringUtils.DoubleToTextValueString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(maxValue), StringUtils.NumberTextType.Decimal);
                 }
                 else
                 {
-                    ScaleOptionMin = StringUtils.DoubleToTextValueString(minValue);
-                    ScaleOptionMax = StringUtils.DoubleToTextValueString(maxValue);
+                    ScaleOptionMin = StringUtils.DoubleToTextValueString(minValue, StringUtils.NumberTextType.Decimal);
+                    ScaleOptionMax = StringUtils.DoubleToTextValueString(maxValue, StringUtils.NumberTextType.Decimal);
                 }
             }
 
@@ -1068,7 +1068,7 @@ namespace PDNAnalyzer.WPF.ResultTab
                     // display mode is taken from the board's actual view state, not from the last
                     // button pressed.
                     simulator.Settings.Visualisation.LoadMeshKind = DisplayMeshKind;
-                    simulator.Settings.Visualisation.DrawCurrentDensityArrowsType = Helper.GetCurrentDirectionArrowsType(ShowCurrentDirection, UseNoiseSuppression);
+                    simulator.Settings.Visualisation.DrawCurrentDensityArrowsType = PDNAnalyzer.Source_Code.CurrentDirectionArrows.Helper.GetCurrentDirectionArrowsType(ShowCurrentDirection, UseNoiseSuppression);
                     simulator.Settings.Visualisation.CurrentDisplayMode = simulator.Board.GetState_ViewConfigIs3D() ? VisualisationSettings.DisplayMode.PDN3D : VisualisationSettings.DisplayMode.PDN2D;
 
                     simulator.PrepareToUpdateMeshes();

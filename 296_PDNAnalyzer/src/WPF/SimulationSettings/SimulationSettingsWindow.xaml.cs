@@ -41,11 +41,11 @@ namespace PDNAnalyzer.WPF.SimulationSettings
             ConductorsTabDataContext = new ConductorsTabViewModel(this);
             LimitsTabDataContext = new LimitsTabViewModel(this);
 
-            CancelCommand = new RelayCommand(CancelCommandClick);
-            ApplyCommand = new RelayCommand(ApplyCommandClick);
-            ResetToDefaultSettingsCommand = new RelayCommand(ResetToDefaultSettingsCommandClick);
-            LoadSettingsCommand = new RelayCommand(LoadSettingsCommandClick);
-            SaveSettingsCommand = new RelayCommand(SaveSettingsCommandClick);
+            CancelCommand = new PDNA.Common.RelayCommand(CancelCommandClick);
+            ApplyCommand = new PDNA.Common.RelayCommand(ApplyCommandClick);
+            ResetToDefaultSettingsCommand = new PDNA.Common.RelayCommand(ResetToDefaultSettingsCommandClick);
+            LoadSettingsCommand = new PDNA.Common.RelayCommand(LoadSettingsCommandClick);
+            SaveSettingsCommand = new PDNA.Common.RelayCommand(SaveSettingsCommandClick);
         }
 
 

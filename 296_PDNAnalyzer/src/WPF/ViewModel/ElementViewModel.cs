@@ -59,14 +59,14 @@ namespace PDNAnalyzer.WPF.ViewModel
 
                 if (attribute != null)
                 {
-                    // All makes both configuration and results stale; SimulateSettingOnly leaves
+                    // An input makes both configuration and results stale; a limit leaves
                     // results as they are but flags the simulation limits.
-                    if (attribute.ParameterCategory == ParameterCategory.All)
+                    if (attribute.ParameterCategory == ParameterCategory.SimulationInput)
                     {
                         network.ConfigInStale = true;
                         network.ResultInStale = true;
                     }
-                    else if (attribute.ParameterCategory == ParameterCategory.SimulateSettingOnly)
+                    else if (attribute.ParameterCategory == ParameterCategory.SimulationLimit)
                     {
                         network.ConfigInStale = true;
                         if (network.SimulatorViewModel != null)

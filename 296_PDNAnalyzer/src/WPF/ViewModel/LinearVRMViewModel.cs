@@ -11,9 +11,9 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         protected override List<TerminalDataItem> GenerateTerminalsData() => new List<TerminalDataItem>
         {
-            new TerminalDataItem(TerminalKind.LinearVRMSourceIn, LinearVRMDataModel.InTerminal),
-            new TerminalDataItem(TerminalKind.LinearVRMSourceOut, LinearVRMDataModel.OutTerminal),
-            new TerminalDataItem(TerminalKind.LinearVRMSourceRef, LinearVRMDataModel.RefTerminal)
+            new TerminalDataItem(TerminalKind.In, LinearVRMDataModel.InTerminal),
+            new TerminalDataItem(TerminalKind.Out, LinearVRMDataModel.OutTerminal),
+            new TerminalDataItem(TerminalKind.Ref, LinearVRMDataModel.RefTerminal)
         };
 
         /// <summary>

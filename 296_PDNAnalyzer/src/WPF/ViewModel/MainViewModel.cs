@@ -219,7 +219,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         private SimulatorViewModel CreateSimulatorModel()
         {
-            PCB.IPCB_Board board = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentBoard();
+            RT_PCB.IPCB_Board board = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentBoard();
             if (board == null)
             {
                 RT_Workspace.IProject project = PDNA.Services.PDNAServiceProvider.ADService.GetCurrentProject();

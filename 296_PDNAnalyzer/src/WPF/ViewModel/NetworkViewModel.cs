@@ -484,7 +484,7 @@ namespace PDNAnalyzer.WPF.ViewModel
                 {
                     var nets = this.Simulator.GetGroundNets().Select(x => x.Name).Distinct();
                     var virtualPinsResult = this.Simulator.SimulateResult.VirtualPinsResult.Where(x => (x.Pin != null) && nets.Contains(x.Pin.Net)
-                                                                        && (x.PinModel != null) && (x.PinModel.DeviceType == DeviceType.Source));
+                                                                        && (x.PinModel != null) && (x.PinModel.DeviceType == DeviceType.VoltageSource));
                     if ((virtualPinsResult == null) || (virtualPinsResult.Count() == 0))
                     {
                         return;
@@ -596,13 +596,13 @@ namespace PDNAnalyzer.WPF.ViewModel
             var window = new Dialogs.ElementPropertyDialog();
 
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
-            viewModel.SelectedDeviceType = DeviceType.Source;
+            viewModel.SelectedDeviceType = DeviceType.VoltageSource;
 
             var powerNet = sourceModel.PowerNet != null ? sourceModel.PowerNet : Model.PowerNets.First();
             var gndNets = sourceModel.GroundNet != null ? sourceModel.GroundNet : Model.GroundNets.First();
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.PowerTerminal, (sourceModel).PowerTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.GroundTerminal, (sourceModel).GroundTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Power, (sourceModel).PowerTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Ground, (sourceModel).GroundTerminal);
 
             viewModel.VoltageParameter = sourceModel.VoltageParameter;
             viewModel.ResistanceParameter = sourceModel.ResistanceParameter;
@@ -816,8 +816,8 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         private void UpdateVoltageSourceProperty(BatterySourceModel model, ElementPropertyDialogViewModel vm)
         {
-            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.PowerTerminal);
-            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.GroundTerminal);
+            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Power);
+            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Ground);
             model.VoltageParameter = vm.VoltageParameter;
             model.ResistanceParameter = vm.ResistanceParameter;
             model.MaxCurrentCriteria = vm.MaxCurrentCriteria;
@@ -833,8 +833,8 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         private void UpdateCurrentLoadProperty(CurrentLoadModel model, ElementPropertyDialogViewModel vm)
         {
-            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.PowerTerminal);
-            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.GroundTerminal);
+            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Power);
+            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Ground);
 
             model.LoadCurrentParameter = vm.LoadCurrentParameter;
             model.MaxVoltageCriteria = vm.MaxVoltageCriteria;
@@ -846,8 +846,8 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         private void UpdateResistorLoadProperty(ResisterLoadModel model, ElementPropertyDialogViewModel vm)
         {
-            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.PowerTerminal);
-            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.GroundTerminal);
+            var powerTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Power);
+            var groundTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Ground);
 
             model.ResistanceParameter = vm.ResistanceParameter;
             model.MaxVoltageCriteria = vm.MaxVoltageCriteria;
@@ -859,8 +859,8 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         private void UpdateSeriesElementProperty(SeriesElementModel model, ElementPropertyDialogViewModel vm)
         {
-            var inTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.InTerminal);
-            var outTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutTerminal);
+            var inTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.In);
+            var outTerminal = GetTerminalDataItem(vm.AllTerminals, TerminalKind.Out);
 
             model.MaxCurrentCriteria = vm.MaxCurrentCriteria;
             model.VoltageParameter = vm.VoltageParameter;
@@ -887,9 +887,9 @@ namespace PDNAnalyzer.WPF.ViewModel
             model.QuiescentCurrentParameter = vm.QuiescentCurrentParameter;
             model.MaxPowerDissipationCriteria = vm.MaxPowerDissipationCriteria;
 
-            model.InTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.InTerminal));
-            model.OutTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutTerminal));
-            model.RefTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.RefTerminal));
+            model.InTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.In));
+            model.OutTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.Out));
+            model.RefTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.Ref));
         }
 
         private void UpdateSwitchedModeVRMModelProperty(SwitchedModeVRMModelBase model, ElementPropertyDialogViewModel vm)
@@ -902,18 +902,18 @@ namespace PDNAnalyzer.WPF.ViewModel
             // convert back.
             model.EfficiencyParameter = vm.EfficiencyParameter / 100;
             model.FixedCurrentParameter = vm.FixedCurrentParameter;
-            model.InPlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.InPlusTerminal));
-            model.InMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.InMinusTerminal));
-            model.OutPlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutPlusTerminal));
-            model.OutMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutMinusTerminal));
+            model.InPlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.InPlus));
+            model.InMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.InMinus));
+            model.OutPlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutPlus));
+            model.OutMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.OutMinus));
         }
 
         private void UpdateSwitchedModeSenseVRMModelProperty(SwitchedModeSenseVRMModel model, ElementPropertyDialogViewModel vm)
         {
             UpdateSwitchedModeVRMModelProperty(model, vm);
 
-            model.SensePlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.SensePlusTerminal));
-            model.SenseMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.SenseMinusTerminal));
+            model.SensePlusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.SensePlus));
+            model.SenseMinusTerminal = CreateTerminalModel(GetTerminalDataItem(vm.AllTerminals, TerminalKind.SenseMinus));
         }
 
         /// <summary>
@@ -923,15 +923,15 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         private NetObject GetDefaultTerminalNet(PowerGroundCompPinModel pinModel, TerminalKind kind, bool isSource)
         {
-            var defaultNet = (kind == TerminalKind.PowerTerminal) ? pinModel.PowerNet
-                                    : (kind == TerminalKind.GroundTerminal) ? pinModel.GroundNet
-                                    : (kind == TerminalKind.InTerminal) ? (isSource ? null : pinModel.PowerNet)
-                                    : (kind == TerminalKind.OutTerminal) ? (isSource ? pinModel.PowerNet : null)
-                                    : (kind == TerminalKind.RefTerminal) ? pinModel.GroundNet
-                                    : (kind == TerminalKind.InPlusTerminal) ? (isSource ? null : pinModel.PowerNet)
-                                    : (kind == TerminalKind.InMinusTerminal) ? (isSource ? null : pinModel.GroundNet)
-                                    : (kind == TerminalKind.OutPlusTerminal) ? (isSource ? null : pinModel.PowerNet)
-                                    : (kind == TerminalKind.OutMinusTerminal) ? (isSource ? null : pinModel.GroundNet)
+            var defaultNet = (kind == TerminalKind.Power) ? pinModel.PowerNet
+                                    : (kind == TerminalKind.Ground) ? pinModel.GroundNet
+                                    : (kind == TerminalKind.In) ? (isSource ? null : pinModel.PowerNet)
+                                    : (kind == TerminalKind.Out) ? (isSource ? pinModel.PowerNet : null)
+                                    : (kind == TerminalKind.Ref) ? pinModel.GroundNet
+                                    : (kind == TerminalKind.InPlus) ? (isSource ? null : pinModel.PowerNet)
+                                    : (kind == TerminalKind.InMinus) ? (isSource ? null : pinModel.GroundNet)
+                                    : (kind == TerminalKind.OutPlus) ? (isSource ? null : pinModel.PowerNet)
+                                    : (kind == TerminalKind.OutMinus) ? (isSource ? null : pinModel.GroundNet)
                                     : null;
 
             return defaultNet;
@@ -950,17 +950,17 @@ namespace PDNAnalyzer.WPF.ViewModel
             {
                 switch (kind)
                 {
-                    case TerminalKind.PowerTerminal:
-                    case TerminalKind.InTerminal:
-                    case TerminalKind.InPlusTerminal:
+                    case TerminalKind.Power:
+                    case TerminalKind.In:
+                    case TerminalKind.InPlus:
                         if (netVM.IsPowerNet)
                         {
                             defaultNet = netVM.Model;
                         }
                         break;
-                    case TerminalKind.GroundTerminal:
-                    case TerminalKind.RefTerminal:
-                    case TerminalKind.InMinusTerminal:
+                    case TerminalKind.Ground:
+                    case TerminalKind.Ref:
+                    case TerminalKind.InMinus:
                         if (netVM.IsPowerNet == false)
                         {
                             defaultNet = netVM.Model;
@@ -972,17 +972,17 @@ namespace PDNAnalyzer.WPF.ViewModel
             {
                 switch (kind)
                 {
-                    case TerminalKind.PowerTerminal:
-                    case TerminalKind.OutTerminal:
-                    case TerminalKind.OutPlusTerminal:
+                    case TerminalKind.Power:
+                    case TerminalKind.Out:
+                    case TerminalKind.OutPlus:
                         if (netVM.IsPowerNet)
                         {
                             defaultNet = netVM.Model;
                         }
                         break;
-                    case TerminalKind.GroundTerminal:
-                    case TerminalKind.RefTerminal:
-                    case TerminalKind.OutMinusTerminal:
+                    case TerminalKind.Ground:
+                    case TerminalKind.Ref:
+                    case TerminalKind.OutMinus:
                         if (netVM.IsPowerNet == false)
                         {
                             defaultNet = netVM.Model;
@@ -1027,35 +1027,35 @@ namespace PDNAnalyzer.WPF.ViewModel
 
             switch (deviceType)
             {
-                case DeviceType.Source:
-                case DeviceType.CurrentLoad:
-                case DeviceType.ResistorLoad:
+                case DeviceType.VoltageSource:
+                case DeviceType.ICCurrent:
+                case DeviceType.Resistor:
                     {
-                        var powerNet = GetDefaultTerminalNet(TerminalKind.PowerTerminal, isSource);
-                        var groundNet = GetDefaultTerminalNet(TerminalKind.GroundTerminal, isSource);
+                        var powerNet = GetDefaultTerminalNet(TerminalKind.Power, isSource);
+                        var groundNet = GetDefaultTerminalNet(TerminalKind.Ground, isSource);
 
                         if (powerNet == null)
                         {
                             // The fallback is the first power or ground net for sources and the
                             // last for loads, which matches where each side sits in the network.
-                            powerNet = (deviceType == DeviceType.Source) ? Model.PowerNets.FirstOrDefault() : Model.PowerNets.LastOrDefault();
+                            powerNet = (deviceType == DeviceType.VoltageSource) ? Model.PowerNets.FirstOrDefault() : Model.PowerNets.LastOrDefault();
                         }
 
                         if (groundNet == null)
                         {
-                            groundNet = (deviceType == DeviceType.Source) ? Model.GroundNets.FirstOrDefault() : Model.GroundNets.LastOrDefault();
+                            groundNet = (deviceType == DeviceType.VoltageSource) ? Model.GroundNets.FirstOrDefault() : Model.GroundNets.LastOrDefault();
                         }
 
-                        map[TerminalKind.PowerTerminal] = new TerminalDataItem(TerminalKind.PowerTerminal, powerNet, null);
-                        map[TerminalKind.GroundTerminal] = new TerminalDataItem(TerminalKind.GroundTerminal, groundNet, null);
+                        map[TerminalKind.Power] = new TerminalDataItem(TerminalKind.Power, powerNet, null);
+                        map[TerminalKind.Ground] = new TerminalDataItem(TerminalKind.Ground, groundNet, null);
                     }
 
                     break;
                 case DeviceType.LinearVRM:
                     {
-                        var inNet = GetDefaultTerminalNet(TerminalKind.InTerminal, isSource);
-                        var outNet = GetDefaultTerminalNet(TerminalKind.OutTerminal, isSource);
-                        var refNet = GetDefaultTerminalNet(TerminalKind.RefTerminal, isSource);
+                        var inNet = GetDefaultTerminalNet(TerminalKind.In, isSource);
+                        var outNet = GetDefaultTerminalNet(TerminalKind.Out, isSource);
+                        var refNet = GetDefaultTerminalNet(TerminalKind.Ref, isSource);
 
                         if (isSource)
                         {
@@ -1080,13 +1080,13 @@ namespace PDNAnalyzer.WPF.ViewModel
                             }
                         }
 
-                        map[TerminalKind.InTerminal] = new TerminalDataItem(TerminalKind.InTerminal, inNet, null);
-                        map[TerminalKind.OutTerminal] = new TerminalDataItem(TerminalKind.OutTerminal, outNet, null);
-                        map[TerminalKind.RefTerminal] = new TerminalDataItem(TerminalKind.RefTerminal, refNet, null);
+                        map[TerminalKind.In] = new TerminalDataItem(TerminalKind.In, inNet, null);
+                        map[TerminalKind.Out] = new TerminalDataItem(TerminalKind.Out, outNet, null);
+                        map[TerminalKind.Ref] = new TerminalDataItem(TerminalKind.Ref, refNet, null);
                     }
                     break;
-                case DeviceType.SwichedModeVRM:
-                case DeviceType.SwitchedModeSenseVRM:
+                case DeviceType.SMPSVRM:
+                case DeviceType.SMPSVRMSense:
                     {
                         NetObject inPlusNet = null;
                         NetObject inMinusNet = null;
@@ -1094,13 +1094,13 @@ namespace PDNAnalyzer.WPF.ViewModel
                         NetObject outMinusNet = null;
                         if (isSource)
                         {
-                            outPlusNet = GetDefaultTerminalNet(TerminalKind.OutPlusTerminal, isSource);
+                            outPlusNet = GetDefaultTerminalNet(TerminalKind.OutPlus, isSource);
                             if(outPlusNet == null)
                             {
                                 outPlusNet = Model.PowerNets.FirstOrDefault();
 
                             }
-                            outMinusNet = GetDefaultTerminalNet(TerminalKind.OutMinusTerminal, isSource);
+                            outMinusNet = GetDefaultTerminalNet(TerminalKind.OutMinus, isSource);
                             if (outMinusNet == null)
                             {
                                 outMinusNet = Model.GroundNets.FirstOrDefault();
@@ -1108,40 +1108,40 @@ namespace PDNAnalyzer.WPF.ViewModel
                         }
                         else
                         {
-                            inPlusNet = GetDefaultTerminalNet(TerminalKind.InPlusTerminal, isSource);
+                            inPlusNet = GetDefaultTerminalNet(TerminalKind.InPlus, isSource);
                             if (inPlusNet == null)
                             {
                                 inPlusNet = Model.PowerNets.LastOrDefault();
                             }
 
-                            inMinusNet = GetDefaultTerminalNet(TerminalKind.InMinusTerminal, isSource);
+                            inMinusNet = GetDefaultTerminalNet(TerminalKind.InMinus, isSource);
                             if (inMinusNet == null)
                             {
                                 inMinusNet = Model.GroundNets.LastOrDefault();
                             }
                         }
 
-                        map[TerminalKind.InPlusTerminal] = new TerminalDataItem(TerminalKind.InPlusTerminal, inPlusNet, null);
-                        map[TerminalKind.InMinusTerminal] = new TerminalDataItem(TerminalKind.InMinusTerminal, inMinusNet, null);
-                        map[TerminalKind.OutPlusTerminal] = new TerminalDataItem(TerminalKind.OutPlusTerminal, outPlusNet, null);
-                        map[TerminalKind.OutMinusTerminal] = new TerminalDataItem(TerminalKind.OutMinusTerminal, outMinusNet, null);
+                        map[TerminalKind.InPlus] = new TerminalDataItem(TerminalKind.InPlus, inPlusNet, null);
+                        map[TerminalKind.InMinus] = new TerminalDataItem(TerminalKind.InMinus, inMinusNet, null);
+                        map[TerminalKind.OutPlus] = new TerminalDataItem(TerminalKind.OutPlus, outPlusNet, null);
+                        map[TerminalKind.OutMinus] = new TerminalDataItem(TerminalKind.OutMinus, outMinusNet, null);
 
-                        if (deviceType == DeviceType.SwitchedModeSenseVRM)
+                        if (deviceType == DeviceType.SMPSVRMSense)
                         {
                             // Sense terminals default to the same nets as the output terminals, so
                             // they are null on the load side.
-                            map[TerminalKind.SensePlusTerminal] = new TerminalDataItem(TerminalKind.SensePlusTerminal, outPlusNet, null);
-                            map[TerminalKind.SenseMinusTerminal] = new TerminalDataItem(TerminalKind.SenseMinusTerminal, outMinusNet, null);
+                            map[TerminalKind.SensePlus] = new TerminalDataItem(TerminalKind.SensePlus, outPlusNet, null);
+                            map[TerminalKind.SenseMinus] = new TerminalDataItem(TerminalKind.SenseMinus, outMinusNet, null);
                         }
                     }
                     break;
                 case DeviceType.SeriesElement:
                     {
-                        var inNet = GetDefaultTerminalNet(TerminalKind.InTerminal, isSource);
-                        var outNet = GetDefaultTerminalNet(TerminalKind.OutTerminal, isSource);
+                        var inNet = GetDefaultTerminalNet(TerminalKind.In, isSource);
+                        var outNet = GetDefaultTerminalNet(TerminalKind.Out, isSource);
 
-                        map[TerminalKind.InTerminal] = new TerminalDataItem(TerminalKind.InTerminal, inNet, null);
-                        map[TerminalKind.OutTerminal] = new TerminalDataItem(TerminalKind.OutTerminal, outNet, null);
+                        map[TerminalKind.In] = new TerminalDataItem(TerminalKind.In, inNet, null);
+                        map[TerminalKind.Out] = new TerminalDataItem(TerminalKind.Out, outNet, null);
                     }
                     break;
             }
@@ -1181,18 +1181,18 @@ namespace PDNAnalyzer.WPF.ViewModel
             if (param == "Source")
             {
                 isSource = true;
-                deviceType.Add(DeviceType.Source);
+                deviceType.Add(DeviceType.VoltageSource);
                 deviceType.Add(DeviceType.LinearVRM);
-                deviceType.Add(DeviceType.SwichedModeVRM);
-                deviceType.Add(DeviceType.SwitchedModeSenseVRM);
+                deviceType.Add(DeviceType.SMPSVRM);
+                deviceType.Add(DeviceType.SMPSVRMSense);
             }
             else if (param == "Load")
             {
-                deviceType.Add(DeviceType.CurrentLoad);
-                deviceType.Add(DeviceType.ResistorLoad);
+                deviceType.Add(DeviceType.ICCurrent);
+                deviceType.Add(DeviceType.Resistor);
                 deviceType.Add(DeviceType.LinearVRM);
-                deviceType.Add(DeviceType.SwichedModeVRM);
-                deviceType.Add(DeviceType.SwitchedModeSenseVRM);
+                deviceType.Add(DeviceType.SMPSVRM);
+                deviceType.Add(DeviceType.SMPSVRMSense);
             }
             else
             {
@@ -1215,7 +1215,7 @@ namespace PDNAnalyzer.WPF.ViewModel
                 // even when the dialog is accepted.
                 switch (viewModel.SelectedDeviceType)
                 {
-                    case DeviceType.Source:
+                    case DeviceType.VoltageSource:
                         {
                             var source = new BatterySourceModel();
                             UpdateVoltageSourceProperty(source, viewModel);
@@ -1238,7 +1238,7 @@ namespace PDNAnalyzer.WPF.ViewModel
 
                             return linearVRMModel;
                         }
-                    case DeviceType.SwichedModeVRM:
+                    case DeviceType.SMPSVRM:
                         {
                             var smModel = new SwitchedModeVRMModel();
                             UpdateSwitchedModeVRMModelProperty(smModel, viewModel);
@@ -1254,7 +1254,7 @@ namespace PDNAnalyzer.WPF.ViewModel
 
                             return smModel;
                         }
-                    case DeviceType.SwitchedModeSenseVRM:
+                    case DeviceType.SMPSVRMSense:
                         {
                             var smsModel = new SwitchedModeSenseVRMModel();
                             UpdateSwitchedModeSenseVRMModelProperty(smsModel, viewModel);
@@ -1269,14 +1269,14 @@ namespace PDNAnalyzer.WPF.ViewModel
 
                             return smsModel;
                         }
-                    case DeviceType.CurrentLoad:
+                    case DeviceType.ICCurrent:
                         {
                             var clModel = new CurrentLoadModel();
                             UpdateCurrentLoadProperty(clModel, viewModel);
 
                             return clModel;
                         }
-                    case DeviceType.ResistorLoad:
+                    case DeviceType.Resistor:
                         {
                             var rlModel = new ResisterLoadModel();
                             UpdateResistorLoadProperty(rlModel, viewModel);
@@ -1295,10 +1295,10 @@ namespace PDNAnalyzer.WPF.ViewModel
 
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
 
-            viewModel.SelectedDeviceType = DeviceType.CurrentLoad;
+            viewModel.SelectedDeviceType = DeviceType.ICCurrent;
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.PowerTerminal, (loadModel).PowerTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.GroundTerminal, (loadModel).GroundTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Power, (loadModel).PowerTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Ground, (loadModel).GroundTerminal);
 
             viewModel.LoadCurrentParameter = loadModel.LoadCurrentParameter;
             viewModel.MinVoltageCriteria = loadModel.MinVoltageCriteria;
@@ -1327,10 +1327,10 @@ namespace PDNAnalyzer.WPF.ViewModel
 
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
 
-            viewModel.SelectedDeviceType = DeviceType.ResistorLoad;
+            viewModel.SelectedDeviceType = DeviceType.Resistor;
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.PowerTerminal, (resistorModel).PowerTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.GroundTerminal, (resistorModel).GroundTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Power, (resistorModel).PowerTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Ground, (resistorModel).GroundTerminal);
 
             viewModel.ResistanceParameter = resistorModel.ResistanceParameter;
             viewModel.MinVoltageCriteria = resistorModel.MinVoltageCriteria;
@@ -1360,8 +1360,8 @@ namespace PDNAnalyzer.WPF.ViewModel
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
             viewModel.SelectedDeviceType = DeviceType.SeriesElement;
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.InTerminal, seriesElementModel.InTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.OutTerminal, seriesElementModel.OutTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.In, seriesElementModel.InTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Out, seriesElementModel.OutTerminal);
 
             viewModel.VoltageParameter = seriesElementModel.VoltageParameter;
             viewModel.ResistanceParameter = seriesElementModel.ResistanceParameter;
@@ -1398,9 +1398,9 @@ namespace PDNAnalyzer.WPF.ViewModel
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
             viewModel.SelectedDeviceType = DeviceType.LinearVRM;
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.InTerminal, linearVRMModel.InTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.OutTerminal, linearVRMModel.OutTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.RefTerminal, linearVRMModel.RefTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.In, linearVRMModel.InTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Out, linearVRMModel.OutTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.Ref, linearVRMModel.RefTerminal);
 
             InitVRMElementPropertiesViewModel(linearVRMModel, viewModel);
 
@@ -1431,10 +1431,10 @@ namespace PDNAnalyzer.WPF.ViewModel
             vm.EfficiencyParameter = model.EfficiencyParameter * 100;
             vm.FixedCurrentParameter = model.FixedCurrentParameter;
 
-            SetTerminalProperty(vm.AllTerminals, TerminalKind.InPlusTerminal, model.InPlusTerminal);
-            SetTerminalProperty(vm.AllTerminals, TerminalKind.InMinusTerminal, model.InMinusTerminal);
-            SetTerminalProperty(vm.AllTerminals, TerminalKind.OutPlusTerminal, model.OutPlusTerminal);
-            SetTerminalProperty(vm.AllTerminals, TerminalKind.OutMinusTerminal, model.OutMinusTerminal);
+            SetTerminalProperty(vm.AllTerminals, TerminalKind.InPlus, model.InPlusTerminal);
+            SetTerminalProperty(vm.AllTerminals, TerminalKind.InMinus, model.InMinusTerminal);
+            SetTerminalProperty(vm.AllTerminals, TerminalKind.OutPlus, model.OutPlusTerminal);
+            SetTerminalProperty(vm.AllTerminals, TerminalKind.OutMinus, model.OutMinusTerminal);
         }
 
         internal bool EditSwitchedModeVRMProperties(SwitchedModeVRMModel switchedModeVRM)
@@ -1442,7 +1442,7 @@ namespace PDNAnalyzer.WPF.ViewModel
             var window = new Dialogs.ElementPropertyDialog();
 
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
-            viewModel.SelectedDeviceType = DeviceType.SwichedModeVRM;
+            viewModel.SelectedDeviceType = DeviceType.SMPSVRM;
 
             InitSmpsVRMElementPropertiesViewModel(switchedModeVRM, viewModel);
 
@@ -1467,12 +1467,12 @@ namespace PDNAnalyzer.WPF.ViewModel
             var window = new Dialogs.ElementPropertyDialog();
 
             var viewModel = new ElementPropertyDialogViewModel(simulatorViewModel.DCNetManager.IdentifiedNets, Simulator.Nets, Model.PowerNets, Model.GroundNets, Simulator.Components);
-            viewModel.SelectedDeviceType = DeviceType.SwitchedModeSenseVRM;
+            viewModel.SelectedDeviceType = DeviceType.SMPSVRMSense;
 
             InitSmpsVRMElementPropertiesViewModel(switchedModeSenseVRM, viewModel);
 
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.SensePlusTerminal, switchedModeSenseVRM.SensePlusTerminal);
-            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.SenseMinusTerminal, switchedModeSenseVRM.SenseMinusTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.SensePlus, switchedModeSenseVRM.SensePlusTerminal);
+            SetTerminalProperty(viewModel.AllTerminals, TerminalKind.SenseMinus, switchedModeSenseVRM.SenseMinusTerminal);
 
             viewModel.GroupPinsByName = true;
 

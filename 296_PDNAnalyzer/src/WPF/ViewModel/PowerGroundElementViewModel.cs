@@ -22,8 +22,8 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         protected override List<TerminalDataItem> GenerateTerminalsData() => new List<TerminalDataItem>
         {
-            new TerminalDataItem(TerminalKind.VRMPowerSource, PowerGroundModel.PowerTerminal),
-            new TerminalDataItem(TerminalKind.VRMGroundSource, PowerGroundModel.GroundTerminal)
+            new TerminalDataItem(TerminalKind.Power, PowerGroundModel.PowerTerminal),
+            new TerminalDataItem(TerminalKind.Ground, PowerGroundModel.GroundTerminal)
         };
     }
 }

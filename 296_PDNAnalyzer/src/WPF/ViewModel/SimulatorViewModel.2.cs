@@ -336,7 +336,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         public ICommand NewNetworkCommand
         {
             // Commands are created lazily once and cached, so bindings keep the same instance.
-            get => newNetworkCommand ??= new RelayCommand(CreateNewNetwork, CanCreateNewNetwork);
+            get => newNetworkCommand ??= new PDNA.Common.RelayCommand(CreateNewNetwork, CanCreateNewNetwork);
         }
 
         private bool CanCreateNewNetwork()
@@ -409,7 +409,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand addDeviceCommand;
         public ICommand AddDeviceCommand
         {
-            get => addDeviceCommand ??= new RelayCommand<string>(AddDevice, CanAddDevice);
+            get => addDeviceCommand ??= new PDNA.Common.RelayCommand<string>(AddDevice, CanAddDevice);
         }
 
         private bool CanAddDevice(string arg)
@@ -431,7 +431,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand deleteSelectedElementCommand;
         public ICommand DeleteSelectedElementCommand
         {
-            get => deleteSelectedElementCommand ??= new RelayCommand(DeleteSelectedElement, CanDeleteSelectedElement);
+            get => deleteSelectedElementCommand ??= new PDNA.Common.RelayCommand(DeleteSelectedElement, CanDeleteSelectedElement);
         }
 
         private bool CanDeleteSelectedElement()
@@ -450,7 +450,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand gotoNetworkByVRMCommand;
         public ICommand GotoNetworkByVRMCommand
         {
-            get => gotoNetworkByVRMCommand ??= new RelayCommand<VRMViewModelBase>(GotoNetworkByVRM, CanGotoNetworkByVRM);
+            get => gotoNetworkByVRMCommand ??= new PDNA.Common.RelayCommand<VRMViewModelBase>(GotoNetworkByVRM, CanGotoNetworkByVRM);
         }
 
         private NetworkViewModel GetVRMTargetNetworkVM(VRMViewModelBase vrmViewModel)
@@ -512,7 +512,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand addVRMToNewNetworkCommand;
         public ICommand AddVRMToNewNetworkCommand
         {
-            get => addVRMToNewNetworkCommand ??= new RelayCommand<VRMViewModelBase>(AddVRMToNewNetwork, CanAddVRMToNewNetwork);
+            get => addVRMToNewNetworkCommand ??= new PDNA.Common.RelayCommand<VRMViewModelBase>(AddVRMToNewNetwork, CanAddVRMToNewNetwork);
         }
 
         private bool CanAddVRMToNewNetwork(VRMViewModelBase vrmViewModel)
@@ -573,7 +573,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand addVRMToExistingNetworkCommand;
         public ICommand AddVRMToExistingNetworkCommand
         {
-            get => addVRMToExistingNetworkCommand ??= new RelayCommand<Tuple<VRMViewModelBase, NetworkViewModel>>(AddVRMToExistingNetwork, CanAddVRMToExistingNetwork);
+            get => addVRMToExistingNetworkCommand ??= new PDNA.Common.RelayCommand<Tuple<VRMViewModelBase, NetworkViewModel>>(AddVRMToExistingNetwork, CanAddVRMToExistingNetwork);
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand editNetCommand;
         public ICommand EditNetCommand
         {
-            get => editNetCommand ??= new RelayCommand<NetViewModel>(EditNet, CanEditNet);
+            get => editNetCommand ??= new PDNA.Common.RelayCommand<NetViewModel>(EditNet, CanEditNet);
         }
 
         private bool CanEditNet(NetViewModel netVM)
@@ -820,7 +820,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand extendNetCommand;
         public ICommand ExtendNetCommand
         {
-            get => extendNetCommand ??= new RelayCommand<NetViewModel>(ExtendNet, CanExtendNet);
+            get => extendNetCommand ??= new PDNA.Common.RelayCommand<NetViewModel>(ExtendNet, CanExtendNet);
         }
 
         #endregion Extend Net Command
@@ -1004,9 +1004,9 @@ namespace PDNAnalyzer.WPF.ViewModel
         {
             var simResult = Model.SimulateResult;
 
-            // Any state other than DataFileNotFound counts as having a result, including one
+            // Any state other than Empty counts as having a result, including one
             // marked obsolete.
-            ResultExisted = simResult.CurrentDataState != DataState.DataFileNotFound;
+            ResultExisted = simResult.CurrentDataState != PDNAnalyzer.Data.SimulateResult.DataState.Empty;
             PassedCriteria = networkViewModels.All(x => x.PassedCriteria);
         }
 
@@ -1073,7 +1073,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand resetSimulationCommand;
         public ICommand ResetSimulationCommand
         {
-            get => resetSimulationCommand ??= new RelayCommand(ResetSimulation, CanResetSimulation);
+            get => resetSimulationCommand ??= new PDNA.Common.RelayCommand(ResetSimulation, CanResetSimulation);
         }
         private bool CanResetSimulation()
         {
@@ -1095,7 +1095,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         public ICommand ShowSettingsWindowCmd
         {
-            get => showSettingsWindowCmd ??= new RelayCommand(ShowSettingsWindow, () => CanShowSettingsWindow);
+            get => showSettingsWindowCmd ??= new PDNA.Common.RelayCommand(ShowSettingsWindow, () => CanShowSettingsWindow);
         }
 
         /// <summary>
@@ -1165,7 +1165,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         public ICommand ExploreSimulationFolderCommand
         {
-            get => exploreSimulationFolderCommand ??= new RelayCommand(ExploreSimulationFolder, CanExploreSimulationFolder);
+            get => exploreSimulationFolderCommand ??= new PDNA.Common.RelayCommand(ExploreSimulationFolder, CanExploreSimulationFolder);
         }
 
         private void ExploreSimulationFolder()
@@ -1193,7 +1193,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand copyLoadCommand;
         public ICommand CopyLoadCommand
         {
-            get => copyLoadCommand ??= new RelayCommand<Tuple<ElementViewModel, ComponentObject>>(CopyLoad, CanCopyLoad);
+            get => copyLoadCommand ??= new PDNA.Common.RelayCommand<Tuple<ElementViewModel, ComponentObject>>(CopyLoad, CanCopyLoad);
         }
 
         /// <summary>
@@ -1295,7 +1295,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         private ICommand revertToLastSimulationCommand;
         public ICommand RevertToLastSimulationCommand
         {
-            get => revertToLastSimulationCommand ??= new RelayCommand(RevertToLastSimulation, CanRevertToLastSimulation);
+            get => revertToLastSimulationCommand ??= new PDNA.Common.RelayCommand(RevertToLastSimulation, CanRevertToLastSimulation);
         }
         private bool CanRevertToLastSimulation()
         {
@@ -1342,7 +1342,7 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         public ICommand ClearResultCommand
         {
-            get => clearResultCommand ??= new RelayCommand(ClearResult, CanClearResult);
+            get => clearResultCommand ??= new PDNA.Common.RelayCommand(ClearResult, CanClearResult);
         }
 
         private bool CanClearResult()
@@ -1371,7 +1371,7 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         public ICommand ResetCurrentNetworkCommand
         {
-            get => resetCurrentNetworkCommand ??= new RelayCommand(ResetCurrentNetwork, CanResetCurrentNetwork);
+            get => resetCurrentNetworkCommand ??= new PDNA.Common.RelayCommand(ResetCurrentNetwork, CanResetCurrentNetwork);
         }
 
         private bool CanResetCurrentNetwork()

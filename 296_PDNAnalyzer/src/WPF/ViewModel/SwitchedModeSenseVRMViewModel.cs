@@ -12,12 +12,12 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         protected override List<TerminalDataItem> GenerateTerminalsData() => new List<TerminalDataItem>
         {
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceInPlus, SwitchedModeSenseVRM.InPlusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceInMinus, SwitchedModeSenseVRM.InMinusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceOutPlus, SwitchedModeSenseVRM.OutPlusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceOutMinus, SwitchedModeSenseVRM.OutMinusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSenseVRMPlus, SwitchedModeSenseVRM.SensePlusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSenseVRMMinus, SwitchedModeSenseVRM.SenseMinusTerminal)
+            new TerminalDataItem(TerminalKind.InPlus, SwitchedModeSenseVRM.InPlusTerminal),
+            new TerminalDataItem(TerminalKind.InMinus, SwitchedModeSenseVRM.InMinusTerminal),
+            new TerminalDataItem(TerminalKind.OutPlus, SwitchedModeSenseVRM.OutPlusTerminal),
+            new TerminalDataItem(TerminalKind.OutMinus, SwitchedModeSenseVRM.OutMinusTerminal),
+            new TerminalDataItem(TerminalKind.SensePlus, SwitchedModeSenseVRM.SensePlusTerminal),
+            new TerminalDataItem(TerminalKind.SenseMinus, SwitchedModeSenseVRM.SenseMinusTerminal)
         };
 
         public override void SetStateFromModel()

@@ -11,10 +11,10 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         protected override List<TerminalDataItem> GenerateTerminalsData() => new List<TerminalDataItem>
         {
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceInPlus, SwitchedModeVRM.InPlusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceInMinus, SwitchedModeVRM.InMinusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceOutPlus, SwitchedModeVRM.OutPlusTerminal),
-            new TerminalDataItem(TerminalKind.SwitchedModeSourceOutMinus, SwitchedModeVRM.OutMinusTerminal)
+            new TerminalDataItem(TerminalKind.InPlus, SwitchedModeVRM.InPlusTerminal),
+            new TerminalDataItem(TerminalKind.InMinus, SwitchedModeVRM.InMinusTerminal),
+            new TerminalDataItem(TerminalKind.OutPlus, SwitchedModeVRM.OutPlusTerminal),
+            new TerminalDataItem(TerminalKind.OutMinus, SwitchedModeVRM.OutMinusTerminal)
         };
 
         /// <summary>

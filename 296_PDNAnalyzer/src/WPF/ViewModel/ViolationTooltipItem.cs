@@ -80,14 +80,14 @@ namespace PDNAnalyzer.WPF.ViewModel
                 ViaResult violation = Violation.ViaDetailResult;
                 string valStr = StringUtils.ToEngineerCurrentString(violation.Current);
                 string limitStr = StringUtils.ToEngineerCurrentString(violation.MaxCurrentCriteria);
-                string viaSizeStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(violation.ViaSize) : Utils.CoordToMilStr(violation.ViaSize);
+                string viaSizeStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(violation.ViaSize) : Utils.CoordToMilStr(violation.ViaSize);
 
                 // Converting to coordinates first lets the same CoordToMMStr or CoordToMilStr
                 // helpers format position and hole size alike.
                 int x = Utils.MilsToCoord(violation.LocationX);
                 int y = Utils.MilsToCoord(violation.LocationY);
-                string xPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
-                string yPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
+                string xPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
+                string yPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
                 return string.Format("Via ({0}, {1}) Hole Size {2} Actual Current {3} >  Limit {4}", xPosStr, yPosStr, viaSizeStr, valStr, limitStr);
             }
         }
@@ -118,11 +118,11 @@ namespace PDNAnalyzer.WPF.ViewModel
                 // in visualisation settings, with that unit's label appended.
                 string val = StringUtils.DoubleToEngineerString(Simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(violation.MaxCurrentDensity)) + Simulator.Settings.Visualisation.GetCurrentDensityUnitString();
                 string limit = StringUtils.DoubleToEngineerString(Simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(violation.MaxCurrentDensityCriteria)) + Simulator.Settings.Visualisation.GetCurrentDensityUnitString();
-                string viaSize = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(violation.ViaSize) : Utils.CoordToMilStr(violation.ViaSize);
+                string viaSize = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(violation.ViaSize) : Utils.CoordToMilStr(violation.ViaSize);
                 int x = Utils.MilsToCoord(violation.LocationX);
                 int y = Utils.MilsToCoord(violation.LocationY);
-                string xPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
-                string yPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
+                string xPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
+                string yPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
                 return string.Format("Via ({0}, {1}) Hole Size {2} Actual Current Density {3} >  Limit {4}", xPosStr, yPosStr, viaSize, val, limit);
             }
         }
@@ -148,8 +148,8 @@ namespace PDNAnalyzer.WPF.ViewModel
                 string limit = StringUtils.DoubleToEngineerString(Simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(violation.MaxCurrentDensity)) + Simulator.Settings.Visualisation.GetCurrentDensityUnitString();
                 int x = Utils.MilsToCoord(violation.X);
                 int y = Utils.MilsToCoord(violation.Y);
-                string xPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
-                string yPosStr = Simulator.GetBoardUnit() == TUnit.unitMM ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
+                string xPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(x) : Utils.CoordToMilStr(x);
+                string yPosStr = Simulator.GetBoardUnit() == TUnit.eMetric ? Utils.CoordToMMStr(y) : Utils.CoordToMilStr(y);
                 return string.Format("At ({0}, {1}) of {2} Actual Current Density {3} >  Limit {4}", xPosStr, yPosStr, violation.Layer, val, limit);
             }
         }

@@ -90,6 +90,8 @@ namespace Host
         public Boolean DoFileLoad() => throw new NotImplementedException();
         public Int32 GetCount() => throw new NotImplementedException();
         public IServerDocumentView GetView(Int32 argIndex) => throw new NotImplementedException();
+        // A schematic held by the stand-in has no view to picture.
+        public IServerDocumentView GetSnippetView() => null;
         public IServerDocumentView GetViewByName(String argViewName) => throw new NotImplementedException();
         public IServerModule GetServerModule() => throw new NotImplementedException();
         public Boolean GetIsShown() => throw new NotImplementedException();

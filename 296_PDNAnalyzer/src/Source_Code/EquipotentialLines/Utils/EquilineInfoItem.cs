@@ -70,7 +70,7 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
                 var ndiro = ndir.OrthogonalInXY();
                 // Percent strings are shorter than voltage strings, so the label is pulled back
                 // along the line by half a font size instead of one and a half.
-                var wtextsize = settings.EquipotentialLinesSettings.DisplayInfo == EquipotentialLinesDisplayInfo.Percents ? 0.5 : 1.5;
+                var wtextsize = settings.EquipotentialLinesSettings.DisplayInfo == PDNAnalyzer.Source_Code.EquipotentialLines.Settings.EquipotentialLinesDisplayInfo.Percents ? 0.5 : 1.5;
                 // Offsets are in mils: the label shifts sideways by DotSize and back along the
                 // line by FontSize times wtextsize, then converts to coordinates. Example: ndir
                 // (1,0), ndiro (0,1), volts mode: X shifts by -30 mils and Y by -6 mils.
@@ -83,7 +83,7 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
                     );
                 // In 2D overlay mode the label is placed from the layer's 2D height, a quarter of
                 // the interlayer gap below it, and this replaces the 3D value.
-                if (settings.CurrentDisplayMode == VisualisationSettings.DisplayMode.PDNOverlay && child.Info != null)
+                if (settings.CurrentOverlayMode == VisualisationSettings.OverlayMode.Enabled && child.Info != null)
                     jsonText.Z = Math.ConvertMsToCoord(child.Info.Z2D - 0.25 * settings.MinimumInterlayerDistance + GraphicConstants.ZCorrectionFor2DOverlayMode);
                 jsonText.Size = Math.ConvertMilToCoord(FontSize);
                 jsonText.Text =
@@ -104,7 +104,7 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
         /// </summary>
         private static string GetLineDescriptionText(OneLineDescription description, VisualisationSettings settings)
         {
-            if (settings.EquipotentialLinesSettings.DisplayInfo == EquipotentialLinesDisplayInfo.Percents)
+            if (settings.EquipotentialLinesSettings.DisplayInfo == PDNAnalyzer.Source_Code.EquipotentialLines.Settings.EquipotentialLinesDisplayInfo.Percents)
                 if (description.Postfix == OneLineDescription.PostfixType.Absolute)
                 {
                     settings.GetMinMaxDisplayedValueRangeForAutoMode(out var minVal, out var maxVal, PDNAnalyzer.Data.Settings.VisualisationSettings.MeshKind.Voltage);

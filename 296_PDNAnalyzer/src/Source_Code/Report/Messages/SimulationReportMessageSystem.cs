@@ -42,15 +42,15 @@ namespace PDNAnalyzer.Source_Code.Report.Messages
             // Any class not listed falls through to the "Info" caption below.
             switch (MessageClass)
             {
-                case MessageClass.Error:
+                case MessageClass.eMessage_Error:
                     return "Error";
-                case MessageClass.FatalError:
+                case MessageClass.eMessage_FatalError:
                     return "Fatal Error";
-                case MessageClass.Warning:
+                case MessageClass.eMessage_Warning:
                     return "Warning";
-                case MessageClass.Hint:
+                case MessageClass.eMessage_Hint:
                     return "Hint";
-                case MessageClass.Info:
+                case MessageClass.eMessage_Info:
                     return "Info";
             }
 

@@ -126,10 +126,10 @@ namespace PDNAnalyzer.Source_Code.Report.Utils
 
             // The one-pixel widening can go past the edges, so the rectangle is clamped to the
             // bitmap.
-            minX = Math.Max(minX.Value, 0);
-            int w = Math.Min(maxX.Value - minX.Value + 1, bitmap.Width - minX.Value);
-            minY = Math.Max(minY.Value, 0);
-            int h = Math.Min(maxY.Value - minY.Value + 1, bitmap.Height - minY.Value);
+            minX = System.Math.Max(minX.Value, 0);
+            int w = System.Math.Min(maxX.Value - minX.Value + 1, bitmap.Width - minX.Value);
+            minY = System.Math.Max(minY.Value, 0);
+            int h = System.Math.Min(maxY.Value - minY.Value + 1, bitmap.Height - minY.Value);
 
             return bitmap.Clone(new Rectangle(minX.Value, minY.Value, w, h), bitmap.PixelFormat);
         }

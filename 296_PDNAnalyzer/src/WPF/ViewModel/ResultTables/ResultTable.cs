@@ -18,7 +18,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
     /// where each cell holds tagged items. A table with a header sorts through the header's sorting
     /// controller.
     /// </summary>
-    public class ResultTable : ViewModelBase
+    public partial class ResultTable : ViewModelBase
     {
         #region Report Tags
 

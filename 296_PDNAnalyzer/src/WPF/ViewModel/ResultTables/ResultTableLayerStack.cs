@@ -2,7 +2,7 @@ using System;
 
 namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 {
-    public class ResultTableLayerStack : ResultTable
+    public partial class ResultTableLayerStack : ResultTable
     {
         public const string UnitMetricName = "mm";
         public const string UnitImperialName = "mil";
@@ -15,21 +15,21 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         private String GetMaterialTypeString(RT_PCB.IPCB_DielectricLayer layer)
         {
             String materialType = "";
-            switch (PCB.IPCB_DielectricLayerHelper.GetState_DielectricType(layer))
+            switch (layer.GetState_DielectricType())
             {
-                case PCB.TDielectricType.eNoDielectric:
+                case RT_PCB.TDielectricType.eNoDielectric:
                     materialType = "None";
                     break;
-                case PCB.TDielectricType.eCore:
+                case RT_PCB.TDielectricType.eCore:
                     materialType = "Core";
                     break;
-                case PCB.TDielectricType.ePrePreg:
+                case RT_PCB.TDielectricType.ePrePreg:
                     materialType = "Prepreg";
                     break;
-                case PCB.TDielectricType.eSurfaceMaterial:
+                case RT_PCB.TDielectricType.eSurfaceMaterial:
                     materialType = "Surface Material";
                     break;
-                case PCB.TDielectricType.eFilm:
+                case RT_PCB.TDielectricType.eFilm:
                     materialType = "Film";
                     break;
             }

@@ -75,7 +75,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 
         private static IPCB_Primitive FindPinPrimitive(SimulatorManager simulator, PinObjectResult targetPinResult)
         {
-            TObjectSet objectSet = new TObjectSet(new TObjectId[] { TObjectId.ePadObject });
+            RT_PCB.TObjectSet objectSet = new RT_PCB.TObjectSet(new TObjectId[] { TObjectId.ePadObject });
             IPCB_SpatialIterator iterator = simulator.Board.SpatialIterator_Create();
             iterator.AddFilter_ObjectSet(objectSet);
             iterator.AddFilter_LayerSet(PCBConstant.V6AllLayersSet);

@@ -23,7 +23,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         {
             // The drill diameter unit follows the board unit: micrometres on metric boards, mils
             // otherwise.
-            string viaDiameterUnit = simulator.GetBoardUnit() == PCB.TUnit.eMetric ? $"{SpecialKeySignatures[SpecialKeys.Micro]}m" : "mil";
+            string viaDiameterUnit = simulator.GetBoardUnit() == RT_PCB.TUnit.eMetric ? $"{SpecialKeySignatures[SpecialKeys.Micro]}m" : "mil";
 
             var line = new List<string>();
             line.Add("Net");

@@ -10,7 +10,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
     /// <summary>
     /// Class for Result Table - List of Net Violations
     /// </summary>
-    public class ResultTableNetworkDetailsListOfViolations : ResultTable
+    public partial class ResultTableNetworkDetailsListOfViolations : ResultTable
     {
         /// <summary>
         /// Every violation row has four columns: counter, description, the object identifier or

@@ -71,7 +71,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 
             // Layer-dependent limit: internal and surface layers each have their own maximum
             // current density.
-            var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network);
+            var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network, true, false);
             var jrch = jsonNetworkModel.MinimumOrDefault(
                 jrch =>
                 {

@@ -69,7 +69,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
                 AddObjectsLine(new Item("Series Element Current"), PrepareMarginInPercent(seriesElementPoint.CurrentMarginInPercent), GetCommonPassFailItem(pass), seriesElementPoint.ID);
             }
 
-            var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network);
+            var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network, true, false);
             var jrch = jsonNetworkModel.MinimumOrDefault(
                 jrch =>
                 {

@@ -66,7 +66,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
                 return null;
             }
 
-            TabItem tabItem = new TabItem();
+            System.Windows.Controls.TabItem tabItem = new System.Windows.Controls.TabItem();
             tabItem.Header = new System.Windows.Controls.TextBlock() { Text = tabName };
             tabItem.Content = scrollViewer;
 
@@ -91,7 +91,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         {
             ResultTableComponent tableView = new ResultTableComponent();
             (tableView.DataContext as ResultTableComponentViewModel).Init(tableView, table);
-            TabItem tabItem = new TabItem();
+            System.Windows.Controls.TabItem tabItem = new System.Windows.Controls.TabItem();
             tabItem.Header = new System.Windows.Controls.TextBlock() { Text = tabName };
             tabItem.Content = tableView;
             return tabItem;
