@@ -15,6 +15,6 @@ namespace RT_PCB
     public static class TPCBMeshViewModeConsts
     {
         public const TPCBMeshViewMode First = TPCBMeshViewMode.eShowIn2D;
-        public const TPCBMeshViewMode Last = TPCBMeshViewMode.eHideBoth;
+        public const TPCBMeshViewMode Last = TPCBMeshViewMode.eShowNonInteracting;
     }
 }
