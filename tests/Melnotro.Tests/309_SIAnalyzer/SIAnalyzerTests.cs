@@ -7,7 +7,9 @@ using System.Linq;
 using System.Reflection;
 using Melnotro.Tests.HostTests;
 using Newtonsoft.Json;
+using SIAnalyzer.Contracts.DataModel.HeatMap;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results;
+using SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results.SectionKeys;
 using SIAnalyzer.Contracts.Exceptions;
 using SIAnalyzer.Engine.Keysight.DataModel;
@@ -137,6 +139,50 @@ namespace Melnotro.Tests.SIAnalyzerKeysight
             var error = Assert.Throws<TargetInvocationException>(() => Processor(Result(true)));
 
             Assert.IsType<NetContainsLoopsException>(error.InnerException);
+        }
+    }
+
+    /// <summary>
+    /// A saved document, written without type names, is read back with the repository's converters:
+    /// what it keeps under an interface comes back as the kind it was saved from.
+    /// </summary>
+    public class SIAnalyzerDocumentReadingTests
+    {
+        private static readonly Assembly Analyzer = typeof(SIAnalyzerServerModule).Assembly;
+
+        private static T ReadBack<T>(object saved, params string[] converters)
+        {
+            var serializer = new JsonSerializer();
+            foreach (var converter in converters)
+                serializer.Converters.Add((JsonConverter)Activator.CreateInstance(Analyzer.GetType("SIAnalyzer.Serialization." + converter, true), true));
+            using (var reader = new JsonTextReader(new StringReader(JsonConvert.SerializeObject(saved))))
+                return serializer.Deserialize<T>(reader);
+        }
+
+        [Fact]
+        public void Section_keys_and_probes_come_back_as_their_kinds()
+        {
+            var id = Guid.NewGuid();
+            var keys = new IResultSectionKey[]
+            {
+                new ResultSectionKeyBase(ElementType.PinSection, 2, id),
+                new ResultSectionKeyCoupled(ElementType.CoupledLineSection, 1, id, true),
+                new ResultSectionKeyViaSub(ElementType.ViaSection, 0, id, 3),
+            };
+            var read = ReadBack<System.Collections.Generic.List<IResultSectionKey>>(keys, "ResultSectionKeyConverter");
+            Assert.Equal(keys.Select(k => k.GetType()), read.Select(k => k.GetType()));
+            Assert.Equal(keys, read);
+
+            var single = Analyzer.GetType("SIAnalyzer.DataModel.Objects.SingleProbe", true);
+            var diff = Analyzer.GetType("SIAnalyzer.DataModel.Objects.DiffProbe", true);
+            var probes = new[]
+            {
+                (IProbe)Activator.CreateInstance(single, HeatMapType.Impedance, 50.0, 10, 20, 1u, false, "p1"),
+                (IProbe)Activator.CreateInstance(diff, HeatMapType.Delay, 1e-10, 10, 20, 30, 40, 1u, 32u, false, true, "p2"),
+            };
+            var probesRead = ReadBack<System.Collections.Generic.List<IProbe>>(probes, "ProbeJsonConverter");
+            Assert.Equal(new[] { single, diff }, probesRead.Select(p => p.GetType()));
+            Assert.Equal(new[] { ("p1", 50.0), ("p2", 1e-10) }, probesRead.Select(p => (p.Id, p.Value)));
         }
     }
 }
