@@ -102,8 +102,8 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                 // returns earlier.
                 BaseSinglePinComponent newSinglePinComponent = terminationType switch
                 {
-                    TerminationType.CrimpFerrule => new CrimpFerruleComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
-                    TerminationType.WireTermination => new WireTerminationComponent(editor.CreatePin(), editor.CreatePin(), pinCounter),
+                    TerminationType.CrimpFerrule => new CrimpFerruleComponent(connection.Document.GenObjectId(), connection.Document.GenObjectId(), pinCounter),
+                    TerminationType.WireTermination => new WireTerminationComponent(connection.Document.GenObjectId(), connection.Document.GenObjectId(), pinCounter),
                     _ => throw new NotSupportedException($"Termination type {terminationType} is not supported")
                 };
 
