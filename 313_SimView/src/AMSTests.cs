@@ -269,7 +269,7 @@ namespace SimView
                         if (wave.GetProperty_PointCount() == 0)
                             return false;
 
-                        if (wave.GetProperty_WaveType() != BasicTypes.TWaveType.eReal)
+                        if (wave.GetProperty_WaveType() != BasicTypes.TWaveType.eSim)
                         {
                             for (pointIndex = 0; pointIndex < wave.GetProperty_PointCount() - 1; pointIndex++)
                             {
@@ -892,11 +892,11 @@ namespace SimView
             else
             {
                 SDFInterfaces.IChart chart = ParentPlot.GetProperty_ParentChart();
-                if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ePolarChart)
+                if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Polar)
                     return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
                 if (chart.GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
-                    return BasicTypes.TViewablePrimitiveId.eGraphEditorViewGridLines;
-                return BasicTypes.TViewablePrimitiveId.eDocumentViewGridLines;
+                    return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_GraphEditorGridlines;
+                return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardGridlines;
             }
         }
 
@@ -946,11 +946,11 @@ namespace SimView
             else
             {
                 SDFInterfaces.IChart chart = ParentPlot.GetProperty_ParentChart();
-                if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.ePolarChart)
+                if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Polar)
                     return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None;
                 if (chart.GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
-                    return BasicTypes.TViewablePrimitiveId.eGraphEditorViewGridArea;
-                return BasicTypes.TViewablePrimitiveId.eDocumentViewGridArea;
+                    return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_GraphEditorGridArea;
+                return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardGridArea;
             }
         }
 

@@ -472,7 +472,7 @@ namespace SimView {
                         isYComplex = MiscUtils.ExtractBooleanAfterKey(str);
                         if (isYComplex)
                         {
-                             wave.SetProperty_DataType(SimView.Rt_SimView.TDataType.Data_Complex);
+                             wave.SetProperty_DataType(Rt_SimView.TDataType.eComplex);
                         }
                     }
                     else if (StringUtils.Pos(WaveTypeKey, str, 1) == 1)
@@ -2294,7 +2294,7 @@ namespace SimView {
             string ownerInfo;
             if (DXP.Utils.FileOwnershipIsOwnedByOther(destFilename, out ownerByFilename, out ownerInfo))
             {
-                DXP.Utils.FileOwnershipWarnOwnedByOther(destFilename, ownerByFilename, ownerInfo, RT_ClientServerInterface.TFileOwnershipWarningLevel.FILE_WRITE);
+                DXP.Utils.FileOwnershipWarnOwnedByOther(destFilename, ownerByFilename, ownerInfo, RT_ClientServerInterface.TFileOwnershipWarningLevel.eFileOwnershipWarningLevel_Dialog);
                 if (System.IO.File.Exists(sourceFilename))
                 {
                     System.IO.File.Delete(sourceFilename);

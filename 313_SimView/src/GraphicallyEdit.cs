@@ -128,7 +128,7 @@ namespace SimView
 			case TViewablePrimitiveId.eViewablePrimitive_HistogramCellularWave:
 			case TViewablePrimitiveId.eViewablePrimitive_DigitalWave:
 				{
-					return TPopupMenuType.delete_only;
+					return TPopupMenuType.pmWaveLabel;
 				}
 			case TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor:
 			case TViewablePrimitiveId.eViewablePrimitive_CellularMeasurementCursor:
@@ -165,7 +165,7 @@ namespace SimView
 			// the finer results, does nothing for an editor that does not override this.
 			if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
 			{
-				return THitTestResult.hit;
+				return THitTestResult.eHitTest_Hit;
 			}
 			return THitTestResult.eHitTest_Fail;
 		}
@@ -344,22 +344,22 @@ namespace SimView
 				{
 					return;
 				}
-			case THitTestResult.hit_anchor:
+			case THitTestResult.eHitTest_Zoom_Window:
 				{
 					this.ZoomPrimitive(p);
 					return;
 				}
-			case THitTestResult.classname_hit:
+			case THitTestResult.eHitTest_Drag:
 				{
 					this.DragPrimitive(p);
 					return;
 				}
-			case THitTestResult.active_area:
+			case THitTestResult.eHitTest_Move_Horizontal:
 				{
 					this.MovePrimitive(p);
 					return;
 				}
-			case THitTestResult.non_editable_classname_hit:
+			case THitTestResult.eHitTest_Resize_Vertical:
 				{
 					this.ModifyPrimitive(p);
 					return;

@@ -12,7 +12,7 @@ namespace SimView
         /// </summary>
         public override BasicTypes.THitTestResult GetState_HitTest(SDFInterfaces.IPrimitive argPrimitive, int x, int y)
         {
-            if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y))) return BasicTypes.THitTestResult.htInside;
+            if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y))) return BasicTypes.THitTestResult.eHitTest_Hit;
             return BasicTypes.THitTestResult.eHitTest_Fail;
         }
         public override SDFInterfaces.IPrimitive GetState_HitPrimitive(SDFInterfaces.IPrimitive argPrimitive, int x, int y, BasicTypes.TViewablePrimitiveSetReference.Data argPrimSet, SDFInterfaces.ISDFGraphicalView argGraphicalView)

@@ -221,7 +221,7 @@ namespace SimView
                 return;
             activePlot.AddEmptyAxis();
             // Only overlaid views need every window redrawn after an axis is added.
-            if (activeChart.GetProperty_View() == TChartView.OVERLAID)
+            if (activeChart.GetProperty_View() == TChartView.eOverlaid)
                 charts.GetProperty_ViewManager().InvalidateWindows();
             charts.SetProperty_Modified(true);
         }
@@ -354,7 +354,7 @@ namespace SimView
             else
                 charts.GetProperty_GraphicalView().EnableCursor(0, activeWave);
             // Only overlaid views need every window redrawn after a cursor change.
-            if (activeChart.GetProperty_View() == TChartView.OVERLAID)
+            if (activeChart.GetProperty_View() == TChartView.eOverlaid)
                 charts.GetProperty_ViewManager().InvalidateWindows();
         }
         public virtual void CursorB(StringBuilder parameters)
@@ -373,7 +373,7 @@ namespace SimView
                 graphicalView.DisableCursor(1);
             else
                 graphicalView.EnableCursor(1, activeWave);
-            if (activeChart.GetProperty_View() == TChartView.OVERLAID)
+            if (activeChart.GetProperty_View() == TChartView.eOverlaid)
                 charts.GetProperty_ViewManager().InvalidateWindows();
         }
         public virtual void Cut(StringBuilder parameters)
@@ -521,7 +521,7 @@ namespace SimView
             activeChart.SetProperty_KeepXYScale(false);
             // In an overlaid view each plot resets both of its grids. In a stacked view only plot
             // 0's X grid is reset, then copied to every plot, and the Y grids are left alone.
-            if (activeChart.GetProperty_View() == TChartView.OVERLAID)
+            if (activeChart.GetProperty_View() == TChartView.eOverlaid)
             {
                 for (int idx = 0; idx < count; ++idx)
                 {
@@ -966,14 +966,14 @@ namespace SimView
                 && !chart.GetProperty_FourierFlag()
                 && !chart.GetProperty_IsYComplex()
                 && !chart.GetProperty_ComplexY()
-                && chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.OVERLAID;
+                && chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_XYscatter;
         }
 
         private Boolean IsSmokeAnalysisChart(IChart chart)
         {
             if (chart == null)
                 return false;
-            return (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.SMOKE_OVERLAY);
+            return (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_Smoke);
         }
 
         /// <summary>
@@ -1006,14 +1006,14 @@ namespace SimView
                     break;
                 case TCommandType.eCopy:
                 case TCommandType.eChartSettings:
-                case TCommandType.TransientResults:
+                case TCommandType.eTransientResults:
                 case TCommandType.eExportChart:
                 case TCommandType.eExportPlot:
                 case TCommandType.eExportWaveform:
                 case TCommandType.eRecallWaveform:
                 case TCommandType.eSetCurrentAnalysis:
                 case TCommandType.eStoreWaveform:
-                case TCommandType.SetSimulationResults:
+                case TCommandType.eSetSimulationResults:
                 case TCommandType.eXAxisSettings:
                     enabled = activeChart != null;
                     break;
@@ -1026,7 +1026,7 @@ namespace SimView
                 case TCommandType.eCreateFFTChart:
                     enabled = IsTransientAnalysisChart(activeChart);
                     break;
-                case TCommandType.GetSmokeChart:
+                case TCommandType.eCreateSmokeChart:
                     // The stress command is shown only when the product's simulation features
                     // enable stress.
                     visible = EDP.GlobalVars.ProductFeatures.GetSimulationFeatures().StressEnabled();
@@ -1034,7 +1034,7 @@ namespace SimView
                     break;
                 case TCommandType.eCrossProbeChoose:
                 case TCommandType.eCrossProbeNotify:
-                case TCommandType.PlotPage2Selected:
+                case TCommandType.ePlotPage2Selected:
                     enabled = false;
                     visible = false;
                     break;
@@ -1055,14 +1055,14 @@ namespace SimView
                 case TCommandType.eEditWaveform:
                     enabled = activeChart != null && activeChart.GetProperty_ActiveWave() != null;
                     break;
-                case TCommandType.ExportStandardWaveFile:
+                case TCommandType.eExportStandardWaveFile:
                 case TCommandType.eNewChart:
                 case TCommandType.eImportWaveforms:
                     enabled = true;
                     break;
                 case TCommandType.ePaste:
                     // Paste needs an active chart and something in the cut container.
-                    enabled = activeChart != null && CutContainer.GvCutContainer.Status != CutContainer.TCutContainerStatus.csEmpty;
+                    enabled = activeChart != null && CutContainer.GvCutContainer.Status != TCutStatus.csEmpty;
                     break;
                 case TCommandType.ePrintDocument:
                     // Printing is offered only when Windows reports at least one installed

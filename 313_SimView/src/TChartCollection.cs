@@ -490,7 +490,7 @@ namespace SimView
 			for (int i = ChartCount - 1; i >= 0; i--)
 			{
 				// Transposer charts are kept even with no source waves, since tables have none.
-				if ((Charts(i).GetProperty_ChartType() != TSimViewChartType.TRANSPOSER) &&
+				if ((Charts(i).GetProperty_ChartType() != TSimViewChartType.eSimViewChartType_MeasTable) &&
 			        (Charts(i).GetProperty_SourceWaveCount() == 0))
 				{
 					DeleteChart(i);
@@ -530,7 +530,7 @@ namespace SimView
 			chart.SimRunning = true;   // used to temporarily stop replotting until all data calculated for each plot
 
 			chart.ChartType = argChartType;
-			if (argView == TChartView.BLANK)
+			if (argView == TChartView.eBlank)
 			{
 				chart.SetProperty_VisiblePlots(-1);
 			}
@@ -1264,7 +1264,7 @@ namespace SimView
 
 			if (measurementPlotChart == null) // new chart
 			{
-				tableIntf = SV_CreateChart("Measurement Plot", TSimViewChartType.SPARAM_REPORT, 4, false);
+				tableIntf = SV_CreateChart("Measurement Plot", TSimViewChartType.eSimViewChartType_MeasurementPlot, 4, false);
 				tableIntf.SV_FormatXAxis("", "", TSimViewGridType.eSimViewGridType_Linear, 0, 1);
 
 				measurementPlotChart = tableIntf as IChart;
@@ -1538,7 +1538,7 @@ namespace SimView
 
 			if (measurementTableChart == null) // new chart
 			{
-				ISimViewChart tableIntf = (SV_CreateChart("Measurement Table", TSimViewChartType.TRANSPOSER, 4, false)) as ISimViewChart;
+				ISimViewChart tableIntf = (SV_CreateChart("Measurement Table", TSimViewChartType.eSimViewChartType_MeasTable, 4, false)) as ISimViewChart;
 
 				measurementTableChart = tableIntf as IChart;
 				measurementTableChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());
@@ -2360,7 +2360,7 @@ namespace SimView
 
 			if (argVisiblePlotCount == 0)
 			{
-				view = TChartView.BLANK;
+				view = TChartView.eBlank;
 			}
 			else
 			{

@@ -231,9 +231,9 @@ namespace SimView
             if (plotInterface is null || !plotInterface.GetProperty_Visible())
                 return BasicTypes.THitTestResult.eHitTest_Fail;
             if (Utils.PtInRect(TRectHelper.Create(plotInterface.GetProperty_BoundingRect().Left, plotInterface.GetProperty_BoundingRect().Bottom - 20, plotInterface.GetProperty_BoundingRect().Right, plotInterface.GetProperty_BoundingRect().Bottom + 20), TPointHelper.Create(x, y)))
-                return BasicTypes.THitTestResult.HT_PLOT_XAXIS;
+                return BasicTypes.THitTestResult.eHitTest_PlotXAxis;
             if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
-                return BasicTypes.THitTestResult.HT_PLOT;
+                return BasicTypes.THitTestResult.eHitTest_Hit;
             return BasicTypes.THitTestResult.eHitTest_Fail;
         }
 

@@ -215,7 +215,7 @@ namespace SimView
         public override BasicTypes.THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
         {
             if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
-                return BasicTypes.THitTestResult.HT_GRIDAREA;
+                return BasicTypes.THitTestResult.eHitTest_GridArea;
             return BasicTypes.THitTestResult.eHitTest_Fail;
         }
 

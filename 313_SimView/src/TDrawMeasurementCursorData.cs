@@ -80,7 +80,7 @@ namespace SimView
             }
 
 
-            if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.SVC_FreqDomain)
+            if (chart.GetProperty_ChartType() == Rt_SimView.TSimViewChartType.eSimViewChartType_FrequencyDomain)
             {
                 return;
             }

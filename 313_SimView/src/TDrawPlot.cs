@@ -73,7 +73,7 @@ namespace SimView
             {
                 wave = chart.GetProperty_ActiveWave();
                 painter.Export_ToScreen_Paint(wave);
-                if (chart.GetProperty_View() == BasicTypes.TChartView.cv_FBWF && !string.IsNullOrEmpty(wave.GetProperty_Hint()))
+                if (chart.GetProperty_View() == BasicTypes.TChartView.eGraphEditorView && !string.IsNullOrEmpty(wave.GetProperty_Hint()))
                 {
                     painter.SetFontColor(wave.GetProperty_Color());
                     // The hint is right-aligned 310 units from the canvas edge, one text height

@@ -19,13 +19,13 @@ namespace SimView
                 selectedAxisInterface.GetScaleDetails(ref argMinScale, ref argMaxScale);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_GridColor());
             // Thirds and quarter lines use pen style 2 instead of the plot's grid style.
-            if (igridLines.GetProperty_GridLineType() == TGridLineType.gltThirds || igridLines.GetProperty_GridLineType() == TGridLineType.gltQuartres)
+            if (igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_Thirds || igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_Quarters)
                 painter.SetPenStyle(2);
             else
                 painter.SetPenStyle(parentPlot.GetProperty_GridStyle());
             // A tick as long as the grid width turns each major Y tick into a full grid line. No
             // scale text is drawn here.
-            if (igridLines.GetProperty_GridLineType() == TGridLineType.gltMajor && parentPlot.GetProperty_YGrid())
+            if (igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_MajorY && parentPlot.GetProperty_YGrid())
                 DrawYGridData(selectedAxisInterface, parentPlot.GetProperty_GridLeft(), parentPlot.GetProperty_GridWidth(), 0, true, false, false, painter, false, 0, argMinScale, argMaxScale, 0.0, false, "");
             painter.SetPenStyle(0);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());

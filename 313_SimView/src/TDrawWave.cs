@@ -132,7 +132,7 @@ SDFInterfaces.IPlottedWave wave;
 */
 public class TGraphicallyEditTableWave:TGraphicallyEditPrimitive{public override THitTestResult GetState_HitTest(SDFInterfaces.IPrimitive argPrimitive, int x, int y){
   if (Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
-    return THitTestResult.HT_HIT;
+    return THitTestResult.eHitTest_Hit;
   return THitTestResult.eHitTest_Fail;
 }
 

@@ -20,7 +20,7 @@ namespace SimView
         {
             if (PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
             {
-                return THitTestResult.htFinalHit;
+                return THitTestResult.eHitTest_Hit;
             }
 
             return THitTestResult.eHitTest_Fail;
@@ -97,9 +97,9 @@ namespace SimView
             // The plot itself is only a candidate when its primitive id is in the viewable set.
             if (argPrimSet.GetValues().Contains(Plot.GetProperty_ViewablePrimitiveId()))
             {
-                // GetState_HitTest above returns only htFinalHit or htNone, so this comparison
-                // with htTryBetterHit is never true.
-                if (this.GetState_HitTest(argPrimitive, x, y) == THitTestResult.htTryBetterHit)
+                // GetState_HitTest above returns only eHitTest_Hit or eHitTest_Fail, so this comparison
+                // with eHitTest_TryBetterHit is never true.
+                if (this.GetState_HitTest(argPrimitive, x, y) == THitTestResult.eHitTest_TryBetterHit)
                 {
                     TempPrimitive = Plot;
                 }

@@ -14,7 +14,7 @@ namespace SimView
         {
             if (PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)))
             {
-                return THitTestResult.htFinalHit;
+                return THitTestResult.eHitTest_Hit;
             }
 
             return THitTestResult.eHitTest_Fail;

@@ -17,7 +17,7 @@ namespace SimView
         /// </summary>
         public override THitTestResult GetState_HitTest(IPrimitive argPrimitive, int x, int y)
         {
-            return Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)) ? THitTestResult.htSolid : THitTestResult.eHitTest_Fail;
+            return Utils.PtInRect(argPrimitive.GetProperty_BoundingRect(), TPointHelper.Create(x, y)) ? THitTestResult.eHitTest_Hit : THitTestResult.eHitTest_Fail;
         }
 
         public override string GetState_Hint(IPrimitive argPrimitive, ISDFGraphicalView argGraphicalView)

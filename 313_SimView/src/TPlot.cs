@@ -503,12 +503,12 @@ namespace SimView {
         /// as a schematic plot in edit view and as a normal plot otherwise.
         /// </summary>
         public override TViewablePrimitiveId GetProperty_ViewablePrimitiveId() {
-            if (parentChart.GetProperty_ChartType() == TSimViewChartType.SimView_Rt)
-                return TViewablePrimitiveId.VPRIM_CONFORMALSTRIPCHARTPLOT;
-            if (parentChart.GetProperty_View() == TChartView.CHART_VIEW_EDIT)
-                return TViewablePrimitiveId.VPRIM_SCHEMATICPLOT;
+            if (parentChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_StripChart)
+                return TViewablePrimitiveId.eViewablePrimitive_StripChartPlot;
+            if (parentChart.GetProperty_View() == TChartView.eGraphEditorView)
+                return TViewablePrimitiveId.eViewablePrimitive_GraphEditorPlot;
             else
-                return TViewablePrimitiveId.VPRIM_PLOT;
+                return TViewablePrimitiveId.eViewablePrimitive_StandardPlot;
         }
 
         public void AddAxis(IPlotAxis argAxis) {

@@ -308,7 +308,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	{
 		if (this.ParentPlot.GetProperty_ParentChart().GetProperty_View() == TChartView.eTimeView)
 		{
-			return TViewablePrimitiveId.eY_AXIS_TIME;
+			return TViewablePrimitiveId.eViewablePrimitive_TimeYAxis;
 		}
 		return TViewablePrimitiveId.eViewablePrimitive_StandardYAxis;
 	}

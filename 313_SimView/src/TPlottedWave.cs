@@ -962,8 +962,8 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     public override BasicTypes.TViewablePrimitiveId GetProperty_ViewablePrimitiveId()
     {
         var viewableId = base.GetProperty_ViewablePrimitiveId();
-        if (isDigital && (viewableId == BasicTypes.TViewablePrimitiveId.xy || viewableId == BasicTypes.TViewablePrimitiveId.xyComplex))
-            return BasicTypes.TViewablePrimitiveId.StackedwaveDigital;
+        if (isDigital && (viewableId == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardWave || viewableId == BasicTypes.TViewablePrimitiveId.eViewablePrimitive_CellularWave))
+            return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_DigitalWave;
         else
             return viewableId;
     }

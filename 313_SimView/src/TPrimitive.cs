@@ -32,14 +32,14 @@ public class TPrimitive : TAbstractObjectWithRefCounting, SDFInterfaces.IPrimiti
         // respected.
         return PrimitiveId switch
         {
-            BasicTypes.TPrimitiveId.PID_TABLECHART => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_TableChart,
-            BasicTypes.TPrimitiveId.PID_BODEPLOTCHART => BasicTypes.TViewablePrimitiveId.VID_BODEPLOTCHART,
-            BasicTypes.TPrimitiveId.PID_SMITHCHART => BasicTypes.TViewablePrimitiveId.VID_SMITHCHART,
-            BasicTypes.TPrimitiveId.PID_NOISECHART => BasicTypes.TViewablePrimitiveId.VID_NOISECHART,
-            BasicTypes.TPrimitiveId.PID_POLARCHART => BasicTypes.TViewablePrimitiveId.VID_POLARCHART,
-            BasicTypes.TPrimitiveId.PID_XYCHART => BasicTypes.TViewablePrimitiveId.VID_XYCHART,
-            BasicTypes.TPrimitiveId.PID_ANIMATEDCHART => BasicTypes.TViewablePrimitiveId.VID_ANIMATEDCHART,
-            _ => BasicTypes.TViewablePrimitiveId.VID_NOTDEFINED,
+            BasicTypes.TPrimitiveId.ePrimitive_TableChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_TableChart,
+            BasicTypes.TPrimitiveId.ePrimitive_BodePlotChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_BodePlotChart,
+            BasicTypes.TPrimitiveId.ePrimitive_SmithChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_SmithChart,
+            BasicTypes.TPrimitiveId.ePrimitive_NoiseChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_NoiseChart,
+            BasicTypes.TPrimitiveId.ePrimitive_PolarChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_PolarChart,
+            BasicTypes.TPrimitiveId.ePrimitive_Chart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardChart,
+            BasicTypes.TPrimitiveId.ePrimitive_AnimatedChart => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_AnimatedChart,
+            _ => BasicTypes.TViewablePrimitiveId.eViewablePrimitive_None,
         };
     }
     public virtual void SetProperty_BoundingRect(rt_basic.TRect value)

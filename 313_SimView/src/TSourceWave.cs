@@ -17,7 +17,7 @@ public class TSourceWave : TWave, ISourceWave, ISimViewSourceWave, ISimViewWave 
   private TVariableType variableType;
 
   public TSourceWave(IChart argChart, string argName, bool argXComplexFlag, bool argYComplexFlag) : base(argChart, argName, argXComplexFlag, argYComplexFlag) {
-    waveType = TWaveType.dtwUnknown;
+    waveType = TWaveType.eSim;
     generationData = new TGenerationData();
     cumulativeError = 0;
     independent = false;

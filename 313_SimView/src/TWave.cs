@@ -456,7 +456,7 @@ namespace SimView
 
         /// <summary>
         /// The wave's viewable kind depends on the parent chart's kind and chart type. Impedance
-        /// charts map to the time variants. Any chart kind not listed maps to UNKNOWN.
+        /// charts map to the time variants. Any chart kind not listed maps to eViewablePrimitive_None.
         /// </summary>
         public override TViewablePrimitiveId GetProperty_ViewablePrimitiveId()
         {
@@ -464,37 +464,37 @@ namespace SimView
 
             switch (baseKind)
             {
-                case TViewablePrimitiveId.WAVEFORM_CHART:
+                case TViewablePrimitiveId.eViewablePrimitive_StandardChart:
                     {
                         switch (ParentChart.GetProperty_ChartType())
                         {
-                            case TSimViewChartType.SIMVIEW_IMPEDANCE_CHART:
-                                return TViewablePrimitiveId.TIME_WAVEFORM;
-                            case TSimViewChartType.SIMVIEW_POLAR_CHART:
-                                return TViewablePrimitiveId.POLAR_WAVEFORM;
+                            case TSimViewChartType.eSimViewChartType_Impedance:
+                                return TViewablePrimitiveId.eViewablePrimitive_ImpedanceWave;
+                            case TSimViewChartType.eSimViewChartType_Polar:
+                                return TViewablePrimitiveId.eViewablePrimitive_PolarWave;
                             default:
-                                return TViewablePrimitiveId.WAVEFORM;
+                                return TViewablePrimitiveId.eViewablePrimitive_StandardWave;
                         }
                     }
-                case TViewablePrimitiveId.BAR_CHART:
+                case TViewablePrimitiveId.eViewablePrimitive_BarChart:
                     {
                         switch (ParentChart.GetProperty_ChartType())
                         {
-                            case TSimViewChartType.SIMVIEW_IMPEDANCE_CHART:
-                                return TViewablePrimitiveId.TIME_BARCHART;
-                            case TSimViewChartType.SIMVIEW_POLAR_CHART:
-                                return TViewablePrimitiveId.POLAR_BARCHART;
+                            case TSimViewChartType.eSimViewChartType_Impedance:
+                                return TViewablePrimitiveId.eViewablePrimitive_ImpedanceBarWave;
+                            case TSimViewChartType.eSimViewChartType_Polar:
+                                return TViewablePrimitiveId.eViewablePrimitive_PolarBarWave;
                             default:
-                                return TViewablePrimitiveId.BARCHART;
+                                return TViewablePrimitiveId.eViewablePrimitive_BarWave;
                         }
                     }
-                case TViewablePrimitiveId.PIE_CHART:
+                case TViewablePrimitiveId.eViewablePrimitive_PieChart:
                     {
-                        return TViewablePrimitiveId.PIE_SLICE;
+                        return TViewablePrimitiveId.eViewablePrimitive_PieSlice;
                     }
             }
 
-            return TViewablePrimitiveId.UNKNOWN;
+            return TViewablePrimitiveId.eViewablePrimitive_None;
         }
 
         public string GetProperty_Suffix()
@@ -513,7 +513,7 @@ namespace SimView
         /// </summary>
         public double GetXPlotPoint(int index, Rt_SimView.TSimViewChartType chartType, BasicTypes.TScaleMode xScaleMode, int xLogScaleBase)
         {
-            if (chartType == Rt_SimView.TSimViewChartType.SIMVIEW_IMPEDANCE_CHART)
+            if (chartType == Rt_SimView.TSimViewChartType.eSimViewChartType_Impedance)
             {
                 return YReal(index);
             }
@@ -523,7 +523,7 @@ namespace SimView
 
         public double GetYPlotPoint(int index, Rt_SimView.TSimViewChartType chartType, BasicTypes.TScaleMode yScaleMode, int yLogScaleBase)
         {
-            if (chartType == Rt_SimView.TSimViewChartType.SIMVIEW_IMPEDANCE_CHART)
+            if (chartType == Rt_SimView.TSimViewChartType.eSimViewChartType_Impedance)
             {
                 return YImag(index);
             }
@@ -579,7 +579,7 @@ namespace SimView
             // It is therefore set even when the wave is not complex in Y.
             SetYPhase(index, realY, imagY);
 
-            if (ParentChart.GetProperty_ChartType() == TSimViewChartType.SIMVIEW_IMPEDANCE_CHART)
+            if (ParentChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Impedance)
             {
                 hint = string.Format("{0} == {1:E6} + j {2:E6}", Name, realY, imagY);
             }
@@ -668,7 +668,7 @@ namespace SimView
 
             // Polar charts always report a Y floor of 0.0, whatever the cached minY is. The radius
             // axis then starts at the centre.
-            if (chartType == Rt_SimView.TSimViewChartType.SIMVIEW_POLAR_CHART)
+            if (chartType == Rt_SimView.TSimViewChartType.eSimViewChartType_Polar)
             {
                 argMinY = 0.0;
             }
@@ -772,7 +772,7 @@ namespace SimView
 
             // On polar charts the minimum is forced to the centre (0) whenever the box's Y range
             // contains 0, regardless of the stored values.
-            if (found && chartType == Rt_SimView.TSimViewChartType.SIMVIEW_POLAR_CHART)
+            if (found && chartType == Rt_SimView.TSimViewChartType.eSimViewChartType_Polar)
             {
                 if (MiscUtils.IsBetween(0.0, argMin.Y, argMax.Y))
                 {

@@ -1053,8 +1053,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             TSimViewChartType.eSimViewChartType_Table => TViewablePrimitiveId.eViewablePrimitive_TableChart, 
             TSimViewChartType.eSimViewChartType_MeasTable => TViewablePrimitiveId.eViewablePrimitive_MeasTableChart, 
-            TSimViewChartType.eSimViewChartType_Sensitivity => TViewablePrimitiveId.eSensitivity_Chart, 
-            TSimViewChartType.eChartType_Stress => TViewablePrimitiveId.eStress_Chart, 
+            TSimViewChartType.eSimViewChartType_Sensitivity => TViewablePrimitiveId.eViewablePrimitive_SensTableChart, 
+            TSimViewChartType.eSimViewChartType_Stress => TViewablePrimitiveId.eViewablePrimitive_StressChart, 
             _ => (View == TChartView.ePlot) ? TViewablePrimitiveId.eViewablePrimitive_CellularChart : TViewablePrimitiveId.eViewablePrimitive_StandardChart, 
         };
     }
@@ -1397,7 +1397,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     }
     public bool GetProperty_IsMeasurementPlotChart()
     {
-        return ChartType == TSimViewChartType.eChartType_MeasurementPlot && Name == "Measurement Plot";
+        return ChartType == TSimViewChartType.eSimViewChartType_MeasurementPlot && Name == "Measurement Plot";
     }
 
     public bool GetProperty_IsMeasurementTableChart()
@@ -1412,7 +1412,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool GetProperty_IsSmokeChart()
     {
-        return ChartType == TSimViewChartType.eChartType_Stress && Name == "Stress";
+        return ChartType == TSimViewChartType.eSimViewChartType_Stress && Name == "Stress";
     }
 
     public bool GetProperty_AcRms()
@@ -1920,7 +1920,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         if (ChartType != TSimViewChartType.eSimViewChartType_Histogram)
         {
-            return ChartType != TSimViewChartType.eChartType_MeasurementPlot;
+            return ChartType != TSimViewChartType.eSimViewChartType_MeasurementPlot;
         }
         return false;
     }

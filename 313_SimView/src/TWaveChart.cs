@@ -147,13 +147,13 @@ namespace SimView
             // For the graph view, we need the secondary cursor which is on the x axis next to the cursor
             if (this.wave != null &&
                 (this.wave as SDFInterfaces.IPlottedWave).GetProperty_ParentChart() != null &&
-                (this.wave as SDFInterfaces.IPlottedWave).GetProperty_ParentChart().GetProperty_View() == BasicTypes.TChartView.eChartView_Graph)
+                (this.wave as SDFInterfaces.IPlottedWave).GetProperty_ParentChart().GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
             {
                 // In graph view the chart shows the axis-side secondary cursor instead of the
                 // normal one, so this id decides which viewable primitive is drawn. Each link in
                 // the condition is null-checked first, so a cursor with no wave, or a wave with no
                 // parent chart, falls back to the ordinary measurement cursor.
-                return BasicTypes.TViewablePrimitiveId.eViewablePrimitiveId_SecondaryMeasurementCursor;
+                return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_SecondaryMeasurementCursor;
             }
             return BasicTypes.TViewablePrimitiveId.eViewablePrimitive_StandardMeasurementCursor;
         }

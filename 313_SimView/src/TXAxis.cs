@@ -469,7 +469,7 @@ public class TXAxis : TAxis, IXAxis, IAxis, IPrimitive, IObjectInterface
 	{
 		if (this.ParentPlot.GetProperty_ParentChart().GetProperty_View() == TChartView.eTimeView)
 		{
-			return TViewablePrimitiveId.eX_AXIS_TIME;
+			return TViewablePrimitiveId.eViewablePrimitive_TimeXAxis;
 		}
 		return TViewablePrimitiveId.eViewablePrimitive_StandardXAxis;
 	}

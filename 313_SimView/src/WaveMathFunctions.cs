@@ -1029,4 +1029,30 @@ public static class WaveMathFunctions
             }
         }
     }
+
+    // Complex-mode function names wrapped around an expression, as 152's expression dialog writes them
+    // ("dB(V(out))"), checked in this order.
+    private static readonly (string Name, Rt_SimView.TDataType DataType)[] ComplexPrefixes =
+    {
+        ("MAG", Rt_SimView.TDataType.eMagnitude), ("dB", Rt_SimView.TDataType.eMagnitudeInDecibels),
+        ("REAL", Rt_SimView.TDataType.eReal), ("IMAG", Rt_SimView.TDataType.eImaginary),
+        ("PHASE", Rt_SimView.TDataType.ePhaseInDegrees), ("RAD", Rt_SimView.TDataType.ePhaseInRadians),
+        ("DELAY", Rt_SimView.TDataType.eGroupDelay),
+    };
+
+    /// <summary>
+    /// Strips a complex-mode function wrapped around the expression and gives the data type it names;
+    /// an expression without one stays as it is, and so does the data type.
+    /// </summary>
+    public static void PreComplexParse(ref string argExpression, ref Rt_SimView.TDataType argDataType)
+    {
+        string expression = argExpression?.Trim() ?? "";
+        foreach (var prefix in ComplexPrefixes)
+            if (expression.StartsWith(prefix.Name + "(", StringComparison.OrdinalIgnoreCase) && expression.EndsWith(")"))
+            {
+                argExpression = expression.Substring(prefix.Name.Length + 1, expression.Length - prefix.Name.Length - 2);
+                argDataType = prefix.DataType;
+                return;
+            }
+    }
 }

@@ -6,7 +6,11 @@ namespace BasicTypes
     public enum TChartView : byte
     {
         eAllPlots = 0,
-        ePlot
+        ePlot,
+        eOverlaid,
+        eBlank,
+        eGraphEditorView,
+        eTimeView
     }
     
     /// <summary>
@@ -16,6 +20,6 @@ namespace BasicTypes
     public static class TChartViewConsts
     {
         public const TChartView First = TChartView.eAllPlots;
-        public const TChartView Last = TChartView.ePlot;
+        public const TChartView Last = TChartView.eTimeView;
     }
 }

@@ -53,7 +53,11 @@ namespace BasicTypes
         eYAxisSettings,
         eZoom,
         eXAxisSettings,
-        eCreateSmokeChart
+        eCreateSmokeChart,
+        eTransientResults,
+        eSetSimulationResults,
+        ePlotPage2Selected,
+        eExportStandardWaveFile
     }
     
     /// <summary>
@@ -62,6 +66,6 @@ namespace BasicTypes
     public static class TCommandTypeConsts
     {
         public const TCommandType First = TCommandType.eAbortSimulation;
-        public const TCommandType Last = TCommandType.eCreateSmokeChart;
+        public const TCommandType Last = TCommandType.eExportStandardWaveFile;
     }
 }

@@ -8,7 +8,9 @@ namespace BasicTypes
         eGridLine_MajorX = 0,
         eGridLine_MajorY,
         eGridLine_MinorX,
-        eGridLine_MinorY
+        eGridLine_MinorY,
+        eGridLine_Thirds,
+        eGridLine_Quarters
     }
     
     /// <summary>
@@ -17,6 +19,6 @@ namespace BasicTypes
     public static class TGridLineTypeConsts
     {
         public const TGridLineType First = TGridLineType.eGridLine_MajorX;
-        public const TGridLineType Last = TGridLineType.eGridLine_MinorY;
+        public const TGridLineType Last = TGridLineType.eGridLine_Quarters;
     }
 }

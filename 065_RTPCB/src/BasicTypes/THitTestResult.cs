@@ -10,7 +10,11 @@ namespace BasicTypes
         eHitTest_Drag,
         eHitTest_Move_Horizontal,
         eHitTest_Zoom_Window,
-        eHitTest_Resize_Vertical
+        eHitTest_Resize_Vertical,
+        eHitTest_Hit,
+        eHitTest_TryBetterHit,
+        eHitTest_PlotXAxis,
+        eHitTest_GridArea
     }
     
     /// <summary>
@@ -19,6 +23,6 @@ namespace BasicTypes
     public static class THitTestResultConsts
     {
         public const THitTestResult First = THitTestResult.eHitTest_Fail;
-        public const THitTestResult Last = THitTestResult.eHitTest_Resize_Vertical;
+        public const THitTestResult Last = THitTestResult.eHitTest_GridArea;
     }
 }

@@ -21,7 +21,13 @@ namespace BasicTypes
         ePrimitive_GridArea,
         ePrimitive_GridLines,
         ePrimitive_MeasurementCursor,
-        ePrimitive_MeasurementCursorData
+        ePrimitive_MeasurementCursorData,
+        ePrimitive_TableChart,
+        ePrimitive_BodePlotChart,
+        ePrimitive_SmithChart,
+        ePrimitive_NoiseChart,
+        ePrimitive_PolarChart,
+        ePrimitive_AnimatedChart
     }
     
     /// <summary>
@@ -30,6 +36,6 @@ namespace BasicTypes
     public static class TPrimitiveIdConsts
     {
         public const TPrimitiveId First = TPrimitiveId.ePrimitive_None;
-        public const TPrimitiveId Last = TPrimitiveId.ePrimitive_MeasurementCursorData;
+        public const TPrimitiveId Last = TPrimitiveId.ePrimitive_AnimatedChart;
     }
 }

@@ -40,7 +40,28 @@ namespace BasicTypes
         eViewablePrimitive_MeasTableChart,
         eViewablePrimitive_SensTableChart,
         eViewablePrimitive_SmokeTableChart,
-        eViewablePrimitive_DigitalWave
+        eViewablePrimitive_DigitalWave,
+        eViewablePrimitive_GraphEditorGridArea,
+        eViewablePrimitive_GraphEditorGridlines,
+        eViewablePrimitive_GraphEditorPlot,
+        eViewablePrimitive_StripChartPlot,
+        eViewablePrimitive_TimeXAxis,
+        eViewablePrimitive_TimeYAxis,
+        eViewablePrimitive_BodePlotChart,
+        eViewablePrimitive_SmithChart,
+        eViewablePrimitive_NoiseChart,
+        eViewablePrimitive_PolarChart,
+        eViewablePrimitive_AnimatedChart,
+        eViewablePrimitive_ImpedanceWave,
+        eViewablePrimitive_PolarWave,
+        eViewablePrimitive_BarChart,
+        eViewablePrimitive_BarWave,
+        eViewablePrimitive_ImpedanceBarWave,
+        eViewablePrimitive_PolarBarWave,
+        eViewablePrimitive_PieChart,
+        eViewablePrimitive_PieSlice,
+        eViewablePrimitive_StressChart,
+        eViewablePrimitive_SecondaryMeasurementCursor
     }
     
     /// <summary>
@@ -49,6 +70,6 @@ namespace BasicTypes
     public static class TViewablePrimitiveIdConsts
     {
         public const TViewablePrimitiveId First = TViewablePrimitiveId.eViewablePrimitive_None;
-        public const TViewablePrimitiveId Last = TViewablePrimitiveId.eViewablePrimitive_DigitalWave;
+        public const TViewablePrimitiveId Last = TViewablePrimitiveId.eViewablePrimitive_SecondaryMeasurementCursor;
     }
 }

@@ -14,9 +14,10 @@ namespace Rt_SimView
         eGroupDelay = 6,
 
         /// <summary>
-        /// eNone is last, so TDataTypeConsts.Last includes it in any First..Last loop.
+        /// eNone and then eComplex close the range, so TDataTypeConsts.Last includes them in a First..Last loop.
         /// </summary>
-        eNone = 7
+        eNone = 7,
+        eComplex = 8
     }
 
 
@@ -27,6 +28,6 @@ namespace Rt_SimView
     {
 
         public const TDataType First = TDataType.eReal;
-        public const TDataType Last = TDataType.eNone;
+        public const TDataType Last = TDataType.eComplex;
     }
 }

@@ -15,7 +15,13 @@ namespace Rt_SimView
         eSimViewChartType_Smoke = 7,
         // The time-domain reflectometry chart, which the sim data panel (151) gives no waveform
         // measurements; numbered after the others: the host's own number is not in the tree.
-        eSimViewChartType_TDR = 8
+        eSimViewChartType_TDR = 8,
+        eSimViewChartType_Polar = 9,
+        eSimViewChartType_Impedance = 10,
+        eSimViewChartType_MeasurementPlot = 11,
+        eSimViewChartType_Stress = 12,
+        eSimViewChartType_FrequencyDomain = 13,
+        eSimViewChartType_StripChart = 14
     }
 
 
@@ -25,6 +31,6 @@ namespace Rt_SimView
     public static class TSimViewChartTypeConsts
     {
         public const TSimViewChartType First = TSimViewChartType.eSimViewChartType_XYscatter;
-        public const TSimViewChartType Last = TSimViewChartType.eSimViewChartType_TDR;
+        public const TSimViewChartType Last = TSimViewChartType.eSimViewChartType_StripChart;
     }
 }
