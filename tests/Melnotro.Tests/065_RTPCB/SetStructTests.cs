@@ -41,7 +41,9 @@ namespace Melnotro.Tests.RTPCB
                     && type != typeof(Rt_Schematic.TObjectSet) && type != typeof(RT_Workspace.TWorkspaceObjectIdSet)
                     && type != typeof(RT_Workspace.TModificationKindSet) && type != typeof(RT_PCB.TRuleSet)
                     // The tree names four analyses of the sixteen its two bytes hold (289's probe questions).
-                    && type != typeof(Rt_AdvSim.TSimAnalysisTypeSet))
+                    && type != typeof(Rt_AdvSim.TSimAnalysisTypeSet)
+                    // Its five bytes hold the host's 40 kinds; 313's other versions name more (README, part 313).
+                    && type != typeof(BasicTypes.TViewablePrimitiveSet))
                     wrong.Add($"{type.FullName}: {length} bytes, SizeConst {size}");
                 // Reading the full set back must give every member once, in order (an alias of
                 // another member is that member).
