@@ -188,7 +188,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
     private double GetBulletSize()
     {
         var bulletText = "99";
-        var number = textCachingService.GetFormattedText(bulletText, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left);
+        var number = TextCachingService.GetFormattedText(bulletText, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left);
 
         // The bullet is a square that fits "99" in both width and height, plus 3 on each side. For
         // example, text 14 wide and 10 high gives 20.
@@ -247,7 +247,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
 
         var maxTextWidth = GetMaxTextWidth();
         elementText = DocumentParameterService.ProcessParameters(element.Text, Note);
-        elementFormattedText = textCachingService.GetFormattedText(elementText, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left, maxTextWidth);
+        elementFormattedText = TextCachingService.GetFormattedText(elementText, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left, maxTextWidth);
         elementTextHeight = elementFormattedText.Height;
 
         // set to bullet height margin in case the font height is lower
@@ -285,7 +285,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
 
         // Font of elements may differ from title one, so measure height on each iteration via ElementFont.
         // Same situation is with TextCachingService.GetFormattedText return value - it should be saved for each element!
-        var textLineHeight = textCachingService.GetFormattedText("M", ElementFont, Note.ElementTextColor, HorizontalAlignment.Left).Height;
+        var textLineHeight = TextCachingService.GetFormattedText("M", ElementFont, Note.ElementTextColor, HorizontalAlignment.Left).Height;
 
         // Hit rects are rebuilt on every render, so GetNoteElementAtPoint reflects only the last
         // rendered layout.
@@ -299,7 +299,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
             //                                  Note
             // |<------ringht spacing------>|         |<-----left spacing--->|
             var titleWidth = Note.Width - HorizontalSpacing * 2;
-            var formattedTitle = textCachingService.GetFormattedText(title, titleFontInfo, Note.ElementTextColor, HorizontalAlignment.Left, titleWidth);
+            var formattedTitle = TextCachingService.GetFormattedText(title, titleFontInfo, Note.ElementTextColor, HorizontalAlignment.Left, titleWidth);
             // The title is drawn above StartPoint, offset by its own height plus half the vertical
             // spacing.
             context.DrawText(title, startPoint + new Vector(0, formattedTitle.Height + Note.VerticalSpacing / 2), titleFontInfo, Note.TitleTextColor, HorizontalAlignment.Left, VerticalAlignment.Top, titleWidth);
@@ -359,7 +359,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
             double nodeDownWardShift = 0;
 
             string number = nodeNumber.ToString();
-            var nodeNumberText = textCachingService.GetFormattedText(number, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left);
+            var nodeNumberText = TextCachingService.GetFormattedText(number, ElementFont, Note.ElementTextColor, HorizontalAlignment.Left);
 
             if (noteElement.BorderStyle == ReferenceBorderStyle.Circle)
                 number += ".";

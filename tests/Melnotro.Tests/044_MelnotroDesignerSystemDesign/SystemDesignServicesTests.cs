@@ -1,0 +1,97 @@
+using System.Windows;
+using Melnotro.Designer.SdDrawing.Implementation.Data;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Region.VertexEditors;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
+using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
+using Melnotro.Designer.SystemDesign.Services.Move;
+using Melnotro.Infrastructure.Commands.Implementation;
+using Xunit;
+
+namespace Melnotro.Tests.SystemDesigner
+{
+    // The editor form's services on a few drawing items (Mono loads the items whose styles it does not touch; the
+    // text, border, numbering and alignment services need WPF's colours and text, which it cannot load).
+    public class SystemDesignServicesTests
+    {
+        private readonly CommandContext commands = new CommandContext(null, null);
+
+        // A line and a rectangle over (0,0)-(20,20) turn a quarter counter-clockwise about (10,10) as one step that
+        // undoes as one.
+        [Fact]
+        public void Rotating_turns_the_selection_about_its_centre_as_one_undoable_step()
+        {
+            var line = new LineDocumentItem(1) { StartPoint = new Point(0, 0), EndPoint = new Point(20, 0) };
+            var rectangle = new RectangleDocumentItem(2) { Rect = new Rect(0, 10, 20, 10) };
+            var service = new DrawingItemMoveService();
+
+            service.Rotate(new DrawingDocumentItem[] { line, rectangle }, false, commands);
+
+            Assert.Equal((new Point(20, 0), new Point(20, 20)), (line.StartPoint, line.EndPoint));
+            Assert.Equal(new Rect(0, 0, 10, 20), rectangle.Rect);
+            commands.Undo();
+            Assert.Equal((new Point(0, 0), new Point(20, 0)), (line.StartPoint, line.EndPoint));
+            Assert.Equal(new Rect(0, 10, 20, 10), rectangle.Rect);
+        }
+
+        // The first quadrant's arc, flipped by X about its circle's centre, is the second quadrant's, run the other way
+        // round from its mirrored first end.
+        [Fact]
+        public void Flipping_an_arc_mirrors_its_ends_and_turns_its_direction()
+        {
+            var arc = new ArcDocumentItem(1)
+            {
+                CenterPoint = new Point(0, 0), Radius = 10, StartAngle = 0, EndAngle = 90,
+                ExtremePoint1 = new Point(10, 0), ExtremePoint2 = new Point(0, 10), MiddlePoint = new Point(7, 7),
+            };
+
+            new DrawingItemMoveService().FlipByX(new DrawingDocumentItem[] { arc }, commands);
+
+            Assert.Equal((180.0, 90.0, true), (arc.StartAngle, arc.EndAngle, arc.IsClockwiseAngle));
+            Assert.Equal((new Point(-10, 0), new Point(-7, 7)), (arc.ExtremePoint1, arc.MiddlePoint));
+        }
+
+        // A vertex typed in at (12,12) moves the square's corner; the change is one command that rolls back.
+        [Fact]
+        public void A_region_vertex_moves_as_a_command()
+        {
+            var region = new RegionDocumentItem(1);
+            foreach (var point in new[] { new Point(0, 0), new Point(10, 0), new Point(10, 10), new Point(0, 10) })
+                region.Segments.Add(new DrawingPolySegment { Kind = PolySegmentKind.Line, Point = point });
+            var editor = new VertexEditorsFactory().NewSimpleVertexEditor(region, region.Segments[1], region.Segments[2], region.Segments[3]);
+
+            editor.EditSegments(new Point(12, 12));
+            var changes = editor.GetChangedCommands(region);
+
+            Assert.Equal(new Point(12, 12), region.Segments[2].Point);
+            Assert.Single(changes).Rollback();
+            Assert.Equal(new Point(10, 10), region.Segments[2].Point);
+        }
+
+        // An arc ending at the moved vertex keeps its half-turn sweep between its start and the new vertex.
+        [Fact]
+        public void An_arc_into_a_moved_vertex_keeps_its_sweep()
+        {
+            var arc = new DrawingPolySegment { Kind = PolySegmentKind.Arc, Point = new Point(10, 0), Center = new Point(5, 0), Radius = 5, Angle1 = 0, Angle2 = 180 };
+            var vertex = new DrawingPolySegment { Kind = PolySegmentKind.Line, Point = new Point(0, 0) };
+
+            new VertexEditorsFactory().NewSimpleVertexEditor(null, arc, vertex, arc).EditSegments(new Point(10, 20));
+
+            Assert.Equal((new Point(10, 10), 10.0, 270.0, 90.0), (Round(arc.Center), System.Math.Round(arc.Radius, 6), System.Math.Round(arc.Angle1, 6), System.Math.Round(arc.Angle2 % 360, 6)));
+        }
+
+        // The sheet grows 100 taller and its left margin 5 wider: a line keeps its place from the top-left corner.
+        [Fact]
+        public void Primitives_keep_their_place_from_the_sheets_top_left_corner()
+        {
+            var line = new LineDocumentItem(1) { StartPoint = new Point(0, 0), EndPoint = new Point(10, 0) };
+            var service = new AnchorService();
+
+            service.ApplyAnchorToPrimitive(line, new Vector(50, 100));
+            service.ApplyAnchorToPrimitive(line, new Vector(5, 0), new Vector(-7, 0));
+
+            Assert.Equal((new Point(5, 100), new Point(15, 100)), (line.StartPoint, line.EndPoint));
+        }
+
+        private static Point Round(Point point) => new Point(System.Math.Round(point.X, 6), System.Math.Round(point.Y, 6));
+    }
+}
