@@ -1498,7 +1498,33 @@ internal class VariantManagerRepository : IVariantManagerRepository
         SaveToTxt(variantArgs, variantNames, ParametersHeader);
     }
 
-    private void SaveToTxt(SaveVariantArg[] variantArgs, string[] variantNames, string mainHeader)
+    /// <summary>
+    /// The components in designator order, each named by its part with its designator, then what it
+    /// takes in each variant: not fitted, the alternate part's name or fitted.
+    /// </summary>
+    public void SaveToFile(IVariantManagerDocument document, string fileName)
+    {
+        var rows = document.Components.OrderBy(component => component.Designator, this.alphaNumericComparator)
+            .Select(component => new SaveVariantArg
+            {
+                Name = component.Component.Name,
+                Value = component.Designator,
+                Values = document.Variants.Select(variant => component.VariantToPartMapping.TryGetValue(variant, out var value) && value != null
+                    ? value.VariationKind switch
+                    {
+                        VariationKind.NotFitted => Resources.ComponentsView_Predefined_NotFitted,
+                        VariationKind.Alternate => value.Name,
+                        _ => Resources.ComponentsView_Predefined_FittedSimple,
+                    }
+                    : Resources.ComponentsView_Predefined_FittedSimple).ToList(),
+            }).ToArray();
+        SaveToTxt(rows, document.Variants.Select(variant => variant.Name).ToArray(), ComponentsHeader, fileName);
+    }
+
+    /// <summary>
+    /// Without a file name the user names the file.
+    /// </summary>
+    private void SaveToTxt(SaveVariantArg[] variantArgs, string[] variantNames, string mainHeader, string fileName = null)
     {
         var builder = new StringBuilder();
         builder.Append(mainHeader);
@@ -1523,6 +1549,12 @@ internal class VariantManagerRepository : IVariantManagerRepository
             }
 
             builder.Append("\n");
+        }
+
+        if (fileName != null)
+        {
+            File.WriteAllText(fileName, builder.ToString());
+            return;
         }
 
         var dialog = new System.Windows.Forms.SaveFileDialog();

@@ -369,6 +369,9 @@ internal class VariantManagerRepositoryModificationDecorator : IVariantManagerRe
     this.SetDocumentModified(false);
   }
 
+  public void SaveToFile(IVariantManagerDocument document, string fileName)
+    => repository.SaveToFile(document, fileName);
+
   public IGroupSelectedOptionMap ImportFromProject(IVariantManagerDocument document)
     => repository.ImportFromProject(document);
 

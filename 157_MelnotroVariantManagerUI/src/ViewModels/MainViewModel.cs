@@ -11,13 +11,14 @@ namespace Melnotro.VariantManager.UI.ViewModels;
 /// <summary>
 /// The variant manager document's view: its content views (variants, groups), the current one, and
 /// the commands the document's host commands reach through the command proxy
-/// ("SaveVariantsToProject"). Loading reads the project's parameters, components and variants into
-/// the document, then each view, as one load (the document is left unmodified unless the import
-/// changed data).
+/// ("SaveVariantsToProject", and "SaveVariantsToFile" with the file name). Loading reads the
+/// project's parameters, components and variants into the document, then each view, as one load
+/// (the document is left unmodified unless the import changed data).
 /// </summary>
 public class MainViewModel : ViewModelBase, IMainViewModel
 {
     public const string SaveVariantsToProjectCommand = "SaveVariantsToProject";
+    public const string SaveVariantsToFileCommand = "SaveVariantsToFile";
 
     private readonly IVariantManagerRepository repository;
     private readonly IVariantManagerDocument document;
@@ -39,6 +40,7 @@ public class MainViewModel : ViewModelBase, IMainViewModel
 
         currentView = Views.FirstOrDefault();
         CommandProxy.RegisterCommand(SaveVariantsToProjectCommand, new SimpleCommand(() => repository.SaveToProject(document)));
+        CommandProxy.RegisterCommand(SaveVariantsToFileCommand, new RelayCommand<string>(fileName => repository.SaveToFile(document, fileName)));
     }
 
     public string CurrentUiTheme
@@ -78,6 +80,7 @@ public class MainViewModel : ViewModelBase, IMainViewModel
         }
 
         CommandProxy.UnRegisterCommand(SaveVariantsToProjectCommand);
+        CommandProxy.UnRegisterCommand(SaveVariantsToFileCommand);
         IsLoaded = false;
     }
 

@@ -163,6 +163,12 @@ namespace Melnotro.VariantManager.Contracts.Repositories
         void SaveToProject(IVariantManagerDocument document);
 
         /// <summary>
+        /// Writes the document's variants to the file: a row a component with the part it takes in
+        /// each variant, as SaveComponentsToTxt writes its table.
+        /// </summary>
+        void SaveToFile(IVariantManagerDocument document, string fileName);
+
+        /// <summary>
         /// Read WasDataModifiedOnImport afterwards to know whether the import changed the model.
         /// </summary>
         IGroupSelectedOptionMap ImportFromProject(IVariantManagerDocument document);

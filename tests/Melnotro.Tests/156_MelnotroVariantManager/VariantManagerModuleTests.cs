@@ -30,7 +30,8 @@ namespace Melnotro.Tests.VariantManager
     /// document's objects are joined here as its container joins them: its main view model loads the
     /// project, its variants view adds a variant, and SaveVariantsToProject (the command the
     /// document's save reaches through the command proxy) saves it into the project's variant manager
-    /// (163's), from which a new document reads it back.
+    /// (163's), from which a new document reads it back; SaveVariantsToFile (the document's save of
+    /// another kind) writes the variants to the file it names.
     /// </summary>
     public class VariantManagerModuleTests : IDisposable
     {
@@ -104,6 +105,21 @@ namespace Melnotro.Tests.VariantManager
 
             Assert.Equal(1, project.DM_ProjectVariantCount());
             Assert.Equal("V2", project.DM_ProjectVariants(0).DM_Description());
+        }
+
+        [Fact]
+        public void Variants_saved_to_a_file_list_the_part_each_component_takes_in_each_variant()
+        {
+            var (main, variants) = Open(StartHost());
+            var v1 = variants.AddVariant("V1");
+            var r1 = variants.Items.OfType<VariantComponentViewModel>().Single(row => row.Designator == "R1");
+            var cell = r1.GetValue(r1, v1);
+            r1.SetValue(cell, r1.GetAvailableValues(cell).Cast<VariantValueViewModel>().Single(part => part.VariationKind == VariationKind.NotFitted));
+            var file = Path.Combine(dir, "Board.vm");
+
+            main.CommandProxy.ExecuteCommand(MainViewModel.SaveVariantsToFileCommand, file);
+
+            Assert.Equal(new[] { "Component name\tDesignator\tV1", "", "\tR1\tNot fitted", "\tR2\tFitted" }, File.ReadAllLines(file));
         }
 
         /// <summary>The host stand-in's client with the project in focus, as the plug-in finds it.</summary>
