@@ -277,6 +277,15 @@ namespace ConstraintsManager.Module.DxpIntegrations
                 new SimpleCommand(Undo, CanExecuteUndo));
             CommandProxyManagerService?.RegisterCommand("Redo",
                 new SimpleCommand(Redo, CanExecuteRedo));
+
+            // A rule another editor names is kept as the rule to highlight, which the editor shows
+            // as it does for a document opened on a rule.
+            CommandProxyManagerService?.RegisterCommand("CrossProbeToRule",
+                new RelayCommand<object>(parameters =>
+                {
+                    SetHighlightRule(new StringBuilder(parameters?.ToString()));
+                    Messenger?.Send(new HighlightRuleMessage(this));
+                }, parameters => ParameterUtils.ParseParametersStateString(parameters?.ToString()).ContainsKey("UNIQUEID")));
         }
 
         private void OnShowInteractiveProperties(ShowPropertiesMessage message)

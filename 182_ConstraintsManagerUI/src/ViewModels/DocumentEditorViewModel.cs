@@ -10,6 +10,7 @@ using ConstraintsManager.Contracts.Messages.Document;
 using ConstraintsManager.Contracts.Messages.System;
 using ConstraintsManager.Contracts.Plugins;
 using ConstraintsManager.Contracts.Repositories;
+using ConstraintsManager.Contracts.Serialization;
 using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Contracts.Undo.Context;
 using ConstraintsManager.Contracts.Views;
@@ -35,6 +36,7 @@ using ConstraintsManager.Contracts.DataModels.Rules.Physical;
 using ConstraintsManager.UI.ViewModels.Rules.Physical;
 using ConstraintsManager.UI.ViewModels.Common.GridSource;
 using DXP;
+using Melnotro.Edp.Classes.StringParameters;
 using RT_ClientServerInterface;
 using RT_PCB;
 using System;
@@ -73,7 +75,8 @@ namespace ConstraintsManager.UI.ViewModels
             ICommandProxyManagerService commandProxy,
             IEnumerable<IChildViewModel> childViewModels,
             IViewModelBaseServices baseServices,
-            IAnalyticsHelper analyticsHelper)
+            IAnalyticsHelper analyticsHelper,
+            IDocumentSerializer serializer)
             : base(baseServices.Messenger, baseServices.UndoManager)
         {
             this.document = document;
@@ -94,6 +97,8 @@ namespace ConstraintsManager.UI.ViewModels
             baseServices.Messenger.Register<UndoExecutedMessage>(this, OnUndoExecuted);
             CommandProxy.RegisterCommand("ShowDefaultValues", new SimpleCommand(ChangeShowDefaultValues), GetShowDefaultValuesState());
             CommandProxy.RegisterCommand("ShowOnlyObjectsCustomValues", new SimpleCommand(ChangeShowOnlyObjectsCustomValuesCommand), GetShowOnlyObjectsCustomValuesCommandState());
+            RegisterTabCommands();
+            new DocumentCommands(document, baseServices, serializer, () => Items.ForEach(viewModel => viewModel.Refresh())).Register(CommandProxy);
 
             // The stack selector exists only when the feature is supported. A null Stacks hides
             // it, through IsStacksVisible.
@@ -1370,6 +1375,103 @@ namespace ConstraintsManager.UI.ViewModels
                 { "Visible", new Func<bool>(() => CurrentItem?.IsShowDefaultValues ?? false)},
                 { "Checked", new Func<bool>(() => Repository.Settings.GetShowDefaultValues()) }
             };
+        }
+
+        /// <summary>
+        /// The document commands that act on the current tab: a constraint added to or removed from
+        /// the all-rules tab's current rule list (an advanced rule of its kind) or the current scope
+        /// of the electrical nets' or differential pairs' tab (the rule of the current column); the
+        /// current constraint edited in the host's properties panel; the current scope cross-probed
+        /// on the design; the custom scopes' dialog; a constraint another editor names shown.
+        /// </summary>
+        private void RegisterTabCommands()
+        {
+            CommandProxy.RegisterCommand("AddConstraint", new SimpleCommand(
+                () => CurrentAddConstraintCommand?.Execute(null), () => CurrentAddConstraintCommand?.CanExecute(null) == true));
+            CommandProxy.RegisterCommand("RemoveConstraint", new SimpleCommand(
+                () => CurrentRemoveConstraintCommand?.Execute(null), () => CurrentRemoveConstraintCommand?.CanExecute(null) == true));
+            CommandProxy.RegisterCommand("EditConstraint", new SimpleCommand(
+                () => Messenger.Send(new ShowPropertiesMessage(this)),
+                () => CurrentScope != null || (CurrentItem as AllRulesViewModel)?.CurrentItem?.SelectedItemsCount > 0));
+            CommandProxy.RegisterCommand("CrossProbe", new SimpleCommand(
+                () => Repository.CrossProbe.CrossProbe(Repository.CrossProbe.GetCrossProbeExpression(CurrentScope), Repository.CrossProbe.GetCrossProbeOptions()),
+                () => CurrentScope != null));
+            CommandProxy.RegisterCommand("ShowCustomScopes", new SimpleCommand(
+                () => Items.OfType<AllRulesViewModel>().FirstOrDefault()?.OpenCustomScopeManagerCommand.Execute(null),
+                () => Items.OfType<AllRulesViewModel>().FirstOrDefault()?.OpenCustomScopeManagerCommand.CanExecute(null) == true));
+            CommandProxy.RegisterCommand("CrossProbeToConstraint", new RelayCommand<object>(CrossProbeToConstraint, parameters => FindConstraint(parameters?.ToString()) != null));
+        }
+
+        private ICommand CurrentAddConstraintCommand => CurrentItem switch
+        {
+            AllRulesViewModel allRules => allRules.CurrentItem?.AddConstraintCommand,
+            ElectricalViewModel { CurrentItem: ElectricalNetsViewModel nets } => nets.CreateNewRuleCommand,
+            ElectricalViewModel { CurrentItem: ElectricalDiffPairsViewModel diffPairs } => diffPairs.CreateNewRuleCommand,
+            _ => null,
+        };
+
+        private ICommand CurrentRemoveConstraintCommand => CurrentItem switch
+        {
+            AllRulesViewModel { CurrentItem: { } rules } => new SimpleCommand(rules.RemoveSelectedAdvancedRules, () => !IsReadOnly && rules.IsAnyAdvancedRuleSelected()),
+            ElectricalViewModel { CurrentItem: ElectricalNetsViewModel nets } => nets.RemoveRuleCommand,
+            ElectricalViewModel { CurrentItem: ElectricalDiffPairsViewModel diffPairs } => diffPairs.RemoveRuleCommand,
+            _ => null,
+        };
+
+        /// <summary>
+        /// The scope of the current row of the current tab (of the electrical tab's current tab).
+        /// </summary>
+        private IScopeData CurrentScope => ((CurrentItem as ElectricalViewModel)?.CurrentItem ?? (object)CurrentItem) switch
+        {
+            ClearancesViewModel clearances => clearances.CurrentItem?.Scope,
+            PhysicalViewModel physical => physical.CurrentItem?.Scope,
+            ElectricalNetsViewModel nets => nets.CurrentItem?.Scope,
+            ElectricalDiffPairsViewModel diffPairs => diffPairs.CurrentItem?.Scope,
+            ElectricalPinPairsViewModel pinPairs => pinPairs.CurrentItem?.Scope,
+            _ => null,
+        };
+
+        /// <summary>
+        /// The scope a cross probe names (ITEMNAME1, as for a rule to highlight) that holds a
+        /// constraint, with the domain holding it (the first in the order of the tabs).
+        /// </summary>
+        private (IScopeData Scope, DataDomain Domain)? FindConstraint(string parameters)
+        {
+            if (!parameters.ParseParametersStateString().TryGetValue("ITEMNAME1", out var name))
+            {
+                return null;
+            }
+
+            var constraints = new (IEnumerable<IScopeData> Scopes, DataDomain Domain)[]
+            {
+                (document.ClearanceConstraints.Keys, DataDomain.Clearance),
+                (document.PhysicalConstraints.Keys, DataDomain.Physical),
+                (document.ElectricalNetsConstraints.Keys, DataDomain.NetsElectrical),
+                (document.ElectricalDiffPairsConstraints.Keys, DataDomain.DiffPairsElectrical),
+                (document.ElectricalPinPairsConstraints.Keys, DataDomain.PinPairsElectrical),
+            };
+            return constraints.SelectMany(constraint => constraint.Scopes.Where(scope => scope.Name == name)
+                    .Select(scope => ((IScopeData Scope, DataDomain Domain)?)(scope, constraint.Domain)))
+                .FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The tab of the constraint's domain is shown and searched for the constraint's scope.
+        /// </summary>
+        private void CrossProbeToConstraint(object parameters)
+        {
+            if (FindConstraint(parameters?.ToString()) is not { } constraint)
+            {
+                return;
+            }
+
+            ActivateDomainView(constraint.Domain);
+            if (CurrentItem is ElectricalViewModel electrical)
+            {
+                electrical.CurrentItem = electrical.Items.FirstOrDefault(item => (item as IChildViewModel)?.Domain == constraint.Domain) ?? electrical.CurrentItem;
+            }
+
+            SearchString = constraint.Scope.Name;
         }
 
         private bool CanOpenFilterManager()

@@ -10,6 +10,7 @@ using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Plane;
 using ConstraintsManager.Contracts.DataModels.Scopes;
 using ConstraintsManager.Contracts.Repositories;
+using ConstraintsManager.Contracts.Serialization;
 using ConstraintsManager.Contracts.Services;
 using ConstraintsManager.Contracts.Undo;
 using ConstraintsManager.Contracts.Undo.Context;
@@ -17,6 +18,7 @@ using ConstraintsManager.Contracts.Views;
 using ConstraintsManager.Module.DataModels.Rules.HighSpeed;
 using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.Filters;
+using ConstraintsManager.UI.Models;
 using ConstraintsManager.UI.ViewModels.Common.Rules.ScopeExpressions;
 using Melnotro.Data.Dimensional;
 using Melnotro.Tests.GalroZo;
@@ -29,24 +31,29 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
     /// module builds it for a board (the document's editor form, which Mono cannot load, comes
     /// before the module's commands reach them): a constraint set added and its rule edited through
     /// the repository, undone and redone through the undo manager that the module's Undo and Redo
-    /// commands call; a constraint set saved to a template file and loaded into another board's
-    /// document, the user's answers to the file and selection dialogs given; a bad value (a length
-    /// whose minimum exceeds its maximum) reported by the rule's view model the editor shows.
+    /// commands call; the document commands that the editor view model registers (its WPF base
+    /// cannot be made under Mono), run through the document's command proxy: a constraint set saved
+    /// to a template file and loaded into another board's document, the user's answers to the file
+    /// and selection dialogs given; a bad value (a length whose minimum exceeds its maximum) reported
+    /// by the rule's view model the editor shows and by Validate; the document sent to the vault.
     /// </summary>
     public class ConstraintDocumentJobsTests : IDisposable
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".CstrDot");
+        private readonly List<string> shown = new List<string>();
+        private readonly List<string> sent = new List<string>();
 
         public ConstraintDocumentJobsTests()
         {
             DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
             {
+                ["SendMessage"] = a => { sent.Add(a[0] + " " + a[1]); return null; },
                 ["GetClientAPI"] = a => HostObject.Of<RT_ClientServerInterface.IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>()),
                 ["GetInternalOptions"] = a => HostObject.Of<RT_ClientServerInterface.IInternalOptions>(new Dictionary<string, Func<object[], object>>
                 {
                     ["ReadFeatureBoolean"] = b => b[1],
                 }),
-            });
+            }, typeof(RT_ClientServerInterface.IProcessLauncher));
         }
 
         public void Dispose()
@@ -55,12 +62,20 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             File.Delete(file);
         }
 
-        /// <summary>The user names the template file and keeps the dialog's preselected sets.</summary>
+        /// <summary>
+        /// The user names the template file and takes every item the selection dialog lists; the
+        /// messages shown are kept.
+        /// </summary>
         private sealed class UserAnswers : IContainerServiceProvider
         {
             private readonly string file;
+            private readonly List<string> shown;
 
-            public UserAnswers(string file) => this.file = file;
+            public UserAnswers(string file, List<string> shown)
+            {
+                this.file = file;
+                this.shown = shown;
+            }
 
             public void Register(object containerBuilder) =>
                 ((ContainerBuilder)containerBuilder).RegisterInstance(HostObject.Of<IDialogsProvider>(new Dictionary<string, Func<object[], object>>
@@ -68,7 +83,9 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
                     ["ShowSaveDialog"] = a => new FileDialogResult(true, file),
                     ["ShowOpenDialog"] = a => new FileDialogResult(true, file),
                     ["SelectConstraintSetsForImportExport"] = a => ((IReadOnlyDictionary<ConstraintSetType, IReadOnlyList<IImportExportItem>>)a[0])
-                        .Values.SelectMany(items => items).Where(item => item.Checked).ToList(),
+                        .Values.SelectMany(items => items).ToList(),
+                    ["ShowInfo"] = a => { shown.Add("info: " + a[0]); return null; },
+                    ["ShowError"] = a => { shown.Add("error: " + a[0]); return null; },
                 })).As<IDialogsProvider>();
         }
 
@@ -76,7 +93,16 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             global::ConstraintsManager.Module.Services.ContainerBuilderService.Build(
                 new[] { "Services.ContainerServiceProvider", "PcbIntegrations.PcbContainerServiceProvider" }
                     .Select(name => (IContainerServiceProvider)Activator.CreateInstance(typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module." + name, true), true))
-                    .Append(new UserAnswers(file)).ToArray());
+                    .Append(new UserAnswers(file, shown)).ToArray());
+
+        /// <summary>The document's command proxy with the document commands the editor view model registers.</summary>
+        private static ICommandProxyManagerService DocumentCommands(IContainer container)
+        {
+            var proxy = container.Resolve<ICommandProxyManagerService>();
+            new global::ConstraintsManager.UI.ViewModels.DocumentCommands(container.Resolve<IConstraintDocument>(),
+                container.Resolve<IViewModelBaseServices>(), container.Resolve<IDocumentSerializer>()).Register(proxy);
+            return proxy;
+        }
 
         private static IPhysicalConstraintSetData AddPlanesSet(IConstraintDocument document, IRepository repository)
         {
@@ -138,26 +164,26 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             using (var container = BoardDocumentContainer())
             {
                 var document = container.Resolve<IConstraintDocument>();
-                var repository = container.Resolve<IRepository>();
-                AddPlanesSet(document, repository);
+                AddPlanesSet(document, container.Resolve<IRepository>());
 
-                repository.ConstraintSetImportExportProvider.Export(document, repository, ConstraintSetType.Physical, new (IScopeData, IScopeData)[0]);
+                DocumentCommands(container).ExecuteCommand("SaveToFile");
             }
 
             using var other = BoardDocumentContainer();
             var otherDocument = other.Resolve<IConstraintDocument>();
-            var otherRepository = other.Resolve<IRepository>();
-            otherRepository.ConstraintSetImportExportProvider.Import(otherDocument, otherRepository, null);
+            DocumentCommands(other).ExecuteCommand("OpenFromFile");
 
             Assert.Equal("Planes", otherDocument.PhysicalConstraintSets.Single().Name);
             Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(otherDocument));
         }
 
         [Fact]
-        public void A_length_rule_whose_minimum_exceeds_its_maximum_is_reported_invalid_until_mended()
+        public void A_length_rule_whose_minimum_exceeds_its_maximum_is_reported_invalid_by_its_view_and_Validate_until_mended()
         {
             using var container = BoardDocumentContainer();
-            var rule = new LengthData { Minimum = 5 * Length.Mil, Maximum = 10 * Length.Mil };
+            var rule = new LengthData { Name = "Bus", Minimum = 5 * Length.Mil, Maximum = 10 * Length.Mil };
+            container.Resolve<IRepository>().Rules.AddRule(container.Resolve<IConstraintDocument>(), rule);
+            var commands = DocumentCommands(container);
             var view = (ISupportValidationViewModel)container.Resolve<IRuleViewModelFactory>().Construct(rule);
             void Edit(string bound, LengthValue value) => view.GetType().GetProperty(bound).SetValue(view, value);
 
@@ -165,8 +191,38 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Edit("Minimum", 20 * Length.Mil);
             Assert.True(view.HasValidationError);
             Assert.Equal(20, rule.Minimum.ConvertTo(LengthUnit.Mil).Value, 6);
+            commands.ExecuteCommand("Validate");
             Edit("Maximum", 30 * Length.Mil);
             Assert.False(view.HasValidationError);
+            commands.ExecuteCommand("Validate");
+
+            Assert.Equal(2, shown.Count);
+            Assert.StartsWith("error: ", shown[0]);
+            Assert.Contains(" Bus", shown[0]);
+            Assert.StartsWith("info: ", shown[1]);
+        }
+
+        [Fact]
+        public void A_document_saved_to_the_vault_is_sent_as_its_file_with_its_constraint_sets()
+        {
+            using var container = BoardDocumentContainer();
+            var document = container.Resolve<IConstraintDocument>();
+            document.GetType().GetProperty("DocumentFileName").SetValue(document, "Board.CstrPcbDoc");
+            AddPlanesSet(document, container.Resolve<IRepository>());
+
+            DocumentCommands(container).ExecuteCommand("SaveToVault");
+
+            var message = Assert.Single(sent);
+            Assert.StartsWith("WorkspaceManager:SendToVault FileName=", message);
+            Assert.EndsWith("|ObjectKind=NewAnything|CreateNewItem=True", message);
+            var path = message.Split('=', '|')[1];
+            Assert.Equal("Board.CstrPcbDoc", Path.GetFileName(path));
+            using (var stream = File.OpenRead(path))
+            {
+                Assert.Equal("Planes", container.Resolve<IDocumentSerializer>().Deserialize(stream).PhysicalConstraintSets.Single().Name);
+            }
+
+            Directory.Delete(Path.GetDirectoryName(path), true);
         }
     }
 }
