@@ -11,5 +11,4 @@ namespace LibraryMigrator.Server.Models.Infrastructure { }
 namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview.Commands { }
 namespace LibraryMigrator.Server.ViewModels.AdvanceReport { }
 namespace LibraryMigrator.Server.Views.Controls { }
-namespace LibraryMigrator.Server.Views.SimpleMigration { }
 namespace DevExpress.Utils { }

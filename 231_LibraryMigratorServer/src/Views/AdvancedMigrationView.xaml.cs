@@ -1,7 +1,10 @@
 using System.Windows;
 using System;
+using System.Linq;
 using System.Windows.Controls;
 using LibraryMigrator.Server.ViewModels.AdvancedMigration;
+using LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview;
+using LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview.Entities;
 using LibraryMigrator.Server.ViewModels.Interfaces.Views;
 
 namespace LibraryMigrator.Server.Views
@@ -27,6 +30,15 @@ namespace LibraryMigrator.Server.Views
         }
 
         public event EventHandler<EventArgs> ViewLoaded;
+
+        private void Entities_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // The entities selected in the list are the entity browser's selection.
+            var selectedEntities = ((EntityBrowserViewModel)((FrameworkElement)sender).DataContext).SelectedEntities;
+            e.RemovedItems.OfType<EntityBaseViewModel>().ToList().ForEach(entity => selectedEntities.Remove(entity));
+            e.AddedItems.OfType<EntityBaseViewModel>().ToList().ForEach(selectedEntities.Add);
+        }
+
         private void SetInitialFocus()
         {
             // Background priority defers the focus move until pending layout work has run, so the

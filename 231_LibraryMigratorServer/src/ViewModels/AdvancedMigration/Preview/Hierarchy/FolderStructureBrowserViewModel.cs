@@ -11,7 +11,7 @@ using LibraryMigrator.Engine.ComponentTemplateManager.Types;
 
 namespace LibraryMigrator.Server.ViewModels.AdvancedMigration.Preview.Hierarchy;
 
-public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<FolderViewModel>, IFolderStructureBrowserViewModel
+public class FolderStructureBrowserViewModel : HierarchyBrowserBaseViewModel<FolderViewModel>, Preview.IFolderStructureBrowserViewModel
 {
     private readonly ILibraryMigratorService migratorService;
 
