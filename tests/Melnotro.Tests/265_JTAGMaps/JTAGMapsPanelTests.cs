@@ -32,6 +32,8 @@ namespace Melnotro.Tests.JTAGMaps
 
         private readonly string dir = Path.Combine(Path.GetTempPath(), "jtag-" + Guid.NewGuid().ToString("N"));
         private readonly List<IntPtr> memory = new List<IntPtr>();
+        // The process's schematic server, put back after the test.
+        private readonly object[] before = { SchServerField.GetValue(null), SchModuleField.GetValue(null) };
         private readonly HostSchDocument sheet;
         private readonly ImsgContentsForm panel;
 
@@ -80,8 +82,9 @@ namespace Melnotro.Tests.JTAGMaps
         {
             panel.Dispose();
             memory.ForEach(Marshal.FreeHGlobal);
-            SchServerField.SetValue(null, null);
             DXP.GlobalVars.Client = null;
+            SchServerField.SetValue(null, before[0]);
+            SchModuleField.SetValue(null, before[1]);
             Directory.Delete(dir, true);
         }
 
