@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RT_ClientServerInterface;
 
 namespace Host
@@ -91,11 +92,16 @@ namespace Host
         private HostDocument WithBoards(HostDocument document)
         {
             if (document != null)
+            {
                 document.Boards = path => StartPcbServer() ? (PCBInterfaces.IPCB_Board2)pcbServer.BoardByPath(path).Implementation : null;
+                document.BoardText = path => PcbBoards.FirstOrDefault(b => String.Equals(b.FileName, Path.GetFullPath(path), StringComparison.OrdinalIgnoreCase))?.Text();
+            }
             return document;
         }
 
-        IServerDocument IClient.GetDocumentByPath(String argDocumentPath) => OpenedDocument(argDocumentPath);
+        /// <summary>An open document, or the document of a project the workspace has open, by its path.</summary>
+        IServerDocument IClient.GetDocumentByPath(String argDocumentPath) =>
+            (IServerDocument)OpenedDocument(argDocumentPath) ?? Workspace?.DM_GetProjectFromPath(argDocumentPath)?.DM_ServerDocument();
 
         /// <summary>Opens the file as a document (shown or not, there is no window); null when there is no such file.</summary>
         IServerDocument IClient.OpenDocumentShowOrHide(String argKind, String argFileName, Boolean argShow)
@@ -119,12 +125,17 @@ namespace Host
 
         String IClient.GetDocumentKindFromDocumentPath(String argDocumentPath) => HostDocument.KindOf(argDocumentPath);
 
+        /// <summary>There is no window: the document's view becomes the current one.</summary>
         void IClient.ShowDocument(IServerDocument argDocument)
         {
+            if (ViewOf(argDocument) is { } view)
+                CurrentView = view;
         }
 
         void IClient.CloseDocument(IServerDocument argDocument)
         {
+            if (argDocument != null && ReferenceEquals(currentView?.GetOwnerDocument(), argDocument))
+                CurrentView = null;
             if (argDocument != null && openedDocuments.Remove(argDocument.GetFileName()))
                 output.WriteLine($"Host: closed document {argDocument.GetFileName()}");
         }

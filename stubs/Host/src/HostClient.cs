@@ -31,6 +31,7 @@ namespace Host
             commandLauncher = new HostCommandLauncher(this, output);
             this.output = output;
             portal = new HostPortal(output);
+            modules[HostWorkspaceManagerCommands.Name] = new HostWorkspaceManagerCommands(this, output);
             Workspace = HostWorkspace.Create(output, null, OpenedDocument, () => Document);
         }
 
@@ -61,12 +62,12 @@ namespace Host
         }
 
         /// <summary>
-        /// Runs Module:Command with its parameters as the host's command loop does (in the open
-        /// document's view), and reports the outcome; false when the command could not be run.
+        /// Runs Module:Command with its parameters as the host's command loop does (in the current
+        /// view), and reports the outcome; false when the command could not be run.
         /// </summary>
         public Boolean RunCommand(String process, String parameters)
         {
-            return commandLauncher.Run(process, ref parameters, Document);
+            return commandLauncher.Run(process, ref parameters, CurrentView);
         }
 
         IServerModule IClient.GetServerModuleByName(String argServerName)
@@ -85,8 +86,8 @@ namespace Host
 
         IDXPWorkSpace IClient.GetDXPWorkspace() => (IDXPWorkSpace)Workspace;
 
-        /// <summary>The open document's view; null when no document is open.</summary>
-        IServerDocumentView IClient.GetCurrentView() => Document;
+        /// <summary>The current view (HostClient.ServerDocuments.cs); null when no document is open.</summary>
+        IServerDocumentView IClient.GetCurrentView() => CurrentView;
 
         private HostLocalSnippetManager localSnippetManager;
         /// <summary>The snippets in the library folder's Snippets folder (HostLocalSnippetManager).</summary>
@@ -106,7 +107,8 @@ namespace Host
         });
 
         /// <summary>
-        /// A server that is not loaded yet is started: the workspace manager's (the client's workspace), and
+        /// A server that is not loaded yet is started: the workspace manager's (the client's workspace, its
+        /// commands HostWorkspaceManagerCommands), and
         /// the host stand-in holds two more, the schematic
         /// editor's ("SCH", HostSchServer), which holds the documents opened new through the client,
         /// and the PCB editor's ("PCB", HostPcbServer); any other server only when it is installed (--server).

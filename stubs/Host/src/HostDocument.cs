@@ -4,7 +4,8 @@
 // document kinds do (.PcbDoc PCB, .SchDoc SCH); saving writes the held content to the document's
 // current file name, loading reads it again from there; the view has no window to focus. A PCB
 // document is the PCB editor's (PCBInterfaces.IPCBDocumentInterface): its board is the one the client's
-// PCB server reads from its file. Members no plug-in calls answer NotImplementedException.
+// PCB server reads from its file, and once the server holds it, saving writes the board's text. Members
+// no plug-in calls answer NotImplementedException.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,6 +44,9 @@ namespace Host
 
         /// <summary>The board of a PCB file, as the client's PCB server reads it; null when it cannot start.</summary>
         public Func<String, PCBInterfaces.IPCB_Board2> Boards { get; set; }
+
+        /// <summary>The text of a PCB file's board, when the client's PCB server holds it; else null.</summary>
+        public Func<String, IEnumerable<String>> BoardText { get; set; }
 
         public PCBInterfaces.IPCB_Board2 GetIBoard() => GetKind() == "PCB" ? Boards?.Invoke(fileName) : null;
 
@@ -83,10 +87,17 @@ namespace Host
         {
         }
 
-        /// <summary>The stand-in holds the document in one form: any kind of save writes it as read.</summary>
+        /// <summary>The stand-in holds the document in one form: any kind of save writes it as read, a PCB
+        /// document's board in the text its boards are read from.</summary>
         public Boolean DoFileSave(String argKind)
         {
-            File.WriteAllBytes(fileName, content);
+            if (GetKind() == "PCB" && BoardText?.Invoke(fileName) is { } board)
+            {
+                File.WriteAllLines(fileName, board);
+                content = File.ReadAllBytes(fileName);
+            }
+            else
+                File.WriteAllBytes(fileName, content);
             modified = false;
             return true;
         }

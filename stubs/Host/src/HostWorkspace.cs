@@ -7,7 +7,8 @@
 // made by its factory as the workspace manager's projects make it): the variants a plug-in adds
 // (name, description, component variations with their designator, unique id and kind, groups and
 // their options); the source documents added to it are kept too (printed; saving the project prints
-// how many it holds). A project opened by its file is read the same way; unique ids
+// how many it holds and writes those not in its file yet, one path a line). A project opened by its file
+// is read the same way (and found by its path; set as the current project, it is the focused one); unique ids
 // are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
 // a plug-in registers as dependent on a document kind. Its Free Documents project holds the documents
 // added to it by path (their server documents the client's, HostClient.Documents.cs), which the
@@ -26,7 +27,10 @@ namespace Host
     {
         public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument, Func<IServerDocument> focusedDocument = null)
         {
-            IProject project = projectFile == null ? null : CreateProject(Path.GetFullPath(projectFile), output, serverDocument);
+            IProject project = null;
+            var opened = new Dictionary<String, IProject>(StringComparer.OrdinalIgnoreCase);
+            IProject Open(String file) => opened.TryGetValue(file, out var open) ? open : opened[file] = CreateProject(file, output, serverDocument, p => project = p);
+            project = projectFile == null ? null : Open(Path.GetFullPath(projectFile));
             var uniqueIds = 0;
             var freeDocuments = new Dictionary<String, IDocument>(StringComparer.OrdinalIgnoreCase);
             var freeDocumentsProject = HostObject.Of<IProject>(new Dictionary<String, Func<Object[], Object>>
@@ -45,9 +49,9 @@ namespace Host
                 ["DM_FocusedProject"] = a => project,
                 // The document in focus is the client's open document (--document), when there is one.
                 ["DM_FocusedDocument"] = a => focusedDocument?.Invoke() is { } focused ? CreateDocument(Path.GetFullPath(focused.GetFileName()), serverDocument, () => project) : null,
-                ["DM_OpenProject"] = a => CreateProject(Path.GetFullPath((String)a[0]), output, serverDocument),
-                // The project in focus is the one open project; found by its file.
-                ["DM_GetProjectFromPath"] = a => project != null && String.Equals(Path.GetFullPath((String)a[0]), project.DM_ProjectFullPath(), StringComparison.OrdinalIgnoreCase) ? project : null,
+                ["DM_OpenProject"] = a => Open(Path.GetFullPath((String)a[0])),
+                // An open project, found by its file.
+                ["DM_GetProjectFromPath"] = a => opened.TryGetValue(Path.GetFullPath((String)a[0]), out var open) ? open : null,
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
                 ["DM_FreeDocumentsProject"] = a => freeDocumentsProject,
                 // Only the documents added to the Free Documents project are found by path (none for 176's Compare).
@@ -69,7 +73,7 @@ namespace Host
             }, typeof(IDXPWorkSpace));
         }
 
-        private static IProject CreateProject(String file, TextWriter output, Func<String, IServerDocument> serverDocument)
+        private static IProject CreateProject(String file, TextWriter output, Func<String, IServerDocument> serverDocument, Action<IProject> setCurrent)
         {
             IDocument flattened = null;
             IProject project = null;
@@ -95,11 +99,20 @@ namespace Host
             IVariantManager variantManager = null;
             IVariantManager variants() => variantManager ??= new BelviMex.VariantManager.WorkspaceManagerFactory().CreateVariantManager(project);
             var sourceDocuments = new List<String>();
+            var modified = false;
             var projectDocument = HostObject.Of<IServerDocument>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["GetFileName"] = a => file,
+                ["GetModified"] = a => modified,
+                ["SetModified"] = a => { modified = (Boolean)a[0]; return null; },
                 ["DoFileSave"] = a =>
                 {
+                    var folder = Path.GetDirectoryName(file) + Path.DirectorySeparatorChar;
+                    var lines = File.ReadAllLines(file).Where(line => !String.IsNullOrWhiteSpace(line)).ToList();
+                    lines.AddRange(sourceDocuments.Select(d => d.StartsWith(folder, StringComparison.OrdinalIgnoreCase) ? d.Substring(folder.Length) : d)
+                        .Where(d => !lines.Contains(d, StringComparer.OrdinalIgnoreCase)).Distinct(StringComparer.OrdinalIgnoreCase).ToList());
+                    File.WriteAllLines(file, lines);
+                    modified = false;
                     output.WriteLine($"Host: saved project {file} ({sourceDocuments.Count} documents)");
                     return true;
                 },
@@ -113,6 +126,7 @@ namespace Host
                     return null;
                 },
                 ["DM_ServerDocument"] = a => projectDocument,
+                ["DM_SetAsCurrentProject"] = a => Run(() => setCurrent(project)),
                 ["DM_ProjectFullPath"] = a => file,
                 ["DM_Compile"] = a => true,
                 // The stand-in's compile builds nothing from the sheets (no nets), so the project still

@@ -45,7 +45,7 @@ namespace Host
             servers.ForEach(client.InstallServer);
             try
             {
-                client.Document = documentFile == null ? null : new HostDocument(documentFile);
+                client.Document = documentFile == null || client.OpensInItsServer(documentFile) ? null : new HostDocument(documentFile);
                 if (projectFile != null)
                     client.Workspace = HostWorkspace.Create(output, projectFile, client.OpenedDocument, () => client.Document);
             }
@@ -111,6 +111,8 @@ namespace Host
                 }
                 output.WriteLine($"Host: loaded {pluginPath} as module {moduleName}");
             }
+            if (!client.OpenDocumentInItsServer())
+                return 2;
 
             var result = 0;
             foreach (var (process, parameters) in commands)

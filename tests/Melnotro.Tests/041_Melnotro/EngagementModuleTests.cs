@@ -24,7 +24,8 @@ namespace Melnotro.Tests.Engagement
 
             Assert.True(code == 0, output);
             Assert.Contains("no-restore kind Engagement", output);
-            Assert.Contains("WorkspaceManager:OpenObject", output);
+            // The module's document factory makes no page without the page's address (offline).
+            Assert.Contains("WorkspaceManager:OpenObject: failed: InvalidOperationException: server Engagement made no Engagement document", output);
         }
 
         [Fact]

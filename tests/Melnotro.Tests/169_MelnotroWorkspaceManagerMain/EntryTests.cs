@@ -30,5 +30,26 @@ namespace Melnotro.Tests.WorkspaceManagerMain
             Assert.Contains("Host: difference eDifference_ExtraComponent R2 1k | -", output);
             Assert.Contains("Host: difference eDifference_ComponentComment R1 10k | R1 22k", output);
         }
+
+        // A component whose unique id matches none: the comparison asks how to link the rest (the host's task dialog,
+        // which the stand-in's user cancels), then reports it on either side.
+        [Fact]
+        public void Unmatched_unique_ids_ask_for_component_links_and_a_cancel_leaves_them_unmatched()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "WorkspaceManagerMain." + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string reference = Path.Combine(folder, "Reference.PrjPcb"), target = Path.Combine(folder, "Target.PrjPcb");
+            File.WriteAllLines(reference, new[] { "R1\tAAAAAAAA\t10k", "R2\tBBBBBBBB\t1k" });
+            File.WriteAllLines(target, new[] { "R1\tAAAAAAAA\t10k", "R2\tZZZZZZZZ\t1k" });
+
+            var (code, output) = HostRun.Run("--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"),
+                $"Compare={reference}|{target}");
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: task dialog (Cancel) [Component Links] Failed to match 1 of 2 Components using Unique identifiers", output);
+            Assert.Contains("(options: Automatically Create Component Links; Manual Component Links)", output);
+            Assert.Contains("Host: difference eDifference_ExtraComponent R2 1k | -", output);
+            Assert.Contains("Host: difference eDifference_ExtraComponent - | R2 1k", output);
+        }
     }
 }

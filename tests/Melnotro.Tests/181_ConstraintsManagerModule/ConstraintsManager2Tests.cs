@@ -53,6 +53,22 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.Contains("ConstraintsManager2:OpenPcbConstraintsManager: failed: TypeLoadException: Could not load type of field 'Melnotro.ConstraintsManager.Module.DxpIntegration.ConstraintsDocumentEditorForm:WpfHost'", output);
         }
 
+        // A board's constraints document named on the command line is made by the module's document factory
+        // for its board, which the host opens first.
+        [Fact]
+        public void A_boards_constraints_document_opens_in_the_module_for_its_board()
+        {
+            string plugin = HostRun.CopyPlugin("ConstraintsManager.Module.dll", dir);
+            string board = Path.Combine(dir, "Board.PcbDoc");
+            File.WriteAllLines(board, new[] { "net GND", "track GND 0 0 100 0 10" });
+
+            var (code, output) = HostRun.Run("--document", board + ".CstrPcbDoc", plugin);
+
+            Assert.Contains("Host: opened PCB document " + board, output);
+            Assert.True(code == 2, output);
+            Assert.Contains("could not be opened: TypeLoadException: Could not load type of field 'Melnotro.ConstraintsManager.Module.DxpIntegration.ConstraintsDocumentEditorForm:WpfHost'", output);
+        }
+
         [Fact]
         public void The_scope_filter_keeps_matching_scopes_null_keeps_all_blank_or_bad_keeps_none()
         {

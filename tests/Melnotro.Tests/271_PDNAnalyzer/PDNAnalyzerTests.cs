@@ -50,6 +50,21 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
             Assert.Contains("PDNAnalyzerKeysight:CreateNewPDNAnalyzerDocument: failed", output);
         }
 
+        // With the focused project holding a board, the workspace manager makes the new document through the
+        // module's document factory, up to the document's WPF inspector.
+        [Fact]
+        public void CreateNewPDNAnalyzerDocument_for_a_project_with_a_board_reaches_the_analyzer_document()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Board.PcbDoc"), "net VCC\ntrack VCC 0 0 1000 0 20\n");
+            File.WriteAllText(Path.Combine(dir, "Board.PrjPcb"), "Board.PcbDoc\n");
+
+            var (code, output) = Run("--project", Path.Combine(dir, "Board.PrjPcb"), "PDNAnalyzerKeysight:CreateNewPDNAnalyzerDocument");
+
+            Assert.Equal(0, code);
+            Assert.Contains("WorkspaceManager:OpenObject: failed: " + InspectorStop, output);
+        }
+
         [Fact]
         public void OpenPDNAnalyzerDocument_opens_nothing_without_a_board_and_reaches_the_analyzer_document_of_one()
         {

@@ -1,5 +1,6 @@
 // Stands in for a board the native host program's PCB editor (server "PCB", HostPcbServer) holds: read
-// from a plain text file, one object a line, coordinates and widths in mils, '#' a comment:
+// from a plain text file, one object a line, coordinates and widths in mils, '#' a comment, "-" for no net
+// (the editor saves a board in the same text, HostPcbBoard.Text.cs):
 //   net <name>
 //   track <net> <x1> <y1> <x2> <y2> <width>
 //   via <net> <x> <y> <size> <hole>
@@ -78,7 +79,7 @@ namespace Host.Pcb
         /// <summary>The host's implementation of the board, which the tools' entry point takes.</summary>
         public IBoardImplementation Implementation => (IBoardImplementation)Wrapper.Implementation;
 
-        private static Int32 Mils(String value) => checked(Int32.Parse(value, System.Globalization.CultureInfo.InvariantCulture) * CoordsPerMil);
+        private static Int32 Mils(String value) => checked((Int32)Math.Round(Double.Parse(value, System.Globalization.CultureInfo.InvariantCulture) * CoordsPerMil));
 
         private Net NetNamed(String name) => nets.FirstOrDefault(n => n.Name == name) ?? throw new InvalidOperationException($"no net {name}");
 
@@ -93,13 +94,15 @@ namespace Host.Pcb
                 case "track":
                     var track = new Track { x1 = Mils(fields[2]), y1 = Mils(fields[3]), x2 = Mils(fields[4]), y2 = Mils(fields[5]) };
                     track.Width = Mils(fields[6]);
-                    track.vNet = NetNamed(fields[1]);
+                    if (fields[1] != "-")
+                        track.vNet = NetNamed(fields[1]);
                     Flags(track, fields.Skip(7));
                     tracks.Add(track);
                     break;
                 case "via":
                     var via = new Via { x = Mils(fields[2]), y = Mils(fields[3]), Size = Mils(fields[4]), HoleSize = Mils(fields[5]) };
-                    via.vNet = NetNamed(fields[1]);
+                    if (fields[1] != "-")
+                        via.vNet = NetNamed(fields[1]);
                     Flags(via, fields.Skip(6));
                     vias.Add(via);
                     break;
@@ -112,14 +115,17 @@ namespace Host.Pcb
             }
         }
 
-        private static void Flags(Primitive primitive, IEnumerable<String> words)
+        private void Flags(Primitive primitive, IEnumerable<String> words)
         {
             foreach (var word in words)
             {
                 if (word == "selected")
                     primitive.Selected = true;
                 else if (word == "teardrop")
+                {
                     primitive.SetTearDrop(true);
+                    teardrops.Add(primitive);
+                }
                 else
                     throw new FormatException($"unknown word {word}");
             }
