@@ -68,7 +68,7 @@ namespace Melnotro.Tests.JTAGMaps
                 ["DM_PhysicalDocumentCount"] = a => 1,
                 ["DM_PhysicalDocument"] = a => physical,
             });
-            client.Workspace = HostObject.Of<IWorkspace>(new Dictionary<string, Func<object[], object>> { ["DM_FocusedDocument"] = a => project }, typeof(IDXPWorkSpace));
+            client.Workspace = HostObject.Of<IWorkspace>(new Dictionary<string, Func<object[], object>> { ["DM_FocusedDocument"] = a => project, ["DM_GetProjectFromPath"] = a => null }, typeof(IDXPWorkSpace));
             // The options' colour of display state 13: red 0x10, green 0x20, blue 0x30.
             DXP.Utils.ServerOptionsWriter("JTAGMaps").WriteInteger("ColorInformation", "Color.13", 0x102030);
 
