@@ -47,10 +47,9 @@ namespace CSharpPlugin
 
         private object RunLayerStackManager(IClient client, bool legacy = false)
         {
-            string assemblyPath = legacy ? @"LayerStackManager\Melnotro.LayerStackManager.Module.dll" : @"LayerStackManager2\Melnotro.LayerStackManager.Module.dll";
-            // Resolved against this assembly's own folder, not the working directory, with a
-            // Windows separator.
-            Assembly obj = Assembly.LoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + assemblyPath);
+            string assemblyPath = Path.Combine(legacy ? "LayerStackManager" : "LayerStackManager2", "Melnotro.LayerStackManager.Module.dll");
+            // Resolved against this assembly's own folder, not the working directory.
+            Assembly obj = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), assemblyPath));
             // The module type needs a public constructor taking the client.
             return Activator.CreateInstance(obj.GetType("Melnotro.LayerStackManager.Module.LayerStackManagerDxpModule"), client);
         }

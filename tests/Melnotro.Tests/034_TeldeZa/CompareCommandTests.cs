@@ -61,9 +61,8 @@ namespace Melnotro.Tests.TeldeZaServer
         public void ComparingTwoBoardsOpensBothAndStopsAtTheLayerStackManagersWpfDocument()
         {
             var (plugin, basePath, newPath) = Boards();
-            // The layer stack manager's server as the host installs it: part 240's loader, with the newer module beside it.
-            string lsm = HostRun.CopyPlugin("LayerStackManager.dll", Path.Combine(dir, "Servers"));
-            HostRun.CopyPlugin("Melnotro.LayerStackManager.Module.dll", Path.Combine(dir, "Servers", "LayerStackManager2"));
+            // The layer stack manager's server as the build lays it out: part 240's loader, with the newer module beside it.
+            string lsm = HostRun.PartOutput("240_CSharpPlugin", "LayerStackManager.dll");
 
             var (code, output) = HostRun.Run("--option", "PCB.RigidFlex.SubstackPlanning=true", "--server", lsm, plugin,
                 $"TeldeZa.Server:Compare=BaseDocumentPath={basePath}|DocumentPath={newPath}|ComparisonKind=Physical");
@@ -76,7 +75,7 @@ namespace Melnotro.Tests.TeldeZaServer
             Assert.Contains("Compare: failed: TypeLoadException", output);
             Assert.Contains("LayerStackDocument:dialog", output);
             // The run's output folder is made beside the newer document before the comparison.
-            Assert.Single(Directory.GetDirectories(dir), d => Path.GetFileName(d) != "Servers");
+            Assert.Single(Directory.GetDirectories(dir));
         }
 
         [Fact]

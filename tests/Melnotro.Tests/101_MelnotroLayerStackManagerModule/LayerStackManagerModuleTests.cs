@@ -31,13 +31,12 @@ namespace Melnotro.Tests.LayerStackManagerModule
         }
 
         // The loader, with the option that picks the newer module, finds it in LayerStackManager2\ beside
-        // itself; the module registers the board's stackup files with the workspace, and opening a
+        // itself, where the build puts it with the assemblies it needs; the module registers the board's stackup files with the workspace, and opening a
         // board's layer stack stops at its document, whose editor and 3D window are WPF's (not in Mono).
         [Fact]
         public void Loader_starts_the_module_up_to_its_wpf_document()
         {
-            string plugin = HostRun.CopyPlugin("LayerStackManager.dll", dir);
-            HostRun.CopyPlugin("Melnotro.LayerStackManager.Module.dll", Path.Combine(dir, "LayerStackManager2"));
+            string plugin = HostRun.PartOutput("240_CSharpPlugin", "LayerStackManager.dll");
 
             var (code, output) = HostRun.Run("--option", "PCB.RigidFlex.SubstackPlanning=true", plugin, "LayerStackManager:OpenPcbLayerStack");
 

@@ -16,10 +16,10 @@ namespace Melnotro.Tests.LayerStackManagerLoader
         public void Dispose() => Directory.Delete(dir, true);
 
         [Theory]
-        [InlineData(null, "LayerStackManager\\Melnotro.LayerStackManager.Module.dll")]
-        [InlineData("false", "LayerStackManager\\Melnotro.LayerStackManager.Module.dll")]
-        [InlineData("true", "LayerStackManager2\\Melnotro.LayerStackManager.Module.dll")]
-        public void MissingModuleOfTheChosenBranchIsReported(string option, string expectedModule)
+        [InlineData(null, "LayerStackManager")]
+        [InlineData("false", "LayerStackManager")]
+        [InlineData("true", "LayerStackManager2")]
+        public void MissingModuleOfTheChosenBranchIsReported(string option, string expectedFolder)
         {
             string plugin = HostRun.CopyPlugin("LayerStackManager.dll", dir);
             var args = option == null
@@ -30,7 +30,7 @@ namespace Melnotro.Tests.LayerStackManagerLoader
 
             Assert.Equal(1, code);
             Assert.Contains("could not be loaded: FileNotFoundException", output);
-            Assert.Contains(expectedModule, output);
+            Assert.Contains(Path.Combine(dir, expectedFolder, "Melnotro.LayerStackManager.Module.dll"), output);
         }
     }
 }

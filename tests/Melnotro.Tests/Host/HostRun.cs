@@ -17,6 +17,14 @@ namespace Melnotro.Tests.HostTests
 
         public static string OutputFolder => Path.GetDirectoryName(HostExe);
 
+        /// <summary>A file in another part's build output (the tests' configuration), as its build lays it out.</summary>
+        public static string PartOutput(string part, string file)
+        {
+            var framework = new DirectoryInfo(OutputFolder);
+            var configuration = framework.Parent;
+            return Path.Combine(configuration.Parent.Parent.Parent.Parent.FullName, part, "bin", configuration.Name, framework.Name, file);
+        }
+
         /// <summary>Copies a plug-in built beside the tests into <paramref name="folder"/>.</summary>
         public static string CopyPlugin(string dllName, string folder)
         {
