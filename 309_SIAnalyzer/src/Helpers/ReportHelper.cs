@@ -17,7 +17,7 @@ namespace SIAnalyzer.Helpers
             {
                 foreach (var entry in archive.Entries)
                 {
-                    var entryPath = $"{setSolverResultsFolder}{Path.AltDirectorySeparatorChar}{entry.FullName}";
+                    var entryPath = $"{setSolverResultsFolder}/{entry.FullName}";
                     if (!IsInsideFolder(setSolverResultsFolder, entryPath))
                         throw new IOException($"Archive entry '{entry.FullName}' is outside the target folder.");
 
