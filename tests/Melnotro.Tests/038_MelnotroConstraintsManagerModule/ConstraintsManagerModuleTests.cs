@@ -102,6 +102,16 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerModule
             }
         }
 
+        // The factory (and the editor view) merge /Melnotro.ConstraintsManager.UI;component/Resources/Resources.xaml:
+        // 039's build holds it at that path.
+        [Fact]
+        public void The_dictionary_the_factory_merges_is_compiled_into_039_at_its_pack_path()
+        {
+            var ui = System.Reflection.Assembly.Load("Melnotro.ConstraintsManager.UI");
+            using (var reader = new System.Resources.ResourceReader(ui.GetManifestResourceStream("Melnotro.ConstraintsManager.UI.g.resources")))
+                Assert.Contains("resources/resources.baml", reader.Cast<System.Collections.DictionaryEntry>().Select(e => (string)e.Key));
+        }
+
         [Fact]
         public void Saving_puts_a_nets_constraint_on_the_board_as_a_rule_of_its_kind_scope_and_value()
         {
