@@ -1,9 +1,12 @@
+using System;
 using System.Text;
 using Melnotro.PCB.CollaborateMerge.Module.DxpIntegration;
 using Melnotro.PCB.CollaborateMerge.Module.Helpers;
 using Melnotro.PCB.CollaborateMerge.Module.Infrastructure;
 using Melnotro.PCB.CollaborateMerge.Module.Properties;
 using Melnotro.PCB.CollaborateMerge.Module.Repository;
+using Melnotro.PCB.CollaborateMerge.Module.ViewModels;
+using Melnotro.PCB.CollaborateMerge.Module.Views;
 using DXP;
 using Infrastructure.Messaging.Implementation;
 using PCBNotifications;
@@ -16,16 +19,21 @@ namespace Melnotro.PCB.CollaborateMerge.Module.Factories;
 /// <summary>
 /// The plug-in's server module (not in the first commit; written from its callers): its command
 /// shows the compare-and-merge panel, registered on first use with the repository over the PCB
-/// server module, when the user's licence holds the concurrent design feature. The host's document,
-/// VCS and board view notifications are handed to the repository and the panel's context.
+/// server module, when the user's licence holds the concurrent design feature; the panel form hosts
+/// the panel's view over its view model, which shows the main page first. The host's document
+/// notifications are handed to the repository and the panel's context, its VCS and board view
+/// notifications to the page shown (to the repository while no panel is made).
 /// </summary>
 internal sealed class CollaborateCompareMergeServerModule : ServerModule
 {
-    private readonly CollaborateMergeRepository repository = new(new Messenger());
+    private readonly Messenger messenger = new();
+    private readonly CollaborateMergeRepository repository;
     private CollaborateCompareMergeServerView? serverView;
+    private PanelViewModel? panel;
 
     public CollaborateCompareMergeServerModule(IClient client) : base(client, Consts.ServerModuleName)
     {
+        repository = new CollaborateMergeRepository(messenger);
         Logger.Initialize();
     }
 
@@ -40,12 +48,10 @@ internal sealed class CollaborateCompareMergeServerModule : ServerModule
         CommandLauncher.RegisterCommand(Consts.ShowPanelCommandName, ShowPanel, null);
     }
 
-    /// <summary>
-    /// The panel holds no WPF content of its own: the tree has no view for its pages.
-    /// </summary>
     protected override IServerView CreateServerViewImpl(string argName)
     {
-        return new CollaborateCompareMergeServerView(new CollaborateCompareMergeHostPanelForm(), argName, repository, Resources.PcbCollaborateMerge_Title);
+        panel ??= new PanelViewModel(repository, messenger);
+        return new CollaborateCompareMergeServerView(new CollaborateCompareMergeHostPanelForm(new PanelView { DataContext = panel }), argName, repository, Resources.PcbCollaborateMerge_Title);
     }
 
     private void ShowPanel(IServerDocumentView view, StringBuilder parameters)
@@ -59,11 +65,12 @@ internal sealed class CollaborateCompareMergeServerModule : ServerModule
         if (serverView == null)
         {
             repository.Initialize(Client.GetServerModuleByName("PCB"));
-            serverView = (CollaborateCompareMergeServerView)CreateServerView(Consts.ServerModulePanelName);
-            Client.AddServerView(serverView);
-            // The board already open gets no activating notification of its own.
+            // The board already open gets no activating notification of its own; the panel's
+            // pages read the board's state when they are made.
             repository.StoreBoardInformation(view?.GetOwnerDocument());
             repository.ActivateBoard();
+            serverView = (CollaborateCompareMergeServerView)CreateServerView(Consts.ServerModulePanelName);
+            Client.AddServerView(serverView);
             serverView.SetLastAvailableState(DxpHelper.IsPcbDocument(view?.GetOwnerDocument()));
         }
 
@@ -76,7 +83,7 @@ internal sealed class CollaborateCompareMergeServerModule : ServerModule
         switch (argNotification)
         {
             case IVCSNotification vcsNotification when vcsNotification.GetCode() == RT_ClientServerInterface.Consts.cVCSStatusChanged:
-                repository.NotifyVcsStatusChanged();
+                ToPanelOrRepository(p => p.OnVcsStatusChanged(), repository.NotifyVcsStatusChanged);
                 break;
             case IDocumentNotification documentNotification:
                 var document = documentNotification.GetServerDocument();
@@ -101,19 +108,30 @@ internal sealed class CollaborateCompareMergeServerModule : ServerModule
                 switch (pcbNotification.GetCode())
                 {
                     case PCBNotifications.Consts.cPCBNotification_ViewCameraChanged:
-                        repository.NotifyViewCameraChanged();
+                        ToPanelOrRepository(p => p.OnViewCameraChanged(), repository.NotifyViewCameraChanged);
                         break;
                     case PCBNotifications.Consts.cPCBNotification_ViewCurrentLayerChanged:
-                        repository.NotifyViewCurrentLayerChanged();
+                        ToPanelOrRepository(p => p.OnViewCurrentLayerChanged(), repository.NotifyViewCurrentLayerChanged);
                         break;
                     case PCBNotifications.Consts.cPCBNotification_ViewSingleLayerModeChanged:
-                        repository.NotifyViewSingleLayerModeChanged();
+                        ToPanelOrRepository(p => p.OnViewSingleLayerModeChanged(), repository.NotifyViewSingleLayerModeChanged);
                         break;
                     case PCBNotifications.Consts.cPCBNotification_ShowDifferenceOverlayChanged:
-                        repository.NotifyShowDifferenceOverlayChanged();
+                        ToPanelOrRepository(p => p.OnShowDifferenceOverlayChanged(), repository.NotifyShowDifferenceOverlayChanged);
                         break;
                 }
                 break;
         }
+    }
+
+    /// <summary>
+    /// The page shown tells the repository itself (the main page first notifies the engine).
+    /// </summary>
+    private void ToPanelOrRepository(Action<PanelViewModel> toPanel, Action toRepository)
+    {
+        if (panel != null)
+            toPanel(panel);
+        else
+            toRepository();
     }
 }

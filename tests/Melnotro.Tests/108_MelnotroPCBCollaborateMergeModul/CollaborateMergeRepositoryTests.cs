@@ -5,6 +5,7 @@ using System.Reflection;
 using Infrastructure.Messaging.Implementation;
 using Melnotro.PCB.CollaborateMerge.Module.Models;
 using Melnotro.PCB.CollaborateMerge.Module.Repository;
+using Melnotro.PCB.CollaborateMerge.Module.ViewModels.ChildViewModels;
 using Melnotro.Tests.GalroZo;
 using PCBInterfaces;
 using RT_ClientServerInterface;
@@ -25,10 +26,10 @@ namespace Melnotro.Tests.PcbCollaborateMerge
         static T Host<T>(Answers answers, params Type[] more) => HostObject.Of<T>(answers, more);
 
         /// <summary>The repository as the panel makes it, initialized on a PCB server holding the engine, holding a board.</summary>
-        static ICollaborateMergeRepository Repository(IPCBCCMPanelManager engine)
+        static ICollaborateMergeRepository Repository(IPCBCCMPanelManager engine, Messenger messenger = null)
         {
             var type = typeof(ICollaborateMergeRepository).Assembly.GetType("Melnotro.PCB.CollaborateMerge.Module.Repository.CollaborateMergeRepository");
-            var repository = (ICollaborateMergeRepository)Activator.CreateInstance(type, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { new Messenger() }, null);
+            var repository = (ICollaborateMergeRepository)Activator.CreateInstance(type, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { messenger ?? new Messenger() }, null);
             type.GetMethod("Initialize").Invoke(repository, new object[] { Host<IPCBServerModule>(new Answers { ["GetCCMPanelManager"] = a => engine }) });
             var board = Host<IPCB_Board2>(new Answers { ["I_ObjectAddress"] = a => (IntPtr)1, ["GetState_FileName"] = a => "Board.PcbDoc" });
             repository.StoreBoardInformation(Host<IServerDocument>(new Answers { ["GetKind"] = a => "PCB", ["GetIBoard"] = a => board }, typeof(IPCBDocumentInterface)));
@@ -77,6 +78,42 @@ namespace Melnotro.Tests.PcbCollaborateMerge
 
             repository.MergeChangeToBoard(changes[1]);
             Assert.Equal(new[] { 1 }, applied);
+        }
+
+        /// <summary>
+        /// The panel's history page, which the main page switches to: the board's revisions, a
+        /// revision's merge asking the panel for the merge page of that revision. (The panel's view
+        /// model and its main and merge pages hold WPF brushes, which Mono lacks, so they are not made
+        /// here.)
+        /// </summary>
+        [Fact]
+        public void HistoryPageListsTheRevisionsAndAsksForTheMergeOfOne()
+        {
+            var engine = Host<IPCBCCMPanelManager>(new Answers
+            {
+                ["GetState_RevisionsCount"] = a => 2,
+                ["GetState_HistoryRecord"] = a => Host<IPCBCCMRevisionHistoryRecord>(new Answers
+                {
+                    ["GetState_Collaborator"] = b => (int)a[0] == 0 ? "ann" : "bob",
+                    ["GetState_Comment"] = b => (int)a[0] == 0 ? "moved U1" : "first",
+                    ["GetState_DateTime"] = b => 45000.5 - (int)a[0],
+                }),
+                ["CanCompareAndMerge"] = a => true,
+            });
+            var messenger = new Messenger();
+            var asked = new List<(ViewModelKind, object)>();
+            var history = new HistoryViewModel(Repository(engine, messenger), messenger);
+            // The switch message is the part's own (internal): read by its members' names.
+            messenger.Register<object>(this, true, m => asked.Add(((ViewModelKind)m.GetType().GetProperty("ViewModelKind").GetValue(m), m.GetType().GetProperty("Data").GetValue(m))));
+
+            Assert.Equal(ViewModelKind.History, history.Kind);
+            Assert.Equal(new[] { "moved U1", "first" }, history.History.Select(h => h.Description));
+            Assert.All(history.History, h => Assert.True(h.CanMerge));
+
+            history.History[1].MergeCommand.Execute(null);
+            history.NavigateToMainCommand.Execute(null);
+            Assert.Equal(new[] { "Merge", "Main" }, asked.Select(m => m.Item1.ToString()));
+            Assert.Same(history.History[1], asked[0].Item2);
         }
 
         [Fact]
