@@ -6,7 +6,10 @@ using System.Reflection;
 using Melnotro.Designer.Mechatronic.Composition;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
 using Melnotro.Designer.Mechatronic.Platform;
+using Melnotro.Dxp.Classes.Wpf;
 using Melnotro.Melmedex.Collaboration.Common;
+using Melnotro.Melmedex.Collaboration.Panel.ViewModels;
+using Melnotro.Melmedex.Collaboration.Views;
 
 namespace Melnotro.Melmedex.Collaboration.Panel
 {
@@ -15,7 +18,8 @@ namespace Melnotro.Melmedex.Collaboration.Panel
     /// designer's services (007, 223), the platform's (009), the plug-in's own exports and the panel
     /// assemblies it is given (beside its own), hands itself to the hosting service and passes the
     /// host's notifications to the panel's project and connection services (in no file; written
-    /// from the plug-in factory's call and the services' ProcessNotification members).
+    /// from the plug-in factory's call and the services' ProcessNotification members). Its panel is the
+    /// main view over the main view model that the composition makes.
     /// </summary>
     public class MelmedexCollaborationModule : DXP.ServerModule
     {
@@ -67,6 +71,22 @@ namespace Melnotro.Melmedex.Collaboration.Panel
         protected override IServerDocument NewDocumentInstance(string kind, string fileName)
         {
             return null;
+        }
+
+        /// <summary>
+        /// The panel the host asks for by name: the main view, made when the panel form first loads,
+        /// over the main view model resolved from the module's composition.
+        /// </summary>
+        protected override IServerView CreateServerViewImpl(string argName)
+        {
+            return new WpfServerView(new WpfServerPanelForm(CreatePanelContent), argName, Caption);
+        }
+
+        private global::System.Windows.Controls.UserControl CreatePanelContent()
+        {
+            var viewModel = ComponentCompositionService.Resolve<MainViewModel>();
+            viewModel.Initialize();
+            return new MainView { DataContext = viewModel };
         }
 
         /// <summary>
