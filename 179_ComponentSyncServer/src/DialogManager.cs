@@ -23,7 +23,7 @@ public class DialogManager : IDialogManager
 
     public void DisplaySchedulerDialog(SchedulerViewModel schedulerViewModel)
     {
-        new System.Windows.Window { Title = LocalizedStrings.Scheduler_Caption, Content = schedulerViewModel, SizeToContent = SizeToContent.WidthAndHeight }.ShowDialog();
+        new System.Windows.Window { Title = LocalizedStrings.Scheduler_Caption, Content = new SchedulerView { DataContext = schedulerViewModel }, SizeToContent = SizeToContent.WidthAndHeight }.ShowDialog();
     }
 
     public bool DisplayAccountPasswordDialog(out SecureString securePassword)

@@ -12,8 +12,9 @@ namespace ComponentSync.Server.ViewModels
 {
     /// <summary>
     /// The synchronization document's view model: the data source tree and the preview of the
-    /// components of the tables selected in it, over one configuration and its mapper. A change of
-    /// the configuration modifies the document.
+    /// components of the tables selected in it, over one configuration and its mapper, the
+    /// configuration's destination and, once saved, its schedule. A change of the configuration
+    /// modifies the document.
     /// </summary>
     public class MainViewModel : NotifyPropertyChangedBase
     {
@@ -32,6 +33,8 @@ namespace ComponentSync.Server.ViewModels
             DataMapper = DataMapperFactory.CreateDataMapper(configuration, serviceLocator);
             DataSourcesEditorViewModel = new DataSourcesEditorViewModel(configuration, DataMapper);
             ComponentsPreviewViewModel = new ComponentsPreviewViewModel(configuration, serviceLocator);
+            DestinationViewModel = new DestinationViewModel(configuration, serviceLocator.DialogManager, DXP.Edms.GetDxpServerManager);
+            ScheduleCommand = new SimpleCommand(ShowScheduler, () => !string.IsNullOrEmpty(FilePath));
 
             DataSourcesEditorViewModel.SelectionChanged += OnDataSourcesSelectionChanged;
             ComponentsPreviewViewModel.DataLoadingErrorOccured += (sender, args) => DataSourcesEditorViewModel.SetError(args.Table, args.ErrorText);
@@ -53,6 +56,13 @@ namespace ComponentSync.Server.ViewModels
 
         public ComponentsPreviewViewModel ComponentsPreviewViewModel { get; }
 
+        public DestinationViewModel DestinationViewModel { get; }
+
+        /// <summary>
+        /// Shows the schedule of the configuration's file (a document not saved yet has none).
+        /// </summary>
+        public System.Windows.Input.ICommand ScheduleCommand { get; }
+
         public string FilePath
         {
             get => filePath;
@@ -72,6 +82,7 @@ namespace ComponentSync.Server.ViewModels
             catch (Exception e)
             {
                 log.Warn($"Server data are not available: {e.Message}");
+                DestinationViewModel.HasDataLoadingError = true;
             }
 
             await DataMapper.InitializeForExistingMappingAndFixIssuesAsync();
@@ -88,6 +99,11 @@ namespace ComponentSync.Server.ViewModels
                 : ComponentSync.Core.Constants.ComponentSyncTasksFolderName;
             var executor = Path.Combine(Path.GetDirectoryName(typeof(MainViewModel).Assembly.Location) ?? string.Empty, Constants.ExecutorFileName);
             return new SyncScheduleService(ComponentSync.Core.Constants.MelnotroTasksFolderName + "\\" + kindFolder, FilePath, executor);
+        }
+
+        private void ShowScheduler()
+        {
+            ServiceLocator.DialogManager.DisplaySchedulerDialog(new SchedulerViewModel(GetScheduleService(), ServiceLocator.DialogManager));
         }
 
         private void OnDataSourcesSelectionChanged(object sender, EventArgs e)
