@@ -121,5 +121,8 @@ namespace RT_ClientServerInterface
         bool DM_MigrateToConstraintManagerFlow();
         [return: MarshalAs(UnmanagedType.I1)]
         bool DM_IsSolution();
+        /// <summary>The files of the project's backup folder (autosaved copies of its documents).</summary>
+        [return: MarshalAs(UnmanagedType.Interface)]
+        RT_LocalHistory.IDocumentBackups DM_DocumentBackups();
     };
 }

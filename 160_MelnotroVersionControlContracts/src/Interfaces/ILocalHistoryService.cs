@@ -10,6 +10,9 @@ namespace Melnotro.VersionControl.Contracts.Interfaces
 
         void OpenVersion(string fileName, LocalHistoryItem item);
 
+        /// <summary>A copy of the version under the file's name, in a folder of its own; null when it could not be had.</summary>
+        string GetVersionFileName(string fileName, LocalHistoryItem item);
+
         void Compare(string fileName, LocalHistoryItem item1, LocalHistoryItem item2, bool usePCBCopperDifference);
 
         void Revert(string fileName, LocalHistoryItem item);
