@@ -35,7 +35,7 @@ namespace CSharpPlugin
         public PluginServerModule(IClient client, string moduleName)
             : base(client, moduleName)
         {
-            var container = new CompositionContainer(new TypeCatalog(typeof(ComponentCompositionService), typeof(MBAPromotionService)));
+            var container = new CompositionContainer(new TypeCatalog(typeof(ComponentCompositionService), typeof(MBAPromotionService), typeof(PropertyAccessorService)));
             container.ComposeExportedValue(container);
             ComponentCompositionService = (ComponentCompositionService)container.GetExportedValue<Melnotro.Designer.Mechatronic.Contracts.Composition.IComponentCompositionService>();
         }

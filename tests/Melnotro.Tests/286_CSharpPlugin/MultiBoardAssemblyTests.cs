@@ -4,6 +4,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Melnotro.Tests.HostTests;
+using System.ComponentModel.Composition;
+using System.ComponentModel.Composition.Hosting;
+using Melnotro.Tests.GalroZo;
+using MultiBoardAssembly.DocumentPanel.Services;
+using MultiBoardAssembly.DocumentPanel.Services.MultiboardAssemblyConfiguration;
+using MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyConfiguration;
+using RT_MBA.Types;
+using RT_MBA.ViewConfiguration;
 using Xunit;
 using BoardItems = mba286::CSharpPlugin.PCBLoad.Board.Items;
 using Matings = mba286::CSharpPlugin.Parts.Matings;
@@ -176,6 +184,42 @@ namespace Melnotro.Tests.MultiBoardAssemblyServer
             Assert.Same(nested, found.Item2);
             Assert.Null(root.FindNode(n => n.DataModelUniqueId == "C", root));
             Assert.Equal(new[] { "->Root", "Root>A", "A>B" }, visited);
+        }
+
+        // The view configuration panel as the document view builds it (DocumentViewInstance), composed
+        // by the composition of the module's catalog (the module itself cannot be made under Mono: its
+        // view configurations hold the document view's WPF controls): its pages get the property
+        // accessor, read the document's view configuration and write a change to it at once.
+        [Fact]
+        public void The_configuration_panel_is_composed_and_its_pages_write_their_changes_at_once()
+        {
+            var composition = new CompositionContainer(new TypeCatalog(typeof(mba286::Melnotro.Designer.MultiBoardAssembly.Server.ComponentCompositionService),
+                typeof(MBAPromotionService), typeof(PropertyAccessorService)));
+            composition.ComposeExportedValue(composition);
+            var written = new List<string>();
+            var sectionView = HostObject.Of<IMBA_SectionViewConfiguration>(new Dictionary<string, Func<object[], object>>
+            {
+                ["SetState_FlipCutoutZone"] = a => { written.Add("cutout " + a[0]); return null; },
+            });
+            var view3D = HostObject.Of<IMBA_View3DOptions>(new Dictionary<string, Func<object[], object>>
+            {
+                ["SetState_ProjectionType"] = a => { written.Add("projection " + a[0]); return null; },
+            });
+            var configuration = HostObject.Of<IMBA_ViewConfiguration>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_SectionViewConfiguration"] = _ => sectionView,
+                ["GetState_View3DOptions"] = _ => view3D,
+            });
+            var panel = new ConfigurationViewModel(null, new MultiboardAssemblyDocumentRepository(configuration));
+
+            composition.GetExportedValue<Melnotro.Designer.Mechatronic.Contracts.Composition.IComponentCompositionService>().SatisfyImportsOnce(panel);
+            panel.Reload();
+            panel.SectionOptionsViewModel.IsInvertCuttout = true;
+            panel.Document3DOptionsViewModel.ProjectionType = TMBAProjectionType.ptPerspective;
+            panel.Document3DOptionsViewModel.ProjectionType = TMBAProjectionType.ptOrthographic;
+
+            Assert.Equal(new[] { "cutout True", "projection ptOrthographic" }, written);
+            Assert.True(panel.IsModified);
         }
     }
 }

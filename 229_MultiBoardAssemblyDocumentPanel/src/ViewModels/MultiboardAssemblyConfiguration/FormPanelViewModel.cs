@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using System.ComponentModel.Composition;
 
 namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyConfiguration
 {
     /// <summary>
     /// A form of option groups (the pages of the configuration panel): its groups reload, report
-    /// their changes and apply together.
+    /// their changes and apply together. Its groups are composed once the form is.
     /// </summary>
-    public class FormPanelViewModel : ItemsCollectionViewModel<MultiboardViewModelBase>
+    public class FormPanelViewModel : ItemsCollectionViewModel<MultiboardViewModelBase>, IPartImportsSatisfiedNotification
     {
         public FormPanelViewModel(IEnumerable<MultiboardViewModelBase> viewModels)
         {
@@ -20,6 +21,14 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyConfigur
         {
             get => isSearchVisible;
             set => Set(ref isSearchVisible, value);
+        }
+
+        public void OnImportsSatisfied()
+        {
+            foreach (var viewModel in Collection)
+            {
+                ComponentCompositionService.SatisfyImportsOnce(viewModel);
+            }
         }
     }
 }
