@@ -134,6 +134,8 @@ namespace Host
                 ["DM_NeedsCompile"] = a => true,
                 ["DM_ViolationCount"] = a => 0,
                 ["DM_ManagedProjectGUID"] = a => String.Empty,
+                // Nor is it released to a vault.
+                ["DM_GetReleaseVaultGUID"] = a => String.Empty,
                 // Its data model holds no compiled objects.
                 ["DM_DataModel"] = a => HostObject.Of<IUnifiedDataModel>(new Dictionary<String, Func<Object[], Object>>()),
                 ["DM_LogicalDocumentCount"] = a => Documents().Count,

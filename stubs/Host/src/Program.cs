@@ -3,7 +3,8 @@
 // named on the command line and runs the given commands through the module the plug-in returns.
 // An importer (--importer <entry class>) is loaded as the host's import wizard loads it: its entry
 // class is created by name and hands out the importer, which imports the files named (Import=<file>).
-// The workspace manager's entry (--workspace-manager) is created by name too (HostWorkspaceManager.cs).
+// The workspace manager's entry (--workspace-manager) is created by name too (HostWorkspaceManager.cs), and so
+// is any other class the host creates by name and calls (--create <class>, HostCreatedClasses.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +22,8 @@ namespace Host
             "usage: Host.exe [--library <folder>] [--option <name>=<value>]... [--server <plugin.dll>]... [--document <file> [--view-only]] [--project <file>] [<plugin.dll>] [<Module>:<Command>[=<parameters>]]...\n" +
             "       Host.exe --importer <entry class> <importer.dll> [Import=<file>]...\n" +
             "       Host.exe --licence-frame <Melnotro.License.FrameViews.dll>\n" +
-            "       Host.exe [--confirm] --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>|Annotate=<mode>|<sheet>[|<sheet>]...]...";
+            "       Host.exe [--confirm] --workspace-manager <Melnotro.WorkspaceManager.Main.dll> [Compare=<project file>|<project file>|Annotate=<mode>|<sheet>[|<sheet>]...]...\n" +
+            "       Host.exe [--document <file>] [--project <file>] --create <class> <assembly.dll> [<call>[=<parameters>]|<Module>:<Command>[=<parameters>]]...";
 
         /// <summary>
         /// Exit codes: 0 all went well, 1 the plug-in could not be loaded, 2 wrong arguments,
@@ -91,6 +93,8 @@ namespace Host
                     return RunImporter(tools, pluginPath, importerClass, client, commands, output);
                 if (workspaceManager)
                     return HostWorkspaceManager.Run(tools, pluginPath, commands, output);
+                if (createdClass != null)
+                    return HostCreatedClasses.Run(tools, client, pluginPath, createdClass, commands, output);
                 Object module;
                 try
                 {
@@ -205,6 +209,9 @@ namespace Host
         // --licence-frame: the plug-in is the licence management frame (HostLicenseUIManager.cs).
         private static Boolean licenceFrame;
 
+        // --create <class>: the plug-in file is the assembly of a class the host creates by name (HostCreatedClasses.cs).
+        private static String createdClass;
+
         internal static String Describe(Exception ex)
         {
             while (ex is TargetInvocationException or TypeInitializationException && ex.InnerException != null)
@@ -221,6 +228,7 @@ namespace Host
         {
             workspaceManager = false;
             licenceFrame = false;
+            createdClass = null;
             servers = new List<String>();
             libraryFolder = null;
             importerClass = null;
@@ -252,6 +260,16 @@ namespace Host
                 if (arg == "--workspace-manager")
                 {
                     workspaceManager = true;
+                    continue;
+                }
+                if (arg == "--create")
+                {
+                    if (i + 1 >= args.Length)
+                    {
+                        error = $"{arg} needs a value";
+                        return false;
+                    }
+                    createdClass = args[++i];
                     continue;
                 }
                 if (arg == "--library" || arg == "--option" || arg == "--server" || arg == "--document" || arg == "--project" || arg == "--importer")
@@ -293,7 +311,7 @@ namespace Host
                     }
                     options[value.Substring(0, equals)] = value.Substring(equals + 1);
                 }
-                else if (pluginFile == null && commands.Count == 0 && !(importerClass == null && !workspaceManager && arg.Contains(":")))
+                else if (pluginFile == null && commands.Count == 0 && !(importerClass == null && createdClass == null && !workspaceManager && arg.Contains(":")))
                 {
                     pluginFile = arg;
                 }
@@ -305,7 +323,7 @@ namespace Host
                 }
             }
 
-            if (pluginFile == null && (commands.Count == 0 && !viewOnly || importerClass != null || workspaceManager))
+            if (pluginFile == null && (commands.Count == 0 && !viewOnly || importerClass != null || workspaceManager || createdClass != null))
             {
                 error = "no plug-in assembly given";
                 return false;

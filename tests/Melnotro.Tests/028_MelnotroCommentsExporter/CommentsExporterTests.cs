@@ -96,5 +96,31 @@ namespace Melnotro.Tests.CommentsExporter
             var link = renderer.GetPage(1).GetHyperlinks().GetLocatedHyperlinkByIndex(0);
             Assert.Equal("file:///projects/Board.SchDoc", link.GetHyperlink().GetURL());
         }
+    
+        // The host's output job creates the factory by name and renders each document of the focused project
+        // with the job's settings: the design page, then the comments page linked to the document.
+        [Fact]
+        public void The_output_job_renders_the_pages_of_each_document_of_the_focused_project()
+        {
+            string dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "comments-" + Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                string sheet = System.IO.Path.Combine(dir, "Sheet1.SchDoc"), project = System.IO.Path.Combine(dir, "Board.PrjPcb");
+                System.IO.File.WriteAllText(sheet, "eSchComponent Handle=U1 Location=0,0 LibReference=RES\n");
+                System.IO.File.WriteAllText(project, "Sheet1.SchDoc\n");
+
+                var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--project", project, "--create", "Melnotro.Comments.Exporter.Factory",
+                    System.IO.Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "Melnotro.Comments.Exporter.dll"), "CreatePageRenderer=Record=ExportCommentsView|IncludeEntireDesign=True");
+
+                Assert.True(code == 0, output);
+                Assert.Contains($"Host: page 1 of {sheet}: the document's design", output);
+                Assert.Contains($"Host: page 2 of {sheet}: comments [Sheet1.SchDoc: {new Uri(sheet).AbsoluteUri}]", output);
+                Assert.Contains("Host: Melnotro.Comments.Exporter.Factory.CreatePageRenderer: 2 pages", output);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -1,7 +1,5 @@
-using System;
-using System.Runtime.Remoting;
-using Melnotro.DotNetSupport;
-using RT_ExpImpDxf;
+using System.IO;
+using Melnotro.Tests.HostTests;
 using Xunit;
 
 namespace Melnotro.Tests.Dxf
@@ -17,15 +15,20 @@ namespace Melnotro.Tests.Dxf
         [Fact]
         public void The_factory_does_not_start_without_the_drawing_librarys_activation()
         {
-            DotNetToolsConstructor.CreateDotNetTools(out var tools);
+            string board = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".PcbDoc");
+            File.WriteAllLines(board, new[] { "net VCC", "track VCC 0 0 100 0 10" });
+            try
+            {
+                var (code, output) = HostRun.Run("--document", board, "--create", "Melnotro.Dxf.CadFactory", Path.Combine(HostRun.OutputFolder, "Melnotro.Dxf.dll"), "CreateExporter=File=" + board + ".dxf");
 
-            var error = Record.Exception(() => (ICadFactory)((ObjectHandle)((IDotNetTools)tools)
-                .CreateObject(typeof(Melnotro.Dxf.CadFactory).Assembly.Location, "Melnotro.Dxf.CadFactory")).Unwrap());
-
-            while (error?.InnerException != null)
-                error = error.InnerException;
-            Assert.IsType<InvalidOperationException>(error);
-            Assert.Equal("The drawing library is not activated.", error.Message);
+                Assert.Equal(1, code);
+                Assert.Contains("Host: Melnotro.Dxf.CadFactory in " + Path.Combine(HostRun.OutputFolder, "Melnotro.Dxf.dll") + " could not be created: InvalidOperationException: The drawing library is not activated.", output);
+                Assert.False(File.Exists(board + ".dxf"));
+            }
+            finally
+            {
+                File.Delete(board);
+            }
         }
     }
 }

@@ -65,5 +65,25 @@ namespace Melnotro.Tests.PcbDialogs
                 File.Delete(boardFile);
             }
         }
+    
+        // The editor opens the reuse topology dialog on its open board through the entry it creates by name: a WPF window.
+        [Fact]
+        public void TheReuseTopologyDialogOnTheOpenBoardStopsAtWpf()
+        {
+            string board = Path.Combine(Path.GetTempPath(), "reuse-" + Guid.NewGuid().ToString("N") + ".PcbDoc");
+            File.WriteAllLines(board, new[] { "net VCC" });
+            try
+            {
+                var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--document", board, "--create", "Melnotro.PCB.Dialogs.Entry",
+                    Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "Melnotro.PCB.Dialogs.dll"), "ShowReuseTopologyDialog");
+
+                Assert.Equal(3, code);
+                Assert.Contains("Host: Melnotro.PCB.Dialogs.Entry.ShowReuseTopologyDialog failed: FileNotFoundException: Could not load file or assembly 'PresentationFramework", output);
+            }
+            finally
+            {
+                File.Delete(board);
+            }
+        }
     }
 }

@@ -17,5 +17,15 @@ namespace Melnotro.Tests.SCHDialogs
             Assert.IsAssignableFrom<ISch_DialogManagerEntry>(entry);
             Assert.IsAssignableFrom<ISch_DialogManager>(entry);
         }
+    
+        // The host's call: the print preview of the entry it created by name stops at the common repository's WPF members.
+        [Fact]
+        public void The_print_preview_stops_at_WPF()
+        {
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "Melnotro.SCH.Dialogs.Entry", System.IO.Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "Melnotro.SCH.Dialogs.dll"), "ShowPrintPreviewDialog");
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: Melnotro.SCH.Dialogs.Entry.ShowPrintPreviewDialog failed: TypeLoadException", output);
+        }
     }
 }

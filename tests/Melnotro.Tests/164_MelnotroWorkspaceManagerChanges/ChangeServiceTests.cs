@@ -67,5 +67,28 @@ namespace Melnotro.Tests.WorkspaceManagerChanges
             Assert.Equal("Main.SchDoc|SCH|Change Component Comments|Modify|10k -> 22k [R1]|In|Main.SchDoc|10k -> 22k [R1]", manager.GetModification(1).GetState_ReportString());
             Assert.Equal("Remove Nets", service.GetModificationTypeDescription(TModificationKind.eModification_RemoveNet));
         }
+    
+        // The host creates the entry by name and asks its change service for the change manager of two projects,
+        // which holds no change until a comparison asks for one.
+        [Fact]
+        public void The_host_takes_the_change_manager_of_the_focused_project_and_another()
+        {
+            string focused = Path.Combine(Path.GetTempPath(), "changes-" + Guid.NewGuid().ToString("N") + ".PrjPcb"), other = Path.ChangeExtension(focused, ".2.PrjPcb");
+            File.WriteAllText(focused, "R1\tU1\n");
+            File.WriteAllText(other, "R1\tU1\n");
+            try
+            {
+                var (code, output) = HostRun.Run("--project", focused, "--create", "Melnotro.WorkspaceManager.Changes.Entry",
+                    Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Changes.dll"), "CreateChangeManager=Target=" + other);
+
+                Assert.True(code == 0, output);
+                Assert.Contains("Host: Melnotro.WorkspaceManager.Changes.Entry.CreateChangeManager: 0 changes", output);
+            }
+            finally
+            {
+                File.Delete(focused);
+                File.Delete(other);
+            }
+        }
     }
 }

@@ -76,5 +76,25 @@ namespace Melnotro.Tests.MelmedexExporter
             Assert.True(data.GetPadParametersValue("Bottom Layer", PadType.RegularPad, out _, out var pad, out _, out _, out _));
             Assert.Equal("0.762mm", pad.Single().ToString());
         }
+    
+        // The converter's other direction: a database the editor exported is read onto another board of the same nets.
+        [Fact]
+        public void AnExportedDatabaseIsImportedOntoTheOpenBoard()
+        {
+            Directory.CreateDirectory(dir);
+            string board = Path.Combine(dir, "Board.PcbDoc"), target = Path.Combine(dir, "Target.PcbDoc"), database = Path.Combine(dir, "Board.aedb");
+            File.WriteAllLines(board, new[] { "net VCC", "net GND", "track VCC 0 0 100 0 10", "via VCC 100 0 30 12", "track GND 0 200 300 200 20" });
+            File.WriteAllLines(target, new[] { "net VCC", "net GND" });
+            string converter = "Converter=" + Path.Combine(HostRun.OutputFolder, "Melnotro.Melmedex.Exporter.dll") + "|File=" + database;
+            Assert.Equal(0, HostRun.Run("--document", board, "PCB:ExportMelmedexEDB=" + converter).Code);
+
+            var (code, output) = HostRun.Run("--document", target, "PCB:ImportMelmedexEDB=" + converter);
+
+            Assert.True(code == 0, output);
+            Assert.Contains($"Host: imported {database} into {target}", output);
+            Assert.Contains("Host:   via 100,0 hole 12 net VCC", output);
+            Assert.Contains("Host:   track 0,0 100,0 width 10 on Top Layer net VCC", output);
+            Assert.Contains("Host:   track 0,200 300,200 width 20 on Top Layer net GND", output);
+        }
     }
 }

@@ -1,15 +1,14 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Remoting;
-using Melnotro.DotNetSupport;
+using Melnotro.Tests.HostTests;
 using Xunit;
 
 namespace Melnotro.Tests.ADFootprintModeler
 {
     /// <summary>
-    /// Part 188: the footprint modeler the host's footprint wizard creates by name (through
-    /// DotNetSupport) and asks for a package's STEP model. The OpenCascade kernel is not in the tree,
+    /// Part 188: the footprint modeler the host's footprint wizard creates by name (the host stand-in,
+    /// through DotNetSupport) and asks for a package's STEP model. The OpenCascade kernel is not in the tree,
     /// so the model is refused; the package's parameters are read from the host's parameter string.
     /// </summary>
     public class FootprintModelerTests
@@ -19,13 +18,13 @@ namespace Melnotro.Tests.ADFootprintModeler
         [Fact]
         public void Without_the_kernel_a_step_model_is_refused_and_no_file_written()
         {
-            DotNetToolsConstructor.CreateDotNetTools(out var tools);
-            object modeler = ((ObjectHandle)((IDotNetTools)tools).CreateObject(Part.Location, "ADFootprintModeler.FootprintModeler")).Unwrap();
             string file = Path.Combine(Path.GetTempPath(), "soic-" + Guid.NewGuid().ToString("N") + ".step");
 
-            bool made = (bool)modeler.GetType().GetMethod("CreateStepModel").Invoke(modeler, new object[] { "SOIC", "Height=1.75|Width=6|StandoffHeight=0.1|BodyWidth=3.9|BodyLength=4.9|PinCount=8|LeadLength=0.8|LeadWidth=0.4|LeadThickness=0.2|AlpahAngle=8|Pitch=1.27", file });
+            var (code, output) = HostRun.Run("--create", "ADFootprintModeler.FootprintModeler", Path.Combine(HostRun.OutputFolder, "ADFootprintModeler.dll"),
+                "CreateStepModel=Type=SOIC|File=" + file + "|Height=1.75|Width=6|StandoffHeight=0.1|BodyWidth=3.9|BodyLength=4.9|PinCount=8|LeadLength=0.8|LeadWidth=0.4|LeadThickness=0.2|AlpahAngle=8|Pitch=1.27");
 
-            Assert.False(made);
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: ADFootprintModeler.FootprintModeler.CreateStepModel: False", output);
             Assert.False(File.Exists(file));
         }
 

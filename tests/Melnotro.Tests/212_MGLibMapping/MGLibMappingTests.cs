@@ -76,5 +76,23 @@ namespace Melnotro.Tests.MGLibMapping
             Assert.Equal("R1,10,1" + rest, lines[2]);
             Assert.Equal(lines[0].Split(',').Length, lines[1].Split(',').Length);
         }
+    
+        // The host's call: the factory made by name, its Oracle generator connected to the library database, here refused.
+        [Fact]
+        public void The_host_stops_at_the_library_databases_refused_connection()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string port = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            listener.Stop();
+            string file = Path.Combine(Path.GetTempPath(), "mglib-" + Guid.NewGuid().ToString("N") + ".csv");
+
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "MGLibMapping.Factory", Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "MGLibMapping.dll"),
+                $"CreateOracleMGLibMappingGenerator=Host=127.0.0.1|Port={port}|Database=LIB|User=lib|Password=pw|File={file}");
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: MGLibMapping.Factory.CreateOracleMGLibMappingGenerator: not connected: ORA-12541", output);
+            Assert.False(File.Exists(file));
+        }
     }
 }

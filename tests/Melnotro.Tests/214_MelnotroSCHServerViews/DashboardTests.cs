@@ -110,5 +110,15 @@ namespace Melnotro.Tests.SCHServerViews
             var workspace = HostFake<IWorkspace>.Of((name, args) => HostFake<IDocument>.Of((n, a) => project));
             typeof(EDP.GlobalVars).GetField("workspace", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, workspace);
         }
+    
+        // The entry the host creates by name for the schematic server is a WPF view entry: Mono cannot create it.
+        [Fact]
+        public void The_host_cannot_create_the_entry_without_WPF()
+        {
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "Melnotro.SCH.ServerViews.Entry", System.IO.Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "Melnotro.SCH.ServerViews.dll"), "Init");
+
+            Assert.Equal(1, code);
+            Assert.Contains("could not be created: FileNotFoundException: Could not load file or assembly 'PresentationFramework", output);
+        }
     }
 }

@@ -28,14 +28,30 @@ namespace Melnotro.Tests.ExportProject
 
         private string Out => Path.Combine(dir, "out");
 
-        private (int Code, string Output) Run(params string[] args)
+        private (int Code, string Output) Run(params string[] args) => HostRun.Run(new[] { Project() }.Concat(args).ToArray());
+
+        private string Project()
         {
             string plugin = HostRun.CopyPlugin("ExportProject.dll", dir);
             // One sheet with a resistor; the project's file names the sheet and its compiled component.
             File.WriteAllText(Path.Combine(dir, "Sheet1.SchDoc"),
                 "eSchComponent Handle=U1 Location=1000000,2000000 LibReference=RES UniqueId=UNIQ1\n  eDesignator Text=R1\n  eParameter Name=Value Text=10k\n");
             File.WriteAllText(Path.Combine(dir, "Board.PrjPcb"), "R1\tUNIQ1\nSheet1.SchDoc\n");
-            return HostRun.Run(new[] { plugin }.Concat(args).ToArray());
+            return plugin;
+        }
+
+        // The output job: the host creates its factory by name and its host exports the focused project into the archive.
+        [Fact]
+        public void The_output_job_packs_the_focused_projects_export_into_its_archive()
+        {
+            string plugin = Project();
+
+            var (code, output) = HostRun.Run("--project", Path.Combine(dir, "Board.PrjPcb"), "--create", "Melnotro.OutputJobFactory", plugin, "GenerateOutput=OutputFolder=" + Out);
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: Melnotro.OutputJobFactory.GenerateOutput: " + Path.Combine(Out, "collaboration.zip"), output);
+            // The archive's directory names its entries as they are.
+            Assert.Contains("project.json", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(Out, "collaboration.zip"))));
         }
 
         private string Parameters => "Project=" + Path.Combine(dir, "Board.PrjPcb") + "|OutputFolder=" + Out;

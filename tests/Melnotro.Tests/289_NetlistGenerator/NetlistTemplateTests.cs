@@ -44,5 +44,26 @@ namespace Melnotro.Tests.NetlistGenerator
             Assert.Equal(new[] { "B1", "B2" }, map[1].Item2);
             Assert.Empty(global::NetlistGenerator.ExportFunctions.ParsePortMap(string.Empty));
         }
+    
+        // The host creates the callback by name and asks it for the open sheet's netlist: the generator reaches for the
+        // simulation engine's native library, which is not here.
+        [Fact]
+        public void The_netlist_of_the_open_sheet_stops_at_the_simulation_engines_library()
+        {
+            string sheet = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "netlist-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
+            System.IO.File.WriteAllText(sheet, "eSchComponent Handle=U1 Location=0,0 LibReference=RES\n");
+            try
+            {
+                var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--document", sheet, "--create", "NetlistGenerator.Callback",
+                    System.IO.Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "NetlistGenerator.dll"), "GenerateNetlist");
+
+                Assert.Equal(3, code);
+                Assert.Contains("Host: NetlistGenerator.Callback.GenerateNetlist failed: DllNotFoundException: System\\SimDataEngine.dll", output);
+            }
+            finally
+            {
+                System.IO.File.Delete(sheet);
+            }
+        }
     }
 }

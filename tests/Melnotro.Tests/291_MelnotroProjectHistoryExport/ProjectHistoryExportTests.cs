@@ -87,5 +87,27 @@ namespace Melnotro.Tests.ProjectHistoryExport
         }
 
         private static List<HyperlinkPart> Links(MultiText text) => text.OfType<HyperlinkPart>().ToList();
+    
+        // The host's output job on the focused project: the generator made by name refuses its pages without the
+        // project's workspace, and says so.
+        [Fact]
+        public void The_output_job_on_the_focused_project_is_refused_without_its_workspace()
+        {
+            string project = Path.Combine(Path.GetTempPath(), "history-" + Guid.NewGuid().ToString("N") + ".PrjPcb");
+            File.WriteAllText(project, "");
+            try
+            {
+                var (code, output) = HostRun.Run("--project", project, "--create", "Melnotro.ProjectHistory.Export.PluginFactory",
+                    Path.Combine(HostRun.OutputFolder, "Melnotro.ProjectHistory.Export.dll"), "InvokeOutputGenerator=Record=ProjectHistoryExportView|PeriodFrom=Now|PeriodTo=Latest");
+
+                Assert.True(code == 0, output);
+                Assert.Contains("Host: error [Project History] This feature is not available on the connected workspace.", output);
+                Assert.Contains("Host: Melnotro.ProjectHistory.Export.PluginFactory.InvokeOutputGenerator: Project History: no pages", output);
+            }
+            finally
+            {
+                File.Delete(project);
+            }
+        }
     }
 }

@@ -154,5 +154,17 @@ namespace Melnotro.Tests.PartCatalogInterface2
             Assert.Equal(new[] { 1, 3 }, messages[0].Select(c => (int)c["Action"]).Distinct());
             Assert.Equal(1, (int)messages[0][0]["PartChoice"]["Rank"]);
         }
+    
+        // The host creates the entry by name and asks its catalog for part choices: the result list is made by the host's
+        // native helper factory, which the catalog reaches through the host process's exports (kernel32), not here.
+        [Fact]
+        public void The_hosts_part_choices_stop_at_its_native_helper_factory()
+        {
+            var (code, output) = HostTests.HostRun.Run("--create", "PartCatalogInterface2.PartCatalog2Entry",
+                System.IO.Path.Combine(HostTests.HostRun.OutputFolder, "PartCatalogInterface2.dll"), "CreatePartCatalog2=Items=C1,C2");
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: PartCatalogInterface2.PartCatalog2Entry.CreatePartCatalog2 failed: EntryPointNotFoundException: GetProcAddress", output);
+        }
     }
 }

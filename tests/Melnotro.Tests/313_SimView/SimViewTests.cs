@@ -58,6 +58,19 @@ namespace Melnotro.Tests.SimViewCS
             Assert.Contains("SimView.dll", stop.Message);
         }
 
+        // The host creates the viewer's callback by name, registers the module it hands out and runs its commands.
+        [Fact]
+        public void TheCallbacksModuleIsRegisteredAndItsCommandsRun()
+        {
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "SimView.Callback",
+                Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "SimViewCS.dll"), "CreateServerModule", "SimView:FitWaveforms", "SimView:NoSuch");
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: SimView.Callback.CreateServerModule: module SimView", output);
+            Assert.Contains("Host: SimView:FitWaveforms: done", output);
+            Assert.Contains("Host: SimView:NoSuch: unknown command NoSuch of module SimView", output);
+        }
+
         [Fact]
         public void AWaveformFileLoadsAsChartsWavesAndPoints()
         {

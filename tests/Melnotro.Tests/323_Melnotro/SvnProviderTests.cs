@@ -88,5 +88,20 @@ namespace Melnotro.Tests.SvnProvider
             Assert.Equal("/Board", file.SubDirectoryInRepository);
             Assert.Equal("file:///C:/My%20Repos/designs/Board", file.ExportTo_URL());
         }
+    
+        // The host creates the factory by name, takes its provider and asks it about the focused project.
+        [Fact]
+        public void The_host_asks_the_provider_whether_the_focused_project_is_in_a_working_copy()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, ".svn"));
+            string project = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "Board")).FullName, "Board.PrjPcb");
+            File.WriteAllText(project, "");
+
+            var (code, output) = HostRun.Run("--project", project, "--create", "CSharpProviderFactory_Plugin.ProviderFactory_Plugin",
+                Path.Combine(HostRun.OutputFolder, "Melnotro.Vcs.SVN.Unicode.dll"), "InvokeProviderFactory");
+
+            Assert.True(code == 0, output);
+            Assert.Contains($"Host: CSharpProviderFactory_Plugin.ProviderFactory_Plugin.InvokeProviderFactory: SVN: {project} is under version control", output);
+        }
     }
 }

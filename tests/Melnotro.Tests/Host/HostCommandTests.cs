@@ -24,5 +24,17 @@ namespace Melnotro.Tests.HostTests
             Assert.Contains("MicrochipTouchSensor22:NoSuchCommand: unknown command", output);
             Assert.Contains("MicrochipTouchSensor22:NoSuchCommand2: unknown command", output);
         }
+    
+        [Fact]
+        public void A_call_the_host_does_not_make_on_a_created_class_is_reported()
+        {
+            Directory.CreateDirectory(dir);
+
+            var (code, output) = HostRun.Run("--create", "ADFootprintModeler.FootprintModeler", Path.Combine(HostRun.OutputFolder, "ADFootprintModeler.dll"), "Run");
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: created ADFootprintModeler.FootprintModeler from", output);
+            Assert.Contains("Host: ADFootprintModeler.FootprintModeler.Run: the host makes no such call", output);
+        }
     }
 }

@@ -31,6 +31,7 @@ namespace Host.Pcb
             ["UpdateBoardOutline"] = a => null,
             ["RebuildBoardOutline"] = a => RebuildOutline((TV7_Layer)a[0]),
             ["GetState_LayerStack_V7"] = a => LayerStack,
+            ["GetState_MasterStack"] = a => LayerStack,
             ["LayerIterator"] = a => LayerIterator(TLayerClassID.eLayerClass_All),
             ["GetState_LayerIsUsed"] = a => layersUsed.Contains(((TV7_Layer)a[0]).ID),
             ["SetState_LayerIsUsed"] = a => Mark(layersUsed, (TV7_Layer)a[0], (Boolean)a[1]),

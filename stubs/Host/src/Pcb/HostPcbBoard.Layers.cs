@@ -68,7 +68,7 @@ namespace Host.Pcb
             return layerObjects[layer.ID] = layerObject;
         }
 
-        /// <summary>The board's layer stack: its layers by their id, their places in the stack, and iterators over them.</summary>
+        /// <summary>The board's layer stack (also its master stack): its layers by their id, their places in the stack, and iterators over them.</summary>
         private RT_PCB.IPCB_LayerStack LayerStack => (RT_PCB.IPCB_LayerStack)(layerStack ??= HostObject.Of(typeof(RT_PCB.IPCB_LayerStack), new Dictionary<String, Func<Object[], Object>>
         {
             ["LayerObject"] = a => Layers.FirstOrDefault(l => l.V6_LayerID() == (TV6_Layer)a[0]),
@@ -83,7 +83,7 @@ namespace Host.Pcb
             ["PreviousLayer"] = a => Layers.IndexOf((IPCB_LayerObject_V7)a[0]) > 0 ? Layers[Layers.IndexOf((IPCB_LayerObject_V7)a[0]) - 1] : null,
             ["GetState_Board"] = a => Implementation,
             ["Iterator"] = a => LayerIterator(a.Length == 0 ? TLayerClassID.eLayerClass_All : (TLayerClassID)a[0]),
-        }, null, typeof(IPCB_LayerStack_V7)));
+        }, null, typeof(IPCB_LayerStack_V7), typeof(IPCB_MasterLayerStack)));
 
         /// <summary>Places the layer next to the reference layer (below: offset 1, above: 0), out of where it was; next to itself it stays.</summary>
         private Object Place(IPCB_LayerObject_V7 reference, IPCB_LayerObject_V7 layer, Int32 offset)

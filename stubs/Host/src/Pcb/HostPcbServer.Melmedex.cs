@@ -2,8 +2,10 @@
 // database: as the editor does, it creates the exporter's converter and export options by name from the
 // exporter's assembly (through DotNetSupport's CreateObject), loads the options from the settings file
 // named (IMelmedexExportOptions.LoadFromXML), sets the database file where one is named, and hands the
-// converter its server and the board (IMelmedexConverter.SavePCBToEDB). The interfaces are the exporter's
-// own (part 174), so they are called by name here.
+// converter its server and the board (IMelmedexConverter.SavePCBToEDB). The import goes the other way
+// (IMelmedexConverter.SaveEDBToPCB, with the import options, IMelmedexImportOptions): the database read onto
+// the board, which is then printed. The interfaces are the exporter's own (part 174), so they are called by
+// name here.
 using System;
 using System.Reflection;
 using System.Runtime.Remoting;
@@ -15,6 +17,7 @@ namespace Host.Pcb
     {
         private const String ConverterClass = "Melnotro.Melmedex.Exporter.MelmedexConverter";
         private const String ExportOptionsClass = "Melnotro.Melmedex.Exporter.MelmedexExportOptions";
+        private const String ImportOptionsClass = "Melnotro.Melmedex.Exporter.MelmedexImportOptions";
 
         private readonly IDotNetTools dotNetTools;
 
@@ -30,6 +33,22 @@ namespace Host.Pcb
                 Call(options, "SetOutputFileName", file);
             Call(converter, "SavePCBToEDB", Module, board.Implementation, options);
             output.WriteLine($"Host: exported {board.FileName} to {Call(options, "GetOutputFileName")}");
+            return true;
+        }
+
+        private Boolean ImportMelmedexEdb(HostPcbBoard board, String converterAssembly, String settings, String file)
+        {
+            if (converterAssembly == null)
+                throw new ArgumentException("no converter assembly (Converter=<dll>)");
+            var converter = Create(converterAssembly, ConverterClass);
+            var options = Create(converterAssembly, ImportOptionsClass);
+            if (settings != null && !(Boolean)Call(options, "LoadFromXML", settings))
+                throw new ArgumentException($"the import settings {settings} could not be read");
+            if (file != null)
+                Call(options, "SetInputFileName", file);
+            Call(converter, "SaveEDBToPCB", Module, board.Implementation, options);
+            output.WriteLine($"Host: imported {Call(options, "GetInputFileName")} into {board.FileName}");
+            board.Describe(output);
             return true;
         }
 

@@ -8,6 +8,7 @@
 //   PCB:RemoveTearDropsOnSelected
 //   PCB:ApplyViaShielding, PCB:ApplyViaStitching[=Mode=<mode>] (up to their options dialogs, which no user confirms)
 //   PCB:ExportMelmedexEDB=Converter=<exporter dll>[|Settings=<export settings>][|File=<database>] (HostPcbServer.Melmedex.cs)
+//   PCB:ImportMelmedexEDB=Converter=<exporter dll>[|Settings=<import settings>][|File=<database>] (HostPcbServer.Melmedex.cs)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -232,6 +233,9 @@ namespace Host.Pcb
                     return true;
                 case "ExportMelmedexEDB":
                     return ExportMelmedexEdb(CurrentBoard ?? throw new InvalidOperationException("no board is open"), Parameter(parameters, "Converter"),
+                        Parameter(parameters, "Settings"), Parameter(parameters, "File"));
+                case "ImportMelmedexEDB":
+                    return ImportMelmedexEdb(CurrentBoard ?? throw new InvalidOperationException("no board is open"), Parameter(parameters, "Converter"),
                         Parameter(parameters, "Settings"), Parameter(parameters, "File"));
                 case "ApplyViaStitching":
                     tools.ApplyViaStitching((CurrentBoard ?? throw new InvalidOperationException("no board is open")).Implementation, null, ParameterList(parameters));
