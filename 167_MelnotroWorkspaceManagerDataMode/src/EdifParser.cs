@@ -426,8 +426,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                     Edif result = (Edif)Read_Edif();
                     return result;
                 }
-                catch
+                catch (Exception e)
                 {
+                    // A syntax error stops the reading at the token it found: the position shown.
+                    if (e is EdifTypes.EParserError)
+                    {
+                        Error_LineNumber = LinePos + 1;
+                        Error_ColumnNumber = TokenCharPos + 1;
+                    }
                     if (Error_LineNumber != -1)
                     {
                         CrossProbeToTextFile(documentPath, Error_LineNumber, Error_ColumnNumber);

@@ -43,8 +43,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <summary>The project file's name, without its folder.</summary>
         public string ProjectFileName() => Path.GetFileName(ProjectFullPath());
 
-        /// <summary>The project file's folder, ending in a backslash.</summary>
-        public string FullPathProjectFolder() => DXP.RtUtils.AddSlash(Path.GetDirectoryName(ProjectFullPath()) ?? string.Empty, '\\');
+        /// <summary>The project file's folder, ending in a backslash (a lone backslash before the project has its file).</summary>
+        public string FullPathProjectFolder() =>
+            DXP.RtUtils.AddSlash(ProjectFullPath().Length == 0 ? string.Empty : Path.GetDirectoryName(ProjectFullPath()) ?? string.Empty, '\\');
 
         /// <summary>
         /// The project changed: inside an update batch the change is kept for the batch's end;

@@ -42,7 +42,11 @@ namespace DXP
         /// </summary>
         public static IClientAPI_Interface ClientApi => ClientAPI;
 
-        public static IClientAPI_AgileInterface ClientAPIAgile => DxpImports.ClientApiGetClientApiAgile();
+        /// <summary>
+        /// The client API's agile (thread-free) side: the client's API object when that is also
+        /// the agile one (a client set by whoever starts the plug-in), else the host's export.
+        /// </summary>
+        public static IClientAPI_AgileInterface ClientAPIAgile => client?.GetClientAPI() as IClientAPI_AgileInterface ?? DxpImports.ClientApiGetClientApiAgile();
 
         public static IProductInfo ProductInfo
         {
