@@ -1,5 +1,5 @@
 // Stands in for the native host program's client API (RT_ClientServerInterface.IClientAPI_Interface):
-// the special folders the plug-ins ask for (the application data folder: Melnotro/Host in the user's), the dialog manager, the user's registry key of the program, the client's options, and no log manager; its analytics monitor records nothing. The library folder is the one given on the host's
+// the special folders the plug-ins ask for (the application data folder: Melnotro/Host in the user's), the dialog manager, the user's registry key of the program, the client's options, the loaded feature checker, and no log manager; its analytics monitor records nothing. The library folder is the one given on the host's
 // command line (--library); the system folder is the folder of the host and of Melnotro.DotNetSupport.
 using System;
 using System.IO;
@@ -52,8 +52,8 @@ namespace Host
 
         public IUIDialogManager GetUIDialogManager() => dialogManager;
 
-        // No feature checks in the stand-in: the features a plug-in reports go nowhere.
-        public Rt_EDMS.IFeatureChecker GetFeatureChecker() => null;
+        /// <summary>The feature checker is the module of the FeatureChecker server (part 209) when it is loaded; without it the features a plug-in reports go nowhere.</summary>
+        public Rt_EDMS.IFeatureChecker GetFeatureChecker() => DXP.GlobalVars.Client?.GetServerModuleByName("FeatureChecker") as Rt_EDMS.IFeatureChecker;
 
         /// <summary>The host stand-in works offline: its monitor allows no network area.</summary>
         public RT_NetworkActivityMonitor.INetworkActivityMonitor GetNetworkActivityMonitor() => networkActivityMonitor;

@@ -25,6 +25,9 @@ namespace Host
 {
     public static class HostWorkspace
     {
+        /// <summary>How many projects the workspaces opened by their files (an importer opens the project it imports into).</summary>
+        public static Int32 ProjectsOpened { get; private set; }
+
         public static IWorkspace Create(TextWriter output, String projectFile, Func<String, IServerDocument> serverDocument, Func<IServerDocument> focusedDocument = null)
         {
             IProject project = null;
@@ -49,7 +52,11 @@ namespace Host
                 ["DM_FocusedProject"] = a => project,
                 // The document in focus is the client's open document (--document), when there is one.
                 ["DM_FocusedDocument"] = a => focusedDocument?.Invoke() is { } focused ? CreateDocument(Path.GetFullPath(focused.GetFileName()), serverDocument, () => project) : null,
-                ["DM_OpenProject"] = a => Open(Path.GetFullPath((String)a[0])),
+                ["DM_OpenProject"] = a =>
+                {
+                    ProjectsOpened++;
+                    return Open(Path.GetFullPath((String)a[0]));
+                },
                 // An open project, found by its file.
                 ["DM_GetProjectFromPath"] = a => opened.TryGetValue(Path.GetFullPath((String)a[0]), out var open) ? open : null,
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",

@@ -41,7 +41,15 @@ namespace Host
                 return false;
             }
             var sheets = arguments.Skip(1).Select(f => new HostSchDocument("SCH", Path.GetFullPath(f), output)).ToList();
-            sheets.ForEach(s => s.Read(s.GetFileName()));
+            try
+            {
+                sheets.ForEach(s => s.Read(s.GetFileName()));
+            }
+            catch (Exception ex)
+            {
+                output.WriteLine($"Host: annotation {arguments[0]} failed: {Program.Describe(ex)}");
+                return false;
+            }
             var project = AnnotationProject(Path.ChangeExtension(sheets[0].GetFileName(), ".PrjPcb"), sheets);
             // The workspace manager's data model, beside its entry.
             var utils = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(pluginPath), "Melnotro.WorkspaceManager.DataModel.dll"))

@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting;
 using Melnotro.DotNetSupport;
@@ -45,15 +46,17 @@ namespace Host
 
             var client = new HostClient(output, libraryFolder, options);
             servers.ForEach(client.InstallServer);
+            var opening = $"document {documentFile}";
             try
             {
                 client.Document = documentFile == null || client.OpensInItsServer(documentFile) ? null : new HostDocument(documentFile);
+                opening = $"project {projectFile}";
                 if (projectFile != null)
                     client.Workspace = HostWorkspace.Create(output, projectFile, client.OpenedDocument, () => client.Document);
             }
             catch (Exception ex)
             {
-                output.WriteLine($"Host: document {documentFile ?? projectFile} could not be opened: {Describe(ex)}");
+                output.WriteLine($"Host: {opening} could not be opened: {Describe(ex)}");
                 return 2;
             }
             HostModalDialogs.CloseWhenShown(output);
@@ -158,8 +161,10 @@ namespace Host
             output.WriteLine($"Host: loaded {pluginPath} as importer {name}");
 
             var result = 0;
-            foreach (var (process, file) in commands)
+            foreach (var (process, given) in commands)
             {
+                // The wizard hands the importer the file's full path, as its file dialog gives it.
+                var file = String.IsNullOrEmpty(given) ? given : Path.GetFullPath(given);
                 if (process != "Import")
                 {
                     output.WriteLine($"Host: importer command {process} unknown");
@@ -172,16 +177,28 @@ namespace Host
                 }
                 else
                 {
+                    var projects = HostWorkspace.ProjectsOpened;
+                    var boards = client.PcbBoards.ToList();
                     try
                     {
                         importer.ImportFile(file);
-                        output.WriteLine($"Host: imported {file} ({importer.GetDocKindForDocument(file)})");
+                        // An importer that refuses the file (it cannot read it) tells the user and opens no project for it.
+                        if (HostWorkspace.ProjectsOpened == projects)
+                        {
+                            output.WriteLine($"Host: import of {file} failed: nothing was imported");
+                            result = 3;
+                        }
+                        else
+                            output.WriteLine($"Host: imported {file} ({importer.GetDocKindForDocument(file)})");
                     }
                     catch (Exception ex)
                     {
                         output.WriteLine($"Host: import of {file} failed: {Describe(ex)}");
                         result = 3;
                     }
+                    // The boards the import made, as the PCB editor holds them.
+                    foreach (var board in client.PcbBoards.Except(boards))
+                        board.Describe(output);
                 }
             }
             return result;

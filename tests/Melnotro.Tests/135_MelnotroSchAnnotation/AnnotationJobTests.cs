@@ -56,6 +56,23 @@ namespace Melnotro.Tests.SchAnnotation
         }
 
         [Fact]
+        public void A_missing_sheet_fails_its_annotation_and_the_next_one_still_runs()
+        {
+            Directory.CreateDirectory(dir);
+            string missing = Path.Combine(dir, "Missing.SchDoc");
+            string sheet = Path.Combine(dir, "Sheet1.SchDoc");
+            File.WriteAllLines(sheet, new[] { "eSchComponent LibReference=Part0 Location=1000000,5000000", "  eDesignator Text=C?" });
+
+            var (code, output) = HostRun.Run("--confirm", "--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"),
+                "Annotate=AnnotateQuiet|" + missing, "Annotate=AnnotateQuiet|" + sheet);
+
+            Assert.Equal(3, code);
+            Assert.Contains("Host: annotation AnnotateQuiet failed: FileNotFoundException", output);
+            Assert.Contains(missing, output);
+            Assert.Contains("eDesignator Text=C1", File.ReadAllText(sheet));
+        }
+
+        [Fact]
         public void Resetting_duplicates_resets_all_but_the_first_of_a_duplicated_designator()
         {
             var (code, output, designators) = Annotate("AnnotateResetDuplicates", true, "R1", "C1", "R1", "R2");

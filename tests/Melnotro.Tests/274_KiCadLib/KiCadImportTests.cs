@@ -121,6 +121,31 @@ namespace Melnotro.Tests.KiCadLib
         }
 
         [Fact]
+        public void A_board_named_by_a_relative_path_is_translated_onto_a_board_of_the_PCB_editor()
+        {
+            // A 50 x 30 mm board cut along its edge, a track and a via of net GND.
+            string board = Path.Combine(dir, "board.kicad_pcb");
+            File.WriteAllText(board,
+                "(kicad_pcb (version 20211014) (generator pcbnew)\n" +
+                " (layers (0 \"F.Cu\" signal) (31 \"B.Cu\" signal) (44 \"Edge.Cuts\" user))\n" +
+                " (net 0 \"\") (net 1 \"GND\")\n" +
+                " (gr_rect (start 0 0) (end 50 30) (layer \"Edge.Cuts\") (width 0.1))\n" +
+                " (segment (start 10 10) (end 40 10) (width 0.25) (layer \"F.Cu\") (net 1))\n" +
+                " (via (at 40 10) (size 0.8) (drill 0.4) (layers \"F.Cu\" \"B.Cu\") (net 1)))\n");
+            string importer = HostRun.CopyPlugin("KiCadLib.dll", dir);
+            string relative = Uri.UnescapeDataString(new Uri(Environment.CurrentDirectory + "/").MakeRelativeUri(new Uri(board)).ToString());
+
+            var (code, output) = HostRun.Run("--importer", "SDKImporter.KiCad.ImporterEntry", importer, "Import=" + relative);
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: imported " + board, output);
+            // y turned up within the board: 10 mm below its top edge is 787.4 mil up from its bottom.
+            Assert.Contains("Host:   outline 0,1181.1 0,0 1968.5,0 1968.5,1181.1", output);
+            Assert.Contains("Host:   track 393.7,787.4 1574.8,787.4 width 9.84 on F.Cu net GND", output);
+            Assert.Contains("Host:   via 1574.8,787.4 hole 15.75 net GND", output);
+        }
+
+        [Fact]
         public void A_library_cut_short_imports_no_document()
         {
             File.WriteAllText(Path.Combine(dir, "cut.kicad_sym"),

@@ -67,6 +67,8 @@ namespace Melnotro.Tests.SDKImporterZukenCR5000
 
             Assert.Equal(3, code);
             Assert.Contains("Unknown token BOGUS at 3", output);
+            Assert.Contains("Host: import of " + Path.Combine(dir, "bad.laf") + " failed: nothing was imported", output);
+            Assert.DoesNotContain("Host: imported", output);
             Assert.False(Directory.Exists(Path.Combine(dir, "Imported bad")));
             Assert.Contains("Required file " + Path.Combine(dir, "lone.CDF") + " not found!", output);
             Assert.Contains("Host: importer Zuken CR-5000 cannot import " + Path.Combine(dir, "lone.laf"), output);

@@ -86,6 +86,32 @@ namespace Melnotro.Tests.ExportProject
         }
 
         [Fact]
+        public void ARKExport_exports_a_board_beside_a_sheet_with_its_wire_and_sheet_symbol()
+        {
+            string plugin = HostRun.CopyPlugin("ExportProject.dll", dir);
+            File.WriteAllText(Path.Combine(dir, "Sheet1.SchDoc"), "eWire Location=0,0 VerticesCount=2 Vertex1=0,0 Vertex2=1000000,0\n" +
+                "eSheetSymbol Location=3000000,3000000\n  eSheetName Text=Sub\n  eSheetFileName Text=Sub.SchDoc\n");
+            File.WriteAllText(Path.Combine(dir, "Board.PcbDoc"), "net GND\ntrack GND 0 0 1000 0 10\nvia GND 1000 0 50 25\n");
+            File.WriteAllText(Path.Combine(dir, "Board.PrjPcb"), "Sheet1.SchDoc\nBoard.PcbDoc\n");
+
+            var (code, output) = HostRun.Run(plugin, "DesignReview:ARKExport=" + Parameters);
+
+            // The board is no sheet: only the PCB editor reads it.
+            Assert.True(code == 0, output);
+            var documents = JObject.Parse(File.ReadAllText(Path.Combine(Out, "project.json")))["documents"].ToArray();
+            Assert.Equal(new[] { "SCH", "PCB", "DICTIONARY" }, documents.Select(d => (string)d["type"]));
+            var sheet = JObject.Parse(File.ReadAllText(Path.Combine(Out, documents[0]["id"] + ".json")));
+            Assert.Equal(1000000, (int)sheet["wiringObjects"].Single()["segments"].Single()["x2"]);
+            var symbol = sheet["sheetSymbols"].Single();
+            Assert.Equal(new[] { "Sub", "Sub.SchDoc" }, new[] { (string)symbol["name"]["text"], (string)symbol["fileName"]["text"] });
+
+            var board = JObject.Parse(File.ReadAllText(Path.Combine(Out, documents[1]["id"] + ".json")));
+            Assert.Equal(10000000, (int)board["Nets"].Single()["Tracks"].Single()["X2"]);
+            Assert.Equal("GND", (string)board["Board"]["Vias"].Single()["NetName"]);
+            Assert.Equal(new[] { "Top Layer", "Bottom Layer" }, board["Board"]["Layers"].Select(l => (string)l["Name"]));
+        }
+
+        [Fact]
         public void ARKExport_without_an_output_folder_fails_before_the_project_is_opened()
         {
             var (code, output) = Run("DesignReview:ARKExport=Project=" + Path.Combine(dir, "Board.PrjPcb"));

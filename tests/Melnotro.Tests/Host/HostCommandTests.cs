@@ -36,5 +36,19 @@ namespace Melnotro.Tests.HostTests
             Assert.Contains("Host: created ADFootprintModeler.FootprintModeler from", output);
             Assert.Contains("Host: ADFootprintModeler.FootprintModeler.Run: the host makes no such call", output);
         }
+
+        [Fact]
+        public void A_project_file_that_is_not_there_is_reported_under_its_own_name()
+        {
+            Directory.CreateDirectory(dir);
+            string document = Path.Combine(dir, "Sheet1.SchDoc");
+            File.WriteAllText(document, "");
+            string project = Path.Combine(dir, "Missing.PrjPcb");
+
+            var (code, output) = HostRun.Run("--document", document, "--project", project, "PCB:ReportNetlistStatus");
+
+            Assert.Equal(2, code);
+            Assert.Contains("Host: project " + project + " could not be opened: FileNotFoundException", output);
+        }
     }
 }

@@ -106,12 +106,6 @@ namespace KiCadLib.PCB
         [Name("user")]
         [Caption("User")]
         USER,
-
-        ALL,
-        BACK,
-        FRONT,
-        INNER,
-        OUTER,
     }
 
     /// <summary>

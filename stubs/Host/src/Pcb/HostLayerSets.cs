@@ -1,7 +1,7 @@
 // Stands in for the native host program's PCB layer sets (RT_PCB.IPCB_LayerSetUtils, IPCB_LayerSet)
 // and its layer utilities' search for a free layer of a kind (IPCB_LayerUtils.FirstLayerInRange), as
 // the importers use them while they map a design's layers, and the signal layers the tools iterate: a set
-// holds layers by their V7 id.
+// holds layers by their V7 id, which its iterator walks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,8 +24,8 @@ namespace Host.Pcb
             ["FirstLayerInRange"] = a => FirstLayerInRange((TLayerPartition)a[0], (IPCB_LayerSet)a[1]),
         });
 
-        /// <summary>A set of layers; Include and Exclude change it and give it back.</summary>
-        private static IPCB_LayerSet NewSet(HashSet<UInt32> ids)
+        /// <summary>A set of layers; Include and Exclude change it and give it back; its iterator walks its layers by id.</summary>
+        internal static IPCB_LayerSet NewSet(HashSet<UInt32> ids)
         {
             IPCB_LayerSet set = null;
             set = HostObject.Of<IPCB_LayerSet>(new Dictionary<String, Func<Object[], Object>>
@@ -44,8 +44,21 @@ namespace Host.Pcb
                     return set;
                 },
                 ["IsEmpty"] = a => ids.Count == 0,
+                ["LayerIterator"] = a => LayerIterator(ids.OrderBy(id => id).ToList()),
             });
             return set;
+        }
+
+        private static IPCB_LayerIterator LayerIterator(List<UInt32> ids)
+        {
+            var index = -1;
+            return HostObject.Of<IPCB_LayerIterator>(new Dictionary<String, Func<Object[], Object>>
+            {
+                ["SetBeforeFirst"] = a => { index = -1; return null; },
+                ["First"] = a => { index = 0; return ids.Count > 0; },
+                ["Next"] = a => ++index < ids.Count,
+                ["Layer"] = a => new TV7_Layer { ID = ids[index] },
+            });
         }
 
         /// <summary>

@@ -2,7 +2,8 @@
 // while it translates a design onto a new board. The objects it makes through the server's object
 // factory and adds to the board are kept on the board (its iterator hands them out after the nets,
 // tracks and vias read from its file); the view manager has no view to hold back; it keeps which layers are
-// used and shown; its outline is rebuilt from a layer's tracks and arcs. Its layer stack: HostPcbBoard.Layers.cs.
+// used and shown; its outline is rebuilt from a layer's tracks and arcs; its sheet and drill layer pairs keep
+// what is set on them. Its layer stack: HostPcbBoard.Layers.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,9 +20,15 @@ namespace Host.Pcb
         {
             ["ViewManager_Disable"] = a => null,
             ["ViewManager_Enable"] = a => null,
+            ["ViewManager_GraphicallyInvalidatePrimitive"] = a => null,
+            ["ViewManager_FullUpdate"] = a => null,
             // Messages to the board's views: it has none.
             ["DispatchMessage"] = a => null,
             ["Update_PCBGraphicalView"] = a => null,
+            ["GraphicallyInvalidate"] = a => null,
+            // A change of the board (BeginModify ... EndModify): the host keeps no undo of it.
+            ["BeginModify"] = a => null,
+            ["EndModify"] = a => null,
             // The host keeps no caches of pad shapes.
             ["RebuildPadCaches"] = a => null,
             ["AddPCBObject"] = a => { added.Add((RT_PCB.IPCB_Primitive)a[0]); sdkObjects = null; return null; },
@@ -32,6 +39,9 @@ namespace Host.Pcb
             ["RebuildBoardOutline"] = a => RebuildOutline((TV7_Layer)a[0]),
             ["GetState_LayerStack_V7"] = a => LayerStack,
             ["GetState_MasterStack"] = a => LayerStack,
+            ["GetState_PCBSheet"] = a => Sheet,
+            ["AddLayerPair"] = a => { LayerPairs.Add(((TV7_Layer)a[0], (TV7_Layer)a[1], NewLayerPair((TV7_Layer)a[0], (TV7_Layer)a[1]))); return null; },
+            ["GetState_LayerPairByPairEx"] = a => LayerPairs.FirstOrDefault(p => p.Low.ID == ((TV7_Layer)a[0]).ID && p.High.ID == ((TV7_Layer)a[1]).ID).Pair,
             ["LayerIterator"] = a => LayerIterator(TLayerClassID.eLayerClass_All),
             ["GetState_LayerIsUsed"] = a => layersUsed.Contains(((TV7_Layer)a[0]).ID),
             ["SetState_LayerIsUsed"] = a => Mark(layersUsed, (TV7_Layer)a[0], (Boolean)a[1]),
@@ -39,11 +49,36 @@ namespace Host.Pcb
             ["SetState_LayerIsDisplayed"] = a => Mark(layersDisplayed, (TV7_Layer)a[0], (Boolean)a[1]),
         };
 
+        private List<(TV7_Layer Low, TV7_Layer High, IPCB_DrillLayerPair Pair)> layerPairs;
+
+        /// <summary>The board's drill layer pairs: the pair of its top and bottom layers, then those added.</summary>
+        private List<(TV7_Layer Low, TV7_Layer High, IPCB_DrillLayerPair Pair)> LayerPairs => layerPairs ??= new List<(TV7_Layer, TV7_Layer, IPCB_DrillLayerPair)>
+        {
+            ((TV7_LayerWrapper)TV6_Layer.eTopLayer, (TV7_LayerWrapper)TV6_Layer.eBottomLayer, NewLayerPair((TV7_LayerWrapper)TV6_Layer.eTopLayer, (TV7_LayerWrapper)TV6_Layer.eBottomLayer)),
+        };
+
+        /// <summary>A drill layer pair (RT_PCB.IPCB_DrillLayerPair) of the two layers, keeping what is set on it.</summary>
+        private static IPCB_DrillLayerPair NewLayerPair(TV7_Layer low, TV7_Layer high) => (IPCB_DrillLayerPair)HostPcbDataModel.KeptState(typeof(IPCB_DrillLayerPair),
+            new Dictionary<String, Func<Object[], Object>>(), new Dictionary<String, Object> { ["LowLayer"] = PCB.V7_Layer.V7ToV6(low), ["HighLayer"] = PCB.V7_Layer.V7ToV6(high) });
+
+        private IPCB_Sheet sheet;
+
+        /// <summary>The board's sheet (RT_PCB.IPCB_Sheet): its size and place as set; there is no view to place it in.</summary>
+        private IPCB_Sheet Sheet => sheet ??= (IPCB_Sheet)HostPcbDataModel.KeptState(typeof(IPCB_Sheet),
+            new Dictionary<String, Func<Object[], Object>> { ["UpdateSheetPosition"] = a => null }, new Dictionary<String, Object>());
+
         private IPCB_BoardOutline outline;
 
-        /// <summary>The board's outline (RT_PCB.IPCB_BoardOutline): the points and segments set on it, none at first.</summary>
+        /// <summary>The board's outline (RT_PCB.IPCB_BoardOutline): the points and segments set on it, none at first (HostPcbBoard.Export.cs: its polygon and area).</summary>
         private IPCB_BoardOutline Outline => outline ??= (IPCB_BoardOutline)HostPcbDataModel.KeptState(typeof(IPCB_BoardOutline),
-            new Dictionary<String, Func<Object[], Object>>(), new Dictionary<String, Object> { ["ObjectID"] = TObjectId.eBoardOutlineObject });
+            new Dictionary<String, Func<Object[], Object>>
+            {
+                ["BoardOutline_GeometricPolygon"] = a => OutlinePolygon(),
+                ["GetState_AreaSize"] = a => OutlinePolygon().GetState_Contour(0).GetState_Area(),
+                // Its size follows its points.
+                ["SetState_XSizeYSize"] = a => true,
+            },
+            new Dictionary<String, Object> { ["ObjectID"] = TObjectId.eBoardOutlineObject });
 
         /// <summary>
         /// The outline made again from the tracks and arcs on the layer: from the first, each next one that

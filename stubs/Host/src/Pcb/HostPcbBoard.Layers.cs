@@ -3,8 +3,8 @@
 // Bottom Layer (copper 1.4 mil thick) with a core between them (Dielectric 1: FR-4, 12.6 mil, constant 4.8, loss
 // tangent 0.02). Its tracks lie on the top layer; its vias go through from the top to the bottom layer. A layer's
 // object (one of the stack's, or made when first asked for by its id) keeps what is set on it, its dielectric
-// too; layers are placed in the stack (above or below another) and taken out of it as asked; the iterators walk
-// the stack from the top, all its layers or those of a class.
+// too; layers are placed in the stack (above or below another, or by id at its bottom) and taken out of it as
+// asked; the iterators walk the stack from the top, all its layers or those of a class.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,6 +77,8 @@ namespace Host.Pcb
             ["InsertInStackBelow"] = a => Place((IPCB_LayerObject_V7)a[0], (IPCB_LayerObject_V7)a[1], 1),
             ["InsertInStackAbove"] = a => Place((IPCB_LayerObject_V7)a[0], (IPCB_LayerObject_V7)a[1], 0),
             ["RemoveFromStack"] = a => { Layers.Remove((IPCB_LayerObject_V7)a[0]); return null; },
+            // A layer by its id: one not in the stack yet goes to its bottom.
+            ["InsertLayer"] = a => Insert(LayerObject((TV7_LayerWrapper)(TV6_Layer)a[0])),
             ["FirstLayer"] = a => Layers.FirstOrDefault(),
             ["LastLayer"] = a => Layers.LastOrDefault(),
             ["NextLayer"] = a => Layers.ElementAtOrDefault(Layers.IndexOf((IPCB_LayerObject_V7)a[0]) + 1),
@@ -84,6 +86,13 @@ namespace Host.Pcb
             ["GetState_Board"] = a => Implementation,
             ["Iterator"] = a => LayerIterator(a.Length == 0 ? TLayerClassID.eLayerClass_All : (TLayerClassID)a[0]),
         }, null, typeof(IPCB_LayerStack_V7), typeof(IPCB_MasterLayerStack)));
+
+        private Object Insert(IPCB_LayerObject_V7 layer)
+        {
+            if (!Layers.Contains(layer))
+                Layers.Add(layer);
+            return null;
+        }
 
         /// <summary>Places the layer next to the reference layer (below: offset 1, above: 0), out of where it was; next to itself it stays.</summary>
         private Object Place(IPCB_LayerObject_V7 reference, IPCB_LayerObject_V7 layer, Int32 offset)

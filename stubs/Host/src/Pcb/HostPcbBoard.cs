@@ -155,7 +155,7 @@ namespace Host.Pcb
             return HostPcbDataModel.KeptState(type, members, state, more);
         }
 
-        /// <summary>The host's implementation of a board (Boardobj_intf.IBoardImplementation, RT_PCB.IPCB_Board and PCBInterfaces.IPCB_Board2).</summary>
+        /// <summary>The host's implementation of a board (Boardobj_intf.IBoardImplementation, RT_PCB.IPCB_Board and PCBInterfaces.IPCB_Board4).</summary>
         internal IBoardImplementation CreateImplementation()
         {
             return (IBoardImplementation)HostImplementation(typeof(IBoardImplementation), new Dictionary<String, Func<Object[], Object>>
@@ -165,6 +165,7 @@ namespace Host.Pcb
                 // The file holds no board GUID: each board read is a board of its own.
                 ["GetGUID"] = a => guid,
                 ["GetState_DisplayUnit"] = a => RT_PCB.TUnit.eImperial,
+                ["GetState_ObjectID"] = a => RT_PCB.TObjectId.eBoardObject,
                 ["BoardIterator_Create"] = a => CreateIterator(),
                 ["GetState_LayerStack"] = a => LayerStack,
                 ["BoardIterator_Destroy"] = a => null,
@@ -190,8 +191,8 @@ namespace Host.Pcb
                 // Its boards hold no unions (via stitching, shielding ...).
                 ["UnionManager_ItemsCount"] = a => 0,
                 ["GetState_UIManager"] = a => server.UIManager,
-            }.Concat(DesignMembers()).ToDictionary(m => m.Key, m => m.Value),
-            typeof(PCBInterfaces.IPCB_Board2), typeof(RT_PCB.IPCB_Primitive2), typeof(RT_PCB.IPCB_Base), typeof(RT_PCB.IPCB_BoardEx), typeof(RT_PCB.IPCB_BoardEx2));
+            }.Concat(DesignMembers()).Concat(ExportMembers()).ToDictionary(m => m.Key, m => m.Value),
+            typeof(PCBInterfaces.IPCB_Board4), typeof(RT_PCB.IPCB_Primitive2), typeof(RT_PCB.IPCB_Base));
         }
 
         /// <summary>
@@ -219,7 +220,10 @@ namespace Host.Pcb
                     return null;
                 },
                 ["AddFilter_IPCB_LayerSet"] = a => null,
+                ["AddFilter_LayerSet"] = a => null,
                 ["AddFilter_AllLayers"] = a => null,
+                // Its objects are all free (the file gives no components): every method keeps all.
+                ["AddFilter_Method"] = a => null,
                 ["FirstPCBObject"] = a => { next = 0; return Next(); },
                 ["NextPCBObject"] = a => Next(),
             });
@@ -257,6 +261,7 @@ namespace Host.Pcb
             members["GetState_ObjectID"] = a => id;
             members["GetState_ViewableObjectID"] = a => viewableId;
             members["GetState_Net"] = a => (RT_PCB.IPCB_Net)primitive.vNet?.Implementation;
+            members["GetState_InNet"] = a => primitive.vNet != null;
             members["GetState_Board"] = a => Implementation;
             members["GetGUID"] = a => guid;
             return (RT_PCB.IPCB_Primitive)HostPcbDataModel.KeptState(kind, members, new Dictionary<String, Object>(), typeof(RT_PCB.IPCB_Primitive2));
@@ -276,7 +281,7 @@ namespace Host.Pcb
             }, teardropOptions);
         }
 
-        /// <summary>The host's implementation of a net: its name, the routed length of its tracks and its vias.</summary>
+        /// <summary>The host's implementation of a net: its name, the routed length of its tracks, its vias and its objects.</summary>
         internal INetImplementation CreateNetImplementation()
         {
             INetImplementation net = null;
@@ -289,7 +294,16 @@ namespace Host.Pcb
                 ["GetState_UniqueId"] = a => nets.First(n => n.Implementation == net).Name,
                 ["GetState_ObjectID"] = a => RT_PCB.TObjectId.eNetObject,
                 ["GetState_ViewableObjectID"] = a => RT_PCB.TViewableObjectID.eViewableObject_Net,
+                // The net's objects of the kinds of a set; one of a kind by its number, from 1.
+                ["GetPrimitiveCount"] = a => NetObjects(net, (RT_PCB.TObjectSet)a[0]).Count(),
+                ["GetPrimitiveAt"] = a => NetObjects(net, new RT_PCB.TObjectSet(new[] { (RT_PCB.TObjectId)a[1] })).ElementAtOrDefault((Int32)a[0] - 1),
             }, typeof(RT_PCB.IPCB_Net), typeof(RT_PCB.IPCB_Primitive2));
+        }
+
+        private IEnumerable<RT_PCB.IPCB_Primitive> NetObjects(INetImplementation net, RT_PCB.TObjectSet kinds)
+        {
+            return SdkObjects().Skip(nets.Count).Where(o => ReferenceEquals(o.GetState_Net(), net)
+                && Basic.SetConverter<RT_PCB.TObjectId>.ContainsValue((Byte)o.GetState_ObjectID(), kinds.RawData));
         }
     }
 }

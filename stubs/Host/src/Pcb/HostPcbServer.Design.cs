@@ -38,6 +38,12 @@ namespace Host.Pcb
             ["PCBObjectFactory"] = a => NewObject((TObjectId)a[0]),
             ["GetState_SystemOptions"] = a => HostPcbDataModel.KeptState(typeof(IPCB_SystemOptions), new Dictionary<String, Func<Object[], Object>>(), systemOptions),
             ["SendMessageToRobots"] = a => null,
+            ["PCBContourFactory"] = a => HostPcbContours.NewContour(),
+            ["PCBContourMaker"] = a => HostPcbContours.Maker,
+            // A batch of edits (PreProcess, then PostProcess): the editor keeps no undo and draws no view, so
+            // there is nothing to gather or redraw after it.
+            ["PreProcess"] = a => null,
+            ["PostProcess"] = a => null,
         };
 
         /// <summary>A new board object of the kind, on no board yet, keeping what is set on it; null for a kind the host does not make here.</summary>
@@ -110,6 +116,13 @@ namespace Host.Pcb
             // A net's connection lines are drawn from its objects when shown: there is nothing to rebuild.
             if (kind == TObjectId.eNetObject)
                 members["Rebuild"] = a => null;
+            // A polygon's copper is poured by the host's pour engine, which is not stood in for: marked for a
+            // new pour and rebuilt, a polygon keeps its outline and pours nothing.
+            if (kind == TObjectId.ePolyObject)
+            {
+                members["SetState_CopperPourInvalid"] = a => null;
+                members["Rebuild"] = a => null;
+            }
             // Mirrored across the line x = axis (eVMirror) or y = axis (eHMirror): its points go to the other side,
             // an arc's angles turn the other way round (start and end swapped), a text reads the other way.
             members["Mirror"] = a =>

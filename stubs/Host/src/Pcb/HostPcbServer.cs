@@ -75,8 +75,12 @@ namespace Host.Pcb
                 ["LayerSet"] = a => HostLayerSets.Utils,
                 ["LayerUtils"] = a => HostLayerSets.LayerUtils,
                 // What the web review export (283) takes from the editor before it reads a board (no board
-                // of the stand-in has geometry or parameters of its own).
-                ["PCBGeometryMaker"] = a => HostObject.Of<IPCB_GeometryMaker>(new Dictionary<String, Func<Object[], Object>>()),
+                // of the stand-in has geometry or parameters of its own): the host's geometry engine, which
+                // turns an object into the shapes of the board's views, is not stood in for and builds none.
+                ["PCBGeometryMaker"] = a => HostObject.Of<IPCB_GeometryMaker>(new Dictionary<String, Func<Object[], Object>>
+                {
+                    ["BuildGeometry"] = b => HostObject.Of<IPCB_GeometryItems>(new Dictionary<String, Func<Object[], Object>> { ["Count"] = c => 0 }),
+                }),
                 ["GetParametersFactory"] = a => HostObject.Of<IPCB_ParametersFactory>(new Dictionary<String, Func<Object[], Object>>()),
                 ["PCBAdditionalObjectFactory"] = a => HostObject.Of<IPCB_AdditionalObjectFactory>(new Dictionary<String, Func<Object[], Object>>
                 {
@@ -167,7 +171,7 @@ namespace Host.Pcb
             var kindInterface = new[] { name + "Rule", name + "Constraint", name }
                 .Select(n => typeof(IPCB_Rule).Assembly.GetType("RT_PCB.IPCB_" + n))
                 .FirstOrDefault(t => t != null && t.IsInterface && typeof(IPCB_Rule).IsAssignableFrom(t));
-            var state = new Dictionary<String, Object> { ["RuleKind"] = kind };
+            var state = new Dictionary<String, Object> { ["RuleKind"] = kind, ["ObjectID"] = TObjectId.eRuleObject };
             return (IPCB_Rule)HostPcbDataModel.KeptState(typeof(IPCB_Rule), new Dictionary<String, Func<Object[], Object>>
             {
                 ["BeginModify"] = a => null,

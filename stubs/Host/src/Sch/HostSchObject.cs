@@ -2,7 +2,8 @@
 // component, wire, parameter, pin, port ...), as its host interface (Rt_Schematic.ISch_<kind>):
 // it keeps what is set on it (SetState_X, read back by GetState_X or GetX; unset values read as empty),
 // the objects added to it (iterated with an object-kind filter, on the first or all levels), its location as moved, and its
-// designator and comment when it is a component. Saving a document writes its objects as text,
+// designator and comment when it is a component, its name and file name when it is a sheet symbol (its eSheetName and
+// eSheetFileName objects), a wire's vertices as locations. Saving a document writes its objects as text,
 // one a line, indented under their owner.
 using System;
 using System.Collections.Generic;
@@ -91,13 +92,17 @@ namespace Host
                 case "GetState_CalculatedValueString":
                     // A text has no expression to work out here: its value is its text.
                     return Get("Text") as String ?? String.Empty;
+                case "GetState_SchSheetName":
+                    return Children.FirstOrDefault(c => c.Id == TObjectId.eSheetName)?.Proxy;
+                case "GetState_SchSheetFileName":
+                    return Children.FirstOrDefault(c => c.Id == TObjectId.eSheetFileName)?.Proxy;
                 case "GetState_SchComment":
                     return Children.First(c => c.Id == TObjectId.eParameter && (String)c.Get("Name") == "Comment").Proxy;
                 case "SetState_Vertex":
                     state["Vertex" + args[0]] = args[1];
                     return null;
                 case "GetState_Vertex":
-                    return state.TryGetValue("Vertex" + args[0], out var vertex) ? vertex : new TLocation();
+                    return LocationOf("Vertex" + args[0]);
                 case "MoveToXY":
                     state["Location"] = new TLocation { X = (Int32)args[0], Y = (Int32)args[1] };
                     return null;

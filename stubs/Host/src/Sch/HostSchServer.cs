@@ -62,8 +62,9 @@ namespace Host
                 ["SchObjectFactory"] = a => new HostSchObject((TObjectId)a[0]).Proxy,
                 ["GetSchDocumentByPath"] = a => Find((String)a[0])?.Sheet.Proxy,
                 ["GetSchDocumentByPathWrapped"] = a => Find((String)a[0])?.Sheet.Proxy,
-                // Loading a sheet that is not open reads it from its file (the text sheets are saved as).
-                ["LoadSchDocumentByPath"] = a => (Find((String)a[0]) ?? (File.Exists((String)a[0]) ? NewDocument("SCH", Path.GetFullPath((String)a[0]), Console.Out, (String)a[0]) : null))?.Sheet.Proxy,
+                // Loading a sheet that is not open reads it from its file (the text sheets are saved as); a file
+                // that is no sheet (by its kind, its extension) loads no sheet.
+                ["LoadSchDocumentByPath"] = a => (Find((String)a[0]) ?? (File.Exists((String)a[0]) && HostDocument.KindOf((String)a[0]) == "SCH" ? NewDocument("SCH", Path.GetFullPath((String)a[0]), Console.Out, (String)a[0]) : null))?.Sheet.Proxy,
                 ["SaveSchDocument"] = a =>
                 {
                     // The host's export of a sheet to a picture: the stand-in draws SVG only.

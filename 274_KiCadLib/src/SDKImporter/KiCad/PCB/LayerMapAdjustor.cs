@@ -104,11 +104,10 @@ namespace SDKImporter.KiCad.PCB
 
             LayerOwner owner = conductiveLayer.LayerOwner;
             // Other owner values skip mapping and return the empty layer.
-            if (owner == LayerOwner.ALL
-                || owner == LayerOwner.BACK
-                || owner == LayerOwner.FRONT
-                || owner == LayerOwner.INNER
-                || owner == LayerOwner.OUTER)
+            if (owner == LayerOwner.POWER
+                || owner == LayerOwner.SIGNAL
+                || owner == LayerOwner.MIXED
+                || owner == LayerOwner.JUMPER)
             {
                 // Front copper goes to the top layer only while that layer is still free;
                 // otherwise it falls through to the numbered lookup.

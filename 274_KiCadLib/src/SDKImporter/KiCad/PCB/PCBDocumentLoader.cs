@@ -1876,7 +1876,7 @@ namespace SDKImporter.KiCad.PCB
                 LogWarning(string.Format("Layer name already initialized: {0}.", layer.Name));
             }
 
-            if (layer.LayerType == KiCadLib.PCB.ConductiveLayerType.UNDEFINED)
+            if (layer.LayerType == KiCadLib.PCB.ConductiveLayerType.UNKNOWN)
             {
                 layer.LayerType = NumberToConductiveLayerType(mappedLayerID);
             }
@@ -1910,7 +1910,7 @@ namespace SDKImporter.KiCad.PCB
                 LogWarning(string.Format("Layer name already initialized: {0}.", layer.Name));
             }
 
-            if (layer.LayerType == KiCadLib.PCB.NonConductiveLayerType.UNDEFINED)
+            if (layer.LayerType == KiCadLib.PCB.NonConductiveLayerType.UNKNOWN)
             {
                 layer.LayerType = StrToNonConductiveLayerType(name);
             }
