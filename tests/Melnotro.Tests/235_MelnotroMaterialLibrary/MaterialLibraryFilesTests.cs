@@ -64,5 +64,14 @@ namespace Melnotro.Tests.MaterialLibrary
             Assert.Equal(4.3, reopened.GetEntitiesOfType(Material).Single().Properties["Permittivity"]);
             Assert.False(File.Exists(Path.Combine(dir, "Missing.xml")));
         }
+
+        // The component merges /Melnotro.MaterialLibrary;component/Resources/Resources.xaml: the build holds it at that path.
+        [Fact]
+        public void The_dictionary_the_component_merges_is_compiled_at_its_pack_path()
+        {
+            var library = typeof(LibraryHelper).Assembly;
+            using (var reader = new System.Resources.ResourceReader(library.GetManifestResourceStream("Melnotro.MaterialLibrary.g.resources")))
+                Assert.Contains("resources/resources.baml", reader.Cast<System.Collections.DictionaryEntry>().Select(e => (string)e.Key));
+        }
     }
 }
