@@ -3,7 +3,8 @@
 // server (HostSchServer), which starts with the first (one made from a file without a new name reads that
 // file's objects, HostSchDocument); a new PCB document holds a new empty board (the PCB server's); the
 // stand-in opens no new document of another kind. A document file is opened by its path (kept open until
-// closed; a PCB document's board read by the PCB server). A document is shown and closed without a window.
+// closed; a PCB document's board read by the PCB server; one of a kind a server registers made by that server,
+// HostClient.ServerDocuments.cs). A document is shown and closed without a window.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,6 +107,9 @@ namespace Host
         /// <summary>Opens the file as a document (shown or not, there is no window); null when there is no such file.</summary>
         IServerDocument IClient.OpenDocumentShowOrHide(String argKind, String argFileName, Boolean argShow)
         {
+            // A kind a server registers is that server's document.
+            if (IsServerKind(argKind) && File.Exists(argFileName))
+                return OpenServerDocument(argKind, Path.GetFullPath(argFileName), argShow);
             var document = OpenedDocument(argFileName);
             if (document == null && File.Exists(argFileName))
             {

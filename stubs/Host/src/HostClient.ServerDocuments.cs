@@ -32,6 +32,7 @@ namespace Host
             ("ProjectHistory", "ProjectHistory", null, false),
             ("SdDoc", "SystemDesigner", null, false),
             ("SIAKeysight", "SIAnalyzerKeysight", null, false),
+            ("SIMDATA", "SimView", ".sdf", false),
         };
 
         private IServerDocumentView currentView;
@@ -47,6 +48,8 @@ namespace Host
         private static IServerDocumentView ViewOf(IServerDocument document) =>
             document as IServerDocumentView ?? (document is DXP.ServerDocument server && server.GetCount() > 0 ? server.GetView(0) : null);
 
+        private static Boolean IsServerKind(String kind) => ServerKinds.Any(k => String.Equals(k.Kind, kind, StringComparison.OrdinalIgnoreCase));
+
         private static (String Kind, String Server, String Extension, Boolean OfSource) ServerKindOfFile(String file) =>
             ServerKinds.FirstOrDefault(k => k.Extension != null && file.EndsWith(k.Extension, StringComparison.OrdinalIgnoreCase));
 
@@ -60,12 +63,14 @@ namespace Host
             return serverDocumentFile != null;
         }
 
-        /// <summary>The file to open of a kind a server registers opened by that server; false (reported) when it could not be.</summary>
-        public Boolean OpenDocumentInItsServer()
+        /// <summary>The file to open of a kind a server registers opened by that server, once (with <paramref name="registered"/>
+        /// only when its server's module is registered); false (reported) when it could not be.</summary>
+        public Boolean OpenDocumentInItsServer(Boolean registered = false)
         {
             var file = serverDocumentFile;
-            if (file == null)
+            if (file == null || registered && !modules.ContainsKey(ServerKindOfFile(file).Server))
                 return true;
+            serverDocumentFile = null;
             try
             {
                 OpenFile(file);
@@ -100,9 +105,9 @@ namespace Host
 
         /// <summary>
         /// Makes a document of the kind for the file (null: a new one) by the server that registers the kind,
-        /// loads it and makes its view current.
+        /// loads it and (shown) makes its view current.
         /// </summary>
-        public IServerDocument OpenServerDocument(String kind, String file)
+        public IServerDocument OpenServerDocument(String kind, String file, Boolean show = true)
         {
             var server = ServerKinds.FirstOrDefault(k => String.Equals(k.Kind, kind, StringComparison.OrdinalIgnoreCase)).Server
                          ?? throw new NotSupportedException($"no server registers document kind {kind}");
@@ -126,7 +131,8 @@ namespace Host
             if (!document.DoFileLoad() && file != null)
                 throw new IOException($"server {server} could not load {file}");
             output.WriteLine($"Host: opened {kind} document {(file == null ? "(new)" : document.GetFileName())} in server {server}");
-            client.ShowDocument(document);
+            if (show)
+                client.ShowDocument(document);
             return document;
         }
     }

@@ -3,7 +3,8 @@
 //   Host.exe [--document <file>] [--project <file>] --create <class> <assembly.dll> [<call>[=<parameters>]|<Module>:<Command>[=<parameters>]]...
 // creates the class by name and makes each call as the host makes it on that class (the table below), on the
 // open document or the focused project, printing what comes back. A server module a call hands out is
-// registered under its name, and the Module:Command lines after it run as a plug-in's. Classes whose
+// registered under its name (a --document of a kind it registers is then opened by it), and the Module:Command
+// lines after it run as a plug-in's. Classes whose
 // interfaces are their own part's are called by name.
 using System;
 using System.Collections.Generic;
@@ -276,6 +277,9 @@ namespace Host
                 try
                 {
                     output.WriteLine($"Host: {className}.{call}: {hostCall(created, parameters, client, output) ?? "done"}");
+                    // The open document (--document) of a kind the module a call registered opens is made by that module now.
+                    if (!client.OpenDocumentInItsServer(registered: true))
+                        return 2;
                 }
                 catch (Exception ex)
                 {

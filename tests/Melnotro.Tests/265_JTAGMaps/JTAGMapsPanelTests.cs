@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Host;
 using RT_ClientServerInterface;
-using Rt_Schematic;
 using RT_Workspace;
 using Xunit;
 using ImsgContentsForm = jtagmaps::JTAGMaps.Source_Code.ImsgContentsForm;
@@ -22,18 +21,12 @@ namespace Melnotro.Tests.JTAGMaps
     /// Part 265's panel on the host stand-in's client and schematic: the results of a boundary-scan
     /// project (the library's record list) are listed, and the colour button colours the wires of the
     /// nets of the checked ones on the focused project's sheet with the options' colours. The
-    /// project's compiled nets and the schematic server's robot manager are the test's: the stand-in
-    /// has neither.
+    /// project's compiled nets are the test's: the stand-in's compile makes none.
     /// </summary>
     public class JTAGMapsPanelTests : IDisposable
     {
-        private static readonly FieldInfo SchServerField = typeof(global::SCH.GlobalVars).GetField("schServer", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly FieldInfo SchModuleField = typeof(global::SCH.GlobalVars).GetField("schServerModule", BindingFlags.NonPublic | BindingFlags.Static);
-
         private readonly string dir = Path.Combine(Path.GetTempPath(), "jtag-" + Guid.NewGuid().ToString("N"));
         private readonly List<IntPtr> memory = new List<IntPtr>();
-        // The process's schematic server, put back after the test.
-        private readonly object[] before = { SchServerField.GetValue(null), SchModuleField.GetValue(null) };
         private readonly HostSchDocument sheet;
         private readonly ImsgContentsForm panel;
 
@@ -45,14 +38,7 @@ namespace Melnotro.Tests.JTAGMaps
             var client = new HostClient(new StringWriter(), null, new Dictionary<string, string>());
             DXP.GlobalVars.Client = client;
             sheet = (HostSchDocument)((IClient)client).OpenNewDocument("SCH", file, "", false);
-            var schServer = (ISch_ServerInterface)((IClient)client).GetServerModuleByName("SCH");
-            var robotManager = HostObject.Of<ISch_RobotManager>(new Dictionary<string, Func<object[], object>> { ["SendMessage"] = a => null });
-            SchModuleField.SetValue(null, null);
-            SchServerField.SetValue(null, HostObject.Of<ISch_ServerInterface>(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetSchDocumentByPath"] = a => schServer.GetSchDocumentByPath((string)a[0]),
-                ["GetState_RobotManager"] = a => robotManager,
-            }));
+            ForgetSchServer();
             // The compiled project: the sheet's nets A1 (W1, W2), A10 (W3) and B (W4).
             var nets = new[] { Net("A1", "W1", "W2"), Net("A10", "W3"), Net("B", "W4") };
             var physical = HostObject.Of<IDocument>(new Dictionary<string, Func<object[], object>>
@@ -83,9 +69,15 @@ namespace Melnotro.Tests.JTAGMaps
             panel.Dispose();
             memory.ForEach(Marshal.FreeHGlobal);
             DXP.GlobalVars.Client = null;
-            SchServerField.SetValue(null, before[0]);
-            SchModuleField.SetValue(null, before[1]);
+            ForgetSchServer();
             Directory.Delete(dir, true);
+        }
+
+        // The module reads the schematic server once a process (060's SCH.GlobalVars); each test has its own client.
+        private static void ForgetSchServer()
+        {
+            foreach (var field in new[] { "schServer", "schServerModule" })
+                typeof(global::SCH.GlobalVars).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         private static INet Net(string name, params string[] wires)

@@ -9,8 +9,9 @@ namespace Melnotro.Tests.SimViewCS
     /// <summary>
     /// Part 313, the waveform viewer (SimView), on the host stand-in's client, with a waveform file the
     /// test writes. Its jobs (AddPlot, AddWaveToPlot, CreateFFTChart, ExportChart) are commands of the
-    /// SIMDATA document, whose graphical view the native viewer (System\SimView.dll) makes: under Mono
-    /// the document stops there. The waveform data they work on is loaded as the document loads it.
+    /// SIMDATA document, opened by the module the stand-in registers, whose graphical view the native viewer
+    /// (System\SimView.dll) makes: under Mono the document stops there. The waveform data they work on is
+    /// loaded as the document loads it.
     /// </summary>
     public class SimViewTests : IDisposable
     {
@@ -48,26 +49,32 @@ namespace Melnotro.Tests.SimViewCS
 
         private static readonly string[] Transient = { "SDF: 1", "TotalPoints: 3", "Chart: Transient", "Wave: v(out)", "WavePoints: 3", "WaveExtendedDataStart" };
 
-        [Fact]
-        public void TheDocumentOfTheJobsStopsWhereItAsksTheNativeViewerForItsView()
-        {
-            var module = new global::SimView.Callback().CreateServerModule();
-            Assert.Equal("SimView", module.GetModuleName());
+        private static string SimViewDll => Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "SimViewCS.dll");
 
-            var stop = Assert.Throws<DllNotFoundException>(() => new global::SimView.TSimViewDocument(module, "SIMDATA", WaveformFile(Transient)));
-            Assert.Contains("SimView.dll", stop.Message);
+        // The host creates the viewer's callback by name and registers the module it hands out; the waveform file
+        // (--document) then opens in the module's document, which asks the native viewer for its view.
+        [Fact]
+        public void TheDocumentOfTheJobsOpensInTheModuleAndStopsWhereItAsksTheNativeViewerForItsView()
+        {
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--document", WaveformFile(Transient), "--create", "SimView.Callback", SimViewDll, "CreateServerModule", "SimView:AddPlot");
+
+            Assert.Equal(2, code);
+            Assert.Contains("Host: SimView.Callback.CreateServerModule: module SimView", output);
+            Assert.Contains("could not be opened: DllNotFoundException: System\\SimView.dll", output);
+            Assert.DoesNotContain("SimView:AddPlot", output);
         }
 
-        // The host creates the viewer's callback by name, registers the module it hands out and runs its commands.
+        // Its commands run; the waveform import opens the file named as a SIMDATA document, the module's.
         [Fact]
         public void TheCallbacksModuleIsRegisteredAndItsCommandsRun()
         {
-            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "SimView.Callback",
-                Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "SimViewCS.dll"), "CreateServerModule", "SimView:FitWaveforms", "SimView:NoSuch");
+            var (code, output) = Melnotro.Tests.HostTests.HostRun.Run("--create", "SimView.Callback", SimViewDll, "CreateServerModule", "SimView:FitWaveforms",
+                "SimView:ImportWaveforms=DocumentFileName=" + WaveformFile(Transient), "SimView:NoSuch");
 
             Assert.Equal(3, code);
             Assert.Contains("Host: SimView.Callback.CreateServerModule: module SimView", output);
             Assert.Contains("Host: SimView:FitWaveforms: done", output);
+            Assert.Contains("Host: SimView:ImportWaveforms: failed: DllNotFoundException: System\\SimView.dll", output);
             Assert.Contains("Host: SimView:NoSuch: unknown command NoSuch of module SimView", output);
         }
 

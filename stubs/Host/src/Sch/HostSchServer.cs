@@ -2,7 +2,9 @@
 // it makes the schematic objects a plug-in asks for (HostSchObject), keeps the schematic documents
 // and libraries the client opens new (HostSchDocument) by their file names, hands out a font's
 // number by its description (the first font asked for is 1) and a number's description and loads a copy of a library's
-// component by its library reference; it saves a sheet as a plain SVG picture. Its module is the
+// component by its library reference; it saves a sheet as a plain SVG picture. Its robot manager takes the
+// messages that tell the editor of an object's change (before and after modify) and drops them: the stand-in
+// has no editor to redraw or undo list to record them in, and the objects keep what is set on them. Its module is the
 // schematic dialogs' factory too (SCHInterfaces.ISchematicDialogsFactory, as the data model asks it,
 // 141): part 147's factory, created by name from the host's folder through DotNetSupport.
 using System;
@@ -56,6 +58,7 @@ namespace Host
                 }
                 return null;
             });
+            var robotManager = HostObject.Of<ISch_RobotManager>(new Dictionary<String, Func<Object[], Object>> { ["SendMessage"] = a => null });
             Module = HostObject.Of<IServerModule>(new Dictionary<String, Func<Object[], Object>>
             {
                 ["GetModuleName"] = a => "SCH",
@@ -74,6 +77,7 @@ namespace Host
                     return null;
                 },
                 ["GetState_FontManager"] = a => fontManager,
+                ["GetState_RobotManager"] = a => robotManager,
                 ["LoadComponentFromLibrary"] = a => Find((String)a[1])?.Sheet.Children
                     .FirstOrDefault(c => c.Id == TObjectId.eSchComponent && String.Equals((String)c.Get("LibReference"), (String)a[0], StringComparison.OrdinalIgnoreCase))
                     ?.Copy().Proxy,
