@@ -113,8 +113,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
                     throw new Exception();
             }
 
-            // Called once after construction, when the renderer is fully set up, and before the
-            // caller receives it.
+            // The renderer's imports (the callout's services) come from the page's container; then it is
+            // initialized once, fully set up, before the caller receives it.
+            pageRenderer.GetCompositionService().SatisfyImportsOnce(renderer);
             renderer.OnRendererInitialized();
             return renderer;
         }
