@@ -1,7 +1,8 @@
 // Stands in for the native host program's PCB editor server (see HostPcbServer.cs): what an importer
 // asks of it while it translates a design onto a new board. Its object factory makes the board objects
 // of the kind asked for (RT_PCB.IPCB_<kind> and the kind's later interfaces, IPCB_<kind>2 ...), each
-// keeping what is set on it (HostPcbDataModel.KeptState); the system options keep what is set on them.
+// keeping what is set on it (HostPcbDataModel.KeptState; a simple via's size is the size on its layers); the
+// system options keep what is set on them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -162,6 +163,25 @@ namespace Host.Pcb
             // The host sizes a text from its font.
             if (kind == TObjectId.eTextObject)
                 members["SetState_XSizeYSize"] = a => true;
+            if (kind == TObjectId.eViaObject)
+            {
+                // A simple via has one size on its layers: its size is its stack's size (on its low layer, else the
+                // size set on it), and a size set on it is the size on each layer of its stack.
+                members["GetState_Size"] = a =>
+                {
+                    var via = (IPCB_Via)self;
+                    var onLayers = via.GetState_Mode() == TPadMode.ePadMode_Simple ? via.GetState_StackSizeOnLayer(via.GetState_LowLayer()) : 0;
+                    return onLayers != 0 ? onLayers : state.TryGetValue("Size", out var size) ? size : 0;
+                };
+                members["SetState_Size"] = a =>
+                {
+                    state["Size"] = a[0];
+                    if (((IPCB_Via)self).GetState_Mode() == TPadMode.ePadMode_Simple)
+                        foreach (var key in state.Keys.Where(k => k.StartsWith("StackSizeOnLayer[", StringComparison.Ordinal)).ToList())
+                            state[key] = a[0];
+                    return null;
+                };
+            }
             if (kind == TObjectId.eRegionObject || kind == TObjectId.eComponentBodyObject)
             {
                 // A shape's contour follows its segments: its area is the area their points enclose.
