@@ -7,8 +7,8 @@
 // comparison manager's synchronizer runs over them and each difference found is printed. What the
 // host's native workspace library hands the .NET side (its GetNativeWorkspace and GetProductFeatures
 // exports, which Mono cannot load) is handed where the .NET side keeps what those exports return: the
-// workspace with its data-model helper and messages panel, the product's features (none of the
-// optional ones). Only the members the comparison calls are there (HostObject); the files give
+// workspace with its data-model helper, messages panel and dialog manager (HostWorkspaceDialogManager.cs),
+// the product's features (none of the optional ones). Only the members the comparison calls are there (HostObject); the files give
 // nothing more of a design, so its other data-model members answer empty (no nets, rules, rooms,
 // parameters, locations ...).
 using System;
@@ -44,7 +44,7 @@ namespace Host
                 var handle = tools.CreateObject(pluginPath, EntryClass);
                 var entry = handle is ObjectHandle objectHandle ? objectHandle.Unwrap() : handle;
                 output.WriteLine($"Host: loaded {pluginPath} as the workspace manager ({entry.GetType().FullName})");
-                HandNativeWorkspace();
+                HandNativeWorkspace(output);
                 differences = IoCProvider.Resolve<IDifferenceService>();
                 comparisons = IoCProvider.Resolve<IComparisonManager>();
             }
@@ -84,7 +84,7 @@ namespace Host
             return result;
         }
 
-        private static void HandNativeWorkspace()
+        private static void HandNativeWorkspace(TextWriter output)
         {
             var helper = HostObject.Of<IDMObjectHelper>(new Dictionary<String, Func<Object[], Object>>
             {
@@ -102,6 +102,11 @@ namespace Host
                 ["Document_ECO_Begin"] = a => null,
                 ["Document_ECO_End"] = a => null,
                 ["Document_ECO_ChangeObject"] = a => AnnotationChange((TECO_Mode)a[1], (TModificationKind)a[2], a[3]),
+                // A design is made from its file, already compiled: resetting, compiling and elaborating it
+                // again (after the component links are matched) remakes nothing.
+                ["Document_Reset"] = a => null,
+                ["Document_Compile"] = a => null,
+                ["Document_Elaborate"] = a => null,
                 ["IsValidForComparision"] = a => a[0] != null,
                 ["Part_HasUniqueId"] = a => !String.IsNullOrEmpty((a[0] as IComponent)?.DM_UniqueId()),
                 // The project file sets no comparison options and no class members.
@@ -113,6 +118,7 @@ namespace Host
             {
                 ["DMObjectHelper"] = a => helper,
                 ["DM_MessagesManager"] = a => messages,
+                ["DM_GetDialogManager"] = a => HostWorkspaceDialogManager.Create(output),
                 // No schematic compilator runs beside the workspace manager here: nothing to suspend.
                 ["DM_IsSchCompilatorLoaded"] = a => false,
             }, typeof(IDelphiObjectFactory));

@@ -51,5 +51,25 @@ namespace Melnotro.Tests.WorkspaceManagerMain
             Assert.Contains("Host: difference eDifference_ExtraComponent R2 1k | -", output);
             Assert.Contains("Host: difference eDifference_ExtraComponent - | R2 1k", output);
         }
+
+        // Accepted (--confirm), the components are linked automatically by their designators; a reference component
+        // without a unique id ($$$) keeps its match through the comparison, which reports its pair's differences.
+        [Fact]
+        public void Unmatched_unique_ids_accepted_are_matched_by_designators()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "WorkspaceManagerMain." + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string reference = Path.Combine(folder, "Reference.PrjPcb"), target = Path.Combine(folder, "Target.PrjPcb");
+            File.WriteAllLines(reference, new[] { "R1\tAAAAAAAA\t10k", "R2\t$$$\t1k" });
+            File.WriteAllLines(target, new[] { "R1\tAAAAAAAA\t10k", "R2\tZZZZZZZZ\t2k" });
+
+            var (code, output) = HostRun.Run("--confirm", "--workspace-manager", Path.Combine(HostRun.OutputFolder, "Melnotro.WorkspaceManager.Main.dll"),
+                $"Compare={reference}|{target}");
+
+            Assert.True(code == 0, output);
+            Assert.Contains("Host: task dialog (Automatically Create Component Links) [Component Links]", output);
+            Assert.Contains("Host: compared Reference.PrjPcb with Target.PrjPcb: 1 differences", output);
+            Assert.Contains("Host: difference eDifference_ComponentComment R2 1k | R2 2k", output);
+        }
     }
 }
