@@ -154,7 +154,8 @@ namespace Host
                 },
             },
             // 212: the library mapping's Oracle generator connects to the library database (Host=, Port=, Database=,
-            // User=, Password=) and writes the focused project's pin mapping file (File=).
+            // User=, Password=) and writes the pins of every component of the library database to the mapping file (File=),
+            // which the focused project receives as a generated document.
             ["MGLibMapping.Factory"] = new Dictionary<String, HostCall>
             {
                 ["CreateOracleMGLibMappingGenerator"] = (factory, parameters, client, output) =>
