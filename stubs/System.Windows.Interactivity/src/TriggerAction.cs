@@ -50,26 +50,29 @@ namespace System.Windows.Interactivity
 
 namespace System.Windows.Interactivity
 {
-    /// <summary>The behaviours attached to an element; adding one attaches it, removing detaches it.</summary>
-    public sealed class BehaviorCollection : System.Collections.ObjectModel.Collection<Behavior>
+    /// <summary>
+    /// The behaviours attached to an element; adding one attaches it, removing detaches it. A freezable
+    /// collection held by the element's property, so its behaviours are in the element's inheritance
+    /// context (their bindings see its DataContext and ancestors).
+    /// </summary>
+    public sealed class BehaviorCollection : FreezableCollection<Behavior>
     {
         private readonly DependencyObject owner;
 
         internal BehaviorCollection(DependencyObject owner)
         {
             this.owner = owner;
+            ((System.Collections.Specialized.INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        protected override void InsertItem(int index, Behavior item)
+        private void OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            base.InsertItem(index, item);
-            item.Attach(owner);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
+            if (e.OldItems != null)
+                foreach (Behavior item in e.OldItems)
+                    item.Detach();
+            if (e.NewItems != null)
+                foreach (Behavior item in e.NewItems)
+                    item.Attach(owner);
         }
     }
 
