@@ -56,7 +56,7 @@ public static partial class AllegroTranslator
 				// Only electrical and dielectric layers join the ordered stack, and each one is
 				// placed directly below the one before, so file order becomes stack order. The
 				// first one placed becomes the anchor.
-				if (allegroLayer.LayerType == RT_Importer.TLayerType.eSignal ||
+				if (allegroLayer.LayerType == RT_Importer.TLayerType.eSignal || allegroLayer.LayerType == RT_Importer.TLayerType.ePlane ||
 					allegroLayer.LayerType == RT_Importer.TLayerType.eAllegroLayerTypeDielectricLayer)
 				{
 					iLayerObject.SetState_CopperThickness(allegroLayer.CopperThickness);
