@@ -60,7 +60,7 @@ namespace Host
                         var renderer = factory.CreatePageRenderer(document, settings, factory.CreateRendererSettings());
                         renderer.Refresh();
                         for (var i = 0; i < renderer.GetPageCount(); i++, pages++)
-                            output.WriteLine($"Host: page {i + 1} of {document}: {(renderer.GetPage(i).GetIsEntireDocumentDesign() ? "the document's design" : "comments")}{Links(renderer.GetPage(i).GetHyperlinks())}");
+                            output.WriteLine($"Host: page {i + 1} of {document}: {(renderer.GetPage(i).GetIsEntireDocumentDesign() ? $"the design of document {renderer.GetPage(i).GetEntireDocumentDesignID() ?? "(none)"}" : "comments")}{Links(renderer.GetPage(i).GetHyperlinks())}");
                     }
                     return $"{pages} pages";
                 },

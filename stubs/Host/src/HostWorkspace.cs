@@ -11,8 +11,9 @@
 // is read the same way (and found by its path; set as the current project, it is the focused one); unique ids
 // are numbered (HOST0001 ...). Output lines a plug-in adds are printed, and so are the kinds of files
 // a plug-in registers as dependent on a document kind. Its Free Documents project holds the documents
-// added to it by path (their server documents the client's, HostClient.Documents.cs), which the
-// workspace finds by path. Its focused document is the client's open one. Only the members the plug-ins call are there (HostObject).
+// added to it by path (their server documents the client's, HostClient.Documents.cs); the workspace finds
+// those and the documents its open projects' files list by path (documents and projects are the client's
+// IDXPDocument and IDXPProject too). Its focused document is the client's open one. Only the members the plug-ins call are there (HostObject).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,8 +62,12 @@ namespace Host
                 ["DM_GetProjectFromPath"] = a => opened.TryGetValue(Path.GetFullPath((String)a[0]), out var open) ? open : null,
                 ["DM_GenerateUniqueID"] = a => $"HOST{++uniqueIds:D4}",
                 ["DM_FreeDocumentsProject"] = a => freeDocumentsProject,
-                // Only the documents added to the Free Documents project are found by path (none for 176's Compare).
-                ["DM_GetDocumentFromPath"] = a => freeDocuments.TryGetValue(Path.GetFullPath((String)a[0]), out var document) ? document : null,
+                // The documents added to the Free Documents project and those the open projects' files list (the focused
+                // one's among them) are found by path (176's Compare ends on a board in none; one a project lists it opens,
+                // then ends before its panel, which the stand-in never makes).
+                ["DM_GetDocumentFromPath"] = a => freeDocuments.TryGetValue(Path.GetFullPath((String)a[0]), out var document) ? document
+                    : opened.Values.SelectMany(p => Enumerable.Range(0, p.DM_LogicalDocumentCount()).Select(p.DM_LogicalDocuments))
+                        .FirstOrDefault(d => String.Equals(d.DM_FullPath(), Path.GetFullPath((String)a[0]), StringComparison.OrdinalIgnoreCase)),
                 ["DM_AddOutputLine"] = a =>
                 {
                     output.WriteLine($"Host: output {a[0]}");
@@ -171,7 +176,7 @@ namespace Host
                 ["DM_SetModified"] = a => null,
                 ["DM_ResetLastCompileTimeForAllDocuments"] = a => null,
                 ["DM_ProjectVariantChanged"] = a => null,
-            });
+            }, typeof(IDXPProject));
             return project;
         }
 
@@ -195,7 +200,7 @@ namespace Host
                 ["DM_LoadDocument"] = a => true,
                 ["DM_Project"] = a => project?.Invoke(),
                 ["DM_ScrapCompile"] = a => true,
-            });
+            }, typeof(IDXPDocument));
         }
 
         /// <summary>A component of the compiled design; its owner is the flattened document.</summary>

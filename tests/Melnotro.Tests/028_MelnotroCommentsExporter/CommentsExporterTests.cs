@@ -98,7 +98,8 @@ namespace Melnotro.Tests.CommentsExporter
         }
     
         // The host's output job creates the factory by name and renders each document of the focused project
-        // with the job's settings: the design page, then the comments page linked to the document.
+        // with the job's settings: the design page of the document the workspace finds by its path, then the
+        // comments page linked to the document.
         [Fact]
         public void The_output_job_renders_the_pages_of_each_document_of_the_focused_project()
         {
@@ -113,7 +114,7 @@ namespace Melnotro.Tests.CommentsExporter
                     System.IO.Path.Combine(Melnotro.Tests.HostTests.HostRun.OutputFolder, "Melnotro.Comments.Exporter.dll"), "CreatePageRenderer=Record=ExportCommentsView|IncludeEntireDesign=True");
 
                 Assert.True(code == 0, output);
-                Assert.Contains($"Host: page 1 of {sheet}: the document's design", output);
+                Assert.Contains($"Host: page 1 of {sheet}: the design of document {sheet}", output);
                 Assert.Contains($"Host: page 2 of {sheet}: comments [Sheet1.SchDoc: {new Uri(sheet).AbsoluteUri}]", output);
                 Assert.Contains("Host: Melnotro.Comments.Exporter.Factory.CreatePageRenderer: 2 pages", output);
             }
