@@ -428,6 +428,9 @@ namespace ActiveRoute
 
                 if (process.Start())
                 {
+                    // Error output is drained in the background so the engine never blocks on it.
+                    process.BeginErrorReadLine();
+
                     Task<Int32> readTask = null;
 
                     // Output is read one character at a time so progress lines are handled as soon
