@@ -105,7 +105,7 @@ internal class ProgressMessageHandler
     public void HandleLineAdded(object sender, LineAddedEventArgs e)
     {
         var s = e.Line;
-        if (s.Equals(PreProcessPrefix))
+        if (s.StartsWith(PreProcessPrefix))
         {
             HandlePreProcessMessage();
             return;
