@@ -102,8 +102,8 @@ internal class ScmdTemplate
             if (line.StartsWith(param))
             {
                 // Assumes one separator character after the name; a line that is exactly the
-                // parameter name makes Substring throw.
-                value = line.Substring(param.Length + 1, line.Length - (param.Length + 1)).Trim();
+                // parameter name gives an empty value.
+                value = line.Length > param.Length ? line.Substring(param.Length + 1, line.Length - (param.Length + 1)).Trim() : string.Empty;
                 if (remove)
                 {
                     Lines.RemoveAt(i);

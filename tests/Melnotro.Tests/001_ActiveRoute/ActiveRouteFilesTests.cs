@@ -64,6 +64,26 @@ namespace Melnotro.Tests.ActiveRoute
         }
 
         [Fact]
+        public void User_commands_take_a_bare_disable_box_line()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ar-test-" + Path.GetRandomFileName())).FullName;
+            try
+            {
+                Write(dir, "scmd.txt", "disable_box", "set route pass 20");
+
+                var template = new ScmdTemplate(dir);
+
+                Assert.True(template.BoundsDisabled);
+                Assert.Equal(20, template.RoutePassCount);
+                Assert.Empty(template.Lines);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void Layer_partitions_are_named_under_the_hosts_values()
         {
             Assert.Equal("KeepOut", Utils.LayerPartitionToStringInternal(TLayerPartition.eV7_KeepOutLayer));
