@@ -133,12 +133,12 @@ namespace Melnotro.ActiveBOM.Catalog
         /// </remarks>
         public void Assign(IActiveBomCatalog other)
         {
-            // Settings are copied before the items, and the item collection is taken from the
-            // field directly. When no items have been read yet the field is null, and the copy of
-            // items is then skipped without error.
+            // Settings are copied before the items, and the item collection is taken through the
+            // Items property. When no items have been read yet the collection is created first,
+            // so the items are always copied.
             GroupParameters.AsCopyable().Assign(other.GroupParameters);
             ManufacturerLinkParameters.AsCopyable().Assign(other.ManufacturerLinkParameters);
-            items.AsCopyable().Assign(other.Items);
+            Items.AsCopyable().Assign(other.Items);
         }
 
         #region Implementation of ICopyable<IBomCatalog>
