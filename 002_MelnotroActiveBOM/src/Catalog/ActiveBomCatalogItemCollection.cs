@@ -170,7 +170,10 @@ namespace Melnotro.ActiveBOM.Catalog
                 });
             }
 
-            // Null when neither pass finds a match; callers must treat that as a missing catalog
+            // A plain item whose id and hash agree is accepted last.
+            matchingItem ??= this.items.FirstOrDefault(item => matchItem(item) && item.ItemType != BomItemType.Alternatives && item.ItemType != BomItemType.VariantAlternatives);
+
+            // Null when no pass finds a match; callers must treat that as a missing catalog
             // item.
             return matchingItem;
         }
