@@ -8,7 +8,8 @@ namespace Melnotro.ActiveBOM.Catalog;
 
 /// <summary>
 /// One manufacturer and part number pair of a catalog item. Its matching part choices are found
-/// lazily and cached until the item's choice collection raises CollectionChanged.
+/// lazily and cached until the item's choice collection raises CollectionChanged or the
+/// manufacturer or part number is set.
 /// </summary>
 internal sealed class ActiveBomSolution: Disposable, IActiveBomSolution
 {
@@ -50,6 +51,7 @@ internal sealed class ActiveBomSolution: Disposable, IActiveBomSolution
         set
         {
             manufacturer = value;
+            needPartChoicesUpdate = true;
             ManufacturerNormalized = NormalizationUtils.NormalizeCompanyName(manufacturer).Intern();
         }
     }
@@ -64,6 +66,7 @@ internal sealed class ActiveBomSolution: Disposable, IActiveBomSolution
         set
         {
             manufacturerPartNo = value;
+            needPartChoicesUpdate = true;
             ManufacturerPartNoNormalized = NormalizationUtils.NormalizePartNumber(manufacturerPartNo).Intern();
         }
     }
@@ -216,8 +219,10 @@ internal sealed class ActiveBomSolution: Disposable, IActiveBomSolution
         if (p != null)
         {
             // These setters also refresh the normalized forms that equality and hashing rely on.
+            var stale = needPartChoicesUpdate;
             Manufacturer = p.Manufacturer;
             ManufacturerPartNo = p.ManufacturerPartNo;
+            needPartChoicesUpdate = stale;
         }
     }
 
