@@ -30,9 +30,8 @@ namespace Melnotro.ActiveBOM.Solutions
 
       public override bool Equals(object other)
       {
-         // Compares the wrapped solution with the argument itself, not with the argument's
-         // solution.
-         return ((object)Solution).Equals(other);
+         // Compares the wrapped solution with the argument's solution.
+         return Equals(other as IPrioritySolution);
       }
 
       public override int GetHashCode()
