@@ -57,9 +57,10 @@ namespace Melnotro.ActiveBOM.Solutions
             favoriteSuppliers.AddRange(suppliers);
          }
 
-         // Goes from highest to lowest priority index, so each insert lands at its index minus
+         // Goes from lowest to highest priority index, so each insert lands at its index minus
          // one, clamped to the list bounds. Disabled sources are only recorded, never inserted.
-         foreach (var partSourcePreference in options.PartSources.OrderByDescending(item => item.PriorityIndex))
+         if (!options.PartSources.NullOrNothing())
+         foreach (var partSourcePreference in options.PartSources.OrderBy(item => item.PriorityIndex))
          {
             if (!partSourcePreference.Enabled)
             {
