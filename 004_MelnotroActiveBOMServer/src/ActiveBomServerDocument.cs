@@ -409,6 +409,7 @@ namespace Melnotro.ActiveBOM.Server
         void StartRefreshingIfRequired()
         {
             bool shouldRefresh;
+            bool updateRequired = false;
             // The check and the clear happen together under the lock, so two focus events cannot
             // both start a refresh.
             lock (bomRefreshRequiredLock)
@@ -419,6 +420,7 @@ namespace Melnotro.ActiveBOM.Server
                 {
                     shouldRefresh = true;
                     bomRefreshRequired = false;
+                    updateRequired = bomUpdateRequired;
                     bomUpdateRequired = false;
                 }
                 else
@@ -431,6 +433,9 @@ namespace Melnotro.ActiveBOM.Server
             {
                 InvokeRefreshTask(Bom.RefreshSuppliersAsync());
                 InvokeRefreshTask(Bom.RefreshPartExtraDataAsync());
+
+                if (updateRequired)
+                    OnNeedUpdateBom();
             }
         }
 
