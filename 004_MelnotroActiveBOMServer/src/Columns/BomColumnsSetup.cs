@@ -1026,8 +1026,8 @@ public class BomColumnsSetup : NotifyPropertyChangedBase, IConfigurableColumnSet
 					initiallyVisible: false)
 				{
 					// Any Revision Status other than "Out of date", including a missing value, is
-					// shown at Yellow rather than Normal.
-					AttentionLevelSource = item => object.Equals(item.Parameters["Revision Status"], "Out of date") ? AttentionLevel.Red : AttentionLevel.Yellow,
+					// shown at Normal.
+					AttentionLevelSource = item => object.Equals(item.Parameters["Revision Status"], "Out of date") ? AttentionLevel.Red : AttentionLevel.Normal,
 				},
 			};
 
