@@ -91,7 +91,7 @@ public static class BomCommentBinding
             
         foreach (IBomComponent bomRow in bomRows)
         {
-            string bomItemUniqueId = bomRow.CatalogItem.UniqueId;
+            string bomItemUniqueId = bomRow.CatalogItem?.UniqueId;
 
             IEnumerable<string> processedDesignatorsForRow = bomRow.GetParametersFlatten("UniqueId");
             IEnumerable<string> designatorsForRow = bomRow.GetParametersFlatten("Designator");

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Melnotro.ActiveBOM.Catalog;
+using Melnotro.ActiveBOM.Server.Comments;
 using Melnotro.ActiveBOM.Server.Common;
+using Melnotro.BOM.Catalog;
+using Melnotro.BOM.Schema;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.ExtraData;
 using Melnotro.Tests.GalroZo;
 using Melnotro.Tests.HostTests;
@@ -101,6 +104,39 @@ namespace Melnotro.Tests.ActiveBOMServer
             Assert.Equal("Notes 1", names.Ensure("Notes"));
             Assert.Equal("Comment", names.Ensure("Comment"));
         }
+
+        // A row without a catalog item is still matched by its designators.
+        [Fact]
+        public void A_row_without_a_catalog_item_is_matched_by_designator()
+        {
+            var row = Row(withCatalogItem: false);
+
+            Assert.True(BomCommentBinding.TryGetMatchingBomRow(new[] { row }, Thread("t1"), out var found));
+            Assert.Same(row, found);
+        }
+
+        private static IBomComponent Row(bool withCatalogItem)
+        {
+            IBomComponent row = null;
+            row = HostObject.Of<IBomComponent>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_CatalogItem"] = a => withCatalogItem ? HostObject.Of<IBomCatalogItem>(new Dictionary<string, Func<object[], object>>()) : null,
+                ["get_Parameters"] = a => HostObject.Of<IBomParameterDictionary>(new Dictionary<string, Func<object[], object>>
+                {
+                    ["Get"] = p => (string)p[0] == "Designator" ? "R1" : "",
+                }),
+                ["Equals"] = a => ReferenceEquals(a[0], row),
+                ["GetHashCode"] = a => 1,
+            });
+            return row;
+        }
+
+        private static Rt_Comments.Interfaces.ICommentThread Thread(string id) =>
+            HostObject.Of<Rt_Comments.Interfaces.ICommentThread>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetThreadId"] = a => id,
+                ["GetExtraProperty"] = a => (string)a[0] == "BomDesignator" ? "[\"R1\"]" : null,
+            });
 
         private static IActiveBomSolution Solution(string manufacturer, string mpn, params string[] manufacturerNames) =>
             HostObject.Of<IActiveBomSolution>(new Dictionary<string, Func<object[], object>>
