@@ -46,9 +46,13 @@ public class BomCommentsRepository
         if (rowsByThreads.TryGetValue(threadId, out var commentedRow))
         {
             rowsByThreads.Remove(threadId);
-            // Drops the whole thread list of that row, so other threads matched to the same row
-            // also lose their row mapping until the next OnBomChanged.
-            threadsByRows.Remove(commentedRow);
+            // Removes only this thread from the row's list; the row entry goes once the list is empty.
+            if (threadsByRows.TryGetValue(commentedRow, out var threadsForRow))
+            {
+                threadsForRow.RemoveAll(t => System.StringComparer.OrdinalIgnoreCase.Equals(t.GetThreadId(), threadId));
+                if (threadsForRow.Count == 0)
+                    threadsByRows.Remove(commentedRow);
+            }
         }
 
         detachedThreads.Remove(threadId);

@@ -105,6 +105,25 @@ namespace Melnotro.Tests.ActiveBOMServer
             Assert.Equal("Comment", names.Ensure("Comment"));
         }
 
+        // Two comment threads on the same row: removing one leaves the other on that row.
+        [Fact]
+        public void Removing_a_comment_thread_keeps_the_other_threads_of_its_row()
+        {
+            var row = Row(withCatalogItem: true);
+            var schema = HostObject.Of<IBomSchema>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Components"] = a => new List<IBomComponent> { row },
+            });
+            var repository = new BomCommentsRepository();
+            repository.OnBomChanged(schema);
+            repository.Add(Thread("t1"));
+            repository.Add(Thread("t2"));
+
+            repository.Remove("t1");
+
+            Assert.Equal(new[] { "t2" }, repository.GetThreads(row).Select(t => t.GetThreadId()));
+        }
+
         // A row without a catalog item is still matched by its designators.
         [Fact]
         public void A_row_without_a_catalog_item_is_matched_by_designator()
