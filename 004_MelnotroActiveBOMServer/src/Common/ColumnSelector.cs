@@ -137,9 +137,8 @@ public class ColumnSelector
                 // Removing first shifts later indices, so the anchor found earlier still points
                 // one before the target slot.
                 resultVisibleColumns.Remove(insertedColumn);
-                // An anchor at or past the end, or not found at -1, appends; -1 otherwise inserts
-                // at the front.
-                if (afterIndex >= resultVisibleColumns.Count - 1)
+                // An anchor at or past the end, or not found at -1, appends.
+                if (afterIndex < 0 || afterIndex >= resultVisibleColumns.Count - 1)
                 {
                     resultVisibleColumns.Add(insertedColumn);
                 }
