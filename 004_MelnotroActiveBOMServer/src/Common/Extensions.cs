@@ -107,16 +107,17 @@ namespace Melnotro.ActiveBOM.Server.Common
         private static IEnumerable<DependencyObject> VisualChildrenFlatten(this DependencyObject o, HashSet<DependencyObject> tested = null)
         {
             // first note all direct children
+            var freshChildren = new List<DependencyObject>();
             foreach (var child in o.VisualChildren())
                 if (tested == null || !tested.Contains(child))
                 {
                     yield return child;
                     tested?.Add(child);
+                    freshChildren.Add(child);
                 }
 
             // and proceed world-wide
-            foreach (var child in o.VisualChildren())
-                if (tested == null || !tested.Contains(child))
+            foreach (var child in freshChildren)
                     foreach (var e in VisualChildrenFlatten(child))
                         if (tested == null || !tested.Contains(e))
                         {
