@@ -26,7 +26,7 @@ namespace Melnotro.ActiveBOM.Server.Common
             try
             {
                 // The edit runs in a try so the rank is handled even if the dialog or the save
-                // throws; on a throw or cancel, result stays false and the zeroed rank is not put
+                // throws; on a throw or cancel, result stays false and the saved rank is put
                 // back.
                 result = TryEditPartChoice(bomItem.Bom.Manager, partChoice, bomItem.CatalogItem.PartChoices);
             }
@@ -48,6 +48,10 @@ namespace Melnotro.ActiveBOM.Server.Common
                             bomItem.NotifySupplySolutionsChanged();
                         }
                     }
+                }
+                else if (manualSolutionRank != null)
+                {
+                    parentSolution.Rank = manualSolutionRank.Value;
                 }
             }
             return result;
