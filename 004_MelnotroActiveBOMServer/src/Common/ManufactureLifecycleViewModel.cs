@@ -103,6 +103,8 @@ namespace Melnotro.ActiveBOM.Server.Common
         public int CompareTo(ManufactureLifecycleViewModel other)
         {
             // Ordering is ordinal on the shown text only, not on the status id.
+            if (ReferenceEquals(other, null))
+                return 1;
             return string.Compare(ValueText, other.ValueText, StringComparison.Ordinal);
         }
 
