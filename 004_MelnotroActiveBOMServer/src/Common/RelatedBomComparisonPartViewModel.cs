@@ -330,8 +330,20 @@ public class RelatedBomComparisonPartViewModel : NotifyPropertyChangedBase
 
 	private string GetExploreMpnText()
 	{
-		var isNameChanged = GetChangedParameterValueWithDepth(ParameterName.Manufacturer.Name, out _, out var newName);
-		var isPartNumberChanged = GetChangedParameterValueWithDepth(ParameterName.Manufacturer.PartNumber, out _, out var newPartNumber);
+		var isNameChanged = false;
+		var isPartNumberChanged = false;
+		string? newName = null;
+		string? newPartNumber = null;
+
+		// Name and part number are read from the same manufacturer slot, the first one that changed.
+		for (int depth = 0; depth < 4; depth++)
+		{
+			isNameChanged = GetChangedParameterValue(ParameterName.Manufacturer.Name(depth), out _, out newName);
+			isPartNumberChanged = GetChangedParameterValue(ParameterName.Manufacturer.PartNumber(depth), out _, out newPartNumber);
+
+			if (isNameChanged || isPartNumberChanged)
+				break;
+		}
 
 		// Needs both a new part number and a new name; a change in only one still passes if the
 		// other already has a value.
@@ -343,8 +355,20 @@ public class RelatedBomComparisonPartViewModel : NotifyPropertyChangedBase
 
 	private string GetExploreSpnText()
 	{
-		var isNameChanged = GetChangedParameterValueWithDepth(ParameterName.Supplier.Name, out _, out var newName);
-		var isPartNumberChanged = GetChangedParameterValueWithDepth(ParameterName.Supplier.PartNumber, out _, out var newPartNumber);
+		var isNameChanged = false;
+		var isPartNumberChanged = false;
+		string? newName = null;
+		string? newPartNumber = null;
+
+		// Name and part number are read from the same supplier slot, the first one that changed.
+		for (int depth = 0; depth < 4; depth++)
+		{
+			isNameChanged = GetChangedParameterValue(ParameterName.Supplier.Name(depth), out _, out newName);
+			isPartNumberChanged = GetChangedParameterValue(ParameterName.Supplier.PartNumber(depth), out _, out newPartNumber);
+
+			if (isNameChanged || isPartNumberChanged)
+				break;
+		}
 
 		if (!(isNameChanged || isPartNumberChanged) || string.IsNullOrEmpty(newPartNumber) || string.IsNullOrEmpty(newName))
 			return string.Empty;
