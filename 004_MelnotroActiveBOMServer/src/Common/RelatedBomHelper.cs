@@ -132,9 +132,10 @@ namespace Melnotro.ActiveBOM.Server.Common
 
         public static bool CompareActiveAndSystemBoms(string systemBomTargetPath, IActiveBomManager activeBomManager, string comparisonResultPath)
         {
-            // GetTempFileName creates an empty file at once. The export then overwrites it; it is
-            // not deleted here.
+            // GetTempFileName creates an empty file at once; it is removed so that only the export
+            // can create it. The exported file is not deleted here.
             var activeBomPath = Path.GetTempFileName();
+            File.Delete(activeBomPath);
 
             if (string.IsNullOrEmpty(systemBomTargetPath) || !ExportActiveBomToSystemBomXml(activeBomManager, activeBomPath))
             {
