@@ -70,7 +70,17 @@ namespace Melnotro.ActiveBOM.Server.EdpCommon
 
 		public void NotifyCouldChange()
 		{
-			this.Document = this.FindDocument();
+			var found = this.FindDocument();
+			if (found == null && this.document != null)
+			{
+				// Nothing found: the document goes but the file name stays, so the document is
+				// found again once it is back in the project.
+				this.document = null;
+				this.OnChanged();
+				return;
+			}
+
+			this.Document = found;
 		}
 
 		protected void OnChanged()
