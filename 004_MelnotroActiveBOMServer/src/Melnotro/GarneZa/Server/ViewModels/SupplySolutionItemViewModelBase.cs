@@ -130,6 +130,20 @@ public abstract class SupplySolutionItemViewModelBase<TPartChoice> : SupplySolut
             OnPropertyChanged(nameof(Priority));
             OnPropertyChanged(nameof(IsPinned));
             OnPropertyChanged(nameof(DataSource));
+            OnPropertyChanged(nameof(DataSourceDisplayName));
+            OnPropertyChanged(nameof(OrderQuantity));
+            OnPropertyChanged(nameof(OrderQuantityComment));
+            OnPropertyChanged(nameof(OrderQuantityStatus));
+            OnPropertyChanged(nameof(Status));
+            OnPropertyChanged(nameof(StockComment));
+            OnPropertyChanged(nameof(StockStatus));
+            OnPropertyChanged(nameof(SupplierPartUrl));
+            OnPropertyChanged(nameof(UnitPriceStatus));
+            OnPropertyChanged(nameof(SupplierPackaging));
+            OnPropertyChanged(nameof(Location));
+            OnPropertyChanged(nameof(LastUpdated));
+            OnPropertyChanged(nameof(IsEditingAvailable));
+            UpdatePriceBreaks(makeShortList: true);
         }
     }
 
