@@ -205,7 +205,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 
         public bool IncludeVaultParameters
         {
-            get => true;
+            get => Manager.Options.IncludeVaultParameters;
             set
             {
                 if (Manager.Options.IncludeVaultParameters == value)
@@ -1065,10 +1065,12 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
             }
             finally
             {
-                // This clears the task even when a newer run has already stored its own. The
-                // cancellation source is cleared only if it still belongs to this run, so a newer
-                // run's source is never dropped.
-                runningSupplierDataUpdate = null;
+                // The task and the cancellation source are cleared only if they still belong to
+                // this run, so a newer run's task and source are never dropped.
+                if (runningSupplierDataUpdateCancellation == cancellation)
+                {
+                    runningSupplierDataUpdate = null;
+                }
 
                 // Compared by reference. A replaced run finishing late must not null out the
                 // source of the run that cancelled it, or that run could no longer be cancelled.
