@@ -81,7 +81,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
                 DisplayPrice = new AttentionedValue("No prices", AttentionLevel.Alarm, "No price info available");
             }
 
-            SupplyChainRisk = RiskLevel.Normal;
+            SupplyChainRisk = EstimateRisk(solution, bomItem, out _);
             DatasheetUrl = solution.Solution.Datasheets.FirstOrDefault();
             DatasheetToolTip = DatasheetTooltipHelper.GetTooltip(DatasheetUrl);
             OpenInMPSCommand = new SimpleCommand(OpenInMPS);
