@@ -217,9 +217,9 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 			if (!value.HasValue)
 				return new AttentionedValue(FormatLastUpdate("no data"), AttentionLevel.Unknown);
 
-			// Counts whole days from midnight today, so a later time of day on the update date
-			// still yields the same count.
-			var daysSinceUpdate = (DateTime.Today - value.Value).Days;
+			// Counts calendar days between the update date and today, so a later time of day on
+			// the update date still yields the same count.
+			var daysSinceUpdate = (DateTime.Today - value.Value.Date).Days;
 			// Over 30 days is an error, 8 to 30 days a warning, 7 or fewer good. Example: 10 days
 			// gives Warning.
 			var attention = daysSinceUpdate > 30
