@@ -371,6 +371,8 @@ public class RelatedBomManagerViewModel : ViewModelBase
     {
         Application.Current.Dispatcher.Invoke(() => this.IsBusyComparison = true);
 
+        var requestedManagedBomInfo = this.CurrentManagedBomInfo;
+
         var currentFolder = this.GetCurrentManagedBomCacheFolder(out var isRevision, out var itemGuid, out var revisionGuid);
 
         var pathResult = Path.Combine(currentFolder, "ComparisonResult.json");
@@ -438,6 +440,16 @@ public class RelatedBomManagerViewModel : ViewModelBase
         // dispatcher thread.
         await Application.Current.Dispatcher.InvokeAsync(() =>
         {
+            if (!ReferenceEquals(this.CurrentManagedBomInfo, requestedManagedBomInfo))
+            {
+                if (this.CurrentManagedBomInfo == null)
+                {
+                    this.IsBusyComparison = false;
+                }
+
+                return;
+            }
+
             this.ComparisonError = convertResult.Error;
             this.ComparisonResultV2 = result;
 
@@ -448,6 +460,8 @@ public class RelatedBomManagerViewModel : ViewModelBase
     private async Task GetPrices(bool forced = false)
     {
         Application.Current.Dispatcher.Invoke(() => this.IsBusyPrices = true);
+
+        var requestedManagedBomInfo = this.CurrentManagedBomInfo;
 
         var cacheFolder = this.GetCurrentManagedBomCacheFolder(out var isRevision, out var itemGuid, out var revisionGuid);
 
@@ -467,6 +481,16 @@ public class RelatedBomManagerViewModel : ViewModelBase
 
         await Application.Current.Dispatcher.InvokeAsync(() =>
         {
+            if (!ReferenceEquals(this.CurrentManagedBomInfo, requestedManagedBomInfo))
+            {
+                if (this.CurrentManagedBomInfo == null)
+                {
+                    this.IsBusyPrices = false;
+                }
+
+                return;
+            }
+
             this.PricesError = detailsResult.Error;
             this.PricesResult = diffsResult;
             this.IsBusyPrices = false;
@@ -476,6 +500,8 @@ public class RelatedBomManagerViewModel : ViewModelBase
     private async Task GetHealth(bool forced = false)
     {
         Application.Current.Dispatcher.Invoke(() => this.IsBusyHealth = true);
+
+        var requestedManagedBomInfo = this.CurrentManagedBomInfo;
 
         var cacheFolder = this.GetCurrentManagedBomCacheFolder(out var isRevision, out var itemGuid, out var revisionGuid);
 
@@ -493,6 +519,16 @@ public class RelatedBomManagerViewModel : ViewModelBase
 
         await Application.Current.Dispatcher.InvokeAsync(() =>
         {
+            if (!ReferenceEquals(this.CurrentManagedBomInfo, requestedManagedBomInfo))
+            {
+                if (this.CurrentManagedBomInfo == null)
+                {
+                    this.IsBusyHealth = false;
+                }
+
+                return;
+            }
+
             // Change events are suppressed during the bulk replace, and one notification for
             // Issues is raised afterwards.
             using (this.Issues.DeclareSuppressChangeEventsBlock())
