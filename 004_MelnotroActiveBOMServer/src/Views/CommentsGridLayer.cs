@@ -146,9 +146,9 @@ namespace Melnotro.ActiveBOM.Server.Views
         public void HidePopups()
         {
             var gatewayPopup = this.getCommentsController.Invoke()?.CommentService;
-            // This throws rather than silently skipping when no controller or comment service is
-            // available. Callers such as mouse-down on the grid depend on one being present.
-            if (gatewayPopup == null) throw new InvalidOperationException($"No {nameof(ICommentsController.CommentService)} available.");
+            // When no controller or comment service is available there is no popup to close, so
+            // nothing is done.
+            if (gatewayPopup == null) return;
             gatewayPopup.CloseActiveCommentThreadPopup();
         }
 
