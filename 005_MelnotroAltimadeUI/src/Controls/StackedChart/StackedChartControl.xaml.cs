@@ -97,6 +97,7 @@ namespace Melnotro.Altimade.UI.Controls.StackedChart
         protected override void OnItemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
         {
             base.OnItemsSourceChanged(oldValue, newValue);
+            UpdateLayout();
             PositionItems();
             UpdateLayout();
         }
@@ -124,6 +125,10 @@ namespace Melnotro.Altimade.UI.Controls.StackedChart
 
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
         {
+            if (ReferenceEquals(element, item))
+            {
+                return;
+            }
             var container = (StackedChartItem)element;
             container.Content = item;
             if (item is IColorSource colorSource)
