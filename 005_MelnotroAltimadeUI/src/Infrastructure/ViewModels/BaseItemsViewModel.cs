@@ -23,13 +23,15 @@ namespace Melnotro.Altimade.UI.Infrastructure.ViewModels
             set
             {
                 items = value;
+                itemsView = null;
                 RaisePropertyChanged();
+                RaisePropertyChanged(nameof(ItemsView));
             }
         }
 
         /// <summary>
-        /// Built on first read and then cached. Replacing Items later does not rebuild it, so the
-        /// view keeps showing the first collection.
+        /// Built on first read and then cached. Replacing Items clears the cache, so the view is
+        /// rebuilt for the new collection.
         /// </summary>
         public virtual ICollectionView ItemsView => itemsView ?? (itemsView = GetDefaultView());
 
@@ -59,12 +61,14 @@ namespace Melnotro.Altimade.UI.Infrastructure.ViewModels
             set
             {
                 items = value;
+                itemsView = null;
                 RaisePropertyChanged();
+                RaisePropertyChanged(nameof(ItemsView));
             }
         }
 
         /// <summary>
-        /// Same caching rule: the view stays tied to the Items present at first read.
+        /// Same caching rule: the view is rebuilt when Items is replaced.
         /// </summary>
         public virtual ICollectionView ItemsView => itemsView ?? (itemsView = GetDefaultView());
 
