@@ -349,6 +349,10 @@ public class EstimatedQuoteViewModel : ViewModelBase,
                 this.Price = EmptyData;
             }
         }
+        catch (Exception)
+        {
+            this.SetEmptyQuoteData();
+        }
         finally
         {
             // This runs on every exit, including a null quote or a thrown request, so a finished
