@@ -94,6 +94,10 @@ public class SubmittedOrdersViewModel : BaseItemsViewModel<OrderInfoViewModel>
                 Items.AddRange(submittedOrders.Select(x=>new OrderInfoViewModel(repository,x)));
             }
         }
+        catch (Exception)
+        {
+            lastRefresh = default;
+        }
         finally
         {
             IsLoading = false;
