@@ -80,6 +80,8 @@ public sealed class BoardPreferencesViewModel : ViewModelBase, IBoardPreferences
         // their enum defaults.
         if (projectInfo?.BoardPreferences is not null)
         {
+            solderMaskColor = projectInfo.BoardPreferences.SolderMaskColor;
+            screenColor = projectInfo.BoardPreferences.SilkScreenColor;
             Material = projectInfo.BoardPreferences.Material;
             IPCClass = projectInfo.BoardPreferences.IPCClass;
             SurfaceFinish = projectInfo.BoardPreferences.SurfaceFinish;
