@@ -68,6 +68,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             var boardPart = new BoardComponent
             {
                 Id = Id,
+                InternalId = internalId,
                 VariantName = VariantName,
                 Placement = Placement,
                 IsLocked = IsLocked,
