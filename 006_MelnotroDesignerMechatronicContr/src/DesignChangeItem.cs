@@ -24,8 +24,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
         public BoardObject BoardObject { get; set; }
 
         /// <summary>
-        /// Not copied by Clone, together with VariantName, HRID, BoardComponentType and
-        /// ObjectTypeString.
+        /// Not copied by Clone.
         /// </summary>
         public IMbaObject MbaObject { get; set; }
 
@@ -74,6 +73,10 @@ namespace Melnotro.Designer.Mechatronic.Contracts
                 WarningMessage = WarningMessage,
                 ShowSourcePreview = ShowSourcePreview,
                 UniqueID = this.UniqueID,
+                VariantName = this.VariantName,
+                HRID = this.HRID,
+                BoardComponentType = this.BoardComponentType,
+                ObjectTypeString = this.ObjectTypeString,
                 OldObject = ((ICloneable)OldObject)?.Clone(),
                 NewObject = ((ICloneable)NewObject)?.Clone(),
             };
