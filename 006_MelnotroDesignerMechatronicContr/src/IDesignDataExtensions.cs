@@ -117,7 +117,7 @@ namespace Melnotro.Designer.Mechatronic.Contracts
             // The region name is matched ignoring case; with no match, the default pair has a null
             // Value and nothing is returned.
             var pair = designData.BoardRegions.FirstOrDefault(pair => pair.Key.Equals(regionName, StringComparison.OrdinalIgnoreCase));
-            if (pair.Value == null)
+            if (pair.Value == null || pair.Value.Layers == null || designData.CopperLayers == null)
                 yield break;
 
             foreach (var regionBoardLayer in pair.Value.Layers)
