@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Design.Board;
 using Melnotro.Designer.Mechatronic.Contracts.Settings.Caching;
@@ -51,6 +52,16 @@ namespace Melnotro.Tests.Designer.Mechatronic.Contracts
             Assert.Equal(0, identity.TranslationX, 6);
             Assert.Equal(0, identity.RotationZ, 6);
             Assert.Equal(20, BodyTransformation.FromTransformationMatrix(body.TransformationMatrix).RotationY, 6);
+        }
+
+        [Fact]
+        public void DesignLooksUpAnUnknownUniqueIdAndItsClonesAreasByDesignator()
+        {
+            var area = new BoardArea { Designator = "A1", UniqueID = "u1", Shape = new CircleShape() };
+            var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], new[] { area }, false, null);
+            Assert.Null(design.GetBoardObjectByDesignator(null, "u2"));
+            var clone = (BoardDesignData)design.Clone();
+            Assert.Same(clone.BoardAreas[0], clone.GetBoardObjectByDesignator("A1"));
         }
 
         [Fact]

@@ -78,10 +78,9 @@ namespace Melnotro.Designer.Mechatronic
             this.componentsByIdIndex = this.caseSensitive ? new Dictionary<string, BoardComponent>() : new Dictionary<string, BoardComponent>(StringComparer.OrdinalIgnoreCase);
             this.boardObjectsByDesignatorIndex = this.caseSensitive ? new Dictionary<string, BoardObject>() : new Dictionary<string, BoardObject>(StringComparer.OrdinalIgnoreCase);
             this.componentTypesIndex = this.caseSensitive ? new Dictionary<string, BoardComponentType>() : new Dictionary<string, BoardComponentType>(StringComparer.OrdinalIgnoreCase);
-            // The updateEmbedded argument is ignored and the field always starts false. So
-            // UpdateEmbeddedComponents returns at once whenever BoardLayers is assigned, including
-            // from Clone.
-            this.updateEmbedded = false;
+            // The updateEmbedded argument sets the field. Clone does not pass it, so in a clone
+            // UpdateEmbeddedComponents returns at once whenever BoardLayers is assigned.
+            this.updateEmbedded = updateEmbedded;
 
             this.BoardNets = new Dictionary<string, BoardNet>();
             this.BoardAreas = boardareas.ToList();
@@ -397,8 +396,12 @@ namespace Melnotro.Designer.Mechatronic
 
             if (string.IsNullOrEmpty(uniqueID) || !this.boardObjectsByDesignatorIndex.TryGetValue(uniqueID, out var boardObject))
             {
-                // If nonUniqueDesignator is null, this dictionary lookup throws. That can happen
-                // when only a uniqueID is given and it is not in the index.
+                // When only a uniqueID is given and it is not in the index, nothing is found.
+                if (string.IsNullOrEmpty(nonUniqueDesignator))
+                {
+                    return null;
+                }
+
                 if (!this.boardObjectsByDesignatorIndex.TryGetValue(nonUniqueDesignator, out boardObject))
                 {
                     // The library fallback compares designators by exact case, whatever
@@ -552,7 +555,8 @@ namespace Melnotro.Designer.Mechatronic
             // The clone is built by the constructor, so its indexes and duplicate checks are
             // rebuilt from the cloned objects. The issues list is not passed on, so duplicates are
             // only logged. Null Holes or Cutouts become empty lists here.
-            var clone = new BoardDesignData(CloneList(this.ComponentTypes), CloneBoardList(this.Holes), CloneBoardList(this.Cutouts), CloneBoardList(this.BoardAreas), this.caseSensitive, this.errorHandlingService)
+            var clonedAreas = this.CloneList(this.BoardAreas);
+            var clone = new BoardDesignData(CloneList(this.ComponentTypes), CloneBoardList(this.Holes), CloneBoardList(this.Cutouts), clonedAreas, this.caseSensitive, this.errorHandlingService)
             {
                 DesignFileName = this.DesignFileName,
                 DesignVariantId = this.DesignVariantId,
@@ -588,12 +592,11 @@ namespace Melnotro.Designer.Mechatronic
                 clone.HistoryRecords = this.CloneList(this.HistoryRecords).ToArray();
             }
 
-            // This replaces the BoardAreas the constructor created with a second set of clones.
-            // Objects indexed by designator therefore are not the same instances as those in
-            // clone.BoardAreas.
+            // This assigns the same cloned areas the constructor indexed, so objects indexed by
+            // designator are the same instances as those in clone.BoardAreas.
             if (BoardAreas != null)
             {
-                clone.BoardAreas = this.CloneList(BoardAreas);
+                clone.BoardAreas = clonedAreas;
             }
 
             if (BoardOutline != null)
@@ -635,8 +638,8 @@ namespace Melnotro.Designer.Mechatronic
         /// </summary>
         private void UpdateEmbeddedComponents()
         {
-            // Because the constructor forces updateEmbedded to false, nothing below runs with the
-            // code shown here.
+            // Nothing below runs unless the design was constructed with updateEmbedded set to
+            // true.
             if (!this.updateEmbedded)
             {
                 return;
