@@ -14,6 +14,8 @@ namespace Melnotro.Designer.Mechatronic
         public static String GetDescriptionForEnum<TValue>(TValue value) 
         {
             string description;
+            lock (enumDescriptions)
+            {
             if (!enumDescriptions.TryGetValue(value, out description))
             {
                 // The value must be a named member. A combined or undefined value has no member,
@@ -22,6 +24,7 @@ namespace Melnotro.Designer.Mechatronic
                 // Falls back to the member name when there is no Description attribute.
                 description = attributes.Length == 0 ? value.ToString() : ((DescriptionAttribute) attributes[0]).Description;
                 enumDescriptions.Add(value, description);
+            }
             }
             return description;
         }
