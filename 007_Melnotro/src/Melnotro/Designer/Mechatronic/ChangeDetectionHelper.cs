@@ -272,11 +272,11 @@ namespace Melnotro.Designer.Mechatronic
         internal static IEnumerable<DesignChangeItem> AddRecreateBendingLineChanges(IReadOnlyList<BendingLine> newBendingLines,
             IReadOnlyList<BendingLine> oldBendingLines, IEnumerable<DesignChangeItem> bendinLineExistingChanges)
         {
-            // A new and an old line pair up only when an existing Added or Deleted change holds
-            // exactly these two objects (reference equality); lines without such a change fall
-            // through to "Bend added" and "Bend removed".
+            // A new and an old line pair up when their geometry is equal or when an existing Edited
+            // change holds exactly these two objects (reference equality); lines without a pair
+            // fall through to "Bend added" and "Bend removed".
             return DetectCollectionChanges(newBendingLines, oldBendingLines,
-                (newItem, oldItem) => bendinLineExistingChanges.Any(c => c.OldObject == oldItem && c.NewObject == newItem && (c.ChangeType == DataChangeType.Added || c.ChangeType == DataChangeType.Deleted)),
+                (newItem, oldItem) => AreBendingLinesEqual(newItem, oldItem) || bendinLineExistingChanges.Any(c => c.OldObject == oldItem && c.NewObject == newItem && c.ChangeType == DataChangeType.Edited),
                 DetectBendingLineChanges,
                 newItem => new DesignChangeItem { ObjectType = DataChangeObjectType.WallBendingLine, NewObject = newItem, ChangeType = DataChangeType.Added, BoardOutlineChangeDetails = "Bend added" },
                 oldItem => new DesignChangeItem { ObjectType = DataChangeObjectType.WallBendingLine, OldObject = oldItem, ChangeType = DataChangeType.Deleted, BoardOutlineChangeDetails = "Bend removed" });
