@@ -1065,7 +1065,7 @@ public class BoardGeometryService : IBoardGeometryService
         // close the loop and then removed.
         var firstAsPolyline = ret.First() as PolylineShape;
         var lastAsPolyline = ret.Last() as PolylineShape;
-        if (firstAsPolyline != null && lastAsPolyline != null)
+        if (firstAsPolyline != null && lastAsPolyline != null && !ReferenceEquals(firstAsPolyline, lastAsPolyline))
         {
             var merged = new List<BoardPoint>(lastAsPolyline.Points);
             var pntsToMerge = MathUtilities.AreClose(merged.Last(), firstAsPolyline.Points.First(), CircularStepAngle) ? 
