@@ -85,6 +85,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             // A new preview always restarts the animation from 0, even if the previous one had not
             // finished.
             this.animationParameter = 0;
+            this.lastIndicationUpdateFrameStopwatch.Reset();
             this.indicationBlinkTimer.Start();
 
             this.boardIndicationService.BeginPreviewMode(dataContext);
@@ -113,6 +114,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             }
 
             this.animationParameter = 0;
+            this.lastIndicationUpdateFrameStopwatch.Reset();
             this.indicationBlinkTimer.Start();
 
             this.boardIndicationService.BeginPreviewMode(dataContext);
@@ -188,7 +190,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             // Progress is elapsed milliseconds / 2000. With the 100 ms interval each tick adds
             // about 0.05, so a parameter of 1.0 is reached after about 20 ticks. The stopwatch
             // only starts at the first Restart below, so the first tick adds 0.
-            this.animationParameter += (this.lastIndicationUpdateFrameStopwatch.Elapsed.Milliseconds / 2000.0);
+            this.animationParameter += (this.lastIndicationUpdateFrameStopwatch.Elapsed.TotalMilliseconds / 2000.0);
             try
             {
                 bool allItemsFinished = true;
@@ -319,9 +321,10 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
 
         /// <summary>
-        /// Blends two 4x4 matrices at t. The twelve entries in rows 0-3 of columns 0-2 snap from m0
-        /// to m1 at t = 0.5 rather than blending. Rows 0-2 of column 3 blend linearly; for example,
-        /// 0 and 8 at t = 0.25 give 2. Entry [3,3] always comes from m0.
+        /// Blends two 4x4 matrices at t. The nine entries in rows 0-2 of columns 0-2 snap from m0
+        /// to m1 at t = 0.5 rather than blending. Row 3 of columns 0-2 (the translation) and rows
+        /// 0-2 of column 3 blend linearly; for example, 0 and 8 at t = 0.25 give 2. Entry [3,3]
+        /// always comes from m0.
         /// </summary>
         private DoubleMatrix LerpMatrix(DoubleMatrix m0, DoubleMatrix m1, double t)
         {
@@ -331,15 +334,15 @@ namespace Melnotro.Designer.Mechatronic.Core
             result[0, 0] = (t < 0.5) ? m0[0, 0] : m1[0, 0];
             result[1, 0] = (t < 0.5) ? m0[1, 0] : m1[1, 0];
             result[2, 0] = (t < 0.5) ? m0[2, 0] : m1[2, 0];
-            result[3, 0] = (t < 0.5) ? m0[3, 0] : m1[3, 0];
+            result[3, 0] = m0[3, 0] * tt + m1[3, 0] * t;
             result[0, 1] = (t < 0.5) ? m0[0, 1] : m1[0, 1];
             result[1, 1] = (t < 0.5) ? m0[1, 1] : m1[1, 1];
             result[2, 1] = (t < 0.5) ? m0[2, 1] : m1[2, 1];
-            result[3, 1] = (t < 0.5) ? m0[3, 1] : m1[3, 1];
+            result[3, 1] = m0[3, 1] * tt + m1[3, 1] * t;
             result[0, 2] = (t < 0.5) ? m0[0, 2] : m1[0, 2];
             result[1, 2] = (t < 0.5) ? m0[1, 2] : m1[1, 2];
             result[2, 2] = (t < 0.5) ? m0[2, 2] : m1[2, 2];
-            result[3, 2] = (t < 0.5) ? m0[3, 2] : m1[3, 2];
+            result[3, 2] = m0[3, 2] * tt + m1[3, 2] * t;
             result[0, 3] = m0[0, 3] * tt + m1[0, 3] * t;
             result[1, 3] = m0[1, 3] * tt + m1[1, 3] * t;
             result[2, 3] = m0[2, 3] * tt + m1[2, 3] * t;
@@ -475,8 +478,8 @@ namespace Melnotro.Designer.Mechatronic.Core
         DoubleMatrix m0, m1;
 
         /// <summary>
-        /// Same rules as LerpMatrix: the upper entries snap at t = 0.5, rows 0-2 of column 3 blend
-        /// linearly, and [3,3] comes from m0.
+        /// Rows 0-2 of columns 0-2 snap at t = 0.5, row 3 of columns 0-2 and rows 0-2 of column 3
+        /// blend linearly, and [3,3] comes from m0.
         /// </summary>
         DoubleMatrix Interpolate(double t)
         {
@@ -486,15 +489,15 @@ namespace Melnotro.Designer.Mechatronic.Core
             result[0, 0] = (t < 0.5) ? m0[0, 0] : m1[0, 0];
             result[1, 0] = (t < 0.5) ? m0[1, 0] : m1[1, 0];
             result[2, 0] = (t < 0.5) ? m0[2, 0] : m1[2, 0];
-            result[3, 0] = (t < 0.5) ? m0[3, 0] : m1[3, 0];
+            result[3, 0] = m0[3, 0] * tt + m1[3, 0] * t;
             result[0, 1] = (t < 0.5) ? m0[0, 1] : m1[0, 1];
             result[1, 1] = (t < 0.5) ? m0[1, 1] : m1[1, 1];
             result[2, 1] = (t < 0.5) ? m0[2, 1] : m1[2, 1];
-            result[3, 1] = (t < 0.5) ? m0[3, 1] : m1[3, 1];
+            result[3, 1] = m0[3, 1] * tt + m1[3, 1] * t;
             result[0, 2] = (t < 0.5) ? m0[0, 2] : m1[0, 2];
             result[1, 2] = (t < 0.5) ? m0[1, 2] : m1[1, 2];
             result[2, 2] = (t < 0.5) ? m0[2, 2] : m1[2, 2];
-            result[3, 2] = (t < 0.5) ? m0[3, 2] : m1[3, 2];
+            result[3, 2] = m0[3, 2] * tt + m1[3, 2] * t;
             result[0, 3] = m0[0, 3] * tt + m1[0, 3] * t;
             result[1, 3] = m0[1, 3] * tt + m1[1, 3] * t;
             result[2, 3] = m0[2, 3] * tt + m1[2, 3] * t;
