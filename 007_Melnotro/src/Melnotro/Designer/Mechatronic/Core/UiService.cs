@@ -407,7 +407,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 				if (!forceNonModal)
 				{
 					var result = windowsForm.ShowDialog(
-						hostingService.GetTopWindowHandle() != IntPtr.Zero
+						(hostingService?.GetTopWindowHandle() ?? IntPtr.Zero) != IntPtr.Zero
 							? new WindowWrapper(hostingService.GetTopWindowHandle())
 							: null);
 
