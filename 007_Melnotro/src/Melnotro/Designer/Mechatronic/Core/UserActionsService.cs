@@ -1190,7 +1190,7 @@ namespace Melnotro.Designer.Mechatronic.Core
               {
                 this.boardDesignService.CleanUpBoardPrimitives(environment.Project);
                 this.errorHandlingService.ClearLog();
-                this.PushLocalDesignToServer(project, commentText);
+                result.AddRange(this.PushLocalDesignToServer(project, commentText));
                 errorsShown = true;
               }
             }
