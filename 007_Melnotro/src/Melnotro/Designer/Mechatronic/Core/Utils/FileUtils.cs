@@ -66,7 +66,7 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
             using var sha1 = new SHA1CryptoServiceProvider();
 
             // The digest is written as uppercase hex, 40 characters for SHA-1.
-            return string.Concat(sha1.ComputeHash(stream).Select(x => x.ToString("X2")));
+            return string.Concat(sha1.ComputeHash(reader.CurrentEncoding.GetBytes(reader.ReadToEnd())).Select(x => x.ToString("X2")));
         }
     }
 }
