@@ -213,14 +213,21 @@ namespace Melnotro.Designer.Mechatronic
                         yield return NewChangeItem(c_old, c_new, DataChangeType.Connect);
                     }
 
-                    // When both body shapes exist, the Model3D item is yielded whenever the policy
-                    // allows it, whether or not the shapes differ.
+                    // When both body shapes exist, the Model3D item is yielded when the policy
+                    // allows it and the height or any imported or shared body id differs.
                     if (c_ct_new.BodyShape != null && c_ct_old.BodyShape != null)
                     {
                         if (c_ct_new.BodyShape.Height != c_ct_old.BodyShape.Height)
                             yield return NewChangeItem(c_old, c_new, DataChangeType.Body);
                         if (c_old.ComponentType.ComponentKind != BoardComponentType.ComponentKindEnum.ComponentNonPartLevel &&
-                            (designChangesPolicy.DetectComponentModelChanges || designChangesPolicy.DetectCollisionChanges))
+                            (designChangesPolicy.DetectComponentModelChanges || designChangesPolicy.DetectCollisionChanges) &&
+                            (c_ct_new.BodyShape.Height != c_ct_old.BodyShape.Height ||
+                             !(c_ct_old.BodyShape.TopImportedId == c_ct_new.BodyShape.TopImportedId &&
+                               c_ct_old.BodyShape.SideImportedId == c_ct_new.BodyShape.SideImportedId &&
+                               c_ct_old.BodyShape.BaseImportedId == c_ct_new.BodyShape.BaseImportedId &&
+                               c_ct_old.BodyShape.TopSharedId == c_ct_new.BodyShape.TopSharedId &&
+                               c_ct_old.BodyShape.SideSharedId == c_ct_new.BodyShape.SideSharedId &&
+                               c_ct_old.BodyShape.BaseSharedId == c_ct_new.BodyShape.BaseSharedId)))
                         {
                             yield return NewChangeItem(c_old, c_new, DataChangeType.Body, DataChangeObjectType.Component, DataChangeSubType.Model3D);
                         }
