@@ -386,7 +386,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
             else
             {
                 //For MCAD use topLayer color
-                var topLayer = newDesign.CopperLayers
+                var topLayer = newDesign.CopperLayers?
                     .FirstOrDefault(layer => layer.IsSolder() && layer.IsTopLayer());
 
                 // In MCAD the colour of the first model on the top solder layer stands in for the
