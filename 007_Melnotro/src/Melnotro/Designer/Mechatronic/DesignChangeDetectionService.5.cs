@@ -124,7 +124,7 @@ namespace Melnotro.Designer.Mechatronic
             {
                 var associatedBoardComponent = newDesign.ComponentTypes
                     .SelectMany(ct => ct.Components)
-                    .FirstOrDefault(c => c.Designator.Equals(change.AssociatedComponentDesignator));
+                    .FirstOrDefault(c => c.Designator != null && c.Designator.Equals(change.AssociatedComponentDesignator));
                 if (associatedBoardComponent != null && associatedBoardComponent.ComponentType.BodyShape?.ModelData?.ModelIdOnServer != null)
                 {
                     CheckComponentOnFlexOverride(newDesign, ref changestAcceptForbidden, ref warningMessage, associatedBoardComponent, "Adding holes for components placed on flex region is not supported.");
