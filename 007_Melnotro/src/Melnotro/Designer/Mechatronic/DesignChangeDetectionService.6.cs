@@ -134,7 +134,7 @@ namespace Melnotro.Designer.Mechatronic
                 {
                     ChangeType = DataChangeType.Removed,
                     ObjectType = ConvertMbaObjectTypeToChangeObjectType(removed.ObjectKind),
-                    ComponentId = removed.Name,
+                    ComponentId = removed.UID,
                     MbaObject = removed,
                     ObjectDesignator = removed.Designator
                 };
