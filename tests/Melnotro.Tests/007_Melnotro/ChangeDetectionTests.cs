@@ -20,7 +20,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
         private static T Fake<T>(Dictionary<string, Func<object[], object>> answers = null) =>
             HostObject.Of<T>(answers ?? new Dictionary<string, Func<object[], object>>());
 
-        private static IDesignChangeDetectionService Compose(out IErrorHandlingService errors)
+        private static IDesignChangeDetectionService Compose(out IErrorHandlingService errors, bool hasVariants = false)
         {
             // The part's services by name (its WPF types do not load under Mono, so no assembly catalog).
             var part = typeof(Melnotro.Designer.Mechatronic.MelnotroMD5).Assembly;
@@ -41,7 +41,7 @@ namespace Melnotro.Tests.Designer.Mechatronic
             container.ComposeExportedValue(Fake<IBoardDesignService>());
             container.ComposeExportedValue(Fake<IProductSpecificFlags>(new Dictionary<string, Func<object[], object>>
             {
-                ["get_Item"] = a => false,
+                ["get_Item"] = a => hasVariants && (PSF)a[0] == PSF.HasVariants,
             }));
             container.ComposeExportedValue(Fake<IDesignShapeService>());
             errors = Fake<IErrorHandlingService>(new Dictionary<string, Func<object[], object>>
@@ -98,6 +98,16 @@ namespace Melnotro.Tests.Designer.Mechatronic
             Assert.Equal(new[] { "R1:Placement", "R1:PropertiesChanged" }, Changes(service, errors, true,
                 Design(errors, "CC-1", ("b", "R5", 20000)),
                 Design(errors, "CC-1", ("a", "R1", 0))));
+        }
+
+        [Fact]
+        public void ADesignWithVariantsIsComparedWithOneWithout()
+        {
+            // With recognition, the side without variants has no variant components to compare.
+            var service = Compose(out var errors, hasVariants: true);
+            var newDesign = Design(errors, "CC-1", ("a", "R1", 0));
+            newDesign.Variants = new BoardVariants { Variants = new BoardVariant[0] };
+            Assert.Empty(Changes(service, errors, true, newDesign, Design(errors, "CC-1", ("a", "R1", 0))));
         }
     }
 }

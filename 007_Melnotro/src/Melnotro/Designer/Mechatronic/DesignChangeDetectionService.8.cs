@@ -65,9 +65,9 @@ namespace Melnotro.Designer.Mechatronic
             else
             {
                 logger.Trace("Begin changes detection for component variants");
-                // In variant mode either side can end up null if it has no Variants.
-                remoteComponents = remoteDesign.Variants?.ConvertToBoardComponents();
-                localComponents = localDesign.Variants?.ConvertToBoardComponents();
+                // In variant mode a side that has no Variants has no components.
+                remoteComponents = remoteDesign.Variants?.ConvertToBoardComponents() ?? Enumerable.Empty<BoardComponentType>();
+                localComponents = localDesign.Variants?.ConvertToBoardComponents() ?? Enumerable.Empty<BoardComponentType>();
             }
 
             // With recognition off, or when the policy forbids company component ids, the whole
