@@ -75,7 +75,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                     if (newComponent == null && designChangesPolicy.HandleUnrecognizedModelAsFree3dBody)
                     {
                         newComponent =
-                            newComponentTypes?.SelectMany(t => t.Components).FirstOrDefault(c => c.Id == oldComponent.Id);
+                            newComponentTypes?.SelectMany(t => t.Components).FirstOrDefault(c => c?.Id == oldComponent.Id);
                         // In the Designer host a match from a different type is dropped if it
                         // neither has a footprint-update relation to the old type nor a DMS model
                         // path, so the old component is reported as deleted instead.
@@ -282,7 +282,7 @@ internal partial class DesignChangeDetectionService : IDesignChangeDetectionServ
                     {
                         foreach (var oldComponent in oldComponentType.Components.Where(c => !c.IsFree3DBody))
                         {
-                            var newComponent = newComponentTypes
+                            var newComponent = newComponentTypes?
                                 .SelectMany(t => t.Components)
                                 .FirstOrDefault(c => c.Designator == oldComponent.Designator);
                             if (newComponent != null)
