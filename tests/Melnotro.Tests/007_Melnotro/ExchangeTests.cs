@@ -139,6 +139,33 @@ namespace Melnotro.Tests.Designer.Mechatronic
         }
 
         [Fact]
+        public void ASignalLayerWithCopperRegionsIsNotFilledWithTheOutline()
+        {
+            var errors = HostObject.Of<IErrorHandlingService>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Logger"] = a => NLog.LogManager.GetLogger("test"),
+            });
+            var container = Compose(errors);
+            var square = new PolylineShape { Points = new[] { new BoardPoint(0, 0), new BoardPoint(100000, 0), new BoardPoint(100000, 80000), new BoardPoint(0, 80000) } };
+            var design = new BoardDesignData(new BoardComponentType[0], new BoardHole[0], new BoardCutout[0], new BoardArea[0], false, errors);
+            design.BoardOutline = new ComplexShape { Shapes = new GeometricShape[] { square } };
+            design.BoardThickness = 62000;
+            design.BoardLayers = new List<BoardLayer>
+            {
+                new BoardLayer { Name = "Top Layer", LayerType = BoardLayerType.Signal, LayerPosition = BoardLayerPosition.Top, Thickness = 1400 },
+                new BoardLayer { Name = "Core", LayerType = BoardLayerType.Dielectric, LayerPosition = BoardLayerPosition.Internal, Thickness = 60600 },
+            };
+            design.CopperRegions = new List<BoardCopperRegion> { new BoardCopperRegion("Top Layer", square) };
+            design.LayersExportMode = LayersExportMode.AllLayers;
+
+            var exported = new MemoryStream();
+            container.GetExportedValue<IDesignExportService>().ExportDesign(design, exported);
+            var loaded = (IdxSchema2.EDMDDataSet)container.GetExportedValue<IDataSerializationService>().LoadData(new MemoryStream(exported.ToArray()));
+
+            Assert.Single(loaded.Body.Items.OfType<IdxSchema2.EDMDStratum>().Single(s => s.Name == "Top Layer").ShapeElement);
+        }
+
+        [Fact]
         public void ImportReadsBackTheMultiboardAssemblyTheExportWrote()
         {
             var container = Compose(null);

@@ -641,10 +641,10 @@ namespace Melnotro.Designer.Mechatronic
                 // Gaps within a tolerance of 10 coordinate units are left as they are.
                 if (!MathUtilities.AreClose(startPointReal, lastPoint, 10))
                 {
-                    // This change is made after the points list was built and added to bodyItems,
-                    // so the written point does not move. What changes is the caller's Points
-                    // array.
-                    points[points.Length-1] = startPointReal; // Modify last point
+                    // The written last point is moved onto the start point of the next shape.
+                    var lastExportedPoint = (IdxSchema2.EDMDCartesianPoint)pointsList[pointsList.Count - 1];
+                    lastExportedPoint.X = startPoint.X; // Modify last point
+                    lastExportedPoint.Y = startPoint.Y;
                     errorHandlingService.Logger.Trace($"Gap fixed point near x: {startPointReal.X}, y: {startPointReal.Y}");
                 }
             }
@@ -1333,7 +1333,7 @@ namespace Melnotro.Designer.Mechatronic
 
             // The return value is what the track step treats as the copper-region count. Zero
             // enables the outline fallback.
-            return layerShapeElementIds.Count - copperRegionIndex;
+            return layerShapeElementIds.Count;
         }
 
         private int WriteLayerVias(IDesignData boardData, List<IdxSchema2.EDMDObject> bodyItems, bool do_NotWriteActualCopperGeometry, Dictionary<BoardLayer, List<BoardVia>> viasByLayers,
