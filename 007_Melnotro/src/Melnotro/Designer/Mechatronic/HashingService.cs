@@ -177,6 +177,7 @@ namespace Melnotro.Designer.Mechatronic
                                     tempStreamWriter.WriteLine(line);
                                 }
 
+                                tempStreamWriter.Flush();
                                 tempFs.Seek(0, SeekOrigin.Begin);
                                 var result = Convert.ToBase64String(md5.ComputeHash(tempFs));
                                 return result;
