@@ -92,6 +92,8 @@ namespace Melnotro.Designer.Mechatronic.Services
 
             if (status == LogEntry.Status.Exception)
                 nlog?.Error(ex, message);
+            else if (status == LogEntry.Status.Warning)
+                nlog?.Warn(message);
             else
                 nlog?.Error(message);
         }
@@ -100,7 +102,6 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
             // Warnings go through LogError with Warning status, so they appear in both reports.
             LogError(message, null, type, LogEntry.Status.Warning, objectId);
-            nlog?.Warn(message);
         }
 
         public void SetProductInformation(string productInformation)
