@@ -106,6 +106,13 @@ namespace Melnotro.Designer.Mechatronic.Services
               }
               else if (data.VaultSessionID != this.client.SessionID)
               {
+                if (this.ws != null)
+                {
+                  this.ws.OnMessage -= new EventHandler<MessageEventArgs>(this.OnNotification);
+                  this.ws.OnClose -= new EventHandler<CloseEventArgs>(this.OnClose);
+                  this.ws.OnOpen -= new EventHandler(this.OnOpen);
+                  this.ws.CloseAsync();
+                }
                 this.client = new PushNotificationsClient(data.PushServiceUrl)
                 {
                   SessionID = data.VaultSessionID
