@@ -479,13 +479,13 @@ namespace Melnotro.Designer.Mechatronic
                     }
                     else
                     {
-                        // Contains keeps each vertex once; the end of one segment is the start of
-                        // the next. A vertex revisited later in the same run is also skipped.
-                        if (!shapePoints.Contains(pt1))
+                        // Only the previous vertex is compared; the end of one segment is the start
+                        // of the next.
+                        if (shapePoints.Count == 0 || !shapePoints.Last().Equals(pt1))
                         {
                             shapePoints.Add(pt1);
                         }
-                        if (!shapePoints.Contains(pt2))
+                        if (!shapePoints.Last().Equals(pt2))
                         {
                             shapePoints.Add(pt2);
                         }
@@ -611,6 +611,11 @@ namespace Melnotro.Designer.Mechatronic
                     default:
                         throw new ArgumentException("Unexpected result of calling TryMergeGeometricShapes method");
                 }
+            }
+
+            if (currentShape == null)
+            {
+                return newContour;
             }
 
             // The last pending shape is tried against the first emitted one, so the seam of a
