@@ -33,7 +33,7 @@ namespace LicenseManager {
     
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName=" EnableDisableProfileResponce", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="EnableDisableProfileResponce", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class EnableDisableProfileResponce {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
