@@ -309,7 +309,13 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
                     }
                 });
             }
-            finally
+            catch (Exception ex)
+            {
+                Summary = ex.Message;
+                OnPropertyChanged(nameof(Summary));
+                return;
+            }
+
             {
                 ApplicationsLoaded = true;
                 if (!WasEverApplied)
