@@ -119,6 +119,16 @@ namespace Melnotro.Tests.MelmedexCollaborationPanel
             // Discarding the pulled changes leaves the home screen without them.
             pulled.DiscardChangesCommand.Execute(null);
             Assert.False(home.HasPullChanges);
+
+            // A pull that fails leaves the home screen free for the next pull.
+            var failing = new PullActionViewModel(Fake<IPullAction>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_MessageViewModels"] = a => Enumerable.Empty<MessageViewModel>(),
+                ["Pull"] = a => throw new InvalidOperationException("server gone"),
+            }), settings, Fake<IUiService>(), Fake<IPlatformProjectService>(), home);
+            failing.Initialize(new CollaborationDomain { Guid = "pcb" }, new CollaborationDomain { Guid = "mcad" });
+            Assert.ThrowsAny<Exception>(() => failing.PullCommand.Execute(null));
+            Assert.False(home.IsPullInProgress);
         }
     }
 }

@@ -87,13 +87,19 @@ namespace Melnotro.Melmedex.Collaboration.Panel.ViewModels
                 }
 
                 // Pull runs synchronously on this thread between these flags; if it throws,
-                // IsPullInProgress stays true.
+                // IsPullInProgress is still reset.
                 homeViewModel.IsPullInProgress = true;
-                settingsService.SaveDefaultPullActionByDomain(domain.Guid, pullAction.Name);
+                try
+                {
+                    settingsService.SaveDefaultPullActionByDomain(domain.Guid, pullAction.Name);
 
-                OnPullSelected();
-                homeViewModel.SetPullChanges(pullAction.Pull());
-                homeViewModel.IsPullInProgress = false;
+                    OnPullSelected();
+                    homeViewModel.SetPullChanges(pullAction.Pull());
+                }
+                finally
+                {
+                    homeViewModel.IsPullInProgress = false;
+                }
             }
         }
 
