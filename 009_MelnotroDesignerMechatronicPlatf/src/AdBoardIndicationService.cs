@@ -106,12 +106,14 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
                 // requires a non-null boardObject. The old object is looked up by its own
                 // designator and the new one by the possibly renamed designator.
                 var oldBoardObject = currentBoard.GetBoardObjectByDesignator(boardObject.Designator, uniqueId);
+                if (oldBoardObject == null) return null;
                 uniqueId = null;
                 if (boardObject is BoardHole bhNew && !string.IsNullOrEmpty(bhNew.UniqueID))
                 {
                     uniqueId = bhNew.UniqueID;
                 }
                 var newBoardObject = newBoard.GetBoardObjectByDesignator(designator, uniqueId);
+                if (newBoardObject == null) return null;
 
                 return CreatePlacementChangeIndicationItem(board, translation, oldBoardObject, newBoardObject, serverSettingsCache);
             case DataChangeType.Added:
@@ -368,7 +370,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
 
     private IChangeIndicationItem CreateMovingPad(IPCB_Board board, BoardPoint boardTranslation, BoardHole currentHole, BoardHole newHole)
     {
-        if (currentHole == null)
+        if (currentHole == null || newHole == null)
             return null;
 
         // The preview moves a replica, never the pad on the board.
@@ -461,6 +463,7 @@ internal class AdBoardIndicationService : IBoardIndicationService, IApplicationS
             newObject.SetState_Moveable(true);
             ModelsImporter.DownloadStandaloneComponentModel(newComponent.ComponentType, board, true);
             var newModel = ModelsImporter.Update3dModelForComponentBody(board, newObject, newComponent.ComponentType.BodyShape.ModelData.ModelFilePath);
+            if (newModel == null) return null;
 
             var oldModel = currentObject.GetModel();
             // Size, standoff and Z rotation are copied from the old model so that only the
