@@ -32,6 +32,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
 		public void Dispose()
 		{
+            if (component is null) return;
             float scale = (float)material.Scale;
 			// The component stays at whatever placement the last Update set; only the preview is
 			// turned off.
