@@ -400,8 +400,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
             }
 
             // A new type is created only when the type id is not already known. It is stored under
-            // its own Id, which can differ from typeId when the cleaned id was empty and the
-            // company id was used for the lookup.
+            // typeId, the same key used for the lookup, which can differ from its own Id when the
+            // cleaned id was empty and the company id was used for the lookup.
             if ((alternateComponentType == null) && !componentTypesByIds.TryGetValue(typeId, out alternateComponentType))
             {
                 alternateComponentType = new BoardComponentType
@@ -433,7 +433,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
                 alternateComponentType.IsFromLocalPcbLibrary = !PlatformBoardDesignService.IsComponentFromVault(component);
 
-                componentTypesByIds.Add(alternateComponentType.Id, alternateComponentType);
+                componentTypesByIds.Add(typeId, alternateComponentType);
             }
 
             // Placement on a disallowed layer is reported, but the component is still exported.
