@@ -738,8 +738,10 @@ namespace Melnotro.Designer.Mechatronic.Platform
                             else
                                 startPoint = new CoordPoint { X = bendingLine.StartPoint.X - dx * counter, Y = bendingLine.StartPoint.Y - dy * counter };
                             pcbBendingLine = pcbBoardRegion.CreateBendingLine(startPoint, endPoint, bendingLine.FoldIndex, bendingLine.Radius, bendingLine.Angle);
-                            // This assumes each retry returns a line. A null from
-                            // CreateBendingLine here would throw on the state read.
+                            // A retry that returns no line ends the attempts, and null is
+                            // returned.
+                            if (pcbBendingLine == null)
+                                break;
                             startPoint2 = pcbBendingLine.GetState_FromPoint();
                             endPoint2 = pcbBendingLine.GetState_ToPoint();
                         }
@@ -874,8 +876,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         /// <summary>
         /// Refreshes the model of every placed body of a component type. If no type matches the
-        /// change, nothing happens. The first instance whose designator is not on the board stops
-        /// the loop, so the instances after it are not updated. Primitives that are not component
+        /// change, nothing happens. An instance whose designator is not on the board is skipped,
+        /// and the instances after it are still updated. Primitives that are not component
         /// bodies are skipped.
         /// </summary>
         private void ApplyFreeBodyComponentTypeShapeChange(IDesignData newBoardData, DesignChangeItem change, Dictionary<string, IPCB_Primitive> boardPrimitivesIndex)
@@ -888,7 +890,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 foreach(var component in newType.Components)
                 {
                     IPCB_Primitive body = GetBoardPrimitive(boardPrimitivesIndex, component.Designator);
-                    if (body == null) return;
+                    if (body == null) continue;
 
                     logger.Debug("Apply FreeBodyComponent ShapeChange for " + component.Designator);
 
