@@ -30,6 +30,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
 		public void Dispose()
 		{
+            if (pad is null) return;
             float scale = (float)material.Scale;
 			// The pad keeps the last animated placement; only the preview is switched off.
 			pad.SetState_Preview(false, material.Color, (float)material.Transparency, z, height, scale, scale, scale);
