@@ -187,6 +187,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       {
         errorHandlingService.LogError(LocalizedStrings.MessageNoDocumentOpenOrNotPCB, null, LogEntry.LogType.None,
           LogEntry.Status.Error);
+        throw new InformationMessageException(LocalizedStrings.MessageNoDocumentOpenOrNotPCB);
       }
       CompileCurrentProjectIfNeeded();
       var exporter = new PcbExporter(this.platfromProjectService.CurrentADProject, board, false, flavor.Flavor, serverSettingsCache);
@@ -341,6 +342,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
         RT_ClientServerInterface.IServerModule pcbServerModule = client.GetServerModuleByName("PCB");
         if (pcbServerModule == null)
         {
+          client.StartServer("PCB");
           pcbServerModule = client.GetServerModuleByName("PCB");
         }
 
@@ -923,7 +925,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
       {
         AdBoardGeometryUtility.ValidateBendingEndPoints(design, warnings, currentBoard);
 
-        ValidateFlexThickness(design, warnings);
+        ValidateFlexThickness(design, resErrors);
       }
 
       ValidateBendingRadius(design, warnings, boardAggregation);

@@ -84,7 +84,7 @@ namespace Melnotro.Tests.Designer.Mechatronic.Platform
             return design;
         }
 
-        private static List<IssueDescriptor> Check(BendingLine[] bends, out bool valid)
+        private static List<IssueDescriptor> Check(BendingLine[] bends, out bool valid, Action<BoardDesignData> change = null)
         {
             var service = Compose(out var errors);
             var board = Fake<IPCBBoardAggregation>(new Dictionary<string, Func<object[], object>>
@@ -92,7 +92,9 @@ namespace Melnotro.Tests.Designer.Mechatronic.Platform
                 ["get_PcbBoard"] = a => Fake<IPCB_Board>(null, typeof(IPCB_BoardEx2)),
             });
             var issues = new List<IssueDescriptor>();
-            valid = service.IsDesignValid(board, RigidFlex(errors, bends), issues, new List<IssueDescriptor>(), new List<IssueDescriptor>());
+            var design = RigidFlex(errors, bends);
+            change?.Invoke(design);
+            valid = service.IsDesignValid(board, design, issues, new List<IssueDescriptor>(), new List<IssueDescriptor>());
             return issues;
         }
 
@@ -114,6 +116,16 @@ namespace Melnotro.Tests.Designer.Mechatronic.Platform
             Assert.True(valid);
             Assert.False(closeValid);
             Assert.Contains(issues, i => i.Message.StartsWith("Bending areas are too close"));
+        }
+
+        [Fact]
+        public void Flex_regions_of_different_thickness_fail_the_check()
+        {
+            var issues = Check(new[] { Bend(1300000, 100000, 1300000, 900000) }, out var valid,
+                design => design.BoardRegions["Flex2"] = new BoardRegion { Name = "Flex2", IsFlex = true, RegionLayerZTop = 500, Shape = design.BoardRegions["Flex"].Shape });
+
+            Assert.False(valid);
+            Assert.Contains(issues, i => i.ObjectType == BoardObjectType.Region && i.LogType == LogEntry.LogType.Material);
         }
     }
 }
