@@ -202,10 +202,11 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
         public PlatformProjectData CreateProjectDataFromDxpDocument(IDXPDocument doc)
         {
-            // ProjectDataFromADProject returns null when the document has no project, and then the
-            // next line throws.
+            // ProjectDataFromADProject returns null when the document has no project, and then
+            // null is returned.
             var result = ProjectDataFromADProject(IDXPDocumentHelper.DM_Project(doc) as IProject, doc.DM_FullPath());
-            result.ProjectFullPath = doc.DM_FullPath();
+            if (result != null)
+                result.ProjectFullPath = doc.DM_FullPath();
             return result;
         }
 
