@@ -54,7 +54,8 @@ namespace Melnotro.Designer.Mechatronic.Platform.Services.CoSimulation
         {
             var detailsMelmedex = GetRevisionsDetailsImpl(sessionId, projectId, MelmedexEDBDomainName);
             var detailsDesignEDB = GetRevisionsDetailsImpl(sessionId, projectId, PCBEDBDomainName);
-            return detailsMelmedex.Concat(detailsDesignEDB).ToArray();
+            return (detailsMelmedex ?? Array.Empty<SimulationPullResponse>())
+                .Concat(detailsDesignEDB ?? Array.Empty<SimulationPullResponse>()).ToArray();
         }
 
         public void PushDataToEcad(string sessionId, string projectId, string designRevisionId, string commentText,
@@ -127,12 +128,13 @@ namespace Melnotro.Designer.Mechatronic.Platform.Services.CoSimulation
             request.AddHeader("Authorization", sessionId ?? "");
             var response = client.Execute(request);
 
-            // The body is deserialized before the status check, so a non-JSON error body throws a
-            // JSON exception before the WebException is raised.
-            var spResponse = JsonConvert.DeserializeObject<SimulationPullResponse>(response.Content);
+            // The status is checked before the body is deserialized, so a non-JSON error body
+            // raises the WebException.
             if (response.StatusCode != HttpStatusCode.OK)
                 RaiseWebException(response, ErrorPullData);
-            spResponse.Metadata = JsonConvert.DeserializeObject<SimulationPullMetadata>(spResponse.MetadataStr);
+            var spResponse = JsonConvert.DeserializeObject<SimulationPullResponse>(response.Content);
+            if (!string.IsNullOrEmpty(spResponse.MetadataStr))
+                spResponse.Metadata = JsonConvert.DeserializeObject<SimulationPullMetadata>(spResponse.MetadataStr);
             return spResponse;
         }
 
@@ -183,11 +185,19 @@ namespace Melnotro.Designer.Mechatronic.Platform.Services.CoSimulation
         /// <summary>
         /// Expects a problem-details style JSON body with "status" and "title", e.g. status 404 and
         /// title "Not Found" give "404 Not Found"; falls back to the raw text when both are
-        /// missing. A non-JSON body makes JObject.Parse throw.
+        /// missing. A non-JSON body is returned as is.
         /// </summary>
         protected virtual string ParseErrorMessage(string errorJsonStr) 
         {
-            var json = JObject.Parse(errorJsonStr);
+            JObject json;
+            try
+            {
+                json = JObject.Parse(errorJsonStr);
+            }
+            catch (JsonReaderException)
+            {
+                return errorJsonStr;
+            }
             var error = json.SelectToken("title")?.ToString();
             var status = json.SelectToken("status")?.ToString();
             if (string.IsNullOrEmpty(error) && string.IsNullOrEmpty(status))
