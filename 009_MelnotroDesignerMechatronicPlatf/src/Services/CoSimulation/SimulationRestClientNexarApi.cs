@@ -296,14 +296,15 @@ namespace Melnotro.Designer.Mechatronic.Platform.Services.CoSimulation
         }
 
         /// <summary>
-        /// Static cache without locking, shared by all callers; the first credentials given for a
-        /// URL are kept for later calls.
+        /// Static cache without locking, shared by all callers; a cached client is replaced when
+        /// different credentials are given for its URL.
         /// </summary>
         private static Dictionary<string, ISimulationRestClient> nexarWorkspaceClients = new Dictionary<string, ISimulationRestClient>();
 
         internal static ISimulationRestClient ForWorkspace(string workspaceUrl, string userName, string password, bool isOnPermise)
         {
-            if (!nexarWorkspaceClients.TryGetValue(workspaceUrl, out ISimulationRestClient client))
+            if (!nexarWorkspaceClients.TryGetValue(workspaceUrl, out ISimulationRestClient client)
+                || (client is SimulationRestClientNexarApi cached && (cached.userName != userName || cached.password != password)))
             {
                 client = new SimulationRestClientNexarApi(workspaceUrl, userName, password, isOnPermise);
                 nexarWorkspaceClients[workspaceUrl] = client;
