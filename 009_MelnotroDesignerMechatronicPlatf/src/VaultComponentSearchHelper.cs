@@ -145,9 +145,9 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 throw new InvalidOperationException("The wrong item found");
 
             // The top hit is accepted only if it actually carries the parameter, either plain or
-            // typed. On the DynamicData path paramName is empty, so this check is made with an
-            // empty name.
-            if (!searchItem.ParameterExists(paramName) &&
+            // typed. On the DynamicData path paramName is empty, so this check is skipped.
+            if (!string.IsNullOrEmpty(paramName) &&
+                !searchItem.ParameterExists(paramName) &&
                 !searchItem.TypedParameterExists(paramName, "4884412E-AAD1-4E69-922A-23C1C75250B1"))
             {
                 // That isn't our item
