@@ -39,6 +39,8 @@ namespace Melnotro.BOM
             "IncludeNotFitted",
             "IncludeDocumentParameters",
             "IncludeVaultParameters",
+            "IncludePcbParameters",
+            "IncludeCloudParameters",
             "IncludeDbParameters",
             "IncludeDbParametersInVariations",
             "UseCurrentVariant",
@@ -272,7 +274,7 @@ namespace Melnotro.BOM
         {
             lock (catalogLock)
             {
-                using (AnalyticsMonitor.TrackTiming("RefreshCatalog"))
+                using (AnalyticsMonitor?.TrackTiming("RefreshCatalog"))
                 {
                     // Cleared first, so a change flagged during the rebuild stays set for the next
                     // read.
@@ -293,7 +295,7 @@ namespace Melnotro.BOM
                     // the flag is cleared before the fetch.
                     if (SupplierDataUpdateRequired)
                     {
-                        AnalyticsMonitor.TrackFeature("UpdateSupplierData");
+                        AnalyticsMonitor?.TrackFeature("UpdateSupplierData");
                         SupplierDataUpdateRequired = false;
                         catalog.UpdateSupplierData(true);
                     }
@@ -305,7 +307,7 @@ namespace Melnotro.BOM
         {
             lock (schemaLock)
             {
-                using (AnalyticsMonitor.TrackTiming("RefreshSchema"))
+                using (AnalyticsMonitor?.TrackTiming("RefreshSchema"))
                 {
                     SchemaUpdateRequired = false;
                     schema = CreateSchema();
