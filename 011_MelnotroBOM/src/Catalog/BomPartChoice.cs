@@ -258,7 +258,7 @@ namespace Melnotro.BOM.Catalog
                         && OriginalCurrency.StringEqual(other.OriginalCurrency)
                         && LifecycleStatusId == other.LifecycleStatusId
                         && LifecycleStatus.StringEqual(other.LifecycleStatus)
-                        && ((object)Lifecycles).Equals(other.Lifecycles)
+                        && object.Equals(Lifecycles, other.Lifecycles)
                         && SupplierUrl.StringEqual(other.SupplierUrl)
                         && ProductPhotoUrl.StringEqual(other.ProductPhotoUrl)
                         && ManufacturerPackaging.StringEqual(other.ManufacturerPackaging)
