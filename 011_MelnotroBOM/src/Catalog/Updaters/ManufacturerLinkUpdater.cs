@@ -31,6 +31,7 @@ namespace Melnotro.BOM.Catalog.Updaters
             // looked up only once, even when many items share it.
             HashSet<MpnItem> mpnItems = new HashSet<MpnItem>
                     (from item in UpdateItems
+                     where !item.ManufacturerLinks.NullOrNothing()
                      from link in item.ManufacturerLinks
                      select ToMpnItem(link));
 
