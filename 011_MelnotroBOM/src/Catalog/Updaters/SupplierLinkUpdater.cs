@@ -48,7 +48,7 @@ namespace Melnotro.BOM.Catalog.Updaters
                                                                            CancellationToken cancellationToken)
         {
             // A set, so a supplier part number shared by several items or links is requested once.
-            var spnItems = new HashSet<SpnItem>(UpdateItems.SelectMany(item => item.SupplierLinks,
+            var spnItems = new HashSet<SpnItem>(UpdateItems.Where(item => !item.SupplierLinks.NullOrNothing()).SelectMany(item => item.SupplierLinks,
                                                                        (info, link) => ToSpnItem(link)));
 
             // With no links at all no task is yielded, so the aggregate result holds no entry from
