@@ -60,10 +60,10 @@ namespace Melnotro.BOM.Schema
         {
             if (obj is null) return 0;
 
-            // When catalog items are compared, CatalogItem must not be null, because its
+            // When catalog items are compared, a null CatalogItem contributes 0; otherwise its
             // UniqueIdFull is hashed. The same instance always gives the same hash, which agrees
             // with Equals.
-            int hash = compareCatalogItem ? obj.CatalogItem.UniqueIdFull.GetHashCode() : 0;
+            int hash = compareCatalogItem ? (obj.CatalogItem?.UniqueIdFull.GetHashCode() ?? 0) : 0;
 
             foreach (string param in compareParameters)
             {
