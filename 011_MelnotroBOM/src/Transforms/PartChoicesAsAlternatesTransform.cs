@@ -73,6 +73,7 @@ namespace Melnotro.BOM.Transforms
 			RemoveParameters(component, suppliers.SelectMany(s => s.ToParameters()));
 
 			var schema = component.Schema;
+			IEnumerable<IBomParameter> baseParameters = component.Parameters.ToList();
 
 			// This counter is shared across all groups, so suppliers are handed out in order and
 			// each one is used at most once overall. Example: three manufacturers in groups of 2
@@ -96,7 +97,7 @@ namespace Melnotro.BOM.Transforms
 					// Parameters are copied after the removal, so the new component starts without
 					// manufacturer or supplier entries and only receives its own group's part
 					// choices.
-					component.Parameters.ForEach(partComponent.Parameters.Set);
+					baseParameters.ForEach(partComponent.Parameters.Set);
 					schema.Components.Add(partComponent);
 				}
 
