@@ -696,7 +696,7 @@ namespace Melnotro.BOM
                     foreach (string name in Enum.GetNames(enumType))
                     {
                         EnumMemberAttribute enumMemberAttribute = ((EnumMemberAttribute[])enumType.GetField(name).GetCustomAttributes(typeof(EnumMemberAttribute), inherit: true)).FirstOrDefault();
-                        string enumMemberName = (enumMemberAttribute != null) ? enumMemberAttribute.Value : name;
+                        string enumMemberName = (enumMemberAttribute != null) ? (enumMemberAttribute.Value ?? name) : name;
                         // The match ignores case, and the first matching member wins.
                         if (enumMemberName.Equals(value, StringComparison.OrdinalIgnoreCase))
                         {
@@ -740,10 +740,10 @@ namespace Melnotro.BOM
                 var dataContractAttribute = ((DataContractAttribute[])enumType.GetCustomAttributes(typeof(DataContractAttribute), inherit: true)).FirstOrDefault();
                 // The EnumMember value is used only when the enum type is marked as a data
                 // contract. This mirrors StringToEnum so that round trips match.
-                if (dataContractAttribute != null)
+                if (dataContractAttribute != null && enumMemberName != null)
                 {
                     EnumMemberAttribute enumMemberAttribute = ((EnumMemberAttribute[])enumType.GetField(enumMemberName).GetCustomAttributes(typeof(EnumMemberAttribute), inherit: true)).FirstOrDefault();
-                    if (enumMemberAttribute != null)
+                    if (enumMemberAttribute != null && enumMemberAttribute.Value != null)
                     {
                         enumMemberName = enumMemberAttribute.Value;
                     }
