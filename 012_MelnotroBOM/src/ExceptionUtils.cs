@@ -108,9 +108,9 @@ namespace Melnotro.BOM
         /// </summary>
         public static void ForgetOkIfCanceled(this Task task)
         {
-            // Only OperationCanceledException itself is accepted, because Forget compares exact
-            // types.
-            task.Forget(typeof(OperationCanceledException));
+            // OperationCanceledException and its derived types are accepted, because Forget
+            // alone would compare exact types.
+            task.OnException(e => e is OperationCanceledException).Forget();
         }
 
         /// <summary>
