@@ -443,7 +443,7 @@ namespace Melnotro.BOM
                     {
                         // A quote in the middle of an unquoted token is kept as a literal
                         // character.
-                        if (nameValue.Length > 0)
+                        if (nameValue.Length > 0 || prevChar == quoteChar)
                         {
                             nameValue.Append(c);
                         }
