@@ -217,18 +217,21 @@ namespace Melnotro.BOM.Filtering
             public override Expression CompileExpression(Expression[] paramExpr,
                 ParameterExpression context)
             {
-                var replaceMethod = typeof(string).GetMethod("Replace", new[] { typeof(char), typeof(char) })!;
-                // SQL-style % is rewritten to *, and the result is used directly as a regular
-                // expression pattern, where * repeats the preceding character instead of matching
-                // any text.
+                var replaceMethod = typeof(string).GetMethod("Replace", new[] { typeof(string), typeof(string) })!;
+                // SQL-style % is rewritten to .*, so it matches any text, and the pattern is
+                // anchored at both ends before it is used as a regular expression.
                 var replaceCharExpr = Expression.Call(paramExpr[1].EnsureType<string>(), replaceMethod,
-                    Expression.Constant('%'), Expression.Constant('*'));
+                    Expression.Constant("%"), Expression.Constant(".*"));
+                var concatMethod = typeof(string).GetMethod("Concat",
+                    new[] { typeof(string), typeof(string), typeof(string) })!;
+                var anchoredExpr = Expression.Call(concatMethod, Expression.Constant("^"), replaceCharExpr,
+                    Expression.Constant("$"));
                 var isMatchMethod =
                     typeof(System.Text.RegularExpressions.Regex).GetMethod("IsMatch",
                         new[] { typeof(string), typeof(string) })!;
                 // Regex.IsMatch finds a match anywhere in the input unless the pattern is
                 // anchored.
-                return Expression.Call(isMatchMethod, paramExpr[0].EnsureType<string>(), replaceCharExpr);
+                return Expression.Call(isMatchMethod, paramExpr[0].EnsureType<string>(), anchoredExpr);
             }
         }
 

@@ -40,6 +40,9 @@ namespace Melnotro.Tests.BOMFiltering
             Assert.True(Matches("IsNull([Footprint])", Resistor));
             Assert.True(Matches("In([Designator], 'C1', 'R12')", Resistor));
             Assert.True(Matches("Between([Quantity], 2, 4)", Resistor));
+            // Like's % stands for any text, and the pattern matches the whole value.
+            Assert.True(Matches("Like([Designator], 'R%')", Resistor));
+            Assert.False(Matches("Like([Designator], 'C%')", Resistor));
         }
 
         [Fact]
