@@ -77,6 +77,9 @@ namespace Melnotro.BOM.Common.UI.Controls
         {
             // [Name asc, Qty desc] becomes Name with SortIndex 0 and Qty with SortIndex 1. Assign
             // replaces the whole sort collection.
+            if (SortOrder == null)
+                return;
+
             var source = SortOrder.Select((a, i) => new GridSortInfo(a.FieldName, a.SortOrder) { SortIndex = i });
             SortInfo.Assign(source.ToList());
         }
