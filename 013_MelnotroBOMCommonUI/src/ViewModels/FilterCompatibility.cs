@@ -30,9 +30,9 @@ namespace Melnotro.BOM.Common.UI.ViewModels
                     if (!TryMakeValid(filter, out var validFilter, out var failReason))
                     {
                         failedReasonsList.Add(failReason);
+                        validFilter = string.Empty;
                     }
-                    // Written back even on failure; validFilter then holds whatever TryMakeValid
-                    // last produced, not the original text.
+                    // Written back even on failure; a failed filter is then stored as an empty string.
                     options.FilterStrings[emun] = validFilter;
                 }
             }
