@@ -473,7 +473,7 @@ namespace Melnotro.BOM.Schema
 		/// <param name="variantNames">Variant names</param>
 		/// <returns>An enumerable of compatible variant parameter names.</returns>
 		public static IEnumerable<string> ForVariants(string parameterName, IEnumerable<string> variantNames) =>
-			variantNames.Select(variantName => ForVariant(parameterName, variantName));
+			variantNames.Select(variantName => ForVariant(parameterName?.Split('@')[0], variantName));
 
 		/// <summary>
 		/// Generates quantity parameter name for specified variant.
