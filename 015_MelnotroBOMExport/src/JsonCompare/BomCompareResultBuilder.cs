@@ -108,14 +108,14 @@ public class BomCompareResultBuilder
 
         // Added means present on the right but not on the left. For example, right {A,B} and left
         // {A} gives {B}.
-        if (Options.ShowAddedParameters == false)
+        if (Options?.ShowAddedParameters == false)
         {
             HashSet<string> tempSet = new(rightColumns);
             tempSet.ExceptWith(leftColumns);
             parametersToDelete.UnionWith(tempSet);
         }
 
-        if (Options.ShowRemovedParameters == false)
+        if (Options?.ShowRemovedParameters == false)
         {
             HashSet<string> tempSet = new(leftColumns);
             tempSet.ExceptWith(rightColumns);
