@@ -480,7 +480,8 @@ public class DiffBuilder
         }
         var updates = GetUpdatedValues(differences).ToList();
         var modifiedDesignatorsByNewValue = updates.Where(update => update.Item1 == DesignatorParameterName && !string.IsNullOrEmpty(update.Item2.NewValue))
-            .ToDictionary(x => x.Item2.NewValue, x => x);
+            .GroupBy(x => x.Item2.NewValue)
+            .ToDictionary(group => group.Key, group => group.Last());
         List<ModifiedItemInstance> modifiedItemInstances;
         // Any non-designator change marks every instance as modified. Otherwise only instances
         // whose designator is a rename target are included.
