@@ -124,12 +124,12 @@ namespace Melnotro.BOM.Export.JsonCompare.Models
             // it leaves this item alone.
             var clone = (Item)MemberwiseClone();
 
-            // The copied dictionaries use the default comparer, so the clone's lookups become
-            // case-sensitive.
-            clone.Parameters = Parameters.ToDictionary(x => x.Key, x => x.Value);
-            clone.Urls = Urls.ToDictionary(x => x.Key, x => x.Value);
+            // The copied dictionaries keep the original's key comparer, so lookups behave the same
+            // on the clone.
+            clone.Parameters = Parameters.ToDictionary(x => x.Key, x => x.Value, Parameters.Comparer);
+            clone.Urls = Urls.ToDictionary(x => x.Key, x => x.Value, Urls.Comparer);
             // Risk and update values are shared with the original; only the dictionaries are new.
-            clone.Risks = Risks.ToDictionary(x => x.Key, x => x.Value);
+            clone.Risks = Risks.ToDictionary(x => x.Key, x => x.Value, Risks.Comparer);
             clone.Instances = Instances?.Select(x => x.Clone()).ToList();
             // Alternates are cloned recursively, so each alternate gets its own collections too.
             clone.Alternates = Alternates.Select(x => x.Clone()).ToList();
