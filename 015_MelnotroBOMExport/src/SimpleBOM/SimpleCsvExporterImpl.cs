@@ -48,10 +48,10 @@ namespace Melnotro.BOM.Export.SimpleBOM
         {
             foreach (var component in schema.Components)
             {
-                var comment     = component.Parameters.StrValue["Comment"];
-                var designator  = component.Parameters.StrValue["Designator"];
-                var description = component.Parameters.StrValue["Description"];
-                var footprint   = component.Parameters.StrValue["Footprint"];
+                var comment     = component.Parameters.StrValue["Comment"]?.Replace("\"", "\"\"");
+                var designator  = component.Parameters.StrValue["Designator"]?.Replace("\"", "\"\"");
+                var description = component.Parameters.StrValue["Description"]?.Replace("\"", "\"\"");
+                var footprint   = component.Parameters.StrValue["Footprint"]?.Replace("\"", "\"\"");
 
                 // Every field, including the quantity, is wrapped in double quotes, matching the
                 // header row.

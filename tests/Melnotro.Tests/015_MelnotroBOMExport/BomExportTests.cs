@@ -77,6 +77,7 @@ namespace Melnotro.Tests.BOMExport
             string[] csv = File.ReadAllLines(Export("CSV", "bom.csv", bom));
             Assert.Equal("Designator,Comment,Quantity", csv[0]);
             Assert.Equal(new[] { "\"R1, R2\",\"10k \"\"1%\"\"\",\"2\"", "\"C1\",\"=100n\",\"1\"" }, csv.Skip(2));
+            Assert.Contains("\"10k \"\"1%\"\"\",\"\",\"2\",\"R1, R2\",\"\"", File.ReadAllLines(Export("SimpleCSV", "simple.csv", bom)));
 
             using (var workbook = new XLWorkbook(Export("Excel", "bom.xlsx", bom)))
             {
