@@ -266,6 +266,10 @@ namespace Melnotro.BOM.Output
 				return null;
 			}
 			// Null when the cached Bom folder holds no SystemBOM.xml.
+			if (!Directory.Exists(Path.Combine(dir, BomRepositoryName)))
+			{
+				return null;
+			}
 			return Directory.GetFiles(Path.Combine(dir, BomRepositoryName), SystemBomFileNamePattern).FirstOrDefault();
 		}
 		private IDocument GetBomDoc()
