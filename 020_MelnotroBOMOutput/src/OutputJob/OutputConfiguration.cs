@@ -77,7 +77,7 @@ namespace Melnotro.BOM.Output.OutputJob
 
         public string OutputName
         {
-            get { return Outputer.DM_ViewName(); }
+            get { return Outputer?.DM_ViewName(); }
         }
 
         public BomOutputType OutputType
@@ -161,7 +161,7 @@ namespace Melnotro.BOM.Output.OutputJob
             switch (DataSource)
             {
                 case BomDataSource.Project:
-                    return Path.GetDirectoryName(Project.DM_ProjectFileName());
+                    return Path.GetDirectoryName(Project.DM_ProjectFullPath());
                 case BomDataSource.Schematic:
                     return Path.GetDirectoryName(DocumentPath);
                 default:
