@@ -29,7 +29,7 @@ namespace Melnotro.BOM.Output.OutputJob
 
         internal string OutputType
         {
-            get { return Outputer.DM_PredefinedOutput().DM_SetName(); }
+            get { return Outputer?.DM_PredefinedOutput().DM_SetName(); }
         }
 
         internal TPageOptionsRecord? PageOptions
@@ -79,19 +79,19 @@ namespace Melnotro.BOM.Output.OutputJob
             var bomDocument = configSettings.Document;
 
             // Predefined orders only override the defaults when they are not empty.
-            var sortOrder = Outputer.DM_PredefinedOutput().DM_SortOrder();
+            var sortOrder = Outputer?.DM_PredefinedOutput().DM_SortOrder();
             if (!string.IsNullOrEmpty(sortOrder))
             {
                 configuration.SortOrder.Set(sortOrder);
             }
 
-            var groupOrder = Outputer.DM_PredefinedOutput().DM_GroupOrder();
+            var groupOrder = Outputer?.DM_PredefinedOutput().DM_GroupOrder();
             if (!string.IsNullOrEmpty(groupOrder))
             {
                 configuration.GroupOrder.Set(groupOrder);
             }
 
-            var visibleOrder = Outputer.DM_PredefinedOutput().DM_VisibleOrder();
+            var visibleOrder = Outputer?.DM_PredefinedOutput().DM_VisibleOrder();
             if (!string.IsNullOrEmpty(visibleOrder))
             {
                 configuration.VisibleOrder.Set(visibleOrder);

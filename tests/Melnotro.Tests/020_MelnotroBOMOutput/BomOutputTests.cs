@@ -60,6 +60,12 @@ namespace Melnotro.Tests.BOMOutput
             var violations = factory.CreateSettings(Generator("BOM_Violations", "Comment=Down", ""));
             violations.ExportToParameters(out var none, ';');
             Assert.Equal("", none);
+
+            // A generator that offers no extra info (no outputer) gets the default settings.
+            var project = HostObject.Of<IProject>(new Dictionary<string, Func<object[], object>> { ["DM_ProjectFullPath"] = a => "Board.PrjPcb" });
+            factory.CreateSettings(HostObject.Of<IOutputGenerator>(new Dictionary<string, Func<object[], object>> { ["GetProject"] = a => project, ["GetDocumentPath"] = a => "[Project]" }))
+                .ExportToParameters(out var plain, ';');
+            Assert.NotEqual("", plain);
         }
 
         [Fact]
