@@ -80,7 +80,7 @@ namespace Melnotro.BOM.Repository
                         // other variation kind always yields one.
                         if (designator.IndexOf('@') >= 0 || variedComponents.TryGetValue(designator + "@" + variantName, out modifiedComponent) || variation.DM_VariationKind() != TVariationKind.eTVK_BOM_Replacement)
                         {
-                            var pcbModifiedComponent = modifiedComponent != null ? GetMatchedPcbComponent(modifiedComponent) : null;
+                            var pcbModifiedComponent = modifiedComponent != null && Repository.Options.IncludePcbParameters ? (IsSourcePcbDoc ? modifiedComponent : GetMatchedPcbComponent(modifiedComponent)) : null;
                             var v1 = Repository.CreateComponent(modifiedComponent ?? component, pcbModifiedComponent ?? pcbComponent, index, variation);
                             v0.AddVariation(variantName, v1);
                         }
