@@ -42,7 +42,7 @@ namespace Melnotro.BOM.Repository
     internal sealed class SupplierDataProvider : IBomSupplierDataProvider
     {
         /// <summary>
-        /// Aliases are built once per process, on first access, and are never refreshed afterwards.
+        /// Aliases are built once per process, on first successful access, and are never refreshed afterwards.
         /// A supplier alias added later is only seen after a restart.
         /// </summary>
         private static readonly Lazy<IDictionary<string, IContainsCollection<string>>> supplierAliases;
@@ -56,7 +56,7 @@ namespace Melnotro.BOM.Repository
             // The load is deferred because LoadSupplierAliases initialises the vaults and reaches
             // the server. Doing that inside the static constructor would cost a round trip every
             // time the type is first touched.
-            supplierAliases = new Lazy<IDictionary<string, IContainsCollection<string>>>(LoadSupplierAliases);
+            supplierAliases = new Lazy<IDictionary<string, IContainsCollection<string>>>(LoadSupplierAliases, LazyThreadSafetyMode.PublicationOnly);
             NetworkActivityMonitor = DXP.GlobalVars.ClientApi.GetNetworkActivityMonitor();
         }
 
@@ -75,10 +75,9 @@ namespace Melnotro.BOM.Repository
         /// <inheritdoc />
         public IDictionary<string, IResult<IVaultRevisionInfo>> GetVaultRevisionsInfo(string vaultGuid, IEnumerable<GetRevisionInfoGuids> guids, ISet<GetRevisionInfoOption> options)
         {
-            // This blocks on the async version. Because that version resumes with
-            // ConfigureAwait(true) after its first wait, calling this from a thread with a
-            // single-threaded synchronization context can deadlock.
-            return GetVaultRevisionsInfoAsync(vaultGuid, guids, options).Result;
+            // This blocks on the async version. It runs on the thread pool, so its continuations
+            // do not need the calling thread's synchronization context.
+            return Task.Run(() => GetVaultRevisionsInfoAsync(vaultGuid, guids, options)).Result;
         }
 
         /// <inheritdoc />
@@ -712,8 +711,7 @@ namespace Melnotro.BOM.Repository
             var items = response.Results.All(r => !string.IsNullOrEmpty(r.ComponentRevisionGuid));
             var canGetExtraParameters = CanGetExtraParameters(out _);
 
-            // Note that this await is missing ConfigureAwait(false), unlike the calls around it.
-            var itemsPartChoices = await GetItemsPartChoices(response, partChoiceFactory, isContentVault, allowedSuppliers, mergeCustomOffers, canGetExtraParameters, items);
+            var itemsPartChoices = await GetItemsPartChoices(response, partChoiceFactory, isContentVault, allowedSuppliers, mergeCustomOffers, canGetExtraParameters, items).ConfigureAwait(false);
             // This adds null entries for components that exist but have no supply-chain data. They
             // then succeed with an empty list instead of failing as not found.
             await FixForGuidsNoDynamicData(itemsPartChoices, vaultGuid, components, items, vaultHelper).ConfigureAwait(false);
@@ -803,7 +801,7 @@ namespace Melnotro.BOM.Repository
         {
             var itemsPartChoices = new Dictionary<string, List<IBomPartChoice>>();
 
-            var batchPartKeys = await GetPartsDataForForPartCatalogComponents(response.Results, mergeCustomOffers, isContentVault);
+            var batchPartKeys = await GetPartsDataForForPartCatalogComponents(response.Results, mergeCustomOffers, isContentVault).ConfigureAwait(false);
             foreach (var partChoiceResult in response.Results)
             {
                 var itemKey = GetItemKey(partChoiceResult, useRevisionGuids);
@@ -1112,7 +1110,7 @@ namespace Melnotro.BOM.Repository
                 ComponentsList = components.Select(component => new ComponentGetDetails
                 {
                     ComponentGuid = component.ComponentGuid,
-                    RevisionGuids = new List<string>(component.RevisionGuids)
+                    RevisionGuids = new List<string>(component.RevisionGuids ?? Enumerable.Empty<string>())
                 }),
                 Options =
                 {
