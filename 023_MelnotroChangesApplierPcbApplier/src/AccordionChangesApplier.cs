@@ -21,8 +21,8 @@ using RT_ClientServerInterface;
 internal class AccordionChangesApplier : BaseChangesApplier
 {
     /// <summary>
-    /// This lookup is never filled within this class, so removal finds only accordions already
-    /// recorded in it.
+    /// Accordions added by this applier, keyed by handle, so later removals and updates can find
+    /// them.
     /// </summary>
     private Dictionary<string, IPCB_Accordion2> accordionsDict = new Dictionary<string, IPCB_Accordion2>();
 
@@ -87,6 +87,7 @@ internal class AccordionChangesApplier : BaseChangesApplier
             return;
         }
 
+        accordionsDict[changes.GetHandle()] = accordion;
         HasModifications = true;
         LogWithCallback(changes, true, "Success", $"\"{changes.GetDisplayText()}\" added");
     }
@@ -120,6 +121,7 @@ internal class AccordionChangesApplier : BaseChangesApplier
         }
 
         RemoveAccordion(accordion);
+        accordionsDict.Remove(changes.GetHandle());
 
         HasModifications = true;
         LogWithCallback(changes, true, "Success", $"\"{changes.GetDisplayText()}\" removed");
