@@ -48,7 +48,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
                     {
                         // The method returns after the first match, so at most one region is
                         // changed.
-                        boardRegion.DeleteBendingLine(bendingLineToRemove);
+                        boardRegion.DeleteBendingLine(boardRegion.GetBendingLines(i));
                         return true;
                     }
                 }
