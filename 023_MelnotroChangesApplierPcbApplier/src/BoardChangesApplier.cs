@@ -246,11 +246,13 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             finally
             {
                 // On failure the board is reloaded from the backup instead of being ended
-                // normally. EndModify, PostBatchProcess and the restoring of DRC, teardrops and
-                // the merge flag are skipped on that path.
+                // normally. EndModify and the restoring of teardrops and the merge flag are
+                // skipped on that path.
                 if (shouldRestoreBoard)
                 {
                     cleanupTempFile = RestoreBoardFromCopy(tempBackupFilePath, destBoard.GetState_FileName());
+                    EdpHelper.GetPcbServer(Client).PostBatchProcess();
+                    EdpHelper.GetSystemOptions(Client).SetState_DoOnlineDRC(doOnlineDrc);
                 }
                 else
                 {

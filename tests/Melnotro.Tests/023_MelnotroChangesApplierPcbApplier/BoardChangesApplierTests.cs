@@ -196,6 +196,7 @@ namespace Melnotro.Tests.ChangesApplierPcb
 
             Assert.Equal("saved board", File.ReadAllText(boardFile));
             Assert.DoesNotContain("End", calls);
+            Assert.Equal("DRC=True", calls.Last(c => c.StartsWith("DRC")));
         }
     }
 }
