@@ -190,9 +190,9 @@ internal class DesignViewChangesApplier : BaseChangesApplier
                         break;
 
                     case "VisibleLayers":
-                        // Visible layers do not add to the set count, so a change holding only
-                        // them is reported as a failure.
+                        // Visible layers add to the set count like any other applied property.
                         ApplyVisibleLayers(designView, prop);
+                        setsCount++;
                         break;
 
                     // Generic primitive properties that have no meaning for a view are skipped
@@ -247,7 +247,7 @@ internal class DesignViewChangesApplier : BaseChangesApplier
                         break;
                 }
             }
-            // True only when something besides visible layers was applied.
+            // True only when something was applied.
             return setsCount > 0;
         }
         finally
