@@ -214,7 +214,7 @@ internal abstract class DimensionChangesApplier : BaseWithChildrenChangesApplier
                     {
                         // The handle is everything after "x y,anchor,", so it may contain commas
                         // itself. A handle that is not in primsDict throws KeyNotFoundException.
-                        string propName = lines[i].Substring($"{parts[0]},{parts[1]},".Length);
+                        string propName = lines[i].Trim().Substring($"{parts[0]},{parts[1]},".Length);
                         reference.Primitive = primsDict[propName];
                     }
 
