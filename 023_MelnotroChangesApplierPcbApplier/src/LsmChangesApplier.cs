@@ -591,9 +591,9 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             if (layerWithIndex < 0 || layerWithIndex == newStackPos) return false;
 
             var neighbourLayer = mainStackLayers[newStackPos];
-            // The layer is always placed after the layer currently at the target position, since
-            // "before" is passed as false.
-            lsmLayerEditor.MoveLayer(layer.GetState_Id(), layerParentStack.GetState_Id(), neighbourLayer.GetState_Id(), false);
+            // The layer is placed before the layer currently at the target position when moving up,
+            // and after it when moving down.
+            lsmLayerEditor.MoveLayer(layer.GetState_Id(), layerParentStack.GetState_Id(), neighbourLayer.GetState_Id(), layerWithIndex > newStackPos);
             return true;
         }
 
@@ -701,6 +701,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             // No move if the substack is not found or is already at the target position.
             if (substackIdx < 0 || substackIdx == newStackPos) return;
 
+            insertBefore = substackIdx > newStackPos;
             var neighbourStack = layerStacks[newStackPos];
             lsmLayerStackEditor.MoveStack(substack.GetState_Id(), neighbourStack.GetState_Id(), insertBefore);
             return;
