@@ -451,7 +451,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             }
 
             // Top and bottom counter holes are gathered here and assigned as one list in the
-            // finally block; it stays null when neither property is present.
+            // finally block; it stays null, and is not assigned, when neither property is present.
             IPCB_CounterHoleParamsList? counterHoles = null;
             pad.BeginModify();
             try
@@ -691,7 +691,10 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             }
             finally
             {
-                (pad as IPCB_Pad3)!.SetProperty_CounterHoles(counterHoles);
+                if (counterHoles != null)
+                {
+                    (pad as IPCB_Pad3)!.SetProperty_CounterHoles(counterHoles);
+                }
                 pad.EndModify();
             }    
         }
