@@ -54,6 +54,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
 
             if (propertyValues.Any() && !SetRectangleProperties(changes, pcbRectangle, propertyValues))
             {
+                EdpHelper.GetUnionManager(DestinationBoard).RemoveSmartUnion(pcbRectangle as IPCB_SmartUnionObject);
                 LogWithCallback(changes, false, "UnknownError", $"Cannot add \"{changes.GetDisplayText()}\"");
                 return;
             }
