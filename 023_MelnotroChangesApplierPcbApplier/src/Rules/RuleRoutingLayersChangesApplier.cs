@@ -88,9 +88,9 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers.Rules
 				return false;
 			}
 
-			// The global form is tried first. Because a lone "id=bool" also matches it, a
-			// single-layer change is applied to all signal layers.
-			if (ParseAllBoolValue(propValue.GetMetadata(), out var all))
+			// The global form is tried first, except when the lone item is an "id=bool" layer
+			// item, which is handled by the list form below.
+			if (!ParseLayerBoolValue(propValue.GetMetadata(), out _, out _) && ParseAllBoolValue(propValue.GetMetadata(), out var all))
 			{
 				var iterator = board.SignalLayerIterator();
 				while (iterator.Next())
