@@ -82,6 +82,15 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             {
                 xsignal = CreatePinPairFromPins(pinsDescriptors);
             }
+            if (xsignal == null)
+            {
+                LogWithCallback(
+                    changes,
+                    false,
+                    "UnknownError",
+                    $"Cannot add \"{changes.GetDisplayText()}\"");
+                return;
+            }
             (xsignal as IPCB_Primitive).SetHandle(changes.GetHandle());
 
             // Process properties
@@ -235,12 +244,16 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             uint color = sourceXSignal.GetState_Color();
             bool overrideColor = sourceXSignal.GetState_OverrideColorForDraw();
 
-            // Remove source object
-            DestinationBoard.GetState_PinPairsManager().Delete(sourceXSignal);
-
             // The new pins are expected in the unique-id form taken from the property metadata.
             IPCB_PinPair? pairs = CreatePinPairFromPins(pinUniqueIds!);
-            pairs!.SetState_Name(name);
+            if (pairs == null)
+            {
+                return sourceXSignal;
+            }
+
+            // Remove source object
+            DestinationBoard.GetState_PinPairsManager().Delete(sourceXSignal);
+            pairs.SetState_Name(name);
             pairs.SetState_Color(color);
             pairs.SetState_OverrideColorForDraw(overrideColor);
 

@@ -22,6 +22,7 @@ namespace Melnotro.Tests.ChangesApplierPcb
     public class BoardChangesApplierTests : IDisposable
     {
         readonly List<IPCB_Primitive> objects = new List<IPCB_Primitive>();
+        readonly List<IPCB_PinPair> xsignals = new List<IPCB_PinPair>();
         readonly List<string> calls = new List<string>(), results = new List<string>();
         readonly Dictionary<string, object> state = new Dictionary<string, object>();
         readonly string boardFile = Path.GetTempFileName();
@@ -91,7 +92,12 @@ namespace Melnotro.Tests.ChangesApplierPcb
                 ["OpenDocumentShowOrHide"] = a => Host<IServerDocument>(new Answers()),
                 ["GetClientAPI"] = a => Host<IClientAPI_Interface>(new Answers { ["GetLogManager"] = b => logManager }),
             });
-            var pinPairs = Host<IPCB_PinPairsManager>(new Answers());
+            var pinPairs = Host<IPCB_PinPairsManager>(new Answers
+            {
+                ["GetState_PinPairsCount"] = a => xsignals.Count,
+                ["GetState_PinPairs"] = a => xsignals[(int)a[0]],
+                ["Delete"] = a => { xsignals.Remove((IPCB_PinPair)a[0]); return null; },
+            });
             board = Host<IPCB_Board>(new Answers
             {
                 ["BoardIterator_Create"] = a => Iterator<IPCB_BoardIterator>(() => objects),
@@ -177,6 +183,21 @@ namespace Melnotro.Tests.ChangesApplierPcb
 
             Assert.Equal("AGND", state["GND.Name"]);
             Assert.Equal(new[] { "GND:Success" }, results);
+        }
+
+        [Fact]
+        public void AnXSignalWhoseNewPinsMakeNoPairIsKept()
+        {
+            var applier = Applier(out var board);
+            IPCB_PinPair xsignal = null;
+            xsignal = Host<IPCB_PinPair>(new Answers { ["GetState_UniqueId"] = a => "XSIGNALA", ["CastToPrimitive"] = a => xsignal }, typeof(IPCB_Primitive3), typeof(IPCB_Primitive));
+            xsignals.Add(xsignal);
+
+            applier.ApplyChangesToBoardWithCallback(board, Changes(Change("XS", "XSignal", "XSIGNALA", TCMP_ChangesKind.Updated,
+                new PropertyValue("Pins", null, "R1-1, U1-2", "PINAAAAA, PINBBBBB"))), Callback());
+
+            Assert.Same(xsignal, Assert.Single(xsignals));
+            Assert.Equal(new[] { "XS:Success" }, results);
         }
 
         [Fact]
