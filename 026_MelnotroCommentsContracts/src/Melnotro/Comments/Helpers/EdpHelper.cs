@@ -155,7 +155,7 @@ namespace Melnotro.Comments.Helpers
         /// </summary>
         public static string? GetDocumentUniqueId(this IServerDocument serverDocument)
         {
-            return ((IDocument)DxpHelper.GetSourceDocument(serverDocument)).GetDocumentUniqueId();
+            return ((IDocument?)DxpHelper.GetSourceDocument(serverDocument))?.GetDocumentUniqueId();
         }
 
         public static ICommentedDocument2? GetCommentedDocument(this IDocument document)
