@@ -770,7 +770,7 @@ namespace Melnotro.Comments.DataProvider.API.Annotations.Adapters
 
             // A comment without a document still adds an empty sequence, so Content is never
             // filled from a null.
-            model.Content.Add(dtoObject.Content?.Content.AsEmptyIfNull().Select(c => c.ToAdapterModel()));
+            model.Content.Add((dtoObject.Content?.Content).AsEmptyIfNull().Select(c => c.ToAdapterModel()));
 
             return model;
         }
