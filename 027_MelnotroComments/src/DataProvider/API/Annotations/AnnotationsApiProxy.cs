@@ -88,11 +88,11 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
             return threads;
         }
 
-        public Task UpdateCommentThread(CommentThread commentThread, IEnumerable<string> filedNames)
+        public async Task UpdateCommentThread(CommentThread commentThread, IEnumerable<string> filedNames)
         {
             if (!GuardSessionId(out var sessionId))
             {
-                return Task.CompletedTask;
+                return;
             }
 
             var propertiesDictionary = AnnotationPropertiesDictionary.Create();
@@ -134,9 +134,9 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
 
                         if (annotationRepo != null)
                         {
-                            // The drawing update is not awaited, so it may finish after this
-                            // method returns.
-                            annotationRepo.UpdateAnnotationDrawingAttachment(sessionId, commentThread.EntityId, commentThread.Id, drawing);
+                            // The drawing update is awaited before the remaining fields are
+                            // processed.
+                            await annotationRepo.UpdateAnnotationDrawingAttachment(sessionId, commentThread.EntityId, commentThread.Id, drawing);
                             continue;
                         }
                         property = PropertyModel.CreateText(drawing.Source);
@@ -175,22 +175,22 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
             }
 
             // Binding updates run once after the loop, however many binding fields changed; they
-            // are not awaited either.
+            // are awaited too.
             if (bindingUpdated)
             {
                 var viewerBinding = commentThread.ViewerBinding;
-                annotationRepo.UpdateAnnotationBinding(sessionId, commentThread.EntityId, commentThread.Id, viewerBinding);
+                await annotationRepo.UpdateAnnotationBinding(sessionId, commentThread.EntityId, commentThread.Id, viewerBinding);
             }
 
             if (documentBindingUpdated)
             {
                 var documentBinding = commentThread.DocumentBinding;
-                annotationRepo.UpdateAnnotationBinding(sessionId, commentThread.EntityId, commentThread.Id, documentBinding);
+                await annotationRepo.UpdateAnnotationBinding(sessionId, commentThread.EntityId, commentThread.Id, documentBinding);
             }
             
             // Runs even when the dictionary is empty, such as when every field was routed to
             // binding updates.
-            return UpdateAnnotationProperties(commentThread.Id, propertiesDictionary);
+            await UpdateAnnotationProperties(commentThread.Id, propertiesDictionary);
         }
 
         public async Task<CommentThread> CreateGeneralTask(TaskProvider taskProvider, CommentThread commentThread)
