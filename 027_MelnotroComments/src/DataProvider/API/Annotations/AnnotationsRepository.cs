@@ -256,11 +256,11 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
 		}
 
 		/// <summary>
-		/// sessionId is not applied here, so the request uses whatever session the client last
-		/// held.
+		/// sessionId is applied to the shared client before the request is sent.
 		/// </summary>
 		public async Task<List<UserSetting>> GetUserSettings(string sessionId, EntityID entityId)
 		{
+			client.SessionId = sessionId;
 			var settings = await ApiErrorGuard.Run(() => client.GetUserSettingsAsync(entityId.Value));
 			return settings
 				.AsEmptyIfNull()
@@ -274,6 +274,7 @@ namespace Melnotro.Comments.DataProvider.API.Annotations
 		/// </summary>
 		public void UpdateUserSetting(string sessionId, EntityID entityId, params UserSetting[] settings)
 		{
+			client.SessionId = sessionId;
 			var dto = settings
 				.AsEmptyIfNull()
 				.Select(setting => setting.ToAnnotationsDTO());
