@@ -43,7 +43,7 @@ namespace Melnotro.Comments.DataProvider.API.DesignReview
         {
             // A cache miss forces a reload of just this id, which merges it into the cache; the
             // result is null if the server returns nothing for it.
-            return projectDesignReviews?.FirstOrDefault(dr => dr.DesignReviewId == designReviewId) ?? (await GetDesignReviews(sessionId, entityId, [designReviewId], true)).FirstOrDefault();
+            return projectDesignReviews?.FirstOrDefault(dr => dr.DesignReviewId == designReviewId) ?? (await GetDesignReviews(sessionId, entityId, [designReviewId], true)).FirstOrDefault(dr => dr.DesignReviewId == designReviewId);
         }
         
         private static async Task<List<DesignReviewBindingModel>> GetDesignReviewBaseData(string sessionId, EntityID entityId, string[] designReviewIds)
