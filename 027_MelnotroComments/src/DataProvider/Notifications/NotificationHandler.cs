@@ -154,9 +154,10 @@ namespace Melnotro.Comments.DataProvider.Notifications
 
             if (startIndex > -1)
             {
-                // Takes the text up to the line break but drops one more character. A newline at
-                // index 0 gives a length of -1, and Substring then throws.
-                messageType = message.Substring(0, startIndex - 1);
+                // Takes the text up to the line break but drops one more character, so the "{"
+                // of an indented JSON message is no type. A newline at index 0 gives an empty
+                // message type.
+                messageType = message.Substring(0, Math.Max(startIndex - 1, 0));
             }
 
             return string.Empty.Equals(messageType) &&
