@@ -248,8 +248,8 @@ namespace Melnotro.Comments.DataProvider
             if (apiProxy == null)
                 return;
 
-            // The first upload waits one second before it starts. No retries are made here, and an
-            // exception stops the remaining uploads.
+            // The first upload waits one second before it starts. No retries are made here; a
+            // thread whose upload fails is skipped and the rest go on.
             Task.Run(async () =>
             {
                 await Task.Delay(1000);
@@ -258,28 +258,36 @@ namespace Melnotro.Comments.DataProvider
                 // their order online matches the order they were written.
                 foreach (var commentThread in threads)
                 {
-                    // A thread with empty plain text gets a single space as its content before
-                    // upload. Keep this for threads that have only a screenshot or other non-text
-                    // content.
-                    if (string.IsNullOrEmpty(commentThread.Content.AsPlainText()))
+                    try
                     {
-                        commentThread.SetTextContent(" ");
-                    }
-
-                    CommentsFactory.UpdateCommentThreadAnnotationData(commentThread);
-
-                    var newThread = await apiProxy.CreateCommentThread(managedProjectId, commentThread);
-                    if (newThread != null)
-                    {
-                        // The first comment, by creation time, is skipped because it holds the
-                        // thread's own text, which was already sent by CreateCommentThread. If the
-                        // thread could not be created online, its replies are not sent.
-                        var restComments = commentThread.Comments.OrderBy(k => k.CreatedAt).Skip(1);
-                        foreach (var comment in restComments)
+                        // A thread with empty plain text gets a single space as its content before
+                        // upload. Keep this for threads that have only a screenshot or other non-text
+                        // content.
+                        if (string.IsNullOrEmpty(commentThread.Content.AsPlainText()))
                         {
-                            await Task.Delay(1000);
-                            await apiProxy.CreateComment(managedProjectId, newThread.Id, comment);
+                            commentThread.SetTextContent(" ");
                         }
+
+                        CommentsFactory.UpdateCommentThreadAnnotationData(commentThread);
+
+                        var newThread = await apiProxy.CreateCommentThread(managedProjectId, commentThread);
+                        if (newThread != null)
+                        {
+                            // The first comment, by creation time, is skipped because it holds the
+                            // thread's own text, which was already sent by CreateCommentThread. If the
+                            // thread could not be created online, its replies are not sent.
+                            var restComments = commentThread.Comments.OrderBy(k => k.CreatedAt).Skip(1);
+                            foreach (var comment in restComments)
+                            {
+                                await Task.Delay(1000);
+                                await apiProxy.CreateComment(managedProjectId, newThread.Id, comment);
+                            }
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // The offline provider is destroyed once the project is online, so a failed
+                        // thread cannot be put back; the next thread is still uploaded.
                     }
                 }
             });
