@@ -319,8 +319,8 @@ namespace Melnotro.Comments.DataProvider.Serialization
                 int left = Int32.MaxValue, top = Int32.MinValue, right = Int32.MinValue, bottom = Int32.MaxValue;
                 foreach (var polyline in thread.DrawingItems.OfType<PolylineDrawingItem>())
                 {
-                    // The first vertex of each polyline is left out of the inferred bounds.
-                    foreach (var vertice in polyline.Vertices.Skip(1))
+                    // Every vertex of each polyline is included in the inferred bounds.
+                    foreach (var vertice in polyline.Vertices)
                     {
                         GeometryUtils.UnionRect(vertice, ref left, ref top, ref right, ref bottom);
                     }
