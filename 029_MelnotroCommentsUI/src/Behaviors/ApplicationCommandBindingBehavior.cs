@@ -76,6 +76,7 @@ namespace Melnotro.Comments.UI.Behaviors
                 behavior.CommandBinding = null;
 
                 commandBinding = FetchOrCreateBinding(behavior);
+                commandBinding.Command = behavior.Command;
             }
 
             // AssociatedObject is null before attach; the binding then has no owner until
