@@ -23,14 +23,21 @@ public class ParagraphExInternal : Paragraph
 		}
 	}
 
+	private NotifyCollectionChangedEventHandler inlineListHandler;
+
 	private static void OnPropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
 	{
+		if (sender is ParagraphExInternal owner && e.OldValue is ObservableCollection<Inline> oldValue && owner.inlineListHandler != null)
+		{
+			oldValue.CollectionChanged -= owner.inlineListHandler;
+			owner.inlineListHandler = null;
+		}
 		// Setting the property to null leaves the current inlines in place.
 		if (sender is ParagraphExInternal paragraph && e.NewValue is ObservableCollection<Inline> newValue)
 		{
 			// Only Add, Remove and Reset are mirrored into Inlines. Any other change leaves the
 			// paragraph as it is.
-			newValue.CollectionChanged += (object s, NotifyCollectionChangedEventArgs ea) =>
+			paragraph.inlineListHandler = (object s, NotifyCollectionChangedEventArgs ea) =>
 			{
 				switch (ea.Action)
 				{
@@ -57,6 +64,7 @@ public class ParagraphExInternal : Paragraph
 						break;
 				}
 			};
+			newValue.CollectionChanged += paragraph.inlineListHandler;
 
 			// Clearing first makes the paragraph match the new collection exactly when it is
 			// assigned. Later changes arrive through the handler above.
