@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -205,8 +206,10 @@ namespace Melnotro.Comments.UI.Models
             catch (HttpRequestException ex)
             {
                 // Design screenshot not loaded due to one of these HTTP errors; 
-                // just ignore to prevent ugly error messages
-                switch ((HttpStatusCode)ex.HResult)
+                // just ignore to prevent ugly error messages. On net48 the status is only in the
+                // message text ("... 404 (Not Found)"); HResult is a generic error code.
+                var status = Regex.Match(ex.Message, @"(\d{3}) \(");
+                switch (status.Success ? (HttpStatusCode)int.Parse(status.Groups[1].Value) : 0)
                 {
                     case HttpStatusCode.NoContent:
 
