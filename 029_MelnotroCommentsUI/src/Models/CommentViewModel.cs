@@ -160,7 +160,15 @@ public class CommentViewModel : CommentObjectBaseViewModel
         var groupsTask = Task.Run(() => GetGroupMentions(groupIds));
         path.Add(usersTask);
         path.Add(groupsTask);
-        await Task.WhenAll(path);
+        try
+        {
+            await Task.WhenAll(path);
+        }
+        catch (Exception)
+        {
+            // Keeps the text built by LoadContent when a lookup fails.
+            return;
+        }
         mentions.AddRange(usersTask.Result);
         mentions.AddRange(groupsTask.Result);
         //formatting
