@@ -113,7 +113,13 @@ namespace Melnotro.Comments.UI.Utilities
                 if (!string.IsNullOrEmpty(childName))
                 {
                     if (!(child is FrameworkElement frameworkElement) || frameworkElement.Name != childName)
+                    {
+                        foundChild = FindChild<T>(child, childName);
+                        if (foundChild != null)
+                            break;
+
                         continue;
+                    }
 
                     foundChild = (T)child;
                     break;
