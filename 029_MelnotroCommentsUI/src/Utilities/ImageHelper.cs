@@ -62,7 +62,10 @@ namespace Melnotro.Comments.UI.Utilities
                     {
                         // The stream may not be at its start when it is handed out.
                         ms.Position = 0;
-                        return new Bitmap(ms);
+                        using (var decoded = new Bitmap(ms))
+                        {
+                            return new Bitmap(decoded);
+                        }
                     }
                 }
                 if (firstAvailableFormat == DataFormats.Bitmap || allAvailableFormats.Contains(WebBrowserFormat))
