@@ -1,5 +1,10 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Melnotro.Comments.Contracts.DataProvider;
 using Melnotro.Comments.Contracts.Model;
+using Melnotro.Comments.UI.ViewModels.AnnotationProviders;
 using Melnotro.Comments.UI.ViewModels.TaskProperties;
 using Xunit;
 
@@ -47,6 +52,63 @@ namespace Melnotro.Tests.CommentsUI
 
             Assert.True(field.HasValue);
             Assert.Equal(new[] { "F-1=B" }, changed);
+        }
+
+        [Fact]
+        public void A_second_issue_type_choice_shows_only_its_own_fields_when_the_first_answers_last()
+        {
+            var tracker = new Tracker();
+            var provider = new TaskProviderViewModel(tracker, TaskProvider.Jira) { Mode = TaskCreateMode.Create };
+            var issueType = Assert.IsType<TaskSelectPropertyViewModel>(provider.PropertyDefinitions.Single());
+            var loaded = new SemaphoreSlim(0);
+            provider.CanPostChanged += (sender, e) => loaded.Release();
+
+            issueType.SelectedOption = issueType.Options[0];
+            issueType.SelectedOption = issueType.Options[1];
+            while (loaded.Wait(0)) { }
+            tracker.Fields["B"].SetResult(new List<PropertyDefinitionModel> { new PropertyDefinitionModel { Id = "F-B", Value = new NumberPropertyModel() } });
+            Assert.True(loaded.Wait(5000));
+            tracker.Fields["A"].SetResult(new List<PropertyDefinitionModel> { new PropertyDefinitionModel { Id = "F-A", Value = new NumberPropertyModel() } });
+            Assert.True(loaded.Wait(5000));
+
+            Assert.Equal(new[] { "IssueType", "F-B" }, provider.PropertyDefinitions.Select(field => field.Id));
+        }
+
+        /// <summary>A tracker whose fields for an issue type come when the test gives them.</summary>
+        private class Tracker : IProjectTasksProvider
+        {
+            public readonly Dictionary<string, TaskCompletionSource<List<PropertyDefinitionModel>>> Fields = new()
+            {
+                ["A"] = new TaskCompletionSource<List<PropertyDefinitionModel>>(),
+                ["B"] = new TaskCompletionSource<List<PropertyDefinitionModel>>(),
+            };
+
+            public ValueTask<List<PropertyDefinitionModel>> GetTaskPropertyDefinitions(AnnotationID annotationId, string issueType = null)
+            {
+                if (issueType != null)
+                    return new ValueTask<List<PropertyDefinitionModel>>(Fields[issueType].Task);
+                var issueTypes = Field(new SelectPropertyModel(), false, "A", "B");
+                issueTypes.Id = "IssueType";
+                return new ValueTask<List<PropertyDefinitionModel>>(new List<PropertyDefinitionModel> { issueTypes });
+            }
+
+            public string DisplayName => "Tracker";
+            public string ProviderIcon => null;
+            public int MaxCommentLength => 100;
+            public bool Subscribe() => true;
+            public bool Unsubscribe() => true;
+            public ValueTask<ProjectTasksStatus> GetProjectStatus(bool allowCached) => default;
+            public Task AuthorizeUser() => Task.CompletedTask;
+            public Task<List<UserProfileInfo>> SearchUsers(string query) => Task.FromResult(new List<UserProfileInfo>());
+            public Task<List<SearchItemModel>> SearchTasks(string query) => Task.FromResult(new List<SearchItemModel>());
+            public void OpenTaskPage(TaskBindingModel taskBinding) { }
+            public Task UpdateTaskField(TaskID taskId, string fieldName, PropertyModel fieldValue) => Task.CompletedTask;
+            public Task<CommentThread> CreateTaskThread(CommentThread commentThread) => Task.FromResult(commentThread);
+            public Task<AnnotationModel[]> GetGeneralTasks() => Task.FromResult(new AnnotationModel[0]);
+            public Task DeleteGeneralTask(TaskID taskId) => Task.CompletedTask;
+            public Task AddTaskComment(TaskID taskId, AnnotationItemsList<ContentBlockModel> commentContent) => Task.CompletedTask;
+            public Task UpdateTaskComment(TaskID taskId, CommentID commentId, AnnotationItemsList<ContentBlockModel> commentContent) => Task.CompletedTask;
+            public Task DeleteTaskComment(TaskID taskId, CommentID commentId) => Task.CompletedTask;
         }
     }
 }

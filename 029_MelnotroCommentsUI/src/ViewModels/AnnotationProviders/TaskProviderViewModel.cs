@@ -17,6 +17,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
     private TaskCreateMode mode;
     private bool isBusyProcessing;
     private TaskSelectPropertyViewModel providerIssueTypes;
+    private int propertyLoadVersion;
 
     public TaskProviderViewModel(IProjectTasksProvider taskProvider, TaskProvider providerType)
     {
@@ -72,6 +73,8 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
     /// </summary>
     private async Task LoadProviderIssueTypes()
     {
+        // A field load still running for an earlier issue type is outdated now.
+        propertyLoadVersion++;
         IsBusyProcessing = true;
 
         PropertyDefinitions.Clear();
@@ -113,6 +116,7 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
 
     private async Task LoadPropertyDefinitions(AnnotationID taskId, string issueType = null)
     {
+        int loadVersion = ++propertyLoadVersion;
         IsBusyProcessing = true;
 
         // Every field except the issue type is rebuilt; the issue type editor is re-added first so
@@ -123,6 +127,12 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
         try
         {
             var taskPropertyDefinitions = await taskProvider.GetTaskPropertyDefinitions(taskId, issueType);
+
+            // A newer issue type choice has started its own load, so these fields are outdated.
+            if (loadVersion != propertyLoadVersion)
+            {
+                return;
+            }
 
             // The issue type is skipped because its editor is already in the list, and unsupported
             // types come back null.
@@ -136,7 +146,10 @@ public class TaskProviderViewModel : NotifyPropertyChangedBase
         }
         finally
         {
-            IsBusyProcessing = false;
+            if (loadVersion == propertyLoadVersion)
+            {
+                IsBusyProcessing = false;
+            }
             RaiseCanPostChanged();
         }
     }
