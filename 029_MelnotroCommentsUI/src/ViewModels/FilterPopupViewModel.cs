@@ -250,6 +250,8 @@ namespace Melnotro.Comments.UI.ViewModels
         public async void UpdateUsers(IProjectCommentServiceInternal commentProvider)
         {
             IsUpdating = true;
+            try
+            {
             // Read before the await, so the user chosen on entry is the one restored.
             var selectedUserID = model?.UserFromID ?? string.Empty;
             var isTasksFilter = IsCommentTasksSupported || IsJiraSupported;
@@ -297,6 +299,15 @@ namespace Melnotro.Comments.UI.ViewModels
             {
                 Users.Clear();
                 SelectedUsers.Clear();
+                IsUpdating = false;
+            }
+            }
+            catch (Exception)
+            {
+                // The previous user lists are kept when the lookup fails.
+            }
+            finally
+            {
                 IsUpdating = false;
             }
         }
