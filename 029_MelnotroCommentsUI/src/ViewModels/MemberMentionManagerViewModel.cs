@@ -106,8 +106,8 @@ namespace Melnotro.Comments.UI.ViewModels
 
                     if (direction == Key.Up) {
                         // Up from the first item wraps to the last, and Down from the last wraps
-                        // to the first. A selection of -1 with Up moves to index -2.
-                        searchList.SelectedIndex = selIndex == 0 ? lastIndex : selIndex - 1;
+                        // to the first. With no selection, Up moves to the last item.
+                        searchList.SelectedIndex = selIndex <= 0 ? lastIndex : selIndex - 1;
                     } else if (direction == Key.Down) {
                         searchList.SelectedIndex = selIndex == lastIndex ? 0 : selIndex + 1;
                     }
@@ -557,6 +557,7 @@ namespace Melnotro.Comments.UI.ViewModels
             // results. The token only stops tasks that have not yet started.
             mentionsCancellationSource?.Cancel();
             mentionsCancellationSource = new CancellationTokenSource();
+            var cancellationSource = mentionsCancellationSource;
 
             var listTasks = new List<Task<IEnumerable<MentionMemberInfo>>>();
 
@@ -577,10 +578,17 @@ namespace Melnotro.Comments.UI.ViewModels
             var taskGroupsSearch = Task.Run(() => userManagerService.SearchGroupsAsync(SearchText, searchActiveOnly, commentsProvider.ProjectInfo), mentionsCancellationSource.Token);
             listTasks.Add(taskGroupsSearch);
 
-            await Task.WhenAll(listTasks);
+            try
+            {
+                await Task.WhenAll(listTasks);
+            }
+            catch (Exception)
+            {
+                // Failed searches are skipped when the results are merged below.
+            }
 
             // Results are dropped if a newer search cancelled this one while it was awaiting.
-            if (!mentionsCancellationSource.IsCancellationRequested)
+            if (!cancellationSource.IsCancellationRequested)
             {
                 var resultCumulative = new Dictionary<string, MentionMemberInfo>();
 
