@@ -378,7 +378,7 @@ namespace Melnotro.Comments.UI.ViewModels
 
                     if (CommentThreadTaskGuard())
                     {
-                        await projectTaskProvider.UpdateTaskField(SelectedThread.TaskId, "TaskAssignee", PropertyModel.CreateText(assigneeId));
+                        await projectTaskProvider.UpdateTaskField(SelectedThread.TaskId, "TaskAssignee", PropertyModel.CreateUser(assigneeId));
                     }
                     else
                     {
@@ -425,7 +425,6 @@ namespace Melnotro.Comments.UI.ViewModels
                 // Mention changes are computed before SetEditedDataToModel copies the edited text
                 // into the model, since afterwards both sides would match.
                 var mentionOperations = editedComment.GetMentionsChanges();
-                editedComment.SetEditedDataToModel();
                 try
                 {
                     IsBusyProcessing = true;
@@ -438,6 +437,8 @@ namespace Melnotro.Comments.UI.ViewModels
                             return;
                         }
                     }
+
+                    editedComment.SetEditedDataToModel();
 
                     if (CommentThreadTaskGuard())
                     {
