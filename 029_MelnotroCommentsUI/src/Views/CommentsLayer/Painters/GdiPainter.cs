@@ -183,7 +183,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Painters
             return;
          }
 
-         // The marker does not move until the pointer has left the dead zone on both axes, which
+         // The marker does not move until the pointer has left the dead zone on either axis, which
          // keeps small jitter on a click from counting as a drag.
          isDragging = DragErrorGuard(e.Location);
          if (!isDragging)
@@ -218,12 +218,12 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Painters
       }
 
       /// <summary>
-      /// True only when the move exceeds dragErrorPx on both X and Y; with 5 px, a move of (10, 3)
-      /// does not count, so a purely horizontal or vertical drag never moves the pin.
+      /// True when the move exceeds dragErrorPx on either X or Y; with 5 px, a move of (10, 3)
+      /// counts, so a purely horizontal or vertical drag moves the pin.
       /// </summary>
       private bool DragErrorGuard(Point currentMousePoint)
       {
-         return Math.Abs(currentMousePoint.X - dragStartPoint.X) > dragErrorPx && Math.Abs(currentMousePoint.Y - dragStartPoint.Y) > dragErrorPx;
+         return Math.Abs(currentMousePoint.X - dragStartPoint.X) > dragErrorPx || Math.Abs(currentMousePoint.Y - dragStartPoint.Y) > dragErrorPx;
       }
 
       private void EnterDragMode(Point currentMousePoint)
