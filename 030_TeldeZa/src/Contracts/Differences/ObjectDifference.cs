@@ -99,6 +99,7 @@ namespace TeldeZa.Contracts.Differences
                 BaseObject = objDiff.BaseObject;
                 TargetObject = objDiff.TargetObject;
                 Metadata = objDiff.Metadata;
+                ApplyPriority = objDiff.ApplyPriority;
                 foreach (var propertyDifference in objDiff.PropertyDifferences)
                 {
                     // Each copy is built from the source's reported kind, so a subclass whose
