@@ -25,7 +25,7 @@ namespace TeldeZa.Contracts.Serialization
                 {
                     // Angle values go through the same coordinate-to-mil conversion as lengths.
                     StartAngle = jedec.GetProperty_StartAngle().CoordToMil();
-                    EndAngle = jedec.GetProperty_StartAngle().CoordToMil();
+                    EndAngle = jedec.GetProperty_EndAngle().CoordToMil();
                 }
             }
         }
