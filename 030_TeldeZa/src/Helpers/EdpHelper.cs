@@ -1577,13 +1577,13 @@ namespace TeldeZa.Helpers
 
         public static void ClearSplitLines(this RT_PCB.IPCB_BoardOutline pcbBoardOutline)
         {
-            for (int i = 0; i < pcbBoardOutline.GetState_SplitLineCount(); i++)
+            for (int i = pcbBoardOutline.GetState_SplitLineCount() - 1; i >= 0; i--)
                 pcbBoardOutline.DeleteSplitLine(pcbBoardOutline.GetState_SplitLine(i));
         }
 
         public static void ClearBendingLines(this RT_PCB.IPCB_BoardOutline pcbBoardOutline)
         {
-            for (int i = 0; i < pcbBoardOutline.GetState_BendingLinesCount(); i++)
+            for (int i = pcbBoardOutline.GetState_BendingLinesCount() - 1; i >= 0; i--)
                 pcbBoardOutline.DeleteBendingLine(pcbBoardOutline.GetState_BendingLine(i));
         }
 
