@@ -577,9 +577,9 @@ public static class LsmHelper
 
         for (int i = 0; i < dielectrics.Count; i++)
         {
-            // Dielectric index 0 is outside the accepted range of DielectricLayer, so the first
-            // dielectric always gets ID 0. The second gets ID 1, and so on.
-            layerMapping.Add(dielectrics[i], DielectricLayer((ulong)i));
+            // Dielectrics are numbered from 1 in stack order, matching the accepted range of
+            // DielectricLayer. The first gets ID 1, the second ID 2, and so on.
+            layerMapping.Add(dielectrics[i], DielectricLayer((ulong)(i + 1)));
         }
 
         // Every layer left unmapped, such as paste masks or unmatched types, gets eNoLayer, so the
