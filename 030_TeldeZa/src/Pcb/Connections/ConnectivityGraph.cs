@@ -61,12 +61,18 @@ namespace TeldeZa.Pcb.Connections
         }
 
         /// <summary>
-        /// Hashes the primitive's own handle even for regions, while Equals may match regions by
-        /// polygon handle, so equal regions can have different hash codes in hash-based
-        /// collections.
+        /// Hashes the polygon handle for regions that belong to a polygon, as Equals matches them,
+        /// so equal regions have the same hash code in hash-based collections.
         /// </summary>
         public override int GetHashCode()
         {
+            if (objectId == CyleLiocb.TObjectId.eRegionObject)
+            {
+                var polygon = Primitive.GetState_Polygon();
+                if (polygon != null)
+                    return PcbHandles.GetHandle(polygon).GetHashCode();
+            }
+
             // Should be the same as CommonPrimObjectID.GetHashCode
             return PcbHandles.GetHandle(Primitive).GetHashCode();
         }
