@@ -34,6 +34,19 @@ namespace Melnotro.Tests.TeldeZaPcb
             ["GetLocalUniqueID"] = a => localId,
         }, typeof(IPCB_Primitive2), typeof(IPCB_Primitive3));
 
+        /// <summary>A free text at the given x, hidden or shown.</summary>
+        static IPCB_Primitive Text(string id, uint localId, int x, bool hidden) => Host<IPCB_Text>(new Answers
+        {
+            ["GetState_ObjectID"] = a => TObjectId.eTextObject,
+            ["GetState_ViewableObjectID"] = a => TViewableObjectID.eViewableObject_Text,
+            ["GetState_UniqueId"] = a => id,
+            ["IsFreePrimitive"] = a => true,
+            ["GetState_UnderlyingString"] = a => "Note",
+            ["GetState_SnapPointX"] = a => x,
+            ["IsHidden_IPCB_Text"] = a => hidden,
+            ["GetLocalUniqueID"] = a => localId,
+        }, typeof(IPCB_Primitive2), typeof(IPCB_Primitive3), typeof(IPCB_Text3));
+
         /// <summary>A clearance matrix rule whose only cell (All to All) has the given gap, and an outer layers entry if given.</summary>
         static IPCB_Primitive MatrixRule(int gap, int? outerGap = null)
         {
@@ -151,6 +164,17 @@ namespace Melnotro.Tests.TeldeZaPcb
             var cell = AllPrimitives(changes).Single().PropertyDifferences.OfType<CollectionPropertyDifference>().Single().Items.Single();
             Assert.Equal(TCMP_ChangesKind.Added, cell.ChangesKind);
             Assert.EndsWith("Outer Layers", cell.Handle);
+        }
+
+        [Fact]
+        public void A_moved_hidden_text_is_not_reported_while_a_moved_shown_text_is()
+        {
+            var changes = Compare(
+                new[] { Text("X1", 1, 1000, true), Text("X2", 2, 1000, false) },
+                new[] { Text("X1", 11, 500000, true), Text("X2", 12, 500000, false) });
+
+            Assert.Equal(TCMP_ChangesKind.NotChanged, changes.GetChangesKind("X1"));
+            Assert.Equal(TCMP_ChangesKind.Updated, changes.GetChangesKind("X2"));
         }
     }
 }

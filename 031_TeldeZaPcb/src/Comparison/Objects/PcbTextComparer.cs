@@ -62,7 +62,8 @@ internal class PcbTextComparer<TObj>(PcbComparer parent, IComparisonContext cont
         // of the text itself.
         RegisterProperty(
             "Location", obj => (IPCB_Primitive)obj, Parent.PrimLocationComparer, Parent.PrimLocationConverter,
-            obj => DiffHelper.GetLocationStrFromCoord(obj.GetAbsX(), obj.GetAbsY()));
+            obj => DiffHelper.GetLocationStrFromCoord(obj.GetAbsX(), obj.GetAbsY()),
+            getIgnoreInCompareFunc: (obj1, obj2) => IgnoreLocationCompare(obj1, obj2));
 
         // Rotation is stored as the absolute angle, so it stays comparable when the text belongs
         // to a rotated parent.
