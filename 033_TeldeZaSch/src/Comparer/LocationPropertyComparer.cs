@@ -32,7 +32,7 @@ namespace TeldeZa.Sch.Comparer
             SchComparisonContext schComparisonContext = (SchComparisonContext)Context;
             // Same offset as last reported means this object moved with the others, so no
             // difference is made.
-            if (deltaX == schComparisonContext.LocationDeltaX && deltaY == schComparisonContext.LocationDeltaY)
+            if ((deltaX == 0 && deltaY == 0) || (deltaX == schComparisonContext.LocationDeltaX && deltaY == schComparisonContext.LocationDeltaY))
             {
                 return null;
             }

@@ -104,5 +104,20 @@ namespace Melnotro.Tests.TeldeZaSch
             Assert.Equal(TCMP_ChangesKind.NotChanged, changes.GetChangesKind("R2"));
             Assert.Equal(TCMP_ChangesKind.Updated, changes.GetChangesKind("R3"));
         }
+
+        [Fact]
+        public void An_object_left_in_place_after_a_moved_one_is_not_reported()
+        {
+            var comparer = Comparer(new Dictionary<string, ISch_Document>
+            {
+                ["/p/base.SchDoc"] = Sheet(Rectangle("R1", 0, 1), Rectangle("R2", 100, 1)),
+                ["/p/new.SchDoc"] = Sheet(Rectangle("R1", 10, 1), Rectangle("R2", 100, 1)),
+            });
+
+            var changes = (TeldeZa.Contracts.Implementation.DocumentChanges)comparer.Compare(Document("/p/base.SchDoc"), Document("/p/new.SchDoc"));
+
+            Assert.Equal(TCMP_ChangesKind.Updated, changes.GetChangesKind("R1"));
+            Assert.Equal(TCMP_ChangesKind.NotChanged, changes.GetChangesKind("R2"));
+        }
     }
 }
