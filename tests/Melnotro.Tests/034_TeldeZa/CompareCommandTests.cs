@@ -55,6 +55,9 @@ namespace Melnotro.Tests.TeldeZaServer
             Assert.Contains(">Gone</text>", svg);
             Assert.Contains(">New</text>", svg);
             Assert.Equal("Svg", (string)document["Outputs"].Single()["Format"]);
+            // The sheets the command opened are closed again.
+            Assert.Contains("Host: closed document " + basePath, output);
+            Assert.Contains("Host: closed document " + newPath, output);
         }
 
         [Fact]

@@ -45,25 +45,25 @@ namespace TeldeZa.Server.Commands
             // This flag is computed before the open call, so the later close depends on the open
             // state the project had before this command ran.
             bool closeBaseProject = !string.IsNullOrEmpty(parameters.BaseProjectPath)
-                && EdpHelper.IsProjectOpen(Client, parameters.BaseProjectPath);
+                && !EdpHelper.IsProjectOpen(Client, parameters.BaseProjectPath);
             var baseProject = string.IsNullOrEmpty(parameters.BaseProjectPath)
                 ? null
                 : EdpHelper.OpenProject(Client, parameters.BaseProjectPath);
 
             bool closeProject = !string.IsNullOrEmpty(parameters.ProjectPath)
-                && EdpHelper.IsProjectOpen(Client, parameters.ProjectPath);
+                && !EdpHelper.IsProjectOpen(Client, parameters.ProjectPath);
             var project = string.IsNullOrEmpty(parameters.ProjectPath)
                 ? null
                 : EdpHelper.OpenProject(Client, parameters.ProjectPath);
 
             bool closeBaseDocument = !string.IsNullOrEmpty(parameters.BaseDocumentPath)
-                && Client.IsDocumentOpen(parameters.BaseDocumentPath);
+                && !Client.IsDocumentOpen(parameters.BaseDocumentPath);
             var baseDocument = string.IsNullOrEmpty(parameters.BaseDocumentPath)
                 ? null
                 : EdpHelper.LoadDocument(Client, parameters.BaseDocumentPath);
 
             bool closeDocument = !string.IsNullOrEmpty(parameters.DocumentPath)
-                && Client.IsDocumentOpen(parameters.DocumentPath);
+                && !Client.IsDocumentOpen(parameters.DocumentPath);
             var document = string.IsNullOrEmpty(parameters.DocumentPath)
                 ? null
                 : EdpHelper.LoadDocument(Client, parameters.DocumentPath);
