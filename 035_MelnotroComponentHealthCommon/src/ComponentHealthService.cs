@@ -68,12 +68,18 @@ namespace Melnotro.ComponentHealth.Common
                         reportName,
                         new DtoPageRequest
                         {
-                            Offset = 0,
-                            Limit = loadedComponentsCount
+                            Offset = loadedComponentsCount,
+                            // The service takes at most 500 entries a page.
+                            Limit = Math.Min(reportComponentsCount - loadedComponentsCount, 500)
                         },
                         CancellationToken.None);
                     return result.Components.Select(c => TrimRevisionGuid(c.RevisionGuid)).ToList();
                 });
+
+                if (loadedGuids == null || loadedGuids.Count == 0)
+                {
+                    break;
+                }
 
                 loadedComponentsCount += loadedGuids.Count;
                 componentGuids.AddRange(loadedGuids);

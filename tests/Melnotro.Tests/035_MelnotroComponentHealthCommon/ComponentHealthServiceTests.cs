@@ -7,6 +7,7 @@ using Melnotro.ComponentHealth.Common;
 using Melnotro.Edp.UI.Controls.ComponentHealth;
 using Melnotro.Stubs.RestServer;
 using Melnotro.Tests.EdpUI;
+using Newtonsoft.Json.Linq;
 using RT_ClientServerInterface;
 using RT_LoggerInterfaces;
 using Rt_EDMS;
@@ -76,6 +77,20 @@ namespace Melnotro.Tests.ComponentHealthCommon
             var guids = await ComponentHealthService.GetComponentGuidsByReportName("Stock");
 
             Assert.Equal(new[] { "a1", "b2" }, guids);
+        }
+
+        [Fact]
+        public async Task A_reports_components_are_read_page_after_page()
+        {
+            var ids = new[] { "R_a1", "R_b2", "R_c3" };
+            // The service answers at most two components a page, from the offset asked.
+            using var server = Serve(request => request.Method == "GET"
+                ? new StubResponse(200, "{\"issues\":3}")
+                : new StubResponse(200, "{\"components\":[" + string.Join(",", ids.Skip((int)JObject.Parse(request.Body)["Offset"]).Take(2).Select(id => "{\"Id\":\"" + id + "\"}")) + "]}"));
+
+            var guids = await ComponentHealthService.GetComponentGuidsByReportName("Stock");
+
+            Assert.Equal(new[] { "a1", "b2", "c3" }, guids);
         }
 
         [Fact]
