@@ -136,7 +136,7 @@ namespace Melnotro.ConstraintsManager.Editing.RuleEditing
                         // Only the value just set is read, so a false value does nothing.
                         SetUseImpedanceProfile(EditingObject(obj), (bool)(object)value!);
                     }
-                    if (accessor.PropertyName == ImpedancePropertyAccessor.PropertyName)
+                    if (accessor.PropertyName == ImpedancePropertyAccessor.PropertyName && EditingObject(obj)?.UseImpedanceProfile == true)
                     {
                         // A non-profile value becomes null through the as cast, and SetImpedance
                         // then ignores it.
