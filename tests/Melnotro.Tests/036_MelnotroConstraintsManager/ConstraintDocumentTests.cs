@@ -119,5 +119,21 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
             Assert.Equal(("Topo", RoutingTopologyType.Horizontal, topology.Identity), (rule.Name, rule.Topology, rule.Identity));
             Assert.Equal("GND", ((IRuleData)rule).ScopeParts[ScopeType.Net].Single().Name);
         }
+
+        [Fact]
+        public void A_layer_scope_added_to_a_rule_is_undone_without_adding_a_default_layer()
+        {
+            var document = new ConstraintDocument();
+            var topology = new RoutingTopologyData();
+            topology.AddScopePart(ScopeType.Layer);
+            topology.AddScopeData(ScopeType.Layer, new ScopeData("L1", ScopeType.Layer));
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("GND"), new IRuleData[] { topology }));
+            var editor = (IRuleEditor)new EditingService(document).GetEditor<RoutingTopologyData>();
+
+            editor.AddScopePart(topology, new ScopeData("L2", ScopeType.Layer));
+            document.Undo();
+
+            Assert.Equal(new[] { "L1" }, ((IRuleData)topology).ScopeParts[ScopeType.Layer].Select(s => s?.Name));
+        }
     }
 }

@@ -82,7 +82,8 @@ namespace Melnotro.ConstraintsManager.Editing.RuleEditing
 
             // A non-default layer scope replaces the default layer scope. If the default itself is
             // being added, it is left in place.
-            if (type == ScopeType.Layer && !object.Equals(scope, ScopeData.GetDefaultScopeData(ScopeType.Layer)))
+            if (type == ScopeType.Layer && !object.Equals(scope, ScopeData.GetDefaultScopeData(ScopeType.Layer))
+                && rule.ContainsScopeData(type, ScopeData.GetDefaultScopeData(ScopeType.Layer)))
             {
                 IScopeData defaultScopeData = ScopeData.GetDefaultScopeData(ScopeType.Layer);
                 // The operation is Remove, so running the command removes the default and undoing
