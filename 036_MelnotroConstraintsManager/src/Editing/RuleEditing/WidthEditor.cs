@@ -100,12 +100,13 @@ public class WidthEditor : RuleEditor<WidthData>
         }
 
         // Reassigns only when the found entry is a different instance with the same Id. Calling
-        // base.SetProperty avoids re-entering this override, so layer widths are not refilled
-        // here.
+        // base.SetProperty avoids re-entering this override, so layer widths are filled once,
+        // below.
         if (!ReferenceEquals(width.Impedance, impedance))
         {
             base.SetProperty(width, impedance, obj => obj.Impedance);
         }
+        SetImpedanceProfile(width, impedance);
     }
 
     /// <summary>
