@@ -7,7 +7,9 @@ using Melnotro.ConstraintsManager.Abstractions.DataModel;
 using Melnotro.ConstraintsManager.Editing;
 using Melnotro.ConstraintsManager.Implementation.Constraints;
 using Melnotro.ConstraintsManager.Implementation.Document;
+using Melnotro.ConstraintsManager.Implementation.Parsers;
 using Melnotro.ConstraintsManager.Implementation.Rules;
+using Melnotro.ConstraintsManager.Implementation.Rules.Routing;
 using Melnotro.ConstraintsManager.Implementation.Scopes;
 using Melnotro.ConstraintsManager.Serialization;
 using Melnotro.ConstraintsManager.Validation.Implementation;
@@ -121,6 +123,18 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
         }
 
         [Fact]
+        public void The_default_set_is_listed_once_among_the_sets_of_its_group_type()
+        {
+            var document = new ConstraintDocument();
+            var defaultSet = new ConstraintSetData(new ScopeGroupData("All", ScopeGroupType.Net) { IsDefault = true }, new IRuleData[0]) { Name = "All" };
+            document.AddConstraintSet(defaultSet);
+
+            var sets = document.GetConstraintSetsByGroupTypes(new List<ScopeGroupType> { ScopeGroupType.Net });
+
+            Assert.Same(defaultSet, Assert.Single(sets));
+        }
+
+        [Fact]
         public void A_layer_scope_added_to_a_rule_is_undone_without_adding_a_default_layer()
         {
             var document = new ConstraintDocument();
@@ -135,5 +149,6 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
 
             Assert.Equal(new[] { "L1" }, ((IRuleData)topology).ScopeParts[ScopeType.Layer].Select(s => s?.Name));
         }
+
     }
 }

@@ -245,6 +245,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Document
         public void RemoveConstraintSet(IConstraintSetData setData)
         {
             constraintSets.Remove(setData);
+            if (setData != null && ReferenceEquals(setData, DefaultSet))
+            {
+                foreach (var ruleData in setData.Rules)
+                {
+                    RemoveRuleFromRuleMap(setData, ruleData);
+                }
+                UnSubscribeRuleChangedEvents(setData);
+                DefaultSet = null;
+            }
         }
 
         /// <summary>
@@ -575,7 +584,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Document
             // Only sets whose scope group type is in the given list are kept, sorted by name. An
             // empty list yields just the default set.
             var setsResult = ConstraintSets
-                .Where(cs => groupTypes.Any(gt => gt == cs.ScopeGroup.GroupType))
+                .Where(cs => cs != DefaultSet && groupTypes.Any(gt => gt == cs.ScopeGroup.GroupType))
                 .OrderBy(c => c.Name).ToList();
 
             // The default set always goes first, ahead of the name-sorted sets, so callers can
