@@ -150,5 +150,15 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
             Assert.Equal(new[] { "L1" }, ((IRuleData)topology).ScopeParts[ScopeType.Layer].Select(s => s?.Name));
         }
 
+        [Fact]
+        public void A_system_layer_function_in_lower_case_parses_as_in_its_own_case()
+        {
+            var parser = new ScopeGroupExpressionParser();
+            string Parts(string expression) => string.Join("; ", parser.ParseScopeExpression(expression)
+                .Select(r => r.ScopeGroup.Name + ":" + string.Join(",", r.ScopeParts.Select(p => p.Kind + "=" + p.Name))));
+
+            Assert.Equal(Parts("OnTopLayer and InNet('GND')"), Parts("ontoplayer and InNet('GND')"));
+        }
+
     }
 }

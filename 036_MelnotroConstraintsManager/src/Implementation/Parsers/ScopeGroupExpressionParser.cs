@@ -194,7 +194,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
             // containing another as a substring would be suffixed twice.
             foreach (var item in SystemFunc.Values)
             {
-                expression = expression.Replace(item, item + "()");
+                expression = Regex.Replace(expression, Regex.Escape(item), item + "()", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
             }
 
             var builder = new StringBuilder();
