@@ -291,6 +291,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
                     list.Clear();
                 }
             }
+            else if (source != null)
+            {
+                ScopeParts[type].Remove(source);
+            }
 
             // Drops the default room once a non-default room is chosen, so the default does not
             // sit beside a real room.
