@@ -119,8 +119,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         }
 
         /// <summary>
-        /// Only Distance is copied here; IgnoreInternalLayers and ApplyToPolygonPour keep their
-        /// defaults in the copy.
+        /// Distance, IgnoreInternalLayers and ApplyToPolygonPour are copied here.
         /// </summary>
         public override IRuleData Copy(IRuleData defaultSource, bool skipScope)
         {
@@ -128,6 +127,8 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
                 new CreepageData(defaultSource) 
                 {
                     distance = Distance,
+                    ignoreInternalLayers = IgnoreInternalLayers,
+                    applyToPolygonPour = ApplyToPolygonPour,
                 };
 
             CopyData(newRule, skipScope);
