@@ -51,7 +51,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         /// <summary>
         /// Maximum height
         /// </summary>
-        [OverviewProperty("Minimum", 1), ComparableProperty(nameof(Maximum))]
+        [OverviewProperty("Maximum", 1), ComparableProperty(nameof(Maximum))]
         public LengthValue Maximum
         {
             get => maximum;
