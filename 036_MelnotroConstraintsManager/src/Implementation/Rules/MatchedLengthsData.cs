@@ -150,7 +150,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         new PropertyState(nameof(WithinDiffPairLength), new StateObject<bool>(withinDiffPairLength, () => this.WithinDiffPairLength)),
         new PropertyState(nameof(Delay), new StateObject<TimePicosecondValue>(delay, () => this.Delay)),
         new PropertyState(nameof(UseDelayUnits), new StateObject<bool>(useDelayUnits, () => this.UseDelayUnits)),
-        new PropertyState(nameof(SourceTarget), new StateObject<string>(sourceTarget, () => this.SourceTarget)),
+        new PropertyState(nameof(SourceTarget), new StateObject<string>(this.SourceTarget, () => this.SourceTarget)),
       };
 
     protected override IEnumerable<PropertyState> GetPropertiesState(IRuleData source)
