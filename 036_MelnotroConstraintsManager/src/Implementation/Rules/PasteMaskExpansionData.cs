@@ -66,8 +66,7 @@ public class PasteMaskExpansionData : BaseRuleData
     public bool IsPercentsChanged => ModelStates[nameof(Percents)].IsChanged;
     public bool IsUsePercentsChanged => ModelStates[nameof(UsePercents)].IsChanged;
     /// <summary>
-    /// UsePaste has no entry in GetPropertiesState, so this lookup depends on ModelStates having
-    /// been filled some other way.
+    /// UsePaste has an entry in GetPropertiesState, so this lookup finds its state.
     /// </summary>
     public bool IsUsePasteChanged => ModelStates[nameof(UsePaste)].IsChanged;
 
@@ -99,7 +98,7 @@ public class PasteMaskExpansionData : BaseRuleData
     }
 
     /// <summary>
-    /// Only Expansion, Percents and UsePercents get state entries.
+    /// Expansion, Percents, UsePercents and UsePaste get state entries.
     /// </summary>
     protected override IEnumerable<PropertyState> GetPropertiesState()
     {
@@ -107,7 +106,8 @@ public class PasteMaskExpansionData : BaseRuleData
         {
             new PropertyState(nameof(Expansion), new StateObject<LengthValue>(expansion, () => Expansion)),
             new PropertyState(nameof(Percents), new StateObject<RelativePercentValue>(percents, () => Percents)),
-            new PropertyState(nameof(UsePercents), new StateObject<bool>(usePercents, () => UsePercents))
+            new PropertyState(nameof(UsePercents), new StateObject<bool>(usePercents, () => UsePercents)),
+            new PropertyState(nameof(UsePaste), new StateObject<bool>(usePaste, () => UsePaste))
         };
     }
 
@@ -124,7 +124,8 @@ public class PasteMaskExpansionData : BaseRuleData
                 new StateObject<LengthValue>(() => typedSource.Expansion, () => Expansion)),
             new PropertyState(nameof(Percents),
                 new StateObject<RelativePercentValue>(() => typedSource.Percents, () => Percents)),
-            new PropertyState(nameof(UsePercents), new StateObject<bool>(() => typedSource.UsePercents, () => UsePercents))
+            new PropertyState(nameof(UsePercents), new StateObject<bool>(() => typedSource.UsePercents, () => UsePercents)),
+            new PropertyState(nameof(UsePaste), new StateObject<bool>(() => typedSource.UsePaste, () => UsePaste))
         };
     }
 }
