@@ -74,7 +74,7 @@ public class PlaneClearanceData : BaseRuleData
         return new List<PropertyState>
         {
             new(nameof(Clearance), new StateObject<LengthValue>(clearance, () => Clearance)),
-            new(nameof(PadsScope), new StateObject<IScopeData>(padsScope, () => PadsScope)),
+            new(nameof(PadsScope), new StateObject<IScopeData>(PadsScope, () => PadsScope)),
         };
     }
 
