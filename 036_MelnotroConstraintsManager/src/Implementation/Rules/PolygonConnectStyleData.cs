@@ -285,27 +285,27 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
 
                 // Setters are built once per property name and cached, because building from an
                 // expression on every call would be repeated work.
-                Action<ClearanceData, IScopeData> setter;
+                Action<PolygonConnectStyleData, IScopeData> setter;
                 if (propertySetterMap.ContainsKey(propertyName))
                 {
-                    setter = propertySetterMap[propertyName] as Action<ClearanceData, IScopeData>;
+                    setter = propertySetterMap[propertyName] as Action<PolygonConnectStyleData, IScopeData>;
                 }
                 else
                 {
-                    setter = ExpressionExtensions.GetPropSetter<ClearanceData, IScopeData>(propertyName);
+                    setter = ExpressionExtensions.GetPropSetter<PolygonConnectStyleData, IScopeData>(propertyName);
                     propertySetterMap.Add(propertyName, setter);
                 }
 
-                // The original rule is cast to ClearanceData, so the cast throws unless that rule
-                // really is one.
+                // The original rule is cast to PolygonConnectStyleData, so the cast throws unless
+                // that rule really is one.
                 if (OriginalRule is not null && setter is not null)
                 {
-                    setter((ClearanceData)(object)OriginalRule, value);
+                    setter((PolygonConnectStyleData)(object)OriginalRule, value);
                 }
 
                 if (MirroredRule is not null)
                 {
-                    setter?.Invoke((ClearanceData)(object)MirroredRule, value);
+                    setter?.Invoke((PolygonConnectStyleData)(object)MirroredRule, value);
                 }
             }
             finally
