@@ -237,7 +237,7 @@ namespace Melnotro.ConstraintsManager.Serialization
 					writer.WriteAttributeString("IsEnabled", routingViasTemplateData.IsEnabled.ToString(CultureInfo.InvariantCulture));
 					// Library is written through ToString with the invariant culture, and the
 					// reader takes the attribute text back unchanged.
-					writer.WriteAttributeString("Library", routingViasTemplateData.Library.ToString(CultureInfo.InvariantCulture));
+					writer.WriteAttributeString("Library", (routingViasTemplateData.Library ?? string.Empty).ToString(CultureInfo.InvariantCulture));
 					writer.WriteEndElement();
 				}
 				writer.WriteEndElement();

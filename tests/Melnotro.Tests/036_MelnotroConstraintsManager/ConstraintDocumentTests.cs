@@ -160,5 +160,20 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
             Assert.Equal(Parts("OnTopLayer and InNet('GND')"), Parts("ontoplayer and InNet('GND')"));
         }
 
+        [Fact]
+        public void A_routing_via_rule_whose_template_has_no_library_is_saved_and_loaded_back()
+        {
+            var document = new ConstraintDocument();
+            var vias = new RoutingViasData { Name = "Vias" };
+            vias.Templates.Add(new RoutingViasTemplateData(vias) { TemplateId = "T1", Name = "Via1" });
+            document.AddConstraint(new ConstraintData(new ScopeGroupData("GND", ScopeGroupType.Net, false, false, false), new IRuleData[] { vias }));
+
+            var serializer = new ConstraintDocumentXmlSerializer();
+            var stream = new MemoryStream();
+            serializer.Serialize(stream, document);
+            var loaded = serializer.Deserialize(new MemoryStream(stream.ToArray()));
+
+            Assert.Equal("T1", ((RoutingViasData)loaded.Constraints.Single().Rules.Single()).Templates.Single().TemplateId);
+        }
     }
 }
