@@ -7,7 +7,7 @@ namespace Melnotro.ConstraintsManager.UI.Utils
     {
         /// <summary>
         /// Depth-first search that returns the first match. A null or empty name matches any T. A T
-        /// whose name does not match is not searched further down. A null parent returns null.
+        /// whose name does not match is searched further down. A null parent returns null.
         /// </summary>
         public static T FindChild<T>(this DependencyObject parent, string childName)
             where T : DependencyObject
@@ -38,6 +38,13 @@ namespace Melnotro.ConstraintsManager.UI.Utils
                     if (child is FrameworkElement frameworkElement && frameworkElement.Name == childName)
                     {
                         foundChild = (T)child;
+                        break;
+                    }
+
+                    foundChild = FindChild<T>(child, childName);
+
+                    if (foundChild != null)
+                    {
                         break;
                     }
                 }
