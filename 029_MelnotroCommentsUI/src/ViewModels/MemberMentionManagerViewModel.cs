@@ -379,7 +379,7 @@ namespace Melnotro.Comments.UI.ViewModels
         public bool IsEmptyMentionedUsers => MentionedUsers.IsEmpty;
 
         /// <summary>
-        /// This is async void, so callers cannot await it and exceptions are not returned to them.
+        /// This is async void, so callers cannot await it; a failed lookup adds no members.
         /// Members are added without change notifications.
         /// </summary>
         internal async void LoadMentionedUsers(IEnumerable<string> userMentions)
@@ -388,7 +388,15 @@ namespace Melnotro.Comments.UI.ViewModels
             {
                 if(commentsProvider?.ProjectInfo != null)
                 {
-                    var result = await userManagerService.GetUsersInfoByID(userMentions.ToArray(), commentsProvider.ProjectInfo);
+                    IEnumerable<UserProfileInfo> result;
+                    try
+                    {
+                        result = await userManagerService.GetUsersInfoByID(userMentions.ToArray(), commentsProvider.ProjectInfo);
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
                     var loadedUsers = result.Select(u => container.Resolve<MentionMemberViewModel>(new PositionalParameter(0, new UserMentionInfo(u))));
                     InsertedMentions.AddRangeSuppressChangeEvents(loadedUsers);
                 }
