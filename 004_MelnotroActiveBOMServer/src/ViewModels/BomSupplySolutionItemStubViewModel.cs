@@ -143,9 +143,9 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
                 // With no date, the row stays informative rather than alarmed.
                 return new AttentionedValue(FormatLastUpdate("no data"), AttentionLevel.Informative);
             }
-            // Counts whole days from midnight today, so any time of the current day is 0. Example:
-            // an update nine days ago is a warning, thirty-one days ago an alarm.
-            var differenceInDays = (DateTime.Today - date.Value).Days;
+            // Counts calendar days between the update date and today, so any time of the current day
+            // is 0. Example: an update nine days ago is a warning, thirty-one days ago an alarm.
+            var differenceInDays = (DateTime.Today - date.Value.Date).Days;
             if (differenceInDays > 30)
             {
                 attentionLevel = AttentionLevel.Alarm;
