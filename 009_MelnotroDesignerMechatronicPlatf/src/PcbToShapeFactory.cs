@@ -511,9 +511,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             // When the chain starts and ends with polylines, the first is appended to the last and
             // removed, so the seam of a closed outline falls inside one polyline. A chain that is
-            // one polyline after merging is both first and last, and its points get appended to
-            // themselves.
-            if (first != null && last != null)
+            // one polyline after merging is left as it is.
+            if (first != null && last != null && !ReferenceEquals(first, last))
             {
                 var pts = new List<BoardPoint>(last.Points);
                 var points = MathUtilities.AreClose(pts.Last(), first.Points.First()) ? first.Points.Skip(1) : first.Points;
