@@ -99,6 +99,13 @@ namespace Melnotro.Designer.Mechatronic.Services
                             }
                             else if (connectionData.VaultSessionID != client.SessionID)
                             {
+                                if (ws != null)
+                                {
+                                    ws.OnMessage -= OnNotification;
+                                    ws.OnClose -= OnClose;
+                                    ws.OnOpen -= OnOpen;
+                                    ws.CloseAsync();
+                                }
                                 client = new PushNotificationsClient(connectionData.PushServiceUrl) { SessionID = connectionData.VaultSessionID };
                                 sessionid = connectionData.VaultSessionID;
                                 pushServiceUrl = client.GetChannelUrl(connectionData.PushServiceUrl);
