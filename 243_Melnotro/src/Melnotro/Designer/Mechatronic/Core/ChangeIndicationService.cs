@@ -86,6 +86,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
             // Restarts the animation from the first frame for the new set of items.
             this.animationParameter = 0;
+            this.lastIndicationUpdateFrameStopwatch.Reset();
             this.indicationBlinkTimer.Start();
 
             this.boardIndicationService.BeginPreviewMode(dataContext);
@@ -157,10 +158,9 @@ namespace Melnotro.Designer.Mechatronic.Core
 
         private void IndicationBlinkTimer_Tick(object sender, EventArgs e)
         {
-            // Elapsed.Milliseconds is only the 0-999 millisecond part, not the total, so a gap of
-            // a second or more counts for less than its real length. 100 ms adds 0.05, so the
+            // The time since the last tick, in milliseconds / 2000: 100 ms adds 0.05, so the
             // animation takes about 2 seconds.
-            this.animationParameter += this.lastIndicationUpdateFrameStopwatch.Elapsed.Milliseconds / 2000.0;
+            this.animationParameter += this.lastIndicationUpdateFrameStopwatch.Elapsed.TotalMilliseconds / 2000.0;
             try
             {
                 var finish = true;
@@ -278,9 +278,9 @@ namespace Melnotro.Designer.Mechatronic.Core
             var tInv = 1 - t;
             return new DoubleMatrix(4)
                        {
-                           [0, 0] = t < 0.5 ? m0[0, 0] : m1[0, 0],[1, 0] = t < 0.5 ? m0[1, 0]: m1[1, 0],[2, 0] = t < 0.5 ? m0[2, 0]: m1[2, 0],[3, 0] = t < 0.5 ? m0[3, 0]: m1[3, 0],
-                           [0, 1] = t < 0.5 ? m0[0, 1]: m1[0, 1],[1, 1] = t < 0.5 ? m0[1, 1]: m1[1, 1],[2, 1] = t < 0.5 ? m0[2, 1]: m1[2, 1],[3, 1] = t < 0.5 ? m0[3, 1]: m1[3, 1],
-                           [0, 2] = t < 0.5 ? m0[0, 2]: m1[0, 2],[1, 2] = t < 0.5 ? m0[1, 2]: m1[1, 2],[2, 2] = t < 0.5 ? m0[2, 2]: m1[2, 2],[3, 2] = t < 0.5 ? m0[3, 2]: m1[3, 2],
+                           [0, 0] = t < 0.5 ? m0[0, 0] : m1[0, 0],[1, 0] = t < 0.5 ? m0[1, 0]: m1[1, 0],[2, 0] = t < 0.5 ? m0[2, 0]: m1[2, 0],[3, 0] = m0[3, 0] * tInv + m1[3, 0] * t,
+                           [0, 1] = t < 0.5 ? m0[0, 1]: m1[0, 1],[1, 1] = t < 0.5 ? m0[1, 1]: m1[1, 1],[2, 1] = t < 0.5 ? m0[2, 1]: m1[2, 1],[3, 1] = m0[3, 1] * tInv + m1[3, 1] * t,
+                           [0, 2] = t < 0.5 ? m0[0, 2]: m1[0, 2],[1, 2] = t < 0.5 ? m0[1, 2]: m1[1, 2],[2, 2] = t < 0.5 ? m0[2, 2]: m1[2, 2],[3, 2] = m0[3, 2] * tInv + m1[3, 2] * t,
                            [0, 3] = m0[0, 3] * tInv + m1[0, 3] * t, [1, 3] = m0[1, 3] * tInv + m1[1, 3] * t, [2, 3] = m0[2, 3] * tInv + m1[2, 3] * t, [3, 3] = m0[3, 3]
                        };
         }
