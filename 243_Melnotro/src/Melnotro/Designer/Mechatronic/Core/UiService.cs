@@ -361,7 +361,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             {
                 if (!forceNonModal)
                 {
-                    var result = windowsForm.ShowDialog(hostingService.GetTopWindowHandle() == IntPtr.Zero ? null :
+                    var result = windowsForm.ShowDialog((hostingService?.GetTopWindowHandle() ?? IntPtr.Zero) == IntPtr.Zero ? null :
                         new WindowWrapper(hostingService.GetTopWindowHandle()));
                     return result == System.Windows.Forms.DialogResult.Yes ? true :
                         result == System.Windows.Forms.DialogResult.No ? (bool?)false : null;
