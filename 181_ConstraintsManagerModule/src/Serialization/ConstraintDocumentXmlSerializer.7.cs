@@ -499,7 +499,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
                 writer.WriteAttributeString(NameKey, (viaTemplate.Name ?? string.Empty).ToString(CultureInfo.InvariantCulture));
                 writer.WriteAttributeString(DescriptionKey, (viaTemplate.Description ?? string.Empty).ToString(CultureInfo.InvariantCulture));
                 writer.WriteAttributeString(IsEnabledKey, viaTemplate.IsEnabled.ToString(CultureInfo.InvariantCulture));
-                writer.WriteAttributeString(LibraryKey, viaTemplate.Library.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(LibraryKey, (viaTemplate.Library ?? string.Empty).ToString(CultureInfo.InvariantCulture));
 
                 writer.WriteEndElement();
             }
