@@ -72,11 +72,12 @@ public class SMDToPlaneData : BaseRuleData
 
     protected override IEnumerable<PropertyState> GetPropertiesState()
     {
-        // The captured field may be null while the PadsScope getter returns a fallback.
+        // The baseline is read through the PadsScope getter, so a null field with its fallback
+        // scope is not reported as changed.
         return new List<PropertyState>
         {
             new(nameof(Distance), new StateObject<LengthValue>(distance, () => Distance)),
-            new(nameof(PadsScope), new StateObject<IScopeData>(padsScope, () => PadsScope))
+            new(nameof(PadsScope), new StateObject<IScopeData>(PadsScope, () => PadsScope))
         };
     }
 
