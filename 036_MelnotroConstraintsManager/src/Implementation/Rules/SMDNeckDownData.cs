@@ -76,7 +76,7 @@ public class SMDNeckDownData : BaseRuleData
         return new List<PropertyState>
         {
             new(nameof(NeckDown), new StateObject<RelativePercentValue>(neckDown, () => NeckDown)),
-            new(nameof(PadsScope), new StateObject<IScopeData>(padsScope, () => PadsScope))
+            new(nameof(PadsScope), new StateObject<IScopeData>(PadsScope, () => PadsScope))
         };
     }
 
