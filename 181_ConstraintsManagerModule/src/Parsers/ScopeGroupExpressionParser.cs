@@ -223,7 +223,7 @@ namespace ConstraintsManager.Module.Parsers
                 throw new FormatException("Expression is null or empty");
 
             foreach (var value in SystemFunc.Values)
-                expression = expression.Replace(value, value + "()");
+                expression = Regex.Replace(expression, Regex.Escape(value), value + "()", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
 
             var builder = new StringBuilder();
             var parenthesisCounter = 0;
