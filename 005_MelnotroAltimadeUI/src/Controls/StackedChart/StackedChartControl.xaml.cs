@@ -32,9 +32,8 @@ namespace Melnotro.Altimade.UI.Controls.StackedChart
         }
 
         /// <summary>
-        /// Depth-first search in visual-tree order, returning the first match or null. Only
-        /// children that are not T are searched into, so a T whose name does not match hides its
-        /// descendants.
+        /// Depth-first search in visual-tree order, returning the first match or null. A T whose
+        /// name does not match is searched into as well.
         /// </summary>
         public static T FindChild<T>(DependencyObject parent, string childName) where T : DependencyObject
         {
@@ -65,6 +64,10 @@ namespace Melnotro.Altimade.UI.Controls.StackedChart
                         foundChild = childType;
                         break;
                     }
+
+                    foundChild = FindChild<T>(child, childName);
+                    if (foundChild != null)
+                        break;
                 }
                 else
                 {
