@@ -600,8 +600,9 @@ namespace PDNAnalyzer.Source_Code
 				process.OutputDataReceived += SimulatorManager_OutputDataReceived;
 				process.Exited += Process_Exited;
 				process.Start();
-				// Only standard output is read; standard error is redirected but never read.
+				// Standard error is drained too, so the solver never blocks on it.
 				process.BeginOutputReadLine();
+				process.BeginErrorReadLine();
 				// Blocks the calling thread until the solver exits; the output handler may still
 				// be running on another thread at that point.
 				process.WaitForExit();
