@@ -112,10 +112,10 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation
             {
                 Output(outputer => outputer.ClearMessagesOfClass(validationKind));
 
-                // Only IRuleValueValidator instances run here, whatever their own kind; the
-                // validationKind argument only chooses what is removed and re-output.
+                // Only IRuleValueValidator instances of the requested kind run here; the
+                // validationKind argument also chooses what is removed and re-output.
                 var conclusions =
-                    validators.Where(v => v.Enabled && v is IRuleValueValidator)
+                    validators.Where(v => v.Enabled && v.ValidationKind == validationKind && v is IRuleValueValidator)
                               .SelectMany(p => (p as IRuleValueValidator).ValidateRuleValues(rule));
 
                 if (DocumentValidationResults == null)
@@ -161,7 +161,7 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation
             {
                 Output(outputer => outputer.ClearMessagesOfClass(validationKind));
 
-                // Unlike ValidateRule, validators are filtered by the requested kind as well.
+                // As in ValidateRule, validators are filtered by the requested kind as well.
                 var conclusions = validators.Where(v => v.Enabled && v.ValidationKind == validationKind && v is IConstraintValidator)
                                             .SelectMany(p => (p as IConstraintValidator).ValidateConstraint(constraint));
 
@@ -206,7 +206,7 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation
             try
             {
                 // Messages of every kind are cleared from the outputers, including those for other
-                // constraints, and none are output again.
+                // constraints, and the remaining conclusions are output again.
                 foreach (var validationKind in EnumHelper<ValidationKind>.GetValues())
                 {
                     Output((outputer) => outputer.ClearMessagesOfClass(validationKind));
@@ -221,6 +221,11 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation
 
                     var handler = OnDocumentValidationResultsChanged;
                     if (handler != null) handler(document, new ValidationEventArgs(DocumentValidationResults));
+
+                    foreach (var item in DocumentValidationResults.Conclusions)
+                    {
+                        Output(outputer => outputer.Output(item));
+                    }
                 }
             }
             finally
