@@ -52,6 +52,8 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
             HintCount = 0;
             WarningCount = 0;
             ErrorCount = 0;
+            description = null;
+            descriptionByValidationKind = null;
 
             foreach (var item in conclusions)
             {
@@ -68,14 +70,14 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
         {
             get
             {
-                // Cached on first read and never reset, so conclusions added or removed later do
-                // not show in this text.
+                // Cached on first read and reset whenever conclusions are added or removed, so
+                // this text always matches the list.
                 return description ?? (description = string.Join("\n", conclusions.Select(c => c.Description)));
             }
         }
 
         /// <summary>
-        /// Cached like Description; later changes to the list are not reflected.
+        /// Cached like Description; reset whenever the list changes.
         /// </summary>
         public string DescriptionByValidationKind
         {
@@ -173,7 +175,7 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
         }
 
         /// <summary>
-        /// Only Object is indexed here, not Object2, unlike the full grouping.
+        /// Object and, for a mirrored conclusion, Object2 are indexed here, as in the full grouping.
         /// </summary>
         public void AddValidationConclusions(IEnumerable<IValidationConclusion> conclusions)
         {
@@ -186,6 +188,12 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
                 foreach (var con in conclusions)
                 {
                     AddConclusion(con.Object, con, objectsConclusions);
+
+                    IMirroredConclusion mirroredConclusion = con as IMirroredConclusion;
+                    if (mirroredConclusion != null)
+                    {
+                        AddConclusion(mirroredConclusion.Object2, mirroredConclusion, objectsConclusions);
+                    }
                 }
             }
 
@@ -194,13 +202,25 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
 
         public void RemoveValidationConclusionsByRule(ValidationKind validationKind, object rule)
         {
+            var removedMirrored = conclusions.Where(c => c.ValidationKind == validationKind && c.Object == rule).OfType<IMirroredConclusion>().ToList();
             conclusions.RemoveAll(c => c.ValidationKind == validationKind && c.Object == rule);
             List<IValidationConclusion> ruleConclusions;
             if (objectsConclusions != null && objectsConclusions.TryGetValue(rule, out ruleConclusions))
             {
-                // Only the list keyed by the rule itself is pruned; a mirrored conclusion stored
-                // under its Object2 stays there.
+                // The list keyed by the rule itself is pruned here; a mirrored conclusion stored
+                // under its Object2 is removed from that list below.
                 ruleConclusions.RemoveAll(c => c.ValidationKind == validationKind && c.Object == rule);
+            }
+            if (objectsConclusions != null)
+            {
+                foreach (var mirrored in removedMirrored)
+                {
+                    List<IValidationConclusion> object2Conclusions;
+                    if (objectsConclusions.TryGetValue(mirrored.Object2, out object2Conclusions))
+                    {
+                        object2Conclusions.Remove(mirrored);
+                    }
+                }
             }
            
             ResetCounts();
