@@ -171,6 +171,21 @@ namespace Melnotro.ConstraintsManager.Violation
                     this.ruleDataToViolationsMap.Remove(rule);
                 }
             }
+            else
+            {
+                foreach (var rule in constraintData.Rules)
+                {
+                    if (this.ruleDataToViolationsMap.TryGetValue(rule, out var ruleViolations))
+                    {
+                        foreach (var existingViolation in ruleViolations)
+                        {
+                            this.violations.Remove(existingViolation);
+                        }
+
+                        this.ruleDataToViolationsMap.Remove(rule);
+                    }
+                }
+            }
 
             var violationDictionary = this.violationChecker.GetViolations(constraintData);
             // When the checker returns null, the old entries are already gone and the set has no
@@ -206,14 +221,24 @@ namespace Melnotro.ConstraintsManager.Violation
         }
 
         /// <summary>
-        /// Rechecks one rule. Only the first set that holds the rule is found, and that whole set
-        /// entry is dropped and replaced by this rule's results alone.
+        /// Rechecks one rule. Only the first set that holds the rule is found, and in that set
+        /// entry this rule's old results are replaced by its new ones.
         /// </summary>
         public IReadOnlyList<IViolationResult> RunViolationCheck(IRuleData ruleData)
         {
             IConstraintData? constraintData = null;
-            // Nothing is removed when the rule had no cached results, so constraintData stays null
-            // and no set entry is written.
+            foreach (var constraint in this.GetConstraints())
+            {
+                if (!constraint.Rules.Contains(ruleData))
+                {
+                    continue;
+                }
+
+                constraintData = constraint;
+                break;
+            }
+
+            // Nothing is removed when the rule had no cached results.
             if (this.ruleDataToViolationsMap.ContainsKey(ruleData))
             {
                 var existingViolations = this.ruleDataToViolationsMap[ruleData];
@@ -223,16 +248,15 @@ namespace Melnotro.ConstraintsManager.Violation
                     this.violations.Remove(existingViolation);   
                 }
 
-                foreach (var constraint in this.GetConstraints())
+                if (constraintData != null && this.constraintsToViolationsMap.ContainsKey(constraintData))
                 {
-                    if (!constraint.Rules.Contains(ruleData))
+                    var remaining = this.constraintsToViolationsMap[constraintData].ToList();
+                    foreach (var existingViolation in existingViolations)
                     {
-                        continue;
+                        remaining.Remove(existingViolation);
                     }
-                    
-                    this.constraintsToViolationsMap.Remove(constraint);
-                    constraintData = constraint;
-                    break;
+
+                    this.constraintsToViolationsMap[constraintData] = remaining;
                 }
             }
 
@@ -245,7 +269,11 @@ namespace Melnotro.ConstraintsManager.Violation
             this.violations.AddRange(violationDictionary.SelectMany(x => x.Value));
             if (constraintData != null)
             {
-                this.constraintsToViolationsMap.Add(constraintData, violationDictionary.SelectMany(x => x.Value).ToList());
+                var constraintViolations = this.constraintsToViolationsMap.ContainsKey(constraintData)
+                    ? this.constraintsToViolationsMap[constraintData].ToList()
+                    : new List<IViolationResult>();
+                constraintViolations.AddRange(violationDictionary.SelectMany(x => x.Value));
+                this.constraintsToViolationsMap[constraintData] = constraintViolations;
             }
             // Keyed by the rule itself, so it is added even when the rule has no object id.
             this.ruleDataToViolationsMap.Add(ruleData, violationDictionary.SelectMany(x => x.Value).ToList());
