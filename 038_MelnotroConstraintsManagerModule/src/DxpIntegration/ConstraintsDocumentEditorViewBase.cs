@@ -37,8 +37,8 @@ public abstract partial class ConstraintsDocumentEditorViewBase : DXP.ServerDocu
 
         set
         {
-            // Re-assigning the same document does nothing, so it is not detached and re-attached.
-            if (document == value)
+            // Re-assigning the same attached document does nothing, so it is not detached and re-attached.
+            if (document == value && (isAttached || value == null))
             {
                 return;
             }
