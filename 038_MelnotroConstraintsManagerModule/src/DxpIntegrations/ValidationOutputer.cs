@@ -201,6 +201,8 @@ public class ValidationOutputer : IValidationConclusionOutputer
         // back into the buffer.
         conclusionsForOutput = null;
 
+        if (DxpMessagesManager == null) return;
+
         foreach (IGrouping<ValidationKind, IValidationConclusion> group in groups)
         {
             switch (group.Key)
@@ -232,7 +234,7 @@ public class ValidationOutputer : IValidationConclusionOutputer
     /// </summary>
     private IDXPMessageItemDetails GetDetails(IValidationConclusion conclusion)
     {
-        if (!conclusion.InternalConclusions.Any()) return null;
+        if (DxpMessagesManager == null || !conclusion.InternalConclusions.Any()) return null;
 
         IDXPMessageItemDetails details = DxpMessagesManager.CreateMesssageItemDetails();
         IDXPMessageSubItem root = details.GetRootItem();
