@@ -196,10 +196,11 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
                 }
             });
 
-            // Unlike the other readers, this one does not copy the rule priority into the data.
+            // Like the other readers, this one copies the rule priority into the data.
             RegisterPcbToDataMapping<ReturnPathData>((constraint, data, dataProvider) =>
             {
                 IPCB_ReturnPathRule returnPathRule = (IPCB_ReturnPathRule)constraint;
+                data.InternalPriority = (uint)returnPathRule.Priority();
                 data.Gap = (CoordToMils(returnPathRule.GetState_GapLimit())) * Length.Mil;
                 data.ExcludePadOrViasVoids = returnPathRule.GetState_UseAntiPads();
                 // The full impedance list is fetched from the provider on every read so the
