@@ -98,7 +98,7 @@ public partial class PcbIntegrationMapper {
         RegisterPcbToDataMapping<RoutingPriorityData>((constraint, data, provider) =>
             {
                 var ruleSpecific = (IPCB_RoutingPriorityRule)constraint;
-                data.Priority = (int)ruleSpecific.Priority();
+                data.InternalPriority = (uint)ruleSpecific.Priority();
                 data.Priority = ruleSpecific.GetState_RoutingPriority();
             });
 
