@@ -837,10 +837,15 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
             {
                 var scopeGroup = constraint.ScopeGroup;
 
-                if (storedGroupToScopesMap.ContainsKey(scopeGroup.GroupType) &&
-                    storedGroupToScopesMap[scopeGroup.GroupType].FirstOrDefault(x =>
-                        string.Equals(x.ScopeGroup.Name, scopeGroup.Name, StringComparison.InvariantCulture)
-                        && x.ScopeGroup.IsClass == scopeGroup.IsClass) == null)
+                // The board's own constraints are made later from scopeToRulesMap, so its groups
+                // with rules count as present too.
+                if (destDocument.Constraints.Select(x => x.ScopeGroup)
+                        .Concat(scopeToRulesMap.Where(x => !x.Key.IsSet && x.Value.Count > 0).Select(x => x.Key))
+                        .FirstOrDefault(x =>
+                        x != null
+                        && x.GroupType == scopeGroup.GroupType
+                        && string.Equals(x.Name, scopeGroup.Name, StringComparison.InvariantCulture)
+                        && x.IsClass == scopeGroup.IsClass) == null)
                 {
                     destDocument.AddConstraint(constraint);
                 }
@@ -1197,6 +1202,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
             if (!document.AvailableScopes.ContainsKey(scopePart.Kind))
             {
                 result.Add(CreateScopeData(scopePart));
+                return;
             }
 
             if (document.AvailableScopes[scopePart.Kind].All(x => x.Name != scopePart.Name) && !result.Any(x => string.Equals(x.Name, scopePart.Name) && x.Type == scopePart.Kind) &&
@@ -1526,7 +1532,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 LayerStackData item = docLayerStackups.FirstOrDefault(x => x.Id == stackup.Id);
                 if (item == null)
                 {
-                    return false;
+                    return true;
                 }
 
                 var baseLayers = stackup.AvailableLayers.ToDictionary(x => x.Key, x => x.Value);
@@ -1534,21 +1540,21 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 {
                     if (!baseLayers.ContainsKey(kvp.Key))
                     {
-                        return false;
+                        return true;
                     }
 
                     baseLayers.Remove(kvp.Key);
                 }
 
-                if (baseLayers.Count <= 0)
+                if (baseLayers.Count > 0)
                 {
-                    return false;
+                    return true;
                 }
 
                 docLayerStackups.Remove(item);
             }
 
-            return docLayerStackups.Count <= 0;
+            return docLayerStackups.Count > 0;
         }
 
         private bool AllViaTemplatesInActualState()
@@ -1896,7 +1902,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 {
                     newDataCollection.TryRemove(scopeData.Name, out IScopeGroupData updateData);
 
-                    if (!syncScopeToDocumentScopeMap.ContainsKey(updateData))
+                    if (updateData != null && !syncScopeToDocumentScopeMap.ContainsKey(updateData))
                     {
                         syncScopeToDocumentScopeMap.TryAdd(updateData, scopeData);
                     }
