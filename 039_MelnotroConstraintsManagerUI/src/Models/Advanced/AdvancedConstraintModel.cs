@@ -267,6 +267,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
                 fromScope.PropertyChanged -= FromScopePropertyChangedHandler;
 
             fromScope = value;
+            modelDescription = null;
             if (fromScope != null)
                 fromScope.PropertyChanged += FromScopePropertyChangedHandler;
 
@@ -308,6 +309,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
                 toScope.PropertyChanged -= ToScopePropertyChangedHandler;
 
             toScope = value;
+            modelDescription = null;
 
             if (toScope != null)
                 toScope.PropertyChanged += ToScopePropertyChangedHandler;
