@@ -129,8 +129,12 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
 
         public void RevertChanges()
         {
-            // Clearing the states means IsDirty stays false from here on.
+            // The states are rebuilt so IsDirty keeps tracking later edits.
             ModelStates.Clear();
+            ModelStates.Add(nameof(Name),
+                new Implementation.StateObject<string>(() => Source.Name, () => Name));
+            ModelStates.Add(nameof(Expression),
+                new Implementation.StateObject<string>(() => Source.Expression, () => Expression));
             Name = Source.Name;
             Expression = Source.Expression;
         }
