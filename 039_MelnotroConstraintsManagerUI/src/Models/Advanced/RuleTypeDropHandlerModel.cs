@@ -40,7 +40,10 @@ namespace Melnotro.ConstraintsManager.UI.Models.Advanced
 
             // Removing the dragged item first can shift the anchor index by one when the item
             // started above it.
+            int draggedIndex = newGroupSourceFirst.IndexOf(target);
             newGroupSourceFirst.Remove(target);
+            if (draggedIndex >= 0 && draggedIndex < targetIndex)
+                targetIndex--;
 
             switch (targetItem)
             {
