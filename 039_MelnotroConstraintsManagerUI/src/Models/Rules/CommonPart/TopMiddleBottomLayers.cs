@@ -45,7 +45,20 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules.CommonPart
         public string LayerName { get; }
         public uint LayerColor { get; }
 
-        public bool IsSelected { get; set; }
+        private bool isSelected;
+
+        public bool IsSelected
+        {
+            get => isSelected;
+            set
+            {
+                if (isSelected != value)
+                {
+                    isSelected = value;
+                    this.RaisePropertyChanged(nameof(IsSelected));
+                }
+            }
+        }
 
         public System.Windows.Input.ICommand SelectLayerCommand => selectLayerCommand ?? (selectLayerCommand = new RelayCommand<object>(this.OnSelectLayerCommandExecute));
 
