@@ -103,7 +103,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// The comparison runs on the masks as integers, so rules holding the same combination of
         /// rotations count as equal.
         /// </summary>
-        public bool IsRangeValue => AllEnumHaveSameValues(
+        public bool IsRangeValue => !AllEnumHaveSameValues(
             GetPropertyValues(
                 (ComponentOrientationsData data) => data.Orientation)
                 ?.Select(x => (int)x));
