@@ -1332,7 +1332,10 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 				{
 					if (arg.Column.DataContext is RoutingColumnViewModel columnViewModel)
 					{
-						LengthValue.TryParse((string)arg.Value, out LengthValue newValue);
+						if (!LengthValue.TryParse((string)arg.Value, out LengthValue newValue))
+						{
+							return;
+						}
 						
 						if (SelectedLayerFilter?.Name == "All Layers")
 						{
