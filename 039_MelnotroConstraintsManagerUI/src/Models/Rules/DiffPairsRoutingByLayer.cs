@@ -205,6 +205,7 @@ public class DiffPairsRoutingByLayer : EntityModel
         [CallerMemberName] string propertyName = null)
     {
         var changingActions = Enumerable.Empty<Action>();
+        propertyName = (expression.Body as System.Linq.Expressions.MemberExpression)?.Member.Name ?? propertyName;
         // A veto returns before a transaction opens, so a cancelled edit leaves nothing in undo
         // history.
         if (!RaisePropertyChanging(propertyName, value, out changingActions))
