@@ -22,6 +22,8 @@ public class ClearanceLayers : EntityModel, ILayers
 
 	private ICommand selectLayerCommand;
 
+	private bool isSelected;
+
 	public string LayerId => source.Identity;
 
 	public string LayerName => source.Name;
@@ -31,7 +33,21 @@ public class ClearanceLayers : EntityModel, ILayers
 	/// </summary>
 	public uint LayerColor => (uint)source.Data;
 
-	public bool IsSelected { get; set; }
+	public bool IsSelected
+	{
+		get
+		{
+			return isSelected;
+		}
+		set
+		{
+			if (isSelected != value)
+			{
+				isSelected = value;
+				RaisePropertyChanged(nameof(IsSelected));
+			}
+		}
+	}
 
 	public ICommand SelectLayerCommand => selectLayerCommand ?? (selectLayerCommand = new RelayCommand<object>(OnSelectLayerCommandExecute));
 
