@@ -181,9 +181,16 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 // untouched.
                 if (value != null)
                 {
-                    // This write runs outside a transaction, unlike Clearance, so the display
-                    // value is not reset on commit here.
-                    SetPropertyValues(data => data.AllowStackedMicroVia, value.Value, "AllowStackedMicroVia");
+                    // The write and the display reset share one transaction, as for Clearance,
+                    // so the display value is reset on commit.
+                    EditingService.DoInTransaction(() =>
+                    {
+                        SetPropertyValues(data => data.AllowStackedMicroVia, value.Value, "AllowStackedMicroVia");
+                        EditingService.ExecuteOnCommit(this, obj =>
+                        {
+                            obj.ResetAllowStackedMicroViaDisplayValue();
+                        });
+                    });
                 }
             }
         }
