@@ -402,10 +402,10 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         /// <summary>
-        /// UseDelayUnits is left out, so changing only the delay flag does not mark the rule as
+        /// UseDelayUnits is included, so changing only the delay flag also marks the rule as
         /// changed.
         /// </summary>
-        public override bool IsChanged => IsMinimumChanged || IsMaximumChanged || IsMinimumDelayChanged || IsMaximumDelayChanged;
+        public override bool IsChanged => IsUseDelayUnitsChanged || IsMinimumChanged || IsMaximumChanged || IsMinimumDelayChanged || IsMaximumDelayChanged;
 
         protected override void OnCurrentRuleChanged()
         {
