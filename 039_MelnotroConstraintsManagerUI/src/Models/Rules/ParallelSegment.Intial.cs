@@ -151,7 +151,11 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // The grid hands back null when several rules disagree and nothing was picked;
             // GetValueFromNullable turns that into a concrete LayerCheckingType before it is
             // written to every selected rule.
-            set => SetPropertyValues(data => data.CheckingType, GetValueFromNullable<LayerCheckingType>(value));
+            set => EditingService.DoInTransaction(() =>
+            {
+                SetPropertyValues(data => data.CheckingType, GetValueFromNullable<LayerCheckingType>(value));
+                EditingService.ExecuteOnCommit(this, obj => obj.ResetCheckingTypeDisplayValue());
+            });
         }
 
         public bool IsCheckingTypeChanged => GetPropertyValues(data => data.IsCheckingTypeChanged)?.Any(x => x == true) == true;
