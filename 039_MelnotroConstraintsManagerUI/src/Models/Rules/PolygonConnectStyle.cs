@@ -833,6 +833,9 @@ public class PolygonConnectStyle : BaseRule<PolygonConnectStyleData>, IBinaryRul
         {
             case nameof(CurrentDataConnectStyle):
                 OnPropertyChanged(nameof(IsCurrentDataReliefConnect));
+                OnPropertyChanged(nameof(IsCurrentDataDirectConnect));
+                OnPropertyChanged(nameof(IsCurrentDataNoConnect));
+                OnPropertyChanged(nameof(IsCurrentDataNoConnectOrRelief));
                 OnPropertyChanged(nameof(IsNoConnectOrRelief));
                 OnPropertyChanged(nameof(IsReliefConnect));
 
