@@ -446,6 +446,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             {
                 OnPropertyChanged(nameof(IsReliefConnect));
                 OnPropertyChanged(nameof(IsCurrentDataReliefConnect));
+                OnPropertyChanged(nameof(IsCurrentDataDirectConnect));
                 OnPropertyChanged(nameof(IsConnectStyleRange));
                 OnPropertyChanged(nameof(IsViaStyleRange));
                 OnPropertyChanged(nameof(IsPadStyleRange));
