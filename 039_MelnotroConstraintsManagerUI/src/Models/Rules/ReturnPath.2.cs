@@ -98,10 +98,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         }
 
         /// <summary>
-        /// Only gap edits count as a change here, even though impedance and exclude-voids have
-        /// change flags of their own.
+        /// Gap, impedance and exclude-voids edits all count as a change here.
         /// </summary>
-        public override bool IsChanged => IsGapChanged;
+        public override bool IsChanged => IsGapChanged || CurrentDataIsImpedanceProfileChanged || IsExcludePadOrViasVoidsChanged;
         protected override void OnCurrentRuleChanged()
         {
             // Refreshes the current rule's scope list in place before raising the change for the
