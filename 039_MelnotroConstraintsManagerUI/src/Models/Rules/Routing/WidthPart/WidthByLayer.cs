@@ -107,7 +107,7 @@ public class WidthByLayer : EntityModel
     {
         if (source.Maximum != value)
         {
-            SetSourceProperty(value, o => o.Maximum);
+            SetSourceProperty(value, o => o.Maximum, nameof(Maximum));
         }
     }
     private LengthValue GetMinimum()
@@ -118,7 +118,7 @@ public class WidthByLayer : EntityModel
     {
         if (source.Minimum != value)
         {
-            SetSourceProperty(value, o => o.Minimum);
+            SetSourceProperty(value, o => o.Minimum, nameof(Minimum));
         }
     }
     private LengthValue GetPreferred()
@@ -129,7 +129,7 @@ public class WidthByLayer : EntityModel
     {
         if (source.Preferred != value)
         {
-            SetSourceProperty(value, o => o.Preferred);
+            SetSourceProperty(value, o => o.Preferred, nameof(Preferred));
         }
     }
     /// <summary>
