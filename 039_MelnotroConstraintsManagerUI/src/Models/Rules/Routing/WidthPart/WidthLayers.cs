@@ -37,7 +37,19 @@ public class WidthLayers : EntityModel, ILayers
     public uint LayerId => source.LayerId;
     public string LayerName => source.LayerName;
     public uint LayerColor => source.LayerColor;
-    public bool IsSelected { get; set; }
+    private bool isSelected;
+    public bool IsSelected
+    {
+        get => isSelected;
+        set
+        {
+            if (isSelected != value)
+            {
+                isSelected = value;
+                RaisePropertyChanged(nameof(IsSelected));
+            }
+        }
+    }
     public ICommand SelectLayerCommand
     {
         get
@@ -62,7 +74,7 @@ public class WidthLayers : EntityModel, ILayers
     }
     public void DeselectLayer()
     {
-        // Setting IsSelected here raises no change notification, so the check box binding is not
+        // Setting IsSelected here raises a change notification, so the check box binding is
         // told.
         if (IsSelected)
         {
