@@ -389,7 +389,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 		{
 			get
 			{
-				return IsKindChanged || IsStartLevelChanged ;
+				return IsKindChanged || IsStartLevelChanged || IsStartTimeChanged || IsStopTimeChanged || IsPeriodTimeChanged;
 			}
 		}
 
