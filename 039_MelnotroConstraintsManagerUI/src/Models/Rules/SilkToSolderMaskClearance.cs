@@ -121,7 +121,14 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             get => GetPropertyValue(data => data.Mode, nameof(Mode));
             // The grid may hand back null for a mixed selection, so it is turned into a plain
             // value before it is written to each rule.
-            set => SetPropertyValues(data => data.Mode, GetValueFromNullable(value), nameof(Mode));
+            set
+            {
+                EditingService.DoInTransaction(() =>
+                {
+                    SetPropertyValues(data => data.Mode, GetValueFromNullable(value), nameof(Mode));
+                    EditingService.ExecuteOnCommit(this, obj => obj.ResetModeDisplayValue());
+                });
+            }
         }
 
         public bool IsModeChanged => GetPropertyValues(data => data.IsModeChanged, nameof(IsModeChanged))?.Any(x => x) ?? false;
