@@ -297,7 +297,7 @@ public class SolderMaskExpansion : BaseRule<SolderMaskExpansionData>
             }
         }
 
-        public override bool IsChanged => IsTopChanged || IsBottomChanged || IsFromHoleEdgeChanged;
+        public override bool IsChanged => IsTopChanged || IsBottomChanged || IsFromHoleEdgeChanged || IsTentingTopChanged || IsTentingBottomChanged;
 
     #endregion Compatible properties
             
