@@ -1171,9 +1171,11 @@ public class Width : BaseRule<WidthData>
             CurrentDataWidthParts.TryGetValue(arg.ListSourceRowIndex, out var widthLayers);
             if (arg.Column.DataContext is RoutingColumnViewModel columnViewModel)
             {
-                // The result of TryParse is not checked, so text that fails to parse is written as
-                // the default LengthValue.
-                LengthValue.TryParse((string)arg.Value, out LengthValue newValue);
+                // Text that fails to parse is ignored, and nothing is written.
+                if (!LengthValue.TryParse((string)arg.Value, out LengthValue newValue))
+                {
+                    return;
+                }
                 // With a summary filter, one edited cell stands for many layers. "All Layers"
                 // spreads the value over every layer of the band, and "Top/Middle/Bottom" spreads
                 // it over every layer of the row's layer type.
