@@ -62,14 +62,14 @@ namespace Melnotro.ConstraintsManager.UI.Models.ViewStates
         }
 
         /// <summary>
-        /// Despite its name, this checks the expander state key, not the position key. Read errors
+        /// This checks the position key. Read errors
         /// count as not initialized.
         /// </summary>
         public bool IsRuleClassPositionsInitialized()
         {
             try
             {
-                var savedStates = settingsService.ReadSection("UISettings", ExpandedRuleClassGroupStateKey);
+                var savedStates = settingsService.ReadSection("UISettings", RuleClassPositionKey);
                 if (!string.IsNullOrEmpty(savedStates))
                 {
                     return true;
