@@ -83,6 +83,7 @@ namespace Melnotro.ConstraintsManager.UI.Services.Constraint
                 // First throws if no group node exists for the kind; GenerateDefaultModels adds
                 // one for every enum value, so both kinds are present.
                 var root = result.First(x => x.IsGroup && x.Kind == kind);
+                groupModel.Parent = root;
                 // Inserted before the last child, which is the customized placeholder added by
                 // GenerateDefaultModels, so that placeholder always stays at the end.
                 root.Children.Insert(root.Children.Count - 1, groupModel);
