@@ -1316,7 +1316,10 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
             }
             else
             {
-                Columns.Clear();
+                foreach (var columnViewModel in Columns.Where(x => !defaultSetOfColumns.Contains(x)).ToArray())
+                {
+                    Columns.Remove(columnViewModel);
+                }
             }
 
             RaiseEndUpdateColumns();
