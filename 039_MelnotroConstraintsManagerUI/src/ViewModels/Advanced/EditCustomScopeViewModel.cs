@@ -192,7 +192,8 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
             {
                 // Dropping the item here keeps an item that was never committed out of the new
                 // list.
-                if (scopesToAdd.Contains(CurrentItem))
+                var isNew = scopesToAdd.Contains(CurrentItem);
+                if (isNew)
                 {
                     scopesToAdd.Remove(CurrentItem);
                 }
@@ -200,7 +201,10 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
                 // Kept in a local because removing it from Items may change CurrentItem.
                 var model = CurrentItem; 
                 Items.Remove(CurrentItem);
-                scopesToRemove.Add(model);
+                if (!isNew)
+                {
+                    scopesToRemove.Add(model);
+                }
                 OnPropertyChanged(nameof(CanCommitChanged));
             }
         }
@@ -220,6 +224,10 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
         {
             // The variable starts with the current text. The result is applied only when the
             // helper returns true. A null provider counts as cancelled.
+            if (CurrentItem == null)
+            {
+                return;
+            }
             var expression = CurrentItem.Expression;
             if (provider?.OpenExpressionHelper(CurrentItem.Expression, out expression) ?? false)
             {
@@ -237,7 +245,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
             // The builder starts from an empty expression. Its result replaces the whole current
             // expression, but only when confirmed.
             var expression = string.Empty;
-            if (provider?.OpenExpressionBuilder(out expression) ?? false)
+            if (CurrentItem != null && (provider?.OpenExpressionBuilder(out expression) ?? false))
             {
                 CurrentItem.Expression = expression;
             }
