@@ -687,7 +687,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
 
         public override void ChangeUnitSystem()
         {
-            foreach (DesignConstraintModel itemModel in ItemsView)
+            foreach (DesignConstraintModel itemModel in Items)
             {
                 foreach (BaseRule baseRule in itemModel.Rules)
                 {
