@@ -150,10 +150,10 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             // no sync or navigation handlers here. UnloadData removes each of them.
             this.document.DataProvider.DataSyncStateChanged += this.OnDataStateChanged;
             
-            // This replaces any preferences built by ChangeUnitSystem earlier in Initialize with
-            // as-is, auto-precision ones. The data provider's precisions are then derived from
-            // this value.
-            this.DimPreferences = DimPreferences.CreateAsIsUnitAutoPrecisionPreferences(null, null);
+            // This keeps any preferences built by ChangeUnitSystem earlier in Initialize, falling
+            // back to as-is, auto-precision ones. The data provider's precisions are then derived
+            // from this value.
+            this.DimPreferences = this.DimPreferences ?? DimPreferences.CreateAsIsUnitAutoPrecisionPreferences(null, null);
 
             this.document.DataProvider.SetPrecisions(this.DimPreferences);
 
@@ -313,7 +313,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             {
                 // A null unit system falls back to the document's own designator, unless the unit
                 // was picked by hand.
-                this.ChangeUnitSystem(message.UnitSystem == UnitSystem.Metric ? this.defaultMeasurementUnits[0] : this.defaultMeasurementUnits[1]);
+                this.ChangeUnitSystem(message.UnitSystem == UnitSystem.Metric ? this.defaultMeasurementUnits[1] : this.defaultMeasurementUnits[0]);
             }
             else
             {
