@@ -88,12 +88,13 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 
         /// <summary>
         /// Only this overload follows later changes to the collection. Because filter is set after
-        /// the chained constructor has already filled both lists, that first fill ignores the
-        /// filter.
+        /// the chained constructor has already filled both lists, both lists are rebuilt once the
+        /// filter is set.
         /// </summary>
         public OverviewRuleConnectionViewModel(ObservableCollection<BaseRule> rules, ConstraintsViewType viewType, INavigationService navigationService, IDesignOverviewModeSource source, Predicate<BaseRule>? filter = null) : this((IEnumerable<BaseRule>) rules, viewType, navigationService, source)
         {
             this.filter = filter;
+            Refresh();
 
             rules.CollectionChanged += SourceRuleCollectionChanged;
         }
