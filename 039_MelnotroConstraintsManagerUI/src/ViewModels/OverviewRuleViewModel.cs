@@ -28,6 +28,9 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
     private ICommand compareCommand;
     private bool isOverviewOpened;
     private bool isCompareOpened;
+    private int ruleDataCount;
+    private bool isMultipleRules;
+    private bool showMore;
 
     public OverviewRuleViewModel(BaseRule rule, ConstraintsViewType viewType, INavigationService navigationService, IRuleComparatorPresenter comparatorPresenter, bool isViolation = false)
     {
@@ -62,6 +65,7 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
         IsViolation = isViolation;
         PropertiesFillOut();
         RuleDataFillOut();
+        ShowMore = RuleDataCount > 1 || Properties.Count > 4;
         // Both a rule change and a property change rebuild every property and item row; neither is
         // updated incrementally.
         rule.RuleChanged += RuleChangedHandler;
@@ -75,9 +79,17 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
 
     public string Title { get; }
 
-    public int RuleDataCount { get; }
+    public int RuleDataCount
+    {
+        get => ruleDataCount;
+        private set => Set(ref ruleDataCount, value);
+    }
 
-    public bool IsMultipleRules { get; }
+    public bool IsMultipleRules
+    {
+        get => isMultipleRules;
+        private set => Set(ref isMultipleRules, value);
+    }
 
     public bool IsViolation { get; }
 
@@ -188,7 +200,11 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
     /// Any rule with more than one item, or more than four properties, offers the expanded view.
     /// For example, 1 item and 5 properties gives true.
     /// </summary>
-    public bool ShowMore => RuleDataCount > 1 || Properties.Count > 4;
+    public bool ShowMore
+    {
+        get => showMore;
+        private set => Set(ref showMore, value);
+    }
 
     public bool IsOverviewOpened
     {
@@ -293,5 +309,11 @@ public class OverviewRuleViewModel : NotifyPropertyChangedBase
             RuleDatas.Clear();
             RuleDataFillOut();
         }
+
+        RuleDataCount = IsViolation
+            ? sourceRule.RuleDataModels?.Where(x => x.HasRuleViolations).Count() ?? 0
+            : sourceRule.GetRulesData()?.Count ?? 0;
+        IsMultipleRules = RuleDataCount > 1;
+        ShowMore = RuleDataCount > 1 || Properties.Count > 4;
     }
 }
