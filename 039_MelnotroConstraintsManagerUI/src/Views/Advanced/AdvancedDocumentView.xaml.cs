@@ -496,13 +496,15 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
             string text = Clipboard.GetText();
             ColumnBase targetColumn = RootGrid.CurrentColumn;
 
-            if (string.IsNullOrEmpty(text) && targetColumn.FieldName == nameof(AdvancedConstraintModel.FromScope))
+            if (!string.IsNullOrEmpty(text) && targetColumn?.FieldName == nameof(AdvancedConstraintModel.FromScope))
             {
                 var expression = GetExpressionByName(text);
 
                 if (expression != null && expression.IsContextDependent)
                 {
                     e.CanExecute = false;
+                    e.Handled = true;
+                    return;
                 }
             }
 
@@ -566,7 +568,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
 
                         if (toExpression != null)
                         {
-                            model.SetFromScope(toExpression);
+                            model.SetToScope(toExpression);
                         }
 
                         ViewModel?.UpdateScopes();
@@ -783,7 +785,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Advanced
                 return;
             }
 
-            var row = RootGrid.GetRow(e.ListSourceRowIndex);
+            var row = RootGrid.GetRowByListIndex(e.ListSourceRowIndex);
 
             if (row != null)
             {
