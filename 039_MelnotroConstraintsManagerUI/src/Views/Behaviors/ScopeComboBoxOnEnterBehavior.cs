@@ -58,8 +58,11 @@ namespace Melnotro.ConstraintsManager.UI.Views.Behaviors
             if (AssociatedObject.IsDropDownOpen)
             {
                 var fEl = e.OriginalSource as FrameworkElement;
+                // Elements outside the items (scrollbar, toggle) inherit the combo box's own
+                // DataContext and are excluded as well.
                 if (fEl is not null &&
                 fEl.DataContext is not null &&
+                !ReferenceEquals(fEl.DataContext, AssociatedObject.DataContext) &&
                 fEl.TemplatedParent is not CheckBox)
                 {
                     // The clicked element's DataContext is treated as the item and selected before
