@@ -241,7 +241,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.ComboBoxes
 		protected override void OnSelectionChanged(SelectionChangedEventArgs e)
 		{
 			// Updated before base handling so CanClear sees the current text.
-			HasText = !string.IsNullOrEmpty(editTextBox.Text);
+			HasText = !string.IsNullOrEmpty(editTextBox?.Text);
 
 			base.OnSelectionChanged(e);
 
