@@ -97,8 +97,8 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.ExpressionQueryFrame
 			ExpressionQueryFrameHost bindableTextRenderer = d as ExpressionQueryFrameHost;
 			if (e.NewValue is bool isReadOnly)
 			{
-				// Takes effect only when a form is already attached. DataProviderChanged does not
-				// apply it again.
+				// Takes effect only when a form is already attached. DataProviderChanged applies it
+				// to a newly attached form.
 				bindableTextRenderer?.SetReadOnly(isReadOnly);
 			}
 		}
@@ -449,6 +449,8 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.ExpressionQueryFrame
 				// A DataSource that is not an IPCB_Board is passed on as null.
 				IExternalForm externalForm = ExternalRuleHost.GetRuleQueryExpressionForm(DataProvider.DataSource as IPCB_Board);
 				PcbFrame.SetExternalForm(externalForm);
+				SetExpressionQuery(ExpressionQuery);
+				SetReadOnly(IsReadOnly);
 			}
 		}
 
