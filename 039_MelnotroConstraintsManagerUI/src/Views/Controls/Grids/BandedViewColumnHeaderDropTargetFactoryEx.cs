@@ -107,7 +107,7 @@ public class BandedViewBandHeadersDropTargetEx : BandedViewBandHeadersDropTarget
         }
         else
         {
-            for (var currentIndex = startIndex - 1; currentIndex > 0; currentIndex--)
+            for (var currentIndex = startIndex - 1; currentIndex >= 0; currentIndex--)
             {
                 var nearColumn = visibleColumns.FirstOrDefault(x => x.VisibleIndex == currentIndex);
                 if (nearColumn != null)
