@@ -51,7 +51,15 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.RuleFrame
                 new PropertyMetadata(Brushes.Transparent));
 
         public static readonly DependencyProperty ModelBridgeProperty = DependencyProperty.Register(
-            nameof(ModelBridge), typeof(IRuleModelBridge), typeof(PcbRuleFrameHost), new PropertyMetadata(default(IRuleModelBridge)));
+            nameof(ModelBridge), typeof(IRuleModelBridge), typeof(PcbRuleFrameHost), new PropertyMetadata(default(IRuleModelBridge), ModelBridgeChanged));
+
+        private static void ModelBridgeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (d is PcbRuleFrameHost host)
+            {
+                host.RuleFrameDataChanged(host.RuleFrameData);
+            }
+        }
 
         public IRuleModelBridge ModelBridge
         {
@@ -104,6 +112,21 @@ namespace Melnotro.ConstraintsManager.UI.Views.Controls.RuleFrame
             PcbFrame = new ExternalFormComponent(PcbControl);
 
             Unloaded += OnUnloaded;
+            Loaded += OnLoaded;
+        }
+
+        /// <summary>
+        /// Resumes polling when the host returns to the visual tree.
+        /// </summary>
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Unloaded -= OnUnloaded;
+            Unloaded += OnUnloaded;
+
+            if (ruleDataNative != null)
+            {
+                updateExternalLayoutTimer.Start();
+            }
         }
 
         private static void RuleFrameDataChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
