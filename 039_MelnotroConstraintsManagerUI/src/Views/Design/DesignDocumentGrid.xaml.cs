@@ -31,11 +31,25 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
             InitializeComponent();
             DataContextChanged += DataContextChangedHandler;
             Unloaded += OnUnloaded;
+            Loaded += OnLoaded;
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            Unloaded -= OnUnloaded;
+            Unloaded += OnUnloaded;
+            DataContextChanged -= DataContextChangedHandler;
+            DataContextChanged += DataContextChangedHandler;
+            if (ViewModel != null)
+            {
+                UnsubscribeViewModelEvents();
+                SubscribeViewModelEvents();
+            }
         }
 
         /// <summary>
-        /// Unloaded is also unsubscribed, so a control that is loaded again does not get back its
-        /// data-context handling.
+        /// Unloaded is also unsubscribed; OnLoaded attaches all handlers again when the control is
+        /// loaded again.
         /// </summary>
         private void OnUnloaded(object sender, RoutedEventArgs e)
         {
@@ -49,10 +63,12 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
 
         private DesignDocumentViewModel ViewModel => DataContext as DesignDocumentViewModel;
 
+        private DesignDocumentViewModel _subscribedViewModel;
+
         /// <summary>
         /// Removing handlers before adding them means a repeated data context change never
-        /// registers a handler twice. Only the new view model is touched. Handlers on the previous
-        /// one are held weakly and are not removed here.
+        /// registers a handler twice. Handlers on the previous view model are removed before the
+        /// new one is subscribed.
         /// </summary>
         private void DataContextChangedHandler(object sender, DependencyPropertyChangedEventArgs e)
         {
@@ -69,26 +85,28 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
         /// </summary>
         private void UnsubscribeViewModelEvents()
         {
+            var viewModel = _subscribedViewModel ?? ViewModel;
             WeakEventManager<DesignDocumentViewModel, RuleChangedEvengArg>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.RuleChanged), RuleChangedHandler);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.RuleChanged), RuleChangedHandler);
             WeakEventManager<DesignDocumentViewModel, NavigationEventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.NavigateToConstraint), OnNavigateToConstraint);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.NavigateToConstraint), OnNavigateToConstraint);
             WeakEventManager<DesignDocumentViewModel, ShownDialogEventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.ShownDialog), ShownDialog);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.ShownDialog), ShownDialog);
             WeakEventManager<DesignDocumentViewModel, NavigationToRuleEventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.NavigateToRule), NavigateToRuleHandler);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.NavigateToRule), NavigateToRuleHandler);
             WeakEventManager<DesignDocumentViewModel, LinkedRuleChangedEventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.LinkedRuleChanged), OnLinkedRuleChanged);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.LinkedRuleChanged), OnLinkedRuleChanged);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.AddingConstraint), AddingConstraint);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.AddingConstraint), AddingConstraint);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.AddedConstraintExternal), AddedConstraintExternal);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.AddedConstraintExternal), AddedConstraintExternal);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.UnitSystemChanged), OnUnitSystemChanged);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.UnitSystemChanged), OnUnitSystemChanged);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.EndUpdateColumns), OnColumnsUpdated);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.EndUpdateColumns), OnColumnsUpdated);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
-                .RemoveHandler(ViewModel, nameof(DesignDocumentViewModel.RuleDefaultValuesChanged), OnRuleDefaultValuesChanged);
+                .RemoveHandler(viewModel, nameof(DesignDocumentViewModel.RuleDefaultValuesChanged), OnRuleDefaultValuesChanged);
+            _subscribedViewModel = null;
         }
 
         /// <summary>
@@ -117,6 +135,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Design
                 .AddHandler(ViewModel, nameof(DesignDocumentViewModel.EndUpdateColumns), OnColumnsUpdated);
             WeakEventManager<DesignDocumentViewModel, EventArgs>
                 .AddHandler(ViewModel, nameof(DesignDocumentViewModel.RuleDefaultValuesChanged), OnRuleDefaultValuesChanged);
+            _subscribedViewModel = ViewModel;
         }
 
         /// <summary>
