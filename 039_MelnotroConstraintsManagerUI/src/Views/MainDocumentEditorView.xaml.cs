@@ -41,7 +41,7 @@ namespace Melnotro.ConstraintsManager.UI.Views
         {
             Unloaded -= OnViewUnloaded;
             CommandBindings.Clear();
-            ViewModel.HelpWidgetService.ClearSteps();
+            ViewModel.HelpWidgetService?.ClearSteps();
             ViewModel.UnloadData();
             DataContext = null;
         }
