@@ -365,7 +365,7 @@ namespace Melnotro.CrashReport
         private static bool GetExceptionData(Exception e, out string exceptionData)
         {
             string ObjToStr(object obj) =>
-                obj.ToString().Replace("\r", "\\r").Replace("\n", "\\n");
+                (obj?.ToString() ?? string.Empty).Replace("\r", "\\r").Replace("\n", "\\n");
 
             exceptionData = null;
             if (e == null || e.Data.Count == 0)
