@@ -128,9 +128,9 @@ namespace Melnotro.Designer.PcbDrawing.Contracts
         {
             try
             {
-                // FileMode.Open with no share argument requests read/write access and shares read
-                // only, so another reader or writer makes it throw.
-                using var stream = new FileStream(fileName, FileMode.Open);
+                // FileMode.Open with read access and no sharing, so another reader or writer makes
+                // it throw.
+                using var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                 return false;
             }
             catch
