@@ -136,7 +136,7 @@ namespace Melnotro.Designer.PcbDrawing.Contracts.Teigha4
             try
             {
                 // The stream is closed at once; only whether it opens matters.
-                using(FileStream stream = new FileStream(fileName, FileMode.Open))
+                using(FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                 }
                 return false;
