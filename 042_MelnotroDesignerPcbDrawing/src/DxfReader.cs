@@ -50,7 +50,7 @@ namespace Melnotro.Designer.PcbDrawing
             try
             {
                 // The database is created empty and filled from the file below.
-                // GetDatabaseSettings, ReadAndTranslateToNativeObjects and Dispose all use it, so
+                // GetDatabaseSettings and ReadAndTranslateToNativeObjects use it, so
                 // they need a successful ReadDocument first.
                 database = new Database(false, false);
                 database.DxfIn(dxfFileName, "");
@@ -133,8 +133,8 @@ namespace Melnotro.Designer.PcbDrawing
 
         /// <summary>
         /// Bisects the parameter range until each piece is short enough. A piece stops when its
-        /// chord is below 10^-precision or its parameter span is under 0.05. With precision 3, a
-        /// chord under 0.001 ends the split.
+        /// chord and the distance from its start to its middle are both below 10^-precision, or
+        /// its parameter span is under 0.05. With precision 3, both under 0.001 end the split.
         /// </summary>
         private static Point3d[] GetSplinePoints(CSpline splineCurve, double domainStart, double domainEnd, int precision)
         {
@@ -143,10 +143,11 @@ namespace Melnotro.Designer.PcbDrawing
             var distStartEnd = evalStart.DistanceTo(evalEnd);
             var requiredPrecision = Math.Pow(10, -precision);
 
-            if (distStartEnd < requiredPrecision || (domainEnd - domainStart) < 0.05)
-                return [evalStart, evalEnd];
-
             var domainMiddle = (domainStart + domainEnd) / 2;
+            var evalMiddle = GetSplinePointFromDomainParameter(splineCurve, domainMiddle);
+
+            if ((distStartEnd < requiredPrecision && evalStart.DistanceTo(evalMiddle) < requiredPrecision) || (domainEnd - domainStart) < 0.05)
+                return [evalStart, evalEnd];
             var result1 = GetSplinePoints(splineCurve, domainStart, domainMiddle, precision);
             var result2 = GetSplinePoints(splineCurve, domainMiddle, domainEnd, precision);
             // Neighbouring halves both contain the shared midpoint. Distinct drops that duplicate
@@ -758,9 +759,8 @@ namespace Melnotro.Designer.PcbDrawing
             //The diameter symbol starts with n
             if (source.IndexOf("n") == 0)
             {
-                // Once the text starts with "n", every "n" in it is replaced, not only the first
-                // one.
-                return source.Replace("n", @"\U+2205");
+                // Once the text starts with "n", only that leading "n" is replaced.
+                return @"\U+2205" + source.Substring(1);
             }
 
             return source;
@@ -886,8 +886,9 @@ namespace Melnotro.Designer.PcbDrawing
                     return HorizontalAlignment.Right;
                 case TextHorizontalMode.TextCenter:
                 case TextHorizontalMode.TextMid:
-                // Center, Mid and Fit all map to centered text. Any mode not listed throws below.
+                // Center, Mid, Fit and Align all map to centered text. Any mode not listed throws below.
                 case TextHorizontalMode.TextFit:
+                case TextHorizontalMode.TextAlign:
                     return HorizontalAlignment.Center;
                 default:
                     throw new Exception();
@@ -941,8 +942,8 @@ namespace Melnotro.Designer.PcbDrawing
 
         public void Dispose()
         {
-            // This assumes ReadDocument succeeded, because a failed read leaves the database null.
-            database.Dispose();
+            // A failed read leaves the database null, so there is nothing to release then.
+            database?.Dispose();
         }
     }
 }
