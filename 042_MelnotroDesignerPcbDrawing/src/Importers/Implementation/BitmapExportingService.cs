@@ -158,9 +158,9 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation
             var encoder = new PngBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(bitmap));
 
-            // OpenWrite does not truncate, so writing a shorter PNG over a longer existing file
-            // leaves the old trailing bytes.
-            using (FileStream stream = File.OpenWrite(filename))
+            // Create truncates an existing file, so writing a shorter PNG over a longer existing file
+            // leaves no old trailing bytes.
+            using (FileStream stream = File.Create(filename))
             {
                 encoder.Save(stream);
             }
