@@ -122,6 +122,7 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation
             var lineAngle2 = Math.Atan2(end.Y - center.Y, end.X - center.X);
 
             this.arcs.Add(new ArcInfo(center, lineAngle1, lineAngle2, radius, isLargeArc));
+            this.current = point;
         }
 
         public override void AddEllipse(Point center, Size radius, bool isFilled)
