@@ -16,7 +16,7 @@ internal static class MergePathsOptimization
 
     private static void Optimize(SvgContainer container)
     {
-        // The last path seen stays the merge target even across elements that are not paths, as
+        // The last path seen stays the merge target only until an element that is not a path, as
         // long as the attributes match.
         SvgPath? residualPath = null;
         int i = 0;
@@ -33,6 +33,10 @@ internal static class MergePathsOptimization
                     continue;
                 }
                 residualPath = path;
+            }
+            else
+            {
+                residualPath = null;
             }
             i++;
         }
