@@ -122,6 +122,7 @@ public class DxfStreamGeometryWrapper : StreamGeometryWrapper
         var ia2 = Math.Atan2(p2.Y - center.Y, p2.X - center.X);
 
         arcs.Add(new ArcInfo(center, ia1, ia2, radius, isLargeArc));
+        current = point;
     }
 
     public override void AddEllipse(Point center, Size radius, bool isFilled)
