@@ -84,10 +84,9 @@ public class SvgDocument : SvgContainer
 
     private void WriteDocumentStyles(SvgWriter writer)
     {
-        if (fillStyles.Count == 0)
-            return;
-
-        writer.WriteStartDefines();
+        var definesStarted = fillStyles.Count != 0;
+        if (definesStarted)
+            writer.WriteStartDefines();
 
         // Each pattern definition is closed before the next one starts.
         foreach (var kvp in fillStyles)
@@ -98,13 +97,21 @@ public class SvgDocument : SvgContainer
         }
 
         // Font faces are written inside the same definitions block, and only when the writer needs
-        // them. They are skipped when there are no fill styles.
+        // them. The definitions block is opened for them when there are no fill styles.
         foreach (var fontFace in Fonts)
         {
             if (writer.RequiresDefinition(fontFace))
+            {
+                if (!definesStarted)
+                {
+                    writer.WriteStartDefines();
+                    definesStarted = true;
+                }
                 writer.WriteFontFaceStyle(fontFace);
+            }
         }
 
-        writer.CloseElement();
+        if (definesStarted)
+            writer.CloseElement();
     }
 }
