@@ -218,6 +218,7 @@ namespace Melnotro.Designer.SystemDesign.Clipboard
             //Parents must be added before child items.
 
             List<DrawingDocumentItem> itemsToAdd = new List<DrawingDocumentItem>();
+            int nonDependentCount = 0;
 
             foreach (var clone in clones)
             {
@@ -231,8 +232,8 @@ namespace Melnotro.Designer.SystemDesign.Clipboard
                     {
                         // Non-dependent items go to the front and dependent ones (nets, linked
                         // properties) go to the back, so the things they refer to are added first.
-                        // Front insertion reverses the relative order of the non-dependent items.
-                        itemsToAdd.Insert(0, clone);
+                        // The non-dependent items keep their relative order.
+                        itemsToAdd.Insert(nonDependentCount++, clone);
                     }
                 }
             }
