@@ -91,6 +91,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
             var group =
                 connectionPoints.Select(p => p.PinItem).OfType<ConnectionDocumentItemBase>()
                                 .Select(c => c.ConnectionGroup)
+                                .Distinct()
                                 .Single();
             var entries = connectionPoints.Select(p => p.PinItem).OfType<ModuleEntryDocumentItem>().
                 Select(c => c.LogicalObject).ToArray(); ;
