@@ -266,7 +266,7 @@ public partial class CommandBuilder
         commands.Add(new AddOrRemoveDocumentItemCommand(page, graphicalEntry, AddOrRemoveOperation.Add));
         commands.Add(new AddOrRemoveChildrenCommand(ModifyAction.Add, module, graphicalEntry, Placement.AutoPosition));
         commands.Add(new AddOrRemoveLogicalObjectCommand<ModuleEntry>(module.LogicalObject, entry, AddOrRemoveOperation.Add, "Entries"));
-        commands.Add(propertyCreator.GetCreateLinkedPropertyCommand(page, graphicalEntry, DrawingDocumentItemType.VirtualModuleEntry));
+        commands.Add(propertyCreator.GetCreateLinkedPropertyCommand(page, graphicalEntry, isVirtual ? DrawingDocumentItemType.VirtualModuleEntry : DrawingDocumentItemType.ModuleEntry));
 
         // The style is applied after the entry is created, so its property changes come after the
         // item is added.
