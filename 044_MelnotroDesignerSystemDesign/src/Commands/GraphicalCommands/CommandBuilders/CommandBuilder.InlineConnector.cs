@@ -125,8 +125,6 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                 g => g.InvalidateChildren(DrawingDocumentItemType.LinkedProperty), null));
 
             CreateDelayedAddPartsToEntriesCommand(maleConnectionPoint, femaleConnectionPoint);
-
-            CreateDelayedMatePinsCommand(maleConnectionPoint, femaleConnectionPoint);
         }
 
         /// <summary>
