@@ -394,9 +394,9 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
         }
 
         /// <summary>
-        /// The new branch is created with a fresh id and added to the page. AddChild then adds it
-        /// to the page a second time, after putting it in the group, so the page Add command is
-        /// queued twice for the same branch. The branch takes the group's current line style.
+        /// The new branch is created with a fresh id and added to the page. It is then put in the
+        /// group, so the page Add command is queued once for the branch. The branch takes the
+        /// group's current line style.
         /// </summary>
         public ConnectionDocumentItem AddConnectionBranch(
             ConnectionPointDocumentItem point1,
@@ -405,7 +405,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
         {
             var connectionBranch = new ConnectionDocumentItem(this.document.GenItemId(), ConnectionDrawingItemTypes.Branch);
             this.AddCommand(new AddOrRemoveDocumentItemCommand(this.page, connectionBranch, AddOrRemoveOperation.Add));
-            this.AddChild(connectionBranch, group);
+            this.AddCommand(new AddOrRemoveChildrenCommand(ModifyAction.Add, group, connectionBranch, Placement.Default));
 
             this.AddPropertyChangeCommand(
                 connectionBranch, 
