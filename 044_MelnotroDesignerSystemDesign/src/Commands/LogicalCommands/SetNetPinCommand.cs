@@ -14,6 +14,7 @@ namespace Melnotro.Designer.SystemDesign.Commands.LogicalCommands
     public class SetNetPinCommand : AddOrRemoveCommand<PinPair, Pin>
     {
         private readonly int index;
+        private Pin previousPin;
 
         public SetNetPinCommand(PinPair net, Pin pin, int index) : base(
             net, pin, pin != null ? AddOrRemoveOperation.Add : AddOrRemoveOperation.Remove,
@@ -32,13 +33,14 @@ namespace Melnotro.Designer.SystemDesign.Commands.LogicalCommands
         protected override void DoAdd()
         {
             // Only the slot at index is written; the other slot of the pair is not touched.
-            Net[index] = Pin;
+            Net[index] = Pin ?? previousPin;
         }
 
         protected override void DoRemove()
         {
             // Removal clears the slot instead of shifting anything, so the index stays valid for a
             // later Add on redo.
+            previousPin = Net[index];
             Net[index] = null;
         }
         #endregion
