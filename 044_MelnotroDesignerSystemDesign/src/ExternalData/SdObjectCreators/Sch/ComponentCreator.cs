@@ -15,8 +15,8 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Sch
     {
         private static readonly AlphaNumericComparator alphaNumericComparator = new AlphaNumericComparator(StringComparison.CurrentCulture, false);
         /// <summary>
-        /// Keyed by revision GUID and never evicted, only emptied by ClearPinsCache. Components
-        /// sharing a revision reuse the first pin list read for it.
+        /// Keyed by revision GUID and never evicted, only emptied by ClearPinsCache. Holds the
+        /// latest pin list read for each revision.
         /// </summary>
         private static readonly Dictionary<string, List<ISch_Pin>> PinsCache = new Dictionary<string, List<ISch_Pin>>();
 
@@ -40,7 +40,7 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Sch
 
             var wantObjectSet = (TObjectSet)new SetWrapper<TObjectId>(new[] { TObjectId.ePin });
 
-            if (!PinsCache.TryGetValue(schComponent.GetState_RevisionGUID(), out var pinslist))
+            List<ISch_Pin> pinslist;
             {
                 var iterator = new SchIterator(schComponent, wantObjectSet);
                 iterator = iterator.OnCurrentPartPrimitives();
@@ -50,7 +50,7 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Sch
                 // before "10".
                 var list = iterator.Get().Cast<ISch_Pin>().OrderBy(pin => pin.GetState_Designator(), alphaNumericComparator);
                 pinslist = list.ToList();
-                PinsCache.Add(schComponent.GetState_RevisionGUID(), pinslist);
+                PinsCache[schComponent.GetState_RevisionGUID()] = pinslist;
             }
             foreach (ISch_Pin schPin in pinslist)
             {
