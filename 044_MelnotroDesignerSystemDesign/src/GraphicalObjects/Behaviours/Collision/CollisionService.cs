@@ -13,9 +13,8 @@ using Rect = System.Windows.Rect;
 namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
 {
     /// <summary>
-    /// The cache is shared across pages, and its isInvalid flag is a single flag for all of them.
-    /// Recalculating one page clears the flag, so other pages keep their old results until the next
-    /// invalidation.
+    /// The cache is shared across pages. After an invalidation each page is recalculated on its
+    /// first query, and again whenever it is queried with different exclude rules.
     /// </summary>
     [Export(typeof(ICollisionService))]
     public class CollisionService : ICollisionService
@@ -32,6 +31,15 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
         /// once.
         /// </summary>
         private bool isInvalid;
+
+        /// <summary>
+        /// Exclude rules used for each page calculated since the last invalidation.
+        /// </summary>
+        private readonly Dictionary<DrawingDocumentPage, string[]> calculatedPageRules = new();
+
+        private bool NeedsCalculation(DrawingDocumentPage page, string[] excludeRules) =>
+            isInvalid && !(calculatedPageRules.TryGetValue(page, out var rules)
+                           && (rules == null ? excludeRules == null : excludeRules != null && rules.SequenceEqual(excludeRules)));
 
         /// <summary>
         /// Determines whether a given drawing document item has any collisions with other items on the page.
@@ -63,11 +71,10 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
                 return false;
             }
 
-            if (isInvalid)
+            if (NeedsCalculation(item.Page, excludeRules))
             {
-                // Rules are excluded during recalculation only. Later queries with different
-                // excludeRules reuse the cached result, which was computed with whatever rules the
-                // first caller passed after the invalidation.
+                // Rules are excluded during recalculation only. A query with different
+                // excludeRules recalculates the page with its own rules.
                 CalculateCollisions(item.Page, excludeRules);
             }
             // Children are checked first and recursively. A child with a collision makes the host
@@ -103,7 +110,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
                 return EmptyCollisionPoints;
             }
 
-            if (isInvalid)
+            if (NeedsCalculation(item.Page, excludeRules))
             {
                 CalculateCollisions(item.Page, excludeRules);
             }
@@ -159,6 +166,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
         public void InvalidateCollisions()
         {
             isInvalid = true;
+            calculatedPageRules.Clear();
         }
 
         /// <summary>
@@ -175,7 +183,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
             ClearCollisions(page);
             if (behaviours.Length == 0)
             {
-                // This early return leaves isInvalid set, so a page without colliders is
+                // This early return records no rules for the page, so a page without colliders is
                 // recalculated on every query.
                 return;
             }
@@ -216,7 +224,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Collision
                     }
                 }
             }
-            isInvalid = false;
+            calculatedPageRules[page] = excludeRules?.ToArray();
         }
 
         private static QuadTree<ColliderBehaviour> CreateColliderQuadTree(ColliderBehaviour[] colliderBehaviours)
