@@ -24,8 +24,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
         {
             var item2 = (ConnectionPointDocumentItem)Container;
             var relativePosition = new LinkedItemRelativePosition();
-            // Base gap of 20 mils, converted to points, used both as the side offset and as the
-            // step for Up-facing designators.
+            // Base gap of 20 mils, converted to points, used as the side offset and as the
+            // parameter label spacing.
             var offset = MeasurementUnitsHelper.MilsToPoints(20);
 
             // Parameter labels get one fixed spot per direction and take no slot; a direction
@@ -94,9 +94,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
                 {
                     relativePosition.ParentAnchor = AnchorType.BottomLeft;
                     relativePosition.Rotation = OrthogonalRotation.Ccw90;
-                    // Up uses the positive 20 mil step instead of the 200 mil step, so order 2
-                    // gives +40 mils.
-                    relativePosition.Offset = new Vector(-offset, order * offset);
+                    // Up stacks 200 mils per slot in the positive direction, so order 2
+                    // gives +400 mils.
+                    relativePosition.Offset = new Vector(-offset, order * -yOffset);
                 }
                 else if (item2.Direction == Vectors.Right)
                 {
