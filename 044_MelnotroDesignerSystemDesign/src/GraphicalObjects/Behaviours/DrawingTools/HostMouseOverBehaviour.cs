@@ -41,7 +41,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.DrawingTool
         {
             // Enter/Leave fire only when the host differs from the one last entered, so hovering
             // over the same host does not re-raise them.
-            if (previousEntered != hostContext.Host)
+            if (previousEntered != hostContext.HostDragDropBehaviour)
             {
                 // The previous host is left before the new one is entered, so at most one host
                 // shows as entered at a time.
