@@ -76,11 +76,12 @@ public class GroupHostObjectBehaviour
             }
         }
 
-        // When the page holds no grouped objects at all, the loop above never runs, so every
-        // tracked entry is removed here.
-        if (!groupPositionResult.Any())
+        // Group names with no grouped objects left on the page are never visited by the loop above,
+        // so their tracked entries are removed here.
+        if (this.groupHosts.Keys.Any(k => groupPositionResult.All(g => g.Key != k)))
         {
-            foreach ((string key, Dictionary<string, DrawingDocumentItemType> value) in this.groupHosts)
+            foreach ((string key, Dictionary<string, DrawingDocumentItemType> value) in this.groupHosts
+                .Where(h => groupPositionResult.All(g => g.Key != h.Key)))
             {
                 foreach ((string group, DrawingDocumentItemType itemType) in value.ToList())
                 {
