@@ -89,9 +89,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.ModuleEntri
             // Both values are rounded to the document tolerance before dividing, so floating-point
             // noise cannot lose a slot; a height of 100 on a grid of 10 gives 10 slots.
             var numberOfSlots = (int)(Math.Round(moduleBounds.Height, this.Tolerance) / Math.Round(this.Container.Document.DocumentOptions.GridSize, this.Tolerance));
-            // Left-side offsets carry the half-height shift from GetOffsetBySlotNumber, so it is
+            // Offsets on both sides carry the half-height shift from GetOffsetBySlotNumber, so it is
             // added back before the slot is recovered.
-            var systemOffset = RenderingDefaults.ModuleEntry.HorizontalSize.Height / 2 * (dock == Dock.Right ? 0 : 1);
+            var systemOffset = RenderingDefaults.ModuleEntry.HorizontalSize.Height / 2;
             
             this.slotsMachine = new SlotsMachine(numberOfSlots);
             var moduleEntriesOnSide = module.Children.OfType<ModuleEntryDocumentItem>().Where(i => i != item && i.DockedToModuleSide == dock).ToArray();
