@@ -120,9 +120,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Arc
             }
 
             // The model is put on the page at the first click, while at least two strategies
-            // remain. Because it is already there, the previous mouse move's fallback dequeue
-            // leaves only two.
-            if (pointsCreationOrder.Count >= 2)
+            // remain, and only if it is not on a page yet.
+            if (pointsCreationOrder.Count >= 2 && this.Model.Page is null)
             {
                 pageHit.Page.Add(this.Model);
             }
