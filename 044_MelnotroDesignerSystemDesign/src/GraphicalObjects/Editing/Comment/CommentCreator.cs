@@ -265,6 +265,10 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
             // to the page under the cursor.
             if (hitResult.Page != Model.Page)
             {
+                // A mark being freehand drawn stays on its own page.
+                if (mode == Mode.FreehandDrawing && Model.Page is { })
+                    return false;
+
                 Model.Page?.Remove(Model);
                 hitResult.Page?.Add(Model);
             }
