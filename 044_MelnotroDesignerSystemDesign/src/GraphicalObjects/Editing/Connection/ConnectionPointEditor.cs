@@ -64,7 +64,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Connection
         {
             var item = data.EditingItems[0].Item as ConnectionPointDocumentItem;
 
-            return data.IsEditingMode(DrawingItemEditingMode.ControlDrag) && item != null && (item.IsClosedEnd || item.IsOpenEnd);
+            return data.IsEditingMode(DrawingItemEditingMode.ControlPointDrag) && item != null && (item.IsClosedEnd || item.IsOpenEnd);
         }
 
         public override void OnBeginEdit(DrawingDocumentEditingData data)
