@@ -197,7 +197,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 			// Valid only while no path exists yet, or the current path has a route through
 			// obstacles. Even then it needs a valid host, or a started tool with no host whose
 			// mouse is inside the page over empty space, and no collisions.
-			if (pathFinder == null || pathFinder.PathCreator.Targets.Count < 2 || (pathFinder.HasPath && !pathFinder.HasPathThroughObstacles))
+			if (pathFinder == null || pathFinder.PathCreator == null || pathFinder.PathCreator.Targets.Count < 2 || (pathFinder.HasPath && !pathFinder.HasPathThroughObstacles))
 			{
 				if ((hostContext != null && hostContext.ValidHost) || (IsStarted && hostContext?.Host == null && mouseContext.IsInsidePage && mouseContext.TopItemOver == null))
 				{
