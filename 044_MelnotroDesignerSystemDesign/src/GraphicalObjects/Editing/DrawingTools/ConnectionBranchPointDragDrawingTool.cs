@@ -377,9 +377,9 @@ public class ConnectionBranchPointDragDrawingTool(DrawingDocumentPage page, Draw
         if (IsStarted && isMovementTresholdPassed)
         {
             // Over overlapping items the route ignores obstacles instead of failing.
-            pathFinder.IgnoreObstacles = mouseContext.ItemsOver!.Length > 1;
+            pathFinder.IgnoreObstacles = mouseContext.ItemsOver?.Length > 1;
             pathFinder.MoveLastStopPoint(EditPoint!.ConnectToPosition, EditPoint!.Direction);
-            pathFinder.ApplyPathPoints(Item!);
+            pathFinder.ApplyPathPoints(Item!, initialPath);
         }
     }
 
