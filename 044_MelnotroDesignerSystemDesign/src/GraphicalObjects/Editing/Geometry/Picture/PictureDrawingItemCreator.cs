@@ -153,9 +153,16 @@ internal class PictureDrawingItemCreator : DrawingItemEditor<PictureDocumentItem
 
         if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
         {
-            // The Bitmap constructor throws on a file it cannot read; that exception reaches the
-            // caller before OnEndEdit runs, so the preview item stays on the page.
-            this.Model.Bitmap = new System.Drawing.Bitmap(openFileDialog.FileName);
+            // The Bitmap constructor throws on a file it cannot read; such a file is treated as if
+            // no file was chosen, so the creation is cancelled.
+            try
+            {
+                this.Model.Bitmap = new System.Drawing.Bitmap(openFileDialog.FileName);
+            }
+            catch (System.ArgumentException)
+            {
+                return false;
+            }
 
             return true;
         }
