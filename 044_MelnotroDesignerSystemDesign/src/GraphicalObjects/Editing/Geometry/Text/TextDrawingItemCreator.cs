@@ -83,6 +83,8 @@ internal class TextDrawingItemCreator : DrawingItemEditor<TextDocumentItem>
         }
         finally
         {
+            this.currentPointIndex = 0;
+
             // Only a cancel ends the editing session; a finished item leaves it open so the next
             // item can be drawn, as RepeatCreationAfterThisFinishes is true.
             if (cancel)
