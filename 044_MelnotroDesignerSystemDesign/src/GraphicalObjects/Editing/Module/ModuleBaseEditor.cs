@@ -46,6 +46,7 @@ internal abstract class ModuleBaseEditor<TDocumentItem, TLogicalItem>
 		base.OnBeginEdit(data);
 
 		savedControlPoints = EditingItemRenderer.ControlPoints.ToArray();
+		controlPointIndex = null;
 
 		// A fresh tool per edit, given its imports through composition before use, since it is
 		// created with new rather than by the container.
