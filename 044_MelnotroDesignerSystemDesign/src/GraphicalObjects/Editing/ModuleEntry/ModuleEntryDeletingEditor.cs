@@ -38,10 +38,22 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
 
         public override bool CanEdit(DrawingDocumentEditingData data)
         {
-            // Only the first editing item is checked, so its parent decides for the whole set.
-            return base.CanEdit(data)
-                   && !(data.EditingItems[0].Item.Parent is PlaceableComponentDocumentItem)
-                   && !(data.EditingItems[0].Item.Parent is VirtualModuleDocumentItem);
+            // Every editing item is checked, so any protected parent blocks the whole set.
+            if (!base.CanEdit(data))
+            {
+                return false;
+            }
+
+            foreach (var editingItem in data.EditingItems)
+            {
+                if (editingItem.Item.Parent is PlaceableComponentDocumentItem
+                    || editingItem.Item.Parent is VirtualModuleDocumentItem)
+                {
+                    return false;
+                }
+            }
+
+            return true;
         }
     }
 }
