@@ -131,6 +131,7 @@ public class MultipleModuleEntryDragHelper
 
         EditingData = docEditingData;
         entriesParent = parent;
+        closestEntry = -1;
         savedParentBounds = entriesParent.GetBounds();
         movedEntriesStates = OrderEntriesByOffsets(entriesStates);
         DocumentPage = page;
