@@ -57,6 +57,13 @@ internal class PlaceableComponentCreator : DrawingItemEditor<PlaceableComponentD
             // The preview item is taken off the page first so the command below adds it back as a
             // recorded, undoable change.
             page.Remove(this.Model);
+            if (cancel)
+            {
+                this.EditingData.UI.MouseCursor = Cursors.Arrow;
+                base.OnEndEdit(cancel);
+                return;
+            }
+
             // Created after the preview is removed so the builder works against the page without
             // the preview item.
             CommandBuilder commandBuilder = new(page);
