@@ -33,9 +33,10 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Helpers
                 return null;
             }
             using (var memStream = new MemoryStream(array))
+            using (var source = new Bitmap(memStream))
             {
-                // The stream is disposed on return even though the new Bitmap was made from it.
-                return new Bitmap(memStream);
+                // The returned Bitmap is a copy, so it does not depend on the stream disposed on return.
+                return new Bitmap(source);
             }
         }
     }
