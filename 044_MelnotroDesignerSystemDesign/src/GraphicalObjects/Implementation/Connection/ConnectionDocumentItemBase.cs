@@ -39,8 +39,8 @@ public abstract class ConnectionDocumentItemBase : ItemsHostDrawingDocumentItem
                 if (Parent?.Parent != null)
                     result = Parent.Parent;
 
-            // The cast throws if the resolved item is not a group. A null parent gives null.
-            return (ConnectionGroupDrawingDocumentItem)result;
+            // The result is null if the resolved item is not a group. A null parent gives null.
+            return result as ConnectionGroupDrawingDocumentItem;
         }
     }
 
