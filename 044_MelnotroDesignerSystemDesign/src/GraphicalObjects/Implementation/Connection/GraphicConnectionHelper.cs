@@ -677,8 +677,8 @@ public static class GraphicConnectionHelper
         var result = point.ConnectedLines.Where(nextConnection => nextConnection.Id != connection.Id
                                                                     && nextConnection.IsSameDirection(connection)
                                                                     && !connection.IsLineZero
-                                                                    && !nextConnection.IsLineZero).SingleOrDefault();
-        return result;
+                                                                    && !nextConnection.IsLineZero).Take(2).ToArray();
+        return result.Length == 1 ? result[0] : null;
     }
 
     /// <summary>
