@@ -108,12 +108,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connect
 
                 if (dx != 0)
                 {
-                    if (grid.IsWalkableHorizontal(x, y - 1))
+                    if (grid.IsWalkableVertical(x, y - 1))
                     {
                         yield return GetPoint(x, y - 1);
                     }
 
-                    if (grid.IsWalkableHorizontal(x, y + 1))
+                    if (grid.IsWalkableVertical(x, y + 1))
                     {
                         yield return GetPoint(x, y + 1);
                     }
@@ -125,12 +125,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connect
                 }
                 else if (dy != 0)
                 {
-                    if (grid.IsWalkableVertical(x - 1, y))
+                    if (grid.IsWalkableHorizontal(x - 1, y))
                     {
                         yield return GetPoint(x - 1, y);
                     }
 
-                    if (grid.IsWalkableVertical(x + 1, y))
+                    if (grid.IsWalkableHorizontal(x + 1, y))
                     {
                         yield return GetPoint(x + 1, y);
                     }
@@ -346,7 +346,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Connect
                 {
                     for (int j = 0; j < height; j++)
                     {
-                        grid.SetNode(nodes[i, j]);
+                        grid.SetNode(i, j, nodes[i, j].IsWalkableHorizontal, nodes[i, j].IsWalkableVertical);
                     }
                 }
                 return grid;
