@@ -358,12 +358,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 
         public override DrawingDocumentItem CloneToDocument(DrawingDocument document)
         {
-            // The clone keeps the old Parent and Source, and PropertyFont.Clone() throws if
-            // PropertyFont is null.
+            // The clone keeps the old Parent and Source.
             return new LinkedPropertyDocumentItem(document.GenItemId(), Parent, PropertyNamePath, propertyValuePath, IsVirtual)
             {
                 Document = document,
                 Name = Name,
+                Value = Value,
                 Source = Source,
                 AnchorType = AnchorType,
                 Autoposition = Autoposition,
@@ -373,7 +373,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
                 UseDocumentFont = UseDocumentFont,
                 Group = Group,
                 IsVisible = IsVisible,
-                PropertyFont = PropertyFont.Clone(),
+                PropertyFont = PropertyFont?.Clone(),
                 ShowPropertyName = ShowPropertyName,
                 LockPropertyValue = LockPropertyValue,
                 Order = Order
