@@ -49,13 +49,6 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
                                       () => GraphicConnectionHelper.GetConnectionGroupId(this),
                                       ui => ui.AskConfirmationToDeleteConnection()));
 
-            // Visual lines register a collider here and again below, so they carry two collider
-            // behaviours while other types carry one.
-            if (connectionDrawingType == ConnectionDrawingItemTypes.Visual)
-            {
-                RegisterBehaviour(ColliderBehaviourFactory.CreateColliderBehaviour(this));
-            }
-
             RegisterBehaviour(ColliderBehaviourFactory.CreateColliderBehaviour(this));
 
             RegisterBehaviour(new ConnectionSelectionBehavior());
