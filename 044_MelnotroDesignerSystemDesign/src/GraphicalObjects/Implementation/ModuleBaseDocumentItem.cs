@@ -107,15 +107,14 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
             switch (RotationPointIndex)
             {
                 case 0:
-                    // Reads the private rect field, which is separate from the Rect property
-                    // assigned during cloning.
-                    return rect.TopLeft;
+                    // Reads the Rect property, which holds the module's current bounds.
+                    return Rect.TopLeft;
                 case 1:
-                    return rect.BottomLeft;
+                    return Rect.BottomLeft;
                 case 2:
-                    return rect.BottomRight;
+                    return Rect.BottomRight;
                 default:
-                    return rect.TopRight;
+                    return Rect.TopRight;
             }
         }
         
