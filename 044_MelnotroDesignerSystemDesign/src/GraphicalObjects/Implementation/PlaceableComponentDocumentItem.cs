@@ -136,7 +136,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         [ObservableProperty]
         public string Comment
         {
-            get { return LogicalObject.Comment; }
+            get { return LogicalObject?.Comment; }
             set
             {
                 // Ignores writes while no logical object is attached, and skips notification for
