@@ -215,7 +215,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
       context.DrawLine(position, p2, lineStyle);
       context.DrawLine(position, p3, lineStyle);
       double x = bodyRect.Left + (bodyRect.Width - formattedText.Width) / 2.0;
-      double y = bodyRect.Bottom - (bodyRect.Height - formattedText.Height) / 2.0;
+      double y = bodyRect.Top + (bodyRect.Height - formattedText.Height) / 2.0;
       context.DrawText(this.CommentMark.Text, new Point(x, y), scaledFont, textColor, Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
     }
 
