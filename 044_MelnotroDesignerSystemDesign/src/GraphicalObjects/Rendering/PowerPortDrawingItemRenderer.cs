@@ -203,6 +203,11 @@ internal sealed class PowerPortDrawingItemRenderer : DrawingItemRendererBase
         }
 
         context.DrawGlyph(rectOnCanvas, powerPortGlyph, PowerPort.LineStyle);
+
+        if (PowerPort.Rotation != OrthogonalRotation.Zero)
+        {
+            context.PopTransform();
+        }
     }
 
     private ControlPointData[] controlPoints;
