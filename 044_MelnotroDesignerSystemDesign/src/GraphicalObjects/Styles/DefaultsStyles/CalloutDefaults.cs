@@ -15,8 +15,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Styles.DefaultsStyles;
 public class CalloutDefaults : IDefaultStyleProvider
 {
     /// <summary>
-    /// One instance per provider, so every callout shares this same LineStyle object. A change made
-    /// through one callout shows on all callouts and on this default.
+    /// One instance per provider. Apply gives each callout its own copy of this LineStyle, so a change
+    /// made through one callout does not show on other callouts or on this default.
     /// </summary>
     public LineStyle LineStyle { get; } = new LineStyle
     {
@@ -46,7 +46,12 @@ public class CalloutDefaults : IDefaultStyleProvider
     {
         var callout = (CalloutDocumentItem)item;
         
-        callout.LineStyle = LineStyle;
+        callout.LineStyle = new LineStyle
+        {
+            Color = LineStyle.Color,
+            ThicknessPresetId = LineStyle.ThicknessPresetId,
+            DashPatternPresetId = LineStyle.DashPatternPresetId
+        };
         callout.FontStyle = FontStyle;
         callout.ElbowStyle = ElbowStyle;
         callout.ElbowLength = ElbowLength;
