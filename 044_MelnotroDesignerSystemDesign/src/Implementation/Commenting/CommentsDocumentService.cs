@@ -224,9 +224,8 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
         public void AddFreehandLine(CommentMarkDocumentItem mark, IList<Point> line)
         {
             var project = GlobalVars.Client.GetDocumentByPath(mark.Page.Document.FileName)?.GetProject();
-            // project is dereferenced without a null check, so the mark's document must resolve to
-            // a project.
-            var commentThreadGraphical = (ICommentThreadGraphical)CommentsService.GetCommentThread(project.DM_ManagedProjectGUID(), mark.CommentsThreadId);
+            // A null project passes a null id to the lookup.
+            var commentThreadGraphical = (ICommentThreadGraphical)CommentsService.GetCommentThread(GetProjectGuid(project), mark.CommentsThreadId);
             var drawingItem = (IPolylineDrawingItem)commentThreadGraphical.CreateDrawingItem(TDrawingItemType.ditPolyline);
             drawingItem.SetLineSize(TDrawingLineSize.dlsSmall);
 
@@ -405,7 +404,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
         private bool TryGetThreadObject(CommentMarkDocumentItem commentMark, out ICommentThread thread)
         {
             var fakeProject = GlobalVars.Client.GetDocumentByPath(commentMark.Page.Document.FileName)?.GetProject();
-            thread = (ICommentThreadGraphical)CommentsService.GetCommentThread(fakeProject?.DM_ManagedProjectGUID(), commentMark.CommentsThreadId);
+            thread = (ICommentThreadGraphical)CommentsService.GetCommentThread(GetProjectGuid(fakeProject), commentMark.CommentsThreadId);
             return thread != null;
         }
 
