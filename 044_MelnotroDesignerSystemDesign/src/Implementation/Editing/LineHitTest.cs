@@ -32,7 +32,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Editing
             double yMax = Math.Max(point1.Y, point2.Y);
             double width = point2.X - point1.X;
             double height = point2.Y - point1.Y;
-            if (Math.Abs(width) > this.tolerance && point.X > xMin && point.X < xMax)
+            if (Math.Abs(width) > this.tolerance && Math.Abs(width) >= Math.Abs(height) && point.X > xMin && point.X < xMax)
             {
                 return Math.Abs(point1.Y + ((height / width) * (point.X - point1.X)) - point.Y) < this.tolerance;
             }
