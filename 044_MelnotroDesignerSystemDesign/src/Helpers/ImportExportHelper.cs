@@ -21,6 +21,15 @@ namespace Melnotro.Designer.SystemDesign.Helpers
         /// </summary>
         internal static void SaveToBitmap(Visual visual, string fileName, Size size, Size renderSize)
         {
+            // An unbounded (infinite) side takes the other side's scale, or the content's own size
+            // when both are unbounded.
+            if (double.IsInfinity(renderSize.Width) || double.IsInfinity(renderSize.Height))
+            {
+                double scale = System.Math.Min(renderSize.Width / size.Width, renderSize.Height / size.Height);
+                scale = double.IsInfinity(scale) ? 1 : scale;
+                renderSize = new Size(size.Width * scale, size.Height * scale);
+            }
+
             var scaled = new DrawingVisual();
             using (DrawingContext context = scaled.RenderOpen())
             {

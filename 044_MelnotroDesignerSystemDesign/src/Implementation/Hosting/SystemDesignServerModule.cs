@@ -357,8 +357,8 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 
 		var path = parameters.GetParameter("Path")?.Value;
 		
-		// -1 is the value kept when MaxWidth or MaxHeight is not supplied. Both pass into the Size
-		// unchanged.
+		// -1 is the value kept when MaxWidth or MaxHeight is not supplied. A negative value becomes
+		// an unbounded dimension in the Size.
 		int maxWidth = -1;
 		parameters.GetParameterValueAsInt("MaxWidth", ref maxWidth);
 		int maxHeight = -1;
@@ -373,7 +373,8 @@ public class SystemDesignServerModule : ServerModule, ISystemDesignServerModule
 			throw new ArgumentException(@"No 'Path' specified");
 
 		documentView.Actions.ExportDocumentToBitmapSilent(path, 
-			new System.Windows.Size(maxWidth, maxHeight), transparentBackground);
+			new System.Windows.Size(maxWidth < 0 ? double.PositiveInfinity : maxWidth,
+				maxHeight < 0 ? double.PositiveInfinity : maxHeight), transparentBackground);
 	}
 
 	private void ExportToBitmapCommandState(IServerDocumentView document, StringBuilder argParameters,
