@@ -82,7 +82,7 @@ internal class WpfGraphics : I2DGraphics
 
             // The third argument is WPF's ellipse rotation in degrees, not the sweep. The start
             // and end points plus the large-arc flag and clockwise direction fix the sweep.
-            ctx.ArcTo(new Point(finish.X, finish.Y), new Size(width/2, height/2), GeometryUtils.Radian(startAngle)-GeometryUtils.Radian(endAngle), isLargeArc, SweepDirection.Clockwise, true, true);
+            ctx.ArcTo(new Point(finish.X, finish.Y), new Size(width/2, height/2), 0, isLargeArc, SweepDirection.Clockwise, true, true);
         }
 
         drawingContext.DrawGeometry(
