@@ -28,7 +28,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
                 })
                 .ForMember(data => data.FontStyleId,
                            opts => opts.MapFrom((res, dest, member, context) =>
-                               MappingHelper.GetStyleId(context, StyleType.FontStyle, res?.Font)))
+                               MappingHelper.GetStyleId(context, StyleType.FontStyle, res?.PropertyFont)))
                 .ForMember(data => data.LogicalObjectId,
                            opts => opts.MapFrom(i => i == null || i.Source == null ? (int?)null : i.Source.Id))
                 .ForMember(data => data.DirectName, opts => opts.MapFrom(i => i.Name))
