@@ -79,6 +79,8 @@ public class SlotsMachine
 
 		int emptySlotsLeft = 0; //counter for free slots on the left
 		int emptySlotsRight = 0; //counter for free slots on the right
+		int centreLeft = 0; //free slots touching the centre on the left
+		int centreRight = 0; //free slots touching the centre on the right
 
 		// Each pass widens the window by one slot on the left and one on the right, so runs nearer
 		// the centre are found first.
@@ -93,6 +95,8 @@ public class SlotsMachine
 				if (!slots[left])
 				{
 					emptySlotsLeft++;
+					if (centreLeft == slotIndex)
+						centreLeft++;
 					if (emptySlotsLeft == slotsCount)
 						return left + 1; //8 2 0
 				}
@@ -120,6 +124,8 @@ public class SlotsMachine
 				if (!slots[right])
 				{
 					emptySlotsRight++;
+					if (centreRight == slotIndex)
+						centreRight++;
 					if (emptySlotsRight == slotsCount)
 						return right - slotsCount + 1 + 1; //8 3 1
 				}
@@ -134,6 +140,10 @@ public class SlotsMachine
 				if (emptySlotsLeft + emptySlotsRight >= slotsCount)
 					return left + 1; //7 2 0
 			}
+
+			// A run around the centre may reach further on one side than the other.
+			if (centreLeft + centreRight >= slotsCount)
+				return Math.Min(Math.Max(startIndex - (slotsCount - 1) / 2, startIndex - centreLeft + 1), startIndex + centreRight - slotsCount + 1) + 1;
 		}
 
 		// Returns 0 when no run was found, matching the other search methods.
