@@ -229,11 +229,13 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
         internal static ICommand GetRemovePinFromConnectionCommand(IPropertyCommandService propertyCommandService, Pin pin,
                                                                     EntriesConnection entriesConnection)
         {
-            // The connection is not checked for null; a pin with no connection in this entries
-            // connection reaches RemovePin with a null connection.
+            // A pin with no connection in this entries connection leaves nothing to remove.
             var connection = pin.GetPhysicalConnection(entriesConnection);
             var editor = new InternalPhysicalConnectionEditor(propertyCommandService);
-            editor.RemovePin(pin, connection);
+            if (connection != null)
+            {
+                editor.RemovePin(pin, connection);
+            }
             return editor.GetMultiCommand();
         }
         #endregion
