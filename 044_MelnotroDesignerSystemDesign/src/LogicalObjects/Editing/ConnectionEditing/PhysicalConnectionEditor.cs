@@ -328,15 +328,14 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
 
             // Both old partners are detached first, so that re-mating one of them never lands on a
             // connection that still holds the other.
-            if (matedPin1 != null && matedPin2 != null)
-            {
+            if (matedPin1 != null)
                 RemovePin(matedPin1, connection1);
+
+            if (matedPin2 != null)
                 RemovePin(matedPin2, connection2);
-            }
 
             // Each side's old partner is re-mated to the opposite pin, which swaps the partners.
-            // If only one side had a partner, it moves to the other pin and nothing is detached
-            // first.
+            // If only one side had a partner, it is detached and moves to the other pin.
             if (matedPin1 != null)
                 MatePinsTryToUseExistingConnections(pin2, matedPin1);
 
