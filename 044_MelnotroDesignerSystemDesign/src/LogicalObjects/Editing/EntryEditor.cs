@@ -130,7 +130,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
 
             // Removes the part whose designator sorts last alphanumerically, so "10" counts as
             // above "9"; pins already chosen in this editor are skipped.
-            Pin pinToRemove = connectionEntry.Pins.Except(this.pinsToRemove).OrderBy(p => p.Component.Designator, AlphaNumericComparator).LastOrDefault();
+            Pin pinToRemove = connectionEntry.Pins.Except(this.pinsToRemove).Where(p => p.Component != null).OrderBy(p => p.Component.Designator, AlphaNumericComparator).LastOrDefault();
             Component componentToRemove = pinToRemove?.Component;
             // A pin with no part leaves nothing to remove, and it is not recorded in pinsToRemove.
             if (componentToRemove == null)
