@@ -265,7 +265,7 @@ internal class LogicalCommandBuilder : BaseLogicalObjectEditor
         }
         
         // The new entries may repeat entries that are already counted, as the note above says.
-        connectionEntries.AddRange(existingEntries);
+        connectionEntries.AddRange(existingEntries.Distinct().Where(entry => entry != lastSingleConnectedEntry));
         
         foreach (var connectionEntry in connectionEntries.ToArray())
         {
