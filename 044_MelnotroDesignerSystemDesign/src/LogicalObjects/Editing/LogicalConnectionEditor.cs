@@ -73,8 +73,9 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing
             {
                 // The old mating must be undone first; MateEntries then pairs the same mate with
                 // the entry that was added.
+                var matedEntry = entryToRemove.MatedEntry;
                 this.EntriesConnectionEditor.UnmateEntries(entryToRemove.EntriesConnection);
-                this.EntriesConnectionEditor.MateEntries(entryToRemove.MatedEntry, entryToAdd, connection, connection.Document);
+                this.EntriesConnectionEditor.MateEntries(matedEntry, entryToAdd, connection, connection.Document);
             }
         }
 
