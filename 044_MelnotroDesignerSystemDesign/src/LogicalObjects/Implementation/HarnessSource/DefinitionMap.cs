@@ -22,6 +22,9 @@ public class DefinitionMap
 
     public void AddMapping(int itemId, int definitionId)
     {
+        if (itemToDefinitionMap.TryGetValue(itemId, out var oldDefinitionId) && oldDefinitionId != definitionId
+            && definitionToItemMap.TryGetValue(oldDefinitionId, out var oldItems))
+            oldItems.Remove(itemId);
         itemToDefinitionMap[itemId] = definitionId;
         if (!definitionToItemMap.TryGetValue(definitionId, out var items))
         {
