@@ -223,6 +223,15 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
 
 				i++;
 			}
+
+			// remove definitions left without entries
+			while (j < definitions.Count)
+			{
+				var definition = definitions[j];
+				entriesMap.RemoveDefinition(definition.Id);
+				RemoveItem(definition);
+				j++;
+			}
 		}
 
 		private void RebuildComponents(HarnessConnection harnessConnection)
@@ -556,13 +565,11 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSo
 				string.Equals(pinId, pin.Name, StringComparison.OrdinalIgnoreCase) || string.Equals(pinId, pin.PinId, StringComparison.OrdinalIgnoreCase) : IsEqual(pin.Component.Designator, pinId));
 			}
 
-			// One compound command is shared across all harnesses and executed after each one, so
-			// commands added earlier are executed again with each later harness.
-			var compoundCommand = new MultiCommand();
-			var connectionEditor = new CompoundConnectionEditor(propertyCommandService, compoundCommand.AddCommand);
-
 			foreach (var harnessConnection in harnessConnections)
 			{
+				// Each harness gets its own compound command, executed once that harness is processed.
+				var compoundCommand = new MultiCommand();
+				var connectionEditor = new CompoundConnectionEditor(propertyCommandService, compoundCommand.AddCommand);
 				var remainingDefinitions = new List<ConnectionEntriesConnectionDefinition>();
 				remainingDefinitions.AddRange(ConnectionEntriesConnectionDefinitions);
 
