@@ -142,13 +142,14 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation
 
 
         /// <summary>
-        /// Clears the list without resetting each item's Owner, so cleared items still report this
-        /// container as owner and AddItem will treat them as already present.
+        /// Clears the list and resets each item's Owner, so cleared items can be added again here
+        /// or to another container.
         /// </summary>
         public void ClearItems(LogicalObjectKind objectKind)
         {
             var itemsList = GetItemList(objectKind);
 
+            itemsList?.ForEach(item => BaseLogicalObject.PrivateSetter.SetOwner(item, null));
             itemsList?.Clear();
         }
     }
