@@ -43,7 +43,14 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Serialization.V1.Connect
     /// </summary>
     internal sealed override LogicalConnection ToObject(LogicalDocument document)
     {
-      return ToObject(document, new Dictionary<int, ConnectionEntry>(), new Dictionary<CompoundConnection, CompoundConnectionData>());
+      var entries = new Dictionary<int, ConnectionEntry>();
+      var connectionDatas = new Dictionary<CompoundConnection, CompoundConnectionData>();
+      var connection = ToObject(document, entries, connectionDatas);
+      foreach (var (connectionObj, connectionData) in connectionDatas)
+      {
+        connectionData.ApplyEntriesToObject(document, connectionObj, entries);
+      }
+      return connection;
     }
 
     internal abstract LogicalConnection ToObject(LogicalDocument document, Dictionary<int, ConnectionEntry> entries,
