@@ -223,11 +223,11 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Data.Parameters
                     // The trailing word boundary keeps "=Date" from matching inside "=DateFormat",
                     // while "=CurrentDate" and "=Date" are still told apart by the leading
                     // delimiter.
-                    var rgx = new Regex(validString.ToLower () + @"\b");
+                    var rgx = new Regex(validString + @"\b", RegexOptions.IgnoreCase);
                     // Each matching name is replaced in turn over the running result, so a value
                     // inserted for one name is searched again by later names in the list. A null
                     // value becomes an empty string.
-                    result = rgx.Replace(result.ToLower(), GetParameterValue (param.Name, context) ?? string.Empty);
+                    result = rgx.Replace(result, GetParameterValue (param.Name, context) ?? string.Empty);
                 }
             }
 
