@@ -35,13 +35,23 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics
 
         /// <summary>
         /// Arrays compare by reference, so a plain tuple key would miss the cache for every new
-        /// array with the same dashes. This key hashes the element values instead; equality is
-        /// still the inherited tuple equality.
+        /// array with the same dashes. This key hashes and compares the element values instead.
         /// </summary>
         private class DashPatternKey : Tuple<double[], Rectangle>
         {
             public DashPatternKey(double[] array, Rectangle rect) : base(array, rect)
             {
+            }
+
+            public override bool Equals(object obj)
+            {
+                if (obj is not DashPatternKey other)
+                    return false;
+                if (!Item2.Equals(other.Item2))
+                    return false;
+                if (Item1 is null || other.Item1 is null)
+                    return Item1 is null && other.Item1 is null;
+                return Item1.SequenceEqual(other.Item1);
             }
 
             public override int GetHashCode()
