@@ -287,8 +287,8 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 
 			return resultGeometry;
 
-			// Returns the ratio of the smaller size to the larger, so the result is never above 1.
-			// For example, sizes of 10 and 20 give 0.5 either way round. Sizes within 0.001 of
+			// Returns the factor that scales the first size to the second. For example, sizes of
+			// 10 and 20 give 2, and 20 and 10 give 0.5. Sizes within 0.001 of
 			// each other count as equal and give 1.
 			static double GetGeometryDelta(double dimension1, double dimension2)
 			{
@@ -304,7 +304,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 				}
 				else
 				{
-					result = dimension1 / dimension2;
+					result = dimension1 > 0 ? dimension2 / dimension1 : 1;
 				}
 
 				return result;
