@@ -48,9 +48,9 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 		#region Methods
 		public override void PushTranslateTransform(double x, double y)
 		{
-			// The translation offset is converted as a point, so any origin shift made by the
-			// page-to-canvas mapping becomes part of the offset.
-			var canvaOffset = PageRenderer.PointOnPageToCanvas(new Point(x, y));
+			// The translation offset is converted as the difference of two converted points, so any
+			// origin shift made by the page-to-canvas mapping cancels out of the offset.
+			var canvaOffset = PageRenderer.PointOnPageToCanvas(new Point(x, y)) - PageRenderer.PointOnPageToCanvas(new Point(0, 0));
 			PushTransform(new TranslateTransform(canvaOffset.X, canvaOffset.Y));
 		}
 
