@@ -141,9 +141,9 @@ public class PathGeometryItem : GeometryItemBase
 
     public override void MakeTransparent(byte alpha)
     {
-        // Only the pen becomes transparent; the brush keeps its alpha. This throws when the pen is
-        // null.
-        pen.MakeTransparent(alpha);
+        // Only the pen becomes transparent; the brush keeps its alpha. Nothing happens when the pen
+        // is null.
+        pen?.MakeTransparent(alpha);
     }
 
     /// <summary>
