@@ -332,6 +332,10 @@ public class MathService : IMathService
     public Point GetLineMiddlePoint(Point a, Point b)
     {
         double distance = Distance(a, b);
+        if (distance == 0)
+        {
+            return a;
+        }
         var aVector = (Vector)a;
         var dirVector = (Vector)b - aVector;
         dirVector.Normalize();
