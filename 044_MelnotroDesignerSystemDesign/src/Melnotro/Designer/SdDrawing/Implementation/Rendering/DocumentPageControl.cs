@@ -131,15 +131,17 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
 
                 if (page != null)
                 {
+                    page.PropertyChanged -= this.Page_PropertyChanged;
+                    page.BeforePropertyChanged -= this.Page_BeforePropertyChanged;
                     this.UnsubscribeFromDocumentEvents();
                     this.ClearItemRenderers();
                 }
 
                 page = value;
-                this.UpdateControlSize();
 
                 if (page != null)
                 {
+                    this.UpdateControlSize();
                     AddRenderersForItems(page.Items);
                     // The document is shared by all pages, so the item handlers filter events by
                     // page.
@@ -147,15 +149,15 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
                     Document.ItemRemoving += this.DocumentItem_Removing;
                     Document.DocumentOptionsChanged += this.Document_DocumentOptionsChanged;
                     Document.DocumentPageCollectionChanged += this.DocumentPageCollectionChanged;
+                    page.PropertyChanged += this.Page_PropertyChanged;
+                    page.BeforePropertyChanged += this.Page_BeforePropertyChanged;
+
+                    this.UpdateGrids();
+                    this.UpdateZones();
+                    this.UpdateBorder();
+
+                    this.UpdateCollisions();
                 }
-                page.PropertyChanged += this.Page_PropertyChanged;
-                page.BeforePropertyChanged += this.Page_BeforePropertyChanged;
-
-                this.UpdateGrids();
-                this.UpdateZones();
-                this.UpdateBorder();
-
-                this.UpdateCollisions();
             }
         }
 
@@ -525,6 +527,9 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
             if (disposing && page != null)
             {
                 page.PropertyChanged -= this.Page_PropertyChanged;
+                page.BeforePropertyChanged -= this.Page_BeforePropertyChanged;
+                this.UnsubscribeFromDocumentEvents();
+                this.ClearItemRenderers();
             }
         }
 
