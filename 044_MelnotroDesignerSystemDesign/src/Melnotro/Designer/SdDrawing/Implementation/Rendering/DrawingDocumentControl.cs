@@ -437,11 +437,12 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
             // point wins.
             for (int i = 0; i < pageControls.Count; i++)
             {
-                pageHitPoint = pageControls[i].PointFromScreen(screenPoint);
+                var candidatePoint = pageControls[i].PointFromScreen(screenPoint);
                 var pageBound = new Rect(0.0, 0.0, pageControls[i].Width, pageControls[i].Height);
 
-                if (pageBound.Contains(pageHitPoint))
+                if (pageBound.Contains(candidatePoint))
                 {
+                    pageHitPoint = candidatePoint;
                     hitControl = pageControls[i];
                     result.PageRenderer = hitControl;
                     result.Page = hitControl.Page;
@@ -836,7 +837,19 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
                     ClearPageControls();
                     break;
 
-                // Only Add, Remove and Reset are handled. Move and Replace on Pages throw.
+                case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
+                case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
+                    foreach (DrawingDocumentPage page in e.OldItems)
+                    {
+                        RemovePageControl(page);
+                    }
+                    foreach (DrawingDocumentPage page in e.NewItems)
+                    {
+                        AddPageControl(page);
+                    }
+                    break;
+
+                // Add, Remove, Reset, Move and Replace are handled. Any other action throws.
                 default:
                     throw new Exception();
             }
