@@ -89,19 +89,19 @@ internal class CalloutSnappingService : ICalloutSnappingService
 
                 // Rectangle snaps other than component bounds, and any other snap type, leave the
                 // result at the origin, so only the offset is returned.
-                if (snap.SnapType == DrawingSnapType.Point)
+                if (snap?.SnapType == DrawingSnapType.Point)
                 {
                     result = snap.Points[0];
                 }
-                else if (snap.SnapType == DrawingSnapType.Rectangle && snap.SnapDesignation == DrawingSnapDesignation.ComponentBounds)
+                else if (snap?.SnapType == DrawingSnapType.Rectangle && snap.SnapDesignation == DrawingSnapDesignation.ComponentBounds)
                 {
                     result = mathService.GetRectangleCenter(new Rect(snap.Points[0], snap.Points[1]));
                 }
-                else if (snap.SnapType == DrawingSnapType.Line)
+                else if (snap?.SnapType == DrawingSnapType.Line)
                 {
                     result = mathService.GetLineMiddlePoint(snap.Points[0], snap.Points[1]);
                 }
-                else if (snap.SnapType == DrawingSnapType.Arc)
+                else if (snap?.SnapType == DrawingSnapType.Arc)
                 {
                     result = snap.Arc.Center;
                 }
