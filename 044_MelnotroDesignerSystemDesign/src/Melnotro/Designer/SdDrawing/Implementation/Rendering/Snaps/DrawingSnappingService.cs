@@ -179,6 +179,11 @@ internal class DrawingSnappingService : IDrawingSnappingService
             }
         }
 
+        if (bestSnap != null && bestSnap.SnapType == DrawingSnapType.Point)
+        {
+            minDistance *= 2;
+        }
+
         // Returns null when nothing passes the filter or the best snap lies beyond snapDistance;
         // actualDistance then stays at double.MaxValue.
         if (bestSnap != null && minDistance <= snapDistance)
