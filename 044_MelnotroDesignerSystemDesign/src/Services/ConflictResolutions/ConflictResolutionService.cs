@@ -96,19 +96,22 @@ namespace Melnotro.Designer.SystemDesign.Services.ConflictResolutions
                     {
                         var pins = GetSwapedPins(document, resolvedConflict);
 
-                        // A swap gives each pin the net name chosen for its own id in SwappedPins.
-                        resolver.SetExternalNetName(pins.Item1, resolvedConflict.SwappedPins[pins.Item1.Id], false);
-                        resolver.SetExternalNetName(pins.Item2, resolvedConflict.SwappedPins[pins.Item2.Id], false);
+                        if (pins.Item1 != null && pins.Item2 != null)
+                        {
+                            // A swap gives each pin the net name chosen for its own id in SwappedPins.
+                            resolver.SetExternalNetName(pins.Item1, resolvedConflict.SwappedPins[pins.Item1.Id], false);
+                            resolver.SetExternalNetName(pins.Item2, resolvedConflict.SwappedPins[pins.Item2.Id], false);
 
-                        // The names cross over: the harness pin linked to the second pin takes the
-                        // first pin's net name, and the reverse.
-                        ResolveHarnessPin(resolver, allHarnessPins, pins.Item1.ExternalNetName, EcoHelper.GetSourceId(pins.Item2));
-                        ResolveHarnessPin(resolver, allHarnessPins, pins.Item2.ExternalNetName, EcoHelper.GetSourceId(pins.Item1));
+                            // The names cross over: the harness pin linked to the second pin takes the
+                            // first pin's net name, and the reverse.
+                            ResolveHarnessPin(resolver, allHarnessPins, pins.Item1.ExternalNetName, EcoHelper.GetSourceId(pins.Item2));
+                            ResolveHarnessPin(resolver, allHarnessPins, pins.Item2.ExternalNetName, EcoHelper.GetSourceId(pins.Item1));
+                        }
                     }
                     else if (resolvedConflict.ResolveType == ResolveType.MergePins)
                     {
-                        // Unlike the swap branch, this one checks for nulls, because GetSwapedPins
-                        // returns (null, null) when no pin matches.
+                        // As in the swap branch, nulls are checked, because GetSwapedPins returns
+                        // (null, null) when no pin matches.
                         var (item1, item2) = GetSwapedPins(document, resolvedConflict);
 
                         if (item1 != null && item2 != null)
