@@ -16,8 +16,10 @@ namespace Melnotro.Designer.SystemDesign.Services.Picture
         /// </summary>
         public void SetMaintainAspectRatio(PictureDocumentItem picture)
         {
-            var imageWidth = picture.Bitmap.Width;
-            var imageHeight = picture.Bitmap.Height;
+            // At 90 or 270 degrees the bitmap's width and height swap.
+            var isUpright = picture.Rotation == OrthogonalRotation.Zero || picture.Rotation == OrthogonalRotation.Ccw180;
+            var imageWidth = isUpright ? picture.Bitmap.Width : picture.Bitmap.Height;
+            var imageHeight = isUpright ? picture.Bitmap.Height : picture.Bitmap.Width;
 
             double scaleX = picture.Rect.Width / imageWidth;
             double scaleY = picture.Rect.Height / imageHeight;
