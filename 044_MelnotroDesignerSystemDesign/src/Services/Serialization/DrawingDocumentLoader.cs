@@ -90,9 +90,9 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
                 .Resolve<IPrimitiveDefaultsService>()
                 .ApplyEngineeringDefaultsToDocument(document);
 
-            if (document.Pages.Count == 0)
+            var core = LoadData<DocumentDefaultData>(archive, "defaults.json");
+            if (core is not null)
             {
-                var core = LoadData<DocumentDefaultData>(archive, "defaults.json");
                 mapper.Map(core, document.DocumentDefaults);
             }
         }
