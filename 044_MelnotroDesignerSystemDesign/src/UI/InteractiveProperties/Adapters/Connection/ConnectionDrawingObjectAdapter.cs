@@ -490,7 +490,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
 
                 // Choosing the managed project that owns this harness document is ignored, so a
                 // harness cannot take itself as its source.
-                if (string.Equals(EdpHelper.GetProjectByDocumentFileName(documentFileName).DM_ManagedProjectGUID(),
+                if (string.Equals(EdpHelper.GetProjectByDocumentFileName(documentFileName)?.DM_ManagedProjectGUID(),
                     managedProjectGuid))
                 {
                     return;
