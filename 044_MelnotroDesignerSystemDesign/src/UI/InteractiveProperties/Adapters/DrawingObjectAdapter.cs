@@ -65,8 +65,24 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters
             {
                 // Both events share one handler, so document property changes and option changes
                 // each raise a primitive-changed message.
-                document.PropertyChanged += NotifyProperties;
-                document.DocumentOptionsChanged += NotifyProperties;
+                // The handler holds the adapter weakly, so a discarded adapter can be collected while
+                // the shared document lives on; the handler then unsubscribes itself on the next event.
+                var weakAdapter = new System.WeakReference<DrawingObjectAdapter>(this);
+                PropertyChangedEventHandler handler = null;
+                handler = (sender, e) =>
+                {
+                    if (weakAdapter.TryGetTarget(out var adapter))
+                    {
+                        adapter.NotifyProperties(sender, e);
+                    }
+                    else
+                    {
+                        document.PropertyChanged -= handler;
+                        document.DocumentOptionsChanged -= handler;
+                    }
+                };
+                document.PropertyChanged += handler;
+                document.DocumentOptionsChanged += handler;
             }
         }
 
