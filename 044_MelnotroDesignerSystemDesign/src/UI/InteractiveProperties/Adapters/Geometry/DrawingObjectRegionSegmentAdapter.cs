@@ -121,7 +121,7 @@ public class DrawingObjectRegionSegmentAdapter : ChangeableObjectAdapter, IDrawi
     }
 
     /// <summary>
-    /// If no commands come back, currentAngle stays set and later SetAngle calls are ignored.
+    /// If no commands come back, currentAngle is cleared and nothing runs.
     /// </summary>
     private void ChangeArc(double arcAngle)
     {
@@ -134,6 +134,7 @@ public class DrawingObjectRegionSegmentAdapter : ChangeableObjectAdapter, IDrawi
         var commands = arcAngleEditor.GetChangedCommands(region);
         if (commands.IsNullOrEmpty())
         {
+            currentAngle = null;
             return;
         }
 
