@@ -261,7 +261,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
             // Choosing the managed project that owns this document itself is ignored, so a module
             // never refers back to its own project.
             var project = EdpHelper.GetProjectByDocumentFileName(documentFileName);
-            if (string.Equals(project.DM_ManagedProjectGUID(), managedProjectGuid))
+            if (string.Equals(project?.DM_ManagedProjectGUID(), managedProjectGuid))
             {
                 return;
             }
@@ -314,12 +314,12 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Modul
             try
             {
                 this.SetProjectName(vcsProjectFileName);
-                this.PropertyCommandService.SetProperty(Model.LogicalObject, managedProjectGuid, m => m.Source.ProjectGuid, context);
-
                 if (this.assemblyRevisions.Count > 0)
                 {
                     this.SetRevisionImpl(this.assemblyRevisions[0], managedProjectGuid);
                 }
+
+                this.PropertyCommandService.SetProperty(Model.LogicalObject, managedProjectGuid, m => m.Source.ProjectGuid, context);
 
 
                 context?.CommitTransaction();
