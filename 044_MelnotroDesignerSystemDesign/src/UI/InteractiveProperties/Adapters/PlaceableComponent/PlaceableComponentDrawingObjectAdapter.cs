@@ -98,12 +98,12 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Place
             var pins = PlaceableComponentUtils.GetPins(schComponent);
             foreach (var pin in pins)
             {
-                // Designator and Comment are read from the model now, before the queued comment
-                // change runs, so new components take the previous comment.
+                // Designator is read from the model now; Comment takes the freshly loaded comment,
+                // since the queued comment change has not run yet.
                 var component = new LogicalObjects.Implementation.Components.Component(LogicalDocument.GenObjectId())
                 {
                     Designator = Model.LogicalObject.Designator,
-                    Comment = Model.LogicalObject.Comment
+                    Comment = comment
                 };
 
                 // A pin name holding commas becomes several logical pins on one entry, e.g. "A,B"
