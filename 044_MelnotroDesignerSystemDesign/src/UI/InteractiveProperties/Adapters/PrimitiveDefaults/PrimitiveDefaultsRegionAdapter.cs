@@ -79,15 +79,15 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
         }
 
         /// <summary>
-        /// Builds the preset lists from the rectangle defaults, and the region setters below pass
+        /// Builds the preset lists from the region defaults, and the region setters below pass
         /// these lists to the line-style conversion.
         /// </summary>
         public LineStyleSettings GetLineStyleSettings()
         {
             return new LineStyleSettings()
             {
-                DashPatternPresets = DocumentDefaults.Rectangle.LineDashPatterns.Select(c => LineDashPatternPresetConveter.ConvertTo(c)).ToArray(),
-                ThicknessPresets = DocumentDefaults.Rectangle.LineThicknesses.Select(c => LineThicknessPresetConverter.ConvertTo(c)).ToArray()
+                DashPatternPresets = DocumentDefaults.Region.LineDashPatterns.Select(c => LineDashPatternPresetConveter.ConvertTo(c)).ToArray(),
+                ThicknessPresets = DocumentDefaults.Region.LineThicknesses.Select(c => LineThicknessPresetConverter.ConvertTo(c)).ToArray()
             };
         }
 
