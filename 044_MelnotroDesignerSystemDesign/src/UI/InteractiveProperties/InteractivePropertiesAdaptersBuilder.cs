@@ -164,7 +164,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties
                         {
                             // Selection is reassigned on every call because cached adapters keep
                             // their state from earlier selections.
-                            adapter.IsSelected = selectedItems?.Contains(currentDrawingObject) ?? false;
+                            adapter.IsSelected = selectedItems?.Contains(drawingObject) ?? false;
 
                             drawingObjectAdapters.Add(adapter);
                         }
@@ -182,7 +182,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties
                         // already composed.
                         componentCompositionService.SatisfyImportsOnce(drawingObjectAdapter);
 
-                        drawingObjectAdapter.IsSelected = selectedItems?.Contains(currentDrawingObject) ?? false;
+                        drawingObjectAdapter.IsSelected = selectedItems?.Contains(drawingObject) ?? false;
 
                         if (currentDrawingObject.Document != null)
                         {
