@@ -232,7 +232,7 @@ namespace Melnotro.Designer.SystemDesign.UI
 			var mapper = mapperFactory.GetMapper(MapperDestination.SheetData);
 
 			// Read after the window has closed, so it holds the view model's final state.
-			object? result = viewModel.GetResult();
+			object? result = viewModel?.GetResult();
 
 			DialogOptionsSaver.Save(dialog, dialogType);
 
@@ -340,7 +340,7 @@ namespace Melnotro.Designer.SystemDesign.UI
 
 			var mapper = mapperFactory.GetMapper(MapperDestination.SheetData);
 
-			object? result = viewModel.GetResult();
+			object? result = viewModel?.GetResult();
 
 			return result != null ? (TResult?)mapper.Map(result, result.GetType(), typeof(TResult)) : default;
 		}
