@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 
 public class LineDashPatternPreset : ICloneable
@@ -16,19 +18,19 @@ public class LineDashPatternPreset : ICloneable
         if (dashPattern == null)
             return null;
 
-        return string.Join(",", dashPattern);
+        return string.Join(",", dashPattern.Select((d) => d.ToString(CultureInfo.InvariantCulture)));
     }
 
     /// <summary>
     /// Null, empty or blank input gives an empty array rather than null. Any part that is not a
-    /// number makes double.Parse throw, and parsing follows the current culture.
+    /// number makes double.Parse throw, and parsing uses the invariant culture.
     /// </summary>
     public static double[] DashPatternFromString(string dashPatternStr)
     {
         if (string.IsNullOrWhiteSpace(dashPatternStr))
             return [];
 
-        return dashPatternStr.Split(',').Select((s) => double.Parse(s.Trim())).ToArray();
+        return dashPatternStr.Split(',').Select((s) => double.Parse(s.Trim(), CultureInfo.InvariantCulture)).ToArray();
     }
 
     #region Equality
