@@ -22,6 +22,7 @@ public class ActionAggregator : ObservableObject, IActionAggregator
         // state.
         redoStack.Clear();
         undoStack.Push(action);
+        ResetHistoryState();
     }
 
     public void Undo()
@@ -46,6 +47,7 @@ public class ActionAggregator : ObservableObject, IActionAggregator
     {
         undoStack.Clear();
         redoStack.Clear();
+        ResetHistoryState();
     }
 
     private void ResetHistoryState()
@@ -58,6 +60,7 @@ public class ActionAggregator : ObservableObject, IActionAggregator
     {
         undoStack.Clear();
         redoStack.Clear();
+        ResetHistoryState();
     }
 
     /// <summary>
@@ -80,9 +83,10 @@ public class ActionAggregator : ObservableObject, IActionAggregator
         }
 
         var newActions = RemoveRevertedActions(actions);
-        // The compound is built as a revert and pushed without clearing the redo stack, unlike Do.
+        // The compound is built as a revert and, as in Do, the redo stack is cleared before it is pushed.
         var compound = new CompoundAction(newActions, true);
         compound.ExecuteAction();
+        redoStack.Clear();
         undoStack.Push(compound);
         ResetHistoryState();
     }
