@@ -96,6 +96,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.ConnectionManager
             OnPropertyChanged(nameof(IsChanged));
             OnPropertyChanged(nameof(HasConflict));
             OnPropertyChanged(nameof(IsResolved));
+            OnPropertyChanged(nameof(IsNetNameChanged));
         }
 
         public bool IsChanged => isNetNameChanged || (HasConflict && Conflict.IsChanged);
