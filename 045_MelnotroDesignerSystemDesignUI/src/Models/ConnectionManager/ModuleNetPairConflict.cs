@@ -103,7 +103,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.ConnectionManager
 
             // Values come from ModuleNetModel.ToString, which is its NetName. Dictionary.Add
             // throws on a repeated key, so the two pin ids must differ.
-            if (CurrentConflict.FromPin.IsConflictSource  && !invert)
+            if (CurrentConflict.FromPin.IsConflictSource != invert)
             {
                 if (CurrentConflict.SourceModel?.ToModuleNet != null)
                 {
@@ -121,7 +121,7 @@ namespace Melnotro.Designer.SystemDesign.UI.Models.ConnectionManager
                 {
                     result.Add(CurrentConflict.FromPin.PinId, CurrentConflict.SourceModel.FromModuleNet.ToString());
                 }
-               if (PairConflict.SourceModel.FromModuleNet != null)
+               if (PairConflict.SourceModel?.FromModuleNet != null)
                 {
                     result.Add(PairConflict.FromPin.PinId, PairConflict.SourceModel.FromModuleNet.ToString());
                 }
