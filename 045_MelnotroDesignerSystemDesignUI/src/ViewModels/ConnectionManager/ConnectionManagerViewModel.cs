@@ -183,7 +183,7 @@ namespace Melnotro.Designer.SystemDesign.UI.ViewModels.ConnectionManager
             }
 
             ModuleNetModel netModel;
-            if (parameter is ModuleNetModel)
+            if (parameter is ModuleNetModel || parameter == null)
             {
                 netModel = (ModuleNetModel)parameter;
             }
