@@ -50,7 +50,7 @@ namespace Melnotro.Designer.SystemDesign.UI.ViewModels.HitTestResolver
 				base.CurrentItem = value;
 				// Any selection made after Initialize applies at once, with no separate confirm
 				// step.
-				if (canApplyChanges)
+				if (canApplyChanges && CurrentItem != null)
 				{
 					ApplyChanges(CurrentItem);
 				}
