@@ -188,6 +188,10 @@ namespace Melnotro.DesignReuse.UI.ViewModels
         private void RemoveProvider(ReuseItemsProviderViewModel providerVm)
         {
             knownReuseItemsProviders.Remove(providerVm);
+            if (ActiveReuseItemsProvider == providerVm)
+            {
+                ActiveReuseItemsProvider = knownReuseItemsProviders.FirstOrDefault();
+            }
             // Cleanup runs after removal, so the list never shows a cleaned-up view model.
             providerVm.Cleanup();
         }
