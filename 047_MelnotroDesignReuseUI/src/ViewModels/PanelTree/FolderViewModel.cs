@@ -254,8 +254,8 @@ public class FolderViewModel : TreeItemBaseViewModel, IBreadcrumbsNode
 
         if (item is not ReuseItemBaseViewModel reuse) return;
 
-        // Only direct children are searched, so a reuse item in a subfolder selects null.
-        SelectedItem = this.Items.OfType<ReuseItemBaseViewModel>().FirstOrDefault(i => i.ItemGuid.SameText(reuse.ItemGuid));
+        // The whole subtree is searched, so a reuse item in a subfolder is selected too.
+        SelectedItem = FirstOrDefault<ReuseItemBaseViewModel>(i => i.ItemGuid.SameText(reuse.ItemGuid));
     }
 
     #endregion
