@@ -21,9 +21,13 @@ public class LocalReuseItemViewModel : ReuseItemBaseViewModel
     
     private LocalReuseItemViewModel(IReuseItemsProviderViewModel dataProviderViewModel, FolderViewModel? parent, IReuseItem source) : base(dataProviderViewModel, parent, source)
     {
-        // snippetModel can still be null here if no snippet has been resolved yet, and it is
-        // passed on as it is.
-        ShowItemPropertiesDialogCommand = new SimpleCommand(() => dataProviderViewModel.ShowProperties(snippetModel));
+        // snippetModel is resolved when the command runs; it can still be null if no snippet is
+        // found, and it is passed on as it is.
+        ShowItemPropertiesDialogCommand = new SimpleCommand(() =>
+        {
+            GuardCurrentSnippet(out _);
+            dataProviderViewModel.ShowProperties(snippetModel);
+        });
     }
 
     public ICommand ShowItemPropertiesDialogCommand { get; }
