@@ -83,9 +83,8 @@ public class ReuseItemBaseViewModel : TreeItemBaseViewModel
             // An item that has both schematic and PCB models, or neither, reports RupNothing.
             if (!IsSingleModel) return TReuseModelKind.RupNothing;
 
-            // When the item is single-model, a PCB count of 1 means PCB; more than one PCB model
-            // falls through to schematic.
-            return PcbModelList.Count == 1 ? TReuseModelKind.RupPcbModel : TReuseModelKind.RupSchModel;
+            // When the item is single-model, any PCB model means PCB; otherwise it is schematic.
+            return PcbModelList.Count > 0 ? TReuseModelKind.RupPcbModel : TReuseModelKind.RupSchModel;
         }
     }
     
