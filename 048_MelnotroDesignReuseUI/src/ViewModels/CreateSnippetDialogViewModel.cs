@@ -100,6 +100,11 @@ namespace Melnotro.DesignReuse.UI.ViewModels
 
     private void DoCreateSnippet(IClosable window)
     {
+      if (SelectedProvider == null)
+      {
+        return;
+      }
+
       // The dialog closes whether or not creation succeeds; a failure only shows a message first.
       if (!SelectedProvider.CreateSnippet(SnippetName, SnippetDescription, this.targetFolderGuid, this.TargetFolderPath))
       {
@@ -113,7 +118,7 @@ namespace Melnotro.DesignReuse.UI.ViewModels
       var targetPath = string.Empty;
       // ChooseFolder may update targetFolderGuid through ref. An empty path keeps the previous
       // folder.
-      if (SelectedProvider.ChooseFolder(ref this.targetFolderGuid, ref targetPath))
+      if (SelectedProvider != null && SelectedProvider.ChooseFolder(ref this.targetFolderGuid, ref targetPath))
       {
         if (!string.IsNullOrEmpty(targetPath))
         {
