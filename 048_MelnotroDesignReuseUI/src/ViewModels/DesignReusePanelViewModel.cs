@@ -687,9 +687,9 @@ namespace Melnotro.DesignReuse.UI.ViewModels
                     if (e.Action == ChangeAction.AddOrUpdate) {
                         // Server guids are sent as one string joined by "|". For example, two
                         // guids a and b become "a|b".
-                        listener.OnNotifyServerItemsChanged(string.Join("|", e.ItemsGuids));
+                        listener.OnNotifyServerItemsChanged(e.ItemsGuids == null ? string.Empty : string.Join("|", e.ItemsGuids));
                     } else {
-                        listener.OnNotifyServerItemsDeleted(string.Join("|", e.ItemsGuids));
+                        listener.OnNotifyServerItemsDeleted(e.ItemsGuids == null ? string.Empty : string.Join("|", e.ItemsGuids));
                     }
                 }
             }
