@@ -392,7 +392,9 @@ namespace Melnotro.DotNetSupport
                 if (ServicePointManager.ServerCertificateValidationCallback != (RemoteCertificateValidationCallback)DefaultServerCertificateValidationCallback)
                 {
                     var message = $"{ServicePointManager.ServerCertificateValidationCallback.Method.DeclaringType}";
-                    ServicePointManager.ServerCertificateValidationCallback = ServerCertificateValidationCallback;
+                    ServicePointManager.ServerCertificateValidationCallback = (DXP.GlobalVars.InternalOptions?.ReadFeatureBoolean("System.AllowSelfSignedCertificates", true) ?? false)
+                        ? (RemoteCertificateValidationCallback)ServerCertificateValidationCallback
+                        : (RemoteCertificateValidationCallback)DefaultServerCertificateValidationCallback;
                     System.Windows.Forms.MessageBox.Show(message, "Invalid ServerCertificateValidationCallback", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
