@@ -321,6 +321,7 @@ namespace Melnotro.Dxf
             }
 
             var hatch = new DB.Hatch();
+            this.AddDBObject(hatch, argLayer);
             hatch.SetHatchPattern(DB.HatchPatternType.PreDefined, "SOLID");
             // Associative loops refer to the contour entities by ObjectId, so the contours must
             // already be appended to a block; a contour written with include-to-export false has
@@ -348,7 +349,7 @@ namespace Melnotro.Dxf
                 }
             }
 
-            this.AddDBObject(hatch, argLayer);
+            hatch.EvaluateHatch(true);
             this.entities.Add(hatch);
             return hatch.WrapEntity();
         }
@@ -573,7 +574,17 @@ namespace Melnotro.Dxf
 
                 // The curves must form exactly one closed region; zero or several results return
                 // null and nothing is added.
-                using (var resultCollection = DB.Region.CreateFromCurves(objCollection))
+                DB.DBObjectCollection regions;
+                try
+                {
+                    regions = DB.Region.CreateFromCurves(objCollection);
+                }
+                catch (Exception) when (argSuppressDrawingErrors)
+                {
+                    return null;
+                }
+
+                using (var resultCollection = regions)
                 {
                     if (resultCollection.Count != 1 || resultCollection[0] == null)
                     {

@@ -751,6 +751,14 @@ namespace Teigha.DatabaseServices
         }
 
         public HatchLoop GetLoopAt(int loopIndex) => loops[loopIndex];
+
+        /// <summary>
+        /// The library computes the fill from the loops here; the stand-in draws no fill and its
+        /// writer writes the loops themselves, so nothing is left to compute.
+        /// </summary>
+        public void EvaluateHatch(bool underEstimateNumberOfLoops)
+        {
+        }
     }
 
     /// <summary>
