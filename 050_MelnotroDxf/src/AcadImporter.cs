@@ -304,8 +304,8 @@ namespace Melnotro.Dxf
             var layer = (DB.LayerTableRecord)this.layerTable[argLayerName].GetObject(DB.OpenMode.ForRead);
             try
             {
-                // A layer counts as on only when it is not frozen and its colour is not ByBlock.
-                return !layer.Color.IsByBlock && !layer.IsFrozen;
+                // A layer counts as on only when it is neither switched off nor frozen.
+                return !layer.IsOff && !layer.IsFrozen;
             }
             finally
             {

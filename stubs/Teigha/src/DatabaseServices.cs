@@ -198,6 +198,11 @@ namespace Teigha.DatabaseServices
         public Color Color { get; set; } = Color.FromColorIndex(ColorMethod.ByAci, 7);
 
         public bool IsFrozen { get; set; }
+
+        /// <summary>
+        /// Switched off: DXF writes the layer's colour number negative.
+        /// </summary>
+        public bool IsOff { get; set; }
     }
 
     public class LayerTable : SymbolTable<LayerTableRecord>

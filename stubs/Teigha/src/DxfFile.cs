@@ -87,7 +87,8 @@ namespace Teigha.DatabaseServices
                         {
                             Name = record.Text(2),
                             Color = Color.FromColorIndex(ColorMethod.ByAci, (short)Math.Abs(color)),
-                            IsFrozen = ((int)record.Number(70) & 1) != 0
+                            IsFrozen = ((int)record.Number(70) & 1) != 0,
+                            IsOff = color < 0
                         });
                         break;
                     case "STYLE":
@@ -307,7 +308,7 @@ namespace Teigha.DatabaseServices
             w.Pair(0, "SECTION").Pair(2, "TABLES");
             w.Pair(0, "TABLE").Pair(2, "LAYER");
             foreach (var layer in Records<LayerTableRecord>(database.LayerTableId))
-                w.Pair(0, "LAYER").Pair(2, layer.Name).Pair(70, layer.IsFrozen ? 1 : 0).Pair(62, layer.Color.ColorIndex);
+                w.Pair(0, "LAYER").Pair(2, layer.Name).Pair(70, layer.IsFrozen ? 1 : 0).Pair(62, layer.IsOff ? -layer.Color.ColorIndex : layer.Color.ColorIndex);
             w.Pair(0, "ENDTAB");
             w.Pair(0, "TABLE").Pair(2, "STYLE");
             foreach (var style in Records<TextStyleTableRecord>(database.TextStyleTableId))
