@@ -67,7 +67,7 @@ namespace Melnotro.Dxf.Tools
         {
             // The value is cast to short unchecked, so values above 32767 wrap to negative
             // indices.
-            return Color.FromColorIndex(ColorMethod.ByLayer, (short)color);
+            return Color.FromColorIndex(ColorMethod.ByAci, (short)color);
         }
         
         /// <summary>
