@@ -166,8 +166,6 @@ namespace DXP
                         result = revision.GetRevisionIdSeparator(1) + result; // 24.
                     if (revision.GetRevisionIdLevelCount() > 2)
                         result = revision.GetRevisionIdLevel(2) + result; // 3.24.
-                    if (revision.GetRevisionIdSeparatorCount() > 2)
-                        result = revision.GetRevisionIdSeparator(2) + result; // 3.24.
                   }
                 break;
             }
