@@ -359,8 +359,8 @@ namespace DXP
         public static bool NotificationStartsFrom(string argStr, string argSubStr)
         {
             // True when the string starts with the prefix and either equals it exactly or has '.'
-            // as the prefix's last character.
-            return (argStr.IndexOf(argSubStr) == 0 && (argSubStr.Length == argStr.Length || argStr[argSubStr.Length - 1] == '.'));
+            // as the character right after the prefix.
+            return (argStr.IndexOf(argSubStr) == 0 && (argSubStr.Length == argStr.Length || argStr[argSubStr.Length] == '.'));
         }
         #endregion
         #region ProcessKeyByClient
