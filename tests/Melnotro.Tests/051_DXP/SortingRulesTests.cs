@@ -36,7 +36,10 @@ namespace Melnotro.Tests.Dxp
             Assert.True(comparer.Compare("100", "21") > 0);
             Assert.True(comparer.Compare("7", "007") < 0);
             Assert.True(comparer.Compare("A1", "A1B") < 0);
-            Assert.Equal(0, comparer.Compare(null, "A"));
+            // Null sorts before every string, so a list holding one still sorts.
+            var names = new object[] { "S10", "S2", null, "S1" };
+            Array.Sort(names, comparer);
+            Assert.Equal(new object[] { null, "S1", "S2", "S10" }, names);
 
             var delphiLike = new AlphaNumericComparator(StringComparison.Ordinal, true);
             // Delphi-like text runs ignore case and spaces: "B" after "a", "a b" ties with "ab".

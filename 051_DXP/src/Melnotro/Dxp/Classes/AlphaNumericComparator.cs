@@ -36,13 +36,11 @@ namespace Melnotro.Dxp.Classes
         ///  1	        Indicates that x is alphanumerically greater than y.</returns>
         public int Compare(object x, object y)
         {
-            // A non-string on either side compares as equal, including null, so mixed collections
-            // keep those items where the sort leaves them.
+            // Non-strings, including null, sort before every string and compare as equal to each
+            // other.
             string s1 = x as string;
-            if (s1 == null) return 0;
-
             string s2 = y as string;
-            if (s2 == null) return 0;
+            if (s1 == null || s2 == null) return (s1 == null ? 0 : 1) - (s2 == null ? 0 : 1);
 
             int src1Length = s1.Length, src2Length = s2.Length;
             int i = 0, j = 0;
