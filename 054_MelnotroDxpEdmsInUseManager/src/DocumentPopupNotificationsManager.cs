@@ -100,7 +100,12 @@ namespace Melnotro.Dxp.Edms.InUseManager
             var noPlacement = PopupNotificationPlacement.LowerCenter;
 
             var notification = new DocumentEditingStartedNotification(remoteUserInfo, RemoteUserAction.Edit, document.GetKind(), GetEditorPlacement, noPlacement);
-            // Overwrites any earlier notice for this key.
+            // Closes and replaces any earlier notice for this key.
+            if (notifications.TryGetValue(key, out var previous))
+            {
+                previous.CloseCommand.Execute(null);
+                previous.CloseRequested -= NotificationCloseRequested;
+            }
             notifications[key] = notification;
             ShowPopup(notification, documentView);
         }
@@ -220,9 +225,13 @@ namespace Melnotro.Dxp.Edms.InUseManager
                 return;
             }
 
-            // The user may be missing from the cache; the null is not checked, and the placement
-            // callback reads its FullName.
+            // The user may be missing from the cache, in which case no notice is shown, since the
+            // placement callback reads its FullName.
             var remoteUserInfo = usersService.GetUserFromCache(otherEditor.UserGuid);
+            if (remoteUserInfo == null)
+            {
+                return;
+            }
 
             var document = GetOpenDocuments()
                 .FirstOrDefault(x => string.Equals(x.GetFileName(), localDocumentState.FullPath, StringComparison.OrdinalIgnoreCase));
@@ -243,6 +252,11 @@ namespace Melnotro.Dxp.Edms.InUseManager
             var kind = document.GetKind();
             var notification = new DocumentBeingEditedNotification(remoteUserInfo, RemoteUserAction.Edit, kind, localDocumentState.FullPath, GetEditorPlacement, noPlacement);
             var key = GetKey(localProjectState, remoteDocumentState);
+            if (notifications.TryGetValue(key, out var previous))
+            {
+                previous.CloseCommand.Execute(null);
+                previous.CloseRequested -= NotificationCloseRequested;
+            }
             notifications[key] = notification;
             ShowPopup(notification, documentView);
         }
