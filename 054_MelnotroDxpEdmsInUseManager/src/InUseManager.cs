@@ -255,8 +255,8 @@ namespace Melnotro.Dxp.Edms.InUseManager
             var otherUserActions = remoteDocumentState.Usages.Where(u => u.UserGuid != currentUserGuid).ToList();
 
             // Project files can be edited offline, so treat it as edited only if the current user editing
-            var isEditedNotByUser = false;
-            if (!IsProjectFile(localDocumentState.FullPath))
+            var isEditedNotByUser = otherUserActions.Any(u => u.Action == RemoteUserAction.Edit);
+            if (IsProjectFile(localDocumentState.FullPath))
             {
                 isEditedNotByUser = currentUserAction?.Action == RemoteUserAction.Edit && otherUserActions.Any(u => u.Action == RemoteUserAction.Edit);
             }
