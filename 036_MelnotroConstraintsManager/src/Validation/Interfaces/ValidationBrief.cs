@@ -228,11 +228,23 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
 
         public void RemoveValidationConclusions(object rule)
         {
+            var removedMirrored = conclusions.Where(c => c.Object == rule).OfType<IMirroredConclusion>().ToList();
             conclusions.RemoveAll(c => c.Object == rule);
             List<IValidationConclusion> ruleConclusions;
             if (objectsConclusions != null && objectsConclusions.TryGetValue(rule, out ruleConclusions))
             {
                 ruleConclusions.RemoveAll(c => c.Object == rule);
+            }
+            if (objectsConclusions != null)
+            {
+                foreach (var mirrored in removedMirrored)
+                {
+                    List<IValidationConclusion> object2Conclusions;
+                    if (objectsConclusions.TryGetValue(mirrored.Object2, out object2Conclusions))
+                    {
+                        object2Conclusions.Remove(mirrored);
+                    }
+                }
             }
 
             ResetCounts();
