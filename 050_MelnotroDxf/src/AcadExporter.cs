@@ -371,6 +371,7 @@ namespace Melnotro.Dxf
             }
 
             var hatch = new DB.Hatch();
+            this.AddDBObject(hatch, argLayer);
             hatch.SetHatchPattern(DB.HatchPatternType.PreDefined, "SOLID");
             hatch.Associative = true;
             hatch.HatchObjectType = DB.HatchObjectType.HatchObject;
@@ -400,7 +401,7 @@ namespace Melnotro.Dxf
                 }
             }
 
-            this.AddDBObject(hatch, argLayer);
+            hatch.EvaluateHatch(true);
             this.entities.Add(hatch);
             return hatch.WrapEntity();
         }
