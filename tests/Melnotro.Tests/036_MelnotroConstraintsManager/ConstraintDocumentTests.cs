@@ -14,6 +14,8 @@ using Melnotro.ConstraintsManager.Implementation.Scopes;
 using Melnotro.ConstraintsManager.Serialization;
 using Melnotro.ConstraintsManager.Validation.Implementation;
 using Melnotro.ConstraintsManager.Validation.Interfaces;
+using Melnotro.ConstraintsManager.Validation.ValidationResults;
+using Melnotro.ConstraintsManager.Violation;
 using Melnotro.Data.Dimensional;
 using Xunit;
 
@@ -174,6 +176,89 @@ namespace Melnotro.Tests.MelnotroConstraintsManager
             var loaded = serializer.Deserialize(new MemoryStream(stream.ToArray()));
 
             Assert.Equal("T1", ((RoutingViasData)loaded.Constraints.Single().Rules.Single()).Templates.Single().TemplateId);
+        }
+
+        private sealed class RecordingOutputer : IValidationConclusionOutputer
+        {
+            public readonly List<IValidationConclusion> Shown = new List<IValidationConclusion>();
+            public void Output(IValidationConclusion conclusion) => Shown.Add(conclusion);
+            public void Clear() => Shown.Clear();
+            public void ClearMessagesOfClass(ValidationKind validationKind) => Shown.RemoveAll(c => c.ValidationKind == validationKind);
+            public void BeginUpdate() { }
+            public void EndUpdate() { }
+        }
+
+        [Fact]
+        public void Revalidating_a_rule_keeps_one_conclusion_each_and_clearing_a_constraint_shows_the_others_again()
+        {
+            var rule = Width(20, 10, 10);
+            var validation = new ValidationService(new ConstraintDocument(), null);
+            validation.ValidateRule(rule, ValidationKind.RuleValueErrors);
+            validation.ValidateRule(rule, ValidationKind.RuleValueWarnings);
+            Assert.Single(validation.DocumentValidationResults.Conclusions);
+
+            var document = new ConstraintDocument();
+            document.AddConstraintSet(new ConstraintSetData(new ScopeGroupData("All") { IsDefault = true }, new IRuleData[0]) { Name = "All" });
+            var gnd = new ConstraintData(new ScopeGroupData("GND"), new IRuleData[] { Width(20, 10, 10) });
+            var vcc = new ConstraintData(new ScopeGroupData("VCC"), new IRuleData[] { Width(20, 10, 10) });
+            document.AddConstraint(gnd);
+            document.AddConstraint(vcc);
+            var outputer = new RecordingOutputer();
+            var service = new ValidationService(document, null);
+            service.AddOutputer(outputer);
+            service.ValidateDocument();
+
+            service.ClearValidationForConstraint(gnd);
+
+            Assert.Contains(outputer.Shown, c => c.Object == vcc.Rules.Single());
+            Assert.DoesNotContain(outputer.Shown, c => c.Object == gnd.Rules.Single());
+        }
+
+        [Fact]
+        public void A_brief_follows_conclusions_added_and_removed_in_its_text_and_for_both_objects_of_a_pair()
+        {
+            object first = "R1", second = "R2", third = "R3";
+            var brief = new ValidationBrief(new IValidationConclusion[] { new MirroredConclusion(ConclusionKind.Warning, first, second, "R1 = R2", ValidationKind.DuplicateRules) });
+            Assert.Equal("R1 = R2", brief.Description);
+            Assert.Single(brief.GetObjectConclusions(second));
+
+            brief.AddValidationConclusions(new IValidationConclusion[] { new MirroredConclusion(ConclusionKind.Warning, third, second, "R3 = R2", ValidationKind.DuplicateRules) });
+            Assert.Equal("R1 = R2\nR3 = R2", brief.Description);
+            Assert.Equal(2, brief.GetObjectConclusions(second).Count());
+
+            brief.RemoveValidationConclusionsByRule(ValidationKind.DuplicateRules, first);
+            Assert.Equal("R3 = R2", Assert.Single(brief.GetObjectConclusions(second)).Description);
+        }
+
+        private sealed class Checker : IDrcViolationChecker
+        {
+            private static IReadOnlyList<IViolationResult> One(uint id) => new IViolationResult[] { new ViolationResult(id, "too close") };
+            public IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>> GetViolations() => null;
+            public IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>> GetViolations(IConstraintData constraintData) =>
+                constraintData.Rules.ToDictionary(r => r.ObjectUniqueId.Value, r => One(r.ObjectUniqueId.Value));
+            public IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>> GetViolations(IRuleData ruleData) =>
+                new Dictionary<uint, IReadOnlyList<IViolationResult>> { { ruleData.ObjectUniqueId.Value, One(ruleData.ObjectUniqueId.Value) } };
+            public IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>> TryReadViolations() => null;
+        }
+
+        [Fact]
+        public void Rechecking_a_rule_and_then_its_constraint_keeps_the_flat_and_the_constraint_views_in_step()
+        {
+            var document = new ConstraintDocument();
+            document.AddConstraintSet(new ConstraintSetData(new ScopeGroupData("All") { IsDefault = true }, new IRuleData[0]) { Name = "All" });
+            var first = new RoutingTopologyData { ObjectUniqueId = 1 };
+            var constraint = new ConstraintData(new ScopeGroupData("GND"), new IRuleData[] { first, new RoutingTopologyData { ObjectUniqueId = 2 } });
+            document.AddConstraint(constraint);
+            var service = new ViolationService(document, new Checker());
+
+            service.RunViolationCheck(first);
+            service.RunViolationCheck(constraint);
+            Assert.Equal(2, service.GetViolations().Count);
+            Assert.Equal(2, service.GetViolations(constraint).Count);
+
+            service.RunViolationCheck(first);
+            Assert.Equal(2, service.GetViolations().Count);
+            Assert.Equal(2, service.GetViolations(constraint).Count);
         }
     }
 }
