@@ -71,6 +71,25 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerModule
         }
 
         [Fact]
+        public void Routing_priority_and_return_path_rules_read_from_the_board_keep_the_rules_priority()
+        {
+            var answers = new Dictionary<string, Func<object[], object>>
+            {
+                ["Priority"] = _ => (ushort)3,
+                ["GetState_RoutingPriority"] = _ => 7,
+            };
+            var provider = HostObject.Of<IDataProvider>(new Dictionary<string, Func<object[], object>> { ["GetImpedances"] = _ => new ImpedanceProfileData[0] });
+            var routing = new RoutingPriorityData();
+            var returnPath = new ReturnPathData();
+
+            PcbIntegrationMapper.MapPcbRuleToData(HostObject.Of<IPCB_RoutingPriorityRule>(answers), routing, provider);
+            PcbIntegrationMapper.MapPcbRuleToData(HostObject.Of<IPCB_ReturnPathRule>(answers), returnPath, provider);
+
+            Assert.Equal((3u, 7), (routing.InternalPriority, routing.Priority));
+            Assert.Equal(3u, returnPath.InternalPriority);
+        }
+
+        [Fact]
         public void A_new_clearance_rule_gets_10_mil_between_every_pair_of_object_kinds()
         {
             var clearance = new ClearanceData();
