@@ -140,6 +140,18 @@ namespace Melnotro.Tests.CrashReport
             Assert.Contains("<PreparedCallstack>STACK</PreparedCallstack>", e.Source);
         }
 
+        [Fact]
+        public void A_data_entry_without_a_value_is_written_with_an_empty_value()
+        {
+            var e = new Exception("e");
+            e.Source = ReportBuilder.GetPreparedCallstackExceptionSource(e, "STACK");
+
+            e.Data["id"] = null;
+            ReportBuilder.UpdateExceptionData(e);
+
+            Assert.EndsWith("<ExceptionData>id=</ExceptionData>", e.Source);
+        }
+
         // CrashReporter's static constructor hooks process-wide exception handlers, so it is
         // loaded only in an AppDomain of its own, unloaded afterwards.
         [Fact]
