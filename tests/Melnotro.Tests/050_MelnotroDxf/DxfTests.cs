@@ -30,5 +30,27 @@ namespace Melnotro.Tests.Dxf
                 File.Delete(board);
             }
         }
+
+        [Fact]
+        public void A_layer_switched_off_in_the_file_reads_as_off()
+        {
+            string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".dxf");
+            File.WriteAllLines(file, new[] { "0", "SECTION", "2", "TABLES", "0", "TABLE", "2", "LAYER",
+                "0", "LAYER", "2", "Off", "70", "0", "62", "-3", "0", "LAYER", "2", "On", "70", "0", "62", "3",
+                "0", "ENDTAB", "0", "ENDSEC", "0", "EOF" });
+            try
+            {
+                using (var importer = new Melnotro.Dxf.AcadImporter())
+                {
+                    importer.Open(file);
+                    Assert.False(importer.IsLayerOn("Off"));
+                    Assert.True(importer.IsLayerOn("On"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
