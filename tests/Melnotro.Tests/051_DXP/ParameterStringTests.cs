@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
 using DXP;
+using Melnotro.Tests.GalroZo;
+using Rt_EDMS;
 using Xunit;
 
 namespace Melnotro.Tests.Dxp
@@ -46,6 +50,29 @@ namespace Melnotro.Tests.Dxp
             list.AddOrReplaceParameter("Name", "third");
             list.RemoveParameter("Flag");
             Assert.Equal("Path=a=b|name=third|NAME=second|Num=-1", list.ToString());
+        }
+
+        [Fact]
+        public void TheSecondReversedRevisionStringIsItsThirdAndSecondLastLevels()
+        {
+            var levels = new[] { "14002", "24", "3", "6" }; // 6.3.24.14002
+            var revision = HostObject.Of<IULB_ItemRevision>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetRevisionIdLevelCount"] = _ => 4,
+                ["GetRevisionIdLevel"] = a => levels[(int)a[0]],
+                ["GetRevisionIdSeparatorCount"] = _ => 3,
+                ["GetRevisionIdSeparator"] = _ => ".",
+            });
+
+            Assert.Equal("3.24", Edms.EvaluateEDM_SpecialString(null, revision, TEDM_SpecialString.sspRevisionID_Reverse_2));
+        }
+
+        [Fact]
+        public void ANotificationStartsFromAPrefixFollowedByADot()
+        {
+            Assert.True(Utils.NotificationStartsFrom("Project.Opened", "Project"));
+            Assert.True(Utils.NotificationStartsFrom("Project", "Project"));
+            Assert.False(Utils.NotificationStartsFrom("ProjectOpened", "Project"));
         }
     }
 }
