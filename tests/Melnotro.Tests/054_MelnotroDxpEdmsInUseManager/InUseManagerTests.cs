@@ -95,5 +95,23 @@ namespace Melnotro.Tests.InUseManager
             Assert.False(sameVersion.Item2.HasChanges);
             Assert.Single(editing.DocumentStates.Single().Usages);
         }
+
+        // The host asks the manager whether another user edits a document (GetDocumentState); the
+        // state is made from the document's usages.
+        [Fact]
+        public void A_schematic_another_user_edits_is_edited_by_others_a_project_file_only_while_we_edit_it_too()
+        {
+            var manager = (Melnotro.Dxp.Edms.InUseManager.InUseManager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Melnotro.Dxp.Edms.InUseManager.InUseManager));
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(Melnotro.Dxp.Edms.InUseManager.InUseManager).GetField("currentUserGuid", flags).SetValue(manager, "ME");
+            typeof(Melnotro.Dxp.Edms.InUseManager.InUseManager).GetField("usersService", flags).SetValue(manager, new UsersService(new IDSClient(server.Address + "/ids/ids.asmx"), null, null));
+            bool EditedByOthers(string path, RemoteUserAction mine) => ((IEDMS_InUseDocumentState)typeof(Melnotro.Dxp.Edms.InUseManager.InUseManager)
+                .GetMethod("CreateInUseDocumentState", flags)
+                .Invoke(manager, new object[] { new LocalDocumentState { FullPath = path }, State("1", ("ME", mine), ("OTHER", RemoteUserAction.Edit)).DocumentStates.Single() })).HasConflict();
+
+            Assert.True(EditedByOthers(@"C:\P\Sch\A.SchDoc", RemoteUserAction.View));
+            Assert.False(EditedByOthers(@"C:\P\P.PrjPcb", RemoteUserAction.View));
+            Assert.True(EditedByOthers(@"C:\P\P.PrjPcb", RemoteUserAction.Edit));
+        }
     }
 }
