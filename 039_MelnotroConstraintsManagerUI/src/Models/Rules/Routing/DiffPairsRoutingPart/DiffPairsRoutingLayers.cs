@@ -33,7 +33,23 @@ public class DiffPairsRoutingLayers : EntityModel, ILayers
 
 	public uint LayerColor => source.LayerColor;
 
-	public bool IsSelected { get; set; }
+	private bool isSelected;
+
+	public bool IsSelected
+	{
+		get
+		{
+			return isSelected;
+		}
+		set
+		{
+			if (isSelected != value)
+			{
+				isSelected = value;
+				RaisePropertyChanged(nameof(IsSelected));
+			}
+		}
+	}
 
 	public ICommand SelectLayerCommand => selectLayerCommand ?? (selectLayerCommand = new RelayCommand<object>(OnSelectLayerCommandExecute));
 
