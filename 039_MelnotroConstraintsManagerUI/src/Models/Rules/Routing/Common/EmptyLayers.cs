@@ -21,7 +21,23 @@ internal class EmptyLayers : NotifyPropertyChangedBase, ILayers
 
 	public uint LayerColor { get; }
 
-	public bool IsSelected { get; set; }
+	private bool isSelected;
+
+	public bool IsSelected
+	{
+		get
+		{
+			return isSelected;
+		}
+		set
+		{
+			if (isSelected != value)
+			{
+				isSelected = value;
+				RaisePropertyChanged(nameof(IsSelected));
+			}
+		}
+	}
 
 	public bool IsAnyRowsSelected { get; set; }
 
