@@ -1,11 +1,14 @@
 using System.Linq;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
+using Melnotro.ConstraintsManager.Editing;
 using Melnotro.ConstraintsManager.Implementation.Constraints;
 using Melnotro.ConstraintsManager.Implementation.Document;
 using Melnotro.ConstraintsManager.Implementation.Rules;
 using Melnotro.ConstraintsManager.Implementation.Scopes;
 using Melnotro.ConstraintsManager.UI.Models;
+using Melnotro.ConstraintsManager.UI.Models.Advanced;
+using Melnotro.ConstraintsManager.UI.Models.Rules;
 using Melnotro.ConstraintsManager.UI.Repositories.Constraints;
 using Melnotro.Data.Dimensional;
 using Xunit;
@@ -45,6 +48,43 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerUI
         {
             Assert.Equal("2-5mm", RangeConverter.Convert(new LengthValue(2, LengthUnit.Millimeter), new LengthValue(5, LengthUnit.Millimeter)));
             Assert.Equal("2mm", RangeConverter.Convert(new LengthValue(2, LengthUnit.Millimeter), new LengthValue(2, LengthUnit.Millimeter)));
+        }
+
+        [Fact]
+        public void A_custom_scope_edited_after_its_changes_were_reverted_is_dirty_again()
+        {
+            var scope = new AdvancedScopeExpressionModel(new ExpressionScopeData("Power", "InNet('VCC')"), new EditingService(new ConstraintDocument()));
+            scope.Name = "Supply";
+            scope.RevertChanges();
+            Assert.False(scope.IsDirty);
+
+            scope.Expression = "InNet('GND')";
+
+            Assert.True(scope.IsDirty);
+        }
+
+        [Fact]
+        public void An_advanced_rows_search_key_follows_a_replaced_from_scope()
+        {
+            var editing = new EditingService(new ConstraintDocument());
+            var row = new AdvancedConstraintModel(null, editing, null, null);
+            row.SetFromScope(new AdvancedScopeExpressionModel(new ExpressionScopeData("InNet('GND')"), editing));
+            Assert.Contains("InNet('GND')", row.GetRuleValues());
+
+            row.SetFromScope(new AdvancedScopeExpressionModel(new ExpressionScopeData("InNet('VCC')"), editing));
+
+            Assert.Contains("InNet('VCC')", row.GetRuleValues());
+        }
+
+        [Fact]
+        public void Selected_orientation_rules_with_one_mask_show_its_rotations()
+        {
+            var rule = new ComponentOrientations();
+            rule.InitializeServices(null, new EditingService(new ConstraintDocument()), null, null);
+            rule.AddRuleData(new ComponentOrientationsData { Orientation = ComponentOrientationKind.Rotation90 });
+            rule.AddRuleData(new ComponentOrientationsData { Orientation = ComponentOrientationKind.Rotation90 }, false);
+
+            Assert.Equal(new bool?[] { false, true }, new[] { rule.ZeroDegrees, rule.NinetyDegrees });
         }
     }
 }
