@@ -296,9 +296,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Constraints
 
         public override void ChangeUnitSystem()
         {
-            // Only items that pass the filter are enumerated, so rules of hidden sets keep their
-            // old display values.
-            foreach (ConstraintSetModel viewmodel in this.ItemsView)
+            foreach (ConstraintSetModel viewmodel in this.Items)
             {
                 foreach (BaseRule rule in viewmodel.Rules)
                     {
