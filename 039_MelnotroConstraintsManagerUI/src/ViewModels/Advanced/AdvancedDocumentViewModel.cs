@@ -1425,7 +1425,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
 
         public override void ChangeUnitSystem()
         {
-            foreach (var item in ItemsView)
+            foreach (var item in Items)
             {
                 foreach (var rule in ((AdvancedConstraintModel)item).Rules)
                 {
