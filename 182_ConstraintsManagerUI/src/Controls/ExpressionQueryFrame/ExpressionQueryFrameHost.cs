@@ -635,11 +635,12 @@ namespace ConstraintsManager.UI.Controls.ExpressionQueryFrame
             if (PcbBoard != null)
             {
                 // The new form for the board replaces any previous one, then receives the current
-                // ExpressionQuery.
+                // ExpressionQuery and IsReadOnly.
                 var form = ExternalRuleHost.GetRuleQueryExpressionForm(PcbBoard);
 
                 PcbFrame.SetExternalForm(form);
                 SetExpressionQuery(ExpressionQuery);
+                SetReadOnly(IsReadOnly);
             }
         }
 
