@@ -683,8 +683,11 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             this.ValidationService.OnDocumentValidationResultsChanged -= this.DocumentValidatedHandler;
             this.ViolationService.OnDocumentViolationResultsChanged -= this.DocumentViolationHandler;
             this.document.DataProvider.DataSyncStateChanged -= this.OnDataStateChanged;
-            this.HelpWidgetService.HelpWidgetShowStateChanged -= this.OnHelpWidgetShowStateChanged;
-            this.HelpWidgetService.WidgetChanged -= this.OnWidgetChanged;
+            if (this.HelpWidgetService != null)
+            {
+                this.HelpWidgetService.HelpWidgetShowStateChanged -= this.OnHelpWidgetShowStateChanged;
+                this.HelpWidgetService.WidgetChanged -= this.OnWidgetChanged;
+            }
             this.NavigationService.UnregisterNavigableObject(this);
             this.SelectedView = null;
             foreach (var view in this.ChildViews)
