@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Linq;
 using Melnotro.ConstraintsManager.Abstractions;
 using Melnotro.ConstraintsManager.Abstractions.DataModel;
@@ -10,6 +11,8 @@ using Melnotro.ConstraintsManager.UI.Models;
 using Melnotro.ConstraintsManager.UI.Models.Advanced;
 using Melnotro.ConstraintsManager.UI.Models.Rules;
 using Melnotro.ConstraintsManager.UI.Repositories.Constraints;
+using Melnotro.ConstraintsManager.UI.ViewModels;
+using Melnotro.ConstraintsManager.UI.ViewModels.Advanced;
 using Melnotro.Data.Dimensional;
 using Xunit;
 
@@ -85,6 +88,43 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerUI
             rule.AddRuleData(new ComponentOrientationsData { Orientation = ComponentOrientationKind.Rotation90 }, false);
 
             Assert.Equal(new bool?[] { false, true }, new[] { rule.ZeroDegrees, rule.NinetyDegrees });
+        }
+
+        [Fact]
+        public void A_custom_scope_added_and_removed_before_committing_is_neither_added_nor_removed()
+        {
+            var editing = new EditingService(new ConstraintDocument());
+            var existing = new AdvancedScopeExpressionModel(new ExpressionScopeData("Power", "InNet('VCC')"), editing);
+            var viewModel = new EditCustomScopeViewModel(new[] { existing }, null, editing, null);
+
+            viewModel.AddExpressionCommand.Execute(null);
+            viewModel.CurrentItem = viewModel.Items.Last();
+            viewModel.RemoveExpressionCommand.Execute(null);
+            viewModel.CurrentItem = null;
+            viewModel.OpenQueryHelperCommand.Execute(null);
+            viewModel.OpenQueryBuilderCommand.Execute(null);
+
+            Assert.Empty(viewModel.GetNewScopeExpressions());
+            Assert.Empty(viewModel.GetRemovedScopeExpressions());
+            Assert.Same(existing, viewModel.Items.Single());
+        }
+
+        [Fact]
+        public void The_overview_shows_only_the_rules_its_filter_passes_and_counts_the_items_added_later()
+        {
+            var editing = new EditingService(new ConstraintDocument());
+            var rule = new SilkToSolderMaskClearance();
+            rule.InitializeServices(null, editing, null, null);
+            rule.AddRuleData(new SilkToSolderMaskClearanceData { Name = "A" });
+
+            var filtered = new OverviewRuleConnectionViewModel(new ObservableCollection<BaseRule> { rule },
+                ConstraintsViewType.Constraints, null, null, r => false);
+            var overview = new OverviewRuleViewModel(rule, ConstraintsViewType.Constraints, null, null);
+            rule.AddRuleData(new SilkToSolderMaskClearanceData { Name = "B" });
+
+            Assert.Empty(filtered.OverviewRules);
+            Assert.Equal(2, overview.RuleDataCount);
+            Assert.True(overview.IsMultipleRules);
         }
     }
 }
