@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using Melnotro.Designer.PcbDrawing.Contracts;
+using Melnotro.Designer.PcbDrawing;
 using Melnotro.Designer.PcbDrawing.Importers;
 using Melnotro.Tests.GalroZo;
 using RT_ClientServerInterface;
@@ -51,6 +52,15 @@ namespace Melnotro.Tests.PcbDrawing
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void A_dxf_reader_whose_read_failed_is_disposed_without_error()
+        {
+            var reader = new DxfReader();
+
+            Assert.False(reader.ReadDocument(Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid().ToString("N") + ".dxf")));
+            Assert.Null(Record.Exception(() => reader.Dispose()));
         }
     }
 }
