@@ -72,5 +72,44 @@ namespace Melnotro.Tests.SystemDesignUI
             Assert.False(second.IsResolved);
             Assert.False(history.CanUndo);
         }
+
+        [Fact]
+        public void A_reset_after_an_undo_drops_the_redo_steps_and_a_new_action_is_announced()
+        {
+            var history = new ActionAggregator();
+            var item = Connection(1, "VCC");
+            var changed = new System.Collections.Generic.List<string>();
+            history.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            history.Do(new RenameAction(item, item.FromModuleNet, "V1"));
+            Assert.Contains(nameof(ActionAggregator.CanUndo), changed);
+
+            history.Do(new RenameAction(item, item.FromModuleNet, "V2"));
+            history.Undo();
+            history.ResetSourceChanges(item);
+
+            Assert.Equal("VCC", item.FromModuleNet.NetName);
+            Assert.False(history.CanRedo);
+        }
+
+        [Fact]
+        public void A_wire_swap_reports_the_pins_on_the_conflict_source_side()
+        {
+            ModuleNetConflict Conflict(int id, bool fromIsSource, ConnectionAddressModel source) => new ModuleNetConflict(id)
+            {
+                FromPin = new PinModel { PinId = id * 10 + 1, IsConflictSource = fromIsSource },
+                ToPin = new PinModel { PinId = id * 10 + 2, IsConflictSource = !fromIsSource },
+                SourceModel = source,
+                ResolveType = ResolveType.SwapWire,
+            };
+            var first = Connection(1, "A");
+            first.ToModuleNet.NetName = "B";
+
+            var toSource = new ModuleNetPairConflict(Conflict(1, false, first), Conflict(2, false, null));
+            Assert.Equal(new[] { 12 }, toSource.SwappedPinsIds.Keys);
+
+            var fromSource = new ModuleNetPairConflict(Conflict(1, true, first), Conflict(2, true, null));
+            Assert.Equal(new[] { 11 }, fromSource.SwappedPinsIds.Keys);
+        }
     }
 }
