@@ -72,10 +72,6 @@ namespace Melnotro.Designer.SystemDesign.Commands.GraphicalCommands.CommandBuild
                 CreateSplitLine(connectionPoint);
                 connectionPoint.PinItem = null;
             }
-            else
-            {
-                AddConnectionPoint(connectionPoint);
-            }
             AddChild(connectionPoint, group);
             return connectionPoint;
         }
