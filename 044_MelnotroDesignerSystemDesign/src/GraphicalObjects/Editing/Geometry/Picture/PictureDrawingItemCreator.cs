@@ -88,6 +88,8 @@ internal class PictureDrawingItemCreator : DrawingItemEditor<PictureDocumentItem
         }
         finally
         {
+            this.currentPointIndex = 0;
+
             if (cancel)
             {
                 this.EndEditing();
