@@ -70,6 +70,8 @@ internal class RectangleDrawingItemCreator : DrawingItemEditor<RectangleDocument
         }
         finally
         {
+            this.currentPointIndex = 0;
+
             if (cancel)
             {
                 this.EndEditing();
