@@ -1,4 +1,5 @@
 using System.Linq;
+using Melnotro.Designer.SystemDesign.Commands.LogicalCommands;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Components;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Connections;
@@ -72,6 +73,19 @@ namespace Melnotro.Tests.SystemDesigner
             var free = PhysicalConnectionWrapperFactory.GetEntryConnections(entryA, null, null).Last();
 
             Assert.Equal(new[] { b2 }, free.GetAvailablePinsAsLast());
+        }
+
+        // A pin cleared from a pair's slot comes back when the clearing is undone.
+        [Fact]
+        public void Undoing_a_cleared_pair_slot_puts_its_pin_back()
+        {
+            var pair = new PinPair(40) { Pin1 = a2, Pin2 = b2 };
+            var command = new SetNetPinCommand(pair, null, 0);
+
+            command.Execute();
+            Assert.Null(pair.Pin1);
+            command.Rollback();
+            Assert.Same(a2, pair.Pin1);
         }
     }
 }
