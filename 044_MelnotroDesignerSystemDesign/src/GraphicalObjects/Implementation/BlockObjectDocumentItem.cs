@@ -26,13 +26,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
 
 
         /// <summary>
-        /// The getter reads LogicalObject without a null check, while the setter returns early when
-        /// it is null.
+        /// The getter gives null and the setter returns early while LogicalObject is null.
         /// </summary>
         [ObservableProperty]
         public string Designator
         {
-            get => LogicalObject.Designator;
+            get => LogicalObject?.Designator;
             set
             {
                 if (LogicalObject == null || LogicalObject.Designator == value)
