@@ -36,6 +36,22 @@ namespace Melnotro.Tests.SystemDesigner
             Assert.Empty(search.StartSearch(0, 0, 4, 0));
         }
 
+        // A cell closed to vertical moves only, (1,0) beside the target (0,0), leaves the open grid routable; a clone
+        // of the grid has cells of its own, so a wall set on it leaves the original open.
+        [Fact]
+        public void A_cell_closed_one_way_leaves_a_path_and_a_clone_its_own_cells()
+        {
+            var search = Grid(3, 3, wallColumn: 0, wallRows: 0);
+            search.Field.SetNode(1, 0, true, false);
+
+            var path = search.StartSearch(0, 0, 2, 1);
+
+            Assert.NotEmpty(path);
+            Assert.Equal((0, 0), (path.Last().X, path.Last().Y));
+            search.Field.Clone().SetNode(2, 2, false, false);
+            Assert.True(search.Field.IsWalkableVertical(2, 2));
+        }
+
         private static JumpPointSearch Grid(int width, int height, int wallColumn, int wallRows)
         {
             var search = new JumpPointSearch();
