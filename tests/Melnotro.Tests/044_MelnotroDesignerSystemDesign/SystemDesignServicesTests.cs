@@ -3,6 +3,9 @@ using Melnotro.Designer.SdDrawing.Implementation.Data;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Region.VertexEditors;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
+using Melnotro.Designer.SystemDesign.Implementation.Editing;
+using Melnotro.Designer.SystemDesign.Infrastructure.SlotMachine;
+using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSource;
 using Melnotro.Designer.SystemDesign.Services.Move;
 using Melnotro.Infrastructure.Commands.Implementation;
 using Xunit;
@@ -90,6 +93,37 @@ namespace Melnotro.Tests.SystemDesigner
             service.ApplyAnchorToPrimitive(line, new Vector(5, 0), new Vector(-7, 0));
 
             Assert.Equal((new Point(5, 100), new Point(15, 100)), (line.StartPoint, line.EndPoint));
+        }
+
+        // A steep segment, (0,0)-(3,100): a click 0.7 beside it at half height hits, measured across it, not along it.
+        [Fact]
+        public void A_click_just_beside_a_steep_line_hits_it()
+        {
+            Assert.True(new LineHitTest(new Point(0, 0), new Point(3, 100)).HitTest(new Point(2.2, 50)));
+        }
+
+        // Eight slots, 3 and 7 taken: three free in a row are found at 4 to 6, the run round the centre that reaches
+        // further right than left.
+        [Fact]
+        public void A_free_run_round_the_centre_is_found_when_it_reaches_further_on_one_side()
+        {
+            var slots = new SlotsMachine(8);
+            slots.TakeSlots(3, 7);
+
+            Assert.Equal(4, slots.GetEmptySlotsNearestCenter(3));
+        }
+
+        // An item moved from definition 10 to 20 keeps its mapping when 10 is removed.
+        [Fact]
+        public void An_item_remapped_to_another_definition_outlives_the_old_one()
+        {
+            var map = new DefinitionMap();
+            map.AddMapping(1, 10);
+            map.AddMapping(1, 20);
+
+            map.RemoveDefinition(10);
+
+            Assert.Equal(20, map.GetDefinitionId(1));
         }
 
         private static Point Round(Point point) => new Point(System.Math.Round(point.X, 6), System.Math.Round(point.Y, 6));
