@@ -1,5 +1,6 @@
 using System.Windows;
 using Melnotro.Designer.SdDrawing.Implementation.Data;
+using Melnotro.Designer.SdDrawing.Implementation.Math;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Region.VertexEditors;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation;
 using Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Geometry;
@@ -124,6 +125,13 @@ namespace Melnotro.Tests.SystemDesigner
             map.RemoveDefinition(10);
 
             Assert.Equal(20, map.GetDefinitionId(1));
+        }
+
+        // A line whose ends coincide has that point as its middle (the callout's line snap anchors there).
+        [Fact]
+        public void A_line_of_one_point_has_that_point_as_its_middle()
+        {
+            Assert.Equal(new Point(3, 4), new MathService().GetLineMiddlePoint(new Point(3, 4), new Point(3, 4)));
         }
 
         private static Point Round(Point point) => new Point(System.Math.Round(point.X, 6), System.Math.Round(point.Y, 6));
