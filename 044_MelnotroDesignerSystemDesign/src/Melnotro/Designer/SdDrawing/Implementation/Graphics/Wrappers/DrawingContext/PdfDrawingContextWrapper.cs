@@ -432,14 +432,14 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
         private static double GetGeometryDelta(double dimension1, double dimension2)
         {
             // Dimensions within 0.001 of each other count as equal and scale by 1. Otherwise the
-            // factor is the smaller over the larger, which is always 1 or less. For example, 10
-            // and 40 give 0.25 whichever order they are passed in.
+            // factor scales the first dimension to the second. For example, 10 and 40 give 4,
+            // and 40 and 10 give 0.25.
             if (Math.Abs(dimension1 - dimension2) < 0.001)
                 return 1.0;
             else if (dimension1 > dimension2)
                 return dimension2 / dimension1;
             else
-                return dimension1 / dimension2;
+                return dimension1 > 0 ? dimension2 / dimension1 : 1.0;
         }
 
         /// <summary>
