@@ -535,15 +535,15 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Conne
                 {
                     SetProjectName(vcsProjectFileName);
 
-                    PropertyCommandService.SetProperty(connection, managedProjectGuid,
-                        m => m.Source.ProjectGuid, commandContext, null);
-
                     // The list is sorted newest first. "(Latest)" is stamped with the current
                     // time, so it normally heads the list and is applied as the initial revision.
                     if (revisions.Count > 0)
                     {
                         SetRevision(revisions[0], managedProjectGuid);
                     }
+
+                    PropertyCommandService.SetProperty(connection, managedProjectGuid,
+                        m => m.Source.ProjectGuid, commandContext, null);
 
                     commandContext?.CommitTransaction();
                 }
