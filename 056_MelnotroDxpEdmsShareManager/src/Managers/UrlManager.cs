@@ -79,7 +79,7 @@ namespace Melnotro.Dxp.Edms.ShareManager.Managers
                   IniFileData iniFileData = iniFileParser.ReadFile(designSpaceFile, Encoding.UTF8);
                   // A missing key gives an empty string, which makes the caller fall back to the
                   // portal's global discovery address.
-                  customDiscoveryServiceURL = iniFileData.Sections["URLs"]["DiscoveryService"] ?? string.Empty;
+                  customDiscoveryServiceURL = iniFileData.Sections["URLs"]?["DiscoveryService"] ?? string.Empty;
                }
             }
 
