@@ -33,11 +33,11 @@ namespace Melnotro.Dxp.Edms.ShareManager
         /// </summary>
         internal async void Run()
         {
-            IEDMS_DXPServerManager dxp = DXP.Edms.GetDxpServerManager();
-            IEDMS_DiscoveryServiceManager discoveryService = dxp.GetDiscoveryService();
             EDM_Result resultStatus = new EDM_Result();
             try
             {
+                IEDMS_DXPServerManager dxp = DXP.Edms.GetDxpServerManager();
+                IEDMS_DiscoveryServiceManager discoveryService = dxp.GetDiscoveryService();
                 string vaultIdsUrl = discoveryService.IDServiceUrl();
                 string vaultSessionId = dxp.GetSessionID();
                 string orgaziationGuid = dxp.GetUserInfo().GetOrganizationGUID();
@@ -102,6 +102,7 @@ namespace Melnotro.Dxp.Edms.ShareManager
             }
             // Complete runs on both success and failure; the callback is skipped only when the
             // search was canceled.
+            searchResult.SetResult(resultStatus);
             searchResult.Complete();
 
             if (!searchResult.Canceled)
