@@ -54,7 +54,7 @@ internal class GenericRepository<TEntity> : IGenericRepository<TEntity> where TE
 
         return orderBy != null
             ? orderBy(query).Skip(start).Take(limit).ToList()
-            : query.Skip(start).Take(limit).ToList();
+            : query.OrderBy(e => e.UpdatedAt).Skip(start).Take(limit).ToList();
     }
 
     /// <summary>
