@@ -63,7 +63,7 @@ class ScoredDocumentRepository : GenericRepository<TblScoredDocument>, IScoredDo
                             ? scoredDocumParamRepository.Get(y => y.ParamName == x.ParameterId && y.ParamValueNorm != null &&
                                                                   Math.Abs(y.ParamValueNorm.Value - filterValue) > precision)
                             : scoredDocumParamRepository.Get(y => y.ParamName == x.ParameterId && y.ParamValueNorm != null &&
-                                                                  Math.Abs(y.ParamValueNorm.Value - filterValue) < precision);
+                                                                  (Math.Abs(y.ParamValueNorm.Value - filterValue) < precision || y.ParamValueNorm.Value == filterValue));
                     }
 
                     return x.MustNotBeEqual
@@ -103,10 +103,12 @@ class ScoredDocumentRepository : GenericRepository<TblScoredDocument>, IScoredDo
 
         // Each id is loaded with GetByID, which applies the lifecycle filter and includes
         // Parameters.
-        var filteredByCategories = categories.Any() ? result.Select(x => GetByID(x)).Where(x => categories.Contains(x.CategoryId)) : result.Select(x => GetByID(x));
+        var filteredByCategories = categories.Any() ? result.Select(x => GetByID(x)).Where(x => x != null && categories.Contains(x.CategoryId)) : result.Select(x => GetByID(x)).Where(x => x != null);
         // Keywords are matched independently: a document passes if its Text contains any one of
         // them, ignoring case.
-        var resultDocuments = filteredByCategories.Where(x => string.IsNullOrEmpty(text) || keywords.Any(y => x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant()))).Skip(start).Take(limit).ToList();
+        var matchingDocuments = filteredByCategories.Where(x => string.IsNullOrEmpty(text) || keywords.Any(y => x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant()))).ToList();
+        total = matchingDocuments.Count;
+        var resultDocuments = matchingDocuments.Skip(start).Take(limit).ToList();
         FillDocumentParameters(resultDocuments);
         return resultDocuments;
     }
@@ -185,7 +187,7 @@ class ScoredDocumentRepository : GenericRepository<TblScoredDocument>, IScoredDo
         string paramName = sortAsNumber ? nameof(TblScoredDocumentParam.ParamValueNorm) : nameof(TblScoredDocumentParam.ParamValue);
 
         var queryRevGuid = !string.IsNullOrEmpty(revisionGuid) ? $"and sd.{nameof(TblScoredDocument.Guid)} = @guid collate nocase" : string.Empty;
-        var queryText = addTextCondition ? $"and sd.{nameof(TblScoredDocument.Text)} glob @text" : string.Empty;
+        var queryText = addTextCondition ? $"and lower(sd.{nameof(TblScoredDocument.Text)}) glob @text" : string.Empty;
         var queryCategories = categories == null || !categories.Any() ? string.Empty : "and " + categories.GenerateSqlInClause($"sd.{nameof(TblScoredDocument.CategoryId)}");
         var queryOrder = orderByAsc ? "Asc" : "Desc";
 
