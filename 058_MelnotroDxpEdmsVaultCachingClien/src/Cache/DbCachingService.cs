@@ -558,7 +558,7 @@ namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache
                     // Comma is read as the decimal mark, so "3,3" becomes 3.3. Unparsable text and
                     // every non-numeric field type yield 0, which cannot be told apart from a real
                     // 0 in ParamValueNorm.
-                    if (double.TryParse(value.Replace(",", "."), NumberStyles.Any,
+                    if (double.TryParse(value?.Replace(",", "."), NumberStyles.Any,
                             CultureInfo.InvariantCulture, out var paramValueNorm))
                         return paramValueNorm;
                     break;
