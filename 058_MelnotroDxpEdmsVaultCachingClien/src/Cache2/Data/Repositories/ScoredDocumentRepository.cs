@@ -120,8 +120,8 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
         int start, int limit, out int total)
     {
         total = 0;
-        // Runs the plain query with limit 1 just to fill total, which therefore ignores the
-        // parametric filters.
+        // Runs the plain query with limit 1 first; total is set again below from the documents
+        // that pass the parametric filters.
         GetWithPagination(text, revisionGuid, categories, orderByField, orderByAsc, sortAsNumber, 0, 1, out total);
         
         IEnumerable<string> guidsWithParameterValues = parametricFilters
@@ -138,7 +138,7 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
 
                     filter += x.MustNotBeEqual 
                         ? $" and abs({nameof(TblScoredDocumentParam.ParamValueNorm)} - {normValue.ToString(System.Globalization.CultureInfo.InvariantCulture)}) > {eps.ToString(System.Globalization.CultureInfo.InvariantCulture)}" 
-                        : $" and abs({nameof(TblScoredDocumentParam.ParamValueNorm)} - {normValue.ToString(System.Globalization.CultureInfo.InvariantCulture)}) < {eps.ToString(System.Globalization.CultureInfo.InvariantCulture)}";
+                        : $" and abs({nameof(TblScoredDocumentParam.ParamValueNorm)} - {normValue.ToString(System.Globalization.CultureInfo.InvariantCulture)}) <= {eps.ToString(System.Globalization.CultureInfo.InvariantCulture)}";
 
                     return scoredDocumParamRepository.GetByFilter(filter);
                 }
@@ -189,12 +189,16 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
             .Select(x => x.docId);
 
         // Keywords match if any one of them occurs in the text, case-insensitively.
-        var keywords = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        var keywords = (text ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-        var paginationResult = sortedDocuments
+        var filteredDocuments = sortedDocuments
             .Select(x => GetByID(x))
             .Where(x => !categories.Any() || categories.Contains(x.CategoryId))
-            .Where(x => string.IsNullOrEmpty(text)? true : keywords.Any(y => x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant())))
+            .Where(x => string.IsNullOrEmpty(text)? true : keywords.Any(y => x.Text != null && x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant())))
+            .ToList();
+        total = filteredDocuments.Count;
+
+        var paginationResult = filteredDocuments
             .Skip(start)
             .Take(limit)
             .ToList();
@@ -220,7 +224,7 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
         bool addTextCondition = false;
         if (!string.IsNullOrEmpty(text))
         {
-            // Text becomes a glob pattern: "pump" turns into "*[ -,]pump*", matching the word
+            // Text becomes a glob pattern: "pump" turns into "*[ ,-]pump*", matching the word
             // after a space, comma or hyphen anywhere in the text.
             text = text.ToLowerInvariant();
             if (!text.EndsWith("*"))
@@ -230,7 +234,7 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
 
             if (!text.StartsWith("*"))
             {
-                text = "*[ -,]" + text;
+                text = "*[ ,-]" + text;
             }
 
             addTextCondition = true;
@@ -315,7 +319,7 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
         // the order clause works unchanged.
         string paramFieldName = sortAsNumber ? nameof(TblScoredDocumentParam.ParamValueNorm) : nameof(TblScoredDocumentParam.ParamValue);
         var revisionFilter = !string.IsNullOrEmpty(revisionGuid) ? $"and sd.Guid = @guid collate nocase" : string.Empty;
-        var textFilter = addTextCondition ? $"and sd.Text glob @text" : string.Empty;
+        var textFilter = addTextCondition ? $"and (' ' || lower(sd.Text)) glob @text" : string.Empty;
 
         var categoryFilter = categories == null || !categories.Any()
             ? string.Empty
