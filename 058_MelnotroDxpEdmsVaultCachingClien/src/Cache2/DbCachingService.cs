@@ -624,6 +624,7 @@ namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache2
             if (nameLifecycleParam != null)
             {
                 nameLifecycleParam.ParamValue = lifeCycleName;
+                uow.ScoredDocumentParamRepository.Update(nameLifecycleParam);
             }
 
             uow.ScoredDocumentParamRepository.Update(lifecycleStateGuidParam);
