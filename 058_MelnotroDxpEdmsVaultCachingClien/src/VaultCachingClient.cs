@@ -118,7 +118,7 @@ public partial class VaultCachingClient : VaultClientSM
             (cachingService, flt) => cachingService.GetFoldersByFilter(flt, options).ToList(),
             (cachingService, objects) => cachingService.DeleteAllFolders(),
             (cachingService, objects) => cachingService.Add(objects),
-            flt => base.GetFolders(flt, options).FolderList,
+            flt => base.GetFolders("", options).FolderList,
             updateCache
         );
 
@@ -230,7 +230,21 @@ public partial class VaultCachingClient : VaultClientSM
             result = base.GetLifeCycleStates(filter, options);
             // The cache write runs in a fire-and-forget task, so the caller does not wait for the
             // database. An exception raised there is not seen by the caller.
-            Task.Factory.StartNew(() => { WriteLifeCycleStatesToCacheService(result); });
+            Task.Factory.StartNew(() =>
+            {
+                if (string.IsNullOrEmpty(filter))
+                {
+                    WriteLifeCycleStatesToCacheService(result);
+                }
+                else
+                {
+                    CachingService.UsingWithWriteLock(service =>
+                    {
+                        result.LifeCycleStateList.ForEach(service.AddOrUpdate);
+                        service.Save();
+                    });
+                }
+            });
         }
         else
         {
@@ -496,8 +510,8 @@ public partial class VaultCachingClient : VaultClientSM
             .ToList();
 
         // The delete callbacks passed in by this class ignore the list and clear the whole table,
-        // and the server query always uses the caller's filter. Because of that, entries the
-        // filter does not match are dropped from the cache too.
+        // so their server queries ignore the caller's filter and fetch every entry; the filter
+        // applies to the cache read that follows.
         List<TResult>? GetOnlineWithRefreshOfCache(bool returnUpdatedObjects = true)
         {
             var onlineObjects = getOnlineObjects.Invoke(filter);
