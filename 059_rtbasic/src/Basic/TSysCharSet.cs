@@ -78,7 +78,15 @@ namespace Basic
         public override bool Equals(object obj)
         {
             // Two sets are equal only when their byte arrays match in length and in every byte.
+            if (!(obj is TSysCharSet))
+            {
+                return false;
+            }
             TSysCharSet c = (TSysCharSet)obj;
+            if (this.RawData == null || c.RawData == null)
+            {
+                return this.RawData == c.RawData;
+            }
             if (this.RawData.Length != c.RawData.Length)
             {
                 return false;
