@@ -10,6 +10,7 @@ public struct TInstallationChangeHandlerMethod
 {
     public static readonly TInstallationChangeHandlerMethod Zero = new(IntPtr.Zero, IntPtr.Zero);
     private delegate void MethodDelegate([In] IntPtr self);
+    private static readonly System.Collections.Generic.List<MethodDelegate> KeptDelegates = new();
     public IntPtr Code;
     public IntPtr Data;
 
@@ -21,7 +22,12 @@ public struct TInstallationChangeHandlerMethod
 
     public TInstallationChangeHandlerMethod(TInstallationChangeHandler method)
     {
-        Code = Marshal.GetFunctionPointerForDelegate(CreateMethodDelegate(method));
+        MethodDelegate methodDelegate = CreateMethodDelegate(method);
+        lock (KeptDelegates)
+        {
+            KeptDelegates.Add(methodDelegate);
+        }
+        Code = Marshal.GetFunctionPointerForDelegate(methodDelegate);
         Data = IntPtr.Zero;
     }
 
