@@ -23,7 +23,9 @@ public struct TWebBrowserStartURIOpenMethod
 
     public TWebBrowserStartURIOpenMethod(TWebBrowserStartURIOpen method)
     {
-        Code = Marshal.GetFunctionPointerForDelegate(CreateMethodDelegate(method));
+        MethodDelegate d = CreateMethodDelegate(method);
+        GCHandle.Alloc(d);
+        Code = Marshal.GetFunctionPointerForDelegate(d);
         Data = IntPtr.Zero;
     }
 
