@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
@@ -38,9 +39,23 @@ namespace RT_VcsInterfaces
         /// </summary>
         public TAddedFileCallBackMethod(TAddedFileCallBack method)
         {
-            Code = Marshal.GetFunctionPointerForDelegate(CreateMethodDelegate(method));
+            MethodDelegate deleg;
+            lock (KeptDelegates)
+            {
+                if (!KeptDelegates.TryGetValue(method, out deleg))
+                {
+                    deleg = CreateMethodDelegate(method);
+                    KeptDelegates.Add(method, deleg);
+                }
+            }
+            Code = Marshal.GetFunctionPointerForDelegate(deleg);
             Data = IntPtr.Zero;
         }
+
+        /// <summary>
+        /// Holds the marshalled delegates so their native entry points stay valid.
+        /// </summary>
+        private static readonly Dictionary<TAddedFileCallBack, MethodDelegate> KeptDelegates = new Dictionary<TAddedFileCallBack, MethodDelegate>();
 
         /// <summary>
         /// Data is passed as the first (self) argument, as a Delphi method call expects.
