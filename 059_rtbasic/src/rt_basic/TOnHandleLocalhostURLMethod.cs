@@ -1,6 +1,7 @@
 namespace rt_basic
 {
     using System;
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
     using Sender = System.IntPtr;
@@ -14,6 +15,8 @@ namespace rt_basic
     public struct TOnHandleLocalhostURLMethod
     {
         public static readonly TOnHandleLocalhostURLMethod Zero = new TOnHandleLocalhostURLMethod(IntPtr.Zero, IntPtr.Zero);
+
+        private static readonly List<MethodDelegate> LiveDelegates = new List<MethodDelegate>();
 
         public IntPtr Code;
         public IntPtr Data;
@@ -39,7 +42,12 @@ namespace rt_basic
         /// </summary>
         public TOnHandleLocalhostURLMethod(TOnHandleLocalhostURL method)
         {
-            this.Code = Marshal.GetFunctionPointerForDelegate(CreateMethodDelegate(method));
+            MethodDelegate created = CreateMethodDelegate(method);
+            lock (LiveDelegates)
+            {
+                LiveDelegates.Add(created);
+            }
+            this.Code = Marshal.GetFunctionPointerForDelegate(created);
             this.Data = IntPtr.Zero;
         }
 
