@@ -163,6 +163,11 @@ namespace EDP
                     }
                 }
             }
+            catch
+            {
+                result = false;
+                throw;
+            }
             finally
             {
                 fileList = null;
