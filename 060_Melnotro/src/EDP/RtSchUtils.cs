@@ -96,7 +96,7 @@ namespace EDP
 		int i3 = i2 + aMinimumDecimals;
 		while (i1 > 0 && s[i1-1] == '0' && i1 > i3) i1--;
 	  }
-	  else
+	  else if (i2 >= 0)
         while (i1 > 0 && s[i1-1] == '0') i1--;
 
 	  // A bare trailing point is removed, so "2.000" becomes "2".
