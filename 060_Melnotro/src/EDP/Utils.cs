@@ -210,9 +210,8 @@ public class Utils
 
         if (argStr.IndexOf(' ') >= 0)
         {
-            // Drops everything from the first space, so a unit written after a space is lost and
-            // the incoming unit applies.
-            argStr = argStr.Remove(argStr.IndexOf(' '));
+            // Removes all spaces, so a unit written after a space is still recognised.
+            argStr = argStr.Replace(" ", string.Empty);
         }
 
         if (argStr.Length == 0 || argStr[0] >= 'a' && argStr[0] <= 'z' || argStr[0] >= 'A' && argStr[0] <= 'Z')
@@ -231,9 +230,9 @@ public class Utils
             str = str.Substring(0, str.IndexOf("MIL"));
         }
 
-        // Parses with the current culture and throws FormatException on other text, such as
+        // Parses with the invariant culture and throws FormatException on other text, such as
         // trailing characters other than MM or MIL.
-        var num = double.Parse(str);
+        var num = double.Parse(str, CultureInfo.InvariantCulture);
         if (MetricString(argStr, argUnit))
         {
             argCoord = MMsToCoord(num);
