@@ -66,6 +66,7 @@ namespace Melnotro.Edp.Classes.Vault
         public async Task<VaultItemRevisionStatus> GetItemRevisionStatusAsync(string vaultGuid, string revisionGuid) {
             var vault = VaultUtils.GetVaultByGuid(vaultGuid);
             var itemRevision = await GetRevisionByGuidAsync(vault, revisionGuid);
+            if (itemRevision == null) return VaultItemRevisionStatus.Unknown;
             // A non-applicable revision is reported OutOfDate without fetching the latest
             // revision.
             return itemRevision.GetIsApplicable()
