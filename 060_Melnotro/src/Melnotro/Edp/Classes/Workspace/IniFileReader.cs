@@ -1,6 +1,7 @@
 using DXP;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -74,7 +75,8 @@ namespace Melnotro.Edp.Classes.Workspace
             }
 
             if (!int.TryParse(value, out var intValue)) {
-                if (!double.TryParse(value, out var doubleValue)) {
+                if (!double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands,
+                                     CultureInfo.InvariantCulture, out var doubleValue)) {
                     return defaultValue;
                 }
 
@@ -173,7 +175,7 @@ namespace Melnotro.Edp.Classes.Workspace
 
                         // One pair of surrounding double quotes is removed, e.g. "\"a b\"" becomes
                         // "a b".
-                        if (value.StartsWith("\"") && value.EndsWith("\"")) {
+                        if (value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\"")) {
                             value = value.Substring(1, value.Length - 2);
                         }
 
