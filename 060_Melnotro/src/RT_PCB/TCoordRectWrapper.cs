@@ -265,11 +265,11 @@ namespace RT_PCB
             }
             if (a.Empty)
             {
-                return b;
+                return TCoordRectWrapper.CreateEmpty();
             }
             if (b.Empty)
             {
-                return a;
+                return TCoordRectWrapper.CreateEmpty();
             }
 
             TCoordRectWrapper aCorrectedA = a;
