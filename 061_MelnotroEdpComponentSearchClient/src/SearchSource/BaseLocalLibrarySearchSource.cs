@@ -165,7 +165,7 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
                     var ascending = sortDescription?.IsSortedAscending ?? false;
 
                     if (string.IsNullOrEmpty(sortField) || sortField == "<score>")
-                        return cache.ToArray();
+                        continue;
 
                     if (ascending)
                         result = result.ThenBy(m => m.DisplayedParametersValuesByName.GetValueOrDefault(sortField), GetComparer(sortField));
@@ -211,10 +211,10 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper.SearchSource
             // Filter by keyword pattern
             if (processedKeyword.Contains('*'))
             {
-                // The leading and trailing '*' are already trimmed, so the pattern is anchored at
-                // the start of the value. For example, "*res*10k*" becomes "res*10k", then
-                // "^res.*10k".
-                var pattern = "^" + System.Text.RegularExpressions.Regex.Escape(processedKeyword).Replace("\\*", ".*");
+                // The leading and trailing '*' are already trimmed, so the pattern may match
+                // anywhere in the value. For example, "*res*10k*" becomes "res*10k", then
+                // "res.*10k".
+                var pattern = System.Text.RegularExpressions.Regex.Escape(processedKeyword).Replace("\\*", ".*");
                 return searchResult
                     .Select(componentInfo => (componentInfo, score: ByKeywordPatternScore(componentInfo, pattern)))
                     .Where(c => c.score > 0)
