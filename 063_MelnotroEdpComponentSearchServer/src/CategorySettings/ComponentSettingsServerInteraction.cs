@@ -127,9 +127,16 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.CategorySettings
 			var existingRevisions = vaultClient.GetItemRevisionsByItemIds(updatedTemplates.Select(t => t.Guid).ToList(), null);
 
 			var operationResults = new List<IResult>();
-			// Not awaited: any retagging of components runs alongside the releases below, and its
-			// exceptions are not collected into operationResults.
-			this.UpdateRelatedComponentsIfNeeded(updatedTemplates, existingComponentsUpdateNeeded);
+			// Retagging of components completes before the releases below, and its exceptions are
+			// collected into operationResults.
+			try
+			{
+				await this.UpdateRelatedComponentsIfNeeded(updatedTemplates, existingComponentsUpdateNeeded);
+			}
+			catch (Exception ex)
+			{
+				operationResults.Add(Result.Failed(ex));
+			}
             
 			// Each template is released independently so one failure does not stop the rest; all
 			// failures are joined into a single exception afterwards.
@@ -190,7 +197,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.CategorySettings
 		/// Only when existingComponentsUpdateNeeded is true, every item using each template (Limit
 		/// int.MaxValue, so no paging) gets the template's component type tag.
 		/// </summary>
-		private async void UpdateRelatedComponentsIfNeeded(IList<TemplateInfo> updatedTemplates, bool existingComponentsUpdateNeeded)
+		private async Task UpdateRelatedComponentsIfNeeded(IList<TemplateInfo> updatedTemplates, bool existingComponentsUpdateNeeded)
 		{
 			if (existingComponentsUpdateNeeded)
 			{
