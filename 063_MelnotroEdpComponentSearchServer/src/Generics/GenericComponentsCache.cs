@@ -10,8 +10,8 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics
     public class GenericComponentsCache : IGenericComponentsCache
     {
         /// <summary>
-        /// Replaced by each StartLoading, so callers holding an older LoadingTask do not see the
-        /// later load.
+        /// Replaced by a StartLoading after the last load finished; a load started while one is
+        /// pending keeps it, so callers awaiting the earlier load wait for the later one.
         /// </summary>
         private TaskCompletionSource<object> taskSource;
         private Exception exception;
@@ -59,7 +59,8 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Generics
             Templates = null;
             Filters = null;
             exception = null;
-            taskSource = new TaskCompletionSource<object>();
+            if (taskSource.Task.IsCompleted)
+                taskSource = new TaskCompletionSource<object>();
             IsLoading = true;
         }
 
