@@ -636,10 +636,11 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services
                 var firstIteration = true;
                 var resultPage = new SearchResultPage(null, this.Request, null);
                 // CanResumeSearch stays true until TotalFound is known and Offset reaches it; the
-                // first chunk sets both, and each later chunk appends until the offset catches up
-                // or a chunk returns an error.
+                // first chunk sets both, and each later chunk appends until the offset catches up,
+                // a chunk returns an error, or a chunk does not advance the offset.
                 while (this.CanResumeSearch)
                 {
+                    var previousOffset = this.Offset;
                     if (firstIteration)
                     {
                         resultPage = await this.DoGetPageAsync(cancellationToken).ConfigureAwait(false);
@@ -659,6 +660,11 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services
                             resultPage.SetErrorCode(pageChunk.ErrorCode);
                             break;
                         }
+                    }
+
+                    if (this.Offset == previousOffset)
+                    {
+                        break;
                     }
                 }
 
