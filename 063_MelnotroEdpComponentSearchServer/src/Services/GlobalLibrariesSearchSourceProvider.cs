@@ -52,7 +52,7 @@ namespace Melnotro.Edp.ComponentSearch.ServerWrapper.Services {
       var result = ConnectionsProvider.GetGlobalLibraries().Select(GetSearchSource);
       var settings = ComponentSearchOptionsManager.LoadGlobalLibrariesSettings();
       // A library with no saved setting counts as enabled.
-      return result.Where(source => settings[source.Guid] == null || settings[source.Guid].Enabled) ?? Enumerable.Empty<IServerSearchSource>();
+      return result.Where(source => source != null && (settings[source.Guid] == null || settings[source.Guid].Enabled)) ?? Enumerable.Empty<IServerSearchSource>();
     }
 
     public void OnServerFoldersUpdated(List<string> guids) {
