@@ -9,13 +9,13 @@ namespace Melnotro.Edp.ComponentSearch.View.Converters
     {
         /// <summary>
         /// A non-double or NaN leaves the target unchanged through Binding.DoNothing. Any other
-        /// number becomes a width with the Auto unit type.
+        /// number becomes a width with the Pixel unit type.
         /// </summary>
         public object Convert(object value, Type? targetType, object? parameter, CultureInfo? culture)
         {
             if (value is double doubleValue && double.IsNaN(doubleValue) == false)
             {
-                return new GridColumnWidth(doubleValue, GridColumnUnitType.Auto);
+                return new GridColumnWidth(doubleValue, GridColumnUnitType.Pixel);
             }
 
             return Binding.DoNothing;
