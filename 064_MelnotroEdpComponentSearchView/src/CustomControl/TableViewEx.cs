@@ -31,6 +31,12 @@ namespace Melnotro.Edp.ComponentSearch.View.CustomControl
             // Listens for VisibleColumns changes through the property descriptor.
             DependencyPropertyDescriptor listener = DependencyPropertyDescriptor.FromProperty(VisibleColumnsProperty, typeof(GridTableView));
             listener.AddValueChanged(this, OnVisibleColumnsChanged);
+            Loaded += (s, e) =>
+            {
+                listener.RemoveValueChanged(this, OnVisibleColumnsChanged);
+                listener.AddValueChanged(this, OnVisibleColumnsChanged);
+            };
+            Unloaded += (s, e) => listener.RemoveValueChanged(this, OnVisibleColumnsChanged);
         }
 
         public GridVisualStateManager VisualStateManager
