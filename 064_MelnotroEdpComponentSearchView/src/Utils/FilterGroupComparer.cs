@@ -113,7 +113,7 @@ public class FilterGroupComparer : IComparer<ParameterFilterGroupViewModel>, ICo
 
         if (xIsComponentTypeGroup)
         {
-            return -1;
+            return yIsComponentTypeGroup ? 0 : -1;
         }
 
         return yIsComponentTypeGroup ? 1 : null;
