@@ -14,8 +14,13 @@ namespace Melnotro.Edp.ComponentSearch.View.Utils
         protected static readonly DependencyProperty ColumnActualWidthProperty =
             DependencyProperty.Register("ColumnActualWidth", typeof(double), typeof(TwoWaysWidthBindingBehavior), new PropertyMetadata(0.0, (d, e) =>
             {
-                ((TwoWaysWidthBindingBehavior)d).AssociatedObject.SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
+                var behavior = (TwoWaysWidthBindingBehavior)d;
+                if (behavior.isDetaching)
+                    return;
+                behavior.AssociatedObject.SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
             }));
+
+        private bool isDetaching;
 
         protected double ColumnActualWidth
         {
@@ -37,7 +42,9 @@ namespace Melnotro.Edp.ComponentSearch.View.Utils
         {
             // The binding is cleared before detaching, so the column no longer feeds its width
             // back.
+            isDetaching = true;
             ClearValue(ColumnActualWidthProperty);
+            isDetaching = false;
             base.OnDetaching();
         }
     }
