@@ -73,15 +73,15 @@ public class UnmanagedCategoryFakeFiltersFactory
     {
         var result = new List<ParameterFilterValue>();
 
-        // A null PossibleValues throws here. Otherwise listed values are used as they are; with
-        // none listed, Count random values are drawn between MinValue and MaxValue.
-        var count = descriptor.PossibleValues.Any()
+        // Listed values are used as they are; with none listed or a null PossibleValues,
+        // Count random values are drawn between MinValue and MaxValue.
+        var count = descriptor.PossibleValues?.Any() == true
             ? descriptor.PossibleValues.Count
             : descriptor.Count;
 
         for (int i = 0; i < count; i++)
         {
-            var value = descriptor.PossibleValues.Any()
+            var value = descriptor.PossibleValues?.Any() == true
                 ? descriptor.PossibleValues[i]
                 : LongRandom(descriptor.MinValue, descriptor.MaxValue, randomizer).ToString();
 
