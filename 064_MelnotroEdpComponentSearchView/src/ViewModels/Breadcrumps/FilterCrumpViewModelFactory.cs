@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Melnotro.Data.Dimensional;
 using Melnotro.Edp.ComponentSearch.View.ViewModels.Filters;
@@ -51,7 +52,7 @@ internal static class FilterCrumpViewModelFactory
         {
             // The normalized value is tried first and formatted with the descriptor's unit. Only
             // when that fails is the raw value parsed as a dimensional value.
-            if (!string.IsNullOrEmpty(value.NormalizedValue) && double.TryParse(value.NormalizedValue, out var numericValue))
+            if (!string.IsNullOrEmpty(value.NormalizedValue) && double.TryParse(value.NormalizedValue, NumberStyles.Float, CultureInfo.InvariantCulture, out var numericValue))
             {
                 return ValueToDisplayValueConverter.Convert(numericValue, filter.ValueDescriptor.Unit, false);
             }
