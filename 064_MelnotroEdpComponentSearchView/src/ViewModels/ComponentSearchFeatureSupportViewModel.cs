@@ -46,7 +46,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         {
             // The user info is fetched synchronously; wrapping it in a completed task only makes
             // it awaitable. A null user info leaves lifecycle unsupported.
-            LifecycleFeatureSupported = await Task.FromResult(EDP.Utils.GetDXPServerManager().GetUserInfo())
+            LifecycleFeatureSupported = await Task.FromResult(EDP.Utils.GetDXPServerManager()?.GetUserInfo())
                 .ConfigureAwait(true) is { } userInfo && userInfo.FeatureAllowed("Melnotro_AFS_Lifecycle") == true;
         }
 
