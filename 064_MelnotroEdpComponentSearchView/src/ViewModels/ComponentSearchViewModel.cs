@@ -195,6 +195,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             }
             catch (WorkspaceNotReadyException)
             {
+                workSpacesLoadingStarted = false;
                 log.Debug("Failed to download the list of workspaces");
             }
         }
