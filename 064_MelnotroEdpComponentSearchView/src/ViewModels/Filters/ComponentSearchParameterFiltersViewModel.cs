@@ -65,12 +65,14 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels.Filters
         protected override IComparer FilterGroupComparer => new FilterGroupComparer(currentSearchSourceType);
 
         /// <summary>
-        /// This only stores the type. The ordering and visibility of groups follow it the next time
-        /// the comparer or the predicate is used.
+        /// This stores the type and gives the view a comparer built for it. The visibility of groups
+        /// follows it the next time the predicate is used.
         /// </summary>
         public void SetSearchSourceType(SearchSourceType searchSourceType)
         {
             currentSearchSourceType = searchSourceType;
+            if (VisibleGroups is ListCollectionView listView)
+                listView.CustomSort = FilterGroupComparer;
         }
 
         private void UpdateFavoriteOnItems(IList<ParameterFilterGroupViewModel> items)
@@ -205,7 +207,8 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels.Filters
             var newFilters = fieldFilters
                 .Where(v => !selectedGroups.ContainsKey(v.Id))
                 .Select(f => factory.CreateFilterGroup(f, SearchText))
-                .Where(filter => filter is not null);
+                .Where(filter => filter is not null)
+                .ToList();
 
             // Union removes duplicate view model instances. It does not compare by Id.
             var viewModels = selectedGroups.Values.Union(newFilters);
