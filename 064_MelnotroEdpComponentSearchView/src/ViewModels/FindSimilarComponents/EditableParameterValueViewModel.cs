@@ -62,7 +62,8 @@ public class EditableParameterValueViewModel : ViewModelBase
 
     private void ParseToDimValue()
     {
-        // Without a unit there is nothing to parse against, so DimValue keeps any earlier value.
+        // Without text or a unit there is nothing to parse against, so DimValue stays empty.
+        DimValue = null;
         if (string.IsNullOrEmpty(EditableValueText) || valueDescriptor.Unit == null)
             return;
 
@@ -70,7 +71,10 @@ public class EditableParameterValueViewModel : ViewModelBase
         // suitable unit within the descriptor's unit system.
         if (Melnotro.Data.Dimensional.DimValue.TryParse(EditableValueText, valueDescriptor.Unit.Id, 
                 out var newDimValue) || Melnotro.Data.Dimensional.DimValue.TryParse(EditableValueText, valueDescriptor.Unit.Dimension, out newDimValue))
+        {
             DimValue = newDimValue.AutoSelectUnit(valueDescriptor.Unit.System);
+            editedValueError = null;
+        }
         else
             editedValueError = "Parsing error";
     }
@@ -78,7 +82,7 @@ public class EditableParameterValueViewModel : ViewModelBase
     public string DisplayValueText => DimValue == null ? EditableValueText : ValueToDisplayValueConverter.Convert(DimValue.Value, false);
 
     /// <summary>
-    /// Same error message for every property; it is set on failure and never reset here.
+    /// Same error message for every property; it is set on failure and cleared on a successful parse.
     /// </summary>
     public string this[string property] => editedValueError;
 
