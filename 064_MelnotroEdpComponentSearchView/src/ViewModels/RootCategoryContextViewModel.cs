@@ -168,8 +168,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
 
             // Example: total 100, other categories 30 and 50, so Uncategorized gets 20. Counts
             // that are null are taken as 0.
-            long sum = SubCategoriesContext.Where(x => x.Key != uncategorizedCategoryId)
-                                           .Select(x => x.Value.CategoryViewModel)
+            long sum = CategoryViewModel.SubCategories.Where(x => (string)x.Id != uncategorizedCategoryId)
                                            .Sum(x => x.ResultsCount.GetValueOrDefault());
 
             uncategorizedContext.CategoryViewModel.ResultsCount = totalCount - sum;
