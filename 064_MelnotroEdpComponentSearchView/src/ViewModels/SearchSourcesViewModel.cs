@@ -178,6 +178,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             InsertSeparatorStubCategories(allSources);
 
             CategoriesPanel.SetRootCategories(allSources);
+            applicableSearchSourcesCache = searchSources.ToList();
 		}
 
         private void InsertSeparatorStubCategories(List<Category> orderedCategories)
@@ -374,7 +375,11 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             // The selection is captured before the roots are rebuilt, so it can be restored or
             // replaced afterwards.
             var currentSelectedSourceCategory = CategoriesPanel.GetSelectedRoot();
-            var applicableSources = GetApplicableSources(out bool sourcesChanged);
+            var previousSources = applicableSearchSourcesCache;
+            var applicableSources = getApplicableSources().ToList();
+            bool sourcesChanged = previousSources is null ||
+                !applicableSources.SequenceEqual(previousSources, SearchSourceEqualityComparer.Default);
+            applicableSearchSourcesCache = applicableSources;
             if (sourcesChanged)
             {
                 UpdateCategoriesPanelSourcesNodes(applicableSources.ToList());
