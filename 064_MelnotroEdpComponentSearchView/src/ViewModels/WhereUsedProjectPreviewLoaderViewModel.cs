@@ -75,6 +75,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             using var stream = new MemoryStream(whereUsedPreviewTask.Result.Data);
             stream.Seek(0, SeekOrigin.Begin);
             var imageSource = BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+            imageSource.Freeze();
             return imageSource;
         }
     }
