@@ -109,8 +109,8 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         public bool IncludePcbProjects
         {
             get => includePcbProjects;
-            // Each toggle re-runs the filter. Before the first load ItemsView is null, so Refresh
-            // throws.
+            // Each toggle re-runs the filter. Before the first load ItemsView is null, so nothing
+            // is refreshed.
             set => SetAndRun(ref includePcbProjects, value, RefreshAll);
         }
 
@@ -131,7 +131,7 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
         private void RefreshAll()
         {
             RaisePropertyChanged(nameof(IncludeAll));
-            ItemsView.Refresh();
+            ItemsView?.Refresh();
         }
 
         public bool IncludeAll
