@@ -798,18 +798,18 @@ public struct TVecS4
 }
 
 /// <summary>
-/// This layout holds four 32-bit unsigned ints in Y0, U0, Y1, V0 order, not four bytes.
+/// This layout holds four bytes in Y0, U0, Y1, V0 order.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public struct TYUY2Color
 {
-    public uint Y0;
+    public byte Y0;
 
-    public uint U0;
+    public byte U0;
 
-    public uint Y1;
+    public byte Y1;
 
-    public uint V0;
+    public byte V0;
 }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
