@@ -346,7 +346,7 @@ namespace RT_BOMItemInterfaces
         /// default array form. The int return and the array length are separate values, and either
         /// may be checked.
         /// </summary>
-        int GetChildVariantGroupArray([MarshalAs(UnmanagedType.Interface)] out IBOMItemGroup[] argChildVariantGroupArr);
+        int GetChildVariantGroupArray([MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_UNKNOWN)] out IBOMItemGroup[] argChildVariantGroupArr);
     }
 
     /// <summary>
