@@ -458,7 +458,7 @@ public interface IIntelligentWire : IWire, IBasicPolyline, IPolygon, IGraphicalO
 	/// each count argument tells the callee how many entries to read and must not exceed the
 	/// array's length. A count of zero with an empty array passes no entries.
 	/// </summary>
-	void DefaultNetLabelState([MarshalAs(UnmanagedType.I1)] bool argIsPlacingBus, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject[] argWireArray, int argWireCount, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject[] argBusArray, int argBusCount, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject[] argWireObjectArray, int argWireObjCount, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject[] argBusObjectArray, int argBusObjCount, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject argLastNetNameObject);
+	void DefaultNetLabelState([MarshalAs(UnmanagedType.I1)] bool argIsPlacingBus, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface)] IGraphicalObject[] argWireArray, int argWireCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface)] IGraphicalObject[] argBusArray, int argBusCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface)] IGraphicalObject[] argWireObjectArray, int argWireObjCount, [MarshalAs(UnmanagedType.LPArray, ArraySubType = UnmanagedType.Interface)] IGraphicalObject[] argBusObjectArray, int argBusObjCount, [MarshalAs(UnmanagedType.Interface)] IGraphicalObject argLastNetNameObject);
 	/// <summary>
 	/// The direction is a single byte flag. The result is bounded by the minimum and maximum bus
 	/// entry port numbers set through the setters above.
