@@ -187,7 +187,7 @@ namespace SDFInterfaces
         /// <summary>
         /// Only the first argCount points are drawn, in pixels.
         /// </summary>
-        void  PolyLine_Pixels(Basic.TPoint[] argPoints, int argCount);
+        void  PolyLine_Pixels([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] Basic.TPoint[] argPoints, int argCount);
 
         /// <summary>
         /// Call FinalizeDrawSelectionRect when the selection drag ends.
