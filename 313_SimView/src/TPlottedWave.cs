@@ -12,6 +12,14 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     // Slots of the host's plotted-wave interface no one uses.
     public void DoNotUse_CreateWaveFromRef_29() { }
     public void DoNotUse_AddDataPoint_32() { }
+    public void DoNotUse_Reserved_19() { }
+    public void DoNotUse_Reserved_20() { }
+    public void DoNotUse_Reserved_21() { }
+    public void DoNotUse_Reserved_22() { }
+    public void DoNotUse_Reserved_23() { }
+    public void DoNotUse_Reserved_24() { }
+    public void DoNotUse_Reserved_25() { }
+    public void DoNotUse_Reserved_26() { }
 
     /// <summary>
     /// The wave label is built from this instance, so it is created last, after name, color and

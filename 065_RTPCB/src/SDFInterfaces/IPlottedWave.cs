@@ -177,6 +177,19 @@ namespace SDFInterfaces
         void SetProperty_RunningXMax(double argValue);
         #endregion
 
+        /// <summary>
+        /// Placeholders for members not callable from managed code; they only preserve slot
+        /// positions.
+        /// </summary>
+        void DoNotUse_Reserved_19();
+        void DoNotUse_Reserved_20();
+        void DoNotUse_Reserved_21();
+        void DoNotUse_Reserved_22();
+        void DoNotUse_Reserved_23();
+        void DoNotUse_Reserved_24();
+        void DoNotUse_Reserved_25();
+        void DoNotUse_Reserved_26();
+
         // Functions
         [return: MarshalAs(UnmanagedType.Interface)]
         IPlottedWave Replicate();
