@@ -168,6 +168,10 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
         public async Task<ServerPlacementInfo?> GetPlacementInfoAsync(PlacementDescriptor component)
         {
             var models = await GetModelsAsync(component).ConfigureAwait(false);
+            if (models == null)
+            {
+                return null;
+            }
 
             // Always places the symbol at key 0. If there is none, symbolToPlace is null.
             var symbolToPlace = models!.Symbols.FirstOrDefault();

@@ -931,6 +931,10 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
                     var placementInfo =
                         await ComponentService.GetPlacementInfoAsync(descriptor)
                             .ConfigureAwait(true);
+                    if (placementInfo == null)
+                    {
+                        return;
+                    }
 
                     await ComponentPlacer.PlaceAsync(placementInfo)
                         .ConfigureAwait(true);
