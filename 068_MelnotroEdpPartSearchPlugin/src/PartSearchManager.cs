@@ -390,7 +390,15 @@ namespace Melnotro.Edp.PartSearch.Plugin
             string vaultGuid, string itemGuid, string revisionGuid,
             IDictionary<string, string> componentParameters = null)
         {
-            return CreateOrEditPclAsync(vaultGuid, itemGuid, revisionGuid, componentParameters).Result;
+            var task = CreateOrEditPclAsync(vaultGuid, itemGuid, revisionGuid, componentParameters);
+            if (!task.IsCompleted)
+            {
+                var frame = new System.Windows.Threading.DispatcherFrame();
+                task.ContinueWith(_ => frame.Continue = false, TaskScheduler.Default);
+                System.Windows.Threading.Dispatcher.PushFrame(frame);
+            }
+
+            return task.Result;
         }
 
         #endregion
