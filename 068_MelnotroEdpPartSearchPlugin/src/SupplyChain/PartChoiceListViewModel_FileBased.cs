@@ -222,7 +222,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.SupplyChain
                                 var partsForMergedSuppliers =
                                     mergeCustomOffers &&
                                     string.IsNullOrEmpty(item?.Data?.GetGUID())
-                                        ? mpParts?.SelectMany(r => r.ManufacturerParts?.Where(p => p.GetAllPartKeys().Any(partKey.Equals)))?.ToList()
+                                        ? mpParts?.SelectMany(r => r.ManufacturerParts?.Where(p => p.GetAllPartKeys().Any(partKey.Equals)) ?? Enumerable.Empty<ManufacturerPart>())?.ToList()
                                         : null;
                                 var mergedSuppliers =
                                     partsForMergedSuppliers?.SelectMany(partWithSuppliers => partWithSuppliers.SupplierLinks ?? Enumerable.Empty<SupplierPart>()).ToList();
