@@ -79,7 +79,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Converters.DragDrop
 
             // The preview is built lazily when the drag starts; .Result blocks the calling thread
             // until every image is loaded.
-            Func<Bitmap> imageCreator = () => CreateDragImage(imageUris).Result;
+            Func<Bitmap> imageCreator = () => Task.Run(() => CreateDragImage(imageUris)).Result;
             return new SupplierLinksDragDropInfo
             {
                 EventArgs = buttonEventArgs,
