@@ -42,7 +42,8 @@ namespace Melnotro.Edp.PartSearch.Views.Common.DragDrop
                 encoder.Frames.Add(Media.Imaging.BitmapFrame.Create(bitmap));
                 encoder.Save(memory);
 
-                return new Bitmap(memory);
+                using (var streamBitmap = new Bitmap(memory))
+                    return new Bitmap(streamBitmap);
             }
         }
     }
