@@ -68,7 +68,10 @@ namespace Melnotro.Edp.PartSearch.Views.Common.DragDrop
 
                 bitmapEncoder.Save(memoryStream);
 
-                return new Bitmap(memoryStream);
+                using (var streamBitmap = new Bitmap(memoryStream))
+                {
+                    return new Bitmap(streamBitmap);
+                }
             }
         }
     }
