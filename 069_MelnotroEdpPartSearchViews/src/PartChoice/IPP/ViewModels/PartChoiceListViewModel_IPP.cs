@@ -255,7 +255,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.IPP.ViewModels
         {
             // The shared task is awaited rather than re-run, so every row reads the same result.
             var result = await getPartsTask.ConfigureAwait(false);
-            var info = result.ManufacturerPartsPartChoiceInfo.FirstOrDefault(item => {
+            var info = result?.ManufacturerPartsPartChoiceInfo.FirstOrDefault(item => {
                 // A choice is matched to its supply chain entry by record GUID when it has one,
                 // and by manufacturer part otherwise.
                 if (!string.IsNullOrEmpty(pc.RecordGuid))
