@@ -65,7 +65,11 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Alternatives.ViewModels
             {
                 this.Items.Remove(alternative);
             }
-            this.Items.AddRange(result.Parts.Select(altPart => new AlternativeViewModel(altPart)));
+            this.Items.AddRange(result.Parts.Select(altPart => new AlternativeViewModel(altPart))
+                .Where(newAlt => !this.Items.Any(alt => alt.IsExternal &&
+                    string.Equals(alt.PartNumber, newAlt.PartNumber, StringComparison.OrdinalIgnoreCase) &&
+                    string.Equals(alt.Manufacturer, newAlt.Manufacturer, StringComparison.OrdinalIgnoreCase)))
+                .ToList());
             // An alternatives error from a provider counts as a result, so it can be displayed
             // even when the list is empty.
             this.HasResult = this.Items.Any() || this.ExtraData?.HasAnyAlternativesError == true;
