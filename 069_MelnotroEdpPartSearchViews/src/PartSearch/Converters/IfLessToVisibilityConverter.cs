@@ -39,9 +39,9 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters {
             }
 
             if (arg is string) {
-                // Strings are parsed with the current thread culture, so the parameter text "1.5"
-                // may fail in locales that use a comma.
-                return Double.TryParse((string)arg, out parsed);
+                // Strings are parsed with the invariant culture, so the parameter text "1.5"
+                // reads the same in every locale.
+                return Double.TryParse((string)arg, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsed);
             }
 
             // Types other than double, int or string are rejected, and Convert then throws.
