@@ -122,7 +122,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Converters
 
                 // With no candidates by name, the result is accepted only if all child-derived
                 // candidates share one dimension. The first unit of that group is then taken.
-                if (alityumUnitsByBaseUnitName == null)
+                if (alityumUnitsByBaseUnitName == null || alityumUnitsByBaseUnitName.Length == 0)
                 {
                     var groupedMatchedUnits = matchedUnitsByParentName.GroupBy(x => x.Dimension).ToList();
 
