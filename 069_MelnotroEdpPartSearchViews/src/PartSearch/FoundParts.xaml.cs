@@ -36,10 +36,10 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch
             ColumnBestFitCommand = new DelegateCommand(() => BestFitColumn(lastTargetColumn),
                 () => lastTargetColumn != null);
             BestFitAllColumnsCommand = new DelegateCommand(() => BestFitColumn(null), CanDoBestFit);
-            // The copy binding is registered per class, so it applies to every FoundParts
-            // instance; the command parameter must be a ClipboardCopyMode.
+            // The copy binding is registered on this instance, so it acts on this grid only;
+            // the command parameter must be a ClipboardCopyMode.
             var binding = new CommandBinding(CopyCommand, CopySelection, CanCopySelection);
-            CommandManager.RegisterClassCommandBinding(typeof(FoundParts), binding);
+            CommandBindings.Add(binding);
             InitializeComponent();
         }
 
@@ -112,7 +112,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch
 
         /// <summary>
         /// Page size that keeps the single selected row inside the page, rounded up to whole
-        /// screens. With 20 rows measured (21 used) and the selection at index 30, ceil(30/21)*21
+        /// screens. With 20 rows measured (21 used) and the selection at index 30, ceil(31/21)*21
         /// gives 42.
         /// </summary>
         public int GetCurrentPageSize()
@@ -133,7 +133,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch
             // Index 0 or no single selection falls back to one screen of rows.
             if (selectedIndex > 0 && numberOfVisibleRows > 0)
             {
-                pageSizeNeeded = (int)Math.Ceiling(selectedIndex / (float)numberOfVisibleRows) * numberOfVisibleRows;
+                pageSizeNeeded = (int)Math.Ceiling((selectedIndex + 1) / (float)numberOfVisibleRows) * numberOfVisibleRows;
             }
 
             if (pageSizeNeeded > 0)
