@@ -93,10 +93,13 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.SearchBox.ViewModels
 
             if (!string.IsNullOrEmpty(text))
             {
+                var requestedText = text;
                 SetSuggestionsState(WaitSuggestions);
                 // Resuming on the captured context lets the results change the bound collection
                 // from the UI thread.
                 var suggestionSet = await BuildSuggestionSet().ConfigureAwait(true);
+                if (requestedText != text)
+                    return;
                 SetSuggestionsState(suggestionSet);
             }
         }
@@ -138,9 +141,12 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.SearchBox.ViewModels
 
         protected async Task<IEnumerable<ISuggestionItem>> BuildSuggestionSet()
         {
-            suggestions = await LoadSuggestions().ConfigureAwait(false);
+            var requestedText = text;
+            var loaded = await LoadSuggestions().ConfigureAwait(false);
+            if (requestedText == previousText)
+                suggestions = loaded;
 
-            return suggestions;
+            return loaded;
         }
 
         /// <summary>
