@@ -17,6 +17,7 @@ namespace DevExpress.Xpf.Grid {
         public double Value { get; }
         public bool IsStar { get; }
         public bool IsAuto { get; }
+        public bool IsAbsolute { get { return !IsStar && !IsAuto; } }
         public static implicit operator GridColumnWidth(double value) { return new GridColumnWidth(value); }
         public static GridColumnWidth Parse(string text) {
             var s = (text ?? string.Empty).Trim();

@@ -134,7 +134,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.Col
                 // place in the list.
                 UpdateBaseDisplaySettings(categoryId, column.SortIndex, column);
                 //Save width
-                var width = column.Width;
+                var width = column.Width.IsAbsolute ? column.Width.Value : double.NaN;
                 settingsManager.GetOrCreateSetting(
                         GetColumnWidthSettingName(categoryId, column.DisplayName), double.NaN)
                     .SettingValue = width;
