@@ -13,8 +13,8 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.Col
         public const double PartNumberColumnSimpleViewMaxWidth = 200;
 
         /// <summary>
-        /// The width passed to the constructor is not stored, so every column starts at 201 until
-        /// Width is set.
+        /// The width passed to the constructor is stored here; 201 is only the field's initial
+        /// value.
         /// </summary>
         private GridColumnWidth width = 200 + 1;
         private ColumnSortOrder sortOrder;
@@ -51,6 +51,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.Col
             CategoryId = categoryId;
             // Set directly so no change notification fires while the object is built.
             this.sortIndex = sortIndex;
+            this.width = width;
         }
 
         public void UpdateCategoryId(string id)
