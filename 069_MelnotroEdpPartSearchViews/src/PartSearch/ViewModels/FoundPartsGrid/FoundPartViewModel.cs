@@ -585,8 +585,15 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
                 IsPlacementPossible() &&
                 ComponentService.IsVaultAvailable(SelectedPreviewSource.SourceGuid))
             {
-                selectedPreviewRevisionInfo =
-                    await ComponentService.GetItemRevisionInfo(SelectedPreviewSource.RevisionInfoLoader.RevisionGuid, SelectedPreviewSource.SourceGuid);
+                try
+                {
+                    selectedPreviewRevisionInfo =
+                        await ComponentService.GetItemRevisionInfo(SelectedPreviewSource.RevisionInfoLoader.RevisionGuid, SelectedPreviewSource.SourceGuid);
+                }
+                catch (Exception)
+                {
+                    selectedPreviewRevisionInfo = null;
+                }
             }
         }
 
