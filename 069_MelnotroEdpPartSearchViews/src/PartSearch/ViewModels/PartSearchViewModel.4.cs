@@ -143,10 +143,12 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
         // their callbacks back to the dispatcher.
         await Task.Run(() => 
                  {
+                     var loads = new List<Task>();
                      foreach (var part in parts)
                      {
-                         part.LoadSupplierLinks(synchronizer);
+                         loads.Add(part.LoadSupplierLinks(synchronizer));
                      }
+                     return Task.WhenAll(loads);
                  })
                  .ConfigureAwait(false);
 
@@ -340,8 +342,8 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
         }
 
         // The offset is the count already loaded, so a second page of 50 after 50 shown asks from
-        // offset 50; a new search sees the count before the grid is replaced.
-        searchRequest.Offset = FoundParts.Count;
+        // offset 50; a new search starts from offset 0.
+        searchRequest.Offset = searchMore ? FoundParts.Count : 0;
     }
 
     private void ProcessSearchResult(SearchResult result,
