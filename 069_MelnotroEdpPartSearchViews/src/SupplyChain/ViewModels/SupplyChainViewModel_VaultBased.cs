@@ -136,7 +136,14 @@ namespace Melnotro.Edp.PartSearch.Views.SupplyChain.ViewModels
 				VaultBasedPartChoices.AddItem(p.Key, p.Value);
 			}
 			await UpdateDataAsync().ConfigureAwait(true);
-			await PartChoices.LoadDataAsync(true);
+			try
+			{
+				await PartChoices.LoadDataAsync(true);
+			}
+			catch (Exception ex)
+			{
+				ErrorText = GetErrorText(ex);
+			}
 		}
 
 		protected override async void Remove()
@@ -198,8 +205,8 @@ namespace Melnotro.Edp.PartSearch.Views.SupplyChain.ViewModels
 				return;
 			}
 
-			// ConfigureAwait(false) here means the reload below may start off the UI thread.
-			bool isModified = await PartSearchEntry.Instance.CreateOrEditPclAsync(vaultGuid, VaultBasedPartChoices.ItemGuid, revisionGuid, ComponentParameters).ConfigureAwait(false);
+			// ConfigureAwait(true) here keeps the reload below on the UI thread.
+			bool isModified = await PartSearchEntry.Instance.CreateOrEditPclAsync(vaultGuid, VaultBasedPartChoices.ItemGuid, revisionGuid, ComponentParameters).ConfigureAwait(true);
 			if (isModified)
 			{
 				// Reload supply chain
