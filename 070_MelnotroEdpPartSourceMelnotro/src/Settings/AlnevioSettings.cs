@@ -154,9 +154,8 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
     public static class AlnevioSettings
     {
         /// <summary>
-        /// If loading fails, an empty list is returned rather than an exception thrown.
-        /// PublicationOnly then caches that empty list, so a failed first load is not retried for
-        /// the life of the process.
+        /// If loading fails, the exception is not cached by PublicationOnly, so the next read tries
+        /// again. The public getters return an empty result while loading fails.
         /// </summary>
         private static readonly Lazy<IReadOnlyCollection<Supplier>> AllAvailableSuppliers =
             new Lazy<IReadOnlyCollection<Supplier>>(LoadSuppliers, LazyThreadSafetyMode.PublicationOnly);
@@ -177,14 +176,22 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
 
         public static IReadOnlyCollection<Supplier> AllSuppliers
         {
-            get => AllAvailableSuppliers.Value;
+            get
+            {
+                try { return AllAvailableSuppliers.Value; }
+                catch { return new List<Supplier>(); }
+            }
         }
         /// <summary>
         /// Supplier name - aliases pairs.
         /// </summary>
         public static IDictionary<string, IReadOnlyCollection<string>> AllSupplierAliases
         {
-            get => AllAvailableSupplierAliases.Value;
+            get
+            {
+                try { return AllAvailableSupplierAliases.Value; }
+                catch { return new Dictionary<string, IReadOnlyCollection<string>>(StringComparer.OrdinalIgnoreCase); }
+            }
         }
         public static IReadOnlyCollection<Supplier> DefaultSuppliers
         {
@@ -202,47 +209,33 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
         }
 
         /// <summary>
-        /// The outer catch covers failures in reading SearchManager.Alnevio.Client itself, which
-        /// happen before LoadSuppliersInternal's own catch can apply.
+        /// Failures in reading SearchManager.Alnevio.Client itself are passed on too, so the load is
+        /// retried on the next read.
         /// </summary>
         private static List<Supplier> LoadSuppliers()
         {
-            try
-            {
-                return LoadSuppliersInternal(SearchManager.Alnevio.Client);
-            }
-            catch
-            {
-                return new List<Supplier>();
-            }
+            return LoadSuppliersInternal(SearchManager.Alnevio.Client);
         }
 
         /// <summary>
-        /// Never throws. Any client failure yields an empty list. On success the suppliers are
+        /// Any client failure is passed on to the caller. On success the suppliers are
         /// sorted by SupName with the default comparer.
         /// </summary>
         internal static List<Supplier> LoadSuppliersInternal(global::Melnotro.Alnevio.IAlnevioClient client)
         {
-            try
-            {
-                // IsPreferred = false is passed on the request to the client.
-                var suppliers = client.GetAllSuppliers(
-                    new RequestSuppliers { IsPreferred = false });
-                return suppliers.OrderBy(s => s.SupName).ToList();
-            }
-            catch
-            {
-                return new List<Supplier>();
-            }
+            // IsPreferred = false is passed on the request to the client.
+            var suppliers = client.GetAllSuppliers(
+                new RequestSuppliers { IsPreferred = false });
+            return suppliers.OrderBy(s => s.SupName).ToList();
         }
 
         /// <summary>
-        /// Reading AllSuppliers here triggers the supplier load if it has not happened yet, so the
+        /// Reading the supplier list here triggers the supplier load if it has not happened yet, so the
         /// aliases always come from the same cached list.
         /// </summary>
         private static IDictionary<string, IReadOnlyCollection<string>> LoadSupplierAliases()
         {
-            return LoadSupplierAliasesInternal(AllSuppliers);
+            return LoadSupplierAliasesInternal(AllAvailableSuppliers.Value);
         }
 
         internal static IDictionary<string, IReadOnlyCollection<string>> LoadSupplierAliasesInternal(
