@@ -85,8 +85,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
 
     /// <summary>
     /// Equality uses CurrencyCode ignoring case, and null and empty codes count as equal.
-    /// GetHashCode uses the case-sensitive string hash, so "usd" and "USD" are equal yet can hash
-    /// differently.
+    /// GetHashCode uses a case-insensitive string hash, so "usd" and "USD" are equal and hash alike.
     /// </summary>
     public class CurrencyOrder : ICloneable
     {
@@ -100,7 +99,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
         {
             if (!String.IsNullOrEmpty(this.CurrencyCode))
             {
-                return this.CurrencyCode.GetHashCode();
+                return StringComparer.OrdinalIgnoreCase.GetHashCode(this.CurrencyCode);
             }
             return 0;
         }
@@ -131,8 +130,8 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
     }
 
     /// <summary>
-    /// The code is compared ignoring case but hashed with the case-sensitive Tuple hash, so equal
-    /// items whose codes differ in case may hash differently.
+    /// The code is compared and hashed ignoring case, so equal items whose codes differ in case
+    /// hash alike.
     /// </summary>
     internal class CurrencyOrderComparer : IEqualityComparer<CurrencyOrder>
     {
@@ -156,7 +155,7 @@ namespace Melnotro.Edp.PartSource.Melnotro.Settings
             {
                 return 0;
             }
-            return Tuple.Create(obj.CurrencyCode, obj.Order).GetHashCode();
+            return Tuple.Create(StringComparer.OrdinalIgnoreCase.GetHashCode(obj.CurrencyCode), obj.Order).GetHashCode();
         }
     }
 }
