@@ -365,6 +365,7 @@ namespace Melnotro.Edp.Search.Common.AFS
                     // A template whose type GUID has no enabled tag on the server keeps its Name
                     // but gets no ComponentTypeGuid or ComponentTypeName.
                     if (result[i].ComponentTypes?.FirstOrDefault() is { } componentType &&
+                        componentType.DefaultValue != null &&
                         componentTypeTags.TryGetValue(componentType.DefaultValue, out var tag))
                     {
                         result[i].ComponentTypeGuid = componentType.DefaultValue;
@@ -717,6 +718,7 @@ namespace Melnotro.Edp.Search.Common.AFS
                 {
                     result[i].Name = revisionsList[i].Comment;
                     if (result[i].ComponentTypes?.FirstOrDefault() is { } componentType &&
+                        componentType.DefaultValue != null &&
                         componentTypeTags.TryGetValue(componentType.DefaultValue, out var tag))
                     {
                         result[i].ComponentTypeGuid = componentType.DefaultValue;
