@@ -48,8 +48,8 @@ namespace Melnotro.Edp.Search.Common.AFS
                     // Each await resumes on the given scheduler when one is supplied, otherwise on
                     // any thread pool thread.
                     var response = scheduler != null ? await sendRequestTask.ConfigureScheduler(scheduler) : await sendRequestTask.ConfigureAwait(false);
-                    // The response status is never checked, so an error body is written to the
-                    // file as well and shows up later as a zip read failure.
+                    // An error status throws here, so no error body is written to the file.
+                    response.EnsureSuccessStatusCode();
                     var readContentTask = response.Content.ReadAsStreamAsync();
                     var contentStream = scheduler != null ? await readContentTask.ConfigureScheduler(scheduler) : await readContentTask.ConfigureAwait(false);
 
