@@ -32,11 +32,11 @@ namespace Melnotro.Tests.SearchCommon
         }
 
         [Fact]
-        public void CategoriesOfOtherServersDifferOnlyAsObjects()
+        public void CategoriesOfOtherServersDiffer()
         {
             var a = new CategoryValue("id", "server1", 1, "Resistors", Array.Empty<CategoryValue>(), 3);
             var b = new CategoryValue("id", "server2", 1, "Resistors", Array.Empty<CategoryValue>(), 3);
-            Assert.True(a.Equals(b));
+            Assert.False(a.Equals(b));
             Assert.False(a.Equals((object)b));
             Assert.Equal(a, new CategoryValue("id", "server1", 2, "Other", Array.Empty<CategoryValue>(), null));
 

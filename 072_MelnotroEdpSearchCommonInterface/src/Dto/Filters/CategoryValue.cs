@@ -87,12 +87,12 @@ public sealed class CategoryValue : ParameterFilterValue, IEquatable<CategoryVal
     }
 
     /// <summary>
-    /// The typed Equals ignores UniqueServerId, so it can disagree with Equals(object). Equal
-    /// categories from different servers match here but not there.
+    /// The typed Equals agrees with Equals(object) and also compares UniqueServerId, so equal
+    /// categories from different servers do not match.
     /// </summary>
     public bool Equals(CategoryValue other)
     {
-        return base.Equals(other);
+        return Equals((object)other);
     }
 
     public override bool Equals(object obj)
