@@ -136,18 +136,18 @@ public abstract class AbstractNaturalStringComparer : IComparer<string>, IEquali
 
                 var exp1 = section1.ExponentialValue ?? 0;
                 var exp2 = section2.ExponentialValue ?? 0;
-                var diff = exp1 - exp2;
+                var diff = (long)exp1 - exp2;
                 // A positive exponent is applied by adding zeros on the right. For example 2E3
                 // becomes 2000. A negative exponent pads the other number instead.
                 if(diff != 0)
                 {
                     if (diff > 0)
                     {
-                        numAsStr1 = numAsStr1.PadRight(diff + numAsStr1.Length, '0');
+                        numAsStr1 = numAsStr1.PadRight((int)Math.Min(diff, numAsStr2.Length + 1) + numAsStr1.Length, '0');
                     }
                     else
                     {
-                        numAsStr2 = numAsStr2.PadRight(Math.Abs(diff) + numAsStr2.Length, '0');
+                        numAsStr2 = numAsStr2.PadRight((int)Math.Min(-diff, numAsStr1.Length + 1) + numAsStr2.Length, '0');
                     }
                 }
 
