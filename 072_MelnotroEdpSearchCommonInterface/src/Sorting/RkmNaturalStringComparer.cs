@@ -71,7 +71,7 @@ public sealed class RkmNaturalStringComparer : NaturalStringComparer
             // Fifteen decimals in invariant culture. The period separator then becomes a
             // fractional section in the base comparer.
             const string comparerFormatString = "0.000000000000000";
-            var result = dimValue.Value.ToString(comparerFormatString, CultureInfo.InvariantCulture);
+            var result = match.Groups[1].Value + dimValue.Value.ToString(comparerFormatString, CultureInfo.InvariantCulture) + match.Groups[6].Value;
             Cache[matchValue] = result;
             return result;
         }
