@@ -82,7 +82,7 @@ public class CustomTaskScheduler : TaskScheduler
         {
             tasks.AddLast(task);
             // The count is read under the tasks lock. A thread that is about to exit may still be
-            // counted, so the new task can wait until another task is queued and starts a thread.
+            // counted, but it rechecks the queue under the same lock once it leaves the count.
             if (Interlocked.CompareExchange(ref workThreads, 0, 0) < maxThreads)
             {
                 StartNewThread();
@@ -149,7 +149,14 @@ public class CustomTaskScheduler : TaskScheduler
             {
                 // The thread is making itself unavailable for work
                 processingTasks = false;
-                Interlocked.Decrement(ref workThreads);
+                lock (tasks)
+                {
+                    Interlocked.Decrement(ref workThreads);
+                    if (tasks.Count > 0 && Interlocked.CompareExchange(ref workThreads, 0, 0) < maxThreads)
+                    {
+                        StartNewThread();
+                    }
+                }
             }
 
         })
