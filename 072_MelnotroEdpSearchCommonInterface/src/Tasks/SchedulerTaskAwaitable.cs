@@ -41,12 +41,12 @@ public struct SchedulerTaskAwaitable
         public bool IsCompleted => task.IsCompleted;
 
         /// <summary>
-        /// Faults and cancellation are not rethrown here, so an awaiting caller sees success even
-        /// if the task failed.
+        /// Faults and cancellation are rethrown here, so an awaiting caller sees the task's
+        /// outcome.
         /// </summary>
         public void GetResult()
         {
-            return;
+            task.GetAwaiter().GetResult();
         }
     }
 }
