@@ -469,9 +469,9 @@ namespace Melnotro.Edp.Search.Common.View
             set => SetValue(FiltersPanelHeaderProperty, value);
         }
 
-        public string FiltersEnabled
+        public bool FiltersEnabled
         {
-            get => (string)GetValue(FiltersEnabledProperty);
+            get => (bool)GetValue(FiltersEnabledProperty);
             set => SetValue(FiltersEnabledProperty, value);
         }
 
@@ -499,9 +499,9 @@ namespace Melnotro.Edp.Search.Common.View
             set => SetValue(MainGridTeaserTemplateProperty, value);
         }
 
-        public string IsFiltersPopupOpen
+        public bool IsFiltersPopupOpen
         {
-            get => (string)GetValue(IsFiltersPopupOpenProperty);
+            get => (bool)GetValue(IsFiltersPopupOpenProperty);
             set => SetValue(IsFiltersPopupOpenProperty, value);
         }
 
