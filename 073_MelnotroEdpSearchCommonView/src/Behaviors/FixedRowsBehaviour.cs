@@ -259,7 +259,10 @@ namespace Melnotro.Edp.Search.Common.View.Behaviors
                     // Copied first because items are removed from the list while it is walked.
                     foreach (var removedItem in new ArrayList(selectedItems))
                     {
-                        TryRemoveFromSelectedItemsIncludeFixed(removedItem, selectedItems);
+                        if (fixedItemsDataGrid?.SelectedItems?.Contains(removedItem) != true)
+                        {
+                            TryRemoveFromSelectedItemsIncludeFixed(removedItem, selectedItems);
+                        }
                     }
                     break;
                 case CollectionChangeAction.Refresh:
