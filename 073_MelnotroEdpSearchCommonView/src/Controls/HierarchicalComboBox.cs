@@ -270,6 +270,7 @@ namespace Melnotro.Edp.Search.Common.View.Controls
                             if (container is not null)
                             {
                                 SetMouseSelectedItem(isSelectedManually, container);
+                                originallySelectedItem = selectedItem;
                             }
                             IsDropDownOpen = false;
                         }));
@@ -402,13 +403,14 @@ namespace Melnotro.Edp.Search.Common.View.Controls
             if (treeView?.SelectedItem != null)
             {
                 SelectedItem = treeView?.SelectedItem;
+                originallySelectedItem = SelectedItem;
             }
         }
 
 
         /// <summary>
         /// Commits the tree selection only after a mouse choice; otherwise puts back the node
-        /// selected when the popup opened, dropping keyboard browsing.
+        /// last committed (on open or by the debounce), dropping uncommitted keyboard browsing.
         /// </summary>
         protected override void OnDropDownClosed(EventArgs e)
         {
