@@ -108,9 +108,8 @@ public sealed class CategoriesPanelViewModel
 
     public CategoryViewModel? GetRootCategory(object id)
     {
-        // Uses reference equality on object, so a boxed or freshly built id of equal value does
-        // not match; only the same id instance is found.
-        return CategoriesCollection.RootScopeCategories.FirstOrDefault(x => x.Id == id);
+        // Compares ids by value, so a boxed or freshly built id of equal value also matches.
+        return CategoriesCollection.RootScopeCategories.FirstOrDefault(x => Equals(x.Id, id));
     }
 
     public void UpdateRootCategories(IEnumerable<CategoryValue> categories)
