@@ -59,19 +59,22 @@ public class PhotoLoaderViewModel : LoaderViewModelBase<Uri>, IPhotoLoaderViewMo
         var task = CachedImages.FromUrlAsync(uri);
         // A cached image that has already completed is assigned synchronously, which avoids a
         // visible loading state.
-        if (task.IsCompleted)
+        if (task.Status == TaskStatus.RanToCompletion)
         {
             Photo = task.Result;
         }
         else
         {
             State = LoaderState.LoadingContinuesManually;
-            // This continuation runs on a thread-pool thread. If the download faulted, Result
-            // throws inside the continuation after the state has been set to Ready.
+            // This continuation runs on a thread-pool thread. A faulted or canceled download
+            // leaves the photo empty.
             task.ContinueWith(task =>
             {
                 State = LoaderState.Ready;
-                Photo = task.Result;
+                if (task.Status == TaskStatus.RanToCompletion)
+                {
+                    Photo = task.Result;
+                }
             });
         }
     }
