@@ -133,7 +133,7 @@ public class DatasheetsViewModel : LoaderViewModelBase<IList<string>>
 
     public void AddManufacturerDatasheet(ModelInfo modelInfo)
     {
-        if (modelInfo == null || (modelInfo.CertifyLevel == CertifyLevel.Verified &&
+        if (modelInfo == null || (modelInfo.CertifyLevel != CertifyLevel.Verified &&
             modelInfo.CertifyLevel == CertifyLevel.NotApproved) || string.IsNullOrEmpty(modelInfo.DatasheetSourceUrl))
         {
             return;
