@@ -240,11 +240,14 @@ public class FootprintsPreviewViewModel : BasePreviewViewModel<PcbPreview>
 
     private void SharedAppearance_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        // Only height changes are relayed; a visibility change made elsewhere raises no
-        // notification here.
+        // Height and visibility changes made elsewhere are relayed to this pane.
         if (e.PropertyName == nameof(SharedAppearanceViewModel.FootprintHostHeight))
         {
             OnPropertyChanged(nameof(HostHeight));
+        }
+        else if (e.PropertyName == nameof(SharedAppearanceViewModel.ShowFootprints))
+        {
+            OnPropertyChanged(nameof(IsConfiguredVisible));
         }
     }
 }
