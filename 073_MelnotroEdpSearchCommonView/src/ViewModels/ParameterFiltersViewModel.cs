@@ -241,11 +241,10 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels
         {
             foreach (ParameterFilterGroupViewModel group in this.Groups)
             {
-                // The loop stops at the first group missing from the dictionary, so groups after
-                // it keep their current selection.
+                // A group missing from the dictionary is skipped and keeps its current selection.
                 if (!fieldFiltersById.TryGetValue(group.Id, out FilterGroup fieldGroup))
                 {
-                    return;
+                    continue;
                 }
 
                 group.SetSelected(fieldGroup);
