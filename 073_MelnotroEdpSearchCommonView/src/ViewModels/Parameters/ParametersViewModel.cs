@@ -246,6 +246,7 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.Parameters
         protected void ForceRedrawVisibleParameters()
         {
             this.isExpandedPreviousValue = null;
+            ShortListCached = null;
             OnPropertyChanged(nameof(VisibleParameters));
         }
 
