@@ -8,11 +8,11 @@ namespace Melnotro.Edp.Search.Common.View.Views;
 public partial class ModelPreviews
 {
     /// <summary>
-    /// Registered with BaseSearchersView as owner type rather than ModelPreviews; defaults to true
+    /// Registered with ModelPreviews as owner type; defaults to true
     /// so both sections show.
     /// </summary>
     public static readonly DependencyProperty ShowFootPrintsAndOtherModelsAreaProperty =
-        DependencyProperty.Register(nameof(ShowFootPrintsAndOtherModelsArea), typeof(bool), typeof(BaseSearchersView), new PropertyMetadata(true));
+        DependencyProperty.Register(nameof(ShowFootPrintsAndOtherModelsArea), typeof(bool), typeof(ModelPreviews), new PropertyMetadata(true));
 
     /// <summary>
     /// Initializes a new instance of the <see cref="ModelPreviews"/> class.
