@@ -43,23 +43,28 @@ namespace Melnotro.Edp.SupplyChain
 
         /// <summary>
         /// Initialization state is static, so it runs at most once per process for all instances;
-        /// the flag is set before the server starts, so a failure here is not retried.
+        /// the flag is set only after the supplier manager is obtained, so a failure here is retried.
         /// </summary>
         private static void EnsureInitialized()
         {
-            if (isInitialized)
+            lock (initializationLock)
             {
-                return;
-            }
+                if (isInitialized)
+                {
+                    return;
+                }
 
-            isInitialized = true;
-            DXP.GlobalVars.Client.StartServer("IntegratedLibrary");
-            supplierManager = EDP.Utils.GetSupplierManager();
+                DXP.GlobalVars.Client.StartServer("IntegratedLibrary");
+                supplierManager = EDP.Utils.GetSupplierManager();
+                isInitialized = true;
+            }
         }
 
         // ReSharper disable once InconsistentNaming
         private static bool isInitialized;
 
         private static ISupplierManager supplierManager;
+
+        private static readonly object initializationLock = new object();
     }
 }
