@@ -116,10 +116,10 @@ namespace Melnotro.Edp.SupplyChain
         {
             try
             {
-                // VaultsUpdateInternal starts running before the lock is taken; the locker only
-                // awaits the task. If the wait times out, LockAsync returns false and the steps
-                // below still run.
-                await VaultsUpdateLocker.LockAsync(VaultsUpdateInternal(forceRefresh), CancellationToken.None).ConfigureAwait(true);
+                // VaultsUpdateInternal starts only once the lock is taken, so refreshes run one at
+                // a time. If the wait times out, LockAsync returns false and the steps below still
+                // run.
+                await VaultsUpdateLocker.LockAsync(() => VaultsUpdateInternal(forceRefresh), CancellationToken.None).ConfigureAwait(true);
 
                 // Raised after the refresh because PartExtraDataManager is read from the active
                 // enterprise vault, which the refresh may have replaced.

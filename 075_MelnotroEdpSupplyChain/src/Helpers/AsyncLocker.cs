@@ -31,15 +31,14 @@ namespace Melnotro.Edp.SupplyChain.Helpers
         /// <param name="task">Task to invoke</param>
         /// <param name="cancellationToken"></param>
         /// <returns>Return <code>Task{true}</code> if <see cref="task"/> was invoked or <code>Task{false}</code> if time is over and <see cref="task"/> was not invoked</returns>
-        public async Task<bool> LockAsync(Task task, CancellationToken cancellationToken)
+        public async Task<bool> LockAsync(Func<Task> task, CancellationToken cancellationToken)
         {
             // ConfigureAwait(true) brings the awaited task back to the caller's context, such as
             // the UI thread.
             var success = await semaphore.WaitAsync(WaitPeriod, cancellationToken).ConfigureAwait(true);
             if (!success)
             {
-                // On timeout the task is not awaited here, but it may already be running, since it
-                // was started before being passed in.
+                // On timeout the task is not started.
                 return false;
             }
 
@@ -47,7 +46,7 @@ namespace Melnotro.Edp.SupplyChain.Helpers
             {
                 // Exceptions from the task propagate, and the finally still releases the
                 // semaphore.
-                await task.ConfigureAwait(false);
+                await task().ConfigureAwait(false);
                 return true;
             }
             finally
