@@ -24,10 +24,10 @@ internal class EdmsVaultClientProvider : IVaultItem
     private const string FeatureSolidWorksPcbServices = "SolidWorksPCBServicesSupport";
 
     /// <summary>
-    /// Static, so the latest enterprise vault initialised decides whether every instance exposes
+    /// Per instance, so each enterprise vault's own initialisation decides whether it exposes
     /// the extra data, capabilities and permissions clients.
     /// </summary>
-    private static bool isPartExtraDataEndpointPresent;
+    private bool isPartExtraDataEndpointPresent;
     
     private Melnotro.Services.PartCatalog.Contracts.IPartCatalogClient partCatalog2Client;
     private PlatformAPIClientSM platformApiClient;
