@@ -369,8 +369,12 @@ public static class Utils
                 // wins, and with no match the icon stays null.
                 var dataProvider = providers.FirstOrDefault(dataProvider =>
                     string.Equals(lifecycleProvider.ProviderId, dataProvider.Id, StringComparison.OrdinalIgnoreCase));
-                // The enumeration would throw if a lifecycle provider came back from the service
-                // with no lifecycle list.
+                // A lifecycle provider can come back from the service with no lifecycle list.
+                if (lifecycleProvider.ProviderPartLifecycles is null)
+                {
+                    continue;
+                }
+
                 foreach (var lifecycle in lifecycleProvider.ProviderPartLifecycles)
                 {
                     lifecycle.ProviderIconUrl = dataProvider?.PngIcon32x32Url;
