@@ -3,7 +3,7 @@ using System;
 namespace Melnotro.Edp.SupplyChain.Contracts.Dto.Categories;
 
 /// <summary>
-/// Two categories are equal by Id when the left one has an Id. Otherwise they are equal by Name
+/// Two categories are equal by Id when either one has an Id. Otherwise they are equal by Name
 /// plus Hierarchy, compared ordinally.
 /// </summary>
 public class CategoryInfo : IEquatable<CategoryInfo>
@@ -49,7 +49,7 @@ public class CategoryInfo : IEquatable<CategoryInfo>
         if (ReferenceEquals(this, other)) return true;
 
         // A set Id decides equality alone, so a different Name or Hierarchy does not matter.
-        if (Id != null)
+        if (Id != null || other.Id != null)
         {
             return Id == other.Id;
         }
