@@ -51,6 +51,11 @@ public static class MetadataHelper
             return null;
         }
 
+        if (source.Length == 0)
+        {
+            return new Dictionary<string, string>();
+        }
+
         var result = source.Split('|')
                            .Select(GetPair)
                            .ToDictionary(pair => pair.Key, pair => pair.Value);
