@@ -373,7 +373,7 @@ namespace Melnotro.Edp.SupplyChain.PartCatalogPartProvider
                 Offset = 0,
                 PageSize = DefaultPageSize,
                 SearchValue = request.PartDescriptor.PartNumber,
-                Filter = PartItemFilter.None,
+                Filter = FilterPartItem.None,
                 Options = options.ToArray()
             };
 
@@ -544,11 +544,11 @@ namespace Melnotro.Edp.SupplyChain.PartCatalogPartProvider
             out List<ManufacturerPart> manufacturerParts,
             out List<Exception> partialExceptions)
         {
-            // Data is read without a null check. The list of GraphQL errors and the parts are both
-            // taken from the same result.
+            // Missing data gives no parts and a zero total. The list of GraphQL errors and the
+            // parts are both taken from the same result.
             partialExceptions = response.Errors.Select(e => new Exception(e.Message)).ToList();
-            manufacturerParts = response.Data.DesPartSearch.Nodes.Select(DesPartSearchHelper.ToManufacturerPart).ToList();
-            totalFound = response.Data.DesPartSearch.TotalCount;
+            manufacturerParts = response.Data?.DesPartSearch?.Nodes.Select(DesPartSearchHelper.ToManufacturerPart).ToList() ?? new List<ManufacturerPart>();
+            totalFound = response.Data?.DesPartSearch?.TotalCount ?? 0;
         }
 
         /// <summary>
@@ -582,7 +582,7 @@ namespace Melnotro.Edp.SupplyChain.PartCatalogPartProvider
         /// only one copy.
         /// </summary>
         private static ISet<string> GetPartCatalogSearchOptions(IEnumerable<string> requestOptions) =>
-            new HashSet<string>(PartCatalogOptions.Default)
+            new HashSet<string>(PartCatalogOptions.Default.Concat(requestOptions ?? Enumerable.Empty<string>()))
             {
                 $"{nameof(PartChoice.PartSourceType)}={OdbcPartSourceType}"
             };
