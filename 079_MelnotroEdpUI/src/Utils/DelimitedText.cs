@@ -22,17 +22,17 @@ namespace Melnotro.Edp.UI.Utils
                 return Enumerable.Empty<string>();
             string[] strings = str.Split(Delimiter);
             var result = new List<string>();
-            string quote = string.Empty;
+            string quote = null;
             for (int i = 0; i < strings.Length; i++)
             {
                 string s = strings[i];
-                if (string.IsNullOrEmpty(quote))
+                if (quote == null)
                 {
                     // An empty token is kept as an empty entry. A single quote character is length
-                    // 1, so it also ends with a quote and its Substring takes length -1.
+                    // 1, so it opens a quoted run instead of closing one.
                     if (string.IsNullOrEmpty(s) || s[0] != QuoteChar)
                         result.Add(s);
-                    else if (s[s.Length - 1] == QuoteChar)
+                    else if (s.Length > 1 && s[s.Length - 1] == QuoteChar)
                         result.Add(s.Substring(1, s.Length - 2));
                     else quote = s.Substring(1);
                 }
@@ -45,7 +45,7 @@ namespace Melnotro.Edp.UI.Utils
                         if (s[s.Length - 1] == QuoteChar)
                         {
                             result.Add($"{quote}{Delimiter}{s.Substring(0, s.Length - 1)}");
-                            quote = string.Empty;
+                            quote = null;
                         }
                         else quote = $"{quote}{Delimiter}{s}";
                     }
@@ -70,12 +70,14 @@ namespace Melnotro.Edp.UI.Utils
             var separators = new char[delimiters.Length + 1];
             Array.Copy(delimiters, separators, delimiters.Length);
             separators[delimiters.Length] = Delimiter;
+            bool first = true;
             foreach (string s in strings)
             {
-                // The delimiter is added only when the builder is non-empty, so leading empty
-                // entries produce no delimiter.
-                if (result.Length > 0)
+                // The delimiter is added before every entry but the first, so leading empty
+                // entries still produce a delimiter.
+                if (!first)
                     result.Append(Delimiter);
+                first = false;
 
                 if (string.IsNullOrEmpty(s))
                     continue;
