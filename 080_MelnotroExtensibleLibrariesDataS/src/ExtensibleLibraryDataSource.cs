@@ -242,10 +242,10 @@ namespace Melnotro.ExtensibleLibraries.DataSource
                 removedEntities.Add(entity);
             }
 
-            // Entities that are both added and modified are skipped here, so a new entity gets an
-            // added message only and never a changed message as well.
+            // Entities new in this transaction are skipped here, so a new entity gets an added
+            // message only, and one removed again gets none.
             var changedEntities = new HashSet<Entity>();
-            foreach (var entityState in dataStateTracker.GetStates<Entity>().Where(s => s.IsModified && !s.IsAdded && !s.IsRemoved))
+            foreach (var entityState in dataStateTracker.GetStates<Entity>().Where(s => s.IsModified && !s.IsNew && !s.IsRemoved))
             {
                 var entity = (Entity)entityState.Target;
                 CollectAndAggregateMessage(dataChangeMessages,
@@ -270,7 +270,7 @@ namespace Melnotro.ExtensibleLibraries.DataSource
             foreach (var propertyCollection in dataStateTracker.GetObjectsInState<AggregatedEntityPropertyCollection>(s => s.IsModified))
             {
                 if (!removedEntities.Contains(propertyCollection.Entity) &&
-                    !addedEntities.Contains(propertyCollection.Entity))
+                    dataStateTracker.GetState(propertyCollection.Entity)?.IsNew != true)
                 {
                     CollectAndAggregateMessage(dataChangeMessages,
                         new EntityPropertiesChangedMessage(this, propertyCollection.Entity.Id, propertyCollection.Entity.TypeId),
