@@ -117,6 +117,10 @@ namespace Melnotro.ExtensibleLibraries.Service.Configuration
                         var type = SerializationHelper.TypeFromString(childPropertyDto.DefaultValue.Type);
                         property.DefaultValue = SerializationHelper.PropertyValueFromString(childPropertyDto.DefaultValue.Value, type, childPropertyDto.DefaultValue.SerilizationMethod, childPropertyDto.DefaultValue.Dimension);
                     }
+                    else
+                    {
+                        property.DefaultValue = null;
+                    }
                 });
 
             CreateMap<EntityDto, Entity>(MemberList.None)
