@@ -32,6 +32,8 @@ namespace Melnotro.ExtensibleLibraries.Wpf
             {
                 // GetColumn returns null when the data control is not a GridControl.
                 var column = GetColumn(editFormCellData);
+                if (column == null)
+                    continue;
                 var selector = column.CellTemplateSelector ?? EditorTemplateSelector;
 
                 if (selector != null)
