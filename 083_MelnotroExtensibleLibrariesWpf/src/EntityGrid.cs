@@ -646,10 +646,10 @@ namespace Melnotro.ExtensibleLibraries.Wpf
         
         private void OnSelectedRowsChanged(IList oldValue, IList newValue)
         {
-            // A null list maps to a null id array. SequenceEqual then compares against null, which
-            // is guarded only by the preceding null check on SelectedEntityIds.
+            // A null list maps to a null id array, which is written directly without comparing
+            // sequences.
             Guid[] selectedIdArray = newValue != null ? newValue.OfType<EntityGridRow>().Select(r => r.EntityId).ToArray() : null;
-            if (SelectedEntityIds is null || !SelectedEntityIds.SequenceEqual(selectedIdArray))
+            if (SelectedEntityIds is null || selectedIdArray is null || !SelectedEntityIds.SequenceEqual(selectedIdArray))
             {
                 SelectedEntityIds = selectedIdArray;
             }
