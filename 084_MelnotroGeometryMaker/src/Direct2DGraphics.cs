@@ -780,7 +780,7 @@ namespace Melnotro.GeometryMaker
                 // Zero sizes and Format.Unknown keep the current format and take the new size from
                 // the window. ResizeBuffers needs all back-buffer references released first, which
                 // HandleResize has already done.
-                swapChain.ResizeBuffers(0, 0, 0, Format.Unknown, SwapChainFlags.None);
+                swapChain.ResizeBuffers(0, 0, 0, Format.Unknown, SwapChainFlags.GdiCompatible);
                 needResize = false;
             }
             EnsureRenderTarget();
