@@ -257,6 +257,7 @@ namespace Melnotro.GeometryMaker
 
             if (TransformedSize == 0)
             {
+                ClearCache();
                 TransformedSize = transformedSize;
                 TransformedRotation = transformedRotation;
                 return this;
