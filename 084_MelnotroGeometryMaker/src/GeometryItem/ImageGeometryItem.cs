@@ -108,8 +108,8 @@ namespace Melnotro.GeometryMaker.GeometryItem
         public override void MakeTransparent(byte alpha)
         {
             // Only lowers the alpha, so repeated calls never make an item more opaque. A byte
-            // value such as 128 is compared against the float alpha as given, without scaling.
-            this.alpha = Math.Min(this.alpha, alpha);
+            // value such as 128 is scaled to the 0..1 range before it is compared with the float alpha.
+            this.alpha = Math.Min(this.alpha, alpha / 255f);
         }
 
         public override void ClearCache()
