@@ -148,7 +148,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
         /// </summary>
         private bool HitTestLines(RawVector2 point)
         {
-            float d = pen.TransformedWidth / 2;
+            float d = pen.ZoomedWidth / 2;
             RawVector2 p1 = new RawVector2(xc - halfWidth, yc - halfHeight + radiusY);
             RawVector2 p2 = new RawVector2(xc - halfWidth, yc + halfHeight - radiusY);
             if (GeometryUtils.IsPointOnLine(point, p1, p2, d))
