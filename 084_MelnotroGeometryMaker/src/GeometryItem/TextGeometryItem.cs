@@ -47,13 +47,14 @@ namespace Melnotro.GeometryMaker.GeometryItem
                 // The cache is cleared every frame because the scaled font differs per zoom, so a
                 // cached drawing from an earlier zoom can't be reused.
                 ClearCache();
-                double scale = reversedZoom/ zoom / 1e8;
+                double scale = reversedZoom/ zoom;
                 ScaleTransform fixedTransform = new ScaleTransform(x, y, scale, scale);
                 FontInfo appliedFont = font.Transform(fixedTransform);
                 System.Drawing.SizeF size = graphics.MeasureString(text, appliedFont);
                 // The measured size shifts the drawing by half its width and height so the text is
                 // centred on (x, y).
                 graphics.DrawString(text, appliedFont, brush, x - size.Width / 2, y- size.Height /2, ref drawCache);
+                appliedFont.Dispose();
             } else
             {
                 // Scalable text is drawn from (x, y) as its top-left point without centring.
