@@ -58,7 +58,7 @@ namespace Melnotro.GeometryMaker
     {
       var gdiFont = fontInfo.ToGdiMeasureFont();
 
-      var stringFormat = System.Drawing.StringFormat.GenericTypographic;
+      using var stringFormat = (System.Drawing.StringFormat)System.Drawing.StringFormat.GenericTypographic.Clone();
       if (withWhiteChars)
       {
         stringFormat.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
