@@ -245,10 +245,9 @@ namespace Melnotro.GeometryMaker
         /// <returns>Returns true if point is on ellips, otherwise false</returns>
         public static bool IsPointOnEllipse(RawVector2 center, float width, float height, RawVector2 point, float maxDistance)
         {
-            // The Atan2 result is in radians, but the ellipse helper takes degrees, and X and Y go
-            // in as (x, y) rather than (y, x). The result is a distance check against that
-            // computed point.
-            var angle = (float)Math.Atan2(center.X - point.X, center.Y - point.Y);
+            // The Atan2 result is converted to degrees for the ellipse helper. The result is a
+            // distance check against that computed point.
+            var angle = Degree((float)Math.Atan2(point.Y - center.Y, point.X - center.X));
             var currentPoint = GetRawVector2FromAngleForEllipse(center.X, center.Y, width, height, angle);
 
             return Length(point, currentPoint) < maxDistance;
@@ -278,10 +277,11 @@ namespace Melnotro.GeometryMaker
             if (dotLength < maxDistance)
                 return Length(point, startLine) < maxDistance;
 
-            // Uses the cross product divided by the length, which is the distance to the infinite
-            // line through both points, not to the segment. Points beyond the ends can still
-            // match.
-            return Math.Abs((endLine.X - startLine.X) * (startLine.Y - point.Y) - (startLine.X - point.X) * (endLine.Y - startLine.Y)) / dotLength < maxDistance;
+            // Projects the point onto the segment, clamped to its end points, and measures the
+            // distance to that projection.
+            var t = ((point.X - startLine.X) * (endLine.X - startLine.X) + (point.Y - startLine.Y) * (endLine.Y - startLine.Y)) / (dotLength * dotLength);
+            t = Math.Max(0f, Math.Min(1f, t));
+            return Length(point, new RawVector2(startLine.X + t * (endLine.X - startLine.X), startLine.Y + t * (endLine.Y - startLine.Y))) < maxDistance;
         }
 
         public static bool IsPointOnLines(RawVector2[] points, RawVector2 testPoint, float maxDistance, bool closed)
