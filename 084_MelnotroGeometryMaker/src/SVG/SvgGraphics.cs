@@ -36,6 +36,7 @@ public class SvgGraphics : I2DGraphics, IDisposable
     private int totalClipCount;
     private int currentClipCount;
     private int patternCount;
+    private readonly Stack<int> activeClips = new Stack<int>();
     /// <summary>
     /// Each entry is the full composed matrix, not a single step, so only the top entry is ever
     /// read.
@@ -85,6 +86,7 @@ public class SvgGraphics : I2DGraphics, IDisposable
         }
         var transformMatrix = transforms.Peek();
         var pOut = Vector2.Transform(new Vector2(x, y), transformMatrix);
+        var scale = GetSizeScaleFactor();
         var rotation = GeometryUtils.GetOrthogonalRotation((float)Math.Atan2(transformMatrix.M12, transformMatrix.M11));
         var isSpin = rotation is TRotationBy90.eRotate90 or TRotationBy90.eRotate270;
         var result = new GeometryUtils.TransformParameters
@@ -101,14 +103,14 @@ public class SvgGraphics : I2DGraphics, IDisposable
         switch (result.Rotation)
         {
             case TRotationBy90.eRotate90:
-                result.X -= result.Width;
+                result.X -= result.Width * scale;
                 break;
             case TRotationBy90.eRotate180:
-                result.X -= result.Width;
-                result.Y -= result.Height;
+                result.X -= result.Width * scale;
+                result.Y -= result.Height * scale;
                 break;
             case TRotationBy90.eRotate270:
-                result.Y -= result.Height;
+                result.Y -= result.Height * scale;
                 break;
         }
         return result;
@@ -395,10 +397,10 @@ public class SvgGraphics : I2DGraphics, IDisposable
             resY += scaledFontSize;
         
         var clip = string.Empty;
-        // Only text is given an explicit clip-path, and it refers to the most recently pushed
-        // clip.
+        // Only text is given an explicit clip-path, and it refers to the innermost clip that is
+        // still active.
         if (currentClipCount > 0)
-            clip = $"clip-path=\"url(#ClipRect{totalClipCount})\"";
+            clip = $"clip-path=\"url(#ClipRect{activeClips.Peek()})\"";
         svgString.AppendFormat(
             "<text {0} x = \"{1}\" y=\"{2}\" font-size=\"{3}px\" font-family=\"{4}\" fill=\"{5}\" {6} {7} xml:space=\"preserve\">{8}</text>"
             , clip, resX.ToInvariantStr(), resY.ToInvariantStr(), ((float)scaledFontSize).ToInvariantStr(), fontInfo.FontName, ColorToString(brush.Color), GetTextStyle(fontInfo), rotation, EscapeXmlCharacters(s));
@@ -466,7 +468,7 @@ public class SvgGraphics : I2DGraphics, IDisposable
                 var scale = GetSizeScaleFactor();
                 // The tile size is PatternSize in scaled user units. The viewBox uses the bitmap's
                 // pixel size, so the bitmap is stretched to fill the tile.
-                svgDocument.AppendFormat("<pattern id=\"{0}\" x=\"0\" y=\"0\" width=\"{1}\" height=\"{2}\" patternUnits=\"userSpaceOnUse\" viewBox=\"0 0 {3} {4}\">", cacheItem.PatternName, brush.PatternSize.Width * scale, brush.PatternSize.Height * scale, brush.Pattern.Width, brush.Pattern.Height);
+                svgDocument.AppendFormat("<pattern id=\"{0}\" x=\"0\" y=\"0\" width=\"{1}\" height=\"{2}\" patternUnits=\"userSpaceOnUse\" viewBox=\"0 0 {3} {4}\">", cacheItem.PatternName, ((float)(brush.PatternSize.Width * scale)).ToInvariantStr(), ((float)(brush.PatternSize.Height * scale)).ToInvariantStr(), brush.Pattern.Width, brush.Pattern.Height);
                 svgDocument.AppendLine();
 
                 svgDocument.AppendFormat("<image x = \"{0}\" y=\"{1}\" width=\"{2}\" height=\"{3}\" xlink:href=\"{4}\"/>",
@@ -540,6 +542,7 @@ public class SvgGraphics : I2DGraphics, IDisposable
         totalClipCount++;
         currentClipCount++;
         var clipNumber = totalClipCount;
+        activeClips.Push(clipNumber);
         ApplyTransformXy(x1, y1, out var resX1, out var resY1);
         ApplyTransformXy(x2, y2, out var resX2, out var resY2);
         svgString.AppendFormat("<g> <clipPath id = \"ClipRect{0}\"> <rect x = \"{1}\" y=\"{2}\" width=\"{3}\" height=\"{4}\"/></clipPath>",
@@ -549,6 +552,7 @@ public class SvgGraphics : I2DGraphics, IDisposable
                                    {
                                        svgString.Append("</g>");
                                        currentClipCount--;
+                                       activeClips.Pop();
                                    });
     }
 
@@ -650,13 +654,14 @@ public class SvgGraphics : I2DGraphics, IDisposable
         var isVariant = parameters.IndexOf("variant", StringComparison.OrdinalIgnoreCase) != -1;
         if (isVariant)
         {
-            var arr = parameters.Substring(parameters.IndexOf("id", StringComparison.OrdinalIgnoreCase))
+            var idIndex = parameters.IndexOf("id", StringComparison.OrdinalIgnoreCase);
+            var arr = idIndex < 0 ? Array.Empty<string>() : parameters.Substring(idIndex)
                                          .Split('=');
             if (arr.Length == 2)
                 id = arr[1].Trim();
         }
-        // Each extended parameter becomes a data- attribute. The values are not escaped.
-        var extParameters = string.Join(" ", geometryGroup.ExtendedParameters().Select(p => $"data-{p.Key} = \"{p.Value}\""));
+        // Each extended parameter becomes a data- attribute. The values are XML-escaped.
+        var extParameters = string.Join(" ", geometryGroup.ExtendedParameters().Select(p => $"data-{p.Key} = \"{EscapeXmlCharacters($"{p.Value}")}\""));
 
         if (isVariant)
         {
