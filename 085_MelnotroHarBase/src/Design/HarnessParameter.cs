@@ -44,6 +44,7 @@ public class HarnessParameter : CoreCanvasObject, IHarnessParameter, IHasSchData
 		Value = harnessParameter.Value;
 		Description = harnessParameter.Description;
 		AllowLibrarySynchronize = harnessParameter.AllowLibrarySynchronize;
+		IsHidden = harnessParameter.IsHidden;
 		OwnerObject = ownerObject;
 	}
 
