@@ -84,7 +84,7 @@ public static class HarnessDocumentModelBuilderUtils
         // Performance optimization when component is single-part, and hence not multi-part
         if (dataComponent.DataObject.GetDisplayModeCount() <= 1)
         {
-            return dataComponent.HarnessPins.OfType<HarnessPinBase>();
+            return dataComponent.HarnessPins.OfType<HarnessPinBase>().Where(harnessPin => isDataPinValid(harnessPin));
         }
 
         // Collect all pins from current part and mode
