@@ -83,6 +83,7 @@ namespace Melnotro.Har.Core.Design
             // changes through either project affect both.
             ProjectContentTracker = project.ProjectContentTracker;
             SpecialStringResolver = project.SpecialStringResolver;
+            FileVersionInfoManager = project.FileVersionInfoManager;
             var documents = new List<HarnessDocument>();
 
             foreach (HarnessDocument documentSource in project.Documents.Values)
