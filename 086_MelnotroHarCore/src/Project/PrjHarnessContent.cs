@@ -107,8 +107,8 @@ namespace Melnotro.Har.Core.Project
                 if (projectFileState != ProjectFileState.Document)
                     continue;
 
-                // The flush happens only on the next header, so options collected in the last
-                // document section before the end of the file are never added to the map.
+                // The flush happens on the next header, or after the loop for the last
+                // document section before the end of the file.
                 currentDocumentOptions ??= new DocumentOptions();
 
                 switch (lineKey)
@@ -144,6 +144,9 @@ namespace Melnotro.Har.Core.Project
                         break;
                 }
             }
+
+            if (currentDocumentOptions is not null && currentDocumentOptions.DocumentFullPath.Length > 0)
+                documentOptionsMap[currentDocumentOptions.DocumentFullPath] = currentDocumentOptions;
 
             return new DocumentsOptions(documentOptionsMap);
         }
