@@ -106,8 +106,9 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             CopyVaultInfo();
             CopyPrimitivesFromWiringToLayout();
             CopyDataPinsFromWiringToLayout();
-            // Pin ids were restored onto the copied pins earlier, so the saved pin ids still match
-            // the layout pins and can be put back on each connector.
+            // The pin ids are read again from the copied pins, so only pins that exist after the
+            // copy are put back on each connector.
+            SavePinIds();
             RestoreConnectionPoints();
             CopyDataParametersFromWiringToLayout();
             CopyAssociatedParts();
