@@ -158,9 +158,11 @@ internal class HarnessDefinitionAdaptersCollector
 
             foreach (var connectedPinId in connectedPins)
             {
-                if (pins.TryGetValue(connectedPinId, out var endPinInfo))
+                var isPin = pins.TryGetValue(connectedPinId, out var endPinInfo);
+
+                if (isPin || noConnects.ContainsKey(connectedPinId))
                 {
-                    var entry2 = adapter.Entries.Find(entry => entry.Layer2Id == endPinInfo.Layer2Id);
+                    var entry2 = adapter.Entries.Find(entry => entry.Layer2Id == (isPin ? endPinInfo.Layer2Id : connectedPinId));
 
                     if (!connections.TryGetValue((entry1.EntryId, entry2.EntryId), out var connection))
                     {
@@ -178,7 +180,7 @@ internal class HarnessDefinitionAdaptersCollector
                         connections.Add((entry1.EntryId, entry2.EntryId), connection);
                     }
 
-                    connection.Connections.Add((startPinInfo.PinName, endPinInfo.PinName));
+                    connection.Connections.Add((startPinInfo.PinName, isPin ? endPinInfo.PinName : "__NO_CONNECT__"));
                 }
             }
         }
@@ -261,7 +263,8 @@ internal class HarnessDefinitionAdaptersCollector
                 }
 
                 // A no-connect is yielded as an end point as well as expanded, so the caller gets
-                // its id, but it is dropped there because it is not a key in the pin table.
+                // its id and connects the pin to the no-connect entry, whose end is named as the
+                // system design names a side with no pin.
                 if (noConnects.TryGetValue(currentId, out var connectedNoConnectWiresIds))
                 {
                     connectedNoConnectWiresIds.ForEach(queue.Enqueue);
