@@ -260,7 +260,7 @@ public sealed class HarnessBundlesContentCollector
                 {
                     if (!connectorIdToConnectionPointsIds.TryGetValue(wireData.EndJunction2ConnectedObjectId, out IEnumerable<Layer2Id> endJunction2ConnectedPinsConnectionPointsIds))
                     {
-                        return;
+                        continue;
                     }
 
                     // The pin-side connection points limit the routes taken over from the shield's
@@ -271,7 +271,7 @@ public sealed class HarnessBundlesContentCollector
                 {
                     if (!connectorIdToConnectionPointsIds.TryGetValue(wireData.EndJunction1ConnectedObjectId, out IEnumerable<Layer2Id> endJunction1ConnectedPinsConnectionPointsIds))
                     {
-                        return;
+                        continue;
                     }
 
                     AddShieldPinWirePossibleBundlesRoutes(subWireContent, endJunction2ConnectedShieldData, endJunction1ConnectedPinsConnectionPointsIds, subLinesContentPossibleBundlesRoutes);
