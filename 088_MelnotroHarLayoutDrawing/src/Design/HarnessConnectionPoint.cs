@@ -88,8 +88,14 @@ public class HarnessConnectionPoint : PlaceableObject, IConnectLocations, IHarne
         connectedBundlesIdsUnprocessed = new List<Layer2Id>(harnessConnectionPoint.connectedBundlesIdsUnprocessed);
 
         Designator = harnessConnectionPoint.Designator;
-        // The associated part list is shared with the source; its parts keep the source as owner.
-        AssociatedParts = harnessConnectionPoint.AssociatedParts;
+        // The associated parts are created again from the data object, with the clone as owner.
+        if (harnessConnectionPoint.AssociatedParts != null &&
+            harnessConnectionPoint.DataObject is ISchDataHarnessAssociatedPartsOwner associatedPartsOwner)
+        {
+            AssociatedParts = associatedPartsOwner.AssociatedParts.Select((item, index) =>
+                new HarnessLayoutAssociatedPart(new Layer2Id(item.GetUniqueId()), this, item,
+                    $"{Designator}_Associated{index + 1}")).ToList();
+        }
     }
 
     #endregion
