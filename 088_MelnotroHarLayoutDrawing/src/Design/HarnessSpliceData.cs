@@ -87,9 +87,12 @@ public class HarnessSpliceData :
 		this.Style = harnessSpliceData.Style;
 		this.WiringDiagramOriginId = harnessSpliceData.WiringDiagramOriginId;
 		this.ConnectedWiresIds = harnessSpliceData.ConnectedWiresIds;
-		// The duplicate shares the same associated part list and its parts, whose owner is still
-		// the source splice; unlike twist and wire parameters they are not rebuilt.
-		this.AssociatedParts = harnessSpliceData.AssociatedParts;
+		// The duplicate rebuilds its associated parts from the source data object, so that the
+		// parts are owned by the duplicate.
+		this.AssociatedParts = harnessSpliceData.DataObject!.AssociatedParts
+			.Select((item, index) => new HarnessLayoutAssociatedPart(
+				new Layer2Id(item.GetUniqueId()), this, item, $"{this.Designator}_Associated{index + 1}"))
+			.ToList();
 	}
 
 	/// <inheritdoc />
