@@ -267,7 +267,7 @@ namespace Melnotro.Har.Library
                 return;
             }
 
-            Dictionary<string, string> parameters = ParameterUtils.ParseParametersStateString(parametersStr.ToString());
+            Dictionary<string, string> parameters = ParameterUtils.ParseParametersStateString(parametersStr?.ToString() ?? string.Empty);
 
             string newComponentName;
             if (parameters.TryGetValue("Name", out newComponentName))
