@@ -124,9 +124,11 @@ namespace Melnotro.Har.WiringDiagram.Collectors
             if (components.Count == 0)
                 return null;
 
-            // This returns null when ReplicateComponent yields nothing, and the id below would
-            // then dereference null.
+            // This returns null when ReplicateComponent yields nothing, and the group is then
+            // skipped.
             var multipartHarnessComponent = CreateSchMultipartHarnessComponent(components, out var replicatedPins);
+            if (multipartHarnessComponent is null)
+                return null;
             var subComponentsIds = GetSubComponentsIds(components);
 
             var multipartHarnessComponentId = new Layer2Id(multipartHarnessComponent.GetUniqueId());
