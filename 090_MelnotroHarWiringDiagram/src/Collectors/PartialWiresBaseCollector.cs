@@ -382,9 +382,9 @@ namespace Melnotro.Har.WiringDiagram.Collectors
                         sameValues = false;
                     }
 
-                    // The replacement here also requires that the combined wire already holds an
-                    // item value, so it can write an empty vault identity over a stored one.
-                    if (comparisonResult < 0 && !string.IsNullOrEmpty(dataCompoundWire.GetItemGUID()))
+                    // The replacement here also requires that the combined wire holds no item
+                    // value, so a stored vault identity is kept.
+                    if (comparisonResult < 0 && string.IsNullOrEmpty(dataCompoundWire.GetItemGUID()))
                     {
                         dataCompoundWire.SetVaultGUID(wire.VaultGUID);
                         dataCompoundWire.SetItemGUID(wire.ItemGUID);
