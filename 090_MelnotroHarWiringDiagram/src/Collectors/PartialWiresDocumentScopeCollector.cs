@@ -144,9 +144,8 @@ public sealed class PartialWiresDocumentScopeCollector : PartialWiresBaseCollect
                 continue;
             }
 
-            // The wire's own designator must match exactly, case included, even though the map
-            // lookup ignores case.
-            if (!harnessWire.Designator.Equals(designator))
+            // The wire's own designator is rechecked, ignoring case as the map lookup does.
+            if (!harnessWire.Designator.Equals(designator, StringComparison.OrdinalIgnoreCase))
             {
                 continue;
             }
