@@ -55,7 +55,7 @@ namespace Melnotro.Har.WiringDiagram.Design
         {
             // The wire needs a real parameter to carry the hidden flag, so one is added with the
             // current name and text.
-            if (originalParameter == null)
+            if (originalParameter == null && wire != null)
             {
                 wire.Add_Parameter(GetState_Name(), GetState_Text(), out originalParameter);
             }
