@@ -69,9 +69,9 @@ public class HarnessSplice : PlaceableObject, IHarnessSplice, IHarnessAssociated
 
         connectedWiresIds = new List<Layer2Id>(harnessSplice.connectedWiresIds);
         connectedWiresIdsUnprocessed = new List<Layer2Id>(harnessSplice.connectedWiresIdsUnprocessed);
-        // The associated parts list is shared with the source, not copied, so both splices refer
-        // to the same part objects.
-        AssociatedParts = harnessSplice.AssociatedParts;
+        // The associated parts are rebuilt from the source's data object so that this splice owns
+        // its own part objects.
+        AssociatedParts = harnessSplice.DataObject?.AssociatedParts.Select((item, index) => new HarnessAssociatedPart(new Layer2Id(item.GetUniqueId()), this, item, $"{Designator}_Associated{index + 1}")).ToList() ?? harnessSplice.AssociatedParts;
     }
 
     // Public methods.
