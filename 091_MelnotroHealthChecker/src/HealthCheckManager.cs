@@ -420,7 +420,6 @@ namespace Melnotro.HealthChecker
                                 // здесь прерывание проверки
                                 break;
                             }
-                            cancelledRoutine.StartTimeSpanBeforeCheck();
                         }
                         IAgileObject agObject = objects[i];
                         // Null objects are skipped without advancing the counter, so progress can
@@ -492,6 +491,10 @@ namespace Melnotro.HealthChecker
                 // TotalProcessorTime is CPU time across all threads of the process, not wall-clock
                 // time, so a run that mostly waits may be polled rarely.
                 bool maxDelayExceeded = (process.TotalProcessorTime - startLapTime).TotalMilliseconds >= maxDelayForCancelInMs;
+                if (maxDelayExceeded)
+                {
+                    startLapTime = process.TotalProcessorTime;
+                }
                 isCancelled = maxDelayExceeded && canceler.IsCancelled();
                 return isCancelled;
             }
