@@ -90,9 +90,12 @@ namespace Melnotro.HealthChecker.HealthChecks.Common
 
         public override int GetHashCode()
         {
-            // The hash includes the layer order, so reversed pairs that Equals treats as equal can
-            // hash differently.
-            return data.GetHashCode();
+            // The hash ignores the layer order, so reversed pairs that Equals treats as equal
+            // hash the same.
+            unchecked
+            {
+                return ((data.StartLayer.GetHashCode() ^ data.StopLayer.GetHashCode()) * 397) ^ data.Type.GetHashCode();
+            }
         }
 
         private TDrillLayerPairType GetDrillPairType(IDrillPairInfo argDrillPairInfo)
