@@ -235,10 +235,18 @@ namespace Melnotro.Importer.PcbObjectModel
                     ICMP_DielectricLayer destDeilectricLayer = destLayer as ICMP_DielectricLayer;
                     if (destDeilectricLayer != null)
                     {
-                        // Value is read without a HasValue check, unlike thickness above, so a
-                        // dielectric layer must carry both constant and loss tangent.
-                        destDeilectricLayer.SetDielectricConstant(layer.GetState_DielectricConstant().Value);
-                        destDeilectricLayer.SetLossTangent(layer.GetState_LossTangent().Value);
+                        // Like thickness above, constant and loss tangent are only written when
+                        // the layer carries a value for them.
+                        var dielectricConstant = layer.GetState_DielectricConstant();
+                        if (dielectricConstant.HasValue)
+                        {
+                            destDeilectricLayer.SetDielectricConstant(dielectricConstant.Value);
+                        }
+                        var lossTangent = layer.GetState_LossTangent();
+                        if (lossTangent.HasValue)
+                        {
+                            destDeilectricLayer.SetLossTangent(lossTangent.Value);
+                        }
                     }
 
                     switch (layer.GetState_CopperOrientation())
