@@ -117,9 +117,10 @@ public static partial class AllegroTranslator
 						continue;
 
 					v7Layer = ConvertLayerNameToCylelorLayer(allegroLayerName);
-					// This line assumes the name maps to an existing layer object; a null here
-					// would throw.
+					// Names that do not map to an existing layer object are skipped.
 					iLayerObject = fIBoard.GetState_LayerStack_V7().GetState_LayerObject_V7(v7Layer.Data);
+					if (iLayerObject is null)
+						continue;
 					stackup.LayerInfo[i].CylelorLayer = new PCB.V7_Layer(iLayerObject.V7_LayerID());
 					fIBoard.GetState_MasterStack().EnableLayer(stack, iLayerObject);
 				}
