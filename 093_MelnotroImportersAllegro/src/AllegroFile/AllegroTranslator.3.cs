@@ -126,12 +126,12 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                                 var layer = fAllegroFile.LayerStackView.GetLayer(i);
                                 if (layer.CylelorLayer.IsElectricalLayer())
                                 {
-                                    room = CreateRoom(region, layer.LayerName, isKeepIn);
-                                    // Rooms for every electrical layer except the last index are
-                                    // added to the board here. The room created on the last index
-                                    // is returned to the caller instead.
-                                    if (i < fAllegroFile.LayerStackView.GetLayerCount() - 1)
+                                    // Rooms for every electrical layer except the last electrical
+                                    // one are added to the board here. The room created on the last
+                                    // electrical layer is returned to the caller instead.
+                                    if (room != null)
                                         AddObjectToBoard(room);
+                                    room = CreateRoom(region, layer.LayerName, isKeepIn);
                                 }
                             }
                         }
