@@ -214,11 +214,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 RT_PCB.TCoordPoint p0 = new RT_PCB.TCoordPoint();
                 RT_PCB.TCoordPoint p1 = new RT_PCB.TCoordPoint();
                 List<object> result = new List<object>();
-                // r is the smaller dimension, and the same value is passed to arc radius and the
+                // r is half the smaller dimension, and the same value is passed to arc radius and the
                 // straight-side offset. d is half the difference of the two dimensions and is the
                 // offset from the centre to each cap centre. For example, Data3 = 300, Data4 = 100
-                // gives r = 100 and d = 100.
-                r = Math.Min(aShape.Data3, aShape.Data4);
+                // gives r = 50 and d = 100.
+                r = Math.Min(aShape.Data3, aShape.Data4) / 2;
                 // When Data4 > Data3, d is negative. The vertical branch still uses it as given,
                 // so the sign of d decides which end gets each track endpoint.
                 d = (aShape.Data3 - aShape.Data4) / 2;
@@ -267,19 +267,19 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         if (arc != null)
                         {
                             // The left cap is centred d to the left of the shape centre. Its
-                            // angles are taken from the points straight below and straight above
+                            // angles are taken from the points straight above and straight below
                             // that centre, so the arc sweeps between those two directions.
                             p0.x = aShape.Data1 - d;
                             p0.y = aShape.Data2;
                             arc.SetState_CenterX(p0.x);
                             arc.SetState_CenterY(p0.y);
                             p1.x = p0.x;
-                            p1.y = p0.y - r;
+                            p1.y = p0.y + r;
                             // The arc angles come from GetAngleFromPoints on points offset by ±r
                             // vertically. Here the values are derived from points rather than
                             // written as constants, unlike the vertical branch below.
                             a1 = BaseGeometry.GetAngleFromPoints(p0, p1);
-                            p1.y = p0.y + r;
+                            p1.y = p0.y - r;
                             a2 = BaseGeometry.GetAngleFromPoints(p0, p1);
                             arc.SetState_StartAngle(a1);
                             arc.SetState_EndAngle(a2);
@@ -298,15 +298,15 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         {
                             arc = arc2;
                             // The right cap mirrors the left one: its start is taken from the
-                            // point above and its end from the point below.
+                            // point below and its end from the point above.
                             p0.x = aShape.Data1 + d;
                             p0.y = aShape.Data2;
                             arc.SetState_CenterX(p0.x);
                             arc.SetState_CenterY(p0.y);
                             p1.x = p0.x;
-                            p1.y = p0.y + r;
-                            a1 = BaseGeometry.GetAngleFromPoints(p0, p1);
                             p1.y = p0.y - r;
+                            a1 = BaseGeometry.GetAngleFromPoints(p0, p1);
+                            p1.y = p0.y + r;
                             a2 = BaseGeometry.GetAngleFromPoints(p0, p1);
                             arc.SetState_StartAngle(a1);
                             arc.SetState_EndAngle(a2);
