@@ -303,8 +303,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     {
                         if (cylelorLayer.IsInternalPlaneLayer())
                         {
-                            TAllegroLine planeLine = (TAllegroLine)aContainer.Pins[0];
-                            if (planeLine.IsPlaneConnect)
+                            TAllegroLine planeLine = aContainer.Pins[0] as TAllegroLine;
+                            if (planeLine != null && planeLine.IsPlaneConnect)
                             {
                                 isCon2Pln = true;
                             }
@@ -343,7 +343,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 {
                     // If any object's class differs from the first object's, the outline is a mix
                     // of kinds and is handled as a custom shape.
-                    string firstClass = aContainer.Pins[0].AllegroClass;
+                    string firstClass = GetObjClass(aContainer.Pins[0]);
                     for (int index = 1, count = aContainer.Pins.Count; index < count; index++)
                     {
                         TAllegroObj obj = aContainer.Pins[index];
