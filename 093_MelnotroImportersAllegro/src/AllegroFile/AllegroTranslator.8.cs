@@ -372,7 +372,7 @@ public static partial class AllegroTranslator
         // This grouping runs in finally, so split lines found before an exception are still added
         // to the context.
         List<TPoint2D[]> list = new List<TPoint2D[]>();
-        for (int l3 = aPolyArrayList.Count - 1; l3 >= 0; l3--)
+        for (int l3 = aPolyArrayList.Count - 1; l3 >= 0; l3 = aPolyArrayList.Count - 1)
         {
           array2 = aPolyArrayList[l3];
           aPolyArrayList.RemoveAt(l3);
@@ -390,6 +390,9 @@ public static partial class AllegroTranslator
               if (AllegroUtils.DistanceSegmentToSegment(array4[0].X, array4[0].Y, array4[1].X, array4[1].Y, array3[0].X, array3[0].Y, array3[1].X, array3[1].Y) < 10000d)
               {
                 list.Add(array3);
+                aPolyArrayList.RemoveAt(l4);
+                l4--;
+                count--;
                 break;
               }
             }
