@@ -296,14 +296,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 vRegion.SetState_Kind(RT_PCB.TRegionKind.eRegionKind_Copper);
                 vRegion.SetState_V7Layer(vLayer.Data);
                 vRegionShape.SetState_ShapeSegmentCount(9);
-                // Nine passes fill slots 0 to 8. Slot 8, at 360°, lands back on the slot-0 point
+                // Nine passes fill slots 0 to 8. Slot 8, a full turn on, lands back on the slot-0 point
                 // and is dropped when the count is cut to 8.
                 for (int vI = 0; vI <= 8; vI++)
                 {
-                    // The first vertex is at angle 0, on the horizontal line through the centre.
+                    // The first vertex is at half a step (22.5°), so the flats lie on the axes.
                     // Each coordinate is rounded to the nearest unit before the int cast, so the
                     // corners can be off by up to half a unit from the exact circle.
-                    RT_PCB.TPolySegment vShapeSegment = new RT_PCB.TPolySegment() { Kind = RT_PCB.TPolySegmentType.ePolySegmentLine, vx = (int)(aShape.Data1 + Math.Round(vRadius * Math.Cos(vAngle * vI))), vy = (int)(aShape.Data2 + Math.Round(vRadius * Math.Sin(vAngle * vI))), cx = 0, cy = 0, Radius = 0, Angle1 = 0.0, Angle2 = 0.0 };
+                    RT_PCB.TPolySegment vShapeSegment = new RT_PCB.TPolySegment() { Kind = RT_PCB.TPolySegmentType.ePolySegmentLine, vx = (int)(aShape.Data1 + Math.Round(vRadius * Math.Cos(vAngle * vI + vAngle / 2.0))), vy = (int)(aShape.Data2 + Math.Round(vRadius * Math.Sin(vAngle * vI + vAngle / 2.0))), cx = 0, cy = 0, Radius = 0, Angle1 = 0.0, Angle2 = 0.0 };
                     vRegionShape.SetState_ShapeSegment(vI, vShapeSegment);
                 }
                 vRegionShape.SetState_ShapeSegmentCount(8);
