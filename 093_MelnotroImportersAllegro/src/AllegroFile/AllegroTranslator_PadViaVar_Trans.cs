@@ -293,12 +293,13 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         int y = aPadstack.SizeY;
                         if (aRotation != 0)
                         {
-                            // Rotating can swap the sizes and make them negative, so absolute
-                            // values are taken afterwards. For example, 40 by 20 turned 90 degrees
-                            // comes out as about -20 by 40, which gives width 20 and size 40.
-                            AllegroUtils.RotatePoint(ref x, ref y, aRotation);
-                            x = Math.Abs(x);
-                            y = Math.Abs(y);
+                            // A quarter turn swaps the sizes. For example, 40 by 20 turned 90
+                            // degrees gives width 20 and size 40. Other angles keep the padstack
+                            // sizes, because turning a slot does not change its width or length.
+                            if (((aRotation % 180) + 180) % 180 == 90)
+                            {
+                                (x, y) = (y, x);
+                            }
                         }
                         aPad.SetState_HoleType(holeType);
                         // Width takes the rotated X value and size takes the rotated Y value.
