@@ -1001,7 +1001,7 @@ public static class Load
                                             RT_PCB.IPCB_LibComponent component = pcbLib.CreateNewComponent();
                                             // The footprint pattern name is the source file name
                                             // without its extension.
-                                            component.SetState_Pattern(Path.ChangeExtension(Path.GetFileName(FilePath), ""));
+                                            component.SetState_Pattern(Path.GetFileNameWithoutExtension(FilePath));
                                             pcbLib.SetState_CurrentComponent(component);
                                             component.TransferAllPrimitivesOntoBoard();
 
