@@ -58,7 +58,7 @@ public abstract class BaseExporter : IDisposable
         if (board.Accuracy == 0)
         {
             // With Accuracy 0, Scale is 1 and coordinates print as whole numbers.
-            Format = "#";
+            Format = "0";
         }
         else
         {
