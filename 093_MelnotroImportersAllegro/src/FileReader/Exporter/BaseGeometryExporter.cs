@@ -974,9 +974,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             for (var i = 0; i < padStack.DesignLayers.Count; i++)
             {
                 var designLayer = padStack.DesignLayers[i];
-                // Pad-stack layer ids are relative to the stack's StartLayer. Note that
-                // GetFirstDesignLayer and GetLastDesignLayer look up ids without adding
-                // StartLayer.
+                // Pad-stack layer ids are relative to the stack's StartLayer.
                 var layer = Board.Layers.GetLayerById(designLayer.Id + padStack.StartLayer);
                 state.SubClassName = layer.Name;
                 // For mirrored component, use design layers that is swapped
@@ -1027,7 +1025,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             for (var i = 0; i < padStack.DesignLayers.Count; i++)
             {
                 var designLayer = padStack.DesignLayers[i];
-                var layer = Board.Layers.GetLayerById(designLayer.Id);
+                var layer = Board.Layers.GetLayerById(designLayer.Id + padStack.StartLayer);
                 if (layer.IsFirst)
                 {
                     return designLayer;
@@ -1041,7 +1039,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             for (var i = 0; i < padStack.DesignLayers.Count; i++)
             {
                 var designLayer = padStack.DesignLayers[i];
-                var layer = Board.Layers.GetLayerById(designLayer.Id);
+                var layer = Board.Layers.GetLayerById(designLayer.Id + padStack.StartLayer);
                 if (layer.IsLast)
                 {
                     return designLayer;
@@ -1230,10 +1228,10 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
                     break;
 
                 case SymbolType.Rectangle:
-                    // Only the component angle is tested here. A rectangle on a component at a
-                    // right angle is written as one pad record. At any other angle, it is written
-                    // as a rectangular outline with no rounded corners.
-                    if ((state.ObjectAngle % 90000) == 0)
+                    // The combined component and pin angle is tested here. A rectangle whose pad
+                    // angle is a right angle is written as one pad record. At any other angle, it
+                    // is written as a rectangular outline with no rounded corners.
+                    if ((GetPadAngle(state) % 90000) == 0)
                     {
                         WritePadInfo(writer, ref state, layerInfo, 1);
                     }
@@ -1784,9 +1782,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
 
         private bool IsLayerConnected(object connectedObject, IConnection? connection, Layer layer)
         {
-            // This uses the same source/destination walk as ShouldUseThremalPad. There is no
-            // branch for a connection that matches neither end, so in that case the connection
-            // variable does not advance.
+            // This uses the same source/destination walk as ShouldUseThremalPad. A connection
+            // that matches neither end ends the walk with false.
             while (connection != null)
             {
                 if (IsLayerConnected(connection, layer))
@@ -1800,6 +1797,10 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
                 else if (connection.Destination == connectedObject)
                 {
                     connection = connection.DestinationNext;
+                }
+                else
+                {
+                    return false;
                 }
             }
             return false;
