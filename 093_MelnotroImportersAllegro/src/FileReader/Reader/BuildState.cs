@@ -330,7 +330,7 @@ internal class BuildState : StateBase
 
                 if (!isMils)
                 {
-                    return Utils.ConvertMetersToMils(r);
+                    return Utils.ConvertMetersToMils(r / 1000.0);
                 }
 
                 return r;
