@@ -74,11 +74,13 @@ namespace Melnotro.Importers.Allegro.RulesTranslator
                 return;
             }
             
-            // An operand-only expression is merged flat; this also resets the operator to null.
+            // An operand-only expression is merged flat under the requested operator.
             if (currentScopeExpression.mainOperator == null)
             {
-                mainOperator = currentScopeExpression.mainOperator;
-                operands.AddRange(currentScopeExpression.operands);
+                foreach (var operand in currentScopeExpression.operands)
+                {
+                    AddExpression(logicalOperator, operand);
+                }
                 expressions.AddRange(currentScopeExpression.expressions);
                 return;
             }
@@ -168,7 +170,7 @@ namespace Melnotro.Importers.Allegro.RulesTranslator
             if (mainOperator == currentScopeExpression.mainOperator &&
                 operands.Count == 1 && expressions.Count == 1 && currentScopeExpression.operands[1] == operands[0])
             {
-                expressions[0].operands.Add(currentScopeExpression.operands[0]);
+                expressions[0].AddExpression(logicalOperator, currentScopeExpression.operands[0]);
                 return true;
             }
 
