@@ -944,7 +944,7 @@ public partial class TAllegroRulesTranslator
 					queryByNet += LogicExpressionData.OrOperatorSpaced;
 				}
 
-				queryByNet = queryByNet + "InDifferentialPair('" + member.Name + "')";
+				queryByNet = queryByNet + "InNet('" + member.Name + "')";
 			}
 			if (!string.IsNullOrEmpty(queryByNet))
 			{
@@ -1226,14 +1226,11 @@ public partial class TAllegroRulesTranslator
 				{
 					return null;
 				}
-				if (ruleData.MainCondition is null)
-				{
-					// create condition because it was not present
-					ruleData.MainCondition = new LogicExpressionData(scope1);
-				}
-				else
+				// A rule made without a condition applies to all objects and already covers scope1.
+				if (ruleData.MainCondition is not null)
 				{
 					ruleData.MainCondition.AddExpression(LogicExpressionData.Operator.Or, scope1);
+					ruleData.BaseRule.SetState_Scope1Expression(ruleData.MainCondition.ToString());
 				}
 			}
 			else
