@@ -307,6 +307,8 @@ namespace Melnotro.Importers.Allegro.Utils
                         // ends.
                         lView = null;
                     }
+
+                    lView = null;
                 }
 
                 lResult = lView;
