@@ -103,8 +103,8 @@ public static class AllegroUtils
     }
 
     /// <summary>
-    /// Absolute tolerance, so it only suits values near unit scale; determinants of
-    /// coordinate-sized products rarely fall within it.
+    /// Absolute tolerance, so it only suits values near unit scale; the parallel test scales it
+    /// by the segments' squared lengths.
     /// </summary>
     private const double epsilon = 1E-12;
 
@@ -151,7 +151,7 @@ public static class AllegroUtils
         double sc;
         double tN;
         bool condition;
-        if (IsEqual(Det1, 0.0))
+        if (Math.Abs(Det1) <= epsilon * dot1 * dot3)
         {
             sc = 0.0;
             // Det is set to 1 so later divisions by it stay defined in the parallel case.
