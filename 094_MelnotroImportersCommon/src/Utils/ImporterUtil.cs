@@ -446,7 +446,7 @@ namespace Melnotro.Importers.Common.Utils
 
         public static string ChangeFileExt(string fileName, string ext)
         {
-            return Path.GetFileNameWithoutExtension(fileName) + ext;
+            return Path.Combine(Path.GetDirectoryName(fileName) ?? "", Path.GetFileNameWithoutExtension(fileName) + ext);
         }
 
         public static void UpdateTemplateName(IPCB_PadViaLibrary pvLib, IPCB_Via adViaObj, string newTemplateName)
