@@ -45,10 +45,16 @@ public static class StreamExtensions
         // the file's byte layout.
         int len = Marshal.SizeOf<T>();
         var bytes = new byte[len];
-        stream.Read(bytes, 0, len);
-        // The buffer is always len bytes long, so this check never fires; a short read leaves zero
-        // bytes in the struct.
-        if (bytes.Length < len)
+        int read = 0;
+        while (read < len)
+        {
+            int n = stream.Read(bytes, read, len - read);
+            if (n == 0)
+                break;
+            read += n;
+        }
+        // A short read throws rather than leaving zero bytes in the struct.
+        if (read < len)
             throw new EndOfStreamException();
         data = MemoryMarshal.Read<T>(bytes);
     }
