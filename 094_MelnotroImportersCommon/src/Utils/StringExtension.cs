@@ -15,9 +15,8 @@ public static class StringExtension
         // length.
         if (stringSize > stringBytes.Length)
             stringSize = stringBytes.Length;
-        // A zero found beyond stringSize still becomes the new length, so the first zero anywhere
-        // in the array wins.
-        int dataIn7BitChars = Array.IndexOf(stringBytes, (byte)0);
+        // Only a zero found within stringSize becomes the new length.
+        int dataIn7BitChars = Array.IndexOf(stringBytes, (byte)0, 0, stringSize);
         if (dataIn7BitChars != -1)
             stringSize = dataIn7BitChars;
         return Encoding.GetEncoding("ISO-8859-1").GetString(stringBytes, 0, stringSize);
