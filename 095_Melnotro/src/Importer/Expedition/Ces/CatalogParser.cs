@@ -292,7 +292,8 @@ public static class CatalogParser
                         // The count is stored as a negative value. -3 gives 2 further increments,
                         // and each later call returns the previous value plus one.
                         fRepeatCount = -fRepeatCount - 1 - 1 + 1;
-                        continue;
+                        DoReadValue();
+                        return true;
 
                     case cRemovedObjectMarker:
                         fOutput.WriteLine("Removed");
@@ -346,11 +347,11 @@ public static class CatalogParser
 
         public override void PrintData()
         {
-            // All three strings come from fDateTime[0]. FromUnixTimeSeconds gives UTC, and the
+            // Each string comes from the matching fDateTime element. FromUnixTimeSeconds gives UTC, and the
             // output is formatted with the current culture.
-            string date2 = DateTimeOffset.FromUnixTimeSeconds(fDateTime[0]).DateTime.ToString();  // convert seconds to DateTime (postfix is UTC)
+            string date2 = DateTimeOffset.FromUnixTimeSeconds(fDateTime[2]).DateTime.ToString();  // convert seconds to DateTime (postfix is UTC)
             string date0 = DateTimeOffset.FromUnixTimeSeconds(fDateTime[0]).DateTime.ToString();  // convert seconds to DateTime (postfix is UTC)
-            string date1 = DateTimeOffset.FromUnixTimeSeconds(fDateTime[0]).DateTime.ToString();  // convert seconds to DateTime (postfix is UTC)
+            string date1 = DateTimeOffset.FromUnixTimeSeconds(fDateTime[1]).DateTime.ToString();  // convert seconds to DateTime (postfix is UTC)
 
             fOutput.WriteLine($"{date2}, {date0}, {date1}");
         }
