@@ -192,11 +192,11 @@ public static class ImporterUtils_Mentor_DX
                 string S2 = s.SafeSubstring(s.IndexOf("]") + 1 + 1 - 1, s.Length - (s.IndexOf("]") + 1 - 1));
                 s = s.SafeSubstring(s.IndexOf("[") + 1 - 1, s.IndexOf("]") + 1 - (s.IndexOf("[") + 1) + 1);
 
-                // The later checks win, so any "." (also part of "..") sets the separator to ".";
-                // S3 then reads back to "[" and S4 forward from one past the separator.
-                if (s.IndexOf("..") + 1 != 0) filc = "..";
+                // The later checks win, so ".." takes precedence over a single ".";
+                // S3 then reads back to "[" and S4 forward from just past the separator.
                 if (s.IndexOf(":") + 1 != 0) filc = ":";
                 if (s.IndexOf(".") + 1 != 0) filc = ".";
+                if (s.IndexOf("..") + 1 != 0) filc = "..";
                 string S3 = "";
                 for (i = s.IndexOf(filc) + 1 - 1; i > 0; i--)
                 {
@@ -205,7 +205,7 @@ public static class ImporterUtils_Mentor_DX
                 }
 
                 string S4 = "";
-                for (i = s.IndexOf(filc) + 1 + 1; i < s.Length; i++)
+                for (i = s.IndexOf(filc) + 1 + Math.Max(filc.Length, 1); i < s.Length; i++)
                 {
                     if (s[i - 1] == ']') break;
                     S4 = S4 + s[i - 1];
