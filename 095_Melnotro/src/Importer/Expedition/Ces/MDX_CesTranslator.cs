@@ -232,7 +232,9 @@ namespace Melnotro.Importer.Expedition.Ces
             xmlElectricalNets.Add(xmlElectricalNet);
             xmlElectricalNet.SetAttributeValue("name", GenerateElectricalNetName(PropPhyNetList.Data[k]));
             // The constraint class reference is 1-based, so slot k refers to class name Data[k]-1.
-            xmlElectricalNet.SetAttributeValue("constraint_class", PropConstclssName.Strings[PropConstcnlssRef.Data[k]-1]);
+            if (PropConstcnlssRef.Data[k] > 0) {
+              xmlElectricalNet.SetAttributeValue("constraint_class", PropConstclssName.Strings[PropConstcnlssRef.Data[k]-1]);
+            }
             ConstraintToXml(xmlElectricalNet, PropConstraintList.Data[k], TMDx_CesObjType.TMDx_CesObjType_CesElectricalNet);
             PhysicalNetsToXml(xmlElectricalNet, PropPhyNetList.Data[k]);
             PinPairsToXml(xmlElectricalNet, PropPinPairList.Data[k]);
@@ -647,7 +649,7 @@ namespace Melnotro.Importer.Expedition.Ces
             xmlConstraintClass.SetAttributeValue("name", PropConstraintClassName.Strings[k]);
             // The net-class reference is 1-based. PCLASS is written only when the reference passes
             // this range check.
-            if (PropNetClassRef.Data[k] >0 && PropNetClassRef.Data[k] < PropNetClassName.StringsCount) {
+            if (PropNetClassRef.Data[k] >0 && PropNetClassRef.Data[k] <= PropNetClassName.StringsCount) {
               xmlConstraintClass.SetAttributeValue("PCLASS", PropNetClassName.Strings[PropNetClassRef.Data[k]-1]);
             }
           ConstraintToXml(xmlConstraintClass, PropConstraintList.Data[k], TMDx_CesObjType.TMDx_CesObjType_CesConstraintClass);   
@@ -1104,7 +1106,7 @@ namespace Melnotro.Importer.Expedition.Ces
         }
         // Component numbers stored in the map are 1-based, hence compidx-1.
         if (fCesPinToComponentMap.TryGetValue(idx, out compidx) && PropComponentName != null) {
-         if (compidx < PropComponentName.StringsCount -1) {
+         if (compidx <= PropComponentName.StringsCount) {
           result = PropComponentName.Strings[compidx -1] + "-";
           }
         }
