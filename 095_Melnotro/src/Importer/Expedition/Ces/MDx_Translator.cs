@@ -40,6 +40,12 @@ namespace Melnotro.Importer.Expedition.Ces
             handler?.PercentBegin(9);
             try
             {
+                // The old output is removed first, so a load or parse failure leaves no file
+                // behind for the caller to take as this run's.
+                if (File.Exists(outputFileName))
+                {
+                    File.Delete(outputFileName);
+                }
                 try
                 {
                     handler?.PercentInc(1);
@@ -65,12 +71,6 @@ namespace Melnotro.Importer.Expedition.Ces
 
                 handler?.PercentBegin(4);
                 dataBase.Read();
-                // The old output is removed only after the database has been read, so a load or
-                // parse failure leaves a previous file in place.
-                if (File.Exists(outputFileName))
-                {
-                    File.Delete(outputFileName);
-                }
 
                 handler?.PercentInc(5);
                 MDX_CesTranslator.TCesTranslator cesTranslator = new MDX_CesTranslator.TCesTranslator(Path.GetDirectoryName(inputFileName));
