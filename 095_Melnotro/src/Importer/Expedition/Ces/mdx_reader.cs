@@ -82,9 +82,10 @@ namespace Melnotro.Importer.Expedition.Ces
 			{
 				string ReadDecodedLine() => DecodeMultiline(DXP.StringUtils.Unnull(inputFile.ReadLine()));
 
+				bool more = !inputFile.EndOfStream;
 				string Str = ReadDecodedLine();
 				bool cEstring = false;
-				while (string.IsNullOrEmpty(MDx_Reader.GetPropertyName(Str)) && !inputFile.EndOfStream)
+				while (string.IsNullOrEmpty(MDx_Reader.GetPropertyName(Str)) && more)
 				{
 					if (Str.IndexOf("Flags") + 1 > 0)
 					{
@@ -94,6 +95,7 @@ namespace Melnotro.Importer.Expedition.Ces
 					}
 					else
 						FLines.Add(Str);
+					more = !inputFile.EndOfStream;
 					Str = ReadDecodedLine();
 					cEstring = true;
 				}
@@ -112,7 +114,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				List<string> newList = new List<string>();
 				try
 				{
-					if (Flags - 1u > 0u && StringsCount > 0)
+					if (Flags > 1u && StringsCount > 0)
 					{
 						uint cnt = Flags - 2u;
 						for (idx = 0; idx <= (long)cnt; idx++)
@@ -278,7 +280,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				uint index = 0;
 				int idx;
 				string s;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -380,7 +382,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				int idx, _rept, curList;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -425,6 +427,7 @@ namespace Melnotro.Importer.Expedition.Ces
 									newNA.Assign(Data[(int)ColCnt]);
 									arrayList.Add(newNA);
 								}
+								continue;
 							}
 						
 							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(s, out ColCnt);
@@ -469,7 +472,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				int idx, _rept, curList;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -514,6 +517,7 @@ namespace Melnotro.Importer.Expedition.Ces
 									newNA.Assign(Data[(int)ColCnt]);
 									arrayList.Add(newNA);
 								}
+								continue;
 							}
 
 							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(s, out ColCnt);
@@ -567,7 +571,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				uint index = 0;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -657,7 +661,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				uint cnt;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -740,7 +744,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				uint cnt;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
@@ -818,7 +822,7 @@ namespace Melnotro.Importer.Expedition.Ces
 				uint index = 0;
 				string s;
 				TNumberArray newNA;
-				if (Flags - 1u > 0u && StringsCount > 0)
+				if (Flags > 1u && StringsCount > 0)
 				{
 					uint cnt = Flags - 2u;
 					for (idx = 0; idx <= (long)cnt; idx++)
