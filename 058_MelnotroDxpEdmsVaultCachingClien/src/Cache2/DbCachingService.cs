@@ -551,9 +551,8 @@ namespace Melnotro.Dxp.Edms.VaultCachingClient.Cache2
             if (fieldType == DtoFieldType.Float || fieldType == DtoFieldType.Integer)
             {
                 // A comma is treated as a decimal point: "1,5" gives 1.5. "1,000.5" turns into
-                // "1.000.5", which fails to parse and stores 0. A null value for a numeric field
-                // throws here.
-                if (double.TryParse(value.Replace(",", "."), NumberStyles.Any,
+                // "1.000.5", which fails to parse and stores 0, as does a null value.
+                if (double.TryParse(value?.Replace(",", "."), NumberStyles.Any,
                     CultureInfo.InvariantCulture, out var result))
                 {
                     return result;
