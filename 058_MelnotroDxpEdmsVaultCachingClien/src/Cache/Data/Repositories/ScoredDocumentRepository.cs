@@ -106,7 +106,7 @@ class ScoredDocumentRepository : GenericRepository<TblScoredDocument>, IScoredDo
         var filteredByCategories = categories.Any() ? result.Select(x => GetByID(x)).Where(x => x != null && categories.Contains(x.CategoryId)) : result.Select(x => GetByID(x)).Where(x => x != null);
         // Keywords are matched independently: a document passes if its Text contains any one of
         // them, ignoring case.
-        var matchingDocuments = filteredByCategories.Where(x => string.IsNullOrEmpty(text) || keywords.Any(y => x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant()))).ToList();
+        var matchingDocuments = filteredByCategories.Where(x => string.IsNullOrEmpty(text) || keywords.Any(y => x.Text != null && x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant()))).ToList();
         total = matchingDocuments.Count;
         var resultDocuments = matchingDocuments.Skip(start).Take(limit).ToList();
         FillDocumentParameters(resultDocuments);
