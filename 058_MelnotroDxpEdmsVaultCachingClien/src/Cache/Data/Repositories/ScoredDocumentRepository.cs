@@ -132,7 +132,7 @@ class ScoredDocumentRepository : GenericRepository<TblScoredDocument>, IScoredDo
             if (!text.EndsWith("*"))
                 text += "*";
             if (!text.StartsWith("*"))
-                text = "*[ -,]" + text;
+                text = "*[ ,-]" + text;
         }
 
         BuildSqlQueries(categories, addTextCondition, orderByAsc, sortAsNumber, revisionGuid, out var rawSqlCount, out var rawFullSql);
