@@ -193,7 +193,7 @@ class ScoredDocumentRepository: GenericRepository<TblScoredDocument>, IScoredDoc
 
         var filteredDocuments = sortedDocuments
             .Select(x => GetByID(x))
-            .Where(x => !categories.Any() || categories.Contains(x.CategoryId))
+            .Where(x => x != null && (!categories.Any() || categories.Contains(x.CategoryId)))
             .Where(x => string.IsNullOrEmpty(text)? true : keywords.Any(y => x.Text != null && x.Text.ToLowerInvariant().Contains(y.ToLowerInvariant())))
             .ToList();
         total = filteredDocuments.Count;
