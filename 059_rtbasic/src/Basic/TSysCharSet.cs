@@ -108,8 +108,8 @@ namespace Basic
         public override int GetHashCode()
         {
             // The hash is taken from the byte contents, so sets that Equals reports as equal give
-            // the same hash.
-            return Convert.ToBase64String(this.RawData).GetHashCode();
+            // the same hash; a default-constructed set hashes to 0.
+            return this.RawData == null ? 0 : Convert.ToBase64String(this.RawData).GetHashCode();
         }
 
         /// <summary>
