@@ -73,5 +73,21 @@ namespace Melnotro.Tests.ShareManager
             Assert.Contains("Unknown subject", tokenError);
             Assert.Equal(subject, shareManager.GetSubjectGUIDByOriginalGUIDWithError(server.SessionId, "PRJ-2", out _, out _));
         }
+
+        [Fact]
+        public void A_user_search_without_the_hosts_server_manager_reports_its_failure_to_the_callback()
+        {
+            Rt_EDMS.IEDM_AsyncResult reported = null;
+            var callback = HostObject.Of<Rt_EDMS.IEDM_AsyncCallback>(new Dictionary<string, Func<object[], object>>
+            {
+                ["HandleResult"] = a => { reported = (Rt_EDMS.IEDM_AsyncResult)a[0]; return null; },
+            });
+
+            var result = (Rt_EDMS.IEDM_Users2Result)shareManager.SearchUsersAsync("ann", true, 10, callback, null);
+
+            Assert.True(result.IsDone());
+            Assert.False(result.GetResult().GetSuccess());
+            Assert.Same(result, reported);
+        }
     }
 }
