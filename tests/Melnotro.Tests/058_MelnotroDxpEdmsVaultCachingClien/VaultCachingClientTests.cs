@@ -73,5 +73,17 @@ namespace Melnotro.Tests.VaultCachingClient
             Assert.Equal("R2", offline.GetItemRevisionLinks("ParentItemRevisionGUID='R1'").Single().ChildItemRevisionGUID);
             Assert.ThrowsAny<Exception>(() => offline.GetItemRevisionLinks("ChildItemRevisionGUID='R2'"));
         }
+
+        [Fact]
+        public void Folders_read_online_by_a_filter_keep_the_other_folders_for_offline_reads()
+        {
+            server.AddVaultObject(Object("ALU_Folder", "F1", ("HRID", "Parts")));
+            server.AddVaultObject(Object("ALU_Folder", "F2", ("HRID", "Boards")));
+
+            Assert.Equal("F1", Client(server.SessionId).GetFolders("GUID='F1'").Single().GUID);
+            var offline = Client(Melnotro.Dxp.Edms.VaultCachingClient.VaultCachingClient.OfflineSessionId).GetFolders("GUID='F2'");
+
+            Assert.Equal("Boards", offline.Single().HRID);
+        }
     }
 }
