@@ -72,4 +72,30 @@ namespace Melnotro.Tests.EdpClasses
             Assert.Equal((7, 7), (eighth.x, eighth.y));
         }
     }
+
+    /// <summary>
+    /// Coordinates as text and rectangles: a unit after a space, whole numbers with no decimals,
+    /// an empty rectangle's intersection.
+    /// </summary>
+    public class CoordinateTextAndRectangleTests
+    {
+        [Fact]
+        public void UnitsAfterASpaceAndWholeNumbersKeepTheirValue()
+        {
+            var unit = TUnit.eImperial;
+            EDP.Utils.StringToCoordUnit("10 mm", out var coord, ref unit);
+
+            Assert.Equal((EDP.Utils.MMsToCoord(10), TUnit.eMetric), (coord, unit));
+            Assert.Equal("100mil", RtSchUtils.CoordUnitToString(1000000, Rt_Schematic.TUnit.eImperial, 0));
+        }
+
+        [Fact]
+        public void AnEmptyRectangleIntersectsNothing()
+        {
+            TCoordRectWrapper box = TCoordRectWrapper.FactoryCreate(0, 0, 100, 100);
+
+            Assert.True((box * TCoordRectWrapper.CreateEmpty()).Empty);
+            Assert.True((TCoordRectWrapper.CreateEmpty() * box).Empty);
+        }
+    }
 }
