@@ -20,9 +20,14 @@ public class ColumnWidthTwoWayBindingBehavior : Behavior<GridColumn>
                 new PropertyMetadata(0.0, OnColumnActualWidthChanged)
             );
 
+    private bool isDetaching;
+
     private static void OnColumnActualWidthChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        ((DependencyObject)((ColumnWidthTwoWayBindingBehavior)d).AssociatedObject).SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
+        var behavior = (ColumnWidthTwoWayBindingBehavior)d;
+        if (behavior.isDetaching)
+            return;
+        ((DependencyObject)behavior.AssociatedObject).SetValue(BaseColumn.WidthProperty, new GridColumnWidth((double)e.NewValue));
     }
 
     protected double ColumnActualWidth
@@ -41,7 +46,9 @@ public class ColumnWidthTwoWayBindingBehavior : Behavior<GridColumn>
     protected override void OnDetaching()
     {
         // Only the local binding is removed; Width keeps the last value written.
+        isDetaching = true;
         ClearValue(ColumnActualWidthProperty);
+        isDetaching = false;
         base.OnDetaching();
     }
 }
