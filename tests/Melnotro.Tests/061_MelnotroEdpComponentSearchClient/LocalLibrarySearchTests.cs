@@ -69,9 +69,21 @@ namespace Melnotro.Tests.ComponentSearchClient
                 Component("LED-RED", "Value", "red"));
 
             Assert.Equal(new[] { "10K-RES", "RES-10K", "CAP-1U" }, Search(source, "10k"));
-            // A wildcard pattern is anchored at the start of a value.
+            // A wildcard pattern may match anywhere in a value.
             Assert.Equal(new[] { "10K-RES" }, Search(source, "*10*RES*"));
             Assert.Equal(4, Search(source, "*").Length);
+        }
+
+        [Fact]
+        public void SortingByScoreKeepsTheKeywordAndAWildcardMatchesInsideAValue()
+        {
+            var source = Library(TLibraryType.ltIntegrated,
+                Component("RES-10K", "Description", "Resistor"),
+                Component("CAP-1U", "Description", "10k pull-up partner"),
+                Component("LED-RED", "Value", "red"));
+
+            Assert.Equal(new[] { "RES-10K", "CAP-1U" }, Search(source, "10k", sortField: "<score>"));
+            Assert.Equal(new[] { "RES-10K" }, Search(source, "*ES*10*"));
         }
 
         [Fact]
