@@ -40,6 +40,17 @@ namespace Melnotro.Edp.PartSearch.Plugin.CreateOrEdit
             return true;
         }
 
-        public bool EditPartChoiceList(IDictionary<string, string> componentParameters) => EditPartChoiceListAsync(componentParameters).Result;
+        public bool EditPartChoiceList(IDictionary<string, string> componentParameters)
+        {
+            var task = EditPartChoiceListAsync(componentParameters);
+            if (!task.IsCompleted)
+            {
+                var frame = new System.Windows.Threading.DispatcherFrame();
+                task.ContinueWith(_ => frame.Continue = false, TaskScheduler.Default);
+                System.Windows.Threading.Dispatcher.PushFrame(frame);
+            }
+
+            return task.Result;
+        }
     }
 }
