@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Edp.PartSearch.Views.Common;
+using Melnotro.Controls.Wpf.Settings;
 using Melnotro.Edp.PartSearch.Views.PartSearch.Options.ViewModels;
+using Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid.Columns;
 using Melnotro.Edp.SupplyChain.Contracts.Dto;
 using Melnotro.Edp.SupplyChain.Contracts.Dto.Categories;
 using Melnotro.SupplyChain.Views.ViewModels.PartExtraData;
@@ -42,6 +44,28 @@ namespace Melnotro.Tests.PartSearchViews
             model.OnPartExtraParametersReset(extraData, System.EventArgs.Empty);
             Assert.DoesNotContain(model.Parameters, p => p.IsExternal);
             Assert.Equal(5, model.Parameters.Count);
+        }
+
+        [Fact]
+        public void A_parameter_columns_saved_width_is_read_back_when_the_columns_are_built_again()
+        {
+            var columns = new ColumnSetManager(new MemorySettings());
+            var column = columns.CreateColumnViewModel("C1", "Resistance", ColumnType.Parameter, true);
+            column.Width = 120;
+
+            columns.SaveColumnSettings("C1", new[] { column });
+
+            Assert.Equal(120, columns.CreateColumnViewModel("C1", "Resistance", ColumnType.Parameter, true).Width.Value);
+        }
+
+        private sealed class MemorySettings : ISettingsManager
+        {
+            private readonly Dictionary<string, ISetting> settings = new Dictionary<string, ISetting>();
+            public ISetting GetOrCreateSetting<T>(string name, T value) =>
+                settings.TryGetValue(name, out var setting) ? setting : settings[name] = new Melnotro.Edp.UI.Settings.Setting<T>(name, value);
+            public ISetting FindExisitingOrCachedSetting<T>(string name, T value) => GetOrCreateSetting(name, value);
+            public bool SettingExists(string name) => settings.ContainsKey(name);
+            public void SaveSettings() { }
         }
 
         private static void ExtraParameterAdded(PartParameters model, string name, string value) =>
