@@ -202,11 +202,14 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.ModelPreviews
 
         private void SharedAppearance_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only height changes are relayed; ShowSymbol changes on the shared object are not
-            // re-raised here.
+            // Height and visibility changes made elsewhere are relayed to this pane.
             if (e.PropertyName == nameof(SharedAppearanceViewModel.SymbolHostHeight))
             {
                 OnPropertyChanged(nameof(HostHeight));
+            }
+            else if (e.PropertyName == nameof(SharedAppearanceViewModel.ShowSymbol))
+            {
+                OnPropertyChanged(nameof(IsConfiguredVisible));
             }
         }
 
