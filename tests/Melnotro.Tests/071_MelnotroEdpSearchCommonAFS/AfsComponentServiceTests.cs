@@ -7,6 +7,7 @@ using ComponentSyncServer;
 using Melnotro.Edp.Search.Common.AFS;
 using Melnotro.Edp.Search.Common.Interfaces;
 using Melnotro.Sdk.DxpAppServer;
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Xunit;
 
 namespace Melnotro.Tests.SearchCommonAFS
@@ -92,6 +93,17 @@ namespace Melnotro.Tests.SearchCommonAFS
 
             Assert.Equal(("Released", 0xFF0000u), (known.Hrid, known.Color));
             Assert.Equal(("unknown", 0u), (unknown.Hrid, unknown.Color));
+        }
+
+        [Fact]
+        public async Task A_template_whose_component_type_has_no_default_value_is_still_read()
+        {
+            server.AddRevisionFile("T1", "Released/Tmpl.cmpt", "{\"ComponentTypes\":[{}]}");
+
+            var template = (await service.GetComponentTemplatesInfoAsync(client, new[] { new ALU_ItemRevision { GUID = "T1", Comment = "Tmpl" } })).Single();
+
+            Assert.Equal("Tmpl", template.Name);
+            Assert.Null(template.ComponentTypeGuid);
         }
 
         private void AddRevision(string guid, string contentType, string comment) =>
