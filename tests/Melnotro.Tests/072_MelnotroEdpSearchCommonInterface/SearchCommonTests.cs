@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using Melnotro.Edp.Search.Common.Interfaces.Dto.Filters;
 using Melnotro.Edp.Search.Common.Interfaces.PartRequest;
 using Melnotro.Edp.Search.Common.Interfaces.Sorting;
+using Melnotro.Edp.Search.Common.Interfaces.Tasks;
 using Xunit;
 
 namespace Melnotro.Tests.SearchCommon
@@ -18,6 +20,8 @@ namespace Melnotro.Tests.SearchCommon
         {
             var sorted = new[] { "R10", "R2", null, "R1.5" }.OrderBy(s => s, NaturalStringComparer.Default).ToArray();
             Assert.Equal(new[] { null, "R1.5", "R2", "R10" }, sorted);
+            // Exponents far apart compare without padding the number out to their difference.
+            Assert.True(NaturalStringComparer.Default.Compare("1E2147483647", "1E-1") > 0);
         }
 
         [Fact]
@@ -29,6 +33,15 @@ namespace Melnotro.Tests.SearchCommon
             // Capacitor codes (with their F) compare as farads; text that is no code stays text.
             Assert.True(RkmNaturalStringComparer.Default.Compare("C 4n7F", "C 10nF") < 0);
             Assert.True(RkmNaturalStringComparer.Default.Compare("abc", "abd") < 0);
+            // A number after a code stays a number of its own.
+            Assert.True(RkmNaturalStringComparer.Default.Compare("R 4K7 5%", "R 4K7 10%") < 0);
+        }
+
+        [Fact]
+        public async Task AwaitingOnASchedulerRethrowsTheFault()
+        {
+            var failed = Task.FromException(new InvalidOperationException());
+            await Assert.ThrowsAsync<InvalidOperationException>(async () => await failed.ConfigureScheduler(TaskScheduler.Default));
         }
 
         [Fact]
