@@ -160,5 +160,22 @@ namespace Melnotro.Tests.ExtensibleLibrariesDataSource
             Assert.Null(dataSource.GetEntity(nameless.Id));
             Assert.Single(dataSource.GetAllEntities());
         }
+
+        [Fact]
+        public void An_entity_added_and_removed_in_one_transaction_sends_no_entity_message()
+        {
+            var (dataSource, _, messages) = Open();
+            messages.Clear();
+            var id = Guid.NewGuid();
+
+            using (var scope = dataSource.BeginScope(null, System.Transactions.TransactionScopeOption.Required))
+            {
+                dataSource.AddEntity(new EntityDefinition { Id = id, TypeId = Core, Properties = { ["Name"] = "X" } }, "Library");
+                dataSource.RemoveEntity(id);
+                scope.Complete();
+            }
+
+            Assert.Equal(new[] { typeof(ExtensibleLibrariesDataSourceAggregatedMessage) }, messages.Select(m => m.GetType()));
+        }
     }
 }
