@@ -101,6 +101,28 @@ namespace Melnotro.Tests.SupplyChain
         }
 
         [Fact]
+        public async Task A_second_vaults_update_starts_only_after_the_first_ends()
+        {
+            var first = new TaskCompletionSource<int>();
+            var refreshes = 0;
+            var vaults = HostObject.Of<IVaultsManager>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_EnterpriseVaultIds"] = a => new List<VaultId>(),
+                ["OnVaultsUpdatedAsync"] = a => ++refreshes == 1 ? first.Task : Task.FromResult(0),
+            }, typeof(IVaultsStorage));
+            SupplyChainInitialization.Run(vaults, (IVaultsStorage)vaults);
+            var supplyChain = (Melnotro.Edp.SupplyChain.SupplyChain)SupplyChainEntry.Instance;
+
+            var one = supplyChain.OnVaultsUpdatedAsync(false);
+            var two = supplyChain.OnVaultsUpdatedAsync(false);
+            Assert.Equal(1, refreshes);
+
+            first.SetResult(0);
+            await Task.WhenAll(one, two);
+            Assert.Equal(2, refreshes);
+        }
+
+        [Fact]
         public void The_host_gets_the_part_providers_by_guid_or_index_each_with_its_options()
         {
             var partManager = new PartManager();
