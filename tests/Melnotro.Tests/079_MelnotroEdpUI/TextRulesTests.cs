@@ -23,6 +23,18 @@ namespace Melnotro.Tests.EdpUI
         }
 
         [Fact]
+        public void Leading_empty_pins_and_a_pin_starting_with_the_comma_keep_their_places()
+        {
+            var pins = new[] { "", ",x", "y" };
+
+            var text = PinNames.ToString(pins);
+
+            Assert.Equal(",\",x\",y", text);
+            Assert.Equal(pins, PinNames.Parse(text));
+            Assert.Equal(new[] { ",x" }, PinNames.Parse("\",x\""));
+        }
+
+        [Fact]
         public void Pins_and_pads_are_translated_through_the_map_in_both_directions()
         {
             const string map = "(1, 2:A), (3:B)";
