@@ -286,7 +286,7 @@ public partial class BomCatalog : IBomCatalog
                 VerifiedDescription = extraDataLifecycleProvider.ProviderVerifiedDescription
             };
             lifecycleProviders.Add(lifecycleProvider);
-            foreach (Edp.SupplyChain.Contracts.Dto.ExtraData.ProviderPartLifecycleInfo providerPartLifecycleInfo in extraDataLifecycleProvider.ProviderPartLifecycles)
+            foreach (Edp.SupplyChain.Contracts.Dto.ExtraData.ProviderPartLifecycleInfo providerPartLifecycleInfo in extraDataLifecycleProvider.ProviderPartLifecycles ?? new List<Edp.SupplyChain.Contracts.Dto.ExtraData.ProviderPartLifecycleInfo>())
             {
                 // Each lifecycle points to its provider but is not added to any list in this loop.
                 PartLifecycle partLifecycle = new();
