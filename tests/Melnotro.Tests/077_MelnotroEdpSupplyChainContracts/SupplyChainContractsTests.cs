@@ -43,6 +43,13 @@ namespace Melnotro.Tests.SupplyChainContracts
         }
 
         [Fact]
+        public void AnEmptyMetadataLineReadsBackEmpty()
+        {
+            var line = new Dictionary<string, string>().ToMetadataLine(includePrefix: true);
+            Assert.Empty(new[] { line }.TryParseMetadata());
+        }
+
+        [Fact]
         public void SplitGivesChunksOfAtMostTheSize()
         {
             var chunks = Enumerable.Range(1, 5).Split(2).Select(c => c.ToArray()).ToArray();
