@@ -73,6 +73,18 @@ namespace Melnotro.Tests.PartCatalogPartProvider
             Assert.Equal(5, requests[0].PageSize);
         }
 
+        [Fact]
+        public void The_callers_options_reach_the_catalog_with_the_providers_own()
+        {
+            var request = new SearchRequest { SearchData = "10k", Size = 5 };
+            request.Options.Add("OnlyWithModels");
+
+            provider.Search(request);
+
+            Assert.Contains("OnlyWithModels", requests.Single().Options);
+            Assert.Contains("PartSourceType=2", requests[0].Options);
+        }
+
         private object Answer(object[] args, params PartSearchResponse[] responses)
         {
             requests.Add((PartSearchRequest)args[0]);
