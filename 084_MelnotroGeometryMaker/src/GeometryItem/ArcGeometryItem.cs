@@ -92,7 +92,7 @@ namespace Melnotro.GeometryMaker.GeometryItem
             // The tolerance is half the stroke width, so a hit counts anywhere across the drawn
             // line thickness.
             return GeometryUtils.IsPointOnEllipse(new RawVector2(x, y), width, height, point,
-                pen.TransformedWidth / 2.0f);
+                pen.ZoomedWidth / 2.0f);
         }
     }
 }
