@@ -193,10 +193,9 @@ namespace Melnotro.Sch.Data.Project.Project
         }
 
         /// <summary>
-        /// Builds one DocumentOptions per document section. A document is committed only when the
-        /// next bracketed header is reached, so the options of a document section that ends the
-        /// file are never added. Entries are keyed by full path ignoring case, and a later section
-        /// with the same path replaces an earlier one.
+        /// Builds one DocumentOptions per document section. A document is committed when the next
+        /// bracketed header is reached, or at the end of the file. Entries are keyed by full path
+        /// ignoring case, and a later section with the same path replaces an earlier one.
         /// </summary>
         public DocumentsOptions CollectDocumentsOptions()
         {
@@ -299,6 +298,12 @@ namespace Melnotro.Sch.Data.Project.Project
                             break;
                     }
                 }
+            }
+
+            if (documentOptions != null && documentOptions.DocumentFullPath.Length != 0)
+            {
+                EnsureDocumentUniqueIdUniqueness(documentOptions, schematicDocsUniqueIds);
+                documentCollection[documentOptions.DocumentFullPath] = documentOptions;
             }
 
             return new DocumentsOptions(documentCollection);
