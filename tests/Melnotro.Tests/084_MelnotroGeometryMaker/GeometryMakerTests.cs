@@ -36,6 +36,42 @@ namespace Melnotro.Tests.GeometryMaker
         }
 
         [Fact]
+        public void A_variant_group_without_id_and_with_markup_in_its_parameters_exports_as_well_formed_svg()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".svg");
+            using (var maker = new Melnotro.GeometryMaker.GeometryMaker(false))
+            {
+                var group = maker.CreateOrFindGroup(null, "variant A");
+                group.Group.SetExtendedParameter("note", "R1 < R2 & \"C\"");
+                group.DrawLine(new PenInfo(Color.Red, 1, DashStyleInfo.Solid, 0), 0, 0, 5, 5);
+                maker.Present(new SvgGraphics(file, 200, 100, "doc1"), Page, 1f);
+            }
+
+            var svg = System.Xml.Linq.XDocument.Load(file);
+            File.Delete(file);
+            var g = System.Linq.Enumerable.Single(svg.Descendants(), e => e.Attribute("data-variant-id") != null);
+            Assert.Equal("variant A", (string)g.Attribute("data-variant-id"));
+            Assert.Equal("R1 < R2 & \"C\"", (string)g.Attribute("data-note"));
+        }
+
+        [Fact]
+        public void Strokes_are_hit_on_the_drawn_line_only()
+        {
+            using (var maker = new Melnotro.GeometryMaker.GeometryMaker(false))
+            {
+                var pen = new PenInfo(Color.Red, 1, DashStyleInfo.Solid, 0);
+                maker.CreateOrFindGroup(null, "wire").DrawLines(pen, new[] { new System.Windows.Point(0, 0), new System.Windows.Point(2, 0), new System.Windows.Point(2, 10), new System.Windows.Point(10, 10) });
+                maker.CreateOrFindGroup(null, "arc").DrawArc(pen, 30, 0, 10, 5, 0, 360);
+
+                Assert.NotNull(maker.HitTest(new RawVector2(2, 5)));
+                // On the first segment's line beyond its end, inside the wire's bounds.
+                Assert.Null(maker.HitTest(new RawVector2(8, 0)));
+                // The top of the arc's ellipse.
+                Assert.NotNull(maker.HitTest(new RawVector2(30, 4.9f)));
+            }
+        }
+
+        [Fact]
         public void Groups_are_exported_as_host_geometry_operations()
         {
             using (var maker = new Melnotro.GeometryMaker.GeometryMaker(false))
