@@ -30,6 +30,20 @@ namespace Melnotro.Tests.HarCore
             Assert.True(core.IsApplicationStarted);
         }
 
+        [Fact]
+        public void A_document_section_that_ends_the_project_file_is_read()
+        {
+            var documents = Melnotro.Har.Core.Project.PrjHarnessContent.Create(new[]
+            {
+                "[Design]", "Version=1.0",
+                "[Document1]", "DocumentPath=A.WirDoc", "DocumentUniqueId=AAAA",
+                "[Document2]", "DocumentPath=B.LdrDoc", "DocumentUniqueId=BBBB",
+            }, path => "/h/" + path).CollectDocumentsOptions();
+
+            Assert.Equal(2, documents.GetAll().Count);
+            Assert.Equal("BBBB", documents.GetOrDefault("/h/B.LdrDoc").DocumentUniqueId);
+        }
+
         private static ViolationAdapter Violation(TErrorLevel level, TErrorKind kind) =>
             new ViolationAdapter(Guid.NewGuid(), HostObject.Of<IViolationBase>(new Dictionary<string, Func<object[], object>>
             {
