@@ -147,9 +147,9 @@ namespace Melnotro.Sch.Core.Design
 
             schematics = new SchematicsCollection(projectSchematicCopies);
             customHarnessDefinitionsMap = ProjectUtils.ProjectUtils.CopyCustomHarnessDefinitionsMap(project.customHarnessDefinitionsMap, useOriginalHarnessDefinitions: false);
-            // The copy has no owner while sharing synchronization, document order, resolver and
-            // content tracker with the source; the harness definitions are taken as a static
-            // snapshot.
+            // The copy has no owner while sharing synchronization, document order, resolver,
+            // content tracker and file version manager with the source; the harness definitions
+            // are taken as a static snapshot.
             Owner = null;
             Synchronization = project.Synchronization;
             ProjectFilePath = project.ProjectFilePath;
@@ -161,6 +161,7 @@ namespace Melnotro.Sch.Core.Design
 
             SpecialStringResolver = project.SpecialStringResolver;
             ProjectContentTracker = project.ProjectContentTracker;
+            FileVersionInfoManager = project.FileVersionInfoManager;
         }
 
         /// <summary>
@@ -188,6 +189,7 @@ namespace Melnotro.Sch.Core.Design
 
             SpecialStringResolver = project.SpecialStringResolver;
             ProjectContentTracker = project.ProjectContentTracker;
+            FileVersionInfoManager = project.FileVersionInfoManager;
         }
 
         public SchematicData GetSchematic(Layer2Id schematicId)
