@@ -1,10 +1,12 @@
 using System.Linq;
+using Melnotro.Har.Base.Editor;
 using Melnotro.Har.WiringDiagram.Design;
 using Melnotro.Har.WiringDiagram.DesignUtils;
 using Melnotro.Sch.Base.Geometry;
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using Melnotro.Sch.Layer2Base.Design;
+using Melnotro.Sch.Layer2Base.Model.ConsistencyStrategy;
 using Rt_Schematic;
 using Xunit;
 
@@ -49,6 +51,50 @@ namespace Melnotro.Tests.HarWiringDiagram
 
             Assert.False(graph.ArePinsConnected(new Layer2Id("A"), new Layer2Id("B")));
             Assert.True(graph.ArePinsConnected(new Layer2Id("A"), new Layer2Id("S")));
+        }
+
+        [Fact]
+        public void Wire_pieces_joined_by_breaks_named_in_another_case_form_one_wire_keeping_the_vault_identity()
+        {
+            var model = Melnotro.Sch.DataModel.SchDataModel.Instance;
+            var diagramData = (ISchDataHarnessWiringDiagram)model.CreateDataModelObject(null, TObjectId.eHarnessWiringDiagram);
+            diagramData.SetDisplayUnit(TUnit.eMetric);
+            var diagram = new HarnessWiringDiagram(Layer2Id.Create(), diagramData, new IdGenerator(), @"C:\harness\Main.WirDoc");
+            HarnessWire Piece(string id, string end1, string end2, string designItemId, string item)
+            {
+                var data = (ISchDataHarnessWire)model.CreateDataModelObject(null, TObjectId.eHarnessWire);
+                data.EndVertex1ConnectedObjectUniqueId = end1;
+                data.EndVertex2ConnectedObjectUniqueId = end2;
+                data.GetDesignator().SetText("W1");
+                data.SetDesignItemId(designItemId);
+                data.SetVaultGUID(item);
+                data.SetItemGUID(item);
+                data.SetRevisionGUID(item);
+                var wire = new HarnessWire(new Layer2Id(id), data, new[] { new Point(0, 0), new Point(1000, 0) });
+                diagram.AddObject(wire);
+                return wire;
+            }
+            HarnessWireBreak Break(string id, string text, string wireId)
+            {
+                var data = (ISchDataHarnessWireBreak)model.CreateDataModelObject(null, TObjectId.eHarnessWireBreak);
+                data.SetText(text);
+                data.ConnectedWireUniqueId = wireId;
+                var wireBreak = new HarnessWireBreak(new Layer2Id(id), data);
+                diagram.AddObject(wireBreak);
+                return wireBreak;
+            }
+            foreach (var end in new[] { "P1", "P2" })
+                diagram.AddObject(new HarnessNoConnect(new Layer2Id(end), (ISchDataHarnessNoConnect)model.CreateDataModelObject(null, TObjectId.eHarnessNoConnect)));
+            // The first piece is in the vault; the second is not and has the lower design item id.
+            var first = Piece("A", "P1", "B1", "WIRE-2", "V1");
+            var second = Piece("B", "B2", "P2", "WIRE-1", "");
+            diagram.PartialWiresCollector.CollectChanges(new[] { Break("B1", "w1", "A"), Break("B2", "W1", "B") }
+                .Select(wireBreak => new ChangeData<HarnessWireBreak>(null, wireBreak)));
+
+            Assert.Equal(new[] { first, second }, diagram.PartialWiresCollector.GetWires("w1").OrderBy(w => w.Id.ToString()));
+            var compound = Assert.Single(diagram.PartialWiresCollector.GetCompoundWires());
+            Assert.Equal("V1", compound.DataObject.GetItemGUID());
+            Assert.Equal("V1", compound.DataObject.GetVaultGUID());
         }
     }
 }
