@@ -205,11 +205,10 @@ namespace Melnotro.Importers.Common.Utils
                     {
                         break;
                     }
-
-                    // Clearing the view here means a non-matching last view is never returned.
-                    // Panel views skip this step, so a trailing panel view can remain in aView.
-                    aView = null;
                 }
+
+                // Clearing the view here means a non-matching or panel last view is never returned.
+                aView = null;
             }
 
             pcbDocView = aView;
