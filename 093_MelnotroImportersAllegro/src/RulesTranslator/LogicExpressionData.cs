@@ -193,7 +193,7 @@ namespace Melnotro.Importers.Allegro.RulesTranslator
                                                                        expr.operands[0] == currentScopeExpression.operands[1]);
             if (containsExpression != null)
             {
-                containsExpression.expressions[0].operands.Add(currentScopeExpression.operands[0]);
+                containsExpression.expressions[0].AddExpression(logicalOperator, currentScopeExpression.operands[0]);
                 return true;
             }
 
