@@ -921,11 +921,11 @@ namespace Melnotro.Importer.Expedition.Ces
             wk++;
           }
           if (wk >= 0 && wk <= PropConstraintList.Count -1) {
-            if (PropLayerNumber.Count > PropLayerClearRule.Data[wk] ) {
+            if (PropLayerNumber.Count >= PropLayerClearRule.Data[wk] ) {
               xmlLayerClearRule = new XElement("LayerClearRule");
               xmlLayerClearRules.Add(xmlLayerClearRule);
               xmlLayerClearRule.SetAttributeValue("number", PropLayerNumber.Data[PropLayerClearRule.Data[wk]-1].ToString());
-              if (PropLayerName.StringsCount > PropLayerClearRule.Data[wk]) {
+              if (PropLayerName.StringsCount >= PropLayerClearRule.Data[wk]) {
                 xmlLayerClearRule.SetAttributeValue("layername", PropLayerName.Strings[PropLayerClearRule.Data[wk]-1]);
               }
               ConstraintToXml(xmlLayerClearRule, PropConstraintList.Data[wk], TMDx_CesObjType.TMDx_CesObjType_CesLayerClearRule);
@@ -1008,11 +1008,11 @@ namespace Melnotro.Importer.Expedition.Ces
             wk++;
           }
           if (wk >= 0 && wk <= PropConstraintList.Count -1) {
-            if (PropLayerNumber.Count > PropLayerRule.Data[wk]) {
+            if (PropLayerNumber.Count >= PropLayerRule.Data[wk]) {
               xmlLayerRule = new XElement("LayerRule");
               xmlLayerRules.Add(xmlLayerRule);
               xmlLayerRule.SetAttributeValue("number", PropLayerNumber.Data[PropLayerRule.Data[wk]-1].ToString());
-              if (PropLayerName.StringsCount > PropLayerRule.Data[wk]) {
+              if (PropLayerName.StringsCount >= PropLayerRule.Data[wk]) {
                 xmlLayerRule.SetAttributeValue("layername", PropLayerName.Strings[PropLayerRule.Data[wk]-1]);
               }
               ConstraintToXml(xmlLayerRule, PropConstraintList.Data[wk], TMDx_CesObjType.TMDx_CesObjType_CesLayerRule);
@@ -1115,7 +1115,7 @@ namespace Melnotro.Importer.Expedition.Ces
         if (!string.Equals(PropCESPinName.Strings[idx-1], "?") && !string.IsNullOrEmpty(PropCESPinName.Strings[idx-1])) {
           result += PropCESPinName.Strings[idx-1];
         }
-        else if (PropCESPinPartPinRef.Data[idx-1] < PropPartPinName.StringsCount) {
+        else if (PropCESPinPartPinRef.Data[idx-1] <= PropPartPinName.StringsCount) {
           result += PropPartPinName.Strings[PropCESPinPartPinRef.Data[idx-1]-1];
         }
         return result;
