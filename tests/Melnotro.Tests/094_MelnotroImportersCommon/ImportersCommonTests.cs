@@ -1,3 +1,4 @@
+using System.IO;
 using Melnotro.Importers.Common.Collections;
 using Melnotro.Importers.Common.Utils;
 using PCB;
@@ -45,6 +46,13 @@ namespace Melnotro.Tests.ImportersCommon
             }
 
             Assert.Equal("Mechanical255", V7LayerHelper.MaxMechancialLayer().ToConciseString());
+        }
+
+        [Fact]
+        public void A_short_record_read_throws_and_a_changed_extension_keeps_the_folder()
+        {
+            Assert.Throws<EndOfStreamException>(() => new MemoryStream(new byte[3]).ReadStruct(out int _));
+            Assert.Equal(Path.Combine("lib", "a.opj"), ImporterUtil.ChangeFileExt(Path.Combine("lib", "a.dsn"), ".opj"));
         }
     }
 }
