@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
+using Melnotro.Importer.Expedition.Ces;
 using MELibUtils = Melnotro.Importers.Expedition.MELibUtils;
 using MEPadstack = Melnotro.Importers.Expedition.MEPadstack;
 using Melnotro.Tests.HostTests;
@@ -81,6 +83,38 @@ namespace Melnotro.Tests.ImportersExpedition
             Assert.Equal((RT_PCB.TShape.eRectangular, 20000, 20000, 0), (shape, x, y, radius));
             thermal.GetADPadShapeParams(ref shape, ref x, ref y, ref radius, ref kind);
             Assert.Equal(RT_PCB.TShape.eNoShape, shape);
+        }
+
+        [Fact]
+        public void Constraint_properties_keep_their_last_line_and_a_list_after_a_repeat()
+        {
+            T Read<T>(T property, string text) where T : MDx_Reader.TMDx_BaseProperty
+            {
+                property.Read(new StreamReader(new MemoryStream(Encoding.ASCII.GetBytes(text))));
+                return property;
+            }
+
+            // The file's last property, no Flags line: both names are kept.
+            var names = Read(new MDx_Reader.TMDx_BaseProperty("Names", ""), "A\nB\n");
+            Assert.Equal((2, "B"), (names.StringsCount, names.Strings[1]));
+            // A one-value list (5), repeated (1 gives two copies), then a two-value list (7, 8).
+            var lists = Read(new MDx_Reader.TMDx_ArrayListProperty("Lists", ""), "1\n5\nRepeat\n1\n2\n7\n8\nProp name: Next\n");
+            Assert.Equal(4, lists.Count);
+            Assert.Equal((2, 7, 8), (lists.Data[3].COunt, lists.Data[3].Data[0], lists.Data[3].Data[1]));
+            // A range with ".." keeps its lower bound.
+            Assert.Equal("D[7..1]", ImporterUtils_Mentor_DX.MakeCaption("D[1..7]", false));
+        }
+
+        [Fact]
+        public void A_constraint_database_that_cannot_be_read_leaves_no_constraint_file()
+        {
+            string database = Path.Combine(dir, "design.cdb"), constraints = Path.Combine(dir, "design.xml");
+            File.WriteAllBytes(database, new byte[4]);
+            File.WriteAllText(constraints, "<old/>");
+
+            MDX_Translator.ExtractFileIntoXML(database, constraints, "Top", null, null);
+
+            Assert.False(File.Exists(constraints));
         }
     }
 }
