@@ -11,7 +11,7 @@ namespace Melnotro.Importers.Expedition
 {
   public static class MEPropDefs
   {
-    private const int cLayerMask = 65791;//#0x101FF = 1 0000 | 0001 1111 1111b
+    private const int cLayerMask = 66047;//#0x101FF = 1 0000 | 0001 1111 1111b
 
     public class TMEPropDefs
     {
