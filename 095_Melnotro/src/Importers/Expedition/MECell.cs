@@ -69,8 +69,8 @@ namespace Melnotro.Importers.Expedition
                 fPartNumber = "";
                 fPartLabel = "";
                 fPartDesc = "";
-                fPartHeight = 0;
-                fPartUndersideSpace = 0;
+                fPartHeight = cUndefinedValue;
+                fPartUndersideSpace = cUndefinedValue;
                 // Two signal layers until InitCells reads the cell's own count. Layer lookups in
                 // the Add methods use this field, so it must be set before they run.
                 fNumSignalLyrs = 2;
@@ -1663,8 +1663,13 @@ namespace Melnotro.Importers.Expedition
                     // Fiducials.
                     for (i = 0; i <= fFiducials.Length - 1; i++)
                     {
-                        // Unlike pins, fiducials are not checked for a missing padstack before it
-                        // is used.
+                        // As with pins, fiducials whose padstack name did not resolve are logged
+                        // and left out.
+                        if (fFiducials[i].Padstack == null)
+                        {
+                            aSL.AddLogMessage("Fiducial " + fFiducials[i].GetPinName() + " references nonexistent padstack.  Fiducial is omitted.");
+                            continue;
+                        }
                         if (fFiducials[i].Padstack.HasTechnology(aTechNameList[aTech]))
                         {
                             aSL.AddLogMessage("Fiducial " + fFiducials[i].GetPinName() + " uses padstack " + fFiducials[i].Padstack.Name + ", technology " + aTechNameList[aTech] + ".");
@@ -1704,6 +1709,11 @@ namespace Melnotro.Importers.Expedition
                     // Mounting holes.
                     for (i = 0; i <= fMountingHoles.Length - 1; i++)
                     {
+                        if (fMountingHoles[i].Padstack == null)
+                        {
+                            aSL.AddLogMessage("Mounting hole " + fMountingHoles[i].GetPinName() + " references nonexistent padstack.  Mounting hole is omitted.");
+                            continue;
+                        }
                         if (fMountingHoles[i].Padstack.HasTechnology(aTechNameList[aTech]))
                         {
                             aSL.AddLogMessage("Mounting hole " + fMountingHoles[i].GetPinName() + " uses padstack " + fMountingHoles[i].Padstack.Name + ", technology " + aTechNameList[aTech] + ".");
