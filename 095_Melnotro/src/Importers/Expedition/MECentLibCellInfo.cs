@@ -180,7 +180,7 @@ namespace Melnotro.Importers.Expedition
 			{
 				TSection lSectionPartName, lSectionPartProperties, lSectionPrpRegistry, lSectionPrpName, lSectionValueIndex, lSectionValueText;
 				TDataItem lDataItem;
-				int i, j, lRow, lValueIndex;
+				int i, j, lRow, lValueIndex, lParsedValue;
 				string lPartName;
 				string lPrpName, lPrpValue;
 				TMECentLibCellInfo lCellInfo;
@@ -254,13 +254,14 @@ namespace Melnotro.Importers.Expedition
 							// "HEIGHT" both match.
 							if (string.Equals(lPrpName.ToUpper(), "UNDERSIDE SPACE"))
 							{
-								// int.Parse throws on text that is not a whole number, and the
-								// exception is not caught here.
-								lCellInfo.FPartUnderSpc = int.Parse(lPrpValue);
+								// Text that is not a whole number leaves the value as it was.
+								if (int.TryParse(lPrpValue, out lParsedValue))
+									lCellInfo.FPartUnderSpc = lParsedValue;
 							}
 							else if (string.Equals(lPrpName.ToUpper(), "HEIGHT"))
 							{
-								lCellInfo.FPartHeight = int.Parse(lPrpValue);
+								if (int.TryParse(lPrpValue, out lParsedValue))
+									lCellInfo.FPartHeight = lParsedValue;
 							}
 						}
 
