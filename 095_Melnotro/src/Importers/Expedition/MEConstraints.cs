@@ -621,7 +621,7 @@ namespace Melnotro.Importers.Expedition
                             //Thicness, DK and LT from imported file.
                             if (layerObject is IPCB_ElectricalLayer)
                             {
-                                layerData = fLayerList[signalID.ToString()];
+                                fLayerList.TryGetValue(signalID.ToString(), out layerData);
                                 if (layerData != null)
                                 {
                                     // The counter advances only after a match. Each electrical
@@ -651,7 +651,7 @@ namespace Melnotro.Importers.Expedition
                             {
                                 // Odd keys map to dielectrics. See the note on the electrical
                                 // branch for what happens when a key is missing.
-                                layerData = fLayerList[dielectricID.ToString()];
+                                fLayerList.TryGetValue(dielectricID.ToString(), out layerData);
                                 if (layerData != null)
                                 {
                                     dielectricID += 2;
@@ -661,13 +661,13 @@ namespace Melnotro.Importers.Expedition
                                         XElement propertyElement = new XElement(lsmNamespace + "Property");
                                         propertyElement.SetAttributeValue("Name", "Thickness");
                                         propertyElement.SetAttributeValue("Type", "LengthValue");
-                                        propertyElement.Value = TranslateUtils.MECoordToMil(int.Parse(StringUtils.Unnull(layerData["HEIGHT"] as string)));
+                                        propertyElement.Value = TranslateUtils.MECoordToMil(System.Convert.ToInt32(layerData["HEIGHT"]));
                                         propertiesElement.Add(propertyElement);
                                     }
                                     if (layerData.ContainsKey("DIELCONST"))
                                     {
                                         XElement propertyElement = new XElement(lsmNamespace + "Property");
-                                        propertyElement.Value = StringUtils.Unnull(layerData["DIELCONST"] as string);
+                                        propertyElement.Value = StringUtils.Unnull(System.Convert.ToString(layerData["DIELCONST"], CultureInfo.InvariantCulture));
                                         propertyElement.SetAttributeValue("Name", "DielectricConstant");
                                         propertyElement.SetAttributeValue("Type", "DimensionlessValue");
                                         propertiesElement.Add(propertyElement);
@@ -675,7 +675,7 @@ namespace Melnotro.Importers.Expedition
                                     if (layerData.ContainsKey("LOSS_TAN"))
                                     {
                                         XElement propertyElement = new XElement(lsmNamespace + "Property");
-                                        propertyElement.Value = StringUtils.Unnull(layerData["LOSS_TAN"] as string);
+                                        propertyElement.Value = StringUtils.Unnull(System.Convert.ToString(layerData["LOSS_TAN"], CultureInfo.InvariantCulture));
                                         propertyElement.SetAttributeValue("Name", "LossTangent");
                                         propertyElement.SetAttributeValue("Type", "String");
                                         propertiesElement.Add(propertyElement);
@@ -830,6 +830,10 @@ namespace Melnotro.Importers.Expedition
                             rule.SetState_Scope1Expression(rule.GetState_Scope1Expression() + SpaceAndSpaceKey + string.Format(OnLayerCondition, layerName));
                         }
                     }
+                    else if (string.IsNullOrEmpty(thisToClass) && !string.IsNullOrEmpty(layerName))
+                    {
+                        rule.SetState_Scope1Expression(string.Format(OnLayerCondition, layerName));
+                    }
 
                     if (!string.IsNullOrEmpty(thisToClass))
                     {
@@ -838,6 +842,10 @@ namespace Melnotro.Importers.Expedition
                         {
                             rule.SetState_Scope2Expression(rule.GetState_Scope2Expression() + SpaceAndSpaceKey + string.Format(OnLayerCondition, layerName));
                         }
+                    }
+                    else if (string.IsNullOrEmpty(thisFromClass) && !string.IsNullOrEmpty(layerName))
+                    {
+                        rule.SetState_Scope2Expression(string.Format(OnLayerCondition, layerName));
                     }
 
                     if (!string.IsNullOrEmpty(layerFil))
@@ -1215,9 +1223,12 @@ namespace Melnotro.Importers.Expedition
                     foreach (string layerName in ruleList.Keys)
                     {
                         cL = ruleList[layerName];
-                        // The indexer throws when a net-class rule lacks any of these keys. A
-                        // layer entry that holds, for example, only spacing values aborts the
-                        // import at this point.
+                        // An entry that lacks any of these keys, for example a layer entry that
+                        // holds only spacing values, is skipped.
+                        if (!cL.ContainsKey("MIN_TRACE_WIDTH") || !cL.ContainsKey("EXP_TRACE_WIDTH") || !cL.ContainsKey("TYP_TRACE_WIDTH"))
+                        {
+                            continue;
+                        }
                         minWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["MIN_TRACE_WIDTH"]));
                         maxWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["EXP_TRACE_WIDTH"]));
                         typWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["TYP_TRACE_WIDTH"]));
