@@ -212,9 +212,10 @@ public static class MELayerDefs
             board.GetState_MasterStack().EnableLayer(board.GetState_LayerStack(), layerObjAutoTop);
             
             //Set Core Type
-            if (dielectric.Count % 2 == 0) //If even
+            if (dielectric.Count > 0 && dielectric.Count % 2 == 0) //If even
+                dielectric[dielectric.Count / 2 - 1].SetState_DielectricType(RT_PCB.TDielectricType.eCore);
+            else if (dielectric.Count > 0)
                 dielectric[dielectric.Count / 2].SetState_DielectricType(RT_PCB.TDielectricType.eCore);
-            dielectric[dielectric.Count / 2 + 1].SetState_DielectricType(RT_PCB.TDielectricType.eCore);
             
             if (fLayerMap is not null && fLayerMap.Length > 0) //IF fLayerMap = NIL, SetMechanicalLayerKindMapping() fails
                 board.SetMechanicalLayerKindMapping(fLayerMap);
