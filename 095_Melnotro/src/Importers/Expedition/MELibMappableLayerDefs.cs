@@ -102,9 +102,8 @@ public V7_Layer TopPlacementOutlineADLayer()
 public V7_Layer BottomPlacementOutlineADLayer()
 {
   V7_Layer result;
-  // Reads slot 3, the same slot as the top placement outline, so top and bottom keepouts both land
-  // on that layer.
-  result = fUserLayers[3].ADLayer;
+  // Reads slot 4, the bottom placement outline.
+  result = fUserLayers[4].ADLayer;
 
   return result;
 }
