@@ -52,9 +52,11 @@ public class TMENetClassDefs
         {
             var netName = section.Data[i].AsString();
             var netID = section.Data[i].FIndex;
-            // Resizing to each id plus one assumes ids ascend; a smaller id after a larger one
-            // shrinks the array and drops entries.
-            Array.Resize(ref nets, netID + 1);
+            // The array only grows, to fit the largest id seen so far; ids need not ascend.
+            if (netID + 1 > nets.Length)
+            {
+                Array.Resize(ref nets, netID + 1);
+            }
             var tMENet = netDefs.FindNetByName(netName);
             nets[netID] = tMENet;
         }
@@ -111,9 +113,9 @@ public class TMENetClassDefs
         {
             var netClassName = item.AsString();
             var item2 = item.FIndex;
-            // A net class item whose index is beyond the nets array, or with nets null, throws
-            // here.
-            var tMENet = nets[item2];
+            // A net class item whose index is beyond the nets array, or with nets null, has no
+            // net.
+            var tMENet = nets != null && item2 < nets.Length ? nets[item2] : null;
             // Items whose net is unknown are skipped and do not advance progress.
             if (tMENet != null)
             {
