@@ -1715,8 +1715,8 @@ namespace Melnotro.Importers.Expedition
                     }
 
 
-                    // Gv_PadstackSctnHoleTolerances is not null-checked with the other sections.
-                    tmpDataItem = MELibGlobals.Gv_PadstackSctnHoleTolerances.FindDataItemByIndex(fHoles[i].MEFileDbId);
+                    // Gv_PadstackSctnHoleTolerances is optional and may be null.
+                    tmpDataItem = MELibGlobals.Gv_PadstackSctnHoleTolerances?.FindDataItemByIndex(fHoles[i].MEFileDbId);
 
                     if (tmpDataItem != null)
                     {
