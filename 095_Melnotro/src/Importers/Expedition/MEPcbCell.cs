@@ -501,11 +501,11 @@ namespace Melnotro.Importers.Expedition
               case MEImporterFile.TMEExtractionLayerKind.elkPlacementOutline:
                 if (graphicLayer.ID != layerDefs.PlacementOutlineADLayer(!fPushed).ID)
                   break;
-                // The cast to TMEPlacementOutline gives null here, because outlines of that type
-                // were taken by the branch above, so reading Height throws if a graphic reaches
-                // this line.
-                if (!vGraphic.ImportToAD(aDComp, layerDefs, null, 0, (vGraphic as MEGraphic.TMEPlacementOutline).Height,
-                   (vGraphic as MEGraphic.TMEPlacementOutline).UndersideSpace))
+                // Outlines of type TMEPlacementOutline with a set height were taken by the branch
+                // above; other graphics on this layer use the component height and no underside space.
+                if (!vGraphic.ImportToAD(aDComp, layerDefs, null, 0,
+                   (vGraphic is MEGraphic.TMEPlacementOutline) ? (vGraphic as MEGraphic.TMEPlacementOutline).Height : aDComp.GetState_Height(),
+                   (vGraphic is MEGraphic.TMEPlacementOutline) ? (vGraphic as MEGraphic.TMEPlacementOutline).UndersideSpace : 0))
                   break;
                 bPlacementOutlineAdded = true;
                 break;
