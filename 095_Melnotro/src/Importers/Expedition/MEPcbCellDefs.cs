@@ -475,8 +475,8 @@ public static partial class MEPcbCellDefs
                         else
                         {
                             dd = Math.Sqrt(MathExt.Sqr((double)dp.X) + MathExt.Sqr((double)dp.Y));
-                            cp.X += (int)(long)Math.Round(dd * Math.Cos(EDP.Utils.DegreesToRadians(dd)));
-                            cp.Y += (int)(long)Math.Round(dd * Math.Sin(EDP.Utils.DegreesToRadians(dd)));
+                            cp.X += (int)(long)Math.Round(dd * Math.Cos(EDP.Utils.DegreesToRadians(oldRot)));
+                            cp.Y += (int)(long)Math.Round(dd * Math.Sin(EDP.Utils.DegreesToRadians(oldRot)));
                         }
                     }
                 }
