@@ -234,13 +234,11 @@ public static class MEPcbPinDefs
                         if (lst.Count > 0)
                         {
                             net = netDefs.FindNetByName(pin.NetName);
-                            if (net is not null)
+                            for (int k = 0, loopTo = lst.Count; k < loopTo; ++k)
                             {
-                                for (int k = 0, loopTo = lst.Count; k < loopTo; ++k)
-                                {
+                                if (net is not null)
                                     lst[k].SetState_Net(net.ADNet);
-                                    board.AddPCBObject(lst[k]);
-                                }
+                                board.AddPCBObject(lst[k]);
                             }
 
                             // Set pad template name if only one pad
