@@ -1129,7 +1129,7 @@ namespace Melnotro.Importers.Expedition
 										// A net gets its own rule only where its class differs
 										// from the layer's class; otherwise the layer rule covers
 										// it.
-										if (netPlaneClass != null && !netPlaneClass.SameAs(planeClass) && planeClass.Valid)
+										if (netPlaneClass != null && !netPlaneClass.SameAs(planeClass) && netPlaneClass.Valid)
 										{
 											this.SetPolygonConnectRule(netPlaneClass, layerName, netName, "", "");
 										}
