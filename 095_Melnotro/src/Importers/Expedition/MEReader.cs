@@ -696,7 +696,7 @@ public static class MEReader
             for (int i = 0; i < doubleArray.Length; i++)
             {
                 // The first double is at offset 4, right after the count. Each later double i is
-                // at 8·(i+1), so the second one is at 16.
+                // at 4 + 8·i, so the second one is at 12.
                 if (i == 0)
                 {
                     int memLocation = 4 * (i + 1);
@@ -704,7 +704,7 @@ public static class MEReader
                 }
                 else
                 {
-                    int memLocation = 8 * (i + 1);
+                    int memLocation = 4 + 8 * i;
                     doubleArray[i] = BitConverter.ToDouble(FData, memLocation);
                 }
             }
