@@ -130,6 +130,7 @@ namespace Melnotro.Importers.Expedition
                                          MEReader.TSection rules,
                                          ref int[] layerRuleIndices)
         {
+            layerRuleIndices = System.Array.Empty<int>();
             for (int i = 0; i <= rules.Data.Count - 1; i++)
             {
                 if (rules.Data[i].FIndex == ruleSetIndex)
@@ -610,7 +611,10 @@ namespace Melnotro.Importers.Expedition
             int traceLengthUnit;
             string traceLengthUnitStr = "";
 
-            traceLengthUnit =  traceLengthUnits.FindDataItemByIndex(unitIndex).AsInteger();
+            MEReader.TDataItem unitItem = traceLengthUnits.FindDataItemByIndex(unitIndex);
+            if (unitItem == null)
+                return traceLengthUnitStr;
+            traceLengthUnit =  unitItem.AsInteger();
             switch (traceLengthUnit)
             {
                 case 0 :
@@ -855,9 +859,13 @@ namespace Melnotro.Importers.Expedition
             {
                 oneDiffPairIndex = diffPairNumber.Data[i].FIndex;
                 oneDiffPairNumber = diffPairNumber.Data[i].AsInteger();
-                net1Index = net1.FindDataItemByIndex(oneDiffPairIndex).AsInteger();
+                MEReader.TDataItem net1Item = net1.FindDataItemByIndex(oneDiffPairIndex);
+                MEReader.TDataItem net2Item = net2.FindDataItemByIndex(oneDiffPairIndex);
+                if (net1Item == null || net2Item == null)
+                    continue;
+                net1Index = net1Item.AsInteger();
                 net1Ptr = NetByIndex(netIdToMENetMap, net1Index);
-                net2Index = net2.FindDataItemByIndex(oneDiffPairIndex).AsInteger();
+                net2Index = net2Item.AsInteger();
                 net2Ptr = NetByIndex(netIdToMENetMap, net2Index);
 
                 if (net1Ptr != null && net2Ptr != null)
