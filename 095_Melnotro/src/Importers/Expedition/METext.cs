@@ -293,6 +293,8 @@ public RT_PCB.IPCB_Text Translate()
 	//Translate the ME Origin to the ADTP Southwest corner as default position.
 	tmpAdLoc.x =  TranslateUtils.MECoordToAD(Location.x);
 	tmpAdLoc.y =  TranslateUtils.MECoordToAD(Location.y);
+	tmpAdPText.SetState_XLocation(tmpAdLoc.x);
+	tmpAdPText.SetState_YLocation(tmpAdLoc.y);
 
 	// Mirrors about a vertical line through the anchor x, so the anchor itself stays in place.
 	if (fMEMirrored)
