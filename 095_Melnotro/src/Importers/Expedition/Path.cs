@@ -754,18 +754,18 @@ public static class Path
                 else
                 {
                     flag = true;
-                    flag2 = boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
-                    flag3 = boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
-                    flag4 = boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    flag2 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    flag3 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    flag4 = boundRectOfArc_TAngleQuad != BoundRectOfArc_TAngleQuad.eQuadrant4 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
                 }
             }
 
             if (flag)
             {
                 RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                // The extreme is offset by FRadius as stored, so a negative (clockwise) radius
-                // places these points on the opposite side of the centre.
-                value.x = FCoordinates[aArcPtIndex].Fx + FCoordinates[aArcPtIndex].FRadius;
+                // The extreme is offset by the magnitude of FRadius, so the sign of the radius
+                // (the arc direction) does not move these points.
+                value.x = FCoordinates[aArcPtIndex].Fx + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
                 value.y = FCoordinates[aArcPtIndex].Fy;
                 tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
             }
@@ -774,14 +774,14 @@ public static class Path
             {
                 RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
                 value.x = FCoordinates[aArcPtIndex].Fx;
-                value.y = FCoordinates[aArcPtIndex].Fy + FCoordinates[aArcPtIndex].FRadius;
+                value.y = FCoordinates[aArcPtIndex].Fy + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
                 tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
             }
 
             if (flag3)
             {
                 RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                value.x = FCoordinates[aArcPtIndex].Fx - FCoordinates[aArcPtIndex].FRadius;
+                value.x = FCoordinates[aArcPtIndex].Fx - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
                 value.y = FCoordinates[aArcPtIndex].Fy;
                 tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
             }
@@ -790,7 +790,7 @@ public static class Path
             {
                 RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
                 value.x = FCoordinates[aArcPtIndex].Fx;
-                value.y = FCoordinates[aArcPtIndex].Fy - FCoordinates[aArcPtIndex].FRadius;
+                value.y = FCoordinates[aArcPtIndex].Fy - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
                 tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
             }
 
