@@ -330,8 +330,8 @@ namespace Melnotro.Importers.Dratatia
 
             /// <summary>
             /// Consumes bytes until the full mask has been matched in a row and logs everything
-            /// skipped, mask included. A mismatch resets the match to the start without rechecking
-            /// the current byte, so an overlapping prefix can be missed. Reaching the end first
+            /// skipped, mask included. A mismatch falls back to
+            /// the longest mask prefix that still ends at the current byte. Reaching the end first
             /// throws through ReadSafe. Always returns 0.
             /// </summary>
             public UInt32 SkipTo(string aName, byte[] aMask)
@@ -349,13 +349,27 @@ namespace Melnotro.Importers.Dratatia
                     if (curByte == aMask[lastIndex])
                         lastIndex += 1;
                     else
-                        lastIndex = 0;
+                        lastIndex = MatchedPrefix(skippedBytes, aMask, lastIndex);
                 }
                 StringBuilder s = new StringBuilder();
                 DratatiaUtils.BinToHex(skippedBytes, s);
                 Debug.AddToDebug(aName + ": SkippedText = " + s);
                 UInt32 result = 0;
                 return result;
+            }
+
+            private static int MatchedPrefix(byte[] data, byte[] mask, int maxLength)
+            {
+                for (int k = maxLength; k > 0; k--)
+                {
+                    int start = data.Length - k;
+                    int j = 0;
+                    while (j < k && data[start + j] == mask[j])
+                        j++;
+                    if (j == k)
+                        return k;
+                }
+                return 0;
             }
 
             public UInt32 TrySkipNext(string aName, byte[] aMask)
@@ -758,11 +772,11 @@ namespace Melnotro.Importers.Dratatia
         {
             string BuildName(string name, string index1)
             {
-                // Slicing throws if the name is shorter than usingLength, so a short base with a
-                // suffix fails here. A 40-character base with "_2" keeps 29 characters plus the
+                // A short base is kept whole before the suffix. A 40-character base with "_2"
+                // keeps 29 characters plus the
                 // suffix, making 31.
                 int usingLength = mAX_STG_NAME - index1.Length;
-                return name[..usingLength] + index1;
+                return name[..Math.Min(usingLength, name.Length)] + index1;
             }
 
 
