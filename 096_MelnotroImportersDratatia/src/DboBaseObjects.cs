@@ -1224,8 +1224,8 @@ namespace Melnotro.Importers.Dratatia
                 int result = 0;
                 if (VersionIn(new[] { 131075, 196611 }))
                 {
-                    // Newer versions store the indexes as 32-bit values. Save always writes 16-bit
-                    // words, so indexes above 65535 are truncated when saved.
+                    // Newer versions store the indexes as 32-bit values. Older versions use 16-bit
+                    // words, so indexes above 65535 are truncated when saved in those layouts.
                     aStream.ReadInt(@"NameIdx", ref NameIdx);
                     aStream.ReadInt(@"ValueIdx", ref ValueIdx);
                 }
@@ -1241,8 +1241,16 @@ namespace Melnotro.Importers.Dratatia
             public override int Save(DboFileIO.TDboIStream aStream)
             {
                 int result = 0;
-                aStream.WriteWord(@"NameIdx", (ushort)NameIdx);
-                aStream.WriteWord(@"ValueIdx", (ushort)ValueIdx);
+                if (VersionIn(new[] { 131075, 196611 }))
+                {
+                    aStream.WriteInt(@"NameIdx", NameIdx);
+                    aStream.WriteInt(@"ValueIdx", ValueIdx);
+                }
+                else
+                {
+                    aStream.WriteWord(@"NameIdx", (ushort)NameIdx);
+                    aStream.WriteWord(@"ValueIdx", (ushort)ValueIdx);
+                }
                 return result;
             }
 
