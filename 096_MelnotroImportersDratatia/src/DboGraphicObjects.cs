@@ -297,6 +297,8 @@ namespace Melnotro.Importers.Dratatia
                 else
                 {
                     aStream.WriteByte("ID", ID);
+                    aStream.WriteWord("Count", (ushort)1);
+                    aStream.WriteWord("UnknownWord", UnknownW);
                     aStream.WriteData<byte>("UnknownB13", UnknownB13, UnknownB13.Length);
                 }
 
@@ -1532,6 +1534,7 @@ namespace Melnotro.Importers.Dratatia
                 {
                     for (int i = 0, loopTo = BmpLen - (cImageStatring.Length + 3); i <= loopTo; i++)
                     {
+                        AIndex = i;
                         if (CommonUtils.MemoryEquals(Bmp, AIndex, cImageStatring))
                         {
                             AIndex += cImageStatring.Length + 1;
