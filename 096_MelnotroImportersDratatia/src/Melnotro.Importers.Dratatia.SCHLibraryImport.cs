@@ -756,7 +756,7 @@ public static class SCHLibraryImport
 					{
 						return (location.X < verticalX) ? TRotationBy90.e180Degrees : TRotationBy90.e0Degrees;
 					}
-					return (location.Y < verticalY) ? TRotationBy90.e270Degrees : TRotationBy90.e90Degrees;
+					return (location.Y < centerY) ? TRotationBy90.e270Degrees : TRotationBy90.e90Degrees;
 				}
 			}
 
