@@ -2076,8 +2076,14 @@ public static class PSpiceProfileImport
                         aSettings.MonteCarlo.DistType = TDistributionType.eWorstCase;
                         break;
                 }
-                aSettings.MonteCarlo.NoRuns = Int32.Parse(fMonteCarlo_MC_NumRuns);
-                aSettings.MonteCarlo.Seed = Int32.Parse(fMonteCarlo_MC_RandSeed);
+                if (fMonteCarlo_MC_NumRuns.Length > 0)
+                {
+                    aSettings.MonteCarlo.NoRuns = Int32.Parse(fMonteCarlo_MC_NumRuns);
+                }
+                if (fMonteCarlo_MC_RandSeed.Length > 0)
+                {
+                    aSettings.MonteCarlo.Seed = Int32.Parse(fMonteCarlo_MC_RandSeed);
+                }
             }
 
             //Options
@@ -2918,8 +2924,9 @@ public static class PSpiceProfileImport
         }
 
         /// <summary>
-        /// Global parameters are merged into the stored profiles here only when no project file is
-        /// found. The later steps all return early and log an error when they fail.
+        /// Global parameters are merged into the stored profiles here when no project file is
+        /// found, or when the project lists no profiles. The later steps all return early and log
+        /// an error when they fail.
         /// </summary>
         public void RunImport()
         {
@@ -2980,7 +2987,10 @@ public static class PSpiceProfileImport
             }
 
             if (profiles.Count < 1)
+            {
+                ImportGlobalParameters();
                 return;
+            }
 
             // Progress is spread by rounding the running fraction, so the increments always add up
             // to exactly fMaxTicks. For example, 3 profiles and 100 ticks give increments of 33,
