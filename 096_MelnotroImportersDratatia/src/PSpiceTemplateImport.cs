@@ -684,7 +684,7 @@ namespace Melnotro.Importers.Dratatia
                     FillModelParameByCompParam("VOFF", "Offset", true);
                     FillModelParameByCompParam("PHASE", "Phase", true);
                     FillModelParameByCompParam("DF", "Damping Factor", true);
-                    FillModelParameByCompParam("TD", "Time Delay", true);
+                    FillModelParameByCompParam("TD", "Delay", true);
                     lResult = true;
                 }
                 else if (StringUtils.SameText(aModelName, "VPULSE"))
@@ -863,7 +863,7 @@ namespace Melnotro.Importers.Dratatia
                     FillModelParameByCompParam("IOFF", "Offset", true);
                     FillModelParameByCompParam("PHASE", "Phase", true);
                     FillModelParameByCompParam("DF", "Damping Factor", true);
-                    FillModelParameByCompParam("TD", "Time Delay", true);
+                    FillModelParameByCompParam("TD", "Delay", true);
                     lResult = true;
                 }
                 else if (StringUtils.SameText(aModelName, "IPULSE"))
