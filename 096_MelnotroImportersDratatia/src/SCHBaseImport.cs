@@ -1640,7 +1640,7 @@ namespace Melnotro.Importers.Dratatia
                 // Any carriage return or line feed sends the text to a multi-line text frame;
                 // single-line text becomes a label. IndexOf returns -1 when absent, so "+ 1 > 0"
                 // means "found anywhere".
-                if (libCommentText.Txt.IndexOf("\r") + 1 > 0 || libCommentText.Txt.IndexOf("\n") + 1 > 0)
+                if (libCommentText.Txt.IndexOf('\r') + 1 > 0 || libCommentText.Txt.IndexOf('\n') + 1 > 0)
                 {
                     result = ImportCommentTextAsTextFrame();
                 }
