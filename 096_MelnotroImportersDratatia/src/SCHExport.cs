@@ -579,8 +579,8 @@ namespace Melnotro.Importers.Dratatia
                     Basic.TCoordRect LRect = LAnnotationObj.BoundingRectangle();
                     LDboLibCommentText.BoundBoxLeft = SchToDboAdjustX(Math.Min(LRect.Left, LRect.Right));
                     LDboLibCommentText.BoundBoxTop = SchToDboAdjustY(Math.Max(LRect.Top, LRect.Bottom));
-                    LDboLibCommentText.BoundBoxRight = SchToDboAdjustX(Math.Max(LRect.Left, LRect.Right)) * 2;
-                    LDboLibCommentText.BoundBoxBott = SchToDboAdjustY(Math.Min(LRect.Top, LRect.Bottom)) * 2;
+                    LDboLibCommentText.BoundBoxRight = SchToDboAdjustX(Math.Max(LRect.Left, LRect.Right));
+                    LDboLibCommentText.BoundBoxBott = SchToDboAdjustY(Math.Min(LRect.Top, LRect.Bottom));
                     // The text is anchored at the top-left corner of its bounding box.
                     LDboLibCommentText.TxtLocationX = LDboLibCommentText.BoundBoxLeft;
                     LDboLibCommentText.TxtLocationY = LDboLibCommentText.BoundBoxTop;
