@@ -1037,8 +1037,8 @@ public static class SchIEEEExporter
         /// The back curve is an arc of radius 28 centred 20 units left of the location, spanning
         /// 315 to 45 degrees. Its chord lies near x 0 at about y ±19.8. The top and bottom edges
         /// run from x 0 to x 30, and two 6-unit input stubs sit at y ±10. The nose is two radius-40
-        /// arcs, each sweeping 60 degrees from an edge end towards the front. Their centres differ
-        /// in Y by 20 against 19.
+        /// arcs, each sweeping 60 degrees from an edge end towards the front. Their centres sit 20
+        /// units below and above the location.
         /// </summary>
         private void LoadGraphicsFor_OrGate()
         {
@@ -1089,7 +1089,7 @@ public static class SchIEEEExporter
                 endAngle: 90.0);
             AddArc(
                 x: SchSymbol.GetState_Location().X + SchUtils.ConvertToInternalCoord(30),
-                y: SchSymbol.GetState_Location().Y + SchUtils.ConvertToInternalCoord(19),
+                y: SchSymbol.GetState_Location().Y + SchUtils.ConvertToInternalCoord(20),
                 radius: SchUtils.ConvertToInternalCoord(40),
                 startAngle: 270.0,
                 endAngle: 330.0);
