@@ -305,7 +305,7 @@ public static class SchLibManager
         }
 
         /// <summary>
-        /// The index entry is not removed here, so the list and Count still include the deleted
+        /// The index entry is removed as well, so the list and Count no longer include the deleted
         /// name.
         /// </summary>
         public void DeleteComponent(string aName)
@@ -314,15 +314,28 @@ public static class SchLibManager
             if (fSchLibrary != null)
             {
                 int num = fComponentList.IndexOfKey(aName);
-                Rt_Schematic.ISch_Component? component = fComponentList.GetObject(num).Component;
+                Rt_Schematic.ISch_Component? component = num != -1 ? fComponentList.GetObject(num).Component : null;
                 if (component != null)
                 {
                     fSchLibrary.RemoveSchComponent(component);
+                    SortedStringList<TComponentHolder> remaining = new SortedStringList<TComponentHolder>(OnDuplicateAction.IGNORE);
+                    for (int i = 0; i < fComponentList.Count; i++)
+                    {
+                        if (i != num)
+                        {
+                            remaining.Add(fComponentList.GetKey(i), fComponentList.GetObject(i));
+                        }
+                    }
+                    fComponentList = remaining;
                     // When the deleted component was current, position 0 is selected, which does
                     // nothing if the first slot is invalid.
                     if (num != -1 && num == fCurrentIndex)
                     {
                         CurrentIndex = 0;
+                    }
+                    else if (num < fCurrentIndex)
+                    {
+                        fCurrentIndex--;
                     }
                 }
             }
