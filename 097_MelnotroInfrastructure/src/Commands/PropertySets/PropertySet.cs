@@ -181,6 +181,20 @@ namespace Melnotro.Infrastructure.Commands.PropertySets
             {
             }
 
+            public override bool Equals(TObject obj)
+            {
+                var collection = (IList) Accessor.GetValue(obj);
+                if (storedItems is null || collection is null)
+                    return storedItems is null && collection is null;
+                return storedItems.SequenceEqual(collection.Cast<object>());
+            }
+
+            public override PropertyBase Clone()
+            {
+                // The snapshot array is replaced on store and never modified, so sharing it is safe.
+                return (PropertyBase) MemberwiseClone();
+            }
+
             public override void StoreValue(TObject obj)
             {
                 base.StoreValue(obj);
