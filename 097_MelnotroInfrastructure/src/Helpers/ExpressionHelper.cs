@@ -83,7 +83,7 @@ namespace Melnotro.Infrastructure.Helpers
 
     private static bool IsConversion(Expression exp)
     {
-      return (exp.NodeType == ExpressionType.Convert || exp.NodeType == ExpressionType.ConvertChecked);
+      return exp != null && (exp.NodeType == ExpressionType.Convert || exp.NodeType == ExpressionType.ConvertChecked);
     }
   }
 }
