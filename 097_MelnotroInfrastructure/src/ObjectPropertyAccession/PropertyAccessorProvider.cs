@@ -8,8 +8,8 @@ using Melnotro.Infrastructure.Helpers;
 namespace Melnotro.Infrastructure.ObjectPropertyAccession
 {
     /// <summary>
-    /// Caches one accessor per object type and full property name so repeated projections give the
-    /// same instance.
+    /// Caches one accessor per object type, full property name and property type so repeated
+    /// projections give the same instance.
     /// </summary>
     [Export(typeof (IPropertyAccessorProvider))]
     public class PropertyAccessorProvider : IPropertyAccessorProvider
@@ -34,15 +34,16 @@ namespace Melnotro.Infrastructure.ObjectPropertyAccession
                 accessors.Add(objectType, objectAccessors);
             }
 
-            // The key is the full dotted path, so a.B.C and a.C get separate accessors.
+            // The key is the full dotted path plus the property type, so a.B.C and a.C get separate accessors.
             var propertyName = ExpressionHelper.GetFullPropertyName(projection);
-            if (!objectAccessors.TryGetValue(propertyName, out BasePropertyAccessor accessor))
+            var cacheKey = propertyName + "|" + typeof (TProperty).AssemblyQualifiedName;
+            if (!objectAccessors.TryGetValue(cacheKey, out BasePropertyAccessor accessor))
             {
                 accessor = new PropertyAccessor<TObject, TProperty>(projection, propertyName);
-                objectAccessors.Add(propertyName, accessor);
+                objectAccessors.Add(cacheKey, accessor);
             }
 
-            // The cast throws if the same name was cached first with a different TProperty.
+            // Each key holds an accessor of exactly this TProperty.
             return (PropertyAccessor<TObject, TProperty>) accessor;
         }
 
