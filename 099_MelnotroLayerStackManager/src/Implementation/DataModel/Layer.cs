@@ -171,12 +171,14 @@ internal class Layer : ObservableObject, ILayer, ILayerData, IEntityDefinition, 
             isShared = this.isShared,
             Data = this.Data,
         };
-        // Only the raw Properties are copied; the aggregated collection of the new layer is not
-        // refreshed here, unlike in CopyTo.
+        // Only the raw Properties are copied; the aggregated collection of the new layer is
+        // refreshed afterwards, as in CopyTo.
         foreach (var (key, value) in this.Properties)
         {
             layer.Properties[key] = value;
         }
+
+        layer.AggregatedProperties.Update();
 
         return layer;
     }
