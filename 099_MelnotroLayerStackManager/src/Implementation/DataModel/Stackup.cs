@@ -110,9 +110,15 @@ internal class Stackup : ObservableObject, IStackup, IStackupData
     public Stackup Clone(IStackupDocumentInternal document)
     {
         // Type, IsSymmetric, CopperResistance, ViaPlatingThickness, AmbientTemperature and
-        // TemperatureRise are not copied, so the clone keeps the field defaults for these.
+        // TemperatureRise are copied along with the other settings.
         Stackup clone = new();
 
+        clone.Type = this.Type;
+        clone.IsSymmetric = this.IsSymmetric;
+        clone.CopperResistance = this.CopperResistance;
+        clone.ViaPlatingThickness = this.ViaPlatingThickness;
+        clone.AmbientTemperature = this.AmbientTemperature;
+        clone.TemperatureRise = this.TemperatureRise;
         clone.RealisticRatio = this.RealisticRatio;
         clone.RoughnessFactorModelSR = this.RoughnessFactorModelSR;
         clone.RoughnessFactorModelRF = this.RoughnessFactorModelRF;
