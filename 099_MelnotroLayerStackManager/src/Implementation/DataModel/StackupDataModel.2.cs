@@ -569,13 +569,13 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             }
 
             //Note: Delete shared layer in flex with unique lamination extension. (start)
-            foreach (var layer in stack.Layers.Where(x=>x.IsEnabled))
+            foreach (var layer in stack.Layers.Where(x=>x.IsEnabled).ToList())
             {
-                // A layer that is not shared is deleted from the whole stackup when every stack
-                // holds it disabled.
+                // A layer that is not shared is deleted from the whole stackup when every other
+                // stack holds it disabled.
                 if (!layer.IsShared &&
                     layer.IsEnabled &&
-                    this.StackupImpl.Stacks.All(x =>
+                    this.StackupImpl.Stacks.Where(x => x != stack).All(x =>
                                                     x.Layers.ContainsKey(layer.Id) &&
                                                     x.Layers.GetByKey(layer.Id).IsEnabled == false))
                 {
@@ -897,6 +897,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                     if (layer == result)
                     {
                         found = true;
+                        continue;
                     }
 
                     if (found)
