@@ -161,6 +161,8 @@ public partial class StackupDataModel
         {
             var symmetricLayerId = stack.LayerStackInfo.GetSymmetricMasterLayer(layerId.Id)?.Id;
             var masterLayer = symmetricLayerId != null ? stack.Layers.Dictionary.GetOrDefault(symmetricLayerId.Value) : null;
+            if (masterLayer == null)
+                return;
 
             // The master layer receives the same layer data with symmetry skipped, because it is
             // updated directly here instead of through UpdateLayerImpl's mirror pass.
@@ -253,7 +255,12 @@ public partial class StackupDataModel
         if (layer == null)
             throw new ArgumentException($"Layer not found: {layerId}", nameof(layerId));
 
-        StackupImpl.Stacks.GetByKey(layerId.StackId).Layers.GetByKey(layerId.Id).IsEnabled = isEnabled;
+        var stack = StackupImpl.Stacks.GetByKey(layerId.StackId);
+        var stackLayer = stack.Layers.GetByKey(layerId.Id);
+        var oldIsEnabled = stackLayer.IsEnabled;
+        stackLayer.IsEnabled = isEnabled;
+        if (oldIsEnabled != isEnabled)
+            updateScope?.OuterScope.StacksToRebuildInfo.Add(stack);
     }
 
     public void UpdateLayerProperty(UpdateLayerScope updateScope, LayerId layerId, string propertyName, object value, bool skipSymmetricLayerUpdate = false)
