@@ -37,6 +37,7 @@ public partial class StackupDataModel {
             // This holds the layer being deleted itself, not its mirror. It is captured before
             // removal so shared state and sections can still be updated from it afterwards.
             Layer? symmetricLayer = stack.Layers.Dictionary.GetOrDefault(layerId.Id);
+            Guid? removedSymmetricLayerId = null;
 
             stack.Layers.RemoveByKey(layerId.Id);
             if (surfaceFinishLayer != null) stack.Layers.RemoveByKey(surfaceFinishLayer.Id);
@@ -49,6 +50,7 @@ public partial class StackupDataModel {
                if (layer.Id != stackInfo.TopElectricMasterLayer?.Id && layer.Id != stackInfo.BotElectricMasterLayer?.Id) {
                   symmetricLayer = stack.Layers.Dictionary.GetOrDefault(symmetricLayerId.Value);
                   stack.Layers.RemoveByKey(symmetricLayerId.Value);
+                  removedSymmetricLayerId = symmetricLayerId;
                   if (symmetricSurfaceFinishLayer != null) stack.Layers.RemoveByKey(symmetricSurfaceFinishLayer.Id);
                   SwitchOffSharedStateIfRequired(stack, stackInfo, symmetricLayer);
                   ReMapSectionsIfRequired(symmetricLayer);
@@ -75,15 +77,15 @@ public partial class StackupDataModel {
             }
 
             // Via and drill spans are kept but lose the endpoint that pointed at the deleted
-            // layer. The mirrored layer's id is not cleared here.
+            // layer. The removed mirrored layer's id is cleared as well.
             foreach (ViaSpan span in stack.ViaSpans) {
-               if (span.StartLayerId == layerId.Id) span.StartLayerId = null;
-               if (span.StopLayerId == layerId.Id) span.StopLayerId = null;
+               if (span.StartLayerId == layerId.Id || (removedSymmetricLayerId != null && span.StartLayerId == removedSymmetricLayerId)) span.StartLayerId = null;
+               if (span.StopLayerId == layerId.Id || (removedSymmetricLayerId != null && span.StopLayerId == removedSymmetricLayerId)) span.StopLayerId = null;
             }
             
             foreach (DrillSpan span in stack.DrillSpans) {
-               if (span.StartLayerId == layerId.Id) span.StartLayerId = null;
-               if (span.StopLayerId == layerId.Id) span.StopLayerId = null;
+               if (span.StartLayerId == layerId.Id || (removedSymmetricLayerId != null && span.StartLayerId == removedSymmetricLayerId)) span.StartLayerId = null;
+               if (span.StopLayerId == layerId.Id || (removedSymmetricLayerId != null && span.StopLayerId == removedSymmetricLayerId)) span.StopLayerId = null;
             }
 
             // Transmission lines on the deleted layer and on its mirrored master are removed.
@@ -91,8 +93,8 @@ public partial class StackupDataModel {
             // existing with the reference cleared.
             StackupImpl.TransmissionLines.RemoveAll(tl => tl.Id.LayerId == layerId.Id || tl.Id.LayerId == symmetricLayerId);
             foreach (TransmissionLine tl in StackupImpl.TransmissionLines) {
-               if (tl.BottomRefLayerId == layerId.Id) tl.BottomRefLayerId = null;
-               if (tl.TopRefLayerId == layerId.Id) tl.TopRefLayerId = null;
+               if (tl.BottomRefLayerId == layerId.Id || (removedSymmetricLayerId != null && tl.BottomRefLayerId == removedSymmetricLayerId)) tl.BottomRefLayerId = null;
+               if (tl.TopRefLayerId == layerId.Id || (removedSymmetricLayerId != null && tl.TopRefLayerId == removedSymmetricLayerId)) tl.TopRefLayerId = null;
             }
          }
       }
