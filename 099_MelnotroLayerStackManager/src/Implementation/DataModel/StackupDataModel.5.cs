@@ -409,16 +409,16 @@ public partial class StackupDataModel
         {
             if (stack.Layers.ContainsKey(layerId.Id))
             {
-                // Layer info comes from layerId.StackId, and lines are filtered by that stack too.
-                // The outer loop only gates on whether this stack contains the layer id.
-                var layerStackInfo = Stackup!.GetLayerStackInfo(layerId.StackId);
+                // Layer info comes from this stack, and lines are filtered by this stack too.
+                // The outer loop visits every stack that contains the layer id.
+                var layerStackInfo = Stackup!.GetLayerStackInfo(stack.Id);
                 // On a symmetric stack, the lines of the symmetric master layer are disabled as
                 // well. On other stacks the second match is null and matches nothing.
                 var symmetricLayerId = stack.IsSymmetric ? layerStackInfo.GetSymmetricMasterLayer(layerId.Id)?.Id : null;
                 // ToList snapshots the matching lines before updating them, since each update goes
                 // through the mirrored-update path.
                 foreach (var tl in StackupImpl.TransmissionLines.Where(x =>
-                             x.Id.StackId == layerId.StackId && 
+                             x.Id.StackId == stack.Id && 
                              (x.Id.LayerId == layerId.Id || x.Id.LayerId == symmetricLayerId)) 
                                 .ToList())
                 {
