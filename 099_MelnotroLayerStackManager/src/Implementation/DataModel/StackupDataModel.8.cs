@@ -180,10 +180,10 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                 insertIndex = 0;
                 if (branch.BranchSections.Count > 0)
                 {
-                    // Without a reference section, "After" inserts at the front and other
-                    // directions append at the end. The first section is used as the reference for
-                    // parent linking.
-                    insertIndex = direction == LayerStackInsertDirection.After ? 0 : branch.BranchSections.Count;
+                    // Without a reference section, the first section is used as the reference for
+                    // parent linking: "After" inserts right after it and other directions insert
+                    // at the front.
+                    insertIndex = 0;
                     refSection = branch.BranchSections.FirstOrDefault();
                 }
             }
@@ -203,7 +203,9 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             else if (refSection != null)
             {
                 // When inserting before, the reference section becomes the child of the new
-                // section, so the new section takes its place in the parent chain.
+                // section, so the new section takes its place in the parent chain, unless the
+                // caller has already linked the new section.
+                newSection.ParentSectionId ??= refSection.ParentSectionId;
                 refSection.ParentSectionId = newSection.Id;
             }
             branch.BranchSections.Insert(insertIndex, newSection);
@@ -294,8 +296,12 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                 else
                 {
                     // With no matching stack id, the first stack is used. If the reference section
-                    // has no stacks, FirstOrDefault yields null, and null is what gets added.
-                    newSection.Stacks.Add(refSection.Stacks.FirstOrDefault());
+                    // has no stacks, no stack is added.
+                    var firstStack = refSection.Stacks.FirstOrDefault();
+                    if (firstStack != null)
+                    {
+                        newSection.Stacks.Add(firstStack);
+                    }
                 }
                 newBranch.BranchSections.Add(newSection);
                 StackupImpl.Branches.Add(newBranch);
