@@ -41,17 +41,17 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             var branch = StackupImpl.Branches.GetByKey(branchSectionId.BranchId);
             var section = branch.BranchSections.GetByKey(branchSectionId.Id);
 
+            if (!templateId.HasValue)
+            {
+                throw new ArgumentException($"Template not found: {branchSectionId}", nameof(branchSectionId));
+            }
+
             section.Stacks.RemoveByKey(stack.Id);
 
             if (stack.LayerStackId != null)
             {
                 StackupImpl.Stacks.RemoveByKey(stack.LayerStackId.Value);
                 StackupImpl.TransmissionLines.RemoveAll(tl => tl.Id.StackId == stack.LayerStackId.Value);
-            }
-
-            if (!templateId.HasValue)
-            {
-                throw new ArgumentException($"Template not found: {branchSectionId}", nameof(branchSectionId));
             }
 
             InsertToExistingBranchSection(branchSectionId.Id, templateId.Value, branch, out Guid? newLayerStackId);
@@ -439,7 +439,7 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                     // since only then can their shared layer have vanished.
                     foreach (var sectionStack in parentSection.Stacks.Where(bsh => bsh.LayerStackId != null))
                     {
-                        if (sectionStack.LayerStackId is { } layerStackId)
+                        if (sectionStack.LayerStackId is { } layerStackId && (!sectionsAreMatched || childSection != null))
                         {
                             TryRemapSectionStacks(sectionsAreMatched ? childSection : currentSection, sectionStack);
                         }
