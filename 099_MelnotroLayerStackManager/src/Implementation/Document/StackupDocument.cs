@@ -167,6 +167,13 @@ namespace Melnotro.LayerStackManager.Implementation.Document
                          ?? Enumerable.Empty<EventHandler>())
                 DocumentNameChangedEvent -= @eventHandler;
 
+            if (DocumentServices != null)
+            {
+                DocumentServices.DocumentServicesChanged -= OnDocumentServicesProviderServicesChanged;
+                DocumentServices.Dispose();
+                DocumentServices = null;
+            }
+
             DocumentContainer.Dispose();
         }
         
