@@ -413,7 +413,7 @@ public abstract class BoardEditorBase : StackupEntityEditorBase, IBoardEditorInt
         // With no direction given, the insert is possible if any of Parent, Same or Add is.
         if (direction == null)
         {
-            var stacks = new List<ILayerStack>();
+            var stacks = dataModel.GetSectionStacks(section);
             var canAddAsParent = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.Before);
             var canAddSameLevel = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, stacks, LayerStackInsertDirection.In);
             var canAddAsChild = CanInsertRawLayerStackImpl(branch, section, layers, dataModel, null, LayerStackInsertDirection.After);
