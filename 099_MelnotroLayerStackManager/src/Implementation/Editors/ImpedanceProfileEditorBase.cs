@@ -174,9 +174,9 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                 {
                     stackupDataModel.UpdateImpedanceProfileCustomName(newImpedanceProfile.Id, impedanceProfileNumber.ToString());
                 }
-                displayName = Document.StackupInfoService.GetImpedanceProfileDisplayName(newImpedanceProfile.Id);
+                displayName = stackupDataModel.StackupInfoService.GetImpedanceProfileDisplayName(newImpedanceProfile.Id);
             }
-            while (stackup.ImpedanceProfiles.Any(ip => ip != newImpedanceProfile && string.Equals(Document.StackupInfoService.GetImpedanceProfileDisplayName(ip.Id), displayName, StringComparison.OrdinalIgnoreCase)));
+            while (stackup.ImpedanceProfiles.Any(ip => ip != newImpedanceProfile && string.Equals(stackupDataModel.StackupInfoService.GetImpedanceProfileDisplayName(ip.Id), displayName, StringComparison.OrdinalIgnoreCase)));
             return newImpedanceProfile;
         }
 
