@@ -943,7 +943,7 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
         ILayerData layerData, Guid stackId, Guid? refLayerId, bool insertBefore, bool addIsolatorIfNeeded = true)
     {
         var layer = InsertDefaultLayerImpl(
-            stackupDataModel, layerData.Name, layerData.TypeId, stackId, refLayerId, insertBefore, false);
+            stackupDataModel, layerData.Name, layerData.TypeId, stackId, refLayerId, insertBefore, false, false, layerData.Id);
         UpdateLayerImpl(stackupDataModel, layer.LayerId, layerData);
         
         if (layer is not null && addIsolatorIfNeeded && ShouldIsolateLayer(layer))
