@@ -276,7 +276,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                 : Document.ImpedanceCalculatorComponent?.GetCalculator();
 
             // If the simple calculator fails, the advanced one is tried; a failure there, or any
-            // failure of the advanced calculator, is swallowed here.
+            // failure of the advanced calculator, is passed on to the caller.
             try
             {
                 RecalculateTransmissionLine(calculator, transactionContext, transmissionLine, impedanceProfile);
@@ -288,6 +288,8 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
                     IImpedanceCalculator advCalculator = Document.ImpedanceCalculatorComponent?.GetAdvancedCalculator();
                     RecalculateTransmissionLine(advCalculator, transactionContext, transmissionLine, impedanceProfile);
                 }
+                else
+                    throw;
             }
         }
 
