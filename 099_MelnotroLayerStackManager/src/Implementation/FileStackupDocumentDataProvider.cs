@@ -35,6 +35,7 @@ namespace Melnotro.LayerStackManager.Implementation
         {
             // A bare file name with no root gets placed under the default directory, and a rooted
             // path is normalised. With no name at all, the default document name is used.
+            this.defaultDirectory = defaultDirectory;
             string fullPath;
             if (!string.IsNullOrEmpty(filePath))
             {
