@@ -78,10 +78,11 @@ namespace Melnotro.LayerStackManager.Implementation
 
         public void Serialize(string filePath, IStackupDocumentData document, StackupDocumentFormat formatHint = null, IStackupData stackupData = null)
         {
-            // File.Create truncates an existing file before the engine is chosen, so an engine
-            // failure can leave it empty.
-            using var fileStream = File.Create(filePath);
-            Serialize(fileStream, document, formatHint, stackupData);
+            // The document is written to memory first, so an engine failure leaves an
+            // existing file untouched.
+            using var memoryStream = new MemoryStream();
+            Serialize(memoryStream, document, formatHint, stackupData);
+            File.WriteAllBytes(filePath, memoryStream.ToArray());
         }
     }
 }
