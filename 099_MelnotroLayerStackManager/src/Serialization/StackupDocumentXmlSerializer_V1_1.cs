@@ -1499,11 +1499,7 @@ namespace Melnotro.LayerStackManager.Serialization
                 case PropertyValueSerializationMethod.Binary:
                     {
                         var base64Str = reader.ReadElementContentAsString();
-                        using (var memStream = new MemoryStream(Convert.FromBase64String(base64Str)))
-                        {
-                            var binFormatter = new BinaryFormatter();
-                            return binFormatter.Deserialize(memStream);
-                        }
+                        throw new SerializationException($"Serialization method {serializationMethod} is not supported for reading values of type {propertyType}");
                     }
                 default:
                     {
