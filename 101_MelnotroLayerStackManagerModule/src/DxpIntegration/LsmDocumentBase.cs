@@ -172,7 +172,14 @@ public abstract class LsmDocumentBase : ServerDocument,
         }
     }
 
-    private void VisualizerWindow_Closed(object sender, EventArgs e) => CleanupVisualizerWindow();
+    private void VisualizerWindow_Closed(object sender, EventArgs e)
+    {
+        if (visualizerWindow != null)
+        {
+            visualizerWindow.Closed -= VisualizerWindow_Closed;
+            visualizerWindow = null;
+        }
+    }
 
     private void UpdateDisplayName(IStackupDocumentInternal stackupDocument)
     {
