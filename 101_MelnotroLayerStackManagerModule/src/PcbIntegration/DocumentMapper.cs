@@ -172,7 +172,8 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
                 {
                     var drillSpanFeature = dataModel.Document.FeatureSetManager
                         ?.Features[FeatureDescriptors.DrillSpanFeatureId];
-                    if (drillSpanFeature?.IsAvailable == true)
+                    if (drillSpanFeature?.IsAvailable == true &&
+                        dataModel.Document.FeatureSetManager?.ActiveFeatureSet?.ContainsKey(FeatureDescriptors.DrillSpanFeatureId) != true)
                     {
                         dataModel.Document.FeatureSetManager?.ToggleFeature(FeatureDescriptors.DrillSpanFeatureId);
                     }
