@@ -111,7 +111,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
             // The current number is read before the increment, so the first call in a group yields
             // number 1.
-            var v7Layer = group.GetV7Layer(group.CurrentNumber, group.MaxCount);
+            var v7Layer = group.GetV7Layer(group.CurrentNumber, group.Count);
             if (incrementCurrentNumber)
             {
                 group.CurrentNumber++;
