@@ -11,8 +11,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
         public PcbToLsmStackupMapping()
         {
             LayerStackMapping = new HashedCollection<string, LayerStackMap>(map => map.PcbLayerStackId);
-            // Hash uses only the board layer id, while equality may compare Guids instead, so
-            // entries sharing a Guid but differing in board id can land in different buckets.
+            // Every key hashes alike, since equality may compare either Guids or board layer ids.
             LayerMapping = new HashedCollection<V7LayerKey, LayerMap>(map => new V7LayerKey(map.PcbLayerId, map.LsmDefaultLayer.Id));
         }
 
@@ -62,7 +61,7 @@ namespace Melnotro.LayerStackManager.Module.PcbIntegration
 
             public override int GetHashCode()
             {
-                return layer.ID.GetHashCode();
+                return 0;
             }
 
             public override bool Equals(object obj)
