@@ -63,6 +63,7 @@ public class SimpleDocumentMapper
         {
             // skip first (full stack) span as it doesn't include any info about start layer and stop layer
             rightStackSpanList = leftStack.ViaSpans.Skip(1).ToList();
+            leftStackSpanList = rightStack.ViaSpans.Skip(1).ToList();
         }
         // In the default stack, the first span is neither updated nor removed, because the list it
         // is taken from skips it.
@@ -266,12 +267,12 @@ public class SimpleDocumentMapper
             {
                 // Inserting at the anchor's index puts the new layer above it, and index + 1 puts
                 // it below.
-                var insertIndex = leftStack.Layers.IndexOf(layerInsertData.Item1);
+                var insertIndex = leftStack.Layers.IndexOf(leftStack.Layers.First(l => l.Id == layerInsertData.Item1.Id));
                 leftStack.Layers.Insert(insertIndex, layerInsertData.Item2);
             }
             else
             {
-                var insertIndex = leftStack.Layers.IndexOf(layerInsertData.Item1) + 1;
+                var insertIndex = leftStack.Layers.IndexOf(leftStack.Layers.First(l => l.Id == layerInsertData.Item1.Id)) + 1;
                 leftStack.Layers.Insert(insertIndex, layerInsertData.Item2);
             }
         }
@@ -325,7 +326,7 @@ public class SimpleDocumentMapper
                 }
 
 
-                if (!layer.Id.IsElectricalLayerTypeId())
+                if (!layer.TypeId.IsElectricalLayerTypeId())
                     continue;
 
                 CopperOrientation orientation = CopperOrientation.Above;
@@ -358,8 +359,8 @@ public class SimpleDocumentMapper
         
     private bool IsIsolationCore(LayerData? layerAboveRefLayer)
     {
-        // Compares the layer Id, not TypeId, with the core type ids.
-        return layerAboveRefLayer?.Id == StandardLayerSchemaTypes.CoreLayerTypeId ||
-               layerAboveRefLayer?.Id == PELayerSchemaTypes.PECoreLayerTypeId;
+        // Compares the layer TypeId with the core type ids.
+        return layerAboveRefLayer?.TypeId == StandardLayerSchemaTypes.CoreLayerTypeId ||
+               layerAboveRefLayer?.TypeId == PELayerSchemaTypes.PECoreLayerTypeId;
     }        
 }
