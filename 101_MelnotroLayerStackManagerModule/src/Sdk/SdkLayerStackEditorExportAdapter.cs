@@ -36,7 +36,7 @@ namespace Melnotro.LayerStackManager.Module.Sdk
         public bool CanInsertDefaultStack([MarshalAs(UnmanagedType.BStr)] string argRefStackId, [MarshalAs(UnmanagedType.I1)] bool argInsertBefore)
         {
             // The reference id may be absent, so it is imported as a nullable Guid.
-            Guid? realRefStackId = SdkUtils.ImportGuid(argRefStackId);
+            Guid? realRefStackId = SdkUtils.ImportGuidOrNull(argRefStackId);
             return SourceObject.CanInsertDefaultStack(realRefStackId, argInsertBefore);
         }
 
