@@ -155,23 +155,10 @@ namespace Melnotro.LayerStackManager.Module.Sdk
         /// </summary>
         public static string GetSupportedXLibInterfaces(this Type type)
         {
-            Func<Type, Type, bool> hasBaseType = new Func<Type, Type, bool>((typeToCheck, baseType) =>
-            {
-                // Walks the BaseType chain; for an interface this chain is normally just itself,
-                // so only a direct match counts.
-                while (typeToCheck != null)
-                {
-                    if (typeToCheck == baseType) return true;
-                    typeToCheck = typeToCheck.BaseType;
-                }
-
-                return false;
-            });
-
             var result = from x in type.GetInterfaces()
                 where !x.IsGenericType 
                       && x != typeof(RT_XLibrariesInterfaces.IXLibObject) 
-                      && hasBaseType(x, typeof(RT_XLibrariesInterfaces.IXLibObject))
+                      && typeof(RT_XLibrariesInterfaces.IXLibObject).IsAssignableFrom(x)
                       select x;
 
             return string.Join(",", result.Select(x => x.Name));            
