@@ -74,7 +74,11 @@ namespace Melnotro.LayerStackManager.PEStackup.Services
             stackupValidatorProvider = this.Container.Resolve<IValidatorProvider>("StackupValidatorProvider");
             stackupInfoService = this.Container.Resolve<IStackupInfoService>();
             stackupEditor = this.Container.Resolve<IStackupEditorInternal>();
-            stackEditor = this.Container.Resolve<ILayerStackEditorInternal>();
+            if (Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(FeatureDescriptors.RigidFlexFeature.Id) ||
+                Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(FeatureDescriptors.RigidFlexAdvancedFeature.Id))
+            {
+                stackEditor = this.Container.Resolve<ILayerStackEditorInternal>();
+            }
             layerEditor = this.Container.Resolve<ILayerEditorInternal>();
             viaSpanEditor = this.Container.Resolve<IViaSpanEditorInternal>();
         }
