@@ -27,7 +27,9 @@ namespace Melnotro.LayerStackManager.UI.Behaviors
         {
             if (d is BreadcrumbNavigationBehavior behavior)
             {
-                // Only the new source is subscribed here; a replaced source keeps its handler.
+                // A replaced source loses its handler and the new source is subscribed here.
+                if (e.OldValue is INavigationSource oldSource)
+                    oldSource.NavigationPathChanged -= behavior.OnNavigationPathChanged;
                 behavior.RegisterEvents();
             }
         }
