@@ -55,9 +55,9 @@ namespace Melnotro.LayerStackManager.UI.Behaviors
                         else
                         {
                             // Without a usable parent the grid's own rendered width is used, and
-                            // the result can be zero or negative when the grid is narrower than
+                            // the result is held at zero when the grid is narrower than
                             // the minimum.
-                            double maxWidth = AssociatedObject.RenderSize.Width - cols[1].MinWidth;
+                            double maxWidth = System.Math.Max(0, AssociatedObject.RenderSize.Width - cols[1].MinWidth);
                             cols[0].MaxWidth = maxWidth;
                         }
                     }
@@ -78,7 +78,7 @@ namespace Melnotro.LayerStackManager.UI.Behaviors
                         }
                         else
                         {
-                            double maxWith = AssociatedObject.RenderSize.Width - cols[0].MinWidth;
+                            double maxWith = System.Math.Max(0, AssociatedObject.RenderSize.Width - cols[0].MinWidth);
                             cols[1].MaxWidth = maxWith;
                         }
                     }
