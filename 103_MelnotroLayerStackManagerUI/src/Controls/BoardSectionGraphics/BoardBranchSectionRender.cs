@@ -1415,6 +1415,8 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 			// Clones of the selected layers are stacked vertically from 0 inside dragCanvas. For
 			// example, heights 22 and 22 give tops 0 and 22. The dragged image keeps the layer
 			// order of the selection.
+			dragCanvas.Children.Clear();
+			placementCanvas.Children.Clear();
 			var total = 0d;
 
 			for (var idx = 0; idx < selectedLayerRenders.Count; idx++)
