@@ -390,7 +390,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
             {
                 connectedSectionsIntrusionBefore = false;
                 start = CreateCurveForLayers(start, firstLayer, connectedLayerOnTopLeft, startPoints, IntrusionOffset,
-                    processedPositions, parentSection);
+                    processedPositions, parentSection, false);
             }
             else
             {
@@ -774,9 +774,8 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
         {
             int processedPositions;
             List<LayerSectionViewModel> layers;
-            // This passes the layer index, not the summed row units that other callers use. The
-            // two agree only when every layer above has SizeRation 1.
-            processedPositions = Model.Layers.IndexOf(layerSequence[0].Model);
+            // This passes the summed row units above the first selected layer, as other callers do.
+            processedPositions = Model.Layers.TakeWhile(x => x != layerSequence[0].Model).Sum(x => x.SizeRation);
 
             //Get the geometry of the selection; 
             if (layerSequence[0] != layerSequence[layerSequence.Count - 1]) //Layer count more than 1
