@@ -231,15 +231,14 @@ namespace Melnotro.LayerStackManager.UI.Controls
         private bool CanStepNext(object dummy)
         {
             // Both comparisons are false without a viewer, so the command is then disabled.
-            return Offset < ScrollableSize && ScrollableSize > GetNextStepOffset();
+            return Offset < ScrollableSize && ScrollableSize >= GetNextStepOffset();
         }
 
         private double GetNextStepOffset()
         {
             // Rounds the current step index up by one; offset 95 with StepSize 40 gives index 3
-            // and offset 120. The Min compares ScrollableSize against that index before it is
-            // multiplied by StepSize.
-            return Math.Min(ScrollableSize ?? 0, Math.Round(Offset / StepSize ?? 0) + 1) * StepSize;
+            // and offset 120. The Min keeps the resulting offset within ScrollableSize.
+            return Math.Min(ScrollableSize ?? 0, (Math.Round(Offset / StepSize ?? 0) + 1) * StepSize);
         }
     }
 }
