@@ -48,8 +48,9 @@ public class ToggleButtonWithPopup : ToggleButtonEx
 
     public void Close()
     {
-        // Throws when the template has no PART_Popup or has not been applied yet.
-        popup!.IsOpen = false;
+        // Does nothing when the template has no PART_Popup or has not been applied yet.
+        if (popup != null)
+            popup.IsOpen = false;
     }
 
     public override void OnApplyTemplate()
