@@ -61,10 +61,8 @@ public class TLLegendSourceConverter : IValueConverter
                 for (int i = 0; i < tlConfig.CoplanarDielectricsBetweenTraces.Length; i++)
                 {
                     var name = tlConfig.CoplanarDielectricsBetweenTraces.Length > 1 ? $"{rErName}{i + 1}" : rErName;
-                    // The value is read by position from Dielectrics, not from
-                    // CoplanarDielectricsBetweenTraces, in the original unreversed order;
-                    // Dielectrics must have at least as many entries as that array.
-                    result.Add(name, tlConfig.Dielectrics.ToArray()[i].DielectricConstant);
+                    // The value is read by position from CoplanarDielectricsBetweenTraces.
+                    result.Add(name, tlConfig.CoplanarDielectricsBetweenTraces[i].DielectricConstant);
                 }
             }
             result.Add(tName, tlConfig.TraceThickness);
