@@ -114,7 +114,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
         /// </summary>
         private bool IsValidSourceObject()
         {
-            return Document.Stackup.Branches.ContainsKey(SourceBranch.Id);
+            return SourceBranch != null && Document.Stackup.Branches.ContainsKey(SourceBranch.Id);
         }
 
         public override string ToString() => Name;
