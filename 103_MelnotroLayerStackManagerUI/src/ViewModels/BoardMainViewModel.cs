@@ -174,6 +174,7 @@ public class BoardMainViewModel : DocumentViewChildViewModelBase, IIntegrationDa
             this.NotifyPropertyChanged(() => IsAddProcessAvailable);
             // Selecting a branch always resets the section to its first one; callers that want
             // another section must set it after this.
+            SelectedBranchSectionStack = null;
             SelectedBranchSection = selectedBranch.BranchSections.FirstOrDefault();
         }
     }
