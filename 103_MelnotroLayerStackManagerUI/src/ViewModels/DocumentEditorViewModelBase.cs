@@ -731,6 +731,15 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             using (this.NewUpdateFromSourceScope())
             {
                 this.Type = this.Stackup.Type;
+                IStackupData stackupData = (IStackupData)this.Stackup;
+                this.RealisticRatio = stackupData.RealisticRatio;
+                this.RoughnessModelType = stackupData.RoughnessModelType;
+                this.RoughnessFactorModelSR = stackupData.RoughnessFactorModelSR;
+                this.RoughnessFactorModelRF = stackupData.RoughnessFactorModelRF;
+                this.CopperResistance = stackupData.CopperResistance;
+                this.ViaPlatingThickness = stackupData.ViaPlatingThickness;
+                this.AmbientTemperature = stackupData.AmbientTemperature;
+                this.TemperatureRise = stackupData.TemperatureRise;
             }
         }
 
