@@ -83,9 +83,9 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             float max = Math.Max(r, Math.Max(g, b));
             if (max > 1.0f)
             {
-                c.ScR /= max;
-                c.ScG /= max;
-                c.ScB /= max;
+                c.ScR = r / max;
+                c.ScG = g / max;
+                c.ScB = b / max;
             }
 
             return c;
