@@ -352,6 +352,11 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
             NotifyPropertyChanged(() => CanInsertAdhesive);
             NotifyPropertyChanged(() => CanInsertStiffener);
             NotifyPropertyChanged(() => CanInsertMisc);
+            NotifyPropertyChanged(() => CanInsertOverlay);
+            NotifyPropertyChanged(() => CanInsertSolderMask);
+            NotifyPropertyChanged(() => CanInsertMarking);
+            NotifyPropertyChanged(() => CanInsertConductive);
+            NotifyPropertyChanged(() => CanInsertNonConductive);
             NotifyPropertyChanged(() => CanInsertDielectric);
             NotifyPropertyChanged(() => CanSelectLayerCount);
         }
