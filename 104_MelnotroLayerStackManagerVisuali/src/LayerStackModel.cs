@@ -155,8 +155,8 @@ internal class LayerStackModel : BaseVisualModel
         // of Children.
         Children.Clear();
 
-        // In single-substack mode the transform is not reset, so the selected substack keeps
-        // whatever offset the last grouped layout gave it.
+        // In single-substack mode the transform is reset, so the selected substack is shown at
+        // the origin regardless of the last grouped layout.
         if (ShowOnlySelectedSubStack)
         {
             if (SelectedSubStack != null)
@@ -167,6 +167,7 @@ internal class LayerStackModel : BaseVisualModel
                     soWidth = subStackModel.Width;
                     soLength = subStackModel.Length;
                     soHeight = subStackModel.Height;
+                    subStackModel.Transform = Transform3D.Identity;
                 }
 
                 foreach (var subStack in subStackModels)
