@@ -65,8 +65,8 @@ namespace Melnotro.LayerStackManager.Visualization
             {
                 Point3D vc3 = via.Center;
                 var vc = new Point(vc3.X, vc3.Y);
-                // Squared distance, while the limit below is the unsquared conductor width. For a
-                // width of 4, vias up to 2 units away still match.
+                // Squared distance, compared below against the squared conductor width. For a
+                // width of 4, vias up to 4 units away still match.
                 double dist = Point.Subtract(p, vc).LengthSquared;
                 if (dist < minDist)
                 {
@@ -75,7 +75,7 @@ namespace Melnotro.LayerStackManager.Visualization
                 }
             }
 
-            if (minDist <= maxDist)
+            if (minDist <= maxDist * maxDist)
                 return viaModel;
             else
                 return null;
