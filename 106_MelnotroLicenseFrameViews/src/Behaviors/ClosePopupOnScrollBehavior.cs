@@ -45,8 +45,16 @@ namespace Melnotro.License.FrameViews.Behaviors
             if (ScrollViewer != null)
                 ScrollViewer.ScrollChanged += ScrollViewer_ScrollChanged;
 
-            // Unloading the popup detaches it, which unhooks the handler and clears ScrollViewer.
+            // Unloading the popup detaches it, which unhooks the handler; loading it again rehooks it.
             AssociatedObject.Unloaded += (s, e) => OnDetaching();
+            AssociatedObject.Loaded += (s, e) =>
+            {
+                if (ScrollViewer != null)
+                {
+                    ScrollViewer.ScrollChanged -= ScrollViewer_ScrollChanged;
+                    ScrollViewer.ScrollChanged += ScrollViewer_ScrollChanged;
+                }
+            };
         }
 
         protected override void OnDetaching()
@@ -56,7 +64,6 @@ namespace Melnotro.License.FrameViews.Behaviors
             if (ScrollViewer != null)
             {
                 ScrollViewer.ScrollChanged -= ScrollViewer_ScrollChanged;
-                ScrollViewer = null;
             }
         }
 
