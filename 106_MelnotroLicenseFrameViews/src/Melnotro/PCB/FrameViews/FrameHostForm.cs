@@ -47,6 +47,7 @@ namespace Melnotro.PCB.FrameViews
         {
             WpfHost.ChildChanged -= WpfHost_ChildChanged;
             UnsubscribeKeyDown(WpfHost.Child);
+            base.OnClosed(e);
         }
         #endregion
 
