@@ -114,7 +114,6 @@ namespace Melnotro.MaterialLibrary.Module.Settings
 
                     optionsWriter.WriteString(sectionPath, VersionField, section.Version.ToString());
                     optionsWriter.WriteString(sectionPath, SearializationMethodField, section.SerializationMethod.ToString());
-                    optionsWriter.WriteString(sectionPath, DataField, data);
                     WriteIniSafeString(optionsWriter, sectionPath, DataField, data);
                     optionsWriter.WriteString(sectionPath, DataTypeField, section.DataType);
 
