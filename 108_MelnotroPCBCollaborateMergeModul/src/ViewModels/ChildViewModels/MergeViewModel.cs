@@ -274,11 +274,13 @@ public sealed class MergeViewModel : RegionsViewModel, IViewNotificationHandler
     }
 
     /// <summary>
-    /// Only two of the four registrations are removed here, and base.Dispose is not called.
+    /// All four registrations are removed here, and base.Dispose is not called.
     /// </summary>
     public override void Dispose()
     {
         Messenger.Unregister<CollaborationInfoChangedMessage>(this);
         Messenger.Unregister<SelectedDifferenceChangedMessage>(this);
+        Messenger.Unregister<SelectedChangesAppliedMessage>(this);
+        Messenger.Unregister<LayerInfoChangedMessage>(this);
     }
 }
