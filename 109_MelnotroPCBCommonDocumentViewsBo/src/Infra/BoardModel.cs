@@ -444,6 +444,7 @@ public class BoardModel : IDisposable
     public IEnumerable<IPCB_LayerObject> GetStackLayers()
     {
         var iterator = LayerStack.Iterator();
+        iterator.SetBeforeFirst();
         while (iterator.Next()) 
         {
             var layerObject = iterator.LayerObject();
