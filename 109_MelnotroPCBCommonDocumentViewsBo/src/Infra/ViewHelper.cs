@@ -29,7 +29,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra
             if (VisualTreeHelper.GetParent(grid) is UIElement parentUiElement)
             {
                 // A new event is raised because the original is routed through the grid; the
-                // original e is never marked handled here.
+                // original e is marked handled so the grid does not scroll as well.
+                e.Handled = true;
                 MouseWheelEventArgs args =
                 new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta) { RoutedEvent = UIElement.MouseWheelEvent };
                 // Only a visual parent that is a UIElement gets the event; otherwise nothing
@@ -53,6 +54,7 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra
 
             if (VisualTreeHelper.GetParent(listView) is UIElement parentUiElement)
             {
+                e.Handled = true;
                 MouseWheelEventArgs args =
                 new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta) { RoutedEvent = UIElement.MouseWheelEvent };
                 parentUiElement.RaiseEvent(args);
