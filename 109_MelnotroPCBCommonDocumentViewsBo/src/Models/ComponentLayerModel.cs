@@ -221,8 +221,8 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
     /// </summary>
     public class MechanicalLayerPairModel : ComponentLayerModel
     {
-        private readonly MechanicalLayerModel top;
-        private readonly MechanicalLayerModel bottom;
+        private MechanicalLayerModel top;
+        private MechanicalLayerModel bottom;
         protected readonly int PairIndex;
 
         public MechanicalLayerPairModel(BoardConfigurationModel model, IPCB_MechanicalLayer layerTop, IPCB_MechanicalLayer layerBottom, int pairIndex, string stackID)
@@ -252,11 +252,11 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 if (Model.Board.RemoveMechanicalLayerPair(this.top.TV7Layer, this.bottom.TV7Layer))
                 {
                     // The chosen layer leaves the available pool and the replaced top layer
-                    // returns to it. The fields are readonly, so the getter keeps returning the
-                    // old top model.
+                    // returns to it. The getter then returns the chosen top model.
                     Model.AvailableMechanicalLayers.Remove(value as MechanicalLayerModel);
                     Model.Board.AddMechanicalLayerPair(SourceIdentity, value.TV7Layer, this.bottom.TV7Layer);
                     Model.AvailableMechanicalLayers.Add(this.top);
+                    this.top = value as MechanicalLayerModel;
                 }
 
                 Model.Board.SetModified();
@@ -282,9 +282,14 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
                 if (!this.Model.IsInitialized)
                     return;
 
-                // Unlike the Top setter, this one does not update the available mechanical layers.
+                // Like the Top setter, this one also updates the available mechanical layers.
                 if (Model.Board.RemoveMechanicalLayerPair(this.top.TV7Layer, this.bottom.TV7Layer))
+                {
+                    Model.AvailableMechanicalLayers.Remove(value as MechanicalLayerModel);
                     Model.Board.AddMechanicalLayerPair(SourceIdentity, this.top.TV7Layer, value.TV7Layer);
+                    Model.AvailableMechanicalLayers.Add(this.bottom);
+                    this.bottom = value as MechanicalLayerModel;
+                }
 
                 Model.Board.SetModified();
             }
