@@ -308,15 +308,21 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
         }
 
         /// <summary>
-        /// Sets every pair in the group, including those whose visibility cannot be changed or
-        /// whose side is disabled.
+        /// Sets every enabled side of the pairs in the group whose visibility can be changed.
         /// </summary>
         private void SetGroupComponentLayersVisible(bool value)
         {
-            foreach (var componentLayer in ComponentLayers)
+            foreach (var componentLayer in ComponentLayers.Where(x => x.CanChangeVisibility))
             {
-                componentLayer.Top.IsVisible = value;
-                componentLayer.Bottom.IsVisible = value;
+                if (componentLayer.Top.IsEnabled)
+                {
+                    componentLayer.Top.IsVisible = value;
+                }
+
+                if (componentLayer.Bottom.IsEnabled)
+                {
+                    componentLayer.Bottom.IsVisible = value;
+                }
             }
         }
     }
