@@ -90,10 +90,10 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
             layer = pairLayer;
             LayerName = pairLayer.Name;
             LayerPairKind = pairLayer.PairKind;
+            layersNumberValidation = validation;
             TopLayerNumber = layer.Top.LayerNumber;
             BottomLayerNumber = layer.Bottom.LayerNumber;
             AvailableLayerPairKinds = availableLayerPairKinds;
-            layersNumberValidation = validation;
             // This is set after LayerName and LayerPairKind have been assigned, so those setters
             // still see the value from the previous Initialize.
             isNameDefined = pairLayer.IsNameDefined;
@@ -157,9 +157,11 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
             }
 
             var error = NumberValidationCodeEnum.LayerNoError;
-            IsValid = layersNumberValidation(currentlayerNumber, otherLayerNumber, layer, out error);
+            var isCurrentValid = layersNumberValidation(currentlayerNumber, otherLayerNumber, layer, out error);
+            NumberValidationCodeEnum otherError;
+            IsValid = isCurrentValid && layersNumberValidation(otherLayerNumber, currentlayerNumber, layer, out otherError);
 
-            if (!IsValid)
+            if (!isCurrentValid)
             {
                 switch (error)
                 {
