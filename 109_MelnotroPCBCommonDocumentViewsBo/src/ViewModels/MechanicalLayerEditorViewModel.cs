@@ -73,9 +73,10 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels
             layer = mechLayer;
             LayerName = layer.Name;
             LayerNumber = layer.LayerNumber;
-            // isNameChanged is still from the previous Initialize here. On a reused editor, the
-            // loaded name can then be replaced by the kind description.
-            MechLayerKind = layer.MechLayerKind;
+            // The kind is loaded through the field so that the loaded name is kept as it is.
+            mechLayerKind = layer.MechLayerKind;
+            RaisePropertyChanged("MechLayerKind");
+            RaisePropertyChanged("IsChanged");
             AvailableMechLayerKinds = availableMechLayerKinds;
             layerNumberValidationAccess = validationAccessible;
             layerNumberValidationAvailable = validationAvailability;
