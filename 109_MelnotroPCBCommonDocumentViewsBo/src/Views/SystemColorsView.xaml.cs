@@ -16,7 +16,7 @@ public partial class SystemColorsView
     /// <summary>
     /// Re-raises the wheel event on the list's visual parent so the enclosing scroll host scrolls
     /// instead of the list swallowing the wheel. Only a fresh MouseWheelEvent is raised; the
-    /// original event is left unhandled.
+    /// original event is marked handled.
     /// </summary>
     private void OnLayersPreviewMouseWheel(object sender, MouseWheelEventArgs e)
     {
@@ -28,6 +28,7 @@ public partial class SystemColorsView
                 RoutedEvent = MouseWheelEvent
             };
 
+            e.Handled = true;
             parent.RaiseEvent(eventArg);
         }
     }
