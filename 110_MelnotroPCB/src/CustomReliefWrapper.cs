@@ -32,6 +32,6 @@ namespace Melnotro.Pcb
             return obj is CustomReliefWrapper && this==(CustomReliefWrapper)obj;
         }
 
-        public override int GetHashCode() => HashCode.Combine(Parameter, Index);
+        public override int GetHashCode() => Index.GetHashCode();
     }
 }
