@@ -242,7 +242,7 @@ namespace Melnotro.Pcb.DataModel {
 
             vStartPoint.x = aLineSegment.x1;
             vStartPoint.y = aLineSegment.y1;
-            for (int i = 0, cnt = aShape.PointCount; i <= cnt; i++) {
+            for (int i = 0, cnt = aShape.PointCount; i < cnt; i++) {
                 vEdge = aShape.Edge[i];
                 //For all edges in Shape
                 if (vEdge.IsArc()) {
