@@ -379,9 +379,8 @@ namespace Melnotro.Pcb.DataModel.Primitives
             {
                 return true;
             }
-            // While descending, the class being tested is not itself a direct match for its own
-            // master.
-            if (FMasterObjectClass == p)
+            // A cluster that is itself the master class never holds it as a member.
+            if (FMasterObjectClass != null && FMasterObjectClass == PrimitiveWrapper)
             {
                 return result;
             }
