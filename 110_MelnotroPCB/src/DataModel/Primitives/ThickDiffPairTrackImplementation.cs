@@ -31,17 +31,17 @@ namespace Melnotro.Pcb.DataModel.Primitives
 		}
 
 		/// <summary>
-		/// Registers copies made by Replicate, not the stored thin-track objects themselves.
+		/// Registers the stored thin-track objects themselves with the board.
 		/// </summary>
 		private void RegisterThinTracksWithTheBoard()
 		{
 			if (FThinTrack1 != null && ((Primitive)FThinTrack1).OwnerBoard != null)
 			{
-				((Board)(object)((Primitive)FThinTrack1).OwnerBoard).RegisterWithPrimaryWarehouse(((Primitive)FThinTrack1).Replicate((RT_PCB.TCopyMode)0));
+				((Board)(object)((Primitive)FThinTrack1).OwnerBoard).RegisterWithPrimaryWarehouse((Primitive)FThinTrack1);
 			}
 			if (FThinTrack2 != null && ((Primitive)FThinTrack2).OwnerBoard != null)
 			{
-				((Board)(object)((Primitive)FThinTrack2).OwnerBoard).RegisterWithPrimaryWarehouse(((Primitive)FThinTrack2).Replicate((RT_PCB.TCopyMode)0));
+				((Board)(object)((Primitive)FThinTrack2).OwnerBoard).RegisterWithPrimaryWarehouse((Primitive)FThinTrack2);
 			}
 		}
 
