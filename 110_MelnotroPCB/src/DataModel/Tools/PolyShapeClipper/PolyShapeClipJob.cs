@@ -236,9 +236,9 @@ namespace Melnotro.Pcb.DataModel.Tools.PolyShapeClipper
             }
 
             IIntSet intSet1 = CreateSet(FSetOfShapes1);
-            // FSetOfShapes2 may be null here when set 1 holds more than one shape, and is passed
-            // on as it is.
-            IIntSet intSet2 = CreateSet(FSetOfShapes2);
+            // FSetOfShapes2 may be null here when set 1 holds more than one shape; it is then
+            // treated as an empty set.
+            IIntSet intSet2 = CreateSet(FSetOfShapes2 ?? new List<TShapeInfo>());
 
             switch (FClipOperation)
             {
