@@ -38,8 +38,8 @@ namespace Melnotro.Pcb.DataModel.Tools.PolyShapeClipper
 
     private Boolean GetState_ShapeIsHole(Int32 i)
     {
-      // A contour counts as a hole when its GPC hole value is zero.
-      return FPolygon.GetContour(i).GetHole() == 0;
+      // A contour counts as a hole when its GPC hole value is non-zero.
+      return FPolygon.GetContour(i).GetHole() != 0;
     }
 
     public GpcPolygonShapes(Polygon aPolygon)
