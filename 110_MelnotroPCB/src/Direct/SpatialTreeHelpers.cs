@@ -58,8 +58,7 @@ namespace Melnotro.Pcb.Direct
 
         /// <summary>
         /// Unlinks the node whose item matches and reports whether one was found. When the match is
-        /// first in the chain, the whole chain head is set to null, so the leaves behind it are
-        /// lost as well.
+        /// first in the chain, the chain head moves to the node behind it.
         /// </summary>
         public static bool RemoveObjectFromLeafList(ref STreeNode leafNode, ContainedObject targetObject)
         {
@@ -78,7 +77,7 @@ namespace Melnotro.Pcb.Direct
                     }
                     else
                     {
-                        leafNode = null;
+                        leafNode = currentPtr.Next;
                     }
 
                     return result;
