@@ -64,11 +64,18 @@ namespace Melnotro.Pcb.Direct
             {
                 return;
             }
-            // A tree made of a single leaf chain is cleared whole, so any other items chained
-            // behind it are dropped too.
+            // A tree made of a single leaf chain loses only its head leaf; any other items chained
+            // behind it are kept.
             if (FHead.Kind == TStreeNodeKind.eSTreeLeaf && FHead.Item == p)
             {
-                KillTree();
+                if (FHead.Next is null)
+                {
+                    KillTree();
+                }
+                else
+                {
+                    FHead = FHead.Next;
+                }
                 return;
             }
             // Search first by the item's current bounding box; if it has moved since the tree was
