@@ -12,8 +12,8 @@ namespace Melnotro.Pcb.Direct
         private int FCurrentHitIndex;
 
         /// <summary>
-        /// Only this constructor creates the hit list; the other two leave it null, so First would
-        /// fail on them.
+        /// Creates the hit list; the other two constructors create it as well, so First works on
+        /// all of them.
         /// </summary>
         public TSTreeContainerIterator(TSTreeContainer aContainer) : base(aContainer)
         {
@@ -23,10 +23,12 @@ namespace Melnotro.Pcb.Direct
 
         public TSTreeContainerIterator(TContainer aContainer) : base(aContainer)
         {
+            fHitList = new List<ContainedObject>();
         }
 
         public TSTreeContainerIterator()
         {
+            fHitList = new List<ContainedObject>();
         }
 
         /// <summary>
