@@ -674,6 +674,7 @@ namespace Melnotro.Pcb.Tools {
             AddArcToContour(gPCContour, 270, 90, vPtOffset.x, vPtOffset.y, vInnerWidth + aExpansion);
             retVal = CreatePolygonFromContour(gPCContour);
             gPCContour.Clear();
+            gPCContour.SetHole(1);
 
             // The inner edge is pulled in by an extra ArcResolution to offset the tessellation,
             // which places vertices outside the nominal radius.
