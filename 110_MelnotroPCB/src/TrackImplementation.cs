@@ -479,7 +479,7 @@ namespace Melnotro.Pcb
                 j = i;
             
             idy = DataModel.Common.xPcbProcs2.OnGridUpY(board,y1) + board.OriginY;
-            i = DataModel.Common.xPcbProcs2.OnGridDownX(board,y1) + board.OriginY;
+            i = DataModel.Common.xPcbProcs2.OnGridDownY(board,y1) + board.OriginY;
             if (Math.Abs(y1 - idy) < Math.Abs(y1 - i))
                 l = idy;
             else
@@ -499,7 +499,7 @@ namespace Melnotro.Pcb
                     j = i;
                 
                 idy = DataModel.Common.xPcbProcs2.OnGridUpY(board,y2) + board.OriginY;
-                i = DataModel.Common.xPcbProcs2.OnGridDownX(board,y2) + board.OriginY;
+                i = DataModel.Common.xPcbProcs2.OnGridDownY(board,y2) + board.OriginY;
                 if (Math.Abs(y2 - idy) < Math.Abs(y2 - i))
                     l = idy;
                 else

@@ -22,5 +22,7 @@ namespace Melnotro.Pcb.DataModel.Common
         public static int OnGridDownX(Board aBoard, int aX) => OnGrid(aX, aBoard.OriginX, aBoard.SnapGridSizeX, false);
 
         public static int OnGridUpY(Board aBoard, int aY) => OnGrid(aY, aBoard.OriginY, aBoard.SnapGridSizeY, true);
+
+        public static int OnGridDownY(Board aBoard, int aY) => OnGrid(aY, aBoard.OriginY, aBoard.SnapGridSizeY, false);
     }
 }
