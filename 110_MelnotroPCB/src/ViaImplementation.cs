@@ -292,9 +292,10 @@ namespace Melnotro.Pcb
         {
             // The net length is recalculated only when the delay really changes and the via
             // belongs to a net.
-            if (PropagationDelay != value && InNet() && vNet != null)
-                ((Net)vNet).RecalculateLength();
+            bool recalculate = PropagationDelay != value && InNet() && vNet != null;
             base.SetState_PropagationDelay(value);
+            if (recalculate)
+                ((Net)vNet).RecalculateLength();
         }
 
         private bool ViaNeedsUpdate
