@@ -84,7 +84,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
 
                         case RT_PCB.TMechanicalLayerKind.eSilkScreenTop:
                         case RT_PCB.TMechanicalLayerKind.eSilkScreenBottom:
-                            _currValue = array[2];
+                            _currValue = array[12];
                             break;
                     }
                 }
