@@ -531,10 +531,11 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             bool setStateByUsed,
             int colIndex)
         {
+            var wasUpdating = isUpdating;
             try
             {
                 // The static flag makes every row handler's call to UpdateCategoriesState return
-                // at once. The finally block clears it even on early return or an exception.
+                // at once. The finally block restores its earlier value even on early return or an exception.
                 isUpdating = true;
                 var category = treeView.FirstOrDefault(n =>
                     (n as TreeViewControlCategory)?.Category == targetCategory) as TreeViewControlCategory;
@@ -605,7 +606,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             }
             finally
             {
-                isUpdating = false;
+                isUpdating = wasUpdating;
             }
         }
 
@@ -1537,7 +1538,8 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                         var pairName = GetLayerPairName(drillLayerPair);
 
                         var drillLayerCell = new TreeViewControlCell();
-                        drillLayerCell.BindValue = defaultDrillFileName;
+                        var storedDrillFileName = repository.GetPlotDrillFileName(gerberFileKind, drillLayerPair);
+                        drillLayerCell.BindValue = string.IsNullOrEmpty(storedDrillFileName) ? defaultDrillFileName : storedDrillFileName;
 
                         drillLayerCell.Value = CreateTextEdit(repository, drillLayerPair, gerberFileKind, layers, drillLayerCell, (s, e) =>
                         {
