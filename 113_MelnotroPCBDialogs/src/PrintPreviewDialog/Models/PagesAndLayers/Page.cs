@@ -32,6 +32,7 @@ public class Page : ICloneable
         var page = new Page
         {
             Name = Name,
+            PageType = PageType,
             ShowSurfaceMount = ShowSurfaceMount,
             ShowThroughHole = ShowThroughHole,
             ShowHoles = ShowHoles,
@@ -40,6 +41,7 @@ public class Page : ICloneable
             ShowPadNumbers = ShowPadNumbers,
             ShowPadNets = ShowPadNets,
             PadFontSize = PadFontSize,
+            SubstituteFonts = SubstituteFonts,
             Layers = Layers?.Select(l => l.Clone() as PageLayer).ToList()
         };
 
