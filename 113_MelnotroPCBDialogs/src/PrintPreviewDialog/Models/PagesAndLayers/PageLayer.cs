@@ -85,6 +85,7 @@ public class PageLayer : ICloneable
             Dimensions = Dimensions,
             Coordinates = Coordinates,
 
+            IsDrillLayersAvailable = IsDrillLayersAvailable,
             DrillLayerFirst = DrillLayerFirst,
             DrillLayerLast = DrillLayerLast,
 
