@@ -2811,9 +2811,9 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
 
         public Layer GetLayerDrillFirst(int pageIdx, int layerIdx)
         {
-            // This reads through GetState_PrintOut, while the setters use GetState_TypedPrintOut,
-            // so the same pageIdx can select a different printout in the two lists.
-            IPCBPrint_PrintOut printOut = generator.GetState_PrintOut(pageIdx);
+            // This reads through GetState_TypedPrintOut, as the setters do, so the same pageIdx
+            // selects the same printout in both.
+            IPCBPrint_PrintOut printOut = generator.GetState_TypedPrintOut(pageIdx);
             V7_Layer firstV7Layer = new V7_Layer(TV6_Layer.eTopLayer);
             IPCBPrint_PrintOutLayer printOutLayer = printOut.GetState_PrintOutLayer(layerIdx);
 
@@ -2841,7 +2841,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
 
         public Layer GetLayerDrillLast(int pageIdx, int layerIdx)
         {
-            IPCBPrint_PrintOutLayer printOutLayer = generator.GetState_PrintOut(pageIdx).GetState_PrintOutLayer(layerIdx);
+            IPCBPrint_PrintOutLayer printOutLayer = generator.GetState_TypedPrintOut(pageIdx).GetState_PrintOutLayer(layerIdx);
             V7_Layer secodnLayer = new V7_Layer(TV6_Layer.eBottomLayer);
 
             if (printOutLayer == null)
