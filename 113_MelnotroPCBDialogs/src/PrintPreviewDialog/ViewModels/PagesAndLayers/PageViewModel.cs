@@ -390,6 +390,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.ViewModels.PagesAndLayers
             {
                 if (Set(ref substituteFonts, value))
                 {
+                    Model.SubstituteFonts = substituteFonts;
                     var index = pageIndexInfo.GetIndex(this);
                     if (index != -1)
                         pcbRepository.SetSubstituteFonts(index, SubstituteFonts);
