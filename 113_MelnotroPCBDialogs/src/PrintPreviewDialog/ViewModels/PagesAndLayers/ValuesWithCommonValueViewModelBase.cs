@@ -59,8 +59,8 @@ public abstract class ValuesWithCommonValueViewModelBase<TState, TModel> : Notif
         TState[] values = GetValues();
 
         // Every value is compared with the first; a single value counts as common. An empty array
-        // makes First() throw.
-        if (values.Skip(1).All(val => val.Equals(values.First())))
+        // falls back to the default value.
+        if (values.Length > 0 && values.Skip(1).All(val => val.Equals(values.First())))
         {
             CommonState = values.First();
         }
