@@ -46,6 +46,11 @@ internal class CheckUnCheckGroupBehavior : Behavior<CheckBox>
             // list's. Only items present at assignment are subscribed, and adds or removes in the
             // list are not watched.
             behavior.TrySubscribeToCollectionChanged(e.OldValue as IList, e.NewValue as IList);
+
+            if (behavior.AssociatedObject != null)
+            {
+                behavior.UpdateStateOfCheckBox();
+            }
         }
     }
 
