@@ -52,6 +52,14 @@ namespace Melnotro.PCB.Dialogs.ReuseTopologyDialog.ViewModels
         {
             base.OnPropertyChanged(propertyName);
 
+            if (propertyName == nameof(Model))
+            {
+                RaisePropertyChanged(nameof(Designator));
+                RaisePropertyChanged(nameof(DesignItemId));
+                RaisePropertyChanged(nameof(Comment));
+                RaisePropertyChanged(nameof(Footprint));
+            }
+
             if (propertyName is nameof(ShowImage) or nameof(IsMain))
             {
                 RaisePropertyChanged(nameof(ImageStatus));
