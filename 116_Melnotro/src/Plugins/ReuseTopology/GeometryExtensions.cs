@@ -55,9 +55,9 @@ internal static class GeometryExtensions
 
     public static double DistanceeTo(this Point point1, Point point2)
     {
-        int dx = point1.X - point2.X;
-        int dy = point1.Y - point2.Y;
-        // dx*dx is int arithmetic and overflows for differences above about 46340 units.
+        double dx = (double)point1.X - point2.X;
+        double dy = (double)point1.Y - point2.Y;
+        // dx*dx is double arithmetic, so large differences do not overflow.
         return Math.Sqrt(dx * dx + dy * dy);
     }
 }
