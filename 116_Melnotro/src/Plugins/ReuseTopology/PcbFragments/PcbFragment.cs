@@ -106,6 +106,7 @@ namespace Melnotro.Plugins.ReuseTopology.PcbFragments
             Components = new HashSet<PcbComponent>(components);
             LocalNets = new HashSet<PcbNet>(localNets);
             ExternalNets = new HashSet<PcbNet>(externalNets);
+            Nets = LocalNets.Union(ExternalNets).ToList();
 
             NonCompPrims = new HashSet<IPCB_Primitive>();
             RemovedPrims = new HashSet<IPCB_Primitive>();
