@@ -26,8 +26,8 @@ namespace Melnotro.Plugins.ReuseTopology.PcbPrimitives
 
         public override string ToString()
         {
-            // Assumes the pad has a component; a free pad would fail here.
-            return Component.Name + "-" + Name;
+            // A free pad has no component, so only its name is used.
+            return Component == null ? Name : Component.Name + "-" + Name;
         }
 
         public new IPCB_Pad Primitive => (IPCB_Pad)base.Primitive;
