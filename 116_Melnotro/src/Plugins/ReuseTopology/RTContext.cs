@@ -554,7 +554,7 @@ namespace Melnotro.Plugins.ReuseTopology
             // and returns null.
             foreach (KeyValuePair<string, string> comMap in mappingData.ComponentMapping)
             {
-                PcbComponent matchedSrcComponent = PcbContext.Board.Components.FirstOrDefault(x => x.Name == comMap.Key);
+                PcbComponent matchedSrcComponent = SourceBoard.Components.FirstOrDefault(x => x.Name == comMap.Key);
                 PcbComponent matchedDstComponent = PcbContext.Board.Components.FirstOrDefault(x => x.Name == comMap.Value);
                 if (matchedSrcComponent == null || matchedDstComponent == null)
                 {
