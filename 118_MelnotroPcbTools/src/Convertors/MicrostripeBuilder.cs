@@ -66,13 +66,13 @@ public class MicrostripeBuilder
         private bool GetState_ContourBuilded() => GetBitField(contourBuildedMask);
         private bool GetState_PolygonPlaced() => GetBitField(polygonPlacedMask);
         /// <summary>
-        /// The ends are normalised so that x1 &lt;= x2 and y1 &lt;= y2, independently per axis.
-        /// "Left" here may pair min x with min y even when these are not the same track end.
+        /// The ends are ordered so that the left end has the smaller x, or the smaller y when x is equal.
+        /// Both coordinates of an end always come from the same track end.
         /// </summary>
-        private int GetProperty_x1() => (fTrack.x1 < fTrack.x2) ? fTrack.x1 : fTrack.x2;
-        private int GetProperty_x2() => (fTrack.x1 > fTrack.x2) ? fTrack.x1 : fTrack.x2;
-        private int GetProperty_y1() => (fTrack.y1 < fTrack.y2) ? fTrack.y1 : fTrack.y2;
-        private int GetProperty_y2() => (fTrack.y1 > fTrack.y2) ? fTrack.y1 : fTrack.y2;
+        private int GetProperty_x1() => (fTrack.x1 < fTrack.x2 || (fTrack.x1 == fTrack.x2 && fTrack.y1 <= fTrack.y2)) ? fTrack.x1 : fTrack.x2;
+        private int GetProperty_x2() => (fTrack.x1 < fTrack.x2 || (fTrack.x1 == fTrack.x2 && fTrack.y1 <= fTrack.y2)) ? fTrack.x2 : fTrack.x1;
+        private int GetProperty_y1() => (fTrack.x1 < fTrack.x2 || (fTrack.x1 == fTrack.x2 && fTrack.y1 <= fTrack.y2)) ? fTrack.y1 : fTrack.y2;
+        private int GetProperty_y2() => (fTrack.x1 < fTrack.x2 || (fTrack.x1 == fTrack.x2 && fTrack.y1 <= fTrack.y2)) ? fTrack.y2 : fTrack.y1;
         private PolygonalShape GetProperty_Shape() => GetState_TrackContour().PolyShape;
 
         private PolyRegion GetState_TrackContour()
@@ -326,7 +326,7 @@ public class MicrostripeBuilder
             }
 
             if (!ContourBuilded) return;
-            if (LeftMirrored) return;
+            if (LeftMitred) return;
             LeftMitred = true;
             LeftMirrored = aCanMirror;
             GeoPointType point = new();
@@ -617,7 +617,7 @@ public class MicrostripeBuilder
             {
                 div = 1 / div;
                 double Ua = ((dx2 * dyl1l2) - (dy2 * dxl1l2)) * div;
-                double Ub = ((dxl1l2End * dyl1l2) - (dy1 * dxl1l2)) * div;
+                double Ub = ((dx1 * dyl1l2) - (dy1 * dxl1l2)) * div;
                 p.x = l1x1 + (dx1 * Ua);
                 p.y = l1y1 + (dy1 * Ua);
                 if (aStrictCheck)
