@@ -1381,7 +1381,7 @@ public static partial class Align
 					{
 						num3 -= num;
 					}
-					num = 0;
+					num = node.Height();
 				}
 				if (GrowUp)
 				{
