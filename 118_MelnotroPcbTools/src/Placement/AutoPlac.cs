@@ -165,10 +165,10 @@ namespace Melnotro.Pcb.Tools.Placement
 
             // Steps one grid at a time until t reaches or passes x; a grid size of zero or less
             // would never let t grow, so the grid size must be positive.
-            do
+            while (t < x)
             {
                 t = (int)Math.Round(t + aBoard.ComponentGridSizeX);
-            } while (t < x);
+            }
 
             return t;
         }
@@ -194,10 +194,10 @@ namespace Melnotro.Pcb.Tools.Placement
                 return y;
             }
 
-            do
+            while (t < y)
             {
                 t = (int)Math.Round(t + aBoard.ComponentGridSizeY);
-            } while (t < y);
+            }
 
             return t;
         }
