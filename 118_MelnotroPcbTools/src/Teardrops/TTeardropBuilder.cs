@@ -56,9 +56,11 @@ public static partial class TeardropBuilder
             fBoard = board;
             iBoard = WrapperUtils.GetIPCBBoard(board);
 
-            // Only the outer array is created here; both slots must be filled with lists before
-            // RegisterFilletOnBoard, RemoveTearDrop or FlushFilletList run, or they throw.
+            // Both slots are filled with lists here, before RegisterFilletOnBoard, RemoveTearDrop
+            // or FlushFilletList run.
             filletList = new List<Primitive>[2];
+            filletList[0] = new List<Primitive>();
+            filletList[1] = new List<Primitive>();
         }
 
         // Added to assist with processing tracks and arcs with the same method
@@ -1016,7 +1018,7 @@ public static partial class TeardropBuilder
                 Primitive compHit = comp.Container.At(i) as Primitive;
                 if (compHit != null && compHit.ObjectID == TObjectId.ePadObject)
                 {
-                    RemoveDropsFromTouchingObjects(compHit, false);
+                    RemoveDropsFromTouchingObjects(compHit, true);
                 }
             }
         }
