@@ -424,7 +424,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 CircleLineInt(circle, l, ref count, ref edge[0], ref control, true);
                 if (count == 0) return null;
 
-                TeardropUtils.GetTrackSideOriginalPoints(l, width, edge[0], out edge[0], out edge[2]);
+                TeardropUtils.GetTrackSideOriginalPoints(l, width, edge[0], out edge[1], out edge[2]);
                 TeardropUtils.GetTrackSideOriginalPoints(r, width, extPoints[0, 0], out extPoints[0, 1], out extPoints[0, 2]);
                 TeardropUtils.GetTrackSideOriginalPoints(r, width, extPoints[1, 0], out extPoints[1, 1], out extPoints[1, 2]);
 
