@@ -203,6 +203,10 @@ public static class TeardropTJunctionNodeList
     {
         Dictionary<TNodePoint, TTeardropTJunctionNode> fDictionary;
 
+        // Tracks split at a crossing; at their ends they count by their halves only, in whatever
+        // order their touching pairs are added.
+        readonly HashSet<Track> fSplitTracks = new HashSet<Track>();
+
         int GetCount()
         {
             return fDictionary.Count;
@@ -298,6 +302,22 @@ public static class TeardropTJunctionNodeList
         public TTeardropTJunctionNodeList()
         {
             fDictionary = new Dictionary<TNodePoint, TTeardropTJunctionNode>();
+        }
+
+        private void RemoveWholeTrack(Track aTrack)
+        {
+            fSplitTracks.Add(aTrack);
+            TNodeTrack wholeTrack = NodeTrack(TeardropUtils.GetLineFromTrack(aTrack, 0d),
+                TeardropUtils.GetTracOrArcWidth(aTrack));
+            // The whole line was added from a split at its end, which may have left the end
+            // point within tolerance only.
+            Predicate<TNodeTrack> isWhole = t => t.Width == wholeTrack.Width &&
+                t.Line.P1 == wholeTrack.Line.P1 && t.Line.P2 == wholeTrack.Line.P2;
+            TTeardropTJunctionNode node;
+            if (fDictionary.TryGetValue(new TNodePoint(aTrack.x1, aTrack.y1, aTrack.Layer), out node))
+                node.TrackList.RemoveAll(isWhole);
+            if (fDictionary.TryGetValue(new TNodePoint(aTrack.x2, aTrack.y2, aTrack.Layer), out node))
+                node.TrackList.RemoveAll(isWhole);
         }
 
         /// <summary>
@@ -432,13 +452,14 @@ public static class TeardropTJunctionNodeList
 
             int track1Count = SplitTrackAtPoint(track1, collisionPoint1, out track1segment1, out track1segment2,
                 factor);
-            if (track1Count >= 1)
+            if (track1Count == 2 || !fSplitTracks.Contains(track1))
             {
                 AddTrackLine(track1segment1, track1);
             }
 
             if (track1Count == 2)
             {
+                RemoveWholeTrack(track1);
                 AddTrackLine(track1segment2, track1);
             }
 
@@ -446,13 +467,14 @@ public static class TeardropTJunctionNodeList
             // Both tracks are split at the same point, so their segments share one node key.
             int track2Count = SplitTrackAtPoint(track2, collisionPoint1, out track2segment1, out track2segment2,
                 factor);
-            if (track2Count >= 1)
+            if (track2Count == 2 || !fSplitTracks.Contains(track2))
             {
                 AddTrackLine(track2segment1, track2);
             }
 
             if (track2Count == 2)
             {
+                RemoveWholeTrack(track2);
                 AddTrackLine(track2segment2, track2);
             }
         }
@@ -483,6 +505,7 @@ public static class TeardropTJunctionNodeList
         public void Clear()
         {
             fDictionary.Clear();
+            fSplitTracks.Clear();
         }
 
         public int Count => GetCount();
