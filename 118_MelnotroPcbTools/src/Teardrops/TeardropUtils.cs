@@ -394,13 +394,13 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 {
                     vc.Cx = ((Via)aPadOrVia).x;
                     vc.Cy = ((Via)aPadOrVia).y;
-                    vc.Radius = ((Via)aPadOrVia).SizeOnLayer[aLayer];
+                    vc.Radius = ((Via)aPadOrVia).SizeOnLayer[aLayer] / 2;
                 }
                 else
                 {
                     vc.Cx = p.x;
                     vc.Cy = p.y;
-                    vc.Radius = xsize;
+                    vc.Radius = xsize / 2;
                 }
 
                 result = PointInCircle(aX, aY, vc);
