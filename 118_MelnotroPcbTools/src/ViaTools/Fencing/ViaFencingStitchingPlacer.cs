@@ -295,10 +295,10 @@ namespace Melnotro.Pcb.Tools.ViaTools.Fencing
 			// column and row sit on grid points inside the bounds.
 			bounds.p1.x = ToolUtils.GridUp((int)Math.Round(bounds.p1.x + (options.TemplateVia.Size / 2)), options.Step);
 			bounds.p1.y = ToolUtils.GridUp((int)Math.Round(bounds.p1.y + (options.TemplateVia.Size / 2)), options.Step);
-			// Counts are rounded, not floored: a 1000 span with step 300 gives 3 steps, and the
-			// far edge beyond the last point is not covered.
-			int iterationsX = (int)Math.Round((bounds.p2.x - bounds.p1.x) / options.Step);
-			int iterationsY = (int)Math.Round((bounds.p2.y - bounds.p1.y) / options.Step);
+			// Counts include every grid point up to the far edge: a 1000 span with step 300 gives
+			// 4 points, at 0, 300, 600 and 900.
+			int iterationsX = (int)Math.Floor((double)(bounds.p2.x - bounds.p1.x) / options.Step) + 1;
+			int iterationsY = (int)Math.Floor((double)(bounds.p2.y - bounds.p1.y) / options.Step) + 1;
 
 			percentController.InitPercent("Via stitching", false);
 			percentController.SetTotalPercentCount(iterationsX * iterationsY);
