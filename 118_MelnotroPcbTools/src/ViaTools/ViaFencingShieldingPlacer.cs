@@ -420,6 +420,12 @@ namespace Melnotro.Pcb.Tools.ViaTools
 						FillGap(guidingContour, viaPositions[i].DistanceFromStart, viaPitch, 0, 
 						0, guidingContour.GetVertex(0),
 						viaPositions[i].SegmentIndex, viaPositions[i].Pos));
+					if (viaPositions.Count > 1)
+						AddExludingDuplicates(resultViaPositions,
+							FillGap(guidingContour, viaPositions[i + 1].DistanceFromStart - viaPositions[i].DistanceFromStart, viaPitch,
+							viaPositions[i].DistanceFromStart,
+							viaPositions[i].SegmentIndex, viaPositions[i].Pos,
+							viaPositions[i + 1].SegmentIndex, viaPositions[i + 1].Pos));
 				}
 				else if (i == viaPositions.Count - 1)
                 {
