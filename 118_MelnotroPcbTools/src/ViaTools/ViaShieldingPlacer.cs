@@ -875,7 +875,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
                             false);
                         this.PercentController.SetTotalPercentCount(end);
 
-                        while (cnt < end)
+                        while (cnt <= end)
                         {
                             if (cnt == contour.Count() - 1)
                             {
