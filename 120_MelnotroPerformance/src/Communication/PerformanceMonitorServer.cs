@@ -45,6 +45,7 @@ public sealed class PerformanceMonitorServer : Disposable, IPerformanceMonitorSe
     {
         if (disposing)
         {
+            receivingThread.StopListening();
             receivingThread.Dispose();
             (performanceQueue as IDisposable)?.Dispose();
         }

@@ -38,6 +38,12 @@ internal sealed class PerformanceMonitorServerThread<T> : Disposable
 
     public void StopListening()
     {
+        // A thread that was never started would never release the wait below.
+        if (thread.ThreadState.HasFlag(ThreadState.Unstarted))
+        {
+            return;
+        }
+
         stopListenEvent.Set();
         // Blocks until the listener thread has left its loop, including when the loop ended with
         // an exception.
