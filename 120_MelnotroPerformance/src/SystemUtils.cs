@@ -209,7 +209,7 @@ namespace Melnotro.Performance
 
                 // The byte count divided by the pointer size gives the module count, e.g. 80 bytes
                 // / 8 = 10 modules on 64-bit.
-                int numberOfModules = (int)lpcbNeededOut / IntPtr.Size;
+                int numberOfModules = Math.Min((int)lpcbNeededOut, domainSize) / IntPtr.Size;
                 int offset = 0;
                 handles.Capacity = numberOfModules;
                 for (int i = 0; i < numberOfModules; i++)
