@@ -14,14 +14,14 @@ namespace Melnotro.Performance.WinAPI
         private ushort raw_bytes;
 
         /// <summary>
-        /// Example: raw_bytes 0x0A13 gives cbProlog 0x0A, cbRegs 0, fHasSEH 1, fUseBP 0 and cbFrame
-        /// 3.
+        /// Example: raw_bytes 0x0A13 gives cbProlog 0x13, cbRegs 2, fHasSEH 1, fUseBP 0 and cbFrame
+        /// 0.
         /// </summary>
-        public int cbProlog { get { return (raw_bytes & 0xff00) >> 8; } }
-        public int cbRegs { get { return (raw_bytes & 0x00e0) >> 5; } }
-        public int fHasSEH { get { return (raw_bytes & 0x0010) >> 4; } }
-        public int fUseBP { get { return (raw_bytes & 0x0008) >> 3; } }
-        public int reserved { get { return (raw_bytes & 0x0004) >> 2; } }
-        public int cbFrame { get { return (raw_bytes & 0x0003); } }
+        public int cbProlog { get { return (raw_bytes & 0x00ff); } }
+        public int cbRegs { get { return (raw_bytes & 0x0700) >> 8; } }
+        public int fHasSEH { get { return (raw_bytes & 0x0800) >> 11; } }
+        public int fUseBP { get { return (raw_bytes & 0x1000) >> 12; } }
+        public int reserved { get { return (raw_bytes & 0x2000) >> 13; } }
+        public int cbFrame { get { return (raw_bytes & 0xc000) >> 14; } }
     }
 }
