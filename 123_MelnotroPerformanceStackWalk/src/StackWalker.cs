@@ -722,9 +722,10 @@ namespace Melnotro.Performance.StackWalk
 
 					// Read the entries from unmanaged memory
 					var functionTableEntrySize = Marshal.SizeOf(typeof(WinAPI.IMAGE_RUNTIME_FUNCTION_ENTRY));
+					var entryCursor = entries;
 					for (long i = 0; i < entryCount; i++)
 					{
-						var functionEntry = Marshal.PtrToStructure<WinAPI.IMAGE_RUNTIME_FUNCTION_ENTRY>(entries);
+						var functionEntry = Marshal.PtrToStructure<WinAPI.IMAGE_RUNTIME_FUNCTION_ENTRY>(entryCursor);
 
 						// Write the data to the output array
 						functionList[i] = new RuntimeFunctionEntry
@@ -735,8 +736,11 @@ namespace Melnotro.Performance.StackWalk
 							UnwindInfoAddress = functionEntry.UnwindInfoAddress
 						};
 
-						entries += functionTableEntrySize;
+						entryCursor += functionTableEntrySize;
 					}
+
+					// The callback allocates the entry array on the process heap of this process.
+					HeapFree(GetProcessHeap(), 0, entries);
 				}
 				finally
 				{
@@ -807,5 +811,12 @@ namespace Melnotro.Performance.StackWalk
 		// https://stackoverflow.com/questions/39079058/using-out-of-process-function-table-callback-in-pinvoke
 		private readonly List<DynamicFunctionTable> functionTableCache = new List<DynamicFunctionTable>();
 		private readonly object callstackCaptureLock = new object();
+
+		[DllImport("kernel32.dll", SetLastError = true)]
+		private static extern IntPtr GetProcessHeap();
+
+		[DllImport("kernel32.dll", SetLastError = true)]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		private static extern bool HeapFree(IntPtr hHeap, uint dwFlags, IntPtr lpMem);
 	}
 }
