@@ -154,7 +154,7 @@ namespace Melnotro.ProjectDialogs.SYRINEX
             // Workspace users must be resolved before anything else, because FillOutShareUser
             // copies each user's GlobalUserGuid into Member.GlobalId. The sharesOfMapUser
             // selection on the next lines depends on those GlobalId values, so this step cannot
-            // join the parallel tasks below.
+            // join the tasks below.
             await FillOutUsers(listOfUserGuids.ToArray(), shares);
 
             // Shares whose member now has a GlobalId are mapped to a global identity. Their global
@@ -168,9 +168,11 @@ namespace Melnotro.ProjectDialogs.SYRINEX
                 listOfExternalUserGuids.Add(map.Member.GlobalId);
             });
 
-            // Group names and global user details are looked up at the same time. This only
-            // happens after the workspace user pass above has finished.
+            // Group names are looked up first and global user details after them, because the
+            // global pass may remove entries from the shares list. This only happens after the
+            // workspace user pass above has finished.
             var fillOutGroupsTask = Task.Run(() => FillOutGroups(listOfGroupGuids.ToArray(), shares));
+            await fillOutGroupsTask;
             var fillOutExternalUserTask = Task.Run(() => FillOutExternalUsers(listOfExternalUserGuids.ToArray(), sharesOfMapUser, shares));
             await Task.WhenAll(fillOutGroupsTask, fillOutExternalUserTask);
 
@@ -1003,8 +1005,7 @@ namespace Melnotro.ProjectDialogs.SYRINEX
                     }
                 }
             }
-            // The user lookup runs before the group lookup, one after the other here, unlike the
-            // parallel lookups in GetProjectSharesAsync.
+            // The user lookup runs before the group lookup, one after the other here.
             await FillOutUsers(listOfUserGuids.ToArray(), acls);
             await FillOutGroups(listOfGroupGuids.ToArray(), acls);
 
@@ -1029,10 +1030,10 @@ namespace Melnotro.ProjectDialogs.SYRINEX
             // Each initiator is queried once, no matter how many reviews they started.
             var listOfInitiatorIds = listOfDesitgnReviews.Select(dr => dr.Initiator.GUID).ToHashSet().ToArray();
 
-            var isGlobalIds = false;
             // need to get the profile picture and default avatar brush of initiators
             foreach (var user in (await GetWorkspaceUsers(listOfInitiatorIds)).ToList())
             {
+                var isGlobalIds = false;
                 var profilePictureName = user.ProfilePictureName;
                 var defaultAvatarBrush = user.DefaultAvatarBrush;
                 // If the workspace profile has no picture, the global profile is tried by
