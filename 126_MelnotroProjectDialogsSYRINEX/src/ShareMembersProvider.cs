@@ -131,7 +131,14 @@ internal class ShareMembersProvider : IShareMembersProvider
             userGetTaskList.Add(getUserTask);
         }
 
-        await Task.WhenAll(userGetTaskList);
+        try
+        {
+            await Task.WhenAll(userGetTaskList);
+        }
+        catch (Exception)
+        {
+            // Failed lookups are skipped by the filter below.
+        }
 
         // Names that are not found yield no member, so the result can be shorter than the input.
         var result = userGetTaskList.Where(t => !t.IsFaulted && t.IsCompleted && (t.Result != null))
