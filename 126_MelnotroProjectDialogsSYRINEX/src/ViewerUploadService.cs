@@ -74,10 +74,10 @@ public class ViewerUploadService : IViewerUploadService
                 Query = $"token={Uri.EscapeDataString(linkResult.Token)}"
             };
 
-            // Leaves out the port component, so a non-default port on the viewer URL is not in the
+            // Includes the port component, so a non-default port on the viewer URL is kept in the
             // link.
             return uriBuilder.Uri.GetComponents(
-                UriComponents.Scheme | UriComponents.UserInfo | UriComponents.Host | UriComponents.Path | UriComponents.Query | UriComponents.Fragment, 
+                UriComponents.Scheme | UriComponents.UserInfo | UriComponents.Host | UriComponents.Port | UriComponents.Path | UriComponents.Query | UriComponents.Fragment, 
                 UriFormat.UriEscaped);
         }
     }
@@ -106,7 +106,7 @@ public class ViewerUploadService : IViewerUploadService
         {
             // The form part names File, HideSrc, Outputs and Origin must match what the viewer API
             // expects.
-            content.Add(new StreamContent(File.Open(pathToFile, FileMode.Open)), "File", Path.GetFileName(pathToFile));
+            content.Add(new StreamContent(File.Open(pathToFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)), "File", Path.GetFileName(pathToFile));
             content.Add(new StringContent("true"), "HideSrc");
             content.Add(new StringContent("none"), "Outputs");
             // Origin is the product name and full build joined by a space.
