@@ -28,8 +28,9 @@ public class ListViewMouseWheelScrollingBehavior : Behavior<ListView>
     {
         if (sender is ListView listView && VisualTreeHelper.GetParent(listView) is UIElement scrollContainer)
         {
-            // A fresh bubbling event is raised on the parent; the original preview is left
-            // unhandled.
+            // A fresh bubbling event is raised on the parent; the original preview is marked
+            // handled.
+            e.Handled = true;
             var originalEvent = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
             {
                 RoutedEvent = UIElement.MouseWheelEvent
