@@ -21,10 +21,10 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Breadcrumbs
         internal BreadcrumbViewModel(BreadcrumbNavigatorViewModel navigator, IFolderViewModel folder, string name = null)
         {
             BreadrampsNavigator = navigator ?? throw new ArgumentNullException(nameof(navigator));
-            // Null folders are rejected here, so IsEnabled is always true for instances that get
-            // built.
-            Folder = folder ?? throw new ArgumentNullException(nameof(folder));
-            Name = name ?? folder.Name;
+            // Null folders are accepted here, so IsEnabled is false for instances built without a
+            // folder.
+            Folder = folder;
+            Name = name ?? folder?.Name;
             Command = new AsyncCommand(Open, canBeCanceled: false);
         }
 

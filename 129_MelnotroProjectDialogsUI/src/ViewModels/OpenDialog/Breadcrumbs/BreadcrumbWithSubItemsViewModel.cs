@@ -44,7 +44,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.Breadcrumbs
         }
 
         /// <summary>
-        /// Passes a null folder to the base constructor, which throws ArgumentNullException.
+        /// Passes a null folder to the base constructor, so the breadcrumb is disabled.
         /// </summary>
         internal BreadcrumbWithSubItemsViewModel(
             BreadcrumbNavigatorViewModel navigator,
