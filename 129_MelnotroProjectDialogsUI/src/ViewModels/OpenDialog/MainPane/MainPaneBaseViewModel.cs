@@ -44,8 +44,11 @@ public abstract class MainPaneBaseViewModel : NotifyPropertyChangedBase
         }
         catch (Exception e)
         {
-            IsError = true;
-            ErrorMessage = e.Message;
+            if (!localСancellationSource.IsCancellationRequested)
+            {
+                IsError = true;
+                ErrorMessage = e.Message;
+            }
         }
         finally
         {
