@@ -1,5 +1,6 @@
 using Melnotro.Edp.Interfaces;
 using Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.ManagedEntities;
+using DevExpress.Data;
 using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Xpf.Grid;
 using System.Windows;
@@ -34,15 +35,15 @@ public class ManagedEntitySortingBehavior : Behavior<GridControl>
         
         if (entities[e.ListSourceRowIndex1] is FolderViewModel && entities[e.ListSourceRowIndex2] is ProjectViewModel)
         {
-            // Result stays fixed regardless of sort direction, so folders lead in both ascending
-            // and descending order.
-            e.Result = -1;
+            // The grid inverts the result for descending order, so it is pre-inverted here to keep
+            // folders leading in both ascending and descending order.
+            e.Result = e.SortOrder == ColumnSortOrder.Descending ? 1 : -1;
             e.Handled = true;
         }
         
         if (entities[e.ListSourceRowIndex1] is ProjectViewModel && entities[e.ListSourceRowIndex2] is FolderViewModel)
         {
-            e.Result = 1;
+            e.Result = e.SortOrder == ColumnSortOrder.Descending ? -1 : 1;
             e.Handled = true;
         }
     }
