@@ -49,8 +49,6 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.ManagedEntit
          parameters.AddRange(boardParameters);
 
          var projectParameters = GroupFromParameters(parameterDtos, GroupName.Project, GroupMapping.Project);
-         // The "Project" group is not a key in ProjectParametersUiSettings, so reading or writing
-         // IsExpanded on a parameter from this group throws ArgumentException.
          parameters.AddRange(projectParameters);
 
          var otherParameters = OtherGroupFromParameters(parameterDtos);

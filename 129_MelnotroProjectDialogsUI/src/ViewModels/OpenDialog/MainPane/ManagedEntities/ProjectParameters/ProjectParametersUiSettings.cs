@@ -12,6 +12,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.ManagedEntit
          { "Layer Stack", true },
          { "Board", true },
          { "Custom", true },
+         { "Project", true },
       };
 
       public bool IsVisibleParameters
@@ -23,8 +24,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.ManagedEntit
 
       public bool GetIsGroupExpanded(string groupName)
       {
-         // Only the four group names listed above are accepted; any other name, including
-         // "Project", throws.
+         // Only the group names listed above are accepted; any other name throws.
          if (!groupExpandState.TryGetValue(groupName, out var isExpanded))
          {
             throw new ArgumentException(nameof(groupName));
