@@ -52,8 +52,8 @@ public class ManagedProjectContextMenuViewModel : IContextMenuViewModel
         copyDxpLinkMenuItem = new("Copy Dxp Link", CopyDxpLinkCommand);
         MenuItemViewModel copyLinkMenuItem = new("Copy Link", CopyLinkCommand);
 
-        // Outside OpenDesign mode both copy items and the external-copy list stay null. The menu
-        // list then holds null entries, and MenuOpening would fail on the list.
+        // Outside OpenDesign mode both copy items and the external-copy list stay null. They are
+        // then left out of the menu list, and MenuOpening skips them.
         if (selectedItemManager.DialogMode == OpenDialogMode.OpenDesign)
         {
             cloneMenuItem = new(Resources.MakeACopy, selectedItemManager.CloneCommand);
@@ -69,7 +69,9 @@ public class ManagedProjectContextMenuViewModel : IContextMenuViewModel
 
         MenuItems.AddRangeSuppressChangeEvents(
         [
-            navigateMenuItem, separator1MenuItem, cloneMenuItem, cloneExMenuItem, separator2MenuItem, copyLinkMenuItem,
+            navigateMenuItem, separator1MenuItem,
+            .. (cloneMenuItem != null ? new MenuItemViewModelBase[] { cloneMenuItem, cloneExMenuItem } : []),
+            separator2MenuItem, copyLinkMenuItem,
             copyDxpLinkMenuItem
         ]);
     }
@@ -86,6 +88,13 @@ public class ManagedProjectContextMenuViewModel : IContextMenuViewModel
     {
         if (selectedItemManager.Entity is not ProjectViewModel project)
         {
+            return;
+        }
+
+        if (cloneExSubMenuItems == null)
+        {
+            separator2MenuItem.IsVisible = !project.IsWebViewerOnly;
+            copyDxpLinkMenuItem.IsVisible = !project.IsWebViewerOnly;
             return;
         }
 
