@@ -124,7 +124,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.ShareDialog.MainPane
                 if (HasNewMembers() && IsValidNewMembers())
                 {
                     var canEdit = ShareAction == ShareAction.GrantEdit;
-                    newMemberItems.AddRange(NewMembers.OfType<ShareMemberViewModel>().Select(member => CreateNewProjectShare(member.Member, canEdit)));
+                    newMemberItems.AddRange(NewMembers.OfType<ShareMemberViewModel>().Where(member => !member.IsGroup).Select(member => CreateNewProjectShare(member.Member, canEdit)));
                     newMemberItems.AddRange(NewMembers.OfType<string>().Select(member => CreateNewProjectShare(new UserShareMember(null) { UserName = member }, canEdit)));
                     var groups = NewMembers.OfType<ShareMemberViewModel>().Where(member => member.IsGroup).ToList();
                     if (groups.Any())
