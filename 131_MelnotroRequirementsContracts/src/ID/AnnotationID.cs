@@ -32,9 +32,9 @@ namespace Melnotro.Requirements.Contracts.ID
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Default string hash offset by a fixed seed; null Value contributes zero, so the
+            // Ordinal case-insensitive string hash offset by a fixed seed; null Value contributes zero, so the
             // result is the seed.
-            return -1937169414 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1937169414 + (Value == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
     }
 }
