@@ -1,5 +1,6 @@
 namespace Melnotro.Requirements.Contracts.ID
 {
+    using System;
     using System.Collections.Generic;
     using Interfaces;
     using Helpers;
@@ -32,9 +33,9 @@ namespace Melnotro.Requirements.Contracts.ID
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Adds a fixed seed to the default string hash; a null Value hashes to the seed alone,
+            // Adds a fixed seed to the ordinal case-insensitive string hash; a null Value hashes to the seed alone,
             // and int overflow wraps.
-            return -1937169414 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1937169414 + (Value == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
     }
 }
