@@ -32,9 +32,9 @@ namespace Melnotro.Requirements.Contracts.ID
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Fixed seed plus the default string hash; a null Value gives the seed itself, and
+            // Fixed seed plus a case-insensitive ordinal string hash; a null Value gives the seed itself, and
             // overflow wraps silently.
-            return -1937169414 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1937169414 + (Value == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
     }
 }
