@@ -2,6 +2,7 @@ using Melnotro.Requirements.Contracts.Helpers;
 
 namespace Melnotro.Requirements.Contracts.ID
 {
+    using System;
     using System.Collections.Generic;
     using Interfaces;
 
@@ -33,9 +34,9 @@ namespace Melnotro.Requirements.Contracts.ID
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            // Seed plus default string hash; null Value yields the seed, and the addition wraps on
+            // Seed plus case-insensitive string hash; null Value yields the seed, and the addition wraps on
             // overflow.
-            return -1937169414 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1937169414 + (Value == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
     }
 }
