@@ -26,7 +26,7 @@ namespace Melnotro.Requirements.Contracts.ID
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            return -1937169414 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1937169414 + (Value == null ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
     }
 }
