@@ -102,7 +102,7 @@ public class RequirementsServerModule : DXP.ServerModule, IRequirementCommentSer
 			{
 				break;
 			}
-			requirementsServiceInternal.CurrentProvider.OnRequirementsChanged(StrictIDFactory.ToStrictID<RequirementID>(blockID));
+			requirementsServiceInternal.CurrentProvider?.OnRequirementsChanged(StrictIDFactory.ToStrictID<RequirementID>(blockID));
 			break;
 		}
 		// Same project check as code 14, but refreshes without a specific block by passing
@@ -115,7 +115,7 @@ public class RequirementsServerModule : DXP.ServerModule, IRequirementCommentSer
 				IProjectInfo currentProject = requirementsServiceInternal.CurrentProject;
 				if (currentProject != null && Common.SameText(currentProject.ID.Value, projectId))
 				{
-					requirementsServiceInternal.CurrentProvider.OnRequirementsChanged(dxpServerManagersProxy.UndefinedBlockId);
+					requirementsServiceInternal.CurrentProvider?.OnRequirementsChanged(dxpServerManagersProxy.UndefinedBlockId);
 				}
 			}
 			break;
