@@ -112,7 +112,12 @@ public class RequirementsPanelViewModel : NotifyPropertyChangedBase
     public string SearchText
     {
         get => searchText;
-        set => Set(ref searchText, value);
+        set
+        {
+            Set(ref searchText, value);
+            RefreshItemsSource();
+            RaisePropertyChanged(nameof(IsFiltered));
+        }
     }
 
     public bool IsRequirementsBlockLinked => requirementBlockMapping is not null;
@@ -196,8 +201,10 @@ public class RequirementsPanelViewModel : NotifyPropertyChangedBase
         finally
         {
             // Runs on every exit, including the early returns and exceptions. It replaces the list
-            // with whatever was built, possibly nothing, and always clears IsBusy. Collection
+            // with whatever was built, possibly nothing, and clears IsBusy. Collection
             // changes go through the dispatcher because the load may finish off the UI thread.
+            // A load whose provider is no longer current leaves the panel untouched.
+            if (dataProvider == requirementsDataProvider)
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
                 RequirementItems.Clear();
@@ -214,6 +221,11 @@ public class RequirementsPanelViewModel : NotifyPropertyChangedBase
     {
         RequirementItems.Clear();
         SearchText = string.Empty;
+        requirementBlockMapping = null;
+        IsRequirementsSupportedByProject = false;
+        IsBusy = false;
+        RaisePropertyChanged(nameof(IsRequirementsBlockLinked));
+        RaisePropertyChanged(nameof(RequirementBlockName));
 
         if (requirementsDataProvider is null)
             return;
