@@ -101,6 +101,7 @@ public class PopupSearchListContext<T> : NotifyPropertyChangedBase
     private string searchText;
     private bool isPopupSearchOpen;
     private bool isBusySearch;
+    private int searchVersion;
 
 
     public bool IsPopupSearchOpen
@@ -182,12 +183,17 @@ public class PopupSearchListContext<T> : NotifyPropertyChangedBase
             keyboardTypingDelayStopwatch.Reset();
         }
 
+        var version = ++searchVersion;
         try
         {
             IsBusySearch = true;
             // The search reads the current searchText field when it runs, not the text present
             // when the task started.
             var result = await searchAction(searchText);
+            if (version != searchVersion)
+            {
+                return;
+            }
             // The old results stay visible until the new ones arrive, then are replaced in one
             // step.
             Items.Clear();
@@ -195,9 +201,12 @@ public class PopupSearchListContext<T> : NotifyPropertyChangedBase
         }
         finally
         {
-            // IsBusySearch is cleared even if searchAction throws; the exception still propagates
-            // out of the task.
-            IsBusySearch = false;
+            // IsBusySearch is cleared by the latest search even if searchAction throws; the exception
+            // still propagates out of the task.
+            if (version == searchVersion)
+            {
+                IsBusySearch = false;
+            }
         }
     }
 
