@@ -471,9 +471,9 @@ public class PhysicalAnnotator : IPhysicalAnnotator
         // Any record whose unique ID matches no part is removed. Records are kept by unique ID,
         // and the set is built after the updates above.
         HashSet<string> toKeepRecordNames = records.Where(record => record is not null).Select(record => record.GetUniqueID()).ToHashSet();
-        // The count is read again on each pass while records are being removed, so an entry that
-        // shifts into a removed slot can be skipped.
-        for (int i = 0; i < annotationManager.GetDesignatorRecordCount(); i++)
+        // Records are walked from the end while they are being removed, so no entry shifts into
+        // a slot that has not been visited yet.
+        for (int i = annotationManager.GetDesignatorRecordCount() - 1; i >= 0; i--)
         {
             IDesignatorRecord eachRecord = annotationManager.GetDesignatorRecords(i);
             
@@ -492,9 +492,9 @@ public class PhysicalAnnotator : IPhysicalAnnotator
     {
         foreach (var logicalPart in logicalParts)
         {
-            // The logical part is required to belong to a different document than the given
-            // logical document. Designator and unique ID name are compared without regard to case.
-            if (!Equals(logicalDocument, logicalPart.OwnerDocument) &&
+            // The logical part is required to belong to the given logical document. Designator
+            // and unique ID name are compared without regard to case.
+            if (Equals(logicalDocument, logicalPart.OwnerDocument) &&
                 String.Equals(origDesignator, logicalPart.OrigDesignator, StringComparison.OrdinalIgnoreCase) &&
                 String.Equals(uniqueIdName, logicalPart.UniqueIDName, StringComparison.OrdinalIgnoreCase))
                 return logicalPart;
