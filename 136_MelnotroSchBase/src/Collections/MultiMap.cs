@@ -238,8 +238,8 @@ namespace Melnotro.Sch.Base.Collections
 
         public bool Remove(TKey key, T value)
         {
-            // Values are compared with T.Equals, not the key comparer.
-            if (mapSingle.TryGetValue(key, out var currentValue) && currentValue!.Equals(value))
+            // Values are compared with the default equality of T, not the key comparer.
+            if (mapSingle.TryGetValue(key, out var currentValue) && EqualityComparer<T>.Default.Equals(currentValue, value))
             {
                 mapSingle.Remove(key);
                 return true;
