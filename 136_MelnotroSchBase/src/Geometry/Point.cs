@@ -67,7 +67,7 @@ public readonly struct Point : IEquatable<Point>, IComparable<Point>
                 var angle = Math.Abs(Math.Atan2((point.Y - Y), (point.X - X)));
                 if (angle > Math.PI / 2)
                 {
-                    angle -= Math.PI / 2;
+                    angle = Math.PI - angle;
                 }
 
                 return angle;
