@@ -48,6 +48,7 @@ public sealed class ModelChangesAdapter : IModelChanges
     public void Clear()
     {
         changes.Clear();
+        currentChanges.Clear();
     }
 
     public void AddChange(IComponentImplementation origModel, IComponentImplementation newModel, string origDescr, string newDescr, bool enabled)
