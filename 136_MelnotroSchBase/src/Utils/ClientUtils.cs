@@ -130,29 +130,35 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
-        /// The write lock stays held across the main-thread call. This is unlike GetOrAdd, where
-        /// the lock is released before switching threads.
+        /// As in GetOrAdd, no lock is held across the main-thread call; the results are stored
+        /// afterwards under the write lock.
         /// </summary>
         private void InitSpecialFolders()
         {
-	        locker.EnterWriteLock();
-            try
-            {
-				// A second check is needed because another thread may have finished initialisation
-				// while this one waited for the lock.
-				if (folderSystem != null) return;
+	        string system = null, designTemplates = null, systemTemplates = null, allUserData = null;
 				
 				 //Function must be run on MainContext
 				ContextSwitcher.MainContextSync(() =>
 				{
 					var clientApi = IoCProvider.ResolveOptional<IClient>()?.GetClientAPI();
-					folderSystemTemplates = clientApi?.SpecialFolder_MelnotroSystemTemplates() ?? string.Empty;
-					folderDesignTemplates = clientApi?.SpecialFolder_DesignTemplates() ?? string.Empty;
-					// When the main-thread switch is skipped in no-GUI mode, folderSystem stays
-					// null, so the next getter call tries again.
-					folderSystem = clientApi?.SpecialFolder_MelnotroSystem() ?? string.Empty;
-					folderAllUserApplicationData = clientApi?.SpecialFolder_MelnotroAllUserApplicationData() ?? string.Empty;
+					systemTemplates = clientApi?.SpecialFolder_MelnotroSystemTemplates() ?? string.Empty;
+					designTemplates = clientApi?.SpecialFolder_DesignTemplates() ?? string.Empty;
+					system = clientApi?.SpecialFolder_MelnotroSystem() ?? string.Empty;
+					allUserData = clientApi?.SpecialFolder_MelnotroAllUserApplicationData() ?? string.Empty;
 				});
+				// When the main-thread switch is skipped in no-GUI mode, folderSystem stays
+				// null, so the next getter call tries again.
+				if (system == null) return;
+	        locker.EnterWriteLock();
+            try
+            {
+				// A second check is needed because another thread may have finished initialisation
+				// while this one fetched the folders.
+				if (folderSystem != null) return;
+				folderSystemTemplates = systemTemplates;
+				folderDesignTemplates = designTemplates;
+				folderAllUserApplicationData = allUserData;
+				folderSystem = system;
 			}
             finally
             {
