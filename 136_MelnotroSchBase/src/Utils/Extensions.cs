@@ -12,21 +12,21 @@ namespace Melnotro.Sch.Base.Utils
 
         /// <summary>
         /// This grows the box outward to grid lines, which assumes Top is at least Bottom (y points
-        /// up). Floor truncates toward zero, so with grid 10 a negative value of -15 becomes -10,
-        /// not -20.
+        /// up). Floor rounds toward negative infinity, so with grid 10 a negative value of -15
+        /// becomes -20.
         /// </summary>
         public static TRect ExtendToGrid(this TRect rect, int gridSize)
         {
             int Floor(int value)
             {
-                return value / gridSize * gridSize;
+                return value - ((value % gridSize) + gridSize) % gridSize;
             }
 
             int Ceil(int value)
             {
-                var mod = value % gridSize;
-                // For example, with grid 10, 23 becomes 30. For a negative value, -15 has mod -5
-                // and becomes -15 + 15 = 0.
+                var mod = ((value % gridSize) + gridSize) % gridSize;
+                // For example, with grid 10, 23 becomes 30. For a negative value, -15 has mod 5
+                // and becomes -15 + 5 = -10.
                 return mod == 0 ? value : (value + (gridSize - mod));
             }
 
@@ -34,19 +34,19 @@ namespace Melnotro.Sch.Base.Utils
         }
 
         /// <summary>
-        /// This pulls the edges inward to grid lines. It has the same rounding toward zero for
-        /// negative values as ExtendToGrid.
+        /// This pulls the edges inward to grid lines. It rounds negative values the same way as
+        /// ExtendToGrid.
         /// </summary>
         public static TRect ShrinkToGrid(this TRect rect, int gridSize)
         {
             int Floor(int value)
             {
-                return value / gridSize * gridSize;
+                return value - ((value % gridSize) + gridSize) % gridSize;
             }
 
             int Ceil(int value)
             {
-                var mod = value % gridSize;
+                var mod = ((value % gridSize) + gridSize) % gridSize;
                 return mod == 0 ? value : (value + (gridSize - mod));
             }
 
