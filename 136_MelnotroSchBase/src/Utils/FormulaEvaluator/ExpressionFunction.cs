@@ -81,11 +81,11 @@ public class ExpressionFunction : ExpressionElement
             else
             {
                 valuesStringBuilder.Append(c);
-                if (c == '(')
+                if (c == '(' && !insideApostrophe)
                 {
                     parenthesisLevel++;
                 }
-                else if (c == ')')
+                else if (c == ')' && !insideApostrophe)
                 {
                     parenthesisLevel--;
                 }
