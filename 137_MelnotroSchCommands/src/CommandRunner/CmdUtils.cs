@@ -118,8 +118,8 @@ namespace Melnotro.Sch.Commands.CommandRunner
           msg.msg = 514U;
           break;
         case TEventIDType.evMouseDown:
-          // Mouse down maps to 517, the same value as right button up below.
-          msg.msg = 517U;
+          // Mouse down replays as WM_LBUTTONDOWN (513).
+          msg.msg = 513U;
           break;
         case TEventIDType.evMouseMove:
           msg.msg = 512U;
