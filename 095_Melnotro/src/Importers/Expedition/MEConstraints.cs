@@ -634,10 +634,10 @@ namespace Melnotro.Importers.Expedition
                                         XElement propertyElement = new XElement(lsmNamespace + "Property");
                                         propertyElement.SetAttributeValue("Name", "Thickness");
                                         propertyElement.SetAttributeValue("Type", "LengthValue");
-                                        // HEIGHT is parsed with int.Parse, so a constraint typed
-                                        // "double" (boxed as double) or a non-numeric string
+                                        // HEIGHT is converted from the boxed value, so one typed
+                                        // "integer" or "double" converts; a non-numeric string
                                         // throws here and aborts the whole stackup.
-                                        propertyElement.Value = TranslateUtils.MECoordToMil(int.Parse(layerData.GetString("HEIGHT")));
+                                        propertyElement.Value = TranslateUtils.MECoordToMil(System.Convert.ToInt32(layerData["HEIGHT"]));
                                         propertiesElement.Add(propertyElement);
                                     }
 
