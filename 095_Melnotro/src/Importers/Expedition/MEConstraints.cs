@@ -1255,6 +1255,11 @@ namespace Melnotro.Importers.Expedition
                     foreach (string layerName in ruleList.Keys)
                     {
                         cL = ruleList[layerName];
+                        // As in CreateWidthRules, an entry that lacks a trace width is skipped.
+                        if (!cL.ContainsKey("MIN_TRACE_WIDTH") || !cL.ContainsKey("EXP_TRACE_WIDTH") || !cL.ContainsKey("TYP_TRACE_WIDTH"))
+                        {
+                            continue;
+                        }
                         minWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["MIN_TRACE_WIDTH"]));
                         maxWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["EXP_TRACE_WIDTH"]));
                         typWidth = TranslateUtils.MECoordToAD(System.Convert.ToInt32(cL["TYP_TRACE_WIDTH"]));
