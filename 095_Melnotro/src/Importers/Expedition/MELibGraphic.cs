@@ -163,7 +163,7 @@ namespace Melnotro.Importers.Expedition
 
                         // Copy the path segments to the shape
                         TPolySegment[] pPolySegment = this.Path.PolySegmentArray();
-                        lRegionShape.SetState_ShapeSegmentCount(pPolySegment.Length);
+                        lRegionShape.SetState_ShapeSegmentCount(pPolySegment.Length + 1);
                         for (int i = 0; i <= pPolySegment.Length - 1; i++)
                         {
                             lRegionShape.SetState_ShapeSegment(i, pPolySegment[i]);
@@ -178,7 +178,7 @@ namespace Melnotro.Importers.Expedition
                         lFirstpSegment.Angle1 = 0;
                         lFirstpSegment.Angle2 = 0;
                         lRegionShape.SetState_ShapeSegment(
-                            lRegionShape.GetState_ShapeSegmentCount(),
+                            lRegionShape.GetState_ShapeSegmentCount() - 1,
                             lFirstpSegment);
 
                         lRegionShape.UpdateContourFromShape(true);
