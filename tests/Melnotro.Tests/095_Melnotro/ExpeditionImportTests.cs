@@ -86,6 +86,19 @@ namespace Melnotro.Tests.ImportersExpedition
         }
 
         [Fact]
+        public void A_double_array_item_reads_each_double_after_the_count()
+        {
+            var item = new Melnotro.Importers.Expedition.MEReader.TDataItem
+            {
+                FData = BitConverter.GetBytes(2).Concat(BitConverter.GetBytes(1.5)).Concat(BitConverter.GetBytes(2.5)).ToArray()
+            };
+
+            item.AsDoubleArray(out double[] values);
+
+            Assert.Equal(new[] { 1.5, 2.5 }, values);
+        }
+
+        [Fact]
         public void Constraint_properties_keep_their_last_line_and_a_list_after_a_repeat()
         {
             T Read<T>(T property, string text) where T : MDx_Reader.TMDx_BaseProperty
