@@ -1346,7 +1346,7 @@ namespace Melnotro.Importers.Dratatia
 
             public bool IsMultiline()
             {
-                return (Txt.IndexOf("\r") + 1 > 0) || (Txt.IndexOf("\n") + 1 > 0) || (Txt.Length > 255);
+                return (Txt.IndexOf('\r') + 1 > 0) || (Txt.IndexOf('\n') + 1 > 0) || (Txt.Length > 255);
             }
 
             public TDboLibCommentText(TDboBaseDesign aDesign) : base(aDesign)
