@@ -77,9 +77,14 @@ namespace Melnotro.LayerStackManager.StandardStackup.Services
 
             stackupEditor = Container.Resolve<IStackupEditorInternal>();
 
-            // The stack editor and drill span editor are resolved here unconditionally, but
-            // OnFeatureSetChanged may later null them out or resolve them again.
-            stackEditor = Container.Resolve<ILayerStackEditorInternal>();
+            // The stack editor is resolved only while a rigid-flex feature is active. The drill
+            // span editor is resolved here unconditionally, but OnFeatureSetChanged may later null
+            // it out or resolve it again.
+            if (Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(LayerStackManager.Component.Configuration.FeatureDescriptors.RigidFlexFeature.Id) ||
+                Document.FeatureSetManager.ActiveFeatureSet.ContainsKey(LayerStackManager.Component.Configuration.FeatureDescriptors.RigidFlexAdvancedFeature.Id))
+            {
+                stackEditor = Container.Resolve<ILayerStackEditorInternal>();
+            }
             layerEditor = Container.Resolve<ILayerEditorInternal>();
             viaSpanEditor = Container.Resolve<IViaSpanEditorInternal>();
             drillSpanEditor = Container.Resolve<IDrillSpanEditorInternal>();
