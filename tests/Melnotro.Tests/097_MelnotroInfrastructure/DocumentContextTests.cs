@@ -18,6 +18,7 @@ namespace Melnotro.Tests.MelnotroInfrastructure
         {
             public string Name { get; set; }
             public double Thickness { get; set; }
+            public List<string> Nets { get; set; }
         }
 
         private class PositiveThickness : BasePropertyValidator<Layer, double>
@@ -97,6 +98,33 @@ namespace Melnotro.Tests.MelnotroInfrastructure
             Assert.False(validation.CanSetValue(layer, -1.0, l => l.Thickness, false));
             Assert.True(validation.CanSetValue(layer, "any", l => l.Name, false));
             Assert.Equal(1, layer.Thickness);
+        }
+
+        [Fact]
+        public void A_stored_list_differs_after_its_items_change_and_a_clone_restores_them()
+        {
+            var layer = new Layer { Nets = new List<string> { "GND" } };
+            var set = new PropertyAccessorProvider().CreatePropertySet<Layer>();
+            set.Trace(l => l.Nets);
+            set.Store(layer);
+            var clone = set.Clone();
+
+            layer.Nets.Add("VCC");
+
+            Assert.False(set.EqualsWith(layer));
+            clone.ApplyTo(layer);
+            Assert.Equal(new[] { "GND" }, layer.Nets);
+            Assert.True(set.EqualsWith(layer));
+        }
+
+        [Fact]
+        public void One_property_can_be_read_through_accessors_of_two_property_types()
+        {
+            var accessors = new PropertyAccessorProvider();
+            var layer = new Layer { Name = "Top" };
+
+            Assert.Equal("Top", accessors.GetAccessor<Layer, string>(l => l.Name).GetValue(layer));
+            Assert.Equal("Top", accessors.GetAccessor<Layer, object>(l => l.Name).GetValue(layer));
         }
     }
 }
