@@ -31,5 +31,17 @@ namespace Melnotro.Tests.LayerStackManagerPEStackup
             Assert.Equal(PELayerSchemaTypes.PECoreLayerTypeId, layers.Single(l => l.Name == "Dielectric 1").TypeId);
             Assert.True(layers.Single(l => l.Name == "Top Solder").IsSolderMask());
         }
+
+        [Fact]
+        public void A_printed_electronics_document_without_rigid_flex_offers_no_stack_editor()
+        {
+            var component = NewStackupDocumentTests.CreateComponent(
+                StandardAssemblyComponent.GetRuntimeComponentDescriptors().Concat(PEAssemblyComponent.GetRuntimeComponentDescriptors()).ToArray());
+            var document = (IStackupDocumentInternal)component.CreateNewStackupDocument();
+
+            document.FeatureSetManager.ChangeFeatureSet(new[] { FeatureDescriptors.PrintedElectronicsStackupFeature });
+
+            Assert.Null(document.DocumentEditor.StackEditor);
+        }
     }
 }
