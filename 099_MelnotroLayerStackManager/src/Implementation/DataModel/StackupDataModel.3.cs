@@ -463,21 +463,21 @@ public partial class StackupDataModel
             }
             UpdateLayerStackInfo(s);
 
-            // Via and drill spans that end on the deleted layer are cleared to null instead of
-            // being removed. Spans on the mirrored layer are not touched here.
+            // Via and drill spans that end on the deleted layer or on its mirrored layer are
+            // cleared to null instead of being removed.
             foreach (var via in s.ViaSpans)
             {
-                if (via.StartLayerId == layerId.Id)
+                if (via.StartLayerId == layerId.Id || via.StartLayerId == symmetricLayerId)
                     via.StartLayerId = null;
-                if (via.StopLayerId == layerId.Id)
+                if (via.StopLayerId == layerId.Id || via.StopLayerId == symmetricLayerId)
                     via.StopLayerId = null;
             }
 
             foreach (var drill in s.DrillSpans)
             {
-                if (drill.StartLayerId == layerId.Id)
+                if (drill.StartLayerId == layerId.Id || drill.StartLayerId == symmetricLayerId)
                     drill.StartLayerId = null;
-                if (drill.StopLayerId == layerId.Id)
+                if (drill.StopLayerId == layerId.Id || drill.StopLayerId == symmetricLayerId)
                     drill.StopLayerId = null;
             }
         }
@@ -499,7 +499,7 @@ public partial class StackupDataModel
         }
 
         // Transmission lines are dropped only for layers that were actually removed. References to
-        // the deleted layer from other lines are cleared afterwards.
+        // the deleted layer and its mirror from other lines are cleared afterwards.
         if (lid)
         {
             StackupImpl.TransmissionLines.RemoveAll(tl => tl.Id.LayerId == layerId.Id);
@@ -510,9 +510,9 @@ public partial class StackupDataModel
         }
         foreach (var tl in StackupImpl.TransmissionLines)
         {
-            if (tl.BottomRefLayerId == layerId.Id)
+            if (tl.BottomRefLayerId == layerId.Id || tl.BottomRefLayerId == symmetricLayerId)
                 tl.BottomRefLayerId = null;
-            if (tl.TopRefLayerId == layerId.Id)
+            if (tl.TopRefLayerId == layerId.Id || tl.TopRefLayerId == symmetricLayerId)
                 tl.TopRefLayerId = null;
         }
     }
