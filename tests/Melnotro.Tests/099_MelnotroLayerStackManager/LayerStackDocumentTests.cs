@@ -54,6 +54,34 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
             }
         }
 
+        [Fact]
+        public void A_save_that_no_engine_can_write_leaves_the_existing_file_as_it_was()
+        {
+            var serializer = new LayerStackManagerComponent(null, null, null).GetDocumentDataSerializer();
+            var format = new StackupDocumentFormat(StackupDocumentFormats.XmlDefault.SerializationFormat, new Version(99, 0), ".stackupx", "Future");
+            var document = new StackupDocumentData { Version = new Version(1, 0), DocumentId = Guid.NewGuid(), RevisionId = Guid.NewGuid(), Stackup = new StackupData() };
+            var path = Path.Combine(Path.GetTempPath(), "lsm-" + Guid.NewGuid().ToString("N") + ".stackupx");
+            try
+            {
+                File.WriteAllText(path, "saved before");
+                Assert.ThrowsAny<Exception>(() => serializer.Serialize(path, document, format));
+                Assert.Equal("saved before", File.ReadAllText(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void A_bare_file_name_is_placed_in_the_given_directory()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), "lsm-" + Guid.NewGuid().ToString("N"));
+            var provider = new LayerStackManagerComponent(null, null, null).CreateStackupDocumentDataFileProvider(null, false, true, "Board.stackupx", directory);
+
+            Assert.Equal(Path.Combine(directory, "Board.stackupx"), provider.DocumentFileName);
+        }
+
         private static ILayer Layer(string name, double mil, Dictionary<string, object> properties) => HostObject.Of<ILayer>(new Dictionary<string, Func<object[], object>>
         {
             ["get_Name"] = a => name,
