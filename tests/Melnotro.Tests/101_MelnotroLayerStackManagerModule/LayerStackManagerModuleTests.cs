@@ -7,6 +7,7 @@ using Melnotro.LayerStackManager.Component;
 using Melnotro.LayerStackManager.DataModel.Documents;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Module.PcbIntegration;
+using Melnotro.LayerStackManager.Module.PcbIntegration.Providers;
 using Melnotro.LayerStackManager.Module.Serialization;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.UI;
@@ -102,6 +103,45 @@ namespace Melnotro.Tests.LayerStackManagerModule
             Assert.Equal(layers.Count + 1, lines.Length);
             Assert.StartsWith("3,Top Layer,Signal,", lines[3]);
             Assert.StartsWith("5,,Plane,", lines[5]);
+        }
+
+        static LayerData L(Guid typeId) => new LayerData { Id = Guid.NewGuid(), TypeId = typeId };
+
+        static StackupDocumentData Doc(params LayerData[] layers)
+        {
+            var stack = new LayerStackData { Id = Guid.Empty };
+            stack.Layers.AddRange(layers);
+            stack.ViaSpans.Add(new ViaSpanData { Id = Guid.NewGuid() });
+            var doc = new StackupDocumentData { Stackup = new StackupData() };
+            doc.Stackup.Stacks.Add(stack);
+            return doc;
+        }
+
+        // Merging the editor's stack into the board's keeps one full-stack via span and puts a
+        // plating layer below the one the board already has.
+        [Fact]
+        public void Simple_merge_keeps_one_full_stack_span_and_the_plating_order()
+        {
+            LayerData s = L(StandardLayerSchemaTypes.SignalLayerTypeId), p1 = L(StandardLayerSchemaTypes.PlatingLayerTypeId), p2 = L(StandardLayerSchemaTypes.PlatingLayerTypeId);
+            var board = Doc(new LayerData { Id = s.Id, TypeId = s.TypeId }, new LayerData { Id = p1.Id, TypeId = p1.TypeId });
+
+            new SimpleDocumentMapper().Merge(board, Doc(s, p1, p2));
+
+            var stack = board.Stackup.Stacks.Single();
+            Assert.Single(stack.ViaSpans);
+            Assert.Equal(new[] { s.Id, p1.Id, p2.Id }, stack.Layers.Select(l => l.Id));
+        }
+
+        // Copper under a core faces down, other copper up.
+        [Fact]
+        public void Simple_defaults_orient_copper_by_the_core_above()
+        {
+            LayerData top = L(StandardLayerSchemaTypes.SignalLayerTypeId), core = L(StandardLayerSchemaTypes.CoreLayerTypeId), bottom = L(StandardLayerSchemaTypes.SignalLayerTypeId);
+
+            new SimpleDocumentMapper().SetupDefaults(Doc(top, core, bottom));
+
+            Assert.Equal(CopperOrientation.Above, top.Properties["CopperOrientation"]);
+            Assert.Equal(CopperOrientation.Below, bottom.Properties["CopperOrientation"]);
         }
     }
 }
