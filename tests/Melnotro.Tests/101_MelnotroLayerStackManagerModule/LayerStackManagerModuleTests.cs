@@ -8,6 +8,7 @@ using Melnotro.LayerStackManager.DataModel.Documents;
 using Melnotro.LayerStackManager.LayerSchema;
 using Melnotro.LayerStackManager.Module.PcbIntegration;
 using Melnotro.LayerStackManager.Module.PcbIntegration.Providers;
+using Melnotro.LayerStackManager.Module.Sdk;
 using Melnotro.LayerStackManager.Module.Serialization;
 using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.UI;
@@ -142,6 +143,16 @@ namespace Melnotro.Tests.LayerStackManagerModule
 
             Assert.Equal(CopperOrientation.Above, top.Properties["CopperOrientation"]);
             Assert.Equal(CopperOrientation.Below, bottom.Properties["CopperOrientation"]);
+        }
+
+        // The SDK's layer names the library interfaces it supports: those derived from IXLibObject.
+        [Fact]
+        public void Sdk_layer_lists_its_library_interfaces()
+        {
+            var names = typeof(Rt_LayerStackManager.Interfaces.ILsmSdkLayer2).GetSupportedXLibInterfaces().Split(',');
+
+            Assert.Contains("ILsmSdkLayer", names);
+            Assert.DoesNotContain("IXLibObject", names);
         }
     }
 }
