@@ -1794,7 +1794,7 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         private IEnumerable<IPCB_LayerObject> GetStackLayers()
         {
             IPCB_LayerObjectIterator iterator = board.GetState_LayerStack().Iterator();
-
+            iterator.SetBeforeFirst();
             while (iterator.Next())
             {
                 IPCB_LayerObject layerObj = iterator.LayerObject();
