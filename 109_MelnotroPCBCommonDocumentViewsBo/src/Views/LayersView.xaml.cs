@@ -29,6 +29,7 @@ public partial class LayersView : UserControl
                 // A new event is raised on the parent because the original is already routed
                 // within the list view.
                 var eventArgs = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta) { RoutedEvent = MouseWheelEvent };
+                e.Handled = true;
                 parent.RaiseEvent(eventArgs);
             }
         }
