@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Basic;
+using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels;
 using RT_ClientServerInterface;
 using RT_PCB;
@@ -23,6 +24,7 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
                 ["GetState_ToggleLayers"] = args => shownLayers.TryGetValue(((TV7_Layer)args[0]).ID, out var shown) && shown,
                 ["SetState_ToggleLayers"] = args => { shownLayers[((TV7_Layer)args[0]).ID] = (bool)args[1]; return null; },
                 ["GetState_ToggleLayerAllowed"] = args => true,
+                ["LayerName"] = args => "Layer " + ((TV7_Layer)args[0]).ID,
             };
             // Each layer the stack hands out is its own object, with the ID it was asked for.
             answers["LayerObject"] = args => BoardFake.Of<IPCB_LayerObject>(new Dictionary<string, Func<object[], object>>
@@ -64,6 +66,23 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
 
             group.AreAnyGroupComponentLayersVisible = true;
             Assert.Equal(mixed, shownLayers);
+        }
+
+        [Fact]
+        public void APairEditorCountsAChangeOnlyWhileBothLayerNumbersAreValid()
+        {
+            var pair = new BoardConfigurationViewModel(new DXP.ServerDocumentReference(OpenBoard())).ComponentLayers[0];
+            var editor = new LayerPairEditorViewModel();
+            editor.Initialize(pair, null, (int current, int other, ComponentLayerViewModel layer, out NumberValidationCodeEnum error) =>
+            {
+                error = NumberValidationCodeEnum.LayerInUsed;
+                return current != 5;
+            }, forceChanged: true);
+            Assert.True(editor.IsChanged);
+
+            editor.TopLayerNumber = 5;
+            editor.BottomLayerNumber = 7;
+            Assert.False(editor.IsChanged);
         }
 
         [Fact]
