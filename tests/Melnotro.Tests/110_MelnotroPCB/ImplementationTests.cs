@@ -19,6 +19,9 @@ namespace Melnotro.Tests.Pcb
     /// </summary>
     public class ImplementationTests
     {
+        /// <summary>What the host's board answers (a test sets its grid).</summary>
+        private readonly Answers boardAnswers = new Answers();
+
         /// <summary>
         /// Joins the host as its native entry point does: the host's data model makes each
         /// primitive's data-model object.
@@ -27,12 +30,24 @@ namespace Melnotro.Tests.Pcb
         {
             var objectFactory = HostObject.Of<global::PCBDataModel.Interfaces.ObjectFactory.IPCBDM_ObjectFactory>(new Answers
             {
-                ["CreatePrimitive"] = a => HostObject.Of<IPCBDM_Primitive>(new Answers(), typeof(IPCBDM_ClientMapper)),
+                ["CreatePrimitive"] = a =>
+                {
+                    // A track's ends are kept in its data-model object.
+                    var ends = new Dictionary<string, object>();
+                    var answers = new Answers();
+                    foreach (var end in new[] { "X1", "Y1", "X2", "Y2" })
+                    {
+                        answers["GetProperty_" + end] = _ => ends[end];
+                        answers["SetProperty_" + end] = v => { ends[end] = v[0]; return null; };
+                    }
+                    return HostObject.Of<IPCBDM_Primitive>(answers, typeof(IPCBDM_ClientMapper), typeof(global::PCBDataModel.Interfaces.Track.IPCBDM_Track));
+                },
             });
             EntryPoint.Instance.SetNativeImplementationFactory(HostObject.Of<INativeImplementationFactory>(new Answers
             {
                 ["CreateDatamodelCompatibility"] = a => HostObject.Of<DatamodelCompatibility_intf.IDatamodelCompatibility>(new Answers()),
                 ["CreateTools"] = a => HostObject.Of<DatamodelCompatibility_intf.ITools>(new Answers()),
+                ["CreateBoardImplementation"] = a => HostObject.Of<Boardobj_intf.IBoardImplementation>(boardAnswers),
                 ["CreateGlobalVariables"] = a => HostObject.Of<DatamodelCompatibility_intf.IGlobalVariables>(new Answers
                 {
                     ["GetIPCBDMObjectFactory"] = a2 => objectFactory,
@@ -148,6 +163,28 @@ namespace Melnotro.Tests.Pcb
             Assert.Equal(3, container.Count());
             Assert.False(container.Exists(middle));
             Assert.True(container.Exists(right));
+        }
+
+        [Fact]
+        public void ATrackIsOnGridWhenEachEndSitsOnTheGridOfItsOwnAxis()
+        {
+            var board = new Board();
+            boardAnswers["GetOrCreateManagedWrapper"] = a => board;
+            boardAnswers["GetProperty_SnapGridSizeX"] = a => 100.0;
+            boardAnswers["GetProperty_SnapGridSizeY"] = a => 30.0;
+            bool OnGrid(int x1, int y1, int x2, int y2)
+            {
+                var implementation = ManagedImplementationFactory.Instance.CreateTrackImplementation(null);
+                implementation.InitAfterCreation();
+                var track = (Track)implementation.GetOrCreateManagedWrapper();
+                track.OwnerBoard = board;
+                (track.x1, track.y1, track.x2, track.y2) = (x1, y1, x2, y2);
+                return track.TrackOnGrid();
+            }
+
+            Assert.True(OnGrid(0, 90, 200, 30));
+            Assert.False(OnGrid(0, 100, 200, 30));
+            Assert.False(OnGrid(0, 30, 200, 100));
         }
     }
 }
