@@ -569,7 +569,7 @@ namespace Melnotro.Plugins.ReuseTopology
 
             foreach (KeyValuePair<string, string> netMap in mappingData.NetMapping)
             {
-                PcbNet matchedSrcNet = PcbContext.Board.Nets.FirstOrDefault(x => x.Name == netMap.Key);
+                PcbNet matchedSrcNet = SourceBoard.Nets.FirstOrDefault(x => x.Name == netMap.Key);
                 PcbNet matchedSrDstNet = PcbContext.Board.Nets.FirstOrDefault(x => x.Name == netMap.Value);
                 if (matchedSrcNet == null || matchedSrDstNet == null)
                 {
