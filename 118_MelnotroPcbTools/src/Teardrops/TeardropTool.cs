@@ -112,6 +112,7 @@ public static partial class TeardropTool
         TeardropBuilder.TTeardropBuilder fTeardropBuilder = new TeardropBuilder.TTeardropBuilder(aBoard, null);
         fTeardropBuilder.SilentMode = true;
         fTeardropBuilder.RemoveDropsFromComponent(aComponent);
+        fTeardropBuilder.FlushFilletList();
     }
 
     static void RemoveTearDropsFromConnectedTracks(Board aBoard, Primitive aPrimitive)
