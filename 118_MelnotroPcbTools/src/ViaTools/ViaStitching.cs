@@ -430,10 +430,10 @@ namespace Melnotro.Pcb.Tools.ViaTools {
             // example, x = 1000 with size 40 and step 100 gives 1020, which snaps to 1100.
             boundaryBB.p1.x = Common.Utils.GridUp((int)Math.Round(boundaryBB.p1.x + options.TemplateVia.Size / 2), options.Step);
             boundaryBB.p1.y = Common.Utils.GridUp((int)Math.Round(boundaryBB.p1.y + options.TemplateVia.Size / 2), options.Step);
-            // Only the start corner is moved in, so the far edge keeps its original bound. For
-            // example, p1.x = 1100, p2.x = 2000 and step 100 give 9 columns.
-            int xStepCount = (int)Math.Round((boundaryBB.p2.x - boundaryBB.p1.x) / options.Step);
-            int yStepCount =  (int)Math.Round((boundaryBB.p2.y - boundaryBB.p1.y) / options.Step);
+            // Only the start corner is moved in, so the far edge keeps its original bound. Every
+            // grid point up to it is counted: p1.x = 1100, p2.x = 2000 and step 100 give 10 columns.
+            int xStepCount = (int)Math.Floor((boundaryBB.p2.x - boundaryBB.p1.x) / options.Step) + 1;
+            int yStepCount =  (int)Math.Floor((boundaryBB.p2.y - boundaryBB.p1.y) / options.Step) + 1;
 
             // Initialize display
             percentController.InitPercent("Via stitching", false);
