@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Pcb.Tools.Convertors;
 using Melnotro.Pcb.Tools.Teardrops;
+using Melnotro.Tests.GalroZo;
 using Xunit;
 using static Melnotro.Pcb.Common.BaseGeometry;
 using static Melnotro.Pcb.Common.RT_Geometry;
@@ -73,6 +76,36 @@ namespace Melnotro.Tests.PcbTools
             Assert.True(TeardropUtils.TryGetPointProjectionOnLine(P(1050, 300), track, true, out _));
             Assert.False(TeardropUtils.TryGetPointProjectionOnLine(P(1200, 300), track, true, out _));
             Assert.True(TeardropUtils.TryGetPointProjectionOnLine(P(1200, 300), track, false, out _));
+        }
+
+        [Fact]
+        public void ABranchJoiningATrackGetsATeardropFromItsSidesToTheTracksNearSide()
+        {
+            Melnotro.Pcb.Common.NativeServices.SetServices(new Host.Pcb.HostNativeServices());
+            var options = HostObject.Of<RT_PCB.ITeardropOptions>(new Dictionary<string, System.Func<object[], object>>
+            {
+                ["GetState_Style"] = a => RT_PCB.TTeardropStyleEx.RT_Teardrop_Style_Linear,
+                ["GetState_SizePercentArray"] = a => new RT_PCB.TTeardropObjectSize { Length = 300, Width = 100 },
+            });
+            var track = new LineType { x1 = 4000, y1 = 5000, x2 = 6000, y2 = 5000 };
+            var branch = new LineType { x1 = 5000, y1 = 5000, x2 = 5000, y2 = 6000 };
+
+            var fillet = TeardropContourMaker.TTeardropContourMaker.LineToLineContour(track, branch, 100, options).Single();
+
+            Assert.Equal(new[] { (4950.0, 5300.0), (4700.0, 5050.0), (5300.0, 5050.0), (5050.0, 5300.0) },
+                Enumerable.Range(0, fillet.Count()).Select(i => (fillet.GetVertex(i).x, fillet.GetVertex(i).y)));
+        }
+
+        // The microstripe's mitre lines: a crossing counts only where it lies on both segments.
+        [Fact]
+        public void AMitreLineCrossesASegmentOnlyWithinBoth()
+        {
+            var edge = new LineType { x1 = 0, y1 = 0, x2 = 10, y2 = 0 };
+            var p = new GeoPointType();
+
+            Assert.True(MicrostripeBuilder.TMicrostripe.LinesIntersect(edge, new LineType { x1 = -10, y1 = -8, x2 = 10, y2 = 2 }, ref p));
+            Assert.Equal((6.0, 0.0), (System.Math.Round(p.x, 6), System.Math.Round(p.y, 6)));
+            Assert.False(MicrostripeBuilder.TMicrostripe.LinesIntersect(edge, new LineType { x1 = 5, y1 = 1, x2 = 5, y2 = 5 }, ref p));
         }
     }
 }
