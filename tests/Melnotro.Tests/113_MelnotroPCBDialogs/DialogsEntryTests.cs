@@ -5,6 +5,7 @@ using System.Linq;
 using Melnotro.Common.Dialogs.FabricationDialog.Repositories;
 using Melnotro.PCB.Dialogs.FabricationDialog.Models;
 using Melnotro.PCB.Dialogs.FontsSubstitutionDialog.ViewModels;
+using Melnotro.PCB.Dialogs.PrintPreviewDialog.Models.PagesAndLayers;
 using Melnotro.Tests.GalroZo;
 using RT_GerberOutputs;
 using RT_PCB;
@@ -84,6 +85,17 @@ namespace Melnotro.Tests.PcbDialogs
             {
                 File.Delete(board);
             }
+        }
+
+        // The print preview copies a page with its layers; the copy prints as the page does.
+        [Fact]
+        public void ACopiedPageKeepsItsKindFontSubstitutionAndDrillLayers()
+        {
+            var page = new Page { PageType = PageType.Drill, SubstituteFonts = true, Layers = new List<PageLayer> { new PageLayer { IsDrillLayersAvailable = true } } };
+
+            var copy = (Page)page.Clone();
+
+            Assert.Equal((PageType.Drill, true, true), (copy.PageType, copy.SubstituteFonts, copy.Layers.Single().IsDrillLayersAvailable));
         }
     }
 }
