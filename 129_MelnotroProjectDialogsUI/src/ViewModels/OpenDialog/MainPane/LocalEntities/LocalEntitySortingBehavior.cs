@@ -1,3 +1,4 @@
+using DevExpress.Data;
 using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Xpf.Grid;
 
@@ -35,7 +36,8 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.LocalEntitie
              && items[e.ListSourceRowIndex2] is LocalProjectViewModel)
          {
             // e1 Is a folder and e2 is a file; this means that e1 should appear before e2.
-            e.Result = -1; // e1 < e2
+            // The grid inverts the result for descending order, so it is pre-inverted here.
+            e.Result = e.SortOrder == ColumnSortOrder.Descending ? 1 : -1; // e1 < e2
             e.Handled = true;
          }
 
@@ -43,7 +45,7 @@ namespace Melnotro.ProjectDialogs.UI.ViewModels.OpenDialog.MainPane.LocalEntitie
              && items[e.ListSourceRowIndex2] is LocalFolderViewModel)
          {
             // e1 Is a file and e2 is a folder; this means that e2 should appear before e1.
-            e.Result = 1; // e1 > e2
+            e.Result = e.SortOrder == ColumnSortOrder.Descending ? -1 : 1; // e1 > e2
             e.Handled = true;
          }
       }
