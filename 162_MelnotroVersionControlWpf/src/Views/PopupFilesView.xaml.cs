@@ -50,7 +50,8 @@ public partial class PopupFilesView : UserControl
 		// file and a folder.
 		if (item1.IsFile != item2.IsFile)
 		{
-			e.Result = item1.IsFile ? -1 : 1;
+			// The grid inverts the result for descending order, so it is pre-inverted here.
+			e.Result = item1.IsFile == (e.SortOrder != DevExpress.Data.ColumnSortOrder.Descending) ? -1 : 1;
 			e.Handled = true;
 			return;
 		}
