@@ -111,5 +111,17 @@ namespace Melnotro.Tests.ProjectDialogsUI
             Assert.Equal("1 PCB file", files[1].IconText);
             Assert.Equal(new[] { "SCH.ico", "PCB.ico", "BOM.ico" }, files.Select(f => f.IconPath));
         }
+
+        [Fact]
+        public void The_project_groups_parameters_can_be_collapsed()
+        {
+            var settings = new ProjectParametersUiSettings();
+            var schFiles = new ProjectParametersCategorizer(() => new GroupedParameterViewModel(settings), dto => new GroupedParameterViewModel(dto, settings))
+                .Categorize(new[] { new ManagedProjectParameter { ParameterName = "SCH files", ParameterValue = "2 files" } }).Single();
+
+            schFiles.IsExpanded = false;
+
+            Assert.False(schFiles.IsExpanded);
+        }
     }
 }
