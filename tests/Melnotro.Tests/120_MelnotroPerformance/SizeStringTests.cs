@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Melnotro.Performance;
 using Xunit;
 
@@ -18,6 +19,17 @@ namespace Melnotro.Tests.PerformanceWinAPI
         public void ToSizeInBytes(string text, long expected)
         {
             Assert.Equal(expected, text.ToSizeInBytes());
+        }
+
+        [Fact]
+        public void A_frame_pointer_omission_records_bit_fields_start_at_the_low_bit()
+        {
+            var native = Marshal.AllocHGlobal(16);
+            Marshal.WriteInt16(native, 14, 0x0A13);
+            var fpo = Marshal.PtrToStructure<Melnotro.Performance.WinAPI.FPO_DATA>(native);
+            Marshal.FreeHGlobal(native);
+
+            Assert.Equal(new[] { 0x13, 2, 1, 0, 0 }, new[] { fpo.cbProlog, fpo.cbRegs, fpo.fHasSEH, fpo.fUseBP, fpo.cbFrame });
         }
     }
 }
