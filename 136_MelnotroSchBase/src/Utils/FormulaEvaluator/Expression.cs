@@ -187,6 +187,7 @@ public class Expression
                     var function = new ExpressionFunction(variable.Value, hierarchical, level);
                     // Starts at 1 because the current character is the opening parenthesis.
                     var parenthesisLevel = 1;
+                    var insideFunctionApostrophe = false;
                     expressionElement = null;
 
                     while (c != ')' || parenthesisLevel > 0)
@@ -198,13 +199,17 @@ public class Expression
                             return false;
                         }
                         c = expression[++i];
-                        if (c == '(')
+                        if (c == '(' && !insideFunctionApostrophe)
                         {
                             parenthesisLevel++;
                         }
-                        else if (c == ')')
+                        else if (c == ')' && !insideFunctionApostrophe)
                         {
                             parenthesisLevel--;
+                        }
+                        else if (c == '\'')
+                        {
+                            insideFunctionApostrophe = !insideFunctionApostrophe;
                         }
                     }
 
