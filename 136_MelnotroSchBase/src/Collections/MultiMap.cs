@@ -268,7 +268,7 @@ namespace Melnotro.Sch.Base.Collections
         public bool ContainsMultiple(TKey key) => map.ContainsKey(key);
         public bool ContainsValue(TKey key, T value)
         {
-            return mapSingle.TryGetValue(key, out var currentValue) && currentValue!.Equals(value) ||
+            return mapSingle.TryGetValue(key, out var currentValue) && EqualityComparer<T>.Default.Equals(currentValue, value) ||
                    map.TryGetValue(key, out var list) && list.Contains(value);
         }
 
