@@ -115,8 +115,8 @@ namespace Melnotro.Sch.Base.Collections
 		public bool Remove(TKey key, T value)
 		{
 			T existingValue;
-			// Calls Equals on the stored value, so a null value stored in mapSingle throws here.
-			if (mapSingle.TryGetValue(key, out existingValue) && existingValue.Equals(value))
+			// Compares with the default equality of T, so a null value stored in mapSingle matches null.
+			if (mapSingle.TryGetValue(key, out existingValue) && EqualityComparer<T>.Default.Equals(existingValue, value))
 			{
 				mapSingle.Remove(key);
 				return true;
@@ -149,7 +149,7 @@ namespace Melnotro.Sch.Base.Collections
 		{
 			T existingValue;
 			List<T> values;
-			return (mapSingle.TryGetValue(key, out existingValue) && existingValue.Equals(value)) || (map.TryGetValue(key, out values) && values.Contains(value));
+			return (mapSingle.TryGetValue(key, out existingValue) && EqualityComparer<T>.Default.Equals(existingValue, value)) || (map.TryGetValue(key, out values) && values.Contains(value));
 		}
 
 		public bool TryGetValue(TKey key, out IEnumerable<T> values)
