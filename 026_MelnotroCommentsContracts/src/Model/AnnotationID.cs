@@ -30,7 +30,7 @@ namespace Melnotro.Comments.Contracts.Model
         /// <inherits />
         public override int GetHashCode()
         {
-            return -1521134295 + EqualityComparer<string>.Default.GetHashCode(Value);
+            return -1521134295 + (Value == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Value));
         }
 
         /// <summary>
