@@ -18,5 +18,12 @@ namespace Melnotro.Tests.RequirementsContracts
             Assert.False(empty.HasValue);
             Assert.NotEqual(empty, default(RequirementID));
         }
+
+        [Fact]
+        public void Project_ids_differing_only_in_case_are_one_key()
+        {
+            var providers = new System.Collections.Generic.Dictionary<ProjectID, int> { ["PRJ-1".ToStrictID<ProjectID>()] = 1 };
+            Assert.True(providers.ContainsKey("prj-1".ToStrictID<ProjectID>()));
+        }
     }
 }
