@@ -66,6 +66,24 @@ namespace Melnotro.Tests.RequirementsModule
             Assert.Equal(new[] { StrictIDFactory.ToStrictID<RequirementID>("BLOCK-7") }, changed);
         }
 
+        // The current project may have no provider yet: its change notice is then left alone.
+        [Fact]
+        public void Change_notice_for_the_current_project_without_a_provider_is_ignored()
+        {
+            var project = HostObject.Of<IProjectInfo>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_ID"] = a => StrictIDFactory.ToStrictID<ProjectID>("PRJ-1"),
+            });
+            var service = HostObject.Of<IRequirementsServiceInternal>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_CurrentProject"] = a => project,
+            });
+            DXP.GlobalVars.Client = HostObject.Of<IClient>(new Dictionary<string, Func<object[], object>>());
+            var module = new RequirementsServerModule(DXP.GlobalVars.Client, null, service, new DXP.ServerPanelForm());
+
+            module.ReceiveNotification(Notice("PRJ-1", "BLOCK-7"));
+        }
+
         private static INotification Notice(string projectId, string blockId)
         {
             var data = HostObject.Of<IDataForEDM_ProjectRequirementsNotification>(new Dictionary<string, Func<object[], object>>
