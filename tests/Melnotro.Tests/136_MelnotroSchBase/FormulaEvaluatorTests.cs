@@ -39,6 +39,19 @@ namespace Melnotro.Tests.SchBase
             Assert.Equal("#NAME?", FormulaEvaluator.CalculateFormula("=2*", useCalculationErrorString: true));
         }
 
+        [Fact]
+        public void Function_arguments_may_quote_parentheses()
+        {
+            var evaluator = new FormulaEvaluator(hierarchical: false);
+            evaluator.Add("Open", "=Pos('(', 'a(b')");
+            evaluator.Add("Close", "=Copy('a)b', 1, 2)");
+
+            Dictionary<string, string> result = evaluator.Evaluate();
+
+            Assert.Equal("2", result["Open"]);
+            Assert.Equal("a)", result["Close"]);
+        }
+
         private sealed class Parameter : IParameterInfo
         {
             public Parameter(string name, string rawValue) { Name = name; RawValue = Value = rawValue; }
