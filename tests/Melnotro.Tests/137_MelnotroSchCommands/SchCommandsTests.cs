@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Autofac;
 using Melnotro.Sch;
 using Melnotro.Sch.Base.Utils;
+using Melnotro.Sch.Commands.CommandRunner;
 using Melnotro.Sch.Commands.Editors;
 using Melnotro.Sch.Commands.Interactive;
 using Melnotro.Tests.GalroZo;
@@ -78,6 +79,19 @@ namespace Melnotro.Tests.SchCommands
             editor.OnInteractiveProcessFinished(true);
 
             Assert.Equal(new[] { "ending", "step failed" }, log);
+        }
+
+        [Fact]
+        public void An_old_recorded_mouse_down_replays_as_a_left_button_press()
+        {
+            var cmd = HostObject.Of<ICmd>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetSchView"] = a => View(0, 0, new List<TLocation>()),
+            });
+            var msg = new WindowsApi.WinApi.NativeMessage();
+
+            Assert.True(CmdUtils.ReadOldMessage(new CmdInfo(cmd, false, default, null), "", Newtonsoft.Json.Linq.JObject.Parse("{\"Id\":5}"), ref msg));
+            Assert.Equal(0x201u, msg.msg);
         }
 
         private abstract class PlacingLoop : EditorGraphicalObject
