@@ -28,6 +28,7 @@ public class PopupSearchListContext<T> : NotifyPropertyChangedBase
     private string searchText;
     private bool isPopupSearchOpen;
     private bool isBusySearch;
+    private int searchVersion;
 
     public PopupSearchListContext(Func<string, Task<List<T>>> searchAction, string searchWatermark, string selectedItemPlaceholder)
     {
@@ -142,19 +143,27 @@ public class PopupSearchListContext<T> : NotifyPropertyChangedBase
             keyboardTypingDelayStopwatch.Reset();
         }
 
+        var version = ++searchVersion;
         try
         {
             IsBusySearch = true;
 
             // Errors from the search are not caught here, unlike member search; IsBusySearch is
-            // still cleared.
+            // still cleared by the latest search.
             var users = await searchAction(searchText);
+            if (version != searchVersion)
+            {
+                return;
+            }
             Items.Clear();
             Items.AddRangeSuppressChangeEvents(users);
         }
         finally
         {
-            IsBusySearch = false;
+            if (version == searchVersion)
+            {
+                IsBusySearch = false;
+            }
         }
     }
 }
