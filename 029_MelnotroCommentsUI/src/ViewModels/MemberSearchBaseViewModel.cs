@@ -27,6 +27,7 @@ public abstract class MemberSearchBaseViewModel : NotifyPropertyChangedBase
 
     private readonly Stopwatch keyboardTypingDelayStopwatch;
     private bool isBusySearch;
+    private int searchVersion;
     private string searchText;
 
     public MemberSearchBaseViewModel()
@@ -93,11 +94,16 @@ public abstract class MemberSearchBaseViewModel : NotifyPropertyChangedBase
             keyboardTypingDelayStopwatch.Reset();
         }
 
+        var version = ++searchVersion;
         try
         {
             IsBusySearch = true;
 
             List<MentionMemberViewModel> users = await searchAction();
+            if (version != searchVersion)
+            {
+                return;
+            }
 
             // Results replace the list only after the search returns, so earlier suggestions stay
             // visible while searching.
@@ -110,7 +116,10 @@ public abstract class MemberSearchBaseViewModel : NotifyPropertyChangedBase
         }
         finally
         {
-            IsBusySearch = false;
+            if (version == searchVersion)
+            {
+                IsBusySearch = false;
+            }
         }
     }
 
