@@ -81,7 +81,7 @@ namespace Melnotro.Tests.RequirementsModule
             DXP.GlobalVars.Client = HostObject.Of<IClient>(new Dictionary<string, Func<object[], object>>());
             var module = new RequirementsServerModule(DXP.GlobalVars.Client, null, service, new DXP.ServerPanelForm());
 
-            module.ReceiveNotification(Notice("PRJ-1", "BLOCK-7"));
+            Assert.Null(Record.Exception(() => module.ReceiveNotification(Notice("PRJ-1", "BLOCK-7"))));
         }
 
         private static INotification Notice(string projectId, string blockId)
