@@ -117,12 +117,12 @@ namespace Melnotro.Sch.Commands.Editors
             if (!(graphicalObject is IEllipse ellipse))
                 return true;
             // The radius is edited only if the parameters did not set it; the secondary radius is
-            // edited when they do name it.
+            // likewise edited only when they do not name it.
             if (!parameters.Contains("Radius"))
                 flag = await this.EditRadiusAsync(ellipse, view);
             // The name SecondaryRadius also contains "Radius", so supplying it skips the primary
             // radius edit.
-            if (parameters.Contains("SecondaryRadius"))
+            if (!parameters.Contains("SecondaryRadius"))
                 flag = await this.EditSecondaryRadiusAsync(ellipse, view);
             return flag;
         }
