@@ -63,11 +63,11 @@ namespace Melnotro.Sch.Commands.Editors
                      if (componentVariation == null)
                      {
                         // A component that has no variation yet gets one keyed by designator and
-                        // unique id, with the kind set to remove.
+                        // unique id, with no variation kind so the component stays fitted.
                         componentVariation = currentPV.DM_AddComponentVariation();
                         componentVariation.DM_SetPhysicalDesignator(component.DM_PhysicalDesignator());
                         componentVariation.DM_SetUniqueId(component.DM_UniqueId());
-                        componentVariation.DM_SetVariationKind(TVariationKind.eVariationRemove);
+                        componentVariation.DM_SetVariationKind(TVariationKind.eVariation_None);
                      }
 
                      var var = componentVariation.DM_FindParameterVariation(schParameter.GetState_Name());
