@@ -152,11 +152,11 @@ namespace Melnotro.Sch.Commands.Editors
                         if (polygon.GetState_VerticesCount() > 1)
                         {
                             // Copies the just-placed point into the slot past the count so the
-                            // next point starts from it. With a count of 3, vertex 4 is copied
-                            // into slot 5. The first point takes the other branch: vertex 1 is
+                            // next point starts from it. With a count of 3, vertex 3 is copied
+                            // into slot 4. The first point takes the other branch: vertex 1 is
                             // copied into slot 2.
-                            polygon.SetState_Vertex(polygon.GetState_VerticesCount() + 2,
-                                polygon.GetState_Vertex(polygon.GetState_VerticesCount() + 1));
+                            polygon.SetState_Vertex(polygon.GetState_VerticesCount() + 1,
+                                polygon.GetState_Vertex(polygon.GetState_VerticesCount()));
                         }
                         else
                         {
