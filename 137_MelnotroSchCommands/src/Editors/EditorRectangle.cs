@@ -153,9 +153,13 @@ namespace Melnotro.Sch.Commands.Editors
             var rectangle = graphicalObject as SCHInterfaces.IRectangle;
             // Does not drag the corner when the parameters already give a location, or when the
             // base placement fails.
-            if (rectangle == null || await base.PlaceParametricallyAsync(graphicalObject, view, parameters) == false || parameters?.ContainsIgnoreCase("Location") == true)
+            if (rectangle == null || await base.PlaceParametricallyAsync(graphicalObject, view, parameters) == false)
             {
                 return false;
+            }
+            if (parameters?.ContainsIgnoreCase("Location") == true)
+            {
+                return true;
             }
 
             var saveModalMode = this.ModalMode;
