@@ -88,7 +88,7 @@ public class ObjectGraphicalEditor : IObjectGraphicalEditor, IAsyncObjectGraphic
             { TObjectId.eEllipticalArc, new EditorEllipticalArc() },
             { TObjectId.eRoundRectangle, new EditorRoundRectangle() },
             { TObjectId.eImage, new EditorImage() },
-            { TObjectId.eSheetLine, new EditorArc() },
+            { TObjectId.eSheetLine, new EditorLine() },
             { TObjectId.eTextFrame, new EditorText() },
             { TObjectId.eTableCell, null },
             { TObjectId.eEllipse, new EditorEllipse() },
