@@ -126,7 +126,7 @@ public class CommandDragGroup : IDragGroup
     /// </summary>
     public bool RedrawJunctionsIfNeeded()
     {
-        var result = !redrawJunctionsRequired;
+        var result = redrawJunctionsRequired;
         redrawJunctionsRequired = false;
         return result;
     }
