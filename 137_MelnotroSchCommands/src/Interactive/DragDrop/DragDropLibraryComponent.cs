@@ -171,7 +171,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 				// as a boolean value.
 				sb.Append('"'); sb.Append("Params");   sb.Append('"'); sb.Append(':'); sb.Append('"'); sb.Append(tempParams); sb.Append('"'); sb.Append(',');
 				sb.Append('"'); sb.Append("Location"); sb.Append('"'); sb.Append(':'); sb.Append('"'); sb.Append(parameters);       sb.Append('"'); sb.Append(',');
-				sb.Append('"'); sb.Append("ClickAndHold"); sb.Append('"'); sb.Append(':'); sb.Append(true);
+				sb.Append('"'); sb.Append("ClickAndHold"); sb.Append('"'); sb.Append(':'); sb.Append("true");
 				sb.Append('}');
 				var params2 = sb.ToString();
 				macroManager.AddRecord("SCH", "PLACE_LIBRARY_COMPONENT", params2);
