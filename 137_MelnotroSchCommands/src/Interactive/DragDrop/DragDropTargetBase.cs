@@ -860,6 +860,7 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 
             if (GetSymbolDrawn(dragDropObject))
             {
+                ExportToScreenInvert(component);
                 SetSymbolDrawn(dragDropObject, false);
             }
 
