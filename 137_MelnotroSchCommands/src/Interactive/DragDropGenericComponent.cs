@@ -241,9 +241,12 @@ namespace Melnotro.Sch.Commands.Interactive
                 properties.Add("ModalMode", "True");
                 // Switch from using the PlaceIntegratedComponentWithVaultProperties to using the standard flow to place the component.
                 IGraphicalObject thingToPlace = GetGlobalComponent();
-                // Returns without PostProcess when there is no component to place.
+                // Runs PostProcess and returns when there is no component to place.
                 if (thingToPlace == null)
+                {
+                    PostProcess();
                     return;
+                }
                 TLocation thingLocation = thingToPlace.GetState_Location();
                 properties.Add("Location.x", thingLocation.X.ToString());
                 properties.Add("Location.y", thingLocation.Y.ToString());
