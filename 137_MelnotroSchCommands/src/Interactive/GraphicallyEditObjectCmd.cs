@@ -162,10 +162,10 @@ namespace Melnotro.Sch.Commands.Interactive
 			if (schDoc is null) return null;
 
 			var uniqueId = dataObject["UniqueId"]?.ToObject<string>();
-			if (string.IsNullOrEmpty(uniqueId)) return null;
 
 			// For this object we can try to find it by unique id
-			if (schDoc.SupportsObject(uniqueId, typeof(IGraphicalObject).GUID, out var container) && container is IGraphicalObject g)
+			if (!string.IsNullOrEmpty(uniqueId)
+			    && schDoc.SupportsObject(uniqueId, typeof(IGraphicalObject).GUID, out var container) && container is IGraphicalObject g)
 			{
 				return g;
 			}
