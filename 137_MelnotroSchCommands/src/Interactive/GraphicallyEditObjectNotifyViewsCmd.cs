@@ -9,6 +9,8 @@ namespace Melnotro.Sch.Commands.Interactive
 {
 	public class GraphicallyEditObjectNotifyViewsCmd : GraphicallyEditObjectCmd
 	{
+		private bool _endNotified;
+
 		public GraphicallyEditObjectNotifyViewsCmd(ISCH_GraphicalViewInterface schView, IGraphicalObject handleToObject) : base(schView, handleToObject)
 		{
 		}
@@ -20,6 +22,7 @@ namespace Melnotro.Sch.Commands.Interactive
 		public override void Init()
 		{
 			base.Init();
+			_endNotified = false;
 			// The begin notification is sent after base Init, so the start location is already
 			// snapped when views are told.
 			SchDocument?.GetState_ViewNotifier().InteractiveProcessBegin(eInteractiveProcess_Edit, ObjectHandle);
@@ -27,15 +30,23 @@ namespace Melnotro.Sch.Commands.Interactive
 
 		protected override void ApplyToObject()
 		{
-			// Views are told the edit has ended both when it is applied and when it finishes, so
-			// they are notified even if the edit is never applied.
-			SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			// Views are told once that the edit has ended, by whichever of apply and finish comes
+			// first, so they are notified even if the edit is never applied.
+			if (!_endNotified)
+			{
+				_endNotified = true;
+				SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			}
 			base.ApplyToObject();
 		}
 
 		public override void Finish()
 		{
-			SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			if (!_endNotified)
+			{
+				_endNotified = true;
+				SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(eInteractiveProcess_Edit, ObjectHandle);
+			}
 			base.Finish();
 		}
 	}
