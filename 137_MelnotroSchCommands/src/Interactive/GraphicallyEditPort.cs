@@ -83,6 +83,11 @@ namespace Melnotro.Sch.Commands.Interactive
                     it.UpdateHighlightedSpots();
                     SavedObjects.Add(copyObject);
                 }
+                else
+                {
+                    // Keeps SavedObjects aligned with SelectionToUpdate.
+                    SavedObjects.Add(null);
+                }
             }
 
             if (ObjectHandle is ISchPort portObject)
@@ -116,11 +121,10 @@ namespace Melnotro.Sch.Commands.Interactive
                 manager?.BroadcastMessage(SelectionToUpdate[i], (ushort)msgId);
                 SelectionToUpdate[i].SetState_EnableDraw(true);
 
-                // This check is needed because a port whose copy failed has no saved object, and
-                // the indices could drift.
+                // A port whose copy failed has a null saved object.
                 if (i - 1 < SavedObjects?.Count)
                 {
-                    SavedObjects[i - 1].DestroyObject();
+                    SavedObjects[i - 1]?.DestroyObject();
                 }
             }
             SavedObjects?.Clear();
@@ -134,7 +138,10 @@ namespace Melnotro.Sch.Commands.Interactive
             {
                 for (var i = 1; i < SelectionToUpdate.Count; ++i)
                 {
-                    SelectionToUpdate[i].I_RestoreFromCopy(SavedObjects[i - 1]);
+                    if (SavedObjects[i - 1] != null)
+                    {
+                        SelectionToUpdate[i].I_RestoreFromCopy(SavedObjects[i - 1]);
+                    }
                 }
             }
         }
