@@ -74,7 +74,14 @@ namespace Melnotro.Sch.Commands.Interactive
             if (ObjectHandle is ISchPort port)
             {
                 location = port.GetState_Location();
-                location.X += port.GetState_Width();
+                if (port.IsVertical())
+                {
+                    location.Y += port.GetState_Width();
+                }
+                else
+                {
+                    location.X += port.GetState_Width();
+                }
             }
 
             return location;
