@@ -405,7 +405,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
             {
                 // Indices are removed from highest to lowest so that earlier removals do not shift
                 // the indices still to be removed.
-                foreach (var pinIdx in pinsToRemove.OrderByDescending(pinIdx => pinIdx))
+                foreach (var pinIdx in pinsToRemove.Distinct().OrderByDescending(pinIdx => pinIdx))
                 {
                        pins.RemoveAt(pinIdx); 
                 }
