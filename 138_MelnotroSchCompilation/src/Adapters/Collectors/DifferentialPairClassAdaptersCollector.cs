@@ -111,8 +111,8 @@ public sealed class DifferentialPairClassAdaptersCollector : ObjectClassAdapters
                     // only DifferentialPairAdapter instances are used, and other pair types are
                     // ignored.
                     var doesDiffPairAlreadyExistInAdapters = differentialPairAdaptersToBaseOn.FirstOrDefault(d => d.DM_Name().Equals(diffPair.Name, StringComparison.OrdinalIgnoreCase)
-                        && d.DM_PositiveNet().DM_NetName().Equals(positiveNetName, StringComparison.OrdinalIgnoreCase)
-                        && d.DM_NegativeNet().DM_NetName().Equals(negativeNetName, StringComparison.OrdinalIgnoreCase))
+                        && string.Equals(d.DM_PositiveNet()?.DM_NetName(), positiveNetName, StringComparison.OrdinalIgnoreCase)
+                        && string.Equals(d.DM_NegativeNet()?.DM_NetName(), negativeNetName, StringComparison.OrdinalIgnoreCase))
                         as DifferentialPairAdapter;
 
                     if (doesDiffPairAlreadyExistInAdapters != null)
