@@ -62,6 +62,7 @@ public class ComponentAdapter : PartAdapter, IDDMComponent, RT_Workspace.IKeyCom
         SubParts = component.SubParts;
         topSchematicNameProvider = component.topSchematicNameProvider;
         ownerDocument = component.ownerDocument;
+        flatUniqueId = component.flatUniqueId;
     }
 
     /// <summary>
