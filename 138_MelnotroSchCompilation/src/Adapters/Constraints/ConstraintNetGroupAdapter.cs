@@ -51,8 +51,13 @@ public class ConstraintNetGroupAdapter : ISchNetGroup
     public void Clear()
     {
         // The change is reported only when the editor says the group changed; the local lists are
-        // not cleared here.
+        // cleared to match.
         var isNetGroupChanged = constraintsDataEditor.ClearGroup(name);
+        members.Clear();
+        rules.Clear();
+        creepageRules.Clear();
+        zAxisClearanceRules.Clear();
+        preservedClearancesList.Clear();
 
         if (isNetGroupChanged)
         {
