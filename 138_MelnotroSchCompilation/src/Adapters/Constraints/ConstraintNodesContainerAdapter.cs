@@ -37,13 +37,13 @@ public abstract class ConstraintNodesContainerAdapter : ConstraintObjectAdapter,
     }
 
     /// <summary>
-    /// The whole list is walked after the append, so nodes already present are added to the map a
-    /// second time and Dictionary.Add throws on the duplicate key.
+    /// Only the appended nodes are added to the map; nodes already present keep their entries.
     /// </summary>
     public void AddConstraintNodeAdapters(IEnumerable<ConstraintNodeAdapter> newConstraintNodeAdapters)
     {
-        constraintNodeAdapters.AddRange(newConstraintNodeAdapters);
-        constraintNodeAdapters.ForEach(constraintNodeAdapter =>
+        var addedConstraintNodeAdapters = new List<ConstraintNodeAdapter>(newConstraintNodeAdapters);
+        constraintNodeAdapters.AddRange(addedConstraintNodeAdapters);
+        addedConstraintNodeAdapters.ForEach(constraintNodeAdapter =>
             constraintNodeAdaptersMap.Add(constraintNodeAdapter.ObjectId, constraintNodeAdapter));
     }
 
