@@ -433,9 +433,9 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         public void Document_MatchingVariantComponentList_Create(IDocument document)
         {
-            // Unlike Clear, this does not exclude the system-design document adapter, so such a
-            // document is passed to the original helper.
-            if (document is not DocumentBaseAdapter)
+            // Like Clear, this excludes the system-design document adapter, so such a
+            // document is not passed to the original helper.
+            if (document is not DocumentBaseAdapter and not Sch.Compilation.Adapters.ElectronicsSystemDesign.ElectronicsSystemDesignDocumentAdapter)
             {
                 origHelper.Document_MatchingVariantComponentList_Create(document);
             }
@@ -750,9 +750,9 @@ namespace Melnotro.Sch.Compilation.Adapters
                     // A net item with no owning logical net reports just "?" rather than throwing.
                     return '?'.ToString();
                 }
-                // Otherwise the full net name gets a "?" prefix. For example, a net named VCC
-                // gives "?VCC".
-                return "?" + netItemNet.DM_FullNetName();
+                // Otherwise the full net name of the owning net is returned. For example, a net
+                // named VCC gives "VCC".
+                return netItemNet.DM_FullNetName();
             }
             return origHelper.NetItem_FullNetName(netItem);
         }
@@ -1281,8 +1281,8 @@ namespace Melnotro.Sch.Compilation.Adapters
         }
 
         /// <summary>
-        /// Unlike the other setters, the original helper is called on every path, including after a
-        /// RuleAdapter has been updated. This call throws if no original helper has been set.
+        /// The original helper is called only for rules that are not RuleAdapter. That call throws
+        /// if no original helper has been set.
         /// </summary>
         public void Rule_SetDefinedByLogicalDocument(IRule rule, bool value)
         {
@@ -1290,9 +1290,11 @@ namespace Melnotro.Sch.Compilation.Adapters
             {
                 ruleAdapter.SetDefinedByLogicalDocument(value);
             }
-
-            // This runs for RuleAdapter rules as well, because the if above has no else branch.
-            origHelper.Rule_SetDefinedByLogicalDocument(rule, value);
+            else
+            {
+                // This runs only for rules that are not RuleAdapter.
+                origHelper.Rule_SetDefinedByLogicalDocument(rule, value);
+            }
         }
 
         public string SchEntity_IdentifierString(IDMObject obj)
