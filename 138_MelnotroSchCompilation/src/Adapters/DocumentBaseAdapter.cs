@@ -133,6 +133,15 @@ namespace Melnotro.Sch.Compilation.Adapters
             this.parameterAdapters = documentBase.parameterAdapters;
             this.textFrameAdapters = documentBase.textFrameAdapters;
             this.noteAdapters = documentBase.noteAdapters;
+            this.fullPinNameToPinsMap = documentBase.fullPinNameToPinsMap;
+            this.netNameToNetsMap = documentBase.netNameToNetsMap;
+            this.physicalDesignatorToPartsMap = documentBase.physicalDesignatorToPartsMap;
+            this.pinPairNameToPinPairsMap = documentBase.pinPairNameToPinPairsMap;
+            this.xNetNameToxNetsMap = documentBase.xNetNameToxNetsMap;
+            this.uniqueIdToPartMap = documentBase.uniqueIdToPartMap;
+            this.uniqueIdToComponentMap = documentBase.uniqueIdToComponentMap;
+            this.objectHandleToNetNamesMap = documentBase.objectHandleToNetNamesMap;
+            this.objectHandleToPartDesignatorsMap = documentBase.objectHandleToPartDesignatorsMap;
             this.imageIndex = documentBase.imageIndex;
             this.physicalSheetNumber = documentBase.physicalSheetNumber;
             this.netsMap = documentBase.netsMap;
