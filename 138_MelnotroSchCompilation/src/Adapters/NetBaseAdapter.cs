@@ -67,6 +67,7 @@ public abstract class NetBaseAdapter : BaseAdapter
         DirectiveObjects = netBase.DirectiveObjects;
         RemovedHarnessEntries = netBase.RemovedHarnessEntries;
         ElectricalType = netBase.ElectricalType;
+        isPartOfReuseBlock = netBase.isPartOfReuseBlock;
         ownerDocumentProvider = netBase.ownerDocumentProvider;
     }
 
