@@ -110,8 +110,8 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
     /// </summary>
     public object AddOrUpdateConstraintRule(string uniqueId, int kind, string name, string description, string attributes)
     {
-        // Unlike the getters, this does not call Initialize, so the lists must already exist from
-        // an earlier Get call.
+        // Like the getters, this calls Initialize first, so the lists always exist.
+        Initialize();
         if (IsSingleNetContext())
         {
             NetAdapter netAdapterToUse = GetNetAdapterToUse();
@@ -356,6 +356,11 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
             }
 
             var netProperties = OwnerDocument.DM_GetNetProperties(schHandle);
+            if (netProperties == null)
+            {
+                continue;
+            }
+
             // A net whose parameters mark it as a differential pair shows pair constraints instead
             // of its own.
             var parameterSet = netProperties.GetParameterSet() as IParameterSet;
@@ -433,12 +438,13 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
             return;
         }
 
+        int firstNewPairIndex = diffPairs.Count;
         InitializeDifferentialPairs(schConstraintManager, parameterSet);
         InitializeDifferentialPairClasses(schConstraintManager, parameterSet);
 
         // Rules are gathered only from the pairs found, so no pair means no rules and an empty
         // name list in the label.
-        diffPairs.ForEach(constraintDifferentialPair => InitializeRules(schConstraintManager, constraintDifferentialPair));
+        diffPairs.Skip(firstNewPairIndex).ToList().ForEach(constraintDifferentialPair => InitializeRules(schConstraintManager, constraintDifferentialPair));
 
         string diffPairNames = string.Join(", ", diffPairs.Select(c => c.GetName()));
         dataScope = Resources.DirectiveProperties_DifferentialPair + " " + diffPairNames;
