@@ -130,14 +130,16 @@ namespace Melnotro.Sch.Compilation.Adapters.PropertiesDataModel
             {
                 foreach (var parameter in parameters)
                 {
+                    constraintParams = new DXP.ParameterList(schConstraint.GetAttributesString());
+
                     // Only keys starting with a default schematic attribute name are carried over
                     // from the existing directive; all other keys come from the constraint.
                     foreach (var param in ParameterUtils.ParseParametersStateString(parameter.GetState_Text())
                                  .Where(ruleParam => RuleParametersNames.DefaultSchematicAttributes
                                      .Any(x => ruleParam.Key.StartsWith(x, StringComparison.OrdinalIgnoreCase))))
                     {
-                        // The same constraintParams list is reused across matches, so attributes
-                        // copied from one match are also written into the next.
+                        // constraintParams is rebuilt for each match, so attributes copied from
+                        // one match are not written into the next.
                         constraintParams.AddOrReplaceParameter(param.Key, param.Value);
                     }
 
