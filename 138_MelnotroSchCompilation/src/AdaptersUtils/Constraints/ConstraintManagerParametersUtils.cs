@@ -56,7 +56,8 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.Constraints
         {
             return schConstraintObject switch
             {
-                RT_SchConstraintsManager.ISchConstraint constraint => ConstraintManagedParameterRulePrefix + RT_PCB.Consts.cRuleIdStrings[(RT_PCB.TRuleKind)(byte)constraint.GetKind()],
+                RT_SchConstraintsManager.ISchConstraint constraint when RT_PCB.Consts.cRuleIdStrings.TryGetValue((RT_PCB.TRuleKind)(byte)constraint.GetKind(), out string? rule) => ConstraintManagedParameterRulePrefix + rule,
+                RT_SchConstraintsManager.ISchConstraint => string.Empty,
                 RT_SchConstraintsManager.ISchConstraintDifferentialPair => ConstraintManagedParameterDiffPair,
                 RT_SchConstraintsManager.ISchConstraintNetClass => ConstraintManagedParameterNetClass,
                 RT_SchConstraintsManager.ISchConstraintDifferentialPairClass => ConstraintManagedParameterDiffPairClass,
