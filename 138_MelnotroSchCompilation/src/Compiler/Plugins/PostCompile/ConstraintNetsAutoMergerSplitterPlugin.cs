@@ -118,7 +118,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 						}
 
 						// An empty list reaches this call when no signal passes. In that case
-						// decision stays true and the net is removed.
+						// decision is false and the net is kept.
 						MergeOrSplitConstraintNetBasedOnFoundSignals(
 							constraintNet,
 							flatNetName,
@@ -133,7 +133,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 		/// <summary>
 		/// Copies the constraints to each target signal's constraint net, in both the original and
 		/// copied data, creating the net if needed. The source net stays only if one of the targets
-		/// is itself.
+		/// is itself, or if there are no targets.
 		/// </summary>
 		private static void MergeOrSplitConstraintNetBasedOnFoundSignals(
 			IConstraintNet constraintNet,
@@ -142,7 +142,7 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 			ProjectContainer projectContainer,
 			ConstraintsData constraintsData)
 		{
-			bool decision = true;
+			bool decision = signalsContainingConstraintNetObjectsFullNames.Count > 0;
 			foreach (string signalFullName in signalsContainingConstraintNetObjectsFullNames)
 			{
 				Guid constraintNetId;
