@@ -360,7 +360,7 @@ internal class PartsProcessor: IObjectsProcessor
         var alternatePartId = originalPart.CurrentPartId;
         // Example: an original part id of 3 against a definition with 2 sub-parts becomes 2 when
         // forced. Otherwise no alternate is made.
-        if (alternatePartId >= subPartsCount)
+        if (alternatePartId > subPartsCount)
         {
             if (!enforceLastSubPartCreation)
                 return null;
