@@ -140,7 +140,7 @@ namespace Melnotro.Sch.Compilation.Model.SystemDataModel
 							Name = originalComponent?.Name ?? hardwareComponent.Name,
 							Parameters = MergeParameters(hardwareComponent.Parameters, originalComponent?.Parameters),
 							SdmReferenceDesignator = sdmReferenceDesignator,
-							DeviceModelId = originalComponent?.DeviceModelId,
+							DeviceModelId = originalComponent?.DeviceModelId ?? hardwareComponent.DeviceModelId,
 						});
 					}
 
@@ -176,7 +176,7 @@ namespace Melnotro.Sch.Compilation.Model.SystemDataModel
 				Id = LatestSdmContent?.Id ?? CreateSdmId(),
 				Name = LatestSdmContent?.Name,
 				FunctionalModel = LatestSdmContent?.FunctionalModel,
-				DeviceModels = LatestSdmContent?.DeviceModels ?? Array.Empty<SdmDeviceModel>(),
+				DeviceModels = (LatestSdmContent?.DeviceModels ?? Array.Empty<SdmDeviceModel>()).Concat(SdmDeviceModels.Where(dm => allHardwareModels.Any(hm => hm.HardwareComponents?.Any(c => c.DeviceModelId == dm.Id) == true))).ToArray(),
 				SoftwareModels = LatestSdmContent?.SoftwareModels ?? Array.Empty<SdmSoftwareModel>(),
 				HardwareModels = allHardwareModels.ToArray(),
 				Version = LatestSdmContent != null ? LatestSdmContent.Version + 1 : 1
@@ -214,7 +214,7 @@ namespace Melnotro.Sch.Compilation.Model.SystemDataModel
 			var originalParamsByName = originalParameters?.Where(p => !string.IsNullOrEmpty(p.Name)).ToDictionary(p => p.Name!, p => p);
 			// Groups new parameters by whether the earlier list already has their name: true means
 			// update, false means create.
-			var paramsBySource = parameters?.Where(p => !string.IsNullOrEmpty(p.Name)).GroupBy(p => originalParamsByName?.ContainsKey(p.Name!) ?? false).ToDictionary(g => g.Key, g => g.ToDictionary(param => param.Name!, param => param));
+			var paramsBySource = parameters?.Where(p => !string.IsNullOrEmpty(p.Name)).GroupBy(p => originalParamsByName?.ContainsKey(p.Name!) ?? false).ToDictionary(g => g.Key, g => g.GroupBy(param => param.Name!).ToDictionary(pg => pg.Key, pg => pg.First()));
 
 			originalParamsByName?.ForEach(p =>
 			{
