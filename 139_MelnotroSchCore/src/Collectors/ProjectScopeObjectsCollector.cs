@@ -106,10 +106,19 @@ namespace Melnotro.Sch.Core.Collectors
         public void RemoveCollector(string text, NetLabelsCollector collector)
         {
             RemoveCollector(netLabelCollectors, text, collector);
-            // Drops the sheet from every bus format it reports, not only from the given text. If
-            // another text of the same sheet still uses a format, that format loses this sheet
-            // anyway.
+            // Drops the sheet from every bus format it reports, then adds it back to the formats
+            // that its other texts still use.
             RemoveNetLabelBusCollector(collector);
+
+            foreach (KeyValuePair<string, BusSignals> item in collector.GetNetLabelsBusFormat())
+            {
+                if (string.Equals(item.Key, text, StringComparison.OrdinalIgnoreCase)) continue;
+
+                if (!netLabelBusFormatCollectors.TryGetValue(item.Value, out HashSet<Layer2Id> schIds))
+                    netLabelBusFormatCollectors.Add(item.Value, schIds = new HashSet<Layer2Id>());
+
+                schIds.Add(collector.SchematicId);
+            }
         }
 
         private void RemoveNetLabelBusCollector(NetLabelsCollector collector)
