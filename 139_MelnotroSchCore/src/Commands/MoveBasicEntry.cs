@@ -28,9 +28,9 @@ public class MoveBasicEntry : Editor.Command
 			return;
 		}
 
-		var diff = new Point(dx, dy);
-		// The side is chosen from the raw offset, not an absolute position, so the nearest-edge
-		// test compares the offset with the owner's rectangle.
+		var diff = new Point(entry.Location.X + dx, entry.Location.Y + dy);
+		// The side is chosen from the moved absolute position, so the nearest-edge test compares
+		// that position with the owner's rectangle.
 		entry.Orientation = GetClosestSide(diff, owner);
 		// Called before and after the update so the location matches the side and distance both
 		// before and after the move.
