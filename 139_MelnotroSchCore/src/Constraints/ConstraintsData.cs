@@ -1471,8 +1471,8 @@ namespace Melnotro.Sch.Core.Constraints
         }
 
         /// <summary>
-        /// Only the pair's Name changes here; differentialPairName2ConstraintDifferentialPairId is
-        /// not updated.
+        /// The pair's Name and its entry in differentialPairName2ConstraintDifferentialPairId
+        /// change together.
         /// </summary>
         public bool SetDifferentialPairName(Guid objectId, string newName)
         {
@@ -1486,7 +1486,13 @@ namespace Melnotro.Sch.Core.Constraints
                     return false;
                 }
 
+                if (differentialPairName2ConstraintDifferentialPairId.TryGetValue(constraintDifferentialPair.Name, out Guid storedPairId) &&
+                    storedPairId == objectId)
+                {
+                    differentialPairName2ConstraintDifferentialPairId.Remove(constraintDifferentialPair.Name);
+                }
                 constraintDifferentialPair.Name = newName;
+                differentialPairName2ConstraintDifferentialPairId[newName] = objectId;
 
                 IsModified = true;
                 return true;
@@ -2027,7 +2033,8 @@ namespace Melnotro.Sch.Core.Constraints
         }
 
         /// <summary>
-        /// Changes Name only; xNetClassName2ConstraintxNetClassId keeps the old name.
+        /// Changes Name and moves the class's entry in xNetClassName2ConstraintxNetClassId to the
+        /// new name.
         /// </summary>
         public bool RenameConstraintxNetClass(Guid constraintxNetClassId, string newName, string currentName)
         {
@@ -2046,7 +2053,13 @@ namespace Melnotro.Sch.Core.Constraints
                     return false;
                 }
 
+                if (xNetClassName2ConstraintxNetClassId.TryGetValue(constraintxNetClass.Name, out Guid storedClassId) &&
+                    storedClassId == constraintxNetClassId)
+                {
+                    xNetClassName2ConstraintxNetClassId.Remove(constraintxNetClass.Name);
+                }
                 constraintxNetClass.Name = newName;
+                xNetClassName2ConstraintxNetClassId[newName] = constraintxNetClassId;
                 IsModified = true;
                 return true;
             }
@@ -2464,7 +2477,22 @@ namespace Melnotro.Sch.Core.Constraints
 
                 if (constraintDifferentialPairClasses.TryGetValue(objectId, out ConstraintDifferentialPairClass constraintDifferentialPairClass))
                 {
-                    return RenameConstraintDifferentialPairClass(objectId, name, constraintDifferentialPairClass.Name);
+                    if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(constraintDifferentialPairClass.Name))
+                    {
+                        throw new ArgumentException("Null or empty argument.");
+                    }
+
+                    constraintsLock.EnterWriteLock();
+                    try
+                    {
+                        constraintDifferentialPairClass.Name = name;
+                        IsModified = true;
+                        return true;
+                    }
+                    finally
+                    {
+                        constraintsLock.ExitWriteLock();
+                    }
                 }
 
                 if (constraintxSignalClasses.TryGetValue(objectId, out ConstraintxSignalClass constraintxSignalClass))
@@ -3795,6 +3823,9 @@ namespace Melnotro.Sch.Core.Constraints
                 otherConstraints.Clear();
 
                 netGroups.Clear();
+                clearanceFilters.Clear();
+                xNetDiffPairs.Clear();
+                constraintBuses.Clear();
 
                 importedDirectiveUniqueIds.Clear();
 
