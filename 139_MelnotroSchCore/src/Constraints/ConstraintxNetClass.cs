@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Melnotro.Sch.Core.Constraints.Dto;
 using Melnotro.Sch.Core.Constraints.Interfaces;
 
@@ -47,12 +48,12 @@ namespace Melnotro.Sch.Core.Constraints
             foreach (Constraint constraint in constraintxNetClass.Constraints.OfType<Constraint>())
             {
                 string scope = constraint.Scope1Expression;
-                // Scopes already naming the class are left as they are; others have each "InxNet"
+                // Scopes already naming the class are left as they are; others have each bare "InxNet"
                 // renamed, e.g. "InxNet('A')" becomes "InxNetClass('A')". A null scope would throw
                 // here.
                 if (!scope.StartsWith("InxNetClass"))
                 {
-                    constraint.Scope1Expression = scope.Replace("InxNet", "InxNetClass");
+                    constraint.Scope1Expression = Regex.Replace(scope, "InxNet(?!Class)", "InxNetClass");
                 }
             }
         }
