@@ -26,7 +26,7 @@ namespace Melnotro.Sch.Core.Debug.Recorder
             {
                 var subname = Path.ChangeExtension(schematic.GetFilePath(), "");
                 Directory.CreateDirectory(subname);
-                var path = Path.Combine(subname, actionInfo) + ".schdoc";
+                var path = Path.Combine(subname, actionInfoMultiple) + ".schdoc";
                 var sheet = schematic.SchData;
                 DesignUtils.SchDataModelAccess.WriteSchDoc(path, sheet, RT_SchDataModel.TSerializerType.eSerializeBinary, RT_SchDataModel.TFileFormatVersion.FFV_V5);
             }
