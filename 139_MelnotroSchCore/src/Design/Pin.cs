@@ -80,7 +80,7 @@ public class Pin : PinBase, IHasSchData, IParameterContainer, IFieldObjectsConta
 
     public IEnumerable<ICanvasObject> GetFieldObjects()
     {
-        return Parameters;
+        return Parameters ?? new List<Parameter>();
     }
 
     public ICanvasObject? GetFieldObject(Layer2Id id)
