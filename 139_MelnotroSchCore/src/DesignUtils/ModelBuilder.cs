@@ -1157,8 +1157,8 @@ public class ModelBuilder
         {
             SchematicBlock orgSchematicBlock = change.OrgObject;
             // This records a dissolve unless DissolvedReuseBlockInfos holds an entry with a
-            // different id and the same revision guid. The condition is a negated All.
-            if (orgSchematicBlock.BlockItemRevisionGuid.Length != 0 && !schematic.DissolvedReuseBlockInfos.All(dissolvedReuseBlockInfo => dissolvedReuseBlockInfo.Id != orgSchematicBlock.Id && dissolvedReuseBlockInfo.BlockItemRevisionGuid.EqualsIgnoreCase(orgSchematicBlock.BlockItemRevisionGuid)))
+            // different id and the same revision guid. The condition is a negated Any.
+            if (orgSchematicBlock.BlockItemRevisionGuid.Length != 0 && !schematic.DissolvedReuseBlockInfos.Any(dissolvedReuseBlockInfo => dissolvedReuseBlockInfo.Id != orgSchematicBlock.Id && dissolvedReuseBlockInfo.BlockItemRevisionGuid.EqualsIgnoreCase(orgSchematicBlock.BlockItemRevisionGuid)))
             {
                 if (reuseBlocksDissolves is null)
                 {
@@ -1172,7 +1172,7 @@ public class ModelBuilder
         foreach (ChangeModel<SheetSymbol> change in executor.GetChanges<SheetSymbol>(change => change.IsUpdated && autoConnectObjects.Contains(change.Id) && ((SheetSymbol)change.OrgObject).IsReuse && !((SheetSymbol)change.NewObject).IsReuse))
         {
             SheetSymbol orgSheetSymbol = change.OrgObject;
-            if (orgSheetSymbol is ReuseSheetSymbol orgReuseSheetSymbol && orgReuseSheetSymbol.BlockItemRevisionGuid.Length != 0 && !schematic.DissolvedReuseBlockInfos.All(dissolvedReuseBlockInfo => dissolvedReuseBlockInfo.Id != orgReuseSheetSymbol.Id && dissolvedReuseBlockInfo.BlockItemRevisionGuid.EqualsIgnoreCase(orgReuseSheetSymbol.BlockItemRevisionGuid)))
+            if (orgSheetSymbol is ReuseSheetSymbol orgReuseSheetSymbol && orgReuseSheetSymbol.BlockItemRevisionGuid.Length != 0 && !schematic.DissolvedReuseBlockInfos.Any(dissolvedReuseBlockInfo => dissolvedReuseBlockInfo.Id != orgReuseSheetSymbol.Id && dissolvedReuseBlockInfo.BlockItemRevisionGuid.EqualsIgnoreCase(orgReuseSheetSymbol.BlockItemRevisionGuid)))
             {
                 if (reuseBlocksDissolves is null)
                 {
