@@ -119,6 +119,7 @@ namespace Melnotro.Sch.Core.DesignUtils
                 {
                     robotManager.SendMessage(owner, Rt_Schematic.Consts.c_BroadCast, SchEventId.SCH_EV_DESTROY, Rt_Schematic.Consts.c_NoEventData);
                 }
+                owners.Remove(owner);
                 owner.DestroyObject();
             }
 
