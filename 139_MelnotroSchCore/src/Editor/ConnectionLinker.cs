@@ -179,8 +179,8 @@ namespace Melnotro.Sch.Core.Editor
             }
             
             connectionLinks[newLink.Id] = newLink;
-            // Returns the link as it was before the removal, not the updated copy.
-            return existingLink;
+            // Returns the updated copy now stored in the linker.
+            return newLink;
         }
     }
 }
