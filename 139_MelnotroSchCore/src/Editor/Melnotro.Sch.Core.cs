@@ -381,7 +381,7 @@ namespace Melnotro.Sch.Core.Editor
                     }
 
                     // Each connection is evaluated once even when several changed pins share it.
-                    if (schData.GetConnectionLink(pin.GetConnectionId()) is not { } connection || !processedConnectionIds.Add(connection.Id))
+                    if (schData.GetConnectionLink(pin.GetConnectionId()) is not { } connection)
                     {
                         continue;
                     }
@@ -392,7 +392,12 @@ namespace Melnotro.Sch.Core.Editor
 
                     // We got the bus and no bus entries connected
                     // Only in this case we should keep bus connected
-                    if (!connection.Is(ConnectionType.eBus)
+                    if (!processedConnectionIds.Add(connection.Id))
+                    {
+                        // Already evaluated and not fully connected, so only this pin's location is checked.
+                        fullyConnected = false;
+                    }
+                    else if (!connection.Is(ConnectionType.eBus)
                         || !connection.GetBusEntryEndpointsIds(schData, false).Any())
                     {
                         // No connected bus entry
