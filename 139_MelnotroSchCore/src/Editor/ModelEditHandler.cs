@@ -65,7 +65,7 @@ namespace Melnotro.Sch.Core.Editor
             // and not from the store.
             if (changedObjects.TryGetValue(schObject.Id, out changeModel))
             {
-                return ((IComplexObject<CoreObject>)changeModel.NewObject).GetObject(id);
+                return ((IComplexObject<CoreObject>)changeModel.NewObject)?.GetObject(id);
             }
 
             if (!makeCopy)
