@@ -113,9 +113,9 @@ namespace Melnotro.Sch.Core.Interactive
 
     public bool RedrawJunctionsIfNeeded()
     {
-      // Returns the inverse of the pending flag, so after Moved or setup it yields false once,
-      // then true until the next Moved.
-      var redrawWires = !redrawJunctionsRequired;
+      // Returns the pending flag, so after Moved or setup it yields true once,
+      // then false until the next Moved.
+      var redrawWires = redrawJunctionsRequired;
       redrawJunctionsRequired = false;
       return redrawWires;
     }
