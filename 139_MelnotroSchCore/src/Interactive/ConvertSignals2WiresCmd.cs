@@ -119,7 +119,7 @@ namespace Melnotro.Sch.Core.Interactive
         {
             base.OnLButtonUp(argPoint);
             IsMouseLButtonDown = false;
-            defineSelectionRectangleCmd.Finish();
+            defineSelectionRectangleCmd?.Finish();
             defineSelectionRectangleCmd = null;
         }
 
