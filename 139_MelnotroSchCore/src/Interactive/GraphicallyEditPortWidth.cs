@@ -39,9 +39,9 @@ namespace Melnotro.Sch.Core.Interactive
                         delta = width - port.GetState_Width();
                     }
                 }
-                // Ports that are shorter than the edited one can end up below the minimums that
+                // Ports that are shorter than the edited one are held at the same minimums that
                 // were enforced on it.
-                port.SetState_Width(port.GetState_Width() + delta.Value);
+                port.SetState_Width(Math.Max(port.GetState_Height() * 2, Math.Max(1000000, port.GetState_Width() + delta.Value)));
             }
             LastLocation = location;
         }
@@ -75,8 +75,11 @@ namespace Melnotro.Sch.Core.Interactive
             if (ObjectHandle is ISchPort port)
             {
                 loc = port.GetState_Location();
-                // Adds the width along X even for vertical ports.
-                loc.X += port.GetState_Width();
+                // Adds the width along the port's own axis.
+                if (port.IsVertical())
+                    loc.Y += port.GetState_Width();
+                else
+                    loc.X += port.GetState_Width();
             }
             return loc;
         }
