@@ -186,6 +186,7 @@ namespace Melnotro.Sch.Core.Model
                 return BusSignalParseResult.eSuccessRightBracketIsNotLastChar;
             }
 
+            busSignals.BusSignalParseResult = BusSignalParseResult.eSuccess;
             return BusSignalParseResult.eSuccess;
         }
 
