@@ -159,8 +159,9 @@ namespace Melnotro.Sch.Core.Model
             {
                 if (documentsLoadedEvents.TryGetValue(oldPath, out ManualResetEventSlim resetEvent))
                 {
-                    // The old key is left in place, so both paths share the event; Add throws if
+                    // The event moves from the old key to the new one; Add throws if
                     // the new path is already present.
+                    documentsLoadedEvents.Remove(oldPath);
                     documentsLoadedEvents.Add(newPath, resetEvent);
                 }
             }
