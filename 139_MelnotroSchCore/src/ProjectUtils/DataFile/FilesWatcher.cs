@@ -91,7 +91,7 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
             var fileSystemWatcher = new FileSystemWatcher(FixProjectDirectoryPath(mainDirectory), filesFilter)
             {
                 IncludeSubdirectories = true,
-                NotifyFilter = NotifyFilters.LastWrite
+                NotifyFilter = NotifyFilters.LastWrite | NotifyFilters.FileName
             };
             fileSystemWatcher.Changed += OnChanged;
             fileSystemWatcher.Deleted += OnChanged;
