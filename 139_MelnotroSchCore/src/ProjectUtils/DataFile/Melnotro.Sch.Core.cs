@@ -146,9 +146,8 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                // Rethrows after logging, so a failure propagates out of the watcher event
+                // Logged only, so a failure stays inside the watcher event
                 // handler.
-                throw;
             }
         }
 
@@ -192,7 +191,6 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                throw;
             }
         }
 
@@ -558,11 +556,11 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
                 SchDataModel2.Instance.GetProjectSheetsLoadingLocks(documents.Select(document => document.FullPath),
                     projectData.ProjectFilePath);
 
-                // If the token is already cancelled, Task.Run never runs Load. The cancellation
-                // then shows up as a TaskCanceledException below.
+                // Load runs even if the token is already cancelled, so that it reports the
+                // cancellation itself through the cancel callback.
                 await Task.Run(() => 
                     Load(documents, projectInfoProvider, projectData, 
-                    token, actionOnComplete, actionOnCancel), token)
+                    token, actionOnComplete, actionOnCancel))
                     .ConfigureAwait(false);
             }
             catch (TaskCanceledException)
