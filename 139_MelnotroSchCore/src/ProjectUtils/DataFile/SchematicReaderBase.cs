@@ -49,6 +49,7 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
         private IEnumerable<DocumentContent> LoadSchematicDataListParallel(List<DocumentInfo> documents, IIdGenerator idGenerator, CancellationToken? token = null)
         {
             var documentStageList = new ConcurrentBag<DocumentContent>();
+            var loadErrors = new ConcurrentQueue<Exception>();
 
             Parallel.ForEach(Partitioner.Create(documents, EnumerablePartitionerOptions.NoBuffering), documentInfo =>
             {
@@ -56,13 +57,17 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
                 {
                     // A cancelled item is skipped, but its lock is still released by the finally
                     // block below.
-                    if (token?.IsCancellationRequested == true)
+                    if (token?.IsCancellationRequested == true || !loadErrors.IsEmpty)
                     {
                         return;
                     }
 
                     var documentContent = LoadDocumentContent(documentInfo, idGenerator);
                     documentStageList.Add(documentContent);
+                }
+                catch (SheetsCacheException ex)
+                {
+                    loadErrors.Enqueue(ex);
                 }
                 finally
                 {
@@ -71,6 +76,11 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
                     SchDataModel2.Instance.ReleaseProjectSheetLoadingLock(documentInfo.FullPath, ((IUniqueIdGenerator)idGenerator).ProjectFilePath);
                 }
             });
+
+            if (!loadErrors.IsEmpty)
+            {
+                throw new AggregateException(loadErrors);
+            }
 
             return documentStageList;
         }
