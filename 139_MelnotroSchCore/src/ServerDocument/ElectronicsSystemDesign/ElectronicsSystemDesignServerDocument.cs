@@ -297,9 +297,9 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         }
 
         /// <summary>
-        /// Runs a hit test for components at the last click position, then drops components with no
-        /// vault, item or revision GUID. The caller therefore sees only managed components, or null
-        /// when the view is not graphical.
+        /// Runs a hit test for components at the last click position, then drops components that
+        /// have a vault, item or revision GUID. The caller therefore sees only unmanaged components,
+        /// or null when the view is not graphical.
         /// </summary>
         protected override ISchHitTest HitTestForUnmanagedSchComponents(IServerDocumentView view)
         {
@@ -323,7 +323,7 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
             for (int index = 0, count = hitTest.HitObjectsCount(); index < count; index++)
             {
                 var hitObject = hitTest.GetHitObjectAtIndex(index);
-                if (hitObject is ISchComponent schComponent && IsUnmanagedSchComponent(schComponent) && hitObject != null)
+                if (hitObject is ISchComponent schComponent && !IsUnmanagedSchComponent(schComponent) && hitObject != null)
                 {
                     hitObjectToBeRemoved.Add(hitObject);
                 }
@@ -333,8 +333,8 @@ namespace Melnotro.Sch.Core.ServerDocument.ElectronicsSystemDesign
         }
 
         /// <summary>
-        /// Counts as unmanaged only when all three GUIDs are empty. A single non-empty GUID keeps
-        /// the component in the hit results.
+        /// Counts as unmanaged only when all three GUIDs are empty. A single non-empty GUID drops
+        /// the component from the hit results.
         /// </summary>
         private bool IsUnmanagedSchComponent(ISchComponent schComponent)
         {
