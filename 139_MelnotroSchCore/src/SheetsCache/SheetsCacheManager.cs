@@ -114,10 +114,13 @@ namespace Melnotro.Sch.Core.SheetsCache
             }
 
             // Both the old and new path locks are held so no other writer touches either entry
-            // mid-move. Two renames in opposite directions take them in opposite order.
-            lock (GetOrAddSheetsCacheSyncObject(oldFilePath, projectFilePath))
+            // mid-move. They are always taken in path order, whatever the rename direction.
+            var oldSyncObject = GetOrAddSheetsCacheSyncObject(oldFilePath, projectFilePath);
+            var newSyncObject = GetOrAddSheetsCacheSyncObject(newFilePath, projectFilePath);
+            var isOldFirst = StringComparer.OrdinalIgnoreCase.Compare(oldFilePath, newFilePath) <= 0;
+            lock (isOldFirst ? oldSyncObject : newSyncObject)
             {
-                lock (GetOrAddSheetsCacheSyncObject(newFilePath, projectFilePath))
+                lock (isOldFirst ? newSyncObject : oldSyncObject)
                 {
                     RenameSheetInternal(oldFilePath, newFilePath, projectFilePath);
                 }
@@ -136,11 +139,13 @@ namespace Melnotro.Sch.Core.SheetsCache
                 return;
             }
 
-            // For the old project
-            lock (GetOrAddSheetsCacheSyncObject(filePath, oldProjectFilePath))
+            // The old and new project locks are taken in project path order.
+            var oldProjectSyncObject = GetOrAddSheetsCacheSyncObject(filePath, oldProjectFilePath);
+            var newProjectSyncObject = GetOrAddSheetsCacheSyncObject(filePath, newProjectFilePath);
+            var isOldProjectFirst = StringComparer.OrdinalIgnoreCase.Compare(oldProjectFilePath, newProjectFilePath) <= 0;
+            lock (isOldProjectFirst ? oldProjectSyncObject : newProjectSyncObject)
             {
-                // For the new project
-                lock (GetOrAddSheetsCacheSyncObject(filePath, newProjectFilePath))
+                lock (isOldProjectFirst ? newProjectSyncObject : oldProjectSyncObject)
                 {
                     RenameProjectOfSheetInternal(filePath, oldProjectFilePath, newProjectFilePath);
                 }
