@@ -30,7 +30,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
         public async Task<Stream> DownloadProjectReleaseAsync(string projectGuid, string fileName)
         {
             // Only the first url is used here, with no fallback to the alternate one.
-            var uri = new Uri($"{serviceUrls[0]}/api/download/DownloadWorkingFile?projectGuid={projectGuid}&vcsRevision=&path={fileName}");
+            var uri = new Uri($"{serviceUrls[0]}/api/download/DownloadWorkingFile?projectGuid={projectGuid}&vcsRevision=&path={Uri.EscapeDataString(fileName)}");
             try
             {
                 using var client = new HttpClient();
