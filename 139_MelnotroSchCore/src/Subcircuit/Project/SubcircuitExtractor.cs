@@ -69,18 +69,16 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
             var docPathHandler = new SubcircuitDocumentCachePathBuilder();
             foreach (var subcircuit in subcircuits)
             {
-                // Documents land in the parent of schRootFolder, so the designItemId folder
-                // created above only serves as a path anchor here.
-                var extractedDocumentPath = PathHelper.GetDirectoryName(schRootFolder);
+                // Documents land in schRootFolder, the designItemId folder created above.
+                var extractedDocumentPath = schRootFolder;
 
                 // Numbering starts at 1 per call, e.g. "1.Main.SchDoc", "2.Main.SchDoc"; the cache
                 // path builder later inserts the depth after the first dot.
                 var extractedDocumentFilePath = Path.Combine(extractedDocumentPath,
                     $"{docNumber++}.{PathHelper.GetFileName(path)}");
                 var info = CreateSubcircuitDocuments(subcircuit.Item1, docPathHandler, extractedDocumentFilePath);
-                // A failed save returns an empty path with MaxDepth 0, so this test is false and
-                // such results are still added.
-                bool emptyDocumentInfo = string.IsNullOrEmpty(info.DocumentBasePath) && info.MaxDepth >= 1;
+                // A failed save returns an empty path with MaxDepth 0; such results are skipped.
+                bool emptyDocumentInfo = string.IsNullOrEmpty(info.DocumentBasePath) || info.MaxDepth < 1;
                 if (!emptyDocumentInfo)
                 {
                     documentsList.Add(info);
