@@ -297,8 +297,13 @@ namespace Melnotro.Sch.Core.Subcircuit
             lock (syncObject)
             {
                 // Clone is cast with as, so a clone that does not implement IVaultSubcircuitInfo
-                // is stored as null.
-                vaultInfoList.Add(SubcircuitUtils.Clone(info) as RT_CommonInterfaces.IVaultSubcircuitInfo);
+                // yields null, is not stored and returns false.
+                var vaultClone = SubcircuitUtils.Clone(info) as RT_CommonInterfaces.IVaultSubcircuitInfo;
+                if (vaultClone == null)
+                {
+                    return false;
+                }
+                vaultInfoList.Add(vaultClone);
             }
 
             Logger.Debug($"SubcircuitRegistry.AddSubcircuitFromVault() - finished, vaultInfoList.Count = {vaultInfoList.Count}");
