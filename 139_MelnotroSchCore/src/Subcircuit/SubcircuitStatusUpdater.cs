@@ -125,11 +125,10 @@ namespace Melnotro.Sch.Core.Subcircuit
                 var vaultGuid = component.GetState_VaultGUID();
                 var itemGuid = component.GetState_ItemGUID();
                 var revGuid = component.GetState_RevisionGUID();
-                // A component whose GUIDs are null fails here with an exception instead of being
-                // skipped.
-                if (!vaultGuid.Equals(componentVaultGuid, StringComparison.OrdinalIgnoreCase) ||
-                    !itemGuid.Equals(componentItemGuid, StringComparison.OrdinalIgnoreCase) ||
-                    !revGuid.Equals(componentRevisionGuid, StringComparison.OrdinalIgnoreCase))
+                // A component whose GUIDs are null or do not match is skipped.
+                if (!string.Equals(vaultGuid, componentVaultGuid, StringComparison.OrdinalIgnoreCase) ||
+                    !string.Equals(itemGuid, componentItemGuid, StringComparison.OrdinalIgnoreCase) ||
+                    !string.Equals(revGuid, componentRevisionGuid, StringComparison.OrdinalIgnoreCase))
                     continue;
                 component.SetState_MatchingSubcircuitsCount(count);
                 component.GraphicallyInvalidate();
