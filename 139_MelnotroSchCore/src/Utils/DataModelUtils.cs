@@ -242,15 +242,15 @@ namespace Melnotro.Sch.Core.Utils
         internal static List<string> ScopesFromMatrix(IClearancesMatrix matrix)
         {
             // The final OrderBy on the name replaces the earlier priority ordering, so the result
-            // is sorted by name alone. DoInOrderForAll relies on that, but the later comparer is
-            // OrdinalIgnoreCase, so names that differ only in case may sort unevenly.
+            // is sorted by name alone. DoInOrderForAll relies on that, so the sort uses the same
+            // OrdinalIgnoreCase comparer as the merge.
             return matrix == null
                        ? new List<string>()
                        : Enumerable.Range(0, matrix.DM_ScopesCount())
                            .Select(matrix.DM_Scope)
                            .OrderBy(s => RuleAdapter.Comparer.GetScopeTypePriority((TMatrixItemType)s.DM_ItemType()))
                            .Select(s => s.DM_Name())
-                           .OrderBy(s => s)
+                           .OrderBy(s => s, StringComparer.OrdinalIgnoreCase)
                            .ToList();
         }
 
