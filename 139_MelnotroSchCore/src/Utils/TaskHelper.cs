@@ -12,6 +12,8 @@ public static class TaskHelper
     /// </summary>
     public static void WaitFor(Func<bool> breakConditionFunction, int timeoutInSecs)
     {
+        using var cts = new CancellationTokenSource();
+        CancellationToken token = cts.Token;
         Task task = Task.Factory.StartNew(() =>
         {
             bool breakCondition = false;
@@ -19,9 +21,16 @@ public static class TaskHelper
             {
                 Thread.Sleep(10);
                 breakCondition = breakConditionFunction();
-            } while (!breakCondition);
+            } while (!breakCondition && !token.IsCancellationRequested);
         });
-        task.TimeoutAfter(timeoutInSecs).GetAwaiter().GetResult();
+        try
+        {
+            task.TimeoutAfter(timeoutInSecs).GetAwaiter().GetResult();
+        }
+        finally
+        {
+            cts.Cancel();
+        }
     }
 
     /// <summary>
