@@ -176,8 +176,7 @@ namespace Melnotro.Sch.Core.VirtualParameters
             else
             {
                 // The pin path also rejects an empty pin designator, for example "U1-". The
-                // named-pin branch sets the state without invalidating, so the redraw depends on
-                // something else.
+                // named-pin branch sets the state and invalidates the pin so it is redrawn.
                 string[] token = physicalName.Split('-');
                 if (token.Length != 2 || string.IsNullOrEmpty(token[1]))
                 {
@@ -194,6 +193,7 @@ namespace Melnotro.Sch.Core.VirtualParameters
                     if (schComponent.GetState_PinByDesignator_ForCurrentMode(token[1]) is ISchVirtualParametersContainer pin)
                     {
                         pin.GetVirtualParameter()?.SetState_IsHidden(!show);
+                        GraphicallyInvalidate(pin);
                     }
                 }
             }
