@@ -69,7 +69,7 @@ namespace Melnotro.Sch.Data.Project.Project
             // The kind depends on whether a file exists at the path when this runs. A null or
             // empty path gives ikIntegrated, since File.Exists returns false for it.
             LibIdentifierKind = File.Exists(libraryFullPath) ? RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath : RT_Library.TLibIdentifierKind.ikIntegrated;
-            LibraryIdentifier = libraryFullPath;
+            LibraryIdentifier = libraryFullPath ?? string.Empty;
         }
 
         public void UpdateFootprintData(string footprint)
