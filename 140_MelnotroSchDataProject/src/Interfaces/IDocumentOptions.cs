@@ -4,7 +4,7 @@ using RT_Workspace;
 namespace Melnotro.Sch.Data.Project.Interfaces
 {
     /// <summary>
-    /// Adds device-sheet and class generation options to IBaseDocumentOptions.
+    /// Adds device-sheet, class generation and annotation options to IBaseDocumentOptions.
     /// </summary>
     public interface IDocumentOptions : IBaseDocumentOptions
     {
@@ -17,5 +17,17 @@ namespace Melnotro.Sch.Data.Project.Interfaces
         TDocAutoNetClassScope NetClassAutoScope { get; }
         
         bool GenerateClassCluster { get; }
+
+        bool AnnotationEnabled { get; }
+
+        int AnnotateStartValue { get; }
+
+        string AnnotateSuffix { get; }
+
+        int AnnotateOrder { get; }
+
+        bool AnnotationIndexControlEnabled { get; }
+
+        TDocAnnotationScope AnnotateScope { get; }
     }
 }

@@ -65,6 +65,12 @@ namespace Melnotro.Sch.Data.Project.Project
             CompClassAutoRoomEnabled = documentOptions.CompClassAutoRoomEnabled;
             NetClassAutoScope = documentOptions.NetClassAutoScope;
             GenerateClassCluster = documentOptions.GenerateClassCluster;
+            AnnotationEnabled = documentOptions.AnnotationEnabled;
+            AnnotateStartValue = documentOptions.AnnotateStartValue;
+            AnnotateSuffix = documentOptions.AnnotateSuffix;
+            AnnotateOrder = documentOptions.AnnotateOrder;
+            AnnotationIndexControlEnabled = documentOptions.AnnotationIndexControlEnabled;
+            AnnotateScope = documentOptions.AnnotateScope;
         }
         
         public static RT_Workspace.TDocAutoNetClassScope NetClassScopeFromString(string value)
