@@ -232,6 +232,10 @@ public class CoveringTree
         if (allowPartial)
         {
             covObjNodes = covObjNodes.Where(n => n != null).ToArray();
+            if (covObjNodes.Length == 0)
+            {
+                return null;
+            }
         }
 
         Node firstNode = covObjNodes[0];
@@ -312,7 +316,7 @@ public class CoveringTree
 
     public bool ContainObjects(IEnumerable<IGraphicalObject> graphObjects)
     {
-        return !graphObjects.Except(nodes.Keys).Any();
+        return !graphObjects.Except(nodes.Keys, nodes.Comparer).Any();
     }
 
     public bool ContainObject(IGraphicalObject graphObject)
