@@ -47,7 +47,7 @@ namespace Melnotro.Sch.DataModel.Editor
             originalObjects = new List<IGraphicalObject>(source.Count);
             foreach (ISchDataObject schDataObject in GetObjects())
             {
-                if (schDataObject.GetOwner() is IGraphicalObject sch)
+                if (schDataObject?.GetOwner() is IGraphicalObject sch)
                 {
                     originalObjects.Add(sch);
                     // A replica is taken only once per object, so a repeated SetObjects keeps the
