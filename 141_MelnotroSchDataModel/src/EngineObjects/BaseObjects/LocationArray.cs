@@ -200,6 +200,7 @@ public class LocationArray : ILocationArray, System.Collections.IEnumerable, Sys
     /// </summary>
     public IEnumerator GetEnumerator()
     {
+        Reset();
         return this;
     }
 
