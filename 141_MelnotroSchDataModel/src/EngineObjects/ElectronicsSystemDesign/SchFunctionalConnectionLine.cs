@@ -79,6 +79,10 @@ public class SchFunctionalConnectionLine : SchParametrizedWire, ISch_FunctionalC
             }
 
             var esdDoc = project.GetEsdDocument();
+            if (esdDoc == null)
+            {
+                return signals;
+            }
 
             // Matches the first interface whose handle contains this line's unique id, ignoring
             // case, so a handle holding the id inside a longer string also matches.
