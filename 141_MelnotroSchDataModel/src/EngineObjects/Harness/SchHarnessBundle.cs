@@ -305,9 +305,9 @@ public class SchHarnessBundle
             }
 
             firstParameter.I_CopyTo_ForgetOriginal(lengthParameter);
-            // The product is computed in int, so values above 2147 overflow.
-            length *= 1000000;
-            lengthParameter.DataObject.SetText(length.ToString());
+            // The product is computed in long, so large values do not overflow.
+            long scaledLength = length * 1000000L;
+            lengthParameter.DataObject.SetText(scaledLength.ToString());
 
             RemoveParameter(firstParameter);
             return;
