@@ -457,6 +457,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         flag1 = true;
       }
       bool flag2 = false;
+      // Trailing items that cannot end a covering are dropped the same way, and the end distance
+      // is reset later on.
+      while (this.DataObject.CoveredItems.Count > 0 && !this.DataObject.CoveredItems[this.DataObject.CoveredItems.Count - 1].GetState_CanBeAtBeginningOrEnd())
+      {
+        this.DataObject.CoveredItems.RemoveAt(this.DataObject.CoveredItems.Count - 1);
+        flag2 = true;
+      }
       CoveringTreeCalculator coveringTreeCalculator = this.CreateCoveringTreeCalculator();
       CoveringPathCalculator.CoveringPathCalculator covringingPathCalculator = this.CreateCoveringPathCalculator();
       coveringTreeCalculator.PredictChanges(actionAdded, actionUpdated, actionDeleted, removedItems);
