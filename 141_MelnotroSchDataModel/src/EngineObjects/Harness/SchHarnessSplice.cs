@@ -323,6 +323,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         {
             TRotationBy90 orientation = DataObject.GetOrientation();
             DataObject.SetOrientation(orientation.RotateLeft(rotateBy));
+            SetState_Location(GeometryUtils.RotateLocation(centerLocation, rotateBy, GetState_Location()));
 
             designator.RotateBy90(centerLocation, rotateBy);
             if (designator.GetState_Autoposition())
