@@ -147,7 +147,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             {
                 int x = oldModelCenterPosition.Value.X - modelCenterLocation.X;
                 int y = oldModelCenterPosition.Value.Y - modelCenterLocation.Y;
-                model.MoveToXY(x, y);
+                model.MoveByXY(x, y);
             }
             else
             {
