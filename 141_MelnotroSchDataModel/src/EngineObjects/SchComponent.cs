@@ -205,7 +205,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             result |= parameters.Process("IsMirrored", SetState_IsMirrored, GetState_IsMirrored);
             result |= parameters.Process("Orientation", (int v) => SetState_Orientation((TRotationBy90)v));
             result |= parameters.Process("PartId", DataObject.SetCurrentPartID);
-            result |= parameters.Process("ShowHiddenFields", SetState_ShowHiddenPins, GetState_ShowHiddenPins);
+            result |= parameters.Process("ShowHiddenFields", SetState_ShowHiddenFields, GetState_ShowHiddenFields);
             result |= parameters.Process("PinsMoveable", SetState_PinsMoveable, GetState_PinsMoveable);
             result |= parameters.Process("ShowHiddenPins", SetState_ShowHiddenPins, GetState_ShowHiddenPins);
             result |= parameters.Process("LibReference", DataObject.SetLibReference);
