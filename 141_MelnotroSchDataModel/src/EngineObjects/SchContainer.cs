@@ -128,16 +128,16 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 
 	/// <summary>
 	/// Index may equal Count, which appends; a larger index is silently ignored. The object must be
-	/// a SchContainer or the cast throws.
+	/// a SchContainedObject or the cast throws.
 	/// </summary>
 	public void InsertObjectAt(SCHInterfaces.IBasicContainer? obj, int i)
 	{
 		if (i <= DataObject.Count())
 		{
-			SchContainer schContainer = (SchContainer)(object)obj;
-			DataObject.Insert(schContainer.DataObject, i);
-			SetOwnershipFields(schContainer);
-			if (schContainer.HandleNeeded())
+			SchContainedObject schContainedObject = (SchContainedObject)(object)obj;
+			DataObject.Insert(schContainedObject.DataObject, i);
+			SetOwnershipFields(schContainedObject);
+			if (schContainedObject is SchContainer schContainer && schContainer.HandleNeeded())
 			{
 				schContainer.CreateHandle();
 			}
