@@ -48,7 +48,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
 
                 if (Aborted)
-                    return;
+                    break;
             }
 
             if (doApplyFilter)
@@ -223,7 +223,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 doc.GetLocalWindowKind() != LocalKind)
                 return false;
 
-            IServerDocument focDoc = IoCProvider.ResolveOptional<IClient>()?.GetCurrentView().GetOwnerDocument();
+            IServerDocument focDoc = IoCProvider.ResolveOptional<IClient>()?.GetCurrentView()?.GetOwnerDocument();
 
             // The document editor window ignores the scope preference and only uses the focused
             // document.
