@@ -302,6 +302,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // gives about 550000.
             var primaryConnectionPosition = schDocument.GridCoordinateClosest(GetState_YSize() / 2);
             DataObject.SetPrimaryConnectionPosition(primaryConnectionPosition);
+            UpdateArcRadius();
         }
 
         #endregion
@@ -487,6 +488,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 arcRadius = 1000000;//1m
                 SetState_YSize(2000000);//2m
                 DataObject.SetPrimaryConnectionPosition(GetState_YSize() / 2);
+                UpdateArcRadius();
                 harnessConnectorType.MoveToXY(GetState_Location().X, GetState_Location().Y);
             }
 
