@@ -611,6 +611,10 @@ public class SchLib
     {
         if (ruleChecker != null)
         {
+            if (object.ReferenceEquals(this.ruleChecker, ruleChecker))
+            {
+                this.ruleChecker = null;
+            }
             ComObjectReleaser.ReleaseComObject(ruleChecker);
             ruleChecker = null;
         }
@@ -637,6 +641,8 @@ public class SchLib
         // The current component must hold all its primitives before it is replicated. The editor
         // is reloaded at the end of the method.
         TransferComponentsPrimitivesBackFromEditor();
+        try
+        {
         // Existing names are compared without case. When overwriting is off, each chosen name is
         // added to the set, so two components with the same lib reference get different files
         // within one run. When overwriting is on, the later one replaces the earlier file.
@@ -677,7 +683,11 @@ public class SchLib
             SaveLoadUtilsBase.SaveLibraryFile(schLib, fileName);
             schLib.RemoveComponent(schComponent);
         }
-        TransferComponentsPrimitivesToEditor();
+        }
+        finally
+        {
+            TransferComponentsPrimitivesToEditor();
+        }
     }
 
     /// <summary>
@@ -1101,6 +1111,10 @@ public class SchLib
                 robotManager?.SendMessage(schParameter, IntPtr.Zero, 3, IntPtr.Zero);
                 LibraryViewNotifier().Notify_EndUpdate();
             }
+        }
+        else
+        {
+            LibraryViewNotifier().Notify_EndUpdate();
         }
     }
 
