@@ -264,7 +264,7 @@ public class SchPolygon : SchGraphicalObject, ISch_Polygon, IPolygon
         // segment wraps back to vertex 1. With isSegmentSelected, selectedVertexIndex names the
         // segment's start vertex. Otherwise it names a vertex. Clicking an already selected
         // segment body or vertex deselects the whole object.
-        if (isSegmentSelected && locationHitSegment == selectedVertexIndex && locationHitVertex == 0 || locationHitSegment == 0)
+        if (isSegmentSelected && locationHitSegment == selectedVertexIndex && locationHitVertex == 0 || locationHitSegment <= 0)
         {
             base.SetSelectionWithHitLocation(value, location);
             selectedVertexIndex = 0;
