@@ -487,6 +487,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 ClearCustomModeData();
                 objectDefinition.CopyToObject(this, GetState_Orientation());
                 SetObjectDefinitionId(objectDefinition.DefinitionId);
+                customBoundingRect = null;
                 CalculateCustomBoundingRectangle();
             }
             finally
