@@ -222,9 +222,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     break;
                 case TRotationBy90.eRotate180:
                     result.Top = location.Y;
-                    // This case extends 2000000 below the tip, while the other orientations use
-                    // 1000000.
-                    result.Bottom = location.Y - 2000000;
+                    // This case extends 1000000 below the tip, like the other orientations.
+                    result.Bottom = location.Y - 1000000;
                     result.Right = location.X;
                     result.Left = location.X - 1000000;
                     break;
@@ -286,11 +285,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         boundingRect.Left = paramBoundingRect.Left;
                     if (boundingRect.Right == -1 || paramBoundingRect.Right > boundingRect.Right)
                         boundingRect.Right = paramBoundingRect.Right;
-                    // Top takes the minimum and Bottom the maximum, the reverse of the Y-up use in
+                    // Top takes the maximum and Bottom the minimum, matching the Y-up use in
                     // GetState_OwnBoundingRectangle.
-                    if (boundingRect.Top == -1 || paramBoundingRect.Top < boundingRect.Top)
+                    if (boundingRect.Top == -1 || paramBoundingRect.Top > boundingRect.Top)
                         boundingRect.Top = paramBoundingRect.Top;
-                    if (boundingRect.Bottom == -1 || paramBoundingRect.Bottom > boundingRect.Bottom)
+                    if (boundingRect.Bottom == -1 || paramBoundingRect.Bottom < boundingRect.Bottom)
                         boundingRect.Bottom = paramBoundingRect.Bottom;
                 }
             }
