@@ -391,6 +391,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         continue;
                     }
                 }
+
+                if (removeLastEnd)
+                {
+                    tmpLocationArray.RemoveAt(0);
+                }
             }
 
             // remove busses and wires that has junctions (manual or automatic) at end locations
