@@ -470,7 +470,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         /// <summary>
         /// Stacks every parameter label below (or beside, for vertical entries) the previous one,
-        /// starting from the CrossRef label's own height.
+        /// starting from the spot next to the entry's name.
         /// </summary>
         private void AdjustLabelsPosition()
         {
@@ -481,7 +481,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             var stringSizeCalculator = IoCProvider.Resolve<IStringSizeCalculator>();
             var (location, justification, orientation) = CalculatePositionNextToName();
-            ISch_Label lastLabel = GetState_ParameterByName("CrossRef") as ISch_Label;
+            ISch_Label lastLabel = null;
             foreach (var label in SchIterator.GetObjects<ISch_Label>(this, TLookupDepth.eLookupSheet, TObjectId.eParameter))
             {
                 if (lastLabel != null)
