@@ -148,6 +148,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (num > 1 && GeometryUtils.LocationsEqual(locationArray.GetLocation(1), locationArray.GetLocation(num)))
             {
                 locationArray.RemoveLocation(num);
+                num--;
             }
             // While the object is not placed, the closing edge (last vertex back to the first) is
             // left out of the non-adjacent tests.
@@ -160,9 +161,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 {
                     GeometryUtils.ConvertToPositiveSlope(ref tLocation, ref tLocation2);
                     TLocation tLocation3 = locationArray.GetLocation(j + 1);
-                    // When j is num-1 this reads index num+1, past the deduplicated count; the
-                    // result depends on how LocationArray handles that index.
-                    TLocation tLocation4 = locationArray.GetLocation(j + 2);
+                    // When j is num-1 this wraps to vertex 1, so the closing edge is the next
+                    // segment.
+                    TLocation tLocation4 = locationArray.GetLocation((j + 1 == num) ? 1 : (j + 2));
                     if (!GeometryUtils.LocationsEqual(tLocation3, tLocation4))
                     {
                         GeometryUtils.ConvertToPositiveSlope(ref tLocation3, ref tLocation4);
