@@ -89,6 +89,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             return base.SetFromParameters(parameters) |
                    parameters.Process("ScaleFactor", (int v) => this.DataObject.SetScaleFactor(v)) |
                    parameters.Process("Orientation", (int v) => this.DataObject.SetOrientation((TRotationBy90)v)) |
+                   parameters.Process("Symbol", (int v) => this.DataObject.SetSymbol((TIeeeSymbol)v)) |
+                   parameters.Process("IsMirrored", (bool v) => this.DataObject.SetIsMirrored(v)) |
                    parameters.Process("LineWidth", (int v) => this.DataObject.SetLineWidth((TSize)v));
         }
 
