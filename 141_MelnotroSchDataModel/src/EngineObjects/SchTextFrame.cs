@@ -381,7 +381,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             this.DataObject.SetCorner(
                 new TLocation()
                 {
-                    X = location2.X + marginMils * 2 + num + marginMils,
+                    X = location2.X + marginMils * 2 + num,
                     Y = location2.Y + marginMils * 2 + num2
                 }
             );
