@@ -32,9 +32,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
 
         public override object Clone()
         {
-            // The id is copied explicitly because GraphicalObject may be null, and the object
-            // constructor would then throw on the id lookup.
-            return new CoveredComponent(GetState_Owner() as ISchDataHarnessLayoutCovering, GraphicalObject, FirstPin, LastPin)
+            // Clones by object when it resolves, otherwise by id alone, since the object
+            // constructor would throw on a null object.
+            var owner = GetState_Owner() as ISchDataHarnessLayoutCovering;
+            if (GraphicalObject == null)
+                return new CoveredComponent(owner, ObjectUniqueId, FirstPin, LastPin) { ObjectUniqueId = ObjectUniqueId };
+            return new CoveredComponent(owner, GraphicalObject, FirstPin, LastPin)
             { ObjectUniqueId = ObjectUniqueId };
         }
     }
