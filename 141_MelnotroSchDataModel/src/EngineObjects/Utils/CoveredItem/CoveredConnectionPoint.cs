@@ -17,7 +17,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
         {
             // Same as the component clone: the id is restored after construction so an unresolved
             // item keeps it.
-            return new CoveredConnectionPoint(GetState_Owner() as ISchDataHarnessLayoutCovering, GraphicalObject)
+            var owner = GetState_Owner() as ISchDataHarnessLayoutCovering;
+            if (GraphicalObject == null)
+                return new CoveredConnectionPoint(owner, ObjectUniqueId) { ObjectUniqueId = ObjectUniqueId };
+            return new CoveredConnectionPoint(owner, GraphicalObject)
             { ObjectUniqueId = ObjectUniqueId };
         }
     }
