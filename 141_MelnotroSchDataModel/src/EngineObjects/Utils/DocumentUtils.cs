@@ -183,11 +183,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         /// </summary>
         public static IEnumerable<string> GetListOfDocumentInProject(string docKind, string memberDocPath, IWorkspace workspace = null, IClient client = null)
         {
-            // The project wrapper is disposed when this method returns, yet the inner method
-            // enumerates lazily afterwards.
+            // The project wrapper lives until enumeration ends or is abandoned.
             using var project = GetProjectFromDocumentPath(memberDocPath, workspace);
 
-            return GetListOfDocumentInProject(docKind, project.Value, client);
+            foreach (var path in GetListOfDocumentInProject(docKind, project.Value, client))
+            {
+                yield return path;
+            }
         }
 
         /// <summary>
