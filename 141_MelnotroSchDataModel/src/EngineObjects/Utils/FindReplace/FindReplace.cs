@@ -155,7 +155,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                         if (findReplaceDialogs.RunJumpComponentDialog(!searchSchLib, out var componentName, out var documentScope))
                         {
                             // Do initial text search. Only whole components are found.
-                            findReplaceData.SearchText = componentName;
+                            findReplaceData.SearchText = findReplaceData.IsRegEx ? "^" + Regex.Escape(componentName) + "$" : componentName;
                             findReplaceData.DocumentScope = documentScope;
                             findReplaceData.CaseSensitive = false;
                             findReplaceData.NavigateAfterFind = true;
@@ -236,6 +236,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                 return;
             }
 
+            bool runNewSearch = false;
             using (msgManager = new ComWrapperExt<IDXPMessagesManager>(workspace?.DM_MessagesManager(), workspace, false))
             {
                 msgManager.Value?.BeginUpdate();
@@ -248,7 +249,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                     stopwatch.Stop();
                     if (newSearch)
                     {
-                        DoTextFind(view, schDocument, parameters);
+                        runNewSearch = true;
                     }
                     else
                     {
@@ -263,6 +264,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.FindReplace
                     stopwatch.Stop();
                     Logger.Info($"[Find/Raplace] Populate message panel: {stopwatch.ElapsedMilliseconds} ms");
                 }
+            }
+
+            if (runNewSearch)
+            {
+                DoTextFind(view, schDocument, parameters);
             }
         }
 
