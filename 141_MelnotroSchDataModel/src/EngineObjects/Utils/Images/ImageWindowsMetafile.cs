@@ -84,7 +84,7 @@ public class ImageWindowsMetafile : ImageBmp
             var gstate = PrepareToDraw(g, 0, 0, ref width, ref height);
             var rect = new Rectangle(0, 0, width, height);
 
-            g.DrawImage(Picture, rect, 0, 0, Width, Height, GraphicsUnit.Pixel, imageAttributes);
+            g.DrawImage(Picture, rect, 0, 0, Picture.Width, Picture.Height, GraphicsUnit.Pixel, imageAttributes);
             g.Restore(gstate);
         }
         catch (Exception e)
