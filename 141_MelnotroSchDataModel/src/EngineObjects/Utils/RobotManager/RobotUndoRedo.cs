@@ -181,15 +181,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 			if (schDocument == null)
 				return;
 
-			// Remove takes out only the first match, so a document added several times can remain
-			// in the list.
-			affectedDocuments.Remove(schDocument);
+			// RemoveAll takes out every match, since a document may have been added several
+			// times to the list.
+			affectedDocuments.RemoveAll(d => schDocument.Equals(d));
 
 			schDocument = schEvent.GetSource() as ISchDocument;
 			if (schDocument == null)
 				return;
 
-			affectedDocuments.Remove(schDocument);
+			affectedDocuments.RemoveAll(d => schDocument.Equals(d));
 		}
 	}
 }
