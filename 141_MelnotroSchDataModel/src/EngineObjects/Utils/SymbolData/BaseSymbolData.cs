@@ -65,8 +65,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
         protected abstract void LoadGraphicsFor_Invertor(TLocation location);
 
         /// <summary>
-        /// Nothing here clears the shape lists, so graphics loaded by earlier calls on the same
-        /// instance also count toward this box.
+        /// The shape lists are cleared first, so graphics loaded by earlier calls on the same
+        /// instance do not count toward this box.
         /// </summary>
         public Basic.TCoordRect GetSymbolBoundingRectangle(TLocation location, TRotationBy90 orientation, bool isMirrored, TIeeeSymbol symbol, int scaleFactor)
         {
@@ -80,6 +80,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.SymbolData
             // The order is load, then rotate and mirror about location, then scale about location.
             // Schmitt may change isMirrored by ref, and the changed value is the one passed to
             // RotateAllGraphics.
+            arcs.Clear();
+            polygons.Clear();
+            polylines.Clear();
             LoadAllGraphicsForSymbol(symbol, location, orientation, ref isMirrored);
             RotateAllGraphics(location, orientation, isMirrored);
             // The scale factor is given in tenths and computed in double arithmetic: 10 gives 1.0,
