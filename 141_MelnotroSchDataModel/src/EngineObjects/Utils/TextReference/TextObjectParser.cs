@@ -121,19 +121,18 @@ public static class TextObjectParser
             var passageIndex = tmpText.IndexOf("\n", StringComparison.Ordinal);
             while (passageIndex != -1)
             {
-                // Index 1 means the break is preceded by exactly one character, taken to be the
-                // '\r' of "\r\n"; the line gets an empty placeholder and both characters are
-                // skipped.
-                if (passageIndex == 1)
+                // A '\r' directly before the '\n' is dropped with it. When nothing else precedes
+                // the break, the line gets an empty placeholder and the break is skipped.
+                var lineLength = passageIndex > 0 && tmpText[passageIndex - 1] == '\r' ? passageIndex - 1 : passageIndex;
+                if (lineLength == 0)
                 {
                     result.Last().AddEmptyItem();
-                    tmpText = tmpText.Substring(2);
+                    tmpText = tmpText.Substring(passageIndex + 1);
                 }
                 else
                 {
-                    // Cuts at passageIndex - 1 to drop the '\r' before the '\n'. Text broken by a
-                    // bare '\n' loses its last character here.
-                    result.Last().AddItem(tmpText.Substring(0, passageIndex - 1), item);
+                    // Cuts at lineLength, which leaves out a '\r' before the '\n'.
+                    result.Last().AddItem(tmpText.Substring(0, lineLength), item);
                     tmpText = tmpText.Substring(passageIndex + 1);
                 }
                 result.Add(new TextLineData());
@@ -318,7 +317,7 @@ public static class TextObjectParser
                     item.Rect = new TRect()
                     {
                         Left = offsetX + RectMargin + spaceWidth * itemStringLength,
-                        Right = offsetX + w - RectMargin + spaceWidth * itemStringLength,
+                        Right = offsetX + RectMargin + spaceWidth * itemStringLength,
                         Top = line.OffsetY - RectMargin,
                         Bottom = line.OffsetY - h + RectMargin
                     };
