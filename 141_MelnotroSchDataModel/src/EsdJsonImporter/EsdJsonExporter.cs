@@ -112,7 +112,7 @@ public class EsdJsonExporter
             if (!string.IsNullOrEmpty(fb.SchematicFileName))
             {
                 implObj = new JObject();
-                obj.Add("implementation", implObj);
+                obj["implementation"] = implObj;
             }
         }
 
