@@ -716,10 +716,15 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 var sourceY = functionalConnectionLineObj.graphical.styles.sourceY;
                 var targetX = functionalConnectionLineObj.graphical.styles.targetX;
                 var targetY = functionalConnectionLineObj.graphical.styles.targetY;
-                // If an end is not a functional block, the cast yields null and
-                // GetConnectionLocation dereferences it.
-                TLocation sourceLocation = GetConnectionLocation(sourceObject as SchDataFunctionalBlock, sourceX, sourceY);
-                TLocation targetLocation = GetConnectionLocation(targetObject as SchDataFunctionalBlock, targetX, targetY);
+                // Both ends must be rectangles (blocks, key components, images, text frames) to
+                // anchor the line; otherwise it is skipped.
+                if (!(sourceObject is ISchDataRectangle sourceBlock) || !(targetObject is ISchDataRectangle targetBlock))
+                {
+                    return null;
+                }
+
+                TLocation sourceLocation = GetConnectionLocation(sourceBlock, sourceX, sourceY);
+                TLocation targetLocation = GetConnectionLocation(targetBlock, targetX, targetY);
 
                 var vertices = schDataFunctionalConnectionLine.GetVertices();
                 vertices.Add(sourceLocation);
@@ -1009,7 +1014,8 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 return pinConfigurationes.SelectMany(pc => pc.pins
                         .Where(p => !string.IsNullOrEmpty(p.symbolicName))
                         .Select(p => (p.pin, p.symbolicName)))
-                    .ToDictionary(p => p.pin, p => p.symbolicName);
+                    .ToLookup(p => p.pin, p => p.symbolicName)
+                    .ToDictionary(p => p.Key, p => p.First());
             }
 
             return null;
