@@ -510,7 +510,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
         }
 
         /// <summary>
-        /// Mirrors ExportGraphicalObject key for key, except for GraphicallyLocked.
+        /// Mirrors ExportGraphicalObject key for key.
         /// </summary>
         private void ImportGraphicalObject(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
@@ -534,9 +534,10 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_LongInt(ref tempUnionIndex, "UnionIndex");
             argGraphicalObject.SetUnionIndex(tempUnionIndex);
 
-            // The stored GraphicallyLocked key is not read; every imported object is left
-            // unlocked.
-            argGraphicalObject.SetGraphicallyLocked(false);
+            // A missing GraphicallyLocked key loads as unlocked.
+            bool tempGraphicallyLocked = false;
+            argSerializer.Import_Boolean(ref tempGraphicallyLocked, "GraphicallyLocked");
+            argGraphicalObject.SetGraphicallyLocked(tempGraphicallyLocked);
         }
 
 
