@@ -133,7 +133,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             TPortArrowStyle style = default(TPortArrowStyle);
             argSerializer.Import_PortArrowStyle(ref style, "Style");
-            obj.SetStyle(default(TPortArrowStyle));
+            obj.SetStyle(style);
 
             string arrowKindStr = string.Empty;
             argSerializer.Import_DynamicString(ref arrowKindStr, "ArrowKind");
