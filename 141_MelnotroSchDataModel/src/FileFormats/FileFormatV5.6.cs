@@ -33,7 +33,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             newItem.SetCorner(tLocation2);
             TSize aLineWidth = 0;
             argSerializer.Import_Size(ref aLineWidth, "LineWidth");
-            newItem.SetLineWidth(TSize.eZeroSize);
+            newItem.SetLineWidth(aLineWidth);
             uint newColor = 0U;
             argSerializer.Import_Color(ref newColor, "Color");
             newItem.SetColor(newColor);
@@ -49,10 +49,10 @@ namespace Melnotro.Sch.DataModel.FileFormats
             newItem.SetFontID(aValue);
             bool aValue2 = true;
             argSerializer.Import_Boolean(ref aValue2, "IsSolid");
-            newItem.SetIsSolid(true);
+            newItem.SetIsSolid(aValue2);
             bool value = false;
             argSerializer.Import_Boolean(ref value, "ShowBorder");
-            newItem.SetShowBorder(true);
+            newItem.SetShowBorder(value);
             THorizontalAlign aValue3 = THorizontalAlign.eLeftAlign;
             argSerializer.Import_HorizontalAlign(ref aValue3, "Alignment");
             newItem.SetAlignment(aValue3);
