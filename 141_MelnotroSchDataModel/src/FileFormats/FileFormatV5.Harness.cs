@@ -510,6 +510,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
             var DesignatorLocked = false;
             serializer.Import_Boolean(ref DesignatorLocked, "DesignatorLocked");
             harnessShield.DesignatorLocked = DesignatorLocked;
+            var Comment = string.Empty;
+            serializer.Import_DynamicString(ref Comment, "Comment");
+            harnessShield.Comment = Comment;
             byte ComponentKind = 0;
             serializer.Import_Byte(ref ComponentKind, "ComponentKind");
             harnessShield.SetComponentKind((TComponentKind)ComponentKind);
