@@ -35,6 +35,8 @@ internal class InternalFontManagerEventHandler : ISchDataFontManagerEventHandler
 
 	public void HandleFontDestroying(nint fontFamilyHandle)
 	{
+		if (fontFamilyHandle == IntPtr.Zero)
+			return;
 		var handle = GCHandle.FromIntPtr(fontFamilyHandle);
 		handle.Free();
 	}
