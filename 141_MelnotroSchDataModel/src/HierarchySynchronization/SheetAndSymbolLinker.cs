@@ -58,8 +58,8 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
             .. SheetSymbolUtils.GetSheetEntries(sheetSymbol).Where(e => !e.GetState_CompilationMasked())
         ];
 
-        // This is null unless the sheet is a schematic, so methods that use portManager without a
-        // null check fail in that case.
+        // This is null unless the sheet is a schematic, so every use of portManager checks for
+        // null.
         portManager = PortManager.CreatePortManager(sheet, robotManager, client, schDataModelHelper);
     }
 
@@ -146,7 +146,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
             return;
         }
 
-        if (portManager.SupportAdditionalDocument())
+        if (portManager != null && portManager.SupportAdditionalDocument())
         {
             portManager.AddNewDocument(document);
         }
@@ -163,9 +163,8 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
                 continue;
             }
 
-            // Each entry takes the first unmatched port that compares equal. A port already linked
-            // in this pass stays in the list until the second loop, so two entries can link to the
-            // same port.
+            // Each entry takes the first unmatched port that compares equal. The port leaves the
+            // unmatched list at once, so no other entry can link to it.
             var currentPort = GetUnmatchedPort(sheetEntry);
 
             if (currentPort == null)
@@ -175,12 +174,13 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
 
             var aLink = new PortSheetEntryLink(sheetEntry, currentPort);
             portSheetEntryLinks.Add(aLink);
+            portManager?.RemoveUnmatchedPort(currentPort);
         }
 
         foreach (var link in portSheetEntryLinks)
         {
             unmatchedSheetEntries.Remove(link.GetSheetEntry());
-            portManager.RemoveUnmatchedPort(link.GetPort());
+            portManager?.RemoveUnmatchedPort(link.GetPort());
         }
     }
 
@@ -197,7 +197,7 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     [CanBeNull]
     public List<PortSheetEntryLink>? AddPorts(List<ISchSheetEntry>? schSheetEntries)
     {
-        if (schSheetEntries == null || schSheetEntries.Count == 0) return null;
+        if (schSheetEntries == null || schSheetEntries.Count == 0 || portManager == null) return null;
 
         var addedPorts = portManager.AddPorts(schSheetEntries);
         // Ports are paired with entries by index, so a count mismatch rejects the whole batch
@@ -382,6 +382,12 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     /// </summary>
     public bool UpdateSheetSymbol()
     {
+        // A sheet that is not a schematic has no ports: its entries are kept and false returned.
+        if (portManager == null)
+        {
+            return false;
+        }
+
         // The order matters. Matching must come first, so that only entries with no port are
         // removed and only ports with no entry get new entries.
         DefaultMatchSheetEntriesAndPorts();
@@ -393,8 +399,9 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     {
         foreach (var sheetEntry in unmatchedSheetEntries)
         {
-            // Unlike RemoveSheetEntry, no broadcast is sent here.
+            // As in RemoveSheetEntry, each removal is broadcast.
             SheetSymbol.RemoveContainedObject(sheetEntry);
+            robotManager?.BroadcastMessage(SheetSymbol, SheetSymbolBroadcastMessage, sheetEntry);
         }
 
         unmatchedSheetEntries.Clear();
@@ -512,6 +519,6 @@ public class SheetAndSymbolLinker : ISheetAndSymbolLinker
     private IAdaptedPort? GetUnmatchedPort(ISchSheetEntry sheetEntry)
     {
         // The entry decides whether harness ports match, depending on AllowHarnesses.
-        return sheetEntry == null ? null : portManager.GetUnmatchedPorts().FirstOrDefault(port => port.CompareToSheetEntry(sheetEntry, AllowHarnesses));
+        return sheetEntry == null ? null : portManager?.GetUnmatchedPorts().FirstOrDefault(port => port.CompareToSheetEntry(sheetEntry, AllowHarnesses));
     }
 }
