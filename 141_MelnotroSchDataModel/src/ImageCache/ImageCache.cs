@@ -74,16 +74,19 @@ namespace Melnotro.Sch.DataModel.ImageCache
 
                 // Every newly registered picture of the document is linked to every other one
                 // under the other's rotation key; existing links are kept.
-                foreach (TRotationBy90 rotation in registeredIds.Keys)
+                lock (cache)
                 {
-                    ImageId imageId = registeredIds[rotation];
-                    if (cache.TryGetValue(imageId, out var val))
+                    foreach (TRotationBy90 rotation in registeredIds.Keys)
                     {
-                        foreach ((TRotationBy90 key, ImageId value) in registeredIds.Where(x => x.Key != rotation))
+                        ImageId imageId = registeredIds[rotation];
+                        if (cache.TryGetValue(imageId, out var val))
                         {
-                            if (!val.rotatedImages.ContainsKey(key))
+                            foreach ((TRotationBy90 key, ImageId value) in registeredIds.Where(x => x.Key != rotation))
                             {
-                                val.rotatedImages.Add(key, cache[value].item);
+                                if (!val.rotatedImages.ContainsKey(key))
+                                {
+                                    val.rotatedImages.Add(key, cache[value].item);
+                                }
                             }
                         }
                     }
