@@ -874,7 +874,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
 							// Pins are counted from 1 after the first ':', so in "[R:p,R:n]" the
 							// tokens "p" and "n" get 1 and 2. Each name found in the old map takes
 							// its position number.
-							pin = 1;
+							if (pin == 0)
+							{
+								pin = 1;
+							}
 							break;
 						case ',':
 						case ']':
