@@ -465,7 +465,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
 				// Prefix tests ignore case, but the value keeps its original case. For example
 				// "model=Q1" gives simulationModel "Q1".
-				string fieldStringUpper = fieldString.ToUpper();
+				string fieldStringUpper = fieldString.ToUpperInvariant();
 				// Matches "VHDL_USE" anywhere in the field and is tested before the simulation
 				// prefixes. Such a field adds a VHDL implementation named after the library
 				// reference.
