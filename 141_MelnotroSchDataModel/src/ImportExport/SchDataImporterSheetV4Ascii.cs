@@ -184,6 +184,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // received in the font manager; zero or negative is left unchanged.
             if (systemFont > 0)
                 systemFont = FontManager.SchDataFontManager.Instance.GetFontIDInTranslator(systemFont);
+            sheet.SetSystemFont(systemFont);
 
             string sheetVersion = string.Empty;
             Serializer.Import_String(ref sheetVersion, "Sheet");
