@@ -97,7 +97,7 @@ public class SchDataIteratorFilterCurrentDisplayModePrimitives : SchDataIterator
             graphicalObject,
             CIgnorePartId,
             currentComponent.GetDisplayMode(),
-            currentComponent.GetShowHiddenPins(),
+            overrideShowHiddenPins ?? currentComponent.GetShowHiddenPins(),
             currentComponent.GetShowHiddenFields());
     }
 }
