@@ -159,7 +159,7 @@ public class SchDataIteratorFilterCurrentPartPrimitives : SchDataIteratorFilterP
             graphicalObject,
             currentComponent.GetCurrentPartID(),
             currentComponent.GetDisplayMode(),
-            currentComponent.GetShowHiddenPins(),
+            overrideShowHiddenPins ?? currentComponent.GetShowHiddenPins(),
             currentComponent.GetShowHiddenFields());
     }
 }
