@@ -255,7 +255,7 @@ public class SchDataIterator : ISchDataIterator, IEnumerable<ISchDataObject>, IS
 
     private void Reset()
     {
-        ((IEnumerator)enumerator).Reset();
+        enumerator = iteratedObjectList?.GetEnumerator() ?? emptyList.GetEnumerator();
     }
 
     private List<ISchDataObject>.Enumerator CreateEnumerator()
