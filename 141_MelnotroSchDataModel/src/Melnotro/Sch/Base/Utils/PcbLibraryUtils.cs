@@ -254,6 +254,8 @@ namespace Melnotro.Sch.Base.Utils
                     return new List<OCCLine>();
 
                 var component = pcb.GetComponentByName(pattern);
+                if (component is null)
+                    return new List<OCCLine>();
 
                 // Only the first component body is used for the cache file, the hash and the
                 // projection.
@@ -342,7 +344,7 @@ namespace Melnotro.Sch.Base.Utils
 
                     if (Embed3DModel)
                     {
-                        using (var pcbModel = new ComWrapperExt<IPCB_Model>(componentBody.Value.GetModel(), componentBody))
+                        using (var pcbModel = new ComWrapperExt<IPCB_Model>(componentBody.Value?.GetModel(), componentBody))
                         using (var pcbLibraryComponent =
                                new ComWrapperExt<IPCB_LibComponent>(pcb.GetState_CurrentComponent(), pcb))
                         {
