@@ -272,9 +272,9 @@ internal class DragGroupDelphiSchematicBlockController
                 forHook.SetState_Vertex(forHookVerticesCount - 1, hook);
                 forHook.SetState_Vertex(forHookVerticesCount, hook);
 
-                // Index 2 is used because the first branch may already have removed index 1 from
-                // this two-vertex wire.
-                int vertexI = 2;
+                // The last index is used because the first branch may already have removed index 1
+                // from this two-vertex wire.
+                int vertexI = wire.GetState_VerticesCount();
                 wire.RemoveVertex(ref vertexI);
             }
 
