@@ -825,8 +825,8 @@ public class NativeNetStaggerEngine
     {
         int count = primaryHotSpots.GetState_Count();
 
-        // This loop reads from 0 up to count - 1, while the other loops here use 1..count.
-        for (int i = 0; i < count; i++)
+        // This loop reads from 1 up to count, like the other loops here.
+        for (int i = 1; i <= count; i++)
         {
             yield return primaryHotSpots.GetState_HotSpot(i);
         }
