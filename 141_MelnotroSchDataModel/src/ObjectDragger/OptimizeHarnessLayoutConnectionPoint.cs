@@ -48,8 +48,15 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 return;
             }
 
+            var mergedConnectionPoints = new HashSet<ISchHarnessLayoutConnectionPoint>();
+
             foreach (var connectionPoint in moveObjects.OfType<ISchHarnessLayoutConnectionPoint>())
             {
+                if (mergedConnectionPoints.Contains(connectionPoint))
+                {
+                    continue;
+                }
+
                 for (var j = 0; j < connectionPoints.Count; j++)
                 {
                     var connectionPointToMerge = connectionPoints[j];
@@ -64,6 +71,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                         // associated parts; it is only then unregistered.
                         MergeConnectionPoints(connectionPointToMerge, connectionPoint);
                         document.I_UnRegisterFromDocument(connectionPointToMerge);
+                        mergedConnectionPoints.Add(connectionPointToMerge);
 
                         // Discard connection point instance when possible to save cpu cycles and memory
                         connectionPoints[j] = null;
