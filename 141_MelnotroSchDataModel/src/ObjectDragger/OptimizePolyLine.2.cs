@@ -926,6 +926,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     }
                     while (regularWire.GetState_VerticesCount() >= 2 && IsWholeSegmentOnAnyPolyLineSegment(regularWire.GetState_Vertex(1), regularWire.GetState_Vertex(2), schematicBlockWires))
                     {
+                        vertexIndex = 1;
                         regularWire.RemoveVertex(ref vertexIndex);
                         needReoptimize = true;
                         stayInLoop = true;
@@ -1388,13 +1389,13 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         }
 
         /// <summary>
-        /// Returns without any change for harness lines and harness wires. For other kinds,
-        /// designator, comment and parameter positions are reset, and the designator itself only
+        /// Returns without any change for kinds other than harness lines and harness wires. For
+        /// those, designator, comment and parameter positions are reset, and the designator itself only
         /// when resetDesignator is true.
         /// </summary>
         public static void ResetHarnessLineParameters(IBasicPolyline polyline, bool resetDesignator)
         {
-            if (polyline.GetState_ObjectId().OneOf(TObjectId.eHarnessLine, TObjectId.eHarnessWire))
+            if (!polyline.GetState_ObjectId().OneOf(TObjectId.eHarnessLine, TObjectId.eHarnessWire))
             {
                 return;
             }
@@ -1435,7 +1436,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
         #region Common methods
 
-        public static bool HarnessSpliceShouldBeInserted(ISchDocument document) => document.IsDocumentObjectIdEx(out _);
+        public static bool HarnessSpliceShouldBeInserted(ISchDocument document) => document.IsHarnessDocumentObjectIdEx(out _);
 
         private static bool ContainsSplice(ISafeInterfaceList objects, out ISchHarnessSplice foundSplice)
         {
