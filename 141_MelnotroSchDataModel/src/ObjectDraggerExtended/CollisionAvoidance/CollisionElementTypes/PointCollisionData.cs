@@ -61,9 +61,17 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance.Collis
 
     public override int GetHashCode()
     {
-      // The hash is based on the list instance. Two items with equal but separate lists compare
-      // equal and may still hash apart in a HashSet.
-      return Points.GetHashCode();
+      // The hash is based on the points in order, so items that compare equal hash alike.
+      unchecked
+      {
+        int hash = 17;
+        foreach (var point in Points)
+        {
+          hash = hash * 31 + EqualityComparer<TLocation>.Default.GetHashCode(point);
+        }
+
+        return hash;
+      }
     }
 
     public override bool IsCollisionToPoint(TLocation location)
