@@ -65,9 +65,8 @@ public class NativeNetGrouping() : NetGroupingBase(new NativeStaggeredWireList()
         var i = 0;
         while (i < staggeredWires.Count)
         {
-            // Grouping is always asked for with the X orientation, whichever orientation this pass
-            // sorts and offsets by.
-            GetNextGroup(StaggerOrientation.StaggerOrientedX, staggeredWires, i, out var groupStart,
+            // Grouping is asked for with the same orientation this pass sorts and offsets by.
+            GetNextGroup(orientationType, staggeredWires, i, out var groupStart,
                 out var groupEnd);
 
             if (groupStart != groupEnd)
