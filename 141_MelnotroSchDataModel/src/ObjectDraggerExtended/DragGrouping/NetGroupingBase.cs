@@ -214,9 +214,9 @@ public abstract class NetGroupingBase : INetGrouping
                 && IsCollisionOnRectAndPoints(collisionElements, segment)
         );
         var oppositeVector = InvertVector(vector3);
-        // The range is still computed from vector3, the original direction. The midpoint is also
-        // still the unmoved group midpoint, since IsEscapedOneSide never writes it back.
-        var range3 = GetMaxTimesEscapeGivenEscapeVector(vector3);
+        // The range is the room toward the opposite direction. The midpoint is still the unmoved
+        // group midpoint, since IsEscapedOneSide never writes it back.
+        var range3 = GetMaxTimesEscapeGivenEscapeVector(oppositeVector);
         IsEscapedOneSide(group, gridSize, oppositeVector, range3,
             segment => 
                 segment.IsCollisionEscapable 
@@ -250,7 +250,7 @@ public abstract class NetGroupingBase : INetGrouping
                 _ => throw new ArgumentOutOfRangeException(nameof(escapeVector))
             };
 
-            if (escapeVector is CollisionVector.HitFromTop or CollisionVector.HitFromRight)
+            if (escapeVector is CollisionVector.HitFromBottom or CollisionVector.HitFromLeft)
                 return (group.MidRangeMax - coordinate - group.StaggeredWires.Count) / gridSize;
 
             return (coordinate - group.MidRangeMin - group.StaggeredWires.Count) / gridSize;
