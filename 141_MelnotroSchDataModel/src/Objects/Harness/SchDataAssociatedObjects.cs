@@ -5,8 +5,8 @@ using RT_SchDataModel;
 namespace Melnotro.Sch.DataModel.Objects.Harness
 {
     /// <summary>
-    /// Container whose copy constructor copies through the base; AssociatedObjectType is not passed
-    /// to the base.
+    /// Container whose copy constructor copies through the base; AssociatedObjectType is copied
+    /// beside it.
     /// </summary>
     public class SchDataAssociatedObjects : SchDataContainer, ISchDataAssociatedObjects
     {
@@ -17,6 +17,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
         public SchDataAssociatedObjects(SchDataAssociatedObjects dataHarnessPlugs)
             : base(dataHarnessPlugs)
         {
+            AssociatedObjectType = dataHarnessPlugs.AssociatedObjectType;
         }
         public AssociatedObjectType AssociatedObjectType { get; set; }
     }
