@@ -25,7 +25,7 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
 
         /// <summary>
         /// When the source is any other implementation of the interface, the id stays null and the
-        /// pin list is never created, so later pin calls throw NullReferenceException.
+        /// pin list starts empty.
         /// </summary>
         public SchDataHarnessLayoutConnectionPointConnector(ISchDataHarnessLayoutConnectionPointConnector otherConnectorInterface)
         {
@@ -34,6 +34,10 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 connectorId = otherConnector.connectorId;
                 pins = new List<string>(otherConnector.pins);
                 IsAutoAssigned = otherConnector.IsAutoAssigned;
+            }
+            else
+            {
+                pins = new List<string>();
             }
         }
 
