@@ -343,17 +343,17 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
 
         public void ExportToFile(ISchDataSerializer file)
         {
-            int numCoveredItems = CoveredItems.Count;
+            int numCoveredItems = CoveredItems.Count(c => c.GetState_GraphicalObject() != null);
 
             file.Export_LongInt(numCoveredItems, "CoveredItemsCount");
 
-            for (int i = 0; i < numCoveredItems; i++)
+            int index = 0;
+            for (int i = 0; i < CoveredItems.Count; i++)
             {
                 ICoveredItem item = CoveredItems[i];
 
-                // Items with no resolved graphical object are skipped, but the count already
-                // written still includes them, so the file then holds fewer entries than
-                // CoveredItemsCount.
+                // Items with no resolved graphical object are skipped and are not counted in
+                // CoveredItemsCount; the written entries are numbered without gaps.
                 if (item.GetState_GraphicalObject() is null)
                     continue;
 
@@ -362,13 +362,15 @@ namespace Melnotro.Sch.DataModel.Objects.Harness
                 // The type is written under the same key for every item while the id and pin keys
                 // carry the index; ImportFromFile reads them back in this order.
                 file.Export_Byte((byte)itemType, "CoveredItemType");
-                file.Export_String(item.GetState_GraphicalObject().GetState_UniqueId(), $"{"CoveredItemId"}{i}");
+                file.Export_String(item.GetState_GraphicalObject().GetState_UniqueId(), $"{"CoveredItemId"}{index}");
 
                 if (item is CoveredComponent comp)
                 {
-                    file.Export_String(comp.FirstPin, $"{"CoveredItemFirstPin"}{i}");
-                    file.Export_String(comp.LastPin, $"{"CoveredItemLastPin"}{i}");
+                    file.Export_String(comp.FirstPin, $"{"CoveredItemFirstPin"}{index}");
+                    file.Export_String(comp.LastPin, $"{"CoveredItemLastPin"}{index}");
                 }
+
+                index++;
             }
         }
 
