@@ -142,7 +142,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		/// <summary>
 		/// This is a shallow copy. The lists, dictionary, comment, designator and parameters are
 		/// shared by reference, so changes through one instance show in the other.
-		/// genericComponentTemplateGuid is not carried over.
+		/// genericComponentTemplateGuid is carried over as well.
 		/// </summary>
 		public SchDataComponent(SchDataComponent dataComponent)
 			: base(dataComponent)
@@ -192,6 +192,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			customDisplayModeName = dataComponent.customDisplayModeName;
 			uniqueIdPrevious = dataComponent.uniqueIdPrevious;
 			keyComponentUniqueId = dataComponent.keyComponentUniqueId;
+			genericComponentTemplateGuid = dataComponent.genericComponentTemplateGuid;
 		}
 
 		/// <summary>
