@@ -14,8 +14,7 @@ namespace Melnotro.Sch.DataModel.Objects
     public class SchDataImplementationMap : SchDataContainer, ISchDataImplementationMap
     {
         /// <summary>
-        /// Created lazily on the first Add, so it stays null until then; Insert only updates it
-        /// once it exists.
+        /// Created lazily on the first Add or Insert, so it stays null until then.
         /// </summary>
         private Dictionary<string, ISchDataMapDefiner> mapDefiners;
 
@@ -74,7 +73,12 @@ namespace Melnotro.Sch.DataModel.Objects
         {
             base.Insert(child, index);
 
-            if (mapDefiners != null && child is ISchDataMapDefiner mapDefiner
+            if (mapDefiners == null)
+            {
+                mapDefiners = new Dictionary<string, ISchDataMapDefiner>(StringComparer.OrdinalIgnoreCase);
+            }
+
+            if (child is ISchDataMapDefiner mapDefiner
                                     && !mapDefiners.ContainsKey(mapDefiner.GetDesignatorInterface()))
             {
                 mapDefiners.Add(mapDefiner.GetDesignatorInterface(), mapDefiner);
