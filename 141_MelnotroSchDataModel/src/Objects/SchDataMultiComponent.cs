@@ -253,7 +253,7 @@ namespace Melnotro.Sch.DataModel.Objects
             {
                 foreach (var childObj in definition.ObjectList)
                 {
-                    multi.Add(childObj);
+                    multi.Add(childObj.Replicate());
                 }
             }
         }
