@@ -81,11 +81,15 @@ namespace Melnotro.Sch.DataModel.Objects
 				return;
 			}
 			int num = objectList.IndexOf(referenceObj);
+			int num2 = objectList.IndexOf(obj);
 			// The reference position is read before obj is removed. If obj sat earlier in the
-			// list, everything shifts left by one, so obj lands one slot after where the reference
-			// then is.
+			// list, everything shifts left by one, so the position is moved back by one as well.
 			if (num != -1 && objectList.Remove(obj))
 			{
+				if (num2 < num)
+				{
+					num--;
+				}
 				objectList.Insert(num, obj);
 				IsObjectCacheValid = false;
 			}
@@ -98,10 +102,15 @@ namespace Melnotro.Sch.DataModel.Objects
 				return;
 			}
 			int num = objectList.IndexOf(referenceObj);
-			// Same shift as above applies. If obj was before the reference, num + 1 ends up two
-			// past the reference's new position.
+			int num2 = objectList.IndexOf(obj);
+			// Same shift as above applies. If obj was before the reference, num is moved back by
+			// one so num + 1 is directly behind the reference's new position.
 			if (num != -1 && objectList.Remove(obj))
 			{
+				if (num2 < num)
+				{
+					num--;
+				}
 				objectList.Insert(num + 1, obj);
 				IsObjectCacheValid = false;
 			}
@@ -141,10 +150,12 @@ namespace Melnotro.Sch.DataModel.Objects
 				ObjectListCache.Clear();
 				for (int i = 0; i < objectList.Count; i++)
 				{
-					// Dictionary.Add throws on a duplicate unique id, and several objects with an
-					// empty id would collide too. Validity is set before the loop, so after such a
-					// throw the partial map is treated as current.
-					ObjectListCache.Add(objectList[i].GetUniqueId(), i);
+					// A duplicate unique id, or several objects with an empty id, keep the first
+					// stored position.
+					if (!ObjectListCache.ContainsKey(objectList[i].GetUniqueId()))
+					{
+						ObjectListCache.Add(objectList[i].GetUniqueId(), i);
+					}
 				}
 			}
 		}
