@@ -99,8 +99,10 @@ namespace Melnotro.Sch.DataModel.Objects
 			if (schDataNoERC != null)
 			{
 				// Pairs are assigned into the target's own array rather than sharing this one.
-				// errorKindSetToSuppress is not copied here.
+				// errorKindSetToSuppress is passed through a local copy.
 				schDataNoERC.GetConnectionPairsToSuppress().Assign(connectionPairsToSuppress);
+				TErrorKindSet errorKindSet = errorKindSetToSuppress;
+				schDataNoERC.SetErrorKindSetToSuppress(ref errorKindSet);
 				schDataNoERC.SetIsActive(isActive);
 				schDataNoERC.SetOrientation(orientation);
 				schDataNoERC.SetSuppressAll(suppressAll);
