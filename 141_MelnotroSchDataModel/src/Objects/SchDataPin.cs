@@ -405,10 +405,13 @@ namespace Melnotro.Sch.DataModel.Objects
             // The selection memory and unique id parameters are written only when the top
             // container is a document object.
             var topMostContainer = (GetTopMostContainer() as ISchDataDocument);
+            SchDataParameter selectionMemParam = null;
+            SchDataParameter hiddenNetParameter = null;
+            SchDataParameter uniqueIdParameter = null;
             // Add Selection Memory Parameter for the Pins/Symbols only
             if ((GetSelectionMemoryFlags() != 0) && (topMostContainer != null) && topMostContainer.GetObjectID().IsDocumentObjectId())
             {
-                SchDataParameter selectionMemParam = new SchDataParameter(null, TObjectId.eParameter);
+                selectionMemParam = new SchDataParameter(null, TObjectId.eParameter);
                 selectionMemParam.SetName("PinSelectionMemory");
                 selectionMemParam.SetText(GetSelectionMemoryFlags().ToString());
                 selectionMemParam.SetUniqueId(SchDataUtils.GenerateNewUniqueId());
@@ -417,7 +420,7 @@ namespace Melnotro.Sch.DataModel.Objects
 
             if (!String.IsNullOrEmpty(hiddenNetName))
             {
-                SchDataParameter hiddenNetParameter = new SchDataParameter(null, TObjectId.eParameter);
+                hiddenNetParameter = new SchDataParameter(null, TObjectId.eParameter);
                 hiddenNetParameter.SetName("HiddenNetName");
                 hiddenNetParameter.SetText(hiddenNetName);
                 hiddenNetParameter.SetUniqueId(SchDataUtils.GenerateNewUniqueId());
@@ -427,7 +430,7 @@ namespace Melnotro.Sch.DataModel.Objects
             // A unique id equal to "$$$" in any letter case gets no PinUniqueId parameter.
             if (!(String.Equals(GetUniqueId(), "$$$", StringComparison.OrdinalIgnoreCase)) && (topMostContainer != null) && topMostContainer.GetObjectID().IsDocumentObjectId())
             {
-                SchDataParameter uniqueIdParameter = new SchDataParameter(null, TObjectId.eParameter);
+                uniqueIdParameter = new SchDataParameter(null, TObjectId.eParameter);
                 uniqueIdParameter.SetName("PinUniqueId");
                 uniqueIdParameter.SetText(GetUniqueId());
                 // Kept hidden and placed at the pin location so that it does not show up as
@@ -450,6 +453,12 @@ namespace Melnotro.Sch.DataModel.Objects
             }
             finally
             {
+                if (selectionMemParam != null)
+                    Remove(selectionMemParam);
+                if (hiddenNetParameter != null)
+                    Remove(hiddenNetParameter);
+                if (uniqueIdParameter != null)
+                    Remove(uniqueIdParameter);
                 if (harnessEntryParameter != null)
                     Add(harnessEntryParameter);
             }
