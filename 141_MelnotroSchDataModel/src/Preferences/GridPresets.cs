@@ -136,9 +136,14 @@ namespace Melnotro.Sch.DataModel.Preferences
             }
             // When a preset moves toward the front, the presets it passes shift back by one. For
             // example, moving from 3 to 1 with current 2 makes current 3.
-            if (index > newIndex && index < curIndex)
+            else if (index >= newIndex && index < curIndex)
             {
                 index++;
+            }
+            // When a preset moves toward the back, the presets it passes shift forward by one.
+            else if (index > curIndex && index <= newIndex)
+            {
+                index--;
             }
             // A missing entry is stored as -1 here.
             currentPreset[unit] = index;
