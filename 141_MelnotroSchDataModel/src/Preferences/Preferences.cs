@@ -470,7 +470,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             isModifed |= ParameterUtils.Process(parameters, "HotSpotGridDistance", ref hotSpotGridDistance);
             // The nullable field cannot be passed as a ref bool. After this step it always holds a
             // value, so the lazy default in Get_SnapToHotSpot is no longer used.
-            bool snapToHotSpotUnwrapped = false;
+            bool snapToHotSpotUnwrapped = Get_SnapToHotSpot();
             isModifed |= ParameterUtils.Process(parameters, "SnapToHotSpot", ref snapToHotSpotUnwrapped);
             snapToHotSpot = snapToHotSpotUnwrapped;
             isModifed |= ParameterUtils.Process(parameters, "BreakWiresAtAutojunctions", ref breakWiresAtAutojunctions);
