@@ -552,8 +552,6 @@ namespace Melnotro.Sch.DataModel.Robots
                 {
                     if (GeometryUtils.LocationOnLine(objectHotSpots.GetState_HotSpotLine (objectHotSpotLineIndex).Location1,
                         objectHotSpots.GetState_HotSpotLine(objectHotSpotLineIndex).Location2,
-                        wholeDocumentHotSpots.GetState_HotSpot(docHotSpotIndex)) && 
-                        GeometryUtils.LocationsEqual(objectHotSpots.GetState_HotSpot(objectHotSpotLineIndex),
                         wholeDocumentHotSpots.GetState_HotSpot(docHotSpotIndex)))
                     {
                         int targetIndex = wholeDocumentHotSpots.GetState_HotSpotObjects(docHotSpotIndex)
