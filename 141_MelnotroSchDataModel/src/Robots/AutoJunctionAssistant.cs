@@ -422,15 +422,16 @@ namespace Melnotro.Sch.DataModel.Robots
                 }
             }
 
-            // Two or more matching document hot spots at one location count as a junction; a
-            // single match is only an end-to-end or end-to-pin contact and gets no junction.
-            if (count >= 2)
+            // Three or more matching document hot spots at one location count as a junction; two
+            // matches (the placed end and one other) are only an end-to-end or end-to-pin contact
+            // and get no junction.
+            if (count >= 3)
             {
                 addConnections = true;
             }
             else
             {
-                // With fewer than two matching points, a junction still forms where the location
+                // With fewer than three matching points, a junction still forms where the location
                 // lies on a hot-spot line but is not one of its end points, i.e. a T onto the
                 // middle of a segment.
                 int num2 = documentHotSpotArray.GetState_LineCount();
