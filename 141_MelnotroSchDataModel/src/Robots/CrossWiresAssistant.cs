@@ -212,7 +212,7 @@ namespace Melnotro.Sch.DataModel.Robots
 					}
 					else
 					{
-						junction = hitter.GetHitObjectAtIndex(i) as IJunction;
+						junction ??= hitter.GetHitObjectAtIndex(i) as IJunction;
 					}
 				}
 			}
