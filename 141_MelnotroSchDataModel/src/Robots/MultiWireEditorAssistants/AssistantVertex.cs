@@ -71,7 +71,7 @@ internal abstract class AssistantVertex
 			X = phantomInitLocation.X + aDelta.X,
 			Y = phantomInitLocation.Y + aDelta.Y,
 		};
-        WirePhantom.SetState_Vertex(WirePhantom.GetState_VerticesCount() - 1, delta);
+        WirePhantom.SetState_Vertex(WirePhantom.GetState_VerticesCount(), delta);
     }
 
     /// <summary>
