@@ -211,6 +211,10 @@ namespace Melnotro.Sch.DataModel.Robots
 			{
 				firstDraw = false;
 			}
+			else
+			{
+				DrawInvertSelectedVertices();
+			}
 			foreach (SelectedVertex s in selectedVertices)
 			{
 				s.ApplyDeltaToWirePhantom(delta);
