@@ -855,10 +855,10 @@ namespace Melnotro.Sch.DataModel.Robots
                 for (int i = 0, iEnd = tempConnectionsArray.GetState_ConnectionsCount(); i < iEnd; i++)
                 {
                     var connection = tempConnectionsArray.GetState_Connection(i);
-                    // Count of 4 or more means a real junction: one wire end counts once and a
-                    // point on a wire's body counts twice, so two wires meeting in line at a point
-                    // give only 2 or 3.
-                    if (connection.GetState_ObjectsCount() > 3) //wire is one object, counting as two if a connection is on it -two wires connected "in line"
+                    // Count of 3 or more means a real junction: one wire end counts once and a
+                    // point on a wire's body counts twice, so two wire ends meeting in line at a
+                    // point give only 2.
+                    if (connection.GetState_ObjectsCount() > 2) //wire is one object, counting as two if a connection is on it -two wires connected "in line"
                     {
                         var location = connection.GetState_Location();
                         // Added three times so the sheet array also sees the point as a junction
