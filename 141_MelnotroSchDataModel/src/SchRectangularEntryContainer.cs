@@ -143,14 +143,14 @@ public abstract class SchRectangularEntryContainer : SchRectangularGroup, IRecta
         SetState_XSize(GetState_XSize() - minTop);
         SetState_YSize(GetState_YSize() - minLeft);
 
-        if (maxRight > GetState_XSize())
+        if (maxRight - minTop > GetState_XSize())
         {
-            SetState_XSize(maxRight);
+            SetState_XSize(maxRight - minTop);
         }
 
-        if (maxBottom > GetState_YSize())
+        if (maxBottom - minLeft > GetState_YSize())
         {
-            SetState_YSize(maxBottom);
+            SetState_YSize(maxBottom - minLeft);
         }
 
         // This is called last, after both sizes have their final values.
