@@ -36,7 +36,7 @@ public class SchDataSerializerParamAsciiMemoryFile: SchDataSerializerParamAscii
     protected override byte[] ReadFile()
     {
         // The view stream may be longer than the written data because of page rounding, so
-        // trailing bytes can be read too.
+        // the trailing zero padding is trimmed after reading.
         using var memoryFileReader = MemoryFile.File.CreateViewStream();
         if (memoryFileReader.Length == 0)
         {
@@ -44,6 +44,12 @@ public class SchDataSerializerParamAsciiMemoryFile: SchDataSerializerParamAscii
         }
         var data = new byte[memoryFileReader.Length];
         memoryFileReader.Read(data, 0, (int)memoryFileReader.Length);
+        var length = data.Length;
+        while (length > 0 && data[length - 1] == 0)
+        {
+            length--;
+        }
+        System.Array.Resize(ref data, length);
         return data;
     }
 }
