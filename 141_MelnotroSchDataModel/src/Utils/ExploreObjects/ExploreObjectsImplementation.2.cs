@@ -1294,9 +1294,10 @@ public static partial class ExploreObjectsImplementation
 
 				if (basicContainer is ISchSheetSymbol component4)
 				{
-					// For a sheet symbol, ItemName reads the vault's identifier and not an item's
-					// identifier, so it shows the same text as VaultName.
-					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component4.GetState_VaultGUID())?.GetHRID() ?? string.Empty;
+					// For a sheet symbol, ItemName reads the identifier of the item found by its id
+					// within the sheet symbol's vault.
+					text = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component4.GetState_VaultGUID())?.ItemByGUID(component4.GetState_ItemGUID())?.GetHRID()
+						   ?? string.Empty;
 				}
 
 				break;
@@ -1357,9 +1358,9 @@ public static partial class ExploreObjectsImplementation
 					items = modeDescriptions.ToString();
 					itemsEnabled = new string(optionalModeString);
 					index = component10.GetState_DisplayMode();
-					// The grid is enabled only when no mode descriptions were produced. When modes
+					// The grid is enabled only when mode descriptions were produced. When no modes
 					// exist, this field is disabled.
-					enabled = string.IsNullOrEmpty(items);
+					enabled = !string.IsNullOrEmpty(items);
 				}
 
 				break;
