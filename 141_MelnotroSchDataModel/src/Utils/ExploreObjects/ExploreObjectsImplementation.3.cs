@@ -471,7 +471,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
 
                 case TObjectAttribute.oaSuppressAll: // bool
                     if (basicContainer is INoERC noERC1)
-                        return GetStringFromBool(!noERC1.GetSuppressAll());
+                        return GetStringFromBool(noERC1.GetSuppressAll());
                     break;
 
                 case TObjectAttribute.oaIsActive: // bool
@@ -1008,11 +1008,11 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                             .ItemByGUID(component10.GetState_SymbolItemGUID())?.GetHRID() ?? string.Empty;
                     break;
                 case TObjectAttribute.eObjectAttribute_Revision:
-                    // This case passes the symbol revision GUID to ItemByGUID, not to
-                    // ItemRevisionByGUID as the sheet-part revision case does.
+                    // This case passes the symbol revision GUID to ItemRevisionByGUID, as the
+                    // sheet-part revision case does.
                     if (basicContainer is ISchComponent component11)
                         return EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(component11.GetState_SymbolVaultGUID())?
-                            .ItemByGUID(component11.GetState_SymbolRevisionGUID())?.GetHRID() ?? string.Empty;
+                            .ItemRevisionByGUID(component11.GetState_SymbolRevisionGUID())?.GetHRID() ?? string.Empty;
                     break;
                 case TObjectAttribute.oaEntryKind:
                     if (basicContainer is ISchSheetEntry sheetEntry2)
