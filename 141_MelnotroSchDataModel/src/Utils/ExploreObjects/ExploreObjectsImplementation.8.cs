@@ -178,17 +178,17 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         break;
                     }
                     // For sheet file names and sheet names this vertical-anchor case writes
-                    // through the horizontal-anchor setter and casts to the horizontal anchor
-                    // type, so the grid value lands in the horizontal anchor of those objects.
+                    // through the vertical-anchor setter and casts to the vertical anchor
+                    // type, so the grid value lands in the vertical anchor of those objects.
                     var sheetFileName = basicContainer as ISheetFileName;
                     if (sheetFileName != null)
                     {
-                        sheetFileName.SetState_TextHorzAnchor((Rt_Schematic.TTextHorzAnchor)value);
+                        sheetFileName.SetState_TextVertAnchor((Rt_Schematic.TTextVertAnchor)value);
                         break;
                     }
                     var sheetName = basicContainer as ISheetName;
                     if (sheetName != null)
-                        sheetName.SetState_TextHorzAnchor((Rt_Schematic.TTextHorzAnchor)value);
+                        sheetName.SetState_TextVertAnchor((Rt_Schematic.TTextVertAnchor)value);
 
                     break;
                 }
