@@ -375,7 +375,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                     INote destNote = destination as INote;
                     if (destNote != null)
                     {
-                        destNote.SetState_Author(note.GetState_Author());
+                        destNote.SetState_Text(note.GetState_Text());
                         return;
                     }
                 }
