@@ -45,12 +45,13 @@ internal static class PcbComponentUtils
         var hashPositionInvariant = false;
         var hashModelFilenameSourceWhenEmpty = true;
         var hashComponents = new List<string>();
-        // This is declared outside the loop, so a model type that matches no branch keeps the
-        // previous body's shape text before its own placement is appended.
+        // This is declared outside the loop and cleared for each body, so a model type that matches
+        // no branch contributes only its own placement text.
         var resultStr = string.Empty;
 
         foreach (var body in bodies)
         {
+            resultStr = string.Empty;
             if (body == null)
             {
                 continue;
