@@ -693,8 +693,8 @@ namespace Melnotro.Sch.DataModel.Utils
         {
             Left = -5000000,
             Bottom = -5000000,
-            Right = -5000000,
-            Top = -5000000
+            Right = 5000000,
+            Top = 5000000
         };
 
         public static readonly Basic.TCoordRect EmptyLastZoomRectangle = new Basic.TCoordRect
