@@ -1135,8 +1135,7 @@ public sealed class PrintPreviewSCHDialogRepository : BasePrintPreviewDialogRepo
     }
 
     /// <summary>
-    /// Storing the rectangle also sets the area mode to the whole current sheet, so
-    /// GetEntireSheet's fixed true matches what is saved.
+    /// Storing the rectangle also sets the area mode from the block's EntireSheet flag.
     /// </summary>
     private void SaveAreaToPrintSettings(AreaToPrintSettings parameters)
     {
@@ -1148,7 +1147,7 @@ public sealed class PrintPreviewSCHDialogRepository : BasePrintPreviewDialogRepo
             y2 = parameters.TopRightPointY
         };
         generator?.Set_PrintAreaRect(coordRectOut);
-        SetEntireSheet(true);
+        SetEntireSheet(parameters.EntireSheet);
     }
 
     public override void SetEntireSheet(bool value)
