@@ -299,7 +299,7 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.HierarchyUtils
         {
           // Placing a sheet symbol that points at its own sheet is refused, and the document is
           // reported as not valid.
-          if ((object) (docToPlaceSheetSymbolOn.ServerDocument() as IServerDocument) == (object) serverDocument)
+          if ((object) (docToPlaceSheetSymbolOn?.ServerDocument() as IServerDocument) == (object) serverDocument)
           {
             DXP.Utils.ShowError(CannotAddSheetToItselfMessage, "");
           }
