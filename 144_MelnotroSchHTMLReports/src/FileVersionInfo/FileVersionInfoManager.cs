@@ -210,7 +210,16 @@ namespace Melnotro.Sch.HTMLReports.FileVersionInfo
 
             if (prepareDoneOnce)
             {
-                ProcessDocumentData(documentData);
+                // The report is built below, so collecting must not show it as well.
+                showAfterPrepare = false;
+                try
+                {
+                    ProcessDocumentData(documentData);
+                }
+                finally
+                {
+                    showAfterPrepare = true;
+                }
             }
 
             Stopwatch sw = Stopwatch.StartNew();
