@@ -38,7 +38,9 @@ namespace Melnotro.Sch.Layer2Base.DesignUtils
             Added.Capacity = dataSheet.Count();
             for (int i = 0, count = dataSheet.Count(); i < count; i++)
             {
-                Added.Add(dataSheet.GetAt(i));
+                ISchDataObject schDataObject = dataSheet.GetAt(i);
+                addedUpdatedObjects.Add(schDataObject);
+                Added.Add(schDataObject);
             }
         }
 
