@@ -220,7 +220,8 @@ namespace Melnotro.Sch.Commands.Interactive
                 var gObject = GetGlobalComponent();
                 if (gObject == null)
                 {
-                    // This return skips PostProcess, so drag state is left as it was.
+                    // Runs PostProcess and returns when there is no component to place.
+                    PostProcess();
                     return;
                 }
                 
