@@ -34,8 +34,7 @@ namespace Melnotro.Sch.Layer2Base.Interactive
         public override void Init()
         {
             base.Init();
-            // Begins the moving-object notification. Both ApplyToObject and Finish end it, so in a
-            // successful flow the end is sent twice.
+            // Begins the moving-object notification. Finish ends it, once.
             SchDocument?.GetState_ViewNotifier().InteractiveProcessBegin(TInteractiveProcessType.eMovingObjectProcess,
                 ObjectHandle);
         }
@@ -45,8 +44,6 @@ namespace Melnotro.Sch.Layer2Base.Interactive
         /// </summary>
         protected override void ApplyToObject()
         {
-            SchDocument?.GetState_ViewNotifier().InteractiveProcessEnd(
-                TInteractiveProcessType.eMovingObjectProcess, ObjectHandle);
             base.ApplyToObject();
         }
 
