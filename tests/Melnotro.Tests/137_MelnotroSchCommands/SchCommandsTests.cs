@@ -110,5 +110,29 @@ namespace Melnotro.Tests.SchCommands
             Assert.Equal(TPlacementResult.eObjectPlacementSuccessfull, PlacingLoop.Result(TRollOverExitState.eExitState_Success));
             Assert.Equal(TPlacementResult.ePlacementProcessStarted, PlacingLoop.Result(TRollOverExitState.eExitState_Started));
         }
+
+        [Fact]
+        public void A_drag_group_reports_a_pending_junction_redraw_once()
+        {
+            var group = new CommandDragGroup();
+
+            Assert.True(group.RedrawJunctionsIfNeeded());
+            Assert.False(group.RedrawJunctionsIfNeeded());
+            group.Moved();
+            Assert.True(group.RedrawJunctionsIfNeeded());
+        }
+
+        private class ParametricRectangle : EditorRectangle
+        {
+            public System.Threading.Tasks.Task<bool> Place(IGraphicalObject rectangle, ISCH_GraphicalViewInterface view, string parameters) => PlaceParametricallyAsync(rectangle, view, parameters);
+        }
+
+        [Fact]
+        public void A_rectangle_placed_at_a_given_location_is_placed()
+        {
+            var rectangle = HostObject.Of<IRectangle>(new Dictionary<string, Func<object[], object>>());
+
+            Assert.True(new ParametricRectangle().Place(rectangle, View(0, 0, new List<TLocation>()), "Location.X=1000|Location.Y=2000|Corner.X=3000|Corner.Y=4000").Result);
+        }
     }
 }
