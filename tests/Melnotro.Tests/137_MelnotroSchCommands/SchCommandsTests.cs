@@ -32,6 +32,7 @@ namespace Melnotro.Tests.SchCommands
                 ["CmdLogger"] = a => logger,
             })).As<ISchematicUtils>();
             builder.RegisterInstance(HostObject.Of<IPreferences>(new Dictionary<string, Func<object[], object>>())).As<IPreferences>();
+            builder.RegisterInstance(HostObject.Of<IAssistantManager>(new Dictionary<string, Func<object[], object>>())).As<IAssistantManager>();
             IoCProvider.SetOrUpdateContainer(builder);
         }
 
@@ -120,6 +121,60 @@ namespace Melnotro.Tests.SchCommands
             Assert.False(group.RedrawJunctionsIfNeeded());
             group.Moved();
             Assert.True(group.RedrawJunctionsIfNeeded());
+        }
+
+        [Fact]
+        public void Cancelling_a_group_port_edit_restores_each_port_from_its_own_copy()
+        {
+            var restored = new List<string>();
+            ISchPort Port(string name, bool copied) => HostObject.Of<ISchPort>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_IsInContainer"] = a => true,
+                ["I_Replicate_SetOriginal"] = a => copied ? HostObject.Of<ISchPort>(new Dictionary<string, Func<object[], object>> { ["ToString"] = b => name + " copy" }) : null,
+                ["I_RestoreFromCopy"] = a => { restored.Add(name + " from " + a[0]); return null; },
+            });
+            var edited = Port("edited", true);
+            var ports = new List<IGraphicalObject> { edited, Port("not copied", false), Port("copied", true) };
+            var selection = HostObject.Of<ISelectedObjects>(new Dictionary<string, Func<object[], object>>
+            {
+                ["Count"] = a => ports.Count,
+                ["At"] = a => ports[(int)a[0]],
+            });
+            var schDocument = HostObject.Of<ISchDocument>(new Dictionary<string, Func<object[], object>> { ["GetState_SelectedObjects"] = a => selection });
+            var document = HostObject.Of<IServerDocument>(new Dictionary<string, Func<object[], object>> { ["GetIData"] = a => schDocument }, typeof(ISCH_DocumentInterface));
+            var view = HostObject.Of<ISCH_GraphicalViewInterface>(new Dictionary<string, Func<object[], object>> { ["GetOwnerDocument"] = a => document });
+
+            new GraphicallyEditPort(view, edited).Cancel();
+
+            Assert.Equal(new[] { "copied from copied copy" }, restored.FindAll(r => !r.StartsWith("edited")));
+        }
+
+        private class AppliedEdit : GraphicallyEditObjectNotifyViewsCmd
+        {
+            public AppliedEdit(ISCH_GraphicalViewInterface view, IGraphicalObject edited) : base(view, edited)
+            {
+            }
+
+            public void Apply() => SetGoalAchieved(true);
+        }
+
+        [Fact]
+        public void Views_are_told_once_that_an_applied_edit_ended()
+        {
+            var told = new List<string>();
+            var notifier = HostObject.Of<IViewNotifier>(new Dictionary<string, Func<object[], object>>
+            {
+                ["InteractiveProcessEnd"] = a => { told.Add("end"); return null; },
+            });
+            var schDocument = HostObject.Of<ISchDocument>(new Dictionary<string, Func<object[], object>> { ["GetState_ViewNotifier"] = a => notifier });
+            var document = HostObject.Of<IServerDocument>(new Dictionary<string, Func<object[], object>> { ["GetIData"] = a => schDocument }, typeof(ISCH_DocumentInterface));
+            var view = HostObject.Of<ISCH_GraphicalViewInterface>(new Dictionary<string, Func<object[], object>> { ["GetOwnerDocument"] = a => document });
+            var edit = new AppliedEdit(view, HostObject.Of<IGraphicalObject>(new Dictionary<string, Func<object[], object>>()));
+
+            edit.Apply();
+            edit.Finish();
+
+            Assert.Equal(new[] { "end" }, told);
         }
 
         private class ParametricRectangle : EditorRectangle
