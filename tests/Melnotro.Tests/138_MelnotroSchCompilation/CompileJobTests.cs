@@ -113,6 +113,25 @@ namespace Melnotro.Tests.SchCompilation
         }
 
         [Fact]
+        public void A_compiled_pin_s_full_net_name_is_its_net_s_full_name()
+        {
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            Resistor(sheet, "R1", 0, -1000000, null);
+            sheet.AddEx(Label("VCC", -800000, 0));
+            var path = Path.Combine(Path.GetTempPath(), "PinNet.SchDoc");
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var container = compilator.GetOrAddProjectContainer(string.Empty);
+            compilator.DocumentLoading(sheet, "Free Documents", path, false, SchematicDataState.eLoaded);
+            container.Compiler.RequestCompilation("test");
+
+            var document = container.GetDocumentByPath(path);
+            var net = Enumerable.Range(0, document.DM_NetCount()).Select(i => document.DM_Nets(i)).Single(n => n.DM_NetName() == "VCC");
+            Assert.Equal(net.DM_FullNetName(), new Melnotro.Sch.Compilation.Adapters.DMObjectHelperAdapter().NetItem_FullNetName(net.DM_Pins(0)));
+        }
+
+        [Fact]
         public void Wires_labelled_alike_compile_into_one_net_of_the_label()
         {
             var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
