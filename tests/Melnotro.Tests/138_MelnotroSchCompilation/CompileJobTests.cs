@@ -183,6 +183,41 @@ namespace Melnotro.Tests.SchCompilation
         }
     
         [Fact]
+        public void A_tagged_component_s_generated_device_model_is_kept_in_the_system_design_model()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            var component = (ISchDataComponent)Model.CreateDataModelObject(null, TObjectId.eSchComponent);
+            component.SetDefault(TUnitSystem.eImperial);
+            component.GetDesignator().SetText("U1");
+            sheet.AddEx(component);
+            var tag = (ISchDataParameter)Model.CreateDataModelObject(null, TObjectId.eParameter);
+            tag.SetName("SDM_Ref_Designator");
+            tag.SetText("MCU");
+            component.AddEx(tag);
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            // As AppContext registers it in the standalone process: the component parameters' model types.
+            builder.RegisterInstance(new Melnotro.Sch.Compilation.EmptyImplementations.EmptyModelTypesProvider()).As<Melnotro.Sch.Core.InterfaceProviders.IModelTypesProvider>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+
+            var content = Melnotro.Sch.Compilation.Model.SystemDataModel.SdmGeneratorFromPcbProject.Generate(container.ProjectAdapter);
+            var hardwareComponent = Assert.Single(Assert.Single(content.HardwareModels).HardwareComponents);
+            Assert.Equal("MCU", hardwareComponent.SdmReferenceDesignator);
+            Assert.NotNull(hardwareComponent.DeviceModelId);
+            Assert.Contains(content.DeviceModels, deviceModel => deviceModel.Id == hardwareComponent.DeviceModelId);
+        }
+
+        [Fact]
         public void A_project_s_first_compile_takes_the_variants_its_file_holds_and_the_current_one()
         {
             var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
