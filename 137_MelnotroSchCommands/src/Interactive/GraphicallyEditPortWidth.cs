@@ -41,7 +41,7 @@ namespace Melnotro.Sch.Commands.Interactive
                         dragDistance = length - port.GetState_Width();
                     }
                 }
-                port.SetState_Width(port.GetState_Width() + dragDistance.Value);
+                port.SetState_Width(Math.Max(port.GetState_Height() * 2, Math.Max(1000000, port.GetState_Width() + dragDistance.Value)));
             }
 
             LastLocation = location;
