@@ -1176,7 +1176,7 @@ namespace Melnotro.Har.Base
         }
 
         /// <summary>
-        /// Returns the hit test for components under the last click, with the unmanaged ones taken
+        /// Returns the hit test for components under the last click, with the managed ones taken
         /// out.
         /// </summary>
         protected override SCHInterfaces.ISchHitTest HitTestForUnmanagedSchComponents(IServerDocumentView view)
@@ -1205,14 +1205,14 @@ namespace Melnotro.Har.Base
             {
                 var component = hitTest.GetHitObjectAtIndex(i);
                 if (component is SCHInterfaces.ISchComponent schComponent
-                   && IsUnmanagedSchComponent(schComponent)
+                   && !IsUnmanagedSchComponent(schComponent)
                    && component != null)
                 {
                     schComponents.Add(component);
                 }
             }
 
-            //remove the unmanaged schcomponents, so the minimize primitive will work
+            //remove the managed schcomponents, so only the unmanaged ones are left
             schComponents.ForEach(item => hitTest.RemoveObject(item));
             return hitTest;
         }
