@@ -809,9 +809,9 @@ namespace Melnotro.Sch.Data.Project.Project
                 i++;
                 // Any line starting with 'L' ends up in the int.Parse call, which throws when the
                 // text between 'L' and '=' is not a number or when there is no '='. Adding a
-                // duplicate row number also throws. Rows running to the last line move i past the
-                // end, and the next FileLines[i] then throws.
-                while (FileLines[i].StartsWith("L", StringComparison.OrdinalIgnoreCase))
+                // duplicate row number also throws. Rows running to the last line end the loop at
+                // the end of the file.
+                while (i < FileLines.Length && FileLines[i].StartsWith("L", StringComparison.OrdinalIgnoreCase))
                 {
                     string lineKey = FileLines[i];
                     int equalsIndex = lineKey.IndexOf("=", StringComparison.OrdinalIgnoreCase);
