@@ -89,6 +89,16 @@ namespace Melnotro.Tests.SchDataProject
         }
 
         [Fact]
+        public void A_document_or_matrix_section_that_ends_the_file_is_read()
+        {
+            var documents = Content("[Design]", "[Document1]", "DocumentPath=A.SchDoc").CollectDocumentsOptions();
+            Assert.True(documents.Contains("/p/A.SchDoc"));
+
+            var options = Content("[Design]", "CrossRefFollowFromMainSettings=0", "[ERC Connection Matrix]", "L2=E", "L1=NW").GetProjectOptions();
+            Assert.Equal(TErrorLevel.eErrorLevelError, options.ERCConnectionMatrix.ErrorLevel(TConnectionCode.eCC_PinInput, TConnectionCode.eCC_PinIO));
+        }
+
+        [Fact]
         public void Variants_hold_their_variations_and_an_alternate_without_a_valid_link_is_not_fitted()
         {
             var (current, variants) = Content(
