@@ -123,9 +123,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.ElectronicsSystemDesign
                     return keyComponents;
                 }
 
-                // Used below without a null check, so this needs the project to hold a design
-                // document.
                 IElectronicsSystemDesignDocument esdDocument = project.GetEsdDocument();
+                if (esdDocument == null)
+                {
+                    return keyComponents;
+                }
 
                 // Matches the function handle format of owner document id, a backslash, then this
                 // block's id, without regard to case.
