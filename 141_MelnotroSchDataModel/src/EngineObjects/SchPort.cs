@@ -1307,6 +1307,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // Copy object definition data
                 DataObject.ObjectDefinitionId = objectDefinition.DefinitionId;
                 objectDefinition.CopyToObject(this, TRotationBy90.eRotate0);
+                customBoundingRect = null;
                 if (needsCorrection)
                 {
                     // Orientation is read from the style, so the definition is corrected only for
