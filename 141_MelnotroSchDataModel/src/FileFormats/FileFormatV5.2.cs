@@ -72,7 +72,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
 
             byte Conglomerate = 0;
             // One byte packs orientation and several flags. Bits 0-1 are orientation, 0x04 is
-            // hidden, 0x08 is show name, 0x10 is show designator, 0x20 is inaccessible and 0x80 is
+            // hidden, 0x08 is show name, 0x10 is show designator, 0x20 is inaccessible, 0x40 is locked and 0x80 is
             // the additional-list owner flag. For example, 0x1D gives orientation 1, hidden, name
             // shown, designator shown and accessible.
             argSerializer.Import_Byte(ref Conglomerate, "PinConglomerate");
@@ -83,8 +83,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // This bit is inverted: a set 0x20 means the pin is not accessible, so a zero byte
             // yields an accessible pin.
             argPin.SetIsAccessible((Conglomerate & 0x20) == 0);
-            // The lock state is not taken from the byte; every imported pin starts unlocked.
-            argPin.SetGraphicallyLocked(false);
+            argPin.SetGraphicallyLocked((Conglomerate & 0x40) != 0);
             // The top bit says the owner index refers to the additional owner list rather than the
             // main one.
             argPin.SetOwnerIndexForSaveAdditionalList((Conglomerate & 0x80) != 0);
