@@ -562,7 +562,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     // Key matching is case-insensitive, but the value is cut from the original
                     // text so its case is kept. For "Model=Q2N" the model becomes "Q2N". When a
                     // key repeats, the last occurrence wins.
-                    string trimmedUpperCaseText = text.ToUpper();
+                    string trimmedUpperCaseText = text.ToUpperInvariant();
 
                     if (trimmedUpperCaseText.Contains("VHDL_USE"))
                     {
