@@ -1,10 +1,13 @@
 using System.IO;
 using System.Linq;
+using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.ImportExport.EventHandlers;
 using Melnotro.Sch.Interfaces.Objects;
 using rt_basic;
 using RT_SchDataModel;
 using Rt_Schematic;
+using RT_Workspace;
+using Autofac;
 using Xunit;
 
 namespace Melnotro.Tests.SchDataModel
@@ -69,6 +72,31 @@ namespace Melnotro.Tests.SchDataModel
             var loaded = SaveAndLoadAsAscii(sheet);
 
             Assert.True(((ISchDataRectangle)loaded.GetAt(0)).GetGraphicallyLocked());
+        }
+
+        [Fact]
+        public void A_graphically_locked_pin_loads_back_locked()
+        {
+            // Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
+            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
+            builder.RegisterInstance(Melnotro.Tests.GalroZo.HostObject.Of<IStringSizeCalculator>(new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+            {
+                ["GetStringBounds"] = a => new Basic.TCoordRect(),
+            })).As<IStringSizeCalculator>();
+            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+            var sheet = NewSheet();
+            var component = (ISchDataComponent)Model.CreateDataModelObject(null, TObjectId.eSchComponent);
+            component.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(component);
+            var pin = (ISchDataPin)Model.CreateDataModelObject(null, TObjectId.ePin);
+            pin.SetDefault(TUnitSystem.eImperial);
+            pin.SetOwnerPartId(1);
+            pin.SetGraphicallyLocked(true);
+            component.AddEx(pin);
+
+            var loaded = (ISchDataComponent)SaveAndLoadAsAscii(sheet).GetAt(0);
+
+            Assert.True(Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).OfType<ISchDataPin>().Single().GetGraphicallyLocked());
         }
     }
 }
