@@ -321,7 +321,7 @@ public class CoveringTree
 
     public bool ContainObject(IGraphicalObject graphObject)
     {
-        return nodes.Keys.Any(o => Equals(o, graphObject));
+        return nodes.Keys.Any(o => nodes.Comparer.Equals(o, graphObject));
     }
 
     public int CalcDistanceToPoint(TLocation point, Node[] path, Node targetNode, CoveringLocation fromLocation,
