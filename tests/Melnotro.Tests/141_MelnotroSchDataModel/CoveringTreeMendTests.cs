@@ -27,6 +27,7 @@ namespace Melnotro.Tests.SchDataModel
         public void Another_instance_of_an_object_in_the_tree_is_contained()
         {
             Assert.True(Tree().ContainObjects(new[] { Object("WIRE1") }));
+            Assert.True(Tree().ContainObject(Object("wire1")));
         }
 
         [Fact]
