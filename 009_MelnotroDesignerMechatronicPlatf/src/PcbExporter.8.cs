@@ -18,11 +18,12 @@ internal partial class PcbExporter
         private string CalculateComponentBodiesHash(List<IPCB_ComponentBody> bodies)
         {
             var infos = new List<string>();
-            // Declared outside the loop, so a body whose model type matches none of the branches
-            // below carries the previous body's shape text into its own entry.
+            // Declared outside the loop and cleared for each body, so a body whose model type
+            // matches none of the branches below contributes only its own placement text.
             var bodyData = string.Empty;
             foreach (var body in bodies)
             {
+                bodyData = string.Empty;
                 if (body == null)
                     continue;
 
