@@ -189,7 +189,7 @@ namespace Melnotro.Sch.Core.Editor
             using var _ = ListReturnScope.For(pins);
 
             var schematicData = this.schematicBuilder.GetSchematicData();
-            foreach (var selectedObject in dataObjects)
+            foreach (var selectedObject in dataObjects.Where(dataObject => dataObject != null))
             {
                 var selectedObjectId = new Layer2Id(selectedObject.GetUniqueId());
                 var selectedSchObject = schematicData.GetObject(selectedObjectId);
