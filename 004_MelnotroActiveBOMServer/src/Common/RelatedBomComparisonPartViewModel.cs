@@ -330,20 +330,8 @@ public class RelatedBomComparisonPartViewModel : NotifyPropertyChangedBase
 
 	private string GetExploreMpnText()
 	{
-		var isNameChanged = false;
-		var isPartNumberChanged = false;
-		string? newName = null;
-		string? newPartNumber = null;
-
-		// Name and part number are read from the same manufacturer slot, the first one that changed.
-		for (int depth = 0; depth < 4; depth++)
-		{
-			isNameChanged = GetChangedParameterValue(ParameterName.Manufacturer.Name(depth), out _, out newName);
-			isPartNumberChanged = GetChangedParameterValue(ParameterName.Manufacturer.PartNumber(depth), out _, out newPartNumber);
-
-			if (isNameChanged || isPartNumberChanged)
-				break;
-		}
+		GetChangedNameAndPartNumber(ParameterName.Manufacturer.Name, ParameterName.Manufacturer.PartNumber,
+			out var isNameChanged, out var newName, out var isPartNumberChanged, out var newPartNumber);
 
 		// Needs both a new part number and a new name; a change in only one still passes if the
 		// other already has a value.
@@ -355,20 +343,8 @@ public class RelatedBomComparisonPartViewModel : NotifyPropertyChangedBase
 
 	private string GetExploreSpnText()
 	{
-		var isNameChanged = false;
-		var isPartNumberChanged = false;
-		string? newName = null;
-		string? newPartNumber = null;
-
-		// Name and part number are read from the same supplier slot, the first one that changed.
-		for (int depth = 0; depth < 4; depth++)
-		{
-			isNameChanged = GetChangedParameterValue(ParameterName.Supplier.Name(depth), out _, out newName);
-			isPartNumberChanged = GetChangedParameterValue(ParameterName.Supplier.PartNumber(depth), out _, out newPartNumber);
-
-			if (isNameChanged || isPartNumberChanged)
-				break;
-		}
+		GetChangedNameAndPartNumber(ParameterName.Supplier.Name, ParameterName.Supplier.PartNumber,
+			out var isNameChanged, out var newName, out var isPartNumberChanged, out var newPartNumber);
 
 		if (!(isNameChanged || isPartNumberChanged) || string.IsNullOrEmpty(newPartNumber) || string.IsNullOrEmpty(newName))
 			return string.Empty;
@@ -386,6 +362,25 @@ public class RelatedBomComparisonPartViewModel : NotifyPropertyChangedBase
 			return string.Empty;
 
 		return newRevisionId;
+	}
+
+	/// <summary>
+	/// Name and part number are read from the same slot, the first one that changed.
+	/// </summary>
+	private void GetChangedNameAndPartNumber(Func<int, string> name, Func<int, string> partNumber,
+		out bool isNameChanged, out string? newName, out bool isPartNumberChanged, out string? newPartNumber)
+	{
+		isNameChanged = isPartNumberChanged = false;
+		newName = newPartNumber = null;
+
+		for (int depth = 0; depth < 4; depth++)
+		{
+			isNameChanged = GetChangedParameterValue(name(depth), out _, out newName);
+			isPartNumberChanged = GetChangedParameterValue(partNumber(depth), out _, out newPartNumber);
+
+			if (isNameChanged || isPartNumberChanged)
+				break;
+		}
 	}
 
 	private bool GetChangedParameterValueWithDepth(Func<int, string> parameterName, out string? oldValue, out string? newValue)
