@@ -115,8 +115,6 @@ namespace Melnotro.Sch.Editor.ExternalDataAccess.ManagedContentUtils
             }
             else
             {
-                // Mended: the digits were dropped from the name and put back after a "_", so
-                // "X99999999999" became "X_99999999999", and that name gave itself again.
                 blockName += stringBuilder.ToString();
                 stringBuilder.Clear();
             }
