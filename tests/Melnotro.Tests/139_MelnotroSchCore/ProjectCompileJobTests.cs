@@ -72,13 +72,7 @@ namespace Melnotro.Tests.SchCore
 
             var factory = (ISchDataModelFactory)Activator.CreateInstance(typeof(Melnotro.Sch.Core.SchCoreUtils).Assembly.GetType("Melnotro.Sch.Core.SchDataModelFactory"));
             Assert.NotNull(factory.CreateSchematicUtils());
-            // Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
-            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
-            builder.RegisterInstance(HostObject.Of<Melnotro.Sch.Interfaces.Objects.IStringSizeCalculator>(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetStringBounds"] = a => new Basic.TCoordRect(),
-            })).As<Melnotro.Sch.Interfaces.Objects.IStringSizeCalculator>();
-            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+            Melnotro.Tests.SchDataModel.SheetFileTests.MeasureTextsEmpty();
             var compilator = EDP.RtSchUtils.SchCompilator(false);
             // The sheet is open in the editor, not yet saved: the editor hands it to the compilator.
             Melnotro.Sch.Base.Utils.IoCProvider.Resolve<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>().DocumentLoading(sheet, projectPath, sheetPath, false, Melnotro.Sch.Interfaces.Design.SchematicDataState.eLoaded);

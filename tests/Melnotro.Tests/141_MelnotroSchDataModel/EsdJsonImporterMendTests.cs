@@ -25,12 +25,8 @@ namespace Melnotro.Tests.SchDataModel
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SheetFileTests).TypeHandle);
             var builder = IoCProvider.GetBuilder();
             builder.RegisterInstance(HostObject.Of<IPreferences>(new Dictionary<string, Func<object[], object>>())).As<IPreferences>();
-            // Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
-            builder.RegisterInstance(HostObject.Of<Melnotro.Sch.Interfaces.Objects.IStringSizeCalculator>(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetStringBounds"] = a => new Basic.TCoordRect(),
-            })).As<Melnotro.Sch.Interfaces.Objects.IStringSizeCalculator>();
             IoCProvider.SetOrUpdateContainer(builder);
+            SheetFileTests.MeasureTextsEmpty();
         }
 
         [Fact]

@@ -39,6 +39,30 @@ namespace Melnotro.Tests.SchDataModel
             return loaded;
         }
 
+        private static ISchDataSheet SaveAndLoadAsAscii(ISchDataSheet sheet, string path)
+        {
+            const TSerializerType kind = TSerializerType.eSerializeAsciiArray;
+            Assert.True(Model.ExportObject(sheet, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
+            var loaded = NewSheet();
+            Assert.True(Model.ImportObject(loaded, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
+            return loaded;
+        }
+
+        private static string NewAsciiPath() => Path.Combine(Path.GetTempPath(), "ascii-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
+
+        /// <summary>
+        /// Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
+        /// </summary>
+        internal static void MeasureTextsEmpty()
+        {
+            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
+            builder.RegisterInstance(Melnotro.Tests.GalroZo.HostObject.Of<IStringSizeCalculator>(new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
+            {
+                ["GetStringBounds"] = a => new Basic.TCoordRect(),
+            })).As<IStringSizeCalculator>();
+            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+        }
+
         private static ISchDataSheet NewSheet()
         {
             var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
@@ -81,28 +105,21 @@ namespace Melnotro.Tests.SchDataModel
             sheet.AddEx(wire);
             var rectangle = (ISchDataRectangle)Model.CreateDataModelObject(null, TObjectId.eRectangle);
             rectangle.SetCorner(new TLocation { X = 5000000, Y = 6000000 });
+            rectangle.SetGraphicallyLocked(true);
             sheet.AddEx(rectangle);
-            var path = Path.Combine(Path.GetTempPath(), "ascii-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
-            Assert.True(Model.ExportObject(sheet, path, TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
 
-            var loaded = NewSheet();
-            Assert.True(Model.ImportObject(loaded, path, TSerializerType.eSerializeAsciiArray, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
+            var loaded = SaveAndLoadAsAscii(sheet, NewAsciiPath());
 
             var objects = Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).ToList();
             Assert.Equal(new[] { "eWire", "eRectangle" }, objects.Select(o => o.GetObjectID().ToString()));
             Assert.Equal(new TLocation { X = 5000000, Y = 6000000 }, ((ISchDataRectangle)objects[1]).GetCorner());
+            Assert.True(((ISchDataRectangle)objects[1]).GetGraphicallyLocked());
         }
     
         [Fact]
         public void A_sheet_saved_as_ascii_loads_back_each_component_with_its_own_pins()
         {
-            // Texts are measured by the painter's WPF fonts, which Mono lacks: here they measure empty.
-            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
-            builder.RegisterInstance(Melnotro.Tests.GalroZo.HostObject.Of<IStringSizeCalculator>(new System.Collections.Generic.Dictionary<string, System.Func<object[], object>>
-            {
-                ["GetStringBounds"] = a => new Basic.TCoordRect(),
-            })).As<IStringSizeCalculator>();
-            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+            MeasureTextsEmpty();
             var sheet = NewSheet();
             foreach (var (designator, x) in new[] { ("R1", 0), ("R2", 2000000) })
             {
@@ -120,18 +137,52 @@ namespace Melnotro.Tests.SchDataModel
                     component.AddEx(pin);
                 }
             }
-            var path = Path.Combine(Path.GetTempPath(), "ascii-" + System.Guid.NewGuid().ToString("N") + ".SchDoc");
-            const TSerializerType kind = TSerializerType.eSerializeAsciiArray;
-            Assert.True(Model.ExportObject(sheet, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
+            var path = NewAsciiPath();
 
-            var loaded = NewSheet();
-            Assert.True(Model.ImportObject(loaded, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
+            var loaded = SaveAndLoadAsAscii(sheet, path);
 
             var components = Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).OfType<ISchDataComponent>().ToList();
             var pins = components.Select(c => string.Join(" ", Enumerable.Range(0, c.Count()).Select(c.GetAt).OfType<ISchDataPin>().Select(p => p.GetDesignator()))).ToList();
             // Each pin is saved once, under its own component.
             Assert.Equal(new[] { "R1.1 R1.2", "R2.1 R2.2" }, pins);
             Assert.Equal(4, File.ReadAllLines(path).Count(l => l.StartsWith("|RECORD=2|")));
+        }
+
+        [Fact]
+        public void A_note_loads_back_with_its_line_width_fill_and_border()
+        {
+            var sheet = NewSheet();
+            var note = (ISchDataNote)Model.CreateDataModelObject(null, TObjectId.eNote);
+            note.SetCorner(new TLocation { X = 5000000, Y = 6000000 });
+            note.SetLineWidth(Rt_Schematic.TSize.eMedium);
+            note.SetIsSolid(false);
+            note.SetShowBorder(false);
+            sheet.AddEx(note);
+
+            var loaded = (ISchDataNote)SaveAndLoadAsAscii(sheet, NewAsciiPath()).GetAt(0);
+
+            Assert.Equal(Rt_Schematic.TSize.eMedium, loaded.GetLineWidth());
+            Assert.False(loaded.GetIsSolid());
+            Assert.False(loaded.GetShowBorder());
+        }
+
+        [Fact]
+        public void A_graphically_locked_pin_loads_back_locked()
+        {
+            MeasureTextsEmpty();
+            var sheet = NewSheet();
+            var component = (ISchDataComponent)Model.CreateDataModelObject(null, TObjectId.eSchComponent);
+            component.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(component);
+            var pin = (ISchDataPin)Model.CreateDataModelObject(null, TObjectId.ePin);
+            pin.SetDefault(TUnitSystem.eImperial);
+            pin.SetOwnerPartId(1);
+            pin.SetGraphicallyLocked(true);
+            component.AddEx(pin);
+
+            var loaded = (ISchDataComponent)SaveAndLoadAsAscii(sheet, NewAsciiPath()).GetAt(0);
+
+            Assert.True(Enumerable.Range(0, loaded.Count()).Select(loaded.GetAt).OfType<ISchDataPin>().Single().GetGraphicallyLocked());
         }
     }
 }
