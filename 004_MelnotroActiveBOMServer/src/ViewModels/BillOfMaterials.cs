@@ -1067,15 +1067,11 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
             {
                 // The task and the cancellation source are cleared only if they still belong to
                 // this run, so a newer run's task and source are never dropped.
-                if (runningSupplierDataUpdateCancellation == cancellation)
-                {
-                    runningSupplierDataUpdate = null;
-                }
-
                 // Compared by reference. A replaced run finishing late must not null out the
                 // source of the run that cancelled it, or that run could no longer be cancelled.
                 if (runningSupplierDataUpdateCancellation == cancellation)
                 {
+                    runningSupplierDataUpdate = null;
                     runningSupplierDataUpdateCancellation = null;
                 }
 
