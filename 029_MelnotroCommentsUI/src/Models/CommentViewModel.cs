@@ -137,8 +137,8 @@ public class CommentViewModel : CommentObjectBaseViewModel
 
     /// <summary>
     /// Rebuilds the inlines from the plain text when some mentions are not display-ready or not
-    /// inline. Because this is async void, exceptions from the lookups are not returned to the
-    /// caller.
+    /// inline. Because this is async void, callers cannot await it; a failed lookup leaves the
+    /// text as LoadContent built it.
     /// </summary>
     public async void LoadMentions()
     {
