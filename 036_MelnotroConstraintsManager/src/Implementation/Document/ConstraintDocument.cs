@@ -247,11 +247,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Document
             constraintSets.Remove(setData);
             if (setData != null && ReferenceEquals(setData, DefaultSet))
             {
-                foreach (var ruleData in setData.Rules)
-                {
-                    RemoveRuleFromRuleMap(setData, ruleData);
-                }
-                UnSubscribeRuleChangedEvents(setData);
+                RemoveConstraint(setData);
                 DefaultSet = null;
             }
         }
