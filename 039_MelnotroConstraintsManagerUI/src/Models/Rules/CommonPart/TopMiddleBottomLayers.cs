@@ -50,14 +50,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules.CommonPart
         public bool IsSelected
         {
             get => isSelected;
-            set
-            {
-                if (isSelected != value)
-                {
-                    isSelected = value;
-                    this.RaisePropertyChanged(nameof(IsSelected));
-                }
-            }
+            set => Set(ref isSelected, value);
         }
 
         public System.Windows.Input.ICommand SelectLayerCommand => selectLayerCommand ?? (selectLayerCommand = new RelayCommand<object>(this.OnSelectLayerCommandExecute));
