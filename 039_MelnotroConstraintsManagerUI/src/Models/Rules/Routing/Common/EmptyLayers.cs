@@ -25,18 +25,8 @@ internal class EmptyLayers : NotifyPropertyChangedBase, ILayers
 
 	public bool IsSelected
 	{
-		get
-		{
-			return isSelected;
-		}
-		set
-		{
-			if (isSelected != value)
-			{
-				isSelected = value;
-				RaisePropertyChanged(nameof(IsSelected));
-			}
-		}
+		get => isSelected;
+		set => Set(ref isSelected, value);
 	}
 
 	public bool IsAnyRowsSelected { get; set; }
