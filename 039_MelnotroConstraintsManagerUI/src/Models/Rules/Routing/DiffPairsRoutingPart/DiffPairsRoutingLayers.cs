@@ -37,18 +37,8 @@ public class DiffPairsRoutingLayers : EntityModel, ILayers
 
 	public bool IsSelected
 	{
-		get
-		{
-			return isSelected;
-		}
-		set
-		{
-			if (isSelected != value)
-			{
-				isSelected = value;
-				RaisePropertyChanged(nameof(IsSelected));
-			}
-		}
+		get => isSelected;
+		set => Set(ref isSelected, value);
 	}
 
 	public ICommand SelectLayerCommand => selectLayerCommand ?? (selectLayerCommand = new RelayCommand<object>(OnSelectLayerCommandExecute));
