@@ -41,14 +41,7 @@ public class WidthLayers : EntityModel, ILayers
     public bool IsSelected
     {
         get => isSelected;
-        set
-        {
-            if (isSelected != value)
-            {
-                isSelected = value;
-                RaisePropertyChanged(nameof(IsSelected));
-            }
-        }
+        set => Set(ref isSelected, value);
     }
     public ICommand SelectLayerCommand
     {
