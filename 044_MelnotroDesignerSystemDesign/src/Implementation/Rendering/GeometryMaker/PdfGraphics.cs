@@ -115,17 +115,14 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
             };
 
             var pdfStartAngle = startAngle;
-            var pdfStopAngle = endAngle - startAngle;
 
             // Normalises the end-minus-start difference into 0..359. For example, start 10 and end
-            // 250 give 240, which counts as major and is used as the sweep. Start 0 and end 90
-            // give 90, which is minor and is likewise used as the sweep.
+            // 250 give 240, and start 300 and end 30 give 90.
             var delta = (endAngle - startAngle + 360) % 360;
-            var isMajor = delta > 180;
 
             // PdfSharp takes a start angle and a sweep angle, not an end angle, so the sweep is
-            // computed from the normalised difference above.
-            pdf.DrawArc(GetPdfPen(pen), rectangle, pdfStartAngle, isMajor ? delta : delta);
+            // the normalised difference above.
+            pdf.DrawArc(GetPdfPen(pen), rectangle, pdfStartAngle, delta);
 
         }
 
