@@ -264,7 +264,8 @@ internal class LogicalCommandBuilder : BaseLogicalObjectEditor
             connectionEntries.Add(lastSingleConnectedEntry);
         }
         
-        // The new entries may repeat entries that are already counted, as the note above says.
+        // The new entries may repeat entries that are already counted, as the note above says, so
+        // repeats and the leading entry are skipped.
         connectionEntries.AddRange(existingEntries.Distinct().Where(entry => entry != lastSingleConnectedEntry));
         
         foreach (var connectionEntry in connectionEntries.ToArray())
