@@ -109,8 +109,6 @@ internal class Stackup : ObservableObject, IStackup, IStackupData
 
     public Stackup Clone(IStackupDocumentInternal document)
     {
-        // Type, IsSymmetric, CopperResistance, ViaPlatingThickness, AmbientTemperature and
-        // TemperatureRise are copied along with the other settings.
         Stackup clone = new();
 
         clone.Type = this.Type;
