@@ -421,8 +421,6 @@ namespace Melnotro.Importers.Expedition
                         // segment 0 there closes the cutout shape.
                         lRegionShape.SetState_ShapeSegment(lRegionShape.GetState_ShapeSegmentCount(), NewContour[0]); // Always 'close' the segment list
 
-                        // Passes true, like the other region builders, to copy from the shape
-                        // into the contour.
                         lRegionShape.UpdateContourFromShape(/* Copy from shape: */ true);
                         AddToOwner(owner, lRegion);
                     }
