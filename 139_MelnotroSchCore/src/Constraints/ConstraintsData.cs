@@ -2477,22 +2477,7 @@ namespace Melnotro.Sch.Core.Constraints
 
                 if (constraintDifferentialPairClasses.TryGetValue(objectId, out ConstraintDifferentialPairClass constraintDifferentialPairClass))
                 {
-                    if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(constraintDifferentialPairClass.Name))
-                    {
-                        throw new ArgumentException("Null or empty argument.");
-                    }
-
-                    constraintsLock.EnterWriteLock();
-                    try
-                    {
-                        constraintDifferentialPairClass.Name = name;
-                        IsModified = true;
-                        return true;
-                    }
-                    finally
-                    {
-                        constraintsLock.ExitWriteLock();
-                    }
+                    return RenameConstraintDifferentialPairClass(objectId, name, constraintDifferentialPairClass.Name);
                 }
 
                 if (constraintxSignalClasses.TryGetValue(objectId, out ConstraintxSignalClass constraintxSignalClass))
@@ -2894,7 +2879,7 @@ namespace Melnotro.Sch.Core.Constraints
                 throw new ArgumentException("Null or empty argument.");
             }
 
-            constraintsLock.EnterUpgradeableReadLock();
+            constraintsLock.EnterWriteLock();
             try
             {
                 if (!constraintDifferentialPairClasses.TryGetValue(constraintDifferentialPairClassId, out ConstraintDifferentialPairClass constraintDifferentialPairClass))
@@ -2902,21 +2887,13 @@ namespace Melnotro.Sch.Core.Constraints
                     return false;
                 }
 
-                constraintsLock.EnterWriteLock();
-                try
-                {
-                    constraintDifferentialPairClass.Name = newName;
-                    IsModified = true;
-                    return true;
-                }
-                finally
-                {
-                    constraintsLock.ExitWriteLock();
-                }
+                constraintDifferentialPairClass.Name = newName;
+                IsModified = true;
+                return true;
             }
             finally
             {
-                constraintsLock.ExitUpgradeableReadLock();
+                constraintsLock.ExitWriteLock();
             }
         }
 
