@@ -91,11 +91,13 @@ namespace Melnotro.Sch.Core.Collectors
             AddNetLabelBusCollector(collector);
         }
 
-        private void AddNetLabelBusCollector(NetLabelsCollector collector)
+        private void AddNetLabelBusCollector(NetLabelsCollector collector, string skippedText = null)
         {
             Layer2Id schId = collector.SchematicId;
             foreach (KeyValuePair<string, BusSignals> item in collector.GetNetLabelsBusFormat())
             {
+                if (string.Equals(item.Key, skippedText, StringComparison.OrdinalIgnoreCase)) continue;
+
                 if (!netLabelBusFormatCollectors.TryGetValue(item.Value, out HashSet<Layer2Id> schIds))
                     netLabelBusFormatCollectors.Add(item.Value, schIds = new HashSet<Layer2Id>());
 
@@ -109,16 +111,7 @@ namespace Melnotro.Sch.Core.Collectors
             // Drops the sheet from every bus format it reports, then adds it back to the formats
             // that its other texts still use.
             RemoveNetLabelBusCollector(collector);
-
-            foreach (KeyValuePair<string, BusSignals> item in collector.GetNetLabelsBusFormat())
-            {
-                if (string.Equals(item.Key, text, StringComparison.OrdinalIgnoreCase)) continue;
-
-                if (!netLabelBusFormatCollectors.TryGetValue(item.Value, out HashSet<Layer2Id> schIds))
-                    netLabelBusFormatCollectors.Add(item.Value, schIds = new HashSet<Layer2Id>());
-
-                schIds.Add(collector.SchematicId);
-            }
+            AddNetLabelBusCollector(collector, text);
         }
 
         private void RemoveNetLabelBusCollector(NetLabelsCollector collector)
