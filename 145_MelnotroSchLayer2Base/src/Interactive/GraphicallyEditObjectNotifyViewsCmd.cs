@@ -40,14 +40,6 @@ namespace Melnotro.Sch.Layer2Base.Interactive
         }
 
         /// <summary>
-        /// Apply the command.
-        /// </summary>
-        protected override void ApplyToObject()
-        {
-            base.ApplyToObject();
-        }
-
-        /// <summary>
         /// End the command.
         /// </summary>
         public override void Finish()
