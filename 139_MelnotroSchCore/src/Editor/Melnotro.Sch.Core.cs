@@ -380,7 +380,6 @@ namespace Melnotro.Sch.Core.Editor
                         continue;
                     }
 
-                    // Each connection is evaluated once even when several changed pins share it.
                     if (schData.GetConnectionLink(pin.GetConnectionId()) is not { } connection)
                     {
                         continue;
@@ -394,7 +393,8 @@ namespace Melnotro.Sch.Core.Editor
                     // Only in this case we should keep bus connected
                     if (!processedConnectionIds.Add(connection.Id))
                     {
-                        // Already evaluated and not fully connected, so only this pin's location is checked.
+                        // Each connection is evaluated once even when several changed pins share
+                        // it; a later pin of one not fully connected only has its location checked.
                         fullyConnected = false;
                     }
                     else if (!connection.Is(ConnectionType.eBus)
