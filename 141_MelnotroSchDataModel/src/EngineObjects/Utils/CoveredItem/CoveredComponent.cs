@@ -36,7 +36,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
             // constructor would throw on a null object.
             var owner = GetState_Owner() as ISchDataHarnessLayoutCovering;
             if (GraphicalObject == null)
-                return new CoveredComponent(owner, ObjectUniqueId, FirstPin, LastPin) { ObjectUniqueId = ObjectUniqueId };
+                return new CoveredComponent(owner, ObjectUniqueId, FirstPin, LastPin);
             return new CoveredComponent(owner, GraphicalObject, FirstPin, LastPin)
             { ObjectUniqueId = ObjectUniqueId };
         }
