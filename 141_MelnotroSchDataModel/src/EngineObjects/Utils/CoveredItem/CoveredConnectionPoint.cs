@@ -15,11 +15,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.CoveredItem
 
         public override object Clone()
         {
-            // Same as the component clone: the id is restored after construction so an unresolved
-            // item keeps it.
+            // Same as the component clone: by object when it resolves, otherwise by id alone.
             var owner = GetState_Owner() as ISchDataHarnessLayoutCovering;
             if (GraphicalObject == null)
-                return new CoveredConnectionPoint(owner, ObjectUniqueId) { ObjectUniqueId = ObjectUniqueId };
+                return new CoveredConnectionPoint(owner, ObjectUniqueId);
             return new CoveredConnectionPoint(owner, GraphicalObject)
             { ObjectUniqueId = ObjectUniqueId };
         }
