@@ -12,7 +12,7 @@ namespace Melnotro.Tests.SchCompilation
 {
     /// <summary>
     /// The compiled design's adapters as the host and the constraints manager edit them: a net
-    /// group cleared and refilled, constraint nodes added to a net in more than one go, a rule's
+    /// group cleared, constraint nodes added to a net in more than one go, a rule's
     /// defined-by-logical-document flag set through the data model helper.
     /// </summary>
     public class AdaptersTests
