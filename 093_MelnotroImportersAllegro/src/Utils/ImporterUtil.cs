@@ -302,12 +302,10 @@ namespace Melnotro.Importers.Allegro.Utils
                         {
                             break;
                         }
-
-                        // Cleared so a view that does not match is not returned when the loop
-                        // ends.
-                        lView = null;
                     }
 
+                    // Cleared so a view that does not match, or a panel view, is not returned
+                    // when the loop ends.
                     lView = null;
                 }
 
