@@ -259,15 +259,7 @@ namespace RT_PCB
         public static TCoordRectWrapper operator *(TCoordRectWrapper a, TCoordRectWrapper b)
         {
             // Intersect
-            if (a.Empty && b.Empty)
-            {
-                return TCoordRectWrapper.CreateEmpty();
-            }
-            if (a.Empty)
-            {
-                return TCoordRectWrapper.CreateEmpty();
-            }
-            if (b.Empty)
+            if (a.Empty || b.Empty)
             {
                 return TCoordRectWrapper.CreateEmpty();
             }
