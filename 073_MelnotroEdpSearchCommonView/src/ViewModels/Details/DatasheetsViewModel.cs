@@ -133,8 +133,8 @@ public class DatasheetsViewModel : LoaderViewModelBase<IList<string>>
 
     public void AddManufacturerDatasheet(ModelInfo modelInfo)
     {
-        if (modelInfo == null || (modelInfo.CertifyLevel != CertifyLevel.Verified &&
-            modelInfo.CertifyLevel == CertifyLevel.NotApproved) || string.IsNullOrEmpty(modelInfo.DatasheetSourceUrl))
+        if (modelInfo == null || modelInfo.CertifyLevel == CertifyLevel.NotApproved ||
+            string.IsNullOrEmpty(modelInfo.DatasheetSourceUrl))
         {
             return;
         }
