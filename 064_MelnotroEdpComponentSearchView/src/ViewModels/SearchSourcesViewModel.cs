@@ -285,27 +285,11 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             return optionsManager.LoadLibrariesSettings().ShowPcbLibsAndModels;
         }
 
-        private IReadOnlyCollection<ISearchSource> GetApplicableSources() => GetApplicableSources(out _);
-
-        private IReadOnlyCollection<ISearchSource> GetApplicableSources(out bool sourcesChanged)
+        private IReadOnlyCollection<ISearchSource> GetApplicableSources()
         {
-            var sourcesList = GetSources()
+            return GetSources()
                 .Where(x => x.Type != SearchSourceType.PcbLib || IsPcbLibsShowingAllowed())
                 .ToList();
-            // Order matters and sources are matched by UniqueId only. For example, cached [A, B]
-            // and new [B, A] counts as a change, while a new instance of A with the same id does
-            // not.
-            sourcesChanged = applicableSearchSourcesCache is null ||
-                !sourcesList.SequenceEqual(applicableSearchSourcesCache, SearchSourceEqualityComparer.Default);
-
-            if (sourcesChanged)
-            {
-                // The cache changes only when the list differs, so the next call compares against
-                // the last panel layout that was built.
-                applicableSearchSourcesCache = sourcesList;
-            }
-
-            return sourcesList;
         }
 
         private sealed class SearchSourceEqualityComparer : IEqualityComparer<ISearchSource>
@@ -377,6 +361,9 @@ namespace Melnotro.Edp.ComponentSearch.View.ViewModels
             var currentSelectedSourceCategory = CategoriesPanel.GetSelectedRoot();
             var previousSources = applicableSearchSourcesCache;
             var applicableSources = getApplicableSources().ToList();
+            // Order matters and sources are matched by UniqueId only. For example, cached [A, B]
+            // and new [B, A] counts as a change, while a new instance of A with the same id does
+            // not.
             bool sourcesChanged = previousSources is null ||
                 !applicableSources.SequenceEqual(previousSources, SearchSourceEqualityComparer.Default);
             applicableSearchSourcesCache = applicableSources;
