@@ -85,7 +85,6 @@ namespace Melnotro.Dxp.Edms.ShareManager
 
                     searchResult.SetUsers(vaultItems);
                     resultStatus.SetSuccess(true);
-                    searchResult.SetResult(resultStatus);
                 }
                 else
                 {
