@@ -230,21 +230,7 @@ public partial class VaultCachingClient : VaultClientSM
             result = base.GetLifeCycleStates(filter, options);
             // The cache write runs in a fire-and-forget task, so the caller does not wait for the
             // database. An exception raised there is not seen by the caller.
-            Task.Factory.StartNew(() =>
-            {
-                if (string.IsNullOrEmpty(filter))
-                {
-                    WriteLifeCycleStatesToCacheService(result);
-                }
-                else
-                {
-                    CachingService.UsingWithWriteLock(service =>
-                    {
-                        result.LifeCycleStateList.ForEach(service.AddOrUpdate);
-                        service.Save();
-                    });
-                }
-            });
+            Task.Factory.StartNew(() => { WriteLifeCycleStatesToCacheService(result, string.IsNullOrEmpty(filter)); });
         }
         else
         {
@@ -255,13 +241,14 @@ public partial class VaultCachingClient : VaultClientSM
         return result;
     }
 
-    private void WriteLifeCycleStatesToCacheService(VaultLifeCycleStateList list)
+    private void WriteLifeCycleStatesToCacheService(VaultLifeCycleStateList list, bool replaceAll)
     {
         CachingService.UsingWithWriteLock(service =>
         {
             // Replacing all states ensures states deleted on the server do not linger in the
-            // offline cache.
-            service.DeleteAllLifeCycleStates();
+            // offline cache. A filtered list only adds or updates the states it holds.
+            if (replaceAll)
+                service.DeleteAllLifeCycleStates();
             list.LifeCycleStateList.ForEach(service.AddOrUpdate);
             service.Save();
         });
