@@ -244,16 +244,17 @@ public class DragDropVaultComponent : DragDropTargetBase
                 else if (this.DragMode == DragDropTargetMode.DeviceSheet)
                 {
                     this.ExportToScreenInvert(this.deviceSheet);
-                    // A loaded sheet was never placed, so it is finalized, destroyed and released
-                    // here.
-                    if (dragVaultComponent.GetSymbolLoaded())
-                    {
-                        this.SchDocument.FinalizePlacementProcess(this.deviceSheet);
-                        this.deviceSheet.DestroyObject();
-                        this.deviceSheet = null;
-                    }
                 }
                 dragVaultComponent.SetSymbolDrawn(false);
+            }
+
+            // A loaded sheet was never placed, so it is finalized, destroyed and released
+            // here, whether or not its preview was drawn.
+            if (this.DragMode == DragDropTargetMode.DeviceSheet && dragVaultComponent.GetSymbolLoaded() && this.deviceSheet != null)
+            {
+                this.SchDocument.FinalizePlacementProcess(this.deviceSheet);
+                this.deviceSheet.DestroyObject();
+                this.deviceSheet = null;
             }
 
             // Runs for every vault item, drawn or not.
