@@ -47,8 +47,8 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                         compValue = -compValue;
                     }
                     // The direction is flipped again when the route does not end on the side
-                    // facing its source. Only r1's orientations are checked.
-                    if (r1.DestOrientation != r1.SrcOrientation.Opposite())
+                    // facing its source. Both entries' orientations are checked.
+                    if (r1.DestOrientation != r1.SrcOrientation.Opposite() && r2.DestOrientation != r2.SrcOrientation.Opposite())
                     {
                         compValue = -compValue;
                     }
@@ -61,7 +61,7 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                     {
                         compValue = -compValue;
                     }
-                    if (r1.DestOrientation != r1.SrcOrientation.Opposite())
+                    if (r1.DestOrientation != r1.SrcOrientation.Opposite() && r2.DestOrientation != r2.SrcOrientation.Opposite())
                     {
                         compValue = -compValue;
                     }
