@@ -261,23 +261,23 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
 		{
 			parameterList.TryGetValue("Action", out string actionString);
 
-			// Any missing or unparsable location falls back to the current cursor position, so all
-			// four outputs are always set.
+			// Any missing or unparsable location is set to int.MaxValue, so all four outputs are
+			// always set.
 			if (!ParameterUtils.ParameterExistsAndParseValue(parameterList, "Location1.x", ParameterUtils.ParseInt, out x1))
 			{
-				x1 = graphicalInterface.GetState_CursorX();
+				x1 = int.MaxValue;
 			}
 			if (!ParameterUtils.ParameterExistsAndParseValue(parameterList, "Location1.y", ParameterUtils.ParseInt, out y1))
 			{
-				y1 = graphicalInterface.GetState_CursorY();
+				y1 = int.MaxValue;
 			}
 			if (!ParameterUtils.ParameterExistsAndParseValue(parameterList, "Location2.x", ParameterUtils.ParseInt, out x2))
 			{
-				x2 = graphicalInterface.GetState_CursorX();
+				x2 = int.MaxValue;
 			}
 			if (!ParameterUtils.ParameterExistsAndParseValue(parameterList, "Location2.y", ParameterUtils.ParseInt, out y2))
 			{
-				y2 = graphicalInterface.GetState_CursorY();
+				y2 = int.MaxValue;
 			}
 
 			return actionString;
