@@ -604,9 +604,13 @@ public abstract partial class SchServerDocumentBase : HighlightedDocument, ISCHD
         var parameters = ParameterUtils.ParseParametersStateString(parametersString.ToString());
 
         IProject? project = EdpExtenstions.GetProjectByDocumentPath(SchDocument.GetState_DocumentName());
+        if (project is null)
+        {
+            return;
+        }
         bool isOfflineComment;
         // The null-forgiving operator assumes a GUID is returned. This path does not check the
-        // project or the GUID for null, unlike CanCreateComment.
+        // GUID for null, unlike CanCreateComment.
         var projectGuid = CommentUtils.GetCommentsProjectGUID(project, out isOfflineComment)!;
 
         if (parameters.TryGetValue("Source", out var source))
