@@ -854,11 +854,11 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             
             bool invert = false;
             var kvPairs = ParameterUtils.ParseParametersStateString(parameters.ToString());
-            // invert becomes true only when Direction is given and is not "Reverse"; with no
+            // invert becomes true only when Direction is given and is "Reverse"; with no
             // Direction key it stays false.
             if (kvPairs.TryGetValue("Direction", out var direction))
             {
-                if (!direction.EqualsIgnoreCase("Reverse"))
+                if (direction.EqualsIgnoreCase("Reverse"))
                 {
                     invert = true;
                 }
