@@ -43,10 +43,10 @@ namespace Melnotro.Sch.Layer2Base.Validation
                     if (v.ErrorLevel == TErrorLevel.eErrorLevelNoReport)
                         return v.IsSuppressed ? 0 : 1;
 
-                    var result = (int)v.ErrorLevel;
+                    var result = (int)v.ErrorLevel * 2;
                     if (!v.IsSuppressed)
                     {
-                        result += 4;
+                        result += 1;
                     }
                     return result;
                 }).Take(count);
