@@ -65,12 +65,11 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
     }
 
     /// <summary>
-    /// The finalizer passes true, so managed members are released from the finalizer thread as
-    /// well.
+    /// The finalizer passes false, so managed members are not touched from the finalizer thread.
     /// </summary>
     ~BasePainter()
     {
-        Dispose(true);
+        Dispose(false);
     }
 
     public void Dispose()
@@ -341,11 +340,11 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
             virtualRect.Right = virtualRect.Left + virtualRect.Width;
             virtualRect.Top = virtualRect.Bottom + virtualRect.Height;
 
-            // While the view still encloses the requested box, zoom drops by 0.1 per pass, capped
-            // at 100 passes; metafile output skips this loop.
+            // While the view does not yet enclose the requested box, zoom drops by 0.1 per pass,
+            // capped at 100 passes; metafile output skips this loop.
             var iteration = 0;
             while (!context.Settings.IsMetaFile && iteration < 100 &&
-                   MyRectEnclosingCoordRect(virtualRect, argX1, argY1, argX2, argY2))
+                   !MyRectEnclosingCoordRect(virtualRect, argX1, argY1, argX2, argY2))
             {
                 iteration++;
                 var newZoom = context.Settings.ZoomFactor - 0.1;
@@ -1109,8 +1108,10 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
 
         var uniqueId = info.GetUniqueIdentifier(context);
         // The group is deleted rather than cleared so the removed object leaves no empty entry
-        // behind.
+        // behind. Object groups are direct children of DocumentItemsGroup, which is found at any
+        // depth.
         context.Graphics.DeleteGroup("DocumentItemsGroup", uniqueId, false);
+        hasChanges = true;
 
         if (CanHaveTransparentBack(info))
         {
