@@ -126,6 +126,7 @@ namespace Melnotro.Sch.Painter
                     new RawVector2(rect2.Left + tailLength + tailWidth, rect2.Bottom - tailLength - tailWidth),
                 };
                 // Reset each frame so FillPolygons builds a new geometry for the current size.
+                tailCacheItem?.Dispose();
                 tailCacheItem = null;
                 graphics.FillPolygons(brush, new[] { tailPolygon }, FillMode.Alternate, ref tailCacheItem);
 
@@ -140,6 +141,7 @@ namespace Melnotro.Sch.Painter
                 var cy = (rect.Top + rect.Bottom) / 2;
                 // Reset each frame for the same reason as the tail cache, since the font size
                 // changes with zoom.
+                textCacheItem?.Dispose();
                 textCacheItem = null;
                 graphics.DrawString(text, transformedFont, textBrush,
                     cx - textSize.Width / 2, cy - textSize.Height / 2, ref textCacheItem);                
