@@ -24,7 +24,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // The base line is drawn first, so it is drawn even when the object is not an
             // IBusEntry.
             base.DoDraw(graphicalObject, context);
-            if (!(graphicalObject.DrawObj is IBusEntry busEntry))
+            if (!(graphicalObject.DrawObj is IBusEntry busEntry) || context.DrawProperties.OwnerDocument == null)
             {
                 return;
             }
