@@ -315,14 +315,14 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 			return;
 		}
 
-		context.CloneWithNewGroup(group);
+		ISchPainterContext contextWithNewGroup = context.CloneWithNewGroup(group);
 		ISafeInterfaceList lines = obj.GetLines();
 		int count = lines.GetCount_ISafeInterfaceList();
 		for (int i = 0; i < count; i++)
 		{
 			object obj2 = lines.Get_ISafeInterfaceList(i);
 			// Every list entry is cast to IBasicPolyline, so any other type throws here.
-			DrawFreehandLine((IBasicPolyline)obj2, context);
+			DrawFreehandLine((IBasicPolyline)obj2, contextWithNewGroup);
 		}
 	}
 
