@@ -63,8 +63,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             else
             {
-                // When strings are not drawn rotated, 180 behaves like 0 and 270 behaves like 90.
-                // Only two anchor positions remain.
+                // When strings are not drawn rotated, the display string is at orientation 0, so
+                // every orientation anchors at the upper left.
                 if (orientation == TRotationBy90.eRotate0 || orientation == TRotationBy90.eRotate180)
                 {
                     location.X = rectangle.Left;
@@ -73,7 +73,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 else if (orientation == TRotationBy90.eRotate90 || orientation == TRotationBy90.eRotate270)
                 {
                     location.X = rectangle.Left;
-                    location.Y = rectangle.Bottom;
+                    location.Y = rectangle.Top;
                 }
             }
 
