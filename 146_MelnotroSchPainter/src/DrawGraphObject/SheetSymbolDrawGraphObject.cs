@@ -28,7 +28,7 @@ public class SheetSymbolDrawGraphObject : RectangularGroupDrawGraphObject {
 	private void InitRecycleMeta(ISchPainterContext context) {
 		IClient client = context.Client;
 		if (client == null) {
-			using MemoryStream stream = new MemoryStream(Resources.RecycleImage);
+			MemoryStream stream = new MemoryStream(Resources.RecycleImage);
 			recycleMeta = new Drawing.Imaging.Metafile(stream);
 		} else {
 			recycleMeta = new Drawing.Imaging.Metafile(client.GetClientAPI().SpecialFolder_MelnotroSystem() + "Recycle.wmf");
