@@ -755,7 +755,7 @@ namespace Melnotro.Sch.Painter
 
     protected void DrawPixel(ISchPainterContext context, BrushInfo brush, int x, int y)
     {
-      context.DrawGroup.FillRectangle(brush, x, y, 1, 1);
+      context.DrawGroup.FillRectangle(brush, x, y, x + 1, y + 1);
     }
 
     protected void DrawRectangle(ISchPainterContext context, PenInfo pen, int x1, int y1, int x2, int y2)
