@@ -401,7 +401,10 @@ namespace Melnotro.Sch.Painter.Extensions
             {
                 // Skipped ends stay as default (0,0) in the array instead of being removed.
                 if (i == 0 && !needFirstPoint || i == numLines && !needLastPoint)
+                {
+                    currentAngle += deltaAngle;
                     continue;
+                }
 
                 var x = (int)Math.Round(
                     centerX + Math.Cos(currentAngle) * radiusX,
