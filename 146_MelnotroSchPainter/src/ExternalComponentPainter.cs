@@ -49,6 +49,10 @@ namespace Melnotro.Sch.Painter
             {
                 painterContext.DrawProperties.FirstSelectedObj = ownerDocument.GetState_SelectedObjects().At(0);
             }
+            else
+            {
+                painterContext.DrawProperties.FirstSelectedObj = null;
+            }
 
             // Forces IsEditableInCurrentView to true for everything drawn here.
             painterContext.DrawProperties.IsInEditorView = true;
