@@ -133,6 +133,7 @@ namespace Melnotro.Sch.Painter
         private void Clear()
         {
             ShowAlternateSymbols = true;
+            variationIndex = 0;
             project = null;
             document = null;
             documentVariations.Clear();
@@ -197,7 +198,7 @@ namespace Melnotro.Sch.Painter
             // Returns every view whose component set lacks this id, the no-variant entry included
             // since its set is always empty.
             return documentVariations
-                .Where(v => !v.ComponentVariations.Contains(uniqueId))
+                .Where(v => !v.ComponentVariations.Contains(schId))
                 .Select((v) => checkChannelVariations ? v.Id : v.VariantId).ToArray();
         }
 
@@ -311,10 +312,10 @@ namespace Melnotro.Sch.Painter
         /// <returns></returns>
         private string CopyUniqueIDWithoutVariant(string uniqueId)
         {
-            // Cuts one character before '@' as well; an id starting with '@' or lacking it is
+            // Cuts from '@' onwards; an id starting with '@' or lacking it is
             // returned unchanged.
             var aux = uniqueId.IndexOf('@');
-            return aux > 0 ? uniqueId.Substring(0, aux - 1) : uniqueId;
+            return aux > 0 ? uniqueId.Substring(0, aux) : uniqueId;
         }
 
         private void AddVariation<T>(Dictionary<string, HashSet<T>> variations, string key, T value)
