@@ -119,7 +119,7 @@ namespace Melnotro.Sch.SchematicDialogs.UI.ViewModels.ConnectionPointObjectsAssi
                         {
                             // A connection point yields its name once for each matching connector
                             // entry, so duplicate entries give duplicate names.
-                            if (string.Equals(iteratedConnectionPoint.GetState_Connector(i).GetState_UniqueId(), this.connector.GetState_UniqueId()))
+                            if (!ReferenceEquals(iteratedConnectionPoint, this.connectionPoint) && string.Equals(iteratedConnectionPoint.GetState_Connector(i).GetState_UniqueId(), this.connector.GetState_UniqueId()))
                             {
                                 yield return iteratedConnectionPoint.GetState_Text();
                             }
