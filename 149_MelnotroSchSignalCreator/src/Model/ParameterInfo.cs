@@ -119,6 +119,7 @@ public class ParameterInfo : IParameterInfo
         value = parameterInfo.value;
         isOverriden = parameterInfo.isOverriden;
         description = parameterInfo.description;
+        variedValues = parameterInfo.variedValues == null ? null : new List<(string variantName, string value)>(parameterInfo.variedValues);
     }
 
     private void InitializeValue()
