@@ -280,7 +280,7 @@ public class PartInfo : Layer3ObjectBase, IPartInfo
             // The full evaluator runs only when the fast path reports it could not finish.
             if (!parametersCollector.EvaluateFast())
                 FormulaEvaluatorUtils.Evaluate(new CompilationParametersProvider(parametersCollector, project, Part.GetSchematic(project),
-                    HierarchyPath, projOptions, annotations, ProjectVariant, dynamicTokenValues, compiledData.OrigProjectProvider));
+                    HierarchyPath, projOptions, annotations, projectVariantToUse, dynamicTokenValues, compiledData.OrigProjectProvider));
         }
     }
 
