@@ -99,9 +99,8 @@ namespace Melnotro.Sch.SignalCreator.Project
             globalIndices = hp.globalIndices.GetRange(0, upperLevelPathLength);
             differentiateValues = hp.differentiateValues.GetRange(0, upperLevelPathLength);
             channelValues = hp.channelValues.GetRange(0, upperLevelPathLength);
-            // Seeded from channelValues, so the repeat indexes of the upper levels equal their
-            // channel values rather than their earlier repeat indexes.
-            repeatIndexes = hp.channelValues.GetRange(0, upperLevelPathLength);
+            // Copied from repeatIndexes, so the upper levels keep their earlier repeat indexes.
+            repeatIndexes = hp.repeatIndexes.GetRange(0, upperLevelPathLength);
             powerObjectsNameMappingsMaps = hp.powerObjectsNameMappingsMaps.GetRange(0, upperLevelPathLength);
             hashCodeValue = CalculateHashCode();
         }
@@ -119,9 +118,8 @@ namespace Melnotro.Sch.SignalCreator.Project
             globalIndices = new List<int>(hp.globalIndices) { -1 };
             differentiateValues = new List<int>(hp.differentiateValues) { -1 };
             channelValues = new List<int>(hp.channelValues) { MultipleNames.NoChannel };
-            // Also seeded from hp.channelValues, so each inherited level's repeat index equals its
-            // channel value.
-            repeatIndexes = new List<int>(hp.channelValues) { MultipleNames.NoChannel };
+            // Copied from hp.repeatIndexes, so each inherited level keeps its repeat index.
+            repeatIndexes = new List<int>(hp.repeatIndexes) { MultipleNames.NoChannel };
             powerObjectsNameMappingsMaps = new List<IReadOnlyDictionary<string, string>>(hp.powerObjectsNameMappingsMaps)
                 { ImmutableDictionary<string, string>.Empty };
             hashCodeValue = CalculateHashCode();
