@@ -111,7 +111,7 @@ namespace Melnotro.Sch.SignalCreator.Project
         public bool IsSchematicInMultiPath(Layer2Id schematicId)
         {
             var hierarchyPaths = GetAllHierarchy(schematicId);
-            return hierarchyPaths.Count > 1;
+            return hierarchyPaths != null && hierarchyPaths.Count > 1;
         }
 
         /// <summary>
