@@ -408,6 +408,18 @@ namespace Melnotro.Sch.SignalCreator.ProjectUtils
                 }
             }
 
+            // The root's links are in no sheet's parent list, so they are removed here.
+            if(TryGetRootEntry(schematicEntries, out var rootEntry))
+            {
+                var rootChildInfos = rootEntry.GetChildSchematicsInfos();
+
+                for(int i = rootChildInfos.Count - 1; i >= 0; i--)
+                {
+                    if(rootChildInfos[i].ChildSchematicId.Equals(schematicId))
+                        rootEntry.RemoveChildSchematicInfo(rootChildInfos[i]);
+                }
+            }
+
             schematicEntries.Remove(schematicId);
         }
 
