@@ -113,6 +113,14 @@ public class NoErcsCollectiveInfo
             // Need to suppress absolutely all
             return Full;
         }
+        if (noErcsCollectiveInfo1.shouldSuppressAll)
+        {
+            return noErcsCollectiveInfo2;
+        }
+        if (noErcsCollectiveInfo2.shouldSuppressAll)
+        {
+            return noErcsCollectiveInfo1;
+        }
 
         var errorKindsToSuppress = new List<TErrorKind>();
         foreach (var errorKind in noErcsCollectiveInfo2.errorKindsToSuppress)
@@ -190,9 +198,9 @@ public class NoErcsCollectiveInfo
         // error-kind list.
         if (errorKind.OneOf(Consts.cErrorKindSetUseConnectionMatrix))
         {
-            // Lookup uses Code1 and Code2 in the violation's order, while stored pairs are ordered
-            // smallest first.
-            return connectionPairsToSuppress.Contains((violation.Code1, violation.Code2));
+            // Stored pairs are ordered smallest first, so the lookup orders Code1 and Code2 the
+            // same way.
+            return connectionPairsToSuppress.Contains(violation.Code1 <= violation.Code2 ? (violation.Code1, violation.Code2) : (violation.Code2, violation.Code1));
         }
 
         return errorKindsToSuppress.Contains(errorKind);
