@@ -70,9 +70,8 @@ public class FunctionalBlockIntegrityCheck : ProjectViolationCheck
                 if (!hasMatchingImplementation)
                 {
                     AddErroneousKeyComponent(keyComponent);
-                    // This break leaves the outer loop too, so components after the first sheet
-                    // mismatch are not examined or reported.
-                    break;
+                    // Move on to the next key component, so every sheet mismatch is reported.
+                    continue;
                 }
             }
         }
