@@ -205,7 +205,7 @@ public class Callback : IMeasTableCallback, ITableCallback, ISensTableCallback, 
     private Brush ColorToBrush(uint color)
     {
         byte[] bytes = BitConverter.GetBytes(color);
-        return new SolidColorBrush(Color.FromRgb(bytes[2], bytes[1], bytes[0]));
+        return new SolidColorBrush(Color.FromRgb(bytes[0], bytes[1], bytes[2]));
     }
 
     /// <summary>
