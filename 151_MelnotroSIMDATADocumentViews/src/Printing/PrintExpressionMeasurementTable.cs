@@ -84,9 +84,9 @@ namespace Melnotro.SimData.DocumentViews.Printing
             {
                 var pageDeltaWidth = pageWidthInPx - colMinWidth;
                 visibleColumns = (int)Math.Floor(pageDeltaWidth / colWidth);
-                // Column pages are the extra width over the width one page can hold, rounded up;
-                // e.g. 1000 over 400 gives 3.
-                colPageCount = (int)Math.Ceiling(deltaWidth / pageDeltaWidth);
+                // Column pages are the run columns over the columns one page can hold, rounded up;
+                // e.g. 10 over 4 gives 3.
+                colPageCount = (int)Math.Ceiling((double)colCount / visibleColumns);
                 // Pages run column-first: page n shows column slice n mod colPageCount and row
                 // slice n / colPageCount.
                 firstVisibleColumn = ((argPageNum % colPageCount) * visibleColumns);
