@@ -72,7 +72,7 @@ namespace Melnotro.SimData.DocumentViews.Printing
             {
                 var pageDeltaHeight = (pageHeightInPx - rowMinHeight);
                 visibleRows = (int)System.Math.Floor(pageDeltaHeight / rowHeight);
-                totalPages = (int)System.Math.Ceiling(deltaHeight / pageDeltaHeight);
+                totalPages = (int)System.Math.Ceiling((double)rowCount / visibleRows);
                 // Every page holds the same row count, so page n starts at n times that count.
                 firstVisibleRow = (argPageNum * visibleRows);
             }
