@@ -83,9 +83,9 @@ namespace Melnotro.SimData.DocumentViews.Printing
             {
                 var pageDeltaHeight = (pageHeightInPx - headerMinHeight - 2);
                 visibleRows = (int)System.Math.Floor(pageDeltaHeight / rowMinHeight);
-                // Pages are the row height over one page's free height, rounded up; e.g. 2000 over
-                // 900 gives 3.
-                totalPages = (int)System.Math.Ceiling(totalRowHeight / pageDeltaHeight);
+                // Pages are the row count over the rows per page, rounded up; e.g. 100 rows at
+                // 45 per page gives 3.
+                totalPages = (int)System.Math.Ceiling((double)count / visibleRows);
                 firstVisibleRow = (argPageNum * visibleRows);
             }
 
