@@ -464,14 +464,29 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
                             // Values already present are kept; only columns past the row's current
                             // count are added.
                             var itemStart = item.Values.Count;
-                            // Stops at the shortest of columns, measurements and waves, e.g. 3
-                            // suffixes but 2 measurements adds values for columns 0 and 1 only.
-                            var itemEnd = Math.Min(suffixes.Count, Math.Min(measurements.Count, waves.Count));
+                            // Each column takes the measurement of the wave whose run suffix matches
+                            // its header. A column this row has no wave for gets an empty cell when a
+                            // later column has one; otherwise filling stops there.
+                            var itemEnd = suffixes.Count;
 
                         
                             for (int ii = itemStart; ii < itemEnd; ++ii)
                             {
-                                item.AddValue(measurements[ii], waves[ii], suffixes[ii]);
+                                var runIndex = waves.FindIndex(w => GetRunSuffix(w) == suffixes[ii].Header);
+                                if (runIndex < 0 && string.IsNullOrEmpty(GetRunSuffix(waves[0])))
+                                {
+                                    runIndex = ii;
+                                }
+                                if (runIndex < 0 && suffixes.Skip(ii + 1).Any(x => waves.Exists(w => GetRunSuffix(w) == x.Header)))
+                                {
+                                    item.Values.Add(new ExpressionMeasurement.ValueInfo { DoubleValue = double.NaN, Value = Common.MiscUtils.NoValue, Info = suffixes[ii].Info });
+                                    continue;
+                                }
+                                if (runIndex < 0 || runIndex >= measurements.Count || runIndex >= waves.Count)
+                                {
+                                    break;
+                                }
+                                item.AddValue(measurements[runIndex], waves[runIndex], suffixes[ii]);
                             }
                         }
                     }
