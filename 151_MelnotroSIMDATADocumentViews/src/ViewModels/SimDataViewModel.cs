@@ -659,9 +659,9 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
 
             CursorsWaveMeasurement.Clear();
 
-            // The early return needs both cursors to be missing. If only one of them is missing,
-            // the lines below still read it.
-            if (!IsCursorNotNull(CursorA) && !IsCursorNotNull(CursorB))
+            // The early return is taken when either cursor is missing, because the lines below
+            // read both of them.
+            if (!IsCursorNotNull(CursorA) || !IsCursorNotNull(CursorB))
             {
                 return;
             }
