@@ -30,9 +30,9 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
             if (indexNsx != -1)
             {
                 var indexOf = text.IndexOf(Environment.NewLine, indexNsx, StringComparison.OrdinalIgnoreCase);
-                // If no newline follows, indexOf is -1 and the substring starts at NewLine.Length
-                // - 1. That is index 1 on Windows.
-                text = text.Substring(indexOf + Environment.NewLine.Length);
+                // If no newline follows, indexOf is -1 and nothing follows the keyword line,
+                // so the result is empty.
+                text = indexOf != -1 ? text.Substring(indexOf + Environment.NewLine.Length) : string.Empty;
             }
 
             return text;
