@@ -416,8 +416,8 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
                     result.Add(new SmokeParameter(SmokeDeviceParameterType.RCA, SmokeMeasurementType.None));
                     break;
                 case SmokeDeviceType.MOSFET:
-                    result.Add(new SmokeParameter(SmokeDeviceParameterType.ID, SmokeMeasurementType.Avg));
-                    result.Add(new SmokeParameter(SmokeDeviceParameterType.IG, SmokeMeasurementType.PA));
+                    result.Add(new SmokeParameter(SmokeDeviceParameterType.ID, SmokeMeasurementType.PA));
+                    result.Add(new SmokeParameter(SmokeDeviceParameterType.IG, SmokeMeasurementType.Avg));
                     result.Add(new SmokeParameter(SmokeDeviceParameterType.PDM, SmokeMeasurementType.AR));
                     result.Add(new SmokeParameter(SmokeDeviceParameterType.VDG, SmokeMeasurementType.Peak));
                     result.Add(new SmokeParameter(SmokeDeviceParameterType.VDS, SmokeMeasurementType.Peak));
@@ -817,7 +817,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
             // result is true when at least one requested kind is allowed. Passing None always
             // gives false for a listed parameter.
             var common = smokeParams.FirstOrDefault(x => x.Type == paramType)?.ValidMeasurements & measType;
-            return common != SmokeMeasurementType.None;
+            return common.HasValue && common.Value != SmokeMeasurementType.None;
         }
 
         /// <summary>
