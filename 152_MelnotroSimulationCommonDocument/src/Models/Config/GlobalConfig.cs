@@ -324,6 +324,12 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
         {
             string configPath = GetConfigPath(schDocument);
             var project = GetProject(schDocument);
+            if (project != null && !Path.IsPathRooted(configPath))
+            {
+                configPath = Path.Combine(Path.GetDirectoryName(project.DM_ProjectFullPath()) ?? string.Empty,
+                    ProjectConfigFilename);
+            }
+
             // Registers the config file with the project first, so the next call to GetConfigPath
             // can find it.
             project?.DM_AddSourceDocument(configPath);
