@@ -631,6 +631,8 @@ public class PostprocessorExpressionsUpdater
     private ResultConfig? GetResultConfigByChartId(string chartId)
     {
         var projectConfig = GlobalConfig.GetProjectConfig(SchDocument);
+        if (projectConfig == null)
+            return null;
         var config = GetResultConfigByChartId(projectConfig.Results, chartId);
         if (config != null)
             return config;
