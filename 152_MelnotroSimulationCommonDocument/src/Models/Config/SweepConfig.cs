@@ -73,6 +73,21 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 i++;
             }
 
+            // The indexed format has no relative key: the fixed slots hold the relative flag of the
+            // first two enabled parameters, as saving writes them there.
+            var enabledParameters = model.Parameters.Where(x => x.Enabled).ToList();
+            if (enabledParameters.Count > 0)
+            {
+                Utils.GetOrSetParam(ref config, "ParamSweep_SweepType1", enabledParameters[0].Relative,
+                    x => enabledParameters[0].Relative = x, saveLoadType);
+            }
+
+            if (enabledParameters.Count > 1)
+            {
+                Utils.GetOrSetParam(ref config, "ParamSweep_SweepType2", enabledParameters[1].Relative,
+                    x => enabledParameters[1].Relative = x, saveLoadType);
+            }
+
             // Затем попробуем загрузить из формата Melnotro, если не загрузили из пользовательского
             if (model.Parameters.Count == 0 && Utils.IsParamValueNotEmpty(config, "ParamSweep_Parameter1"))
             {
@@ -163,8 +178,8 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
             Utils.SetParamValue(ref config, "ParamSweep_Start1", string.Empty);
             Utils.SetParamValue(ref config, "ParamSweep_Stop1", string.Empty);
             Utils.SetParamValue(ref config, "ParamSweep_Step1", string.Empty);
-            // Relative mode is reset to "False" here and the save path never writes it again,
-            // because SetSweepParameterFirst handles that key only in load modes.
+            // Relative mode is reset to "False" here, and the save path writes it again for each
+            // slot that receives a parameter.
             Utils.SetParamValue(ref config, "ParamSweep_SweepType1", "False");
             Utils.SetParamValue(ref config, "ParamSweep_SecondaryEnabled", "False");
             Utils.SetParamValue(ref config, "ParamSweep_Parameter2", string.Empty);
@@ -210,12 +225,12 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 Utils.GetOrSetParam(ref config, "ParamSweep_Step1", param.Step, x => param.Step = x, saveLoadType);
             }
 
-            // The relative flag and the name cleanup apply only when loading. Saving leaves the
-            // value written by ClearSweepParameters in place.
+            Utils.GetOrSetParam(ref config, "ParamSweep_SweepType1", param.Relative, x => param.Relative = x,
+                saveLoadType);
+
+            // The name cleanup applies only when loading.
             if (saveLoadType is ParamSaveLoadType.Load or ParamSaveLoadType.LoadProfile)
             {
-                Utils.GetOrSetParam(ref config, "ParamSweep_SweepType1", param.Relative, x => param.Relative = x,
-                    saveLoadType);
 
                 // Anything from the first '[' onward is dropped from a loaded name. For example,
                 // "R1[x]" becomes "R1". Only the two fixed slots do this; names from the indexed
@@ -262,10 +277,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
                 Utils.GetOrSetParam(ref config, "ParamSweep_Step2", param.Step, x => param.Step = x, saveLoadType);
             }
 
+            Utils.GetOrSetParam(ref config, "ParamSweep_SweepType2", param.Relative, x => param.Relative = x,
+                saveLoadType);
+
             if (saveLoadType is ParamSaveLoadType.Load or ParamSaveLoadType.LoadProfile)
             {
-                Utils.GetOrSetParam(ref config, "ParamSweep_SweepType2", param.Relative, x => param.Relative = x,
-                    saveLoadType);
 
                 if (param.Name.Contains('['))
                 {
