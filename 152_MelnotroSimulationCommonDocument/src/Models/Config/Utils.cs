@@ -307,10 +307,11 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 			{
 				string pattern = Regex.Escape(paramName + "=" + paramValue);
 				// The first pattern removes a non-leading item together with its preceding '|';
-				// the second removes a leading item and the '|' after it. A sole item matches
-				// neither and stays.
+				// the second removes a leading item and the '|' after it; the third removes a sole
+				// item.
 				config = Regex.Replace(config, "\\|" + pattern, string.Empty, RegexOptions.IgnoreCase);
 				config = Regex.Replace(config, "^" + pattern + "\\|", string.Empty, RegexOptions.IgnoreCase);
+				config = Regex.Replace(config, "^" + pattern + "$", string.Empty, RegexOptions.IgnoreCase);
 				return true;
 			}
 
