@@ -147,7 +147,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config.Xml
 		{
 			try
 			{
-				using FileStream stream = new FileStream(filename, FileMode.Open);
+				using FileStream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(ProjectConfig));
 				return (ProjectConfig)serializer.Deserialize(stream);
 			}
