@@ -36,14 +36,15 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Preparation
         }
 
         /// <summary>
-        /// Type is not compared; an expression change covers a probe whose type changed.
+        /// Type is compared as well, since a type change need not alter the expression.
         /// </summary>
         public bool HasChanges(InteractiveProbeData other)
         {
             return Used != other.Used
                 || Color != other.Color
                 || CustomName != other.CustomName
-                || Expression != other.Expression;
+                || Expression != other.Expression
+                || Type != other.Type;
         }
 
         public void CopyTo(InteractiveProbeData other)
@@ -52,6 +53,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Preparation
             other.Color = Color;
             other.CustomName = CustomName;
             other.Expression = Expression;
+            other.Type = Type;
         }
 
         public bool Equals(InteractiveProbeData other)

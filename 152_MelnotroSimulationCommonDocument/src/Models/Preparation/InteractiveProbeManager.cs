@@ -376,7 +376,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Preparation
         {
             bool probeSelected = probe.Used && !prevProbe.Used;
             bool probeDeselected = !probe.Used && prevProbe.Used;
-            bool probeChanged = probe.Expression != prevProbe.Expression;
+            bool probeChanged = probe.Expression != prevProbe.Expression || probe.Type != prevProbe.Type;
 
             // Toggling Used on or off takes priority over any other change in the same update.
             if (probeSelected)
