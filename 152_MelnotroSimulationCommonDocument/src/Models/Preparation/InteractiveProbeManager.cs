@@ -387,9 +387,9 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Preparation
 
             if (probeDeselected)
             {
-                // Matching uses the new snapshot, which still has the old name and colour when
-                // only Used changed.
-                RemoveWavesForSingleProbe(plot, plottedWaves, probe);
+                // Matching uses the previous snapshot, which holds the name and colour the waves
+                // were plotted with.
+                RemoveWavesForSingleProbe(plot, plottedWaves, prevProbe);
                 return;
             }
 
