@@ -110,10 +110,10 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Preparation
 			}
 			set
 			{
-				// The design-model parameter wins whenever it exists, even when the document is
-				// open, so the schematic text is written only if that parameter is absent.
+				// While the document is closed the design-model parameter wins if it exists;
+				// otherwise the schematic text is written.
 				var parameter = this.probe?.DM_GetParameterByName("ProbeValueDisplay");
-				if (parameter != null)
+				if (parameter != null && !DocumentIsLoaded())
 				{
 					parameter.DM_SetValue(value);
 					return;
