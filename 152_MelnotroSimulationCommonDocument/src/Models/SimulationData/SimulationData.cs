@@ -23,10 +23,18 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.SimulationData
             this.document = document;
             nets = new Dictionary<int, string>();
             
-            // Variant and components are captured at construction; nets and the text are read
-            // lazily on first comparison.
+            // Variant, components, nets and the text are captured at construction.
             CurrentProjectVariant = IsValid ? GetCurrentProjectVariant() : null;
             Components = IsValid ? GetComponents().ToList() : new List<ComponentInfo>();
+            if (IsValid)
+            {
+                for (var i = 0; i < NetCount; i++)
+                {
+                    GetNet(i);
+                }
+
+                totalNsxText = DocumentHelper.GetTotalNsxText(document);
+            }
         }
         
         private bool IsValid => document != null;
@@ -48,8 +56,8 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.SimulationData
         }
         
         /// <summary>
-        /// Net names are read lazily and cached, so a snapshot kept as the last one reports values
-        /// from when it was first compared.
+        /// Net names are read and cached at construction, so a snapshot kept as the last one reports values
+        /// from when it was created.
         /// </summary>
         private int? NetCount => netCount ?? (netCount = document.DM_NetCount());
 
