@@ -1097,9 +1097,9 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
         private void UpdateAnalyzesNodes(List<string> nodeList)
         {
-            // AdvancedSettings is used here without a null check, although UpdateParameters checks
-            // it before its own use.
-            var gndName = AdvancedSettings.SpiceRefNetName.ActualValue;
+            // AdvancedSettings may be unassigned here, as UpdateParameters also allows; then no
+            // configured reference net name is removed.
+            var gndName = AdvancedSettings?.SpiceRefNetName.ActualValue;
 
             // The reference net is dropped under its configured name, in any letter case, and put
             // back first under the name 0, so the list always starts with 0.
