@@ -67,6 +67,14 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
         /// </summary>
         public void Update()
         {
+            Sources = new ObservableCollectionEx<string>();
+            Sources.AddRangeSuppressChangeEvents(model.NoiseSources);
+            Nodes = new ObservableCollectionEx<string>();
+            Nodes.AddRangeSuppressChangeEvents(model.Nodes);
+            VoltageSources = new ObservableCollectionEx<string>();
+            VoltageSources.AddRangeSuppressChangeEvents(model.SpSources);
+            SpPorts = new ObservableCollectionEx<SpPortViewModel>();
+            SpPorts.AddRangeSuppressChangeEvents(model.SpPorts.Select(x => new SpPortViewModel(x)));
             OnPropertyChanged(nameof(Sources));
             OnPropertyChanged(nameof(Nodes));
             OnPropertyChanged(nameof(VoltageSources));
@@ -81,6 +89,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
             OnPropertyChanged(nameof(CurrentRefNode));
             OnPropertyChanged(nameof(NoisePointsPerSummary));
             OnPropertyChanged(nameof(SpAnalysis));
+            OnPropertyChanged(nameof(SpPorts));
             UpdateExpressionsSuppressChangedEvent();
         }
 
