@@ -133,6 +133,8 @@ namespace Melnotro.SystemBOM.Repository
                         // Variant names are compared ignoring case, so "Var1" and "var1" count as
                         // one variant.
                         variants = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                        if (systemBom is null)
+                            return variants;
                         foreach (var sc in systemBom.Items)
                         {
                             var quantities = sc.Parameters.Keys.Where(k => k.StartsWith("Quantity@"));
