@@ -86,5 +86,5 @@ internal class SystemBomSupplierDataProvider : IBomSupplierDataProvider
         IEnumerable<IManufacturerPartKey> partKeys,
         bool getOnlyIfWasAlreadyRequested,
         string projectVaultGUID,
-        CancellationToken cancellationToken) => null!;
+        CancellationToken cancellationToken) => Task.FromResult<QueryExtraParametersResult>(default!);
 }
