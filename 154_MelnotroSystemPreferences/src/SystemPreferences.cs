@@ -1485,8 +1485,8 @@ internal class SystemPreferences : RT_ClientServerInterface.ISystemPreferences, 
     }
 
     /// <summary>
-    /// Copies security data files from the earlier build without overwriting. File.Copy throws if a
-    /// file with the same name already exists in the destination.
+    /// Copies security data files from the earlier build without overwriting. A file whose name
+    /// already exists in the destination is skipped.
     /// </summary>
     private void CopySecuritySettingsFromPreviousVersion(int aPrevVersionIndex)
     {
@@ -1511,9 +1511,10 @@ internal class SystemPreferences : RT_ClientServerInterface.ISystemPreferences, 
         }
         foreach (string file in files)
         {
-            if (!IsExcludedFileType(Path.GetExtension(file)))
+            string destinationPath = Path.Combine(securityDataPath, Path.GetFileName(file));
+            if (!IsExcludedFileType(Path.GetExtension(file)) && !System.IO.File.Exists(destinationPath))
             {
-                System.IO.File.Copy(file, Path.Combine(securityDataPath, Path.GetFileName(file)), overwrite: false);
+                System.IO.File.Copy(file, destinationPath, overwrite: false);
             }
         }
     }
