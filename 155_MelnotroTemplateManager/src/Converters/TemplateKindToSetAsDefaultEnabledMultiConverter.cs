@@ -36,7 +36,7 @@ namespace Melnotro.TemplateManager.Converters
 			// Enabled only when the kind is not excluded and vault support is on. The template
 			// must also be on the server or already be the default, so a local non-default
 			// template stays disabled.
-			return !kindDisabled && vaultSupport && (location == TemplateLocation.Server || isDefaultTemplate);
+			return !kindDisabled && vaultSupport && (location == TemplateLocation.Server || location == TemplateLocation.ServerAndLocal || isDefaultTemplate);
 		}
 
 		#pragma warning disable SA1201, SA1516, SA1636, RS0016
