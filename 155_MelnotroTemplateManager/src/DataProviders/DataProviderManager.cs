@@ -386,10 +386,12 @@ namespace Melnotro.TemplateManager.DataProviders
             }
 
             var itemRevisionList = searchResult.GetItemRevisions();
-            // A null revision list returns without calling SetSuccess, so the caller's result is
-            // left incomplete.
+            // A null revision list completes the caller's result as success with an empty list.
             if (itemRevisionList is null)
+            {
+                templateAsyncResult.SetSuccess();
                 return;
+            }
 
             var vault = EDP.Utils.GetVaultManager()?.GetInstalledVaultByGUID(searchResult.VaultGUID());
             // Inactive revisions are dropped; applicability is recorded on each template, not used
