@@ -1100,13 +1100,18 @@ namespace Melnotro.TemplateManager.ViewModels
         {
             SetLoadingStatus();
 
-            asyncServerTemplatesResultKinds = kinds ?? allKinds;
-            asyncServerTemplatesResult = templateManager.AsyncGetServerTemplateListForEditing(new TTemplateKindSet(asyncServerTemplatesResultKinds), forceRefresh, OnServerTemplatesResult);
+            var requestKinds = kinds ?? allKinds;
+            asyncServerTemplatesResultKinds = requestKinds;
+            asyncServerTemplatesResult = templateManager.AsyncGetServerTemplateListForEditing(new TTemplateKindSet(requestKinds), forceRefresh, r =>
+            {
+                asyncServerTemplatesResultKinds = requestKinds;
+                OnServerTemplatesResult(r);
+            });
         }
 
         /// <summary>
         /// Completes a server load started by RefreshServerTemplates. It only reads
-        /// asyncServerTemplatesResultKinds, which holds the kinds of the most recent request. Every
+        /// asyncServerTemplatesResultKinds, which holds the kinds of the request being completed. Every
         /// exit path calls ResetLoadingStatus so that the matching SetLoadingStatus call is
         /// balanced.
         /// </summary>
@@ -1803,6 +1808,8 @@ namespace Melnotro.TemplateManager.ViewModels
             SelectedTemplateSource = TTemplateSource.tsLocal;
             TemplatesFolderPath = Utils.GetDefaultTemplatePath();
             isProgramChange = false;
+
+            localDefaultsBeforeHide.Clear();
 
             foreach (var template in templates)
             {
