@@ -99,11 +99,16 @@ namespace Melnotro.VariantManager.DataModel.Objects
                 return;
             }
 
-            // The name is the map key, so the entry is removed before the rename and added back
-            // after; Add throws if newName already exists.
+            // The name is the map key, so the entry is removed and added back under the new name
+            // before the rename; Add throws if newName already exists, after the old entry is restored.
             this.parametersMap.Remove(parameter.Name);
+            if (this.parametersMap.ContainsKey(newName))
+            {
+                this.parametersMap.Add(parameter.Name, parameter);
+            }
+
+            this.parametersMap.Add(newName, parameter);
             ((Parameter)parameter).Name = newName;
-            this.parametersMap.Add(parameter.Name, parameter);
         }
 
         public void UpdateOriginalName()
