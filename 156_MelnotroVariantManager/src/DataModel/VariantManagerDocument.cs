@@ -189,9 +189,9 @@ namespace Melnotro.VariantManager.DataModel
         /// </summary>
         private void FixIdentityIfNotUnique(IVariant variant)
         {
-            // Inside FixVariantIdentities each variant matches itself, so every variant in the
-            // list is given a new identity.
-            if (variants.Any(item => string.Equals(item?.Identity, variant?.Identity)))
+            // The variant itself is skipped, so inside FixVariantIdentities only a variant whose
+            // identity is shared by another listed variant is given a new identity.
+            if (variants.Any(item => !ReferenceEquals(item, variant) && string.Equals(item?.Identity, variant?.Identity)))
             {
                 variant.UpdateIdentity();
             }

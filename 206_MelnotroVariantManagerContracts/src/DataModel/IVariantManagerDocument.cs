@@ -44,8 +44,8 @@ namespace Melnotro.VariantManager.Contracts.DataModel
         void AddGroup(IGroup group);
 
         /// <summary>
-        /// Call after adding, renaming or cloning variants so that each variant's identity matches
-        /// its current state.
+        /// Call after adding, renaming or cloning variants so that no two variants share an
+        /// identity.
         /// </summary>
         void FixVariantIdentities();
 

@@ -27,8 +27,8 @@ namespace Melnotro.VariantManager.Contracts.DataModel.Objects
         void UpdateOriginalName();
 
         /// <summary>
-        /// Recomputes the identity; the document's FixVariantIdentities does this for every
-        /// variant.
+        /// Recomputes the identity; the document's FixVariantIdentities does this for a variant
+        /// whose identity another variant shares.
         /// </summary>
         void UpdateIdentity();
 
