@@ -68,7 +68,16 @@ internal partial class VariantManagerDocumentEditorView : DXP.ServerDocumentEdit
     {
         // The document is bound only once the form has a window handle, because the WPF host needs
         // one.
-        Document = (GetOwnerDocument() as VariantManagerServerDocument)?.Document;
+        var ownerDocument = (GetOwnerDocument() as VariantManagerServerDocument)?.Document;
+        if (ownerDocument != null && ownerDocument == document && !isAttached)
+        {
+            // Same document kept across a handle recreation; only the view needs reattaching.
+            AttachVariantManagerDocument();
+        }
+        else
+        {
+            Document = ownerDocument;
+        }
     }
 
     private void EditorForm_HandleDestroyed(object sender, EventArgs e)
