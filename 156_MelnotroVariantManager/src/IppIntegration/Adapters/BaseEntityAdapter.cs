@@ -53,10 +53,11 @@ namespace Melnotro.VariantManager.IppIntegration.Adapters
             variantsCount = document.Variants.Count;
             groupsCount = document.Groups.Count;
             // Sums options across all groups, e.g. two groups with 3 and 4 options give 7.
+            optionsCount = 0;
             foreach (IGroup group in document.Groups)
             {
-                // Uses += without resetting first, so calling Initialize twice on the same
-                // instance adds the option totals again.
+                // Uses += after the reset above, so calling Initialize again on the same
+                // instance recounts the option totals from zero.
                 optionsCount += group.Options.Count;
             }
 
@@ -93,8 +94,9 @@ namespace Melnotro.VariantManager.IppIntegration.Adapters
             variedComponentCount = variedComponents.Count;
 
             IReadOnlyCollection<IParameter> parameters = repository.GetProjectParameters(document);
-            // AddRange appends without clearing, so a repeated Initialize duplicates the project
+            // The list is cleared before AddRange, so a repeated Initialize rebuilds the project
             // parameter list.
+            projectParameters.Clear();
             projectParameters.AddRange(parameters.Select(param => new ProjectParameterAdapter(param.Name, param.Value)));
         }
 
