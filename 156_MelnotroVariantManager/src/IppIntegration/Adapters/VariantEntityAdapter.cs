@@ -142,25 +142,30 @@ internal sealed class VariantEntityAdapter : BaseEntityAdapter, IVariantsEntity
                             // The replacement goes to the end of the list, so replaced parameters
                             // follow those left as they were.
                             componentParameters.Remove(adapter);
-                            componentParameters.Add(new VariantComponentParameterAdapter(
+                            adapter.OnParameterValueChanged -= OnParameterValueChanged;
+                            var replacement = new VariantComponentParameterAdapter(
                                 Repository,
                                 sourceComponent,
                                 variant,
                                 variantValue,
                                 p,
                                 adapter.GetOriginalParameter(),
-                                Messenger));
+                                Messenger);
+                            componentParameters.Add(replacement);
+                            replacement.OnParameterValueChanged += OnParameterValueChanged;
                         }
                         else
                         {
-                            componentParameters.Add(new VariantComponentParameterAdapter(
+                            var added = new VariantComponentParameterAdapter(
                                 Repository,
                                 sourceComponent,
                                 variant,
                                 variantValue,
                                 p,
                                 null,
-                                Messenger));
+                                Messenger);
+                            componentParameters.Add(added);
+                            added.OnParameterValueChanged += OnParameterValueChanged;
                         }
                     }
                 }
@@ -439,36 +444,36 @@ internal sealed class VariantEntityAdapter : BaseEntityAdapter, IVariantsEntity
             {
                 // Variants with no part for this component get an alternate fitted part first, so
                 // the lookup below finds one.
+                IVariantValue affectedValue;
                 if (!sourceComponent.VariantToPartMapping.ContainsKey(i))
                 {
-                    variantValue = Repository.CreateAlternateFittedPart(sourceComponent, i);
+                    affectedValue = Repository.CreateAlternateFittedPart(sourceComponent, i);
                 }
 
-                variantValue = sourceComponent.VariantToPartMapping[i];
-                if (variantValue.VariationKind == VariationKind.NotFitted)
+                affectedValue = sourceComponent.VariantToPartMapping[i];
+                if (affectedValue.VariationKind == VariationKind.NotFitted)
                 {
-                    // Stops at the first NotFitted variant, so later variants stay unchanged and
-                    // no change message is sent.
-                    return;
+                    // NotFitted variants are skipped; the remaining variants are still updated.
+                    continue;
                 }
 
                 foreach (var i2 in params1)
 
                 {
                     var comParam = sourceComponent.Component.GetParameterByName(i2.Key);
-                    var varParam = variantValue.GetParameterByName(i2.Key);
+                    var varParam = affectedValue.GetParameterByName(i2.Key);
 
                     // Only parameters the variant value already holds are updated; others are
                     // skipped.
                     if (varParam != null)
                     {
-                        Repository.SetParameterValue(comParam, variantValue, ref varParam, i2.Value);
+                        Repository.SetParameterValue(comParam, affectedValue, ref varParam, i2.Value);
                     }
                 }
             }
         }
 
-        // variantValue now holds the last variant processed, not necessarily the current one's.
+        // variantValue still holds the current variant's value.
         Messenger.Send(new ComponentVariationChangedMessage(this, sourceComponent, variant, variantValue));
     }
 
