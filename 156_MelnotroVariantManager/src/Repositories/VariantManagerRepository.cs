@@ -314,7 +314,7 @@ internal class VariantManagerRepository : IVariantManagerRepository
         var iterator = schLib.SchLibIterator_Create();
         try
         {
-            var objectSet = new TObjectSet(TObjectId.eSheetSymbol);
+            var objectSet = new TObjectSet(TObjectId.eSchComponent);
             iterator.AddFilter_ObjectSet(ref objectSet);
             var symbol = iterator.FirstSchObject() as ISch_Component;
             while (symbol is not null)
@@ -407,7 +407,9 @@ internal class VariantManagerRepository : IVariantManagerRepository
 
     internal static void LoadFootprintParameter(ISch_Component? schComponent, VariantValue newValue, IComponent sourceComponent)
     {
-        var footprints = GetAllImplementations(schComponent).ToList();
+        var footprints = schComponent is null
+            ? new List<ISch_Implementation>()
+            : GetAllImplementations(schComponent).ToList();
         Parameter parameter;
         if (string.IsNullOrEmpty(newValue.FootprintName))
         {
@@ -1982,7 +1984,7 @@ internal class VariantManagerRepository : IVariantManagerRepository
         // The library name and table name found here become SourceLibraryName and
         // DatabaseTableName below. Only the file name of the library is kept.
         libraryInterface.FindLibraryInformation(
-            TLibIdentifierKind.eManaged,
+            TLibIdentifierKind.eUnknown,
             libraryComponent.LibraryIdentifier,
             libraryComponent.DesignItemID,
             out var libraryName,
@@ -2334,7 +2336,7 @@ internal class VariantManagerRepository : IVariantManagerRepository
                     groupTypes.Add(type.Kind, type);
                 }
 
-                AddComponentsToGroup(documentInternal, componentsList, newGroup, schDocument);
+                AddComponentsToGroup(documentInternal, componentsList, newGroup, child);
             }
 
             // A sheet symbol's group is shown only when it ended up with components.
