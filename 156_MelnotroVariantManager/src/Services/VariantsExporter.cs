@@ -237,12 +237,12 @@ internal class VariantsExporter : IVariantsExporter
         }
 
         // Walks backwards for the same index-stability reason as group removal; variants are
-        // matched by description against the removed variant's Name.
+        // matched by description against the removed variant's OriginalName.
         for (int i = variantManager.DM_VariantCount() - 1; i >= 0; i--)
         {
             IProjectVariant projectVariant = variantManager.DM_Variant(i);
             IVariant variant =
-                document.RemovedVariants.FirstOrDefault(variant => variant.Name.Equals(projectVariant.DM_Description()));
+                document.RemovedVariants.FirstOrDefault(variant => variant.OriginalName.Equals(projectVariant.DM_Description()));
             if (variant != null)
             {
                 variantManager.DM_RemoveVariant(i);
