@@ -1186,15 +1186,15 @@ namespace Melnotro.VariantManager.Services
             {
                 // Already synchronized in another group, so it is kept here unchanged rather than
                 // listed for removal.
-                if (synchronizedComponents.Contains(component.Identity))
+                if (synchronizedComponents.Contains(component.Identity) && componentsMap.Remove(component.Identity))
                 {
-                    componentsMap.Remove(component.Identity);
                     continue;
                 }
 
                 if (componentsMap.ContainsKey(component.Identity))
                 {
                     SynchronizeComponentProperties(componentsMap[component.Identity], component);
+                    addedComponents.TryAdd(component.Identity, componentsMap[component.Identity]);
                     componentsMap.Remove(component.Identity);
                     synchronizedComponents.Add(component.Identity);
                 }
@@ -1370,16 +1370,13 @@ namespace Melnotro.VariantManager.Services
                     }
 
                     result.Add(docGroup);
-
-                    // GetSheetSymbolGroups scans every sheet symbol of the flattened document, so
-                    // this runs once per schematic that has components and appends the same symbol
-                    // groups each time; SynchronizeGroups removes a matched identity after its
-                    // first hit, so later copies of an already matched symbol are added as new
-                    // groups.
-                    var sheetGroups = GetSheetSymbolGroups(flattened, documentsIdToComponentsMap);
-                    result.AddRange(sheetGroups);
                 }
             }
+
+            // GetSheetSymbolGroups scans every sheet symbol of the flattened document, so it runs
+            // once for the whole project.
+            var sheetGroups = GetSheetSymbolGroups(flattened, documentsIdToComponentsMap);
+            result.AddRange(sheetGroups);
 
             var classGroups = GetComponentClassesGroups(flattened, allComponents);
             result.AddRange(classGroups);
