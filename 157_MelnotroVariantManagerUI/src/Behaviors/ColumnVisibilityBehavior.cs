@@ -30,6 +30,25 @@ namespace Melnotro.VariantManager.UI.Behaviors
 
         private INotifyCollectionChanged items = null;
 
+        private readonly List<IColumnViewModel> subscribedColumns = new List<IColumnViewModel>();
+
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+            this.Items = this.items;
+        }
+
+        protected override void OnDetaching()
+        {
+            if (this.items != null)
+            {
+                this.items.CollectionChanged -= this.ItemsOnCollectionChanged;
+                this.UnsubscribeToVisibleChanged(this.subscribedColumns.ToList());
+            }
+
+            base.OnDetaching();
+        }
+
         public static IEnumerable GetColumnsData(DependencyObject dataGrid)
         {
             return (IEnumerable)dataGrid.GetValue(ColumnsDataProperty);
@@ -60,9 +79,10 @@ namespace Melnotro.VariantManager.UI.Behaviors
             get { return this.items; }
             set
             {
-                if (value == null && this.items != null)
+                if (this.items != null)
                 {
                     this.items.CollectionChanged -= this.ItemsOnCollectionChanged;
+                    this.UnsubscribeToVisibleChanged(this.subscribedColumns.ToList());
                 }
 
                 this.items = value;
@@ -80,8 +100,7 @@ namespace Melnotro.VariantManager.UI.Behaviors
 
         private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Only Add and Remove change subscriptions; Replace, Move and Reset leave them as they
-            // are.
+            // Add, Remove, Replace and Reset change subscriptions; Move leaves them as they are.
             switch (e.Action)
             {
                 case NotifyCollectionChangedAction.Add:
@@ -94,6 +113,18 @@ namespace Melnotro.VariantManager.UI.Behaviors
                 {
                     var viewModels = e.OldItems.OfType<IColumnViewModel>();
                     this.UnsubscribeToVisibleChanged(viewModels);
+                    break;
+                }
+                case NotifyCollectionChangedAction.Replace:
+                {
+                    this.UnsubscribeToVisibleChanged(e.OldItems.OfType<IColumnViewModel>());
+                    this.SubscribeToVisibleChanged(e.NewItems.OfType<IColumnViewModel>());
+                    break;
+                }
+                case NotifyCollectionChangedAction.Reset:
+                {
+                    this.UnsubscribeToVisibleChanged(this.subscribedColumns.ToList());
+                    this.SubscribeToVisibleChanged(this.items as IEnumerable<IColumnViewModel>);
                     break;
                 }
             }
@@ -109,6 +140,7 @@ namespace Melnotro.VariantManager.UI.Behaviors
             foreach (var column in columns)
             {
                 column.IsVisibleChanged += this.ColumnViewModelOnIsVisibleChanged;
+                this.subscribedColumns.Add(column);
             }
         }
 
@@ -122,6 +154,7 @@ namespace Melnotro.VariantManager.UI.Behaviors
             foreach (var column in columns)
             {
                 column.IsVisibleChanged -= this.ColumnViewModelOnIsVisibleChanged;
+                this.subscribedColumns.Remove(column);
             }
         }
 
