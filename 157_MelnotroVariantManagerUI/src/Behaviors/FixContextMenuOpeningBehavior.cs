@@ -20,8 +20,8 @@ namespace Melnotro.VariantManager.UI.Behaviors
         {
             base.OnAttached();
             this.AssociatedObject.PreviewMouseRightButtonUp += this.AssociatedObject_PreviewMouseRightButtonUp;
-            // Looked up once on attach; if no Grid is found, right clicks while editing are still
-            // swallowed.
+            // Looked up on attach and again on a right click while not yet found; if no Grid is
+            // found, right clicks while editing are still swallowed.
             this.grid = this.AssociatedObject.GetVisualAncestor<Grid>();
         }
 
@@ -35,6 +35,7 @@ namespace Melnotro.VariantManager.UI.Behaviors
         {
             if (this.AssociatedObject.IsEditorActive)
             {
+                this.grid = this.grid ?? this.AssociatedObject.GetVisualAncestor<Grid>();
                 if (this.grid != null && this.grid.ContextMenu != null && !this.grid.ContextMenu.IsOpen)
                 {
                     this.grid.ContextMenu.IsOpen = true;
