@@ -61,20 +61,20 @@ public class PopupButtonEx : System.Windows.Controls.ItemsControl
     }
     public object Content
     {
-        get => GetValue(Button.ContentProperty);
-        set => SetValue(Button.ContentProperty, value);
+        get => GetValue(ContentProperty);
+        set => SetValue(ContentProperty, value);
     }
 
     public DataTemplate ContentTemplate
     {
-        get => (DataTemplate)GetValue(Button.ContentTemplateProperty);
-        set => SetValue(Button.ContentTemplateProperty, value);
+        get => (DataTemplate)GetValue(ContentTemplateProperty);
+        set => SetValue(ContentTemplateProperty, value);
     }
 
     public DataTemplateSelector ContentTemplateSelector
     {
-        get => (DataTemplateSelector)GetValue(Button.ContentTemplateSelectorProperty);
-        set => SetValue(Button.ContentTemplateSelectorProperty, value);
+        get => (DataTemplateSelector)GetValue(ContentTemplateSelectorProperty);
+        set => SetValue(ContentTemplateSelectorProperty, value);
     }
 
     /// <summary>
