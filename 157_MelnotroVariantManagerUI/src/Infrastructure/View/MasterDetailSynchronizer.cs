@@ -101,6 +101,10 @@ public class MasterDetailSynchronizer
     {
         detailGrid = grid;
         detailScrollViewer = grid.FindVisualChildren<GridScrollViewer>().FirstOrDefault();
+        if (detailScrollViewer != null)
+        {
+            detailScrollViewer.ScrollChanged += OnDetailScrollChanged;
+        }
         RegisterColumnDetailChanges();
     }
 
@@ -142,12 +146,15 @@ public class MasterDetailSynchronizer
             masterScrollViewer.ScrollChanged -= OnMasterScrollChanged;
         }
 
-        // Throws if the master was never registered, because masterGrid is still null then.
-        foreach (var column in masterGrid.Columns)
+        // Nothing to detach if the master was never registered, because masterGrid is still null then.
+        if (masterGrid != null)
         {
-            DependencyPropertyDescriptor
-                .FromProperty(GridColumn.ActualWidthProperty, typeof(GridColumn))
-                .RemoveValueChanged(column, OnMasterActualWidthChanged);
+            foreach (var column in masterGrid.Columns)
+            {
+                DependencyPropertyDescriptor
+                    .FromProperty(GridColumn.ActualWidthProperty, typeof(GridColumn))
+                    .RemoveValueChanged(column, OnMasterActualWidthChanged);
+            }
         }
         this.masterGrid = null;
     }
@@ -158,7 +165,16 @@ public class MasterDetailSynchronizer
         {
             detailScrollViewer.ScrollChanged -= OnDetailScrollChanged;
         }
-        // Width handlers on detail columns stay attached after this call.
+        // Width handlers on detail columns are detached as well.
+        if (detailGrid != null)
+        {
+            foreach (var column in detailGrid.Columns)
+            {
+                DependencyPropertyDescriptor
+                    .FromProperty(GridColumn.ActualWidthProperty, typeof(GridColumn))
+                    .RemoveValueChanged(column, OnDetailActualWidthChanged);
+            }
+        }
         detailGrid = null;
     }
 }
