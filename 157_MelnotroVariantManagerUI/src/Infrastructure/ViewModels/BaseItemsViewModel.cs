@@ -24,10 +24,12 @@ where TEntity : NotifyPropertyChangedBase
         get => this.items;
         set
         {
-            // Replacing the collection does not reset itemsView, so ItemsView keeps pointing at
-            // the view of the first collection.
+            // Replacing the collection resets itemsView, so ItemsView is rebuilt over the new
+            // collection.
             this.items = value;
+            this.itemsView = null;
             this.RaisePropertyChanged(nameof(this.Items));
+            this.RaisePropertyChanged(nameof(this.ItemsView));
         }
     }
 
@@ -72,7 +74,9 @@ public abstract class BaseItemsViewModel<TEntity, TFilter> :
         set
         {
             this.items = value;
+            this.itemsView = null;
             this.RaisePropertyChanged(nameof(this.Items));
+            this.RaisePropertyChanged(nameof(this.ItemsView));
         }
     }
 
