@@ -14,6 +14,7 @@ namespace Melnotro.Vcs.Git.UI.Dialogs
         private Func<IWindow> viewFactory;
         private IProgressMonitorViewModel viewModel;
         private Thread dialogThread;
+        private ManualResetEventSlim dialogDispatcherReady;
 
         public BackgroundDialogBase(Func<IWindow> viewFactory, IProgressMonitorViewModel viewModel)
         {
@@ -31,8 +32,12 @@ namespace Melnotro.Vcs.Git.UI.Dialogs
 
             // The dialog runs its own message loop on a new STA thread, so it stays responsive
             // while the caller's thread is busy.
+            ManualResetEventSlim dispatcherReady = new ManualResetEventSlim(false);
+            this.dialogDispatcherReady = dispatcherReady;
             this.dialogThread = new Thread(() =>
             {
+                Dispatcher threadDispatcher = Dispatcher.CurrentDispatcher;
+                dispatcherReady.Set();
                 IWindow window = this.viewFactory();
                 window.DataContext = this.viewModel;
                 window.ShowDialog();
@@ -51,6 +56,7 @@ namespace Melnotro.Vcs.Git.UI.Dialogs
                 // dialog thread keeps the property change on the thread that owns the window.
                 if (!this.viewModel.IsCanceled)
                 {
+                    this.dialogDispatcherReady.Wait();
                     Dispatcher.FromThread(this.dialogThread).Invoke(() =>
                     {
                         this.viewModel.IsCanceled = true;
