@@ -245,7 +245,9 @@ namespace Melnotro.VersionControl.DomainServices.Background
             return cache.GetAll(
                 x => x.StartsWith(folderPath, StringComparison.OrdinalIgnoreCase)
                 && !fileSystemService.IsDirectoryExists(x)
-                && (recursive || (x.Length > folderPath.Length && Path.GetDirectoryName(x.Substring(folderPath.Length)) == "\\")));
+                && (recursive
+                    ? (x.Length == folderPath.Length || folderPath.EndsWith("\\") || x[folderPath.Length] == '\\')
+                    : (x.Length > folderPath.Length && Path.GetDirectoryName(x.Substring(folderPath.Length)) == "\\")));
         }
 
         private VcsProjectMetadata GetOrUpdateRevisions(IVcsProject vcsProject, string filePath, bool background)
