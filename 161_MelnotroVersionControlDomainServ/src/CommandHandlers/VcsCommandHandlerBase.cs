@@ -302,8 +302,18 @@ namespace Melnotro.VersionControl.DomainServices.CommandHandlers
 
         protected IVcsFileNames GetTrackedFiles(IVcsProject vcsProject)
         {
-            // Only the not-controlled status is asked for here.
-            return GetFilesWithAnyStatus(vcsProject, new[] { TVCSStatus.VCSStatus_NotControlled });
+            // Files whose status does not include not-controlled are tracked.
+            var trackedFileNames = new VcsFileNames();
+            foreach (var document in GetProjectDocuments(vcsProject.GetProject()))
+            {
+                var currentFileStatus = BackgroundService.BackgroundGetStatus(vcsProject, document);
+                if (!currentFileStatus.GetValues().Contains(TVCSStatus.VCSStatus_NotControlled))
+                {
+                    trackedFileNames.Add(document);
+                }
+            }
+
+            return trackedFileNames;
         }
 
         public void SetNotMerged(IVcsProject vcsProject, IVcsFileNames fileNames)
