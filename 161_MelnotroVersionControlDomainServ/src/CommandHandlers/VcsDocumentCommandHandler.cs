@@ -137,11 +137,14 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
                 return;
             }
 
-            // The return code is ignored here, so the commit notification is sent even if the
-            // commit failed; CommitAndPush checks it.
-            project.Commit(documents, data.Comment);
+            // The after-commit notification is only sent when Commit returns zero; the refresh
+            // runs regardless so failed files show their real status.
+            var errorCode = project.Commit(documents, data.Comment);
             Refresh(project, documents);
-            SendNotification(TVCSNotifyCommand.vcsNCAfterCommit, documents, project.GetProject()?.DM_ManagedProjectGUID());
+            if (errorCode == 0)
+            {
+                SendNotification(TVCSNotifyCommand.vcsNCAfterCommit, documents, project.GetProject()?.DM_ManagedProjectGUID());
+            }
         }
 
         public void CommitAndPush(IVcsProject project, IVcsFileNames documents)
