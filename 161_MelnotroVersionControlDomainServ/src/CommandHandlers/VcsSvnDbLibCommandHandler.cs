@@ -56,7 +56,7 @@ namespace Melnotro.VersionControl.DomainServices.CommandHandlers
             foreach (var searchPath in vcsSvnDblibService.GetLibrarySearchPath(svnDbLibDoc))
             {
                 string workDirPath;
-                if (!IsSvnDbLibWorkingDirectoryExists(searchPath, svnDbLibDocRepositoryUrl, out workDirPath))
+                if (!IsSvnDbLibWorkingDirectoryExists(searchPath, svnDbLibDocRepositoryUrl, out workDirPath) && !string.IsNullOrEmpty(workDirPath))
                 {
                     newProject.SetAuxProj(searchPath);
                     // workDirPath is built by Path.Combine, so Uri must parse it as an absolute
