@@ -51,9 +51,12 @@ namespace Melnotro.VersionControl.DomainServices.Helpers
                 if (repository.GetProvider() == projectProvider)
                 {
                     var repositoryPath = repository.GetPath()?.ToLower();
-                    // A plain prefix test, so a repository path also matches a sibling folder that
-                    // starts with the same text.
-                    if (repositoryPath != null && projectRoot.StartsWith(repositoryPath))
+                    // A prefix test on whole folder names, so a sibling folder that merely starts
+                    // with the same text does not match.
+                    if (repositoryPath != null && projectRoot.StartsWith(repositoryPath) &&
+                        (projectRoot.Length == repositoryPath.Length ||
+                         repositoryPath.EndsWith("\\") || repositoryPath.EndsWith("/") ||
+                         projectRoot[repositoryPath.Length] == '\\' || projectRoot[repositoryPath.Length] == '/'))
                     {
                         return repository;
                     }
