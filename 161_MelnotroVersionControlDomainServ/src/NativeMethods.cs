@@ -16,7 +16,7 @@ namespace Melnotro.VersionControl.DomainServices
         /// <summary>
         /// Shfileinfo's display-name buffer is fixed to this many characters.
         /// </summary>
-        private const int MaxPath = 256;
+        private const int MaxPath = 260;
 
         /// <summary>
         /// The layout must match the native shell structure field for field; cbFileInfo passed to
