@@ -55,7 +55,7 @@ namespace Melnotro.VersionControl.DomainServices
                     }
 
                     //Then check whether each design vault's data are equal.
-                    isModified = false;
+                    isModified = baseValue;
                     var length = provider.RegisteredDesignVaultCount();
                     var j = 0;
 
