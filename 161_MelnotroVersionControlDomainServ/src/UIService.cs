@@ -132,9 +132,8 @@ namespace Melnotro.VersionControl.DomainServices
                 return null;
             }
 
-            // SelectedDesignVault is null-conditional here, but ValidateAndCreateImportData calls
-            // a method on the vault directly, so a dialog closed with OK and no vault selected
-            // ends in a NullReferenceException.
+            // SelectedDesignVault is null-conditional here, and ValidateAndCreateImportData returns
+            // null when a dialog closed with OK has no vault selected.
             return ValidateAndCreateImportData(importToVcsDialog.SelectedDesignVault?.GetNativeRepository(), importToVcsDialog.GetSelectedPath());
         }
 
@@ -158,6 +157,11 @@ namespace Melnotro.VersionControl.DomainServices
 
         private VcsImportData ValidateAndCreateImportData(IVcsDesignVault vault, string selectedPath)
         {
+            if (vault == null)
+            {
+                return null;
+            }
+
             var providerType = vault.GetProviderType();
 
             // The selected path is trimmed, so leading or trailing spaces typed by the user never
