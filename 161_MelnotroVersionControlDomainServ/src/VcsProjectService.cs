@@ -264,7 +264,13 @@ namespace Melnotro.VersionControl.DomainServices
                 {
                     // On a non-zero rename result the method returns false, so MoveFile skips the
                     // project and cache updates.
-                    return vcsProject.Rename(fullPath, newFullPath) == 0;
+                    if (vcsProject.Rename(fullPath, newFullPath) == 0)
+                    {
+                        return true;
+                    }
+
+                    serverDocument?.AcquireFileOwnership();
+                    return false;
                 }
             }
 
@@ -346,7 +352,7 @@ namespace Melnotro.VersionControl.DomainServices
         {
             var dictionary = new Dictionary<string, IVcsProjectInfo>
             {
-                {projectPath, new VcsProjectInfo() { ProjectFullPath = projectPath, ProjectFolder = string.IsNullOrEmpty(projectPath) ? null : Path.GetDirectoryName(projectPath)}}
+                {projectPath ?? string.Empty, new VcsProjectInfo() { ProjectFullPath = projectPath, ProjectFolder = string.IsNullOrEmpty(projectPath) ? null : Path.GetDirectoryName(projectPath)}}
             };
 
             if (string.IsNullOrEmpty(projectPath))
