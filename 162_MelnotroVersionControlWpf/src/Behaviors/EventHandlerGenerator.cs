@@ -45,7 +45,7 @@ namespace Melnotro.VersionControl.Wpf.Behaviors
 			{
 				ilGenerator.Emit(OpCodes.Ldloc, objectArray);
 				ilGenerator.Emit(OpCodes.Ldc_I4, i);
-				ilGenerator.Emit(OpCodes.Ldarg, i);
+				ilGenerator.Emit(OpCodes.Ldarg, (short)i);
 				ilGenerator.Emit(OpCodes.Stelem_Ref);
 			}
 
