@@ -28,14 +28,14 @@ namespace Melnotro.VersionControl.Wpf.Behaviors
             typeof(TableViewRowDoubleClickBehavior),
             new PropertyMetadata((s, e) =>
             {
-                // Unsubscribing before subscribing keeps the handler attached exactly once,
-                // however often IsEnabled changes. This assumes AssociatedObject is set; a change
-                // before attaching would dereference null.
+                // Unsubscribing first keeps the handler attached at most once, and only while
+                // IsEnabled is true. A change before attaching is ignored here.
                 var r = s as TableViewRowDoubleClickBehavior;
-                if (r != null)
+                if (r != null && r.AssociatedObject != null)
                 {
                     r.AssociatedObject.RowDoubleClick -= r.AssociatedObject_RowDoubleClick;
-                    r.AssociatedObject.RowDoubleClick += r.AssociatedObject_RowDoubleClick;
+                    if ((bool)e.NewValue)
+                        r.AssociatedObject.RowDoubleClick += r.AssociatedObject_RowDoubleClick;
                 }
             }));
 
