@@ -540,9 +540,13 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
         {
             OnPropertyChanged(nameof(IsSelectedDesignVaultInternal));
             // Stops early when there is no vault or no repository behind it; in that case the
-            // previous tree and AllowProceed stay as they were.
+            // previous tree and selection are cleared and AllowProceed is reset.
             if (SelectedDesignVault is null || SelectedDesignVault.GetRepository() is null)
             {
+                DesignRepositoryFolders.Clear();
+                AllowProceed = false;
+                SelectedFolder = null;
+                ((RelayCommand<object>)OKCommand).RaiseCanExecuteChanged();
                 return;
             }
 
