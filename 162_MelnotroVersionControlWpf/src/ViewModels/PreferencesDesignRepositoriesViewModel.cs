@@ -177,9 +177,10 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
                     // The project lookup runs off the UI thread, and the error dialog is posted
                     // back through the captured dispatcher.
+                    var repository = SelectedRepository;
                     Task.Run(async () =>
                     {
-                        var projects = await repositoryService.GetProjectsFromRepositoryAsync(SelectedRepository);
+                        var projects = await repositoryService.GetProjectsFromRepositoryAsync(repository);
 
                         if (projects is { Count: > 0 })
                         {
@@ -191,9 +192,12 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
                         }
                         else if (projects != null)
                         {
-                            // SelectedRepository is read again when the lookup finishes, so it is
-                            // the selection at that moment, not at the time of the click.
-                            Repositories.Remove(SelectedRepository);
+                            // The repository selected at the time of the click is removed on the
+                            // UI thread.
+                            await mainTreadDispatcher.BeginInvoke(() =>
+                            {
+                                Repositories.Remove(repository);
+                            });
                         }
                     });
                 }
