@@ -28,7 +28,7 @@ public partial class PopupFilesView : UserControl
 	{
 		// Iterates all nodes, including descendants of collapsed nodes, so Select All and Select
 		// None reach every level.
-		TreeListNodeIterator iterator = new TreeListNodeIterator(TreeFileListView.Nodes, true);
+		TreeListNodeIterator iterator = new TreeListNodeIterator(TreeFileListView.Nodes, false);
 		if (iterator != null)
 		{
 			while (iterator.MoveNext())

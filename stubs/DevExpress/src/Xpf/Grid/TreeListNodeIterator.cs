@@ -2,23 +2,23 @@
 using System.Collections.Generic;
 
 namespace DevExpress.Xpf.Grid {
-    /// <summary>Walks tree list nodes depth first: each node, then its children when the walk is deep.</summary>
+    /// <summary>Walks tree list nodes depth first: each node, then its children; with visibleOnly only the children of expanded nodes.</summary>
     public class TreeListNodeIterator {
         private readonly IEnumerator<TreeListNode> nodes;
 
-        public TreeListNodeIterator(IEnumerable<TreeListNode> nodes, bool deep) {
-            this.nodes = Walk(nodes, deep).GetEnumerator();
+        public TreeListNodeIterator(IEnumerable<TreeListNode> nodes, bool visibleOnly) {
+            this.nodes = Walk(nodes, visibleOnly).GetEnumerator();
         }
 
         public TreeListNode Current => nodes.Current;
 
         public bool MoveNext() => nodes.MoveNext();
 
-        private static IEnumerable<TreeListNode> Walk(IEnumerable<TreeListNode> nodes, bool deep) {
+        private static IEnumerable<TreeListNode> Walk(IEnumerable<TreeListNode> nodes, bool visibleOnly) {
             foreach (var node in nodes) {
                 yield return node;
-                if (!deep) continue;
-                foreach (var child in Walk(node.Nodes, true)) yield return child;
+                if (visibleOnly && !node.IsExpanded) continue;
+                foreach (var child in Walk(node.Nodes, visibleOnly)) yield return child;
             }
         }
     }
