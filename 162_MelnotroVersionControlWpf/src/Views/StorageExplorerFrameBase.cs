@@ -7,6 +7,8 @@ namespace Melnotro.VersionControl.Wpf.Views;
 
 public class StorageExplorerFrameBase : UserControl
 {
+	private CommandBinding? _contextMenuBinding;
+
 	public StorageExplorerFrameBase()
 	{
 		DataContextChanged += FrameBase_DataContextChanged;
@@ -14,11 +16,17 @@ public class StorageExplorerFrameBase : UserControl
 
 	private void FrameBase_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
 	{
-		// A binding is added on every DataContext change and none is removed, so repeated changes
-		// stack command bindings.
+		// The binding for the previous DataContext is removed before a new one is added, so only
+		// the current handler is bound.
+		if (_contextMenuBinding != null)
+		{
+			CommandBindings.Remove(_contextMenuBinding);
+			_contextMenuBinding = null;
+		}
 		if (DataContext is IContextMenuHandler handler)
 		{
-			CommandBindings.Add(new CommandBinding(ApplicationCommands.ContextMenu, handler.ShowContexMenu));
+			_contextMenuBinding = new CommandBinding(ApplicationCommands.ContextMenu, handler.ShowContexMenu);
+			CommandBindings.Add(_contextMenuBinding);
 		}
 	}
 }
