@@ -576,11 +576,17 @@ namespace BelviMex.VariantManager
 
         private void RemoveFromCache(ComponentVariation componentVariation)
         {
-            // Removes by key without checking the owner, so removing a variation that lost a
-            // duplicate also drops the entry of the one that owns that ID or designator.
-            variationsByUniqueId.Remove(componentVariation.DM_UniqueId());
+            // Removes an ID or designator entry only when this variation owns it, so the owner of
+            // a duplicate keeps its entry.
+            if (variationsByUniqueId.TryGetValue(componentVariation.DM_UniqueId(), out var byId) && byId == componentVariation)
+            {
+                variationsByUniqueId.Remove(componentVariation.DM_UniqueId());
+            }
             variationsByUniqueIdName.Remove(GetNameFromUniqueId(componentVariation.DM_UniqueId()), componentVariation);
-            variationsByDesignator.Remove(componentVariation.DM_PhysicalDesignator());
+            if (variationsByDesignator.TryGetValue(componentVariation.DM_PhysicalDesignator(), out var byDesignator) && byDesignator == componentVariation)
+            {
+                variationsByDesignator.Remove(componentVariation.DM_PhysicalDesignator());
+            }
             componentVariation.DesignatorChanged -= OnDesignatorChanged;
             componentVariation.UniqueIdChanged -= OnUniqueIdChanged;
         }
