@@ -127,9 +127,12 @@ namespace Melnotro.WorkspaceManager.Changes
 
         private TModificationKind GetModificationKind_RemoveNet()
         {
-            // A net is a class member only inside a net scope class; otherwise the plain net kind
-            // is used.
-            if ((TWorkspaceObjectId)ParentObject.DM_ObjectKind() == TWorkspaceObjectId.DM_NET_SCOPE_CLASS)
+            // A net is a class member only inside a net class or net scope class; otherwise the
+            // plain net kind is used.
+            TWorkspaceObjectId parentKind = (TWorkspaceObjectId)ParentObject.DM_ObjectKind();
+            if (parentKind == TWorkspaceObjectId.DM_NET_SCOPE_CLASS
+                || parentKind == TWorkspaceObjectId.eIdNetClass
+                || parentKind == TWorkspaceObjectId.DM_NCL)
                 return TModificationKind.DM_Class_RemoveNet;
             else
                 return TModificationKind.DM_Net;
