@@ -203,14 +203,14 @@ namespace Melnotro.WorkspaceManager.Changes
 				OpenDocumentIfNotOpen(iProject, text);
 				// Loading by path is wrapped in BeginRead and EndRead so the data model lock is
 				// released even on failure.
-				iProject.DM_DataModel().BeginRead();
+				iProject?.DM_DataModel().BeginRead();
 				try
 				{
-					iProject.DM_DataModel().LoadDocumentByPath(text);
+					iProject?.DM_DataModel().LoadDocumentByPath(text);
 				}
 				finally
 				{
-					iProject.DM_DataModel().EndRead();
+					iProject?.DM_DataModel().EndRead();
 				}
 			}
 			documentLoaded = true;
