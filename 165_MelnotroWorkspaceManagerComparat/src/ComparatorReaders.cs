@@ -516,7 +516,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 
             // pcb object was created alongside better object type
             RT_PCB.TObjectSet objSet = new RT_PCB.TObjectSet(RT_PCB.Consts.AllPrimitives);
-            objSet.Unset(RT_PCB.TObjectId.eNetObject);
+            objSet.Set(RT_PCB.TObjectId.eNetObject);
             objSet.Unset(RT_PCB.TObjectId.eDifferentialPairObject);
             objSet.Set(RT_PCB.TObjectId.eComponentObject);
             if (!objSet.ContainsValue(objectId))
