@@ -65,6 +65,9 @@ namespace Melnotro.WorkspaceManager.Comparators
             List<Document> harnessDocumentList = GetHarnessDocuments(document).ToList();
             // ToDictionary throws when two matched components share the same key.
             Dictionary<string, ComponentMapping> matchedComponents = CreateDefinitionListPairs().GetMatchedComponents().ToDictionary(kvp => kvp.Item1, kvp => kvp.Item2);
+            // A pair of its own is added for the definition differences: the one above has already
+            // run its matching, and running it again would add each matched pair a second time.
+            ListPairs.Add(CreateDefinitionListPairs());
             foreach (Document harnessDocument in harnessDocumentList)
             {
                 RT_Workspace.IProject harnessDocumentProject = harnessDocument.Project.ProjectIntf;
