@@ -196,8 +196,8 @@ namespace Melnotro.WorkspaceManager.Comparators
         }
 
         /// <summary>
-        /// Case-insensitive identifier match with a fixed score of 0.25. A target is not marked as
-        /// done inside the inner loop, so it can pair with every reference sharing its identifier.
+        /// Case-insensitive identifier match with a fixed score of 0.25. A target pairs with at
+        /// most one reference, the first unused one sharing its identifier.
         /// </summary>
         protected virtual void Find_PartialMatchesByName()
         {
@@ -223,6 +223,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                         MatchedPairs.Add(DoCreateMatchedPair(reference, target, 0.25, this));
                         target.Used = true;
                         reference.Used = true;
+                        break;
                     }
                 }
             }
