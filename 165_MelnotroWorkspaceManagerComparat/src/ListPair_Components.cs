@@ -357,6 +357,8 @@ namespace Melnotro.WorkspaceManager.Comparators
             for (int i = 0; i < lCount; i++)
             {
                 MatchedPair lMatchedPair = (MatchedPair)aSource.GetMatchedPair(i);
+                lMatchedPair.ReferenceObject.Used = true;
+                lMatchedPair.TargetObject.Used = true;
                 MatchedPairs.Add(new MatchedPair(lMatchedPair.ReferenceObject, lMatchedPair.TargetObject, 100d));
             }
 
