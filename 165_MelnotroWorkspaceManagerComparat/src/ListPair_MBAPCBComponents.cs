@@ -78,12 +78,22 @@ namespace Melnotro.WorkspaceManager.Comparators
                 //
                 KeyValuePair<string, Component> sourceToFind = new KeyValuePair<string, Component>(referenceComponent.PcbHandle, null);
 
-                // With duplicate handles, BinarySearch may return any of them. If that one is
-                // already used, the reference stays unmatched; the other lookups are not tried.
+                // With duplicate handles, BinarySearch may return any of them, so the first
+                // unused component among all entries with this handle is taken.
                 int anIndex2 = pcbComponentsSortedByPCBHandle.BinarySearch(sourceToFind, SortedListWithDuplicates<Component>.ComparerIgnoreCase);
                 if (anIndex2 >= 0)
                 {
-                    targetComponent = pcbComponentsSortedByPCBHandle[anIndex2].Value;
+                    var handleComparer = SortedListWithDuplicates<Component>.ComparerIgnoreCase;
+                    while (anIndex2 > 0 && handleComparer.Compare(pcbComponentsSortedByPCBHandle[anIndex2 - 1], sourceToFind) == 0)
+                        anIndex2--;
+                    for (; anIndex2 < pcbComponentsSortedByPCBHandle.Count && handleComparer.Compare(pcbComponentsSortedByPCBHandle[anIndex2], sourceToFind) == 0; anIndex2++)
+                    {
+                        if (!pcbComponentsSortedByPCBHandle[anIndex2].Value.Used)
+                        {
+                            targetComponent = pcbComponentsSortedByPCBHandle[anIndex2].Value;
+                            break;
+                        }
+                    }
                 }
 
                 //
