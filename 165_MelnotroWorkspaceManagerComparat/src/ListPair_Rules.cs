@@ -106,11 +106,11 @@ namespace Melnotro.WorkspaceManager.Comparators
                         var str = s;
                         // The Remove length adds 1 to also drop the character that follows the
                         // pair, so a trailing separator does not leave an empty field. This
-                        // assumes something follows the matched text; if the pair ends the string,
-                        // Remove throws.
+                        // drops it only when something follows the matched text; if the pair ends
+                        // the string, only the pair is removed.
                         var index = str.IndexOf("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None");
                         if (index >= 0)
-                            str = str.Remove(index, "SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None".Length + 1);
+                            str = str.Remove(index, Math.Min("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None".Length + 1, str.Length - index));
                         return str;
                     }
 
