@@ -340,11 +340,12 @@ namespace Melnotro.WorkspaceManager.Comparators
             var comparerByCount = new DeltaXYCount_ByCountComparer();
             for (int i = 0, n = deltaXYPairs.Count; i < n; i++)
             {
-                // Offsets with the same count compare as duplicates, so only the first offset with
-                // each count is kept.
-                sortedDeltaXYPairs.AddToSortedIgnoreDuplicate(deltaXYPairs[i], comparerByCount);
+                // Every offset is kept, including offsets that share the same count.
+                sortedDeltaXYPairs.Add(deltaXYPairs[i]);
             }
+            sortedDeltaXYPairs.Sort(comparerByCount);
 
+            var appliedDeltaXY = new TPoint { X = 0, Y = 0 };
             // for each deltaXY pair, starting with most prominent
             for (int i = sortedDeltaXYPairs.Count - 1; i >= 0; i--)
             {
@@ -354,9 +355,10 @@ namespace Melnotro.WorkspaceManager.Comparators
                     break;
                 }
 
-                // The move is applied on top of any earlier offset, because unmatched reference
+                // Only the change from the earlier offset is applied, because unmatched reference
                 // objects are not moved back between passes.
-                UpdateHashWithTranslationForUnmatchedObject(deltaXYPair.DeltaXY);
+                UpdateHashWithTranslationForUnmatchedObject(new TPoint { X = deltaXYPair.DeltaXY.X - appliedDeltaXY.X, Y = deltaXYPair.DeltaXY.Y - appliedDeltaXY.Y });
+                appliedDeltaXY = new TPoint { X = deltaXYPair.DeltaXY.X, Y = deltaXYPair.DeltaXY.Y };
                 matchingTranslatedObjects = true;
                 Find_PerfectMatches();
                 matchingTranslatedObjects = false;
@@ -395,7 +397,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 
         private void GatherDeltaXYCounts(Dictionary<string, ExternalObject> aParts_Reference, Dictionary<string, ExternalObject> aParts_Target, Dictionary<string, ExternalObject> aSymbols_Reference, Dictionary<string, ExternalObject> aSymbols_Target, List<DeltaXYCount> aDeltaXYCounts)
         {
-            var comparer = new DeltaXYCount_Comparer();
+            var comparer = new DeltaXYCount_ByXYComparer();
 
             // go through the parts and symbols dictionaries and add deltaXY parts to aDeltaXYCounts
             foreach (var referenceExtObjPair in aParts_Reference.Values)
@@ -424,8 +426,8 @@ namespace Melnotro.WorkspaceManager.Comparators
         private void AddDeltaXYToList(ExternalObject aTargetExternalObject, ExternalObject aReferenceExternalObject, List<DeltaXYCount> aDeltaXYCounts, Comparer<DeltaXYCount> comparer)
         {
             var deltaXYCount = new DeltaXYCount(GetLocationDelta(aTargetExternalObject, aReferenceExternalObject));
-            // The search looks for count 1 and the same offset, so an offset found again after its
-            // count has risen is not found and is added again as a new entry.
+            // The search looks for the same offset only, so an offset found again raises the count
+            // of its existing entry.
             var index = aDeltaXYCounts.BinarySearch(deltaXYCount, comparer);
             if (index >= 0)
             {
