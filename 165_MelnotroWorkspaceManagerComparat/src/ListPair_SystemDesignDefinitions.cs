@@ -324,7 +324,7 @@ internal class ListPair_SystemDesignDefinitions :
     // that did match the system design.
     if (handledHarnessConnections.TryGetValue(hConn.Entry1, out intSet) && intSet.Contains(hConn.Entry2))
       return;
-    DifferenceManager.CreateDifferenceObject_ExtraSystemDesignDefinitionConnection(this.HarnessDocument.DocumentIntf, hConn.ObjectIntf, (IDMObject) null, this.HarnessDocument.DocumentIntf, this.SystemDesignDocument.DocumentIntf);
+    DifferenceManager.CreateDifferenceObject_ExtraSystemDesignDefinitionConnection(this.SystemDesignDocument.DocumentIntf, hConn.ObjectIntf, (IDMObject) null, this.HarnessDocument.DocumentIntf, this.SystemDesignDocument.DocumentIntf);
   }
 
   private void Report_ChangeConnection(
