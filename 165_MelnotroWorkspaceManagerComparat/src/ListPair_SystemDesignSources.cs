@@ -108,17 +108,19 @@ internal class ListPair_SystemDesignSources : DocumentListPair
                 // Find a matching document in the reference list:
                 if (targetObject.IsValidForComparison)
                 {
-                    // The loop bound is captured once, but RemoveAt is always followed by break,
-                    // so the index never runs past the shrunken list. An invalid reference object
-                    // is dropped, and the scan for this target stops there; later candidates are
-                    // left for the next target.
+                    // The loop bound is captured once, but it and the index are adjusted after an
+                    // invalid object is removed, and a match is followed by break, so the index
+                    // never runs past the shrunken list. An invalid reference object is dropped,
+                    // and the scan for this target goes on with the next candidate.
                     for (int referenceIndex = tempList.Count, i = 0; i < referenceIndex; i++)
                     {
                         DMObject referenceObject = tempList[i];
                         if (!referenceObject.IsValidForComparison)
                         {
                             tempList.RemoveAt(i);
-                            break;
+                            i--;
+                            referenceIndex--;
+                            continue;
                         }
                         if (ObjectsPerfectMatch(targetObject, referenceObject))
                         {
