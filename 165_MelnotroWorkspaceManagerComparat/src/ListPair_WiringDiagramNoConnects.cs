@@ -53,7 +53,7 @@ internal class ListPair_WiringDiagramNoConnects : DocumentListPair
         INoConnect primaryObject = isReferencePrimary ? referenceObject : targetNet;
         INoConnect secondaryObject = isReferencePrimary ? targetNet : referenceObject;
 
-        if (!(DXP.StringUtils.SameStr(primaryObject.DM_PhysicalPartDesignator(), secondaryObject.DM_ShortDescriptorString()) &
+        if (!(DXP.StringUtils.SameStr(primaryObject.DM_PhysicalPartDesignator(), secondaryObject.DM_PhysicalPartDesignator()) &
               DXP.StringUtils.SameStr(secondaryObject.DM_UniqueIdName(), primaryObject.DM_GetStringParameterValue("SystemDesignUniqueId"))))       // UnilIqueId is the SD component unique id
         {
             DifferenceManager.CreateDifferenceObject_ComponentDesignator(secondaryObject, primaryObject,
