@@ -75,10 +75,10 @@ namespace Melnotro.WorkspaceManager.Core
         }
 
         /// <summary>
-        /// objectSet is a struct passed by value; because RawData is passed by ref, only this
-        /// method's copy changes and the caller's set is left as it was.
+        /// objectSet is a struct passed by ref, so RawData of the caller's set is changed in
+        /// place.
         /// </summary>
-        public static void Unset(this TObjectSet objectSet, TObjectId value)
+        public static void Unset(this ref TObjectSet objectSet, TObjectId value)
         {
             Basic.SetConverter<TObjectId>.UnsetValue(value, ref objectSet.RawData);
         }
