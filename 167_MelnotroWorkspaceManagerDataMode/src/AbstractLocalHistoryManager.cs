@@ -244,7 +244,7 @@ internal abstract class AbstractLocalHistoryManager : ILocalHistoryManager
         // directory.
         if (vFolder.Contains("..") || vFolder.Contains(":") || vFolder.Contains(@"\\"))
         {
-            vFolder = Core.DelphiServiceConcentrator.Instance.DelphiFunctions().HashLineInt(RtUtils.GetDirectoryName(argFileName), true, true).ToString("X16");
+            vFolder = System.IO.Path.Combine(Core.DelphiServiceConcentrator.Instance.DelphiFunctions().HashLineInt(RtUtils.GetDirectoryName(argFileName), true, true).ToString("X16"), System.IO.Path.GetFileName(argFileName));
         }
         return RtUtils.GetDirectoryName(System.IO.Path.Combine(vResult, vFolder));
     }
@@ -306,7 +306,7 @@ internal abstract class AbstractLocalHistoryManager : ILocalHistoryManager
                 fGlobalRepositoryPath = string.Empty;
             }
         }
-        catch (System.IO.IOException)
+        catch (Exception)
         {
             // Clear invalid path
             // 
@@ -622,7 +622,19 @@ internal abstract class AbstractLocalHistoryManager : ILocalHistoryManager
         // The current document is first saved as a labelled version, so the revert itself can be
         // undone.
         var vLabel = FindUniqueLabel(aFileName, "Reverted to " + aRevertLabelName);
-        var vResult = (Add(aFileName, vLabel) >= 0);
+        // Purging is held off while the current document is saved, so the version being reverted
+        // to cannot be removed before it is copied.
+        var vPurgeAfter = fStartPurgingAfter;
+        fStartPurgingAfter = int.MaxValue;
+        bool vResult;
+        try
+        {
+            vResult = (Add(aFileName, vLabel) >= 0);
+        }
+        finally
+        {
+            fStartPurgingAfter = vPurgeAfter;
+        }
         if (vResult)
         {
             vResult = CopyFile(aRevertToFileName, aFileName, false, false);
