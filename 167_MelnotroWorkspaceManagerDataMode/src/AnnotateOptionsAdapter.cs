@@ -137,8 +137,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
         /// <summary>
-        /// Only a raw AnnotateOptions model object is copied. Any other source, including another
-        /// adapter, does nothing.
+        /// A raw AnnotateOptions model object or another AnnotateOptionsAdapter is copied. Any
+        /// other source does nothing.
         /// </summary>
         public void CopyFrom(IWSM_AnnotateOptions argSource)
         {
@@ -147,6 +147,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The copy goes from the source into this adapter's object, so this object is
                 // overwritten.
                 source.CopyTo(AdaptedObject);
+            }
+            else if (argSource is AnnotateOptionsAdapter adapter)
+            {
+                adapter.AdaptedObject.CopyTo(AdaptedObject);
             }
         }
 
