@@ -95,6 +95,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             ClearAllDesignatorRecordsInternal();
             ClearAllSheetNumberRecordsInternal();
+            fNetRecords.Clear();
 
             string annotationFile = GetAnnotationFilePath(aProjectPath);
             // The flag is set before any record is read because AddDesignatorRecord,
@@ -298,7 +299,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     int desigIdx = FindDesignatorRecordIndex(CutVariant(availableParts[i].DM_UniqueId()));
                     if (desigIdx >= 0)
                     {
-                        aResult[i] = availableRecords[desigIdx];
+                        aResult[i] = DesignatorRecords(desigIdx);
+                        availableRecords[desigIdx] = null;
                         // Unmatch this iso part
                         availableParts[i] = null;
                     }
@@ -334,6 +336,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     // Match found !
                                     aResult[i] = availableRecords[desigRecordIdx];
                                     // We cannot give this designator record twice
+                                    availableRecords[desigRecordIdx] = null;
                                     availableParts[i] = null;
                                 }
                             }
