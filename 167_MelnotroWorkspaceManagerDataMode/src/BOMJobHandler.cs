@@ -51,9 +51,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (lTableNameIndex < 0)
                 return;
             string lXLSFilePath = OutputConfiguration.DocumentPath.Substring(0, lTableNameIndex);
-            // Remove keeps the '|' separator, so the table name begins with '|'. For
-            // "a.xls|Sheet1" this gives "|Sheet1".
-            string lTableName = OutputConfiguration.DocumentPath.Remove(0, lTableNameIndex);
+            // Remove drops the file path and the '|' separator. For
+            // "a.xls|Sheet1" this gives "Sheet1".
+            string lTableName = OutputConfiguration.DocumentPath.Remove(0, lTableNameIndex + 1);
 
             if (!System.IO.File.Exists(lXLSFilePath))
                 return;
