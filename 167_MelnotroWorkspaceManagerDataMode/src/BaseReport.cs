@@ -266,7 +266,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     name = Path.GetFileName(generatingDocumentFilename);
 
                 if (DXP.GlobalVars.Client.InTestMode() || String.IsNullOrEmpty(reportOutputTransformation.GetXSLTFilename()))
-                    resultFileName = this.WriteAsXML(this.Filename);
+                    resultFileName = this.WriteAsXML(Path.Combine(outputDir, name));
                 else
                     resultFileName = WriteTransformed(Path.Combine(outputDir, name), reportOutputTransformation.GetXSLTFilename());
 
@@ -450,7 +450,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 var xslt = new XmlDocument();
                 try { xslt.Load(xslFileName); }
-                catch { return resultFilename;  }
+                catch (Exception loadEx)
+                {
+                    DXP.Utils.ShowError("Error using " + xslFileName + "\n\n" + loadEx.Message, string.Empty);
+                    return resultFilename;
+                }
 
                 var reportOutputFormatHTML = CHTMLExtension;
                 if (xslt.DocumentElement is not null)
