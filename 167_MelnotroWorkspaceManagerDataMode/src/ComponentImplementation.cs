@@ -114,6 +114,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public ComponentImplementation(Rt_Schematic.ISch_Implementation aSchImpl)
             : base(null!)
         {
+            this.DatafileLinks = new ConnectiveList();
             CopyFrom(aSchImpl);
         }
 
