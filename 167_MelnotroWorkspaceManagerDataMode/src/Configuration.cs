@@ -540,7 +540,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     CreateViolations.CreateViolation_MissingConfigurationTarget(lDoc, this);
                 }
             }
-            else if (lGroups.Count > 1)
+            else if (lGroups.Count > 1 && !IsDefaultConfiguration())
             {
                 //  report only that the first multiple constraint groups found have conflicts
 
