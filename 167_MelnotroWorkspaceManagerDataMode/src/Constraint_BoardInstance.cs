@@ -317,7 +317,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     aStartIndex = 0;
                 }
-                if (!int.TryParse(fromTo.Substring(i + 2, fromTo.Length - i - 2), out aEndIndex))
+                if (!int.TryParse(fromTo.Substring(i + 2, fromTo.Length - i - 3), out aEndIndex))
                 {
                     aEndIndex = -1;
                 }
