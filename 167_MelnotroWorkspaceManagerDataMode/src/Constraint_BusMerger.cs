@@ -161,6 +161,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (aConstraintGroup == null)
                 {
                     lResult = aConstraintGroupAdditional.Replicate();
+                    if (aAdditionalReversed)
+                    {
+                        for (int j = 0, k = lResult.Parameters.Count; j < k; j++)
+                        {
+                            Parameter lParameter = (Parameter)lResult.Parameters[j];
+                            lValues.Clear();
+                            lValues.DelimitedText = lParameter.Value;
+                            BasicUtils.FillListToFull(lValues, aAdditionalWidth, true);
+                            BasicUtils.ReverseList(lValues);
+                            lParameter.Value = lValues.DelimitedText;
+                        }
+                    }
                 }
                 else
                 {
