@@ -53,7 +53,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             string lParameter = null;
             if (!lParameterList.GetParameterAsString("IsCylelorPCB", ref lParameter))
             {
-                lResult += "IsCylelorPCB=True";
+                lResult += string.IsNullOrEmpty(lResult) ? "IsCylelorPCB=True" : "|IsCylelorPCB=True";
             }
 
             // If the caller already gave the flag for this format, their Parameters are used
