@@ -111,7 +111,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public void CheckCommonPinsInModes()
         {
-            if (allPartPins.ModeCount <= 1)
+            if (allPartPins.ModeCount < 1)
                 return;
 
             // Only neighbouring entries are compared, so duplicates are found only when the pin
