@@ -180,7 +180,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             NetItem source = (NetItem)net.NetItems[i];
                             if (source.ObjectKind == TWorkspaceObjectId.eIdPort)
                             {
-                                constraint.SourceKind = netItem.ObjectKind;
+                                constraint.SourceKind = source.ObjectKind;
                                 constraint.SourceId = source.ID;
                             }
                         }
