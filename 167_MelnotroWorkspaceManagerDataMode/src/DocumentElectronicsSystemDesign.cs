@@ -25,7 +25,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public override void DocumentLoaded()
         {
-            if (this.DataModel.InDocumentLoading(this.FullPath))
+            if (this.DataModel == null || this.DataModel.InDocumentLoading(this.FullPath))
             {
                 return;
             }
