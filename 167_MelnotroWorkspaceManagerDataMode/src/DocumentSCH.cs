@@ -91,18 +91,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                 IParameterVariation pv = aComponentVariation.DM_Variations(i);
                 String parameterName = pv.DM_ParameterName();
                 if (!WMBasicUtils.CanParameterBeVaried(parameterName))
-                    return;
+                    continue;
 
                 Parameter part_parameter = aPart.GetParameterByName(parameterName);
                 if (part_parameter == null)
-                    return;
+                    continue;
 
                 // This marker is stored literally under the variant name instead of a computed
                 // value.
                 if (DXP.StringUtils.SameText(pv.DM_VariedValue(), "<no parameter>"))
                 {
                     part_parameter.VariedValues.AddValueAndSort(varName, "<no parameter>");
-                    return;
+                    continue;
                 }
 
                 String value;
@@ -334,6 +334,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return 0;
 
                 Reset();
+                fReaderSCH = new ReaderSCH();
                 fReaderSCH.Setup(this);
                 fReaderSCH.DoSpatialAnalysisForTest(doc);
                 return fReaderSCH.WireGraphicalNetsCount();
