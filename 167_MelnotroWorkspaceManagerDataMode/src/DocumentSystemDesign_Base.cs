@@ -67,7 +67,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentSystemDesign_Base(Connective aSourceDocument, Connective aSource)
             : base(aSourceDocument, aSource)
-        { }
+        {
+            fModules = new ConnectiveList(this, SystemDesignUtils.CompareSdModules, DXP.Types.TDuplicates.dupAccept, 10, 10);
+            fConnections = new ConnectiveList(this, SystemDesignUtils.CompareSdConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
+            fPhysicalConnections = new ConnectiveList(this, SystemDesignUtils.CompareSdPhysicalConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
+            HarnessConnections = new Dictionary<String, DMSystemDesignConnection>();
+            fHarnessDefinitions = new ConnectiveList();
+        }
 
         protected abstract RT_Workspace.TWorkspaceObjectId GetDocumentObjectId();
 
