@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public IErcPerformer ErcPerformer { get { return fErcPerformer; }}
 
         /// <summary>
-        /// Only this constructor creates the ERC performer and the Conflicts list, and it turns off
+        /// Both constructors create the ERC performer and the Conflicts list; only this one turns off
         /// fRequireChecks.
         /// </summary>
         public DocumentSystemDesign_Diagram(Connective aOwnerProject, string aFullPath) : base(aOwnerProject, aFullPath)
@@ -30,6 +30,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentSystemDesign_Diagram(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
         {
+            fErcPerformer = new SystemDesignDocumentErcPerformer(this);
+            this.Conflicts = new ConnectiveList(this);
         }
 
         override protected IAdapter DoCreateAdapter()
