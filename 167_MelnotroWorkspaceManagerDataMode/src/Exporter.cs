@@ -459,6 +459,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             int result = -1;
 
+            if (fProject == null)
+                return result;
+
             var unifiedDataModel = fProject.DM_DataModel();
             // Every BeginRead must be matched by EndRead, which the finally block ensures even on
             // the early return.
