@@ -295,8 +295,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// document with the extension changed to .pdf. Example: "C:\p\board.PrjPcb" gives
         /// "C:\p\board.pdf". Without a focused project, "Default" becomes "Default.pdf", which
         /// GetFullPath then resolves against the current working directory. With no document open,
-        /// the empty name gives an empty result, and Path.GetFullPath throws ArgumentException on
-        /// that.
+        /// the empty name gives an empty result, which is returned as is.
         /// </summary>
         public string GetOutputFileName()
         {
@@ -308,7 +307,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 else
                     result = Path.ChangeExtension(GetCurrentDocumentFileName(), ".pdf");
             }
-            result = Path.GetFullPath(result);
+            if (!string.IsNullOrEmpty(result))
+                result = Path.GetFullPath(result);
             return result;
         }
 
@@ -779,14 +779,14 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
 
             // Used for document kinds that have no dedicated print configuration. documentPath may
-            // be a full path or a bare file name. Only its file name is used to match an existing
-            // entry, but the value given is what gets stored as DocumentPath.
+            // be a full path or a bare file name. The value given is used to match an existing
+            // entry and is what gets stored as DocumentPath.
             void AddConfig(OutputGroup outputGroup1, OutputMedium outputMedium1, string documentPath, string documentKind1)  
             // Adds an Intelligent PDF configuration for corrponding document.
             // It used to add document(s) to PDF.
             {
                 string fileName = Path.GetFileName(documentPath);
-                OutputConfiguration theConfig = FindExistingConfig(outputGroup1, fileName, "Print");
+                OutputConfiguration theConfig = FindExistingConfig(outputGroup1, documentPath, "Print");
                 if (theConfig == null)
                 {
                     string setName = null;
@@ -1208,10 +1208,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private void AddBOMConfig(OutputGroup outputGroup1, OutputMedium outputMedium1, string fileName = "")
         {
-            // The lookup uses the "Bill of Materials" name, while a new entry is built from
-            // "BOM_PartType". An existing BOM entry is therefore only reused when both names lead
-            // to the same predefined output. Otherwise a new entry is added on every export.
-            OutputConfiguration theBOMConfig = FindExistingConfig(outputGroup1, string.Empty, "Bill of Materials");
+            // The lookup and a new entry both use the "BOM_PartType" predefined output, and the
+            // lookup uses the document path that the entry is stored with.
+            OutputConfiguration theBOMConfig = FindExistingConfig(outputGroup1, fileName, "BOM_PartType");
             if (theBOMConfig == null)
             {
                 PredefinedOutput prDef = OutputUtils.OutputManager.GetPredefinedOutputByName("BOM_PartType"); // gets a pre-defined output based on the specified set name                
@@ -1220,7 +1219,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // project. Copying from it carries that entry's settings into the new one. When it
                 // is null, the new entry keeps the defaults of the predefined output.
                 FBOMConfig?.CopyTo(theBOMConfig);
-                outputGroup1.Add(theBOMConfig); // set BOM to outjob file
+                var newLiveBom = string.IsNullOrEmpty(fileName) ? theBOMConfig.GetFirstLiveBOMDocument() : null;
+                OutputConfiguration existingBOMConfig = newLiveBom == null ? null : FindExistingConfig(outputGroup1, newLiveBom.FileName, "BOM_PartType");
+                if (existingBOMConfig != null)
+                    theBOMConfig = existingBOMConfig;
+                else
+                    outputGroup1.Add(theBOMConfig); // set BOM to outjob file
             }
             // The "General" parameter holds a key=value list. This line replaces the whole value
             // with a single TemplateFilename entry, so any other keys already in it are dropped.
