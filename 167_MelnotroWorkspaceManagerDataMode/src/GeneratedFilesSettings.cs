@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       ((GeneratedFilesSettings) aClone).TimestampFolder = this.TimestampFolder;
       ((GeneratedFilesSettings) aClone).AddToProject = this.AddToProject;
       ((GeneratedFilesSettings) aClone).UseOutputName = this.UseOutputName;
-      ((GeneratedFilesSettings) aClone).OpenOutputs2CAMtastic = this.OpenOutputs2CAMtastic;
+      ((GeneratedFilesSettings) aClone).OpenOutputs2CAMtastic = (bool[]) this.OpenOutputs2CAMtastic?.Clone();
       ((GeneratedFilesSettings) aClone).EnableCAMtasticReload = this.EnableCAMtasticReload;
       return aClone;
     }
