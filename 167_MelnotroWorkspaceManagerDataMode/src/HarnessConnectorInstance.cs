@@ -59,7 +59,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// <summary>
         /// The first entry is the master when its ID is empty. Otherwise the method searches for an
         /// empty-named entry through FindEntry, whose index is offset from the master slot and is
-        /// used here without the offset.
+        /// mapped back to the list slot by adding one.
         /// </summary>
         private SheetEntry? GetState_MasterEntry()
         {
@@ -71,7 +71,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 int index = 0;
                 if (FindEntry(string.Empty, ref index))
-                    result = (SheetEntry)SheetEntrys[index];
+                    result = (SheetEntry)SheetEntrys[index + 1];
                 else
                     result = null;
             }
