@@ -22,6 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         private TStringList fDocumentsIDs;
         private bool fBroadcastingEnabled;
         private IProject fProject;
+        private ConnectiveList fRequestedDocumentOrder;
 
         public LogicalDocumentList(IProject aProject) : base(null)
         {
@@ -568,29 +569,41 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
         /// <summary>
-        /// The comparer sorts by each item's current position, so the sort does not reorder the
-        /// list. aOrderedList is not read.
+        /// The comparer sorts by each item's position in aOrderedList, and the combined list is
+        /// sorted the same way while missing files are managed.
         /// </summary>
         public void SetProjectDocumentOrder(ConnectiveList aOrderedList)
         {
+            // The project adapter passes the host's document interfaces, which are the documents'
+            // adapters, so each entry is compared as the document it adapts.
+            this.fRequestedDocumentOrder = new ConnectiveList();
+            for (int i = 0, n = aOrderedList.Count; i < n; i++)
+            {
+                this.fRequestedDocumentOrder.Add((aOrderedList[i] as BaseAdapter)?.Adaptee ?? aOrderedList[i]);
+            }
             this.fProjectDocuments.Sort(SetProjectDocumentOrder_Sort);
+            if (RtUtils.ManageMissingFiles())
+            {
+                this.fProjectDocsInclNotValidInStorage.Sort(SetProjectDocumentOrder_Sort);
+            }
+            this.fRequestedDocumentOrder = null;
             this.BroadcastNotificationIfNeeded();
         }
 
         private int SetProjectDocumentOrder_Sort(SourceDocument aDocument1, SourceDocument aDocument2)
         {
             int result;
-            int DocIndex1 = this.fProjectDocuments.IndexOf(aDocument1);
-            int DocIndex2 = this.fProjectDocuments.IndexOf(aDocument2);
+            int DocIndex1 = this.fRequestedDocumentOrder.IndexOf(aDocument1);
+            int DocIndex2 = this.fRequestedDocumentOrder.IndexOf(aDocument2);
             if (DocIndex1 < 0)
             {
                 // Documents not in the list sort after all others. The offset of 100 only needs to
                 // exceed any real index.
-                DocIndex1 = this.fProjectDocuments.Count + 100;
+                DocIndex1 = this.fRequestedDocumentOrder.Count + 100;
             }
             if (DocIndex2 < 0)
             {
-                DocIndex2 = this.fProjectDocuments.Count + 100;
+                DocIndex2 = this.fRequestedDocumentOrder.Count + 100;
             }
             result = DocIndex1 - DocIndex2;
             return result;
