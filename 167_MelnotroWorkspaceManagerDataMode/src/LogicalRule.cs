@@ -172,7 +172,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                                         ViaStyle = this.ViaStyle,
                                         Topology = this.Topology,
                                         Priority = this.Priority,
-                                        RoutingLayers = this.RoutingLayers,
+                                        RoutingLayers = (TRouteLayer[])this.RoutingLayers?.Clone(),
                                         IsAdvanced = this.IsAdvanced,
                                         DefinedByLogicalDocument = this.DefinedByLogicalDocument,
                                     };
