@@ -64,9 +64,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     ISch_PowerObject schPowerObject = aSchObject as ISch_PowerObject;
                     if (schPowerObject != null)
                     {
-                        // Power objects write their text into NetLabelText, not PowerText, so
-                        // nothing set in this constructor ever fills PowerText.
-                        NetLabelText = schPowerObject.GetState_Text();
+                        // Power objects write their text into PowerText.
+                        PowerText = schPowerObject.GetState_Text();
                     }
 
                     break;
