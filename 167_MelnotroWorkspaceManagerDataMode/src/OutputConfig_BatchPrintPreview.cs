@@ -143,7 +143,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     TPrinterOptionsRecord lPrinterOptionsRecord = OutputGroup.PrinterOptions.GetOptions();
                     // Schematic-capable outputs with no document or with physical documents print
                     // every document. All other outputs print only the current document.
-                    if ((string.IsNullOrEmpty(lOutputConfiguration.DocumentPath) || lUsePhysicals) && lOutputConfiguration.PredefinedOutput.IsSupportedDocumentKind("SCH"))
+                    if ((string.IsNullOrEmpty(lOutputConfiguration.DocumentPath) || lUsePhysicals) && lOutputConfiguration.PredefinedOutput != null && lOutputConfiguration.PredefinedOutput.IsSupportedDocumentKind("SCH"))
                     {
                         lPrinterOptionsRecord.PrintWhat = TPrintWhat.ePrintAllDocuments;
                     }
