@@ -623,7 +623,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         {
                             // When the medium gives an empty path, the 3D generator falls back to
                             // the medium's configured output file name.
-                            targetOutputMediumPath = Path.GetFullPath(this.OutputGroup.TargetOutputMedium.OutputPath(this));
+                            targetOutputMediumPath = this.OutputGroup.TargetOutputMedium.OutputPath(this);
+                            targetOutputMediumPath = string.IsNullOrEmpty(targetOutputMediumPath) ? targetOutputMediumPath : Path.GetFullPath(targetOutputMediumPath);
                             if (string.IsNullOrEmpty(targetOutputMediumPath))
                             {
                                 targetOutputMediumPath = this.OutputGroup.TargetOutputMedium.Settings.OutputFileName;
@@ -805,11 +806,12 @@ namespace Melnotro.WorkspaceManager.DataModel
             void EvalBoard(RT_PCB.IPCB_Board localBoard)
             {
                 // A board reached through several references is scanned only once. It is marked as
-                // scanned after its members are walked.
+                // scanned before its members are walked.
                 if (processedBoards.Contains(localBoard))
                 {
                     return;//we already checked the embedded boards from this board
                 }
+                processedBoards.Add(localBoard);
 
                 RT_PCB.IPCB_Group localBoardRootGroup = localBoard.BoardGroup();
                 // Evaluate embedded boards
@@ -873,7 +875,6 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                     }
                 }
-                processedBoards.Add(localBoard);
             }
 
             EvalBoard(localBoard);
