@@ -388,8 +388,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
         /// <summary>
-        /// Resolves the incoming document to the project's SourceDocument by full path, and leaves
-        /// it null when no document is given.
+        /// Converts the incoming document to its SourceDocument class, and leaves it null when no
+        /// document is given; the document PreProcess returns is passed back in argDocument.
         /// </summary>
         public bool PreProcess(string argOutJobFileName, ref WS_Interfaces.IWSM_Document argDocument, ref WS_BasicDeclarations.TDataSourceKind argDataSourceKind, bool argProcessingBatch, bool argReportStatus, bool argSkipDocumentLoad)
         {
@@ -397,16 +397,15 @@ namespace Melnotro.WorkspaceManager.DataModel
             SourceDocument document = null;
             if (argDocument != null)
             {
-                // Casts fAdaptedObject to Project even though this adapter wraps an
-                // OutputConfiguration.
-                document = ((Project)fAdaptedObject).GetDocumentFromPath(argDocument.DM_FullPath());
+                // The interface argument is converted to its SourceDocument class.
+                document = Adapters.ToClass< SourceDocument>((RT_Workspace.IDMObject) argDocument);
             }
 
             bool result = AdaptedObject.PreProcess(argOutJobFileName, ref document, ref argDataSourceKind, argProcessingBatch, argReportStatus, argSkipDocumentLoad);
 
-            // The converted document is held only in a local; argDocument is not updated with what
-            // PreProcess returns.
+            // argDocument is updated with the document PreProcess returns.
             BasicUtils.ObjectSupports(document, out WS_Interfaces.IWSM_Document resultDocument);
+            argDocument = resultDocument;
 
             return result;
         }
