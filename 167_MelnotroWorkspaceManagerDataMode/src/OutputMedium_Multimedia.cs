@@ -169,7 +169,7 @@ internal class OutputMedium_Multimedia : OutputMedium
 	{
 		var outputConfiguration = aOutputConfiguration != null ? Adapters.ToClass<OutputConfiguration>((IDMObject)aOutputConfiguration) : null;
 		var outputMedium = aOutputMedium != null ? Adapters.ToClass<OutputMedium>((IDMObject)aOutputMedium) : null;
-		return PublishMultimediaSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, outputMedium.OutputGroup);
+		return PublishMultimediaSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, (outputMedium ?? this).OutputGroup);
 	}
 
 	public bool PublishMultimediaSettingsSeparateFileForEachOutput()
