@@ -197,9 +197,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			else
 				_outputMedium = null;
 
-			// _outputMedium is null when aOutputMedium is null, so a null output medium cannot be
-			// passed here.
-			return PublishSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, _outputConfiguration, (OutputGroup)_outputMedium.OutputGroup);
+			// _outputMedium is null when aOutputMedium is null, and a null output group is then
+			// passed on.
+			return PublishSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, _outputConfiguration, (_outputMedium != null) ? (OutputGroup)_outputMedium.OutputGroup : null);
 		}
 
 		public bool PublishSettingsSeparateFileForEachOutput()
