@@ -94,8 +94,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 					if (!RunSettingsForm(outJobFileName, ref testParam, false))
 						return false;
 					// The settings form may have replaced Settings with a new object, so it is
-					// read again after the form closes.
+					// read again after the form closes and named again.
+					_Settings.CurrentOutputMediumName = string.Empty;
 					_Settings = PublishSettings;
+					_Settings.CurrentOutputMediumName = Path.Combine(Path.ChangeExtension(Path.GetFileName(outJobFileName), null), Name);
 				}
 				else
 					_Settings.GetState_PublishToWebDialogParameters(ref parameters);
@@ -105,7 +107,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			finally
 			{
 				// Cleared on every exit, including cancellation. After the settings form, this
-				// object is the replacement, not the one that was named above.
+				// object is the replacement, which was named again once the form closed.
 				_Settings.CurrentOutputMediumName = string.Empty;
 			}
 		}
