@@ -40,7 +40,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void ForEach(System.Action<object> action)
         {
-            fList?.ForEach(action);
+            fList?.ForEach(item => { if (item != null) action(((ListItem)item).Connective); });
         }
 
         public int Count => fList?.Count ?? 0;
