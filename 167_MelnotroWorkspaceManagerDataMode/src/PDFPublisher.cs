@@ -318,10 +318,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 var pageData = fPageDatas[i];
 
-                // Stops at the first page without full data rather than skipping it, so pages
-                // after it get no text-frame links.
+                // Skips a page without full data, so pages after it still get text-frame links.
                 if (pageData.GeneratedPage == null || pageData.Document == null || pageData.DataModel == null)
-                    return;
+                    continue;
 
                 pageData.DataModel.BeginRead();
 
@@ -1533,8 +1532,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 
 			// Both searches return an index within the output configuration; adding the start
-			// offset turns it into an absolute PDF page index, so a miss (-1) becomes
-			// startPageNumber - 1 rather than -1, which callers must range-check.
+			// offset turns it into an absolute PDF page index, while a miss stays -1.
+			if (result < 0)
+				return result;
 			return result + startPageNumber;
 		}
 
