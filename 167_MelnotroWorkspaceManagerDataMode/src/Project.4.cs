@@ -545,6 +545,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The return value is true only when this call created the mutex and owns it
                 // initially.
                 currentMutex = new Mutex(true, fullMutexName, out currentMutexOwned);
+                if (currentMutexOwned)
+                {
+                    projectLocks[projectFullPath] = currentMutex;
+                }
+                else
+                {
+                    projectLocks[projectFullPath] = null;
+                    currentMutex.Close();
+                }
                 return currentMutexOwned;
             }
             else
