@@ -609,16 +609,17 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if (predefinedOutputByName != null)
                     {
                         outputGroup = GetOrCreateOutputJob(predefinedOutputByName.SetCategory, initialize: false);
-                        // An entry whose type the group already holds is not added. Clearing the
-                        // flag for it also ends the outer loop.
+                        // An entry whose type the group already holds is not added, and reading
+                        // continues with the next entry.
+                        bool typeAlreadyHeld = false;
                         for (int j = 0, jCount = outputGroup.ViewCount; j < jCount; j++)
                         {
                             if (string.Equals(outputGroup.Views(j).PredefinedOutput.SetName, outputTypeName))
                             {
-                                foundOutputConfiguration = false;
+                                typeAlreadyHeld = true;
                             }
                         }
-                        if (foundOutputConfiguration)
+                        if (!typeAlreadyHeld)
                         {
                             // The group is chosen by the predefined output's category, not by the
                             // section, so one section's outputs can spread across several category
