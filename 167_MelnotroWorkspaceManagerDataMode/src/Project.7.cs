@@ -490,7 +490,7 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
         if (target.DM_ObjectKind() == RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary)
         {
             Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(source);
-            Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(source);
+            Melnotro.WorkspaceManager.Core.DMObjectHelper.ResetCompileElaborate(target);
             this.compMappings = new ComponentMappings(source, target);
             return this.compMappings;
         }
