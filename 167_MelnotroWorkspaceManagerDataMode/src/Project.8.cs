@@ -813,7 +813,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			string text = string.Empty;
 			ProjectUtils.DoCompare(document, null, null, this.ProjectAdapter(), default(Differences.Interfaces.TCompareMode), reportFileName, ref text, this.DifferenceManager);
-			return this.DifferenceManager.GetDifferenceCount() == 0;
+			return this.DifferenceManager != null && this.DifferenceManager.GetDifferenceCount() == 0;
 		}
 
 		/// <summary>
