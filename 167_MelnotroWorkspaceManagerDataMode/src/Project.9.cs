@@ -104,16 +104,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                         string vFileName = System.IO.Path.GetFileName(vSourceFilePath);
                         vNewFilePath = System.IO.Path.Combine(FullPathProjectFolder(), vFileName);
 
-                        // If a document with that path is already in the project and the user
+                        // If a document or file with that path already exists and the user
                         // declines replacement, the file is neither copied nor listed.
-                        if (GetDocumentFromPath(vNewFilePath) != null && !AskUserToReplaceFile(vFileName))
+                        if ((GetDocumentFromPath(vNewFilePath) != null || System.IO.File.Exists(vNewFilePath)) && !AskUserToReplaceFile(vFileName))
                         {
                             continue;
                         }
 
-                        // With overwrite set to false, this throws if a file with that name
-                        // already exists on disk.
-                        System.IO.File.Copy(vSourceFilePath, vNewFilePath, false);
+                        // Overwrite is set to true, since replacement was agreed above.
+                        System.IO.File.Copy(vSourceFilePath, vNewFilePath, true);
                     }
                     else
                     {
