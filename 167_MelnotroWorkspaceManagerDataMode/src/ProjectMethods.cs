@@ -220,6 +220,10 @@ namespace Melnotro.WorkspaceManager.DataModel
          {
             ProcessList(l, aCompileMode);
          }
+         else
+         {
+            l.ForEach(d => d.Elaborate(aCompileMode));
+         }
       }
 
       protected virtual void CheckDuplicateUniqueIDs()
