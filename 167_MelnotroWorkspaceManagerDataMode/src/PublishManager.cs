@@ -106,10 +106,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 				
 				var harnessDocsIncluded = false;
 				OutputConfiguration aOutputConfiguration = null;
+				int currentPageIndex = 0;
 				int count = aConfigurations.Count;
 				for (int i = 0; i < count; i++)
 				{
 					aOutputConfiguration = (OutputConfiguration)aConfigurations[i];
+					// A multi-PDF publisher writes each configuration to a PDF of its own, whose
+					// pages count from 0 again.
+					if (aPublisher is MultiPDFPublisher)
+					{
+						currentPageIndex = 0;
+					}
 					bool cleanupSchDocs = true;
 					JobHandler jobHandler = JobHandler.CreateHandlerForJob(aProject.ProjectAdapter(), aOutJobFilePath, aOutputConfiguration, aPublishSettings, cleanupSchDocs);
 					if (jobHandler == null)
@@ -130,7 +137,6 @@ namespace Melnotro.WorkspaceManager.DataModel
 						}
 
 						TConfirmedModifiedPolygons confirmedPolygons = TConfirmedModifiedPolygons.eNone;
-						int currentPageIndex = 0;
 						var aWebPublisher = aPublisher as WebPublisher;
 						// The branch order matters. Web-capable outputs take priority, and the
 						// PDF3D sets stream without a TOC. A PcbDrawing gets a TOC only when a PDF
@@ -261,9 +267,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 		private static bool Stream_MetaPages(JobHandler aJobHandler, Publisher aPublisher, OutputConfiguration aOutputConfiguration, ref TConfirmedModifiedPolygons aConfirmedPolygons, bool withTOC = true)
 		{
 			bool result = false;
+			bool needsPostProcess = false;
 			try
 			{
 				aJobHandler.PreProcess();
+				needsPostProcess = true;
 				BasicUtils.ObjectSupports(aJobHandler.OutputConfiguration, out IOutputer theOutputer);
 				if (!PcbUtils.CheckForShelvedOrModifiedPolygons(theOutputer, aJobHandler.OutJobFilePath, ref aConfirmedPolygons))
 				{
@@ -279,6 +287,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					{
 						aJobHandler.ProduceTOC();
 					}
+					needsPostProcess = false;
 					aJobHandler.PostProcess();
 
 					if (aJobHandler.Pages.Count > 0)
@@ -293,10 +302,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 					}
 				} else
 				{
+					needsPostProcess = false;
 					aJobHandler.PostProcess();
 				}
 			} finally
 			{
+				if (needsPostProcess)
+				{
+					aJobHandler.PostProcess();
+				}
 				aPublisher.EndPages();
 			}
 
@@ -426,9 +440,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 		}
 
 		/// <summary>
-		/// currentPageIndex is shared across configurations and advances for every page. Only the
-		/// first page of a document is stored, so after three earlier pages the next new document
-		/// gets DocumentIndex 3.
+		/// currentPageIndex is shared across the configurations of one PDF and advances for every
+		/// page. Only the first page of a document is stored, so after three earlier pages the next
+		/// new document gets DocumentIndex 3.
 		/// </summary>
 		private static void AddDocumentDataFromGeneratedPage(Publisher publisher, GeneratedPage generatedPage, ref int currentPageIndex)
 		{
