@@ -452,12 +452,12 @@ internal class SignalAdapter : ConnectiveAdapter, ISignal
 	    return AdaptedObject.Nodes.Count;
     }
     /// <summary>
-    /// Each entry in Nodes is cast to SignalLink before the ISignalNode lookup; an entry of another
+    /// Each entry in Nodes is cast to SignalNode before the ISignalNode lookup; an entry of another
     /// type makes the cast throw.
     /// </summary>
     public ISignalNode DM_Namers(int argIndex)
     {
-        BasicUtils.ObjectSupports<ISignalNode>((SignalLink) AdaptedObject.Nodes[argIndex], out ISignalNode result);
+        BasicUtils.ObjectSupports<ISignalNode>((SignalNode) AdaptedObject.Nodes[argIndex], out ISignalNode result);
         return result;
     }
     public string DM_PowerName()
