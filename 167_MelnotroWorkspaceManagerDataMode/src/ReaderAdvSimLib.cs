@@ -68,7 +68,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 var text = libText[i].ToUpper().Trim();
 
                 //MODEL
-                if ((runMode == RunMode.eModelsOnly || runMode == RunMode.eModelsAndSubckts) && text.Contains(".MODEL"))
+                if ((runMode == RunMode.eModelsOnly || runMode == RunMode.eModelsAndSubckts) && text.StartsWith(".MODEL"))
                 {
                     // Drops the first six characters, which assumes the line starts with ".MODEL"
                     // after trimming.
@@ -82,7 +82,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
 
                 //SUBCKT
-                if ((runMode == RunMode.eSubcktsOnly || runMode == RunMode.eModelsAndSubckts) && text.Contains(".SUBCKT"))
+                if ((runMode == RunMode.eSubcktsOnly || runMode == RunMode.eModelsAndSubckts) && text.StartsWith(".SUBCKT"))
                 {
                     // Skips the body of the subcircuit, counting nested .SUBCKT/.ENDS pairs, so
                     // its inner lines are not read as parts.
