@@ -169,8 +169,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 port.ParentID = document.FileName;
                 SetLocationFromEdifObject(port, edifPort);
 
-                // A bus port without a direction keeps its default electrical type; the non-bus
-                // branch and the pin branches read FDirection without this check.
+                // A bus port without a direction keeps its default electrical type, as do the
+                // non-bus branch and the pin branches.
                 if (edifPort.FDirection != null)
                 {
                     switch (edifPort.FDirection.FKind)
@@ -217,6 +217,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 port.ParentID = document.FileName;
                 // Directions other than INOUT, INPUT and OUTPUT leave the electrical type at its
                 // default.
+                if (edifPort.FDirection != null)
                 switch (edifPort.FDirection.FKind)
                 {
                     case TAutoEdifDirectionKind.eDirectionKind_INOUT:
@@ -266,6 +267,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     pin.ID = GetIdFromEdifId(edifPort.Name());
                     pin.PinName = pin.ID;
 
+                    if (edifPort.FDirection != null)
                     switch (edifPort.FDirection.FKind)
                     {
                         case TAutoEdifDirectionKind.eDirectionKind_INOUT:
@@ -284,7 +286,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     net.AddNetItem(pin);
 
                     NetLabel netLabel = new NetLabel(document);
-                    netLabel.ID = "PinNet_" + pin.ID;
+                    netLabel.ID = "PinNet_" + part.LogicalDesignator + "_" + pin.ID;
                     netLabel.ParentID = document.FileName;
                     netLabel.TemporaryConnector = true;
                     netLabel.CalculateBusFields();
@@ -300,6 +302,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     pin.ID = GetIdFromEdifId(edifPort.Name());
                     pin.PinName = pin.ID;
 
+                    if (edifPort.FDirection != null)
                     switch (edifPort.FDirection.FKind)
                     {
                         case TAutoEdifDirectionKind.eDirectionKind_INOUT:
@@ -401,7 +404,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             {
                                 var netLabel = new NetLabel(document)
                                 {
-                                    ID = "PinNet_" + GetNetNameFromMemberIndex(pin, edifPortRef.MemberIndex()),
+                                    ID = "PinNet_" + edifPortRef.Instance.Name() + "_" + GetNetNameFromMemberIndex(pin, edifPortRef.MemberIndex()),
                                     ParentID = document.FileName,
                                     TemporaryConnector = true,
                                 };
