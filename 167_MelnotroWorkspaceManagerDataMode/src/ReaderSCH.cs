@@ -619,8 +619,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 				instance.WasSelected = schHarnessConnector.GetState_Selection();
 				instance.LogicalDesignator = schHarnessConnector.GetState_SchHarnessConnectorType().GetState_Text();
 				instance.OriginalDesignator = schHarnessConnector.GetState_SchHarnessConnectorType().GetState_Text();
-				// The harness connector instance and its master entry share the designator wrapped
-				// in braces.
+				// "{}" marks the instance as a harness connector (SheetSymbol.IsHarnessConnector);
+				// its master entry carries the designator wrapped in braces.
 				instance.SheetSymbolFileName = "{}";
 				AddSheetSymbol(instance);
 				instance.Location = schHarnessConnector.GetState_Location();
@@ -1672,6 +1672,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						break;
 
 					case TNetIdKind.eNetId_Bus:
+					case TNetIdKind.eNetId_Harness:
 						busData.AddHiddenPin(pin);
 						break;
 					}
@@ -1685,6 +1686,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						break;
 
 					case TNetIdKind.eNetId_Bus:
+					case TNetIdKind.eNetId_Harness:
 						busData.AddNormalPin(pin);
 						break;
 					}
@@ -2966,17 +2968,20 @@ namespace Melnotro.WorkspaceManager.DataModel
 						'different.
 						*/
 						Net aSubWire = GetReplicateNetForSheetEntry(sheetEntry, index);
-						aSubWire.IsMultiChannelExpansion = true;
-						switch (GetNetItemKind(sheetEntry))
+						if(aSubWire != null)
 						{
-						case TNetIdKind.eNetId_Wire:
-							wireData.GraphicalNets.Add(aSubWire);
-							break;
+							aSubWire.IsMultiChannelExpansion = true;
+							switch (GetNetItemKind(sheetEntry))
+							{
+							case TNetIdKind.eNetId_Wire:
+								wireData.GraphicalNets.Add(aSubWire);
+								break;
 
-						case TNetIdKind.eNetId_Bus:
-						case TNetIdKind.eNetId_Harness:
-							busData.GraphicalNets.Add(aSubWire);
-							break;
+							case TNetIdKind.eNetId_Bus:
+							case TNetIdKind.eNetId_Harness:
+								busData.GraphicalNets.Add(aSubWire);
+								break;
+							}
 						}
 						//'Invariant Net and all its sheet items are there (and suffixed)
 						//'now we need to add/swap out the single item that does change.
