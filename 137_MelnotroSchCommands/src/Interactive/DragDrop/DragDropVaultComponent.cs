@@ -291,19 +291,19 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
                             // Inverting draws over the preview again, which removes it from the
                             // screen.
                             ExportToScreenInvert(deviceSheet);
-
-                            // The temporary sheet is torn down only when loading succeeded;
-                            // placement is finalized before the object is destroyed.
-                            if (dragVaultComponent.GetSymbolLoaded())
-                            {
-                                SchDocument.FinalizePlacementProcess(deviceSheet);
-                                deviceSheet.DestroyObject();
-                                deviceSheet = null;
-                            }
                         }
                     }
 
                     dragVaultComponent.SetSymbolDrawn(false);
+                }
+
+                // The temporary sheet is torn down only when loading succeeded, drawn or not;
+                // placement is finalized before the object is destroyed.
+                if (DragMode == DragVaultComponentMode.DeviceSheet && deviceSheet != null && dragVaultComponent.GetSymbolLoaded())
+                {
+                    SchDocument.FinalizePlacementProcess(deviceSheet);
+                    deviceSheet.DestroyObject();
+                    deviceSheet = null;
                 }
 
                 DragLeavePostProcess();
