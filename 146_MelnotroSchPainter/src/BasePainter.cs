@@ -426,11 +426,14 @@ public class BasePainter : ISCHPainter, IGeometryExporter, IDisposable
         context.DrawProperties.DocumentAreaColor = ColorManager.FromDelphiColor(doc.GetState_AreaColor());
         context.DrawProperties.DocumentOwnBoundingRectangle = doc.GetState_OwnBoundingRectangle().ToRectangle();
 
-        // The first selected object is set only when there is a selection; otherwise the previous
-        // value remains.
+        // The first selected object is cleared when there is no selection.
         if (doc.GetState_SelectedObjects().Count() > 0)
         {
             context.DrawProperties.FirstSelectedObj = doc.GetState_SelectedObjects().At(0);
+        }
+        else
+        {
+            context.DrawProperties.FirstSelectedObj = null;
         }
 
         context.DrawProperties.IsInEditorView = doc.IsInEditorView();
