@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using Melnotro.Sch.Interfaces.Design;
+using Melnotro.Sch.Interfaces.Validation;
 using Melnotro.Sch.Layer2Base.Validation;
 using RT_ClientServerInterface;
 using RT_Workspace;
@@ -42,6 +45,30 @@ namespace Melnotro.Tests.SchLayer2Base
             Assert.Equal(TErrorLevel.eErrorLevelNoReport, matrix.ErrorLevel(TConnectionCode.eCC_PinIO, TConnectionCode.eCC_PinIO));
             Assert.Equal(TErrorLevel.eErrorLevelNoReport, matrix.ErrorLevel(TConnectionCode.eCC_PinInput, TConnectionCode.eCC_PinPassive));
             Assert.Equal(TErrorLevel.eErrorLevelFatal, matrix.ErrorLevel(TConnectionCode.eCC_PinInput, TConnectionCode.eCC_PinOutput));
+        }
+
+        private sealed class Violation : IViolationBase
+        {
+            public TErrorLevel ErrorLevel { get; set; }
+            public TErrorKind ErrorKind => TErrorKind.eError_UnconnectedWire;
+            public TConnectionCode Code1 => TConnectionCode.eCC_PinInput;
+            public TConnectionCode Code2 => TConnectionCode.eCC_PinInput;
+            public bool IsSuppressed { get; set; }
+            public IEnumerable<ICoreObject> AffectedObjects => Enumerable.Empty<ICoreObject>();
+            public string Description() => ErrorLevel.ToString();
+            public string DocumentPath() => string.Empty;
+        }
+
+        [Fact]
+        public void Violations_are_ranked_by_level_first_and_a_suppressed_error_outranks_a_warning()
+        {
+            var warning = new Violation { ErrorLevel = TErrorLevel.eErrorLevelWarning };
+            var suppressedError = new Violation { ErrorLevel = TErrorLevel.eErrorLevelError, IsSuppressed = true };
+            var error = new Violation { ErrorLevel = TErrorLevel.eErrorLevelError };
+
+            var ranked = ViolationsCheckerBase.LimitAndOrderByRelevance(new IViolationBase[] { warning, suppressedError, error }, 2).ToList();
+
+            Assert.Equal(new IViolationBase[] { error, suppressedError }, ranked);
         }
     }
 }
