@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Autofac;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Sch.DataModel;
@@ -91,6 +92,15 @@ namespace Melnotro.Tests.SchPainter
                 // Red's gray level: 255 * 0.30 = 76.5, rounded to even.
                 Assert.Equal(Color.FromArgb(76, 76, 76).ToArgb(), image.GetPixel(40, 40).ToArgb());
             }
+        }
+
+        [Fact]
+        public void An_arc_without_its_first_point_keeps_the_other_points_at_their_angles()
+        {
+            var all = Melnotro.Sch.Painter.Extensions.Utils.GetPointsFromArc(0, 0, 1000000, 1000000, 0, 90);
+            var withoutFirst = Melnotro.Sch.Painter.Extensions.Utils.GetPointsFromArc(0, 0, 1000000, 1000000, 0, 90, needFirstPoint: false);
+
+            Assert.Equal(all.Skip(1), withoutFirst.Skip(1));
         }
 
         [Fact]
