@@ -32,6 +32,22 @@ namespace Melnotro.Tests.SimDataDocumentViews
         }
 
         [Fact]
+        public void AWaveOfALaterRunOnlyHasItsValueUnderThatRunsColumn()
+        {
+            var chart = Charts.Chart("Plot",
+                Charts.Wave("v(out)#1", "#1", "", Charts.Measurement("rise", 1)),
+                Charts.Wave("v(out)#2", "#2", "", Charts.Measurement("rise", 2)),
+                Charts.Wave("v(in)#2", "#2", "", Charts.Measurement("rise", 5)));
+            var table = new ExpressionMeasurementTableViewModel();
+
+            table.UpdateMeasurementsList(chart, true);
+
+            Assert.Equal(new[] { "1", "2" }, table.ExpressionMeasurementRunInfo.Select(x => x.Header));
+            var row = Assert.Single(table.ExpressionMeasurements, x => x.GroupName == "v(in)");
+            Assert.Equal(new[] { "-", "5.000" }, row.Values.Select(x => x.Value));
+        }
+
+        [Fact]
         public void WavesWithoutRunsEachGetTheirOwnRowsUnderOneValueColumn()
         {
             var chart = Charts.Chart("Plot",
