@@ -48,6 +48,25 @@ namespace Melnotro.Tests.SchSignalCreator
         }
 
         [Fact]
+        public void The_obsolete_unique_path_keeps_an_upper_levels_repeat_index_moving_down_and_up()
+        {
+            // A repeated sheet symbol's first channel: value 2, repeat index 0, so its obsolete id uses 1.
+            var upper = Melnotro.Sch.SignalCreator.Project.HierarchyPath.Empty.MoveDown(
+                new Melnotro.Sch.Layer2Base.Design.Layer2Id("A"), new Melnotro.Sch.Layer2Base.Design.Layer2Id("SA"), "U1");
+            upper.SetBottomChannelValue(2);
+            upper.SetBottomRepeatIndex(0);
+            var upperPath = upper.GetObsoleteUniqueIdsPathString();
+
+            var lower = upper.MoveDown(new Melnotro.Sch.Layer2Base.Design.Layer2Id("B"), new Melnotro.Sch.Layer2Base.Design.Layer2Id("SB"), "U2");
+            Assert.StartsWith(upperPath + "\\", lower.GetObsoleteUniqueIdsPathString());
+
+            lower.SetBottomChannelValue(3);
+            lower.SetBottomRepeatIndex(1);
+            Assert.Equal(upperPath, lower.MoveDown(new Melnotro.Sch.Layer2Base.Design.Layer2Id("C"), new Melnotro.Sch.Layer2Base.Design.Layer2Id("SC"), "U3")
+                .MoveUp().MoveUp().GetObsoleteUniqueIdsPathString());
+        }
+
+        [Fact]
         public void A_harness_signal_is_named_from_its_outer_entry_in_and_a_bus_index_picks_the_inner_entrys_signal()
         {
             // Entries are pushed inner first: the bus entry D[3..0] sits in BUS, which sits in H.
