@@ -65,6 +65,24 @@ namespace Melnotro.Tests.SchValidation
         }
 
         [Fact]
+        public void ANoErcPairSuppressesItsConnectionViolationInEitherOrderAlsoWhereTheOtherObjectSuppressesAll()
+        {
+            string pair = RT_Workspace.Consts.cConnectionCodeShortStrings[TConnectionCode.eCC_PinInput] + "_" + RT_Workspace.Consts.cConnectionCodeShortStrings[TConnectionCode.eCC_PinOutput];
+            var pairMarker = NoErcsCollectiveInfo.Create(new[] { new Melnotro.Sch.Core.Design.NoErc(Melnotro.Sch.Layer2Base.Design.Layer2Id.Create(), default, new TErrorKind[0], pair, false) });
+            var allMarker = NoErcsCollectiveInfo.Create(new[] { new Melnotro.Sch.Core.Design.NoErc(Melnotro.Sch.Layer2Base.Design.Layer2Id.Create(), default, new TErrorKind[0], "", true) });
+            // An output pin first and an input pin second on one net.
+            var violation = HostObject.Of<Melnotro.Sch.Interfaces.Validation.IViolationBase>(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_ErrorKind"] = _ => TErrorKind.eError_DifferentConnectionCodesOnNet,
+                ["get_Code1"] = _ => TConnectionCode.eCC_PinOutput,
+                ["get_Code2"] = _ => TConnectionCode.eCC_PinInput,
+            });
+
+            Assert.True(pairMarker.ShouldBeSuppressed(violation));
+            Assert.True(NoErcsCollectiveInfo.And(allMarker, pairMarker).ShouldBeSuppressed(violation));
+        }
+
+        [Fact]
         public void TheCoreLoadsTheChecksByNameAndAFloatingNetLabelOfACompiledProjectIsAViolation()
         {
             var checker = new ProjectValidatorProvider().GetChecker();
