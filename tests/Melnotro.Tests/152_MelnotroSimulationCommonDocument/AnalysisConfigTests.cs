@@ -2,6 +2,7 @@ using System.Linq;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.ACSweep;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.DCSweep;
+using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.Settings;
 using Melnotro.Simulation.Common.DocumentViews.Models.Config;
 using Xunit;
 
@@ -81,6 +82,28 @@ namespace Melnotro.Tests.SimulationCommonDocumentViews
             Assert.Equal(new[] { "V1", null, "V2" }, loaded.SpPorts.Select(x => string.IsNullOrEmpty(x.Name) ? null : x.Name));
             Assert.Equal("75", loaded.SpPorts[2].Impedance.ActualValue);
             Assert.Equal(ACSweepType.Decade, loaded.Type);
+        }
+
+        [Fact]
+        public void ARelativeParameterSweepIsLoadedBackRelative()
+        {
+            var saved = new AdvancedSettingsModel { Sweep = true };
+            saved.Parameters.Add(new SweepParameter("R1", new DefValueString("1k", "1"), new DefValueString("2k", "2"), new DefValueString("100", "3"), SweepType.Linear) { Enabled = true, Relative = true });
+            var config = string.Empty;
+            SweepConfig.SetParamSweep(ref config, saved, ParamSaveLoadType.Save);
+
+            var loaded = new AdvancedSettingsModel();
+            SweepConfig.SetParamSweep(ref config, loaded, ParamSaveLoadType.Load);
+            Assert.Equal("R1", loaded.Parameters.Single().Name);
+            Assert.True(loaded.Parameters[0].Relative);
+        }
+
+        [Fact]
+        public void RemovingTheOnlyParameterLeavesAnEmptyConfig()
+        {
+            var config = "DC_Analysis=True";
+            Assert.True(Utils.RemoveParam(ref config, "DC_Analysis"));
+            Assert.Equal(string.Empty, config);
         }
     }
 }
