@@ -70,5 +70,11 @@ namespace Melnotro.Tests.SystemBOMRepository
             Assert.Equal(new[] { "Full" }, components[0].Variations.Keys);
             Assert.Equal(new[] { "Full", "Lite" }, repository.Variants.OrderBy(v => v));
         }
+
+        [Fact]
+        public void ARepositoryWithoutAFileHasNoVariants()
+        {
+            Assert.Empty(new SystemBomRepository(string.Empty).Variants);
+        }
     }
 }
