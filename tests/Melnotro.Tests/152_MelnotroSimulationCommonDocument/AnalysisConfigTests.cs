@@ -4,6 +4,7 @@ using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.ACSweep;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.DCSweep;
 using Melnotro.Simulation.Common.DocumentViews.Models.Analysis.Settings;
 using Melnotro.Simulation.Common.DocumentViews.Models.Config;
+using Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis;
 using Xunit;
 
 namespace Melnotro.Tests.SimulationCommonDocumentViews
@@ -82,6 +83,21 @@ namespace Melnotro.Tests.SimulationCommonDocumentViews
             Assert.Equal(new[] { "V1", null, "V2" }, loaded.SpPorts.Select(x => string.IsNullOrEmpty(x.Name) ? null : x.Name));
             Assert.Equal("75", loaded.SpPorts[2].Impedance.ActualValue);
             Assert.Equal(ACSweepType.Decade, loaded.Type);
+        }
+
+        [Fact]
+        public void AcSweepPortsLoadedFromSettingsShowOnTheScreenAfterUpdate()
+        {
+            var saved = new ACSweep { StartFrequency = new DefValueString(), EndFrequency = new DefValueString(), Points = new DefValueString() };
+            saved.SpPorts.AddRange(new[] { new SpPort(1), new SpPort(2), new SpPort(3) });
+            var config = string.Empty;
+            AnalysisConfig.SetAc(ref config, saved, ParamSaveLoadType.Save);
+
+            var model = new ACSweep { StartFrequency = new DefValueString(), EndFrequency = new DefValueString(), Points = new DefValueString() };
+            var viewModel = new ACSweepViewModel(model, null, null);
+            AnalysisConfig.SetAc(ref config, model, ParamSaveLoadType.Load);
+            viewModel.Update();
+            Assert.Equal(new[] { 1, 2, 3 }, viewModel.SpPorts.Select(x => x.Number));
         }
 
         [Fact]
