@@ -25,13 +25,15 @@ public abstract class BaseItemsViewModel<TEntity> : BaseItemViewModel<TEntity>, 
         set
         {
             items = value;
+            itemsView = null;
             RaisePropertyChanged(nameof(Items));
+            RaisePropertyChanged(nameof(ItemsView));
         }
     }
 
     /// <summary>
-    /// Created on first read and cached. Assigning Items later leaves the view bound to the
-    /// collection it was built from.
+    /// Created on first read and cached. Assigning Items drops the cached view, so it is built
+    /// again over the new collection.
     /// </summary>
     public virtual ICollectionView ItemsView => itemsView ??= GetDefaultView();
 
@@ -65,7 +67,9 @@ public abstract class BaseItemsViewModel<TEntity, TFilter> : BaseItemViewModel<T
         set
         {
             items = value;
+            itemsView = null;
             RaisePropertyChanged(nameof(Items));
+            RaisePropertyChanged(nameof(ItemsView));
         }
     }
 
