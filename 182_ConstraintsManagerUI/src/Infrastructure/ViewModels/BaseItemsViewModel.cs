@@ -39,7 +39,9 @@ namespace ConstraintsManager.UI.Infrastructure.ViewModels
             protected set
             {
                 items = value;
+                itemsView = null;
                 RaisePropertyChanged(nameof(Items));
+                RaisePropertyChanged(nameof(ItemsView));
             }
         }
 
@@ -56,8 +58,8 @@ namespace ConstraintsManager.UI.Infrastructure.ViewModels
         public bool HasItems => Items != null && Items.Count != 0;
 
         /// <summary>
-        /// Built on first access and then cached, so a later Items assignment does not replace an
-        /// existing view.
+        /// Built on first access and then cached; a later Items assignment drops the cached view,
+        /// so it is built again over the new collection.
         /// </summary>
         public virtual ICollectionView ItemsView => itemsView ?? (itemsView = GetDefaultView());
 
@@ -87,7 +89,9 @@ namespace ConstraintsManager.UI.Infrastructure.ViewModels
             set
             {
                 items = value;
+                itemsView = null;
                 RaisePropertyChanged(nameof(Items));
+                RaisePropertyChanged(nameof(ItemsView));
             }
         }
 
