@@ -24,8 +24,8 @@ namespace Melnotro.License.FrameViews.Infrastructure.ViewModels
         #region IItemsViewModel members
 
         /// <summary>
-        /// Replacing the collection does not rebuild ItemsView once it exists, so the view keeps
-        /// the old collection.
+        /// Replacing the collection drops the cached ItemsView, so it is built again over the new
+        /// collection.
         /// </summary>
         public virtual ObservableCollectionEx<TEntity> Items
         {
@@ -34,7 +34,9 @@ namespace Melnotro.License.FrameViews.Infrastructure.ViewModels
             set
             {
                 this.items = value;
+                this.itemsView = null;
                 this.RaisePropertyChanged(nameof(this.Items));
+                this.RaisePropertyChanged(nameof(this.ItemsView));
             }
         }
 
@@ -79,7 +81,7 @@ namespace Melnotro.License.FrameViews.Infrastructure.ViewModels
         #region IItemsViewModel members
 
         /// <summary>
-        /// As above, assigning a new collection leaves an already built ItemsView on the old one.
+        /// As above, assigning a new collection drops the cached ItemsView.
         /// </summary>
         public virtual ObservableCollectionEx<TEntity> Items
         {
@@ -88,7 +90,9 @@ namespace Melnotro.License.FrameViews.Infrastructure.ViewModels
             set
             {
                 this.items = value;
+                this.itemsView = null;
                 this.RaisePropertyChanged(nameof(this.Items));
+                this.RaisePropertyChanged(nameof(this.ItemsView));
             }
         }
 
