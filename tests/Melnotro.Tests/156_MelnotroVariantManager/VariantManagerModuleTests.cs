@@ -108,6 +108,43 @@ namespace Melnotro.Tests.VariantManager
         }
 
         [Fact]
+        public void A_saved_variant_renamed_and_then_deleted_leaves_the_project_on_save()
+        {
+            IProject project = StartHost();
+            var (main, variants) = Open(project);
+            variants.AddVariant("V1");
+            variants.AddVariant("V2");
+            main.CommandProxy.ExecuteCommand(MainViewModel.SaveVariantsToProjectCommand, null);
+
+            (main, variants) = Open(project);
+            var v1 = variants.Variants.Single(column => column.Name == "V1");
+            Field<IVariantManagerRepository>(variants, "repository").RenameVariant(v1.DataModel, "V1 renamed");
+            variants.DeleteVariant(v1);
+            main.CommandProxy.ExecuteCommand(MainViewModel.SaveVariantsToProjectCommand, null);
+
+            Assert.Equal(1, project.DM_ProjectVariantCount());
+            Assert.Equal("V2", project.DM_ProjectVariants(0).DM_Description());
+        }
+
+        [Fact]
+        public void A_variant_parameter_renamed_to_a_name_in_use_keeps_its_name_and_is_the_one_deleted()
+        {
+            var (_, variants) = Open(StartHost());
+            var variant = variants.AddVariant("V1").DataModel;
+            var repository = Field<IVariantManagerRepository>(variants, "repository");
+            var document = Field<IVariantManagerDocument>(variants, "document");
+            var first = repository.AddVariantParameter(document, variant);
+            var second = repository.AddVariantParameter(document, variant);
+            var secondName = second.Name;
+
+            Assert.ThrowsAny<ArgumentException>(() => repository.RenameVariantParameter(variant, second, first.Name.ToUpperInvariant()));
+            repository.DeleteVariantParameters(document, variant, new[] { second });
+
+            Assert.Equal(secondName, second.Name);
+            Assert.Same(first, Assert.Single(variant.Parameters));
+        }
+
+        [Fact]
         public void Variants_saved_to_a_file_list_the_part_each_component_takes_in_each_variant()
         {
             var (main, variants) = Open(StartHost());
@@ -121,6 +158,10 @@ namespace Melnotro.Tests.VariantManager
 
             Assert.Equal(new[] { "Component name\tDesignator\tV1", "", "\tR1\tNot fitted", "\tR2\tFitted" }, File.ReadAllLines(file));
         }
+
+        /// <summary>A private field of the view model: the repository and document it was given.</summary>
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
         /// <summary>The host stand-in's client with the project in focus, as the plug-in finds it.</summary>
         private IProject StartHost()
