@@ -35,9 +35,9 @@ internal abstract class ConstraintsDocumentEditorViewBase : ServerDocumentEditor
         get => document;
         set
         {
-            // Setting the same document again does nothing, which avoids rebuilding the view. A
-            // new value first detaches the old one.
-            if (document == value)
+            // Setting the same attached document again does nothing, which avoids rebuilding the
+            // view. A new value first detaches the old one.
+            if (document == value && (isAttached || value == null))
                 return;
 
             if (document != null)
@@ -57,14 +57,14 @@ internal abstract class ConstraintsDocumentEditorViewBase : ServerDocumentEditor
     private void EditorForm_HandleCreated(object? sender, EventArgs e)
     {
         // The handle can be recreated. Each time, the document is taken from the owner again; if
-        // it is the same instance, the setter returns early.
+        // it is the same instance and still attached, the setter returns early.
         Document = (GetOwnerDocument() as ConstraintsServerDocumentBase)?.ConstraintDocument;
     }
 
     private void EditorForm_HandleDestroyed(object? sender, EventArgs e)
     {
-        // The Document field keeps its value here, so a later handle recreation with the same
-        // document will not reattach through the setter.
+        // The Document field keeps its value here, so a later handle recreation reattaches the
+        // same document through the setter.
         if (EditorForm.WpfHost.Child != null)
             DetachConstraintsDocument();
     }
@@ -80,9 +80,9 @@ internal abstract class ConstraintsDocumentEditorViewBase : ServerDocumentEditor
 
         EditorForm.WpfHost.Child = view;
 
-        // Messages are registered only when the owner exposes a container. The second argument
-        // passed to Register is true.
-        if (OwnerDocument is ConstraintsServerDocumentBase serverDoc && serverDoc.Container != null)
+        // Messages are registered once, and only when the owner exposes a container. The second
+        // argument passed to Register is true.
+        if (messenger == null && OwnerDocument is ConstraintsServerDocumentBase serverDoc && serverDoc.Container != null)
         {
             messenger = serverDoc.Container.Resolve<IMessenger>();
             messenger.Register<ConstraintsManager.Contracts.Messages.Document.PropertiesChangedMessageBase>(this, true, NotifyViews);
