@@ -34,9 +34,9 @@ namespace PDNAnalyzer.DxpIntegration
             get => document;
             set
             {
-                // Setting the same document again is a no-op, so handle events can assign it
-                // repeatedly without rebuilding the view.
-                if (document == value)
+                // Setting the same attached document again is a no-op, so handle events can assign
+                // it repeatedly without rebuilding the view.
+                if (document == value && (isAttached || value == null))
                     return;
 
                 // The old document is detached before the field changes so the host child is
@@ -85,7 +85,7 @@ namespace PDNAnalyzer.DxpIntegration
 
             // Without a container there is no messenger, so data-change messages will not mark the
             // owner document modified.
-            if ((OwnerDocument as PDNAServerDocument)?.Container != null)
+            if (messenger == null && (OwnerDocument as PDNAServerDocument)?.Container != null)
             {
                 messenger = (OwnerDocument as PDNAServerDocument)?.Container.Resolve<Infrastructure.Messaging.Interfaces.IMessenger>();
                 messenger.Register<DocumentDataChangedMessage>(this, true, SetDocumentModified);
