@@ -9,7 +9,7 @@ public static class NativeMethods
     /// This size must match the native display-name buffer, or the struct layout passed to
     /// SHGetFileInfo breaks.
     /// </summary>
-    private const int MaxPath = 256;
+    private const int MaxPath = 260;
 
     [DllImport("Shell32.dll")]
     public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref Shfileinfo psfi,
