@@ -38,6 +38,23 @@ namespace Melnotro.Tests.BelviMexVariantManager
         }
 
         [Fact]
+        public void RemovingADuplicateVariationKeepsTheOwnerFoundByIdAndDesignator()
+        {
+            var variant = new ProjectVariant(new NoProject());
+            var owner = variant.DM_AddComponentVariation();
+            owner.DM_SetUniqueId(@"\SHEET1\R1");
+            owner.DM_SetPhysicalDesignator("R1");
+            var duplicate = variant.DM_AddComponentVariation();
+            duplicate.DM_SetUniqueId(@"\SHEET1\R1");
+            duplicate.DM_SetPhysicalDesignator("R1");
+
+            variant.DM_RemoveComponentVariation(1);
+
+            Assert.Same(owner, variant.DM_FindComponentVariationByUniqueId(@"\SHEET1\R1"));
+            Assert.Same(owner, variant.DM_FindComponentVariationByDesignator("R1"));
+        }
+
+        [Fact]
         public void AnAlternateLibraryLinkIsKeptAsParametersAndReadBack()
         {
             var link = new ComponentLibraryLink();
