@@ -126,6 +126,20 @@ namespace Melnotro.Tests.VersionControlDomainServices
             Assert.True(imported.GetHideNotInProject());
         }
 
+        // The repositories page passes its base form's modified flag; vaults that match the
+        // registered ones leave it as it was.
+        [Fact]
+        public void ThePageStaysModifiedWhenItsVaultsMatchTheRegisteredOnes()
+        {
+            DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            var provider = HostFake<IVcsProvider>.Of((m, a) => m == "RegisteredDesignVaultCount" ? (object)0 : null);
+            var manager = HostFake<IVcsProviderManager>.Of((m, a) => m == "get_LoadedProviders" ? new[] { provider } : null);
+            var service = new PreferencesRepositoryService(manager, new ProviderDefinitions(), null);
+
+            Assert.True(service.GetModified(new List<Melnotro.VersionControl.Contracts.Models.Repository>(), true));
+            Assert.False(service.GetModified(new List<Melnotro.VersionControl.Contracts.Models.Repository>(), false));
+        }
+
         [Fact]
         public void TheMetadataCacheKeysPathsByEitherSeparatorAndCase()
         {
