@@ -152,9 +152,9 @@ namespace DevExpress.Xpf.Core.Internal {
                 MethodBuilder mbInstt = newType.DefineMethod("Instantiate", System.Reflection.MethodAttributes.FamANDAssem | System.Reflection.MethodAttributes.Family | System.Reflection.MethodAttributes.Virtual, CallingConventions.Standard, typeof(bool), mInstt.GetParameters().Select(x => x.ParameterType).ToArray());
                 ILGenerator gen = mbInstt.GetILGenerator();
                 System.Reflection.Emit.Label continuation = gen.DefineLabel();
-                gen.Emit(OpCodes.Ldarg, 1); // context
+                gen.Emit(OpCodes.Ldarg, (short)1); // context
                 gen.Emit(OpCodes.Castclass, typeof(object));
-                gen.Emit(OpCodes.Ldarg, 2); // viewNode
+                gen.Emit(OpCodes.Ldarg, (short)2); // viewNode
                 gen.Emit(OpCodes.Castclass, typeof(object));
                 gen.Emit(OpCodes.Call, new Func<object, object, bool>(Instantiate).Method);
                 // Calls the static SVG loader with context and view node typed as object, so the
@@ -181,9 +181,9 @@ namespace DevExpress.Xpf.Core.Internal {
                 MethodInfo mMethod = bitmapSourceBuilderType.GetMethod("UpdateInstance", BindingFlags.Instance | BindingFlags.Public | BindingFlags.FlattenHierarchy);
                 mbInstt = newType.DefineMethod("UpdateInstance", System.Reflection.MethodAttributes.FamANDAssem | System.Reflection.MethodAttributes.Family | System.Reflection.MethodAttributes.Virtual, CallingConventions.Standard, typeof(void), mMethod.GetParameters().Select(x => x.ParameterType).ToArray());
                 gen = mbInstt.GetILGenerator();
-                gen.Emit(OpCodes.Ldarg, 1); // context
+                gen.Emit(OpCodes.Ldarg, (short)1); // context
                 gen.Emit(OpCodes.Castclass, typeof(object));
-                gen.Emit(OpCodes.Ldarg, 2); // viewNode
+                gen.Emit(OpCodes.Ldarg, (short)2); // viewNode
                 gen.Emit(OpCodes.Castclass, typeof(object));
                 // UpdateInstance always runs the SVG attempt first and discards its result, then
                 // always calls the base UpdateInstance, so the base logic runs even after an SVG
