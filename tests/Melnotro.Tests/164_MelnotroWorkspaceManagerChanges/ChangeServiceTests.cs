@@ -67,6 +67,29 @@ namespace Melnotro.Tests.WorkspaceManagerChanges
             Assert.Equal("Main.SchDoc|SCH|Change Component Comments|Modify|10k -> 22k [R1]|In|Main.SchDoc|10k -> 22k [R1]", manager.GetModification(1).GetState_ReportString());
             Assert.Equal("Remove Nets", service.GetModificationTypeDescription(TModificationKind.eModification_RemoveNet));
         }
+
+        // A net that is not in the other project's net class is removed from the class: the change is a
+        // class member's removal, not a net's.
+        [Fact]
+        public void Removing_a_net_from_a_net_class_is_a_class_member_removal()
+        {
+            var document = Host<IDocument>(new Dictionary<string, Func<object[], object>> { ["DM_FileName"] = _ => "Board.PcbDoc" });
+            var net = Host<INet>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdNet,
+                ["DM_ShortDescriptorString"] = _ => "VCC",
+            });
+            var netClass = Host<IDMObject>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdNetClass,
+                ["DM_ShortDescriptorString"] = _ => "Power",
+            });
+
+            var manager = CreateService().CreateChangeManager(null, null, null, false);
+            manager.CreateECO_RemoveMember(document, net, netClass);
+
+            Assert.Equal(TModificationKind.DM_Class_RemoveNet, ((IModification2)manager.GetModification(0)).GetModificationKind());
+        }
     
         // The host creates the entry by name and asks its change service for the change manager of two projects,
         // which holds no change until a comparison asks for one.
