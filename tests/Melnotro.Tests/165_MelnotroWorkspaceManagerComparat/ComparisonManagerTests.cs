@@ -70,6 +70,18 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
 
         private static T Host<T>(Dictionary<string, Func<object[], object>> answers, params Type[] more) => HostObject.Of<T>(answers, more);
 
+        private static int lastIdentity;
+
+        // A document or component of the host is one object: the comparators find its wrapper again by it.
+        private static T Identified<T>(Dictionary<string, Func<object[], object>> answers, params Type[] more)
+        {
+            T self = default;
+            int identity = ++lastIdentity;
+            answers["Equals"] = a => ReferenceEquals(a[0], self);
+            answers["GetHashCode"] = _ => identity;
+            return self = Host<T>(answers, more);
+        }
+
         private static (IComparisonManager, IDifferenceManager) Register(IDocument reference, IDocument target, IProject project)
         {
             var builder = IoCProvider.GetBuilder();
@@ -93,7 +105,7 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
             ["DM_GetDifferenceLevel"] = _ => TDifferenceCheckLevel.eDifferenceCheck_On_CaseSensitive,
         });
 
-        private static IDocument Document(string name, TWorkspaceObjectId kind, IProject project, List<IComponent> components) => Host<IDocument>(new Dictionary<string, Func<object[], object>>
+        private static IDocument Document(string name, TWorkspaceObjectId kind, IProject project, List<IComponent> components) => Identified<IDocument>(new Dictionary<string, Func<object[], object>>
         {
             ["DM_FileName"] = _ => name,
             ["DM_ObjectKind"] = _ => kind,
@@ -102,7 +114,7 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
             ["DM_Components"] = a => components[(int)a[0]],
         });
 
-        private static IComponent Component(Func<IDocument> document, string designator, string uniqueId, string comment) => Host<IComponent>(new Dictionary<string, Func<object[], object>>
+        private static IComponent Component(Func<IDocument> document, string designator, string uniqueId, string comment) => Identified<IComponent>(new Dictionary<string, Func<object[], object>>
         {
             ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdPart,
             ["DM_LogicalDesignator"] = _ => designator,
@@ -179,6 +191,47 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
 
             Assert.Equal(new[] { "R1=R1", "R2=R2" }.Take(linked), links);
             Assert.Equal(3 - linked, unlinked);
+        }
+
+        // Links found broken by unique id are matched again by designator (automatically, as with no
+        // one to ask); the pairs taken over are linked, so none of their components is left unmatched.
+        [Fact]
+        public void Components_linked_again_by_designator_are_not_left_unmatched()
+        {
+            var none = new Dictionary<string, Func<object[], object>>();
+            var api = Host<RT_ClientServerInterface.IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetAnalyticsMonitor"] = _ => Host<RT_AnalyticsMonitorInterface.IAnalyticsMonitor>(none),
+            });
+            var noGui = Host<RT_ClientServerInterface.IProductInfo>(new Dictionary<string, Func<object[], object>> { ["SupportsUIFeature"] = a => (string)a[0] == "NoGUI" });
+            DXP.GlobalVars.Client = Host<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetClientAPI"] = _ => api,
+                ["ProductInfo"] = _ => noGui,
+            });
+            var project = Project();
+            IDocument schematic = null, board = null;
+            var schematicParts = new List<IComponent>();
+            var boardParts = new List<IComponent>();
+            schematic = Document("Main.SchDoc", TWorkspaceObjectId.eIdDocumentSCH, project, schematicParts);
+            board = Document("Board.PcbDoc", TWorkspaceObjectId.eIdDocumentPCB, project, boardParts);
+            schematicParts.Add(Component(() => schematic, "R1", "AAAAAAAA", "10k"));
+            schematicParts.Add(Component(() => schematic, "R2", "BBBBBBBB", "1k"));
+            boardParts.Add(Component(() => board, "R1", "AAAAAAAA", "10k"));
+            boardParts.Add(Component(() => board, "R2", "CCCCCCCC", "1k"));
+            var (comparison, differences) = Register(schematic, board, project);
+
+            comparison.BeginComparison();
+            var linker = comparison.CreateDocumentComparator_ComponentLinker(differences);
+            linker.SetComponentMappingMethod(TComponentMappingMethod.eMapByUniqueId);
+            Assert.True(linker.RunAskUserMatchByDesignators());
+            var components = linker.GetListPairs_Components();
+            int linked = components.GetMatchedPairCount(), unlinked = components.GetUnMatchedReferenceObjectCount();
+            linker.ReleaseResources();
+            comparison.EndComparison();
+
+            Assert.Equal(2, linked);
+            Assert.Equal(0, unlinked);
         }
     }
 }
