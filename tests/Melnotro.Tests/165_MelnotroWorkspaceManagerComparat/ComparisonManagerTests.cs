@@ -105,13 +105,15 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
             ["DM_GetDifferenceLevel"] = _ => TDifferenceCheckLevel.eDifferenceCheck_On_CaseSensitive,
         });
 
-        private static IDocument Document(string name, TWorkspaceObjectId kind, IProject project, List<IComponent> components) => Identified<IDocument>(new Dictionary<string, Func<object[], object>>
+        private static IDocument Document(string name, TWorkspaceObjectId kind, IProject project, List<IComponent> components, List<IRule> rules = null) => Identified<IDocument>(new Dictionary<string, Func<object[], object>>
         {
             ["DM_FileName"] = _ => name,
             ["DM_ObjectKind"] = _ => kind,
             ["DM_Project"] = _ => project,
             ["DM_ComponentCount"] = _ => components.Count,
             ["DM_Components"] = a => components[(int)a[0]],
+            ["DM_RuleCount"] = _ => rules?.Count ?? 0,
+            ["DM_Rules"] = a => rules[(int)a[0]],
         });
 
         private static IComponent Component(Func<IDocument> document, string designator, string uniqueId, string comment) => Identified<IComponent>(new Dictionary<string, Func<object[], object>>
@@ -232,6 +234,34 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
 
             Assert.Equal(2, linked);
             Assert.Equal(0, unlinked);
+        }
+
+        // A rule whose attributes end with the two mask expansion entries (no separator after them)
+        // is compared like any other: the same rule on both sides differs in nothing.
+        [Fact]
+        public void A_rule_ending_with_the_mask_expansion_entries_is_compared()
+        {
+            var project = Project();
+            IDocument schematic = null, copy = null;
+            IRule Rule(Func<IDocument> document) => Identified<IRule>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_ObjectKind"] = _ => TWorkspaceObjectId.eIdRule,
+                ["DM_UniqueId"] = _ => "RULE0001",
+                ["DM_RuleName"] = _ => "Mask",
+                ["DM_Attributes"] = _ => "Expansion=4mil|SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None",
+                ["DM_OwnerDocument"] = _ => document(),
+            });
+            schematic = Document("Main.SchDoc", TWorkspaceObjectId.eIdDocumentSCH, project, new List<IComponent>(), new List<IRule> { Rule(() => schematic) });
+            copy = Document("Copy.SchDoc", TWorkspaceObjectId.eIdDocumentSCH, project, new List<IComponent>(), new List<IRule> { Rule(() => copy) });
+            var (comparison, differences) = Register(schematic, copy, project);
+
+            comparison.BeginComparison();
+            var comparator = comparison.CreateDocumentComparator_Synchronizer(differences);
+            Assert.True(comparator.RunExt());
+            comparator.ReleaseResources();
+            comparison.EndComparison();
+
+            Assert.Equal(0, differences.GetDifferenceCount());
         }
     }
 }
