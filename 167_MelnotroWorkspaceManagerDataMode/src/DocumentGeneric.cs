@@ -185,7 +185,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override void DocumentLoaded()
         {
             // suppress load if given connective has been replicated after document loading
-            if (DataModel.InDocumentLoading(FullPath))
+            if (DataModel == null || DataModel.InDocumentLoading(FullPath))
             {
                 return;
             }
@@ -363,7 +363,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override void DocumentLoaded()
         {
             // suppress load if given connective has been replicated after document loading
-            if (DataModel.InDocumentLoading(FullPath))
+            if (DataModel == null || DataModel.InDocumentLoading(FullPath))
             {
                 return;
             }
@@ -519,7 +519,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         public override void DocumentLoaded()
         {
             // suppress load if given connective has been replicated after document loading
-            if (DataModel.InDocumentLoading(FullPath))
+            if (DataModel == null || DataModel.InDocumentLoading(FullPath))
             {
                 return;
             }
