@@ -455,7 +455,6 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 	{
 		var outputConfiguration = aOutputConfiguration != null ? Adapters.ToClass<OutputConfiguration>((IDMObject)aOutputConfiguration) : null;
 		var outputMedium = aOutputMedium != null ? Adapters.ToClass<OutputMedium>((IDMObject)aOutputMedium) : null;
-		// A null aOutputMedium is dereferenced here, so callers must pass a medium.
-		return GeneratedFilesSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, outputMedium.OutputGroup);
+		return GeneratedFilesSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, outputConfiguration, (outputMedium ?? this).OutputGroup);
 	}
 }
