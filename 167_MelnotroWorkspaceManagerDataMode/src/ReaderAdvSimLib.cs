@@ -105,11 +105,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     {
                         i++;
                         text = libText[i].ToUpper().Trim();
-                        if (text.Contains(".SUBCKT"))
+                        if (text.StartsWith(".SUBCKT"))
                         {
                             level++;
                         }
-                        if (text.Contains(".ENDS"))
+                        if (text.StartsWith(".ENDS"))
                         {
                             level--;
                         }
