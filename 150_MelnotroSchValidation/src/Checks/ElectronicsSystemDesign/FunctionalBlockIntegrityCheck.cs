@@ -70,8 +70,6 @@ public class FunctionalBlockIntegrityCheck : ProjectViolationCheck
                 if (!hasMatchingImplementation)
                 {
                     AddErroneousKeyComponent(keyComponent);
-                    // Move on to the next key component, so every sheet mismatch is reported.
-                    continue;
                 }
             }
         }
