@@ -46,8 +46,8 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                         // Routes that both go left are taken in reverse X order.
                         compValue = -compValue;
                     }
-                    // The direction is flipped again when the route does not end on the side
-                    // facing its source. Both entries' orientations are checked.
+                    // The direction is flipped again when neither route ends on the side facing
+                    // its source.
                     if (r1.DestOrientation != r1.SrcOrientation.Opposite() && r2.DestOrientation != r2.SrcOrientation.Opposite())
                     {
                         compValue = -compValue;
