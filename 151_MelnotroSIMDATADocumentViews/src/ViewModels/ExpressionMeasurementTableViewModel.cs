@@ -482,7 +482,7 @@ namespace Melnotro.SimData.DocumentViews.ViewModels
                                     item.Values.Add(new ExpressionMeasurement.ValueInfo { DoubleValue = double.NaN, Value = Common.MiscUtils.NoValue, Info = suffixes[ii].Info });
                                     continue;
                                 }
-                                if (runIndex < 0 || runIndex >= measurements.Count || runIndex >= waves.Count)
+                                if (runIndex < 0 || runIndex >= measurements.Count)
                                 {
                                     break;
                                 }
