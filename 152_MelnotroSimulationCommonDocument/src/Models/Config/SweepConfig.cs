@@ -231,7 +231,6 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
             // The name cleanup applies only when loading.
             if (saveLoadType is ParamSaveLoadType.Load or ParamSaveLoadType.LoadProfile)
             {
-
                 // Anything from the first '[' onward is dropped from a loaded name. For example,
                 // "R1[x]" becomes "R1". Only the two fixed slots do this; names from the indexed
                 // format are kept as stored.
@@ -282,7 +281,6 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models.Config
 
             if (saveLoadType is ParamSaveLoadType.Load or ParamSaveLoadType.LoadProfile)
             {
-
                 if (param.Name.Contains('['))
                 {
                     param.Name = param.Name.Substring(0, param.Name.IndexOf('['));
