@@ -69,7 +69,7 @@ internal partial class VariantManagerDocumentEditorView : DXP.ServerDocumentEdit
         // The document is bound only once the form has a window handle, because the WPF host needs
         // one.
         var ownerDocument = (GetOwnerDocument() as VariantManagerServerDocument)?.Document;
-        if (ownerDocument != null && ownerDocument == document && !isAttached)
+        if (ownerDocument != null && ownerDocument == document)
         {
             // Same document kept across a handle recreation; only the view needs reattaching.
             AttachVariantManagerDocument();
