@@ -444,13 +444,12 @@ internal sealed class VariantEntityAdapter : BaseEntityAdapter, IVariantsEntity
             {
                 // Variants with no part for this component get an alternate fitted part first, so
                 // the lookup below finds one.
-                IVariantValue affectedValue;
                 if (!sourceComponent.VariantToPartMapping.ContainsKey(i))
                 {
-                    affectedValue = Repository.CreateAlternateFittedPart(sourceComponent, i);
+                    Repository.CreateAlternateFittedPart(sourceComponent, i);
                 }
 
-                affectedValue = sourceComponent.VariantToPartMapping[i];
+                var affectedValue = sourceComponent.VariantToPartMapping[i];
                 if (affectedValue.VariationKind == VariationKind.NotFitted)
                 {
                     // NotFitted variants are skipped; the remaining variants are still updated.
