@@ -55,7 +55,6 @@ namespace Melnotro.VersionControl.DomainServices
                     }
 
                     //Then check whether each design vault's data are equal.
-                    isModified = baseValue;
                     var length = provider.RegisteredDesignVaultCount();
                     var j = 0;
 
