@@ -1266,14 +1266,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             if (aMemberNet == null) {
                                 continue;
                             }
-                            ConnectiveList memberHostsList = new ConnectiveList(this, delegate(Object item1, Object item2) {
-                                return DocumentUtils.CompareDocuments(item1, item2);
-                            }, DXP.Types.TDuplicates.dupIgnore, 50, 10);
-                            aMemberNet.GetState_HostsDocuments(memberHostsList);
-                            for (Int32 j = 0, hostCount = memberHostsList.Count; j < hostCount; j++) {
-                                ownerDocumentsList.Add(memberHostsList[j]);
-                            }
-                            memberHostsList = null;
+                            aMemberNet.GetState_HostsDocuments(ownerDocumentsList);
                         }
                     }
 
