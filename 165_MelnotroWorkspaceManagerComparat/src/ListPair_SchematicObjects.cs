@@ -358,7 +358,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                 // Only the change from the earlier offset is applied, because unmatched reference
                 // objects are not moved back between passes.
                 UpdateHashWithTranslationForUnmatchedObject(new TPoint { X = deltaXYPair.DeltaXY.X - appliedDeltaXY.X, Y = deltaXYPair.DeltaXY.Y - appliedDeltaXY.Y });
-                appliedDeltaXY = new TPoint { X = deltaXYPair.DeltaXY.X, Y = deltaXYPair.DeltaXY.Y };
+                appliedDeltaXY = deltaXYPair.DeltaXY;
                 matchingTranslatedObjects = true;
                 Find_PerfectMatches();
                 matchingTranslatedObjects = false;
