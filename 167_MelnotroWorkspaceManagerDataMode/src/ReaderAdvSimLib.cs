@@ -70,8 +70,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 //MODEL
                 if ((runMode == RunMode.eModelsOnly || runMode == RunMode.eModelsAndSubckts) && text.StartsWith(".MODEL"))
                 {
-                    // Drops the first six characters, which assumes the line starts with ".MODEL"
-                    // after trimming.
+                    // Drops the first six characters, the ".MODEL" the line starts with.
                     text = text.Remove(0, 6);
 
                     var modelName = GetToken(ref text, true);
