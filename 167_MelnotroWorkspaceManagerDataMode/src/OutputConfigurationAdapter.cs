@@ -398,7 +398,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (argDocument != null)
             {
                 // The interface argument is converted to its SourceDocument class.
-                document = Adapters.ToClass< SourceDocument>((RT_Workspace.IDMObject) argDocument);
+                document = argDocument.ToClass<SourceDocument>();
             }
 
             bool result = AdaptedObject.PreProcess(argOutJobFileName, ref document, ref argDataSourceKind, argProcessingBatch, argReportStatus, argSkipDocumentLoad);
