@@ -197,9 +197,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			else
 				_outputMedium = null;
 
-			// _outputMedium is null when aOutputMedium is null, and a null output group is then
-			// passed on.
-			return PublishSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, _outputConfiguration, (_outputMedium != null) ? (OutputGroup)_outputMedium.OutputGroup : null);
+			// _outputMedium is null when aOutputMedium is null, and this medium's own output group
+			// is then used.
+			return PublishSettings.GetOutputPath(aConfigurationName, aFileNamePrefix, aTimeStamp, _outputConfiguration, (OutputGroup)(_outputMedium ?? this).OutputGroup);
 		}
 
 		public bool PublishSettingsSeparateFileForEachOutput()
