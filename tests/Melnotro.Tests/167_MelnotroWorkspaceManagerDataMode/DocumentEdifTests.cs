@@ -118,5 +118,41 @@ namespace Melnotro.Tests.WorkspaceManagerDataModel
             Assert.Contains("LineNumber=2", probe);
             Assert.Contains("ColumnNumber=" + badLine.IndexOf("SIDEWAYS"), probe);
         }
+
+        [Fact]
+        public void Ports_declared_without_a_direction_are_read_into_the_document()
+        {
+            var document = Compile(
+                "(edif NoDirection (edifVersion 2 0 0)",
+                "  (library WORK",
+                "    (cell RES (view netlist (viewType NETLIST) (interface (port A) (port B))))",
+                "    (cell TOP (view netlist (viewType NETLIST)",
+                "      (interface (port IN))",
+                "      (contents (instance R1 (viewRef netlist (cellRef RES)))",
+                "        (net IN (joined (portRef IN) (portRef A (instanceRef R1))))))))",
+                "  (design TOP (cellRef TOP (libraryRef WORK))))");
+
+            Assert.Equal(new[] { "R1" }, Items<Part>(document.Parts).Select(p => p.LogicalDesignator));
+            var nets = Items<Net>(document.Nets).Select(n => string.Join(" ", Items<NetItem>(n.NetItems).Where(i => i is Pin || i is Port).Select(i => i.ID).OrderBy(s => s, StringComparer.Ordinal)));
+            Assert.Contains("A IN", nets);
+        }
+
+        [Fact]
+        public void Two_instances_of_a_cell_keep_their_bus_pins_members_apart()
+        {
+            var document = Compile(
+                "(edif TwoBuffers (edifVersion 2 0 0)",
+                "  (library WORK",
+                "    (cell BUF (view netlist (viewType NETLIST) (interface (port (array (rename D \"D(0:1)\") 2) (direction INPUT)))))",
+                "    (cell TOP (view netlist (viewType NETLIST)",
+                "      (interface (port A (direction INPUT)) (port B (direction INPUT)))",
+                "      (contents (instance U1 (viewRef netlist (cellRef BUF))) (instance U2 (viewRef netlist (cellRef BUF)))",
+                "        (net A (joined (portRef A) (portRef (member D 0) (instanceRef U1))))",
+                "        (net B (joined (portRef B) (portRef (member D 0) (instanceRef U2))))))))",
+                "  (design TOP (cellRef TOP (libraryRef WORK))))");
+
+            var ports = Items<Net>(document.Nets).Select(n => string.Join(" ", Items<NetItem>(n.NetItems).OfType<Port>().Select(p => p.ID).OrderBy(s => s, StringComparer.Ordinal))).Where(s => s.Length > 0);
+            Assert.DoesNotContain("A B", ports);
+        }
     }
 }
