@@ -200,11 +200,7 @@ namespace Melnotro.Tests.WorkspaceManagerComparators
         [Fact]
         public void Components_linked_again_by_designator_are_not_left_unmatched()
         {
-            var none = new Dictionary<string, Func<object[], object>>();
-            var api = Host<RT_ClientServerInterface.IClientAPI_Interface>(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetAnalyticsMonitor"] = _ => Host<RT_AnalyticsMonitorInterface.IAnalyticsMonitor>(none),
-            });
+            var api = DXP.GlobalVars.Client.GetClientAPI();
             var noGui = Host<RT_ClientServerInterface.IProductInfo>(new Dictionary<string, Func<object[], object>> { ["SupportsUIFeature"] = a => (string)a[0] == "NoGUI" });
             DXP.GlobalVars.Client = Host<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
             {
