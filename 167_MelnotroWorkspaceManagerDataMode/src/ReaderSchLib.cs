@@ -120,9 +120,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if (p != null)
                     {
                         p.Part = part;
-                        // Every pin gets PartId 1 regardless of which sub-part it belongs to in
-                        // the symbol.
-                        p.PartId = 1;
+                        // Each pin gets the PartId of the sub-part it belongs to in the symbol.
+                        p.PartId = aSchPin.GetState_OwnerPartId();
                         p.DisplayMode = aSchPin.GetState_OwnerPartDisplayMode();
                         p.CreateSCHEntity(aSchPin, true);
                         part.AllPins.Add(p);
