@@ -233,6 +233,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             bool FoundNoVariationsConfiguration = false;
             bool ConfigurationsModified = false;
+            int masterIndex = 0;
             ProjectReleaserConfiguration configuration;
 
             bool IsAssemblyConfiguration(ProjectReleaserConfiguration aConfiguration)
@@ -325,6 +326,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (string.Equals(configuration.Variant, "[No Variations]"))
                 {
                     FoundNoVariationsConfiguration = true;
+                    masterIndex = i;
                     break;
                 }
             }
@@ -356,10 +358,12 @@ namespace Melnotro.WorkspaceManager.DataModel
             // this of course should be a union of variant assembly configurations.
             if (availableConfigurations.GetCount() > 1)
             {
-                for (int i = 1; i < availableConfigurations.GetCount(); i++)
+                for (int i = 0; i < availableConfigurations.GetCount(); i++)
                 {
+                    if (i == masterIndex)
+                        continue;
                     ((ProjectReleaserConfiguration)availableConfigurations.Get(i)).OutputJobDocumentReferences.Clear();
-                    ((ProjectReleaserConfiguration)availableConfigurations.Get(i)).OutputJobDocumentReferences.CopyFrom(((ProjectReleaserConfiguration)availableConfigurations.Get(0)).OutputJobDocumentReferences);
+                    ((ProjectReleaserConfiguration)availableConfigurations.Get(i)).OutputJobDocumentReferences.CopyFrom(((ProjectReleaserConfiguration)availableConfigurations.Get(masterIndex)).OutputJobDocumentReferences);
                 }
             }
 
