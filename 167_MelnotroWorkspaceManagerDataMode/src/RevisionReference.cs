@@ -330,10 +330,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 string lifeCycleStateGUID = argRevisionItem.GetLifeCycleStateGUID();
                 IULB_LifeCycleState itemLifeCycleState = vault.LifeCycleStateByGUID(lifeCycleStateGUID);
-                // The lifecycle GUID field is left unchanged here; only the HRID and colours come
-                // from the found state.
+                // The lifecycle GUID, HRID and colours are taken from the found state.
                 if (itemLifeCycleState != null)
                 {
+                    this.LifeCycleStateGUID = lifeCycleStateGUID;
                     this.LifeCycleStateHRID = itemLifeCycleState.GetHRID();
 
                     this.LifeCycleStateColor = itemLifeCycleState.GetColor();
