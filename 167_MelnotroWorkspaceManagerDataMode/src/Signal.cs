@@ -142,7 +142,7 @@ internal class Signal : SignalObject
         AddReportLine("Signal " + GetName() + " : " + GetDeclarationString() + ";");
 
         // now report any errors
-        if (RequiresDriver() && !FullyDriven())
+        if (RequiresDriver())
         {
             // Both range values must be non-negative to walk the range; a half-set range falls
             // back to bit 0 like a scalar.
