@@ -222,6 +222,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (Signal == null)
                 {
                     DXP.Utils.ShowInfo(GetDescription(), string.Empty);
+                    return result;
                 }
                 if (((ConnectiveList)Signal.DriverBits[0]).Count <= 0)
                 {
