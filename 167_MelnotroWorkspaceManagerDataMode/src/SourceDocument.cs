@@ -670,11 +670,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         /// <summary>
         /// Removes every occurrence of aNamingElement together with the separators in front of it,
-        /// so a format keeps no dangling separator for an empty value. The scan starts two
-        /// characters before the element. Each non-alphanumeric character found there widens the
-        /// cut by the character to its right, so the character right after the nearest letter or
-        /// digit stays. With "U_-$RoomName" and "$RoomName" the result is "U_". With "X$RoomName"
-        /// it is "X".
+        /// so a format keeps no dangling separator for an empty value. The scan starts one
+        /// character before the element. Each non-alphanumeric character found there widens the
+        /// cut to include it, so the cut stops at the nearest letter or digit. With
+        /// "U_-$RoomName" and "$RoomName" the result is "U". With "X$RoomName" it is "X".
         /// </summary>
         public static string DeleteNamingElement(string aFormatString, string aNamingElement)
         {
@@ -694,7 +693,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             while (index >= 0)
             {
                 int count = aNamingElement.Length;
-                for (int i = index - 2; i >= 0; i--)
+                for (int i = index - 1; i >= 0; i--)
                 {
                     if (IsAlphaNumeric(str[i]))
                         break;
