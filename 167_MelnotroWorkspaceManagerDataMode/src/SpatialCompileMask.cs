@@ -25,6 +25,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public SpatialCompileMask(Connective aSourceDocument, Connective aSource)
 			: base(aSourceDocument, aSource)
 		{
+			ObjectKind = (TWorkspaceObjectId)72;
+			boundingRectangle = new Basic.TCoordRect(0, 0, 0, 0);
+			if (aSource is SpatialCompileMask sourceMask)
+			{
+				boundingRectangle = sourceMask.boundingRectangle;
+			}
 		}
 
 		public override string GetState_TreeDescriptorString()
