@@ -389,14 +389,14 @@ internal class SymbolGenerator : AbstractObject
         int topX = 0;
         for (int i = 0, iCount = fTopPins.Count; i < iCount; i++)
         {
-            ((SymbolPin)fTopPins[i]).LocationX = topX;
+            ((SymbolPin)fTopPins[iCount - 1 - i]).LocationX = topX;
             topX += CComponentPinGap[(int)fUnitSystem];
         }
 
         int bottomX = 0;
         for (int i = 0, iCount = fBottomPins.Count; i < iCount; i++)
         {
-            ((SymbolPin)fBottomPins[i]).LocationX = bottomX;
+            ((SymbolPin)fBottomPins[iCount - 1 - i]).LocationX = bottomX;
             bottomX += CComponentPinGap[(int)fUnitSystem];
         }
     }
@@ -634,7 +634,7 @@ internal class SymbolGenerator : AbstractObject
                 pinLength + CCompCoreRect2X1Offset[(int)fUnitSystem],
                 0 + CCompCoreRect2Y1Offset[(int)fUnitSystem] + fTopOffset,
                 0 + pinLength + width - CCompCoreRect2X2Offset[(int)fUnitSystem],
-                0 + CCompCoreRect2Y2Offset[(int)fUnitSystem] - height,
+                0 + CCompCoreRect2Y2Offset[(int)fUnitSystem] + fTopOffset - height,
                 Options.UseColor, Options.InnerRectColor);
 
             if (!string.IsNullOrEmpty(Options.CoreLabel))
