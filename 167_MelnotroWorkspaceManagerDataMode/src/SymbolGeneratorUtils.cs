@@ -65,6 +65,10 @@ internal static class SymbolGeneratorUtils
                     options.ComponentName = System.IO.Path.GetFileName(aDocument.DM_FullPath());
                 }
             }
+            else
+            {
+                options.ComponentName = parameter;
+            }
             options.TopLevelDocument = aDocument.DM_FullPath();
             string generatedLibPath = generator.GenerateComponent();
             paramList.AddOrReplaceParameter("LibraryPath", generatedLibPath);
