@@ -37,7 +37,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
         /// <summary>
-        /// Copies every name together with its value, appending after existing entries without
+        /// Copies every name together with its value, if any, appending after existing entries without
         /// checking for duplicates.
         /// </summary>
         public void AddStrings(IVcsFileNames argFileNames)
@@ -46,7 +46,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             int num2 = argFileNames.GetCount();
             while (num1 < num2)
             {
-                fStrings.AddObject(argFileNames.GetItems(num1), argFileNames.GetValues(num1));
+                try
+                {
+                    fStrings.AddObject(argFileNames.GetItems(num1), argFileNames.GetValues(num1));
+                }
+                catch (NullReferenceException)
+                {
+                    fStrings.Add(argFileNames.GetItems(num1));
+                }
                 num1++;
             }
         }
