@@ -339,15 +339,23 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void RemoveViolationsBySheet(Connective aDocument)
         {
-            for (int loopTo = fErrors.Count, errorIndex = 0; errorIndex < loopTo; errorIndex++)
+            fErrorsLock.EnterWriteLock();
+            try
             {
-                if (Errors(errorIndex).OwnerDocument == aDocument)
+                for (int loopTo = fErrors.Count, errorIndex = 0; errorIndex < loopTo; errorIndex++)
                 {
-                    fErrors[errorIndex] = null;
+                    if (Errors(errorIndex).OwnerDocument == aDocument)
+                    {
+                        fErrors[errorIndex] = null;
+                    }
                 }
-            }
 
-            fErrors.Pack();
+                fErrors.Pack();
+            }
+            finally
+            {
+                fErrorsLock.ExitWriteLock();
+            }
         }
 
         public void RemoveViolationsByErrorKinds(TErrorKindSet aErrorKinds)
