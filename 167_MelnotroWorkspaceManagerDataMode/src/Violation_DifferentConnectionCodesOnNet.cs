@@ -6,8 +6,8 @@ using static RT_Workspace.Consts;
 namespace Melnotro.WorkspaceManager.DataModel
 {
     /// <summary>
-    /// Related object 0 is the net. The items that carry either code follow it. The scan starts at
-    /// 1, so the net's first item is never checked. When a matching item exists, the location comes
+    /// Related object 0 is the net. The items that carry either code follow it. The scan checks
+    /// every item of the net. When a matching item exists, the location comes
     /// from the first of them.
     /// </summary>
     internal class Violation_DifferentConnectionCodesOnNet : Violation
@@ -18,7 +18,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             ConnectionCode1 = aConnectionCode1;
             ConnectionCode2 = aConnectionCode2;
             AddRelatedObject(Net);
-            for (int i = 1, loopTo = Net.NetItems.Count; i < loopTo; i++)
+            for (int i = 0, loopTo = Net.NetItems.Count; i < loopTo; i++)
             {
                 NetItem ni = (NetItem)Net.NetItems[i];
                 if (ni != null)
