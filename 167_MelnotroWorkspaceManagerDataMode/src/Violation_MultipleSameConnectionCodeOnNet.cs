@@ -24,8 +24,8 @@ public Violation_MultipleSameConnectionCodeOnNet (Connective aDocument, Net aNet
     this.ConnectionCode = aConnectionCode;
 
     AddRelatedObject(this.Net);
-    // The loop starts at 1, so NetItems[0] is never checked or related.
-    for (int i = 1, count = this.Net.NetItems.Count; i < count; ++i)
+    // The loop starts at 0, so every item in NetItems is checked.
+    for (int i = 0, count = this.Net.NetItems.Count; i < count; ++i)
     {
         var netItem = (NetItem)this.Net.NetItems[i];
         // Null items are skipped; only items with this exact code are added.
