@@ -30,8 +30,7 @@ internal class Violation_VariantIntegrity : Violation
 
 	protected virtual TErrorKind GetErrorKind()
 	{
-		// The base class always reports the revision-management warning kind, not
-		// VariantIntegrity.
-		return TErrorKind.ComponentRevisionManagementWarning;
+		// The base class reports the VariantIntegrity kind.
+		return TErrorKind.VariantIntegrity;
 	}
 }
