@@ -58,12 +58,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (base.BeginFile(aOutputConfiguration))
             {
-                result = true;
-            }
-
-            if (fWmvWriter.BeginFile(fOutputFileName))
-            {
-                result = true;
+                if (fWmvWriter.BeginFile(fOutputFileName))
+                {
+                    result = true;
+                }
             }
             return result;
         }
