@@ -237,6 +237,7 @@ internal partial class Workspace : Connective
         // a fresh workspace unmodified.
         ClearModified();
 
+        fInstallationChangeHandlerMethod = new TInstallationChangeHandlerMethod(InstallationChangeHandler);
         client.GetUpdatesManager().RegisterInstallationChangeHandler(fInstallationChangeHandlerMethod);
 
         ExtendDLLSearch();
@@ -3700,7 +3701,7 @@ internal partial class Workspace : Connective
 
                     // Objects[index] holds how many logical documents of that kind are open across
                     // all projects. The confirmation dialog receives these counts.
-                    docs.Objects[index] = (int)docs.Objects[index]! + 1;
+                    docs.Objects[index] = ((int?)docs.Objects[index] ?? 0) + 1;
                 }
             });
 
@@ -4300,11 +4301,11 @@ internal partial class Workspace : Connective
             {
                 var documentKind = BasicUtils.GetDocumentKindFromObjectId(projectKind);
                 var extension = GlobalVars.Client.GetDefaultExtensionForDocumentKind(documentKind);
-                var filePath = Path.Combine(aPath!, "*." + extension);
-                result = System.IO.File.Exists(filePath);
+                var files = Directory.Exists(aPath) ? Directory.GetFiles(aPath!, "*." + extension) : Array.Empty<string>();
+                result = files.Length > 0;
                 if (result)
                 {
-                    aTempProjectFileName = filePath;
+                    aTempProjectFileName = files[0];
                     break;
                 }
             }
