@@ -734,8 +734,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
 
         /// <summary>
-        /// Repaints the output view only when a view with a handle exists and the caller is not on
-        /// the main thread. A main-thread call always returns without updating.
+        /// Repaints the output view only when a view with a handle exists and the caller is on
+        /// the main thread. A call from any other thread returns without updating.
         /// </summary>
         public void DM_UpdateOutputWindow()
         {
@@ -748,7 +748,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (!view.HandleAllocated())
                 return;
 
-            if (DXP.Utils.IsMainThread)
+            if (!DXP.Utils.IsMainThread)
                 return;
 
             view.UpdateWindow();
