@@ -67,10 +67,12 @@ namespace Melnotro.WorkspaceManager.Differences
         }
 
         /// <summary>
-        /// Reads as side 1 having the member, even when only side 2 does.
+        /// Reads as the present side having the member and the other side missing it.
         /// </summary>
         public override string GetState_DifferenceDetails()
         {
+            if (ObjectInDocument1 == null && ObjectInDocument2 != null)
+                return ObjectDescriptor2() + " in " + ParentDescriptor2() + " missing in " + ParentDescriptor1();
             return ObjectDescriptor1() + " in " + ParentDescriptor1() + " missing in " + ParentDescriptor2();
         }
         /// <summary>
