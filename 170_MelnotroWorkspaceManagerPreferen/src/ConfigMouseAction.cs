@@ -69,12 +69,12 @@ namespace Melnotro.WorkspaceManager.Preferences
             wrkParameters.GetParameterValueAsBool(tmpActionPref + "AltKeyPressed", ref boolVal);
             AltKeyPressed = boolVal;
 
-            // The parsed button action is read into buttonAction but never assigned;
-            // MouseButtonAction is always reset to the kind's default.
-            int buttonAction = 0;
-            wrkParameters.GetParameterValueAsInt(tmpActionPref + "MouseButtonAction", ref buttonAction);
+            // The button action is seeded with its current state like the other values, and read
+            // as a number, as ExportToString writes it as a float ("1.0").
+            double buttonAction = (int)MouseButtonAction;
+            wrkParameters.GetParameterValueAsDouble(tmpActionPref + "MouseButtonAction", ref buttonAction);
 
-            MouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[Kind];
+            MouseButtonAction = (RT_MouseConfigurationOptions.TMouseButtonActionKind)(int)buttonAction;
         }
 
         public String ExportToString()
@@ -106,9 +106,8 @@ namespace Melnotro.WorkspaceManager.Preferences
             ShiftKeyPressed = optionsReader.ReadBoolean(tmpActionPref, "ShiftKeyPressed", ShiftKeyPressed);
             AltKeyPressed = optionsReader.ReadBoolean(tmpActionPref, "AltKeyPressed", AltKeyPressed);
 
-            // Only Index and the three modifier keys are read back; the button action is always
-            // taken from the defaults, although ExportToOptionsWriter writes it.
-            MouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[Kind];
+            // The button action is read back as the integer that ExportToOptionsWriter writes.
+            MouseButtonAction = (RT_MouseConfigurationOptions.TMouseButtonActionKind)optionsReader.ReadInteger(tmpActionPref, "MouseButtonAction", (int)MouseButtonAction);
         }
 
         public void ExportToOptionsWriter(RT_ClientServerInterface.IOptionsWriter optionsWriter)
