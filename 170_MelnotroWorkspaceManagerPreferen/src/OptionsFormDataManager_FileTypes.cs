@@ -124,6 +124,12 @@ internal class OptionsFormDataManager_FileTypes : WSMOptionsFormDataManager, Opt
     private string ResolveMacros(string str) =>
         str.Replace("%app.exe%", ApplicationFileName);
 
+    private static string ReadDefaultValue(Microsoft.Win32.RegistryKey parent, string subKey)
+    {
+        using var key = parent.OpenSubKey(subKey);
+        return key?.GetValue(string.Empty)?.ToString().Trim() ?? string.Empty;
+    }
+
     /// <summary>
     /// Writes one boolean per default association, keyed by its extension, reflecting the current
     /// registry state rather than a stored preference.
@@ -273,18 +279,14 @@ internal class OptionsFormDataManager_FileTypes : WSMOptionsFormDataManager, Opt
             {
                 for (int i = 0, count = FileAssocRec.DefaultFileAssociations.Length; i < count; i++)
                 {
-                    // The association's ProgID is read as a value on the root key. Missing and
-                    // empty values both become "" and are skipped.
-                    string regKey = (root.GetValue("." + FileAssocRec.DefaultFileAssociations[i].Key, string.Empty)
-                            ?.ToString()
-                            .Trim() ?? string.Empty);
+                    // The association's ProgID is read as the default value of the extension's
+                    // subkey. Missing and empty values both become "" and are skipped.
+                    string regKey = ReadDefaultValue(root, "." + FileAssocRec.DefaultFileAssociations[i].Key);
 
                     if (string.IsNullOrEmpty(regKey))
                         continue;
 
-                    string openCommand = root.GetValue(regKey + OpenCommandSubKey, string.Empty)?.ToString()
-                                             .Trim() ??
-                                         string.Empty;
+                    string openCommand = ReadDefaultValue(root, regKey + OpenCommandSubKey);
 
                     // The match is case-sensitive here, while the script version lowercases the
                     // command before searching.
