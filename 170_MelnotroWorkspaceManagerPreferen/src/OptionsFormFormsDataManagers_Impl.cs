@@ -243,7 +243,7 @@ namespace Melnotro.WorkspaceManager.Preferences
                 WsmPrefs.SetDefaultDocumentPath(newPath);
 
             // Setup UI Theme
-            String uiThemeName = optionsReader.ReadString(aSection, IdentUIThemeName, String.Empty);
+            String uiThemeName = optionsReader.ReadString(aSection, IdentUIThemeName, DXP.GlobalVars.UIThemeManager.GetSelectedUIThemeHRID());
 
             // The theme is written, and the restart notice shown, only when the imported name
             // differs from the selected one. Importing the same theme again posts no message.
@@ -541,13 +541,14 @@ namespace Melnotro.WorkspaceManager.Preferences
                         for (int aManagedProjectSectionIndex = 0; aManagedProjectSectionIndex < aManagedProjectSectionCount; aManagedProjectSectionIndex++)
                         {
                             String aText = aManagedProjectSections.GetItem(aManagedProjectSectionIndex);
-                            // Each item returned by ReadAllValues is used as a key name here. Only
+                            // Each item returned by ReadAllValues is "name=value" text, and the
+                            // name is used as the key here. Only
                             // keys starting with "IsShared_" are copied; LastIsShared and
                             // LocalPath are handled above.
-                            if (aText.StartsWith(OptionNameIsShared, StringComparison.OrdinalIgnoreCase))
+                            if (OptionsFormDataManager_ManagedProjects.GetKeyValuePair(aText, out String aName, out _))
                             {
-                                Boolean aValue = aIniFile.ReadBoolean(aManagedProjectGUID, aText, false);
-                                optionsWriter.WriteBoolean(aOptionMPSectionName, aText, aValue);
+                                Boolean aValue = aIniFile.ReadBoolean(aManagedProjectGUID, aName, false);
+                                optionsWriter.WriteBoolean(aOptionMPSectionName, aName, aValue);
                             }
                         }
                     }
