@@ -493,7 +493,7 @@ namespace Melnotro.WorkspaceManager.UI.ViewModels
             {
                 ISch_BasicContainer container = comp;
                 // Runs on every path, including rejection, so the loaded symbol never leaks.
-                schServer.DestroySchObject(ref container);
+                schServer?.DestroySchObject(ref container);
             }
 
             
