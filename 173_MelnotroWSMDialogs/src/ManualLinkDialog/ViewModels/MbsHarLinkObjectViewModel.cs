@@ -19,7 +19,7 @@ public class MbsHarLinkObjectViewModel : IManualLink
         int? value = (dmObject as ILinkObject)?.DM_GetTerminationType();
         // Only defined enum values set the termination. Any other value leaves Termination null
         // and IsConnector and IsNoConnect false.
-        if (Enum.IsDefined(typeof(TerminationType), value))
+        if (value.HasValue && Enum.IsDefined(typeof(TerminationType), value.Value))
         {
             terminationType = (TerminationType)value!;
             switch (terminationType)
