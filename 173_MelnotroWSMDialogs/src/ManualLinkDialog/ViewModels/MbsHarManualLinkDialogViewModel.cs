@@ -434,6 +434,8 @@ public class MbsHarManualLinkDialogViewModel : NotifyPropertyChangedBase, IManua
 
 	private void RecreateCollections()
 	{
+		if (SelectedHarnessProject is null)
+			return;
 		sourceObjectsList?.ReplaceAllSuppressChangeEvents(SelectedHarnessProject.SourceObjectsList);
 		targetObjectsList?.ReplaceAllSuppressChangeEvents(SelectedHarnessProject.TargetObjectList);
 		matchPairsList?.ReplaceAllSuppressChangeEvents(SelectedHarnessProject.MatchPairsList);
