@@ -52,7 +52,13 @@ namespace Melnotro.WSM.Dialogs.ManualLinkDialog.Views
             // selection. Scrolling immediately may target rows that are not yet realized.
             dataGrid.Dispatcher.BeginInvoke(DispatcherPriority.Loaded, () =>
             {
-                dataGrid.ScrollIntoView(dataGrid.SelectedItem);
+                var selectedItem = dataGrid.SelectedItem;
+                if (selectedItem is null)
+                {
+                    return;
+                }
+
+                dataGrid.ScrollIntoView(selectedItem);
             });
         }
     }
