@@ -371,7 +371,10 @@ namespace CMPTEditor.Source_Code
 
                 result = Template.SaveComponentTemplateToFile(filePath);
 
-                ServerDocument.SetModified(false);
+                if (result)
+                {
+                    ServerDocument.SetModified(false);
+                }
             }
             catch (Exception ex)
             {
