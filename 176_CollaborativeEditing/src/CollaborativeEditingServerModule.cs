@@ -484,7 +484,7 @@ namespace CollaborativeEditing
         private void HandleProjectCreated(IDocumentNotification notification)
         {
             var project = WorkspaceHelper.GetProjectByPath(notification.GetServerDocument().GetFileName());
-            if (documentToRepositoryMap.TryGetValue(project?.DM_ProjectFullPath(), out var repository))
+            if (project != null && documentToRepositoryMap.TryGetValue(project.DM_ProjectFullPath(), out var repository))
             {
                 repository.UpdateProjectInfo(project);
             }
