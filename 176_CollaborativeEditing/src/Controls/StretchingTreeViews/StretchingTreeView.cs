@@ -403,7 +403,7 @@ public class StretchingTreeView : TreeView
         // therefore goes through its logical parent element.
         if (dependencyObject is Inline inline)
         {
-            return FindTreeViewItem(VisualTreeHelper.GetParent(inline.Parent));
+            return FindTreeViewItem(inline.Parent);
         }
 
         // Clicks on the expander toggle return no item, so expanding never changes the selection.
