@@ -502,7 +502,7 @@ public static class WorkspaceHelper
         }
 
         // Returns an empty list when the project is not loaded.
-        return (project.DM_GetVCSProject() as IVcsProject6).GetLocalConflicts().ToList();
+        return (project.DM_GetVCSProject() as IVcsProject6)?.GetLocalConflicts().ToList() ?? new List<string>();
     }
 
     public static bool ResolveConflictUsingCurrentFile(string filePath)
