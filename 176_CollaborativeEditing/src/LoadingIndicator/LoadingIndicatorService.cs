@@ -18,6 +18,9 @@ namespace CollaborativeEditing.LoadingIndicator
         //variable that is used for check if we are running number of showDialog methods. in such case we need close progressWindow.
         private static int showDialogCounter = 0;
 
+        //increases on every show and never goes back, so a pending thread can tell that it is stale.
+        private static int runNumber = 0;
+
         private static WrapperWindow progressWindow;
 
         private static CancellationTokenSource? cancellationTokenSource;
@@ -28,12 +31,12 @@ namespace CollaborativeEditing.LoadingIndicator
         /// </summary>
         private static void CloseProgressDialogIfOpen()
         {
+            cancellationTokenSource?.Cancel();
+
             if (progressWindow is null)
             {
                 return;
             }
-
-            cancellationTokenSource?.Cancel();
 
             // The window belongs to its own UI thread, so it has to be closed through that
             // thread's dispatcher.
@@ -68,7 +71,7 @@ namespace CollaborativeEditing.LoadingIndicator
                     //save threads for canceling
                     cancellationTokenSource = new CancellationTokenSource();
 
-                    var currentRun = showDialogCounter;
+                    var currentRun = ++runNumber;
                     // The handle is read here on the caller's thread and handed to the new thread
                     // for parenting and positioning.
                     var uiThread = new Thread(() => LoadingProgressStartingPoint(viewModel, currentRun, mainWindowHandle));
@@ -88,7 +91,7 @@ namespace CollaborativeEditing.LoadingIndicator
             lock (syncObject)
             {
                 //if we showed dialog and didn't close it, then set the loading for the second time and close the first thread with windows
-                if (cancellationTokenSource != null && cancellationTokenSource.IsCancellationRequested || showDialogCounter != currentRun)
+                if (cancellationTokenSource != null && cancellationTokenSource.IsCancellationRequested || runNumber != currentRun)
                 {
                     return;
                 }
