@@ -79,6 +79,7 @@ namespace CollaborativeEditing.LoadingIndicator
 			VisualStateManager.GoToElementState(view, "Inactive", false);
 
 			UnsubscribeWinEvents();
+			deferredSetupWindowTimer?.Stop();
 
 			base.OnClosing(e);
 		}
@@ -119,7 +120,7 @@ namespace CollaborativeEditing.LoadingIndicator
 		{
 			// Setting the parent keeps the overlay tied to the main window rather than floating as
 			// a separate top-level window.
-			WinApi.SetParent(new System.Windows.Interop.WindowInteropHelper(this).Handle, mainWindowHandle);
+			WinApi.SetParent(new System.Windows.Interop.WindowInteropHelper(this).EnsureHandle(), mainWindowHandle);
 		}
 
 		private bool CalculateAndSetPosition()
@@ -230,7 +231,7 @@ namespace CollaborativeEditing.LoadingIndicator
 		{
 			deferredSetupWindowTimer.Stop();
 
-			CalculateAndSetPosition();
+			SetupWindow();
 		}
 
 		private bool CheckWindowRectangle(WinApi.Rect rect)
