@@ -621,9 +621,9 @@ namespace CollaborativeEditing.Models.Overlay;
                 var minePolygon = mine.GetNewObject() as RT_PCB.IPCB_Polygon;
                 if (minePolygon != null)
                 {
-                    // A local polygon pour is assumed to have a remote counterpart in the same
-                    // conflict.
-                    var theirsPolygon = theirs.GetNewObject() as RT_PCB.IPCB_Polygon;
+                    // A local polygon pour is combined with its remote counterpart when the
+                    // conflict has one.
+                    var theirsPolygon = theirs?.GetNewObject() as RT_PCB.IPCB_Polygon;
                     if (theirsPolygon != null)
                     {
                         //Seperately handle polygons - because BBox of polygons may contains outer regions that may hide all objects incides the polygon
