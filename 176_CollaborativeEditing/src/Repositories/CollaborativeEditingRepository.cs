@@ -488,7 +488,7 @@ namespace CollaborativeEditing.Repositories
             finally
             {
                 isInCompareProcess = false;
-                wasCompared = !cancelCompareExecution.CancelExecution;
+                wasCompared = compareResult != null && !cancelCompareExecution.CancelExecution;
                 // Only the temporary theirs and base boards are closed and deleted. The mine board
                 // is the user's document and is never touched here.
                 string theirsFile = theirsBoard?.GetState_FileName();
@@ -1005,8 +1005,14 @@ namespace CollaborativeEditing.Repositories
                 return false;
             }
 
-            // Find is not null-checked here. A board path missing from the cache throws.
-            TVCSStatusSet status = projectInfo.LastRevisionsCache.Find(projectInfo.BoardPath).GetVCSStatus();
+            // A board path missing from the cache is not in a conflicting state.
+            ILastRevisionsInfo lastRevisionsInfo = projectInfo.LastRevisionsCache.Find(projectInfo.BoardPath);
+            if (lastRevisionsInfo == null)
+            {
+                return false;
+            }
+
+            TVCSStatusSet status = lastRevisionsInfo.GetVCSStatus();
 
             if (status.ContainsValue(TVCSStatus.vcsInLocalConflict))
             {
