@@ -111,14 +111,14 @@ internal class UserManagerService : IUserManagerService
     private static readonly SemaphoreSlim QuerySemaphore = new SemaphoreSlim(1, 1);
 
     /// <summary>
-    /// Returns a null result when no service URL is set. The catch only sees exceptions thrown
-    /// while the call starts; faults inside the returned task reach the caller.
+    /// Returns a null result when no service URL is set. The catch sees exceptions thrown
+    /// while the call starts as well as faults inside the awaited task.
     /// </summary>
-    private Task<QueryUsersDetailsResponse> QueryUserAsync(string email, string idsServerUrl, string sessionId)
+    private async Task<QueryUsersDetailsResponse> QueryUserAsync(string email, string idsServerUrl, string sessionId)
     {
         if (string.IsNullOrEmpty(idsServerUrl))
         {
-            return Task.FromResult<QueryUsersDetailsResponse>(null);
+            return null;
         }
 
         var idsClient = new IDSClientSM(idsServerUrl)
@@ -127,14 +127,14 @@ internal class UserManagerService : IUserManagerService
                         };
         try
         {
-            return idsClient.QueryUsersAsync(Array.Empty<string>(), string.Empty, string.Empty, email,
+            return await idsClient.QueryUsersAsync(Array.Empty<string>(), string.Empty, string.Empty, email,
                 string.Empty, true, 1, string.Empty);
         }
         catch (Exception ex)
         {
             if (HandleException(ex))
             {
-                return Task.FromResult<QueryUsersDetailsResponse>(null);
+                return null;
             }
 
             throw;
