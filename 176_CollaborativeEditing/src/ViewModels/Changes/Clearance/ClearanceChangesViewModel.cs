@@ -161,7 +161,7 @@ public class ClearanceChangesViewModel : BaseChangeViewModel
                     }
                 }
 
-                if (layerViewModel.Changes.Any())
+                if (layerViewModel.Changes.Any() && !clearanceScopeViewModel.Layers.Contains(layerViewModel))
                 {
                     clearanceScopeViewModel.Layers.Add(layerViewModel);
                 }
