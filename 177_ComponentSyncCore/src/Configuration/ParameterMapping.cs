@@ -6,11 +6,11 @@ namespace ComponentSync.Core.Configuration
     public class ParameterMapping
     {
         /// <summary>
-        /// DataType is not read back, so a loaded mapping always has a null DataType even though
-        /// ToStoreData writes it.
+        /// DataType is read back, so a loaded mapping keeps the DataType that
+        /// ToStoreData writes.
         /// </summary>
         internal static ParameterMapping FromStoreData(ParameterMappingStoreData storeData) =>
-            new ParameterMapping(storeData.ParameterName, storeData.ColumnName, storeData.IsRevisionParameter);
+            new ParameterMapping(storeData.ParameterName, storeData.ColumnName, storeData.IsRevisionParameter, storeData.DataType);
 
         public ParameterMapping(string parameterName, string columnName, bool isRevisionParameter, string dataType = null)
         {
