@@ -126,7 +126,7 @@ namespace ComponentSync.Core.Execution
                     {
                         string responseContent = httpResponseMessage.Content.ReadAsStringAsync().Result;
                         var errorObj = JsonConvert.DeserializeObject<EisErrorResponse>(responseContent);
-                        log.Error("Error retrieving Csv import task status: " + (errorObj.Message ?? responseContent));
+                        log.Error("Error retrieving Csv import task status: " + (errorObj?.Message ?? responseContent));
                     }
                 }
             }
