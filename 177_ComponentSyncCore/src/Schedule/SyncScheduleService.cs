@@ -87,16 +87,16 @@ namespace ComponentSync.Core.Schedule
                 }
                 else if (alreadyRegisteredTasks.Count > 0)
                 {
-                    // Called only to validate; if it throws, currentTask stays null and the task
-                    // is treated as new.
-                    ConvertFromWinTask(alreadyRegisteredTasks[0]);
+                    // Called only to validate; currentTask is set first so an incompatible task
+                    // is updated in place rather than duplicated.
                     currentTask = alreadyRegisteredTasks[0];
+                    ConvertFromWinTask(alreadyRegisteredTasks[0]);
                 }
             }
             catch (Exception)
             {
                 // here we may fail if our <Exec> has non optimal name (with inner quotes for example)
-                // in this case we just ignore because it will be fixed by task recreation anyway
+                // in this case we just ignore because it will be fixed when the task is updated below anyway
             }
 
             try
@@ -171,10 +171,11 @@ namespace ComponentSync.Core.Schedule
                     }
                     catch (COMException ce)
                     {
-                        // Only failures that look like a bad password are reported; other COM
-                        // errors here are swallowed and the method returns normally.
+                        // Failures that look like a bad password are reported as such; other COM
+                        // errors are rethrown and reported as unexpected.
                         if (ce.Message.ToUpper().Contains("HRESULT: 0x8007052E") || ce.Message.ToLower().Contains("password"))
                             throw new ScheduleServiceErrorException("Password is incorrect", ScheduleServiceErrorReason.PasswordIncorrect, ce);
+                        throw;
                     }
                 }
             }
