@@ -62,9 +62,9 @@ namespace ComponentSync.Server.Mapping
                 var tablesToRemove = new List<DataSourceTable>();
                 foreach (var table in dataSource.Tables.Cast<ComponentDataSourceTable>())
                 {
-                    // If the data source is not a DatabaseDataSource, tables stays null, so every
-                    // configured table of that source counts as missing and is removed.
-                    if (tables?.FirstOrDefault(t => t.FullName == table.FullName) == null)
+                    // If the data source is not a DatabaseDataSource, tables stays null, so no
+                    // configured table of that source is checked against a schema.
+                    if (tables != null && tables.FirstOrDefault(t => t.FullName == table.FullName) == null)
                     {
                         log.Warn($"Table '{table.FullName}' doesn't exists in data source '{dataSource.Name}' anymore. It will be removed from configuration.");
                         tablesToRemove.Add(table);
