@@ -10,7 +10,7 @@ namespace ComponentSync.Server.Utility
         public static readonly DependencyProperty ErrorTextProperty =
             DependencyProperty.RegisterAttached("ErrorText", typeof(string), typeof(AttachedError), new PropertyMetadata(string.Empty));
 
-        public static void SetErrorText(UIElement element, bool value)
+        public static void SetErrorText(UIElement element, string value)
         {
             element.SetValue(ErrorTextProperty, value);            
         }
