@@ -205,7 +205,7 @@ namespace ComponentSync.Server.ViewModels.Preview
                 // A newer table selection may have been set while this load ran. Its results would
                 // then belong to a stale view, so they are dropped and the newer scheduled refresh
                 // fills the grid instead.
-                if(DataSourcesExtensions.GenerateViewId(DataSourceTables) != generatedViewId)
+                if(DataSourcesExtensions.GenerateViewId(DataSourceTables.Where(t => t.DataSource != null && t.ParameterMappings.Any()).ToArray()) != generatedViewId)
                 {
                     return;
                 }
