@@ -606,8 +606,10 @@ namespace ConstraintsManager.Module
                 // Batches may nest; only the outermost begin clears the collected nets, and every
                 // nested begin adds one to the depth.
                 case FastCrossSelectBeginBatchCode:
-                    ++currentBatchDepth;
-                    batchCrossSelectNets.Clear();
+                    if (currentBatchDepth++ == 0)
+                    {
+                        batchCrossSelectNets.Clear();
+                    }
                     break;
                 case FastCrossSelectEndBatchCode:
                     // An end code without a matching begin is ignored, so the depth never goes
@@ -630,11 +632,12 @@ namespace ConstraintsManager.Module
                 case FastCrossSelectCode:
                     AddObjectToFastCrossSelectList(notification);
 
-                    // Outside a batch each net is applied as soon as it arrives. The list is not
-                    // cleared here, so later single selections also carry earlier nets.
+                    // Outside a batch each net is applied as soon as it arrives. The list is then
+                    // cleared, so later single selections carry only their own net.
                     if (currentBatchDepth == 0)
                     {
                         ProcessFastCrossSelect(notification.GetState_ClearExisting());
+                        batchCrossSelectNets.Clear();
                     }
                     break;
             }
