@@ -337,6 +337,7 @@ internal class ConstraintsDocument : IConstraintDocument, ICopyable<IConstraintD
         electricalNetsConstraintSets.Clear();
         electricalDiffPairsConstraintSets.Clear();
         scopeToConstraintNodes.Clear();
+        roomInstanceIdToScopeData.Clear();
         schConstraintDirectivesData.Clear();
         groups.Clear();
         scopesToDirectiveContent.Clear();
