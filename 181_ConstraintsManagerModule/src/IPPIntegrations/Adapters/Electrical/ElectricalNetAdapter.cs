@@ -66,9 +66,9 @@ internal class ElectricalNetAdapter : BaseEntityAdapter<ElectricalNetsViewModel>
         // ignored.
         if (sourceObject is ElectricalNetsConstraintSetAdapter sourceViewModel)
         {
-            // Removes from the view model but not from the cached adapter list, so the count stays
-            // the same until rebuilt.
+            // Removes from the view model and from the cached adapter list.
             rootViewModel?.RemoveConstraintSet(sourceViewModel.GetSourceObject());
+            constraintsSetAdapters.Remove(sourceViewModel);
         }
     }
 }
