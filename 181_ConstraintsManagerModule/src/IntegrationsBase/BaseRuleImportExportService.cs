@@ -244,10 +244,18 @@ public abstract class BaseRuleImportExportService
             {
                 fromScopeData = repository.Scopes.GetDefaultScope(ScopeType.DifferentialPair);
             }
+            else if (IsSimpleParsingResult(scopeParsingResults.Item1, clearanceParsingTypes))
+            {
+                fromScopeData = GetScopeData(scopeParsingResults.Item1);
+            }
 
             if (!IsSimpleParsingResult(scopeParsingResults.Item2, clearanceParsingTypes) && string.Equals(ruleData.ScopeExpression2Value, "InAnyDifferentialPair", StringComparison.OrdinalIgnoreCase))
             {
                 toScopeData = repository.Scopes.GetDefaultScope(ScopeType.DifferentialPair);
+            }
+            else if (IsSimpleParsingResult(scopeParsingResults.Item2, clearanceParsingTypes))
+            {
+                toScopeData = GetScopeData(scopeParsingResults.Item2);
             }
         }
 
