@@ -177,6 +177,7 @@ namespace ConstraintsManager.Module.Parsers
             RegisterExpression(InDrillLayerPairExpression, ScopeParsingType.DrillPair);
             RegisterExpression(HasFootprintExpression, ScopeParsingType.Footprint);
             RegisterExpression(OnLayerExpression, ScopeParsingType.Layer);
+            RegisterExpression(ExistsOnLayerExpression, ScopeParsingType.Layer);
             RegisterExpression(InLayerClassExpression, ScopeParsingType.LayerClass);
             // System layer functions stay out of TypeToExpression, so GetScopeParts records them
             // by key alone and sets IsSpecialFunc instead of reading a name.
