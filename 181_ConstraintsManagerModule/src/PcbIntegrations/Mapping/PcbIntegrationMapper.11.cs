@@ -72,6 +72,7 @@ internal partial class PcbIntegrationMapper
             // with SplitOverrideClearancePairs when the rule is mapped to the board.
             string overriddenClearances = ClearanceDataHelper.GetOverrideClearancePairs(data);
             rule.SetState_Data(overriddenClearances);
+            rule.SetState_Priority(data.Priority);
         }
     }
 
