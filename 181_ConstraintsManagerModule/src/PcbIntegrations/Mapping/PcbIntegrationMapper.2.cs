@@ -61,8 +61,8 @@ internal partial class PcbIntegrationMapper
 
         foreach (IScopeData fromScope in data.UsedScopes)
         {
-            // This is null when the scope already has a constraint in the document, for example
-            // from an earlier import.
+            // This is the existing constraint when the scope already has one in the document, for
+            // example from an earlier import.
             IClearanceConstraintData? fromScopeConstraint = AddClearanceConstraint(document, fromScope);
             foreach (IScopeData toScope in data.UsedScopes)
             {
@@ -222,8 +222,8 @@ internal partial class PcbIntegrationMapper
 
 
     /// <summary>
-    /// Creates the constraint for a from-scope only once. It returns null when the scope is already
-    /// present, and the caller passes that result on.
+    /// Creates the constraint for a from-scope only once. It returns the existing constraint when the
+    /// scope is already present, and the caller passes that result on.
     /// </summary>
     private static IClearanceConstraintData? AddClearanceConstraint(IConstraintDocument document, IScopeData fromScope)
     {
@@ -231,7 +231,7 @@ internal partial class PcbIntegrationMapper
         var constraint = new ClearanceConstraintData(fromScope);
         if (constraintsDocument.ClearanceConstraints.ContainsKey(fromScope))
         {
-            return null;
+            return constraintsDocument.ClearanceConstraints[fromScope];
         }
 
         constraintsDocument.ClearanceConstraints.Add(fromScope, constraint);
@@ -352,7 +352,7 @@ internal partial class PcbIntegrationMapper
         FillScopeMap(document, netScopeMap, ScopeType.ComponentClass);
         FillScopeMap(document, netScopeMap, ScopeType.Component);
         FillScopeMap(document, netScopeMap, ScopeType.NetClass);
-        FillScopeMap(document, netScopeMap, ScopeType.Component);
+        FillScopeMap(document, netScopeMap, ScopeType.Net);
 
         IPCB_MatrixItemEnumerator matrixEnumerator = clearanceMatrix.GetState_ClearanceRulesInfrastructure().GetMatrixItemsEnumerator();
         while (matrixEnumerator.Next())
