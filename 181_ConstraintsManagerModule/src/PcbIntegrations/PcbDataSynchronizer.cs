@@ -291,9 +291,8 @@ namespace ConstraintsManager.Module.PcbIntegrations
                     // No scopes of this type in the document
                     AddHierarchyToDocument(document, scopeTypeToScopesMap);
                     // When the document holds no scopes of this type, the whole imported hierarchy
-                    // for the type is added and the method then returns, so scope types listed
-                    // after it in hierarchyInfo.Scopes are not visited on this pass.
-                    return;
+                    // for the type is added and the loop moves on to the next scope type.
+                    continue;
                 }
 
                 // Existing classes are indexed by DomainIdentity. existChildrenScopes maps an
@@ -699,6 +698,11 @@ namespace ConstraintsManager.Module.PcbIntegrations
                     .ToDictionary(
                         g => g.Key,
                         g => g.First());
+                if (!target.TransmissionLinesForStack.ContainsKey(key))
+                {
+                    return false;
+                }
+
                 var targetTransmission = target.TransmissionLinesForStack[key]
                     .GroupBy(p => p.LayerId)
                     .ToDictionary(
