@@ -160,11 +160,11 @@ namespace ConstraintsManager.Module.PcbIntegrations
                 // rules that are still in use would be deleted.
                 DeleteAllUnusedRulesFromBoard(existingRules, board);
 
-                ExportAdditionalData(document, board);
-
-                // Packing happens after ExportAdditionalData, so the serialized document contains
-                // the unpacked form.
+                // Packing happens before ExportAdditionalData, so the serialized document contains
+                // the packed form.
                 Repository.DiffPairs.PackXNetDiffPairs(document, Repository);
+
+                ExportAdditionalData(document, board);
 
                 (board as IPCB_BoardEx)?.SortRulesByPriority();
 
@@ -326,7 +326,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
                 }
 
                 // An order id of -1 means the node is not part of the topology.
-                var nodes = item.Value.OrderBy(itm => itm.FromToOrderId).ToList();
+                var nodes = item.Value.Where(itm => itm.FromToOrderId != -1).OrderBy(itm => itm.FromToOrderId).ToList();
 
                 var sourcePad = string.Empty;
                 // Pairs are made only between consecutive order ids. The inner loop breaks at the
