@@ -866,7 +866,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
                             continue;
                         }
                         if (!document.ScopesByType.ContainsKey(constraintSetMap.Key.ScopeType)) 
-                            return;
+                            continue;
                         IScopeData foundScope = document.ScopesByType[constraintSetMap.Key.ScopeType].FirstOrDefault(x => AreScopeDataEquivalent(x, constraintSetMap.Key));
                         if (foundScope != null)
                         {
