@@ -89,7 +89,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repository.Parts
             var diffPairClassScope = constraintDocument.Scopes[ScopeType.DiffPair]
                 .FirstOrDefault(scope => !scope.Key.IsDeleted && scope.Key.IsClass && scope.Key.Name.Equals(diffPairClassName, StringComparison.OrdinalIgnoreCase));
             // Saved, unchanged classes are left to the board, which already knows their members.
-            if (!diffPairClassScope.Key.IsNew && !diffPairClassScope.Key.IsDirty)
+            if (diffPairClassScope.Key is null || (!diffPairClassScope.Key.IsNew && !diffPairClassScope.Key.IsDirty))
                 return;
             var negScopeNames = new List<string>();
             foreach (var scopes in diffPairClassScope.Value.Where(s => !s.IsDeleted))
@@ -139,7 +139,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Repository.Parts
                 .FirstOrDefault(scope => !scope.Key.IsDeleted && scope.Key.IsClass && scope.Key.Name.Equals(netClassName, StringComparison.OrdinalIgnoreCase));
 
             // Only new or edited classes are expanded into their member nets.
-            if (!netClassScope.Key.IsNew && !netClassScope.Key.IsDirty)
+            if (netClassScope.Key is null || (!netClassScope.Key.IsNew && !netClassScope.Key.IsDirty))
                 return;
 
             expression = string.Join(" Or ",
