@@ -200,7 +200,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             // own rules from its advanced count upward.
             foreach (var pair in groupsRepository
                          .UnpackGroups(document)
-                         .OrderBy(x => x.Key, new HierarchyComparer()))
+                         .OrderByDescending(x => x.Key, new HierarchyComparer()))
             {
                 var constraintData = pair.Value;
                 var scopeExpression = scopeParser.BuildScopeExpression(constraintData.Scope);
@@ -210,8 +210,8 @@ namespace ConstraintsManager.Module.Repositories.Parts
                     var firstScopeExpression = scopeParser.BuildScopeExpression(scopeToRule.Key);
                     var rule = scopeToRule.Value;
 
-                    // Priorities follow the order of UnpackGroups sorted ascending by
-                    // HierarchyComparer, so scopes that compare lower are numbered first.
+                    // Priorities follow the order of UnpackGroups sorted descending by
+                    // HierarchyComparer, so scopes that compare higher are numbered first.
                     priorityMap[RuleType.Creepage]++;
                     var priorityValue = priorityMap[RuleType.Creepage];
 
@@ -259,7 +259,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             GetAdvancedRulesCountForRuleType(RuleType.MaximumVias, document, priorityMap);
             GetAdvancedRulesCountForRuleType(RuleType.MPSKRouting, document, priorityMap);
 
-            // Descending order here, unlike the ascending clearance pass, so scopes that compare
+            // Descending order here, as in the clearance pass, so scopes that compare
             // higher take the lower numbers in this domain.
             foreach (var pair in document
                          .ElectricalNetsConstraints
