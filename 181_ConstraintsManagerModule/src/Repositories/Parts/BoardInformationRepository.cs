@@ -443,7 +443,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
         private void ImportTransmissionLine(IPCB_TraceImpedance pcbTraceImpedance, ImpedanceProfileData impedanceProfile)
         {
             var subStackId = pcbTraceImpedance.GetState_SubStack()
-                .Id();
+                ?.Id();
             var layer = new V7_Layer(pcbTraceImpedance.GetState_Layer());
             var refTopLayer = new V7_Layer(pcbTraceImpedance.GetState_RefTopLayer());
             var refBottomLayer = new V7_Layer(pcbTraceImpedance.GetState_RefBottomLayer());
@@ -462,7 +462,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 LayerId = layer.ID,
                 LayerName = availableSignalLayers.FirstOrDefault(x => x.LayerId == layer.ID)
                     ?.LayerName ?? Resources.Data_Impedance_NoLayer,
-                SubStackId = subStackId.ToGuid(),
+                SubStackId = subStackId?.ToGuid() ?? Guid.Empty,
                 RefTopLayerId = refTopLayer.ID,
                 RefTopLayerName = availableSignalLayers.FirstOrDefault(x => x.LayerId == refTopLayer.ID)
                     ?.LayerName ?? Resources.Data_Impedance_NoLayer,
