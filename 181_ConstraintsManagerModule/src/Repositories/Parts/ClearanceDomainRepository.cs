@@ -456,7 +456,15 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
         }
 
         // Clear the previous Clearance rules
-        ((IDictionary<ILayerData, IRuleData>)constraintImpl.ScopesToClearanceRulesMap[scope]).Clear();
+        var previousClearanceRules = (IDictionary<ILayerData, IRuleData>)constraintImpl.ScopesToClearanceRulesMap[scope];
+        foreach (var previousClearanceRule in previousClearanceRules.Values)
+        {
+            if (previousClearanceRule != null)
+            {
+                ((ConstraintsDocument)document).RemoveRule(previousClearanceRule);
+            }
+        }
+        previousClearanceRules.Clear();
 
         // Update the Clearance rules from the set
         foreach (var clearanceRuleEntry in constraintSet.ClearanceRulesMap)
@@ -474,7 +482,7 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
         }
 
         // Remove previous Creepage rule
-        constraintImpl.ScopesToCreepageRulesMap.Remove(scope);
+        ClearanceConstraintRemoveCreepage(document, constraintImpl, scope);
 
         // Update Creepage rule from the set
         if (constraintSet.CreepageRule != null)
@@ -483,7 +491,7 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
         }
 
         // Remove previous ZAxisClearance rule
-        constraintImpl.ScopesToZAxisClearanceRulesMap.Remove(scope);
+        ClearanceConstraintRemoveZAxisClearance(document, constraintImpl, scope);
 
         // Update ZAxisClearance rule from the set
         if (constraintSet.ZAxisClearanceRule != null)
