@@ -611,7 +611,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 // Search for matching negative net to net scope
                 var negativeSuffixPosition = scope
                     .Name
-                    .IndexOf(negativeSuffix, StringComparison.OrdinalIgnoreCase);
+                    .LastIndexOf(negativeSuffix, StringComparison.OrdinalIgnoreCase);
 
                 if (negativeSuffixPosition < 0)
                 {
