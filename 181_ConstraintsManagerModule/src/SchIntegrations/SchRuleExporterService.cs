@@ -1197,8 +1197,8 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
     }
 
     /// <summary>
-    /// An object is kept only if some scope has the same class flag, is not deleted and has an
-    /// exactly equal name. Removals are collected first and applied after the loop, so the
+    /// An object is kept only if some scope has the same class flag, is not deleted and has a
+    /// name equal ignoring case. Removals are collected first and applied after the loop, so the
     /// dictionary is not changed while it is enumerated.
     /// </summary>
     private static void RemoveConstraintObjects<T>(Dictionary<string, T> constraintObjects, Func<IEnumerable<IScopeData>> constraintObjectScopes, bool isClass, Func<T, bool> removeConstraintObject)
@@ -1208,7 +1208,7 @@ internal partial class SchRuleExporterService : BaseRuleExporterService
         foreach (var constraintObject in constraintObjects)
         {
             if (constraintObjectScopes().Any(constraintObjectScope => constraintObjectScope.IsClass == isClass && !constraintObjectScope.IsDeleted
-            && string.Equals(constraintObjectScope.Name, constraintObject.Key)))
+            && string.Equals(constraintObjectScope.Name, constraintObject.Key, StringComparison.OrdinalIgnoreCase)))
             {
                 continue;
             }
