@@ -169,7 +169,8 @@ namespace ConstraintsManager.Module.SchIntegrations
                         var preservedRuleScopesToClear = preservedRules[scope];
                         foreach (var constraintDataScope in scopeClearanceRules.ScopesToClearanceRulesMap.Keys)
                         {
-                            if (constraintsDocument.ClearanceConstraints.TryGetValue(constraintDataScope,
+                            if (netGroupScopeData.Scopes.Contains(constraintDataScope) &&
+                                constraintsDocument.ClearanceConstraints.TryGetValue(constraintDataScope,
                                 out IClearanceConstraintData constraint) && constraint is IInternalClearanceConstraintData internalClearanceConstraint)
                             {
                                 // Only links to other members of this group are cut, and only
