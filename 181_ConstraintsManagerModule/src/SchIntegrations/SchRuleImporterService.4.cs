@@ -136,10 +136,10 @@ namespace ConstraintsManager.Module.SchIntegrations
                             clearanceConstraint.SetState_Scope2Expression(clearanceMatrixConstraintByLayer.GetScope2Expression());
                             clearanceConstraint.SetState_UniqueID(clearanceMatrixConstraintByLayer.GetUniqueId());
 
-                            layerInfrastructure.SetState_RuleOnLayer(layerKey.Value, clearanceConstraint);
-
-                            if (layerInfrastructure is IPCB_Rule1 rule)
+                            if (clearanceConstraint is IPCB_Rule1 rule)
                                 rule.SetState_Data(clearanceMatrixConstraintByLayer.GetOverrideClearancePairs());
+
+                            layerInfrastructure.SetState_RuleOnLayer(layerKey.Value, clearanceConstraint);
                         }
 
                         // The cell is keyed by both scope names and item types; a missing from or
@@ -245,7 +245,7 @@ namespace ConstraintsManager.Module.SchIntegrations
 
                 // The raw attribute string is stored so a directive-owned rule can be traced back
                 // to its schematic source.
-                if (constraintDirectiveOwner != null)
+                if (constraintImported && constraintDirectiveOwner != null)
                     ruleData.ImportedDirective = constraint.GetAttributesString();
 
                 // AddConstraint runs only when Create succeeded, because ruleData is not usable
