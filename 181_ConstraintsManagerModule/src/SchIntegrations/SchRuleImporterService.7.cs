@@ -81,14 +81,9 @@ internal partial class SchRuleImporterService : BaseRuleImporterService, IRuleIm
                             var subScopesToRemove = netScopesForAssociatedScope.Values.Except(directiveDifferentialPairNetScopesMap.Values).ToList();
 
                             // Check if the name or scope of the differential pair changed
-                            // First check for the directive unique id of the parent directive owner.
-                            var isAlreadyImported = IsDirectiveOwnerAlreadyImported(directiveOwner, ScopeType.DifferentialPair, false, out _);
-                            
-                            // An update is produced when the member nets differ, or when the pair
-                            // has never been imported and its name differs from the scope's name.
-                            // An imported pair whose only change is its name produces no update
-                            // here.
-                            if (subScopesToAdd.Count != 0 || subScopesToRemove.Count != 0 || !(isAlreadyImported || String.Equals(name, associatedScope.Name)))
+                            // An update is produced when the member nets differ, or when the pair's
+                            // name differs from the scope's name.
+                            if (subScopesToAdd.Count != 0 || subScopesToRemove.Count != 0 || !String.Equals(name, associatedScope.Name))
                             {
                                 // Directive Differential Pair data has changed.
                                 yield return new UpdateDirectiveImportAction(directiveDifferentialPair)
