@@ -88,7 +88,6 @@ namespace ConstraintsManager.Module.Serialization
                 }
             });
 
-            reader.Read();
             return ruleData;
         }
 
@@ -198,8 +197,6 @@ namespace ConstraintsManager.Module.Serialization
 
                             var objectClearanceKey = new ClearanceKey(clearanceFrom, clearanceTo);
                             clearanceRule.ClearanceByObjectTypeMatrix.Add(objectClearanceKey, new ClearanceByTypeData(objectClearanceKey, clearanceRule) { Minimum = minimum });
-
-                            reader.Read();
                         }
                         else
                         {
