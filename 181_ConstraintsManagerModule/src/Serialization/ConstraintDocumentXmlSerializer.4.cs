@@ -203,7 +203,6 @@ namespace ConstraintsManager.Module.Serialization
                     var pair = new ClearanceKey(objectTypeFrom, objectTypeTo);
 
                     matrix.Add(pair, new ClearanceByTypeData(isInverted ? pair.GetInverted() : pair, rule) { Minimum = value });
-                    reader.Read();
                 }
                 else
                 {
