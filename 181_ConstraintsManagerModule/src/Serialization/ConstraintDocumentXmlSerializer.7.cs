@@ -142,9 +142,9 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
                 if (scopesToCreepageRullPair.Value is CreepageData creepageRuleData)
                 {
                     writer.WriteStartElement("Creepage");
-                    // Distance uses the current culture's formatting here, unlike the invariant
-                    // formatting used for routing values.
-                    writer.WriteAttributeString(DistanceKey, creepageRuleData.Distance.ToString());
+                    // Distance uses invariant formatting here, like the formatting used for
+                    // routing values.
+                    writer.WriteAttributeString(DistanceKey, Convert.ToString(creepageRuleData.Distance, CultureInfo.InvariantCulture));
                     writer.WriteAttributeString(ClearanceToKey, scopesRepository.PackScopeData(scope));
                     writer.WriteEndElement();
                 }
