@@ -79,7 +79,7 @@ namespace ConstraintsManager.Module.Services
                 startOfIndex--;
             }
 
-            return [designator[..startOfIndex], designator[startOfIndex..]];
+            return [designator[..startOfIndex], designator[startOfIndex..^suffixLength]];
         }
     }
 }
