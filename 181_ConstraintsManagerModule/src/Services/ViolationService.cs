@@ -20,6 +20,7 @@ internal class ViolationService : IViolationService
     private readonly List<IViolationResult> violations = [];
     private readonly Dictionary<IRuleData, IReadOnlyList<IViolationResult>> ruleDataToViolationsMap = [];
     private readonly Dictionary<IConstraintData, IReadOnlyList<IViolationResult>> constraintsToViolationsMap = [];
+    private IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>>? fullCheckResults;
 
     public ViolationService(IConstraintDocument document, IViolationCheckerService checkerService)
     {
@@ -37,6 +38,7 @@ internal class ViolationService : IViolationService
         violations.Clear();
         constraintsToViolationsMap.Clear();
         ruleDataToViolationsMap.Clear();
+        fullCheckResults = null;
         var results = checkerService.GetViolations();
         if (results is null)
         {
@@ -65,6 +67,19 @@ internal class ViolationService : IViolationService
             foreach (IRuleData rule in constraintData.Rules)
             {
                 ruleDataToViolationsMap.Remove(rule);
+            }
+        }
+        else if (fullCheckResults is not null)
+        {
+            foreach (IRuleData rule in constraintData.Rules)
+            {
+                if (fullCheckResults.TryGetValue(rule.InstanceUniqueId, out var earlierResults))
+                {
+                    foreach (IViolationResult violation in earlierResults)
+                    {
+                        violations.Remove(violation);
+                    }
+                }
             }
         }
 
@@ -148,6 +163,7 @@ internal class ViolationService : IViolationService
     /// </summary>
     private void FillViolationsFromDocument(IReadOnlyDictionary<uint, IReadOnlyList<IViolationResult>> validationResults)
     {
+        fullCheckResults = validationResults;
         violations.AddRange(validationResults.SelectMany(x => x.Value));
     }
 }
