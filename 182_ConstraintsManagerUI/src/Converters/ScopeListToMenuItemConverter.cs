@@ -15,6 +15,11 @@ namespace ConstraintsManager.UI.Converters;
 /// </summary>
 public class ScopeListToMenuItemConverter : DependencyObject, IValueConverter
 {
+    public ScopeListToMenuItemConverter()
+    {
+        SetValue(PredefinedItemsProperty, new ObservableCollection<object>());
+    }
+
     #region Dependency Properties
     public static readonly DependencyProperty PredefinedItemsProperty =
         DependencyProperty.Register(
