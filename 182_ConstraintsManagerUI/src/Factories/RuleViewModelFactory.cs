@@ -216,6 +216,11 @@ namespace ConstraintsManager.UI.Factories
                     source.RegisterTextColumn((IBaseClearanceViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
                     break;
 
+                case RuleType.SameNetClearance:
+                case RuleType.PhysicalClearance:
+                    source.RegisterTextColumn((PhysicalClearanceViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
+                    break;
+
                 // High-Speed Rules
                 case RuleType.ParallelSegment:
                     // Gap and Limit are formatted with the shared length converter. CheckingType
