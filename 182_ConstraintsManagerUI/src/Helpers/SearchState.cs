@@ -97,7 +97,7 @@ namespace ConstraintsManager.UI.Helpers
                 if (item.HasParent &&
                     !item.GetVisualParent().IsExpanded)
                 {
-                    item.IsExpanded = true;
+                    item.GetVisualParent().IsExpanded = true;
                 }
             }
 
