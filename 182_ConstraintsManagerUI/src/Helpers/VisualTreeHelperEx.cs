@@ -12,7 +12,9 @@ namespace ConstraintsManager.UI.Helpers
         public static T? FindParent<T>(DependencyObject child) where T : DependencyObject
         {
             //get parent item
-            var parentObject = VisualTreeHelper.GetParent(child);
+            var parentObject = (child is Visual || child is System.Windows.Media.Media3D.Visual3D)
+                ? VisualTreeHelper.GetParent(child)
+                : null;
             // Content elements and elements outside the visual tree have no visual parent, so fall
             // back to the logical Parent. A child that is not a FrameworkElement ends the search.
             if (parentObject == null)
