@@ -151,8 +151,9 @@ namespace ConstraintsManager.UI.Infrastructure.Comparators
                 var layerDataMapX = stackDataListX[i];
                 var layerDataMapY = stackDataListY[i];
 
-                // Only keys from x are looked up in y, and the inner maps' sizes are never
-                // compared. If y's layer map has extra keys, the pair can still be reported equal.
+                // Only keys from x are looked up in y, so the inner maps' sizes are compared first
+                // to catch extra keys in y's layer map.
+                if (layerDataMapX.Count != layerDataMapY.Count) return false;
                 foreach (var x in layerDataMapX)
                 {
                     if (!layerDataMapY.TryGetValue(x.Key, out var stackDataY)) return false;
@@ -228,6 +229,7 @@ namespace ConstraintsManager.UI.Infrastructure.Comparators
                 var layerDataMapX = stackDataListX[i];
                 var layerDataMapY = stackDataListY[i];
 
+                if (layerDataMapX.Count != layerDataMapY.Count) return false;
                 foreach (var x in layerDataMapX)
                 {
                     if (!layerDataMapY.TryGetValue(x.Key, out var stackDataY)) return false;
