@@ -443,6 +443,16 @@ namespace ConstraintsManager.UI.ViewModels.AllRules
         {
             // The scope expression map is keyed by row view model, so it has to be rebuilt
             // together with Items.
+            foreach (var item in Items)
+            {
+                item.PropertyChanged -= OnPropertyChanged;
+                var source = item.GetSourceObject();
+                if (source != null)
+                {
+                    source.ScopeExpressionChanged -= RuleDataOnScopeExpressionChanged;
+                }
+            }
+
             Items.Clear();
             RulesToScopeExpressionsDictionary.Clear();
 
