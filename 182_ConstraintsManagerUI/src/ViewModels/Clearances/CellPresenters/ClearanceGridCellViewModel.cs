@@ -117,9 +117,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances.CellPresenters
         {
             get
             {
-                // ruleVm is dereferenced here without a null check, so this getter expects a rule
-                // to exist.
-                if (!ruleVm.IsConstraintSetAssigned)
+                // Without a rule the getter falls back to the value, which shows the default.
+                if (ruleVm == null || !ruleVm.IsConstraintSetAssigned)
                 {
                     return GetValueImpl()?.ToString();
                 }
@@ -261,6 +260,20 @@ namespace ConstraintsManager.UI.ViewModels.Clearances.CellPresenters
                         }
                     }
 
+                    // The vertical clearance rule is added inside the same undo transaction.
+                    if (defaultConstraint.ScopesToZAxisClearanceRulesMap.Count > 0)
+                    {
+                        var newZAxisClearanceRule = baseServices.Repository.Rules.CloneDefaultZAxisClearanceRule(document);
+                        if (newZAxisClearanceRule != null)
+                        {
+                            var newZAxisVM = (ZAxisClearanceViewModel)baseServices.RuleFactory.Construct(newZAxisClearanceRule);
+                            ruleVm.RegisterZAxisClearanceRule(newZAxisVM);
+
+                            baseServices.Repository.ClearanceDomain.ClearanceConstraintAddZAxisClearance(document, sourceConstraint,
+                                scope, newZAxisClearanceRule);
+                        }
+                    }
+
                     ruleVm.ConstraintSetChanged += OnConstraintSetChanged;
                     RuleCreated?.Invoke(this, EventArgs.Empty);
                     OnPropertyChanged(nameof(IsDefaultValue));
@@ -278,30 +291,6 @@ namespace ConstraintsManager.UI.ViewModels.Clearances.CellPresenters
                         : ruleVm.UsedLayers.FirstOrDefault((layer) => layer.Name.Equals(selectedLayerName, StringComparison.InvariantCulture));
                     ruleVm.CurrentSubScope = selectedLayerVM ?? ruleVm.UsedLayers.First();
                 }
-
-                // The vertical clearance rule is added after the undo transaction has closed.
-                if (defaultConstraint.ScopesToZAxisClearanceRulesMap.Count > 0)
-                {
-                    var newZAxisClearanceRule = baseServices.Repository.Rules.CloneDefaultZAxisClearanceRule(document);
-                    if (newZAxisClearanceRule != null)
-                    {
-                        var newZAxisVM = (ZAxisClearanceViewModel)baseServices.RuleFactory.Construct(newZAxisClearanceRule);
-                        ruleVm.RegisterZAxisClearanceRule(newZAxisVM);
-
-                        baseServices.Repository.ClearanceDomain.ClearanceConstraintAddZAxisClearance(document, sourceConstraint,
-                            scope, newZAxisClearanceRule);
-                    }
-                }
-
-                ruleVm.ConstraintSetChanged += OnConstraintSetChanged;
-                RuleCreated?.Invoke(this, EventArgs.Empty);
-                OnPropertyChanged(nameof(IsDefaultValue));
-                if (HasBatchValues)
-                {
-                    ruleVm.MinimumValue = sValue;
-                }
-
-                PhysicalClearanceSynchronizationHelper.CreatePhysicalConstraintByElectrical(baseServices, document, sourceConstraint, scope);
             }
 
             if (ruleVm != null)
@@ -375,7 +364,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances.CellPresenters
         /// <summary>
         /// The text moves left by 8 when the icon is shown, to make room for it.
         /// </summary>
-        public override int LeftMargin => ruleVm.IsConstraintSetAssigned ? -8 : 0;
+        public override int LeftMargin => ruleVm != null && ruleVm.IsConstraintSetAssigned ? -8 : 0;
 
         #region IFastGridCellBlock
 
