@@ -154,11 +154,6 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 ruleVm.RegisterClearanceRule(layerVm, ruleVmCreated);
             }
 
-            // Runs after every layer rule is registered, so the sub-scope and value are worked out
-            // from the full layer set.
-            ruleVm.InvalidateCurrentSubScope();
-            ruleVm.InvalidateRule();
-
             if (constraint.ScopesToCreepageRulesMap.TryGetValue(scope, out var creepageRuleData))
             {
                 var creepageRule = modelBaseServices.RuleFactory.Construct(creepageRuleData, null);
@@ -170,6 +165,11 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 var zAxisRule = modelBaseServices.RuleFactory.Construct(zAxisRuleData, null);
                 ruleVm.RegisterZAxisClearanceRule(zAxisRule as ZAxisClearanceViewModel);
             }
+
+            // Runs after every rule is registered, so the sub-scope and value are worked out
+            // from the full rule set.
+            ruleVm.InvalidateCurrentSubScope();
+            ruleVm.InvalidateRule();
 
             // Restores the layer the user had selected when this cell was last a projection, as
             // remembered by RemoveProjectionRule.
@@ -512,8 +512,11 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             viewModel.ResetAndInitialize();
             if (!constraint.ScopesToClearanceRulesMap.ContainsKey(ruleScope))
             {
-                RemoveRule(ruleScope);
+                RemoveScope(ruleScope);
+                viewModel.IsProjection = true;
                 InitializeProjectionRule(ruleScope, viewModel);
+                projectionRulesViewModelsMap[ruleScope] = viewModel;
+                viewModel.SetOverriddenState(false, false);
             }
             else
             {
