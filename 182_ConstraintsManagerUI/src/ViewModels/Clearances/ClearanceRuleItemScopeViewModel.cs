@@ -381,12 +381,16 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
         }
 
         /// <summary>
-        /// Event handlers on the linked items are left attached here; only the list and the ranges
+        /// Event handlers on the linked items are detached here; the list and the ranges
         /// are cleared.
         /// </summary>
         public void ClearState()
         {
             ResetRangeValues();
+            foreach (var itLinkedItem in linkedClearanceItems)
+            {
+                itLinkedItem.PropertiesUpdated -= OnLinkedItemPropertyChanged;
+            }
             linkedClearanceItems.Clear();
         }
 
