@@ -699,7 +699,7 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
             // Local rules are dropped and rebuilt from the snapshot before the compound
             // transaction is cancelled.
             RemoveRules(false);
-            ApplyConstraintToTheRule(constraintSetSnapshot);
+            ApplyConstraintToTheRule(constraintSetSnapshot, true);
             CurrentSubScope = UsedLayers.FirstOrDefault(layer => layer != allLayersModel);
             if (CurrentSubScope != null)
             {
@@ -1616,8 +1616,13 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                     var ruleVm = (ClearanceViewModel) baseServices.RuleFactory.Construct(ruleData);
                     ruleVm.Scope = Scope;
                     ruleVm.RuleScope = RuleScope;
-                    AddScopedRuleLayerViewModel(layerVm, ruleVm);
+                    RemoveScopedRuleLayerViewModel(layerVm);
+                    AddScopedRuleLayerViewModel(layerVm, ruleVm, true);
                     ruleVm.PropertyChanged += OnClearancePropertyChanged;
+                    if (ruleAddress.Column.ScopeType == ScopeType.Global)
+                    {
+                        SubscribeOnChildItemsNotificationMessage(ruleVm);
+                    }
                 }
             }
             PhysicalClearanceSynchronizationHelper.CreatePhysicalConstraintByElectrical(baseServices, document, ConstraintData, scope);
