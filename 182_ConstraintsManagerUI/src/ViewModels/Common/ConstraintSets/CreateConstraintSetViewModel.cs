@@ -50,9 +50,9 @@ namespace ConstraintsManager.UI.ViewModels.Common.ConstraintSets
         public string Name
         {
             get => this.name;
-            // Assumes CreateConstraintSetCommand was read first; before that the field is null and
-            // setting Name throws.
-            set => SetAndRun(ref this.name, value, () => this.createConstraintSetCommand.RaiseCanExecuteChanged());
+            // Before CreateConstraintSetCommand is first read the field is null and there is
+            // nothing to notify.
+            set => SetAndRun(ref this.name, value, () => this.createConstraintSetCommand?.RaiseCanExecuteChanged());
         }
 
         private void CreateConstraintSet()
