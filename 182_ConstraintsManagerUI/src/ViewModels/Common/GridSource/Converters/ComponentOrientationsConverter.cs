@@ -22,9 +22,9 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource.Converters
                     return Resources.ComponentOrientationKind_None;
                 }
 
-                // Any bit shared with All counts as All, so this test runs before the
+                // Only the full set of All flags counts as All, so this test runs before the
                 // multiple-flag check.
-                if ((colorStyle & ComponentOrientationKind.All) != 0)
+                if ((colorStyle & ComponentOrientationKind.All) == ComponentOrientationKind.All)
                 {
                     return Resources.ComponentOrientationKind_All;
                 }
