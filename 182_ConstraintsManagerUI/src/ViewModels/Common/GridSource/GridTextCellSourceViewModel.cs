@@ -92,7 +92,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
                 // is logged and dropped, so the item keeps its old value.
                 var typedValue = converter != null
                     ? (TProperty)converter.ConvertBack(value, null)
-                    : (TProperty)Convert.ChangeType(value, typeof(TProperty));
+                    : (TProperty)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(TProperty)) ?? typeof(TProperty));
                 setterAction.Invoke(SourceObject, typedValue);
             }
             catch (Exception e)
