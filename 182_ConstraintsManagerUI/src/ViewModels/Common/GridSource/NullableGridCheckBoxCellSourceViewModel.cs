@@ -49,9 +49,8 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
 
         public override void SetValue(object value)
         {
-            // Casts to bool before the setter, so null cannot be written and a null value throws
-            // on unboxing.
-            setterAction?.Invoke(SourceObject, (bool)value);
+            // Casts to bool? before the setter, so a null value is written as null.
+            setterAction?.Invoke(SourceObject, (bool?)value);
         }
 
         public override IReadOnlyDictionary<object, string> GetValues()
