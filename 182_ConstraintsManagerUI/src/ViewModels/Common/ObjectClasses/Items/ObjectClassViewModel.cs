@@ -165,7 +165,7 @@ public class ObjectClassViewModel : BaseObjectClassViewModel
 	#region Private methods
 	private bool CanAddSelectedItems(ObservableCollection<object> selectedItems)
 	{
-		return selectedItems.Count > 0;
+		return selectedItems?.Count > 0;
 	}
 
 	private void RemoveAllItems()
