@@ -147,7 +147,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Electrical
             // For Objects (with presumtion of copper objects)  get maximum value from matrix of  Clearance Types combinations
             foreach (var item in SimpleItems)
             {
-                if (item.ClearanceType != ObjectClearanceType.Arc)
+                if (item.ClearanceType != ObjectClearanceType.Arc && item.ClearanceType != ObjectClearanceType.Fills)
                 {
                     // For each remaining row, uses the largest clearance between its own type and
                     // any copper type.
