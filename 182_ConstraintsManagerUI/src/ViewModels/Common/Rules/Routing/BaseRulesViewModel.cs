@@ -61,12 +61,12 @@ public abstract class BaseRulesViewModel<TEntity> : BaseGridColumnSource<TEntity
     {
         // Row and column are nullable and may lie past the current item or column count; any such
         // address clears the current item rather than throwing.
-        if (selectedCell.Row != null && selectedCell.Row < Items.Count &&
+        // The row index counts visible items only, matching GetCell.
+        var visibleItems = VisibleItems;
+        if (selectedCell.Row != null && selectedCell.Row < visibleItems.Count &&
             selectedCell.Column != null && selectedCell.Column < Columns.Count)
         {
-            // The row index is taken from the full Items list, while GetCell indexes only the
-            // visible items, so with hidden rows the two can point at different layers.
-            CurrentItem = Items[selectedCell.Row.Value];
+            CurrentItem = visibleItems[selectedCell.Row.Value];
         }
         else
         {
