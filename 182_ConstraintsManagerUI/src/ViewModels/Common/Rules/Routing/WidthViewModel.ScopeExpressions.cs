@@ -312,11 +312,11 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
         {
             ClearWidthByLayers();
 
-            ILayerStackData layerStackData = currentLayerStack.GetSourceObject();
+            ILayerStackData layerStackData = currentLayerStack?.GetSourceObject();
 
             // A stack without an entry in the map leaves the list empty, which later resets the
             // current-stack ranges.
-            if (!RuleData.LayerStackToLayerDataMap.TryGetValue(layerStackData, out var widthByLayers))
+            if (layerStackData == null || !RuleData.LayerStackToLayerDataMap.TryGetValue(layerStackData, out var widthByLayers))
             {
                 return;
             }
