@@ -262,10 +262,9 @@ namespace ConstraintsManager.UI.ViewModels.Common.ScopeExpressions
         {
             try
             {
-                // Writing the value back opens an undo transaction even when
-                // ReplacePredefinedExpressions returns it unchanged.
-                ScopeExpressionValue = ReplacePredefinedExpressions(ScopeExpressionValue, ScopeExpressionValue);
-                Repository.CrossProbe.CrossProbe(ScopeExpressionValue, Repository.CrossProbe.GetCrossProbeOptions());
+                // The resolved query is only probed; the rule's stored value is left as it is.
+                var expression = ReplacePredefinedExpressions(ScopeExpressionValue, ruleData.ExpressionScopeData?.Expression ?? ruleData.ScopeExpressionValue);
+                Repository.CrossProbe.CrossProbe(expression, Repository.CrossProbe.GetCrossProbeOptions());
             }
             catch (Exception ex)
             {
@@ -276,8 +275,8 @@ namespace ConstraintsManager.UI.ViewModels.Common.ScopeExpressions
         /// <summary>
         /// Turns the keywords Same and Not Same, matched case-insensitively, into a real query
         /// built from firstExpression; for example, with firstExpression "InNet('GND')", Not Same
-        /// becomes "Not (InNet('GND'))". Here both arguments are the same value, so Same maps to
-        /// itself and Not Same becomes "Not (Not Same)".
+        /// becomes "Not (InNet('GND'))". Here firstExpression is the rule's first object-matching
+        /// query.
         /// </summary>
         private string ReplacePredefinedExpressions(string currentExpression, string firstExpression)
         {
