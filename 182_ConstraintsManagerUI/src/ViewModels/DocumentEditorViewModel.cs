@@ -803,6 +803,10 @@ namespace ConstraintsManager.UI.ViewModels
 
         private bool TryHighlightElectricalPinPairs(ElectricalViewModel electrical, IElectricalPinPairsConstraintData electricalPinPairsData)
         {
+            if (electricalPinPairsData == null)
+            {
+                return false;
+            }
             var pinPairsTabViewModel =
                 electrical.Items.FirstOrDefault(i => i is ElectricalPinPairsViewModel) as ElectricalPinPairsViewModel;
             if (pinPairsTabViewModel == null)
