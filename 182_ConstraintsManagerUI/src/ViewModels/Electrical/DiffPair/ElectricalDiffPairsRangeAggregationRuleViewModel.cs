@@ -163,10 +163,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     GetOrCreateRuleViewModel<MatchedLengthsViewModel>(RuleType.MatchedLengths).UseDelayUnits =
                         value;
 
-                    // Tolerance is raised too because its getter switches between length and delay
-                    // when the unit mode changes.
+                    // Tolerance and phase tolerance are raised too because their getters switch between
+                    // length and delay when the unit mode changes.
                     OnPropertyChanged(nameof(UseDelayUnits));
                     OnPropertyChanged(nameof(Tolerance));
+                    OnPropertyChanged(nameof(PhaseTolerance));
                 }
             }
         }
