@@ -626,8 +626,8 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
         {
             try
             {
-                string clipboardData = (FastGridControl_Clipboard.GetData(ClipboardDataFormat)).ToString();
-                if (Repository.ElectricalDomain.IsElectricalDiffPairsRules(clipboardData))
+                string clipboardData = (FastGridControl_Clipboard.GetData(ClipboardDataFormat))?.ToString();
+                if (clipboardData != null && Repository.ElectricalDomain.IsElectricalDiffPairsRules(clipboardData))
                 {
                     IElectricalDiffPairsConstraintSetData constraintSet = Repository.ElectricalDomain.GetElectricalDiffPairsConstraintSetFromString(clipboardData);
                     var success = AssignConstraintSetImpl(constraintSet, true);
