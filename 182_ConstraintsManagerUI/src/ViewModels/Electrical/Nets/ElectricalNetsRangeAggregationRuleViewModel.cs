@@ -356,12 +356,12 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
 		}
 
 		/// <summary>
-		/// Calls only the base refresh, skipping the property notifications that UpdateView raises
-		/// for each editable field.
+		/// Runs UpdateView, raising the property notifications for each editable field before the
+		/// base refresh.
 		/// </summary>
 		public override void RefreshViewForUndo()
 		{
-			base.UpdateView();
+			UpdateView();
 		}
 	}
 }
