@@ -154,7 +154,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.PinPair
 
                 // Choosing the empty entry on a row without a rule does not create a constraint or
                 // a rule.
-                if (ruleViewModel is null && value != MatchedLengthSignalsViewModel.Empty)
+                if (IsClass && ruleViewModel is null && value != MatchedLengthSignalsViewModel.Empty)
                 {
                     constraint ??= Repository.ElectricalDomain.CreateElectricalPinPairsConstraint(document, Scope);
 
@@ -164,7 +164,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.PinPair
                     Repository.ElectricalDomain.AddElectricalPinPairsRule(document, constraint, newRuleData);
                     SyncAvailableSignals();
                 }
-                if (ruleViewModel is not null)
+                if (IsClass && ruleViewModel is not null)
                 {
                     ruleViewModel.SourceTarget = value;
                 }
