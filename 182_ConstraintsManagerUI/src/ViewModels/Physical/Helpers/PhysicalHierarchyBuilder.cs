@@ -262,9 +262,9 @@ public static class PhysicalHierarchyBuilder
                      .Where(item => item.IsExistingRegularItemScope() && !usedScopes.Contains(item))
                      .OrderBy(item => item.Name, AlphaNumericComparator))
         {
-            // Same requirement as the xNet pass: a predefined DiffPair root must already be in
+            // Same requirement as the xNet pass: a predefined DiffPairClass root must already be in
             // scopesRoots.
-            var diffPairVM = CreatePhysicalNode(hierarchySource, scopesRoots[ScopeType.DiffPair], diffPair, PhysicalScopeType.DiffPair, collection, document, logicalHierarchy, services);
+            var diffPairVM = CreatePhysicalNode(hierarchySource, scopesRoots[ScopeType.DiffPairClass], diffPair, PhysicalScopeType.DiffPair, collection, document, logicalHierarchy, services);
             if (document.DiffPairToScopes.ContainsKey(diffPair))
             {
                 foreach (var net in document.DiffPairToScopes[diffPair].Values.OrderBy(item => item.Name, AlphaNumericComparator))
