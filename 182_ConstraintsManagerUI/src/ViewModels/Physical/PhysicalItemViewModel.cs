@@ -71,8 +71,8 @@ namespace ConstraintsManager.UI.ViewModels.Physical
 
         /// <summary>
         /// Cache of rule view models by rule type. A null value means the lookup already found no
-        /// rule anywhere in the hierarchy. CompleteRuleRemove skips null entries, so these stay
-        /// until CompleteRuleClear runs.
+        /// rule anywhere in the hierarchy. CompleteRuleRemove and CompleteRuleClear remove null
+        /// entries as well.
         /// </summary>
         private readonly Dictionary<RuleType, BaseRuleViewModel> rules = new Dictionary<RuleType, BaseRuleViewModel>();
         /// <summary>
@@ -461,7 +461,8 @@ namespace ConstraintsManager.UI.ViewModels.Physical
             IsEditingConstraintSet = false;
             this.constraintSetSnapshot = null;
             UpdateSetRelatedProperties();
-            if (this.document.PhysicalConstraints.TryGetValue(this.Scope, out IPhysicalConstraintData constraint))
+            IPhysicalConstraintData constraint = Equals(this.Scope, this.defaultScope) ? this.document.DefaultPhysicalConstraint : null;
+            if (constraint != null || this.document.PhysicalConstraints.TryGetValue(this.Scope, out constraint))
             {
                 var context = ModificationContext.Create(
                     Resources.UndoCmdDesc_SaveConstraintSet,
@@ -904,7 +905,9 @@ namespace ConstraintsManager.UI.ViewModels.Physical
             }
             if (IsPhysicalRuleUseDiffPairConstraintSet(ruleType))
             {
-                return this.document.ElectricalDiffPairsConstraints[this.Scope].AssignedConstraint?.Name;
+                return (Equals(this.Scope, this.defaultScope)
+                    ? this.document.DefaultElectricalDiffPairsConstraint
+                    : this.document.ElectricalDiffPairsConstraints[this.Scope]).AssignedConstraint?.Name;
             }
             if (this.IsRuleLockedByParent())
             {
@@ -1087,12 +1090,12 @@ namespace ConstraintsManager.UI.ViewModels.Physical
         }
 
         /// <summary>
-        /// Removes a real cached view model and its parent link. A cached null marker for "no rule
-        /// found" is left in place.
+        /// Removes a cached view model, or a cached null marker for "no rule found", and its
+        /// parent link.
         /// </summary>
         private void CompleteRuleRemove(RuleType ruleType)
         {
-            if (this.rules.TryGetValue(ruleType, out BaseRuleViewModel viewModel) && viewModel != null)
+            if (this.rules.TryGetValue(ruleType, out BaseRuleViewModel viewModel))
             {
                 UnSubscribeItemEvents(viewModel);
                 this.rules.Remove(ruleType);
@@ -1359,7 +1362,7 @@ namespace ConstraintsManager.UI.ViewModels.Physical
             if (this.document.PhysicalConstraints.TryGetValue(this.Scope, out IPhysicalConstraintData constraint))
             {
                 this.PhysicalRepository.RemovePhysicalRules(this.document, constraint);
-                foreach (BaseRuleViewModel ruleVm in rules.Values)
+                foreach (BaseRuleViewModel ruleVm in rules.Values.Where(r => r != null))
                 {
                     foreach (BaseHierarchicalConstraintItemViewModel item in this.Children)
                     {
@@ -1657,7 +1660,9 @@ namespace ConstraintsManager.UI.ViewModels.Physical
                             MessageBoxImage.Warning) == MessageBoxResult.Yes)
                     {
                         // Detach the constraint set from the diff pairs constraint to avoid conflicts
-                        var electricalDiffPairsConstraint = document.ElectricalDiffPairsConstraints[Scope];
+                        var electricalDiffPairsConstraint = Equals(Scope, defaultScope)
+                            ? document.DefaultElectricalDiffPairsConstraint
+                            : document.ElectricalDiffPairsConstraints[Scope];
                         Repository.ElectricalDomain.DetachConstraintSet(electricalDiffPairsConstraint);
                         BaseServices.Messenger.Send(new ResetConstraintRuleMessage(this, Scope, RuleType.Differential, DataDomain.ElectricalDiffPairs));
                     }
@@ -1863,7 +1868,7 @@ namespace ConstraintsManager.UI.ViewModels.Physical
             {
                 this.CompleteRuleRemove(ruleType);
                 this.GetRuleWithHierarchyByType(ruleType);
-                if (!rules.TryGetValue(ruleType, out BaseRuleViewModel ruleVm))
+                if (!rules.TryGetValue(ruleType, out BaseRuleViewModel ruleVm) || ruleVm == null)
                 {
                     invalidateRows = true;
                     continue;
@@ -1884,7 +1889,7 @@ namespace ConstraintsManager.UI.ViewModels.Physical
         /// </summary>
         public void UpdateViewAfterConstraintSetChanged(bool refreshRelatedItems)
         {
-            foreach (BaseRuleViewModel ruleVm in this.rules.Values)
+            foreach (BaseRuleViewModel ruleVm in this.rules.Values.Where(r => r != null))
             {
                 foreach (BaseHierarchicalConstraintItemViewModel item in this.Children)
                 {
