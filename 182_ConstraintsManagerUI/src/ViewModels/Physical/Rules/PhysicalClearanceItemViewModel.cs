@@ -211,8 +211,13 @@ namespace ConstraintsManager.UI.ViewModels.Physical.Rules
                 return false;
             }
 
-            // This indexes the map directly, so it expects the layer to be a key. The getter has a
-            // check for that, but this method does not.
+            // A layer that is not a key in the map is not overridden, matching the getter, which
+            // reads no value for such a layer.
+            if (!rule.LayerToClearancePrimitivesMap.ContainsKey(layer))
+            {
+                return false;
+            }
+
             return repository.Rules.ClearanceItemGetOverridden(rule.LayerToClearancePrimitivesMap[layer], currentClearanceType, columnToClearanceType);
         }
 
