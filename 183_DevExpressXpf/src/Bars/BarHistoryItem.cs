@@ -137,9 +137,13 @@ namespace DevExpress.Xpf.Bars {
             UpdateUndoItemProperties();
         }
         protected internal virtual void OnRedoModeChanged(BarHistoryItemMode oldValue, BarHistoryItemMode newValue) {
+            if(redoSplitItem == null || redoButtonItem == null)
+                return;
             SwitchVisibilityFor(redoSplitItem, redoButtonItem, newValue);
         }
         protected internal virtual void OnUndoModeChanged(BarHistoryItemMode oldValue, BarHistoryItemMode newValue) {
+            if(undoSplitItem == null || undoButtonItem == null)
+                return;
             SwitchVisibilityFor(undoSplitItem, undoButtonItem, newValue);
         }
         /// <summary>
