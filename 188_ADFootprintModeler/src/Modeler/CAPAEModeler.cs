@@ -235,7 +235,7 @@ namespace ADFootprintModeler.Modeler
             m_document.AddShape(assembly, baseBody, traslationTrsf);
 
             m_document.AddShape(cylinderBody, "cylinder", 0.8, 0.8, 0.8);
-            m_document.AddShape(assembly, cylinderBody, new ADOCCWrapper.Transform());
+            m_document.AddShape(assembly, cylinderBody, traslationTrsf);
 
             // Places the mark 0.001 above the top, just clear of the can's top face, and inside
             // the fillet radius.
