@@ -80,6 +80,10 @@ namespace ADFootprintModeler.Modeler
                 teardrop = m_shapeManager.CreateBoolShape(teardrop, other, ADOCCWrapper.BooleanOperation.Cut);
             }
 
+            // Raise the finished body by the standoff so its top reaches Height.
+            ADOCCWrapper.Transform lift = new ADOCCWrapper.Transform();
+            lift.SetTranslate(new ADOCCWrapper.Vec3D(0.0, 0.0, ModelDefinition.StandoffHeight));
+            m_shapeManager.TransformShape(teardrop, lift);
             m_document.AddShape(teardrop);
             m_document.SetShapeName(teardrop, "Body");
             m_document.SetShapeColor(teardrop, 0.2, 0.2, 0.2);
