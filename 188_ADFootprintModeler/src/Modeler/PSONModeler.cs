@@ -116,7 +116,7 @@ namespace ADFootprintModeler.Modeler
 			if (this.m_shapeManager.IsValid(shape2))
 			{
 				Transform trsf1 = new Transform();
-				trsf1.SetTranslate(new Vec3D(-0.001, 0.0, this.m_modelDefinition.LeadPullBack + num1));
+				trsf1.SetTranslate(new Vec3D(this.m_modelDefinition.LeadPullBack - 0.001, 0.0, num1));
 				Transform trsf2 = new Transform();
 				trsf2.SetRotate(new Point3D(0.0, 0.0, 0.0), new Vec3D(0.0, 1.0, 0.0), Math.PI * 3.0 / 2.0);
 				trsf1.Multiply(trsf2);
