@@ -71,7 +71,7 @@ namespace ADFootprintModeler.Modeler
                 {
                     // The body is replaced only when the cylinder is valid, so a failed cylinder
                     // leaves the plain box.
-                    bodyShape = m_shapeManager.CreateBoolShape(bodyShape, cylinderShape, BooleanOperation.Intersect);
+                    bodyShape = m_shapeManager.CreateBoolShape(bodyShape, cylinderShape, BooleanOperation.eCut);
                 }
 
                 // Hole recess
