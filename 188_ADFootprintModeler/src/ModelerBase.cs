@@ -330,17 +330,17 @@ namespace ADFootprintModeler
             //顶部
             if (topZSize > 0)
             {
-                // The top section grows upward from the bottom face of the mid slab, and the
-                // bottom section downward from its top face. This is why the whole body is shifted
+                // The top section grows upward from the top face of the mid slab, and the
+                // bottom section downward from its bottom face. This is why the whole body is shifted
                 // up by bottomZSise at the end.
-                var shapeTop = m_shapeManager.CreateDraftShape(faceMinZ, new Vec3D(0, 0, topZSize), draftAngle);
+                var shapeTop = m_shapeManager.CreateDraftShape(faceMaxZ, new Vec3D(0, 0, topZSize), draftAngle);
                 finalShape = m_shapeManager.CreateBoolShape(finalShape, shapeTop, BooleanOperation.BOOLEAN_FUSE);
             }
 
             //底部
             if (bottomZSise > 0)
             {
-                var shapeBottom = m_shapeManager.CreateDraftShape(faceMaxZ, new Vec3D(0, 0, -bottomZSise), draftAngle);
+                var shapeBottom = m_shapeManager.CreateDraftShape(faceMinZ, new Vec3D(0, 0, -bottomZSise), draftAngle);
                 finalShape = m_shapeManager.CreateBoolShape(finalShape, shapeBottom, BooleanOperation.BOOLEAN_FUSE);
             }
 
@@ -716,8 +716,8 @@ namespace ADFootprintModeler
 
             Transform transform = new Transform();
             // The Y value is measured down from MaxY, so "top" means the +Y edge. The cylinder
-            // starts one logo thickness below the top of that face.
-            transform.SetTranslate(new Vec3D(box.MinX() + xSize, box.MaxY() - ySize, box.MaxZ() - ModelerBase.DefaultLogoThickness));
+            // starts one logo thickness below the top of the body.
+            transform.SetTranslate(new Vec3D(box.MinX() + xSize, box.MaxY() - ySize, m_shapeManager.GetBoundBox(body).MaxZ() - ModelerBase.DefaultLogoThickness));
             m_shapeManager.TransformShape(holeCylinder, transform);
             // The mark shape is handed back even when it is invalid and no cut is made.
             pin1MarkShape = holeCylinder;
