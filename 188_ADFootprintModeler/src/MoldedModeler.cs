@@ -67,7 +67,7 @@ namespace ADFootprintModeler
             OCCShape MainBody = CreateSOBaseBody(xSize, ySize, topZSize, midZSize, bottomZSise, draftAngle, fillet);
 
             OCCShape extraBody = m_shapeManager.CreateBox(extraWidth, ySize, bottomZSise);
-            OCCShape leftFace = m_shapeManager.GetFaceFromBox(extraBody, BoxFace.Box_XMin);
+            OCCShape leftFace = m_shapeManager.GetFaceFromBox(extraBody, BoxFace.BF_ZMax);
 
             extraBody = m_shapeManager.CreateDraftShape(leftFace, new Vec3D(0, 0, -bottomZSise - extraHeight), draftAngle);
 
