@@ -66,8 +66,8 @@ namespace ADFootprintModeler
             m_shapeManager.TransformShape(body, bodyTransform);
 
             //Get face from body
-            OCCShape topFace = m_shapeManager.GetFaceFromBox(body, BoxFace.Box_XMin);
-            OCCShape bottomFace = m_shapeManager.GetFaceFromBox(body, BoxFace.Box_XMax);
+            OCCShape topFace = m_shapeManager.GetFaceFromBox(body, BoxFace.BF_ZMax);
+            OCCShape bottomFace = m_shapeManager.GetFaceFromBox(body, BoxFace.BF_ZMin);
             OCCShape topFaceDrafted = m_shapeManager.CreateDraftShape(topFace, new Vec3D(0, 0, topBodyHeight), draftAngle);
             OCCShape btmFaceDrafted = m_shapeManager.CreateDraftShape(bottomFace, new Vec3D(0, 0, -botBodyHeight), draftAngle);
 
