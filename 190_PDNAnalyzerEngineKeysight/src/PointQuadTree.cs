@@ -29,6 +29,27 @@ namespace PDNAnalyzer.Engine.Keysight
             return retElements;
         }
 
+        private static bool AllAtSamePosition(ICollection<T> elements)
+        {
+            var isFirst = true;
+            object firstPos = null;
+            foreach (var el in elements)
+            {
+                object pos = el.GetPosition();
+                if (isFirst)
+                {
+                    firstPos = pos;
+                    isFirst = false;
+                }
+                else if (!Equals(firstPos, pos))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
         public void Rebuild(ICollection<T> inputElems, Rect insideRect, int maxElementsInQuad)
         {
             // Clear first so that no children or elements from an earlier build remain alongside
@@ -45,7 +66,7 @@ namespace PDNAnalyzer.Engine.Keysight
             this.Rect = insideRect;
             // A node is either a leaf holding Elements or an inner node holding Children, never
             // both, so queries can branch on whether Elements is null.
-            if (inputElems.Count > maxElementsInQuad)
+            if (inputElems.Count > maxElementsInQuad && !AllAtSamePosition(inputElems))
             {
                 this.Children = new List<PointQuadTree<T>>();
                 for (var i = 1; i <= 4; ++i)
