@@ -77,7 +77,18 @@ public class ShortedNetsCheck : HarnessWiringDiagramViolationCheck
 		}
 		collectors.GetOrCreate(filePath).Signals.Add(signal.EndJunction1ConnectedPinId, signal);
 		collectors.GetOrCreate(filePath).Signals.Add(signal.EndJunction2ConnectedPinId, signal);
-		RegisterConnection(collectors.GetOrCreate(filePath).SignalConnections, signal.EndJunction1ConnectedPinId, signal.EndJunction2ConnectedPinId);
+		if (signal.EndJunction1ConnectedPinId != Layer2Id.Empty && signal.EndJunction2ConnectedPinId != Layer2Id.Empty)
+		{
+			RegisterConnection(collectors.GetOrCreate(filePath).SignalConnections, signal.EndJunction1ConnectedPinId, signal.EndJunction2ConnectedPinId);
+		}
+		else
+		{
+			// An open end joins nothing, but the connected pin still carries a signal.
+			foreach (Layer2Id pinId in new[] { signal.EndJunction1ConnectedPinId, signal.EndJunction2ConnectedPinId }.Where((Layer2Id id) => id != Layer2Id.Empty))
+			{
+				collectors.GetOrCreate(filePath).SignalConnections.GetOrCreate(pinId);
+			}
+		}
 	}
 
 	public override void Visit(HarnessWire wire)
