@@ -20,11 +20,12 @@ public class UnnecessarySpliceCheck : HarnessWiringDiagramViolationCheck
 	{
 		if (splice.ConnectedWiresIds.Count != 2) return;
 
-		// Resolved ids that are not a HarnessWire are dropped, so indexing assumes both ids
-		// resolve to wires.
+		// Resolved ids that are not a HarnessWire are dropped, and the splice is skipped unless
+		// both ids resolve to wires.
 		var wires = splice.ConnectedWiresIds
 			.Select(id => Project.GetDocumentByFilePath(splice.GetOwnerDocumentFilePath()).GetCoreCanvasObject(id))
 			.OfType<HarnessWire>().ToList();
+		if (wires.Count != 2) return;
 		// A missing "Gauge" parameter yields null on either side, and the comparison decides how
 		// two nulls match.
 		var wireGauge1 = wires[0].Parameters.FirstOrDefault(p => p.Name.EqualsIgnoreCase("Gauge"))?.Value;
