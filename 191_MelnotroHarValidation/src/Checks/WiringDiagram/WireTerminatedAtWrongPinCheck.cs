@@ -81,8 +81,20 @@ namespace Melnotro.Har.Validation.Checks.WiringDiagram
             }
 
             // Here we are collecting all connections that both Endjunctions of the signal have.
-            RegisterConnection(collectors.GetOrCreate(documentFilePath).SignalConnections,
-                signal.EndJunction1ConnectedPinId, signal.EndJunction2ConnectedPinId);
+            // An unconnected end is only registered with itself, so it never joins groups.
+            if (signal.EndJunction1ConnectedPinId == Layer2Id.Empty
+                || signal.EndJunction2ConnectedPinId == Layer2Id.Empty)
+            {
+                RegisterConnection(collectors.GetOrCreate(documentFilePath).SignalConnections,
+                    signal.EndJunction1ConnectedPinId, signal.EndJunction1ConnectedPinId);
+                RegisterConnection(collectors.GetOrCreate(documentFilePath).SignalConnections,
+                    signal.EndJunction2ConnectedPinId, signal.EndJunction2ConnectedPinId);
+            }
+            else
+            {
+                RegisterConnection(collectors.GetOrCreate(documentFilePath).SignalConnections,
+                    signal.EndJunction1ConnectedPinId, signal.EndJunction2ConnectedPinId);
+            }
         }
 
         public override void Visit(HarnessWire wire)
