@@ -160,6 +160,7 @@ internal class CommentThreadGraphicalAdapter :
         // The cast throws if the item does not unwrap to a DrawingItem, for example one from
         // CreateDrawingItem.
         var adaptedItem = (DrawingItem)GetAdaptedObject(item);
+        _ = DrawingItems;
         AdaptedObject.AddDrawingItem(adaptedItem);
         // The cache keeps the caller's own adapter instead of wrapping the item again.
         DrawingItems.Add(item);
@@ -167,6 +168,7 @@ internal class CommentThreadGraphicalAdapter :
 
     public void RemoveDrawingItem(int index)
     {
+        _ = DrawingItems;
         AdaptedObject.RemoveDrawingItem(index);
         DrawingItems.RemoveAt(index);
     }
