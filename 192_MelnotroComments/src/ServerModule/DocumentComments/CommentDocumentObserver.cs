@@ -177,7 +177,10 @@ internal class CommentDocumentObserver
     /// </summary>
     public IEnumerable<CommentedDocumentStates> GetProjectDocumentsStates(IProjectInfo projectInfo)
     {
-        // Throws when the project has no registered documents, since the lookup then yields null.
-        return GetProjectDocuments(projectInfo).Documents;
+        // Yields an empty sequence when the project has no registered documents.
+        var projectDocuments = GetProjectDocuments(projectInfo);
+        if (projectDocuments == null)
+            return Enumerable.Empty<CommentedDocumentStates>();
+        return projectDocuments.Documents;
     }
 }
