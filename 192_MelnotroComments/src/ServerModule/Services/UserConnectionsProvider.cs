@@ -23,8 +23,8 @@ namespace Melnotro.Comments.ServerModule.Services
         private readonly Lazy<IEDMS_DXPServerManager> dxpManagerLazy;
         private string commentsFeatureState;
 
-        private IEDMS_AFSManager EDMS_AFSManager => afsManagerLazy.Value;
-        private IEDMS_DXPServerManager EDMS_DXPServerManager => dxpManagerLazy.Value;
+        private IEDMS_AFSManager EDMS_AFSManager => afsManagerLazy.IsValueCreated || EDP.Utils.GetAFSManager() != null ? afsManagerLazy.Value : null;
+        private IEDMS_DXPServerManager EDMS_DXPServerManager => dxpManagerLazy.IsValueCreated || Edms.GetDxpServerManager() != null ? dxpManagerLazy.Value : null;
         public event EventHandler AvailableWorkspaceConnectionsLoaded;
 
         //Contains list of available workspace connections after a successful login.
@@ -36,9 +36,8 @@ namespace Melnotro.Comments.ServerModule.Services
 
         public UserConnectionsProvider(ICommentAppService commentAppService)
         {
-            // Both factories throw when the manager is missing. With Lazy's default mode that
-            // exception is cached and rethrown on every later access, so the ?. checks on these
-            // properties never see null.
+            // Both factories throw when the manager is missing. The properties only read Value once
+            // the manager exists, so while it is missing they return null for the ?. checks.
             afsManagerLazy = new Lazy<IEDMS_AFSManager>(GetAFSManager);
             dxpManagerLazy = new Lazy<IEDMS_DXPServerManager>(GetDXPServerManager);
             //Order of subscription is important.
