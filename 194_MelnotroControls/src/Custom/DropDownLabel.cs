@@ -644,8 +644,9 @@ public class DropDownLabel : UserControl
 
     private void ApplyFont(ToolStripMenuItem selectedItem)
     {
-        // Each menu entry gets a new font and the old one is disposed. Separators are skipped, and
-        // a null selection leaves every entry regular.
+        // Each menu entry gets a new font and its own old one is disposed; a font inherited from
+        // the strip is left alone. Separators are skipped, and a null selection leaves every
+        // entry regular.
         for (var i = 0; i < popup.Items.Count; i++)
         {
             if (popup.Items[i] is ToolStripMenuItem)
@@ -653,7 +654,8 @@ public class DropDownLabel : UserControl
                 var item = popup.Items[i] as ToolStripMenuItem;
                 var fontStyle = item != selectedItem ? FontStyle.Regular : FontStyle.Bold;
                 Font newFont = new Font(item.Font.FontFamily, item.Font.Size, fontStyle);
-                item.Font?.Dispose();
+                if (item.Font != popup.Font)
+                    item.Font?.Dispose();
                 item.Font = newFont;
             }
         }
