@@ -114,7 +114,7 @@ namespace Melnotro.Controls.Tree
             }
         }
 
-        [Category("Appearance"), DefaultValue(BorderStyles.NoBorder), XtraSerializableProperty()]
+        [Category("Appearance"), DefaultValue(BorderStyles.Default), XtraSerializableProperty()]
         public BorderStyles BorderStyle
         {
             get { return TreeList.BorderStyle; }
@@ -130,7 +130,7 @@ namespace Melnotro.Controls.Tree
             get { return TreeList.Appearance; }
         }
 
-        [Localizable(true), Category("Appearance"), XtraSerializableProperty(), DefaultValue(-1)]
+        [Localizable(true), Category("Appearance"), XtraSerializableProperty(), DefaultValue(19)]
         public int ColumnPanelRowHeight
         {
             get { return TreeList.ColumnPanelRowHeight; }
