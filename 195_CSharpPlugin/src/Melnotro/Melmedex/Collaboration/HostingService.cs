@@ -27,9 +27,13 @@ namespace Melnotro.Melmedex.Collaboration
 
         public bool MinimumVersionReq(Func<PlatformFlavor, string> f)
         {
-            // This is an ordinal string comparison, not a numeric one, so "10.0" sorts below
-            // "9.0"; the check holds only while both versions have matching digit layouts.
-            return ProductVersion.CompareTo(f(Flavor)) >= 0;
+            // Versions are compared numerically, component by component, when both parse; otherwise
+            // this falls back to an ordinal string comparison.
+            string current = ProductVersion;
+            string required = f(Flavor);
+            return Version.TryParse(current, out Version? currentVersion) && Version.TryParse(required, out Version? requiredVersion)
+                ? currentVersion >= requiredVersion
+                : current.CompareTo(required) >= 0;
         }
 
         public ServerModule Module => module;
