@@ -204,6 +204,11 @@ namespace Melnotro.PVLIB.DocumentViews.ViewModels
 
         private void UpdateDisplayUnits()
         {
+            if (Document == null)
+            {
+                return;
+            }
+
             var currentType = Document.GetState_DisplayUnits();
             // When the document's unit is not in the enum list, this becomes null, which
             // SelectedMeasureUnit's setter does not accept.
