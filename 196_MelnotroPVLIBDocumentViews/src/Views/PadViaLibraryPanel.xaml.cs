@@ -34,14 +34,20 @@ namespace Melnotro.PVLIB.DocumentViews.Views
         }
 
         /// <summary>
-        /// Unloading also detaches itself, so a later reload neither refills the list nor
-        /// subscribes again.
+        /// Unloading arranges for the next load to subscribe again without refilling the list.
         /// </summary>
         private void OnUnloaded(object sender, RoutedEventArgs e)
         {
-            Unloaded -= OnUnloaded;
+            Loaded += OnReloaded;
             WeakEventManager<PadViaLibraryPanelViewModel, EventArgs>.RemoveHandler(ViewModel, "TemplatesChanged",
                                                                                    OnTemplatesChanged);
+        }
+
+        private void OnReloaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= OnReloaded;
+            WeakEventManager<PadViaLibraryPanelViewModel, EventArgs>.AddHandler(ViewModel, "TemplatesChanged",
+                                                                                OnTemplatesChanged);
         }
 
         /// <summary>
