@@ -144,6 +144,8 @@ namespace Melnotro.Identity.Authentication
             if (!string.IsNullOrEmpty(value.AccessToken) && !string.IsNullOrEmpty(configuration.ItarServiceUrl))
             {
                 var secureResult = await authenticationServiceClient.ExchangeToken(value.AccessToken, true, cancellationToken).ConfigureAwait(false);
+                if (secureResult != null && secureResult.IsError)
+                    throw new Exception(secureResult.Error);
                 result.SecureToken = secureResult?.AccessToken;
                 // A null secure result leaves SecureToken null and its expiry at 0.
                 result.SecureTokenExpiresIn = secureResult?.ExpiresIn ?? 0;
