@@ -362,6 +362,7 @@ public class TLConfig : ICloneable
         config.CoatedHeight2 = CoatedHeight2;
         config.ClearanceToPlane = ClearanceToPlane;
         config.IsCoplanar = IsCoplanar;
+        config.SFSModelName = SFSModelName;
         if (config.SignalTraces != null)
         {
             foreach (TLSignalTrace trace in config.SignalTraces)
@@ -463,6 +464,7 @@ public class TLConfig : ICloneable
         config.RoughnessFactorModelRf = RoughnessFactorModelRf;
         config.RoughnessFactorModelSr = RoughnessFactorModelSr;
         config.CoplanarDielectricsBetweenTraces = CoplanarDielectricsBetweenTraces?.Select(x => x.Clone() as TLDielectric).ToArray();
+        config.SFSModelName = SFSModelName;
         config.UseSolderMask = UseSolderMask;
         config.CoatedHeight1 = CoatedHeight1;
         config.CoatedHeight2 = CoatedHeight2;
