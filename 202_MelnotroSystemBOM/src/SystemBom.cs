@@ -121,7 +121,7 @@ public sealed class SystemBom
 		{
 			Parameters = row.Parameters.ToDictionary(p => columns[p.Key], static p => p.Value),
 			Manufacturers = [.. row.Manufacturers?.Select(static m => (ManufacturerData)m) ?? []],
-			SystemParameters = [.. row.Parameters.Select(static param => param.Key).Intersect(bomSystemParameters)]
+			SystemParameters = [.. row.Parameters.Select(static param => param.Key).Intersect(bomSystemParameters).Select(name => columns[name])]
 		});
 		var systemBom = new SystemBom
 		{
