@@ -25,12 +25,14 @@ namespace SelsaRix.Serializer.Model
         }
 
         /// <summary>
-        /// Writes whatever GetAllBytes returns to the given path, overwriting any existing file
-        /// there.
+        /// Writes what GetAllBytes returns to the given path, overwriting any existing file there;
+        /// nothing is written when it returns null.
         /// </summary>
         protected virtual string CreateFileInternaly(string filePath)
         {
-            File.WriteAllBytes(filePath, GetAllBytes());
+            var bytes = GetAllBytes();
+            if (bytes != null)
+                File.WriteAllBytes(filePath, bytes);
             return filePath;
         }
 
