@@ -107,7 +107,7 @@ namespace SelsaRix.Serializer
 
             // A document property named Type replaces only the value of the synthetic type entry;
             // its id and name stay the synthetic ones.
-            var docTypeProperty = curDocumentCADProperties.FirstOrDefault(p => p.Name.Equals(PROPERTY_TYPE_NAME, StringComparison.InvariantCultureIgnoreCase));
+            var docTypeProperty = curDocumentCADProperties.FirstOrDefault(p => string.Equals(p?.Name, PROPERTY_TYPE_NAME, StringComparison.InvariantCultureIgnoreCase));
             if (docTypeProperty != null)
             {
                 curDocumentTypeProperty.Value = docTypeProperty.Value;
@@ -191,14 +191,14 @@ namespace SelsaRix.Serializer
         protected virtual string GetPartNumber(ICADEntity curDocument)
         {
             string partNumberProp = Configuration?.PartNumberProperty ?? PROPERTY_PARTNUMBER_NAME;
-            // SingleOrDefault throws if two properties share this name ignoring case.
-            var partNumberCadProperty = curDocument.Properties?.SingleOrDefault(prop => string.Equals(prop.Name, partNumberProp, StringComparison.OrdinalIgnoreCase));
+            // The first match is taken if two properties share this name ignoring case.
+            var partNumberCadProperty = curDocument.Properties?.FirstOrDefault(prop => string.Equals(prop.Name, partNumberProp, StringComparison.OrdinalIgnoreCase));
 
             // The fallback search under the literal Part Number name runs only when a custom
             // property is configured and differs from PartNumberDefault.
             if (partNumberCadProperty == null && Configuration?.PartNumberProperty?.Equals(Configuration.PartNumberDefault) == false)
             {    //fallback to default name Part Number if default is don't exist
-                partNumberCadProperty = curDocument.Properties?.SingleOrDefault(prop => string.Equals(prop.Name, PROPERTY_PARTNUMBER_NAME, StringComparison.InvariantCultureIgnoreCase));
+                partNumberCadProperty = curDocument.Properties?.FirstOrDefault(prop => string.Equals(prop.Name, PROPERTY_PARTNUMBER_NAME, StringComparison.InvariantCultureIgnoreCase));
             }
 
             var partNumber = partNumberCadProperty?.Value?.ToString();
