@@ -261,8 +261,10 @@ namespace Melnotro.DesignReuse.DataProvider.DataProviders
             if (isSnippetEdited)
             {
                 // An edit can move the file to newTargetPath, so listeners are told the old file
-                // name is gone.
+                // name is gone and the folder now holding the snippet is updated.
                 RaiseReuseItemChanged(ReuseItemChangedEventArgs.CreateDeleteArgs(dataFullFileName));
+                RaiseReuseItemChanged(ReuseItemChangedEventArgs.CreateAddOrUpdateArgs(
+                    string.IsNullOrEmpty(newTargetPath) ? System.IO.Path.GetDirectoryName(dataFullFileName) : newTargetPath));
             }
 
             return isSnippetEdited;
