@@ -249,7 +249,7 @@ namespace MGLibMapping
         // block, and later columns are copied as-is.
         for (int i = 0; i < mapOutputOrder.Count(); i++)
         {
-          if (!string.IsNullOrEmpty(row))
+          if (i > 0)
           {
             row += ",";
           }
@@ -258,16 +258,16 @@ namespace MGLibMapping
           {
             val = r.GetValue(mapOutputOrder[i]).ToString();
           }
-          // When the key column is empty, tmpKey stays empty and the mapping block for column 1 is
-          // skipped, so the row loses its leading fields.
+          // When the key column is empty, tmpKey stays empty and column 1 gets the padding block
+          // instead of the mapping block.
           if (i.Equals(0) && !string.IsNullOrEmpty(val))
           {
             row += QuoteIfNeeded(val);
             tmpKey += val;
           }
-          if (i.Equals(1) && !string.IsNullOrEmpty(val) && !string.IsNullOrEmpty(tmpKey))
+          if (i.Equals(1))
           {
-            if (!string.IsNullOrEmpty(val) && elements.ContainsKey(tmpKey))
+            if (!string.IsNullOrEmpty(val) && !string.IsNullOrEmpty(tmpKey) && elements.ContainsKey(tmpKey))
             {
               ComponentData component = elements[tmpKey]; 
               SymbolData symbolData = component.SymbolData;
@@ -319,7 +319,7 @@ namespace MGLibMapping
             }
             else
             {
-              // Padding for a key with no component data: 41 commas stand in for the expanded
+              // Padding for an empty key or mapping value, or a key with no component data: 41 commas stand in for the expanded
               // block of partition, symbol library, key, two footprint pairs, 15 alternate pairs
               // and four vendor fields.
               for (int a = 0; a < 41; a++)
