@@ -186,13 +186,13 @@ public class PartCatalogWcfOnlyClient :
     }
 
     /// <summary>
-    /// This method is not async. The proxy's task is returned directly, without being awaited
-    /// inside the method.
+    /// The proxy's task is awaited inside the method, so the proxy is disposed only after the
+    /// call completes.
     /// </summary>
-    public Task<int> GetPartChoicesCountAsync(string sessionId, CancellationToken cancellationToken)
+    public async Task<int> GetPartChoicesCountAsync(string sessionId, CancellationToken cancellationToken)
     {
         using var wcfClient = GetPartCatalogWcfService();
-        return wcfClient.GetPartChoicesCountAsync(sessionId);
+        return await wcfClient.GetPartChoicesCountAsync(sessionId);
     }
     #endregion
 
@@ -291,13 +291,13 @@ public class PartCatalogWcfOnlyClient :
     #region Check/Uncheck
 
     /// <summary>
-    /// This method is not async either. The proxy's task is handed back without being awaited
-    /// inside the method.
+    /// The proxy's task is awaited inside the method, so the proxy is disposed only after the
+    /// call completes.
     /// </summary>
-    public Task<bool> HasOperationPartChoiceManagementAsync(string sessionId, CancellationToken cancellationToken)
+    public async Task<bool> HasOperationPartChoiceManagementAsync(string sessionId, CancellationToken cancellationToken)
     {
         using var wcfClient = GetPartCatalogWcfService();
-        return wcfClient.HasOperationPartChoiceManagementAsync(sessionId);
+        return await wcfClient.HasOperationPartChoiceManagementAsync(sessionId);
     }
 
     public async Task<List<ComponentPartChoiceAccess>> CanChangePartChoicesAsync(string sessionId, IEnumerable<string> guidOfItems,
