@@ -13,7 +13,7 @@ public static class Helper
     /// <summary>
     /// The opacity value is looked up in the application resources each time it is read.
     /// </summary>
-    public static double ControlOpacityKey => (double)Application.Current.FindResource(Melnotro.Controls.Wpf.Helpers.ResourceHelper.GetResourceByKey<double>("ControlDisabledOpacity"));
+    public static double ControlOpacityKey => Melnotro.Controls.Wpf.Helpers.ResourceHelper.GetResourceByKey<double>("ControlDisabledOpacity");
 
     /// <summary>
     /// Any failure to parse or convert the colour text is logged and replaced by defaultColor, so
