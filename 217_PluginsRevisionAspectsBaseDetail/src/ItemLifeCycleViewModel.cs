@@ -191,8 +191,10 @@ namespace Plugins.RevisionAspects.BaseDetails.Wpf.ItemLifeCycle
             if (!IEDM_AsyncResultHelper.GetOutput(itemResult).GetSuccess())
             {
                 // On failure itemResult is still set but the other two results are null, so
-                // HandleRetrievalDone returns at once and the retrieving message stays on screen.
+                // HandleRetrievalDone returns at once and the message and summary are set here.
                 this.HandleRetrievalDone();
+                this.ShowMessage(Resources.Text_LifecycleInfNotAvailable);
+                this.RevisionDetailsFrame.SetOnSummaryFrame_UpdateAspectSummary(LifeCycleTabGuid);
                 return;
             }
             if (IULB_ItemsResultHelper.GetFirstItem(itemResult) == null)
