@@ -714,6 +714,8 @@ namespace PDNA.Services
             return null;
         }
 
+        private double guessedResistance;
+
         /// <summary>
         /// Tries to read a resistance from the first space-separated token of the text, for example
         /// "4K7 1%". A letter between digits can act as the decimal point: "4K7" is read as 4 plus
@@ -822,8 +824,9 @@ namespace PDNA.Services
 
             }
 
-            // The computed resValue is local and is never returned or stored; the only output is
-            // the success flag.
+            // The computed resValue is kept in guessedResistance; the return value is the success
+            // flag.
+            guessedResistance = resValue;
             return firstOk;
         }
 
@@ -840,7 +843,8 @@ namespace PDNA.Services
             {
                 if (compObj.Designator.StartsWith("R") || compObj.Designator.StartsWith("r"))
                 {
-                    GuessResistanceValue(compObj.Value);
+                    if (GuessResistanceValue(compObj.Value))
+                        compObj.Resistance = guessedResistance;
                 }
             }
 
@@ -898,11 +902,12 @@ namespace PDNA.Services
 
         /// <summary>
         /// Reads board components, links them to their schematic parts through the source unique
-        /// id, and groups designators by footprint id. pcbBoard is used before its null check
-        /// below, so a null board throws here.
+        /// id, and groups designators by footprint id. A null board gives an empty list.
         /// </summary>
         public List<ComponentObject> GetComponentList(IPCB_Board pcbBoard, IdGenereator idGenerator)
         {
+            if (pcbBoard == null)
+                return new List<ComponentObject>();
             Dictionary<string, IComponent> schComponents = new Dictionary<string, IComponent>();
             var curProj = GetProjectByDocumentName(pcbBoard.GetState_FileName());
             var compMapping = IProjectHelper.DM_ComponentMappings(curProj, pcbBoard.GetState_FileName());
