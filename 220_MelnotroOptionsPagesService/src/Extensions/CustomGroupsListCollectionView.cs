@@ -41,5 +41,5 @@ public class CustomGroupsListCollectionView : ListCollectionView
     /// </summary>
     public override ReadOnlyObservableCollection<object> Groups => 
         new ReadOnlyObservableCollection<object>(
-            new ObservableCollection<object>(GetCustomGroups().Union(base.Groups)));
+            new ObservableCollection<object>(GetCustomGroups().Union(base.Groups ?? Enumerable.Empty<object>())));
 }
