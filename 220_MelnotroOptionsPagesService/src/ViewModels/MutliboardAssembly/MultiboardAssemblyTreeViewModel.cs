@@ -113,9 +113,9 @@ namespace Melnotro.OptionsPages.Service.ViewModels.MutliboardAssembly
             {
                 RootItems.Clear();
 
-                // A child whose parent was filtered out is shown nowhere, since only nodes with no
-                // ParentId become roots.
-                foreach (IMultiboardAssemblyTreeItemViewModel item in filteredItems.Where(i => string.IsNullOrEmpty(i.ParentId)))
+                // Nodes with no ParentId become roots, as does a child whose parent was filtered out.
+                foreach (IMultiboardAssemblyTreeItemViewModel item in filteredItems.Where(i => string.IsNullOrEmpty(i.ParentId)
+                    || !filteredItems.Any(p => p.Id == i.ParentId)))
                 {
                     RootItems.Add(item);
                 }
