@@ -40,9 +40,10 @@ namespace DesignatorDeviceWindow
 
             // Rows are removed from last selected to first, so removing one does not move the row
             // positions still to be removed.
-            for (int i = grid.GetSelectedRowHandles().Length - 1; i >= 0; i--)
+            int[] selectedHandles = grid.GetSelectedRowHandles().OrderBy(h => h).ToArray();
+            for (int i = selectedHandles.Length - 1; i >= 0; i--)
             {
-                currentDevices.RemoveAt(grid.GetSelectedRowHandles()[i]);
+                currentDevices.RemoveAt(selectedHandles[i]);
             }
         }
 
@@ -87,13 +88,13 @@ namespace DesignatorDeviceWindow
 
             // Entries that are no longer in the grid are dropped.
             firstDevicesState.RemoveAll(x => !currentDevices.ToList().Exists(y => y.Equals(x))); // Удаление отсутствующих записей;
-            firstDevicesState.RemoveAll(x => string.IsNullOrEmpty(x.Name)); // Удаление пустых записей;
-            firstDevicesState = firstDevicesState.Distinct(new DesignatorDeviceEqualityComparer()).ToList(); //Удаление дублирующихся записей;
-
-            // Anything but Latin letters is stripped from the name after the duplicates pass, so
-            // two names can become equal again here.
+            // Anything but Latin letters is stripped from the name before the empty and duplicates
+            // passes, so names that become empty or equal here are removed below.
             Regex rgx = new Regex("[^a-zA-Z]");
             firstDevicesState.ForEach(x => x.Name = rgx.Replace(x.Name, string.Empty));
+
+            firstDevicesState.RemoveAll(x => string.IsNullOrEmpty(x.Name)); // Удаление пустых записей;
+            firstDevicesState = firstDevicesState.Distinct(new DesignatorDeviceEqualityComparer()).ToList(); //Удаление дублирующихся записей;
         }
 
         private void ReloadCollection()
