@@ -292,8 +292,8 @@ namespace MelnotroBomSpace
         /// <summary>
         /// Builds the default variant from the flattened schematic. It stops at the first component
         /// with an empty physical designator, so the components after it are left out. An exception
-        /// clears shemas_report, and so does a failed Checks run, which only happens when
-        /// GetDocuments already cleared allRight. On return, allRight mirrors shemas_report.
+        /// clears shemas_report, and so does GetDocuments having already cleared allRight, which
+        /// leaves no board for Checks. On return, allRight mirrors shemas_report.
         /// </summary>
         private void GetDefaultVariant()
         {
@@ -325,7 +325,7 @@ namespace MelnotroBomSpace
             
             default_variant = new DefaultVariant("default", components);
             if (allRight == false)
-                if (Checks() == false)
+                if (active_board == null || Checks() == false)
                 {
                     error += "\r\nНарушена внутренняя идентификация проекта.";
                     shemas_report = false;
