@@ -114,6 +114,7 @@ namespace MelnotroBomSpace
                     search_result = default_variant.elements.FindAll(item =>
                     item[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "UniqueID")].Equals(uid));
 
+                search_result[0] = (string[])search_result[0].Clone();
                 // Substring match on uid, so variations whose ID contains the base UID count; a
                 // single not-fitted one marks the row not fitted.
                 if (components.FindAll(item =>
@@ -171,6 +172,7 @@ namespace MelnotroBomSpace
             // PostInitialization.
             SpacePCB.Coordinats coords = this.board.Coordinats.Find(x =>
             x.Id.Replace("\\", "").Equals(parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "UniqueID")]));
+            if (coords == null) return;
             // Layer is stored as 1 for top, 0 otherwise.
             bool sideTop = coords.Layer == PCB.TV6_Layer.eTopLayer;
             parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Layer")] = Convert.ToInt32(sideTop).ToString();
@@ -326,8 +328,8 @@ namespace MelnotroBomSpace
         {
             parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "UniqueID")] = parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "UniqueID")].Replace("\\", "");
             // Copied before blanking, so an unfilled Part Number still holds its column name here
-            // and is cleared only in the following loop.
-            parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Наименование")] = parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Part Number")];
+            // and is copied as an empty string.
+            parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Наименование")] = parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Part Number")].Equals("Part Number") ? "" : parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Part Number")];
             // Still equal to its column name means no section was supplied.
             if (parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Раздел_Сп")].Equals("Раздел_Сп")||
                 parametrs[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Раздел_Сп")].Equals(""))
