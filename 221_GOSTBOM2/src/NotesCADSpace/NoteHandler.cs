@@ -79,13 +79,13 @@ namespace NotesCADSpace
         {
 
             //Удаляем существующее
-            for (int i = 0; i < iproject!.DM_ParameterCount(); i++)
+            for (int i = iproject!.DM_ParameterCount() - 1; i >= 0; i--)
             {
                 EDP.IParameter param = IDMObjectHelper.DM_Parameters(iproject, i);
                 if (param.DM_Name().IndexOf(razdel) != -1)
                 {
-                    // Removal is by index while i keeps going up, so the parameter after each
-                    // removed one shifts down to i and is not checked in this pass.
+                    // Removal is by index, so the loop runs from the last parameter down and a
+                    // removal never shifts a parameter that is not yet checked.
                     idxpproject!.DM_RemoveParameter(i);
                 }
             }
@@ -127,7 +127,7 @@ namespace NotesCADSpace
         void WpfNotes.INotesCAD.WriteNotes(List<string> notes, string RazdelSp)
         {
             //удаляем заметки
-            for (int i = 0; i < iproject!.DM_ParameterCount(); i++)
+            for (int i = iproject!.DM_ParameterCount() - 1; i >= 0; i--)
             {
                 if (IDMObjectHelper.DM_Parameters(iproject, i).DM_Name().IndexOf(RazdelSp) != -1)
                 {
