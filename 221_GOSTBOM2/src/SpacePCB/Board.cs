@@ -149,7 +149,7 @@ namespace SpacePCB
                         this.BoardOutline += (Math.Round(Utils.CoordToMMs(bOutline.GetState_Segments(j).Vy), 2) - this.BoardOriginY).ToString() + ";";
                         this.BoardOutline += Math.Round(bOutline.GetState_Segments(i).Angle1).ToString() + ";";
                         this.BoardOutline += Math.Round(bOutline.GetState_Segments(i).Angle2).ToString() + ";";
-                        this.BoardOutline += Math.Round(Utils.CoordToMMs(bOutline.GetState_Segments(j).Radius), 2).ToString() + ";";
+                        this.BoardOutline += Math.Round(Utils.CoordToMMs(bOutline.GetState_Segments(i).Radius), 2).ToString() + ";";
                         this.BoardOutline += (Math.Round(Utils.CoordToMMs(bOutline.GetState_Segments(i).Cx), 2) - this.BoardOriginX).ToString() + ";";
                         this.BoardOutline += (Math.Round(Utils.CoordToMMs(bOutline.GetState_Segments(i).Cy), 2) - this.BoardOriginY).ToString() + "#";
                         break;
@@ -177,23 +177,24 @@ namespace SpacePCB
                 if (r_region.GetState_Kind() == TRegionKind.eRegionKind_BoardCutout && r_region.GetState_Name() == null)
                 {
                     r_contour = r_region.GetMainContour();
+                    int start = cutoutPoints.Count;
                     for (int i = 0; i < r_contour.GetState_Count(); i++)
                     {
                         // Each point is rounded after the origin is subtracted.
-                        cutoutPoints.Add(new double[] { Math.Round(Utils.CoordToMMs(r_contour.GetState_PointX(i))-this.BoardOriginX, 2), Math.Round(Utils.CoordToMMs(r_contour.GetState_PointY(i))-this.BoardOriginY, 2) });
+                        cutoutPoints.Add(new double[] { Math.Round(Utils.CoordToMMs(r_contour.GetState_PointX(i))-this.BoardOriginX, 2), Math.Round(Utils.CoordToMMs(r_contour.GetState_PointY(i))-this.BoardOriginY, 2), start });
                     }
                     primitive.GetState_ObjectIDString();
 
                 }
                 primitive = iterator.NextPCBObject();
             }
-            // Consecutive points are joined as "x1;y1;x2;y2#", and the last point is joined back
-            // to the first. An empty list leaves CutOut as "".
+            // Consecutive points are joined as "x1;y1;x2;y2#", and the last point of each cutout is
+            // joined back to that cutout's first. An empty list leaves CutOut as "".
             for (Int32 i = 0; i < cutoutPoints.Count; i++)
             {
                 int j = i + 1;
-                if (j == cutoutPoints.Count)
-                    j = 0;
+                if (j == cutoutPoints.Count || cutoutPoints[j][2] != cutoutPoints[i][2])
+                    j = (int)cutoutPoints[i][2];
                 this.BoardCutOut += cutoutPoints[i][0].ToString() + ";" + cutoutPoints[i][1].ToString() + ";" + cutoutPoints[j][0].ToString() + ";" + cutoutPoints[j][1].ToString() + "#";
             }
 
