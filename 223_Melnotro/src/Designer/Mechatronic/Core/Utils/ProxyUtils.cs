@@ -42,6 +42,10 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
                 switch (binding)
                 {
                     case BasicHttpBinding b:
+                        if (b.Security.Mode == BasicHttpSecurityMode.None && serviceURL?.Scheme == Uri.UriSchemeHttp)
+                        {
+                            b.Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
+                        }
                         b.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
                         b.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Basic;
                         break;
