@@ -110,7 +110,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                                 sessionid = connectionData.VaultSessionID;
                                 pushServiceUrl = client.GetChannelUrl(connectionData.PushServiceUrl);
                                 subscribed.Clear();
-                                ws = null;
+                                DropSocket();
                             }
                         }
                     }
@@ -119,7 +119,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                         if (connectionData == null)
                         {
                             client = null;
-                            ws = null;
+                            DropSocket();
                         }
                     }
                 }, true);
@@ -189,6 +189,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                         if (client == null || conn.VaultSessionID != client.SessionID || pushServiceUrl == null)
                         {
                             client = new PushNotificationsClient(conn.PushServiceUrl) { SessionID = conn.VaultSessionID };
+                            sessionid = conn.VaultSessionID;
                             pushServiceUrl = client.GetChannelUrl(conn.PushServiceUrl);
                         }
                     }
@@ -202,8 +203,8 @@ namespace Melnotro.Designer.Mechatronic.Services
                     if (proxyInfo.Mode != WebProxyMode.NoProxy && proxyInfo.Address != null)
                         ws.SetProxy(proxyInfo.Address.ToString(), proxyInfo.User, proxyInfo.Password);
 
-                    // sessionid is only set in InitClient, so the cookie carries the session from
-                    // the last InitClient, not necessarily conn's.
+                    // sessionid is set whenever the client is built, so the cookie carries the
+                    // session of the current client.
                     ws.SetCookie(new WebSocketSharp.Net.Cookie("IDS_SessionId", sessionid));
                     // A new ClientID is made for each socket, while AppInstanceID stays the same
                     // for the whole process and ties reconnects to one instance.
@@ -229,6 +230,27 @@ namespace Melnotro.Designer.Mechatronic.Services
                 ws = null;
             }
         }
+        /// <summary>
+        /// Detaches the handlers from the current socket, closes it and clears ws.
+        /// </summary>
+        private void DropSocket()
+        {
+            var old = ws;
+            ws = null;
+            if (old == null)
+                return;
+            old.OnMessage -= OnNotification;
+            old.OnClose -= OnClose;
+            old.OnOpen -= OnOpen;
+            try
+            {
+                old.CloseAsync();
+            }
+            catch
+            {
+            }
+        }
+
         System.Timers.Timer heartBeatTimer;
         string sessionid;
         private const int HeartbeatInterval = 60000;
@@ -271,7 +293,10 @@ namespace Melnotro.Designer.Mechatronic.Services
                     if (ws == null || ws.IsAlive == false)
                     {
                         if (!IsBlocked())
+                        {
+                            DropSocket();
                             CreateWebSocket(throwOnInvalidsession);
+                        }
                     }
                 }
                 finally
