@@ -125,7 +125,7 @@ namespace GalroZo.Source_Code.Models
 					{
 						// A column that the catalog template also holds is left out here, so it is
 						// not sent as both a BOM and a catalog property.
-						if (BOMTemplate.Default == catalogTemplate || !catalogTemplate.ContainsProperty(name))
+						if (catalogTemplate == null || BOMTemplate.Default == catalogTemplate || !catalogTemplate.ContainsProperty(name))
 						{
 							CADProperty cadProperty;
 							if (cadPropertyMap.ContainsKey(name))
