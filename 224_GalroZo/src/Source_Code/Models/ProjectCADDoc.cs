@@ -84,12 +84,16 @@ namespace GalroZo.Source_Code.Models
         }
 
         /// <summary>
-        /// _documentName is assigned only after the chained constructor has already built the
-        /// sheets, so that build sees it as null and includes every sheet.
+        /// _documentName is assigned before the sheets are built, so only the named sheet is included.
         /// </summary>
-        public ProjectCADDoc(IProject project,  string documentName) : this(project)
+        public ProjectCADDoc(IProject project,  string documentName)
         {
+            _project = project;
             _documentName = documentName;
+
+            CompileProject();
+            InitProperties();
+            InitChildSchDocuments();
         } 
 
         private void CompileProject()
