@@ -112,7 +112,7 @@ namespace GalroZo.Source_Code
          List<string> props = new List<string> { _defaultPnProperty };
          foreach (var item in converter.bomdocument.First().items)
          {
-            foreach (var property in item.properties)
+            foreach (var property in item.properties ?? new List<CommonBoMStructure.BoMDocument.Item.Property>())
             {
                props.Add(property.name);
             }
@@ -247,7 +247,7 @@ namespace GalroZo.Source_Code
                }
                else
                {
-                  CommonBoMStructure.BoMDocument.Item.Property foundPnProperty = this.GetProperties(comp.Value.Properties).FirstOrDefault(f => f.name.Equals(_configuration.PartNumberProperty));
+                  CommonBoMStructure.BoMDocument.Item.Property foundPnProperty = this.GetProperties(comp.Value.Properties)?.FirstOrDefault(f => f.name.Equals(_configuration.PartNumberProperty));
                   if (foundPnProperty != null)
                   {
                      libRefs = foundPnProperty.value;
@@ -266,7 +266,7 @@ namespace GalroZo.Source_Code
                   var existingProps = batch.properties;
                   // The part-number property is left out of the merge so that matching duplicates
                   // do not append their own copy of it.
-                  var props = this.GetProperties(comp.Value.Properties).Where(p => !p.name.Equals(_configuration.PartNumberProperty)).ToList();
+                  var props = this.GetProperties(comp.Value.Properties)?.Where(p => !p.name.Equals(_configuration.PartNumberProperty)).ToList();
                   batch.properties = ConcatProperties(existingProps, props);
                }
                else
@@ -309,7 +309,7 @@ namespace GalroZo.Source_Code
                      libRefProp.name = "Library Reference";
                      libRefProp.value = comp.Value.LibraryReference;
                      libRefProp.type = "string";
-                     componentBatch.properties.Add(libRefProp);
+                     (componentBatch.properties ?? (componentBatch.properties = new List<CommonBoMStructure.BoMDocument.Item.Property>())).Add(libRefProp);
                   }
                   injectionItems.Add(componentBatch);
                }
