@@ -171,9 +171,9 @@ namespace GalroZo.UI.ViewModels
 
         private WINDOW_EXIT_STATE SaveFormData()
         {
-            // An empty part number asks the user first. Yes restores the initial number and
-            // returns SAVE_STATE at once, so the settings below are neither copied nor saved on
-            // this path. No returns HALT_STATE and the window stays open.
+            // An empty part number asks the user first. Yes restores the initial number and the
+            // settings below are then copied and saved as usual. No returns HALT_STATE and the
+            // window stays open.
             if (String.IsNullOrEmpty(_bomPartNumber))
             {
                 var res = SelsaRix.UI.UIHelper.ShowYesNoDialog(
@@ -190,7 +190,10 @@ namespace GalroZo.UI.ViewModels
                     _bomPartNumber = _initialBomPartNumber;
                 }
 
-                return res.GetValueOrDefault(false) ? WINDOW_EXIT_STATE.SAVE_STATE : WINDOW_EXIT_STATE.HALT_STATE;
+                if (!res.GetValueOrDefault(false))
+                {
+                    return WINDOW_EXIT_STATE.HALT_STATE;
+                }
             }
 
             _configuration.IncludeLibRef = IncludeLibRef;
@@ -203,8 +206,8 @@ namespace GalroZo.UI.ViewModels
             _configuration.UseMelnotroBillOfMeterialSettings = UseMelnotroBoMSettings;
 
             _configuration.SelsaRixTemplate = new NameValuePair<string>(
-                SelectedBomTemplate.Name,
-                SelectedBomTemplate.Id);
+                SelectedBomTemplate?.Name ?? string.Empty,
+                SelectedBomTemplate?.Id ?? string.Empty);
 
             _configuration.ExportBoardPartNumber = IncludeBoardPartNumber;
 
@@ -327,7 +330,7 @@ namespace GalroZo.UI.ViewModels
                 // The previous selection is re-found by Id; if it is absent, the selection becomes
                 // null.
                 var newSelected = newTemplates != null ? newTemplates
-                       .FirstOrDefault(c => string.Equals(c.Id, selectetTemplate.Id))
+                       .FirstOrDefault(c => string.Equals(c.Id, selectetTemplate?.Id))
                    : null;
 
                 Templates = newTemplates;
