@@ -104,7 +104,7 @@ namespace PDNA.Common
             {
                 value = (T)Enum.Parse(typeof(T), (string)parameter);
             }
-            else
+            else if (parameter != null)
             {
                 // Other parameters are cast directly, so a mismatched type throws
                 // InvalidCastException.
