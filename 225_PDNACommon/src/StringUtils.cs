@@ -236,17 +236,17 @@ namespace PDNA.Common
         {
             // The prefix letter must directly follow the number and is case-sensitive: K is kilo,
             // M is mega, m is milli.
-            Regex regex = new Regex(@"([-+]?(\d*)(\.\d*)?)([TGMKmunpfa])");
+            Regex regex = new Regex(@"([-+]?(?=\.?\d)(\d*)(\.\d*)?)([TGMKmunpfa])");
             if (GetCurrentDecimalSeperator() == ",")
             {
-                regex = new Regex(@"([-+]?(\d*)(,\d*)?)([TGMKmunpfa])");
+                regex = new Regex(@"([-+]?(?=,?\d)(\d*)(,\d*)?)([TGMKmunpfa])");
             }
 
             if (!string.IsNullOrEmpty(text) && regex.IsMatch(text))
             {
                 doubleUnitString = regex.Match(text).Groups[1].Value;
                 string prefix = regex.Match(text).Groups[4].Value;
-                // A prefix with no digits, such as "K", parses as 0 and still returns true.
+                // The matched number always holds at least one digit before the prefix.
                 _ = double.TryParse(doubleUnitString, out result);
                 if (prefix == "T")
                 {
