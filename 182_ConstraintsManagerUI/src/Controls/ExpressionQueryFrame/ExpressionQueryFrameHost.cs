@@ -107,7 +107,8 @@ namespace ConstraintsManager.UI.Controls.ExpressionQueryFrame
             new PropertyMetadata());
 
         /// <summary>
-        /// These hook handles are set once in the constructor and are released only by Unload.
+        /// These hook handles are set once in the constructor and are released by Unload, or by the
+        /// finalizer when the host was never disposed.
         /// </summary>
         private readonly IntPtr cbtHook;
         private readonly IntPtr keyboardHook;
@@ -752,6 +753,15 @@ namespace ConstraintsManager.UI.Controls.ExpressionQueryFrame
             // Once Unload has run, further Dispose calls do nothing.
             if (disposed)
             {
+                return;
+            }
+
+            // On the finalizer thread only the hooks are released; Unload's UI objects belong to
+            // the UI thread.
+            if (!disposing)
+            {
+                NativeMethods.UnhookWindowsHookEx(cbtHook);
+                NativeMethods.UnhookWindowsHookEx(keyboardHook);
                 return;
             }
 
