@@ -44,7 +44,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The base call runs first because it sets fOutputFileName, which the writer then
             // opens.
             bool lResult = base.BeginFile(aOutputConfiguration);
-            aAviWriter.BeginFile(fOutputFileName);
+            if (lResult)
+                aAviWriter.BeginFile(fOutputFileName);
             return lResult;
         }
 
