@@ -41,5 +41,11 @@ namespace Melnotro.Tests.WorkspaceManagerDataModel
             Assert.Equal("R1", records[0]?.LogicalDesignator);
             Assert.Null(records[1]);
         }
+
+        [Fact]
+        public void An_empty_room_name_leaves_no_separator_in_the_designator_format()
+        {
+            Assert.Equal("$Component", SourceDocument.DeleteNamingElement("$Component_$RoomName", "$RoomName"));
+        }
     }
 }
