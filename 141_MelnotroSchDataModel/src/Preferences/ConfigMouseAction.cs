@@ -127,9 +127,10 @@ namespace Melnotro.Sch.DataModel.Preferences
             params_.GetParameterValueAsBool(paramNamePrefix + ConfigMouseAction.CtrlKeyPressedParamName, ref ctrlKeyPressed);
             params_.GetParameterValueAsBool(paramNamePrefix + ConfigMouseAction.ShiftKeyPressedParamName, ref shiftKeyPressed);
             params_.GetParameterValueAsBool(paramNamePrefix + ConfigMouseAction.AltKeyPressedParamName, ref altKeyPressed);
-            // The button action is not read from the string; it is always reset to the default for
-            // this kind.
-            mouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[actionKind];
+            // Read as a number, as the workspace preferences send it with a decimal ("2.0").
+            Double buttonAction = (Int32)mouseButtonAction;
+            params_.GetParameterValueAsDouble(paramNamePrefix + ConfigMouseAction.MouseButtonActionParamName, ref buttonAction);
+            mouseButtonAction = (TMouseButtonActionKind)(Int32)buttonAction;
         }
 
         public void ImportFromOptionsReader(IOptionsReader optionsReader)
@@ -142,9 +143,7 @@ namespace Melnotro.Sch.DataModel.Preferences
             shiftKeyPressed = optionsReader.ReadBoolean(fullSectionName, ShiftKeyPressedParamName, shiftKeyPressed);
             altKeyPressed = optionsReader.ReadBoolean(fullSectionName, AltKeyPressedParamName, altKeyPressed);
 
-            // The button action is written by ExportToOptionsWriter but not read back; it is
-            // always reset to the default.
-            mouseButtonAction = RT_MouseConfigurationOptions.Consts.cDefaultMouseActions[actionKind];
+            mouseButtonAction = (TMouseButtonActionKind)optionsReader.ReadInteger(fullSectionName, MouseButtonActionParamName, (Int32)mouseButtonAction);
         }
 
         public void ExportToOptionsWriter(IOptionsWriter optionsWriter)
