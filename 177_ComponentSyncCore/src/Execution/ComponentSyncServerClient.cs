@@ -88,7 +88,7 @@ namespace ComponentSync.Core.Execution
                             // Error bodies may not be JSON of this shape. The raw response text is
                             // used when no Message is present.
                             var errorObj = JsonConvert.DeserializeObject<EisErrorResponse>(responseContent);
-                            string errorMessage = "Failed to upload data to the server: \n" + (errorObj.Message ?? responseContent);
+                            string errorMessage = "Failed to upload data to the server: \n" + (errorObj?.Message ?? responseContent);
                             log.Fatal(errorMessage);
                             throw new SynchronizationException(errorMessage);
                         }
@@ -173,7 +173,7 @@ namespace ComponentSync.Core.Execution
                         {
                             string responseContent = httpResponseMessage.Content.ReadAsStringAsync().Result;
                             var errorObj = JsonConvert.DeserializeObject<EisErrorResponse>(responseContent);
-                            string errorMessage = "Failed stop Csv import operation: " + (errorObj.Message ?? responseContent);
+                            string errorMessage = "Failed stop Csv import operation: " + (errorObj?.Message ?? responseContent);
                             log.Error(errorMessage);
                         }
 
