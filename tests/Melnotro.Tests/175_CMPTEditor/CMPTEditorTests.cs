@@ -151,6 +151,17 @@ namespace Melnotro.Tests.ComponentTemplateEditor
         }
 
         [Fact]
+        public void A_save_the_template_server_fails_leaves_the_document_modified()
+        {
+            var document = Open("Fuse.CMPT");
+            document.SetModified(true);
+            TemplateBag.Of(template).Values["Fails"] = true;
+
+            Assert.False(document.DoFileSave("CMPT"));
+            Assert.True(document.GetModified());
+        }
+
+        [Fact]
         public void ValidateDocument_reports_each_fault_of_the_open_template()
         {
             var document = Open("Cap.CMPT");

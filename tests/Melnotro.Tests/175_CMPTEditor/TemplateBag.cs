@@ -10,7 +10,7 @@ namespace Melnotro.Tests.ComponentTemplateEditor
     /// <summary>
     /// The component library server's template objects in memory: SetX stores X and GetX gives it
     /// back (a section or value object not set yet is made on first read); a list keeps what is
-    /// added; loading and saving a file succeed and keep the path.
+    /// added; loading and saving a file keep the path and succeed unless "Fails" is set.
     /// </summary>
     internal sealed class TemplateBag : RealProxy, IRemotingTypeInfo
     {
@@ -37,7 +37,7 @@ namespace Melnotro.Tests.ComponentTemplateEditor
             else if (name == "Clear") Items.Clear();
             else if (name == "GetCount") result = Items.Count;
             else if (name == "Get" && args.Length == 1) result = Items[(int)args[0]];
-            else if (name.StartsWith("Load") || name.StartsWith("Save")) { Values[name] = args[0]; result = true; }
+            else if (name.StartsWith("Load") || name.StartsWith("Save")) { Values[name] = args[0]; result = !Values.ContainsKey("Fails"); }
             else if (name.StartsWith("Set") && args.Length == 1) Values[name.Substring(3)] = args[0];
             else if (name.StartsWith("Get") && args.Length == 0)
             {
