@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Autofac;
 using Melnotro.WorkspaceManager.Core;
 using Melnotro.WorkspaceManager.Preferences;
 using RT_ClientServerInterface;
+using RT_MouseConfigurationOptions;
 using RT_Workspace;
 using WS_Interfaces;
 using Xunit;
@@ -62,6 +64,24 @@ namespace Melnotro.Tests.WorkspaceManagerPreferences
             Assert.Equal(TVariantGraphics.eVariantGraphics_MeshBox, option.DM_PCBGraphics());
             Assert.True(option.DM_SCHParamBold());
             Assert.Equal(600000, option.DM_PCBTextHeight());
+        }
+
+        [Fact]
+        public void A_mouse_button_action_is_read_back_from_its_parameter_string_and_the_clients_options()
+        {
+            var type = typeof(VariantOption).Assembly.GetType("Melnotro.WorkspaceManager.Preferences.ConfigMouseAction", true);
+            object Call(object action, string method, params object[] args) => type.GetMethod(method).Invoke(action, args);
+            var saved = Activator.CreateInstance(type, TMouseActionKind.eZoom);
+            Call(saved, "SetState_MouseButtonAction", TMouseButtonActionKind.eMiddleButtonClick);
+            Call(saved, "ExportToOptionsWriter", options.GetOptionsWriter("WorkspaceManager"));
+
+            var fromString = Activator.CreateInstance(type, TMouseActionKind.eZoom);
+            Call(fromString, "ImportFromString", Call(saved, "ExportToString"));
+            var fromOptions = Activator.CreateInstance(type, TMouseActionKind.eZoom);
+            Call(fromOptions, "ImportFromOptionsReader", options.GetOptionsReader("WorkspaceManager"));
+
+            Assert.Equal(TMouseButtonActionKind.eMiddleButtonClick, Call(fromString, "GetState_MouseButtonAction"));
+            Assert.Equal(TMouseButtonActionKind.eMiddleButtonClick, Call(fromOptions, "GetState_MouseButtonAction"));
         }
     }
 }
