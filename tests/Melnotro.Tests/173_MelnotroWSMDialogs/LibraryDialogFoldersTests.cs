@@ -4,10 +4,12 @@ using System.Reflection;
 using Basic;
 using Melnotro.Tests.GalroZo;
 using Melnotro.WSM.Dialogs.LibraryDialog.Helpers;
+using Melnotro.WSM.Dialogs.ManualLinkDialog.ViewModels;
 using RT_DotNetHelperFactory;
 using RT_InterfaceListAdapter;
 using rt_basic;
 using Rt_EDMS;
+using RT_Workspace;
 using Xunit;
 
 namespace Melnotro.Tests.WSMDialogs
@@ -80,6 +82,15 @@ namespace Melnotro.Tests.WSMDialogs
             Assert.Equal(new[] { "C/Models/True" }, asked);
             Assert.Null(ServerHelper.GetFolder(vault, "Old").Result);
             Assert.Null(ServerHelper.GetFolder(vault, "").Result);
+        }
+
+        [Fact]
+        public void A_harness_row_of_an_object_that_is_no_link_object_has_no_termination()
+        {
+            var row = new MbsHarLinkObjectViewModel(HostObject.Of<IDMObject>(new Dictionary<string, Func<object[], object>>()));
+
+            Assert.Null(row.Termination);
+            Assert.False(row.IsConnector);
         }
     }
 }
