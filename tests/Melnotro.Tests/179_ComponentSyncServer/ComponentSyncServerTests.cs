@@ -144,6 +144,21 @@ namespace Melnotro.Tests.ComponentSyncServer
                 componentTable.ParameterMappings.Select(m => m.ParameterName + "=" + m.ColumnName));
         }
 
+        // A saved mapping's data type is read back with the configuration.
+        [Fact]
+        public async Task Saved_mapping_keeps_its_data_type_when_loaded()
+        {
+            MakeResistors();
+            var configuration = new ComponentSyncConfiguration();
+            var componentTable = await AddDatabaseLibrary(configuration);
+            componentTable.ParameterMappings.Add("Resistance", "Resistance", "Number", false);
+            string file = Path.Combine(dir, "Parts.CmpSync");
+            configuration.SaveToFile(file);
+
+            var loaded = SynchronizationConfiguration.LoadFromFile(file).DataSources[0].Tables[componentTable.FullName];
+            Assert.Equal("Number", loaded.ParameterMappings.Single(m => m.ParameterName == "Resistance").DataType);
+        }
+
         // Opening a configuration drops the tables its databases no longer hold.
         [Fact]
         public async Task Opened_configuration_drops_tables_gone_from_the_database()
