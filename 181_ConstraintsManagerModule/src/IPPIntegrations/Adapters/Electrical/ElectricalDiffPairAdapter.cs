@@ -32,7 +32,7 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters.Electrical
             string boardId = repository.BoardInformation.GetBoardId();
 
             // Adapters are built once here, so GetConstraintSetCount and GetConstraintSet reflect
-            // the sets present at construction, not later additions or removals.
+            // the sets present at construction, not later additions.
             foreach (ElectricalDiffPairsConstraintSetViewModel constraintSet in viewModel.ConstraintSets)
             {
                 // The shared Empty placeholder set is skipped, so indices here never point at it.
@@ -58,6 +58,7 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters.Electrical
             if (sourceObject is ElectricalDiffPairsConstraintSetAdapter { } sourceObjectAdapter)
             {
                 rootViewModel?.RemoveConstraintSet(sourceObjectAdapter.GetSourceObject());
+                constraintsSetAdapters.Remove(sourceObjectAdapter);
             }
         }
     }
