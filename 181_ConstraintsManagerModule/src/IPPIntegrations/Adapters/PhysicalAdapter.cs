@@ -50,14 +50,14 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters
         }
 
         /// <summary>
-        /// Removes through the view model only, so this adapter's list keeps the removed set until
-        /// a new adapter is built.
+        /// Removes through the view model and from this adapter's list.
         /// </summary>
         public void RemoveConstraintSet(IPhysicalConstraintSetEntity sourceObject)
         {
             if (sourceObject is PhysicalConstraintSetAdapter adapter)
             {
                 this.rootViewModel?.RemoveConstraintSet(adapter.GetSourceObject());
+                this.constraintsSetAdapters.Remove(adapter);
             }
         }
 
