@@ -57,14 +57,14 @@ namespace ConstraintsManager.Module.IPPIntegrations.Adapters
         }
 
         /// <summary>
-        /// Removes the set from the view model only. This adapter's list is not updated, so its
-        /// count and indices go stale until a new adapter is built.
+        /// Removes the set from the view model and from this adapter's list.
         /// </summary>
         public void RemoveConstraintSet(IClearanceConstraintSetEntity sourceObject)
         {
             if (sourceObject is ClearanceConstraintSetAdapter adapter)
             {
                 this.rootViewModel?.RemoveConstraintSet(adapter.GetSourceObject()?.ConstraintSet);
+                this.constraintsSetAdapters.Remove(adapter);
             }
         }
 
