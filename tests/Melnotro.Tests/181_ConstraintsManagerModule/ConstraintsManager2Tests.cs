@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Plane;
 using ConstraintsManager.Contracts.DataModels.Scopes;
@@ -11,7 +12,9 @@ using ConstraintsManager.Module.DataModels.ConstraintSets;
 using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.DataModels.Scopes;
 using ConstraintsManager.Module.Filters;
+using ConstraintsManager.Module.Parsers;
 using ConstraintsManager.Module.PcbIntegrations;
+using ConstraintsManager.Module.PcbIntegrations.Repository.Parts;
 using ConstraintsManager.Module.Repositories.Parts;
 using Melnotro.Tests.GalroZo;
 using Melnotro.Tests.HostTests;
@@ -83,6 +86,29 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.Equal(2, engine.Match(scopes, null).Count());
             Assert.Empty(engine.Match(scopes, " "));
             Assert.Empty(engine.Match(scopes, "[Scope] = "));
+        }
+
+        [Fact]
+        public void A_scope_on_a_named_layer_parses_into_its_net_and_layer()
+        {
+            var parser = Activator.CreateInstance(typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module.Parsers.ScopeGroupExpressionParser", true), true);
+
+            var result = (ScopeParsingResult[])parser.GetType().GetMethod("ParseScopeExpression").Invoke(parser, new object[] { "InNet('GND') And ExistsOnLayer('L1')" });
+
+            var scope = Assert.Single(result);
+            Assert.Equal("GND", scope.ScopeGroup.Name);
+            Assert.Equal(new[] { "Layer=L1" }, scope.ScopeParts.Select(p => p.Kind + "=" + p.Name));
+        }
+
+        [Fact]
+        public void Cross_probing_a_net_class_the_document_lacks_leaves_the_expression_to_the_board()
+        {
+            var document = Activator.CreateInstance(typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module.DataModels.ConstraintsDocument", true), true);
+            var args = new object[] { "PWR", document, "InNetClass('PWR')" };
+
+            typeof(PcbCrossProbeRepository).GetMethod("CheckNetClass", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+            Assert.Equal("InNetClass('PWR')", args[2]);
         }
 
         [Fact]
