@@ -161,7 +161,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
                 if (scopesToZAxisClearanceRuleData.Value is ZAxisClearanceData creepageRuleData)
                 {
                     writer.WriteStartElement("ZAxisClearance");
-                    writer.WriteAttributeString(DistanceKey, creepageRuleData.Distance.ToString());
+                    writer.WriteAttributeString(DistanceKey, Convert.ToString(creepageRuleData.Distance, CultureInfo.InvariantCulture));
                     writer.WriteAttributeString(ClearanceToKey, scopesRepository.PackScopeData(scope));
                     writer.WriteEndElement();
                 }
