@@ -574,14 +574,15 @@ namespace ConstraintsManager.Module.SchIntegrations
                             creationClearanceRule.SetState_Scope2Expression(matrixRule.GetScope2Expression());
                             creationClearanceRule.SetState_UniqueID(matrixRule.GetUniqueId());
 
+                            if (creationClearanceRule is IPCB_Rule1 creationRule1)
+                            {
+                                creationRule1.SetState_Data(matrixRule.GetOverrideClearancePairs());
+                            }
+
                             defaultClearanceRule.SetState_RuleOnLayer(infoKey.Value, creationClearanceRule);
                             // The cell rule's pad-to-pad setting is overwritten by each per-layer
                             // rule in turn, so the last matched layer determines the final value.
                             defaultClearanceRule.SetState_IgnorePadToPad(creationClearanceRule.GetState_IgnorePadToPad());
-                            if (defaultClearanceRule is IPCB_Rule1 defaultRule1)
-                            {
-                                defaultRule1.SetState_Data(matrixRule.GetOverrideClearancePairs());
-                            }
                             // The source board name comes from the first "DOC=" attribute found on
                             // any per-layer constraint; it is searched for only until found, and
                             // an empty value leaves it null so a later constraint can still supply
