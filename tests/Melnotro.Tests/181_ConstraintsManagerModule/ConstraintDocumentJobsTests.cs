@@ -8,6 +8,7 @@ using ConstraintsManager.Contracts.DataModels.ConstraintSets;
 using ConstraintsManager.Contracts.DataModels.Infrastructure;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Plane;
+using ConstraintsManager.Contracts.DataModels.Rules.Routing;
 using ConstraintsManager.Contracts.DataModels.Scopes;
 using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.Contracts.Serialization;
@@ -17,6 +18,7 @@ using ConstraintsManager.Contracts.Undo.Context;
 using ConstraintsManager.Contracts.Views;
 using ConstraintsManager.Module.DataModels.Rules.HighSpeed;
 using ConstraintsManager.Module.DataModels.Rules.Plane;
+using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.Module.Filters;
 using ConstraintsManager.UI.Models;
 using ConstraintsManager.UI.ViewModels.Common.Rules.ScopeExpressions;
@@ -175,6 +177,22 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
 
             Assert.Equal("Planes", otherDocument.PhysicalConstraintSets.Single().Name);
             Assert.Equal(PlaneConnectStyle.Direct, SmdPadStyle(otherDocument));
+        }
+
+        [Fact]
+        public void An_electrical_set_stored_as_text_reads_back_with_the_rule_after_its_routing_layers()
+        {
+            using var container = BoardDocumentContainer();
+            var domain = container.Resolve<IRepository>().ElectricalDomain;
+            var set = domain.CreateElectricalNetsConstraintSet("Bus", new Dictionary<RuleType, IRuleData>
+            {
+                [RuleType.RoutingLayers] = new RoutingLayersData(),
+                [RuleType.RoutingTopology] = new RoutingTopologyData { Topology = RoutingTopologyType.Horizontal },
+            });
+
+            var read = domain.GetElectricalNetsConstraintSetFromString(domain.GetElectricalNetsConstraintSetAsString(set));
+
+            Assert.Equal(RoutingTopologyType.Horizontal, ((IRoutingTopologyData)read.RulesByTypeMap[RuleType.RoutingTopology]).Topology);
         }
 
         [Fact]

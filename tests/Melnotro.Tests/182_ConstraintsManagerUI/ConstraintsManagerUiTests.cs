@@ -1,9 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using ConstraintsManager.Contracts.DataModels.Rules;
+using ConstraintsManager.Contracts.DataModels.Rules.Routing;
 using ConstraintsManager.Contracts.DataModels.Scopes;
+using ConstraintsManager.Module.DataModels.Rules.Primitives;
+using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.UI.Helpers;
+using ConstraintsManager.UI.Infrastructure.Comparators;
 using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.ViewModels;
 using Xunit;
@@ -94,6 +99,22 @@ namespace Melnotro.Tests.ConstraintsManagerUI
             Assert.Equal(new[] { "a", "b" }, RuleFormatterHelper.GetBatchValues("a//b/"));
             Assert.Equal(RuleFormatterHelper.NotAvailable,
                 RuleFormatterHelper.GetRangeValue(new List<int>(), _ => default));
+        }
+
+        [Fact]
+        public void WidthRulesDifferWhenTheSecondHasAnExtraLayer()
+        {
+            var stack = new LayerStackData(Guid.NewGuid(), "Stack");
+            WidthData Width(params uint[] layers)
+            {
+                var width = new WidthData();
+                width.LayerStacks.Add(stack);
+                width.LayerStackToLayerDataMap[stack] = layers.ToDictionary(id => id, id => (IWidthByLayerData)new WidthByLayerData(width));
+                return width;
+            }
+
+            Assert.True(RuleDataComparer.Instance.Equals(Width(1), Width(1)));
+            Assert.False(RuleDataComparer.Instance.Equals(Width(1), Width(1, 2)));
         }
 
         [Fact]
