@@ -4,12 +4,14 @@ using System.IO;
 using System.Linq;
 using Autofac;
 using ConstraintsManager.Contracts.DataModels;
+using ConstraintsManager.Contracts.DataModels.Constraints;
 using ConstraintsManager.Contracts.DataModels.ConstraintSets;
 using ConstraintsManager.Contracts.DataModels.Infrastructure;
 using ConstraintsManager.Contracts.DataModels.Rules;
 using ConstraintsManager.Contracts.DataModels.Rules.Plane;
 using ConstraintsManager.Contracts.DataModels.Rules.Routing;
 using ConstraintsManager.Contracts.DataModels.Scopes;
+using ConstraintsManager.Contracts.DataModels.Violations;
 using ConstraintsManager.Contracts.Repositories;
 using ConstraintsManager.Contracts.Serialization;
 using ConstraintsManager.Contracts.Services;
@@ -193,6 +195,28 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             var read = domain.GetElectricalNetsConstraintSetFromString(domain.GetElectricalNetsConstraintSetAsString(set));
 
             Assert.Equal(RoutingTopologyType.Horizontal, ((IRoutingTopologyData)read.RulesByTypeMap[RuleType.RoutingTopology]).Topology);
+        }
+
+        private sealed class Violation : IViolationResult
+        {
+            public string Description => "too close";
+            public bool IsWaived => false;
+        }
+
+        [Fact]
+        public void A_constraint_checked_again_after_a_full_check_lists_its_violations_once()
+        {
+            var rule = new LengthData { InstanceUniqueId = 7 };
+            var found = new Dictionary<uint, IReadOnlyList<IViolationResult>> { [7] = new IViolationResult[] { new Violation() } };
+            var checker = HostObject.Of<IViolationCheckerService>(new Dictionary<string, Func<object[], object>> { ["GetViolations"] = a => found });
+            var constraint = HostObject.Of<IConstraintData>(new Dictionary<string, Func<object[], object>> { ["get_Rules"] = a => new IRuleData[] { rule } });
+            var service = (IViolationService)Activator.CreateInstance(
+                typeof(FilterEngine).Assembly.GetType("ConstraintsManager.Module.Services.ViolationService", true), null, checker);
+
+            service.RunViolationCheck();
+            service.RunViolationCheck(constraint);
+
+            Assert.Single(service.GetViolations());
         }
 
         [Fact]
