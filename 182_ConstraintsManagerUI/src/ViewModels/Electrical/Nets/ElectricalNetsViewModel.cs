@@ -552,11 +552,10 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
         {
             try
             {
-                // Throws when the custom format is absent; the catch below swallows it, so such a
-                // paste does nothing.
-                string s = FastGridControl_Clipboard.GetData(ClipboardDataFormat).ToString();
+                // Null when the custom format is absent; such a paste falls back to the normal one.
+                string s = FastGridControl_Clipboard.GetData(ClipboardDataFormat)?.ToString();
 
-                if (Repository.ElectricalDomain.IsElectricalNetsRules(s))
+                if (s != null && Repository.ElectricalDomain.IsElectricalNetsRules(s))
                 {
                     IElectricalNetsConstraintSetData constraintSet = Repository.ElectricalDomain.GetElectricalNetsConstraintSetFromString(s);
 
