@@ -192,7 +192,7 @@ public sealed class EditGroupViewModel : ViewModelBase
 	}
 	private bool CanAddSelectedItems(ObservableCollection<object> selectedItems)
 	{
-		return selectedItems.Count > 0;
+		return selectedItems?.Count > 0;
 	}
 	
 	private void RemoveAllItems()
