@@ -158,9 +158,7 @@ public sealed class EditClassViewModel : ViewModelBase
 	}
 	private bool CanAddSelectedItems(ObservableCollection<object> selectedItems)
 	{
-		// Throws if the command parameter is null. CanRemoveSelected, by contrast, treats null as
-		// false.
-		return selectedItems.Count > 0;
+		return selectedItems?.Count > 0;
 	}
 	
 	private void RemoveAllItems()
