@@ -11,6 +11,7 @@ using ConstraintsManager.UI.Helpers;
 using ConstraintsManager.UI.Infrastructure.Comparators;
 using ConstraintsManager.UI.Infrastructure.ViewModels;
 using ConstraintsManager.UI.ViewModels;
+using ConstraintsManager.UI.ViewModels.Common.ConstraintSets;
 using Xunit;
 
 namespace Melnotro.Tests.ConstraintsManagerUI
@@ -129,6 +130,17 @@ namespace Melnotro.Tests.ConstraintsManagerUI
             Assert.False(ScopeType.XNet.IsNet());
             Assert.True(ScopeType.XNet.IsNetBaseObject());
             Assert.False(ScopeType.Net.IsNetBaseObject());
+        }
+
+        [Fact]
+        public void A_new_constraint_set_can_be_named_before_its_create_command_is_read()
+        {
+            var dialog = new CreateConstraintSetViewModel(new HashSet<string> { "Used" });
+
+            dialog.Name = "Set1";
+
+            Assert.Equal("Set1", dialog.Name);
+            Assert.True(dialog.CreateConstraintSetCommand.CanExecute(null));
         }
     }
 }
