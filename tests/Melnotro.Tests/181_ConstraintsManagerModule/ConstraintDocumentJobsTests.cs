@@ -23,6 +23,7 @@ using ConstraintsManager.Module.DataModels.Rules.Plane;
 using ConstraintsManager.Module.DataModels.Rules.Routing;
 using ConstraintsManager.Module.Filters;
 using ConstraintsManager.UI.Models;
+using ConstraintsManager.UI.ViewModels.Common.ScopeExpressions;
 using ConstraintsManager.UI.ViewModels.Common.Rules.ScopeExpressions;
 using Melnotro.Data.Dimensional;
 using Melnotro.Tests.GalroZo;
@@ -242,6 +243,23 @@ namespace Melnotro.Tests.ConstraintsManagerModule2
             Assert.StartsWith("error: ", shown[0]);
             Assert.Contains(" Bus", shown[0]);
             Assert.StartsWith("info: ", shown[1]);
+        }
+
+        [Fact]
+        public void Cross_probing_a_Not_Same_query_leaves_the_rule_and_the_undo_history_as_they_were()
+        {
+            using var container = BoardDocumentContainer();
+            var document = container.Resolve<IConstraintDocument>();
+            var rule = new LengthData { ScopeExpressionValue = "InNet('GND')", ScopeExpression2Value = "Not Same" };
+            container.Resolve<IRepository>().Rules.AddRule(document, rule);
+            var undo = container.Resolve<IUndoManager>();
+            undo.Reset();
+
+            new RuleScopeExpressionViewModel(RuleScopeExpressionViewModel.ScopeExpression2Key, rule,
+                container.Resolve<IViewModelBaseServices>(), document, null).CrossProbeCommand.Execute(null);
+
+            Assert.Equal("Not Same", rule.ScopeExpression2Value);
+            Assert.False(undo.IsUndoEnabled());
         }
 
         [Fact]
