@@ -124,7 +124,7 @@ namespace ADFootprintModeler.Modeler
                 OCCShape cylinderShape = m_shapeManager.CreateCylinder(pnt, m_modelDefinition.GetHoleRadius(), new Vec3D(0, 0, m_modelDefinition.GetHoleHeight()));
                 if (m_shapeManager.IsValid(cylinderShape))
                 {
-                    bodyShape = m_shapeManager.CreateBoolShape(bodyShape, cylinderShape, BooleanOperation.Intersect);
+                    bodyShape = m_shapeManager.CreateBoolShape(bodyShape, cylinderShape, BooleanOperation.Cut);
                 }
 
                 // Hole recess
