@@ -122,5 +122,18 @@ namespace Melnotro.Tests.CommentsModule
             Assert.Contains("Invalid session", Assert.IsType<FaultException>(refusal).Message);
             Assert.Empty(server.GetCommentThreads(ProjectGuid));
         }
+
+        [Fact]
+        public void A_drawing_item_added_to_a_new_markup_thread_is_listed_once()
+        {
+            var client = new global::Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
+            DXP.GlobalVars.Client = client;
+            var module = (CommentsServerModule)new commentsmodule::CSharpPlugin.PluginFactory().InvokePluginFactory(client);
+            var thread = module.Resolve<Rt_Comments.Interfaces.ICommentService>().CreateCommentThreadGraphical();
+
+            thread.AddDrawingItem(thread.CreateDrawingItem(Rt_Comments.Interfaces.TDrawingItemType.ditPolyline));
+
+            Assert.Equal(1, thread.GetDrawingItemCount());
+        }
     }
 }
