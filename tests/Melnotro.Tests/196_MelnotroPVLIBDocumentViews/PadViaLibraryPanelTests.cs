@@ -88,5 +88,13 @@ namespace Melnotro.Tests.PVLIBDocumentViews
             Assert.True(modified);
             Assert.Equal(new[] { 42 }, viewCodes);
         }
+
+        [Fact]
+        public void The_view_model_is_made_while_the_reference_has_no_document()
+        {
+            GlobalVars.Client = HostObject.Of<IClient>(new Dictionary<string, Func<object[], object>>());
+            var viewModel = new PadViaLibraryPanelViewModel(new ServerDocumentReference(null), null);
+            Assert.Null(viewModel.SelectedMeasureUnit);
+        }
     }
 }
