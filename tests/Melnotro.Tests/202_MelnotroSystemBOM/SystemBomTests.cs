@@ -32,6 +32,24 @@ namespace Melnotro.Tests.SystemBOM
         }
 
         [Fact]
+        public void ASystemColumnWhoseNameIsNoXmlNameStaysSystemUnderItsCaption()
+        {
+            var item = new BomItem();
+            item.Parameters["Designator"] = "R1";
+            item.Parameters["1uF.Value"] = "10k";
+            item.SystemParameters.Add("1uF.Value");
+            var bom = new Melnotro.SystemBOM.SystemBom { ParameterSources = new Dictionary<string, string>() };
+            bom.Items.Add(item);
+
+            var stream = new MemoryStream();
+            bom.Save(stream);
+            stream.Position = 0;
+            var back = Assert.Single(Melnotro.SystemBOM.SystemBom.Load(stream).Items);
+
+            Assert.Equal(new[] { "1uF.Value" }, back.SystemParameters);
+        }
+
+        [Fact]
         public void AVariantWithoutItsOwnQuantityOrPriceTakesTheBaseOnes()
         {
             var item = new BomItem();
