@@ -346,17 +346,17 @@ namespace PDNAnalyzer.Contracts.Helpers
 
         /// <summary>
         /// Finds the first number followed by a prefix letter and scales it by that prefix. The out
-        /// string is the matched number plus the letter, e.g. "4.7u" gives 4.7e-6. Because every
-        /// digit part is optional, a lone letter such as "m" also matches and parses to 0.
+        /// string is the matched number plus the letter, e.g. "4.7u" gives 4.7e-6. The number holds
+        /// at least one digit, so a lone letter such as "m" does not match.
         /// </summary>
         public static bool TryParseDoubleUnitString(string text, out double result, out string doubleUnitString)
         {
-            var pattern = @"([-+]?(\d*)(\.\d*)?)([TGMKmunpfa])";
+            var pattern = @"([-+]?(?=\.?\d)(\d*)(\.\d*)?)([TGMKmunpfa])";
             // The pattern follows the culture's decimal separator so that double.TryParse, which
             // also uses the current culture, can read the matched text.
             if (GetCurrentDecimalSeperator() == @",")
             {
-                pattern = @"([-+]?(\d*)(,\d*)?)([TGMKmunpfa])";
+                pattern = @"([-+]?(?=,?\d)(\d*)(,\d*)?)([TGMKmunpfa])";
             }
 
             var regex = new Regex(pattern);
