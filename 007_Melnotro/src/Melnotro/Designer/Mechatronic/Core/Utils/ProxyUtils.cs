@@ -58,6 +58,8 @@ namespace Melnotro.Designer.Mechatronic.Core.Utils
                     // The proxy gets Basic credentials and the service gets none at transport
                     // level. Other HttpBindingBase types get only the proxy address, with their
                     // security unchanged.
+                    if ( basicHttpBinding.Security.Mode == BasicHttpSecurityMode.None && serviceURL?.Scheme == Uri.UriSchemeHttp )
+                        basicHttpBinding.Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
                     basicHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
                     basicHttpBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Basic;
                 }
