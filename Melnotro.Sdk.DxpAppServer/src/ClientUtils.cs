@@ -43,6 +43,8 @@ namespace Melnotro.Sdk.DxpAppServer
             binding.ProxyAddress = proxyInfo.Mode == WebProxyMode.NoProxy ? null : proxyInfo.Address;
             if (proxyInfo.Mode != WebProxyMode.NoProxy && !string.IsNullOrEmpty(proxyInfo.User))
             {
+                if (binding.Security.Mode == BasicHttpSecurityMode.None && serviceUri.Scheme == Uri.UriSchemeHttp)
+                    binding.Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
                 binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
                 binding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Basic;
                 SetClientBaseCredentials(client.ClientCredentials, proxyInfo.User, proxyInfo.Password);
