@@ -182,7 +182,7 @@ namespace Melnotro.Tests.OptionsPagesService
             Assert.Equal(new IMultiboardAssemblyTreeItemViewModel[] { board, cable }, assembly.Children);
 
             tree.Filter = "board";
-            Assert.Empty(tree.RootItems);
+            Assert.Equal(new IMultiboardAssemblyTreeItemViewModel[] { board }, tree.RootItems);
 
             tree.Filter = "ASSEMBLY";
             Assert.Equal(new IMultiboardAssemblyTreeItemViewModel[] { assembly }, tree.RootItems);
