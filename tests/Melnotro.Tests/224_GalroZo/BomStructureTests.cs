@@ -35,15 +35,19 @@ namespace Melnotro.Tests.GalroZo
                 ("DM_ChildDocumentCount", a => children.Length), ("DM_ChildDocuments", a => children[(int)a[0]]),
                 ("DM_ComponentCount", a => parts.Length), ("DM_Components", a => parts[(int)a[0]])));
 
-        private static JObject Bom(EBOMType bomType)
+        private static IProject Project(IDocument top)
         {
             DXP.GlobalVars.Client = HostObject.Of<IClient>(Answers(("GetProductVersion", a => "Version 24.1")));
-            var child = Sheet("Power.SchDoc", 2, new IDocument[0], Part("R3", "RES", "1k"));
-            var top = Sheet("Top.SchDoc", 1, new[] { child }, Part("R1", "RES", "10k"), Part("R2", "RES", "4k7"), Part("C1", "CAP", "1u"));
-            var project = HostObject.Of<IProject>(Answers(
+            return HostObject.Of<IProject>(Answers(
                 ("DM_ProjectFileName", a => "Board.PrjPcb"), ("DM_ProjectFullPath", a => "/nonexistent/Board.PrjPcb"),
                 ("DM_PhysicalDocumentCount", a => 1), ("DM_PhysicalDocuments", a => top)));
-            return (JObject)JObject.Parse(new Serializer(project, bomType).GetJSON())["bomdocument"][0];
+        }
+
+        private static JObject Bom(EBOMType bomType)
+        {
+            var child = Sheet("Power.SchDoc", 2, new IDocument[0], Part("R3", "RES", "1k"));
+            var top = Sheet("Top.SchDoc", 1, new[] { child }, Part("R1", "RES", "10k"), Part("R2", "RES", "4k7"), Part("C1", "CAP", "1u"));
+            return (JObject)JObject.Parse(new Serializer(Project(top), bomType).GetJSON())["bomdocument"][0];
         }
 
         private static string Line(JToken item) => $"{item["itemLevel"]}:{item["type"]}:{item["sourceId"]}x{item["quantity"]}";
@@ -77,6 +81,15 @@ namespace Melnotro.Tests.GalroZo
 
             Assert.Equal("0:Assembly:Top.SchDocx1", Line(sheet));
             Assert.Empty(sheet["items"]);
+        }
+
+        [Fact]
+        public void CommonPropertiesPassOverAPartWithoutProperties()
+        {
+            var bare = HostObject.Of<IComponent>(Answers(("DM_PhysicalDesignator", a => "J1"), ("DM_UniqueId", a => "UJ1"), ("DM_LibraryReference", a => "CONN")));
+            var top = Sheet("Top.SchDoc", 1, new IDocument[0], bare, Part("R1", "RES", "10k"));
+
+            Assert.Equal(new[] { "Library Reference (Default)", "Value" }, new Serializer(Project(top), EBOMType.MultiLevel).GetCommonProperties());
         }
 
         public void Dispose() => DXP.GlobalVars.Client = null;

@@ -40,6 +40,7 @@ namespace Melnotro.Tests.PDNACommon
         [InlineData("4.7K", 4700)]
         [InlineData("2.2u", 2.2e-6)]
         [InlineData("3.5", 3.5)]
+        [InlineData("12 Amps", 12)]
         public void TextValueStringToDouble_ReadsAnEngineeringPrefix(string text, double expected)
         {
             Assert.Equal(expected, InvariantCulture(() => StringUtils.TextValueStringToDouble(text, out _)), 12);
