@@ -59,8 +59,8 @@ namespace GalroZo.Source_Code.Models
 			{
 				return bomPartNumber;
 			}
-			// SingleOrDefault throws if two properties are named "Part Number" in any letter case.
-			var partNumber = curDocument.Properties?.SingleOrDefault(prop => string.Equals(prop.Name, "Part Number", StringComparison.OrdinalIgnoreCase))?.Value?.ToString();
+			// The first match is taken if two properties are named "Part Number" in any letter case.
+			var partNumber = curDocument.Properties?.FirstOrDefault(prop => string.Equals(prop.Name, "Part Number", StringComparison.OrdinalIgnoreCase))?.Value?.ToString();
 			if (!string.IsNullOrWhiteSpace(partNumber))
 			{
 				return partNumber;
