@@ -224,7 +224,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         /// <summary>
         /// Builds the assembly list. It keeps one configuration per project variant plus one "[No
-        /// Variations]" configuration, and that one is placed first.
+        /// Variations]" configuration, placed first when it is added, whose output jobs the others take.
         /// </summary>
         public IInterfaceListAdapter GetOrCreateAssemblyConfigurations()
         {
