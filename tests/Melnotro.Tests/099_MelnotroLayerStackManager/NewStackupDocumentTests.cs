@@ -7,8 +7,10 @@ using Melnotro.Infrastructure.Composition;
 using Melnotro.Infrastructure.Composition.Unity;
 using Melnotro.LayerStackManager;
 using Melnotro.LayerStackManager.Component;
+using Melnotro.LayerStackManager.Component.Configuration;
 using Melnotro.LayerStackManager.DataModel.Documents;
 using Melnotro.LayerStackManager.LayerSchema;
+using Melnotro.LayerStackManager.Services;
 using Melnotro.LayerStackManager.UI;
 using Melnotro.Tests.GalroZo;
 using Xunit;
@@ -88,6 +90,17 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
                 File.Delete(path);
                 File.Delete(csv);
             }
+        }
+
+        [Fact]
+        public void Turning_rigid_flex_on_in_an_open_document_offers_the_stack_editor()
+        {
+            var document = (IStackupDocumentInternal)CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors()).CreateNewStackupDocument();
+            Assert.Null(document.DocumentEditor.StackEditor);
+
+            document.FeatureSetManager.ChangeFeatureSet(document.FeatureSetManager.ActiveFeatureSet.Values.Concat(new[] { FeatureDescriptors.RigidFlexFeature }));
+
+            Assert.NotNull(document.DocumentEditor.StackEditor);
         }
     }
 }

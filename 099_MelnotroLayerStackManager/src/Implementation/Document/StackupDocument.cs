@@ -689,7 +689,8 @@ namespace Melnotro.LayerStackManager.Implementation.Document
         /// <summary>
         /// Takes the first technology component of the transaction's feature set. With none, the
         /// current component and services are left untouched. On a change the old services provider
-        /// is unhooked, replaced and disposed only after the new one is created.
+        /// is unhooked, replaced and disposed only after the new one is created; with the same
+        /// component its services provider is told of the new feature set.
         /// </summary>
         private void PostProcessFeatureSetChanges(IStackupDocumentDataTransactionContext documentDataTransactionContext, out bool technologyComponentChanged)
         {
@@ -724,6 +725,8 @@ namespace Melnotro.LayerStackManager.Implementation.Document
                     DocumentServices.DocumentServicesChanged += OnDocumentServicesProviderServicesChanged;
                 oldDocumentServicesProvider?.Dispose();
             }
+            else
+                DocumentServices?.OnFeatureSetChanged();
         }
 
         #endregion
