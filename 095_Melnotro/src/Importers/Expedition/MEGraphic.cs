@@ -412,14 +412,14 @@ namespace Melnotro.Importers.Expedition
                     lRegionShape = lRegion as RT_PCB.IPCB_RegionShape;
                     if (lRegionShape != null)
                     {
-                        lRegionShape.SetState_ShapeSegmentCount(NewContour.Length - 1 + 1);
+                        lRegionShape.SetState_ShapeSegmentCount(NewContour.Length + 1);
 
-                        for (i = 0; i < lRegionShape.GetState_ShapeSegmentCount(); i++) // index == NewContour.Count - 1
+                        for (i = 0; i < NewContour.Length; i++) // index == NewContour.Count - 1
                             lRegionShape.SetState_ShapeSegment(i, NewContour[i]);
 
-                        // Index ShapeSegmentCount is one past the copied segments; repeating
-                        // segment 0 there closes the cutout shape.
-                        lRegionShape.SetState_ShapeSegment(lRegionShape.GetState_ShapeSegmentCount(), NewContour[0]); // Always 'close' the segment list
+                        // The last index, one past the copied segments, repeats segment 0 to
+                        // close the cutout shape.
+                        lRegionShape.SetState_ShapeSegment(lRegionShape.GetState_ShapeSegmentCount() - 1, NewContour[0]); // Always 'close' the segment list
 
                         lRegionShape.UpdateContourFromShape(/* Copy from shape: */ true);
                         AddToOwner(owner, lRegion);
