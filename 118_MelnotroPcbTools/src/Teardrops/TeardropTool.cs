@@ -122,6 +122,7 @@ public static partial class TeardropTool
         TeardropBuilder.TTeardropBuilder fTeardropBuilder = new TeardropBuilder.TTeardropBuilder(aBoard, null);
         fTeardropBuilder.SilentMode = true;
         fTeardropBuilder.RemoveDropsFromConnectedTracks(aPrimitive);
+        fTeardropBuilder.FlushFilletList();
     }
 
     /// <summary>
