@@ -110,7 +110,7 @@ namespace Melnotro.Designer.Mechatronic.Services
                                 sessionid = connectionData.VaultSessionID;
                                 pushServiceUrl = client.GetChannelUrl(connectionData.PushServiceUrl);
                                 subscribed.Clear();
-                                DropSocket();
+                                ws = null;
                             }
                         }
                     }
