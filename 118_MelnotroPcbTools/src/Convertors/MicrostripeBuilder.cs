@@ -607,7 +607,6 @@ public class MicrostripeBuilder
             double dy2 = l2.y2 - l2.y1;
             double dxl1l2 = l1.x1 - l2.x1;
             double dyl1l2 = l1.y1 - l2.y1;
-            double dxl1l2End = l1.x2 - l2.x1;
             // div is the cross product of the two directions. Zero means the lines are parallel,
             // and then p is not written. In non-strict mode the result is true when the point lies
             // on either segment.

@@ -420,18 +420,12 @@ namespace Melnotro.Pcb.Tools.ViaTools
 						FillGap(guidingContour, viaPositions[i].DistanceFromStart, viaPitch, 0, 
 						0, guidingContour.GetVertex(0),
 						viaPositions[i].SegmentIndex, viaPositions[i].Pos));
-					if (viaPositions.Count > 1)
-						AddExludingDuplicates(resultViaPositions,
-							FillGap(guidingContour, viaPositions[i + 1].DistanceFromStart - viaPositions[i].DistanceFromStart, viaPitch,
-							viaPositions[i].DistanceFromStart,
-							viaPositions[i].SegmentIndex, viaPositions[i].Pos,
-							viaPositions[i + 1].SegmentIndex, viaPositions[i + 1].Pos));
 				}
-				else if (i == viaPositions.Count - 1)
+				if (i > 0 && i == viaPositions.Count - 1)
                 {
 					// The last gap runs from the final position to the end of the contour by
 					// perimeter distance. With a single position, only the leading gap is filled,
-					// because i == 0 is taken first.
+					// because the last gap needs i > 0.
 					AddExludingDuplicates(resultViaPositions, 
 						FillGap(guidingContour, guidingContour.GetPerimeter() - viaPositions[i].DistanceFromStart,
 						viaPitch, viaPositions[i].DistanceFromStart, 
@@ -439,7 +433,7 @@ namespace Melnotro.Pcb.Tools.ViaTools
 						guidingContour.Count() - 1, guidingContour.GetVertex(guidingContour.Count() - 1)));
 
 				}
-				else
+				else if (i < viaPositions.Count - 1)
 				{
 					AddExludingDuplicates(resultViaPositions, 
 						FillGap(guidingContour, viaPositions[i + 1].DistanceFromStart - viaPositions[i].DistanceFromStart, viaPitch,

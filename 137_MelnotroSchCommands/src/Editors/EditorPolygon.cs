@@ -149,21 +149,11 @@ namespace Melnotro.Sch.Commands.Editors
                         polygon.SetState_VerticesCount(polygon.GetState_VerticesCount() - 1);
                         break;
                     case Rt_Schematic.TPlacementResult.Placed:
-                        if (polygon.GetState_VerticesCount() > 1)
-                        {
-                            // Copies the just-placed point into the slot past the count so the
-                            // next point starts from it. With a count of 3, vertex 3 is copied
-                            // into slot 4. The first point takes the other branch: vertex 1 is
-                            // copied into slot 2.
-                            polygon.SetState_Vertex(polygon.GetState_VerticesCount() + 1,
-                                polygon.GetState_Vertex(polygon.GetState_VerticesCount()));
-                        }
-                        else
-                        {
-                            polygon.SetState_Vertex(polygon.GetState_VerticesCount() + 1,
-                                polygon.GetState_Vertex(polygon.GetState_VerticesCount()));
-                        }
-
+                        // Copies the just-placed point into the slot past the count so the
+                        // next point starts from it. With a count of 3, vertex 3 is copied
+                        // into slot 4; for the first point, vertex 1 is copied into slot 2.
+                        polygon.SetState_Vertex(polygon.GetState_VerticesCount() + 1,
+                            polygon.GetState_Vertex(polygon.GetState_VerticesCount()));
                         break;
                 }
 

@@ -144,7 +144,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
                     writer.WriteStartElement("Creepage");
                     // Distance uses invariant formatting here, like the formatting used for
                     // routing values.
-                    writer.WriteAttributeString(DistanceKey, Convert.ToString(creepageRuleData.Distance, CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString(DistanceKey, creepageRuleData.Distance.ToInvariantAsIsString());
                     writer.WriteAttributeString(ClearanceToKey, scopesRepository.PackScopeData(scope));
                     writer.WriteEndElement();
                 }
@@ -161,7 +161,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
                 if (scopesToZAxisClearanceRuleData.Value is ZAxisClearanceData creepageRuleData)
                 {
                     writer.WriteStartElement("ZAxisClearance");
-                    writer.WriteAttributeString(DistanceKey, Convert.ToString(creepageRuleData.Distance, CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString(DistanceKey, creepageRuleData.Distance.ToInvariantAsIsString());
                     writer.WriteAttributeString(ClearanceToKey, scopesRepository.PackScopeData(scope));
                     writer.WriteEndElement();
                 }

@@ -114,6 +114,8 @@ namespace MelnotroBomSpace
                     search_result = default_variant.elements.FindAll(item =>
                     item[Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "UniqueID")].Equals(uid));
 
+                // Cloned before Fitted is set, so the default variant's shared row is left as it is and
+                // later variants do not overwrite this variant's Fitted value.
                 search_result[0] = (string[])search_result[0].Clone();
                 // Substring match on uid, so variations whose ID contains the base UID count; a
                 // single not-fitted one marks the row not fitted.
@@ -123,8 +125,7 @@ namespace MelnotroBomSpace
                     search_result[0][Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Fitted")] = "0";
                 else
                     search_result[0][Array.IndexOf<string>(ConstantSpace.XMLConstants.tags_attributes, "Fitted")] = "1";
-                // Cloned so later variants do not overwrite this variant's Fitted value.
-                this.elements.Add((string[])search_result[0].Clone());
+                this.elements.Add(search_result[0]);
             }
         }
 

@@ -40,14 +40,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
             // changes only show after Update or UpdateExpressionsSuppressChangedEvent rebuilds
             // them.
             OutputExpressions.AddRangeSuppressChangeEvents(model.OutputExpressions.Select(x => new OutputExpressionViewModel(x)));
-            Sources = new ObservableCollectionEx<string>();
-            Sources.AddRangeSuppressChangeEvents(model.NoiseSources);
-            Nodes = new ObservableCollectionEx<string>();
-            Nodes.AddRangeSuppressChangeEvents(model.Nodes);
-            VoltageSources = new ObservableCollectionEx<string>();
-            VoltageSources.AddRangeSuppressChangeEvents(model.SpSources);
-            SpPorts = new ObservableCollectionEx<SpPortViewModel>();
-            SpPorts.AddRangeSuppressChangeEvents(model.SpPorts.Select(x => new SpPortViewModel(x)));
+            BuildModelLists();
 
             AnalysisTypes = new ObservableCollectionEx<KeyValuePair<string, ACSweepType>>();
             using (AnalysisTypes.DeclareSuppressChangeEventsBlock())
@@ -62,19 +55,13 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
         }
 
         /// <summary>
-        /// Raises change notifications for every bound property and rebuilds the expression list,
-        /// so the screen matches the model after it is changed elsewhere.
+        /// Rebuilds the source, node, voltage source, port and expression lists and raises change
+        /// notifications for every bound property, so the screen matches the model after it is
+        /// changed elsewhere.
         /// </summary>
         public void Update()
         {
-            Sources = new ObservableCollectionEx<string>();
-            Sources.AddRangeSuppressChangeEvents(model.NoiseSources);
-            Nodes = new ObservableCollectionEx<string>();
-            Nodes.AddRangeSuppressChangeEvents(model.Nodes);
-            VoltageSources = new ObservableCollectionEx<string>();
-            VoltageSources.AddRangeSuppressChangeEvents(model.SpSources);
-            SpPorts = new ObservableCollectionEx<SpPortViewModel>();
-            SpPorts.AddRangeSuppressChangeEvents(model.SpPorts.Select(x => new SpPortViewModel(x)));
+            BuildModelLists();
             OnPropertyChanged(nameof(Sources));
             OnPropertyChanged(nameof(Nodes));
             OnPropertyChanged(nameof(VoltageSources));
@@ -91,6 +78,22 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
             OnPropertyChanged(nameof(SpAnalysis));
             OnPropertyChanged(nameof(SpPorts));
             UpdateExpressionsSuppressChangedEvent();
+        }
+
+        /// <summary>
+        /// Copies the model's noise sources, nodes, voltage sources and ports into new view-side
+        /// collections.
+        /// </summary>
+        private void BuildModelLists()
+        {
+            Sources = new ObservableCollectionEx<string>();
+            Sources.AddRangeSuppressChangeEvents(model.NoiseSources);
+            Nodes = new ObservableCollectionEx<string>();
+            Nodes.AddRangeSuppressChangeEvents(model.Nodes);
+            VoltageSources = new ObservableCollectionEx<string>();
+            VoltageSources.AddRangeSuppressChangeEvents(model.SpSources);
+            SpPorts = new ObservableCollectionEx<SpPortViewModel>();
+            SpPorts.AddRangeSuppressChangeEvents(model.SpPorts.Select(x => new SpPortViewModel(x)));
         }
 
         /// <summary>

@@ -71,20 +71,16 @@ namespace GalroZo.Source_Code.Models
         }
 
         /// <summary>
-        /// The order matters: the project must be compiled before anything is read, and the BOM
-        /// columns must be parsed before sheets are built, because sheets filter on them.
+        /// No document name is given, so every sheet is included.
         /// </summary>
-        public ProjectCADDoc(IProject project)
+        public ProjectCADDoc(IProject project) : this(project, null)
         {
-            _project = project;
-
-            CompileProject();
-            InitProperties();
-            InitChildSchDocuments();
         }
 
         /// <summary>
         /// _documentName is assigned before the sheets are built, so only the named sheet is included.
+        /// The order matters: the project must be compiled before anything is read, and the BOM
+        /// columns must be parsed before sheets are built, because sheets filter on them.
         /// </summary>
         public ProjectCADDoc(IProject project,  string documentName)
         {
