@@ -164,8 +164,8 @@ public abstract class LsmDocumentBase : ServerDocument,
     {
         if (visualizerWindow != null)
         {
-            // Unhooked before Close, because Close raises Closed, which would call this method
-            // again while the field is still set.
+            // Unhooked before Close, so the Closed that Close raises does not run
+            // VisualizerWindow_Closed for a window this method closes and clears itself.
             visualizerWindow.Closed -= VisualizerWindow_Closed;
             visualizerWindow.Close();
             visualizerWindow = null;

@@ -432,8 +432,8 @@ namespace Melnotro.Sch.DataModel.Robots
                     && !PolylineIsRedundant(newPolylineSegment))
                 {
                     // A segment may still carry the id of the polyline it was cut from. If that id
-                    // is taken, a new one is made, and the harness line parameters are then reset
-                    // for that new object.
+                    // is taken, a new one is made. For a harness line or wire, designator, comment
+                    // and parameter positions are then reset, and the designator only for a new id.
                     var hasUniqueId = targetDocument.IsIDUnique(newPolylineSegment.GetState_UniqueId(), newPolylineSegment);
                     if (!hasUniqueId)
                     {

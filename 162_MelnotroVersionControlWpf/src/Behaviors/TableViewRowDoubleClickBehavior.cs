@@ -28,8 +28,9 @@ namespace Melnotro.VersionControl.Wpf.Behaviors
             typeof(TableViewRowDoubleClickBehavior),
             new PropertyMetadata((s, e) =>
             {
-                // Unsubscribing first keeps the handler attached at most once, and only while
-                // IsEnabled is true. A change before attaching is ignored here.
+                // Unsubscribing first keeps the handler attached at most once; a change to false
+                // detaches it (OnAttached subscribes whatever IsEnabled is). A change before
+                // attaching is ignored here.
                 var r = s as TableViewRowDoubleClickBehavior;
                 if (r != null && r.AssociatedObject != null)
                 {

@@ -58,8 +58,8 @@ namespace CollaborativeEditing.LoadingIndicator
             {
                 lock (syncObject)
                 {
-                    // Each show gets a new run number; a pending thread from an earlier show sees
-                    // the mismatch and exits without a window.
+                    // Counts nested shows; only the hide that brings it back to zero closes the
+                    // window.
                     showDialogCounter = showDialogCounter + 1;
              
                     // Only one overlay exists at a time, so a nested show replaces the current

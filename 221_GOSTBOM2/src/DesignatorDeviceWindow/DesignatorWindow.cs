@@ -38,8 +38,8 @@ namespace DesignatorDeviceWindow
                 return;
             }
 
-            // Rows are removed from last selected to first, so removing one does not move the row
-            // positions still to be removed.
+            // Rows are removed from the highest row position to the lowest, so removing one does not
+            // move the row positions still to be removed.
             int[] selectedHandles = grid.GetSelectedRowHandles().OrderBy(h => h).ToArray();
             for (int i = selectedHandles.Length - 1; i >= 0; i--)
             {

@@ -157,8 +157,7 @@ internal class CommentThreadGraphicalAdapter :
 
     public void AddDrawingItem(IDrawingItem item)
     {
-        // The cast throws if the item does not unwrap to a DrawingItem, for example one from
-        // CreateDrawingItem.
+        // The cast throws if the item does not unwrap to a DrawingItem (CreateDrawingItem's items do).
         var adaptedItem = (DrawingItem)GetAdaptedObject(item);
         _ = DrawingItems;
         AdaptedObject.AddDrawingItem(adaptedItem);
