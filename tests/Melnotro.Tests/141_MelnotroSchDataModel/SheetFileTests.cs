@@ -30,21 +30,15 @@ namespace Melnotro.Tests.SchDataModel
 
         private static readonly Melnotro.Sch.DataModel.SchDataModel Model = Melnotro.Sch.DataModel.SchDataModel.Instance;
 
-        private static ISchDataSheet SaveAndLoadAsJson(ISchDataSheet sheet, string path)
+        private static ISchDataSheet SaveAndLoadAsJson(ISchDataSheet sheet, string path) => SaveAndLoad(sheet, path, TSerializerType.eSerializeParamJSON);
+
+        private static ISchDataSheet SaveAndLoadAsAscii(ISchDataSheet sheet, string path) => SaveAndLoad(sheet, path, TSerializerType.eSerializeAsciiArray);
+
+        private static ISchDataSheet SaveAndLoad(ISchDataSheet sheet, string path, TSerializerType serializerType)
         {
-            const TSerializerType serializerType = TSerializerType.eSerializeParamJSON;
             Assert.True(Model.ExportObject(sheet, path, serializerType, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
             var loaded = NewSheet();
             Assert.True(Model.ImportObject(loaded, path, serializerType, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
-            return loaded;
-        }
-
-        private static ISchDataSheet SaveAndLoadAsAscii(ISchDataSheet sheet, string path)
-        {
-            const TSerializerType kind = TSerializerType.eSerializeAsciiArray;
-            Assert.True(Model.ExportObject(sheet, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5SaveEventHandler(false), out var error), error);
-            var loaded = NewSheet();
-            Assert.True(Model.ImportObject(loaded, path, kind, TFileFormatVersion.FFV_V5, new SchSheetV5LoadEventHandler(false), out error), error);
             return loaded;
         }
 

@@ -42,37 +42,17 @@ namespace Melnotro.Tests.HarValidation
         [Fact]
         public void A_wire_with_an_open_end_is_reported_unterminated()
         {
-            var diagramData = (ISchDataHarnessWiringDiagram)Melnotro.Sch.DataModel.SchDataModel.Instance.CreateDataModelObject(null, TObjectId.eHarnessWiringDiagram);
-            diagramData.SetDisplayUnit(TUnit.eMetric);
-            var diagram = new HarnessWiringDiagram(Layer2Id.Create(), diagramData, new IdGenerator(), @"C:\harness\Main.WirDoc");
-            diagram.AddObject(Wire("W1", "W1", "P1", "P2"));
-            diagram.AddObject(Wire("W2", "W2", "P1", ""));
-            var project = new HarnessProject(@"C:\harness\Main.HarPrj");
-            project.AddDocumentIfNotExists(diagram);
-            ProjectAdapter projectAdapter = null;
-            var documents = new Dictionary<string, Lazy<DocumentAdapter>>
-            {
-                [diagram.FilePath] = new Lazy<DocumentAdapter>(() => new WiringDiagramAdapter(Guid.NewGuid(), diagram, projectAdapter)),
-            };
-            projectAdapter = new ProjectAdapter(project, new HarnessProjectOptions(), null, documents,
-                new Dictionary<string, Lazy<DocumentAdapter>>(), new Dictionary<string, Lazy<DocumentAdapter>>(), null, diagram.FilePath);
-            var options = HostObject.Of<IErrorReportingOptions>(new Dictionary<string, Func<object[], object>>
-            {
-                ["GetErrorLevelByErrorKind"] = _ => RT_ClientServerInterface.TErrorLevel.eErrorLevelError,
-            });
-
-            var violations = new HarnessViolationsCheckerProvider().GetViolationsChecker()
-                .Run(projectAdapter, HarnessViolationsUtils.DefaultChecksTypes, options, null).ToList();
+            var violations = Validate(null, Wire("W1", "W1", "P1", "P2"), Wire("W2", "W2", "P1", ""));
 
             var unterminated = Assert.Single(violations, v => v.ErrorKind == TErrorKind.WdiBranchNoEndJunction);
             Assert.Equal("Wire W2 is not terminated", unterminated.Description());
         }
 
         /// <summary>
-        /// A wiring diagram holding the objects given, validated as in the test above with only the
-        /// check of the kind given switched on.
+        /// A wiring diagram holding the objects given, validated with only the check of the kind given
+        /// switched on (with none given, every check).
         /// </summary>
-        private static List<IViolationBase> Validate(TErrorKind kind, params Melnotro.Har.Base.Design.PlaceableObject[] objects)
+        private static List<IViolationBase> Validate(TErrorKind? kind, params Melnotro.Har.Base.Design.PlaceableObject[] objects)
         {
             var diagramData = (ISchDataHarnessWiringDiagram)Melnotro.Sch.DataModel.SchDataModel.Instance.CreateDataModelObject(null, TObjectId.eHarnessWiringDiagram);
             diagramData.SetDisplayUnit(TUnit.eMetric);
@@ -89,7 +69,7 @@ namespace Melnotro.Tests.HarValidation
                 new Dictionary<string, Lazy<DocumentAdapter>>(), new Dictionary<string, Lazy<DocumentAdapter>>(), null, diagram.FilePath);
             var options = HostObject.Of<IErrorReportingOptions>(new Dictionary<string, Func<object[], object>>
             {
-                ["GetErrorLevelByErrorKind"] = a => (TErrorKind)a[0] == kind ? RT_ClientServerInterface.TErrorLevel.eErrorLevelError : RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport,
+                ["GetErrorLevelByErrorKind"] = a => kind == null || (TErrorKind)a[0] == kind ? RT_ClientServerInterface.TErrorLevel.eErrorLevelError : RT_ClientServerInterface.TErrorLevel.eErrorLevelNoReport,
             });
             return new HarnessViolationsCheckerProvider().GetViolationsChecker()
                 .Run(projectAdapter, HarnessViolationsUtils.DefaultChecksTypes, options, null).ToList();
