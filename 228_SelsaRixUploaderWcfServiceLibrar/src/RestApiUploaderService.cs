@@ -100,6 +100,15 @@ namespace SelsaRix.UploaderWcfServiceLibrary
                 }
             }
 
+            foreach (IPEndPoint endPoint in ipGlobalProperties.GetActiveTcpListeners())
+            {
+                if (endPoint.Port == port)
+                {
+                    isAvailable = false;
+                    break;
+                }
+            }
+
             return isAvailable;
         }
 
