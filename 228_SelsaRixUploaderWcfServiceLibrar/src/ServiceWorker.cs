@@ -22,8 +22,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         /// <summary>
         /// A new source is created each time the worker task is restarted. Before the first
-        /// StartUploadingProcess call it is null, so calling StopUploadingProcess first would
-        /// throw.
+        /// StartUploadingProcess call it is null.
         /// </summary>
         public static CancellationTokenSource CancellationTokenSource;
 
@@ -33,6 +32,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
         static object lockerObject;
         static bool _active;
+        static int _workerExiting;
 
         static Task _threadWorker;
         static SynchronizedCollection<UploadContext> _uploadQueue;
@@ -51,7 +51,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
         public static void StopUploadingProcess()
         {
             _active = false;
-            CancellationTokenSource.Cancel();
+            CancellationTokenSource?.Cancel();
         }
 
         public static void StartUploadingProcess()
@@ -63,19 +63,21 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             {
                 lock (lockerObject)
                 {
-                    // A new worker starts only when none exists, or the old one has ended or was
-                    // asked to cancel. Otherwise the running loop picks up the new queues itself.
-                    if (_threadWorker == null || _threadWorker.IsFaulted || _threadWorker.IsCompleted || _threadWorker.IsCanceled || CancellationTokenSource.IsCancellationRequested)
+                    // A new worker starts only when none exists, or the old one has ended, is
+                    // exiting or was asked to cancel. Otherwise the running loop picks up the new
+                    // queues itself.
+                    if (_threadWorker == null || _threadWorker.IsFaulted || _threadWorker.IsCompleted || _threadWorker.IsCanceled || CancellationTokenSource.IsCancellationRequested || Interlocked.CompareExchange(ref _workerExiting, 2, 1) == 1)
                     {
                         if (_threadWorker != null)
                         {
                             // Wait must come before Dispose, because a task that has not completed
                             // cannot be disposed.
-                            _threadWorker.Wait();
+                            try { _threadWorker.Wait(); } catch (AggregateException) { }
                             _threadWorker.Dispose();
                             InternalLogger.Log.Info("ServiceWorker.StartUploadingProcess: Task disposed. taskId:'{0}'.", _threadWorker.Id);
                         }
                         CancellationTokenSource = new CancellationTokenSource();
+                        Interlocked.Exchange(ref _workerExiting, 0);
                         _threadWorker = Task.Factory.StartNew(UploadFiles, CancellationTokenSource.Token);
                         InternalLogger.Log.Info("ServiceWorker.StartUploadingProcess: new Task started. id:'{0}'. status:'{1}'", _threadWorker.Id, _threadWorker.Status);
                     }
@@ -155,7 +157,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
             // Loops while any context remains. Contexts that are already processing are skipped,
             // and when every context is busy the loop polls every 200 ms.
-            while (_uploadQueue.Any())
+            while (_uploadQueue.Any() || KeepWorking())
             {
                 UploadContext uploadQueue = _uploadQueue.FirstOrDefault(q => !q.IsActive);
                 InternalLogger.Log.Debug("ServiceWorker.UploadFiles() ANY queue:'{0}'. size:'{1}'.", uploadQueue, _uploadQueue.Count);
@@ -203,6 +205,12 @@ namespace SelsaRix.UploaderWcfServiceLibrary
             }
 
             InternalLogger.Log.Info($"ServiceWorker.UploadFiles(). File processing finished. _uploadQueue size:'{_uploadQueue.Count}'.");
+        }
+
+        private static bool KeepWorking()
+        {
+            Interlocked.Exchange(ref _workerExiting, 1);
+            return _uploadQueue.Any() && Interlocked.CompareExchange(ref _workerExiting, 0, 1) == 1;
         }
 
         static void Queue_OnQueueProcessed(string requestId, IEnumerable<Db.UploadFile> files)
