@@ -77,6 +77,9 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                 }
 
                 bool result = true;
+                bool thumbnailsDone = referenceMonitorItem.ThumbnailsSuccess;
+                bool generalFilesDone = referenceMonitorItem.GeneralFilesSuccess;
+                bool viewsDone = referenceMonitorItem.ViewsSuccess;
                 foreach (var instance in importedInstances)
                 {
                     var request = new UploadFilesRequest();
@@ -96,7 +99,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                         {
                             // The success flags on the reference monitor stop a category from
                             // being sent again after it succeeded in an earlier dispose attempt.
-                            if (!this.referenceMonitorItem.ThumbnailsSuccess)
+                            if (!thumbnailsDone)
                             {
                                 request.requestId = Guid.NewGuid().ToString();
                                 request.storageType = UploaderStorage.EStorageType.SelsaRixImages;
@@ -119,7 +122,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                     if (filesGeneral.Count > 0)
                     {
                         // if any of otherfiles exists
-                        if (filesGeneral.Any(otherFile => File.Exists(otherFile.filePath)) && !this.referenceMonitorItem.GeneralFilesSuccess)
+                        if (filesGeneral.Any(otherFile => File.Exists(otherFile.filePath)) && !generalFilesDone)
                         {
                             if (filesGeneral.Any(file => !string.IsNullOrEmpty(file.nameId)))
                             {
@@ -154,7 +157,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                     if (filesView.Count > 0)
                     {
                         // if any of views exists
-                        if (filesView.Any(view => File.Exists(view.filePath)) && !this.referenceMonitorItem.ViewsSuccess)
+                        if (filesView.Any(view => File.Exists(view.filePath)) && !viewsDone)
                         {
                             if (!Directory.Exists(viewerCacheFolder))
                             {
