@@ -89,10 +89,15 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                 {
                     var pusherData = JSONSerializaer.Deserialize<PusherImportEvent>(data);
                     var importEvent = JSONSerializaer.Deserialize<ImportEvent>(pusherData.Event);
-                    var commandInvoker = invokers.FirstOrDefault(invoker =>
-                        invoker.Value.GetTransactionId() == importEvent.Txnid);
+                    KeyValuePair<string, CommandInvoker> commandInvoker;
+                    lock (locker)
+                    {
+                        commandInvoker = invokers.FirstOrDefault(invoker =>
+                            invoker.Value.GetTransactionId() == importEvent.Txnid);
+                    }
                     commandInvoker.Value?.OnEvent(importEvent);
                 });
+                pusherIsConnected = true;
             }
             catch (Exception ex)
             {
@@ -218,9 +223,12 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
         /// <returns></returns>
         public static List<string> GetReadyRequestIds()
         {
-            var result = requestIds.ToList();
-            requestIds.Clear();
-            return result;
+            lock (locker)
+            {
+                var result = requestIds.ToList();
+                requestIds.Clear();
+                return result;
+            }
         }
 
         #endregion
