@@ -99,7 +99,10 @@ public class DynamicGridRowBehaviour
 		// content.
 		if (!expander.IsVisible)
 		{
-			state.Height = rowDefinition.Height;
+			if (HoldsExpandedHeight(rowDefinition, state))
+			{
+				state.Height = rowDefinition.Height;
+			}
 			
 			rowDefinition.MinHeight = 0;
 			rowDefinition.Height = GridLength.Auto;
@@ -117,7 +120,10 @@ public class DynamicGridRowBehaviour
 		{
 			// Saves the expanded height so expanding again restores it; the row is then fixed at
 			// CollapsedMinHeight.
-			state.Height = rowDefinition.Height;
+			if (HoldsExpandedHeight(rowDefinition, state))
+			{
+				state.Height = rowDefinition.Height;
+			}
 			
 			rowDefinition.MinHeight = state.CollapsedMinHeight;
 			rowDefinition.MaxHeight = state.CollapsedMinHeight;
@@ -125,6 +131,9 @@ public class DynamicGridRowBehaviour
 		}
 	}
 	
+	private static bool HoldsExpandedHeight(RowDefinition rowDefinition, GridRowStateData state) =>
+		!rowDefinition.Height.IsAuto && rowDefinition.Height != new GridLength(state.CollapsedMinHeight);
+
 	/// <summary>
 	/// Setting AutoRows again adds another LayoutUpdated handler; a non-Grid target throws.
 	/// </summary>
