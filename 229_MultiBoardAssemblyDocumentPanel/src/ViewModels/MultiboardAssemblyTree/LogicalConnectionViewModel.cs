@@ -18,8 +18,7 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
             // the next line then throws.
             this.logicalConnectionDataModel = dataModel as LogicalConnectionDataObject;
             // The caption is built once here from the designator and the display text of the type,
-            // for example "J1 (Cable)". UpdateObjectState changes the data object later but does
-            // not rebuild it.
+            // for example "J1 (Cable)". UpdateObjectState rebuilds it when the data object changes.
             this.Caption = this.logicalConnectionDataModel.Designator + " (" + GetConnectionTypeDisplayText(this.logicalConnectionDataModel.ConnectionType) + ")";
         }
 
@@ -58,6 +57,8 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
 
             this.logicalConnectionDataModel.Designator = srcLogicalConnection.GetECOProperties().GetDesignator();
             this.logicalConnectionDataModel.ConnectionType = srcLogicalConnection.GetConnectionType();
+            this.Caption = this.logicalConnectionDataModel.Designator + " (" + GetConnectionTypeDisplayText(this.logicalConnectionDataModel.ConnectionType) + ")";
+            OnPropertyChanged(nameof(Caption));
         }
     }
 }
