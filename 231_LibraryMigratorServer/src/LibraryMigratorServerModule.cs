@@ -592,8 +592,8 @@ namespace LibraryMigrator.Server
                                 instruction: content,
                                 optionList: buttons,
                                 icon: DXP.TaskDialogIcon.Warning);
-            // Button2 is taken as the save choice; any other result cancels.
-            if (result != DXP.TaskDialogResult.Button2)
+            // Button1 is taken as the save choice; any other result cancels.
+            if (result != DXP.TaskDialogResult.Button1)
             {
                 return false;
             }
