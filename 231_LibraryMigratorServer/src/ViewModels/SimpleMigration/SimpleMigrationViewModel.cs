@@ -153,6 +153,11 @@ namespace LibraryMigrator.Server.ViewModels.SimpleMigration
                 {
                     isSuccess = await migratorService.ProcessLibrariesAsync(librarylist);
                 }
+                catch (Exception)
+                {
+                    // A failed processing leaves isSuccess false, so the library is removed below.
+                    isSuccess = false;
+                }
                 finally
                 {
                     //if it was the first library which was added, we need to remove it if we failed
