@@ -182,7 +182,7 @@ internal class ComponentDuplicatesSearchUtil
 
         // Exact match on the dynamic Comment field, named as the parameter name plus the dynamic
         // suffix.
-        blockBuilder.Must.MatchStrict($"{VaultParameterComment}{FieldNameDynamicData}", componentName);
+        blockBuilder.Must.MatchStrict($"{VaultParameterComment}{DynamicFieldSuffix}", componentName);
 
         var dtoSearchConditionBooleanQuery = blockBuilder.End.Done(restRuleProcessor);
 
@@ -240,10 +240,9 @@ internal class ComponentDuplicatesSearchUtil
     {
         var dtoSearchConditionBooleanQuery = new DtoSearchConditionBooleanQuery { Items = new List<DtoSearchConditionBooleanQueryItem>() };
 
-        var partChoiceInfos = new List<PartChoiceInfo>();
-
         foreach (var pcl in partChoices)
         {
+            var partChoiceInfos = new List<PartChoiceInfo>();
             var name = pcl.GetManufacturerName();
             var number = pcl.GetMPN();
 
@@ -261,22 +260,30 @@ internal class ComponentDuplicatesSearchUtil
                     partChoiceInfos.AddRange(manufacturerInfo.First().Aliases.Select(alias => new PartChoiceInfo(alias, number)));
                 }
             }
-        }
 
-        // Duplicates are removed through PartChoiceInfo equality, which is case-sensitive, so
-        // names differing only by case both stay.
-        foreach (var pcl in partChoiceInfos.Distinct())
-        {
-            // Quoted as a phrase, e.g. manufacturer "Acme" and number "123" give "\"Acme 123\"".
-            var partChoiceId = $"\"{GetPartChoiceId(pcl)}\"";
+            var choiceQuery = new DtoSearchConditionBooleanQuery { Items = new List<DtoSearchConditionBooleanQueryItem>() };
 
-            var item = new DtoSearchConditionBooleanQueryItem
+            // Duplicates are removed through PartChoiceInfo equality, which is case-sensitive, so
+            // names differing only by case both stay.
+            foreach (var info in partChoiceInfos.Distinct())
             {
-                Item = new DtoSearchConditionWildcardQuery(FieldNameDynamicData, partChoiceId),
-                Occur = DtoSearchConditionOccur.DTO_SEARCH_CONDITION_OCCUR_MUST,
-            };
+                // Quoted as a phrase, e.g. manufacturer "Acme" and number "123" give "\"Acme 123\"".
+                var partChoiceId = $"\"{GetPartChoiceId(info)}\"";
 
-            dtoSearchConditionBooleanQuery.Items.Add(item);
+                var item = new DtoSearchConditionBooleanQueryItem
+                {
+                    Item = new DtoSearchConditionWildcardQuery(FieldNameDynamicData, partChoiceId),
+                    Occur = DtoSearchConditionOccur.DTO_SEARCH_CONDITION_OCCUR_SHOULD,
+                };
+
+                choiceQuery.Items.Add(item);
+            }
+
+            dtoSearchConditionBooleanQuery.Items.Add(new DtoSearchConditionBooleanQueryItem
+            {
+                Item = choiceQuery,
+                Occur = DtoSearchConditionOccur.DTO_SEARCH_CONDITION_OCCUR_MUST,
+            });
         }
 
         return dtoSearchConditionBooleanQuery;

@@ -55,7 +55,7 @@ namespace Melnotro.Tests.UnifiedComponentNet
             ["ContentType" + System] = "Component",
             ["LatestRevision" + System] = latest,
             ["ItemGUID" + System] = guid,
-            ["Comment" + "DynamicData" + Dynamic] = name,
+            ["Comment" + Dynamic] = name,
             ["DynamicData" + Dynamic] = partChoices,
         };
 
