@@ -82,14 +82,14 @@ namespace PDNA.DataModel
             ActualMaxCurrentPin = System.Linq.Enumerable.First(GetPinsResult(pinResults, PinModel.AllPins), x => System.Math.Abs(x.Current) == ActualMaxPinCurrent).Pin.Descriptor;
 
             // A limit of zero means that bound is unset. For example, with min 3.0, max 3.6 and
-            // actual 3.3, the margin is 0.3. Because 0.3 is below the midpoint 3.3, the percentage
-            // is 0.3/3.0 = 0.1.
+            // actual 3.15, the margin is 0.15. Because 3.15 is below the midpoint 3.3, the percentage
+            // is 0.15/3.0 = 0.05.
             if (GetMinVoltage() != 0 && GetMaxVoltage() != 0)
             {
                 if (ActualVoltage > GetMinVoltage() && ActualVoltage < GetMaxVoltage())
                 {
                     this.MarginVoltage = System.Math.Min(ActualVoltage - GetMinVoltage(), GetMaxVoltage() - ActualVoltage);
-                    this.MarginVolatageInPercent = MarginVoltage < (GetMinVoltage() + GetMaxVoltage()) / 2 ? MarginVoltage / GetMinVoltage() : MarginVoltage / GetMaxVoltage();
+                    this.MarginVolatageInPercent = ActualVoltage < (GetMinVoltage() + GetMaxVoltage()) / 2 ? MarginVoltage / GetMinVoltage() : MarginVoltage / GetMaxVoltage();
                 }
                 else if (ActualVoltage <= GetMinVoltage())
                 {
