@@ -99,9 +99,12 @@ public static class TerminalModelUtils
                             }
                         }
 
-                        // When several pins share the descriptor, all of them are added. The final
-                        // Distinct drops any that were already added.
-                        list.AddRange(enumerable);
+                        // When several pins share the descriptor and the entry has no unique ID, all
+                        // of them are added. The final Distinct drops any that were already added.
+                        if (string.IsNullOrEmpty(uniqueId))
+                        {
+                            list.AddRange(enumerable);
+                        }
                     }
                 }
             }
