@@ -40,6 +40,10 @@ namespace PDNAnalyzer.Contracts.DataModel
                 Inited = true;
                 return;
             }
+            if (!line.Inited)
+            {
+                return;
+            }
             Min = System.Math.Min(Min, line.Min);
             Max = System.Math.Max(Max, line.Max);
         }
