@@ -411,7 +411,7 @@ namespace PDNAnalyzer.Contracts.DataModel
                     anglesAll.RemoveAt(0);
                     anglesAll.Insert(0, angleBeit);
                     anglesAll.Insert(0, angleMid);
-                    anglesAll.Add(angleBeit);
+                    anglesAll.Add(angleAfter);
                 }
                 else
                 {
