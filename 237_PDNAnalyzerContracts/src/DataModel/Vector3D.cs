@@ -354,8 +354,8 @@ namespace PDNAnalyzer.Contracts.DataModel
         /// </summary>
         public void RotateByX(double sin, double cos)
         {
-            var ny = z * cos - y * sin;
-            var nz = z * sin + y * cos;
+            var nz = z * cos - y * sin;
+            var ny = z * sin + y * cos;
             z = nz;
             y = ny;
         }
