@@ -61,17 +61,17 @@ public static class SchHelper
             }
 
             SCH.ISch_IteratorHelper.AddFilter_ObjectSet(schIterator, objectIdList);
-            // Objects that are not of type T become null and end the loop early, so later objects
-            // of type T are skipped.
-            T? o = SCH.ISch_IteratorHelper.FirstSchObject(schIterator) as T;
-            while (o is not null)
+            // Objects that are not of type T are passed over, and iteration goes on to the next
+            // object.
+            var item = SCH.ISch_IteratorHelper.FirstSchObject(schIterator);
+            while (item is not null)
             {
-                if (func(o))
+                if (item is T o && func(o))
                 {
                     return;
                 }
 
-                o = SCH.ISch_IteratorHelper.NextSchObject(schIterator) as T;
+                item = SCH.ISch_IteratorHelper.NextSchObject(schIterator);
             }
         }
         finally
