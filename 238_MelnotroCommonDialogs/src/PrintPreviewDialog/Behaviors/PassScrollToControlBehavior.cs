@@ -93,14 +93,12 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.Behaviors
 
             if (isActiveZoom)
             {
-                // The ScrollViewer that is zoomed and scrolled is the attached element itself, not
-                // the one found by name. If the attached element is not a ScrollViewer, the helper
-                // gets null and does nothing.
-                ZoomHelper.ProcessZoom(sender, e, AssociatedObject as ScrollViewer, ZoomInCommand, ZoomOutCommand);
+                // The ScrollViewer that is zoomed and scrolled is the one found by name.
+                ZoomHelper.ProcessZoom(sender, e, test, ZoomInCommand, ZoomOutCommand);
             }
             else if (isActiveScroll)
             {
-                ZoomHelper.ProcessHorizontalScroll(sender, e, AssociatedObject as ScrollViewer);
+                ZoomHelper.ProcessHorizontalScroll(sender, e, test);
             }
         }
     }
