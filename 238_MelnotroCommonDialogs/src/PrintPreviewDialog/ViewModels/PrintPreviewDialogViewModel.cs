@@ -77,6 +77,17 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels
 		[DllImport("gdi32")]
 		private static extern bool DeleteObject(IntPtr objectHandle);
 
+		private const int MappingModeAnisotropic = 8;
+
+		[DllImport("gdi32", CharSet = CharSet.Unicode)]
+		private static extern IntPtr CopyEnhMetaFile(IntPtr sourceHandle, string fileName);
+
+		[DllImport("gdi32")]
+		private static extern bool DeleteEnhMetaFile(IntPtr metafileHandle);
+
+		[DllImport("gdiplus.dll")]
+		private static extern uint GdipEmfToWmfBits(IntPtr metafileHandle, uint bufferSize, byte[] buffer, int mappingMode, int flags);
+
 
 
         #endregion
@@ -714,7 +725,41 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels
 				return;
 			}
 
-			image.Save(sdlg.FileName, GetImageFormat(sdlg.FileName));
+			var format = GetImageFormat(sdlg.FileName);
+			if (format.Equals(ImageFormat.Emf) || format.Equals(ImageFormat.Wmf))
+			{
+				SaveMetafile(image, sdlg.FileName, format);
+				return;
+			}
+
+			image.Save(sdlg.FileName, format);
+		}
+
+		private static void SaveMetafile(Metafile metafile, string fileName, ImageFormat format)
+		{
+			// A copy is used because taking the handle leaves the metafile unusable.
+			using (var copy = (Metafile)metafile.Clone())
+			{
+				var handle = copy.GetHenhmetafile();
+				try
+				{
+					if (format.Equals(ImageFormat.Emf))
+					{
+						DeleteEnhMetaFile(CopyEnhMetaFile(handle, fileName));
+					}
+					else
+					{
+						var size = GdipEmfToWmfBits(handle, 0, null, MappingModeAnisotropic, 0);
+						var buffer = new byte[size];
+						GdipEmfToWmfBits(handle, size, buffer, MappingModeAnisotropic, 0);
+						File.WriteAllBytes(fileName, buffer);
+					}
+				}
+				finally
+				{
+					DeleteEnhMetaFile(handle);
+				}
+			}
 		}
 
 		private void ZoomOutContextAction()
