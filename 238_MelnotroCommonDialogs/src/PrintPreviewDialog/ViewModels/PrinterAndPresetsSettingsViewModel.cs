@@ -106,10 +106,8 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels
                 if (Repository.IsOutJobFirstRun())
                     return DefaultPageCount;
 
-                // While the range is Current the getters report 1 and PageCount, whatever the
-                // model holds.
-                if (Model.PrintRange == PrintRange.Current)
-                    return 1;
+                // While the range is Current the model holds the sheet range stored by
+                // SetCurrentSheet.
                 return Model.StartPage;
             }
             set
@@ -134,8 +132,6 @@ namespace Melnotro.Common.Dialogs.PrintPreviewDialog.ViewModels
                 if (Repository.IsOutJobFirstRun())
                     return DefaultPageCount;
 
-                if (Model.PrintRange == PrintRange.Current)
-                    return PageCount;
                 return Model.StopPage;
             }
             set
