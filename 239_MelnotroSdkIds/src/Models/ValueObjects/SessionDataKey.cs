@@ -34,7 +34,8 @@ namespace Melnotro.Sdk.Ids.Models.ValueObjects
             // Token keys compare by Jti only. User keys compare by both user id and tenant id.
             return TokenSession != null
                 ? other.TokenSession != null && TokenSession.Jti == other.TokenSession.Jti
-                : UserReference.UserId == other.UserReference.UserId &&
+                : other.TokenSession == null &&
+                  UserReference.UserId == other.UserReference.UserId &&
                   UserReference.TenantId == other.UserReference.TenantId;
         }
 
