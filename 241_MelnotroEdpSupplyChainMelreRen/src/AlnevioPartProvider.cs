@@ -451,7 +451,7 @@ namespace Melnotro.Edp.SupplyChain.MelreRen
                         Password = password
                     };
                 }
-                else
+                else if (!token.IsCancellationRequested)
                 {
                     Address = null;
                     Credentials = null;
