@@ -51,8 +51,8 @@ namespace Melnotro.Edp.SupplyChain.MelreRen.Preferences
             IniData iniData = parser.ReadFile(settingsFileName);
             // Ensures the section exists before the key is added.
             iniData.Sections.AddSection(SuppliersPreferencesSectionName);
-            iniData.Sections[SuppliersPreferencesSectionName].AddKey(PartsOptionsPreferencesName,
-                supplierPreferences.Settings);
+            iniData.Sections[SuppliersPreferencesSectionName][PartsOptionsPreferencesName] =
+                supplierPreferences.Settings;
             parser.WriteFile(settingsFileName, iniData);
         }
 
