@@ -427,11 +427,12 @@ namespace Melnotro.Designer.Mechatronic.Core
                 NewVersion = updatesDescription.Version,
                 CurrentVersion = assemblyVersion.ToString()
             };
-            var form = uiViewsFactory.CreateUiDialogForm(Contracts.UiFormType.UpdateAvailableDlg, updateVm);
+            var form = uiViewsFactory?.CreateUiDialogForm(Contracts.UiFormType.UpdateAvailableDlg, updateVm);
             (form as Window)?.ShowDialog();
 
             if (updateVm.ResultOK)
             {
+                var uiDispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
                 return Task.Factory.StartNew(() =>
                 {
                     try
@@ -454,7 +455,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                     }
                     catch (Exception ex)
                     {
-                        ShowErrorMessage(Properties.LocalizedStrings.UnableAcccessUpdateServer, ex.Message);
+                        uiDispatcher.Invoke(() => ShowErrorMessage(Properties.LocalizedStrings.UnableAcccessUpdateServer, ex.Message));
                         return "";
                     }
                 });
