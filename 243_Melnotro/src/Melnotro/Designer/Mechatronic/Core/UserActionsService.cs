@@ -363,13 +363,15 @@ namespace Melnotro.Designer.Mechatronic.Core
                 }
             }
             catch
-            { }
+            {
+                synchEvent.Set();
+            }
             finally
             {
                 // Blocks the calling thread until RunProjectAction sets the event on the UI
                 // thread. Both branches marshal the work off this thread, so the wait ends only
                 // when that action reaches its final Set call; if the post itself throws, the
-                // empty catch swallows it and this wait never returns.
+                // catch sets the event so this wait still returns.
                 synchEvent.WaitOne();
             }
             // Two seconds pass after each project before the next one starts, so back-to-back
@@ -380,6 +382,8 @@ namespace Melnotro.Designer.Mechatronic.Core
 
         private void RunProjectAction(string id, string product, string datasetName, string projectName, EventWaitHandle synchEvent)
         {
+            try
+            {
             var testResult = new AT_Result
             {
                 TestID = id,
@@ -403,7 +407,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                                                     ObjectDesignator = ch.ObjectDesignator,
                                                     VariantName = ch.VariantName,
                                                     AssociatedComponentDesignator = ch.AssociatedComponentDesignator,
-                                                    ComponentTypeId = ch.ComponentId,
+                                                    ComponentTypeId = ch.ComponentTypeId,
                                                     BoardOutlineChangeDetails = ch.BoardOutlineChangeDetails,
                                                     HRID = ch.HRID,
                                                     BoardComponentType = ch.BoardComponentType,
@@ -432,9 +436,13 @@ namespace Melnotro.Designer.Mechatronic.Core
             // Pumps pending Windows messages before the event is released, so UI work queued by
             // the checkout gets processed while still on this thread.
             Application.DoEvents();
-            // This must stay the last step: RunProject waits on this event, so an early return
-            // before it would leave the automated test thread blocked.
-            synchEvent.Set();
+            }
+            finally
+            {
+                // This must stay the last step: RunProject waits on this event, so it is set in
+                // a finally block to release the automated test thread on every path.
+                synchEvent.Set();
+            }
         }
 
         public void Initialize(CollaborationUiConfiguration configurationArg)
@@ -1560,8 +1568,8 @@ namespace Melnotro.Designer.Mechatronic.Core
                 actionsData.LatestDesignFromRepoTimeStamp = DateTime.Now;
                 actionsData.CurrentDesign = emptyDesign;
                 actionsData.CurrentIndicationBoardContext = indicationContext;
-                // Notifications are turned back on only on success. An exception here returns
-                // false with notifications still suspended.
+                // Notifications are turned back on here on success. On an exception the catch
+                // below logs it, turns them back on and returns false.
                 documentService.DocumentNotificationsSuspended = false;
 
                 actionsData.Environment = new ServerEnvironment {Connection = connection, Project = createdProject};
@@ -1571,8 +1579,10 @@ namespace Melnotro.Designer.Mechatronic.Core
 
                 return true;
             }
-            catch
+            catch (Exception e)
             {
+                this.errorHandlingService.Logger.Error("Failed to create the initial project design due to " + e.Message, e);
+                documentService.DocumentNotificationsSuspended = false;
                 return false;
             }
         }
