@@ -193,26 +193,37 @@ public class Commands
             // bracket. This lets the board be written to a temporary path and then restored, so
             // the user's document keeps its own name and unsaved state.
             GlobalVars.Client.BeginRecoverySave();
-            doc.SetFileName(tempPath);
-            doc.UpdateModifiedDate();
+            try
+            {
+                doc.SetFileName(tempPath);
+                doc.UpdateModifiedDate();
 
-            // A helper thread dismisses any "Information" dialog the ASCII save raises, so the
-            // save call does not block on it. The flag is cleared after the save so the thread
-            // leaves its loop before Join.
-            bCheckInfomation = true;
-            Thread myThread = new Thread(() => Commands.CheckInformationBox());
-            myThread.Start();
-            // The format name must match the host's ASCII export format exactly, or no ASCII file
-            // is produced.
-            doc.DoFileSave("PCB ASCII File");
-            bCheckInfomation = false;
-            myThread.Join();
+                // A helper thread dismisses any "Information" dialog the ASCII save raises, so the
+                // save call does not block on it. The flag is cleared after the save so the thread
+                // leaves its loop before Join.
+                bCheckInfomation = true;
+                Thread myThread = new Thread(() => Commands.CheckInformationBox());
+                myThread.Start();
+                try
+                {
+                    // The format name must match the host's ASCII export format exactly, or no ASCII file
+                    // is produced.
+                    doc.DoFileSave("PCB ASCII File");
+                }
+                finally
+                {
+                    bCheckInfomation = false;
+                    myThread.Join();
+                }
+            }
+            finally
+            {
+                doc.SetFileName(fileName);
+                doc.SetModified(modified);
+                doc.SetFileModifiedDate(modifiedDate);
 
-            doc.SetFileName(fileName);
-            doc.SetModified(modified);
-            doc.SetFileModifiedDate(modifiedDate);
-
-            GlobalVars.Client.EndRecoverySave();
+                GlobalVars.Client.EndRecoverySave();
+            }
 
             // File existence is the only success check for the save; DoFileSave is not otherwise
             // inspected.
@@ -395,13 +406,20 @@ public class Commands
         // The \\?\ prefix lets paths longer than MAX_PATH be checked. uint.MaxValue is
         // INVALID_FILE_ATTRIBUTES, which covers a missing path or a query that fails. A null path
         // throws.
-        uint dwAttr = GetFileAttributes(path.StartsWith("\\\\?\\") ? path : ("\\\\?\\" + path));
+        uint dwAttr = GetFileAttributes(ToLongPath(path));
         return dwAttr != uint.MaxValue && ((FileAttributes)dwAttr).HasFlag(FileAttributes.Directory);
+    }
+
+    private static string ToLongPath(string path)
+    {
+        if (path.StartsWith("\\\\?\\")) return path;
+        if (path.StartsWith("\\\\")) return "\\\\?\\UNC\\" + path.Substring(2);
+        return "\\\\?\\" + path;
     }
 
     public static bool FileExists(string path)
     {
-        uint dwAttr = GetFileAttributes(path.StartsWith("\\\\?\\") ? path : ("\\\\?\\" + path));
+        uint dwAttr = GetFileAttributes(ToLongPath(path));
         // True only for an existing entry that is not a directory.
         return dwAttr != uint.MaxValue && !((FileAttributes)dwAttr).HasFlag(FileAttributes.Directory);
     }
