@@ -11,6 +11,7 @@ namespace Melnotro.SupplyChain.Views
 	{
 		public NavigatableHeader()
 		{
+			SetValue(NavigateOptionsProperty, new List<NavigateOption>());
 			InitializeComponent();
 		}
 
