@@ -194,6 +194,8 @@ namespace Melnotro.SupplyChain.Views.ViewModels
         private void OnExtraDataInitialized(object sender, EventArgs e)
         {
             RaisePropertyChanged(nameof(Parameters));
+            RaisePropertyChanged(nameof(IsParametersVisible));
+            RaisePropertyChanged(nameof(IsParametersShown));
         }
     }
 }
