@@ -506,9 +506,9 @@ namespace Melnotro.Implementation.PcbObjectModel
             var center = arcGeometry.GetCenterPoint();
             pcbArc.SetState_CenterX(MathHelper.MilToCoord(center.X));
             pcbArc.SetState_CenterY(MathHelper.MilToCoord(center.Y));
-            // The angles go through the same mil-to-coordinate scaling as the lengths.
-            pcbArc.SetState_StartAngle(MathHelper.MilToCoord(arcGeometry.GetStartAngle()));
-            pcbArc.SetState_EndAngle(MathHelper.MilToCoord(arcGeometry.GetEndAngle()));
+            // The angles are converted to degrees, as the board arc expects.
+            pcbArc.SetState_StartAngle(MathHelper.ToDegrees(arcGeometry.GetStartAngle()));
+            pcbArc.SetState_EndAngle(MathHelper.ToDegrees(arcGeometry.GetEndAngle()));
             pcbArc.SetState_LineWidth(MathHelper.MilToCoord(arcGeometry.GetLineWidth()));
         }
     }
