@@ -94,8 +94,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
         }
 
         /// <summary>
-        /// LayerOrientation is not copied here; only material name and thickness come from the
-        /// source.
+        /// Material name, thickness and LayerOrientation come from the source.
         /// </summary>
         protected override void CopyFromInternal(ICMP_Object srcObject)
         {
@@ -105,6 +104,7 @@ namespace Melnotro.Implementation.PcbObjectModel.Layers
             {
                 MaterialName = p.GetMaterialName();
                 Thickness = p.GetThickness();
+                LayerOrientation = p.GetLayerOrientation();
             }
         }
     }
