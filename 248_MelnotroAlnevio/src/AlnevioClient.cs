@@ -417,7 +417,9 @@ namespace Melnotro.Alnevio
                 return wc;
             }
 
-            var key = GetWebClientCacheKey(ssid);
+            // The managed thread id is part of the key, so one cached client is only ever used by
+            // one thread at a time.
+            var key = GetWebClientCacheKey($"{ssid}_{(global::System.Threading.Thread.CurrentThread.ManagedThreadId)}");
             // AddOrGetExisting returns null when it inserts and the existing entry otherwise, so
             // the fallback to wc covers the first insert. Entries expire 30 minutes after
             // insertion.
