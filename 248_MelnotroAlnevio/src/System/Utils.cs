@@ -52,7 +52,7 @@ namespace Melnotro.Alnevio.System
         {
             // Falls back to UTF-8 only when no charset is reported. GetEncoding throws for a name
             // it does not know.
-            var encoding = response.CharacterSet != null ? Encoding.GetEncoding(response.CharacterSet) : Encoding.UTF8;
+            var encoding = !string.IsNullOrEmpty(response.CharacterSet) ? Encoding.GetEncoding(response.CharacterSet) : Encoding.UTF8;
 
             using (var stream = response.GetResponseStream())
             {
