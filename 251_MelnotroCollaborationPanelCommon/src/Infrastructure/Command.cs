@@ -26,7 +26,7 @@ namespace Melnotro.CollaborationPanel.Common.Infrastructure
         }
 
         /// <summary>
-        /// Exceptions thrown by the action are swallowed and never reach the caller or the UI.
+        /// Exceptions thrown by the action propagate to the caller.
         /// </summary>
         public void Execute(object parameter)
         {
@@ -36,6 +36,7 @@ namespace Melnotro.CollaborationPanel.Common.Infrastructure
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -17,7 +17,7 @@ namespace Melnotro.Tests.CollaborationPanel.Common
         }
 
         [Fact]
-        public void CommandRunsItsActionSwallowsItsFaultsAndAsksItsPredicate()
+        public void CommandRunsItsActionPassesOnItsFaultsAndAsksItsPredicate()
         {
             object seen = null;
             var command = new Command(p => seen = p);
@@ -26,7 +26,7 @@ namespace Melnotro.Tests.CollaborationPanel.Common
             Assert.True(command.CanExecute(null));
 
             var failing = new Command(() => throw new InvalidOperationException(), p => p is int);
-            failing.Execute(null);
+            Assert.Throws<InvalidOperationException>(() => failing.Execute(null));
             Assert.False(failing.CanExecute("x"));
             Assert.True(failing.CanExecute(1));
         }
