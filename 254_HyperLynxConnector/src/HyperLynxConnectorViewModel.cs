@@ -456,7 +456,7 @@ namespace HyperLynxConnector
                                 // "1.5A" parses as 1.5, and "250m" parses as 250 before the 'm'
                                 // check below scales it. Text that still fails to parse is
                                 // skipped.
-                                if(double.TryParse(titem.Current.Trim('.').Trim('m').Trim('A'), out temp))
+                                if(double.TryParse(titem.Current.Trim('.').Trim('A').Trim('m'), out temp))
                                 {
                                     // Any 'm' in the original text marks the value as milli, so
                                     // "250m" adds 0.25.
@@ -771,7 +771,7 @@ namespace HyperLynxConnector
             {
                 _filterPINEtsText = value;
                 RaisePropertyChanged("FilterPINEtsText");
-                RaisePropertyChanged("FilterExpressionPINEts");
+                RaisePropertyChanged("FilterExpressionPINets");
             }
         }
 
@@ -843,7 +843,7 @@ namespace HyperLynxConnector
             {
                 _filterDifferentialPairsText = value;
                 RaisePropertyChanged("FilterDifferentialPairsText");
-                RaisePropertyChanged("FilterDifferentialPairs");
+                RaisePropertyChanged("FilterExpressionDifferentialPairsText");
             }
         }
         private string _filterLayersText = "";
@@ -854,7 +854,7 @@ namespace HyperLynxConnector
             {
                 _filterLayersText = value;
                 RaisePropertyChanged("FilterLayersText");
-                RaisePropertyChanged("FilterLayers");
+                RaisePropertyChanged("FilterExpressionLayers");
             }
         }
 
