@@ -807,7 +807,7 @@ namespace HyperLynxConnector
 
 								foreach (IPCB_Pad pin in item.Pads)
 								{
-									text = text + "(DC REF_PIN=" + item.RefDes + "|" + pin.GetState_Name() + " I="+ IDC + " R=1e+06)\n";
+									text = text + "(DC REF_PIN=" + item.RefDes + "|" + pin.GetState_Name() + " I="+ IDC.ToString().Replace(',', '.') + " R=1e+06)\n";
 									if (!string.IsNullOrEmpty(refNet))
 										text += "(REF_DATA PIN=" + item.RefDes + "|" + pin.GetState_Name() + " REF_NET=" + refNet + " )\n";
 								}
