@@ -173,10 +173,6 @@ namespace HyperLynxConnector
                 int startsupindex = 0;
                 int endsupindex = 0;
 
-                // Thicknesses read from this file are in the units set here. This overrides the
-                // "Mils" that Get_LayerStack(viewModel) sets when reading the board.
-                viewModel.Unitstxt = "MMs";
-
                 foreach (string s in maps)
                 {
                     if (s.Contains("{STACKUP")) startsupindex = count;
@@ -187,6 +183,10 @@ namespace HyperLynxConnector
                 if (endsupindex == 0) endsupindex = maps.Count();
                 if (startsupindex != 0)
                 {
+                    // Thicknesses read from this file are in the units set here. This overrides the
+                    // "Mils" that Get_LayerStack(viewModel) sets when reading the board.
+                    viewModel.Unitstxt = "MMs";
+
                     // The stack is replaced only when a STACKUP section exists; otherwise the
                     // previous rows remain.
                     viewModel.LayerStack = new ObservableCollection<LayerStackRow>();
@@ -437,8 +437,10 @@ namespace HyperLynxConnector
                             if ((viewModel.DifferentialPairs.Contains(net1 + " <-> " + net2))
                                 || (viewModel.DifferentialPairs.Contains(net2 + " <-> " + net1))) { continue; }
                             viewModel.DifferentialPairs.Add(net1 + " <-> " + net2);
-                            if (viewModel.DifferentialPairs.Contains(net1)) viewModel.DifferentialPairs.Remove(net1);
-                            if (viewModel.DifferentialPairs.Contains(net2)) viewModel.DifferentialPairs.Remove(net2);
+                            if (viewModel.PowerNetsWithoutPairs.Contains(net1)) viewModel.PowerNetsWithoutPairs.Remove(net1);
+                            if (viewModel.PowerNetsWithoutPairs.Contains(net2)) viewModel.PowerNetsWithoutPairs.Remove(net2);
+                            if (viewModel.PowerNetsWithoutPairsFiltered.Contains(net1)) viewModel.PowerNetsWithoutPairsFiltered.Remove(net1);
+                            if (viewModel.PowerNetsWithoutPairsFiltered.Contains(net2)) viewModel.PowerNetsWithoutPairsFiltered.Remove(net2);
                         }
                     }
                 }
