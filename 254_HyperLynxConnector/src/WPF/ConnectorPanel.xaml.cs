@@ -105,8 +105,8 @@ namespace HyperLynxConnector.WPF
             // Parameter columns are dropped first in both branches, so the rebuilt or cleared grid
             // never keeps int_ columns from the previous parameter selection.
             UncheckAllParameters();
-            // This comparison is case-sensitive. MenuItem_Click compares against "Reset database"
-            // with a lower-case d, so that check never matches the text set here.
+            // This comparison is case-sensitive. MenuItem_Click compares against the same text,
+            // so the captions must match exactly.
             if (viewModel.SetupButtonText == "Reset Database")
             {
                 viewModel.SetupButtonText = "Setup Database";
@@ -410,15 +410,14 @@ namespace HyperLynxConnector.WPF
             }
             else
             {
-                // The column is removed at its VisibleIndex, which equals its position in Columns
-                // only while no column is hidden or reordered. Index 0 means "not found", which
-                // works because a parameter column can never be first.
+                // The column is removed at its position in Columns. Index 0 means "not found",
+                // which works because a parameter column can never be first.
                 var index = 0;
                 foreach (var c in ComponentGrid.Columns)
                 {
                     if (c.FieldName == columnname)
                     {
-                        index = c.VisibleIndex;
+                        index = ComponentGrid.Columns.IndexOf(c);
                         break;
                     }
                 }
@@ -784,7 +783,7 @@ namespace HyperLynxConnector.WPF
                 if (System.IO.File.Exists(viewModel.winibis) && item != null)
                 {
                     if (System.IO.File.Exists(item.Path))
-                        Process.Start(viewModel.winibis, item.Path);
+                        Process.Start(viewModel.winibis, "\"" + item.Path + "\"");
                     else
                         Melnotro.Controls.Wpf.MessageBox.Show(item.Path + "\n\nCan't find the file", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                 }
@@ -1061,10 +1060,9 @@ namespace HyperLynxConnector.WPF
                 {
                     if (viewModel.AllChains[k].SelectedStartIC == viewModel.Way.SelectedStartIC && viewModel.AllChains[k].SelectedPowerNetName == viewModel.Way.SelectedPowerNetName)
                     {
-                        // On replace the method returns before UpdateResistanceValues, so
-                        // ResistanceValues keeps the values of the old chain until the next
-                        // rebuild.
+                        // On replace ResistanceValues is rebuilt before the method returns.
                         viewModel.AllChains[k] = viewModel.Way;
+                        UpdateResistanceValues();
                         return;
                     }
                 }
@@ -1194,7 +1192,7 @@ namespace HyperLynxConnector.WPF
             Commands.GetSettings(viewModel);
 
             UpdateTypesOfComponentGrid();
-            if (viewModel.SetupButtonText == "Reset database" && viewModel.bswini != "not found") viewModel.SetupEnabled = true;
+            if (viewModel.SetupButtonText == "Reset Database" && viewModel.bswini != "not found") viewModel.SetupEnabled = true;
         }
 
         /// <summary>
@@ -1457,7 +1455,7 @@ namespace HyperLynxConnector.WPF
                         if (string.IsNullOrEmpty(Value.Trim())) {
                             if (!string.IsNullOrEmpty(e.NewValue.ToString().Trim())) {
                                 viewModel.Way.TableChain[rowNum].ParameterValue = e.NewValue.ToString().Trim();
-                                ((IDictionary<string, Object>)comp)["int_" + viewModel.Way.ParameterName.Replace(' ', '_')] = "";
+                                if (comp != null) ((IDictionary<string, Object>)comp)["int_" + viewModel.Way.ParameterName.Replace(' ', '_')] = "";
                             }
                         }
                         else {
