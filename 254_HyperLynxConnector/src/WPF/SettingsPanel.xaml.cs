@@ -127,7 +127,7 @@ namespace HyperLynxConnector.WPF
                 var directory = new DirectoryInfo(fdname);
                 if (flag)
                 {
-                    BuildTree(directory, viewModel.ibis_folder_list2);
+                    BuildTree(directory, viewModel.ibis_folder_list2, true);
                 }
                 else
                 {
@@ -422,7 +422,7 @@ namespace HyperLynxConnector.WPF
             // is new and the lookup above succeeded.
             if (!CheckUniqueNode(directoryInfo.FullName) & bb)
                 addInMe.Add(itemInfo);
-            if (checktrue && !bb) return;
+            if ((checktrue && !bb) || !directoryInfo.Exists) return;
             
             foreach (DirectoryInfo subdir in directoryInfo.GetDirectories())
             {
