@@ -32,7 +32,11 @@ namespace SelsaRix.ConfigurationStore.JsonSerializer
                             ObjectCreationHandling = ObjectCreationHandling.Replace,
                         };
                         using (var reader = new StreamReader(fileStream))
-                            model = JsonConvert.DeserializeObject<T>(reader.ReadToEnd(), serializerSettings);
+                        {
+                            T loaded = JsonConvert.DeserializeObject<T>(reader.ReadToEnd(), serializerSettings);
+                            if (loaded != null)
+                                model = loaded;
+                        }
                     }
                 }
             }
