@@ -74,6 +74,11 @@ namespace SIAnalyzer.Engine.Keysight.DataModel
                     {
                         secondLayerHit = true;
                         positionL += item.ThicknessInternal / 2;
+                        if (string.Equals(subSectionNameBottomLayer, subSectionNameTopLayer, System.StringComparison.OrdinalIgnoreCase))
+                        {
+                            positionL += item.ThicknessInternal / 2;
+                            break;
+                        }
                     }
                 }
                 else
