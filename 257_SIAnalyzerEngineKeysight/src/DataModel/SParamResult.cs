@@ -54,19 +54,20 @@ public class SParamResult : ISParamResult
                     // The resistance is taken as the fifth token, as in "# GHZ S RI R 50"; the
                     // number format token is not checked, so the pairs are always read as real and
                     // imaginary.
-                    var parts = line.TrimStart('#', ' ').Split(' ');
+                    var parts = line.TrimStart('#', ' ').Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                     FrequencyUnit = parts[0];
                     ReferenceResistance = double.Parse(parts[4], CultureInfo.InvariantCulture);
                     continue;
                 }
 
-                // Tokens are split on single spaces, so repeated spaces or tabs between values
-                // would produce empty tokens that fail parsing.
-                var lineParts = line.Trim().Split(' ');
+                // Tokens are split on spaces and tabs, skipping empty ones; blank lines are ignored.
+                var lineParts = line.Trim().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (lineParts.Length == 0)
+                    continue;
                 int i;
-                // A line starting with a space continues the matrix of the last frequency; a
-                // duplicate frequency line makes Add throw.
-                if (line.StartsWith(" "))
+                // A line starting with a space or tab continues the matrix of the last frequency;
+                // a duplicate frequency line makes Add throw.
+                if (line.StartsWith(" ") || line.StartsWith("\t"))
                 {
                     i = 0;
                 }
