@@ -27,7 +27,7 @@ internal class ProcessRunner
 
     public async Task RunProcess()
     {
-        var process = new Process();
+        using var process = new Process();
         cancellationToken.ThrowIfCancellationRequested();
 
         // The registration is disposed when the run ends, so a later cancellation no longer tries
@@ -84,10 +84,9 @@ internal class ProcessRunner
         // the caller.
         process.Exited += (sender, _) =>
         {
-            // The exit code is read before Dispose, after which the process object can no longer
-            // be queried.
+            // The exit code is read here; the process object is disposed by RunProcess once the
+            // output copies have finished.
             var exitCode = process.ExitCode;
-            process.Dispose();
             ProcessExitCode = exitCode;
             tcs.SetResult(exitCode);
         };
