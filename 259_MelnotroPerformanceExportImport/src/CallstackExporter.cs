@@ -229,6 +229,9 @@ namespace Melnotro.Performance.ExportImport
 			// samples and stacks
 			foreach (ICallstack callstack in callstacks)
 			{
+				// Id of the last entry added for this callstack, -1 when none yet
+				int lastStackId = -1;
+
 				// iterate in reverse - enumerates from root function downward
 				for (int n = callstack.Frames.Count - 1; n >= 0; n--)
 				{
@@ -236,29 +239,33 @@ namespace Melnotro.Performance.ExportImport
 					// The index n+1 is the caller because Frames are stored leaf-first.
 					ICallstackFrame callerFrame = n < callstack.Frames.Count - 1 ? callstack.Frames[n + 1] : null;
 
-					// Throws KeyNotFoundException when skipEmptyFrames dropped this frame, so
-					// skipping only works when no empty frames are present.
-					int frameId = frames[frame.InstructionPointer].Id;
-					int stackId = stacks.Count;
-					// The caller was added on the previous iteration, so its id is stackId-1. For
-					// example, in a 3-frame stack starting at id 10, the ids are 10 (root, caller
-					// -1), 11 (caller 10) and 12 (caller 11).
-					int callerId = callerFrame != null ? stackId - 1 : -1;
-
-					stacks.Add(new StackInfo()
+					// Frames dropped by skipEmptyFrames are not in the frame table and get no entry.
+					if (frames.TryGetValue(frame.InstructionPointer, out StackFrameInfo frameInfo))
 					{
-						Id = stackId,
-						CallerId = callerId,
-						FrameId = frameId
-					});
+						int frameId = frameInfo.Id;
+						int stackId = stacks.Count;
+						// The caller is the last entry added for this callstack. For example, in a
+						// 3-frame stack starting at id 10, the ids are 10 (root, caller -1),
+						// 11 (caller 10) and 12 (caller 11).
+						int callerId = lastStackId;
+
+						stacks.Add(new StackInfo()
+						{
+							Id = stackId,
+							CallerId = callerId,
+							FrameId = frameId
+						});
+
+						lastStackId = stackId;
+					}
 
 					// The sample points at the leaf entry, which is added last.
-					if (n == 0)
+					if (n == 0 && lastStackId >= 0)
 					{
 						samples.Add(new SampleInfo()
 						{
 							Id = samples.Count,
-							StackId = stackId,
+							StackId = lastStackId,
 							SourceThreadId = callstack.SourceThreadId,
 							Timestamp = callstack.TimeStamp,
 							Parameters = callstack.Parameters
