@@ -82,8 +82,9 @@ namespace SelsaRix.Monitor.DataModel.Helpers
                 finally
                 {
                     // Restarting in finally keeps polling going after a failure, and a failed tick
-                    // is how the connection gets rebuilt.
-                    StartTimer();
+                    // is how the connection gets rebuilt. Once the connection is closed the timer
+                    // is disposed and is not restarted.
+                    try { StartTimer(); } catch (ObjectDisposedException) { }
                 }
             };
 
