@@ -38,7 +38,7 @@ internal class ElectricalNetsConstraintSetWrapper : BaseWrapper, IElectricalNets
     public string MinImpedance => WrappedObject.MinImpedance();
     public string MaxImpedance => WrappedObject.MaxImpedance();
     public string MinTotalLength => WrappedObject.MinTotalLength();
-    public string MaxTotalLength => WrappedObject.MinTotalLength();
+    public string MaxTotalLength => WrappedObject.MaxTotalLength();
     public string MinTotalDelay => WrappedObject.MinTotalDelay();
     public string MaxTotalDelay => WrappedObject.MaxTotalDelay();
     public bool UseLengthDelayUnits => WrappedObject.UseLengthDelayUnits();
