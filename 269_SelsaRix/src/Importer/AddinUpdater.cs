@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Diagnostics;
+using SelsaRix.ConfigurationStore.Enums;
 using SelsaRix.ConfigurationStore.Models;
 using SelsaRix.Importer.Model;
 using SelsaRix.InternalLogger;
@@ -156,6 +157,15 @@ namespace SelsaRix.Importer
             lock (_locker)
             {
                 UIHelper.CloseProgressDialog();
+
+                if (e.Cancelled || e.Error != null)
+                {
+                    Log.Error("AddinUpdated. DownloadNewVersion. Error while update: '{0}'", e.Error != null ? e.Error.Message : "cancelled");
+                    UIHelper.SetMouseDefaultCursor();
+                    UIHelper.ShowMessage(string.Format(Resources.addinUpdateErrorMessage, _appName), EMessageBoxIcon.Error);
+                    OnDownloadComple?.Invoke();
+                    return;
+                }
 
                 if (string.IsNullOrEmpty(_filePath))
                 {
