@@ -262,8 +262,8 @@ namespace SelsaRix.Importer
         {
             var partNumberDocument = _api.CreateAndGetNextPartNumber(catalogId);
 
-            // A null response is logged and returned as null, and callers still pass that null on
-            // to StorePartNumber.
+            // A null response is logged and returned as null, and the single-item caller still
+            // passes that null on to StorePartNumber.
             if (partNumberDocument == null)
             {
                 Log.Error("PnGenerator.GetNextPartNumber(). Failed to get next part number from " + catalogId + " for part " + entity.Name);
@@ -365,6 +365,11 @@ namespace SelsaRix.Importer
                 if (!DocumentExist(entity) | createNewItems)
                 {
                     var partNumber = CreateAndGetNextPartNumber(entity, _catalogId);
+                    if (partNumber == null)
+                    {
+                        operationCompletedSuccessfully = false;
+                        continue;
+                    }
                     StorePartNumber(entity, PART_NUMBER, partNumber, storage);
                     Log.InfoPartNumberReport($"Sending {entity.Name} with part number {partNumber} saved in {storage} to {_catalogName}");
                 }
