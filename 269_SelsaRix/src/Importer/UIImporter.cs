@@ -188,6 +188,8 @@ namespace SelsaRix.Importer
             _progressWindow.SetCurrentProgressValue(0);
             _progressWindow.ShowCancelButton();
 
+            bool importFailed = false;
+
             _progressWindow.BackgroundWorker.DoWork += (s, e) =>
             {
                 try
@@ -202,7 +204,8 @@ namespace SelsaRix.Importer
                 }
                 catch (Exception ex)
                 {
-                    Log.Warn($"Failed to import document");
+                    Log.Warn($"Failed to import document: {ex}");
+                    importFailed = true;
                 }
             };
 
@@ -234,7 +237,7 @@ namespace SelsaRix.Importer
             // the import has ended, been canceled or failed.
             _progressWindow.ShowDialog(ParentWindow);
 
-            return true;
+            return !importFailed;
         }
 
         private void UpdateProgressDialog(string captionLabel, int value)
@@ -315,7 +318,7 @@ namespace SelsaRix.Importer
             var bomLinkLabel = !string.Equals(ImportedDocuments.FirstOrDefault().DocumentType, "ItemsDocument") ? "Part Number: " : "Catalog: ";
 
             // Each link row holds the document name, its URL and the shared label.
-            var viewParams = GenerationImportedBoMExtLinks(ImportedDocuments).Select(s => new Tuple<string, string, string>(s.Item1, s.Item2, bomLinkLabel)).ToList();
+            var viewParams = (GenerationImportedBoMExtLinks(ImportedDocuments) ?? new List<Tuple<string, string>>()).Select(s => new Tuple<string, string, string>(s.Item1, s.Item2, bomLinkLabel)).ToList();
 
             // The name row goes last and carries no link.
             viewParams.Add(new Tuple<string, string, string>(ImportedDocumentsName, string.Empty, "Name: "));
