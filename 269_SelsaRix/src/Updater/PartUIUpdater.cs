@@ -326,9 +326,14 @@ namespace SelsaRix.Updater
                 // we have got the property list so we should assign the list to the element.
                 var partNumber =
                     propertyList.Values.ToList().FirstOrDefault(p => string.Equals(p.Name, "Part Number", StringComparison.InvariantCultureIgnoreCase));
-                // Throws if no property is named "Part Number", because partNumber is then null,
-                // and it throws ArgumentException if two rows share a part number. Keys therefore
-                // come from the row's values, not from elementSourceId.
+                // A row with no "Part Number" property, or whose part number was already added, is
+                // skipped; the first row wins. Keys therefore come from the row's values, not from
+                // elementSourceId.
+                if (partNumber?.Value == null || elementList.ContainsKey(partNumber.Value))
+                {
+                    Log.Warn("Updater.ParseDOMDocument(). Skip row with missing or duplicated part number. bomName:'{0}'. bomId:'{1}'. rowId:'{2}'.", bomName, bomId, rowId);
+                    continue;
+                }
                 elementList.Add(partNumber.Value, propertyList.Values.ToList());
                 Log.Debug("Updater.ParseDOMDocument(). Property set assign to element. row:'{3}'. bomName:'{0}'. bomId:'{1}'. rowId:'{2}'. type:'{4}'", bomName, bomId, rowId, elementSourceId, geometricalElement.Type);
             }
