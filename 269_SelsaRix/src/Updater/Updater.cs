@@ -132,6 +132,7 @@ namespace SelsaRix.Updater
         protected void BeforeUpdate(string modelSourceId)
         {
             _tokenSource = new CancellationTokenSource();
+            State.Type = StateType.Pending;
 
             try
             {
