@@ -80,8 +80,9 @@ public static class TextBlockAttachedProperties
     /// </summary>
     private static void SetTooltipBasedOnTrimmingState(TextBlock textBlock)
     {
-        // The text counts as trimmed when the arranged width is below the desired width. Example:
+        // The text counts as trimmed when the arranged width is below the unconstrained desired width. Example:
         // desired 120, actual 80 gives a tooltip; actual 120 clears it.
+        textBlock.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
         bool isTrimmed = textBlock.ActualWidth < textBlock.DesiredSize.Width;
         // A custom AutoTooltipText takes precedence; when it is null the tooltip repeats the Text
         // itself.
@@ -94,7 +95,7 @@ public static class TextBlockAttachedProperties
     /// </summary>
     /// <param name="dependencyObject">DependencyObject that the attached property will be bound to</param>
     /// <param name="value">New value</param>
-    public static void SetAutoTooltipText(DependencyObject dependencyObject, bool value)
+    public static void SetAutoTooltipText(DependencyObject dependencyObject, string value)
     {
         dependencyObject.SetValue(AutoTooltipTextProperty, value);
     }
