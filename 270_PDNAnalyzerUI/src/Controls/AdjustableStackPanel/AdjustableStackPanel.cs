@@ -60,7 +60,7 @@ public class AdjustableStackPanel: StackPanel
         {
             MeasureElements(children, new Size(double.PositiveInfinity, constraint.Height));
 
-            panelDesiredSize.Height = children.Max(x => x.DesiredSize.Height);
+            panelDesiredSize.Height = children.Select(x => x.DesiredSize.Height).DefaultIfEmpty(0).Max();
             panelDesiredSize.Width = children.Sum(x => x.DesiredSize.Width);
                 
             double widthDif = constraint.Width - panelDesiredSize.Width;
@@ -81,7 +81,7 @@ public class AdjustableStackPanel: StackPanel
             MeasureElements(children, new Size(constraint.Width, double.PositiveInfinity));
 
             panelDesiredSize.Height = children.Sum(x => x.DesiredSize.Height);
-            panelDesiredSize.Width = children.Max(x => x.DesiredSize.Width);
+            panelDesiredSize.Width = children.Select(x => x.DesiredSize.Width).DefaultIfEmpty(0).Max();
 
             double heightDif = constraint.Height - panelDesiredSize.Height;
             if (heightDif <= 0)
