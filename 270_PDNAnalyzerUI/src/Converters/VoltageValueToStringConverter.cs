@@ -44,9 +44,9 @@ public class VoltageValueToStringConverter : IMultiValueConverter
                     break;
 
                 case VoltageHeatmapDisplayMode.Percent:
-                    // Strips spaces and percent signs and parses with the invariant culture, e.g.
-                    // "12.5 %" gives 12.5.
-                    if (double.TryParse(stringValue.Trim([' ', '%']), NumberStyles.Any, CultureInfo.InvariantCulture, out double result))
+                    // Strips spaces and percent signs and parses with the current culture that Convert
+                    // formats with, e.g. "12.5 %" gives 12.5 in en-US.
+                    if (double.TryParse(stringValue.Trim([' ', '%']), NumberStyles.Any, CultureInfo.CurrentCulture, out double result))
                     {
                         return [result, voltageHeatmapDisplayMode];
                     }
