@@ -26,7 +26,7 @@ public abstract class ViewModelBase : NotifyPropertyChangedBase, IViewModel, INo
 
     protected ViewModelBase(IMessenger messenger)
     {
-        Messenger = messenger;
+        this.messenger = messenger;
     }
 
     public virtual string Title { get; set; }
