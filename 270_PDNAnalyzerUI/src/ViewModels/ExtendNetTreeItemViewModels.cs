@@ -106,10 +106,10 @@ public class ChildExtendNetViewModel : ExtendNetViewModel, IDisposable
         if (componentToAdd is null)
         {
             // Prefers an available component not yet used here; when all are used, it reuses the
-            // first available one. First throws when none are available.
+            // first available one. Nothing is chosen when none are available.
             var availableComponents = Repository.GetAvailableComponentsForSeriesElement(Document, StartNet, EndNet).ToList();
             var availableUnusedComponents = availableComponents.Except(GetUsedComponents()).ToList();
-            componentToAdd = availableUnusedComponents.Any() ? availableUnusedComponents.First() : availableComponents.First();
+            componentToAdd = availableUnusedComponents.Any() ? availableUnusedComponents.First() : availableComponents.FirstOrDefault();
         }
 
         if (componentToAdd is null)
