@@ -130,6 +130,14 @@ namespace PDNAnalyzer.UI.ViewModels
             ChildExtendNetViewModel extendNet,
             ChildExtendNetViewModel[] allExtendedNets)
         {
+            return GetChainExtendNets(extendNet, allExtendedNets, new HashSet<ChildExtendNetViewModel> { extendNet });
+        }
+
+        private static IEnumerable<ChildExtendNetViewModel> GetChainExtendNets(
+            ChildExtendNetViewModel extendNet,
+            ChildExtendNetViewModel[] allExtendedNets,
+            HashSet<ChildExtendNetViewModel> visited)
+        {
             yield return extendNet;
 
             // Comparing against extendNet itself keeps an extension whose start and end nets are
@@ -141,7 +149,12 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 yield return chainExtendNet;
 
-                foreach (var innerExtendNet in GetChainExtendNets(chainExtendNet, allExtendedNets))
+                if (!visited.Add(chainExtendNet))
+                {
+                    continue;
+                }
+
+                foreach (var innerExtendNet in GetChainExtendNets(chainExtendNet, allExtendedNets, visited))
                 {
                     yield return innerExtendNet;
                 }
@@ -212,9 +225,12 @@ namespace PDNAnalyzer.UI.ViewModels
 
             // The root net is the graph's origin. Each extension then adds an edge from its start
             // net to its end net, plus a node for the end net, keyed by name.
-            graph.AddNode(
-                this.PowerNet.Name,
-                new RootExtendNetViewModel(this, document, this.repository, this.Messenger, this.network, this.PowerNet, ExtendNetType.Power));
+            if (this.PowerNet != null)
+            {
+                graph.AddNode(
+                    this.PowerNet.Name,
+                    new RootExtendNetViewModel(this, document, this.repository, this.Messenger, this.network, this.PowerNet, ExtendNetType.Power));
+            }
 
             foreach (var extendedNet in this.ExtendedPowerNets)
             {
@@ -229,9 +245,12 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             var graph = new ExtendedNetGraph();
 
-            graph.AddNode(
-                this.GroundNet.Name,
-                new RootExtendNetViewModel(this, document, this.repository, this.Messenger, this.network, this.GroundNet, ExtendNetType.Ground));
+            if (this.GroundNet != null)
+            {
+                graph.AddNode(
+                    this.GroundNet.Name,
+                    new RootExtendNetViewModel(this, document, this.repository, this.Messenger, this.network, this.GroundNet, ExtendNetType.Ground));
+            }
 
             foreach (var extendedNet in this.ExtendedGroundNets)
             {
