@@ -171,6 +171,10 @@ namespace PDNAnalyzer.UI.ViewModels
             {
                 Console.WriteLine(ex.Message);
             }
+            catch (Exception ex)
+            {
+                Melnotro.Controls.Wpf.MessageBox.ShowError(ex.Message, Resource.PDNAnalyzer_ErrorDialogTitle);
+            }
             finally
             {
                 // Reset in finally so the in-progress state clears after success, cancellation or
