@@ -318,7 +318,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 for (; ; )
                 {
                     ElectricCurrentValue correction = delta / activeCount;
-                    if (Math.Abs(correction.Value) <= Double.Epsilon)
+                    if (Math.Abs(correction.Value) <= Double.Epsilon || activePins.All(p => p.Load.Value <= 0))
                     {
                         break;
                     }
@@ -405,6 +405,8 @@ namespace PDNAnalyzer.UI.ViewModels
                     loadPin.PropertyChanged += OnPinPropertyChanged;
                     Pins.Add(loadPin);
                 }
+
+                break;
             }
         }      
     }
