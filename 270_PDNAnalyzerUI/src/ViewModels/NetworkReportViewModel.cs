@@ -380,23 +380,23 @@ namespace PDNAnalyzer.UI.ViewModels
 
                     // The report is matched by equality of its Network with this view model's
                     // network; if no report matches, analyzerReport is null and the assignments
-                    // below throw a NullReferenceException instead of leaving the tables empty.
+                    // below leave the tables empty.
                     var analyzerReport = analyzerResult.Reports.FirstOrDefault(report => Equals(report.Network, networkDataModel));
-                    CurrentDensityArtworkLayers = analyzerReport.CurrentDensityArtworkLayers;
-                    VoltageDropArtworkLayers = analyzerReport.VoltageDropArtworkLayers;
-                    NetworkPower = analyzerReport.NetworkPower;
-                    WorstMarginsInfoAbsolute = analyzerReport.WorstMarginsInfoAbsolute;
-                    WorstMarginsInfoPercent = analyzerReport.WorstMarginsInfoPercent;
-                    ListOfViolationsInfo = analyzerReport.ListOfViolationsInfo;
-                    VoltageSourcePerformanceSummaryInfo = analyzerReport.VoltageSourcePerformanceSummaryInfo;
-                    VoltageSourcePinVoltageCurrentDetailsInfo = analyzerReport.VoltageSourcePinVoltageCurrentDetailsInfo;
-                    LoadPerformanceSummaryInfo = analyzerReport.LoadPerformanceSummaryInfo;
-                    LoadPinVoltageCurrentDetailsInfo = analyzerReport.LoadPinVoltageCurrentDetailsInfo;
-                    SeriesElementPerformanceSummaryInfo = analyzerReport.SeriesElementPerformanceSummaryInfo;
-                    SeriesElementPinVoltageCurrentDetails = analyzerReport.SeriesElementPinVoltageCurrentDetails;
-                    FailedViaSummaryInfo = analyzerReport.FailedViaSummaryInfo;
-                    ExcessiveNonViaCurrentDensityInfo = analyzerReport.ExcessiveNonViaCurrentDensityInfo;
-                    ComponentDefinitionSummariesInfo = analyzerReport.ComponentDefinitionSummariesInfo;
+                    CurrentDensityArtworkLayers = analyzerReport?.CurrentDensityArtworkLayers;
+                    VoltageDropArtworkLayers = analyzerReport?.VoltageDropArtworkLayers;
+                    NetworkPower = analyzerReport?.NetworkPower ?? default(double);
+                    WorstMarginsInfoAbsolute = analyzerReport?.WorstMarginsInfoAbsolute;
+                    WorstMarginsInfoPercent = analyzerReport?.WorstMarginsInfoPercent;
+                    ListOfViolationsInfo = analyzerReport?.ListOfViolationsInfo;
+                    VoltageSourcePerformanceSummaryInfo = analyzerReport?.VoltageSourcePerformanceSummaryInfo;
+                    VoltageSourcePinVoltageCurrentDetailsInfo = analyzerReport?.VoltageSourcePinVoltageCurrentDetailsInfo;
+                    LoadPerformanceSummaryInfo = analyzerReport?.LoadPerformanceSummaryInfo;
+                    LoadPinVoltageCurrentDetailsInfo = analyzerReport?.LoadPinVoltageCurrentDetailsInfo;
+                    SeriesElementPerformanceSummaryInfo = analyzerReport?.SeriesElementPerformanceSummaryInfo;
+                    SeriesElementPinVoltageCurrentDetails = analyzerReport?.SeriesElementPinVoltageCurrentDetails;
+                    FailedViaSummaryInfo = analyzerReport?.FailedViaSummaryInfo;
+                    ExcessiveNonViaCurrentDensityInfo = analyzerReport?.ExcessiveNonViaCurrentDensityInfo;
+                    ComponentDefinitionSummariesInfo = analyzerReport?.ComponentDefinitionSummariesInfo;
                 });
             }
             catch (OperationCanceledException ex)
