@@ -952,6 +952,11 @@ namespace PDNAnalyzer.UI.ViewModels
 
         public async void LoadData()
         {
+            await this.LoadDataAsync();
+        }
+
+        private async Task LoadDataAsync()
+        {
             // BeginLoading and EndLoading mark the loading span for the repository. EndLoading is
             // in the finally block, so a failed load still ends that span.
             this.repository.BeginLoading();
@@ -1057,7 +1062,7 @@ namespace PDNAnalyzer.UI.ViewModels
                                                                  new Action(() => this.SelectedView = NetViewType.Loading));
                 try
                 {
-                    this.LoadData();
+                    await this.LoadDataAsync();
                     this.UpdateSimulationOutdatedStatusForAllItems();
                     this.RaisePropertiesChangedForAllItems();
                     this.ValidateItems();
@@ -1295,7 +1300,7 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             // Saves in place when the file already exists or has the ".$$$" suffix. Otherwise, or
             // when saving a copy, the user is asked for a path.
-            if (!saveCopy && (File.Exists(this.document.DocumentFileName) || this.document.DocumentFileName.EndsWith(".$$$")))
+            if (!saveCopy && (File.Exists(this.document.DocumentFileName) || this.document.DocumentFileName?.EndsWith(".$$$") == true))
             {
                 await this.repository.SaveDocumentTemplateAsync(this.document, this.document.DocumentFileName, CancellationToken.None, saveCopy);
                 return;
@@ -1732,8 +1737,9 @@ namespace PDNAnalyzer.UI.ViewModels
                 // root has the same name, the new view model gets a null model.
                 this.DeleteItem(networkViewModel);
                 var dataModel = rootNetworks.FirstOrDefault(dataModel => dataModel.Name.Equals(networkViewModel.Model.Name, StringComparison.Ordinal));
-                this.Items.Add(this.GetNetworkViewModel(dataModel));
-                networkViewModel.ValidateModels();
+                var newNetworkViewModel = this.GetNetworkViewModel(dataModel);
+                this.Items.Add(newNetworkViewModel);
+                newNetworkViewModel.ValidateModels();
             }
         }
 
