@@ -200,7 +200,7 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 		{
 			if (Set(ref searchNetText, value))
 			{
-				NetworkNetTreeView.Refresh();
+				NetworkNetTreeView?.Refresh();
 			}
 		}
 	}
@@ -370,17 +370,18 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 			return null;
 		}
 
-		// A net item's network is its parent's header. A top-level item's header is used as the
-		// network name directly.
+		// A net item's network is its parent's header. A top-level item's header is matched against
+		// the network's first power net name, which names the network node in the tree.
 		var networkName = value.IsNetItem ? value.Parent.Header : value.Header;
-		return document.Networks.FirstOrDefault(network => network.Name.Equals(networkName, StringComparison.Ordinal));
+		return document.Networks.FirstOrDefault(network => string.Equals(network.PowerNets.FirstOrDefault()?.Name, networkName, StringComparison.Ordinal));
 	}
 
 	public bool UpdateTargetNetwork(INetworkDataModel network, INetDataModel[] nets)
 	{
 		// Returns false when the network Id and the net sequence are the same as last time. This
 		// skips repeating the repository and heat map updates for an unchanged choice.
-		if (string.Equals(targetNetwork?.Id, network?.Id, StringComparison.Ordinal) && nets.SequenceEqual(targetNets))
+		if (string.Equals(targetNetwork?.Id, network?.Id, StringComparison.Ordinal)
+			&& (nets == targetNets || (nets is not null && targetNets is not null && nets.SequenceEqual(targetNets))))
 		{
 			return false;
 		}
