@@ -753,11 +753,11 @@ namespace PDNAnalyzer.UI.ViewModels
         /// <param name="index">Index</param>
         private void InsertBackAvailableNet(INetDataModel? net, int index)
         {
-            // The index must fall within the existing items, so appending at Count is never done.
+            // The index must fall within the existing items or equal Count, which appends the net.
             // A net that is already listed is never inserted twice.
             if (net != null &&
                 !AvailableNets.Any(netViewModel => netViewModel.Model.Equals(net)) &&
-                index >= 0 && index <= AvailableNets.Count - 1)
+                index >= 0 && index <= AvailableNets.Count)
             {
                 AvailableNets.Insert(index, new SelectableSimpleNetViewModel(Messenger, net));
             }
