@@ -189,13 +189,17 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems.ExtendedNets
             this.isInBatchChanges = true;
             try
             {
+                if (!selected)
+                {
+                    ComponentsForCurrentNet = new ObservableCollectionEx<SelectableComponentViewModel>();
+                    return;
+                }
                 foreach(var toChange in AvailableNetsForExtend.Where(net => !net.Equals(sender)))
                 {                    
-                    // Selecting one net clears all others; deselecting one sets every other net
-                    // selected.
-                    toChange.IsSelected = !selected;
+                    // Selecting one net clears all others.
+                    toChange.IsSelected = false;
                 }
-                // Components are reloaded for the sender on both selection and deselection.
+                // Components are reloaded for the sender when it is selected.
                 var componentsForSelectedNet = repository.GetAvailableComponentsForSeriesElement(this.document, this.extendNet.EndNet, (sender as NetForExtendViewModel).Model);
                 ComponentsForCurrentNet = new ObservableCollectionEx<SelectableComponentViewModel>(componentsForSelectedNet.Select(componentDataModel => new SelectableComponentViewModel(this.Messenger, componentDataModel)).OrderBy(componentViewModel => componentViewModel.Name, StringHelper.Comparator));
             }
