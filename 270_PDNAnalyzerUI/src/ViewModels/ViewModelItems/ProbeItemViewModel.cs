@@ -20,6 +20,7 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
     public class ProbeItemViewModel : ViewModelBase
     {
         private string shortDescription;
+        private string fullDescription;
         private readonly IPDNARepository repository;
         public ProbeItemViewModel(IProbeDescription model, IPDNARepository repository)
         {
@@ -29,11 +30,11 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
 
         public IProbeDescription Model { get; }
 
-        public string FullDescription => shortDescription ??= GetDescriptionTitle() + Environment.NewLine + GetDescriptionDetails();
+        public string FullDescription => fullDescription ??= GetDescriptionTitle() + Environment.NewLine + GetDescriptionDetails();
 
         /// <summary>
-        /// Shares the cache field with FullDescription, so whichever of the two is read first fixes
-        /// the text both return until ChangeUnits clears it.
+        /// Cached separately from FullDescription; the cached text is kept until ChangeUnits
+        /// clears it.
         /// </summary>
         public string ShortDescription => shortDescription ??= GetDescriptionDetails();
         public string Type => Model.Type == ProbeKind.Single ? Resource.PDNAnalyzer_Probe_SingleType : Resource.PDNAnalyzer_Probe_DifferenceType;
@@ -175,6 +176,8 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
             OnPropertyChanged(nameof(Value));
             shortDescription = null;
             OnPropertyChanged(nameof(ShortDescription));
+            fullDescription = null;
+            OnPropertyChanged(nameof(FullDescription));
         }
     }
 }
