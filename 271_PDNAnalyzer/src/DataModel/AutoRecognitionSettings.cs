@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.Helpers;
@@ -34,6 +35,18 @@ namespace PDNAnalyzer.DataModel
             vrmkeywords = Consts.AutoRecognition.VRMKeywords.ToList();
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            netNameMasks.Clear();
+            resistorDesignators.Clear();
+            defaultConnectorsDesignators.Clear();
+            capacitors.Clear();
+            inductorsDesignators.Clear();
+            customSeriesDesignators.Clear();
+            vrmkeywords.Clear();
+        }
+
         public bool UsePowerPort { get; internal set; }
 
         public bool UseSupplyNet { get; internal set; }
@@ -48,8 +61,8 @@ namespace PDNAnalyzer.DataModel
         IReadOnlyList<string> IAutoRecognitionSettings.NetNameMasks => netNameMasks;
 
         /// <summary>
-        /// Getter-only list: serialisers must add to the existing list, and entries from file are
-        /// added to the defaults already present.
+        /// Getter-only list: serialisers must add to the existing list, which is cleared of its
+        /// defaults before entries from file are added.
         /// </summary>
         public IList<string> NetNameMasks => netNameMasks;
 
