@@ -121,8 +121,7 @@ namespace PDNAnalyzer.DataModel
         }
 
         /// <summary>
-        /// Equality rests on Id alone, while GetHashCode also mixes the terminal map, DeviceType
-        /// and Component.
+        /// Equality rests on Id alone, and GetHashCode likewise uses only Id.
         /// </summary>
         protected bool Equals(ComponentPinDataModel other)
         {
@@ -131,7 +130,7 @@ namespace PDNAnalyzer.DataModel
 
         public override int GetHashCode()
         {
-            return (((((terminalDataModels != null ? terminalDataModels.GetHashCode() : 0) * 397) ^ (Id != null ? Id.GetHashCode() : 0)) * 397) ^ ((int)DeviceType)) * 397 ^ (Component != null ? Component.GetHashCode() : 0);
+            return Id != null ? Id.GetHashCode() : 0;
         }
     }
 }
