@@ -53,7 +53,7 @@ namespace PDNAnalyzer.DataModel.Exporting
             LayerId = (uint)(source.LayerInfo?.Id).GetValueOrDefault();
             Layer = source.LayerOdbName;
             // Empty net info gives a nominal voltage of 0.
-            NominalVoltage = source?.NetInfo.NominalVoltage ?? 0;
+            NominalVoltage = source.NetInfo?.NominalVoltage ?? 0;
             Name = source.Name;
             Frequency = source.Frequency;
             Net = source.Net;
