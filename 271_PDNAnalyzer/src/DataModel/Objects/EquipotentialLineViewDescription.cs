@@ -17,8 +17,8 @@ namespace PDNAnalyzer.DataModel.Objects
         public VoltageHeatmapDisplayMode DisplayMode { get; set; }
 
         /// <summary>
-        /// Always prints AbsoluteValue, even in Percent mode where it is given a "%" suffix; any
-        /// other mode throws.
+        /// Prints AbsoluteValue with a "V" suffix in Absolute mode and PercentValue with a "%" suffix
+        /// in Percent mode; any other mode throws.
         /// </summary>
         public override string ToString()
         {
@@ -26,7 +26,7 @@ namespace PDNAnalyzer.DataModel.Objects
             switch (DisplayMode)
             {
                 case VoltageHeatmapDisplayMode.Absolute: result += "V"; break;
-                case VoltageHeatmapDisplayMode.Percent: result += "%"; break;
+                case VoltageHeatmapDisplayMode.Percent: result = PercentValue.ToString(CultureInfo.CurrentCulture) + "%"; break;
                 default: throw new ArgumentOutOfRangeException();
             }
 
