@@ -191,6 +191,13 @@ namespace PDNAnalyzer.DataModel.Objects
             // A null kind means the currently shown mesh kind.
             if (!loadMeshKind.HasValue) loadMeshKind = MeshKind;
 
+            // With a net given, only its items count; if none belong to it, all items are used.
+            if (netDataModel != null)
+            {
+                var netMeshItems = GetMeshItemResultsByNetDataModel(meshItems, new[] { netDataModel }).ToArray();
+                if (netMeshItems.Any()) meshItems = netMeshItems;
+            }
+
             // Kinds other than the two listed keep Auto, so they always get the auto range.
             switch (loadMeshKind)
             {
@@ -237,8 +244,8 @@ namespace PDNAnalyzer.DataModel.Objects
         /// </summary>
         private double ConvertVoltageScaleValue(IMeshItemResultDataModel[] meshItems, double value)
         {
-            // Uses the settings' own MeshKind, not the kind the caller asked for.
-            GetRangeForAutoMode(meshItems, MeshKind, out var minValue, out var maxValue);
+            // Always uses the voltage bounds, since the value is a voltage percentage.
+            GetRangeForAutoMode(meshItems, MeshKind.VoltageDrop, out var minValue, out var maxValue);
             return MathHelper.LinearDenormalize(value * 0.01, minValue, maxValue);
         }
 
