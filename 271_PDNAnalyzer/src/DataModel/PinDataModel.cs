@@ -85,26 +85,15 @@ internal class PinDataModel : IPinDataModel
     /// <inheritdoc cref="object.Equals(object)"/>
     protected bool Equals(PinDataModel other)
     {
-        // Equality uses only Id, but the hash also uses mutable fields such as Name, Net and
-        // IsMissing, so two equal pins can hash differently.
+        // Equality uses only Id, and the hash is taken from Id alone, so equal pins hash
+        // alike.
         return Id.Equals(other.Id);
     }
 
     /// <inheritdoc />
     public override int GetHashCode()
     {
-        unchecked
-        {
-            int hashCode = Id != null ? Id.GetHashCode() : 0;
-            hashCode = (hashCode * 397) ^ (Location != null ? Location.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (Component != null ? Component.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (Name != null ? Name.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (Designator != null ? Designator.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (Descriptor != null ? Descriptor.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (NetName != null ? NetName.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ IsMissing.GetHashCode();
-            return hashCode;
-        }
+        return Id != null ? Id.GetHashCode() : 0;
     }
 
     /// <inheritdoc />
