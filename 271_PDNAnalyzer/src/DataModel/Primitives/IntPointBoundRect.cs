@@ -139,10 +139,16 @@ namespace PDNAnalyzer.DataModel.Primitives
 
         public void AddBoundRect(IntPointBoundRect rect)
         {
-            // Adding both corners makes an empty rect a no-op, since its Max and Min values lie
+            // Comparing Min with Min and Max with Max makes an empty rect a no-op, since its Max and Min values lie
             // outside every real range.
-            this.AddPoint(rect.MinX, rect.MinY);
-            this.AddPoint(rect.MaxX, rect.MaxY);
+            if (rect.MinX < this.MinX)
+                this.MinX = rect.MinX;
+            if (rect.MinY < this.MinY)
+                this.MinY = rect.MinY;
+            if (rect.MaxX > this.MaxX)
+                this.MaxX = rect.MaxX;
+            if (rect.MaxY > this.MaxY)
+                this.MaxY = rect.MaxY;
         }
 
         public void Expand(long expansion)
@@ -247,8 +253,8 @@ namespace PDNAnalyzer.DataModel.Primitives
 
             // The overlap along each axis gains extendBound only once, while the divisor gains it
             // twice. Example: boxes [0,10] and [5,20] with extend 1 give overlap 6 over width 12.
-            double totalIntersectionWidth = Math.Min(this.MaxX - withRect.MinX, withRect.MaxX - this.MinX) + extendBound;
-            double totalIntersectionHeight = Math.Min(this.MaxY - withRect.MinY, withRect.MaxY - this.MinY) + extendBound;
+            double totalIntersectionWidth = Math.Min(this.MaxX, withRect.MaxX) - Math.Max(this.MinX, withRect.MinX) + extendBound;
+            double totalIntersectionHeight = Math.Min(this.MaxY, withRect.MaxY) - Math.Max(this.MinY, withRect.MinY) + extendBound;
 
             return totalIntersectionWidth * totalIntersectionHeight / (bernshteinIntersectionWidth * bernshteinIntersectionHeight);
         }
