@@ -156,9 +156,9 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.ReportParts
         {
             // The outer and inner conditions are the same, so this branch only removes the
             // additional images part and returns.
-            if (report.CustomImages == null || !report.ProbesImages.Any())
+            if ((report.CustomImages == null || !report.CustomImages.Any()) && (report.ProbesImages == null || !report.ProbesImages.Any()))
             {
-                if (report.CustomImages == null || !report.ProbesImages.Any())
+                if ((report.CustomImages == null || !report.CustomImages.Any()) && (report.ProbesImages == null || !report.ProbesImages.Any()))
                 {
                     var partAdditional = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlReport, InReportSignatureAdditionalImagesPartStart,
                         InReportSignatureAdditionalImagesPartEnd, out _, false);
