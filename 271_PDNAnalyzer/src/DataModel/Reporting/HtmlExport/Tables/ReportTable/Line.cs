@@ -71,9 +71,9 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
                 }
                 else
                 {
-                    // Clearing the flag on a line that never was a header throws, since
+                    // Clearing the flag on a line that never was a header does nothing, since
                     // SortingController is null then.
-                    SortingController.Reset();
+                    SortingController?.Reset();
                     SortingController = null;
                 }
             }
