@@ -92,9 +92,10 @@ namespace PDNAnalyzer.DataModel.Visualization.DTO
             var colors = new List<uint>();
             foreach (var meshItem in meshItems)
             {
-                // Patches are copied unshifted, so their indices refer to each item's own
-                // vertices, not to positions in the merged list.
-                patches.AddRange(CopyPatches(meshItem.Patches));
+                // Patches are shifted by the vertices already merged, so their indices refer to
+                // positions in the merged list.
+                var offset = vertices.Count;
+                patches.AddRange(CopyPatches(meshItem.Patches).Select(patch => patch.Select(index => index + offset).ToArray()));
                 vertices.AddRange(ToMeshVertices(meshItem, visualisationSettings, boardZCorrection));
                 colors.AddRange(GenerateMeshColors(meshItem.Vertices.Count, meshItem.ForcedColor));
             }
