@@ -183,6 +183,10 @@ namespace PDNAnalyzer.DxpIntegration
                     // Parent changes are suspended while the source is swapped and restored in
                     // finally even if reinitialising throws.
                     view.SuspendChangeParent = true;
+                    view.ViewConfigurationChanged -= OnViewConfigurationChanged;
+                    view.ViewConfigurationDisplayUnitsChanged -= OnViewConfigurationDisplayUnitsChanged;
+                    view.ViewConfigurationChanged += OnViewConfigurationChanged;
+                    view.ViewConfigurationDisplayUnitsChanged += OnViewConfigurationDisplayUnitsChanged;
                     view.ReInitViewSource(pdnInspector);
                     AddViewToDocumentIfRequired(view, doc);
                 }
@@ -357,6 +361,12 @@ namespace PDNAnalyzer.DxpIntegration
             Messenger?.Unregister<OutdatedGeometrySynchronizedMessage>(this);
             Messenger?.Unregister<RestoreFocusMessage>(this);
             Messenger?.Unregister<OpenPdnaPanelMessage>(this, OpenPdnaPanelHandler);
+            var boardDocument = DxpHelper.GetDocumentByPath(PcbBoard?.GetState_FileName());
+            if (boardDocument?.GetViewByName("PDNAKeysightViolationPanelView") is PdnaServerDocumentPanelView panelView)
+            {
+                panelView.ViewConfigurationChanged -= OnViewConfigurationChanged;
+                panelView.ViewConfigurationDisplayUnitsChanged -= OnViewConfigurationDisplayUnitsChanged;
+            }
             Container?.Dispose();
             pdnInspectorViewModel?.Dispose();
         }
