@@ -188,7 +188,7 @@ namespace PDNAnalyzer.Extensions
 
         public static void InsertIntoReport(this ResultTable table, ref string report, string tableName, string signatureTableID, string signatureTablePlace, TableTemplateType tableTemplateType)
         {
-            ExportReportToHtmlHelper.ReplaceSignature(ref report, signatureTableID, table.TableId);
+            ExportReportToHtmlHelper.ReplaceSignature(ref report, signatureTableID, table == null ? "" : table.TableId);
             string htmltable = ConvertToHTML(table, tableName, tableTemplateType);
             ExportReportToHtmlHelper.ReplaceSignature(ref report, signatureTablePlace, htmltable);
         }
