@@ -302,9 +302,8 @@ namespace PDNAnalyzer.Helpers
                 if (c.PinsMap.ContainsKey(targetGround))
                 {
                     // results is keyed by component; reaching the same component on a second path
-                    // would throw on Add, so this relies on checkedNets/connectedGrounds pruning
-                    // repeat visits.
-                    results.Add(c, depth);
+                    // keeps the first, lower depth recorded for it.
+                    if (!results.ContainsKey(c)) results.Add(c, depth);
                     return;
                 }
                 foreach (var item in c.Pins.Where(x => connectedGrounds.Contains(x.NetName)))
