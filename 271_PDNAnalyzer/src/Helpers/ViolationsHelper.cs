@@ -18,8 +18,8 @@ namespace PDNAnalyzer.Helpers
 
         /// <summary>
         /// Returns pairs of peak vertex index and its outlined region. With needInvert the values
-        /// are mirrored so that minima become peaks, while realMinValue is still taken from the
-        /// unmirrored values.
+        /// are mirrored so that minima become peaks, and realMinValue is taken from the
+        /// values actually searched.
         /// </summary>
         public static List<KeyValuePair<int, MeshContours>> FindBestWorstPlaces(IMeshItemResultDataModel meshItem, bool needInvert, IList<double> usingValues, HashSet<int>[] neighborsVertices, List<int>[] vertexIndexToTriangle)
         {
@@ -34,9 +34,9 @@ namespace PDNAnalyzer.Helpers
                     triangleInput[i] = maxVoltage - triangleInput[i];
                 }
             }
-            // This floor comes from the original values even when they were inverted. In the fast
+            // This floor comes from the searched values, inverted or not. In the fast
             // search, peaks at or below it are dropped.
-            double realMinValue = usingValues.Min();
+            double realMinValue = triangleInput.Min();
             // Only the fast variant is called here. FindWorstPlaceContours is kept alongside it
             // but is not reached from this method.
             List<KeyValuePair<int, MeshContours>> petals = FindWorstPlaceContoursFast(meshItem, triangleInput, realMinValue, neighborsVertices, vertexIndexToTriangle);
