@@ -290,7 +290,7 @@ namespace PDNAnalyzer.Repositories
             // criterion and are excluded.
             var worst = ReportingHelper.MinimumOrDefault(
                 networkResult.ComponentPinResults
-                    .OfType<ICurrentLoadDataModel>().Cast<ILoadResultDataModel>()
+                    .OfType<ICurrentLoadResultDataModel>().Cast<ILoadResultDataModel>()
                     .Union(networkResult.ComponentPinResults
                         .OfType<IResistorLoadResultDataModel>().Cast<ILoadResultDataModel>())
                     .Where(loadResultDataModel => loadResultDataModel.MinVoltage != 0 || loadResultDataModel.MaxVoltage != 0)
@@ -526,7 +526,7 @@ namespace PDNAnalyzer.Repositories
         {
             // The via is chosen by its current value. Its own drill size then sets the limit the
             // margin is measured against.
-            var worst = ReportingHelper.MinimumOrDefault(document.SimulationResults.GetViaResultsByNetwork(networkDataModel), viaResultDataModel => viaResultDataModel.Current);
+            var worst = ReportingHelper.MinimumOrDefault(document.SimulationResults.GetViaResultsByNetwork(networkDataModel), viaResultDataModel => -viaResultDataModel.Current);
 
             if (worst == null)
             {
@@ -573,7 +573,7 @@ namespace PDNAnalyzer.Repositories
         {
             // The via is chosen by its peak current density. All vias share the single
             // ViaMaxCurrentDensity limit.
-            var worst = ReportingHelper.MinimumOrDefault(document.SimulationResults.GetViaResultsByNetwork(networkDataModel), viaResultDataModel => viaResultDataModel.MaxCurrentDensity);
+            var worst = ReportingHelper.MinimumOrDefault(document.SimulationResults.GetViaResultsByNetwork(networkDataModel), viaResultDataModel => -viaResultDataModel.MaxCurrentDensity);
 
             // A limit within 1e-12 of zero, of either sign, counts as unset. The row is then
             // omitted, which also guards the division below.
