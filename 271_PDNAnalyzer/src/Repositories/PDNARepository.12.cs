@@ -293,7 +293,7 @@ namespace PDNAnalyzer.Repositories
                     Resources.SimulationAnalysisCancelledMessage);
 
                 // Cancellation is logged and rethrown. Other exceptions are logged and swallowed,
-                // and the method then returns Succeeded.
+                // and the method then returns Failed.
                 throw;
             }
             catch (Exception exception)
@@ -304,6 +304,8 @@ namespace PDNAnalyzer.Repositories
                     document,
                     SimulationLogItemSeverity.Error,
                     exception.Message);
+
+                return SimulationResultStatus.Failed;
             }
             finally
             {
