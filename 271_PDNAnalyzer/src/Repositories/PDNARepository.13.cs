@@ -93,7 +93,7 @@ namespace PDNAnalyzer.Repositories
                 return;
             // The latest status is changed in place. Only V2 is moved, by at most Sm from the
             // previous V2.
-            status.V2 = oldStatus.V2 + status.Sm * Math.Sign(status.Vin - oldStatus.Vin);
+            status.V2 = oldStatus.V2 + status.Sm * Math.Sign(status.V2 - oldStatus.V2);
         }
 
         /// <summary>
