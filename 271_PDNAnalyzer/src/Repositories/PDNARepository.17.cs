@@ -497,8 +497,8 @@ namespace PDNAnalyzer.Repositories
         /// <summary>
         /// Depth-first walk outward from the component through series elements. Each found element
         /// is removed from the shared component list before recursing, so no element is visited
-        /// twice and the walk ends. Only the first level is added to the result, because the
-        /// recursive calls pass null. Deeper elements only have their nets marked in checkedNets.
+        /// twice and the walk ends. Elements at every depth are added to the result, because the
+        /// recursive calls pass it on. Every found element also has its nets marked in checkedNets.
         /// </summary>
         private void GetConnectedSequentiallyElement(IAutoRecognitionSettings settings, IList<IComponentDataModel> components, IComponentDataModel component, HashSet<string> checkedNets
             , IList<IComponentDataModel> result = null)
@@ -523,7 +523,7 @@ namespace PDNAnalyzer.Repositories
                 result?.Add(otherSideComponent);
 
                 //Call recursion
-                this.GetConnectedSequentiallyElement(settings, components, otherSideComponent, checkedNets, null);
+                this.GetConnectedSequentiallyElement(settings, components, otherSideComponent, checkedNets, result);
             }
         }
 
