@@ -318,8 +318,8 @@ namespace PDNAnalyzer.Repositories
 
             // The sources are tried in fixed precedence: a PCB supply-net rule first, then the
             // schematic supply-net parameter, then any voltage already set, and last the net name.
-            // The first two overwrite an existing NominalVoltage, while name parsing only runs
-            // when no positive voltage is present.
+            // The first overwrites an existing NominalVoltage, the second only when it yields a
+            // positive voltage, while name parsing only runs when no positive voltage is present.
             if (TryIdentifyByPcbNetTopology(net, netClassesMap, out voltage))
             {
                 net.NominalVoltage = voltage;
@@ -328,8 +328,8 @@ namespace PDNAnalyzer.Repositories
             }
 
             // This path only confirms that the schematic marks the net as a supply net. The
-            // voltage passed out stays 0, so a net matched here ends up with NominalVoltage 0.
-            if (TryIdentifyBySchNetTopologyImpl(document.AutoRecognitionSettings, net, schNetsMap, out var schNet, out voltage))
+            // voltage passed out stays 0, so a matched net falls through to the checks below.
+            if (TryIdentifyBySchNetTopologyImpl(document.AutoRecognitionSettings, net, schNetsMap, out var schNet, out voltage) && voltage > 0)
             {
                 net.NominalVoltage = voltage;
 
