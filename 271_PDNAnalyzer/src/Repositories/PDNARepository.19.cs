@@ -526,6 +526,16 @@ namespace PDNAnalyzer.Repositories
                     contourMeshesIDs.Add(this.board.AddMesh(json));
                 }
             }
+
+            var layerMap = new Dictionary<uint, PCB.V7_Layer>();
+            uint layerKey = 0;
+            foreach (var layer in GetV7LayersByNames(new[] { meshViolation.LayerName }))
+            {
+                layerMap[layerKey++] = layer;
+            }
+
+            ShowFocusBorder(bb, visualisationSettings, meshViolation, layerMap, boardZCorrection);
+            TurnOnViolationFlashing();
         }
 
         /// <summary>
@@ -628,6 +638,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             PrepareToUpdateMeshes();
+            FinalisateAfterMeshesUpdating();
             // The timer is re-enabled even after the count reaches zero. Later ticks return at
             // once because flashingLeft is 0.
             this.blinkFocusTimer.Enabled = true;
