@@ -32,9 +32,8 @@ namespace PDNAnalyzer.Repositories
             var loadsToAssign = selectedLoads.Except(assignedComponents).ToList();
             INetDataModel powerNetwork = model.PowerNets.FirstOrDefault();
             INetDataModel groundNetwork = model.GroundNets.FirstOrDefault();
-            // Max throws on an empty PowerNets sequence, so the model must hold at least one power
-            // net before this runs.
-            double maxVoltage = model.PowerNets.Max(x => x.NominalVoltage);
+            // An empty PowerNets sequence yields 0; no load is created in that case anyway.
+            double maxVoltage = model.PowerNets.Any() ? model.PowerNets.Max(x => x.NominalVoltage) : 0;
 
             // Duplicate net names differing only in case keep the first net seen.
             var powerNets = new Dictionary<string, INetDataModel>(StringComparer.InvariantCultureIgnoreCase);
