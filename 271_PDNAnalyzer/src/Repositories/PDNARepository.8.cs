@@ -637,11 +637,12 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         private void DeleteProbeMeshes()
         {
-            // The IDs are not cleared here, so later calls delete the same IDs again.
+            // The IDs are cleared here, so later calls do not delete the same IDs again.
             foreach (int id in visualizedProbesMeshesIDs)
             {
                 board.DeleteMesh(id);
             }
+            visualizedProbesMeshesIDs.Clear();
         }
 
         /// <summary>
