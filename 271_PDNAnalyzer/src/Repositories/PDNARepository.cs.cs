@@ -191,7 +191,7 @@ namespace PDNAnalyzer.Repositories
                 {
                     var resistorLoad = (IResistorLoadDataModel)load;
 
-                    if (resistorLoad.GroundNet is INetDataModel && network.Nets.Any(x => string.Equals(x.Id, ((IPowerGroundComponentPinDataModel)resistorLoad).PowerNet.Id, StringComparison.Ordinal)))
+                    if (resistorLoad.GroundNet is INetDataModel && network.Nets.Any(x => string.Equals(x.Id, ((IPowerGroundComponentPinDataModel)resistorLoad).GroundNet.Id, StringComparison.Ordinal)))
                     {
                         isLoadInNetwork = true;
                     }
