@@ -364,8 +364,8 @@ namespace PDNAnalyzer.Serialization
 		{
 			XmlWriterExtensions.WriteElement(writer, "Id", voltageRegulator.Id);
 			XmlWriterExtensions.WriteElement(writer, "EnableEfficiency", voltageRegulator.EnableEfficiency);
-			XmlWriterExtensions.WriteElement(writer, "Efficiency", voltageRegulator.Efficiency);
-			XmlWriterExtensions.WriteElement(writer, "FixedCurrent", voltageRegulator.FixedCurrent);
+			XmlWriterExtensions.WriteElement(writer, "EfficiencyParameter", voltageRegulator.Efficiency);
+			XmlWriterExtensions.WriteElement(writer, "FixedCurrentParameter", voltageRegulator.FixedCurrent);
 			XmlWriterExtensions.WriteElement(writer, "InPlusTerminal", delegate
 			{
 				WriteTerminal(writer, voltageRegulator.InPlusTerminal);
