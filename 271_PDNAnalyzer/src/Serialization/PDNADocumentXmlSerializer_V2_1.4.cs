@@ -460,7 +460,7 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
 					isElectrical = reader.ReadElementContentAsBoolean();
 					break;
 				case "Color":
-					color = (uint)reader.ReadElementContentAsInt();
+					color = (uint)reader.ReadElementContentAsLong();
 					break;
 				case "IsElectricalLayer":
 					isElectricalLayer = reader.ReadElementContentAsBoolean();
