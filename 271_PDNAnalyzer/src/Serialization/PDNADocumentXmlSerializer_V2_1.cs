@@ -318,8 +318,9 @@ public partial class PDNADocumentXmlSerializer_V2_1 : IPDNADocumentSerializer
                         foreach (var componentPin in componentPins)
                         {
                             // Unknown pin types come back as null from ReadComponentPin and are
-                            // added here as null entries.
-                            network.ComponentPins.Add(componentPin!);
+                            // left out of the network.
+                            if (componentPin != null)
+                                network.ComponentPins.Add(componentPin);
                         }
 
                         break;
