@@ -250,7 +250,7 @@ namespace SelsaRix.UploaderStorage.A360
 
             RestRequest request = this.InitRequest(endpointBuilder.ToString(), Method.PUT);
             // The byte array is sent unchanged as the whole PUT body.
-            request.AddParameter("body", content, ParameterType.RequestBody);
+            request.AddParameter("application/octet-stream", content, ParameterType.RequestBody);
 
             return this.ExecuteRequest(request);
         }
