@@ -69,6 +69,7 @@ namespace SelsaRix.UploaderStorage
             // Bucket keys allow only lowercase letters, digits, dash, underscore and dot; anything
             // else becomes an underscore, so uppercase letters are replaced too.
             this.bucketName = System.Text.RegularExpressions.Regex.Replace(this.bucketName, @"[^-_.a-z0-9]", "_");
+            this.storageIdKey = $"urn:adsk.objects:os.object:{this.bucketName}";
 					    Log.Debug($"ForgeOssStorage.ctor() bucket has been initialized:'{this.bucketName}'");
 		}
 
