@@ -116,7 +116,7 @@ namespace SelsaRix.UploaderStorage.GoogleDrive
             // see more https://developers.google.com/drive/v3/web/search-parameters
             request.AddParameter(new Parameter(null, null, ParameterType.RequestBody)
             {
-                Type = ParameterType.QueryStringWithoutEncode,
+                Type = ParameterType.QueryString,
                 Name = "q",
                 Value = query.ToString()
             });
