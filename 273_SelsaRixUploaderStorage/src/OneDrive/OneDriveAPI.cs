@@ -124,10 +124,10 @@ namespace SelsaRix.UploaderStorage.OneDrive
             }
 
             // The upload URL is split into authority and path for RestSharp, and its query string
-            // is dropped from the request.
+            // is kept on the request.
             var uri = new Uri(url);
             var baseUrl = uri.GetLeftPart(UriPartial.Authority);
-            var resourceUrl = uri.AbsolutePath;
+            var resourceUrl = uri.PathAndQuery;
 
             var contentLength = content.Length.ToString();
             var contentRange = $"bytes {from}-{to}/{fileSize}";
@@ -149,11 +149,17 @@ namespace SelsaRix.UploaderStorage.OneDrive
                 BaseUrl = new Uri(baseUrl)
             };
 
-            // The status code is only logged and never checked. A failed chunk throws nothing.
+            // The status code is logged, and a failed chunk throws.
             var response = client.Execute(request);
 
             Log.Debug("OneDriveAPI.UploadChunk(). Response. state:'{0}'. method:'{1}'. url:'{2}'. contentLength:'{3}'. contentRange:'{4}' response:'{5}'.",
                 response.StatusCode, request.Method, response.ResponseUri, contentLength, contentRange, response.Content);
+
+            if (!response.IsSuccessful)
+            {
+                throw new OneDriveAPIException("Chunk upload failed. status:'{0}'. bytes:'{1}'. message:'{2}'.",
+                    response.StatusCode.ToString(), contentRange, response.ErrorMessage ?? string.Empty);
+            }
 
             // Only the final chunk's response carries the finished item. Intermediate chunks
             // return null.
