@@ -98,12 +98,13 @@ namespace SelsaRix.UploaderStorage
                 return document;
 
             Log.Trace("OnshapeStorage.GetDocumentId(). Search for existing document. name:'{0}'", name);
-            // Takes the first document the search returns, so a name search can match a document
-            // with a different but similar name.
+            // Takes only a document whose name matches exactly, since a name search can also return
+            // documents with a different but similar name.
             OnshapeDocuments docs = _api.GetDocuments(name, OnshapeDocumentFilter.Created);
-            if (docs != null && docs.Items != null && docs.Items.Count > 0)
+            if (docs != null && docs.Items != null)
+                document = docs.Items.FirstOrDefault(d => d != null && name.Equals(d.Name));
+            if (document != null)
             {
-                document = docs.Items[0];
                 Log.Debug("OnshapeStorage.GetDocumentId(). Finished. name:'{0}'. documentId:'{1}'", name, document.Id);
             }
             else
@@ -113,7 +114,8 @@ namespace SelsaRix.UploaderStorage
             }
             // Even a created document is cached, so a second upload for the same project reuses it
             // without a new search.
-            _documentHash.Add(key, document);
+            if (document != null)
+                _documentHash.Add(key, document);
             return document;
         }
 
