@@ -132,9 +132,9 @@ namespace KiCadLib
         // IsCrossed
         public Boolean IsCrossed(CoordRect rect)
         {
-            // This returns true when the boxes are apart on some axis. Bottom < rect.Top compares
-            // against the other box's upper edge under the Y-up convention.
-            return (Bottom < rect.Top || Top > rect.Bottom ||
+            // This returns true when the boxes are apart on some axis. Top < rect.Bottom compares
+            // against the other box's lower edge under the Y-up convention.
+            return (Top < rect.Bottom || Bottom > rect.Top ||
                 Right < rect.Left || Left > rect.Right);
         }
 
