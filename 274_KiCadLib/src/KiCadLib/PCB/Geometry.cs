@@ -552,9 +552,9 @@ namespace KiCadLib.PCB
             var arc = vertex as Arc;
             if (arc != null)
             {
-                // Center is compared without a null check, so it must be set on both arcs.
+                // Center may be unset; two unset midpoints count as equal.
                 return Begin.ShapeEquals(arc.Begin) &&
-                    Center.ShapeEquals(arc.Center) &&
+                    (Center == null ? arc.Center == null : arc.Center != null && Center.ShapeEquals(arc.Center)) &&
                     End.ShapeEquals(arc.End) &&
                     R == arc.R;
             }
