@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace KiCadLib.PCB
 {
@@ -35,9 +36,8 @@ namespace KiCadLib.PCB
             get
             {
                 double result;
-                // Culture-dependent parsing: with a comma decimal separator "1.5" is read
-                // differently or fails.
-                if (Double.TryParse(this.Value, out result))
+                // Parsed with the invariant culture, so "1.5" is read the same on every machine.
+                if (Double.TryParse(this.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
                     return result;
                 return null;
             }
