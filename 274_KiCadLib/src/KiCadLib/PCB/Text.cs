@@ -54,11 +54,12 @@ namespace KiCadLib.PCB
             Text srcText = geometry as Text;
             if (srcText == null)
                 return;
-            // StrokeWidth and Italic are not copied, so a copy keeps its own values for them.
             base.CopyFrom(srcText);
             this.String = srcText.String;
             this.Width = srcText.Width;
             this.Height = srcText.Height;
+            this.StrokeWidth = srcText.StrokeWidth;
+            this.Italic = srcText.Italic;
             this.TextAngle = srcText.TextAngle;
             this.Justify = srcText.Justify;
             this.Flip = srcText.Flip;
