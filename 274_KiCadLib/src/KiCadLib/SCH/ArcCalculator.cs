@@ -50,17 +50,19 @@ namespace KiCadLib.SCH
             Radius = (a * b * c) / Math.Sqrt((a + b + c) * (b + c - a) *
                 (c + a - b) * (a + b - c));
 
-            // Chord slopes. A vertical chord divides by zero and a horizontal first chord makes
-            // -1/slope1 infinite, so those point layouts give non-finite centres.
-            Double slope1 = (arc.Pt2.Y - arc.Pt1.Y) / (arc.Pt2.X - arc.Pt1.X);
-            Double slope2 = (arc.Pt3.Y - arc.Pt2.Y) / (arc.Pt3.X - arc.Pt2.X);
+            // Squared point norms and the determinant term. This form stays finite for vertical
+            // and horizontal chords; only collinear points make the denominator zero.
+            Double sq1 = arc.Pt1.X * arc.Pt1.X + arc.Pt1.Y * arc.Pt1.Y;
+            Double sq2 = arc.Pt2.X * arc.Pt2.X + arc.Pt2.Y * arc.Pt2.Y;
+            Double sq3 = arc.Pt3.X * arc.Pt3.X + arc.Pt3.Y * arc.Pt3.Y;
+            Double d = 2 * (arc.Pt1.X * (arc.Pt2.Y - arc.Pt3.Y) +
+                arc.Pt2.X * (arc.Pt3.Y - arc.Pt1.Y) + arc.Pt3.X * (arc.Pt1.Y - arc.Pt2.Y));
 
             // The intersection of the two chord perpendicular bisectors gives the centre.
-            Center.X = ((slope1 * slope2 * (arc.Pt1.Y - arc.Pt3.Y) +
-                slope2 * (arc.Pt1.X + arc.Pt2.X) - slope1 *
-                (arc.Pt2.X + arc.Pt3.X)) / (2 * (slope2 - slope1)));
-            Center.Y = ((-1 / slope1) * (Center.X -
-               ((arc.Pt1.X + arc.Pt2.X) / 2)) + ((arc.Pt1.Y + arc.Pt2.Y) / 2));
+            Center.X = (sq1 * (arc.Pt2.Y - arc.Pt3.Y) + sq2 * (arc.Pt3.Y - arc.Pt1.Y) +
+                sq3 * (arc.Pt1.Y - arc.Pt2.Y)) / d;
+            Center.Y = (sq1 * (arc.Pt3.X - arc.Pt2.X) + sq2 * (arc.Pt1.X - arc.Pt3.X) +
+                sq3 * (arc.Pt2.X - arc.Pt1.X)) / d;
 
             Pt beginToCenter = new Pt(arc.Pt1.X, arc.Pt1.Y);
             beginToCenter.MoveBy(-Center.X, -Center.Y);
