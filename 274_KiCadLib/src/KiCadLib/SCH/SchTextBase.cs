@@ -146,10 +146,12 @@ namespace KiCadLib.SCH
             {
                 case "R":
                     return Orientation.Right;
+                case "U":
                 case "T":
                     return Orientation.Up;
                 case "L":
                     return Orientation.Left;
+                case "D":
                 case "B":
                     return Orientation.Down;
                 default:
