@@ -448,13 +448,13 @@ namespace SDKImporter.KiCad
             LoadLibFileAndAttachToDocument(thirdLibPath, schV5Document, loaders);
 
             // With no cache library under the expected name, every cache or rescue library in the
-            // folder is attached instead. Files already registered above are still passed in
-            // again.
+            // folder is attached instead. Files already registered above are skipped.
             if (!cacheLoaded)
             {
                 foreach (var libPath in FindAllCacheAndRescueLibFiles(schPath))
                 {
-                    LoadLibFileAndAttachToDocument(libPath, schV5Document, loaders);
+                    if (FindDocument(schV5Document.Project, libPath) == null)
+                        LoadLibFileAndAttachToDocument(libPath, schV5Document, loaders);
                 }
             }
         }
