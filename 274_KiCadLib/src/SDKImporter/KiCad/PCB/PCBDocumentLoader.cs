@@ -475,7 +475,7 @@ namespace SDKImporter.KiCad.PCB
                     case KiCadLib.PCB.TextItalic.UNKNOWN:
                         break;
                     default:
-                        text.Flip = StrToTextFlip(value, true);
+                        text.Italic = StrToTextItalic(value, true);
                         break;
                 }
             });
@@ -1537,8 +1537,8 @@ namespace SDKImporter.KiCad.PCB
         }
 
         /// <summary>
-        /// Builds the same closed five-vertex loop as LoadFootprintRect. The layer is read only to
-        /// check that it is present.
+        /// Builds the same closed five-vertex loop as LoadFootprintRect. A layer, when given, is
+        /// read only to check that it resolves.
         /// </summary>
         private KiCadLib.PCB.Line LoadPinRect(EDIF.EDIFNode rectNode, KiCadLib.PCB.GeometryList container)
         {
@@ -1587,7 +1587,7 @@ namespace SDKImporter.KiCad.PCB
             });
 
             //Check if line propertyes defined
-            if (boardLayer == null)
+            if (boardLayer == null && rectNode.FindChildrenByName("layer").Any())
             {
                 LogError(String.Format("Cannot build rect from node '{0}' because layer is undefined.", rectNode));
                 return null;
