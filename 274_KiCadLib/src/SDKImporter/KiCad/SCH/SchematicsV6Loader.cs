@@ -36,9 +36,9 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
             Document.Version = topSheet.Version;
         }
 
-        // True is returned even when the top sheet failed; that failure is only logged, and
+        // False is returned when the top sheet failed; that failure is also logged, and
         // MainSheet and Version stay unset.
-        return true;
+        return topSheet != null;
     }
 
     /// <summary>
@@ -68,7 +68,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
             // Sheets are matched by file name only, not by full path, so the same file used
             // several times loads once, and a sheet that includes itself cannot recurse forever.
             // Two files with the same name in different folders also count as one.
-            var alreadyLoaded = schematic.Sheets.Any(x => x?.Filename == filenameValue);
+            var alreadyLoaded = schematic.Sheets.Any(x => x?.Filename == Path.GetFileName(filenameValue));
             if (alreadyLoaded)
                 continue;
 
@@ -624,7 +624,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
         if (!project.NameIs("project"))
             return;
         // ignore empty project node
-        if (project.ChildCount < 2)
+        if (project.ChildCount < 1)
             return;
 
         for (var i = 0; i < project.ChildCount; i++)
