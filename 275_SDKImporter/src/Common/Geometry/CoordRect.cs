@@ -91,8 +91,8 @@ namespace SDKImporter.Common.Geometry
         /// </summary>
         public bool IsCrossed(CoordRect rect)
         {
-            return (Bottom < rect.Top) ||
-                   (Top > rect.Bottom) ||
+            return (Bottom > rect.Top) ||
+                   (Top < rect.Bottom) ||
                    (Right < rect.Left) ||
                    (Left > rect.Right);
         }
