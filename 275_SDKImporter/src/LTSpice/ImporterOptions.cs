@@ -164,17 +164,16 @@ namespace SDKImporter.LTSpice
             // Probe names are read from the SCH section, and SavePreferences writes them there
             // too.
             ProbesNames = PreferencesManager.ReadString(sectionNameSCH, paramNameProbesNames, "TestSym");
+            PowerPortsNames = PreferencesManager.ReadString(sectionNameSCH, paramNamePowerPortsNames, "VCC;VDD;ANPOL;POT3;ground2;GND");
 
             // board
-            PowerPortsNames = PreferencesManager.ReadString(sectionNamePCB, paramNamePowerPortsNames, "VCC;VDD;ANPOL;POT3;ground2;GND");
             TestPointNames = PreferencesManager.ReadString(sectionNamePCB, paramNameTestpointsNames, "ICT--POINT;C_TESTPOINT;C_PA");
 
             FontName = PreferencesManager.ReadString(sectionNamePCB, paramNameFont, "Gill Sans MT Condensed");
         }
 
         /// <summary>
-        /// Writes to the same section and key names used by LoadPreferences, apart from the
-        /// power-port names.
+        /// Writes to the same section and key names used by LoadPreferences.
         /// </summary>
         public void SavePreferences()
         {
