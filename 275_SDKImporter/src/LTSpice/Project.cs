@@ -148,6 +148,7 @@ class Project
        {
           DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "LTSpice.SCH.ImportDuration");
           DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "LTSpice.SCH.Success", false);
+          throw;
        }
     }
 
