@@ -94,7 +94,10 @@ namespace SDKImporter.LTSpice.SCH
                             else if (token == Tokens.TEXT)
                                 currentSheet.AddText(line);
                             else if (token == "FLAG")
+                            {
                                 currentFlag = currentSheet.AddFlag(line);
+                                currentInst = null;
+                            }
                             else if (token == Tokens.SYMBOL)
                                 currentInst = currentSheet.AddPart(line);
                             else if (currentInst != null)
