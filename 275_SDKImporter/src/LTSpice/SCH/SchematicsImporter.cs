@@ -61,8 +61,8 @@ namespace SDKImporter.LTSpice.SCH
 		int progressCount = 1;
 		int defaultFontID = 2;
 		/// <summary>
-		/// These bounds are fields, not locals, so they carry over between sheets. Each later
-		/// sheet's bounds include the objects of earlier sheets.
+		/// These bounds are fields, not locals. SetDocumentSize resets them for each sheet before
+		/// measuring its objects.
 		/// </summary>
 		int sheetMinX = Int32.MaxValue;
 		int sheetMinY = Int32.MaxValue;
@@ -190,8 +190,7 @@ namespace SDKImporter.LTSpice.SCH
 			int cSheetMinY = Int32.MaxValue;
 			int cSheetMaxX = Int32.MinValue;
 			int cSheetMaxY = Int32.MinValue;
-			// With no wires, the bounds stay at int.MaxValue and int.MinValue, and negating
-			// MaxValue still fits in an int.
+			// With no wires, the bounds are reset below so that no X offset is applied.
 			foreach (SCHWire wire in sheet.Wires)
 			{
 				if (cSheetMinX > wire.X1) cSheetMinX = wire.X1;
@@ -202,6 +201,14 @@ namespace SDKImporter.LTSpice.SCH
 				if (cSheetMaxX < wire.X2) cSheetMaxX = wire.X2;
 				if (cSheetMaxY < wire.Y1) cSheetMaxY = wire.Y1;
 				if (cSheetMaxY < wire.Y2) cSheetMaxY = wire.Y2;
+			}
+
+			if (cSheetMinX > cSheetMaxX)
+			{
+				cSheetMinX = 0;
+				cSheetMinY = 0;
+				cSheetMaxX = 0;
+				cSheetMaxY = sheet.YSize;
 			}
 
 			// This shift moves the leftmost wire to X=0. Y is flipped around sheetDY in
@@ -766,12 +773,12 @@ namespace SDKImporter.LTSpice.SCH
 
 			rt_basic.TLocation start = new rt_basic.TLocation();
 			rt_basic.TLocation end = new rt_basic.TLocation();
-			// Rectangle corners skip MelnotroCoordX/Y, so they get no sheet offset and no Y flip,
-			// unlike every other shape.
-			start.X = LTSpiceValueConvert(rect.X1);
-			start.Y = LTSpiceValueConvert(rect.Y1);
-			end.X = LTSpiceValueConvert(rect.X2);
-			end.Y = LTSpiceValueConvert(rect.Y2);
+			// Rectangle corners use MelnotroCoordX/Y, so they get the sheet offset and Y flip,
+			// like every other shape.
+			start.X = MelnotroCoordX(rect.X1);
+			start.Y = MelnotroCoordY(rect.Y1);
+			end.X = MelnotroCoordX(rect.X2);
+			end.Y = MelnotroCoordY(rect.Y2);
 
 			r.SetState_Location(start);
 			r.SetState_Corner(end);
@@ -895,6 +902,10 @@ namespace SDKImporter.LTSpice.SCH
 			document.SetState_VisibleGridSize(LTSpiceValueConvert(8));
 			document.SetState_SnapGridSize(LTSpiceValueConvert(8));
 			document.SetState_HotspotGridSize(LTSpiceValueConvert(8));
+			sheetMinX = Int32.MaxValue;
+			sheetMinY = Int32.MaxValue;
+			sheetMaxX = Int32.MinValue;
+			sheetMaxY = Int32.MinValue;
 			var iterator = document.SchIterator_Create();
 			try
 			{
@@ -1026,8 +1037,10 @@ namespace SDKImporter.LTSpice.SCH
 			}
 			else
 			{
-				v = "";
-				v2 = param.Trim();
+				var trimmed = param.Trim();
+				var sp = trimmed.IndexOf(' ');
+				v = sp < 0 ? trimmed : trimmed.Substring(0, sp);
+				v2 = sp < 0 ? "" : trimmed.Substring(sp + 1).Trim();
 			}
 		}
 
@@ -1247,8 +1260,9 @@ namespace SDKImporter.LTSpice.SCH
 				foreach (var sp2s in spiceLines)
 				{
 					// Every space-separated entry is expected to contain '='. An entry without one
-					// makes IndexOf return -1, Substring throws, and the part's import is caught
-					// and logged by the caller.
+					// is skipped.
+					if (!sp2s.Contains("="))
+						continue;
 					string name = sp2s.Substring(0, sp2s.IndexOf('='));
 					string value2 = sp2s.Substring(sp2s.IndexOf('=') + 1);
 
@@ -1310,6 +1324,8 @@ namespace SDKImporter.LTSpice.SCH
 
 				foreach (var sp2s in spiceLines)
 				{
+					if (!sp2s.Contains("="))
+						continue;
 					string name = sp2s.Substring(0, sp2s.IndexOf('='));
 					string value2 = sp2s.Substring(sp2s.IndexOf('=') + 1);
 
@@ -1383,6 +1399,8 @@ namespace SDKImporter.LTSpice.SCH
 
 				foreach (var sp2s in spiceLines)
 				{
+					if (!sp2s.Contains("="))
+						continue;
 					string name = sp2s.Substring(0, sp2s.IndexOf('='));
 					string value2 = sp2s.Substring(sp2s.IndexOf('=') + 1);
 
@@ -1484,7 +1502,7 @@ namespace SDKImporter.LTSpice.SCH
 
 			String param2 = tokens[0];
 
-			// v2 holds what follows the waveform's ')', or the whole joined attribute text when no
+			// v2 holds what follows the waveform's ')', or the text after the first word when no
 			// ')' is present.
 			if (v2 != "")
 			{
@@ -1547,6 +1565,13 @@ namespace SDKImporter.LTSpice.SCH
 			return Path.GetFullPath(path).StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
 		}
 
+		private string[] SplitDirectives(string value, string keep)
+		{
+			// Splits on the directive tokens, keeping the given keyword at the start of its piece.
+			string pattern = string.Join("|", baseTokens.Select(tok => tok == keep ? "(?=" + Regex.Escape(tok) + ")" : Regex.Escape(tok)));
+			return Regex.Split(value, pattern).Where(part => part != "").ToArray();
+		}
+
 		private ISch_GraphicalObject HandleGeneralParameters(SCHText text, ISch_Label schText)
 		{
 			// Only the first word decides the directive, so ".model" and ".MODEL" are treated the
@@ -1580,7 +1605,7 @@ namespace SDKImporter.LTSpice.SCH
 								sw.WriteLine(data.Replace('µ', 'u'));
 								sw.Flush();
 								sw.Close();
-								Project.WSMProject.DM_AddSourceDocument(filename);
+								Project.WSMProject?.DM_AddSourceDocument(filename);
 							}
 							else
 							{
@@ -1589,10 +1614,9 @@ namespace SDKImporter.LTSpice.SCH
 							}
 						};
 
-						// Splitting on the directive tokens removes the ".MODEL" keywords
-						// themselves. Each piece starting with ".MODEL" therefore only occurs when
-						// case differs. Pieces are joined until the next model begins.
-						String[] s1 = text.Value.Split(baseTokens, StringSplitOptions.RemoveEmptyEntries);
+						// Splitting on the directive tokens keeps each ".MODEL" keyword at the
+						// start of its piece. Pieces are joined until the next model begins.
+						String[] s1 = SplitDirectives(text.Value, ".MODEL");
 						String data1 = "";
 
 						foreach (string s2 in s1)
@@ -1636,7 +1660,7 @@ namespace SDKImporter.LTSpice.SCH
 								sw.WriteLine(data.Replace('µ', 'u'));
 								sw.Flush();
 								sw.Close();
-								Project.WSMProject.DM_AddSourceDocument(filename);
+								Project.WSMProject?.DM_AddSourceDocument(filename);
 							}
 							else
 							{
@@ -1645,7 +1669,7 @@ namespace SDKImporter.LTSpice.SCH
 							}
 						};
 
-						String[] s1 = text.Value.Split(baseTokens, StringSplitOptions.RemoveEmptyEntries);
+						String[] s1 = SplitDirectives(text.Value, ".SUBCKT");
 						String data1 = "";
 
 						foreach (string s2 in s1)
@@ -1657,7 +1681,7 @@ namespace SDKImporter.LTSpice.SCH
 									StoreSimulationModelData(data1);
 									data1 = "";
 								}
-								data1 = s2;
+								data1 = s2 + "\n";
 							}
 							else
 							{
