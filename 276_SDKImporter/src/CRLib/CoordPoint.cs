@@ -33,7 +33,7 @@ namespace CRLib
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return unchecked((X.GetHashCode() * 397) ^ Y.GetHashCode());
 		}
 
 		public CoordPoint DeepCopy()
@@ -124,7 +124,7 @@ namespace CRLib
 
 		public bool IsCrossed(CoordRect rect)
 		{
-			return (Bottom < rect.Top || Top > rect.Bottom || Right < rect.Left || Left > rect.Right);
+			return !(Top < rect.Bottom || Bottom > rect.Top || Right < rect.Left || Left > rect.Right);
 		}
 
 		public bool IsIncluded(CoordPoint point)
