@@ -542,7 +542,7 @@ namespace CRLib.PCB
 
         public Fillet DeepCopy()
         {
-            return new Fillet { type = this.type, FilletWidth = this.FilletWidth, Length = this.Length, Width = this.Width };
+            return new Fillet { type = this.type, dir = this.dir, FilletWidth = this.FilletWidth, Length = this.Length, Width = this.Width };
         }
         public double? FilletWidth { get; set; }
 
@@ -915,7 +915,7 @@ namespace CRLib.PCB
         public override void RotateAboutPoint(Pt center, double angleInDegrees)
         {
             this.Pt.RotateAboutPoint(center, angleInDegrees);
-            this.RAngle = angleInDegrees;
+            this.RAngle = (this.RAngle ?? 0) + angleInDegrees;
         }
 
         public override Geometry CreateInstance()
@@ -1015,7 +1015,7 @@ namespace CRLib.PCB
             {
                 var os1 = this.OpenShapes.ElementAt(i);
                 var os2 = that.OpenShapes.ElementAt(i);
-                if (!os1.Equals(os2))
+                if (!os1.ShapeEquals(os2))
                 {
                     return false;
                 }
@@ -1206,6 +1206,7 @@ namespace CRLib.PCB
             this.Height = that.Height;
             this.Space = that.Space;
             this.VSpace = that.VSpace;
+            this.StrokeWidth = that.StrokeWidth;
             this.TextAngle = that.TextAngle;
             this.Dir = that.Dir;
             this.Justify = that.Justify;
