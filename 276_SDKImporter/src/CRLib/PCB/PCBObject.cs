@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace CRLib.PCB
 {
@@ -142,9 +143,9 @@ namespace CRLib.PCB
         {
             get
             {
-                // Parses with the current culture's number format, so a decimal separator in the
-                // text is read according to the machine settings.
-                if (double.TryParse(Value, out double value))
+                // Parses with the invariant number format, so the text is read the same way
+                // regardless of the machine settings.
+                if (double.TryParse(Value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double value))
                     return value;
 
                 return null;
