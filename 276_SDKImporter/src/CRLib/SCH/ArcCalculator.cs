@@ -58,13 +58,15 @@ namespace CRLib.SCH
 			{
 				Radius = (l1 * l2 * l3) / Math.Sqrt(s);
 
-				double m1 = (arc.Pt2.Y - arc.Pt1.Y) / (arc.Pt2.X - arc.Pt1.X);
-				double m2 = (arc.Pt3.Y - arc.Pt2.Y) / (arc.Pt3.X - arc.Pt2.X);
+				double q1 = arc.Pt1.X * arc.Pt1.X + arc.Pt1.Y * arc.Pt1.Y;
+				double q2 = arc.Pt2.X * arc.Pt2.X + arc.Pt2.Y * arc.Pt2.Y;
+				double q3 = arc.Pt3.X * arc.Pt3.X + arc.Pt3.Y * arc.Pt3.Y;
+				double det = 2 * (arc.Pt1.X * (arc.Pt2.Y - arc.Pt3.Y) + arc.Pt2.X * (arc.Pt3.Y - arc.Pt1.Y) + arc.Pt3.X * (arc.Pt1.Y - arc.Pt2.Y));
 
 				// The centre is where the perpendicular bisectors of the two chords meet. For the
-				// same points, m1 = 1 and m2 = -1, which gives the centre (1,0).
-				Center.X = (m1 * m2 * (arc.Pt1.Y - arc.Pt3.Y) + m2 * (arc.Pt1.X + arc.Pt2.X) - m1 * (arc.Pt2.X + arc.Pt3.X)) / (2 * (m2 - m1));
-				Center.Y = -1 / m1 * (Center.X - (arc.Pt1.X + arc.Pt2.X) / 2) + (arc.Pt1.Y + arc.Pt2.Y) / 2;
+				// same points, this gives the centre (1,0).
+				Center.X = (q1 * (arc.Pt2.Y - arc.Pt3.Y) + q2 * (arc.Pt3.Y - arc.Pt1.Y) + q3 * (arc.Pt1.Y - arc.Pt2.Y)) / det;
+				Center.Y = (q1 * (arc.Pt3.X - arc.Pt2.X) + q2 * (arc.Pt1.X - arc.Pt3.X) + q3 * (arc.Pt2.X - arc.Pt1.X)) / det;
 
 				Pt pt1 = new Pt(arc.Pt1.X, arc.Pt1.Y);
 				pt1.MoveBy(-Center.X, -Center.Y);
