@@ -73,6 +73,7 @@ namespace EDIF
 			{
 				var args = (LoadFromFileArgs)e.Argument;
 				LoadFromFile(args.FileName, args.RootNode);
+				e.Cancel = backgroundWorker.CancellationPending;
 			}
 		}
 
@@ -202,7 +203,15 @@ namespace EDIF
 					{
 						// Passing true stores "" for an empty quoted string. Empty spans between
 						// other delimiters are skipped.
-						ExtractValue(line, posBegin, posEnd, true);
+						if (quoteStarted)
+						{
+							AddToCurrentValue(line, posBegin, posEnd);
+							currentNode.AddValue(currentValue);
+						}
+						else
+						{
+							ExtractValue(line, posBegin, posEnd, true);
+						}
 						posBegin = pos + 1;
 						quoteInLine = false;
 						quoteStarted = false;
@@ -258,7 +267,7 @@ namespace EDIF
 				else
 				{
 					quoteStarted = quoteInLine;
-					ExtractValue(line, posBegin, posEnd);
+					currentValue = GetStringBetweenPositions(line, posBegin, posEnd);
 				}
 			}
 			else 
