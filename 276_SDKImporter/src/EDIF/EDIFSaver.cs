@@ -67,14 +67,24 @@ namespace EDIF
 			{
 				if (i == node.ValueCount - 1)
 				{
-					file.Write(node.GetValue(i));
+					file.Write(FormatValue(node.GetValue(i)));
 				}
 				else
 				{
 					// Values are joined by single spaces with none after the last one.
-					file.Write(node.GetValue(i) + ' ');
+					file.Write(FormatValue(node.GetValue(i)) + ' ');
 				}
 			}
+		}
+
+		private static string FormatValue(object value)
+		{
+			string text = System.Convert.ToString(value);
+			if (text.Length == 0 || text.IndexOfAny(new[] { ' ', '\t', '\r', '\n', '(', ')' }) >= 0)
+			{
+				return "\"" + text + "\"";
+			}
+			return text;
 		}
 
 		private void WriteNodeChildren(StreamWriter file, EDIFNode node, int level)
