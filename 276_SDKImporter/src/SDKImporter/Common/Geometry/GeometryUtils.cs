@@ -349,12 +349,12 @@ namespace SDKImporter.Common.Geometry
 
         public static Pt GetLeftIntersectionOfTwoCircles(Pt center1, double r1, Pt center2, double r2)
         {
-            if (GetPossibleIntersectionOfTwoCircles(center1, r1, center2, r2, out Pt _, out Pt second) == 0)
+            if (GetPossibleIntersectionOfTwoCircles(center1, r1, center2, r2, out Pt first, out Pt second) == 0)
             {
                 return null;
             }
 
-            return second;
+            return second ?? first;
         }
 
         public static Pt GetRightIntersectionOfTwoCircles(Pt center1, double r1, Pt center2, double r2)
@@ -369,7 +369,7 @@ namespace SDKImporter.Common.Geometry
             // With one intersection the tangent point is in first; second is null here.
             if (numInt == 1)
             {
-                return second;
+                return first;
             }
 
             return first;
