@@ -129,11 +129,21 @@ namespace SDKImporter.Common
                         continue;
                     }
 
+                    bool extended = false;
                     foreach (var pair in subgraph[tuple.Item1])
                     {
-                        // Union drops an item already on the path, so a value repeated across
-                        // levels appears once in the path.
+                        // A value already on the path is not visited again, so a value repeated
+                        // across levels appears once in the path.
+                        if (tuple.Item2.Contains(pair))
+                        {
+                            continue;
+                        }
+                        extended = true;
                         stack.Push(new Tuple<T, List<T>>(pair, tuple.Item2.Union(new[] { pair }).ToList()));
+                    }
+                    if (!extended)
+                    {
+                        allPaths.Add(tuple.Item2);
                     }
                 }
             }
