@@ -287,8 +287,8 @@ namespace SDKImporter.LCDB
             {
                 if (pinTypes.TryGetValue(pin.Key, out string pinType))
                 {
-                    // This filter also drops POWER and GROUND, which the other constructor and
-                    // Expand do not exclude.
+                    // This filter also drops POWER and GROUND, which the other constructor does
+                    // not exclude.
                     if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("POWER", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GROUND", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
                     {
                         var arr = pin.Value.Split(',');
@@ -376,7 +376,7 @@ namespace SDKImporter.LCDB
                 {
                     if (pinTypes.TryGetValue(pin.Key, out string pinType))
                     {
-                        if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
+                        if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("POWER", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GROUND", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
                         {
                             var arr = pin.Value.Split(',');
                             FunctionalPins.UnionWith(arr);
@@ -385,8 +385,8 @@ namespace SDKImporter.LCDB
                 }
             }
 
-            // A symbol seen for the first time here gets pins in SymbolPins but is not added to
-            // Symbols, so SameTo and the Valid check see only the first gate's symbols.
+            // A symbol seen for the first time here is added to Symbols and gets its pins in
+            // SymbolPins.
             foreach (string symbolName in function.SymbolNames())
             {
                 if (!partData.Symbols.TryGetValue(symbolName + ".smb", out SMBData symbol))
@@ -420,6 +420,7 @@ namespace SDKImporter.LCDB
                 }
                 else
                 {
+                    Symbols.Add(symbol);
                     SymbolPins.Add(symbol, symbolPins);
                 }
             }
