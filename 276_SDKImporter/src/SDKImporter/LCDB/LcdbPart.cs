@@ -232,9 +232,9 @@ namespace SDKImporter.LCDB
                 AllPins.UnionWith(component.AllPins);
             }
             
-            // This compares references, not contents. AllPins is this part's own set, so a
-            // component is marked complete only if it holds that same set object.
-            foreach (var component in Components.Where(component => component.AllPins == AllPins))
+            // This compares contents. A component is marked complete when its pins equal all of
+            // the part's pins.
+            foreach (var component in Components.Where(component => component.AllPins.SetEquals(AllPins)))
             {
                 component.IsComplete = true;
             }
@@ -352,9 +352,14 @@ namespace SDKImporter.LCDB
                         Components.Add(cdfSymbolInterface);
                     }
                 }
+                else if (cdfSymbolInterface != null)
+                {
+                    AllPins.UnionWith(cdfSymbolInterface.AllPins);
+                    Components.Add(cdfSymbolInterface);
+                }
             }
 
-            foreach (var component in Components.Where(component => component.AllPins == AllPins))
+            foreach (var component in Components.Where(component => component.AllPins.SetEquals(AllPins)))
             {
                 component.IsComplete = true;
             }
