@@ -57,9 +57,9 @@ namespace SDKImporter.SMB
         {
             get
             {
-                // Filled needs Flags set, so it throws for a circle whose node did not have three
+                // Filled is false when Flags is not set, as for a circle whose node did not have three
                 // rows.
-                return Flags.Length > CircleFilledID && Flags[CircleFilledID] == -1;
+                return Flags != null && Flags.Length > CircleFilledID && Flags[CircleFilledID] == -1;
             }
         }
     }
