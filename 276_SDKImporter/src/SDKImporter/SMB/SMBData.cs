@@ -298,10 +298,14 @@ namespace SDKImporter.SMB
                             fPoint = l.Points[iPoint];
                             // Only a first or last point counts as an attachment end; a match in
                             // the middle of a line is skipped.
+                            if ( l.Points.Count < 2 )
+                            {
+                                continue;
+                            }
                             if ( iPoint == 0 )
                             {
-                                // A line whose only point sits on the pin has no second point, so
-                                // this index is out of range.
+                                // A line with only one point has no neighbour and is skipped
+                                // above, so this index is in range.
                                 sPoint = l.Points[1];
                             }
                             else if (iPoint == l.Points.Count - 1)
