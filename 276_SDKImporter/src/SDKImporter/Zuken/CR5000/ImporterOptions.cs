@@ -294,7 +294,7 @@ namespace SDKImporter.Zuken.CR5000
             {
                 var layer = LayerUtilites.StringToLayer(PreferencesManager.ReadString(sectionNameBoardLayerMap, srcName, null));
                 if (layer != null)
-                    BoardLayerMap[srcName] = layer;
+                    BoardLayerMap[srcName] = (V7_Layer)layer;
             }
             
             var srcFootprintNames = PreferencesManager.GetParamNames(sectionNameFootprintLayerMap);
@@ -302,7 +302,7 @@ namespace SDKImporter.Zuken.CR5000
             {
                 var layer = LayerUtilites.StringToLayer(PreferencesManager.ReadString(sectionNameFootprintLayerMap, str, null));
                 if(layer != null)
-                    FootprintLayerMap[str] = layer;
+                    FootprintLayerMap[str] = (V7_Layer)layer;
             }        
         }
 
