@@ -845,7 +845,7 @@ class BoardBuilder : PCBDocumentBuilder
 				PCBLine line = (PCBLine)prim;
 				line.Line.MoveBy(pin.Component.Pt.X, pin.Component.Pt.Y);
 
-				if (pin.Component.Angle != 0)
+				if (pin.Component.Angle != null && pin.Component.Angle != 0)
 					line.Line.RotateAboutPoint(pin.Component.Pt, pin.Component.Angle.Value);
 			}
 			else if (child.NameIs("surface", StringComparison.OrdinalIgnoreCase))
@@ -854,7 +854,7 @@ class BoardBuilder : PCBDocumentBuilder
 				PCBSurface surface = (PCBSurface)prim;
 				surface.Surface.MoveBy(pin.Component.Pt.X, pin.Component.Pt.Y);
 
-				if (pin.Component.Angle != 0)
+				if (pin.Component.Angle != null && pin.Component.Angle != 0)
 					surface.Surface.RotateAboutPoint(pin.Component.Pt, pin.Component.Angle.Value);
 			}
 			else
@@ -942,7 +942,7 @@ class BoardBuilder : PCBDocumentBuilder
 		{
 			LogWarning(string.Format("Reference not found in library for {0}.", pad));
 		}
-		else if (pad.FootprintPad.GeometryList == null || pad.FootprintPad.GeometryList.First() == null)
+		else if (pad.FootprintPad.GeometryList == null || pad.FootprintPad.GeometryList.FirstOrDefault() == null)
 		{
 			LogWarning(string.Format("Pad '{0}' has an invalid geometry.", pad));
 		}
