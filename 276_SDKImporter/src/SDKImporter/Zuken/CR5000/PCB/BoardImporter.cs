@@ -826,9 +826,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     if(contour != null)
                     {
                         this.boardCutouts.Add(contour);
-                        // Inside this loop the outer shape's contour primitives are created again
-                        // for every cutout.
-                        CreateContourPCBPrimitives(surface.Shape.Vertices, melnotroLayer, primitives);
+                        // Inside this loop the contour primitives of each cutout are created.
+                        var cutoutVertices = new VertexList();
+                        LineUtils.PrepareVerticesForDrawing(openShape, cutoutVertices);
+                        CreateContourPCBPrimitives(cutoutVertices, melnotroLayer, primitives);
                     }
                 }
 
@@ -1092,9 +1093,8 @@ namespace SDKImporter.Zuken.CR5000.PCB
             Boolean success = true;
             foreach(PCBAbstractDimension dimension in dimensions)
             {
-                // After the first failure the remaining dimensions are not imported, because &&
-                // short-circuits, yet each is still logged as imported.
-                success = success && ImportDimension(pcbContainer, dimension, component);
+                // Every dimension is imported; a failure only clears the overall result.
+                success = ImportDimension(pcbContainer, dimension, component) && success;
 
                 LogSectionHelper.AddEvent(logSection, "'{0}' was imported.", dimension);
             }
@@ -1592,10 +1592,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             }
                         }
                 }
-
-                if (!skipSame) MelnotroBoard.AddPCBObject(sameNetRule);
-                if (!skipGlobal) MelnotroBoard.AddPCBObject(globalRule);
             }
+
+            if (!skipSame) MelnotroBoard.AddPCBObject(sameNetRule);
+            if (!skipGlobal) MelnotroBoard.AddPCBObject(globalRule);
         }
 
         private List<RT_PCB.TObjectClearanceId> FindObjectByRuleElement(RuleElement ruleElement)
