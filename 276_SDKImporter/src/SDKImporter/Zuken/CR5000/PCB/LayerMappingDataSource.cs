@@ -160,6 +160,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             foreach (PCBFootprintLibrary footLib in project.Documents.OfType<PCBFootprintLibrary>())
             {
+                correspondingBoard = null;
                 if (project.Documents.OfType<PCBBoard>().Count() > 0)
                 {
                     if (project.Documents.OfType<PCBBoard>().Count() > 1)
