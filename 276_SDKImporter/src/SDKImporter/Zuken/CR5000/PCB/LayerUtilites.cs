@@ -139,7 +139,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             int? layerNum2 = GetLayerNumber(footLayer2);
                             if (!layerNum1.HasValue)
                             {
-                                return 1;
+                                return layerNum2.HasValue ? 1 : 0;
                             }
                             if (!layerNum2.HasValue)
                             {
