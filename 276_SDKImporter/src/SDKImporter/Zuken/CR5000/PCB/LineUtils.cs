@@ -170,6 +170,18 @@ namespace SDKImporter.Zuken.CR5000.PCB
             double cosn = dx / absDist;
             double sinn = dy / absDist;
 
+            // A blank still owed from the previous piece is skipped before the first dash starts.
+            if (offset > 0)
+            {
+                if (offset >= absDist)
+                {
+                    return offset - absDist;
+                }
+
+                begin = new Pt(begin.X + offset * cosn, begin.Y + offset * sinn);
+                offset = 0.0;
+            }
+
             vertextList.Add(begin);
 
             Pt pt = begin;
