@@ -380,7 +380,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                             // over.
                             Pt pt = new Pt(arc.Begin.X, arc.Begin.Y);
                             vertexList.Add(pt);
-                            if (arc.Begin.X == arc.End.X && arc.Begin.Y == arc.End.Y)
+                            if (arc.Begin.X != arc.End.X || arc.Begin.Y != arc.End.Y)
                             {
                                 pt = new Pt(arc.End.X, arc.End.Y);
                                 vertexList.Add(pt);
