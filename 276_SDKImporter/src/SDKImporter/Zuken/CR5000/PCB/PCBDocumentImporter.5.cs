@@ -488,8 +488,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			SetLayer(pcbText, melnotroLayer);
 			SetText(text, pcbText);
 			// SetText has already applied TextAngle, so it is rotated back before measuring.
-			// TextAngle must have a value here, because .Value throws on a text with no angle.
-			pcbText.RotateBy(-text.TextAngle.Value);
+			// A text with no angle was not rotated, so nothing is undone for it.
+			if (text.TextAngle.HasValue)
+			{
+				pcbText.RotateBy(-text.TextAngle.Value);
+			}
 
 			// The size is only computed once the text is on the board, so it is added, measured
 			// and then removed straight away. The board is left as it was unless the measuring
