@@ -137,6 +137,11 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     }
                     AddPrimitiveToContainer(pcbContainer, pad, pin, surface.Net);
                 }
+                else
+                {
+                    LogSectionHelper.AddWarning(logSection, "Cannot create pad geometry in {0}.", pin);
+                    isImported = false;
+                }
             }
 
             return isImported;
