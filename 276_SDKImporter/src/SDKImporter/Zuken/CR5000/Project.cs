@@ -109,12 +109,13 @@ namespace SDKImporter.Zuken.CR5000
           this.ImportDocument(document, importStatus);
           Handler_StatusHelper.PercentIncSafe(fullImportStatus, 1);
         }
-        // Any exception from the steps above is caught and dropped here, so a failure stops the
-        // remaining documents and the save without telling the caller.
+        // Any exception from the steps above stops the remaining documents and the save, and is
+        // passed on to the caller.
         ImporterUtils.SaveProject(WSMProject, true);
       }
       catch (Exception)
       {
+        throw;
       }
       finally
       {
