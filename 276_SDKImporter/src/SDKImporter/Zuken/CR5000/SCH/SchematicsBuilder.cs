@@ -1047,7 +1047,10 @@ namespace SDKImporter.Zuken.CR5000.SCH
                     {
                         portInstance.Designator = GetNodeValue(displayNode, 1);
                         var displaySettingsNode = GetNodeChildByName(displayNode, "display", -1);
-                        portInstance.DesignatorDisplay = BuildDisplay(library, displaySettingsNode);
+                        if (displaySettingsNode != null)
+                        {
+                            portInstance.DesignatorDisplay = BuildDisplay(library, displaySettingsNode);
+                        }
                     }
                 }
                 else if (child.NameIs("property", StringComparison.OrdinalIgnoreCase))
@@ -1343,7 +1346,10 @@ namespace SDKImporter.Zuken.CR5000.SCH
                 {
                     portImpl.Name = GetNodeValue(child, 1);
                     var displayNode = GetNodeChildByName(child, "display", -1);
-                    portImpl.NameDisplay = BuildDisplay(view.Cell.Library, displayNode);
+                    if (displayNode != null)
+                    {
+                        portImpl.NameDisplay = BuildDisplay(view.Cell.Library, displayNode);
+                    }
                 }
                 else if (child.NameIs("keywordDisplay", StringComparison.OrdinalIgnoreCase))
                 {
@@ -1387,7 +1393,10 @@ namespace SDKImporter.Zuken.CR5000.SCH
                     if (portImpl.Instance == null)
                     {
                         portImpl.Instance = instance;
-                        instance.ParentPort = portImpl;
+                        if (instance != null)
+                        {
+                            instance.ParentPort = portImpl;
+                        }
                     }
                     else
                     {
@@ -1467,11 +1476,14 @@ namespace SDKImporter.Zuken.CR5000.SCH
                 {
                     figure.FigureGroup = BuildFigureGroupOverride(library, child);
                 }
+                else if (child.NameIs("dot", StringComparison.OrdinalIgnoreCase))
+                {
+                    // BuildGeometry has no model type for a "dot" node, so it is skipped here.
+                    LogWarning($"Unsupported geometry {child} of {node}.");
+                }
                 else if (child.NameIn(new[] { "path", "polygon", "dot", "openShape", "circle" }))
                 {
                     var geometry = BuildGeometry(child);
-                    // BuildGeometry throws ImporterException for a "dot" node. That aborts the
-                    // whole document build in Build instead of skipping only this figure.
                     figure.Geometries.Add(geometry);
                 }
                 else
