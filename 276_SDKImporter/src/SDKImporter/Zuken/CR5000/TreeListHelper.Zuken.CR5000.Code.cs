@@ -18,9 +18,10 @@ namespace SDKImporter.Zuken.CR5000
             foreach (TreeListNode node in treeList.Nodes)
             {
 
-                // A cell with no value in this column makes ToString throw. The first matching
+                // A cell with no value in this column is skipped. The first matching
                 // node wins, so duplicate texts return the earliest one.
-                if (StrUtils.SameText(node.GetValue(column).ToString(), str))
+                object value = node.GetValue(column);
+                if (value != null && StrUtils.SameText(value.ToString(), str))
                 {
                     return node;
                 }
