@@ -64,7 +64,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CM.DataModel.Wrapper
                 // A group counts as visible when at least one child is visible; an empty group
                 // reads false.
                 if (IsGroup == true)
-                    return childrenColumns.Any(x => x.IsVisible == true);
+                    return childrenColumns?.Any(x => x.IsVisible == true) == true;
 
                 return ParentObject?.IsVisible ?? false;
             }
