@@ -27,7 +27,7 @@ namespace InteractiveProperties.Providers.CSTR.Views.Converters
         {
             if (parameter != null)
             {
-                return false;
+                return FalseCursor;
             }
 
             // A null or non-bool value throws here when no parameter is given.
