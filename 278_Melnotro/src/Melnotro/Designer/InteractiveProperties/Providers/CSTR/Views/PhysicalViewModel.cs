@@ -24,7 +24,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CSTR.Views
 		public ObservableCollection<IPhysicalConstraintSetWrapper> ConstraintSets => new(FirstDataObject?.ConstraintSets ?? new List<IPhysicalConstraintSetWrapper>());
 
         /// <summary>
-        /// Kept after the set is removed, so the remove action stays enabled for a stale entry.
+        /// Cleared after the set is removed, so the remove action is not enabled for a stale entry.
         /// </summary>
         private IPhysicalConstraintSetWrapper selectedConstraintSet;
         public IPhysicalConstraintSetWrapper SelectedConstraintSet
@@ -47,6 +47,8 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CSTR.Views
 		{
 			// Acts on the first data object only, even when several are selected.
 			FirstDataObject?.RemoveConstraintSet(SelectedConstraintSet);
+			OnPropertyChanged(nameof(ConstraintSets));
+			SelectedConstraintSet = null;
 		}
 
 		private bool CanRemoveConstraint()
