@@ -149,7 +149,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.ESD.Views
             var newSheets = availableSheets.Where(sheet => sheet.IsChecked).Select(sheet => sheet.FileName).ToList();
             // An empty stored value splits into one empty entry. Unchecking every sheet therefore
             // gives an empty list that differs from it, and "" is written.
-            var oldSheets = ((string)GetDataObjectPropertyValue(nameof(SchematicFileName))).Split(SchematicFileNameDelimiter);
+            var oldSheets = (((string)GetDataObjectPropertyValue(nameof(SchematicFileName))) ?? string.Empty).Split(SchematicFileNameDelimiter);
             if (newSheets.SequenceEqual(oldSheets))
             {
                 return;
