@@ -31,9 +31,15 @@ namespace LibraryMigrator.Contracts
             // The vault call runs on a thread pool thread so the caller is not blocked while
             // definitions load.
             IULB_LifeCycleDefinitionsResult result = await Task.Run(() => vault.GetLifeCycleDefinitionsForUser());
-            // Entries are appended to the existing cache without clearing it, so calling this
-            // twice leaves each definition listed twice under its content types.
-            return FillData(result, cacheDictionary, out _);
+            // Entries are loaded into a fresh dictionary, which replaces the cache only when the
+            // load succeeds.
+            Dictionary<string, List<LifeCycleDefinition>> loaded = new Dictionary<string, List<LifeCycleDefinition>>();
+            if (!FillData(result, loaded, out _))
+            {
+                return false;
+            }
+            cacheDictionary = loaded;
+            return true;
         }
 
         /// <summary>
