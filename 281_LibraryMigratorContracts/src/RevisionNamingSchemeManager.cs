@@ -31,9 +31,15 @@ namespace LibraryMigrator.Contracts
             // The vault call runs on a thread pool thread so the caller is not blocked while
             // schemes load.
             IULB_RevisionNamingSchemesResult result = await Task.Run(() => vault.GetRevisionNamingSchemesForUser());
-            // Entries are appended to the existing cache without clearing it, and the error
+            // Entries are loaded into a fresh dictionary that replaces the cache on success, and the error
             // message is discarded, so a failure shows only as false.
-            return FillData(result, cacheDictionary, out string errorMessage);
+            Dictionary<string, List<RevisionNamingScheme>> newDictionary = new Dictionary<string, List<RevisionNamingScheme>>();
+            bool success = FillData(result, newDictionary, out string errorMessage);
+            if (success)
+            {
+                cacheDictionary = newDictionary;
+            }
+            return success;
         }
 
         /// <summary>
