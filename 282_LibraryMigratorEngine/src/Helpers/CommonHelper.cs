@@ -263,7 +263,7 @@ public static class CommonHelper
 
         if(library.Type == TLibraryType.eLibDatabase && Utils.IsContainsText(serverPath, MacrosTableName))
         {
-            origPath = ReplaceString(serverPath, MacrosTableName, library.TableName);
+            origPath = ReplaceString(origPath, MacrosTableName, library.TableName);
             resolvedParameterValue = library.TableName;
         }
 
@@ -286,7 +286,7 @@ public static class CommonHelper
                     : fullComponentTypeName;
             }
 
-            origPath = ReplaceString(serverPath, MacrosComponentType, componentType);
+            origPath = ReplaceString(origPath, MacrosComponentType, componentType);
             resolvedParameterValue = componentType;
         }
 
@@ -295,7 +295,7 @@ public static class CommonHelper
         {
             if(String.IsNullOrEmpty(fullComponentTypeName) || Utils.IsSameText(fullComponentTypeName, "None"))
             {
-                origPath = ReplaceString(serverPath, MacrosComponentTypeStartWith, FolderNameUncategorized);
+                origPath = ReplaceString(origPath, MacrosComponentTypeStartWith, FolderNameUncategorized);
                 resolvedParameterValue = FolderNameUncategorized;
             }
             else
@@ -303,7 +303,6 @@ public static class CommonHelper
                 // The starts-with macro stays in the path on purpose, because
                 // TryToFindExistentFolderPath needs it to match an existing folder whose name
                 // begins with the type.
-                origPath = serverPath;
                 resolvedParameterValue = GetTargetComponentTypeName(fullComponentTypeName);
             }
         }
