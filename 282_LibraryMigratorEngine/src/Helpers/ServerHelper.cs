@@ -255,7 +255,8 @@ namespace LibraryMigrator.Engine.Helpers
         }
         /// <summary>
         /// Creates or finds each path segment in turn, using every returned folder as the next
-        /// parent. Created is true when any segment had to be created.
+        /// parent; after a segment that fails, the rest are not made and null is returned. Created
+        /// is true when any segment had to be created.
         /// </summary>
         public static async Task<(IULB_Folder Folder, bool Created)> CreateFolder(IEDMS_Vault vault, string fullPath, string folderType, int folderAttributes)
         {
@@ -266,12 +267,19 @@ namespace LibraryMigrator.Engine.Helpers
 
             var hridArray = fullPath.Split(new string[] { "\\" }, StringSplitOptions.RemoveEmptyEntries);
             bool subFolderCreated = false;
+            bool segmentFailed = false;
             var folder = await hridArray.AggregateAsync(default(IULB_Folder), async (current, folderHrid) =>
             {
+                if (segmentFailed)
+                {
+                    return null;
+                }
+
                 var result = await GetOrCreateFolder(vault, current, folderHrid, folderType, folderAttributes);
                 var folder = result.Folder;
                 var created = result.Created;
                 subFolderCreated |= created;
+                segmentFailed = folder == null;
                 return folder;
             });
 
@@ -312,6 +320,10 @@ namespace LibraryMigrator.Engine.Helpers
             // An empty parent path returns a null parent, so the target folder is created at the
             // root.
             var (parentFolder, parentFolderCreated) = await CreateFolder(vault, parentPath, rootFolderType, rootFolderAttributes);
+            if (parentFolder == null && !string.IsNullOrEmpty(parentPath))
+            {
+                return (null, parentFolderCreated);
+            }
             var (folder, folderCreated) = await GetOrCreateFolder(vault, parentFolder, componentsFolderName, targetFolderType, targetFolderAttributes);
 
             var created = parentFolderCreated || folderCreated;
