@@ -73,13 +73,12 @@ namespace LibraryMigrator.Engine.Helpers
             {
                 if (isFailure)
                 {
-                    // The outcome is recorded under the shared "Attempt" feature, not under this
-                    // tracker's own feature name.
-                    CommonHelper.TrackFeature(FeatureNameAttempt, FeatureNameFailure);
+                    // The outcome is recorded under this tracker's own feature name.
+                    CommonHelper.TrackFeature(featureName, FeatureNameFailure);
                 }
                 else
                 {
-                    CommonHelper.TrackFeature(FeatureNameAttempt, FeatureNameSuccess);
+                    CommonHelper.TrackFeature(featureName, FeatureNameSuccess);
                 }
                 CommonHelper.TrackFeatureStop(featureName);
             }
