@@ -489,13 +489,14 @@ namespace LibraryMigrator.Engine
                 {
                     return false;
                 }
+
+                return !isCanceledProcessLibraries;
             }
             finally
             {
                 processingLibraries = null;
+                isCanceledProcessLibraries = false;
             }
-
-            return !isCanceledProcessLibraries;
         }
 
         /// <summary>
