@@ -1450,7 +1450,7 @@ namespace LibraryMigrator.Engine
                             {
                                 // The folder match here is case-sensitive, unlike the grouping
                                 // used for model folders.
-                                foreach (var component in componentList.Where(i => i.FolderPath.Equals(folderPath)).ToList())
+                                foreach (var component in componentList.Where(i => string.Equals(i.FolderPath, folderPath)).ToList())
                                 {
                                     component.FolderGuid = folder.GetGUID();
                                 }
