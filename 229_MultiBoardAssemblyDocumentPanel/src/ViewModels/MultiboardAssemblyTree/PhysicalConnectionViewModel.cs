@@ -34,6 +34,7 @@ namespace MultiBoardAssembly.DocumentPanel.ViewModels.MultiboardAssemblyTree
                         
             // Only the designator is refreshed here. NetName keeps its current value.
             this.physicalConnectionDataModel.Designator = srcPhysicalConnection.GetECOProperties().GetDesignator();
+            OnPropertyChanged(nameof(Caption));
         }
     }
 }
