@@ -1,4 +1,5 @@
 using Melnotro.Designer.MultiBoardAssembly.Contracts;
+using MultiBoardAssembly.DocumentPanel.ViewModels;
 using System.Windows.Controls;
 
 namespace MultiBoardAssembly.DocumentPanel.Views
@@ -14,16 +15,16 @@ namespace MultiBoardAssembly.DocumentPanel.Views
         }
 
         /// <summary>
-        /// Forwards only when DataContext is of the cast type; otherwise nothing happens.
+        /// Release lets go of the view model; Reload reloads it while there is one.
         /// </summary>
         public void Release()
         {
-            (DataContext as MultiboardAssemblyViewConfigurationControl)?.Release();
+            DataContext = null;
         }
 
         public void Reload()
         {
-            (DataContext as MultiboardAssemblyViewConfigurationControl)?.Reload();
+            (DataContext as MultiboardViewModelBase)?.Reload();
         }
     }
 }
