@@ -52,7 +52,7 @@ namespace PDNAnalyzer.Data.Common
                 Max = line.Max;
                 Inited = true;
             }
-            else
+            else if (line.Inited)
             {
                 Min = System.Math.Min(Min, line.Min);
                 Max = System.Math.Max(Max, line.Max);
