@@ -119,13 +119,12 @@ namespace TaskingPinMapper.Common
             }
             SCH.ISch_IteratorHelper.AddFilter_ObjectSet(iterator, objectIdList);
 
-            // An object that is not a T casts to null and ends the walk, even when later objects
-            // are T.
-            T schObject = SCH.ISch_IteratorHelper.FirstSchObject(iterator) as T;
-            while (schObject != null)
+            // An object that is not a T is passed over, and the walk goes on to the next object.
+            var item = SCH.ISch_IteratorHelper.FirstSchObject(iterator);
+            while (item != null)
             {
-                if (func(schObject)) break;
-                schObject = SCH.ISch_IteratorHelper.NextSchObject(iterator) as T;
+                if (item is T schObject && func(schObject)) break;
+                item = SCH.ISch_IteratorHelper.NextSchObject(iterator);
             }
 
             // This is reached after a normal end and after an early break.
