@@ -120,9 +120,9 @@ namespace PDNAnalyzer.Repositories
                         Math.Min(currentLoadResult.ActualVoltage - currentLoadResult.MinVoltage,
                             currentLoadResult.MaxVoltage - currentLoadResult.ActualVoltage);
                     // The percent value is a fraction, not multiplied by 100. For example, Min
-                    // 3.0, Max 3.6 and Actual 3.3 give a margin of 0.3. Since 0.3 is below the
-                    // midpoint of 3.3, the fraction is 0.3 / 3.0 = 0.1.
-                    currentLoadResult.MarginVoltageInPercent = currentLoadResult.MarginVoltage <
+                    // 3.0, Max 3.6 and Actual 3.15 give a margin of 0.15. Since 3.15 is below the
+                    // midpoint of 3.3, the fraction is 0.15 / 3.0 = 0.05.
+                    currentLoadResult.MarginVoltageInPercent = currentLoadResult.ActualVoltage <
                                                        (currentLoadResult.MinVoltage + currentLoadResult.MaxVoltage) /
                                                        2.0
                                                            ? currentLoadResult.MarginVoltage / currentLoadResult.MinVoltage
