@@ -103,6 +103,23 @@ namespace Melnotro.Tests.MultiBoardAssemblyDocumentPanel
             Assert.Equal("W1 (No Net)", physical.Caption);
         }
 
+        [Fact]
+        public void ConnectionCaption_FollowsTheConnectionsNewDesignatorAndType()
+        {
+            var logical = new LogicalConnectionViewModel(null, new LogicalConnectionDataObject { Designator = "J1", ConnectionType = TSdConnectionType.sdctCable });
+            string shown = null;
+            logical.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(logical.Caption)) shown = logical.Caption; };
+
+            var eco = HostObject.Of<IMBA_ECOProperties>(new Dictionary<string, Func<object[], object>> { ["GetDesignator"] = _ => "J2" });
+            logical.UpdateObjectState(HostObject.Of<IMBA_ConnectionDataModel>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetECOProperties"] = _ => eco,
+                ["GetConnectionType"] = _ => TSdConnectionType.sdctHarness,
+            }));
+
+            Assert.Equal("J2 (Harness)", shown);
+        }
+
         private class PlaneRepository : IMultiboardAssemblyRepository<SectionViewPlaneOptionsDataObject>
         {
             public SectionViewPlaneOptionsDataObject Plane;
