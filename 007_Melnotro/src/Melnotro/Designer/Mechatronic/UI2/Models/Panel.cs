@@ -76,7 +76,7 @@ namespace Melnotro.Designer.Mechatronic.UI2.Models
                 if (userID != value)
                 {
                     userID = value;
-                    RaisePropertyChanged("UserName");
+                    RaisePropertyChanged("UserID");
                 }
             }
         }
