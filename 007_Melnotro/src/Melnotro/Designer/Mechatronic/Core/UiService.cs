@@ -491,7 +491,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 				CurrentVersion = currentAssemblyVersion.ToString()
 			};
 
-			(uiViewsFactory.CreateUiDialogForm(UiFormType.UpdateAvailable, viewModel) as Window)?.ShowDialog();
+			(uiViewsFactory?.CreateUiDialogForm(UiFormType.UpdateAvailable, viewModel) as Window)?.ShowDialog();
 
 			if (viewModel.ResultOK)
 			{
