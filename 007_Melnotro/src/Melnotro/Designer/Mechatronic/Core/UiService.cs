@@ -495,6 +495,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 
 			if (viewModel.ResultOK)
 			{
+				var uiDispatcher = System.Windows.Threading.Dispatcher.CurrentDispatcher;
 				return Task.Factory.StartNew(() =>
 				{
 					try
@@ -523,7 +524,7 @@ namespace Melnotro.Designer.Mechatronic.Core
 					}
 					catch (Exception exception)
 					{
-						ShowErrorMessage(LocalizedStrings.UnableAcccessUpdateServer, exception.Message);
+						uiDispatcher.Invoke(() => ShowErrorMessage(LocalizedStrings.UnableAcccessUpdateServer, exception.Message));
 						return "";
 					}
 				});
