@@ -320,15 +320,14 @@ namespace Melnotro.Designer.Mechatronic.Core
               if (this.CheckoutLocalProjectFromServer(actionResult, false, false))
               {
                 IList<DesignChangeItemsViewModel> designChangesItems = this.DetectIncomingDesignChanges(actionResult);
-                // Each change group is flattened into single items. ComponentTypeId is filled from
-                // ComponentId, not from ComponentTypeId.
+                // Each change group is flattened into single items.
                 result.Changes = ((IEnumerable<DesignChangeItemsViewModel>) designChangesItems).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (x => x.Changes)).Select<DesignChangeItem, AT_ChangeItem>((Func<DesignChangeItem, AT_ChangeItem>) (ch => new AT_ChangeItem()
                 {
                   ComponentId = ch.ComponentId,
                   ObjectDesignator = ch.ObjectDesignator,
                   VariantName = ch.VariantName,
                   AssociatedComponentDesignator = ch.AssociatedComponentDesignator,
-                  ComponentTypeId = ch.ComponentId,
+                  ComponentTypeId = ch.ComponentTypeId,
                   BoardOutlineChangeDetails = ch.BoardOutlineChangeDetails,
                   HRID = ch.HRID,
                   BoardComponentType = ch.BoardComponentType,
@@ -386,7 +385,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                   ObjectDesignator = ch.ObjectDesignator,
                   VariantName = ch.VariantName,
                   AssociatedComponentDesignator = ch.AssociatedComponentDesignator,
-                  ComponentTypeId = ch.ComponentId,
+                  ComponentTypeId = ch.ComponentTypeId,
                   BoardOutlineChangeDetails = ch.BoardOutlineChangeDetails,
                   HRID = ch.HRID,
                   BoardComponentType = ch.BoardComponentType,
