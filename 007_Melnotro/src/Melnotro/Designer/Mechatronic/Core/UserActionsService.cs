@@ -303,6 +303,8 @@ namespace Melnotro.Designer.Mechatronic.Core
         if (this.uiContext != null)
           this.uiContext.Post((SendOrPostCallback) (synchEvent =>
           {
+            try
+            {
             AT_Result atResult = new AT_Result();
             atResult.TestID = id;
             atResult.Workspace = this.autoTestService.AsClient().GetWorkspace();
@@ -359,11 +361,17 @@ namespace Melnotro.Designer.Mechatronic.Core
             // Lets pending window messages run before the handle is released, so UI updates from
             // the checkout finish before the next project starts.
             Application.DoEvents();
-            ((EventWaitHandle) synchEvent).Set();
+            }
+            finally
+            {
+              ((EventWaitHandle) synchEvent).Set();
+            }
           }), (object) ev);
         else
           Task.Factory.StartNew((Action) (() => { })).ContinueWith((Action<Task>) (a =>
           {
+            try
+            {
             AT_Result atResult = new AT_Result();
             atResult.TestID = id;
             atResult.Workspace = this.autoTestService.AsClient().GetWorkspace();
@@ -411,16 +419,21 @@ namespace Melnotro.Designer.Mechatronic.Core
               JsonConvert.SerializeObject((object) result)
             });
             Application.DoEvents();
-            ((EventWaitHandle) ev).Set();
+            }
+            finally
+            {
+              ((EventWaitHandle) ev).Set();
+            }
           }), this.mainThreadTaskScheduler);
       }
       catch
       {
+        ev.Set();
       }
       finally
       {
-        // This waits with no timeout. If the posted callback throws before Set, for example in
-        // SendMessage, the test thread hangs.
+        // This waits with no timeout. Both callbacks set the handle in a finally block, and the
+        // catch above sets it when posting throws, so the wait returns on every path.
         ev.WaitOne();
       }
       Thread.Sleep(2000);
