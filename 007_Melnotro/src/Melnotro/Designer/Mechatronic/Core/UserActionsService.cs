@@ -1089,8 +1089,8 @@ namespace Melnotro.Designer.Mechatronic.Core
         actionsData.LatestDesignFromRepoTimeStamp = DateTime.Now;
         actionsData.CurrentDesign = (IDesignData) boardDesignData2;
         actionsData.CurrentIndicationBoardContext = indicationBoardContext;
-        // If an earlier step throws, the catch returns false and notifications stay suspended;
-        // nothing resets them on that path.
+        // Notifications are turned back on here on success. On an exception the catch below logs
+        // it, turns them back on and returns false.
         this.documentService.DocumentNotificationsSuspended = false;
         actionsData.Environment = new ServerEnvironment()
         {
@@ -1100,8 +1100,10 @@ namespace Melnotro.Designer.Mechatronic.Core
         this.documentService.UpdateView(createdProject);
         return true;
       }
-      catch
+      catch (Exception ex)
       {
+        this.errorHandlingService.Logger.Error<Exception>("Failed to create the initial project design due to " + ex.Message, ex);
+        this.documentService.DocumentNotificationsSuspended = false;
         return false;
       }
     }
