@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Melnotro.Implementation.PcbObjectModel;
 using Melnotro.Tests.GalroZo;
 using Newtonsoft.Json;
+using RT_ClientServerInterface;
 using RT_Comparison.Interfaces;
 using RT_PCB;
 using Xunit;
@@ -132,6 +133,26 @@ namespace Melnotro.Tests.ImplementationPcbObjectModel
             var serializer = Factory.CreatePCBObjectsSerializer();
             Assert.Throws<JsonException>(() => serializer.Deserialize("{\"ObjectKind\":\"Board\"}"));
             Assert.Throws<JsonException>(() => serializer.Deserialize("{\"Handle\":\"1\"}"));
+        }
+
+        [Fact]
+        public void An_arc_written_back_to_a_host_arc_gets_its_angles_in_degrees()
+        {
+            var angles = new Dictionary<string, double>();
+            var pcbArc = HostObject.Of<IPCB_Arc>(new Dictionary<string, Func<object[], object>>
+            {
+                ["SetState_StartAngle"] = a => { angles["start"] = (double)a[0]; return null; },
+                ["SetState_EndAngle"] = a => { angles["end"] = (double)a[0]; return null; },
+            });
+            var arc = Factory.CreateArcGeometry();
+            arc.SetCenterPoint(Pt(0, 0));
+            arc.SetStartPoint(Pt(10, 0));
+            arc.SetEndPoint(Pt(0, 10));
+
+            Factory.CreateGeometryConverter(HostObject.Of<IClient>(new Dictionary<string, Func<object[], object>>())).SetPCBArcGeometry(pcbArc, arc);
+
+            Assert.Equal(0, angles["start"], 6);
+            Assert.Equal(90, angles["end"], 6);
         }
 
         static void AssertNear(TCMP_Point expected, TCMP_Point actual)
