@@ -55,5 +55,26 @@ namespace Melnotro.Tests.SupplyChainMelreRen
 
             Assert.Equal("Mouser", target.GetPreferences().SelectedSuppliers.Single().SupName);
         }
+
+        [Fact]
+        public void ASecondExportToTheSameSettingsFileReplacesTheFirst()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "IntLib_Suppliers.ini");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "");
+            var files = new ADStrings(new[] { file });
+            var source = new AlnevioSupplierPreferences(NewClient());
+            source.Save();
+            var manager = new PartsProviderOptionsForm(source, null).DataManager;
+            manager.SaveSettingsToFiles(files);
+            ChooseOnlyMouser(source);
+            source.Save();
+            manager.SaveSettingsToFiles(files);
+
+            var target = new AlnevioSupplierPreferences(NewClient());
+            new PartsProviderOptionsForm(target, null).DataManager.LoadSettingsFromFiles(files, null);
+
+            Assert.Equal("Mouser", target.GetPreferences().SelectedSuppliers.Single().SupName);
+        }
     }
 }
