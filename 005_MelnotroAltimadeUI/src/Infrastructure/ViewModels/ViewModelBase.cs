@@ -33,7 +33,7 @@ namespace Melnotro.Altimade.UI.Infrastructure.ViewModels
 
         protected ViewModelBase(IMessenger messenger)
         {
-            Messenger = messenger;
+            this.messenger = messenger;
         }
         #endregion
         #region Properties
