@@ -131,8 +131,8 @@ namespace PDNAnalyzer.Data.Common
 
         public void AddBoundRect(IntPointBoundRect rect)
         {
-            AddPoint(rect.MinXY);
-            AddPoint(rect.MaxXY);
+            MinXY = new ClipperLib.IntPoint(System.Math.Min(MinXY.X, rect.MinXY.X), System.Math.Min(MinXY.Y, rect.MinXY.Y));
+            MaxXY = new ClipperLib.IntPoint(System.Math.Max(MaxXY.X, rect.MaxXY.X), System.Math.Max(MaxXY.Y, rect.MaxXY.Y));
         }
 
         /// <summary>
@@ -226,9 +226,9 @@ namespace PDNAnalyzer.Data.Common
             if (intersectionHeight < Double.Epsilon)
                 return 0.0;
 
-            double interceptionKoeffWrite = (System.Math.Min(MaxXY.X - withRect.MinXY.X, withRect.MaxXY.X - MinXY.X) + extendBound);
+            double interceptionKoeffWrite = (System.Math.Min(MaxXY.X, withRect.MaxXY.X) - System.Math.Max(MinXY.X, withRect.MinXY.X) + extendBound);
             double interceptionKoeffHeight =
-               (System.Math.Min(MaxXY.Y - withRect.MinXY.Y, withRect.MaxXY.Y - MinXY.Y) + extendBound);
+               (System.Math.Min(MaxXY.Y, withRect.MaxXY.Y) - System.Math.Max(MinXY.Y, withRect.MinXY.Y) + extendBound);
 
             return interceptionKoeffWrite * interceptionKoeffHeight / (intersectionWidth * intersectionHeight);
         }
