@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using Autofac;
 using PDNAnalyzer.Contracts.DataModel;
+using PDNAnalyzer.Contracts.DataModel.Enums;
 using PDNAnalyzer.Contracts.DataModel.Interfaces.Reporting;
 using PDNAnalyzer.Contracts.DataModel.Reporting;
 using PDNAnalyzer.Contracts.Serialization;
@@ -89,6 +90,38 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
             Assert.Equal(2, images.Length);
             Assert.All(images, image => Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), image))));
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), "unnamed.pdnaK")));
+        }
+
+        // A screenshot the user added to a network is listed in its report, though the network has no probe images.
+        [Fact]
+        public void A_networks_report_lists_its_custom_images_without_probe_images()
+        {
+            var repository = new PDNARepository();
+            typeof(PDNARepository).GetMethod("InitCacheServices", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(repository, null);
+            typeof(PDNARepository).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(repository, new object[] { null, new ContainerBuilder().Build(), null });
+            var document = (IPDNADocument)New("PDNAnalyzer.DataModel.PDNADocument");
+            Set(document, "WorkingDirectory", dir);
+            Set(document, "DocumentName", "Board");
+            var settings = document.ExportReportSettings;
+            settings.IncludeLayerStackup = settings.IncludeHeatmapForCurrentDensity = settings.IncludeHeatmapForVoltageDrop = false;
+            settings.IncludeNetworkResults = settings.IncludeDetailedAnalysisResults = false;
+            var fullReport = New("PDNAnalyzer.DataModel.Reporting.AnalyzeFullReport", repository.ReportImageCacheService);
+            Set(fullReport, "AnalyzerSettings", new IAnalyzerGlobalSettingsItem[0]);
+            typeof(PDNARepository).GetProperty("AnalyzeFullReport").SetValue(repository, fullReport);
+            var network = New("PDNAnalyzer.DataModel.NetworkDataModel", "VCC");
+            var report = (IAnalyzeReport)New("PDNAnalyzer.DataModel.Reporting.AnalyzeReport", repository.ReportImageCacheService);
+            Set(report, "Network", network);
+            Set(report, "GraphBitmap", new Bitmap(4, 4));
+            Set(report, "NetworkDetailsBitmap", new Bitmap(4, 4));
+            Set(report, "ComponentDefinitionSummariesInfo", new IComponentDefinitionSummary[0]);
+            Set(report, "CustomImages", new[] { repository.ReportImageCacheService.AddImage(new Bitmap(4, 4), ReportImageClearType.UserDefined, UserDefinedImageSource.Network, network, "Top side") });
+            Set(report, "ProbesImages", new IImageDescription[0]);
+
+            string file = repository.ExportToHtmlAsync(document, report).GetAwaiter().GetResult();
+
+            string html = Regex.Replace(File.ReadAllText(file), "<!--.*?-->", "", RegexOptions.Singleline);
+            Assert.Contains("<h4>Top side</h4>", html);
+            Assert.Equal(3, Regex.Matches(html, "<img src=").Count);
         }
     }
 }
