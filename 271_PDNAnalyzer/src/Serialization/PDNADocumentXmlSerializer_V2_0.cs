@@ -618,8 +618,8 @@ namespace PDNAnalyzer.Serialization
         }
 
         /// <summary>
-        /// Pin models of an unknown type come back as null from ReadComponentPin and are still
-        /// added to the list.
+        /// Pin models of an unknown type come back as null from ReadComponentPin and are left out
+        /// of the list.
         /// </summary>
         private List<IComponentPinDataModel> ReadComponentPins(XmlReader reader, PDNADocument document)
         {
@@ -627,7 +627,8 @@ namespace PDNAnalyzer.Serialization
 
             foreach (var componentPinDataModel in reader.ReadElementsArray("CompPinModel", xmlReader => ReadComponentPin(xmlReader, document)))
             {
-                componentPins.Add(componentPinDataModel);
+                if (componentPinDataModel != null)
+                    componentPins.Add(componentPinDataModel);
             }
 
             return componentPins;
