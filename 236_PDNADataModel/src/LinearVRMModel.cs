@@ -202,7 +202,7 @@ namespace PDNA.DataModel
 			IterStatusHistory.Add(current);
         }
 		/// <summary>
-		/// Clamps the newest V2 so it moves at most Sm from the previous one, in the direction Vin
+		/// Clamps the newest V2 so it moves at most Sm from the previous one, in the direction V2
 		/// moved; this edits the stored entry in place.
 		/// </summary>
 		public override void AdjustIterateStatusForNextSimulation()
@@ -216,7 +216,7 @@ namespace PDNA.DataModel
             var prev = IterStatusHistory[IterStatusHistory.Count - 2];
             if (Math.Abs(current.V2 - prev.V2) > current.Sm)
             {
-                current.V2 = prev.V2 + current.Sm * Math.Sign(current.Vin - prev.Vin);
+                current.V2 = prev.V2 + current.Sm * Math.Sign(current.V2 - prev.V2);
             }
         }
 
