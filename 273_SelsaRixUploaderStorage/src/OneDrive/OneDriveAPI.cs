@@ -106,7 +106,7 @@ namespace SelsaRix.UploaderStorage.OneDrive
             {
                 Type = ParameterType.RequestBody,
                 Value = content,
-                Name = "Body"
+                Name = "application/octet-stream"
             });
 
             return ExecuteRequest<OneDriveItem>(request);
@@ -141,7 +141,7 @@ namespace SelsaRix.UploaderStorage.OneDrive
             {
                 Type = ParameterType.RequestBody,
                 Value = content,
-                Name = "Body"
+                Name = "application/octet-stream"
             });
 
             var client = new RestClient()
