@@ -16,6 +16,7 @@ using PDNARepository = pdnanalyzer::PDNAnalyzer.Repositories.PDNARepository;
 using PDNADocumentXmlSerializer_V2_0 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_0;
 using PDNADocumentXmlSerializer_V2_1 = pdnanalyzer::PDNAnalyzer.Serialization.PDNADocumentXmlSerializer_V2_1;
 using MeshContours = pdnanalyzer::PDNAnalyzer.DataModel.Primitives.MeshContours;
+using LayerDataModel = pdnanalyzer::PDNAnalyzer.DataModel.LayerDataModel;
 
 namespace Melnotro.Tests.PDNAnalyzerKeysight
 {
@@ -130,6 +131,21 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
                 Assert.NotEqual(85.0, read.SimulationSettings.WorkTemperature);
                 helper.Read(file, read);
                 Assert.Equal(85.0, read.SimulationSettings.WorkTemperature);
+            }
+        }
+
+        [Fact]
+        public void A_layer_whose_colour_has_its_alpha_byte_set_is_read_back()
+        {
+            var document = NewDocument();
+            ((IList<ILayerDataModel>)document.GetType().GetProperty("Layers").GetValue(document)).Add(new LayerDataModel(1) { Name = "Top", Color = 0xFF00C000 });
+            var serializer = new PDNADocumentXmlSerializer_V2_1();
+            using (var stream = new MemoryStream())
+            {
+                serializer.Serialize(stream, document);
+                stream.Position = 0;
+                var read = serializer.Deserialize(stream);
+                Assert.Equal(0xFF00C000, Assert.Single(read.Layers).Color);
             }
         }
 
