@@ -159,6 +159,43 @@ namespace Melnotro.Tests.PDNAnalyzerKeysight
             Assert.False(new PDNARepository().IsLicenseExist());
         }
 
+        private class NoAnalytics : PDNAnalyzer.Contracts.Services.IAnalyticsMonitor
+        {
+            public void TrackFeature(string feature) { }
+            public void TrackFeatureStart(string feature) { }
+            public void TrackFeatureStop(string feature) { }
+            public void TrackFeatureCancel(string feature) { }
+            public void TrackValue(string name, int value) { }
+            public void TrackValueBoolean(string name, bool value) { }
+        }
+
+        [Fact]
+        public void A_simulation_whose_simulator_throws_reports_failed()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(new NoAnalytics()).As<PDNAnalyzer.Contracts.Services.IAnalyticsMonitor>();
+            builder.Register<PDNA.Simulation.Contracts.IPDNASimulator>(c => throw new InvalidOperationException("simulator failed"));
+            // A host without a workspace: the run's log has no messages panel to go to.
+            DXP.GlobalVars.Client = Melnotro.Tests.GalroZo.HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>> { ["GetDXPWorkspace"] = _ => null });
+            try
+            {
+                using (var container = builder.Build())
+                {
+                    var repository = new PDNARepository();
+                    var document = NewDocument();
+                    typeof(PDNARepository).GetMethod("Initialize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(repository, new object[] { document, container, null });
+
+                    var status = repository.RunSimulationAsync(document, null, null, null, System.Threading.CancellationToken.None).GetAwaiter().GetResult();
+
+                    Assert.Equal(SimulationResultStatus.Failed, status);
+                }
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+            }
+        }
+
         private static List<IntPoint> Square(long x, long y, long size) => new List<IntPoint>
         {
             new IntPoint(x, y), new IntPoint(x + size, y), new IntPoint(x + size, y + size), new IntPoint(x, y + size),
