@@ -16,10 +16,10 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // With no converter parameter the value must be a bool, or the cast throws; with any
-            // parameter the result is false, not a cursor.
+            // parameter the result is FalseCursor.
             if (parameter == null)
                 return ((bool)value) ? TrueCursor : FalseCursor;
-            return false;
+            return FalseCursor;
         }
 
         /// <summary>
