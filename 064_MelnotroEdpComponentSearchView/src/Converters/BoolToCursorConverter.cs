@@ -8,8 +8,8 @@ namespace Melnotro.Edp.ComponentSearch.View.Converters
     public class BoolToCursorConverter : IValueConverter
     {
         /// <summary>
-        /// True gives the wait cursor and false gives the arrow. Any parameter gives false instead
-        /// of a cursor. A null or non-bool value throws on the cast.
+        /// True gives the wait cursor and false gives the arrow. Any parameter gives the arrow. A
+        /// null or non-bool value throws on the cast.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -17,7 +17,7 @@ namespace Melnotro.Edp.ComponentSearch.View.Converters
             {
                 return (bool)value ? Cursors.Wait : Cursors.Arrow;
             }
-            return false;
+            return Cursors.Arrow;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
