@@ -48,6 +48,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CSTR.Views
 		{
 			// Only the first data object is changed, even when several are selected.
 			FirstDataObject?.RemoveConstraintSet(SelectedConstraintSet);
+			OnPropertyChanged(nameof(ConstraintSets));
 		}
 
 		private bool CanRemoveConstraint()
