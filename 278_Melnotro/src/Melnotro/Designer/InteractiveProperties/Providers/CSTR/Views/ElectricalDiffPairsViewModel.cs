@@ -59,6 +59,7 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.CSTR.Views
         private void RemoveConstraint()
         {
             FirstDataObject?.RemoveConstraintSet(SelectedConstraintSet);
+            OnPropertyChanged(nameof(ConstraintSets));
         }
 
         private bool CanRemoveConstraint()
