@@ -89,6 +89,23 @@ namespace Melnotro.Tests.KiCadLib
         }
 
         [Fact]
+        public void A_symbol_annotated_in_its_one_instance_path_takes_its_reference_from_it()
+        {
+            File.WriteAllText(Path.Combine(dir, "flat.kicad_sch"),
+                "(kicad_sch (version 20230121) (generator eeschema) (paper \"A4\")\n" +
+                " (lib_symbols\n" + Resistor.Replace("(symbol \"R\"", "(symbol \"Device:R\"") + ")\n" +
+                " (symbol (lib_id \"Device:R\") (at 100.33 54.61 90) (unit 1) (uuid 3)\n" +
+                "  (property \"Reference\" \"R?\" (id 0) (at 0 0 0))\n" +
+                "  (property \"Value\" \"10k\" (id 1) (at 0 0 0))\n" +
+                "  (instances (project \"flat\" (path \"/5f000001\" (reference \"R7\") (unit 1))))))\n");
+
+            var (code, output) = Import("flat.kicad_sch");
+
+            Assert.True(code == 0, output);
+            Assert.Contains("eDesignator Text=R7", File.ReadAllText(Path.Combine(dir, "Imported flat", "flat.SchDoc")));
+        }
+
+        [Fact]
         public void A_KiCad_5_schematic_takes_its_symbols_from_its_cache_library()
         {
             File.WriteAllText(Path.Combine(dir, "old.sch"), string.Join("\n",
