@@ -5,6 +5,7 @@ using LibraryMigrator.Contracts;
 using LibraryMigrator.Engine;
 using LibraryMigrator.Engine.ComponentDuplicates;
 using LibraryMigrator.Engine.Helpers;
+using LibraryMigrator.Engine.Interfaces;
 using LibraryMigrator.Engine.Violations;
 using RT_IntegratedLibrary;
 using Xunit;
@@ -78,6 +79,22 @@ namespace Melnotro.Tests.LibraryMigratorEngine
             Assert.True(CommonHelper.GetParameterInfoByName("Tolerance", mappings, parameters, out name, out value, out _, out _, out _));
             Assert.Equal(("Tol", string.Empty), (name, value));
             Assert.False(CommonHelper.GetParameterInfoByName("Power", mappings, parameters, out _, out _, out _, out _, out _));
+        }
+
+        [Fact]
+        public void A_component_folder_naming_the_library_and_the_component_type_is_resolved_for_both()
+        {
+            var settings = new LibrarySettings(TLibraryKind.IntegratedLibrary, LibraryMigrator.Contracts.TLibraryType.ntInternal, null,
+                @"Components\[LibraryName]\[ComponentType]", new LifeCycleDefinitionManager(), new RevisionNamingSchemeManager(), FeatureAllowance.Empty);
+            var library = HostObject<ILibrary>.Of(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Settings"] = a => settings,
+                ["get_Kind"] = a => TLibraryKind.IntegratedLibrary,
+                ["get_ReadableName"] = a => "Passives",
+            });
+            var server = HostObject<IServerDataProvider>.Of(new Dictionary<string, Func<object[], object>> { ["GetFeatureAllowance"] = a => FeatureAllowance.Empty });
+
+            Assert.Equal(@"Components\Passives\Resistors", CommonHelper.PrepareComponentPath(library, "Resistors", server));
         }
 
         [Fact]
