@@ -330,8 +330,8 @@ namespace SDKImporter.Common.Geometry
         }
 
         /// <summary>
-        /// Returns null both when there is no intersection and when the circles are tangent, since
-        /// second is null in the tangent case.
+        /// Returns null when there is no intersection. When the circles are tangent, second is null
+        /// and the tangent point in first is returned.
         /// </summary>
         public static Pt GetLeftIntersectionOfTwoCircles(Pt center1, double r1, Pt center2, double r2)
         {
@@ -342,7 +342,7 @@ namespace SDKImporter.Common.Geometry
             {
                 return null;
             }
-            return second;
+            return second ?? first;
         }
 
         /// <summary>
