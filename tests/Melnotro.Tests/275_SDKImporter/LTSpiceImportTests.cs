@@ -65,6 +65,28 @@ namespace Melnotro.Tests.SDKImporterLTSpice
         }
 
         [Fact]
+        public void A_sheet_without_wires_keeps_its_parts_on_the_page_with_their_simulation_values()
+        {
+            File.WriteAllText(Path.Combine(dir, "voltage.asy"), string.Join("\n",
+                "Version 4", "SymbolType CELL", "SYMATTR Value V", "SYMATTR Prefix V", "PIN 0 16 NONE 0", "PINATTR PinName +",
+                "PINATTR SpiceOrder 1", "PIN 0 96 NONE 0", "PINATTR PinName -", "PINATTR SpiceOrder 2"));
+            File.WriteAllText(Path.Combine(dir, "dc.asc"), string.Join("\n",
+                "Version 4", "SHEET 1 880 680", "SYMBOL voltage 32 80 R0", "SYMATTR InstName V1", "SYMATTR Value 5",
+                "SYMBOL res 112 80 R0", "SYMATTR InstName R1", "SYMATTR Value 10k", "SYMATTR SpiceLine tol=1  pwr=1"));
+
+            var (code, output) = Import("dc.asc");
+
+            Assert.True(code == 0, output);
+            string sheet = File.ReadAllText(Path.Combine(dir, "Imported dc", "dc.SchDoc"));
+            // With no wire to shift by, x stays as it is and y runs up from the sheet's top.
+            Assert.Contains("eSchComponent LibReference=voltage-5 Location=2560000,47360000", sheet);
+            Assert.Contains("IsHidden=True Name=Value Text=5", sheet);
+            // The double space in the SpiceLine drops no part.
+            Assert.Contains("eSchComponent LibReference=res-10k Location=8960000,47360000", sheet);
+            Assert.Contains("Name=Tolerance Text=1", sheet);
+        }
+
+        [Fact]
         public void A_malformed_schematic_fails_and_a_file_of_another_kind_is_refused()
         {
             File.WriteAllText(Path.Combine(dir, "bad.asc"), "Version 4\nSHEET 1 880 680\nWIRE 128 96\n");
