@@ -87,6 +87,23 @@ namespace Melnotro.Tests.SDKImporterLTSpice
         }
 
         [Fact]
+        public void Model_and_subcircuit_directives_are_written_each_to_its_own_file_with_its_keyword()
+        {
+            File.WriteAllText(Path.Combine(dir, "models.asc"), string.Join("\n",
+                "Version 4", "SHEET 1 880 680", "WIRE 128 96 32 96",
+                "TEXT 16 300 Left 2 !.MODEL D1 D(Is=1n)\\n.MODEL D2 D(Is=2n)",
+                "TEXT 16 400 Left 2 !.SUBCKT X1 a b\\nR1 a b 1k\\n.ENDS X1"));
+
+            var (code, output) = Import("models.asc");
+
+            Assert.True(code == 0, output);
+            string project = Path.Combine(dir, "Imported models");
+            Assert.Equal(".MODEL D1 D(Is=1n)", File.ReadAllText(Path.Combine(project, "D1.MDL")).Trim());
+            Assert.Equal(".MODEL D2 D(Is=2n)", File.ReadAllText(Path.Combine(project, "D2.MDL")).Trim());
+            Assert.StartsWith(".SUBCKT X1 a b\nR1 a b 1k\n.ENDS X1", File.ReadAllText(Path.Combine(project, "X1.SUBCKT")));
+        }
+
+        [Fact]
         public void A_malformed_schematic_fails_and_a_file_of_another_kind_is_refused()
         {
             File.WriteAllText(Path.Combine(dir, "bad.asc"), "Version 4\nSHEET 1 880 680\nWIRE 128 96\n");
