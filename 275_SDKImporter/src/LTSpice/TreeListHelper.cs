@@ -15,10 +15,11 @@ namespace SDKImporter.LTSpice
         /** find a tree node whose attached string matched with the passed string*/
         public static TreeListNode FindNode(this TreeList treeList, TreeListColumn column, string str)
         {
-            // Only root nodes are searched, not children; a null cell value throws on ToString.
+            // Only root nodes are searched, not children; a node with a null cell value is skipped.
             foreach (TreeListNode node in treeList.Nodes)
             {
-                if (StrUtils.SameText(node.GetValue(column).ToString(), str))
+                object value = node.GetValue(column);
+                if (value != null && StrUtils.SameText(value.ToString(), str))
                 {
                     return node;
                 }
