@@ -16,8 +16,9 @@ internal static class TreeListHelper
         foreach (TreeListNode node in treeList.Nodes)
         {
             // Compares the text of the cell value; a node whose value is null in this column
-            // throws here.
-            if (StrUtils.SameText(node.GetValue(column).ToString(), str))
+            // is skipped.
+            var value = node.GetValue(column);
+            if (value != null && StrUtils.SameText(value.ToString(), str))
                 return node;
         }
         // Null means no top-level node matched, not that the tree is empty.
