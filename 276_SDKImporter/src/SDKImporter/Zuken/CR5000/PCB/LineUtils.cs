@@ -269,8 +269,25 @@ namespace SDKImporter.Zuken.CR5000.PCB
             // Unwraps the end angle so it is always greater than the begin angle. For example,
             // begin 350 and end 10 gives an end of 370 and a 20-degree sweep.
             double angleEnd = arcCalc.AngleEnd <= angleBegin ? arcCalc.AngleEnd + 360.0 : arcCalc.AngleEnd;
-            double len = dashLine.Dash.Value + offset;
             bool addBlank = false;
+
+            // A blank still owed from the previous piece is skipped before the first dash starts.
+            if (offset > 0)
+            {
+                double angleOwed = global::EDP.Utils.RadiansToDegrees(offset / arc.R.Value);
+                if (angleBegin + angleOwed >= angleEnd)
+                {
+                    return offset - arc.R.Value * global::EDP.Utils.DegreesToRadians(angleEnd - angleBegin);
+                }
+
+                angleBegin += angleOwed;
+                pt = new Pt(arc.R.Value * Math.Cos(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.X,
+                    arc.R.Value * Math.Sin(global::EDP.Utils.DegreesToRadians(angleBegin)) + arcCalc.Center.Y);
+                offset = 0.0;
+                addBlank = true;
+            }
+
+            double len = dashLine.Dash.Value + offset;
 
             while (true)
             {
