@@ -57,6 +57,23 @@ namespace Melnotro.Tests.SDKImporterZukenCR5000
         }
 
         [Fact]
+        public void A_polyline_of_one_point_on_a_pin_leaves_the_pin_to_the_line_that_ends_on_it()
+        {
+            File.WriteAllText(Path.Combine(dir, "p1.smb"), string.Join("\n",
+                "$Version 1", "$Database", "{", "$Sheet", "{", "$PolylineList", "{",
+                "$Polyline", "{", "{", "$Point 0 0", "}", "}",
+                "$Polyline", "{", "{", "$Point 0 0", "$Point 10 0", "}", "}", "}",
+                "$PinList", "{", "$Pin", "{", "$Id 2", "1 1 0 0", "}", "}", "}", "}"));
+
+            var (code, output) = Import("p1.smb");
+
+            Assert.True(code == 0, output);
+            string library = File.ReadAllText(Path.Combine(dir, "Imported p1", "p1.SchLib"));
+            Assert.Contains("ePin Designator=1 Location=0,0", library);
+            Assert.Contains("Orientation=eRotate180", library);
+        }
+
+        [Fact]
         public void A_symbol_with_an_unknown_token_is_not_imported_and_one_without_its_cdf_is_refused()
         {
             File.WriteAllText(Path.Combine(dir, "bad.laf"), "LIB R2\nSHT 1\nBOGUS 1\nENDSHT\nENDLIB\n");
