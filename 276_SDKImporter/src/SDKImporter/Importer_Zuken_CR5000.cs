@@ -239,6 +239,8 @@ namespace SDKImporter
                     // from the body.
                     foreach (var myLine in Lines)
                     {
+                        if (myLine.Points.Count < 2)
+                            continue;
                         rt_basic.TLocation? oPt = null;
                         rt_basic.TLocation? nPt = null;
 
@@ -247,8 +249,8 @@ namespace SDKImporter
                             if (myLine.Points[i].X == myPin.Position.X && myLine.Points[i].Y == myPin.Position.Y)
                             {
                                 oPt = myLine.Points[i];
-                                // A match at the first point needs at least two points. A match at
-                                // an interior point leaves nPt null and the line is skipped.
+                                // A line of one point is skipped above. A match at an interior
+                                // point leaves nPt null and the line is skipped.
                                 if (i == 0)
                                 {
                                     nPt = myLine.Points[1];
