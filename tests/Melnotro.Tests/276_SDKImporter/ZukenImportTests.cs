@@ -57,6 +57,21 @@ namespace Melnotro.Tests.SDKImporterZukenCR5000
         }
 
         [Fact]
+        public void A_line_of_one_point_on_a_pin_of_a_symbol_leaves_the_pin_to_the_line_that_ends_on_it()
+        {
+            File.WriteAllText(Path.Combine(dir, "p2.laf"), string.Join("\n",
+                "LIB P2", "LINE 1", "POINT 1 0 0", "ENDLIN", "LINE 2", "POINT 1 0 0", "POINT 2 10 0", "ENDLIN",
+                "PIN 1 x 0 0", "ENDPIN", "ENDLIB"));
+            File.WriteAllText(Path.Combine(dir, "p2.CDF"), "(version)\n");
+
+            var (code, output) = Import("p2.laf");
+
+            Assert.True(code == 0, output);
+            string library = File.ReadAllText(Path.Combine(dir, "Imported p2", "p2.SchLib"));
+            Assert.Contains("Orientation=eRotate180", library);
+        }
+
+        [Fact]
         public void A_polyline_of_one_point_on_a_pin_leaves_the_pin_to_the_line_that_ends_on_it()
         {
             File.WriteAllText(Path.Combine(dir, "p1.smb"), string.Join("\n",
