@@ -83,8 +83,9 @@ public class ExpressionMeasurement : NotifyPropertyChangedBase
     /// <summary>The selected value cell, if any.</summary>
     public ValueInfo SelectedValue => Values.FirstOrDefault(x => x.Selected);
 
-    /// <summary>The value the row stands for: the selected one, else the first.</summary>
-    private ValueInfo CurrentValue => SelectedValue ?? Values.FirstOrDefault();
+    /// <summary>The value the row stands for: the selected one, else the first with a wave (an
+    /// empty cell of a run the row has no wave for has none).</summary>
+    private ValueInfo CurrentValue => SelectedValue ?? Values.FirstOrDefault(x => x.Wave != null);
 
     public IPlottedWave Wave => CurrentValue?.Wave;
 

@@ -404,10 +404,12 @@ namespace HyperLynxConnector.WPF
             bool bb = true;
             if (checktrue)
             {
-                var path_withlibrary = directoryInfo.FullName + "library";
-                if (viewModel.ibis_folder_list.ContainsKey(directoryInfo.FullName))
+                // The stored keys are node names, which end in one backslash, as a subfolder's
+                // FullName does not.
+                var path_withlibrary = itemInfo.Content.Name + "library";
+                if (viewModel.ibis_folder_list.ContainsKey(itemInfo.Content.Name))
                 {
-                    itemInfo.Checked = viewModel.ibis_folder_list[directoryInfo.FullName];
+                    itemInfo.Checked = viewModel.ibis_folder_list[itemInfo.Content.Name];
                 }
                 else if (viewModel.ibis_folder_list.ContainsKey(path_withlibrary))
                 {

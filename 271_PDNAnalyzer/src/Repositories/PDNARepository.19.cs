@@ -539,8 +539,8 @@ namespace PDNAnalyzer.Repositories
         }
 
         /// <summary>
-        /// Only mesh violations get a focus border. Rectangles are added only to layers whose
-        /// string form equals the violation's layer name.
+        /// Only mesh violations get a focus border. Rectangles are added to every layer in
+        /// layerMap, which holds the violation's layers found by their board names.
         /// </summary>
         private void ShowFocusBorder(BoundingBox boundBox, IVisualisationSettings visualisationSettings, IViolationDataModel violation, IDictionary<uint, PCB.V7_Layer> layerMap, double boardZCorrection)
         {
@@ -560,10 +560,7 @@ namespace PDNAnalyzer.Repositories
                 {
                     foreach (var layer in layerMap.Values)
                     {
-                        if (layer.ToString().Equals(violation.LayerName))
-                        {
-                            boundRectMeshesIDs.Add(board_ex.AddMeshToLayer(jsonMesh, layer));
-                        }
+                        boundRectMeshesIDs.Add(board_ex.AddMeshToLayer(jsonMesh, layer));
                     }
                 }
                 else

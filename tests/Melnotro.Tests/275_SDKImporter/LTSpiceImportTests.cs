@@ -80,7 +80,7 @@ namespace Melnotro.Tests.SDKImporterLTSpice
             string sheet = File.ReadAllText(Path.Combine(dir, "Imported dc", "dc.SchDoc"));
             // With no wire to shift by, x stays as it is and y runs up from the sheet's top.
             Assert.Contains("eSchComponent LibReference=voltage-5 Location=2560000,47360000", sheet);
-            Assert.Contains("IsHidden=True Name=Value Text=5", sheet);
+            Assert.Contains("    eParameter Autoposition=False IsHidden=True Name=Value Text=5", sheet);
             // The double space in the SpiceLine drops no part.
             Assert.Contains("eSchComponent LibReference=res-10k Location=8960000,47360000", sheet);
             Assert.Contains("Name=Tolerance Text=1", sheet);

@@ -448,12 +448,14 @@ namespace SDKImporter.KiCad
             LoadLibFileAndAttachToDocument(thirdLibPath, schV5Document, loaders);
 
             // With no cache library under the expected name, every cache or rescue library in the
-            // folder is attached instead. Files already registered above are skipped.
+            // folder is attached instead. Files already registered are attached, not loaded again.
             if (!cacheLoaded)
             {
                 foreach (var libPath in FindAllCacheAndRescueLibFiles(schPath))
                 {
-                    if (FindDocument(schV5Document.Project, libPath) == null)
+                    if (FindDocument(schV5Document.Project, libPath) is KiCadLib.SCH.SchLibDocument loadedLib)
+                        schV5Document.AddLibDocument(loadedLib);
+                    else
                         LoadLibFileAndAttachToDocument(libPath, schV5Document, loaders);
                 }
             }

@@ -1037,10 +1037,12 @@ namespace SDKImporter.LTSpice.SCH
 			}
 			else
 			{
-				var trimmed = param.Trim();
-				var sp = trimmed.IndexOf(' ');
-				v = sp < 0 ? trimmed : trimmed.Substring(0, sp);
-				v2 = sp < 0 ? "" : trimmed.Substring(sp + 1).Trim();
+				// The value is the first word of Value alone; with no Value the source has no
+				// parameters and everything goes to v2.
+				var value = inst.GetAttribValue("Value").Trim();
+				var sp = value.IndexOf(' ');
+				v = sp < 0 ? value : value.Substring(0, sp);
+				v2 = param.Trim().Substring(v.Length).Trim();
 			}
 		}
 
