@@ -45,7 +45,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // opens.
             bool lResult = base.BeginFile(aOutputConfiguration);
             if (lResult)
-                aAviWriter.BeginFile(fOutputFileName);
+                lResult = aAviWriter.BeginFile(fOutputFileName);
             return lResult;
         }
 

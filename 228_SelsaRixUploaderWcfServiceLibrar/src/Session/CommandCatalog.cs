@@ -80,6 +80,8 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                 bool thumbnailsDone = referenceMonitorItem.ThumbnailsSuccess;
                 bool generalFilesDone = referenceMonitorItem.GeneralFilesSuccess;
                 bool viewsDone = referenceMonitorItem.ViewsSuccess;
+                // A category's flag stays true only while every instance's send of it succeeded.
+                bool thumbnailsFailed = false, generalFilesFailed = false, viewsFailed = false;
                 foreach (var instance in importedInstances)
                 {
                     var request = new UploadFilesRequest();
@@ -104,10 +106,12 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                                 request.requestId = Guid.NewGuid().ToString();
                                 request.storageType = UploaderStorage.EStorageType.SelsaRixImages;
                                 request.files = filesThumbnail;
-                                referenceMonitorItem.ThumbnailsSuccess = sendFiles(request);
-                                InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesThumbnail.Count} Images has been send to service. result:'{referenceMonitorItem.ThumbnailsSuccess}'");
+                                bool sent = sendFiles(request);
+                                thumbnailsFailed |= !sent;
+                                referenceMonitorItem.ThumbnailsSuccess = !thumbnailsFailed;
+                                InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesThumbnail.Count} Images has been send to service. result:'{sent}'");
 
-                                if (!referenceMonitorItem.ThumbnailsSuccess)
+                                if (!sent)
                                     result = false;
                                 else
                                     referenceMonitorItem.RequestIds.Add(request.requestId);
@@ -140,10 +144,12 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                             // Enum.Parse throws.
                             request.storageType = (UploaderStorage.EStorageType)Enum.Parse(typeof(UploaderStorage.EStorageType), configuration.cloudType);
                             request.files = filesGeneral;
-                            referenceMonitorItem.GeneralFilesSuccess = sendFiles(request);
-                            InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesGeneral.Count} Files has been send to service. result:'{referenceMonitorItem.GeneralFilesSuccess}'");
+                            bool sent = sendFiles(request);
+                            generalFilesFailed |= !sent;
+                            referenceMonitorItem.GeneralFilesSuccess = !generalFilesFailed;
+                            InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesGeneral.Count} Files has been send to service. result:'{sent}'");
 
-                            if (!referenceMonitorItem.GeneralFilesSuccess)
+                            if (!sent)
                                 result = false;
                             else
                                 referenceMonitorItem.RequestIds.Add(request.requestId);
@@ -179,9 +185,11 @@ namespace SelsaRix.UploaderWcfServiceLibrary.Session
                             request.requestId = Guid.NewGuid().ToString();
                             request.storageType = UploaderStorage.EStorageType.ForgeSelsaRix;
                             request.files = filesView;
-                            referenceMonitorItem.ViewsSuccess = sendFiles(request);
-                            InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesView.Count} 3DViews has been send to service. result:'{referenceMonitorItem.ViewsSuccess}'");
-                            if (!referenceMonitorItem.ViewsSuccess)
+                            bool sent = sendFiles(request);
+                            viewsFailed |= !sent;
+                            referenceMonitorItem.ViewsSuccess = !viewsFailed;
+                            InternalLogger.Log.Info($"{nameof(CommandCatalog)}.{nameof(DisposeResources)}(). {filesView.Count} 3DViews has been send to service. result:'{sent}'");
+                            if (!sent)
                                 result = false;
                             else
                                 referenceMonitorItem.RequestIds.Add(request.requestId);

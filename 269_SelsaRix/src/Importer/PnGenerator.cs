@@ -262,8 +262,7 @@ namespace SelsaRix.Importer
         {
             var partNumberDocument = _api.CreateAndGetNextPartNumber(catalogId);
 
-            // A null response is logged and returned as null, and the single-item caller still
-            // passes that null on to StorePartNumber.
+            // A null response is logged and returned as null; callers then store nothing.
             if (partNumberDocument == null)
             {
                 Log.Error("PnGenerator.GetNextPartNumber(). Failed to get next part number from " + catalogId + " for part " + entity.Name);
@@ -391,6 +390,8 @@ namespace SelsaRix.Importer
                 return null;
 
             var partNumberValue = CreateAndGetNextPartNumber(root, catalogId);
+            if (partNumberValue == null)
+                return null;
 
             var partNumberStorage = storage.GetDisplayName();
             if (storage == PartNumberStorage.PartNumberUserSpecified)

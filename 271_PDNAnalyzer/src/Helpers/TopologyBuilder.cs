@@ -302,8 +302,8 @@ namespace PDNAnalyzer.Helpers
                 if (c.PinsMap.ContainsKey(targetGround))
                 {
                     // results is keyed by component; reaching the same component on a second path
-                    // keeps the first, lower depth recorded for it.
-                    if (!results.ContainsKey(c)) results.Add(c, depth);
+                    // keeps the lowest depth recorded for it.
+                    if (!results.TryGetValue(c, out var recorded) || depth < recorded) results[c] = depth;
                     return;
                 }
                 foreach (var item in c.Pins.Where(x => connectedGrounds.Contains(x.NetName)))
