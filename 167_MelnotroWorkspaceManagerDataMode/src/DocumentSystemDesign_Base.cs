@@ -55,18 +55,21 @@ namespace Melnotro.WorkspaceManager.DataModel
             : base(aOwnerProject, aFullPath)
         {
             ObjectKind = GetDocumentObjectId();
-            // Module and connection lists are ordered by their comparers and accept duplicates.
-            // The harness definition list has no comparer.
-            fModules = new ConnectiveList(this, SystemDesignUtils.CompareSdModules, DXP.Types.TDuplicates.dupAccept, 10, 10);
-            fConnections = new ConnectiveList(this, SystemDesignUtils.CompareSdConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
-            fPhysicalConnections = new ConnectiveList(this, SystemDesignUtils.CompareSdPhysicalConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);
-            HarnessConnections = new Dictionary<String, DMSystemDesignConnection>();
-            fHarnessDefinitions = new ConnectiveList();
+            CreateLists();
             fSDEntity = null;
         }
 
         public DocumentSystemDesign_Base(Connective aSourceDocument, Connective aSource)
             : base(aSourceDocument, aSource)
+        {
+            CreateLists();
+        }
+
+        /// <summary>
+        /// Module and connection lists are ordered by their comparers and accept duplicates. The
+        /// harness definition list has no comparer.
+        /// </summary>
+        private void CreateLists()
         {
             fModules = new ConnectiveList(this, SystemDesignUtils.CompareSdModules, DXP.Types.TDuplicates.dupAccept, 10, 10);
             fConnections = new ConnectiveList(this, SystemDesignUtils.CompareSdConnections, DXP.Types.TDuplicates.dupAccept, 10, 10);

@@ -219,7 +219,7 @@ namespace Melnotro.Performance.ExportImport
 
 		/// <summary>
 		/// Stacks are not shared between samples. Each callstack adds one entry per frame, linked
-		/// root to leaf, so n frames give n entries.
+		/// root to leaf; frames missing from the frame table get none.
 		/// </summary>
 		private static void GetCallstackSamples(List<ICallstack> callstacks, Dictionary<long, StackFrameInfo> frames, out List<StackInfo> stacks, out List<SampleInfo> samples)
 		{
@@ -236,8 +236,6 @@ namespace Melnotro.Performance.ExportImport
 				for (int n = callstack.Frames.Count - 1; n >= 0; n--)
 				{
 					ICallstackFrame frame = callstack.Frames[n];
-					// The index n+1 is the caller because Frames are stored leaf-first.
-					ICallstackFrame callerFrame = n < callstack.Frames.Count - 1 ? callstack.Frames[n + 1] : null;
 
 					// Frames dropped by skipEmptyFrames are not in the frame table and get no entry.
 					if (frames.TryGetValue(frame.InstructionPointer, out StackFrameInfo frameInfo))

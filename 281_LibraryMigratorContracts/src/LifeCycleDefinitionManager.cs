@@ -31,15 +31,9 @@ namespace LibraryMigrator.Contracts
             // The vault call runs on a thread pool thread so the caller is not blocked while
             // definitions load.
             IULB_LifeCycleDefinitionsResult result = await Task.Run(() => vault.GetLifeCycleDefinitionsForUser());
-            // Entries are loaded into a fresh dictionary, which replaces the cache only when the
-            // load succeeds.
-            Dictionary<string, List<LifeCycleDefinition>> loaded = new Dictionary<string, List<LifeCycleDefinition>>();
-            if (!FillData(result, loaded, out _))
-            {
-                return false;
-            }
-            cacheDictionary = loaded;
-            return true;
+            // The cache is cleared first, as in ReloadData, so a reload replaces the definitions held.
+            cacheDictionary.Clear();
+            return FillData(result, cacheDictionary, out _);
         }
 
         /// <summary>

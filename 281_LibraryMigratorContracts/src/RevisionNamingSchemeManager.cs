@@ -31,15 +31,10 @@ namespace LibraryMigrator.Contracts
             // The vault call runs on a thread pool thread so the caller is not blocked while
             // schemes load.
             IULB_RevisionNamingSchemesResult result = await Task.Run(() => vault.GetRevisionNamingSchemesForUser());
-            // Entries are loaded into a fresh dictionary that replaces the cache on success, and the error
-            // message is discarded, so a failure shows only as false.
-            Dictionary<string, List<RevisionNamingScheme>> newDictionary = new Dictionary<string, List<RevisionNamingScheme>>();
-            bool success = FillData(result, newDictionary, out string errorMessage);
-            if (success)
-            {
-                cacheDictionary = newDictionary;
-            }
-            return success;
+            // The cache is cleared first, as in ReloadData, and the error message is discarded, so
+            // a failure shows only as false.
+            cacheDictionary.Clear();
+            return FillData(result, cacheDictionary, out string errorMessage);
         }
 
         /// <summary>

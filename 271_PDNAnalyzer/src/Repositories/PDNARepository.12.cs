@@ -319,8 +319,6 @@ namespace PDNAnalyzer.Repositories
 
                 ReportDocumentInfo(document);
             }
-
-            return SimulationResultStatus.Success;
         }
 
         public IVirtualPinResultDataModel AddVirtualPinResult(IPDNADocument document, IComponentPinDataModel model, IPinDataModel pin, double voltage, double current)
