@@ -389,14 +389,14 @@ namespace Melnotro.Sch.Core.Editor
 
                     bool fullyConnected;
 
-                    // We got the bus and no bus entries connected
-                    // Only in this case we should keep bus connected
                     if (!processedConnectionIds.Add(connection.Id))
                     {
                         // Each connection is evaluated once even when several changed pins share
                         // it; a later pin of one not fully connected only has its location checked.
                         fullyConnected = false;
                     }
+                    // We got the bus and no bus entries connected
+                    // Only in this case we should keep bus connected
                     else if (!connection.Is(ConnectionType.eBus)
                         || !connection.GetBusEntryEndpointsIds(schData, false).Any())
                     {

@@ -195,7 +195,8 @@ namespace SelsaRix.Importer
                 try
                 {
                     // Runs off the UI thread. Cancellation ends the work quietly and other
-                    // exceptions are only logged, so RunWorkerCompleted still closes the dialog.
+                    // exceptions are logged and mark the import failed; RunWorkerCompleted still
+                    // closes the dialog.
                     base.DoImportInternal();
                 }
                 catch (OperationCanceledException)

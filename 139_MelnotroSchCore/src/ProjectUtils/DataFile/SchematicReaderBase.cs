@@ -55,8 +55,8 @@ namespace Melnotro.Sch.Core.ProjectUtils.DataFile
             {
                 try
                 {
-                    // A cancelled item is skipped, but its lock is still released by the finally
-                    // block below.
+                    // A cancelled item, or any item after a failed load, is skipped, but its lock
+                    // is still released by the finally block below.
                     if (token?.IsCancellationRequested == true || !loadErrors.IsEmpty)
                     {
                         return;
