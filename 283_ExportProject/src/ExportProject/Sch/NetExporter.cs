@@ -424,9 +424,8 @@ public class NetExporter
           Style = SchematicGraphicalObjectExporter.ParseStyle(connector, true, connector.GetState_LineWidth().ToString()),
           RenderOrder = nextRenderOrder(),
         };
-        // The key is X and Y concatenated with no separator. For example, 12,345 and 123,45 both
-        // give "12345". Add throws if two connectors produce the same key.
-        harnessConnectorByLocation.Add(connector.GetState_Location().X.ToString() + connector.GetState_Location().Y.ToString(), harnessConnector);
+        // The key is X and Y joined by a comma. Add throws if two connectors produce the same key.
+        harnessConnectorByLocation.Add(connector.GetState_Location().X.ToString() + "," + connector.GetState_Location().Y.ToString(), harnessConnector);
       }
       else if (obj.GetState_ObjectId() == TObjectId.ePort)
       {
@@ -465,7 +464,7 @@ public class NetExporter
 
       rt_basic.TLocation location = entry.GetState_SchOwnerHarnessConnector().GetState_Location();
       // An entry whose owner's location key matches no collected connector is silently dropped.
-      if (!harnessConnectorByLocation.TryGetValue(location.X.ToString() + location.Y.ToString(), out Dto.WiringObjects.HarnessConnector connector))
+      if (!harnessConnectorByLocation.TryGetValue(location.X.ToString() + "," + location.Y.ToString(), out Dto.WiringObjects.HarnessConnector connector))
       {
         continue;
       }
