@@ -63,13 +63,15 @@ namespace Workflow.Clients
             // The ids go into the path unescaped; example: request "r1", task "t2" gives
             // ".../exportstatus/r1/t2".
             string url = serviceUrl + PlmEndpointBase + PollStatusEndpoint + "/" + requestId + "/" + taskId;
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
-            SetAuthorizationHeader(request, sessionId);
-
             Logger.Debug("Invoking {0}", url);
-            // The request message is built once and captured, so retries resend that same
+            // The request message is built inside the delegate, so each retry sends a new
             // instance.
-            var response = await Util.Resillience.ExecuteResillient(ct => client.SendAsync(request, ct));
+            var response = await Util.Resillience.ExecuteResillient(ct =>
+            {
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
+                SetAuthorizationHeader(request, sessionId);
+                return client.SendAsync(request, ct);
+            });
 
             if (!response.IsSuccessStatusCode)
             {
@@ -89,16 +91,18 @@ namespace Workflow.Clients
         public async Task<EisResult> DownloadProject(string sessionId, string resultLocalPath, string requestId, string taskId)
         {
             string url = serviceUrl + PlmEndpointBase + DownloadProjectEndpoint + "/" + requestId + "/" + taskId;
-            var request = new HttpRequestMessage(HttpMethod.Get, url);
-            SetAuthorizationHeader(request, sessionId);
-
             Logger.Debug("Invoking " + url);
             // ResponseHeadersRead lets the body stream straight to disk instead of being buffered
             // whole in memory first.
-            var response = await Util.Resillience.ExecuteResillient(ct => client.SendAsync(
-                request,
-                HttpCompletionOption.ResponseHeadersRead,
-                ct));
+            var response = await Util.Resillience.ExecuteResillient(ct =>
+            {
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
+                SetAuthorizationHeader(request, sessionId);
+                return client.SendAsync(
+                    request,
+                    HttpCompletionOption.ResponseHeadersRead,
+                    ct);
+            });
 
             if (!response.IsSuccessStatusCode)
             {
