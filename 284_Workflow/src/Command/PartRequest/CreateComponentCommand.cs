@@ -94,7 +94,19 @@ namespace Workflow.Command.PartRequest
 						 componentTemplateRevision?.GetHRID(),
 						 componentType?.GetHRID());
 
-			if (CreateComponent(createDto, componentTemplateRevision, componentType) == null)
+			Rt_ComponentLibrary.IComponentLibraryDocument createdComponent;
+
+			try
+			{
+				createdComponent = CreateComponent(createDto, componentTemplateRevision, componentType);
+			}
+			catch (Exception e)
+			{
+				Logger.Error(e, "Failed to create component");
+				createdComponent = null;
+			}
+
+			if (createdComponent == null)
 			{
 				MessageBox.ShowError("Failed to create component", "Error");
 				BrowserPopupViewModel.EnsureIsVisible();
