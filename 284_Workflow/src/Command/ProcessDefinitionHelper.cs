@@ -75,7 +75,7 @@ namespace Workflow.Command
             try
             {
                 var processDefinitions = provider.GetProcessDefinitions(false);
-                // The focused project is dereferenced below with no null check.
+                // The focused project may be null when no project is focused.
                 var focusedProject = DXPHelper.GetFocusedProject();
 
                 if (index >= 0 && index < processDefinitions.Count)
@@ -92,7 +92,7 @@ namespace Workflow.Command
 
                     // show unless the process starts a project release
                     // and the focused project's default type is not "PCB"
-                    if (focusedProject.DM_GetDefaultPcbType().Equals("PCB") ||
+                    if ((focusedProject != null && focusedProject.DM_GetDefaultPcbType().Equals("PCB")) ||
                        processDefinition.StartType == null ||
                        !processDefinition.StartType.Equals("START_PROJECT_RELEASE"))
                     {
