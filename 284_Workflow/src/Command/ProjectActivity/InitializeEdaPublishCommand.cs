@@ -50,6 +50,12 @@ namespace Workflow.Command.ProjectActivity
             var parametersHelper = new ParametersHelper(argParameters);
             var publishData = EdaPublishData.BuildFromParameters(parametersHelper);
 
+            if (WorkflowServer.Vault == null)
+            {
+                Logger.Debug("Eda publish command skipped: not connected to the vault");
+                return;
+            }
+
             var sessionId = WorkflowServer.Vault.GetSessionHandle();
             var userId = WorkflowServer.Vault.GetUserGUID();
 
