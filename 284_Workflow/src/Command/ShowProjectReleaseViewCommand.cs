@@ -38,6 +38,11 @@ namespace Workflow.Command
                 initializedByProjectReleaseActivity = true;
                 projectReleaseActivityId = parameters.GetOptionalStringParameter("Id", "");
             }
+            else
+            {
+                initializedByProjectReleaseActivity = false;
+                projectReleaseActivityId = string.Empty;
+            }
             Logger.Debug("Calling ShowProjectReleaseView with '{0}'", argParameters);
             // argParameters is passed by ref and may hold the response afterwards, which is why it
             // is logged again.
