@@ -25,6 +25,7 @@ namespace Workflow.EDA
 		private readonly string zipFile;
 		private readonly string saveFile;
 		private readonly string statusFile;
+		private string vaultUserId;
 
 		public EdaPublishProcess(EisClient eisClient, EdaPublishCliRunner edaPublishCliRunner, IPublishCompletedHandler completedHandler)
 		{
@@ -70,6 +71,7 @@ namespace Workflow.EDA
 			// The steps depend on each other: export, wait, download, unpack, run the command-line
 			// step, then upload results only on success.
 			InitializeWorkDirectory();
+			vaultUserId = userId;
 			await StartProjectExport(sessionId, userId, publishData);
 
 			await WaitUntilExportIsFinished(sessionId, publishData);
@@ -193,7 +195,7 @@ namespace Workflow.EDA
 					VaultItemIds = publishData.Items,
 					PublishTemplateId = publishData.TemplateId,
 					VaultSessionId = sessionId,
-					VaultUserId = Guid.Empty.ToString()
+					VaultUserId = vaultUserId
 				}, saveFile, statusFile);
 
 				if (!result.Success)
