@@ -19,7 +19,7 @@ namespace Workflow.Util {
 
             var pairs = uri.Query.TrimStart('?')
                 .Split(new[] { '&', ';' }, StringSplitOptions.RemoveEmptyEntries) // split by each parameter
-                .Select(parameter => parameter.Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries))// split parameter to key-value pair
+                .Select(parameter => parameter.Split(new char[] { '=' }, StringSplitOptions.None))// split parameter to key-value pair
                 .GroupBy(parts => parts[0], parts => parts.Length > 2 ? string.Join("=", parts, 1, parts.Length - 1)// base64 include '=' sign, join them 
                                                 : (parts.Length > 1 ? parts[1] : "")); // if there is no value, return emply string
 
