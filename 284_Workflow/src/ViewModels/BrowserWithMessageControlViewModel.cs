@@ -69,6 +69,11 @@ namespace Workflow.ViewModels
         public void NavigateTo(string url)
         {
             Logger.Debug("Navigating browser to: {0}", url);
+            if (HtmlViewer is null)
+            {
+                SetMessage(Properties.Resources.Text_FailedToCreateSimpleBrowserForm);
+                return;
+            }
             // A themed blank page is loaded first so the previous page is not seen while the new
             // one loads. DoEvents lets each navigation be processed before the next step.
             SetMessage("Loading...");
