@@ -35,7 +35,7 @@ namespace Workflow.ViewModels
 
             string absoluteUri = uri.AbsolutePath;
 
-            string? workflowServerUri = WorkflowServer.WorkflowAddress?.AbsolutePath;
+            string? workflowServerUri = WorkflowServer.WorkflowAddress?.AbsolutePath.TrimEnd('/');
 
             if (workflowServerUri == null)
             {
@@ -46,7 +46,7 @@ namespace Workflow.ViewModels
 
             // For server path "/wf" this matches "/wf/melnotroDesigner" and
             // "/wf/a/b/melnotroDesigner". Only the start is anchored, so anything may follow.
-            Regex regex = new($"^\\{workflowServerUri}\\/(.+\\/)?melnotroDesigner");
+            Regex regex = new($"^{Regex.Escape(workflowServerUri)}/(.+/)?melnotroDesigner");
 
             if (regex.IsMatch(absoluteUri))
             {
