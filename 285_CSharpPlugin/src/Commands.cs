@@ -274,7 +274,6 @@ public class Commands
     private void SetFootprintForAlternate(IComponentVariation componentVariation, ISch_Component schComp, IComponent orgComp)
     {
         var alternateLibLink = componentVariation.DM_AlternateLibraryLink();
-        var footprintParamVariation = componentVariation.DM_AddParameterVariation();
         string footprintName = LookupFootrprintName(schComp);
         alternateLibLink.DM_SetFootprint(footprintName);
 
@@ -288,9 +287,9 @@ public class Commands
         // case.
         alternateLibLink.DM_SetIsSameFootprint(footprintName.Equals(orgComp.DM_Footprint()));
 
-        var paramVariation = componentVariation.DM_AddParameterVariation();
-        paramVariation.DM_SetParameterName("Footprint");
-        paramVariation.DM_SetVariedValue(footprintName);
+        var footprintParamVariation = componentVariation.DM_AddParameterVariation();
+        footprintParamVariation.DM_SetParameterName("Footprint");
+        footprintParamVariation.DM_SetVariedValue(footprintName);
     }
 
     private IComponentLibraryLink SetupLibraryLinkForAlternate(IComponentVariation componentVariation2, ISch_Component schComp, IULB_ItemRevision itemRevision, string vaultGUID)
