@@ -62,7 +62,7 @@ namespace CSharpPlugin.DocumentPanel
                 // walk, so it is not yielded twice.
                 if (node == fromTreeViewModel || node == toTreeViewModel)
                 {
-                    if (matchRange)
+                    if (matchRange || fromTreeViewModel == toTreeViewModel)
                     {
                         yield return node;
                         break;
