@@ -29,7 +29,7 @@ namespace CSharpPlugin.DocumentPanel
             // value[0] is the text and value[1] the filter. An unset filter counts as empty, and a
             // whitespace-only filter shows plain text.
             string text = (string)value[0];
-            string filter = value[1] == DependencyProperty.UnsetValue ? string.Empty : (value[1] as string).Trim();
+            string filter = value[1] == DependencyProperty.UnsetValue ? string.Empty : (value[1] as string ?? string.Empty).Trim();
 
             ObservableCollection<Inline> result = new ObservableCollection<Inline>();
 
