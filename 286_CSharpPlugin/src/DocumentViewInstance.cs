@@ -1715,9 +1715,15 @@ namespace CSharpPlugin
                 {
                     if (!component.IsVisible)
                     {
-                        // Hidden components are looked up under PCB board nodes only.
+                        // Hidden components are looked up under the PCB board node, or under the
+                        // STEP file node when there is no board node.
                         var boardTreeModel = TreeViewPanelDataContext.FindRecursiveChild(boardData.InternalUID,
                                             TreeViewPanelItem.Type.PCBBoard);
+                        if (boardTreeModel is null)
+                        {
+                            boardTreeModel = TreeViewPanelDataContext.FindRecursiveChild(boardData.InternalUID,
+                                TreeViewPanelItem.Type.Stepfile);
+                        }
                         var componentTreeModel = boardTreeModel.FindRecursiveChild(
                                             component.InternalUID,
                                             TreeViewPanelItem.Type.Component);
@@ -2377,6 +2383,9 @@ namespace CSharpPlugin
 
             if (importResult == null)
             {
+                RemoveDesignDataFromViewer(part);
+                RenderingStateContinue();
+                OperationsStack.StopPushingSuppressing();
                 return;
             }
             if (importResult.CommonIntResultA != 1)
@@ -2471,6 +2480,8 @@ namespace CSharpPlugin
             var importResult = ProcessCommand(new Command(Command.CommandType.Command_ReplaceSTEPPart, destStepPart.InternalUID, sourceStepPart.InternalUID));
             if (importResult == null)
             {
+                RenderingStateContinue();
+                OperationsStack.StopPushingSuppressing();
                 return;
             }
             if (importResult.CommonIntResultA != 1)
