@@ -156,8 +156,8 @@ namespace CSharpPlugin
             chunk.Writer().Write(bbox.Maximum.Y);
             chunk.Writer().Write(bbox.Maximum.Z);
 
-            // Throws if BoardRegions is null, even though the loop above tolerates null.
-            var boardCount = data.BoardRegions.Count;
+            // A null BoardRegions is written as a count of 0, as the loop above tolerates null.
+            var boardCount = data.BoardRegions?.Count ?? 0;
             chunk.Writer().Write(boardCount);
 
             chunk.EndChunk();
