@@ -87,8 +87,8 @@ namespace Melnotro.Designer.MultiBoardAssembly.Server.Implementation.UI
     {
       base.ClearModified();
 
-      // CurrentView is used without a null check, so a view must be set before this runs.
-      CurrentView.Reload();
+      // CurrentView may be null when no view is set, so the reload is skipped then.
+      CurrentView?.Reload();
     }
 
     public override void SetKeywords(string argCommaList)
