@@ -110,13 +110,16 @@ namespace CSharpPlugin.Operations
         }
 
         /// <summary>
-        /// Dereferences ComponentsPlacements directly, so both sides are expected to have been
-        /// built with the same non-null editing part.
+        /// Component placements are compared when both sides have them; when either side has none,
+        /// the other must have none too.
         /// </summary>
         public bool IsEquals(PlacementsHybridCollection equalsTo)
         {
             if (!PartsPlacements.IsEquals(equalsTo.PartsPlacements))
                 return false;
+
+            if (ComponentsPlacements == null || equalsTo.ComponentsPlacements == null)
+                return ComponentsPlacements == equalsTo.ComponentsPlacements;
 
             if (!ComponentsPlacements.IsEquals(equalsTo.ComponentsPlacements))
                 return false;
