@@ -29,8 +29,8 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
         RegionsNet regionsNet;
 
         /// <summary>
-        /// True when the helper was built from exactly one region; then regions and regionsNet stay
-        /// null and every lookup returns that region's UID without geometry tests.
+        /// True when the helper was built from exactly one region; then every lookup returns that
+        /// region's UID without geometry tests.
         /// </summary>
         public bool SingleRegion { get; private set; }
 
@@ -55,10 +55,11 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
             //сразу проверим, а может быть регион только один, тогда упростим работу
             if (boardRegions.Count == 1)
             {
-                // With one region no dictionary or grid is built, so every method that touches
-                // regions must check SingleRegion first.
+                // With one region the lookups skip geometry tests by checking SingleRegion first;
+                // the dictionary is still built for region access and contour clipping.
                 SingleRegion = true;
                 singleRegionInternalUID = boardRegions.First().InternalUID;
+                this.CalculateRegions(boardRegions);
                 return;
             }
             SingleRegion = false;
@@ -107,8 +108,7 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
         public Region GetRegion(int internalRegionUID)
         {
             Region ret = null;
-            // An unknown UID gives null rather than an exception; in single-region mode regions is
-            // null and this call would throw.
+            // An unknown UID gives null rather than an exception.
             if (!this.regions.TryGetValue(internalRegionUID, out ret))
                 return null;
 
@@ -135,7 +135,7 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
         /// <returns></returns>
         public int GetRegion(int x, int y, bool findNearest=true)
         {
-            // Must come first: in single-region mode regionsNet is null.
+            // With one region no geometry test is needed.
             if (this.SingleRegion)
                 return singleRegionInternalUID;
 
@@ -416,8 +416,7 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
 
         public int FindPositiveTrackRegion(BoardGeometryItemPartTrack track)
         {
-            // Needed because GetPointsRegion reads the regions dictionary, which is null in
-            // single-region mode.
+            // With one region no geometry test is needed.
             if (this.SingleRegion) return this.singleRegionInternalUID;
             return this.GetBoardGeometryItemRegions(track);
         }
