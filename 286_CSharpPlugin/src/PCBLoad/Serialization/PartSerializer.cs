@@ -227,8 +227,16 @@ namespace CSharpPlugin.PCBLoad.Serialization
                     // would make Dictionary.Add throw.
                     if (!processedModelIDs.Contains(genericBody.ModelID))
                     {
-                        Deserialize3DData(archive, boardData, boardData.STEPData, genericBody.ModelID, GetSTEPEntryPath, modelData);
-                        Deserialize3DData(archive, boardData, boardData.OCCData, genericBody.ModelID, GetOCCEntryPath, modelData);
+                        uint originalModelID = genericBody.ModelID;
+                        Deserialize3DData(archive, boardData, boardData.STEPData, originalModelID, GetSTEPEntryPath, modelData);
+                        Deserialize3DData(archive, boardData, boardData.OCCData, originalModelID, GetOCCEntryPath, modelData);
+                        // The STEP pass may have moved the bodies to the model's checksum; the OCC
+                        // model follows them there.
+                        if (genericBody.ModelID != originalModelID && boardData.OCCData.TryGetValue(originalModelID, out byte[] occData))
+                        {
+                            boardData.OCCData.Remove(originalModelID);
+                            boardData.OCCData[genericBody.ModelID] = occData;
+                        }
                         processedModelIDs.Add(genericBody.ModelID);
                     }
                 }
