@@ -75,7 +75,7 @@ namespace CSharpPlugin.Panels.MessagesManager
             // The zoom parameters are centre X,Y,Z, then length, then file name, all joined by
             // commas. The file name comes last, so a comma inside the path would only affect its
             // tail.
-            string distrParams = string.Format("{0},{1},{2},{3},{4}", objCenter.X, objCenter.Y, objCenter.Z, distance, documentViewInstance.Document.GetFileName());
+            string distrParams = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4}", objCenter.X, objCenter.Y, objCenter.Z, distance, documentViewInstance.Document.GetFileName());
 
             // The details tree shows a header line followed by four indented lines. The leading
             // spaces are the only indentation.
