@@ -38,12 +38,15 @@ namespace CSharpPlugin.SDK
 
         public static void ClearAdaptersForDocument(Document document)
         {
-            // This method does not take publicLock, unlike the other methods that read or change
+            // This method takes publicLock, like the other methods that read or change
             // cachesByDocument.
-            if(cachesByDocument.TryGetValue(document, out SdkAdapterCache cache))
+            lock (publicLock)
             {
-                cache.Dispose();
-                cachesByDocument.Remove(document);
+                if(cachesByDocument.TryGetValue(document, out SdkAdapterCache cache))
+                {
+                    cache.Dispose();
+                    cachesByDocument.Remove(document);
+                }
             }
         }
 
