@@ -365,7 +365,7 @@ namespace NetlistGenerator.Generators
 
             // The separator right after the name opens the first case and the same character must
             // close it, e.g. "?P|x|y|" with '|'.
-            case1 = GetTextBetweenSeparators(template, paramNameEndIndex, out int case1EndIndex, out bool unclosed);
+            case1 = GetTextBetweenSeparators(template, paramNameEndIndex == -1 ? template.Length : paramNameEndIndex, out int case1EndIndex, out bool unclosed);
             // An unclosed or empty first case is an error; an empty second case is allowed.
             if (unclosed || string.IsNullOrEmpty(case1))
             {
