@@ -117,7 +117,7 @@ namespace NetlistGenerator.Generators
             foreach (var pair in cachedModels)
             {
                 var modelText = Imports.GetCachedModels(document, pair.Value);
-                if (string.IsNullOrEmpty(modelText)) return;
+                if (string.IsNullOrEmpty(modelText)) continue;
                 if (!first)
                     AddEmptyLine();
                 var syntax = pair.Key;
