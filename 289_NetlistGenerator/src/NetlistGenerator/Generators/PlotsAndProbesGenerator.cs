@@ -204,8 +204,10 @@ namespace NetlistGenerator.Generators
                 var probeType = ISimProbeHelper.GetProbeProbeType(probe);
                 switch (probeType)
                 {
-                    case TSimProbeType.SPT_VOLTAGE:
                     case TSimProbeType.SPT_POWER:
+                        break;
+
+                    case TSimProbeType.SPT_VOLTAGE:
                         voltageProbeExists = true;
                         break;
 
