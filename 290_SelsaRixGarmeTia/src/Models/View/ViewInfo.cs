@@ -64,10 +64,10 @@ namespace SelsaRix.GarmeTia.Models.View
         public bool TeamOwned { get; set; }
 
         /// <summary>
-        /// By default both "BOM" and "ITEMS" are listed; Newtonsoft reuses an existing list, so
-        /// deserialized values are added onto these defaults.
+        /// By default both "BOM" and "ITEMS" are listed; deserialized values replace these
+        /// defaults rather than being added onto them.
         /// </summary>
-        [JsonProperty("docTypes")]
+        [JsonProperty("docTypes", ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<string> DocumentTypes { get; set; } = new List<string>
         {
             "BOM",
