@@ -33,7 +33,6 @@ namespace SelsaRix.GarmeTia
                 // The server has to populate permissions in the response more recently.
                 return permissionCode == null
                             || string.Equals(permissionCode, "w")
-                            || string.Equals(permissionCode, "no_access")
                             || string.Equals(permissionCode, "r")
                             || string.Equals(permissionCode, "v");
             }
