@@ -105,9 +105,9 @@ namespace PatternsGen
             var pe = board as IPCB_PrintedElectronics;
             var printedElectronics = pe?.GetPrintedElectronics();
 
-            // The dielectric list is used only to sort layers, and the split assumes the board
-            // supports printed electronics.
-            var dielectricalLayers = printedElectronics.GetDielectricalLayers();
+            // The dielectric list is used only to sort layers; without printed electronics every
+            // signal layer is treated as a conductor.
+            var dielectricalLayers = printedElectronics?.GetDielectricalLayers();
 
             var layerStack = board.GetState_MasterStack().Iterator();
             layerStack.SetBeforeFirst();
@@ -125,11 +125,11 @@ namespace PatternsGen
                     {
                         Id = layer.ID,
                         Name = layerObject.GetState_LayerDisplayName(layerNameDisplayMode),
-                        Color = PcbColorToColor(options.GetState_LayerColors_V7(layer)),
+                        Color = options != null ? PcbColorToColor(options.GetState_LayerColors_V7(layer)) : System.Windows.Media.Colors.Transparent,
                         Layer = layer,
                     };
 
-                    if (dielectricalLayers.Contains(layer))
+                    if (dielectricalLayers != null && dielectricalLayers.Contains(layer))
                     {
                         this.dielectricLayers.Add(layerModel);
                     }
