@@ -199,6 +199,10 @@ namespace PdbExtractor
             }
             node.AppendChild(symbolNode);
             var gateDfnList = parts.GateDfnListOrdinal(partIdx);
+            if (gateDfnList == null)
+            {
+                return;
+            }
             var pinDfnList = parts.SymPinList(symbolDfnIdx);
             foreach (var gateDfnListIdx in gateDfnList)
             {
