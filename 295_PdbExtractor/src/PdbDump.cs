@@ -174,7 +174,7 @@ namespace PdbExtractor
 
                 using (StreamWriter rw = new StreamWriter(GetDumpFilePath(dmpPath, name)))
                 {
-                    if (thisSection.Data == null)
+                    if (thisSection == null || thisSection.Data == null)
                     {
                         continue;
                     }
