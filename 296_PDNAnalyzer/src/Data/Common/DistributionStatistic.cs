@@ -42,7 +42,7 @@ namespace PDNAnalyzer.Data.Common
         /// <summary>
         /// Builds stepsCount equal-width bins over [min, max]; with data 0..10 and 5 steps the
         /// width is 2. Needs non-empty data and stepsCount &gt; 0. If all values are equal the
-        /// width is 0 and every index is NaN cast to int.
+        /// width is 0 and every value lands in the first bin.
         /// </summary>
         public static Item[] Calculate(double[] data, int stepsCount)
         {
@@ -61,7 +61,7 @@ namespace PDNAnalyzer.Data.Common
             int dataLenght = data.Length;
             for (int dataId = 0; dataId < dataLenght; dataId++)
             {
-                int stepId = (int) ((data[dataId] - minValue)/width);
+                int stepId = width > 0 ? (int) ((data[dataId] - minValue)/width) : 0;
 
                 // to avoid stepId overflow because of rounding
                 if (stepId >= stepsCount)
