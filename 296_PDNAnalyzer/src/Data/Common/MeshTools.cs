@@ -119,9 +119,8 @@ namespace PDNAnalyzer.Data.Common
             for (int i = 0; i < 4; i++)
             {
                 double turnAngle = System.Math.PI / 2 * i;
-                // The four corners sit at quarter turns on a unit disc, so the cross-section is
-                // fixed at radius 1 and lineWidth does not affect it.
-                var pnt = Math.GetOnDiscPoint(prLineDirectY, prLineDirectX, 1, turnAngle);
+                // The four corners sit at quarter turns on a disc of radius half the line width.
+                var pnt = Math.GetOnDiscPoint(prLineDirectY, prLineDirectX, lineWidth * 0.5, turnAngle);
 
                 verticesArray.Add(pnt.GetTranslated(pointA));
                 verticesArray.Add(pnt.GetTranslated(pointB));
