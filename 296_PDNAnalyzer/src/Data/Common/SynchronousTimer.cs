@@ -52,9 +52,9 @@ public class SynchronousTimer
             bool somethingIsDone = false;
             var spendTime = (ulong)(DateTime.Now - this.startTime).TotalMilliseconds;
          
-            foreach (var listenerKey in listeners.Keys)
+            foreach (var listenerKey in new List<ISynchronousTimerListener>(listeners.Keys))
             {
-                var timerIterable = listeners[listenerKey];
+                if (!listeners.TryGetValue(listenerKey, out var timerIterable)) continue;
                 // Example with period 100: old time 180 and now 205 give 1 and 2, so the listener
                 // fires.
                 var oldCountedIterations = (oldSpendMs / timerIterable);
