@@ -596,9 +596,8 @@ namespace PDNAnalyzer.Data
                     values[i] = maximumValue - values[i];
                 }
             }
-            // This minimum is taken from the original values, not from the inverted array that is
-            // passed along with it.
-            double minimumValue = usingValues.Min();
+            // This minimum is taken from the array that is passed along with it, inverted or not.
+            double minimumValue = values.Min();
             return PDNAnalyzer.Source_Code.WorstCasesHighlighting.Helper.FindWorstPlaceContours(this, values, minimumValue, neighborsVertices, vertexIndexToTriangle, epsilon);
         }
 
