@@ -52,6 +52,10 @@ namespace PDNAnalyzer.Data
         {
             ProjectOptions newProjOption = new ProjectOptions(project);
             projectOptionsList.Add(newProjOption);
+            if (projectOptionsList.Count > OptionsConstants.MaxRecentProjectCount)
+            {
+                projectOptionsList.RemoveAt(0);
+            }
             return newProjOption;
         }
 
