@@ -348,7 +348,8 @@ namespace PDNAnalyzer.Data
         /// </summary>
         public void AnalyzeResult(SimulatorManager simulator, ConductorsSettings conductorsSettings, IEnumerable<NetworkModel> networks, IEnumerable<VoltageRegulatorModel> vrms)
         {
-            // Built once only; a later mesh load with different bounds keeps the old grid.
+            // Rebuilt on every analysis so the grid follows the currently loaded mesh and vias.
+            viasRegularNet = null;
             if (viasRegularNet == null)
             {
                 BoundBox jsonBoundBox = jsonResult.BoundingBox;
