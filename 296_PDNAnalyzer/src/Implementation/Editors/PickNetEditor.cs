@@ -60,7 +60,7 @@ namespace PDNAnalyzer.Implementation.Editors
 
         /// <summary>
         /// Joins only the enabled clauses with " And ". With none enabled the filter is empty and
-        /// every row shows. Example: (true, true, 3, "VDD") gives "PlaneNet = 1 And PinCount &gt;=
+        /// every row shows. Example: (true, true, 3, "VDD") gives "PlaneNet = true And PinCount &gt;=
         /// '3' And Name LIKE '*VDD*'".
         /// </summary>
         private DataView GetFilteredView(bool connectedPolyOnly, bool filterByMinPins, int minPins, string nameFilter)
@@ -69,7 +69,7 @@ namespace PDNAnalyzer.Implementation.Editors
 
             if (connectedPolyOnly)
             {
-                filterStr += string.Format("{0} = 1", "PlaneNet");
+                filterStr += string.Format("{0} = true", "PlaneNet");
             }
 
             if (filterByMinPins)
