@@ -122,6 +122,10 @@ namespace PDNAnalyzer.Implementation.View
             Rectangle rect = new Rectangle(sizeOfEdge, 0, result.Width - 2 * sizeOfEdge + 5, result.Height);
             graphics.DrawImage(center, rect);
             graphics.DrawImage(topRightEdge, new Point(result.Width - sizeOfEdge, 0));
+            graphics.Dispose();
+            edge.Dispose();
+            topRightEdge.Dispose();
+            center.Dispose();
 
             return result;
         }
