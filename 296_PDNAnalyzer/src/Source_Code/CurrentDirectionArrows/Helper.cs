@@ -60,7 +60,7 @@ namespace PDNAnalyzer.Source_Code.CurrentDirectionArrows
             CollectArrowDirections(
                 forChild, out resultDirections, out resultPositions,
                 out lengths, out resultTriangles, withSuppression);
-            int n = resultDirections.Length;
+            int n = resultDirections?.Length ?? 0;
             Mesh result = new Mesh();
             for (int i = 0; i < n; i++)
             {
