@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace PDNAnalyzer.Source_Code.EquipotentialLines
 {
@@ -99,9 +100,9 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines
                     double multipler = PDNA.Common.StringUtils.ExtractEngineerStringMullers(ref calculationString);
 
                     double value;
-                    // Parsing uses the current culture, and entries that fail to parse are
+                    // Parsing uses the invariant culture, and entries that fail to parse are
                     // silently dropped.
-                    if (Double.TryParse(calculationString, out value))
+                    if (Double.TryParse(calculationString, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                     {
                         
 
