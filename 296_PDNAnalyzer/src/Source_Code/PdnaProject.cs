@@ -365,6 +365,7 @@ namespace PDNAnalyzer.Source_Code
                 }
             }
             odbCache = new ODBCache();
+            SafeDeleteFile(odbFile);
             // Renaming runs only on a copy, so the user's board keeps its original names; the
             // renamed list is stored in the cache so results can be mapped back.
             bool needRename = HasDuplicatePins(components) || ComponentDesignatorHasInvalidChars(components) || NetsHasInvalidChars(nets);
@@ -383,7 +384,7 @@ namespace PDNAnalyzer.Source_Code
                 // A modified board is saved to the temporary path through the designer's silent
                 // save command so the unsaved edits reach the export; an unmodified board is
                 // copied from disk.
-                if (boardDocument.GetModified())
+                if (boardDocument != null && boardDocument.GetModified())
                 {
                     string processName = "WorkspaceManager:SaveObjectAsSilent";
                     string parameters = String.Format("NewPath={0}|Format=PCB Binary Files", tempFileName);                                                                                                  
@@ -517,7 +518,7 @@ namespace PDNAnalyzer.Source_Code
         {
             string boardFile = boardInfo.Board.GetState_FileName();
             IServerDocument? boardDocument = melnotroDesignerService.GetDocumentByPath(boardFile);
-            if (boardDocument.GetModified())
+            if (boardDocument == null || boardDocument.GetModified())
             {
                 return true;
             }
