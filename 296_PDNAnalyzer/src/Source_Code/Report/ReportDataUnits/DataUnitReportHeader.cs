@@ -130,7 +130,7 @@ namespace PDNAnalyzer.Source_Code.Report.ReportDataUnits
         public const string SelfExtensionName = "PDN Analyzer";
 
         /// <summary>
-        /// Uses First, so it throws rather than returning null when no item has the given HRID.
+        /// Uses FirstOrDefault, so it returns null when no item has the given HRID.
         /// </summary>
         public static ExtensionsRegistryDataModel.Item FindExtensionDescription(string extensionsConfigPath, string extName = SelfExtensionName)
         {
@@ -146,7 +146,7 @@ namespace PDNAnalyzer.Source_Code.Report.ReportDataUnits
                 return null;
             }
 
-            Item extensionDescriptionXml = configFile.Items.First(el => 
+            Item extensionDescriptionXml = configFile.Items.FirstOrDefault(el => 
             {
                 return extName.Equals(el.HRID);
             });
