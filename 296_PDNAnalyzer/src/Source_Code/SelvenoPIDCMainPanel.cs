@@ -190,7 +190,8 @@ namespace PDNAnalyzer.Source_Code
             // back to the message.
             if (String.Equals(serverDoc.GetKind(), "PCB", StringComparison.OrdinalIgnoreCase))
             {
-                if (GetPcbDocumentFromCurrentProject() == null)
+                IServerDocument remainingDoc = GetPcbDocumentFromCurrentProject();
+                if (remainingDoc == null || String.Equals(remainingDoc.GetFileName(), serverDoc.GetFileName(), StringComparison.OrdinalIgnoreCase))
                 {
                     msgLabel.Text = Common.SimulationConstants.NoPCBFileOpenedErrorMessage;
                     mainView.Visible = false;
