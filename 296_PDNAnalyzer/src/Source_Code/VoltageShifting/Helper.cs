@@ -97,7 +97,7 @@ namespace PDNAnalyzer.Source_Code.VoltageShifting;
             var minVoltageInGndNets = Simulator.SimulateResult.VirtualPinsResult
                 .Where(x => x.Pin != null && gndNets.Contains(x.Pin.Net))
                 .Min(x => x.Voltage);
-            return minVoltageInGndNets;
+            return minVoltageInGndNets + VoltageShiftingValue;
         }
 
         /// <summary>
