@@ -27,6 +27,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
 
         private Timer updateTimer;
         private int flashingLeft;
+        private readonly object flashLock = new object();
 
         CameraHelper cameraHelper;
 
@@ -70,20 +71,25 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
 
         /// <summary>
         /// Runs on a timer thread. The timer is disabled during the handler so ticks do not
-        /// overlap, then re-enabled at the end.
+        /// overlap, then re-enabled at the end while flashes remain.
         /// </summary>
         private void UpdateTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (flashingLeft == 0)
-                return;
+            int step;
+            lock (flashLock)
+            {
+                if (flashingLeft <= 0)
+                    return;
 
-            updateTimer.Enabled = false;
+                updateTimer.Enabled = false;
 
-            flashingLeft--;
+                flashingLeft--;
+                step = flashingLeft;
+            }
 
             // Contour meshes are shown on even counts and hidden on odd ones, so a count of 10
             // gives five blinks and ends with them shown.
-            if (flashingLeft % 2 == 0)
+            if (step % 2 == 0)
             {
                 ActivateContourMeshes(true);
             }
@@ -91,11 +97,11 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
             {
                 ActivateContourMeshes(false);
             }
-            ActivateBoundRectMeshesByStep(flashingLeft);
+            ActivateBoundRectMeshesByStep(step);
 
-            // On the last tick the marker boxes are deleted, while the contour stays. Later ticks
-            // return at once because the count is zero.
-            if (flashingLeft == 0)
+            // On the last tick the marker boxes are deleted, while the contour stays. No later
+            // ticks follow because the timer stays disabled.
+            if (step == 0)
             {
                 updateTimer.Enabled = false;
 
@@ -111,7 +117,11 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
 
             Simulator.PrepareToUpdateMeshes();
 
-            updateTimer.Enabled = true;
+            lock (flashLock)
+            {
+                if (flashingLeft > 0)
+                    updateTimer.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -136,10 +146,13 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
         {
             // The count is zeroed first, so a tick already running stops toggling on its next
             // check.
-            flashingLeft = 0;
-            if (updateTimer.Enabled)
+            lock (flashLock)
             {
-                updateTimer.Enabled = false;
+                flashingLeft = 0;
+                if (updateTimer.Enabled)
+                {
+                    updateTimer.Enabled = false;
+                }
             }
         }
 
