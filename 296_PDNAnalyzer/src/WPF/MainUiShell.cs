@@ -185,13 +185,14 @@ namespace PDNAnalyzer.WPF
             if (serverDoc.GetKind() != "PCB")
                 return;
 
-            // The UI dropped is the one for the current PCB board, so reopening that board builds
+            // The UI dropped is the one for the closing PCB board, so reopening that board builds
             // a new UI.
-            IPCB_Board motherlyPCBBoard = IPCB_ServerInterfaceHelper.GetCurrentPCBBoard(PCB.GlobalVars.PCBServer);
+            IPCB_Board motherlyPCBBoard = melnotroDesignerService.GetPCBBoardFromFile(serverDoc.GetFileName());
             if (motherlyPCBBoard != null && maiUIMaps.ContainsKey(motherlyPCBBoard))
             {
+                if (PdnaMainUI == maiUIMaps[motherlyPCBBoard])
+                    PdnaMainUI = null;
                 maiUIMaps.Remove(motherlyPCBBoard);
-                PdnaMainUI = null;
             }
         }
 
