@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
@@ -334,6 +335,14 @@ namespace PDNAnalyzer.WPF
             ImagesBySelectedNet[numA].FullRefresh();
 
             simulator.Report.ImagesHelper.SwitchImagesOrdering(ImagesBySelectedNet[numA].ImageDescription, ImagesBySelectedNet[numB].ImageDescription);
+
+            if (selectedImageDescriptionItem == ImagesBySelectedNet[numA])
+                selectedImageDescriptionItem = ImagesBySelectedNet[numB];
+            else if (selectedImageDescriptionItem == ImagesBySelectedNet[numB])
+                selectedImageDescriptionItem = ImagesBySelectedNet[numA];
+
+            foreach (var itemVM in ImagesBySelectedNet)
+                itemVM.ShowSelectionBorder = (selectedImageDescriptionItem == itemVM) ? Visibility.Visible : Visibility.Hidden;
         }
 
         /// <summary>
@@ -385,9 +394,8 @@ namespace PDNAnalyzer.WPF
 
             simulator.Report.ImagesHelper.MarkImageAsDeleted(imageDescription.ImageDescription);
 
-            // Counts StoredImages, so this closes the dialog only when the store itself holds no
-            // entries.
-            if (simulator.Report.ImagesHelper.StoredImages.Count == 0)
+            // Closes the dialog when no stored picture is a managed one, which the network list shows.
+            if (simulator.Report.ImagesHelper.StoredImages.All(img => img.Managing == ImagesHelper.ManagingType.NoManaged))
             {
                 //Destroys the window
                 System.Windows.MessageBox.Show("No images stored!", "No images stored!", MessageBoxButton.OK, MessageBoxImage.Error);
