@@ -21,7 +21,7 @@ namespace PDNAnalyzer.WPF.PickProbe
         /// InvalidIndex in a slot means no marker mesh exists for that point, so only other values
         /// are sent to the board.
         /// </summary>
-        private int[] pointHighlighterMeshIDs = new int[2];
+        private int[] pointHighlighterMeshIDs = new int[2] { InvalidIndex, InvalidIndex };
         private const int InvalidIndex = -1;
 
         public Helper(SimulatorManager simulator)
