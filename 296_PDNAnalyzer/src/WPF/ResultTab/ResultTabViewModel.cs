@@ -944,10 +944,13 @@ namespace PDNAnalyzer.WPF.ResultTab
 
             if (item.ContentObject is NetworkModel)
             {
-                // An indeterminate state on a network item changes nothing; this early return also
-                // skips UnblockEvents.
+                // An indeterminate state on a network item changes nothing; events are unblocked
+                // before the early return.
                 if (newState == null)
+                {
+                    changesSuppressor.UnblockEvents();
                     return;
+                }
                 //When we check the network checkbox, the checkboxes of children are also checked.
                 item.SelectAllChildren(newState.Value);
             }
