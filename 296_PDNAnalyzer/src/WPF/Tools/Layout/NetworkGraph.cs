@@ -108,7 +108,7 @@ namespace PDNAnalyzer.WPF.Tools.Layout
         {
             // Starts from the empty Rect, and Union with an empty Rect returns the other operand,
             // so the result is the plain union of all boxes.
-            Rect result = new Rect();
+            Rect result = Rect.Empty;
 
             foreach (var node in graph.GetNodes())
             {
