@@ -11,6 +11,7 @@ namespace PDNAnalyzer.WPF.Tools.Layout
     {
         private DrawingTree tree;
         private SimulatorViewModel simulatorViewModel;
+        private HashSet<NetworkViewModel> buildPath = new HashSet<NetworkViewModel>();
         /// <summary>
         /// Gap between sibling subtrees and the length of each connector stub, in canvas units.
         /// </summary>
@@ -144,8 +145,8 @@ namespace PDNAnalyzer.WPF.Tools.Layout
         }
 
         /// <summary>
-        /// Recurses with no visited set, so a regulator cycle reachable from a root would never
-        /// end.
+        /// Tracks the networks on the current path, so a regulator cycle reachable from a root
+        /// stops where it would return to one of them.
         /// </summary>
         private void BuildChildren(DiGraph<NetworkViewModel> networkGraph, DrawingNode node)
         {
@@ -155,12 +156,18 @@ namespace PDNAnalyzer.WPF.Tools.Layout
             }
 
             var transformedNodes = networkGraph.GetAdjacents(node.Data);
+            buildPath.Add(node.Data);
             foreach (var x in transformedNodes)
             {
+                if (buildPath.Contains(x))
+                {
+                    continue;
+                }
                 var childNode = CreateNode(x);
                 node.ChildrenNodes.Add(childNode);
                 BuildChildren(networkGraph, childNode);
             }
+            buildPath.Remove(node.Data);
         }
 
         /// <summary>
@@ -213,7 +220,7 @@ namespace PDNAnalyzer.WPF.Tools.Layout
 
                     // move top level node (which has root node at network list.)
                     var transform = new TranslateTransform(childrenBound.X + childrenBound.Width / 2 - node.BoundingBox.Width / 2, // align top level node's x to children's center x.
-                        childrenBound.Top + node.BoundingBox.Height + 2 * connectLineLength); // align top level node's y to below children.
+                        childrenBound.Bottom + 2 * connectLineLength); // align top level node's y to below children.
 
                     node.BoundingBox = transform.TransformBounds(node.BoundingBox);
 
