@@ -121,11 +121,11 @@ namespace PDNAnalyzer.WPF.UserControls
                 {
                     try
                     {
-                        // Only an exception counts as a failed update here.
+                        // An exception or a validation error counts as a failed update here.
                         bindingExpression.UpdateSource();
 
-                        //update succeeded, exit edit mode
-                        InEditMode = false;
+                        //exit edit mode only when the update passed validation
+                        InEditMode = Validation.GetHasError(editBox);
                     }
                     catch (System.Exception)
                     {
