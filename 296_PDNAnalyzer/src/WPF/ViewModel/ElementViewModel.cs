@@ -77,10 +77,10 @@ namespace PDNAnalyzer.WPF.ViewModel
         }
 
         /// <summary>
-        /// This constructor does not hook PropertyChanged, so model changes are not tracked for
+        /// This constructor also hooks PropertyChanged, so model changes are tracked for
         /// elements made this way.
         /// </summary>
-        public ElementViewModel(NetViewModel preNetVM, NetViewModel nextNetVM)
+        public ElementViewModel(NetViewModel preNetVM, NetViewModel nextNetVM) : this()
         {
             PreLinkNet = preNetVM;
             NextLinkNet = nextNetVM;
@@ -120,7 +120,7 @@ namespace PDNAnalyzer.WPF.ViewModel
         public NetViewModel NextLinkNet
         {
             get { return nextLinkNet; }
-            set { nextLinkNet = value; SetProperty(ref nextLinkNet, value); }
+            set { SetProperty(ref nextLinkNet, value); }
         }
 
         public bool PassedCriteria
