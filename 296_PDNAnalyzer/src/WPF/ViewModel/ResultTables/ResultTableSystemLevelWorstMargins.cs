@@ -149,17 +149,19 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             // limit is exceeded. Example: a limit of 20 and a peak of 23 give a margin of -3,
             // which fails. Internal and surface layers use separate limits.
             var copperResult = simulator.SimulateResult.JsonResult.GetAllChildren(true, false)
-                .MinimumOrDefault((jrch) => (jrch.IsInternalLayer(simulator) ?
-                                                simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity) -
-                                                jrch.CurrentDensityBounds.Max);
+                .MinimumOrDefault((jrch) =>
+                {
+                    var layerLimit = jrch.IsInternalLayer(simulator) ?
+                                                simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
+                    return layerLimit > 1e-12 ? layerLimit - jrch.CurrentDensityBounds.Max : double.MaxValue; //layer without criteria is not taken into consideration
+                });
             if(copperResult != null) 
             {
                 var maxCurrentDensity = copperResult.IsInternalLayer(simulator) ?
                                             simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                 // Skips the row when the chosen layer's limit is effectively zero, which means no
-                // density criterion is set. The selection above still ranks results by limit minus
-                // density, so with a zero limit the lowest-ranked result is simply the highest
-                // density.
+                // density criterion is set. The selection above ranks results on layers without a
+                // limit at double.MaxValue, so they are only chosen when no layer has a limit.
                 if(maxCurrentDensity > 1e-12)
                 {
                     var currentDensity = copperResult.CurrentDensityBounds.Max;
