@@ -202,7 +202,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 
             // Via's Plating Current Density
             ViaResult worstViaCurrentDensity = simulator.SimulateResult.ViasResult.MinimumOrDefault(via =>
-                via.MaxCurrentDensityCriteria != 0 ? (via.MaxCurrentDensityCriteria - via.MaxCurrentDensity) / simulator.Settings.Conductors.ViaMaxCurrentDensity : double.MaxValue);
+                via.MaxCurrentDensityCriteria != 0 ? (via.MaxCurrentDensityCriteria - via.MaxCurrentDensity) / via.MaxCurrentDensityCriteria : double.MaxValue);
             // A row is added only when a via was chosen and its plating density limit is nonzero.
             if (worstViaCurrentDensity != null && Math.Abs(worstViaCurrentDensity.MaxCurrentDensityCriteria) > 1e-12)
             {
