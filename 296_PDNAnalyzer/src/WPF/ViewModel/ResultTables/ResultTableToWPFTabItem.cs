@@ -33,7 +33,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             ItemsControl itemsControl = new ItemsControl();
             scrollViewer.Content = itemsControl;
 
-            foreach (KeyValuePair<string, string> headerLine in header)
+            foreach (KeyValuePair<string, string> headerLine in header ?? new List<KeyValuePair<string, string>>())
             {
                 Melnotro.Controls.Wpf.TextBlock headerLineTextBlock = new Melnotro.Controls.Wpf.TextBlock();
                 headerLineTextBlock.Margin = new Thickness(7);
