@@ -308,7 +308,8 @@ namespace PDNAnalyzer.WPF
         {
             // Returns null when the template is not applied yet and GetMainContent returns null,
             // or when no PdnaCanvas is found.
-            return AllChildren(GetMainContent()).FirstOrDefault(x => x is PdnaCanvas)  as Canvas;
+            var mainContent = GetMainContent();
+            return mainContent == null ? null : AllChildren(mainContent).FirstOrDefault(x => x is PdnaCanvas)  as Canvas;
         }
 
 
