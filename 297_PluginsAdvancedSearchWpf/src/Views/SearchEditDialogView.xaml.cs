@@ -65,7 +65,7 @@ namespace Plugins.AdvancedSearch.Wpf.Views
                     // Moving up: rows from targetIndex up to the dragged row shift down by one.
                     // For example, dragging index 4 to 1 bumps rows 1 to 3 and gives the dragged
                     // row Order 1.
-                    if (currentIndex > targetIndex)
+                    if (currentIndex >= targetIndex)
                     {
                         (((GridDragDropManager)sender).AssociatedControl.ItemsSource as System.Collections.Generic.IList<ParameterViewModelBase>).Skip(targetIndex).Take(currentIndex - targetIndex).ToList().ForEach(d => d.Order++);
                         currentRow.Order = targetIndex;
