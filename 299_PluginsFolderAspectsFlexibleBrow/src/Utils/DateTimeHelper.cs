@@ -22,8 +22,8 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Utils
         /// </summary>
         private static readonly string[] dateTimeParameterStringFormats =
         {
-            "dd/MM/yyyy hh:mm:ss tt", "dd/MM/yyyy",
-            "dd-MM-yyyy hh:mm:ss tt", "dd-MM-yyyy",
+            "dd/MM/yyyy hh:mm:ss tt", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy",
+            "dd-MM-yyyy hh:mm:ss tt", "dd-MM-yyyy HH:mm:ss", "dd-MM-yyyy",
             "yyyy-MM-dd'T'HH:mm:ss.fff", "yyyy-MM-dd",
         };
 
