@@ -1404,13 +1404,13 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
                         var newRequest = lastSearchRequest.Clone();
                         sortInfo.ColumnType = GetParameterType(newRequest, sortInfo.ColumnName);
                         newRequest.SortOptions = sortInfo;
+                        // lastSearchRequest is replaced before the load starts, because results that
+                        // arrive during the load are matched against it.
+                        lastSearchRequest = newRequest;
                         using (sortingMonitor.DeclareBusyBlock())
                         {
                             await searchService.LoadDataAsync(newRequest);
                         }
-                        // lastSearchRequest is replaced only after the load finishes. Results that
-                        // arrive in the meantime are still matched against the previous request.
-                        lastSearchRequest = newRequest;
                     }
                     finally
                     {
@@ -1448,8 +1448,8 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
         private async Task DoLoadNextPage(object state)
         {
             // The backing field is read directly here. No next page is requested while any load is
-            // still in progress.
-            if (isLoading) return;
+            // still in progress, or before any request exists.
+            if (isLoading || lastSearchRequest == null) return;
 
             // Max number of items in folder view is reached
             if (lastSearchRequest != null)
