@@ -672,6 +672,8 @@ namespace Plugins.FolderAspects.FolderBrowseItems.Wpf.Views
             catch (Exception exception)
             {
                 Logger.Debug(exception);
+                this.IsLoading = false;
+                this.SetWorkspaceComponentsPromotionVisible();
                 EDMS.ShowError(exception.Message);
             }
             
