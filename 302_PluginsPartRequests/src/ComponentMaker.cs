@@ -106,7 +106,7 @@ namespace Plugins.PartRequests
             var componentDefinition = IComponentDefinitionListHelper.Get(definitions, 0);
 
             // Parts are given as revisions but are fetched again as items to get each item's
-            // effective revision. This can return null, which InitializeModels does not check for.
+            // effective revision. This can return null, in which case InitializeModels adds no models.
             var itemsResult = GetItems(vault, itemRevisionResult);
 
             InitializeModels(vault, itemsResult, componentSet, result, componentDefinition);
@@ -222,9 +222,9 @@ namespace Plugins.PartRequests
         private void InitializeModels(Vault argVault, IULB_ItemsResult itemsResult, IComponentSet componentSet, IComponentLibraryDocument result, IComponentDefinition componentDefinition)
         {
             // The list is read once because it is walked in full to build the model choices.
-            var itemRevisions = itemsResult.AsEnumerableRevisions().ToList();
+            var itemRevisions = itemsResult?.AsEnumerableRevisions().ToList();
 
-            if (!itemRevisions.Any())
+            if (itemRevisions == null || !itemRevisions.Any())
                 return;
 
             // The cache is keyed by model kind. Because the entry is a struct, each change is
