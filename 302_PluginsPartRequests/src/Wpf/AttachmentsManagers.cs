@@ -289,6 +289,10 @@ namespace Plugins.PartRequests.Wpf
 
                         TaskSource.TrySetResult(resultItems);
                     }
+                    else
+                    {
+                        TaskSource.TrySetResult(resultItems);
+                    }
                 }
             }
             catch (Exception ex)
@@ -339,6 +343,7 @@ namespace Plugins.PartRequests.Wpf
             public async Task DownloadFileAsync()
             {
                 await OnStart();
+                await AsyncTask;
             }
         }
     }
