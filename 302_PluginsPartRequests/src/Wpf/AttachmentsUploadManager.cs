@@ -87,7 +87,7 @@ namespace Plugins.PartRequests.Wpf
 			// Chunks are at most 5 MiB (5,242,880 bytes); smaller files use one chunk sized to the
 			// file. A 12 MiB file goes as 5, 5 and 2 MiB.
 			var chunkSize = Math.Min(5 * 1024 * 1024, (int)fileSize);
-			using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, chunkSize, true))
+			using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read, Math.Max(1, chunkSize), true))
 			{
 				Logger.DebugIf(DeepDiagnosticEnabled, $"'{filePath}' open for async read (buffer side:{chunkSize})!");
 				var buffer = new byte[chunkSize];
