@@ -564,7 +564,7 @@ namespace Plugins.RevisionAspects.Datasheet.Wpf
                 return;
 
             if (IsModifyPermission)
-                args.Effects = DragDropEffects.Move;
+                args.Effects = DragDropEffects.Copy;
             else
                 args.Effects = DragDropEffects.None;
 
