@@ -93,9 +93,12 @@ namespace Plugins.RevisionAspects.Datasheet.Wpf
                     int index = fileResponseHeaders.LastIndexOf("filename=", StringComparison.OrdinalIgnoreCase);
                     if (index >= 0)
                     {
-                        // Takes everything after the last "filename=", strips quotes, and keeps
-                        // only the final path segment.
-                        string fileNameWeb = fileResponseHeaders.Substring(index + "filename=".Length);
+                        // Takes the value after the last "filename=" up to its closing quote or the
+                        // next parameter, strips quotes, and keeps only the final path segment.
+                        string fileNameWeb = fileResponseHeaders.Substring(index + "filename=".Length).TrimStart();
+                        int end = fileNameWeb.StartsWith("\"") ? fileNameWeb.IndexOf('"', 1) : fileNameWeb.IndexOf(';');
+                        if (end >= 0)
+                            fileNameWeb = fileNameWeb.Substring(0, end).Trim();
                         fileNameWeb = Path.GetFileName(fileNameWeb.Replace("\"", ""));
                         // "." and ".." are rejected so the result always names a file inside the
                         // temp folder.
