@@ -541,7 +541,7 @@ public static class Utils
 
         var datasheetContentType = typesResult.GetFirstContentType();
 
-        if (!typesResult.GetResult().GetSuccess() && (datasheetContentType != null))
+        if (!typesResult.GetResult().GetSuccess() || (datasheetContentType == null))
         {
             throw new Exception(Properties.Resources.Message_CanNotGetContentTypes);
         }
@@ -742,6 +742,11 @@ public static class Utils
         string fullFileName = GetShortFileName(releasePath, Path.GetFileName(fileName));
 
         var folder = GetDatasheetFolder(vault, componetFolderGUID);
+        if (folder == null)
+        {
+            throw new Exception(Properties.Resources.Message_FailedToCreateNewFolder);
+        }
+
         shortFileName = Path.GetFileName(fullFileName);
 
         // The staging folder is wiped before the copy because the whole folder is handed to the
