@@ -543,14 +543,15 @@ namespace Plugins.RevisionAspects.Previews.Wpf.HWPartPreview
                 return;
             }
 
-            var context = Vault.CreateAsyncContext();
+            var modelVault = selectedItem.Vault;
+            var context = modelVault.CreateAsyncContext();
             context.SetParameter("ContentTypeGUID", selectedItem.ContentTypeGUID);
             context.SetParameter("VaultGUID", selectedItem.VaultGUID);
             context.SetParameter("ItemRevision", selectedItem.RevisionGUID);
             context.SetParameter(CurrentRevisionId, this.RevisionID);
 
             //Get the preview for the selected Row
-            Vault.GetDataFilesForItemRevision(
+            modelVault.GetDataFilesForItemRevision(
                 selectedItem.RevisionGUID,
                 new TULB_ReleasedFileTypeSet(new[] { TULB_ReleasedFileType.ulb_rft_MainData }),
                 new TEDMS_VaultFlagSet(),
