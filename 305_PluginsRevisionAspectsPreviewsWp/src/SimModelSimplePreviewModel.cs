@@ -113,7 +113,7 @@ namespace Plugins.RevisionAspects.Previews.Wpf
         public string ModelFilename
         {
             get { return modelFilename; }
-            set { Set(ref modelFilename, value); }
+            set { SetAndNotifyChangedProperties(ref modelFilename, value, "ModelFilename", "ModelFilenameWithoutPath", "ModelHasPath"); }
         }
 
         public string ModelFilenameWithoutPath => string.IsNullOrWhiteSpace(modelFilename) ? string.Empty : Path.GetFileName(modelFilename);
