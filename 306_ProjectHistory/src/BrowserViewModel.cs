@@ -50,9 +50,9 @@ public class BrowserViewModel : NotifyPropertyChangedBase, IDisposable
             ? null
             : IWebAppHostModuleHelper.CreateSimpleBrowserForm(module, null, options));
         var withEvents = (IHTMLViewWithEvents)this.Browser;
-        withEvents.SetOnLocationChange(new HTMLViewLocationChangeEvent(this.OnLocationChanged));
-        withEvents.SetOnLoadingStateChanged(new HTMLViewLoadingStateChangedEvent(this.OnLoadingStateChanged));
-        withEvents.SetOnJavascriptMessageReceived(
+        withEvents?.SetOnLocationChange(new HTMLViewLocationChangeEvent(this.OnLocationChanged));
+        withEvents?.SetOnLoadingStateChanged(new HTMLViewLoadingStateChangedEvent(this.OnLoadingStateChanged));
+        withEvents?.SetOnJavascriptMessageReceived(
             new HTMLViewJavascriptMessageReceivedEvent(this.OnJavascriptMessageReceived));
 
         // Stays true until the browser reports that loading has finished.
