@@ -613,7 +613,7 @@ namespace ProjectHistory
                     var serverDoc = IServerDocumentViewHelper.GetOwnerDocument(argView) as ProjectHistoryServerDocument;
                     // When the command does not come from a history page view, the page is looked
                     // up by the project id.
-                    if (serverDoc == null && !this.documentPerId.TryGetValue(projectInfo.Id, out serverDoc))
+                    if (serverDoc == null && (serverDoc = this.documentPerId.Values.FirstOrDefault(doc => string.Equals(doc.ProjectInfo.Id, projectInfo.Id))) == null)
                     {
                         return;
                     }
