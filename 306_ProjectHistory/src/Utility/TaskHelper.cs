@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using System.Windows;
 using System.Windows.Threading;
 
 namespace ProjectHistory.Utility
@@ -20,9 +21,9 @@ namespace ProjectHistory.Utility
             {
                 if (!swallowException)
                 {
-                    // The rethrow happens on whatever thread resumed after ConfigureAwait(false),
-                    // so CurrentDispatcher is that thread's dispatcher.
-                    await Dispatcher.CurrentDispatcher.BeginInvoke(
+                    // The thread that resumed after ConfigureAwait(false) may have no running dispatcher,
+                    // so the rethrow is queued to the application's dispatcher.
+                    await Application.Current.Dispatcher.BeginInvoke(
                             (Action)(() => throw task.Exception));
                 }
             }
