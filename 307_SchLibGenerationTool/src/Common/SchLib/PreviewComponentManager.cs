@@ -52,7 +52,7 @@ namespace SchLibGenerationTool.Common.SchLib
             // After Break, no new work is scheduled.
             if (this.isBreak)
             {
-                return new Task<bool>(() => false);
+                return Task.Factory.StartNew(() => false);
             }
 
             CancellationToken token;
