@@ -291,6 +291,7 @@ public class SchLibManager
         }
 
         component.AddPart();
+        library.SetState_CurrentSchComponentPartId(component.GetState_PartCountNoPart0());
         library.Notify_FullUpdate();
     }
 
