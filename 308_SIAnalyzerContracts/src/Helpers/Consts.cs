@@ -611,7 +611,7 @@ namespace SIAnalyzer.Contracts.Helpers
             objPosition.CenterXInMils = PcbHelper.CoordToMil(x);
             objPosition.CenterYInMils = PcbHelper.CoordToMil(y);
             objPosition.CenterZInMils = 0;
-            objPosition.RadiusInMils = diameter / 2.0;
+            objPosition.RadiusInMils = PcbHelper.CoordToMil(diameter) / 2.0;
             objPosition.RadiusSqrInMils = objPosition.RadiusInMils * objPosition.RadiusInMils;
             // The box spans centre ± radius in X and Y at Z 0, a flat square enclosing the disc.
             objPosition.BoundingBox = new BoundingBox();

@@ -13,7 +13,7 @@ namespace Melnotro.Tests.SIAnalyzerContracts
         [Fact]
         public void AnObjectPositionIsInMils_WithAFlatBoxAroundItsDisc()
         {
-            var position = MathHelper.GetObjectPosition(15000, -20000, 4);
+            var position = MathHelper.GetObjectPosition(15000, -20000, 40000);
             Assert.Equal(1.5, position.CenterXInMils, 9);
             Assert.Equal(-2, position.CenterYInMils, 9);
             Assert.Equal(4, position.RadiusSqrInMils, 9);
