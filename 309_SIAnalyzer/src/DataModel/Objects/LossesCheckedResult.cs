@@ -179,14 +179,14 @@ internal class LossesCheckedResult : ILossesCheckedResult
 
     /// <summary>
     /// Returns largest index within range 0 - chartPoints.Count where frequency of a chart point on this index
-    /// is lower or equal to targetFrequency.
+    /// is lower or equal to targetFrequency, or -1 if no such chart point exists.
     /// </summary>
     private int BinarySearchClosestLessFrequency(IReadOnlyList<LossesResultPoint> chartPoints, double targetFrequency)
     {
         var n = chartPoints.Count;
-        // Targets at or below the first point return 0, and at or above the last point return n -
-        // 1, so the result is never -1 for a non-empty list.
-        if (targetFrequency <= chartPoints[0].FrequencyHz) return 0;
+        // Targets below the first point return -1, and at or above the last point return n -
+        // 1; a target equal to the first point is found by the search below.
+        if (targetFrequency < chartPoints[0].FrequencyHz) return -1;
         if (targetFrequency >= chartPoints[n - 1].FrequencyHz) return n - 1;
         var imin = 0;
         // imax starts at n but is never read as an index, because midpoints stay below n once the
