@@ -389,10 +389,9 @@ internal class NetDataModel : INetDataModel
 
     protected bool Equals(NetDataModel other)
     {
-        // Two nets count as equal when either the Id or the Name matches, while the hash combines
-        // both; equal nets can therefore hash differently, which matters for hash sets and
-        // dictionaries.
-        return this.Id.Equals(other.Id) || this.Name.Equals(other.Name);
+        // Two nets count as equal when both the Id and the Name match, in line with the hash that
+        // combines both.
+        return this.Id.Equals(other.Id) && string.Equals(this.Name, other.Name);
     }
 
     public override int GetHashCode()
