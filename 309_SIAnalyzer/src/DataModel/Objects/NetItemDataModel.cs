@@ -19,6 +19,11 @@ internal abstract class NetItemDataModel : INetItemDataModel
     private uint layerIdTemp;
 
     /// <summary>
+    ///     True while layerIdTemp still waits to be resolved by LoadData.
+    /// </summary>
+    private bool layerIdPending;
+
+    /// <summary>
     ///     Constructor for NetItemDataModel
     /// </summary>
     /// <param name="id">Unique Id of Net Item.</param>
@@ -46,6 +51,7 @@ internal abstract class NetItemDataModel : INetItemDataModel
         this.Index = index;
         this.NetId = netId;
         this.layerIdTemp = layerId;
+        this.layerIdPending = true;
     }
 
     /// <summary>
@@ -101,12 +107,13 @@ internal abstract class NetItemDataModel : INetItemDataModel
 
     public virtual void LoadData(IReadOnlyList<ILayerDataModel> layers)
     {
-        // Layer id 74 is never looked up and leaves Layer unset; for any other id, Layer stays
+        // Layer stays
         // null when no layer matches.
-        if (this.layerIdTemp != 74)
+        if (this.layerIdPending)
             this.Layer = layers.FirstOrDefault(l => l.Id == this.layerIdTemp);
-        // The temporary id is cleared, so a second call cannot find a layer and leaves Layer
+        // The temporary id is cleared, so a second call does not look up a layer and leaves Layer
         // unchanged.
         this.layerIdTemp = 0;
+        this.layerIdPending = false;
     }
 }
