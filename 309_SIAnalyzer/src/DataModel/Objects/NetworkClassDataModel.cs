@@ -43,10 +43,8 @@ internal class NetworkClassDataModel : INetworkClassDataModel, ITreeElementInter
         IsSelected = isSelected;
         if (customSpecifications != null)
             assignedSpecifications.AddRange(customSpecifications);
-        // Names are kept only when no custom specifications were stored. If both are present, the
-        // named specifications are never resolved and are dropped on the next save.
-        if (!assignedSpecifications.Any())
-            assignedSpecificationNamesTemp = assignedSpecificationNames.ToList();
+        // Names are kept alongside any custom specifications and are resolved in LoadData.
+        assignedSpecificationNamesTemp = assignedSpecificationNames?.ToList();
         if (images is not null)
             this.images.AddRange(images);
         if (isDiffPairClass.HasValue)
@@ -183,8 +181,8 @@ internal class NetworkClassDataModel : INetworkClassDataModel, ITreeElementInter
     }
 
     /// <summary>
-    /// Two classes count as equal if either the Id or the Name matches. The hash code also mixes in
-    /// the identity of the nets list, so equal objects can hash differently.
+    /// Two classes count as equal if either the Id or the Name matches. The hash code mixes in both
+    /// the Id and the Name, so classes equal by only one of them can hash differently.
     /// </summary>
     protected bool Equals(NetworkClassDataModel other)
     {
@@ -195,7 +193,7 @@ internal class NetworkClassDataModel : INetworkClassDataModel, ITreeElementInter
     {
         unchecked
         {
-            int hashCode = nets != null ? nets.GetHashCode() : 0;
+            int hashCode = 0;
             hashCode = (hashCode * 397) ^ (Id != null ? Id.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ (Name != null ? Name.GetHashCode() : 0);
             return hashCode;
