@@ -46,13 +46,13 @@ namespace SIAnalyzer.DataModel.Objects
         #region Serializible Fields
 
         /// <summary>
-        /// Only user specifications reachable from selected classes are written: a predefined class
+        /// Only user specifications reachable from saved classes are written: a predefined class
         /// contributes those of its selected wrappers, any other class its own assignments.
         /// Distinct keeps a specification shared by several classes from being written twice.
         /// </summary>
         [JsonProperty(AssignedUserSimSpecificationsJsonPropertyName)]
         public IEnumerable<ISimSpecificationDataModel> AssignedUserSimSpecifications =>
-            networkClasses.Where(c => c.IsSelected).SelectMany(c =>
+            SelectedNetworkClasses.SelectMany(c =>
             {
                 if (!c.IsPredefined)
                 {
@@ -465,7 +465,7 @@ namespace SIAnalyzer.DataModel.Objects
         private bool IsInvalidDocumentState() => netsDictionary.Values.Concat(negativeNetsDictionary.Values).Any(n =>
                                                             n.ItemsTransmissionLine != null &&
                                                             n.ItemsTransmissionLine.Any(i => i is INetLineItemDataModel li && li.Width < 0))
-                                                || netsDictionary.Values.Concat(negativeNetsDictionary.Values).SelectMany(n => n.Items).Any(i => i is NetViaItemDataModel via && (!via.ViaId.LayerHigh.HasValue || !via.ViaId.LayerLow.HasValue));
+                                                || netsDictionary.Values.Concat(negativeNetsDictionary.Values).Where(n => n.Items != null).SelectMany(n => n.Items!).Any(i => i is NetViaItemDataModel via && (!via.ViaId.LayerHigh.HasValue || !via.ViaId.LayerLow.HasValue));
 
         private void LoadLayers(IReadOnlyList<ILayerDataModel> newLayers)
         {
