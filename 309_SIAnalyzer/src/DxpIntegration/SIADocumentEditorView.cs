@@ -34,7 +34,11 @@ namespace SIAnalyzer.DxpIntegration
             set
             {
                 if (repository == value)
+                {
+                    if (repository != null)
+                        AttachSiaDocument();
                     return;
+                }
 
                 if (repository != null)
                     DetachSiaDocument();
