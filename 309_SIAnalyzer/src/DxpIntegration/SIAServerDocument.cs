@@ -280,16 +280,16 @@ public class SIAServerDocument : ServerDocument, IDisposable, IUndoRedoSupport
     }
 
     /// <summary>
-    /// The source path is the board file here; its project document must exist because its id is
-    /// read without a null check.
+    /// The source path is the board file here; without a project document the board id stays
+    /// unset.
     /// </summary>
     private void CreateSiaDocument(IProject project)
     {
         PcbBoard = IPCB_ServerInterfaceHelper.GetPCBBoardByPath(PCB.GlobalVars.PCBServer, sourceFileName);
         var document = new SIADocument { BoardFileName = PcbFileName };
         SiaRepository.DocumentInternal = document;
-        var doc = IProjectHelper.DM_GetDocumentFromPath(project, sourceFileName);
-        SiaRepository.DocumentInternal.BoardDocumentId = doc.DM_DocumentID();
+        var doc = project != null ? IProjectHelper.DM_GetDocumentFromPath(project, sourceFileName) : null;
+        SiaRepository.DocumentInternal.BoardDocumentId = doc?.DM_DocumentID();
     }
 
     public IProject PcbDocumentParentProject()
