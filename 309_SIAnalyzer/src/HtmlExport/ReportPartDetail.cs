@@ -149,9 +149,9 @@ namespace SIAnalyzer.HtmlExport
                     {
                         CalculateValues(net, netInItem, out impedanceViolation, out delayViolation, out insertionLossesViolation, out returnLossesViolation, out anyViolation, out impedanceDisplayValue, out delayDisplayValue, out insertionLossesDisplayValue, out returnLossesDisplayValue);
 
-                        // These variables are reused from the header rows. After this loop, the N
-                        // header row below shows the status of the last P item processed, or the
-                        // net-level status if the P loop had no items.
+                        // These variables are reused from the header rows. After this loop they
+                        // hold the status of the last P item processed, so the N header row below
+                        // shows the net-level status instead.
                         statusText = anyViolation ? FailedText : PassedText;
                         statusColor = anyViolation ? FailedColor : PassedColor;
 
@@ -170,7 +170,7 @@ namespace SIAnalyzer.HtmlExport
                     //-- N subGroup
                     reportString.AppendLine($"\t\t<tr onclick=\"toggleSubGroupVisibility('{subGroupRowName2}')\" class=\"{groupRowName} subgroup-row\" data-group='{groupRowName}'>");
                     reportString.AppendLine($"\t\t\t<td>{net.DiffPairNet.Name}</td>");
-                    reportString.AppendLine($"\t\t\t<td style=\"color:{statusColor}\">{statusText}</td>");
+                    reportString.AppendLine($"\t\t\t<td style=\"color:{(net.HasAnyViolation ? FailedColor : PassedColor)}\">{(net.HasAnyViolation ? FailedText : PassedText)}</td>");
                     reportString.AppendLine($"\t\t\t<td>{result?.ImpedanceOfLongestSectionNegative.Impedance:0}Ohm</td>");
                     reportString.AppendLine($"\t\t\t<td>{result?.MaxDelaySecNegative * 1e12:0}ps</td>");
                     reportString.AppendLine($"\t\t\t<td>{insertionLossesMagnitude:0}dB, {insertionLossesFrequency:0}GHz</td>");
@@ -327,7 +327,7 @@ namespace SIAnalyzer.HtmlExport
                 //-- N subGroup
                 reportString.AppendLine($"\t\t<tr onclick=\"toggleSubGroupVisibility('{subGroupRowName2}')\" class=\"{groupRowName} subgroup-row\" data-group='{groupRowName}'>");
                 reportString.AppendLine($"\t\t\t<td>{net.DiffPairNet.Name}</td>");
-                reportString.AppendLine($"\t\t\t<td style=\"color:{statusColor}\">{statusText}</td>");
+                reportString.AppendLine($"\t\t\t<td style=\"color:{(net.HasAnyViolation ? FailedColor : PassedColor)}\">{(net.HasAnyViolation ? FailedText : PassedText)}</td>");
                 reportString.AppendLine($"\t\t\t<td>{result?.ImpedanceOfLongestSectionNegative.Impedance:0}Ohm</td>");
                 reportString.AppendLine($"\t\t\t<td>{result?.MaxDelaySecNegative * 1e12:0}ps</td>");
                 reportString.AppendLine($"\t\t\t<td>{insertionLossesMagnitude:0}dB, {insertionLossesFrequency:0}GHz</td>");
