@@ -37,6 +37,7 @@ namespace Melnotro.ConstraintsManager.Module.DxpIntegration
         {
             this.WpfHost.ChildChanged -= this.WpfHost_ChildChanged;
             this.UnsubscribeKeyDown(this.WpfHost.Child);
+            base.OnClosed(e);
         }
 
         private void UnsubscribeKeyDown(object element)
