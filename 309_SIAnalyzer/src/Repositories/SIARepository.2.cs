@@ -257,14 +257,13 @@ namespace SIAnalyzer.Repositories
                 // routed length: after both lists are sorted ascending, the i-th positive signal
                 // takes the i-th negative as its partner. For example positives of length 100 and
                 // 300 and negatives of length 120 and 290 pair as 100 with 120 and 300 with 290.
-                // The loop runs over the positive count, so it needs at least as many negatives as
-                // positives.
+                // The loop stops at the shorter list, so surplus positive signals get no partner.
                 foreach (var f in diffPinParCollection.Values)
                 {
                     f.Item1.Sort((s0, s1) => s0.Item2.CompareTo(s1.Item2));
                     f.Item2.Sort((s0, s1) => s0.Item2.CompareTo(s1.Item2));
 
-                    for (int i = 0; i < f.Item1.Count; i++)
+                    for (int i = 0; i < f.Item1.Count && i < f.Item2.Count; i++)
                     {
                         f.Item1[i].Item1.DiffPairNet = f.Item2[i].Item1;
                     }
