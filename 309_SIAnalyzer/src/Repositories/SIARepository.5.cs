@@ -573,6 +573,7 @@ public partial class SIARepository : ISIARepository, IDisposable
                 detailsHtml += ReportPartDetail.GenerateImageSection($"{Properties.Resources.Image} {pictCount}", myImageDirectory, screenshot.GetImageFileName(), GetScreenshotDescription(screenshot));
 
                 pictCount++;
+                detailAvailable = true;
             }
         }
         finally
@@ -580,8 +581,8 @@ public partial class SIARepository : ISIARepository, IDisposable
             memoryStream?.Dispose();
         }
 
-        // Screenshots alone do not set detailAvailable. Without nets, IL or RL flags the whole
-        // details section is removed, even when screenshot HTML was built.
+        // Without nets, IL or RL flags and without screenshots the whole details section is
+        // removed.
         if (detailAvailable)
         {
             ReportPartDetail.InsertReportDetails(ref fileContent, detailHeader, detailsHtml);
