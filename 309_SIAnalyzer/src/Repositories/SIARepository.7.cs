@@ -34,18 +34,18 @@ namespace SIAnalyzer.Repositories
         /// </summary>
         public void SynchronizeUserSpecifications(IReadOnlyList<(ISimSpecificationDataModel PreviousSpecification, ISimSpecificationDataModel UpdatedSpecification, SpecificationSyncType SynchronizationType)> syncList)
         {
-            // Only Create and Update entries reach the document. A Create maps its previous id to
-            // null and an Update maps it to the updated specification. ToDictionary throws if two
+            // Create, Update and Delete entries reach the document. A Delete maps its previous id to
+            // null, a Create keeps the document's specification (the local copy is made from it)
+            // and an Update maps it to the updated specification. ToDictionary throws if two
             // entries share the same previous id.
             var userSyncList =
                 syncList
-                    .Where(i => i.SynchronizationType == SpecificationSyncType.Create || i.SynchronizationType == SpecificationSyncType.Update)
+                    .Where(i => i.SynchronizationType == SpecificationSyncType.Create || i.SynchronizationType == SpecificationSyncType.Update || i.SynchronizationType == SpecificationSyncType.Delete)
                     .ToDictionary(
                         _ => _.PreviousSpecification.Id,
-                        _ => (ISimSpecificationDataModel)(_.SynchronizationType == SpecificationSyncType.Create ? null : _.UpdatedSpecification));
-            // The document is only touched, and only marked modified, when at least one Create or
-            // Update entry exists. A list holding only Delete entries leaves the document
-            // untouched.
+                        _ => (ISimSpecificationDataModel)(_.SynchronizationType == SpecificationSyncType.Delete ? null : _.SynchronizationType == SpecificationSyncType.Create ? _.PreviousSpecification : _.UpdatedSpecification));
+            // The document is only touched, and only marked modified, when at least one Create,
+            // Update or Delete entry exists.
             if (userSyncList.Any())
             {
                 DocumentInternal.SynchronizeUserSpecifications(userSyncList);
