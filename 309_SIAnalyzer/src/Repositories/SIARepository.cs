@@ -201,6 +201,7 @@ namespace SIAnalyzer.Repositories
                     }
                     catch (InvalidDataException)
                     {
+                        inputStream.Position = 0;
                     }
 
                     // With no zip archive or no JSON entry found, the raw file stream is read as
