@@ -28,9 +28,9 @@ namespace SIAnalyzer.UI.ViewModels
         public string NewValue { get; set; }
 
         /// <summary>
-        /// True when NewValue is null or empty, that is, when there is no second value to show.
+        /// True when NewValue is neither null nor empty, that is, when there is a second value to show.
         /// </summary>
-        public bool HasNewValue => string.IsNullOrEmpty(NewValue);
+        public bool HasNewValue => !string.IsNullOrEmpty(NewValue);
 
         public SpecificationStatus Status { get; }
 
