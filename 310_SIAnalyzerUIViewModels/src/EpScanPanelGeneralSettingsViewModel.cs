@@ -207,6 +207,7 @@ namespace SIAnalyzer.UI.ViewModels
 
         private void RemoveProbe()
         {
+            if (SelectedProbe == null) return;
             repository.RemoveProbe(SelectedProbe.ParentModel, SelectedProbe.Model);
             ProbsCollection.Remove(SelectedProbe);
         }
