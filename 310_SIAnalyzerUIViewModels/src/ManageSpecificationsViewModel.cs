@@ -269,7 +269,7 @@ namespace SIAnalyzer.UI.ViewModels
             {
                 specifications.Remove(SelectedSpecification);
                 SpecificationsCollectionView.Refresh();
-                SelectedSpecification = SpecificationsCollectionView.Cast<SpecificationViewModel>().First();
+                SelectedSpecification = SpecificationsCollectionView.Cast<SpecificationViewModel>().FirstOrDefault();
             }
 
             IsEdited = false;
