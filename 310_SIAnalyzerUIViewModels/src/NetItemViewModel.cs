@@ -145,6 +145,11 @@ namespace SIAnalyzer.UI.ViewModels
             InsertionLossesDisplayValue = null;
             ReturnLossesDisplayValue = null;
             Status = "Passed";
+            OnPropertyChanged(nameof(ImpedanceDisplayValue));
+            OnPropertyChanged(nameof(DelayDisplayValue));
+            OnPropertyChanged(nameof(InsertionLossesDisplayValue));
+            OnPropertyChanged(nameof(ReturnLossesDisplayValue));
+            OnPropertyChanged(nameof(Status));
 
             if (parentModel.ProcessedResult == null || !allowOutdatedResult && parentModel.ProcessedResult.IsOutdated)
             {
@@ -215,6 +220,7 @@ namespace SIAnalyzer.UI.ViewModels
             if (IsImpedanceViolation || IsDelayViolation || IsInsertionLossesViolation || IsReturnLossesViolation)
             {
                 Status = "Failed";
+                OnPropertyChanged(nameof(Status));
             }
         }
 
