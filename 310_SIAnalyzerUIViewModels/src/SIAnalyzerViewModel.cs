@@ -637,7 +637,7 @@ public sealed class SIAnalyzerViewModel : BaseItemsViewModel<ViewModelBase>, IMa
     /// <summary>
     /// The selection is stored in the repository and the net items are loaded before any view model
     /// is refreshed. Classes are matched by id without regard to case. If there is no super class,
-    /// the method returns before the visibility, status and report refresh, so individually
+    /// the super-class net updates are skipped, so individually
     /// selected nets are applied only through the super class.
     /// </summary>
     private void OnManageNetsAppliedChanged(ManageNetsViewModel2 manageNetsViewModel)
@@ -666,20 +666,18 @@ public sealed class SIAnalyzerViewModel : BaseItemsViewModel<ViewModelBase>, IMa
         }
 
         var superClass = GetNetworkClassViewModels().FirstOrDefault(x => x.IsSuperClass);
-        if (superClass == null)
+        if (superClass != null)
         {
-            return;
-        }
-
-        foreach (var selectableNet in nets)
-        {
-            var network = superClass.Items.Cast<NetworkViewModel>().FirstOrDefault(x => x.Model.Id.Equals(((ITreeElementCore)selectableNet.Model).Id, StringComparison.InvariantCultureIgnoreCase));
-            if (network != null)
+            foreach (var selectableNet in nets)
             {
-                network.InitItems();
-                network.CalculateItemsValues();
-                network.AssignSpecifications(selectableNet.AssignedSpecifications);
-                network.Constraints.UpdateResults();
+                var network = superClass.Items.Cast<NetworkViewModel>().FirstOrDefault(x => x.Model.Id.Equals(((ITreeElementCore)selectableNet.Model).Id, StringComparison.InvariantCultureIgnoreCase));
+                if (network != null)
+                {
+                    network.InitItems();
+                    network.CalculateItemsValues();
+                    network.AssignSpecifications(selectableNet.AssignedSpecifications);
+                    network.Constraints.UpdateResults();
+                }
             }
         }
 
@@ -690,12 +688,12 @@ public sealed class SIAnalyzerViewModel : BaseItemsViewModel<ViewModelBase>, IMa
             netClass.UpdateVisibility();
         }
 
-        foreach (var network in superClass.Items.Cast<NetworkViewModel>())
+        foreach (var network in superClass?.Items.Cast<NetworkViewModel>() ?? Enumerable.Empty<NetworkViewModel>())
         {
             network.UpdateVisibility();
         }
 
-        superClass.UpdateVisibleItems();
+        superClass?.UpdateVisibleItems();
 
         ItemsCollectionView.Refresh();
         OnItemsUpdated();
