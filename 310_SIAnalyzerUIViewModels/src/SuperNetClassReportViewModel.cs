@@ -77,8 +77,11 @@ namespace SIAnalyzer.UI.ViewModels
             get
             {
                 // When the net shows the placeholder text for an unassigned specification, the
-                // report displays "Default" instead. This getter needs SelectedNet to be set
-                // before it is read.
+                // report displays "Default" instead. With no net selected, the stored value is returned.
+                if (SelectedNet == null)
+                {
+                    return netSpecificationNames;
+                }
                 return !SelectedNet.AssignedSpecifications.Equals(Resource.SIAnalyzer_AssignSpecification)
                     ? SelectedNet.AssignedSpecifications
                     : "Default";
@@ -105,13 +108,21 @@ namespace SIAnalyzer.UI.ViewModels
 
         public override void Initialize()
         {
+            // Items is rebuilt with one row per net in the class, and each row gets this report as
+            // its owner.
+            Items.Clear();
+
+            foreach (var item in Model.Items.Cast<NetworkViewModel>())
+            {
+                Items.Add(new ReportItemViewModel(Messenger, Repository, MainViewModel, this, item));
+            }
+
             // Both dictionaries are keyed by the wrapped net object. Add throws on a duplicate
             // key, so two rows that wrap the same net would make this fail.
             var insertionLossesResults = new Dictionary<INetCommonDataModel, IEnumerable<ILossesCheckedResult>>();
             var returnLossesResults = new Dictionary<INetCommonDataModel, IEnumerable<ILossesCheckedResult>>();
 
-            // The charts are built from the rows as they stand before Items is rebuilt below. They
-            // therefore reflect the earlier items, not the ones created from Model.
+            // The charts are built from the rows created from Model above.
             foreach (var item in OneItemCollection.Cast<ReportItemViewModel>())
             {
                 if (item.NetworkViewModel.Model.ProcessedResult != null)
@@ -131,15 +142,6 @@ namespace SIAnalyzer.UI.ViewModels
                 Resource.SIAnalyzer_TdrChartArgumentUnit, Resource.SIAnalyzer_TdrChartValueLabel, Resource.SIAnalyzer_TdrChartValueUnit);
 
 
-
-            // Items is rebuilt with one row per net in the class, and each row gets this report as
-            // its owner.
-            Items.Clear();
-
-            foreach (var item in Model.Items.Cast<NetworkViewModel>())
-            {
-                Items.Add(new ReportItemViewModel(Messenger, Repository, MainViewModel, this, item));
-            }
 
             // If no row matches the selected net, the method skips the counts and only
             // recalculates the min and max values.
