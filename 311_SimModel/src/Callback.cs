@@ -83,7 +83,7 @@ namespace SimModel
 
         private static IntPtr GetHandler(Window window)
         {
-            return new WindowInteropHelper(window).Handle;
+            return new WindowInteropHelper(window).EnsureHandle();
         }
 
         private static void SetOwnerWindow(IntPtr windowHandleOwned, IntPtr intPtrOwner)
