@@ -129,6 +129,8 @@ namespace SimModel.DataModels.ImplementationsData
             foreach (PinModel pin in pinModelList)
             {
                 string schPin = GetPinNumFromName(pin.SchPin);
+                if (schPin != SimModelProperties.Resources.Model_EmptySchPin && this.schematicPinList.IndexOf(schPin) < 0)
+                    this.schematicPinList.Add(schPin);
                 if (!this.modelPinList.ContainsKey(schPin))
                 {
                     this.modelPinList.Add(schPin, []);
