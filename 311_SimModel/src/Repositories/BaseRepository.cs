@@ -837,7 +837,7 @@ namespace SimModel.Repositories
                 }
 
                 var originSchPinsForCallback = new List<string>();
-                foreach (var schPin in this.ImplementationData.ComponentPinList)
+                foreach (var schPin in GetSchPinsForPart(part.PartNumber, this.ImplementationData.ExcludedParts))
                 {
                     originSchPinsForCallback.Add(schPin.Name);
                 }
