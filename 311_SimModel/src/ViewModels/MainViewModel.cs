@@ -398,10 +398,10 @@ namespace SimModel.ViewModels
 
         private string GetIntLibName(string modelLocation)
         {
-            // A location that is itself an .IntLib file gives its file name without the extension.
+            // A location that is itself an .IntLib file gives its file name with the extension.
             if (string.Equals(Path.GetExtension(modelLocation), ".IntLib", StringComparison.CurrentCultureIgnoreCase))
             {
-                return Path.GetFileNameWithoutExtension(modelLocation);
+                return Path.GetFileName(modelLocation);
             }
 
             // Handles library-qualified locations such as "Foo:\Bar.ckt", which yields
