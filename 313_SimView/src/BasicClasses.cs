@@ -184,8 +184,12 @@ public static class BasicClasses
         /// <param name="value">value</param>
         private void SetColor(int index, uint value)
         {
-            // Setting a colour does not initialize, so a later first read runs Initialize and
-            // overwrites this value with the defaults.
+            // Initialize first so that a later first read does not overwrite this value with the
+            // defaults.
+            if (!initialized)
+            {
+                Initialize();
+            }
             colors[index] = value;
         }
 
