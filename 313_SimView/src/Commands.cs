@@ -194,9 +194,8 @@ public static class Commands
     /// <summary>
     /// This is the only command here that does more than forward to the current view. When the
     /// parameters carry a DocumentFileName, it first opens that file as a SimData document and
-    /// imports into it. It then still imports into the document behind the current view. So one
-    /// call can run the import twice: once into the opened file and once into the view's own
-    /// document. Both runs get the same parameters buffer.
+    /// imports into it. Only when that import did not run does it import into the document behind
+    /// the current view, so one call runs the import at most once.
     /// </summary>
     public static void Command_ImportWaveforms(IServerDocumentView view, StringBuilder parameters)
     {
@@ -223,11 +222,11 @@ public static class Commands
                 // This passes on the same parameters that still hold DocumentFileName, so the
                 // target document sees the file name it was opened from.
                 importDoc.ImportWaveforms(parameters);
+                return;
             }
         }
 
-        // This runs whether or not the block above ran or succeeded. If the current view's
-        // document is the same one just opened, it gets imported into a second time.
+        // This runs only when no opened document took the import above.
         if (view?.GetOwnerDocument() is ISimViewCommands simViewDocument)
             simViewDocument.ImportWaveforms(parameters);
     }
