@@ -686,16 +686,16 @@ namespace SimView {
             {
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
                 string str = activeChart.GetProperty_XUnits();
-                int argCount = argWavesList.GetCount();
+                SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
+                int argCount = compatibleWavesList.GetCount();
                 for (int i = 0; i<argCount; i++)
                 {
-                    str = str + argExportSettings.Delimiter + argWavesList.GetProperty_Wave(i).GetProperty_Name();
+                    str = str + argExportSettings.Delimiter + compatibleWavesList.GetProperty_Wave(i).GetProperty_Name();
                 }
                 FileUtils.WriteTextLine(waveFile, str);
-                SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
-                // Assumes the compatible list has at least one wave. The row count comes from the
-                // first wave, and each other wave is indexed by the same point number.
-                int pointCount = compatibleWavesList.GetProperty_Wave(0).GetProperty_PointCount();
+                // An empty compatible list gives no rows. The row count comes from the first
+                // wave, and each other wave is indexed by the same point number.
+                int pointCount = (argCount == 0) ? 0 : compatibleWavesList.GetProperty_Wave(0).GetProperty_PointCount();
                 for (int j = 0; j < pointCount; j++)
                 {
                     str = DoubleToStr((double)compatibleWavesList.GetProperty_Wave(0).XReal(j));
@@ -2029,10 +2029,11 @@ namespace SimView {
                 }
                 // "Wave:" refers to a source wave loaded from the data sections. A copy is
                 // plotted, so the source wave itself is left unchanged. If no wave has that name,
-                // the previous argWave stays current.
+                // there is no current wave until the next wave line.
                 sourceWave = argChart.GetProperty_SourceWaveByName(MiscUtils.ExtractStringAfterKey(argString));
                 if (sourceWave == null)
                 {
+                    argWave = null;
                     return;
                 }
                 argWave = sourceWave.MakeCopy();
@@ -2307,15 +2308,19 @@ namespace SimView {
             {
                 if (System.IO.File.Exists(sourceFilename))
                 {
-                    if (System.IO.File.Exists(destFilename))
-                    {
-                        System.IO.File.Delete(destFilename);
-                    }
                     try
                     {
-                        // If the move fails, the temporary file is removed. By then the
-                        // destination was already deleted above.
-                        System.IO.File.Move(sourceFilename, destFilename);
+                        // If the move fails, the temporary file is removed and an existing
+                        // destination is left in place.
+                        if (System.IO.File.Exists(destFilename))
+                        {
+                            System.IO.File.Copy(sourceFilename, destFilename, true);
+                            System.IO.File.Delete(sourceFilename);
+                        }
+                        else
+                        {
+                            System.IO.File.Move(sourceFilename, destFilename);
+                        }
                     }
                     catch (System.Exception e)
                     {
