@@ -53,13 +53,23 @@ namespace SimView.Helpers
         private delegate object[] GetSmokeParametersDelegate(bool calculateValues, bool collectNetNames);
 
         /// <summary>
-        /// Evaluated once, on first use of the class; if the file cannot be loaded, LoadFrom throws
-        /// and the type initializer fails, so every member of this class becomes unusable for the
-        /// process.
+        /// Evaluated once, on first use of the class; if the file is not present, this stays null
+        /// and every member of this class returns its empty result.
         /// </summary>
-        private static Type? DocumentViewsExportFunctionsType { get; } =
-            Assembly.LoadFrom(DXP.Utils.MelnotroSystemPath + "DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll")
-                .GetType("Melnotro.Simulation.Common.DocumentViews.ExportFunctions");
+        private static Type? DocumentViewsExportFunctionsType { get; } = LoadExportFunctionsType();
+
+        private static Type? LoadExportFunctionsType()
+        {
+            try
+            {
+                return Assembly.LoadFrom(DXP.Utils.MelnotroSystemPath + "DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll")
+                    .GetType("Melnotro.Simulation.Common.DocumentViews.ExportFunctions");
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return null;
+            }
+        }
 
         /// <summary>
         /// Stays null when the export type or method is absent, or CreateDelegate will throw if the
