@@ -312,6 +312,8 @@ namespace SimView
 	    {
 		--loc;
 	    }
+	    if (loc > 0 && StringUtils.DIndex(uppercaseDataFileName, loc) != '.')
+		loc = uppercaseDataFileName.Length;
 	    return StringUtils.Copy(uppercaseDataFileName, 1, loc) + argExtension;
 	}
 
@@ -912,7 +914,7 @@ namespace SimView
 	public static int RoundDouble(double argDouble)
 	{
 	    int result ;
-		try { result = (int)Math.Round(argDouble); }
+		try { result = checked((int)Math.Round(argDouble)); }
 		 catch (Exception )
           {
             if (argDouble >= 2.147483647E+9)
@@ -1388,7 +1390,7 @@ namespace SimView
 
 	    if ((Math.Abs(val) >= Consts.OrderVal[0] * 1000) || (Math.Abs(refVal) >= Consts.OrderVal[0] * 1000))
 	    {
-		string temp = string.Format("{0:F4}e", val);
+		string temp = string.Format("{0:E4}", val);
 		int pos = StringUtils.Pos("E+", temp, 1);
 		if (pos > 0)
 		{
@@ -1398,7 +1400,7 @@ namespace SimView
 			valStart++;
 		    return string.Format("{0}{1}e{2}", sign, StringUtils.Copy(temp, 1, pos - 1), StringUtils.Copy(temp, valStart, strLen - valStart + 1));
 		}
-		return temp;
+		return sign + temp;
 	    }
 	    else
 	    {
