@@ -1221,7 +1221,7 @@ namespace SimView
 				// A wave is used only when its hint has the x-axis variable and every requested
 				// parameter with its value. An empty value in the list lets any value of that
 				// parameter pass, because the following-comma check is skipped.
-				if (ContainsVariable(hint, argXAxisName + " = ", true))
+				if ((hint != null) && ContainsVariable(hint, argXAxisName + " = ", true))
 				{
 					bool allValuesAreUsed = true;
 
@@ -1425,7 +1425,12 @@ namespace SimView
 			// The hint is split at the x-axis variable. The text before it, together with
 			// everything after the x value, forms the key of the point set. Runs that differ only
 			// in the x value therefore fall into one curve.
-			int xPos = hint.IndexOf(argXAxisName, StringComparison.OrdinalIgnoreCase);
+			int xPos = hint.IndexOf(argXAxisName + " = ", StringComparison.OrdinalIgnoreCase);
+
+			while ((xPos > 0) && (hint[xPos - 1] != ' '))
+			{
+				xPos = hint.IndexOf(argXAxisName + " = ", xPos + 1, StringComparison.OrdinalIgnoreCase);
+			}
 
 			if (xPos == -1)
 			{
@@ -2465,7 +2470,7 @@ namespace SimView
 
 		public int SV_ChartHeightInMils()
 		{
-			return GraphicalView.GetChartWidthInMils();
+			return GraphicalView.GetChartHeightInMils();
 		}
 
 		public int SV_ChartWidthInPixels()
