@@ -795,9 +795,10 @@ protected override  void DrawWaveData(SDFInterfaces.IPlottedWave argWave, List <
 
   if (startIndex > endIndex) return;
   
-  // Only the first point of the given range is marked; the multi-trace split calls this again for
+  // Every point of the given range is marked; the multi-trace split calls this again for
   // each trace.
-  DrawPZwaveData(argWave.GetProperty_Name(), d[startIndex].X, d[startIndex].Y, painter);
+  for (int i = startIndex; i <= endIndex; ++i)
+    DrawPZwaveData(argWave.GetProperty_Name(), d[i].X, d[i].Y, painter);
 }
 
 };
