@@ -25,15 +25,15 @@ namespace SimView
             SDFInterfaces.IPlottedWaveList waves = plot.GetFullWaveList();
             int visibleCount = legend.GetVisibleWavesCount(waves);
             // Keeps the top index within range so the last page stays full. If there are fewer
-            // waves than fit, the upper bound goes negative, and the order of the checks then
-            // leaves it below 0.
+            // waves than fit, the upper bound goes negative, and the lower check then raises it
+            // back to 0.
+            if (legend.GetProperty_TopWaveIndex() > waves.GetCount() - visibleCount)
+            {
+                legend.SetProperty_TopWaveIndex(waves.GetCount() - visibleCount);
+            }
             if (legend.GetProperty_TopWaveIndex() < 0)
             {
                 legend.SetProperty_TopWaveIndex(0);
-            }
-            else if (legend.GetProperty_TopWaveIndex() > waves.GetCount() - visibleCount)
-            {
-                legend.SetProperty_TopWaveIndex(waves.GetCount() - visibleCount);
             }
             // Digital rows are 250 units, matching digital slot height, so labels line up with
             // their traces.
