@@ -84,10 +84,15 @@ namespace SimView
                     xReal[i] = (TDataValue)x;
                     yReal[i] = (TDataValue)MiscUtils.YLinInterpol((double)source.XReal(k), (double)source.YPlot(k), (double)source.XReal(k + 1), (double)source.YPlot(k + 1), x);
                 }
-                else
+                else if (source.GetProperty_PointCount() > 0)
                 {
                     xReal[i] = source.XReal(source.GetProperty_PointCount() - 1);
                     yReal[i] = source.YPlot(source.GetProperty_PointCount() - 1);
+                }
+                else
+                {
+                    xReal[i] = (TDataValue)x;
+                    yReal[i] = (TDataValue)0.0;
                 }
             }
         }
