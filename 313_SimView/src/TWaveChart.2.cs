@@ -3794,10 +3794,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 int num3 = iPlotAxis.GetProperty_WaveCount();
                 for (int j = 0; j < num3; j++)
                 {
-                    // Always index 0, because DeleteWave removes the wave from this axis and the
-                    // next wave moves into slot 0. Without wave removal, the same wave is reported
-                    // num3 times.
-                    IPlottedWave plottedWave = iPlotAxis.GetProperty_WaveInterface(0);
+                    // Index 0 when waves are deleted, because DeleteWave removes the wave from this
+                    // axis and the next wave moves into slot 0. Without wave removal, index j is
+                    // used so that each wave is reported once.
+                    IPlottedWave plottedWave = iPlotAxis.GetProperty_WaveInterface(argRemoveWaves ? 0 : j);
                     // When a whole non-partial plot is removed, its waves are not reported one by
                     // one. RemoveEmptyPlot reports the plot removal itself.
                     if (waveChangesCallback != null && (argPlot.GetProperty_IsPartial() || !argRemovePlot))
@@ -5161,7 +5161,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         if (GetProperty_CursorCount() > 0 && (CursorDisplay_AcRms || CursorDisplay_Average || CursorDisplay_BminusA || CursorDisplay_Frequency || CursorDisplay_Maximum || CursorDisplay_Minimum || CursorDisplay_RMS || CursorDisplay_XY))
         {
             List<string> list = ((Cursors[0].GetProperty_WaveInterface() == null) ? ((Cursors[1].GetProperty_WaveInterface() == null) ? null : CursorDisplay_CursorData(GetPlotByWave(Cursors[1].GetProperty_WaveInterface()))) : CursorDisplay_CursorData(GetPlotByWave(Cursors[0].GetProperty_WaveInterface())));
-            if (list != null)
+            if (list != null && list.Count > 0)
             {
                 // Readouts are laid out three per row. Seven lines take three rows of text height.
                 int num2 = (int)Math.Ceiling(list.Count / 3.0) * Painter.GetTextHeight(list[0]);
