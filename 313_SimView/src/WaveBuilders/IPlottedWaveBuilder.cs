@@ -92,8 +92,8 @@ namespace SimView.WaveBuilders
 				{
 					// Taking the first and last point as the range assumes each source's X is
 					// monotonic.
-					minX = Math.Min(minX, currWave.XReal(0));
-					maxX = Math.Max(maxX, currWave.XReal(pointCount - 1));
+					minX = Math.Min(minX, Math.Min(currWave.XReal(0), currWave.XReal(pointCount - 1)));
+					maxX = Math.Max(maxX, Math.Max(currWave.XReal(0), currWave.XReal(pointCount - 1)));
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace SimView.WaveBuilders
 		{
 			// With no non-empty sources nothing is drawn; otherwise two points span the full X
 			// range.
-			if (minX <= maxX)
+			if (minX <= maxX && Wave.GetProperty_PointCount() == 0)
 			{
 				// A null data point is passed because a constant expression reads no engine
 				// variables.
