@@ -970,7 +970,7 @@ public static class WaveMathFunctions
             AddOperandToList(operatorPosition + 1, length);
             string op = "" + opStr.DIndex(operatorPosition);
             // The argument separator is not output; its two operands just stay next to each other.
-            if (op != ",")
+            if (op != "" + GetThousandSeparator())
             {
                 instructionList.Add(op);
             }
