@@ -523,7 +523,7 @@ namespace TaskingPinMapper.Model.Genetate
                     PlacePowerPort(point1, groupInfo.WireItem.Rotation, groupInfo.WireItem.Pin.NetName,
                         groupInfo.WireItem.PowerObjectStyle);
                 else
-                    PlaceWire(point1, groupInfo.WireItem);
+                    PlaceWire(point1, groupInfo.WireItem.Rotation, groupKey);
 
                 var portLocation =
                     placeHolder.GetPoint(portWidth + CalcPortWithWireLength(), _schConst.PortXOffset2);
