@@ -220,7 +220,7 @@ namespace TaskingPinMapper.Model
                             {
                                 if (Settings.SpecialFuncPinsWiteType == WireTypes.GroupPort)
                                 {
-                                    netName = GetGroupName(gPIO);
+                                    netName = "UNUSED_SPECIAL";
                                 }
                                 wType = Settings.SpecialFuncPinsWiteType;
                             }
