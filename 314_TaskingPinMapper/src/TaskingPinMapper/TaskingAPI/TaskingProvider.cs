@@ -210,7 +210,7 @@ namespace TaskingPinMapper.TaskingAPI
             do
             {
                 ushort value = (ushort)(Read(C_OUT1ADATA_OFS++, false) << 8);
-                value += (ushort)(Read(C_OUT1ADATA_OFS++, false));
+                value += (ushort)(Read(C_OUT1ADATA_OFS++, false) & 0xFF);
                 if (value == 0)
                 {
                     break;
