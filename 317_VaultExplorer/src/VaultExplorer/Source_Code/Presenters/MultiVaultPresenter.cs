@@ -147,6 +147,15 @@ namespace VaultExplorer.Source_Code.Presenters
         private void OnMainFormActiveChanged(object sender, EventArgs e)
         {
             if (!this.IsPanelActive) return;
+
+            if (this.defferUpdateAction != null)
+            {
+                this.defferUpdateAction();
+                this.defferUpdateAction = null;
+                this.defferRefreshFolderAction = null;
+                return;
+            }
+
             this.InvokeDefferAction();
         }
 
