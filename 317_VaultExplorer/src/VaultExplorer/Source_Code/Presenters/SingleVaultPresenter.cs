@@ -953,9 +953,9 @@ namespace VaultExplorer.Source_Code.Presenters
                 var userVaultPreferences = userStateManager;
                 if(e.VaultNotification.Item != null)
                 {
-                    // In this branch Item is non-null but Revision may still be null, and GetGUID
-                    // would then throw.
-                    if (IsModal == false)
+                    // In this branch Item is non-null but Revision may still be null, so it is
+                    // checked before GetGUID is called.
+                    if (IsModal == false && e.VaultNotification.Revision != null)
                     {
                             userVaultPreferences.Save(CurrentVault.GetVaultGUID(), "",
                             e.VaultNotification.Revision.GetGUID());
