@@ -39,6 +39,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
         private bool isDisposed;
         private AsyncCallbackDXP callbackGetCachedFiles;
         private IModelEditorSelectionManager selectionManager;
+        private IPreview current3DPreview;
 
         public PreviewManager()
         {
@@ -219,10 +220,15 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
                 {
                     preview = CreatePreview(currentPreviewType);
                     // A 3D preview is created again for every file and is never added to the
-                    // cache, so Dispose never reaches it.
+                    // cache; the previous one is disposed when it is replaced.
                     if (preview != null && currentPreviewType != PreviewType.Model3D)
                     {
                         cachePreviews.Add(currentPreviewType, preview);
+                    }
+                    else if (preview != null)
+                    {
+                        DisposePreview(current3DPreview);
+                        current3DPreview = preview;
                     }
                 }
                 if (preview != null)
@@ -331,6 +337,29 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             return modelName;
         }
 
+        private static void DisposePreview(IPreview preview)
+        {
+            if (preview == null)
+            {
+                return;
+            }
+            preview.ClearView();
+            // Previews that are not IDisposable only get their own control disposed.
+            var disposable = preview as IDisposable;
+            if (disposable != null)
+            {
+                disposable.Dispose();
+            }
+            else
+            {
+                var c = preview.GetControl();
+                if (c != null && !c.IsDisposed && !c.Disposing)
+                {
+                    c.Dispose();
+                }
+            }
+        }
+
         protected void ClearCachedPreviews()
         {
             foreach (var cachePreview in cachePreviews.Values)
@@ -375,23 +404,11 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
                     placeHolderControl.Controls.Clear();
                     foreach (var previewPair in cachePreviews.Values)
                     {
-                        previewPair.ClearView();
-                        // Previews that are not IDisposable only get their own control disposed.
-                        var preview = previewPair as IDisposable;
-                        if (preview != null)
-                        {
-                            preview.Dispose();
-                        }
-                        else
-                        {
-                            var c = previewPair.GetControl();
-                            if (c != null && !c.IsDisposed && !c.Disposing)
-                            {
-                                c.Dispose();
-                            }
-                        }
+                        DisposePreview(previewPair);
                     }
                     cachePreviews.Clear();
+                    DisposePreview(current3DPreview);
+                    current3DPreview = null;
                     placeHolderControl.Dispose();
                     ResetSelectionManager();
                 }
