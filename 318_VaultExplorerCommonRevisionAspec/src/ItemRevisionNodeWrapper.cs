@@ -48,9 +48,9 @@ namespace VaultExplorer.Common.RevisionAspects
             Comment = bomItem.Comment;
             Description = bomItem.Description;
 
-            // Quantity is one more than the parsed value; for example a Quantity of "3" stores 4,
+            // Quantity is the parsed value; for example a Quantity of "3" stores 3,
             // and text that does not parse stores 1.
-            Quantity = int.TryParse(bomItem.Quantity, out var qty) ? qty + 1 : 1;
+            Quantity = int.TryParse(bomItem.Quantity, out var qty) ? qty : 1;
 
             var designator = bomItem.Designator?.Trim()?.TrimEnd(',');
             if (!string.IsNullOrEmpty(designator))
