@@ -57,6 +57,8 @@ namespace VaultExplorer.Datalayer.Entities
                                                                                      Melnotro.Sdk.DxpAppServer.Contracts.SearchService.DTO.Search.Response.DtoFieldType.String));
 
             initialized = false;
+            item = null;
+            itemRevision = null;
         }
 
         /// <summary>
@@ -80,8 +82,8 @@ namespace VaultExplorer.Datalayer.Entities
         }
 
         /// <summary>
-        /// Builds the item once and reuses it after that. Because of the null check, a later
-        /// SetItem does not rebuild an item that already exists.
+        /// Builds the item once and reuses it after that. SetItem clears the cached item, so the
+        /// next call builds it for the new record.
         /// </summary>
         public override IULB_Item GetItem()
         {
