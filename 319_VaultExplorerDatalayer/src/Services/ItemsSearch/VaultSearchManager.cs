@@ -94,11 +94,11 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             var context = cacheService.GetSearchContext(request.CacheToken);
             var parameterTypes = cacheService.GetParameterTypes(request.CacheToken);
 
-            return new SearchServiceSearchState(request, context.TotalAmount)
+            return new SearchServiceSearchState(request, context?.TotalAmount ?? 0)
             {
                 Items = items.ToList(),
-                IsRetrievingData = context.IsRetrievingData,
-                LastRequestCancelled = context.LastRequestCancelled,
+                IsRetrievingData = context?.IsRetrievingData ?? false,
+                LastRequestCancelled = context?.LastRequestCancelled ?? false,
                 ParameterTypes = parameterTypes,
             };
         }
