@@ -33,8 +33,8 @@ namespace VaultExplorer.Wpf.Component
         public Visibility HeaderPanelVisibility
         {
             // The callback can only apply the value once OnApplyTemplate has found the header
-            // panel. Before that, or with a template lacking the part, the change stays on the
-            // property alone.
+            // panel. Before that, OnApplyTemplate applies the current value; with a template
+            // lacking the part, the change stays on the property alone.
             get { return (Visibility)GetValue(HeaderPanelVisibilityProperty); }
             // Setting the same value again raises no change callback.
             set { SetValue(HeaderPanelVisibilityProperty, value); }
@@ -51,6 +51,9 @@ namespace VaultExplorer.Wpf.Component
             //-------------------------------------
 
             headerPanel = GetTemplateChild(HeaderPanelName) as UIElement;
+
+            if (headerPanel != null)
+                headerPanel.Visibility = HeaderPanelVisibility;
         }
 
         //------------------------------------------------------------------------------
