@@ -150,7 +150,7 @@ namespace VaultExplorer.Wpf.ViewModels
         public ITreeNode ExpandNodeSubTree
         {
             get => expandNodeSubTree;
-            set => Set(ref expandNodeSubTree, value);
+            set => UnconditionalSet(ref expandNodeSubTree, value);
         }
 
         public ObservableCollectionEx<MenuItemViewModelBase> SettingsMenuItems { get; } = new();
