@@ -612,7 +612,7 @@ namespace VaultExplorer.Wpf.ViewModels
             classicViewSettingsItem.IsChecked = false;
             projectViewSettingsItem.IsChecked = true;
             // after setting IsChecked as CommandParameter update in OnMenuItemClicked callback in the MenuItemViewModel -> ExecuteCommand method reevaluate CanExecute -- this is a problem for advanced project states
-            showProjectDetails = true;
+            ShowProjectDetails = true;
         }
 
         private void DoShowClassicView(object arg)
