@@ -63,16 +63,15 @@ namespace Melnotro.Vcs.Git
         }
 
         /// <summary>
-        /// The commit result is discarded and an empty string is always returned, so callers never
-        /// receive a commit message or error text here.
+        /// Empty string means success; a failure result turns into its message text for the host.
         /// </summary>
         protected override string CommitImpl(string repositoryAddress, string localDirectory, string comment,
             IVcsFileNames fileNames)
         {
             var userIdentity = userIdentityService.GetMelnotroIdentity();
-            _ = gitService.Commit(localDirectory, fileNames, comment, userIdentity);
+            var result = gitService.Commit(localDirectory, fileNames, comment, userIdentity);
 
-            return string.Empty;
+            return result.IsSuccess ? string.Empty : result.Message;
         }
 
         protected override IVcsProject CreateProjectImpl()
