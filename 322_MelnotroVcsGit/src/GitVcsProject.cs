@@ -1041,11 +1041,11 @@ namespace Melnotro.Vcs.Git
 
             switch (result)
             {
-                case TaskDialogResult.eResult2:
+                case TaskDialogResult.eResult1:
                     return IsManagedProject()
                         ? ExecuteSaveManagedProjectCommand(this.dxpProject?.DM_ProjectFullPath())
                         : ExecuteCommitProjectCommand(this.dxpProject?.DM_ProjectFullPath());
-                case TaskDialogResult.eResult3:
+                case TaskDialogResult.eResult2:
                     return true;
                 default:
                     return false;

@@ -23,6 +23,7 @@ namespace DXP
         First = trButton1,
         Second = trButton2,
         Third = trButton3,
+        eResult1 = trButton1,
         eResult2 = trButton2,
         eResult3 = trButton3,
         TDR_CUSTOM_BUTTON1 = trButton1,
