@@ -260,7 +260,7 @@ namespace Melnotro.Vcs.Git.Implementation
             if (!string.IsNullOrEmpty(newSettings.WorkingCopyPath))
             {
                 SetDefaultWorkingCopy(newSettings.WorkingCopyPath);
-                settingsService.SaveWorkingCopyPath(RepositoryAddress, newSettings.WorkingCopyPath);
+                settingsService.SaveWorkingCopyPath(newSettings.RemotePath, newSettings.WorkingCopyPath);
             }
 
             SetName(newSettings.Name);
