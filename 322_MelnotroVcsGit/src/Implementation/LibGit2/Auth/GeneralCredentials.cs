@@ -179,7 +179,7 @@ internal class GeneralCredentials : CredentialsBase
     {
         // No session means no session-based credentials; the caller then sends none or falls back
         // to Default.
-        string sessionId = DxpServerManager.GetSessionID();
+        string sessionId = DxpServerManager?.GetSessionID();
         if (sessionId == null)
         {
             return null;
