@@ -16,10 +16,10 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
 
         public static IEnumerable<Commit> RemoteQueryCommitsBy(this IRepository repo, string path, bool includeMergeCommits)
         {
-            // Uses the first remote branch found, not necessarily the upstream of the current
-            // head; no remote branch yields an empty history.
-            Branch remote = repo.Branches.FirstOrDefault(b => b.IsRemote);
-            if (remote is null)
+            // Uses the upstream of the current head, falling back to the first remote branch
+            // found; an upstream not fetched yet, or no remote branch, yields an empty history.
+            Branch remote = repo.Head.TrackedBranch ?? repo.Branches.FirstOrDefault(b => b.IsRemote);
+            if (remote?.Tip is null)
                 return Enumerable.Empty<Commit>();
 
             return QueryCommitsBy(repo, remote.Commits, path, includeMergeCommits);
@@ -36,10 +36,10 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 string currentPath = map.Keys.Count > 0 && map.TryGetValue(currentCommit, out string value) ? value : path;
                 TreeEntry currentTreeEntry = currentCommit.Tree[currentPath];
 
-                // Stops the whole walk, not just this commit, once the file is absent under the
-                // tracked path, so older history is not returned.
+                // Skips just this commit when the file is absent under the tracked path; the walk
+                // goes on so other branches of history are still returned.
                 if (currentTreeEntry is null)
-                    break;
+                    continue;
 
                 int parentsCount = currentCommit.Parents.Count();
                 // A root commit that still has the file is where it was introduced, so it always
