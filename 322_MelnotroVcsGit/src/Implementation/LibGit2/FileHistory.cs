@@ -45,6 +45,26 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             return null;
         }
 
+        private static TreeEntry FindRenamedEntry(Tree tree, string oid, string newPath)
+        {
+            foreach (var treeEntry in tree)
+            {
+                // A case-only rename is not treated as a rename because paths are
+                // compared ignoring case.
+                if (treeEntry.Target.Sha == oid && !string.Equals(treeEntry.Path.ToUnixPathSeparator(), newPath, StringComparison.OrdinalIgnoreCase))
+                    return treeEntry;
+
+                var subTree = treeEntry.Target as Tree;
+                if (subTree is not null)
+                {
+                    var found = FindRenamedEntry(subTree, oid, newPath);
+                    if (found != null)
+                        return found;
+                }
+            }
+            return null;
+        }
+
         private static Commit FindFirstCommitInSequenceBySha(IEnumerable<Commit> commits, string sha)
         {
             if (string.IsNullOrEmpty(sha))
@@ -152,8 +172,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
 
             newPath = newPath.ToUnixPathSeparator();
             string foundOldPath = null;
-            // Only top-level entries of each parent are scanned, so a rename from a subfolder is
-            // not detected.
+            // The whole tree of each parent is scanned, including subfolders.
             var commit = commits?.FirstOrDefault(c =>
             {
                 string thisOid = FindEntryByPath(c.Tree, newPath)?.Target?.Sha;
@@ -174,15 +193,11 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                         if (prevCommit == null)
                             continue;
 
-                        foreach (var prevCommitTreeEntry in prevCommit.Tree)
+                        var prevCommitTreeEntry = FindRenamedEntry(prevCommit.Tree, thisOid, newPath);
+                        if (prevCommitTreeEntry != null)
                         {
-                            // A case-only rename is not treated as a rename because paths are
-                            // compared ignoring case.
-                            if (prevCommitTreeEntry.Target.Sha == thisOid && !string.Equals(prevCommitTreeEntry.Path, newPath, StringComparison.OrdinalIgnoreCase))
-                            {
-                                foundOldPath = prevCommitTreeEntry.Path;
-                                return true;
-                            }
+                            foundOldPath = prevCommitTreeEntry.Path;
+                            return true;
                         }
                     }
                     return false;
