@@ -645,7 +645,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             if (blob == null)
                 return false;
             Stream theirStream = blob.GetContentStream(new FilteringOptions(sourcePath));
-            using (var fileOutputStream = new FileStream(savePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+            using (var fileOutputStream = new FileStream(savePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 theirStream.CopyTo(fileOutputStream);
             return true;
         }
@@ -1442,10 +1442,10 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                     var localCommits = repository.Commits.ToList();
                     var remoteCommits = repository.GetRemoteBranch()?.Commits.ToList() ?? new List<Commit>();
 
-                    Parallel.ForEach(files, filePath =>
+                    foreach (var filePath in files)
                      {
                          FillFileLastRevisionInfo(repository, filePath, localCommits, remoteCommits, statuses, lastRevisionsCache);
-                     });
+                     }
 
                     localCommitsCount = localCommits.Count;
                     remoteCommitsCount = remoteCommits.Count;
@@ -1714,7 +1714,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 {
                     string originalFile = file;
                     var gitFilePath = file.ToUnixPathSeparator();
-                    var renameStatus = status.RenamedInIndex?.FirstOrDefault(e => gitFilePath.IndexOf(e.FilePath, 0, StringComparison.OrdinalIgnoreCase) > 0);
+                    var renameStatus = status.RenamedInIndex?.FirstOrDefault(e => string.Equals(file.ToRelativeFilePath(repository.Info.WorkingDirectory).ToUnixPathSeparator(), e.FilePath, StringComparison.OrdinalIgnoreCase));
 
                     if (renameStatus != null)
                     {
@@ -1889,7 +1889,7 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                     var blob = (Blob) fileTreeEntry.Target;
                     Logger.Debug($"Get file blob {blob?.Size ?? -1}");
 
-                    using (Stream file = File.OpenWrite(revisionFileName))
+                    using (Stream file = File.Create(revisionFileName))
                     using (Stream content = blob.GetContentStream())
                     {
                         content.CopyTo(file);
@@ -2631,9 +2631,15 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 if (string.IsNullOrEmpty(sourceProject.GetRepositoryRoot()))
                     FileHelper.CopyDirectory(sourceProject.GetWorkingCopyRoot(), tempPath);
                 else
-                    Clone(sourceProject.GetRepositoryRoot(), tempPath, GetAuthMethod(sourceProject), sourceProject);
+                {
+                    GitOperationResult sourceCloneResult = Clone(sourceProject.GetRepositoryRoot(), tempPath, GetAuthMethod(sourceProject), sourceProject);
+                    if (!sourceCloneResult.IsSuccess)
+                        throw new InvalidOperationException(sourceCloneResult.Message);
+                }
 
-                Clone(targetRepositoryAddress, targetPath, GetAuthMethod(targetProject), targetProject);
+                GitOperationResult targetCloneResult = Clone(targetRepositoryAddress, targetPath, GetAuthMethod(targetProject), targetProject);
+                if (!targetCloneResult.IsSuccess)
+                    throw new InvalidOperationException(targetCloneResult.Message);
 
                 var locations = new List<string>();
                 var count = filesToMigrate.GetCount();
