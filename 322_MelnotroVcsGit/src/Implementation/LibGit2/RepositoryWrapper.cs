@@ -89,9 +89,9 @@ public class RepositoryWrapper : IDisposable
         for (int i = querySource.Length - 1; i >= 0; i--)
         {
             var commit = querySource[i];
-            // The previous commit in topological order stands in as the parent; the oldest commit
+            // The commit's first parent is used for the diff; a root commit
             // is diffed against an empty tree, so all its files appear as added.
-            Commit parent = i > 0 ? querySource[i - 1] : null;
+            Commit parent = commit.Parents.FirstOrDefault();
 
             var csPatch = new FilesPatch(commit);
             // A commit is included even when none of the tracked files changed in it; its
