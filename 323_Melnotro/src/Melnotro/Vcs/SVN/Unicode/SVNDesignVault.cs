@@ -52,6 +52,7 @@ namespace Melnotro.Vcs.SVN.Unicode
         protected override string ImportImpl(IVcsProject vcsProject, string path, string localPath, IVcsFileNames fileNames, string comment)
         {
             var result = String.Empty;
+            var moduleCreated = false;
 
             // Only ISVNUnicodeProject projects are accepted, because Initialize and Import rely on
             // the SVN Unicode connection string.
@@ -68,10 +69,11 @@ namespace Melnotro.Vcs.SVN.Unicode
             connectionString.Password = this.Password;
 
             // PathStatus returns empty when the target already exists, so the module is created
-            // only when the check fails. An empty result afterwards means this call created it.
+            // only when the check fails. An empty result from CreateModule means this call created it.
             if (PathStatus(connectionString.ExportTo_FullConnectionString()) != string.Empty)
             {
                 result = SVNProxy.GetInstance().CreateModule(connectionString);
+                moduleCreated = result == String.Empty;
             }
 
             // Walks backwards so deleting an ignored file does not shift the indices still to be
@@ -95,7 +97,7 @@ namespace Melnotro.Vcs.SVN.Unicode
                 folderList.Add(localPath);
                 SVNProxy.GetInstance().RevertFolderLinks(folderList);
 
-                if (result == String.Empty)
+                if (moduleCreated)
                 {
                     SVNProxy.GetInstance().DeleteModule(connectionString);
                 }
