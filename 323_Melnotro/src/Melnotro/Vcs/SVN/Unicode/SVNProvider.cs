@@ -1,6 +1,7 @@
 using Melnotro.Vcs.Common.Classes;
 using Melnotro.Vcs.SVN.Unicode.UI.Wpf;
 using DXP;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -42,9 +43,10 @@ namespace Melnotro.Vcs.SVN.Unicode
                     directory, repositoryURL);
                 // The working folder is trimmed of any trailing backslash before exactly one is
                 // added. For example, "C:\WC\" or "C:\WC" with "lib" both give "C:\WC\lib". The
-                // StartsWith test below is case-sensitive.
+                // test below ignores case and matches whole folder names only.
                 curBaseFolder = vcsManager.GetState_SVNDbLibRepositoryWorkingFolder().TrimEnd('\\') + "\\" + curBaseFolder;
-                if (fileName.StartsWith(curBaseFolder))
+                if (fileName.StartsWith(curBaseFolder.TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(fileName.TrimEnd('\\'), curBaseFolder.TrimEnd('\\'), StringComparison.OrdinalIgnoreCase))
                 {
                     baseWorkingDirectory = curBaseFolder;
                     repositoryDirectory = directory;
