@@ -582,6 +582,7 @@ namespace Melnotro.Vcs.SVN.Unicode
 						{
                             openFiles.Add(fileName);
                             fileNames.Delete(i);
+                            continue;
 						}
 
                     }
