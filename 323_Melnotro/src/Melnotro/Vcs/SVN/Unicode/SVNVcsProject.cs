@@ -62,7 +62,8 @@ namespace Melnotro.Vcs.SVN.Unicode
             try
             {
                 Directory.SetCurrentDirectory(connectionString.WorkingCopyFullPath);
-                SVNProxy.GetInstance().Checkout(connectionString, logError, showDialog);
+                if (!SVNProxy.GetInstance().Checkout(connectionString, logError, showDialog))
+                    result = Unicode.Properties.Resources.SVNErrorCaption;
             }
             finally
             {
