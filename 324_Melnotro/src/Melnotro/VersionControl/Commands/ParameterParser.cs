@@ -84,9 +84,9 @@ public class ParameterParser : IParameterParser
 
 	/// <summary>
 	/// Group 1 is the key, group 3 a double-quoted value without quotes, group 4 an unquoted value.
-	/// The key group is greedy, so several pairs on one line may merge into one key.
+	/// The key group stops at '&' or '=', so each pair on one line is matched separately.
 	/// </summary>
-	private static readonly Regex UrlQueryParametersParser = new Regex("[?&](.+)=(\"([^\"]*)\"|([^&#]*))");
+	private static readonly Regex UrlQueryParametersParser = new Regex("[?&]([^&=]+)=(\"([^\"]*)\"|([^&#]*))");
 
 	public const char ParameterSplitter = '|';
 
@@ -349,9 +349,9 @@ public class ParameterParser : IParameterParser
 	public IDictionary<string, string> ParseUrlParameters(string parametersStr)
 	{
 		parametersStr = Uri.UnescapeDataString(parametersStr);
-		// Only group 3 is read, so unquoted values come back empty. Repeated keys make
+		// Group 3 is read for quoted values and group 4 otherwise. Repeated keys make
 		// ToDictionary throw.
-		return UrlQueryParametersParser.Matches(parametersStr).Cast<Match>().ToDictionary((Match m) => m.Groups[1].Value, (Match m) => m.Groups[3].Value);
+		return UrlQueryParametersParser.Matches(parametersStr).Cast<Match>().ToDictionary((Match m) => m.Groups[1].Value, (Match m) => m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value);
 	}
 
 	/// <summary>
