@@ -118,7 +118,7 @@ namespace PDNAnalyzer.Data
             string filter = "";
 
             if(connectedPolyOnly)
-                filter += string.Format("{0} = 1", connectPolyColumn.ColumnName);                               
+                filter += string.Format("{0} = true", connectPolyColumn.ColumnName);                               
 
             if(filterByMinPins)
             {
