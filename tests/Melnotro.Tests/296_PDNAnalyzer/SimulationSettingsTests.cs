@@ -1,7 +1,9 @@
 extern alias pdnanalyzer296;
 
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Xunit;
 using ObsolescenceType = pdnanalyzer296::PDNAnalyzer.Data.Settings.SimulationSettingsBase.ObsolescenceType;
 using SimulationSettings = pdnanalyzer296::PDNAnalyzer.Data.Settings.SimulationSettings;
@@ -74,6 +76,24 @@ namespace Melnotro.Tests.PDNAnalyzer296
             Assert.Equal(5, drills.GetMaxAvailCurrentForDrill(30), 9);
             drills.TemplateDrill2Size = 10;
             Assert.Equal(1, drills.GetMaxAvailCurrentForDrill(30), 9);
+        }
+
+        [Fact]
+        public void An_equipotential_line_typed_with_a_decimal_comma_is_read_under_a_comma_culture()
+        {
+            var lines = new SimulationSettings().Visualisation.EquipotentialLinesSettings;
+            lines.DrawEquipotentialLinesBySpecificPoints = true;
+            lines.EquipotentialLinesTextGroups = "1,5V";
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(1.5, Assert.Single(lines.GetLinesDescriptions(0, 3)).AbsValue, 9);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
