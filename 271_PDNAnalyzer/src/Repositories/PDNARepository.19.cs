@@ -605,7 +605,7 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         private void BlinkFocusTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            if (flashingLeft == 0)
+            if (flashingLeft <= 0)
             { 
                 return;
             }
@@ -637,7 +637,7 @@ namespace PDNAnalyzer.Repositories
             PrepareToUpdateMeshes();
             FinalisateAfterMeshesUpdating();
             // The timer is re-enabled even after the count reaches zero. Later ticks return at
-            // once because flashingLeft is 0.
+            // once because flashingLeft is 0, or below it when flashing was turned off mid-tick.
             this.blinkFocusTimer.Enabled = true;
         }
 
