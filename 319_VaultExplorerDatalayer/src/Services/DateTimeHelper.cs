@@ -19,7 +19,7 @@ namespace VaultExplorer.Datalayer.Services
         /// "03/04/2024" parses as 3 April.
         /// </summary>
         private static readonly string[] dateTimeParameterStringFormats =
-            ["dd/MM/yyyy hh:mm:ss tt", "dd/MM/yyyy", "dd-MM-yyyy hh:mm:ss tt", "dd-MM-yyyy", "yyyy-MM-dd'T'HH:mm:ss.fff", "yyyy-MM-dd"];
+            ["dd/MM/yyyy hh:mm:ss tt", "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy", "dd-MM-yyyy hh:mm:ss tt", "dd-MM-yyyy HH:mm:ss", "dd-MM-yyyy", "yyyy-MM-dd'T'HH:mm:ss.fff", "yyyy-MM-dd"];
 
 
         private static bool TryParseDelphiLocalDateTime(string? localDateTimeInDelphiFormat, out DateTime localDateTime)
