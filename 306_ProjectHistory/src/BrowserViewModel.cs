@@ -144,9 +144,9 @@ public class BrowserViewModel : NotifyPropertyChangedBase, IDisposable
     private void NavigateToProjectHistoryCommandExecute()
     {
         // Parameters are appended with "&", so this URL must already carry a query string. With no
-        // URL there is no navigation and IsLoading is left as it is.
+        // URL or no browser there is no navigation and IsLoading is left as it is.
         var urlString = this.ProjectInfo.ProjectHistoryUrl;
-        if (string.IsNullOrEmpty(urlString))
+        if (string.IsNullOrEmpty(urlString) || this.Browser == null)
             return;
         if (!string.IsNullOrEmpty(this.documentPath))
         {
@@ -222,7 +222,7 @@ public class BrowserViewModel : NotifyPropertyChangedBase, IDisposable
 
     public void Dispose()
     {
-        (this.Browser as IDisposable).Dispose();
+        (this.Browser as IDisposable)?.Dispose();
     }
 
     #endregion IDisposable Support
