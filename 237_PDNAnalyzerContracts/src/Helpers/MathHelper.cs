@@ -493,8 +493,7 @@ namespace PDNAnalyzer.Contracts.Helpers
         }
 
         /// <summary>
-        /// Converts x and y from coordinates, but the diameter is halved without conversion, so it
-        /// must already be in mils.
+        /// Converts x, y and the diameter from coordinates to mils.
         /// </summary>
         public static ObjectPosition GetObjectPosition(int x, int y, int diameter)
         {
@@ -503,7 +502,7 @@ namespace PDNAnalyzer.Contracts.Helpers
             objectPosition.CenterXInMils = PcbHelper.CoordToMil(x);
             objectPosition.CenterYInMils = PcbHelper.CoordToMil(y);
             objectPosition.CenterZInMils = 0;
-            objectPosition.RadiusInMils = diameter / 2.0;
+            objectPosition.RadiusInMils = PcbHelper.CoordToMil(diameter) / 2.0;
             objectPosition.RadiusSqrInMils = objectPosition.RadiusInMils * objectPosition.RadiusInMils;
 
             objectPosition.BoundingBox = new BoundingBox();
