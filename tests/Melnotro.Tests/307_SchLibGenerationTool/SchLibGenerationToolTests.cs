@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using Melnotro.Tests.HostTests;
 using schlibgen::SchLibGenerationTool.Common.Raters;
+using schlibgen::SchLibGenerationTool.Common.SchLib;
 using schlibgen::SchLibGenerationTool.Controls.Grids;
 using schlibgen::SchLibGenerationTool.Model;
 using Xunit;
@@ -61,6 +62,19 @@ namespace Melnotro.Tests.SchLibGenerationTool
             pins.Sort(sorting.Compare);
 
             Assert.Equal(new[] { "2", "10", "A2", "A10" }, pins.Select(p => p.Designator));
+        }
+
+        // After the wizard breaks off its previews, a preview asked for still ends, unbuilt.
+        [Fact]
+        public void A_preview_asked_for_after_Break_ends_as_not_built()
+        {
+            var manager = new PreviewComponentManager();
+            manager.Break();
+
+            var preview = manager.CreatePreviewComponentAsync(new PinsInfo(), Path.Combine(dir, "P.SchLib"), "P", 0);
+
+            Assert.True(preview.Wait(5000));
+            Assert.False(preview.Result);
         }
     }
 }
