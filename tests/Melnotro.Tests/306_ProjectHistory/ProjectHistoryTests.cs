@@ -67,6 +67,23 @@ namespace Melnotro.Tests.ProjectHistoryPlugin
             Assert.Equal("P2", otherInfo.ManagedProjectGuid);
         }
 
+        // Without the host's web app host module the history page has no browser: it is made,
+        // asked to navigate and closed all the same.
+        [Fact]
+        public void A_history_page_without_the_web_app_host_has_no_browser_and_still_opens_and_closes()
+        {
+            var board = Project("P1", "V1", Path.Combine(dir, "Board", "Board.PrjPcb"));
+            Connect(new[] { board }, board, null, null);
+            var interactor = new X2Interactor();
+            interactor.InitializeData();
+
+            var page = new BrowserViewModel(interactor.GetTargetProjectInfo(), null, null, null, interactor);
+            page.NavigateToProjectHistoryCommand.Execute(null);
+            page.Dispose();
+
+            Assert.Null(page.Browser);
+        }
+
         // The page's "GetLocalChangesData" is answered with the project's files under version control
         // that have local changes (an added file as Added before Modified, deleted files once each),
         // relative to the project's folder; unlocked files and files outside the folder are left out.
