@@ -33,6 +33,7 @@ public class ConstraintsDocumentEditorForm : ServerEditorForm
     {
         WpfHost.ChildChanged -= WpfHost_ChildChanged;
         UnsubscribeKeyDown(WpfHost.Child);
+        base.OnClosed(e);
     }
 
     private void UnsubscribeKeyDown(object element)
