@@ -28,6 +28,7 @@ public class LsmDocumentEditorForm : ServerEditorForm
     {
         // Unhooked on close so the hosted element keeps no handler pointing at this form.
         UnsubscribeKeyDown(WpfHost.Child);
+        base.OnClosed(e);
     }
 
     private void UnsubscribeKeyDown(object element)
