@@ -34,6 +34,7 @@ public class VariantManagerDocumentEditorForm : DXP.ServerEditorForm
         WpfHost.ChildChanged -= WpfHost_ChildChanged;
         // Unhooks the current child too, so the form is not kept alive through the child's event.
         UnsubscribeKeyDown(WpfHost.Child);
+        base.OnClosed(e);
     }
 
     private void UnsubscribeKeyDown(object element)
