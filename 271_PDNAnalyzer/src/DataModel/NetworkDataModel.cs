@@ -129,11 +129,9 @@ internal class NetworkDataModel : INetworkDataModel
     {
         unchecked
         {
-            // The hash mixes the list instances and Name, and Name can change through UpdateName,
-            // so the hash of a stored instance can change.
-            int hashCode = (powerNets != null ? powerNets.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (groundNets != null ? groundNets.GetHashCode() : 0);
-            hashCode = (hashCode * 397) ^ (componentPins != null ? componentPins.GetHashCode() : 0);
+            // The hash mixes Id and Name, and Name can change through UpdateName, so the hash of a
+            // stored instance can change.
+            int hashCode = 0;
             hashCode = (hashCode * 397) ^ (Id != null ? Id.GetHashCode() : 0);
             hashCode = (hashCode * 397) ^ (Name != null ? Name.GetHashCode() : 0);
             return hashCode;
