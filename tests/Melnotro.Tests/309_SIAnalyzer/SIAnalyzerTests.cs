@@ -8,6 +8,7 @@ using System.Reflection;
 using Melnotro.Tests.HostTests;
 using Newtonsoft.Json;
 using SIAnalyzer.Contracts.DataModel.HeatMap;
+using SIAnalyzer.Contracts.DataModel.Interfaces.Objects;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results.Processed;
 using SIAnalyzer.Contracts.DataModel.Interfaces.Results.SectionKeys;
@@ -183,6 +184,68 @@ namespace Melnotro.Tests.SIAnalyzerKeysight
             var probesRead = ReadBack<System.Collections.Generic.List<IProbe>>(probes, "ProbeJsonConverter");
             Assert.Equal(new[] { single, diff }, probesRead.Select(p => p.GetType()));
             Assert.Equal(new[] { ("p1", 50.0), ("p2", 1e-10) }, probesRead.Select(p => (p.Id, p.Value)));
+        }
+    }
+
+    /// <summary>
+    /// The analyzer's data on plain input: a losses curve checked against its limit, a class's
+    /// specifications read back.
+    /// </summary>
+    public class SIAnalyzerDataModelTests
+    {
+        private static readonly Assembly Analyzer = typeof(SIAnalyzerServerModule).Assembly;
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        private sealed class Losses : ILossesResult, ILossesSpecificationDataModel
+        {
+            public string NetId => "N1";
+            public string DiffPairNetId => null;
+            public string DisplayName => "N1";
+            public System.Collections.Generic.IReadOnlyList<LossesResultPoint> ChartPoints { get; set; }
+            public bool ShowMaxMagnitude => false;
+            public bool AllowableLossByLowerBoundary => true;
+            public double AllowableLoss => -5;
+            public double TargetFrequency => 3;
+            public double TargetFrequencyHz => 3e9;
+            public System.Collections.Generic.IReadOnlyList<LossesBoundary> Boundaries { get; set; }
+            public ILossesSpecificationDataModel Clone() => this;
+        }
+
+        [Fact]
+        public void A_curve_under_a_lower_limit_at_its_first_point_is_a_violation()
+        {
+            var losses = new Losses
+            {
+                ChartPoints = new[] { new LossesResultPoint(1e9, -10), new LossesResultPoint(2e9, -1), new LossesResultPoint(3e9, -1) },
+                Boundaries = new[] { new LossesBoundary(0, 3, -5, -5, true) },
+            };
+
+            var result = (ILossesCheckedResult)Activator.CreateInstance(Analyzer.GetType("SIAnalyzer.DataModel.Objects.LossesCheckedResult", true),
+                Any, null, new object[] { losses, losses }, null);
+
+            Assert.Equal((1e9, -5.0), (result.MostDeviatedLossesViolation?.FrequencyHz, result.MostDeviatedLossesViolation?.Deviation));
+        }
+
+        [Fact]
+        public void A_class_saved_with_library_and_custom_specifications_keeps_both()
+        {
+            object Spec(SIAnalyzer.Contracts.DataModel.Enums.SpecType type, string name)
+            {
+                var builder = Activator.CreateInstance(Analyzer.GetType("SIAnalyzer.DataModel.Objects.SimSpecificationDataModel+SimSpecificationDataModelBuilder", true), type);
+                return builder.GetType().GetMethod("Build").Invoke(builder, new object[] { name });
+            }
+            var custom = Spec(SIAnalyzer.Contracts.DataModel.Enums.SpecType.Custom, "Own");
+            var customs = Array.CreateInstance(custom.GetType(), 1);
+            customs.SetValue(custom, 0);
+            var classType = Analyzer.GetType("SIAnalyzer.DataModel.Objects.NetworkClassDataModel", true);
+            var wrappers = Array.CreateInstance(Analyzer.GetType("SIAnalyzer.DataModel.Objects.NetConstraintsWrapperDataModel", true), 0);
+            var netClass = (INetworkClassDataModel)Activator.CreateInstance(classType, "C1", "C1", false, wrappers,
+                SIAnalyzer.Contracts.DataModel.Enums.NetElementType.NetClassElement, new[] { "Library" }, customs, true, null, null);
+
+            classType.GetMethod("LoadData").Invoke(netClass, new object[] { new System.Collections.Generic.Dictionary<string, ISimSpecificationDataModel>
+                { ["Library"] = (ISimSpecificationDataModel)Spec(SIAnalyzer.Contracts.DataModel.Enums.SpecType.User, "Library") } });
+
+            Assert.Equal(new[] { "Own", "Library" }, netClass.AssignedSpecifications.Select(s => s.Name));
         }
     }
 }
