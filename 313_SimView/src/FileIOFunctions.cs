@@ -720,8 +720,8 @@ namespace SimView {
                 }
                 FileUtils.WriteTextLine(waveFile, str);
                 SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
-                SDFInterfaces.IWave firstWave = compatibleWavesList.GetProperty_Wave(0);
-                int Count = firstWave.GetProperty_PointCount();
+                SDFInterfaces.IWave firstWave = (compatibleWavesList.GetCount() == 0) ? null : compatibleWavesList.GetProperty_Wave(0);
+                int Count = (firstWave == null) ? 0 : firstWave.GetProperty_PointCount();
                 for (int j = 0; j < Count; j++)
                 {
                     TDataValue value = firstWave.XReal(j);
