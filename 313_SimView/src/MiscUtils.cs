@@ -886,7 +886,7 @@ namespace SimView
 	{
 	    int result;
 
-	    try { result = (int)Math.Ceiling(argDouble); }
+	    try { result = checked((int)Math.Ceiling(argDouble)); }
 	    catch (Exception )
           {
             if (argDouble >= 2.147483647E+9)
@@ -900,7 +900,7 @@ namespace SimView
 	public static int RoundDown(double argDouble)
 	{
 	    int result ;
-	    try { result = (int)Math.Floor(argDouble); }
+	    try { result = checked((int)Math.Floor(argDouble)); }
 	    catch (Exception )
           {
             if (argDouble >= 2.147483647E+9)
