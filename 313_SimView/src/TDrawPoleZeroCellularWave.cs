@@ -33,8 +33,9 @@ namespace SimView
             {
                 return;
             }
-            // Only the first point of the range is used as the marker position.
-            DrawPZwaveData(argWave.GetProperty_Name(), d[startIndex].X, d[startIndex].Y, painter);
+            // Every point of the range is marked.
+            for (int i = startIndex; i <= endIndex; ++i)
+                DrawPZwaveData(argWave.GetProperty_Name(), d[i].X, d[i].Y, painter);
         }
     }
 }
