@@ -87,11 +87,10 @@ namespace SimView
                     List<string> CursorData = chart.GetProperty_CursorData(argPlot);
                     int MeasureLineCount = 0;
 
-                    if (CursorData != null)
+                    if (CursorData != null && CursorData.Count > 0)
                     {
                         // Measurements go three per line. Example: 7 entries make 3 lines, so the
-                        // height is 3 text heights plus 75 mils. This reads CursorData[0], so an
-                        // empty list would throw.
+                        // height is 3 text heights plus 75 mils. An empty list leaves no lines.
                         MeasureLineCount = (int)Math.Ceiling(CursorData.Count / 3d) * painter.GetTextHeight(CursorData[0]) + 75;
                     }
 
