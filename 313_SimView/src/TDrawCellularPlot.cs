@@ -81,7 +81,7 @@ namespace SimView
                     argPlot.GetProperty_MeasurementCursorData().SetProperty_BoundingRect(TRectHelper.Create(parentChart.GetProperty_BoundingRect().Left,
                                                                                                                         parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + 75,
                                                                                                                         parentChart.GetProperty_BoundingRect().Right,
-                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + (cursorData.Count / 3 * painter.GetTextHeight(cursorData[0]) + 75)));
+                                                                                                                        parentChart.GetProperty_ChartTitle().GetProperty_BoundingRect().Bottom + ((cursorData.Count == 0 ? 0 : cursorData.Count / 3 * painter.GetTextHeight(cursorData[0])) + 75)));
         }
 
         /// <summary>
