@@ -66,11 +66,11 @@ namespace NetlistGenerator.Helpers
         #region C# and Other imports
 
         /// <summary>
-        /// Loaded at type initialisation; a missing assembly file throws here and makes the whole
-        /// Imports class unusable, while a missing type or method only leaves the delegate null.
+        /// Loaded at type initialisation; a missing assembly file, type or method only leaves the
+        /// delegate null.
         /// </summary>
         private static readonly Type DocumentViewsExportFunctionsType =
-            Assembly.LoadFrom(DXP.Utils.MelnotroSystemPath + "DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll").
+            LoadFrom(DXP.Utils.MelnotroSystemPath + "DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll")?.
                 GetType("Melnotro.Simulation.Common.DocumentViews.ExportFunctions");
 
         private delegate double GetSignalFrequencyDelegate(object component);
@@ -86,15 +86,27 @@ namespace NetlistGenerator.Helpers
             CreateDelegate(typeof(GetSmokeParametersDelegate));
 
         private static readonly Assembly SimModelAssembly =
-            Assembly.LoadFrom(DXP.Utils.MelnotroSystemPath + "SimModel.dll");
+            LoadFrom(DXP.Utils.MelnotroSystemPath + "SimModel.dll");
         private static readonly Type SimModelExportFunctionsType = SimModelAssembly?.GetType("SimModel.ExportFunctions");
         private static readonly MethodInfo GetModelFileLocationMethod =
             SimModelExportFunctionsType?.GetMethod("GetModelFileLocation");
 
         private static readonly Assembly SimModelCacheAssembly =
-            Assembly.LoadFrom(DXP.Utils.MelnotroSystemPath + "SimModelCache.dll");
+            LoadFrom(DXP.Utils.MelnotroSystemPath + "SimModelCache.dll");
         private static readonly Type DM_DocumentCacheType = SimModelCacheAssembly?.GetType("SimModelCache.DM_DocumentCache");
         private static readonly MethodInfo GetCachedModelsMethod = DM_DocumentCacheType?.GetMethod("GetCachedModels");
+
+        private static Assembly LoadFrom(string path)
+        {
+            try
+            {
+                return Assembly.LoadFrom(path);
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                return null;
+            }
+        }
         #endregion
 
         #region Helper methods
