@@ -113,5 +113,14 @@ namespace Melnotro.Tests.SimModel
             // No text: the default source (local).
             Assert.Equal(ModelSource.Local, AttachedModelSource.ParseString(sources, string.Empty).Source);
         }
+
+        [Fact]
+        public void A_pin_map_set_on_a_new_map_is_written_back()
+        {
+            // A new implementation's empty map, edited in the pin grid; a surplus model pin's row has no schematic pin.
+            var map = new global::SimModel.DataModels.ImplementationsData.PortMapping(string.Empty);
+            map.SetMap(new List<global::SimModel.Models.Parts.PinModel> { new("1 (A)", "2 (OUT)"), new("2 (B)", "1 (IN)"), new(global::SimModel.Properties.Resources.Model_EmptySchPin, "3 (X)") });
+            Assert.Equal("(1:2),(2:1)", map.GetPortMapAsString());
+        }
     }
 }
