@@ -107,6 +107,14 @@ namespace Melnotro.Tests.SimViewCS
             Assert.Equal(0, charts.GetProperty_ChartCount());
         }
 
+        // A drawing position beyond the int range (an intersect with a near-zero slope) is clamped.
+        [Fact]
+        public void AValueBeyondTheIntRangeRoundsToItsEnd()
+        {
+            Assert.Equal(int.MaxValue, global::SimView.MiscUtils.RoundDouble(3e9));
+            Assert.Equal(-int.MaxValue, global::SimView.MiscUtils.RoundDouble(-3e9));
+        }
+
         [Fact]
         public void AComplexExpressionGivesTheDataTypeOfTheFunctionWrappedAroundIt()
         {
