@@ -32,5 +32,15 @@ namespace Melnotro.Tests.VaultExplorerRevisionAspects
             Assert.Equal("R2, R1", node.Designator);
             Assert.Equal(1, node.Quantity);
         }
+
+        [Fact]
+        public void A_lines_quantity_is_the_number_the_BOM_states()
+        {
+            var node = new ItemRevisionNodeWrapper(null);
+
+            node.LoadData(new BomLine { DesignItemId = "CAP-1U", Quantity = "3", Designator = "C1, C2, C3" });
+
+            Assert.Equal(3, node.Quantity);
+        }
     }
 }
