@@ -98,6 +98,16 @@ namespace Melnotro.Tests.VcsGit
             Assert.Equal("loose", File.ReadAllText(file));
         }
 
+        [Fact]
+        public void ACommitOutsideAnyRepositoryReportsItsFailure()
+        {
+            Directory.CreateDirectory(folder);
+            var names = new VcsFileNames();
+            names.Add(Path.Combine(folder, "Loose.SchDoc"));
+
+            Assert.StartsWith("The repository was not found.", CreateProvider().Commit(null, folder, "Loose", names));
+        }
+
         private static IVcsProvider CreateProvider()
         {
             DXP.GlobalVars.Client = new Host.HostClient(TextWriter.Null, null, new Dictionary<string, string>());
