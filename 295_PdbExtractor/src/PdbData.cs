@@ -103,7 +103,7 @@ namespace PdbExtractor
             if (dataSource != null)
             {
                 GoSection = dataSource.FindSection(Name);
-                if (GoSection.SectionNumber != sectionIdx)
+                if (GoSection != null && GoSection.SectionNumber != sectionIdx)
                 {
                     throw new System.InvalidOperationException("GoSection.SectionNumber != sectionIdx");
                 }
