@@ -79,9 +79,7 @@ namespace Melnotro.Vcs.SVN.Unicode
                 var prj = CreateProjectImpl();
                 prj.SetLocalProj(workingDirectory);
                 prj.SetAuxProj(repositoryDirectory);
-                prj.CheckoutProjectSilently();
-
-                result = true;
+                result = string.IsNullOrEmpty(prj.CheckoutProjectSilently());
             }
             finally
             {
