@@ -146,6 +146,39 @@ namespace Melnotro.Tests.PdbExtractorTests
         }
 
         [Fact]
+        public void Main_PartWithSymbolButNoGateList_IsWrittenWithItsSymbol()
+        {
+            string input = Path.Combine(dir, "nogates.pdb"), output = Path.Combine(dir, "nogates.xml");
+            File.WriteAllBytes(input, new PdbFileBuilder().Strings(N.PartNumber, "PN-1").Vectors(N.SymDfnList, new[] { 0 })
+                .Map(N.DefaultSymDfn, 0).Strings(N.SymDfnName, "SYM").Map(N.GateDfnOrdinal, 0)
+                .Vectors(N.PartPinList, new[] { 0 }).Strings(N.AlphaPinNumber, "1").Map(N.PartPinOrdinal, 0).Vectors(N.SlotPins, new int[0])
+                .Vectors(N.SlotList, new int[0]).Vectors(N.PartProperties, new int[0]).Vectors(N.AlternateCellNameList, new int[0]).Vectors(N.SymGateList, new int[0]).Build());
+
+            var (code, text) = Run(input, output);
+
+            Assert.True(code == 0, text);
+            XElement symbol = XDocument.Load(output).Root.Element("PART").Element("SYMBOLS").Element("SYMBOL");
+            Assert.Equal("Name=SYM Default=True", Attrs(symbol));
+            Assert.Empty(symbol.Elements());
+        }
+
+        // A table named in the name table whose section is absent (offset 0) is read as empty.
+        [Fact]
+        public void Main_TableWithoutSection_IsDumpedEmpty()
+        {
+            byte[] bytes = TwoParts();
+            BitConverter.GetBytes(0).CopyTo(bytes, 12 + 4 * ((int)N.StatusFlags + 1));
+            string input = Path.Combine(dir, "parts.pdb"), output = Path.Combine(dir, "parts.xml");
+            File.WriteAllBytes(input, bytes);
+
+            var (code, text) = Run(input, output);
+
+            Assert.True(code == 0, text);
+            Assert.Equal(2, XDocument.Load(output).Root.Elements("PART").Count());
+            Assert.Empty(File.ReadAllLines(Path.Combine(dir, "DMP", "StatusFlags.txt")));
+        }
+
+        [Fact]
         public void Main_InputFileMissing_PrintsMessageAndReturns1()
         {
             string input = Path.Combine(dir, "absent.pdb"), output = Path.Combine(dir, "out.xml");
