@@ -130,6 +130,15 @@ namespace Melnotro.Tests.VersionControlModule
             Assert.False(parser.GetVcsCommandData("ObjectKind=FocusedProject|Action=RefreshProject").TestConnection);
         }
 
+        // A link's query string gives each of its pairs, quoted or not.
+        [Fact]
+        public void A_link_query_string_parses_to_each_of_its_pairs()
+        {
+            var parameters = new ParameterParser(null, null, null, null).ParseUrlParameters("?Revision=12&Comment=\"a b\"");
+
+            Assert.Equal(new Dictionary<string, string> { ["Revision"] = "12", ["Comment"] = "a b" }, parameters);
+        }
+
         // The project dialogs (130) and the workspace ask the module as the host's project commands: a
         // Git repository registered with its GUID is found by it, and checked out into a folder
         // without dialogs (the Git provider, as the provider loader finds it in the system folder).
