@@ -39,13 +39,16 @@ namespace Workflow.Clients
             // The same serialized string is logged below, so the log shows exactly the body that
             // was sent.
             string serializedParams = Util.JavaJsonConvert.SerializeObject(publishData);
-            var content = new StringContent(serializedParams);
-            content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
             Logger.Debug("Invoking {0} with data: \n{1}", url, serializedParams);
-            // The content object is created once, outside the delegate, so every retry attempt
-            // posts the same instance.
-            var response = await Util.Resillience.ExecuteResillient(ct => client.PostAsync(url, content, ct));
+            // The content object is created inside the delegate, so each retry attempt posts a
+            // new instance.
+            var response = await Util.Resillience.ExecuteResillient(ct =>
+            {
+                var content = new StringContent(serializedParams);
+                content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+                return client.PostAsync(url, content, ct);
+            });
 
             if (!response.IsSuccessStatusCode)
             {
@@ -131,15 +134,16 @@ namespace Workflow.Clients
             string serializedParams = Util.JavaJsonConvert.SerializeObject(publishData);
             // The part names "savePublishResultsRequest", "save" and "status" are the form field
             // names the endpoint reads, so renaming them changes the request.
-            var content = new MultipartFormDataContent
-            {
-                { new StringContent(serializedParams, Encoding.UTF8, "application/json"), "savePublishResultsRequest" },
-                { new ByteArrayContent(System.IO.File.ReadAllBytes(saveFile)), "save", System.IO.Path.GetFileName(saveFile) },
-                { new ByteArrayContent(System.IO.File.ReadAllBytes(statusFile)), "status", System.IO.Path.GetFileName(statusFile) }
-            };
+            byte[] saveBytes = System.IO.File.ReadAllBytes(saveFile);
+            byte[] statusBytes = System.IO.File.ReadAllBytes(statusFile);
 
             Logger.Debug("Invoking {0} with data: \n{1}", url, serializedParams);
-            var response = await Util.Resillience.ExecuteResillient(ct => client.PostAsync(url, content, ct));
+            var response = await Util.Resillience.ExecuteResillient(ct => client.PostAsync(url, new MultipartFormDataContent
+            {
+                { new StringContent(serializedParams, Encoding.UTF8, "application/json"), "savePublishResultsRequest" },
+                { new ByteArrayContent(saveBytes), "save", System.IO.Path.GetFileName(saveFile) },
+                { new ByteArrayContent(statusBytes), "status", System.IO.Path.GetFileName(statusFile) }
+            }, ct));
 
             if (!response.IsSuccessStatusCode)
             {
