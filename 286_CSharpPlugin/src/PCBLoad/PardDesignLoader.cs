@@ -355,6 +355,10 @@ public static class PardDesignLoader
       boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardPoint1);
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
+      // Get board thickness
+      ipcb_Board.GetState_ZTopBottom(out var num1, out var num2);
+      boardData.ZTop = num1;
+      boardData.ZBottom = num2;
 
       boardData.Holes = [];
 
