@@ -2,7 +2,12 @@ extern alias workflow;
 
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Melnotro.Tests.HostTests;
+using workflow::Workflow.Clients;
 using workflow::Workflow.Util;
 using workflow::Workflow.Util.Params;
 using Xunit;
@@ -46,6 +51,41 @@ namespace Melnotro.Tests.Workflow
             Assert.Equal(new[] { "a", "b", "c" }, parameters.GetRequiredListParameter("Items"));
             Assert.Equal("x", parameters.GetOptionalStringParameter("Title"));
             Assert.Throws<MissingParameterException>(() => parameters.GetRequiredStringParameter("TaskId"));
+        }
+
+        // The integration service answers the first status poll with a passing failure (503): the
+        // poll is sent again and reads the second answer.
+        [Fact]
+        public void A_status_poll_that_meets_a_passing_failure_is_sent_again()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            int calls = 0;
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                listener.Start();
+                Task.Run(() =>
+                {
+                    while (listener.IsListening)
+                    {
+                        HttpListenerContext context;
+                        try { context = listener.GetContext(); } catch { return; }
+                        context.Response.StatusCode = ++calls == 1 ? 503 : 200;
+                        var bytes = Encoding.UTF8.GetBytes(calls == 1 ? "" : "{\"state\":\"IDLE\"}");
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                });
+
+                var result = new EisClient(new HttpClientFactory { UserAgentHeader = "Workflow" }, $"http://127.0.0.1:{port}").PollStatus("s1", "r1", "t2").Result;
+
+                Assert.True(result.Success, result.Error);
+                Assert.True(result.Data.IsCompleted);
+                Assert.Equal(2, calls);
+            }
         }
 
         [Fact]
