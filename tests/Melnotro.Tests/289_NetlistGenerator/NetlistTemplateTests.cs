@@ -35,6 +35,15 @@ namespace Melnotro.Tests.NetlistGenerator
             Assert.Equal("X1 ", Replace("@DESIGNATOR ?P|a", ("DESIGNATOR", "X1"), ("P", "1")));
         }
 
+        // A condition marker that ends the template, or a quoted name left open, drops the rest of
+        // the template like any other malformed condition.
+        [Fact]
+        public void ConditionCutShortByTheTemplatesEndDropsTheRest()
+        {
+            Assert.Equal("X1 ", Replace("@DESIGNATOR ?", ("DESIGNATOR", "X1")));
+            Assert.Equal("X1 ", Replace("@DESIGNATOR ?\"P", ("DESIGNATOR", "X1")));
+        }
+
         [Fact]
         public void PortMapGivesEachSchematicPinItsModelPins()
         {
