@@ -1715,19 +1715,15 @@ namespace CSharpPlugin
                 {
                     if (!component.IsVisible)
                     {
-                        // Hidden components are looked up under the PCB board node, or under the
-                        // STEP file node when there is no board node.
+                        // Hidden components are looked up under PCB board nodes only; a STEP file
+                        // node has no component nodes.
                         var boardTreeModel = TreeViewPanelDataContext.FindRecursiveChild(boardData.InternalUID,
                                             TreeViewPanelItem.Type.PCBBoard);
-                        if (boardTreeModel is null)
-                        {
-                            boardTreeModel = TreeViewPanelDataContext.FindRecursiveChild(boardData.InternalUID,
-                                TreeViewPanelItem.Type.Stepfile);
-                        }
-                        var componentTreeModel = boardTreeModel.FindRecursiveChild(
+                        var componentTreeModel = boardTreeModel?.FindRecursiveChild(
                                             component.InternalUID,
                                             TreeViewPanelItem.Type.Component);
-                        componentTreeModel.IsVisible = false;
+                        if (componentTreeModel != null)
+                            componentTreeModel.IsVisible = false;
                     }
                 }
             }

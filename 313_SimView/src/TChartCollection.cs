@@ -1427,11 +1427,6 @@ namespace SimView
 			// in the x value therefore fall into one curve.
 			int xPos = hint.IndexOf(argXAxisName + " = ", StringComparison.OrdinalIgnoreCase);
 
-			while ((xPos > 0) && (hint[xPos - 1] != ' '))
-			{
-				xPos = hint.IndexOf(argXAxisName + " = ", xPos + 1, StringComparison.OrdinalIgnoreCase);
-			}
-
 			if (xPos == -1)
 			{
 				return;

@@ -114,7 +114,7 @@ internal class ModelKindsHandler
     /// <returns>The new model kind.</returns>
     public static string? GetModelKindByLegacyKind(string kind, string subkind)
     {
-        // A pair that is empty in both parts yields null rather than the generic model kind fallback.
+        // A pair that is empty in both parts yields null rather than the "General" fallback.
         if (string.IsNullOrEmpty(kind) && string.IsNullOrEmpty(subkind))
             return null;
 
@@ -126,8 +126,8 @@ internal class ModelKindsHandler
                 return modelKindsByLegacyKind[find];
         }
 
-        // Unknown pairs fall back to the generic model kind.
-        return ModelKindGeneric;
+        // Unknown pairs fall back to "General".
+        return "General";
     }
 
     /// <summary>

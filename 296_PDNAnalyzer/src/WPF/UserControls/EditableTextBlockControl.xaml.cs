@@ -125,7 +125,7 @@ namespace PDNAnalyzer.WPF.UserControls
                         bindingExpression.UpdateSource();
 
                         //exit edit mode only when the update passed validation
-                        InEditMode = Validation.GetHasError(editBox);
+                        InEditMode = Validation.GetHasError(editBox) || Validation.GetHasError(this);
                     }
                     catch (System.Exception)
                     {

@@ -190,7 +190,8 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
 
                     foreach (var prevCommit in parents)
                     {
-                        if (prevCommit == null)
+                        // A parent that still holds the file at this path did not rename it.
+                        if (prevCommit == null || FindEntryByPath(prevCommit.Tree, newPath) != null)
                             continue;
 
                         var prevCommitTreeEntry = FindRenamedEntry(prevCommit.Tree, thisOid, newPath);

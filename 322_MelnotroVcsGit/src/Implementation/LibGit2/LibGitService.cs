@@ -1713,8 +1713,8 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 foreach (string file in filesToRevert)
                 {
                     string originalFile = file;
-                    var gitFilePath = file.ToUnixPathSeparator();
-                    var renameStatus = status.RenamedInIndex?.FirstOrDefault(e => string.Equals(file.ToRelativeFilePath(repository.Info.WorkingDirectory).ToUnixPathSeparator(), e.FilePath, StringComparison.OrdinalIgnoreCase));
+                    var gitFilePath = file.ToRelativeFilePath(repository.Info.WorkingDirectory).ToUnixPathSeparator();
+                    var renameStatus = status.RenamedInIndex?.FirstOrDefault(e => string.Equals(gitFilePath, e.FilePath, StringComparison.OrdinalIgnoreCase));
 
                     if (renameStatus != null)
                     {
@@ -2634,12 +2634,18 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
                 {
                     GitOperationResult sourceCloneResult = Clone(sourceProject.GetRepositoryRoot(), tempPath, GetAuthMethod(sourceProject), sourceProject);
                     if (!sourceCloneResult.IsSuccess)
-                        throw new InvalidOperationException(sourceCloneResult.Message);
+                    {
+                        Logger.Error($"Clone error: {sourceCloneResult.Message}");
+                        return;
+                    }
                 }
 
                 GitOperationResult targetCloneResult = Clone(targetRepositoryAddress, targetPath, GetAuthMethod(targetProject), targetProject);
                 if (!targetCloneResult.IsSuccess)
-                    throw new InvalidOperationException(targetCloneResult.Message);
+                {
+                    Logger.Error($"Clone error: {targetCloneResult.Message}");
+                    return;
+                }
 
                 var locations = new List<string>();
                 var count = filesToMigrate.GetCount();

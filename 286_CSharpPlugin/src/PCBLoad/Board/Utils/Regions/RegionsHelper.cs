@@ -56,10 +56,12 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
             if (boardRegions.Count == 1)
             {
                 // With one region the lookups skip geometry tests by checking SingleRegion first;
-                // the dictionary is still built for region access and contour clipping.
+                // the dictionary is still built for region access and contour clipping when the
+                // region has contours (a STEP part's region has none).
                 SingleRegion = true;
                 singleRegionInternalUID = boardRegions.First().InternalUID;
-                this.CalculateRegions(boardRegions);
+                if (boardRegions.First().Contours != null)
+                    this.CalculateRegions(boardRegions);
                 return;
             }
             SingleRegion = false;
