@@ -40,6 +40,7 @@ namespace Melnotro.ActiveBOM.Server
         {
             InputManager.Current.PreProcessInput -= PreProcessWpfInput;
             wpfControlHost.Dispose();
+            base.OnClosed(e);
         }
 
         private void PreProcessWpfInput (object sender, PreProcessInputEventArgs e)

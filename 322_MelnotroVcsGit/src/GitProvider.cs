@@ -172,9 +172,9 @@ namespace Melnotro.Vcs.Git
         protected override string ImportImpl(string repositoryAddress, string path, string localDirectory,
             string comment)
         {
-            gitService.ImportFiles(repositoryAddress, localDirectory,
+            var result = gitService.ImportFiles(repositoryAddress, localDirectory,
                 fileSystemService.GetFiles(localDirectory, true).ToList());
-            return string.Empty;
+            return result.IsSuccess ? string.Empty : result.Message;
         }
 
         protected override bool IsUnderVersionControlImpl(string directory)

@@ -257,7 +257,7 @@ public class SIAServerDocument : ServerDocument, IDisposable, IUndoRedoSupport
         }
         else
         {
-            var pcbDocument = DxpHelper.GetTheOnlyPcbDocumentFromProject(project);
+            var pcbDocument = project != null ? DxpHelper.GetTheOnlyPcbDocumentFromProject(project) : null;
             if (pcbDocument != null)
             {
                 board = DxpHelper.GetBoardFromDocument(DxpHelper.GetServerDocumentFromDocument(pcbDocument));

@@ -660,11 +660,9 @@ namespace SIAnalyzer.HtmlExport
                                 image.CopyFileTo(copyImageFolder, ref zip, docObj.FullDocumentFilePath);
                                 reportCurrentNetString += GenerateImageSection($"{Resources.Image} {imageNumber}", copyImageFolder, image.GetImageFileName(), repositoryObj.GetScreenshotDescription(image));
                                 imageNumber++;
+                                containsSomething = true;
                             }
 
-                            // Screenshots do not set containsSomething. With the table and both
-                            // chart flags off, the screenshot sections are built and their files
-                            // copied, but the text is dropped.
                             if (containsSomething)
                             {
                                 reportString.AppendLine(reportCurrentNetString);
@@ -719,6 +717,7 @@ namespace SIAnalyzer.HtmlExport
                             image.CopyFileTo(copyImageFolder, ref zip, docObj.FullDocumentFilePath);
                             reportCurrentNetString += GenerateImageSection($"{Resources.Image} {imageNumber}", copyImageFolder, image.GetImageFileName(), repositoryObj.GetScreenshotDescription(image));
                             imageNumber++;
+                            containsSomething = true;
                         }
 
                         if (containsSomething)

@@ -41,12 +41,24 @@ public static class DocumentViewsImports
     }
     
     /// <summary>
-    /// Loaded once from the system folder when the class is first used; a failed load throws there
-    /// rather than giving null.
+    /// Loaded once from the system folder when the class is first used; if the file is not
+    /// present, this stays null and every call gives its empty result.
     /// </summary>
-    private static Type? ExportFunctionsType { get; } = Assembly.LoadFrom(
-        $"{DXP.GlobalVars.ClientApi.SpecialFolder_MelnotroSystem()}DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll")
-        .GetType("Melnotro.Simulation.Common.DocumentViews.ExportFunctions");
+    private static Type? ExportFunctionsType { get; } = LoadExportFunctionsType();
+
+    private static Type? LoadExportFunctionsType()
+    {
+        try
+        {
+            return Assembly.LoadFrom(
+                $"{DXP.GlobalVars.ClientApi.SpecialFolder_MelnotroSystem()}DocumentViews\\Melnotro.Simulation.Common.DocumentViews.dll")
+                .GetType("Melnotro.Simulation.Common.DocumentViews.ExportFunctions");
+        }
+        catch (System.IO.FileNotFoundException)
+        {
+            return null;
+        }
+    }
     
     private delegate List<Tuple<string, string>> GetGlobalParameterListDelegate();
     

@@ -280,7 +280,10 @@ namespace CSharpPlugin
                 return DefaultFileNameToDownload;
             }
 
-            return contentDisposition.Substring(index + FileNamePrefix.Length).Replace("\"", String.Empty);
+            // The value ends at its closing quote or at the next parameter.
+            var fileName = contentDisposition.Substring(index + FileNamePrefix.Length).TrimStart();
+            var end = fileName.StartsWith("\"") ? fileName.IndexOf('"', 1) : fileName.IndexOf(';');
+            return (end >= 0 ? fileName.Substring(0, end) : fileName).Replace("\"", String.Empty).Trim();
         }
 
         private string GetUniqueFullFileName(string path, string filename)
