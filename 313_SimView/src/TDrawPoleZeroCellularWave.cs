@@ -11,7 +11,7 @@ using rt_basic;
 namespace SimView
 {
     /// <summary>
-    /// Pole-zero waves are drawn as markers at a single point instead of a line.
+    /// Pole-zero waves are drawn as a marker at each point instead of a line.
     /// </summary>
     public class TDrawPoleZeroCellularWave : TDrawCellularWave
     {

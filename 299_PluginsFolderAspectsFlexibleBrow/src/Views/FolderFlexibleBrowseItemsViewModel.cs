@@ -1452,15 +1452,12 @@ namespace Plugins.FolderAspects.FlexibleBrowseItems.Wpf.Views
             if (isLoading || lastSearchRequest == null) return;
 
             // Max number of items in folder view is reached
-            if (lastSearchRequest != null)
+            var searchState = searchService.GetState(lastSearchRequest);
+            // Stops paging once the grid holds as many components as the server total. The
+            // teaser row is not counted.
+            if (searchState != null && Components.Count(x => !x.IsLastRow) >= searchState.TotalAmount)
             {
-                var searchState = searchService.GetState(lastSearchRequest);
-                // Stops paging once the grid holds as many components as the server total. The
-                // teaser row is not counted.
-                if (searchState != null && Components.Count(x => !x.IsLastRow) >= searchState.TotalAmount)
-                {
-                    return;
-                }
+                return;
             }
 
             // Compute next page number

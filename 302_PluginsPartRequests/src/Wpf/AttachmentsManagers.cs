@@ -286,13 +286,9 @@ namespace Plugins.PartRequests.Wpf
                     if (resultItems.Any())
                     {
                         Logger.DebugIf(DeepDiagnosticEnabled, "Upload attachments task successfully finished!");
+                    }
 
-                        TaskSource.TrySetResult(resultItems);
-                    }
-                    else
-                    {
-                        TaskSource.TrySetResult(resultItems);
-                    }
+                    TaskSource.TrySetResult(resultItems);
                 }
             }
             catch (Exception ex)

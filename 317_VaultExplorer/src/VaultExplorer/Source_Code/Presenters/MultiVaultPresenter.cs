@@ -147,22 +147,17 @@ namespace VaultExplorer.Source_Code.Presenters
         private void OnMainFormActiveChanged(object sender, EventArgs e)
         {
             if (!this.IsPanelActive) return;
-
-            if (this.defferUpdateAction != null)
-            {
-                this.defferUpdateAction();
-                this.defferUpdateAction = null;
-                this.defferRefreshFolderAction = null;
-                return;
-            }
-
             this.InvokeDefferAction();
         }
 
         private void OnMainFormVisibilityChanged(object sender, EventArgs e)
         {
             if (!this.IsPanelVisible) return;
+            this.InvokeDefferAction();
+        }
 
+        private void InvokeDefferAction()
+        {
             if (this.defferUpdateAction != null)
             {
                 this.defferUpdateAction();
@@ -171,11 +166,6 @@ namespace VaultExplorer.Source_Code.Presenters
                 return;
             }
 
-            this.InvokeDefferAction();
-        }
-
-        private void InvokeDefferAction()
-        {
             if (this.defferRefreshFolderAction != null)
             {
                 this.defferRefreshFolderAction();
