@@ -20,7 +20,7 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
         /// <summary>
         /// регионы платы
         /// </summary>
-        Dictionary<int, Region> regions;
+        Dictionary<int, Region> regions = new Dictionary<int, Region>();
 
         /// <summary>
         /// сетка индексов попаданий координат внутрь регионов
@@ -57,7 +57,7 @@ namespace CSharpPlugin.PCBLoad.Board.Utils.Regions
             {
                 // With one region the lookups skip geometry tests by checking SingleRegion first;
                 // the dictionary is still built for region access and contour clipping when the
-                // region has contours (a STEP part's region has none).
+                // region has contours (a STEP part's region has none, and it stays empty).
                 SingleRegion = true;
                 singleRegionInternalUID = boardRegions.First().InternalUID;
                 if (boardRegions.First().Contours != null)
