@@ -32,7 +32,7 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         // Another version's component comparison, over another component model (device, value, pins, four-state bodies ...);
-        // this version's, over the contracts' model, stand in DesignChangeDetectionService.8.cs and .9.cs. Left out (README).
+        // this version's, over the contracts' model, stand in DesignChangeDetectionService.Components.cs and .ComponentsNoCCID.cs. Left out (README).
 #if OTHER_VERSION
         /// <summary>
         /// Pairs each remote component with a local one by Id and yields one item per detected
@@ -337,7 +337,7 @@ namespace Melnotro.Designer.Mechatronic
         }
 
         // Another version's component comparison, over another component model (device, value, pins, four-state bodies ...);
-        // this version's, over the contracts' model, stand in DesignChangeDetectionService.8.cs and .9.cs. Left out (README).
+        // this version's, over the contracts' model, stand in DesignChangeDetectionService.Components.cs and .ComponentsNoCCID.cs. Left out (README).
 #if OTHER_VERSION
         /// <summary>
         /// Matches components without relying on a component id being shared across designs.
