@@ -156,19 +156,19 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
         if (this.analyticsService.IsEnabled)
         {
-          // Size in KiB and rate in KiB per second, e.g. a 512 KiB file in 2 s gives num1 = 512
-          // and num2 = 256, which is tracked as Big because it is at least 256 KiB. If the
+          // Size in KiB and rate in KiB per second, e.g. a 512 KiB file in 2 s gives sizeKiB = 512
+          // and rateKiBPerSecond = 256, which is tracked as Big because it is at least 256 KiB. If the
           // download takes no measurable time, totalSeconds is 0 and the division gives infinity
           // or NaN before the int cast.
-          double num1 = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
+          double sizeKiB = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
-          int num2 = (int) Math.Round(num1 / totalSeconds);
-          if (num1 < 256.0)
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Small" : "CoDesigner.ECAD.Pull.XmlDownload.Small", (long) num2);
+          int rateKiBPerSecond = (int) Math.Round(sizeKiB / totalSeconds);
+          if (sizeKiB < 256.0)
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Small" : "CoDesigner.ECAD.Pull.XmlDownload.Small", (long) rateKiBPerSecond);
           else
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Big" : "CoDesigner.ECAD.Pull.XmlDownload.Big", (long) num2);
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.XmlDownload.Big" : "CoDesigner.ECAD.Pull.XmlDownload.Big", (long) rateKiBPerSecond);
           // 102400 KiB is 100 MiB; larger downloads also raise a separate alert event.
-          if (num1 > 102400.0)
+          if (sizeKiB > 102400.0)
             this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Pull.Download.Big" : "CoDesigner.MCAD.Alert.Pull.Download.Big");
           if (totalSeconds > (double) Melnotro.Designer.Mechatronic.Contracts.Analitycs.Values.LongUpload.TotalSeconds)
             this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Pull.Download.Long" : "CoDesigner.MCAD.Alert.Pull.Download.Long");
@@ -315,7 +315,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             // when checkout fails or throws.
             atResult.Changes = new AT_ChangeItem[0];
             AT_Result result = atResult;
-            string str = "";
+            string errorText = "";
             UserActionsData actionResult = new UserActionsData();
             try
             {
@@ -341,17 +341,17 @@ namespace Melnotro.Designer.Mechatronic.Core
                 this.projectService.CloseCurrentProject();
               }
               else
-                str += "Could not find/checkout the project.";
+                errorText += "Could not find/checkout the project.";
             }
             catch (Exception ex)
             {
-              str += ex.Message;
+              errorText += ex.Message;
             }
             // The local error text and the error service's detail report are both sent, with blank
             // entries dropped. An empty Errors array therefore means neither reported anything.
             result.Errors = new List<string>()
             {
-              str,
+              errorText,
               this.errorHandlingService.CreateDetailReport()
             }.Where<string>((Func<string, bool>) (s => s.Trim().Length > 0)).ToArray<string>();
             this.autoTestService.AsClient().SendMessage(id, new string[1]
@@ -380,7 +380,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             atResult.Project = projectName;
             atResult.Changes = new AT_ChangeItem[0];
             AT_Result result = atResult;
-            string str = "";
+            string errorText = "";
             UserActionsData actionResult = new UserActionsData();
             try
             {
@@ -403,15 +403,15 @@ namespace Melnotro.Designer.Mechatronic.Core
                 this.projectService.CloseCurrentProject();
               }
               else
-                str += "Could not find/checkout the project.";
+                errorText += "Could not find/checkout the project.";
             }
             catch (Exception ex)
             {
-              str += ex.Message;
+              errorText += ex.Message;
             }
             result.Errors = new List<string>()
             {
-              str,
+              errorText,
               this.errorHandlingService.CreateDetailReport()
             }.Where<string>((Func<string, bool>) (s => s.Trim().Length > 0)).ToArray<string>();
             this.autoTestService.AsClient().SendMessage(id, new string[1]
@@ -552,30 +552,30 @@ namespace Melnotro.Designer.Mechatronic.Core
       ServerConnectionData serverConnectionData = this.serverConnectionService.CheckConnectionStatus(false, false);
       if (serverConnectionData == null)
         return false;
-      ProjectData obj = (ProjectData) null;
+      ProjectData project = (ProjectData) null;
       if (enabled)
       {
         // The workspace is matched by exact, case-sensitive name. Its index in the connection's
         // list is what ReconnectToWorkspace expects.
-        int num = ((IEnumerable<IWorkspaceDefinition>) serverConnectionData.Workspaces).Select<IWorkspaceDefinition, string>((Func<IWorkspaceDefinition, string>) (ws => ws.Name)).ToList<string>().FindIndex((Predicate<string>) (x => x.Equals(this.autoTestService.AsClient().GetWorkspace())));
-        if (num < 0)
+        int workspaceIndex = ((IEnumerable<IWorkspaceDefinition>) serverConnectionData.Workspaces).Select<IWorkspaceDefinition, string>((Func<IWorkspaceDefinition, string>) (ws => ws.Name)).ToList<string>().FindIndex((Predicate<string>) (x => x.Equals(this.autoTestService.AsClient().GetWorkspace())));
+        if (workspaceIndex < 0)
           return false;
-        this.connectionService.ReconnectToWorkspace(num, (UiProgressData) null);
+        this.connectionService.ReconnectToWorkspace(workspaceIndex, (UiProgressData) null);
         // The project list is read through the connection taken before the reconnect.
-        obj = ((IEnumerable<ProjectData>) this.projectService.GetAvailableProjects(serverConnectionData, (UiProgressData) null)).Where<ProjectData>((Func<ProjectData, bool>) (prj => prj.Name.Equals(this.autoTestService.AsClient().GetProject()))).FirstOrDefault<ProjectData>();
+        project = ((IEnumerable<ProjectData>) this.projectService.GetAvailableProjects(serverConnectionData, (UiProgressData) null)).Where<ProjectData>((Func<ProjectData, bool>) (prj => prj.Name.Equals(this.autoTestService.AsClient().GetProject()))).FirstOrDefault<ProjectData>();
       }
       else
-        obj = this.projectService.SelectProjectUi(serverConnectionData, (ProjectData[]) null, false, isMultiboard);
-      if (obj == null)
+        project = this.projectService.SelectProjectUi(serverConnectionData, (ProjectData[]) null, false, isMultiboard);
+      if (project == null)
         return false;
-      obj.RepositoryID = serverConnectionData.GetWorkspaceUrl();
+      project.RepositoryID = serverConnectionData.GetWorkspaceUrl();
       UiProgressData uiProgressData = new UiProgressData();
       this.errorHandlingService.ClearLog();
       bool result = false;
       // Passing true here appears to let the check reconnect with its UI. The connection fetched
       // here, not the earlier one, is the one used for the checkout.
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(true, false);
-      this.errorHandlingService.Logger.Info((string) $"Checking out project {obj.Name} ({obj.ID})");
+      this.errorHandlingService.Logger.Info((string) $"Checking out project {project.Name} ({project.ID})");
       ProgressVM dialogPart = new ProgressVM(uiProgressData)
       {
         OperationDescription = LocalizedStrings.CreatingPcbAssembly,
@@ -585,7 +585,7 @@ namespace Melnotro.Designer.Mechatronic.Core
           // after ShowProgress returns. The exception barrier keeps a failure in the checkout from
           // skipping that reset.
           this.documentService.DocumentNotificationsSuspended = true;
-          this.uiService.ExceptionBarrier((Action) (() => result = this.IsMbaProject(obj) ? this.CheckoutLocalMbaProjectFromServer(obj, connection, actionsData, uiProgressData, linkOnly) : this.CheckoutLocalPcbProjectFromServer(obj, connection, actionsData, uiProgressData)));
+          this.uiService.ExceptionBarrier((Action) (() => result = this.IsMbaProject(project) ? this.CheckoutLocalMbaProjectFromServer(project, connection, actionsData, uiProgressData, linkOnly) : this.CheckoutLocalPcbProjectFromServer(project, connection, actionsData, uiProgressData)));
         })
       };
       this.uiService.ShowProgress((object) dialogPart, false);
@@ -596,11 +596,11 @@ namespace Melnotro.Designer.Mechatronic.Core
         Application.DoEvents();
       }
       // The view is refreshed even when checkout failed.
-      this.documentService.UpdateView(obj);
+      this.documentService.UpdateView(project);
       actionsData.Environment = !result ? (ServerEnvironment) null : new ServerEnvironment()
       {
         Connection = connection,
-        Project = obj
+        Project = project
       };
       return result;
     }
@@ -724,12 +724,12 @@ namespace Melnotro.Designer.Mechatronic.Core
       // notification.
       Task.Run((Action) (() =>
       {
-        string str = this.repositoryService.PutApplyChanges(connection, project, changesApoplication, changesApplicationResultsItems);
-        if (string.IsNullOrEmpty(str))
+        string changeApplicationGuid = this.repositoryService.PutApplyChanges(connection, project, changesApoplication, changesApplicationResultsItems);
+        if (string.IsNullOrEmpty(changeApplicationGuid))
           return;
         ChangeApplicationNotification changeApplicationNotification = new ChangeApplicationNotification()
         {
-          ChangeApplicationGuid = str,
+          ChangeApplicationGuid = changeApplicationGuid,
           CollaborationGuid = changesApoplication.CollaborationGuid,
           ProjectGuid = project.ID
         };
@@ -837,7 +837,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
         else
           fileName = Path.GetTempFileName();
-        bool flag = actionsData.Parameters.TryGetValue("export_3d_models", out value) && value.Equals("false");
+        bool skipModelExport = actionsData.Parameters.TryGetValue("export_3d_models", out value) && value.Equals("false");
         ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
         HostingApplicationType hostApplication = this.configuration.HostApplication;
         ProjectData project = actionsData.Environment?.Project;
@@ -852,7 +852,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         object configuration = this.GetApplicationSpecificDesignDataConfiguration(hostApplication, project);
         DesignDataConfiguration dataConfiguration = new DesignDataConfiguration()
         {
-          Export3DBodyModelsToFolder = !flag,
+          Export3DBodyModelsToFolder = !skipModelExport,
           ApplicationSpecificConfiguration = configuration,
           LocalFilesTestMode = true
         };
@@ -922,8 +922,8 @@ namespace Melnotro.Designer.Mechatronic.Core
        ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
        using (FileStream sourceStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
          designFromFile = this.designImportService.ImportDesign((Stream) sourceStream, new DataImportContext(), cache);
-       bool flag = actionsData.Parameters.TryGetValue("export_3d_models", out value) && value.Equals("false");
-       if (!flag)
+       bool skipModelExport = actionsData.Parameters.TryGetValue("export_3d_models", out value) && value.Equals("false");
+       if (!skipModelExport)
        {
          // Model paths are pointed at a "Component Models" folder next to the imported file. They
          // use LocalTestFileName when set, otherwise the display name with illegal path characters
@@ -935,15 +935,15 @@ namespace Melnotro.Designer.Mechatronic.Core
          uiProgressData.Update(LocalizedStrings.ReadingCurrentDesign, true, -1);
        // A previous CurrentDesign, if any, is the comparison base; otherwise an empty board is
        // used.
-       object obj2 = actionsData.CurrentDesign ?? (object) new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
+       object baseDesign = actionsData.CurrentDesign ?? (object) new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
        HostingApplicationType hostApplication = this.configuration.HostApplication;
        ProjectData project = new ProjectData();
        project.ID = "";
        project.Name = "TestProject";
-       object configuration = this.GetApplicationSpecificDesignDataConfiguration(hostApplication, project, true, obj2 as IDesignData);
+       object configuration = this.GetApplicationSpecificDesignDataConfiguration(hostApplication, project, true, baseDesign as IDesignData);
        currentDesign = this.boardDesignService.GetDesignData(new DesignDataConfiguration()
        {
-         Export3DBodyModelsToFolder = !flag,
+         Export3DBodyModelsToFolder = !skipModelExport,
          ApplicationSpecificConfiguration = configuration,
          LocalFilesTestMode = true
        }, cache);
@@ -959,10 +959,10 @@ namespace Melnotro.Designer.Mechatronic.Core
        }
        if (allowGUI)
        {
-         // The GUI path compares against the earlier design obj2, while the autonomous path
+         // The GUI path compares against the earlier design baseDesign, while the autonomous path
          // compares against the freshly read currentDesign. It applies directly only when no board
          // could be read.
-         IList<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges(designFromFile, obj2 as IDesignData, cache);
+         IList<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges(designFromFile, baseDesign as IDesignData, cache);
          if (currentDesign == null)
          {
            this.boardDesignService.ApplyChangesToBoard(configuration, designFromFile, items, cache, false, uiProgressData, false);
@@ -978,22 +978,22 @@ namespace Melnotro.Designer.Mechatronic.Core
          {
            StringBuilder stringBuilder = new StringBuilder();
            stringBuilder.Append("[");
-           bool flag1 = true;
+           bool isFirstGroup = true;
            foreach (DesignChangeItemsViewModel designItemsViewModel in designChangesItems)
            {
-             bool flag2 = true;
+             bool isFirstChange = true;
              // The JSON is built by hand with no escaping. A designator or outline detail that
              // contains a quote or backslash produces invalid JSON. Field order and the CRLF
              // separators are part of the file format.
-             stringBuilder.Append((flag1 ? "" : ",\r\n") + "{ \"ChangeType\": \"" + designItemsViewModel.ChangeType.ToString() + "\", \"Changes\": [");
+             stringBuilder.Append((isFirstGroup ? "" : ",\r\n") + "{ \"ChangeType\": \"" + designItemsViewModel.ChangeType.ToString() + "\", \"Changes\": [");
              foreach (DesignChangeItem change in designItemsViewModel.Changes)
              {
                string nameAndValues = $"\"ObjectId\": \"{change.ComponentId}\", \"ObjectDesignator\": \"{change.ObjectDesignator}\", \"VariantName\": \"{change.VariantName}\", \"AssociatedComponentDesignator\": \"{change.AssociatedComponentDesignator}\", \"ComponentTypeId\": \"{change.ComponentTypeId}\", \"BoardOutlineChangeDetails\": \"{change.BoardOutlineChangeDetails}\"";
-               stringBuilder.Append((flag2 ? "" : ",\r\n") + "{ " + nameAndValues + "}");
-               flag2 = false;
+               stringBuilder.Append((isFirstChange ? "" : ",\r\n") + "{ " + nameAndValues + "}");
+               isFirstChange = false;
              }
              stringBuilder.Append("] }");
-             flag1 = false;
+             isFirstGroup = false;
            }
            stringBuilder.Append("]");
            streamWriter.WriteLine(stringBuilder.ToString());
@@ -1116,9 +1116,9 @@ namespace Melnotro.Designer.Mechatronic.Core
     private BoardDesignData CreateNewPcbDesign()
     {
       BoardDesignData boardDesignData = new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
-      int num1 = this.measurementUnitsService.UnitToCoord(BoardUnitType.Inch, 1000.0);
-      int num2 = this.measurementUnitsService.MMsToCoord(100.0);
-      int num3 = num1 + num2;
+      int corner = this.measurementUnitsService.UnitToCoord(BoardUnitType.Inch, 1000.0);
+      int side = this.measurementUnitsService.MMsToCoord(100.0);
+      int farCorner = corner + side;
       boardDesignData.BoardOutline = new ComplexShape()
       {
         Shapes = new GeometricShape[1]
@@ -1127,11 +1127,11 @@ namespace Melnotro.Designer.Mechatronic.Core
           {
             Points = new BoardPoint[5]
             {
-              new BoardPoint(num1, num1, 0),
-              new BoardPoint(num3, num1, 0),
-              new BoardPoint(num3, num3, 0),
-              new BoardPoint(num1, num3, 0),
-              new BoardPoint(num1, num1, 0)
+              new BoardPoint(corner, corner, 0),
+              new BoardPoint(farCorner, corner, 0),
+              new BoardPoint(farCorner, farCorner, 0),
+              new BoardPoint(corner, farCorner, 0),
+              new BoardPoint(corner, corner, 0)
             }
           }
         }
@@ -1374,8 +1374,8 @@ namespace Melnotro.Designer.Mechatronic.Core
       if (!this.multiboardDesignService.IsDesignValid(mbaDesign, messages))
       {
         string message = LocalizedStrings.CurrentDesignNotValidErrors + Environment.NewLine;
-        foreach (string str in messages)
-          message += str;
+        foreach (string part in messages)
+          message += part;
         this.uiService.ShowWarning(message, string.Empty);
         return false;
       }
@@ -1416,14 +1416,14 @@ namespace Melnotro.Designer.Mechatronic.Core
         }
         if (this.analyticsService.IsEnabled)
         {
-          double num1 = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
+          double sizeKiB = (double) new System.IO.FileInfo(tempFileName).Length / 1024.0;
           double totalSeconds = (DateTime.Now - now).TotalSeconds;
-          int num2 = (int) Math.Round(num1 / totalSeconds);
-          if (num1 < 256.0)
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Small" : "CoDesigner.ECAD.Push.XmlUpload.Small", (long) num2);
+          int rateKiBPerSecond = (int) Math.Round(sizeKiB / totalSeconds);
+          if (sizeKiB < 256.0)
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Small" : "CoDesigner.ECAD.Push.XmlUpload.Small", (long) rateKiBPerSecond);
           else
-            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Big" : "CoDesigner.ECAD.Push.XmlUpload.Big", (long) num2);
-          if (num1 > 102400.0)
+            this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Big" : "CoDesigner.ECAD.Push.XmlUpload.Big", (long) rateKiBPerSecond);
+          if (sizeKiB > 102400.0)
             this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Big" : "CoDesigner.MCAD.Alert.Push.Upload.Big");
           if (totalSeconds > (double) Melnotro.Designer.Mechatronic.Contracts.Analitycs.Values.LongUpload.TotalSeconds)
             this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Long" : "CoDesigner.MCAD.Alert.Push.Upload.Long");
@@ -1720,24 +1720,24 @@ namespace Melnotro.Designer.Mechatronic.Core
     {
       if (!this.CheckoutFromTestFiles(actionsData))
         return;
-      string parameter1 = "";
-      actionsData.Parameters.TryGetValue("export_file_name", out parameter1);
+      string exportFileName = "";
+      actionsData.Parameters.TryGetValue("export_file_name", out exportFileName);
       // File.Delete does nothing when the file is already gone.
-      if (!string.IsNullOrEmpty(parameter1))
-        File.Delete(parameter1);
-      string parameter2 = "";
-      actionsData.Parameters.TryGetValue("apply_file_name", out parameter2);
-      string[] source = File.ReadAllLines(parameter2);
+      if (!string.IsNullOrEmpty(exportFileName))
+        File.Delete(exportFileName);
+      string applyFileName = "";
+      actionsData.Parameters.TryGetValue("apply_file_name", out applyFileName);
+      string[] source = File.ReadAllLines(applyFileName);
       IEnumerable<int> ints = ((IEnumerable<string>) source.FirstOrDefault<string>().Split(',')).Select<string, int>((Func<string, int>) (x => UserActionsService.StrToIntDef(x, -1)));
       // "all" parses to the single value -1, and only this exact text selects every change.
-      bool flag = 1 == ints.Count<int>() && -1 == ints.First<int>() && source[0].Equals("all");
-      int num = 1;
+      bool applyAll = 1 == ints.Count<int>() && -1 == ints.First<int>() && source[0].Equals("all");
+      int changeNumber = 1;
       List<DesignChangeItemsViewModel> items = new List<DesignChangeItemsViewModel>();
       foreach (DesignChangeItemsViewModel change in actionsData.Changes)
       {
-        if (flag || ints.Contains<int>(num))
+        if (applyAll || ints.Contains<int>(changeNumber))
           items.Add(change);
-        ++num;
+        ++changeNumber;
       }
       ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
       IBoardDesignService boardDesignService = this.boardDesignService;
@@ -1747,9 +1747,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       project.Name = "TestProject";
       object configuration = this.GetApplicationSpecificDesignDataConfiguration(hostApplication, project, false, actionsData.CurrentDesign as IDesignData);
       IDesignData latestDesignFromRepo = actionsData.LatestDesignFromRepo as IDesignData;
-      List<DesignChangeItemsViewModel> designChangeItemsViewModelList = items;
-      ServerSettingsLazyCache serverSettingsLazyCache = cache;
-      boardDesignService.ApplyChangesToBoard(configuration, latestDesignFromRepo, (IList<DesignChangeItemsViewModel>) designChangeItemsViewModelList, serverSettingsLazyCache, false, (UiProgressData) null, false);
+      boardDesignService.ApplyChangesToBoard(configuration, latestDesignFromRepo, (IList<DesignChangeItemsViewModel>) items, cache, false, (UiProgressData) null, false);
     }
 
     /// <summary>
@@ -1774,13 +1772,13 @@ namespace Melnotro.Designer.Mechatronic.Core
     public void SaveDataModelToFile(UserActionsData actionsData, string destFileName)
     {
       UiProgressData uiProgressData = new UiProgressData();
-      bool flag = !actionsData.Parameters.TryGetValue("export_3d_models", out string export3dModels) || !export3dModels.Equals("false");
+      bool exportModels = !actionsData.Parameters.TryGetValue("export_3d_models", out string export3dModels) || !export3dModels.Equals("false");
       ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
       ProjectData project = actionsData.Environment?.Project ?? this.projectService.CurrentProject;
       project.RepositoryID = this.connectionService.CheckConnectionStatus(false, false).GetWorkspaceUrl();
       DesignDataConfiguration dataConfiguration = new DesignDataConfiguration()
       {
-        Export3DBodyModelsToFolder = flag,
+        Export3DBodyModelsToFolder = exportModels,
         ApplicationSpecificConfiguration = this.GetApplicationSpecificDesignDataConfiguration(this.configuration.HostApplication, project),
         LocalFilesTestMode = true
       };
@@ -1901,57 +1899,57 @@ namespace Melnotro.Designer.Mechatronic.Core
       int indent = 0,
       int maxIndent = 4)
     {
-      string str = "";
+      string differences = "";
       if (left != null || right != null)
       {
         if (left == null)
         {
-          str += string.Format("diff values [{0} = null] and [{1} = {2}];", (object) leftName, (object) rightName, right);
+          differences += string.Format("diff values [{0} = null] and [{1} = {2}];", (object) leftName, (object) rightName, right);
         }
         else
         {
           if (right == null)
-            str += string.Format("diff values [{0} = {1}] and [{2} = null];", (object) leftName, left, (object) rightName);
+            differences += string.Format("diff values [{0} = {1}] and [{2} = null];", (object) leftName, left, (object) rightName);
           else if (left.GetType() != right.GetType())
           {
-            str += string.Format("diff types [type of {0} = {1}] and [type of {2} = {3}];", (object) leftName, (object) left.GetType().Name, (object) rightName, (object) right.GetType().Name);
+            differences += string.Format("diff types [type of {0} = {1}] and [type of {2} = {3}];", (object) leftName, (object) left.GetType().Name, (object) rightName, (object) right.GetType().Name);
           }
           else
           {
             if (left.GetType() == typeof (string))
             {
               if (!left.Equals(right))
-                str += string.Format("diff values [{0} = \"{1}\"] and [{2} = \"{3}\"];", (object) leftName, left, (object) rightName, right);
+                differences += string.Format("diff values [{0} = \"{1}\"] and [{2} = \"{3}\"];", (object) leftName, left, (object) rightName, right);
             }
             else if (left.GetType().IsPrimitive || left.GetType().IsEnum || left.GetType() == typeof (Decimal))
             {
               if (!left.Equals(right))
-                str += string.Format("diff values [{0} = {1}] and [{2} = {3}];", (object) leftName, left, (object) rightName, right);
+                differences += string.Format("diff values [{0} = {1}] and [{2} = {3}];", (object) leftName, left, (object) rightName, right);
             }
             else
             {
-              string str1 = "";
+              string propertyDifferences = "";
               foreach (System.Reflection.PropertyInfo property in left.GetType().GetProperties())
               {
                 try
                 {
                   if (indent < maxIndent)
-                    str1 = str1 + "\n" + this.CompareObjectsToString(property.GetValue(left), property.Name, property.GetValue(right), property.Name, indent + 1);
+                    propertyDifferences = propertyDifferences + "\n" + this.CompareObjectsToString(property.GetValue(left), property.Name, property.GetValue(right), property.Name, indent + 1);
                 }
                 catch
                 {
                 }
-                str1 = str1.TrimEnd('\n');
+                propertyDifferences = propertyDifferences.TrimEnd('\n');
               }
-              if (str1 != "")
-                str = str + $"diff objects [{leftName}] and [{rightName}]:" + str1;
+              if (propertyDifferences != "")
+                differences = differences + $"diff objects [{leftName}] and [{rightName}]:" + propertyDifferences;
             }
           }
         }
       }
       // One tab per level; trailing tabs are removed so an empty result stays empty.
-      string str2 = new string('\t', indent) + str.TrimEnd('\n');
-      return str2.TrimEnd('\t');
+      string indented = new string('\t', indent) + differences.TrimEnd('\n');
+      return indented.TrimEnd('\t');
     }
 
     /// <summary>
