@@ -148,13 +148,12 @@ namespace Melnotro.Designer.PcbDrawing
 
             if ((distStartEnd < requiredPrecision && evalStart.DistanceTo(evalMiddle) < requiredPrecision) || (domainEnd - domainStart) < 0.05)
                 return [evalStart, evalEnd];
-            var result1 = GetSplinePoints(splineCurve, domainStart, domainMiddle, precision);
-            var result2 = GetSplinePoints(splineCurve, domainMiddle, domainEnd, precision);
+            var firstHalf = GetSplinePoints(splineCurve, domainStart, domainMiddle, precision);
+            var secondHalf = GetSplinePoints(splineCurve, domainMiddle, domainEnd, precision);
             // Neighbouring halves both contain the shared midpoint. Distinct drops that duplicate
             // so no zero-length segment is produced. It also drops any other exact repeat on the
             // curve.
-            var result = result1.Concat(result2).Distinct().ToArray();
-            return result;
+            return firstHalf.Concat(secondHalf).Distinct().ToArray();
         }
 
         private static Point3d GetSplinePointFromDomainParameter(CSpline splineGenerated, double domainStart)
@@ -512,10 +511,10 @@ namespace Melnotro.Designer.PcbDrawing
         private IEnumerable<LineDocumentItem> DxfPolylineToNativeLines(Polyline dxfPoly, DrawingDocument document, Vector blockOffs)
         {
             var lines = new List<LineDocumentItem>();
-            var num = dxfPoly.NumberOfVertices;
+            var vertexCount = dxfPoly.NumberOfVertices;
             Point? startPoint = null;
             Point? endPoint = null;
-            for (int i = 0; i <= num - 1; i++)
+            for (int i = 0; i <= vertexCount - 1; i++)
             {
                 //Segment type is line
                 Point pt = DxfUnitsToPoints(DxfPointToNative(dxfPoly.GetPoint3dAt(i)));
@@ -547,11 +546,11 @@ namespace Melnotro.Designer.PcbDrawing
             RegionDocumentItem prlRegion = new RegionDocumentItem(document);
             prlRegion.FillStyle = new FillStyle() { Color = Colors.Transparent };
             prlRegion.LineStyle = new LineStyle() { Thickness = importSettings.DefaultLineWidth, Color = dxfPoly.Color.ColorValue.ToWpfColor() };
-            var num = dxfPoly.NumberOfVertices;
+            var vertexCount = dxfPoly.NumberOfVertices;
             // The offset is scaled once here, and the segment helpers add it without scaling it
             // again.
             var blkOffs = DxfUnitsToPoints(blockOffs);
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < vertexCount; i++)
             {
                 // A polyline segment with a bulge is read as an arc. All other segments contribute
                 // only their start vertex, and the region joins the vertices in order.

@@ -371,15 +371,15 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation
 
             ObjectId fontStyle = GetFontStyle(font);
 
-            IFormattedText text2 = textCachingService.GetFormattedText(
+            IFormattedText formattedText = textCachingService.GetFormattedText(
                 text, font, color, horizontalAlignment, maxTextWidth);
             // The cursor starts one font size below the location and is raised by the total text
             // height to line up with the formatted layout.
             var cursorLocation = new Point(location.X, location.Y + font.Size);
-            cursorLocation.Y -= text2.Height;
+            cursorLocation.Y -= formattedText.Height;
 
             double currentFeedLength = 0;
-            foreach (var fragment in text2.FormattedLines)
+            foreach (var fragment in formattedText.FormattedLines)
             {
                 // Lines that would exceed the maximum height are dropped, including all lines
                 // after the first that overflows.
