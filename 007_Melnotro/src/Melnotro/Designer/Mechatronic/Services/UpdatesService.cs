@@ -44,13 +44,13 @@ namespace Melnotro.Designer.Mechatronic.Services
       {
         using (RegistryKey rootKey = Registry.CurrentUser.OpenSubKey("Software\\Melnotro\\CoDesigner"))
         {
-          string str = (string) rootKey?.GetValue("UpdatesEnabled", (object) string.Empty);
-          if (string.IsNullOrEmpty(str))
+          string updatesEnabled = (string) rootKey?.GetValue("UpdatesEnabled", (object) string.Empty);
+          if (string.IsNullOrEmpty(updatesEnabled))
           {
             using (RegistryKey localMachine32Key = Registry.LocalMachine.OpenSubKey("Software\\WOW6432Node\\Melnotro\\CoDesigner"))
-              str = (string) localMachine32Key?.GetValue("UpdatesEnabled", (object) string.Empty);
+              updatesEnabled = (string) localMachine32Key?.GetValue("UpdatesEnabled", (object) string.Empty);
           }
-          return !(str == "0");
+          return !(updatesEnabled == "0");
         }
       }
       set
@@ -94,12 +94,12 @@ namespace Melnotro.Designer.Mechatronic.Services
     /// </summary>
     public UpdatesDescriptor GetUpdatesDescription()
     {
-      string str = string.Format("{0}/{1}/updateinfo.json", (object) this.UpdateServerBaseUrl, (object) this.mcadAlias);
+      string updateInfoUrl = string.Format("{0}/{1}/updateinfo.json", (object) this.UpdateServerBaseUrl, (object) this.mcadAlias);
       using (WebClient client = new WebClient())
       {
-        client.Proxy = ClientUtils.GetClientWebProxy(new Uri(str), (IWebProxy) null);
+        client.Proxy = ClientUtils.GetClientWebProxy(new Uri(updateInfoUrl), (IWebProxy) null);
         client.Headers[HttpRequestHeader.UserAgent] = this.errorHandlingService?.ProductInformation;
-        string result = client.DownloadString(str);
+        string result = client.DownloadString(updateInfoUrl);
         return JsonConvert.DeserializeObject<UpdatesDescriptor>(result);
       }
     }
