@@ -317,23 +317,23 @@ namespace Melnotro.Designer.Mechatronic
         private List<BoardComponentType> PrepareUnprocessedComponentTypes(
             List<BoardComponent> components)
         {
-            var list = new List<BoardComponentType>();
+            var componentTypes = new List<BoardComponentType>();
             foreach (var boardComponent in components)
             {
-                var ctNew = list.FirstOrDefault(type => type.Id == boardComponent.ComponentType.Id);
+                var ctNew = componentTypes.FirstOrDefault(type => type.Id == boardComponent.ComponentType.Id);
                 if (ctNew == null)
                 {
                     ctNew = boardComponent.ComponentType.CreateSyncedCopy();
                     // The copy starts empty so that only the given components are added back.
                     ctNew.Components.Clear();
-                    list.Add(ctNew);
+                    componentTypes.Add(ctNew);
                 }
                 //component must be in a new component type
                 var boardComponentNew = (BoardComponent)boardComponent.Clone();
                 boardComponentNew.ComponentType = ctNew;
                 ctNew.Components.Add(boardComponentNew);
             }
-            return list;
+            return componentTypes;
         }
 
         // Another version's component comparison, over another component model (device, value, pins, four-state bodies ...);
