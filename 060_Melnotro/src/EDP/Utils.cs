@@ -219,28 +219,28 @@ public class Utils
             return;
         }
 
-        var str = argStr.ToUpper();
+        var numberText = argStr.ToUpper();
 
-        if (str.IndexOf("MM") >= 0)
+        if (numberText.IndexOf("MM") >= 0)
         {
-            str = str.Substring(0, str.IndexOf("MM"));
+            numberText = numberText.Substring(0, numberText.IndexOf("MM"));
         }
-        else if (str.IndexOf("MIL") >= 0)
+        else if (numberText.IndexOf("MIL") >= 0)
         {
-            str = str.Substring(0, str.IndexOf("MIL"));
+            numberText = numberText.Substring(0, numberText.IndexOf("MIL"));
         }
 
         // Parses with the invariant culture and throws FormatException on other text, such as
         // trailing characters other than MM or MIL.
-        var num = double.Parse(str, CultureInfo.InvariantCulture);
+        var number = double.Parse(numberText, CultureInfo.InvariantCulture);
         if (MetricString(argStr, argUnit))
         {
-            argCoord = MMsToCoord(num);
+            argCoord = MMsToCoord(number);
             argUnit  = TUnit.eMetric;
         }
         else
         {
-            argCoord = MilsToCoord(num);
+            argCoord = MilsToCoord(number);
             argUnit  = TUnit.eImperial;
         }
     }
@@ -259,16 +259,14 @@ public class Utils
 
     public static string CoordToMMStr(int argN)
     {
-        var str = CoordToMMStrNoUnit(argN);
-        return str + "mm";
+        return CoordToMMStrNoUnit(argN) + "mm";
     }
 
     public static string CoordToMilStrNoUnit(int coord, int minimumDecimals = 0) => TrimZeroes(CoordToMils(coord).ToStringNetFx(CultureInfo.InvariantCulture), minimumDecimals);
 
     public static string CoordToMilStr(int argN)
     {
-        var str = CoordToMilStrNoUnit(argN);
-        return str + "mil";
+        return CoordToMilStrNoUnit(argN) + "mil";
     }
 
     /// <summary>
@@ -277,15 +275,15 @@ public class Utils
     /// </summary>
     public static string TrimZeroes(string argStr, int minimumDecimals = 0)
     {
-        var num = argStr.IndexOf('.');
-        if (num < 0)
+        var lastKeptIndex = argStr.IndexOf('.');
+        if (lastKeptIndex < 0)
         {
             return argStr;
         }
 
-        // The loop stops at index num, keeping the point plus minimumDecimals digits.
-        num += minimumDecimals;
-        while (argStr.Length > num && argStr[argStr.Length - 1] == '0')
+        // The loop stops at index lastKeptIndex, keeping the point plus minimumDecimals digits.
+        lastKeptIndex += minimumDecimals;
+        while (argStr.Length > lastKeptIndex && argStr[argStr.Length - 1] == '0')
         {
             argStr = argStr.Remove(argStr.Length - 1);
         }
