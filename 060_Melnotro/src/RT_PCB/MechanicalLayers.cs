@@ -229,8 +229,8 @@ namespace RT_PCB
 
             // The size is read once, so changes to the map during enumeration do not move the
             // bound. A size of zero or less yields nothing.
-            var num = map.MapSize();
-            for(var i = 0; i < num; ++i)
+            var size = map.MapSize();
+            for(var i = 0; i < size; ++i)
             {
                 // Indices run from 0 to size minus one, in the map's own order.
                 yield return map.GetMapPairItem(

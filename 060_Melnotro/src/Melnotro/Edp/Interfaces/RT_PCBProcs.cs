@@ -212,27 +212,27 @@ public static class RT_PCBProcs {
         {
             return s;
         }
-        int num = s.Length;
-        while (num > 0 && s[num - 1] == '0')
+        int length = s.Length;
+        while (length > 0 && s[length - 1] == '0')
         {
-            num--;
+            length--;
         }
-        if (num > 0 && s[num - 1] == '.')
+        if (length > 0 && s[length - 1] == '.')
         {
-            num--;
+            length--;
         }
-        return s.Substring(0, num);
+        return s.Substring(0, length);
     }
 
     private static string GetLocaleData(uint locale, uint lcType)
     {
         // Calling first with a null buffer and size 0 returns the required length, including the
         // terminator.
-        int num = GetLocaleInfoW(locale, lcType, null, 0);
-        if (num > 0)
+        int bufferLength = GetLocaleInfoW(locale, lcType, null, 0);
+        if (bufferLength > 0)
         {
-            var locInfo = new StringBuilder(num);
-            GetLocaleInfoW(locale, lcType, locInfo, num);
+            var locInfo = new StringBuilder(bufferLength);
+            GetLocaleInfoW(locale, lcType, locInfo, bufferLength);
             return locInfo.ToString();
         }
         // On failure an empty string is returned, which never matches any of the Asian language
