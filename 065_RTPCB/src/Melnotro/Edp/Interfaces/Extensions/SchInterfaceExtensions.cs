@@ -11,12 +11,12 @@ namespace Melnotro.Edp.Interfaces.Extensions
             // The body runs at most once because of the break; the loop only binds the first
             // object. Iteration stops at the first result that is not a T, including null, so
             // later objects are not returned.
-            while (iterator.FirstSchObject() is T obj)
+            while (iterator.FirstSchObject() is T firstObject)
             {
-                yield return obj;
+                yield return firstObject;
 
-                while (iterator.NextSchObject() is T obj2)
-                    yield return obj2;
+                while (iterator.NextSchObject() is T nextObject)
+                    yield return nextObject;
 
                 break;
             }
