@@ -135,15 +135,15 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject();
+        IPCB_Primitive primitive = iter.FirstPCBObject();
 
-        while (obj != null)
+        while (primitive != null)
         {
-            if (obj is IPCB_BoardRegion region && !region.IsSimpleRegion() && !region.GetState_InComponent())
+            if (primitive is IPCB_BoardRegion region && !region.IsSimpleRegion() && !region.GetState_InComponent())
             {
                 regions.Add(region);
             }
-            obj = iter.NextPCBObject();
+            primitive = iter.NextPCBObject();
         }
 
         // The check stops at the first problem: while any region is unnamed, duplicate names are
@@ -356,11 +356,11 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject();
+        IPCB_Primitive primitive = iter.FirstPCBObject();
 
-        while (obj != null)
+        while (primitive != null)
         {
-            if (obj is IPCB_BoardRegion region && !region.IsSimpleRegion())
+            if (primitive is IPCB_BoardRegion region && !region.IsSimpleRegion())
             {
                 Tuple<int, int> range = region.GetPcbLayerStackZRange(board, splitLines);
                 if (topZ > range.Item1)
@@ -374,7 +374,7 @@ partial class PcbExporter
                 errorHandlingService.Logger.Debug($"For region {region.GetState_Name()} ZRange is {topZ} (topZ) {bottomZ} (bottomZ).");
             }
 
-            obj = iter.NextPCBObject();
+            primitive = iter.NextPCBObject();
         }
 
         if (topZ == int.MaxValue || bottomZ == int.MinValue)
@@ -394,11 +394,11 @@ partial class PcbExporter
         IPCB_BoardIterator iter = board.BoardIterator_Create();
         iter.SetState_FilterAll();
         iter.AddFilter_ObjectSet(new TObjectSet(TObjectId.eRegionObject));
-        IPCB_Primitive obj = iter.FirstPCBObject();
+        IPCB_Primitive primitive = iter.FirstPCBObject();
 
-        while (obj != null)
+        while (primitive != null)
         {
-            if (obj is IPCB_BoardRegion region &&
+            if (primitive is IPCB_BoardRegion region &&
                 !region.IsSimpleRegion() &&
                 !region.GetState_InComponent() &&
                 AdBoardUtil.CheckRegionForDisableLayers(region, region.GetState_LayerStack(), board, splitLines))
@@ -406,7 +406,7 @@ partial class PcbExporter
                 return true;
             }
 
-            obj = iter.NextPCBObject();
+            primitive = iter.NextPCBObject();
         }
 
         return false;
