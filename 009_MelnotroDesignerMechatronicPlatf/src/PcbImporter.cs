@@ -271,14 +271,14 @@ namespace Melnotro.Designer.Mechatronic.Platform
             boardRegionIterator.SetState_FilterAll();
             boardRegionIterator.AddFilter_ObjectSet(new TObjectSet(new TObjectId[] { TObjectId.eRegionObject}));
 
-            IPCB_Primitive p = boardRegionIterator.FirstPCBObject();
-            while (p != null)
+            IPCB_Primitive primitive = boardRegionIterator.FirstPCBObject();
+            while (primitive != null)
             {
-                var r = p as IPCB_BoardRegion;
-                if (r != null && !r.IsSimpleRegion() && !r.GetState_InComponent())
-                    return r;
+                var region = primitive as IPCB_BoardRegion;
+                if (region != null && !region.IsSimpleRegion() && !region.GetState_InComponent())
+                    return region;
 
-                p = boardRegionIterator.NextPCBObject();
+                primitive = boardRegionIterator.NextPCBObject();
             }
             return null;
         }
@@ -1125,8 +1125,8 @@ namespace Melnotro.Designer.Mechatronic.Platform
 
             if (!SetComponentLocation(board, pcbComponent, boardComponent, boardGeometryService, errorHandlingService))
             {
-                var p = (IPCB_Primitive)pcbComponent;
-                GlobalVars.PCBServer.DestroyPCBObject(ref p);
+                var primitive = (IPCB_Primitive)pcbComponent;
+                GlobalVars.PCBServer.DestroyPCBObject(ref primitive);
                 return null;
             }
             
