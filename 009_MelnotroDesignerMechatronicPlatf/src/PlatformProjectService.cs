@@ -57,13 +57,13 @@ namespace Melnotro.Designer.Mechatronic.Platform
             if (storage == null) return DateTime.MinValue;
             // The default is MinValue in round-trip format, so a project that has never
             // acknowledged changes parses to MinValue.
-            string s = storage.GetExternalParameterValue(ExternalParamsSectionName, "LastAcknowledgment", DateTime.MinValue.ToString("O"));
-            if (string.IsNullOrEmpty(s)) return DateTime.MinValue;
+            string lastAcknowledgment = storage.GetExternalParameterValue(ExternalParamsSectionName, "LastAcknowledgment", DateTime.MinValue.ToString("O"));
+            if (string.IsNullOrEmpty(lastAcknowledgment)) return DateTime.MinValue;
             try
             {
                 // Parsing uses "O" with RoundtripKind to match the format
                 // UpdateLastAcknowledgement writes, which keeps the DateTimeKind.
-                return DateTime.TryParseExact(s, "O", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var result) ? result : DateTime.MinValue;
+                return DateTime.TryParseExact(lastAcknowledgment, "O", CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var result) ? result : DateTime.MinValue;
             }
             catch
             {

@@ -99,16 +99,16 @@ namespace Melnotro.Designer.Mechatronic.Platform
         /// </summary>
         static string GetLine(StreamReader file)
         {
-            string r = file.ReadLine();
-            if (r == null) return null;
+            string statement = file.ReadLine();
+            if (statement == null) return null;
             // An empty line throws here, since it has no last character.
-            while (r[r.Length - 1] != ';')
+            while (statement[statement.Length - 1] != ';')
             {
-                var l = file.ReadLine();
-                if (l == null) break;
-                r = r + l;
+                var nextLine = file.ReadLine();
+                if (nextLine == null) break;
+                statement = statement + nextLine;
             }
-            return r;
+            return statement;
         }
 
         static string CutStart(string s)
