@@ -926,12 +926,12 @@ public class BoardGeometryService : IBoardGeometryService
     private BoardRect GetPointsBoundingBox(List<BoardPoint> points)
     {
         var any = points.Any();
-        int l = any ? points.Min(p => p.X) : 0;
-        int t = any ? points.Min(p => p.Y) : 0;
-        int r = any ? points.Max(p => p.X) : 0;
-        int b = any ? points.Max(p => p.Y) : 0;
+        int left = any ? points.Min(p => p.X) : 0;
+        int top = any ? points.Min(p => p.Y) : 0;
+        int right = any ? points.Max(p => p.X) : 0;
+        int bottom = any ? points.Max(p => p.Y) : 0;
 
-        return new BoardRect(new BoardPoint(l, t), new BoardPoint(r - l, b - t));
+        return new BoardRect(new BoardPoint(left, top), new BoardPoint(right - left, bottom - top));
     }
 
     private BoardRect GetPolylineBoundingBox(PolylineShape shape)
