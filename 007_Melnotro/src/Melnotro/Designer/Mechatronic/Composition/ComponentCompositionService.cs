@@ -28,8 +28,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         public T Resolve<T>()
         {
             // Throws if there is not exactly one export of T.
-            var result = compositionContainer.GetExportedValue<T>();
-            return result;
+            return compositionContainer.GetExportedValue<T>();
         }
 
         /// <summary>
@@ -38,8 +37,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         [DebuggerNonUserCode]
         public T Resolve<T>(string contractName)
         {
-            var result = compositionContainer.GetExportedValue<T>(contractName);
-            return result;
+            return compositionContainer.GetExportedValue<T>(contractName);
         }
 
         /// <summary>
@@ -48,8 +46,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         public T TryResolve<T>()
         {
             // Returns default when there is no export, but still throws when several exist.
-            var result = compositionContainer.GetExportedValueOrDefault<T>();
-            return result;
+            return compositionContainer.GetExportedValueOrDefault<T>();
         }
 
         /// <summary>
@@ -57,8 +54,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         /// </summary>
         public T TryResolve<T>(string contractName)
         {
-            var result = compositionContainer.GetExportedValueOrDefault<T>(contractName);
-            return result;
+            return compositionContainer.GetExportedValueOrDefault<T>(contractName);
         }
 
         /// <summary>
@@ -68,8 +64,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         {
             // The export is lazy; the scope releases it on dispose.
             var exports = compositionContainer.GetExport<T>();
-            var result = new ComponentScope<T>(exports, compositionContainer);
-            return result;
+            return new ComponentScope<T>(exports, compositionContainer);
         }
 
         /// <summary>
@@ -100,8 +95,7 @@ namespace Melnotro.Designer.Mechatronic.Composition
         public T[] ResolveAll<T>()
         {
             // Forces every matching export to be created now.
-            var exports = compositionContainer.GetExportedValues<T>().ToArray();
-            return exports;
+            return compositionContainer.GetExportedValues<T>().ToArray();
         }
 
         /// <summary>
