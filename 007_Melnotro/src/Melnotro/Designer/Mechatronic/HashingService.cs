@@ -16,8 +16,7 @@ namespace Melnotro.Designer.Mechatronic
             {
                 using (var fs = File.OpenRead(fileName))
                 {
-                    var result = Convert.ToBase64String(md5.ComputeHash(fs));
-                    return result;
+                    return Convert.ToBase64String(md5.ComputeHash(fs));
                 }
             }
         }
@@ -31,8 +30,7 @@ namespace Melnotro.Designer.Mechatronic
             using (MelnotroMD5 md5 = new MelnotroMD5())
             {
                 var input = Encoding.ASCII.GetBytes(str);
-                var result = Convert.ToBase64String(md5.ComputeHash(input, 0, input.Length));
-                return result;
+                return Convert.ToBase64String(md5.ComputeHash(input, 0, input.Length));
             }
         }
 
@@ -179,8 +177,7 @@ namespace Melnotro.Designer.Mechatronic
 
                                 tempStreamWriter.Flush();
                                 tempFs.Seek(0, SeekOrigin.Begin);
-                                var result = Convert.ToBase64String(md5.ComputeHash(tempFs));
-                                return result;
+                                return Convert.ToBase64String(md5.ComputeHash(tempFs));
                             }
                         }
                     }
