@@ -512,8 +512,8 @@ public class Utils
             throw new Exception("Could not load library PartCatalogInterface");
         }
 
-        var d = (GetPartCatalogDelegate) DXP.WindowsAPI.GetFunctionAddress(instance, "API_CreatePartCatalog", typeof(GetPartCatalogDelegate));
-        var errorCode = d(vaultGuid, out IntPtr ptr);
+        var createPartCatalog = (GetPartCatalogDelegate) DXP.WindowsAPI.GetFunctionAddress(instance, "API_CreatePartCatalog", typeof(GetPartCatalogDelegate));
+        var errorCode = createPartCatalog(vaultGuid, out IntPtr ptr);
         if (errorCode != 0)
         {
             throw new Exception($"Call the function API_CreatePartCatalog returns error code {errorCode}");
@@ -524,8 +524,7 @@ public class Utils
             throw new Exception("API_CreatePartCatalog returns null");
         }
 
-        var result = Marshal.GetObjectForIUnknown(ptr) as IPartCatalog2;
-        return result;
+        return Marshal.GetObjectForIUnknown(ptr) as IPartCatalog2;
     }
 
     /// <requires> should be called from main thread. </requires>
