@@ -660,8 +660,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                     return null;
                 CoordPoint startPoint = new CoordPoint { X = bendingLine.StartPoint.X, Y = bendingLine.StartPoint.Y };
                 CoordPoint endPoint = new CoordPoint { X = bendingLine.EndPoint.X, Y = bendingLine.EndPoint.Y };
-                IPCB_BendingLine pcbBendingLine = IPCB_BoardOutlineHelper.CreateBendingLine(pcbBoardOutline, startPoint, endPoint, bendingLine.FoldIndex, bendingLine.Radius, bendingLine.Angle);
-                return pcbBendingLine;
+                return IPCB_BoardOutlineHelper.CreateBendingLine(pcbBoardOutline, startPoint, endPoint, bendingLine.FoldIndex, bendingLine.Radius, bendingLine.Angle);
             }
         }
         /// <summary>
