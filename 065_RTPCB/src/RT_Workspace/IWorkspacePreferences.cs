@@ -119,7 +119,7 @@ namespace RT_Workspace
         int GetZoomPrecision();
         void SetZoomPrecision(int argValue);
 
-        #region HHV-12756
+        #region Default document path
         /// <summary>
         /// Holds the unexpanded form of the default document path used by GetDefaultDocumentPath
         /// and SetDefaultDocumentPath.
@@ -128,11 +128,10 @@ namespace RT_Workspace
         void SetDefaultDocumentPathNotExpanded([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         #endregion
 
-        // HHV-11719
         [return: MarshalAs(UnmanagedType.I1)] bool GetPathInformation();
         void SetPathInformation([MarshalAs(UnmanagedType.I1)] bool argValue);
 
-        #region Preferences in workspace options, see HHV-11965 and HHV-11966 Melnotro 16.0
+        #region Preferences in workspace options
 
         /// <summary>
         /// The highlight set is passed by value, while SetObjectsToDisplay takes its set by ref.
@@ -155,22 +154,22 @@ namespace RT_Workspace
 
         #endregion
 
-        #region HHV-13668
+        #region Default library path
         [return: MarshalAs(UnmanagedType.BStr)] string GetDefaultLibraryPathNotExpanded();
         void SetDefaultLibraryPathNotExpanded([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         #endregion
 
-        #region HHV-5568
+        #region Default output job path, not expanded
         [return: MarshalAs(UnmanagedType.BStr)] string GetDefaultOutputJobPathNotExpanded();
         void SetDefaultOutputJobPathNotExpanded([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         #endregion
 
-        #region HHV-14240
+        #region Default output job path
         [return: MarshalAs(UnmanagedType.BStr)] string GetDefaultOutputJobPath();
         void SetDefaultOutputJobPath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
         #endregion
 
-        #region HHV-12718
+        #region Recovery
         [return: MarshalAs(UnmanagedType.I1)] bool GetCreateRecovery();
         void SetCreateRecovery([MarshalAs(UnmanagedType.I1)] bool argValue);
         /// <summary>
@@ -190,7 +189,7 @@ namespace RT_Workspace
 
         void SetDefaultLibraryPath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
 
-        #region Additional options in workspace options, PRV-19544 PRV-19545
+        #region Additional options in workspace options
         /// <summary>
         /// The backup settings are read-only on this interface, because no matching setters are
         /// declared.
@@ -202,11 +201,11 @@ namespace RT_Workspace
         void SetEnableVersionControl([MarshalAs(UnmanagedType.I1)] bool argValue);
         #endregion
 
-        #region PRV-20075
+        #region Template path
         [return: MarshalAs(UnmanagedType.BStr)] string GetTemplatePath();
         #endregion
 
-        #region PRV-20076
+        #region Project tracking and backups
         [return: MarshalAs(UnmanagedType.I1)] bool GetTrackProject();
         /// <summary>
         /// The backup count has no setter here, and it is an int with no declared range.
@@ -219,7 +218,7 @@ namespace RT_Workspace
         void SetShowAllParameterChanges([MarshalAs(UnmanagedType.I1)] bool argValue);
         #endregion
 
-        #region Option in workspace preferences: IntegratedLibraryMaker / LibrarySplit, see HHV-19039
+        #region Option in workspace preferences: IntegratedLibraryMaker / LibrarySplit
         [return: MarshalAs(UnmanagedType.BStr)] string GetIntLibMakerOption_OutputDirPath();
         void SetIntLibMakerOption_OutputDirPath([In, MarshalAs(UnmanagedType.BStr)] string argValue);
 
@@ -233,11 +232,11 @@ namespace RT_Workspace
         void SetLibrarySplit_RemoveModel([MarshalAs(UnmanagedType.I1)] bool argValue);
         #endregion
 
-        #region PRV-23020
+        #region Library to SVN option
         [return: MarshalAs(UnmanagedType.Interface)] ILibToSVNOption GetLibToSVNOption();
         #endregion
 
-        #region PRV-19961
+        #region Template files and navigation in INI files
         /// <summary>
         /// Writes the default template file entries into the given options writer under the given
         /// section name.
@@ -250,13 +249,13 @@ namespace RT_Workspace
         /// </summary>
         void LoadDefaultTemplateFiles_FromIni([In, MarshalAs(UnmanagedType.Interface)] RT_ClientServerInterface.IOptionsReader argOptionsReader,
                                                             [In, MarshalAs(UnmanagedType.BStr)] string argSection);
-        void ResetNavigationToDefaultState(); // #PRV-19492
-        void Import_FromIni(); // #PRV-19492
-        void Export_ToIni(); // #PRV-19492
+        void ResetNavigationToDefaultState();
+        void Import_FromIni();
+        void Export_ToIni();
         #endregion
 
-        #region #PRV-21809
-        void ImportVariantOption(); // #PRV-21809
+        #region Variant options
+        void ImportVariantOption();
         #endregion
         #endregion
     }
