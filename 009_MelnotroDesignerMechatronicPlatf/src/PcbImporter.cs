@@ -539,7 +539,7 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 
 
 
-                // PCBBUG-14246: (RFU 1748) Re-calculates Board Outline bounding box which has to be done manually at this point
+                // Re-calculates Board Outline bounding box which has to be done manually at this point
                 ((IPCB_Group)pcbBoardOutline).SetState_XSizeYSize();
 
                 var is_boardEx = board as IPCB_BoardEx2;
