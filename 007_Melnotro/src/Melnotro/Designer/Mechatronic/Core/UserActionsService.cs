@@ -928,8 +928,8 @@ namespace Melnotro.Designer.Mechatronic.Core
          // Model paths are pointed at a "Component Models" folder next to the imported file. They
          // use LocalTestFileName when set, otherwise the display name with illegal path characters
          // removed plus the extension.
-         foreach (Board3dBodyModelData allComponentModel in designFromFile.GetAll3dBodyModels(true))
-           allComponentModel.ModelFilePath = Path.Combine(Path.GetDirectoryName(fileName), "Component Models", allComponentModel.LocalTestFileName != null ? allComponentModel.LocalTestFileName : FileUtils.RemoveIllegalPathChars(allComponentModel.ModelDisplayName) + allComponentModel.ModelFileExtension);
+         foreach (Board3dBodyModelData modelData in designFromFile.GetAll3dBodyModels(true))
+           modelData.ModelFilePath = Path.Combine(Path.GetDirectoryName(fileName), "Component Models", modelData.LocalTestFileName != null ? modelData.LocalTestFileName : FileUtils.RemoveIllegalPathChars(modelData.ModelDisplayName) + modelData.ModelFileExtension);
        }
        if (allowGUI)
          uiProgressData.Update(LocalizedStrings.ReadingCurrentDesign, true, -1);
@@ -1727,15 +1727,15 @@ namespace Melnotro.Designer.Mechatronic.Core
         File.Delete(exportFileName);
       string applyFileName = "";
       actionsData.Parameters.TryGetValue("apply_file_name", out applyFileName);
-      string[] source = File.ReadAllLines(applyFileName);
-      IEnumerable<int> ints = ((IEnumerable<string>) source.FirstOrDefault<string>().Split(',')).Select<string, int>((Func<string, int>) (x => UserActionsService.StrToIntDef(x, -1)));
+      string[] applyFileLines = File.ReadAllLines(applyFileName);
+      IEnumerable<int> selectedNumbers = ((IEnumerable<string>) applyFileLines.FirstOrDefault<string>().Split(',')).Select<string, int>((Func<string, int>) (x => UserActionsService.StrToIntDef(x, -1)));
       // "all" parses to the single value -1, and only this exact text selects every change.
-      bool applyAll = 1 == ints.Count<int>() && -1 == ints.First<int>() && source[0].Equals("all");
+      bool applyAll = 1 == selectedNumbers.Count<int>() && -1 == selectedNumbers.First<int>() && applyFileLines[0].Equals("all");
       int changeNumber = 1;
       List<DesignChangeItemsViewModel> items = new List<DesignChangeItemsViewModel>();
       foreach (DesignChangeItemsViewModel change in actionsData.Changes)
       {
-        if (applyAll || ints.Contains<int>(changeNumber))
+        if (applyAll || selectedNumbers.Contains<int>(changeNumber))
           items.Add(change);
         ++changeNumber;
       }
@@ -1974,28 +1974,28 @@ namespace Melnotro.Designer.Mechatronic.Core
         IDesignData designData2;
         using (FileStream sourceStream = new FileStream(file2, FileMode.Open, FileAccess.Read))
           designData2 = this.designImportService.ImportDesign((Stream) sourceStream, new DataImportContext(), cache);
-        List<DesignChangeItem> list = this.designChangeDetectionService.DetectDesignChanges(designData1, designData2, cache).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (m => m.Changes)).ToList<DesignChangeItem>();
-        List<DesignChangeItem> items = list.ToList<DesignChangeItem>();
+        List<DesignChangeItem> allChanges = this.designChangeDetectionService.DetectDesignChanges(designData1, designData2, cache).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (m => m.Changes)).ToList<DesignChangeItem>();
+        List<DesignChangeItem> items = allChanges.ToList<DesignChangeItem>();
         if (filter == RemoteActionsSettings.CompareFilter.Mechatronic)
         {
-          foreach (DesignChangeItem designChangeItem1 in list)
+          foreach (DesignChangeItem bodyModelChange in allChanges)
           {
-            if (designChangeItem1.ChangeType == DataChangeType.ComponentTypeBody3dModelChange)
+            if (bodyModelChange.ChangeType == DataChangeType.ComponentTypeBody3dModelChange)
             {
-              foreach (DesignChangeItem designChangeItem2 in list)
+              foreach (DesignChangeItem modelChange in allChanges)
               {
-                if (designChangeItem2.ChangeType == DataChangeType.ComponentTypeModelChange)
+                if (modelChange.ChangeType == DataChangeType.ComponentTypeModelChange)
                 {
-                  string objectDesignator1 = designChangeItem1.ObjectDesignator;
-                  string objectDesignator2 = designChangeItem2.ObjectDesignator;
+                  string bodyModelDesignator = bodyModelChange.ObjectDesignator;
+                  string modelDesignator = modelChange.ObjectDesignator;
                   // The pair must both be multi-word designators, with the first starting "G_",
                   // and equal once its first word is replaced by the other's first word. For
                   // example, "G_1 R5" and "X R5" match. A null designator throws and fails the
                   // whole comparison.
-                  if (objectDesignator1.Split(' ').Length > 1 && objectDesignator2.Split(' ').Length > 1 && objectDesignator1.StartsWith("G_") && objectDesignator1.Replace(((IEnumerable<string>) objectDesignator1.Split(' ')).First<string>(), ((IEnumerable<string>) objectDesignator2.Split(' ')).First<string>()).Equals(objectDesignator2))
+                  if (bodyModelDesignator.Split(' ').Length > 1 && modelDesignator.Split(' ').Length > 1 && bodyModelDesignator.StartsWith("G_") && bodyModelDesignator.Replace(((IEnumerable<string>) bodyModelDesignator.Split(' ')).First<string>(), ((IEnumerable<string>) modelDesignator.Split(' ')).First<string>()).Equals(modelDesignator))
                   {
-                    items.Remove(designChangeItem1);
-                    items.Remove(designChangeItem2);
+                    items.Remove(bodyModelChange);
+                    items.Remove(modelChange);
                   }
                 }
               }
