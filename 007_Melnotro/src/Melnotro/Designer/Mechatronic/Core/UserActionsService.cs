@@ -483,17 +483,17 @@ namespace Melnotro.Designer.Mechatronic.Core
     /// </summary>
     public ServerEnvironment GetServerEnvironment(ProjectData project)
     {
-      ProjectData project1 = project ?? this.projectService.CurrentProject;
-      if (project1 == null)
+      ProjectData chosenProject = project ?? this.projectService.CurrentProject;
+      if (chosenProject == null)
         return (ServerEnvironment) null;
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(false, false);
       if (connection == null)
         return (ServerEnvironment) null;
-      project1.RepositoryID = connection.GetWorkspaceUrl();
+      chosenProject.RepositoryID = connection.GetWorkspaceUrl();
       return new ServerEnvironment()
       {
         Connection = connection,
-        Project = project1
+        Project = chosenProject
       };
     }
 
