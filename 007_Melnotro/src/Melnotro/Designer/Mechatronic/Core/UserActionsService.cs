@@ -1073,21 +1073,21 @@ namespace Melnotro.Designer.Mechatronic.Core
       try
       {
         this.documentService.DocumentNotificationsSuspended = true;
-        BoardDesignData boardDesignData1 = this.CreateNewPcbDesign();
-        BoardDesignData boardDesignData2 = new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
+        BoardDesignData newDesign = this.CreateNewPcbDesign();
+        BoardDesignData emptyDesign = new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
         object configuration = this.GetApplicationSpecificDesignDataConfiguration(this.configuration.HostApplication, createdProject);
         IndicationContext indicationBoardContext = new IndicationContext()
         {
           CurrentDesignData = (object) null,
-          NewDesignData = (object) boardDesignData1,
+          NewDesignData = (object) newDesign,
           Project = createdProject
         };
         ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
-        List<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges((IDesignData) boardDesignData1, (IDesignData) boardDesignData2, cache);
-        this.boardDesignService.ApplyChangesToBoard(configuration, (IDesignData) boardDesignData1, (IList<DesignChangeItemsViewModel>) items, cache, false, (UiProgressData) null, false);
-        actionsData.LatestDesignFromRepo = (IDesignData) boardDesignData1;
+        List<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges((IDesignData) newDesign, (IDesignData) emptyDesign, cache);
+        this.boardDesignService.ApplyChangesToBoard(configuration, (IDesignData) newDesign, (IList<DesignChangeItemsViewModel>) items, cache, false, (UiProgressData) null, false);
+        actionsData.LatestDesignFromRepo = (IDesignData) newDesign;
         actionsData.LatestDesignFromRepoTimeStamp = DateTime.Now;
-        actionsData.CurrentDesign = (IDesignData) boardDesignData2;
+        actionsData.CurrentDesign = (IDesignData) emptyDesign;
         actionsData.CurrentIndicationBoardContext = indicationBoardContext;
         // Notifications are turned back on here on success. On an exception the catch below logs
         // it, turns them back on and returns false.
@@ -1340,26 +1340,26 @@ namespace Melnotro.Designer.Mechatronic.Core
         return false;
       }
       List<Contracts.Issues.IssueDescriptor> issues = new List<Contracts.Issues.IssueDescriptor>();
-      List<Contracts.Issues.IssueDescriptor> issueDescriptorList1 = new List<Contracts.Issues.IssueDescriptor>();
-      List<Contracts.Issues.IssueDescriptor> issueDescriptorList2 = new List<Contracts.Issues.IssueDescriptor>();
+      List<Contracts.Issues.IssueDescriptor> warnings = new List<Contracts.Issues.IssueDescriptor>();
+      List<Contracts.Issues.IssueDescriptor> notifications = new List<Contracts.Issues.IssueDescriptor>();
       object configuration = this.GetApplicationSpecificDesignDataConfiguration(this.Configuration.HostApplication, projectData);
-      if (!this.boardDesignService.IsDesignValid(configuration, design, issues, issueDescriptorList1, issueDescriptorList2))
+      if (!this.boardDesignService.IsDesignValid(configuration, design, issues, warnings, notifications))
       {
         foreach (Contracts.Issues.IssueDescriptor issueDescriptor in issues)
           this.errorHandlingService.LogError(issueDescriptor.Message, (Exception) null, issueDescriptor.LogType, LogEntry.Status.Error);
         return false;
       }
-      if (issueDescriptorList2.Any<Contracts.Issues.IssueDescriptor>())
+      if (notifications.Any<Contracts.Issues.IssueDescriptor>())
       {
         // This aliases issues rather than copying it, so the first list grows too; it is not read
         // again afterwards.
         List<Contracts.Issues.IssueDescriptor> collection = issues;
-        collection.AddRange((IEnumerable<Contracts.Issues.IssueDescriptor>) issueDescriptorList1);
-        collection.AddRange((IEnumerable<Contracts.Issues.IssueDescriptor>) issueDescriptorList2);
+        collection.AddRange((IEnumerable<Contracts.Issues.IssueDescriptor>) warnings);
+        collection.AddRange((IEnumerable<Contracts.Issues.IssueDescriptor>) notifications);
         this.uiService.ShowDefaultErrorUi((IEnumerable<Contracts.Issues.IssueDescriptor>) collection);
       }
-      if (issueDescriptorList1.Any<Contracts.Issues.IssueDescriptor>())
-        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, issueDescriptorList1.Select<Contracts.Issues.IssueDescriptor, string>((Func<Contracts.Issues.IssueDescriptor, string>) (i => i.Message))), LogEntry.LogType.Undefined, string.Empty);
+      if (warnings.Any<Contracts.Issues.IssueDescriptor>())
+        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, warnings.Select<Contracts.Issues.IssueDescriptor, string>((Func<Contracts.Issues.IssueDescriptor, string>) (i => i.Message))), LogEntry.LogType.Undefined, string.Empty);
       return true;
     }
 
