@@ -1644,8 +1644,7 @@ namespace Melnotro.Designer.Mechatronic
             var ser = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(Board3dBodyModelDataContract));
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
             {
-                var data2 = new Board3dBodyModelDataContract(data);
-                ser.WriteObject(ms, data2);
+                ser.WriteObject(ms, new Board3dBodyModelDataContract(data));
                 ms.Flush();
                 ms.Seek(0, System.IO.SeekOrigin.Begin);
                 return new System.IO.StreamReader(ms).ReadToEnd();

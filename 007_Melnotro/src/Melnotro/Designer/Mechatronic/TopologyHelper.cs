@@ -885,10 +885,10 @@ namespace Melnotro.Designer.Mechatronic
         {
             var shapes = new List<GeometricShape>();
 
-            var sourceShape1 = new List<GeometricShape> { };
-            sourceShape1.Add(sourceShape);
+            var sourceShapes = new List<GeometricShape> { };
+            sourceShapes.Add(sourceShape);
             
-            var shapesTmp = SplitShapeToPrimitives(sourceShape1);
+            var shapesTmp = SplitShapeToPrimitives(sourceShapes);
             foreach (var shape in shapesTmp)
             {
                 // Не полилиния, не разрезать
