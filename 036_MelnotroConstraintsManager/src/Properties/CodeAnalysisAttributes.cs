@@ -1,4 +1,4 @@
-// The trimming attributes that ConstraintDocumentXmlSerializer.4.cs carries, which net48 lacks.
+// The trimming attributes that ConstraintDocumentXmlSerializer.ByLayerWriters.cs carries, which net48 lacks.
 namespace System.Diagnostics.CodeAnalysis
 {
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Class, Inherited = false)]
