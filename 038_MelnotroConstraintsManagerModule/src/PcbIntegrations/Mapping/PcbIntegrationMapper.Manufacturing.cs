@@ -214,7 +214,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 			                                          });
 
 			// Board outline clearance maps its clearance matrix in both directions (its handlers
-			// stand in PcbIntegrationMapper.7).
+			// stand in PcbIntegrationMapper.Handlers).
 			RegisterDataToPcbMapping<BoardOutlineClearanceData>(BoardOutlineClearanceToPcb);
 			RegisterPcbToDataMapping<BoardOutlineClearanceData>(BoardOutlineClearanceFromPcb);
 
@@ -318,7 +318,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations.Mapping
 
 		/// <summary>
 		/// Each placement rule type is mapped by its own handlers in both directions (they stand in
-		/// PcbIntegrationMapper.7 and PcbIntegrationMapper.PermittedLayers).
+		/// PcbIntegrationMapper.Handlers and PcbIntegrationMapper.PermittedLayers).
 		/// </summary>
 		private static void CreatePlacementRuleTypeMapping()
 		{
