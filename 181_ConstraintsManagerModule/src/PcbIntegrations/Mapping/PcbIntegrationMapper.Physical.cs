@@ -160,7 +160,7 @@ internal partial class PcbIntegrationMapper
 
     private static void CreateElectricalRuleTypeMapping()
     {
-        // Clearance data goes through PcbIntegrationMapper.11's pair (FillPhysicalClearanceRule
+        // Clearance data goes through PcbIntegrationMapper.Clearance's pair (FillPhysicalClearanceRule
         // and Construct are another version's names for it; FillPhysicalClearanceRule here is the
         // physical-clearance fill, a different job).
         RegisterDataToPcbMapping<ClearanceData>(PcbIntegrationMapper.MapBoardToClearanceConstraint);

@@ -233,7 +233,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
             });
 
             // board outline clearance data
-            // The two bodies are PcbIntegrationMapper.11's, under that file's names (this file's
+            // The two bodies are PcbIntegrationMapper.Clearance's, under that file's names (this file's
             // names, MapBoardOutlineClearanceRuleToData and MapDataToBoardOutlineClearanceRule,
             // are another version's for the same pair).
             RegisterDataToPcbMapping<BoardOutlineClearanceData>(MapBoardToBoardOutlineClearanceConstraint);
