@@ -10,7 +10,7 @@ using RT_SchConstraintsManager;
 namespace ConstraintsManager.Module.SchIntegrations
 {
     /// <summary>
-    /// The scope look-ups the directives import (SchRuleImporterService.6 and .7) rests on: which
+    /// The scope look-ups the directives import (SchRuleImporterService.DirectivesImport and .DirectiveHelpers) rests on: which
     /// scope a directive owner was imported as, the net scopes of a directive differential pair,
     /// and the rules of the directives.
     /// </summary>
