@@ -147,30 +147,30 @@ namespace ConstraintsManager.Module.Services
       this.analyticsService?.TrackFeature("ConstraintsAndConstraintSets", "Import");
       using (this.analyticsService?.Suppress("EditRules"))
       {
-        IReadOnlyDictionary<ConstraintSetType, IReadOnlyList<IImportExportItem>> dictionary = this.ImportConstraintSetsInternal(repository);
-        if (dictionary == null)
+        IReadOnlyDictionary<ConstraintSetType, IReadOnlyList<IImportExportItem>> importedItemsByType = this.ImportConstraintSetsInternal(repository);
+        if (importedItemsByType == null)
         {
           return;
         }
-        List<IImportExportItem> list = this.ImportFromUser(dictionary, true).ToList();
-        if (!list.Any())
+        List<IImportExportItem> importedItems = this.ImportFromUser(importedItemsByType, true).ToList();
+        if (!importedItems.Any())
         {
           return;
         }
-        List<IAdvancedConstraintSetData> list2 = new List<IAdvancedConstraintSetData>();
+        List<IAdvancedConstraintSetData> advancedSets = new List<IAdvancedConstraintSetData>();
         // Sets are imported before the items that refer to them: the descending order on
         // IsConstraintSetSourceType puts the true items first. That way
         // ConstraintSetIdToConstraintSetMap is filled before any basic constraint looks up its
         // AssignedConstraintSetId.
-        foreach (IImportExportItem importedItem in list.OrderByDescending((IImportExportItem item) => item.IsConstraintSetSourceType))
+        foreach (IImportExportItem importedItem in importedItems.OrderByDescending((IImportExportItem item) => item.IsConstraintSetSourceType))
         {
           if (importedItem.IsConstraintSetSourceType)
           {
             this.ImportConstraintSet(document, repository, importedItem.ConstraintSet);
           }
-          else if (importedItem.ConstraintSet is IAdvancedConstraintSetData item)
+          else if (importedItem.ConstraintSet is IAdvancedConstraintSetData advancedSet)
           {
-            list2.Add(item);
+            advancedSets.Add(advancedSet);
           }
           else
           {
@@ -182,12 +182,12 @@ namespace ConstraintsManager.Module.Services
           // Advanced rules are added only after every set and basic constraint. They go in
           // ascending Priority order, and sets without a Rule are skipped. When advanced rules are
           // not supported, the collected items are dropped without being added.
-          foreach (IAdvancedConstraintSetData item2 in from set in list2
+          foreach (IAdvancedConstraintSetData advancedSet in from set in advancedSets
                                                        where set.Rule != null
                                                        orderby set.Rule.Priority
                                                        select set)
           {
-            repository.AdvancedDomain.AddOrUpdateAdvancedRule(document, item2.Rule, repository);
+            repository.AdvancedDomain.AddOrUpdateAdvancedRule(document, advancedSet.Rule, repository);
           }
         }
         messenger?.Send(new ScopesChangedMessage(this));
@@ -305,66 +305,66 @@ namespace ConstraintsManager.Module.Services
           {
             return null;
           }
-          Dictionary<ConstraintSetType, IList<IImportExportItem>> dictionary = new Dictionary<ConstraintSetType, IList<IImportExportItem>>();
+          Dictionary<ConstraintSetType, IList<IImportExportItem>> itemsByType = new Dictionary<ConstraintSetType, IList<IImportExportItem>>();
           while (xmlReader.Read())
           {
             if (xmlReader.IsStartElement())
             {
-              string attribute = xmlReader.GetAttribute("SourceType");
-              string attribute2 = xmlReader.GetAttribute("TypeFrom");
+              string sourceType = xmlReader.GetAttribute("SourceType");
+              string typeFrom = xmlReader.GetAttribute("TypeFrom");
               // Elements without TypeFrom or NameFrom are skipped. This also skips the root
               // element, which carries only SerializerVersion.
-              if (string.IsNullOrEmpty(attribute2))
+              if (string.IsNullOrEmpty(typeFrom))
               {
                 continue;
               }
-              string attribute3 = xmlReader.GetAttribute("NameFrom");
-              if (string.IsNullOrEmpty(attribute3))
+              string nameFrom = xmlReader.GetAttribute("NameFrom");
+              if (string.IsNullOrEmpty(nameFrom))
               {
                 continue;
               }
               bool isClassFrom = string.Equals(xmlReader.GetAttribute("IsClassFrom"), "True");
               bool isPredefinedFrom = string.Equals(xmlReader.GetAttribute("IsPredefinedFrom"), "True");
-              string attribute4 = xmlReader.GetAttribute("AssignedConstraintSetId");
+              string assignedConstraintSetId = xmlReader.GetAttribute("AssignedConstraintSetId");
               switch (xmlReader.LocalName)
               {
                 case "Physical":
                   // ReadElementContentAsString moves the reader past the element, so every
                   // attribute must be read before this call.
-                  AddConstraintSetToList(ConstraintSetType.Physical, repository.PhysicalDomain.GetPhysicalConstraintSetFromString(xmlReader.ReadElementContentAsString()), attribute, attribute2, attribute3, isClassFrom, isPredefinedFrom, dictionary, attribute4);
+                  AddConstraintSetToList(ConstraintSetType.Physical, repository.PhysicalDomain.GetPhysicalConstraintSetFromString(xmlReader.ReadElementContentAsString()), sourceType, typeFrom, nameFrom, isClassFrom, isPredefinedFrom, itemsByType, assignedConstraintSetId);
                   break;
                 case "ElectricalNet":
-                  AddConstraintSetToList(ConstraintSetType.ElectricalNet, repository.ElectricalDomain.GetElectricalNetsConstraintSetFromString(xmlReader.ReadElementContentAsString()), attribute, attribute2, attribute3, isClassFrom, isPredefinedFrom, dictionary, attribute4);
+                  AddConstraintSetToList(ConstraintSetType.ElectricalNet, repository.ElectricalDomain.GetElectricalNetsConstraintSetFromString(xmlReader.ReadElementContentAsString()), sourceType, typeFrom, nameFrom, isClassFrom, isPredefinedFrom, itemsByType, assignedConstraintSetId);
                   break;
                 case "ElectricalDiffPair":
-                  AddConstraintSetToList(ConstraintSetType.ElectricalDiffPair, repository.ElectricalDomain.GetElectricalDiffPairsConstraintSetFromString(xmlReader.ReadElementContentAsString()), attribute, attribute2, attribute3, isClassFrom, isPredefinedFrom, dictionary, attribute4);
+                  AddConstraintSetToList(ConstraintSetType.ElectricalDiffPair, repository.ElectricalDomain.GetElectricalDiffPairsConstraintSetFromString(xmlReader.ReadElementContentAsString()), sourceType, typeFrom, nameFrom, isClassFrom, isPredefinedFrom, itemsByType, assignedConstraintSetId);
                   break;
                 case "Clearance":
                   {
-                    string attribute5 = xmlReader.GetAttribute("TypeTo");
-                    string attribute6 = xmlReader.GetAttribute("NameTo");
+                    string typeTo = xmlReader.GetAttribute("TypeTo");
+                    string nameTo = xmlReader.GetAttribute("NameTo");
                     bool isClassTo = string.Equals(xmlReader.GetAttribute("IsClassTo"), "True");
                     bool isPredefinedTo = string.Equals(xmlReader.GetAttribute("IsPredefinedTo"), "True");
                     // Clearance is the only kind with a To end. The other kinds pass null for both
                     // TypeTo and NameTo.
-                    AddConstraintSetToList(ConstraintSetType.Clearance, repository.ClearanceDomain.GetClearanceConstraintSetFromString(xmlReader.ReadElementContentAsString()), attribute, attribute2, attribute5, attribute3, attribute6, isClassFrom, isClassTo, isPredefinedFrom, isPredefinedTo, dictionary, attribute4);
+                    AddConstraintSetToList(ConstraintSetType.Clearance, repository.ClearanceDomain.GetClearanceConstraintSetFromString(xmlReader.ReadElementContentAsString()), sourceType, typeFrom, typeTo, nameFrom, nameTo, isClassFrom, isClassTo, isPredefinedFrom, isPredefinedTo, itemsByType, assignedConstraintSetId);
                     break;
                   }
                 case "Advanced":
                   // Advanced items are still listed when advanced rules are not supported, but
                   // they are marked so they cannot be imported.
-                  AddConstraintSetToList(ConstraintSetType.Advanced, repository.AdvancedDomain.GetAdvancedConstraintSetFromString(xmlReader.ReadElementContentAsString()), attribute, attribute2, attribute3, isClassFrom, isPredefinedFrom, dictionary, attribute4, repository.FeatureSupportInfoProvider.SupportsAdvancedRules());
+                  AddConstraintSetToList(ConstraintSetType.Advanced, repository.AdvancedDomain.GetAdvancedConstraintSetFromString(xmlReader.ReadElementContentAsString()), sourceType, typeFrom, nameFrom, isClassFrom, isPredefinedFrom, itemsByType, assignedConstraintSetId, repository.FeatureSupportInfoProvider.SupportsAdvancedRules());
                   break;
               }
             }
           }
           // A file with no usable elements gives an information message and null.
-          if (!dictionary.Any())
+          if (!itemsByType.Any())
           {
             this.dialogsProvider.ShowInfo(Resources.NoValidDataInFileMessage, "Information");
             return null;
           }
-          return dictionary.ToDictionary((KeyValuePair<ConstraintSetType, IList<IImportExportItem>> pair) => pair.Key, (KeyValuePair<ConstraintSetType, IList<IImportExportItem>> pair) => (IReadOnlyList<IImportExportItem>)pair.Value);
+          return itemsByType.ToDictionary((KeyValuePair<ConstraintSetType, IList<IImportExportItem>> pair) => pair.Key, (KeyValuePair<ConstraintSetType, IList<IImportExportItem>> pair) => (IReadOnlyList<IImportExportItem>)pair.Value);
         }
       }
     }
@@ -377,12 +377,12 @@ namespace ConstraintsManager.Module.Services
     /// </summary>
     private static string CheckIsConstraintSetNameUniqueAndFix(IConstraintSetData constraintSet, IReadOnlyList<IConstraintSetData> constraintSetsToCheck)
     {
-      int num = 0;
+      int suffix = 0;
       string fixedConstraintSetName = constraintSet.Name;
       while (constraintSetsToCheck.Any((IConstraintSetData item) => string.Equals(item.Name, fixedConstraintSetName)))
       {
-        num++;
-        fixedConstraintSetName = $"{constraintSet.Name}_{num}";
+        suffix++;
+        fixedConstraintSetName = $"{constraintSet.Name}_{suffix}";
       }
       return fixedConstraintSetName;
     }
@@ -394,12 +394,12 @@ namespace ConstraintsManager.Module.Services
 
     private static void AddConstraintSetToList(ConstraintSetType type, IConstraintSetData data, string sourceType, string typeFrom, string typeTo, string nameFrom, string nameTo, bool isClassFrom, bool isClassTo, bool isPredefinedFrom, bool isPredefinedTo, IDictionary<ConstraintSetType, IList<IImportExportItem>> availableConstraintSets, string assignedConstraintSetId, bool canBeImported = true)
     {
-      if (!availableConstraintSets.TryGetValueOfType(type, out List<IImportExportItem> value))
+      if (!availableConstraintSets.TryGetValueOfType(type, out List<IImportExportItem> items))
       {
-        value = new List<IImportExportItem>();
-        availableConstraintSets.Add(type, value);
+        items = new List<IImportExportItem>();
+        availableConstraintSets.Add(type, items);
       }
-      value.Add(new ImportExportItem(data, sourceType, typeFrom, typeTo, nameFrom, nameTo, isClassFrom, isClassTo, isPredefinedFrom, isPredefinedTo, canBeImported, assignedConstraintSetId, null, canBeImported));
+      items.Add(new ImportExportItem(data, sourceType, typeFrom, typeTo, nameFrom, nameTo, isClassFrom, isClassTo, isPredefinedFrom, isPredefinedTo, canBeImported, assignedConstraintSetId, null, canBeImported));
     }
 
     public void Export(IConstraintDocument document, IRepository repository, ConstraintSetType constraintSetType, IReadOnlyList<(IScopeData, IScopeData)> selectedItems, IReadOnlyList<IRuleData> selectedRules)
@@ -411,12 +411,12 @@ namespace ConstraintsManager.Module.Services
         {
           // Scopes that own the selected rules are merged with the selected rows. The HashSet
           // removes pairs that appear twice.
-          HashSet<(IScopeData, IScopeData)> hashSet = ConstraintDocumentHelper.GetScopesFromRules(document, repository, selectedRules);
+          HashSet<(IScopeData, IScopeData)> scopePairs = ConstraintDocumentHelper.GetScopesFromRules(document, repository, selectedRules);
           foreach (var item in selectedItems)
           {
-            hashSet.Add(item);
+            scopePairs.Add(item);
           }
-          selectedItems = hashSet.ToArray();
+          selectedItems = scopePairs.ToArray();
         }
         Dictionary<ConstraintSetType, List<IImportExportItem>> collectedRules = new Dictionary<ConstraintSetType, List<IImportExportItem>>();
         // For Advanced with no selected scopes, only the explicitly selected rules are exported.
@@ -424,11 +424,11 @@ namespace ConstraintsManager.Module.Services
         {
           // Clearance sets are listed only if none of their rules has a SrcBoardName. A set is
           // preselected when its type matches the exported type.
-          foreach (ImportExportItem item2 in from item in document.ClearanceConstraintSets.Where((IClearanceConstraintSetData constraintSetData) => constraintSetData.ClearanceRulesMap.Values.All((IRuleData rule) => string.IsNullOrEmpty(rule.SrcBoardName))).Cast<IConstraintSetData>()
+          foreach (ImportExportItem setItem in from item in document.ClearanceConstraintSets.Where((IClearanceConstraintSetData constraintSetData) => constraintSetData.ClearanceRulesMap.Values.All((IRuleData rule) => string.IsNullOrEmpty(rule.SrcBoardName))).Cast<IConstraintSetData>()
                                                 .Concat(document.PhysicalConstraintSets).Concat(document.ElectricalNetsConstraintSets).Concat(document.ElectricalDiffPairsConstraintSets)
                                              select new ImportExportItem(item, "Constraint Set", constraintSetType == item.Type, null))
           {
-            AddToCollectedRules(collectedRules, item2.ConstraintSet.Type, item2);
+            AddToCollectedRules(collectedRules, setItem.ConstraintSet.Type, setItem);
           }
           HashSet<IRuleData> selectedRulesSet = selectedRules?.ToHashSet();
           if (selectedRulesSet == null)
@@ -441,21 +441,21 @@ namespace ConstraintsManager.Module.Services
         }
         if (selectedRules != null)
         {
-          foreach (IRuleData item3 in from rule in selectedRules
+          foreach (IRuleData advancedRule in from rule in selectedRules
                                       where rule.IsAdvanced
                                       orderby rule.Priority
                                       select rule)
           {
-            AdvancedConstraintSetData item4 = new AdvancedConstraintSetData
+            AdvancedConstraintSetData advancedSet = new AdvancedConstraintSetData
             {
-              Name = item3.Name,
-              Rule = item3
+              Name = advancedRule.Name,
+              Rule = advancedRule
             };
-            string scopeName = GetScopeName(item3.ExpressionScopeData, item3.ScopeExpressionValue);
+            string scopeName = GetScopeName(advancedRule.ExpressionScopeData, advancedRule.ScopeExpressionValue);
             // The parts are joined with " - " only for rules that are not binary. For binary rules
             // only the first scope name is shown.
-            string description = (item3.IsBinaryRule ? scopeName : (scopeName + " - " + GetScopeName(item3.ExpressionScopeData2, item3.ScopeExpression2Value)));
-            AddToCollectedRules(collectedRules, ConstraintSetType.Advanced, new ImportExportItem(item4, description, true, null));
+            string description = (advancedRule.IsBinaryRule ? scopeName : (scopeName + " - " + GetScopeName(advancedRule.ExpressionScopeData2, advancedRule.ScopeExpression2Value)));
+            AddToCollectedRules(collectedRules, ConstraintSetType.Advanced, new ImportExportItem(advancedSet, description, true, null));
           }
         }
         this.ExportConstraintSetsInternal(repository, collectedRules.ToDictionary((KeyValuePair<ConstraintSetType, List<IImportExportItem>> pair) => pair.Key, (KeyValuePair<ConstraintSetType, List<IImportExportItem>> pair) => (IReadOnlyList<IImportExportItem>)pair.Value));
@@ -570,9 +570,9 @@ namespace ConstraintsManager.Module.Services
       }
       // Pairs are stored both ways round, so A-B and B-A export a single set.
       HashSet<(IScopeData, IScopeData)> visitedClearanceScopes = new HashSet<(IScopeData, IScopeData)>();
-      foreach (var item2 in selectedItems)
+      foreach (var selectedItem in selectedItems)
       {
-        var (rowItem, optionalCollItem) = item2;
+        var (rowItem, optionalCollItem) = selectedItem;
         CollectClearanceConstraintRules(document, repository, isSelected, rowItem, optionalCollItem, visitedClearanceScopes, collectedRules);
       }
     }
@@ -618,7 +618,7 @@ namespace ConstraintsManager.Module.Services
 
     private static void CollectClearanceConstraintRules(IConstraintDocument document, IRepository repository, IsSelectedDelegate isSelected, IScopeData rowItem, IScopeData optionalCollItem, HashSet<(IScopeData, IScopeData)> visitedClearanceScopes, Dictionary<ConstraintSetType, List<IImportExportItem>> collectedRules)
     {
-      if (!document.ClearanceConstraints.TryGetValue(rowItem, out var value))
+      if (!document.ClearanceConstraints.TryGetValue(rowItem, out var clearanceConstraint))
       {
         return;
       }
@@ -631,36 +631,36 @@ namespace ConstraintsManager.Module.Services
         }
         // The reverse pair is recorded so that visiting the reversed pair later is a no-op.
         visitedClearanceScopes.Add((collItem, rowItem));
-        value.ScopesToCreepageRulesMap.TryGetValue(collItem, out var value2);
-        value.ScopesToZAxisClearanceRulesMap.TryGetValue(collItem, out var value3);
-        value.AssignedConstraintsSets.TryGetValue(collItem, out var value4);
-        IClearanceConstraintSetData clearanceConstraintSetData = repository.ClearanceDomain.CreateClearanceConstraintSet(rowItem.Name + " - " + collItem.Name, clearanceRules.ToDictionary((KeyValuePair<ILayerData, IRuleData> clearance) => clearance.Key, (KeyValuePair<ILayerData, IRuleData> clearance) => (IClearanceData)clearance.Value), (ICreepageData)value2, (IZAxisClearanceData)value3);
-        AddToCollectedRules(collectedRules, clearanceConstraintSetData.Type, new ImportExportItem(clearanceConstraintSetData, GetSourceTypeFromScope(rowItem) + " - " + GetSourceTypeFromScope(collItem), ScopeDescription[rowItem.ScopeType], ScopeDescription[collItem.ScopeType], rowItem.Name, collItem.Name, rowItem.IsClass, collItem.IsClass, rowItem.IsPredefined, collItem.IsPredefined, isSelected(clearanceConstraintSetData, clearanceRules.Values.Append(value2)), value4?.Identity.ToString(), null, true));
+        clearanceConstraint.ScopesToCreepageRulesMap.TryGetValue(collItem, out var creepageRule);
+        clearanceConstraint.ScopesToZAxisClearanceRulesMap.TryGetValue(collItem, out var zAxisClearanceRule);
+        clearanceConstraint.AssignedConstraintsSets.TryGetValue(collItem, out var assignedSet);
+        IClearanceConstraintSetData clearanceConstraintSetData = repository.ClearanceDomain.CreateClearanceConstraintSet(rowItem.Name + " - " + collItem.Name, clearanceRules.ToDictionary((KeyValuePair<ILayerData, IRuleData> clearance) => clearance.Key, (KeyValuePair<ILayerData, IRuleData> clearance) => (IClearanceData)clearance.Value), (ICreepageData)creepageRule, (IZAxisClearanceData)zAxisClearanceRule);
+        AddToCollectedRules(collectedRules, clearanceConstraintSetData.Type, new ImportExportItem(clearanceConstraintSetData, GetSourceTypeFromScope(rowItem) + " - " + GetSourceTypeFromScope(collItem), ScopeDescription[rowItem.ScopeType], ScopeDescription[collItem.ScopeType], rowItem.Name, collItem.Name, rowItem.IsClass, collItem.IsClass, rowItem.IsPredefined, collItem.IsPredefined, isSelected(clearanceConstraintSetData, clearanceRules.Values.Append(creepageRule)), assignedSet?.Identity.ToString(), null, true));
       }
 
       // With no second scope, every clearance partner of the row is exported. Otherwise only the
       // given partner is exported, and only if it has rules.
       if (optionalCollItem == null)
       {
-        foreach (KeyValuePair<IScopeData, IReadOnlyDictionary<ILayerData, IRuleData>> scopesToClearanceRules in value.ScopesToClearanceRulesMap)
+        foreach (KeyValuePair<IScopeData, IReadOnlyDictionary<ILayerData, IRuleData>> scopesToClearanceRules in clearanceConstraint.ScopesToClearanceRulesMap)
         {
           TryAddClearanceRule(scopesToClearanceRules.Key, scopesToClearanceRules.Value);
         }
       }
-      else if (value.ScopesToClearanceRulesMap.TryGetValue(optionalCollItem, out var value5))
+      else if (clearanceConstraint.ScopesToClearanceRulesMap.TryGetValue(optionalCollItem, out var partnerRules))
       {
-        TryAddClearanceRule(optionalCollItem, value5);
+        TryAddClearanceRule(optionalCollItem, partnerRules);
       }
     }
 
     private static void AddToCollectedRules(Dictionary<ConstraintSetType, List<IImportExportItem>> collectedRules, ConstraintSetType constraintSetType, ImportExportItem item)
     {
-      if (!collectedRules.TryGetValue(constraintSetType, out var value))
+      if (!collectedRules.TryGetValue(constraintSetType, out var items))
       {
-        value = new List<IImportExportItem>();
-        collectedRules.Add(constraintSetType, value);
+        items = new List<IImportExportItem>();
+        collectedRules.Add(constraintSetType, items);
       }
-      value.Add(item);
+      items.Add(item);
     }
 
     /// <summary>
@@ -701,13 +701,13 @@ namespace ConstraintsManager.Module.Services
     private static IScopeData FindScopeInDocument(IConstraintDocument document, IImportExportItemInfo itemInfo)
     {
       ScopeType scopeTypeFromSourceType = GetScopeTypeFromSourceType(itemInfo.Type);
-      if (!document.ScopesByType.TryGetValue(scopeTypeFromSourceType, out var value))
+      if (!document.ScopesByType.TryGetValue(scopeTypeFromSourceType, out var scopes))
       {
         return null;
       }
       // A scope matches only if it is not deleted, has the same class and predefined flags, and
       // has the same name ignoring case.
-      return value.FirstOrDefault((IScopeData item) => !item.IsDeleted && item.IsClass == itemInfo.IsClass && item.IsPredefined == itemInfo.IsPredefined && string.Equals(item.Name, itemInfo.Name, StringComparison.OrdinalIgnoreCase));
+      return scopes.FirstOrDefault((IScopeData item) => !item.IsDeleted && item.IsClass == itemInfo.IsClass && item.IsPredefined == itemInfo.IsPredefined && string.Equals(item.Name, itemInfo.Name, StringComparison.OrdinalIgnoreCase));
     }
 
     /// <summary>
@@ -744,21 +744,21 @@ namespace ConstraintsManager.Module.Services
 
     private void ImportPhysicalConstraint(IRepository repository, IConstraintDocument document, ScopeType scopeType, IScopeData scope, bool isPredefined, IPhysicalConstraintSetData physicalConstraintSet, string assignedConstraintSetId)
     {
-      IPhysicalConstraintData value;
+      IPhysicalConstraintData constraint;
       // A predefined Net scope stands for the document-wide default constraint, so the default is
       // used instead of a per-scope entry.
       if (isPredefined && scopeType == ScopeType.Net)
       {
-        value = document.DefaultPhysicalConstraint;
+        constraint = document.DefaultPhysicalConstraint;
       }
-      else if (!document.PhysicalConstraints.TryGetValue(scope, out value))
+      else if (!document.PhysicalConstraints.TryGetValue(scope, out constraint))
       {
-        value = repository.PhysicalDomain.CreatePhysicalConstraint(document, scope);
+        constraint = repository.PhysicalDomain.CreatePhysicalConstraint(document, scope);
       }
 
       // A constraint that already has a set assigned is left alone. The rules are not merged and
       // the assignment is not changed.
-      if (value.AssignedConstraint != null)
+      if (constraint.AssignedConstraint != null)
       {
         return;
       }
@@ -766,29 +766,29 @@ namespace ConstraintsManager.Module.Services
       foreach (KeyValuePair<RuleType, IRuleData> rule in physicalConstraintSet.RulesByTypeMap)
       {
         IRuleData ruleData = repository.Rules.CloneRule(rule.Value);
-        repository.PhysicalDomain.AddPhysicalRule(document, value, ruleData);
+        repository.PhysicalDomain.AddPhysicalRule(document, constraint, ruleData);
       }
       // The set is assigned only if the id was read in this import and the set has the matching
       // kind. Any other id is ignored, and the cloned rules stay as they are.
-      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var value2) && value2 is IPhysicalConstraintSetData constraintSet)
+      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var assignedSet) && assignedSet is IPhysicalConstraintSetData constraintSet)
       {
-        repository.PhysicalDomain.AssignConstraintSet(constraintSet, value);
+        repository.PhysicalDomain.AssignConstraintSet(constraintSet, constraint);
       }
     }
 
     private void ImportElectricalNetConstraint(IRepository repository, IConstraintDocument document, ScopeType scopeType, IScopeData scope, bool isPredefined, IElectricalNetsConstraintSetData electricalNetsConstraintSet, string assignedConstraintSetId)
     {
-      IElectricalNetsConstraintData value;
+      IElectricalNetsConstraintData constraint;
       if (isPredefined && scopeType == ScopeType.Net)
       {
-        value = document.DefaultElectricalNetsConstraint;
+        constraint = document.DefaultElectricalNetsConstraint;
       }
-      else if (!document.ElectricalNetsConstraints.TryGetValue(scope, out value))
+      else if (!document.ElectricalNetsConstraints.TryGetValue(scope, out constraint))
       {
-        value = repository.ElectricalDomain.CreateElectricalNetsConstraint(document, scope);
+        constraint = repository.ElectricalDomain.CreateElectricalNetsConstraint(document, scope);
       }
 
-      if (value.AssignedConstraint != null)
+      if (constraint.AssignedConstraint != null)
       {
         return;
       }
@@ -796,27 +796,27 @@ namespace ConstraintsManager.Module.Services
       foreach (KeyValuePair<RuleType, IRuleData> rule in electricalNetsConstraintSet.RulesByTypeMap)
       {
         IRuleData ruleData = repository.Rules.CloneRule(rule.Value);
-        repository.ElectricalDomain.AddElectricalNetsRule(document, value, ruleData);
+        repository.ElectricalDomain.AddElectricalNetsRule(document, constraint, ruleData);
       }
-      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var value2) && value2 is IElectricalNetsConstraintSetData constraintSet)
+      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var assignedSet) && assignedSet is IElectricalNetsConstraintSetData constraintSet)
       {
-        repository.ElectricalDomain.AssignConstraintSet(constraintSet, value);
+        repository.ElectricalDomain.AssignConstraintSet(constraintSet, constraint);
       }
     }
 
     private void ImportElectricalDiffPairConstraint(IRepository repository, IConstraintDocument document, ScopeType scopeType, IScopeData scope, bool isPredefined, IElectricalDiffPairsConstraintSetData electricalDiffPairsConstraintSet, string assignedConstraintSetId)
     {
-      IElectricalDiffPairsConstraintData value;
+      IElectricalDiffPairsConstraintData constraint;
       if (isPredefined && scopeType == ScopeType.Net)
       {
-        value = document.DefaultElectricalDiffPairsConstraint;
+        constraint = document.DefaultElectricalDiffPairsConstraint;
       }
-      else if (!document.ElectricalDiffPairsConstraints.TryGetValue(scope, out value))
+      else if (!document.ElectricalDiffPairsConstraints.TryGetValue(scope, out constraint))
       {
-        value = repository.ElectricalDomain.CreateElectricalDiffPairsConstraint(document, scope);
+        constraint = repository.ElectricalDomain.CreateElectricalDiffPairsConstraint(document, scope);
       }
 
-      if (value.AssignedConstraint != null)
+      if (constraint.AssignedConstraint != null)
       {
         return;
       }
@@ -824,11 +824,11 @@ namespace ConstraintsManager.Module.Services
       foreach (KeyValuePair<RuleType, IRuleData> rule in electricalDiffPairsConstraintSet.RulesByTypeMap)
       {
         IRuleData ruleData = repository.Rules.CloneRule(rule.Value);
-        repository.ElectricalDomain.AddElectricalDiffPairsRule(document, value, ruleData);
+        repository.ElectricalDomain.AddElectricalDiffPairsRule(document, constraint, ruleData);
       }
-      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var value2) && value2 is IElectricalDiffPairsConstraintSetData constraintSet)
+      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var assignedSet) && assignedSet is IElectricalDiffPairsConstraintSetData constraintSet)
       {
-        repository.ElectricalDomain.AssignConstraintSet(constraintSet, value);
+        repository.ElectricalDomain.AssignConstraintSet(constraintSet, constraint);
       }
     }
 
@@ -839,13 +839,13 @@ namespace ConstraintsManager.Module.Services
       {
         repository.ClearanceDomain.AddClearanceConstraint(document, toScope);
       }
-      if (!document.ClearanceConstraints.TryGetValue(fromScope, out var value))
+      if (!document.ClearanceConstraints.TryGetValue(fromScope, out var clearanceConstraint))
       {
-        value = repository.ClearanceDomain.AddClearanceConstraint(document, fromScope);
+        clearanceConstraint = repository.ClearanceDomain.AddClearanceConstraint(document, fromScope);
       }
       // A pair that already has an assigned set is skipped, just as assigned constraints are in
       // the other domains.
-      if (value.AssignedConstraintsSets.ContainsKey(toScope))
+      if (clearanceConstraint.AssignedConstraintsSets.ContainsKey(toScope))
       {
         return;
       }
@@ -861,21 +861,21 @@ namespace ConstraintsManager.Module.Services
             item.IsOverridden = true;
           });
         }
-        repository.ClearanceDomain.AddClearanceConstraint(document, value, toScope, clearanceRule.Key, ruleData, repository);
+        repository.ClearanceDomain.AddClearanceConstraint(document, clearanceConstraint, toScope, clearanceRule.Key, ruleData, repository);
       }
       if (clearanceConstraintSet.CreepageRule != null)
       {
         IRuleData creepageData = repository.Rules.CloneRule(clearanceConstraintSet.CreepageRule);
-        repository.ClearanceDomain.ClearanceConstraintAddCreepage(document, value, toScope, creepageData);
+        repository.ClearanceDomain.ClearanceConstraintAddCreepage(document, clearanceConstraint, toScope, creepageData);
       }
       if (clearanceConstraintSet.ZAxisClearanceRule != null)
       {
         IRuleData zAxisClearanceRule = repository.Rules.CloneRule(clearanceConstraintSet.ZAxisClearanceRule);
-        repository.ClearanceDomain.ClearanceConstraintAddZAxisClearance(document, value, toScope, zAxisClearanceRule);
+        repository.ClearanceDomain.ClearanceConstraintAddZAxisClearance(document, clearanceConstraint, toScope, zAxisClearanceRule);
       }
-      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var value2) && value2 is IClearanceConstraintSetData constraintSet)
+      if (!string.IsNullOrEmpty(assignedConstraintSetId) && this.ConstraintSetIdToConstraintSetMap.TryGetValue(assignedConstraintSetId, out var assignedSet) && assignedSet is IClearanceConstraintSetData constraintSet)
       {
-        repository.ClearanceDomain.AssignConstraintSet(document, constraintSet, value, toScope, repository);
+        repository.ClearanceDomain.AssignConstraintSet(document, constraintSet, clearanceConstraint, toScope, repository);
       }
     }
   }
