@@ -213,21 +213,21 @@ namespace ConstraintsManager.UI.Factories
                 case RuleType.Clearance:
                     // This column is typed to the IBaseClearanceViewModel interface rather than a
                     // concrete class. Any row implementing that interface can supply MinimumValue.
-                    source.RegisterTextColumn((IBaseClearanceViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((IBaseClearanceViewModel model) => model.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.SameNetClearance:
                 case RuleType.PhysicalClearance:
-                    source.RegisterTextColumn((PhysicalClearanceViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((PhysicalClearanceViewModel model) => model.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 // High-Speed Rules
                 case RuleType.ParallelSegment:
                     // Gap and Limit are formatted with the shared length converter. CheckingType
                     // is an enum column with no converter.
-                    source.RegisterTextColumn((ParallelSegmentViewModel obj) => obj.Gap, Resources.ViewModel_Rule_Gap, lengthValueConverter, 150);
-                    source.RegisterTextColumn((ParallelSegmentViewModel obj) => obj.Limit, Resources.ViewModel_Rule_Limit, lengthValueConverter, 150);
-                    source.RegisterEnumColumn((ParallelSegmentViewModel obj) => obj.CheckingType, Resources.ViewModel_Rule_Type, null, 150);
+                    source.RegisterTextColumn((ParallelSegmentViewModel model) => model.Gap, Resources.ViewModel_Rule_Gap, lengthValueConverter, 150);
+                    source.RegisterTextColumn((ParallelSegmentViewModel model) => model.Limit, Resources.ViewModel_Rule_Limit, lengthValueConverter, 150);
+                    source.RegisterEnumColumn((ParallelSegmentViewModel model) => model.CheckingType, Resources.ViewModel_Rule_Type, null, 150);
                     break;
 
                 // Routing Rules
@@ -235,172 +235,172 @@ namespace ConstraintsManager.UI.Factories
                     // Width, hole size, diff-pair and board-outline limits bind to the *Value
                     // properties with no converter. Any formatting of those values is left to the
                     // property itself.
-                    source.RegisterTextColumn((WidthViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((WidthViewModel obj) => obj.MaximumValue, Resources.ViewModel_Rule_Maximum, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((WidthViewModel model) => model.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((WidthViewModel model) => model.MaximumValue, Resources.ViewModel_Rule_Maximum, null, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.RoutingNeckDown:
-                    source.RegisterTextColumn((RoutingNeckDownViewModel obj) => obj.LengthValue, Resources.ViewModel_Rule_NeckDown, null, 150);
+                    source.RegisterTextColumn((RoutingNeckDownViewModel model) => model.LengthValue, Resources.ViewModel_Rule_NeckDown, null, 150);
                     break;
 
                 // High-Speed Rules
                 case RuleType.Length:
                     // Length limits use the length converter, while delay limits use the
                     // picosecond converter. All four use the IsAdvancedRule row predicate.
-                    source.RegisterTextColumn((LengthViewModel obj) => obj.Minimum, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((LengthViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((LengthViewModel obj) => obj.MinimumDelay, Resources.ViewModel_Rule_MinimumDelay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((LengthViewModel obj) => obj.MaximumDelay, Resources.ViewModel_Rule_MaximumDelay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((LengthViewModel model) => model.Minimum, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((LengthViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((LengthViewModel model) => model.MinimumDelay, Resources.ViewModel_Rule_MinimumDelay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((LengthViewModel model) => model.MaximumDelay, Resources.ViewModel_Rule_MaximumDelay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.MatchedLengths:
-                    source.RegisterTextColumn((MatchedLengthsViewModel obj) => obj.Tolerance, Resources.ViewModel_Rule_Tolerance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((MatchedLengthsViewModel obj) => obj.Delay, Resources.ViewModel_Rule_Delay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((MatchedLengthsViewModel model) => model.Tolerance, Resources.ViewModel_Rule_Tolerance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((MatchedLengthsViewModel model) => model.Delay, Resources.ViewModel_Rule_Delay, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
                     // WithinDiffPairLength is always registered. The phase-matching columns below
                     // are added only when the host reports that feature.
-                    source.RegisterBoolColumn((MatchedLengthsViewModel obj) => obj.WithinDiffPairLength, Resources.ViewModel_Rule_WithinDiffPair, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterBoolColumn((MatchedLengthsViewModel model) => model.WithinDiffPairLength, Resources.ViewModel_Rule_WithinDiffPair, 150, (r) => !r.IsAdvancedRule);
 
                     // The host is queried each time columns are registered for MatchedLengths. The
                     // phase columns are therefore present or absent for the whole grid, not
                     // decided per row.
                     if (DXPHelper.IsPCBRulesDiffpairPhaseMatchingAvailable())
                     {
-                        source.RegisterBoolColumn((MatchedLengthsViewModel obj) => obj.PhaseMatching, Resources.ViewModel_Rule_DynamicPhaseMatching, 150, (r) => !r.IsAdvancedRule);
+                        source.RegisterBoolColumn((MatchedLengthsViewModel model) => model.PhaseMatching, Resources.ViewModel_Rule_DynamicPhaseMatching, 150, (r) => !r.IsAdvancedRule);
                         // Phase tolerance is a length and phase delay tolerance is a time in
                         // picoseconds, matching the split used for Tolerance and Delay above.
-                        source.RegisterTextColumn((MatchedLengthsViewModel obj) => obj.PhaseTolerance, Resources.ViewModel_Rule_DynamicPhaseTolerance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                        source.RegisterTextColumn((MatchedLengthsViewModel obj) => obj.PhaseDelayTolerance, Resources.ViewModel_Rule_DynamicPhaseDelayTolerance, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
-                        source.RegisterTextColumn((MatchedLengthsViewModel obj) => obj.PhaseDistance, Resources.ViewModel_Rule_MatchingDistance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                        source.RegisterTextColumn((MatchedLengthsViewModel model) => model.PhaseTolerance, Resources.ViewModel_Rule_DynamicPhaseTolerance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                        source.RegisterTextColumn((MatchedLengthsViewModel model) => model.PhaseDelayTolerance, Resources.ViewModel_Rule_DynamicPhaseDelayTolerance, picosecondValueConverter, 150, (r) => !r.IsAdvancedRule);
+                        source.RegisterTextColumn((MatchedLengthsViewModel model) => model.PhaseDistance, Resources.ViewModel_Rule_MatchingDistance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
                     }
 
                     break;
 
                 case RuleType.StubLength:
-                    source.RegisterTextColumn((StubLengthViewModel obj) => obj.Length, Resources.ViewModel_Rule_Length, lengthValueConverter, 150);
+                    source.RegisterTextColumn((StubLengthViewModel model) => model.Length, Resources.ViewModel_Rule_Length, lengthValueConverter, 150);
                     break;
 
                 // Plane Rules
                 case RuleType.PowerPlaneConnectStyle:
-                    source.RegisterEnumColumn((PowerPlaneConnectStyleViewModel obj) => obj.PadStyle, Resources.ViewModel_Rule_PadStyle, null, 150);
-                    source.RegisterEnumColumn((PowerPlaneConnectStyleViewModel obj) => obj.ViaStyle, Resources.ViewModel_Rule_ViaStyle, null, 150);
+                    source.RegisterEnumColumn((PowerPlaneConnectStyleViewModel model) => model.PadStyle, Resources.ViewModel_Rule_PadStyle, null, 150);
+                    source.RegisterEnumColumn((PowerPlaneConnectStyleViewModel model) => model.ViaStyle, Resources.ViewModel_Rule_ViaStyle, null, 150);
                     break;
 
                 // Routing Rules
                 case RuleType.RoutingTopology:
-                    source.RegisterEnumColumn((RoutingTopologyViewModel obj) => obj.Topology, Resources.ViewModel_Rule_Topology, null, 150);
+                    source.RegisterEnumColumn((RoutingTopologyViewModel model) => model.Topology, Resources.ViewModel_Rule_Topology, null, 150);
                     break;
 
                 case RuleType.RoutingPriority:
-                    source.RegisterTextColumn((RoutingPriorityViewModel obj) => obj.RoutingPriority, Resources.ViewModel_Rule_Priority, null, 150);
+                    source.RegisterTextColumn((RoutingPriorityViewModel model) => model.RoutingPriority, Resources.ViewModel_Rule_Priority, null, 150);
                     break;
 
                 case RuleType.RoutingLayers:
                     // Layers is registered read-only, so the grid never writes it back through
                     // this column.
-                    source.RegisterReadOnlyColumn((RoutingLayersViewModel obj) => obj.Layers, Resources.ViewModel_Rule_Layers, null, 150);
+                    source.RegisterReadOnlyColumn((RoutingLayersViewModel model) => model.Layers, Resources.ViewModel_Rule_Layers, null, 150);
                     break;
 
                 case RuleType.RoutingCorners:
                     // The set-back limits are lengths. The corner style uses its own converter for
                     // display.
-                    source.RegisterTextColumn((RoutingCornersViewModel obj) => obj.MinSetBack, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150);
-                    source.RegisterTextColumn((RoutingCornersViewModel obj) => obj.MaxSetBack, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
-                    source.RegisterEnumColumn((RoutingCornersViewModel obj) => obj.CornerType, Resources.ViewModel_Rule_Style, routingCornerTypeConverter, 150);
+                    source.RegisterTextColumn((RoutingCornersViewModel model) => model.MinSetBack, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150);
+                    source.RegisterTextColumn((RoutingCornersViewModel model) => model.MaxSetBack, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
+                    source.RegisterEnumColumn((RoutingCornersViewModel model) => model.CornerType, Resources.ViewModel_Rule_Style, routingCornerTypeConverter, 150);
                     break;
 
                 case RuleType.RoutingVias:
                     // All four via limits are lengths and share the IsAdvancedRule predicate. The
                     // diameter pair and the hole-size pair are independent columns.
-                    source.RegisterTextColumn((RoutingViasViewModel obj) => obj.ViaDiameterMin, Resources.ViewModel_Rule_MinimumDiameter, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((RoutingViasViewModel obj) => obj.ViaDiameterMax, Resources.ViewModel_Rule_MaximumDiameter, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((RoutingViasViewModel obj) => obj.ViaHoleSizeMin, Resources.ViewModel_Rule_MinimumHoleSize, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((RoutingViasViewModel obj) => obj.ViaHoleSizeMax, Resources.ViewModel_Rule_MaximumHoleSize, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((RoutingViasViewModel model) => model.ViaDiameterMin, Resources.ViewModel_Rule_MinimumDiameter, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((RoutingViasViewModel model) => model.ViaDiameterMax, Resources.ViewModel_Rule_MaximumDiameter, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((RoutingViasViewModel model) => model.ViaHoleSizeMin, Resources.ViewModel_Rule_MinimumHoleSize, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((RoutingViasViewModel model) => model.ViaHoleSizeMax, Resources.ViewModel_Rule_MaximumHoleSize, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 // Plane Rules
                 case RuleType.PlaneClearance:
-                    source.RegisterTextColumn((PlaneClearanceViewModel obj) => obj.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
+                    source.RegisterTextColumn((PlaneClearanceViewModel model) => model.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
                     break;
 
                 // Mask Rules
                 case RuleType.SolderMaskExpansion:
-                    source.RegisterTextColumn((SolderMaskExpansionViewModel obj) => obj.Top, Resources.ViewModel_Rule_Top, lengthValueConverter, 150);
-                    source.RegisterTextColumn((SolderMaskExpansionViewModel obj) => obj.Bottom, Resources.ViewModel_Rule_Bottom, lengthValueConverter, 150);
-                    source.RegisterBoolColumn((SolderMaskExpansionViewModel obj) => obj.FromHoleEdge, Resources.ViewModel_Rule_FromEdge, 150);
+                    source.RegisterTextColumn((SolderMaskExpansionViewModel model) => model.Top, Resources.ViewModel_Rule_Top, lengthValueConverter, 150);
+                    source.RegisterTextColumn((SolderMaskExpansionViewModel model) => model.Bottom, Resources.ViewModel_Rule_Bottom, lengthValueConverter, 150);
+                    source.RegisterBoolColumn((SolderMaskExpansionViewModel model) => model.FromHoleEdge, Resources.ViewModel_Rule_FromEdge, 150);
                     break;
 
                 case RuleType.PasteMaskExpansion:
                     // ExpansionValue has no converter, unlike the solder-mask Top and Bottom,
                     // which use the length converter.
-                    source.RegisterTextColumn((PasteMaskExpansionViewModel obj) => obj.ExpansionValue, Resources.ViewModel_Rule_Expansion, null, 150);
-                    source.RegisterBoolColumn((PasteMaskExpansionViewModel obj) => obj.UsePaste, Resources.ViewModel_Rule_UsePaste, 150);
+                    source.RegisterTextColumn((PasteMaskExpansionViewModel model) => model.ExpansionValue, Resources.ViewModel_Rule_Expansion, null, 150);
+                    source.RegisterBoolColumn((PasteMaskExpansionViewModel model) => model.UsePaste, Resources.ViewModel_Rule_UsePaste, 150);
                     break;
 
                 case RuleType.ShortCircuit:
-                    source.RegisterBoolColumn((ShortCircuitViewModel obj) => obj.AllowShortCircuit, Resources.ViewModel_Rule_Allow, 150);
+                    source.RegisterBoolColumn((ShortCircuitViewModel model) => model.AllowShortCircuit, Resources.ViewModel_Rule_Allow, 150);
                     break;
 
                 case RuleType.UnRoutedNet:
-                    source.RegisterBoolColumn((UnRoutedNetViewModel obj) => obj.ChkForIncompleteConnections, Resources.ViewModel_Rule_ChkForIncomplete, 150);
+                    source.RegisterBoolColumn((UnRoutedNetViewModel model) => model.ChkForIncompleteConnections, Resources.ViewModel_Rule_ChkForIncomplete, 150);
                     break;
 
                 case RuleType.ViasUnderSMD:
-                    source.RegisterBoolColumn((ViasUnderSMDViewModel obj) => obj.Allow, Resources.ViewModel_Rule_Allow, 150);
+                    source.RegisterBoolColumn((ViasUnderSMDViewModel model) => model.Allow, Resources.ViewModel_Rule_Allow, 150);
                     break;
 
                 case RuleType.MaximumViaCount:
-                    source.RegisterTextColumn((MaximumViaCountViewModel obj) => obj.ViaCount, Resources.ViewModel_Rule_ViaCount, null, 150);
+                    source.RegisterTextColumn((MaximumViaCountViewModel model) => model.ViaCount, Resources.ViewModel_Rule_ViaCount, null, 150);
                     break;
 
                 // Manufacturing Rules
                 case RuleType.MinimumAnnularRing:
-                    source.RegisterTextColumn((AnnularRingViewModel obj) => obj.Thickness, Resources.ViewModel_Rule_Thickness, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AnnularRingViewModel model) => model.Thickness, Resources.ViewModel_Rule_Thickness, lengthValueConverter, 150);
                     break;
 
                 // Plane Rules
                 case RuleType.PolygonConnectStyle:
-                    source.RegisterEnumColumn((PolygonConnectStyleViewModel obj) => obj.ThPadStyle, Resources.ViewModel_Rule_THPadStyle, null, 150, pcs => !pcs.IsAdvancedRule);
+                    source.RegisterEnumColumn((PolygonConnectStyleViewModel model) => model.ThPadStyle, Resources.ViewModel_Rule_THPadStyle, null, 150, pcs => !pcs.IsAdvancedRule);
                     // The SMD pad and via columns use a looser predicate than the TH pad column.
                     // It is false only when the rule is advanced and IsAdvanced is also set, so
                     // they follow the TH column only in that case.
-                    source.RegisterEnumColumn((PolygonConnectStyleViewModel obj) => obj.SmdPadStyle, Resources.ViewModel_Rule_SMDPadStyle, null, 150, pcs => !pcs.IsAdvancedRule || !pcs.IsAdvanced);
-                    source.RegisterEnumColumn((PolygonConnectStyleViewModel obj) => obj.ViaStyle, Resources.ViewModel_Rule_ViaStyle, null, 150, pcs => !pcs.IsAdvancedRule || !pcs.IsAdvanced);
+                    source.RegisterEnumColumn((PolygonConnectStyleViewModel model) => model.SmdPadStyle, Resources.ViewModel_Rule_SMDPadStyle, null, 150, pcs => !pcs.IsAdvancedRule || !pcs.IsAdvanced);
+                    source.RegisterEnumColumn((PolygonConnectStyleViewModel model) => model.ViaStyle, Resources.ViewModel_Rule_ViaStyle, null, 150, pcs => !pcs.IsAdvancedRule || !pcs.IsAdvanced);
                     break;
 
                 // Manufacturing Rules
                 case RuleType.AcuteAngle:
                     // MinimumAngle is shown in degrees through the degree converter.
-                    source.RegisterTextColumn((AcuteAngleViewModel obj) => obj.MinimumAngle, Resources.ViewModel_Rule_MinAngle, degreeValueConverter, 150);
-                    source.RegisterBoolColumn((AcuteAngleViewModel obj) => obj.CheckTracksOnly, Resources.ViewModel_Rule_CheckTracksOnly, 150);
+                    source.RegisterTextColumn((AcuteAngleViewModel model) => model.MinimumAngle, Resources.ViewModel_Rule_MinAngle, degreeValueConverter, 150);
+                    source.RegisterBoolColumn((AcuteAngleViewModel model) => model.CheckTracksOnly, Resources.ViewModel_Rule_CheckTracksOnly, 150);
                     break;
 
                 // Placement Rules
                 case RuleType.RoomDefinition:
-                    source.RegisterBoolColumn((RoomDefinitionViewModel obj) => obj.RoomLocked, Resources.ViewModel_Rule_RoomLocked, 150);
-                    source.RegisterBoolColumn((RoomDefinitionViewModel obj) => obj.ComponentLocked, Resources.ViewModel_Rule_ComponentLocked, 150);
-                    source.RegisterEnumColumn((RoomDefinitionViewModel obj) => obj.Style, Resources.ViewModel_Rule_Style, null, 150);
+                    source.RegisterBoolColumn((RoomDefinitionViewModel model) => model.RoomLocked, Resources.ViewModel_Rule_RoomLocked, 150);
+                    source.RegisterBoolColumn((RoomDefinitionViewModel model) => model.ComponentLocked, Resources.ViewModel_Rule_ComponentLocked, 150);
+                    source.RegisterEnumColumn((RoomDefinitionViewModel model) => model.Style, Resources.ViewModel_Rule_Style, null, 150);
                     break;
 
                 case RuleType.SMDToCorner:
-                    source.RegisterTextColumn((SMDToCornerViewModel obj) => obj.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150);
+                    source.RegisterTextColumn((SMDToCornerViewModel model) => model.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150);
                     break;
 
                 case RuleType.ComponentClearance:
-                    source.RegisterBoolColumn((ComponentClearanceViewModel obj) => obj.ShowActual, Resources.ViewModel_Rule_Actual, 150);
+                    source.RegisterBoolColumn((ComponentClearanceViewModel model) => model.ShowActual, Resources.ViewModel_Rule_Actual, 150);
                     // Horizontal is the distance value bound here. ShowActual is a separate flag
                     // column.
-                    source.RegisterTextColumn((ComponentClearanceViewModel obj) => obj.Horizontal, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
+                    source.RegisterTextColumn((ComponentClearanceViewModel model) => model.Horizontal, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
                     break;
 
                 case RuleType.ComponentOrientations:
                     // Orientation is registered read-only and is formatted by the orientations
                     // converter.
-                    source.RegisterReadOnlyColumn((ComponentOrientationsViewModel obj) => obj.Orientation, Resources.ViewModel_Rule_Orientation, componentOrientationsConverter, 150);
+                    source.RegisterReadOnlyColumn((ComponentOrientationsViewModel model) => model.Orientation, Resources.ViewModel_Rule_Orientation, componentOrientationsConverter, 150);
                     break;
 
                 case RuleType.PermittedLayers:
-                    source.RegisterBoolColumn((PermittedLayersViewModel obj) => obj.UseTopLayer, Resources.ViewModel_Rule_UseTopLayer, 150);
-                    source.RegisterBoolColumn((PermittedLayersViewModel obj) => obj.UseBottomLayer, Resources.ViewModel_Rule_UseBottomLayer, 150);
+                    source.RegisterBoolColumn((PermittedLayersViewModel model) => model.UseTopLayer, Resources.ViewModel_Rule_UseTopLayer, 150);
+                    source.RegisterBoolColumn((PermittedLayersViewModel model) => model.UseBottomLayer, Resources.ViewModel_Rule_UseBottomLayer, 150);
                     break;
 
                 // This kind deliberately registers nothing beyond the common columns. The case is
@@ -409,202 +409,202 @@ namespace ConstraintsManager.UI.Factories
                     break;
 
                 case RuleType.SignalStimulus:
-                    source.RegisterEnumColumn((SignalStimulusViewModel obj) => obj.Kind, Resources.ViewModel_Rule_Kind, null, 150);
-                    source.RegisterEnumColumn((SignalStimulusViewModel obj) => obj.StartLevel, Resources.ViewModel_Rule_StartLevel, null, 150);
+                    source.RegisterEnumColumn((SignalStimulusViewModel model) => model.Kind, Resources.ViewModel_Rule_Kind, null, 150);
+                    source.RegisterEnumColumn((SignalStimulusViewModel model) => model.StartLevel, Resources.ViewModel_Rule_StartLevel, null, 150);
                     // Start, stop and period times are all formatted in nanoseconds.
-                    source.RegisterTextColumn((SignalStimulusViewModel obj) => obj.StartTime, Resources.ViewModel_Rule_StartTime, nanosecondValueConverter, 150);
-                    source.RegisterTextColumn((SignalStimulusViewModel obj) => obj.StopTime, Resources.ViewModel_Rule_StopTime, nanosecondValueConverter, 150);
-                    source.RegisterTextColumn((SignalStimulusViewModel obj) => obj.PeriodTime, Resources.ViewModel_Rule_PeriodTime, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((SignalStimulusViewModel model) => model.StartTime, Resources.ViewModel_Rule_StartTime, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((SignalStimulusViewModel model) => model.StopTime, Resources.ViewModel_Rule_StopTime, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((SignalStimulusViewModel model) => model.PeriodTime, Resources.ViewModel_Rule_PeriodTime, nanosecondValueConverter, 150);
                     break;
 
                 case RuleType.OvershootFalling:
                     // The overshoot, undershoot, top-value, base-value and supply-voltage columns
                     // all use the voltage converter.
-                    source.RegisterTextColumn((OvershootFallingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((OvershootFallingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
                     break;
 
                 case RuleType.OvershootRising:
-                    source.RegisterTextColumn((OvershootRisingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((OvershootRisingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
                     break;
 
                 case RuleType.UndershootFalling:
-                    source.RegisterTextColumn((UndershootFallingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((UndershootFallingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
                     break;
 
                 case RuleType.UndershootRising:
-                    source.RegisterTextColumn((UndershootRisingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((UndershootRisingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
                     break;
 
                 case RuleType.MaxMinImpedance:
                     // The impedance limits use the resistance converter and the IsAdvancedRule
                     // predicate.
-                    source.RegisterTextColumn((MaxMinImpedanceViewModel obj) => obj.Minimum, Resources.ViewModel_Rule_Minimum, resistanceValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((MaxMinImpedanceViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, resistanceValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((MaxMinImpedanceViewModel model) => model.Minimum, Resources.ViewModel_Rule_Minimum, resistanceValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((MaxMinImpedanceViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, resistanceValueConverter, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.SignalTopValue:
-                    source.RegisterTextColumn((SignalTopValueViewModel obj) => obj.Minimum, Resources.ViewModel_Rule_Minimum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((SignalTopValueViewModel model) => model.Minimum, Resources.ViewModel_Rule_Minimum, voltageValueConverter, 150);
                     break;
 
                 case RuleType.SignalBaseValue:
-                    source.RegisterTextColumn((SignalBaseValueViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
+                    source.RegisterTextColumn((SignalBaseValueViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, voltageValueConverter, 150);
                     break;
 
                 // The flight-time and slope limits are times in nanoseconds. The length and
                 // matched-length delays above use picoseconds instead.
                 case RuleType.FlightTimeRising:
-                    source.RegisterTextColumn((FlightTimeRisingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((FlightTimeRisingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
                     break;
 
                 case RuleType.FlightTimeFalling:
-                    source.RegisterTextColumn((FlightTimeFallingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((FlightTimeFallingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
                     break;
 
                 case RuleType.SlopeRising:
-                    source.RegisterTextColumn((SlopeRisingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((SlopeRisingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
                     break;
 
                 case RuleType.SlopeFalling:
-                    source.RegisterTextColumn((SlopeFallingViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
+                    source.RegisterTextColumn((SlopeFallingViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, nanosecondValueConverter, 150);
                     break;
 
                 case RuleType.SupplyNets:
-                    source.RegisterTextColumn((SupplyNetsViewModel obj) => obj.Voltage, Resources.ViewModel_Rule_Voltage, voltageValueConverter, 150);
+                    source.RegisterTextColumn((SupplyNetsViewModel model) => model.Voltage, Resources.ViewModel_Rule_Voltage, voltageValueConverter, 150);
                     break;
 
                 case RuleType.HoleSize:
-                    source.RegisterTextColumn((HoleSizeViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150);
-                    source.RegisterTextColumn((HoleSizeViewModel obj) => obj.MaximumValue, Resources.ViewModel_Rule_Maximum, null, 150);
-                    source.RegisterEnumColumn((HoleSizeViewModel obj) => obj.MeasurementMethod, Resources.ViewModel_Rule_Testpoints, null, 150);
+                    source.RegisterTextColumn((HoleSizeViewModel model) => model.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150);
+                    source.RegisterTextColumn((HoleSizeViewModel model) => model.MaximumValue, Resources.ViewModel_Rule_Maximum, null, 150);
+                    source.RegisterEnumColumn((HoleSizeViewModel model) => model.MeasurementMethod, Resources.ViewModel_Rule_Testpoints, null, 150);
                     break;
 
                 case RuleType.SMDToPlane:
-                    source.RegisterTextColumn((SMDToPlaneViewModel obj) => obj.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150);
+                    source.RegisterTextColumn((SMDToPlaneViewModel model) => model.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150);
                     break;
 
                 case RuleType.SMDNeckDown:
                     // The neck-down amount is a percentage, formatted by the percent converter.
-                    source.RegisterTextColumn((SMDNeckDownViewModel obj) => obj.NeckDown, Resources.ViewModel_Rule_Distance, percentValueConverter, 150);
+                    source.RegisterTextColumn((SMDNeckDownViewModel model) => model.NeckDown, Resources.ViewModel_Rule_Distance, percentValueConverter, 150);
                     break;
 
                 case RuleType.LayerPairs:
-                    source.RegisterBoolColumn((LayerPairsViewModel obj) => obj.EnforceLayerPairSettings, Resources.ViewModel_Rule_EnforceSettings, 150);
+                    source.RegisterBoolColumn((LayerPairsViewModel model) => model.EnforceLayerPairSettings, Resources.ViewModel_Rule_EnforceSettings, 150);
                     break;
 
                 case RuleType.FanoutControl:
                     // Each fanout enum has its own converter instance from the fields.
-                    source.RegisterEnumColumn((FanoutControlViewModel obj) => obj.Direction, Resources.ViewModel_Rule_FanoutDirection, fanoutDirectionStyleConverter, 150);
-                    source.RegisterEnumColumn((FanoutControlViewModel obj) => obj.Style, Resources.ViewModel_Rule_FanoutStyle, fanoutStyleConverter, 150);
-                    source.RegisterEnumColumn((FanoutControlViewModel obj) => obj.BgaDirection, Resources.ViewModel_Rule_BgaDirection, bgaFanoutDirectionConverter, 150);
-                    source.RegisterEnumColumn((FanoutControlViewModel obj) => obj.BgaFanoutViaMode, Resources.ViewModel_Rule_BgaFanoutViaMode, bgaFanoutViaModeConverter, 150);
+                    source.RegisterEnumColumn((FanoutControlViewModel model) => model.Direction, Resources.ViewModel_Rule_FanoutDirection, fanoutDirectionStyleConverter, 150);
+                    source.RegisterEnumColumn((FanoutControlViewModel model) => model.Style, Resources.ViewModel_Rule_FanoutStyle, fanoutStyleConverter, 150);
+                    source.RegisterEnumColumn((FanoutControlViewModel model) => model.BgaDirection, Resources.ViewModel_Rule_BgaDirection, bgaFanoutDirectionConverter, 150);
+                    source.RegisterEnumColumn((FanoutControlViewModel model) => model.BgaFanoutViaMode, Resources.ViewModel_Rule_BgaFanoutViaMode, bgaFanoutViaModeConverter, 150);
                     break;
 
                 case RuleType.Height:
-                    source.RegisterTextColumn((HeightViewModel obj) => obj.Minimum, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150);
-                    source.RegisterTextColumn((HeightViewModel obj) => obj.Preferred, Resources.ViewModel_Rule_Preferred, lengthValueConverter, 150);
-                    source.RegisterTextColumn((HeightViewModel obj) => obj.Maximum, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
+                    source.RegisterTextColumn((HeightViewModel model) => model.Minimum, Resources.ViewModel_Rule_Minimum, lengthValueConverter, 150);
+                    source.RegisterTextColumn((HeightViewModel model) => model.Preferred, Resources.ViewModel_Rule_Preferred, lengthValueConverter, 150);
+                    source.RegisterTextColumn((HeightViewModel model) => model.Maximum, Resources.ViewModel_Rule_Maximum, lengthValueConverter, 150);
                     break;
 
                 case RuleType.DiffPairsRouting:
                     // The width and gap limits bind to the *Value properties with no converter and
                     // use the IsAdvancedRule predicate.
-                    source.RegisterTextColumn((DiffPairsRoutingViewModel obj) => obj.MinimumWidthValue, Resources.ViewModel_Rule_MinimumWidth, null, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((DiffPairsRoutingViewModel obj) => obj.MaximumWidthValue, Resources.ViewModel_Rule_MaximumWidth, null, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((DiffPairsRoutingViewModel obj) => obj.MinimumGapValue, Resources.ViewModel_Rule_MinimumGap, null, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterTextColumn((DiffPairsRoutingViewModel obj) => obj.MaximumGapValue, Resources.ViewModel_Rule_MaximumGap, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((DiffPairsRoutingViewModel model) => model.MinimumWidthValue, Resources.ViewModel_Rule_MinimumWidth, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((DiffPairsRoutingViewModel model) => model.MaximumWidthValue, Resources.ViewModel_Rule_MaximumWidth, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((DiffPairsRoutingViewModel model) => model.MinimumGapValue, Resources.ViewModel_Rule_MinimumGap, null, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((DiffPairsRoutingViewModel model) => model.MaximumGapValue, Resources.ViewModel_Rule_MaximumGap, null, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.HoleToHoleClearance:
                     // The stacked micro-via flag and the clearance distance are independent
                     // columns.
-                    source.RegisterBoolColumn((HoleToHoleClearanceViewModel obj) => obj.AllowStackedMicroVia, Resources.ViewModel_Rule_StackedMicroVia, 150);
-                    source.RegisterTextColumn((HoleToHoleClearanceViewModel obj) => obj.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
+                    source.RegisterBoolColumn((HoleToHoleClearanceViewModel model) => model.AllowStackedMicroVia, Resources.ViewModel_Rule_StackedMicroVia, 150);
+                    source.RegisterTextColumn((HoleToHoleClearanceViewModel model) => model.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
                     break;
 
                 case RuleType.MinimumSolderMaskSliver:
-                    source.RegisterTextColumn((MinimumSolderMaskSliverViewModel obj) => obj.Sliver, Resources.ViewModel_Rule_Sliver, lengthValueConverter, 150);
+                    source.RegisterTextColumn((MinimumSolderMaskSliverViewModel model) => model.Sliver, Resources.ViewModel_Rule_Sliver, lengthValueConverter, 150);
                     break;
 
                 case RuleType.SilkToSolderMaskClearance:
-                    source.RegisterTextColumn((SilkToSolderMaskClearanceViewModel obj) => obj.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
-                    source.RegisterEnumColumn((SilkToSolderMaskClearanceViewModel obj) => obj.Mode, Resources.ViewModel_Rule_Mode, null, 150);
+                    source.RegisterTextColumn((SilkToSolderMaskClearanceViewModel model) => model.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
+                    source.RegisterEnumColumn((SilkToSolderMaskClearanceViewModel model) => model.Mode, Resources.ViewModel_Rule_Mode, null, 150);
                     break;
 
                 case RuleType.SilkToSilkClearance:
-                    source.RegisterTextColumn((SilkToSilkClearanceViewModel obj) => obj.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
+                    source.RegisterTextColumn((SilkToSilkClearanceViewModel model) => model.Clearance, Resources.ViewModel_Rule_Clearance, lengthValueConverter, 150);
                     break;
 
                 case RuleType.NetAntennae:
-                    source.RegisterTextColumn((NetAntennaeViewModel obj) => obj.Tolerance, Resources.ViewModel_Rule_Tolerance, lengthValueConverter, 150);
+                    source.RegisterTextColumn((NetAntennaeViewModel model) => model.Tolerance, Resources.ViewModel_Rule_Tolerance, lengthValueConverter, 150);
                     break;
 
                 case RuleType.FabricationTestpoint:
                     // Fabrication and assembly test points register the same six size and hole
                     // columns in the same order, all as lengths.
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.MinSize, Resources.ViewModel_Rule_MinSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.PreferredSize, Resources.ViewModel_Rule_PreferredSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.MaxSize, Resources.ViewModel_Rule_MaxSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.MinHole, Resources.ViewModel_Rule_MinHoleSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.PreferredHole, Resources.ViewModel_Rule_PreferredHoleSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((FabricationTestPointViewModel obj) => obj.MaxHole, Resources.ViewModel_Rule_MaxHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.MinSize, Resources.ViewModel_Rule_MinSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.PreferredSize, Resources.ViewModel_Rule_PreferredSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.MaxSize, Resources.ViewModel_Rule_MaxSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.MinHole, Resources.ViewModel_Rule_MinHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.PreferredHole, Resources.ViewModel_Rule_PreferredHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((FabricationTestPointViewModel model) => model.MaxHole, Resources.ViewModel_Rule_MaxHoleSize, lengthValueConverter, 150);
                     break;
 
                 case RuleType.AssemblyTestPoint:
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.MinSize, Resources.ViewModel_Rule_MinSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.PreferredSize, Resources.ViewModel_Rule_PreferredSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.MaxSize, Resources.ViewModel_Rule_MaxSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.MinHole, Resources.ViewModel_Rule_MinHoleSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.PreferredHole, Resources.ViewModel_Rule_PreferredHoleSize, lengthValueConverter, 150);
-                    source.RegisterTextColumn((AssemblyTestPointViewModel obj) => obj.MaxHole, Resources.ViewModel_Rule_MaxHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.MinSize, Resources.ViewModel_Rule_MinSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.PreferredSize, Resources.ViewModel_Rule_PreferredSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.MaxSize, Resources.ViewModel_Rule_MaxSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.MinHole, Resources.ViewModel_Rule_MinHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.PreferredHole, Resources.ViewModel_Rule_PreferredHoleSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((AssemblyTestPointViewModel model) => model.MaxHole, Resources.ViewModel_Rule_MaxHoleSize, lengthValueConverter, 150);
                     break;
 
                 case RuleType.FabricationTestPointUsage:
                     // Both test-point usage kinds show a single TestPoints enum column.
-                    source.RegisterEnumColumn((FabricationTestPointUsageViewModel obj) => obj.TestPoints, Resources.ViewModel_Rule_Testpoints, null, 150);
+                    source.RegisterEnumColumn((FabricationTestPointUsageViewModel model) => model.TestPoints, Resources.ViewModel_Rule_Testpoints, null, 150);
                     break;
 
                 case RuleType.AssemblyTestPointUsage:
-                    source.RegisterEnumColumn((AssemblyTestPointUsageViewModel obj) => obj.TestPoints, Resources.ViewModel_Rule_Testpoints, null, 150);
+                    source.RegisterEnumColumn((AssemblyTestPointUsageViewModel model) => model.TestPoints, Resources.ViewModel_Rule_Testpoints, null, 150);
                     break;
 
                 // SMD Entry Rule
 
                 case RuleType.SMDEntry:
                     // Each SMD entry direction is a separate flag column.
-                    source.RegisterBoolColumn((SMDEntryViewModel obj) => obj.AnyAngel, Resources.ViewModel_Rule_Angle, 150);
-                    source.RegisterBoolColumn((SMDEntryViewModel obj) => obj.Corner, Resources.ViewModel_Rule_Corner, 150);
-                    source.RegisterBoolColumn((SMDEntryViewModel obj) => obj.Side, Resources.ViewModel_Rule_Side, 150);
+                    source.RegisterBoolColumn((SMDEntryViewModel model) => model.AnyAngel, Resources.ViewModel_Rule_Angle, 150);
+                    source.RegisterBoolColumn((SMDEntryViewModel model) => model.Corner, Resources.ViewModel_Rule_Corner, 150);
+                    source.RegisterBoolColumn((SMDEntryViewModel model) => model.Side, Resources.ViewModel_Rule_Side, 150);
                     break;
 
                 // Electrical
 
                 case RuleType.UnpouredPolygon:
                     // The shelved and modified allowances are independent flags.
-                    source.RegisterBoolColumn((UnpouredPolygonViewModel obj) => obj.AllowShelved, Resources.ViewModel_Rule_AllowShelved, 150);
-                    source.RegisterBoolColumn((UnpouredPolygonViewModel obj) => obj.AllowModified, Resources.ViewModel_Rule_AllowModified, 150);
+                    source.RegisterBoolColumn((UnpouredPolygonViewModel model) => model.AllowShelved, Resources.ViewModel_Rule_AllowShelved, 150);
+                    source.RegisterBoolColumn((UnpouredPolygonViewModel model) => model.AllowModified, Resources.ViewModel_Rule_AllowModified, 150);
                     break;
 
                 // Manufacturing
 
                 case RuleType.BoardOutlineClearance:
-                    source.RegisterTextColumn((BoardOutlineClearanceViewModel obj) => obj.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150);
+                    source.RegisterTextColumn((BoardOutlineClearanceViewModel model) => model.MinimumValue, Resources.ViewModel_Rule_Minimum, null, 150);
                     break;
 
                 case RuleType.BackDrilling:
                     // Stub length and oversize are both lengths.
-                    source.RegisterTextColumn((BackDrillingViewModel obj) => obj.StubLength, Resources.ViewModel_Rule_StubLength, lengthValueConverter, 150);
-                    source.RegisterTextColumn((BackDrillingViewModel obj) => obj.OverSize, Resources.ViewModel_Rule_OverSize, lengthValueConverter, 150);
+                    source.RegisterTextColumn((BackDrillingViewModel model) => model.StubLength, Resources.ViewModel_Rule_StubLength, lengthValueConverter, 150);
+                    source.RegisterTextColumn((BackDrillingViewModel model) => model.OverSize, Resources.ViewModel_Rule_OverSize, lengthValueConverter, 150);
                     break;
 
                 case RuleType.Creepage:
                     // All three creepage columns use the IsAdvancedRule predicate.
-                    source.RegisterTextColumn((CreepageViewModel obj) => obj.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterBoolColumn((CreepageViewModel obj) => obj.IgnoreInternalLayers, Resources.ViewModel_Rule_IgnoreInternalLayers, 150, (r) => !r.IsAdvancedRule);
-                    source.RegisterBoolColumn((CreepageViewModel obj) => obj.ApplyToPolygonPour, Resources.ViewModel_Rule_ApplyToPolygonPour, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((CreepageViewModel model) => model.Distance, Resources.ViewModel_Rule_Distance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterBoolColumn((CreepageViewModel model) => model.IgnoreInternalLayers, Resources.ViewModel_Rule_IgnoreInternalLayers, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterBoolColumn((CreepageViewModel model) => model.ApplyToPolygonPour, Resources.ViewModel_Rule_ApplyToPolygonPour, 150, (r) => !r.IsAdvancedRule);
                     break;
 
                 case RuleType.ReturnPath:
-                    source.RegisterTextColumn((ReturnPathViewModel obj) => obj.Gap, Resources.ViewModel_Rule_Gap, lengthValueConverter, 150);
+                    source.RegisterTextColumn((ReturnPathViewModel model) => model.Gap, Resources.ViewModel_Rule_Gap, lengthValueConverter, 150);
                     // The return-path extras are nested behind host feature checks. Stitch-via
                     // distance needs the via check, and reference-net detection needs both the via
                     // check and the detection check. Without the outer feature, no inner column
@@ -614,21 +614,21 @@ namespace ConstraintsManager.UI.Factories
                         // MaxStitchViaDistanceEnabled is registered with no predicate. The
                         // dependent columns below key their predicate to this flag, so their
                         // per-row state follows it.
-                        source.RegisterBoolColumn((ReturnPathViewModel obj) => obj.MaxStitchViaDistanceEnabled, Resources.ViewModel_Rule_MaxStitchViaDistanceEnabled, 150);
+                        source.RegisterBoolColumn((ReturnPathViewModel model) => model.MaxStitchViaDistanceEnabled, Resources.ViewModel_Rule_MaxStitchViaDistanceEnabled, 150);
                         // This predicate is tied to the enable flag of the same row rather than to
                         // IsAdvancedRule. When the flag is false, the predicate returns true.
-                        source.RegisterTextColumn((ReturnPathViewModel obj) => obj.MaxStitchViaDistance, Resources.ViewModel_Rule_MaxStitchViaDistance, lengthValueConverter, 150, (ReturnPathViewModel obj) => !obj.MaxStitchViaDistanceEnabled);
+                        source.RegisterTextColumn((ReturnPathViewModel model) => model.MaxStitchViaDistance, Resources.ViewModel_Rule_MaxStitchViaDistance, lengthValueConverter, 150, (ReturnPathViewModel model) => !model.MaxStitchViaDistanceEnabled);
                         // Detection columns are added only inside the stitch-via branch, because
                         // both host checks must pass.
                         if (DXPHelper.IsPCBRulesCheckReturnPathViaDetectionAvailable())
                         {
                             // The reference-net kind uses the same enable-flag predicate as the
                             // distance column, so all three dependent columns switch together.
-                            source.RegisterEnumColumn((ReturnPathViewModel obj) => obj.ReferenceNetKind, Resources.ViewModel_Rule_ReferenceNetKind, referenceNetKindConverter, 150, (ReturnPathViewModel obj) => !obj.MaxStitchViaDistanceEnabled);
+                            source.RegisterEnumColumn((ReturnPathViewModel model) => model.ReferenceNetKind, Resources.ViewModel_Rule_ReferenceNetKind, referenceNetKindConverter, 150, (ReturnPathViewModel model) => !model.MaxStitchViaDistanceEnabled);
                             // This is a list column whose choices come from AvailableNets on the
                             // same row, so each row offers its own net list. ReferenceNetName is
                             // the selected value.
-                            source.RegisterListColumn((ReturnPathViewModel obj) => obj.ReferenceNetName, (ReturnPathViewModel obj) => obj.AvailableNets, Resources.ViewModel_Rule_ReferenceNetName, null, 150, (ReturnPathViewModel obj) => !obj.MaxStitchViaDistanceEnabled);
+                            source.RegisterListColumn((ReturnPathViewModel model) => model.ReferenceNetName, (ReturnPathViewModel model) => model.AvailableNets, Resources.ViewModel_Rule_ReferenceNetName, null, 150, (ReturnPathViewModel model) => !model.MaxStitchViaDistanceEnabled);
                         }
                     }
                     break;
@@ -636,15 +636,15 @@ namespace ConstraintsManager.UI.Factories
                 case RuleType.Wirebond:
                     // Wire-to-wire spacing and the minimum and maximum wire lengths are all
                     // lengths.
-                    source.RegisterTextColumn((WirebondViewModel obj) => obj.WireToWire, Resources.ViewModel_Rule_WireToWire, lengthValueConverter, 150);
-                    source.RegisterTextColumn((WirebondViewModel obj) => obj.MinWireLength, Resources.ViewModel_Rule_MinWireLength, lengthValueConverter, 150);
-                    source.RegisterTextColumn((WirebondViewModel obj) => obj.MaxWireLength, Resources.ViewModel_Rule_MaxWireLength, lengthValueConverter, 150);
+                    source.RegisterTextColumn((WirebondViewModel model) => model.WireToWire, Resources.ViewModel_Rule_WireToWire, lengthValueConverter, 150);
+                    source.RegisterTextColumn((WirebondViewModel model) => model.MinWireLength, Resources.ViewModel_Rule_MinWireLength, lengthValueConverter, 150);
+                    source.RegisterTextColumn((WirebondViewModel model) => model.MaxWireLength, Resources.ViewModel_Rule_MaxWireLength, lengthValueConverter, 150);
                     break;
 
                 case RuleType.ZAxisClearance:
                     // The distance column uses the IsAdvancedRule predicate and the length
                     // converter.
-                    source.RegisterTextColumn((ZAxisClearanceViewModel obj) => obj.Distance, Resources.ViewModel_RuleType_ZAxisClearance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
+                    source.RegisterTextColumn((ZAxisClearanceViewModel model) => model.Distance, Resources.ViewModel_RuleType_ZAxisClearance, lengthValueConverter, 150, (r) => !r.IsAdvancedRule);
                     break;
             }
         }
