@@ -185,17 +185,9 @@ namespace Melnotro.ConstraintsManager.Serialization
 					if (reader.LocalName == "Data")
 					{
 						ruleData.CornerType = reader.ReadOptionalAttribute("CornerType", (string x) => (RoutingCornerType)Enum.Parse(typeof(RoutingCornerType), x), RoutingCornerType.Corner90);
-						RoutingCornersData routingCornersData = ruleData;
-						XmlReader reader2 = reader;
-						string attribute = "MinSetBack";
-						Func<string, LengthValue> parser = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
 						// A missing MinSetBack yields default(LengthValue), not an error.
-						routingCornersData.MinSetBack = reader2.ReadOptionalAttribute(attribute, parser, default(LengthValue));
-						RoutingCornersData routingCornersData2 = ruleData;
-						XmlReader reader3 = reader;
-						string attribute2 = "MaxSetBack";
-						Func<string, LengthValue> parser2 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingCornersData2.MaxSetBack = reader3.ReadOptionalAttribute(attribute2, parser2, default(LengthValue));
+						ruleData.MinSetBack = reader.ReadOptionalAttribute("MinSetBack", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.MaxSetBack = reader.ReadOptionalAttribute("MaxSetBack", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
 						reader.Read();
 						return;
 					}
@@ -253,38 +245,14 @@ namespace Melnotro.ConstraintsManager.Serialization
 				{
 					if (reader.LocalName == "Data")
 					{
-						RoutingViasData routingViasData = ruleData;
-						XmlReader reader3 = reader;
-						string attribute = "ViaDiameterMin";
-						Func<string, LengthValue> parser = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
 						// Each size that is missing becomes default(LengthValue). The six sizes
 						// are independent, and no check relates min, preferred and max.
-						routingViasData.ViaDiameterMin = reader3.ReadOptionalAttribute(attribute, parser, default(LengthValue));
-						RoutingViasData routingViasData2 = ruleData;
-						XmlReader reader4 = reader;
-						string attribute2 = "ViaDiameterPreferred";
-						Func<string, LengthValue> parser2 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingViasData2.ViaDiameterPreferred = reader4.ReadOptionalAttribute(attribute2, parser2, default(LengthValue));
-						RoutingViasData routingViasData3 = ruleData;
-						XmlReader reader5 = reader;
-						string attribute3 = "ViaDiameterMax";
-						Func<string, LengthValue> parser3 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingViasData3.ViaDiameterMax = reader5.ReadOptionalAttribute(attribute3, parser3, default(LengthValue));
-						RoutingViasData routingViasData4 = ruleData;
-						XmlReader reader6 = reader;
-						string attribute4 = "ViaHoleSizeMin";
-						Func<string, LengthValue> parser4 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingViasData4.ViaHoleSizeMin = reader6.ReadOptionalAttribute(attribute4, parser4, default(LengthValue));
-						RoutingViasData routingViasData5 = ruleData;
-						XmlReader reader7 = reader;
-						string attribute5 = "ViaHoleSizePreferred";
-						Func<string, LengthValue> parser5 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingViasData5.ViaHoleSizePreferred = reader7.ReadOptionalAttribute(attribute5, parser5, default(LengthValue));
-						RoutingViasData routingViasData6 = ruleData;
-						XmlReader reader8 = reader;
-						string attribute6 = "ViaHoleSizeMax";
-						Func<string, LengthValue> parser6 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						routingViasData6.ViaHoleSizeMax = reader8.ReadOptionalAttribute(attribute6, parser6, default(LengthValue));
+						ruleData.ViaDiameterMin = reader.ReadOptionalAttribute("ViaDiameterMin", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.ViaDiameterPreferred = reader.ReadOptionalAttribute("ViaDiameterPreferred", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.ViaDiameterMax = reader.ReadOptionalAttribute("ViaDiameterMax", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.ViaHoleSizeMin = reader.ReadOptionalAttribute("ViaHoleSizeMin", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.ViaHoleSizePreferred = reader.ReadOptionalAttribute("ViaHoleSizePreferred", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						ruleData.ViaHoleSizeMax = reader.ReadOptionalAttribute("ViaHoleSizeMax", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
 						reader.Read();
 						return;
 					}
@@ -332,16 +300,16 @@ namespace Melnotro.ConstraintsManager.Serialization
 				ruleData.UseImpedanceProfile = reader.ReadOptionalAttribute("UseImpedanceProfile", new Func<string, bool>(bool.Parse));
 				// A missing or empty ImpedanceId leaves the profile id as Guid.Empty. A non-empty
 				// value that is not a GUID makes Guid.Parse throw.
-				string attribute = reader.GetAttribute("ImpedanceId");
-				Guid guid = Guid.Empty;
-				if (!string.IsNullOrEmpty(attribute))
+				string impedanceIdText = reader.GetAttribute("ImpedanceId");
+				Guid impedanceId = Guid.Empty;
+				if (!string.IsNullOrEmpty(impedanceIdText))
 				{
-					guid = Guid.Parse(attribute);
+					impedanceId = Guid.Parse(impedanceIdText);
 				}
 				// Only the profile id is restored from the file. The name is empty, the type is
 				// SingleValued and both values are zero, whatever the profile held when it was
 				// saved.
-				ruleData.Impedance = new ImpedanceProfileData(guid, string.Empty, ImpedanceProfileType.SingleValued, ElectricResistanceValue.Zero, RelativeValue.Zero);
+				ruleData.Impedance = new ImpedanceProfileData(impedanceId, string.Empty, ImpedanceProfileType.SingleValued, ElectricResistanceValue.Zero, RelativeValue.Zero);
 				reader.ReadChildElements(delegate
 				{
 					if (reader.LocalName == "WidthByLayer")
@@ -350,7 +318,7 @@ namespace Melnotro.ConstraintsManager.Serialization
 						// An entry without LayerStackId falls under Guid.Empty, so all such
 						// entries share one layer stack.
 						Guid id = Guid.Parse(reader.GetAttribute("LayerStackId") ?? Guid.Empty.ToString());
-						string text = reader.GetAttribute("LayerStackName") ?? string.Empty;
+						string layerStackName = reader.GetAttribute("LayerStackName") ?? string.Empty;
 						// Entries naming the same stack id reuse the stack found here, so each
 						// stack gets exactly one layer dictionary. The name from the first entry
 						// for an id wins, and later names are ignored.
@@ -359,39 +327,27 @@ namespace Melnotro.ConstraintsManager.Serialization
 						{
 							// The new stack is registered in the map together with its empty
 							// dictionary, so the indexer further down always finds the key.
-							layerStackData = new LayerStackData(id, text);
-							Dictionary<uint, WidthByLayerData> value = new Dictionary<uint, WidthByLayerData>();
-							ruleData.LayerStackToLayerDataMap.Add(layerStackData, value);
+							layerStackData = new LayerStackData(id, layerStackName);
+							Dictionary<uint, WidthByLayerData> layers = new Dictionary<uint, WidthByLayerData>();
+							ruleData.LayerStackToLayerDataMap.Add(layerStackData, layers);
 						}
 						// LayerId is parsed as unsigned, so a negative value or one above
 						// uint.MaxValue throws.
-						uint num = reader.ReadOptionalAttribute("LayerId", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
-						item.LayerId = num;
+						uint layerId = reader.ReadOptionalAttribute("LayerId", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
+						item.LayerId = layerId;
 						item.LayerName = reader.ReadOptionalAttribute<string>("LayerName", (string x) => x);
 						item.LayerColor = reader.ReadOptionalAttribute("LayerColor", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
-						WidthByLayerData widthByLayerData = item;
-						XmlReader reader2 = reader;
-						string attribute2 = "Minimum";
-						Func<string, LengthValue> parser = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
 						// Minimum, Preferred and Maximum default independently when absent, and
 						// their order is not checked here.
-						widthByLayerData.Minimum = reader2.ReadOptionalAttribute(attribute2, parser, default(LengthValue));
-						WidthByLayerData widthByLayerData2 = item;
-						XmlReader reader3 = reader;
-						string attribute3 = "Preferred";
-						Func<string, LengthValue> parser2 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						widthByLayerData2.Preferred = reader3.ReadOptionalAttribute(attribute3, parser2, default(LengthValue));
-						WidthByLayerData widthByLayerData3 = item;
-						XmlReader reader4 = reader;
-						string attribute4 = "Maximum";
-						Func<string, LengthValue> parser3 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						widthByLayerData3.Maximum = reader4.ReadOptionalAttribute(attribute4, parser3, default(LengthValue));
+						item.Minimum = reader.ReadOptionalAttribute("Minimum", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.Preferred = reader.ReadOptionalAttribute("Preferred", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.Maximum = reader.ReadOptionalAttribute("Maximum", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
 						// The item is linked to the shared stack instance rather than to a fresh
 						// copy, so it matches the map key used on the next line.
 						item.LayerStackData = layerStackData;
 						// Dictionary.Add throws on a second entry with the same LayerId in the
 						// same stack. The same LayerId under different stacks is allowed.
-						ruleData.LayerStackToLayerDataMap[layerStackData].Add(num, item);
+						ruleData.LayerStackToLayerDataMap[layerStackData].Add(layerId, item);
 						reader.Read();
 						return;
 					}
@@ -408,13 +364,13 @@ namespace Melnotro.ConstraintsManager.Serialization
 			this.RegisterRuleReader(RuleType.DiffPairsRouting, delegate (XmlReader reader)
 			{
 				DiffPairsRoutingData ruleData = new DiffPairsRoutingData();
-				string attribute = reader.GetAttribute("ImpedanceId");
-				Guid guid = Guid.Empty;
-				if (!string.IsNullOrEmpty(attribute))
+				string impedanceIdText = reader.GetAttribute("ImpedanceId");
+				Guid impedanceId = Guid.Empty;
+				if (!string.IsNullOrEmpty(impedanceIdText))
 				{
-					guid = Guid.Parse(attribute);
+					impedanceId = Guid.Parse(impedanceIdText);
 				}
-				ruleData.Impedance = new ImpedanceProfileData(guid, string.Empty, ImpedanceProfileType.SingleValued, ElectricResistanceValue.Zero, RelativeValue.Zero);
+				ruleData.Impedance = new ImpedanceProfileData(impedanceId, string.Empty, ImpedanceProfileType.SingleValued, ElectricResistanceValue.Zero, RelativeValue.Zero);
 				// UseImpedanceProfile is read from the rule element before the children are
 				// entered.
 				ruleData.UseImpedanceProfile = reader.ReadOptionalAttribute("UseImpedanceProfile", new Func<string, bool>(bool.Parse));
@@ -425,60 +381,36 @@ namespace Melnotro.ConstraintsManager.Serialization
 						DiffPairsRoutingByLayerData item = new DiffPairsRoutingByLayerData(ruleData);
 						// Same grouping rule as for widths: a missing LayerStackId maps to
 						// Guid.Empty.
-						Guid guid2 = Guid.Parse(reader.GetAttribute("LayerStackId") ?? Guid.Empty.ToString());
+						Guid layerStackId = Guid.Parse(reader.GetAttribute("LayerStackId") ?? Guid.Empty.ToString());
 						// A missing LayerStackName becomes the text of Guid.Empty here. The width
 						// reader uses an empty string in the same case.
-						string text = reader.GetAttribute("LayerStackName") ?? Guid.Empty.ToString();
+						string layerStackName = reader.GetAttribute("LayerStackName") ?? Guid.Empty.ToString();
 						// Lookup is by stack id only, so one stack and one dictionary hold every
 						// RoutingByLayer entry for that id.
-						LayerStackData layerStackData = ruleData.LayerStacks.FirstOrDefault((LayerStackData x) => x.Id == guid2);
+						LayerStackData layerStackData = ruleData.LayerStacks.FirstOrDefault((LayerStackData x) => x.Id == layerStackId);
 						if (layerStackData == null)
 						{
-							layerStackData = new LayerStackData(guid2, text);
-							Dictionary<uint, DiffPairsRoutingByLayerData> value = new Dictionary<uint, DiffPairsRoutingByLayerData>();
-							ruleData.LayerStackToLayerDataMap.Add(layerStackData, value);
+							layerStackData = new LayerStackData(layerStackId, layerStackName);
+							Dictionary<uint, DiffPairsRoutingByLayerData> layers = new Dictionary<uint, DiffPairsRoutingByLayerData>();
+							ruleData.LayerStackToLayerDataMap.Add(layerStackData, layers);
 						}
 						// LayerId is the key of the per-stack dictionary, and it is parsed before
 						// the item is built so the same number can be used as that key.
-						uint num = reader.ReadOptionalAttribute("LayerId", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
-						item.LayerId = num;
+						uint layerId = reader.ReadOptionalAttribute("LayerId", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
+						item.LayerId = layerId;
 						item.LayerName = reader.ReadOptionalAttribute<string>("LayerName", (string x) => x);
 						item.LayerColor = reader.ReadOptionalAttribute("LayerColor", (string x) => uint.Parse(x, CultureInfo.InvariantCulture));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData = item;
-						XmlReader reader2 = reader;
-						string attribute2 = "MinimumWidth";
-						Func<string, LengthValue> parser = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
 						// The six width and gap bounds each default to default(LengthValue) when
 						// missing.
-						diffPairsRoutingByLayerData.MinimumWidth = reader2.ReadOptionalAttribute(attribute2, parser, default(LengthValue));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData2 = item;
-						XmlReader reader3 = reader;
-						string attribute3 = "PreferredWidth";
-						Func<string, LengthValue> parser2 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						diffPairsRoutingByLayerData2.PreferredWidth = reader3.ReadOptionalAttribute(attribute3, parser2, default(LengthValue));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData3 = item;
-						XmlReader reader4 = reader;
-						string attribute4 = "MaximumWidth";
-						Func<string, LengthValue> parser3 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						diffPairsRoutingByLayerData3.MaximumWidth = reader4.ReadOptionalAttribute(attribute4, parser3, default(LengthValue));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData4 = item;
-						XmlReader reader5 = reader;
-						string attribute5 = "MinimumGap";
-						Func<string, LengthValue> parser4 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						diffPairsRoutingByLayerData4.MinimumGap = reader5.ReadOptionalAttribute(attribute5, parser4, default(LengthValue));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData5 = item;
-						XmlReader reader6 = reader;
-						string attribute6 = "PreferredGap";
-						Func<string, LengthValue> parser5 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						diffPairsRoutingByLayerData5.PreferredGap = reader6.ReadOptionalAttribute(attribute6, parser5, default(LengthValue));
-						DiffPairsRoutingByLayerData diffPairsRoutingByLayerData6 = item;
-						XmlReader reader7 = reader;
-						string attribute7 = "MaximumGap";
-						Func<string, LengthValue> parser6 = (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null);
-						diffPairsRoutingByLayerData6.MaximumGap = reader7.ReadOptionalAttribute(attribute7, parser6, default(LengthValue));
+						item.MinimumWidth = reader.ReadOptionalAttribute("MinimumWidth", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.PreferredWidth = reader.ReadOptionalAttribute("PreferredWidth", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.MaximumWidth = reader.ReadOptionalAttribute("MaximumWidth", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.MinimumGap = reader.ReadOptionalAttribute("MinimumGap", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.PreferredGap = reader.ReadOptionalAttribute("PreferredGap", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
+						item.MaximumGap = reader.ReadOptionalAttribute("MaximumGap", (string x) => LengthValue.Parse(x, CultureInfo.InvariantCulture, null), default(LengthValue));
 						item.LayerStackData = layerStackData;
 						// Throws if the same LayerId appears twice under one stack.
-						ruleData.LayerStackToLayerDataMap[layerStackData].Add(num, item);
+						ruleData.LayerStackToLayerDataMap[layerStackData].Add(layerId, item);
 						reader.Read();
 						return;
 					}
