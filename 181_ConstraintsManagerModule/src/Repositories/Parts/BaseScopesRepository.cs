@@ -85,34 +85,34 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void UpdateClassScope(IConstraintDocument document, IScopeData scope, List<string> addedElements, List<string> removedElements)
     {
-        IReadOnlyDictionary<IScopeData, IReadOnlyList<IScopeData>> readOnlyDictionary = document.Scopes[scope.ScopeType];
-        if (!readOnlyDictionary.ContainsKey(scope))
+        IReadOnlyDictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = document.Scopes[scope.ScopeType];
+        if (!membersByClass.ContainsKey(scope))
         {
             return;
         }
         // This cast assumes the document stores each class's members as a mutable List. Edits here
         // change the document in place.
-        List<IScopeData> list = (List<IScopeData>)(object)readOnlyDictionary[scope];
+        List<IScopeData> members = (List<IScopeData>)(object)membersByClass[scope];
         // ToDictionary throws if two live members share a name, because the comparison is
         // case-sensitive and duplicates are not allowed.
-        Dictionary<string, IScopeData> dictionary = readOnlyDictionary[scope].Where((IScopeData s) => !s.IsDeleted).ToDictionary((IScopeData x) => x.Name);
+        Dictionary<string, IScopeData> scopesByName = membersByClass[scope].Where((IScopeData s) => !s.IsDeleted).ToDictionary((IScopeData x) => x.Name);
         foreach (string removedElement in removedElements)
         {
-            if (dictionary.TryGetValue(removedElement, out var removedScope))
+            if (scopesByName.TryGetValue(removedElement, out var removedScope))
             {
-                list.Remove(removedScope);
+                members.Remove(removedScope);
             }
         }
         if (document.ScopesByType.TryGetValue(scope.ScopeType, out var scopesOfType))
         {
             // Candidates for adding come from the non-class, non-deleted scopes of the same type.
             // Names that match nothing, and members already in the list, are skipped.
-            dictionary = scopesOfType.Where((IScopeData x) => !x.IsClass && !x.IsDeleted).ToDictionary((IScopeData x) => x.Name);
+            scopesByName = scopesOfType.Where((IScopeData x) => !x.IsClass && !x.IsDeleted).ToDictionary((IScopeData x) => x.Name);
             foreach (string addedElement in addedElements)
             {
-                if (dictionary.TryGetValue(addedElement, out var addedScope) && !list.Contains(addedScope))
+                if (scopesByName.TryGetValue(addedElement, out var addedScope) && !members.Contains(addedScope))
                 {
-                    list.Add(addedScope);
+                    members.Add(addedScope);
                 }
             }
         }
@@ -239,22 +239,22 @@ public abstract class BaseScopesRepository : IScopesRepository
             constraintsDocument.Scopes.Add(scopeType, new Dictionary<IScopeData, IReadOnlyList<IScopeData>>());
             constraintsDocument.ScopesByType.Add(scopeType, new List<IScopeData>());
         }
-        List<IScopeData> list = new List<IScopeData>();
-        Dictionary<IScopeData, IReadOnlyList<IScopeData>> dictionary = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[scopeType];
+        List<IScopeData> members = new List<IScopeData>();
+        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[scopeType];
         // If a deleted class has the same name, ignoring case, it is replaced. If it had a domain
         // identity, the new class counts as an update to a stored class rather than a brand new
         // one.
-        IScopeData deletedScope = dictionary.Keys.FirstOrDefault((IScopeData item) => item.IsDeleted && name.Equals(item.Name, StringComparison.OrdinalIgnoreCase));
+        IScopeData deletedScope = membersByClass.Keys.FirstOrDefault((IScopeData item) => item.IsDeleted && name.Equals(item.Name, StringComparison.OrdinalIgnoreCase));
         if (deletedScope != null)
         {
-            dictionary.Remove(deletedScope);
+            membersByClass.Remove(deletedScope);
             if (!string.IsNullOrEmpty(deletedScope.DomainIdentity))
             {
                 scopeData.IsNew = false;
                 scopeData.IsDirty = true;
             }
         }
-        dictionary.Add(scopeData, list);
+        membersByClass.Add(scopeData, members);
         if (!document.ScopesByType.ContainsKey(scopeType))
         {
             return scopeData;
@@ -272,12 +272,12 @@ public abstract class BaseScopesRepository : IScopesRepository
             }
         }
         // A null newClassScopes creates a class with no members.
-        string[] array = newClassScopes ?? Array.Empty<string>();
-        foreach (string key in array)
+        string[] memberNames = newClassScopes ?? Array.Empty<string>();
+        foreach (string key in memberNames)
         {
-            if (elementsByName.TryGetValue(key, out var value))
+            if (elementsByName.TryGetValue(key, out var member))
             {
-                list.Add(value);
+                members.Add(member);
             }
         }
         analyticsService?.TrackFeature(AnalyticsScopeForClass(scopeType), "CreateScope");
@@ -321,18 +321,18 @@ public abstract class BaseScopesRepository : IScopesRepository
         };
         AddScopeToClass(document, xNetData, predefinedClass);
         ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
-        List<IScopeData> list = new List<IScopeData>();
+        List<IScopeData> members = new List<IScopeData>();
         // This lookup throws if the AllNet type is missing or if two live nets share a name, since
         // the comparison is case-sensitive.
-        Dictionary<string, IScopeData> dictionary = document.ScopesByType[ScopeType.AllNet].Where((IScopeData x) => !x.IsClass && !x.IsDeleted).ToDictionary((IScopeData x) => x.Name);
+        Dictionary<string, IScopeData> netsByName = document.ScopesByType[ScopeType.AllNet].Where((IScopeData x) => !x.IsClass && !x.IsDeleted).ToDictionary((IScopeData x) => x.Name);
         foreach (string xNetScope in xNetScopes)
         {
-            if (dictionary.TryGetValue(xNetScope, out scopeData))
+            if (netsByName.TryGetValue(xNetScope, out scopeData))
             {
-                list.Add(scopeData);
+                members.Add(scopeData);
             }
         }
-        constraintsDocument.AddxNet(xNetData, list);
+        constraintsDocument.AddxNet(xNetData, members);
         foreach (IConstraintNodeData xNetNode in xNetNodes)
         {
             constraintsDocument.AddConstraintNode(xNetData, xNetNode);
@@ -359,9 +359,9 @@ public abstract class BaseScopesRepository : IScopesRepository
     {
         ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
         ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[scopeClass.ScopeType]).Remove(scopeClass);
-        if (constraintsDocument.ScopesByType.TryGetValue(scopeClass.ScopeType, out var value))
+        if (constraintsDocument.ScopesByType.TryGetValue(scopeClass.ScopeType, out var scopesOfType))
         {
-            (value as ICollection<IScopeData>)?.Remove(scopeClass);
+            (scopesOfType as ICollection<IScopeData>)?.Remove(scopeClass);
         }
     }
 
@@ -378,17 +378,17 @@ public abstract class BaseScopesRepository : IScopesRepository
         {
             constraintsDocument.Scopes.Add(classScope.ScopeType, new Dictionary<IScopeData, IReadOnlyList<IScopeData>>());
         }
-        Dictionary<IScopeData, IReadOnlyList<IScopeData>> dictionary = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[classScope.ScopeType];
-        if (!dictionary.ContainsKey(classScope))
+        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[classScope.ScopeType];
+        if (!membersByClass.ContainsKey(classScope))
         {
-            dictionary.Add(classScope, new List<IScopeData>());
+            membersByClass.Add(classScope, new List<IScopeData>());
         }
         // A null scope still makes sure the class entry exists, but adds no member.
         if (scope == null)
         {
             return;
         }
-        ((List<IScopeData>)(object)dictionary[classScope]).Add(scope);
+        ((List<IScopeData>)(object)membersByClass[classScope]).Add(scope);
         if (!constraintsDocument.ScopesByType.ContainsKey(classScope.ScopeType))
         {
             constraintsDocument.ScopesByType.Add(classScope.ScopeType, new List<IScopeData>());
@@ -403,9 +403,9 @@ public abstract class BaseScopesRepository : IScopesRepository
     {
         ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
         DetachScopeFromClass(document, scope, classScope);
-        if (constraintsDocument.ScopesByType.TryGetValue(classScope.ScopeType, out var value))
+        if (constraintsDocument.ScopesByType.TryGetValue(classScope.ScopeType, out var scopesOfType))
         {
-            (value as ICollection<IScopeData>)?.Remove(scope);
+            (scopesOfType as ICollection<IScopeData>)?.Remove(scope);
         }
     }
 
@@ -414,23 +414,23 @@ public abstract class BaseScopesRepository : IScopesRepository
         ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
         if (!document.NetsToScopes.ContainsKey(sourceNet))
         {
-            Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> dictionary = new Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>();
-            constraintsDocument.NetsToScopes.Add(sourceNet, dictionary);
+            Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> newScopesByType = new Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>();
+            constraintsDocument.NetsToScopes.Add(sourceNet, newScopesByType);
         }
         Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> scopesByType = (Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>)(object)constraintsDocument.NetsToScopes[sourceNet];
-        HashSet<IScopeData> hashSet;
+        HashSet<IScopeData> parentScopes;
         // Each net keeps, for each scope type, a set of parent scopes, so adding the same parent
         // twice has no effect.
         if (!scopesByType.ContainsKey(parentScope.ScopeType))
         {
-            hashSet = new HashSet<IScopeData>();
-            scopesByType.Add(parentScope.ScopeType, hashSet);
+            parentScopes = new HashSet<IScopeData>();
+            scopesByType.Add(parentScope.ScopeType, parentScopes);
         }
         else
         {
-            hashSet = (HashSet<IScopeData>)(object)scopesByType[parentScope.ScopeType];
+            parentScopes = (HashSet<IScopeData>)(object)scopesByType[parentScope.ScopeType];
         }
-        hashSet.Add(parentScope);
+        parentScopes.Add(parentScope);
     }
 
     public IScopeData CreateDiffPairScope(string name, IEnumerable<IScopeData> existingDiffPairsScope)
@@ -507,19 +507,19 @@ public abstract class BaseScopesRepository : IScopesRepository
         // matching member.
         try
         {
-            if (!constraintsDocument.Scopes.TryGetValue(classScope.ScopeType, out var value))
+            if (!constraintsDocument.Scopes.TryGetValue(classScope.ScopeType, out var membersByClass))
             {
                 return;
             }
-            if (!value.TryGetValue(classScope, out var members))
+            if (!membersByClass.TryGetValue(classScope, out var members))
             {
                 return;
             }
-            if (!(members is List<IScopeData> list))
+            if (!(members is List<IScopeData> memberList))
             {
                 return;
             }
-            list.Remove(scope);
+            memberList.Remove(scope);
         }
         finally
         {
@@ -584,7 +584,7 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public string PackScopeData(IScopeData scopeData)
     {
-        List<object> list = new List<object>
+        List<object> fields = new List<object>
         {
             scopeData.ScopeType,
             (scopeData.IsPredefined ? 1 : 0),
@@ -595,7 +595,7 @@ public abstract class BaseScopesRepository : IScopesRepository
         // Fields are joined with ':' in a fixed order: type, predefined flag, class flag,
         // identity, name. For example a predefined net class packs as
         // "AllNet:1:1:<identity>:<name>". UnpackScopeData depends on this order.
-        return string.Join(":", list.Select((object p) => p.ToString()));
+        return string.Join(":", fields.Select((object p) => p.ToString()));
     }
 
     public IScopeData UnpackScopeData(string packedData)
@@ -607,18 +607,18 @@ public abstract class BaseScopesRepository : IScopesRepository
         // The limit of 5 keeps any ':' inside the name in the last part, so a name like "A:B"
         // survives a pack/unpack round trip. The identity must not contain ':' or the fields
         // shift.
-        string[] array = packedData.Split(new char[1] { ':' }, 5);
-        if (array.Length != 5)
+        string[] fields = packedData.Split(new char[1] { ':' }, 5);
+        if (fields.Length != 5)
         {
             return null;
         }
         // Enum.Parse and int.Parse throw on a malformed field instead of returning null, so only
         // the empty and wrong-field-count cases return null.
-        ScopeType scopeType = (ScopeType)Enum.Parse(typeof(ScopeType), array[0]);
-        bool isPredefined = int.Parse(array[1]) == 1;
-        bool isClass = int.Parse(array[2]) == 1;
-        string identity = array[3];
-        string name = array[4];
+        ScopeType scopeType = (ScopeType)Enum.Parse(typeof(ScopeType), fields[0]);
+        bool isPredefined = int.Parse(fields[1]) == 1;
+        bool isClass = int.Parse(fields[2]) == 1;
+        string identity = fields[3];
+        string name = fields[4];
         // The unpacked scope is always created as not deleted, with IsNew and IsDirty left at
         // their defaults. It is only a lookup key and is not part of any document.
         return new ScopeData(scopeType, identity, name, isClass, isPredefined, isDeleted: false);
@@ -669,11 +669,11 @@ public abstract class BaseScopesRepository : IScopesRepository
                 return groupScopeData;
             }
         }
-        if (document.ScopesByType.TryGetValue(unpackedScope.ScopeType, out var value))
+        if (document.ScopesByType.TryGetValue(unpackedScope.ScopeType, out var scopesOfType))
         {
             // Matching is by class flag and case-sensitive name. Identity is not compared, so the
             // first scope with that name wins, and deleted scopes can also match.
-            IScopeData scopeData = value.FirstOrDefault((IScopeData scope) => scope.IsClass == unpackedScope.IsClass && scope.Name.Equals(unpackedScope.Name));
+            IScopeData scopeData = scopesOfType.FirstOrDefault((IScopeData scope) => scope.IsClass == unpackedScope.IsClass && scope.Name.Equals(unpackedScope.Name));
             if (scopeData != null)
             {
                 return scopeData;
