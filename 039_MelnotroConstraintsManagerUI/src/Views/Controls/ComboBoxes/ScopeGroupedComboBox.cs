@@ -421,12 +421,12 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 	{
 		get
 		{
-			ICommand obj = clearCommand;
-			if (obj == null)
+			ICommand command = clearCommand;
+			if (command == null)
 			{
-				obj = (clearCommand = new SimpleCommand(OnClear, CanClear));
+				command = (clearCommand = new SimpleCommand(OnClear, CanClear));
 			}
-			return obj;
+			return command;
 		}
 	}
 
@@ -434,12 +434,12 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 	{
 		get
 		{
-			ICommand obj = nextScopeCommand;
-			if (obj == null)
+			ICommand command = nextScopeCommand;
+			if (command == null)
 			{
-				obj = (nextScopeCommand = new SimpleCommand(MoveNext, () => AvailableScopes?.Count > 1));
+				command = (nextScopeCommand = new SimpleCommand(MoveNext, () => AvailableScopes?.Count > 1));
 			}
-			return obj;
+			return command;
 		}
 	}
 
@@ -450,25 +450,25 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 	/// </summary>
 	private void MoveNext()
 	{
-		int num = AvailableScopes.IndexOf(InternalScopeType);
-		if (num == -1)
+		int index = AvailableScopes.IndexOf(InternalScopeType);
+		if (index == -1)
 		{
 			InternalScopeType = AvailableScopes.FirstOrDefault();
 			return;
 		}
-		InternalScopeType = ((num == AvailableScopes.Count - 1) ? AvailableScopes[0] : AvailableScopes[num + 1]);
+		InternalScopeType = ((index == AvailableScopes.Count - 1) ? AvailableScopes[0] : AvailableScopes[index + 1]);
 	}
 
 	public ICommand PrevScopeCommand
 	{
 		get
 		{
-			ICommand obj = prevScopeCommand;
-			if (obj == null)
+			ICommand command = prevScopeCommand;
+			if (command == null)
 			{
-				obj = (prevScopeCommand = new SimpleCommand(MovePrev, () => AvailableScopes?.Count > 1));
+				command = (prevScopeCommand = new SimpleCommand(MovePrev, () => AvailableScopes?.Count > 1));
 			}
-			return obj;
+			return command;
 		}
 	}
 
@@ -477,13 +477,13 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 	/// </summary>
 	private void MovePrev()
 	{
-		int num = AvailableScopes.IndexOf(InternalScopeType);
-		if (num == -1)
+		int index = AvailableScopes.IndexOf(InternalScopeType);
+		if (index == -1)
 		{
 			InternalScopeType = AvailableScopes.FirstOrDefault();
 			return;
 		}
-		InternalScopeType = ((num == 0) ? AvailableScopes[AvailableScopes.Count - 1] : AvailableScopes[num - 1]);
+		InternalScopeType = ((index == 0) ? AvailableScopes[AvailableScopes.Count - 1] : AvailableScopes[index - 1]);
 	}
 
 	/// <summary>
@@ -629,9 +629,9 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 		}
 	}
 
-	private static void MissingValueChanged(DependencyObject obj, DependencyPropertyChangedEventArgs arg)
+	private static void MissingValueChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs arg)
 	{
-		if (obj is ScopeGroupedComboBox scopeGroupedComboBox)
+		if (dependencyObject is ScopeGroupedComboBox scopeGroupedComboBox)
 		{
 			scopeGroupedComboBox.CalculateShowMissingValue();
 		}
@@ -841,13 +841,13 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 				// selection is dropped so the typed text is not replaced.
 				if (base.Text != oldFilter)
 				{
-					string text = base.Text;
+					string typedText = base.Text;
 					RefreshFilter();
-					base.Text = text;
+					base.Text = typedText;
 					if (base.SelectedIndex != -1 && base.Text != base.Items[base.SelectedIndex].ToString())
 					{
 						base.SelectedIndex = -1;
-						base.Text = text;
+						base.Text = typedText;
 					}
 					base.IsDropDownOpen = true;
 					if (editTextBox != null)
