@@ -97,8 +97,7 @@ public class ClearanceLayers : EntityModel, ILayers
 
 	public void CheckIsSelected()
 	{
-		bool flag = baseRule.CurrentDataScopeParts.IsContainsScopeData(ScopeType.Layer, LayerName);
-		IsSelected = flag;
+		IsSelected = baseRule.CurrentDataScopeParts.IsContainsScopeData(ScopeType.Layer, LayerName);
 	}
 
 	private void AddScope()

@@ -99,8 +99,7 @@ public class DiffPairsRoutingLayers : EntityModel, ILayers
 
 	public void CheckIsSelected()
 	{
-		bool flag = diffPairsRouting.CurrentDataScopeParts.IsContainsScopeData(ScopeType.Layer, LayerName);
-		IsSelected = flag;
+		IsSelected = diffPairsRouting.CurrentDataScopeParts.IsContainsScopeData(ScopeType.Layer, LayerName);
 	}
 
 	public void AddScope()
