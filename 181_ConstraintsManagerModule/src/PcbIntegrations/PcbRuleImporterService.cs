@@ -66,8 +66,8 @@ namespace ConstraintsManager.Module.PcbIntegrations
                 return;
             if (board4 is IPCB_BoardConstraintManager boardConstraintManager)
             {
-                int num = boardConstraintManager.GetState_ConstraintManagerExtraDataCount();
-                for (int i = 0; i < num; ++i)
+                int extraDataCount = boardConstraintManager.GetState_ConstraintManagerExtraDataCount();
+                for (int i = 0; i < extraDataCount; ++i)
                 {
                     string constraintManagerExtraData = boardConstraintManager.GetState_ConstraintManagerExtraData(i);
                     if (Melnotro.Edp.Classes.ConstraintManagerData.ConstraintManagerDataUtils.DeserializeConstraintManagerData(null, constraintManagerExtraData) 
