@@ -748,12 +748,12 @@ public class ScopeGroupedComboBox : Melnotro.Controls.Wpf.ComboBox
 		}
 		if (oldValue != null)
 		{
-			ICollectionView defaultView2 = CollectionViewSource.GetDefaultView(oldValue);
-			if (defaultView2 != null && defaultView2.Filter != null)
+			ICollectionView oldView = CollectionViewSource.GetDefaultView(oldValue);
+			if (oldView != null && oldView.Filter != null)
 			{
 				// Delegate.Remove matches on target and method, so a fresh delegate for FilterItem
 				// on this instance takes out the one combined when this source was attached.
-				defaultView2.Filter = (Predicate<object>)Delegate.Remove(defaultView2.Filter, new Predicate<object>(FilterItem));
+				oldView.Filter = (Predicate<object>)Delegate.Remove(oldView.Filter, new Predicate<object>(FilterItem));
 			}
 		}
 		base.OnItemsSourceChanged(oldValue, newValue);
