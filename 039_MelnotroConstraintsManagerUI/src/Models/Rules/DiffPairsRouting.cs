@@ -1624,9 +1624,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		private bool CompareMinimumGapProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.MinimumGap);
+				return CompareLayerMaps(routing1, routing2, x => x.MinimumGap);
 			}
 
 			return false;
@@ -1634,9 +1634,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		private bool ComparePreferredGapProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.PreferredGap);
+				return CompareLayerMaps(routing1, routing2, x => x.PreferredGap);
 			}
 
 			return false;
@@ -1644,9 +1644,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		private bool CompareMaximumGapProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.MaximumGap);
+				return CompareLayerMaps(routing1, routing2, x => x.MaximumGap);
 			}
 
 			return false;
@@ -1654,9 +1654,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		private bool CompareMinimumWidthProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.MinimumWidth);
+				return CompareLayerMaps(routing1, routing2, x => x.MinimumWidth);
 			}
 
 			return false;
@@ -1664,18 +1664,18 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		private bool ComparePreferredWidthProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.PreferredWidth);
+				return CompareLayerMaps(routing1, routing2, x => x.PreferredWidth);
 			}
 
 			return false;
 		}
 		private bool CompareMaximumWidthProperty(IRuleData ruleData1, IRuleData ruleData2)
 		{
-			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData width1, out DiffPairsRoutingData width2))
+			if (IsPassedDataCorrect(ruleData1, ruleData2, out DiffPairsRoutingData routing1, out DiffPairsRoutingData routing2))
 			{
-				return CompareLayerMaps(width1, width2, x => x.MaximumWidth);
+				return CompareLayerMaps(routing1, routing2, x => x.MaximumWidth);
 			}
 
 			return false;
@@ -1683,30 +1683,30 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
 		/// <summary>
 		/// Only the keys of the first map are walked. The result is true when every stack and layer
-		/// of width1 exists in width2 with an equal value. Example: a layer at 5 in one and 6 in
+		/// of routing1 exists in routing2 with an equal value. Example: a layer at 5 in one and 6 in
 		/// the other gives false.
 		/// </summary>
-		private bool CompareLayerMaps(DiffPairsRoutingData width1, DiffPairsRoutingData width2, Func<DiffPairsRoutingByLayerData, LengthValue> func)
+		private bool CompareLayerMaps(DiffPairsRoutingData routing1, DiffPairsRoutingData routing2, Func<DiffPairsRoutingByLayerData, LengthValue> func)
 		{
-			foreach (var keyValuePair in width1.LayerStackToLayerDataMap)
+			foreach (var stack in routing1.LayerStackToLayerDataMap)
 			{
-				if (!width2.LayerStackToLayerDataMap.ContainsKey(keyValuePair.Key))
+				if (!routing2.LayerStackToLayerDataMap.ContainsKey(stack.Key))
 				{
 					return false;
 				}
 
-				var m = width1.LayerStackToLayerDataMap[keyValuePair.Key];
-				var d = width2.LayerStackToLayerDataMap[keyValuePair.Key];
+				var layers1 = routing1.LayerStackToLayerDataMap[stack.Key];
+				var layers2 = routing2.LayerStackToLayerDataMap[stack.Key];
 
-				foreach (var value in m)
+				foreach (var layer in layers1)
 				{
-					if (!d.ContainsKey(value.Key))
+					if (!layers2.ContainsKey(layer.Key))
 					{
 						return false;
 					}
 					else
 					{
-						if (func(value.Value) != func(d[value.Key]))
+						if (func(layer.Value) != func(layers2[layer.Key]))
 						{
 							return false;
 						}
