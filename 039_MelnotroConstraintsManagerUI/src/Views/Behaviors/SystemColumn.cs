@@ -21,7 +21,7 @@ namespace Melnotro.ConstraintsManager.UI.Views.Behaviors
 
         public static bool GetIsSystemColumn(DependencyObject element)
         {
-            //CTRS-2021:DevExpress Fix error on clicking Gridmenu
+            // A null element counts as a system column, so clicking the DevExpress grid menu does not fail.
             if (element is null)
                 return true;
 

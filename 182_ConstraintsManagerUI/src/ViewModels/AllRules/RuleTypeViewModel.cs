@@ -435,7 +435,7 @@ namespace ConstraintsManager.UI.ViewModels.AllRules
 
         private IEnumerable<IRuleData> EnumerateSupportedRules()
         {
-            // Exclude "channel to channel" rule (#374)
+            // Exclude "channel to channel" rule
             return rules.Where(r => r is not IClearanceMatrixData);
         }
 
