@@ -2384,15 +2384,15 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
 
         public void Navigate(NavigationObject navigationObject)
         {
-            var obj = (AdvancedDocumentViewModelNavigationObject)navigationObject;
+            var target = (AdvancedDocumentViewModelNavigationObject)navigationObject;
 
-            if (obj.RuleType != RuleType.Undefined)
+            if (target.RuleType != RuleType.Undefined)
             {
-                CurrentRuleType = availableRuleTypes.FirstOrDefault(t => t.RuleType == obj.RuleType);
+                CurrentRuleType = availableRuleTypes.FirstOrDefault(t => t.RuleType == target.RuleType);
             }
 
-            CurrentItem = obj.ConstraintData != null
-                ? Items.FirstOrDefault(i => i.Source == obj.ConstraintData)
+            CurrentItem = target.ConstraintData != null
+                ? Items.FirstOrDefault(i => i.Source == target.ConstraintData)
                 : null;
         }
 

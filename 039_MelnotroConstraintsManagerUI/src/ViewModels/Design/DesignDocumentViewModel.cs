@@ -1572,14 +1572,14 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
 
         public void Navigate(NavigationObject navigationObject)
         {
-            var obj = (DesignDocumentViewModelNavigationObject)navigationObject;
-            SetConstraintsGroup(obj.ConstraintsGroup);
+            var target = (DesignDocumentViewModelNavigationObject)navigationObject;
+            SetConstraintsGroup(target.ConstraintsGroup);
             // Navigating to a row and rule needs both a name and a known class flag; otherwise
             // only the group is switched.
-            if (!string.IsNullOrEmpty(obj.ConstraintName) && obj.IsClass != null)
+            if (!string.IsNullOrEmpty(target.ConstraintName) && target.IsClass != null)
             {
-                RaiseNavigateToConstraint(obj.ConstraintName, obj.IsClass.Value);
-                DoNavigateToRule(obj.RuleName, obj.PropertyName, obj.RuleData);
+                RaiseNavigateToConstraint(target.ConstraintName, target.IsClass.Value);
+                DoNavigateToRule(target.RuleName, target.PropertyName, target.RuleData);
             }
         }
 
