@@ -405,10 +405,10 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 			data.LayerStack = layerStacks.FirstOrDefault();
 			foreach (var layerStackData in layerStacks)
 			{
-				var dictionary = new Dictionary<uint, IWidthByLayerData>();
+				var layersById = new Dictionary<uint, IWidthByLayerData>();
 				data.LayerStacks.Add(layerStackData);
 				// Add throws if the repository returns the same stack twice.
-				data.LayerStackToLayerDataMap.Add(layerStackData, dictionary);
+				data.LayerStackToLayerDataMap.Add(layerStackData, layersById);
 
 				// Signal layers are fetched once per stack. A layer that is absent from the stack
 				// is skipped, so each stack's map holds only its own layers.
@@ -419,7 +419,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 					if (!layerStackData.AvailableLayers.ContainsKey(signalLayer.LayerId))
 						continue;
 
-					if (!dictionary.TryGetValueOfType(signalLayer.LayerId, out WidthByLayerData layerData))
+					if (!layersById.TryGetValueOfType(signalLayer.LayerId, out WidthByLayerData layerData))
 					{
 						layerData = new WidthByLayerData(data)
 						{
@@ -430,7 +430,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 							LayerType = signalLayer.LayerType,
 							LayerStackData = layerStackData
 						};
-						dictionary[signalLayer.LayerId] = layerData;
+						layersById[signalLayer.LayerId] = layerData;
 					}
 
 					// Defaults are reapplied even when an entry already exists for the layer ID,
@@ -462,9 +462,9 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 			var layerStacks = boardInformationRepository.GetLayerStakups();
 			foreach (var layerStackData in layerStacks)
 			{
-				var dictionary = new Dictionary<uint, IDiffPairsRoutingByLayerData>();
+				var layersById = new Dictionary<uint, IDiffPairsRoutingByLayerData>();
 				data.LayerStacks.Add(layerStackData);
-				data.LayerStackToLayerDataMap.Add(layerStackData, dictionary);
+				data.LayerStackToLayerDataMap.Add(layerStackData, layersById);
 
 				var signalLayers = boardInformationRepository.GetSignalLayers();
 				foreach (var signalLayer in signalLayers)
@@ -473,7 +473,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 					if (!layerStackData.AvailableLayers.ContainsKey(signalLayer.LayerId))
 						continue;
 
-					if (!dictionary.TryGetValueOfType(signalLayer.LayerId, out DiffPairsRoutingByLayerData layerData))
+					if (!layersById.TryGetValueOfType(signalLayer.LayerId, out DiffPairsRoutingByLayerData layerData))
 					{
 						layerData = new DiffPairsRoutingByLayerData(data)
 						{
@@ -484,7 +484,7 @@ namespace ConstraintsManager.Module.PcbIntegrations.Mapping
 							LayerType = signalLayer.LayerType,
 							LayerStackData = layerStackData
 						};
-						dictionary[signalLayer.LayerId] = layerData;
+						layersById[signalLayer.LayerId] = layerData;
 					}
 
 					layerData.SetDefaultValues();
