@@ -2074,17 +2074,17 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
 
         public Dictionary<ILayerData, IClearanceData> GetSourceClearanceRules()
         {
-            var dictionary = new Dictionary<ILayerData, IClearanceData>();
+            var rulesByLayer = new Dictionary<ILayerData, IClearanceData>();
             foreach (var (layerModel, ruleModel) in scopeToRuleMap)
             {
                 var sourceRule = ruleModel.GetRuleData();
                 if (sourceRule != null)
                 {
                     var layerData = layerModel.GetSourceObject();
-                    dictionary.Add(layerData, sourceRule);
+                    rulesByLayer.Add(layerData, sourceRule);
                 }
             }
-            return dictionary;
+            return rulesByLayer;
         }
 
         public ICreepageData GetSourceCreepageRule()
