@@ -466,9 +466,9 @@ namespace ConstraintsManager.Module.PcbIntegrations
 
         private void AddGraphConnection(Dictionary<IPCB_Pad3, HashSet<IPCB_Pad3>> graph, IPCB_Pad3 fromPad, IPCB_Pad3 toPad)
         {
-            if (!graph.TryGetValue(fromPad, out var hashSet)) { hashSet = new HashSet<IPCB_Pad3>(); graph[fromPad] = hashSet; }
+            if (!graph.TryGetValue(fromPad, out var neighbours)) { neighbours = new HashSet<IPCB_Pad3>(); graph[fromPad] = neighbours; }
 
-            hashSet.Add(toPad);
+            neighbours.Add(toPad);
         }
 
         private bool TryAddPhysicalClearanceRules(IConstraintDocument document, (ScopeParsingResult[] sources, 
@@ -1114,10 +1114,10 @@ namespace ConstraintsManager.Module.PcbIntegrations
         {
             if (!netsToScopes.ContainsKey(sourceNet))
                 netsToScopes.Add(sourceNet, new Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>());
-            var dictionary = (Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>)netsToScopes[sourceNet];
-            if (!dictionary.ContainsKey(parentScope.ScopeType))
-                dictionary.Add(parentScope.ScopeType, new HashSet<IScopeData>());
-            ((HashSet<IScopeData>)dictionary[parentScope.ScopeType]).Add(parentScope);
+            var scopesByType = (Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>)netsToScopes[sourceNet];
+            if (!scopesByType.ContainsKey(parentScope.ScopeType))
+                scopesByType.Add(parentScope.ScopeType, new HashSet<IScopeData>());
+            ((HashSet<IScopeData>)scopesByType[parentScope.ScopeType]).Add(parentScope);
         }
 
         public static IRuleData CreateRuleData(IPCB_Rule pcbRule, IRepository repository, IConstraintDocument document, string uniqueId = null, string srcBoardName = null)
