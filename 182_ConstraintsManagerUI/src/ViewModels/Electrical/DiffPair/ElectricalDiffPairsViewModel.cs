@@ -579,7 +579,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                 if (CurrentRule == null)
                     return;
 
-                var dictionary = new Dictionary<RuleType, IRuleData>();
+                var rulesByType = new Dictionary<RuleType, IRuleData>();
                 if (CurrentRule.RuleType == RuleType.Aggregator)
                 {
                     var aggregationRule = (CurrentRule as ElectricalDiffPairsRangeAggregationRuleViewModel);
@@ -596,7 +596,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     if (aggregationSourceRuleObject == null)
                         return;
 
-                    dictionary = new Dictionary<RuleType, IRuleData>
+                    rulesByType = new Dictionary<RuleType, IRuleData>
                     {
                         { aggregationSourceRuleObject.RuleType, aggregationSourceRuleObject },
                     };
@@ -608,13 +608,13 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.DiffPair
                     if (sourceRuleObject == null)
                         return;
 
-                    dictionary = new Dictionary<RuleType, IRuleData>
+                    rulesByType = new Dictionary<RuleType, IRuleData>
                     {
                         { sourceRuleObject.RuleType, sourceRuleObject },
                     };
                 }
 
-                IElectricalDiffPairsConstraintSetData tempConstraintSet = Repository.ElectricalDomain.CreateElectricalDiffPairsConstraintSet(String.Empty, dictionary);
+                IElectricalDiffPairsConstraintSetData tempConstraintSet = Repository.ElectricalDomain.CreateElectricalDiffPairsConstraintSet(String.Empty, rulesByType);
                 string textToCopy = Repository.ElectricalDomain.GetElectricalDiffPairsConstraintSetAsString(tempConstraintSet);
                 FastGridControl_Clipboard.AddData(GetCellText(CurrentRow, CurrentColumn), [new KeyValuePair<string, string>(ClipboardDataFormat, textToCopy)]);
             }
