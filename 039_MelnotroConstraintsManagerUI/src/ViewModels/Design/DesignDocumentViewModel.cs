@@ -1252,9 +1252,9 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
 
         private void AddModels(IEnumerable<DesignConstraintModel> models)
         {
-            var list = models.ToArray();
+            var addedModels = models.ToArray();
 
-            foreach (DesignConstraintModel model in list)
+            foreach (DesignConstraintModel model in addedModels)
             {
                 model.InitializeModel(RuleService, NavigationService);
 
@@ -1264,7 +1264,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
                 }
             }
 
-            Items.AddRange(list);
+            Items.AddRange(addedModels);
         }
 
         public IReadOnlyDictionary<ScopeType, ObservableCollectionEx<IScopeData>> AvailableScopes =>
