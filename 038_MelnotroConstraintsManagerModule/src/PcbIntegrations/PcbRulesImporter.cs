@@ -194,7 +194,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
             destDocument.AddAvailableScope(new ScopeData(layerID.ToString(), "OnBottomLayer", ScopeType.Layer, true));
 
             IPCB_LayerObject[] layers = GetStackLayers().ToArray();
-            var list = new List<Tuple<int, IPCB_LayerObject>>();
+            var indexedLayers = new List<Tuple<int, IPCB_LayerObject>>();
 
             foreach (IPCB_LayerObject buildLayerObject in layers)
             {
@@ -203,14 +203,14 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                     layer.IsInternalPlaneLayer())
                 {
                     var count = layers.TakeWhile(layerObj => layerObj.V7_LayerID().ID != layer.ID).Count();
-                    list.Add(new Tuple<int, IPCB_LayerObject>(count, buildLayerObject));
+                    indexedLayers.Add(new Tuple<int, IPCB_LayerObject>(count, buildLayerObject));
                 }
             }
 
-            foreach (Tuple<int, IPCB_LayerObject> kvp in list.OrderBy(x => x.Item1))
+            foreach (Tuple<int, IPCB_LayerObject> indexedLayer in indexedLayers.OrderBy(x => x.Item1))
             {
-                layerID = kvp.Item1;
-                var scopeData = new ScopeData(layerID.ToString(), kvp.Item2.GetState_LayerName(), ScopeType.Layer, false, kvp.Item2.V7_LayerID().LayerColor())
+                layerID = indexedLayer.Item1;
+                var scopeData = new ScopeData(layerID.ToString(), indexedLayer.Item2.GetState_LayerName(), ScopeType.Layer, false, indexedLayer.Item2.V7_LayerID().LayerColor())
                 {
                     IsAliveOnPcb = true
                 };
