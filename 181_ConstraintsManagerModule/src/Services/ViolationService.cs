@@ -91,9 +91,9 @@ internal class ViolationService : IViolationService
         }
 
         // Flattens the per-rule-id results, e.g. {1: [a], 2: [b, c]} becomes [a, b, c].
-        var list = result.SelectMany(x => x.Value).ToList();
-        violations.AddRange(list);
-        constraintsToViolationsMap.Add(constraintData, list);
+        var constraintViolations = result.SelectMany(x => x.Value).ToList();
+        violations.AddRange(constraintViolations);
+        constraintsToViolationsMap.Add(constraintData, constraintViolations);
         foreach (IRuleData rule in constraintData.Rules)
         {
             // Rules with no entry in the result get no map entry, so GetViolations for such a rule
