@@ -40,16 +40,16 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 return new Dictionary<uint, IReadOnlyList<IViolationResult>>();
             }
 
-            var list = new EDP.InterfaceList();
+            var rulesToCheck = new EDP.InterfaceList();
             foreach (var rule in pcbRules)
             {
-                list.Add(rule);
+                rulesToCheck.Add(rule);
             }
 
             PrePostProcessDocumentFor(() =>
             {
                 var ruleSet = new TRuleSet(pcbRules.Select(x => x.GetState_RuleKind()).Distinct().ToArray());
-                board.RunViolationReportForRuleSet(ref ruleSet, list);
+                board.RunViolationReportForRuleSet(ref ruleSet, rulesToCheck);
             });
 
             return GetViolationResults(pcbRules);

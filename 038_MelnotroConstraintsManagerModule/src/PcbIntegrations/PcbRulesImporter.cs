@@ -1842,9 +1842,9 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 return destDocument.AvailableScopes[scopeType];
             }
 
-            var list = new List<IScopeData>();
-            destDocument.AddAvailableScopes(scopeType, list);
-            return list;
+            var scopes = new List<IScopeData>();
+            destDocument.AddAvailableScopes(scopeType, scopes);
+            return scopes;
         }
 
         private void SyncScopeCollections(IReadOnlyList<IScopeData> dataCollection, ConcurrentDictionary<string, IScopeData> newDataCollection)
