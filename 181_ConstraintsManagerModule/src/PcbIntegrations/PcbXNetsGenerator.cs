@@ -183,7 +183,7 @@ public class PcbXNetsGenerator : BaseXNetsGenerator
     /// </summary>
     private IReadOnlyList<IConstraintNodeData> CollectNodes(IEnumerable<IPCB_Net> xNetNets, IReadOnlyList<string> xNetsDiscretesPrefixes)
     {
-        var list = new List<IConstraintNodeData>();
+        var nodes = new List<IConstraintNodeData>();
         var componentUniqueIdNetNameMap = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         foreach (var xNetNet in xNetNets)
@@ -203,8 +203,8 @@ public class PcbXNetsGenerator : BaseXNetsGenerator
                     {
                         if (!string.Equals(netName, xNetNet.GetState_Name(), StringComparison.OrdinalIgnoreCase) && IsDiscreteComponent(component, xNetsDiscretesPrefixes, out var _))
                         {
-                            list.RemoveAll(node => string.Equals(componentUniqueId, node.ComponentUniqueId, StringComparison.OrdinalIgnoreCase));
-                            list.Add(new ConstraintNodeData(component.GetState_Name().GetState_Text(), true, string.Empty, componentUniqueId));
+                            nodes.RemoveAll(node => string.Equals(componentUniqueId, node.ComponentUniqueId, StringComparison.OrdinalIgnoreCase));
+                            nodes.Add(new ConstraintNodeData(component.GetState_Name().GetState_Text(), true, string.Empty, componentUniqueId));
                             continue;
                         }
                     }
@@ -215,12 +215,12 @@ public class PcbXNetsGenerator : BaseXNetsGenerator
                         componentUniqueIdNetNameMap.Add(componentUniqueId, xNetNet.GetState_Name());
                     }
 
-                    list.Add(new ConstraintNodeData(component.GetState_Name().GetState_Text() + "-" + pad.GetState_Name(), false, pad.GetState_UniqueId(), componentUniqueId));
+                    nodes.Add(new ConstraintNodeData(component.GetState_Name().GetState_Text() + "-" + pad.GetState_Name(), false, pad.GetState_UniqueId(), componentUniqueId));
                 }
             }
         }
 
-        return list;
+        return nodes;
     }
 
     private static bool IsDiscreteComponent(IPCB_Component component, IEnumerable<string> xNetsDiscretesPrefixes, out IReadOnlyList<IPCB_Pad> pads)
