@@ -29,7 +29,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
 
             lock (syncRoot)
             {
-                var list = new List<OverviewPropertyInfo>();
+                var markedProperties = new List<OverviewPropertyInfo>();
                 var props = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
                 foreach (var prop in props)
@@ -37,17 +37,17 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
                     var attr = prop.GetCustomAttributes(typeof(OverviewPropertyAttribute), false).FirstOrDefault() as OverviewPropertyAttribute;
                     if (attr != null)
                     {
-                        list.Add(new OverviewPropertyInfo(attr.Title, attr.Order, prop));
+                        markedProperties.Add(new OverviewPropertyInfo(attr.Title, attr.Order, prop));
                     }
                 }
 
                 // An empty result is never stored, so a type without marked properties is scanned
                 // again on every call.
-                if (list.Any())
+                if (markedProperties.Any())
                 {
                     // OrderBy is a stable sort, so properties with equal Order keep the order that
                     // reflection returned them in.
-                    properties = list.OrderBy(i => i.Order).ToList();
+                    properties = markedProperties.OrderBy(i => i.Order).ToList();
                     propertyInfos[type] = properties;
                 }
             }

@@ -221,7 +221,7 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Constraints
 
         public List<ConstraintRuleModel> GetConstraintsRules(ConstraintSetKind setKind)
         {
-            var list = new List<ConstraintRuleModel>();
+            var constraintRules = new List<ConstraintRuleModel>();
 
             // Manufacturing sets only offer manufacturing rules; design sets offer the whole
             // default collection.
@@ -259,15 +259,15 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Constraints
                     typeToShow.Add(new ConstraintRuleModel(baseRule.Title, baseRule, baseRule.SupportedScopeGroups));
                 }
 
-                list.Add(new ConstraintRuleModel(ruleTypeName, typeToShow.ToArray()));
+                constraintRules.Add(new ConstraintRuleModel(ruleTypeName, typeToShow.ToArray()));
 
                 foreach (var model in typeToShow)
                 {
-                    list.Add(model);
+                    constraintRules.Add(model);
                 }
             }
 
-            return list;
+            return constraintRules;
         }
 
         public IEnumerable<BaseRule> CheckRuleIsUsed(

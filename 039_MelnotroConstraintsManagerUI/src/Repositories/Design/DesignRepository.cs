@@ -64,10 +64,10 @@ namespace Melnotro.ConstraintsManager.UI.Repositories.Design
         /// </summary>
         public override DesignConstraintModel[] GetItems()
         {
-            var list = new List<DesignConstraintModel>();
-            GenerateDefaultModels(list);
-            LoadDataFromDocument(list);
-            return list.ToArray();
+            var models = new List<DesignConstraintModel>();
+            GenerateDefaultModels(models);
+            LoadDataFromDocument(models);
+            return models.ToArray();
         }
 
         public void CreateConstraintAndAddToDocument(IScopeGroupData scope, OperationTag tag)
