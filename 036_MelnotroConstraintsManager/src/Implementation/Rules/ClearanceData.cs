@@ -166,15 +166,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
                         return;
 
                     var prop = e.Change.PropertyName;
-                    var obj = ClearanceByObjectTypeMatrix[cKey];
+                    var clearanceByType = ClearanceByObjectTypeMatrix[cKey];
                     var val = e.Change.NewValue;
-                    var propSetter = ExpressionExtensions.GetPropSetter(prop, obj, val);
+                    var propSetter = ExpressionExtensions.GetPropSetter(prop, clearanceByType, val);
 
                     // No setter exists for the named property, so the change is dropped.
                     if (propSetter == null)
                         return;
 
-                    propSetter.DynamicInvoke(obj, val);
+                    propSetter.DynamicInvoke(clearanceByType, val);
 
                     return;
                 }
