@@ -38,9 +38,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
 		public static SchImplementation Create(SchDataImplementation dataObject)
 		{
-			SchImplementation obj = new SchImplementation(dataObject);
-			obj.Init();
-			return obj;
+			SchImplementation implementation = new SchImplementation(dataObject);
+			implementation.Init();
+			return implementation;
 		}
 
 		protected override SchBasicContainer CreateInstance(object dataObject)
@@ -215,10 +215,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			ClearAllDatafileLinks();
 			foreach (ISch_ModelDatafileLink schDatafileLink in ListUtils.GetObjects(implementation.GetState_DatafileLinkCount(), implementation.GetState_SchDatafileLink))
 			{
-				ISch_ModelDatafileLink obj = DataObject.GetDatafileLinkList().AddNew();
-				obj.SetState_EntityName(schDatafileLink.GetState_EntityName());
-				obj.SetState_Location(schDatafileLink.GetState_Location());
-				obj.SetState_FileKind(schDatafileLink.GetState_FileKind());
+				ISch_ModelDatafileLink newLink = DataObject.GetDatafileLinkList().AddNew();
+				newLink.SetState_EntityName(schDatafileLink.GetState_EntityName());
+				newLink.SetState_Location(schDatafileLink.GetState_Location());
+				newLink.SetState_FileKind(schDatafileLink.GetState_FileKind());
 			}
 		}
 
@@ -289,22 +289,22 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			{
 				return;
 			}
-			Dictionary<string, string> value = ParameterUtils.ParseParametersStateString(paramsString);
+			Dictionary<string, string> databaseParameters = ParameterUtils.ParseParametersStateString(paramsString);
 			// These five are written even when the database key is absent, so a missing entry
 			// still creates or overwrites the local parameter.
-			SetState_FromDatabaseParameter(value, "Simulation Kind", "Kind");
-			SetState_FromDatabaseParameter(value, "Simulation SubKind", "SubKind");
-			SetState_FromDatabaseParameter(value, "Simulation SpicePrefix", "Spice Prefix");
-			SetState_FromDatabaseParameter(value, "Simulation ExcludedParts", "Excluded Parts");
-			SetState_FromDatabaseParameter(value, "Simulation Netlist", "Netlist");
-			SetState_ParametersFromDatabaseParameters(component, value);
-			if (value.TryGetValue("Simulation Description", out var value2))
+			SetState_FromDatabaseParameter(databaseParameters, "Simulation Kind", "Kind");
+			SetState_FromDatabaseParameter(databaseParameters, "Simulation SubKind", "SubKind");
+			SetState_FromDatabaseParameter(databaseParameters, "Simulation SpicePrefix", "Spice Prefix");
+			SetState_FromDatabaseParameter(databaseParameters, "Simulation ExcludedParts", "Excluded Parts");
+			SetState_FromDatabaseParameter(databaseParameters, "Simulation Netlist", "Netlist");
+			SetState_ParametersFromDatabaseParameters(component, databaseParameters);
+			if (databaseParameters.TryGetValue("Simulation Description", out var databaseValue))
 			{
-				DataObject.SetDescription(ParameterUtils.DecodeParameterString(value2));
+				DataObject.SetDescription(ParameterUtils.DecodeParameterString(databaseValue));
 			}
-			if (value.TryGetValue("Simulation PortMap", out value2))
+			if (databaseParameters.TryGetValue("Simulation PortMap", out databaseValue))
 			{
-				SetState_MapAsString(ParameterUtils.DecodeParameterString(value2));
+				SetState_MapAsString(ParameterUtils.DecodeParameterString(databaseValue));
 			}
 		}
 
@@ -319,23 +319,23 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			{
 				// A name starting with '!' is stored on the implementation only, with the '!'
 				// stripped. Other names are also copied to the component.
-				bool flag = parseParameters.Key[0] != '!';
-				string text = (flag ? parseParameters.Key : parseParameters.Key.Substring(1));
-				ISchParameter state_ParameterByName = GetState_ParameterByName(text);
+				bool copyToComponent = parseParameters.Key[0] != '!';
+				string parameterName = (copyToComponent ? parseParameters.Key : parseParameters.Key.Substring(1));
+				ISchParameter state_ParameterByName = GetState_ParameterByName(parameterName);
 				if (state_ParameterByName == null)
 				{
-					AddParameter(TParameterType.eParameterType_String, text, parseParameters.Value);
+					AddParameter(TParameterType.eParameterType_String, parameterName, parseParameters.Value);
 				}
 				else
 				{
 					state_ParameterByName.SetState_Text(parseParameters.Value);
 				}
-				if (flag)
+				if (copyToComponent)
 				{
-					state_ParameterByName = component.GetState_ParameterByName(text);
+					state_ParameterByName = component.GetState_ParameterByName(parameterName);
 					if (state_ParameterByName == null)
 					{
-						component.AddParameter(TParameterType.eParameterType_String, text, parseParameters.Value);
+						component.AddParameter(TParameterType.eParameterType_String, parameterName, parseParameters.Value);
 					}
 					else
 					{
@@ -366,75 +366,75 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		{
 			paramsString = paramsString ?? string.Empty;
 			Dictionary<string, string> dictionary = ParameterUtils.ParseParametersStateString(paramsString);
-			string value = index.ToString();
+			string indexText = index.ToString();
 			// Keys carry the model index. With index 2 they are "ModelDescription2" and
 			// "Model2_ParameterName0", "Model2_ParameterName1", and so on.
-			if (dictionary.TryGetValue("ModelDescription" + value, out var value2))
+			if (dictionary.TryGetValue("ModelDescription" + indexText, out var entryValue))
 			{
-				DataObject.SetDescription(value2);
+				DataObject.SetDescription(entryValue);
 			}
 			// An empty map string leaves the current pin map untouched.
-			if (dictionary.TryGetValue("ModelMapAsString" + value, out value2) && !string.IsNullOrEmpty(value2))
+			if (dictionary.TryGetValue("ModelMapAsString" + indexText, out entryValue) && !string.IsNullOrEmpty(entryValue))
 			{
-				implementationMap.SetState_MapFromString(value2);
+				implementationMap.SetState_MapFromString(entryValue);
 			}
-			string text = "Model" + value + "_ParameterName";
-			string text2 = "Model" + value + "_ParameterValue";
-			int num = 0;
+			string nameKeyPrefix = "Model" + indexText + "_ParameterName";
+			string valueKeyPrefix = "Model" + indexText + "_ParameterValue";
+			int parameterNumber = 0;
 			// Reading stops at the first missing name number, so a gap in numbering drops every
 			// later pair. A name without a value gets an empty value.
-			while (dictionary.TryGetValue(text + num, out var value3))
+			while (dictionary.TryGetValue(nameKeyPrefix + parameterNumber, out var parameterName))
 			{
-				if (!dictionary.TryGetValue(text2 + num, out value2))
+				if (!dictionary.TryGetValue(valueKeyPrefix + parameterNumber, out entryValue))
 				{
-					value2 = string.Empty;
+					entryValue = string.Empty;
 				}
-				value2 = ParameterUtils.DecodeParameterString(value2);
+				entryValue = ParameterUtils.DecodeParameterString(entryValue);
 				// A "PinModel…" entry is spread onto the component's pins and is not kept as a
 				// parameter of this implementation.
-				if (value3.StartsWith("PinModel", StringComparison.OrdinalIgnoreCase))
+				if (parameterName.StartsWith("PinModel", StringComparison.OrdinalIgnoreCase))
 				{
-					SetStatePin_FromSiPinModelParameter(component, value2);
+					SetStatePin_FromSiPinModelParameter(component, entryValue);
 				}
 				else
 				{
-					ISchParameter state_ParameterByName = GetState_ParameterByName(value3);
+					ISchParameter state_ParameterByName = GetState_ParameterByName(parameterName);
 					if (state_ParameterByName == null)
 					{
-						AddParameter(TParameterType.eParameterType_String, value3, value2);
+						AddParameter(TParameterType.eParameterType_String, parameterName, entryValue);
 					}
 					else
 					{
-						state_ParameterByName.SetState_Text(value2);
+						state_ParameterByName.SetState_Text(entryValue);
 					}
 				}
-				num++;
+				parameterNumber++;
 			}
 		}
 
 		private void SetStatePin_FromSiPinModelParameter(ISchComponent component, string parameters)
 		{
-			ISiSupportServerModule obj = IoCProvider.ResolveOptional<ISiSupportServerModule>();
-			ISiPinModel p = obj?.CreateSiPinModel(parameters);
+			ISiSupportServerModule siSupportModule = IoCProvider.ResolveOptional<ISiSupportServerModule>();
+			ISiPinModel pinModel = siSupportModule?.CreateSiPinModel(parameters);
 			// With no signal integrity service, or text it cannot parse, the pins are left
 			// unchanged.
-			if (p == null)
+			if (pinModel == null)
 			{
 				return;
 			}
 			// The wrapper is built with dispose false, so the pin model is not released here.
-			using (new ComWrapperExt<ISiPinModel>(p, obj, false))
+			using (new ComWrapperExt<ISiPinModel>(pinModel, siSupportModule, false))
 			{
-				int num = component.GetState_PinsByDesignator_ForAllModes_Count(p.GetDesignator());
-				if (num == 0)
+				int pinCount = component.GetState_PinsByDesignator_ForAllModes_Count(pinModel.GetDesignator());
+				if (pinCount == 0)
 				{
 					return;
 				}
-				string technology = p.GetTechnology();
-				string model = p.GetModel();
-				string inputModel = p.GetInputModel();
-				string outputModel = p.GetOutputModel();
-				for (int i = 0; i < num; i++)
+				string technology = pinModel.GetTechnology();
+				string model = pinModel.GetModel();
+				string inputModel = pinModel.GetInputModel();
+				string outputModel = pinModel.GetOutputModel();
+				for (int i = 0; i < pinCount; i++)
 				{
 					ISchPin pin = component.GetState_Pins_Pin(i);
 					SetupPinParameter(pin, "TECH", technology);
@@ -466,19 +466,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		{
 			paramsString = paramsString ?? string.Empty;
 			Dictionary<string, string> dictionary = ParameterUtils.ParseParametersStateString(paramsString);
-			string value = index.ToString();
+			string indexText = index.ToString();
 			// Empty or absent GUID entries never clear an identifier that is already set.
-			if (dictionary.TryGetValue("ModelVaultGUID" + value, out var value2) && !string.IsNullOrEmpty(value2))
+			if (dictionary.TryGetValue("ModelVaultGUID" + indexText, out var guid) && !string.IsNullOrEmpty(guid))
 			{
-				SetState_ModelVaultGUID(value2);
+				SetState_ModelVaultGUID(guid);
 			}
-			if (dictionary.TryGetValue("ModelItemGUID" + value, out value2) && !string.IsNullOrEmpty(value2))
+			if (dictionary.TryGetValue("ModelItemGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
 			{
-				SetState_ModelItemGUID(value2);
+				SetState_ModelItemGUID(guid);
 			}
-			if (dictionary.TryGetValue("ModelRevisionGUID" + value, out value2) && !string.IsNullOrEmpty(value2))
+			if (dictionary.TryGetValue("ModelRevisionGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
 			{
-				SetState_ModelRevisionGUID(value2);
+				SetState_ModelRevisionGUID(guid);
 			}
 		}
 
@@ -585,13 +585,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
 		public IMapDefiner AddDefiner(string designatorInterface, string designatorImplementation)
 		{
-			SchMapDefiner obj = SchMapDefiner.Create(null);
-			obj.DataObject.SetDesignatorInterface(designatorInterface ?? string.Empty);
-			obj.DataObject.GetImplementationDesignatorList().Add(designatorImplementation ?? string.Empty);
+			SchMapDefiner definer = SchMapDefiner.Create(null);
+			definer.DataObject.SetDesignatorInterface(designatorInterface ?? string.Empty);
+			definer.DataObject.GetImplementationDesignatorList().Add(designatorImplementation ?? string.Empty);
 			// Returns null when the map refuses the definer.
-			if (implementationMap.AddMapDefinerIfPossible(obj))
+			if (implementationMap.AddMapDefinerIfPossible(definer))
 			{
-				return obj;
+				return definer;
 			}
 			return null;
 		}
