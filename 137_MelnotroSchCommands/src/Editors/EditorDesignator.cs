@@ -20,16 +20,16 @@ namespace Melnotro.Sch.Commands.Editors
         private static IDocument FindDMDocument(string documentName, string physicalSheetName)
         {
             IProject currentProject = IoCProvider.Resolve<IWorkspace>().DM_FocusedProject();
-            int num1 = 0;
-            int num2 = currentProject.DM_PhysicalDocumentCount() - 1;
-            while (num1 <= num2)
+            int documentIndex = 0;
+            int lastDocumentIndex = currentProject.DM_PhysicalDocumentCount() - 1;
+            while (documentIndex <= lastDocumentIndex)
             {
-                IDocument physicalDocument = currentProject.DM_PhysicalDocuments(num1);
+                IDocument physicalDocument = currentProject.DM_PhysicalDocuments(documentIndex);
                 if (StringUtils.SameText(physicalDocument.DM_FullPath(), documentName) && StringUtils.SameText(physicalDocument.DM_PhysicalRoomName(), physicalSheetName))
                     return physicalDocument;
-                ++num1;
+                ++documentIndex;
             }
-            return (IDocument)null;
+            return null;
         }
 
         /// <summary>
@@ -43,24 +43,24 @@ namespace Melnotro.Sch.Commands.Editors
         {
             // When nothing matches, part is left as the last sub part checked or null, so callers
             // must test the return value.
-            part = (IPart)null;
-            int num1 = 0;
-            int num2 = document.DM_ComponentCount() - 1;
-            while (num1 <= num2)
+            part = null;
+            int componentIndex = 0;
+            int lastComponentIndex = document.DM_ComponentCount() - 1;
+            while (componentIndex <= lastComponentIndex)
             {
-                IComponent dmComponent = document.DM_Components(num1);
-                int num3 = 0;
-                int num4 = dmComponent.DM_SubPartCount() - 1;
-                while (num3 <= num4)
+                IComponent dmComponent = document.DM_Components(componentIndex);
+                int subPartIndex = 0;
+                int lastSubPartIndex = dmComponent.DM_SubPartCount() - 1;
+                while (subPartIndex <= lastSubPartIndex)
                 {
-                    part = dmComponent.DM_SubParts(num3);
+                    part = dmComponent.DM_SubParts(subPartIndex);
                     if (string.Equals(component.GetState_Handle(), part.DM_SchHandle()))
                         return dmComponent;
-                    ++num3;
+                    ++subPartIndex;
                 }
-                ++num1;
+                ++componentIndex;
             }
-            return (IComponent)null;
+            return null;
         }
 
         private string Annotate(
@@ -77,7 +77,7 @@ namespace Melnotro.Sch.Commands.Editors
             IPart part;
             IComponent componentInformation;
             IProject projectProperties;
-            int num = 0;
+            int compileCount = 0;
             // If the component is not found, the project is compiled once and the search repeated;
             // a second miss returns an empty string.
             do
@@ -89,26 +89,26 @@ namespace Melnotro.Sch.Commands.Editors
                 componentInformation = EditorDesignator.FindDMComponent(dmDocument, component, out part);
                 if (componentInformation == null)
                 {
-                    if (num >= 1)
+                    if (compileCount >= 1)
                         return string.Empty;
                     workspace.DM_FocusedProject().DM_Compile();
-                    ++num;
+                    ++compileCount;
                 }
             }
             while (componentInformation == null);
             // All sub parts are annotated inside one designator record change, so every part of
             // the component gets the same designator and lock.
             projectProperties.DM_DesignatorRecord_ECOBegin();
-            int num1 = 0;
-            int num2 = componentInformation.DM_SubPartCount() - 1;
-            while (num1 <= num2)
+            int subPartIndex = 0;
+            int lastSubPartIndex = componentInformation.DM_SubPartCount() - 1;
+            while (subPartIndex <= lastSubPartIndex)
             {
-                IPart subPart = componentInformation.DM_SubParts(num1);
+                IPart subPart = componentInformation.DM_SubParts(subPartIndex);
                 ((IPartProperties)subPart).DM_SetNewHasDesignatorRecord(true);
                 ((IPartProperties)subPart).DM_SetNewDesignatorLocked(newDesignatorLocked);
                 ((IPartProperties)subPart).DM_SetNewPhysicalDesignator(newPhysicalDesignator);
                 projectProperties.DM_DesignatorRecord_ECOAnnotatePhysicalComponent(subPart);
-                ++num1;
+                ++subPartIndex;
             }
             projectProperties.DM_DesignatorRecord_ECOEnd();
             componentInformation.DM_IncrementallyUpdatePhysicalDesignators(true, newDesignatorLocked, newPhysicalDesignator);
@@ -146,14 +146,14 @@ namespace Melnotro.Sch.Commands.Editors
         {
             if (!(graphicalObject is IDesignator designator))
                 return false;
-            bool flag = false;
+            bool edited = false;
             ISchDocument document = designator.GetOwnerDocumentExt();
             // In the editor view the logical text is edited directly, unless it is read only.
             if (document.IsInEditorView())
             {
                 if (designator.GetState_ValueIsReadOnly())
                     return false;
-                flag = await base.EditObjectTextInPlaceAsync(graphicalObject, view);
+                edited = await base.EditObjectTextInPlaceAsync(graphicalObject, view);
             }
             else
             {
@@ -163,14 +163,14 @@ namespace Melnotro.Sch.Commands.Editors
                     // Outside the editor view the physical designator is edited; the logical text
                     // is always restored afterwards.
                     designator.SetState_Text(designator.GetState_PhysicalDesignator());
-                    flag = await base.EditObjectTextInPlaceAsync(graphicalObject, view);
-                    if (flag)
+                    edited = await base.EditObjectTextInPlaceAsync(graphicalObject, view);
+                    if (edited)
                     {
-                        string text = designator.GetState_Text();
+                        string newPhysicalDesignator = designator.GetState_Text();
                         // The new physical designator is annotated locked, and the result becomes
                         // the display override.
-                        designator.SetState_OverrideDisplayString(this.Annotate(designator, view, true, text));
-                        designator.SetState_PhysicalDesignator(text);
+                        designator.SetState_OverrideDisplayString(this.Annotate(designator, view, true, newPhysicalDesignator));
+                        designator.SetState_PhysicalDesignator(newPhysicalDesignator);
                         document.UpdateDisplayForCurrentSheet();
                     }
                 }
@@ -179,7 +179,7 @@ namespace Melnotro.Sch.Commands.Editors
                     designator.SetState_Text(saveText);
                 }
             }
-            return flag;
+            return edited;
         }
     }
 }
