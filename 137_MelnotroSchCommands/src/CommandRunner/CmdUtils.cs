@@ -81,16 +81,16 @@ namespace Melnotro.Sch.Commands.CommandRunner
         return false;
       // The id is cut to its low byte before the cast, so an id of 256 reads as 0.
       TEventIDType eventId = (TEventIDType) (byte) dataObject["Id"].Value<int>();
-      JToken jtoken2 = dataObject["Key"];
-      int key = jtoken2 != null ? jtoken2.Value<int>() : -1;
-      JToken jtoken3 = dataObject["Shift"];
+      JToken keyToken = dataObject["Key"];
+      int key = keyToken != null ? keyToken.Value<int>() : -1;
+      JToken shiftToken = dataObject["Shift"];
       // Shift is a 16-bit set; its two bytes, low byte first, become the set of modifier flags.
-      ushort num1 = jtoken3 != null ? jtoken3.Value<ushort>() : (ushort) 0;
-      TShiftState shiftState = new TShiftState(SetConverter<TShiftStateEnum>.ByteArrayToSet(BitConverter.GetBytes(num1)));
-      JToken jtoken4 = dataObject["X"];
-      int num2 = jtoken4 != null ? jtoken4.Value<int>() : 0;
-      JToken jtoken5 = dataObject["Y"];
-      int num3 = jtoken5 != null ? jtoken5.Value<int>() : 0;
+      ushort shiftBits = shiftToken != null ? shiftToken.Value<ushort>() : (ushort) 0;
+      TShiftState shiftState = new TShiftState(SetConverter<TShiftStateEnum>.ByteArrayToSet(BitConverter.GetBytes(shiftBits)));
+      JToken xToken = dataObject["X"];
+      int locationX = xToken != null ? xToken.Value<int>() : 0;
+      JToken yToken = dataObject["Y"];
+      int locationY = yToken != null ? yToken.Value<int>() : 0;
       // Fields fill in before the switch, so even a rejected event has already changed msg, the
       // command's shift state and possibly its state.
       msg.wParam = key;
@@ -154,11 +154,11 @@ namespace Melnotro.Sch.Commands.CommandRunner
       }
       // A recorded position of exactly (0, 0) is treated as no position, and the cursor stays
       // where it is.
-      if (num2 != 0 || num3 != 0)
+      if (locationX != 0 || locationY != 0)
       {
-        cmd.SchView.SetState_PhysicalCursorXY(num2, num3);
-        cmd.SchView.SetState_CursorX(num2);
-        cmd.SchView.SetState_CursorY(num3);
+        cmd.SchView.SetState_PhysicalCursorXY(locationX, locationY);
+        cmd.SchView.SetState_CursorX(locationX);
+        cmd.SchView.SetState_CursorY(locationY);
       }
       return true;
     }
@@ -173,8 +173,8 @@ namespace Melnotro.Sch.Commands.CommandRunner
     {
       if (dataObject == null)
         return false;
-      JToken jtoken1 = dataObject["PID"];
-      int pid = jtoken1 != null ? jtoken1.Value<int>() : 0;
+      JToken pidToken = dataObject["PID"];
+      int pid = pidToken != null ? pidToken.Value<int>() : 0;
       // The first record read fixes the command's PID; later records from any other PID are
       // rejected. A record with no "PID" counts as PID 0.
       if (cmd.PID == -1)
@@ -184,32 +184,29 @@ namespace Melnotro.Sch.Commands.CommandRunner
       // The handle stays zero unless the record sets "Hwnd" to true, which targets the command's
       // window.
       msg.handle = IntPtr.Zero;
-      ref WinApi.NativeMessage local1 = ref msg;
-      JToken jtoken2 = dataObject["Msg"];
-      int num1 = jtoken2 != null ? (int) jtoken2.Value<uint>() : 0;
-      local1.msg = (uint) num1;
-      ref WinApi.NativeMessage local2 = ref msg;
-      JToken jtoken3 = dataObject["WParam"];
-      long num2 = jtoken3 != null ? jtoken3.Value<long>() : 0L;
-      local2.wParam = (IntPtr) num2;
-      ref WinApi.NativeMessage local3 = ref msg;
-      JToken jtoken4 = dataObject["LParam"];
-      long num3 = jtoken4 != null ? jtoken4.Value<long>() : 0L;
-      local3.lParam = (IntPtr) num3;
-      JToken jtoken5 = dataObject["Hwnd"];
-      if (jtoken5 != null && jtoken5.Value<bool>())
+      JToken msgToken = dataObject["Msg"];
+      int message = msgToken != null ? (int) msgToken.Value<uint>() : 0;
+      msg.msg = (uint) message;
+      JToken wParamToken = dataObject["WParam"];
+      long wParam = wParamToken != null ? wParamToken.Value<long>() : 0L;
+      msg.wParam = (IntPtr) wParam;
+      JToken lParamToken = dataObject["LParam"];
+      long lParam = lParamToken != null ? lParamToken.Value<long>() : 0L;
+      msg.lParam = (IntPtr) lParam;
+      JToken hwndToken = dataObject["Hwnd"];
+      if (hwndToken != null && hwndToken.Value<bool>())
         msg.handle = cmd.Hwnd;
       // Only mouse messages move the cursor; missing X or Y becomes 0, unlike the older format,
       // which skips (0, 0).
       if (CmdUtils.IsMouseMsg(msg.msg))
       {
-        JToken jtoken6 = dataObject["X"];
-        int num4 = jtoken6 != null ? jtoken6.Value<int>() : 0;
-        JToken jtoken7 = dataObject["Y"];
-        int num5 = jtoken7 != null ? jtoken7.Value<int>() : 0;
-        cmd.SchView.SetState_PhysicalCursorXY(num4, num5);
-        cmd.SchView.SetState_CursorX(num4);
-        cmd.SchView.SetState_CursorY(num5);
+        JToken xToken = dataObject["X"];
+        int locationX = xToken != null ? xToken.Value<int>() : 0;
+        JToken yToken = dataObject["Y"];
+        int locationY = yToken != null ? yToken.Value<int>() : 0;
+        cmd.SchView.SetState_PhysicalCursorXY(locationX, locationY);
+        cmd.SchView.SetState_CursorX(locationX);
+        cmd.SchView.SetState_CursorY(locationY);
       }
       return true;
     }
