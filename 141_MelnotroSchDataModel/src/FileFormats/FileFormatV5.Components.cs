@@ -244,22 +244,22 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 return;
 
             // "*" is the value kept when LibReference is absent from the file.
-            string lib_ref = "*";
-            argSerializer.Import_DynamicString(ref lib_ref, "LibReference");
-            myComponent.SetLibReference(lib_ref);
-            string comp_des = string.Empty;
-            argSerializer.Import_String(ref comp_des, "ComponentDescription");
-            myComponent.SetComponentDescription(comp_des);
+            string libReference = "*";
+            argSerializer.Import_DynamicString(ref libReference, "LibReference");
+            myComponent.SetLibReference(libReference);
+            string componentDescription = string.Empty;
+            argSerializer.Import_String(ref componentDescription, "ComponentDescription");
+            myComponent.SetComponentDescription(componentDescription);
 
-            int num = 1;
-            argSerializer.Import_ShortInt(ref num, "PartCount");
-            myComponent.SetPartCount(num);
+            int partCount = 1;
+            argSerializer.Import_ShortInt(ref partCount, "PartCount");
+            myComponent.SetPartCount(partCount);
 
-            // newValue holds DisplayModeCount for the whole method; the custom display-mode name
+            // displayModeCount keeps DisplayModeCount for the whole method; the custom display-mode name
             // loop at the end relies on it.
-            byte newValue = 1;
-            argSerializer.Import_Byte(ref newValue, "DisplayModeCount");
-            myComponent.SetDisplayModeCount(newValue);
+            byte displayModeCount = 1;
+            argSerializer.Import_Byte(ref displayModeCount, "DisplayModeCount");
+            myComponent.SetDisplayModeCount(displayModeCount);
 
             ImportGraphicalObject(argSerializer, argObject);
 
@@ -274,16 +274,16 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_DisplayMode(ref displayMode, "DisplayMode");
             myComponent.SetDisplayMode(displayMode);
 
-            bool flag = false;
-            argSerializer.Import_Boolean(ref flag, "IsMirrored");
-            myComponent.SetIsMirrored(flag);
-            TRotationBy90 rotationBy = TRotationBy90.eRotate0;
-            argSerializer.Import_RotationBy90(ref rotationBy, "Orientation");
-            myComponent.SetOrientation(rotationBy);
+            bool isMirrored = false;
+            argSerializer.Import_Boolean(ref isMirrored, "IsMirrored");
+            myComponent.SetIsMirrored(isMirrored);
+            TRotationBy90 orientation = TRotationBy90.eRotate0;
+            argSerializer.Import_RotationBy90(ref orientation, "Orientation");
+            myComponent.SetOrientation(orientation);
 
-            int swapVal = 1;
-            argSerializer.Import_ShortInt(ref swapVal, "CurrentPartId");
-            myComponent.SetCurrentPartID(swapVal);
+            int currentPartId = 1;
+            argSerializer.Import_ShortInt(ref currentPartId, "CurrentPartId");
+            myComponent.SetCurrentPartID(currentPartId);
 
             bool showHiddenFields = false;
             argSerializer.Import_Boolean(ref showHiddenFields, "ShowHiddenFields");
@@ -310,9 +310,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 myComponent.SetDatabaseTableName(table_name);
             }
 
-            string compile_order = "*";
-            argSerializer.Import_DynamicString(ref compile_order, "SheetPartFileName");
-            myComponent.SetSheetPartFileName(compile_order);
+            string sheetPartFileName = "*";
+            argSerializer.Import_DynamicString(ref sheetPartFileName, "SheetPartFileName");
+            myComponent.SetSheetPartFileName(sheetPartFileName);
             string target_name = "*";
             argSerializer.Import_DynamicString(ref target_name, "TargetFileName");
             // An empty or null target name read from the file is normalised to "*", the same value
@@ -333,30 +333,30 @@ namespace Melnotro.Sch.DataModel.FileFormats
             argSerializer.Import_Color(ref pinColor, "PinColor");
             myComponent.SetPinColor(pinColor);
 
-            bool flag9 = false;
-            argSerializer.Import_Boolean(ref flag9, "OverideColors");
-            myComponent.SetOverideColors(flag9);
-            bool flag10 = false;
-            argSerializer.Import_Boolean(ref flag10, "DisplayFieldNames");
-            myComponent.SetDisplayFieldNames(flag10);
+            bool overrideColors = false;
+            argSerializer.Import_Boolean(ref overrideColors, "OverideColors");
+            myComponent.SetOverideColors(overrideColors);
+            bool displayFieldNames = false;
+            argSerializer.Import_Boolean(ref displayFieldNames, "DisplayFieldNames");
+            myComponent.SetDisplayFieldNames(displayFieldNames);
 
-            bool defaultValue = false;
-            argSerializer.Import_Boolean(ref defaultValue, "DesignatorLocked");
-            myComponent.SetDesignatorLocked(defaultValue);
+            bool designatorLocked = false;
+            argSerializer.Import_Boolean(ref designatorLocked, "DesignatorLocked");
+            myComponent.SetDesignatorLocked(designatorLocked);
 
-            bool newVal = false;
+            bool partIdLocked = false;
             // A file without PartIDLocked takes the DesignatorLocked value just read, so this has
             // to stay after the DesignatorLocked import.
-            argSerializer.Import_Boolean_WithDefault(ref newVal, "PartIDLocked", defaultValue);
-            myComponent.SetPartIdLocked(newVal);
+            argSerializer.Import_Boolean_WithDefault(ref partIdLocked, "PartIDLocked", designatorLocked);
+            myComponent.SetPartIdLocked(partIdLocked);
 
-            bool flag12 = false;
-            argSerializer.Import_Boolean(ref flag12, "PinsMoveable");
-            myComponent.SetPinsMoveable(flag12);
+            bool pinsMoveable = false;
+            argSerializer.Import_Boolean(ref pinsMoveable, "PinsMoveable");
+            myComponent.SetPinsMoveable(pinsMoveable);
 
-            string blankString = string.Empty;
-            argSerializer.Import_DynamicString(ref blankString, "AliasList");
-            myComponent.GetAliasList().SetCommaText(blankString);
+            string aliasList = string.Empty;
+            argSerializer.Import_DynamicString(ref aliasList, "AliasList");
+            myComponent.GetAliasList().SetCommaText(aliasList);
 
             bool notUseLibraryName = false;
             argSerializer.Import_Boolean(ref notUseLibraryName, "NotUseLibraryName");
@@ -399,9 +399,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 myComponent.SetComponentKind((TComponentKind)comp_kind);
             }
 
-            string vautId = string.Empty;
-            argSerializer.Import_DynamicString(ref vautId, "VaultGUID");
-            myComponent.SetVaultGUID(vautId);
+            string vaultGuid = string.Empty;
+            argSerializer.Import_DynamicString(ref vaultGuid, "VaultGUID");
+            myComponent.SetVaultGUID(vaultGuid);
             string itemGUID = string.Empty;
             argSerializer.Import_DynamicString(ref itemGUID, "ItemGUID");
             myComponent.SetItemGUID(itemGUID);
@@ -437,11 +437,11 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // The loop bound is the DisplayModeCount read at the start, so the number of
             // CustomDisplayModeName fields follows that count. For example a count of 3 reads
             // CustomDisplayModeName0, 1 and 2. A count of 0 reads none.
-            for (byte i = 0; i < newValue; ++i)
+            for (byte i = 0; i < displayModeCount; ++i)
             {
-                string s = string.Empty;
-                argSerializer.Import_DynamicString(ref s, "CustomDisplayModeName" + i.ToString());
-                myComponent.SetCustomDisplayModeName(i, s);
+                string displayModeName = string.Empty;
+                argSerializer.Import_DynamicString(ref displayModeName, "CustomDisplayModeName" + i.ToString());
+                myComponent.SetCustomDisplayModeName(i, displayModeName);
             }
         }
 

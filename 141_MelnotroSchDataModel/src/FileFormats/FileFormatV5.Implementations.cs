@@ -23,61 +23,61 @@ namespace Melnotro.Sch.DataModel.FileFormats
                 return;
             }
             // Missing coordinates stay at the zero value from default(TLocation).
-            TLocation tLocation = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation.X, "Location.X");
-            argSerializer.Import_Coord(ref tLocation.Y, "Location.Y");
-            newItem.SetLocation(tLocation);
-            TLocation tLocation2 = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation2.X, "Corner.X");
-            argSerializer.Import_Coord(ref tLocation2.Y, "Corner.Y");
-            newItem.SetCorner(tLocation2);
-            TSize aLineWidth = 0;
-            argSerializer.Import_Size(ref aLineWidth, "LineWidth");
-            newItem.SetLineWidth(aLineWidth);
-            uint newColor = 0U;
-            argSerializer.Import_Color(ref newColor, "Color");
-            newItem.SetColor(newColor);
-            uint newAreaColor = 0U;
-            argSerializer.Import_Color(ref newAreaColor, "AreaColor");
-            newItem.SetAreaColor(newAreaColor);
-            uint newColor2 = 0U;
-            argSerializer.Import_Color(ref newColor2, "TextColor");
-            newItem.SetTextColor(newColor2);
+            TLocation location = default(TLocation);
+            argSerializer.Import_Coord(ref location.X, "Location.X");
+            argSerializer.Import_Coord(ref location.Y, "Location.Y");
+            newItem.SetLocation(location);
+            TLocation corner = default(TLocation);
+            argSerializer.Import_Coord(ref corner.X, "Corner.X");
+            argSerializer.Import_Coord(ref corner.Y, "Corner.Y");
+            newItem.SetCorner(corner);
+            TSize lineWidth = 0;
+            argSerializer.Import_Size(ref lineWidth, "LineWidth");
+            newItem.SetLineWidth(lineWidth);
+            uint color = 0U;
+            argSerializer.Import_Color(ref color, "Color");
+            newItem.SetColor(color);
+            uint areaColor = 0U;
+            argSerializer.Import_Color(ref areaColor, "AreaColor");
+            newItem.SetAreaColor(areaColor);
+            uint textColor = 0U;
+            argSerializer.Import_Color(ref textColor, "TextColor");
+            newItem.SetTextColor(textColor);
             // FontID defaults to 1 when the file has no such field.
-            int aValue = 1;
-            argSerializer.Import_FontID(ref aValue, "FontID");
-            newItem.SetFontID(aValue);
-            bool aValue2 = true;
-            argSerializer.Import_Boolean(ref aValue2, "IsSolid");
-            newItem.SetIsSolid(aValue2);
-            bool value = false;
-            argSerializer.Import_Boolean(ref value, "ShowBorder");
-            newItem.SetShowBorder(value);
-            THorizontalAlign aValue3 = THorizontalAlign.eLeftAlign;
-            argSerializer.Import_HorizontalAlign(ref aValue3, "Alignment");
-            newItem.SetAlignment(aValue3);
-            bool flag = true;
-            argSerializer.Import_Boolean(ref flag, "WordWrap");
-            newItem.SetWordWrap(flag);
-            bool flag2 = true;
-            argSerializer.Import_Boolean(ref flag2, "ClipToRect");
-            newItem.SetClipToRect(flag2);
-            string text = string.Empty;
-            argSerializer.Import_Text(ref text, "Text");
-            newItem.SetEncodedText(text);
-            int num;
+            int fontId = 1;
+            argSerializer.Import_FontID(ref fontId, "FontID");
+            newItem.SetFontID(fontId);
+            bool isSolid = true;
+            argSerializer.Import_Boolean(ref isSolid, "IsSolid");
+            newItem.SetIsSolid(isSolid);
+            bool showBorder = false;
+            argSerializer.Import_Boolean(ref showBorder, "ShowBorder");
+            newItem.SetShowBorder(showBorder);
+            THorizontalAlign alignment = THorizontalAlign.eLeftAlign;
+            argSerializer.Import_HorizontalAlign(ref alignment, "Alignment");
+            newItem.SetAlignment(alignment);
+            bool wordWrap = true;
+            argSerializer.Import_Boolean(ref wordWrap, "WordWrap");
+            newItem.SetWordWrap(wordWrap);
+            bool clipToRect = true;
+            argSerializer.Import_Boolean(ref clipToRect, "ClipToRect");
+            newItem.SetClipToRect(clipToRect);
+            string encodedText = string.Empty;
+            argSerializer.Import_Text(ref encodedText, "Text");
+            newItem.SetEncodedText(encodedText);
+            int textMargin;
             // A missing TextMargin defaults to 500000.
-            argSerializer.Import_Coord_WithDefault(out num, "TextMargin", 500000);
-            newItem.SetTextMargin(num);
-            bool value2 = false;
-            argSerializer.Import_Boolean(ref value2, "Collapsed");
-            newItem.SetCollapsed(value2);
-            string value3 = string.Empty;
-            argSerializer.Import_DynamicString(ref value3, "Author");
-            newItem.SetAuthor(value3);
-            string value4 = string.Empty;
-            argSerializer.Import_DynamicString(ref value4, "UniqueID");
-            newItem.SetUniqueId(value4);
+            argSerializer.Import_Coord_WithDefault(out textMargin, "TextMargin", 500000);
+            newItem.SetTextMargin(textMargin);
+            bool collapsed = false;
+            argSerializer.Import_Boolean(ref collapsed, "Collapsed");
+            newItem.SetCollapsed(collapsed);
+            string author = string.Empty;
+            argSerializer.Import_DynamicString(ref author, "Author");
+            newItem.SetAuthor(author);
+            string uniqueId = string.Empty;
+            argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
+            newItem.SetUniqueId(uniqueId);
         }
 
         /// <summary>
@@ -115,9 +115,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            string value = string.Empty;
-            argSerializer.Import_DynamicString(ref value, "DesIntf");
-            schDataMapDefiner.SetDesignatorInterface(value);
+            string designatorInterface = string.Empty;
+            argSerializer.Import_DynamicString(ref designatorInterface, "DesIntf");
+            schDataMapDefiner.SetDesignatorInterface(designatorInterface);
             int count = 0;
             argSerializer.Import_LongInt(ref count, "DesImpCount");
             ISchDataImplementationDesignatorList designatorList = schDataMapDefiner.GetImplementationDesignatorList();
@@ -233,9 +233,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
             string revisionGuid = string.Empty;
             argSerializer.Import_DynamicString(ref revisionGuid, "ModelRevisionGUID");
             implementation.SetModelRevisionGUID(revisionGuid);
-            string value = string.Empty;
-            argSerializer.Import_DynamicString(ref value, "UniqueID");
-            implementation.SetUniqueId(value);
+            string uniqueId = string.Empty;
+            argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
+            implementation.SetUniqueId(uniqueId);
             string modelLocation = string.Empty;
             argSerializer.Import_DynamicString(ref modelLocation, "ModelLocation");
             implementation.SetLocation(modelLocation);
@@ -320,19 +320,19 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            TSize aLineWidth = 0;
-            argSerializer.Import_Size(ref aLineWidth, "LineWidth");
-            schDataSignalHarness.SetLineWidth(aLineWidth);
-            uint newColor = 0U;
-            argSerializer.Import_Color(ref newColor, "Color");
-            schDataSignalHarness.SetColor(newColor);
+            TSize lineWidth = 0;
+            argSerializer.Import_Size(ref lineWidth, "LineWidth");
+            schDataSignalHarness.SetLineWidth(lineWidth);
             uint color = 0U;
-            argSerializer.Import_Color(ref color, "UnderlineColor");
-            schDataSignalHarness.SetUnderlineColor(color);
+            argSerializer.Import_Color(ref color, "Color");
+            schDataSignalHarness.SetColor(color);
+            uint underlineColor = 0U;
+            argSerializer.Import_Color(ref underlineColor, "UnderlineColor");
+            schDataSignalHarness.SetUnderlineColor(underlineColor);
             schDataSignalHarness.GetVertices().ImportFromFile(argSerializer, true);
-            string value = string.Empty;
-            argSerializer.Import_DynamicString(ref value, "UniqueID");
-            schDataSignalHarness.SetUniqueId(value);
+            string uniqueId = string.Empty;
+            argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
+            schDataSignalHarness.SetUniqueId(uniqueId);
             string assignedInterface = string.Empty;
             argSerializer.Import_DynamicString(ref assignedInterface, "AssignedInterface");
             schDataSignalHarness.AssignedInterface = assignedInterface;
@@ -370,27 +370,27 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            TLocation tLocation = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation.X, "Location.X");
-            argSerializer.Import_Coord(ref tLocation.Y, "Location.Y");
-            schDataParameterSet.SetLocation(tLocation);
-            uint newColor = 0U;
-            argSerializer.Import_Color(ref newColor, "Color");
-            schDataParameterSet.SetColor(newColor);
+            TLocation location = default(TLocation);
+            argSerializer.Import_Coord(ref location.X, "Location.X");
+            argSerializer.Import_Coord(ref location.Y, "Location.Y");
+            schDataParameterSet.SetLocation(location);
+            uint color = 0U;
+            argSerializer.Import_Color(ref color, "Color");
+            schDataParameterSet.SetColor(color);
             // A missing orientation or style falls back to no rotation and the normal style.
-            TRotationBy90 aValue = TRotationBy90.eRotate0;
-            argSerializer.Import_RotationBy90(ref aValue, "Orientation");
-            schDataParameterSet.SetOrientation(aValue);
+            TRotationBy90 orientation = TRotationBy90.eRotate0;
+            argSerializer.Import_RotationBy90(ref orientation, "Orientation");
+            schDataParameterSet.SetOrientation(orientation);
             // A file without a Name field yields "Parameter Set" rather than an empty name.
-            string aValue2 = "Parameter Set";
-            argSerializer.Import_DynamicString(ref aValue2, "Name");
-            schDataParameterSet.SetName(aValue2);
-            TParameterSetStyle aValue3 = TParameterSetStyle.eNormal;
-            argSerializer.Import_ParameterSetStyle(ref aValue3, "Style");
-            schDataParameterSet.SetStyle(aValue3);
-            string value = string.Empty;
-            argSerializer.Import_DynamicString(ref value, "UniqueID");
-            schDataParameterSet.SetUniqueId(value);
+            string name = "Parameter Set";
+            argSerializer.Import_DynamicString(ref name, "Name");
+            schDataParameterSet.SetName(name);
+            TParameterSetStyle style = TParameterSetStyle.eNormal;
+            argSerializer.Import_ParameterSetStyle(ref style, "Style");
+            schDataParameterSet.SetStyle(style);
+            string uniqueId = string.Empty;
+            argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
+            schDataParameterSet.SetUniqueId(uniqueId);
         }
 
         protected override void ExportTemplate(ISchDataSerializer argSerializer, ISchDataObject argObject)
@@ -412,9 +412,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            string value = string.Empty;
-            argSerializer.Import_String(ref value, "FileName");
-            schDataTemplate.SetFileName(value);
+            string fileName = string.Empty;
+            argSerializer.Import_String(ref fileName, "FileName");
+            schDataTemplate.SetFileName(fileName);
         }
 
         /// <summary>
@@ -458,32 +458,32 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            TLocation tLocation = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation.X, "Location.X");
-            argSerializer.Import_Coord(ref tLocation.Y, "Location.Y");
-            schDataBlanket.SetLocation(tLocation);
-            TLocation tLocation2 = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation2.X, "Corner.X");
-            argSerializer.Import_Coord(ref tLocation2.Y, "Corner.Y");
-            schDataBlanket.SetCorner(tLocation2);
-            TSize aLineWidth = 0;
-            argSerializer.Import_Size(ref aLineWidth, "LineWidth");
-            schDataBlanket.SetLineWidth(aLineWidth);
-            uint newColor = 0U;
-            argSerializer.Import_Color(ref newColor, "Color");
-            schDataBlanket.SetColor(newColor);
-            uint newAreaColor = 0U;
-            argSerializer.Import_Color(ref newAreaColor, "AreaColor");
-            schDataBlanket.SetAreaColor(newAreaColor);
+            TLocation location = default(TLocation);
+            argSerializer.Import_Coord(ref location.X, "Location.X");
+            argSerializer.Import_Coord(ref location.Y, "Location.Y");
+            schDataBlanket.SetLocation(location);
+            TLocation corner = default(TLocation);
+            argSerializer.Import_Coord(ref corner.X, "Corner.X");
+            argSerializer.Import_Coord(ref corner.Y, "Corner.Y");
+            schDataBlanket.SetCorner(corner);
+            TSize lineWidth = 0;
+            argSerializer.Import_Size(ref lineWidth, "LineWidth");
+            schDataBlanket.SetLineWidth(lineWidth);
+            uint color = 0U;
+            argSerializer.Import_Color(ref color, "Color");
+            schDataBlanket.SetColor(color);
+            uint areaColor = 0U;
+            argSerializer.Import_Color(ref areaColor, "AreaColor");
+            schDataBlanket.SetAreaColor(areaColor);
             bool collapsed = false;
             argSerializer.Import_Boolean(ref collapsed, "Collapsed");
             schDataBlanket.SetCollapsed(collapsed);
             // Solid is the fallback when the file has no LineStyle field.
-            TLineStyle aLineStyle = TLineStyle.eLineStyleSolid;
-            argSerializer.Import_LineStyle(ref aLineStyle, "LineStyle");
-            string value = string.Empty;
-            argSerializer.Import_DynamicString(ref value, "UniqueID");
-            schDataBlanket.SetUniqueId(value);
+            TLineStyle lineStyle = TLineStyle.eLineStyleSolid;
+            argSerializer.Import_LineStyle(ref lineStyle, "LineStyle");
+            string uniqueId = string.Empty;
+            argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
+            schDataBlanket.SetUniqueId(uniqueId);
             ISchDataVertices vertices = schDataBlanket.GetVertices();
             vertices.ImportFromFile(argSerializer, true);
             // A file without vertex data gets four vertices built from the bounds: Location twice,
@@ -491,15 +491,15 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // (10,5), (10,5).
             if (vertices.Count() == 0)
             {
-                vertices.Insert(1, tLocation);
-                vertices.Insert(2, tLocation);
-                vertices.Insert(3, tLocation2);
-                vertices.Insert(4, tLocation2);
+                vertices.Insert(1, location);
+                vertices.Insert(2, location);
+                vertices.Insert(3, corner);
+                vertices.Insert(4, corner);
             }
             // The extended line style may replace the basic value read from LineStyle, so
             // SetLineStyle has to come after this call.
-            this.ImportLineStyleExt(argSerializer, ref aLineStyle);
-            schDataBlanket.SetLineStyle(aLineStyle);
+            this.ImportLineStyleExt(argSerializer, ref lineStyle);
+            schDataBlanket.SetLineStyle(lineStyle);
         }
 
         /// <summary>
@@ -538,33 +538,33 @@ namespace Melnotro.Sch.DataModel.FileFormats
             {
                 return;
             }
-            TLocation tLocation = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation.X, "Location.X");
-            argSerializer.Import_Coord(ref tLocation.Y, "Location.Y");
-            schDataRichTextDocument.SetLocation(tLocation);
-            TLocation tLocation2 = default(TLocation);
-            argSerializer.Import_Coord(ref tLocation2.X, "Corner.X");
-            argSerializer.Import_Coord(ref tLocation2.Y, "Corner.Y");
-            schDataRichTextDocument.SetCorner(tLocation2);
-            TSize aLineWidth = 0;
-            argSerializer.Import_Size(ref aLineWidth, "LineWidth");
-            schDataRichTextDocument.SetLineWidth(aLineWidth);
-            uint newColor = 0U;
-            argSerializer.Import_Color(ref newColor, "Color");
-            schDataRichTextDocument.SetColor(newColor);
-            uint newAreaColor = 0U;
-            argSerializer.Import_Color(ref newAreaColor, "AreaColor");
-            schDataRichTextDocument.SetAreaColor(newAreaColor);
+            TLocation location = default(TLocation);
+            argSerializer.Import_Coord(ref location.X, "Location.X");
+            argSerializer.Import_Coord(ref location.Y, "Location.Y");
+            schDataRichTextDocument.SetLocation(location);
+            TLocation corner = default(TLocation);
+            argSerializer.Import_Coord(ref corner.X, "Corner.X");
+            argSerializer.Import_Coord(ref corner.Y, "Corner.Y");
+            schDataRichTextDocument.SetCorner(corner);
+            TSize lineWidth = 0;
+            argSerializer.Import_Size(ref lineWidth, "LineWidth");
+            schDataRichTextDocument.SetLineWidth(lineWidth);
+            uint color = 0U;
+            argSerializer.Import_Color(ref color, "Color");
+            schDataRichTextDocument.SetColor(color);
+            uint areaColor = 0U;
+            argSerializer.Import_Color(ref areaColor, "AreaColor");
+            schDataRichTextDocument.SetAreaColor(areaColor);
             // When the fields are missing, IsSolid defaults to true and ShowBorder to false.
-            bool value = true;
-            argSerializer.Import_Boolean(ref value, "IsSolid");
-            schDataRichTextDocument.SetIsSolid(value);
-            bool value2 = false;
-            argSerializer.Import_Boolean(ref value2, "ShowBorder");
-            schDataRichTextDocument.SetShowBorder(value2);
-            byte[] value3;
-            argSerializer.Import_Binary(out value3, "RTFStream");
-            ((ISchDataDataProvider)schDataRichTextDocument).SetData(value3);
+            bool isSolid = true;
+            argSerializer.Import_Boolean(ref isSolid, "IsSolid");
+            schDataRichTextDocument.SetIsSolid(isSolid);
+            bool showBorder = false;
+            argSerializer.Import_Boolean(ref showBorder, "ShowBorder");
+            schDataRichTextDocument.SetShowBorder(showBorder);
+            byte[] rtfStream;
+            argSerializer.Import_Binary(out rtfStream, "RTFStream");
+            ((ISchDataDataProvider)schDataRichTextDocument).SetData(rtfStream);
         }
     }
 }
