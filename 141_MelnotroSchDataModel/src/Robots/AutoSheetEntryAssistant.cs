@@ -22,8 +22,8 @@ namespace Melnotro.Sch.DataModel.Robots
 		}
 		public override bool CanHandleNotification(IAssistantNotification aNotification)
 		{
-			IEditObjectNotification val = aNotification as IEditObjectNotification;
-			return (val != null);
+			IEditObjectNotification editNotification = aNotification as IEditObjectNotification;
+			return (editNotification != null);
 		}
 		/// <summary>
 		/// Runs only when the auto sheet entries preference is on and the placed object is a wire
@@ -37,20 +37,20 @@ namespace Melnotro.Sch.DataModel.Robots
 			{
 				return;
 			}
-			IEditObjectNotification val = aNotification as IEditObjectNotification;
-			if (val == null)
+			IEditObjectNotification editNotification = aNotification as IEditObjectNotification;
+			if (editNotification == null)
 			{
 				return;
 			}
-			IWire val2 = val.GetState_GraphicalObject() as IWire;
-			if (val2 == null || ((IStructuredConstraintedObject)val2).GetState_VerticesCount() < 2)
+			IWire wire = editNotification.GetState_GraphicalObject() as IWire;
+			if (wire == null || ((IStructuredConstraintedObject)wire).GetState_VerticesCount() < 2)
 			{
 				return;
 			}
 			ISchDocument schDocument = default(ISchDocument);
-			if (val2 != null)
+			if (wire != null)
 			{
-				schDocument = val2.GetOwnerDocumentExt();
+				schDocument = wire.GetOwnerDocumentExt();
 			}
 
 			ISchSheetEntry CreateSheetEntry()
@@ -62,31 +62,31 @@ namespace Melnotro.Sch.DataModel.Robots
 				return;
 
 			// Vertices are counted from 1, so this index is the wire's end point.
-			ISchSheetSymbol val3 = GetSheetSymbolAtLocation(schDocument, val2.GetState_Vertex(((IStructuredConstraintedObject)val2).GetState_VerticesCount()));
-			if (val3 == null)
+			ISchSheetSymbol sheetSymbol = GetSheetSymbolAtLocation(schDocument, wire.GetState_Vertex(((IStructuredConstraintedObject)wire).GetState_VerticesCount()));
+			if (sheetSymbol == null)
 			{
 				return;
 			}
 			TLeftRightSide aSide = (TLeftRightSide)0;
 			int aDistanceFromTop = 0;
-			TLocation aLocation = val2.GetState_Vertex(((IStructuredConstraintedObject)val2).GetState_VerticesCount());
+			TLocation aLocation = wire.GetState_Vertex(((IStructuredConstraintedObject)wire).GetState_VerticesCount());
 			// aLocation may be snapped onto the symbol edge here; the next line writes it back so
 			// the wire ends exactly on the entry.
-			GetSideAndDistanceFromTop(val3, ref aLocation, ref aSide, ref aDistanceFromTop);
-			((IStructuredConstraintedObject)val2).SetState_Vertex(((IStructuredConstraintedObject)val2).GetState_VerticesCount(), aLocation);
-			GetNameAndIoType(schDocument, val2, ref aNetName, ref aIOType);
-			ISchSheetEntry val4 = CreateSheetEntry();
-			val4.SetState_Name(aNetName);
-			((IBasicContainer)val3).AddContainedObject((IBasicContainer)(object)val4);
-			val4.SetState_Side(aSide);
-			val4.SetState_DistanceFromTop(aDistanceFromTop);
-			val4.SetState_IOType(aIOType);
-			((IGraphicalObject)val4).SetState_Location(((IStructuredConstraintedObject)val2).GetState_Vertex(((IStructuredConstraintedObject)val2).GetState_VerticesCount()));
+			GetSideAndDistanceFromTop(sheetSymbol, ref aLocation, ref aSide, ref aDistanceFromTop);
+			((IStructuredConstraintedObject)wire).SetState_Vertex(((IStructuredConstraintedObject)wire).GetState_VerticesCount(), aLocation);
+			GetNameAndIoType(schDocument, wire, ref aNetName, ref aIOType);
+			ISchSheetEntry sheetEntry = CreateSheetEntry();
+			sheetEntry.SetState_Name(aNetName);
+			((IBasicContainer)sheetSymbol).AddContainedObject((IBasicContainer)(object)sheetEntry);
+			sheetEntry.SetState_Side(aSide);
+			sheetEntry.SetState_DistanceFromTop(aDistanceFromTop);
+			sheetEntry.SetState_IOType(aIOType);
+			((IGraphicalObject)sheetEntry).SetState_Location(((IStructuredConstraintedObject)wire).GetState_Vertex(((IStructuredConstraintedObject)wire).GetState_VerticesCount()));
 			// Final position is recomputed from side and offset relative to the symbol, replacing
 			// the raw location set above.
-			val4.SetLocationFromSideAndDistanceFromTop((IRectangularEntryContainer)val3);
+			sheetEntry.SetLocationFromSideAndDistanceFromTop((IRectangularEntryContainer)sheetSymbol);
 			// Tells the robot manager about the entry added to the symbol.
-			context.RobotManager.SendMessage(val3, unchecked((nint)0), (ushort)1, val4);
+			context.RobotManager.SendMessage(sheetSymbol, unchecked((nint)0), (ushort)1, sheetEntry);
 		}
 		private ISchSheetSymbol GetSheetSymbolAtLocation(ISchDocument aDocument, TLocation aLocation)
 		{
@@ -116,65 +116,65 @@ namespace Melnotro.Sch.DataModel.Robots
 			{
 				return;
 			}
-			TCoordRect val = ((IBasicGraphicalObject)aSheetSymbol).GetState_OwnBoundingRectangle();
-			if (aLocation.X == val.Left)
+			TCoordRect bounds = ((IBasicGraphicalObject)aSheetSymbol).GetState_OwnBoundingRectangle();
+			if (aLocation.X == bounds.Left)
 			{
 				aSide = (TLeftRightSide)0;
 			}
-			else if (aLocation.X == val.Right)
+			else if (aLocation.X == bounds.Right)
 			{
 				aSide = (TLeftRightSide)1;
 			}
-			else if (aLocation.Y == val.Top)
+			else if (aLocation.Y == bounds.Top)
 			{
 				aSide = (TLeftRightSide)2;
 			}
-			else if (aLocation.Y == val.Bottom)
+			else if (aLocation.Y == bounds.Bottom)
 			{
 				aSide = (TLeftRightSide)3;
 			}
 			else
 			{
 				// Start above any real edge distance so the first comparison always wins.
-				double num = 2147483647.0;
-				double num2 = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)val.Left, (double)val.Top, (double)val.Left, (double)val.Bottom);
-				if (num2 < num)
+				double shortestDistance = 2147483647.0;
+				double distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Top, (double)bounds.Left, (double)bounds.Bottom);
+				if (distance < shortestDistance)
 				{
 					aSide = (TLeftRightSide)0;
-					num = num2;
+					shortestDistance = distance;
 				}
-				num2 = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)val.Right, (double)val.Top, (double)val.Right, (double)val.Bottom);
-				if (num2 < num)
+				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Right, (double)bounds.Top, (double)bounds.Right, (double)bounds.Bottom);
+				if (distance < shortestDistance)
 				{
 					aSide = (TLeftRightSide)1;
-					num = num2;
+					shortestDistance = distance;
 				}
-				num2 = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)val.Left, (double)val.Top, (double)val.Right, (double)val.Top);
-				if (num2 < num)
+				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Top, (double)bounds.Right, (double)bounds.Top);
+				if (distance < shortestDistance)
 				{
 					aSide = (TLeftRightSide)2;
-					num = num2;
+					shortestDistance = distance;
 				}
-				num2 = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)val.Left, (double)val.Bottom, (double)val.Right, (double)val.Bottom);
+				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Bottom, (double)bounds.Right, (double)bounds.Bottom);
 				// Strict less-than means a tie keeps the edge tested first, in the order left,
 				// right, top, bottom.
-				if (num2 < num)
+				if (distance < shortestDistance)
 				{
 					aSide = (TLeftRightSide)3;
 				}
 				switch ((int)aSide)
 				{
 				case 0:
-					aLocation.X = val.Left;
+					aLocation.X = bounds.Left;
 					break;
 				case 1:
-					aLocation.X = val.Right;
+					aLocation.X = bounds.Right;
 					break;
 				case 2:
-					aLocation.Y = val.Top;
+					aLocation.Y = bounds.Top;
 					break;
 				case 3:
-					aLocation.Y = val.Bottom;
+					aLocation.Y = bounds.Bottom;
 					break;
 				}
 			}
@@ -197,87 +197,87 @@ namespace Melnotro.Sch.DataModel.Robots
 		/// </summary>
 		private static string GetPinName(INetItem aPin)
 		{
-			string text = "";
+			string name = "";
 			if (aPin == null)
 			{
-				return text;
+				return name;
 			}
-			text = aPin.DM_PinName();
-			if (string.IsNullOrEmpty(text))
+			name = aPin.DM_PinName();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aPin.DM_Id();
+				name = aPin.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		private static string GetNetLabelName(INetItem aNetLabel)
 		{
-			string text = "";
+			string name = "";
 			if (aNetLabel == null)
 			{
-				return text;
+				return name;
 			}
-			text = aNetLabel.DM_NetLabelText();
-			if (string.IsNullOrEmpty(text))
+			name = aNetLabel.DM_NetLabelText();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aNetLabel.DM_Id();
+				name = aNetLabel.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		private static string GetPortName(INetItem aPort)
 		{
-			string text = "";
+			string name = "";
 			if (aPort == null)
 			{
-				return text;
+				return name;
 			}
-			text = aPort.DM_PortName();
-			if (string.IsNullOrEmpty(text))
+			name = aPort.DM_PortName();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aPort.DM_Id();
+				name = aPort.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		private static string GetSheetEntryName(INetItem aSheetEntry)
 		{
-			string text = "";
+			string name = "";
 			if (aSheetEntry == null)
 			{
-				return text;
+				return name;
 			}
-			text = aSheetEntry.DM_SheetName();
-			if (string.IsNullOrEmpty(text))
+			name = aSheetEntry.DM_SheetName();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aSheetEntry.DM_Id();
+				name = aSheetEntry.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		private static string GetCrossSheetConnectorName(ICrossSheet aCrossSheet)
 		{
-			string text = "";
+			string name = "";
 			if (aCrossSheet == null)
 			{
-				return text;
+				return name;
 			}
-			text = aCrossSheet.DM_CrossSheetText();
-			if (string.IsNullOrEmpty(text))
+			name = aCrossSheet.DM_CrossSheetText();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aCrossSheet.DM_Id();
+				name = aCrossSheet.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		private static string GetPowerObjectName(INetItem aPowerObject)
 		{
-			string text = "";
+			string name = "";
 			if (aPowerObject == null)
 			{
-				return text;
+				return name;
 			}
-			text = aPowerObject.DM_PowerText();
-			if (string.IsNullOrEmpty(text))
+			name = aPowerObject.DM_PowerText();
+			if (string.IsNullOrEmpty(name))
 			{
-				text = aPowerObject.DM_Id();
+				name = aPowerObject.DM_Id();
 			}
-			return text;
+			return name;
 		}
 		/// <summary>
 		/// The name comes from the first object of the first non-empty group, in the order net
@@ -286,32 +286,32 @@ namespace Melnotro.Sch.DataModel.Robots
 		/// </summary>
 		private static string GetNameFromNetObjects(INet aNet)
 		{
-			string text = "";
+			string name = "";
 			if (aNet.DM_NetLabelCount() != 0)
 			{
-				text = GetNetLabelName(aNet.DM_NetLabels(0));
+				name = GetNetLabelName(aNet.DM_NetLabels(0));
 			}
 			else if (aNet.DM_PortCount() != 0)
 			{
-				text = GetPortName(aNet.DM_Ports(0));
+				name = GetPortName(aNet.DM_Ports(0));
 			}
 			else if (aNet.DM_SheetEntryCount() != 0)
 			{
-				text = GetSheetEntryName(aNet.DM_SheetEntrys(0));
+				name = GetSheetEntryName(aNet.DM_SheetEntrys(0));
 			}
 			else if (aNet.DM_PinCount() != 0)
 			{
-				text = GetPinName(aNet.DM_Pins(0));
+				name = GetPinName(aNet.DM_Pins(0));
 			}
 			else if (aNet.DM_CrossSheetConnectorCount() != 0)
 			{
-				text = GetCrossSheetConnectorName(aNet.DM_CrossSheetConnectors(0));
+				name = GetCrossSheetConnectorName(aNet.DM_CrossSheetConnectors(0));
 			}
 			else if (aNet.DM_PowerObjectCount() != 0)
 			{
-				text = GetPowerObjectName(aNet.DM_PowerObjects(0));
+				name = GetPowerObjectName(aNet.DM_PowerObjects(0));
 			}
-			return text;
+			return name;
 		}
 		/// <summary>
 		/// Electrical types 3 to 7 all fall back to TPortIO 0; any value outside 0 to 7 does too.
@@ -389,54 +389,54 @@ namespace Melnotro.Sch.DataModel.Robots
 		/// </summary>
 		private static TPortIO GetIoFromNetObjects(INet aNet)
 		{
-			int num = Enum.GetNames(typeof(TPortIO)).Length;
-			int[] array = new int[num];
+			int portIoTypeCount = Enum.GetNames(typeof(TPortIO)).Length;
+			int[] portIoCounts = new int[portIoTypeCount];
 			if (aNet.DM_PortCount() != 0)
 			{
 				for (int i = 0; i < aNet.DM_PortCount(); i++)
 				{
-					UpdatePortIoCount(aNet.DM_Ports(i).DM_Electric(), aInvert: false, array);
+					UpdatePortIoCount(aNet.DM_Ports(i).DM_Electric(), aInvert: false, portIoCounts);
 				}
 			}
 			else if (aNet.DM_SheetEntryCount() != 0)
 			{
 				for (int j = 0; j < aNet.DM_SheetEntryCount(); j++)
 				{
-					UpdatePortIoCount(aNet.DM_SheetEntrys(j).DM_Electric(), aInvert: true, array);
+					UpdatePortIoCount(aNet.DM_SheetEntrys(j).DM_Electric(), aInvert: true, portIoCounts);
 				}
 			}
 			else if (aNet.DM_PinCount() != 0)
 			{
 				for (int k = 0; k < aNet.DM_PinCount(); k++)
 				{
-					UpdatePortIoCount(aNet.DM_Pins(k).DM_Electric(), aInvert: true, array);
+					UpdatePortIoCount(aNet.DM_Pins(k).DM_Electric(), aInvert: true, portIoCounts);
 				}
 			}
-			int num2 = 0;
-			int num3 = 0;
+			int mostCommonPortIo = 0;
+			int highestCount = 0;
 			// The >= lets a later index win a tie, and with no votes at all the last TPortIO value
 			// is returned, not 0.
-			for (int l = 0; l < num; l++)
+			for (int l = 0; l < portIoTypeCount; l++)
 			{
-				if (array[l] >= num3)
+				if (portIoCounts[l] >= highestCount)
 				{
-					num3 = array[l];
-					num2 = l;
+					highestCount = portIoCounts[l];
+					mostCommonPortIo = l;
 				}
 			}
-			return (TPortIO)num2;
+			return (TPortIO)mostCommonPortIo;
 		}
 		private void GetNameAndIoTypeFromSchObject(ISchDocument aDocument, IGraphicalObject aGraphicalObject, IDocument aDMScrapDocument, ref string aNetName, ref TPortIO aIOType)
 		{
-			using ComWrapper<ISchHighlighter> val = new ComWrapper<ISchHighlighter>(context.SchDataModelHelper.CreateSchHighlighter(((ISchServerDocument)aDocument).ServerDocumentBasic(), true));
-			SafeInterfaceList val2 = new SafeInterfaceList();
-			val.Value.GetState_AllNetsOnDocumentForGraphicalObject(aGraphicalObject as ISch_GraphicalObject, aDMScrapDocument, (ISafeInterfaceList)(object)val2);
+			using ComWrapper<ISchHighlighter> highlighter = new ComWrapper<ISchHighlighter>(context.SchDataModelHelper.CreateSchHighlighter(((ISchServerDocument)aDocument).ServerDocumentBasic(), true));
+			SafeInterfaceList nets = new SafeInterfaceList();
+			highlighter.Value.GetState_AllNetsOnDocumentForGraphicalObject(aGraphicalObject as ISch_GraphicalObject, aDMScrapDocument, (ISafeInterfaceList)(object)nets);
 			// Only the first net found is used; with none, the outputs keep their earlier values.
-			if (((ISafeInterfaceList)val2).GetCount_ISafeInterfaceList() > 0)
+			if (((ISafeInterfaceList)nets).GetCount_ISafeInterfaceList() > 0)
 			{
-				INet val3 = ((ISafeInterfaceList)val2).First_ISafeInterfaceList() as INet;
-				aNetName = GetNameFromNetObjects(val3);
-				aIOType = GetIoFromNetObjects(val3);
+				INet net = ((ISafeInterfaceList)nets).First_ISafeInterfaceList() as INet;
+				aNetName = GetNameFromNetObjects(net);
+				aIOType = GetIoFromNetObjects(net);
 			}
 		}
 		/// <summary>
@@ -451,7 +451,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			if (!DocumentUtils.IsDocumentObjectIdEx(aDocument, out var aObjectId))
 				return;
 
-			IDocument val = null;
+			IDocument dmDocument = null;
 			var state_DocumentName = aDocument.GetState_DocumentName();
 			var spatialAnalysisContextsManager = context.SpatialAnalysisContextsManager.Invoke(aObjectId);
 			var spatialAnalysisContext = spatialAnalysisContextsManager.CreateContext(state_DocumentName);
@@ -461,7 +461,7 @@ namespace Melnotro.Sch.DataModel.Robots
 				{
 					spatialAnalysisContext.RegisterObjectToBeUpdated((IGraphicalObject)aWire);
 					spatialAnalysisContext.PerformSpatialAnalysis();
-					val = spatialAnalysisContext.GenerateDMDocument();
+					dmDocument = spatialAnalysisContext.GenerateDMDocument();
 				}
 			}
 			finally
@@ -474,10 +474,10 @@ namespace Melnotro.Sch.DataModel.Robots
 				}
 			}
 
-			if (val == null)
+			if (dmDocument == null)
 				return;
 
-			GetNameAndIoTypeFromSchObject(aDocument, aWire, val, ref aNetName, ref aIoType);
+			GetNameAndIoTypeFromSchObject(aDocument, aWire, dmDocument, ref aNetName, ref aIoType);
 			// For object id 20, when the net name has no "..", a sheet entry under the wire's
 			// first vertex is queried again and its net overrides the name and direction.
 			if ((int)aWire.GetState_ObjectId() == 20 && aNetName.IndexOf("..",StringComparison.Ordinal) == -1)
@@ -485,7 +485,7 @@ namespace Melnotro.Sch.DataModel.Robots
 				ISchSheetEntry sheetEntryAtLocation = GetSheetEntryAtLocation(aDocument, aWire.GetState_Vertex(1));
 				if (sheetEntryAtLocation != null)
 				{
-					GetNameAndIoTypeFromSchObject(aDocument, (IGraphicalObject)(object)sheetEntryAtLocation, val, ref aNetName, ref aIoType);
+					GetNameAndIoTypeFromSchObject(aDocument, (IGraphicalObject)(object)sheetEntryAtLocation, dmDocument, ref aNetName, ref aIoType);
 				}
 			}
 		}
