@@ -62,12 +62,12 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
             ISchDataAliasList aliasList = component.GetAliasList();
-            int num = aliasList.GetCount();
+            int aliasCount = aliasList.GetCount();
             // The count includes the lib reference, which is written as the first name. With 2
             // aliases, AliasCount is 3, followed by the reference and then Alias1 and Alias2.
-            this.Serializer.Export_ShortInt(num + 1, "AliasCount");
+            this.Serializer.Export_ShortInt(aliasCount + 1, "AliasCount");
             this.Serializer.Export_DynamicString(component.GetLibReference(), "LibReference");
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < aliasCount; i++)
             {
                 this.Serializer.Export_DynamicString(aliasList.GetValue(i), "Alias" + (i + 1).ToString());
             }
@@ -119,30 +119,30 @@ namespace Melnotro.Sch.DataModel.ImportExport
             this.GetPartFieldParametersV10(component, partFieldParameters);
             // No more than 8 names per group fit the fixed slot layout, so extra parameters are
             // dropped.
-            int num = Math.Min(partFieldParameters.Count, 8);
-            for (int i = 0; i < num; i++)
+            int fieldCount = Math.Min(partFieldParameters.Count, 8);
+            for (int i = 0; i < fieldCount; i++)
             {
                 ISchDataParameter schDataParameter = partFieldParameters[i];
                 this.Serializer.Export_String(schDataParameter.GetName(), "PartFieldName" + (i + 1).ToString());
             }
-            for (int i = num; i < 8; i++)
+            for (int i = fieldCount; i < 8; i++)
             {
-                string text = (i + 1).ToString();
-                string str = "Part Field " + text;
-                this.Serializer.Export_String(str, "PartFieldName" + text);
+                string slotNumber = (i + 1).ToString();
+                string defaultName = "Part Field " + slotNumber;
+                this.Serializer.Export_String(defaultName, "PartFieldName" + slotNumber);
             }
             this.GetPartFieldParametersV15(component, partFieldParameters);
-            num = Math.Min(partFieldParameters.Count, 8);
-            for (int i = 0; i < num; i++)
+            fieldCount = Math.Min(partFieldParameters.Count, 8);
+            for (int i = 0; i < fieldCount; i++)
             {
                 ISchDataParameter schDataParameter = partFieldParameters[i];
                 this.Serializer.Export_String(schDataParameter.GetName(), "PartFieldName" + (i + 1 + 8).ToString());
             }
-            for (int i = 8 + num; i < 16; i++)
+            for (int i = 8 + fieldCount; i < 16; i++)
             {
-                string text2 = (i + 1).ToString();
-                string str2 = "Part Field " + text2;
-                this.Serializer.Export_String(str2, "PartFieldName" + text2);
+                string slotNumber = (i + 1).ToString();
+                string defaultName = "Part Field " + slotNumber;
+                this.Serializer.Export_String(defaultName, "PartFieldName" + slotNumber);
             }
         }
 
@@ -154,11 +154,11 @@ namespace Melnotro.Sch.DataModel.ImportExport
         protected void GetPartFieldParametersV15(ISchDataComponent component, List<ISchDataParameter> list)
         {
             list.Clear();
-            List<ISchDataParameter> list2 = new List<ISchDataParameter>();
-            this.GetPartFieldParametersV10(component, list2);
-            List<ISchDataParameter> list3 = new List<ISchDataParameter>();
-            this.GetNoTextFieldAndCommentParameters(component, list3);
-            list.AddRange(list3.Except(list2).ToList());
+            List<ISchDataParameter> v10Parameters = new List<ISchDataParameter>();
+            this.GetPartFieldParametersV10(component, v10Parameters);
+            List<ISchDataParameter> otherParameters = new List<ISchDataParameter>();
+            this.GetNoTextFieldAndCommentParameters(component, otherParameters);
+            list.AddRange(otherParameters.Except(v10Parameters).ToList());
         }
 
         protected void ExportFontTable()
@@ -207,13 +207,13 @@ namespace Melnotro.Sch.DataModel.ImportExport
             component.FillImplementationListByModelType("PCBLIB", schDataObjectList);
             // Only PCBLIB models are written, with at most 4 footprint slots. Unused slots are
             // written as empty strings so the record always has four entries.
-            int num = Math.Min(4, schDataObjectList.Count());
-            for (int i = 0; i < num; i++)
+            int footprintCount = Math.Min(4, schDataObjectList.Count());
+            for (int i = 0; i < footprintCount; i++)
             {
                 ISchDataImplementation schDataImplementation = schDataObjectList.Get(i) as ISchDataImplementation;
                 this.Serializer.Export_String(schDataImplementation.GetModelName(), "Footprint" + i.ToString());
             }
-            for (int i = num; i < 4; i++)
+            for (int i = footprintCount; i < 4; i++)
             {
                 this.Serializer.Export_String("", "Footprint" + (i + 1).ToString());
             }
@@ -221,16 +221,16 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
         private void ExportParameterListV10(ISchDataComponent component)
         {
-            List<ISchDataParameter> list = new List<ISchDataParameter>();
-            this.GetTextFieldParameters(component, list);
+            List<ISchDataParameter> textFieldParameters = new List<ISchDataParameter>();
+            this.GetTextFieldParameters(component, textFieldParameters);
             // The record always has 8 library field entries. Extra text-field parameters beyond 8
             // are dropped, and missing ones are written empty.
-            int num = Math.Min(8, list.Count);
-            for (int i = 0; i < num; i++)
+            int fieldCount = Math.Min(8, textFieldParameters.Count);
+            for (int i = 0; i < fieldCount; i++)
             {
-                this.Serializer.Export_String(list[i].GetText(), "LibraryField" + i.ToString());
+                this.Serializer.Export_String(textFieldParameters[i].GetText(), "LibraryField" + i.ToString());
             }
-            for (int i = num; i < 8; i++)
+            for (int i = fieldCount; i < 8; i++)
             {
                 this.Serializer.Export_String("", "LibraryField" + (i + 1).ToString());
             }
@@ -248,7 +248,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
             this.Serializer.Export_ShortInt(partCount - 1, "PartCount");
             // Border, component body and implementation objects are excluded. Only the part's
             // graphic primitives go into each part record.
-            var primitivesForPartExporting = Rt_Schematic.Consts.SpatialObjectsArray.Where((TObjectId obj) => (obj != TObjectId.eIeBorderObject) && (obj != TObjectId.eIeComponentBodyObject) && (obj != TObjectId.eImplementation)).ToArray();
+            var primitivesForPartExporting = Rt_Schematic.Consts.SpatialObjectsArray.Where((TObjectId objectId) => (objectId != TObjectId.eIeBorderObject) && (objectId != TObjectId.eIeComponentBodyObject) && (objectId != TObjectId.eImplementation)).ToArray();
             var filter = new TObjectSet(primitivesForPartExporting);
             for (int i = 1; i < partCount; i++)
             {
@@ -262,23 +262,23 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 schDataIterator.AddObjectIdFilter(filter);
                 schDataIterator.AddCurrentPartPrimitivesFilter();
                 component.SetDisplayModeWithCheck(0);
-                foreach (ISchDataObject obj in schDataIterator)
+                foreach (ISchDataObject primitive in schDataIterator)
                 {
-                    FileFormat.ExportToFile(this.Serializer, obj);
+                    FileFormat.ExportToFile(this.Serializer, primitive);
                 }
                 // Each display mode block ends with a 255 End instruction, so a part always has
                 // exactly three terminated blocks (modes 0, 1, 2), even when a block is empty.
                 this.Serializer.Export_Instruction(byte.MaxValue, "End");
                 component.SetDisplayModeWithCheck(1);
-                foreach (ISchDataObject obj2 in schDataIterator)
+                foreach (ISchDataObject primitive in schDataIterator)
                 {
-                    FileFormat.ExportToFile(this.Serializer, obj2);
+                    FileFormat.ExportToFile(this.Serializer, primitive);
                 }
                 this.Serializer.Export_Instruction(byte.MaxValue, "End");
                 component.SetDisplayModeWithCheck(2);
-                foreach (ISchDataObject obj3 in schDataIterator)
+                foreach (ISchDataObject primitive in schDataIterator)
                 {
-                    FileFormat.ExportToFile(this.Serializer, obj3);
+                    FileFormat.ExportToFile(this.Serializer, primitive);
                 }
                 this.Serializer.Export_Instruction(byte.MaxValue, "End");
             }
@@ -337,8 +337,8 @@ namespace Melnotro.Sch.DataModel.ImportExport
         private void GetPartFieldParametersV10(ISchDataComponent component, List<ISchDataParameter> list)
         {
             list.Clear();
-            List<ISchDataParameter> list2 = new List<ISchDataParameter>();
-            this.GetNoTextFieldAndCommentParameters(component, list2);
+            List<ISchDataParameter> otherParameters = new List<ISchDataParameter>();
+            this.GetNoTextFieldAndCommentParameters(component, otherParameters);
             for (int i = 1; i <= 8; i++)
             {
                 string name = string.Concat("Part Field", " ", i);
@@ -347,15 +347,15 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 {
                     list.Add(parameterByName);
                 }
-                else if (list2.Count > 0)
+                else if (otherParameters.Count > 0)
                 {
-                    ISchDataParameter schDataParameter = list2.FirstOrDefault((ISchDataParameter param) => string.IsNullOrEmpty(param.GetName()) || !param.GetName().Contains("Part Field "));
+                    ISchDataParameter schDataParameter = otherParameters.FirstOrDefault((ISchDataParameter param) => string.IsNullOrEmpty(param.GetName()) || !param.GetName().Contains("Part Field "));
                     if (schDataParameter != null)
                     {
                         list.Add(schDataParameter);
                         // Removing the chosen parameter keeps it from filling a later slot as
                         // well.
-                        list2.Remove(schDataParameter);
+                        otherParameters.Remove(schDataParameter);
                     }
                 }
             }
