@@ -24,52 +24,52 @@ public static class PortsConnectedEndsCalculator
 		}
 		// True when the port carries grouped signals (a bus label or a defined harness type), so
 		// only bus or harness wiring counts for it.
-		bool num = port.Signals.Value.IsBusSignalsLabel() || port.IsHarnessTypeDefined();
-		PinBase pin;
-		PinBase pin2;
+		bool carriesGroupedSignals = port.Signals.Value.IsBusSignalsLabel() || port.IsHarnessTypeDefined();
+		PinBase originPin;
+		PinBase extremityPin;
 		// Pin order depends on orientation, so "entry" and "exit" name different pins for vertical
 		// and horizontal ports.
 		if (port.IsVertical())
 		{
-			pin = port.GetPin1();
-			pin2 = port.GetPin2();
+			originPin = port.GetPin1();
+			extremityPin = port.GetPin2();
 		}
 		else
 		{
-			pin = port.GetPin2();
-			pin2 = port.GetPin1();
+			originPin = port.GetPin2();
+			extremityPin = port.GetPin1();
 		}
-		ConnectionLink connectionLink = schematic.GetConnectionLink(pin.GetConnectionId());
-		ConnectionLink connectionLink2 = schematic.GetConnectionLink(pin2.GetConnectionId());
-		bool num2 = connectionLink.IsMasked(schematic);
-		bool flag = connectionLink2.IsMasked(schematic);
+		ConnectionLink originLink = schematic.GetConnectionLink(originPin.GetConnectionId());
+		ConnectionLink extremityLink = schematic.GetConnectionLink(extremityPin.GetConnectionId());
+		bool originMasked = originLink.IsMasked(schematic);
+		bool extremityMasked = extremityLink.IsMasked(schematic);
 		// An end whose link holds only empty connections has no wire type to test, so the objects
 		// touching it directly are examined instead.
-		bool num3 = connectionLink.ContainsOnlyEmptyConnections(schematic.CoreObjectProvider);
-		bool flag2 = connectionLink2.ContainsOnlyEmptyConnections(schematic.CoreObjectProvider);
-		bool flag3 = false;
-		bool flag4 = false;
-		if (!num)
+		bool originOnlyEmpty = originLink.ContainsOnlyEmptyConnections(schematic.CoreObjectProvider);
+		bool extremityOnlyEmpty = extremityLink.ContainsOnlyEmptyConnections(schematic.CoreObjectProvider);
+		bool originConnected = false;
+		bool extremityConnected = false;
+		if (!carriesGroupedSignals)
 		{
-			flag3 = !num2 && ((!num3 && connectionLink.Is(ConnectionType.eNet)) || (num3 && IsPortEndDirectlyConnectedToValidObject(connectionLink, port, schematic, lookForBusOrHarnessObjects: false)));
-			flag4 = !flag && ((!flag2 && connectionLink2.Is(ConnectionType.eNet)) || (flag2 && IsPortEndDirectlyConnectedToValidObject(connectionLink2, port, schematic, lookForBusOrHarnessObjects: false)));
+			originConnected = !originMasked && ((!originOnlyEmpty && originLink.Is(ConnectionType.eNet)) || (originOnlyEmpty && IsPortEndDirectlyConnectedToValidObject(originLink, port, schematic, lookForBusOrHarnessObjects: false)));
+			extremityConnected = !extremityMasked && ((!extremityOnlyEmpty && extremityLink.Is(ConnectionType.eNet)) || (extremityOnlyEmpty && IsPortEndDirectlyConnectedToValidObject(extremityLink, port, schematic, lookForBusOrHarnessObjects: false)));
 		}
 		// A single-signal port with neither end on a net falls through to the bus or harness test,
 		// so it can still show as connected to grouped wiring.
-		if (num || (!flag3 && !flag4))
+		if (carriesGroupedSignals || (!originConnected && !extremityConnected))
 		{
-			flag3 = !num2 && ((!num3 && connectionLink.ConnectionsType.OneOf(ConnectionType.eBus, ConnectionType.eSignalHarness)) || (num3 && IsPortEndDirectlyConnectedToValidObject(connectionLink, port, schematic, lookForBusOrHarnessObjects: true)));
-			flag4 = !flag && ((!flag2 && connectionLink2.ConnectionsType.OneOf(ConnectionType.eBus, ConnectionType.eSignalHarness)) || (flag2 && IsPortEndDirectlyConnectedToValidObject(connectionLink2, port, schematic, lookForBusOrHarnessObjects: true)));
+			originConnected = !originMasked && ((!originOnlyEmpty && originLink.ConnectionsType.OneOf(ConnectionType.eBus, ConnectionType.eSignalHarness)) || (originOnlyEmpty && IsPortEndDirectlyConnectedToValidObject(originLink, port, schematic, lookForBusOrHarnessObjects: true)));
+			extremityConnected = !extremityMasked && ((!extremityOnlyEmpty && extremityLink.ConnectionsType.OneOf(ConnectionType.eBus, ConnectionType.eSignalHarness)) || (extremityOnlyEmpty && IsPortEndDirectlyConnectedToValidObject(extremityLink, port, schematic, lookForBusOrHarnessObjects: true)));
 		}
-		if (flag3)
+		if (originConnected)
 		{
-			if (flag4)
+			if (extremityConnected)
 			{
 				return TPortConnectedEnd.ePortConnectedEnd_Both;
 			}
 			return TPortConnectedEnd.ePortConnectedEnd_Origin;
 		}
-		if (flag4)
+		if (extremityConnected)
 		{
 			return TPortConnectedEnd.ePortConnectedEnd_Extremity;
 		}
@@ -83,9 +83,9 @@ public static class PortsConnectedEndsCalculator
 	private static bool IsPortEndDirectlyConnectedToValidObject(ConnectionLink portEndConnectionLink, Port port, SchematicData schematic, bool lookForBusOrHarnessObjects)
 	{
 		using PooledObjectsReturnScope scope = new PooledObjectsReturnScope();
-		foreach (NetLabel item in portEndConnectionLink.GetNetLabelsActive(schematic, withoutRepetition: true, in scope))
+		foreach (NetLabel netLabel in portEndConnectionLink.GetNetLabelsActive(schematic, withoutRepetition: true, in scope))
 		{
-			if (item.Signals.Value.IsBusSignalsLabel())
+			if (netLabel.Signals.Value.IsBusSignalsLabel())
 			{
 				if (lookForBusOrHarnessObjects)
 				{
@@ -97,13 +97,13 @@ public static class PortsConnectedEndsCalculator
 				return true;
 			}
 		}
-		foreach (PinBase item2 in portEndConnectionLink.GetConnectedPins(schematic, in scope))
+		foreach (PinBase pin in portEndConnectionLink.GetConnectedPins(schematic, in scope))
 		{
 			// Pins of non-port objects are skipped when masked, and port pins are skipped when
 			// their port is masked.
-			if (!(item2.OwnerObject is Port port2))
+			if (!(pin.OwnerObject is Port otherPort))
 			{
-				if (schematic.IsMasked(item2))
+				if (schematic.IsMasked(pin))
 				{
 					continue;
 				}
@@ -111,16 +111,16 @@ public static class PortsConnectedEndsCalculator
 			else
 			{
 				// The port's own pins sit on this link too and must not count as a connection.
-				if (port2.Id == port.Id)
+				if (otherPort.Id == port.Id)
 				{
 					continue;
 				}
-				if (schematic.IsMasked(port2))
+				if (schematic.IsMasked(otherPort))
 				{
 					continue;
 				}
 			}
-			if (item2.Signals.Value.IsBusSignalsLabel() || HarnessTypeUtils.HasDefinedHarnessType(item2, true))
+			if (pin.Signals.Value.IsBusSignalsLabel() || HarnessTypeUtils.HasDefinedHarnessType(pin, true))
 			{
 				if (lookForBusOrHarnessObjects)
 				{

@@ -21,17 +21,17 @@ public static class PortsConnectedEndsUpdater
 {
 	public static void Update(SchematicData schematic, CommandExecutor executor, IReadOnlyList<Layer2Id> compileMasksAffectedObjectsIds, Action<Layer2Id> addUpdatedObjectId)
 	{
-		foreach (Port item in GetPortsToAnalyze(schematic, executor, compileMasksAffectedObjectsIds))
+		foreach (Port port in GetPortsToAnalyze(schematic, executor, compileMasksAffectedObjectsIds))
 		{
-			if (item.SchData.GetOwner() is ISchPort schPort)
+			if (port.SchData.GetOwner() is ISchPort schPort)
 			{
-				TPortConnectedEnd tPortConnectedEnd = PortsConnectedEndsCalculator.Calculate(item, schematic);
+				TPortConnectedEnd connectedEnd = PortsConnectedEndsCalculator.Calculate(port, schematic);
 				// Writing and reporting only on change keeps unaffected ports out of the updated
 				// list.
-				if (tPortConnectedEnd != schPort.GetState_ConnectedEnd())
+				if (connectedEnd != schPort.GetState_ConnectedEnd())
 				{
-					schPort.SetState_ConnectedEnd(tPortConnectedEnd);
-					addUpdatedObjectId(item.Id);
+					schPort.SetState_ConnectedEnd(connectedEnd);
+					addUpdatedObjectId(port.Id);
 				}
 			}
 		}
@@ -45,22 +45,22 @@ public static class PortsConnectedEndsUpdater
 	{
 		List<Layer2Id> returnedPortsIds = null;
 		// Deleted ports are excluded because they have no state left to update.
-		foreach (Port item in from change in executor.GetChanges<Port>((IChange change) => !change.IsDeleted)
+		foreach (Port changedPort in from change in executor.GetChanges<Port>((IChange change) => !change.IsDeleted)
 			select change.GetObject())
 		{
-			if (!ShouldPortBeReturned(item.Id, ref returnedPortsIds))
+			if (!ShouldPortBeReturned(changedPort.Id, ref returnedPortsIds))
 			{
 				continue;
 			}
-			yield return item;
+			yield return changedPort;
 		}
-		foreach (Port portsToAnalyze in GetPortsToAnalyze(schematic, compileMasksAffectedObjectsIds))
+		foreach (Port affectedPort in GetPortsToAnalyze(schematic, compileMasksAffectedObjectsIds))
 		{
-			if (!ShouldPortBeReturned(portsToAnalyze.Id, ref returnedPortsIds))
+			if (!ShouldPortBeReturned(affectedPort.Id, ref returnedPortsIds))
 			{
 				continue;
 			}
-			yield return portsToAnalyze;
+			yield return affectedPort;
 		}
 	}
 
@@ -69,14 +69,14 @@ public static class PortsConnectedEndsUpdater
 		// Shared by every branch below so each connection link is walked at most once for the
 		// whole list.
 		List<Layer2Id> processedConnectionLinksIds = null;
-		foreach (Layer2Id item in compileMasksAffectedObjectsIds)
+		foreach (Layer2Id affectedObjectId in compileMasksAffectedObjectsIds)
 		{
-			switch (schematic.GetCoreObject(item))
+			switch (schematic.GetCoreObject(affectedObjectId))
 			{
 			case Connection connection:
 				// A changed wire affects ports on its link only when that link has real
 				// connections.
-				foreach (Port item2 in GetPortsToAnalyze(connection.Id, schematic, delegate(Layer2Id connectionLinkId)
+				foreach (Port connectedPort in GetPortsToAnalyze(connection.Id, schematic, delegate(Layer2Id connectionLinkId)
 				{
 					if (processedConnectionLinksIds == null)
 					{
@@ -90,15 +90,15 @@ public static class PortsConnectedEndsUpdater
 					return false;
 				}, shouldConnectionLinkContainOnlyEmptyConnections: false))
 				{
-					yield return item2;
+					yield return connectedPort;
 				}
 				break;
 			case NetLabel netLabel:
 				// Labels and directives matter only to ports on links with only empty connections,
 				// because only those ends are judged by directly attached objects.
-				foreach (Layer2Id item3 in netLabel.GetConnectionsIds())
+				foreach (Layer2Id connectionId in netLabel.GetConnectionsIds())
 				{
-					foreach (Port item4 in GetPortsToAnalyze(item3, schematic, delegate(Layer2Id connectionLinkId)
+					foreach (Port connectedPort in GetPortsToAnalyze(connectionId, schematic, delegate(Layer2Id connectionLinkId)
 					{
 						if (processedConnectionLinksIds == null)
 						{
@@ -112,7 +112,7 @@ public static class PortsConnectedEndsUpdater
 						return false;
 					}, shouldConnectionLinkContainOnlyEmptyConnections: true))
 					{
-						yield return item4;
+						yield return connectedPort;
 					}
 				}
 				break;
@@ -123,9 +123,9 @@ public static class PortsConnectedEndsUpdater
 				{
 					yield return port;
 				}
-				foreach (PinBase item5 in partBase.GetPinsBase(ignoreHidden: false))
+				foreach (PinBase pin in partBase.GetPinsBase(ignoreHidden: false))
 				{
-					foreach (Port item6 in GetPortsToAnalyze(item5, schematic, delegate(Layer2Id connectionLinkId)
+					foreach (Port connectedPort in GetPortsToAnalyze(pin, schematic, delegate(Layer2Id connectionLinkId)
 					{
 						if (processedConnectionLinksIds == null)
 						{
@@ -139,12 +139,12 @@ public static class PortsConnectedEndsUpdater
 						return false;
 					}))
 					{
-						yield return item6;
+						yield return connectedPort;
 					}
 				}
 				break;
 			case PinBase pinBase:
-				foreach (Port item7 in GetPortsToAnalyze(pinBase, schematic, delegate(Layer2Id connectionLinkId)
+				foreach (Port connectedPort in GetPortsToAnalyze(pinBase, schematic, delegate(Layer2Id connectionLinkId)
 				{
 					if (processedConnectionLinksIds == null)
 					{
@@ -158,13 +158,13 @@ public static class PortsConnectedEndsUpdater
 					return false;
 				}))
 				{
-					yield return item7;
+					yield return connectedPort;
 				}
 				break;
 			case DirectiveObject directiveObject:
-				foreach (Layer2Id item8 in directiveObject.GetConnectionsIds())
+				foreach (Layer2Id connectionId in directiveObject.GetConnectionsIds())
 				{
-					foreach (Port item9 in GetPortsToAnalyze(item8, schematic, delegate(Layer2Id connectionLinkId)
+					foreach (Port connectedPort in GetPortsToAnalyze(connectionId, schematic, delegate(Layer2Id connectionLinkId)
 					{
 						if (processedConnectionLinksIds == null)
 						{
@@ -178,7 +178,7 @@ public static class PortsConnectedEndsUpdater
 						return false;
 					}, shouldConnectionLinkContainOnlyEmptyConnections: true))
 					{
-						yield return item9;
+						yield return connectedPort;
 					}
 				}
 				break;
@@ -213,10 +213,10 @@ public static class PortsConnectedEndsUpdater
 			yield break;
 		}
 		using PooledObjectsReturnScope scope = new PooledObjectsReturnScope();
-		foreach (PinBase item in connectionLink.GetConnectedPins(schematic, in scope))
+		foreach (PinBase pin in connectionLink.GetConnectedPins(schematic, in scope))
 		{
 			// Masked ports are left out, since Calculate would only report none for them.
-			if (item.OwnerObject is Port port && !schematic.IsMasked(port))
+			if (pin.OwnerObject is Port port && !schematic.IsMasked(port))
 			{
 				yield return port;
 			}
