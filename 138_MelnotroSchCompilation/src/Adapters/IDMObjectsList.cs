@@ -84,8 +84,8 @@ namespace Melnotro.Sch.Compilation.Adapters
                 return type == oneTypeOfObjects ? objects.Count : 0;
             }
 
-            int num = (int)type;
-            return offset[num + 1] - offset[num];
+            int typeIndex = (int)type;
+            return offset[typeIndex + 1] - offset[typeIndex];
         }
 
         public bool Any()
@@ -159,15 +159,15 @@ namespace Melnotro.Sch.Compilation.Adapters
             else
             {
                 var index = (int)type;
-                var num1 = offset[index];
-                var num2 = offset[index + 1] - num1;
+                var runStart = offset[index];
+                var runLength = offset[index + 1] - runStart;
                 // A run of zero or one element is already sorted.
-                if (num2 <= 1)
+                if (runLength <= 1)
                 {
                     return;
                 }
 
-                objects.Sort(num1, num2, comparator);
+                objects.Sort(runStart, runLength, comparator);
             }
         }
 
@@ -187,10 +187,10 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         private void Sort()
         {
-            var num1 = objects.Count;
+            var count = objects.Count;
             // Two elements are swapped in place instead of allocating through LINQ. OrderBy is a
             // stable sort, so objects of the same type keep their relative order.
-            if (num1 == 2)
+            if (count == 2)
             {
                 if (objects[0].ObjectType() > objects[1].ObjectType())
                 {
@@ -199,7 +199,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                     objects[1] = first;
                 }
             }
-            else if (num1 > 2)
+            else if (count > 2)
             {
                 objects = objects.OrderBy(obj => (int)obj.ObjectType()).ToList();
             }
@@ -208,7 +208,7 @@ namespace Melnotro.Sch.Compilation.Adapters
             // kept and refreshed even if the list later becomes one type.
             if (offset == null)
             {
-                if (num1 == 0)
+                if (count == 0)
                 {
                     return;
                 }
@@ -224,7 +224,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 oneTypeOfObjects = IDMObjectType.eLast;
             }
 
-            if (num1 == 0)
+            if (count == 0)
             {
                 // If the table exists but the list is now empty, every run is cleared to length 0.
                 Array.Clear(offset, 0, offset.Length);
@@ -240,10 +240,10 @@ namespace Melnotro.Sch.Compilation.Adapters
         /// </summary>
         private bool IsOneTypeOfObjects(out IDMObjectType foundType)
         {
-            var num = objects.Count;
+            var count = objects.Count;
             var objectType = objects[0].ObjectType();
 
-            for (var i = 1; i < num; ++i)
+            for (var i = 1; i < count; ++i)
             {
                 if (objects[i].ObjectType() != objectType)
                 {
@@ -258,12 +258,12 @@ namespace Melnotro.Sch.Compilation.Adapters
 
         private void UpdateOffsets()
         {
-            var num1 = objects.Count;
+            var count = objects.Count;
             // -1 marks types that are absent. After the first pass each present type holds its
             // first index, for example types [A,A,C] give A=0, C=2.
             for (int i = 0; i < offset.Length; i++) offset[i] = -1;
 
-            for (var i = 0; i < num1; ++i)
+            for (var i = 0; i < count; ++i)
             {
                 var objectType = objects[i].ObjectType();
                 if (offset[(int)objectType] == -1)
@@ -272,7 +272,7 @@ namespace Melnotro.Sch.Compilation.Adapters
                 }
             }
 
-            offset[60] = num1;
+            offset[(int)IDMObjectType.eLast] = count;
 
             // Backward fill: an absent type takes the next type's start, so its run length is 0.
             // In the example above B becomes 2.
