@@ -86,11 +86,11 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                 {
                     // The block path is the document's unique-id path plus the block id, separated
                     // by a backslash.
-                    string str2 = documentUniqueIdsPath + "\\" + reuseBlockInfo.Id;
+                    string blockPath = documentUniqueIdsPath + "\\" + reuseBlockInfo.Id;
                     List<ReuseComponentAdapter> reuseComponentAdapters;
                     Dictionary<string, ReuseComponentAdapter> reuseComponentAdaptersMap;
                     CollectReuseComponentAdapters(reuseBlockInfo.PartsInfos, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap);
-                    ReuseBlockInformalAdapter blockInformalAdapter = new ReuseBlockInformalAdapter((Layer3Id)Layer3Id.Create(), str2, reuseBlockInfo, reuseComponentAdapters, reuseComponentAdaptersMap, documentFlattenedAdapter);
+                    ReuseBlockInformalAdapter blockInformalAdapter = new ReuseBlockInformalAdapter((Layer3Id)Layer3Id.Create(), blockPath, reuseBlockInfo, reuseComponentAdapters, reuseComponentAdaptersMap, documentFlattenedAdapter);
                     reuseBlockAdapters.Add((ReuseBlockAdapter)blockInformalAdapter);
                 }
             }
@@ -105,11 +105,11 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                 // Masked blocks are left out entirely.
                 if (!schematic.IsMasked((SchematicObject)schematicBlock))
                 {
-                    string str1 = documentUniqueIdsPath + "\\" + schematicBlock.Id;
+                    string blockPath = documentUniqueIdsPath + "\\" + schematicBlock.Id;
                     // When one logical sheet has several physical copies, the room name is
                     // appended so each copy gets its own designator, e.g. "U1" on room "A" becomes
                     // "U1_A".
-                    string str2 = documentPhysicalAdapter.DocumentLogicalAdapter.DM_PhysicalDocumentCount() > 1 ? schematicBlock.Designator + "_" + documentPhysicalAdapter.DM_PhysicalRoomName() : schematicBlock.Designator;
+                    string designator = documentPhysicalAdapter.DocumentLogicalAdapter.DM_PhysicalDocumentCount() > 1 ? schematicBlock.Designator + "_" + documentPhysicalAdapter.DM_PhysicalRoomName() : schematicBlock.Designator;
                     // Ids that no longer resolve to an object on the sheet are dropped rather than
                     // passed on as nulls.
                     List<SchematicObject> schObjects = schematicBlock.ReuseBlockObjects
@@ -121,8 +121,8 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     List<ReuseNetAdapter> reuseNetAdapters;
                     Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
                     CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
-                    IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)schematicBlock.Parameters);
-                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (IReuseBlockImplementation)schematicBlock, schematicBlock.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                    IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)schematicBlock.Parameters);
+                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)schematicBlock, schematicBlock.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
                     reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                 }
             }
@@ -139,23 +139,23 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     {
                         string repeatDesignator = tuple.DesignatorRepeat;
                         MultipleNames multipleNames = tuple.designatorRepeats;
-                        int num = tuple.nameIndex;
-                        List<string> list = multipleNames.GetNames().ToList<string>();
+                        int nameIndex = tuple.nameIndex;
+                        List<string> repeatNames = multipleNames.GetNames().ToList<string>();
                         // The repeat value is put in front of the symbol id so that each repeat
                         // gets a distinct path; without a repeat the path is the same as for a
                         // plain symbol.
-                        string str1 = multipleNames.IsRepeat ? multipleNames.GetValue(num).ToString() : string.Empty;
-                        string str2 = documentUniqueIdsPath + "\\" + str1 + reuseSheetSymbol.Id;
+                        string repeatValue = multipleNames.IsRepeat ? multipleNames.GetValue(nameIndex).ToString() : string.Empty;
+                        string blockPath = documentUniqueIdsPath + "\\" + repeatValue + reuseSheetSymbol.Id;
                         // A repeat takes its designator from the repeat name list at the same
                         // index as its value.
-                        string str3 = multipleNames.IsRepeat ? list[num] : reuseSheetSymbol.Designator;
+                        string designator = multipleNames.IsRepeat ? repeatNames[nameIndex] : reuseSheetSymbol.Designator;
                         List<ReuseComponentAdapter> reuseComponentAdapters;
                         Dictionary<string, ReuseComponentAdapter> reuseComponentAdaptersMap;
                         List<ReuseNetAdapter> reuseNetAdapters;
                         Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
                         CollectReuseComponentAndNetAdapters(repeatDesignator, reuseSheetSymbol, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
-                        IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)reuseSheetSymbol.Parameters);
-                        ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str2, str3, (IReuseBlockImplementation)reuseSheetSymbol, reuseSheetSymbol.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                        IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)reuseSheetSymbol.Parameters);
+                        ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)reuseSheetSymbol, reuseSheetSymbol.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
                         reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                     }
                 }
@@ -165,8 +165,8 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
             // their objects still resolves.
             foreach (DissolvedReuseBlockInfo dissolvedReuseBlockInfo in (IEnumerable<DissolvedReuseBlockInfo>)schematic.DissolvedReuseBlockInfos)
             {
-                string str1 = documentUniqueIdsPath + "\\" + dissolvedReuseBlockInfo.Id;
-                string str2 = documentPhysicalAdapter.DocumentLogicalAdapter.DM_PhysicalDocumentCount() > 1 ? dissolvedReuseBlockInfo.Designator + "_" + documentPhysicalAdapter.DM_PhysicalRoomName() : dissolvedReuseBlockInfo.Designator;
+                string blockPath = documentUniqueIdsPath + "\\" + dissolvedReuseBlockInfo.Id;
+                string designator = documentPhysicalAdapter.DocumentLogicalAdapter.DM_PhysicalDocumentCount() > 1 ? dissolvedReuseBlockInfo.Designator + "_" + documentPhysicalAdapter.DM_PhysicalRoomName() : dissolvedReuseBlockInfo.Designator;
                 List<SchematicObject> schObjects = dissolvedReuseBlockInfo.ReuseBlockObjects
                                                            .Select<Layer2Id, SchematicObject>((Func<Layer2Id, SchematicObject>)(objId => schematic.GetObject(objId)))
                                                            .Where<SchematicObject>((Func<SchematicObject, bool>)(obj => obj != null))
@@ -178,9 +178,9 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     List<ReuseNetAdapter> reuseNetAdapters;
                     Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
                     CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
-                    IReadOnlyList<SignalCreator.Model.ParameterInfo> readOnlyList = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)dissolvedReuseBlockInfo.Parameters);
+                    IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)dissolvedReuseBlockInfo.Parameters);
                     // A dissolved block has no schematic data of its own, so null is passed.
-                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), str1, str2, (IReuseBlockImplementation)dissolvedReuseBlockInfo, null, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, readOnlyList, documentFlattenedAdapter);
+                    ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)dissolvedReuseBlockInfo, null, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
                     reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
                 }
             }
