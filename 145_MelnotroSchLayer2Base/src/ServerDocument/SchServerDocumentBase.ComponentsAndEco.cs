@@ -82,8 +82,8 @@ public abstract partial class SchServerDocumentBase :
     {
         param1Name = string.Empty;
         param2Name = string.Empty;
-        var value = string.Empty;
-        if (!DXP.Utils.GetParamterValue(parameters, "Source", ref value))
+        var source = string.Empty;
+        if (!DXP.Utils.GetParamterValue(parameters, "Source", ref source))
         {
             return false;
         }
@@ -91,17 +91,17 @@ public abstract partial class SchServerDocumentBase :
         // A HelpLink source with an index names that link's URL and description parameters; index
         // 2 gives ComponentLink2URL and ComponentLink2Description. A Default source names only
         // HelpURL and leaves the second name empty.
-        if (value.EqualsIgnoreCase("HelpLink"))
+        if (source.EqualsIgnoreCase("HelpLink"))
         {
-            var value2 = string.Empty;
-            if (DXP.Utils.GetParamterValue(parameters, "Index", ref value2))
+            var linkIndex = string.Empty;
+            if (DXP.Utils.GetParamterValue(parameters, "Index", ref linkIndex))
             {
-                param1Name = $"ComponentLink{value2}URL";
-                param2Name = $"ComponentLink{value2}Description";
+                param1Name = $"ComponentLink{linkIndex}URL";
+                param2Name = $"ComponentLink{linkIndex}Description";
                 return true;
             }
         }
-        else if (value.EqualsIgnoreCase("Default"))
+        else if (source.EqualsIgnoreCase("Default"))
         {
             param1Name = "HelpURL";
             return true;
@@ -547,31 +547,31 @@ public abstract partial class SchServerDocumentBase :
 
         var stateSheetSizeX = SchDocument.GetState_SheetSizeX();
         var stateSheetSizeY = SchDocument.GetState_SheetSizeY();
-        var inchesX = EDP.Utils.CoordToMMs(stateSheetSizeX);
-        var inchesY = EDP.Utils.CoordToMMs(stateSheetSizeY);
+        var sheetWidthMm = EDP.Utils.CoordToMMs(stateSheetSizeX);
+        var sheetHeightMm = EDP.Utils.CoordToMMs(stateSheetSizeY);
         // The drawing is initialised at the sheet size times 100, so a sheet of 210 by 297 asks
         // for 21000 by 29700 units.
-        var num = (int)Math.Round(inchesX * 100.0);
-        var num2 = (int)Math.Round(inchesY * 100.0);
-        var intPtr = previewImage.InitializeFullsizeDrawing(num, num2);
+        var drawingWidth = (int)Math.Round(sheetWidthMm * 100.0);
+        var drawingHeight = (int)Math.Round(sheetHeightMm * 100.0);
+        var deviceContext = previewImage.InitializeFullsizeDrawing(drawingWidth, drawingHeight);
         try
         {
             // Converts the sheet width to device pixels using the ratio of pixel resolution to
             // physical size the device context reports; rounding to int can drop up to half a
             // pixel.
-            var x = (int)Math.Round(inchesX * WinApi.GetDeviceCaps(intPtr, WinApi.HORZRES) / (double)WinApi.GetDeviceCaps(intPtr, WinApi.HORZSIZE));
-            var y = (int)Math.Round(inchesY * WinApi.GetDeviceCaps(intPtr, WinApi.VERTRES) / (double)WinApi.GetDeviceCaps(intPtr, WinApi.VERTSIZE));
-            WinApi.SetMapMode(intPtr, (int)tagMapMode.MM_ANISOTROPIC);
+            var x = (int)Math.Round(sheetWidthMm * WinApi.GetDeviceCaps(deviceContext, WinApi.HORZRES) / (double)WinApi.GetDeviceCaps(deviceContext, WinApi.HORZSIZE));
+            var y = (int)Math.Round(sheetHeightMm * WinApi.GetDeviceCaps(deviceContext, WinApi.VERTRES) / (double)WinApi.GetDeviceCaps(deviceContext, WinApi.VERTSIZE));
+            WinApi.SetMapMode(deviceContext, (int)tagMapMode.MM_ANISOTROPIC);
             // The window extent is the rounded sheet size, so sheet units map onto the viewport
             // extent computed above; a sheet under half a unit on either axis rounds to a zero
             // extent.
-            WinApi.SetWindowExtEx(intPtr, (int)Math.Round(inchesX), (int)Math.Round(inchesY));
-            WinApi.SetWindowOrgEx(intPtr, 0, 0);
+            WinApi.SetWindowExtEx(deviceContext, (int)Math.Round(sheetWidthMm), (int)Math.Round(sheetHeightMm));
+            WinApi.SetWindowOrgEx(deviceContext, 0, 0);
             // The viewport height is negated and its origin set to the bottom edge, so Y grows
             // upward as in sheet coordinates while the device Y grows downward.
-            WinApi.SetViewportExtEx(intPtr, x, -y);
-            WinApi.SetViewportOrgEx(intPtr, 0, y);
-            MetafileUtils.PresentView(intPtr, graphicalView, SchDocument.GetState_OwnBoundingRectangle());
+            WinApi.SetViewportExtEx(deviceContext, x, -y);
+            WinApi.SetViewportOrgEx(deviceContext, 0, y);
+            MetafileUtils.PresentView(deviceContext, graphicalView, SchDocument.GetState_OwnBoundingRectangle());
         }
         finally
         {
@@ -845,7 +845,7 @@ public abstract partial class SchServerDocumentBase :
 
     public override string GetContextHelpTopicName()
     {
-        var text = base.GetContextHelpTopicName();
+        var topicName = base.GetContextHelpTopicName();
         var hitObject = GetHitObject();
         if (hitObject != null)
         {
@@ -854,7 +854,7 @@ public abstract partial class SchServerDocumentBase :
                 return "\u0002" + GetOpenFileFromVaultParameters(datasheet);
             }
 
-            var text2 = string.Empty;
+            var helpUrl = string.Empty;
             var parameterByName = hitObject.GetState_ParameterByName("HelpURL");
             if (parameterByName == null)
             {
@@ -865,18 +865,18 @@ public abstract partial class SchServerDocumentBase :
 
             if (parameterByName != null)
             {
-                text2 = parameterByName.GetState_Text();
+                helpUrl = parameterByName.GetState_Text();
             }
 
-            if (string.IsNullOrEmpty(text2))
+            if (string.IsNullOrEmpty(helpUrl))
             {
                 // An empty or missing URL falls back to the base topic extended with the object's
                 // own topic name.
-                text = text + "." + hitObject.GetState_ContextHelpTopicName();
+                topicName = topicName + "." + hitObject.GetState_ContextHelpTopicName();
             }
             else
             {
-                text = "\u0001" + text2;
+                topicName = "\u0001" + helpUrl;
             }
         }
         else
@@ -884,14 +884,14 @@ public abstract partial class SchServerDocumentBase :
             // With nothing under the cursor, a document with the .SCHDOT extension, in any letter
             // case, gets the template topic.
             var extension = ".SCHDOT";
-            var extension2 = Path.GetExtension(GetDocumentName());
-            if (string.Equals(extension, extension2, StringComparison.OrdinalIgnoreCase))
+            var documentExtension = Path.GetExtension(GetDocumentName());
+            if (string.Equals(extension, documentExtension, StringComparison.OrdinalIgnoreCase))
             {
-                text = text + "." + Resources.TemplateText;
+                topicName = topicName + "." + Resources.TemplateText;
             }
         }
 
-        return text;
+        return topicName;
     }
 
     /// <summary>
