@@ -84,26 +84,26 @@ public class SchDataVertices : ISchDataVertices
     /// </summary>
     public void ExportToFile(ISchDataSerializer serializer)
     {
-        int num = Math.Min(Count(), 50);
-        serializer.Export_ShortInt(num, "LocationCount");
-        for (int i = 1; i <= num; i++)
+        int locationCount = Math.Min(Count(), 50);
+        serializer.Export_ShortInt(locationCount, "LocationCount");
+        for (int i = 1; i <= locationCount; i++)
         {
-            string unique_id = i.ToString();
+            string pointNumber = i.ToString();
             TLocation location = GetLocation(i);
-            serializer.Export_Coord(location.X, "X" + unique_id);
-            serializer.Export_Coord(location.Y, "Y" + unique_id);
+            serializer.Export_Coord(location.X, "X" + pointNumber);
+            serializer.Export_Coord(location.Y, "Y" + pointNumber);
         }
-        if (num == Count())
+        if (locationCount == Count())
         {
             return;
         }
-        serializer.Export_ShortInt(Count() - num, "EXTRALOCATIONCOUNT");
-        for (int j = num + 1; j <= Count(); j++)
+        serializer.Export_ShortInt(Count() - locationCount, "EXTRALOCATIONCOUNT");
+        for (int j = locationCount + 1; j <= Count(); j++)
         {
-            string unique_id2 = j.ToString();
-            TLocation location2 = GetLocation(j);
-            serializer.Export_Coord(location2.X, "EX" + unique_id2);
-            serializer.Export_Coord(location2.Y, "EY" + unique_id2);
+            string pointNumber = j.ToString();
+            TLocation location = GetLocation(j);
+            serializer.Export_Coord(location.X, "EX" + pointNumber);
+            serializer.Export_Coord(location.Y, "EY" + pointNumber);
         }
     }
 
@@ -113,38 +113,38 @@ public class SchDataVertices : ISchDataVertices
     public void ImportFromFile(ISchDataSerializer serializer, bool includeExLocations)
     {
         Clear();
-        int num = 0;
-        serializer.Import_ShortInt(ref num, "LocationCount");
-        int num2 = 0;
+        int locationCount = 0;
+        serializer.Import_ShortInt(ref locationCount, "LocationCount");
+        int extraLocationCount = 0;
         if (includeExLocations)
         {
-            serializer.Import_ShortInt(ref num2, "EXTRALOCATIONCOUNT");
+            serializer.Import_ShortInt(ref extraLocationCount, "EXTRALOCATIONCOUNT");
         }
         // The list is sized once up front, so the SetLocation calls below only overwrite points.
-        SetCount(num + num2);
-        for (int i = 1; i <= num; i++)
+        SetCount(locationCount + extraLocationCount);
+        for (int i = 1; i <= locationCount; i++)
         {
-            string unique_id = i.ToString();
-            TLocation value;
-            value.X = 0;
-            value.Y = 0;
-            serializer.Import_Coord(ref value.X, "X" + unique_id);
-            serializer.Import_Coord(ref value.Y, "Y" + unique_id);
-            SetLocation(i, value);
+            string pointNumber = i.ToString();
+            TLocation location;
+            location.X = 0;
+            location.Y = 0;
+            serializer.Import_Coord(ref location.X, "X" + pointNumber);
+            serializer.Import_Coord(ref location.Y, "Y" + pointNumber);
+            SetLocation(i, location);
         }
         if (!includeExLocations)
         {
             return;
         }
-        for (int j = num + 1; j <= num + num2; j++)
+        for (int j = locationCount + 1; j <= locationCount + extraLocationCount; j++)
         {
-            string unique_id2 = j.ToString();
-            TLocation value2;
-            value2.X = 0;
-            value2.Y = 0;
-            serializer.Import_Coord(ref value2.X, "EX" + unique_id2);
-            serializer.Import_Coord(ref value2.Y, "EY" + unique_id2);
-            SetLocation(j, value2);
+            string pointNumber = j.ToString();
+            TLocation location;
+            location.X = 0;
+            location.Y = 0;
+            serializer.Import_Coord(ref location.X, "EX" + pointNumber);
+            serializer.Import_Coord(ref location.Y, "EY" + pointNumber);
+            SetLocation(j, location);
         }
     }
 
