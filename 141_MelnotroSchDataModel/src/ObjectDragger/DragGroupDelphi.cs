@@ -327,17 +327,17 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             {
                 // Inserted wires are set to null and unregistered, and Pack then removes the null
                 // entries. Removing items during the loop would shift the indices.
-                var num = changingList.Count - 1;
-                for (var index = 0; index <= num; ++index)
+                var lastIndex = changingList.Count - 1;
+                for (var index = 0; index <= lastIndex; ++index)
                 {
-                    SCHInterfaces.IGraphicalObject p = changingList[index];
-                    if (p == null || !ObjectDraggerUtils.IsWireInserted(p))
+                    SCHInterfaces.IGraphicalObject changingObject = changingList[index];
+                    if (changingObject == null || !ObjectDraggerUtils.IsWireInserted(changingObject))
                     {
                         continue;
                     }
 
                     changingList[index] = null;
-                    document.I_UnRegisterFromDocument(p);
+                    document.I_UnRegisterFromDocument(changingObject);
                 }
             }
             
@@ -353,15 +353,15 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         /// <param name="performSpatialAnalysis"></param>
         private void PerformWireOptimization(Action? performSpatialAnalysis = null)
         {
-            SCHInterfaces.IGraphicalObject obj = nativeStaggerEngine.ObjectToMove;
+            SCHInterfaces.IGraphicalObject objectToMove = nativeStaggerEngine.ObjectToMove;
             IReadOnlyList<SCHInterfaces.IGraphicalObject> mainMoveObjects = nativeStaggerEngine.MainMoveObjects;
             // The final optimization runs wires first, then buses and harness types. The preview
             // passes use the reverse order.
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, obj, mainMoveObjects, performSpatialAnalysis);
-            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, obj, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eWire, document, objectToMove, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eBus, document, objectToMove, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eSignalHarness, document, objectToMove, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessWire, document, objectToMove, mainMoveObjects, performSpatialAnalysis);
+            OptimizePolyline.OptimizePolyLinesOfType(Rt_Schematic.TObjectId.eHarnessBundle, document, objectToMove, mainMoveObjects, performSpatialAnalysis);
         }
         private void PerformWireOptimization(List<SCHInterfaces.IBasicPolyline> oldList, List<SCHInterfaces.IBasicPolyline> newList, Rt_Schematic.TObjectId objectId) => 
             OptimizePolyline.PerformWireOptimization(objectId, document, oldList, newList, nativeStaggerEngine.ObjectToMove, nativeStaggerEngine.MainMoveObjects);
@@ -409,10 +409,10 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         private void GetNets(RT_Workspace.IDocument fromDocument, IDictionary<string, List<(string, NetItemData)>> nets)
         {
             nets.Clear();
-            var num1 = fromDocument.DM_NetCount() - 1;
-            for (var index1 = 0; index1 <= num1; ++index1)
+            var lastNetIndex = fromDocument.DM_NetCount() - 1;
+            for (var netIndex = 0; netIndex <= lastNetIndex; ++netIndex)
             {
-                RT_Workspace.INet net = fromDocument.DM_Nets(index1);
+                RT_Workspace.INet net = fromDocument.DM_Nets(netIndex);
                 // Nets whose name is already present, or that have no items, are skipped. The
                 // first net with a given full name wins.
                 if (nets.ContainsKey(net.DM_FullNetName()) || net.DM_AllNetItemCount() == 0)
@@ -420,34 +420,34 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     continue;
                 }
 
-                var valueList = new List<(string, NetItemData)>();
-                var num2 = net.DM_PinCount() - 1;
-                for (var index2 = 0; index2 <= num2; ++index2)
+                var netItems = new List<(string, NetItemData)>();
+                var lastPinIndex = net.DM_PinCount() - 1;
+                for (var pinIndex = 0; pinIndex <= lastPinIndex; ++pinIndex)
                 {
-                    RT_Workspace.INetItem netItem = net.DM_Pins(index2);
+                    RT_Workspace.INetItem netItem = net.DM_Pins(pinIndex);
                     // Each entry is keyed by the item's handle, which FindChangedNets uses to
                     // match items between the before and after snapshots.
-                    valueList.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
+                    netItems.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
                 }
-                var num3 = net.DM_PortCount() - 1;
-                for (var index3 = 0; index3 <= num3; ++index3)
+                var lastPortIndex = net.DM_PortCount() - 1;
+                for (var portIndex = 0; portIndex <= lastPortIndex; ++portIndex)
                 {
-                    RT_Workspace.INetItem netItem = net.DM_Ports(index3);
-                    valueList.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
+                    RT_Workspace.INetItem netItem = net.DM_Ports(portIndex);
+                    netItems.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
                 }
-                var num4 = net.DM_SheetEntryCount() - 1;
-                for (var index4 = 0; index4 <= num4; ++index4)
+                var lastSheetEntryIndex = net.DM_SheetEntryCount() - 1;
+                for (var sheetEntryIndex = 0; sheetEntryIndex <= lastSheetEntryIndex; ++sheetEntryIndex)
                 {
-                    RT_Workspace.INetItem netItem = net.DM_SheetEntrys(index4);
-                    valueList.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
+                    RT_Workspace.INetItem netItem = net.DM_SheetEntrys(sheetEntryIndex);
+                    netItems.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
                 }
-                var num5 = net.DM_PowerObjectCount() - 1;
-                for (var index5 = 0; index5 <= num5; ++index5)
+                var lastPowerObjectIndex = net.DM_PowerObjectCount() - 1;
+                for (var powerObjectIndex = 0; powerObjectIndex <= lastPowerObjectIndex; ++powerObjectIndex)
                 {
-                    RT_Workspace.INetItem netItem = net.DM_PowerObjects(index5);
-                    valueList.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
+                    RT_Workspace.INetItem netItem = net.DM_PowerObjects(powerObjectIndex);
+                    netItems.Add((netItem.DM_SchHandle(), new NetItemData(netItem.DM_NetIndex_SubNet(), netItem.DM_LocationX(), netItem.DM_LocationY())));
                 }
-                nets.Add(net.DM_FullNetName(), valueList);
+                nets.Add(net.DM_FullNetName(), netItems);
             }
         }
 
@@ -896,9 +896,9 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                 var snap = false;
                 var x = 0;
                 var y = 0;
-                var num = hotSpotArray.GetState_Count();
+                var hotSpotCount = hotSpotArray.GetState_Count();
                 // Hot spots are indexed from 1 to Count, inclusive.
-                for (var index = 1; index <= num; ++index)
+                for (var index = 1; index <= hotSpotCount; ++index)
                 {
                     // Distance is measured as the Manhattan distance. Because of >=, the last of
                     // several equally close hot spots wins. For example, with the cursor at (0,0),
@@ -1032,8 +1032,8 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
         {
             static void HideConnections(Rt_Schematic.IConnectionsArray connectionsSrc, Rt_Schematic.IConnectionsArray connectionsDst)
             {
-                var num = connectionsSrc.GetState_ConnectionsCount() - 1;
-                for (var index = 0; index <= num; ++index)
+                var lastIndex = connectionsSrc.GetState_ConnectionsCount() - 1;
+                for (var index = 0; index <= lastIndex; ++index)
                 {
                     var connection = connectionsSrc.GetState_Connection(index);
                     connectionsDst.RemoveAllConnectionsAt(connection.GetState_Location());
