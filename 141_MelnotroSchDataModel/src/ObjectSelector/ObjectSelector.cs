@@ -145,30 +145,30 @@ public class ObjectSelector : IObjectSelector
         static List<TPoint2D> GetPolygon2DByPolygonIntf(IPolygon aPolygon1)
         {
             Basic.TPoint point;
-            var result2 = new List<TPoint2D>();
+            var points = new List<TPoint2D>();
             for (int i = 0; i < aPolygon1.GetState_VerticesCount(); ++i)
             {
                 // Polygon vertices are 1-based, so vertex i + 1 is read for list slot i.
                 var locVert = aPolygon1.GetState_Vertex(i + 1);
                 point = new Basic.TPoint { X = locVert.X, Y = locVert.Y };
-                result2.Add(new TPoint2D { X = point.X, Y = point.Y });
+                points.Add(new TPoint2D { X = point.X, Y = point.Y });
             }
-            return result2;
+            return points;
         }
 
         List<TPoint2D> GetPolygon2DByObjectBounding()
         {
-            var result2 = new List<TPoint2D>();
+            var corners = new List<TPoint2D>();
             TObjectSet unions = default;
             var bounding = BoundingRectangleFactory.Instance.Create(TBoundingRectangleType.eBRType_Swept, graphicalObject, ref unions);
             var rect = bounding.Calculate();
             // The corners are added in order bottom-left, top-left, top-right, bottom-right,
             // forming a closed quad for the intersection test.
-            result2.Add(new TPoint2D { X = rect.Left, Y = rect.Bottom});
-            result2.Add(new TPoint2D { X = rect.Left, Y = rect.Top });
-            result2.Add(new TPoint2D { X = rect.Right, Y = rect.Top });
-            result2.Add(new TPoint2D { X = rect.Right, Y = rect.Bottom });
-            return result2;
+            corners.Add(new TPoint2D { X = rect.Left, Y = rect.Bottom});
+            corners.Add(new TPoint2D { X = rect.Left, Y = rect.Top });
+            corners.Add(new TPoint2D { X = rect.Right, Y = rect.Top });
+            corners.Add(new TPoint2D { X = rect.Right, Y = rect.Bottom });
+            return corners;
         }
     }
 
