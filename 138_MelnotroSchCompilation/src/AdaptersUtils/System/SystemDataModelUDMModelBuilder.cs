@@ -199,13 +199,13 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 		/// </summary>
 		private IEnumerable<SystemPinAdapter> CollectedPinAdapters(SdmDeviceModelPeripheral[] peripherals, SdmDeviceModelPort[] ports, string sdmReferenceDesignator, string componentName)
 		{
-			SdmDeviceModelPeripheral[] array = peripherals ?? Array.Empty<SdmDeviceModelPeripheral>();
-			foreach (SdmDeviceModelPeripheral sdmDeviceModelPeripheral in array)
+			SdmDeviceModelPeripheral[] peripheralsOrEmpty = peripherals ?? Array.Empty<SdmDeviceModelPeripheral>();
+			foreach (SdmDeviceModelPeripheral sdmDeviceModelPeripheral in peripheralsOrEmpty)
 			{
-				SdmDeviceModelPeripheralInstance[] array2 = sdmDeviceModelPeripheral.Instances ?? Array.Empty<SdmDeviceModelPeripheralInstance>();
-				for (int j = 0; j < array2.Length; j++)
+				SdmDeviceModelPeripheralInstance[] instances = sdmDeviceModelPeripheral.Instances ?? Array.Empty<SdmDeviceModelPeripheralInstance>();
+				for (int j = 0; j < instances.Length; j++)
 				{
-					foreach (SdmDeviceModelPeripheralMode mode in array2[j].Modes ?? Array.Empty<SdmDeviceModelPeripheralMode>())
+					foreach (SdmDeviceModelPeripheralMode mode in instances[j].Modes ?? Array.Empty<SdmDeviceModelPeripheralMode>())
 					{
 						SdmDeviceModelPeripheralConfigurations[] configurations = mode.Configurations ?? Array.Empty<SdmDeviceModelPeripheralConfigurations>();
 						foreach (SdmDeviceModelPeripheralConfigurations sdmDeviceModelPeripheralConfigurations in configurations)
@@ -225,8 +225,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 									pin = matchPort.Pin;
 									// Only the first function of the port is used as the pin's
 									// function name.
-									string name = matchPort.Functions?.FirstOrDefault()?.Name;
-									functionName = name;
+									functionName = matchPort.Functions?.FirstOrDefault()?.Name;
 								}
 								yield return new SystemPinAdapter(Layer3Id.Create(), pin ?? string.Empty, pinConfig.PinName ?? string.Empty, pinConfig.PinValue ?? string.Empty, functionName ?? string.Empty, sdmReferenceDesignator, componentName ?? sdmReferenceDesignator);
 							}
@@ -242,35 +241,35 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 		/// </summary>
 		private IEnumerable<SystemSoftwareComponentAdapter> CollectedSoftwareComponentAdapters(SdmFunctionalBlock sdmFunctionalBlock)
 		{
-			List<SystemSoftwareComponentAdapter> list = new List<SystemSoftwareComponentAdapter>();
+			List<SystemSoftwareComponentAdapter> softwareComponentAdapters = new List<SystemSoftwareComponentAdapter>();
 			if (sdmContent.HardwareModels == null || sdmFunctionalBlock.HardwareComponentIds == null)
 			{
-				return list;
+				return softwareComponentAdapters;
 			}
-			foreach (SdmHardwareModel item in sdmContent.HardwareModels.Where((SdmHardwareModel model) => model.FunctionalBlockIds != null && model.HardwareComponents != null && model.FunctionalBlockIds.Contains(sdmFunctionalBlock.Id)))
+			foreach (SdmHardwareModel hardwareModel in sdmContent.HardwareModels.Where((SdmHardwareModel model) => model.FunctionalBlockIds != null && model.HardwareComponents != null && model.FunctionalBlockIds.Contains(sdmFunctionalBlock.Id)))
 			{
-				foreach (SdmHardwareComponent item2 in item.HardwareComponents)
+				foreach (SdmHardwareComponent hardwareComponent in hardwareModel.HardwareComponents)
 				{
-					if (!sdmFunctionalBlock.HardwareComponentIds.Contains(item2.Id) || sdmContent.SoftwareModels == null)
+					if (!sdmFunctionalBlock.HardwareComponentIds.Contains(hardwareComponent.Id) || sdmContent.SoftwareModels == null)
 					{
 						continue;
 					}
-					foreach (SdmSoftwareModel item3 in sdmContent.SoftwareModels)
+					foreach (SdmSoftwareModel softwareModel in sdmContent.SoftwareModels)
 					{
-						if (!item3.DeviceModelId.EqualsIgnoreCase(item2.DeviceModelId) || item3.SoftwareComponents == null)
+						if (!softwareModel.DeviceModelId.EqualsIgnoreCase(hardwareComponent.DeviceModelId) || softwareModel.SoftwareComponents == null)
 						{
 							continue;
 						}
-						foreach (SdmSoftwareComponent item4 in item3.SoftwareComponents)
+						foreach (SdmSoftwareComponent softwareComponent in softwareModel.SoftwareComponents)
 						{
-							SystemSoftwareComponentAdapter item5 = new SystemSoftwareComponentAdapter(new Layer3Id(Guid.Parse(item4.Id)), item4.SdmReferenceDesignator, item4.Name, item3.ImplementedBy, item3.Name, ownerDocumentAdapter);
-							list.Add(item5);
+							SystemSoftwareComponentAdapter softwareComponentAdapter = new SystemSoftwareComponentAdapter(new Layer3Id(Guid.Parse(softwareComponent.Id)), softwareComponent.SdmReferenceDesignator, softwareComponent.Name, softwareModel.ImplementedBy, softwareModel.Name, ownerDocumentAdapter);
+							softwareComponentAdapters.Add(softwareComponentAdapter);
 						}
 					}
 				}
 			}
-			processedComponentsIds.AddRange(list.Select((SystemSoftwareComponentAdapter c) => c.Id.ToString()));
-			return list;
+			processedComponentsIds.AddRange(softwareComponentAdapters.Select((SystemSoftwareComponentAdapter c) => c.Id.ToString()));
+			return softwareComponentAdapters;
 		}
 
 		private IEnumerable<SystemPortAdapter> CollectedPortAdapters(SdmFunctionalBlock functionalBlock)
