@@ -448,24 +448,24 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       List<ISchDataObject> actionDeleted = null,
       HashSet<ICoveredItem> removedItems = null)
     {
-      bool flag1 = false;
+      bool startChanged = false;
       // Leading items that cannot begin a covering are dropped first. Since the start moved, the
       // start distance is reset to zero later on.
       while (this.DataObject.CoveredItems.Count > 0 && !this.DataObject.CoveredItems[0].GetState_CanBeAtBeginningOrEnd())
       {
         this.DataObject.CoveredItems.RemoveAt(0);
-        flag1 = true;
+        startChanged = true;
       }
-      bool flag2 = false;
+      bool endChanged = false;
       // Trailing items that cannot end a covering are dropped the same way, and the end distance
       // is reset later on.
       while (this.DataObject.CoveredItems.Count > 0 && !this.DataObject.CoveredItems[this.DataObject.CoveredItems.Count - 1].GetState_CanBeAtBeginningOrEnd())
       {
         this.DataObject.CoveredItems.RemoveAt(this.DataObject.CoveredItems.Count - 1);
-        flag2 = true;
+        endChanged = true;
       }
       CoveringTreeCalculator coveringTreeCalculator = this.CreateCoveringTreeCalculator();
-      CoveringPathCalculator.CoveringPathCalculator covringingPathCalculator = this.CreateCoveringPathCalculator();
+      CoveringPathCalculator.CoveringPathCalculator coveringPathCalculator = this.CreateCoveringPathCalculator();
       coveringTreeCalculator.PredictChanges(actionAdded, actionUpdated, actionDeleted, removedItems);
       CoveringTree treeForCovering = coveringTreeCalculator.GetTreeForCovering((ISchHarnessLayoutCovering) this, out CoveringTree[] trees);
       // No tree holds this covering any more. Unless a new bundle is found under the old end
@@ -516,7 +516,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             if (!(this.DataObject.CoveredItems[index].GetState_GraphicalObject() is IGraphicalObject graphicalObject) || !coveringItems.ContainsKey(graphicalObject.GetState_UniqueId()))
             {
               this.DataObject.CoveredItems.RemoveAt(index);
-              flag1 = true;
+              startChanged = true;
               --index;
             }
             else
@@ -528,7 +528,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             if (!(this.DataObject.CoveredItems[index].GetState_GraphicalObject() is IGraphicalObject graphicalObject) || !coveringItems.ContainsKey(graphicalObject.GetState_UniqueId()))
             {
               this.DataObject.CoveredItems.RemoveAt(index);
-              flag2 = true;
+              endChanged = true;
             }
             else
               break;
@@ -543,9 +543,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             else
               this.DataObject.CoveredItems.RemoveAt(index);
           }
-          if (flag1)
+          if (startChanged)
             this.DataObject.StartPointDistance = 0;
-          if (flag2)
+          if (endChanged)
             this.DataObject.EndPointDistance = 0;
           // With keepLength, growth caused by the trims is given back as extra distance at the end
           // that did not move. Example: length 500 becomes 620, and the start point is unchanged,
@@ -565,7 +565,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
           TLocation endPoint;
           TLocation startVisualPoint;
           TLocation endVisualPoint;
-          covringingPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, nodeArray, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint);
+          coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, nodeArray, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint);
           if (this.StartPoint == new Point(startPoint.X, startPoint.Y))
             this.DataObject.EndPointDistance += num;
           else
@@ -792,7 +792,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       if (this.updateCount != 0)
         return;
       CoveringTreeCalculator treeCalculator = this.CreateCoveringTreeCalculator();
-      CoveringPathCalculator.CoveringPathCalculator covringingPathCalculator = this.CreateCoveringPathCalculator();
+      CoveringPathCalculator.CoveringPathCalculator coveringPathCalculator = this.CreateCoveringPathCalculator();
       CoveringTree treeForCovering = treeCalculator.GetTreeForCovering((ISchHarnessLayoutCovering) this);
       int bundleLength = treeCalculator.GetCoveredBundleLength((ISchHarnessLayoutCovering) this, treeForCovering);
       if (bundleLength == 0)
@@ -827,7 +827,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         TLocation endPoint;
         TLocation startVisualPoint;
         TLocation endVisualPoint;
-        this.Polygons.AddRange((IEnumerable<List<Point>>) covringingPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, path1, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
+        this.Polygons.AddRange((IEnumerable<List<Point>>) coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, path1, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
         // The end points are taken only when a non-empty first polygon came back. Otherwise the
         // last good points stay, and later reattachment relies on them.
         if (this.polygons?.Count > 0 && this.polygons[0]?.Count > 0)
