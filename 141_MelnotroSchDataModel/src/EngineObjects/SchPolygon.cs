@@ -554,19 +554,19 @@ public class SchPolygon : SchGraphicalObject, ISch_Polygon, IPolygon
         index = VertexArray.GetLocationCount() - 1;
         while (index > 1)
         {
-            int num = VertexArray.GetLocation(index - 1).X;
-            int num2 = VertexArray.GetLocation(index - 1).Y;
-            int num3 = VertexArray.GetLocation(index).X;
-            int num4 = VertexArray.GetLocation(index).Y;
-            int num5 = VertexArray.GetLocation(index + 1).X;
-            int num6 = VertexArray.GetLocation(index + 1).Y;
+            int previousX = VertexArray.GetLocation(index - 1).X;
+            int previousY = VertexArray.GetLocation(index - 1).Y;
+            int currentX = VertexArray.GetLocation(index).X;
+            int currentY = VertexArray.GetLocation(index).Y;
+            int nextX = VertexArray.GetLocation(index + 1).X;
+            int nextY = VertexArray.GetLocation(index + 1).Y;
             // The middle point is dropped only when it lies between its neighbours on one vertical
             // or horizontal line. For (0,0),(0,5),(0,10): |0-10| == 5+5, so it is removed. For
             // (0,0),(0,10),(0,5) the line doubles back (5 != 10+5), so it stays. Collinear
             // diagonal points are kept.
-            bool flag = num == num3 && num3 == num5 && Math.Abs(num2 - num6) == Math.Abs(num2 - num4) + Math.Abs(num4 - num6);
-            bool flag2 = num2 == num4 && num4 == num6 && Math.Abs(num - num5) == Math.Abs(num - num3) + Math.Abs(num3 - num5);
-            if (flag || flag2)
+            bool onVerticalLine = previousX == currentX && currentX == nextX && Math.Abs(previousY - nextY) == Math.Abs(previousY - currentY) + Math.Abs(currentY - nextY);
+            bool onHorizontalLine = previousY == currentY && currentY == nextY && Math.Abs(previousX - nextX) == Math.Abs(previousX - currentX) + Math.Abs(currentX - nextX);
+            if (onVerticalLine || onHorizontalLine)
             {
                 this.RemoveRedundantSegment(index);
                 changed = true;
