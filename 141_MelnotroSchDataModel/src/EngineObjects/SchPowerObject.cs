@@ -256,46 +256,46 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 TLocation loc = GetState_Location();
                 textRect = IoCProvider.Resolve<IStringSizeCalculator>().GetStringBounds(loc, GetState_DisplayString(), GetState_DisplayFontId());
-                TRotationBy90 tRotationBy = GetState_Orientation();
-                // The string bounds give the width (num) and height (num2, Top above Bottom). Only
+                TRotationBy90 orientation = GetState_Orientation();
+                // The string bounds give the width (textWidth) and height (textHeight, Top above Bottom). Only
                 // these sizes are kept, and the rectangle is placed again relative to the
                 // location.
-                int num = textRect.Right - textRect.Left;
-                int num2 = textRect.Top - textRect.Bottom;
-                switch (tRotationBy)
+                int textWidth = textRect.Right - textRect.Left;
+                int textHeight = textRect.Top - textRect.Bottom;
+                switch (orientation)
                 {
                     // Text sits to the right of the graphic, with a 200000 gap before it and
                     // 200000 of padding after it. For example, with location X 0, width 1000000
                     // and text width 300000, Left is 1200000 and Right is 1700000.
                     case TRotationBy90.eRotate0:
                         textRect.Left = loc.X + width + 200000;
-                        textRect.Right = textRect.Left + num + 200000;
-                        textRect.Top = loc.Y + num2 / 2;
-                        textRect.Bottom = loc.Y - num2 / 2;
+                        textRect.Right = textRect.Left + textWidth + 200000;
+                        textRect.Top = loc.Y + textHeight / 2;
+                        textRect.Bottom = loc.Y - textHeight / 2;
                         break;
                     // Text sits straight above the graphic, with no gap, and is centred on the
                     // location's X.
                     case TRotationBy90.eRotate90:
-                        textRect.Left = loc.X - num / 2;
-                        textRect.Right = loc.X + num / 2;
-                        textRect.Top = loc.Y + width + num2;
+                        textRect.Left = loc.X - textWidth / 2;
+                        textRect.Right = loc.X + textWidth / 2;
+                        textRect.Top = loc.Y + width + textHeight;
                         textRect.Bottom = loc.Y + width;
                         break;
                     case TRotationBy90.eRotate180:
                         textRect.Right = loc.X - width - 200000;
-                        textRect.Left = textRect.Right - num - 200000;
-                        textRect.Top = loc.Y + num2 / 2;
-                        textRect.Bottom = loc.Y - num2 / 2;
+                        textRect.Left = textRect.Right - textWidth - 200000;
+                        textRect.Top = loc.Y + textHeight / 2;
+                        textRect.Bottom = loc.Y - textHeight / 2;
                         break;
                     // This mirrors eRotate90: the text hangs below the graphic with no gap.
                     case TRotationBy90.eRotate270:
-                        textRect.Left = loc.X - num / 2;
-                        textRect.Right = loc.X + num / 2;
+                        textRect.Left = loc.X - textWidth / 2;
+                        textRect.Right = loc.X + textWidth / 2;
                         textRect.Top = loc.Y - width;
-                        textRect.Bottom = loc.Y - width - num2;
+                        textRect.Bottom = loc.Y - width - textHeight;
                         break;
                     default:
-                        throw new ArgumentOutOfRangeException($"Unhandled value for power object orientation: {tRotationBy}");
+                        throw new ArgumentOutOfRangeException($"Unhandled value for power object orientation: {orientation}");
                 }
                 return true;
             }
@@ -304,8 +304,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         protected override TCoordRect CalculateBoundingRectangle()
         {
-            TLocation tLocation = GetState_Location();
-            TRotationBy90 tRotationBy = GetState_Orientation();
+            TLocation location = GetState_Location();
+            TRotationBy90 orientation = GetState_Orientation();
             int powerGrafDimX = GetPowerGrafDimX();
             int powerGrafDimY = GetPowerGrafDimY();
             if (CalculateTextRect(powerGrafDimX, out var textRect))
@@ -313,46 +313,46 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 TextRect = textRect;
             }
             TCoordRect result;
-            switch (tRotationBy)
+            switch (orientation)
             {
                 case TRotationBy90.eRotate0:
                     result = new TCoordRect
                     {
-                        Left = tLocation.X,
-                        Bottom = tLocation.Y - powerGrafDimY,
-                        Right = tLocation.X + powerGrafDimX,
-                        Top = tLocation.Y + powerGrafDimY
+                        Left = location.X,
+                        Bottom = location.Y - powerGrafDimY,
+                        Right = location.X + powerGrafDimX,
+                        Top = location.Y + powerGrafDimY
                     };
                     break;
                 case TRotationBy90.eRotate90:
                     result = new TCoordRect
                     {
-                        Left = tLocation.X - powerGrafDimY,
-                        Bottom = tLocation.Y,
-                        Right = tLocation.X + powerGrafDimY,
-                        Top = tLocation.Y + powerGrafDimX
+                        Left = location.X - powerGrafDimY,
+                        Bottom = location.Y,
+                        Right = location.X + powerGrafDimY,
+                        Top = location.Y + powerGrafDimX
                     };
                     break;
                 case TRotationBy90.eRotate180:
                     result = new TCoordRect
                     {
-                        Left = tLocation.X - powerGrafDimX,
-                        Bottom = tLocation.Y - powerGrafDimY,
-                        Right = tLocation.X,
-                        Top = tLocation.Y + powerGrafDimY
+                        Left = location.X - powerGrafDimX,
+                        Bottom = location.Y - powerGrafDimY,
+                        Right = location.X,
+                        Top = location.Y + powerGrafDimY
                     };
                     break;
                 case TRotationBy90.eRotate270:
                     result = new TCoordRect
                     {
-                        Left = tLocation.X - powerGrafDimY,
-                        Bottom = tLocation.Y - powerGrafDimX,
-                        Right = tLocation.X + powerGrafDimY,
-                        Top = tLocation.Y
+                        Left = location.X - powerGrafDimY,
+                        Bottom = location.Y - powerGrafDimX,
+                        Right = location.X + powerGrafDimY,
+                        Top = location.Y
                     };
                     break;
                 default:
-                    throw new ArgumentOutOfRangeException($"Unhandled value for power object orientation: {tRotationBy}");
+                    throw new ArgumentOutOfRangeException($"Unhandled value for power object orientation: {orientation}");
             }
             // When the net name is hidden, textRect stays all zero. Such a rectangle, or any other
             // with zero width or height, is not merged into the bounds.
@@ -516,9 +516,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // The step from the stored orientation to value becomes a rotation about the
                 // location. It is mirrored when the object is mirrored, so the custom children
                 // turn together with the object.
-                TRotationBy90 tRotationBy = value.RotateRight(DataObject.GetOrientation());
-                TRotationBy90 tRotationBy2 = (DataObject.GetIsMirrored() ? tRotationBy.Mirror() : tRotationBy);
-                RotateBy90(GetState_Location(), tRotationBy2);
+                TRotationBy90 rotation = value.RotateRight(DataObject.GetOrientation());
+                TRotationBy90 appliedRotation = (DataObject.GetIsMirrored() ? rotation.Mirror() : rotation);
+                RotateBy90(GetState_Location(), appliedRotation);
             }
             else
             {
