@@ -231,8 +231,8 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
 
     private void CopyGraphicalData(ISchDataComponent component, bool forceRotation, bool needsCorrection)
     {
-        int num = 0;
-        int num2 = 0;
+        int offsetX = 0;
+        int offsetY = 0;
         SchDataIterator iter = new(component);
         iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
         iter.AddObjectIdFilter(new Rt_Schematic.TObjectSet(new[] { Rt_Schematic.TObjectId.ePin }));
@@ -247,10 +247,10 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
             ResetComponentPosition(component, pinOrientation);
         }
 
-        // With no pin, num and num2 stay 0 and the graphics are copied unshifted.
+        // With no pin, offsetX and offsetY stay 0 and the graphics are copied unshifted.
         if (pin != null)
         {
-            Add(CreateLineFromPin(pin, out num, out num2));
+            Add(CreateLineFromPin(pin, out offsetX, out offsetY));
         }
 
         // The same iterator is reused, so the pin filter must be cleared before the
@@ -263,9 +263,9 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         {
             // A replica that is not ISchDataGraphicalObject would give null here; the filter set
             // is expected to return only graphical objects.
-            ISchDataGraphicalObject value = definition.Replicate() as ISchDataGraphicalObject;
-            value.MoveByXY(num, num2);
-            Add(value);
+            ISchDataGraphicalObject graphicalObject = definition.Replicate() as ISchDataGraphicalObject;
+            graphicalObject.MoveByXY(offsetX, offsetY);
+            Add(graphicalObject);
         }
     }
 
