@@ -288,13 +288,13 @@ namespace Melnotro.Sch.Core.Debug
                 return new IntegrityCheckerResult(true);
 
             // NetLabelsCollector
-            var occurrences = data.GetNetLabelsCollector().Occurrences;
+            var netLabelOccurrences = data.GetNetLabelsCollector().Occurrences;
             // Keys are case-insensitive, so "VCC" and "vcc" share one entry in the rebuilt index.
-            var occurrences2 = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
+            var rebuiltNetLabelOccurrences = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
             foreach (NetLabel netLabel in data.GetObjectsByType<NetLabel>())
             {
-                if (!occurrences2.TryGetValue(netLabel.Text, out var list))
-                    occurrences2.Add(netLabel.Text, list = new List<Layer2Id>());
+                if (!rebuiltNetLabelOccurrences.TryGetValue(netLabel.Text, out var list))
+                    rebuiltNetLabelOccurrences.Add(netLabel.Text, list = new List<Layer2Id>());
                 list.Add(netLabel.Id);
 
                 // A bus signals label is indexed under its full text and also under each signal it
@@ -303,93 +303,93 @@ namespace Melnotro.Sch.Core.Debug
                 {
                     foreach (string signal in netLabel.Signals.Value.GetSignals())
                     {
-                        if (!occurrences2.TryGetValue(signal, out var signalList))
-                            occurrences2.Add(signal, signalList = new List<Layer2Id>());
+                        if (!rebuiltNetLabelOccurrences.TryGetValue(signal, out var signalList))
+                            rebuiltNetLabelOccurrences.Add(signal, signalList = new List<Layer2Id>());
                         signalList.Add(netLabel.Id);
                     }
                 }
             }
 
-            if (!AreDictionariesTheSame(occurrences, occurrences2, out string description))
-                return new IntegrityCheckerResult(false, $"NetLabelsCollector is out of date ({description})");
+            if (!AreDictionariesTheSame(netLabelOccurrences, rebuiltNetLabelOccurrences, out string netLabelsDifference))
+                return new IntegrityCheckerResult(false, $"NetLabelsCollector is out of date ({netLabelsDifference})");
 
             // CrossSheetConnectorsCollector
-            var occurrences3 = data.GetCrossSheetConnectorsCollector().Occurrences;
-            var occurrences4 = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
+            var connectorOccurrences = data.GetCrossSheetConnectorsCollector().Occurrences;
+            var rebuiltConnectorOccurrences = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
             foreach (CrossSheetConnector connector in data.GetObjectsByType<CrossSheetConnector>())
             {
-                if (!occurrences4.TryGetValue(connector.GetName(), out var list))
-                    occurrences4.Add(connector.GetName(), list = new List<Layer2Id>());
+                if (!rebuiltConnectorOccurrences.TryGetValue(connector.GetName(), out var list))
+                    rebuiltConnectorOccurrences.Add(connector.GetName(), list = new List<Layer2Id>());
                 list.Add(connector.Id);
 
                 if (connector.Signals.Value.IsBusSignalsLabel())
                 {
                     foreach (string signal in connector.Signals.Value.GetSignals())
                     {
-                        if (!occurrences4.TryGetValue(signal, out var signalList))
-                            occurrences4.Add(signal, signalList = new List<Layer2Id>());
+                        if (!rebuiltConnectorOccurrences.TryGetValue(signal, out var signalList))
+                            rebuiltConnectorOccurrences.Add(signal, signalList = new List<Layer2Id>());
                         signalList.Add(connector.Id);
                     }
                 }
             }
 
-            if (!AreDictionariesTheSame(occurrences3, occurrences4, out string description2))
-                return new IntegrityCheckerResult(false, $"CrossSheetConnectorsCollector is out of date ({description2})");
+            if (!AreDictionariesTheSame(connectorOccurrences, rebuiltConnectorOccurrences, out string connectorsDifference))
+                return new IntegrityCheckerResult(false, $"CrossSheetConnectorsCollector is out of date ({connectorsDifference})");
 
             // PortsCollector
-            var occurrences5 = data.GetPortsCollector().Occurrences;
-            var occurrences6 = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
+            var portOccurrences = data.GetPortsCollector().Occurrences;
+            var rebuiltPortOccurrences = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
             foreach (Port port in data.GetObjectsByType<Port>())
             {
-                if (!occurrences6.TryGetValue(port.GetName(), out var list))
-                    occurrences6.Add(port.GetName(), list = new List<Layer2Id>());
+                if (!rebuiltPortOccurrences.TryGetValue(port.GetName(), out var list))
+                    rebuiltPortOccurrences.Add(port.GetName(), list = new List<Layer2Id>());
                 list.Add(port.Id);
 
                 if (port.Signals.Value.IsBusSignalsLabel())
                 {
                     foreach (string signal in port.Signals.Value.GetSignals())
                     {
-                        if (!occurrences6.TryGetValue(signal, out var signalList))
-                            occurrences6.Add(signal, signalList = new List<Layer2Id>());
+                        if (!rebuiltPortOccurrences.TryGetValue(signal, out var signalList))
+                            rebuiltPortOccurrences.Add(signal, signalList = new List<Layer2Id>());
                         signalList.Add(port.Id);
                     }
                 }
             }
 
-            if (!AreDictionariesTheSame(occurrences5, occurrences6, out string description3))
-                return new IntegrityCheckerResult(false, $"PortsCollector is out of date ({description3})");
+            if (!AreDictionariesTheSame(portOccurrences, rebuiltPortOccurrences, out string portsDifference))
+                return new IntegrityCheckerResult(false, $"PortsCollector is out of date ({portsDifference})");
 
             // PowerObjectsCollector
-            var occurrences7 = data.GetPowerObjectsCollector().Occurrences;
-            var occurrences8 = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
+            var powerObjectOccurrences = data.GetPowerObjectsCollector().Occurrences;
+            var rebuiltPowerObjectOccurrences = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
             // Power objects are indexed by name only; no per-signal entries are added.
             foreach (PowerObject powerObject in data.GetObjectsByType<PowerObject>())
             {
-                if (!occurrences8.TryGetValue(powerObject.GetName(), out var list))
-                    occurrences8.Add(powerObject.GetName(), list = new List<Layer2Id>());
+                if (!rebuiltPowerObjectOccurrences.TryGetValue(powerObject.GetName(), out var list))
+                    rebuiltPowerObjectOccurrences.Add(powerObject.GetName(), list = new List<Layer2Id>());
                 list.Add(powerObject.Id);
             }
 
-            if (!AreDictionariesTheSame(occurrences7, occurrences8, out string description4))
-                return new IntegrityCheckerResult(false, $"PowerObjectsCollector is out of date ({description4})");
+            if (!AreDictionariesTheSame(powerObjectOccurrences, rebuiltPowerObjectOccurrences, out string powerObjectsDifference))
+                return new IntegrityCheckerResult(false, $"PowerObjectsCollector is out of date ({powerObjectsDifference})");
             
             // HiddenPinsCollector
-            var occurrences9 = data.GetHiddenPinsCollector().Occurrences;
-            var occurrences10 = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
+            var hiddenPinOccurrences = data.GetHiddenPinsCollector().Occurrences;
+            var rebuiltHiddenPinOccurrences = new Dictionary<string, List<Layer2Id>>(StringComparer.OrdinalIgnoreCase);
             foreach (HiddenPin hiddenPin in data.GetCoreObjectsByType<HiddenPin>())
             {
                 var hiddenNet = hiddenPin.GetHiddenNetName();
                 // Hidden pins with an empty net name are left out of the index entirely.
                 if (hiddenNet.Length != 0)
                 {
-                    if (!occurrences10.TryGetValue(hiddenNet, out var list))
-                        occurrences10.Add(hiddenNet, list = new List<Layer2Id>());
+                    if (!rebuiltHiddenPinOccurrences.TryGetValue(hiddenNet, out var list))
+                        rebuiltHiddenPinOccurrences.Add(hiddenNet, list = new List<Layer2Id>());
                     list.Add(hiddenPin.Id);
                 }
             }
 
-            if (!AreDictionariesTheSame(occurrences9, occurrences10, out string description5))
-                return new IntegrityCheckerResult(false, $"HiddenPinsCollector is out of date ({description5})");
+            if (!AreDictionariesTheSame(hiddenPinOccurrences, rebuiltHiddenPinOccurrences, out string hiddenPinsDifference))
+                return new IntegrityCheckerResult(false, $"HiddenPinsCollector is out of date ({hiddenPinsDifference})");
 
             #endregion
 
@@ -401,69 +401,69 @@ namespace Melnotro.Sch.Core.Debug
         /// Extra keys are checked first, then missing keys, then per-key occurrences, and only the
         /// first difference found is described in resMessage.
         /// </summary>
-        private bool AreDictionariesTheSame(IReadOnlyDictionary<string, List<Layer2Id>> dictionary1, IReadOnlyDictionary<string, List<Layer2Id>> dictionary2, out string resMessage)
+        private bool AreDictionariesTheSame(IReadOnlyDictionary<string, List<Layer2Id>> collectorIndex, IReadOnlyDictionary<string, List<Layer2Id>> rebuiltIndex, out string resMessage)
         {
             resMessage = string.Empty;
 
             // Keys present in the collector but absent from the rebuild.
-            var diffKeys1 = dictionary1.Keys.Except(dictionary2.Keys, StringComparer.OrdinalIgnoreCase).ToList();
-            if (diffKeys1.Any())
+            var additionalKeys = collectorIndex.Keys.Except(rebuiltIndex.Keys, StringComparer.OrdinalIgnoreCase).ToList();
+            if (additionalKeys.Any())
             {
                 resMessage = "additional keys: ";
-                for (int i = 0; i < diffKeys1.Count; i++)
+                for (int i = 0; i < additionalKeys.Count; i++)
                 {
-                    resMessage += diffKeys1[i];
-                    if (i != diffKeys1.Count - 1)
+                    resMessage += additionalKeys[i];
+                    if (i != additionalKeys.Count - 1)
                         resMessage += ", ";
                 }
                 return false;
             }
             
             // Keys the rebuild produced but the collector lacks.
-            var diffKeys2 = dictionary2.Keys.Except(dictionary1.Keys, StringComparer.OrdinalIgnoreCase).ToList();
-            if (diffKeys2.Any())
+            var missingKeys = rebuiltIndex.Keys.Except(collectorIndex.Keys, StringComparer.OrdinalIgnoreCase).ToList();
+            if (missingKeys.Any())
             {
                 resMessage = "missing keys: ";
-                for (int i = 0; i < diffKeys2.Count; i++)
+                for (int i = 0; i < missingKeys.Count; i++)
                 {
-                    resMessage += diffKeys2[i];
-                    if (i != diffKeys2.Count - 1)
+                    resMessage += missingKeys[i];
+                    if (i != missingKeys.Count - 1)
                         resMessage += ", ";
                 }
                 return false;
             }
 
-            foreach (string key in dictionary1.Keys)
+            foreach (string key in collectorIndex.Keys)
             {
-                var value1 = dictionary1[key];
+                var collectorIds = collectorIndex[key];
                 // Safe to index here because both key sets were shown to match above. The rebuilt
                 // dictionary uses an ignore-case comparer, so a key differing only in case still
                 // resolves.
-                var value2 = dictionary2[key];
+                var rebuiltIds = rebuiltIndex[key];
 
                 // Except works as a set difference, so order and duplicates are ignored. For
                 // example, [A, A, B] and [B, A] compare as equal.
-                var valuesDiff = value1.Except(value2).ToList();
-                if (valuesDiff.Any())
+                var additionalIds = collectorIds.Except(rebuiltIds).ToList();
+                if (additionalIds.Any())
                 {
                     resMessage = $"additional occurrences of \"{key}\": ";
-                    for (int i = 0; i < valuesDiff.Count; i++)
+                    for (int i = 0; i < additionalIds.Count; i++)
                     {
-                        resMessage += valuesDiff[i].ToString();
-                        if (i != valuesDiff.Count - 1)
+                        resMessage += additionalIds[i].ToString();
+                        if (i != additionalIds.Count - 1)
                             resMessage += ", ";
                     }
                     return false;
                 }
 
-                var valuesDiff2 = value2.Except(value1).ToList();
-                if (valuesDiff2.Any())
+                var missingIds = rebuiltIds.Except(collectorIds).ToList();
+                if (missingIds.Any())
                 {
                     resMessage = $"missing occurrences of \"{key}\": ";
-                    for (int i = 0; i < valuesDiff2.Count; i++)
+                    for (int i = 0; i < missingIds.Count; i++)
                     {
-                        resMessage += valuesDiff2[i].ToString();
-                        if (i != valuesDiff2.Count - 1)
+                        resMessage += missingIds[i].ToString();
+                        if (i != missingIds.Count - 1)
                             resMessage += ", ";
                     }
                     return false;
