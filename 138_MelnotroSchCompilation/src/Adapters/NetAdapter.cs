@@ -906,27 +906,27 @@ namespace Melnotro.Sch.Compilation.Adapters
 					return DM_PrimaryCrossProbeString() + LocationString(labelItem);
 				}
 
-				var item2 = ListUtils.GetObjects(DM_AllNetItemCount(), DM_AllNetItems).FirstOrDefault(item => item != null);
-				if (item2 == null)
+				var firstItem = ListUtils.GetObjects(DM_AllNetItemCount(), DM_AllNetItems).FirstOrDefault(item => item != null);
+				if (firstItem == null)
 				{
 					return string.Empty;
 				}
 
-				switch (item2.DM_ObjectKind())
+				switch (firstItem.DM_ObjectKind())
 				{
 					case TWorkspaceObjectId.eIdPin:
 						// For a part pin the text is "Net", then the designator, an underscore and
 						// the pin number, for example R1 pin 2 gives "NetR1_2" followed by the
 						// location.
-						return $"Net{item2.DM_Part().DM_FullLogicalDesignator()}_{item2.DM_PinNumber()}{LocationString(item2)}";
+						return $"Net{firstItem.DM_Part().DM_FullLogicalDesignator()}_{firstItem.DM_PinNumber()}{LocationString(firstItem)}";
 					case TWorkspaceObjectId.eIdPort:
-						return item2.DM_PortName() + LocationString(item2);
+						return firstItem.DM_PortName() + LocationString(firstItem);
 					case TWorkspaceObjectId.eIdSheetEntry:
-						return item2.DM_SheetName() + LocationString(item2);
+						return firstItem.DM_SheetName() + LocationString(firstItem);
 					case TWorkspaceObjectId.eIdPowerObject:
-						return item2.DM_PowerText() + LocationString(item2);
+						return firstItem.DM_PowerText() + LocationString(firstItem);
 					case TWorkspaceObjectId.eIdCrossSheet:
-						return item2.DM_CrossSheetText() + LocationString(item2);
+						return firstItem.DM_CrossSheetText() + LocationString(firstItem);
 					default:
 						return string.Empty;
 				}
