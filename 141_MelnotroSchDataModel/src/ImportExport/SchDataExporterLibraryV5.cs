@@ -210,22 +210,22 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     {
                         // Objects that are not containers, and number sheets, are skipped, but
                         // they still count toward progress.
-                        if (!(BaseWarehouse.Get(i) is ISchDataContainer obj))
+                        if (!(BaseWarehouse.Get(i) is ISchDataContainer container))
                         {
                             continue;
                         }
 
-                        if (obj.GetObjectID() == TObjectId.eSchSchematicNumberSheet)
+                        if (container.GetObjectID() == TObjectId.eSchSchematicNumberSheet)
                         {
                             continue;
                         }
 
-                        int binCode = SchDataUtils.GetBinaryCodeForObject(obj);
+                        int binCode = SchDataUtils.GetBinaryCodeForObject(container);
                         // Codes above 255 do not fit in the instruction byte. They are written as
                         // the RECORDEX marker followed by the full code.
                         var binCodeEx = (binCode > 255) ? (byte)TBinInstructions.RECORDEX : (byte)binCode;
 
-                        if (obj is ISchDataComponent component)
+                        if (container is ISchDataComponent component)
                         {
                             componentIndex = i;
 
@@ -254,7 +254,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 
                             // Resets the component's orientation before it is written to the file.
                             component.ResetOrientation();
-                            FileFormat.ExportToFile(Serializer, obj);
+                            FileFormat.ExportToFile(Serializer, container);
 
                             pins = new List<ISchDataPin>();
                             var pinGroup = new Tuple<string, List<ISchDataPin>>(component.GetLibReference(), pins);
@@ -267,13 +267,13 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         // with owner index 0. JSON output keeps the absolute index.
                         if (Serializer.GetSerializerType() != TSerializerType.eSerializeParamJSON)
                         {
-                            obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() - componentIndex);
+                            container.SetOwnerIndexForSave(container.GetOwnerIndexForSave() - componentIndex);
                         }
 
                         // Pins are written with a BINARY label and never get the RECORDEX
                         // extension. Pins that come before any component are written, but they are
                         // not collected, because pins is still null.
-                        if (obj is ISchDataPin pin)
+                        if (container is ISchDataPin pin)
                         {
                             pins?.Add(pin);
                             Serializer.Export_Instruction(binCodeEx, "BINARY");
@@ -287,7 +287,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                             }
                         }
 
-                        FileFormat.ExportToFile(Serializer, obj);
+                        FileFormat.ExportToFile(Serializer, container);
                     }
                     finally
                     {
@@ -329,8 +329,8 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 {
                     try
                     {
-                        RT_SchDataModel.ISchDataObject obj = BaseWarehouse.Get(i);
-                        if (!(obj is ISchDataComponent component))
+                        RT_SchDataModel.ISchDataObject warehouseObject = BaseWarehouse.Get(i);
+                        if (!(warehouseObject is ISchDataComponent component))
                         {
                             continue;
                         }
@@ -439,10 +439,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             // example, a 300-character description stores its last 46 characters.
             string remainingDescription = pinDescription.Substring(maxAsciiLength, pinDescription.Length - maxAsciiLength);
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.ASCII, remainingDescription);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.ASCII, remainingDescription);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinMiscDataData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -455,10 +455,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             string encodedData = string.Empty;
             StrUtils.SetParameterValue(ref encodedData, "PairSwapID", pin.GetSwapIdPair());
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, encodedData);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, encodedData);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinCustomTextDisplayData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -484,10 +484,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
                     pin.GetDesignatorPositionMode(), pin.GetDesignatorCustomPositionHorizontalMargin(), pin.GetDesignatorCustomRotationRelative(), pin.GetDesignatorCustomRotationAnchor(),
                     pin.GetDesignatorFontMode(), pin.GetDesignatorCustomFontID(), pin.GetDesignatorCustomColor());
 
-                var obj = new SchDataEmbeddedObject();
-                obj.SetData(stream.ToArray());
-                obj.SetName(index.ToString());
-                list.Add(obj);
+                var embeddedObject = new SchDataEmbeddedObject();
+                embeddedObject.SetData(stream.ToArray());
+                embeddedObject.SetName(index.ToString());
+                list.Add(embeddedObject);
             }
         }
 
@@ -507,10 +507,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         /// <summary>
@@ -527,10 +527,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             string parameters = string.Empty;
             StrUtils.SetParameterValue(ref parameters, "SymBol_LineWidth", symbolLineWidth.ToString());
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinPackageLengthData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -544,10 +544,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             string parameters = string.Empty;
             StrUtils.SetParameterValue(ref parameters, "PinPackageLength", pinPackageLength.ToString());
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinPropagationData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -561,10 +561,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
             string parameters = string.Empty;
             StrUtils.SetParameterValue(ref parameters, "PinPropagationDelay", StrUtils.DelayToString(propagationDelay));
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinFunctionData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -601,10 +601,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         private void AddPinVerticalMarginData(ISchDataPin pin, int index, List<SchDataEmbeddedObject> list)
@@ -630,10 +630,10 @@ namespace Melnotro.Sch.DataModel.ImportExport
                 return;
             }
 
-            var obj = new SchDataEmbeddedObject();
-            WriteStringToDataObject(obj, Encoding.Unicode, parameters);
-            obj.SetName(index.ToString());
-            list.Add(obj);
+            var embeddedObject = new SchDataEmbeddedObject();
+            WriteStringToDataObject(embeddedObject, Encoding.Unicode, parameters);
+            embeddedObject.SetName(index.ToString());
+            list.Add(embeddedObject);
         }
 
         /// <summary>
@@ -711,23 +711,23 @@ namespace Melnotro.Sch.DataModel.ImportExport
                             // and count toward progress.
                             while (additionalWarehouseCount < additionalCount)
                             {
-                                if (AdditionalWarehouse.Get(additionalWarehouseCount) is ISchDataContainer obj)
+                                if (AdditionalWarehouse.Get(additionalWarehouseCount) is ISchDataContainer additionalObject)
                                 {
-                                    if (!ObjectInComponent(obj, component))
+                                    if (!ObjectInComponent(additionalObject, component))
                                     {
                                         break;
                                     }
 
-                                    if (obj.GetOwnerIndexForSaveAdditionalList())
+                                    if (additionalObject.GetOwnerIndexForSaveAdditionalList())
                                     {
-                                        obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() - cnt);
+                                        additionalObject.SetOwnerIndexForSave(additionalObject.GetOwnerIndexForSave() - cnt);
                                     }
                                     else
                                     {
-                                        obj.SetOwnerIndexForSave(obj.GetOwnerIndexForSave() - index);
+                                        additionalObject.SetOwnerIndexForSave(additionalObject.GetOwnerIndexForSave() - index);
                                     }
 
-                                    int binCode = SchDataUtils.GetBinaryCodeForObject(obj);
+                                    int binCode = SchDataUtils.GetBinaryCodeForObject(additionalObject);
                                     var binCodeEx = (binCode > 255) ? (byte)TBinInstructions.RECORDEX : (byte)binCode;
                                     Serializer.Export_Instruction(binCodeEx, "RECORD");
                                     if (binCodeEx == (byte)TBinInstructions.RECORDEX)
@@ -735,7 +735,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
                                         Serializer.Export_InstructionEx(binCode, "RECORDEX");
                                     }
 
-                                    FileFormat.ExportToFile(Serializer, obj);
+                                    FileFormat.ExportToFile(Serializer, additionalObject);
                                 }
                                 additionalWarehouseCount += 1;
                                 UpdateStatus(1);
