@@ -116,7 +116,7 @@ namespace Melnotro.Sch.DataModel.Objects
             }
             // Position of this container in the base list; each child saved below records it as
             // its owner index.
-            int num = argBaseList.Count() - 1;
+            int ownerIndex = argBaseList.Count() - 1;
             List<ISchDataContainer> list = new List<ISchDataContainer>();
             FillChildrenListForSave(list);
             SchDataObjectComparator comparer = new SchDataObjectComparator();
@@ -125,7 +125,7 @@ namespace Melnotro.Sch.DataModel.Objects
             list.Sort(comparer);
             foreach (ISchDataContainer item in list)
             {
-                item.SetOwnerIndexForSave(num);
+                item.SetOwnerIndexForSave(ownerIndex);
                 item.SetOwnerIndexForSaveAdditionalList(false);
                 // Object kinds in AdditionalObjectObjectIdSet go, together with their whole
                 // subtree, to the additional list instead of the base list.
@@ -151,7 +151,7 @@ namespace Melnotro.Sch.DataModel.Objects
 
         public virtual int CountAllLevels()
         {
-            int num = 0;
+            int count = 0;
             if (objectList != null)
             {
                 foreach (ISchDataObject item in objectList)
@@ -160,11 +160,11 @@ namespace Melnotro.Sch.DataModel.Objects
                     {
                         // Only container children are counted, each plus its own descendants;
                         // children that are not containers add nothing.
-                        num += 1 + schDataContainer.CountAllLevels();
+                        count += 1 + schDataContainer.CountAllLevels();
                     }
                 }
             }
-            return num;
+            return count;
         }
 
         public virtual ISchDataObject GetAt(int argIndex)
@@ -184,9 +184,9 @@ namespace Melnotro.Sch.DataModel.Objects
             {
                 // Walks backwards because RemoveEx removes from objectList, which would shift
                 // indices in a forward loop.
-                for (int num = objectList.Count - 1; num >= 0; num--)
+                for (int index = objectList.Count - 1; index >= 0; index--)
                 {
-                    RemoveEx(objectList[num]);
+                    RemoveEx(objectList[index]);
                 }
             }
         }
@@ -531,7 +531,7 @@ namespace Melnotro.Sch.DataModel.Objects
 
         protected virtual void FillChildrenListForSave(IList<ISchDataContainer> list)
         {
-            int num = 0;
+            int childCount = 0;
             SchDataIterator schDataIterator = new SchDataIterator(this);
             // Another version's ALL_CHILDREN: every child, whose own children AddToListForSave
             // saves under it.
@@ -548,8 +548,8 @@ namespace Melnotro.Sch.DataModel.Objects
                     list.Add(schDataContainer);
                     // Owner index here is the position among saved child containers;
                     // AddToListForSave overwrites it with the parent's list index.
-                    schDataContainer.SetOwnerIndexForSave(num);
-                    num++;
+                    schDataContainer.SetOwnerIndexForSave(childCount);
+                    childCount++;
                 }
             }
             // Associated parts are wrapped in a new temporary container that takes the current
@@ -559,28 +559,28 @@ namespace Melnotro.Sch.DataModel.Objects
                 // The wrapper has no owner, so adding parts to it sets their owner container to
                 // the wrapper rather than to this object.
                 SchDataHarnessAssociatedParts partsContainer = new SchDataHarnessAssociatedParts(null, TObjectId.eHarnessAssociatedParts);
-                AddPartsToContainerAndList(list, partsContainer, schDataHarnessAssociatedPartsOwner.AssociatedParts, num);
+                AddPartsToContainerAndList(list, partsContainer, schDataHarnessAssociatedPartsOwner.AssociatedParts, childCount);
             }
             if (this is ISchDataHarnessCavitiesOwner schDataHarnessCavitiesOwner)
             {
                 // Plug cavities are saved twice: once as harness associated parts here, and again
                 // below as an associated-objects container typed for Plug.
-                if (schDataHarnessCavitiesOwner.Cavities.TryGetValue(THarnessCavityPartType.hctPlug, out var value) && value.Any())
+                if (schDataHarnessCavitiesOwner.Cavities.TryGetValue(THarnessCavityPartType.hctPlug, out var plugCavities) && plugCavities.Any())
                 {
-                    SchDataHarnessAssociatedParts partsContainer2 = new SchDataHarnessAssociatedParts(null, TObjectId.eHarnessAssociatedParts);
-                    // All wrappers added in this method share the same owner index num, which
+                    SchDataHarnessAssociatedParts plugPartsContainer = new SchDataHarnessAssociatedParts(null, TObjectId.eHarnessAssociatedParts);
+                    // All wrappers added in this method share the same owner index childCount, which
                     // equals the number of real child containers collected above.
-                    AddPartsToContainerAndList(list, partsContainer2, value, num);
+                    AddPartsToContainerAndList(list, plugPartsContainer, plugCavities, childCount);
                 }
-                foreach (THarnessCavityPartType item2 in from cavityData in schDataHarnessCavitiesOwner.Cavities
+                foreach (THarnessCavityPartType cavityType in from cavityData in schDataHarnessCavitiesOwner.Cavities
                     where cavityData.Value.Any()
                     select cavityData.Key)
                 {
-                    SchDataAssociatedObjects partsContainer3 = new SchDataAssociatedObjects(null, TObjectId.eAssociatedObjects)
+                    SchDataAssociatedObjects cavityPartsContainer = new SchDataAssociatedObjects(null, TObjectId.eAssociatedObjects)
                     {
-                        AssociatedObjectType = item2.ToAssociatedObjectType()
+                        AssociatedObjectType = cavityType.ToAssociatedObjectType()
                     };
-                    AddPartsToContainerAndList(list, partsContainer3, schDataHarnessCavitiesOwner.Cavities[item2], num);
+                    AddPartsToContainerAndList(list, cavityPartsContainer, schDataHarnessCavitiesOwner.Cavities[cavityType], childCount);
                 }
             }
         }
@@ -597,14 +597,14 @@ namespace Melnotro.Sch.DataModel.Objects
             // Passing the standard filters decides whether children are walked under
             // ALL_CHILDREN_ONLY; the custom filter only decides whether the container itself is
             // processed.
-            bool flag = filter.FilterList.ObjectPassFilters(container);
-            if (flag && filter.FilterList.ObjectPassCustomFilter(container))
+            bool passesFilters = filter.FilterList.ObjectPassFilters(container);
+            if (passesFilters && filter.FilterList.ObjectPassCustomFilter(container))
             {
                 filter.ProcessObject(container, filter);
             }
             // ALL_CHILDREN_AND_FIELDS descends even into containers that fail the filters, so
             // matching descendants of a rejected parent are still found.
-            if (filter.Depth == TLookupDepth.eLookupSheet || (filter.Depth == TLookupDepth.eLookupContainer && flag))
+            if (filter.Depth == TLookupDepth.eLookupSheet || (filter.Depth == TLookupDepth.eLookupContainer && passesFilters))
             {
                 container.GetIteratedObjectList(filter);
             }
@@ -730,12 +730,12 @@ namespace Melnotro.Sch.DataModel.Objects
             {
                 if (schDataDesignatorOwner.GetDesignator() is { } oldDesignator)
                 {
-                    int num = list.IndexOf(oldDesignator);
+                    int oldIndex = list.IndexOf(oldDesignator);
                     // The previous designator's slot in the list is nulled so it is not processed
                     // or saved as well as this one.
-                    if (num >= 0 && num < list.Count())
+                    if (oldIndex >= 0 && oldIndex < list.Count())
                     {
-                        list.Update(num, null);
+                        list.Update(oldIndex, null);
                     }
                     // The replaced designator's handle is released before this one takes its place
                     // in the owner.
