@@ -452,8 +452,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       for (int index = 0; index < capacity; ++index)
         this.GetOwnerByDataObject(this.DataObject.GetAt(index)).DataObject.SetGeneralField(1);
       List<(IBasicContainer, bool)> restoreObjectsList = new List<(IBasicContainer, bool)>();
-      int num = copyContainer.DataObject.Count();
-      for (int index = 0; index < num; ++index)
+      int copyChildCount = copyContainer.DataObject.Count();
+      for (int index = 0; index < copyChildCount; ++index)
       {
         SchBasicContainer byDataObject = copyContainer.GetOwnerByDataObject(copyContainer.DataObject.GetAt(index));
         this.RestoreContainedObjects(byDataObject, restoreObjectsList);
@@ -464,9 +464,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       // Restored children already in this container are moved to the end, and new or detached ones
       // are added. Doing this in the copy's order leaves the final child order equal to the
       // copy's.
-      foreach ((IBasicContainer aObject, bool flag) in restoreObjectsList)
+      foreach ((IBasicContainer aObject, bool alreadyContained) in restoreObjectsList)
       {
-        if (flag)
+        if (alreadyContained)
           this.MoveObjectToEnd(aObject);
         else
           this.AddContainedObject(aObject);
@@ -552,14 +552,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
       if (container == null)
         return false;
-      SchContainer container1 = this.Container;
-      bool flag = container == container1;
-      while (!flag && container1 != null)
+      SchContainer ancestor = this.Container;
+      bool isAncestor = container == ancestor;
+      while (!isAncestor && ancestor != null)
       {
-        container1 = container1.Container;
-        flag = container == container1;
+        ancestor = ancestor.Container;
+        isAncestor = container == ancestor;
       }
-      return flag;
+      return isAncestor;
     }
 
     public bool ContainsAsFieldObject(IBasicContainer? container)
@@ -630,12 +630,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     protected virtual List<SchBasicContainer> GetChildrenForSave()
     {
       List<SchBasicContainer> childrenForSave = new List<SchBasicContainer>();
-      int num = 0;
+      int ownerIndex = 0;
       foreach (SchBasicContainer schBasicContainer in new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 0))
       {
         childrenForSave.Add(schBasicContainer);
-        schBasicContainer.SetState_OwnerIndexForSave(num);
-        ++num;
+        schBasicContainer.SetState_OwnerIndexForSave(ownerIndex);
+        ++ownerIndex;
       }
       return childrenForSave;
     }
@@ -699,7 +699,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         diffDescription = "Diff0=" + Rt_Schematic.Consts.cObjectAttributeStrings_Filter[(TObjectAttribute) 0];
         return 1;
       }
-      int num1 = 0;
+      int diffCount = 0;
       HashSet<TObjectAttribute> attributesToIgnore = new HashSet<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cNonPublishedAttributes);
       if (ignoreSpatialAttributes)
         attributesToIgnore.AddRange<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cSpatialAttributes);
@@ -709,14 +709,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       {
         if (this.CompareAttributeValues(attribute, g, false) != 0)
         {
-          ++num1;
+          ++diffCount;
           if (stringBuilder.Length > 0)
             stringBuilder.Append("|");
-          stringBuilder.Append($"Diff{num1 - 1}={Rt_Schematic.Consts.cObjectAttributeStrings_Filter[attribute]}");
+          stringBuilder.Append($"Diff{diffCount - 1}={Rt_Schematic.Consts.cObjectAttributeStrings_Filter[attribute]}");
         }
       }
       diffDescription = stringBuilder.ToString();
-      return num1;
+      return diffCount;
     }
 
     public void SetOwnerContainerFor(IBasicContainer container)
@@ -746,13 +746,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         return;
       this.SetState_UniqueId(sourceContainer.GetState_UniqueId());
       SchBasicContainer schBasicContainer = sourceContainer as SchBasicContainer;
-      int num = Math.Min(this.ObjectsCount(), schBasicContainer.ObjectsCount());
-      for (int index = 0; index < num; ++index)
+      int commonCount = Math.Min(this.ObjectsCount(), schBasicContainer.ObjectsCount());
+      for (int index = 0; index < commonCount; ++index)
       {
-        SchContainedObject schContainedObject1 = this.GetObject(index);
-        SchContainedObject schContainedObject2 = schBasicContainer.GetObject(index);
-        if (schContainedObject1 is SchBasicContainer schBasicContainer1 && schContainedObject2 is SchBasicContainer basicContainer2 && (schBasicContainer1.GetState_ObjectId() == basicContainer2.GetState_ObjectId() && schBasicContainer1.DataObject.GetOwnerIndexForSave() == basicContainer2.DataObject.GetOwnerIndexForSave()))
-          schBasicContainer1.CopyUniqueIds((IBasicContainer) basicContainer2);
+        SchContainedObject ownObject = this.GetObject(index);
+        SchContainedObject sourceObject = schBasicContainer.GetObject(index);
+        if (ownObject is SchBasicContainer ownContainer && sourceObject is SchBasicContainer sourceChildContainer && (ownContainer.GetState_ObjectId() == sourceChildContainer.GetState_ObjectId() && ownContainer.DataObject.GetOwnerIndexForSave() == sourceChildContainer.DataObject.GetOwnerIndexForSave()))
+          ownContainer.CopyUniqueIds((IBasicContainer) sourceChildContainer);
       }
     }
 
@@ -797,8 +797,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     private void CopyContainedObjectsTo(SchBasicContainer container)
     {
       container.FreeAllContainedObjects();
-      int num = this.DataObject.Count();
-      for (int index = 0; index < num; ++index)
+      int childCount = this.DataObject.Count();
+      for (int index = 0; index < childCount; ++index)
       {
         SchBasicContainer byDataObject = this.GetOwnerByDataObject(this.DataObject.GetAt(index));
         container.AddContainedObject((IBasicContainer) byDataObject.Replicate_SetOriginal((IBasicContainer) container));
@@ -825,8 +825,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     private void ClearContainedObjectsOriginal()
     {
-      int num = this.DataObject.Count();
-      for (int index = 0; index < num; ++index)
+      int childCount = this.DataObject.Count();
+      for (int index = 0; index < childCount; ++index)
         this.GetOwnerByDataObject(this.DataObject.GetAt(index)).ClearOriginal();
     }
 
