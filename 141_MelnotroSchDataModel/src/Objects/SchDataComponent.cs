@@ -442,13 +442,13 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public override void SetUniqueId(string value)
 		{
 			// The old id is read before the base call so it can be kept as the previous id.
-			string text = GetUniqueId();
+			string oldUniqueId = GetUniqueId();
 			base.SetUniqueId(value);
 			// The previous id is recorded only when there was a non-empty old id and it actually
 			// changed. Setting the same id twice leaves the previous id alone.
-			if (!string.IsNullOrEmpty(text) && !text.Equals(GetUniqueId()))
+			if (!string.IsNullOrEmpty(oldUniqueId) && !oldUniqueId.Equals(GetUniqueId()))
 			{
-				uniqueIdPrevious = text;
+				uniqueIdPrevious = oldUniqueId;
 			}
 		}
 
@@ -509,8 +509,8 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			// The flag is pushed onto every parameter in parameterList. Entries that are not
 			// parameters are skipped.
 			displayFieldNames = argValue;
-			int num = parameterList.Count();
-			for (int i = 0; i < num; i++)
+			int parameterCount = parameterList.Count();
+			for (int i = 0; i < parameterCount; i++)
 			{
 				if (parameterList.Get(i) is ISchDataParameter schDataParameter)
 				{
@@ -810,7 +810,7 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public void ValidateImplementationsCurrentState()
 		{
 			SchDataObjectList schDataObjectList = new SchDataObjectList();
-			List<string> list = new List<string>();
+			List<string> seenModelTypes = new List<string>();
 			SchDataIterator schDataIterator = new SchDataIterator(this);
 			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
@@ -820,28 +820,28 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 				{
 					// A null model type is treated as empty. Upper-casing makes the duplicate
 					// check ignore case, the same way the list fill does.
-					string text = (schDataImplementation.GetModelType() ?? string.Empty).ToUpper();
+					string modelType = (schDataImplementation.GetModelType() ?? string.Empty).ToUpper();
 					// Each model type is resolved only once, on its first implementation.
-					if (list.Contains(text))
+					if (seenModelTypes.Contains(modelType))
 					{
 						continue;
 					}
-					list.Add(text);
-					FillImplementationListByModelType(text, schDataObjectList);
+					seenModelTypes.Add(modelType);
+					FillImplementationListByModelType(modelType, schDataObjectList);
 					if (schDataObjectList.Count() == 1)
 					{
 						schDataImplementation.SetIsCurrent(argValue: true);
 						continue;
 					}
-					int num = 0;
+					int currentCount = 0;
 					for (int i = 0; i < schDataObjectList.Count(); i++)
 					{
 						if ((schDataObjectList.Get(i) as ISchDataImplementation).GetIsCurrent())
 						{
-							num++;
+							currentCount++;
 						}
 					}
-					if (num != 1)
+					if (currentCount != 1)
 					{
 						for (int j = 0; j < schDataObjectList.Count(); j++)
 						{
@@ -878,54 +878,54 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 		public override void CopyFieldsTo(ISchDataObject argDataObject)
 		{
 			base.CopyFieldsTo(argDataObject);
-			ISchDataComponent obj = argDataObject as ISchDataComponent;
-			if (obj == null)
+			ISchDataComponent target = argDataObject as ISchDataComponent;
+			if (target == null)
 			{
 				return;
 			}
-			obj.SetDisplayMode(displayMode);
-			obj.SetDisplayModeCount(displayModeCount);
-			obj.SetCurrentPartID(currentPartID);
-			obj.SetPartCount(partCount);
-			obj.SetShowHiddenPins(showHiddenPins);
-			obj.SetDisplayFieldNames(displayFieldNames);
-			obj.SetOrientation(orientation);
-			obj.SetDesignatorLocked(designatorLocked);
-			obj.SetPartIdLocked(partIdLocked);
-			obj.SetPinsMoveable(pinsMoveable);
-			obj.SetPinColor(pinColor);
-			obj.SetOverideColors(overideColors);
-			obj.SetIsMirrored(isMirrored);
-			obj.SetShowHiddenFields(showHiddenFields);
-			((ISchDataComponentKindOwner)obj).SetComponentKind(componentKind);
-			obj.SetLibraryPath(libraryPath);
-			obj.SetSourceLibraryName(sourceLibraryName);
-			obj.SetDatabaseTableName(databaseTableName);
-			obj.SetUseLibraryName(useLibraryName);
-			obj.SetUseDBTableName(useDBTableName);
-			obj.SetDesignItemId(designItemId);
-			obj.SetLibReference(libReference);
-			obj.SetSheetPartFileName(sheetPartFileName);
-			obj.SetTargetFileName(targetFileName);
-			obj.SetComponentDescription(componentDescription);
-			obj.SetFilePosition(filePosition);
-			obj.SetVaultGUID(vaultGUID);
-			obj.SetItemGUID(itemGUID);
-			obj.SetRevisionGUID(revisionGUID);
-			obj.SetSymbolVaultGUID(symbolVaultGUID);
-			obj.SetSymbolItemGUID(symbolItemGUID);
-			obj.SetSymbolRevisionGUID(symbolRevisionGUID);
+			target.SetDisplayMode(displayMode);
+			target.SetDisplayModeCount(displayModeCount);
+			target.SetCurrentPartID(currentPartID);
+			target.SetPartCount(partCount);
+			target.SetShowHiddenPins(showHiddenPins);
+			target.SetDisplayFieldNames(displayFieldNames);
+			target.SetOrientation(orientation);
+			target.SetDesignatorLocked(designatorLocked);
+			target.SetPartIdLocked(partIdLocked);
+			target.SetPinsMoveable(pinsMoveable);
+			target.SetPinColor(pinColor);
+			target.SetOverideColors(overideColors);
+			target.SetIsMirrored(isMirrored);
+			target.SetShowHiddenFields(showHiddenFields);
+			((ISchDataComponentKindOwner)target).SetComponentKind(componentKind);
+			target.SetLibraryPath(libraryPath);
+			target.SetSourceLibraryName(sourceLibraryName);
+			target.SetDatabaseTableName(databaseTableName);
+			target.SetUseLibraryName(useLibraryName);
+			target.SetUseDBTableName(useDBTableName);
+			target.SetDesignItemId(designItemId);
+			target.SetLibReference(libReference);
+			target.SetSheetPartFileName(sheetPartFileName);
+			target.SetTargetFileName(targetFileName);
+			target.SetComponentDescription(componentDescription);
+			target.SetFilePosition(filePosition);
+			target.SetVaultGUID(vaultGUID);
+			target.SetItemGUID(itemGUID);
+			target.SetRevisionGUID(revisionGUID);
+			target.SetSymbolVaultGUID(symbolVaultGUID);
+			target.SetSymbolItemGUID(symbolItemGUID);
+			target.SetSymbolRevisionGUID(symbolRevisionGUID);
 			// The alias entries are assigned into the target's own list rather than the list
 			// reference being shared.
-			obj.GetAliasList().Assign(aliasList);
-			obj.SetHasOnlyCurrentPartInfo(hasOnlyCurrentPartInfo);
-			obj.SetGenericComponentTemplateGuid(genericComponentTemplateGuid);
-			obj.KeyComponentUniqueId = KeyComponentUniqueId;
+			target.GetAliasList().Assign(aliasList);
+			target.SetHasOnlyCurrentPartInfo(hasOnlyCurrentPartInfo);
+			target.SetGenericComponentTemplateGuid(genericComponentTemplateGuid);
+			target.KeyComponentUniqueId = KeyComponentUniqueId;
 			// Names are copied only for indices below displayModeCount. Names stored at higher
 			// indices are not copied.
 			for (byte b = 0; b < displayModeCount; b++)
 			{
-				obj.SetCustomDisplayModeName(b, GetCustomDisplayModeName(b));
+				target.SetCustomDisplayModeName(b, GetCustomDisplayModeName(b));
 			}
 		}
 
