@@ -48,15 +48,15 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 		}
 
 		private static void AddCrossOver(IWire wire, int index, int x, int y, IList<rt_basic.TLocation> junctions) {
-			rt_basic.TLocation tPoint = new rt_basic.TLocation() { X = x, Y = y };
+			rt_basic.TLocation location = new rt_basic.TLocation() { X = x, Y = y };
 			// A crossing exactly on a junction is a real connection, so no hop is added there.
-			if (junctions.IndexOf(tPoint) != -1) return;
+			if (junctions.IndexOf(location) != -1) return;
 			ICrossOversArray crossOvers = wire.GetState_CrossOversArray();
 			// Counts are per segment and positions run from 1, so the new point goes in at the new
 			// count.
-			int num = crossOvers.GetState_SegmentCrossOverCount(index) + 1;
-			crossOvers.SetState_SegmentCrossOverCount(index, num);
-			crossOvers.SetState_SegmentCrossOverAt(index, num, tPoint);
+			int crossOverCount = crossOvers.GetState_SegmentCrossOverCount(index) + 1;
+			crossOvers.SetState_SegmentCrossOverCount(index, crossOverCount);
+			crossOvers.SetState_SegmentCrossOverAt(index, crossOverCount, location);
 		}
 
 		private static void AddCrossOverWireSegments(IWire wire, int index, LineSegment segmentAbove, LineSegment segmentBelow, IList<rt_basic.TLocation> junctions) {
@@ -91,19 +91,19 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			if (!GeometryUtils.IsCoordRectEmpty(rect)) {
 				iterator.AddFilter_Area(rect.x1, rect.y1, rect.x2, rect.y2);
 			}
-			foreach (IGraphicalObject obj in iterator.GetObjects<IGraphicalObject>()) {
-				junctions.Add(obj.GetState_Location());
+			foreach (IGraphicalObject junction in iterator.GetObjects<IGraphicalObject>()) {
+				junctions.Add(junction.GetState_Location());
 			}
 			// Sorted by X, then Y; subtraction is used as the comparison.
 			junctions.Sort(LocationCompare);
 		}
 
 		private static int LocationCompare(rt_basic.TLocation left, rt_basic.TLocation right) {
-			int num = left.X - right.X;
-			if (num == 0) {
-				num = left.Y - right.Y;
+			int difference = left.X - right.X;
+			if (difference == 0) {
+				difference = left.Y - right.Y;
 			}
-			return num;
+			return difference;
 		}
 
 		public void ClearWiresAboveAndBelow() {
@@ -120,16 +120,16 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			}
 			Basic.TCoordRect state_OwnBoundingRectangle = wire.GetState_OwnBoundingRectangle();
 			// Wires met before this wire in iteration order lie below it and those after lie
-			// above; flag flips when the wire itself is reached.
-			bool flag = true;
+			// above; isBelow flips when the wire itself is reached.
+			bool isBelow = true;
 			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eLookupFirstLevel, wire.GetState_ObjectId());
 			foreach (IWire item in schIterator.GetObjects<IWire>()) {
 				if (item == wire) {
-					flag = false;
+					isBelow = false;
 				} else if (GeometryUtils.RectTouchRect(item.GetState_OwnBoundingRectangle(), state_OwnBoundingRectangle)) {
-					List<IWire> list = flag ? wiresBelow : wiresAbove;
-					if (list.IndexOf(item) == -1) {
-						list.Add(item);
+					List<IWire> targetList = isBelow ? wiresBelow : wiresAbove;
+					if (targetList.IndexOf(item) == -1) {
+						targetList.Add(item);
 					}
 				}
 			}
@@ -165,18 +165,18 @@ namespace Melnotro.Sch.DataModel.ObjectDragger {
 			}
 			BrAllVisibleChildren boundingRectangleWire = new BrAllVisibleChildren(null);
 			Basic.TCoordRect ownBoundingRectangle = new BrAllVisibleChildren(wire).Calculate();
-			bool flag = true;
+			bool isBelow = true;
 			SchIterator schIterator = new SchIterator(schDocument, TLookupDepth.eLookupFirstLevel, wire.GetState_ObjectId());
 			foreach (IWire item in schIterator.GetObjects<IWire>()) {
 				if (item == wire) {
-					flag = false;
+					isBelow = false;
 					continue;
 				}
 				boundingRectangleWire.SetState_Object(item);
-				Basic.TCoordRect rect2 = boundingRectangleWire.Calculate();
+				Basic.TCoordRect otherRect = boundingRectangleWire.Calculate();
 				// Once the wire itself is passed, nothing further can be below it, so later wires
 				// are ignored.
-				if (flag && GeometryUtils.RectTouchRect(rect2, ownBoundingRectangle) && wiresBelow.IndexOf(item) == -1) {
+				if (isBelow && GeometryUtils.RectTouchRect(otherRect, ownBoundingRectangle) && wiresBelow.IndexOf(item) == -1) {
 					wiresBelow.Add(item);
 				}
 			}
