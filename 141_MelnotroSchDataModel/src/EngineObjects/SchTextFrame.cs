@@ -351,8 +351,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// <param name="graphicalInterface">The graphicalInterface<see cref="ISCH_GraphicalViewInterface"/></param>
         public void CalculateFrameSize(ISCH_GraphicalViewInterface graphicalInterface)
         {
-            int num = 0;
-            int num2 = 0;
+            int width = 0;
+            int height = 0;
             TLocation location = new TLocation
             {
                 X = 0,
@@ -362,27 +362,27 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Splitting on each character of the newline gives an empty piece between CR and LF on
             // Windows. That piece still adds its height.
             char[] separator = Environment.NewLine.ToCharArray();
-            foreach (string value in text.Split(separator))
+            foreach (string line in text.Split(separator))
             {
-                TCoordRect TR = default;
-                graphicalInterface.GetStringMaxMin(location, value, this.DataObject.GetFontID(), ref TR);
-                if (num < TR.Right)
+                TCoordRect lineBounds = default;
+                graphicalInterface.GetStringMaxMin(location, line, this.DataObject.GetFontID(), ref lineBounds);
+                if (width < lineBounds.Right)
                 {
-                    num = TR.Right;
+                    width = lineBounds.Right;
                 }
-                num2 += TR.Top;
+                height += lineBounds.Top;
             }
             // Padding: width grows by 5% and height by 20%. For example, 200 and 100 become 210
             // and 120.
-            num = (int)((double)num * 1.05).RoundStd();
-            num2 = (int)((double)num2 * 1.2).RoundStd();
-            TLocation location2 = this.DataObject.GetLocation();
+            width = (int)(width * 1.05).RoundStd();
+            height = (int)(height * 1.2).RoundStd();
+            TLocation frameLocation = this.DataObject.GetLocation();
             int marginMils = this.DataObject.GetTextMargin();
             this.DataObject.SetCorner(
                 new TLocation()
                 {
-                    X = location2.X + marginMils * 2 + num,
-                    Y = location2.Y + marginMils * 2 + num2
+                    X = frameLocation.X + marginMils * 2 + width,
+                    Y = frameLocation.Y + marginMils * 2 + height
                 }
             );
         }
@@ -396,15 +396,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             string text = DataObject.GetText();
             // The identifier is at most 80 characters and only the first line.
             text = text.Substring(0, (text.Length < 80) ? text.Length : 80);
-            int num = text.IndexOf('\r');
-            if (num != -1)
+            int crIndex = text.IndexOf('\r');
+            if (crIndex != -1)
             {
-                text = text.Substring(0, num);
+                text = text.Substring(0, crIndex);
             }
-            int num2 = text.IndexOf('\n');
-            if (num2 != -1)
+            int lfIndex = text.IndexOf('\n');
+            if (lfIndex != -1)
             {
-                text = text.Substring(0, num2);
+                text = text.Substring(0, lfIndex);
             }
             return text;
         }
