@@ -68,7 +68,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Runs in three passes: drop consecutive duplicate vertices, drop a closing vertex
             // equal to the first, then drop middle points of collinear horizontal or vertical
             // runs. Returns true if any vertex was removed.
-            bool flag = false;
+            bool removed = false;
             int n = 1;
             // Indexes are 1-based; the loop stops at count-1 so n+1 stays in range, and n is not
             // advanced after a removal so the new neighbour is compared too.
@@ -77,7 +77,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if (GeometryUtils.LocationsEqual(base.VertexArray.GetLocation(n), base.VertexArray.GetLocation(n + 1)))
                 {
                     base.RemoveRedundantVertex(n);
-                    flag = true;
+                    removed = true;
                 }
                 else
                 {
@@ -88,7 +88,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (base.VertexArray.GetLocationCount() > 1 && GeometryUtils.LocationsEqual(base.VertexArray.GetLocation(1), base.VertexArray.GetLocation(base.VertexArray.GetLocationCount())))
             {
                 base.RemoveRedundantVertex(base.VertexArray.GetLocationCount());
-                flag = true;
+                removed = true;
             }
             n = 2;
             while (n <= base.VertexArray.GetLocationCount())
@@ -109,14 +109,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if ((x == x2 && x2 == x3 && Math.Abs(y - y3) == Math.Abs(y - y2) + Math.Abs(y2 - y3)) || (y == y2 && y2 == y3 && Math.Abs(x - x3) == Math.Abs(x - x2) + Math.Abs(x2 - x3)))
                 {
                     base.RemoveRedundantSegment(n);
-                    flag = true;
+                    removed = true;
                 }
                 else
                 {
                     n++;
                 }
             }
-            return flag;
+            return removed;
         }
 
         /// <summary>
@@ -136,57 +136,57 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             }
             LocationArray locationArray = new LocationArray();
             locationArray.AddLocation(this.VertexArray.GetLocation(1));
-            int num = locationArray.GetLocationCount();
+            int uniqueCount = locationArray.GetLocationCount();
             for (int i = 2; i <= locationCount; i++)
             {
-                if (!GeometryUtils.LocationsEqual(locationArray.GetLocation(num), this.VertexArray.GetLocation(i)))
+                if (!GeometryUtils.LocationsEqual(locationArray.GetLocation(uniqueCount), this.VertexArray.GetLocation(i)))
                 {
                     locationArray.AddLocation(this.VertexArray.GetLocation(i));
-                    num++;
+                    uniqueCount++;
                 }
             }
-            if (num > 1 && GeometryUtils.LocationsEqual(locationArray.GetLocation(1), locationArray.GetLocation(num)))
+            if (uniqueCount > 1 && GeometryUtils.LocationsEqual(locationArray.GetLocation(1), locationArray.GetLocation(uniqueCount)))
             {
-                locationArray.RemoveLocation(num);
-                num--;
+                locationArray.RemoveLocation(uniqueCount);
+                uniqueCount--;
             }
             // While the object is not placed, the closing edge (last vertex back to the first) is
             // left out of the non-adjacent tests.
-            int num2 = (!this.IsPlaced()) ? 1 : 0;
-            for (int j = 1; j <= num - 1; j++)
+            int excludedEdgeCount = (!this.IsPlaced()) ? 1 : 0;
+            for (int j = 1; j <= uniqueCount - 1; j++)
             {
-                TLocation tLocation = locationArray.GetLocation(j);
-                TLocation tLocation2 = locationArray.GetLocation(j + 1);
-                if (!GeometryUtils.LocationsEqual(tLocation, tLocation2))
+                TLocation segmentStart = locationArray.GetLocation(j);
+                TLocation segmentEnd = locationArray.GetLocation(j + 1);
+                if (!GeometryUtils.LocationsEqual(segmentStart, segmentEnd))
                 {
-                    GeometryUtils.ConvertToPositiveSlope(ref tLocation, ref tLocation2);
-                    TLocation tLocation3 = locationArray.GetLocation(j + 1);
-                    // When j is num-1 this wraps to vertex 1, so the closing edge is the next
+                    GeometryUtils.ConvertToPositiveSlope(ref segmentStart, ref segmentEnd);
+                    TLocation otherStart = locationArray.GetLocation(j + 1);
+                    // When j is uniqueCount-1 this wraps to vertex 1, so the closing edge is the next
                     // segment.
-                    TLocation tLocation4 = locationArray.GetLocation((j + 1 == num) ? 1 : (j + 2));
-                    if (!GeometryUtils.LocationsEqual(tLocation3, tLocation4))
+                    TLocation otherEnd = locationArray.GetLocation((j + 1 == uniqueCount) ? 1 : (j + 2));
+                    if (!GeometryUtils.LocationsEqual(otherStart, otherEnd))
                     {
-                        GeometryUtils.ConvertToPositiveSlope(ref tLocation3, ref tLocation4);
+                        GeometryUtils.ConvertToPositiveSlope(ref otherStart, ref otherEnd);
                         // Adjacent segments share a vertex, so they are tested for overlap along
                         // the same line instead of for crossing.
-                        if (GeometryUtils.LinesOverlap(tLocation, tLocation2, tLocation3, tLocation4, includeEndPoints))
+                        if (GeometryUtils.LinesOverlap(segmentStart, segmentEnd, otherStart, otherEnd, includeEndPoints))
                         {
                             return false;
                         }
                     }
-                    for (int k = j + 2; k <= num - num2; k++)
+                    for (int k = j + 2; k <= uniqueCount - excludedEdgeCount; k++)
                     {
                         // Segment 1 and the closing segment share vertex 1, so that pair is
                         // skipped like any other adjacent pair.
-                        if (j != 1 || k != num)
+                        if (j != 1 || k != uniqueCount)
                         {
-                            int num3 = (k == num) ? 1 : (k + 1);
-                            tLocation3 = locationArray.GetLocation(k);
-                            tLocation4 = locationArray.GetLocation(num3);
-                            if (!GeometryUtils.LocationsEqual(tLocation3, tLocation4))
+                            int nextIndex = (k == uniqueCount) ? 1 : (k + 1);
+                            otherStart = locationArray.GetLocation(k);
+                            otherEnd = locationArray.GetLocation(nextIndex);
+                            if (!GeometryUtils.LocationsEqual(otherStart, otherEnd))
                             {
-                                GeometryUtils.ConvertToPositiveSlope(ref tLocation3, ref tLocation4);
-                                if (GeometryUtils.LinesIntersect(tLocation, tLocation2, tLocation3, tLocation4, includeEndPoints))
+                                GeometryUtils.ConvertToPositiveSlope(ref otherStart, ref otherEnd);
+                                if (GeometryUtils.LinesIntersect(segmentStart, segmentEnd, otherStart, otherEnd, includeEndPoints))
                                 {
                                     return false;
                                 }
