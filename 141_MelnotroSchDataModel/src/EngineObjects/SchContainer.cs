@@ -245,8 +245,8 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 				basicContainer.GetIteratedObjects(iterationDepth, list);
 			}
 		}
-		int num = DataObject.Count();
-		for (int i = 0; i < num; i++)
+		int childCount = DataObject.Count();
+		for (int i = 0; i < childCount; i++)
 		{
 			// Data objects whose owner is not a SchBasicContainer are skipped.
 			SchBasicContainer ownerByDataObject = GetOwnerByDataObject(DataObject.GetAt(i));
@@ -255,9 +255,9 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 				AddToList(ownerByDataObject);
 			}
 		}
-		List<SchBasicContainer> list2 = new List<SchBasicContainer>();
-		GetFieldObjects(list2);
-		foreach (SchBasicContainer item in list2)
+		List<SchBasicContainer> fieldObjects = new List<SchBasicContainer>();
+		GetFieldObjects(fieldObjects);
+		foreach (SchBasicContainer item in fieldObjects)
 		{
 			if (item != null)
 			{
@@ -289,16 +289,16 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 	/// </summary>
 	public override void ResetUniqueIds()
 	{
-		int num = DataObject.Count();
-		for (int i = 0; i < num; i++)
+		int childCount = DataObject.Count();
+		for (int i = 0; i < childCount; i++)
 		{
 			GetOwnerByDataObject(DataObject.GetAt(i)).ResetUniqueIds();
 		}
 		if (HasFieldObjects())
 		{
-			List<SchBasicContainer> list = new List<SchBasicContainer>();
-			GetFieldObjects(list);
-			foreach (SchBasicContainer item in list)
+			List<SchBasicContainer> fieldObjects = new List<SchBasicContainer>();
+			GetFieldObjects(fieldObjects);
+			foreach (SchBasicContainer item in fieldObjects)
 			{
 				item.ResetUniqueIds();
 			}
@@ -312,8 +312,8 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 	{
 		incStringA = incStringA ?? string.Empty;
 		incStringB = incStringB ?? string.Empty;
-		int num = DataObject.Count();
-		for (int i = 0; i < num; i++)
+		int childCount = DataObject.Count();
+		for (int i = 0; i < childCount; i++)
 		{
 			GetOwnerByDataObject(DataObject.GetAt(i)).IncrementString(incStringA, incStringB, removeLeadingZero);
 		}
