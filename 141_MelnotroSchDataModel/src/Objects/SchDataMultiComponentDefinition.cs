@@ -80,17 +80,17 @@ namespace Melnotro.Sch.DataModel.Objects
 			{
 				return;
 			}
-			int num = objectList.IndexOf(referenceObj);
-			int num2 = objectList.IndexOf(obj);
+			int referenceIndex = objectList.IndexOf(referenceObj);
+			int objectIndex = objectList.IndexOf(obj);
 			// The reference position is read before obj is removed. If obj sat earlier in the
 			// list, everything shifts left by one, so the position is moved back by one as well.
-			if (num != -1 && objectList.Remove(obj))
+			if (referenceIndex != -1 && objectList.Remove(obj))
 			{
-				if (num2 < num)
+				if (objectIndex < referenceIndex)
 				{
-					num--;
+					referenceIndex--;
 				}
-				objectList.Insert(num, obj);
+				objectList.Insert(referenceIndex, obj);
 				IsObjectCacheValid = false;
 			}
 		}
@@ -101,17 +101,17 @@ namespace Melnotro.Sch.DataModel.Objects
 			{
 				return;
 			}
-			int num = objectList.IndexOf(referenceObj);
-			int num2 = objectList.IndexOf(obj);
-			// Same shift as above applies. If obj was before the reference, num is moved back by
-			// one so num + 1 is directly behind the reference's new position.
-			if (num != -1 && objectList.Remove(obj))
+			int referenceIndex = objectList.IndexOf(referenceObj);
+			int objectIndex = objectList.IndexOf(obj);
+			// Same shift as above applies. If obj was before the reference, referenceIndex is moved back by
+			// one so referenceIndex + 1 is directly behind the reference's new position.
+			if (referenceIndex != -1 && objectList.Remove(obj))
 			{
-				if (num2 < num)
+				if (objectIndex < referenceIndex)
 				{
-					num--;
+					referenceIndex--;
 				}
-				objectList.Insert(num + 1, obj);
+				objectList.Insert(referenceIndex + 1, obj);
 				IsObjectCacheValid = false;
 			}
 		}
