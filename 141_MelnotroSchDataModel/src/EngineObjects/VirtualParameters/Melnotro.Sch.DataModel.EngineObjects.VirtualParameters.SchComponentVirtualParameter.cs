@@ -55,8 +55,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
                 return GetState_Location();
             }
 
-            int num = 0;
-            int num2 = 0;
+            int verticalPinCount = 0;
+            int horizontalPinCount = 0;
             int state_PinsForAllParts_ForCurrentMode_Count = schComponent.GetState_PinsForAllParts_ForCurrentMode_Count();
             // Counts pins by axis: r0 and r180 pins lie horizontally, so they sit on the left or
             // right sides.
@@ -65,11 +65,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
                 ISchPin state_Pins_Pin = schComponent.GetState_Pins_Pin(i);
                 if (state_Pins_Pin.GetState_Orientation() == TRotationBy90.eRotate0 || state_Pins_Pin.GetState_Orientation() == TRotationBy90.eRotate180)
                 {
-                    num2++;
+                    horizontalPinCount++;
                 }
                 else
                 {
-                    num++;
+                    verticalPinCount++;
                 }
             }
 
@@ -79,7 +79,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             // When most pins are horizontal, the label is centred above the body so it avoids the
             // sides. Otherwise it goes to the left, vertically centred. A tie also places it on
             // the left.
-            if (num2 > num)
+            if (horizontalPinCount > verticalPinCount)
             {
                 result.X = tCoordRect.Left + tCoordRect.Width() / 2 - TextLabel.GetState_XSize() / 2;
                 result.Y = tCoordRect.Top + GapSize;

@@ -253,7 +253,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
         {
             TLocation state_BottomLeftCorner = backgroundRectangle.GetState_Location();
             TLocation state_Corner = backgroundRectangle.GetState_Corner();
-            TLocation[] array = new TLocation[4]
+            TLocation[] corners = new TLocation[4]
             {
                 state_BottomLeftCorner,
                 new TLocation
@@ -268,22 +268,21 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
                     Y = state_BottomLeftCorner.Y
                 }
             };
-            double num = double.MaxValue;
-            TLocation point = new TLocation
+            double shortestDistance = double.MaxValue;
+            TLocation beginPoint = new TLocation
             {
                 X = snapLine.X1,
                 Y = snapLine.Y1
             };
             TLocation result = default(TLocation);
-            TLocation[] array2 = array;
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < corners.Length; i++)
             {
-                TLocation point2 = array2[i];
-                double num2 = GeomUtils.CalculateDistance(point, point2);
-                if (num2 < num)
+                TLocation corner = corners[i];
+                double distance = GeomUtils.CalculateDistance(beginPoint, corner);
+                if (distance < shortestDistance)
                 {
-                    num = num2;
-                    result = point2;
+                    shortestDistance = distance;
+                    result = corner;
                 }
             }
 
