@@ -413,8 +413,8 @@ namespace Melnotro.Sch.DataModel.Robots
             bool addConnections = false;
 
             int count = isWireCorner ? 1 : 0;
-            int num = documentHotSpotArray.GetState_Count();
-            for (int i = 1; i <= num; i++)
+            int hotSpotCount = documentHotSpotArray.GetState_Count();
+            for (int i = 1; i <= hotSpotCount; i++)
             {
                 if (GeometryUtils.LocationsEqual(documentHotSpotArray.GetState_HotSpot(i), location))
                 {
@@ -434,8 +434,8 @@ namespace Melnotro.Sch.DataModel.Robots
                 // With fewer than three matching points, a junction still forms where the location
                 // lies on a hot-spot line but is not one of its end points, i.e. a T onto the
                 // middle of a segment.
-                int num2 = documentHotSpotArray.GetState_LineCount();
-                for (int i = 1; i <= num2; i++)
+                int lineCount = documentHotSpotArray.GetState_LineCount();
+                for (int i = 1; i <= lineCount; i++)
                 {
                     TLocation location1 = documentHotSpotArray.GetState_HotSpotLine(i).Location1;
                     TLocation location2 = documentHotSpotArray.GetState_HotSpotLine(i).Location2;
@@ -461,8 +461,8 @@ namespace Melnotro.Sch.DataModel.Robots
 
         private void CheckLineForConnections(TLocation location1, TLocation location2, IConnectionsArray connectionsArray)
         {
-            int num = documentHotSpotArray.GetState_Count();
-            for (int i = 1; i <= num; i++)
+            int hotSpotCount = documentHotSpotArray.GetState_Count();
+            for (int i = 1; i <= hotSpotCount; i++)
             {
                 TLocation point = documentHotSpotArray.GetState_HotSpot(i);
                 // Points equal to either end of the segment are skipped, so end-to-end contacts do
@@ -508,37 +508,37 @@ namespace Melnotro.Sch.DataModel.Robots
             IHotSpotArray hotSpotArray = context.HotSpotArrayFactory.CreateHotSpotArray();
             hotSpotArray.AddObjectHotSpots(aGraphicalObject);
 
-            int num = hotSpotArray.GetState_Count();
-            for (int i = 1; i <= num; i++)
+            int count = hotSpotArray.GetState_Count();
+            for (int i = 1; i <= count; i++)
             {
                 // Existing connections at the object's points and along its lines are removed
                 // first, so re-checking does not pile up duplicate entries.
                 connArray.RemoveAllConnectionsAt(hotSpotArray.GetState_HotSpot(i));
             }
 
-            num = hotSpotArray.GetState_LineCount();
-            for (int i = 1; i <= num; i++)
+            count = hotSpotArray.GetState_LineCount();
+            for (int i = 1; i <= count; i++)
             {
                 connArray.RemoveAllConnectionsForLine(
                     hotSpotArray.GetState_HotSpotLine(i).Location1,
                     hotSpotArray.GetState_HotSpotLine(i).Location2);
             }
 
-            num = hotSpotArray.GetState_Count();
+            count = hotSpotArray.GetState_Count();
             TObjectId objId = aGraphicalObject.GetState_ObjectId();
             bool isWireOrBus = objId == TObjectId.eWire || objId == TObjectId.eBus;
 
-            for (int i = 1; i <= num; i++)
+            for (int i = 1; i <= count; i++)
             {
                 // isWireCorner is true for every index in this loop, so the isWireOrBus &&
                 // !isWireCorner argument is always false here and each hot spot starts its count
                 // at zero.
-                bool isWireCorner = i >= 1 && i <= num;
+                bool isWireCorner = i >= 1 && i <= count;
                 CheckLocationForConnection(hotSpotArray.GetState_HotSpot(i), connArray, isWireOrBus && !isWireCorner);
             }
 
-            num = hotSpotArray.GetState_LineCount();
-            for (int i = 1; i <= num; i++)
+            count = hotSpotArray.GetState_LineCount();
+            for (int i = 1; i <= count; i++)
             {
                 CheckLineForConnections(
                     hotSpotArray.GetState_HotSpotLine(i).Location1,
