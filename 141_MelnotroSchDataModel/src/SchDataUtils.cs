@@ -53,12 +53,12 @@ namespace Melnotro.Sch.DataModel
             {
                 return false;
             }
-            // With no backslash num is -1, which never equals the marker length, so the result is
+            // With no backslash separatorIndex is -1, which never equals the marker length, so the result is
             // false.
-            int num = value.LastIndexOf('\\');
+            int separatorIndex = value.LastIndexOf('\\');
             // Comparing the length first makes the prefix match exact: "!___Global Document___!\x"
             // matches, but "!___Global Document___!Extra\x" does not.
-            return num == "!___Global Document___!".Length && string.Compare(value, 0, "!___Global Document___!", 0, num, StringComparison.OrdinalIgnoreCase) == 0;
+            return separatorIndex == "!___Global Document___!".Length && string.Compare(value, 0, "!___Global Document___!", 0, separatorIndex, StringComparison.OrdinalIgnoreCase) == 0;
         }
 
         /// <summary>
@@ -89,15 +89,15 @@ namespace Melnotro.Sch.DataModel
         /// </summary>
         public static bool DecodeHandle(string handle, out string documentId, out string id)
         {
-            int num = handle.LastIndexOf('\\');
-            if (num == -1)
+            int separatorIndex = handle.LastIndexOf('\\');
+            if (separatorIndex == -1)
             {
                 documentId = string.Empty;
                 id = string.Empty;
                 return false;
             }
-            documentId = handle.Substring(0, num);
-            id = handle.Substring(num + 1);
+            documentId = handle.Substring(0, separatorIndex);
+            id = handle.Substring(separatorIndex + 1);
             return documentId.Length != 0 && id.Length != 0;
         }
 
@@ -569,8 +569,8 @@ namespace Melnotro.Sch.DataModel
                 {
                     // Subtracting 1 before each digit is what makes the base bijective, with no
                     // zero digit, so 26 gives Z and not "A@".
-                    int num = (partNumber - 1) % 26;
-                    charBuffer[i--] = (char) (65 + num);
+                    int letterIndex = (partNumber - 1) % 26;
+                    charBuffer[i--] = (char) (65 + letterIndex);
                     partNumber = (partNumber - 1) / 26;
                 } while (partNumber > 0 && i >= 0);
                 return charBuffer.Slice(i + 1).ToStringFromPool();
