@@ -518,10 +518,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (GetState_IsHarnessObject())
             {
-                var str = HarnessUtils.GetHarnessObjectPopupString(this, GetState_Name());
-                if (str.Length > 0)
+                var popupString = HarnessUtils.GetHarnessObjectPopupString(this, GetState_Name());
+                if (popupString.Length > 0)
                 {
-                    return str;
+                    return popupString;
                 }
             }
 
@@ -562,9 +562,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public override void IncrementString(string incStringA, string incStringB, bool removeLeadingZero)
         {
             incStringA = incStringA ?? string.Empty;
-            var text = DataObject.GetName();
-            RtUtilEx.GeneralStringInc(ref text, incStringA, removeLeadingZero);
-            DataObject.SetName(text);
+            var name = DataObject.GetName();
+            RtUtilEx.GeneralStringInc(ref name, incStringA, removeLeadingZero);
+            DataObject.SetName(name);
         }
 
         public override void PostProcess_Import_FromUser()
@@ -1088,10 +1088,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 // Rounds the width up to the next multiple of the snap grid. A width of 2500000 on
                 // a 1000000 grid becomes 3000000. A zero grid, or no owner document, leaves the
                 // width unchanged.
-                var num = DataObject.GetWidth() % densityOfTargetDocument;
-                if (num != 0)
+                var remainder = DataObject.GetWidth() % densityOfTargetDocument;
+                if (remainder != 0)
                 {
-                    DataObject.SetWidth(DataObject.GetWidth() + (densityOfTargetDocument - num));
+                    DataObject.SetWidth(DataObject.GetWidth() + (densityOfTargetDocument - remainder));
                 }
             }
         }
@@ -1269,16 +1269,16 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         private void SetCustomModeInternal(ISch_Component component, bool needsCorrection)
         {
-            if (!(component is ISchComponent component2))
+            if (!(component is ISchComponent schComponent))
             {
                 return;
             }
 
-            var componentName2 = component2.GetState_ParameterByName("Name");
-            var text = componentName2 == null || componentName2.GetState_IsHidden() ? null : componentName2.GetSchDataObject() as ISchDataLabel;
+            var nameParameter = schComponent.GetState_ParameterByName("Name");
+            var nameLabel = nameParameter == null || nameParameter.GetState_IsHidden() ? null : nameParameter.GetSchDataObject() as ISchDataLabel;
             var componentLocation = component.GetState_Location();
-            var componentNameLocation = text?.GetLocation();
-            var componentDataObject = component2.GetSchDataObject() as ISchDataComponent;
+            var componentNameLocation = nameLabel?.GetLocation();
+            var componentDataObject = schComponent.GetSchDataObject() as ISchDataComponent;
             // Returns quietly when the document cannot supply a definition, leaving the port
             // unchanged.
             var objectDefinition = (GetDocument().GetSchDataObject() as SchDataDocument)?.GetOrCreateObjectDefinition(componentDataObject, false, needsCorrection);
@@ -1288,7 +1288,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return;
             }
             
-            ApplyObjectDefinition(objectDefinition, text, GetComponentNameAlign(componentLocation, componentNameLocation), needsCorrection);
+            ApplyObjectDefinition(objectDefinition, nameLabel, GetComponentNameAlign(componentLocation, componentNameLocation), needsCorrection);
         }
 
         private void ApplyObjectDefinition(ISchDataObjectDefinition objectDefinition, ISchDataLabel? text, THorizontalAlign alignment, bool needsCorrection)
