@@ -120,8 +120,8 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
                 return null;
             }
 
-            int num = netAdapterToUse.DM_LineCount();
-            for (int i = 0; i < num; i++)
+            int lineCount = netAdapterToUse.DM_LineCount();
+            for (int i = 0; i < lineCount; i++)
             {
                 string handle = netAdapterToUse.DM_Lines(i).DM_SchHandle();
                 INetProperties netProperties = OwnerDocument.DM_GetNetProperties(handle);
@@ -192,8 +192,8 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
                 return false;
             }
 
-            int num = netAdapterToUse.DM_LineCount();
-            for (int i = 0; i < num; i++)
+            int lineCount = netAdapterToUse.DM_LineCount();
+            for (int i = 0; i < lineCount; i++)
             {
                 string handle = netAdapterToUse.DM_Lines(i).DM_SchHandle();
                 INetProperties netProperties = OwnerDocument.DM_GetNetProperties(handle);
@@ -291,8 +291,8 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
 
     private object GetParameterSetFromNetAdapter(NetAdapter netAdapter)
     {
-        int num = netAdapter.DM_LineCount();
-        for (int i = 0; i < num; i++)
+        int lineCount = netAdapter.DM_LineCount();
+        for (int i = 0; i < lineCount; i++)
         {
             string handle = netAdapter.DM_Lines(i).DM_SchHandle();
             INetProperties netProperties = OwnerDocument.DM_GetNetProperties(handle);
