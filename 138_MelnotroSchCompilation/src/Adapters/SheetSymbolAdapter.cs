@@ -97,22 +97,22 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// </summary>
     public static int Compare(SheetSymbolAdapter sheetSymbol1, SheetSymbolAdapter sheetSymbol2)
     {
-      int num = BaseAdapter.Compare((BaseAdapter) sheetSymbol1, (BaseAdapter) sheetSymbol2);
-      if (num != 0)
-        return num;
-      int rhs1 = AlphaNumericComparatorFast.CompareStr(sheetSymbol1.DM_PhysicalDesignator(), sheetSymbol2.DM_PhysicalDesignator());
-      if (rhs1 != 0)
-        return rhs1;
-      int rhs2 = AlphaNumericComparatorFast.CompareStr(sheetSymbol1.DM_OwnerDocumentName(), sheetSymbol2.DM_OwnerDocumentName());
-      if (rhs2 != 0)
-        return rhs2;
+      int baseComparison = BaseAdapter.Compare((BaseAdapter) sheetSymbol1, (BaseAdapter) sheetSymbol2);
+      if (baseComparison != 0)
+        return baseComparison;
+      int designatorComparison = AlphaNumericComparatorFast.CompareStr(sheetSymbol1.DM_PhysicalDesignator(), sheetSymbol2.DM_PhysicalDesignator());
+      if (designatorComparison != 0)
+        return designatorComparison;
+      int documentNameComparison = AlphaNumericComparatorFast.CompareStr(sheetSymbol1.DM_OwnerDocumentName(), sheetSymbol2.DM_OwnerDocumentName());
+      if (documentNameComparison != 0)
+        return documentNameComparison;
       // Index difference is used directly as the result; indexes are expected small enough not to
       // overflow.
-      int rhs3 = sheetSymbol1.SheetSymbol.GetIndex() - sheetSymbol2.SheetSymbol.GetIndex();
-      if (rhs3 != 0)
-        return rhs3;
-      int rhs4 = sheetSymbol1.SheetSymbol.Location.CompareTo(sheetSymbol2.SheetSymbol.Location);
-      return rhs4 != 0 ? rhs4 : string.Compare(sheetSymbol1.SheetSymbol.GetUniqueId(), sheetSymbol2.SheetSymbol.GetUniqueId(), StringComparison.OrdinalIgnoreCase);
+      int indexDifference = sheetSymbol1.SheetSymbol.GetIndex() - sheetSymbol2.SheetSymbol.GetIndex();
+      if (indexDifference != 0)
+        return indexDifference;
+      int locationComparison = sheetSymbol1.SheetSymbol.Location.CompareTo(sheetSymbol2.SheetSymbol.Location);
+      return locationComparison != 0 ? locationComparison : string.Compare(sheetSymbol1.SheetSymbol.GetUniqueId(), sheetSymbol2.SheetSymbol.GetUniqueId(), StringComparison.OrdinalIgnoreCase);
     }
 
     private DocumentAdapter? GetOwnerDocument() => this.ownerDocumentProvider(this.SheetSymbol.GetSchematicId(), this.hierarchyPath);
