@@ -165,8 +165,8 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// </summary>
     public int DM_Width()
     {
-      int num = this.busSignal.Count();
-      return num > 0 ? num : 1;
+      int signalCount = this.busSignal.Count();
+      return signalCount > 0 ? signalCount : 1;
     }
 
     public int DM_RangeMax() => throw ExceptionUtils.CreateInvalidOperationException("DM_RangeMax", (object) this);
