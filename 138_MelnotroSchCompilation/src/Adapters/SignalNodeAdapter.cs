@@ -246,12 +246,12 @@ public class SignalNodeAdapter : BaseAdapter, ISignalNode
     /// </summary>
     public int DM_Width()
     {
-        int val1 = DM_RangeValue1();
-        int val2 = DM_RangeValue2();
+        int rangeValue1 = DM_RangeValue1();
+        int rangeValue2 = DM_RangeValue2();
 
-        if (val1 >= 0 && val2 >= 0)
+        if (rangeValue1 >= 0 && rangeValue2 >= 0)
         {
-            return Math.Abs(val2 - val1);
+            return Math.Abs(rangeValue2 - rangeValue1);
         }
 
         return 1;
