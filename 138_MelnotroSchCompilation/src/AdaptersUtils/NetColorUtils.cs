@@ -61,8 +61,8 @@ public class NetColorUtils
     private void CollectNetNamesForNetColorFromPhysicalNet(NetAdapter physicalNet)
     {
         CollectNetNamesForNetColorInternal(physicalNet);
-        int num = physicalNet.DM_SubWireCount();
-        for (int i = 0; i < num; i++)
+        int subWireCount = physicalNet.DM_SubWireCount();
+        for (int i = 0; i < subWireCount; i++)
         {
             if (physicalNet.DM_SubWires(i) is NetAdapter subWire)
             {
