@@ -57,9 +57,9 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
 
     private string GetIdWithMultiChannelPart(BaseObjectInfo baseObjectInfo)
     {
-      string str = this.GetIdWithoutMultiChannelPart(baseObjectInfo, out string namePart, out string diffPairSuffix);
+      string id = this.GetIdWithoutMultiChannelPart(baseObjectInfo, out string namePart, out string diffPairSuffix);
       // Only ObjectInfo values can get a channel part. Any other value returns the id without it.
-      return baseObjectInfo is ObjectInfo baseObjectInfo1 ? this.GetIdWithMultiChannelPart(baseObjectInfo1, namePart, diffPairSuffix) : str;
+      return baseObjectInfo is ObjectInfo objectInfo ? this.GetIdWithMultiChannelPart(objectInfo, namePart, diffPairSuffix) : id;
     }
 
     private string GetIdWithoutMultiChannelPart(
@@ -67,23 +67,23 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
       out string namePart,
       out string diffPairSuffix)
     {
-      string str = string.Empty;
-      PinInfo baseObjectInfo1 = baseObjectInfo as PinInfo;
+      string id = string.Empty;
+      PinInfo pinInfo = baseObjectInfo as PinInfo;
       ObjectInfo objectInfo;
-      if (baseObjectInfo1 != null)
+      if (pinInfo != null)
       {
-        str = baseObjectInfo1.PinName;
-        namePart = str;
+        id = pinInfo.PinName;
+        namePart = id;
         diffPairSuffix = string.Empty;
       }
       else if ((objectInfo = baseObjectInfo as ObjectInfo) != null)
-        str = this.GetIdWithoutMultiChannelPart(objectInfo, out namePart, out diffPairSuffix);
+        id = this.GetIdWithoutMultiChannelPart(objectInfo, out namePart, out diffPairSuffix);
       else
       {
         namePart = string.Empty;
         diffPairSuffix = string.Empty;
       }
-      return str;
+      return id;
     }
 
     private string GetIdWithoutMultiChannelPart(
@@ -91,8 +91,8 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
       out string namePart,
       out string diffPairSuffix)
     {
-      object obj = (object) ((BaseObjectInfo) objectInfo).Value;
-      if (obj is ITraceObject || obj is HarnessEntry)
+      object value = (object) ((BaseObjectInfo) objectInfo).Value;
+      if (value is ITraceObject || value is HarnessEntry)
       {
         BusSignals inAppropriateForm = this.GetBusSignalsInAppropriateForm(objectInfo);
         if (inAppropriateForm != null)
@@ -141,8 +141,8 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
 
     private BusSignals GetBusSignalsInAppropriateForm(ObjectInfo objectInfo)
     {
-      object obj = (object) ((BaseObjectInfo) objectInfo).Value;
-      switch (obj)
+      object value = (object) ((BaseObjectInfo) objectInfo).Value;
+      switch (value)
       {
         case NetLabel netLabel:
           if (!objectInfo.RepeatValue.HasValue)
