@@ -63,11 +63,11 @@ namespace Melnotro.Sch.Data.Project.Harness
         /// </summary>
         public static IReadOnlyDictionary<string, HarnessConnectorDef> CollectHarnessDefinitions(string harnessFilePath, bool onlyLocked = false)
         {
-            IReadOnlyDictionary<string, HarnessConnectorDef> dictionary = HarnessFileReader.Read(harnessFilePath);
-            Dictionary<string, HarnessConnectorDef> dictionary2 = new Dictionary<string, HarnessConnectorDef>(StringComparer.OrdinalIgnoreCase);
-            ProcessHarnessDefinitions(dictionary.Values, onlyLocked, dictionary2);
-            UnwindHarnessDefinitions(dictionary2);
-            return dictionary2;
+            IReadOnlyDictionary<string, HarnessConnectorDef> fileDefinitions = HarnessFileReader.Read(harnessFilePath);
+            Dictionary<string, HarnessConnectorDef> harnessDefinitions = new Dictionary<string, HarnessConnectorDef>(StringComparer.OrdinalIgnoreCase);
+            ProcessHarnessDefinitions(fileDefinitions.Values, onlyLocked, harnessDefinitions);
+            UnwindHarnessDefinitions(harnessDefinitions);
+            return harnessDefinitions;
         }
         
         /// <summary>
@@ -77,13 +77,13 @@ namespace Melnotro.Sch.Data.Project.Harness
         /// </summary>
         public static IReadOnlyDictionary<string, HarnessConnectorDef> MergeHarnessDefinitions(IEnumerable<IEnumerable<HarnessConnectorDef>> harnessDefinitionsToMergeMany)
         {
-            Dictionary<string, HarnessConnectorDef> dictionary = new Dictionary<string, HarnessConnectorDef>(StringComparer.OrdinalIgnoreCase);
+            Dictionary<string, HarnessConnectorDef> harnessDefinitions = new Dictionary<string, HarnessConnectorDef>(StringComparer.OrdinalIgnoreCase);
             foreach (IEnumerable<HarnessConnectorDef> harnessDefinitionsToProcess in harnessDefinitionsToMergeMany)
             {
-                ProcessHarnessDefinitions(harnessDefinitionsToProcess, false, dictionary);
+                ProcessHarnessDefinitions(harnessDefinitionsToProcess, false, harnessDefinitions);
             }
-            UnwindHarnessDefinitions(dictionary);
-            return dictionary;
+            UnwindHarnessDefinitions(harnessDefinitions);
+            return harnessDefinitions;
         }
         
         private static void ProcessHarnessDefinitions(IEnumerable<HarnessConnectorDef> harnessDefinitionsToProcess, bool onlyLocked, Dictionary<string, HarnessConnectorDef> harnessDefinitions)
@@ -93,27 +93,27 @@ namespace Melnotro.Sch.Data.Project.Harness
                 if (!onlyLocked || harnessConnector.IsLocked)
                 {
                     string harnessType = harnessConnector.HarnessType;
-                    HarnessConnectorDef item;
-                    if (!harnessDefinitions.TryGetValue(harnessType, out item))
+                    HarnessConnectorDef definition;
+                    if (!harnessDefinitions.TryGetValue(harnessType, out definition))
                     {
                         // A new definition takes this connector's lock flag; an existing one keeps
                         // its own.
-                        item = new HarnessConnectorDef(harnessType, harnessConnector.IsLocked);
-                        harnessDefinitions.Add(harnessType, item);
+                        definition = new HarnessConnectorDef(harnessType, harnessConnector.IsLocked);
+                        harnessDefinitions.Add(harnessType, definition);
                     }
-                    else if (item.TryUpdateType(harnessType))
+                    else if (definition.TryUpdateType(harnessType))
                     {
                         // Removing and re-adding stores this spelling of harnessType as the key,
                         // because under the case-insensitive comparer an indexer assignment would
                         // keep the first spelling.
                         harnessDefinitions.Remove(harnessType);
-                        harnessDefinitions.Add(harnessType, item);
+                        harnessDefinitions.Add(harnessType, definition);
                     }
                     foreach (string entry in harnessConnector.Entries)
                     {
                         // Entries already present go to TryUpdateEntry instead of being added
                         // twice.
-                        if (!item.ContainsEntry(entry))
+                        if (!definition.ContainsEntry(entry))
                         {
                             // A nest that leads back to this type, directly or through definitions
                             // collected so far, is dropped so that unwinding stays finite. Only
@@ -121,12 +121,12 @@ namespace Melnotro.Sch.Data.Project.Harness
                             // input order.
                             if (!IsHarnessEntryNest(entry) || !IsInCrossReference(harnessType, GetNestedHarnessTypeName(entry), harnessDefinitions))
                             {
-                                item.AddEntry(entry);
+                                definition.AddEntry(entry);
                             }
                         }
                         else
                         {
-                            item.TryUpdateEntry(entry);
+                            definition.TryUpdateEntry(entry);
                         }
                     }
                 }
@@ -276,16 +276,16 @@ namespace Melnotro.Sch.Data.Project.Harness
                 {
                     foreach (HarnessEntryDef[] entryUnwind in entriesUnwind1)
                     {
-                        bool flag = false;
+                        bool found = false;
                         foreach (HarnessEntryDef[] entryUnwind2 in entriesUnwind2)
                         {
                             if (EntriesUnwindEquals(entryUnwind, entryUnwind2))
                             {
-                                flag = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (!flag)
+                        if (!found)
                         {
                             return false;
                         }
@@ -337,16 +337,16 @@ namespace Melnotro.Sch.Data.Project.Harness
             {
                 foreach (string a in entries1)
                 {
-                    bool flag = false;
+                    bool found = false;
                     foreach (string b in entries2)
                     {
                         if (a.Equals(b, comparisonType))
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         return false;
                     }
