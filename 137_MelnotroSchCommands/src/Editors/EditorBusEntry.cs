@@ -38,19 +38,19 @@ namespace Melnotro.Sch.Commands.Editors
           IGraphicalObject graphicalObject,
           ISCH_GraphicalViewInterface view)
         {
-            TPlacementResult tplacementResult = TPlacementResult.ePlacementFailed;
+            TPlacementResult placementResult = TPlacementResult.ePlacementFailed;
             if (!(graphicalObject is IBusEntry busEntry))
-                return tplacementResult;
+                return placementResult;
             // Moves the entry by the offset between gridded cursor and current location, so it
             // lands on the grid under the cursor.
             busEntry.MoveByXY(view.GetState_GriddedCursorX() - busEntry.GetState_Location().X, view.GetState_GriddedCursorY() - busEntry.GetState_Location().Y);
             DXP.Utils.StatusBarSetState(2, Utils.HitTabToEditMessage);
-            bool flag = await this.EditEnd1Async((ISchLine)busEntry, view);
+            bool edited = await this.EditEnd1Async((ISchLine)busEntry, view);
             // In modal mode the edit has finished by now, so its result decides placement
             // directly.
             if (this.ModalMode)
             {
-                tplacementResult = flag ? TPlacementResult.ePlacementSucceeded : TPlacementResult.ePlacementFailed;
+                placementResult = edited ? TPlacementResult.ePlacementSucceeded : TPlacementResult.ePlacementFailed;
             }
             else
             {
@@ -60,9 +60,9 @@ namespace Melnotro.Sch.Commands.Editors
                 view.ObjectEditor().RegisterCallback(TInteractiveEvent.eInteractiveEventCancel, eventActions);
                 // Callers must treat eDelayingPlacement as pending and read PlacementResult after
                 // the callback fires.
-                tplacementResult = TPlacementResult.eDelayingPlacement;
+                placementResult = TPlacementResult.eDelayingPlacement;
             }
-            return tplacementResult;
+            return placementResult;
         }
     }
 }
