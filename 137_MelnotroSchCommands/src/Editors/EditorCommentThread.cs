@@ -23,19 +23,19 @@ namespace Melnotro.Sch.Commands.Editors
           SCHInterfaces.ICommentThread schCommentThread,
           TEditMode mode)
         {
-            CommentThreadPlacer thread = new CommentThreadPlacer(view, commentThread, schCommentThread);
+            CommentThreadPlacer placer = new CommentThreadPlacer(view, commentThread, schCommentThread);
             this.StatusBarPushStatus();
-            bool flag;
+            bool chosen;
             try
             {
-                ICmd chooseCommentLocationProcessCmd = this.ProcessFactory.GetChooseCommentLocationProcessCmd(view, (ICommentThreadPlacer)thread, mode);
-                flag = await this.RunModalInteractiveProcessAsync(chooseCommentLocationProcessCmd, view);
+                ICmd chooseCommentLocationProcessCmd = this.ProcessFactory.GetChooseCommentLocationProcessCmd(view, (ICommentThreadPlacer)placer, mode);
+                chosen = await this.RunModalInteractiveProcessAsync(chooseCommentLocationProcessCmd, view);
             }
             finally
             {
                 this.StatusBarPopStatus();
             }
-            return flag;
+            return chosen;
         }
 
         private async Task<bool> EditPointAsync(
@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Commands.Editors
             IProject project = (iData as ISch_Document).GetProject();
             if (project == null)
                 return false;
-            string id = (string)null;
+            string id = null;
             // The managed GUID takes precedence over the offline GUID.
             if (!string.IsNullOrEmpty(project.DM_ManagedProjectGUID()))
                 id = project.DM_ManagedProjectGUID();
@@ -58,22 +58,22 @@ namespace Melnotro.Sch.Commands.Editors
             if (string.IsNullOrEmpty(id))
                 return false;
             ICommentService commentService = EDP.Utils.GetCommentService();
-            Rt_Comments.Interfaces.ICommentThread commentThread1 = commentService.GetCommentThread(id, threadId);
-            if (commentThread1 == null)
+            Rt_Comments.Interfaces.ICommentThread serviceThread = commentService.GetCommentThread(id, threadId);
+            if (serviceThread == null)
                 return false;
             // Edits a clone, so the service copy is only changed by the update after a confirmed
             // choice.
-            ICommentThreadGraphical commentThread = (ICommentThreadGraphical)commentThread1.Clone();
+            ICommentThreadGraphical commentThread = (ICommentThreadGraphical)serviceThread.Clone();
             // A temporary sheet object shows the thread in edit mode during the choice; it is
             // added and announced to the view first.
             SCHInterfaces.ICommentThread schCommentThread = (SCHInterfaces.ICommentThread)global::Melnotro.Sch.DataModel.EngineObjects.BaseObjects.ObjectsFactory.Instance.CreateObjectById(TObjectId.eCommentThread);
             schCommentThread.SetDisplayMode(TCommentThreadDisplayMode.TCommentThreadDisplayMode_Edit);
             iData.AddContainedObject((IBasicContainer)schCommentThread);
             iData.GetState_ViewNotifier().Notify_AddGrafObject((IGraphicalObject)schCommentThread);
-            bool flag;
+            bool chosen;
             try
             {
-                flag = await this.ChooseLocationAsync(view, commentThread, schCommentThread, mode);
+                chosen = await this.ChooseLocationAsync(view, commentThread, schCommentThread, mode);
             }
             finally
             {
@@ -82,7 +82,7 @@ namespace Melnotro.Sch.Commands.Editors
                 iData.RemoveContainedObject((IBasicContainer)schCommentThread);
                 iData.GetState_ViewNotifier().Notify_DeleteGrafObject((IGraphicalObject)schCommentThread);
             }
-            if (flag)
+            if (chosen)
             {
                 commentService.UpdateCommentThread((Rt_Comments.Interfaces.ICommentThread)commentThread);
                 return true;
