@@ -111,20 +111,20 @@ namespace Melnotro.Sch.Commands.Editors
           ISCH_GraphicalViewInterface view,
           string parameters)
         {
-            bool flag = await base.PlaceParametricallyAsync(graphicalObject, view, parameters);
-            if (!flag)
+            bool placed = await base.PlaceParametricallyAsync(graphicalObject, view, parameters);
+            if (!placed)
                 return false;
             if (!(graphicalObject is IEllipse ellipse))
                 return true;
             // The radius is edited only if the parameters did not set it; the secondary radius is
             // likewise edited only when they do not name it.
             if (!parameters.Contains("Radius"))
-                flag = await this.EditRadiusAsync(ellipse, view);
+                placed = await this.EditRadiusAsync(ellipse, view);
             // The name SecondaryRadius also contains "Radius", so supplying it skips the primary
             // radius edit.
             if (!parameters.Contains("SecondaryRadius"))
-                flag = await this.EditSecondaryRadiusAsync(ellipse, view);
-            return flag;
+                placed = await this.EditSecondaryRadiusAsync(ellipse, view);
+            return placed;
         }
     }
 }
