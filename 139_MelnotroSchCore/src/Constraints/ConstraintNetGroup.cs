@@ -60,9 +60,9 @@ namespace Melnotro.Sch.Core.Constraints
         /// </summary>
         public static ConstraintNetGroup CreateFromDto(Dto.ConstraintNetGroup instance)
         {
-            var obj = new ConstraintNetGroup();
-            obj.ImportFromDto(instance);
-            return obj;
+            var netGroup = new ConstraintNetGroup();
+            netGroup.ImportFromDto(instance);
+            return netGroup;
         }
 
         public virtual ConstraintNetGroup Clone()

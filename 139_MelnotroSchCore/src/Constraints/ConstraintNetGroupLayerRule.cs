@@ -39,9 +39,9 @@ namespace Melnotro.Sch.Core.Constraints
 
         public static ConstraintNetGroupLayerRule CreateFromDto(Dto.ConstraintNetGroupLayerRule instance)
         {
-            var obj = new ConstraintNetGroupLayerRule();
-            obj.ImportFromDto(instance);
-            return obj;
+            var layerRule = new ConstraintNetGroupLayerRule();
+            layerRule.ImportFromDto(instance);
+            return layerRule;
         }
 
         public virtual ConstraintNetGroupLayerRule Clone()

@@ -22,9 +22,9 @@ namespace Melnotro.Sch.Core.Constraints
 
         public static ConstraintNetGroupMember CreateFromDto(Dto.ConstraintNetGroupMember instance)
         {
-            var obj = new ConstraintNetGroupMember();
-            obj.ImportFromDto(instance);
-            return obj;
+            var member = new ConstraintNetGroupMember();
+            member.ImportFromDto(instance);
+            return member;
         }
 
         public virtual ConstraintNetGroupMember Clone()

@@ -42,9 +42,9 @@ namespace Melnotro.Sch.Core.Constraints
         // Create from DTO
         public static ConstraintNode CreateFromDto(Dto.ConstraintNode instance)
         {
-            var obj = new ConstraintNode();
-            obj.ImportFromDto(instance);
-            return obj;
+            var node = new ConstraintNode();
+            node.ImportFromDto(instance);
+            return node;
         }
 
         // Import from DTO
