@@ -20,11 +20,11 @@ internal class UpdatePinsForReroute : Editor.Command
 
 	public override void Execute(Editor.ModelEditHandler editHandler)
 	{
-		var obj = editHandler.GetObject(partId);
+		var editedObject = editHandler.GetObject(partId);
 
-		if (obj is Part)
+		if (editedObject is Part)
 		{
-			var part = (Part)obj;
+			var part = (Part)editedObject;
 			var componentData = part.SchData;
 			// With several display modes, only pins of the current mode are taken; pins of the
 			// current part or part 0 are kept, and hidden pins are kept only when they have a
@@ -49,9 +49,9 @@ internal class UpdatePinsForReroute : Editor.Command
 
 			return;
 		}
-		else if (obj is Connection)
+		else if (editedObject is Connection)
 		{
-			var connection = (Connection)obj;
+			var connection = (Connection)editedObject;
 			using PooledObjectsReturnScope scopedList = new PooledObjectsReturnScope();
 			var pins = connection.GetConnectedPins(editHandler, scopedList);
 			// Only a connection attached to exactly one pin is shifted, so the end on that pin
