@@ -53,35 +53,35 @@ public abstract class SchematicDataObject : SchematicObject
 
     public override void MoveBy(int dx, int dy)
     {
-        var obj = GetObjectCopy();
-        obj.MoveByXY(dx, dy);
+        var objectCopy = GetObjectCopy();
+        objectCopy.MoveByXY(dx, dy);
         UpdateLocation();
     }
 
     public override void Mirror(Point axis)
     {
-        var obj = GetObjectCopy();
-        obj.Mirror(axis.ToLocation());
+        var objectCopy = GetObjectCopy();
+        objectCopy.Mirror(axis.ToLocation());
         UpdateLocation();
     }
 
     public override void Rotate(Point centerPoint, TRotationBy90 rotation)
     {
-        var obj = GetObjectCopy();
-        obj.RotateBy90(centerPoint.ToLocation(), rotation);
+        var objectCopy = GetObjectCopy();
+        objectCopy.RotateBy90(centerPoint.ToLocation(), rotation);
         UpdateLocation();
     }
 
     protected override void GetSnappingPoints(IHotSpotArray array)
     {
-        var obj = GetObjectCopy();
-        array.AddObjectHotSpots(obj);
+        var objectCopy = GetObjectCopy();
+        array.AddObjectHotSpots(objectCopy);
 
         // Objects that give no hot spots of their own still get snapping points from the
         // non-electrical fallback.
         if (array.GetState_Count() == 0)
         {
-            HotSpotUtils.AddNonElectricalObjectToHotSpotsArray(obj, array);
+            HotSpotUtils.AddNonElectricalObjectToHotSpotsArray(objectCopy, array);
         }
     }
 
