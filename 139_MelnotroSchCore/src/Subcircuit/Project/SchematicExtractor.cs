@@ -159,10 +159,10 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
             var netLabelIds = connection.GetNetLabelsIds();
             foreach (var labelId in netLabelIds)
             {
-                var obj = schematic.GetObject(labelId);
-                if (obj != null)
+                var netLabel = schematic.GetObject(labelId);
+                if (netLabel != null)
                 {
-                    yield return obj.SchData;
+                    yield return netLabel.SchData;
                 }
             }
         }
