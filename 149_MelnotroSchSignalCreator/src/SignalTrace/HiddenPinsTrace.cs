@@ -20,26 +20,25 @@ public static class HiddenPinsTrace {
     OutLinkInfo srcOutLink,
     SchematicData schematicData,
     List<OutLinkInfo> dstOutLinks) {
-    List<(Layer2Id, Layer2Id)> list1 = SchematicObjectPool.GetList<(Layer2Id, Layer2Id)>();
-    signalsCreator.ProjectScopeObjectsCollector.CollectHiddenPinOccurrences(srcHiddenNetName, filterToGetHiddenPins, list1);
-    List<(CoreObject, Melnotro.Sch.Core.Design.SchematicData, HierarchyPath)> list2 = SchematicObjectPool.GetList<(CoreObject, Melnotro.Sch.Core.Design.SchematicData, HierarchyPath)>();
-    signalsCreator.GetUtils().CollectObjectsToProcess(srcHiddenNetName, Rt_Schematic.TObjectId.ePin, list1, schematicData, srcOutLink.HierarchyPath, false, false, list2);
-    foreach (var (coreObject, schematicData1, hierarchyPath) in list2) {
+    List<(Layer2Id, Layer2Id)> hiddenPinOccurrences = SchematicObjectPool.GetList<(Layer2Id, Layer2Id)>();
+    signalsCreator.ProjectScopeObjectsCollector.CollectHiddenPinOccurrences(srcHiddenNetName, filterToGetHiddenPins, hiddenPinOccurrences);
+    List<(CoreObject, Melnotro.Sch.Core.Design.SchematicData, HierarchyPath)> objectsToProcess = SchematicObjectPool.GetList<(CoreObject, Melnotro.Sch.Core.Design.SchematicData, HierarchyPath)>();
+    signalsCreator.GetUtils().CollectObjectsToProcess(srcHiddenNetName, Rt_Schematic.TObjectId.ePin, hiddenPinOccurrences, schematicData, srcOutLink.HierarchyPath, false, false, objectsToProcess);
+    foreach (var (coreObject, pinSchematicData, hierarchyPath) in objectsToProcess) {
       // Only hidden pins whose owner is not masked in their own schematic data are kept; other
       // collected objects are skipped.
-      if (coreObject is HiddenPin hiddenPin && !schematicData1.IsMasked(hiddenPin.OwnerObject)) {
-        HierarchyPath hierarchyPath1 = hierarchyPath;
+      if (coreObject is HiddenPin hiddenPin && !pinSchematicData.IsMasked(hiddenPin.OwnerObject)) {
         // In local mode the pin is visited at once; otherwise it becomes a new out link with a
         // fresh Layer3Id for later tracing.
         if (signalsCreator.IsLocal())
-          signalsCreator.VisitPin(hiddenPin, hierarchyPath1);
+          signalsCreator.VisitPin(hiddenPin, hierarchyPath);
         else
-          dstOutLinks.Add(new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.ePin, hiddenPin, hierarchyPath1, new int?(), (Melnotro.Sch.Core.Model.HarnessEntriesPath?) null, new int?()));
+          dstOutLinks.Add(new OutLinkInfo(Layer3Id.Create(), Rt_Schematic.TObjectId.ePin, hiddenPin, hierarchyPath, new int?(), (Melnotro.Sch.Core.Model.HarnessEntriesPath?) null, new int?()));
       }
     }
     // Both pooled lists are returned only on normal exit; an exception from the collectors or
     // VisitPin leaves them unreturned.
-    SchematicObjectPool.Return(list1);
-    SchematicObjectPool.Return(list2);
+    SchematicObjectPool.Return(hiddenPinOccurrences);
+    SchematicObjectPool.Return(objectsToProcess);
   }
 }
