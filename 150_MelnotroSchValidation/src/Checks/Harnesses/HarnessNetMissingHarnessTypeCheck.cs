@@ -20,30 +20,30 @@ namespace Melnotro.Sch.Validation.Checks.Harnesses
 			// other contexts are ignored.
 			if (signal.Context is HarnessSignalContext { HarnessType: null or { Length: 0 } })
 			{
-				List<CoreObject> list = new List<CoreObject>();
+				List<CoreObject> objectsToHighlight = new List<CoreObject>();
 				// Only connection links, ports and sheet entries are gathered as the objects to
 				// highlight; everything else on the signal is left out.
 				foreach (ObjectInfo @object in signal.Objects)
 				{
-					CoreObject value = @object.Value;
-					if (value is ConnectionLink item)
+					CoreObject coreObject = @object.Value;
+					if (coreObject is ConnectionLink connectionLink)
 					{
-						list.Add(item);
+						objectsToHighlight.Add(connectionLink);
 						continue;
 					}
-					if (value is Port item2)
+					if (coreObject is Port port)
 					{
-						list.Add(item2);
+						objectsToHighlight.Add(port);
 						continue;
 					}
-					SheetEntry item3;
-					if ((item3 = value as SheetEntry) == null)
+					SheetEntry sheetEntry;
+					if ((sheetEntry = coreObject as SheetEntry) == null)
 					{
 						continue;
 					}
-					list.Add(item3);
+					objectsToHighlight.Add(sheetEntry);
 				}
-				AddViolation(new HarnessNetMissingHarnessType(TErrorKind.HarnessNetMissingHarnessType, list), SuppressionProvider.GetNoErcsCollectiveInfo(signal));
+				AddViolation(new HarnessNetMissingHarnessType(TErrorKind.HarnessNetMissingHarnessType, objectsToHighlight), SuppressionProvider.GetNoErcsCollectiveInfo(signal));
 			}
 		}
 	}
