@@ -50,14 +50,14 @@ namespace Melnotro.Sch.Validation.Checks.Harnesses
 		{
 			harnessConnectorBounds.Clear();
 			harnessConnectorEdges.Clear();
-			foreach (HarnessConnector objectsByType in Schematic.GetObjectsByType<HarnessConnector>())
+			foreach (HarnessConnector harnessConnector in Schematic.GetObjectsByType<HarnessConnector>())
 			{
 				// The box spans from the connector location by Width rightwards and Height
 				// downwards; the location is treated as the top-left corner.
-				Box2 item = new Box2(objectsByType.Location, objectsByType.Location.MoveBy(objectsByType.Width, -objectsByType.Height));
-				harnessConnectorBounds.Add((objectsByType, item));
-				Box2 item2 = default(Box2);
-				switch (objectsByType.GetHarnessConnectorOutput().Orientation)
+				Box2 bounds = new Box2(harnessConnector.Location, harnessConnector.Location.MoveBy(harnessConnector.Width, -harnessConnector.Height));
+				harnessConnectorBounds.Add((harnessConnector, bounds));
+				Box2 outputEdge = default(Box2);
+				switch (harnessConnector.GetHarnessConnectorOutput().Orientation)
 				{
 				default:
 					// An unexpected orientation ends the whole collection loop, so later
@@ -66,19 +66,19 @@ namespace Melnotro.Sch.Validation.Checks.Harnesses
 				case TLeftRightSide.eRightSide:
 					// Each edge is a zero-width or zero-height box along the side the output
 					// faces; for Right it is the vertical line at Max.X.
-					item2 = new Box2(item.Max.X, item.Min.Y, item.Max.X, item.Max.Y);
+					outputEdge = new Box2(bounds.Max.X, bounds.Min.Y, bounds.Max.X, bounds.Max.Y);
 					break;
 				case TLeftRightSide.eLeftSide:
-					item2 = new Box2(item.Min.X, item.Min.Y, item.Min.X, item.Max.Y);
+					outputEdge = new Box2(bounds.Min.X, bounds.Min.Y, bounds.Min.X, bounds.Max.Y);
 					break;
 				case TLeftRightSide.eBottomSide:
-					item2 = new Box2(item.Min.X, item.Min.Y, item.Max.X, item.Min.Y);
+					outputEdge = new Box2(bounds.Min.X, bounds.Min.Y, bounds.Max.X, bounds.Min.Y);
 					break;
 				case TLeftRightSide.eTopSide:
-					item2 = new Box2(item.Min.X, item.Max.Y, item.Max.X, item.Max.Y);
+					outputEdge = new Box2(bounds.Min.X, bounds.Max.Y, bounds.Max.X, bounds.Max.Y);
 					break;
 				}
-				harnessConnectorEdges.Add((objectsByType, item2));
+				harnessConnectorEdges.Add((harnessConnector, outputEdge));
 			}
 		}
 
@@ -91,10 +91,10 @@ namespace Melnotro.Sch.Validation.Checks.Harnesses
 			{
 				return;
 			}
-			Junction junction = junctions[0];
-			Junction junction2 = junctions[^1];
-			CheckJunction(junction, connection);
-			CheckJunction(junction2, connection);
+			Junction firstJunction = junctions[0];
+			Junction lastJunction = junctions[^1];
+			CheckJunction(firstJunction, connection);
+			CheckJunction(lastJunction, connection);
 		}
 
 		private void CheckJunction(Junction junction, Connection connection)
