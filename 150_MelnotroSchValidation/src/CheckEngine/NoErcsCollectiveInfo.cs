@@ -78,16 +78,16 @@ public class NoErcsCollectiveInfo
             foreach (var connectionToSuppress in connectionsToSuppress)
             {
                 var values = connectionToSuppress.Split('_');
-                if (values.Length != 2 || !values[0].TryGetConnectionCode(out var item1) || !values[1].TryGetConnectionCode(out var item2))
+                if (values.Length != 2 || !values[0].TryGetConnectionCode(out var firstCode) || !values[1].TryGetConnectionCode(out var secondCode))
                 {
                     continue;
                 }
 
                 // Pairs are stored smallest code first so "B_A" and "A_B" match as one pair.
-                var valueTuple = item1 <= item2 ? (item1, item2) : (item2, item1);
-                if (!connectionPairsToSuppress.Contains(valueTuple))
+                var connectionPair = firstCode <= secondCode ? (firstCode, secondCode) : (secondCode, firstCode);
+                if (!connectionPairsToSuppress.Contains(connectionPair))
                 {
-                    connectionPairsToSuppress.Add(valueTuple);
+                    connectionPairsToSuppress.Add(connectionPair);
                 }
             }
         }
