@@ -39,17 +39,17 @@ public class MultipleTopLevelDocumentsCheck : SchematicViolationCheck
         foreach (var info in schematicEntryInfos)
         {
             var schData = schematics.Get(info.ChildSchematicId);
-            var num = structure.GetSchematicChildSchematicsInfos(schData.Id, false).Count;
+            var childCount = structure.GetSchematicChildSchematicsInfos(schData.Id, false).Count;
             schematicsData.Add(schData);
 
             // The schematic with the most child schematics wins; a tie goes to the name that sorts
             // first alphanumerically. Example: A with 3 children beats B with 2, and between two
             // with 3 children, "Main" beats "Power".
-            if (bestSchematic is null || max < num || 
-                max == num && Base.Utils.AlphaNumericComparatorFast.CompareStr(bestSchematic.GetName(), schData.GetName()) > 0)
+            if (bestSchematic is null || max < childCount || 
+                max == childCount && Base.Utils.AlphaNumericComparatorFast.CompareStr(bestSchematic.GetName(), schData.GetName()) > 0)
             {
                 bestSchematic = schData;
-                max = num;
+                max = childCount;
             }
         }
         
