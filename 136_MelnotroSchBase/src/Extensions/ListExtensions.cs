@@ -42,10 +42,10 @@ namespace Melnotro.Sch.Base.Extensions
         {
             for (int i = 0, n = list.Count; i < n; i++)
             {
-                var val = list[i];
-                if (predicate(val))
+                var element = list[i];
+                if (predicate(element))
                 {
-                    return val;
+                    return element;
                 }
             }
 
