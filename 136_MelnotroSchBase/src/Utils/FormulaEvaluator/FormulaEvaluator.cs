@@ -140,16 +140,16 @@ public class FormulaEvaluator : IExpressionSupplier
 	/// </summary>
 	public static string CalculateFormula(string formula, bool useCalculationErrorString = false)
 	{
-		object obj;
+		object computed;
 		try
 		{
-			obj = dataTable.Compute(formula.Substring(1, formula.Length - 1), string.Empty);
+			computed = dataTable.Compute(formula.Substring(1, formula.Length - 1), string.Empty);
 		}
 		catch
 		{
-			obj = null;
+			computed = null;
 		}
-		if (obj == null)
+		if (computed == null)
 		{
 			if (useCalculationErrorString)
 			{
@@ -158,6 +158,6 @@ public class FormulaEvaluator : IExpressionSupplier
 			return formula;
 		}
 		// Invariant conversion keeps decimal separators independent of the user's culture.
-		return Convert.ToString(obj, InvariantCultureUtils.InvariantCulture);
+		return Convert.ToString(computed, InvariantCultureUtils.InvariantCulture);
 	}
 }
