@@ -18,14 +18,14 @@ public static class Functions
 			delegate(string[] p)
 			{
 				ValidateInputParameters(p, "Copy", 3);
-				string text = p[0];
+				string source = p[0];
 				// Converts the 1-based start to 0-based and clamps it to at least 0. Example:
 				// Copy("abcdef",2,3) gives "'bcd'".
-				int num = Math.Max(int.Parse(p[1]), 1) - 1;
+				int startIndex = Math.Max(int.Parse(p[1]), 1) - 1;
 				// Length is capped at the remaining text; a start past the end or a negative
 				// length still throws from Substring.
-				int num2 = Math.Min(int.Parse(p[2]), text.Length - num);
-				return "'" + text.Substring(num, num2) + "'";
+				int length = Math.Min(int.Parse(p[2]), source.Length - startIndex);
+				return "'" + source.Substring(startIndex, length) + "'";
 			}
 		},
 		{
@@ -174,9 +174,9 @@ public static class Functions
 			delegate(string[] p)
 			{
 				ValidateInputParameters(p, "Power", 2);
-				if (InvariantCultureUtils.TryParseDouble(p[0], out var num) && InvariantCultureUtils.TryParseDouble(p[1], out var num2))
+				if (InvariantCultureUtils.TryParseDouble(p[0], out var baseValue) && InvariantCultureUtils.TryParseDouble(p[1], out var exponent))
 				{
-					return InvariantCultureUtils.ToInvariantString(Math.Pow(num, num2));
+					return InvariantCultureUtils.ToInvariantString(Math.Pow(baseValue, exponent));
 				}
 				throw new ArgumentException("Function 'Power' requires parameter of type double");
 			}
