@@ -256,18 +256,18 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     public void SetState_StartPointDistance(int value)
     {
       // The value is stored even when unchanged; only the recalculation is skipped.
-      bool flag = this.DataObject.StartPointDistance != value;
+      bool changed = this.DataObject.StartPointDistance != value;
       this.DataObject.StartPointDistance = value;
-      if (!flag)
+      if (!changed)
         return;
       this.CalculatePolygon();
     }
 
     public void SetState_EndPointDistance(int value)
     {
-      bool flag = this.DataObject.EndPointDistance != value;
+      bool changed = this.DataObject.EndPointDistance != value;
       this.DataObject.EndPointDistance = value;
-      if (!flag)
+      if (!changed)
         return;
       this.CalculatePolygon();
     }
@@ -552,27 +552,27 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
           // so EndPointDistance grows by 120. When neither end matches, nothing is adjusted.
           if (!keepLength)
             return;
-          int length = this.DataObject.Length;
+          int oldLength = this.DataObject.Length;
           int coveredBundleLength = coveringTreeCalculator.GetCoveredBundleLength((ISchHarnessLayoutCovering) this, null);
           this.DataObject.CalculateLength(coveredBundleLength);
-          int length1 = this.DataObject.Length;
-          if (length1 <= length)
+          int newLength = this.DataObject.Length;
+          if (newLength <= oldLength)
             return;
-          IEnumerable<Node> cp = treeForCovering.GetPathForCovering((ISchHarnessLayoutCovering) this, false);
-          Node[] nodeArray = cp != null ? cp.ToArray<Node>() : (Node[]) null;
-          int num = length1 - length;
+          IEnumerable<Node> path = treeForCovering.GetPathForCovering((ISchHarnessLayoutCovering) this, false);
+          Node[] nodeArray = path != null ? path.ToArray<Node>() : (Node[]) null;
+          int growth = newLength - oldLength;
           TLocation startPoint;
           TLocation endPoint;
           TLocation startVisualPoint;
           TLocation endVisualPoint;
           coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, nodeArray, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint);
           if (this.StartPoint == new Point(startPoint.X, startPoint.Y))
-            this.DataObject.EndPointDistance += num;
+            this.DataObject.EndPointDistance += growth;
           else
           {
             if (!(this.EndPoint == new Point(endPoint.X, endPoint.Y)))
               return;
-            this.DataObject.StartPointDistance += num;
+            this.DataObject.StartPointDistance += growth;
           }
         }
       }
