@@ -249,11 +249,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
             image.SetState_EmbedImage(true);
             image.SetState_IsAccessible(false);
             // At 90 or 270 degrees the returned width and height swap in the corner point.
-            bool flag = rotation.OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270);
+            bool sidesSwapped = rotation.OneOf(TRotationBy90.eRotate90, TRotationBy90.eRotate270);
             var cPoint = new TLocation
             {
-                X = flag ? minorHeight : minorWidth,
-                Y = flag ? minorWidth : minorHeight
+                X = sidesSwapped ? minorHeight : minorWidth,
+                Y = sidesSwapped ? minorWidth : minorHeight
             };
             image.SetState_Corner(cPoint);
             image.SetState_FileName(uniqueId);
