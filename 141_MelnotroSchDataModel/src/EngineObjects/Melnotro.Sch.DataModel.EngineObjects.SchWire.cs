@@ -388,7 +388,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 func = (TLocation loc) => !restrictedLocations.Contains(loc);
             }
             int i = 1;
-            bool flag = false;
+            bool removed = false;
             // First pass removes duplicate consecutive vertices. The index advances only when no
             // vertex was removed, because a removal moves the next vertex into place at i.
             while (i < VertexArray.GetLocationCount())
@@ -396,7 +396,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if (GeometryUtils.LocationsEqual(VertexArray.GetLocation(i), VertexArray.GetLocation(i + 1)))
                 {
                     RemoveRedundantVertex(i);
-                    flag = true;
+                    removed = true;
                 }
                 else
                 {
@@ -420,12 +420,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 if (((x == x2 && x2 == x3 && Math.Abs(y - y3) == Math.Abs(y - y2) + Math.Abs(y2 - y3)) || (y == y2 && y2 == y3 && Math.Abs(x - x3) == Math.Abs(x - x2) + Math.Abs(x2 - x3))) && func(state_Vertex))
                 {
                     RemoveRedundantSegment(i);
-                    flag = true;
+                    removed = true;
                 }
             }
             // The vertex indices have changed, so cross-over regions are reordered to match them.
             OrderCrossOverArray();
-            return flag;
+            return removed;
         }
         /// <summary>
         /// Always reports true, whether or not the base removed anything.
