@@ -3454,9 +3454,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             for (int i = 0; i < gfxObjects.Count; i++)
             {
-                string obj = ExportToString(gfxObjects[i]);
-                string objE10 = ExportToString(gfxObjectsE10[i]);
-                if (!string.Equals(obj, objE10, StringComparison.OrdinalIgnoreCase))
+                string exported = ExportToString(gfxObjects[i]);
+                string exportedE10 = ExportToString(gfxObjectsE10[i]);
+                if (!string.Equals(exported, exportedE10, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
