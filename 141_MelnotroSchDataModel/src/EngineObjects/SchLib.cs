@@ -1013,10 +1013,10 @@ public class SchLib
         {
             hotSpotArray.Reset();
             hotSpotArray.AddObjectHotSpots(item);
-            int num = hotSpotArray.GetState_Count();
+            int hotSpotCount = hotSpotArray.GetState_Count();
             // Hot spots are indexed from 1 to the count, inclusive. The array is reset for each
             // pin, so every pin adds only its own locations.
-            for (int i = 1; i <= num; i++)
+            for (int i = 1; i <= hotSpotCount; i++)
             {
                 locationArray.AddLocation(hotSpotArray.GetState_HotSpot(i));
             }
