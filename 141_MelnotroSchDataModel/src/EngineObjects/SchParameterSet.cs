@@ -497,7 +497,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // placed below the previous one and then adds its own height plus 200000. With a line
             // height of 800000, the first sits at dy - 1000000; if that one is 700000 high, the
             // next sits at dy - 1900000.
-            int num = height + 200000;
+            int offset = height + 200000;
 
             SafeInterfaceList list = new SafeInterfaceList(null);
             GetState_AllParameters(list);
@@ -506,11 +506,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 if (list.Get_ISafeInterfaceList(i) is ISchParameter { } item && !item.GetState_IsHidden())
                 {
-                    item.MoveToXY(dx, dy - num);
+                    item.MoveToXY(dx, dy - offset);
                     // Measured after the move, so the step uses the parameter's size at its new
                     // place.
                     boundRect = item.GetState_OwnBoundingRectangle();
-                    num += boundRect.Top - boundRect.Bottom + 200000;
+                    offset += boundRect.Top - boundRect.Bottom + 200000;
                 }
             }
         }
