@@ -181,14 +181,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override int GetState_DisplayFontId()
         {
-            int num = base.GetState_DisplayFontId();
+            int fontId = base.GetState_DisplayFontId();
             // A font id of 0 falls back to a system default. eRotate0 and eRotate180 take the
             // vertical default, and the other orientations take the horizontal one.
-            if (num == 0)
+            if (fontId == 0)
             {
-                num = (GetState_Orientation().OneOf(TRotationBy90.eRotate0, TRotationBy90.eRotate180) ? SchDataFontManager.Instance.GetDefaultVerticalSysFontId() : SchDataFontManager.Instance.GetDefaultHorizontalSysFontId());
+                fontId = (GetState_Orientation().OneOf(TRotationBy90.eRotate0, TRotationBy90.eRotate180) ? SchDataFontManager.Instance.GetDefaultVerticalSysFontId() : SchDataFontManager.Instance.GetDefaultHorizontalSysFontId());
             }
-            return num;
+            return fontId;
         }
 
         public override bool CanDragWires()
