@@ -155,12 +155,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             // Orientation is 0 to 3 quarter turns. For example, 3 + 2 = 5 wraps to 1. A single
             // subtraction is enough only while both operands are 0 to 3.
-            int num = (int)this.DataObject.GetOrientation() + (int)rotateBy;
-            if (num > 3)
+            int orientation = (int)this.DataObject.GetOrientation() + (int)rotateBy;
+            if (orientation > 3)
             {
-                num -= 4;
+                orientation -= 4;
             }
-            this.DataObject.SetOrientation((TRotationBy90)num);
+            this.DataObject.SetOrientation((TRotationBy90)orientation);
             TLocation state_Location = this.GetState_Location();
             // The location also turns around the given center, so a symbol keeps its place within
             // a rotated group.
