@@ -138,8 +138,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
 
             if (focusedProject.Value is not null)
             {
-                int num = focusedProject.Value.DM_PhysicalDocumentCount();
-                for (int i = 0; i < num; i++)
+                int documentCount = focusedProject.Value.DM_PhysicalDocumentCount();
+                for (int i = 0; i < documentCount; i++)
                 {
                     IDocument iDocument = focusedProject.Value.DM_PhysicalDocuments(i);
 
