@@ -633,11 +633,11 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			for (int i = 0; i < pins.Count-1; ++i)
 			{
 				var pin = pins[i];
-				int flag = (pin as ISchDataGraphicalObject).GetOwnerPartId();
+				int ownerPartId = (pin as ISchDataGraphicalObject).GetOwnerPartId();
 
 				// Owner part id 0 marks a pin shared by all parts. A pin that was already merged
 				// is not matched again.
-				if (flag == 0)
+				if (ownerPartId == 0)
 				{
 					continue;
 				}
