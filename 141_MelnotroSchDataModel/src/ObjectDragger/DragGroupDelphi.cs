@@ -1076,8 +1076,8 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                     return;
                 }
 
-                var num = newConnectionsArray.GetState_ConnectionsCount() - 1;
-                for (var index = 0; index <= num; ++index)
+                var lastIndex = newConnectionsArray.GetState_ConnectionsCount() - 1;
+                for (var index = 0; index <= lastIndex; ++index)
                 {
                     Rt_Schematic.IConnection newConnection = newConnectionsArray.GetState_Connection(index);
                     Rt_Schematic.IConnection oldConnection = oldConnectionArray.GetConnectionAt(newConnection.GetState_Location());
@@ -1124,7 +1124,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
         public bool RedrawJunctionsIfNeeded()
         {
-            var flag = false;
+            var analysisSucceeded = false;
             // Runs at most once per move, because Moved sets the flag again and this method always
             // clears it. The spatial-analysis preference must be on, and the document must report
             // an object id.
@@ -1193,7 +1193,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                         // the optimized state.
                         try
                         {
-                            flag = FindChangedNetsAfterSpatialAnalysis(nets);
+                            analysisSucceeded = FindChangedNetsAfterSpatialAnalysis(nets);
                         }
                         finally{
                             foreach (SCHInterfaces.IBasicPolyline p in listOfNewPolyLines)
@@ -1214,16 +1214,16 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
                             // so the changed-item list is computed again on the real geometry. It
                             // is only repeated when optimization changed the polyline count and
                             // the first pass found changes.
-                            flag = FindChangedNetsAfterSpatialAnalysis(nets);
+                            analysisSucceeded = FindChangedNetsAfterSpatialAnalysis(nets);
                         }
                     }
                 }
                 else
                 {
-                    flag = FindChangedNetsAfterSpatialAnalysis(nets);
+                    analysisSucceeded = FindChangedNetsAfterSpatialAnalysis(nets);
                 }
 
-                if (flag)
+                if (analysisSucceeded)
                 {
                     // Cursor 5 marks a move that changed connectivity, and cursor 6 marks one that
                     // did not. The cursor is only set when the analysis succeeded.
@@ -1234,7 +1234,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
             // This is cleared even when the analysis was skipped or failed, so a failed analysis
             // is not retried until the next move.
             redrawJunctionsRequired = false;
-            return flag;
+            return analysisSucceeded;
         }
 
         public void SetupToMoveObject(SCHInterfaces.IGraphicalObject aObjectToMove)
