@@ -163,20 +163,20 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 			{
 				return false;
 			}
-			bool flag = true;
+			bool allOnWire = true;
 			int count = list.GetCount_ISafeInterfaceList();
 			for (int index = 0; index < count; index++)
 			{
 				if (list.Get_ISafeInterfaceList(index) is IGraphicalObject graphicalObject)
 				{
-					flag = graphicalObject.GetState_ObjectId().OneOf(WireBelongObjects) && wire.IsPointOnPolyline(graphicalObject.GetState_Location(), true) != 0;
+					allOnWire = graphicalObject.GetState_ObjectId().OneOf(WireBelongObjects) && wire.IsPointOnPolyline(graphicalObject.GetState_Location(), true) != 0;
 				}
-				if (!flag)
+				if (!allOnWire)
 				{
 					break;
 				}
 			}
-			return flag;
+			return allOnWire;
 		}
 	}
 }
