@@ -148,7 +148,7 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended
             Dictionary<TLocation, HashSet<TLocation>> attachedSegments,
             IWire wire)
         {
-            var num  = wire.GetState_VerticesCount();
+            var vertexCount  = wire.GetState_VerticesCount();
             var loc1 = wire.GetState_Vertex(1);
             var loc2 = wire.GetState_Vertex(2);
             if (attachedSegments.TryGetValue(loc1, out var wire1Attached))
@@ -162,15 +162,15 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended
                 }
             }
 
-            var locM = wire.GetState_Vertex(num  - 1);
-            var locN = wire.GetState_Vertex(num);
+            var locM = wire.GetState_Vertex(vertexCount  - 1);
+            var locN = wire.GetState_Vertex(vertexCount);
             if (attachedSegments.TryGetValue(locN, out var wireNAttached))
             {
                 foreach (var location in wireNAttached.Where(location => locN.X == locM.X && locM.X == location.X || locN.Y == locM.Y && locM.Y == location.Y))
                 {
-                    // The tail is reported with index num + 1, one past the last vertex, while the
+                    // The tail is reported with index vertexCount + 1, one past the last vertex, while the
                     // head uses 1.
-                    yield return (wire, num + 1, location, locN);
+                    yield return (wire, vertexCount + 1, location, locN);
                 }
             }
         }
