@@ -618,25 +618,25 @@ namespace Melnotro.Sch.DataModel.Objects
     /// </summary>
     protected virtual void FixObjectUniqueIdIfRequired(ISchDataObject obj)
     {
-      bool flag = false;
-      string uniqueId1 = obj.GetUniqueId();
-      if (uniqueId1.Length == 0 || uniqueId1 == "$$$")
-        flag = true;
-      else if (!this.IsIdUnique(uniqueId1, obj))
+      bool needsNewId = false;
+      string uniqueId = obj.GetUniqueId();
+      if (uniqueId.Length == 0 || uniqueId == "$$$")
+        needsNewId = true;
+      else if (!this.IsIdUnique(uniqueId, obj))
       {
         // On a sheet, designator and component managers may keep a duplicate id. They are then
         // registered under it and replace the earlier holder in the registry.
         if (this.GetObjectID() != TObjectId.eSheet || !obj.GetObjectID().OneOf<TObjectId>(TObjectId.eObjectId_SchDesignatorManager, TObjectId.eObjectId_SchComponentManager))
-          flag = true;
+          needsNewId = true;
       }
-      if (!flag)
+      if (!needsNewId)
         return;
-      string uniqueId2 = obj.GetUniqueId();
-      string str = this.GenerateUniqueId();
-      obj.SetUniqueId(str);
+      string oldUniqueId = obj.GetUniqueId();
+      string newUniqueId = this.GenerateUniqueId();
+      obj.SetUniqueId(newUniqueId);
       // Runs after the new id is set, passing the old id so that derived classes can track the
       // rename.
-      this.RecordObjectUniqueIdChange(obj, uniqueId2);
+      this.RecordObjectUniqueIdChange(obj, oldUniqueId);
     }
 
     /// <summary>
