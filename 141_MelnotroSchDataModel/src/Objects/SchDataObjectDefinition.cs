@@ -278,12 +278,12 @@ public class SchDataObjectDefinition : SchDataGraphicalObject, ISchDataObjectDef
         list.Add(this);
         // -1 marks the definition as having no position in the sheet.
         SetIndexInSheetForSave(-1);
-        int num = list.Count() - 1;
+        int ownerIndex = list.Count() - 1;
         SchDataIterator iter = new(this);
         iter.SetDepth(RT_SchDataModel.TLookupDepth.eLookupFirstLevel);
         foreach (ISchDataContainer item in iter.Where(o => o is ISchDataContainer).Cast<ISchDataContainer>())
         {
-            item.SetOwnerIndexForSave(num);
+            item.SetOwnerIndexForSave(ownerIndex);
             list.Add(item);
         }
     }
