@@ -155,8 +155,8 @@ public class SchDataVertices : ISchDataVertices
     public void CopyFrom(ISchDataVertices source, int startIndex, int count)
     {
         Clear();
-        int num = Math.Min(source.Count(), startIndex + count - 1);
-        for (int i = startIndex; i <= num; i++)
+        int lastIndex = Math.Min(source.Count(), startIndex + count - 1);
+        for (int i = startIndex; i <= lastIndex; i++)
         {
             list.Add(source.GetLocation(i));
         }
