@@ -138,22 +138,22 @@ namespace Melnotro.Sch.DataModel.Utils
 
             // Scales the text box up by 30% for padding.
             double width = (textRect.Right - textRect.Left) * 1.3;
-            double heigth = (textRect.Top - textRect.Bottom) * 1.3;
+            double height = (textRect.Top - textRect.Bottom) * 1.3;
 
             // The height grows by 1.5 and then by a further third, so 2x overall, e.g. 10 -> 15 ->
             // 20.
-            heigth *= 1.5;
-            heigth += heigth / 3.0;
+            height *= 1.5;
+            height += height / 3.0;
 
             // Converts the padded size from view units back into document units at the current
             // zoom.
-            double num = (view.GetState_PainterZoomFactor() * 10000.0) * 6.1;
-            width /= num;
-            heigth /= num;
+            double unitsPerViewUnit = (view.GetState_PainterZoomFactor() * 10000.0) * 6.1;
+            width /= unitsPerViewUnit;
+            height /= unitsPerViewUnit;
 
             // Only the far corner moves; the marker stays anchored at x1, y1.
             textRect.x2 = textRect.x1 + (int)Math.Round(width);
-            textRect.y2 = textRect.y1 + (int)Math.Round(heigth);
+            textRect.y2 = textRect.y1 + (int)Math.Round(height);
 
             return textRect;
         }
