@@ -406,8 +406,8 @@ public abstract partial class SchServerDocumentBase :
         var stateSelectedObjects = SchDocument.GetState_SelectedObjects();
         if (stateSelectedObjects != null)
         {
-            var num = stateSelectedObjects.Count();
-            for (var i = 0; i < num; i++)
+            var selectedCount = stateSelectedObjects.Count();
+            for (var i = 0; i < selectedCount; i++)
             {
                 var graphicalObject = stateSelectedObjects.At(i);
                 var stateContainer = graphicalObject.GetState_Container();
@@ -631,15 +631,15 @@ public abstract partial class SchServerDocumentBase :
             return new DatasheetVault();
         }
 
-        var num = -1;
+        var matchIndex = -1;
         // Index counts only entries with a matching GUID, compared ordinally and case-sensitively:
         // index 1 is the second such entry, wherever it sits in the list.
         foreach (var datasheet in datasheetList)
         {
             if (string.Equals(datasheet.ComponentItemGUID, componentItemGUID))
             {
-                num++;
-                if (num == argIndex)
+                matchIndex++;
+                if (matchIndex == argIndex)
                 {
                     return new DatasheetVault(datasheet) { Result = true };
                 }
