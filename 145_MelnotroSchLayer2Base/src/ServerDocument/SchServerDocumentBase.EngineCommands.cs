@@ -593,43 +593,43 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             while (ChooseLocation(graView, Resources.ChooseObjectToSendToBack, ref location))
             {
                 var hitTest = CreateAccessibleHitTest(location);
-                var obj = hitTest.GetObject_AskUserIfAmbiguous();
+                var pickedObject = hitTest.GetObject_AskUserIfAmbiguous();
 
                 // Picking empty space or the document itself ends the whole command, not just the
                 // current pick.
-                if (obj == null || DocumentUtils.IsDocumentObjectId(obj.GetState_ObjectId()))
+                if (pickedObject == null || DocumentUtils.IsDocumentObjectId(pickedObject.GetState_ObjectId()))
                 {
                     return;
                 }
 
                 // The will-be-moved and moved notices bracket the reorder, and the finally block
                 // makes sure listeners get the moved notice even if the move throws.
-                RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
+                RobotManager.SendMessage(pickedObject, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                 try
                 {
                     // An object inside a container is reordered within that container; a top-level
                     // object is reordered in the document.
-                    if (obj.GetState_Container() != null)
+                    if (pickedObject.GetState_Container() != null)
                     {
-                        obj.GetState_Container().MoveObjectToBeginning((IBasicContainer)obj);
+                        pickedObject.GetState_Container().MoveObjectToBeginning((IBasicContainer)pickedObject);
                     }
                     else
                     {
-                        SchDocument.MoveObjectToBeginning((IBasicContainer)obj);
+                        SchDocument.MoveObjectToBeginning((IBasicContainer)pickedObject);
                     }
                 }
                 finally
                 {
-                    RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
+                    RobotManager.SendMessage(pickedObject, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                 }
 
                 // Size and invalidation run after the move so the redraw uses the new order; the
                 // undo flush then records this step before the next pick.
-                obj.SetState_xSizeySize();
-                obj.GraphicallyInvalidate();
+                pickedObject.SetState_xSizeySize();
+                pickedObject.GraphicallyInvalidate();
                 FlushUndoIfNotGroupUndo();
-                InvalidateContainer(obj);
+                InvalidateContainer(pickedObject);
             }
         }
 
@@ -648,49 +648,49 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             {
                 var hitTest = CreateAccessibleHitTest(location);
 
-                var obj = hitTest.GetObject_AskUserIfAmbiguous();
+                var pickedObject = hitTest.GetObject_AskUserIfAmbiguous();
                 // Cancelling or hitting nothing on the first pick ends the command.
-                if (obj == null)
+                if (pickedObject == null)
                 {
                     break;
                 }
 
                 if (ChooseLocation(graView, Resources.ChooseObjectToBringToFrontOf, ref location))
                 {
-                    var hitTest2 = CreateAccessibleHitTest(location);
+                    var referenceHitTest = CreateAccessibleHitTest(location);
 
-                    var obj2 = hitTest2.GetObject_AskUserIfAmbiguous();
+                    var referenceObject = referenceHitTest.GetObject_AskUserIfAmbiguous();
 
                     // An object cannot be placed relative to itself, so picking the same object
                     // twice ends the command.
-                    if (obj2 == null || obj == obj2)
+                    if (referenceObject == null || pickedObject == referenceObject)
                     {
                         break;
                     }
 
-                    RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
+                    RobotManager.SendMessage(pickedObject, Consts.c_BroadCast, SchEventId.SCH_EV_BEGINMODIFY, Consts.c_NoEventData);
 
                     try
                     {
                         // The reorder uses the moving object's container; the reference object is
                         // taken to share that order.
-                        if (obj.GetState_Container() != null)
+                        if (pickedObject.GetState_Container() != null)
                         {
-                            obj.GetState_Container().MoveObjectBeforeReference((IBasicContainer)obj, (IBasicContainer)obj2);
+                            pickedObject.GetState_Container().MoveObjectBeforeReference((IBasicContainer)pickedObject, (IBasicContainer)referenceObject);
                         }
                         else
                         {
-                            SchDocument.MoveObjectBeforeReference((IBasicContainer)obj, (IBasicContainer)obj2);
+                            SchDocument.MoveObjectBeforeReference((IBasicContainer)pickedObject, (IBasicContainer)referenceObject);
                         }
                     }
                     finally
                     {
-                        RobotManager.SendMessage(obj, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
+                        RobotManager.SendMessage(pickedObject, Consts.c_BroadCast, SchEventId.SCH_EV_ENDMODIFY, Consts.c_NoEventData);
                     }
 
                     // Here the container is invalidated before the undo flush, and no size update
                     // runs after the move.
-                    InvalidateContainer(obj);
+                    InvalidateContainer(pickedObject);
                     FlushUndoIfNotGroupUndo();
                 }
 
