@@ -674,7 +674,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
         /// </summary>
         private void RotateRect( ref TRect rect, TRotationBy90 orientation )
         {
-            int val = rect.Left;
+            int saved = rect.Left;
             switch( orientation )
             {
                 case TRotationBy90.eRotate0:
@@ -684,16 +684,16 @@ namespace Melnotro.Sch.Layer2Base.Utils
                         rect.Left = -rect.Top;
                         rect.Top = rect.Right;
                         rect.Right = -rect.Bottom;
-                        rect.Bottom = val;
+                        rect.Bottom = saved;
                         break;
                     }
                 case TRotationBy90.eRotate180:
                     {
                         rect.Left = -rect.Right;
-                        rect.Right = -val;
-                        val = rect.Top;
+                        rect.Right = -saved;
+                        saved = rect.Top;
                         rect.Top = -rect.Bottom;
-                        rect.Bottom = -val;
+                        rect.Bottom = -saved;
                         break;
                     }
                 case TRotationBy90.eRotate270:
@@ -701,7 +701,7 @@ namespace Melnotro.Sch.Layer2Base.Utils
                         rect.Left = rect.Bottom;
                         rect.Bottom = -rect.Right;
                         rect.Right = rect.Top;
-                        rect.Top = -val;
+                        rect.Top = -saved;
                         break;
                     }
             }
