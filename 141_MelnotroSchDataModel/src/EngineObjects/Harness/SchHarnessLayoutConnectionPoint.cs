@@ -64,9 +64,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public static SchHarnessLayoutConnectionPoint Create(SchDataHarnessLayoutConnectionPoint dataObject)
         {
-            var obj = new SchHarnessLayoutConnectionPoint(dataObject);
-            obj.Init();
-            return obj;
+            var connectionPoint = new SchHarnessLayoutConnectionPoint(dataObject);
+            connectionPoint.Init();
+            return connectionPoint;
         }
 
         protected override SchBasicContainer CreateInstance(object dataObject)
