@@ -20,9 +20,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.NativeImport
 
         public static SchSheetNativeImport Create(SchDataSheet dataObject)
         {
-            var obj = new SchSheetNativeImport(dataObject);
-            obj.Init();
-            return obj;
+            var sheet = new SchSheetNativeImport(dataObject);
+            sheet.Init();
+            return sheet;
         }
         
         public override void SetState_UniqueId(string? value)
