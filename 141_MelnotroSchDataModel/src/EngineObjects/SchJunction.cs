@@ -22,9 +22,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public static SchJunction Create(SchDataJunction dataObject)
         {
             // Init must run after construction so the default state is applied to the new object.
-            var obj = new SchJunction(dataObject);
-            obj.Init();
-            return obj;
+            var junction = new SchJunction(dataObject);
+            junction.Init();
+            return junction;
         }
 
         protected override SchBasicContainer CreateInstance(object dataObject)
