@@ -74,10 +74,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
         {
             // Walks up the container chain and returns the first object whose container is the
             // document, for example a pin inside a component yields the component.
-            for (var obj = graphicalObject; obj != null; obj = obj.GetState_GraphicalContainer())
+            for (var current = graphicalObject; current != null; current = current.GetState_GraphicalContainer())
             {
-                if (obj.GetState_GraphicalContainer() is ISchDocument)
-                    return obj;
+                if (current.GetState_GraphicalContainer() is ISchDocument)
+                    return current;
             }
 
             return null;
