@@ -285,9 +285,9 @@ namespace Melnotro.Sch.DataModel.FileFormats
         /// </summary>
         public static ISchDataObject CreateObjectByBinaryCode(int code, TUnitSystem unitSystem)
         {
-            var obj = CreateObjectByBinaryCodeInternal(code);
-            obj?.SetDefault(unitSystem);
-            return obj;
+            var dataObject = CreateObjectByBinaryCodeInternal(code);
+            dataObject?.SetDefault(unitSystem);
+            return dataObject;
         }
 
         /// <summary>
