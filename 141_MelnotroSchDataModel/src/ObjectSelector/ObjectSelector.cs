@@ -842,8 +842,8 @@ public class ObjectSelector : IObjectSelector
         {
             var hitTest = schematicUtils.CreateAccessibleObjectsHitTest_Basic(schDocument, pt);
             hitTest.RemoveNonSelectableObjects();
-            var obj = hitTest.GetObject_AskUserIfAmbiguous();
-            ToggleSelection(obj);
+            var hitObject = hitTest.GetObject_AskUserIfAmbiguous();
+            ToggleSelection(hitObject);
         }
     }
 
@@ -853,8 +853,8 @@ public class ObjectSelector : IObjectSelector
             return;
         rt_basic.TLocation hitLocation = new() { X = schView.GetState_CursorClickPositionX(), Y = schView.GetState_CursorClickPositionY() };
         var hitTest = schematicUtils.CreateAccessibleObjectsHitTest_Basic(schDocument, hitLocation);
-        var obj = hitTest.GetObject_AskUserIfAmbiguous();
-        ToggleSelection(obj);
+        var hitObject = hitTest.GetObject_AskUserIfAmbiguous();
+        ToggleSelection(hitObject);
     }
 
     /// <summary>
