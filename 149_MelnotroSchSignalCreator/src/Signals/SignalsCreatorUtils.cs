@@ -525,9 +525,9 @@ public class SignalsCreatorUtils
 
             var project = currSchematic.GetProject();
             var schematicData = project.GetSchematic(schematicObjId);
-            var obj = schematicData?.GetCoreObject(ownerId);
+            var coreObject = schematicData?.GetCoreObject(ownerId);
             // Objects whose schematic or core object cannot be resolved are skipped.
-            if (obj == null)
+            if (coreObject == null)
             {
                 continue;
             }
@@ -535,9 +535,9 @@ public class SignalsCreatorUtils
             // Local compile, and sheet objects in a hierarchical scope, use only the current path.
             if (signalsCreator.IsLocal() || (isOneOfHierarchicalScopes && objectsType == Rt_Schematic.TObjectId.eSheet))
             {
-                if (ShouldObjectBeProcessed(objectsName, objectsType, obj, schematicData, currHierarchyPath))
+                if (ShouldObjectBeProcessed(objectsName, objectsType, coreObject, schematicData, currHierarchyPath))
                 {
-                    outputBuffer.Add((obj, schematicData, currHierarchyPath));
+                    outputBuffer.Add((coreObject, schematicData, currHierarchyPath));
                 }
             }
             else if (ShouldUseAllHierarchy(objectsName, objectsType, currSchematic, schematicData))
@@ -553,16 +553,16 @@ public class SignalsCreatorUtils
                         continue;
                     }
 
-                    if (ShouldObjectBeProcessed(objectsName, objectsType, obj, schematicData, hierarchyPath))
+                    if (ShouldObjectBeProcessed(objectsName, objectsType, coreObject, schematicData, hierarchyPath))
                     {
-                        outputBuffer.Add((obj, schematicData, hierarchyPath));
+                        outputBuffer.Add((coreObject, schematicData, hierarchyPath));
                     }
                 }
             }
             else if (!ignoreCurrHierarchy &&
-                     ShouldObjectBeProcessed(objectsName, objectsType, obj, schematicData, currHierarchyPath))
+                     ShouldObjectBeProcessed(objectsName, objectsType, coreObject, schematicData, currHierarchyPath))
             {
-                outputBuffer.Add((obj, schematicData, currHierarchyPath));
+                outputBuffer.Add((coreObject, schematicData, currHierarchyPath));
             }
         }
     }
