@@ -19,7 +19,7 @@ namespace Melnotro.Sch.DataModel.FileFormats
             // order.
             this.ImportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataTextFrame obj)
+            if (argObject is not ISchDataTextFrame schDataTextFrame)
             {
                 return;
             }
@@ -29,72 +29,72 @@ namespace Melnotro.Sch.DataModel.FileFormats
             loc.Y = 0;
             argSerializer.Import_Coord(ref loc.X, "Location.X");
             argSerializer.Import_Coord(ref loc.Y, "Location.Y");
-            obj.SetLocation(loc);
+            schDataTextFrame.SetLocation(loc);
 
             TLocation corner;
             corner.X = 0;
             corner.Y = 0;
             argSerializer.Import_Coord(ref corner.X, "Corner.X");
             argSerializer.Import_Coord(ref corner.Y, "Corner.Y");
-            obj.SetCorner(corner);
+            schDataTextFrame.SetCorner(corner);
 
             TSize lineWidth = default(TSize);
             argSerializer.Import_Size(ref lineWidth, "LineWidth");
-            obj.SetLineWidth(lineWidth);
+            schDataTextFrame.SetLineWidth(lineWidth);
 
             uint color = 0u;
             argSerializer.Import_Color(ref color, "Color");
-            obj.SetColor(color);
+            schDataTextFrame.SetColor(color);
 
             uint areaColor = 0u;
             argSerializer.Import_Color(ref areaColor, "AreaColor");
-            obj.SetAreaColor(areaColor);
+            schDataTextFrame.SetAreaColor(areaColor);
 
             uint textColor = 0u;
             argSerializer.Import_Color(ref textColor, "TextColor");
-            obj.SetTextColor(textColor);
+            schDataTextFrame.SetTextColor(textColor);
 
             // Font ID 1 is the fallback when the key is absent.
             int fontID = 1;
             argSerializer.Import_FontID(ref fontID, "FontID");
-            obj.SetFontID(fontID);
+            schDataTextFrame.SetFontID(fontID);
 
             // A missing IsSolid, WordWrap or ClipToRect key reads as true. A missing ShowBorder
             // key reads as false.
             bool isSolid = true;
             argSerializer.Import_Boolean(ref isSolid, "IsSolid");
-            obj.SetIsSolid(isSolid);
+            schDataTextFrame.SetIsSolid(isSolid);
 
             bool showBorder = false;
             argSerializer.Import_Boolean(ref showBorder, "ShowBorder");
-            obj.SetShowBorder(showBorder);
+            schDataTextFrame.SetShowBorder(showBorder);
 
             THorizontalAlign alignment = THorizontalAlign.eLeftAlign;
             argSerializer.Import_HorizontalAlign(ref alignment, "Alignment");
-            obj.SetAlignment(alignment);
+            schDataTextFrame.SetAlignment(alignment);
 
             bool wordWrap = true;
             argSerializer.Import_Boolean(ref wordWrap, "WordWrap");
-            obj.SetWordWrap(wordWrap);
+            schDataTextFrame.SetWordWrap(wordWrap);
 
             bool clipToRect = true;
             argSerializer.Import_Boolean(ref clipToRect, "ClipToRect");
-            obj.SetClipToRect(clipToRect);
+            schDataTextFrame.SetClipToRect(clipToRect);
 
             // The text is read with Import_Text rather than as a dynamic string. It is stored in
             // encoded form as read, without decoding here.
             string encodedText = string.Empty;
             argSerializer.Import_Text(ref encodedText, "Text");
-            obj.SetEncodedText(encodedText);
+            schDataTextFrame.SetEncodedText(encodedText);
 
             // TextMargin is the one field here read through the WithDefault variant. It yields 5
             // when the key is absent, instead of relying on a preset variable.
             argSerializer.Import_Coord_WithDefault(out var textMargin, "TextMargin", 5);
-            obj.SetTextMargin(textMargin);
+            schDataTextFrame.SetTextMargin(textMargin);
 
             string uniqueId = string.Empty;
             argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
-            obj.SetUniqueId(uniqueId);
+            schDataTextFrame.SetUniqueId(uniqueId);
         }
 
         /// <summary>
@@ -105,43 +105,43 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportBasicEntryObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataSheetEntry obj)
+            if (argObject is not ISchDataSheetEntry schDataSheetEntry)
             {
                 return;
             }
 
-            argSerializer.Export_PortIO(obj.GetIOType(), "IOType");
-            argSerializer.Export_PortArrowStyle(obj.GetStyle(), "Style");
+            argSerializer.Export_PortIO(schDataSheetEntry.GetIOType(), "IOType");
+            argSerializer.Export_PortArrowStyle(schDataSheetEntry.GetStyle(), "Style");
             // The arrow kind is stored as text, not as a number, via SchDataUtils.
             // ImportSheetEntry converts it back with StringToArrowKind.
-            argSerializer.Export_DynamicString(SchDataUtils.ArrowKindToString(obj.GetArrowKind()), "ArrowKind");
-            this.ExportDefaultCrossSheetHidden(obj, argSerializer);
+            argSerializer.Export_DynamicString(SchDataUtils.ArrowKindToString(schDataSheetEntry.GetArrowKind()), "ArrowKind");
+            this.ExportDefaultCrossSheetHidden(schDataSheetEntry, argSerializer);
         }
 
         protected override void ImportSheetEntry(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
             this.ImportBasicEntryObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataSheetEntry obj)
+            if (argObject is not ISchDataSheetEntry schDataSheetEntry)
             {
                 return;
             }
 
             TPortIO ioType = default(TPortIO);
             argSerializer.Import_PortIO(ref ioType, "IOType");
-            obj.SetIOType(ioType);
+            schDataSheetEntry.SetIOType(ioType);
 
             TPortArrowStyle style = default(TPortArrowStyle);
             argSerializer.Import_PortArrowStyle(ref style, "Style");
-            obj.SetStyle(style);
+            schDataSheetEntry.SetStyle(style);
 
             string arrowKindStr = string.Empty;
             argSerializer.Import_DynamicString(ref arrowKindStr, "ArrowKind");
             // The object's current arrow kind is passed as the fallback. An empty or unrecognised
             // string leaves the arrow kind as it was before import.
-            obj.SetArrowKind(SchDataUtils.StringToArrowKind(arrowKindStr, obj.GetArrowKind()));
+            schDataSheetEntry.SetArrowKind(SchDataUtils.StringToArrowKind(arrowKindStr, schDataSheetEntry.GetArrowKind()));
 
-            this.ImportDefaultCrossSheetHidden(obj, argSerializer);
+            this.ImportDefaultCrossSheetHidden(schDataSheetEntry, argSerializer);
         }
 
         /// <summary>
@@ -165,63 +165,63 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataSymbol obj)
+            if (argObject is not ISchDataSymbol schDataSymbol)
             {
                 return;
             }
 
-            argSerializer.Export_IeeeSymbol(obj.GetSymbol(), "Symbol");
-            argSerializer.Export_Coord(obj.GetLocation().X, "Location.X");
-            argSerializer.Export_Coord(obj.GetLocation().Y, "Location.Y");
+            argSerializer.Export_IeeeSymbol(schDataSymbol.GetSymbol(), "Symbol");
+            argSerializer.Export_Coord(schDataSymbol.GetLocation().X, "Location.X");
+            argSerializer.Export_Coord(schDataSymbol.GetLocation().Y, "Location.Y");
             // ScaleFactor is written with the coordinate writer, so it is stored in the same way
             // as a coordinate.
-            argSerializer.Export_Coord(obj.GetScaleFactor(), "ScaleFactor");
-            argSerializer.Export_RotationBy90(obj.GetOrientation(), "Orientation");
-            argSerializer.Export_Size(obj.GetLineWidth(), "LineWidth");
-            argSerializer.Export_Color(obj.GetColor(), "Color");
-            argSerializer.Export_Boolean(obj.GetIsMirrored(), "Mirror");
+            argSerializer.Export_Coord(schDataSymbol.GetScaleFactor(), "ScaleFactor");
+            argSerializer.Export_RotationBy90(schDataSymbol.GetOrientation(), "Orientation");
+            argSerializer.Export_Size(schDataSymbol.GetLineWidth(), "LineWidth");
+            argSerializer.Export_Color(schDataSymbol.GetColor(), "Color");
+            argSerializer.Export_Boolean(schDataSymbol.GetIsMirrored(), "Mirror");
         }
 
         protected override void ImportSymbol(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
             this.ImportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataSymbol obj)
+            if (argObject is not ISchDataSymbol schDataSymbol)
             {
                 return;
             }
 
             TIeeeSymbol symbol = default(TIeeeSymbol);
             argSerializer.Import_IeeeSymbol(ref symbol, "Symbol");
-            obj.SetSymbol(symbol);
+            schDataSymbol.SetSymbol(symbol);
 
             TLocation loc;
             loc.X = 0;
             loc.Y = 0;
             argSerializer.Import_Coord(ref loc.X, "Location.X");
             argSerializer.Import_Coord(ref loc.Y, "Location.Y");
-            obj.SetLocation(loc);
+            schDataSymbol.SetLocation(loc);
 
             // A missing ScaleFactor key leaves the scale at 0.
             int scaleFactor = 0;
             argSerializer.Import_Coord(ref scaleFactor, "ScaleFactor");
-            obj.SetScaleFactor(scaleFactor);
+            schDataSymbol.SetScaleFactor(scaleFactor);
 
             TRotationBy90 orientation = default(TRotationBy90);
             argSerializer.Import_RotationBy90(ref orientation, "Orientation");
-            obj.SetOrientation(orientation);
+            schDataSymbol.SetOrientation(orientation);
 
             TSize lineWidth = default(TSize);
             argSerializer.Import_Size(ref lineWidth, "LineWidth");
-            obj.SetLineWidth(lineWidth);
+            schDataSymbol.SetLineWidth(lineWidth);
 
             uint color = 0u;
             argSerializer.Import_Color(ref color, "Color");
-            obj.SetColor(color);
+            schDataSymbol.SetColor(color);
 
             bool mirror = false;
             argSerializer.Import_Boolean(ref mirror, "Mirror");
-            obj.SetIsMirrored(mirror);
+            schDataSymbol.SetIsMirrored(mirror);
         }
 
         /// <summary>
@@ -231,24 +231,24 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataProbe obj)
+            if (argObject is not ISchDataProbe schDataProbe)
             {
                 return;
             }
 
-            argSerializer.Export_Coord(obj.GetLocation().X, "Location.X");
-            argSerializer.Export_Coord(obj.GetLocation().Y, "Location.Y");
-            argSerializer.Export_Color(obj.GetColor(), "Color");
-            argSerializer.Export_RotationBy90(obj.GetOrientation(), "Orientation");
-            argSerializer.Export_DynamicString(obj.GetName(), "Name");
-            argSerializer.Export_DynamicString(obj.GetUniqueId(), "UniqueID");
+            argSerializer.Export_Coord(schDataProbe.GetLocation().X, "Location.X");
+            argSerializer.Export_Coord(schDataProbe.GetLocation().Y, "Location.Y");
+            argSerializer.Export_Color(schDataProbe.GetColor(), "Color");
+            argSerializer.Export_RotationBy90(schDataProbe.GetOrientation(), "Orientation");
+            argSerializer.Export_DynamicString(schDataProbe.GetName(), "Name");
+            argSerializer.Export_DynamicString(schDataProbe.GetUniqueId(), "UniqueID");
         }
 
         protected override void ImportProbe(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
             this.ImportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataProbe obj)
+            if (argObject is not ISchDataProbe schDataProbe)
             {
                 return;
             }
@@ -258,24 +258,24 @@ namespace Melnotro.Sch.DataModel.FileFormats
             loc.Y = 0;
             argSerializer.Import_Coord(ref loc.X, "Location.X");
             argSerializer.Import_Coord(ref loc.Y, "Location.Y");
-            obj.SetLocation(loc);
+            schDataProbe.SetLocation(loc);
 
             uint color = 0u;
             argSerializer.Import_Color(ref color, "Color");
-            obj.SetColor(color);
+            schDataProbe.SetColor(color);
 
             TRotationBy90 orientation = default(TRotationBy90);
             argSerializer.Import_RotationBy90(ref orientation, "Orientation");
-            obj.SetOrientation(orientation);
+            schDataProbe.SetOrientation(orientation);
 
             // "Probe" is the name a probe gets when the file has no Name key.
             string name = "Probe";
             argSerializer.Import_DynamicString(ref name, "Name");
-            obj.SetName(name);
+            schDataProbe.SetName(name);
 
             string uniqueId = string.Empty;
             argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
-            obj.SetUniqueId(uniqueId);
+            schDataProbe.SetUniqueId(uniqueId);
         }
 
         /// <summary>
@@ -313,33 +313,33 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataHarnessConnectorType obj)
+            if (argObject is not ISchDataHarnessConnectorType schDataHarnessConnectorType)
             {
                 return;
             }
 
-            argSerializer.Export_Coord(obj.GetLocation().X, "Location.X");
-            argSerializer.Export_Coord(obj.GetLocation().Y, "Location.Y");
-            argSerializer.Export_RotationBy90(obj.GetOrientation(), "Orientation");
-            argSerializer.Export_TextJustification(obj.GetJustification(), "Justification");
-            argSerializer.Export_Color(obj.GetColor(), "Color");
-            argSerializer.Export_FontID(obj.GetFontID(), "FontID");
-            argSerializer.Export_Boolean(obj.GetIsHidden(), "IsHidden");
-            argSerializer.Export_DynamicString(obj.GetText(), "Text");
-            argSerializer.Export_Boolean(obj.GetIsMirrored(), "IsMirrored");
+            argSerializer.Export_Coord(schDataHarnessConnectorType.GetLocation().X, "Location.X");
+            argSerializer.Export_Coord(schDataHarnessConnectorType.GetLocation().Y, "Location.Y");
+            argSerializer.Export_RotationBy90(schDataHarnessConnectorType.GetOrientation(), "Orientation");
+            argSerializer.Export_TextJustification(schDataHarnessConnectorType.GetJustification(), "Justification");
+            argSerializer.Export_Color(schDataHarnessConnectorType.GetColor(), "Color");
+            argSerializer.Export_FontID(schDataHarnessConnectorType.GetFontID(), "FontID");
+            argSerializer.Export_Boolean(schDataHarnessConnectorType.GetIsHidden(), "IsHidden");
+            argSerializer.Export_DynamicString(schDataHarnessConnectorType.GetText(), "Text");
+            argSerializer.Export_Boolean(schDataHarnessConnectorType.GetIsMirrored(), "IsMirrored");
             // The file stores the inverse of AutoPosition under the name NotAutoPosition. An
             // absent key therefore reads as false, which means auto-positioning is on.
-            argSerializer.Export_Boolean(!obj.GetAutoPosition(), "NotAutoPosition");
-            argSerializer.Export_TextHorizontalAnchor(obj.GetTextHorzAnchor(), "TextHorzAnchor");
-            argSerializer.Export_TextVerticalAnchor(obj.GetTextVertAnchor(), "TextVertAnchor");
-            argSerializer.Export_DynamicString(obj.GetUniqueId(), "UniqueID");
+            argSerializer.Export_Boolean(!schDataHarnessConnectorType.GetAutoPosition(), "NotAutoPosition");
+            argSerializer.Export_TextHorizontalAnchor(schDataHarnessConnectorType.GetTextHorzAnchor(), "TextHorzAnchor");
+            argSerializer.Export_TextVerticalAnchor(schDataHarnessConnectorType.GetTextVertAnchor(), "TextVertAnchor");
+            argSerializer.Export_DynamicString(schDataHarnessConnectorType.GetUniqueId(), "UniqueID");
         }
 
         protected override void ImportHarnessConnectorType(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
             this.ImportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataHarnessConnectorType obj)
+            if (argObject is not ISchDataHarnessConnectorType schDataHarnessConnectorType)
             {
                 return;
             }
@@ -349,54 +349,54 @@ namespace Melnotro.Sch.DataModel.FileFormats
             loc.Y = 0;
             argSerializer.Import_Coord(ref loc.X, "Location.X");
             argSerializer.Import_Coord(ref loc.Y, "Location.Y");
-            obj.SetLocation(loc);
+            schDataHarnessConnectorType.SetLocation(loc);
 
             TRotationBy90 orientation = default(TRotationBy90);
             argSerializer.Import_RotationBy90(ref orientation, "Orientation");
-            obj.SetOrientation(orientation);
+            schDataHarnessConnectorType.SetOrientation(orientation);
 
             TTextJustification justification = default(TTextJustification);
             argSerializer.Import_TextJustification(ref justification, "Justification");
-            obj.SetJustification(justification);
+            schDataHarnessConnectorType.SetJustification(justification);
 
             uint color = 0u;
             argSerializer.Import_Color(ref color, "Color");
-            obj.SetColor(color);
+            schDataHarnessConnectorType.SetColor(color);
 
             // Font ID 1 is the fallback when the key is absent, the same as for text frames.
             int fontId = 1;
             argSerializer.Import_FontID(ref fontId, "FontID");
-            obj.SetFontID(fontId);
+            schDataHarnessConnectorType.SetFontID(fontId);
 
             bool isHidden = false;
             argSerializer.Import_Boolean(ref isHidden, "IsHidden");
-            obj.SetIsHidden(isHidden);
+            schDataHarnessConnectorType.SetIsHidden(isHidden);
 
             string text = string.Empty;
             argSerializer.Import_DynamicString(ref text, "Text");
-            obj.SetText(text);
+            schDataHarnessConnectorType.SetText(text);
 
             bool isMirrored = false;
             argSerializer.Import_Boolean(ref isMirrored, "IsMirrored");
-            obj.SetIsMirrored(isMirrored);
+            schDataHarnessConnectorType.SetIsMirrored(isMirrored);
 
             // The default false, once inverted, enables auto-positioning when the key is missing.
             // Changing this default would flip the behaviour of every file that lacks the key.
             bool notAutoPosition = false;
             argSerializer.Import_Boolean(ref notAutoPosition, "NotAutoPosition");
-            obj.SetAutoPosition(!notAutoPosition);
+            schDataHarnessConnectorType.SetAutoPosition(!notAutoPosition);
 
             TTextHorzAnchor textHorzAnchor = default(TTextHorzAnchor);
             argSerializer.Import_TextHorizontalAnchor(ref textHorzAnchor, "TextHorzAnchor");
-            obj.SetTextHorzAnchor(textHorzAnchor);
+            schDataHarnessConnectorType.SetTextHorzAnchor(textHorzAnchor);
 
             TTextVertAnchor textVertAnchor = default(TTextVertAnchor);
             argSerializer.Import_TextVerticalAnchor(ref textVertAnchor, "TextVertAnchor");
-            obj.SetTextVertAnchor(textVertAnchor);
+            schDataHarnessConnectorType.SetTextVertAnchor(textVertAnchor);
 
             string uniqueId = string.Empty;
             argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
-            obj.SetUniqueId(uniqueId);
+            schDataHarnessConnectorType.SetUniqueId(uniqueId);
         }
 
         /// <summary>
@@ -574,27 +574,27 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataCompileMask obj)
+            if (argObject is not ISchDataCompileMask schDataCompileMask)
             {
                 return;
             }
 
-            argSerializer.Export_DynamicString(obj.GetUniqueId(), "UniqueID");
-            argSerializer.Export_Coord(obj.GetLocation().X, "Location.X");
-            argSerializer.Export_Coord(obj.GetLocation().Y, "Location.Y");
-            argSerializer.Export_Coord(obj.GetCorner().X, "Corner.X");
-            argSerializer.Export_Coord(obj.GetCorner().Y, "Corner.Y");
-            argSerializer.Export_Color(obj.GetColor(), "Color");
-            argSerializer.Export_Color(obj.GetAreaColor(), "AreaColor");
-            argSerializer.Export_Boolean(obj.GetCollapsed(), "Collapsed");
-            argSerializer.Export_Size(obj.GetLineWidth(), "LineWidth");
+            argSerializer.Export_DynamicString(schDataCompileMask.GetUniqueId(), "UniqueID");
+            argSerializer.Export_Coord(schDataCompileMask.GetLocation().X, "Location.X");
+            argSerializer.Export_Coord(schDataCompileMask.GetLocation().Y, "Location.Y");
+            argSerializer.Export_Coord(schDataCompileMask.GetCorner().X, "Corner.X");
+            argSerializer.Export_Coord(schDataCompileMask.GetCorner().Y, "Corner.Y");
+            argSerializer.Export_Color(schDataCompileMask.GetColor(), "Color");
+            argSerializer.Export_Color(schDataCompileMask.GetAreaColor(), "AreaColor");
+            argSerializer.Export_Boolean(schDataCompileMask.GetCollapsed(), "Collapsed");
+            argSerializer.Export_Size(schDataCompileMask.GetLineWidth(), "LineWidth");
         }
 
         protected override void ImportCompileMask(ISchDataSerializer argSerializer, ISchDataObject argObject)
         {
             this.ImportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataCompileMask obj)
+            if (argObject is not ISchDataCompileMask schDataCompileMask)
             {
                 return;
             }
@@ -604,36 +604,36 @@ namespace Melnotro.Sch.DataModel.FileFormats
             loc.Y = 0;
             argSerializer.Import_Coord(ref loc.X, "Location.X");
             argSerializer.Import_Coord(ref loc.Y, "Location.Y");
-            obj.SetLocation(loc);
+            schDataCompileMask.SetLocation(loc);
 
             TLocation corner;
             corner.X = 0;
             corner.Y = 0;
             argSerializer.Import_Coord(ref corner.X, "Corner.X");
             argSerializer.Import_Coord(ref corner.Y, "Corner.Y");
-            obj.SetCorner(corner);
+            schDataCompileMask.SetCorner(corner);
 
             uint color = 0u;
             argSerializer.Import_Color(ref color, "Color");
-            obj.SetColor(color);
+            schDataCompileMask.SetColor(color);
 
             uint areaColor = 0u;
             argSerializer.Import_Color(ref areaColor, "AreaColor");
-            obj.SetAreaColor(areaColor);
+            schDataCompileMask.SetAreaColor(areaColor);
 
             bool collapsed = false;
             argSerializer.Import_Boolean(ref collapsed, "Collapsed");
-            obj.SetCollapsed(collapsed);
+            schDataCompileMask.SetCollapsed(collapsed);
 
             // UniqueID is read here, in a different position from where it is written. The read
             // order is harmless only while values are fetched by key rather than by position.
             string uniqueId = string.Empty;
             argSerializer.Import_DynamicString(ref uniqueId, "UniqueID");
-            obj.SetUniqueId(uniqueId);
+            schDataCompileMask.SetUniqueId(uniqueId);
 
             TSize lineWidth = default(TSize);
             argSerializer.Import_Size(ref lineWidth, "LineWidth");
-            obj.SetLineWidth(lineWidth);
+            schDataCompileMask.SetLineWidth(lineWidth);
         }
 
         /// <summary>
@@ -644,32 +644,32 @@ namespace Melnotro.Sch.DataModel.FileFormats
         {
             this.ExportGraphicalObject(argSerializer, argObject);
 
-            if (argObject is not ISchDataNote obj)
+            if (argObject is not ISchDataNote schDataNote)
             {
                 return;
             }
 
-            argSerializer.Export_Coord(obj.GetLocation().X, "Location.X");
-            argSerializer.Export_Coord(obj.GetLocation().Y, "Location.Y");
-            argSerializer.Export_Coord(obj.GetCorner().X, "Corner.X");
-            argSerializer.Export_Coord(obj.GetCorner().Y, "Corner.Y");
-            argSerializer.Export_Size(obj.GetLineWidth(), "LineWidth");
-            argSerializer.Export_Color(obj.GetColor(), "Color");
-            argSerializer.Export_Color(obj.GetAreaColor(), "AreaColor");
-            argSerializer.Export_Color(obj.GetTextColor(), "TextColor");
-            argSerializer.Export_FontID(obj.GetFontID(), "FontID");
-            argSerializer.Export_Boolean(obj.GetIsSolid(), "IsSolid");
-            argSerializer.Export_Boolean(obj.GetShowBorder(), "ShowBorder");
-            argSerializer.Export_HorizontalAlign(obj.GetAlignment(), "Alignment");
-            argSerializer.Export_Boolean(obj.GetWordWrap(), "WordWrap");
-            argSerializer.Export_Boolean(obj.GetClipToRect(), "ClipToRect");
-            argSerializer.Export_Text(obj.GetEncodedText(), "Text");
+            argSerializer.Export_Coord(schDataNote.GetLocation().X, "Location.X");
+            argSerializer.Export_Coord(schDataNote.GetLocation().Y, "Location.Y");
+            argSerializer.Export_Coord(schDataNote.GetCorner().X, "Corner.X");
+            argSerializer.Export_Coord(schDataNote.GetCorner().Y, "Corner.Y");
+            argSerializer.Export_Size(schDataNote.GetLineWidth(), "LineWidth");
+            argSerializer.Export_Color(schDataNote.GetColor(), "Color");
+            argSerializer.Export_Color(schDataNote.GetAreaColor(), "AreaColor");
+            argSerializer.Export_Color(schDataNote.GetTextColor(), "TextColor");
+            argSerializer.Export_FontID(schDataNote.GetFontID(), "FontID");
+            argSerializer.Export_Boolean(schDataNote.GetIsSolid(), "IsSolid");
+            argSerializer.Export_Boolean(schDataNote.GetShowBorder(), "ShowBorder");
+            argSerializer.Export_HorizontalAlign(schDataNote.GetAlignment(), "Alignment");
+            argSerializer.Export_Boolean(schDataNote.GetWordWrap(), "WordWrap");
+            argSerializer.Export_Boolean(schDataNote.GetClipToRect(), "ClipToRect");
+            argSerializer.Export_Text(schDataNote.GetEncodedText(), "Text");
             // TextMargin is written as a plain coordinate. For text frames, the reader supplies 5
             // when the key is absent.
-            argSerializer.Export_Coord(obj.GetTextMargin(), "TextMargin");
-            argSerializer.Export_Boolean(obj.GetCollapsed(), "Collapsed");
-            argSerializer.Export_DynamicString(obj.GetAuthor(), "Author");
-            argSerializer.Export_DynamicString(obj.GetUniqueId(), "UniqueID");
+            argSerializer.Export_Coord(schDataNote.GetTextMargin(), "TextMargin");
+            argSerializer.Export_Boolean(schDataNote.GetCollapsed(), "Collapsed");
+            argSerializer.Export_DynamicString(schDataNote.GetAuthor(), "Author");
+            argSerializer.Export_DynamicString(schDataNote.GetUniqueId(), "UniqueID");
         }
     }
 }
