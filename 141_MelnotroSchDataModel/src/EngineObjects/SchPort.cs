@@ -603,7 +603,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (DataObject.GetAlignment() == value)
             {
-                // Fix for PR#157706.
                 // Just to be sure that value wasn't changed directly.
                 return;
             }
@@ -638,7 +637,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (DataObject.GetFontID() == fontId)
             {
-                // Fix for PR#157706.
                 // Just to be sure that value wasn't changed directly.
                 return;
             }
@@ -806,7 +804,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             param = AddParameter(TParameterType.eParameterType_String, "CrossRef", value);
             param.SetState_ShowName(false);
-            param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameterReadOnlyState_Locked); //PR#292815
+            param.SetState_ReadOnlyState(TParameter_ReadOnlyState.eParameterReadOnlyState_Locked);
 
             param.SetState_IsHidden(GetState_DefaultCrossRefHidden(unit));
             CalculateCrossRefPosition(param);
@@ -816,7 +814,6 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (String.Equals(DataObject.GetName(), value))
             {
-                // Fix for PR#157506.
                 // Just to be sure that value wasn't changed directly.
                 return;
             }
@@ -1228,7 +1225,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // Going through the setter also repositions a CrossRef label that is still at its
             // default spot.
             SetState_ConnectedEnd(TPortConnectedEnd.ePortConnectedEnd_None);
-            SetState_HarnessType(string.Empty); // PR#279508
+            SetState_HarnessType(string.Empty);
             SetState_HarnessTypeInferred(false);
             SetState_IsHarnessObject(false);
             SetState_HarnessColor(15187117u);

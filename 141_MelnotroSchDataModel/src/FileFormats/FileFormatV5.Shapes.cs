@@ -221,7 +221,7 @@ namespace Melnotro.Sch.DataModel.FileFormats {
             lObj.SetIsActive(tmpIsactive);
             // A missing field means suppress everything, which matches objects written without
             // this field.
-            var tmpSuppressAll = true; // ISchDataNoERC.SuppressAll is true for objects created by Sch99 versions (bug 57165, 59347, 60388)
+            var tmpSuppressAll = true; // ISchDataNoERC.SuppressAll is true for objects created by Sch99 versions
             argSerializer.Import_Boolean_WithDefault(ref tmpSuppressAll, "SuppressAll", tmpSuppressAll);
             lObj.SetSuppressAll(tmpSuppressAll);
 

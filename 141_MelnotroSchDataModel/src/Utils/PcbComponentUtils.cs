@@ -129,7 +129,7 @@ internal static class PcbComponentUtils
         // string per body.
         hashComponents.Sort();
         var componentHashString = string.Join(" ", hashComponents);
-        // PRJNXT-66507 Match ECO comparator - IBIS file not appended if bodies exist.
+        // Match ECO comparator - IBIS file not appended if bodies exist.
         if (!bodies.Any() & hashModelFilenameSourceWhenEmpty)
         {
             componentHashString = modelFileName;

@@ -50,7 +50,7 @@ public static class RtClientExt
     /// </summary>
     public static void AddReportToProject(string outputFileName)
     {
-        // H2P#8162 Add report to project
+        // Add report to project
         var workspace = IoCProvider.ResolveOptional<IWorkspace>();
         if (workspace == null)
             return;

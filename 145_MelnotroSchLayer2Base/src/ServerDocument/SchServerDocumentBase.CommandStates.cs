@@ -455,13 +455,13 @@ namespace Melnotro.Sch.Layer2Base.ServerDocument
             IClient client = IoCProvider.ResolveOptional<IClient>();                       
             visible = !action.EqualsIgnoreCase("EditComponentSupplierLinks") || !(client?.GetState_AccessFeaturesInDevelopment() ?? false);
             
-            //#7136 - pop up dropdown menu if there is nothing selected on the sheet.
+            // Pop up dropdown menu if there is nothing selected on the sheet.
             if (!IsContextSensitive(commandParamater))
             {
                 return;
             }
 
-            //#7311 - get enabled state from context menu objects.
+            // Get enabled state from context menu objects.
             if (enabled)
             {
                 if (action.EqualsIgnoreCase("EditComponentSupplierLinks"))

@@ -53,7 +53,6 @@ public sealed class ConstraintsDataDependencyResolver<T> where T : IConstraintCl
     }
 
     // Returns the class names to use for the param, if the param needs a class name that had to be updated.
-    // more reference in SCH-303
     public string GetClassesNamesToUse(IParameter classParameter)
     {
         // A null value or a null unique id is treated as empty, so the lookup and the split below

@@ -403,7 +403,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
         public override bool ShowPartIdSuffix()
         {
-            // PI-4206: Always show part ids suffixes, except when under a sheet symbol.
+            // Always show part ids suffixes, except when under a sheet symbol.
             return (GetOwnerDocumentExt()?.GetState_ObjectId() != TObjectId.eSheetSymbol);
         }
     }

@@ -70,7 +70,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                     // A single-part component has its pins deselected within this modify block.
                     // Multi-part components are handled per part below.
                     if (sourceComponent.DM_SubPartCount() == 1)
-                        // OG21-76859 After adding an HCP selection should be empty.
+                        // After adding an HCP selection should be empty.
                         DeselectPinFunctionsForSubPart(sourceComponent.Pins, subPartId: 1);
 
                     ExecutionResult = true;
@@ -87,7 +87,7 @@ namespace Melnotro.Sch.Compilation.Synchronization.Modifications.System
                 RobotManager.BroadcastEndModifyMessage(sourceComponentOwner);
             }
 
-            // OG21-76859 After adding an HCP selection should be empty.
+            // After adding an HCP selection should be empty.
             if (ExecutionResult == true && sourceComponent.DM_SubPartCount() > 1)
             {
                 var parts = sourceComponent.SubParts.Select(part => part.GetSourceObject().GetOwner()).OfType<ISch_Component>();
