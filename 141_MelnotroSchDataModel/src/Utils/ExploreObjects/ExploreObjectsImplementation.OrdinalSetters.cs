@@ -625,10 +625,8 @@ public static partial class ExploreObjectsImplementation
 
                         // The Y size is measured from the location's Y down to the value. For
                         // example, location Y 500 and value 200 gives a YSize of 300.
-                        SCHInterfaces.IRectangularEntryContainer entryContainer2 = entryContainer1;
-                        int num = value;
                         rt_basic.TLocation location = ((SCHInterfaces.ISchInternalCore)entryContainer1).GetState_Location();
-                        ((SCHInterfaces.IRectangularEntryContainer)entryContainer2).SetState_YSize(location.Y - num);
+                        entryContainer1.SetState_YSize(location.Y - value);
                         break;
                     }
 
