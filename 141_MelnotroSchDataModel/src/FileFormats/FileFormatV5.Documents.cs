@@ -30,141 +30,141 @@ public sealed partial class FileFormatV5 : FileFormatBase
         FontIdTranslator fontIdTranslator = ImportStyleAndFontTable(argSerializer);
         (argSerializer as SchDataSerializer)?.SetFontIdTranlator(fontIdTranslator);
 
-        bool argValue = true;
+        bool useMBCS = true;
         // UseMBCS is the only flag here read with an explicit default, and it is passed to the
         // serializer rather than to the document. It therefore shapes how the serializer handles
         // the string reads that follow.
-        argSerializer.Import_Boolean_WithDefault(ref argValue, "UseMBCS", true);
-        argSerializer.SetUseMBCS(argValue);
-        bool argValue2 = false;
+        argSerializer.Import_Boolean_WithDefault(ref useMBCS, "UseMBCS", true);
+        argSerializer.SetUseMBCS(useMBCS);
+        bool isBOC = false;
         // IsBOC is also stored on the serializer, not on the document, so it is set before the
         // remaining fields are read.
-        argSerializer.Import_Boolean(ref argValue2, "IsBOC");
-        argSerializer.SetIsBOC(argValue2);
-        bool argValue3 = true;
-        argSerializer.Import_Boolean(ref argValue3, "HotSpotGridOn");
-        document.SetHotSpotGridOn(argValue3);
-        int argValue4 = 8;
-        argSerializer.Import_Coord(ref argValue4, "HotSpotGridSize");
-        document.SetHotSpotGridSize(argValue4);
-        byte argValue5 = 6;
-        argSerializer.Import_Byte(ref argValue5, "SheetStyle");
+        argSerializer.Import_Boolean(ref isBOC, "IsBOC");
+        argSerializer.SetIsBOC(isBOC);
+        bool hotSpotGridOn = true;
+        argSerializer.Import_Boolean(ref hotSpotGridOn, "HotSpotGridOn");
+        document.SetHotSpotGridOn(hotSpotGridOn);
+        int hotSpotGridSize = 8;
+        argSerializer.Import_Coord(ref hotSpotGridSize, "HotSpotGridSize");
+        document.SetHotSpotGridSize(hotSpotGridSize);
+        byte sheetStyle = 6;
+        argSerializer.Import_Byte(ref sheetStyle, "SheetStyle");
         // The byte is cast straight to the enum, so a stored byte outside TSheetStyle's range
         // produces an undeclared enum value rather than an error.
-        document.SetSheetStyle((TSheetStyle)(int)argValue5);
-        int argValue6 = 1;
-        argSerializer.Import_FontID(ref argValue6, "SystemFont");
-        document.SetSystemFont(argValue6);
-        TSheetDocumentBorderStyle argValue7 = TSheetDocumentBorderStyle.SDBS_LEFTTOP;
-        argSerializer.Import_SheetDocumentBorderStyle(ref argValue7, "DocumentBorderStyle");
-        document.SetDocumentBorderStyle(argValue7);
-        TSheetOrientation argValue8 = TSheetOrientation.eLandscape;
-        argSerializer.Import_SheetOrientation(ref argValue8, "WorkspaceOrientation");
-        document.SetWorkspaceOrientation(argValue8);
-        bool argValue9 = false;
-        argSerializer.Import_Boolean(ref argValue9, "BorderOn");
-        document.SetBorderOn(argValue9);
-        bool argValue10 = false;
-        argSerializer.Import_Boolean(ref argValue10, "TitleBlockOn");
-        document.SetTitleBlockOn(argValue10);
-        int argValue11 = 0;
+        document.SetSheetStyle((TSheetStyle)(int)sheetStyle);
+        int systemFont = 1;
+        argSerializer.Import_FontID(ref systemFont, "SystemFont");
+        document.SetSystemFont(systemFont);
+        TSheetDocumentBorderStyle documentBorderStyle = TSheetDocumentBorderStyle.SDBS_LEFTTOP;
+        argSerializer.Import_SheetDocumentBorderStyle(ref documentBorderStyle, "DocumentBorderStyle");
+        document.SetDocumentBorderStyle(documentBorderStyle);
+        TSheetOrientation workspaceOrientation = TSheetOrientation.eLandscape;
+        argSerializer.Import_SheetOrientation(ref workspaceOrientation, "WorkspaceOrientation");
+        document.SetWorkspaceOrientation(workspaceOrientation);
+        bool borderOn = false;
+        argSerializer.Import_Boolean(ref borderOn, "BorderOn");
+        document.SetBorderOn(borderOn);
+        bool titleBlockOn = false;
+        argSerializer.Import_Boolean(ref titleBlockOn, "TitleBlockOn");
+        document.SetTitleBlockOn(titleBlockOn);
+        int sheetNumberSpaceSize = 0;
         // SheetNumberSpaceSize is read to consume its key, and the value is not passed on to the
         // document.
-        argSerializer.Import_LongInt(ref argValue11, "SheetNumberSpaceSize");
-        uint argValue12 = 0u;
-        argSerializer.Import_Color(ref argValue12, "Color");
-        ((ISchDataGraphicalObject)document).SetColor(argValue12);
-        uint argValue13 = 0u;
-        argSerializer.Import_Color(ref argValue13, "AreaColor");
-        ((ISchDataGraphicalObject)document).SetAreaColor(argValue13);
-        bool argValue14 = true;
-        argSerializer.Import_Boolean(ref argValue14, "SnapGridOn");
-        document.SetSnapGridOn(argValue14);
-        int argValue15 = 10;
-        argSerializer.Import_Coord(ref argValue15, "SnapGridSize");
-        document.SetSnapGridSize(argValue15);
-        bool argValue16 = true;
-        argSerializer.Import_Boolean(ref argValue16, "VisibleGridOn");
-        document.SetVisibleGridOn(argValue16);
-        int argValue17 = 10;
-        argSerializer.Import_Coord(ref argValue17, "VisibleGridSize");
-        document.SetVisibleGridSize(argValue17);
-        int argValue18 = 1500;
-        argSerializer.Import_Coord(ref argValue18, "CustomX");
-        document.SetCustomX(argValue18);
-        int argValue19 = 950;
-        argSerializer.Import_Coord(ref argValue19, "CustomY");
-        document.SetCustomY(argValue19);
-        bool argValue20 = true;
-        argSerializer.Import_Boolean(ref argValue20, "UseCustomSheet");
-        document.SetUseCustomSheet(argValue20);
-        bool argValue21 = false;
-        argSerializer.Import_Boolean(ref argValue21, "ShowHiddenPins");
-        document.SetShowHiddenPins(argValue21);
-        bool argValue22 = false;
-        argSerializer.Import_Boolean(ref argValue22, "ReferenceZonesOn");
+        argSerializer.Import_LongInt(ref sheetNumberSpaceSize, "SheetNumberSpaceSize");
+        uint color = 0u;
+        argSerializer.Import_Color(ref color, "Color");
+        ((ISchDataGraphicalObject)document).SetColor(color);
+        uint areaColor = 0u;
+        argSerializer.Import_Color(ref areaColor, "AreaColor");
+        ((ISchDataGraphicalObject)document).SetAreaColor(areaColor);
+        bool snapGridOn = true;
+        argSerializer.Import_Boolean(ref snapGridOn, "SnapGridOn");
+        document.SetSnapGridOn(snapGridOn);
+        int snapGridSize = 10;
+        argSerializer.Import_Coord(ref snapGridSize, "SnapGridSize");
+        document.SetSnapGridSize(snapGridSize);
+        bool visibleGridOn = true;
+        argSerializer.Import_Boolean(ref visibleGridOn, "VisibleGridOn");
+        document.SetVisibleGridOn(visibleGridOn);
+        int visibleGridSize = 10;
+        argSerializer.Import_Coord(ref visibleGridSize, "VisibleGridSize");
+        document.SetVisibleGridSize(visibleGridSize);
+        int customX = 1500;
+        argSerializer.Import_Coord(ref customX, "CustomX");
+        document.SetCustomX(customX);
+        int customY = 950;
+        argSerializer.Import_Coord(ref customY, "CustomY");
+        document.SetCustomY(customY);
+        bool useCustomSheet = true;
+        argSerializer.Import_Boolean(ref useCustomSheet, "UseCustomSheet");
+        document.SetUseCustomSheet(useCustomSheet);
+        bool showHiddenPins = false;
+        argSerializer.Import_Boolean(ref showHiddenPins, "ShowHiddenPins");
+        document.SetShowHiddenPins(showHiddenPins);
+        bool referenceZonesOn = false;
+        argSerializer.Import_Boolean(ref referenceZonesOn, "ReferenceZonesOn");
         // The stored flag is negated before it reaches the document. With the false default, a
         // file without this key ends up with reference zones on.
-        document.SetReferenceZonesOn(!argValue22);
-        int argValue23 = 6;
-        argSerializer.Import_LongInt(ref argValue23, "CustomXZones");
-        document.SetCustomXZones(argValue23);
-        int argValue24 = 4;
-        argSerializer.Import_LongInt(ref argValue24, "CustomYZones");
-        document.SetCustomYZones(argValue24);
-        int argValue25 = 20;
-        argSerializer.Import_Coord(ref argValue25, "CustomMarginWidth");
-        document.SetCustomMarginWidth(argValue25);
-        bool argValue26 = false;
-        argSerializer.Import_Boolean(ref argValue26, "ShowTemplateGraphics");
-        document.SetShowTemplateGraphics(argValue26);
-        TUnit argValue27 = TUnit.eImperial;
-        argSerializer.Import_DisplayUnit(ref argValue27, "Display_Unit", TUnit.eImperial);
+        document.SetReferenceZonesOn(!referenceZonesOn);
+        int customXZones = 6;
+        argSerializer.Import_LongInt(ref customXZones, "CustomXZones");
+        document.SetCustomXZones(customXZones);
+        int customYZones = 4;
+        argSerializer.Import_LongInt(ref customYZones, "CustomYZones");
+        document.SetCustomYZones(customYZones);
+        int customMarginWidth = 20;
+        argSerializer.Import_Coord(ref customMarginWidth, "CustomMarginWidth");
+        document.SetCustomMarginWidth(customMarginWidth);
+        bool showTemplateGraphics = false;
+        argSerializer.Import_Boolean(ref showTemplateGraphics, "ShowTemplateGraphics");
+        document.SetShowTemplateGraphics(showTemplateGraphics);
+        TUnit displayUnit = TUnit.eImperial;
+        argSerializer.Import_DisplayUnit(ref displayUnit, "Display_Unit", TUnit.eImperial);
         // The unit read from the file goes through the minor-version migration before it is
         // applied, so the document never sees the raw stored value.
-        document.SetDisplayUnit(MigrationMinorV2.MigrateTUnit(argValue27));
-        TSheetReferenceZoneStyle argValue28 = TSheetReferenceZoneStyle.SRZS_NONE;
-        argSerializer.Import_ReferenceZoneStyle(ref argValue28, "ReferenceZoneStyle", TSheetReferenceZoneStyle.SRZS_NONE);
-        document.SetReferenceZoneStyle(argValue28);
-        string argValue29 = string.Empty;
-        argSerializer.Import_DynamicString(ref argValue29, "ReleaseVaultGUID");
-        document.SetReleaseVaultGUID(argValue29);
-        string argValue30 = string.Empty;
-        argSerializer.Import_DynamicString(ref argValue30, "ReleaseItemGUID");
-        document.SetReleaseItemGUID(argValue30);
-        string argValue31 = string.Empty;
-        argSerializer.Import_DynamicString(ref argValue31, "ItemRevisionGUID");
-        document.SetItemRevisionGUID(argValue31);
-        string argValue32 = string.Empty;
+        document.SetDisplayUnit(MigrationMinorV2.MigrateTUnit(displayUnit));
+        TSheetReferenceZoneStyle referenceZoneStyle = TSheetReferenceZoneStyle.SRZS_NONE;
+        argSerializer.Import_ReferenceZoneStyle(ref referenceZoneStyle, "ReferenceZoneStyle", TSheetReferenceZoneStyle.SRZS_NONE);
+        document.SetReferenceZoneStyle(referenceZoneStyle);
+        string releaseVaultGUID = string.Empty;
+        argSerializer.Import_DynamicString(ref releaseVaultGUID, "ReleaseVaultGUID");
+        document.SetReleaseVaultGUID(releaseVaultGUID);
+        string releaseItemGUID = string.Empty;
+        argSerializer.Import_DynamicString(ref releaseItemGUID, "ReleaseItemGUID");
+        document.SetReleaseItemGUID(releaseItemGUID);
+        string itemRevisionGUID = string.Empty;
+        argSerializer.Import_DynamicString(ref itemRevisionGUID, "ItemRevisionGUID");
+        document.SetItemRevisionGUID(itemRevisionGUID);
+        string templateFileName = string.Empty;
         // Template and props identifiers use Import_String, while the release and revision
         // identifiers above use Import_DynamicString. Changing the reader for a key changes how it
         // is read from the file.
-        argSerializer.Import_String(ref argValue32, "TemplateFileName");
-        document.SetTemplateFileName(argValue32);
-        string argValue33 = string.Empty;
-        argSerializer.Import_String(ref argValue33, "TemplateVaultGUID");
-        document.SetTemplateVaultGUID(argValue33);
-        string argValue34 = string.Empty;
-        argSerializer.Import_String(ref argValue34, "TemplateItemGUID");
-        document.SetTemplateItemGUID(argValue34);
-        string argValue35 = string.Empty;
-        argSerializer.Import_String(ref argValue35, "TemplateRevisionGUID");
-        document.SetTemplateRevisionGUID(argValue35);
-        string argValue36 = string.Empty;
-        argSerializer.Import_String(ref argValue36, "TemplateVaultHRID");
-        document.SetTemplateVaultHRID(argValue36);
-        string argValue37 = string.Empty;
-        argSerializer.Import_String(ref argValue37, "TemplateRevisionHRID");
-        document.SetTemplateRevisionHRID(argValue37);
-        string argValue38 = string.Empty;
-        argSerializer.Import_String(ref argValue38, "PropsVaultGUID");
-        document.SetPropsVaultGUID(argValue38);
-        string argValue39 = string.Empty;
-        argSerializer.Import_String(ref argValue39, "PropsRevisionGUID");
-        document.SetPropsRevisionGUID(argValue39);
-        string argValue40 = string.Empty;
-        argSerializer.Import_DynamicString(ref argValue40, "FileVersionInfo");
-        document.SetFileVersionInfo(argValue40);
+        argSerializer.Import_String(ref templateFileName, "TemplateFileName");
+        document.SetTemplateFileName(templateFileName);
+        string templateVaultGUID = string.Empty;
+        argSerializer.Import_String(ref templateVaultGUID, "TemplateVaultGUID");
+        document.SetTemplateVaultGUID(templateVaultGUID);
+        string templateItemGUID = string.Empty;
+        argSerializer.Import_String(ref templateItemGUID, "TemplateItemGUID");
+        document.SetTemplateItemGUID(templateItemGUID);
+        string templateRevisionGUID = string.Empty;
+        argSerializer.Import_String(ref templateRevisionGUID, "TemplateRevisionGUID");
+        document.SetTemplateRevisionGUID(templateRevisionGUID);
+        string templateVaultHRID = string.Empty;
+        argSerializer.Import_String(ref templateVaultHRID, "TemplateVaultHRID");
+        document.SetTemplateVaultHRID(templateVaultHRID);
+        string templateRevisionHRID = string.Empty;
+        argSerializer.Import_String(ref templateRevisionHRID, "TemplateRevisionHRID");
+        document.SetTemplateRevisionHRID(templateRevisionHRID);
+        string propsVaultGUID = string.Empty;
+        argSerializer.Import_String(ref propsVaultGUID, "PropsVaultGUID");
+        document.SetPropsVaultGUID(propsVaultGUID);
+        string propsRevisionGUID = string.Empty;
+        argSerializer.Import_String(ref propsRevisionGUID, "PropsRevisionGUID");
+        document.SetPropsRevisionGUID(propsRevisionGUID);
+        string fileVersionInfo = string.Empty;
+        argSerializer.Import_DynamicString(ref fileVersionInfo, "FileVersionInfo");
+        document.SetFileVersionInfo(fileVersionInfo);
     }
 
     protected override void ExportSheet(RT_SchDataModel.ISchDataSerializer argSerializer, RT_SchDataModel.ISchDataObject argObject)
@@ -213,9 +213,9 @@ public sealed partial class FileFormatV5 : FileFormatBase
         }
         ImportDocument(serializer, harnessDocument);
         // Millimetres apply when the file has no HarnessLengthUnit key.
-        THarnessLengthUnit argValue = THarnessLengthUnit.eMillimeter;
-        serializer.Import_HarnessLengthUnit(ref argValue, "HarnessLengthUnit");
-        harnessDocument.LengthUnit = argValue;
+        THarnessLengthUnit harnessLengthUnit = THarnessLengthUnit.eMillimeter;
+        serializer.Import_HarnessLengthUnit(ref harnessLengthUnit, "HarnessLengthUnit");
+        harnessDocument.LengthUnit = harnessLengthUnit;
     }
 
     protected override void ExportHarnessWiringDiagram(RT_SchDataModel.ISchDataSerializer serializer, RT_SchDataModel.ISchDataObject objectInstance)
@@ -323,22 +323,22 @@ public sealed partial class FileFormatV5 : FileFormatBase
         ImportWire(serializer, harnessWire);
         // The colour local is reset to 0 before each read so that a missing key yields 0 instead
         // of the previous colour.
-        uint argValue = 0u;
-        serializer.Import_Color(ref argValue, "SecondaryColor");
-        harnessWire.SecondaryColor = argValue;
-        argValue = 0u;
-        serializer.Import_Color(ref argValue, "TertiaryColor");
-        harnessWire.TertiaryColor = argValue;
-        argValue = 0u;
-        serializer.Import_Color(ref argValue, "BorderColor");
-        harnessWire.BorderColor = argValue;
-        string argValue2 = string.Empty;
+        uint color = 0u;
+        serializer.Import_Color(ref color, "SecondaryColor");
+        harnessWire.SecondaryColor = color;
+        color = 0u;
+        serializer.Import_Color(ref color, "TertiaryColor");
+        harnessWire.TertiaryColor = color;
+        color = 0u;
+        serializer.Import_Color(ref color, "BorderColor");
+        harnessWire.BorderColor = color;
+        string endVertex1ConnectedObjectUniqueID = string.Empty;
         // An empty string means the end vertex has no connected object recorded in the file.
-        serializer.Import_DynamicString(ref argValue2, "EndVertex1ConnectedObjectUniqueID");
-        harnessWire.EndVertex1ConnectedObjectUniqueId = argValue2;
-        string argValue3 = string.Empty;
-        serializer.Import_DynamicString(ref argValue3, "EndVertex2ConnectedObjectUniqueID");
-        harnessWire.EndVertex2ConnectedObjectUniqueId = argValue3;
+        serializer.Import_DynamicString(ref endVertex1ConnectedObjectUniqueID, "EndVertex1ConnectedObjectUniqueID");
+        harnessWire.EndVertex1ConnectedObjectUniqueId = endVertex1ConnectedObjectUniqueID;
+        string endVertex2ConnectedObjectUniqueID = string.Empty;
+        serializer.Import_DynamicString(ref endVertex2ConnectedObjectUniqueID, "EndVertex2ConnectedObjectUniqueID");
+        harnessWire.EndVertex2ConnectedObjectUniqueId = endVertex2ConnectedObjectUniqueID;
         // Each list property is replaced wholesale by the imported result. Existing entries on the
         // wire are not merged.
         harnessWire.ConnectedInlineSplicesUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedInlineSplicesUniqueIdsCount", "ConnectedInlineSpliceUniqueId");
@@ -347,13 +347,13 @@ public sealed partial class FileFormatV5 : FileFormatBase
         harnessWire.ConnectedTwistsUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedTwistsUniqueIdsCount", "ConnectedTwistUniqueId");
         harnessWire.ConnectedCablesUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedCablesUniqueIdsCount", "ConnectedCableUniqueId");
         ImportLibraryComponent(serializer, harnessWire);
-        bool argValue4 = false;
-        serializer.Import_Boolean(ref argValue4, "DesignatorLocked");
-        harnessWire.DesignatorLocked = argValue4;
-        byte argValue5 = 0;
-        serializer.Import_Byte(ref argValue5, "ComponentKind");
+        bool designatorLocked = false;
+        serializer.Import_Boolean(ref designatorLocked, "DesignatorLocked");
+        harnessWire.DesignatorLocked = designatorLocked;
+        byte componentKind = 0;
+        serializer.Import_Byte(ref componentKind, "ComponentKind");
         // The stored byte is widened and cast back to TComponentKind without a range check.
-        harnessWire.SetComponentKind((RT_Workspace.TComponentKind)(int)argValue5);
+        harnessWire.SetComponentKind((RT_Workspace.TComponentKind)(int)componentKind);
     }
 
     /// <summary>
@@ -362,35 +362,35 @@ public sealed partial class FileFormatV5 : FileFormatBase
     /// </summary>
     private void ImportLibraryComponent(RT_SchDataModel.ISchDataSerializer serializer, ISchDataLibraryComponent libraryComponent)
     {
-        string argValue = string.Empty;
-        serializer.Import_DynamicString(ref argValue, "VaultGUID");
-        libraryComponent.SetVaultGUID(argValue);
-        string argValue2 = string.Empty;
-        serializer.Import_DynamicString(ref argValue2, "ItemGUID");
-        libraryComponent.SetItemGUID(argValue2);
-        string argValue3 = string.Empty;
-        serializer.Import_DynamicString(ref argValue3, "RevisionGUID");
-        libraryComponent.SetRevisionGUID(argValue3);
-        string argValue4 = string.Empty;
-        serializer.Import_DynamicString(ref argValue4, "DesignItemId");
-        libraryComponent.SetDesignItemId(argValue4);
-        string argValue5 = string.Empty;
-        serializer.Import_DynamicString(ref argValue5, "SourceLibraryName");
-        libraryComponent.SetSourceLibraryName(argValue5);
-        string argValue6 = string.Empty;
-        serializer.Import_DynamicString(ref argValue6, "LibraryPath");
-        libraryComponent.SetLibraryPath(argValue6);
-        string argValue7 = string.Empty;
-        serializer.Import_DynamicString(ref argValue7, "LibReference");
-        libraryComponent.SetLibReference(argValue7);
-        bool argValue8 = false;
+        string vaultGUID = string.Empty;
+        serializer.Import_DynamicString(ref vaultGUID, "VaultGUID");
+        libraryComponent.SetVaultGUID(vaultGUID);
+        string itemGUID = string.Empty;
+        serializer.Import_DynamicString(ref itemGUID, "ItemGUID");
+        libraryComponent.SetItemGUID(itemGUID);
+        string revisionGUID = string.Empty;
+        serializer.Import_DynamicString(ref revisionGUID, "RevisionGUID");
+        libraryComponent.SetRevisionGUID(revisionGUID);
+        string designItemId = string.Empty;
+        serializer.Import_DynamicString(ref designItemId, "DesignItemId");
+        libraryComponent.SetDesignItemId(designItemId);
+        string sourceLibraryName = string.Empty;
+        serializer.Import_DynamicString(ref sourceLibraryName, "SourceLibraryName");
+        libraryComponent.SetSourceLibraryName(sourceLibraryName);
+        string libraryPath = string.Empty;
+        serializer.Import_DynamicString(ref libraryPath, "LibraryPath");
+        libraryComponent.SetLibraryPath(libraryPath);
+        string libReference = string.Empty;
+        serializer.Import_DynamicString(ref libReference, "LibReference");
+        libraryComponent.SetLibReference(libReference);
+        bool notUseLibraryName = false;
         // The file stores the negated flag NotUseLibraryName. A missing key reads as false, so the
         // component uses the library name by default.
-        serializer.Import_Boolean(ref argValue8, "NotUseLibraryName");
-        libraryComponent.SetUseLibraryName(!argValue8);
-        string argValue9 = string.Empty;
-        serializer.Import_DynamicString(ref argValue9, "DatabaseTableName");
-        libraryComponent.SetDatabaseTableName(argValue9);
+        serializer.Import_Boolean(ref notUseLibraryName, "NotUseLibraryName");
+        libraryComponent.SetUseLibraryName(!notUseLibraryName);
+        string databaseTableName = string.Empty;
+        serializer.Import_DynamicString(ref databaseTableName, "DatabaseTableName");
+        libraryComponent.SetDatabaseTableName(databaseTableName);
     }
 
     /// <summary>
@@ -459,55 +459,55 @@ public sealed partial class FileFormatV5 : FileFormatBase
         // A missing key leaves each local at its initial value. For example, a splice without
         // Style gets HSST_Square8, and one without ShowName is shown.
         ImportGraphicalObject(serializer, harnessSplice);
-        THarnessSpliceStyle argValue = THarnessSpliceStyle.HSST_Square8;
-        serializer.Import_HarnessSpliceStyle(ref argValue, "Style");
-        harnessSplice.Style = argValue;
-        bool argValue2 = true;
-        serializer.Import_Boolean(ref argValue2, "ShowName");
-        harnessSplice.ShowName = argValue2;
+        THarnessSpliceStyle style = THarnessSpliceStyle.HSST_Square8;
+        serializer.Import_HarnessSpliceStyle(ref style, "Style");
+        harnessSplice.Style = style;
+        bool showName = true;
+        serializer.Import_Boolean(ref showName, "ShowName");
+        harnessSplice.ShowName = showName;
         harnessSplice.ConnectedWiresUniqueIds = ImportConnectedObjectsUniqueIds(serializer, "ConnectedWiresUniqueIdsCount", "ConnectedWireUniqueId");
-        string argValue3 = string.Empty;
-        serializer.Import_DynamicString(ref argValue3, "ConnectedObjectUniqueId");
-        harnessSplice.ConnectedInlineWireUniqueId = argValue3;
+        string connectedObjectUniqueId = string.Empty;
+        serializer.Import_DynamicString(ref connectedObjectUniqueId, "ConnectedObjectUniqueId");
+        harnessSplice.ConnectedInlineWireUniqueId = connectedObjectUniqueId;
         // Each coordinate defaults to 0 on its own, so a file carrying only Location.X places the
         // splice on Y = 0.
-        TLocation argValue4 = default(TLocation);
-        argValue4.X = 0;
-        argValue4.Y = 0;
-        serializer.Import_Coord(ref argValue4.X, "Location.X");
-        serializer.Import_Coord(ref argValue4.Y, "Location.Y");
-        harnessSplice.SetLocation(argValue4);
-        TRotationBy90 argValue5 = TRotationBy90.eRotate0;
-        serializer.Import_RotationBy90(ref argValue5, "Orientation");
-        harnessSplice.SetOrientation(argValue5);
-        uint argValue6 = 0u;
-        serializer.Import_Color(ref argValue6, "Color");
-        harnessSplice.SetColor(argValue6);
-        argValue6 = 0u;
-        serializer.Import_Color(ref argValue6, "AreaColor");
-        harnessSplice.SetAreaColor(argValue6);
-        argValue6 = 0u;
-        serializer.Import_Color(ref argValue6, "BorderColor");
-        harnessSplice.BorderColor = argValue6;
-        int argValue7 = 0;
+        TLocation location = default(TLocation);
+        location.X = 0;
+        location.Y = 0;
+        serializer.Import_Coord(ref location.X, "Location.X");
+        serializer.Import_Coord(ref location.Y, "Location.Y");
+        harnessSplice.SetLocation(location);
+        TRotationBy90 orientation = TRotationBy90.eRotate0;
+        serializer.Import_RotationBy90(ref orientation, "Orientation");
+        harnessSplice.SetOrientation(orientation);
+        uint color = 0u;
+        serializer.Import_Color(ref color, "Color");
+        harnessSplice.SetColor(color);
+        color = 0u;
+        serializer.Import_Color(ref color, "AreaColor");
+        harnessSplice.SetAreaColor(color);
+        color = 0u;
+        serializer.Import_Color(ref color, "BorderColor");
+        harnessSplice.BorderColor = color;
+        int fontID = 0;
         // When the FontID read fails, the id is forced back to 0, matching the export that omits
         // id 0.
-        if (!serializer.Import_FontID(ref argValue7, "FontID"))
+        if (!serializer.Import_FontID(ref fontID, "FontID"))
         {
-            argValue7 = 0;
+            fontID = 0;
         }
-        harnessSplice.SetFontID(argValue7);
+        harnessSplice.SetFontID(fontID);
         // A splice with no stored Text gets the designator SPL.
-        string argValue8 = "SPL";
-        serializer.Import_DynamicString(ref argValue8, "Text");
-        harnessSplice.SetText(argValue8);
-        string argValue9 = string.Empty;
-        serializer.Import_DynamicString(ref argValue9, "UniqueID");
-        harnessSplice.SetUniqueId(argValue9);
+        string text = "SPL";
+        serializer.Import_DynamicString(ref text, "Text");
+        harnessSplice.SetText(text);
+        string uniqueID = string.Empty;
+        serializer.Import_DynamicString(ref uniqueID, "UniqueID");
+        harnessSplice.SetUniqueId(uniqueID);
         // Here DesignatorLocked defaults to true. Wires and layout labels default to false.
-        bool argValue10 = true;
-        serializer.Import_Boolean(ref argValue10, "DesignatorLocked");
-        harnessSplice.DesignatorLocked = argValue10;
+        bool designatorLocked = true;
+        serializer.Import_Boolean(ref designatorLocked, "DesignatorLocked");
+        harnessSplice.DesignatorLocked = designatorLocked;
     }
 
     /// <summary>
@@ -554,58 +554,58 @@ public sealed partial class FileFormatV5 : FileFormatBase
         {
             return;
         }
-        THorizontalAlign argValue = THorizontalAlign.eHorizontalCentreAlign;
-        serializer.Import_HorizontalAlign(ref argValue, "Alignment");
-        harnessLayoutLabel.Alignment = argValue;
-        uint argValue2 = 0u;
+        THorizontalAlign alignment = THorizontalAlign.eHorizontalCentreAlign;
+        serializer.Import_HorizontalAlign(ref alignment, "Alignment");
+        harnessLayoutLabel.Alignment = alignment;
+        uint color = 0u;
         // AreaColor uses the reader's explicit default of 16777215 when the key is missing.
         // TextColor falls back to 0.
-        serializer.Import_ColorWithDefaultValue(ref argValue2, "AreaColor", 16777215u);
-        harnessLayoutLabel.SetAreaColor(argValue2);
-        argValue2 = 0u;
-        serializer.Import_Color(ref argValue2, "TextColor");
-        harnessLayoutLabel.TextColor = argValue2;
-        bool argValue3 = false;
-        serializer.Import_Boolean(ref argValue3, "ShowOnlyFirstLine");
-        harnessLayoutLabel.ShowOnlyFirstLine = argValue3;
+        serializer.Import_ColorWithDefaultValue(ref color, "AreaColor", 16777215u);
+        harnessLayoutLabel.SetAreaColor(color);
+        color = 0u;
+        serializer.Import_Color(ref color, "TextColor");
+        harnessLayoutLabel.TextColor = color;
+        bool showOnlyFirstLine = false;
+        serializer.Import_Boolean(ref showOnlyFirstLine, "ShowOnlyFirstLine");
+        harnessLayoutLabel.ShowOnlyFirstLine = showOnlyFirstLine;
         // A label without stored text gets the literal Text.
-        string argValue4 = "Text";
-        serializer.Import_DynamicString(ref argValue4, "Text");
-        harnessLayoutLabel.EncodedText = argValue4;
-        bool argValue5 = false;
-        serializer.Import_Boolean(ref argValue5, "DesignatorLocked");
-        harnessLayoutLabel.DesignatorLocked = argValue5;
-        string argValue6 = string.Empty;
-        serializer.Import_DynamicString(ref argValue6, "VaultGUID");
-        harnessLayoutLabel.SetVaultGUID(argValue6);
-        string argValue7 = string.Empty;
-        serializer.Import_DynamicString(ref argValue7, "ItemGUID");
-        harnessLayoutLabel.SetItemGUID(argValue7);
-        string argValue8 = string.Empty;
-        serializer.Import_DynamicString(ref argValue8, "RevisionGUID");
-        harnessLayoutLabel.SetRevisionGUID(argValue8);
-        string argValue9 = string.Empty;
-        serializer.Import_DynamicString(ref argValue9, "DesignItemId");
-        harnessLayoutLabel.SetDesignItemId(argValue9);
-        string argValue10 = string.Empty;
-        serializer.Import_DynamicString(ref argValue10, "SourceLibraryName");
-        harnessLayoutLabel.SetSourceLibraryName(argValue10);
-        string argValue11 = string.Empty;
-        serializer.Import_DynamicString(ref argValue11, "LibraryPath");
-        harnessLayoutLabel.SetLibraryPath(argValue11);
-        string argValue12 = string.Empty;
-        serializer.Import_DynamicString(ref argValue12, "LibReference");
-        harnessLayoutLabel.SetLibReference(argValue12);
-        bool argValue13 = false;
-        serializer.Import_Boolean(ref argValue13, "NotUseLibraryName");
+        string encodedText = "Text";
+        serializer.Import_DynamicString(ref encodedText, "Text");
+        harnessLayoutLabel.EncodedText = encodedText;
+        bool designatorLocked = false;
+        serializer.Import_Boolean(ref designatorLocked, "DesignatorLocked");
+        harnessLayoutLabel.DesignatorLocked = designatorLocked;
+        string vaultGUID = string.Empty;
+        serializer.Import_DynamicString(ref vaultGUID, "VaultGUID");
+        harnessLayoutLabel.SetVaultGUID(vaultGUID);
+        string itemGUID = string.Empty;
+        serializer.Import_DynamicString(ref itemGUID, "ItemGUID");
+        harnessLayoutLabel.SetItemGUID(itemGUID);
+        string revisionGUID = string.Empty;
+        serializer.Import_DynamicString(ref revisionGUID, "RevisionGUID");
+        harnessLayoutLabel.SetRevisionGUID(revisionGUID);
+        string designItemId = string.Empty;
+        serializer.Import_DynamicString(ref designItemId, "DesignItemId");
+        harnessLayoutLabel.SetDesignItemId(designItemId);
+        string sourceLibraryName = string.Empty;
+        serializer.Import_DynamicString(ref sourceLibraryName, "SourceLibraryName");
+        harnessLayoutLabel.SetSourceLibraryName(sourceLibraryName);
+        string libraryPath = string.Empty;
+        serializer.Import_DynamicString(ref libraryPath, "LibraryPath");
+        harnessLayoutLabel.SetLibraryPath(libraryPath);
+        string libReference = string.Empty;
+        serializer.Import_DynamicString(ref libReference, "LibReference");
+        harnessLayoutLabel.SetLibReference(libReference);
+        bool notUseLibraryName = false;
+        serializer.Import_Boolean(ref notUseLibraryName, "NotUseLibraryName");
         // The stored value is the negated NotUseLibraryName flag, as in ImportLibraryComponent.
-        harnessLayoutLabel.SetUseLibraryName(!argValue13);
-        string argValue14 = string.Empty;
-        serializer.Import_DynamicString(ref argValue14, "DatabaseTableName");
-        harnessLayoutLabel.SetDatabaseTableName(argValue14);
-        byte argValue15 = 0;
-        serializer.Import_Byte(ref argValue15, "ComponentKind");
+        harnessLayoutLabel.SetUseLibraryName(!notUseLibraryName);
+        string databaseTableName = string.Empty;
+        serializer.Import_DynamicString(ref databaseTableName, "DatabaseTableName");
+        harnessLayoutLabel.SetDatabaseTableName(databaseTableName);
+        byte componentKind = 0;
+        serializer.Import_Byte(ref componentKind, "ComponentKind");
         // The byte is cast back to TComponentKind as in ImportHarnessWire.
-        harnessLayoutLabel.SetComponentKind((RT_Workspace.TComponentKind)(int)argValue15);
+        harnessLayoutLabel.SetComponentKind((RT_Workspace.TComponentKind)(int)componentKind);
     }
 }
