@@ -50,17 +50,17 @@ public static class FormulasUtils
 	/// </summary>
 	public static IList<string> ParseTextFrameFormulas(string text)
 	{
-		List<string> list = new List<string>();
+		List<string> formulas = new List<string>();
 		// Splitting on each newline character separately yields empty lines for CRLF, which the
 		// loop simply skips.
-		foreach (string text2 in text.Split(Environment.NewLine.ToCharArray()))
+		foreach (string line in text.Split(Environment.NewLine.ToCharArray()))
 		{
 			bool inQuotationMarks = false;
 			bool inQuoteMarks = false;
 			StringBuilder stringBuilder = null;
-			for (int i = 0; i < text2.Length; i++)
+			for (int i = 0; i < line.Length; i++)
 			{
-				char c = text2[i];
+				char c = line[i];
 				if (IsApostropheChar(c))
 				{
 					inQuotationMarks = !inQuotationMarks;
@@ -69,14 +69,14 @@ public static class FormulasUtils
 				{
 					inQuoteMarks = !inQuoteMarks;
 				}
-				else if (IsCorrectBeginChar(c, text2, i) && stringBuilder == null)
+				else if (IsCorrectBeginChar(c, line, i) && stringBuilder == null)
 				{
 					stringBuilder = new StringBuilder();
 					// Quote state is reset at each formula start, so quotes before the '=' do not
 					// affect where it ends.
 					inQuotationMarks = false;
 					inQuoteMarks = false;
-					if (IsBeginCharEscaped(text2, i))
+					if (IsBeginCharEscaped(line, i))
 					{
 						stringBuilder.Append('/');
 					}
@@ -86,7 +86,7 @@ public static class FormulasUtils
 					// A lone "=" (length 1) is not reported.
 					if (stringBuilder.Length > 1)
 					{
-						list.Add(stringBuilder.ToString());
+						formulas.Add(stringBuilder.ToString());
 					}
 					stringBuilder = null;
 				}
@@ -97,10 +97,10 @@ public static class FormulasUtils
 			// A formula still open at line end is kept only if its quotes are balanced.
 			if (stringBuilder?.Length > 1 && !IsInsideQuoteMarks(inQuotationMarks, inQuoteMarks))
 			{
-				list.Add(stringBuilder.ToString());
+				formulas.Add(stringBuilder.ToString());
 			}
 		}
-		return list;
+		return formulas;
 	}
 
 	public static bool IsTextFrameFormulaEscaped(string text)
