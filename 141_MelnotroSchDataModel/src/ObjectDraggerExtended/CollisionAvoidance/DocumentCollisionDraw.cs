@@ -73,12 +73,12 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended.CollisionAvoidance
         {
           foreach (var segment in segmentData.Segments)
           {
-            var (item1, item2) = segment;
-            var modLocation = new TLocation { X = item1.X - pointMod, Y = item1.Y - pointMod };
-            // Pads the segment's bounding box by pointMod on each side. This assumes item1 is the
+            var (start, end) = segment;
+            var modLocation = new TLocation { X = start.X - pointMod, Y = start.Y - pointMod };
+            // Pads the segment's bounding box by pointMod on each side. This assumes start is the
             // lower-left end. A segment given in the other order gives a box shrunk by the padding
             // instead.
-            AddRectDraw(modLocation, new TLocation { X = item2.X + pointMod, Y = item2.Y + pointMod });
+            AddRectDraw(modLocation, new TLocation { X = end.X + pointMod, Y = end.Y + pointMod });
           }
         }
       }
