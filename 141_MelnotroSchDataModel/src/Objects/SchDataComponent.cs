@@ -718,10 +718,10 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			SchDataIterator schDataIterator = new SchDataIterator(this);
 			schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 			schDataIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
-			foreach (ISchDataObject item in schDataIterator)
+			foreach (ISchDataObject implementation in schDataIterator)
 			{
-				schDataImplementationList.Add(item);
-				Remove(item);
+				schDataImplementationList.Add(implementation);
+				Remove(implementation);
 			}
 			// This is taken before the base call adds anything, so the list records the index at
 			// which the component's own entries begin in argBaseList.
@@ -730,13 +730,13 @@ public class SchDataComponent : SchDataParametrizedGroup, ISchDataComponent, ISc
 			schDataImplementationList.AddToListForSave(argBaseList, argAdditionalList);
 			// The implementations are moved back, so after the save the component holds them again
 			// as children.
-			SchDataIterator schDataIterator2 = new SchDataIterator(schDataImplementationList);
-			schDataIterator2.SetDepth(TLookupDepth.eLookupFirstLevel);
-			schDataIterator2.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
-			foreach (ISchDataObject item2 in schDataIterator2)
+			SchDataIterator listIterator = new SchDataIterator(schDataImplementationList);
+			listIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+			listIterator.AddObjectIdFilter(SchDataConsts.ImplementationObjectSet);
+			foreach (ISchDataObject implementation in listIterator)
 			{
-				schDataImplementationList.Remove(item2);
-				Add(item2);
+				schDataImplementationList.Remove(implementation);
+				Add(implementation);
 			}
 		}
 
