@@ -209,21 +209,21 @@ public class SchDataImplementation : SchDataContainer, ISchDataImplementation
 		schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
 		schDataIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
 		// Removing while iterating assumes the iterator tolerates changes to the container.
-		foreach (ISchDataObject item in schDataIterator)
+		foreach (ISchDataObject parameter in schDataIterator)
 		{
-			schDataParameterList.Add(item);
-			Remove(item);
+			schDataParameterList.Add(parameter);
+			Remove(parameter);
 		}
 		schDataParameterList.SetOwnerIndexForSave(argBaseList.Count());
 		base.AddToListForSave(argBaseList, argAdditionalList);
 		schDataParameterList.AddToListForSave(argBaseList, argAdditionalList);
-		SchDataIterator schDataIterator2 = new SchDataIterator(schDataParameterList);
-		schDataIterator2.SetDepth(TLookupDepth.eLookupFirstLevel);
-		schDataIterator2.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
-		foreach (ISchDataObject item2 in schDataIterator2)
+		SchDataIterator listIterator = new SchDataIterator(schDataParameterList);
+		listIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
+		listIterator.AddObjectIdFilter(SchDataConsts.ParameterObjectSet);
+		foreach (ISchDataObject parameter in listIterator)
 		{
-			schDataParameterList.Remove(item2);
-			Add(item2);
+			schDataParameterList.Remove(parameter);
+			Add(parameter);
 		}
 	}
 
