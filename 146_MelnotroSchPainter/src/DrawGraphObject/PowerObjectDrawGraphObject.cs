@@ -34,71 +34,71 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		/// </summary>
 		private void DisplayName(ISchPainterContext context, ISchPowerObject powerObj, int powerLen, TPowerObjectStyle style, TRotationBy90 orientation)
 		{
-			TLocation state_Location = powerObj.GetState_Location();
-			int num = state_Location.X;
-			int num2 = state_Location.Y;
+			TLocation location = powerObj.GetState_Location();
+			int textX = location.X;
+			int textY = location.Y;
 			TextAlignment alignment = TextAlignment.Bottom;
 			// Offset from the location to the far edge of the symbol. Example: a plain ground with
 			// a stem of 1000000 gives 2000000, because its bars reach about one more stem length;
 			// a GOST earth with a stem of 1600000 gives 2800000, clearing the 1200000 circle
 			// radius.
-			int num3;
+			int symbolExtent;
 			if (IsGroundTypeStyle(style))
 			{
 				if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 				{
-					num3 = powerLen + 1200000;
+					symbolExtent = powerLen + 1200000;
 				}
 				else if (style == TPowerObjectStyle.eGOSTPowerGndPower)
 				{
-					num3 = powerLen + 800000;
+					symbolExtent = powerLen + 800000;
 				}
 				else
 				{
-					num3 = 2 * powerLen;
+					symbolExtent = 2 * powerLen;
 				}
 			}
 			else
 			{
-				num3 = powerLen;
+				symbolExtent = powerLen;
 			}
-			string state_DisplayString = powerObj.GetState_DisplayString();
-			int num4 = powerObj.GetState_FontId();
+			string displayString = powerObj.GetState_DisplayString();
+			int fontId = powerObj.GetState_FontId();
 			// A font id of zero means no font was chosen, so the horizontal system font is used
 			// instead.
-			if (num4 == 0)
+			if (fontId == 0)
 			{
-				num4 = context.Settings.HorizontalSysFontId;
+				fontId = context.Settings.HorizontalSysFontId;
 			}
-			FontInfo fontInfo = GetFontInfo(context, num4);
+			FontInfo fontInfo = GetFontInfo(context, fontId);
 			switch (orientation)
 			{
 			// At 0 and 180 degrees the text sits beside the symbol, so it gets a further 200000
 			// gap and is shifted by half its height to centre it vertically on the stem.
 			case TRotationBy90.eRotate180:
 				alignment = TextAlignment.Right | TextAlignment.Bottom;
-				num -= num3 + 200000;
-				num2 -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
+				textX -= symbolExtent + 200000;
+				textY -= MeasureString(context, displayString, fontInfo).Height / 2;
 				break;
 			// At 90 and 270 degrees the text is centred horizontally above or below the symbol, so
 			// no height correction is applied.
 			case TRotationBy90.eRotate90:
 				alignment = TextAlignment.Center | TextAlignment.Bottom;
-				num2 += num3;
+				textY += symbolExtent;
 				break;
 			case TRotationBy90.eRotate270:
 				alignment = TextAlignment.Center;
-				num2 -= num3;
+				textY -= symbolExtent;
 				break;
 			case TRotationBy90.eRotate0:
 				alignment = TextAlignment.Bottom;
-				num += num3 + 200000;
-				num2 -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
+				textX += symbolExtent + 200000;
+				textY -= MeasureString(context, displayString, fontInfo).Height / 2;
 				break;
 			}
 			Color foreColor = ColorManager.FromDelphiColor(powerObj.GetState_Color());
 			// Text is always drawn unrotated, whatever the object's orientation.
-			DrawTextWithOverline(context, num, num2, state_DisplayString, fontInfo, foreColor, alignment, TRotationBy90.eRotate0);
+			DrawTextWithOverline(context, textX, textY, displayString, fontInfo, foreColor, alignment, TRotationBy90.eRotate0);
 		}
 
 		public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -117,15 +117,15 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			if (schPowerObject.GetState_ShowNetName() && schPowerObject is ISchematicCustomTextRectObject schematicCustomTextRectObject)
 			{
 				Color foreColor = ColorManager.FromDelphiColor(schPowerObject.GetState_Color());
-				string state_DisplayString = schPowerObject.GetState_DisplayString();
-				int num = schPowerObject.GetState_FontId();
-				if (num == 0)
+				string displayString = schPowerObject.GetState_DisplayString();
+				int fontId = schPowerObject.GetState_FontId();
+				if (fontId == 0)
 				{
-					num = context.Settings.HorizontalSysFontId;
+					fontId = context.Settings.HorizontalSysFontId;
 				}
-				FontInfo fontInfo = GetFontInfo(context, num);
+				FontInfo fontInfo = GetFontInfo(context, fontId);
 				// The text anchor is the rectangle's x1 and y2 corner.
-				DrawTextWithOverline(context, schematicCustomTextRectObject.TextRect.x1, schematicCustomTextRectObject.TextRect.y2, state_DisplayString, fontInfo, foreColor, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0);
+				DrawTextWithOverline(context, schematicCustomTextRectObject.TextRect.x1, schematicCustomTextRectObject.TextRect.y2, displayString, fontInfo, foreColor, TextAlignment.NoUpdateCp, TRotationBy90.eRotate0);
 			}
 		}
 
@@ -152,78 +152,78 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		private void DrawDefaultPowerObject(ISchPainterContext context, ISchPowerObject powerObj)
 		{
 			bool isBusObject = powerObj.IsBusObject();
-			TPowerObjectStyle state_Style = powerObj.GetState_Style();
-			int num;
+			TPowerObjectStyle style = powerObj.GetState_Style();
+			int stemLength;
 			// GOST styles use a longer stem of 1600000, against 1000000 for the others; GOST bar
 			// adds 400000 more, giving 2000000.
-			if (state_Style == TPowerObjectStyle.eGOSTPowerGndPower || state_Style == TPowerObjectStyle.eGOSTPowerGndEarth || state_Style == TPowerObjectStyle.eGOSTPowerBar)
+			if (style == TPowerObjectStyle.eGOSTPowerGndPower || style == TPowerObjectStyle.eGOSTPowerGndEarth || style == TPowerObjectStyle.eGOSTPowerBar)
 			{
-				num = 1600000;
+				stemLength = 1600000;
 			}
 			else
 			{
-				num = 1000000;
+				stemLength = 1000000;
 			}
-			if (state_Style == TPowerObjectStyle.eGOSTPowerBar)
+			if (style == TPowerObjectStyle.eGOSTPowerBar)
 			{
-				num += 400000;
+				stemLength += 400000;
 			}
-			TLocation state_Location = powerObj.GetState_Location();
-			int num2 = state_Location.X;
-			int num3 = state_Location.Y;
+			TLocation location = powerObj.GetState_Location();
+			int locationX = location.X;
+			int locationY = location.Y;
 			// End point of the stem. Styles whose symbol overlaps the stem end (circle, closed
 			// arrow, wave) pull it back so the stem stops at the symbol's edge.
-			int num4;
-			int num5;
+			int stemEndX;
+			int stemEndY;
 			switch (powerObj.GetState_Orientation())
 			{
 			case TRotationBy90.eRotate180:
-				num4 = num2 - num;
-				num5 = num3;
+				stemEndX = locationX - stemLength;
+				stemEndY = locationY;
 				break;
 			case TRotationBy90.eRotate90:
-				num4 = num2;
-				num5 = num3 + num;
+				stemEndX = locationX;
+				stemEndY = locationY + stemLength;
 				break;
 			case TRotationBy90.eRotate270:
-				num4 = num2;
-				num5 = num3 - num;
+				stemEndX = locationX;
+				stemEndY = locationY - stemLength;
 				break;
 			default:
-				num4 = num2 + num;
-				num5 = num3;
+				stemEndX = locationX + stemLength;
+				stemEndY = locationY;
 				break;
 			}
-			// penInfo has width zero and is used for circles and arcs; penInfo2 has width 100000
+			// thinPenInfo has width zero and is used for circles and arcs; symbolPenInfo has width 100000
 			// and is used for symbol strokes.
-			PenInfo penInfo = GetPenInfo(context, powerObj.GetState_Color(), 0, default(DashStyleInfo));
-			PenInfo penInfo2 = GetPenInfo(context, powerObj.GetState_Color(), 100000, default(DashStyleInfo));
+			PenInfo thinPenInfo = GetPenInfo(context, powerObj.GetState_Color(), 0, default(DashStyleInfo));
+			PenInfo symbolPenInfo = GetPenInfo(context, powerObj.GetState_Color(), 100000, default(DashStyleInfo));
 			// Bus objects draw the stem and bar with the small bus line width; other objects reuse
-			// penInfo2.
-			PenInfo penInfo3 = (isBusObject ? GetPenInfo(context, powerObj.GetState_Color(), SchematicConstants.BusLineWidth[TSize.eSmall], default(DashStyleInfo)) : penInfo2);
-			switch (state_Style)
+			// symbolPenInfo.
+			PenInfo stemPenInfo = (isBusObject ? GetPenInfo(context, powerObj.GetState_Color(), SchematicConstants.BusLineWidth[TSize.eSmall], default(DashStyleInfo)) : symbolPenInfo);
+			switch (style)
 			{
 			case TPowerObjectStyle.ePowerCircle:
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawCircle(context, penInfo, num4 + 300000, num5, 300000);
+					DrawCircle(context, thinPenInfo, stemEndX + 300000, stemEndY, 300000);
 					// The circle has radius 300000 and its centre is 300000 inside the stem end,
 					// so the stem is shortened by the full diameter of 600000 and stops at the
 					// circle's near edge.
-					num4 += 600000;
+					stemEndX += 600000;
 					break;
 				case TRotationBy90.eRotate90:
-					DrawCircle(context, penInfo, num4, num5 - 300000, 300000);
-					num5 -= 600000;
+					DrawCircle(context, thinPenInfo, stemEndX, stemEndY - 300000, 300000);
+					stemEndY -= 600000;
 					break;
 				case TRotationBy90.eRotate270:
-					DrawCircle(context, penInfo, num4, num5 + 300000, 300000);
-					num5 += 600000;
+					DrawCircle(context, thinPenInfo, stemEndX, stemEndY + 300000, 300000);
+					stemEndY += 600000;
 					break;
 				default:
-					DrawCircle(context, penInfo, num4 - 300000, num5, 300000);
-					num4 -= 600000;
+					DrawCircle(context, thinPenInfo, stemEndX - 300000, stemEndY, 300000);
+					stemEndX -= 600000;
 					break;
 				}
 				break;
@@ -232,41 +232,41 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawLine(context, penInfo2, num4, num5, num4 + 600000, num5 + 300000);
-					DrawLine(context, penInfo2, num4, num5, num4 + 600000, num5 - 300000);
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX + 600000, stemEndY + 300000);
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX + 600000, stemEndY - 300000);
 					// Only the closed arrow draws the base line and shortens the stem to it; the
 					// GOST arrow stays open and the stem runs to its tip.
-					if (state_Style == TPowerObjectStyle.ePowerArrow)
+					if (style == TPowerObjectStyle.ePowerArrow)
 					{
-						DrawLine(context, penInfo2, num4 + 600000, num5 + 300000, num4 + 600000, num5 - 300000);
-						num4 += 600000;
+						DrawLine(context, symbolPenInfo, stemEndX + 600000, stemEndY + 300000, stemEndX + 600000, stemEndY - 300000);
+						stemEndX += 600000;
 					}
 					break;
 				case TRotationBy90.eRotate90:
-					DrawLine(context, penInfo2, num4, num5, num4 - 300000, num5 - 600000);
-					DrawLine(context, penInfo2, num4, num5, num4 + 300000, num5 - 600000);
-					if (state_Style == TPowerObjectStyle.ePowerArrow)
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX - 300000, stemEndY - 600000);
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX + 300000, stemEndY - 600000);
+					if (style == TPowerObjectStyle.ePowerArrow)
 					{
-						DrawLine(context, penInfo2, num4 - 300000, num5 - 600000, num4 + 300000, num5 - 600000);
-						num5 -= 600000;
+						DrawLine(context, symbolPenInfo, stemEndX - 300000, stemEndY - 600000, stemEndX + 300000, stemEndY - 600000);
+						stemEndY -= 600000;
 					}
 					break;
 				case TRotationBy90.eRotate270:
-					DrawLine(context, penInfo2, num4, num5, num4 - 300000, num5 + 600000);
-					DrawLine(context, penInfo2, num4, num5, num4 + 300000, num5 + 600000);
-					if (state_Style == TPowerObjectStyle.ePowerArrow)
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX - 300000, stemEndY + 600000);
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX + 300000, stemEndY + 600000);
+					if (style == TPowerObjectStyle.ePowerArrow)
 					{
-						DrawLine(context, penInfo2, num4 - 300000, num5 + 600000, num4 + 300000, num5 + 600000);
-						num5 += 600000;
+						DrawLine(context, symbolPenInfo, stemEndX - 300000, stemEndY + 600000, stemEndX + 300000, stemEndY + 600000);
+						stemEndY += 600000;
 					}
 					break;
 				default:
-					DrawLine(context, penInfo2, num4, num5, num4 - 600000, num5 + 300000);
-					DrawLine(context, penInfo2, num4, num5, num4 - 600000, num5 - 300000);
-					if (state_Style == TPowerObjectStyle.ePowerArrow)
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX - 600000, stemEndY + 300000);
+					DrawLine(context, symbolPenInfo, stemEndX, stemEndY, stemEndX - 600000, stemEndY - 300000);
+					if (style == TPowerObjectStyle.ePowerArrow)
 					{
-						DrawLine(context, penInfo2, num4 - 600000, num5 + 300000, num4 - 600000, num5 - 300000);
-						num4 -= 600000;
+						DrawLine(context, symbolPenInfo, stemEndX - 600000, stemEndY + 300000, stemEndX - 600000, stemEndY - 300000);
+						stemEndX -= 600000;
 					}
 					break;
 				}
@@ -277,24 +277,24 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				case TRotationBy90.eRotate180:
 					// Two quarter arcs of radius 400000, centred 800000 apart, form the wave; the
 					// stem is shortened by 400000 to meet their junction.
-					DrawArc(context, penInfo, num4, num5, 400000, 400000, 0f, 90f);
-					DrawArc(context, penInfo, num4 + 800000, num5, 400000, 400000, 180f, 270f);
-					num4 += 400000;
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY, 400000, 400000, 0f, 90f);
+					DrawArc(context, thinPenInfo, stemEndX + 800000, stemEndY, 400000, 400000, 180f, 270f);
+					stemEndX += 400000;
 					break;
 				case TRotationBy90.eRotate90:
-					DrawArc(context, penInfo, num4, num5, 400000, 400000, 270f, 360f);
-					DrawArc(context, penInfo, num4, num5 - 800000, 400000, 400000, 90f, 180f);
-					num5 -= 400000;
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY, 400000, 400000, 270f, 360f);
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY - 800000, 400000, 400000, 90f, 180f);
+					stemEndY -= 400000;
 					break;
 				case TRotationBy90.eRotate270:
-					DrawArc(context, penInfo, num4, num5, 400000, 400000, 90f, 180f);
-					DrawArc(context, penInfo, num4, num5 + 800000, 400000, 400000, 270f, 360f);
-					num5 += 400000;
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY, 400000, 400000, 90f, 180f);
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY + 800000, 400000, 400000, 270f, 360f);
+					stemEndY += 400000;
 					break;
 				default:
-					DrawArc(context, penInfo, num4, num5, 400000, 400000, 180f, 270f);
-					DrawArc(context, penInfo, num4 - 800000, num5, 400000, 400000, 0f, 90f);
-					num4 -= 400000;
+					DrawArc(context, thinPenInfo, stemEndX, stemEndY, 400000, 400000, 180f, 270f);
+					DrawArc(context, thinPenInfo, stemEndX - 800000, stemEndY, 400000, 400000, 0f, 90f);
+					stemEndX -= 400000;
 					break;
 				}
 				break;
@@ -304,28 +304,28 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawLine(context, penInfo2, num2 - num, num3 + 1000000, num2 - num, num3 - 1000000);
-					DrawLine(context, penInfo2, num2 - num - 300000, num3 + 700000, num2 - num - 300000, num3 - 700000);
-					DrawLine(context, penInfo2, num2 - num - 600000, num3 + 400000, num2 - num - 600000, num3 - 400000);
-					DrawLine(context, penInfo2, num2 - num - 900000, num3 + 100000, num2 - num - 900000, num3 - 100000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + 1000000, locationX - stemLength, locationY - 1000000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength - 300000, locationY + 700000, locationX - stemLength - 300000, locationY - 700000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength - 600000, locationY + 400000, locationX - stemLength - 600000, locationY - 400000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength - 900000, locationY + 100000, locationX - stemLength - 900000, locationY - 100000);
 					break;
 				case TRotationBy90.eRotate270:
-					DrawLine(context, penInfo2, num2 - 1000000, num3 - num, num2 + 1000000, num3 - num);
-					DrawLine(context, penInfo2, num2 - 700000, num3 - num - 300000, num2 + 700000, num3 - num - 300000);
-					DrawLine(context, penInfo2, num2 - 400000, num3 - num - 600000, num2 + 400000, num3 - num - 600000);
-					DrawLine(context, penInfo2, num2 - 100000, num3 - num - 900000, num2 + 100000, num3 - num - 900000);
+					DrawLine(context, symbolPenInfo, locationX - 1000000, locationY - stemLength, locationX + 1000000, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - 700000, locationY - stemLength - 300000, locationX + 700000, locationY - stemLength - 300000);
+					DrawLine(context, symbolPenInfo, locationX - 400000, locationY - stemLength - 600000, locationX + 400000, locationY - stemLength - 600000);
+					DrawLine(context, symbolPenInfo, locationX - 100000, locationY - stemLength - 900000, locationX + 100000, locationY - stemLength - 900000);
 					break;
 				case TRotationBy90.eRotate90:
-					DrawLine(context, penInfo2, num2 - 1000000, num3 + num, num2 + 1000000, num3 + num);
-					DrawLine(context, penInfo2, num2 - 700000, num3 + num + 300000, num2 + 700000, num3 + num + 300000);
-					DrawLine(context, penInfo2, num2 - 400000, num3 + num + 600000, num2 + 400000, num3 + num + 600000);
-					DrawLine(context, penInfo2, num2 - 100000, num3 + num + 900000, num2 + 100000, num3 + num + 900000);
+					DrawLine(context, symbolPenInfo, locationX - 1000000, locationY + stemLength, locationX + 1000000, locationY + stemLength);
+					DrawLine(context, symbolPenInfo, locationX - 700000, locationY + stemLength + 300000, locationX + 700000, locationY + stemLength + 300000);
+					DrawLine(context, symbolPenInfo, locationX - 400000, locationY + stemLength + 600000, locationX + 400000, locationY + stemLength + 600000);
+					DrawLine(context, symbolPenInfo, locationX - 100000, locationY + stemLength + 900000, locationX + 100000, locationY + stemLength + 900000);
 					break;
 				default:
-					DrawLine(context, penInfo2, num2 + num, num3 + 1000000, num2 + num, num3 - 1000000);
-					DrawLine(context, penInfo2, num2 + num + 300000, num3 + 700000, num2 + num + 300000, num3 - 700000);
-					DrawLine(context, penInfo2, num2 + num + 600000, num3 + 400000, num2 + num + 600000, num3 - 400000);
-					DrawLine(context, penInfo2, num2 + num + 900000, num3 + 100000, num2 + num + 900000, num3 - 100000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + 1000000, locationX + stemLength, locationY - 1000000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength + 300000, locationY + 700000, locationX + stemLength + 300000, locationY - 700000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength + 600000, locationY + 400000, locationX + stemLength + 600000, locationY - 400000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength + 900000, locationY + 100000, locationX + stemLength + 900000, locationY - 100000);
 					break;
 				}
 				break;
@@ -336,39 +336,39 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawLine(context, penInfo2, num2 - num, num3 + 1000000, num2 - num, num3 - 1000000);
-					DrawLine(context, penInfo2, num2 - num - 400000, num3 + 600000, num2 - num - 400000, num3 - 600000);
-					DrawLine(context, penInfo2, num2 - num - 800000, num3 + 200000, num2 - num - 800000, num3 - 200000);
-					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + 1000000, locationX - stemLength, locationY - 1000000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength - 400000, locationY + 600000, locationX - stemLength - 400000, locationY - 600000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength - 800000, locationY + 200000, locationX - stemLength - 800000, locationY - 200000);
+					if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
-						DrawCircle(context, penInfo2, num2 - num, num3, 1200000);
+						DrawCircle(context, symbolPenInfo, locationX - stemLength, locationY, 1200000);
 					}
 					break;
 				case TRotationBy90.eRotate270:
-					DrawLine(context, penInfo2, num2 - 1000000, num3 - num, num2 + 1000000, num3 - num);
-					DrawLine(context, penInfo2, num2 - 600000, num3 - num - 400000, num2 + 600000, num3 - num - 400000);
-					DrawLine(context, penInfo2, num2 - 200000, num3 - num - 800000, num2 + 200000, num3 - num - 800000);
-					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
+					DrawLine(context, symbolPenInfo, locationX - 1000000, locationY - stemLength, locationX + 1000000, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - 600000, locationY - stemLength - 400000, locationX + 600000, locationY - stemLength - 400000);
+					DrawLine(context, symbolPenInfo, locationX - 200000, locationY - stemLength - 800000, locationX + 200000, locationY - stemLength - 800000);
+					if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
-						DrawCircle(context, penInfo2, num2, num3 - num, 1200000);
+						DrawCircle(context, symbolPenInfo, locationX, locationY - stemLength, 1200000);
 					}
 					break;
 				case TRotationBy90.eRotate90:
-					DrawLine(context, penInfo2, num2 - 1000000, num3 + num, num2 + 1000000, num3 + num);
-					DrawLine(context, penInfo2, num2 - 600000, num3 + num + 400000, num2 + 600000, num3 + num + 400000);
-					DrawLine(context, penInfo2, num2 - 200000, num3 + num + 800000, num2 + 200000, num3 + num + 800000);
-					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
+					DrawLine(context, symbolPenInfo, locationX - 1000000, locationY + stemLength, locationX + 1000000, locationY + stemLength);
+					DrawLine(context, symbolPenInfo, locationX - 600000, locationY + stemLength + 400000, locationX + 600000, locationY + stemLength + 400000);
+					DrawLine(context, symbolPenInfo, locationX - 200000, locationY + stemLength + 800000, locationX + 200000, locationY + stemLength + 800000);
+					if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
-						DrawCircle(context, penInfo2, num2, num3 + num, 1200000);
+						DrawCircle(context, symbolPenInfo, locationX, locationY + stemLength, 1200000);
 					}
 					break;
 				default:
-					DrawLine(context, penInfo2, num2 + num, num3 + 1000000, num2 + num, num3 - 1000000);
-					DrawLine(context, penInfo2, num2 + num + 400000, num3 + 600000, num2 + num + 400000, num3 - 600000);
-					DrawLine(context, penInfo2, num2 + num + 800000, num3 + 200000, num2 + num + 800000, num3 - 200000);
-					if (state_Style == TPowerObjectStyle.eGOSTPowerGndEarth)
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + 1000000, locationX + stemLength, locationY - 1000000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength + 400000, locationY + 600000, locationX + stemLength + 400000, locationY - 600000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength + 800000, locationY + 200000, locationX + stemLength + 800000, locationY - 200000);
+					if (style == TPowerObjectStyle.eGOSTPowerGndEarth)
 					{
-						DrawCircle(context, penInfo2, num2 + num, num3, 1200000);
+						DrawCircle(context, symbolPenInfo, locationX + stemLength, locationY, 1200000);
 					}
 					break;
 				}
@@ -379,24 +379,24 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - num, num3 - num);
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 2 * num, num3);
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - 2 * num, num3);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX - stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX - 2 * stemLength, locationY);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX - 2 * stemLength, locationY);
 					break;
 				case TRotationBy90.eRotate270:
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 + num, num3 - num);
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2, num3 - 2 * num);
-					DrawLine(context, penInfo2, num2 + num, num3 - num, num2, num3 - 2 * num);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX + stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX, locationY - 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY - stemLength, locationX, locationY - 2 * stemLength);
 					break;
 				case TRotationBy90.eRotate90:
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 + num, num3 + num);
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2, num3 + 2 * num);
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2, num3 + 2 * num);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX + stemLength, locationY + stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX, locationY + 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX, locationY + 2 * stemLength);
 					break;
 				default:
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2 + num, num3 - num);
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2 + 2 * num, num3);
-					DrawLine(context, penInfo2, num2 + num, num3 - num, num2 + 2 * num, num3);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX + stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX + 2 * stemLength, locationY);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY - stemLength, locationX + 2 * stemLength, locationY);
 					break;
 				}
 				break;
@@ -406,49 +406,49 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				switch (powerObj.GetState_Orientation())
 				{
 				case TRotationBy90.eRotate180:
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - num, num3 - num);
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - 2 * num, num3 - 500000);
-					DrawLine(context, penInfo2, num2 - num, num3, num2 - 2 * num, num3 + 500000);
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 2 * num, num3 + num + 500000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX - stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX - 2 * stemLength, locationY - 500000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY, locationX - 2 * stemLength, locationY + 500000);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX - 2 * stemLength, locationY + stemLength + 500000);
 					break;
 				case TRotationBy90.eRotate270:
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 + num, num3 - num);
-					DrawLine(context, penInfo2, num2 - num, num3 - num, num2 - num - 500000, num3 - 2 * num);
-					DrawLine(context, penInfo2, num2, num3 - num, num2 - 500000, num3 - 2 * num);
-					DrawLine(context, penInfo2, num2 + num, num3 - num, num2 + 500000, num3 - 2 * num);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX + stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY - stemLength, locationX - stemLength - 500000, locationY - 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX, locationY - stemLength, locationX - 500000, locationY - 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY - stemLength, locationX + 500000, locationY - 2 * stemLength);
 					break;
 				case TRotationBy90.eRotate90:
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 + num, num3 + num);
-					DrawLine(context, penInfo2, num2 - num, num3 + num, num2 - 500000, num3 + 2 * num);
-					DrawLine(context, penInfo2, num2, num3 + num, num2 + 500000, num3 + 2 * num);
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2 + num + 500000, num3 + 2 * num);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX + stemLength, locationY + stemLength);
+					DrawLine(context, symbolPenInfo, locationX - stemLength, locationY + stemLength, locationX - 500000, locationY + 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX, locationY + stemLength, locationX + 500000, locationY + 2 * stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX + stemLength + 500000, locationY + 2 * stemLength);
 					break;
 				default:
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2 + num, num3 - num);
-					DrawLine(context, penInfo2, num2 + num, num3 - num, num2 + 2 * num, num3 - num - 500000);
-					DrawLine(context, penInfo2, num2 + num, num3, num2 + 2 * num, num3 - 500000);
-					DrawLine(context, penInfo2, num2 + num, num3 + num, num2 + 2 * num, num3 + 500000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX + stemLength, locationY - stemLength);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY - stemLength, locationX + 2 * stemLength, locationY - stemLength - 500000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY, locationX + 2 * stemLength, locationY - 500000);
+					DrawLine(context, symbolPenInfo, locationX + stemLength, locationY + stemLength, locationX + 2 * stemLength, locationY + 500000);
 					break;
 				}
 				break;
 			// Styles not matched above, including GOST bar, draw a single bar. GOST bar uses a
 			// half-width of 800000; the rest use 500000.
 			default:
-				if (state_Style == TPowerObjectStyle.eGOSTPowerBar)
+				if (style == TPowerObjectStyle.eGOSTPowerBar)
 				{
 					switch (powerObj.GetState_Orientation())
 					{
 					case TRotationBy90.eRotate180:
-						DrawLine(context, penInfo3, num2 - num, num3 + 800000, num2 - num, num3 - 800000);
+						DrawLine(context, stemPenInfo, locationX - stemLength, locationY + 800000, locationX - stemLength, locationY - 800000);
 						break;
 					case TRotationBy90.eRotate270:
-						DrawLine(context, penInfo3, num2 - 800000, num3 - num, num2 + 800000, num3 - num);
+						DrawLine(context, stemPenInfo, locationX - 800000, locationY - stemLength, locationX + 800000, locationY - stemLength);
 						break;
 					case TRotationBy90.eRotate90:
-						DrawLine(context, penInfo3, num2 - 800000, num3 + num, num2 + 800000, num3 + num);
+						DrawLine(context, stemPenInfo, locationX - 800000, locationY + stemLength, locationX + 800000, locationY + stemLength);
 						break;
 					default:
-						DrawLine(context, penInfo3, num2 + num, num3 + 800000, num2 + num, num3 - 800000);
+						DrawLine(context, stemPenInfo, locationX + stemLength, locationY + 800000, locationX + stemLength, locationY - 800000);
 						break;
 					}
 				}
@@ -457,16 +457,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 					switch (powerObj.GetState_Orientation())
 					{
 					case TRotationBy90.eRotate180:
-						DrawLine(context, penInfo3, num2 - num, num3 + 500000, num2 - num, num3 - 500000);
+						DrawLine(context, stemPenInfo, locationX - stemLength, locationY + 500000, locationX - stemLength, locationY - 500000);
 						break;
 					case TRotationBy90.eRotate270:
-						DrawLine(context, penInfo3, num2 - 500000, num3 - num, num2 + 500000, num3 - num);
+						DrawLine(context, stemPenInfo, locationX - 500000, locationY - stemLength, locationX + 500000, locationY - stemLength);
 						break;
 					case TRotationBy90.eRotate90:
-						DrawLine(context, penInfo3, num2 - 500000, num3 + num, num2 + 500000, num3 + num);
+						DrawLine(context, stemPenInfo, locationX - 500000, locationY + stemLength, locationX + 500000, locationY + stemLength);
 						break;
 					default:
-						DrawLine(context, penInfo3, num2 + num, num3 + 500000, num2 + num, num3 - 500000);
+						DrawLine(context, stemPenInfo, locationX + stemLength, locationY + 500000, locationX + stemLength, locationY - 500000);
 						break;
 					}
 				}
@@ -474,11 +474,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			}
 			if (powerObj.GetState_ShowNetName())
 			{
-				DisplayName(context, powerObj, num, state_Style, powerObj.GetState_Orientation());
+				DisplayName(context, powerObj, stemLength, style, powerObj.GetState_Orientation());
 			}
 			// The stem is drawn last, using the end point possibly shortened by the style code
 			// above.
-			DrawLine(context, penInfo3, num2, num3, num4, num5);
+			DrawLine(context, stemPenInfo, locationX, locationY, stemEndX, stemEndY);
 		}
 	}
 }
