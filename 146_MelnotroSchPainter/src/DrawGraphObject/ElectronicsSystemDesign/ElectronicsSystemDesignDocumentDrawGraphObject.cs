@@ -14,55 +14,55 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
         protected override void FillAreaAroundSheet(Basic.TCoordRect sheetRect, SCHInterfaces.ISchDocument doc, ISchPainterContext context)
         {
             System.Drawing.Color color = ColorManager.FromDelphiColor(doc.GetState_AreaColor());
-            int num = context.Settings.VirtualRect.Left;
-            int num2 = context.Settings.VirtualRect.Top;
-            int num3 = context.Settings.VirtualRect.Right;
-            int num4 = context.Settings.VirtualRect.Bottom;
+            int left = context.Settings.VirtualRect.Left;
+            int top = context.Settings.VirtualRect.Top;
+            int right = context.Settings.VirtualRect.Right;
+            int bottom = context.Settings.VirtualRect.Bottom;
             // The rectangle corners are ordered so the fill and grid start from the smaller
             // coordinate.
-            if (num > num3)
+            if (left > right)
             {
-                CoordSwap(ref num, ref num3);
+                CoordSwap(ref left, ref right);
             }
 
-            if (num2 > num4)
+            if (top > bottom)
             {
-                CoordSwap(ref num2, ref num4);
+                CoordSwap(ref top, ref bottom);
             }
 
-            FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, color, false), num, num2, num3, num4);
+            FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, color, false), left, top, right, bottom);
             if (context.Settings.IsMetaFile)
             {
                 return;
             }
 
-            int num5 = 0;
+            int gridSize = 0;
             if (doc.GetState_VisibleGridOn())
             {
-                num5 = doc.GetState_VisibleGridSize();
+                gridSize = doc.GetState_VisibleGridSize();
             }
 
-            if (num5 != 0)
+            if (gridSize != 0)
             {
                 // Snaps down to a grid multiple; integer division truncates toward zero, so
                 // negative values snap up and are moved back one step. For -250 with grid 100,
                 // -200 becomes -300.
-                int num6 = num / num5 * num5;
-                if (num6 > num)
+                int gridLeft = left / gridSize * gridSize;
+                if (gridLeft > left)
                 {
-                    num6 -= num5;
+                    gridLeft -= gridSize;
                 }
 
-                int num7 = num2 / num5 * num5;
-                if (num7 > num2)
+                int gridTop = top / gridSize * gridSize;
+                if (gridTop > top)
                 {
-                    num7 -= num5;
+                    gridTop -= gridSize;
                 }
 
-                System.Windows.Rect rectVisible = new System.Windows.Rect(num6, num7, System.Math.Abs(num3 - num6), System.Math.Abs(num4 - num7));
-                System.Drawing.Color color2 = ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(color)));
+                System.Windows.Rect rectVisible = new System.Windows.Rect(gridLeft, gridTop, System.Math.Abs(right - gridLeft), System.Math.Abs(bottom - gridTop));
+                System.Drawing.Color gridColor = ColorManager.FromDelphiColor(context.Preferences.SmartVisibleGridColor(ColorManager.ToDelphiColor(color)));
                 // Grid dots use the preferred grid colour for this background, darkened by 40.
-                DrawDotGrid(context, rectVisible, rectVisible, num5, ColorManager.ApplyDark(color2, 40), color, GridDotSize.GridDotSmall);
+                DrawDotGrid(context, rectVisible, rectVisible, gridSize, ColorManager.ApplyDark(gridColor, 40), color, GridDotSize.GridDotSmall);
             }
         }
 
@@ -85,23 +85,23 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.ElectronicsSystemDesign
             }
 
             System.Drawing.Color color = ColorManager.FromDelphiColor(doc.GetState_AreaColor());
-            Basic.TCoordRect state_OwnBoundingRectangle = doc.GetState_OwnBoundingRectangle();
-            int num = doc.GetState_SheetMarginWidth();
-            int num2 = state_OwnBoundingRectangle.Left - num;
-            int num3 = state_OwnBoundingRectangle.Top + num;
-            int num4 = state_OwnBoundingRectangle.Right + num;
-            int num5 = state_OwnBoundingRectangle.Bottom - num;
-            if (num2 > num4)
+            Basic.TCoordRect boundingRect = doc.GetState_OwnBoundingRectangle();
+            int margin = doc.GetState_SheetMarginWidth();
+            int left = boundingRect.Left - margin;
+            int top = boundingRect.Top + margin;
+            int right = boundingRect.Right + margin;
+            int bottom = boundingRect.Bottom - margin;
+            if (left > right)
             {
-                CoordSwap(ref num2, ref num4);
+                CoordSwap(ref left, ref right);
             }
 
-            if (num3 > num5)
+            if (top > bottom)
             {
-                CoordSwap(ref num3, ref num5);
+                CoordSwap(ref top, ref bottom);
             }
 
-            FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, color, false), num2, num3, num4, num5);
+            FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, color, false), left, top, right, bottom);
         }
     }
 }

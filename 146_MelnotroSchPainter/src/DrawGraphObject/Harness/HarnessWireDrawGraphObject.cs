@@ -24,29 +24,29 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
         /// </summary>
         private void DrawLineShape(ISchPainterContext context, int x, int y, float angle, int penWidth, PenInfo pen)
         {
-            int num = penWidth;
+            int shapeWidth = penWidth;
             // A zero pen width falls back to the medium line width so the square still has a size.
-            if (num == 0)
+            if (shapeWidth == 0)
             {
-                num = SchematicConstants.LineWidth[Rt_Schematic.TSize.eMedium];
+                shapeWidth = SchematicConstants.LineWidth[Rt_Schematic.TSize.eMedium];
             }
 
             Matrix matrix = new Matrix();
             matrix.Translate(x, y);
             matrix.Rotate(angle);
-            num = SchematicConstants.LineShapeSizeCoefs[Rt_Schematic.TSize.eMedium] * num;
-            int num2 = 3 * num / 2;
-            System.Drawing.Point[] array = new System.Drawing.Point[5]
+            shapeWidth = SchematicConstants.LineShapeSizeCoefs[Rt_Schematic.TSize.eMedium] * shapeWidth;
+            int halfSide = 3 * shapeWidth / 2;
+            System.Drawing.Point[] corners = new System.Drawing.Point[5]
             {
-                new System.Drawing.Point(num2, num2),
-                new System.Drawing.Point(-num2, num2),
-                new System.Drawing.Point(-num2, -num2),
-                new System.Drawing.Point(num2, -num2),
-                new System.Drawing.Point(num2, num2)
+                new System.Drawing.Point(halfSide, halfSide),
+                new System.Drawing.Point(-halfSide, halfSide),
+                new System.Drawing.Point(-halfSide, -halfSide),
+                new System.Drawing.Point(halfSide, -halfSide),
+                new System.Drawing.Point(halfSide, halfSide)
             };
-            matrix.TransformPoints(array);
-            FillPolygon(context, DrawGraphObjectBase.GetBrushInfo(context, pen.Color, true), array);
-            DrawPolygon(context, pen, array);
+            matrix.TransformPoints(corners);
+            FillPolygon(context, DrawGraphObjectBase.GetBrushInfo(context, pen.Color, true), corners);
+            DrawPolygon(context, pen, corners);
         }
 
         private void DrawWireEnds(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -56,51 +56,51 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 return;
             }
 
-            int num = harnessWireObj.GetState_VerticesCount();
+            int vertexCount = harnessWireObj.GetState_VerticesCount();
             // Loose-end markers need at least two vertices and are not drawn while an end point is
             // being edited or on harness wiring diagram sheets.
-            if (num < 2 || harnessWireObj.GetState_EditingEndPoint() || context.DrawProperties.OwnerDocument?.GetState_ObjectId() == Rt_Schematic.TObjectId.eHarnessWiringDiagram)
+            if (vertexCount < 2 || harnessWireObj.GetState_EditingEndPoint() || context.DrawProperties.OwnerDocument?.GetState_ObjectId() == Rt_Schematic.TObjectId.eHarnessWiringDiagram)
             {
                 return;
             }
 
-            bool flag = harnessWireObj.GetState_IsEndVertex1ConnectedToAnyObject();
-            bool flag2 = harnessWireObj.GetState_IsEndVertex2ConnectedToAnyObject();
-            if (flag && flag2)
+            bool startConnected = harnessWireObj.GetState_IsEndVertex1ConnectedToAnyObject();
+            bool endConnected = harnessWireObj.GetState_IsEndVertex2ConnectedToAnyObject();
+            if (startConnected && endConnected)
             {
                 return;
             }
 
             System.Drawing.Color color = ColorManager.FromDelphiColor(harnessWireObj.GetState_Color());
-            Rt_Schematic.TSize state = harnessWireObj.GetState_LineWidth();
+            Rt_Schematic.TSize lineWidth = harnessWireObj.GetState_LineWidth();
             // Any width other than small is treated as medium for the markers, so large wires get
             // medium-sized markers.
-            Rt_Schematic.TSize size = (state == Rt_Schematic.TSize.eSmall) ? Rt_Schematic.TSize.eSmall : Rt_Schematic.TSize.eMedium;
-            int num2 = SchematicConstants.LineWidth[size];
-            PenInfo pen = GetPenInfo(context, color, num2);
-            if (!flag)
+            Rt_Schematic.TSize size = (lineWidth == Rt_Schematic.TSize.eSmall) ? Rt_Schematic.TSize.eSmall : Rt_Schematic.TSize.eMedium;
+            int markerWidth = SchematicConstants.LineWidth[size];
+            PenInfo pen = GetPenInfo(context, color, markerWidth);
+            if (!startConnected)
             {
                 // Vertices are numbered from 1; the first end faces away from the second vertex.
-                System.Drawing.Point point = harnessWireObj.GetState_Vertex(1).ToPoint();
-                System.Drawing.Point point2 = harnessWireObj.GetState_Vertex(2).ToPoint();
-                float angleFromLocations = Utils.GetAngleFromLocations(point2, point);
-                DrawLineShape(context, point.X, point.Y, angleFromLocations, num2, pen);
+                System.Drawing.Point startPoint = harnessWireObj.GetState_Vertex(1).ToPoint();
+                System.Drawing.Point nextPoint = harnessWireObj.GetState_Vertex(2).ToPoint();
+                float startAngle = Utils.GetAngleFromLocations(nextPoint, startPoint);
+                DrawLineShape(context, startPoint.X, startPoint.Y, startAngle, markerWidth, pen);
             }
 
-            if (!flag2)
+            if (!endConnected)
             {
-                int num3 = 0;
+                int endStepBack = 0;
                 // If the last two vertices coincide the angle would be undefined, so the segment
                 // before them is used instead.
-                if (Utils.LocationsEqual(harnessWireObj.GetState_Vertex(num - 1), harnessWireObj.GetState_Vertex(num)))
+                if (Utils.LocationsEqual(harnessWireObj.GetState_Vertex(vertexCount - 1), harnessWireObj.GetState_Vertex(vertexCount)))
                 {
-                    num3 = 1;
+                    endStepBack = 1;
                 }
 
-                System.Drawing.Point point3 = harnessWireObj.GetState_Vertex(num - num3 - 1).ToPoint();
-                System.Drawing.Point point4 = harnessWireObj.GetState_Vertex(num - num3).ToPoint();
-                float angleFromLocations2 = Utils.GetAngleFromLocations(point3, point4);
-                DrawLineShape(context, point4.X, point4.Y, angleFromLocations2, num2, pen);
+                System.Drawing.Point previousPoint = harnessWireObj.GetState_Vertex(vertexCount - endStepBack - 1).ToPoint();
+                System.Drawing.Point endPoint = harnessWireObj.GetState_Vertex(vertexCount - endStepBack).ToPoint();
+                float endAngle = Utils.GetAngleFromLocations(previousPoint, endPoint);
+                DrawLineShape(context, endPoint.X, endPoint.Y, endAngle, markerWidth, pen);
             }
         }
 
@@ -157,32 +157,32 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
 
             // Each extra colour pass is turned on by the presence of a parameter with that exact
             // name, not by the colour value itself.
-            bool flag = harnessWireObj.GetState_ParameterByName("Secondary Color") != null;
-            bool flag2 = harnessWireObj.GetState_ParameterByName("Tertiary Color") != null;
-            bool flag3 = harnessWireObj.GetState_ParameterByName("Border") != null;
-            if (flag)
+            bool hasSecondaryColor = harnessWireObj.GetState_ParameterByName("Secondary Color") != null;
+            bool hasTertiaryColor = harnessWireObj.GetState_ParameterByName("Tertiary Color") != null;
+            bool hasBorder = harnessWireObj.GetState_ParameterByName("Border") != null;
+            if (hasSecondaryColor)
             {
-                DrawingColor color = ColorManager.FromDelphiColor(harnessWireObj.GetState_SecondaryColor());
+                DrawingColor secondaryColor = ColorManager.FromDelphiColor(harnessWireObj.GetState_SecondaryColor());
                 // The secondary stripe is a third of the main width; a 300000 pen gives a 100000
                 // stripe.
-                secondaryColorPen = GetPenInfo(context, color, (int)penLines.Width / 3);
+                secondaryColorPen = GetPenInfo(context, secondaryColor, (int)penLines.Width / 3);
             }
 
-            if (flag2)
+            if (hasTertiaryColor)
             {
-                DrawingColor color2 = ColorManager.FromDelphiColor(harnessWireObj.GetState_TertiaryColor());
+                DrawingColor tertiaryColor = ColorManager.FromDelphiColor(harnessWireObj.GetState_TertiaryColor());
                 // The tertiary colour uses the full width but is dashed with flat caps, so the
                 // colours underneath show between dashes.
-                tertiaryColorPen = GetPenInfo(context, color2, (int)penLines.Width, DashStyleInfo.Custom);
+                tertiaryColorPen = GetPenInfo(context, tertiaryColor, (int)penLines.Width, DashStyleInfo.Custom);
                 tertiaryColorPen.DashCapStyle = SharpDXD2d1.CapStyle.Flat;
                 tertiaryColorPen.DashPattern = SchematicConstants.HarnessWireTertiaryColorDashPattern;
                 tertiaryColorPen.ForcedAntiAliasing = true;
             }
 
-            if (flag3)
+            if (hasBorder)
             {
-                DrawingColor color3 = ColorManager.FromDelphiColor(harnessWireObj.GetState_BorderColor());
-                borderColorPen = GetPenInfo(context, color3, (int)penLines.Width + SchematicConstants.HarnessWireBorderWidth);
+                DrawingColor borderColor = ColorManager.FromDelphiColor(harnessWireObj.GetState_BorderColor());
+                borderColorPen = GetPenInfo(context, borderColor, (int)penLines.Width + SchematicConstants.HarnessWireBorderWidth);
             }
         }
     }
