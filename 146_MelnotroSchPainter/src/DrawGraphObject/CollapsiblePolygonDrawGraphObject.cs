@@ -42,17 +42,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // that swapped corners still give a normalized box.
             if (IsCollapsed(poly))
             {
-                Point[] array = new Point[4];
-                TCoordRect tCoordRect = poly.GetState_OwnBoundingRectangle();
-                int num = Math.Min(tCoordRect.x1, tCoordRect.x2);
-                int num2 = Math.Max(tCoordRect.x1, tCoordRect.x2);
-                int num3 = Math.Min(tCoordRect.y1, tCoordRect.y2);
-                int num4 = Math.Max(tCoordRect.y1, tCoordRect.y2);
-                array[0] = new Point(num, num3);
-                array[1] = new Point(num, num4);
-                array[2] = new Point(num2, num4);
-                array[3] = new Point(num2, num3);
-                return array;
+                Point[] vertices = new Point[4];
+                TCoordRect bounds = poly.GetState_OwnBoundingRectangle();
+                int minX = Math.Min(bounds.x1, bounds.x2);
+                int maxX = Math.Max(bounds.x1, bounds.x2);
+                int minY = Math.Min(bounds.y1, bounds.y2);
+                int maxY = Math.Max(bounds.y1, bounds.y2);
+                vertices[0] = new Point(minX, minY);
+                vertices[1] = new Point(minX, maxY);
+                vertices[2] = new Point(maxX, maxY);
+                vertices[3] = new Point(maxX, minY);
+                return vertices;
             }
             return base.SetupVertexList(poly);
         }
@@ -62,23 +62,23 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         }
         private Point[] SetupCollapseButtonVerticesArray(ICollapsiblePolygon poly)
         {
-            Point[] array = new Point[3];
+            Point[] vertices = new Point[3];
             System.Drawing.Rectangle rectangle = TCoordRectHelper.ToRectangle(poly.GetState_CollapseButtonRectangle());
             if (!poly.GetState_Collapsed())
             {
                 // Expanded: the triangle points down, with its base on the top edge and its tip
                 // 100000 above the bottom. Collapsed: the same shape flipped.
-                array[0] = new Point(rectangle.Left, rectangle.Top);
-                array[1] = new Point(rectangle.Right, rectangle.Top);
-                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Bottom - 100000);
+                vertices[0] = new Point(rectangle.Left, rectangle.Top);
+                vertices[1] = new Point(rectangle.Right, rectangle.Top);
+                vertices[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Bottom - 100000);
             }
             else
             {
-                array[0] = new Point(rectangle.Left, rectangle.Bottom);
-                array[1] = new Point(rectangle.Right, rectangle.Bottom);
-                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Top + 100000);
+                vertices[0] = new Point(rectangle.Left, rectangle.Bottom);
+                vertices[1] = new Point(rectangle.Right, rectangle.Bottom);
+                vertices[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Top + 100000);
             }
-            return array;
+            return vertices;
         }
         /// <summary>
         /// Draw the original and handles dependong on the collapsed state of the CollapsiblePolygon Object

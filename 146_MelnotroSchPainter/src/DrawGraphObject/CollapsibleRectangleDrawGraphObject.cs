@@ -16,46 +16,46 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
     {
         protected Point[] SetupVertexList(ICollapsibleRectangle obj)
         {
-            Point[] array = new Point[4];
-            TCoordRect tCoordRect = obj.GetState_OwnBoundingRectangle();
-            int num = Math.Min(tCoordRect.x1, tCoordRect.x2);
-            int num2 = Math.Max(tCoordRect.x1, tCoordRect.x2);
-            int num3 = Math.Min(tCoordRect.y1, tCoordRect.y2);
-            int num4 = Math.Max(tCoordRect.y1, tCoordRect.y2);
-            array[0] = new Point(num, num3);
-            array[1] = new Point(num, num4);
-            array[2] = new Point(num2, num4);
-            array[3] = new Point(num2, num3);
-            return array;
+            Point[] vertices = new Point[4];
+            TCoordRect bounds = obj.GetState_OwnBoundingRectangle();
+            int minX = Math.Min(bounds.x1, bounds.x2);
+            int maxX = Math.Max(bounds.x1, bounds.x2);
+            int minY = Math.Min(bounds.y1, bounds.y2);
+            int maxY = Math.Max(bounds.y1, bounds.y2);
+            vertices[0] = new Point(minX, minY);
+            vertices[1] = new Point(minX, maxY);
+            vertices[2] = new Point(maxX, maxY);
+            vertices[3] = new Point(maxX, minY);
+            return vertices;
         }
         protected Point[] SetupCollapseButtonVerticesArray(ICollapsibleRectangle obj)
         {
             System.Drawing.Rectangle rectangle = TCoordRectHelper.ToRectangle(obj.GetState_CollapseButtonRectangle());
-            System.Drawing.Rectangle rectangle2 = TCoordRectHelper.ToRectangle(obj.GetState_OwnBoundingRectangle());
+            System.Drawing.Rectangle bounds = TCoordRectHelper.ToRectangle(obj.GetState_OwnBoundingRectangle());
             // Growing the bounds by 1 on each side lets a button that touches the edge still count
             // as inside.
-            rectangle2.Inflate(1, 1);
-            if (!rectangle2.Contains(rectangle))
+            bounds.Inflate(1, 1);
+            if (!bounds.Contains(rectangle))
             {
                 // An empty array tells DrawNormal to skip the button.
                 return new Point[0];
             }
-            Point[] array = new Point[3];
+            Point[] vertices = new Point[3];
             if (obj.GetState_Collapsed())
             {
-                array[0] = new Point(rectangle.Left, rectangle.Bottom);
-                array[1] = new Point(rectangle.Right, rectangle.Bottom);
+                vertices[0] = new Point(rectangle.Left, rectangle.Bottom);
+                vertices[1] = new Point(rectangle.Right, rectangle.Bottom);
                 // Collapsed: the triangle points up from the bottom edge, with its tip 100000
                 // below the top. Expanded: it points down from the top edge.
-                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Top + 100000);
+                vertices[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Top + 100000);
             }
             else
             {
-                array[0] = new Point(rectangle.Left, rectangle.Top);
-                array[1] = new Point(rectangle.Right, rectangle.Top);
-                array[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Bottom - 100000);
+                vertices[0] = new Point(rectangle.Left, rectangle.Top);
+                vertices[1] = new Point(rectangle.Right, rectangle.Top);
+                vertices[2] = new Point((rectangle.Left + rectangle.Right) / 2, rectangle.Bottom - 100000);
             }
-            return array;
+            return vertices;
         }
         private bool IsPlaced(ICollapsibleRectangle rect)
         {
@@ -74,20 +74,20 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             Color color = ColorManager.FromDelphiColor(rect.GetState_Color());
             PenInfo penInfo = GetPenInfo(context, color, SchematicConstants.LineWidth[rect.GetState_LineWidth()], DashStyleInfo.Solid);
             DrawPolygon(context, penInfo, points);
-            Color color2 = ColorManager.FromDelphiColor(rect.GetState_AreaColor());
+            Color areaColor = ColorManager.FromDelphiColor(rect.GetState_AreaColor());
             // The area fill uses alpha 125. It is drawn after the outline, over the same points.
-            BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, Color.FromArgb(125, color2));
+            BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, Color.FromArgb(125, areaColor));
             FillPolygon(context, brushInfo, points);
-            Point[] array = SetupCollapseButtonVerticesArray(rect);
-            if (array.Length != 0)
+            Point[] buttonVertices = SetupCollapseButtonVerticesArray(rect);
+            if (buttonVertices.Length != 0)
             {
                 Color drawingColorForObject = DrawGraphObjectBase.GetDrawingColorForObject(graphicalObject, context, buttonColor, null);
-                PenInfo penInfo2 = GetPenInfo(context, ColorManager.ColorSplit(color, drawingColorForObject), 0, DashStyleInfo.Solid);
+                PenInfo buttonPenInfo = GetPenInfo(context, ColorManager.ColorSplit(color, drawingColorForObject), 0, DashStyleInfo.Solid);
                 // The button fill blends with a 0.8 weight, while the outline uses the default
                 // blend.
-                BrushInfo brushInfo2 = DrawGraphObjectBase.GetBrushInfo(context, ColorManager.ColorSplit(color2, drawingColorForObject, 0.8));
-                DrawPolygon(context, penInfo2, array);
-                FillPolygon(context, brushInfo2, array);
+                BrushInfo buttonBrushInfo = DrawGraphObjectBase.GetBrushInfo(context, ColorManager.ColorSplit(areaColor, drawingColorForObject, 0.8));
+                DrawPolygon(context, buttonPenInfo, buttonVertices);
+                FillPolygon(context, buttonBrushInfo, buttonVertices);
             }
         }
         public override void DrawGraphicalHandles(DrawObjectInfo graphicalObject, ISchPainterContext context)

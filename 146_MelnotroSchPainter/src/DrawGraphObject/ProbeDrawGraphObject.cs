@@ -29,30 +29,30 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			{
 				return;
 			}
-			TRotationBy90 state_Orientation = probe.GetState_Orientation();
+			TRotationBy90 orientation = probe.GetState_Orientation();
 			// The two unit steps of 100000 set the diagonal direction: 0 degrees points to +x +y,
 			// 90 to −x +y, 180 to −x −y, and 270 to +x −y.
-			int num = ((state_Orientation == TRotationBy90.eRotate270 || state_Orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
-			int num2 = ((state_Orientation == TRotationBy90.eRotate90 || state_Orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
+			int stepX = ((orientation == TRotationBy90.eRotate270 || orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
+			int stepY = ((orientation == TRotationBy90.eRotate90 || orientation == TRotationBy90.eRotate0) ? 100000 : (-100000));
 			// Simulation probes use their own colour; others use the probe colour when the value
 			// text is empty and the directive colour otherwise.
 			Color color = (probe.IsSimulationProbe() ? ColorManager.FromDelphiColor(probe.GetState_Color()) : (string.IsNullOrEmpty(probe.GetState_ValueDisplay().GetState_Text()) ? ColorManager.Probe : ColorManager.Directive));
 			Color documentAreaColor = context.DrawProperties.DocumentAreaColor;
-			Color color2 = ColorManager.ModifyColor(75, ColorManager.ColorSplit(color, ColorManager.ShadowBase, 0.2), documentAreaColor);
+			Color shadowColor = ColorManager.ModifyColor(75, ColorManager.ColorSplit(color, ColorManager.ShadowBase, 0.2), documentAreaColor);
 			color = DrawGraphObjectBase.GetDrawingColorForObject(graphicalObject, context, color);
-			color2 = DrawGraphObjectBase.GetDrawingColorForObject(graphicalObject, context, color2);
+			shadowColor = DrawGraphObjectBase.GetDrawingColorForObject(graphicalObject, context, shadowColor);
 			Point point = probe.GetState_Location().ToPoint();
-			PenInfo penInfo = GetPenInfo(context, color2, 0, default(DashStyleInfo));
-			PenInfo penInfo2 = GetPenInfo(context, color2, 200000, default(DashStyleInfo));
+			PenInfo shadowPenInfo = GetPenInfo(context, shadowColor, 0, default(DashStyleInfo));
+			PenInfo shadowTipPenInfo = GetPenInfo(context, shadowColor, 200000, default(DashStyleInfo));
 			// The shadow is offset by 100000 at the start and 200000 at the far end, then drawn
 			// first so the main probe covers it.
-			int num3 = 100000;
-			DrawLine(context, penInfo, point.X, point.Y, point.X + num * 6 + num3, point.Y + num2 * 6 - num3);
-			DrawLine(context, penInfo2, point.X + num * 5 + num3, point.Y + num2 * 5 - num3, point.X + num * 10 + num3 * 2, point.Y + num2 * 10 - num3 * 2);
-			PenInfo penInfo3 = GetPenInfo(context, color, 0, default(DashStyleInfo));
-			PenInfo penInfo4 = GetPenInfo(context, color, 200000, default(DashStyleInfo));
-			DrawLine(context, penInfo3, point.X, point.Y, point.X + num * 6, point.Y + num2 * 6);
-			DrawLine(context, penInfo4, point.X + num * 5, point.Y + num2 * 5, point.X + num * 10, point.Y + num2 * 10);
+			int shadowOffset = 100000;
+			DrawLine(context, shadowPenInfo, point.X, point.Y, point.X + stepX * 6 + shadowOffset, point.Y + stepY * 6 - shadowOffset);
+			DrawLine(context, shadowTipPenInfo, point.X + stepX * 5 + shadowOffset, point.Y + stepY * 5 - shadowOffset, point.X + stepX * 10 + shadowOffset * 2, point.Y + stepY * 10 - shadowOffset * 2);
+			PenInfo probePenInfo = GetPenInfo(context, color, 0, default(DashStyleInfo));
+			PenInfo probeTipPenInfo = GetPenInfo(context, color, 200000, default(DashStyleInfo));
+			DrawLine(context, probePenInfo, point.X, point.Y, point.X + stepX * 6, point.Y + stepY * 6);
+			DrawLine(context, probeTipPenInfo, point.X + stepX * 5, point.Y + stepY * 5, point.X + stepX * 10, point.Y + stepY * 10);
 		}
 	}
 }

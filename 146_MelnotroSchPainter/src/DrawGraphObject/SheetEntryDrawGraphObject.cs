@@ -702,13 +702,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             if (entry.GetState_Selection() && context.Preferences.Get_RunInPlaceEditing())
             {
-                bool flag1 = context.Preferences.Get_MustHoldShiftToSelect();
-                var dictionary = context.Preferences.Get_HoldShiftToSelectObjectSet();
-                TObjectId state_ObjectId = entry.GetState_ObjectId();
+                bool mustHoldShift = context.Preferences.Get_MustHoldShiftToSelect();
+                var holdShiftObjectSet = context.Preferences.Get_HoldShiftToSelectObjectSet();
+                TObjectId objectId = entry.GetState_ObjectId();
                 // The Shift requirement applies only when the preference is on and this object's
                 // id is one of the set's values.
-                bool flag2 = flag1 && dictionary.ContainsValue(state_ObjectId);
-                if (!flag2 || ShiftPressed())
+                bool needsShift = mustHoldShift && holdShiftObjectSet.ContainsValue(objectId);
+                if (!needsShift || ShiftPressed())
                 {
                     return THitTestResult.eHitTest_InPlaceEdit;
                 }
