@@ -544,18 +544,18 @@ namespace Melnotro.Sch.Painter
       // periods of 500000, each drawn as a 312500 dash (a period divided by 1.6). When n is 0 the
       // spans divide by zero.
       var n = (int)(len / w / 5.0);
-      var span1 = lenX / n;
-      var span2 = lenY / n;
+      var periodX = lenX / n;
+      var periodY = lenY / n;
       var spx = x1;
       var spy = y1;
-      var len2 = span1 / 1.6;
-      var span4 = span2 / 1.6;
+      var dashX = periodX / 1.6;
+      var dashY = periodY / 1.6;
 
       for (int index = 0; index < n; ++index)
       {
-        context.DrawGroup.DrawLine(pen, spx, spy, spx + len2, spy + span4);
-        spx += span1;
-        spy += span2;
+        context.DrawGroup.DrawLine(pen, spx, spy, spx + dashX, spy + dashY);
+        spx += periodX;
+        spy += periodY;
       }
 
       // The tail test compares both coordinates with <=, so it holds only for segments running
@@ -574,24 +574,24 @@ namespace Melnotro.Sch.Painter
       // A dash-dot period is seven widths: half a period of dash, a quarter-period gap, then a dot
       // one hundredth of a period long.
       var n = (int)(len / w / 7.0);
-      var span1 = lenX / n;
-      var span2 = lenY / n;
+      var periodX = lenX / n;
+      var periodY = lenY / n;
       var spx = x1;
       var spy = y1;
-      var len2 = span1 / 2;
-      var span4 = span2 / 2;
-      var len3 = span1 / 100;
-      var span5 = span2 / 100;
-      var num1 = span1 / 4.0;
-      var num2 = span2 / 4.0;
+      var dashX = periodX / 2;
+      var dashY = periodY / 2;
+      var dotX = periodX / 100;
+      var dotY = periodY / 100;
+      var gapX = periodX / 4.0;
+      var gapY = periodY / 4.0;
       for (int index = 0; index < n; ++index)
       {
-        context.DrawGroup.DrawLine(pen, spx, spy, spx + len2, spy + span4);
-        var x = spx + len2 + num1;
-        var y = spy + span4 + num2;
-        context.DrawGroup.DrawLine(pen, x, y, x + len3, y + span5);
-        spx += span1;
-        spy += span2;
+        context.DrawGroup.DrawLine(pen, spx, spy, spx + dashX, spy + dashY);
+        var x = spx + dashX + gapX;
+        var y = spy + dashY + gapY;
+        context.DrawGroup.DrawLine(pen, x, y, x + dotX, y + dotY);
+        spx += periodX;
+        spy += periodY;
       }
 
       if (spx <= x2 && spy <= y2)
@@ -608,27 +608,27 @@ namespace Melnotro.Sch.Painter
       // A dash-dot-dot period is eleven widths: a dash of 1/2.25 of a period, then two dots of
       // 1/11, each after a gap of 1/8.
       var n = (int)(len / w / 11.0);
-      var span1 = lenX / n;
-      var span2 = lenY / n;
+      var periodX = lenX / n;
+      var periodY = lenY / n;
       var spx = x1;
       var spy = y1;
-      var len2 = span1 / 2.25;
-      var span4 = span2 / 2.25;
-      var len3 = span1 / 11.0;
-      var span5 = span2 / 11.0;
-      var num1 = span1 / 8.0;
-      var num2 = span2 / 8.0;
+      var dashX = periodX / 2.25;
+      var dashY = periodY / 2.25;
+      var dotX = periodX / 11.0;
+      var dotY = periodY / 11.0;
+      var gapX = periodX / 8.0;
+      var gapY = periodY / 8.0;
       for (int index = 0; index < n; ++index)
       {
-        context.DrawGroup.DrawLine(pen, spx, spy, spx + len2, spy + span4);
-        var x1_1 = spx + len2 + num1;
-        var y1_1 = spy + span4 + num2;
-        context.DrawGroup.DrawLine(pen, x1_1, y1_1, x1_1 + len3, y1_1 + span5);
-        x1_1 += len3 + num1;
-        y1_1 += span5 + num2;
-        context.DrawGroup.DrawLine(pen, x1_1, y1_1, x1_1 + len3, y1_1 + span5);
-        spx += span1;
-        spy += span2;
+        context.DrawGroup.DrawLine(pen, spx, spy, spx + dashX, spy + dashY);
+        var dotStartX = spx + dashX + gapX;
+        var dotStartY = spy + dashY + gapY;
+        context.DrawGroup.DrawLine(pen, dotStartX, dotStartY, dotStartX + dotX, dotStartY + dotY);
+        dotStartX += dotX + gapX;
+        dotStartY += dotY + gapY;
+        context.DrawGroup.DrawLine(pen, dotStartX, dotStartY, dotStartX + dotX, dotStartY + dotY);
+        spx += periodX;
+        spy += periodY;
       }
 
       if (spx <= x2 && spy <= y2)
@@ -644,17 +644,17 @@ namespace Melnotro.Sch.Painter
       // A dot period is two widths, and each dot is one hundredth of a period long. No tail is
       // drawn after the last dot.
       var n = (int)(len / w / 2.0);
-      var span1 = lenX / n;
-      var span2 = lenY / n;
+      var periodX = lenX / n;
+      var periodY = lenY / n;
       var spx = x1;
       var spy = y1;
-      var len2 = span1 / 100.0;
-      var span4 = span2 / 100.0;
+      var dotX = periodX / 100.0;
+      var dotY = periodY / 100.0;
       for (int index = 0; index < n; ++index)
       {
-        context.DrawGroup.DrawLine(pen, spx, spy, spx + len2, spy + span4);
-        spx += span1;
-        spy += span2;
+        context.DrawGroup.DrawLine(pen, spx, spy, spx + dotX, spy + dotY);
+        spx += periodX;
+        spy += periodY;
       }
     }
 
@@ -971,10 +971,10 @@ namespace Melnotro.Sch.Painter
       if (str.IndexOf('\\') < 0)
         return true;
       var strNoBackSlash = new StringBuilder();
-      foreach (var str4 in str)
+      foreach (var character in str)
       {
-        if (str4 != '\\')
-          strNoBackSlash.Append(str4);
+        if (character != '\\')
+          strNoBackSlash.Append(character);
       }
       if (strNoBackSlash.Length == 0)
         return false;
@@ -990,23 +990,23 @@ namespace Melnotro.Sch.Painter
         }
         str = sb.ToString();
       }
-      var point2 = new Point(x, y);
-      var point3 = Point.Empty;
-      var point4 = Point.Empty;
+      var textStart = new Point(x, y);
+      var overlineEnd = Point.Empty;
+      var overlineStart = Point.Empty;
       var size = MeasureString(context, str, font);
-      point3.Y = point2.Y;
+      overlineEnd.Y = textStart.Y;
       if ((justifyFlag & TextAlignment.Bottom) == TextAlignment.Bottom)
-        point3.Y += size.Height;
-      point4.Y = point3.Y;
+        overlineEnd.Y += size.Height;
+      overlineStart.Y = overlineEnd.Y;
       if ((justifyFlag & TextAlignment.Center) == TextAlignment.Center)
       {
         size = MeasureString(context, str.Replace('\\'.ToString(), ""), font);
-        point2.X -= size.Width / 2;
+        textStart.X -= size.Width / 2;
       }
       else if ((justifyFlag & TextAlignment.Right) == TextAlignment.Right)
       {
         size = MeasureString(context, str.Replace('\\'.ToString(), ""), font);
-        point2.X -= size.Width;
+        textStart.X -= size.Width;
       }
       var penInfo = GetPenInfo(context, color, 100000);
       var matrix = new Matrix();
@@ -1017,17 +1017,17 @@ namespace Melnotro.Sch.Painter
       // height.
       for (int startIndex = str.IndexOf('\\'); startIndex >= 0; startIndex = str.IndexOf('\\'))
       {
-        var str2 = str.Substring(0, startIndex);
+        var textBefore = str.Substring(0, startIndex);
         str = str.Remove(startIndex, 1);
         if (startIndex > 0)
         {
-          size = MeasureString(context, str2, font, (startIndex < str.Length));
-          point3.X = point2.X + size.Width;
+          size = MeasureString(context, textBefore, font, (startIndex < str.Length));
+          overlineEnd.X = textStart.X + size.Width;
 
           size = MeasureString(context, str[startIndex - 1].ToString(), font, (startIndex < str.Length));
-          point4.X = point3.X - size.Width;
+          overlineStart.X = overlineEnd.X - size.Width;
           var points = new Point[]
-            {new(point3.X, point3.Y), new(point4.X, point4.Y)};
+            {new(overlineEnd.X, overlineEnd.Y), new(overlineStart.X, overlineStart.Y)};
           matrix.TransformPoints(points);
           DrawLine(context, penInfo, points[0].X, points[0].Y, points[1].X, points[1].Y);
         }
@@ -1422,8 +1422,8 @@ namespace Melnotro.Sch.Painter
 
       var hotSpotArray = context.HotSpotArrayFactory.CreateHotSpotArray();
       hotSpotArray.AddObjectHotSpots(graphicalObject.DrawObj);
-      var num = hotSpotArray.GetState_Count();
-      if (num == 0)
+      var hotSpotCount = hotSpotArray.GetState_Count();
+      if (hotSpotCount == 0)
         return;
       var wireAutoJunctionsColor = context.DrawProperties.WireAutoJunctionsColor;
       var busAutoJunctionsColor = context.DrawProperties.BusAutoJunctionsColor;
@@ -1432,15 +1432,15 @@ namespace Melnotro.Sch.Painter
       var busPenInfo = GetPenInfo(context, busAutoJunctionsColor);
       var busBrush = GetBrushInfo(context, busAutoJunctionsColor, true);
       // Hot spots are indexed from 1.
-      for (var index = 1; index <= num; ++index)
+      for (var index = 1; index <= hotSpotCount; ++index)
       {
-        var state_Hotspot = hotSpotArray.GetState_HotSpot(index);
+        var hotSpot = hotSpotArray.GetState_HotSpot(index);
         if (context.DrawProperties.WireDisplay)
-          FindAndDrawConnection(context, wireConnections, state_Hotspot,
+          FindAndDrawConnection(context, wireConnections, hotSpot,
             context.DrawProperties.RadiusJunctionWire,
             SchematicConstants.LineWidth, wirePenInfo, wireBrush);
         if (context.DrawProperties.BusDisplay)
-          FindAndDrawConnection(context, busConnections, state_Hotspot,
+          FindAndDrawConnection(context, busConnections, hotSpot,
             context.DrawProperties.RadiusJunctionBus, SchematicConstants.BusLineWidth, busPenInfo,
             busBrush);
       }
@@ -1584,21 +1584,21 @@ namespace Melnotro.Sch.Painter
 
       var hotSpotArray = context.HotSpotArrayFactory.CreateHotSpotArray();
       hotSpotArray.AddObjectHotSpots(graphicalObject);
-      var state_Count = hotSpotArray.GetState_Count();
+      var hotSpotCount = hotSpotArray.GetState_Count();
 
-      if (state_Count <= 0)
+      if (hotSpotCount <= 0)
         return;
 
       var backgroundColor = context.DrawProperties.DocumentAreaColor;
       // A fixed hot spot colour, blended toward the document background by the filtered-objects
       // level.
       var foreColor = ColorManager.FromDelphiColor(15780518u);
-      var foreColor2 = ColorManager.ModifyColor(context.Settings.FilteredObjectsBlend, foreColor, backgroundColor);
-      var brushInfo = GetBrushInfo(context, foreColor2);
-      for (var index = 1; index <= state_Count; ++index)
+      var blendedColor = ColorManager.ModifyColor(context.Settings.FilteredObjectsBlend, foreColor, backgroundColor);
+      var brushInfo = GetBrushInfo(context, blendedColor);
+      for (var index = 1; index <= hotSpotCount; ++index)
       {
-        var state_HotSpot = hotSpotArray.GetState_HotSpot(index);
-        DrawHandleCross(context, state_HotSpot.X, state_HotSpot.Y, brushInfo);
+        var hotSpot = hotSpotArray.GetState_HotSpot(index);
+        DrawHandleCross(context, hotSpot.X, hotSpot.Y, brushInfo);
       }
     }
 
@@ -1641,8 +1641,8 @@ namespace Melnotro.Sch.Painter
       {
         color = ColorManager.GetCompilationMaskedColor(backgroundColor);
       }
-      var state_ObjectId = graphicalObject.ObjectId;
-      if (state_ObjectId != TObjectId.eTemplate && state_ObjectId != TObjectId.eSheet &&
+      var objectId = graphicalObject.ObjectId;
+      if (objectId != TObjectId.eTemplate && objectId != TObjectId.eSheet &&
           !graphicalObject.IsEditableInCurrentView(context, ownerDoc))
       {
         color = GetColorForPhysicalObject(graphicalObject, context, color, backgroundColor);
