@@ -26,9 +26,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            string text = "GeneratedDocument" + index;
-            iniFile.WriteString(text, "DocumentPath", GetSavePathForDocument(document.FullPath));
-            iniFile.WriteString(text, "DItemRevisionGUID", document.ItemRevisionGUID);
+            string sectionId = "GeneratedDocument" + index;
+            iniFile.WriteString(sectionId, "DocumentPath", GetSavePathForDocument(document.FullPath));
+            iniFile.WriteString(sectionId, "DItemRevisionGUID", document.ItemRevisionGUID);
         }
 
         public void Export_ToFileSearchPath(int index, RT_ClientServerInterface.IOptionsWriter iniFile, SearchPath searchPath)
@@ -37,10 +37,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            string text = "SearchPath" + index;
-            SearchPath searchPath2 = searchPath;
-            iniFile.WriteString(text, "Path", searchPath2.Path);
-            iniFile.WriteBoolean(text, "IncludeSubFolders", searchPath2.IncludeSubFolders);
+            string sectionId = "SearchPath" + index;
+            iniFile.WriteString(sectionId, "Path", searchPath.Path);
+            iniFile.WriteBoolean(sectionId, "IncludeSubFolders", searchPath.IncludeSubFolders);
         }
 
         public void Export_ToFileDeviceSheetFolder(int index, RT_ClientServerInterface.IOptionsWriter iniFile, DeviceSheetFolder folder)
@@ -49,10 +48,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            string text = "DeviceSheetFolder" + index;
-            DeviceSheetFolder deviceSheetFolder = folder;
-            iniFile.WriteString(text, "Path", deviceSheetFolder.RawFolderPath);
-            iniFile.WriteBoolean(text, "IncludeSubFolders", deviceSheetFolder.IncludeSubFolders);
+            string sectionId = "DeviceSheetFolder" + index;
+            iniFile.WriteString(sectionId, "Path", folder.RawFolderPath);
+            iniFile.WriteBoolean(sectionId, "IncludeSubFolders", folder.IncludeSubFolders);
         }
 
         public void Export_ToFileParameter(int index, RT_ClientServerInterface.IOptionsWriter iniFile, Parameter parameter)
@@ -69,22 +67,22 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            string text = "DeviceSheet" + index;
-            iniFile.WriteString(text, "DocumentPath", GetSavePathForDocument(document.FullPath));
-            iniFile.WriteBoolean(text, "ClassGenCCAutoEnabled", document.ClassGenerationOptions.CompClassAutoEnabled);
-            iniFile.WriteBoolean(text, "ClassGenCCAutoRoomEnabled", document.ClassGenerationOptions.CompClassAutoRoomEnabled);
+            string sectionId = "DeviceSheet" + index;
+            iniFile.WriteString(sectionId, "DocumentPath", GetSavePathForDocument(document.FullPath));
+            iniFile.WriteBoolean(sectionId, "ClassGenCCAutoEnabled", document.ClassGenerationOptions.CompClassAutoEnabled);
+            iniFile.WriteBoolean(sectionId, "ClassGenCCAutoRoomEnabled", document.ClassGenerationOptions.CompClassAutoRoomEnabled);
             // The scope enum's numeric value indexes DocAutoNetClassScopeStrings.
             // Import_FromDeviceSheet maps the text back by exact string match, so reordering or
             // renaming an entry in that table changes how older files load.
-            iniFile.WriteString(text, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[(int)document.ClassGenerationOptions.NetClassAutoScope]);
-            iniFile.WriteBoolean(text, "GenerateClassCluster", document.ClassGenerationOptions.GenerateClassCluster);
+            iniFile.WriteString(sectionId, "ClassGenNCAutoScope", BasicDeclarations.DocAutoNetClassScopeStrings[(int)document.ClassGenerationOptions.NetClassAutoScope]);
+            iniFile.WriteBoolean(sectionId, "GenerateClassCluster", document.ClassGenerationOptions.GenerateClassCluster);
         }
 
         public void Export_ToFileDiffPairSuffixes(int index, RT_ClientServerInterface.IOptionsWriter iniFile, WS_BasicDeclarations.TDiffPairSuffix diffPair)
         {
-            string text = "DiffPairSuffix" + index;
-            iniFile.WriteString(text, "Positive", diffPair.Positive);
-            iniFile.WriteString(text, "Negative", diffPair.Negative);
+            string sectionId = "DiffPairSuffix" + index;
+            iniFile.WriteString(sectionId, "Positive", diffPair.Positive);
+            iniFile.WriteString(sectionId, "Negative", diffPair.Negative);
         }
 
         public void Export_ToFileConfiguration(int index, RT_ClientServerInterface.IOptionsWriter iniFile, Configuration configuration)
@@ -93,9 +91,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            string text = "Configuration" + index;
-            iniFile.WriteString(text, "Name", configuration.Name);
-            configuration.Export_ToFile(iniFile, text);
+            string sectionId = "Configuration" + index;
+            iniFile.WriteString(sectionId, "Name", configuration.Name);
+            configuration.Export_ToFile(iniFile, sectionId);
         }
 
         public void Export_ToFileExternalParameters(RT_ClientServerInterface.IOptionsWriter iniFile)
@@ -131,9 +129,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // Parameter keys are one-based: parameterIndex 0 for view 2 gives
                 // "Configuration2_Name1" and "Configuration2_Item1". Import reads from 1 upward
                 // and stops at the first index where both keys are empty.
-                string text = (parameterIndex + 1).ToString();
-                iniFile.WriteString(sectionId, name + "_Name" + text, parameter.Name);
-                iniFile.WriteString(sectionId, name + "_Item" + text, parameter.Value);
+                string parameterNumber = (parameterIndex + 1).ToString();
+                iniFile.WriteString(sectionId, name + "_Name" + parameterNumber, parameter.Name);
+                iniFile.WriteString(sectionId, name + "_Item" + parameterNumber, parameter.Value);
             }
 
             iniFile.WriteString(sectionId, "Name", outputGroup.Name);
@@ -151,19 +149,19 @@ namespace Melnotro.WorkspaceManager.DataModel
                 outputConfiguration.PageOptions.Export_ToParameters(ref parameters);
                 // View keys are one-based, so the first view writes OutputType1, OutputName1 and
                 // so on. Import walks these numbers upward until both name and type are empty.
-                string text = (i + 1).ToString();
-                iniFile.WriteString(sectionId, "OutputType" + text, outputConfiguration.PredefinedOutput.SetName);
-                iniFile.WriteString(sectionId, "OutputName" + text, outputConfiguration.ViewName);
-                iniFile.WriteString(sectionId, "OutputDocumentPath" + text, outputConfiguration.DocumentPath);
-                iniFile.WriteString(sectionId, "OutputVariantName" + text, outputConfiguration.VariantName);
-                iniFile.WriteBoolean(sectionId, "OutputDefault" + text, outputConfiguration.Default);
+                string outputNumber = (i + 1).ToString();
+                iniFile.WriteString(sectionId, "OutputType" + outputNumber, outputConfiguration.PredefinedOutput.SetName);
+                iniFile.WriteString(sectionId, "OutputName" + outputNumber, outputConfiguration.ViewName);
+                iniFile.WriteString(sectionId, "OutputDocumentPath" + outputNumber, outputConfiguration.DocumentPath);
+                iniFile.WriteString(sectionId, "OutputVariantName" + outputNumber, outputConfiguration.VariantName);
+                iniFile.WriteBoolean(sectionId, "OutputDefault" + outputNumber, outputConfiguration.Default);
                 if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
                 {
-                    iniFile.WriteString(sectionId, "PageOptions" + text, parameters);
+                    iniFile.WriteString(sectionId, "PageOptions" + outputNumber, parameters);
                 }
                 for (int j = 0, jCount = outputConfiguration.Parameters.Count; j < jCount; j++)
                 {
-                    WriteParameter("Configuration" + text, j, (Parameter)outputConfiguration.Parameters[j]);
+                    WriteParameter("Configuration" + outputNumber, j, (Parameter)outputConfiguration.Parameters[j]);
                 }
             }
         }
@@ -220,26 +218,26 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void Export_ToFileUniqueIdsMappings(RT_ClientServerInterface.IOptionsWriter iniFile)
         {
-            TStringList tStringList = new TStringList();
+            TStringList schHandles = new TStringList();
             foreach (string key in fUniqueIdsMappings.Keys)
             {
-                ((TStrings)tStringList).Add(key);
+                ((TStrings)schHandles).Add(key);
             }
             // Sorting the handles makes the written order independent of dictionary order, so
             // saving the same mappings twice produces the same file.
-            tStringList.Sort();
-            int num = 0;
-            string text = "UniqueIdsMappings";
-            for (int i = 0; i < ((TStrings)tStringList).Count; i++)
+            schHandles.Sort();
+            int mappingNumber = 0;
+            string sectionId = "UniqueIdsMappings";
+            for (int i = 0; i < ((TStrings)schHandles).Count; i++)
             {
-                string text2 = ((TStrings)tStringList)[i];
+                string schHandle = ((TStrings)schHandles)[i];
                 // Numbering starts at Mapping1 and has no gaps. Import stops at the first missing
                 // number, so a gap would drop every later entry.
-                num++;
+                mappingNumber++;
                 DXP.ParameterList parameterList = new DXP.ParameterList();
-                parameterList.AddParameter("SchHandle", text2);
-                parameterList.AddParameter("UniqueIdMapping", fUniqueIdsMappings[text2]);
-                iniFile.WriteString(text, "Mapping" + num, parameterList.ToString());
+                parameterList.AddParameter("SchHandle", schHandle);
+                parameterList.AddParameter("UniqueIdMapping", fUniqueIdsMappings[schHandle]);
+                iniFile.WriteString(sectionId, "Mapping" + mappingNumber, parameterList.ToString());
             }
         }
 
@@ -278,20 +276,20 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The SmartPDF section is loaded as a non-default configuration named "PCB Prints",
             // using the "Composite" predefined output. Nothing is loaded when that output type is
             // not registered.
-            string text = "PCB Prints";
-            string text2 = "Composite";
-            PredefinedOutput predefinedOutputByName = OutputUtils.OutputManager.GetPredefinedOutputByName(text2);
-            if (predefinedOutputByName != null)
+            string configurationName = "PCB Prints";
+            string outputTypeName = "Composite";
+            PredefinedOutput predefinedOutput = OutputUtils.OutputManager.GetPredefinedOutputByName(outputTypeName);
+            if (predefinedOutput != null)
             {
                 // The job is fetched without initialization, so this read does not populate the
                 // category's predefined outputs.
-                OutputGroup orCreateOutputJob = GetOrCreateOutputJob(predefinedOutputByName.SetCategory, initialize: false);
-                if (orCreateOutputJob != null)
+                OutputGroup outputJob = GetOrCreateOutputJob(predefinedOutput.SetCategory, initialize: false);
+                if (outputJob != null)
                 {
                     // Targets the group at its publish-to-PDF medium before the configuration is
                     // created in it.
-                    orCreateOutputJob.TargetOutputMedium = orCreateOutputJob.GetPublishToPDFMedium();
-                    OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(orCreateOutputJob, text, predefinedOutputByName, aProjectConfiguration: true, string.Empty);
+                    outputJob.TargetOutputMedium = outputJob.GetPublishToPDFMedium();
+                    OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(outputJob, configurationName, predefinedOutput, aProjectConfiguration: true, string.Empty);
                     outputConfiguration.Default = false;
                     outputConfiguration.DocumentPath = string.Empty;
                     if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
@@ -303,27 +301,27 @@ namespace Melnotro.WorkspaceManager.DataModel
                             outputConfiguration.PageOptionDefaultHasBeenSet = true;
                         }
                     }
-                    int num2 = 1;
-                    string text4;
-                    string text3;
+                    int parameterNumber = 1;
+                    string parameterValue;
+                    string parameterName;
                     // Reads Configuration_Name1/Item1, Configuration_Name2/Item2 and so on until
                     // both are empty. A value without a name gets a generated name, for example
                     // "OutputConfigurationParameter3" for index 3.
                     do
                     {
-                        text4 = ReadParameterValue("Configuration", num2);
-                        text3 = ReadParameterName("Configuration", num2);
-                        if (!string.IsNullOrEmpty(text3) || !string.IsNullOrEmpty(text4))
+                        parameterValue = ReadParameterValue("Configuration", parameterNumber);
+                        parameterName = ReadParameterName("Configuration", parameterNumber);
+                        if (!string.IsNullOrEmpty(parameterName) || !string.IsNullOrEmpty(parameterValue))
                         {
-                            if (string.IsNullOrEmpty(text3))
+                            if (string.IsNullOrEmpty(parameterName))
                             {
-                                text3 = "OutputConfigurationParameter" + num2;
+                                parameterName = "OutputConfigurationParameter" + parameterNumber;
                             }
-                            outputConfiguration.AddParameter(text3, text4);
+                            outputConfiguration.AddParameter(parameterName, parameterValue);
                         }
-                        num2++;
+                        parameterNumber++;
                     }
-                    while (!string.IsNullOrEmpty(text4) || !string.IsNullOrEmpty(text3));
+                    while (!string.IsNullOrEmpty(parameterValue) || !string.IsNullOrEmpty(parameterName));
                     fSmartPDFConfiguration = outputConfiguration;
                 }
             }
@@ -370,19 +368,19 @@ namespace Melnotro.WorkspaceManager.DataModel
         public virtual void Import_FromFileDocument(int index, IOptionsReader iniFile, ref bool aIsModified)
         {
             string errorMessage = string.Empty;
-            string text = "Document" + index;
-            string text2 = StringUtils.Unnull(iniFile.ReadString(text, "DocumentPath", string.Empty));
+            string sectionId = "Document" + index;
+            string documentPath = StringUtils.Unnull(iniFile.ReadString(sectionId, "DocumentPath", string.Empty));
             
             void ShowErrorInMessagePanel()
             {
-                ShowMessage(showMessagesPanel: true, "[Error]", errorMessage, "Project", System.IO.Path.GetFileName(text2), 73);
+                ShowMessage(showMessagesPanel: true, "[Error]", errorMessage, "Project", System.IO.Path.GetFileName(documentPath), 73);
             }
 
-            text2 = GetLoadPathForDocument(text2);
-            string text3 = System.IO.Path.GetExtension(text2);
+            documentPath = GetLoadPathForDocument(documentPath);
+            string extension = System.IO.Path.GetExtension(documentPath);
             // Documents with these extensions are skipped here and never added as logical
             // documents.
-            if (StringUtils.SameText(text3, ".VirtualBOM") || StringUtils.SameText(text3, ".VariantManager"))
+            if (StringUtils.SameText(extension, ".VirtualBOM") || StringUtils.SameText(extension, ".VariantManager"))
             {
                 return;
             }
@@ -390,23 +388,23 @@ namespace Melnotro.WorkspaceManager.DataModel
             // A document found in storage is added normally. A missing one is added as not valid
             // in storage and named in the error only the first time; a path already in the missing
             // list is skipped silently.
-            if (DXP.RtUtils.DocumentIsValidInStorage(text2))
+            if (DXP.RtUtils.DocumentIsValidInStorage(documentPath))
             {
-                sourceDocument = AddAsLogicalDocument_IgnoringHarnessFiles(text2);
+                sourceDocument = AddAsLogicalDocument_IgnoringHarnessFiles(documentPath);
             }
-            else if (!InMissingFiles(text2))
+            else if (!InMissingFiles(documentPath))
             {
-                sourceDocument = AddAsNotValidInStorageDocument(text2);
+                sourceDocument = AddAsNotValidInStorageDocument(documentPath);
                 // The file name is appended with ", " so several names can build up a single
                 // message.
                 errorMessage = ((!string.IsNullOrEmpty(errorMessage)) 
-                    ? errorMessage + ", " + Path.GetFileName(text2) 
-                    : Path.GetFileName(text2));
+                    ? errorMessage + ", " + Path.GetFileName(documentPath) 
+                    : Path.GetFileName(documentPath));
             }
             if (sourceDocument != null)
             {
                 // Per-document settings are read only when a document object was actually added.
-                DoImportFromFileDocument(iniFile, text, sourceDocument);
+                DoImportFromFileDocument(iniFile, sectionId, sourceDocument);
             }
             if (!string.IsNullOrEmpty(errorMessage))
             {
@@ -470,8 +468,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void Import_FromFileGeneratedDocument(int index, RT_ClientServerInterface.IOptionsReader iniFile, ref bool aIsModified)
         {
-            string text = "GeneratedDocument" + index;
-            string path = StringUtils.Unnull(iniFile.ReadString(text, "DocumentPath", string.Empty));
+            string sectionId = "GeneratedDocument" + index;
+            string path = StringUtils.Unnull(iniFile.ReadString(sectionId, "DocumentPath", string.Empty));
             void ShowWarningInMessagePanel(string warnText)
             {
                 string fileName = System.IO.Path.GetFileName(path);
@@ -486,15 +484,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                 SourceDocument sourceDocument = AddAsGeneratedDocument(path);
                 if (sourceDocument != null)
                 {
-                    sourceDocument.ItemRevisionGUID = StringUtils.Unnull(iniFile.ReadString(text, "DItemRevisionGUID", string.Empty));
+                    sourceDocument.ItemRevisionGUID = StringUtils.Unnull(iniFile.ReadString(sectionId, "DItemRevisionGUID", string.Empty));
                 }
             }
             else if (EDP.RtUtils.ManageMissingFiles())
             {
-                SourceDocument sourceDocument2 = AddAsGeneratedDocument(path);
-                if (sourceDocument2 != null)
+                SourceDocument sourceDocument = AddAsGeneratedDocument(path);
+                if (sourceDocument != null)
                 {
-                    sourceDocument2.IsMissingInStorage = true;
+                    sourceDocument.IsMissingInStorage = true;
                 }
                 // The "{0}" placeholder is filled with the file name inside
                 // ShowWarningInMessagePanel.
@@ -510,17 +508,17 @@ namespace Melnotro.WorkspaceManager.DataModel
         public void Import_FromFileSearchPath(int index, RT_ClientServerInterface.IOptionsReader iniFile, ref bool aIsModified)
         {
             string sectionId = "SearchPath" + index;
-            string text = StringUtils.Unnull(iniFile.ReadString(sectionId, "Path", string.Empty));
-            string value = StringUtils.Unnull(iniFile.ReadString(sectionId, "Filter", string.Empty));
+            string path = StringUtils.Unnull(iniFile.ReadString(sectionId, "Path", string.Empty));
+            string filter = StringUtils.Unnull(iniFile.ReadString(sectionId, "Filter", string.Empty));
             bool includeSubFolders;
             includeSubFolders = iniFile.ReadBoolean(sectionId, "IncludeSubFolders", argDefault: true);
             // An entry is kept if either Path or Filter is non-empty, so a section holding only a
             // Filter still adds a search path, with an empty path.
-            if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(value))
+            if (!string.IsNullOrEmpty(path) || !string.IsNullOrEmpty(filter))
             {
                 SearchPath searchPath = new SearchPath(this);
                 SearchPaths.Add(searchPath);
-                searchPath.Path = text;
+                searchPath.Path = path;
                 searchPath.IncludeSubFolders = includeSubFolders;
             }
         }
@@ -590,25 +588,25 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
             }
             bool foundOutputConfiguration;
-            int num3 = 1;
+            int outputNumber = 1;
             do
             {
                 // The output index starts at 1. The loop continues while an entry has a name or a
                 // type, so the first empty entry ends the group.
-                string b = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputName" + num3, string.Empty));
-                string outputTypeName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputType" + num3, string.Empty));
-                string outputDocumentPath = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputDocumentPath" + num3, string.Empty));
-                bool @default = iniFile.ReadBoolean(sectionId, "OutputDefault" + num3, argDefault: false);
-                string outputVariantName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputVariantName" + num3, string.Empty));
+                string outputName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputName" + outputNumber, string.Empty));
+                string outputTypeName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputType" + outputNumber, string.Empty));
+                string outputDocumentPath = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputDocumentPath" + outputNumber, string.Empty));
+                bool @default = iniFile.ReadBoolean(sectionId, "OutputDefault" + outputNumber, argDefault: false);
+                string outputVariantName = StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputVariantName" + outputNumber, string.Empty));
                 // Entries whose type is not a registered predefined output are skipped but do not
                 // end the loop.
-                foundOutputConfiguration = (!string.IsNullOrEmpty(b) || !string.IsNullOrEmpty(outputTypeName));
+                foundOutputConfiguration = (!string.IsNullOrEmpty(outputName) || !string.IsNullOrEmpty(outputTypeName));
                 if (foundOutputConfiguration)
                 {
-                    PredefinedOutput predefinedOutputByName = OutputUtils.OutputManager.GetPredefinedOutputByName(outputTypeName);
-                    if (predefinedOutputByName != null)
+                    PredefinedOutput predefinedOutput = OutputUtils.OutputManager.GetPredefinedOutputByName(outputTypeName);
+                    if (predefinedOutput != null)
                     {
-                        outputGroup = GetOrCreateOutputJob(predefinedOutputByName.SetCategory, initialize: false);
+                        outputGroup = GetOrCreateOutputJob(predefinedOutput.SetCategory, initialize: false);
                         // An entry whose type the group already holds is not added, and reading
                         // continues with the next entry.
                         bool typeAlreadyHeld = false;
@@ -624,7 +622,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // The group is chosen by the predefined output's category, not by the
                             // section, so one section's outputs can spread across several category
                             // jobs.
-                            OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(outputGroup, b, predefinedOutputByName, aProjectConfiguration: true, string.Empty);
+                            OutputConfiguration outputConfiguration = OutputUtils.CreateOutputConfiguration(outputGroup, outputName, predefinedOutput, aProjectConfiguration: true, string.Empty);
                             outputGroup.Add(outputConfiguration);
                             outputConfiguration.Default = @default;
                             outputConfiguration.DocumentPath = outputDocumentPath;
@@ -632,52 +630,52 @@ namespace Melnotro.WorkspaceManager.DataModel
                             SetOutputGroupProperties();
                             if (outputConfiguration.Supports(WS_BasicDeclarations.TOutputCapability.eCapability_PreferencesForm))
                             {
-                                string parametersString = StringUtils.Unnull(iniFile.ReadString(sectionId, "PageOptions" + num3, string.Empty));
+                                string parametersString = StringUtils.Unnull(iniFile.ReadString(sectionId, "PageOptions" + outputNumber, string.Empty));
                                 if (!string.IsNullOrEmpty(parametersString))
                                 {
                                     outputConfiguration.PageOptions.Import_FromParameters(parametersString);
                                     outputConfiguration.PageOptionDefaultHasBeenSet = true;
                                 }
                             }
-                            int num4 = 1;
-                            string text4;
-                            string text3;
+                            int parameterNumber = 1;
+                            string parameterValue;
+                            string parameterName;
                             do
                             {
-                                text4 = ReadParameterValue("Configuration" + num3, num4);
-                                text3 = ReadParameterName("Configuration" + num3, num4);
-                                if (!string.IsNullOrEmpty(text3) || !string.IsNullOrEmpty(text4))
+                                parameterValue = ReadParameterValue("Configuration" + outputNumber, parameterNumber);
+                                parameterName = ReadParameterName("Configuration" + outputNumber, parameterNumber);
+                                if (!string.IsNullOrEmpty(parameterName) || !string.IsNullOrEmpty(parameterValue))
                                 {
-                                    if (string.IsNullOrEmpty(text3))
+                                    if (string.IsNullOrEmpty(parameterName))
                                     {
-                                        text3 = "OutputConfigurationParameter" + num4;
+                                        parameterName = "OutputConfigurationParameter" + parameterNumber;
                                     }
-                                    outputConfiguration.AddParameter(text3, text4);
+                                    outputConfiguration.AddParameter(parameterName, parameterValue);
                                 }
-                                num4++;
+                                parameterNumber++;
                             }
-                            while (!string.IsNullOrEmpty(text4) || !string.IsNullOrEmpty(text3));
+                            while (!string.IsNullOrEmpty(parameterValue) || !string.IsNullOrEmpty(parameterName));
                         }
                     }
                 }
-                num3++;
+                outputNumber++;
             }
             while (foundOutputConfiguration);
             // After loading, every category job that exists receives its predefined outputs. An
             // empty slot is created only when the stored group name equals "<Category> Outputs"
             // and no configuration has consumed that name yet.
-            for (TOutputCategory tOutputCategory = TOutputCategory.eOutput_Validation; tOutputCategory <= TOutputCategory.eOutput_Other; tOutputCategory = (TOutputCategory)((int)tOutputCategory + 1))
+            for (TOutputCategory category = TOutputCategory.eOutput_Validation; category <= TOutputCategory.eOutput_Other; category = (TOutputCategory)((int)category + 1))
             {
-                outputGroup = fOutputJobs[(int)tOutputCategory];
+                outputGroup = fOutputJobs[(int)category];
                 bool setProperties = false;
-                if (outputGroup == null && string.Equals(groupName, OutputUtils.OutputCategoryStrings[(int)tOutputCategory] + " Outputs"))
+                if (outputGroup == null && string.Equals(groupName, OutputUtils.OutputCategoryStrings[(int)category] + " Outputs"))
                 {
-                    outputGroup = GetOrCreateOutputJob(tOutputCategory, initialize: false);
+                    outputGroup = GetOrCreateOutputJob(category, initialize: false);
                     setProperties = true;
                 }
                 if (outputGroup != null)
                 {
-                    InitOutputJob(tOutputCategory, outputGroup);
+                    InitOutputJob(category, outputGroup);
                     if (setProperties)
                     {
                         SetOutputGroupProperties();
@@ -700,27 +698,27 @@ namespace Melnotro.WorkspaceManager.DataModel
             RT_CommonInterfaces.IStrings sections = iniFile.GetSections(string.Empty);
             for (int i = 0, iCount = sections.GetCount(); i < iCount; i++)
             {
-                string item = sections.GetItem(i);
-                if (item.StartsWith("Generic_", StringComparison.OrdinalIgnoreCase))
+                string sectionName = sections.GetItem(i);
+                if (sectionName.StartsWith("Generic_", StringComparison.OrdinalIgnoreCase))
                 {
-                    TStringList tStringList = new TStringList();
+                    TStringList keys = new TStringList();
                     // Strips the "Generic_" prefix, which was matched ignoring case, so
                     // "Generic_Foo" becomes section "Foo". Export adds the prefix back.
-                    string section = item.Substring("Generic_".Length, item.Length - "Generic_".Length);
-                    ((TStrings)tStringList).Text = iniFile.ReadSection(item);
-                    for (int j = 0, jCount = ((TStrings)tStringList).Count; j < jCount; j++)
+                    string section = sectionName.Substring("Generic_".Length, sectionName.Length - "Generic_".Length);
+                    ((TStrings)keys).Text = iniFile.ReadSection(sectionName);
+                    for (int j = 0, jCount = ((TStrings)keys).Count; j < jCount; j++)
                     {
                         // An existing parameter with the same section and name is updated in place
                         // instead of duplicated.
-                        ExternalParameter externalParameter = FindExternalParameter(section, ((TStrings)tStringList)[j]);
+                        ExternalParameter externalParameter = FindExternalParameter(section, ((TStrings)keys)[j]);
                         if (externalParameter == null)
                         {
                             externalParameter = new ExternalParameter(this);
                             externalParameter.Section = section;
-                            externalParameter.Name = ((TStrings)tStringList)[j];
+                            externalParameter.Name = ((TStrings)keys)[j];
                             ExternalParameters.Add(externalParameter);
                         }
-                        externalParameter.Value = StringUtils.Unnull(iniFile.ReadString(item, ((TStrings)tStringList)[j], string.Empty));
+                        externalParameter.Value = StringUtils.Unnull(iniFile.ReadString(sectionName, ((TStrings)keys)[j], string.Empty));
                     }
                 }
             }
@@ -732,18 +730,18 @@ namespace Melnotro.WorkspaceManager.DataModel
             // entry with the same SchHandle overwrites an earlier one, and entries missing either
             // key are ignored.
             fUniqueIdsMappings.Clear();
-            int num = 1;
-            string text = "UniqueIdsMappings";
-            while (iniFile.ValueExists(text, "Mapping" + num))
+            int mappingNumber = 1;
+            string sectionId = "UniqueIdsMappings";
+            while (iniFile.ValueExists(sectionId, "Mapping" + mappingNumber))
             {
-                DXP.ParameterList parameterList = new DXP.ParameterList(StringUtils.Unnull(iniFile.ReadString(text, "Mapping" + num, string.Empty)));
-                string strValue = null;
-                string strValue2 = null;
-                if (parameterList.GetParameterAsString("SchHandle", ref strValue) && parameterList.GetParameterAsString("UniqueIdMapping", ref strValue2))
+                DXP.ParameterList parameterList = new DXP.ParameterList(StringUtils.Unnull(iniFile.ReadString(sectionId, "Mapping" + mappingNumber, string.Empty)));
+                string schHandle = null;
+                string uniqueIdMapping = null;
+                if (parameterList.GetParameterAsString("SchHandle", ref schHandle) && parameterList.GetParameterAsString("UniqueIdMapping", ref uniqueIdMapping))
                 {
-                    fUniqueIdsMappings[strValue] = strValue2;
+                    fUniqueIdsMappings[schHandle] = uniqueIdMapping;
                 }
-                num++;
+                mappingNumber++;
             }
         }
 
@@ -783,11 +781,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     return; 
                 }
                 string errorMessage;
-                object obj = projectsService.GetProjectByGUID(ManagedProjectGUID, out errorMessage);
+                object managedProject = projectsService.GetProjectByGUID(ManagedProjectGUID, out errorMessage);
                 // The vault is linked only when the server finds the project by its GUID. The file
                 // is then saved straight away and the workspace notified, so the link persists
                 // without a user save.
-                if (obj != null)
+                if (managedProject != null)
                 {
                     VaultGUID = WorkspaceUtils.EnterpriseVaultGUID();
                     ReleaseVaultName = WorkspaceUtils.EnterpriseVaultName();
@@ -840,27 +838,27 @@ namespace Melnotro.WorkspaceManager.DataModel
         }
         public void SetUniqueProjectVariantDescriptions()
         {
-            TSortedUniqueStringList tSortedUniqueStringList = new TSortedUniqueStringList();
+            TSortedUniqueStringList usedDescriptions = new TSortedUniqueStringList();
             for (int i = 0, iCount = VariantManager.DM_VariantCount(); i < iCount; i++)
             {
-                IProjectVariant iProjectVariant = VariantManager.DM_Variant(i);
+                IProjectVariant variant = VariantManager.DM_Variant(i);
                 // Descriptions are made unique in variant order. The first occurrence keeps its
                 // text and later duplicates get the next unique string.
-                iProjectVariant.DM_SetDescription(DXP.RtUtils.GetNextUniqueString(tSortedUniqueStringList, iProjectVariant.DM_Description(), true));
+                variant.DM_SetDescription(DXP.RtUtils.GetNextUniqueString(usedDescriptions, variant.DM_Description(), true));
             }
         }
 
         public bool CleanUpProjectOptions()
         {
-            string text = CleanRelativePathOrBlankIfDefault(RelativeOutputPath, RelativeOutputPathDefault());
-            string text2 = CleanRelativePathOrBlankIfDefault(RelativeLogFolderPath, RelativeLogFolderPathDefault());
+            string outputPath = CleanRelativePathOrBlankIfDefault(RelativeOutputPath, RelativeOutputPathDefault());
+            string logFolderPath = CleanRelativePathOrBlankIfDefault(RelativeLogFolderPath, RelativeLogFolderPathDefault());
             // Returns true and updates both paths only when cleaning changed at least one of them.
             // A path equal to its default is stored as blank.
-            bool result = !string.Equals(RelativeOutputPath, text) || !string.Equals(RelativeLogFolderPath, text2);
+            bool result = !string.Equals(RelativeOutputPath, outputPath) || !string.Equals(RelativeLogFolderPath, logFolderPath);
             if (result)
             {
-                RelativeOutputPath = text;
-                RelativeLogFolderPath = text2;
+                RelativeOutputPath = outputPath;
+                RelativeLogFolderPath = logFolderPath;
             }
             return result;
         }
@@ -891,26 +889,26 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             for (int j = 0, jCount = GeneratedDocuments.Count; j < jCount; j++)
             {
-                SourceDocument sourceDocument2 = (SourceDocument)GeneratedDocuments[j];
-                if (StringUtils.SameText(sourceDocument2.FileName, documentName))
+                SourceDocument sourceDocument = (SourceDocument)GeneratedDocuments[j];
+                if (StringUtils.SameText(sourceDocument.FileName, documentName))
                 {
-                    return sourceDocument2;
+                    return sourceDocument;
                 }
             }
             for (int k = 0, kCount = ControlPanelDocuments.Count; k < kCount; k++)
             {
-                SourceDocument sourceDocument3 = (SourceDocument)ControlPanelDocuments[k];
-                if (StringUtils.SameText(sourceDocument3.FileName, documentName))
+                SourceDocument sourceDocument = (SourceDocument)ControlPanelDocuments[k];
+                if (StringUtils.SameText(sourceDocument.FileName, documentName))
                 {
-                    return sourceDocument3;
+                    return sourceDocument;
                 }
             }
             for (int l = 0, lCount = MissingFiles.Count; l < lCount; l++)
             {
-                SourceDocument sourceDocument4 = (SourceDocument)MissingFiles[l];
-                if (StringUtils.SameText(sourceDocument4.FileName, documentName))
+                SourceDocument sourceDocument = (SourceDocument)MissingFiles[l];
+                if (StringUtils.SameText(sourceDocument.FileName, documentName))
                 {
-                    return sourceDocument4;
+                    return sourceDocument;
                 }
             }
             return null;
