@@ -29,14 +29,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			// The extension is compared case-insensitively through SameText, so ".PrjPcb" and
 			// ".prjpcb" both match.
-			string text = "." + GlobalVars.Client.GetDefaultExtensionForDocumentKind(aProjectType);
-			var arrayList = RtUtils.GetFolderFiles(aPath);
-			for (int i = 0; i < arrayList.Length; i++)
+			string projectExtension = "." + GlobalVars.Client.GetDefaultExtensionForDocumentKind(aProjectType);
+			var files = RtUtils.GetFolderFiles(aPath);
+			for (int i = 0; i < files.Length; i++)
 			{
-				string text2 = (string)arrayList[i];
-				if (StringUtils.SameText(Path.GetExtension(text2), text) && IsRequiredProjectFile(text2, string.Empty, aManagedProjectGUID))
+				string projectFile = files[i];
+				if (StringUtils.SameText(Path.GetExtension(projectFile), projectExtension) && IsRequiredProjectFile(projectFile, string.Empty, aManagedProjectGUID))
 				{
-					aProjectsPathes.Add(text2);
+					aProjectsPathes.Add(projectFile);
 				}
 			}
 		}
@@ -52,7 +52,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				this.LogicalDocuments.MoveProjectDocument(sourceDocument, newIndex);
 				this.SetModified();
-				BasicUtils.TheWorkspace.NotifyWorkspace(2, this);
+				BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated, this);
 			}
 		}
 
@@ -98,8 +98,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public void ProjectVariantChanged()
 		{
-			EDP.RtEdmsUtils.BroadcastDocumentNotification(this.ServerDocument(), 21, -1, false, null);
-			BasicUtils.TheWorkspace.NotifyWorkspace(2, this);
+			EDP.RtEdmsUtils.BroadcastDocumentNotification(this.ServerDocument(), RT_ClientServerInterface.Consts.cProjectVariantChanged, -1, false, null);
+			BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated, this);
 		}
 
         /// <summary>
@@ -122,11 +122,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                     fReleaseProjectCopy = value;
 					for (int i = 0; i < ((TStrings)this.OwnedProjects).Count; i++)
 					{
-						Project projectFromPath = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)this.OwnedProjects)[i]);
-						Project projectFromPath2 = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)value.OwnedProjects)[i]);
-						if (projectFromPath != null && projectFromPath2 != null && StringUtils.SameText(projectFromPath.ProjectFileName(), projectFromPath2.ProjectFileName()))
+						Project ownedProject = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)this.OwnedProjects)[i]);
+						Project ownedProjectCopy = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)value.OwnedProjects)[i]);
+						if (ownedProject != null && ownedProjectCopy != null && StringUtils.SameText(ownedProject.ProjectFileName(), ownedProjectCopy.ProjectFileName()))
 						{
-							projectFromPath.ReleaseProjectCopy = projectFromPath2;
+							ownedProject.ReleaseProjectCopy = ownedProjectCopy;
 						}
 					}
 					return;
@@ -285,15 +285,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 				return false;
 			}
 			string directoryName = RtUtils.GetDirectoryName(this.ProjectFullPath());
-			foreach (string text in fileList)
+			foreach (string defaultOutJobPath in fileList)
 			{
 				// Checked before each copy, so a refusal can stop the loop partway through.
 				if (aNeedCheckManaged && !this.CanAddOutputJobs())
 				{
 					return false;
 				}
-                string filePath = Path.Combine(directoryName, Path.GetFileName(text));
-				File.Copy(text, filePath, true);
+                string filePath = Path.Combine(directoryName, Path.GetFileName(defaultOutJobPath));
+				File.Copy(defaultOutJobPath, filePath, true);
 
 				if (this.GetDocumentFromPath(filePath) == null)
 				{
@@ -330,9 +330,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return;
 			}
-			var list = new System.Collections.Generic.List<Net>();
-			list.Add(aNet);
-			this.InternalSetConnectedNetsColor(list, aColor);
+			var nets = new System.Collections.Generic.List<Net>();
+			nets.Add(aNet);
+			this.InternalSetConnectedNetsColor(nets, aColor);
 		}
 
 		/// <summary>
@@ -344,17 +344,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return;
 			}
-			var list = new System.Collections.Generic.List<Net>();
+			var nets = new System.Collections.Generic.List<Net>();
 			for (int i = 0; i < aNets.GetCount_ISafeInterfaceList(); i++)
 			{
 				RT_Workspace.INet net = aNets.Get_ISafeInterfaceList(i) as RT_Workspace.INet;
 				if (net != null)
 				{
-					var item2 = (net != null) ? Adapters.ToClass<Net>(net) : null;
-					list.Add(item2);
+					var netObject = (net != null) ? Adapters.ToClass<Net>(net) : null;
+					nets.Add(netObject);
 				}
 			}
-			this.InternalSetConnectedNetsColor(list, aColor);
+			this.InternalSetConnectedNetsColor(nets, aColor);
 		}
 
 		/// <summary>
@@ -388,14 +388,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             ProjectUtils.CompileIfNeededExt(this.ProjectAdapter(), null);
 
             var serverDocument = NavigationCalculator.CurrentHLDocumentFromClient();
-			RT_Workspace.IDMObject item = null;
+			RT_Workspace.IDMObject chosenObject = null;
 			// The loop repeats until the user stops choosing. An empty choice simply asks again.
-			while (serverDocument != null && serverDocument.HL_XProbeChooseObject(ref item))
+			while (serverDocument != null && serverDocument.HL_XProbeChooseObject(ref chosenObject))
 			{
-				if (item != null)
+				if (chosenObject != null)
 				{
-					NavigationUtils.EnsureDocumentsLoaded(this.ProjectAdapter(), item, serverDocument.GetFileName());
-					GlobalVars.Client.BroadcastNotification(new SchViewNotifications.CrossProbeNotification(180, item, serverDocument.GetFileName()));
+					NavigationUtils.EnsureDocumentsLoaded(this.ProjectAdapter(), chosenObject, serverDocument.GetFileName());
+					GlobalVars.Client.BroadcastNotification(new SchViewNotifications.CrossProbeNotification(RT_ClientServerInterface.Consts.cObjectCrossprobed, chosenObject, serverDocument.GetFileName()));
 					// Probing ends when the Ctrl state matches ctrlDoesSwitch; otherwise the
 					// source document is brought back to the front so another object can be
 					// picked.
@@ -417,44 +417,44 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public void StartNavigation()
 		{
-			int num = BasicUtils.TheWorkspace.OpenProjectList.IndexOf(this);
-			if (num < 0)
+			int index = BasicUtils.TheWorkspace.OpenProjectList.IndexOf(this);
+			if (index < 0)
 			{
 				return;
 			}
             ProjectUtils.CompileIfNeededExt(this.ProjectAdapter(), null);
 
             var serverDocument = NavigationCalculator.CurrentHLDocumentFromClient();
-			RT_Workspace.IDMObject item = null;
-			while (serverDocument != null && serverDocument.HL_ChooseObjectGraphically(ref item))
+			RT_Workspace.IDMObject chosenObject = null;
+			while (serverDocument != null && serverDocument.HL_ChooseObjectGraphically(ref chosenObject))
 			{
-				if (item != null)
+				if (chosenObject != null)
 				{
 					RT_Workspace.IDMObject linkedObject = null;
 					// In expanded-channel mode a port of this kind can have several counterparts.
 					// A single one is used directly, several are offered in a popup, and a
 					// cancelled popup (negative index) falls back to the linked object.
-					if (this.ProjectAdapter().DM_HierarchyModeForCompile() == RT_Workspace.TFlattenMode.eFlatten_Flat && string.Equals(item.DM_ObjectKindString(), WMBasicTypes.StringsForObjects[58]))
+					if (this.ProjectAdapter().DM_HierarchyModeForCompile() == RT_Workspace.TFlattenMode.eFlatten_Flat && string.Equals(chosenObject.DM_ObjectKindString(), WMBasicTypes.StringsForObjects[(int)RT_Workspace.TWorkspaceObjectId.eIdPort]))
 					{
-						TStringList tStringList = new TStringList();
-						this.FindAllRelatedPorts(item, tStringList);
-						if (tStringList.Count == 1)
+						TStringList relatedPorts = new TStringList();
+						this.FindAllRelatedPorts(chosenObject, relatedPorts);
+						if (relatedPorts.Count == 1)
 						{
-							linkedObject = (RT_Workspace.IDMObject)tStringList.Objects[0];
+							linkedObject = (RT_Workspace.IDMObject)relatedPorts.Objects[0];
 						}
-						else if (tStringList.Count > 1)
+						else if (relatedPorts.Count > 1)
 						{
-							num = this.DialogManager().RunWMPopupMenu(tStringList);
-							if (num >= 0)
+							index = this.DialogManager().RunWMPopupMenu(relatedPorts);
+							if (index >= 0)
 							{
-								linkedObject = (RT_Workspace.IDMObject)tStringList.Objects[num];
+								linkedObject = (RT_Workspace.IDMObject)relatedPorts.Objects[index];
 							}
 						}
-						tStringList = null;
+						relatedPorts = null;
 					}
 					if (linkedObject == null)
 					{
-						linkedObject = serverDocument.HL_GetLinkedObject(item);
+						linkedObject = serverDocument.HL_GetLinkedObject(chosenObject);
 					}
 					this.BrowseOrJumpOrCrossprobeToDMObject(serverDocument, linkedObject);
 					// Re-read after each jump, because the jump can change which document is
@@ -471,15 +471,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private void FindAllRelatedPorts(RT_Workspace.IDMObject aDMPort, TStringList aPorts)
 		{
-            string fullName;
-			RT_Workspace.IDocument document = EDP.GlobalVars.EDPWorkspace.DM_GetProjectFromPath(this.ProjectFullPath()).DM_DocumentFlattened();
-			string text = aDMPort.DM_ShortDescriptorString();
-			string text2 = aDMPort.DM_SchHandle();
-			for (int i = 0; i < document.DM_PortCount(); i++)
+            string schHandle;
+			RT_Workspace.IDocument flatDocument = EDP.GlobalVars.EDPWorkspace.DM_GetProjectFromPath(this.ProjectFullPath()).DM_DocumentFlattened();
+			string portId = aDMPort.DM_ShortDescriptorString();
+			string portSchHandle = aDMPort.DM_SchHandle();
+			for (int i = 0; i < flatDocument.DM_PortCount(); i++)
 			{
-				RT_Workspace.INetItem netItem = document.DM_Ports(i);
-				fullName = netItem.DM_SchHandle();
-				if (string.Equals(netItem.DM_Id(), text) && !string.IsNullOrEmpty(fullName) && (string.IsNullOrEmpty(text2) || !string.Equals(fullName, text2)))
+				RT_Workspace.INetItem netItem = flatDocument.DM_Ports(i);
+				schHandle = netItem.DM_SchHandle();
+				if (string.Equals(netItem.DM_Id(), portId) && !string.IsNullOrEmpty(schHandle) && (string.IsNullOrEmpty(portSchHandle) || !string.Equals(schHandle, portSchHandle)))
 				{
 					aPorts.AddObject(netItem.DM_LongDescriptorString() + " on " + netItem.DM_OwnerDocumentName(), netItem);
 				}
@@ -504,17 +504,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// Compares by reference and ignores duplicates, so each net is coloured once. The
 			// IndexOf check in CollectConnectedNetsForNetItem also stops the recursion from
 			// looping on cyclic connections.
-			AdvancedList advancedList = new AdvancedList(new CompareFunction(BasicUtils.ComparePointers), TDuplicates.dupIgnore, 100, 10);
+			AdvancedList connectedNets = new AdvancedList(new CompareFunction(BasicUtils.ComparePointers), TDuplicates.dupIgnore, 100, 10);
 			try
 			{
 				for (int i = 0; i < aUniqueNets.Count; i++)
 				{
-					advancedList.Add(aUniqueNets[i]);
-					this.CollectConnectedNetsForNet(advancedList, aUniqueNets[i]);
+					connectedNets.Add(aUniqueNets[i]);
+					this.CollectConnectedNetsForNet(connectedNets, aUniqueNets[i]);
 				}
-				for (int j = 0; j < advancedList.Count; j++)
+				for (int j = 0; j < connectedNets.Count; j++)
 				{
-					this.SetIndividualNetColor((Net)advancedList[j], aColor);
+					this.SetIndividualNetColor((Net)connectedNets[j], aColor);
 				}
 			}
 			finally
@@ -538,41 +538,41 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				NetItem sheetEntry = (NetItem)aCurrentNet.SheetEntrys()[i];
 				string sheetSymbolFileName = ((SheetSymbol)sheetEntry.SheetSymbol).SheetSymbolFileName;
-				SourceDocument sourceDocument = null;
+				SourceDocument childDocument = null;
 				int j = 0;
 				int count = this.LogicalDocuments.Count;
 				while (j < count)
 				{
-					SourceDocument sourceDocument2 = this.LogicalDocuments[j];
-					if (StringUtils.SameText(sourceDocument2.FileName, sheetSymbolFileName))
+					SourceDocument logicalDocument = this.LogicalDocuments[j];
+					if (StringUtils.SameText(logicalDocument.FileName, sheetSymbolFileName))
 					{
-						sourceDocument = sourceDocument2;
+						childDocument = logicalDocument;
 						break;
 					}
 					j++;
 				}
 				// If a sheet entry's child document is not in the project, the whole walk for this
 				// net stops here, including the upward pass over its ports.
-				if (sourceDocument == null)
+				if (childDocument == null)
 				{
 					return;
 				}
-				NetItem netItem = null;
+				NetItem childPort = null;
 				int k = 0;
-				int count2 = sourceDocument.Ports.Count;
-				while (k < count2)
+				int portCount = childDocument.Ports.Count;
+				while (k < portCount)
 				{
-					NetItem netItem2 = (NetItem)sourceDocument.Ports[k];
-					if (StringUtils.SameText(netItem2.ID, sheetEntry.ID))
+					NetItem port = (NetItem)childDocument.Ports[k];
+					if (StringUtils.SameText(port.ID, sheetEntry.ID))
 					{
-						netItem = netItem2;
+						childPort = port;
 						break;
 					}
 					k++;
 				}
-				if (netItem != null)
+				if (childPort != null)
 				{
-					this.CollectConnectedNetsForNetItem(aConnectedNets, netItem);
+					this.CollectConnectedNetsForNetItem(aConnectedNets, childPort);
 				}
 			}
 			DocumentStructure topLevelDocumentStructure = this.GetTopLevelDocumentStructure();
@@ -589,10 +589,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// sheet.
 			for (int m = 0; m < aCurrentNet.RemovedNetItems.Count; m++)
 			{
-				NetItem netItem3 = (NetItem)aCurrentNet.RemovedNetItems[m];
-				if (netItem3.ObjectKind == (RT_Workspace.TWorkspaceObjectId)58)
+				NetItem removedNetItem = (NetItem)aCurrentNet.RemovedNetItems[m];
+				if (removedNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort)
 				{
-					this.ProcessPort(netItem3, topLevelDocumentStructure, aConnectedNets);
+					this.ProcessPort(removedNetItem, topLevelDocumentStructure, aConnectedNets);
 				}
 			}
 		}
@@ -641,24 +641,24 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		private DocumentStructure FindParentDocStructure(DocumentStructure aRootDocStructure, string aChildDocumentPath)
 		{
-			DocumentStructure documentStructure = null;
+			DocumentStructure parentStructure = null;
 			for (int i = 0; i < aRootDocStructure.GetLogicalSubStructureCount(); i++)
 			{
 				DocumentStructure logicalSubStructure = aRootDocStructure.GetLogicalSubStructure(i);
 				if (logicalSubStructure.GetDocument() != null && StringUtils.SameText(logicalSubStructure.GetDocument().FullPath, aChildDocumentPath))
 				{
-					documentStructure = aRootDocStructure;
+					parentStructure = aRootDocStructure;
 				}
 				else
 				{
-					documentStructure = this.FindParentDocStructure(logicalSubStructure, aChildDocumentPath);
+					parentStructure = this.FindParentDocStructure(logicalSubStructure, aChildDocumentPath);
 				}
-				if (documentStructure != null)
+				if (parentStructure != null)
 				{
 					break;
 				}
 			}
-			return documentStructure;
+			return parentStructure;
 		}
 
 		private void CollectConnectedNetsForNetItem(AdvancedList aConnectedNets, NetItem aNetItem)
@@ -692,19 +692,19 @@ namespace Melnotro.WorkspaceManager.DataModel
 		}
 
         /// <summary>
-        /// A project of object kind 10 never resolves. aValue stays empty whenever the result is
+        /// A project of object kind eIdProjectFreeDocuments never resolves. aValue stays empty whenever the result is
         /// false.
         /// </summary>
         public bool TryToResolveSpecialString(string aName, out string aValue)
 		{
 			aValue = string.Empty;
-			return this.ObjectKind != (RT_Workspace.TWorkspaceObjectId)10 && this.fSpecialStringResolver.TryToResolve(aName, out aValue);
+			return this.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectFreeDocuments && this.fSpecialStringResolver.TryToResolve(aName, out aValue);
 		}
 
 		public bool TryToResolveDocumentSpecialString(string aName, string aDocumentFileName, out string aValue)
 		{
 			aValue = string.Empty;
-			return this.ObjectKind != (RT_Workspace.TWorkspaceObjectId)10 && this.fSpecialStringResolver.TryToResolveDocumentRelated(aName, aDocumentFileName, out aValue);
+			return this.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectFreeDocuments && this.fSpecialStringResolver.TryToResolveDocumentRelated(aName, aDocumentFileName, out aValue);
 		}
 
 		/// <summary>
@@ -811,25 +811,25 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				this.DifferenceManager.Clear();
 			}
-			string text = string.Empty;
-			ProjectUtils.DoCompare(document, null, null, this.ProjectAdapter(), default(Differences.Interfaces.TCompareMode), reportFileName, ref text, this.DifferenceManager);
+			string compareParameters = string.Empty;
+			ProjectUtils.DoCompare(document, null, null, this.ProjectAdapter(), default(Differences.Interfaces.TCompareMode), reportFileName, ref compareParameters, this.DifferenceManager);
 			return this.DifferenceManager != null && this.DifferenceManager.GetDifferenceCount() == 0;
 		}
 
 		/// <summary>
-		/// Works only on documents of object kind 34 when a flattened design exists. The BOM
+		/// Works only on documents of object kind eIdDocumentBOM when a flattened design exists. The BOM
 		/// document is reset, compiled and elaborated before comparing. bomToSynch is not used.
 		/// </summary>
 		public bool UpdateBOMDocument(string bomDocumentFullPath, string reportFileName, RT_BOMItemTypes.TBOMTypeSet bomToSynch)
 		{
 			bool CompileBOMDocument(SourceDocument bomDocument)
 			{
-				Utils.BeginHourGlass((CursorIndex)(-11));
+				Utils.BeginHourGlass(CursorIndex.crHourGlass);
 				try
 				{
 					bomDocument.Reset();
 					bomDocument.Compile();
-					bomDocument.Elaborate((RT_Workspace.TCompileMode)1);
+					bomDocument.Elaborate(RT_Workspace.TCompileMode.eCompile_Document);
 				}
 				finally
 				{
@@ -839,7 +839,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 
 			SourceDocument sourceDocument = BasicUtils.TheWorkspace.GetDocumentFromPath(bomDocumentFullPath, false);
-			if (sourceDocument.ObjectKind != (RT_Workspace.TWorkspaceObjectId)34)
+			if (sourceDocument.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentBOM)
 			{
 				return false;
 			}
@@ -867,18 +867,18 @@ namespace Melnotro.WorkspaceManager.DataModel
 				try
 				{
 					this.DifferenceManager.Clear();
-					RT_Workspace.IDocument iD_MObject;
-					BasicUtils.ObjectSupports<RT_Workspace.IDocument>(this.DocumentFlattened, out iD_MObject);
-					RT_Workspace.IDocument iD_MObject2;
-					BasicUtils.ObjectSupports<RT_Workspace.IDocument>(sourceDocument, out iD_MObject2);
-					RT_Workspace.IProject iD_MObject3;
-					BasicUtils.ObjectSupports<RT_Workspace.IProject>(this, out iD_MObject3);
-					this.DifferenceManager.SetConnective1(iD_MObject);
-					this.DifferenceManager.SetConnective2(iD_MObject2);
-					this.DifferenceManager.SetProject1(iD_MObject3);
+					RT_Workspace.IDocument flatDocument;
+					BasicUtils.ObjectSupports<RT_Workspace.IDocument>(this.DocumentFlattened, out flatDocument);
+					RT_Workspace.IDocument bomDmDocument;
+					BasicUtils.ObjectSupports<RT_Workspace.IDocument>(sourceDocument, out bomDmDocument);
+					RT_Workspace.IProject dmProject;
+					BasicUtils.ObjectSupports<RT_Workspace.IProject>(this, out dmProject);
+					this.DifferenceManager.SetConnective1(flatDocument);
+					this.DifferenceManager.SetConnective2(bomDmDocument);
+					this.DifferenceManager.SetProject1(dmProject);
 					// Both project slots take this project, because the flattened design and the
 					// BOM document both belong to it.
-					this.DifferenceManager.SetProject2(iD_MObject3);
+					this.DifferenceManager.SetProject2(dmProject);
 					this.DifferenceManager.SetShowDifferences(false);
 					result = comparisonManager.CreateDocumentComparator_BOMSynchronizer(this.DifferenceManager).RunExt();
 				}
@@ -895,13 +895,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 		}
 
 		/// <summary>
-		/// Works only on documents of object kind 34. The BOM is compiled only when compileBOMDoc
+		/// Works only on documents of object kind eIdDocumentBOM. The BOM is compiled only when compileBOMDoc
 		/// is set.
 		/// </summary>
 		public bool UpdateBOMFromDatabase(string bomDocumentFullPath, RT_BOMItemTypes.TBOMTypeSet bomToSynch, bool compileBOMDoc = false)
 		{
 			SourceDocument sourceDocument = BasicUtils.TheWorkspace.GetDocumentFromPath(bomDocumentFullPath, false);
-			if (sourceDocument.ObjectKind != (RT_Workspace.TWorkspaceObjectId)34)
+			if (sourceDocument.ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdDocumentBOM)
 			{
 				return false;
 			}
@@ -1001,61 +1001,61 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return;
 			}
-			Rt_EDesignData.IEDesignData_VcsBasedProjectActions iEDesignData_VcsBasedProjectActions = GlobalVars.Client.GetServerModuleByName("EDesignData") as Rt_EDesignData.IEDesignData_VcsBasedProjectActions;
-			if (iEDesignData_VcsBasedProjectActions == null)
+			Rt_EDesignData.IEDesignData_VcsBasedProjectActions projectActions = GlobalVars.Client.GetServerModuleByName("EDesignData") as Rt_EDesignData.IEDesignData_VcsBasedProjectActions;
+			if (projectActions == null)
 			{
 				return;
 			}
-			RT_VcsInterfaces.IVcsManager vcsmanager = null;
-			object obj;
-			if (EDP.RtVcsUtils.GetVCSManager(ref vcsmanager))
+			RT_VcsInterfaces.IVcsManager vcsManager = null;
+			object projectCommands;
+			if (EDP.RtVcsUtils.GetVCSManager(ref vcsManager))
 			{
-				obj = (vcsmanager as RT_VcsInterfaces.IVcsBasedProjectCommands);
+				projectCommands = (vcsManager as RT_VcsInterfaces.IVcsBasedProjectCommands);
 			}
 			else
 			{
-				obj = null;
+				projectCommands = null;
 			}
-			RT_VcsInterfaces.IVcsBasedProjectCommands iporterVcsBasedProjectCommands = (RT_VcsInterfaces.IVcsBasedProjectCommands)obj;
-			if (iporterVcsBasedProjectCommands == null)
+			RT_VcsInterfaces.IVcsBasedProjectCommands vcsProjectCommands = (RT_VcsInterfaces.IVcsBasedProjectCommands)projectCommands;
+			if (vcsProjectCommands == null)
 			{
 				return;
 			}
-			RT_VcsInterfaces.IVcsDesignVault ivcsDesignVault = 	iporterVcsBasedProjectCommands.GetDesignVaultByGUID(aRepositoryGUID);
-			if (ivcsDesignVault == null)
+			RT_VcsInterfaces.IVcsDesignVault designVault = 	vcsProjectCommands.GetDesignVaultByGUID(aRepositoryGUID);
+			if (designVault == null)
 			{
 				return;
 			}
-			RT_VcsInterfaces.IVcsProvider2 ivcsProvider = ivcsDesignVault.GetProvider() as RT_VcsInterfaces.IVcsProvider2;
-			if (ivcsProvider == null || string.IsNullOrEmpty(ivcsProvider.GetMetadataPath()))
+			RT_VcsInterfaces.IVcsProvider2 vcsProvider = designVault.GetProvider() as RT_VcsInterfaces.IVcsProvider2;
+			if (vcsProvider == null || string.IsNullOrEmpty(vcsProvider.GetMetadataPath()))
 			{
 				return;
 			}
-			string text = Path.Combine(RtUtils.GetDirectoryName(this.ProjectFullPath()), ivcsProvider.GetMetadataPath());
-			if (Directory.Exists(text))
+			string metadataPath = Path.Combine(RtUtils.GetDirectoryName(this.ProjectFullPath()), vcsProvider.GetMetadataPath());
+			if (Directory.Exists(metadataPath))
 			{
 				return;
 			}
 			// The temporary folder has a fresh GUID name and is always deleted, including when the
 			// checkout throws.
-			string text2 = Path.Combine(Path.GetTempPath(), RtUtils.GenerateNewGuidDelphiLikeString());
-			if (Directory.Exists(text2))
+			string tempFolder = Path.Combine(Path.GetTempPath(), RtUtils.GenerateNewGuidDelphiLikeString());
+			if (Directory.Exists(tempFolder))
 			{
-				Directory.Delete(text2, true);
+				Directory.Delete(tempFolder, true);
 			}
-			Directory.CreateDirectory(text2);
+			Directory.CreateDirectory(tempFolder);
 			try
 			{
-				iEDesignData_VcsBasedProjectActions.Checkout(ivcsDesignVault, text2, aRepositoryPath + "/", string.Empty, -1);
-				string text3 = Path.Combine(text2, ivcsProvider.GetMetadataPath());
-				if (Directory.Exists(text3))
+				projectActions.Checkout(designVault, tempFolder, aRepositoryPath + "/", string.Empty, -1);
+				string checkedOutMetadataPath = Path.Combine(tempFolder, vcsProvider.GetMetadataPath());
+				if (Directory.Exists(checkedOutMetadataPath))
 				{
-                    Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(text3, text);
+                    Microsoft.VisualBasic.FileIO.FileSystem.CopyDirectory(checkedOutMetadataPath, metadataPath);
 				}
 			}
 			finally
 			{
-				Directory.Delete(text2, true);
+				Directory.Delete(tempFolder, true);
 			}
 		}
 
