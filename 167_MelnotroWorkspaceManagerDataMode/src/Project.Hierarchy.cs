@@ -524,7 +524,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The projects panel is notified only when something changed and the caller asked
                 // for it.
                 if (updateProjectsPanel)
-                    BasicUtils.TheWorkspace.NotifyWorkspace(1, BasicUtils.TheWorkspace);
+                    BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.WorkspaceUpdated, BasicUtils.TheWorkspace);
             }
         }
 
@@ -646,7 +646,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (documentFromClient != null)
             {
                 // A notification is sent only when the client already has the document open.
-                DocumentNotification notification = new DocumentNotification(40, documentFromClient, document.FullPath, Adapter);
+                DocumentNotification notification = new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentAddedToProject, documentFromClient, document.FullPath, Adapter);
                 GlobalVars.Client.BroadcastNotification(notification);
             }
         }
@@ -665,7 +665,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (AddAsLogicalDocument(fileName) != null)
             {
                 SetModified();
-                GlobalVars.Client.BroadcastNotification(new DocumentNotification(44, ServerDocument(), fileName, Adapter));
+                GlobalVars.Client.BroadcastNotification(new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentExistingAddedToProject, ServerDocument(), fileName, Adapter));
             }
         }
 
@@ -800,7 +800,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (document != null)
             {
                 // Every list is tried in turn until one of them holds the document.
-                DocumentNotification notification = new DocumentNotification(42, GlobalVars.Client.GetDocumentByPath(document.FullPath), document.FullPath, Adapter);
+                DocumentNotification notification = new DocumentNotification(RT_ClientServerInterface.Consts.cDocumentBeforeRemovedFromProject, GlobalVars.Client.GetDocumentByPath(document.FullPath), document.FullPath, Adapter);
                 GlobalVars.Client.BroadcastNotification(notification);
 
                 if (aRemoveFromRemoteStorage)
@@ -853,7 +853,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         compMappings = null;
                 }
 
-                notification = new DocumentNotification(34, ServerDocument(), document.FullPath, Adapter);
+                notification = new DocumentNotification(RT_ClientServerInterface.Consts.cProjectRemoveFile, ServerDocument(), document.FullPath, Adapter);
                 GlobalVars.Client.BroadcastNotification(notification);
             }
 
@@ -862,7 +862,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (removed)
             {
                 SetModified();
-                BasicUtils.TheWorkspace.NotifyWorkspace(2, this);
+                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated, this);
             }
             return removed;
         }
