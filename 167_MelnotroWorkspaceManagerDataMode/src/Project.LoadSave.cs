@@ -18,24 +18,24 @@ namespace Melnotro.WorkspaceManager.DataModel {
 				if (DXP.StringUtils.SameText(aPath,ProjectFullPath())) {
                     return true;
                 }
-				Project j;
-				int i;
-				j = BasicUtils.TheWorkspace.GetProjectFromPath(aPath);
-				if (j == null) {
+				Project candidateProject;
+				int ownedIndex;
+				candidateProject = BasicUtils.TheWorkspace.GetProjectFromPath(aPath);
+				if (candidateProject == null) {
                     return false;
                 }
                 // Walks the owned-project tree depth first; a path is rejected if this project
                 // appears anywhere below it, which is what stops A owning B while B owns A.
-                for (int _i = 0, _u = j.OwnedProjects.Count; _i < _u; ++_i) {
-					i = 0 + _i;
-					if (OwnedByProject(((DXP.TStrings)j.OwnedProjects)[i])) {
+                for (int _i = 0, _u = candidateProject.OwnedProjects.Count; _i < _u; ++_i) {
+					ownedIndex = 0 + _i;
+					if (OwnedByProject(((DXP.TStrings)candidateProject.OwnedProjects)[ownedIndex])) {
                         return true;
                     }
 				}
 				return false;
 			}
 
-			string s;
+			string expandedPath;
             // FPGA sub-projects are skipped entirely when the FPGA feature or its flow server is
             // absent, so they never enter OwnedProjects.
             if (DXP.StringUtils.SameText(System.IO.Path.GetExtension(aProjectPath), ".PrjFpg") && !FPGADesignSupported()) {
@@ -43,20 +43,20 @@ namespace Melnotro.WorkspaceManager.DataModel {
             }
             // Relative entries are resolved against this project's file, so the same sub-project
             // written relatively or absolutely yields one path for the duplicate check below.
-            s = Melnotro.Dxp.Classes.VFSAPI.VFS_ExpandRelativePath(ProjectFullPath(), aProjectPath);
+            expandedPath = Melnotro.Dxp.Classes.VFSAPI.VFS_ExpandRelativePath(ProjectFullPath(), aProjectPath);
             // IndexOf must return -1 before adding; a repeated path is ignored, and so is a path
             // that no longer exists on disk.
-            if (DXP.RtUtils.IsFullPathToExistingFile(s) && ((DXP.TStrings)OwnedProjects).IndexOf(s) == -1 && !OwnedByProject(s)) {
-				((DXP.TStrings)OwnedProjects).Add(s);
+            if (DXP.RtUtils.IsFullPathToExistingFile(expandedPath) && ((DXP.TStrings)OwnedProjects).IndexOf(expandedPath) == -1 && !OwnedByProject(expandedPath)) {
+				((DXP.TStrings)OwnedProjects).Add(expandedPath);
 
 				// This may cause a nested project to be parsed a second time as it adds itself too
-				if (BasicUtils.TheWorkspace.GetProjectFromPath(s)==null) {
+				if (BasicUtils.TheWorkspace.GetProjectFromPath(expandedPath)==null) {
 					// Only a project not yet open in the workspace is opened and counted as a
 					// change; an already open one is just recorded.
 					aChanged = true;
 					// The panel flag is inverted here: when the projects panel is to be updated,
 					// the document is not opened silently.
-					Melnotro.WorkspaceManager.Core.DelphiServiceConcentrator.Instance.LoadSaveManager().OpenSingleDocument(s, !aUpdateProjectsPanel, false, true, string.Empty);
+					Melnotro.WorkspaceManager.Core.DelphiServiceConcentrator.Instance.LoadSaveManager().OpenSingleDocument(expandedPath, !aUpdateProjectsPanel, false, true, string.Empty);
                 }
             }
         }
@@ -69,21 +69,21 @@ namespace Melnotro.WorkspaceManager.DataModel {
         public void DoRemoveSourceDocument(SourceDocument sourceDocument,bool aDeleteFile = false)
         {
             void RemoveFromVersionControl(string aFilename) {
-                RT_VcsInterfaces.IVcsProject j = FVCSProject as RT_VcsInterfaces.IVcsProject;
-                VcsFileNames i;
+                RT_VcsInterfaces.IVcsProject vcsProject = FVCSProject as RT_VcsInterfaces.IVcsProject;
+                VcsFileNames fileNames;
 
-                if (j == null) {
+                if (vcsProject == null) {
                     return;
                 }
 
                 // Files not under version control are left alone, so a plain local file never
                 // triggers a VCS remove.
-                if (!WorkspaceUtils.DocumentIsUnderVCS(j, aFilename)) {
+                if (!WorkspaceUtils.DocumentIsUnderVCS(vcsProject, aFilename)) {
                     return;
                 }
 
-                i = new VcsFileNames(aFilename);
-                j.Remove((RT_VCSFileNames.IVcsFileNames)i, string.Empty);
+                fileNames = new VcsFileNames(aFilename);
+                vcsProject.Remove((RT_VCSFileNames.IVcsFileNames)fileNames, string.Empty);
             }
             void RemoveFromISR(string aFilename) {
                 // Online synchronization is skipped when the project uses an external SVN
@@ -105,11 +105,11 @@ namespace Melnotro.WorkspaceManager.DataModel {
             }
 
             if (sourceDocument.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdVariantManager) {
-                Project j = (Project)sourceDocument.Project;
-                if (j != null) {
+                Project ownerProject = (Project)sourceDocument.Project;
+                if (ownerProject != null) {
                     // Marks the virtual BOM as removed on its owning project, so the next save
                     // writes IsVirtualBomDocumentRemoved and the document is not recreated.
-                    j.IsVirtualBomDocumentRemoved = true;
+                    ownerProject.IsVirtualBomDocumentRemoved = true;
                     DXP.GlobalVars.ClientAPI.GetAnalyticsMonitor().TrackFeature("ActiveBOM.Preview", "Remove");
                 }
             }
@@ -132,34 +132,34 @@ namespace Melnotro.WorkspaceManager.DataModel {
             // A document still open in the client must end up in some project; otherwise it would
             // be open but listed nowhere.
             if (sourceDocument.DocumentIsLoadedInClient()) {
-                Project j = null;
+                Project newOwnerProject = null;
 
                 // The last open project that still lists the path wins, because the loop does not
                 // break.
                 for (int _i = 0, _u = BasicUtils.TheWorkspace.OpenProjectList.Count; _i < _u; ++_i) {
-                    int i = 0 + _i;
-                    if (((Project)BasicUtils.TheWorkspace.OpenProjectList[i]).GetDocumentFromPath(sourceDocument.FullPath) != null) {
-                        j = (Project)BasicUtils.TheWorkspace.OpenProjectList[i];
+                    int projectIndex = 0 + _i;
+                    if (((Project)BasicUtils.TheWorkspace.OpenProjectList[projectIndex]).GetDocumentFromPath(sourceDocument.FullPath) != null) {
+                        newOwnerProject = (Project)BasicUtils.TheWorkspace.OpenProjectList[projectIndex];
                     }
                 }
 
-                if (j == null) {
-                    RT_Workspace.TWorkspaceObjectId _a4 = sourceDocument.ObjectKind;
-                    bool _a = (_a4 == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument 
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric
-                        || _a4 == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric);
+                if (newOwnerProject == null) {
+                    RT_Workspace.TWorkspaceObjectId objectKind = sourceDocument.ObjectKind;
+                    bool isPlainOrHarnessKind = (objectKind == RT_Workspace.TWorkspaceObjectId.eIdSourceDocument 
+                        || objectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessLayoutDrawing
+                        || objectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram
+                        || objectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric
+                        || objectKind == RT_Workspace.TWorkspaceObjectId.eIdDocumentGeneric);
 
                     // Only kinds outside this list are moved to the free documents project; plain
                     // documents, harness items and PCB projects are not rehomed.
-                    if (!_a 
+                    if (!isPlainOrHarnessKind 
                         && !DXP.StringUtils.SameText(sourceDocument.DocumentKind(), "HarnessDesign")
                         && !DXP.StringUtils.SameText(sourceDocument.DocumentKind(), "PCBPROJECT"))
                      {
 
                         BasicUtils.TheWorkspace.FreeDocumentsProject.AddLogicalDocumentWithAssociatedHarnessFile(sourceDocument);
-						j = BasicUtils.TheWorkspace.FreeDocumentsProject;
+						newOwnerProject = BasicUtils.TheWorkspace.FreeDocumentsProject;
                         BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.ProjectUpdated,BasicUtils.TheWorkspace.FreeDocumentsProject);
                     }
                 }
@@ -167,7 +167,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 // If the removed document is the visible one, the current project follows it, and
                 // becomes null when no project took it.
                 if (BasicUtils.TheWorkspace.CurrentDocument() != null && DXP.StringUtils.SameText(BasicUtils.TheWorkspace.GetCurrentDocumentPathAccordingToClient(), sourceDocument.FullPath)) {
-                    BasicUtils.TheWorkspace.CurrentProject = j;
+                    BasicUtils.TheWorkspace.CurrentProject = newOwnerProject;
                 } // if current document is visible
             } // if document is loaded
 
@@ -210,22 +210,22 @@ namespace Melnotro.WorkspaceManager.DataModel {
         /// the free documents project is moved here instead of being created a second time.
         /// </summary>
         private SourceDocument AddAsLogicalDocument_IgnoringHarnessFiles(string documentPath) {
-            SourceDocument d = GetDocumentFromPath(documentPath);
-            if (d != null) {
-                return d;
+            SourceDocument existingDocument = GetDocumentFromPath(documentPath);
+            if (existingDocument != null) {
+                return existingDocument;
             }
 
 			// Library package projects never take over free documents; they always create a new
 			// entry.
 			if (ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectLibrary) {
-				SourceDocument g = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
-                if (g != null) {
+				SourceDocument freeDocument = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
+                if (freeDocument != null) {
 					// The document is removed from the free documents project before it is added
 					// here, so one document is never listed in both projects at once.
-					BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocumentAndAssociatedHarnessFile(g, true);
-                    AddLogicalDocumentWithAssociatedHarnessFile(g);
+					BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocumentAndAssociatedHarnessFile(freeDocument, true);
+                    AddLogicalDocumentWithAssociatedHarnessFile(freeDocument);
                     BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.WorkspaceUpdated,null);
-                    return g;
+                    return freeDocument;
                 }
 			}
 
@@ -263,38 +263,38 @@ namespace Melnotro.WorkspaceManager.DataModel {
          private Rt_EDMS.IVCSRepository GetVCSRepository()
         {
 			Rt_EDMS.IVCSRepository FindServerRepositoryByProjectAddress(string aAddress, RT_VcsInterfaces.TProviderType aProviderType) {
-                Rt_EDMS.IEDMS_DXPServerManager i;
-                Rt_EDMS.IEDMS_VCSManager j;
-                Rt_EDMS.IVCSRepository h;
-                i = DXP.Edms.GetDxpServerManager();
-                if (i == null) {
+                Rt_EDMS.IEDMS_DXPServerManager serverManager;
+                Rt_EDMS.IEDMS_VCSManager vcsManager;
+                Rt_EDMS.IVCSRepository vcsRepository;
+                serverManager = DXP.Edms.GetDxpServerManager();
+                if (serverManager == null) {
                     return null;
                 }
-                j = i.GetVCSManager();
-                if (j == null) {
+                vcsManager = serverManager.GetVCSManager();
+                if (vcsManager == null) {
                     return null;
                 }
-                for (int _i = 0, _u = j.GetVCSRepositoriesCount(); _i < _u; ++_i) {
-                    int k = 0 + _i;
-					h = j.GetVCSRepositoryByIndex(k);
+                for (int _i = 0, _u = vcsManager.GetVCSRepositoriesCount(); _i < _u; ++_i) {
+                    int repositoryIndex = 0 + _i;
+					vcsRepository = vcsManager.GetVCSRepositoryByIndex(repositoryIndex);
                     // This is a prefix match on the repository path with a case-sensitive
                     // StartsWith. The first repository in manager order whose provider and path
                     // both match is returned.
-                    if (h != null && h.GetProvider() == aProviderType && aAddress.StartsWith(h.GetPath())) {
-                        return h;
+                    if (vcsRepository != null && vcsRepository.GetProvider() == aProviderType && aAddress.StartsWith(vcsRepository.GetPath())) {
+                        return vcsRepository;
                     }
                 }
                 return null;
             }
 
-			RT_VcsInterfaces.IVcsProject FVCSProjectInterface = FVCSProject as RT_VcsInterfaces.IVcsProject;
-            if (FVCSProjectInterface == null) {
+			RT_VcsInterfaces.IVcsProject vcsProject = FVCSProject as RT_VcsInterfaces.IVcsProject;
+            if (vcsProject == null) {
                 return null;
             }
 
-			string auxProj = FVCSProjectInterface.GetAuxProj();
+			string auxProj = vcsProject.GetAuxProj();
 			if (!string.IsNullOrEmpty(auxProj)) {
-                return FindServerRepositoryByProjectAddress(auxProj, FVCSProjectInterface.ProviderType());
+                return FindServerRepositoryByProjectAddress(auxProj, vcsProject.ProviderType());
             }
 			return null;
         }
@@ -340,19 +340,19 @@ namespace Melnotro.WorkspaceManager.DataModel {
 			fLogicalDocumentKinds.Clear();
 
             LogicalDocuments.ForEach(delegate (object item) {
-                    SourceDocument d = item as SourceDocument;
-                    if (d != null) {
-						if (fLogicalDocumentKinds.IndexOf(d.DocumentKind())==-1) {
-							fLogicalDocumentKinds.Add(d.DocumentKind());
+                    SourceDocument document = item as SourceDocument;
+                    if (document != null) {
+						if (fLogicalDocumentKinds.IndexOf(document.DocumentKind())==-1) {
+							fLogicalDocumentKinds.Add(document.DocumentKind());
                         }
                     }
                 });
             // Missing documents count too, so a kind is still reported while its file is absent
             // from disk.
             LogicalDocuments.ForEachMissingDoc(delegate (object aItem) {
-                    SourceDocument d = (SourceDocument)aItem;
-					if (fLogicalDocumentKinds.IndexOf(d.DocumentKind())==-1) {
-						fLogicalDocumentKinds.Add(d.DocumentKind());
+                    SourceDocument document = (SourceDocument)aItem;
+					if (fLogicalDocumentKinds.IndexOf(document.DocumentKind())==-1) {
+						fLogicalDocumentKinds.Add(document.DocumentKind());
                     }
                 });
 			return fLogicalDocumentKinds;
@@ -573,14 +573,14 @@ namespace Melnotro.WorkspaceManager.DataModel {
 
 			// Document numbering is contiguous over the saved documents only. With five documents
 			// where the second is a VirtualBOM, keys 1 to 4 are written.
-			int p = 1;
+			int sectionNumber = 1;
             for (int _i = 0, _u = LogicalDocuments.ProjectDocumentInclMissingCount; _i < _u; ++_i) {
                 int i = 0 + _i;
                 SourceDocument sDoc = LogicalDocuments.ProjectDocumentsInclMissing(i);
                 // These generated or virtual kinds are never written to the document list.
                 if (!DXP.StringUtils.SameText(sDoc.DocumentKind(), "VirtualBOM") && !DXP.StringUtils.SameText(sDoc.DocumentKind(), "VariantManager") && !DXP.StringUtils.SameText(sDoc.DocumentKind(), "CmPcbDoc") && !DXP.StringUtils.SameText(sDoc.DocumentKind(), "CstrPCB") && !DXP.StringUtils.SameText(sDoc.DocumentKind(), "CstrSCH")) {
-					Export_ToFileDocument(p, f, sDoc);
-					p += 1;
+					Export_ToFileDocument(sectionNumber, f, sDoc);
+					sectionNumber += 1;
 				}
 			}
 
@@ -615,12 +615,12 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 Export_ToFileDiffPairSuffixes(i + 1, f, DiffPairSuffixes[i]);
             }
 			// The default configuration is not saved, so numbering restarts at 1 over the others.
-			p=1;
+			sectionNumber=1;
             for (int _i = 0, _u = Configurations.Count; _i < _u; ++_i) {
                 int i = 0 + _i;
                 if (!GetConfiguration(i).IsDefaultConfiguration()) {
-					Export_ToFileConfiguration(p, f, (Configuration)Configurations[i]);
-					p += 1;
+					Export_ToFileConfiguration(sectionNumber, f, (Configuration)Configurations[i]);
+					sectionNumber += 1;
                 }
             }
             Export_ToFileExternalParameters(f);
@@ -635,16 +635,16 @@ namespace Melnotro.WorkspaceManager.DataModel {
             for (int i = (int)RT_Workspace.TDifferenceKind.eDifference_Undefined; i <= (int)RT_Workspace.TDifferenceKind.eDifference_HarnessComponent; ++i) {
                 f.WriteInteger("Difference Levels", "Type" + (i + 1).ToString(), ((System.Int32)DifferenceLevels[i]));
             }
-			RT_ClientServerInterface.TErrorLevel er;
+			RT_ClientServerInterface.TErrorLevel errorLevel;
             for (int i = (int)RT_Workspace.TErrorKind.natClassificationFirst; i <= (int)RT_Workspace.TErrorKind.natFabricationLayerPairsNotAlignedReached; ++i) {
 				// Duplicate identifiers take their stored level from a separate property rather
 				// than ErrorLevels.
 				if (i == (int)RT_Workspace.TErrorKind.natDuplicateIdentifiers) {
-                    er = DuplicateUniqueIDsErrorLevelToExport;
+                    errorLevel = DuplicateUniqueIDsErrorLevelToExport;
                 } else {
-                    er = ErrorLevels[i];
+                    errorLevel = ErrorLevels[i];
                 }
-                f.WriteInteger("Electrical Rules Check", WorkspaceUtils.GetErrorKindEnumNameForStore((RT_Workspace.TErrorKind)i), (System.Int32)er);
+                f.WriteInteger("Electrical Rules Check", WorkspaceUtils.GetErrorKindEnumNameForStore((RT_Workspace.TErrorKind)i), (System.Int32)errorLevel);
             }
             // Each matrix row becomes one string with one character per column, from conNone to
             // conOutput; a row key L1 is conNone.
