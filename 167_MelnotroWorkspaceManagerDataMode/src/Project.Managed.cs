@@ -118,13 +118,13 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
         List<Project.SharedPart> sharedParts = new();
         for (int i = 0; i < aFlatDocument.DM_ComponentCount(); i++)
         {
-            RT_Workspace.IComponent c = aFlatDocument.DM_Components(i);
-            for (int j = 0; j < c.DM_SubPartCount(); j++)
+            RT_Workspace.IComponent component = aFlatDocument.DM_Components(i);
+            for (int j = 0; j < component.DM_SubPartCount(); j++)
             {
-                RT_Workspace.IPart p = c.DM_SubParts(j);
-                if (ProjectUtils.IsConnectiveSelectedNow(aProject, p))
+                RT_Workspace.IPart part = component.DM_SubParts(j);
+                if (ProjectUtils.IsConnectiveSelectedNow(aProject, part))
                 {
-                    connectedParts.Add(p);
+                    connectedParts.Add(part);
                 }
             }
         }
@@ -172,27 +172,27 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
         //Ask the user what to do
         if (sharedParts.Count != 0)
         {
-            string text = string.Empty;
+            string message = string.Empty;
             for (int k = 0; k < sharedParts.Count; k++)
             {
-                var p = sharedParts[k];
+                var listedPart = sharedParts[k];
                 // The message lists at most 25 parts. The 26th adds a single ellipsis line and
                 // anything after that is dropped, which keeps the dialog at a bounded size.
                 if (k < 25)
                 {
-                    if (!string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(message))
                     {
-                        text += "\r";
+                        message += "\r";
                     }
-                    text = text + p.LogicalDesignator + " is instantiated " + p.InstancesCount.ToString() + " times on " + p.LogicalDocument;
+                    message = message + listedPart.LogicalDesignator + " is instantiated " + listedPart.InstancesCount.ToString() + " times on " + listedPart.LogicalDocument;
                 }
                 else if (k == 25)
                 {
-                    text += "\r...";
+                    message += "\r...";
                 }
             }
-            text += "\r\rSelect only parts on the active channels?";
-            var dialogResult = DXP.Utils.ConfirmNoYesCancelWithCaption("Choose Cross selection scope", text);
+            message += "\r\rSelect only parts on the active channels?";
+            var dialogResult = DXP.Utils.ConfirmNoYesCancelWithCaption("Choose Cross selection scope", message);
             // Yes limits selection to the active channels, No selects on every channel, and Cancel
             // aborts the cross-selection.
             if (dialogResult == TDialogResult.mrYes)
@@ -644,21 +644,21 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
     public bool Import_FromUser_ProjectConfigurationManagement()
     {
 		this.BeginUpdate();
-		bool flag;
+		bool accepted;
 		try
 		{
             var proj = this.ProjectAdapter();
-			flag = this.DialogManager().RunAbstractProjectConfigurationManager(proj, this.GetConfigurationManagerClassName());
+			accepted = this.DialogManager().RunAbstractProjectConfigurationManager(proj, this.GetConfigurationManagerClassName());
 		}
 		finally
 		{
 			this.EndUpdate();
 		}
-		if (flag && System.IO.File.Exists(this.ProjectFullPath() + "Structure"))
+		if (accepted && System.IO.File.Exists(this.ProjectFullPath() + "Structure"))
 		{
 			this.Compile();
 		}
-		return flag;
+		return accepted;
 	}
 
 	/// <summary>
@@ -770,8 +770,8 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 			return null;
 		}
 		int i = 0;
-		int count = LogicalDocuments.Count;
-		while( i < count )
+		int logicalCount = LogicalDocuments.Count;
+		while( i < logicalCount )
 		{
 			SourceDocument sourceDocument = LogicalDocuments[ i ];
 			if( StringUtils.SameText( sourceDocument.DocumentID, aDocumentId ) )
@@ -781,35 +781,35 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 			i++;
 		}
 		int j = 0;
-		int count2 = GeneratedDocuments.Count;
-		while( j < count2 )
+		int generatedCount = GeneratedDocuments.Count;
+		while( j < generatedCount )
 		{
-			SourceDocument sourceDocument2 = (SourceDocument)GeneratedDocuments[ j ];
-			if( StringUtils.SameText( sourceDocument2.DocumentID, aDocumentId ) )
+			SourceDocument sourceDocument = (SourceDocument)GeneratedDocuments[ j ];
+			if( StringUtils.SameText( sourceDocument.DocumentID, aDocumentId ) )
 			{
-				return sourceDocument2;
+				return sourceDocument;
 			}
 			j++;
 		}
 		int k = 0;
-		int count3 = ControlPanelDocuments.Count;
-		while( k < count3 )
+		int controlPanelCount = ControlPanelDocuments.Count;
+		while( k < controlPanelCount )
 		{
-			SourceDocument sourceDocument3 = (SourceDocument)ControlPanelDocuments[ k ];
-			if( StringUtils.SameText( sourceDocument3.DocumentID, aDocumentId ) )
+			SourceDocument sourceDocument = (SourceDocument)ControlPanelDocuments[ k ];
+			if( StringUtils.SameText( sourceDocument.DocumentID, aDocumentId ) )
 			{
-				return sourceDocument3;
+				return sourceDocument;
 			}
 			k++;
 		}
 		int l = 0;
-		int count4 = MissingFiles.Count;
-		while( l < count4 )
+		int missingCount = MissingFiles.Count;
+		while( l < missingCount )
 		{
-			SourceDocument sourceDocument4 = (SourceDocument)MissingFiles[ l ];
-			if( StringUtils.SameText( sourceDocument4.DocumentID, aDocumentId ) )
+			SourceDocument sourceDocument = (SourceDocument)MissingFiles[ l ];
+			if( StringUtils.SameText( sourceDocument.DocumentID, aDocumentId ) )
 			{
-				return sourceDocument4;
+				return sourceDocument;
 			}
 			l++;
 		}
@@ -922,20 +922,20 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 	/// </summary>
 	private static bool CheckHasWriteAccess(string aServerGUID, string aProjectGUID, bool aIsSharedWithMe)
 	{
-		bool result;
+		bool accessDenied;
 		// The literal 4 is passed through unchanged to the projects service lookup.
-		IEDMS_ManagedProjectsService projectsService = WorkspaceUtils.GetProjectsService(aServerGUID, aProjectGUID, aIsSharedWithMe, "", 4, out result);
+		IEDMS_ManagedProjectsService projectsService = WorkspaceUtils.GetProjectsService(aServerGUID, aProjectGUID, aIsSharedWithMe, "", 4, out accessDenied);
 		if (projectsService == null)
 		{
 			return false;
 		}
 		string errorMessage;
-		bool value = projectsService.HasPermissionOnProject(aProjectGUID, Rt_EDMS.Consts.cAccessRights_Update, out errorMessage);
-		if (!value && !string.IsNullOrEmpty(errorMessage) && !EDP.RtEdmsUtils.IsProjectNotFoundError(errorMessage))
+		bool hasPermission = projectsService.HasPermissionOnProject(aProjectGUID, Rt_EDMS.Consts.cAccessRights_Update, out errorMessage);
+		if (!hasPermission && !string.IsNullOrEmpty(errorMessage) && !EDP.RtEdmsUtils.IsProjectNotFoundError(errorMessage))
 		{
 			throw new Exception(errorMessage);
 		}
-		return value;
+		return hasPermission;
 	}
 
 	/// <summary>
@@ -1140,31 +1140,31 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 	/// </summary>
 	public string InitializeOutputPath(string anOutputType)
 	{
-		string text = this.OutputPath;
+		string outputPath = this.OutputPath;
 		if (this.TimeStampedOutputFolder)
 		{
-			text = text.TrimEnd(new char[] { '\\' }) + " " + DXP.RtUtils.GetDateAndTimeStamp();
+			outputPath = outputPath.TrimEnd(new char[] { '\\' }) + " " + DXP.RtUtils.GetDateAndTimeStamp();
 		}
-		if (!VFSAPI.VFS_DirectoryExists(text))
+		if (!VFSAPI.VFS_DirectoryExists(outputPath))
 		{
-			VFSAPI.VFS_CreateDir(text);
+			VFSAPI.VFS_CreateDir(outputPath);
 		}
 		if (this.ArchiveProject)
 		{
 			for (int i = 0; i < this.LogicalDocuments.Count; i++)
 			{
-				VFSAPI.VFS_CopyFile(this.LogicalDocuments[i].FullPath, text);
+				VFSAPI.VFS_CopyFile(this.LogicalDocuments[i].FullPath, outputPath);
 			}
 		}
 		if (this.SeparateFolderForEachOutput)
 		{
-			text = System.IO.Path.Combine(text, anOutputType);
-			if (!VFSAPI.VFS_DirectoryExists(text))
+			outputPath = System.IO.Path.Combine(outputPath, anOutputType);
+			if (!VFSAPI.VFS_DirectoryExists(outputPath))
 			{
-				VFSAPI.VFS_CreateDir(text);
+				VFSAPI.VFS_CreateDir(outputPath);
 			}
 		}
-		return text;
+		return outputPath;
 	}
 
 	public bool IsManaged()
@@ -1228,12 +1228,12 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		// The list is cleared only after a source was obtained.
 		ManagedParameters.Clear();
 		int i = 0;
-		int num = interfaceListAdapter.GetCount();
-		while (i < num)
+		int parameterCount = interfaceListAdapter.GetCount();
+		while (i < parameterCount)
 		{
-			object obj = interfaceListAdapter.Get(i);
+			object listItem = interfaceListAdapter.Get(i);
 			IEDMS_ManagedProjectParameter edmsParameter;
-			edmsParameter = obj as IEDMS_ManagedProjectParameter;
+			edmsParameter = listItem as IEDMS_ManagedProjectParameter;
             if (edmsParameter != null && edmsParameter.GetParameterSource() == TManagedProjectParameterSource.eManagedProjectParameter_Generic)
             {
                 Parameter parameter = new Parameter(null);
@@ -1258,10 +1258,10 @@ internal partial class Project : Connective, IVaultFileless, INotificationHandle
 		{
 			return;
 		}
-		TStringList tStringList = new TStringList();
+		TStringList projectPaths = new TStringList();
 		string documentKindFromFullPath = BasicUtils.GetDocumentKindFromFullPath(ProjectFullPath(), true);
-		GetProjectsByGUID(FullPathProjectFolder(), ManagedProjectGUID, documentKindFromFullPath, tStringList);
-		if (tStringList.Count > 1)
+		GetProjectsByGUID(FullPathProjectFolder(), ManagedProjectGUID, documentKindFromFullPath, projectPaths);
+		if (projectPaths.Count > 1)
 		{
 			CreateViolations.CreateViolation_DuplicatedProjectFiles(this);
 		}
