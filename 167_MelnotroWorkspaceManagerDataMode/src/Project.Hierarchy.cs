@@ -86,14 +86,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The candidates are sorted with DocumentUtils.CompareDocuments, so a tie on child
             // count falls back to sort order. The first document wins a tie because the comparison
             // below uses a strict greater-than.
-            ConnectiveList list = new ConnectiveList(null, DocumentUtils.CompareDocuments, 0, 10, 50);
-            FindPotentialTopLevelDocuments(list);
-            if (list.Count > 0)
+            ConnectiveList candidates = new ConnectiveList(null, DocumentUtils.CompareDocuments, 0, 10, 50);
+            FindPotentialTopLevelDocuments(candidates);
+            if (candidates.Count > 0)
             {
-                TopLevelLogicalDocument = (SourceDocument)list[0];
-                for (int i = 1, localCount = list.Count; i < localCount; i++)
+                TopLevelLogicalDocument = (SourceDocument)candidates[0];
+                for (int i = 1, localCount = candidates.Count; i < localCount; i++)
                 {
-                    SourceDocument doc = (SourceDocument)list[i];
+                    SourceDocument doc = (SourceDocument)candidates[i];
                     // The document with the most direct child documents becomes the top level. For
                     // example, candidates with 0, 3 and 3 children pick the first one that has 3.
                     if (doc.ChildDocuments.Count > TopLevelLogicalDocument.ChildDocuments.Count)
@@ -114,8 +114,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // Several candidates are reported only in hierarchical flatten mode. In other
                 // modes, several parentless sheets are expected.
-                if (Melnotro.WorkspaceManager.Core.WMBasicUtils.FlattenModeIsHierarchical(GetFlattenMode()) && list.Count > 1)
-                    CreateViolations.CreateViolation_MultipleTopLevelDocuments(TopLevelLogicalDocument, list);
+                if (Melnotro.WorkspaceManager.Core.WMBasicUtils.FlattenModeIsHierarchical(GetFlattenMode()) && candidates.Count > 1)
+                    CreateViolations.CreateViolation_MultipleTopLevelDocuments(TopLevelLogicalDocument, candidates);
             }
         }
 
@@ -320,9 +320,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                     channelClass.ClassId = Path.GetFileNameWithoutExtension(logicalDocument.FileName);
                     DocumentFlattened.ChannelClasses.Add(channelClass);
 
-                    PhysicalDocuments.ForEach(c =>
+                    PhysicalDocuments.ForEach(physicalItem =>
                     {
-                        if (!(c is SourceDocument phyDocument))
+                        if (!(physicalItem is SourceDocument phyDocument))
                             return;
 
                         if (ReferenceEquals(phyDocument.LogicalDocument, logicalDocument))
