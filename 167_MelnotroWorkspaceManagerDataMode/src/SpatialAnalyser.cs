@@ -770,10 +770,10 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 }
             });
-            ConnectiveList array1 = null;
-            if (horizontalLines.ArrayFromCoord(pin.Location.Y, ref array1))
+            ConnectiveList itemsAtCoord = null;
+            if (horizontalLines.ArrayFromCoord(pin.Location.Y, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -785,9 +785,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (verticalLines.ArrayFromCoord(pin.Location.X, ref array1))
+            if (verticalLines.ArrayFromCoord(pin.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -801,9 +801,9 @@ internal class SpatialAnalyser : AbstractObject
             }
             // Other pins are looked up only in the channel for this pin's X; pins touching at the
             // same location share that X.
-            if (pins.VerticalArray.ArrayFromCoord(pin.Location.X, ref array1))
+            if (pins.VerticalArray.ArrayFromCoord(pin.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -815,9 +815,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.VerticalArray.ArrayFromCoord(pin.Location.X, ref array1))
+            if (netItems.VerticalArray.ArrayFromCoord(pin.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -852,10 +852,10 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 }
             });
-            ConnectiveList array1 = null;
-            if (horizontalLines.ArrayFromCoord(netItem.Location.Y, ref array1))
+            ConnectiveList itemsAtCoord = null;
+            if (horizontalLines.ArrayFromCoord(netItem.Location.Y, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -867,9 +867,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (verticalLines.ArrayFromCoord(netItem.Location.X, ref array1))
+            if (verticalLines.ArrayFromCoord(netItem.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -881,9 +881,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (pins.VerticalArray.ArrayFromCoord(netItem.Location.X, ref array1))
+            if (pins.VerticalArray.ArrayFromCoord(netItem.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -895,9 +895,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.VerticalArray.ArrayFromCoord(netItem.Location.X, ref array1))
+            if (netItems.VerticalArray.ArrayFromCoord(netItem.Location.X, ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -938,10 +938,10 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 }
             });
-            ConnectiveList array1 = null;
-            if (horizontalLines.ArrayFromCoord(line.Y1(), ref array1))
+            ConnectiveList itemsAtCoord = null;
+            if (horizontalLines.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -955,9 +955,9 @@ internal class SpatialAnalyser : AbstractObject
             }
             // A horizontal line can meet vertical lines only at its two end X values, so only
             // those channels are searched.
-            if (verticalLines.ArrayFromCoord(line.X1(), ref array1))
+            if (verticalLines.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -969,9 +969,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (verticalLines.ArrayFromCoord(line.X2(), ref array1))
+            if (verticalLines.ArrayFromCoord(line.X2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -985,9 +985,9 @@ internal class SpatialAnalyser : AbstractObject
             }
             // Pins and names are searched only in the channel at this line's Y; a pin must sit on
             // a line end, while a label may sit anywhere along the line.
-            if (pins.HorizontalArray.ArrayFromCoord(line.Y1(), ref array1))
+            if (pins.HorizontalArray.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -999,9 +999,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.HorizontalArray.ArrayFromCoord(line.Y1(), ref array1))
+            if (netItems.HorizontalArray.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -1037,10 +1037,10 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 }
             });
-            ConnectiveList array1 = null;
-            if (horizontalLines.ArrayFromCoord(line.Y1(), ref array1))
+            ConnectiveList itemsAtCoord = null;
+            if (horizontalLines.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1052,9 +1052,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (horizontalLines.ArrayFromCoord(line.Y2(), ref array1))
+            if (horizontalLines.ArrayFromCoord(line.Y2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1068,9 +1068,9 @@ internal class SpatialAnalyser : AbstractObject
             }
             // Vertical lines on the same X are joined when their spans overlap, not only at ends,
             // so collinear overlapping wires connect.
-            if (verticalLines.ArrayFromCoord(line.X1(), ref array1))
+            if (verticalLines.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1082,9 +1082,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (pins.VerticalArray.ArrayFromCoord(line.X1(), ref array1))
+            if (pins.VerticalArray.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -1096,9 +1096,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.VerticalArray.ArrayFromCoord(line.X1(), ref array1))
+            if (netItems.VerticalArray.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -1134,10 +1134,10 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 }
             });
-            ConnectiveList array1 = null;
-            if (horizontalLines.ArrayFromCoord(line.Y1(), ref array1))
+            ConnectiveList itemsAtCoord = null;
+            if (horizontalLines.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1149,9 +1149,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (horizontalLines.ArrayFromCoord(line.Y2(), ref array1))
+            if (horizontalLines.ArrayFromCoord(line.Y2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1163,9 +1163,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (verticalLines.ArrayFromCoord(line.X1(), ref array1))
+            if (verticalLines.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1177,9 +1177,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (verticalLines.ArrayFromCoord(line.X2(), ref array1))
+            if (verticalLines.ArrayFromCoord(line.X2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not SpatialLine l) return;
                     if (OKToHighlight(l))
@@ -1191,9 +1191,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (pins.VerticalArray.ArrayFromCoord(line.X1(), ref array1))
+            if (pins.VerticalArray.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -1205,9 +1205,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (pins.VerticalArray.ArrayFromCoord(line.X2(), ref array1))
+            if (pins.VerticalArray.ArrayFromCoord(line.X2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not Pin p) return;
                     if (OKToHighlight(p))
@@ -1219,9 +1219,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.VerticalArray.ArrayFromCoord(line.X1(), ref array1))
+            if (netItems.VerticalArray.ArrayFromCoord(line.X1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -1233,9 +1233,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.VerticalArray.ArrayFromCoord(line.X2(), ref array1))
+            if (netItems.VerticalArray.ArrayFromCoord(line.X2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -1247,9 +1247,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.HorizontalArray.ArrayFromCoord(line.Y1(), ref array1))
+            if (netItems.HorizontalArray.ArrayFromCoord(line.Y1(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
@@ -1261,9 +1261,9 @@ internal class SpatialAnalyser : AbstractObject
                     }
                 });
             }
-            if (netItems.HorizontalArray.ArrayFromCoord(line.Y2(), ref array1))
+            if (netItems.HorizontalArray.ArrayFromCoord(line.Y2(), ref itemsAtCoord))
             {
-                array1.ForEach(item =>
+                itemsAtCoord.ForEach(item =>
                 {
                     if (item is not NetItem n) return;
                     if (OKToHighlight(n))
