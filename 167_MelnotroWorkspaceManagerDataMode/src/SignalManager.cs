@@ -73,8 +73,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Sub-net slots are pre-created for every index up to the highest NetIndex_SubNet so
             // that BuildSubNets can address them directly by index. Indices run from 0, so a
             // maximum of 4 gives five slots.
-            var num = GetMaxSubNetIndex();
-            for (var index = 0; index <= num; index++)
+            var maxSubNetIndex = GetMaxSubNetIndex();
+            for (var index = 0; index <= maxSubNetIndex; index++)
             {
                 if (((SourceDocument) Document()).CheckScrapAborted())
                 {
@@ -219,8 +219,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 if (net != null)
                 {
-                    net.NetItems.ForEach(item1 => {
-                        var netItem = item1 as NetItem;
+                    net.NetItems.ForEach(netItemObject => {
+                        var netItem = netItemObject as NetItem;
                         
                         if (netItem == null) {
                             return;
@@ -258,9 +258,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // This is cleared for each net, so a net with no usable items adds its lines
                 // nowhere, rather than to the previous net's sub-net.
                 subNet = null;
-                net.NetItems.ForEach(item1 =>
+                net.NetItems.ForEach(netItemObject =>
                 {
-                    var netItem = item1 as NetItem;
+                    var netItem = netItemObject as NetItem;
                     if (netItem == null)
                     {
                         return;
@@ -307,8 +307,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     subNet.GetNodesByKind(netItem.ObjectKind).Add(signalNode);
                 }
                 );
-                net.Lines.ForEach(item2 => {
-                    var spatialLine = item2 as SpatialLine;
+                net.Lines.ForEach(lineObject => {
+                    var spatialLine = lineObject as SpatialLine;
                     if (spatialLine != null && !spatialLine.IsInferredObject) {
                         // All of a net's lines go to the sub-net of its last usable item, even
                         // when the net's items spread over several sub-nets.
@@ -421,8 +421,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 // Constant labels are left for the next pass, so named signals shared by name are
                 // made first.
-                subNet.NetLabelNodes().ForEach(item1 => {
-                    var signalNode = item1 as SignalNode;
+                subNet.NetLabelNodes().ForEach(node => {
+                    var signalNode = node as SignalNode;
                     if (signalNode == null) {
                         return;
                     } 
@@ -433,176 +433,176 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 }
                 );
-                subNet.NetLabelNodes().ForEach(item2 => {
-                    var signalNode1 = item2 as SignalNode;
-                    if (signalNode1 == null)
+                subNet.NetLabelNodes().ForEach(node => {
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
-                    if ((signalNode1.Signal == null) 
-                        && !string.IsNullOrEmpty(signalNode1.ConstantExpression()))
+                    if ((signalNode.Signal == null) 
+                        && !string.IsNullOrEmpty(signalNode.ConstantExpression()))
                     {
-                        CreatSignalFrom_Constant(signalNode1);
+                        CreatSignalFrom_Constant(signalNode);
                     }
                 }
                 );
-                subNet.PowerObjectNodes().ForEach(item3 => {
-                    var signalNode2 = item3 as SignalNode;
-                    if (signalNode2 == null)
+                subNet.PowerObjectNodes().ForEach(node => {
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
-                    if (signalNode2.Signal == null)
+                    if (signalNode.Signal == null)
                     {
-                        CreatSignalFrom_PowerObject(signalNode2);
+                        CreatSignalFrom_PowerObject(signalNode);
                     }
 
                     // This runs even when the signal came from an earlier pass, so the power node
                     // is always recorded on the signal.
-                    if (signalNode2.Signal != null)
+                    if (signalNode.Signal != null)
                     {
-                        signalNode2.Signal.PowerNode = signalNode2;
+                        signalNode.Signal.PowerNode = signalNode;
                     }
                 }
                 );
-                subNet.CrossSheetNodes().ForEach(item4 => {
-                    var signalNode3 = item4 as SignalNode;
-                    if (signalNode3 == null) {
+                subNet.CrossSheetNodes().ForEach(node => {
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null) {
                         return;
                     }
-                    if (signalNode3.Signal == null)
+                    if (signalNode.Signal == null)
                     {
-                        CreatSignalFrom_CrossSheet(signalNode3);
+                        CreatSignalFrom_CrossSheet(signalNode);
                     }
                 }
                 );
 
-                subNet.PortNodes().ForEach(item5 =>
+                subNet.PortNodes().ForEach(node =>
                 {
-                    var signalNode4 = item5 as SignalNode;
-                    if (signalNode4 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
 
-                    if ((signalNode4.Signal == null) 
-                        && signalNode4.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DriverNode(signalNode4);
+                        CreateSignalFrom_DriverNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.PinNodes().ForEach(item6 =>
+                subNet.PinNodes().ForEach(node =>
                 {
-                    var signalNode5 = item6 as SignalNode;
-                    if (signalNode5 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode5.Signal == null) 
-                        && signalNode5.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DriverNode(signalNode5);
+                        CreateSignalFrom_DriverNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.SheetEntryNodes().ForEach(item7 =>
+                subNet.SheetEntryNodes().ForEach(node =>
                 {
-                    var signalNode6 = item7 as SignalNode;
-                    if (signalNode6 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode6.Signal == null) 
-                        && signalNode6.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DriverNode(signalNode6);
+                        CreateSignalFrom_DriverNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.DiagramConnectorNodes().ForEach(item8 =>
+                subNet.DiagramConnectorNodes().ForEach(node =>
                 {
-                    var signalNode7 = item8 as SignalNode;
+                    var signalNode = node as SignalNode;
                     
-                    if (signalNode7 == null)
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode7.Signal == null) 
-                        && signalNode7.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DriverNode(signalNode7);
+                        CreateSignalFrom_DriverNode(signalNode);
                     }
                 }
                 );
                 
                 // Driven pins are handled only after all driver passes have run. That way they can
                 // reuse a driver's signal through CreateSignalFrom_DrivenNode.
-                subNet.PinNodes().ForEach(item9 =>
+                subNet.PinNodes().ForEach(node =>
                 {
-                    var signalNode8 = item9 as SignalNode;
-                    if (signalNode8 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode8.Signal == null) 
-                        && ! signalNode8.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && ! signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DrivenNode(signalNode8);
+                        CreateSignalFrom_DrivenNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.SheetEntryNodes().ForEach(item10 =>
+                subNet.SheetEntryNodes().ForEach(node =>
                 {
-                    var signalNode9 = item10 as SignalNode;
-                    if (signalNode9 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode9.Signal == null) 
-                        && ! signalNode9.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && ! signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DrivenNode(signalNode9);
+                        CreateSignalFrom_DrivenNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.PortNodes().ForEach(item11 =>
+                subNet.PortNodes().ForEach(node =>
                 {
-                    var signalNode10 = item11 as SignalNode;
-                    if (signalNode10 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
-                    if ((signalNode10.Signal == null) 
-                        && ! signalNode10.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && ! signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DrivenNode(signalNode10);
+                        CreateSignalFrom_DrivenNode(signalNode);
                     }
                 }
                 );
                 
-                subNet.DiagramConnectorNodes().ForEach(item12 =>
+                subNet.DiagramConnectorNodes().ForEach(node =>
                 {
-                    var signalNode11 = item12 as SignalNode;
-                    if (signalNode11 == null)
+                    var signalNode = node as SignalNode;
+                    if (signalNode == null)
                     {
                         return;
                     }
                     
-                    if ((signalNode11.Signal == null) 
-                        && !signalNode11.IsDriver())
+                    if ((signalNode.Signal == null) 
+                        && !signalNode.IsDriver())
                     {
-                        CreateSignalFrom_DrivenNode(signalNode11);
+                        CreateSignalFrom_DrivenNode(signalNode);
                     }
                 }
                 );
@@ -909,18 +909,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     SignalNode signalNode = (SignalNode) subNet.Nodes()[0];
                     RT.TSignalDirection signalDirection = signalNode.Direction();
-                    bool flag;
+                    bool reportViolation;
                     if ((signalDirection != RT.TSignalDirection.eSignalInput) 
                         && (signalDirection != RT.TSignalDirection.eSignalInOut))
                     {
-                        flag = false;
+                        reportViolation = false;
                     }
                     else
                     {
-                        flag = true;
+                        reportViolation = true;
                     }
                     
-                    if (flag)
+                    if (reportViolation)
                     {
                         CreateViolations.CreateViolation_SignalWithNoDriver(Document(), signalNode, -1);
                     }
@@ -929,13 +929,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                     if ((signalDirection == RT.TSignalDirection.eSignalOutput) 
                         || (signalDirection == RT.TSignalDirection.eSignalInOut))
                     {
-                        flag = true;
+                        reportViolation = true;
                     }
                     else
                     {
-                        flag = false;
+                        reportViolation = false;
                     }
-                    if (flag)
+                    if (reportViolation)
                     {
                         CreateViolations.CreateViolation_SignalWithNoLoad(Document(), signalNode, -1);
                     }
