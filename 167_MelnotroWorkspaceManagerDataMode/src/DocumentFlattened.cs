@@ -115,8 +115,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 Nets.ForEach(item => {
                     Net net = item as Net;
                     if (net != null) {
-                        net.NetItems.ForEach(item1 => {
-                            NetItem netItem = item1 as NetItem;
+                        net.NetItems.ForEach(netItemObject => {
+                            NetItem netItem = netItemObject as NetItem;
                             if (netItem != null && netItem.IsCrossSheet()) {
                                 crossSheetGroups.Add(net.CrossSheetGroup);
                             }
@@ -134,8 +134,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         Net net = item as Net;
                         if (net != null) {
                             if (net.CrossSheetGroup == currentGroup) {
-                                net.NetItems.ForEach(item1 => {
-                                    NetItem netItem = item1 as NetItem;
+                                net.NetItems.ForEach(netItemObject => {
+                                    NetItem netItem = netItemObject as NetItem;
                                     if (netItem != null) {
                                         if (netItem.IsCrossSheet())
                                             nameMatchList3.Add(netItem);
@@ -305,8 +305,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 Nets.ForEach(item => {
                     Net aNet = item as Net;
                     if (aNet != null) {
-                        aNet.NetItems.ForEach(item1 => {
-                            NetItem aNetItem = item1 as NetItem;
+                        aNet.NetItems.ForEach(netItemObject => {
+                            NetItem aNetItem = netItemObject as NetItem;
                             if (aNetItem != null) {
                                 // Targets are matched with each other, and sheet entries and bus
                                 // entries with each other. The two lists are merged separately, so
@@ -383,8 +383,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 Nets.ForEach(item => {
                     Net aNet = item as Net;
                     if (aNet != null) {
-                        aNet.NetItems.ForEach(item1 => {
-                            NetItem aNetItem = item1 as NetItem;
+                        aNet.NetItems.ForEach(netItemObject => {
+                            NetItem aNetItem = netItemObject as NetItem;
                             // Targets marked forced local keep their own nets even when their
                             // names match.
                             if (aNetItem != null && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort &&
@@ -596,8 +596,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     sectionElements.DeleteAll();
                     if (aBusSection.IsBusSection) {
                         Action<string> AddBusElementNetsByPrefixPatternMatching = (aPrefix) => {
-                            Nets.ForEach(item0 => {
-                                Net aNet = item0 as Net;
+                            Nets.ForEach(netObject => {
+                                Net aNet = netObject as Net;
                                 if (aNet != null) {
                                     // Candidates are plain bus-element nets whose prefix matches
                                     // the section's prefix case-insensitively. Other sections are
@@ -609,8 +609,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                             });
                         };
                         AddBusElementNetsByPrefixPatternMatching(aBusSection.GetPrefix());
-                        sectionElements.ForEach(item1 => {
-                            Net aNet = item1 as Net;
+                        sectionElements.ForEach(netObject => {
+                            Net aNet = netObject as Net;
                             if (aNet != null) {
                                 // A bus of scalars expects RangeValue1 <= RangeValue2, for example
                                 // 0..7 taking indices 0 to 7. With the bounds reversed, no wire is
@@ -822,8 +822,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (aComponent.IsInferredObject) {
                     return;
                 }
-                aComponent.Parameters.ForEach(item1 => {
-                    Parameter aParameter = item1 as Parameter;
+                aComponent.Parameters.ForEach(parameterObject => {
+                    Parameter aParameter = parameterObject as Parameter;
                     if (aParameter == null) {
                         return;
                     }
@@ -953,8 +953,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
 
                 if (Project == null || ((Project)Project).ProjectClassGenOptions.NetClassManualEnabled) {
-                    aBus.Parameters.ForEach(item1 => {
-                        Parameter aParameter = item1 as Parameter;
+                    aBus.Parameters.ForEach(parameterObject => {
+                        Parameter aParameter = parameterObject as Parameter;
                         if (aParameter == null) {
                             return;
                         }
@@ -1025,8 +1025,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
 
                 if (Project == null || ((Project)Project).ProjectClassGenOptions.NetClassManualEnabled) {
-                    aNet.Parameters.ForEach(item1 => {
-                        Parameter aParameter = item1 as Parameter;
+                    aNet.Parameters.ForEach(parameterObject => {
+                        Parameter aParameter = parameterObject as Parameter;
                         if (aParameter == null) {
                             return;
                         }
@@ -1064,8 +1064,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // gives "U1_Nets".
                 NetClass netClass = GetNetClassByID(aComponent.PhysicalDesignator + "_Nets");
 
-                aComponent.PinArray.ForEach(item1 => {
-                    Pin aPin = item1 as Pin;
+                aComponent.PinArray.ForEach(pinObject => {
+                    Pin aPin = pinObject as Pin;
                     if (aPin == null) {
                         return;
                     }
@@ -1232,8 +1232,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         }
                     }
                     if (ownerDocumentsList.Count > 0) {
-                        ownerDocumentsList.ForEach(item1 => {
-                            SourceDocument aPhysicalDocument = item1 as SourceDocument;
+                        ownerDocumentsList.ForEach(documentObject => {
+                            SourceDocument aPhysicalDocument = documentObject as SourceDocument;
                             if (aPhysicalDocument == null) {
                                 return;
                             }
@@ -1271,8 +1271,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
 
                     if (ownerDocumentsList.Count > 0) {
-                        ownerDocumentsList.ForEach(item1 => {
-                            SourceDocument aPhysicalDocument = item1 as SourceDocument;
+                        ownerDocumentsList.ForEach(documentObject => {
+                            SourceDocument aPhysicalDocument = documentObject as SourceDocument;
                             if (aPhysicalDocument == null) {
                                 return;
                             }
@@ -1330,8 +1330,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 ConnectiveList matchingRules = new ConnectiveList(this);
                 System.Collections.Generic.List<RuleMergeInfo> mergeInfo = new System.Collections.Generic.List<RuleMergeInfo>();
-                Rules.ForEach(item1 => {
-                    LogicalRule aMatchingRule = item1 as LogicalRule;
+                Rules.ForEach(ruleObject => {
+                    LogicalRule aMatchingRule = ruleObject as LogicalRule;
                     if (aMatchingRule == null) {
                         return;
                     }
@@ -1348,8 +1348,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 if (matchingRules.Count > 1) {
                     // test against NetClasses. Compare subsets to bigger sets and
                     // suppress mergers when a subset rule is found.
-                    NetClasses.ForEach(item1 => {
-                        NetClass aNetClass = item1 as NetClass;
+                    NetClasses.ForEach(netClassObject => {
+                        NetClass aNetClass = netClassObject as NetClass;
                         if (aNetClass == null) {
                             return;
                         }
@@ -1650,14 +1650,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
 
                 if (Project == null || ((Project)Project).ProjectClassGenOptions.NetClassManualEnabled) {
-                    Action<object> GetDifferentialPairClassesFromParameters = (item1) => {
-                        Net aNet = item1 as Net;
+                    Action<object> GetDifferentialPairClassesFromParameters = (netObject) => {
+                        Net aNet = netObject as Net;
                         if (aNet == null) {
                             return;
                         }
 
-                        aNet.Parameters.ForEach(item2 => {
-                            Parameter aParameter = item2 as Parameter;
+                        aNet.Parameters.ForEach(parameterObject => {
+                            Parameter aParameter = parameterObject as Parameter;
                             if (aParameter == null) {
                                 return;
                             }
