@@ -15,34 +15,34 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			SourceDocument sourceDocument = (SourceDocument)object1;
 			SourceDocument sourceDocument2 = (SourceDocument)object2;
-			int num = 0;
+			int comparison = 0;
 			if (sourceDocument != null && sourceDocument2 != null)
 			{
 				// Keys in priority order: file name, room, instance, full path, then channel and
 				// physical document index as numeric tie-breaks.
-				num = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.FileName, sourceDocument2.FileName);
-				if (num == 0)
+				comparison = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.FileName, sourceDocument2.FileName);
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.PhysicalRoomName, sourceDocument2.PhysicalRoomName);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.PhysicalRoomName, sourceDocument2.PhysicalRoomName);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.PhysicalInstanceName, sourceDocument2.PhysicalInstanceName);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.PhysicalInstanceName, sourceDocument2.PhysicalInstanceName);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.FullPath, sourceDocument2.FullPath);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(sourceDocument.FullPath, sourceDocument2.FullPath);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = sourceDocument.ChannelIndex - sourceDocument2.ChannelIndex;
+					comparison = sourceDocument.ChannelIndex - sourceDocument2.ChannelIndex;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = sourceDocument.PhysicalDocumentIndex - sourceDocument2.PhysicalDocumentIndex;
+					comparison = sourceDocument.PhysicalDocumentIndex - sourceDocument2.PhysicalDocumentIndex;
 				}
 			}
-			return num;
+			return comparison;
 		}
 
 		/// <summary>
@@ -70,48 +70,48 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			Net net = (Net)object1;
 			Net net2 = (Net)object2;
-			int num = 0;
+			int comparison = 0;
 			if (net != null && net2 != null)
 			{
 				// Nets with the same prefix then sort by bus-section and bus-element flags (false
 				// before true), then by bus index and numeric range.
-				num = AlphaNumericDelphiLikeComparator.Compare(net.GetPrefix(), net2.GetPrefix());
-				if (num == 0)
+				comparison = AlphaNumericDelphiLikeComparator.Compare(net.GetPrefix(), net2.GetPrefix());
+				if (comparison == 0)
 				{
-					num = net.IsBusSection.CompareTo(net2.IsBusSection);
+					comparison = net.IsBusSection.CompareTo(net2.IsBusSection);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = net.IsBusElement.CompareTo(net2.IsBusElement);
+					comparison = net.IsBusElement.CompareTo(net2.IsBusElement);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = net.BusIndex - net2.BusIndex;
+					comparison = net.BusIndex - net2.BusIndex;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = net.RangeValue1 - net2.RangeValue1;
+					comparison = net.RangeValue1 - net2.RangeValue1;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = net.RangeValue2 - net2.RangeValue2;
+					comparison = net.RangeValue2 - net2.RangeValue2;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(net.Range1, net2.Range1);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(net.Range1, net2.Range1);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(net.Range2, net2.Range2);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(net.Range2, net2.Range2);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
 					// The full net name is the last tie-break, so nets differing only in it still
 					// get a definite order.
-					num = AlphaNumericDelphiLikeComparator.Compare(net.GetState_FullNetName(), net2.GetState_FullNetName());
+					comparison = AlphaNumericDelphiLikeComparator.Compare(net.GetState_FullNetName(), net2.GetState_FullNetName());
 				}
 			}
-			return num;
+			return comparison;
 		}
 
 		public static int CompareBusNames(object object1, object object2)
@@ -194,15 +194,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					// Compares members pairwise up to the shorter pair; pairs equal over that span
 					// compare as equal whatever their member counts.
-					int num = Math.Min(differentialPair.MemberCount(), differentialPair2.MemberCount());
-					for (int i = 0; i < num; i++)
+					int memberCount = Math.Min(differentialPair.MemberCount(), differentialPair2.MemberCount());
+					for (int i = 0; i < memberCount; i++)
 					{
 						Net net = (Net)differentialPair.GetMemberObject(i);
 						Net net2 = (Net)differentialPair2.GetMemberObject(i);
-						int num2 = CompareNetNames(net, net2);
-						if (num2 != 0)
+						int comparison = CompareNetNames(net, net2);
+						if (comparison != 0)
 						{
-							return num2;
+							return comparison;
 						}
 					}
 				}
@@ -237,10 +237,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 			IDocument result = null;
 			switch (part.DM_ObjectKind())
 			{
-			case (TWorkspaceObjectId)40:
+			case TWorkspaceObjectId.eIdPart:
 				result = part.DM_OwnerDocument();
 				break;
-			case (TWorkspaceObjectId)41:
+			case TWorkspaceObjectId.eIdFullComponent:
 			{
 				IComponent component = (IComponent)part;
 				if (component.DM_SubPartCount() > 0)

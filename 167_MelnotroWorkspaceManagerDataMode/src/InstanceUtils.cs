@@ -13,60 +13,60 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			Pin pin = (Pin)object1;
 			Pin pin2 = (Pin)object2;
-			int num = 0;
+			int comparison = 0;
 			if (pin != null && pin2 != null)
 			{
-				num = AlphaNumericDelphiLikeComparator.Compare(pin.ID, pin2.ID);
-				if (num == 0)
+				comparison = AlphaNumericDelphiLikeComparator.Compare(pin.ID, pin2.ID);
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(pin.PinNumber, pin2.PinNumber);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(pin.PinNumber, pin2.PinNumber);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = pin.PinPackageLength - pin2.PinPackageLength;
+					comparison = pin.PinPackageLength - pin2.PinPackageLength;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = AlphaNumericDelphiLikeComparator.Compare(pin.PinName, pin2.PinName);
+					comparison = AlphaNumericDelphiLikeComparator.Compare(pin.PinName, pin2.PinName);
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
 					// A pin with no logical owner net uses hash 0; the hash difference can
 					// overflow int.
 					int ownerNetHash = pin.OwnerNetLogical?.GetHashCode() ?? 0;
 					int ownerNetHash2 = pin2.OwnerNetLogical?.GetHashCode() ?? 0;
-					num = ownerNetHash - ownerNetHash2;
+					comparison = ownerNetHash - ownerNetHash2;
 				}
-				if (num == 0)
+				if (comparison == 0)
 				{
-					num = BasicUtils.CompareDelays(pin.PropagationDelay, pin2.PropagationDelay);
+					comparison = BasicUtils.CompareDelays(pin.PropagationDelay, pin2.PropagationDelay);
 				}
 			}
-			return num;
+			return comparison;
 		}
 
 		public static int CompareSheetSymbolNames(object object1, object object2)
 		{
 			SheetSymbol sheetSymbol = (SheetSymbol)object1;
 			SheetSymbol sheetSymbol2 = (SheetSymbol)object2;
-			int num = 0;
+			int comparison = 0;
 			if (sheetSymbol != null && sheetSymbol2 != null)
 			{
-				num = AlphaNumericDelphiLikeComparator.Compare(sheetSymbol.LogicalDesignator, sheetSymbol2.LogicalDesignator);
+				comparison = AlphaNumericDelphiLikeComparator.Compare(sheetSymbol.LogicalDesignator, sheetSymbol2.LogicalDesignator);
 			}
-			return num;
+			return comparison;
 		}
 
 		public static int CompareImplementationNames(object object1, object object2)
 		{
 			ComponentImplementation componentImplementation = (ComponentImplementation)object1;
 			ComponentImplementation componentImplementation2 = (ComponentImplementation)object2;
-			int num = 0;
+			int comparison = 0;
 			if (componentImplementation != null && componentImplementation2 != null)
 			{
-				num = AlphaNumericDelphiLikeComparator.Compare(componentImplementation.ModelName, componentImplementation2.ModelName);
+				comparison = AlphaNumericDelphiLikeComparator.Compare(componentImplementation.ModelName, componentImplementation2.ModelName);
 			}
-			return num;
+			return comparison;
 		}
 
 		public static int ComparePartNames(object object1, object object2)
@@ -86,7 +86,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public static bool IsBusConnectorPin(NetItem netItem)
 		{
-			if (netItem.ObjectKind == (TWorkspaceObjectId)53)
+			if (netItem.ObjectKind == TWorkspaceObjectId.eIdPin)
 			{
 				Part part = (Part)netItem.Part;
 				if (part != null && IsBusConnectorPart(part))
@@ -216,12 +216,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public static int CompareComponentNamesAndUniqueIDs(object object1, object object2)
 		{
-			int num = CompareComponentNames(object1, object2);
-			if (num == 0)
+			int comparison = CompareComponentNames(object1, object2);
+			if (comparison == 0)
 			{
-				num = CompareComponentByUniqueID(object1, object2);
+				comparison = CompareComponentByUniqueID(object1, object2);
 			}
-			return num;
+			return comparison;
 		}
 
 		public static int CompareComponentByUniqueID(object object1, object object2)
@@ -266,15 +266,15 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public static string RemoveSpacesFrom(string s)
 		{
 			// Throws on a null string; only the plain space character is removed, not tabs.
-			string text = string.Empty;
+			string withoutSpaces = string.Empty;
 			for (int i = 0, length = s.Length; i < length; i++)
 			{
 				if (s[i] != ' ')
 				{
-					text += s[i];
+					withoutSpaces += s[i];
 				}
 			}
-			return text;
+			return withoutSpaces;
 		}
 	}
 }
