@@ -66,13 +66,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     if (StringUtils.SameText(fDocName, item.ParameterValueByName("SourceDocument")))
                     {
-                        string text = item.ParameterValueByName("Source");
-                        if (aUsedNames.IndexOf(text) < 0)
+                        string sourceName = item.ParameterValueByName("Source");
+                        if (aUsedNames.IndexOf(sourceName) < 0)
                         {
                             DiagramHierarchyStructure diagramHierarchyStructure = new DiagramHierarchyStructure();
                             diagramHierarchyStructure.Kind = WMBasicUtils.GetObjectKindFromString(item.ParameterValueByName("Kind"));
                             diagramHierarchyStructure.Designator = item.ParameterValueByName("Designator");
-                            diagramHierarchyStructure.Source = text;
+                            diagramHierarchyStructure.Source = sourceName;
                             diagramHierarchyStructure.ParentDocPath = GetDocumentFullPath();
                             fSheets.Add(diagramHierarchyStructure);
                             fDiagramStructures.Add(diagramHierarchyStructure);
@@ -81,25 +81,25 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // reports it instead.
                             if (!SystemDesignUtils.IsDiagramHierarchySourceProject(diagramHierarchyStructure.Source))
                             {
-                                DocumentStructure documentStructure = new DocumentStructure(diagramHierarchyStructure.Source, fProjectPath);
+                                DocumentStructure childStructure = new DocumentStructure(diagramHierarchyStructure.Source, fProjectPath);
                                 // Added before recursing, so the child and its descendants will
                                 // not expand this name again.
-                                aUsedNames.Add(text);
-                                documentStructure.ImportFromProjectStructure(aProjectStructure, aUsedNames);
+                                aUsedNames.Add(sourceName);
+                                childStructure.ImportFromProjectStructure(aProjectStructure, aUsedNames);
                                 // Looked up again rather than reusing an index, because the
                                 // recursive call may have added and removed other names in
                                 // between.
-                                int num = aUsedNames.IndexOf(text);
-                                if (num >= 0)
+                                int usedIndex = aUsedNames.IndexOf(sourceName);
+                                if (usedIndex >= 0)
                                 {
-                                    aUsedNames.Delete(num);
+                                    aUsedNames.Delete(usedIndex);
                                 }
-                                fSubStructures.Add(documentStructure);
+                                fSubStructures.Add(childStructure);
                                 // The first structure created under a given name wins the logical
                                 // lookup. Later duplicates are still kept in fSubStructures.
                                 if (fLogicalSubStructures.IndexOf(diagramHierarchyStructure.Source) < 0)
                                 {
-                                    fLogicalSubStructures.AddObject(diagramHierarchyStructure.Source, documentStructure);
+                                    fLogicalSubStructures.AddObject(diagramHierarchyStructure.Source, childStructure);
                                 }
                             }
                         }
@@ -117,8 +117,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                         sheetSymbolStructure.FRevisionGUID = item.ParameterValueByName("RevisionGUID");
                         sheetSymbolStructure.FItemGUID = item.ParameterValueByName("ItemGUID");
                         sheetSymbolStructure.FVaultGUID = item.ParameterValueByName("VaultGUID");
-                        string aValue = item.ParameterValueByName("FileName");
-                        sheetSymbolStructure.SetRefFileName(aValue);
+                        string refFileName = item.ParameterValueByName("FileName");
+                        sheetSymbolStructure.SetRefFileName(refFileName);
                         string aSheetNumber = item.ParameterValueByName("SheetNumber");
                         sheetSymbolStructure.SetRefFileSheetNumber(aSheetNumber);
                         sheetSymbolStructure.FParentDocPath = GetDocumentFullPath();
@@ -136,22 +136,22 @@ namespace Melnotro.WorkspaceManager.DataModel
                             {
                                 continue;
                             }
-                            DocumentStructure documentStructure2 = new DocumentStructure(refDocName, fProjectPath, sheetSymbolStructure.GetRefDocSheetNumber(j));
+                            DocumentStructure childStructure = new DocumentStructure(refDocName, fProjectPath, sheetSymbolStructure.GetRefDocSheetNumber(j));
                             aUsedNames.Add(refDocName);
-                            documentStructure2.ImportFromProjectStructure(aProjectStructure, aUsedNames);
-                            int num2 = aUsedNames.IndexOf(refDocName);
-                            if (num2 >= 0)
+                            childStructure.ImportFromProjectStructure(aProjectStructure, aUsedNames);
+                            int usedIndex = aUsedNames.IndexOf(refDocName);
+                            if (usedIndex >= 0)
                             {
-                                aUsedNames.Delete(num2);
+                                aUsedNames.Delete(usedIndex);
                             }
                             // Copied from the symbol after the child is built, so only this direct
                             // child carries the symbol's design item and library.
-                            documentStructure2.fDesignItemId = sheetSymbolStructure.FDesignItemId;
-                            documentStructure2.fSourceLibraryName = sheetSymbolStructure.FSourceLibraryName;
-                            fSubStructures.Add(documentStructure2);
+                            childStructure.fDesignItemId = sheetSymbolStructure.FDesignItemId;
+                            childStructure.fSourceLibraryName = sheetSymbolStructure.FSourceLibraryName;
+                            fSubStructures.Add(childStructure);
                             if (fLogicalSubStructures.IndexOf(refDocName) < 0)
                             {
-                                fLogicalSubStructures.AddObject(refDocName, documentStructure2);
+                                fLogicalSubStructures.AddObject(refDocName, childStructure);
                             }
                         }
                     }
@@ -163,26 +163,26 @@ namespace Melnotro.WorkspaceManager.DataModel
                         SheetComponentStructure sheetComponentStructure = new SheetComponentStructure();
                         sheetComponentStructure.FDesignator = item.ParameterValueByName("Designator");
                         sheetComponentStructure.FParentDesignator = item.ParameterValueByName("ParentDesignator");
-                        string text2 = item.ParameterValueByName("FileName");
+                        string fileName = item.ParameterValueByName("FileName");
                         fSheets.Add(sheetComponentStructure);
                         // When the component is skipped, it stays in fSheets but its FDocPath and
                         // FParentDocPath remain empty.
-                        if (!StringUtils.SameText(fDocName, text2) && aUsedNames.IndexOf(text2) < 0)
+                        if (!StringUtils.SameText(fDocName, fileName) && aUsedNames.IndexOf(fileName) < 0)
                         {
-                            DocumentStructure documentStructure3 = new DocumentStructure(text2, fProjectPath);
-                            aUsedNames.Add(text2);
-                            documentStructure3.ImportFromProjectStructure(aProjectStructure, aUsedNames);
-                            int num3 = aUsedNames.IndexOf(text2);
-                            if (num3 >= 0)
+                            DocumentStructure childStructure = new DocumentStructure(fileName, fProjectPath);
+                            aUsedNames.Add(fileName);
+                            childStructure.ImportFromProjectStructure(aProjectStructure, aUsedNames);
+                            int usedIndex = aUsedNames.IndexOf(fileName);
+                            if (usedIndex >= 0)
                             {
-                                aUsedNames.Delete(num3);
+                                aUsedNames.Delete(usedIndex);
                             }
-                            sheetComponentStructure.FDocPath = documentStructure3.GetDocumentFullPath();
+                            sheetComponentStructure.FDocPath = childStructure.GetDocumentFullPath();
                             sheetComponentStructure.FParentDocPath = GetDocumentFullPath();
-                            fSubStructures.Add(documentStructure3);
-                            if (fLogicalSubStructures.IndexOf(text2) < 0)
+                            fSubStructures.Add(childStructure);
+                            if (fLogicalSubStructures.IndexOf(fileName) < 0)
                             {
-                                fLogicalSubStructures.AddObject(text2, documentStructure3);
+                                fLogicalSubStructures.AddObject(fileName, childStructure);
                             }
                         }
                     }
@@ -191,8 +191,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 {
                     // These documents are recorded but not recursed into, so they never get sheets
                     // or children of their own.
-                    DocumentStructure documentStructure4 = new DocumentStructure(item.ParameterValueByName("FileName"), fProjectPath, item.ParameterValueByName("SheetNumber"));
-                    fNoMainPathStructures.Add(documentStructure4);
+                    DocumentStructure noMainPathStructure = new DocumentStructure(item.ParameterValueByName("FileName"), fProjectPath, item.ParameterValueByName("SheetNumber"));
+                    fNoMainPathStructures.Add(noMainPathStructure);
                 }
             }
         }
@@ -219,21 +219,21 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void BuildSourceDocuments()
         {
             fSourceDocNames.Clear();
-            string text = fDocName.Trim();
-            while (!string.IsNullOrEmpty(text))
+            string remaining = fDocName.Trim();
+            while (!string.IsNullOrEmpty(remaining))
             {
-                string text2 = text;
-                int num = text.IndexOf(";");
-                if (num >= 0)
+                string docName = remaining;
+                int separatorIndex = remaining.IndexOf(";");
+                if (separatorIndex >= 0)
                 {
-                    text2 = text2.Substring(0, num).Trim();
-                    text = text.Substring(num + 1, text.Length - (num + 1)).Trim();
+                    docName = docName.Substring(0, separatorIndex).Trim();
+                    remaining = remaining.Substring(separatorIndex + 1, remaining.Length - (separatorIndex + 1)).Trim();
                 }
                 else
                 {
-                    text = string.Empty;
+                    remaining = string.Empty;
                 }
-                fSourceDocNames.Add(text2);
+                fSourceDocNames.Add(docName);
             }
         }
 
@@ -342,10 +342,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public DocumentStructure GetLogicalSubStructureByName(string name)
         {
-            int num = fLogicalSubStructures.IndexOf(name);
-            if (num >= 0)
+            int structureIndex = fLogicalSubStructures.IndexOf(name);
+            if (structureIndex >= 0)
             {
-                return (DocumentStructure)fLogicalSubStructures.Objects[num];
+                return (DocumentStructure)fLogicalSubStructures.Objects[structureIndex];
             }
             return null;
         }
