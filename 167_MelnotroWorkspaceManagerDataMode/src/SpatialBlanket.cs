@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public SpatialBlanket(Connective aSheet)
 			: base(aSheet)
 		{
-			ObjectKind = (TWorkspaceObjectId)118;
+			ObjectKind = TWorkspaceObjectId.eIdSpatialBlanket;
 			busSegments = new ConnectiveList(aSheet);
 			harnessSegments = new ConnectiveList(aSheet);
 			wireSegments = new ConnectiveList(aSheet);
@@ -294,61 +294,61 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			busSegments.ForEach(delegate(object item)
 			{
-				if (item is SpatialLine spatialLine3)
+				if (item is SpatialLine segment)
 				{
-					NetItem netItem3 = directive.Replicate(directive.OwnerDocument);
-					netItem3.Location = spatialLine3.End1;
-					busData.AddNetItem(netItem3);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = segment.End1;
+					busData.AddNetItem(replica);
 				}
 			});
 			harnessSegments.ForEach(delegate(object item)
 			{
-				if (item is SpatialLine spatialLine2)
+				if (item is SpatialLine segment)
 				{
-					NetItem netItem2 = directive.Replicate(directive.OwnerDocument);
-					netItem2.Location = spatialLine2.End1;
-					AddNetItem(netItem2);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = segment.End1;
+					AddNetItem(replica);
 				}
 			});
 			wireSegments.ForEach(delegate(object item)
 			{
-				if (item is SpatialLine spatialLine)
+				if (item is SpatialLine segment)
 				{
-					NetItem netItem = directive.Replicate(directive.OwnerDocument);
-					netItem.Location = spatialLine.End1;
-					wireData.AddNetItem(netItem);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = segment.End1;
+					wireData.AddNetItem(replica);
 				}
 			});
 			busNetItems.ForEach(delegate(object item)
 			{
-				if (item is NetItem netItem5)
+				if (item is NetItem coveredItem)
 				{
-					NetItem netItem4 = directive.Replicate(directive.OwnerDocument);
-					netItem4.Location = netItem5.Location;
-					busData.AddNetItem(netItem4);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = coveredItem.Location;
+					busData.AddNetItem(replica);
 				}
 			});
 			harnessNetItems.ForEach(delegate(object item)
 			{
-				if (item is NetItem netItem3)
+				if (item is NetItem coveredItem)
 				{
-					NetItem netItem2 = directive.Replicate(directive.OwnerDocument);
-					netItem2.Location = netItem3.Location;
-					AddNetItem(netItem2);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = coveredItem.Location;
+					AddNetItem(replica);
 				}
 			});
 			wireNetItems.ForEach(delegate(object item)
 			{
-				if (item is NetItem netItem2)
+				if (item is NetItem coveredItem)
 				{
-					// Objects of kind 53 are cast to Pin, and hidden ones get no directive.
-					if (netItem2.ObjectKind == (TWorkspaceObjectId)53 && ((Pin)netItem2).IsHidden)
+					// Objects of kind eIdPin are cast to Pin, and hidden ones get no directive.
+					if (coveredItem.ObjectKind == TWorkspaceObjectId.eIdPin && ((Pin)coveredItem).IsHidden)
 					{
 						return;
 					}
-					NetItem netItem = directive.Replicate(directive.OwnerDocument);
-					netItem.Location = netItem2.Location;
-					wireData.AddNetItem(netItem);
+					NetItem replica = directive.Replicate(directive.OwnerDocument);
+					replica.Location = coveredItem.Location;
+					wireData.AddNetItem(replica);
 				}
 			});
 			sheetSymbols.ForEach(delegate(object item)
@@ -368,14 +368,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 				SpatialLine aIntersectingLine;
 				bool aIsStartMergedHarness;
 				bool aIsEndMergedHarness;
-				bool flag = busData.IntersectLineAtLocation(netItem.Location, out aIsStartMergedHarness, out aIsEndMergedHarness, out aIntersectingLine);
-				bool flag2 = wireData.IntersectLineAtLocation(netItem.Location, out aIsStartMergedHarness, out aIsEndMergedHarness, out aIntersectingLine);
-				if (!flag && !flag2)
+				bool busHit = busData.IntersectLineAtLocation(netItem.Location, out aIsStartMergedHarness, out aIsEndMergedHarness, out aIntersectingLine);
+				bool wireHit = wireData.IntersectLineAtLocation(netItem.Location, out aIsStartMergedHarness, out aIsEndMergedHarness, out aIntersectingLine);
+				if (!busHit && !wireHit)
 				{
-					flag = busData.IntersectNetItemOrPinAtLocation(netItem.Location);
-					flag2 = wireData.IntersectNetItemOrPinAtLocation(netItem.Location);
+					busHit = busData.IntersectNetItemOrPinAtLocation(netItem.Location);
+					wireHit = wireData.IntersectNetItemOrPinAtLocation(netItem.Location);
 				}
-				if (flag && !flag2)
+				if (busHit && !wireHit)
 				{
 					busData.AddNetItem(netItem);
 				}
@@ -387,22 +387,22 @@ namespace Melnotro.WorkspaceManager.DataModel
 		}
 
 		/// <summary>
-		/// Axis-aligned segments are widened by num on every side, and the bounds are strict.
-		/// Example: x1 = x2 = 10 with y from 0 to 100 and num = 5 hits px 6 to 14 with py -4 to
+		/// Axis-aligned segments are widened by margin on every side, and the bounds are strict.
+		/// Example: x1 = x2 = 10 with y from 0 to 100 and margin = 5 hits px 6 to 14 with py -4 to
 		/// 104.
 		/// </summary>
 		private static bool HitLineSegment(int px, int py, int x1, int y1, int x2, int y2, int lineWidth, int tolerance)
 		{
-			int num = lineWidth + tolerance;
+			int margin = lineWidth + tolerance;
 			if (x1 == x2)
 			{
 				if (y1 > y2)
 				{
 					RtUtils.Swap(ref y1, ref y2);
 				}
-				y1 -= num;
-				y2 += num;
-				if (Math.Abs(px - x1) < num && y1 < py && y2 > py)
+				y1 -= margin;
+				y2 += margin;
+				if (Math.Abs(px - x1) < margin && y1 < py && y2 > py)
 				{
 					return true;
 				}
@@ -413,14 +413,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					RtUtils.Swap(ref x1, ref x2);
 				}
-				x1 -= num;
-				x2 += num;
-				if (Math.Abs(py - y1) < num && x1 < px && x2 > px)
+				x1 -= margin;
+				x2 += margin;
+				if (Math.Abs(py - y1) < margin && x1 < px && x2 > px)
 				{
 					return true;
 				}
 			}
-			else if (SpatialUtils.PointToLineDist(px, py, x1, y1, x2, y2) < num)
+			else if (SpatialUtils.PointToLineDist(px, py, x1, y1, x2, y2) < margin)
 			{
 				return true;
 			}
@@ -537,24 +537,24 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// <summary>
 		/// Intersects line A (A1 to A2) with line B (B1 to B2). aParamA is the position along A and
 		/// aParamB the position along B, each 0 at the first point and 1 at the second. Example: A
-		/// from (0,0) to (1,0) and B from (5,-2) to (5,2) give num7 = 4, aParamA = 5 and aParamB =
+		/// from (0,0) to (1,0) and B from (5,-2) to (5,2) give denominator = 4, aParamA = 5 and aParamB =
 		/// 0.5.
 		/// </summary>
 		internal static void GetLinesCrossingLocation(TLocation aLocA1, TLocation aLocA2, TLocation aLocB1, TLocation aLocB2, out double aParamA, out double aParamB)
 		{
-			int num = aLocA1.Y - aLocB1.Y;
-			int num2 = aLocB2.Y - aLocB1.Y;
-			int num3 = aLocA2.Y - aLocA1.Y;
-			int num4 = aLocA1.X - aLocB1.X;
-			int num5 = aLocB2.X - aLocB1.X;
-			int num6 = aLocA2.X - aLocA1.X;
-			int num7 = num6 * num2 - num3 * num5;
-			int num8 = num * num5 - num4 * num2;
-			int num9 = num * num6 - num4 * num3;
-			// num7 is zero for parallel lines. The double division then yields infinity or NaN
+			int offsetY = aLocA1.Y - aLocB1.Y;
+			int deltaYB = aLocB2.Y - aLocB1.Y;
+			int deltaYA = aLocA2.Y - aLocA1.Y;
+			int offsetX = aLocA1.X - aLocB1.X;
+			int deltaXB = aLocB2.X - aLocB1.X;
+			int deltaXA = aLocA2.X - aLocA1.X;
+			int denominator = deltaXA * deltaYB - deltaYA * deltaXB;
+			int numeratorA = offsetY * deltaXB - offsetX * deltaYB;
+			int numeratorB = offsetY * deltaXA - offsetX * deltaYA;
+			// denominator is zero for parallel lines. The double division then yields infinity or NaN
 			// instead of throwing, and NaN fails every comparison the caller makes.
-			aParamA = (double)num8 / (double)num7;
-			aParamB = (double)num9 / (double)num7;
+			aParamA = (double)numeratorA / (double)denominator;
+			aParamB = (double)numeratorB / (double)denominator;
 		}
 	}
 }
