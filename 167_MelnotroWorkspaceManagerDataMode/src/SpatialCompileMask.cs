@@ -16,7 +16,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public SpatialCompileMask(Connective aSheet)
 			: base(aSheet)
 		{
-			ObjectKind = (TWorkspaceObjectId)72;
+			ObjectKind = TWorkspaceObjectId.eIdSpatialCompileMask;
 			// A zero-size rectangle contains no point, so nothing is eliminated until
 			// SetBoundingRectangle is called.
 			boundingRectangle = new Basic.TCoordRect(0, 0, 0, 0);
@@ -25,7 +25,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public SpatialCompileMask(Connective aSourceDocument, Connective aSource)
 			: base(aSourceDocument, aSource)
 		{
-			ObjectKind = (TWorkspaceObjectId)72;
+			ObjectKind = TWorkspaceObjectId.eIdSpatialCompileMask;
 			boundingRectangle = new Basic.TCoordRect(0, 0, 0, 0);
 			if (aSource is SpatialCompileMask sourceMask)
 			{

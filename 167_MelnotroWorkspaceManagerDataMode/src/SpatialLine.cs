@@ -21,14 +21,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public SpatialLine(Connective aDocument) : base(aDocument)
 		{
-			// The object kind is set from a raw number because the enumeration name is not used
-			// here; both constructors must keep the same value.
-			ObjectKind = (TWorkspaceObjectId)70;
+			// Both constructors must keep the same value.
+			ObjectKind = TWorkspaceObjectId.eIdSpatialLine;
 		}
 
 		public SpatialLine(Connective aSourceDocument, Connective aSource) : base(aSourceDocument, aSource)
 		{
-			ObjectKind = (TWorkspaceObjectId)70;
+			ObjectKind = TWorkspaceObjectId.eIdSpatialLine;
 		}
 
 		protected override AbstractObject CreateThis(Connective aDocument)
@@ -40,9 +39,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			// The two-argument constructor links the copy to its source, then Assign copies the
 			// fields, including the flag that lives outside shared data.
-			SpatialLine obj = new SpatialLine(aDocument, this);
-			obj.Assign(this);
-			return obj;
+			SpatialLine copy = new SpatialLine(aDocument, this);
+			copy.Assign(this);
+			return copy;
 		}
 
 		protected SpatialLineSharedData SharedData => (SpatialLineSharedData)base.SharedData;
