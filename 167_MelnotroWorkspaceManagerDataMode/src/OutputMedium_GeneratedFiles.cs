@@ -47,13 +47,13 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 		};
 		// The temporary file is deleted only on the normal path; an exception while exporting or
 		// importing leaves it behind.
-		var text = System.IO.Path.GetTempFileName();
-		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(text);
+		var tempFilePath = System.IO.Path.GetTempFileName();
+		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFilePath);
 		GeneratedFilesSettings.Export_ToFile(0, optionsWriter_ForIniFile);
 		optionsWriter_ForIniFile.Flush();
-		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(text);
+		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFilePath);
 		outputMedium_GeneratedFiles.GeneratedFilesSettings.Import_FromFile(0, optionsReader_FromIniFile);
-		System.IO.File.Delete(text);
+		System.IO.File.Delete(tempFilePath);
 		return outputMedium_GeneratedFiles;
 	}
 
@@ -61,34 +61,34 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 	{
 		// Stays false when the user declines to overwrite, and otherwise holds the result of the
 		// last configuration run, not the combined result of all of them.
-		var flag = false;
+		var succeeded = false;
 		// The overwrite prompt runs only with a GUI; in no-GUI mode existing files are overwritten
 		// without asking.
 		if (!DXP.ProductFeatures.IsNoGUIMode)
 		{
-			var tStringList = new TStringList();
-			bool result;
+			var predictedFiles = new TStringList();
+			bool cancelled;
 			try
 			{
-				PredictOutputFileNames(configurations, outJobFileName, tStringList);
+				PredictOutputFileNames(configurations, outJobFileName, predictedFiles);
 				// Existing files are not asked about (promptOverwrite false): only folders and files in use block.
-				result = !OutputUtils.ConfirmOverwriteFiles(tStringList, promptOverwrite: false);
+				cancelled = !OutputUtils.ConfirmOverwriteFiles(predictedFiles, promptOverwrite: false);
 			}
 			finally
 			{
-				tStringList = null;
+				predictedFiles = null;
 			}
-			if (result)
+			if (cancelled)
 			{
-				return flag;
+				return succeeded;
 			}
 		}
 		OutputGroup.Project = Project();
 		OutputGroup.RegisterTimeStamp();
 		OutputGroup.BatchBegin(outJobFileName, aReportStatus: true);
 		var TOutput2CAMtastic = OutputTypes.TConfirmedModifiedPolygons.eNone;
-		var empty = string.Empty;
-		var flag2 = false;
+		var camtasticParameters = string.Empty;
+		var openInCamtastic = false;
 		OutputConfiguration outputConfiguration = null;
 		// Keeps a snapshot of the current settings, because GetState_FromParameters changes the
 		// live settings for this run; the finally block puts the snapshot back.
@@ -98,11 +98,11 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			GeneratedFilesSettings.InitializeRelativeOutputPath(outJobFileName);
 			GeneratedFilesSettings.GetState_FromParameters(ref parameters);
-			var num = 0;
+			var configurationIndex = 0;
 			var count = configurations.Count;
-			while (num < count)
+			while (configurationIndex < count)
 			{
-				outputConfiguration = (OutputConfiguration)configurations[num];
+				outputConfiguration = (OutputConfiguration)configurations[configurationIndex];
 				BasicUtils.ObjectSupports<IWSM_Outputer>(outputConfiguration, out var anInterface);
 				if (string.Equals(outputConfiguration.PredefinedOutput.SetName, "BOM_ReportCompare"))
 				{
@@ -112,14 +112,14 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 				var aSkipGenerator = false;
 				// Runs even after an earlier configuration failed; a failure does not stop the
 				// loop.
-				flag = RunGenerator(outputConfiguration, outJobFileName, ref aSkipGenerator, ref TOutput2CAMtastic);
-				if (flag)
+				succeeded = RunGenerator(outputConfiguration, outJobFileName, ref aSkipGenerator, ref TOutput2CAMtastic);
+				if (succeeded)
 				{
 					if (!aSkipGenerator)
 					{
 						TFabOutput2CAMtastic aFabOutput2CAMtastic = default;
 						// The CAMtastic parameter string is built up across configurations in
-						// empty, so one import at the end covers every output that asked for it.
+						// camtasticParameters, so one import at the end covers every output that asked for it.
 						if (OpenOutputsIntoCAMtastic(outputConfiguration, ref aFabOutput2CAMtastic))
 						{
 							var docPath = "";
@@ -142,8 +142,8 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 								aOutputBasePath = outputConfiguration.OutputGroup.ActualOutputFolder;
 								aOutputerFolder = string.Empty;
 							}
-							empty = RtCamUtils.BuildParameters((int)outputConfiguration.PredefinedOutput.SetCategory, outputConfiguration.PredefinedOutput.SetName, aOutputBasePath, aOutputerFolder, GeneratedFilesSettings.SeparateFolderForEachOutput(), docPath, outputConfiguration.DocumentPath, outputConfiguration.Project.ServerDocument(), outputConfiguration.OutputGroup.GeneratedDocuments, empty);
-							flag2 = true;
+							camtasticParameters = RtCamUtils.BuildParameters((int)outputConfiguration.PredefinedOutput.SetCategory, outputConfiguration.PredefinedOutput.SetName, aOutputBasePath, aOutputerFolder, GeneratedFilesSettings.SeparateFolderForEachOutput(), docPath, outputConfiguration.DocumentPath, outputConfiguration.Project.ServerDocument(), outputConfiguration.OutputGroup.GeneratedDocuments, camtasticParameters);
+							openInCamtastic = true;
 							if (GeneratedFilesSettings.EnableCAMtasticReload)
 							{
 								// When reload is enabled, that output type's open-in-CAMtastic
@@ -155,14 +155,14 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 					}
 				}
 				onAfterOutput?.Invoke(anInterface);
-				num++;
+				configurationIndex++;
 			}
 		}
 		finally
 		{
 			// CAMtastic is opened only once, after every configuration has run, even if an
 			// exception stopped the loop.
-			if (flag2)
+			if (openInCamtastic)
 			{
 				// The handler is looked up by the last configuration processed. If none is
 				// registered, the default CAMtastic directory import is used.
@@ -172,7 +172,7 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 					aServerName = "CAMTASTIC";
 					aCommand = "FileImportDirectory";
 				}
-				SetupCamtastic(aDocKind, aServerName, aCommand, empty);
+				SetupCamtastic(aDocKind, aServerName, aCommand, camtasticParameters);
 			}
 			// Replacement output paths set during this run are moved into the snapshot before it
 			// replaces the live settings, so they are kept.
@@ -181,7 +181,7 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 			OutputGroup.BatchEnd(aReportStatus: true);
 			OutputGroup.ClearTimeStamp();
 		}
-		return flag;
+		return succeeded;
 	}
 
 	public override void PredictOutputFileNames(ConnectiveList configurations, string outJobFileName, TStrings files)
@@ -417,23 +417,22 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			return;
 		}
-		var empty = string.Empty;
-		var empty2 = string.Empty;
+		var command = string.Empty;
+		var commandParameters = string.Empty;
 		var processForRun = predefinedOutput.ProcessForRun;
-		var num = processForRun.IndexOf("|");
-		if (num >= 0)
+		var pipeIndex = processForRun.IndexOf("|");
+		if (pipeIndex >= 0)
 		{
-			empty = processForRun.Substring(0, num);
-			var text = processForRun;
-			var startIndex = num + 1;
-			empty2 = text.Substring(startIndex, text.Length - startIndex);
+			command = processForRun.Substring(0, pipeIndex);
+			var startIndex = pipeIndex + 1;
+			commandParameters = processForRun.Substring(startIndex, processForRun.Length - startIndex);
 		}
 		else
 		{
-			empty = processForRun;
-			empty2 = string.Empty;
+			command = processForRun;
+			commandParameters = string.Empty;
 		}
-		var parameterList = new DXP.ParameterList(empty2);
+		var parameterList = new DXP.ParameterList(commandParameters);
 		parameterList.AddOrReplaceParameter("ProjectFullPath", Project().ProjectFullPath());
 		if (!openOutputs)
 		{
@@ -447,8 +446,8 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 			parameterList.AddOrReplaceParameter("File" + (i + 1), generatedDocuments[i]);
 			i++;
 		}
-		var text2 = parameterList.ToString();
-		DXP.Utils.MessageRouterSendCommandToModule(empty, ref text2, view);
+		var parametersText = parameterList.ToString();
+		DXP.Utils.MessageRouterSendCommandToModule(command, ref parametersText, view);
 	}
 
 	public string GeneratedFilesSettingsOutputPath(string aConfigurationName, string aFileNamePrefix, string aTimeStamp, IOutputer aOutputConfiguration, IOutputMedium aOutputMedium)
