@@ -201,9 +201,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 						return;
 					}
 					AddProcessingRecord(net, aWireNet);
-					for (int num = 0, loopTo = net.Lines.Count; num < loopTo; num++)
+					for (int lineIndex = 0, loopTo = net.Lines.Count; lineIndex < loopTo; lineIndex++)
 					{
-						SpatialLine spatialLine = (SpatialLine)net.Lines[num];
+						SpatialLine spatialLine = (SpatialLine)net.Lines[lineIndex];
 						// Lines are replicated, not shared, so the wire owns its own copies.
 						SpatialLine line = spatialLine.Replicate(spatialLine.OwnerDocument);
 						aWireNet.AddLine(line);
@@ -229,11 +229,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 			bool result = false;
 			if (aNet != null && aNet.IsBusElement)
 			{
-				int num = 0;
+				int labelIndex = 0;
 				int count = aNet.NetLabels().Count;
-				while (num < count)
+				while (labelIndex < count)
 				{
-					NetLabel netLabel = (NetLabel)aNet.NetLabels()[num];
+					NetLabel netLabel = (NetLabel)aNet.NetLabels()[labelIndex];
 					if (netLabel.IsBusElement() && StringUtils.SameText(aNet.CalculatedNetName, netLabel.BusPrefix))
 					{
 						Bus busFromId = GetBusFromId(aNet.CalculatedNetName);
@@ -252,7 +252,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 							break;
 						}
 					}
-					num++;
+					labelIndex++;
 				}
 			}
 			return result;
@@ -325,47 +325,47 @@ namespace Melnotro.WorkspaceManager.DataModel
 			}
 			else
 			{
-				int num;
-				int num2;
+				int lowIndex;
+				int highIndex;
 				// find the limits 
 				if (bus.RangeValue1 < bus.RangeValue2)
 				{
-					num = bus.RangeValue1;
-					num2 = bus.RangeValue2;
+					lowIndex = bus.RangeValue1;
+					highIndex = bus.RangeValue2;
 				}
 				else
 				{
-					num = bus.RangeValue2;
-					num2 = bus.RangeValue1;
+					lowIndex = bus.RangeValue2;
+					highIndex = bus.RangeValue1;
 				}
-				if (netItem.RangeValue1 < num)
+				if (netItem.RangeValue1 < lowIndex)
 				{
-					num = netItem.RangeValue1;
+					lowIndex = netItem.RangeValue1;
 				}
-				if (netItem.RangeValue2 < num)
+				if (netItem.RangeValue2 < lowIndex)
 				{
-					num = netItem.RangeValue2;
+					lowIndex = netItem.RangeValue2;
 				}
-				if (netItem.RangeValue1 > num2)
+				if (netItem.RangeValue1 > highIndex)
 				{
-					num2 = netItem.RangeValue1;
+					highIndex = netItem.RangeValue1;
 				}
-				if (netItem.RangeValue2 > num2)
+				if (netItem.RangeValue2 > highIndex)
 				{
-					num2 = netItem.RangeValue2;
+					highIndex = netItem.RangeValue2;
 				}
 				// those limits are kept in the order of the bus's existing kind: ascending, otherwise descending
 				if (bus.BusKind == TBusKind.eBusKindLowValueFirst)
 				{
-					bus.RangeValue1 = num;
-					bus.RangeValue2 = num2;
+					bus.RangeValue1 = lowIndex;
+					bus.RangeValue2 = highIndex;
 					bus.Range1 = bus.RangeValue1.ToString();
 					bus.Range2 = bus.RangeValue2.ToString();
 				}
 				else
 				{
-					bus.RangeValue1 = num2;
-					bus.RangeValue2 = num;
+					bus.RangeValue1 = highIndex;
+					bus.RangeValue2 = lowIndex;
 					bus.Range1 = bus.RangeValue1.ToString();
 					bus.Range2 = bus.RangeValue2.ToString();
 				}
