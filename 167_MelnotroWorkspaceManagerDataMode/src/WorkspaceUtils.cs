@@ -161,15 +161,15 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void SetConnectionPairArrayFromString(ref bool[,] aCCArray, string aString)
         {
-            for (TConnectionCode tConnectionCode = TConnectionCode.eCC_PinInput; tConnectionCode <= TConnectionCode.eCC_UnConnected; tConnectionCode++)
+            for (TConnectionCode rowCode = TConnectionCode.eCC_PinInput; rowCode <= TConnectionCode.eCC_UnConnected; rowCode++)
             {
                 // The inner loop starts at the outer code, so each unordered pair is visited once,
                 // and both cells are written to keep the matrix symmetric.
-                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.eCC_UnConnected; tConnectionCode2++)
+                for (TConnectionCode columnCode = rowCode; columnCode <= TConnectionCode.eCC_UnConnected; columnCode++)
                 {
-                    bool flag = IsConnectionPairInString(tConnectionCode, tConnectionCode2, aString);
-                    aCCArray[(int)tConnectionCode, (int)tConnectionCode2] = flag;
-                    aCCArray[(int)tConnectionCode2, (int)tConnectionCode] = flag;
+                    bool inString = IsConnectionPairInString(rowCode, columnCode, aString);
+                    aCCArray[(int)rowCode, (int)columnCode] = inString;
+                    aCCArray[(int)columnCode, (int)rowCode] = inString;
                 }
             }
         }
@@ -180,14 +180,14 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static void SetConnectionPairArrayFromString(ref bool[,] aCCArray, string aString, bool value)
         {
-            for (TConnectionCode tConnectionCode = TConnectionCode.eCC_PinInput; tConnectionCode <= TConnectionCode.eCC_UnConnected; tConnectionCode++)
+            for (TConnectionCode rowCode = TConnectionCode.eCC_PinInput; rowCode <= TConnectionCode.eCC_UnConnected; rowCode++)
             {
-                for (TConnectionCode tConnectionCode2 = tConnectionCode; tConnectionCode2 <= TConnectionCode.eCC_UnConnected; tConnectionCode2++)
+                for (TConnectionCode columnCode = rowCode; columnCode <= TConnectionCode.eCC_UnConnected; columnCode++)
                 {
-                    if (IsConnectionPairInString(tConnectionCode, tConnectionCode2, aString))
+                    if (IsConnectionPairInString(rowCode, columnCode, aString))
                     {
-                        aCCArray[(int)tConnectionCode, (int)tConnectionCode2] = value;
-                        aCCArray[(int)tConnectionCode2, (int)tConnectionCode] = value;
+                        aCCArray[(int)rowCode, (int)columnCode] = value;
+                        aCCArray[(int)columnCode, (int)rowCode] = value;
                     }
                 }
             }
@@ -195,11 +195,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         private static bool IsConnectionPairInString(TConnectionCode aCode1, TConnectionCode aCode2, string aString)
         {
-            string value = StringFromConnectionPair(aCode1, aCode2);
-            string value2 = StringFromConnectionPair(aCode2, aCode1);
+            string pairName = StringFromConnectionPair(aCode1, aCode2);
+            string reversedPairName = StringFromConnectionPair(aCode2, aCode1);
             // A pair matches in either order, "A_B" or "B_A", ignoring case. The match is by
             // substring, so a pair name that is contained in a longer one also matches.
-            return aString.Contains(value, StringComparison.OrdinalIgnoreCase) || aString.Contains(value2, StringComparison.OrdinalIgnoreCase);
+            return aString.Contains(pairName, StringComparison.OrdinalIgnoreCase) || aString.Contains(reversedPairName, StringComparison.OrdinalIgnoreCase);
         }
 
         public static string StringFromConnectionPair(TConnectionCode aCode1, TConnectionCode aCode2)
@@ -212,15 +212,15 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static string GenerateNewUniqueId()
         {
-            string text = null;
+            string uniqueId = null;
             for (int i = 0; i <= 7; i++)
             {
                 // Next(25) yields 0 to 24, so each of the 8 characters falls in 'A' to 'Y'.
                 int aSeed;
                 lock (sRandom) aSeed = sRandom.Next(25); // net48: no Random.Shared
-                text += (char)(aSeed + 65);
+                uniqueId += (char)(aSeed + 65);
             }
-            return text;
+            return uniqueId;
         }
 
         /// <summary>
@@ -280,13 +280,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public static string GetRepositoryFullGUID(string aRepositoryGUID, string aServerGUID, bool aIsShared)
         {
-            string text = aRepositoryGUID;
+            string fullGUID = aRepositoryGUID;
             if (aIsShared && !string.IsNullOrEmpty(aServerGUID))
             {
                 // A non-shared repository, or one with an empty server GUID, keeps its plain GUID.
-                text = aServerGUID + "_" + text;
+                fullGUID = aServerGUID + "_" + fullGUID;
             }
-            return text;
+            return fullGUID;
         }
 
         /// <summary>
@@ -303,8 +303,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Shared repositories are keyed as "serverGUID_repositoryGUID", so the same repository
             // on two servers gets two vault entries.
-            string text = GetRepositoryFullGUID(aRepositoryGUID, aServerGUID, true);
-            var designVault = iProjectCommands.GetDesignVaultByGUID(text);
+            string fullGUID = GetRepositoryFullGUID(aRepositoryGUID, aServerGUID, true);
+            var designVault = iProjectCommands.GetDesignVaultByGUID(fullGUID);
             if (designVault != null)
             {
                 return designVault;
@@ -320,14 +320,14 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return designVault;
             }
-            bool flag = iProjectCommands.AddVCSRepository(DXP.StringUtils.Unnull(customSharedVCSRepository.GetName()), DXP.StringUtils.Unnull(customSharedVCSRepository.GetPath()), text, aWorkingDirectory, customSharedVCSRepository.GetProvider(), TCreateKind.ckOpen, customSharedVCSRepository.GetKind());
-            if (!flag)
+            bool added = iProjectCommands.AddVCSRepository(DXP.StringUtils.Unnull(customSharedVCSRepository.GetName()), DXP.StringUtils.Unnull(customSharedVCSRepository.GetPath()), fullGUID, aWorkingDirectory, customSharedVCSRepository.GetProvider(), TCreateKind.ckOpen, customSharedVCSRepository.GetKind());
+            if (!added)
             {
                 return designVault;
             }
             // The vault is read back by its full GUID after it is added. Provider options are
             // saved only when that lookup succeeds.
-            designVault = iProjectCommands.GetDesignVaultByGUID(text);
+            designVault = iProjectCommands.GetDesignVaultByGUID(fullGUID);
             if (designVault == null)
             {
                 return designVault;
@@ -410,22 +410,22 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public static string ToFolderPath(string aText)
         {
-            char[] array = "<>|\"/*?:".ToCharArray();
-            string text = aText;
-            char[] array2 = aText.ToCharArray();
+            char[] forbiddenChars = "<>|\"/*?:".ToCharArray();
+            string folderPath = aText;
+            char[] characters = aText.ToCharArray();
             // Each forbidden character found is replaced everywhere at once. A repeat just
             // replaces nothing. Other invalid characters, such as backslash, pass through. For
             // example, "a:b?c" becomes "a_b_c".
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < characters.Length; i++)
             {
-                char value = array2[i];
-                if (array.Contains(value))
+                char character = characters[i];
+                if (forbiddenChars.Contains(character))
                 {
-                    text = text.Replace(value, '_');
+                    folderPath = folderPath.Replace(character, '_');
                 }
             }
 
-            return text;
+            return folderPath;
         }
 
         public static string GetDocumentRelatedSpecialStringName(string aSpecialString, string aProjectPath, string aDocumentFilePath)
@@ -435,11 +435,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return string.Empty;
             }
 
-            string text = aProjectPath;
             // The path must start with the project path and differ from it. For example, project
             // "C:\P" and document "C:\P\x.SchDoc" give "S_\x.SchDoc". The separator is kept
             // because the prefix is cut by length.
-            if (!aDocumentFilePath.StartsWith(text, StringComparison.OrdinalIgnoreCase) || DXP.StringUtils.SameText(text, aDocumentFilePath))
+            if (!aDocumentFilePath.StartsWith(aProjectPath, StringComparison.OrdinalIgnoreCase) || DXP.StringUtils.SameText(aProjectPath, aDocumentFilePath))
             {
                 return string.Empty;
             }
