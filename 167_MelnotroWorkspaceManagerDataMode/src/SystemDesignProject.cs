@@ -135,9 +135,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public override void UpdateOwnedProjectsFromProjectStructure(bool aUpdateProjectsPanel, ref bool aChanged)
         {
-            for (int num = 0, count = LogicalDocuments.Count; num < count; num++)
+            for (int documentIndex = 0, count = LogicalDocuments.Count; documentIndex < count; documentIndex++)
             {
-                SourceDocument sourceDocument = LogicalDocuments[num];
+                SourceDocument sourceDocument = LogicalDocuments[documentIndex];
                 TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(sourceDocument.FullPath);
                 if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
                 {
@@ -150,18 +150,18 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // The base result is returned unchanged. aChanged from updating the owned projects is
             // collected but not reported to the caller.
-            bool num = base.AddSourceDocuments(aDocumentPaths);
+            bool added = base.AddSourceDocuments(aDocumentPaths);
             bool aChanged = false;
-            for (int num2 = 0, count = aDocumentPaths.GetCount(); num2 < count; num2++)
+            for (int pathIndex = 0, count = aDocumentPaths.GetCount(); pathIndex < count; pathIndex++)
             {
-                string item = aDocumentPaths.GetItem(num2);
-                TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(item);
+                string documentPath = aDocumentPaths.GetItem(pathIndex);
+                TWorkspaceObjectId objectIdFromFullPath = BasicUtils.GetObjectIdFromFullPath(documentPath);
                 if (objectIdFromFullPath == TWorkspaceObjectId.eIdProjectBoardLevel || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectSystemDesign || objectIdFromFullPath == TWorkspaceObjectId.eIdProjectLibrary)
                 {
-                    UpdateOwnedProject(item, false, ref aChanged);
+                    UpdateOwnedProject(documentPath, false, ref aChanged);
                 }
             }
-            return num;
+            return added;
         }
 
         public override void RemoveSourceDocument(string fileName)
@@ -173,10 +173,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // OwnedProjects holds full paths, so the name is expanded against the project path
                 // before the lookup. A name that is not listed is ignored.
                 string key = VFSAPI.VFS_ExpandRelativePath(ProjectFullPath(), fileName);
-                int num = OwnedProjects.IndexOf(key);
-                if (num >= 0)
+                int ownedIndex = OwnedProjects.IndexOf(key);
+                if (ownedIndex >= 0)
                 {
-                    OwnedProjects.Delete(num);
+                    OwnedProjects.Delete(ownedIndex);
                 }
             }
         }
@@ -242,35 +242,35 @@ namespace Melnotro.WorkspaceManager.DataModel
                 base.Import_FromFileDocument(index, iniFile, ref aIsModified);
                 return;
             }
-            string text = StringUtils.Unnull(iniFile.ReadString(section, "VaultGUID", string.Empty));
-            string text2 = StringUtils.Unnull(iniFile.ReadString(section, "ManagedProjectGUID", string.Empty));
-            string text3 = StringUtils.Unnull(iniFile.ReadString(section, "RevisionGUID", string.Empty));
-            string text4 = StringUtils.Unnull(iniFile.ReadString(section, "ProjectName", string.Empty));
-            string text5 = StringUtils.Unnull(iniFile.ReadString(section, "VaultURL", string.Empty));
-            string empty2 = StringUtils.Unnull(iniFile.ReadString(section, "VaultName", string.Empty));
+            string vaultGUID = StringUtils.Unnull(iniFile.ReadString(section, "VaultGUID", string.Empty));
+            string managedProjectGUID = StringUtils.Unnull(iniFile.ReadString(section, "ManagedProjectGUID", string.Empty));
+            string revisionGUID = StringUtils.Unnull(iniFile.ReadString(section, "RevisionGUID", string.Empty));
+            string projectName = StringUtils.Unnull(iniFile.ReadString(section, "ProjectName", string.Empty));
+            string vaultURL = StringUtils.Unnull(iniFile.ReadString(section, "VaultURL", string.Empty));
+            string vaultName = StringUtils.Unnull(iniFile.ReadString(section, "VaultName", string.Empty));
             string itemPath = StringUtils.Unnull(iniFile.ReadString(section, "DocumentPath", string.Empty));
             string loadPathForDocument = GetLoadPathForDocument(itemPath);
             // A local copy is reused only when it exists and IsRequiredProjectFile matches it to
             // the stored VaultGUID and ManagedProjectGUID. A file at the right path that belongs
             // to another project still triggers a checkout.
-            if (string.IsNullOrEmpty(loadPathForDocument) || !System.IO.File.Exists(loadPathForDocument) || !IsRequiredProjectFile(loadPathForDocument, text, text2))
+            if (string.IsNullOrEmpty(loadPathForDocument) || !System.IO.File.Exists(loadPathForDocument) || !IsRequiredProjectFile(loadPathForDocument, vaultGUID, managedProjectGUID))
             {
                 // The checkout target is the parent of the project folder, so the sub-project is
                 // placed beside this project rather than inside it. The trailing backslash is
                 // trimmed first so GetDirectoryName goes up one level instead of returning the
                 // same folder.
-                string text6 = RtUtils.GetDirectoryName(FullPathProjectFolder().TrimEnd('\\'));
-                if (string.IsNullOrEmpty(text4))
+                string checkoutFolder = RtUtils.GetDirectoryName(FullPathProjectFolder().TrimEnd('\\'));
+                if (string.IsNullOrEmpty(projectName))
                 {
-                    text4 = loadPathForDocument;
+                    projectName = loadPathForDocument;
                 }
                 // The checkout folder name comes from the stored ProjectName without its
                 // extension. When no name was saved, the old load path is used instead, e.g.
                 // "C:\p\Board.PrjPcb" gives "Board".
-                text4 = System.IO.Path.GetFileNameWithoutExtension(text4);
+                projectName = System.IO.Path.GetFileNameWithoutExtension(projectName);
                 // Without a GUI no checkout is tried. The entry is left out, and the project is
                 // flagged as modified.
-                if (ProductFeatures.IsNoGUIMode || !BasicUtils.TheWorkspace.CheckoutManagedProject(text2, text3, out loadPathForDocument, text6, text4, GetIsSharedOption(), text))
+                if (ProductFeatures.IsNoGUIMode || !BasicUtils.TheWorkspace.CheckoutManagedProject(managedProjectGUID, revisionGUID, out loadPathForDocument, checkoutFolder, projectName, GetIsSharedOption(), vaultGUID))
                 {
                     aIsModified = true;
                     return;
@@ -289,10 +289,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             // Runs for both the reused local copy and the freshly checked-out one.
             // loadPathForDocument holds whichever path applied.
-            SourceDocument sourceDocument = AddAsSubManagedProject(loadPathForDocument, text, text2, text3, System.IO.Path.GetFileName(loadPathForDocument), text5, empty2);
+            SourceDocument sourceDocument = AddAsSubManagedProject(loadPathForDocument, vaultGUID, managedProjectGUID, revisionGUID, System.IO.Path.GetFileName(loadPathForDocument), vaultURL, vaultName);
             if (sourceDocument == null)
             {
-                Utils.ShowError(text4 + " could not be found and will be removed from the project.", empty);
+                Utils.ShowError(projectName + " could not be found and will be removed from the project.", empty);
                 aIsModified = true;
                 return;
             }
