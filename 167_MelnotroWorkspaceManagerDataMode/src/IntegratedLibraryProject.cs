@@ -37,21 +37,21 @@ namespace Melnotro.WorkspaceManager.DataModel
         private bool CheckSchLibVersions()
         {
             bool result = true;
-            int num = 0;
-            int num2 = LogicalDocuments.Count;
-            while (num < num2)
+            int documentIndex = 0;
+            int documentCount = LogicalDocuments.Count;
+            while (documentIndex < documentCount)
             {
-                SourceDocument sourceDocument = LogicalDocuments[num];
+                SourceDocument sourceDocument = LogicalDocuments[documentIndex];
                 // The returned kind is discarded; the kind test below uses the document id
                 // instead.
                 BasicUtils.GetDocumentKindFromFullPath(sourceDocument.FullPath, true);
                 if (BasicUtils.GetDocumentIdFromFullPath(sourceDocument.FullPath) == TWorkspaceObjectId.eIdDocumentSCHLIB)
                 {
-                    string text = ReadHeader(sourceDocument.FullPath);
+                    string header = ReadHeader(sourceDocument.FullPath);
                     // Only the two old 1.2 - 2.0 header strings are rejected; a library stored as
                     // a file storage gets an empty header from ReadHeader and so always passes
                     // this check.
-                    if (text.Contains("Cylelor for Windows - Schematic Library Editor Binary File Version 1.2 - 2.0") || text.Contains("Cylelor for Windows - Schematic Library Editor Ascii File Version 1.2 - 2.0"))
+                    if (header.Contains("Cylelor for Windows - Schematic Library Editor Binary File Version 1.2 - 2.0") || header.Contains("Cylelor for Windows - Schematic Library Editor Ascii File Version 1.2 - 2.0"))
                     {
                         // The error box is shown once, for the first outdated library; every later
                         // outdated library is still opened and focused so the user sees all of
@@ -64,14 +64,14 @@ namespace Melnotro.WorkspaceManager.DataModel
                         sourceDocument.OpenAndFocusDocument();
                     }
                 }
-                num++;
+                documentIndex++;
             }
             return result;
         }
         private bool ForceSourceLibsSave()
         {
-            bool flag = true;
-            bool flag2 = false;
+            bool confirmed = true;
+            bool needsSave = false;
             int i = 0;
             for (int count = LogicalDocuments.Count; i < count; i++)
             {
@@ -80,42 +80,42 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // As.
                 if (!DXP.RtUtils.IsFullPathToExistingFile(sourceDocument.FullPath))
                 {
-                    flag2 = true;
+                    needsSave = true;
                 }
                 else if (sourceDocument.ServerDocument() != null)
                 {
                     // The flag is only ever raised here, never cleared, so one modified document
                     // is enough to trigger the save prompt.
-                    bool flag3 = flag2;
+                    bool alreadyNeedsSave = needsSave;
                     bool? modified = sourceDocument.ServerDocument().GetModified();
-                    flag2 = flag3 | (modified == true);
+                    needsSave = alreadyNeedsSave | (modified == true);
                 }
             }
             // The prompt appears only when something is new or modified; with nothing to save the
             // method returns true without asking.
-            if (flag2)
+            if (needsSave)
             {
                 // Cancelling returns false, which stops CompileAllLibraries before any library is
                 // checked or compiled.
-                flag = DXP.Utils.ConfirmOKCancel("Save all new and modified source schematic libraries?");
-                if (flag)
+                confirmed = DXP.Utils.ConfirmOKCancel("Save all new and modified source schematic libraries?");
+                if (confirmed)
                 {
                     int j = 0;
                     for (int count2 = LogicalDocuments.Count; j < count2; j++)
                     {
-                        SourceDocument sourceDocument2 = LogicalDocuments[j];
-                        if (!DXP.RtUtils.IsFullPathToExistingFile(sourceDocument2.FullPath))
+                        SourceDocument sourceDocument = LogicalDocuments[j];
+                        if (!DXP.RtUtils.IsFullPathToExistingFile(sourceDocument.FullPath))
                         {
-                            DelphiServiceConcentrator.Instance.LoadSaveManager().ProcessDocumentForSave(sourceDocument2.FullPath, TSaveMode.eSaveAs, string.Empty);
+                            DelphiServiceConcentrator.Instance.LoadSaveManager().ProcessDocumentForSave(sourceDocument.FullPath, TSaveMode.eSaveAs, string.Empty);
                         }
-                        else if (sourceDocument2.ServerDocument()?.GetModified() == true)
+                        else if (sourceDocument.ServerDocument()?.GetModified() == true)
                         {
-                            DelphiServiceConcentrator.Instance.LoadSaveManager().SaveSingleDocument(sourceDocument2.ServerDocument(), string.Empty);
+                            DelphiServiceConcentrator.Instance.LoadSaveManager().SaveSingleDocument(sourceDocument.ServerDocument(), string.Empty);
                         }
                     }
                 }
             }
-            return flag;
+            return confirmed;
         }
         private string ReadHeader(string fileName)
         {
@@ -256,16 +256,16 @@ namespace Melnotro.WorkspaceManager.DataModel
             // Output path is the "Integrated Libraries" output folder plus the project file name
             // with its extension replaced, so a project file named Lib.LibPkg yields Lib.IntLib in
             // that folder.
-            string text = Path.ChangeExtension(Path.Combine(InitializeOutputPath("Integrated Libraries"), ProjectFileName()), ".IntLib");
+            string intLibPath = Path.ChangeExtension(Path.Combine(InitializeOutputPath("Integrated Libraries"), ProjectFileName()), ".IntLib");
             DXP.Utils.StatusBarSetState(2, ""); // the status text panel, as the local history's status writes it
-            IProject Project;
-            BasicUtils.ObjectSupports(this, out Project);
+            IProject dmProject;
+            BasicUtils.ObjectSupports(this, out dmProject);
             IIntegratedLibraryManager integratedLibraryManager = EDP.Utils.LoadIntegratedLibraryManager();
             // Packaging is skipped while the project is being updated from a library, and when no
             // integrated library manager could be loaded.
             if (!fInUpdateFromLibrary && integratedLibraryManager != null)
             {
-                integratedLibraryManager.CreateIntegratedLibrary(Project, text, OpenOutputs);
+                integratedLibraryManager.CreateIntegratedLibrary(dmProject, intLibPath, OpenOutputs);
             }
 
         }
