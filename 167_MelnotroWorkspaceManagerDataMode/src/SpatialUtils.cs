@@ -27,12 +27,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public static double LineDist(double x1, double y1, double x2, double y2)
 		{
-			double num = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
-			if (num > 32000.0)
+			double distance = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
+			if (distance > 32000.0)
 			{
-				num = 32000.0;
+				distance = 32000.0;
 			}
-			return num;
+			return distance;
 		}
 
 		/// <summary>
@@ -87,28 +87,28 @@ namespace Melnotro.WorkspaceManager.DataModel
 					DXP.RtUtils.Swap(ref x1, ref x2);
 					DXP.RtUtils.Swap(ref y1, ref y2);
 				}
-				double num = (double)(y2 - y1) / (double)(x2 - x1);
-				double num2 = num * num + 1.0;
+				double slope = (y2 - y1) / (x2 - x1);
+				double denominator = slope * slope + 1.0;
 				// X of the foot of the perpendicular from (x, y) onto the line; outside [x1, x2]
 				// the nearest end is used.
-				double num3 = (double)(x + num * y + num * num * x1 - num * y1) / num2;
-				if (num3 < x1)
+				double footX = (x + slope * y + slope * slope * x1 - slope * y1) / denominator;
+				if (footX < x1)
 				{
 					result = LineDist(x, y, x1, y1);
 				}
-				else if (num3 > x2)
+				else if (footX > x2)
 				{
 					result = LineDist(x, y, x2, y2);
 				}
 				else
 				{
-					num2 = Math.Sqrt(num2);
-					double num4 = (double)Math.Abs(num * x - y - num * x1 + y1) / num2;
-					if (num4 > 32000.0)
+					denominator = Math.Sqrt(denominator);
+					double distance = Math.Abs(slope * x - y - slope * x1 + y1) / denominator;
+					if (distance > 32000.0)
 					{
-						num4 = 32000.0;
+						distance = 32000.0;
 					}
-					result = num4;
+					result = distance;
 				}
 			}
 			return result;
@@ -154,16 +154,16 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public static int GetChannelIndexFromCoord(ref int aCoord)
 		{
-			int num = aCoord / 100000;
-			if (num < 0)
+			int channelIndex = aCoord / 100000;
+			if (channelIndex < 0)
 			{
-				num = 0;
+				channelIndex = 0;
 			}
-			else if (num > 6500)
+			else if (channelIndex > 6500)
 			{
-				num = 6500;
+				channelIndex = 6500;
 			}
-			return num;
+			return channelIndex;
 		}
 	}
 }
