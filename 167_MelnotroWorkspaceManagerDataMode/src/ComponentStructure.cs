@@ -105,60 +105,60 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public void SetSubProjectPath(string aPath, string aConfigurationName)
 		{
-			string text;
+			string fullPath;
 			if (DXP.RtUtils.IsPathRelative(aPath) && !string.IsNullOrEmpty(aPath))
 			{
-				text = VFSAPI.VFS_ExpandRelativePath(fProjectPath, aPath);
+				fullPath = VFSAPI.VFS_ExpandRelativePath(fProjectPath, aPath);
 			}
 			else
 			{
-				text = aPath;
+				fullPath = aPath;
 			}
 
-			if (DXP.StringUtils.SameText(text, fSubProjectPath) && DXP.StringUtils.SameText(aConfigurationName, fConfigurationName))
+			if (DXP.StringUtils.SameText(fullPath, fSubProjectPath) && DXP.StringUtils.SameText(aConfigurationName, fConfigurationName))
 			{
 				return;
 			}
 
-			if (!IsSubProjectValid(text))
+			if (!IsSubProjectValid(fullPath))
 			{
 				return;
 			}
 
-			if (!string.IsNullOrEmpty(text) && !VFSAPI.VFS_FileExists(text))
+			if (!string.IsNullOrEmpty(fullPath) && !VFSAPI.VFS_FileExists(fullPath))
 			{
-				DXP.Utils.ShowError(text + " does not exist.\rYou need to save it first.", string.Empty);
+				DXP.Utils.ShowError(fullPath + " does not exist.\rYou need to save it first.", string.Empty);
 				return;
 			}
 
 			// Configurators rerun when the assignment moves to or from a system variant project.
-			bool flag = false;
-			if (BasicUtils.GetProjectIdFromFullPath(text) == TWorkspaceObjectId.eIdVariantManager)
+			bool rerunConfigurators = false;
+			if (BasicUtils.GetProjectIdFromFullPath(fullPath) == TWorkspaceObjectId.eIdVariantManager)
 			{
-				flag = true;
+				rerunConfigurators = true;
 			}
 
-			if (string.IsNullOrEmpty(text) && BasicUtils.GetProjectIdFromFullPath(fSubProjectPath) == TWorkspaceObjectId.eIdVariantManager)
+			if (string.IsNullOrEmpty(fullPath) && BasicUtils.GetProjectIdFromFullPath(fSubProjectPath) == TWorkspaceObjectId.eIdVariantManager)
 			{
-				flag = true;
+				rerunConfigurators = true;
 			}
 
-			fSubProjectPath = text;
+			fSubProjectPath = fullPath;
 			// Parts store the path relative to the project folder, while fSubProjectPath keeps the
 			// full path.
-			string aSubProjectPath = PathCompat.GetRelativePath(DXP.RtUtils.GetDirectoryName(fProjectPath), text);
-			bool flag2 = false;
+			string relativeSubProjectPath = PathCompat.GetRelativePath(DXP.RtUtils.GetDirectoryName(fProjectPath), fullPath);
+			bool anyChanged = false;
 			int i = 0;
 			for (int count = fPartRecords.Count; i < count; i++)
 			{
 				PartRecord partRecord = fPartRecords[i];
 				// Every record is visited even after a hit, because each may update a different
 				// document.
-				flag2 = SetSubProjectForComp(partRecord.DocPath, partRecord.UniqueId, aSubProjectPath, aConfigurationName, flag) || flag2;
+				anyChanged = SetSubProjectForComp(partRecord.DocPath, partRecord.UniqueId, relativeSubProjectPath, aConfigurationName, rerunConfigurators) || anyChanged;
 			}
 
 			// The project is force-compiled only when some component was actually changed.
-			if (flag2 && BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath) != null)
+			if (anyChanged && BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath) != null)
 			{
 				bool aRegenerate = false;
 				BasicUtils.TheWorkspace.GetProjectFromPath(fProjectPath).CompileEx(true, ref aRegenerate);
