@@ -102,21 +102,21 @@ internal class ListPair_SystemDesignDefinitions :
     harnessNames = (string) null;
     // ToDictionary throws on a duplicate entry Id, so Ids are expected to be unique within each
     // definition.
-    Dictionary<int, SystemDesignEntryDefinition> dictionary1 = systemDesignDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
-    Dictionary<int, SystemDesignEntryDefinition> dictionary2 = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
-    HashSet<int> keysToProcess = dictionary1.Keys.ToHashSet<int>();
-    HashSet<int> key2s = dictionary2.Keys.ToHashSet<int>();
-    foreach (int key in key2s.ToList<int>())
+    Dictionary<int, SystemDesignEntryDefinition> systemDesignEntries = systemDesignDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
+    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
+    HashSet<int> keysToProcess = systemDesignEntries.Keys.ToHashSet<int>();
+    HashSet<int> harnessKeysToProcess = harnessEntries.Keys.ToHashSet<int>();
+    foreach (int key in harnessKeysToProcess.ToList<int>())
     {
       ComponentMapping.MappingInfo mappingInfo;
-      // The mapping is keyed by harness entry Id. Harness entries without a mapping stay in key2s
+      // The mapping is keyed by harness entry Id. Harness entries without a mapping stay in harnessKeysToProcess
       // and are reported as unmatched below.
       if (mapping.TryGetValue(key, out mappingInfo))
       {
         int sysDesDefinitionId = mappingInfo.SystemDesignDefinitionId;
         SystemDesignEntryDefinition designEntryDefinition;
         SystemDesignEntryDefinition entryDefinition;
-        if (dictionary1.TryGetValue(sysDesDefinitionId, out designEntryDefinition) && dictionary2.TryGetValue(key, out entryDefinition))
+        if (systemDesignEntries.TryGetValue(sysDesDefinitionId, out designEntryDefinition) && harnessEntries.TryGetValue(key, out entryDefinition))
         {
           if (string.IsNullOrEmpty(harnessNames))
             harnessNames = designEntryDefinition.EntryDefinitionIntf.DM_ShortDescriptorString();
@@ -128,7 +128,7 @@ internal class ListPair_SystemDesignDefinitions :
           // entry keeps its own designator.
           entryDefinition.DisplayName = mappingInfo.TerminationType == TerminationType.Entry ? entryDefinition.Designator : mappingInfo.CombinedDesignator;
           keysToProcess.Remove(sysDesDefinitionId);
-          key2s.Remove(key);
+          harnessKeysToProcess.Remove(key);
           // Only the first harness entry of a group raises a difference, so a system entry split
           // over several harness entries is reported once. Termination types are compared only
           // when both sides have one.
@@ -141,13 +141,13 @@ internal class ListPair_SystemDesignDefinitions :
     // Leftovers are system design entries with no harness counterpart, followed by harness entries
     // that were never mapped. Only harness-owned ones are labelled "Entry" and carry their harness
     // names.
-    foreach (SystemDesignEntryDefinition aObject in keysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => dictionary1[id])).Concat<SystemDesignEntryDefinition>(key2s.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => dictionary2[id]))))
+    foreach (SystemDesignEntryDefinition aObject in keysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => systemDesignEntries[id])).Concat<SystemDesignEntryDefinition>(harnessKeysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => harnessEntries[id]))))
     {
-      bool flag = aObject.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
-      string stringUpper = flag ? "Entry" : "Component";
-      string str = flag ? " (" + aObject.HarnessNames + ")" : "";
-      int messageKind = flag ? 408 : 20;
-      messagesManager.AddMessage("[Unmatched " + stringUpper + "]", $"{stringUpper} {aObject.Designator}{str} is unmatched.", "Comparator", aObject.OwnerDocument.DocumentIntf.DM_FileName(), string.Empty, string.Empty, messageKind, false, string.Empty, string.Empty);
+      bool isHarnessEntry = aObject.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
+      string objectLabel = isHarnessEntry ? "Entry" : "Component";
+      string harnessNamesSuffix = isHarnessEntry ? " (" + aObject.HarnessNames + ")" : "";
+      int messageKind = isHarnessEntry ? 408 : 20;
+      messagesManager.AddMessage("[Unmatched " + objectLabel + "]", $"{objectLabel} {aObject.Designator}{harnessNamesSuffix} is unmatched.", "Comparator", aObject.OwnerDocument.DocumentIntf.DM_FileName(), string.Empty, string.Empty, messageKind, false, string.Empty, string.Empty);
     }
   }
 
@@ -159,10 +159,10 @@ internal class ListPair_SystemDesignDefinitions :
   {
     // Components are keyed by their entry Id, so they line up with the entry-based mapping. A
     // duplicate entry Id throws here.
-    Dictionary<int, SystemDesignComponentDefinition> dictionary1 = systemDesignDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
-    Dictionary<int, SystemDesignComponentDefinition> dictionary2 = harnessDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
-    HashSet<int> sysDesCompToDelete = dictionary1.Keys.ToHashSet<int>();
-    HashSet<int> harnessCompToAdd = dictionary2.Keys.ToHashSet<int>();
+    Dictionary<int, SystemDesignComponentDefinition> systemDesignComponents = systemDesignDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
+    Dictionary<int, SystemDesignComponentDefinition> harnessComponents = harnessDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
+    HashSet<int> sysDesCompToDelete = systemDesignComponents.Keys.ToHashSet<int>();
+    HashSet<int> harnessCompToAdd = harnessComponents.Keys.ToHashSet<int>();
     foreach (int key in harnessCompToAdd.ToList<int>())
     {
       ComponentMapping.MappingInfo mappingInfo;
@@ -171,7 +171,7 @@ internal class ListPair_SystemDesignDefinitions :
         int systemDesignDefinitionId = mappingInfo.SystemDesignDefinitionId;
         SystemDesignComponentDefinition designComponentDefinition;
         SystemDesignComponentDefinition harnessCompDefinition;
-        if (dictionary1.TryGetValue(systemDesignDefinitionId, out designComponentDefinition) && dictionary2.TryGetValue(key, out harnessCompDefinition))
+        if (systemDesignComponents.TryGetValue(systemDesignDefinitionId, out designComponentDefinition) && harnessComponents.TryGetValue(key, out harnessCompDefinition))
         {
           harnessCompDefinition.HarnessNames = harnessNames;
           harnessCompDefinition.MappedEntryId = mappingInfo.SystemDesignDefinitionId;
@@ -196,7 +196,7 @@ internal class ListPair_SystemDesignDefinitions :
     // DesignItemId. Components with no part assigned produce no difference.
     foreach (int key in sysDesCompToDelete)
     {
-      SystemDesignComponentDefinition designCompDefinition = dictionary1[key];
+      SystemDesignComponentDefinition designCompDefinition = systemDesignComponents[key];
       if (!string.IsNullOrEmpty(designCompDefinition.DesignItemId))
         this.Report_RemoveComponent(designCompDefinition);
     }
@@ -248,57 +248,57 @@ internal class ListPair_SystemDesignDefinitions :
     string harnessNames)
   {
     // Duplicate endpoint pairs in either definition make ToDictionary throw.
-    Dictionary<(int, int), SystemDesignConnectionDefinition> dictionary1 = systemDesignDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
-    Dictionary<(int, int), SystemDesignConnectionDefinition> dictionary2 = harnessDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
-    Dictionary<int, SystemDesignEntryDefinition> dictionary3 = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
-    HashSet<(int, int)> elementsToProcess = dictionary1.Keys.ToHashSet<(int, int)>();
-    HashSet<(int, int)> key2s = dictionary2.Keys.ToHashSet<(int, int)>();
+    Dictionary<(int, int), SystemDesignConnectionDefinition> systemDesignConnections = systemDesignDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
+    Dictionary<(int, int), SystemDesignConnectionDefinition> harnessConnections = harnessDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
+    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
+    HashSet<(int, int)> elementsToProcess = systemDesignConnections.Keys.ToHashSet<(int, int)>();
+    HashSet<(int, int)> harnessKeysToProcess = harnessConnections.Keys.ToHashSet<(int, int)>();
     Dictionary<int, HashSet<int>> handledHarnessConnections = new Dictionary<int, HashSet<int>>();
-    Dictionary<(int, int), (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition)> dictionary4 = new Dictionary<(int, int), (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition)>();
+    Dictionary<(int, int), (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition)> mergedConnections = new Dictionary<(int, int), (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition)>();
     // Only harness connections whose two entries are both mapped are considered. Unmapped ones are
-    // left in key2s and reported nowhere.
-    foreach ((int entry1, int entry2) key1 in key2s.ToList<(int, int)>())
+    // left in harnessKeysToProcess and reported nowhere.
+    foreach ((int entry1, int entry2) harnessKey in harnessKeysToProcess.ToList<(int, int)>())
     {
       ComponentMapping.MappingInfo mappingInfo1;
       ComponentMapping.MappingInfo mappingInfo2;
-      if (mapping.TryGetValue(key1.entry1, out mappingInfo1) && mapping.TryGetValue(key1.entry2, out mappingInfo2))
+      if (mapping.TryGetValue(harnessKey.entry1, out mappingInfo1) && mapping.TryGetValue(harnessKey.entry2, out mappingInfo2))
       {
         // Indexing throws if a connection refers to an entry Id missing from the harness entries.
-        SystemDesignEntryDefinition systemDesignEntryDefinition1 = dictionary3[key1.entry1];
-        SystemDesignEntryDefinition systemDesignEntryDefinition2 = dictionary3[key1.entry2];
+        SystemDesignEntryDefinition harnessEntry1 = harnessEntries[harnessKey.entry1];
+        SystemDesignEntryDefinition harnessEntry2 = harnessEntries[harnessKey.entry2];
         int sysDesDefinitionId1 = mappingInfo1.SystemDesignDefinitionId;
         int sysDesDefinitionId2 = mappingInfo2.SystemDesignDefinitionId;
-        (int, int) connectionKey1 = this.GetConnectionKey(key1.entry1, key1.entry2);
+        (int, int) connectionKey1 = this.GetConnectionKey(harnessKey.entry1, harnessKey.entry2);
         (int, int) connectionKey2 = this.GetConnectionKey(sysDesDefinitionId1, sysDesDefinitionId2);
-        SystemDesignConnectionDefinition connectionDefinition1;
-        if (dictionary2.TryGetValue(connectionKey1, out connectionDefinition1))
+        SystemDesignConnectionDefinition harnessConnection;
+        if (harnessConnections.TryGetValue(connectionKey1, out harnessConnection))
         {
-          SystemDesignConnectionDefinition definition;
-          dictionary1.TryGetValue(connectionKey2, out definition);
-          connectionDefinition1.MappedEntry1 = sysDesDefinitionId1;
-          connectionDefinition1.MappedEntry2 = sysDesDefinitionId2;
-          connectionDefinition1.HarnessNames = harnessNames;
+          SystemDesignConnectionDefinition systemDesignConnection;
+          systemDesignConnections.TryGetValue(connectionKey2, out systemDesignConnection);
+          harnessConnection.MappedEntry1 = sysDesDefinitionId1;
+          harnessConnection.MappedEntry2 = sysDesDefinitionId2;
+          harnessConnection.HarnessNames = harnessNames;
           // Remapping applies only when one of the entries was split into components or
           // terminations.
-          if (systemDesignEntryDefinition1.TerminationType != TerminationType.Entry || systemDesignEntryDefinition2.TerminationType != TerminationType.Entry)
-            connectionDefinition1.RemapConnection(systemDesignEntryDefinition1, systemDesignEntryDefinition2);
-          (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition) valueTuple;
+          if (harnessEntry1.TerminationType != TerminationType.Entry || harnessEntry2.TerminationType != TerminationType.Entry)
+            harnessConnection.RemapConnection(harnessEntry1, harnessEntry2);
+          (SystemDesignConnectionDefinition, SystemDesignConnectionDefinition) mergedPair;
           // Several harness connections can map to the same system design key. They are merged
           // into the first one found, so one difference is raised per system design connection.
-          if (dictionary4.TryGetValue(connectionKey2, out valueTuple))
-            valueTuple.Item1.MergeWith(connectionDefinition1);
+          if (mergedConnections.TryGetValue(connectionKey2, out mergedPair))
+            mergedPair.Item1.MergeWith(harnessConnection);
           else
-            dictionary4[connectionKey2] = (connectionDefinition1, definition);
+            mergedConnections[connectionKey2] = (harnessConnection, systemDesignConnection);
           elementsToProcess.Remove(connectionKey2);
-          key2s.Remove(connectionKey1);
+          harnessKeysToProcess.Remove(connectionKey1);
           // Only connections with a system design counterpart mark their harness entries as
           // handled. This suppresses duplicate "new" reports in Report_NewConnection.
-          if (definition != null)
-            this.MarkConnectionPairAsHandled(key1.entry1, key1.entry2, handledHarnessConnections);
+          if (systemDesignConnection != null)
+            this.MarkConnectionPairAsHandled(harnessKey.entry1, harnessKey.entry2, handledHarnessConnections);
         }
       }
     }
-    foreach ((SystemDesignConnectionDefinition, SystemDesignConnectionDefinition) tuple in dictionary4.Values)
+    foreach ((SystemDesignConnectionDefinition, SystemDesignConnectionDefinition) tuple in mergedConnections.Values)
     {
       SystemDesignConnectionDefinition aHarnessConn = tuple.Item1;
       SystemDesignConnectionDefinition connectionDefinition = tuple.Item2;
@@ -310,7 +310,7 @@ internal class ListPair_SystemDesignDefinitions :
     // System design connections that no harness connection mapped onto are reported as extra.
     foreach ((int, int) key in elementsToProcess)
     {
-      SystemDesignConnectionDefinition designConnectionDefinition = dictionary1[key];
+      SystemDesignConnectionDefinition designConnectionDefinition = systemDesignConnections[key];
       DifferenceManager.CreateDifferenceObject_ExtraSystemDesignDefinitionConnection(this.SystemDesignDocument.DocumentIntf, (IDMObject) null, designConnectionDefinition.ObjectIntf, this.HarnessDocument.DocumentIntf, this.SystemDesignDocument.DocumentIntf);
     }
   }
@@ -391,7 +391,7 @@ internal class ListPair_SystemDesignDefinitions :
 
   public override bool Run()
   {
-    bool flag = true;
+    bool succeeded = true;
     this.PreProcess();
     this.Find_PerfectMatches();
     this.Find_UnMatchedTargetObjects();
@@ -399,10 +399,10 @@ internal class ListPair_SystemDesignDefinitions :
     // A failed manual matching still allows differences to be reported. Only the return value
     // changes.
     if (!this.Perform_ManualMatching())
-      flag = false;
+      succeeded = false;
     this.Report_DifferencesInMatchedPairs();
     this.PostProcess();
-    return flag;
+    return succeeded;
   }
 
   /// <summary>
@@ -415,24 +415,24 @@ internal class ListPair_SystemDesignDefinitions :
     this.componentListPairs.Clear();
     // Keys are the resolved Source paths. Two definitions resolving to the same path make
     // ToDictionary throw.
-    Dictionary<string, SystemDesignHarnessDefinition> dictionary1 = this.SystemDesignList.OfType<SystemDesignHarnessDefinition>().ToDictionary<SystemDesignHarnessDefinition, string>(new Func<SystemDesignHarnessDefinition, string>(this.ExpandSource));
-    Dictionary<string, SystemDesignHarnessDefinition> dictionary2 = this.HarnessList.OfType<SystemDesignHarnessDefinition>().ToDictionary<SystemDesignHarnessDefinition, string>(new Func<SystemDesignHarnessDefinition, string>(this.ExpandSource));
-    int num1 = 0;
-    int num2 = 0;
-    foreach (string key in dictionary1.Keys)
+    Dictionary<string, SystemDesignHarnessDefinition> systemDesignHarnesses = this.SystemDesignList.OfType<SystemDesignHarnessDefinition>().ToDictionary<SystemDesignHarnessDefinition, string>(new Func<SystemDesignHarnessDefinition, string>(this.ExpandSource));
+    Dictionary<string, SystemDesignHarnessDefinition> harnesses = this.HarnessList.OfType<SystemDesignHarnessDefinition>().ToDictionary<SystemDesignHarnessDefinition, string>(new Func<SystemDesignHarnessDefinition, string>(this.ExpandSource));
+    int unMatchedHarnessComponents = 0;
+    int harnessComponentsCount = 0;
+    foreach (string key in systemDesignHarnesses.Keys)
     {
-      SystemDesignHarnessDefinition listObjects = dictionary1[key];
+      SystemDesignHarnessDefinition systemDesignHarness = systemDesignHarnesses[key];
       SystemDesignHarnessDefinition harnessDefinition;
-      if (dictionary2.TryGetValue(key, out harnessDefinition))
+      if (harnesses.TryGetValue(key, out harnessDefinition))
       {
-        ListPair_SystemDesignComponentDefinitions comparatorPair1 = new ListPair_SystemDesignComponentDefinitions(this.Comparator, listObjects.Components, harnessDefinition.Components, Path.GetFileName(key), listObjects.Entries.OfType<SystemDesignEntryDefinition>().FirstOrDefault<SystemDesignEntryDefinition>()?.HarnessNames ?? string.Empty);
-        comparatorPair1.FindMatches();
-        this.componentListPairs.Add(comparatorPair1);
-        num2 += harnessDefinition.Components.Count;
-        num1 += comparatorPair1.UnMatchedObjects_Harness.Count;
+        ListPair_SystemDesignComponentDefinitions componentListPair = new ListPair_SystemDesignComponentDefinitions(this.Comparator, systemDesignHarness.Components, harnessDefinition.Components, Path.GetFileName(key), systemDesignHarness.Entries.OfType<SystemDesignEntryDefinition>().FirstOrDefault<SystemDesignEntryDefinition>()?.HarnessNames ?? string.Empty);
+        componentListPair.FindMatches();
+        this.componentListPairs.Add(componentListPair);
+        harnessComponentsCount += harnessDefinition.Components.Count;
+        unMatchedHarnessComponents += componentListPair.UnMatchedObjects_Harness.Count;
       }
     }
-    return (num1, num2);
+    return (unMatchedHarnessComponents, harnessComponentsCount);
   }
 
   private ComponentMapping AnalyseMatchingResults(string source)
@@ -451,21 +451,21 @@ internal class ListPair_SystemDesignDefinitions :
       (entryId, group) => group.OrderBy(p => ((SystemDesignComponentDefinition) p.ReferenceObject).EntryDesignator, comparer).ToList());
     foreach (List<MatchedPair> pairs in groups)
     {
-      bool flag = pairs.Count > 1;
+      bool isGroup = pairs.Count > 1;
       string combinedEntryDesignator = this.GetCombinedEntryDesignator(pairs);
       List<string> harnessUniqueIds = pairs.Select(p => ((SystemDesignComponentDefinition) p.ReferenceObject).UniqueId).ToList();
-      int num = 0;
+      int groupPosition = 0;
       foreach (MatchedPair matchedPair in pairs)
       {
         SystemDesignComponentDefinition reference = (SystemDesignComponentDefinition) matchedPair.ReferenceObject;
         SystemDesignComponentDefinition target = (SystemDesignComponentDefinition) matchedPair.TargetObject;
         // A single match maps as a whole entry. Each member of a larger group becomes a Component
         // or a Termination depending on the harness part.
-        TerminationType terminationType = !flag ? TerminationType.Entry : (reference.IsComponent ? TerminationType.Component : TerminationType.Termination);
+        TerminationType terminationType = !isGroup ? TerminationType.Entry : (reference.IsComponent ? TerminationType.Component : TerminationType.Termination);
         // The group position is appended to the system design unique id so each member gets a
-        // distinct id. The first member (num 0) is the one that reports differences.
-        componentMapping.Add(reference.EntryDefinitionId, reference.UniqueId, new ComponentMapping.MappingInfo(target.EntryDefinitionId, $"{target.UniqueId},{num}", terminationType, num == 0, harnessUniqueIds, combinedEntryDesignator));
-        ++num;
+        // distinct id. The first member (groupPosition 0) is the one that reports differences.
+        componentMapping.Add(reference.EntryDefinitionId, reference.UniqueId, new ComponentMapping.MappingInfo(target.EntryDefinitionId, $"{target.UniqueId},{groupPosition}", terminationType, groupPosition == 0, harnessUniqueIds, combinedEntryDesignator));
+        ++groupPosition;
       }
     }
     return componentMapping;
@@ -478,8 +478,8 @@ internal class ListPair_SystemDesignDefinitions :
   private string GetCombinedEntryDesignator(List<MatchedPair> pairs)
   {
     Regex regex = new Regex("^(?<prefix>.*?)(?<number>\\d+)$");
-    int num1 = int.MaxValue;
-    int num2 = int.MinValue;
+    int lowest = int.MaxValue;
+    int highest = int.MinValue;
     string combinedEntryDesignator = (string) null;
     foreach (MatchedPair pair in pairs)
     {
@@ -488,12 +488,12 @@ internal class ListPair_SystemDesignDefinitions :
       {
         if (combinedEntryDesignator == null)
           combinedEntryDesignator = match.Groups["prefix"].Value;
-        int int32 = int.Parse(match.Groups["number"].Value);
-        num1 = Math.Min(num1, int32);
-        num2 = Math.Max(num2, int32);
+        int number = int.Parse(match.Groups["number"].Value);
+        lowest = Math.Min(lowest, number);
+        highest = Math.Max(highest, number);
       }
     }
-    return $"{combinedEntryDesignator}{num1}-{num2}";
+    return $"{combinedEntryDesignator}{lowest}-{highest}";
   }
 
   public override bool Perform_ManualMatching()
@@ -502,11 +502,11 @@ internal class ListPair_SystemDesignDefinitions :
     // Without a dialog manager, no matching is attempted and failure is reported.
     if (wsmDialogManager == null)
       return false;
-    (int num1, int num2) = this.PrepareComponentPairs();
+    (int unMatchedHarnessComponents, int harnessComponentsCount) = this.PrepareComponentPairs();
     // When every harness component is already matched, no method is chosen and no dialog is shown.
-    if (num1 == 0)
+    if (unMatchedHarnessComponents == 0)
       return true;
-    switch (ComponentMatchHelper.SelectMatchMethodMbsHar(num1, num2))
+    switch (ComponentMatchHelper.SelectMatchMethodMbsHar(unMatchedHarnessComponents, harnessComponentsCount))
     {
       case ComponentMatchHelper.MatchMethod.AutomaticMatch:
         ComponentMatchHelper.MbsHarAutomaticComponentMatching(this, WrapperFactory.Instance.UsedFlagManager as IECOObjectStateManager);
