@@ -25,21 +25,21 @@ internal class ClearancesMatrix : DMObject
         ClearancesMatrixIntf = clearancesMatrix;
         SameNetClearances = clearancesMatrix.DM_SameNetClearances();
         Scopes = new List<IClearancesMatrixScope>();
-        int num = clearancesMatrix.DM_ScopesCount();
-        for (int i = 0; i < num; i++)
+        int scopeCount = clearancesMatrix.DM_ScopesCount();
+        for (int i = 0; i < scopeCount; i++)
         {
-            IClearancesMatrixScope item = clearancesMatrix.DM_Scope(i);
-            Scopes.Add(item);
+            IClearancesMatrixScope scope = clearancesMatrix.DM_Scope(i);
+            Scopes.Add(scope);
         }
 
         Rules = new DMObjectList(OwnerDocument);
-        int num2 = clearancesMatrix.DM_RulesCount();
-        for (int j = 0; j < num2; j++)
+        int ruleCount = clearancesMatrix.DM_RulesCount();
+        for (int j = 0; j < ruleCount; j++)
         {
             // The cast assumes the factory returns a ClearancesMatrixRule wrapper for every matrix
             // rule; any other type throws InvalidCastException.
-            ClearancesMatrixRule item2 = (ClearancesMatrixRule)WrapperFactory.Instance.GetOrCreateWrapper(clearancesMatrix.DM_Rule(j));
-            Rules.Add(item2);
+            ClearancesMatrixRule rule = (ClearancesMatrixRule)WrapperFactory.Instance.GetOrCreateWrapper(clearancesMatrix.DM_Rule(j));
+            Rules.Add(rule);
         }
     }
 }
