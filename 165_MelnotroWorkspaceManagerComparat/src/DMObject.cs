@@ -99,8 +99,8 @@ internal class DMObject
             if (members == null)
             {
                 members = new DMObjectList(OwnerDocument);
-                int num = ObjectIntf.MemberCount();
-                for (int i = 0; i < num; i++)
+                int memberCount = ObjectIntf.MemberCount();
+                for (int i = 0; i < memberCount; i++)
                 {
                     DMObject wrapper = WrapperFactory.Instance.SmartGetOrCreateWrapper(ObjectIntf.GetMemberObject(i));
                     members.Add(wrapper);
@@ -118,8 +118,8 @@ internal class DMObject
             if (parameters == null)
             {
                 parameters = new DMObjectList(OwnerDocument);
-                int num = ObjectIntf.DM_ParameterCount();
-                for (int i = 0; i < num; i++)
+                int parameterCount = ObjectIntf.DM_ParameterCount();
+                for (int i = 0; i < parameterCount; i++)
                 {
                     DMObject wrapper = WrapperFactory.Instance.GetOrCreateWrapper(ObjectIntf.DM_Parameters(i));
                     parameters.Add(wrapper);
@@ -199,8 +199,8 @@ internal class DMObject
             if (polyLineSchEntityVertices == null)
             {
                 polyLineSchEntityVertices = new List<TLocation>();
-                int num = ObjectIntf.PolyLineSchEntity_VerticesCount();
-                for (int i = 0; i < num; i++)
+                int vertexCount = ObjectIntf.PolyLineSchEntity_VerticesCount();
+                for (int i = 0; i < vertexCount; i++)
                 {
                     polyLineSchEntityVertices.Add(ObjectIntf.PolyLineSchEntity_Vertex(i));
                 }
@@ -236,19 +236,19 @@ internal class DMObject
     /// </summary>
     public bool FindParameter(string name, string value)
     {
-        if (SortedParameters.TryGetValue(name, out var value2))
+        if (SortedParameters.TryGetValue(name, out var storedValues))
         {
-            if (value2.Item1.SameText(value))
+            if (storedValues.Item1.SameText(value))
             {
                 return true;
             }
 
-            if (value2.Item2 != null)
+            if (storedValues.Item2 != null)
             {
                 int i = 0;
-                for (int count = value2.Item2.Count; i < count; i++)
+                for (int count = storedValues.Item2.Count; i < count; i++)
                 {
-                    if (value2.Item2[i].SameText(value))
+                    if (storedValues.Item2[i].SameText(value))
                     {
                         return true;
                     }
