@@ -192,22 +192,22 @@ internal class Document : DMObject
         }
 
         KeyValuePair<string, Component> key = new KeyValuePair<string, Component>(idToFind, null);
-        int num;
+        int foundIndex;
         if (componentsSortedByUniqueId != null)
         {
-            num = componentsSortedByUniqueId.BinarySearch(key, SortedListWithDuplicates<Component>.ComparerIgnoreCase);
-            if (num >= 0)
+            foundIndex = componentsSortedByUniqueId.BinarySearch(key, SortedListWithDuplicates<Component>.ComparerIgnoreCase);
+            if (foundIndex >= 0)
             {
-                return componentsSortedByUniqueId[num].Value;
+                return componentsSortedByUniqueId[foundIndex].Value;
             }
         }
 
         if (componentsSortedByDesignator != null)
         {
-            num = componentsSortedByDesignator.BinarySearch(key, SortedListWithDuplicates<Component>.ComparerIgnoreCase);
-            if (num >= 0)
+            foundIndex = componentsSortedByDesignator.BinarySearch(key, SortedListWithDuplicates<Component>.ComparerIgnoreCase);
+            if (foundIndex >= 0)
             {
-                return componentsSortedByDesignator[num].Value;
+                return componentsSortedByDesignator[foundIndex].Value;
             }
         }
 
@@ -220,13 +220,13 @@ internal class Document : DMObject
     /// </summary>
     public Net FastFindNetByName(Net aCheckNet)
     {
-        int num = aCheckNet.FullNetName_Upper_ValueId;
-        if (num == 0)
+        int nameId = aCheckNet.FullNetName_Upper_ValueId;
+        if (nameId == 0)
         {
             return null;
         }
 
-        if (netsSortedByName.TryGetValue(num, out var value))
+        if (netsSortedByName.TryGetValue(nameId, out var value))
         {
             return value;
         }
@@ -239,13 +239,13 @@ internal class Document : DMObject
     /// </summary>
     public PinPair FastFindPinPairByName(PinPair aCheckPinPair)
     {
-        int num = aCheckPinPair.Name_Upper_ValueId;
-        if (num == 0)
+        int nameId = aCheckPinPair.Name_Upper_ValueId;
+        if (nameId == 0)
         {
             return null;
         }
 
-        if (pinPairsSortedByName.TryGetValue(num, out var value))
+        if (pinPairsSortedByName.TryGetValue(nameId, out var value))
         {
             return value;
         }
@@ -292,8 +292,8 @@ internal class Document : DMObject
             return dMObjectList;
         }
 
-        int num = harnessDefinitionDocument.DM_HarnessDefinitionCount();
-        for (int i = 0; i < num; i++)
+        int harnessDefinitionCount = harnessDefinitionDocument.DM_HarnessDefinitionCount();
+        for (int i = 0; i < harnessDefinitionCount; i++)
         {
             dMObjectList.Add(WrapperFactory.Instance.GetOrCreateWrapper(harnessDefinitionDocument.DM_HarnessDefinitions(i)));
         }
@@ -304,8 +304,8 @@ internal class Document : DMObject
     private DMObjectList GetComponents()
     {
         DMObjectList dMObjectList = new DMObjectList(this);
-        int num = DocumentIntf.DM_ComponentCount();
-        for (int i = 0; i < num; i++)
+        int componentCount = DocumentIntf.DM_ComponentCount();
+        for (int i = 0; i < componentCount; i++)
         {
             dMObjectList.Add(WrapperFactory.Instance.GetOrCreateWrapper(DocumentIntf.DM_Components(i)));
         }
@@ -316,8 +316,8 @@ internal class Document : DMObject
     private DMObjectList GetNets()
     {
         DMObjectList dMObjectList = new DMObjectList(this);
-        int num = DocumentIntf.DM_NetCount();
-        for (int i = 0; i < num; i++)
+        int netCount = DocumentIntf.DM_NetCount();
+        for (int i = 0; i < netCount; i++)
         {
             dMObjectList.Add(WrapperFactory.Instance.GetOrCreateWrapper(DocumentIntf.DM_Nets(i)));
         }
@@ -328,8 +328,8 @@ internal class Document : DMObject
     private DMObjectList GetPinPairs()
     {
         DMObjectList dMObjectList = new DMObjectList(this);
-        int num = DocumentIntf.DM_PinPairsCount();
-        for (int i = 0; i < num; i++)
+        int pinPairCount = DocumentIntf.DM_PinPairsCount();
+        for (int i = 0; i < pinPairCount; i++)
         {
             dMObjectList.Add(WrapperFactory.Instance.GetOrCreateWrapper(DocumentIntf.DM_PinPair(i)));
         }
@@ -340,8 +340,8 @@ internal class Document : DMObject
     private DMObjectList GetSystemDesignModules()
     {
         DMObjectList dMObjectList = new DMObjectList(this);
-        int num = DocumentIntf.ModuleCount();
-        for (int i = 0; i < num; i++)
+        int moduleCount = DocumentIntf.ModuleCount();
+        for (int i = 0; i < moduleCount; i++)
         {
             dMObjectList.Add(WrapperFactory.Instance.GetOrCreateWrapper(DocumentIntf.Modules(i)));
         }
