@@ -150,13 +150,13 @@ namespace Melnotro.WorkspaceManager.Comparators
         protected override void Find_UnMatchedTargetObjects()
         {
             UnMatchedObjects_Target.Clear();
-            foreach (DMObject obj in TargetList)
+            foreach (DMObject targetObject in TargetList)
             {
-                if (!obj.Used)
+                if (!targetObject.Used)
                 {
-                    LogFile.WriteLine("Unmatched Target Object : " + obj.LongDescriptorString);
+                    LogFile.WriteLine("Unmatched Target Object : " + targetObject.LongDescriptorString);
                     // Logs the members of a target-only cluster to show what went unmatched.
-                    ObjectClassCluster aObjCluster = (ObjectClassCluster)obj;
+                    ObjectClassCluster aObjCluster = (ObjectClassCluster)targetObject;
 
                     // Output a list of class members that belong to this group
                     for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
@@ -166,7 +166,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                             for (int k = 0, n = members.Count; k < n; k++) LogFile.WriteLine("   Member:" + members[k].LongDescriptorString);
                     }
 
-                    UnMatchedObjects_Target.Add(obj);
+                    UnMatchedObjects_Target.Add(targetObject);
                 }
             }
         }
@@ -174,14 +174,14 @@ namespace Melnotro.WorkspaceManager.Comparators
         protected override void Find_UnMatchedReferenceObjects()
         {
             UnMatchedObjects_Reference.Clear();
-            foreach (DMObject obj in ReferenceList)
+            foreach (DMObject referenceObject in ReferenceList)
             {
                 // The cast comes before the Used check, so every reference object must be an
                 // ObjectClassCluster even if already matched.
-                ObjectClassCluster aObjCluster = (ObjectClassCluster)obj;
-                if (!obj.Used)
+                ObjectClassCluster aObjCluster = (ObjectClassCluster)referenceObject;
+                if (!referenceObject.Used)
                 {
-                    LogFile.WriteLine("Unmatched Reference Object : " + obj.LongDescriptorString);
+                    LogFile.WriteLine("Unmatched Reference Object : " + referenceObject.LongDescriptorString);
                     // Output a list of class members that belong to this group
                     for (TPCBClassMemberKind kind = TPCBClassMemberKind.eClassMemberKind_Net; kind <= TPCBClassMemberKind.eClassMemberKind_Pad; kind++)
                     {
@@ -189,7 +189,7 @@ namespace Melnotro.WorkspaceManager.Comparators
                         if (members.Count > 0)
                             for (int k = 0, n = members.Count; k < n; k++) LogFile.WriteLine("   Member:" + members[k].LongDescriptorString);
                     }
-                    UnMatchedObjects_Reference.Add(obj);
+                    UnMatchedObjects_Reference.Add(referenceObject);
                 }
             }
 
