@@ -58,31 +58,31 @@ namespace Melnotro.WorkspaceManager.Comparators
             // in place.
             DMObjectList lTargetObjectList = new DMObjectList(TargetDocument);
             DMObjectList lReferenceObjectList = new DMObjectList(ReferenceDocument);
-            foreach (DMObject item in aTargetList)
+            foreach (DMObject targetObject in aTargetList)
             {
-                Part aComponent = (Part)(object)item;
-                if (ShouldSynchronizeComponent(aComponent) && item.IsValidForComparison)
+                Part targetComponent = (Part)(object)targetObject;
+                if (ShouldSynchronizeComponent(targetComponent) && targetObject.IsValidForComparison)
                 {
-                    lTargetObjectList.Add(item);
+                    lTargetObjectList.Add(targetObject);
                 }
                 else
                 {
                     // Excluded objects are marked Used so that the unmatched-object passes skip
                     // them and never report them as extra.
-                    item.Used = true;
+                    targetObject.Used = true;
                 }
             }
 
-            foreach (DMObject item2 in aReferenceList)
+            foreach (DMObject referenceObject in aReferenceList)
             {
-                Part aComponent2 = (Part)(object)item2;
-                if (ShouldSynchronizeComponent(aComponent2) && item2.IsValidForComparison)
+                Part referenceComponent = (Part)(object)referenceObject;
+                if (ShouldSynchronizeComponent(referenceComponent) && referenceObject.IsValidForComparison)
                 {
-                    lReferenceObjectList.Add(item2);
+                    lReferenceObjectList.Add(referenceObject);
                 }
                 else
                 {
-                    item2.Used = true;
+                    referenceObject.Used = true;
                 }
             }
 
@@ -498,11 +498,11 @@ namespace Melnotro.WorkspaceManager.Comparators
             // matched pair. The array is not passed on anywhere.
             void PreloadParametersInMatchedPairs()
             {
-                int num = MatchedPairs.Count;
-                if (num != 0)
+                int pairCount = MatchedPairs.Count;
+                if (pairCount != 0)
                 {
-                    DMObject[] aObjectList = new DMObject[2 * num];
-                    for (int i = 0; i < num; i++)
+                    DMObject[] aObjectList = new DMObject[2 * pairCount];
+                    for (int i = 0; i < pairCount; i++)
                     {
                         MatchedPair lMatchedPair = MatchedPairs[i];
                         aObjectList[2 * i] = lMatchedPair.ReferenceObject;
