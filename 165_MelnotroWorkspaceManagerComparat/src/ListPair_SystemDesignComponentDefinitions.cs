@@ -111,70 +111,70 @@ namespace Melnotro.WorkspaceManager.Comparators
 
         protected override void Find_PerfectMatches()
         {
-            int count = targetList.Count;
-            int count2 = referenceList.Count;
+            int targetCount = targetList.Count;
+            int referenceCount = referenceList.Count;
             // Target slots are null when the object is already used or not valid for comparison;
             // reference slots are null only when the object is not valid.
-            var array = new DMObject[count];
-            var array2 = new DMObject[count2];
-            DXP.Utils.PercentInit("Finding perfect matches...", count);
-            for (int i = 0; i < count; i++)
+            var targetSlots = new DMObject[targetCount];
+            var referenceSlots = new DMObject[referenceCount];
+            DXP.Utils.PercentInit("Finding perfect matches...", targetCount);
+            for (int i = 0; i < targetCount; i++)
             {
-                var dmObject = targetList[i];
-                if (!dmObject.Used && dmObject.IsValidForComparison)
+                var targetObject = targetList[i];
+                if (!targetObject.Used && targetObject.IsValidForComparison)
                 {
-                    array[i] = dmObject;
+                    targetSlots[i] = targetObject;
                 }
                 else
                 {
-                    array[i] = null;
+                    targetSlots[i] = null;
                 }
             }
 
-            for (int i = 0; i < count2; i++)
+            for (int i = 0; i < referenceCount; i++)
             {
-                var dmObject2 = referenceList[i];
-                if (dmObject2.IsValidForComparison)
+                var referenceObject = referenceList[i];
+                if (referenceObject.IsValidForComparison)
                 {
-                    array2[i] = dmObject2;
+                    referenceSlots[i] = referenceObject;
                 }
                 else
                 {
-                    array2[i] = null;
+                    referenceSlots[i] = null;
                 }
             }
 
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < targetCount; i++)
             {
-                var dmObject = array[i];
-                if (dmObject == null)
+                var targetObject = targetSlots[i];
+                if (targetObject == null)
                 {
                     continue;
                 }
                 // The inner loop does not stop after a hit, and the target slot stays set, so one
                 // target can pair with several reference objects; VerifyPerfectMatches depends on
                 // this.
-                for (int j = 0; j < count2; j++)
+                for (int j = 0; j < referenceCount; j++)
                 {
-                    var dmObject2 = array2[j];
-                    if (dmObject2 != null && ObjectsPerfectMatch(dmObject, dmObject2))
+                    var referenceObject = referenceSlots[j];
+                    if (referenceObject != null && ObjectsPerfectMatch(targetObject, referenceObject))
                     {
-                        LogFile.WriteLine("Add Perfect Pair - Ref:" + dmObject2.LongDescriptorString + " Tar:" + dmObject.LongDescriptorString);
-                        for (int k = 0, n = dmObject2.Members.Count; k < n; k++)
+                        LogFile.WriteLine("Add Perfect Pair - Ref:" + referenceObject.LongDescriptorString + " Tar:" + targetObject.LongDescriptorString);
+                        for (int k = 0, n = referenceObject.Members.Count; k < n; k++)
                         {
-                            LogFile.WriteLine("   RefMember:" + dmObject2.Members[k].LongDescriptorString);
+                            LogFile.WriteLine("   RefMember:" + referenceObject.Members[k].LongDescriptorString);
                         }
-                        for (int k = 0, n = dmObject.Members.Count; k < n; k++)
+                        for (int k = 0, n = targetObject.Members.Count; k < n; k++)
                         {
-                            LogFile.WriteLine("   TarMember:" + dmObject.Members[k].LongDescriptorString);
+                            LogFile.WriteLine("   TarMember:" + targetObject.Members[k].LongDescriptorString);
                         }
-                        MatchedPairs.Add(DoCreateMatchedPair(dmObject2, dmObject, 100.0, this));
-                        dmObject.Used = true;
-                        dmObject2.Used = true;
-                        array[i] = null;
+                        MatchedPairs.Add(DoCreateMatchedPair(referenceObject, targetObject, 100.0, this));
+                        targetObject.Used = true;
+                        referenceObject.Used = true;
+                        targetSlots[i] = null;
                         // Clearing the reference slot stops a reference object from being paired
                         // twice.
-                        array2[j] = null;
+                        referenceSlots[j] = null;
                     }
                 }
 
