@@ -136,53 +136,53 @@ namespace Melnotro.WorkspaceManager.Changes
 				// non-empty handle found.
 				string GetSchHandle(IDMObject refObject)
 				{
-					string text = refObject.DM_SchHandle();
-					if (!string.IsNullOrEmpty(text))
+					string handle = refObject.DM_SchHandle();
+					if (!string.IsNullOrEmpty(handle))
 					{
-						return text;
+						return handle;
 					}
 					if (refObject is INet iNet)
 					{
-						int num = iNet.DM_NetLabelCount();
-						for (int i = 0; i < num; i++)
+						int itemCount = iNet.DM_NetLabelCount();
+						for (int i = 0; i < itemCount; i++)
 						{
-							text = GetSchHandle(iNet.DM_NetLabels(i));
-							if (!string.IsNullOrEmpty(text))
+							handle = GetSchHandle(iNet.DM_NetLabels(i));
+							if (!string.IsNullOrEmpty(handle))
 							{
-								return text;
+								return handle;
 							}
 						}
-						num = iNet.DM_AllNetItemCount();
-						for (int i = 0; i < num; i++)
+						itemCount = iNet.DM_AllNetItemCount();
+						for (int i = 0; i < itemCount; i++)
 						{
-							text = GetSchHandle(iNet.DM_AllNetItems(i));
-							if (!string.IsNullOrEmpty(text))
+							handle = GetSchHandle(iNet.DM_AllNetItems(i));
+							if (!string.IsNullOrEmpty(handle))
 							{
-								return text;
+								return handle;
 							}
 						}
 					}
-					return text;
+					return handle;
 				}
-				string text = GetSchHandle(argRefObject);
-				if (string.IsNullOrEmpty(text))
+				string schHandle = GetSchHandle(argRefObject);
+				if (string.IsNullOrEmpty(schHandle))
 				{
 					return;
 				}
 				IProject iProject = TargetDocument.DM_Project();
-				string text2 = string.Empty;
+				string documentPath = string.Empty;
 				if (iProject != null)
 				{
 					iProject.DM_DataModel().BeginRead();
 					try
 					{
-						text2 = iProject.DM_DataModel().GetDocumentPath(text);
-						if (string.IsNullOrEmpty(text2))
+						documentPath = iProject.DM_DataModel().GetDocumentPath(schHandle);
+						if (string.IsNullOrEmpty(documentPath))
 						{
 							// If the data model cannot map the handle to a path, the document id
 							// is decoded from the handle and that document is opened and loaded,
 							// which fills in the path.
-							DecodeHandle_FetchDocument_OpenDocumentIfNotOpen(iProject, text, ref text2);
+							DecodeHandle_FetchDocument_OpenDocumentIfNotOpen(iProject, schHandle, ref documentPath);
 						}
 					}
 					finally
@@ -191,22 +191,22 @@ namespace Melnotro.WorkspaceManager.Changes
 					}
 					// Redirects the real target to the schematic sheet that holds the reference
 					// object, which can differ from TargetDocument.
-					RealTargetDocument = iProject.DM_GetDocumentFromPath(text2);
+					RealTargetDocument = iProject.DM_GetDocumentFromPath(documentPath);
 				}
 				// This runs even without a project, and opens nothing when the path is empty.
-				OpenDocumentIfNotOpen(iProject, text2);
+				OpenDocumentIfNotOpen(iProject, documentPath);
 			}
 			else if (TargetDocument.DM_IsDDMObject())
 			{
-				string text = TargetDocument.DM_FullPath();
+				string documentPath = TargetDocument.DM_FullPath();
 				IProject iProject = TargetDocument.DM_Project();
-				OpenDocumentIfNotOpen(iProject, text);
+				OpenDocumentIfNotOpen(iProject, documentPath);
 				// Loading by path is wrapped in BeginRead and EndRead so the data model lock is
 				// released even on failure.
 				iProject?.DM_DataModel().BeginRead();
 				try
 				{
-					iProject?.DM_DataModel().LoadDocumentByPath(text);
+					iProject?.DM_DataModel().LoadDocumentByPath(documentPath);
 				}
 				finally
 				{
