@@ -153,17 +153,17 @@ public abstract class DataProviderBase
 				InvalidateServerConfigurationItemList(itemType);
 			}
 			// Items whose revision is not applicable to the vault are dropped.
-			List<IEDMS_ConfigurationItem> list2 = GetServerConfigurationItemListWithRevisions(itemType, loggedinVault)?.Where((IEDMS_ConfigurationItem i) => Common.Utils.IsApplicableRevision(loggedinVault, i.ItemRevision())).ToList();
-			if (list2 == null)
+			List<IEDMS_ConfigurationItem> applicableItems = GetServerConfigurationItemListWithRevisions(itemType, loggedinVault)?.Where((IEDMS_ConfigurationItem i) => Common.Utils.IsApplicableRevision(loggedinVault, i.ItemRevision())).ToList();
+			if (applicableItems == null)
 			{
 				return;
 			}
 			{
-				foreach (IEDMS_ConfigurationItem item in list2)
+				foreach (IEDMS_ConfigurationItem item in applicableItems)
 				{
 					IULB_ItemRevision revision = item.ItemRevision();
-					TemplateInfo obj = TemplateInfo.CreateServer(kind, string.Empty, DXP.Utils.GetRevisionDisplayName(revision, true), DXP.Utils.GetRevisionDisplayName(revision, false), loggedinVault.GetVaultGUID(), revision.GetItemGUID(), revision.GetItemHRID(), item.RevisionGUID(), item.RevisionHRID(), revision.GetLifeCycleStateGUID(), revision.GetFolderGUID(), item.Description(), DXP.Utils.GetRevisionNote(revision), "", isApplicable: true, "");
-					list.Add(obj);
+					TemplateInfo serverTemplate = TemplateInfo.CreateServer(kind, string.Empty, DXP.Utils.GetRevisionDisplayName(revision, true), DXP.Utils.GetRevisionDisplayName(revision, false), loggedinVault.GetVaultGUID(), revision.GetItemGUID(), revision.GetItemHRID(), item.RevisionGUID(), item.RevisionHRID(), revision.GetLifeCycleStateGUID(), revision.GetFolderGUID(), item.Description(), DXP.Utils.GetRevisionNote(revision), "", isApplicable: true, "");
+					list.Add(serverTemplate);
 				}
 				return;
 			}
@@ -375,16 +375,16 @@ public abstract class DataProviderBase
 				ITemplateInfo templateInfo = FindTemplateByRevisionGUID(asyncFileResult.VaultGUID(), parameter);
 				if (templateInfo != null)
 				{
-					string text = templateInfo.FullFileName();
-					if (!string.IsNullOrEmpty(text))
+					string fileName = templateInfo.FullFileName();
+					if (!string.IsNullOrEmpty(fileName))
 					{
 						// Looks in the Released subfolder of the download path, using the
 						// template's file name as the search pattern; the first match is read.
-						string[] files = Directory.GetFiles(Path.Combine(iEDM_FileResult.GetFilePath(), "Released"), text);
-						string text2 = files.FirstOrDefault();
-						if (!string.IsNullOrEmpty(text2))
+						string[] files = Directory.GetFiles(Path.Combine(iEDM_FileResult.GetFilePath(), "Released"), fileName);
+						string releasedFile = files.FirstOrDefault();
+						if (!string.IsNullOrEmpty(releasedFile))
 						{
-							templateInfo.SetParameters(EDP.GlobalVars.WorkspaceHelper.ReadTemplateParametersFromFile(text2));
+							templateInfo.SetParameters(EDP.GlobalVars.WorkspaceHelper.ReadTemplateParametersFromFile(releasedFile));
 						}
 					}
 				}
