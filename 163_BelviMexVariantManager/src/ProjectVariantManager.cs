@@ -179,8 +179,8 @@ namespace BelviMex.VariantManager
                 // variation by their position in the section. Each VariationN must therefore be
                 // written before its own ParamVariation keys and before the next VariationN.
                 writer.WriteString(sectionId, "Variation" + (dx + 1), ParameterUtils.JoinParametersIntoString(dict));
-                int num4 = variation.DM_VariationCount();
-                for (int bx = 0; bx < num4; bx++)
+                int paramVariationCount = variation.DM_VariationCount();
+                for (int bx = 0; bx < paramVariationCount; bx++)
                 {
                     dict.Clear();
 
@@ -336,12 +336,12 @@ namespace BelviMex.VariantManager
         /// </summary>
         private void ReadSection(IniFileReader iniFileReader, string sectionTitle, System.Action<string, int, IniFileReader, bool> readMethod, bool padPasteMaskOutputForVariants)
         {
-            int num = 1;
-            string key = sectionTitle + num;
+            int sectionNumber = 1;
+            string key = sectionTitle + sectionNumber;
             while (iniFileReader.SectionExists(key))
             {
-                readMethod(key, num++, iniFileReader, padPasteMaskOutputForVariants);
-                key = sectionTitle + num;
+                readMethod(key, sectionNumber++, iniFileReader, padPasteMaskOutputForVariants);
+                key = sectionTitle + sectionNumber;
             }
         }
 
