@@ -124,15 +124,15 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 		case TCommentThreadDisplayMode.tcdmAlwaysShow:
 		{
 			DrawBounds(context, thread);
-			bool flag = !corner.Equals(loc1);
-			if (flag)
+			bool cornerMoved = !corner.Equals(loc1);
+			if (cornerMoved)
 			{
 				DrawReferenceLine(context, thread);
 			}
 
 			// Area threads and freehand polyline threads always show the point, even when the
 			// corner equals the location and no reference line is drawn.
-			if (flag || kind == TCommentThreadKind.ctkArea || (kind == TCommentThreadKind.tctkFreehand && thread.GetCommentedObject() is IBasicPolyline))
+			if (cornerMoved || kind == TCommentThreadKind.ctkArea || (kind == TCommentThreadKind.tctkFreehand && thread.GetCommentedObject() is IBasicPolyline))
 			{
 				DrawReferencePoint(context, corner);
 			}
@@ -231,16 +231,16 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 
 	private void DrawThread(DrawObjectInfo objectInfo, ISchPainterContext context, bool allowHandles, bool allowGuideLines)
 	{
-		ICommentThread obj = (ICommentThread)objectInfo.DrawObj;
+		ICommentThread thread = (ICommentThread)objectInfo.DrawObj;
 		string uniqueId = objectInfo.GetUniqueIdentifier(context);
-		TCommentThreadDisplayMode displayMode = obj.GetDisplayMode();
+		TCommentThreadDisplayMode displayMode = thread.GetDisplayMode();
 		// Always-hide threads draw all their children. Other modes draw only the visible ones.
-		DrawObjectInfo[] objects = GetThreadChildren(obj).Where((ICommentThreadChild child) => displayMode == TCommentThreadDisplayMode.tcdmAlwaysHide || child.GetIsVisible()).Select((ICommentThreadChild child) => DrawObjectInfo.GetObjectInfo(context, child)).ToArray();
+		DrawObjectInfo[] objects = GetThreadChildren(thread).Where((ICommentThreadChild child) => displayMode == TCommentThreadDisplayMode.tcdmAlwaysHide || child.GetIsVisible()).Select((ICommentThreadChild child) => DrawObjectInfo.GetObjectInfo(context, child)).ToArray();
 		// If the group already exists and is not empty, the children are redrawn only when at
 		// least one of them has no group under "DocumentItemsGroup". Otherwise drawing stops, to
 		// avoid redrawing content that is already present.
-		bool flag = context.Graphics.CreateOrFindEmptyGroup(context.DrawGroup, uniqueId, out var group);
-		if (!flag)
+		bool mustDraw = context.Graphics.CreateOrFindEmptyGroup(context.DrawGroup, uniqueId, out var group);
+		if (!mustDraw)
 		{
 			DrawObjectInfo[] array = objects;
 			for (int i = 0; i < array.Length; i++)
@@ -249,13 +249,13 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 				if (!context.Graphics.HasGroup("DocumentItemsGroup", parsedUniqueId, true))
 				{
 					group = context.Graphics.CreateOrFindGroup(context.DrawGroup, uniqueId);
-					flag = true;
+					mustDraw = true;
 					break;
 				}
 			}
 		}
 
-		if (!flag)
+		if (!mustDraw)
 		{
 			return;
 		}
@@ -306,7 +306,7 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 
 	private void DrawReview(DrawObjectInfo objectInfo, ISchPainterContext context, bool allowHandles, bool allowGuideLines)
 	{
-		IReviewGraphicalObject obj = (IReviewGraphicalObject)objectInfo.DrawObj;
+		IReviewGraphicalObject review = (IReviewGraphicalObject)objectInfo.DrawObj;
 		string uniqueId = objectInfo.GetUniqueIdentifier(context);
 		// Returns when the group already exists with content, so the same review is not drawn
 		// twice.
@@ -316,13 +316,13 @@ public class CommentThreadDrawGraphObject : DrawGraphObjectBase
 		}
 
 		ISchPainterContext contextWithNewGroup = context.CloneWithNewGroup(group);
-		ISafeInterfaceList lines = obj.GetLines();
+		ISafeInterfaceList lines = review.GetLines();
 		int count = lines.GetCount_ISafeInterfaceList();
 		for (int i = 0; i < count; i++)
 		{
-			object obj2 = lines.Get_ISafeInterfaceList(i);
+			object line = lines.Get_ISafeInterfaceList(i);
 			// Every list entry is cast to IBasicPolyline, so any other type throws here.
-			DrawFreehandLine((IBasicPolyline)obj2, contextWithNewGroup);
+			DrawFreehandLine((IBasicPolyline)line, contextWithNewGroup);
 		}
 	}
 
