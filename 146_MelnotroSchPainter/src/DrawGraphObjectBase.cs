@@ -42,9 +42,9 @@ namespace Melnotro.Sch.Painter
       bool isThickened = false;
 
       // Walks up the container chain and stops at the first object that reports thickened. The
-      // loop updates isThickened before moving obj, so the object that sets the flag is the last
+      // loop updates isThickened before moving current, so the object that sets the flag is the last
       // one checked.
-      for (IGraphicalObject obj = graphicalObject; !isThickened && obj != null; isThickened = obj.GetState_Thickened(), obj = obj.GetState_GraphicalContainer()) { }
+      for (IGraphicalObject current = graphicalObject; !isThickened && current != null; isThickened = current.GetState_Thickened(), current = current.GetState_GraphicalContainer()) { }
 
       return isThickened;
     }
@@ -70,10 +70,10 @@ namespace Melnotro.Sch.Painter
       if (doc == null)
         return;
 
-      IDrawGraphObject obj = GraphicsFactory.GetGraphicalObjectDrawing(doc.GetState_ObjectId());
-      if (obj == null)
+      IDrawGraphObject drawing = GraphicsFactory.GetGraphicalObjectDrawing(doc.GetState_ObjectId());
+      if (drawing == null)
         return;
-      obj.DrawWorkSpace(doc, context);
+      drawing.DrawWorkSpace(doc, context);
     }
 
     public static void Export_ToScreen_Show(ISchPainterContext context, DrawObjectInfo graphObject, bool allowHandles = false,
@@ -84,13 +84,13 @@ namespace Melnotro.Sch.Painter
 
       TObjectId objectId = graphObject.ObjectId;
 
-      IDrawGraphObject obj = GraphicsFactory.GetGraphicalObjectDrawing(objectId);
-      if (obj == null)
+      IDrawGraphObject drawing = GraphicsFactory.GetGraphicalObjectDrawing(objectId);
+      if (drawing == null)
         return;
 
       if (backgroundOnly)
       {
-        obj.DrawAreaAroundSheet(graphObject.DrawObj as ISchDocument, context);
+        drawing.DrawAreaAroundSheet(graphObject.DrawObj as ISchDocument, context);
         return;
       }
 
@@ -107,7 +107,7 @@ namespace Melnotro.Sch.Painter
 
       if (context.Settings.DrawComments)
       {
-        obj.DrawCommentScreenshotBackground(graphObject.DrawObj as ISchDocument, context);
+        drawing.DrawCommentScreenshotBackground(graphObject.DrawObj as ISchDocument, context);
       }
 
       uint oldColor = graphObject.DrawObj.GetState_Color();
@@ -147,7 +147,7 @@ namespace Melnotro.Sch.Painter
 
           try
           {
-            obj.Draw(graphObject, context, allowHandles, allowGuideLines, ignoreEnableDraw);
+            drawing.Draw(graphObject, context, allowHandles, allowGuideLines, ignoreEnableDraw);
           }
           finally
           {
@@ -246,8 +246,8 @@ namespace Melnotro.Sch.Painter
       if (graphObject == null)
         return;
       var viewModel = DrawObjectInfo.GetObjectInfo(context, graphObject);
-      var obj = GraphicsFactory.GetGraphicalObjectDrawing(viewModel.ObjectId);
-      obj?.DrawSelection(viewModel, context, allowHandles, allowGuideLines);
+      var drawing = GraphicsFactory.GetGraphicalObjectDrawing(viewModel.ObjectId);
+      drawing?.DrawSelection(viewModel, context, allowHandles, allowGuideLines);
     }
 
     protected virtual bool NeedDrawObjects(DrawObjectInfo grafObject)
@@ -264,8 +264,8 @@ namespace Melnotro.Sch.Painter
     {
       if (graphObject == null)
         return;
-      var obj = GraphicsFactory.GetGraphicalObjectDrawing(graphObject.ObjectId);
-      obj?.DrawGuideLines(graphObject, context);
+      var drawing = GraphicsFactory.GetGraphicalObjectDrawing(graphObject.ObjectId);
+      drawing?.DrawGuideLines(graphObject, context);
     }
 
     public static THitTestResult GetState_HitTestResult(ISchPainterContext context, IGraphicalObject graphObject, ISCHHitTester hitTester, int argX, int argY)
@@ -273,8 +273,8 @@ namespace Melnotro.Sch.Painter
       if (graphObject == null)
         return THitTestResult.eHitTest_Fail;
       var graphObjectViewModel = DrawObjectInfo.GetObjectInfo(context, graphObject);
-      var obj = GraphicsFactory.GetGraphicalObjectDrawing(graphObjectViewModel.ObjectId);
-      return obj?.HitTest(context, graphObjectViewModel, hitTester, argX, argY) ?? THitTestResult.eHitTest_Fail;
+      var drawing = GraphicsFactory.GetGraphicalObjectDrawing(graphObjectViewModel.ObjectId);
+      return drawing?.HitTest(context, graphObjectViewModel, hitTester, argX, argY) ?? THitTestResult.eHitTest_Fail;
     }
 
     private void DrawVirtualParametersGuideLines(DrawObjectInfo graphicalObject, ISchPainterContext context)
@@ -1974,10 +1974,10 @@ namespace Melnotro.Sch.Painter
       DrawWithoutChildren(graphObject, groupContext, allowHandles, allowGuideLines, ignoreEnableDraw);
       if (!NeedDrawObjects(graphObject))
         return;
-      var obj = graphObject.DrawObj as ISch_BasicContainer;
-      if (obj == null)
+      var container = graphObject.DrawObj as ISch_BasicContainer;
+      if (container == null)
         return;
-      IterateContainer(obj, x =>
+      IterateContainer(container, x =>
           Export_ToScreen_Show(groupContext, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject),
         allowHandles, allowGuideLines, ignoreEnableDraw, backgroundOnly: false), SchematicConstants.SpatialObjectsSet, TIterationDepth.eIterateFirstLevel);
     }
