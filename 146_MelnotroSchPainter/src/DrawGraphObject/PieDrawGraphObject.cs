@@ -39,24 +39,24 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         public override void DoDraw(DrawObjectInfo graphicalObject, ISchPainterContext context)
         {
             // First, need to unpack internal object in order to get what coordinates we must draw at
-            var obj = ((object)graphicalObject.DrawObj) as SCHInterfaces.IPie;
-            if (obj == null)
+            var pie = ((object)graphicalObject.DrawObj) as SCHInterfaces.IPie;
+            if (pie == null)
                 return;
 
-            double startAngle = obj.GetState_StartAngle();
-            double endAngle = obj.GetState_EndAngle();
-            rt_basic.TLocation location = obj.GetState_Location();
-            int radius = obj.GetState_Radius();
+            double startAngle = pie.GetState_StartAngle();
+            double endAngle = pie.GetState_EndAngle();
+            rt_basic.TLocation location = pie.GetState_Location();
+            int radius = pie.GetState_Radius();
 
-            var foreColor = ColorManager.FromDelphiColor(obj.GetState_Color());
-            PenInfo borderPen = GetPenInfo(context, foreColor, SchematicConstants.LineWidth[obj.GetState_LineWidth()], DashStyleInfo.Solid);
+            var foreColor = ColorManager.FromDelphiColor(pie.GetState_Color());
+            PenInfo borderPen = GetPenInfo(context, foreColor, SchematicConstants.LineWidth[pie.GetState_LineWidth()], DashStyleInfo.Solid);
 
             var points = GetPiePoints(location.X, location.Y, radius, startAngle, endAngle);
 
             // The fill comes before the border, so the outline stays visible on top.
-            if (obj.GetState_IsSolid())
+            if (pie.GetState_IsSolid())
             {
-                BrushInfo areaBrush = GetBrushInfo(context, ColorManager.FromDelphiColor(obj.GetState_AreaColor()));
+                BrushInfo areaBrush = GetBrushInfo(context, ColorManager.FromDelphiColor(pie.GetState_AreaColor()));
                 FillPolygon(context, areaBrush, points);
             }
             DrawPolygon(context, borderPen, points);
