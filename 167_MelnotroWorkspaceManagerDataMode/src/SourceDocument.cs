@@ -1096,11 +1096,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             if (fCheckScrapAborted)
                 return true;
-            bool flag = fCheckScrapAborted;
+            bool inputPending = fCheckScrapAborted;
             // Skips polling when less than two ticks (200 nanoseconds) have passed since the last
             // poll. It then returns the current flag, which is false at this point.
             if (DateTime.Now.Ticks - fLastCheckScrapAborted < 2L)
-                return flag;
+                return inputPending;
 
             // PeekMessage is called with PM_NOREMOVE (0), so the input that caused the abort stays
             // queued for the application.
@@ -1112,21 +1112,21 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (!fAbortOnMouseMove)
             {
                 // Peek for key-down or key-up messages
-                flag = WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 256U, 265U, 0U);
-                if (flag)
+                inputPending = WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 256U, 265U, 0U);
+                if (inputPending)
                 {
                     fCheckScrapAborted = true;
-                    return flag;
+                    return inputPending;
                 }
             }
             // Check for mouse messages
-            flag = fAbortOnMouseMove ? WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 512U, 526U, 0U) : WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 513U, 526U, 0U);
-            if (flag)
+            inputPending = fAbortOnMouseMove ? WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 512U, 526U, 0U) : WindowsAPI.PeekMessage(ref msg, IntPtr.Zero, 513U, 526U, 0U);
+            if (inputPending)
             {
                 fCheckScrapAborted = true;
-                return flag;
+                return inputPending;
             }
-            return flag;
+            return inputPending;
         }
         public void BuildNetItemLists()
         {
