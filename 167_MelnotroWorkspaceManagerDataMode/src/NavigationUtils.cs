@@ -138,28 +138,28 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // The direct owner-path match is tried first. The walk through nets, bus sections or
             // sub-parts is used only when the object itself lives in another document.
-            bool result1 = IsChildObject(aDMObject);
-            if (!result1)
+            bool isChild = IsChildObject(aDMObject);
+            if (!isChild)
             {
                 if(aDMObject is INet net)
                 {
-                    result1 = IsChildNet(net);
+                    isChild = IsChildNet(net);
                 }
                 else if(aDMObject is IBus bus)
                 {
-                    result1 = IsChildBus(bus);
+                    isChild = IsChildBus(bus);
                 }
                 else if (aDMObject is INetItem netitem)
                 {
-                    result1 = IsChildNetItem(netitem);
+                    isChild = IsChildNetItem(netitem);
                 }
                 else if(aDMObject is IComponent component)
                 {
-                    result1 = IsChildComponent(component);
+                    isChild = IsChildComponent(component);
                 }
             }
 
-            return result1;
+            return isChild;
         }
 
         private static bool HasChildObjects(IDocument aDocument, List<IDMObject> aObjectList)
@@ -341,7 +341,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     IServerDocument serverDocument = DXP.GlobalVars.Client.GetDocumentByPath(aDocPath);
                     // This records whether this call opened the document, so the loaded
                     // notification is sent only for newly opened documents.
-                    bool flag = serverDocument == null;
+                    bool openedHere = serverDocument == null;
                     if (serverDocument == null)
                     {
                         serverDocument = DXP.GlobalVars.Client.OpenDocument(aDocKind, aDocPath);
@@ -359,7 +359,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                     else
                     {
-                        bool FlagOfDocumentTypeMatch;
+                        bool showWithoutFocus;
                         switch (aDocumentOpenMode)
                         {
                             case TDocumentOpenMode.eDOM_OpenAll:
@@ -368,24 +368,24 @@ namespace Melnotro.WorkspaceManager.DataModel
                             // it.
                             case TDocumentOpenMode.eDOM_DoNotFocusOpen:
                                 {
-                                    FlagOfDocumentTypeMatch = true;
+                                    showWithoutFocus = true;
                                     break;
                                 }
 
                             default:
                                 {
-                                    FlagOfDocumentTypeMatch = false;
+                                    showWithoutFocus = false;
                                     break;
                                 }
                         }
 
-                        if (FlagOfDocumentTypeMatch)
+                        if (showWithoutFocus)
                         {
                             DXP.GlobalVars.Client.ShowDocumentDontFocus(serverDocument);
                         }
                     }
 
-                    if (flag)
+                    if (openedHere)
                     {
                         // A newly opened physical document notifies its logical document when it
                         // has one. Otherwise the document itself is notified.
