@@ -425,24 +425,24 @@ internal partial class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.I
     /// </summary>
     public bool DM_IsDeviceSheet()
     {
-        string text = DM_FileName();
+        string fileName = DM_FileName();
         RT_Workspace.IProjectProperties projectProperties = (RT_Workspace.IProjectProperties)DM_Project();
-        int num = projectProperties.DM_DeviceSheetCount();
-        int num2 = 0;
-        int num3 = num - 1;
-        if (num2 <= num3)
+        int deviceSheetCount = projectProperties.DM_DeviceSheetCount();
+        int deviceSheetIndex = 0;
+        int lastIndex = deviceSheetCount - 1;
+        if (deviceSheetIndex <= lastIndex)
         {
             while (true)
             {
-                if (DXP.StringUtils.SameText(projectProperties.DM_DeviceSheets(num2).DM_FileName(), text))
+                if (DXP.StringUtils.SameText(projectProperties.DM_DeviceSheets(deviceSheetIndex).DM_FileName(), fileName))
                 {
                     return true;
                 }
-                if (num2 == num3)
+                if (deviceSheetIndex == lastIndex)
                 {
                     break;
                 }
-                num2++;
+                deviceSheetIndex++;
             }
         }
         return false;
