@@ -53,10 +53,10 @@ public static partial class Align
 		/// </summary>
 		public static int CalculateGap(Primitive aPrimitive)
 		{
-			int num = 0;
+			int gap = 0;
 			if (aPrimitive == null)
 			{
-				return num;
+				return gap;
 			}
 			if (aPrimitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
 			{
@@ -80,12 +80,12 @@ public static partial class Align
 				ClearanceConstraint clearanceConstraint = (ClearanceConstraint)listContainer.At(i);
 				if (clearanceConstraint != null && clearanceConstraint.DRCEnabled)
 				{
-					int num = clearanceConstraint.MaxGap();
+					int maxGap = clearanceConstraint.MaxGap();
 					// The check on i == 0 lets the first rule's value stand even if it is
 					// negative. A later enabled rule replaces it only when that rule is larger.
-					if (i == 0 || result < num)
+					if (i == 0 || result < maxGap)
 					{
-						result = num;
+						result = maxGap;
 					}
 				}
 			}
@@ -125,16 +125,16 @@ public static partial class Align
 
 		public void MoveTo(int aLowX, int aLowY)
 		{
-			int num = aLowX - LowX;
-			int num2 = aLowY - LowY;
-			LowX += num;
-			LowY += num2;
-			HighX += num;
-			HighY += num2;
-			this.fNodeTextBr.Left += num;
-			this.fNodeTextBr.Bottom += num2;
-			this.fNodeTextBr.Right += num;
-			this.fNodeTextBr.Top += num2;
+			int dx = aLowX - LowX;
+			int dy = aLowY - LowY;
+			LowX += dx;
+			LowY += dy;
+			HighX += dx;
+			HighY += dy;
+			this.fNodeTextBr.Left += dx;
+			this.fNodeTextBr.Bottom += dy;
+			this.fNodeTextBr.Right += dx;
+			this.fNodeTextBr.Top += dy;
 		}
 
 		/// <summary>
@@ -144,16 +144,16 @@ public static partial class Align
 		/// </summary>
 		public void MoveTextBrTo(int aLowX, int aLowY)
 		{
-			int num = aLowX - this.fNodeTextBr.Left;
-			int num2 = aLowY - this.fNodeTextBr.Bottom;
-			LowX += num;
-			LowY += num2;
-			HighX += num;
-			HighY += num2;
-			this.fNodeTextBr.Left += num;
-			this.fNodeTextBr.Bottom += num2;
-			this.fNodeTextBr.Right += num;
-			this.fNodeTextBr.Top += num2;
+			int dx = aLowX - this.fNodeTextBr.Left;
+			int dy = aLowY - this.fNodeTextBr.Bottom;
+			LowX += dx;
+			LowY += dy;
+			HighX += dx;
+			HighY += dy;
+			this.fNodeTextBr.Left += dx;
+			this.fNodeTextBr.Bottom += dy;
+			this.fNodeTextBr.Right += dx;
+			this.fNodeTextBr.Top += dy;
 		}
 
 		/// <summary>
@@ -192,20 +192,20 @@ public static partial class Align
 		{
 			int x = 0;
 			int y = 0;
-			int num = 0;
-			int num2 = 0;
-			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			int highX = 0;
+			int highY = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref highX, ref highY);
 			int gap = GetGap();
 			// LowX/LowY were widened by the gap when the node was built, so the gap is added back
 			// to get the real bounding-box corner. Without it every object would land one
 			// clearance too far down and left.
-			int num3 = LowX - x + gap;
-			int num4 = LowY - y + gap;
+			int dx = LowX - x + gap;
+			int dy = LowY - y + gap;
 			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(mPrimitive);
 			mPrimitive.BeginModify(true);
 			try
 			{
-				mPrimitive.MoveByXY(num3, num4);
+				mPrimitive.MoveByXY(dx, dy);
 			}
 			finally
 			{
@@ -269,17 +269,17 @@ public static partial class Align
 				return 0;
 			}
 			int result = 0;
-			bool flag = false;
-			// The first enabled rule is taken whatever its value, because flag is still false.
+			bool found = false;
+			// The first enabled rule is taken whatever its value, because found is still false.
 			// After that only a larger HorizontalGap replaces it. Vertical gaps are not read.
 			ListContainer listContainer = board.SortedRules[RT_PCB.TRuleKind.eRule_ComponentClearance];
 			for (int i = 0; i < listContainer.Count(); i++)
 			{
 				ComponentClearanceConstraint componentClearanceConstraint = (ComponentClearanceConstraint)listContainer.At(i);
-				if (componentClearanceConstraint != null && componentClearanceConstraint.DRCEnabled && (!flag || result < componentClearanceConstraint.HorizontalGap))
+				if (componentClearanceConstraint != null && componentClearanceConstraint.DRCEnabled && (!found || result < componentClearanceConstraint.HorizontalGap))
 				{
 					result = componentClearanceConstraint.HorizontalGap;
-					flag = true;
+					found = true;
 				}
 			}
 			return result;
@@ -308,12 +308,12 @@ public static partial class Align
 		{
 			int x = 0;
 			int y = 0;
-			int num = 0;
-			int num2 = 0;
-			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			int highX = 0;
+			int highY = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref highX, ref highY);
 			int gap = GetGap();
-			int num3 = LowX - x + gap;
-			int num4 = LowY - y + gap;
+			int dx = LowX - x + gap;
+			int dy = LowY - y + gap;
 			((Board)mPrimitive.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(Comp);
 			Comp.BeginModify(true);
 			try
@@ -321,7 +321,7 @@ public static partial class Align
 				// The component as a whole is moved, not the selected primitive, so all its pads
 				// and texts stay together. The offset still comes from the selected primitive's
 				// box.
-				Comp.MoveToXY(Comp.Getstate_x() + num3, Comp.Getstate_y() + num4);
+				Comp.MoveToXY(Comp.Getstate_x() + dx, Comp.Getstate_y() + dy);
 			}
 			finally
 			{
@@ -413,15 +413,15 @@ public static partial class Align
 		/// </summary>
 		private int CountFronts(bool horizontal)
 		{
-			int num = -1;
+			int frontIndex = -1;
 			int index = 0;
-			bool flag = false;
+			bool sameFront = false;
 			while (index < base.Count)
 			{
 				TNode node = base[index];
-				num++;
-				int num2 = node.LowX;
-				int num3 = node.LowY;
+				frontIndex++;
+				int firstLowX = node.LowX;
+				int firstLowY = node.LowY;
 				if (horizontal)
 				{
 					do
@@ -432,9 +432,9 @@ public static partial class Align
 							break;
 						}
 						node = base[index];
-						flag = Math.Abs(num2 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+						sameFront = Math.Abs(firstLowX - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
 					}
-					while (flag);
+					while (sameFront);
 				}
 				else
 				{
@@ -446,12 +446,12 @@ public static partial class Align
 							break;
 						}
 						node = base[index];
-						flag = Math.Abs(num3 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+						sameFront = Math.Abs(firstLowY - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
 					}
-					while (flag);
+					while (sameFront);
 				}
 			}
-			return num;
+			return frontIndex;
 		}
 
 		private static bool TryGetText(TNode node1, out RT_PCB.IPCB_Text3 text)
@@ -535,7 +535,7 @@ public static partial class Align
 				return found;
 			}
 			// Any method other than CenterHorizontal centres vertically.
-			bool flag = method == TArrangerMethod.eAlign_CenterHorizontal;
+			bool horizontal = method == TArrangerMethod.eAlign_CenterHorizontal;
 			int x0 = 0;
 			int y0 = 0;
 			RT_PCB.IPCB_Primitive p = null;
@@ -568,7 +568,7 @@ public static partial class Align
 			{
 				return;
 			}
-			if (flag)
+			if (horizontal)
 			{
 				int index = 0;
 				int count = base.Count;
@@ -644,7 +644,7 @@ public static partial class Align
 				List<TNodeRec> outputList = new List<TNodeRec>();
 				void ListToResult()
 				{
-					int num = 0;
+					int gap = 0;
 					TNodeRec item = default(TNodeRec);
 					if (localList.Count == 0)
 					{
@@ -654,37 +654,37 @@ public static partial class Align
 					// back to the regular step.
 					if (groupCount > 0 && groupBrDistance > 0)
 					{
-						num = groupBrDistance / groupCount;
+						gap = groupBrDistance / groupCount;
 					}
 					for (int index = 0; index < localList.Count; index++)
 					{
 						item.Node = localList[index];
-						item.Gap = num;
+						item.Gap = gap;
 						outputList.Add(item);
 					}
 					groupCount = 0;
 					groupBrDistance = 0;
 					localList.Clear();
 				}
-				int index2 = 1;
+				int nodeIndex = 1;
 				int count = base.Count;
-				while (index2 < count)
+				while (nodeIndex < count)
 				{
-					if (TryGetText(base[index2], out var text))
+					if (TryGetText(base[nodeIndex], out var text))
 					{
-						if (TryGetText(base[index2 - 1], out var text2))
+						if (TryGetText(base[nodeIndex - 1], out var previousText))
 						{
-							localList.Add(base[index2]);
+							localList.Add(base[nodeIndex]);
 							groupCount++;
 							Basic.TCoordRect br = GetActualBr(text);
-							Basic.TCoordRect br2 = GetActualBr(text2);
+							Basic.TCoordRect previousBr = GetActualBr(previousText);
 							if (horizontal1)
 							{
-								groupBrDistance += Math.Abs(br.Left - br2.Right);
+								groupBrDistance += Math.Abs(br.Left - previousBr.Right);
 							}
 							else
 							{
-								groupBrDistance += Math.Abs(br.Bottom - br2.Top);
+								groupBrDistance += Math.Abs(br.Bottom - previousBr.Top);
 							}
 						}
 					}
@@ -692,18 +692,18 @@ public static partial class Align
 					{
 						ListToResult();
 					}
-					index2++;
+					nodeIndex++;
 				}
 				ListToResult();
-				List<TNodeRec> list = new List<TNodeRec>();
-				int index3 = 0;
-				int count2 = outputList.Count;
-				while (index3 < count2)
+				List<TNodeRec> result = new List<TNodeRec>();
+				int outputIndex = 0;
+				int outputCount = outputList.Count;
+				while (outputIndex < outputCount)
 				{
-					list.Add(outputList[index3]);
-					index3++;
+					result.Add(outputList[outputIndex]);
+					outputIndex++;
 				}
-				return list;
+				return result;
 			}
 			int GetTextGap(TNode node1, List<TNodeRec> list)
 			{
@@ -725,15 +725,15 @@ public static partial class Align
 				}
 				return result;
 			}
-			bool flag = method == TArrangerMethod.eAlign_SpreadHorizontal;
+			bool horizontal = method == TArrangerMethod.eAlign_SpreadHorizontal;
 			RT_PCB.IPCB_Text3 iPCB_Text = null;
 			// Spreading needs at least three nodes, because the first and last ones fix the span.
 			if (base.Count < 3)
 			{
 				return;
 			}
-			int num = this.CountFronts(flag);
-			if (num == 0)
+			int groupIndex = this.CountFronts(horizontal);
+			if (groupIndex == 0)
 			{
 				return;
 			}
@@ -742,41 +742,41 @@ public static partial class Align
 			// The step is the distance from the first group to the last one divided by the number
 			// of gaps between groups. For example, a span of 300000 over 3 gaps gives steps of
 			// 100000. A step under 10000 is left alone and nothing moves.
-			int num2 = (flag ? (last.LowX - first.LowX) : (last.LowY - first.LowY)) / num;
-			if (num2 < 10000)
+			int step = (horizontal ? (last.LowX - first.LowX) : (last.LowY - first.LowY)) / groupIndex;
+			if (step < 10000)
 			{
 				return;
 			}
-			int num3 = 0;
+			int nodeIndex = 0;
 			// The group counter is reset, so the first group gets offset 0 and stays at
 			// first.LowX.
-			num = -1;
-			List<TNodeRec> texGroupsGap = GetTexGroupsGap(flag);
+			groupIndex = -1;
+			List<TNodeRec> texGroupsGap = GetTexGroupsGap(horizontal);
 			// Text rectangles are read from the board before any node moves. From then on
 			// MoveBy/MoveTo carry them along, so later texts are placed from the updated position
 			// of the previous text.
 			UpdateNodesTextBr();
-			while (num3 < base.Count)
+			while (nodeIndex < base.Count)
 			{
-				TNode node = base[num3];
-				num++;
-				int num4 = node.LowX;
-				int num5 = node.LowY;
-				bool flag2;
-				if (flag)
+				TNode node = base[nodeIndex];
+				groupIndex++;
+				int firstLowX = node.LowX;
+				int firstLowY = node.LowY;
+				bool sameGroup;
+				if (horizontal)
 				{
-					flag2 = false;
+					sameGroup = false;
 					do
 					{
-						if (num3 != 0 && TryGetText(node, out iPCB_Text))
+						if (nodeIndex != 0 && TryGetText(node, out iPCB_Text))
 						{
-							TNode previous = base[num3 - 1];
-							if (!TryGetText(previous, out var text) || GetTextGap(node, texGroupsGap) == 0)
+							TNode previous = base[nodeIndex - 1];
+							if (!TryGetText(previous, out var previousText) || GetTextGap(node, texGroupsGap) == 0)
 							{
 								// A text that starts a run is placed by its snap point rather than
 								// by its box corner. The gap is added back because the box was
 								// widened by it.
-								node.MoveTo(first.LowX + num * num2 - (iPCB_Text.GetState_SnapPointX() - node.LowX) + node.GetGap(), node.LowY);
+								node.MoveTo(first.LowX + groupIndex * step - (iPCB_Text.GetState_SnapPointX() - node.LowX) + node.GetGap(), node.LowY);
 							}
 							else
 							{
@@ -785,50 +785,50 @@ public static partial class Align
 						}
 						else
 						{
-							node.MoveTo(first.LowX + num * num2, node.LowY);
+							node.MoveTo(first.LowX + groupIndex * step, node.LowY);
 						}
-						num3++;
-						if (num3 >= base.Count)
+						nodeIndex++;
+						if (nodeIndex >= base.Count)
 						{
 							break;
 						}
-						node = base[num3];
+						node = base[nodeIndex];
 						// Nodes within one grid step of the group's first node share the same
 						// target, so items that were already stacked stay stacked.
-						flag2 = Math.Abs(num4 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+						sameGroup = Math.Abs(firstLowX - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 				else
 				{
-					flag2 = false;
+					sameGroup = false;
 					do
 					{
-						if (num3 != 0 && TryGetText(node, out iPCB_Text))
+						if (nodeIndex != 0 && TryGetText(node, out iPCB_Text))
 						{
-							TNode previous2 = base[num3 - 1];
-							if (!TryGetText(previous2, out var text2) || GetTextGap(node, texGroupsGap) == 0)
+							TNode previous = base[nodeIndex - 1];
+							if (!TryGetText(previous, out var previousText) || GetTextGap(node, texGroupsGap) == 0)
 							{
-								node.MoveTo(node.LowX, first.LowY + num * num2 - (iPCB_Text.GetState_SnapPointY() - node.LowY) + node.GetGap());
+								node.MoveTo(node.LowX, first.LowY + groupIndex * step - (iPCB_Text.GetState_SnapPointY() - node.LowY) + node.GetGap());
 							}
 							else
 							{
-								node.MoveTextBrTo(node.NodeTextBr.Left, previous2.NodeTextBr.Top + GetTextGap(node, texGroupsGap));
+								node.MoveTextBrTo(node.NodeTextBr.Left, previous.NodeTextBr.Top + GetTextGap(node, texGroupsGap));
 							}
 						}
 						else
 						{
-							node.MoveTo(node.LowX, first.LowY + num * num2);
+							node.MoveTo(node.LowX, first.LowY + groupIndex * step);
 						}
-						num3++;
-						if (num3 >= base.Count)
+						nodeIndex++;
+						if (nodeIndex >= base.Count)
 						{
 							break;
 						}
-						node = base[num3];
-						flag2 = Math.Abs(num5 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+						node = base[nodeIndex];
+						sameGroup = Math.Abs(firstLowY - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 			}
 		}
@@ -839,45 +839,45 @@ public static partial class Align
 		/// </summary>
 		public void Expand()
 		{
-			bool flag = method == TArrangerMethod.eAlign_ExpandLeftToRight;
-			int num = 0;
-			int num2 = -1;
-			bool flag2 = false;
-			while (num < base.Count)
+			bool horizontal = method == TArrangerMethod.eAlign_ExpandLeftToRight;
+			int index = 0;
+			int groupIndex = -1;
+			bool sameGroup = false;
+			while (index < base.Count)
 			{
-				TNode node = base[num];
-				int num3 = node.LowX;
-				int num4 = node.LowY;
-				num2++;
-				if (flag)
+				TNode node = base[index];
+				int firstLowX = node.LowX;
+				int firstLowY = node.LowY;
+				groupIndex++;
+				if (horizontal)
 				{
 					do
 					{
-						node.MoveBy((int)(num2 * (long)Math.Round(Board.ComponentGridSizeX)), 0);
-						num++;
-						if (num >= base.Count)
+						node.MoveBy((int)(groupIndex * (long)Math.Round(Board.ComponentGridSizeX)), 0);
+						index++;
+						if (index >= base.Count)
 						{
 							break;
 						}
-						node = base[num];
-						flag2 = Math.Abs(num3 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+						node = base[index];
+						sameGroup = Math.Abs(firstLowX - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 				else
 				{
 					do
 					{
-						node.MoveBy(0, (int)(num2 * (long)Math.Round(Board.ComponentGridSizeY)));
-						num++;
-						if (num >= base.Count)
+						node.MoveBy(0, (int)(groupIndex * (long)Math.Round(Board.ComponentGridSizeY)));
+						index++;
+						if (index >= base.Count)
 						{
 							break;
 						}
-						node = base[num];
-						flag2 = Math.Abs(num4 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+						node = base[index];
+						sameGroup = Math.Abs(firstLowY - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 			}
 		}
@@ -888,49 +888,49 @@ public static partial class Align
 		/// </summary>
 		public void Contract()
 		{
-			bool flag = method == TArrangerMethod.eAlign_ContractLeftToRight;
-			int num = 0;
-			int num2 = -1;
-			bool flag2 = false;
-			while (num < base.Count)
+			bool horizontal = method == TArrangerMethod.eAlign_ContractLeftToRight;
+			int index = 0;
+			int groupIndex = -1;
+			bool sameGroup = false;
+			while (index < base.Count)
 			{
-				TNode node = base[num];
-				int num3 = node.LowX;
-				int num4 = node.LowY;
-				num2++;
-				if (flag)
+				TNode node = base[index];
+				int firstLowX = node.LowX;
+				int firstLowY = node.LowY;
+				groupIndex++;
+				if (horizontal)
 				{
 					do
 					{
-						node.MoveBy((int)(-num2 * (long)Math.Round(Board.ComponentGridSizeX)), 0);
-						num++;
-						if (num >= base.Count)
+						node.MoveBy((int)(-groupIndex * (long)Math.Round(Board.ComponentGridSizeX)), 0);
+						index++;
+						if (index >= base.Count)
 						{
 							break;
 						}
-						node = base[num];
-						flag2 = Math.Abs(num3 - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
+						node = base[index];
+						sameGroup = Math.Abs(firstLowX - node.LowX) <= (long)Math.Round(Board.ComponentGridSizeX);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 				else
 				{
 					do
 					{
-						node.MoveBy(0, (int)(-num2 * (long)Math.Round(Board.ComponentGridSizeY)));
-						num++;
-						if (num >= base.Count)
+						node.MoveBy(0, (int)(-groupIndex * (long)Math.Round(Board.ComponentGridSizeY)));
+						index++;
+						if (index >= base.Count)
 						{
 							break;
 						}
-						node = base[num];
-						flag2 = Math.Abs(num4 - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
+						node = base[index];
+						sameGroup = Math.Abs(firstLowY - node.LowY) <= (long)Math.Round(Board.ComponentGridSizeY);
 					}
-					while (flag2);
+					while (sameGroup);
 				}
 			}
 			this.InitialSpreadOverlappedMin();
-			if (flag)
+			if (horizontal)
 			{
 				this.Resort(TNodeSortMethod.eSortMinX);
 			}
@@ -947,20 +947,20 @@ public static partial class Align
 		/// </summary>
 		public void AlignLeft()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = 0;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = 0;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelX(other))
 					{
-						if (num2 < other.HighX)
+						if (edge < other.HighX)
 						{
-							num2 = other.HighX;
+							edge = other.HighX;
 						}
 					}
 					else
@@ -968,11 +968,11 @@ public static partial class Align
 						node.MoveBy(other.LowX - node.LowX, 0);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(num2 - node.LowX, 0);
+					node.MoveBy(edge - node.LowX, 0);
 				}
-				num++;
+				index++;
 			}
 		}
 
@@ -982,20 +982,20 @@ public static partial class Align
 		/// </summary>
 		public void AlignRight()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = base[0].HighX;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = base[0].HighX;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelX(other))
 					{
-						if (num2 > other.LowX)
+						if (edge > other.LowX)
 						{
-							num2 = other.LowX;
+							edge = other.LowX;
 						}
 					}
 					else
@@ -1003,11 +1003,11 @@ public static partial class Align
 						node.MoveBy(other.HighX - node.HighX, 0);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(num2 - node.HighX, 0);
+					node.MoveBy(edge - node.HighX, 0);
 				}
-				num++;
+				index++;
 			}
 		}
 
@@ -1017,20 +1017,20 @@ public static partial class Align
 		/// </summary>
 		public void AlignTop()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = base[0].HighY;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = base[0].HighY;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelY(other))
 					{
-						if (num2 > other.LowY)
+						if (edge > other.LowY)
 						{
-							num2 = other.LowY;
+							edge = other.LowY;
 						}
 					}
 					else
@@ -1038,11 +1038,11 @@ public static partial class Align
 						node.MoveBy(0, other.HighY - node.HighY);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(0, num2 - node.HighY);
+					node.MoveBy(0, edge - node.HighY);
 				}
-				num++;
+				index++;
 			}
 		}
 
@@ -1052,20 +1052,20 @@ public static partial class Align
 		/// </summary>
 		public void AlignBottom()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = 0;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = 0;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelY(other))
 					{
-						if (num2 < other.HighY)
+						if (edge < other.HighY)
 						{
-							num2 = other.HighY;
+							edge = other.HighY;
 						}
 					}
 					else
@@ -1073,11 +1073,11 @@ public static partial class Align
 						node.MoveBy(0, other.LowY - node.LowY);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(0, num2 - node.LowY);
+					node.MoveBy(0, edge - node.LowY);
 				}
-				num++;
+				index++;
 			}
 		}
 
@@ -1087,20 +1087,20 @@ public static partial class Align
 		/// </summary>
 		public void AlignLeftNew()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = 0;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = 0;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelX(other))
 					{
-						if (num2 == 0 || num2 > other.LowX)
+						if (edge == 0 || edge > other.LowX)
 						{
-							num2 = other.LowX;
+							edge = other.LowX;
 						}
 					}
 					else
@@ -1108,30 +1108,30 @@ public static partial class Align
 						node.MoveBy(other.LowX - node.LowX, 0);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(num2 - node.LowX, 0);
+					node.MoveBy(edge - node.LowX, 0);
 				}
-				num++;
+				index++;
 			}
 		}
 
 		public void AlignRightNew()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = base[0].HighX;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = base[0].HighX;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelX(other))
 					{
-						if (num2 < other.HighX)
+						if (edge < other.HighX)
 						{
-							num2 = other.HighX;
+							edge = other.HighX;
 						}
 					}
 					else
@@ -1139,30 +1139,30 @@ public static partial class Align
 						node.MoveBy(other.HighX - node.HighX, 0);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(num2 - node.HighX, 0);
+					node.MoveBy(edge - node.HighX, 0);
 				}
-				num++;
+				index++;
 			}
 		}
 
 		public void AlignTopNew()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = base[0].HighY;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = base[0].HighY;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelY(other))
 					{
-						if (num2 < other.HighY)
+						if (edge < other.HighY)
 						{
-							num2 = other.HighY;
+							edge = other.HighY;
 						}
 					}
 					else
@@ -1170,30 +1170,30 @@ public static partial class Align
 						node.MoveBy(0, other.HighY - node.HighY);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(0, num2 - node.HighY);
+					node.MoveBy(0, edge - node.HighY);
 				}
-				num++;
+				index++;
 			}
 		}
 
 		public void AlignBottomNew()
 		{
-			int num = 1;
+			int index = 1;
 			int count = base.Count;
-			while (num < count)
+			while (index < count)
 			{
-				TNode node = base[num];
-				int num2 = 0;
-				for (int num3 = num - 1; num3 >= 0; num3--)
+				TNode node = base[index];
+				int edge = 0;
+				for (int otherIndex = index - 1; otherIndex >= 0; otherIndex--)
 				{
-					TNode other = base[num3];
+					TNode other = base[otherIndex];
 					if (node.OnSameChanelY(other))
 					{
-						if (num2 == 0 || num2 > other.LowY)
+						if (edge == 0 || edge > other.LowY)
 						{
-							num2 = other.LowY;
+							edge = other.LowY;
 						}
 					}
 					else
@@ -1201,11 +1201,11 @@ public static partial class Align
 						node.MoveBy(0, other.LowY - node.LowY);
 					}
 				}
-				if (num2 != 0)
+				if (edge != 0)
 				{
-					node.MoveBy(0, num2 - node.LowY);
+					node.MoveBy(0, edge - node.LowY);
 				}
-				num++;
+				index++;
 			}
 		}
 
@@ -1356,50 +1356,50 @@ public static partial class Align
 		public override void Run()
 		{
 			Resort(TNodeSortMethod.eSortWidth);
-			int num = 0;
-			int num2 = lowX;
-			int num3 = GrowUp ? (lowY + 100000) : (highY - 100000);
-			int num4 = base.Count;
-			for (int index = 0; index < num4; index++)
+			int rowHeight = 0;
+			int x = lowX;
+			int rowY = GrowUp ? (lowY + 100000) : (highY - 100000);
+			int count = base.Count;
+			for (int index = 0; index < count; index++)
 			{
 				TNode node = base[index];
-				if (num < node.Height())
+				if (rowHeight < node.Height())
 				{
-					num = node.Height();
+					rowHeight = node.Height();
 				}
 				// A node that would cross highX starts a new row, which is moved by the tallest
 				// height seen so far. A node wider than the whole rectangle still gets a row of
 				// its own and sticks out.
-				if (num2 + node.Width() > highX)
+				if (x + node.Width() > highX)
 				{
-					num2 = lowX;
+					x = lowX;
 					if (GrowUp)
 					{
-						num3 += num;
+						rowY += rowHeight;
 					}
 					else
 					{
-						num3 -= num;
+						rowY -= rowHeight;
 					}
-					num = node.Height();
+					rowHeight = node.Height();
 				}
 				if (GrowUp)
 				{
-					node.MoveTo(num2, num3);
+					node.MoveTo(x, rowY);
 				}
 				else
 				{
 					// When growing down, the node's top edge is lined up with the row line.
-					node.MoveTo(num2, node.LowY + (num3 - node.HighY));
+					node.MoveTo(x, node.LowY + (rowY - node.HighY));
 				}
-				num2 += node.Width();
+				x += node.Width();
 			}
-			int num5 = base.Count;
-			int num6 = 0;
-			while (num6 < num5)
+			int applyCount = base.Count;
+			int applyIndex = 0;
+			while (applyIndex < applyCount)
 			{
-				base[num6].ApplyPosition();
-				num6++;
+				base[applyIndex].ApplyPosition();
+				applyIndex++;
 			}
 		}
 	}
@@ -1427,11 +1427,11 @@ public static partial class Align
 			Group group = new Group();
 			void AddToGroup(List<Primitive> primList, bool calcCompCount = false)
 			{
-				int num = 0;
-				int num2 = primList.Count - 1;
-				while (num <= num2)
+				int index = 0;
+				int lastIndex = primList.Count - 1;
+				while (index <= lastIndex)
 				{
-					Primitive primitive = primList[num];
+					Primitive primitive = primList[index];
 					if (IsMoveablePrimitive(primitive))
 					{
 						group.RegisterWithGroupWarehouse(primitive);
@@ -1444,21 +1444,21 @@ public static partial class Align
 					{
 						group.RegisterWithGroupWarehouse(primitive);
 					}
-					num++;
+					index++;
 				}
 			}
-			List<Primitive> list = new List<Primitive>();
+			List<Primitive> netList = new List<Primitive>();
 			List<Primitive> compList = new List<Primitive>();
-			List<Primitive> list2 = new List<Primitive>();
-			List<Primitive> list3 = new List<Primitive>();
+			List<Primitive> primitiveList = new List<Primitive>();
+			List<Primitive> unconnectedList = new List<Primitive>();
 
-			ToolsUtils.FindRoomObjects(false, true, (Board)Room().OwnerBoard, Room(), compList, list, list2, list3, true, false);
+			ToolsUtils.FindRoomObjects(false, true, (Board)Room().OwnerBoard, Room(), compList, netList, primitiveList, unconnectedList, true, false);
 			CompCount = 0;
-			// Only movable objects from the component list add to CompCount, and CompCount is one
+			// Only movable objects from the component netList add to CompCount, and CompCount is one
 			// of the sort keys.
 			AddToGroup(compList, true);
-			AddToGroup(list2, false);
-			AddToGroup(list3, false);
+			AddToGroup(primitiveList, false);
+			AddToGroup(unconnectedList, false);
 			return group;
 		}
 
@@ -1532,9 +1532,9 @@ public static partial class Align
 			}
 
 			GetAffectedNetsInGroup(roomObjects);
-			for (int num = 0; num < affectedNets.Count; num++)
+			for (int index = 0; index < affectedNets.Count; index++)
 			{
-				affectedNets[num].ConnectivelyInValidate();
+				affectedNets[index].ConnectivelyInValidate();
 			}
 		}
 
@@ -1580,9 +1580,9 @@ public static partial class Align
 		{
 			int x = 0;
 			int y = 0;
-			int num = 0;
-			int num2 = 0;
-			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref num, ref num2);
+			int highX = 0;
+			int highY = 0;
+			mPrimitive.GetState_BoundingRectangleForSelection(ref x, ref y, ref highX, ref highY);
 			// No gap correction here, because CalculateBoundingBox added none.
 			int dx = LowX - x;
 			int dy = LowY - y;
@@ -1617,19 +1617,19 @@ public static partial class Align
 
 		public override void MoveToGrid()
 		{
-			int num = Align.GridOffset(Room().Getstate_x(), Board().ComponentGridSizeX);
-			int num2 = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
+			int dx = Align.GridOffset(Room().Getstate_x(), Board().ComponentGridSizeX);
+			int dy = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
 			// Puts the room back at the grid offset it had when the node was built. It does not
 			// snap it onto a grid line.
-			num = gridOffsetX - num;
-			num2 = gridoffsetY - num2;
+			dx = gridOffsetX - dx;
+			dy = gridoffsetY - dy;
 			GraphicallyInvalidate(mPrimitive);
 			RoomObjectsBeginModify();
 			mPrimitive.BeginModify(true);
 			try
 			{
-				mPrimitive.MoveToXY(mPrimitive.Getstate_x() + num, mPrimitive.Getstate_y() + num2);
-				roomObjects.MoveByXY(num, num2);
+				mPrimitive.MoveToXY(mPrimitive.Getstate_x() + dx, mPrimitive.Getstate_y() + dy);
+				roomObjects.MoveByXY(dx, dy);
 				roomObjects.SetState_XSizeYSize();
 			}
 			finally
@@ -1719,14 +1719,14 @@ public static partial class Align
 		/// </summary>
 		private static int CompareRoomByChannelName(object item1, object item2)
 		{
-			TRoomNode tRoomNode = (TRoomNode)item1;
-			TRoomNode tRoomNode2 = (TRoomNode)item2;
-			int num = Utility.AlphaNumericCompareText(tRoomNode.ChannelName, tRoomNode2.ChannelName);
-			if (num == 0)
+			TRoomNode first = (TRoomNode)item1;
+			TRoomNode second = (TRoomNode)item2;
+			int order = Utility.AlphaNumericCompareText(first.ChannelName, second.ChannelName);
+			if (order == 0)
 			{
-				num = Utility.AlphaNumericCompareText(tRoomNode.Room().Name, tRoomNode2.Room().Name);
+				order = Utility.AlphaNumericCompareText(first.Room().Name, second.Room().Name);
 			}
-			return num;
+			return order;
 		}
 
 		public TMatrixArranger(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, int aRowCount, int aColummCount, int aOriginX, int aOriginY, string aSortFncName, bool aAscendingSort)
@@ -1744,49 +1744,49 @@ public static partial class Align
 		public override void Run()
 		{
 			Resort(sortFncName);
-			int num = 0;
-			int num2 = originX;
-			int num3 = originY;
-			int num4 = Count;
-			for (int index = 0; index < num4; index++)
+			int rowHeight = 0;
+			int x = originX;
+			int rowY = originY;
+			int nodeCount = Count;
+			for (int index = 0; index < nodeCount; index++)
 			{
 				TNode node = base[index];
-				if (num < node.Height())
+				if (rowHeight < node.Height())
 				{
-					num = node.Height();
+					rowHeight = node.Height();
 				}
 				// A new row starts every columnCount nodes, so columnCount must be positive. The
 				// row moves by the tallest room seen so far plus the gap.
 				if (index > 0 && index % columnCount == 0)
 				{
-					num2 = originX;
+					x = originX;
 					if (growUp)
 					{
-						num3 = num3 + num + ((TRoomNode)node).GapY;
+						rowY = rowY + rowHeight + ((TRoomNode)node).GapY;
 					}
 					else
 					{
-						num3 = num3 - num - ((TRoomNode)node).GapY;
+						rowY = rowY - rowHeight - ((TRoomNode)node).GapY;
 					}
 					// The new row's height starts from the node that opens it.
-					num = node.Height();
+					rowHeight = node.Height();
 				}
 				if (growUp)
 				{
-					node.MoveTo(num2, num3);
+					node.MoveTo(x, rowY);
 				}
 				else
 				{
-					node.MoveTo(num2, node.LowY + (num3 - node.HighY));
+					node.MoveTo(x, node.LowY + (rowY - node.HighY));
 				}
-				num2 = num2 + node.Width() + ((TRoomNode)node).GapX;
+				x = x + node.Width() + ((TRoomNode)node).GapX;
 			}
-			int num5 = Count;
-			int num6 = 0;
-			while (num6 < num5)
+			int applyCount = Count;
+			int applyIndex = 0;
+			while (applyIndex < applyCount)
 			{
-				base[num6].ApplyPosition();
-				num6++;
+				base[applyIndex].ApplyPosition();
+				applyIndex++;
 			}
 			// Grid restoring runs after positions are applied, so it works on the moved rooms.
 			if (MoveToGrid)
@@ -1794,8 +1794,8 @@ public static partial class Align
 				int count = Count;
 				for (int index = 0; index < count; index++)
 				{
-					TNode node2 = base[index];
-					node2.MoveToGrid();
+					TNode node = base[index];
+					node.MoveToGrid();
 				}
 			}
 		}
@@ -1835,26 +1835,26 @@ public static partial class Align
 
 		private static int CompareRoomByRoomWidth(object item1, object item2)
 		{
-			TRoomNode tRoomNode = (TRoomNode)item1;
-			TRoomNode tRoomNode2 = (TRoomNode)item2;
-			int num = tRoomNode.Width - tRoomNode2.Width;
-			if (num == 0)
+			TRoomNode first = (TRoomNode)item1;
+			TRoomNode second = (TRoomNode)item2;
+			int order = first.Width - second.Width;
+			if (order == 0)
 			{
-				num = tRoomNode.Height - tRoomNode2.Height;
+				order = first.Height - second.Height;
 			}
-			return num;
+			return order;
 		}
 
 		private static int CompareRoomByRoomHeight(object item1, object item2)
 		{
-			TRoomNode tRoomNode = (TRoomNode)item1;
-			TRoomNode tRoomNode2 = (TRoomNode)item2;
-			int num = tRoomNode.Height - tRoomNode2.Height;
-			if (num == 0)
+			TRoomNode first = (TRoomNode)item1;
+			TRoomNode second = (TRoomNode)item2;
+			int order = first.Height - second.Height;
+			if (order == 0)
 			{
-				num = tRoomNode.Width - tRoomNode2.Width;
+				order = first.Width - second.Width;
 			}
-			return num;
+			return order;
 		}
 
 		private static int CompareRoomByCompCount(object item1, object item2)
@@ -1872,11 +1872,11 @@ public static partial class Align
 
 	public static void RunArrange(Board aBoard, IPCBGraphicalViewInterface aPCBView_Graphical, TArrangerMethod aMethod)
 	{
-		// flag stays true only if every selected movable primitive is a text. flag2 ends up true
+		// onlyTexts stays true only if every selected movable primitive is a text. firstIsComponent ends up true
 		// only when the first free primitive added is a component.
-		bool flag = true;
-		List<Primitive> list = new List<Primitive>();
-		bool flag2 = false;
+		bool onlyTexts = true;
+		List<Primitive> selectedPrimitives = new List<Primitive>();
+		bool firstIsComponent = false;
 		TNodeArranger tNodeArranger = new TNodeArranger(aBoard, aPCBView_Graphical, aMethod);
 		using (BoardIterator boardIterator = new BoardIterator(aBoard))
 		{
@@ -1893,31 +1893,31 @@ public static partial class Align
 						// entry covers it.
 						if (Align.IsMoveablePrimitive(group) && !group.Selected)
 						{
-							list.Add(primitive);
+							selectedPrimitives.Add(primitive);
 						}
 					}
 					else
 					{
-						list.Add(primitive);
+						selectedPrimitives.Add(primitive);
 						if (primitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
 						{
-							if (list.Count == 1)
+							if (selectedPrimitives.Count == 1)
 							{
-								flag2 = true;
+								firstIsComponent = true;
 							}
-							flag2 = flag2 && primitive.ObjectID == RT_PCB.TObjectId.eComponentObject;
+							firstIsComponent = firstIsComponent && primitive.ObjectID == RT_PCB.TObjectId.eComponentObject;
 						}
 					}
 					// MiscFlag1 is cleared here and set below when a node is made. Several
 					// selected primitives of one component then produce only one node.
 					primitive.vComponent?.SetMiscFlag1(false);
 					primitive.SetMiscFlag1(false);
-					flag = flag && primitive.ObjectID == RT_PCB.TObjectId.eTextObject;
+					onlyTexts = onlyTexts && primitive.ObjectID == RT_PCB.TObjectId.eTextObject;
 				}
 			}
-			if (flag2)
+			if (firstIsComponent)
 			{
-				foreach (Primitive item in list)
+				foreach (Primitive item in selectedPrimitives)
 				{
 					if (!item.MiscFlag1())
 					{
@@ -1928,25 +1928,25 @@ public static partial class Align
 			}
 			else
 			{
-				foreach (Primitive item2 in list)
+				foreach (Primitive item in selectedPrimitives)
 				{
 					// When only texts are selected, a component's texts are moved one by one
 					// instead of dragging their component along.
-					if (item2.vComponent != null && !flag)
+					if (item.vComponent != null && !onlyTexts)
 					{
-						if (!item2.vComponent.MiscFlag1())
+						if (!item.vComponent.MiscFlag1())
 						{
-							tNodeArranger.Add(new TComponentPrimitiveNode(item2, tNodeArranger));
+							tNodeArranger.Add(new TComponentPrimitiveNode(item, tNodeArranger));
 						}
-						item2.vComponent.SetMiscFlag1(true);
+						item.vComponent.SetMiscFlag1(true);
 					}
 					else
 					{
-						if (!item2.MiscFlag1())
+						if (!item.MiscFlag1())
 						{
-							tNodeArranger.Add(new TNode(item2, tNodeArranger));
+							tNodeArranger.Add(new TNode(item, tNodeArranger));
 						}
-						item2.SetMiscFlag1(true);
+						item.SetMiscFlag1(true);
 					}
 				}
 			}
