@@ -518,23 +518,23 @@ namespace Melnotro.Pcb
         /// </summary>
         public void Create2HalfArcs(TV7_LayerWrapper aLayer, ref Common.DistanceGeometry.TLowArc aArc1, ref Common.DistanceGeometry.TLowArc aArc2)
         {
-            int num;
+            int radius;
             if (aLayer == TV7_LayerWrapper.eConnectLayer)
-                num = MaxSizeSignalLayers / 2;
+                radius = MaxSizeSignalLayers / 2;
             else
-                num = SizeOnLayer[aLayer] / 2;
+                radius = SizeOnLayer[aLayer] / 2;
             aArc1.CenPt = TCoordPointWrapper.FactoryCreate(x, y);
-            aArc1.Radius = num;
+            aArc1.Radius = radius;
             aArc1.Angle1 = 0.0;
             aArc1.Angle2 = 180.0;
-            aArc1.StartPt = TCoordPointWrapper.FactoryCreate(x + num, y);
-            aArc1.EndPt = TCoordPointWrapper.FactoryCreate(x - num, y);
+            aArc1.StartPt = TCoordPointWrapper.FactoryCreate(x + radius, y);
+            aArc1.EndPt = TCoordPointWrapper.FactoryCreate(x - radius, y);
             aArc2.CenPt = TCoordPointWrapper.FactoryCreate(x, y);
-            aArc2.Radius = num;
+            aArc2.Radius = radius;
             aArc2.Angle1 = 180.0;
             aArc2.Angle2 = 360.0;
-            aArc2.StartPt = TCoordPointWrapper.FactoryCreate(x - num, y);
-            aArc2.EndPt = TCoordPointWrapper.FactoryCreate(x + num, y);
+            aArc2.StartPt = TCoordPointWrapper.FactoryCreate(x - radius, y);
+            aArc2.EndPt = TCoordPointWrapper.FactoryCreate(x + radius, y);
         }
 
         /// <summary>
@@ -607,18 +607,18 @@ namespace Melnotro.Pcb
 
         private bool GetProperty_IsBottomBackDrill()
         {
-            bool flag = false;
+            bool isBottomBackDrill = false;
             if (IsBackDrill)
-                flag = !TopBottomBackDrill;
-            return flag;
+                isBottomBackDrill = !TopBottomBackDrill;
+            return isBottomBackDrill;
         }
 
         private bool GetProperty_IsTopBackDrill()
         {
-            bool flag = false;
+            bool isTopBackDrill = false;
             if (IsBackDrill)
-                flag = TopBottomBackDrill;
-            return flag;
+                isTopBackDrill = TopBottomBackDrill;
+            return isTopBackDrill;
         }
 
         private StackObject GetProperty_SourceObject()
@@ -1902,19 +1902,19 @@ namespace Melnotro.Pcb
 
         public override bool DrawUsingViolationColor()
         {
-            bool flag = false;
+            bool useViolationColor = false;
             // A back-drill takes its violation colour from its source; without a source it never
             // uses it.
             if (IsBackDrill )
             {
                 if (SourceObject != null)
-                    flag = SourceObject.DrawUsingViolationColor();
+                    useViolationColor = SourceObject.DrawUsingViolationColor();
             }
             else
             {
-                flag = base.DrawUsingViolationColor();
+                useViolationColor = base.DrawUsingViolationColor();
             }
-            return flag;
+            return useViolationColor;
         }
 
         /// <summary>
