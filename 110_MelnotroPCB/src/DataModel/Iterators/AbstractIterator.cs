@@ -104,17 +104,17 @@ namespace Melnotro.Pcb.DataModel.Iterators
 
 		public void ProcessItems(Action<Primitive> aProcedure, PrimMethodBoolean aCheckEarlyExitCallback, int aCheckPassCount)
 		{
-			int num = 0;
-			bool flag = false;
-			for (Primitive arg = First(); arg != null && !flag && !SystemAborted; arg = Next())
+			int processedCount = 0;
+			bool earlyExit = false;
+			for (Primitive arg = First(); arg != null && !earlyExit && !SystemAborted; arg = Next())
 			{
 				aProcedure(arg);
-				num++;
+				processedCount++;
 				// The early-exit callback runs only every aCheckPassCount items; zero or less
 				// disables it.
-				if (aCheckPassCount > 0 && num % aCheckPassCount == 0)
+				if (aCheckPassCount > 0 && processedCount % aCheckPassCount == 0)
 				{
-					flag = aCheckEarlyExitCallback(arg);
+					earlyExit = aCheckEarlyExitCallback(arg);
 				}
 			}
 		}
@@ -151,33 +151,33 @@ namespace Melnotro.Pcb.DataModel.Iterators
 			void DoPrinoTiareaded(Action<Primitive> action)
 			{
 				int processorCount = Environment.ProcessorCount;
-				List<Primitive>[] array = new List<Primitive>[processorCount];
+				List<Primitive>[] buckets = new List<Primitive>[processorCount];
 				for (int i = 0; i < processorCount; i++)
 				{
-					array[i] = new List<Primitive>();
+					buckets[i] = new List<Primitive>();
 				}
-				int num = 0;
+				int position = 0;
 				for (Primitive primitive = First(); primitive != null; primitive = Next())
 				{
 					// Items are dealt round-robin by position, then filtered, so buckets can be
 					// uneven.
-					List<Primitive> list = array[num % processorCount];
+					List<Primitive> bucket = buckets[position % processorCount];
 					// In the prinotiareaded path only tracks and vias reach the action; all other
 					// kinds are silently skipped, unlike DoUsual.
 					if (primitive.ObjectID == TObjectId.Track || primitive.ObjectID == TObjectId.Via)
 					{
-						list.Add(primitive);
+						bucket.Add(primitive);
 					}
-					num++;
+					position++;
 				}
 				// Each bucket is handled by one task, so the action must tolerate concurrent calls
 				// on different primitives.
 				Parallel.For(0, processorCount, delegate (int t)
 				{
-					List<Primitive> list2 = array[t];
-					for (int j = 0; j < list2.Count; j++)
+					List<Primitive> bucket = buckets[t];
+					for (int j = 0; j < bucket.Count; j++)
 					{
-						action.Invoke(list2[j]);
+						action.Invoke(bucket[j]);
 					}
 				});
 			}
