@@ -144,18 +144,18 @@ namespace Melnotro.Pcb.DataModel.Primitives
 
 		public int GetAverageLength()
 		{
-			int num = 0;
+			int averageLength = 0;
 			if (FThinTrack1 != null)
 			{
 				// Each length is halved before summing, giving the mean of the two; a missing
 				// track adds 0.
-				num += TrackGeometry.TrackLength(FThinTrack1) / 2;
+				averageLength += TrackGeometry.TrackLength(FThinTrack1) / 2;
 			}
 			if (FThinTrack2 != null)
 			{
-				num += TrackGeometry.TrackLength(FThinTrack2) / 2;
+				averageLength += TrackGeometry.TrackLength(FThinTrack2) / 2;
 			}
-			return num;
+			return averageLength;
 		}
 
 		public Track ThinTrack1 => FThinTrack1;
