@@ -394,7 +394,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 int width, double distance, RT_PCB.ITeardropOptions options)
             {
                 GeoPointType entry = new GeoPointType();
-                Boolean flag = false;                
+                Boolean intersects = false;                
                 CircleType circle = new CircleType();
                 int count = 0;
                 GeoPointType[,] extPoints = new GeoPointType[2, 3];
@@ -402,8 +402,8 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 GeoPointType control = new GeoPointType();
                 LineType l, r, extLine = new LineType();
                 
-                LineLineInt(line1, line2, true, ref entry, ref flag);
-                if (!flag) return null;
+                LineLineInt(line1, line2, true, ref entry, ref intersects);
+                if (!intersects) return null;
 
                 circle.Cx = entry.x;
                 circle.Cy = entry.y;
@@ -447,10 +447,10 @@ namespace Melnotro.Pcb.Tools.Teardrops
                     extLine.P2 = extPoints[1, 2];
                     var shift0 = TeardropUtils.ParallelShiftLine(l, edge[1]);
                     var shift2 = TeardropUtils.ParallelShiftLine(l, edge[2]);
-                    LineLineInt(extLine, shift0, true, ref point[0], ref flag);
-                    if (!flag) return null;
-                    LineLineInt(extLine, shift2, true, ref point[1], ref flag);
-                    if (!flag) return null;
+                    LineLineInt(extLine, shift0, true, ref point[0], ref intersects);
+                    if (!intersects) return null;
+                    LineLineInt(extLine, shift2, true, ref point[1], ref intersects);
+                    if (!intersects) return null;
                 }
 
                 PolygonClipper_intf.IContour c = new PolygonClipper.Contour(0).Implementation;
@@ -572,7 +572,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 ThinArcType? arc, LineType? line, 
                 int width, Polygon polygon, RT_PCB.TTeardropObjectSize size, RT_PCB.ITeardropOptions options)
             {
-                Boolean flag = false;
+                Boolean crossesContour = false;
                 GeoPointType[] entry = new GeoPointType[2], extPoint = new GeoPointType[2], origin = new GeoPointType[2];
                 LineType l = new LineType(), r = new LineType(), extEdge = new LineType();
                 int i1;
@@ -608,8 +608,8 @@ namespace Melnotro.Pcb.Tools.Teardrops
                     }
                     else
                     {
-                        LineLineInt(((LineType)line), contour, true, ref entry[0], ref flag);
-                        if (flag)
+                        LineLineInt(((LineType)line), contour, true, ref entry[0], ref crossesContour);
+                        if (crossesContour)
                             CheckEntry(entry[0], contour);
                     }
                 }
@@ -821,7 +821,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                 GeoPointType origin = new GeoPointType();
                 List<TTrackAngleRec> trackAngleList;
                 TeardropTJunctionNodeList.TNodeTrack trackRec;
-                bool flag = false;
+                bool intersects = false;
                 {
                     int pIndex;
 
@@ -861,18 +861,18 @@ namespace Melnotro.Pcb.Tools.Teardrops
                         // just off the node.
                         TeardropUtils.MovePointTowardsAnother(ref p1, p2, 100.0d, true);
 
-                        bool flag2 = true;
+                        bool keepTrack = true;
                         foreach (var trackKey in trackShiftList.Keys)
                         {
                             // Tracks that run almost on top of one already kept are skipped, so
                             // overlapping tracks do not form degenerate corners.
                             if (TeardropContourMaker.CheckFilter(trackKey.Line, trackRec.Line))
                             {
-                                flag2 = false;
+                                keepTrack = false;
                                 break;
                             }
                         }
-                        if (flag2) trackShiftList[trackRec]= p1;                        
+                        if (keepTrack) trackShiftList[trackRec]= p1;                        
                     }
 
                     // At least three distinct directions are needed to form a junction outline.
@@ -941,9 +941,9 @@ namespace Melnotro.Pcb.Tools.Teardrops
                                 // The corner between this track and the previous one is where
                                 // their facing edge lines meet. Both corner ends are backed off
                                 // from there along their own edges.
-                                LineLineInt(shift1_2, prevShift, true, ref extPoint, ref flag);
+                                LineLineInt(shift1_2, prevShift, true, ref extPoint, ref intersects);
 
-                                if (flag)
+                                if (intersects)
                                 {
                                     shift2 = extPoint;
                                     TeardropUtils.MovePointAwayFromPoint(ref shift2, shift1_2, point, GetShiftDistance(i1));
@@ -958,7 +958,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
                                 }
                                 else
                                 {
-                                    if (!flag)
+                                    if (!intersects)
                                         extPoint = TeardropUtils.GetPointBetween(origin, shift2);
                                     // Corners of 170 degrees or more are filled with the node
                                     // point rather than a curve.
@@ -1027,10 +1027,10 @@ namespace Melnotro.Pcb.Tools.Teardrops
             private static void FindNearestEdgeIntersection(LineType line, LineType edge1, ref GeoPointType point, ref double dist, ref LineType entryEdge, ref GeoPointType o)
             {
                 GeoPointType p = new();
-                bool flag = false;
+                bool intersects = false;
 
-                LineLineInt(line, edge1, true, ref p, ref flag);
-                if (flag)
+                LineLineInt(line, edge1, true, ref p, ref intersects);
+                if (intersects)
                 {
                     double d2 = o.DistQ(p);
                     if (d2 < dist)
