@@ -1481,20 +1481,20 @@ namespace Melnotro.LayerStackManager.Serialization
                     {
                         reader.ReadStartElement();
                         reader.MoveToContent();
-                        var value2 = new DataContractSerializer(propertyType).ReadObject(reader);
+                        var deserialized = new DataContractSerializer(propertyType).ReadObject(reader);
                         reader.MoveToContent();
                         reader.ReadEndElement();
-                        return value2;
+                        return deserialized;
                     }
                 case PropertyValueSerializationMethod.Xml:
                     {
                         reader.ReadStartElement();
                         reader.MoveToContent();
                         var xSerializer = new XmlSerializer(propertyType);
-                        var value2 = xSerializer.Deserialize(reader);
+                        var deserialized = xSerializer.Deserialize(reader);
                         reader.MoveToContent();
                         reader.ReadEndElement();
-                        return value2;
+                        return deserialized;
                     }
                 case PropertyValueSerializationMethod.Binary:
                     {
