@@ -35,17 +35,17 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             List<Layer> usedLayers = new List<Layer>();
             if (section != null)
             {
-                var dictionary = new Dictionary<LayerId, BranchSectionStack>();
+                var parentLayerToStackMap = new Dictionary<LayerId, BranchSectionStack>();
                 foreach (var stack in section.Stacks)
                 {
                     if (stack.LayerStackId != null && stack.ParentLayerId != null)
                     {
                         // Dictionary.Add throws if two stacks in the section share a parent layer
                         // id.
-                        dictionary.Add(stack.ParentLayerId.Value, stack);
+                        parentLayerToStackMap.Add(stack.ParentLayerId.Value, stack);
                     }
                 }
-                usedLayers = GetUsedLayers(sourceStack, dictionary);
+                usedLayers = GetUsedLayers(sourceStack, parentLayerToStackMap);
             }
 
             // The shorter of the two stacks sets the pattern length. The pattern from the top of
