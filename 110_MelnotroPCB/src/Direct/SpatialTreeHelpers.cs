@@ -395,7 +395,7 @@ namespace Melnotro.Pcb.Direct
         public static STreeNode Rebuild_Recursive(STreeNode list, TreeNodeComparer.TSpatialSortDirection direction, ushort resolution)
         {
             STreeNode returnedNode = null;
-            STreeNode temporaryList2 = null;
+            STreeNode rightList = null;
             STreeNode unwoundList;
             STreeNode tempNode;
             returnedNode = list;
@@ -416,7 +416,7 @@ namespace Melnotro.Pcb.Direct
                 }
             }
 
-            MedianSplit(list, direction, ref returnedNode, ref temporaryList2);
+            MedianSplit(list, direction, ref returnedNode, ref rightList);
             if (direction == TreeNodeComparer.TSpatialSortDirection.eFromTop)
             {
                 direction = TreeNodeComparer.TSpatialSortDirection.eFromLeft;
@@ -431,7 +431,7 @@ namespace Melnotro.Pcb.Direct
             {
                 tempNode.Kind = TStreeNodeKind.eSTreeNode;
                 tempNode.SubA = Rebuild_Recursive(returnedNode, direction, resolution);
-                tempNode.SubB = Rebuild_Recursive(temporaryList2, direction, resolution);
+                tempNode.SubB = Rebuild_Recursive(rightList, direction, resolution);
                 CalculateNodeRectangle(tempNode);
                 returnedNode = tempNode;
             }
