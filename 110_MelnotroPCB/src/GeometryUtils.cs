@@ -199,18 +199,18 @@ namespace Melnotro.Pcb
                 if (ax == poly.Segments[poly.PointCount].vx
                     && ax == poly.Segments[poly.PointCount - 1].vx)
                 {
-                    var tempPoly2 = poly.Segments[poly.PointCount];
-                    tempPoly2.vy = ay;
-                    poly.Segments[poly.PointCount] = tempPoly2;
+                    var lastSegment = poly.Segments[poly.PointCount];
+                    lastSegment.vy = ay;
+                    poly.Segments[poly.PointCount] = lastSegment;
                     return;
                 }
 
                 if (ay == poly.Segments[poly.PointCount].vy
                     && ay == poly.Segments[poly.PointCount - 1].vy)
                 {
-                    var tempPoly2 = poly.Segments[poly.PointCount];
-                    tempPoly2.vx = ax;
-                    poly.Segments[poly.PointCount] = tempPoly2;
+                    var lastSegment = poly.Segments[poly.PointCount];
+                    lastSegment.vx = ax;
+                    poly.Segments[poly.PointCount] = lastSegment;
                     return;
                 }
             }
