@@ -53,10 +53,9 @@ public static partial class Align
 		/// </summary>
 		public static int CalculateGap(Primitive aPrimitive)
 		{
-			int gap = 0;
 			if (aPrimitive == null)
 			{
-				return gap;
+				return 0;
 			}
 			if (aPrimitive.ObjectID == RT_PCB.TObjectId.eComponentObject)
 			{
