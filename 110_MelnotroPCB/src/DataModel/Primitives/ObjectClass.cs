@@ -658,12 +658,12 @@ namespace Melnotro.Pcb.DataModel.Primitives
                 iterator.SetState_FilterObject(Utils.AllObjects);
 
                 // Execute Iteration until first record is found or end-of-file.
-                var tmp = iterator.First();
-                while (tmp != null)
+                var primitive = iterator.First();
+                while (primitive != null)
                 {
-                    if (IteratorFilter(tmp))
-                        yield return tmp;
-                    tmp = iterator.Next();
+                    if (IteratorFilter(primitive))
+                        yield return primitive;
+                    primitive = iterator.Next();
                 }
             }
         }
