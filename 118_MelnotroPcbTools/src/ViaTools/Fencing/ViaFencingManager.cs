@@ -150,10 +150,10 @@ public class ViaFencingManager
         if (aParameters.GetState_Parameter(TargetObjectParameter, out var unionID) &&
             int.TryParse(unionID, out var unionIndex))
         {
-            var obj = board.UnionManager.GetSmartUnionByID(unionIndex);
+            var union = board.UnionManager.GetSmartUnionByID(unionIndex);
             // The preview primitive is removed before the union is deregistered, while the ID can
             // still resolve the object.
-            board.PrimChangesNotify.RemoveDynamicPrimitive(Melnotro.Pcb.DataModel.Wrappers.Common.Utils.ConvertPrimitive(obj));
+            board.PrimChangesNotify.RemoveDynamicPrimitive(Melnotro.Pcb.DataModel.Wrappers.Common.Utils.ConvertPrimitive(union));
             board.UnionManager.DeRegisterUnion(unionIndex);
         }
     }
