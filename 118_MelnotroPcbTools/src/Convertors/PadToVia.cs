@@ -115,7 +115,7 @@ namespace Melnotro.Pcb.Tools.Convertors
                         var resultX = x * x;
                         var y = aPad.StackSizeY[aLayer] * 1.0;
                         var resultY = y * y;
-                        var temp = Math.Sqrt(resultX + resultY);
+                        var diagonal = Math.Sqrt(resultX + resultY);
                         // The diagonal is reduced by the corners cut off the octagon. With m as
                         // the smaller side, the result is diagonal - 2*(m/2/cos45° -
                         // m/2/cos22.5°).
@@ -124,7 +124,7 @@ namespace Melnotro.Pcb.Tools.Convertors
                         var halfSide = y;
                         y /= Math.Cos(Math.PI / 4.0);
                         halfSide /= Math.Cos(Math.PI / 8.0);
-                        size = (int)Math.Round(temp - 2 * (y - halfSide)); // Subtract the difference of half-diagonal and half-side, multiplied by 2 (as we must subtract it on both sides).
+                        size = (int)Math.Round(diagonal - 2 * (y - halfSide)); // Subtract the difference of half-diagonal and half-side, multiplied by 2 (as we must subtract it on both sides).
                     }
                     break;
                 case TShape.eRoundedRectangular:
