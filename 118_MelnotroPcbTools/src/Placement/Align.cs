@@ -453,23 +453,23 @@ public static partial class Align
 			return frontIndex;
 		}
 
-		private static bool TryGetText(TNode node1, out RT_PCB.IPCB_Text3 text)
+		private static bool TryGetText(TNode node, out RT_PCB.IPCB_Text3 text)
 		{
 			text = null;
-			if (node1 == null)
+			if (node == null)
 			{
 				return false;
 			}
-			RT_PCB.IPCB_Primitive iPCB_Primitive = WrapperUtils.ConvertPrimitive(node1.mPrimitive);
-			if (iPCB_Primitive == null)
+			RT_PCB.IPCB_Primitive hostPrimitive = WrapperUtils.ConvertPrimitive(node.mPrimitive);
+			if (hostPrimitive == null)
 			{
 				return false;
 			}
-			if (node1.mPrimitive.ObjectID != RT_PCB.TObjectId.eTextObject)
+			if (node.mPrimitive.ObjectID != RT_PCB.TObjectId.eTextObject)
 			{
 				return false;
 			}
-			text = iPCB_Primitive as RT_PCB.IPCB_Text3;
+			text = hostPrimitive as RT_PCB.IPCB_Text3;
 			return text != null;
 		}
 
@@ -538,24 +538,24 @@ public static partial class Align
 			int x0 = 0;
 			int y0 = 0;
 			RT_PCB.IPCB_Primitive p = null;
-			PCBInterfaces.IPCB_Board2 iPCB_Board = WrapperUtils.GetIPCBBoard(Board);
-			if (iPCB_Board == null)
+			PCBInterfaces.IPCB_Board2 hostBoard = WrapperUtils.GetIPCBBoard(Board);
+			if (hostBoard == null)
 			{
 				throw new ArgumentNullException("iBoard");
 			}
 			// The user picks a point. The object under it must be one of the arranged nodes, or
 			// nothing moves. Every node is then centred on the picked node's box, and the picked
 			// node itself stays put.
-			if (iPCB_Board.ChooseLocation(ref x0, ref y0, "Select a Primitive"))
+			if (hostBoard.ChooseLocation(ref x0, ref y0, "Select a Primitive"))
 			{
-				RT_PCB.IPCB_ServerInterface pCBServer = global::PCB.GlobalVars.PCBServer;
-				if (pCBServer == null)
+				RT_PCB.IPCB_ServerInterface pcbServer = global::PCB.GlobalVars.PCBServer;
+				if (pcbServer == null)
 				{
 					throw new ArgumentNullException("pcbServerInterface");
 				}
-				RT_PCB.IPCB_LayerSet iPCB_LayerSet = pCBServer.LayerSet().AllLayers();
+				RT_PCB.IPCB_LayerSet allLayers = pcbServer.LayerSet().AllLayers();
 				RT_PCB.TObjectSet primitives = new RT_PCB.TObjectSet(RT_PCB.Consts.AllPrimitives);
-				p = PCBView_Graphical.GetObjectAtXYAskUserIfAmbiguous(x0, y0, primitives, iPCB_LayerSet, RT_PCB.TEditingAction.eEditAction_Select, null, false);
+				p = PCBView_Graphical.GetObjectAtXYAskUserIfAmbiguous(x0, y0, primitives, allLayers, RT_PCB.TEditingAction.eEditAction_Select, null, false);
 			}
 			if (p == null)
 			{
@@ -704,7 +704,7 @@ public static partial class Align
 				}
 				return result;
 			}
-			int GetTextGap(TNode node1, List<TNodeRec> list)
+			int GetTextGap(TNode node, List<TNodeRec> list)
 			{
 				int result = 0;
 				if (list == null || list.Count == 0)
@@ -715,7 +715,7 @@ public static partial class Align
 				int count = list.Count;
 				while (index < count)
 				{
-					if (list[index].Node == node1)
+					if (list[index].Node == node)
 					{
 						result = list[index].Gap;
 						break;
@@ -725,7 +725,7 @@ public static partial class Align
 				return result;
 			}
 			bool horizontal = method == TArrangerMethod.eAlign_SpreadHorizontal;
-			RT_PCB.IPCB_Text3 iPCB_Text = null;
+			RT_PCB.IPCB_Text3 hostText = null;
 			// Spreading needs at least three nodes, because the first and last ones fix the span.
 			if (base.Count < 3)
 			{
@@ -767,7 +767,7 @@ public static partial class Align
 					sameGroup = false;
 					do
 					{
-						if (nodeIndex != 0 && TryGetText(node, out iPCB_Text))
+						if (nodeIndex != 0 && TryGetText(node, out hostText))
 						{
 							TNode previous = base[nodeIndex - 1];
 							if (!TryGetText(previous, out var previousText) || GetTextGap(node, texGroupsGap) == 0)
@@ -775,7 +775,7 @@ public static partial class Align
 								// A text that starts a run is placed by its snap point rather than
 								// by its box corner. The gap is added back because the box was
 								// widened by it.
-								node.MoveTo(first.LowX + groupIndex * step - (iPCB_Text.GetState_SnapPointX() - node.LowX) + node.GetGap(), node.LowY);
+								node.MoveTo(first.LowX + groupIndex * step - (hostText.GetState_SnapPointX() - node.LowX) + node.GetGap(), node.LowY);
 							}
 							else
 							{
@@ -803,12 +803,12 @@ public static partial class Align
 					sameGroup = false;
 					do
 					{
-						if (nodeIndex != 0 && TryGetText(node, out iPCB_Text))
+						if (nodeIndex != 0 && TryGetText(node, out hostText))
 						{
 							TNode previous = base[nodeIndex - 1];
 							if (!TryGetText(previous, out var previousText) || GetTextGap(node, texGroupsGap) == 0)
 							{
-								node.MoveTo(node.LowX, first.LowY + groupIndex * step - (iPCB_Text.GetState_SnapPointY() - node.LowY) + node.GetGap());
+								node.MoveTo(node.LowX, first.LowY + groupIndex * step - (hostText.GetState_SnapPointY() - node.LowY) + node.GetGap());
 							}
 							else
 							{
@@ -1654,15 +1654,15 @@ public static partial class Align
 			{
 				return;
 			}
-			RT_PCB.IPCB_Primitive iPCB_Primitive = WrapperUtils.ConvertPrimitive(primitive);
-			if (iPCB_Primitive != null)
+			RT_PCB.IPCB_Primitive hostPrimitive = WrapperUtils.ConvertPrimitive(primitive);
+			if (hostPrimitive != null)
 			{
-				RT_PCB.IPCB_ServerInterface pCBServer = global::PCB.GlobalVars.PCBServer;
-				if (pCBServer == null)
+				RT_PCB.IPCB_ServerInterface pcbServer = global::PCB.GlobalVars.PCBServer;
+				if (pcbServer == null)
 				{
 					throw new ArgumentNullException("pcbServerInterface");
 				}
-				pCBServer.DestroyPCBObject(ref iPCB_Primitive);
+				pcbServer.DestroyPCBObject(ref hostPrimitive);
 			}
 		}
 
