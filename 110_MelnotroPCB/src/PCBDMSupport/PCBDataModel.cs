@@ -169,13 +169,13 @@ namespace PCBDMSupport
             // The rule kind decides which wrapper class gets built, so the violation's rule must
             // be an IPCBDM_Rule.
             TRuleKind ruleKind = ((IPCBDM_Rule)aDMViolation.GetProperty_Rule()).GetProperty_RuleKind();
-            IPCBDM_Primitive dMPrim = (IPCBDM_Primitive)aDMViolation;
-            Violation violationavo = GetViolation(aDMViolation, ruleKind, dMPrim);
-            if (violationavo == null)
+            IPCBDM_Primitive dmPrimitive = (IPCBDM_Primitive)aDMViolation;
+            Violation violation = GetViolation(aDMViolation, ruleKind, dmPrimitive);
+            if (violation == null)
             {
                 return;
             }
-            ((IPCBDM_ClientMapper)aDMViolation).SetClientDataHandle(violationavo.ClientDataHandler);
+            ((IPCBDM_ClientMapper)aDMViolation).SetClientDataHandle(violation.ClientDataHandler);
         }
 
         /// <summary>
@@ -183,19 +183,19 @@ namespace PCBDMSupport
         /// Violation.
         /// </summary>
         private static Violation GetViolation(IPCBDM_Violation aDMViolation, TRuleKind ruleKind,
-            IPCBDM_Primitive dMPrim)
+            IPCBDM_Primitive dmPrimitive)
         {
-            Violation violationavop = null;
+            Violation violation = null;
             switch (ruleKind)
             {
                 case TRuleKind.eRule_Clearance:
-                    violationavop = new ClearanceViolation(dMPrim);
+                    violation = new ClearanceViolation(dmPrimitive);
                     break;
                 case TRuleKind.eRule_ShortCircuit:
-                    violationavop = new ShortCircuitViolation(dMPrim);
+                    violation = new ShortCircuitViolation(dmPrimitive);
                     break;
                 case TRuleKind.eRule_RoutingTopology:
-                    violationavop = new RoutingTopologyViolation(dMPrim);
+                    violation = new RoutingTopologyViolation(dmPrimitive);
                     break;
                 case TRuleKind.eRule_Wirebond:
                     // A wirebond violation whose kind is not listed leaves the result null, and
@@ -203,26 +203,26 @@ namespace PCBDMSupport
                     switch (((IPCBDM_WirebondViolation)aDMViolation).GetProperty_Kind())
                     {
                         case TViolationKind.eViolKind_WirebondLength:
-                            violationavop = new WirebondLengthViolation(dMPrim);
+                            violation = new WirebondLengthViolation(dmPrimitive);
                             break;
                         case TViolationKind.eViolKind_WirebondWireToWireDistance:
-                            violationavop = new WirebondWireToWireViolation(dMPrim);
+                            violation = new WirebondWireToWireViolation(dmPrimitive);
                             break;
                         case TViolationKind.eViolKind_WirebondBondPadToFeatureMargin:
-                            violationavop = new WirebondMarginViolation(dMPrim);
+                            violation = new WirebondMarginViolation(dmPrimitive);
                             break;
                     }
 
                     break;
                 case TRuleKind.eRule_ZAxisClearance:
-                    violationavop = new ZAxisClearanceViolation(dMPrim);
+                    violation = new ZAxisClearanceViolation(dmPrimitive);
                     break;
                 default:
-                    violationavop = new Violation(dMPrim);
+                    violation = new Violation(dmPrimitive);
                     break;
             }
 
-            return violationavop;
+            return violation;
         }
 
       public void OnNonRefClientImplCreated([In] [MarshalAs(UnmanagedType.Interface)] IPCBDM_ClientMapper argDMPrimitive)
