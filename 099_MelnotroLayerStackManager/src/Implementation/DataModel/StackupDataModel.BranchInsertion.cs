@@ -605,8 +605,8 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                         }
                         else
                         {
-                            var nexInnerLayer = reversedLayerList.SkipWhile(l => l.Id != layer.Id).Skip(1).FirstOrDefault();
-                            if (nexInnerLayer != null && nexInnerLayer.IsIsolationCore())
+                            var nextInnerLayer = reversedLayerList.SkipWhile(l => l.Id != layer.Id).Skip(1).FirstOrDefault();
+                            if (nextInnerLayer != null && nextInnerLayer.IsIsolationCore())
                             {
                                 orientation = CopperOrientation.Below;
                             }

@@ -192,9 +192,9 @@ public partial class StackupDataModel
                 newDrillSp.StopLayerId = newStopLayerId;
                 // The copy goes right after the original span. The clamp keeps the index at or
                 // below Count, so Insert never gets an out-of-range position.
-                var indx = stack.DrillSpans.IndexByKey(drillSp.Id) + 1;
-                indx = indx > stack.DrillSpans.Count ? stack.DrillSpans.Count : indx;
-                stack.DrillSpans.Insert(indx, newDrillSp);
+                var insertIndex = stack.DrillSpans.IndexByKey(drillSp.Id) + 1;
+                insertIndex = insertIndex > stack.DrillSpans.Count ? stack.DrillSpans.Count : insertIndex;
+                stack.DrillSpans.Insert(insertIndex, newDrillSp);
                 // The original span is cleared of IsSymmetric only after the copy is inserted, so
                 // the two halves are not treated as one mirrored pair again.
                 drillSp.IsSymmetric = false;

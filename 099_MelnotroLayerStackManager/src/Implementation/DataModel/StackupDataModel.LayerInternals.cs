@@ -292,18 +292,18 @@ public partial class StackupDataModel {
    /// </summary>
    private void UpdateLayerImpl(LayerId layerId, ILayerData layerData, bool skipSymmetryIndependentProperties = false) {
 
-      Layer elibLayer = StackupImpl.GetLayer(layerId);
+      Layer targetLayer = StackupImpl.GetLayer(layerId);
       
       if (!skipSymmetryIndependentProperties) {
-         elibLayer.IsEnabled = layerData.IsEnabled;
+         targetLayer.IsEnabled = layerData.IsEnabled;
       }
       
-      if (elibLayer.IsIndependent()) {
-         UpdateLayerPropertiesImpl(elibLayer, layerData, skipSymmetryIndependentProperties, true);
+      if (targetLayer.IsIndependent()) {
+         UpdateLayerPropertiesImpl(targetLayer, layerData, skipSymmetryIndependentProperties, true);
          return;
       }
 
-      IEnumerable<Layer> layers = StackupImpl.Stacks.Select(stack => stack.Layers.GetByKey(elibLayer.Id));
+      IEnumerable<Layer> layers = StackupImpl.Stacks.Select(stack => stack.Layers.GetByKey(targetLayer.Id));
       foreach (Layer layer in layers) {
          UpdateLayerPropertiesImpl(layer, layerData, skipSymmetryIndependentProperties, true);
       }

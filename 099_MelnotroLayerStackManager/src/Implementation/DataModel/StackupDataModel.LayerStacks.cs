@@ -420,22 +420,22 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
             // An unknown or missing reference stack falls back to the start when inserting before,
             // and to the end when inserting after. For example, with 3 stacks and no reference, an
             // after-insert gives index 3.
-            int estIndex = refLayerStackId.HasValue ? this.Stackup.Stacks.IndexByKey(refLayerStackId.Value) : -1;
+            int insertIndex = refLayerStackId.HasValue ? this.Stackup.Stacks.IndexByKey(refLayerStackId.Value) : -1;
 
-            if (estIndex < 0)
+            if (insertIndex < 0)
             {
-                estIndex = insertBefore ? 0 : this.Stackup.Stacks.Count - 1;
+                insertIndex = insertBefore ? 0 : this.Stackup.Stacks.Count - 1;
             }
 
             if (!insertBefore)
             {
-                estIndex++;
+                insertIndex++;
             }
 
             var stack = new LayerStack(id ?? Guid.NewGuid());
 
             this.Document.ApiToModelMapper.Map(layerStackData, stack);
-            this.StackupImpl.Stacks.Insert(estIndex, stack);
+            this.StackupImpl.Stacks.Insert(insertIndex, stack);
 
             // If the new stack is the only one, it can become the default stack itself. In that
             // case no layers are copied into it.

@@ -487,24 +487,24 @@ public partial class StackupDataModel
         if (surfaceFinishLayer != null)
             RemoveIfUnused(surfaceFinishLayer.Id);
 
-        var lid = RemoveIfUnused(layerId.Id);
+        var layerRemoved = RemoveIfUnused(layerId.Id);
         if (symmetricSurfaceFinishLayer != null)
             RemoveIfUnused(symmetricSurfaceFinishLayer.Id);
 
-        var ok = false;
+        var symmetricLayerRemoved = false;
 
         if (symmetricLayerId != null)
         {
-            ok = RemoveIfUnused(symmetricLayerId.Value);
+            symmetricLayerRemoved = RemoveIfUnused(symmetricLayerId.Value);
         }
 
         // Transmission lines are dropped only for layers that were actually removed. References to
         // the deleted layer and its mirror from other lines are cleared afterwards.
-        if (lid)
+        if (layerRemoved)
         {
             StackupImpl.TransmissionLines.RemoveAll(tl => tl.Id.LayerId == layerId.Id);
         }
-        if (ok)
+        if (symmetricLayerRemoved)
         {
             StackupImpl.TransmissionLines.RemoveAll(tl => tl.Id.LayerId == symmetricLayerId);
         }
