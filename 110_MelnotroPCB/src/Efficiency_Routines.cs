@@ -436,15 +436,15 @@ namespace Melnotro.Pcb
             linex = default(LineType);
             LineType liney;
             liney = default(LineType);
-            bool retorno = false;
+            bool intersects = false;
 
             LineTypeConverter.TrackToLineType(track1, ref linex);
             LineTypeConverter.TrackToLineType(track2, ref liney);
             // The flag passed as true is part of the LineLineInt contract. The result comes back
-            // in retorno.
-            BaseGeometry.LineLineInt(linex, liney, true, ref point, ref retorno);
+            // in intersects.
+            BaseGeometry.LineLineInt(linex, liney, true, ref point, ref intersects);
 
-            if (retorno)
+            if (intersects)
             {
                 intersectCount = 1;
             }
@@ -454,7 +454,7 @@ namespace Melnotro.Pcb
             }
 
 
-            return retorno;
+            return intersects;
 
         }
 
@@ -588,29 +588,29 @@ namespace Melnotro.Pcb
         /// </summary>
         public static bool DoRectsIntersect(TCoordRectWrapper rect1, TCoordRectWrapper rect2)
         {
-            bool retorno = false;
+            bool intersect = false;
             if (rect1.Left > rect2.Right)
             {
-                return retorno;
+                return intersect;
             }
 
             if (rect2.Left > rect1.Right)
             {
-                return retorno;
+                return intersect;
             }
 
             if (rect1.Bottom > rect2.Top)
             {
-                return retorno;
+                return intersect;
             }
 
             if (rect2.Bottom > rect1.Top)
             {
-                return retorno;
+                return intersect;
             }
 
-            retorno = true;
-            return retorno;
+            intersect = true;
+            return intersect;
         }
 
         /// <summary>
@@ -640,16 +640,16 @@ namespace Melnotro.Pcb
         /// </summary>
         public static bool IsPointOnOrIn(TCoordRectWrapper rect,  TCoordPointWrapper point,  int hitSize)
         {
-            bool retorno;
+            bool isOnOrIn;
             if ((point.x + hitSize >= rect.Left) && (point.y + hitSize >= rect.Bottom) && (point.x - hitSize <= rect.Right) && (point.y - hitSize <= rect.Top))
             {
-                retorno = true;
+                isOnOrIn = true;
             }
             else
             {
-                retorno = false;
+                isOnOrIn = false;
             }
-            return retorno;
+            return isOnOrIn;
         }
 
         public static bool IsRectOnOrIn(TCoordRectWrapper sourceRect,  TCoordRectWrapper targetRect)
@@ -787,14 +787,14 @@ namespace Melnotro.Pcb
 
         public static bool IsZero(TCoordRectWrapper rect)
         {
-            bool retorno = false;
+            bool isZero = false;
         
             if (((rect.Bottom == 0) && (rect.Top == 0)) && ((rect.Right == 0) && (rect.Left == 0)))
             {
-                retorno = true;
+                isZero = true;
             }
 
-            return retorno;
+            return isZero;
         }
 
         public static int Area(TCoordRectWrapper rect)
