@@ -61,14 +61,14 @@ namespace Melnotro.Pcb
             // Receives the unit that String2Unit reports and is never read.
             TUnit unitStr = 0;
 
-            Boolean resultb = (parameters != null) && GetState_Parameter(parameters, name, ref valueS);
-            Int32 resulti;
-            if (resultb && Utility.String2Unit(displayUnit, valueS, out resulti, out unitStr))
+            Boolean found = (parameters != null) && GetState_Parameter(parameters, name, ref valueS);
+            Int32 parsedValue;
+            if (found && Utility.String2Unit(displayUnit, valueS, out parsedValue, out unitStr))
             {
-                value = resulti;
+                value = parsedValue;
             }
 
-            return resultb;
+            return found;
         }
 
         public static void SetState_ParameterCoord(IParameterList parameters, String name, Int32 value)
@@ -103,20 +103,20 @@ namespace Melnotro.Pcb
         public static Boolean GetState_ParameterCardinal(IWideParameterList parameters, String name, ref UInt32 value)
         {
             String valueS = null;
-            Boolean resultb = false;
+            Boolean success = false;
 
             if (parameters != null)
             {
-                resultb = parameters.GetState_Parameter(name, out valueS);
+                success = parameters.GetState_Parameter(name, out valueS);
             }
 
-            if (resultb)
+            if (success)
             {
                 // The result is true only when the parameter exists and parses as a cardinal.
-                resultb = Utility.Str2Cardinal(valueS, ref value);
+                success = Utility.Str2Cardinal(valueS, ref value);
             }
 
-            return resultb;
+            return success;
         }
 
         public static void SetState_ParameterCardinal(IWideParameterList parameters, String name, UInt32 value)
@@ -128,18 +128,18 @@ namespace Melnotro.Pcb
 
         public static Boolean GetState_Parameter(IParameterList p, String name, ref String value)
         {
-            Boolean resultb = false;
+            Boolean found = false;
 
             if (p == null)
             {
-                return resultb;
+                return found;
             }
 
             // The cast throws if p does not implement IWideParameterList, because the
             // null-conditional only covers a null reference.
-            resultb = ((IWideParameterList)p)?.GetState_Parameter(name, out value) ?? false;
+            found = ((IWideParameterList)p)?.GetState_Parameter(name, out value) ?? false;
 
-            return resultb;
+            return found;
         }
     }
 }
