@@ -117,18 +117,18 @@ namespace TeldeZa.Pcb.Helpers
             var result = new List<PcbSubstackDescription>();
             var pcbMasterLayerStack = pcbBoard.GetState_MasterStack();
             pcbBoard.GetState_MasterStack();
-            for (int svl = 0; svl < pcbMasterLayerStack.SubstackCount(); svl++)
+            for (int substackIndex = 0; substackIndex < pcbMasterLayerStack.SubstackCount(); substackIndex++)
             {
-                var pcbSubstack = pcbMasterLayerStack.GetState_Substacks(svl);
+                var pcbSubstack = pcbMasterLayerStack.GetState_Substacks(substackIndex);
                 var substack = new PcbSubstackDescription();
                 result.Add(substack);
                 // Ids are upper-cased here and for every layer, so the via span endpoint lookups
                 // below match regardless of case.
                 substack.Id = pcbSubstack.Id()?.ToUpper();
                 substack.Name = pcbSubstack.GetState_Name();
-                substack.Index = svl;
+                substack.Index = substackIndex;
                 substack.IsFlex = pcbSubstack.GetState_IsFlex();
-                substack.IsMain = svl == 0;
+                substack.IsMain = substackIndex == 0;
                 // Every substack gets the same value: true only when the stack holds zero or one
                 // substack.
                 substack.IsOnlyOne = pcbMasterLayerStack.SubstackCount() <= 1;
@@ -248,21 +248,21 @@ namespace TeldeZa.Pcb.Helpers
             // Null substacks are dropped before indexing. Index and IsMain therefore count only
             // the non-null ones.
             var lsmSubstacks = lsmDoc.GetLayerStacks().Where(s => s != null).ToList();
-            for (int svl = 0; svl < lsmSubstacks.Count; ++svl)
+            for (int substackIndex = 0; substackIndex < lsmSubstacks.Count; ++substackIndex)
             {
-                var lsmSubstack = lsmSubstacks[svl];
+                var lsmSubstack = lsmSubstacks[substackIndex];
                 var substack = new PcbSubstackDescription();
                 result.Add(substack);
                 substack.Id = lsmSubstack.GetState_Id()?.ToUpper();
                 substack.Name = lsmSubstack.GetState_Name();
-                substack.Index = svl;
+                substack.Index = substackIndex;
                 substack.IsFlex = lsmSubstack.GetState_IsFlex();
-                substack.IsMain = svl == 0;
+                substack.IsMain = substackIndex == 0;
                 substack.IsOnlyOne = lsmSubstacks.Count <= 1;
                 var lsmLayers = lsmSubstack.GetLayers().ToList();
-                for (int lvl = 0; lvl < lsmLayers.Count; ++lvl)
+                for (int layerIndex = 0; layerIndex < lsmLayers.Count; ++layerIndex)
                 {
-                    ILsmSdkLayer2 layer = lsmLayers[lvl];
+                    ILsmSdkLayer2 layer = lsmLayers[layerIndex];
                     // Disabled layers are omitted, but their index is still used up by the loop
                     // counter.
                     if (layer.GetState_IsEnabled())
@@ -275,7 +275,7 @@ namespace TeldeZa.Pcb.Helpers
                         // Unlike the board-based reader, positions here are 0-based and taken from
                         // the full layer list. Example: with Top, disabled Core, Bottom, positions
                         // are 0 and 2.
-                        lsmLayer.PositionInStack = lvl;
+                        lsmLayer.PositionInStack = layerIndex;
                         lsmLayer.Material = layer.GetState_MaterialName();
                         var thickness = layer.GetState_Thickness();
                         if (thickness.HasValue)
@@ -482,14 +482,14 @@ namespace TeldeZa.Pcb.Helpers
                 };
             }
 
-            var topSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_TopOverlay);
-            var botSildesLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_BottomOverlay);
-            if (topSildesLayer != null && botSildesLayer != null)
+            var topOverlayLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_TopOverlay);
+            var botOverlayLayer = allLayers.FirstOrDefault(t => t.V6_LayerID() == TV6_Layer.eV6_BottomOverlay);
+            if (topOverlayLayer != null && botOverlayLayer != null)
             {
                 yield return new LayerPair
                 {
-                    Top = topSildesLayer,
-                    Bottom = botSildesLayer,
+                    Top = topOverlayLayer,
+                    Bottom = botOverlayLayer,
                     Name = "Overlay"
                 };
             }
