@@ -190,8 +190,8 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
             if (tlconfig.TopRef == null && !isCoated && coatingAbovesCount > 0)
             {
                 TLLayerDrawing lastLayerDrawing = layerDrawings.Last();
-                List<TLLayerDrawing> covalayers = GetCoatingLayers(lastLayerDrawing.TopLine, coatingAbovesCount, coatingLayerHeight, false, nextOffsetY);
-                layerDrawings.AddRange(covalayers);
+                List<TLLayerDrawing> coatingLayers = GetCoatingLayers(lastLayerDrawing.TopLine, coatingAbovesCount, coatingLayerHeight, false, nextOffsetY);
+                layerDrawings.AddRange(coatingLayers);
             }
 
             if (tlconfig.TopRef != null)
@@ -235,8 +235,8 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
                 TLLayerDrawing lastLayerDrawing = layerDrawings.Last();
                 // After the loop the offset points past the last layer, so that layer's height is
                 // subtracted to align the coatings with its bottom line.
-                List<TLLayerDrawing> covalayers = GetCoatingLayers(lastLayerDrawing.BottomLine, coatingBelowsCount, coatingLayerHeight, true, nextOffsetY - lastLayerDrawing.Height);
-                layerDrawings.AddRange(covalayers);
+                List<TLLayerDrawing> coatingLayers = GetCoatingLayers(lastLayerDrawing.BottomLine, coatingBelowsCount, coatingLayerHeight, true, nextOffsetY - lastLayerDrawing.Height);
+                layerDrawings.AddRange(coatingLayers);
             }
 
             if (tlconfig.BottomRef != null)
