@@ -1419,7 +1419,7 @@ public static partial class Align
 
 		private int gridOffsetX;
 
-		private int gridoffsetY;
+		private int gridOffsetY;
 
 		private Group GetRoomObjects()
 		{
@@ -1476,7 +1476,7 @@ public static partial class Align
 		private void GetGridOffsets()
 		{
 			gridOffsetX = Align.GridOffset(Room().Getstate_x(), Board().ComponentGridSizeX);
-			gridoffsetY = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
+			gridOffsetY = Align.GridOffset(Room().Getstate_y(), Board().ComponentGridSizeY);
 		}
 
 		public ConfinementConstraint Room()
@@ -1621,7 +1621,7 @@ public static partial class Align
 			// Puts the room back at the grid offset it had when the node was built. It does not
 			// snap it onto a grid line.
 			dx = gridOffsetX - dx;
-			dy = gridoffsetY - dy;
+			dy = gridOffsetY - dy;
 			GraphicallyInvalidate(mPrimitive);
 			RoomObjectsBeginModify();
 			mPrimitive.BeginModify(true);
