@@ -185,9 +185,9 @@ namespace Melnotro.Pcb.Tools.Common {
             // The trivial union objects for this index are collected into a fresh container before
             // any of them are deregistered.
             board.TrivialUnionManager.GetAllObjectsInUnion(unionIndex, trivialUnionObjects);
-            int utoCount = trivialUnionObjects.Count();
-            for (int utoIndex = 0; utoIndex < utoCount; utoIndex++) {
-                Primitive trivialObj = trivialUnionObjects.At(utoIndex) as Primitive;
+            int trivialCount = trivialUnionObjects.Count();
+            for (int trivialIndex = 0; trivialIndex < trivialCount; trivialIndex++) {
+                Primitive trivialObj = trivialUnionObjects.At(trivialIndex) as Primitive;
                 board.CancelPrimaryWarehouseRegistration(trivialObj);
             }
             // The smart union object is deregistered only when asked for, and only if it still
