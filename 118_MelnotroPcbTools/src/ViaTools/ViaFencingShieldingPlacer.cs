@@ -570,12 +570,12 @@ namespace Melnotro.Pcb.Tools.ViaTools
 				PlaceViasSimple(board, primsToShield, guidingContour, groupId, shieldingRow, contourIndex, viaShielding, constraintAreaRect, viaPlaceCallback);
 		}
 		
-		private void PlaceVias(Board board, IEnumerable<Primitive> primsToShield, PolygonClipper_intf.IPolygon guidungPoly, int groupId, int shieldingRow, 
+		private void PlaceVias(Board board, IEnumerable<Primitive> primsToShield, PolygonClipper_intf.IPolygon guidingPolygon, int groupId, int shieldingRow, 
 				ViaShieldingSU viaShielding, TCoordRectWrapper constraintAreaRect, bool forceStaggering,
 				IEnumerable<ViaPlaceInfo> viasPlacedBefore, Action<ViaPlaceInfo> viaPlaceCallback)
 		{
-			for (int i = 0; i < guidungPoly.Count(); ++i)
-				PlaceVias(board, primsToShield, guidungPoly.GetContour(i), groupId, shieldingRow, i, viaShielding, constraintAreaRect, forceStaggering, viasPlacedBefore, viaPlaceCallback);
+			for (int i = 0; i < guidingPolygon.Count(); ++i)
+				PlaceVias(board, primsToShield, guidingPolygon.GetContour(i), groupId, shieldingRow, i, viaShielding, constraintAreaRect, forceStaggering, viasPlacedBefore, viaPlaceCallback);
 		}
 		
 		private void PlacePolyCutout(Board board, PolygonClipper_intf.IContour cutoutContour, int unionIndex, Basic.TV7_Layer placeLayer)
