@@ -487,9 +487,9 @@ namespace Melnotro.LayerStackManager.Implementation.DataModel
                     templateToRemove.Add(template);
             }
 
-            foreach (var layerStackr in templateToRemove)
+            foreach (var template in templateToRemove)
             {
-                StackupImpl.StackTemplates.RemoveByKey(layerStackr.Id);
+                StackupImpl.StackTemplates.RemoveByKey(template.Id);
             }
         }
 
