@@ -626,9 +626,9 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
                         // inside this layer.
                         if (layer.SizeRation > connectedLayerProcessedPositions)
                         {
-                            var lavelSizeOrder = layer.SizeRation - connectedLayerProcessedPositions;
+                            var rowsLeft = layer.SizeRation - connectedLayerProcessedPositions;
                             int connectedLayerCurrentOffset = 0;
-                            for (; lavelSizeOrder > 0; lavelSizeOrder--)
+                            for (; rowsLeft > 0; rowsLeft--)
                             {
                                 var processLayer = GetLayerByPosition(processedPositions + connectedLayerProcessedPositions + connectedLayerCurrentOffset, section);
                                 if (processLayer == null)
@@ -647,8 +647,8 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 
                             // The intrusion stops part way down this layer. The edge runs straight
                             // for the covered rows, then steps back out by delta for the remaining
-                            // lavelSizeOrder rows.
-                            if (lavelSizeOrder > 0)
+                            // rowsLeft rows.
+                            if (rowsLeft > 0)
                             {
                                 connectedSectionIntrusion = false;
                                 points.Add(lastPoint);
@@ -656,7 +656,7 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
                                 points.Add(lastPoint);
                                 lastPoint = new Point(lastPoint.X - delta, lastPoint.Y);
                                 points.Add(lastPoint);
-                                return new Point(lastPoint.X, lastPoint.Y + lavelSizeOrder * BoardRenderBrushService.LayerStack.Layout.ROW_HEIGHT);
+                                return new Point(lastPoint.X, lastPoint.Y + rowsLeft * BoardRenderBrushService.LayerStack.Layout.ROW_HEIGHT);
                             }
                         }
 
