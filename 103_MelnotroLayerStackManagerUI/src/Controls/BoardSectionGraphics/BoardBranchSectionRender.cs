@@ -1334,14 +1334,14 @@ namespace Melnotro.LayerStackManager.UI.Controls.BoardSectionGraphics
 				null,
 				result =>
 				{
-					if (result.VisualHit is LayerRender textRanger)
+					if (result.VisualHit is LayerRender layerRender)
 					{
-						if (textRanger.Model != null)
+						if (layerRender.Model != null)
 						{
 							// Hits on an air gap layer resolve to its whole stack, so air gaps can
 							// never be selected as layers. A LayerRender without a model keeps the
 							// hit test going.
-							selectedItem = !textRanger.Model.IsAirGap ? (BaseItemRenderer) textRanger : textRanger.LayerStackRender;
+							selectedItem = !layerRender.Model.IsAirGap ? (BaseItemRenderer) layerRender : layerRender.LayerStackRender;
 							return HitTestResultBehavior.Stop;
 						}
 					}
