@@ -118,7 +118,7 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
             double arrowOffset = 0.10 * Height;
             double textOffset = 0.15 * Height;
             double traceLayerHeight = 0.11 * Height;
-            double refernceLayerHeight = 0.08 * Height;
+            double referenceLayerHeight = 0.08 * Height;
             double coatingLayerHeight = 0.07 * Height;
 
             // Dielectric layers share whatever height is left after the trace, coating and
@@ -128,11 +128,11 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
             dielectricLayersHeight -= (coatingAbovesCount + coatingBelowsCount) * coatingLayerHeight;
             if (tlconfig.TopRef != null)
             {
-                dielectricLayersHeight -= refernceLayerHeight;
+                dielectricLayersHeight -= referenceLayerHeight;
             }
             if (tlconfig.BottomRef != null)
             {
-                dielectricLayersHeight -= refernceLayerHeight;
+                dielectricLayersHeight -= referenceLayerHeight;
             }
             // Math.Max(1, ...) avoids dividing by zero when there are no dielectric layers.
             dielectricLayersHeight /= Math.Max(1, (dielectricLargesCount + dielectricLowersCount));
@@ -199,13 +199,13 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
                 TLInternalPlaneLayerDrawing referencelayerDrawing = new TLInternalPlaneLayerDrawing()
                 {
                     Width = Width,
-                    Height = refernceLayerHeight,
+                    Height = referenceLayerHeight,
                     FillColor = ReferenceLayerColor,
                     OutlineColor = LayerOutlineColor,
                     OutlineWidth = LayerOutlineWidth
                 };
                 // The reference plane sits directly on top of the last dielectric placed above.
-                nextOffsetY -= refernceLayerHeight;
+                nextOffsetY -= referenceLayerHeight;
                 referencelayerDrawing.Drawing.MoveDrawingGroup(0, nextOffsetY);
                 layerDrawings.Add(referencelayerDrawing);
             }
@@ -244,7 +244,7 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
                 TLInternalPlaneLayerDrawing referencelayerDrawing = new TLInternalPlaneLayerDrawing()
                 {
                     Width = Width,
-                    Height = refernceLayerHeight,
+                    Height = referenceLayerHeight,
                     FillColor = ReferenceLayerColor,
                     OutlineColor = LayerOutlineColor,
                     OutlineWidth = LayerOutlineWidth

@@ -17,8 +17,8 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
     /// </summary>
     public class LayerStackPopupViewModel : DocumentViewChildViewModelBase, ILayerStackData
     {
-        public LayerStackPopupViewModel(LayerStackViewModel layertackViewModel, ILayerStack stack)
-            : base(layertackViewModel)
+        public LayerStackPopupViewModel(LayerStackViewModel layerStackViewModel, ILayerStack stack)
+            : base(layerStackViewModel)
         {
             this.SourceStack = stack;
             // Tracks this view model's own state, so any edited property enables Apply and makes

@@ -860,14 +860,14 @@ namespace Melnotro.LayerStackManager.UI.ViewModels.Board.SectionModels
             while (parentLayersToValidate.Count > 0 && sourceLayerToValidate.Count > 0)
             {
                 var parentLayer = parentLayersToValidate[0];
-                var sourseLayer = sourceLayerToValidate[0];
+                var sourceLayer = sourceLayerToValidate[0];
 
                 // Parent air gaps and outer layers are consumed without comparison, so the child's
                 // layer at that position is skipped too.
                 if (!parentLayer.IsAirGap && !parentLayer.IsOuterLayer)
-                    CompareDielectricLayers(sourseLayer, parentLayer);
+                    CompareDielectricLayers(sourceLayer, parentLayer);
                 parentLayersToValidate.Remove(parentLayer);
-                sourceLayerToValidate.Remove(sourseLayer);
+                sourceLayerToValidate.Remove(sourceLayer);
             }
         }
 
