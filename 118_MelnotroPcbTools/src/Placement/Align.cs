@@ -1463,10 +1463,10 @@ public static partial class Align
 
 		private void GetRoomAttributes()
 		{
-			Basic.TCoordRect tCoordRect = default(Basic.TCoordRect);
-			Room().GetState_BoundingRectangle(ref tCoordRect.Left, ref tCoordRect.Bottom, ref tCoordRect.Right, ref tCoordRect.Top);
-			Width = tCoordRect.Right - tCoordRect.Left;
-			Height = tCoordRect.Top - tCoordRect.Bottom;
+			Basic.TCoordRect bounds = default(Basic.TCoordRect);
+			Room().GetState_BoundingRectangle(ref bounds.Left, ref bounds.Bottom, ref bounds.Right, ref bounds.Top);
+			Width = bounds.Right - bounds.Left;
+			Height = bounds.Top - bounds.Bottom;
 			// The absolute value is taken because the signed area depends on the outline's winding
 			// direction.
 			Area = Math.Abs(Room().Region.Polyshape.GetSignedArea());
@@ -1876,7 +1876,7 @@ public static partial class Align
 		bool onlyTexts = true;
 		List<Primitive> selectedPrimitives = new List<Primitive>();
 		bool firstIsComponent = false;
-		TNodeArranger tNodeArranger = new TNodeArranger(aBoard, aPCBView_Graphical, aMethod);
+		TNodeArranger arranger = new TNodeArranger(aBoard, aPCBView_Graphical, aMethod);
 		using (BoardIterator boardIterator = new BoardIterator(aBoard))
 		{
 			boardIterator.SetState_FilterAll();
@@ -1920,7 +1920,7 @@ public static partial class Align
 				{
 					if (!item.MiscFlag1())
 					{
-						tNodeArranger.Add(new TNode(item, tNodeArranger));
+						arranger.Add(new TNode(item, arranger));
 					}
 					item.SetMiscFlag1(true);
 				}
@@ -1935,7 +1935,7 @@ public static partial class Align
 					{
 						if (!item.vComponent.MiscFlag1())
 						{
-							tNodeArranger.Add(new TComponentPrimitiveNode(item, tNodeArranger));
+							arranger.Add(new TComponentPrimitiveNode(item, arranger));
 						}
 						item.vComponent.SetMiscFlag1(true);
 					}
@@ -1943,13 +1943,13 @@ public static partial class Align
 					{
 						if (!item.MiscFlag1())
 						{
-							tNodeArranger.Add(new TNode(item, tNodeArranger));
+							arranger.Add(new TNode(item, arranger));
 						}
 						item.SetMiscFlag1(true);
 					}
 				}
 			}
-			tNodeArranger.Run();
+			arranger.Run();
 		}
 	}
 
