@@ -2686,9 +2686,9 @@ Implementation.CorrectWithZoomPrecision(ref bx1,ref by1,ref bx2,ref by2);
 
         {
 // The rectangle is copied, adjusted natively and then assigned back through the ref parameter.
-RT_PCB.TCoordRectWrapper r2 = (RT_PCB.TCoordRectWrapper)r;
+RT_PCB.TCoordRectWrapper r2 = r;
 Implementation.CorrectWithZoomPrecision(ref r2);
-r = (RT_PCB.TCoordRectWrapper)r2;
+r = r2;
 
         }
 
