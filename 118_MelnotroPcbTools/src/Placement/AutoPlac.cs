@@ -61,10 +61,10 @@ namespace Melnotro.Pcb.Tools.Placement
                 }
 
                 IPCB_Board2 lIPCB_main_board = DataModel.Wrappers.Common.Utils.GetIPCBBoard(aBoard);
-                IGlobalVariables localIGlobalVariables1 = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
+                IGlobalVariables globalVariables = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
                 lIPCB_main_board.GetState_PercentController().InitPercent("Moving components to grid... (ESC to abort)", true);
                 lIPCB_main_board.GetState_PercentController().SetTotalPercentCount(noOfComps);
-                localIGlobalVariables1.SetSystemAborted(false);
+                globalVariables.SetSystemAborted(false);
 
                 aBoard.ProcessAllComponents(primitive => ReGridComp((Comp)primitive), false);
 
@@ -380,14 +380,14 @@ namespace Melnotro.Pcb.Tools.Placement
                     Common.Utils.FindRoomObjects(false, true, lBoard, room, roomPrimitiveObjects, null, roomNeigbouringItems, primitiveObjects, false, true);
 
                     int i;
-                    int iCount = roomPrimitiveObjects.Count;
-                    for (i = 0; i < iCount; i++)
+                    int roomPrimitiveCount = roomPrimitiveObjects.Count;
+                    for (i = 0; i < roomPrimitiveCount; i++)
                     {
                         DoMoveBy(roomPrimitiveObjects[i]);
                     }
 
-                    int iCount2 = primitiveObjects.Count;
-                    for (i = 0; i < iCount2; i++)
+                    int primitiveCount = primitiveObjects.Count;
+                    for (i = 0; i < primitiveCount; i++)
                     {
                         DoMoveBy(primitiveObjects[i]);
                     }
@@ -926,7 +926,7 @@ namespace Melnotro.Pcb.Tools.Placement
             int i;
             int noof_overlaps = NoOfOverLaps(p1);
             i = 0;
-            IGlobalVariables localIGlobalVariables1 = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
+            IGlobalVariables globalVariables = Melnotro.Pcb.DataModel.Wrappers.EntryPoint.Instance.GetGlobalVariables();
 
             // The marks are reset before the loop so FindOverLap starts from a known state for
             // this component.
@@ -936,7 +936,7 @@ namespace Melnotro.Pcb.Tools.Placement
             // new overlaps; it also stops when no overlap is left or the user aborts.
             while (i < noof_overlaps)
             {
-                if (!FindOverLap(p1, ref p2) || localIGlobalVariables1.GetSystemAborted())
+                if (!FindOverLap(p1, ref p2) || globalVariables.GetSystemAborted())
                 {
                     break;
                 }
