@@ -1,7 +1,0 @@
-namespace Melnotro.Sdk.Ids.Services.EventChannels
-{
-	public interface IEventChannelToggleService
-	{
-		bool IsLogOutSyncEnabled();
-	}
-}
