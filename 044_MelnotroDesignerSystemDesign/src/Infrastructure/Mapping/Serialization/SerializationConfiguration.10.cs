@@ -1,8 +1,0 @@
-using AutoMapper;
-
-namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Serialization
-{
-	public partial class SerializationConfiguration : MapperConfiguration
-	{
-	}
-}
