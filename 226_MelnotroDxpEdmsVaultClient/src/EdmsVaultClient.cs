@@ -235,12 +235,12 @@ namespace Melnotro.Dxp.Edms.VaultClient
             // settings ask for them.
             if (!vault.IsFeatureSupported("SystemFolderSupport"))
                 return false;
-            bool flag1 = EdmsExtensions.SystemFoldersEnabled;
+            bool systemFoldersEnabled = EdmsExtensions.SystemFoldersEnabled;
             // Any missing link in the settings chain gives null, which counts as false, so the
             // global setting alone then decides.
-            bool? nullable1 = DXP.Edms.GetDxpServerManager()?.GetServersSettings()?.GetServerById(vault.GetVaultGUID())?.GetShowSystemFolders();
-            bool valueOrDefault = nullable1.GetValueOrDefault();
-            return flag1 | valueOrDefault;
+            bool? serverShowsSystemFolders = DXP.Edms.GetDxpServerManager()?.GetServersSettings()?.GetServerById(vault.GetVaultGUID())?.GetShowSystemFolders();
+            bool valueOrDefault = serverShowsSystemFolders.GetValueOrDefault();
+            return systemFoldersEnabled | valueOrDefault;
         }
 
         private void RecreateVaultClient() => vaultClient = new Lazy<Melnotro.Dxp.Edms.VaultCachingClient.VaultCachingClient>(() => GetVaultClient(vault));
