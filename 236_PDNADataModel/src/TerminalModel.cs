@@ -62,40 +62,40 @@ public static class TerminalModelUtils
     /// </summary>
     private static IList<PinObject> GetPinsByStringList(List<PinObject> sourceList, IList<string> pinStringList)
     {
-        List<PinObject> list = new List<PinObject>();
+        List<PinObject> pins = new List<PinObject>();
         if (sourceList != null && pinStringList != null)
         {
-            IList<string> list2 = pinStringList.Distinct().ToList();
-            foreach (string item in list2)
+            IList<string> distinctPinStrings = pinStringList.Distinct().ToList();
+            foreach (string pinString in distinctPinStrings)
             {
-                var descriptor = item;
+                var descriptor = pinString;
                 var uniqueId = "";
 
                 // A '|' at index 0 is ignored, and so is any split that does not give exactly four
                 // fields. The whole entry is then used as the descriptor.
-                if (item.IndexOf('|') > 0)
+                if (pinString.IndexOf('|') > 0)
                 {
-                    var split = item.Split('|');
+                    var split = pinString.Split('|');
                     if (split.Count() == 4)
                     {
                         uniqueId = split[0];
                         descriptor = split[3];
                     }
                 }
-                IEnumerable<PinObject> enumerable = sourceList.FindAll((PinObject x) => x.Descriptor == descriptor);
-                if (enumerable != null && enumerable.Count() != 0)
+                IEnumerable<PinObject> matchingPins = sourceList.FindAll((PinObject x) => x.Descriptor == descriptor);
+                if (matchingPins != null && matchingPins.Count() != 0)
                 {
-                    if (enumerable.Count() == 1)
+                    if (matchingPins.Count() == 1)
                     {
-                        list.Add(enumerable.ElementAt(0));
+                        pins.Add(matchingPins.ElementAt(0));
                     }
                     else
                     {
-                        foreach (PinObject item2 in enumerable)
+                        foreach (PinObject pin in matchingPins)
                         {
-                            if (item2.UniqueID == uniqueId)
+                            if (pin.UniqueID == uniqueId)
                             {
-                                list.Add(item2);
+                                pins.Add(pin);
                             }
                         }
 
@@ -103,14 +103,14 @@ public static class TerminalModelUtils
                         // of them are added. The final Distinct drops any that were already added.
                         if (string.IsNullOrEmpty(uniqueId))
                         {
-                            list.AddRange(enumerable);
+                            pins.AddRange(matchingPins);
                         }
                     }
                 }
             }
         }
 
-        return list.Distinct().ToList();
+        return pins.Distinct().ToList();
     }
 
     /// <summary>
