@@ -32,18 +32,17 @@ namespace Melnotro.Designer.InteractiveProperties.Providers.MBA.DataModel.ValueC
                 return DependencyProperty.UnsetValue;
             
             MeasurementSystem measurementSystem = (MeasurementSystem)parameter;
-            long? nullable1 = new long?(System.Convert.ToInt64(value));
-            long? nullable2 = nullable1;
-            long num1 = 2147483647L;
+            long? internalValue = new long?(System.Convert.ToInt64(value));
+            long noValueMarker = int.MaxValue;
             // int.MaxValue is the marker for no value; it is shown as "N/A" rather than being
             // converted to a unit.
-            if (nullable2.GetValueOrDefault() == num1 & nullable2.HasValue)
+            if (internalValue.GetValueOrDefault() == noValueMarker & internalValue.HasValue)
                 return "N/A";
             // Metric values keep three decimals and imperial values two, matching the format
             // strings below.
-            int num2 = measurementSystem == MeasurementSystem.Metric ? 3 : 2;
-            decimal? num3 = Converter.InternalToMeasurementSystem(nullable1, measurementSystem);
-            decimal d = System.Math.Round(num3.Value, num2);
+            int decimals = measurementSystem == MeasurementSystem.Metric ? 3 : 2;
+            decimal? valueInUnits = Converter.InternalToMeasurementSystem(internalValue, measurementSystem);
+            decimal d = System.Math.Round(valueInUnits.Value, decimals);
             string measurementUnitName = Converter.GetMeasurementUnitName(measurementSystem);
             IFormatProvider invariantCulture = System.Globalization.CultureInfo.InvariantCulture;
             // With '#' placeholders trailing zeros are dropped, so 1.500 is shown as "1.5"
