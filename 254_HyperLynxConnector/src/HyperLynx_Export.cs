@@ -613,21 +613,21 @@ namespace HyperLynxConnector
 			if (exportData.viewmodel.DifferentialPairs.Count > 0)
 			{
 				string text = "{DIFF_PAIR_CANDIDATES\n";
-				foreach (string text2 in exportData.viewmodel.DifferentialPairs)
+				foreach (string differentialPair in exportData.viewmodel.DifferentialPairs)
 				{
-					string[] array = text2.Trim().Split(new string[]
+					string[] netNames = differentialPair.Trim().Split(new string[]
 					{
 						" <-> "
 					}, StringSplitOptions.None);
-					if (array.Count<string>() > 1)
+					if (netNames.Count<string>() > 1)
 					{
 						text = string.Concat(new string[]
 						{
 							text,
 							"(DP NET1=",
-							array[0],
+							netNames[0],
 							" NET2=",
-							array[1],
+							netNames[1],
 							" )\n"
 						});
 					}
