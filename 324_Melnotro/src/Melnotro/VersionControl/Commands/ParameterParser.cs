@@ -327,18 +327,18 @@ public class ParameterParser : IParameterParser
 	/// </summary>
 	public bool TryGetParameterValue(string parameters, string parameterKey, out string parameterValue)
 	{
-		string[] array = parameters.Split('|');
-		foreach (string text in array)
+		string[] segments = parameters.Split('|');
+		foreach (string segment in segments)
 		{
-			string[] array2 = text.Split('=');
-			if (array2.Length != 2)
+			string[] keyAndValue = segment.Split('=');
+			if (keyAndValue.Length != 2)
 			{
 				parameterValue = null;
 				return false;
 			}
-			if (array2.First().Equals(parameterKey, StringComparison.CurrentCultureIgnoreCase))
+			if (keyAndValue.First().Equals(parameterKey, StringComparison.CurrentCultureIgnoreCase))
 			{
-				parameterValue = array2.Last();
+				parameterValue = keyAndValue.Last();
 				return true;
 			}
 		}
