@@ -91,10 +91,10 @@ namespace ADFootprintModeler.Modeler
         {
             // Calculated distance from lead end to body
             double dblLend = (m_modelDefinition.LeadSpan - m_modelDefinition.BodyWidth) / 2.0;
-            double num = m_modelDefinition.Height - m_modelDefinition.StandoffHeight;
+            double bodyHeight = m_modelDefinition.Height - m_modelDefinition.StandoffHeight;
             // Lead centre height: the middle of the body band plus half the lead thickness.
-            double num2 = m_modelDefinition.Height - (num / 2.0) + (m_modelDefinition.LeadThickness / 2.0);
-            if ((num2 <= 0.0) || (m_modelDefinition.LeadThickness <= 0.0) || (m_modelDefinition.LeadWidth <= 0.0))
+            double leadCenterHeight = m_modelDefinition.Height - (bodyHeight / 2.0) + (m_modelDefinition.LeadThickness / 2.0);
+            if ((leadCenterHeight <= 0.0) || (m_modelDefinition.LeadThickness <= 0.0) || (m_modelDefinition.LeadWidth <= 0.0))
             {
                 return;
             }
@@ -111,39 +111,39 @@ namespace ADFootprintModeler.Modeler
                 // The end leads use a shoulder halfway between the two widths: widths 0.5 and 1.5
                 // give 1.0.
                 double inner_LeadWidth = leadWidth2 - ((leadWidth2 - leadWidth1) / 2.0);
-                ADOCCWrapper.OCCShape lowLead = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, inner_LeadWidth, leadWidth1, num2, DIPLeadAlignment.eBottom);
+                ADOCCWrapper.OCCShape lowLead = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, inner_LeadWidth, leadWidth1, leadCenterHeight, DIPLeadAlignment.eBottom);
                 m_document.AddShape(lowLead);
                 m_document.SetShapeName(lowLead, "Low Lead");
                 m_document.SetShapeColor(lowLead, 0.8, 0.8, 0.8);
-                ADOCCWrapper.OCCShape highLead = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, inner_LeadWidth, leadWidth1, num2, DIPLeadAlignment.eTop);
+                ADOCCWrapper.OCCShape highLead = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, inner_LeadWidth, leadWidth1, leadCenterHeight, DIPLeadAlignment.eTop);
                 m_document.AddShape(highLead);
                 m_document.SetShapeName(highLead, "High Lead");
                 m_document.SetShapeColor(highLead, 0.8, 0.8, 0.8);
                 // Pins per row; the integer division already floors, so an odd count drops one
                 // pin.
-                int num12 = (int)Math.Floor((double)(m_modelDefinition.PinCount / 2));
-                ADOCCWrapper.OCCShape body = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, leadWidth2, leadWidth1, num2, DIPLeadAlignment.eMiddle);
+                int pinsPerRow = (int)Math.Floor((double)(m_modelDefinition.PinCount / 2));
+                ADOCCWrapper.OCCShape body = CreateDIPLead(dblLend, m_modelDefinition.LeadLength, m_modelDefinition.LeadThickness, leadWidth2, leadWidth1, leadCenterHeight, DIPLeadAlignment.eMiddle);
                 // The inner lead is only added as a part when there are more than two per row,
                 // though it is still built.
-                if (num12 > 2)
+                if (pinsPerRow > 2)
                 {
                     m_document.AddShape(body);
                     m_document.SetShapeName(body, "Inner Lead");
                     m_document.SetShapeColor(body, 0.8, 0.8, 0.8);
                 }
-                double endOverhang = getEndOverhang((m_modelDefinition.BodyLength), m_modelDefinition.Pitch, m_modelDefinition.LeadWidth, num12);
-                for (int i = 0; i < num12; i++)
+                double endOverhang = getEndOverhang((m_modelDefinition.BodyLength), m_modelDefinition.Pitch, m_modelDefinition.LeadWidth, pinsPerRow);
+                for (int i = 0; i < pinsPerRow; i++)
                 {
                     ADOCCWrapper.OCCShape occShape = body;
                     // Rows of two or more use the low lead first and the high lead last; a single
                     // pin uses the inner lead.
-                    if (num12 >= 2)
+                    if (pinsPerRow >= 2)
                     {
                         if (i == 0)
                         {
                             occShape = lowLead;
                         }
-                        else if (i == (num12 - 1))
+                        else if (i == (pinsPerRow - 1))
                         {
                             occShape = highLead;
                         }
@@ -151,8 +151,8 @@ namespace ADFootprintModeler.Modeler
                     ADOCCWrapper.Transform transform3 = new ADOCCWrapper.Transform();
                     transform3.Multiply(globalTrsf);
                     ADOCCWrapper.Transform transform4 = new ADOCCWrapper.Transform();
-                    double num14 = endOverhang + (m_modelDefinition.Pitch * i);
-                    transform4.SetTranslate(new ADOCCWrapper.Vec3D((m_modelDefinition.LeadThickness / 2.0), num14, 0.0));
+                    double pinOffset = endOverhang + (m_modelDefinition.Pitch * i);
+                    transform4.SetTranslate(new ADOCCWrapper.Vec3D((m_modelDefinition.LeadThickness / 2.0), pinOffset, 0.0));
                     transform3.Multiply(transform4);
                     m_document.AddShape(assembly, occShape, transform3);
                     ADOCCWrapper.Transform transform5 = new ADOCCWrapper.Transform();
