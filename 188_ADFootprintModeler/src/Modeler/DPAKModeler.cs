@@ -82,21 +82,21 @@ namespace ADFootprintModeler.Modeler
         {
             // Calculated distance from lead end to body
             double dblLend = m_modelDefinition.LeadSpan - m_modelDefinition.BodyLength - m_modelDefinition.TabOverhang;
-            double num = m_modelDefinition.Height - m_modelDefinition.StandoffHeight;
+            double bodyHeight = m_modelDefinition.Height - m_modelDefinition.StandoffHeight;
             // distance to CL of pin
-            double num2 = m_modelDefinition.Height - (num / 2.0) + (m_modelDefinition.LeadThickness / 2.0);
+            double leadCenterHeight = m_modelDefinition.Height - (bodyHeight / 2.0) + (m_modelDefinition.LeadThickness / 2.0);
             int pinCount = m_modelDefinition.PinCount;
-            var body = CreatePin(dblLend, m_modelDefinition.LeadLength, 0, Math.PI / 18.0, m_modelDefinition.LeadThickness, m_modelDefinition.LeadWidth, num2);
+            var body = CreatePin(dblLend, m_modelDefinition.LeadLength, 0, Math.PI / 18.0, m_modelDefinition.LeadThickness, m_modelDefinition.LeadWidth, leadCenterHeight);
             m_document.AddShape(body);
             m_document.SetShapeName(body, "Lead");
             m_document.SetShapeColor(body, 0.8, 0.8, 0.8);
             char[] separator = new char[] { ',' };
             // Splitting always yields at least one entry, so the trimmed-stub part is always
             // added.
-            string[] strArray = m_modelDefinition.TrimmedPins.Split(separator);
+            string[] trimmedPinNumbers = m_modelDefinition.TrimmedPins.Split(separator);
             // A negative length makes the stub box reach half the lead reach back toward the body.
             var trimmedBody = this.m_shapeManager.CreateBox(-dblLend / 2.0, m_modelDefinition.LeadWidth, m_modelDefinition.LeadThickness);
-            if (strArray.Count() > 0)
+            if (trimmedPinNumbers.Count() > 0)
             {
                 m_document.AddShape(trimmedBody);
                 m_document.SetShapeName(trimmedBody, "Trimmed Lead");
@@ -107,15 +107,15 @@ namespace ADFootprintModeler.Modeler
             {
                 // Pins are numbered from the far end: with 3 pins, i = 0 tests pin "3". Entries
                 // with spaces never match.
-                if (strArray.Contains(Convert.ToString((pinCount - i))))
+                if (trimmedPinNumbers.Contains(Convert.ToString((pinCount - i))))
                 {
                     ADOCCWrapper.Transform transform = new ADOCCWrapper.Transform();
                     transform.Multiply(globalTrsf);
                     ADOCCWrapper.Transform transform2 = new ADOCCWrapper.Transform();
                     // The stub box starts at its corner, so it is moved back by half a lead width
                     // to centre it on the pitch.
-                    double num7 = endOverhang + m_modelDefinition.Pitch * i - m_modelDefinition.LeadWidth / 2.0;
-                    transform2.SetTranslate(new ADOCCWrapper.Vec3D(0, num7, num2 - m_modelDefinition.LeadThickness));
+                    double stubOffset = endOverhang + m_modelDefinition.Pitch * i - m_modelDefinition.LeadWidth / 2.0;
+                    transform2.SetTranslate(new ADOCCWrapper.Vec3D(0, stubOffset, leadCenterHeight - m_modelDefinition.LeadThickness));
                     transform.Multiply(transform2);
                     m_document.AddShape(assembly, trimmedBody, transform);
                 }
@@ -125,8 +125,8 @@ namespace ADFootprintModeler.Modeler
                     ADOCCWrapper.Transform transform3 = new ADOCCWrapper.Transform();
                     transform3.Multiply(globalTrsf);
                     ADOCCWrapper.Transform transform4 = new ADOCCWrapper.Transform();
-                    double num14 = endOverhang + (m_modelDefinition.Pitch * i);
-                    transform4.SetTranslate(new ADOCCWrapper.Vec3D(0, num14, 0.0));
+                    double pinOffset = endOverhang + (m_modelDefinition.Pitch * i);
+                    transform4.SetTranslate(new ADOCCWrapper.Vec3D(0, pinOffset, 0.0));
                     transform3.Multiply(transform4);
                     ADOCCWrapper.Transform transform5 = new ADOCCWrapper.Transform();
                     // Full leads are turned half a turn so they point out on the side away from
