@@ -70,22 +70,22 @@ namespace ADFootprintModeler.Modeler
 		{
 			// Pin and pad thickness equals the standoff; with no standoff a 0.001 minimum keeps
 			// the prisms from being flat.
-			double num1 = 0.001;
+			double pinThickness = 0.001;
 			if (this.m_modelDefinition.StandoffHeight > 0.0)
-				num1 = this.m_modelDefinition.StandoffHeight;
+				pinThickness = this.m_modelDefinition.StandoffHeight;
 			// Size of the corner cut on the thermal pad outline; the pad is drawn only when both
 			// sides exceed it, so the five-point outline stays convex.
-			double num2 = 0.35;
-			if (this.m_modelDefinition.ThermalLength > num2 && this.m_modelDefinition.ThermalWidth > num2)
+			double cornerCut = 0.35;
+			if (this.m_modelDefinition.ThermalLength > cornerCut && this.m_modelDefinition.ThermalWidth > cornerCut)
 			{
 				PointList startWire = new PointList();
 				startWire.Add(new Point3D(0.0, 0.0, 0.0));
 				startWire.Add(new Point3D(this.m_modelDefinition.ThermalWidth, 0.0, 0.0));
 				startWire.Add(new Point3D(this.m_modelDefinition.ThermalWidth, this.m_modelDefinition.ThermalLength, 0.0));
-				startWire.Add(new Point3D(num2, this.m_modelDefinition.ThermalLength, 0.0));
-				startWire.Add(new Point3D(0.0, this.m_modelDefinition.ThermalLength - num2, 0.0));
+				startWire.Add(new Point3D(cornerCut, this.m_modelDefinition.ThermalLength, 0.0));
+				startWire.Add(new Point3D(0.0, this.m_modelDefinition.ThermalLength - cornerCut, 0.0));
 				OCCShape shape = this.m_shapeManager.CreateFace(startWire);
-				OCCShape prism = this.m_shapeManager.CreatePrism(shape, new Vec3D(0.0, 0.0, num1));
+				OCCShape prism = this.m_shapeManager.CreatePrism(shape, new Vec3D(0.0, 0.0, pinThickness));
 				this.m_document.AddShape(prism, "Thermal Shape", 0.8, 0.8, 0.8);
 				Transform trsf = new Transform();
 				// The pad is centred on the origin; without a standoff it is pushed down by its
@@ -93,78 +93,78 @@ namespace ADFootprintModeler.Modeler
 				if (this.m_modelDefinition.StandoffHeight > 0.0)
 					trsf.SetTranslate(new Vec3D(-this.m_modelDefinition.ThermalWidth / 2.0, -this.m_modelDefinition.ThermalLength / 2.0, 0.0));
 				else
-					trsf.SetTranslate(new Vec3D(-this.m_modelDefinition.ThermalWidth / 2.0, -this.m_modelDefinition.ThermalLength / 2.0, -num1));
+					trsf.SetTranslate(new Vec3D(-this.m_modelDefinition.ThermalWidth / 2.0, -this.m_modelDefinition.ThermalLength / 2.0, -pinThickness));
 				this.m_document.AddShape(this.assembly, prism, trsf);
 			}
 			int pinCount = this.m_modelDefinition.PinCount;
 			if (pinCount == 0)
 				return;
 			// Horizontal foot of each pin, moved inward by LeadPullBack along X.
-			OCCShape shape1 = this.CreateRetangleFace(this.m_modelDefinition.LeadLength, this.m_modelDefinition.LeadWidth);
-			if (this.m_shapeManager.IsValid(shape1))
+			OCCShape footShape = this.CreateRetangleFace(this.m_modelDefinition.LeadLength, this.m_modelDefinition.LeadWidth);
+			if (this.m_shapeManager.IsValid(footShape))
 			{
 				Transform trsf = new Transform();
 				trsf.SetTranslate(new Vec3D(this.m_modelDefinition.LeadPullBack, 0.0, 0.0));
-				this.m_shapeManager.TransformShape(shape1, trsf);
-				if (num1 != 0.0)
-					shape1 = this.m_shapeManager.CreatePrism(shape1, new Vec3D(0.0, 0.0, num1));
+				this.m_shapeManager.TransformShape(footShape, trsf);
+				if (pinThickness != 0.0)
+					footShape = this.m_shapeManager.CreatePrism(footShape, new Vec3D(0.0, 0.0, pinThickness));
 			}
-			double val1 = 0.2;
+			double uprightLength = 0.2;
 			// Vertical part of the pin, 0.2 long, rotated 270 degrees about Y so it stands upright
 			// at the body edge; the -0.001 X offset keeps it from touching the foot face exactly.
-			OCCShape shape2 = this.CreateRetangleFace(val1, this.m_modelDefinition.LeadWidth);
-			if (this.m_shapeManager.IsValid(shape2))
+			OCCShape uprightShape = this.CreateRetangleFace(uprightLength, this.m_modelDefinition.LeadWidth);
+			if (this.m_shapeManager.IsValid(uprightShape))
 			{
 				Transform trsf1 = new Transform();
-				trsf1.SetTranslate(new Vec3D(this.m_modelDefinition.LeadPullBack - 0.001, 0.0, num1));
+				trsf1.SetTranslate(new Vec3D(this.m_modelDefinition.LeadPullBack - 0.001, 0.0, pinThickness));
 				Transform trsf2 = new Transform();
 				trsf2.SetRotate(new Point3D(0.0, 0.0, 0.0), new Vec3D(0.0, 1.0, 0.0), Math.PI * 3.0 / 2.0);
 				trsf1.Multiply(trsf2);
-				this.m_shapeManager.TransformShape(shape2, trsf1);
+				this.m_shapeManager.TransformShape(uprightShape, trsf1);
 			}
 			// Foot and upright are grouped into one compound so a single shape is reused for every
 			// pin instance.
-			OCCShape shape3 = this.m_shapeManager.CreateCompound();
-			this.m_shapeManager.AddToMainShape(shape3, shape1);
-			this.m_shapeManager.AddToMainShape(shape3, shape2);
-			if (this.m_shapeManager.IsValid(shape3))
+			OCCShape pinShape = this.m_shapeManager.CreateCompound();
+			this.m_shapeManager.AddToMainShape(pinShape, footShape);
+			this.m_shapeManager.AddToMainShape(pinShape, uprightShape);
+			if (this.m_shapeManager.IsValid(pinShape))
 			{
-				this.m_document.AddShape(shape3);
-				this.m_document.SetShapeName(shape3, "Pin Shape");
-				this.m_document.SetShapeColor(shape3, 0.8, 0.8, 0.8);
+				this.m_document.AddShape(pinShape);
+				this.m_document.SetShapeName(pinShape, "Pin Shape");
+				this.m_document.SetShapeColor(pinShape, 0.8, 0.8, 0.8);
 				// For odd counts the left row gets the extra pin, e.g. 9 pins gives 5 left and 4
 				// right.
-				int num3 = pinCount / 2;
-				int num4 = pinCount - num3;
-				double endOverhang1 = this.getEndOverhang(this.m_modelDefinition.BodyLength, this.m_modelDefinition.Pitch, this.m_modelDefinition.LeadWidth, num4);
-				for (int index = 0; index < num4; ++index)
+				int rightRowPins = pinCount / 2;
+				int leftRowPins = pinCount - rightRowPins;
+				double endOverhang1 = this.getEndOverhang(this.m_modelDefinition.BodyLength, this.m_modelDefinition.Pitch, this.m_modelDefinition.LeadWidth, leftRowPins);
+				for (int index = 0; index < leftRowPins; ++index)
 				{
 					Transform trsf1 = new Transform();
 					trsf1.Multiply(this.globalTrsf);
 					Transform trsf2 = new Transform();
 					// Left-row pins step up in Y by Pitch, shifted down by half the lead width so
 					// the pin centre sits on the pitch position.
-					double num5 = endOverhang1 + this.m_modelDefinition.Pitch * (double)index - this.m_modelDefinition.LeadWidth / 2.0;
-					trsf2.SetTranslate(new Vec3D(0.0, num5, 0.0));
+					double pinOffset = endOverhang1 + this.m_modelDefinition.Pitch * (double)index - this.m_modelDefinition.LeadWidth / 2.0;
+					trsf2.SetTranslate(new Vec3D(0.0, pinOffset, 0.0));
 					trsf1.Multiply(trsf2);
-					this.m_document.AddShape(this.assembly, shape3, trsf1);
+					this.m_document.AddShape(this.assembly, pinShape, trsf1);
 				}
-				double endOverhang2 = this.getEndOverhang(this.m_modelDefinition.BodyLength, this.m_modelDefinition.Pitch, this.m_modelDefinition.LeadWidth, num3);
-				for (int index = 0; index < num3; ++index)
+				double endOverhang2 = this.getEndOverhang(this.m_modelDefinition.BodyLength, this.m_modelDefinition.Pitch, this.m_modelDefinition.LeadWidth, rightRowPins);
+				for (int index = 0; index < rightRowPins; ++index)
 				{
 					Transform trsf1 = new Transform();
 					trsf1.Multiply(this.globalTrsf);
 					Transform trsf2 = new Transform();
-					double num5 = endOverhang2 + this.m_modelDefinition.Pitch * (double)index + this.m_modelDefinition.LeadWidth / 2.0;
+					double pinOffset = endOverhang2 + this.m_modelDefinition.Pitch * (double)index + this.m_modelDefinition.LeadWidth / 2.0;
 					// Right-row pins are placed at the body's far X edge and turned 180 degrees
 					// about Z, so they face outward; the rotation flips the lead width, hence the
 					// plus sign.
-					trsf2.SetTranslate(new Vec3D(this.m_modelDefinition.BodyWidth, num5, 0.0));
+					trsf2.SetTranslate(new Vec3D(this.m_modelDefinition.BodyWidth, pinOffset, 0.0));
 					trsf1.Multiply(trsf2);
 					Transform trsf3 = new Transform();
 					trsf3.SetRotate(new Point3D(0.0, 0.0, 0.0), new Vec3D(0.0, 0.0, 1.0), Math.PI);
 					trsf1.Multiply(trsf3);
-					this.m_document.AddShape(this.assembly, shape3, trsf1);
+					this.m_document.AddShape(this.assembly, pinShape, trsf1);
 				}
 			}
 		}
