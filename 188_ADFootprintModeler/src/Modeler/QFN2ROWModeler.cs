@@ -60,23 +60,23 @@ namespace ADFootprintModeler.Modeler
 			childTransform.SetRotate(new Point3D(0.0, 0.0, 0.0), new Vec3D(0.0, 0.0, 1.0), -Math.PI / 2.0);
 			// Start offsets per row: horizontal rows subtract half the lead width, vertical rows
 			// add it, matching the rotated pin footprint.
-			double num1 = getEndOverhang(_modelDefinition.BodyWidth, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountE) - _modelDefinition.LeadWidth / 2.0;
-			double num2 = getEndOverhang(_modelDefinition.BodyWidth, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountE2) - _modelDefinition.LeadWidth / 2.0;
-			double num3 = getEndOverhang(_modelDefinition.BodyLength, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountD) + _modelDefinition.LeadWidth / 2.0;
-			double num4 = getEndOverhang(_modelDefinition.BodyLength, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountD2) + _modelDefinition.LeadWidth / 2.0;
+			double outerHorizontalStart = getEndOverhang(_modelDefinition.BodyWidth, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountE) - _modelDefinition.LeadWidth / 2.0;
+			double innerHorizontalStart = getEndOverhang(_modelDefinition.BodyWidth, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountE2) - _modelDefinition.LeadWidth / 2.0;
+			double outerVerticalStart = getEndOverhang(_modelDefinition.BodyLength, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountD) + _modelDefinition.LeadWidth / 2.0;
+			double innerVerticalStart = getEndOverhang(_modelDefinition.BodyLength, _modelDefinition.Pitch, _modelDefinition.LeadWidth, _modelDefinition.PinCountD2) + _modelDefinition.LeadWidth / 2.0;
 			double rowSpacing = _modelDefinition.RowSpacing;
 			// Order: bottom outer, bottom inner, top inner, top outer, then left outer, left
 			// inner, right inner, right outer; inner rows sit RowSpacing in from the outer ones.
 			PinsOrder[] pinsOrderArray = new PinsOrder[8]
 			{
-				new PinsOrder(num1, 0.0, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE, new Transform()),
-				new PinsOrder(num2, rowSpacing, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE2, new Transform()),
-				new PinsOrder(num2, _modelDefinition.BodyLength - _modelDefinition.LeadLength - rowSpacing, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE2, new Transform()),
-				new PinsOrder(num1, _modelDefinition.BodyLength - _modelDefinition.LeadLength, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE, new Transform()),
-				new PinsOrder(0.0, num3, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD, childTransform),
-				new PinsOrder(rowSpacing, num4, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD2, childTransform),
-				new PinsOrder(_modelDefinition.BodyLength - rowSpacing - _modelDefinition.LeadLength, num4, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD2, childTransform),
-				new PinsOrder(_modelDefinition.BodyLength - _modelDefinition.LeadLength, num3, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD, childTransform)
+				new PinsOrder(outerHorizontalStart, 0.0, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE, new Transform()),
+				new PinsOrder(innerHorizontalStart, rowSpacing, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE2, new Transform()),
+				new PinsOrder(innerHorizontalStart, _modelDefinition.BodyLength - _modelDefinition.LeadLength - rowSpacing, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE2, new Transform()),
+				new PinsOrder(outerHorizontalStart, _modelDefinition.BodyLength - _modelDefinition.LeadLength, _modelDefinition.Pitch, Direction.Horizontal, _modelDefinition.PinCountE, new Transform()),
+				new PinsOrder(0.0, outerVerticalStart, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD, childTransform),
+				new PinsOrder(rowSpacing, innerVerticalStart, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD2, childTransform),
+				new PinsOrder(_modelDefinition.BodyLength - rowSpacing - _modelDefinition.LeadLength, innerVerticalStart, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD2, childTransform),
+				new PinsOrder(_modelDefinition.BodyLength - _modelDefinition.LeadLength, outerVerticalStart, _modelDefinition.Pitch, Direction.Vertical, _modelDefinition.PinCountD, childTransform)
 			};
 			foreach (PinsOrder pinsOrder in pinsOrderArray)
 			{
