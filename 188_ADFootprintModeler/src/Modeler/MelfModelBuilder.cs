@@ -31,11 +31,11 @@ namespace ADFootprintModeler.Modeler
             string polarity = "";
             // The polarity is read from the "PinCount" parameter. int.Parse throws on a
             // non-numeric value instead of returning false.
-            var result1 = result && DXP.CParameterList.GetStateParameterAsString("PinCount", out polarity);
+            var loaded = result && DXP.CParameterList.GetStateParameterAsString("PinCount", out polarity);
 
-            if (result1)
+            if (loaded)
                 _polarity = int.Parse(polarity);
-            return result1;
+            return loaded;
         }
     }
 

@@ -32,14 +32,14 @@ namespace ADFootprintModeler.Modeler
         public bool LoadModelParameters(string parameter)
 		{
 			DXP.CParameterList.SetState(parameter);
-			int result = 0;
+			int markLocation = 0;
 			// Reading stops at the first missing parameter; the later fields then keep their
 			// previous values.
-			bool num2 = GetParameterAsDouble("Height", out Height) && GetParameterAsDouble("StandoffHeight", out StandoffHeight) && GetParameterAsDouble("BodyWidth", out BodyWidth) && GetParameterAsDouble("bodyLength", out BodyLength) && GetParameterAsDouble("ChamferCorner", out ChamferCorner) && GetParameterAsDouble("ThermalWidth", out ThermalWidth) && GetParameterAsDouble("ThermalLength", out ThermalLength) && GetParameterAsDouble("LeadWidth", out LeadWidth) && GetParameterAsDouble("LeadLength", out LeadLength) && GetParameterAsDouble("PinHeight", out PinHeight) && GetParameterAsDouble("PitchE", out PitchE) && GetParameterAsDouble("PitchD", out PitchD) && GetParameterAsInt("PinCountE", out PinCountE) && GetParameterAsInt("PinCountD", out PinCountD) && GetParameterAsInt("MarkLocation", out result);
+			bool loaded = GetParameterAsDouble("Height", out Height) && GetParameterAsDouble("StandoffHeight", out StandoffHeight) && GetParameterAsDouble("BodyWidth", out BodyWidth) && GetParameterAsDouble("bodyLength", out BodyLength) && GetParameterAsDouble("ChamferCorner", out ChamferCorner) && GetParameterAsDouble("ThermalWidth", out ThermalWidth) && GetParameterAsDouble("ThermalLength", out ThermalLength) && GetParameterAsDouble("LeadWidth", out LeadWidth) && GetParameterAsDouble("LeadLength", out LeadLength) && GetParameterAsDouble("PinHeight", out PinHeight) && GetParameterAsDouble("PitchE", out PitchE) && GetParameterAsDouble("PitchD", out PitchD) && GetParameterAsInt("PinCountE", out PinCountE) && GetParameterAsInt("PinCountD", out PinCountD) && GetParameterAsInt("MarkLocation", out markLocation);
 		    // The mark location is set even when loading failed, using 0 if MarkLocation was not
 		    // read.
-		    PinMarkLocation = (MarkLocation)result;
-		    return num2;
+		    PinMarkLocation = (MarkLocation)markLocation;
+		    return loaded;
 		}
     }
 }
