@@ -220,13 +220,13 @@ namespace HyperLynxConnector.WPF
             foreach (dynamic comp in viewModel.ComponentsRows) {
                 if (comp.T != null && comp.T == "R") {
                     if (!string.IsNullOrEmpty(comp.Value)) {
-                        var flag = true;
+                        var isNewValue = true;
                         foreach (dynamic res in viewModel.PIResistorsValues)
                             if (res.Name == comp.Value) {
-                                flag = false;
+                                isNewValue = false;
                                 break;
                             }
-                        if (flag)
+                        if (isNewValue)
                             viewModel.PIResistorsValues.Add(new PIRow { Name = comp.Value, Value = Commands.TryResistorValue(comp.Value), Checked = false });
                     }
                 }
@@ -277,7 +277,7 @@ namespace HyperLynxConnector.WPF
             {
                 dynamic item = viewModel.ComponentsRows[n];
 
-                bool flag = false;
+                bool isMapped = false;
                 var refdes = (string)item.RefDes;
                 if (!string.IsNullOrEmpty(refdes) && refdes.IndexOfAny(Path.GetInvalidFileNameChars()) == -1)
                 {
@@ -296,11 +296,11 @@ namespace HyperLynxConnector.WPF
                                 item.Type = mapRow.Type;
                                 item.Value = Commands.ConvertValue(mapRow.T, item.Value);
                             }
-                            flag = true;
+                            isMapped = true;
                         }
                     }
 
-                    if (!flag)
+                    if (!isMapped)
                     {
                         item.T = "";
                         item.Type = "";
@@ -956,39 +956,39 @@ namespace HyperLynxConnector.WPF
                 if (key == null) {
                     return "";
                 }
-                var flag = false;
-                foreach (var key2 in key.GetSubKeyNames()) {
-                    using (RegistryKey key3 = key.OpenSubKey(key2)) {
-                        if (key3 != null) {
-                            foreach (var version in key3.GetValueNames()) {
+                var versionFound = false;
+                foreach (var subKeyName in key.GetSubKeyNames()) {
+                    using (RegistryKey subKey = key.OpenSubKey(subKeyName)) {
+                        if (subKey != null) {
+                            foreach (var version in subKey.GetValueNames()) {
                                 if (version.Equals("Build")) {
-                                    if (MelnotroVersionStr.Equals(key3.GetValue(version))) {
-                                        flag = true;
+                                    if (MelnotroVersionStr.Equals(subKey.GetValue(version))) {
+                                        versionFound = true;
                                     }
                                 }
                                 // UniqueID counts only if it is listed after Build within the same
                                 // key; if it comes first, this key yields no Build and the loop
                                 // stops without a result.
-                                if (flag && version.Equals("UniqueID")) {
-                                    Build = (string)key3.GetValue(version);
+                                if (versionFound && version.Equals("UniqueID")) {
+                                    Build = (string)subKey.GetValue(version);
                                     break;
                                 }
                             }
                         }
                     }
-                    if (flag) {
+                    if (versionFound) {
                         break;
                     }
                 }
             }
             if (string.IsNullOrEmpty(Build)) return "";
-            using (RegistryKey key5 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Melnotro\\Melnotro Designer " + Build + "\\DesignExplorer\\Preferences\\Client\\Client Preferences")) {
-                var name01 = key5?.GetValue("UIThemeName");
-                            if (name01 != null) return name01.ToString();
+            using (RegistryKey preferencesKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Melnotro\\Melnotro Designer " + Build + "\\DesignExplorer\\Preferences\\Client\\Client Preferences")) {
+                var themeName = preferencesKey?.GetValue("UIThemeName");
+                            if (themeName != null) return themeName.ToString();
             }
-            using (RegistryKey key5 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Melnotro\\Melnotro Designer NET 6 " + Build + "\\DesignExplorer\\Preferences\\Client\\Client Preferences")) {
-                var name02 = key5?.GetValue("UIThemeName");
-                if (name02 != null) return name02.ToString();
+            using (RegistryKey preferencesKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Melnotro\\Melnotro Designer NET 6 " + Build + "\\DesignExplorer\\Preferences\\Client\\Client Preferences")) {
+                var themeName = preferencesKey?.GetValue("UIThemeName");
+                if (themeName != null) return themeName.ToString();
             }
             return "";
         }
