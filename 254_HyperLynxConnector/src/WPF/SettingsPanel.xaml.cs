@@ -118,14 +118,14 @@ namespace HyperLynxConnector.WPF
             foreach (string fd in viewModel.ibis_folder_list.Keys)
             {
                 var fdname = fd;
-                var flag = false;
+                var withSubfolders = false;
                 if (fd.EndsWith("library"))
                 {
                     fdname = fd.Substring(0, fd.Length - "library".Length);
-                    flag = true;
+                    withSubfolders = true;
                 }
                 var directory = new DirectoryInfo(fdname);
-                if (flag)
+                if (withSubfolders)
                 {
                     BuildTree(directory, viewModel.ibis_folder_list2, true);
                 }
@@ -202,10 +202,10 @@ namespace HyperLynxConnector.WPF
             // Capacitor" is written as "C=2".
             foreach (string t in viewModel.Mappings_list)
             {
-                string[] b = t.Split('=');
-                if (b.Count() > 1)
+                string[] designatorAndType = t.Split('=');
+                if (designatorAndType.Count() > 1)
                 {
-                    mappings_txt += "\n" + b[0].Trim() + "=" + Convertcode(b[1].Trim());
+                    mappings_txt += "\n" + designatorAndType[0].Trim() + "=" + Convertcode(designatorAndType[1].Trim());
                 }
             }
             int i = 0;
@@ -558,10 +558,10 @@ namespace HyperLynxConnector.WPF
             int i = 0;
             foreach (string mapp in viewModel.Mappings_list)
             {
-                string[] b = mapp.Split('=');
-                if (b.Count() > 0)
+                string[] designatorAndType = mapp.Split('=');
+                if (designatorAndType.Count() > 0)
                 {
-                    if (Text_Ref.Text == b[0].Trim())
+                    if (Text_Ref.Text == designatorAndType[0].Trim())
                     {
                         if (IC.IsChecked.Value) viewModel.Mappings_list[i] = Text_Ref.Text + " = IC";
                         if (Resistor.IsChecked.Value) viewModel.Mappings_list[i] = Text_Ref.Text + " = Resistor";
@@ -596,19 +596,19 @@ namespace HyperLynxConnector.WPF
         {
             if (MapList.SelectedItem == null) return;
             string maplist = MapList.SelectedItem.ToString();
-            string[] text = maplist.Split('=');
-            if (text.Count() > 1)
+            string[] designatorAndType = maplist.Split('=');
+            if (designatorAndType.Count() > 1)
             {
-                if (text[0] != null) Text_Ref.Text = text[0].Trim();
-                if (text[1] != null)
+                if (designatorAndType[0] != null) Text_Ref.Text = designatorAndType[0].Trim();
+                if (designatorAndType[1] != null)
                 {
-                    if (text[1].Trim() == "IC") IC.IsChecked = true;
-                    if (text[1].Trim() == "Resistor") Resistor.IsChecked = true;
-                    if (text[1].Trim() == "Capacitor") Capacitor.IsChecked = true;
-                    if (text[1].Trim() == "Inductor") Inductor.IsChecked = true;
-                    if (text[1].Trim() == "Bead") FerriteBead.IsChecked = true;
-                    if (text[1].Trim() == "Connector") Connector.IsChecked = true;
-                    if (text[1].Trim() == "Test Point") TestPoint.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "IC") IC.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Resistor") Resistor.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Capacitor") Capacitor.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Inductor") Inductor.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Bead") FerriteBead.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Connector") Connector.IsChecked = true;
+                    if (designatorAndType[1].Trim() == "Test Point") TestPoint.IsChecked = true;
                 }
             }
         }
