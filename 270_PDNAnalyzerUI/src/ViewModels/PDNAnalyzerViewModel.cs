@@ -1474,8 +1474,8 @@ namespace PDNAnalyzer.UI.ViewModels
                 this.IsSimulationFailed = false;
                 this.SimulationOutdated = false;
 
-                string text = networkViewModelsWithOutdatedResults.Length > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
-                this.CountOutdatedNetsString = $"{networkViewModelsWithOutdatedResults.Length} {text}";
+                string netsWord = networkViewModelsWithOutdatedResults.Length > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
+                this.CountOutdatedNetsString = $"{networkViewModelsWithOutdatedResults.Length} {netsWord}";
 
                 return;
             }
@@ -1493,8 +1493,8 @@ namespace PDNAnalyzer.UI.ViewModels
                                                                                                                .AnalyzeResult.Passed)
                                                                                                    .ToArray();
 
-                string text = notPassedNetworkViewModels.Length > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
-                this.CountFailedSimulationResults = $"{notPassedNetworkViewModels.Length} {text}";
+                string netsWord = notPassedNetworkViewModels.Length > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
+                this.CountFailedSimulationResults = $"{notPassedNetworkViewModels.Length} {netsWord}";
 
                 this.FailedNetsString = string.Join(
                     ", ",
@@ -1535,20 +1535,20 @@ namespace PDNAnalyzer.UI.ViewModels
 
             if (outdatedSources != 0)
             {
-                string text = outdatedSources > 1 ? Resource.PDNAnalyzer_SourcesText : Resource.PDNAnalyzer_SourceText;
-                this.CountOutdatedComponentsString += $"{outdatedSources} {text}";
+                string sourcesWord = outdatedSources > 1 ? Resource.PDNAnalyzer_SourcesText : Resource.PDNAnalyzer_SourceText;
+                this.CountOutdatedComponentsString += $"{outdatedSources} {sourcesWord}";
             }
 
             if (outdatedLoads != 0)
             {
-                string text = outdatedLoads > 1 ? Resource.PDNAnalyzer_LoadsText : Resource.PDNAnalyzer_LoadText;
+                string loadsWord = outdatedLoads > 1 ? Resource.PDNAnalyzer_LoadsText : Resource.PDNAnalyzer_LoadText;
 
                 // Both counts share one line separated by a comma, for example "2 sources, 1
                 // load". The string is appended to, so it relies on being cleared first by
                 // UpdateStatusMessages.
                 this.CountOutdatedComponentsString += outdatedSources != 0
-                                                          ? $", {outdatedLoads} {text}"
-                                                          : $"{outdatedLoads} {text}";
+                                                          ? $", {outdatedLoads} {loadsWord}"
+                                                          : $"{outdatedLoads} {loadsWord}";
             }
 
             return true;
@@ -1568,8 +1568,8 @@ namespace PDNAnalyzer.UI.ViewModels
             this.IsVisibleOutdatedComponentsMessage = false;
             this.IsVisibleSimulationMessage = false;
 
-            string text = outdatedNetworksCount > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
-            this.CountMissingNetsString = $"{outdatedNetworksCount} {text}";
+            string netsWord = outdatedNetworksCount > 1 ? Resource.PDNAnalyzer_NetsText : Resource.PDNAnalyzer_NetText;
+            this.CountMissingNetsString = $"{outdatedNetworksCount} {netsWord}";
             this.MissingNetsString = GetMissingNetsString(outdatedNetworks);
             return true;
         }
@@ -2492,7 +2492,7 @@ namespace PDNAnalyzer.UI.ViewModels
             }
         }
 
-        private bool ChangeMeasurementUnitsCommandState(int obj)
+        private bool ChangeMeasurementUnitsCommandState(int index)
         {
             return true;
         }
