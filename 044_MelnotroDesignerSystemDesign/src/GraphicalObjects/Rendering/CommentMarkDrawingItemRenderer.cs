@@ -236,8 +236,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
     {
       // The dot is a circle with a diameter of PlacingPointerSize in screen units, centred on the
       // point.
-      double num = RenderingDefaults.Comment.PlacingPointerSize / this.PageRenderer.ParentDocumentControl.ZoomLevel;
-      Size cornerRadius = new Size(num / 2.0, num / 2.0);
+      double dotSize = RenderingDefaults.Comment.PlacingPointerSize / this.PageRenderer.ParentDocumentControl.ZoomLevel;
+      Size cornerRadius = new Size(dotSize / 2.0, dotSize / 2.0);
       Point p = this.PageRenderer.PointOnPageToCanvas(drawingPosition);
       Rect rectangle = new Rect(p.X - cornerRadius.Width, p.Y - cornerRadius.Height, cornerRadius.Width * 2.0, cornerRadius.Height * 2.0);
       context.DrawRoundedRectangle(rectangle, cornerRadius, NoLine, RenderingDefaults.Comment.PlacingDotFill);
@@ -252,10 +252,10 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
         return;
       LineStyle lineStyle = this.BackScaleLine(RenderingDefaults.Comment.AreaFrameLine);
       // The inflation is given in screen units and converted to page units through the zoom.
-      double num = inflation / this.PageRenderer.ParentDocumentControl.ZoomLevel;
+      double pageInflation = inflation / this.PageRenderer.ParentDocumentControl.ZoomLevel;
       Size cornerRadius = new Size(lineStyle.Thickness / 2.0, lineStyle.Thickness / 2.0);
       Rect rectangle = this.PageRenderer.RectOnPageToCanvas(drawingRect);
-      rectangle.Inflate(num, num);
+      rectangle.Inflate(pageInflation, pageInflation);
       context.DrawRoundedRectangle(rectangle, cornerRadius, lineStyle, NoFill);
     }
 
