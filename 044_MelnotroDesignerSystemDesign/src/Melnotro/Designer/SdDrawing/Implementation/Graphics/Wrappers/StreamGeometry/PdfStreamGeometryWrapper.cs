@@ -67,9 +67,9 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
         bool isSmoothJoin)
     {
         Point point2 = measurementUnitsService.PointsToPdf(point);
-        double num = measurementUnitsService.PointsToPdf(radius);
+        double pdfRadius = measurementUnitsService.PointsToPdf(radius);
         // Zero rotation; the WPF sweep direction is passed through as it is.
-        Path.AddArc(lastPoint.ToXPoint(), point2.ToXPoint(), new XSize(num, num), 0.0, isLargeArc, (XSweepDirection)sweepDirection);
+        Path.AddArc(lastPoint.ToXPoint(), point2.ToXPoint(), new XSize(pdfRadius, pdfRadius), 0.0, isLargeArc, (XSweepDirection)sweepDirection);
         lastPoint = point2;
     }
 
@@ -79,11 +79,11 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
         // earlier figure.
         BeginFigure(center, isFilled, true);
         Point point = measurementUnitsService.PointsToPdf(center);
-        double num = measurementUnitsService.PointsToPdf(radius.Width);
-        double num2 = measurementUnitsService.PointsToPdf(radius.Height);
+        double radiusX = measurementUnitsService.PointsToPdf(radius.Width);
+        double radiusY = measurementUnitsService.PointsToPdf(radius.Height);
         // The ellipse is added from its bounding box, spanning the centre plus or minus each
         // radius.
-        Path.AddEllipse(new XRect(new XPoint(point.X - num, point.Y - num2), new XPoint(point.X + num, point.Y + num2)));
+        Path.AddEllipse(new XRect(new XPoint(point.X - radiusX, point.Y - radiusY), new XPoint(point.X + radiusX, point.Y + radiusY)));
     }
 
     public override void Draw(LineStyle lineStyle, FillStyle fillStyle)
