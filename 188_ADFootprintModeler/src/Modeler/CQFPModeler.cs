@@ -37,13 +37,13 @@ namespace ADFootprintModeler.Modeler
             ADOCCWrapper.OCCShape teardrop = m_shapeManager.CreateBox(ModelDefinition.BodyLength, ModelDefinition.BodyLength, ModelDefinition.Height - ModelDefinition.StandoffHeight);
             // Span of one side's pins, outer edge to outer edge: 5 pins at 0.5 pitch and 0.2 width
             // give 4 * 0.5 + 0.2 = 2.2.
-            double num = ((ModelDefinition.SidePinCount - 1) * ModelDefinition.Pitch) + ModelDefinition.LeadWidth;
+            double pinRowSpan = ((ModelDefinition.SidePinCount - 1) * ModelDefinition.Pitch) + ModelDefinition.LeadWidth;
             ADOCCWrapper.PointList pointList = new ADOCCWrapper.PointList();
             pointList.Add(new ADOCCWrapper.Point3D(0.0, 0.0, 0.0));
             // The corner triangle's legs are the free space left beside the pin row, so a chamfer
             // never reaches a pin.
-            pointList.Add(new ADOCCWrapper.Point3D(0.0, (ModelDefinition.BodyLength - num) / 2.0, 0.0));
-            pointList.Add(new ADOCCWrapper.Point3D((ModelDefinition.BodyLength - num) / 2.0, 0.0, 0.0));
+            pointList.Add(new ADOCCWrapper.Point3D(0.0, (ModelDefinition.BodyLength - pinRowSpan) / 2.0, 0.0));
+            pointList.Add(new ADOCCWrapper.Point3D((ModelDefinition.BodyLength - pinRowSpan) / 2.0, 0.0, 0.0));
             ADOCCWrapper.OCCShape face = m_shapeManager.CreateFace(pointList);
             // Extruded straight up by the full Height with no draft, which exceeds the box height,
             // so the cut goes right through.
