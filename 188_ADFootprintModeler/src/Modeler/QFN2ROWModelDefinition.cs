@@ -49,13 +49,13 @@ namespace ADFootprintModeler.Modeler
         {
             DXP.CParameterList.SetState(parameter);
             // Body size comes from LeadSpanD.
-            bool flag = GetParameterAsDouble("LeadSpanD", out this._bodyLength) && GetParameterAsDouble("StandoffHeight", out this._standoffHeight);
+            bool bodyRead = GetParameterAsDouble("LeadSpanD", out this._bodyLength) && GetParameterAsDouble("StandoffHeight", out this._standoffHeight);
             // A zero or negative standoff becomes 0.1, applied even if reading failed, so the body
             // and pins always have a gap to fill.
             this._standoffHeight = this._standoffHeight > 0.0 ? this._standoffHeight : 0.1;
             // Inner-row pin counts are read from the PitchE and PitchD parameters, and row spacing
             // from RowGridWidth.
-            return flag && GetParameterAsDouble("Height", out this._height) && GetParameterAsDouble("Pitch", out this._pitch) && GetParameterAsDouble("LeadWidth", out this._leadWidth) && GetParameterAsDouble("LeadLength", out this._leadLength) && GetParameterAsInt("PinCountE", out this._pinCountE) && GetParameterAsInt("PinCountD", out this._pinCountD) && GetParameterAsInt("PitchE", out this._pinCountE2) && GetParameterAsInt("PitchD", out this._pinCountD2) && GetParameterAsDouble("RowGridWidth", out this._rowSpacing) && GetParameterAsDouble("ThermalWidth", out this._thermalWidth);
+            return bodyRead && GetParameterAsDouble("Height", out this._height) && GetParameterAsDouble("Pitch", out this._pitch) && GetParameterAsDouble("LeadWidth", out this._leadWidth) && GetParameterAsDouble("LeadLength", out this._leadLength) && GetParameterAsInt("PinCountE", out this._pinCountE) && GetParameterAsInt("PinCountD", out this._pinCountD) && GetParameterAsInt("PitchE", out this._pinCountE2) && GetParameterAsInt("PitchD", out this._pinCountD2) && GetParameterAsDouble("RowGridWidth", out this._rowSpacing) && GetParameterAsDouble("ThermalWidth", out this._thermalWidth);
         }
     }
 }
