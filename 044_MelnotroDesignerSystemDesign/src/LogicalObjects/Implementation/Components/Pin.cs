@@ -86,7 +86,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.Component
         public string Number { get; set; }
 
         /// <summary>
-        /// EW-7653: if the pin is connected to a Harness Connection then unpack calculates this property automatically from the connection.
+        /// If the pin is connected to a Harness Connection then unpack calculates this property automatically from the connection.
         /// It is not loaded in LogicalDocument and not stored
         /// </summary>
         public string ExternalNetName => this.GetParameterValue("ExternalNetName", (string)null);
