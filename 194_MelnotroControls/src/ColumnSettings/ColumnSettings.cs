@@ -70,7 +70,7 @@ namespace Melnotro.Controls.ColumnSettings
             // A GridColumnCollection is rejected here. GridColumn items are still handled when
             // they come in a plain ArrayList.
             if ((argColumnsCollection == null) ||
-                (argColumnsCollection is GridColumnCollection)) // Fix DxGrid part of CFSUP-388
+                (argColumnsCollection is GridColumnCollection))
                 throw new ArgumentException("Columns Collection is not initialized or has wrong type!");
 
             var ret = false;
