@@ -22,7 +22,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
 
         public override LinkedItemRelativePosition GetRelativePosition(LinkedPropertyDocumentItem item)
         {
-            var item2 = (ConnectionPointDocumentItem)Container;
+            var connectionPoint = (ConnectionPointDocumentItem)Container;
             var relativePosition = new LinkedItemRelativePosition();
             // Base gap of 20 mils, converted to points, used as the side offset and as the
             // parameter label spacing.
@@ -32,25 +32,25 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
             // other than the four listed leaves the default position.
             if (item.Group == LinkedPropertyGroupType.Parameters)
             {
-                if (item2.Direction == Vectors.Down)
+                if (connectionPoint.Direction == Vectors.Down)
                 {
                     relativePosition.ParentAnchor = AnchorType.BottomRight;
                     relativePosition.Rotation = OrthogonalRotation.Ccw90;
                     relativePosition.Offset = new Vector(-offset, -offset);
                 }
-                else if (item2.Direction == Vectors.Up)
+                else if (connectionPoint.Direction == Vectors.Up)
                 {
                     relativePosition.ParentAnchor = AnchorType.BottomLeft;
                     relativePosition.Rotation = OrthogonalRotation.Ccw90;
                     relativePosition.Offset = new Vector(-offset, offset);
                 }
-                else if (item2.Direction == Vectors.Right)
+                else if (connectionPoint.Direction == Vectors.Right)
                 {
                     relativePosition.Anchor = AnchorType.BottomLeft;
                     relativePosition.Rotation = OrthogonalRotation.Ccw0;
                     relativePosition.Offset = new Vector(offset, 0);
                 }
-                else if (item2.Direction == Vectors.Left)
+                else if (connectionPoint.Direction == Vectors.Left)
                 {
                     relativePosition.Anchor = AnchorType.BottomRight;
                     relativePosition.Rotation = OrthogonalRotation.Ccw0;
@@ -82,7 +82,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
                 slotsMachine.TakeSlot(order);
                 item.Order = order;
 
-                if (item2.Direction == Vectors.Down)
+                if (connectionPoint.Direction == Vectors.Down)
                 {
                     relativePosition.ParentAnchor = AnchorType.BottomRight;
                     relativePosition.Rotation = OrthogonalRotation.Ccw90;
@@ -90,7 +90,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
                     // of -400 mils in points.
                     relativePosition.Offset = new Vector(-offset, order * yOffset);
                 }
-                else if (item2.Direction == Vectors.Up)
+                else if (connectionPoint.Direction == Vectors.Up)
                 {
                     relativePosition.ParentAnchor = AnchorType.BottomLeft;
                     relativePosition.Rotation = OrthogonalRotation.Ccw90;
@@ -98,13 +98,13 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Behaviours.Connection
                     // gives +400 mils.
                     relativePosition.Offset = new Vector(-offset, order * -yOffset);
                 }
-                else if (item2.Direction == Vectors.Right)
+                else if (connectionPoint.Direction == Vectors.Right)
                 {
                     relativePosition.Anchor = AnchorType.BottomLeft;
                     relativePosition.Rotation = OrthogonalRotation.Ccw0;
                     relativePosition.Offset = new Vector(offset, order * yOffset);
                 }
-                else if (item2.Direction == Vectors.Left)
+                else if (connectionPoint.Direction == Vectors.Left)
                 {
                     relativePosition.Anchor = AnchorType.BottomRight;
                     relativePosition.Rotation = OrthogonalRotation.Ccw0;
