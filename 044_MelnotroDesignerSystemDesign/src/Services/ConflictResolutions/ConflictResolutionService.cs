@@ -112,14 +112,14 @@ namespace Melnotro.Designer.SystemDesign.Services.ConflictResolutions
                     {
                         // As in the swap branch, nulls are checked, because GetSwapedPins returns
                         // (null, null) when no pin matches.
-                        var (item1, item2) = GetSwapedPins(document, resolvedConflict);
+                        var (firstPin, secondPin) = GetSwapedPins(document, resolvedConflict);
 
-                        if (item1 != null && item2 != null)
+                        if (firstPin != null && secondPin != null)
                         {
-                            resolver.SwapPins(item1, item2);
+                            resolver.SwapPins(firstPin, secondPin);
 
-                            ResolveHarnessPin(resolver, allHarnessPins, item1.ExternalNetName, EcoHelper.GetSourceId(item2));
-                            ResolveHarnessPin(resolver, allHarnessPins, item2.ExternalNetName, EcoHelper.GetSourceId(item1));
+                            ResolveHarnessPin(resolver, allHarnessPins, firstPin.ExternalNetName, EcoHelper.GetSourceId(secondPin));
+                            ResolveHarnessPin(resolver, allHarnessPins, secondPin.ExternalNetName, EcoHelper.GetSourceId(firstPin));
                         }
                     }
                     else
@@ -165,10 +165,10 @@ namespace Melnotro.Designer.SystemDesign.Services.ConflictResolutions
                 return new Tuple<Pin, Pin>(null, null);
             }
 
-            var item1 = swappingPins.First();
-            var item2 = swappingPins.Last();
+            var firstPin = swappingPins.First();
+            var secondPin = swappingPins.Last();
 
-            return new Tuple<Pin, Pin>(item1, item2);
+            return new Tuple<Pin, Pin>(firstPin, secondPin);
         }
 
         private void ResolveHarnessPin(ConflictResolver resolver, List<Pin> allHarnessPins, string netName, string sourceId)
