@@ -184,12 +184,12 @@ namespace Melnotro.Edp.PartSearch.Views.SupplyChain.ViewModels
                     new System.Collections.ObjectModel.ObservableCollection<ProviderPartLifecycleInfo>(
                         LifecyclesHelper.GetLifecycles(minPricedPartChoice.DynamicData.Data.Part.Lifecycles));
 
-                var t = priceValue.Format() ?? "";
+                var priceText = priceValue.Format() ?? "";
                 // The chosen price already passed IsPriceValid in the filter, so this is None
                 // unless the price changed in between.
                 var attentionLevel = IsPriceValid(priceValue.Amount) ? AttentionLevel.None : AttentionLevel.Error;
                 var tooltipText = "Minimal unit price";
-                UnitPrice = new AttentionedValue(t, attentionLevel, tooltipText);
+                UnitPrice = new AttentionedValue(priceText, attentionLevel, tooltipText);
                 Stock = new AttentionedValue(minPricedPartChoice.TotalStock, AttentionLevel.None);
                 ExtraParameters = minPricedPartChoice.Parameters;
             }
