@@ -403,7 +403,7 @@ namespace ADFootprintModeler
                     ADOCCWrapper.Transform pos2Trsf = new ADOCCWrapper.Transform();
                     // A half-turn about Z, applied after the centring shift, puts the copy on the
                     // opposite side of the body.
-                    pos2Trsf.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), 3.141592653589793238);
+                    pos2Trsf.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), Math.PI);
                     pos2Trsf.Multiply(pos1Trsf);
                     m_document.AddShape(assembly, lead1Shape, pos2Trsf);
 
@@ -450,7 +450,7 @@ namespace ADFootprintModeler
                 m_document.AddShape(assembly, leadShape, posTrsf1);
 
                 ADOCCWrapper.Transform posTrsf2 = new ADOCCWrapper.Transform();
-                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), 3.141592653589793238);
+                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), Math.PI);
                 posTrsf2.Multiply(posTrsf1);
                 m_document.AddShape(assembly, leadShape, posTrsf2);
             }
@@ -496,7 +496,7 @@ namespace ADFootprintModeler
                 m_document.AddShape(assembly, leadShape, posTrsf1);
 
                 ADOCCWrapper.Transform posTrsf2 = new ADOCCWrapper.Transform();
-                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), 3.141592653589793238);
+                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), Math.PI);
                 posTrsf2.Multiply(posTrsf1);
                 m_document.AddShape(assembly, leadShape, posTrsf2);
             }
@@ -598,7 +598,7 @@ namespace ADFootprintModeler
                 m_document.AddShape(assembly, leadShape, posTrsf1);
 
                 ADOCCWrapper.Transform posTrsf2 = new ADOCCWrapper.Transform();
-                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), 3.141592653589793238);
+                posTrsf2.SetRotate(new ADOCCWrapper.Point3D(0, 0, 0), new ADOCCWrapper.Vec3D(0, 0, 1), Math.PI);
                 posTrsf2.Multiply(posTrsf1);
                 m_document.AddShape(assembly, leadShape, posTrsf2);
             }
