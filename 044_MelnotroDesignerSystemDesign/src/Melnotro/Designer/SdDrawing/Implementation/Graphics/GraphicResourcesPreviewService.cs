@@ -39,7 +39,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics
         /// </summary>
         private class DashPatternKey : Tuple<double[], Rectangle>
         {
-            public DashPatternKey(double[] array, Rectangle rect) : base(array, rect)
+            public DashPatternKey(double[] dashes, Rectangle rect) : base(dashes, rect)
             {
             }
 
@@ -56,15 +56,15 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics
 
             public override int GetHashCode()
             {
-                double[] array = Item1;
+                double[] dashes = Item1;
                 int dashHash = 0;
-                if (array is not null)
+                if (dashes is not null)
                 {
                     // XOR ignores element order and cancels out repeated values, so patterns such
                     // as {2, 2} and an empty one hash alike; a shared hash only costs a bucket
                     // collision.
-                    foreach (double i in array)
-                        dashHash ^= i.GetHashCode();
+                    foreach (double dash in dashes)
+                        dashHash ^= dash.GetHashCode();
                 }
                 return dashHash ^ Item2.GetHashCode();
             }
