@@ -365,26 +365,26 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
                 number += ".";
 
             double bulletY;
-            double tmp1;
+            double numberY;
             // When the text fits within the bullet, the bullet is centered in the element.
             // Otherwise it is aligned to the top, just below the vertical spacing.
             if (formattedElementText.Height <= bulletWidth)
             {
                 bulletY = y - (elementHeight - bulletWidth) / 2;
 
-                tmp1 = y - (elementHeight - nodeNumberText.Height) / 2;
+                numberY = y - (elementHeight - nodeNumberText.Height) / 2;
             }
             else
             {
                 bulletY = y - Note.VerticalSpacing;
 
-                tmp1 = y - Note.VerticalSpacing - ((bulletWidth - nodeNumberText.Height) / 2);
+                numberY = y - Note.VerticalSpacing - ((bulletWidth - nodeNumberText.Height) / 2);
             }
 
             // Round bullets position the number like the element text, with a "." suffix added
             // above.
             if (noteElement.BorderStyle == ReferenceBorderStyle.Circle)
-                tmp1 = y - (elementHeight - textHeight) / 2;
+                numberY = y - (elementHeight - textHeight) / 2;
 
 
             BorderDrawingService.DrawBorder(context, noteElement.BorderStyle, new Point(bulletRectLeft, bulletY), bulletWidth, lineStyle, fillStyle);
@@ -395,7 +395,7 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
             }
 
             context.DrawText(number, 
-                new Point(bulletRectLeft + (bulletWidth - nodeNumberText.Width) / 2, tmp1 - nodeDownWardShift), 
+                new Point(bulletRectLeft + (bulletWidth - nodeNumberText.Width) / 2, numberY - nodeDownWardShift), 
                 ElementFont, 
                 Note.ElementTextColor, 
                 HorizontalAlignment.Left, 
