@@ -308,11 +308,10 @@ public class PathGeometryItem : GeometryItemBase
                     break;
                 case PathNodeKind.Arc:
                     var r = node.ArcRadius.ToString(PathNumberFormat, CultureInfo.InvariantCulture);
-                    var r2 = r;
                     // Written as an SVG arc with equal radii and zero rotation, then the large-arc
                     // flag, the sweep flag and the end point.
                     sb.Append(
-                        $"A{r} {r2} 0 {(node.ArcIsLarge ? '1' : '0')} {(node.ArcSweep ? '1' : '0')} {pX} {pY} ");
+                        $"A{r} {r} 0 {(node.ArcIsLarge ? '1' : '0')} {(node.ArcSweep ? '1' : '0')} {pX} {pY} ");
                     break;
                 default:
                     sb.Append($"M{pX} {pY} ");
