@@ -290,9 +290,7 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
         {
             var source = LoadData<TSource>(archive, fileName);
 
-            var result = mapper.Map<TDestination>(source);
-
-            return result;
+            return mapper.Map<TDestination>(source);
         }
 
         private LogicalDocument LoadLogicalDocument(ZipArchive archive, string fileName)
@@ -317,9 +315,7 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
             using var reader = new StreamReader(stream);
             var jsonString = reader.ReadToEnd();
 
-            TDestination res = JsonConvert.DeserializeObject<TDestination>(jsonString, SerializationDefaults.GetSerializerSettings(true));
-
-            return res;
+            return JsonConvert.DeserializeObject<TDestination>(jsonString, SerializationDefaults.GetSerializerSettings(true));
         }
     }
 
