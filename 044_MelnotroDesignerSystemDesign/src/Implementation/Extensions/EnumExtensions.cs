@@ -28,8 +28,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Extensions
             }
 
             var str = value.ToString();
-            var newStr = TransformEnumStringToDescription(str);
-            return newStr;
+            return TransformEnumStringToDescription(str);
         }
 
         /// <summary>
