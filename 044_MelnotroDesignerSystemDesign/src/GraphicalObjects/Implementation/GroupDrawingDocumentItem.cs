@@ -31,9 +31,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
         {
             // Only the key is copied, so the clone groups whatever items in the new document carry
             // the same key.
-            var newGroup = new GroupDrawingDocumentItem(document.GenItemId(), Key);
-
-            return newGroup;
+            return new GroupDrawingDocumentItem(document.GenItemId(), Key);
         }
 
         public override Rect GetBounds()
