@@ -76,9 +76,7 @@ public static class MetadataHelper
 
         line = line.Substring(MetadataPrefix.Length);
 
-        var result = line.ToMetadataDict();
-
-        return result;
+        return line.ToMetadataDict();
     }
 
     public static IEnumerable<string> DeleteMetadata(this IEnumerable<string> options)

@@ -49,8 +49,7 @@ public static class SupplierLinksHelper
             item.Key.SupplierLinks = item.Value.ToList();
         }
 
-        var result = mapMpnToSupplierLinks.Keys.ToList();
-        return result;
+        return mapMpnToSupplierLinks.Keys.ToList();
     }
 
     public static List<ManufacturerPart> FlattenAllManufacturerPartsForSpnSearch(this BatchPartsBySpnResult searchResult, bool addGhostManufacturerPart)
