@@ -20,8 +20,7 @@ namespace Melnotro.Dxp.Edms.VaultClient
         [return: MarshalAs(UnmanagedType.Interface)]
         public IEDMS_VaultClient CreateVaultClient(IEDMS_Vault argVault)
         {
-            var client = new EdmsVaultClient(argVault);
-            return client;
+            return new EdmsVaultClient(argVault);
         }
     }
 }
