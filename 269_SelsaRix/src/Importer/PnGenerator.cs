@@ -512,8 +512,7 @@ namespace SelsaRix.Importer
         private List<Tuple<string, string>> GetLinks(string catalogName, string url)
         {
             var catalogLink = new Tuple<string, string>(catalogName, url);
-            var _catalogLinks = new List<Tuple<string, string>>() { catalogLink };
-            return _catalogLinks;
+            return new List<Tuple<string, string>>() { catalogLink };
         }
 
         protected void ChangeState(string message, int progress, StateType type)
