@@ -197,8 +197,7 @@ internal abstract class ModuleBaseEditor<TDocumentItem, TLogicalItem>
 			},
 		};
 
-		var result = moduleDrawingTool.Resize(resizePoints.ToRect(), index);
-		return result;
+		return moduleDrawingTool.Resize(resizePoints.ToRect(), index);
 	}
 
 	public override bool RightMouseClickStopsEditing => true;
