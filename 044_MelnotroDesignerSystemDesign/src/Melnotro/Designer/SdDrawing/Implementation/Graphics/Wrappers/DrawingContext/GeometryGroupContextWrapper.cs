@@ -271,9 +271,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 			var left = rect.Left - scaledGeometry.Bounds.X;
 			var top = rect.Top - scaledGeometry.Bounds.Y;
 			scaledGeometry.Transform = new System.Windows.Media.TranslateTransform(left, top);
-			var resultGeometry = scaledGeometry.GetFlattenedPathGeometry();
-
-			return resultGeometry;
+			return scaledGeometry.GetFlattenedPathGeometry();
 		}
 
 		private static PathGeometry ScaledGeometry(
@@ -283,9 +281,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
 			var scaleX = GetGeometryDelta(geometry.Bounds.Width, rect.Right - rect.Left);
 			var scaleY = GetGeometryDelta(geometry.Bounds.Height, rect.Bottom - rect.Top);
 			geometry.Transform = new System.Windows.Media.ScaleTransform(scaleX, scaleY);
-			var resultGeometry = geometry.GetFlattenedPathGeometry();
-
-			return resultGeometry;
+			return geometry.GetFlattenedPathGeometry();
 
 			// Returns the factor that scales the first size to the second. For example, sizes of
 			// 10 and 20 give 2, and 20 and 10 give 0.5. Sizes within 0.001 of
