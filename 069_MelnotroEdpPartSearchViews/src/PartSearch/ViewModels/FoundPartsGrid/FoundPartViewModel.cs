@@ -447,8 +447,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
         private static async Task<SupplySummaryDto> GetSupplySummaryAsync(Task<SupplierData> supplierDataLoader)
         {
             var supplierPartsStatus = (await supplierDataLoader.ConfigureAwait(false)).Summary;
-            var dto = GetSupplySummary(supplierPartsStatus);
-            return dto;
+            return GetSupplySummary(supplierPartsStatus);
         }
 
         private static SupplySummaryDto GetSupplySummary(SummaryStatus status)
@@ -696,8 +695,7 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels.FoundPartsGrid
                 await revisionInfoLoader.GetTask();
             }
 
-            var descriptor = GetSelectedComponent();
-            return descriptor;
+            return GetSelectedComponent();
         }
 
         private void CreateSupplyInfo()
