@@ -37,9 +37,7 @@ public class ViewerUploadService : IViewerUploadService
     {
         // Two calls in order: the upload gives an id, and the id is swapped for a token.
         var uploadId = await UploadFile(pathToFile);
-        var viewerLink = await GetViewerLinkByUploadId(uploadId, title);
-
-        return viewerLink;
+        return await GetViewerLinkByUploadId(uploadId, title);
     }
     
     private HttpClient CreateHttpClient()
