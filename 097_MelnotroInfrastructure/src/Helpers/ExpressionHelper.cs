@@ -26,8 +26,7 @@ namespace Melnotro.Infrastructure.Helpers
         getPropertyExpression = Expression.PropertyOrField(getPropertyExpression, propertyName);
       }
 
-      var lambda = Expression.Lambda<Func<T, TProperty>>(getPropertyExpression, parameter);
-      return lambda;
+      return Expression.Lambda<Func<T, TProperty>>(getPropertyExpression, parameter);
     }
 
     /// <summary>
