@@ -120,9 +120,7 @@ namespace ADFootprintModeler
             vecterPts.Add(pt12);
             OCCShape rect = m_shapeManager.CreateFace(vecterPts);
             //将生成的线扫描成面结构
-            var pinShape = m_shapeManager.CreatePipe(rect, wire);
-
-            return pinShape;
+            return m_shapeManager.CreatePipe(rect, wire);
         }
 
         /// <summary>
