@@ -153,7 +153,7 @@ namespace HyperLynxConnector
             {
                 // The leading row with a null Net has Name "" and gives the picker a blank choice.
                 // It sorts ahead of named nets.
-                ObservableCollection<PowerNetRow> temp = new ObservableCollection<PowerNetRow>()
+                ObservableCollection<PowerNetRow> rows = new ObservableCollection<PowerNetRow>()
                 {
                     new PowerNetRow(){ Net=null }
                 };
@@ -162,13 +162,12 @@ namespace HyperLynxConnector
                 {
                     // Enable is true exactly when Voltage is non-empty, so only nets with a
                     // voltage entered are listed.
-                    if (row.Enable) temp.Add(row);
+                    if (row.Enable) rows.Add(row);
                 }
 
-                ObservableCollection<PowerNetRow> _coll = new ObservableCollection<PowerNetRow>(
-                        temp.OrderBy<PowerNetRow, string>(i => i.Name).ToList()
+                return new ObservableCollection<PowerNetRow>(
+                        rows.OrderBy<PowerNetRow, string>(i => i.Name).ToList()
                     );
-                return _coll;
             }
         }
 
@@ -176,7 +175,7 @@ namespace HyperLynxConnector
         {
             get
             {
-                ObservableCollection<PowerNetRow> temp = new ObservableCollection<PowerNetRow>()
+                ObservableCollection<PowerNetRow> rows = new ObservableCollection<PowerNetRow>()
                 {
                     new PowerNetRow(){ Net=null }
                 };
@@ -184,21 +183,20 @@ namespace HyperLynxConnector
                 // access.
                 foreach (PowerNetRow row in PowerNetsWithVoltage)
                 {
-                    double result;
-                    if (double.TryParse(row.Voltage, out result))
+                    double voltage;
+                    if (double.TryParse(row.Voltage, out voltage))
                     {
                         // Nets at zero or negative voltage count as reference nets. Blank or
                         // non-numeric voltages are skipped. Parsing follows the current culture.
-                        if (result <= 0) temp.Add(row);
+                        if (voltage <= 0) rows.Add(row);
                     }
                 }
                 
                 // The blank row is added explicitly above, because the blank row from
                 // PowerNetsWithVoltage has no voltage and never passes the parse.
-                ObservableCollection<PowerNetRow> _coll = new ObservableCollection<PowerNetRow>(
-                        temp.OrderBy<PowerNetRow, string>(i => i.Name).ToList()
+                return new ObservableCollection<PowerNetRow>(
+                        rows.OrderBy<PowerNetRow, string>(i => i.Name).ToList()
                     );
-                return _coll;
             }
         }
 
