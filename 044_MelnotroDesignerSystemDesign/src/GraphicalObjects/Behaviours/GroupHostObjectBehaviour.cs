@@ -97,7 +97,7 @@ public class GroupHostObjectBehaviour
         this.isInvalid = false;
     }
 
-    private void DocumentLoaded(DocumentLoadedMessage obj)
+    private void DocumentLoaded(DocumentLoadedMessage message)
     {
         // After a load the whole page is rebuilt, so this pass is silent and does not announce
         // objects that already existed.
