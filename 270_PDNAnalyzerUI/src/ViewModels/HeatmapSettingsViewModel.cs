@@ -989,7 +989,7 @@ namespace PDNAnalyzer.UI.ViewModels
             UpdateContourPoints();
         }
 
-        private bool CanDeleteContourPoint(ContourPointItem obj)
+        private bool CanDeleteContourPoint(ContourPointItem contourPoint)
         {
             // At least one contour point must always remain, so deleting is disabled when only one
             // is left.

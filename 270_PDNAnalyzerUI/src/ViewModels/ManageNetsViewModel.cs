@@ -172,9 +172,9 @@ public class ManageNetsViewModel : ViewModelBase
         IsVisibleCustomNets = !IsVisibleCustomNets;
     }
 
-    private bool SearchFilter(object obj)
+    private bool SearchFilter(object item)
     {
-        if (obj is not SelectableViewModel selectableViewModel)
+        if (item is not SelectableViewModel selectableViewModel)
         {
             return false;
         }

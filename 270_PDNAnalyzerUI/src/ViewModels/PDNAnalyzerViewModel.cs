@@ -932,7 +932,7 @@ namespace PDNAnalyzer.UI.ViewModels
             this.UpdateItems();
         }
 
-        private void OnSimulationResultChanged(SimulationStateChangedMessage obj)
+        private void OnSimulationResultChanged(SimulationStateChangedMessage message)
         {
             this.UpdateStatusMessages();
             this.SwitchToFullReportViewCommand.RaiseCanExecuteChanged();

@@ -489,14 +489,14 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 	/// Case-insensitive substring match on top-level items. A network stays visible if its own name
 	/// or any child's name matches. A null search text shows everything.
 	/// </summary>
-	private bool SearchNetFilter(object obj)
+	private bool SearchNetFilter(object item)
 	{
 		if (SearchNetText == null)
 		{
 			return true;
 		}
 
-		if (obj is NetworkNetTreeItemViewModel networkNetTree)
+		if (item is NetworkNetTreeItemViewModel networkNetTree)
 		{
 			string searchText = SearchNetText.ToLower();
 			if (networkNetTree.Header.ToLower().Contains(searchText)
