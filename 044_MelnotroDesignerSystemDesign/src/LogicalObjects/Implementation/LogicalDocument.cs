@@ -123,17 +123,17 @@ public class LogicalDocument : ParametrizedObject, IContainer<Module>, IContaine
     /// Settles an Id clash only between a PinPair and a non-PinPair, with the non-PinPair owning
     /// the Id; two objects of the same sort still clash.
     /// </summary>
-    private bool FixDuplicatedId(BaseLogicalObject obj)
+    private bool FixDuplicatedId(BaseLogicalObject newObject)
     {
-        var currentObject = flattenObjectList[obj.Id];
+        var currentObject = flattenObjectList[newObject.Id];
 
-        if (obj is not PinPair && currentObject is PinPair)
+        if (newObject is not PinPair && currentObject is PinPair)
         {
             // Keep the non-pairpin...
-            flattenObjectList[obj.Id] = obj;
+            flattenObjectList[newObject.Id] = newObject;
             return true;
         }
-        else if (obj is PinPair && currentObject is not PinPair)
+        else if (newObject is PinPair && currentObject is not PinPair)
         {
             // Keep current
             return true;
