@@ -53,10 +53,10 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
                     
                     foreach (var connectionGroupDrawingDocumentItem in connectionUnderModule)
                     {
-                        var invalidateBehavior2 = new InvalidateBehaviour();
-                        invalidateBehavior2.InitializeContainer(connectionGroupDrawingDocumentItem);
+                        var groupInvalidateBehavior = new InvalidateBehaviour();
+                        groupInvalidateBehavior.InitializeContainer(connectionGroupDrawingDocumentItem);
                         // Only the group itself is redrawn, so no item type is passed.
-                        invalidateBehavior2.Invalidate(InvalidateType.Target, null!);
+                        groupInvalidateBehavior.Invalidate(InvalidateType.Target, null!);
                     }
                 }
             };

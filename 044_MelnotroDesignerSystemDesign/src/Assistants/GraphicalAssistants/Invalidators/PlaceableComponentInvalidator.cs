@@ -53,11 +53,11 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
                     
                     foreach (var connectionGroupDrawingDocumentItem in connectionUnderModule)
                     {
-                        var invalidateBehavior2 = new InvalidateBehaviour();
-                        invalidateBehavior2.InitializeContainer(connectionGroupDrawingDocumentItem);
+                        var groupInvalidateBehavior = new InvalidateBehaviour();
+                        groupInvalidateBehavior.InitializeContainer(connectionGroupDrawingDocumentItem);
                         // Each attached group is redrawn once after the drag, and only as a
                         // target.
-                        invalidateBehavior2.Invalidate(InvalidateType.Target, null!);
+                        groupInvalidateBehavior.Invalidate(InvalidateType.Target, null!);
                     }
                 }
             };

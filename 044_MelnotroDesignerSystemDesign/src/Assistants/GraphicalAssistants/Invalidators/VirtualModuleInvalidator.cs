@@ -49,10 +49,10 @@ namespace Melnotro.Designer.SystemDesign.Assistants.GraphicalAssistants.Invalida
                     
                     foreach (var connectionGroupDrawingDocumentItem in connectionUnderModule)
                     {
-                        var invalidateBehavior2 = new InvalidateBehaviour();
-                        invalidateBehavior2.InitializeContainer(connectionGroupDrawingDocumentItem);
+                        var groupInvalidateBehavior = new InvalidateBehaviour();
+                        groupInvalidateBehavior.InitializeContainer(connectionGroupDrawingDocumentItem);
                         // The item type is not used when only the target group is redrawn.
-                        invalidateBehavior2.Invalidate(InvalidateType.Target, null!);
+                        groupInvalidateBehavior.Invalidate(InvalidateType.Target, null!);
                     }
                 }
             };
