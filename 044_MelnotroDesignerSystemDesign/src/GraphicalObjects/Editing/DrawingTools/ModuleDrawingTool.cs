@@ -72,11 +72,11 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
             // The same store-then-restore order is used for each entry Offset saved in StartEdit.
             foreach (var set in savedEntrySets)
             {
-                var afterState2 = set.Value.Clone();
-                afterState2.Store(set.Key);
+                var entryAfterState = set.Value.Clone();
+                entryAfterState.Store(set.Key);
                 set.Value.ApplyTo(set.Key);
 
-                builder.AddCommands(propertyCommandService.GetCommands(set.Key, afterState2));
+                builder.AddCommands(propertyCommandService.GetCommands(set.Key, entryAfterState));
             }
 
             builder.AddInvalidateVisualCommand(Item);
