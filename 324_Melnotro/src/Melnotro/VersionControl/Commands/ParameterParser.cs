@@ -127,13 +127,13 @@ public class ParameterParser : IParameterParser
 		{
 			vcsCommandData.IsCheckoutSVNDBLIBWorkingFolders = "CheckoutSVNDBLIBWorkingFolders".Equals(parameterValue, StringComparison.CurrentCultureIgnoreCase);
 		}
-		ParameterList parameters2 = new ParameterList(parameters);
-		vcsCommandData.ParameterList = parameters2;
-		vcsCommandData.TestConnection = parameters2.GetParameterValueDef("TestConnection", false);
-		vcsCommandData.ExecuteFetch = parameters2.GetParameterValueDef("ExecuteFetch", false);
-		vcsCommandData.SilentMode = parameters2.GetParameterValueDef("SilentMode", false);
-		vcsCommandData.DocumentPath = parameters2.GetParameterValueDef("DocumentPath", (string)null);
-		bool flag = false;
+		ParameterList parameterList = new ParameterList(parameters);
+		vcsCommandData.ParameterList = parameterList;
+		vcsCommandData.TestConnection = parameterList.GetParameterValueDef("TestConnection", false);
+		vcsCommandData.ExecuteFetch = parameterList.GetParameterValueDef("ExecuteFetch", false);
+		vcsCommandData.SilentMode = parameterList.GetParameterValueDef("SilentMode", false);
+		vcsCommandData.DocumentPath = parameterList.GetParameterValueDef("DocumentPath", (string)null);
+		bool targetAssigned = false;
 		// The target comes from ObjectKind. A missing or unparseable ObjectKind is Unspecified,
 		// which returns null unless the DBLib checkout flag was set.
 		switch (GetOperationTarget(parameters))
@@ -141,28 +141,28 @@ public class ParameterParser : IParameterParser
 		case OperationTarget.Project:
 		{
 			string projectPath = GetProjectPath(parameters);
-			flag = TryAssignProjectData(vcsCommandData, projectPath);
+			targetAssigned = TryAssignProjectData(vcsCommandData, projectPath);
 			break;
 		}
 		case OperationTarget.FocusedProject:
 			// An empty path makes TryAssignProjectData fall back to the focused project.
-			flag = TryAssignProjectData(vcsCommandData, string.Empty);
+			targetAssigned = TryAssignProjectData(vcsCommandData, string.Empty);
 			break;
 		case OperationTarget.FocusedDocument:
 		case OperationTarget.Document:
-			flag = TryAssignDocumentData(vcsCommandData);
+			targetAssigned = TryAssignDocumentData(vcsCommandData);
 			break;
 		case OperationTarget.PanelDocument:
-			flag = TryAssignPanelData(vcsCommandData);
+			targetAssigned = TryAssignPanelData(vcsCommandData);
 			break;
 		case OperationTarget.Folder:
-			flag = TryAssignFolderData(vcsCommandData);
+			targetAssigned = TryAssignFolderData(vcsCommandData);
 			break;
 		case OperationTarget.Unspecified:
-			flag = vcsCommandData.IsCheckoutSVNDBLIBWorkingFolders;
+			targetAssigned = vcsCommandData.IsCheckoutSVNDBLIBWorkingFolders;
 			break;
 		}
-		if (!flag)
+		if (!targetAssigned)
 		{
 			return null;
 		}
