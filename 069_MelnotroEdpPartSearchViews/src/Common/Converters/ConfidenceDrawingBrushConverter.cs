@@ -38,15 +38,15 @@ namespace Melnotro.Edp.PartSearch.Views.Common.Converters
                 // The wedge starts at (0,100) and sweeps clockwise; 0.25 gives theta = π/2 and an
                 // end point of (-100,0).
                 var theta = matchConfidence * 2 * Math.PI;
-                var angle = Math.Sin(theta) * -100;
-                var angle2 = Math.Cos(theta) * 100;
+                var endX = Math.Sin(theta) * -100;
+                var endY = Math.Cos(theta) * 100;
                 // Invariant culture keeps the decimal point a dot, which the path syntax requires.
                 var pathString = string.Format(
                     CultureInfo.InvariantCulture,
                     "M0,0 L0,100 A100,100 0 {0} 1 {1:F},{2:F} z",
                     large,
-                    angle,
-                    angle2);
+                    endX,
+                    endY);
 
                 geometry = Geometry.Parse(pathString);
             }
