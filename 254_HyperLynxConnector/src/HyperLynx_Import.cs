@@ -144,16 +144,16 @@ namespace HyperLynxConnector
                 {
                     string netname = "";
                     string val = "";
-                    string[] items = maps[i].Split(' ');
-                    foreach (string s in items)
+                    string[] tokens = maps[i].Split(' ');
+                    foreach (string token in tokens)
                     {
-                        string[] items2 = s.Trim().Split('=');
-                        if (items2.Count() < 2)
+                        string[] keyAndValue = token.Trim().Split('=');
+                        if (keyAndValue.Count() < 2)
                         {
                             continue;
                         }
-                        if (items2[0] == "NAME") netname = items2[1];
-                        if (items2[0] == "VAL") val = items2[1];
+                        if (keyAndValue[0] == "NAME") netname = keyAndValue[1];
+                        if (keyAndValue[0] == "VAL") val = keyAndValue[1];
                     }
                     if (!(netname == "" || val == ""))
                     {
@@ -413,17 +413,17 @@ namespace HyperLynxConnector
 
                     for (int i = startsupindex + 1; i < endsupindex; i++)
                     {
-                        string[] items = maps[i].Trim(new char[] { '(', ')' }).Split(' ');
+                        string[] tokens = maps[i].Trim(new char[] { '(', ')' }).Split(' ');
                         string net1 = "";
                         string net2 = "";
 
-                        foreach (string s in items)
+                        foreach (string token in tokens)
                         {
-                            string[] items2 = s.Split('=');
-                            if (items2.Count() == 2)
+                            string[] keyAndValue = token.Split('=');
+                            if (keyAndValue.Count() == 2)
                             {
-                                if (items2[0] == "NET1") net1 = items2[1];
-                                if (items2[0] == "NET2") net2 = items2[1];
+                                if (keyAndValue[0] == "NET1") net1 = keyAndValue[1];
+                                if (keyAndValue[0] == "NET2") net2 = keyAndValue[1];
                             }
                         }
 
