@@ -111,12 +111,12 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
       formattedText = this.textCachingService.GetFormattedText(this.CommentMark.Text, scaledFont, new Color(), Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left);
       // This is the padding around the text. For a text of 30 by 12 the padding is 6 by 4, the
       // body is 36 by 16, and the tail is 16 / 3, about 5.33.
-      Size size1 = new Size(formattedText.Height / 2.0, formattedText.Height / 3.0);
-      Size size2 = new Size(formattedText.Width + size1.Width, formattedText.Height + size1.Height);
-      tailLength = size2.Height / 3.0;
+      Size padding = new Size(formattedText.Height / 2.0, formattedText.Height / 3.0);
+      Size bodySize = new Size(formattedText.Width + padding.Width, formattedText.Height + padding.Height);
+      tailLength = bodySize.Height / 3.0;
       Point textPosition = this.CommentMark.TextPosition;
       position = this.PageRenderer.PointOnPageToCanvas(textPosition);
-      bodyRect = new Rect(position, size2);
+      bodyRect = new Rect(position, bodySize);
       // The body is moved up by its height plus the tail, so the tail's tip sits on the canvas
       // position of TextPosition.
       bodyRect.Offset(0.0, -bodyRect.Height - tailLength);
@@ -138,10 +138,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
           // instead, and only when it differs from the label position, so the two don't overlap.
           if (area.Value.TopLeft.HasDistance(area.Value.BottomRight, 1E-08))
           {
-            DrawingContextWrapper context1 = context;
             area = this.CommentMark.Area;
             double inflation = 0.0;
-            this.DrawFrame(context1, area.Value, inflation);
+            this.DrawFrame(context, area.Value, inflation);
           }
           else
           {
@@ -149,17 +148,15 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
             area = this.CommentMark.Area;
             if (textPosition.HasDistance(area.Value.TopLeft, 1E-08))
             {
-              DrawingContextWrapper context1 = context;
               area = this.CommentMark.Area;
               Point topLeft = area.Value.TopLeft;
-              this.DrawSpotDot(context1, topLeft);
+              this.DrawSpotDot(context, topLeft);
             }
           }
-          DrawingContextWrapper context2 = context;
           Point commentMarkPosition = this.CommentMark.TextPosition;
           area = this.CommentMark.Area;
           Rect commentArea = area.Value;
-          this.DrawCallOut(context2, commentMarkPosition, commentArea);
+          this.DrawCallOut(context, commentMarkPosition, commentArea);
         }
         if (this.CommentMark.FreehandDrawing != null)
           this.DrawFreehandLines(context, this.CommentMark.FreehandDrawing);
@@ -208,7 +205,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
       Point p3 = new Point(position.X + tailLength, position.Y - tailLength);
       // The triangle is filled without an outline, and only its two outer edges are stroked. This
       // hides the seam between the tail and the body.
-      this.CreateTriangle(context, position, p2, p3).Draw((LineStyle) null, (Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle) new Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle()
+      this.CreateTriangle(context, position, p2, p3).Draw((LineStyle) null, new Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle()
       {
         Color = fillStyle.Color
       });
