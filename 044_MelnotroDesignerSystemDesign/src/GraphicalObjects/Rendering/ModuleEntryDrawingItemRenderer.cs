@@ -345,9 +345,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Rendering
                         locationCenter.X,
                         locationCenter.Y);
                     context.PushTransform(rotateFemale);
-                    var goemetryFemale = geometryRect;
-                    goemetryFemale.Offset(-geometryRect.Width, 0);
-                    context.DrawGlyph(goemetryFemale, female, lineStyle, fillStyle);
+                    var geometryFemale = geometryRect;
+                    geometryFemale.Offset(-geometryRect.Width, 0);
+                    context.DrawGlyph(geometryFemale, female, lineStyle, fillStyle);
                     context.PopTransform();
                 }
                 else
