@@ -211,9 +211,9 @@ namespace Melnotro.Designer.SystemDesign.Eco.Implementation
             Point[] occupiedPlaces = graphicalModule.Children.OfType<ModuleEntryDocumentItem>().Select(c => c.Location).ToArray();
 
             var moduleBounds = graphicalModule.GetBounds();
-            double entryHeght = graphicalEntry.GetBounds().Height;
+            double entryHeight = graphicalEntry.GetBounds().Height;
             // Check place near module bottom right corner
-            double y = moduleBounds.Bottom - entryHeght;
+            double y = moduleBounds.Bottom - entryHeight;
             // The comparison is strict, so a spot starting exactly at the module's top is never
             // tried.
             while (y > moduleBounds.Top)
@@ -227,13 +227,13 @@ namespace Melnotro.Designer.SystemDesign.Eco.Implementation
                     graphicalEntry.Offset = testedCorner - moduleBounds.BottomRight;
                     return;
                 }
-                y -= entryHeght + 1;       // 1 for separator
+                y -= entryHeight + 1;       // 1 for separator
             }
 
             // If no place for default position set it to bottom right corner
             graphicalEntry.DockedToModuleSide = Dock.Right;
             // When every spot is taken, the entry overlaps the lowest spot.
-            Point cornerPos = new Point(moduleBounds.Right, moduleBounds.Bottom - entryHeght);
+            Point cornerPos = new Point(moduleBounds.Right, moduleBounds.Bottom - entryHeight);
             graphicalEntry.Offset = cornerPos - moduleBounds.BottomRight;
         }
     }
