@@ -113,12 +113,12 @@ namespace ADFootprintModeler
             Point3D pt10 = new Point3D(0, width / 2, Zr);
             Point3D pt11 = new Point3D(0, width / 2, height);
             Point3D pt12 = new Point3D(0, -width / 2, height);
-            PointList vecterPts = new PointList();
-            vecterPts.Add(pt9);
-            vecterPts.Add(pt10);
-            vecterPts.Add(pt11);
-            vecterPts.Add(pt12);
-            OCCShape rect = m_shapeManager.CreateFace(vecterPts);
+            PointList facePoints = new PointList();
+            facePoints.Add(pt9);
+            facePoints.Add(pt10);
+            facePoints.Add(pt11);
+            facePoints.Add(pt12);
+            OCCShape rect = m_shapeManager.CreateFace(facePoints);
             //将生成的线扫描成面结构
             return m_shapeManager.CreatePipe(rect, wire);
         }
@@ -383,12 +383,12 @@ namespace ADFootprintModeler
             Point3D vt2 = new Point3D(0, width / 2, zMin);
             Point3D vt3 = new Point3D(0, width / 2, zMax);
             Point3D vt4 = new Point3D(0, -width / 2, zMax);
-            PointList vecterPts = new PointList();
-            vecterPts.Add(vt1);
-            vecterPts.Add(vt2);
-            vecterPts.Add(vt3);
-            vecterPts.Add(vt4);
-            OCCShape rect = m_shapeManager.CreateFace(vecterPts);
+            PointList facePoints = new PointList();
+            facePoints.Add(vt1);
+            facePoints.Add(vt2);
+            facePoints.Add(vt3);
+            facePoints.Add(vt4);
+            OCCShape rect = m_shapeManager.CreateFace(facePoints);
             return rect;
         }
 
@@ -405,12 +405,12 @@ namespace ADFootprintModeler
             Point3D vt2 = new Point3D(sizeX / 2, -sizeY / 2, 0);
             Point3D vt3 = new Point3D(sizeX / 2, sizeY / 2, 0);
             Point3D vt4 = new Point3D(-sizeX / 2, sizeY / 2, 0);
-            PointList vecterPts = new PointList();
-            vecterPts.Add(vt1);
-            vecterPts.Add(vt2);
-            vecterPts.Add(vt3);
-            vecterPts.Add(vt4);
-            OCCShape rect = m_shapeManager.CreateFace(vecterPts);
+            PointList facePoints = new PointList();
+            facePoints.Add(vt1);
+            facePoints.Add(vt2);
+            facePoints.Add(vt3);
+            facePoints.Add(vt4);
+            OCCShape rect = m_shapeManager.CreateFace(facePoints);
             return rect;
         }
 
