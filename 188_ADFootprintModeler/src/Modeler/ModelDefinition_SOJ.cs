@@ -41,27 +41,27 @@ namespace ADFootprintModeler.Modeler
 
         public bool LoadModelParameters(string parameter)
         {
-            bool b = true;
+            bool loaded = true;
 
             DXP.CParameterList.SetState(parameter);
 
-            b = b && GetParameterAsDouble("LeadSpan", out LeadSpan);
-            b = b && GetParameterAsDouble("Height", out Height);
-            b = b && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
-            b = b && GetParameterAsDouble("BodyWidth", out BodyWidth);
+            loaded = loaded && GetParameterAsDouble("LeadSpan", out LeadSpan);
+            loaded = loaded && GetParameterAsDouble("Height", out Height);
+            loaded = loaded && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
+            loaded = loaded && GetParameterAsDouble("BodyWidth", out BodyWidth);
             // The key is "bodyLength" with a lower-case b, and it must match the stored parameter
             // name.
-            b = b && GetParameterAsDouble("bodyLength", out BodyLength);
+            loaded = loaded && GetParameterAsDouble("bodyLength", out BodyLength);
 
-            b = b && GetParameterAsDouble("LeadWidth", out LeadWidth);
-            b = b && GetParameterAsDouble("LeadLength", out LeadLength);
-            b = b && GetParameterAsDouble("LeadThickness", out LeadThickness);
+            loaded = loaded && GetParameterAsDouble("LeadWidth", out LeadWidth);
+            loaded = loaded && GetParameterAsDouble("LeadLength", out LeadLength);
+            loaded = loaded && GetParameterAsDouble("LeadThickness", out LeadThickness);
 
-            b = b && GetParameterAsDouble("Pitch", out Pitch);
+            loaded = loaded && GetParameterAsDouble("Pitch", out Pitch);
             // PinCount is the total over both sides; the modeler splits it between them.
-            b = b && GetParameterAsInt("PinCount", out PinCount);
+            loaded = loaded && GetParameterAsInt("PinCount", out PinCount);
 
-            return b;
+            return loaded;
         }
     }
 }

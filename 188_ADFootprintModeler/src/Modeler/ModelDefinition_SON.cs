@@ -33,29 +33,29 @@ namespace ADFootprintModeler.Modeler
 
         public bool LoadModelParameters(string parameter)
         {
-            bool b = true;
+            bool loaded = true;
 
             DXP.CParameterList.SetState(parameter);
 
-            b = b && GetParameterAsDouble("Height", out Height);
-            b = b && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
-            b = b && GetParameterAsDouble("BodyWidth", out BodyWidth);
+            loaded = loaded && GetParameterAsDouble("Height", out Height);
+            loaded = loaded && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
+            loaded = loaded && GetParameterAsDouble("BodyWidth", out BodyWidth);
             // The key is "bodyLength" with a lower-case b, and it must match the stored parameter
             // name.
-            b = b && GetParameterAsDouble("bodyLength", out BodyLength);
+            loaded = loaded && GetParameterAsDouble("bodyLength", out BodyLength);
 
-            b = b && GetParameterAsDouble("ThermalWidth", out ThermalWidth);
-            b = b && GetParameterAsDouble("ThermalLength", out ThermalLength);
+            loaded = loaded && GetParameterAsDouble("ThermalWidth", out ThermalWidth);
+            loaded = loaded && GetParameterAsDouble("ThermalLength", out ThermalLength);
 
-            b = b && GetParameterAsDouble("LeadWidth", out LeadWidth);
-            b = b && GetParameterAsDouble("LeadLength", out LeadLength);
-            b = b && GetParameterAsDouble("PinHeight", out PinHeight);
-            b = b && GetParameterAsDouble("Pitch", out Pitch);
+            loaded = loaded && GetParameterAsDouble("LeadWidth", out LeadWidth);
+            loaded = loaded && GetParameterAsDouble("LeadLength", out LeadLength);
+            loaded = loaded && GetParameterAsDouble("PinHeight", out PinHeight);
+            loaded = loaded && GetParameterAsDouble("Pitch", out Pitch);
             // Any parameter that fails to read makes the whole load fail, and later parameters are
             // not read.
-            b = b && GetParameterAsInt("PinCount", out PinCount);
+            loaded = loaded && GetParameterAsInt("PinCount", out PinCount);
 
-            return b;
+            return loaded;
         }
     }
 }
