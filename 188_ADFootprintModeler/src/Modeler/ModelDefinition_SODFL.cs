@@ -32,23 +32,23 @@ namespace ADFootprintModeler.Modeler
 
         public bool LoadModelParameters(string parameter)
         {
-            bool b = true;
+            bool loaded = true;
 
             DXP.CParameterList.SetState(parameter);
 
-            b = b && GetParameterAsDouble("Height", out Height);
-            b = b && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
-            b = b && GetParameterAsDouble("BodyWidth", out BodyWidth);
+            loaded = loaded && GetParameterAsDouble("Height", out Height);
+            loaded = loaded && GetParameterAsDouble("StandoffHeight", out StandoffHeight);
+            loaded = loaded && GetParameterAsDouble("BodyWidth", out BodyWidth);
             // The key is "bodyLength" with a lower-case b, and it must match the stored parameter
             // name.
-            b = b && GetParameterAsDouble("bodyLength", out BodyLength);
+            loaded = loaded && GetParameterAsDouble("bodyLength", out BodyLength);
 
-            b = b && GetParameterAsDouble("LeadSpan", out LeadSpan);
-            b = b && GetParameterAsDouble("LeadWidth", out LeadWidth);
-            b = b && GetParameterAsDouble("LeadLength", out LeadLength);
-            b = b && GetParameterAsDouble("LeadThickness", out LeadThickness);
+            loaded = loaded && GetParameterAsDouble("LeadSpan", out LeadSpan);
+            loaded = loaded && GetParameterAsDouble("LeadWidth", out LeadWidth);
+            loaded = loaded && GetParameterAsDouble("LeadLength", out LeadLength);
+            loaded = loaded && GetParameterAsDouble("LeadThickness", out LeadThickness);
             // Reading stops at the first parameter that fails, and the method then returns false.
-            return b;
+            return loaded;
         }
     }
 }
