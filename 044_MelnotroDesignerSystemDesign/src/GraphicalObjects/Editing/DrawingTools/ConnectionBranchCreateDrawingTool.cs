@@ -125,16 +125,16 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 
 		public DrawingDocumentItem HostHitTestSelector(IEnumerable<DrawingDocumentItem> hitTestItems)
 		{
-			DrawingDocumentItem[] array = hitTestItems.ToArray();
-			if (array.Length == 1)
+			DrawingDocumentItem[] hitItems = hitTestItems.ToArray();
+			if (hitItems.Length == 1)
 			{
-				return array[0];
+				return hitItems[0];
 			}
 			// When two visual lines meet at a point, the shared connection point becomes the host.
 			// Single() throws unless exactly one connection point is among the hits.
-			if (array.IsPointConnectTwoVisualLines())
+			if (hitItems.IsPointConnectTwoVisualLines())
 			{
-				return array.OfType<ConnectionPointDocumentItem>().Single();
+				return hitItems.OfType<ConnectionPointDocumentItem>().Single();
 			}
 			return null;
 		}
