@@ -250,10 +250,10 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
 
             if (!CollectionHelper.IsNullOrEmpty(parameters))
             {
-                List<DrawingDocumentParameter> list = new List<DrawingDocumentParameter>();
-                list.AddRange(parameters);
+                List<DrawingDocumentParameter> parameterList = new List<DrawingDocumentParameter>();
+                parameterList.AddRange(parameters);
 
-                documentParameterService.SmartCopyParameterList(list, document.Parameters, false, true);
+                documentParameterService.SmartCopyParameterList(parameterList, document.Parameters, false, true);
             }
         }
 
