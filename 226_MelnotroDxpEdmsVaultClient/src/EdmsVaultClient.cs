@@ -193,18 +193,18 @@ namespace Melnotro.Dxp.Edms.VaultClient
         {
             return EdmsVaultClient.RunWorker<IEnumerable<IEDM_RecordResult>, EdmEditResult>((Func<IEnumerable<IEDM_RecordResult>>)(() =>
            {
-               List<IULB_MoveRecord> list = argMoveRecords.GetEnumerable<IULB_MoveRecord>().ToList<IULB_MoveRecord>();
+               List<IULB_MoveRecord> moveRecords = argMoveRecords.GetEnumerable<IULB_MoveRecord>().ToList<IULB_MoveRecord>();
                // Items and folders go to separate vault calls with their own move record types;
                // any other class fails the result through OnTaskFaulted.
                switch (argObjectClass)
                {
                    case TEDM_ObjectClass.EDM_OBJECT_CLASS_ITEM:
                        _ALU_MoveItemList aluMoveItemList = new _ALU_MoveItemList();
-                       aluMoveItemList.AddRange(Enumerable.Select<IULB_MoveRecord, ALU_MoveItem>((IEnumerable<IULB_MoveRecord>)list, (Func<IULB_MoveRecord, ALU_MoveItem>)(r => r.ToAluMoveItem())));
+                       aluMoveItemList.AddRange(Enumerable.Select<IULB_MoveRecord, ALU_MoveItem>((IEnumerable<IULB_MoveRecord>)moveRecords, (Func<IULB_MoveRecord, ALU_MoveItem>)(r => r.ToAluMoveItem())));
                        return Enumerable.Select<ALU_EditResult, IEDM_RecordResult>((IEnumerable<ALU_EditResult>)VaultClient.MoveItems(aluMoveItemList), (Func<ALU_EditResult, IEDM_RecordResult>)(r => r.ToEdm()));
                    case TEDM_ObjectClass.EDM_OBJECT_CLASS_FOLDER:
                        _ALU_MoveFolderList aluMoveFolderList = new _ALU_MoveFolderList();
-                       aluMoveFolderList.AddRange(Enumerable.Select<IULB_MoveRecord, ALU_MoveFolder>((IEnumerable<IULB_MoveRecord>)list, (Func<IULB_MoveRecord, ALU_MoveFolder>)(r => r.ToAluMoveFolder())));
+                       aluMoveFolderList.AddRange(Enumerable.Select<IULB_MoveRecord, ALU_MoveFolder>((IEnumerable<IULB_MoveRecord>)moveRecords, (Func<IULB_MoveRecord, ALU_MoveFolder>)(r => r.ToAluMoveFolder())));
                        return Enumerable.Select<ALU_EditResult, IEDM_RecordResult>((IEnumerable<ALU_EditResult>)VaultClient.MoveFolders(aluMoveFolderList), (Func<ALU_EditResult, IEDM_RecordResult>)(r => r.ToEdm()));
                    default:
                        throw new Exception("Unsupported object type.");
