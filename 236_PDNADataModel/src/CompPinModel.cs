@@ -46,8 +46,8 @@ public abstract class CompPinModel : ObservableObject
     public CompPinModel()
     {
         // Pre-fills every kind so that the indexer in GetTerminal never throws for a defined kind.
-        TerminalKind[] array = (TerminalKind[])Enum.GetValues(typeof(TerminalKind));
-        foreach (TerminalKind key in array)
+        TerminalKind[] kinds = (TerminalKind[])Enum.GetValues(typeof(TerminalKind));
+        foreach (TerminalKind key in kinds)
         {
             terminalModels[key] = null;
         }
