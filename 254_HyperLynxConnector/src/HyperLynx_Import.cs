@@ -979,8 +979,8 @@ namespace HyperLynxConnector
 
         public static List<string> Get_ComponentsList_fromIBIS(string ibis_file_name)
         {
-            List<string> list = new List<string>();
-            if (!File.Exists(ibis_file_name)) { return list; }
+            List<string> componentNames = new List<string>();
+            if (!File.Exists(ibis_file_name)) { return componentNames; }
 
             string[] models = File.ReadAllLines(ibis_file_name);
             for (int i = 0; i < models.Count(); i++)
@@ -989,12 +989,12 @@ namespace HyperLynxConnector
                 // trimmed, is the component name; for example, "[Component] ABC" gives "ABC".
                 if (models[i].IndexOf("[Component]") == 0)
                 {
-                    string s = models[i].Replace("[Component]", "").Trim();
-                    list.Add(s);
+                    string componentName = models[i].Replace("[Component]", "").Trim();
+                    componentNames.Add(componentName);
                 }
 
             }
-            return list;
+            return componentNames;
         }
 
         public static void Load_IBIS_folder_list(HyperLynxConnectorViewModel viewModel)
