@@ -307,13 +307,13 @@ namespace SelsaRix.Importer
 
             var multiMod = _configurationStore.BOMtype == EBOMType.MultiLevelBOM ? "multipleMode=true" : string.Empty;
 
-            var list = new List<Tuple<string, string>>();
+            var links = new List<Tuple<string, string>>();
             foreach (var item in IDs)
             {
-                list.Add(new Tuple<string, string>(item.Item1, string.Format("{0}/#/spreadsheet/bom/{1}?{2}", appUrl, item.Item2, multiMod)));
+                links.Add(new Tuple<string, string>(item.Item1, string.Format("{0}/#/spreadsheet/bom/{1}?{2}", appUrl, item.Item2, multiMod)));
             }
 
-            return list;
+            return links;
         }
 
         private List<Tuple<string, string>> PushJSONToSelsaRix(string json, IDictionary<string, byte[]> thumbnails)
