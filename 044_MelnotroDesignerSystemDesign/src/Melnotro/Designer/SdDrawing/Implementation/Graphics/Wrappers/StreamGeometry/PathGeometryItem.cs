@@ -238,9 +238,9 @@ public class PathGeometryItem : GeometryItemBase
             return;
         }
 
-        var list = new List<RawVector2>();
+        var vertices = new List<RawVector2>();
         var lastNode = items[0].Location;
-        list.Add(new RawVector2((float)(lastNode.X), (float)(lastNode.Y)));
+        vertices.Add(new RawVector2((float)(lastNode.X), (float)(lastNode.Y)));
         for (int i = 1; i < items.Count; i++)
         {
             var node = items[i];
@@ -248,7 +248,7 @@ public class PathGeometryItem : GeometryItemBase
             switch (node.Kind)
             {
                 case PathNodeKind.Line:
-                    list.Add(new RawVector2((float)(point.X), (float)(point.Y)));
+                    vertices.Add(new RawVector2((float)(point.X), (float)(point.Y)));
                     break;
                 case PathNodeKind.Arc:
                     GetArcAngles(lastNode, point, node.ArcRadius, node.ArcIsLarge, node.ArcSweep,
@@ -269,21 +269,21 @@ public class PathGeometryItem : GeometryItemBase
                         var x = center.X + Math.Cos(a) * node.ArcRadius;
                         // Minus, because these angles treat y as pointing up.
                         var y = center.Y - Math.Sin(a) * node.ArcRadius;
-                        list.Add(new RawVector2((float)(x), (float)(y)));
+                        vertices.Add(new RawVector2((float)(x), (float)(y)));
                     }
 
                     break;
                 default:
                     // Move and unknown kinds are added as plain vertices, so a move still joins
                     // the polygon to the previous point.
-                    list.Add(new RawVector2((float)(point.X), (float)(point.Y)));
+                    vertices.Add(new RawVector2((float)(point.X), (float)(point.Y)));
                     break;
             }
 
             lastNode = point;
         }
 
-        points = list.ToArray();
+        points = vertices.ToArray();
     }
 
     private StringBuilder BuildPathText(IEnumerable<PathNodeInfo> nodes)
