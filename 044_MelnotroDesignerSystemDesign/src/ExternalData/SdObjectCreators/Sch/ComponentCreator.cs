@@ -48,8 +48,8 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators.Sch
                 iterator = iterator.OnFirstLevel();
                 // Pins are sorted by designator with the alphanumeric comparator, which puts "2"
                 // before "10".
-                var list = iterator.Get().Cast<ISch_Pin>().OrderBy(pin => pin.GetState_Designator(), alphaNumericComparator);
-                pinslist = list.ToList();
+                var sortedPins = iterator.Get().Cast<ISch_Pin>().OrderBy(pin => pin.GetState_Designator(), alphaNumericComparator);
+                pinslist = sortedPins.ToList();
                 PinsCache[schComponent.GetState_RevisionGUID()] = pinslist;
             }
             foreach (ISch_Pin schPin in pinslist)
