@@ -147,13 +147,13 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
                 primitive.Points = new[] { p1 };
                 primitive2.Points = new[] { p2 };
                 
-                var list = new List<DrawingSnapPrimitive>
+                var snapPrimitives = new List<DrawingSnapPrimitive>
                 {
                     primitive,
                     primitive2
                 };
                 
-                SnapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, list);
+                SnapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, snapPrimitives);
             }
 
             return point;
