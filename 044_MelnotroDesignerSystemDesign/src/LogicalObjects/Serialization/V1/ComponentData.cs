@@ -80,7 +80,7 @@ internal class ComponentData : ParametrizedObjectData
 
     protected override IEnumerable<ParameterData> GenerateSystemParameters()
     {
-        var list = new List<ParameterData>();
+        var systemParameters = new List<ParameterData>();
 
         // A parameter id comes from the document when one is attached; otherwise it reuses the
         // last parameter's id, or 1 when there are none.
@@ -102,9 +102,9 @@ internal class ComponentData : ParametrizedObjectData
         };
 
         if (terminationTypeParameter is not null)
-            list.Add(terminationTypeParameter);
+            systemParameters.Add(terminationTypeParameter);
 
-        return list;
+        return systemParameters;
     }
 
     /// <summary>

@@ -96,7 +96,7 @@ internal class ConnectionEntryData : BaseEntryData
     /// </summary>
     protected override IEnumerable<ParameterData> GenerateSystemParameters()
     {
-        var list = new List<ParameterData>
+        var systemParameters = new List<ParameterData>
         {
             new ParameterData
             {
@@ -106,7 +106,7 @@ internal class ConnectionEntryData : BaseEntryData
             }
         };
 
-        return list;
+        return systemParameters;
     }
 
     /// <summary>
