@@ -488,21 +488,21 @@ namespace HyperLynxConnector.WPF
         /// </summary>
         private void RemovePairsButtonClick(object sender, RoutedEventArgs e)
         {
-            List<string> tempItems = new List<string>();
+            List<string> selectedPairs = new List<string>();
             foreach (string item in DifferentialPairsList.SelectedItems)
-                tempItems.Add(item.ToString());
-            foreach (var item in tempItems)
+                selectedPairs.Add(item.ToString());
+            foreach (var item in selectedPairs)
             {
                 viewModel.DifferentialPairs.Remove(item.ToString());
                 string[] separatingStrings = { " <-> " };
-                var temp = item.ToString().Split(separatingStrings, System.StringSplitOptions.None);
-                foreach (var s in temp) {
-                    viewModel.PowerNetsWithoutPairs.Add(s);
+                var netNames = item.ToString().Split(separatingStrings, System.StringSplitOptions.None);
+                foreach (var netName in netNames) {
+                    viewModel.PowerNetsWithoutPairs.Add(netName);
                     if (viewModel.PowerNetsWithoutPairsFiltered.Count > 0)
-                        viewModel.PowerNetsWithoutPairsFiltered.Add(s);
+                        viewModel.PowerNetsWithoutPairsFiltered.Add(netName);
                 }
             }
-            tempItems.Clear();
+            selectedPairs.Clear();
         }
 
         /// <summary>
@@ -512,16 +512,16 @@ namespace HyperLynxConnector.WPF
         /// </summary>
         private void SwapPairButtonClick(object sender, RoutedEventArgs e)
         {
-            List<string> tempItems = new List<string>();
+            List<string> selectedPairs = new List<string>();
             foreach (string item in DifferentialPairsList.SelectedItems)
-                tempItems.Add(item);
-            foreach (var item in tempItems)
+                selectedPairs.Add(item);
+            foreach (var item in selectedPairs)
             {
                 viewModel.DifferentialPairs.Remove(item);
                 string[] separatingStrings = { " <-> " };
-                var temp = item.ToString().Split(separatingStrings, System.StringSplitOptions.None);
-                if (temp.Count() > 1)
-                    viewModel.DifferentialPairs.Add(temp[1] + " <-> " + temp[0]);
+                var netNames = item.ToString().Split(separatingStrings, System.StringSplitOptions.None);
+                if (netNames.Count() > 1)
+                    viewModel.DifferentialPairs.Add(netNames[1] + " <-> " + netNames[0]);
             }
         }
 
