@@ -456,13 +456,13 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
                 Note.StartPoint = new Point(Note.StartPoint.X + offset.X, Note.StartPoint.Y);
 
                 // to keep lower right control point in its position
-                var tmp = Note.Width - offset.X;
+                var newWidth = Note.Width - offset.X;
 
                 // set minimum document size so 2 notes fit into page cells
-                if (tmp < 88.5 + bulletSize)
-                    tmp = 88.5 + bulletSize;
+                if (newWidth < 88.5 + bulletSize)
+                    newWidth = 88.5 + bulletSize;
 
-                Note.Width = tmp;
+                Note.Width = newWidth;
             }
             // right
             else if (controlPoint.Index == 1 || controlPoint.Index == 2)
@@ -471,12 +471,12 @@ internal class NoteDrawingItemRenderer : DrawingItemRendererBase, INoteDocumentI
                 var initialLocation = controlPoints[controlPoint.Index];
                 var offsetX = controlPoint.Location.X - initialLocation.Location.X;
 
-                var tmp = Note.Width + offsetX;
+                var newWidth = Note.Width + offsetX;
 
-                if (tmp < 88.5 + bulletSize)
-                    tmp = 88.5 + bulletSize;
+                if (newWidth < 88.5 + bulletSize)
+                    newWidth = 88.5 + bulletSize;
 
-                Note.Width = tmp;
+                Note.Width = newWidth;
             }
         }
         else
