@@ -9,9 +9,9 @@ namespace Melnotro.Dxp.Edms.VaultClient.Objects
         /// </summary>
         public IEDM_Object Replicate()
         {
-            var o = CreateSameClass();
-            CopyTo(o);
-            return o;
+            var copy = CreateSameClass();
+            CopyTo(copy);
+            return copy;
         }
 
         /// <summary>
