@@ -37,13 +37,13 @@ namespace Melnotro.Dxp.Edms.VaultClient.Objects
         /// </summary>
         public string GetFirstErrorMessage()
         {
-            int num = GetFirstErrorIndex();
-            if (num < 0)
+            int errorIndex = GetFirstErrorIndex();
+            if (errorIndex < 0)
             {
                 return GetMessage();
             }
-            var s = records[num].GetMessage();
-            return !string.IsNullOrEmpty(s) ? s : GetMessage();
+            var message = records[errorIndex].GetMessage();
+            return !string.IsNullOrEmpty(message) ? message : GetMessage();
         }
 
         public Rt_EDMS.IEDM_RecordResult GetRecord(int argIndex) => records[argIndex];
