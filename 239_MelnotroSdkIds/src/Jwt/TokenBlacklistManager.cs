@@ -16,14 +16,14 @@ namespace Melnotro.Sdk.Ids.Jwt
 			}
 
 			var itemToCache = new object();
-			var s = InvalidTokensCache.GetOrCreate(reference.Jti,
+			var cachedItem = InvalidTokensCache.GetOrCreate(reference.Jti,
 				entry =>
 				{
 					entry.AbsoluteExpiration = System.DateTimeOffset.FromUnixTimeSeconds(reference.Expiry).UtcDateTime;
 					return itemToCache;
 				});
 			
-			return ReferenceEquals(itemToCache,s);
+			return ReferenceEquals(itemToCache,cachedItem);
 		}
 
 		public static bool IsJtiBlackList(string tokenIdentifier)
