@@ -3,7 +3,7 @@ using System.Globalization;
 using System.IO;
 using Melnotro.Data.Dimensional;
 
-// Helpers the full report's HTML export (PDNARepository.10) calls, of another version, written from
+// Helpers the full report's HTML export (PDNARepository.ReportExport) calls, of another version, written from
 // its calls.
 namespace PDNAnalyzer.Helpers
 {
