@@ -1032,12 +1032,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int GetProperty_PlottedWaveCount()
     {
-        int num = 0;
+        int waveCount = 0;
         for (int i = 0; i < PlotCount; i++)
         {
-            num += Plots(i).GetProperty_WaveCount();
+            waveCount += Plots(i).GetProperty_WaveCount();
         }
-        return num;
+        return waveCount;
     }
 
     /// <summary>
@@ -1514,118 +1514,118 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return null;
         }
-        IMeasurementCursor measurementCursor = Cursors[0];
-        IMeasurementCursor measurementCursor2 = Cursors[1];
-        bool flag = CursorDisplay_CursorAWaveOnPlot(plot);
-        bool flag2 = CursorDisplay_CursorBWaveOnPlot(plot);
+        IMeasurementCursor cursorA = Cursors[0];
+        IMeasurementCursor cursorB = Cursors[1];
+        bool cursorAShown = CursorDisplay_CursorAWaveOnPlot(plot);
+        bool cursorBShown = CursorDisplay_CursorBWaveOnPlot(plot);
         // The placement flags depend on the chart kind. A one-plot chart needs the cursor's wave
         // on the given plot, and a multi-plot chart only needs the cursor to be attached to some
         // wave.
         if (ViewablePrimitiveId == TViewablePrimitiveId.eViewablePrimitive_StandardChart)
         {
-            flag = CursorDisplay_CursorAWaveOnPlot(plot);
-            flag2 = CursorDisplay_CursorBWaveOnPlot(plot);
+            cursorAShown = CursorDisplay_CursorAWaveOnPlot(plot);
+            cursorBShown = CursorDisplay_CursorBWaveOnPlot(plot);
         }
         else if (ViewablePrimitiveId == TViewablePrimitiveId.eViewablePrimitive_CellularChart)
         {
-            flag = measurementCursor.GetProperty_WaveInterface() != null;
-            flag2 = measurementCursor2.GetProperty_WaveInterface() != null;
+            cursorAShown = cursorA.GetProperty_WaveInterface() != null;
+            cursorBShown = cursorB.GetProperty_WaveInterface() != null;
         }
-        if (!flag && !flag2)
+        if (!cursorAShown && !cursorBShown)
         {
             return null;
         }
         // The same list instance is cleared and refilled on each call, so a caller must copy the
         // result if it keeps it across calls.
         cursorData.Clear();
-        if (flag || flag2)
+        if (cursorAShown || cursorBShown)
         {
             IXAxis iXAxis = plot.GetProperty_XAxis();
             TScaleMode xScaleMode = iXAxis.GetProperty_XScaleMode();
             int logScaleBase = iXAxis.GetProperty_LogScaleBase();
             string unitsString = iXAxis.GetUnitsString();
             string arg;
-            string text;
+            string yText;
             if (CursorDisplay_XY)
             {
-                if (flag)
+                if (cursorAShown)
                 {
-                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(measurementCursor.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
-                    text = GetYText(measurementCursor);
-                    cursorData.Add("Cursor " + char.ToUpper(measurementCursor.GetProperty_Label()) + " = (" + arg + ", " + text + ")");
+                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorA.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
+                    yText = GetYText(cursorA);
+                    cursorData.Add("Cursor " + char.ToUpper(cursorA.GetProperty_Label()) + " = (" + arg + ", " + yText + ")");
                 }
-                if (flag2)
+                if (cursorBShown)
                 {
-                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(measurementCursor2.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
-                    text = GetYText(measurementCursor2);
-                    cursorData.Add("Cursor " + char.ToUpper(measurementCursor2.GetProperty_Label()) + " = (" + arg + ", " + text + ")");
+                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorB.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
+                    yText = GetYText(cursorB);
+                    cursorData.Add("Cursor " + char.ToUpper(cursorB.GetProperty_Label()) + " = (" + arg + ", " + yText + ")");
                 }
             }
 
-            if ((object)measurementCursor.GetProperty_WaveInterface() != null && (object)measurementCursor2.GetProperty_WaveInterface() != null)
+            if ((object)cursorA.GetProperty_WaveInterface() != null && (object)cursorB.GetProperty_WaveInterface() != null)
             {
-                string text2 = iXAxis.GetUnitsString();
-                string text3 = MiscUtils.GetUnitStr(measurementCursor.GetProperty_WaveInterface().GetProperty_YUnits(), measurementCursor.GetProperty_WaveInterface().GetProperty_DataType());
-                string text4 = MiscUtils.GetUnitStr(measurementCursor2.GetProperty_WaveInterface().GetProperty_YUnits(), measurementCursor2.GetProperty_WaveInterface().GetProperty_DataType());
+                string deltaXUnits = iXAxis.GetUnitsString();
+                string deltaYUnits = MiscUtils.GetUnitStr(cursorA.GetProperty_WaveInterface().GetProperty_YUnits(), cursorA.GetProperty_WaveInterface().GetProperty_DataType());
+                string cursorBYUnits = MiscUtils.GetUnitStr(cursorB.GetProperty_WaveInterface().GetProperty_YUnits(), cursorB.GetProperty_WaveInterface().GetProperty_DataType());
                 // If the two cursor waves have different units, the Y delta is shown without a
                 // unit.
-                if (!StringUtils.StringsEqual(text3, text4))
+                if (!StringUtils.StringsEqual(deltaYUnits, cursorBYUnits))
                 {
-                    text3 = "";
+                    deltaYUnits = "";
                 }
-                double num = MiscUtils.GetAxisValue(measurementCursor2.GetProperty_XVal(), xScaleMode, logScaleBase) - MiscUtils.GetAxisValue(measurementCursor.GetProperty_XVal(), xScaleMode, logScaleBase);
-                double num2 = measurementCursor2.GetProperty_YVal() - measurementCursor.GetProperty_YVal();
+                double deltaX = MiscUtils.GetAxisValue(cursorB.GetProperty_XVal(), xScaleMode, logScaleBase) - MiscUtils.GetAxisValue(cursorA.GetProperty_XVal(), xScaleMode, logScaleBase);
+                double deltaY = cursorB.GetProperty_YVal() - cursorA.GetProperty_YVal();
                 if (CursorDisplay_BminusA)
                 {
-                    arg = "(" + MiscUtils.ValToEngPrec(num, 4) + text2 + ", " + MiscUtils.ValToEngPrec(num2, 4) + text3 + ")";
+                    arg = "(" + MiscUtils.ValToEngPrec(deltaX, 4) + deltaXUnits + ", " + MiscUtils.ValToEngPrec(deltaY, 4) + deltaYUnits + ")";
                     cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + arg);
                 }
                 // Minimum, maximum and average between the cursors are computed only when both
                 // cursors sit on the same wave.
-                if ((object)measurementCursor.GetProperty_WaveInterface() == measurementCursor2.GetProperty_WaveInterface())
+                if ((object)cursorA.GetProperty_WaveInterface() == cursorB.GetProperty_WaveInterface())
                 {
                     if (CursorDisplay_Minimum)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMinBtoA);
-                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMinBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double betweenCursorsValue = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMinBtoA);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMinBtoA] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + deltaYUnits);
                     }
                     if (CursorDisplay_Maximum)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMaxBtoA);
-                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMaxBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double betweenCursorsValue = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eMaxBtoA);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eMaxBtoA] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + deltaYUnits);
                     }
                     if (CursorDisplay_Average)
                     {
-                        double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAverageBtoA);
-                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAverageBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                        double betweenCursorsValue = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAverageBtoA);
+                        cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAverageBtoA] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + deltaYUnits);
                     }
                     // Only a time axis in seconds gets AC RMS, RMS and frequency readouts.
                     if (StringUtils.StringsEqual(iXAxis.GetUnitsString(), "s"))
                     {
                         if (CursorDisplay_AcRms)
                         {
-                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAcRmsBtoA);
-                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAcRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            double betweenCursorsValue = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eAcRmsBtoA);
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eAcRmsBtoA] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + deltaYUnits);
                         }
                         if (CursorDisplay_RMS)
                         {
-                            double num3 = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eRmsBtoA);
-                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eRmsBtoA] + " = " + MiscUtils.ValToEngPrec(num3, 4) + text3);
+                            double betweenCursorsValue = SimViewCalculations.ProcessValuesBetweenCursors(this, TDeltaType.eRmsBtoA);
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eRmsBtoA] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + deltaYUnits);
                         }
                         if (CursorDisplay_Frequency)
                         {
                             // With a zero X distance between the cursors, the reciprocal would be
                             // infinite, so a tiny finite value is shown in its place.
-                            double num3;
-                            if (num != 0.0)
+                            double betweenCursorsValue;
+                            if (deltaX != 0.0)
                             {
-                                num3 = Math.Abs(1.0 / num);
+                                betweenCursorsValue = Math.Abs(1.0 / deltaX);
                             }
                             else
                             {
-                                num3 = 1.5E-45;
+                                betweenCursorsValue = 1.5E-45;
                             }
-                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eFrequency] + " = " + MiscUtils.ValToEngPrec(num3, 4) + "Hz");
+                            cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eFrequency] + " = " + MiscUtils.ValToEngPrec(betweenCursorsValue, 4) + "Hz");
                         }
                     }
                 }
@@ -1883,10 +1883,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             IMeasurement measurement = argWave.GetProperty_Measurement(argMeasIndex);
             IPlot plotByWave = GetPlotByWave(argWave);
             IPlotAxis iPlotAxis = plotByWave?.GetAxisForWave(argWave);
-            int num = 0;
+            int plotIndex = 0;
             if (plotByWave != null)
             {
-                num = GetPlotIndexByWave(argWave);
+                plotIndex = GetPlotIndexByWave(argWave);
             }
             int axisIndex = 0;
             if (iPlotAxis != null)
@@ -1905,7 +1905,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
             exprData.Units = argWave.GetProperty_YUnits();
             exprData.Color = argWave.GetProperty_Color();
-            exprData.PlotIndex = PlotNumberToProfilePlotNumber(num);
+            exprData.PlotIndex = PlotNumberToProfilePlotNumber(plotIndex);
             exprData.AxisIndex = axisIndex;
             exprData.MeasNum = argWave.GetProperty_TotalMeasurements();
             TMeasurementEditor currentMeasurements = new TMeasurementEditor(argWave);
@@ -2013,9 +2013,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         if (argPlotNumber1 > argPlotNumber2)
         {
-            int num = argPlotNumber1;
+            int swap = argPlotNumber1;
             argPlotNumber1 = argPlotNumber2;
-            argPlotNumber2 = num;
+            argPlotNumber2 = swap;
         }
         // Two plots are in the same set only when they are adjacent, with the first plot opening
         // the set and the second one closing it.
@@ -2069,12 +2069,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int GetMaxXAxisPrecision()
     {
-        int num = 0;
+        int maxPrecision = 0;
         for (int i = 0; i < PlotCount; i++)
         {
-            num = Math.Max(num, Plots(i).GetMaxXAxisPrecision());
+            maxPrecision = Math.Max(maxPrecision, Plots(i).GetMaxXAxisPrecision());
         }
-        return num;
+        return maxPrecision;
     }
 
     /// <summary>
@@ -2874,23 +2874,23 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             IPlot plotByWave = GetPlotByWave(activeWave);
             if (!MightBeSweep() && waveChangesCallback != null)
             {
-                IPlotAxis checkValue = plotByWave?.GetAxisForWave(activeWave);
-                int num = 0;
+                IPlotAxis plotAxis = plotByWave?.GetAxisForWave(activeWave);
+                int plotIndex = 0;
                 if (plotByWave != null)
                 {
-                    num = GetPlotIndexByWave(activeWave);
+                    plotIndex = GetPlotIndexByWave(activeWave);
                 }
                 int axisIndex = 0;
-                if (checkValue != null)
+                if (plotAxis != null)
                 {
-                    axisIndex = plotByWave.IndexOfAxis(checkValue);
+                    axisIndex = plotByWave.IndexOfAxis(plotAxis);
                 }
                 TExpressionData exprData = default;
                 exprData.ExpressionY = activeWave.GetProperty_EquationString();
                 exprData.ExpressionX = activeWave.GetProperty_XEquationString();
                 exprData.Units = activeWave.GetProperty_YUnits();
                 exprData.Color = activeWave.GetProperty_Color();
-                exprData.PlotIndex = PlotNumberToProfilePlotNumber(num);
+                exprData.PlotIndex = PlotNumberToProfilePlotNumber(plotIndex);
                 exprData.AxisIndex = axisIndex;
                 if (!StringUtils.StringsEqual(activeWave.GetProperty_Name(), activeWave.GetProperty_EquationString()))
                 {
@@ -2958,13 +2958,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public void DeleteSourceWave(ISourceWave argWave)
     {
-        int num = sourceData.IndexOf((object)argWave);
-        if (num >= 0)
+        int waveIndex = sourceData.IndexOf((object)argWave);
+        if (waveIndex >= 0)
         {
-            DeleteSourceWave(num);
+            DeleteSourceWave(waveIndex);
             // Dependent waves are handled with the index the source wave had before it was
             // deleted.
-            RemoveDependentWaves(num);
+            RemoveDependentWaves(waveIndex);
         }
     }
 
@@ -3116,13 +3116,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
         double GetMinXValue()
         {
-            double num = GetX(0, GetIndex(0));
+            double minX = GetX(0, GetIndex(0));
             for (int i = 1; i < waveList.GetCount(); i++)
             {
                 double x = GetX(i, GetIndex(i));
-                if (x < num)
+                if (x < minX)
                 {
-                    num = x;
+                    minX = x;
                 }
             }
             for (int i = 0; i < waveList.GetCount(); i++)
@@ -3130,12 +3130,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 double x = GetX(i, GetIndex(i));
                 // Every wave sitting on the minimum X advances, so shared X values produce one
                 // grid entry. Two NaN values count as equal here, so NaN X points also advance.
-                if (x == num || (double.IsNaN(x) && double.IsNaN(num)))
+                if (x == minX || (double.IsNaN(x) && double.IsNaN(minX)))
                 {
                     IncrementIndex(i);
                 }
             }
-            return num;
+            return minX;
         }
 
         void InterpolateY(int argWaveIndex, int argPointIndex, double argXValue, out double rY, out double iY)
@@ -3175,10 +3175,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
             else
             {
-                double num = (y2 - y) / (x2 - x);
-                rY = y + num * (argXValue - x);
-                num = (y4 - y3) / (x2 - x);
-                iY = y3 + num * (argXValue - x);
+                double slope = (y2 - y) / (x2 - x);
+                rY = y + slope * (argXValue - x);
+                slope = (y4 - y3) / (x2 - x);
+                iY = y3 + slope * (argXValue - x);
             }
         }
 
@@ -3212,25 +3212,25 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             tSourceWave.YUnits = iWave2.GetProperty_YUnits();
             tSourceWave.Suffix = iWave2.GetProperty_Suffix();
             tSourceWaveList.Add(tSourceWave);
-            int num = 0;
+            int pointIndex = 0;
             for (int l = 0; l < list.Count; l++)
             {
                 double rY = 0.0;
                 double iY = 0.0;
-                double num2 = list[l];
+                double gridX = list[l];
                 // Points that fall on the merged grid are copied as they are, and only gaps are
                 // interpolated. The per-wave cursor advances only on an exact match.
-                if (num2 == GetX(k, num))
+                if (gridX == GetX(k, pointIndex))
                 {
-                    rY = GetRealY(k, num);
-                    iY = GetImagY(k, num);
-                    num++;
+                    rY = GetRealY(k, pointIndex);
+                    iY = GetImagY(k, pointIndex);
+                    pointIndex++;
                 }
                 else
                 {
-                    InterpolateY(k, num, num2, out rY, out iY);
+                    InterpolateY(k, pointIndex, gridX, out rY, out iY);
                 }
-                tSourceWave.AddPoint(num2, 0.0, rY, iY);
+                tSourceWave.AddPoint(gridX, 0.0, rY, iY);
             }
         }
         return tSourceWaveList;
@@ -3312,9 +3312,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int AddPlot(IPlot argPlot)
     {
-        int num = plots.Count;
+        int newPlotIndex = plots.Count;
         InsertPlot(plots.Count, argPlot);
-        return num;
+        return newPlotIndex;
     }
 
     public void InsertPlot(int argPlotIndex, IPlot argPlot)
@@ -3344,11 +3344,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         // The profile number is taken before any removal, so the callback receives the position
         // the plot had before the move.
         int fromPlot = PlotNumberToProfilePlotNumber(argFromIndex);
-        IPlot iPlot = null;
-        IPlot iPlot2 = Plots(argFromIndex);
+        IPlot linkedPlot = null;
+        IPlot movedPlot = Plots(argFromIndex);
         // A plot that belongs to a partial pair moves together with its partner, and the partner
         // keeps its place before or after the plot.
-        int num = GetLinkedPlotIndex(argFromIndex);
+        int linkedPlotIndex = GetLinkedPlotIndex(argFromIndex);
         plots.Delete(argFromIndex);
         // Removing the source plot first shifts later indices down by one, so the target index is
         // corrected.
@@ -3356,37 +3356,37 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             argToIndex--;
         }
-        if (num != -1)
+        if (linkedPlotIndex != -1)
         {
             // The partner index is corrected for the removal of the moved plot, and the target
             // index is then corrected for the removal of the partner.
-            if (num > argFromIndex)
+            if (linkedPlotIndex > argFromIndex)
             {
-                num--;
+                linkedPlotIndex--;
             }
-            iPlot = plots[num];
-            plots.Delete(num);
-            if (argToIndex > num)
+            linkedPlot = plots[linkedPlotIndex];
+            plots.Delete(linkedPlotIndex);
+            if (argToIndex > linkedPlotIndex)
             {
                 argToIndex--;
             }
         }
-        plots.Insert(argToIndex, (object)iPlot2);
-        if (num != -1)
+        plots.Insert(argToIndex, (object)movedPlot);
+        if (linkedPlotIndex != -1)
         {
             // A partner that sat before the moved plot is inserted at the same target index, which
             // pushes the moved plot behind it. Otherwise the partner goes right after the moved
             // plot.
-            if (num < argFromIndex)
+            if (linkedPlotIndex < argFromIndex)
             {
-                plots.Insert(argToIndex, (object)iPlot);
+                plots.Insert(argToIndex, (object)linkedPlot);
             }
             else
             {
-                plots.Insert(argToIndex + 1, (object)iPlot);
+                plots.Insert(argToIndex + 1, (object)linkedPlot);
             }
         }
-        ActivePlot = iPlot2;
+        ActivePlot = movedPlot;
         int profilePlotNumber = PlotNumberToProfilePlotNumber(argToIndex);
         waveChangesCallback?.MovePlot(UniqueId, fromPlot, profilePlotNumber);
         return true;
@@ -3410,19 +3410,19 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         TPlot tPlot = new TPlot(this, argCreateInitialAxisFlag: true);
         tPlot.CellularHeight = 520;
-        int num;
+        int gridTop;
         if (PlotCount == 0)
         {
-            num = 365;
+            gridTop = 365;
         }
         else
         {
             IPlot iPlot = Plots(PlotCount - 1);
-            num = iPlot.GetProperty_BoundingRect().Top + iPlot.GetProperty_CellularHeight();
+            gridTop = iPlot.GetProperty_BoundingRect().Top + iPlot.GetProperty_CellularHeight();
         }
-        tPlot.BoundingRect = TRectHelper.Create(0, num, Painter.GetProperty_CanvasWidth_Mils(), num + 520);
-        tPlot.GridTop = num;
-        tPlot.GridBottom = num + 520;
+        tPlot.BoundingRect = TRectHelper.Create(0, gridTop, Painter.GetProperty_CanvasWidth_Mils(), gridTop + 520);
+        tPlot.GridTop = gridTop;
+        tPlot.GridBottom = gridTop + 520;
         if (argWave != null)
         {
             tPlot.GetProperty_AxisInterface(0).AddWave(argWave, argRescaleFlag: true);
@@ -3462,22 +3462,22 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public IPlot GetOrCreatePlot(int argProfilePlotNumber, bool argIsDigital)
     {
-        int num = ProfilePlotNumberToPlotNumber(argProfilePlotNumber);
+        int plotIndex = ProfilePlotNumberToPlotNumber(argProfilePlotNumber);
         // Appends empty plots until the requested index exists.
-        for (int i = PlotCount; i <= num; i++)
+        for (int i = PlotCount; i <= plotIndex; i++)
         {
             AppendNewPlot(null, 0);
         }
-        IPlot iPlot = plots[num];
+        IPlot iPlot = plots[plotIndex];
         if (argIsDigital)
         {
             if (!iPlot.GetProperty_IsDigital() && ((object)iPlot.GetProperty_FirstWave() != null || iPlot.GetProperty_AxisCount() != 1))
             {
-                // The new plot is inserted in front, so index num now holds the new digital half
+                // The new plot is inserted in front, so index plotIndex now holds the new digital half
                 // and the old plot moves one place down. Both halves are marked partial.
                 InsertNewPlot(iPlot);
                 iPlot.SetProperty_IsPartial(true);
-                iPlot = plots[num];
+                iPlot = plots[plotIndex];
                 iPlot.SetProperty_IsPartial(true);
             }
         }
@@ -3485,19 +3485,19 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             if (!iPlot.GetProperty_IsPartial())
             {
-                if (PlotCount == num + 1)
+                if (PlotCount == plotIndex + 1)
                 {
                     AppendNewPlot(null, 0);
                 }
                 else
                 {
-                    InsertNewPlot(plots[num + 1]);
+                    InsertNewPlot(plots[plotIndex + 1]);
                 }
                 iPlot.SetProperty_IsPartial(true);
-                plots[num + 1].SetProperty_IsPartial(true);
+                plots[plotIndex + 1].SetProperty_IsPartial(true);
             }
             // Analog waves always go to the plot after the digital half.
-            return plots[num + 1];
+            return plots[plotIndex + 1];
         }
         return iPlot;
     }
@@ -3570,12 +3570,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         // Top and active indices are captured before removal, because the removal shifts every
         // later index.
-        int num = TopIndex;
-        int num2 = ActivePlotIndex;
-        int num3 = plots.IndexOf((object)argPlot);
+        int topIndex = TopIndex;
+        int activeIndex = ActivePlotIndex;
+        int plotIndex = plots.IndexOf((object)argPlot);
         if (argPlot.GetProperty_IsPartial())
         {
-            int linkedPlotIndex = GetLinkedPlotIndex(num3);
+            int linkedPlotIndex = GetLinkedPlotIndex(plotIndex);
             if (linkedPlotIndex != -1)
             {
                 plots[linkedPlotIndex].SetProperty_IsPartial(false);
@@ -3584,17 +3584,17 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         else
         {
-            waveChangesCallback?.RemovePlot(UniqueId, PlotNumberToProfilePlotNumber(num3));
+            waveChangesCallback?.RemovePlot(UniqueId, PlotNumberToProfilePlotNumber(plotIndex));
         }
         plots.Remove((object)argPlot);
         if (View == TChartView.ePlot)
         {
             if ((object)TopPlot == (object)argPlot)
             {
-                num = Math.Min(num, PlotCount - 1);
-                if (num >= 0)
+                topIndex = Math.Min(topIndex, PlotCount - 1);
+                if (topIndex >= 0)
                 {
-                    TopIndex = num;
+                    TopIndex = topIndex;
                 }
                 else
                 {
@@ -3603,10 +3603,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
             if ((object)ActivePlot == (object)argPlot)
             {
-                num2 = Math.Min(num2, PlotCount - 1);
-                if (num2 >= 0)
+                activeIndex = Math.Min(activeIndex, PlotCount - 1);
+                if (activeIndex >= 0)
                 {
-                    ActivePlot = Plots(num2);
+                    ActivePlot = Plots(activeIndex);
                 }
                 else
                 {
@@ -3621,16 +3621,16 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         else
         {
-            num = Math.Min(num, PlotCount - 1);
-            ActivePlot = Plots(num);
-            num2 = 0;
+            topIndex = Math.Min(topIndex, PlotCount - 1);
+            ActivePlot = Plots(topIndex);
+            activeIndex = 0;
             // Moves the top index back until the visible window is filled again. With 5 plots,
-            // num=4 and 3 visible, num2 becomes 2 and the top index becomes 2.
-            while (PlotCount - num < VisiblePlots - num2)
+            // topIndex=4 and 3 visible, activeIndex becomes 2 and the top index becomes 2.
+            while (PlotCount - topIndex < VisiblePlots - activeIndex)
             {
-                num2++;
+                activeIndex++;
             }
-            TopIndex = num - num2;
+            TopIndex = topIndex - activeIndex;
         }
         argPlot = null;
     }
@@ -3643,9 +3643,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             string argErrorMessage = string.Empty;
             // Runs backwards, because a wave that fails to parse is deleted from the list inside
             // the loop.
-            for (int num = tableWaveList.Count - 1; num >= 0; num--)
+            for (int waveIndex = tableWaveList.Count - 1; waveIndex >= 0; waveIndex--)
             {
-                IPlottedWave iPlottedWave = tableWaveList[num];
+                IPlottedWave iPlottedWave = tableWaveList[waveIndex];
                 IntPtr intPtr = ParseExpression(iPlottedWave.GetProperty_EquationString(), iPlottedWave.GetProperty_Suffix(), ref argDataType, ref argErrorMessage);
                 if (intPtr != IntPtr.Zero)
                 {
@@ -3720,8 +3720,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 }
             }
             TPlottedWaveList runningPlotWaves = GetRunningPlotWaves();
-            int num = runningPlotWaves.Count;
-            for (int j = 0; j < num; j++)
+            int waveCount = runningPlotWaves.Count;
+            for (int j = 0; j < waveCount; j++)
             {
                 runningPlotWaves[j].AddDataPointComplex(currentXVal, dataPoint);
             }
@@ -3737,11 +3737,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     dataPoint[k] = (double)IWaveExtensions.YReal(SourceWaves(k), argPointIndex);
                 }
             }
-            TPlottedWaveList runningPlotWaves2 = GetRunningPlotWaves();
-            int num2 = runningPlotWaves2.Count;
-            for (int l = 0; l < num2; l++)
+            TPlottedWaveList runningPlotWaves = GetRunningPlotWaves();
+            int waveCount = runningPlotWaves.Count;
+            for (int l = 0; l < waveCount; l++)
             {
-                runningPlotWaves2[l].AddDataPointDouble(currentXVal, dataPoint);
+                runningPlotWaves[l].AddDataPointDouble(currentXVal, dataPoint);
             }
         }
         ExportUpdatedPlotsToScreen();
@@ -3783,16 +3783,16 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         if ((object)argPlot.GetFirstWave() != null)
         {
-            int num = plots.IndexOf((object)argPlot);
+            int plotIndex = plots.IndexOf((object)argPlot);
             TExpressionData exprData = default(TExpressionData);
-            exprData.PlotIndex = PlotNumberToProfilePlotNumber(num);
-            int num2 = argPlot.GetProperty_AxisCount();
-            for (int i = 0; i < num2; i++)
+            exprData.PlotIndex = PlotNumberToProfilePlotNumber(plotIndex);
+            int axisCount = argPlot.GetProperty_AxisCount();
+            for (int i = 0; i < axisCount; i++)
             {
                 IPlotAxis iPlotAxis = argPlot.GetProperty_AxisInterface(i);
                 exprData.AxisIndex = i;
-                int num3 = iPlotAxis.GetProperty_WaveCount();
-                for (int j = 0; j < num3; j++)
+                int waveCount = iPlotAxis.GetProperty_WaveCount();
+                for (int j = 0; j < waveCount; j++)
                 {
                     // Index 0 when waves are deleted, because DeleteWave removes the wave from this
                     // axis and the next wave moves into slot 0. Without wave removal, index j is
@@ -3967,8 +3967,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
-            int num = Table_IndexOfWave(argWave);
-            Table_RemoveWave(num);
+            Table_RemoveWave(Table_IndexOfWave(argWave));
             return;
         }
         for (int i = 0; i < 2; i++)
@@ -3991,12 +3990,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public bool EditWaveMeasurements(IPlottedWave argWave)
     {
         bool argNewAxisFlag = false;
-        bool num = EditWaveInternal(ref argNewAxisFlag, argWave, argActivateMeasurementsTab: true);
-        if (num)
+        bool edited = EditWaveInternal(ref argNewAxisFlag, argWave, argActivateMeasurementsTab: true);
+        if (edited)
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
         }
-        return num;
+        return edited;
     }
 
     /// <summary>
@@ -4027,10 +4026,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 return false;
             }
         }
-        int num = PlotIndexByPlot(argToPlot);
+        int targetPlotIndex = PlotIndexByPlot(argToPlot);
         if (argToPlot.GetProperty_IsDigital() != argWave.IsDigital())
         {
-            argToPlot = iChart.GetOrCreatePlot(PlotNumberToProfilePlotNumber(num), argWave.IsDigital());
+            argToPlot = iChart.GetOrCreatePlot(PlotNumberToProfilePlotNumber(targetPlotIndex), argWave.IsDigital());
             argToAxis = argToPlot.GetProperty_SelectedAxisInterface();
             argToIndex = argToAxis.GetProperty_WaveCount();
         }
@@ -4045,14 +4044,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         int plotIndexByWave = GetPlotIndexByWave(argWave);
         IPlotAxis axisForWave = plotByWave.GetAxisForWave(argWave);
-        int num2 = axisForWave.IndexOfWave(argWave);
-        if ((object)plotByWave == argToPlot && (object)axisForWave == argToAxis && num2 == argToIndex)
+        int waveIndex = axisForWave.IndexOfWave(argWave);
+        if ((object)plotByWave == argToPlot && (object)axisForWave == argToAxis && waveIndex == argToIndex)
         {
             return false;
         }
-        axisForWave.RemoveWave(num2);
+        axisForWave.RemoveWave(waveIndex);
         // Removing the wave from the same axis shifts the target position down by one.
-        if ((object)axisForWave == argToAxis && argToIndex > num2)
+        if ((object)axisForWave == argToAxis && argToIndex > waveIndex)
         {
             argToIndex--;
         }
@@ -4082,7 +4081,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             exprData.MeasNum = argWave.GetProperty_TotalMeasurements();
             TMeasurementEditor currentMeasurements = new TMeasurementEditor(argWave);
             TExpressionData newExprData = exprData;
-            newExprData.PlotIndex = PlotNumberToProfilePlotNumber(num);
+            newExprData.PlotIndex = PlotNumberToProfilePlotNumber(targetPlotIndex);
             newExprData.AxisIndex = argToPlot.IndexOfAxis(argToAxis);
             waveChangesCallback.SetExpression(UniqueId, exprData, newExprData, currentMeasurements, currentMeasurements);
         }
@@ -4273,14 +4272,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         // Checked before the waves are added, so the first waves of an empty chart trigger a fit
         // to the data.
-        bool flag = PlottedWaveCount == 0;
+        bool wasEmpty = PlottedWaveCount == 0;
         for (int i = 0; i < argNewWaves.Length; i++)
         {
             ShowWave(argNewWaves[i], argNewPlotFlag, argNewAxisFlag, argNewWaves[i].GetProperty_Color() != uint.MaxValue);
             // Only the first wave may open a new axis. The other sweep steps join that axis.
             argNewAxisFlag = false;
         }
-        if (flag)
+        if (wasEmpty)
         {
             Parent.GetProperty_Commands().FitWaveforms(new StringBuilder(""));
         }
@@ -4411,14 +4410,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     private void RemoveDependentWaves(int argSourceWaveIndex)
     {
-		for (int num = PlotCount - 1; num >= 0; num--)
+		for (int plotIndex = PlotCount - 1; plotIndex >= 0; plotIndex--)
         {
-            IPlottedWaveList fullWaveList = Plots(num).GetFullWaveList();
+            IPlottedWaveList fullWaveList = Plots(plotIndex).GetFullWaveList();
             for (int i = 0; i < fullWaveList.GetCount(); i++)
             {
                 IPlottedWave plottedWave = fullWaveList.GetProperty_PlottedWave(i);
                 int dependentOnSourceWavesTotal = plottedWave.GetDependentOnSourceWavesTotal();
-                bool flag = false;
+                bool dependsOnLaterSource = false;
                 for (int j = 0; j < dependentOnSourceWavesTotal; j++)
                 {
                     int dependentOnSouceWaveNum = plottedWave.GetDependentOnSouceWaveNum(j);
@@ -4442,10 +4441,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     }
                     if (dependentOnSouceWaveNum > argSourceWaveIndex)
                     {
-                        flag = true;
+                        dependsOnLaterSource = true;
                     }
                 }
-                if (flag)
+                if (dependsOnLaterSource)
                 {
                     IntPtr expression = plottedWave.ExtractYExpression();
                     IntPtr xExpression = plottedWave.ExtractXExpression();
@@ -4478,8 +4477,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return;
         }
-        bool flag = IsInMultiWaveSelectionMode();
-        bool flag2 = DocumentOptions.GetProperty_HighlightSimilarWaves();
+        bool multiSelection = IsInMultiWaveSelectionMode();
+        bool highlightSimilar = DocumentOptions.GetProperty_HighlightSimilarWaves();
         bool activeFiltered = !IsPrinting && !IsMetafile && ActiveWave != null;
         for (int i = 0; i < PlotCount; i++)
         {
@@ -4490,13 +4489,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 for (int k = 0; k < axis.GetProperty_WaveCount(); k++)
                 {
                     IPlottedWave iPlottedWave = axis.GetProperty_WaveInterface(k);
-                    if (flag)
+                    if (multiSelection)
                     {
                         iPlottedWave.SetProperty_Filtered(activeFiltered && !IsWaveSelected(iPlottedWave));
                     }
                     else
                     {
-                        iPlottedWave.SetProperty_Filtered(activeFiltered && (object)ActiveWave != iPlottedWave && ((flag2 && !WaveFunctions.GuessWaveInSameSweepStep(ActiveWave, iPlottedWave)) || (!flag2 && (object)plot.GetAxisForWave(ActiveWave) != null)));
+                        iPlottedWave.SetProperty_Filtered(activeFiltered && (object)ActiveWave != iPlottedWave && ((highlightSimilar && !WaveFunctions.GuessWaveInSameSweepStep(ActiveWave, iPlottedWave)) || (!highlightSimilar && (object)plot.GetAxisForWave(ActiveWave) != null)));
                     }
                 }
             }
@@ -4514,7 +4513,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return Table_IndexOfWave(argWave);
         }
-        int num = 0;
+        int waveId = 0;
         for (int i = 0; i < PlotCount; i++)
         {
             IPlottedWaveList fullWaveList = Plots(i).GetFullWaveList();
@@ -4522,12 +4521,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             {
                 if ((object)argWave == fullWaveList.GetProperty_PlottedWave(j))
                 {
-                    return num;
+                    return waveId;
                 }
-                num++;
+                waveId++;
             }
         }
-        return num;
+        return waveId;
     }
 
     public IPlottedWave GetWaveById(int argId)
