@@ -3205,12 +3205,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         for (int k = 0; k < waveList.GetCount(); k++)
         {
-            IWave iWave2 = waveList.GetProperty_Wave(k);
-            TSourceWave tSourceWave = new TSourceWave(this, iWave2.GetProperty_Name(), iWave2.GetProperty_XComplex(), iWave2.GetProperty_YComplex());
-            tSourceWave.DataType = iWave2.GetProperty_DataType();
-            tSourceWave.XDataType = iWave2.GetProperty_XDataType();
-            tSourceWave.YUnits = iWave2.GetProperty_YUnits();
-            tSourceWave.Suffix = iWave2.GetProperty_Suffix();
+            IWave inputWave = waveList.GetProperty_Wave(k);
+            TSourceWave tSourceWave = new TSourceWave(this, inputWave.GetProperty_Name(), inputWave.GetProperty_XComplex(), inputWave.GetProperty_YComplex());
+            tSourceWave.DataType = inputWave.GetProperty_DataType();
+            tSourceWave.XDataType = inputWave.GetProperty_XDataType();
+            tSourceWave.YUnits = inputWave.GetProperty_YUnits();
+            tSourceWave.Suffix = inputWave.GetProperty_Suffix();
             tSourceWaveList.Add(tSourceWave);
             int pointIndex = 0;
             for (int l = 0; l < list.Count; l++)
@@ -4364,12 +4364,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             // at X=0 and X=1, which gives a two-point line.
             for (int l = 0; l <= 1; l++)
             {
-                int topIndex2 = -1;
+                int topIndex = -1;
                 for (int m = 0; m < argInstructionList.Count; m++)
                 {
-                    argInstructionList[m].Process(index, tMathStack, ref topIndex2, l, false);
+                    argInstructionList[m].Process(index, tMathStack, ref topIndex, l, false);
                 }
-                argWave.AddPoint(l, 0.0, tMathStack[topIndex2].Real, tMathStack[topIndex2].Imag);
+                argWave.AddPoint(l, 0.0, tMathStack[topIndex].Real, tMathStack[topIndex].Imag);
             }
         }
         string outUStrOut = "";
@@ -4531,7 +4531,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public IPlottedWave GetWaveById(int argId)
     {
-        int num = 0;
+        int waveId = 0;
         if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
             return Table_Waves(argId);
@@ -4541,11 +4541,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             IPlottedWaveList fullWaveList = Plots(i).GetFullWaveList();
             for (int j = 0; j < fullWaveList.GetCount(); j++)
             {
-                if (num == argId)
+                if (waveId == argId)
                 {
                     return fullWaveList.GetProperty_PlottedWave(j);
                 }
-                num++;
+                waveId++;
             }
         }
         return null;
@@ -4570,17 +4570,17 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     for (int k = 0, count3 = axis.GetProperty_WaveCount(); k < count3; k++)
                     {
                         IPlottedWave plottedWave = axis.GetProperty_WaveInterface(k);
-                        bool flag = true;
+                        bool allSourcesInRun = true;
                         for (int l = 0, w = plottedWave.GetDependentOnSourceWavesTotal(); l < w; l++)
                         {
                             var sourceWaveNum = plottedWave.GetDependentOnSouceWaveNum(l);
                             if (sourceWaveNum < firstRunnedSourceWave || sourceWaveNum >= firstRunnedSourceWave + runnedSourceWavesNum)
                             {
-                                flag = false;
+                                allSourcesInRun = false;
                                 break;
                             }
                         }
-                        if (flag)
+                        if (allSourcesInRun)
                         {
                             runningPlotWaves.Add(plottedWave);
                         }
@@ -4698,9 +4698,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 }
             }
         }
-        double num = 0.0;
-        double num2 = 0.0;
-        int num3 = 0;
+        double gridXMin = 0.0;
+        double gridXMax = 0.0;
+        int divisionCount = 0;
         if (minX == 1E+20)
         {
             minX = 1.0;
@@ -4726,25 +4726,25 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     minX = (double)MiscUtils.ConvertNumber(minX, 0.0, XDataType, argXScaleMode, argLogScaleBase);
                 }
             }
-            num = MiscUtils.RoundDown(minX);
-            num2 = MiscUtils.RoundUp(maxX);
-            if (num == num2)
+            gridXMin = MiscUtils.RoundDown(minX);
+            gridXMax = MiscUtils.RoundUp(maxX);
+            if (gridXMin == gridXMax)
             {
-                num -= 1.0;
-                num2 += 1.0;
+                gridXMin -= 1.0;
+                gridXMax += 1.0;
             }
-            num3 = (int)Math.Round(num2 - num);
+            divisionCount = (int)Math.Round(gridXMax - gridXMin);
             xDivSize = 1.0;
         }
         else
         {
-            MiscUtils.GetGridParameters(minX, maxX, 10, ref num, ref xDivSize, ref num3, false);
-            num2 = num + xDivSize * (double)num3;
+            MiscUtils.GetGridParameters(minX, maxX, 10, ref gridXMin, ref xDivSize, ref divisionCount, false);
+            gridXMax = gridXMin + xDivSize * (double)divisionCount;
         }
         argXOffset = 0.0;
-        argXMin = num;
-        argXMax = num2;
-        argXDivisionCount = num3;
+        argXMin = gridXMin;
+        argXMax = gridXMax;
+        argXDivisionCount = divisionCount;
         argXDivSize = xDivSize;
     }
 
@@ -4792,12 +4792,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         XDivisions = argXDivisionCount;
         XMin = InitialXMin;
         XMax = InitialXMax;
-        double num = InitialXMax - InitialXMin;
+        double xRange = InitialXMax - InitialXMin;
         for (int i = 0; i < plots.Count; i++)
         {
             IXAxis iXAxis = plots[i].GetProperty_XAxis();
             iXAxis.ResetZoom();
-            iXAxis.SetProperty_ZoomXRange(num);
+            iXAxis.SetProperty_ZoomXRange(xRange);
         }
     }
 
@@ -4827,19 +4827,19 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             return true;
         }
         int x = ActivePlot.GetProperty_AxisCount();
-        int num = 0;
+        int maxOtherAxisCount = 0;
         for (int i = 0; i < PlotCount; i++)
         {
             if ((object)Plots(i) != ActivePlot)
             {
-                num = Math.Max(num, Plots(i).GetProperty_AxisCount());
+                maxOtherAxisCount = Math.Max(maxOtherAxisCount, Plots(i).GetProperty_AxisCount());
             }
         }
         if (argIncreasingFlag)
         {
-            return x > num;
+            return x > maxOtherAxisCount;
         }
-        return x == num;
+        return x == maxOtherAxisCount;
     }
 
     public int GetXPosition(double xPlot, int width, double xRange)
@@ -4867,8 +4867,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             iPlotAxis = iPlot.GetProperty_SelectedAxisInterface();
         }
-        int num = (int)Math.Round((double)iPlotAxis.GetProperty_YDivisions() / 2.0);
-        return (double)iPlotAxis.GetProperty_YDivSize() * (double)(num - iPlotAxis.GetProperty_YDivisions()) - iPlotAxis.GetProperty_YOffset();
+        int halfDivisions = (int)Math.Round((double)iPlotAxis.GetProperty_YDivisions() / 2.0);
+        return (double)iPlotAxis.GetProperty_YDivSize() * (double)(halfDivisions - iPlotAxis.GetProperty_YDivisions()) - iPlotAxis.GetProperty_YOffset();
     }
 
     public double GetMaxGridYValue(IPlottedWave argWave, IPlot argPlot = null)
@@ -4897,12 +4897,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return Painter.GetTextWidth("MV");
         }
-        int num = 0;
+        int maxWidth = 0;
         for (int i = 0; i < PlotCount; i++)
         {
-            num = Math.Max(num, Plots(i).GetState_MaxYUnitStrWidth());
+            maxWidth = Math.Max(maxWidth, Plots(i).GetState_MaxYUnitStrWidth());
         }
-        return num;
+        return maxWidth;
     }
 
     public int GetState_XScaleFieldWidth()
@@ -4912,17 +4912,17 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int GetState_YScaleFieldWidth()
     {
-        int num = 0;
+        int width = 0;
         if (Painter == null)
         {
-            return num;
+            return width;
         }
         if (simRunning && View == TChartView.ePlot)
         {
             return Painter.GetTextWidth("-0.00000mV");
         }
-        num = Painter.GetTextWidth("-0.") + 4 * Painter.GetTextWidth("0");
-        return num + Painter.GetTextWidth("e-25") + GetState_MaxYUnitStrWidth();
+        width = Painter.GetTextWidth("-0.") + 4 * Painter.GetTextWidth("0");
+        return width + Painter.GetTextWidth("e-25") + GetState_MaxYUnitStrWidth();
     }
 
     public int GetState_WaveLabelFieldWidth()
@@ -4938,36 +4938,36 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             argFirstPlot = 0;
             argLastPlot = PlotCount - 1;
         }
-        int num = 0;
+        int maxWidth = 0;
         for (int i = argFirstPlot; i <= argLastPlot; i++)
         {
             IPlot iPlot = Plots(i);
-            num = Math.Max(num, iPlot.GetState_WaveLabelFieldWidth());
+            maxWidth = Math.Max(maxWidth, iPlot.GetState_WaveLabelFieldWidth());
         }
         // The label field is capped at 1250 units.
-        return Math.Min(num, 1250);
+        return Math.Min(maxWidth, 1250);
     }
 
     public int GetMaxYAxisPrecision(IPlot argPlot)
     {
-        int num;
+        int maxPrecision;
         if (View == TChartView.ePlot)
         {
-            num = 3;
+            maxPrecision = 3;
             for (int i = 0; i < PlotCount; i++)
             {
                 IPlot iPlot = Plots(i);
                 iPlot.GetState_YMinMax();
-                num = Math.Max(num, MiscUtils.GetPrecision(iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMax(), YScaleMode, LogScaleBase));
-                num = Math.Max(num, MiscUtils.GetPrecision(iPlot.GetProperty_CellularYMax(), iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMax(), YScaleMode, LogScaleBase));
+                maxPrecision = Math.Max(maxPrecision, MiscUtils.GetPrecision(iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMax(), YScaleMode, LogScaleBase));
+                maxPrecision = Math.Max(maxPrecision, MiscUtils.GetPrecision(iPlot.GetProperty_CellularYMax(), iPlot.GetProperty_CellularYMin(), iPlot.GetProperty_CellularYMax(), YScaleMode, LogScaleBase));
             }
-            return num;
+            return maxPrecision;
         }
         if (argPlot == null)
         {
             return 3;
         }
-        num = 3;
+        maxPrecision = 3;
         for (int j = 0; j < argPlot.GetProperty_AxisCount(); j++)
         {
             IPlotAxis iPlotAxis = argPlot.GetProperty_AxisInterface(j);
@@ -4978,13 +4978,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 double maxGridYValue = GetMaxGridYValue(argWave, argPlot);
                 for (int l = 0; l <= iPlotAxis.GetProperty_YDivisions(); l++)
                 {
-                    num = Math.Max(num, MiscUtils.GetPrecision(maxGridYValue - (double)l * iPlotAxis.GetProperty_YDivSize(), minGridYValue, maxGridYValue, YScaleMode, LogScaleBase));
+                    maxPrecision = Math.Max(maxPrecision, MiscUtils.GetPrecision(maxGridYValue - (double)l * iPlotAxis.GetProperty_YDivSize(), minGridYValue, maxGridYValue, YScaleMode, LogScaleBase));
                 }
             }
         }
         // The Y label precision is capped at 4 digits.
-        num = Math.Min(4, num);
-        return num;
+        maxPrecision = Math.Min(4, maxPrecision);
+        return maxPrecision;
     }
 
     public void SetState_XMinMax()
@@ -5067,19 +5067,19 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             }
             return;
         }
-        double num = XMax - XMin;
+        double xRange = XMax - XMin;
         for (int k = 0; k < plots.Count; k++)
         {
             IXAxis iXAxis = plots[k].GetProperty_XAxis();
             iXAxis.ResetZoom();
-            iXAxis.SetProperty_ZoomXRange(num);
+            iXAxis.SetProperty_ZoomXRange(xRange);
         }
         if (XMax == XMin)
         {
-            double num2 = XMin - 1.0;
-            XMin = num2;
-            num2 = XMax + 1.0;
-            XMax = num2;
+            double widenedLimit = XMin - 1.0;
+            XMin = widenedLimit;
+            widenedLimit = XMax + 1.0;
+            XMax = widenedLimit;
         }
         // One division per decade, with the span rounded up. Log units 0 to 3.2 give 4 divisions.
         XDivisions = MiscUtils.RoundUp(XMax - XMin);
@@ -5148,26 +5148,26 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int GetCellularTopMargin()
     {
-        int num;
+        int topMargin;
         if (DocumentOptions.GetProperty_ShowChartTitle() && !string.IsNullOrEmpty(Title))
         {
-            num = 365 + Painter.GetTextHeight(Title) + 60;
+            topMargin = 365 + Painter.GetTextHeight(Title) + 60;
         }
         else
         {
-            num = 365;
+            topMargin = 365;
         }
         if (GetProperty_CursorCount() > 0 && (CursorDisplay_AcRms || CursorDisplay_Average || CursorDisplay_BminusA || CursorDisplay_Frequency || CursorDisplay_Maximum || CursorDisplay_Minimum || CursorDisplay_RMS || CursorDisplay_XY))
         {
-            List<string> list = ((Cursors[0].GetProperty_WaveInterface() == null) ? ((Cursors[1].GetProperty_WaveInterface() == null) ? null : CursorDisplay_CursorData(GetPlotByWave(Cursors[1].GetProperty_WaveInterface()))) : CursorDisplay_CursorData(GetPlotByWave(Cursors[0].GetProperty_WaveInterface())));
-            if (list != null && list.Count > 0)
+            List<string> readoutLines = ((Cursors[0].GetProperty_WaveInterface() == null) ? ((Cursors[1].GetProperty_WaveInterface() == null) ? null : CursorDisplay_CursorData(GetPlotByWave(Cursors[1].GetProperty_WaveInterface()))) : CursorDisplay_CursorData(GetPlotByWave(Cursors[0].GetProperty_WaveInterface())));
+            if (readoutLines != null && readoutLines.Count > 0)
             {
                 // Readouts are laid out three per row. Seven lines take three rows of text height.
-                int num2 = (int)Math.Ceiling(list.Count / 3.0) * Painter.GetTextHeight(list[0]);
-                return num + num2 + 150;
+                int readoutHeight = (int)Math.Ceiling(readoutLines.Count / 3.0) * Painter.GetTextHeight(readoutLines[0]);
+                return topMargin + readoutHeight + 150;
             }
         }
-        return num;
+        return topMargin;
     }
 
     public int GetTableTopMargin()
@@ -5181,13 +5181,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public int GetMaxAxisCount()
     {
-        int num = TopIndex;
-        int num2 = 0;
-        for (int i = num; i < Math.Min(num + VisiblePlots, PlotCount); i++)
+        int topIndex = TopIndex;
+        int maxAxisCount = 0;
+        for (int i = topIndex; i < Math.Min(topIndex + VisiblePlots, PlotCount); i++)
         {
-            num2 = Math.Max(num2, Plots(i).GetProperty_AxisCount());
+            maxAxisCount = Math.Max(maxAxisCount, Plots(i).GetProperty_AxisCount());
         }
-        return num2;
+        return maxAxisCount;
     }
 
     /// <summary>
@@ -5357,16 +5357,16 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         if (ChartType == TSimViewChartType.eSimViewChartType_Table)
         {
             int index = 0;
-            bool flag = false;
+            bool found = false;
             for (index = 0; index < tableWaveList.Count; index++)
             {
                 if (iPlottedWave.GetProperty_Name() == tableWaveList[index].GetProperty_Name())
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            if (flag)
+            if (found)
             {
                 Table_MoveWave(index, tableWaveList.Count);
             }
@@ -5434,9 +5434,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return -1;
         }
-        int num = SV_NewWaveform(argWaveName, argFindPlotName, argHiddenFlag: false, argXComplexFlag: false, argYComplexFlag: true, argUnitStr);
-        SV_NewDataPoint(num, 0.0, 0.0, argReal, argImag);
-        return num;
+        int waveIndex = SV_NewWaveform(argWaveName, argFindPlotName, argHiddenFlag: false, argXComplexFlag: false, argYComplexFlag: true, argUnitStr);
+        SV_NewDataPoint(waveIndex, 0.0, 0.0, argReal, argImag);
+        return waveIndex;
     }
 
     public void SV_NewDataPoint(int argWaveIndex, double argRealX, double argImagX, double argRealY, double argImagY)
@@ -5513,12 +5513,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             return false;
         }
         string cWTitle;
-        bool flag = argChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table;
+        bool isTable = argChart.GetProperty_ChartType() == TSimViewChartType.eSimViewChartType_Table;
         if (!string.IsNullOrEmpty(argExprData.ExpressionY))
         {
             cWTitle = (string.IsNullOrEmpty(argSuffix) ? "Edit Waveform" : "Edit Waveforms");
         }
-        else if (!flag)
+        else if (!isTable)
         {
             cWTitle = (string.IsNullOrEmpty(argSuffix) ? "Add Wave To Plot" : "Add Waves To Plot");
         }
@@ -5526,16 +5526,16 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             cWTitle = (string.IsNullOrEmpty(argSuffix) ? "Add Wave To Table" : "Add Waves To Table");
         }
-        int num = argChart.GetProperty_SourceWaveCount();
+        int totalSourceWaves = argChart.GetProperty_SourceWaveCount();
         string[] Wavenames = new string[0];
         int[] Vartypes = new int[0];
-        Utils.SetLength(ref Wavenames, num);
-        Utils.SetLength(ref Vartypes, num);
+        Utils.SetLength(ref Wavenames, totalSourceWaves);
+        Utils.SetLength(ref Vartypes, totalSourceWaves);
         int SourceWaveCount;
         if (string.IsNullOrEmpty(argSuffix))
         {
-            SourceWaveCount = num;
-            for (int i = 0; i < num; i++)
+            SourceWaveCount = totalSourceWaves;
+            for (int i = 0; i < totalSourceWaves; i++)
             {
                 ISourceWave iSourceWave = argChart.GetProperty_SourceWave(i);
                 Wavenames[i] = iSourceWave.GetProperty_Name();
@@ -5545,13 +5545,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         else
         {
             SourceWaveCount = 0;
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < totalSourceWaves; j++)
             {
-                ISourceWave iSourceWave2 = argChart.GetProperty_SourceWave(j);
-                if (iSourceWave2.GetProperty_Suffix() == argSuffix)
+                ISourceWave sourceWave = argChart.GetProperty_SourceWave(j);
+                if (sourceWave.GetProperty_Suffix() == argSuffix)
                 {
-                    Wavenames[SourceWaveCount] = WaveFunctions.UndecorateWaveExpression(iSourceWave2.GetProperty_Name(), argSuffix);
-                    Vartypes[SourceWaveCount] = (int)iSourceWave2.GetProperty_VariableType();
+                    Wavenames[SourceWaveCount] = WaveFunctions.UndecorateWaveExpression(sourceWave.GetProperty_Name(), argSuffix);
+                    Vartypes[SourceWaveCount] = (int)sourceWave.GetProperty_VariableType();
                     SourceWaveCount++;
                 }
             }
@@ -5559,27 +5559,27 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         // The dialog offers the next free profile plot number as its new-plot choice.
         int outPlotIndex = argChart.PlotNumberToProfilePlotNumber(argChart.GetProperty_PlotCount() - 1) + 1;
         int maxAxisCount = argChart.GetMaxAxisCount();
-        bool outComplex = num > 0 && argChart.GetProperty_SourceWave(0).GetProperty_YComplex();
-        int num2 = 0;
-        if (flag)
+        bool outComplex = totalSourceWaves > 0 && argChart.GetProperty_SourceWave(0).GetProperty_YComplex();
+        int dialogFlags = 0;
+        if (isTable)
         {
-            num2 |= 1;
+            dialogFlags |= 1;
         }
         if (!argChart.IsApproximationEnabled())
         {
-            num2 |= 2;
+            dialogFlags |= 2;
         }
         if (argActivateMeasurementsTab)
         {
-            num2 |= 4;
+            dialogFlags |= 4;
         }
         // The helpers pin the arrays for the native call and release them when the using blocks
         // end.
-        using (ArrayAllocHelper arrayAllocHelper = new ArrayAllocHelper(Wavenames))
+        using (ArrayAllocHelper wavenamesHelper = new ArrayAllocHelper(Wavenames))
         {
-            using (ArrayAllocHelper arrayAllocHelper2 = new ArrayAllocHelper(Vartypes))
+            using (ArrayAllocHelper vartypesHelper = new ArrayAllocHelper(Vartypes))
             {
-                return GetEditExpressionCallback().ShowEditExpressionWindow(ref argExprData, (IMeasurementInfo)argMeasurements, argMeasurements, (IntPtr)arrayAllocHelper, (IntPtr)arrayAllocHelper2, SourceWaveCount, outComplex, outPlotIndex, maxAxisCount, cWTitle, num2);
+                return GetEditExpressionCallback().ShowEditExpressionWindow(ref argExprData, (IMeasurementInfo)argMeasurements, argMeasurements, (IntPtr)wavenamesHelper, (IntPtr)vartypesHelper, SourceWaveCount, outComplex, outPlotIndex, maxAxisCount, cWTitle, dialogFlags);
             }
         }
     }
