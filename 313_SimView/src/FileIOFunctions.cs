@@ -2212,12 +2212,12 @@ namespace SimView {
         private static void Load_ChartSetups(System.IO.BinaryReader argFile, SDFInterfaces.IChartCollection argChartCollection, SDFInterfaces.IChart argSingleChart)
         {
             SDFInterfaces.IPlottedWave argWave = null;
-            bool flag = false;
+            bool endReached = false;
             SDFInterfaces.IChart argChart = null;
             SDFInterfaces.IPlot argPlot = null;
             TMeasurement argMeas = null;
             bool argNeedToAddAxis = false;
-            while (!flag)
+            while (!endReached)
             {
                 string str;
                 SimView.FileUtils.ReadLine(argFile, out str);
@@ -2230,7 +2230,7 @@ namespace SimView {
                 }
                 else if (StringUtils.Pos("#ChartSetupsEnd", str, 1) == 1)
                 {
-                    flag = true;
+                    endReached = true;
                 }
                 else if (StringUtils.Pos("FilteredWavesBlend:", str, 1) == 1)
                 {

@@ -1466,8 +1466,8 @@ namespace SimView
 	    XMin = MiscUtils.GetAxisValue(XMin, XScaleMode, LogScaleBase);
 	    XMax = MiscUtils.GetAxisValue(XMax, XScaleMode, LogScaleBase);
 
-	    int num = chart.GetProperty_PlotCount();
-	    for (int i = 0; i < num; i++)
+	    int plotCount = chart.GetProperty_PlotCount();
+	    for (int i = 0; i < plotCount; i++)
 	    {
 		SDFInterfaces.IPlot currentPlot = chart.GetProperty_Plot(i);
 		if (currentPlot != basePlot)

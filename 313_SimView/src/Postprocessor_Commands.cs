@@ -85,24 +85,24 @@ namespace SimView
             axisNum = argCommand.AxisNum;
             color = argCommand.Color;
             xAxisName = argCommand.XAxis.ToString();
-            // Both arrays get ParamsNum slots so that index num in each refers to the same
+            // Both arrays get ParamsNum slots so that index pairIndex in each refers to the same
             // parameter.
             Utils.SetLength(ref paramNames, argCommand.ParamsNum);
             Utils.SetLength(ref paramVals, argCommand.ParamsNum);
             // The list is flat and holds ParamsNum pairs laid out name, value, name, value, so 2
             // parameters take 4 strings.
             List<string> paramStrings = Utils.GetUnicodeStringsFromPointer(argCommand.ParamList, argCommand.ParamsNum * 2).ToList();
-            int num = 0;
-            int num2 = 0;
-            // num counts pairs and num2 walks the flat list two at a time. Entry 2k is
+            int pairIndex = 0;
+            int stringIndex = 0;
+            // pairIndex counts pairs and stringIndex walks the flat list two at a time. Entry 2k is
             // paramNames[k] and entry 2k+1 is paramVals[k].
-            while (num < argCommand.ParamsNum)
+            while (pairIndex < argCommand.ParamsNum)
             {
-                paramNames[num] = paramStrings[num2];
-                num2++;
-                paramVals[num] = paramStrings[num2];
-                num2++;
-                num++;
+                paramNames[pairIndex] = paramStrings[stringIndex];
+                stringIndex++;
+                paramVals[pairIndex] = paramStrings[stringIndex];
+                stringIndex++;
+                pairIndex++;
             }
         }
 
@@ -110,7 +110,7 @@ namespace SimView
         {
             // The count comes from the array length, so it always matches the arrays passed
             // alongside it.
-            int num = paramNames.Length;
+            int paramCount = paramNames.Length;
             // The default name is the measurement name plus "_plot", used when no name was given.
             string nam = string.IsNullOrEmpty(name) ? wave
                 .GetProperty_Measurement(measNum)
@@ -118,7 +118,7 @@ namespace SimView
             wave
                 .GetProperty_ParentChart()
                 .GetProperty_Parent()
-                .AddMeasurementPlot(wave, measNum, nam, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, xAxisName, num, paramNames, paramVals);
+                .AddMeasurementPlot(wave, measNum, nam, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, xAxisName, paramCount, paramNames, paramVals);
         }
     }
 

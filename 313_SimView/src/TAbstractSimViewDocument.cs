@@ -76,8 +76,8 @@ namespace SimView
             if (serverDocumentViewRegistry == null)
                 return;
             serverDocumentViewRegistry.Init(DXP.GlobalVars.Client, (IServerDocument)this);
-            int num = serverDocumentViewRegistry.Count();
-            for (int index = 0; index < num; ++index)
+            int viewCount = serverDocumentViewRegistry.Count();
+            for (int index = 0; index < viewCount; ++index)
             {
                 IServerDocumentView serverDocumentView = serverDocumentViewRegistry.Get(index);
                 // A view from the external registry replaces any view already registered under the

@@ -205,8 +205,8 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	/// </summary>
 	protected IPlottedWave GetProperty_Wave(int index)
 	{
-		Utils.Supports<IPlottedWave>(this.waves[index], out IPlottedWave obj);
-		return obj;
+		Utils.Supports<IPlottedWave>(this.waves[index], out IPlottedWave plottedWave);
+		return plottedWave;
 	}
 
 	public IPlottedWave GetProperty_WaveInterface(int index)
@@ -509,9 +509,9 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 
 	public void GetScaleDetails(ref double argMin, ref double argMax)
 	{
-		double num = this.yDivisions / 2.0 * MiscUtils.GetValidDivSize(this.yDivSize);
-		argMin = -1.0 * this.yOffset - num;
-		argMax = -1.0 * this.yOffset + num;
+		double halfRange = this.yDivisions / 2.0 * MiscUtils.GetValidDivSize(this.yDivSize);
+		argMin = -1.0 * this.yOffset - halfRange;
+		argMax = -1.0 * this.yOffset + halfRange;
 	}
 
 	/// <summary>
@@ -621,7 +621,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	/// </summary>
 	public IPlotAxis Replicate()
 	{
-		TPlotAxis obj = new TPlotAxis(this.ParentPlot)
+		TPlotAxis copy = new TPlotAxis(this.ParentPlot)
 		{
 			YDivisions = this.yDivisions,
 			YDivSize = this.yDivSize,
@@ -636,9 +636,9 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		};
 		for (int i = 0; i < this.waves.Count; i++)
 		{
-			obj.AddWave(this.waves[i].Replicate());
+			copy.AddWave(this.waves[i].Replicate());
 		}
-		return obj;
+		return copy;
 	}
 
 	/// <summary>
@@ -687,9 +687,9 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			string text = "";
 			for (int i = 0; i < this.waves.Count; i++)
 			{
-				if (Utils.Supports<IPlottedWave>(this.waves[i], out IPlottedWave obj) && obj == argWave)
+				if (Utils.Supports<IPlottedWave>(this.waves[i], out IPlottedWave plottedWave) && plottedWave == argWave)
 				{
-					return MiscUtils.GetUnitStr(obj.GetProperty_YUnits(), obj.GetProperty_DataType());
+					return MiscUtils.GetUnitStr(plottedWave.GetProperty_YUnits(), plottedWave.GetProperty_DataType());
 				}
 			}
 			for (int i = 0; i < this.waves.Count; i++)
@@ -757,7 +757,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 
 	private bool GetYLimitsForXLimits(double argXMin, double argXMax, ref double argYMin, ref double argYMax, ref int argDiv)
 	{
-		bool flag = false;
+		bool anyFound = false;
 		argYMin = 1E+20;
 		argYMax = -1E+20;
 		if (this.waves.Count == 0)
@@ -771,24 +771,24 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		TCoord argMax = new TCoord { X = argXMax, Y = -1E+20 };
 		for (int i = 0; i < this.waves.Count; i++)
 		{
-			TCoord argPoint = default(TCoord);
-			TCoord argPoint2 = default(TCoord);
-			flag |= this.waves[i].GetMinimum(argMin, argMax, ref argPoint);
-			flag |= this.waves[i].GetMaximum(argMin, argMax, ref argPoint2);
+			TCoord minPoint = default(TCoord);
+			TCoord maxPoint = default(TCoord);
+			anyFound |= this.waves[i].GetMinimum(argMin, argMax, ref minPoint);
+			anyFound |= this.waves[i].GetMaximum(argMin, argMax, ref maxPoint);
 			if (ScaleMode == TScaleMode.eLog)
 			{
-				argPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
-				argPoint2.Y = (double)MiscUtils.ConvertYNumber((TDataValue)argPoint2.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
+				minPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)minPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
+				maxPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)maxPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);
 			}
 			if (i == 0)
 			{
-				argYMin = argPoint.Y;
-				argYMax = argPoint2.Y;
+				argYMin = minPoint.Y;
+				argYMax = maxPoint.Y;
 			}
 			else
 			{
-				argYMin = Math.Min(argYMin, argPoint.Y);
-				argYMax = Math.Max(argYMax, argPoint2.Y);
+				argYMin = Math.Min(argYMin, minPoint.Y);
+				argYMax = Math.Max(argYMax, maxPoint.Y);
 			}
 		}
 		double gridOffset = 0.0;
@@ -805,7 +805,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		gridOffset = (double)argDiv / 2.0 * MiscUtils.GetValidDivSize(divSize);
 		argYMin = -1.0 * fitYOffset - gridOffset;
 		argYMax = -1.0 * fitYOffset + gridOffset;
-		return flag;
+		return anyFound;
 	}
 
 	/// <summary>
