@@ -49,33 +49,33 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
 
         public bool TryGetDelaySecAtPoint(Vector queryPt, out (double delay, Vector pt, ProcessedResultSection processedResultSection) result, Func<ResultSegmentSpatial, bool> filter)
         {
-            var result1 = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
-            if (result1 == null)
+            var closestSegment = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
+            if (closestSegment == null)
             {
                 result = default;
                 return false;
             }
-            if (result1.IsPoint)
+            if (closestSegment.IsPoint)
             {
                 // A point segment has no length to interpolate along, so the section's end delay
                 // is used.
-                result = (result1.ProcessedResultSection.DelayResult.EndDelaySec, result1.StartPt, result1.ProcessedResultSection);
+                result = (closestSegment.ProcessedResultSection.DelayResult.EndDelaySec, closestSegment.StartPt, closestSegment.ProcessedResultSection);
             }
             else
             {
-                var accumLengths = result1.ProcessedResultSection.AccumulatedLength;
-                var delays = result1.ProcessedResultSection.DelayResult;
+                var accumLengths = closestSegment.ProcessedResultSection.AccumulatedLength;
+                var delays = closestSegment.ProcessedResultSection.DelayResult;
 
                 // ratio is the position along the found segment, from 0 at its start to 1 at its
                 // end.
-                var accumSubLength = (result1.EndPt - result1.StartPt).Length * ratio;
+                var accumSubLength = (closestSegment.EndPt - closestSegment.StartPt).Length * ratio;
                 // Must start at the beginning of the segment and then add the small distance to the ratio point
-                var ratioPt = result1.EndPt - result1.StartPt;
+                var ratioPt = closestSegment.EndPt - closestSegment.StartPt;
                 ratioPt.Normalize();
                 ratioPt *= accumSubLength;
-                ratioPt += result1.StartPt;
+                ratioPt += closestSegment.StartPt;
 
-                var currentAccumLength = accumLengths[result1.StartPtIndex] + accumSubLength;
+                var currentAccumLength = accumLengths[closestSegment.StartPtIndex] + accumSubLength;
                 var totalAccumLength = accumLengths[accumLengths.Count - 1];
                 // Delay grows linearly with length. For example, with accumulated lengths 0, 5, 11
                 // and the query at ratio 0.5 on the second segment, the length is 5 + 3 = 8,
@@ -88,7 +88,7 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
                     ? delays.EndDelaySec - linearDelay
                     : delays.StartDelaySec + linearDelay;
 
-                result = (delayToPt, ratioPt, result1.ProcessedResultSection);
+                result = (delayToPt, ratioPt, closestSegment.ProcessedResultSection);
             }
 
             return true;
@@ -96,30 +96,30 @@ namespace SIAnalyzer.DataModel.SimulationResultsProcessing
 
         public bool TryGetImpedanceAtPoint(Vector queryPt, out (double impedance, Vector pt, ProcessedResultSection processedResultSection) result, Func<ResultSegmentSpatial, bool> filter)
         {
-            var result1 = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
-            if (result1 == null)
+            var closestSegment = SpatialSearchHelper.SpatialSearchForClosestSegment(resultSegmentSpatialRBush, queryPt, out var ratio, filter);
+            if (closestSegment == null)
             {
                 result = default;
                 return false;
             }
-            if (result1.IsPoint)
+            if (closestSegment.IsPoint)
             {
-                result = (result1.ProcessedResultSection.ImpedanceResult.Impedance, result1.StartPt, result1.ProcessedResultSection);
+                result = (closestSegment.ProcessedResultSection.ImpedanceResult.Impedance, closestSegment.StartPt, closestSegment.ProcessedResultSection);
             }
             else
             {
-                var impedance = result1.ProcessedResultSection.ImpedanceResult;
+                var impedance = closestSegment.ProcessedResultSection.ImpedanceResult;
                 
-                var accumSubLength = (result1.EndPt - result1.StartPt).Length * ratio;
+                var accumSubLength = (closestSegment.EndPt - closestSegment.StartPt).Length * ratio;
                 // Must start at the beginning of the segment and then add the small distance to the ratio point
-                var ratioPt = result1.EndPt - result1.StartPt;
+                var ratioPt = closestSegment.EndPt - closestSegment.StartPt;
                 ratioPt.Normalize();
                 ratioPt *= accumSubLength;
-                ratioPt += result1.StartPt;
+                ratioPt += closestSegment.StartPt;
                 
                 // Impedance is a single value per section, so only the projected point depends on
                 // the query.
-                result = (impedance.Impedance, ratioPt, result1.ProcessedResultSection);
+                result = (impedance.Impedance, ratioPt, closestSegment.ProcessedResultSection);
             }
 
             return true;
