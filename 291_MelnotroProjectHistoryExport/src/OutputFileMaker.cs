@@ -65,31 +65,31 @@ namespace Melnotro.ProjectHistory.Export
         {
             // An orientation value of 2 swaps paper width and length. Height comes from the first
             // value and width from the second.
-            int num = pageOptions.GetOrientation() == 2 ? pageOptions.GetPaperWidth() : pageOptions.GetPaperLength();
-            int num2 = pageOptions.GetOrientation() == 2 ? pageOptions.GetPaperLength() : pageOptions.GetPaperWidth();
+            int paperHeight = pageOptions.GetOrientation() == 2 ? pageOptions.GetPaperWidth() : pageOptions.GetPaperLength();
+            int paperWidth = pageOptions.GetOrientation() == 2 ? pageOptions.GetPaperLength() : pageOptions.GetPaperWidth();
             // Paper sizes are divided by 10 in integer arithmetic, so the last digit is dropped
             // before conversion. For example, 2794 becomes 279, and 279 / 0.0254 / 1000 gives
             // about 10.98 inches.
-            double num3 = num / 10 / 0.0254 / 1000.0;
-            double num4 = num2 / 10 / 0.0254 / 1000.0;
+            double heightInches = paperHeight / 10 / 0.0254 / 1000.0;
+            double widthInches = paperWidth / 10 / 0.0254 / 1000.0;
             // At 300 DPI, 10.98 inches gives 3295 pixels, and times 1000 gives 10984 mils.
-            int num5 = Convert.ToInt32(Math.Round(num3 * dpi));
-            int num6 = Convert.ToInt32(Math.Round(num4 * dpi));
-            int num7 = Convert.ToInt32(Math.Round(num3 * 1000.0));
-            int num8 = Convert.ToInt32(Math.Round(num4 * 1000.0));
+            int pixelHeight = Convert.ToInt32(Math.Round(heightInches * dpi));
+            int pixelWidth = Convert.ToInt32(Math.Round(widthInches * dpi));
+            int milsHeight = Convert.ToInt32(Math.Round(heightInches * 1000.0));
+            int milsWidth = Convert.ToInt32(Math.Round(widthInches * 1000.0));
             return new InputValues
             {
                 ReferenceDC = (uint)referenceDC,
                 PixelsPerInchX = dpi,
                 PixelsPerInchY = dpi,
-                PixelPageHeight = num5,
-                PixelPageWidth = num6,
-                MilsPageHeight = num7,
-                MilsPageWidth = num8,
-                PixelPrintingHeight = num5,
-                PixelPrintingWidth = num6,
-                MilsPrintingHeight = num7,
-                MilsPrintingWidth = num8,
+                PixelPageHeight = pixelHeight,
+                PixelPageWidth = pixelWidth,
+                MilsPageHeight = milsHeight,
+                MilsPageWidth = milsWidth,
+                PixelPrintingHeight = pixelHeight,
+                PixelPrintingWidth = pixelWidth,
+                MilsPrintingHeight = milsHeight,
+                MilsPrintingWidth = milsWidth,
                 OverlapHorizontal = 0,
                 OverlapVertical = 0,
                 PixelMarginLeft = 0,
