@@ -53,7 +53,7 @@ namespace PDNAnalyzer.Helpers
             // against the local neighbour minimum instead.
             double minVoltageVertices = usingValues.Min();
             List<int> peaks = MeshHelper.FindPeaks(usingValues, neighborsVertices);
-            peaks.Sort((item1, item2) => usingValues[item2].CompareTo(usingValues[item1]));
+            peaks.Sort((left, right) => usingValues[right].CompareTo(usingValues[left]));
             List<HashSet<int>> wellIndices = new List<HashSet<int>>();
 
             foreach (int peakIndex in peaks)
@@ -104,7 +104,7 @@ namespace PDNAnalyzer.Helpers
             // создаём список идентификаторов вершин с пиковыми значениями
             List<int> peaks = MeshHelper.FindPeaks(usingValues, neighborsVertices).Where(i => usingValues[i] > realMinValue).ToList();
             // сортируем их по убыванию
-            peaks.Sort((item1, item2) => usingValues[item2].CompareTo(usingValues[item1]));
+            peaks.Sort((left, right) => usingValues[right].CompareTo(usingValues[left]));
 
             // создаём список островков
             List<VertexIslandInfo> islandsInfo = new List<VertexIslandInfo>();
@@ -122,7 +122,7 @@ namespace PDNAnalyzer.Helpers
                 List<int> neighbours = neighborsVertices[peakVertexId].ToList();
                 // Neighbours are visited in descending order, so the forced second vertex is
                 // always the highest neighbour.
-                neighbours.Sort((item1, item2) => usingValues[item2].CompareTo(usingValues[item1]));
+                neighbours.Sort((left, right) => usingValues[right].CompareTo(usingValues[left]));
                 foreach (int neighborIndex in neighbours) // собираем близлежащие структуры для дальнейшего их оконтуривания
                 {
                     double neighborVoltage = usingValues[neighborIndex];
@@ -311,34 +311,34 @@ namespace PDNAnalyzer.Helpers
         {
             for (int i = 0; i < contours.Count; i++)
             {
-                KeyValuePair<int, MeshContours> item1 = contours[i];
+                KeyValuePair<int, MeshContours> current = contours[i];
                 // Both sides are shifted by minValue before the 1.5 ratio is applied. Example:
                 // with minValue 1, peaks of 5 and 3 give 6 against 4×1.5=6, which is not greater,
                 // so the pair can still merge.
-                double maxValue1 = usingValues[item1.Key] + minValue;
+                double currentPeak = usingValues[current.Key] + minValue;
                 bool wasChanged = true; // для того, чтобы проверить, произошло ли объединение; если произошло, то нужно проверить ещё раз
                 while (wasChanged)
                 {
                     wasChanged = false;
                     for (int j = i + 1; j < contours.Count; j++)
                     {
-                        KeyValuePair<int, MeshContours> item2 = contours[j];
-                        if (maxValue1 > (usingValues[item2.Key] + minValue) * 1.5) // даем петельку до минимального в 1.5 раза
+                        KeyValuePair<int, MeshContours> candidate = contours[j];
+                        if (currentPeak > (usingValues[candidate.Key] + minValue) * 1.5) // даем петельку до минимального в 1.5 раза
                         {
-                            // если считываемый maxValue1 не больше, записанного в item2, значит выходим и дальше не проверяем
+                            // если считываемый currentPeak не больше, записанного в candidate, значит выходим и дальше не проверяем
                             // это нужно для того, чтобы не нагружать основной поиск выполнением дополнительных условий
                             break;
                         }
 
                         // The tolerance of 200_000 lets nearby rectangles that do not touch still
                         // merge.
-                        if (item1.Value.Bounds2D.HaveIntersection(item2.Value.Bounds2D, 200_000))
+                        if (current.Value.Bounds2D.HaveIntersection(candidate.Value.Bounds2D, 200_000))
                         {
                             wasChanged = true;
                             // The absorbed contour is removed and j is stepped back so that the
-                            // next item is not skipped. The bounds of item1 grow, so the list is
+                            // next item is not skipped. The bounds of current grow, so the list is
                             // scanned again.
-                            item1.Value.AddContour(item2.Value);
+                            current.Value.AddContour(candidate.Value);
                             contours.RemoveAt(j);
                             j--;
                         }

@@ -176,16 +176,16 @@ namespace PDNAnalyzer.Repositories
     /// </summary>
     public void SetPrecisions(object dimPreferences)
     {
-      if (!(dimPreferences is DimPreferences dimPreferences1))
+      if (!(dimPreferences is DimPreferences preferences))
         return;
-      foreach (Dimension value in Enum.GetValues(typeof (Dimension)))
+      foreach (Dimension dimension in Enum.GetValues(typeof (Dimension)))
       {
-        if (!dimPreferences1.UnitPreferences.TryGetByKey(value, out DimUnitPreferences result))
-          result = new DimUnitPreferences(value);
+        if (!preferences.UnitPreferences.TryGetByKey(dimension, out DimUnitPreferences unitPreferences))
+          unitPreferences = new DimUnitPreferences(dimension);
         foreach (UnitSystem key in Enum.GetValues(typeof (UnitSystem)))
         {
-          int num = key == UnitSystem.Metric ? Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.MetricDigits : Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.ImperialDigits;
-          result.AutoPrecisions[key] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.NumberOfDigits, num);
+          int digits = key == UnitSystem.Metric ? Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.MetricDigits : Melnotro.LayerStackManager.Module.PcbIntegration.PcbPrecisionProvider.ImperialDigits;
+          unitPreferences.AutoPrecisions[key] = new DimUnitAutoPrecision(DimUnitAutoPrecisionType.NumberOfDigits, digits);
         }
       }
     }
@@ -236,29 +236,29 @@ namespace PDNAnalyzer.Repositories
       IEnumerable<string> documentNetworksNames = networks.Select<INetworkDataModel, string>((Func<INetworkDataModel, string>) (networkDataModel => networkDataModel.Name));
       // All three sets are computed with ToArray before any change, because newNetNames and
       // documentNetworksNames are lazy queries over the same networks list the loops below change.
-      INetworkDataModel[] array1 = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => !newNetNames.Contains<string>(networkDataModel.Name))).ToArray();
+      INetworkDataModel[] removedNetworks = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => !newNetNames.Contains<string>(networkDataModel.Name))).ToArray();
       // Networks whose name is still chosen but whose chosen ground net is no longer in their
       // ground nets; these are rebuilt rather than edited in place.
-      INetworkDataModel[] array2 = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => newNetsDictionary.Any<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (keyValuePair => keyValuePair.Key.Name.Equals(networkDataModel.Name, StringComparison.Ordinal) && !((IEnumerable<INetDataModel>) networkDataModel.GroundNets).Contains<INetDataModel>(keyValuePair.Value))))).ToArray();
-      KeyValuePair<INetDataModel, INetDataModel>[] array3 = newNetsDictionary.Where<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (netDataModel => !documentNetworksNames.Contains<string>(netDataModel.Key.Name))).ToArray();
-      foreach (INetworkDataModel network in array1)
+      INetworkDataModel[] rebuiltNetworks = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => newNetsDictionary.Any<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (keyValuePair => keyValuePair.Key.Name.Equals(networkDataModel.Name, StringComparison.Ordinal) && !((IEnumerable<INetDataModel>) networkDataModel.GroundNets).Contains<INetDataModel>(keyValuePair.Value))))).ToArray();
+      KeyValuePair<INetDataModel, INetDataModel>[] addedNetworkNets = newNetsDictionary.Where<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (netDataModel => !documentNetworksNames.Contains<string>(netDataModel.Key.Name))).ToArray();
+      foreach (INetworkDataModel network in removedNetworks)
         this.RemoveNetworks(document, new INetworkDataModel[1]
         {
           network
         }, true);
       // Remove first, then add a fresh model, so a network is never listed twice under one name.
-      foreach (INetworkDataModel network1 in array2)
+      foreach (INetworkDataModel rebuiltNetwork in rebuiltNetworks)
       {
         this.RemoveNetworks(document, new INetworkDataModel[1]
         {
-          network1
+          rebuiltNetwork
         }, true);
         // A match always exists here, because this network entered the rebuild set only when a key
         // with the same name was found.
-        KeyValuePair<INetDataModel, INetDataModel> keyValuePair = newNetsDictionary.FirstOrDefault<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (pair => pair.Key.Name.Equals(network1.Name, StringComparison.Ordinal)));
+        KeyValuePair<INetDataModel, INetDataModel> keyValuePair = newNetsDictionary.FirstOrDefault<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (pair => pair.Key.Name.Equals(rebuiltNetwork.Name, StringComparison.Ordinal)));
         networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       }
-      foreach (KeyValuePair<INetDataModel, INetDataModel> keyValuePair in array3)
+      foreach (KeyValuePair<INetDataModel, INetDataModel> keyValuePair in addedNetworkNets)
         networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       // Runs even when nothing changed; whether the document is marked is left to that method.
       this.MarkDocumentAsModifiedIfRequired(document);
@@ -310,17 +310,17 @@ namespace PDNAnalyzer.Repositories
     {
       NetworkDataModel networkDataModel = (NetworkDataModel) network;
       PDNADocument pdnaDocument = (PDNADocument) document;
-      List<IComponentDataModel> list1 = GetSourcesForNetwork(document, network).Select<IComponentPinDataModel, IComponentDataModel>((Func<IComponentPinDataModel, IComponentDataModel>) (p => p.Component)).ToList<IComponentDataModel>();
-      List<IComponentDataModel> list2 = list1.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) selectedSources).ToList<IComponentDataModel>();
-      List<IComponentDataModel> list3 = selectedSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) list1).ToList<IComponentDataModel>();
-      RemoveComponentsFromNetwork(pdnaDocument, networkDataModel, true, list2.ToArray());
-      foreach (IComponentDataModel componentDataModel in list3)
+      List<IComponentDataModel> currentSources = GetSourcesForNetwork(document, network).Select<IComponentPinDataModel, IComponentDataModel>((Func<IComponentPinDataModel, IComponentDataModel>) (p => p.Component)).ToList<IComponentDataModel>();
+      List<IComponentDataModel> removedSources = currentSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) selectedSources).ToList<IComponentDataModel>();
+      List<IComponentDataModel> addedSources = selectedSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) currentSources).ToList<IComponentDataModel>();
+      RemoveComponentsFromNetwork(pdnaDocument, networkDataModel, true, removedSources.ToArray());
+      foreach (IComponentDataModel componentDataModel in addedSources)
         this.AddBatterySource(network, componentDataModel);
       var _messenger = this.Messenger;
 
 			// The update message is sent only when at least one source was added or removed, and
 			// only when a messenger exists.
-			if (_messenger is not null && (list3.Any() || list2.Any()))
+			if (_messenger is not null && (addedSources.Any() || removedSources.Any()))
 			{
 				_messenger.Send( new NetworkUpdatedMessage((object) this, network));
 			}
