@@ -289,14 +289,14 @@ namespace PDNAnalyzer.Repositories
             {
                 double maxCurrentDensityByLayerType = PDNAnalyzer.UI.Helpers.DensityValueHelper.ConvertDensityFromSystemToDisplay(GetMaxCurrentDensityByLayerType(document, item), document.VisualisationSettings.CurrentDensityUnit);
                 double maxCurrentDensity = PDNAnalyzer.UI.Helpers.DensityValueHelper.ConvertDensityFromSystemToDisplay(item.MaxCurrentDensity, document.VisualisationSettings.CurrentDensityUnit);
-                bool flag = maxCurrentDensity > maxCurrentDensityByLayerType;
+                bool exceedsLimit = maxCurrentDensity > maxCurrentDensityByLayerType;
                 // While currentDensity is still zero, each item overwrites the pair. If every
                 // density is zero, the last item's limit is the one kept.
-                if (flag || currentDensity == 0.0)
+                if (exceedsLimit || currentDensity == 0.0)
                 {
                     maxAllowableCurrentDensity = maxCurrentDensityByLayerType;
                     currentDensity = maxCurrentDensity;
-                    if (flag)
+                    if (exceedsLimit)
                     {
                         break;
                     }

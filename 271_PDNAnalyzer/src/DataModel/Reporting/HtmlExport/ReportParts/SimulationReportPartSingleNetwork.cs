@@ -50,27 +50,27 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.ReportParts
 
             // The single-report template is cut out once; every network gets a fresh copy of it,
             // so markers filled for one network never reach the next.
-            var partstart = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlReport, InReportSignatureSingleReportStart, InReportSignatureSingleReportEnd, out _, false);
+            var singleReportTemplate = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlReport, InReportSignatureSingleReportStart, InReportSignatureSingleReportEnd, out _, false);
 
             var singleReportResult = new List<string>();
             foreach (var report in fullReportModel.Reports)
             {
-                var report1 = partstart;
-                ExportReportToHtmlHelper.ReplaceSignature(ref report1, InReportSignatureNetworkName, report.Network.Name);
+                var networkReport = singleReportTemplate;
+                ExportReportToHtmlHelper.ReplaceSignature(ref networkReport, InReportSignatureNetworkName, report.Network.Name);
 
                 // The parts run in this order on the network's own copy, and each one edits only
                 // that copy.
-                SimulationReportPartArtworkByLayer.Insert(report, exportReportSettings, ref report1);
-                SimulationReportPartSystemLevelPowerNetworkResults.Insert(report, exportReportSettings, ref report1);
-                SimulationReportPartNetworkDetails.Insert(report, exportReportSettings, ref report1);
+                SimulationReportPartArtworkByLayer.Insert(report, exportReportSettings, ref networkReport);
+                SimulationReportPartSystemLevelPowerNetworkResults.Insert(report, exportReportSettings, ref networkReport);
+                SimulationReportPartNetworkDetails.Insert(report, exportReportSettings, ref networkReport);
 
-                singleReportResult.Add(report1);
+                singleReportResult.Add(networkReport);
             }
 
             // With no network reports the placeholder is replaced by an empty string.
-            var result1 = string.Join("", singleReportResult);
+            var networkReportsHtml = string.Join("", singleReportResult);
 
-            ExportReportToHtmlHelper.ReplaceSignature(ref htmlReport, InReportSignatureFullReportPlace, result1);
+            ExportReportToHtmlHelper.ReplaceSignature(ref htmlReport, InReportSignatureFullReportPlace, networkReportsHtml);
         }
     }
 }
