@@ -58,13 +58,13 @@ namespace CRLib.SCH
 
 		public override bool Equals(object obj)
 		{
-			Pt obj2 = obj as Pt;
-			if (obj2 == null)
+			Pt other = obj as Pt;
+			if (other == null)
 			{
 				return false;
 			}
 
-			return X == obj2.X && Y == obj2.Y;
+			return X == other.X && Y == other.Y;
 		}
 
 		public override int GetHashCode()

@@ -904,10 +904,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
                     {
                         if (divByQuestion)
                         {
-                            int num;
+                            int suffixNumber;
                             // The part after the prefix must parse as an integer. Example: "U12"
                             // matches "U?" but "U1A" does not.
-                            if (Int32.TryParse(component.OriginalReference.Remove(0, templName.Length), out num))
+                            if (Int32.TryParse(component.OriginalReference.Remove(0, templName.Length), out suffixNumber))
                             {
                                 return true;
                             }
