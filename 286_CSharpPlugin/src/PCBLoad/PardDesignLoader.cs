@@ -144,9 +144,9 @@ public static class PardDesignLoader
     boardData.ResetRegionsHelper();
     boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
     // Get board thickness
-    ipcb_Board.GetState_ZTopBottom(out var num1, out var num2);
-    boardData.ZTop = num1;
-    boardData.ZBottom = num2;
+    ipcb_Board.GetState_ZTopBottom(out var zTop, out var zBottom);
+    boardData.ZTop = zTop;
+    boardData.ZBottom = zBottom;
 
     boardData.Holes = BoardUtils.CollectHoles(primitivesSorted, ipcb_Board, boardNetsCollection, boardData,
       boardPoint1);
@@ -255,9 +255,9 @@ public static class PardDesignLoader
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
       // Get board thickness
-      ipcb_Board.GetState_ZTopBottom(out var num1, out var num2);
-      boardData.ZTop = num1;
-      boardData.ZBottom = num2;
+      ipcb_Board.GetState_ZTopBottom(out var zTop, out var zBottom);
+      boardData.ZTop = zTop;
+      boardData.ZBottom = zBottom;
 
       boardData.Holes = BoardUtils.CollectHoles(primitivesSorted, ipcb_Board, boardNetsCollection,
         boardData, boardPoint1);
@@ -356,9 +356,9 @@ public static class PardDesignLoader
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
       // Get board thickness
-      ipcb_Board.GetState_ZTopBottom(out var num1, out var num2);
-      boardData.ZTop = num1;
-      boardData.ZBottom = num2;
+      ipcb_Board.GetState_ZTopBottom(out var zTop, out var zBottom);
+      boardData.ZTop = zTop;
+      boardData.ZBottom = zBottom;
 
       boardData.Holes = [];
 

@@ -83,8 +83,8 @@ namespace CSharpPlugin.FormsHelper.UI
         /// </summary>
         private void OnDistanceChanged(object sender, TextChangedEventArgs e)
         {
-            double num;
-            if (IsValidDistance(this.Distance) && double.TryParse(this.Distance, System.Globalization.NumberStyles.Number, CultureInfo.InvariantCulture, out num))
+            double zOffset;
+            if (IsValidDistance(this.Distance) && double.TryParse(this.Distance, System.Globalization.NumberStyles.Number, CultureInfo.InvariantCulture, out zOffset))
             {
                 // Copy taken before the change, so IsEquals can tell whether anything changed.
                 var mateCopy = new CSharpPlugin.Parts.Matings.MatingPair(documentViewInstance.CurrentMate);
@@ -103,7 +103,7 @@ namespace CSharpPlugin.FormsHelper.UI
                 var settingsCopyOld = documentViewInstance.CurrentMate.Settings.AsString(false, false, true, false);
 
                 // The offset is narrowed to float here.
-                documentViewInstance.CurrentMate.Settings.ApplyZOffset((float)num);
+                documentViewInstance.CurrentMate.Settings.ApplyZOffset((float)zOffset);
 
                 var settingsCopyNew = documentViewInstance.CurrentMate.Settings.AsString(false, false, true, false);
 

@@ -136,8 +136,8 @@ namespace CSharpPlugin.Panels.MessagesManager
             PartDesignData sa2 = mb.FindPart(collision.ItemB.SuperassemblyUID);
             MBoardComponent comp2 = sa2.GetComponent(collision.ItemB.ComponentUID);
 
-            var item1 = string.Format(@"Part1 object - {0}", comp1 == null ? "Board" : comp1.GetComponentName());
-            var item2 = string.Format(@"Part2 object - {0}", comp2 == null ? "Board" : comp2.GetComponentName());
+            var part1Text = string.Format(@"Part1 object - {0}", comp1 == null ? "Board" : comp1.GetComponentName());
+            var part2Text = string.Format(@"Part2 object - {0}", comp2 == null ? "Board" : comp2.GetComponentName());
             // The parameters are the scope, then UID pairs for A and B, then the file name,
             // separated by '|' with ',' inside each pair. The receiver of
             // "MultiBoardAssembly:ZoomToFit" reads the message in this layout.
@@ -145,8 +145,8 @@ namespace CSharpPlugin.Panels.MessagesManager
 
             IDXPMessageItemDetails msgDetails = messagesManager.CreateMesssageItemDetails();
             {
-                _ = msgDetails.GetRootItem().AddSubItem(item1, TDetailsTextFlags.DetailsTextFlag_BackgroundYellow, "", "");
-                _ = msgDetails.GetRootItem().AddSubItem("    " + item2, TDetailsTextFlags.DetailsTextFlag_None, "", "");
+                _ = msgDetails.GetRootItem().AddSubItem(part1Text, TDetailsTextFlags.DetailsTextFlag_BackgroundYellow, "", "");
+                _ = msgDetails.GetRootItem().AddSubItem("    " + part2Text, TDetailsTextFlags.DetailsTextFlag_None, "", "");
             }
 
             var msgDescr = string.Format("Collision between part1 {0} : {1} and part2 {2} : {3}. Intersection", sa1.PartType.ToFriendlyString(), sa1.DesignFileName, sa2.PartType.ToFriendlyString(), sa2.DesignFileName);
