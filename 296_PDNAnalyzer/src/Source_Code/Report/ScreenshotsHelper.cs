@@ -156,10 +156,10 @@ namespace PDNAnalyzer.Source_Code.Report
             RT_PCB.IPCB_LayerObject lo = layerStack.First(RT_PCB.TLayerClassID.eLayerClass_Physical);
             while (lo != null)
             {
-                bool flag = (lo.V6_LayerID() == iv6);
+                bool isTargetLayer = (lo.V6_LayerID() == iv6);
 
-                board.SetState_LayerIsDisplayed(lo.V7_LayerID(), flag);
-                if (flag)
+                board.SetState_LayerIsDisplayed(lo.V7_LayerID(), isTargetLayer);
+                if (isTargetLayer)
                 {
                     board.SetState_CurrentLayerV7(lo.V7_LayerID());
                 }

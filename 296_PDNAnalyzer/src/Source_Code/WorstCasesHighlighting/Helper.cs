@@ -632,7 +632,7 @@ namespace PDNAnalyzer.Source_Code.WorstCasesHighlighting
 
             // Peaks are sorted from highest to lowest value. CombineIntersectedContours relies on
             // this order when it stops scanning early.
-            peaksIndexes.Sort((item1, item2) => usingValues[item2].CompareTo(usingValues[item1]));
+            peaksIndexes.Sort((left, right) => usingValues[right].CompareTo(usingValues[left]));
 
             List<HashSet<int>> peaksWithNeighbors = new List<HashSet<int>>();
 

@@ -144,9 +144,9 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
 
             
 
-            int value1 = Int32.Parse((parts[0].Length == 0) ? "0" : parts[0]);
-            int value2 = Int32.Parse((parts[1].Length == 0) ? "0" : parts[1].Substring(0, 1));
-            int result = value1 * 10 + value2;
+            int wholePart = Int32.Parse((parts[0].Length == 0) ? "0" : parts[0]);
+            int firstDecimal = Int32.Parse((parts[1].Length == 0) ? "0" : parts[1].Substring(0, 1));
+            int result = wholePart * 10 + firstDecimal;
 
             if (result > maxLimit) result = maxLimit;
             if (result < minLimit) result = minLimit;
