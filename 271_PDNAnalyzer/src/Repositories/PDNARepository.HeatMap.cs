@@ -452,7 +452,7 @@ namespace PDNAnalyzer.Repositories
 
             // The mesh-object API is used when the board supports it. Otherwise each mesh is sent
             // as a JSON string.
-            var board42 = board as IPCB_BoardEx3;
+            var boardEx3 = board as IPCB_BoardEx3;
             PrepareToUpdateMeshes();
             ClearMeshDisplay(document.SimulationResults);
 
@@ -481,9 +481,9 @@ namespace PDNAnalyzer.Repositories
                 var v7Layer = GetMeshItemV7Layer(layersMap, mesh);
                 var meshDto = mesh.ToMeshDto(meshItems, document, this, settings, boardZCorrection);
                 int meshId;
-                if (board42 != null)
+                if (boardEx3 != null)
                 {
-                    meshId = board42.AddMeshObjectToLayer(meshDto.ToMeshObject(), v7Layer);
+                    meshId = boardEx3.AddMeshObjectToLayer(meshDto.ToMeshObject(), v7Layer);
                 }
                 else
                 {
@@ -589,7 +589,7 @@ namespace PDNAnalyzer.Repositories
                 return;
             }
 
-            var board42 = board as IPCB_BoardEx3;
+            var boardEx3 = board as IPCB_BoardEx3;
             var layersMap = GetLayerIdToV7LayerMap();
             foreach (var mesh in meshItems)
             {
@@ -599,9 +599,9 @@ namespace PDNAnalyzer.Repositories
                 meshItem.ForcedColor = 14671839;
                 var meshDto = meshItem.ToMeshDto(meshItems, document, this, visualisationSettings, boardZCorrection);
                 int meshId;
-                if (board42 != null)
+                if (boardEx3 != null)
                 {
-                    meshId = board42.AddMeshObjectToLayer(meshDto.ToMeshObject(), v7Layer);
+                    meshId = boardEx3.AddMeshObjectToLayer(meshDto.ToMeshObject(), v7Layer);
                 }
                 else
                 {

@@ -483,13 +483,13 @@ namespace PDNAnalyzer.Repositories
             // Distinct drops repeated result objects, so a result returned for two pins counts
             // once in the average. Results that are equal but distinct objects still count
             // separately, depending on the Equals of the result type.
-            var avg1 = GetPinsResult(vrmModel, document.SimulationResults.VirtualPinsResult, linear.RefTerminal.Pins).Distinct();
-            var avg2 = GetPinsResult(vrmModel, document.SimulationResults.VirtualPinsResult, linear.InTerminal.Pins).Distinct();
+            var refPinResults = GetPinsResult(vrmModel, document.SimulationResults.VirtualPinsResult, linear.RefTerminal.Pins).Distinct();
+            var inPinResults = GetPinsResult(vrmModel, document.SimulationResults.VirtualPinsResult, linear.InTerminal.Pins).Distinct();
 
             var newStatus = new LinearVRMStatus
             {
-                Vin = avg2.Average(x => x.Voltage),
-                VRef = avg1.Average(x => x.Voltage)
+                Vin = inPinResults.Average(x => x.Voltage),
+                VRef = refPinResults.Average(x => x.Voltage)
             };
 
             // The regulator drop uses the new Vin and VRef and the set voltage. For example, Vin

@@ -814,20 +814,20 @@ namespace PDNAnalyzer.Repositories
             var index = 0;
             var layersStack = PCB.IPCB_BoardHelper.GetState_LayerStack(board);
             var nextLayer = PCB.IPCB_LayerStackBaseHelper.First(layersStack, TLayerClassID.eLayerClass_Physical);
-            var dictionary = new Dictionary<uint, int>();
+            var layerPositions = new Dictionary<uint, int>();
             while (nextLayer != null)
             {
                 var layerID = PCB.IPCB_LayerObjectHelper.V7_LayerID(nextLayer).ID;
-                if (!dictionary.ContainsKey(layerID))
+                if (!layerPositions.ContainsKey(layerID))
                 {
-                    dictionary.Add(layerID, index++);
+                    layerPositions.Add(layerID, index++);
                 }
 
                 nextLayer = PCB.IPCB_LayerStackBaseHelper.Next(layersStack, TLayerClassID.eLayerClass_Physical,
                     nextLayer);
             }
 
-            return dictionary;
+            return layerPositions;
         }
 
         private bool CheckViaOrPadLayers(RT_PCB.IPCB_Primitive pcbPrimitive, uint startLayerId, uint stopLayerId, Dictionary<uint, int> layersIdStack)
