@@ -174,7 +174,7 @@ public class RegularNet<T>
     {
         // The set removes objects registered in several cells, using T's equality; the result
         // order is not defined.
-        var hashSet = new HashSet<T>();
+        var distinctObjects = new HashSet<T>();
         for (int x = fromCellX; x <= toCellX; x++)
         {
             for (int y = fromCellY; y <= toCellY; y++)
@@ -183,13 +183,13 @@ public class RegularNet<T>
                 {
                     foreach (var obj in GetObjectsFromCell(x, y, z))
                     {
-                        hashSet.Add(obj);
+                        distinctObjects.Add(obj);
                     }
                 }
             }
         }
 
-        return hashSet.ToList();
+        return distinctObjects.ToList();
     }
 
     public List<T> GetObjectsForPoint(Vector3D pnt, double tolerance)

@@ -46,7 +46,7 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
         /// </summary>
         public static Dictionary<string, KeyValuePair<double, double>> GetMinMaxValuesForNets(IList<JsonResultChild> meshDescriptions, Data.Settings.VisualisationSettings.MeshKind meshKind)
         {
-            var dictionary = new Dictionary<string, KeyValuePair<double, double>>();
+            var rangesByNet = new Dictionary<string, KeyValuePair<double, double>>();
             foreach(var descr in meshDescriptions)
             {
                 var values = CommonUtils.ExtractUsingValues(descr, meshKind);
@@ -54,19 +54,19 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
                 double newMax = values.Max();
                 var net = descr.Net;
 
-                if (!dictionary.ContainsKey(net))
+                if (!rangesByNet.ContainsKey(net))
                 {
-                    dictionary.Add(net, new KeyValuePair<double, double>(newMin, newMax));
+                    rangesByNet.Add(net, new KeyValuePair<double, double>(newMin, newMax));
                 }else
                 {
-                    double curMin = System.Math.Min(dictionary[net].Key, newMin);
-                    double curMax = System.Math.Max(dictionary[net].Value, newMax);
-                    dictionary[net] = new KeyValuePair<double, double>(curMin, curMax);
+                    double curMin = System.Math.Min(rangesByNet[net].Key, newMin);
+                    double curMax = System.Math.Max(rangesByNet[net].Value, newMax);
+                    rangesByNet[net] = new KeyValuePair<double, double>(curMin, curMax);
                 }
 
 
             }
-            return dictionary;
+            return rangesByNet;
         }
 
         /// <summary>
