@@ -172,10 +172,10 @@ public class SIAServerDocument : ServerDocument, IDisposable, IUndoRedoSupport
         SetModified(message.Modified);
     }
 
-    private void OpenSiaPanelHandler(OpenSiaPanelMessage obj)
+    private void OpenSiaPanelHandler(OpenSiaPanelMessage message)
     {
         // The panel opens only for a single net or a net class; other senders are ignored.
-        if (obj.Sender is not (INetCommonDataModel or INetworkClassDataModel))
+        if (message.Sender is not (INetCommonDataModel or INetworkClassDataModel))
         {
             return;
         }
@@ -189,7 +189,7 @@ public class SIAServerDocument : ServerDocument, IDisposable, IUndoRedoSupport
         // The view model and view are built once and reused, so reopening the panel only swaps the
         // data.
         siaPanelViewModel ??= new NormalEpScanPanelViewModel(SiaRepository);
-        siaPanelViewModel.SetData(obj.Sender);
+        siaPanelViewModel.SetData(message.Sender);
 
         siaPanelView ??= new EpScanPanelView(siaPanelViewModel);
 
