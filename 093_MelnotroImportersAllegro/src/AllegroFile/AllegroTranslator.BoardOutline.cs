@@ -23,19 +23,19 @@ public static partial class AllegroTranslator
     {
       IPCB_Primitive contour = context.contour[index];
       TCoordPoint result = pointB;
-      TCoordPoint p2;
-      TCoordPoint p3;
+      TCoordPoint startPoint;
+      TCoordPoint endPoint;
       // Anything that is not a track is cast to an arc, so the contour list must hold only tracks
       // and arcs.
       if (contour.GetState_ObjectID() == TObjectId.eTrackObject)
       {
         IPCB_Track iPCB_Track = (IPCB_Track)(object)contour;
-        p2 = new TCoordPoint
+        startPoint = new TCoordPoint
         {
           x = iPCB_Track.GetState_X1(),
           y = iPCB_Track.GetState_Y1()
         };
-        p3 = new TCoordPoint
+        endPoint = new TCoordPoint
         {
           x = iPCB_Track.GetState_X2(),
           y = iPCB_Track.GetState_Y2()
@@ -44,24 +44,24 @@ public static partial class AllegroTranslator
       else
       {
         IPCB_Arc iPCB_Arc = (IPCB_Arc)(object)contour;
-        p2 = new TCoordPoint
+        startPoint = new TCoordPoint
         {
           x = iPCB_Arc.GetState_StartX(),
           y = iPCB_Arc.GetState_StartY()
         };
-        p3 = new TCoordPoint
+        endPoint = new TCoordPoint
         {
           x = iPCB_Arc.GetState_EndX(),
           y = iPCB_Arc.GetState_EndY()
         };
       }
-      if (AllegroUtils.PointsNear(p2, pointA))
+      if (AllegroUtils.PointsNear(startPoint, pointA))
         result = pointA;
-      else if (AllegroUtils.PointsNear(p2, pointB))
+      else if (AllegroUtils.PointsNear(startPoint, pointB))
         result = pointB;
-      else if (AllegroUtils.PointsNear(p3, pointA))
+      else if (AllegroUtils.PointsNear(endPoint, pointA))
         result = pointA;
-      else if (AllegroUtils.PointsNear(p3, pointB))
+      else if (AllegroUtils.PointsNear(endPoint, pointB))
         result = pointB;
       return result;
     }
@@ -76,7 +76,7 @@ public static partial class AllegroTranslator
     {
       V7_Layer outlineLayer = ConvertLayerNameToCylelorLayer(fAllegroFile.OutlineLayerName);
       V7_Layer cutoutLayer = ConvertLayerNameToCylelorLayer(fAllegroFile.CutoutLayerName);
-      List<IPCB_Primitive> list = new List<IPCB_Primitive>();
+      List<IPCB_Primitive> otherLayerPrims = new List<IPCB_Primitive>();
       List<object> polyObjs = new List<object>();
       // The list is walked backwards so RemoveAt(i) does not shift entries that are still to be
       // visited.
@@ -87,7 +87,7 @@ public static partial class AllegroTranslator
           data.RemoveAt(i);
         else if (iPCB_Primitive.GetState_V7Layer().ID != outlineLayer.ID && iPCB_Primitive.GetState_V7Layer().ID != cutoutLayer.ID)
         {
-          list.Add(iPCB_Primitive);
+          otherLayerPrims.Add(iPCB_Primitive);
           data.RemoveAt(i);
         }
         else
@@ -95,10 +95,10 @@ public static partial class AllegroTranslator
           // Drops an outline or cutout primitive when an earlier entry has the same type, layer,
           // start and end. Only one copy of each duplicate remains. A reversed copy, where start
           // and end are swapped, is not treated as a duplicate.
-          for (int num = i - 1; num >= 0; num--)
+          for (int j = i - 1; j >= 0; j--)
           {
-            IPCB_Primitive iPCB_Primitive2 = data[num];
-            if (iPCB_Primitive.GetState_ObjectID() == iPCB_Primitive2.GetState_ObjectID() && iPCB_Primitive.GetState_V7Layer().ID == iPCB_Primitive2.GetState_V7Layer().ID && BaseGeometry.AreEqual(GetStartPoint(iPCB_Primitive), GetStartPoint(iPCB_Primitive2)) && BaseGeometry.AreEqual(GetEndPoint(iPCB_Primitive), GetEndPoint(iPCB_Primitive2)))
+            IPCB_Primitive earlierPrim = data[j];
+            if (iPCB_Primitive.GetState_ObjectID() == earlierPrim.GetState_ObjectID() && iPCB_Primitive.GetState_V7Layer().ID == earlierPrim.GetState_V7Layer().ID && BaseGeometry.AreEqual(GetStartPoint(iPCB_Primitive), GetStartPoint(earlierPrim)) && BaseGeometry.AreEqual(GetEndPoint(iPCB_Primitive), GetEndPoint(earlierPrim)))
             {
               data.RemoveAt(i);
               break;
@@ -112,76 +112,76 @@ public static partial class AllegroTranslator
       {
         IPCB_Primitive iPCB_Primitive = data[data.Count - 1];
         data.RemoveAt(data.Count - 1);
-        AllegroUtils.TOutlinePolygonBuilder item = new AllegroUtils.TOutlinePolygonBuilder();
-        item.List.Add(iPCB_Primitive);
-        bool flag = true;
-        while (flag)
+        AllegroUtils.TOutlinePolygonBuilder builder = new AllegroUtils.TOutlinePolygonBuilder();
+        builder.List.Add(iPCB_Primitive);
+        bool grew = true;
+        while (grew)
         {
-          flag = false;
-          for (int num = data.Count - 1; num >= 0; num--)
+          grew = false;
+          for (int j = data.Count - 1; j >= 0; j--)
           {
-            IPCB_Primitive iPCB_Primitive3 = data[num];
+            IPCB_Primitive candidate = data[j];
             // Only the current last and first members are tested, so a primitive touching the
             // middle of a chain is not joined to it.
-            if (PrimitivesConnected(item.List.Last(), iPCB_Primitive3))
+            if (PrimitivesConnected(builder.List.Last(), candidate))
             {
-              data.RemoveAt(num);
-              item.List.Add(iPCB_Primitive3);
-              flag = true;
+              data.RemoveAt(j);
+              builder.List.Add(candidate);
+              grew = true;
             }
-            else if (PrimitivesConnected(iPCB_Primitive3, item.List.First()))
+            else if (PrimitivesConnected(candidate, builder.List.First()))
             {
-              data.RemoveAt(num);
-              item.List.Insert(0, iPCB_Primitive3);
-              flag = true;
+              data.RemoveAt(j);
+              builder.List.Insert(0, candidate);
+              grew = true;
             }
           }
         }
         // A single primitive that connects to nothing is dropped here and never reaches the board.
-        if (item.List.Count > 1)
-          polyObjs.Add(item);
+        if (builder.List.Count > 1)
+          polyObjs.Add(builder);
       }
       for (int i = 0; i < polyObjs.Count; i++)
       {
-        AllegroUtils.TOutlinePolygonBuilder item = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
-        item.Poly = GetOutlinePolygon(item.List);
+        AllegroUtils.TOutlinePolygonBuilder builder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
+        builder.Poly = GetOutlinePolygon(builder.List);
       }
       if (polyObjs.Count > 0)
       {
         polyObjs.Sort(ComparePolyBuilders);
         // If no chain is a closed polygon on the outline layer, index 0 is used, so the first
         // chain after sorting still becomes the outline.
-        int num = 0;
+        int outlineIndex = 0;
         int count = polyObjs.Count;
         for (int i = 0; i < count; i++)
         {
           AllegroUtils.TOutlinePolygonBuilder aPolyBuilder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
           if (aPolyBuilder.Poly != null && aPolyBuilder.Poly.GetState_V7Layer().ID == outlineLayer.ID && PolyBuilderIsClosed(aPolyBuilder.Poly))
           {
-            num = i;
+            outlineIndex = i;
             break;
           }
         }
-        AllegroUtils.TOutlinePolygonBuilder aPolyBuilder2 = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[num]);
-        AddObjectsToBoard(aPolyBuilder2.List);
-        AddPCBObjectToCollection(aPolyBuilder2.Poly);
+        AllegroUtils.TOutlinePolygonBuilder polyBuilder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[outlineIndex]);
+        AddObjectsToBoard(polyBuilder.List);
+        AddPCBObjectToCollection(polyBuilder.Poly);
         int count2 = polyObjs.Count;
         for (int i = 0; i < count2; i++)
         {
-          if (i != num)
+          if (i != outlineIndex)
           {
-            aPolyBuilder2 = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
-            if (aPolyBuilder2.Poly != null)
+            polyBuilder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[i]);
+            if (polyBuilder.Poly != null)
             {
-              aPolyBuilder2.Poly.SetState_Kind(TRegionKind.eRegionKind_BoardCutout);
-              fIBoard.AddPCBObject(aPolyBuilder2.Poly);
+              polyBuilder.Poly.SetState_Kind(TRegionKind.eRegionKind_BoardCutout);
+              fIBoard.AddPCBObject(polyBuilder.Poly);
             }
           }
         }
       }
       // Primitives from other layers were moved out of data in the first loop and are added here
       // unchanged.
-      AddObjectsToBoard(list);
+      AddObjectsToBoard(otherLayerPrims);
     }
 
     /// <summary>
@@ -278,13 +278,13 @@ public static partial class AllegroTranslator
     /// </summary>
     private void CreateBoardSplitLine(TPoint2D p1, TPoint2D p2)
     {
-      TCoordPoint p5;
-      p5.x = (int)Math.Round(p1.X);
-      p5.y = (int)Math.Round(p1.Y);
-      TCoordPoint p6;
-      p6.x = (int)Math.Round(p2.X);
-      p6.y = (int)Math.Round(p2.Y);
-      fIBoard.GetState_BoardOutline().CreateSplitLine(p5, p6);
+      TCoordPoint startPoint;
+      startPoint.x = (int)Math.Round(p1.X);
+      startPoint.y = (int)Math.Round(p1.Y);
+      TCoordPoint endPoint;
+      endPoint.x = (int)Math.Round(p2.X);
+      endPoint.y = (int)Math.Round(p2.Y);
+      fIBoard.GetState_BoardOutline().CreateSplitLine(startPoint, endPoint);
     }
 
     /// <summary>
@@ -298,9 +298,9 @@ public static partial class AllegroTranslator
       TCoordPoint fPoint2 = default;
       TCoordPoint hPoint1 = default;
       TCoordPoint hPoint2 = default;
-      TCoordPoint p3 = default;
-      TCoordPoint p4 = default;
-      TPoint2D[] array2 = new TPoint2D[2];
+      TCoordPoint fMidPoint = default;
+      TCoordPoint hMidPoint = default;
+      TPoint2D[] edge = new TPoint2D[2];
       List<TPoint2D[]> aPolyArrayList = new List<TPoint2D[]>();
       try
       {
@@ -346,24 +346,24 @@ public static partial class AllegroTranslator
             if (!BaseGeometry.AreNotEqual(fPoint1, fPoint2) || !(AllegroUtils.DistanceSegmentToSegment(fPoint1.x, fPoint1.y, fPoint2.x, fPoint2.y, hPoint1.x, hPoint1.y, hPoint2.x, hPoint2.y) < 50000d))
               continue;
 
-            p3.x = (fPoint1.x + fPoint2.x) / 2;
-            p3.y = (fPoint1.y + fPoint2.y) / 2;
-            p4.x = (hPoint1.x + hPoint2.x) / 2;
-            p4.y = (hPoint1.y + hPoint2.y) / 2;
-            AllegroUtils.ClosestPointOnSegmentFromPoint(fPoint1.x, fPoint1.y, fPoint2.x, fPoint2.y, p4.x, p4.y, out var nearestX, out var nearestY);
-            AllegroUtils.ClosestPointOnSegmentFromPoint(hPoint1.x, hPoint1.y, hPoint2.x, hPoint2.y, p3.x, p3.y, out var num, out var num2);
+            fMidPoint.x = (fPoint1.x + fPoint2.x) / 2;
+            fMidPoint.y = (fPoint1.y + fPoint2.y) / 2;
+            hMidPoint.x = (hPoint1.x + hPoint2.x) / 2;
+            hMidPoint.y = (hPoint1.y + hPoint2.y) / 2;
+            AllegroUtils.ClosestPointOnSegmentFromPoint(fPoint1.x, fPoint1.y, fPoint2.x, fPoint2.y, hMidPoint.x, hMidPoint.y, out var nearestX, out var nearestY);
+            AllegroUtils.ClosestPointOnSegmentFromPoint(hPoint1.x, hPoint1.y, hPoint2.x, hPoint2.y, fMidPoint.x, fMidPoint.y, out var hNearestX, out var hNearestY);
             // The pair is kept if either edge's midpoint projects within 10000 units onto the
             // other edge. For example, h from (0,0) to (100000,0) and f from (0,5000) to
             // (100000,5000): the h midpoint (50000,0) is 5000 from f, so the pair is kept.
-            if (!(AllegroUtils.Distance(p4.x, p4.y, nearestX, nearestY) < 10000d) && !(AllegroUtils.Distance(p3.x, p3.y, num, num2) < 10000d))
+            if (!(AllegroUtils.Distance(hMidPoint.x, hMidPoint.y, nearestX, nearestY) < 10000d) && !(AllegroUtils.Distance(fMidPoint.x, fMidPoint.y, hNearestX, hNearestY) < 10000d))
               continue;
 
-            array2 = new TPoint2D[2];
-            array2[0].X = hPoint1.x;
-            array2[0].Y = hPoint1.y;
-            array2[1].X = hPoint2.x;
-            array2[1].Y = hPoint2.y;
-            aPolyArrayList.Add(array2);
+            edge = new TPoint2D[2];
+            edge[0].X = hPoint1.x;
+            edge[0].Y = hPoint1.y;
+            edge[1].X = hPoint2.x;
+            edge[1].Y = hPoint2.y;
+            aPolyArrayList.Add(edge);
           }
         }
       }
@@ -371,25 +371,25 @@ public static partial class AllegroTranslator
       {
         // This grouping runs in finally, so split lines found before an exception are still added
         // to the context.
-        List<TPoint2D[]> list = new List<TPoint2D[]>();
+        List<TPoint2D[]> group = new List<TPoint2D[]>();
         for (int l3 = aPolyArrayList.Count - 1; l3 >= 0; l3 = aPolyArrayList.Count - 1)
         {
-          array2 = aPolyArrayList[l3];
+          edge = aPolyArrayList[l3];
           aPolyArrayList.RemoveAt(l3);
-          list.Add(array2);
+          group.Add(edge);
           int count = aPolyArrayList.Count;
           for (int l4 = 0; l4 < count; l4++)
           {
             if (l3 == l4)
               continue;
 
-            TPoint2D[] array3 = aPolyArrayList[l4];
-            for (int num3 = list.Count - 1; num3 >= 0; num3--)
+            TPoint2D[] candidateEdge = aPolyArrayList[l4];
+            for (int k = group.Count - 1; k >= 0; k--)
             {
-              TPoint2D[] array4 = list[num3];
-              if (AllegroUtils.DistanceSegmentToSegment(array4[0].X, array4[0].Y, array4[1].X, array4[1].Y, array3[0].X, array3[0].Y, array3[1].X, array3[1].Y) < 10000d)
+              TPoint2D[] groupEdge = group[k];
+              if (AllegroUtils.DistanceSegmentToSegment(groupEdge[0].X, groupEdge[0].Y, groupEdge[1].X, groupEdge[1].Y, candidateEdge[0].X, candidateEdge[0].Y, candidateEdge[1].X, candidateEdge[1].Y) < 10000d)
               {
-                list.Add(array3);
+                group.Add(candidateEdge);
                 aPolyArrayList.RemoveAt(l4);
                 l4--;
                 count--;
@@ -399,21 +399,21 @@ public static partial class AllegroTranslator
           }
 
           // Out of the group just built, only the longest segment is kept as the split line.
-          double num4 = double.MinValue;
+          double maxLength = double.MinValue;
           int indexMax = -1;
-          int count2 = list.Count;
-          for (int l5 = 0; l5 < count2; l5++)
+          int groupCount = group.Count;
+          for (int l5 = 0; l5 < groupCount; l5++)
           {
-            double num5 = AllegroUtils.Distance(list[l5][0], list[l5][1]);
-            if (num5 > num4)
+            double length = AllegroUtils.Distance(group[l5][0], group[l5][1]);
+            if (length > maxLength)
             {
-              num4 = num5;
+              maxLength = length;
               indexMax = l5;
             }
           }
 
-          context.splitLineList.Add(list[indexMax]);
-          list.Clear();
+          context.splitLineList.Add(group[indexMax]);
+          group.Clear();
         }
       }
     }
@@ -464,9 +464,9 @@ public static partial class AllegroTranslator
 
           // Writes a copy of the first vertex at index PointCount as a line segment, which repeats
           // the start point after the last one.
-          var segments5 = iPCB_ConfinementConstraint.GetState_Segments(0);
-          segments5.Kind = TPolySegmentType.ePolySegmentLine;
-          iPCB_ConfinementConstraint.SetState_Segments(iPCB_ConfinementConstraint.GetState_PointCount(), segments5);
+          var closingSegment = iPCB_ConfinementConstraint.GetState_Segments(0);
+          closingSegment.Kind = TPolySegmentType.ePolySegmentLine;
+          iPCB_ConfinementConstraint.SetState_Segments(iPCB_ConfinementConstraint.GetState_PointCount(), closingSegment);
 
           if (!context.isKeepIn)
           {
@@ -497,27 +497,27 @@ public static partial class AllegroTranslator
     /// </summary>
     private int GetUniformMidLayerViaSize(IPCB_Via pcbVia)
     {
-      int num;
-      bool flag = false;
-      num = 0;
+      int size;
+      bool found = false;
+      size = 0;
       for (int i = 0, count = fAllegroFile.LayerStackView.GetLayerCount(); i < count; i++)
       {
         var layer = fAllegroFile.LayerStackView.GetLayer(i).CylelorLayer;
         if (!layer.IsMidLayer() && !layer.IsInternalPlaneLayer())
           continue;
 
-        if (!flag)
+        if (!found)
         {
-          flag = true;
-          num = pcbVia.GetState_StackSizeOnLayer(layer.Data);
+          found = true;
+          size = pcbVia.GetState_StackSizeOnLayer(layer.Data);
         }
-        else if (num != pcbVia.GetState_StackSizeOnLayer(layer.Data))
+        else if (size != pcbVia.GetState_StackSizeOnLayer(layer.Data))
         {
           return -1;
         }
       }
 
-      return num;
+      return size;
     }
 
     /// <summary>
@@ -539,17 +539,15 @@ public static partial class AllegroTranslator
         return result;
       }
 
-      int num = 0;
-      int num2 = 0;
-      int num3 = aWidth;
-      int num4 = aHeight;
-      int num5 = num3 / 2;
-      int num6 = num4 / 2;
+      int centerX = 0;
+      int centerY = 0;
+      int halfWidth = aWidth / 2;
+      int halfHeight = aHeight / 2;
       result.SetState_Kind(TRegionKind.eRegionKind_Copper);
       iPCB_RegionShape1.SetState_ShapeSegmentCount(4);
       pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = num - num5;
-      pSeg1.vy = num2 + num6;
+      pSeg1.vx = centerX - halfWidth;
+      pSeg1.vy = centerY + halfHeight;
       pSeg1.cx = 0;
       pSeg1.cy = 0;
       pSeg1.Radius = 0;
@@ -557,8 +555,8 @@ public static partial class AllegroTranslator
       pSeg1.Angle2 = 0;
       iPCB_RegionShape1.SetState_ShapeSegment(0, pSeg1);
       pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = num + num5;
-      pSeg1.vy = num2 + num6;
+      pSeg1.vx = centerX + halfWidth;
+      pSeg1.vy = centerY + halfHeight;
       pSeg1.cx = 0;
       pSeg1.cy = 0;
       pSeg1.Radius = 0;
@@ -566,8 +564,8 @@ public static partial class AllegroTranslator
       pSeg1.Angle2 = 0;
       iPCB_RegionShape1.SetState_ShapeSegment(1, pSeg1);
       pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = num + num5;
-      pSeg1.vy = num2 - num6;
+      pSeg1.vx = centerX + halfWidth;
+      pSeg1.vy = centerY - halfHeight;
       pSeg1.cx = 0;
       pSeg1.cy = 0;
       pSeg1.Radius = 0;
@@ -575,8 +573,8 @@ public static partial class AllegroTranslator
       pSeg1.Angle2 = 0;
       iPCB_RegionShape1.SetState_ShapeSegment(2, pSeg1);
       pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = num - num5;
-      pSeg1.vy = num2 - num6;
+      pSeg1.vx = centerX - halfWidth;
+      pSeg1.vy = centerY - halfHeight;
       pSeg1.cx = 0;
       pSeg1.cy = 0;
       pSeg1.Radius = 0;
@@ -584,8 +582,8 @@ public static partial class AllegroTranslator
       pSeg1.Angle2 = 0;
       iPCB_RegionShape1.SetState_ShapeSegment(3, pSeg1);
       pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = num - num5;
-      pSeg1.vy = num2 + num6;
+      pSeg1.vx = centerX - halfWidth;
+      pSeg1.vy = centerY + halfHeight;
       pSeg1.cx = 0;
       pSeg1.cy = 0;
       pSeg1.Radius = 0;
@@ -593,20 +591,20 @@ public static partial class AllegroTranslator
       pSeg1.Angle2 = 0;
       iPCB_RegionShape1.SetState_ShapeSegment(iPCB_RegionShape1.GetState_ShapeSegmentCount(), pSeg1);
       iPCB_RegionShape1.UpdateContourFromShape(true);
-      // num and num2 are reused here. They are zero while the shape is built, and from this line
+      // centerX and centerY are reused here. They are zero while the shape is built, and from this line
       // on they hold the placed centre that the mirror and the rotation pivot on.
-      num = context.pin.Location.x + offset.x;
-      num2 = context.pin.Location.y + offset.y;
+      centerX = context.pin.Location.x + offset.x;
+      centerY = context.pin.Location.y + offset.y;
       ((IPCB_Primitive)result).SetState_Layer(V7LayerHelper.ToTV6(context.cylelorLayer));
-      ((IPCB_Primitive)result).MoveByXY(num - shift, num2);
+      ((IPCB_Primitive)result).MoveByXY(centerX - shift, centerY);
       if (context.mirror)
       {
-        ((IPCB_Primitive)result).Mirror(num2, TMirrorOperation.eVMirror);
+        ((IPCB_Primitive)result).Mirror(centerY, TMirrorOperation.eVMirror);
       }
 
       if (aRot != 0d)
       {
-        result.RotateAroundXY(num, num2, aRot);
+        result.RotateAroundXY(centerX, centerY, aRot);
       }
 
       return result;
