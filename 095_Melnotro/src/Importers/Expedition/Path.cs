@@ -260,54 +260,54 @@ public static class Path
         private RT_PCB.IPCB_Primitive[] GetPolyLineSegments(bool makePathOrtho)
         {
             List<RT_PCB.IPCB_Primitive> list = new List<RT_PCB.IPCB_Primitive>();
-            int num;
+            int lastIndex;
             // An open path stops one vertex early so that no wraparound segment joins the last
             // vertex to the first.
             if (fPathIsClosed)
             {
-                num = FCoordinates.Length - 1;
+                lastIndex = FCoordinates.Length - 1;
             }
             else
             {
-                num = FCoordinates.Length - 1 - 1;
+                lastIndex = FCoordinates.Length - 1 - 1;
             }
 
-            for (int i = 0; i <= num; i++)
+            for (int i = 0; i <= lastIndex; i++)
             {
                 // The index of the next vertex wraps to 0 after the last one. This is what makes a
                 // closed path get its closing segment back to the first vertex.
-                int num2 = (i + 1) % (FCoordinates.Length - 1 + 1);
+                int nextIndex = (i + 1) % (FCoordinates.Length - 1 + 1);
                 // A vertex with a non-zero radius is an arc centre, not a point on the outline. A
                 // line is drawn only between two plain points, so a plain point followed by a
                 // centre produces nothing here; the arc produced at the centre covers that span.
                 if (FCoordinates[i].FRadius == 0)
                 {
-                    if (FCoordinates[num2].FRadius == 0)
+                    if (FCoordinates[nextIndex].FRadius == 0)
                     {
                         RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
                         iPCB_Track.SetState_Width(GetADWidth());
-                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-                        iPCB_Track.SetState_X1(tCoordPoint.x);
-                        iPCB_Track.SetState_Y1(tCoordPoint.y);
-                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
-                        TranslateUtils.MECoordPointToAD(FCoordinates[num2].Fx, FCoordinates[num2].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
-                        iPCB_Track.SetState_X2(tCoordPoint2.x);
-                        iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                        RT_PCB.TCoordPoint startPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref startPoint.x, ref startPoint.y);
+                        iPCB_Track.SetState_X1(startPoint.x);
+                        iPCB_Track.SetState_Y1(startPoint.y);
+                        RT_PCB.TCoordPoint endPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[nextIndex].Fx, FCoordinates[nextIndex].Fy, ref endPoint.x, ref endPoint.y);
+                        iPCB_Track.SetState_X2(endPoint.x);
+                        iPCB_Track.SetState_Y2(endPoint.y);
                         list.Add(iPCB_Track);
-                        if (makePathOrtho && ArePointsNearOrtho45(tCoordPoint, tCoordPoint2))
+                        if (makePathOrtho && ArePointsNearOrtho45(startPoint, endPoint))
                         {
                             // The unsnapped end is kept here so that a second short track can
                             // bridge from the snapped point back to it. Without that track the
                             // outline would break at this vertex.
-                            RT_PCB.TCoordPoint otherEnd = tCoordPoint2;
-                            MoveOtherEndToMakeOrtho45(tCoordPoint, ref tCoordPoint2);
-                            iPCB_Track.SetState_X2(tCoordPoint2.x);
-                            iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                            RT_PCB.TCoordPoint otherEnd = endPoint;
+                            MoveOtherEndToMakeOrtho45(startPoint, ref endPoint);
+                            iPCB_Track.SetState_X2(endPoint.x);
+                            iPCB_Track.SetState_Y2(endPoint.y);
                             iPCB_Track = PcbTranslateUtils.BuildADTrack();
                             iPCB_Track.SetState_Width(GetADWidth());
-                            iPCB_Track.SetState_X1(tCoordPoint2.x);
-                            iPCB_Track.SetState_Y1(tCoordPoint2.y);
+                            iPCB_Track.SetState_X1(endPoint.x);
+                            iPCB_Track.SetState_Y1(endPoint.y);
                             iPCB_Track.SetState_X2(otherEnd.x);
                             iPCB_Track.SetState_Y2(otherEnd.y);
                             list.Add(iPCB_Track);
@@ -318,10 +318,10 @@ public static class Path
                 {
                     RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
                     iPCB_Arc.SetState_LineWidth(GetADWidth());
-                    RT_PCB.TCoordPoint tCoordPoint3 = default(RT_PCB.TCoordPoint);
-                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint3.x, ref tCoordPoint3.y);
-                    iPCB_Arc.SetState_CenterX(tCoordPoint3.x);
-                    iPCB_Arc.SetState_CenterY(tCoordPoint3.y);
+                    RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
+                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref centerPoint.x, ref centerPoint.y);
+                    iPCB_Arc.SetState_CenterX(centerPoint.x);
+                    iPCB_Arc.SetState_CenterY(centerPoint.y);
                     iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
                     // The sign of the radius gives the arc direction: positive means clockwise,
                     // and its magnitude is the radius. The arc runs from the previous vertex to
@@ -329,7 +329,7 @@ public static class Path
                     bool clockwiseArc = FCoordinates[i].FRadius > 0;
                     // This reads index i-1, so an arc centre at index 0 would be out of range. Arc
                     // vertices must come after at least one plain point.
-                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[num2]);
+                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
                     list.Add(iPCB_Arc);
                 }
             }
@@ -347,35 +347,35 @@ public static class Path
             List<RT_PCB.IPCB_Primitive> list = new List<RT_PCB.IPCB_Primitive>();
             for (int i = 0; i <= FCoordinates.Length - 1; i++)
             {
-                int num = (i + 1) % (FCoordinates.Length - 1 + 1);
+                int nextIndex = (i + 1) % (FCoordinates.Length - 1 + 1);
                 if (FCoordinates[i].FRadius == 0)
                 {
-                    if (FCoordinates[num].FRadius == 0)
+                    if (FCoordinates[nextIndex].FRadius == 0)
                     {
                         RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
                         iPCB_Track.SetState_Width(GetADWidth());
-                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-                        iPCB_Track.SetState_X1(tCoordPoint.x);
-                        iPCB_Track.SetState_Y1(tCoordPoint.y);
-                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
-                        TranslateUtils.MECoordPointToAD(FCoordinates[num].Fx, FCoordinates[num].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
-                        iPCB_Track.SetState_X2(tCoordPoint2.x);
-                        iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                        RT_PCB.TCoordPoint startPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref startPoint.x, ref startPoint.y);
+                        iPCB_Track.SetState_X1(startPoint.x);
+                        iPCB_Track.SetState_Y1(startPoint.y);
+                        RT_PCB.TCoordPoint endPoint = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[nextIndex].Fx, FCoordinates[nextIndex].Fy, ref endPoint.x, ref endPoint.y);
+                        iPCB_Track.SetState_X2(endPoint.x);
+                        iPCB_Track.SetState_Y2(endPoint.y);
                         list.Add(iPCB_Track);
-                        if (makePathOrtho && ArePointsNearOrtho45(tCoordPoint, tCoordPoint2))
+                        if (makePathOrtho && ArePointsNearOrtho45(startPoint, endPoint))
                         {
                             // The original end is saved before snapping. The extra track added
                             // below reconnects the snapped point to it, so the contour stays
                             // closed.
-                            RT_PCB.TCoordPoint otherEnd = tCoordPoint2;
-                            MoveOtherEndToMakeOrtho45(tCoordPoint, ref tCoordPoint2);
-                            iPCB_Track.SetState_X2(tCoordPoint2.x);
-                            iPCB_Track.SetState_Y2(tCoordPoint2.y);
+                            RT_PCB.TCoordPoint otherEnd = endPoint;
+                            MoveOtherEndToMakeOrtho45(startPoint, ref endPoint);
+                            iPCB_Track.SetState_X2(endPoint.x);
+                            iPCB_Track.SetState_Y2(endPoint.y);
                             iPCB_Track = PcbTranslateUtils.BuildADTrack();
                             iPCB_Track.SetState_Width(GetADWidth());
-                            iPCB_Track.SetState_X1(tCoordPoint2.x);
-                            iPCB_Track.SetState_Y1(tCoordPoint2.y);
+                            iPCB_Track.SetState_X1(endPoint.x);
+                            iPCB_Track.SetState_Y1(endPoint.y);
                             iPCB_Track.SetState_X2(otherEnd.x);
                             iPCB_Track.SetState_Y2(otherEnd.y);
                             list.Add(iPCB_Track);
@@ -386,13 +386,13 @@ public static class Path
                 {
                     RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
                     iPCB_Arc.SetState_LineWidth(GetADWidth());
-                    RT_PCB.TCoordPoint tCoordPoint3 = default(RT_PCB.TCoordPoint);
-                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint3.x, ref tCoordPoint3.y);
-                    iPCB_Arc.SetState_CenterX(tCoordPoint3.x);
-                    iPCB_Arc.SetState_CenterY(tCoordPoint3.y);
+                    RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
+                    TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref centerPoint.x, ref centerPoint.y);
+                    iPCB_Arc.SetState_CenterX(centerPoint.x);
+                    iPCB_Arc.SetState_CenterY(centerPoint.y);
                     iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
                     bool clockwiseArc = FCoordinates[i].FRadius > 0;
-                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[num]);
+                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
                     list.Add(iPCB_Arc);
                 }
             }
@@ -549,26 +549,26 @@ public static class Path
         {
             RT_PCB.TPolySegment[] array = null;
             RT_PCB.TPolySegment tPolySegment = default(RT_PCB.TPolySegment);
-            double angle = 0.0;
-            double angle2 = 0.0;
-            int num = FCoordinates.Length - 1;
-            Array.Resize(ref array, num + 1);
-            int num2 = 0;
-            for (int i = 0; i <= num; i++)
+            double startAngle = 0.0;
+            double endAngle = 0.0;
+            int lastIndex = FCoordinates.Length - 1;
+            Array.Resize(ref array, lastIndex + 1);
+            int segmentCount = 0;
+            for (int i = 0; i <= lastIndex; i++)
             {
-                int num3 = (i + 1) % (num + 1);
+                int nextIndex = (i + 1) % (lastIndex + 1);
                 // An entry is emitted only when the next vertex is not an arc centre. A point that
                 // leads into an arc is therefore left out, and its position is carried as vx of
                 // the arc entry instead.
-                if (FCoordinates[num3].FRadius == 0)
+                if (FCoordinates[nextIndex].FRadius == 0)
                 {
                     if (FCoordinates[i].FRadius == 0)
                     {
                         tPolySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentLine;
-                        RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-                        tPolySegment.vx = tCoordPoint.x;
-                        tPolySegment.vy = tCoordPoint.y;
+                        RT_PCB.TCoordPoint point = default(RT_PCB.TCoordPoint);
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref point.x, ref point.y);
+                        tPolySegment.vx = point.x;
+                        tPolySegment.vy = point.y;
                         tPolySegment.cx = 0;
                         tPolySegment.cy = 0;
                         tPolySegment.Radius = 0;
@@ -578,29 +578,29 @@ public static class Path
                     else
                     {
                         tPolySegment.Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
-                        RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
+                        RT_PCB.TCoordPoint point = default(RT_PCB.TCoordPoint);
                         // The previous vertex is read, so an arc centre must not sit at index 0.
-                        TranslateUtils.MECoordPointToAD(FCoordinates[i - 1].Fx, FCoordinates[i - 1].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
-                        tPolySegment.vx = tCoordPoint2.x;
-                        tPolySegment.vy = tCoordPoint2.y;
-                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
-                        tPolySegment.cx = tCoordPoint2.x;
-                        tPolySegment.cy = tCoordPoint2.y;
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i - 1].Fx, FCoordinates[i - 1].Fy, ref point.x, ref point.y);
+                        tPolySegment.vx = point.x;
+                        tPolySegment.vy = point.y;
+                        TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref point.x, ref point.y);
+                        tPolySegment.cx = point.x;
+                        tPolySegment.cy = point.y;
                         tPolySegment.Radius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius));
                         bool clockwiseArc = FCoordinates[i].FRadius > 0;
-                        CalculateArcStartEndAngles(FCoordinates[i - 1], FCoordinates[num3], FCoordinates[i], clockwiseArc, ref angle, ref angle2);
-                        tPolySegment.Angle1 = angle;
-                        tPolySegment.Angle2 = angle2;
+                        CalculateArcStartEndAngles(FCoordinates[i - 1], FCoordinates[nextIndex], FCoordinates[i], clockwiseArc, ref startAngle, ref endAngle);
+                        tPolySegment.Angle1 = startAngle;
+                        tPolySegment.Angle2 = endAngle;
                     }
 
-                    array[num2] = tPolySegment;
-                    num2++;
+                    array[segmentCount] = tPolySegment;
+                    segmentCount++;
                 }
             }
 
             // The array is trimmed to the entries actually written. It can be shorter than the
             // vertex count when arcs are present.
-            Array.Resize(ref array, num2);
+            Array.Resize(ref array, segmentCount);
             return array;
         }
 
@@ -660,22 +660,22 @@ public static class Path
         /// </summary>
         private RT_PCB.TCoordLine BoundRectOfArc(int aArcPtIndex)
         {
-            int num;
+            int prevIndex;
             if (aArcPtIndex == 0)
             {
-                num = FCoordinates.Length - 1;
+                prevIndex = FCoordinates.Length - 1;
             }
             else
             {
-                num = aArcPtIndex - 1;
+                prevIndex = aArcPtIndex - 1;
             }
 
-            int num2 = (aArcPtIndex + 1) % FCoordinates.Length;
+            int nextIndex = (aArcPtIndex + 1) % FCoordinates.Length;
             RT_PCB.TCoordLine tCoordLine = default(RT_PCB.TCoordLine);
-            tCoordLine.x1 = Math.Min(FCoordinates[num].Fx, FCoordinates[num2].Fx);
-            tCoordLine.y1 = Math.Min(FCoordinates[num].Fy, FCoordinates[num2].Fy);
-            tCoordLine.x2 = Math.Max(FCoordinates[num].Fx, FCoordinates[num2].Fx);
-            tCoordLine.y2 = Math.Max(FCoordinates[num].Fy, FCoordinates[num2].Fy);
+            tCoordLine.x1 = Math.Min(FCoordinates[prevIndex].Fx, FCoordinates[nextIndex].Fx);
+            tCoordLine.y1 = Math.Min(FCoordinates[prevIndex].Fy, FCoordinates[nextIndex].Fy);
+            tCoordLine.x2 = Math.Max(FCoordinates[prevIndex].Fx, FCoordinates[nextIndex].Fx);
+            tCoordLine.y2 = Math.Max(FCoordinates[prevIndex].Fy, FCoordinates[nextIndex].Fy);
             if (FCoordinates[aArcPtIndex].FRadius == 0)
             {
                 return tCoordLine;
@@ -685,60 +685,60 @@ public static class Path
             double endAngle = 0.0;
             // The angle helper converts to board units, but the extreme points below stay in
             // source units. Only the quadrant flags depend on the angles.
-            CalculateArcStartEndAngles(FCoordinates[num], FCoordinates[num2], FCoordinates[aArcPtIndex], FCoordinates[aArcPtIndex].FRadius > 0, ref startAngle, ref endAngle);
-            bool flag;
-            bool flag2;
-            bool flag3;
-            bool flag4;
+            CalculateArcStartEndAngles(FCoordinates[prevIndex], FCoordinates[nextIndex], FCoordinates[aArcPtIndex], FCoordinates[aArcPtIndex].FRadius > 0, ref startAngle, ref endAngle);
+            bool hasEast;
+            bool hasNorth;
+            bool hasWest;
+            bool hasSouth;
             // Equal angles, or a sweep from 0 to 360, mean a full circle, so all four extremes are
             // included.
             if (startAngle == endAngle || (startAngle == 0.0 && endAngle == 360.0))
             {
-                flag = true;
-                flag2 = true;
-                flag3 = true;
-                flag4 = true;
+                hasEast = true;
+                hasNorth = true;
+                hasWest = true;
+                hasSouth = true;
             }
             else
             {
-                BoundRectOfArc_TAngleQuad boundRectOfArc_TAngleQuad;
+                BoundRectOfArc_TAngleQuad startQuadrant;
                 // The start quadrant uses ranges that are open at the bottom and closed at the
                 // top, while the end quadrant uses ranges that are closed at the bottom and open
                 // at the top. This way an arc that starts or ends exactly on an axis still counts
                 // that axis point as part of the arc.
                 if (startAngle > 0.0 && startAngle <= 90.0)
                 {
-                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    startQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant1;
                 }
                 else if (startAngle > 90.0 && startAngle <= 180.0)
                 {
-                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant2;
+                    startQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant2;
                 }
                 else if (startAngle > 180.0 && startAngle <= 270.0)
                 {
-                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant3;
+                    startQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant3;
                 }
                 else
                 {
-                    boundRectOfArc_TAngleQuad = BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    startQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant4;
                 }
 
-                BoundRectOfArc_TAngleQuad boundRectOfArc_TAngleQuad2;
+                BoundRectOfArc_TAngleQuad endQuadrant;
                 if (endAngle >= 0.0 && endAngle < 90.0)
                 {
-                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    endQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant1;
                 }
                 else if (endAngle >= 90.0 && endAngle < 180.0)
                 {
-                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant2;
+                    endQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant2;
                 }
                 else if (endAngle >= 180.0 && endAngle < 270.0)
                 {
-                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant3;
+                    endQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant3;
                 }
                 else
                 {
-                    boundRectOfArc_TAngleQuad2 = BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    endQuadrant = BoundRectOfArc_TAngleQuad.eQuadrant4;
                 }
 
                 // A sweep with start below end does not cross 0°, so only extremes between the two
@@ -746,52 +746,52 @@ public static class Path
                 // always included.
                 if (startAngle < endAngle)
                 {
-                    flag = startAngle == 0.0 || endAngle == 360.0;
-                    flag2 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 && boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
-                    flag3 = (boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2) && (boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4);
-                    flag4 = (boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant3) && boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    hasEast = startAngle == 0.0 || endAngle == 360.0;
+                    hasNorth = startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant1 && endQuadrant != BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    hasWest = (startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant1 || startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant2) && (endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant3 || endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant4);
+                    hasSouth = (startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant1 || startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant2 || startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant3) && endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant4;
                 }
                 else
                 {
-                    flag = true;
-                    flag2 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad2 != BoundRectOfArc_TAngleQuad.eQuadrant1;
-                    flag3 = boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant1 || boundRectOfArc_TAngleQuad == BoundRectOfArc_TAngleQuad.eQuadrant2 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant3 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
-                    flag4 = boundRectOfArc_TAngleQuad != BoundRectOfArc_TAngleQuad.eQuadrant4 || boundRectOfArc_TAngleQuad2 == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    hasEast = true;
+                    hasNorth = startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant1 || endQuadrant != BoundRectOfArc_TAngleQuad.eQuadrant1;
+                    hasWest = startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant1 || startQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant2 || endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant3 || endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant4;
+                    hasSouth = startQuadrant != BoundRectOfArc_TAngleQuad.eQuadrant4 || endQuadrant == BoundRectOfArc_TAngleQuad.eQuadrant4;
                 }
             }
 
-            if (flag)
+            if (hasEast)
             {
-                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
+                RT_PCB.TCoordPoint extremePoint = default(RT_PCB.TCoordPoint);
                 // The extreme is offset by the magnitude of FRadius, so the sign of the radius
                 // (the arc direction) does not move these points.
-                value.x = FCoordinates[aArcPtIndex].Fx + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
-                value.y = FCoordinates[aArcPtIndex].Fy;
-                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                extremePoint.x = FCoordinates[aArcPtIndex].Fx + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
+                extremePoint.y = FCoordinates[aArcPtIndex].Fy;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, extremePoint);
             }
 
-            if (flag2)
+            if (hasNorth)
             {
-                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                value.x = FCoordinates[aArcPtIndex].Fx;
-                value.y = FCoordinates[aArcPtIndex].Fy + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
-                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                RT_PCB.TCoordPoint extremePoint = default(RT_PCB.TCoordPoint);
+                extremePoint.x = FCoordinates[aArcPtIndex].Fx;
+                extremePoint.y = FCoordinates[aArcPtIndex].Fy + Math.Abs(FCoordinates[aArcPtIndex].FRadius);
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, extremePoint);
             }
 
-            if (flag3)
+            if (hasWest)
             {
-                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                value.x = FCoordinates[aArcPtIndex].Fx - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
-                value.y = FCoordinates[aArcPtIndex].Fy;
-                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                RT_PCB.TCoordPoint extremePoint = default(RT_PCB.TCoordPoint);
+                extremePoint.x = FCoordinates[aArcPtIndex].Fx - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
+                extremePoint.y = FCoordinates[aArcPtIndex].Fy;
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, extremePoint);
             }
 
-            if (flag4)
+            if (hasSouth)
             {
-                RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                value.x = FCoordinates[aArcPtIndex].Fx;
-                value.y = FCoordinates[aArcPtIndex].Fy - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
-                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                RT_PCB.TCoordPoint extremePoint = default(RT_PCB.TCoordPoint);
+                extremePoint.x = FCoordinates[aArcPtIndex].Fx;
+                extremePoint.y = FCoordinates[aArcPtIndex].Fy - Math.Abs(FCoordinates[aArcPtIndex].FRadius);
+                tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, extremePoint);
             }
 
             return tCoordLine;
@@ -827,10 +827,10 @@ public static class Path
                     {
                         for (int i = 0; i <= FCoordinates.Length - 1; i++)
                         {
-                            RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                            value.x = FCoordinates[i].Fx;
-                            value.y = FCoordinates[i].Fy;
-                            tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                            RT_PCB.TCoordPoint point = default(RT_PCB.TCoordPoint);
+                            point.x = FCoordinates[i].Fx;
+                            point.y = FCoordinates[i].Fy;
+                            tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, point);
                         }
 
                         break;
@@ -866,13 +866,13 @@ public static class Path
                             }
                             else
                             {
-                                int num = (i + 1) % FCoordinates.Length;
-                                if (FCoordinates[num].FRadius == 0)
+                                int nextIndex = (i + 1) % FCoordinates.Length;
+                                if (FCoordinates[nextIndex].FRadius == 0)
                                 {
-                                    RT_PCB.TCoordPoint value = default(RT_PCB.TCoordPoint);
-                                    value.x = FCoordinates[i].Fx;
-                                    value.y = FCoordinates[i].Fy;
-                                    tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, value);
+                                    RT_PCB.TCoordPoint point = default(RT_PCB.TCoordPoint);
+                                    point.x = FCoordinates[i].Fx;
+                                    point.y = FCoordinates[i].Fy;
+                                    tCoordLine = TranslateUtils.UnionBoundRectPoint(tCoordLine, point);
                                 }
                             }
                         }
@@ -935,15 +935,15 @@ public static class Path
         private static bool ArePointsNearOrtho45(RT_PCB.TCoordPoint pt1, RT_PCB.TCoordPoint pt2)
         {
             bool result = false;
-            int num = Math.Abs(pt1.x - pt2.x);
-            int num2 = Math.Abs(pt1.y - pt2.y);
-            int num3 = Math.Abs(num - num2);
-            if (num == 0 || num2 == 0 || num == num2)
+            int dx = Math.Abs(pt1.x - pt2.x);
+            int dy = Math.Abs(pt1.y - pt2.y);
+            int difference = Math.Abs(dx - dy);
+            if (dx == 0 || dy == 0 || dx == dy)
             {
                 return result;
             }
 
-            result = num3 <= 2;
+            result = difference <= 2;
             return result;
         }
 
@@ -954,32 +954,32 @@ public static class Path
         /// </summary>
         private static void MoveOtherEndToMakeOrtho45(RT_PCB.TCoordPoint oneEnd, ref RT_PCB.TCoordPoint otherEnd)
         {
-            int num = Math.Abs(oneEnd.x - otherEnd.x);
-            int num2 = Math.Abs(oneEnd.y - otherEnd.y);
-            int num3 = Math.Abs(num - num2);
-            int num4 = otherEnd.x - oneEnd.x;
-            int num5 = otherEnd.y - oneEnd.y;
+            int absDx = Math.Abs(oneEnd.x - otherEnd.x);
+            int absDy = Math.Abs(oneEnd.y - otherEnd.y);
+            int difference = Math.Abs(absDx - absDy);
+            int dx = otherEnd.x - oneEnd.x;
+            int dy = otherEnd.y - oneEnd.y;
             // When x is the longer extent, y is pushed away from oneEnd; when the extents tie or y
             // is longer, x is pushed instead. The sign of the offset keeps the point on the same
             // side of oneEnd.
-            if (num > num2)
+            if (absDx > absDy)
             {
-                if (num5 > 0)
+                if (dy > 0)
                 {
-                    otherEnd.y += num3;
+                    otherEnd.y += difference;
                 }
                 else
                 {
-                    otherEnd.y -= num3;
+                    otherEnd.y -= difference;
                 }
             }
-            else if (num4 > 0)
+            else if (dx > 0)
             {
-                otherEnd.x += num3;
+                otherEnd.x += difference;
             }
             else
             {
-                otherEnd.x -= num3;
+                otherEnd.x -= difference;
             }
         }
     }
