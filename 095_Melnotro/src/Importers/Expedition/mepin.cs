@@ -1597,16 +1597,16 @@ namespace Melnotro.Importers.Expedition {
             /// </summary>
             public void HandleCustomThermals8(PCB.V7_Layer layer, RT_PCB.TCoordPoint centerPoint, RT_PCB.IPCB_CustomThermalRelief cTR, Basic.TCoordRect boundRect) {
                 int i, dist;
-                double p4, p5;
+                double hitX, hitY;
                 RT_PCB.TCoordPoint outPt1, outPt2;
                 RT_PolyShapeUtils_Interfaces.TPoint2D approxPoint, approxPoint2;
                 approxPoint = new RT_PolyShapeUtils_Interfaces.TPoint2D();
                 approxPoint2 = new RT_PolyShapeUtils_Interfaces.TPoint2D();
                 RT_PCB.IPCB_RegionShape aDRegionShape;
-                RT_PolyShapeUtils_Interfaces.TPoint2D[] array2 = new RT_PolyShapeUtils_Interfaces.TPoint2D[8];
-                RT_PolyShapeUtils_Interfaces.TPoint2D[][] array = new RT_PolyShapeUtils_Interfaces.TPoint2D[8][];
+                RT_PolyShapeUtils_Interfaces.TPoint2D[] nearestHits = new RT_PolyShapeUtils_Interfaces.TPoint2D[8];
+                RT_PolyShapeUtils_Interfaces.TPoint2D[][] probes = new RT_PolyShapeUtils_Interfaces.TPoint2D[8][];
                 RT_PCB.TPolySegment seg1, seg2;
-                RT_PolyShapeUtils_Interfaces.TPoint2D[] array3 = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                RT_PolyShapeUtils_Interfaces.TPoint2D[] shapeEdge = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
                 DistanceGeometry.TLowArc arc;
                 arc = new DistanceGeometry.TLowArc();
                 aDRegionShape = cTR.GetShapeForCustomRelief(layer.ToTV7());
@@ -1617,52 +1617,52 @@ namespace Melnotro.Importers.Expedition {
                 // dist is the larger side, long enough for the corner probes to cross the shape.
                 RectUtils.Inflate(ref boundRect, 100000);
                 dist = Math.Max(boundRect.Width(), boundRect.Height());
-                array[0] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[0][0].X = boundRect.CenterPoint().x;
-                array[0][0].Y = boundRect.Top;
-                array[0][1].X = boundRect.CenterPoint().x;
-                array[0][1].Y = boundRect.CenterPoint().y;
-                array[1] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[1][0].X = boundRect.Right;
-                array[1][0].Y = boundRect.Top;
-                array[1][1].X = boundRect.Right - dist;
-                array[1][1].Y = boundRect.Top - dist;
-                array[2] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[2][0].X = boundRect.Right;
-                array[2][0].Y = boundRect.CenterPoint().y;
-                array[2][1].X = boundRect.CenterPoint().x;
-                array[2][1].Y = boundRect.CenterPoint().y;
-                array[3] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[3][0].X = boundRect.Right;
-                array[3][0].Y = boundRect.Bottom;
-                array[3][1].X = boundRect.Right - dist;
-                array[3][1].Y = boundRect.Bottom + dist;
-                array[4] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[4][0].X = boundRect.CenterPoint().x;
-                array[4][0].Y = boundRect.Bottom;
-                array[4][1].X = boundRect.CenterPoint().x;
-                array[4][1].Y = boundRect.CenterPoint().y;
-                array[5] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[5][0].X = boundRect.Left;
-                array[5][0].Y = boundRect.Bottom;
-                array[5][1].X = boundRect.Left + dist;
-                array[5][1].Y = boundRect.Bottom + dist;
-                array[6] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[6][0].X = boundRect.Left;
-                array[6][0].Y = boundRect.CenterPoint().y;
-                array[6][1].X = boundRect.CenterPoint().x;
-                array[6][1].Y = boundRect.CenterPoint().y;
-                array[7] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
-                array[7][0].X = boundRect.Left;
-                array[7][0].Y = boundRect.Top;
-                array[7][1].X = boundRect.Left + dist;
-                array[7][1].Y = boundRect.Top - dist;
+                probes[0] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[0][0].X = boundRect.CenterPoint().x;
+                probes[0][0].Y = boundRect.Top;
+                probes[0][1].X = boundRect.CenterPoint().x;
+                probes[0][1].Y = boundRect.CenterPoint().y;
+                probes[1] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[1][0].X = boundRect.Right;
+                probes[1][0].Y = boundRect.Top;
+                probes[1][1].X = boundRect.Right - dist;
+                probes[1][1].Y = boundRect.Top - dist;
+                probes[2] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[2][0].X = boundRect.Right;
+                probes[2][0].Y = boundRect.CenterPoint().y;
+                probes[2][1].X = boundRect.CenterPoint().x;
+                probes[2][1].Y = boundRect.CenterPoint().y;
+                probes[3] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[3][0].X = boundRect.Right;
+                probes[3][0].Y = boundRect.Bottom;
+                probes[3][1].X = boundRect.Right - dist;
+                probes[3][1].Y = boundRect.Bottom + dist;
+                probes[4] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[4][0].X = boundRect.CenterPoint().x;
+                probes[4][0].Y = boundRect.Bottom;
+                probes[4][1].X = boundRect.CenterPoint().x;
+                probes[4][1].Y = boundRect.CenterPoint().y;
+                probes[5] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[5][0].X = boundRect.Left;
+                probes[5][0].Y = boundRect.Bottom;
+                probes[5][1].X = boundRect.Left + dist;
+                probes[5][1].Y = boundRect.Bottom + dist;
+                probes[6] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[6][0].X = boundRect.Left;
+                probes[6][0].Y = boundRect.CenterPoint().y;
+                probes[6][1].X = boundRect.CenterPoint().x;
+                probes[6][1].Y = boundRect.CenterPoint().y;
+                probes[7] = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                probes[7][0].X = boundRect.Left;
+                probes[7][0].Y = boundRect.Top;
+                probes[7][1].X = boundRect.Left + dist;
+                probes[7][1].Y = boundRect.Top - dist;
                 i = 0;
                 while (i <= 7) {
                     // int.MaxValue marks "no hit". Probes that never meet the contour add no
                     // relief.
-                    array2[i].X = int.MaxValue;
-                    array2[i].Y = int.MaxValue;
+                    nearestHits[i].X = int.MaxValue;
+                    nearestHits[i].Y = int.MaxValue;
                     i++;
                 }
                 i = 0;
@@ -1677,14 +1677,14 @@ namespace Melnotro.Importers.Expedition {
                             seg2 = aDRegionShape.GetState_ShapeSegment(j + 1);
                         }
                         if (seg1.Kind == RT_PCB.TPolySegmentType.ePolySegmentLine) {
-                            array3[0].X = seg1.vx;
-                            array3[0].Y = seg1.vy;
-                            array3[1].X = seg2.vx;
-                            array3[1].Y = seg2.vy;
-                            if (GeometryUtils.Intersect(array3, array[i], out p4, out p5)) {
-                                if (GeometryUtils.Distance(array[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = p4, Y = p5 }) < GeometryUtils.Distance(array[i][0], array2[i])) {
-                                    array2[i].X = (long) Math.Round(p4);
-                                    array2[i].Y = (long) Math.Round(p5);
+                            shapeEdge[0].X = seg1.vx;
+                            shapeEdge[0].Y = seg1.vy;
+                            shapeEdge[1].X = seg2.vx;
+                            shapeEdge[1].Y = seg2.vy;
+                            if (GeometryUtils.Intersect(shapeEdge, probes[i], out hitX, out hitY)) {
+                                if (GeometryUtils.Distance(probes[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = hitX, Y = hitY }) < GeometryUtils.Distance(probes[i][0], nearestHits[i])) {
+                                    nearestHits[i].X = (long) Math.Round(hitX);
+                                    nearestHits[i].Y = (long) Math.Round(hitY);
                                 }
                             }
                         } else {
@@ -1697,20 +1697,20 @@ namespace Melnotro.Importers.Expedition {
                                 arc.yC = seg1.cy;
                                 arc.StartPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint.X), (int) Math.Round(approxPoint.Y));
                                 arc.EndPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint2.X), (int) Math.Round(approxPoint2.Y));
-                                if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(array[i][0].X), (int) Math.Round(array[i][0].Y)),
-                                        PointUtils.FactoryCreate((int) Math.Round(array[i][1].X), (int) Math.Round(array[i][1].Y)), arc, out outPt1, out outPt2) == DistanceGeometry.RDistance.eOKDistance) {
+                                if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(probes[i][0].X), (int) Math.Round(probes[i][0].Y)),
+                                        PointUtils.FactoryCreate((int) Math.Round(probes[i][1].X), (int) Math.Round(probes[i][1].Y)), arc, out outPt1, out outPt2) == DistanceGeometry.RDistance.eOKDistance) {
                                     // A (0,0) result is treated as "no point" and skipped. A real
                                     // hit exactly at the origin is therefore ignored.
                                     if (outPt1.x != 0 || outPt1.y != 0) {
-                                        if (GeometryUtils.Distance(array[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = outPt1.x, Y = outPt1.y }) < GeometryUtils.Distance(array[i][0], array2[i])) {
-                                            array2[i].X = outPt1.x;
-                                            array2[i].Y = outPt1.y;
+                                        if (GeometryUtils.Distance(probes[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = outPt1.x, Y = outPt1.y }) < GeometryUtils.Distance(probes[i][0], nearestHits[i])) {
+                                            nearestHits[i].X = outPt1.x;
+                                            nearestHits[i].Y = outPt1.y;
                                         }
                                     }
                                     if (outPt2.x != 0 || outPt2.y != 0) {
-                                        if (GeometryUtils.Distance(array[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = outPt2.x, Y = outPt2.y }) < GeometryUtils.Distance(array[i][0], array2[i])) {
-                                            array2[i].X = outPt2.x;
-                                            array2[i].Y = outPt2.y;
+                                        if (GeometryUtils.Distance(probes[i][0], new RT_PolyShapeUtils_Interfaces.TPoint2D { X = outPt2.x, Y = outPt2.y }) < GeometryUtils.Distance(probes[i][0], nearestHits[i])) {
+                                            nearestHits[i].X = outPt2.x;
+                                            nearestHits[i].Y = outPt2.y;
                                         }
                                     }
                                 }
@@ -1721,8 +1721,8 @@ namespace Melnotro.Importers.Expedition {
                 }
                 i = 0;
                 while (i <= 7) {
-                    if (array2[i].X != int.MaxValue && array2[i].Y != int.MaxValue) {
-                        cTR.AddCustomReliefAt(layer.ToTV7(), aDRegionShape, PointUtils.FactoryCreate((int) Math.Round(array2[i].X), (int) Math.Round(array2[i].Y)));
+                    if (nearestHits[i].X != int.MaxValue && nearestHits[i].Y != int.MaxValue) {
+                        cTR.AddCustomReliefAt(layer.ToTV7(), aDRegionShape, PointUtils.FactoryCreate((int) Math.Round(nearestHits[i].X), (int) Math.Round(nearestHits[i].Y)));
                     }
                     i++;
                 }
@@ -1734,7 +1734,7 @@ namespace Melnotro.Importers.Expedition {
             /// </summary>
             public bool TranslateCustomThermals(PCB.V7_Layer layer, MELayerDefs.TMELayerDefs layerDefs, MEGraphicDefs.TMEGraphicDefs graphicDefs, RT_PCB.IPCB_CustomThermalRelief cTR, Basic.TCoordRect boundRect) {
                 int i;
-                double p4, p5;
+                double hitX, hitY;
                 RT_PCB.TCoordPoint outPt1, outPt2;
                 RT_PolyShapeUtils_Interfaces.TPoint2D approxPoint, approxPoint2;
                 approxPoint = new RT_PolyShapeUtils_Interfaces.TPoint2D();
@@ -1745,7 +1745,7 @@ namespace Melnotro.Importers.Expedition {
                 MELayer.TMELayer localMELayer;
                 RT_PCB.IPCB_RegionShape aDRegionShape;
                 List<RT_PolyShapeUtils_Interfaces.TPoint2D> intersections;
-                RT_PolyShapeUtils_Interfaces.TPoint2D[] array = new RT_PolyShapeUtils_Interfaces.TPoint2D[2], array2 = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
+                RT_PolyShapeUtils_Interfaces.TPoint2D[] legEdge = new RT_PolyShapeUtils_Interfaces.TPoint2D[2], shapeEdge = new RT_PolyShapeUtils_Interfaces.TPoint2D[2];
                 RT_PCB.TPolySegment[] segmentArray;
                 RT_PCB.TPolySegment seg1, seg2;
                 bool result = false;
@@ -1764,10 +1764,10 @@ namespace Melnotro.Importers.Expedition {
                             // Each pair of consecutive path vertices forms one segment, so a path
                             // with n vertices gives n-1 segments.
                             for (i = 0; i < segmentArray.Length - 1; i++) {
-                                array[0].X = segmentArray[i].vx;
-                                array[0].Y = segmentArray[i].vy;
-                                array[1].X = segmentArray[i + 1].vx;
-                                array[1].Y = segmentArray[i + 1].vy;
+                                legEdge[0].X = segmentArray[i].vx;
+                                legEdge[0].Y = segmentArray[i].vy;
+                                legEdge[1].X = segmentArray[i + 1].vx;
+                                legEdge[1].Y = segmentArray[i + 1].vy;
                                 for (int j1 = 0, SizeJ1 = aDRegionShape.GetState_ShapeSegmentCount(); j1 < SizeJ1; j1++) {
                                     seg1 = aDRegionShape.GetState_ShapeSegment(j1);
                                     if (j1 == aDRegionShape.GetState_ShapeSegmentCount() - 1) {
@@ -1776,12 +1776,12 @@ namespace Melnotro.Importers.Expedition {
                                         seg2 = aDRegionShape.GetState_ShapeSegment(j1 + 1);
                                     }
                                     if (seg1.Kind == RT_PCB.TPolySegmentType.ePolySegmentLine) {
-                                        array2[0].X = seg1.vx;
-                                        array2[0].Y = seg1.vy;
-                                        array2[1].X = seg2.vx;
-                                        array2[1].Y = seg2.vy;
-                                        if (GeometryUtils.Intersect(array2, array, out p4, out p5)) {
-                                            intersections.Add(new RT_PolyShapeUtils_Interfaces.TPoint2D { X = p4, Y = p5 });
+                                        shapeEdge[0].X = seg1.vx;
+                                        shapeEdge[0].Y = seg1.vy;
+                                        shapeEdge[1].X = seg2.vx;
+                                        shapeEdge[1].Y = seg2.vy;
+                                        if (GeometryUtils.Intersect(shapeEdge, legEdge, out hitX, out hitY)) {
+                                            intersections.Add(new RT_PolyShapeUtils_Interfaces.TPoint2D { X = hitX, Y = hitY });
                                         }
                                     } else {
                                         if (seg1.Kind == RT_PCB.TPolySegmentType.ePolySegmentArc) {
@@ -1793,8 +1793,8 @@ namespace Melnotro.Importers.Expedition {
                                             arc.yC = seg1.cy;
                                             arc.StartPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint.X), (int) Math.Round(approxPoint.Y));
                                             arc.EndPt = PointUtils.FactoryCreate((int) Math.Round(approxPoint2.X), (int) Math.Round(approxPoint2.Y));
-                                            if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(array[0].X), (int) Math.Round(array[0].Y)),
-                                                    PointUtils.FactoryCreate((int) Math.Round(array[1].X), (int) Math.Round(array[1].Y)), arc, out outPt1, out outPt2) == DistanceGeometry.RDistance.eOKDistance) {
+                                            if (DistanceGeometry.GetClosestPoints_BetweenSegAndArc(PointUtils.FactoryCreate((int) Math.Round(legEdge[0].X), (int) Math.Round(legEdge[0].Y)),
+                                                    PointUtils.FactoryCreate((int) Math.Round(legEdge[1].X), (int) Math.Round(legEdge[1].Y)), arc, out outPt1, out outPt2) == DistanceGeometry.RDistance.eOKDistance) {
                                                 if (outPt1.x != 0 || outPt1.y != 0) {
                                                     intersections.Add(new RT_PolyShapeUtils_Interfaces.TPoint2D { X = outPt1.x, Y = outPt1.y });
                                                 }
@@ -1824,9 +1824,9 @@ namespace Melnotro.Importers.Expedition {
             /// </summary>
             public RT_PCB.IPCB_Primitive[] CreatePrimsForCustomShape(MEPadstack.TMELayerPad aLayerPad, PCB.V7_Layer aDLayer) {
                 // The vendor graphics are moved to the pin location and shared origin. Solid items
-                // go to list1. Hole items are cut as holes into the solid regions that pass the
+                // go to prims. Hole items are cut as holes into the solid regions that pass the
                 // bounding-rectangle test.
-                void CreateShapeCustom(List<RT_PCB.IPCB_Primitive> list1) {
+                void CreateShapeCustom(List<RT_PCB.IPCB_Primitive> prims) {
                     RT_PCB.TCoordPoint localStackOffset;
                     localStackOffset = new RT_PCB.TCoordPoint();
                     ISet<MELibUtils.TMEPadLayer> layers = new HashSet<MELibUtils.TMEPadLayer>();
@@ -1840,7 +1840,7 @@ namespace Melnotro.Importers.Expedition {
                     }
                     aStackOffset.x = TranslateUtils.MECoordToAD(fLocation.x);
                     aStackOffset.y = TranslateUtils.MECoordToAD(fLocation.y);
-                    List<RT_PCB.IPCB_Primitive> list2 = new List<RT_PCB.IPCB_Primitive>();
+                    List<RT_PCB.IPCB_Primitive> holes = new List<RT_PCB.IPCB_Primitive>();
                     int Size = aLayerPad.CustomObjs.Count;
                     for (int ind1 = 0; ind1 < Size; ind1++) {
                         MELibGraphic.TMELibGraphic localItem = aLayerPad.CustomObjs[ind1];
@@ -1857,18 +1857,18 @@ namespace Melnotro.Importers.Expedition {
                                 localPrimsArray[ind2].MoveByXY(localStackOffset.x, localStackOffset.y);
                             }
                             if (!localItem.Path.IsHole) {
-                                list1.Add(localPrimsArray[ind2]);
+                                prims.Add(localPrimsArray[ind2]);
                             } else {
-                                list2.Add(localPrimsArray[ind2]);
+                                holes.Add(localPrimsArray[ind2]);
                             }
                         }
                     }
-                    int num = list1.Count;
-                    for (int m = 0; m < num; m++) {
-                        int num2 = list2.Count;
-                        for (int i = 0; i < num2; i++) {
-                            if (list1[m] as RT_PCB.IPCB_Region is RT_PCB.IPCB_Region region && list2[i] as RT_PCB.IPCB_Region is RT_PCB.IPCB_Region region2 && region.BoundingRectangle().IsRectOnOrIn(region2.BoundingRectangle())) {
-                                region.GetGeometricPolygon().AddContourIsHole(region2.GetMainContour().Replicate(), true);
+                    int primCount = prims.Count;
+                    for (int m = 0; m < primCount; m++) {
+                        int holeCount = holes.Count;
+                        for (int i = 0; i < holeCount; i++) {
+                            if (prims[m] as RT_PCB.IPCB_Region is RT_PCB.IPCB_Region region && holes[i] as RT_PCB.IPCB_Region is RT_PCB.IPCB_Region holeRegion && region.BoundingRectangle().IsRectOnOrIn(holeRegion.BoundingRectangle())) {
+                                region.GetGeometricPolygon().AddContourIsHole(holeRegion.GetMainContour().Replicate(), true);
                             }
                         }
                     }
@@ -1877,7 +1877,7 @@ namespace Melnotro.Importers.Expedition {
                 // Round fingers use 5 segments and octagon fingers 6. The finger is upright when
                 // Dimension0 < Dimension1 and horizontal otherwise, with the flat end opposite the
                 // rounded or chamfered end.
-                void CreateShapeFinger(List<RT_PCB.IPCB_Primitive> list1) {
+                void CreateShapeFinger(List<RT_PCB.IPCB_Primitive> prims) {
                     RT_PCB.TCoordPoint localStackOffset;
                     localStackOffset = new RT_PCB.TCoordPoint();
                     ISet<MELibUtils.TMEPadLayer> layers = new HashSet<MELibUtils.TMEPadLayer>();
@@ -1951,12 +1951,12 @@ namespace Melnotro.Importers.Expedition {
                         // The arc approximation is 1/64 of the smaller dimension, capped at 1000.
                         reg2.SetState_ArcApproximation((int) Math.Min(1000, Math.Min(horizontal, vertical) / 64.0));
                     }
-                    list1.Add(reg);
+                    prims.Add(reg);
                 }
                 // A plain shape is built as a temporary top-layer pad, outlined by the contour
                 // maker, and returned as a copper region on aDLayer. The pad itself is not
                 // returned.
-                void CreateRegularPadOnLayer(List<RT_PCB.IPCB_Primitive> list1) {
+                void CreateRegularPadOnLayer(List<RT_PCB.IPCB_Primitive> prims) {
                     RT_PCB.TCoordPoint localLocation;
                     localLocation = new RT_PCB.TCoordPoint();
                     RT_PCB.TCoordPoint aStackOffset;
@@ -2000,7 +2000,7 @@ namespace Melnotro.Importers.Expedition {
                             localRegion.SetState_Kind(RT_PCB.TRegionKind.eRegionKind_Copper);
                             localRegion.SetState_V7Layer(aDLayer.ToTV7());
                             localRegion.SetGeometricPolygon(geomPolygon);
-                            list1.Add(localRegion);
+                            prims.Add(localRegion);
                         }
                     }
                 }
