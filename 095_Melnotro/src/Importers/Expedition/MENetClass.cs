@@ -31,13 +31,13 @@ public class TMENetClass
         var iPCB_ObjectClass = PcbTranslateUtils.BuildADObjectClass();
         iPCB_ObjectClass.SetState_MemberKind(TClassMemberKind.eClassMemberKind_Net);
         iPCB_ObjectClass.SetState_Name(fName);
-        var num = 0;
-        var num2 = fNets.Count;
-        while (num < num2)
+        var index = 0;
+        var netCount = fNets.Count;
+        while (index < netCount)
         {
-            var tMENet = (MENet.TMENet)fNets[num];
+            var tMENet = (MENet.TMENet)fNets[index];
             iPCB_ObjectClass.AddMemberByName(tMENet.Name);
-            num++;
+            index++;
         }
         return iPCB_ObjectClass;
     }

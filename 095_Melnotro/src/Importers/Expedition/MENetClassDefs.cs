@@ -112,10 +112,10 @@ public class TMENetClassDefs
         foreach (var item in section.Data)
         {
             var netClassName = item.AsString();
-            var item2 = item.FIndex;
+            var netIndex = item.FIndex;
             // A net class item whose index is beyond the nets array, or with nets null, has no
             // net.
-            var tMENet = nets != null && item2 < nets.Length ? nets[item2] : null;
+            var tMENet = nets != null && netIndex < nets.Length ? nets[netIndex] : null;
             // Items whose net is unknown are skipped and do not advance progress.
             if (tMENet != null)
             {

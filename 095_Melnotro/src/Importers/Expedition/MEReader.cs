@@ -538,8 +538,8 @@ public static class MEReader
         {
             // Section 0 holds names, and each name item's file index is the number of the section
             // it names. The first name that matches, ignoring case, is used.
-            string section1;
-            TSection result2 = null;
+            string sectionName;
+            TSection result = null;
 
             if (FSections.Length == 0)
             {
@@ -550,21 +550,21 @@ public static class MEReader
 
             for (int i = 0; i <= section0.Data.Count - 1; i++)
             {
-                section1 = section0.Data[i].AsString();
+                sectionName = section0.Data[i].AsString();
 
-                if (StringUtils.SameText(targetSectionName, section1))
+                if (StringUtils.SameText(targetSectionName, sectionName))
                 {
                     int sectionIndex = section0.Data[i].FIndex;
                     // An index outside the section array gives null instead of throwing.
                     if (sectionIndex >= 0 && sectionIndex < FSections.Length)
                     {
-                        result2 = FSections[sectionIndex];
+                        result = FSections[sectionIndex];
                     }
                     break;
                 }
             }
 
-            return result2;
+            return result;
         }
 
         public string FileName

@@ -61,10 +61,10 @@ namespace Melnotro.Importers.Expedition
         {
             // The offset sum is done in long so an int coordinate plus a large offset cannot wrap
             // before conversion.
-            long mECoord = (long)mECoordX + OffsetX;
-            long num2 = (long)mECoordY + OffsetY;
-            aDCoordX = TranslateUtils.MECoordInt64ToAD(mECoord);
-            aDCoordY = TranslateUtils.MECoordInt64ToAD(num2);
+            long shiftedX = (long)mECoordX + OffsetX;
+            long shiftedY = (long)mECoordY + OffsetY;
+            aDCoordX = TranslateUtils.MECoordInt64ToAD(shiftedX);
+            aDCoordY = TranslateUtils.MECoordInt64ToAD(shiftedY);
         }
 
         /// <summary>

@@ -34,18 +34,18 @@ public static class GroupObjReader
             }
             
             int i;
-            int Value = 0, value1;
-            string Value1;
+            int Value = 0, valueCount;
+            string hexText;
             long Code = 0;
             int engineersCount = 0;
             int groupSize = 0;
             
             // A counted list of 32-bit values that are read and thrown away.
-            value1 = fReader.ReadInt32();
+            valueCount = fReader.ReadInt32();
             i = 0;
-            for (; i < value1; i++) {
+            for (; i < valueCount; i++) {
                 Value = fReader.ReadInt32();
-                Value1 = Value.ToString("x8");
+                hexText = Value.ToString("x8");
             }
             
             // The loop runs max + 1 times, so the stored count is one less than the number of
@@ -56,10 +56,10 @@ public static class GroupObjReader
             for (; i <= max; i++)
             {
                 Code = fReader.ReadInt64();
-                Value1 = Code.ToString("x16");
+                hexText = Code.ToString("x16");
                 engineersCount = fReader.ReadInt32();
                 groupSize = fReader.ReadInt32();
-                fOutput.WriteLine(RotStr( Value1 ));
+                fOutput.WriteLine(RotStr( hexText ));
                 fOutput.WriteLine(engineersCount.ToString("x8"));
                 fOutput.WriteLine(groupSize.ToString("x8"));
                 if (engineersCount > 1)
