@@ -14,27 +14,27 @@ public static class BaseGeometry
     /// </summary>
     public static int Distance(TCoordPoint p1, TCoordPoint p2)
     {
-        var num = Math.Abs(p2.x - p1.x);
-        var num2 = Math.Abs(p2.y - p1.y);
-        if (num == 0)
+        var dx = Math.Abs(p2.x - p1.x);
+        var dy = Math.Abs(p2.y - p1.y);
+        if (dx == 0)
         {
-            return num2;
+            return dy;
         }
 
-        if (num2 == 0)
+        if (dy == 0)
         {
-            return num;
+            return dx;
         }
 
-        if (num == num2)
+        if (dx == dy)
         {
-            return Nearest(num * Sqrt2);
+            return Nearest(dx * Sqrt2);
         }
 
         // Squares are taken in double so that large coordinate offsets cannot overflow int.
-        double num3 = 1.0 * num * num;
-        double num4 = 1.0 * num2 * num2;
-        return Nearest(Math.Sqrt(num3 + num4));
+        double dxSquared = 1.0 * dx * dx;
+        double dySquared = 1.0 * dy * dy;
+        return Nearest(Math.Sqrt(dxSquared + dySquared));
     }
 
     /// <summary>
@@ -43,57 +43,57 @@ public static class BaseGeometry
     /// </summary>
     public static double GetAngleFromPoints(TCoordPoint p1, TCoordPoint p2)
     {
-        var num = 0.0;
-        double num2 = p2.x - p1.x;
-        double num3 = p2.y - p1.y;
-        if (num2 == 0.0)
+        var angle = 0.0;
+        double dx = p2.x - p1.x;
+        double dy = p2.y - p1.y;
+        if (dx == 0.0)
         {
-            if (num3 > 0.0)
+            if (dy > 0.0)
             {
-                num = 90.0;
+                angle = 90.0;
             }
             else
             {
-                num = 270.0;
+                angle = 270.0;
             }
 
-            return num;
+            return angle;
         }
 
-        if (num3 == 0.0)
+        if (dy == 0.0)
         {
-            if (num2 > 0.0)
+            if (dx > 0.0)
             {
-                num = 0.0;
+                angle = 0.0;
             }
             else
             {
-                num = 180.0;
+                angle = 180.0;
             }
 
-            return num;
+            return angle;
         }
 
         // Atan only covers one quadrant, so the absolute value is folded by sign; for example,
         // dx=-1, dy=-1 gives 180+45=225.
-        num = Math.Abs(Radians2Degrees(Math.Atan(num3 / num2)));
-        if (num2 < 0.0)
+        angle = Math.Abs(Radians2Degrees(Math.Atan(dy / dx)));
+        if (dx < 0.0)
         {
-            if (num3 < 0.0)
+            if (dy < 0.0)
             {
-                num = 180.0 + num;
+                angle = 180.0 + angle;
             }
             else
             {
-                num = 180.0 - num;
+                angle = 180.0 - angle;
             }
         }
-        else if (num3 < 0.0)
+        else if (dy < 0.0)
         {
-            num = 360.0 - num;
+            angle = 360.0 - angle;
         }
 
-        return num;
+        return angle;
     }
 
     public static double Radians2Degrees(double angle)
