@@ -102,7 +102,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         var tmpWidthRule = widthRuleList.FindValueByKey(key);
                         if (tmpWidthRule != null)
                         {
-                            workingWidthRule = (RulesTranslator.TAllegroWidthRule)tmpWidthRule;
+                            workingWidthRule = tmpWidthRule;
                             workingWidthRule.FNets.Add(net1.Name);
                         }
                         else
@@ -133,7 +133,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     int totalAddedWidthRuleCount = widthRuleList.Count;
                     for (int i = 0; i < totalAddedWidthRuleCount; i++)
                     {
-                        workingWidthRule = (RulesTranslator.TAllegroWidthRule)widthRuleList[i].Value;
+                        workingWidthRule = widthRuleList[i].Value;
                         // This compares references, not contents. That works because each key maps
                         // to exactly one rule object and the default was taken from that same
                         // list.
@@ -321,16 +321,16 @@ namespace Melnotro.Importers.Allegro.AllegroFile
             {
                 //Remove ohms from string
                 var index = AllegroUtils.IndexOfIgnoreCase(imp, "ohms") + 1;
-                string num;
+                string numberText;
                 if (index > 0)
-                    num = imp.Substring(0, index - 2);      // -2 = Index starts at 0 + get rid of empty space
+                    numberText = imp.Substring(0, index - 2);      // -2 = Index starts at 0 + get rid of empty space
                 else
-                    num = imp;
+                    numberText = imp;
                 // Any parse failure yields 0.0 instead of propagating, so a bad value produces a
                 // zero impedance rather than stopping the import.
                 try
                 {
-                    return ConvertFloatStrToFloat(num);
+                    return ConvertFloatStrToFloat(numberText);
                 }
                 catch
                 {

@@ -176,19 +176,19 @@ internal class BuildState : StateBase
 
     public void BuildNetObjectsFromNetLink(Dto.NetObjectLink connection, List<BoardData.BaseObject>? netObjects)
     {
-        var obj = GetObject<BaseLinkedObject>(connection.LinkedObj);
+        var linkedObject = GetObject<BaseLinkedObject>(connection.LinkedObj);
 
         while (true)
         {
-            var obj2 = GetOrCreateObject<BoardData.BaseObject>(obj);
-            netObjects?.Add(obj2);
+            var boardObject = GetOrCreateObject<BoardData.BaseObject>(linkedObject);
+            netObjects?.Add(boardObject);
 
-            if (obj.NextObj == connection.ObjectId)
+            if (linkedObject.NextObj == connection.ObjectId)
             {
                 break;
             }
 
-            obj = GetObject<BaseLinkedObject>(obj.NextObj);
+            linkedObject = GetObject<BaseLinkedObject>(linkedObject.NextObj);
         }
     }
 
