@@ -29,16 +29,16 @@ public static class MEAreaDefs
     /// </summary>
     private void InitializeAreas(TSection areaAttributes)
     {
-      int num;
+      int lastIndex;
       if (areaAttributes.Data.Count - 1 < 0)
       {
-        num = 0;
+        lastIndex = 0;
       }
       else
       {
-        num = areaAttributes.Data[areaAttributes.Data.Count - 1].FIndex;
+        lastIndex = areaAttributes.Data[areaAttributes.Data.Count - 1].FIndex;
       }
-      Array.Resize<TMEArea>(ref this.fAreas, num + 1);
+      Array.Resize<TMEArea>(ref this.fAreas, lastIndex + 1);
       // Array.Resize keeps old entries, so slots are cleared to drop areas from an earlier call.
       for (int index = 0; index <= this.fAreas.Length - 1; ++index)
         this.fAreas[index] = null;
@@ -46,16 +46,16 @@ public static class MEAreaDefs
 
     private void InitializeHoles(TSection holeAttributes)
     {
-      int num;
+      int lastIndex;
       if (holeAttributes.Data.Count - 1 < 0)
       {
-        num = 0;
+        lastIndex = 0;
       }
       else
       {
-        num = holeAttributes.Data[holeAttributes.Data.Count - 1].FIndex;
+        lastIndex = holeAttributes.Data[holeAttributes.Data.Count - 1].FIndex;
       }
-      Array.Resize<TMEArea>(ref this.fHoles, num + 1);
+      Array.Resize<TMEArea>(ref this.fHoles, lastIndex + 1);
       for (int index = 0; index <= this.fHoles.Length - 1; ++index)
         this.fHoles[index] = null;
     }
@@ -217,9 +217,9 @@ public static class MEAreaDefs
               section8.Data[index1].AsIntegerArray(out numArray1);
               for (int index2 = 0; index2 <= numArray1.Length - 1; ++index2)
               {
-                int num = numArray1[index2];
+                int holeIndex = numArray1[index2];
                 TMEArea tmeArea = new TMEHoleShape();
-                TDataItem tdataItem = tsection1.FindDataItemByIndex(num);
+                TDataItem tdataItem = tsection1.FindDataItemByIndex(holeIndex);
                 if (tdataItem != null)
                 {
                   tmeArea.Path = tdataItem.AsPath();
@@ -227,7 +227,7 @@ public static class MEAreaDefs
                   if (dataItemByIndex != null)
                   {
                     tmeArea.LayerId = dataItemByIndex.FData[0];
-                    this.fHoles[num] = tmeArea;
+                    this.fHoles[holeIndex] = tmeArea;
                   }
                 }
               }

@@ -467,8 +467,8 @@ public class TMELibrary
             // Progress is counted in cells across all partitions, not in files.
             aHandler.PercentBegin(fLibCellInfoDefs.GetCellCount());
         }
-        var num = list.Count;
-        for (var j = 0; j < num; j++)
+        var fileCount = list.Count;
+        for (var j = 0; j < fileCount; j++)
         {
             if (aHandler != null)
             {
@@ -504,18 +504,18 @@ public class TMELibrary
     {
         // The largest signal layer count over every cell decides how many signal layers are
         // created; with no cells it is 0.
-        var num = 0;
+        var maxSignalLayers = 0;
         for (var i = 0; i <= fCellDbList.Length - 1; i++)
         {
             for (var j = 0;j <= fCellDbList[i].Cells.Length - 1; j++)
             {
-                if (num < fCellDbList[i].Cells[j].NumSignalLayers)
+                if (maxSignalLayers < fCellDbList[i].Cells[j].NumSignalLayers)
                 {
-                    num = fCellDbList[i].Cells[j].NumSignalLayers;
+                    maxSignalLayers = fCellDbList[i].Cells[j].NumSignalLayers;
                 }
             }
         }
-        fMappableLayers.CreateSignalLayers(num);
+        fMappableLayers.CreateSignalLayers(maxSignalLayers);
     }
     #endregion
 

@@ -457,10 +457,10 @@ public static class Path
         public void AddVertex(int x, int y, int radius)
         {
             Array.Resize(ref FCoordinates, FCoordinates.Length + 1);
-            int num = FCoordinates.Length - 1;
-            FCoordinates[num].Fx = x;
-            FCoordinates[num].Fy = y;
-            FCoordinates[num].FRadius = radius;
+            int lastIndex = FCoordinates.Length - 1;
+            FCoordinates[lastIndex].Fx = x;
+            FCoordinates[lastIndex].Fy = y;
+            FCoordinates[lastIndex].FRadius = radius;
         }
 
         /// <summary>
@@ -470,40 +470,40 @@ public static class Path
         private RT_PCB.TPolySegment[] GetCirclePolySegmentArray()
         {
             RT_PCB.TPolySegment[] result = null;
-            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-            int num = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
+            RT_PCB.TCoordPoint center = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref center.x, ref center.y);
+            int radius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
             Array.Resize(ref result, 4);
             result[0].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
-            result[0].vx = tCoordPoint.x + num;
-            result[0].vy = tCoordPoint.y;
-            result[0].cx = tCoordPoint.x;
-            result[0].cy = tCoordPoint.y;
-            result[0].Radius = num;
+            result[0].vx = center.x + radius;
+            result[0].vy = center.y;
+            result[0].cx = center.x;
+            result[0].cy = center.y;
+            result[0].Radius = radius;
             result[0].Angle1 = 0.0;
             result[0].Angle2 = 90.0;
             result[1].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
-            result[1].vx = tCoordPoint.x;
-            result[1].vy = tCoordPoint.y + num;
-            result[1].cx = tCoordPoint.x;
-            result[1].cy = tCoordPoint.y;
-            result[1].Radius = num;
+            result[1].vx = center.x;
+            result[1].vy = center.y + radius;
+            result[1].cx = center.x;
+            result[1].cy = center.y;
+            result[1].Radius = radius;
             result[1].Angle1 = 90.0;
             result[1].Angle2 = 180.0;
             result[2].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
-            result[2].vx = tCoordPoint.x - num;
-            result[2].vy = tCoordPoint.y;
-            result[2].cx = tCoordPoint.x;
-            result[2].cy = tCoordPoint.y;
-            result[2].Radius = num;
+            result[2].vx = center.x - radius;
+            result[2].vy = center.y;
+            result[2].cx = center.x;
+            result[2].cy = center.y;
+            result[2].Radius = radius;
             result[2].Angle1 = 180.0;
             result[2].Angle2 = 270.0;
             result[3].Kind = RT_PCB.TPolySegmentType.ePolySegmentArc;
-            result[3].vx = tCoordPoint.x;
-            result[3].vy = tCoordPoint.y - num;
-            result[3].cx = tCoordPoint.x;
-            result[3].cy = tCoordPoint.y;
-            result[3].Radius = num;
+            result[3].vx = center.x;
+            result[3].vy = center.y - radius;
+            result[3].cx = center.x;
+            result[3].cy = center.y;
+            result[3].Radius = radius;
             result[3].Angle1 = 270.0;
             result[3].Angle2 = 0.0;
             return result;

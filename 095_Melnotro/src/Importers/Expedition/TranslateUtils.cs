@@ -72,9 +72,7 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static double MERotationToAD(int mERotation)
         {
-            double num;
-            num = mERotation == 0 ? 0.0 : mERotation * 0.0001;
-            return num;
+            return mERotation == 0 ? 0.0 : mERotation * 0.0001;
         }
 
         public static string MEDoubleToStr(double value)
