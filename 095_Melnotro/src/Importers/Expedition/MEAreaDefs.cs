@@ -66,37 +66,35 @@ public static class MEAreaDefs
     /// </summary>
     private TMEArea? CreateAreaFromRouteOutline(TMEReader mEReaderLayout)
     {
-      int value = -1;
-      TMEArea tmeArea;
-      TMEArea tmeArea2 = null;
-      TSection section1 = mEReaderLayout.FindSection("GfxType");
-      TSection section2;
-      if (!MEReader.IsSectionEmpty(section1))
+      int outlineGeometryId = -1;
+      TMEArea outlineArea = null;
+      TSection gfxTypeSection = mEReaderLayout.FindSection("GfxType");
+      TSection gfxGeometrySection;
+      if (!MEReader.IsSectionEmpty(gfxTypeSection))
       {
-        for (int index = 0; index <= section1.Data.Count - 1; ++index)
+        for (int index = 0; index <= gfxTypeSection.Data.Count - 1; ++index)
         {
-          if (section1.Data[index].AsInteger() == 3)
+          if (gfxTypeSection.Data[index].AsInteger() == cRouteOutlineID)
           {
-            value = section1.Data[index].FIndex;
+            outlineGeometryId = gfxTypeSection.Data[index].FIndex;
             break;
           }
         }
       }
-      section2 = mEReaderLayout.FindSection("GfxGeometry");
-      if (!MEReader.IsSectionEmpty(section2) && value != -1)
+      gfxGeometrySection = mEReaderLayout.FindSection("GfxGeometry");
+      if (!MEReader.IsSectionEmpty(gfxGeometrySection) && outlineGeometryId != -1)
       {
-        for (int index = 0; index <= section2.Data.Count - 1; ++index)
+        for (int index = 0; index <= gfxGeometrySection.Data.Count - 1; ++index)
         {
-          if (section2.Data[index].FIndex == value)
+          if (gfxGeometrySection.Data[index].FIndex == outlineGeometryId)
           {
-            tmeArea2 = new TMEPlaneShape();
-            tmeArea2.Path = section2.Data[index].AsPath();
+            outlineArea = new TMEPlaneShape();
+            outlineArea.Path = gfxGeometrySection.Data[index].AsPath();
             break;
           }
         }
       }
-      tmeArea = tmeArea2;
-      return tmeArea;
+      return outlineArea;
     }
 
     public void CreateAreas(
@@ -106,124 +104,124 @@ public static class MEAreaDefs
       TMENetDefs netDefs,
       TMEPropDefs propDefs)
     {
-      TSection section1 = mEReaderLayout.FindSection("AreaAttributes");
-      if (section1 == null)
+      TSection attributesSection = mEReaderLayout.FindSection("AreaAttributes");
+      if (attributesSection == null)
         throw new Exception("Wrong data structure. No copper area table!");
-      TSection section2 = mEReaderLayout.FindSection("AreaAdvLayer");
-      this.InitializeAreas(section1);
+      TSection advLayerSection = mEReaderLayout.FindSection("AreaAdvLayer");
+      this.InitializeAreas(attributesSection);
       TranslateUtils.Gv_Handler.PercentBegin(9);
       TranslateUtils.Gv_Handler.StatusText1 = "Analyzing Areas...";
-      int[] numArray1 = null;
-      for (int index = 0; index <= section1.Data.Count - 1; ++index)
+      int[] indices = null;
+      for (int index = 0; index <= attributesSection.Data.Count - 1; ++index)
       {
-        int data = section1.Data[index].AsInteger();
+        int data = attributesSection.Data[index].AsInteger();
         TMEArea tmeArea = MEAreaDefs.CreateArea(data);
         if (tmeArea != null)
         {
-          this.fAreas[section1.Data[index].FIndex] = tmeArea;
+          this.fAreas[attributesSection.Data[index].FIndex] = tmeArea;
           // Without AreaAdvLayer the layer comes from the attribute with mask 65791 (0x100FF),
           // which keeps the low 8 bits and bit 16.
-          if (MEReader.IsSectionEmpty(section2))
-            tmeArea.LayerId = data & 65791;
+          if (MEReader.IsSectionEmpty(advLayerSection))
+            tmeArea.LayerId = data & cLayerMask;
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section3 = mEReaderLayout.FindSection("AreaGeometry");
-      if (!MEReader.IsSectionEmpty(section3))
+      TSection geometrySection = mEReaderLayout.FindSection("AreaGeometry");
+      if (!MEReader.IsSectionEmpty(geometrySection))
       {
-        for (int index = 0; index <= section3.Data.Count - 1; ++index)
+        for (int index = 0; index <= geometrySection.Data.Count - 1; ++index)
         {
           // The index must fall inside the table sized from AreaAttributes. Null slots are
           // attributes that ClassifyArea did not recognise.
-          TMEArea tmeArea = this.fAreas[section3.Data[index].FIndex];
+          TMEArea tmeArea = this.fAreas[geometrySection.Data[index].FIndex];
           if (tmeArea != null)
-            tmeArea.Path = section3.Data[index].AsPath();
+            tmeArea.Path = geometrySection.Data[index].AsPath();
         }
       }
-      TSection section4 = mEReaderLayout.FindSection("AreaExtendPlaneClassName");
-      if (!MEReader.IsSectionEmpty(section4))
+      TSection planeClassSection = mEReaderLayout.FindSection("AreaExtendPlaneClassName");
+      if (!MEReader.IsSectionEmpty(planeClassSection))
       {
-        for (int index = 0; index <= section4.Data.Count - 1; ++index)
+        for (int index = 0; index <= planeClassSection.Data.Count - 1; ++index)
         {
-          TMEArea tmeArea = this.fAreas[section4.Data[index].FIndex];
+          TMEArea tmeArea = this.fAreas[planeClassSection.Data[index].FIndex];
           if (tmeArea != null)
-            tmeArea.PlaneClass = section4.Data[index].AsString();
-        }
-      }
-      TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section5 = mEReaderLayout.FindSection("AreaHatchWidth");
-      if (!MEReader.IsSectionEmpty(section5))
-      {
-        for (int index = 0; index <= section5.Data.Count - 1; ++index)
-        {
-          TMEArea tmeArea = this.fAreas[section5.Data[index].FIndex];
-          if (tmeArea != null)
-            tmeArea.HatchWidth = section5.Data[index].AsInteger();
+            tmeArea.PlaneClass = planeClassSection.Data[index].AsString();
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section6 = mEReaderLayout.FindSection("AreaHatchSpacing");
-      if (!MEReader.IsSectionEmpty(section6))
+      TSection hatchWidthSection = mEReaderLayout.FindSection("AreaHatchWidth");
+      if (!MEReader.IsSectionEmpty(hatchWidthSection))
       {
-        for (int index = 0; index <= section6.Data.Count - 1; ++index)
+        for (int index = 0; index <= hatchWidthSection.Data.Count - 1; ++index)
         {
-          TMEArea tmeArea = this.fAreas[section6.Data[index].FIndex];
+          TMEArea tmeArea = this.fAreas[hatchWidthSection.Data[index].FIndex];
           if (tmeArea != null)
-            tmeArea.HatchDistance = section6.Data[index].AsInteger();
+            tmeArea.HatchWidth = hatchWidthSection.Data[index].AsInteger();
+        }
+      }
+      TranslateUtils.Gv_Handler.PercentInc(1);
+      TSection hatchSpacingSection = mEReaderLayout.FindSection("AreaHatchSpacing");
+      if (!MEReader.IsSectionEmpty(hatchSpacingSection))
+      {
+        for (int index = 0; index <= hatchSpacingSection.Data.Count - 1; ++index)
+        {
+          TMEArea tmeArea = this.fAreas[hatchSpacingSection.Data[index].FIndex];
+          if (tmeArea != null)
+            tmeArea.HatchDistance = hatchSpacingSection.Data[index].AsInteger();
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
       // Applied after the masked fallback, so AreaAdvLayer layer numbers take precedence.
-      if (!MEReader.IsSectionEmpty(section2))
+      if (!MEReader.IsSectionEmpty(advLayerSection))
       {
-        for (int index = 0; index <= section2.Data.Count - 1; ++index)
+        for (int index = 0; index <= advLayerSection.Data.Count - 1; ++index)
         {
-          TMEArea tmeArea = this.fAreas[section2.Data[index].FIndex];
+          TMEArea tmeArea = this.fAreas[advLayerSection.Data[index].FIndex];
           if (tmeArea != null)
-            tmeArea.LayerId = section2.Data[index].AsInteger();
+            tmeArea.LayerId = advLayerSection.Data[index].AsInteger();
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section7 = mEReaderLayout.FindSection("NetAreas");
-      if (!MEReader.IsSectionEmpty(section7))
+      TSection netAreasSection = mEReaderLayout.FindSection("NetAreas");
+      if (!MEReader.IsSectionEmpty(netAreasSection))
       {
-        for (int index1 = 0; index1 <= section7.Data.Count - 1; ++index1)
+        for (int index1 = 0; index1 <= netAreasSection.Data.Count - 1; ++index1)
         {
           // Each NetAreas item lists area indices for the net whose id is the item's FIndex.
-          section7.Data[index1].AsIntegerArray(out numArray1);
-          for (int index2 = 0; index2 <= numArray1.Length - 1; ++index2)
+          netAreasSection.Data[index1].AsIntegerArray(out indices);
+          for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
           {
-            TMEArea tmeArea = this.fAreas[numArray1[index2]];
+            TMEArea tmeArea = this.fAreas[indices[index2]];
             if (tmeArea != null)
-              tmeArea.NetId = section7.Data[index1].FIndex;
+              tmeArea.NetId = netAreasSection.Data[index1].FIndex;
           }
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection tsection1 = mEReaderLayout.FindSection("EmbeddedHoleGeometry");
-      if (!MEReader.IsSectionEmpty(tsection1))
+      TSection holeGeometrySection = mEReaderLayout.FindSection("EmbeddedHoleGeometry");
+      if (!MEReader.IsSectionEmpty(holeGeometrySection))
       {
-        TSection section8 = mEReaderLayout.FindSection("AreaEmbeddedHoles");
-        TSection section9 = mEReaderLayout.FindSection("AreaAdvLayer");
-        if (!MEReader.IsSectionEmpty(section8))
+        TSection embeddedHolesSection = mEReaderLayout.FindSection("AreaEmbeddedHoles");
+        TSection holeLayerSection = mEReaderLayout.FindSection("AreaAdvLayer");
+        if (!MEReader.IsSectionEmpty(embeddedHolesSection))
         {
-          if (!MEReader.IsSectionEmpty(section9))
+          if (!MEReader.IsSectionEmpty(holeLayerSection))
           {
             // Holes are built only when hole geometry, the area-to-hole map and AreaAdvLayer are
             // all present. A hole takes the first layer entry of its parent area.
-            this.InitializeHoles(tsection1);
-            for (int index1 = 0; index1 <= section8.Data.Count - 1; ++index1)
+            this.InitializeHoles(holeGeometrySection);
+            for (int index1 = 0; index1 <= embeddedHolesSection.Data.Count - 1; ++index1)
             {
-              section8.Data[index1].AsIntegerArray(out numArray1);
-              for (int index2 = 0; index2 <= numArray1.Length - 1; ++index2)
+              embeddedHolesSection.Data[index1].AsIntegerArray(out indices);
+              for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
               {
-                int holeIndex = numArray1[index2];
+                int holeIndex = indices[index2];
                 TMEArea tmeArea = new TMEHoleShape();
-                TDataItem tdataItem = tsection1.FindDataItemByIndex(holeIndex);
+                TDataItem tdataItem = holeGeometrySection.FindDataItemByIndex(holeIndex);
                 if (tdataItem != null)
                 {
                   tmeArea.Path = tdataItem.AsPath();
-                  TDataItem dataItemByIndex = section9.FindDataItemByIndex(section8.Data[index1].FIndex);
+                  TDataItem dataItemByIndex = holeLayerSection.FindDataItemByIndex(embeddedHolesSection.Data[index1].FIndex);
                   if (dataItemByIndex != null)
                   {
                     tmeArea.LayerId = dataItemByIndex.FData[0];
@@ -238,9 +236,9 @@ public static class MEAreaDefs
       // A plane or signal layer with a net name gives its unnetted areas on that layer to that
       // net. Slot 0 is skipped.
       int layerStackCount = layerDefs.GetLayerStackCount();
-      for (int index3 = 1; index3 <= layerStackCount; ++index3)
+      for (int layerIndex = 1; layerIndex <= layerStackCount; ++layerIndex)
       {
-        TMELayer layerInLayerStack = layerDefs.GetLayerInLayerStack(index3);
+        TMELayer layerInLayerStack = layerDefs.GetLayerInLayerStack(layerIndex);
         if (layerInLayerStack != null)
         {
           if (layerInLayerStack.LayerType == TMELayerType.eMEPlaneLayer || layerInLayerStack.LayerType == TMELayerType.eMESignalLayer)
@@ -250,27 +248,27 @@ public static class MEAreaDefs
               TMENet netByName = netDefs.FindNetByName(layerInLayerStack.Netname);
               if (netByName != null)
               {
-                TMEArea tmeArea3 = null;
-                for (int index4 = 1; index4 <= this.fAreas.Length - 1; ++index4)
+                TMEArea netArea = null;
+                for (int areaIndex = 1; areaIndex <= this.fAreas.Length - 1; ++areaIndex)
                 {
-                  TMEArea fArea = this.fAreas[index4];
+                  TMEArea fArea = this.fAreas[areaIndex];
                   if (fArea != null && fArea.LayerId == layerInLayerStack.ConducitveLayerNumber && fArea.NetId < 0)
                   {
-                    tmeArea3 = fArea;
-                    tmeArea3.NetId = netByName.NetId;
+                    netArea = fArea;
+                    netArea.NetId = netByName.NetId;
                   }
                 }
                 // With no area to take the net, a new slot holding the route outline is appended.
                 // The slot stays null if the route outline is missing.
-                if (tmeArea3 == null)
+                if (netArea == null)
                 {
                   Array.Resize<TMEArea>(ref this.fAreas, this.fAreas.Length + 1);
-                  TMEArea tmeArea1 = CreateAreaFromRouteOutline(mEReaderLayout);
-                  this.fAreas[this.fAreas.Length - 1] = tmeArea1;
-                  if (tmeArea1 != null)
+                  TMEArea outlineArea = CreateAreaFromRouteOutline(mEReaderLayout);
+                  this.fAreas[this.fAreas.Length - 1] = outlineArea;
+                  if (outlineArea != null)
                   {
-                    tmeArea1.NetId = netByName.NetId;
-                    tmeArea1.LayerId = layerInLayerStack.ConducitveLayerNumber;
+                    outlineArea.NetId = netByName.NetId;
+                    outlineArea.LayerId = layerInLayerStack.ConducitveLayerNumber;
                   }
                 }
               }
@@ -279,74 +277,74 @@ public static class MEAreaDefs
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section10 = mEReaderLayout.FindSection("AreaProps");
-      if (!MEReader.IsSectionEmpty(section10))
+      TSection propsSection = mEReaderLayout.FindSection("AreaProps");
+      if (!MEReader.IsSectionEmpty(propsSection))
       {
-        for (int index1 = 0; index1 <= section10.Data.Count - 1; ++index1)
+        for (int index1 = 0; index1 <= propsSection.Data.Count - 1; ++index1)
         {
-          TMEArea tmeArea = this.fAreas[section10.Data[index1].FIndex];
+          TMEArea tmeArea = this.fAreas[propsSection.Data[index1].FIndex];
           if (tmeArea != null)
           {
             // Property indices are taken from the same section item, by position, through the
             // section indexer.
-            section10[index1].AsIntegerArray(out numArray1);
-            for (int index2 = 0; index2 <= numArray1.Length - 1; ++index2)
+            propsSection[index1].AsIntegerArray(out indices);
+            for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
             {
-              int index5 = numArray1[index2];
-              tmeArea.AddProp(propDefs[index5]);
+              int propIndex = indices[index2];
+              tmeArea.AddProp(propDefs[propIndex]);
             }
           }
         }
       }
       TranslateUtils.Gv_Handler.PercentInc(1);
-      TSection section11 = mEReaderLayout.FindSection("AreaExtend");
-      TSection section12 = mEReaderLayout.FindSection("AreaExtendNonViaTieProperties");
-      TSection section13 = mEReaderLayout.FindSection("AreaExtendSmdTieProperties");
-      TSection section14 = mEReaderLayout.FindSection("AreaExtendViaTieProperties");
-      TSection section15 = mEReaderLayout.FindSection("AreaExtendHatch_width");
-      TSection section16 = mEReaderLayout.FindSection("AreaExtendDiscardAreaBoxHeight");
-      TSection section17 = mEReaderLayout.FindSection("AreaExtendDiscardAreaBoxWid");
-      if (!MEReader.IsSectionEmpty(section11))
+      TSection extendSection = mEReaderLayout.FindSection("AreaExtend");
+      TSection nonViaTieSection = mEReaderLayout.FindSection("AreaExtendNonViaTieProperties");
+      TSection smdTieSection = mEReaderLayout.FindSection("AreaExtendSmdTieProperties");
+      TSection viaTieSection = mEReaderLayout.FindSection("AreaExtendViaTieProperties");
+      TSection extendHatchWidthSection = mEReaderLayout.FindSection("AreaExtendHatch_width");
+      TSection discardBoxHeightSection = mEReaderLayout.FindSection("AreaExtendDiscardAreaBoxHeight");
+      TSection discardBoxWidthSection = mEReaderLayout.FindSection("AreaExtendDiscardAreaBoxWid");
+      if (!MEReader.IsSectionEmpty(extendSection))
       {
-        for (int index1 = 0; index1 <= section11.Data.Count - 1; ++index1)
+        for (int index1 = 0; index1 <= extendSection.Data.Count - 1; ++index1)
         {
-          TMEArea tmeArea = this.fAreas[section11.Data[index1].FIndex];
+          TMEArea tmeArea = this.fAreas[extendSection.Data[index1].FIndex];
           if (tmeArea != null)
           {
-            int fIndex = section11.Data[index1].FIndex;
-            if (!MEReader.IsSectionEmpty(section11))
+            int fIndex = extendSection.Data[index1].FIndex;
+            if (!MEReader.IsSectionEmpty(extendSection))
             {
-              TDataItem tdataItem = section12?.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = nonViaTieSection?.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.ThTie = tdataItem.AsString();
             }
-            if (!MEReader.IsSectionEmpty(section13))
+            if (!MEReader.IsSectionEmpty(smdTieSection))
             {
-              TDataItem tdataItem = section13.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = smdTieSection.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.SmdTie = tdataItem.AsString();
             }
-            if (!MEReader.IsSectionEmpty(section14))
+            if (!MEReader.IsSectionEmpty(viaTieSection))
             {
-              TDataItem tdataItem = section14.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = viaTieSection.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.ViaTie = tdataItem.AsString();
             }
-            if (!MEReader.IsSectionEmpty(section15))
+            if (!MEReader.IsSectionEmpty(extendHatchWidthSection))
             {
-              TDataItem tdataItem = section15.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = extendHatchWidthSection.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.HatchWidthEx = tdataItem.AsInteger();
             }
-            if (!MEReader.IsSectionEmpty(section16))
+            if (!MEReader.IsSectionEmpty(discardBoxHeightSection))
             {
-              TDataItem tdataItem = section16.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = discardBoxHeightSection.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.DiscAreaBoxHei = tdataItem.AsInteger();
             }
-            if (!MEReader.IsSectionEmpty(section17))
+            if (!MEReader.IsSectionEmpty(discardBoxWidthSection))
             {
-              TDataItem tdataItem = section17.FindDataItemByIndex(fIndex);
+              TDataItem tdataItem = discardBoxWidthSection.FindDataItemByIndex(fIndex);
               if (tdataItem != null)
                 tmeArea.DiscAreaBoxWid = tdataItem.AsInteger();
             }
