@@ -130,39 +130,39 @@ public static class Path
         /// </summary>
         private RT_PCB.IPCB_Primitive[] GetCircleSegments()
         {
-            RT_PCB.TCoordPoint tCoordPoint = default;
-            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref tCoordPoint.x, ref tCoordPoint.y);
+            RT_PCB.TCoordPoint center = default;
+            TranslateUtils.MECoordPointToAD(FCoordinates[0].Fx, FCoordinates[0].Fy, ref center.x, ref center.y);
             int arcRadius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
             RT_PCB.IPCB_Primitive[] result = null;
             Array.Resize(ref result, 4);
             RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
             iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
-            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_CenterX(center.x);
+            iPCB_Arc.SetState_CenterY(center.y);
             iPCB_Arc.SetState_Radius(arcRadius);
             iPCB_Arc.SetState_StartAngle(0.0);
             iPCB_Arc.SetState_EndAngle(90.0);
             result[0] = iPCB_Arc;
             iPCB_Arc = PcbTranslateUtils.BuildADArc();
             iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
-            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_CenterX(center.x);
+            iPCB_Arc.SetState_CenterY(center.y);
             iPCB_Arc.SetState_Radius(arcRadius);
             iPCB_Arc.SetState_StartAngle(90.0);
             iPCB_Arc.SetState_EndAngle(180.0);
             result[1] = iPCB_Arc;
             iPCB_Arc = PcbTranslateUtils.BuildADArc();
             iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
-            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_CenterX(center.x);
+            iPCB_Arc.SetState_CenterY(center.y);
             iPCB_Arc.SetState_Radius(arcRadius);
             iPCB_Arc.SetState_StartAngle(180.0);
             iPCB_Arc.SetState_EndAngle(270.0);
             result[2] = iPCB_Arc;
             iPCB_Arc = PcbTranslateUtils.BuildADArc();
             iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(tCoordPoint.x);
-            iPCB_Arc.SetState_CenterY(tCoordPoint.y);
+            iPCB_Arc.SetState_CenterX(center.x);
+            iPCB_Arc.SetState_CenterY(center.y);
             iPCB_Arc.SetState_Radius(arcRadius);
             iPCB_Arc.SetState_StartAngle(270.0);
             iPCB_Arc.SetState_EndAngle(360.0);
@@ -202,26 +202,26 @@ public static class Path
         /// Angles are measured from the arc centre to each endpoint. For a clockwise arc the two
         /// are swapped, because the arc is stored counter-clockwise from start to end.
         /// </summary>
-        private static void CalculateArcStartEndAngles(RT_PCB.IPCB_Arc arc, bool clockwiseArc, TPathCoord arcSTartPoint, TPathCoord arcEndPoint)
+        private static void CalculateArcStartEndAngles(RT_PCB.IPCB_Arc arc, bool clockwiseArc, TPathCoord arcStartPoint, TPathCoord arcEndPoint)
         {
-            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(arcSTartPoint.Fx, arcSTartPoint.Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-            RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(arcEndPoint.Fx, arcEndPoint.Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
+            RT_PCB.TCoordPoint adStart = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(arcStartPoint.Fx, arcStartPoint.Fy, ref adStart.x, ref adStart.y);
+            RT_PCB.TCoordPoint adEnd = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(arcEndPoint.Fx, arcEndPoint.Fy, ref adEnd.x, ref adEnd.y);
             RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
             centerPoint.x = arc.GetState_CenterX();
             centerPoint.y = arc.GetState_CenterY();
-            double angleFromPoints = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint, centerPoint);
-            double angleFromPoints2 = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint2, centerPoint);
+            double startPointAngle = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(adStart, centerPoint);
+            double endPointAngle = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(adEnd, centerPoint);
             if (clockwiseArc)
             {
-                arc.SetState_StartAngle(angleFromPoints2);
-                arc.SetState_EndAngle(angleFromPoints);
+                arc.SetState_StartAngle(endPointAngle);
+                arc.SetState_EndAngle(startPointAngle);
             }
             else
             {
-                arc.SetState_StartAngle(angleFromPoints);
-                arc.SetState_EndAngle(angleFromPoints2);
+                arc.SetState_StartAngle(startPointAngle);
+                arc.SetState_EndAngle(endPointAngle);
             }
         }
 
@@ -232,23 +232,23 @@ public static class Path
         /// </summary>
         private static void CalculateArcStartEndAngles(TPathCoord startPoint, TPathCoord endPoint, TPathCoord centerPoint, bool clockwiseArc, ref double startAngle, ref double endAngle)
         {
-            RT_PCB.TCoordPoint tCoordPoint = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(startPoint.Fx, startPoint.Fy, ref tCoordPoint.x, ref tCoordPoint.y);
-            RT_PCB.TCoordPoint tCoordPoint2 = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(endPoint.Fx, endPoint.Fy, ref tCoordPoint2.x, ref tCoordPoint2.y);
-            RT_PCB.TCoordPoint tCenterPoint = default(RT_PCB.TCoordPoint);
-            TranslateUtils.MECoordPointToAD(centerPoint.Fx, centerPoint.Fy, ref tCenterPoint.x, ref tCenterPoint.y);
-            double angleFromPoints = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint, tCenterPoint);
-            double angleFromPoints2 = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(tCoordPoint2, tCenterPoint);
+            RT_PCB.TCoordPoint adStart = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(startPoint.Fx, startPoint.Fy, ref adStart.x, ref adStart.y);
+            RT_PCB.TCoordPoint adEnd = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(endPoint.Fx, endPoint.Fy, ref adEnd.x, ref adEnd.y);
+            RT_PCB.TCoordPoint adCenter = default(RT_PCB.TCoordPoint);
+            TranslateUtils.MECoordPointToAD(centerPoint.Fx, centerPoint.Fy, ref adCenter.x, ref adCenter.y);
+            double startPointAngle = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(adStart, adCenter);
+            double endPointAngle = Importers.Allegro.Utils.BaseGeometry.GetAngleFromPoints(adEnd, adCenter);
             if (clockwiseArc)
             {
-                startAngle = angleFromPoints2;
-                endAngle = angleFromPoints;
+                startAngle = endPointAngle;
+                endAngle = startPointAngle;
             }
             else
             {
-                startAngle = angleFromPoints;
-                endAngle = angleFromPoints2;
+                startAngle = startPointAngle;
+                endAngle = endPointAngle;
             }
         }
 
