@@ -527,14 +527,14 @@ public static partial class AllegroTranslator
     /// </summary>
     internal static IPCB_Region CreatePadRegion(int shift, double aRot, int aWidth, int aHeight, TCoordPoint offset, ref PadRegionContext context)
     {
-      TPolySegment pSeg1 = default;
+      TPolySegment segment = default;
       IPCB_Region result = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eRegionObject) as IPCB_Region;
       if (result == null)
       {
         return result;
       }
 
-      if (result is not IPCB_RegionShape iPCB_RegionShape1)
+      if (result is not IPCB_RegionShape regionShape)
       {
         return result;
       }
@@ -544,53 +544,53 @@ public static partial class AllegroTranslator
       int halfWidth = aWidth / 2;
       int halfHeight = aHeight / 2;
       result.SetState_Kind(TRegionKind.eRegionKind_Copper);
-      iPCB_RegionShape1.SetState_ShapeSegmentCount(4);
-      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = centerX - halfWidth;
-      pSeg1.vy = centerY + halfHeight;
-      pSeg1.cx = 0;
-      pSeg1.cy = 0;
-      pSeg1.Radius = 0;
-      pSeg1.Angle1 = 0;
-      pSeg1.Angle2 = 0;
-      iPCB_RegionShape1.SetState_ShapeSegment(0, pSeg1);
-      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = centerX + halfWidth;
-      pSeg1.vy = centerY + halfHeight;
-      pSeg1.cx = 0;
-      pSeg1.cy = 0;
-      pSeg1.Radius = 0;
-      pSeg1.Angle1 = 0;
-      pSeg1.Angle2 = 0;
-      iPCB_RegionShape1.SetState_ShapeSegment(1, pSeg1);
-      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = centerX + halfWidth;
-      pSeg1.vy = centerY - halfHeight;
-      pSeg1.cx = 0;
-      pSeg1.cy = 0;
-      pSeg1.Radius = 0;
-      pSeg1.Angle1 = 0;
-      pSeg1.Angle2 = 0;
-      iPCB_RegionShape1.SetState_ShapeSegment(2, pSeg1);
-      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = centerX - halfWidth;
-      pSeg1.vy = centerY - halfHeight;
-      pSeg1.cx = 0;
-      pSeg1.cy = 0;
-      pSeg1.Radius = 0;
-      pSeg1.Angle1 = 0;
-      pSeg1.Angle2 = 0;
-      iPCB_RegionShape1.SetState_ShapeSegment(3, pSeg1);
-      pSeg1.Kind = TPolySegmentType.ePolySegmentLine;
-      pSeg1.vx = centerX - halfWidth;
-      pSeg1.vy = centerY + halfHeight;
-      pSeg1.cx = 0;
-      pSeg1.cy = 0;
-      pSeg1.Radius = 0;
-      pSeg1.Angle1 = 0;
-      pSeg1.Angle2 = 0;
-      iPCB_RegionShape1.SetState_ShapeSegment(iPCB_RegionShape1.GetState_ShapeSegmentCount(), pSeg1);
-      iPCB_RegionShape1.UpdateContourFromShape(true);
+      regionShape.SetState_ShapeSegmentCount(4);
+      segment.Kind = TPolySegmentType.ePolySegmentLine;
+      segment.vx = centerX - halfWidth;
+      segment.vy = centerY + halfHeight;
+      segment.cx = 0;
+      segment.cy = 0;
+      segment.Radius = 0;
+      segment.Angle1 = 0;
+      segment.Angle2 = 0;
+      regionShape.SetState_ShapeSegment(0, segment);
+      segment.Kind = TPolySegmentType.ePolySegmentLine;
+      segment.vx = centerX + halfWidth;
+      segment.vy = centerY + halfHeight;
+      segment.cx = 0;
+      segment.cy = 0;
+      segment.Radius = 0;
+      segment.Angle1 = 0;
+      segment.Angle2 = 0;
+      regionShape.SetState_ShapeSegment(1, segment);
+      segment.Kind = TPolySegmentType.ePolySegmentLine;
+      segment.vx = centerX + halfWidth;
+      segment.vy = centerY - halfHeight;
+      segment.cx = 0;
+      segment.cy = 0;
+      segment.Radius = 0;
+      segment.Angle1 = 0;
+      segment.Angle2 = 0;
+      regionShape.SetState_ShapeSegment(2, segment);
+      segment.Kind = TPolySegmentType.ePolySegmentLine;
+      segment.vx = centerX - halfWidth;
+      segment.vy = centerY - halfHeight;
+      segment.cx = 0;
+      segment.cy = 0;
+      segment.Radius = 0;
+      segment.Angle1 = 0;
+      segment.Angle2 = 0;
+      regionShape.SetState_ShapeSegment(3, segment);
+      segment.Kind = TPolySegmentType.ePolySegmentLine;
+      segment.vx = centerX - halfWidth;
+      segment.vy = centerY + halfHeight;
+      segment.cx = 0;
+      segment.cy = 0;
+      segment.Radius = 0;
+      segment.Angle1 = 0;
+      segment.Angle2 = 0;
+      regionShape.SetState_ShapeSegment(regionShape.GetState_ShapeSegmentCount(), segment);
+      regionShape.UpdateContourFromShape(true);
       // centerX and centerY are reused here. They are zero while the shape is built, and from this line
       // on they hold the placed centre that the mirror and the rotation pivot on.
       centerX = context.pin.Location.x + offset.x;
