@@ -33,8 +33,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     // so the octagon has points on the axes rather than flat sides facing them.
                     for (int i = 0; i <= 7; i++)
                     {
-                        RT_PCB.IPCB_Track track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        RT_PCB.IPCB_Track track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                         if (track != null)
                         {
                             // Each coordinate is rounded on its own, so shared vertices of
@@ -77,8 +77,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     int hy = aShape.Data4 / 2;   //  Don't ask why /2! it just is.
                     RT_PCB.IPCB_Track track;
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         // The edges run top → right → bottom → left → top, each ending where the
@@ -94,8 +94,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1 + hx);
@@ -108,8 +108,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1);
@@ -122,8 +122,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1 - hx);
@@ -154,8 +154,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 {
                     RT_PCB.IPCB_Track track;
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1);
@@ -170,8 +170,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1 + aShape.Data3 / 2);
@@ -184,8 +184,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(aShape.Data1);
@@ -210,7 +210,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
             private List<object> CreateOblongLines(AllegroFile.TAllegroObjShape aShape)
             {
                 int r, d;
-                double a1, a2;
+                double startAngle, endAngle;
                 RT_PCB.TCoordPoint p0 = new RT_PCB.TCoordPoint();
                 RT_PCB.TCoordPoint p1 = new RT_PCB.TCoordPoint();
                 List<object> result = new List<object>();
@@ -232,8 +232,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     {
                         RT_PCB.IPCB_Track track;
 
-                        track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                         if (track != null)
                         {
                             track.SetState_X1(aShape.Data1 - d);
@@ -246,8 +246,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             result.Add(track);
                         }
 
-                        track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                         if (track != null)
                         {
                             track.SetState_X1(aShape.Data1 - d);
@@ -262,8 +262,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                         RT_PCB.IPCB_Arc arc;
 
-                        arc = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
+                        arc = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
                         if (arc != null)
                         {
                             // The left cap is centred d to the left of the shape centre. Its
@@ -278,11 +278,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             // The arc angles come from GetAngleFromPoints on points offset by ±r
                             // vertically. Here the values are derived from points rather than
                             // written as constants, unlike the vertical branch below.
-                            a1 = BaseGeometry.GetAngleFromPoints(p0, p1);
+                            startAngle = BaseGeometry.GetAngleFromPoints(p0, p1);
                             p1.y = p0.y - r;
-                            a2 = BaseGeometry.GetAngleFromPoints(p0, p1);
-                            arc.SetState_StartAngle(a1);
-                            arc.SetState_EndAngle(a2);
+                            endAngle = BaseGeometry.GetAngleFromPoints(p0, p1);
+                            arc.SetState_StartAngle(startAngle);
+                            arc.SetState_EndAngle(endAngle);
                             arc.SetState_V7Layer(layer.Data);
                             arc.SetState_Radius(r);
                             arc.SetState_LineWidth(10000);
@@ -292,8 +292,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         // This clears arc so the second cap only uses the new object when creation
                         // succeeds.
                         arc = null;
-                        RT_PCB.IPCB_Arc arc2 = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
+                        RT_PCB.IPCB_Arc arc2 = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
                         if (arc2 != null)
                         {
                             arc = arc2;
@@ -305,11 +305,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             arc.SetState_CenterY(p0.y);
                             p1.x = p0.x;
                             p1.y = p0.y - r;
-                            a1 = BaseGeometry.GetAngleFromPoints(p0, p1);
+                            startAngle = BaseGeometry.GetAngleFromPoints(p0, p1);
                             p1.y = p0.y + r;
-                            a2 = BaseGeometry.GetAngleFromPoints(p0, p1);
-                            arc.SetState_StartAngle(a1);
-                            arc.SetState_EndAngle(a2);
+                            endAngle = BaseGeometry.GetAngleFromPoints(p0, p1);
+                            arc.SetState_StartAngle(startAngle);
+                            arc.SetState_EndAngle(endAngle);
                             arc.SetState_V7Layer(layer.Data);
                             arc.SetState_Radius(r);
                             arc.SetState_LineWidth(10000);
@@ -320,8 +320,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     {
                         RT_PCB.IPCB_Track track;
 
-                        track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                         if (track != null)
                         {
                             // In the vertical case the straight sides are at x = ±r and run from
@@ -336,8 +336,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             result.Add(track);
                         }
 
-                        track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                         if (track != null)
                         {
                             track.SetState_X1(aShape.Data1 + r);
@@ -352,8 +352,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                         RT_PCB.IPCB_Arc arc;
 
-                        arc = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
+                        arc = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
                         if (arc != null)
                         {
                             p0.x = aShape.Data1;
@@ -373,8 +373,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         }
 
                         arc = null;
-                        RT_PCB.IPCB_Arc arc3 = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                            (RT_PCB.TObjectId)RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
+                        RT_PCB.IPCB_Arc arc3 = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                            RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
                         if (arc3 != null)
                         {
                             arc = arc3;
@@ -405,8 +405,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 PCB.V7_Layer layer = ConvertLayerNameToCylelorLayer(aShape.LayerName);
                 if (!layer.IsNoLayer())
                 {
-                    RT_PCB.IPCB_Track p = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    RT_PCB.IPCB_Track p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (p != null)
                     {
                         p.SetState_X1(aShape.Data1);
@@ -419,8 +419,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(p);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (p != null)
                     {
                         p.SetState_X1(aShape.Data3);
@@ -433,8 +433,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(p);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (p != null)
                     {
                         p.SetState_X1(aShape.Data3);
@@ -447,8 +447,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(p);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (p != null)
                     {
                         p.SetState_X1(aShape.Data1);
@@ -486,8 +486,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     p1.y = aShape.Data2 + aShape.Data4 / 2;
 
                     RT_PCB.IPCB_Track track = AllegroUtils.PCBObjectFactory(
-                        (RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                        PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(p0.x);
@@ -500,8 +500,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(p1.x);
@@ -514,8 +514,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(p1.x);
@@ -528,8 +528,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         result.Add(track);
                     }
 
-                    track = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
                     if (track != null)
                     {
                         track.SetState_X1(p0.x);
@@ -557,8 +557,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 PCB.V7_Layer layer = ConvertLayerNameToCylelorLayer(aShape.LayerName);
                 if (!layer.IsNoLayer())
                 {
-                    RT_PCB.IPCB_Arc arc = AllegroUtils.PCBObjectFactory((RT_PCB.IPCB_ServerInterface)PCB.GlobalVars.PCBServer,
-                        (RT_PCB.TObjectId)RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
+                    RT_PCB.IPCB_Arc arc = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
                     if (arc != null)
                     {
                         arc.SetState_CenterX(aShape.Data1);
