@@ -255,8 +255,8 @@ public void CreateSignalLayers( int numSignalLayers)
     int ii = 1;
     // The loop runs only when numSignalLayers is at least 3, so with 1 or 2 layers there are no
     // mid layers.
-    int __test = numSignalLayers - 2;
-    if (ii <= __test)
+    int lastIndex = numSignalLayers - 2;
+    if (ii <= lastIndex)
     {
       //  - double cast required to suppress warning
       do {
@@ -266,7 +266,7 @@ public void CreateSignalLayers( int numSignalLayers)
         // The enum value is taken from the slot number ii + 1, so Mid Layer1 maps to the value 2.
         newlayer.ADLayer = V7LayerHelper.ToV7((TV6_Layer) ((byte) (ii + 1)));
         fSignalLayers[ii + 1] = newlayer;
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -301,8 +301,8 @@ public void AppendLayers(MEReader.TMEReader aMEReaderJobPrefs)
   {
     Array.Resize<MELayer.TMELayer>(ref fUserLayers, fUserLayers.Length + count);
     int ii = 0;
-    int __test = count - 1;
-    if (ii <= __test)
+    int lastIndex = count - 1;
+    if (ii <= lastIndex)
     {
       do {
         // Numbers are matched by the name entry's FIndex, not by position, so the two sections can
@@ -318,7 +318,7 @@ public void AppendLayers(MEReader.TMEReader aMEReaderJobPrefs)
           fUserLayers[i] = newlayer;
           i++;
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -338,8 +338,8 @@ public void AppendPadstackLayers(MEReader.TMEReader aMEReaderPadstack)
   if (count > 0)
   {
     int ii = 0;
-    int __test = count - 1;
-    if (ii <= __test)
+    int lastIndex = count - 1;
+    if (ii <= lastIndex)
     {
       do {
         string layername = ls_layerinfo.Data[ii].AsString();
@@ -354,7 +354,7 @@ public void AppendPadstackLayers(MEReader.TMEReader aMEReaderPadstack)
           fUserLayers[i] = newlayer;
           i++;
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -388,8 +388,8 @@ public void SetupLayers()
 
   {
     int ii = 13;
-    int __test = fUserLayers.Length - 1;
-    if (ii <= __test)
+    int lastIndex = fUserLayers.Length - 1;
+    if (ii <= lastIndex)
     {
       MELayer.TMELayer layer = null;
       do {
@@ -402,8 +402,8 @@ public void SetupLayers()
         int jj = 13;
         // Searches only earlier extra layers (13 to ii - 1). A repeated name reuses the first
         // match's board layer instead of taking a new one.
-        int __test_0 = ii;
-        if (jj < __test_0)
+        int searchEnd = ii;
+        if (jj < searchEnd)
         {
           do {
             if (StringUtils.SameText(fUserLayers[jj].Name, layer.Name))
@@ -412,7 +412,7 @@ public void SetupLayers()
               break;
             }
             ++jj;
-          } while(jj < __test_0);
+          } while(jj < searchEnd);
         }
 
         //  - no matching Free User Layer used yet 
@@ -421,7 +421,7 @@ public void SetupLayers()
           //  - allocate a new mechanical layer
           layer.ADLayer = V7_Layer.MechanicalLayer(((ulong) ii));
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -451,8 +451,8 @@ public void ImportToAD(IPCB_Board board)
 
   {
     int ii = 13;
-    int __test = fUserLayers.Length - 1;
-    if (ii <= __test)
+    int lastIndex = fUserLayers.Length - 1;
+    if (ii <= lastIndex)
     {
       MELayer.TMELayer layer = null;
       V7_Layer v7_layer;
@@ -474,7 +474,7 @@ public void ImportToAD(IPCB_Board board)
           board.SetState_LayerIsUsed(V7LayerHelper.ToTV7(v7_layer), true);
           board.SetState_LayerIsDisplayed(V7LayerHelper.ToTV7(v7_layer), true);
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -509,8 +509,8 @@ public V7_Layer GetADLayerFromNonSignalLayer(MELibUtils.TMECellGraphicLayer aMEL
     case MELibUtils.TMECellGraphicLayer.eMELayerUserNonSignal:
       {
         int ii = 1;
-        int __test = fUserLayers.Length - 1;
-        if (ii <= __test)
+        int lastIndex = fUserLayers.Length - 1;
+        if (ii <= lastIndex)
         {
           do {
             tempLayer = fUserLayers[ii];
@@ -519,7 +519,7 @@ public V7_Layer GetADLayerFromNonSignalLayer(MELibUtils.TMECellGraphicLayer aMEL
               result = tempLayer.ADLayer;
               break;
             }
-            if (ii == __test) break;
+            if (ii == lastIndex) break;
             ++ii;
           } while(true);
         }
@@ -537,8 +537,8 @@ public MELayer.TMELayer GetADLayerByUserLayerName(string aLayerName)
   MELayer.TMELayer result = null;
   {
 int ii = 1;
-    int __test = fUserLayers.Length - 1;
-    if (ii <= __test)
+    int lastIndex = fUserLayers.Length - 1;
+    if (ii <= lastIndex)
     {
       MELayer.TMELayer tempLayer = null;
       do {
@@ -548,15 +548,15 @@ int ii = 1;
           result = tempLayer;
           return result;
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
   }
   {
   int ii = 1;
-    int __test = fUserLayers.Length - 1;
-    if (ii <= __test)
+    int lastIndex = fUserLayers.Length - 1;
+    if (ii <= lastIndex)
     {
       MELayer.TMELayer tempLayer = null;
       do {
@@ -566,7 +566,7 @@ int ii = 1;
           result = tempLayer;
           return result;
         }
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }
@@ -598,8 +598,8 @@ public void ApplyLayerMap(ILayerMap layerMap)
   IImporterLayerMapping mapping;
   MELayer.TMELayer layer;
   i = 1;
-  int __test = SignalLayerCount();
-  if (i <= __test)
+  int lastSignalLayer = SignalLayerCount();
+  if (i <= lastSignalLayer)
   {
     do {
       layer = GetSignalLayer(i);
@@ -612,13 +612,13 @@ public void ApplyLayerMap(ILayerMap layerMap)
       {
         layer.ADLayer = V7LayerHelper.ToV7(default(TLayerPartition));
       }
-      if (i == __test) break;
+      if (i == lastSignalLayer) break;
       ++i;
     } while(true);
   }
   i = 1;
-  int __test_0 = UserLayerCount();
-  if (i <= __test_0)
+  int lastUserLayer = UserLayerCount();
+  if (i <= lastUserLayer)
   {
     do {
       layer = GetUserLayer(i);
@@ -631,7 +631,7 @@ public void ApplyLayerMap(ILayerMap layerMap)
       {
         layer.ADLayer = V7LayerHelper.ToV7(default(TLayerPartition));
       }
-      if (i == __test_0) break;
+      if (i == lastUserLayer) break;
       ++i;
     } while(true);
   }
@@ -644,8 +644,8 @@ public void OutputLogFileMessages()
   logSection.AddLogMessage("");
   {
     int ii = 1;
-    int __test = fUserLayers.Length - 1;
-    if (ii <= __test)
+    int lastIndex = fUserLayers.Length - 1;
+    if (ii <= lastIndex)
     {
       do {
         string loglayername;
@@ -665,7 +665,7 @@ public void OutputLogFileMessages()
           loglayername += " \"" + layer.Name + "\" is assigned to Melnotro Designer layer " + layer.ADLayer + ".";
         }
         logSection.AddLogMessage(loglayername);
-        if (ii == __test) break;
+        if (ii == lastIndex) break;
         ++ii;
       } while(true);
     }

@@ -48,8 +48,8 @@ public IPCB_Primitive[] Translate()
       IPCB_ComponentBody board_comp_body;
       {
         // Either cast failing returns the empty array, so no partial body is produced.
-        IPCB_Primitive __obj = CommonUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, (TObjectId) TObjectId.eComponentBodyObject);
-        board_comp_body = __obj as IPCB_ComponentBody;
+        IPCB_Primitive bodyObject = CommonUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.eComponentBodyObject);
+        board_comp_body = bodyObject as IPCB_ComponentBody;
       }
       if (board_comp_body == null)
         return result;
