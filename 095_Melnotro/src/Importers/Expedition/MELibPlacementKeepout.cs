@@ -61,12 +61,12 @@ public IPCB_Primitive[] Translate()
       region.SetState_ShapeSegmentCount(seg.Length);
 
       i = 0;
-      int __test = seg.Length - 1;
-      if (i <= __test)
+      int lastIndex = seg.Length - 1;
+      if (i <= lastIndex)
       {
         do {
           region.SetState_ShapeSegment(i, seg[i]);
-          if (i == __test) break;
+          if (i == lastIndex) break;
           ++i;
         } while(true);
       }
@@ -111,12 +111,12 @@ public IPCB_Primitive[] Translate()
       // Every segment returned from the path is moved onto the chosen layer.
       result = this.Path.PathADSegmentList(false);
       i = 0;
-      int __test_0 = result.Length - 1;
-      if (i <= __test_0)
+      int lastIndex = result.Length - 1;
+      if (i <= lastIndex)
       {
         do {
           result[i].SetState_V7Layer(V7LayerHelper.ToTV7(temp_layer));
-          if (i == __test_0) break;
+          if (i == lastIndex) break;
           ++i;
         } while(true);
       }
