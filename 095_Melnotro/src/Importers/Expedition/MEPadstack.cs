@@ -1372,40 +1372,40 @@ namespace Melnotro.Importers.Expedition
 
                 RT_Importer.ILogSection Log = TranslateUtils.GetLogSection();
 
-                Outer message1 = new Outer();
+                Outer message = new Outer();
 
-                message1.message_Output = false;
+                message.message_Output = false;
 
                 if ((fCurrentTech.Hole != null) && (!(fCurrentTech.Hole.IsPlated)))
                 {
-                    message1.psLog = Log.AddSubSection("Padstack " + fName + " (Unplated)");
+                    message.psLog = Log.AddSubSection("Padstack " + fName + " (Unplated)");
                 }
                 else
                 {
-                    message1.psLog = Log.AddSubSection("Padstack " + fName);
+                    message.psLog = Log.AddSubSection("Padstack " + fName);
                 }
 
-                TranslateUtils.SetLogSection(message1.psLog);
+                TranslateUtils.SetLogSection(message.psLog);
 
                 if ((fType == MELibUtils.TMEPadstackType.eMEPadstackTypeVia) && (fCurrentTech.Hole != null))
                 {
                     if (fCurrentTech.Hole.Shape == MELibUtils.TMEHoleShape.eMEHoleShapeSquare)
                     {
-                        Printf_QuoteString("Via padstack square hole approximated as round.", ref message1);
+                        Printf_QuoteString("Via padstack square hole approximated as round.", ref message);
                     }
                     else if (fCurrentTech.Hole.Shape == MELibUtils.TMEHoleShape.eMEHoleShapeSlot)
                     {
-                        Printf_QuoteString("Via padstack slot hole approximated as round.", ref message1);
+                        Printf_QuoteString("Via padstack slot hole approximated as round.", ref message);
                     }
                 }
 
                 if (!(fCurrentTech.SignalLayerPadOriginsAreConsistent(ref aOrigin, ref aOriginLayer)))
                 {
-                    Printf_QuoteString("Individual pad origin offsets are ignored due to inconsistencies.", ref message1);
+                    Printf_QuoteString("Individual pad origin offsets are ignored due to inconsistencies.", ref message);
                 }
                 else if ((aOrigin.x != 0) || (aOrigin.y != 0))
                 {
-                    Printf_QuoteString("Pad origin offset is applied.", ref message1);
+                    Printf_QuoteString("Pad origin offset is applied.", ref message);
                 }
 
                 for (MELibUtils.TMEPadLayer cPadId = MELibUtils.TMEPadLayer.eMEPadTopLayer; cPadId <= MELibUtils.TMEPadLayer.eMEPadBottomLayer; cPadId++)
@@ -1429,15 +1429,15 @@ namespace Melnotro.Importers.Expedition
                     {
                         if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeRoundFinger)
                         {
-                            Printf_QuoteString(padName + " layer round finger pad shape approximated as obround shape.", ref message1);
+                            Printf_QuoteString(padName + " layer round finger pad shape approximated as obround shape.", ref message);
                         }
                         else if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger)
                         {
-                            Printf_QuoteString(padName + " layer octagon finger pad shape approximated as oboctagon shape.", ref message1);
+                            Printf_QuoteString(padName + " layer octagon finger pad shape approximated as oboctagon shape.", ref message);
                         }
                         else if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeChamferRect)
                         {
-                            Printf_QuoteString(padName + " layer chamfered rectangle pad shape approximated as rounded rectangle shape.", ref message1);
+                            Printf_QuoteString(padName + " layer chamfered rectangle pad shape approximated as rounded rectangle shape.", ref message);
                         }
                         else if ((tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeRoundTherm4Web) ||
                                  (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeRoundTherm4Web45) ||
@@ -1446,19 +1446,19 @@ namespace Melnotro.Importers.Expedition
                                 (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeSquareTherm4Web) ||
                                 (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeSquareTherm4Web45))
                         {
-                            Printf_QuoteString(padName + " layer explicitly defined thermal shape omitted.", ref message1);
+                            Printf_QuoteString(padName + " layer explicitly defined thermal shape omitted.", ref message);
                         }
                         else if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeRoundDonut)
                         {
-                            Printf_QuoteString(padName + " layer round donut shape omitted.", ref message1);
+                            Printf_QuoteString(padName + " layer round donut shape omitted.", ref message);
                         }
                         else if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeSquareDonut)
                         {
-                            Printf_QuoteString(padName + " layer square donut shape omitted.", ref message1);
+                            Printf_QuoteString(padName + " layer square donut shape omitted.", ref message);
                         }
                         else if (tPad.FShape == MELibUtils.TMEPadShape.eMEPadShapeCustom)
                         {
-                            Printf_QuoteString(padName + " layer custom pad shape approximated as rectangle shape.", ref message1);
+                            Printf_QuoteString(padName + " layer custom pad shape approximated as rectangle shape.", ref message);
                         }
                     }
                 }
@@ -1467,7 +1467,7 @@ namespace Melnotro.Importers.Expedition
                     TMELayerPad tPad = fCurrentTech.Pads[3];
                     if ((tPad != null) && tPad.HasSize())
                     {
-                        Printf_QuoteString("Plane Clearance pad shape omitted.", ref message1);
+                        Printf_QuoteString("Plane Clearance pad shape omitted.", ref message);
                     }
                 }
 
@@ -1475,7 +1475,7 @@ namespace Melnotro.Importers.Expedition
                     TMELayerPad tPad = fCurrentTech.Pads[4];
                     if ((tPad != null) && tPad.HasSize())
                     {
-                        Printf_QuoteString("Plane Thermal pad shape omitted.", ref message1);
+                        Printf_QuoteString("Plane Thermal pad shape omitted.", ref message);
                     }
                 }
 
@@ -1498,14 +1498,14 @@ namespace Melnotro.Importers.Expedition
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Pad-independent free object(s) will be placed on Top Soldermask layer due to non-uniform soldermask expansion.", ref message1);
+                          "Pad-independent free object(s) will be placed on Top Soldermask layer due to non-uniform soldermask expansion.", ref message);
                     }
 
                     tPad = fCurrentTech.Pads[6];
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Pad-independent free object(s) will be placed on Bottom Soldermask layer due to non-uniform soldermask expansion.", ref message1);
+                          "Pad-independent free object(s) will be placed on Bottom Soldermask layer due to non-uniform soldermask expansion.", ref message);
                     }
                 }
 
@@ -1516,14 +1516,14 @@ namespace Melnotro.Importers.Expedition
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Pad-independent free object(s) will be placed on Top Solderpaste layer due to non-uniform soldermask expansion.", ref message1);
+                          "Pad-independent free object(s) will be placed on Top Solderpaste layer due to non-uniform soldermask expansion.", ref message);
                     }
 
                     tPad = fCurrentTech.Pads[8];
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Pad-independent free object(s) will be placed on Bottom Solderpaste layer due to non-uniform soldermask expansion.", ref message1);
+                          "Pad-independent free object(s) will be placed on Bottom Solderpaste layer due to non-uniform soldermask expansion.", ref message);
                     }
                 }
                 else
@@ -1534,18 +1534,18 @@ namespace Melnotro.Importers.Expedition
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Top Solderpaste shape is omitted for non-fiducial/non-surfacemount pad.", ref message1);
+                          "Top Solderpaste shape is omitted for non-fiducial/non-surfacemount pad.", ref message);
                     }
 
                     tPad = fCurrentTech.Pads[8];
                     if ((tPad != null) && tPad.HasSize())
                     {
                         Printf_QuoteString(
-                          "Bottom Solderpaste shape is omitted for non-fiducial/non-surfacemount pad.", ref message1);
+                          "Bottom Solderpaste shape is omitted for non-fiducial/non-surfacemount pad.", ref message);
                     }
                 }
 
-                return message1.message_Output;
+                return message.message_Output;
             }
 
             public void AddUserPad(KeyValuePair<TMELayerPad, string> pair)

@@ -1044,13 +1044,13 @@ namespace Melnotro.Importers.Expedition {
             /// </summary>
             public bool NeedConvertSolderPasteToCustom(MELibUtils.TMEPadLayer solderPasteLayer, MELibUtils.TMEPadLayer signalLayer) {
                 bool result = false;
-                MEPadstack.TMELayerPad mELayerPad, mELayerPad1;
-                mELayerPad = GetMEPadLayer(signalLayer);
-                mELayerPad1 = GetMEPadLayer(solderPasteLayer);
-                if (mELayerPad == null || mELayerPad1 == null) {
+                MEPadstack.TMELayerPad signalPad, solderPastePad;
+                signalPad = GetMEPadLayer(signalLayer);
+                solderPastePad = GetMEPadLayer(solderPasteLayer);
+                if (signalPad == null || solderPastePad == null) {
                     return result;
                 }
-                switch (mELayerPad1.Shape) {
+                switch (solderPastePad.Shape) {
                     case MELibUtils.TMEPadShape.eMEPadShapeRectangle:
                     case MELibUtils.TMEPadShape.eMEPadShapeRound:
                     case MELibUtils.TMEPadShape.eMEPadShapeObround:
@@ -1059,7 +1059,7 @@ namespace Melnotro.Importers.Expedition {
                     case MELibUtils.TMEPadShape.eMEPadShapeAnnulusFinger:
                     case MELibUtils.TMEPadShape.eMEPadShapeRoundFinger:
                     case MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger: {
-                        if (mELayerPad1.HasSize() && !mELayerPad1.IsEqual(mELayerPad)) {
+                        if (solderPastePad.HasSize() && !solderPastePad.IsEqual(signalPad)) {
                             result = true;
                         } else {
                             result = false;
