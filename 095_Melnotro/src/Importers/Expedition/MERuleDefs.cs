@@ -947,68 +947,68 @@ namespace Melnotro.Importers.Expedition
         //
         private void WriteGeneralClearanceRulesToLog()
         {
-            RT_Importer.ILogSection logSection1, logSection2;
+            RT_Importer.ILogSection parentSection, subSection;
 
-            logSection1 = TranslateUtils.GetLogSection();
-            logSection2 = logSection1.AddSubSection("General Clearance Rules:");
-            logSection2.AddLogMessage(
+            parentSection = TranslateUtils.GetLogSection();
+            subSection = parentSection.AddSubSection("General Clearance Rules:");
+            subSection.AddLogMessage(
                 "Contour & Mounting Hole To Mounting Hole       : " +
                  TranslateUtils.MECoordToDisplayUnit(
                  fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule.eContourMHToMH]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Contour & Mounting Hole To Non-Plane Conductor : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .eContourMHToNPConductor]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Contour & Mounting Hole To Plane Conductor     : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .eContourMHToPConductor]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Placement Outline To Placement Outline         : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .ePlacementOutToPlacementOut]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Placement Outline To Placement Obstruct        : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .ePlacementOutToPlacementObs]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Placement Outline To Board Edge                : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .ePlacementOutToBoard]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Trace To Resistor                              : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .eTraceToResistor]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Pad To Resistor                                : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .ePadToResistor]));
-            logSection2.AddLogMessage(
+            subSection.AddLogMessage(
                 "Testpoint Center To Testpoint Center           : " +
                  TranslateUtils.MECoordToDisplayUnit(
                   fGeneralClearanceRules[(int)MERuleDefs.TMEGeneralClearanceRule
                                                         .eTPCenterToTPCenter]));
-            TranslateUtils.SetLogSection(logSection1);
+            TranslateUtils.SetLogSection(parentSection);
         }
         private void WriteNetClassToNetClassRuleLog(MELayerDefs.TMELayerDefs layerDefs)
         {
-            RT_Importer.ILogSection logSection1, logSection2;
+            RT_Importer.ILogSection parentSection, subSection;
 
-            logSection1 = TranslateUtils.GetLogSection();
-            logSection2 = logSection1.AddSubSection("Net Class to Net Class Rules:");
+            parentSection = TranslateUtils.GetLogSection();
+            subSection = parentSection.AddSubSection("Net Class to Net Class Rules:");
             for (int i = 1; i <= fNetClassToNetClassRules.Length - 1; i++)
-                logSection2.AddLogMessage(fNetClassToNetClassRules[i].FFromNetClass + " To "
+                subSection.AddLogMessage(fNetClassToNetClassRules[i].FFromNetClass + " To "
                           + fNetClassToNetClassRules[i].FToNetClass + " : Rule = "
                           + fNetClassToNetClassRules[i].FRuleSet);
 
-            TranslateUtils.SetLogSection(logSection1);
+            TranslateUtils.SetLogSection(parentSection);
         }
         private void SetDefaultPolygonConnectRule(RT_PCB.IPCB_Board board)
         {
