@@ -49,10 +49,10 @@ internal static class TAllegroDesignInternal
         }
 
         // Parsed with the current culture, so the decimal separator follows GetDecimalSeparator.
-        if (!Double.TryParse(f2, out var num))
+        if (!Double.TryParse(f2, out var number))
             return 0;
 
-        return ConvertFloatToDbUnits64(num, unit);
+        return ConvertFloatToDbUnits64(number, unit);
     }
     
     private static int ConvertFloatToDbUnits64(double parsedNumber, TAllegroUnits convertedUnit)
