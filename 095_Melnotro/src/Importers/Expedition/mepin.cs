@@ -2017,8 +2017,8 @@ namespace Melnotro.Importers.Expedition {
                 localLocation = new RT_PCB.TCoordPoint();
                 RT_PCB.TCoordPoint localOrigin;
                 localOrigin = new RT_PCB.TCoordPoint();
-                RT_PCB.IPCB_Primitive[] array = null;
-                Array.Resize(ref array, 0);
+                RT_PCB.IPCB_Primitive[] result = null;
+                Array.Resize(ref result, 0);
                 // Donut creation changes the shared contour maker's arc resolution, so the current
                 // value is saved here and restored in finally.
                 curArcRes = PCB.GlobalVars.PCBServer.PCBContourMaker().GetState_ArcResolution();
@@ -2045,11 +2045,11 @@ namespace Melnotro.Importers.Expedition {
                             CreateRegularPadOnLayer(localTempPrims);
                             break;
                     }
-                    array = localTempPrims.ToArray();
+                    result = localTempPrims.ToArray();
                 } finally {
                     PCB.GlobalVars.PCBServer.PCBContourMaker().SetState_ArcResolution(curArcRes);
                 }
-                return array;
+                return result;
             }
 
             /// <summary>
