@@ -59,18 +59,18 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     // GetNet(0) cannot fail here because the branch above runs only when at least
                     // one net exists. Net 0 seeds both the master list and the default-rule
                     // candidate.
-                    TAllegroNet net1 = connectivity.GetNet(0);                                                                       // Get Net 0 Width/Impedance Rule
+                    TAllegroNet currentNet = connectivity.GetNet(0);                                                                       // Get Net 0 Width/Impedance Rule
                     RulesTranslator.TAllegroWidthRule workingWidthRule = new RulesTranslator.TAllegroWidthRule();
-                    workingWidthRule.FMinWidth = net1.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
-                    workingWidthRule.FAvgWidth = net1.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
-                    workingWidthRule.FMinImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
-                    workingWidthRule.FAvgImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
-                    workingWidthRule.FMaxImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
-                    workingWidthRule.FNets.Add(net1.Name);
+                    workingWidthRule.FMinWidth = currentNet.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
+                    workingWidthRule.FAvgWidth = currentNet.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
+                    workingWidthRule.FMinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
+                    workingWidthRule.FAvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                    workingWidthRule.FMaxImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
+                    workingWidthRule.FNets.Add(currentNet.Name);
                     // The default-rule candidate starts as the first net's rule. It is replaced
                     // only by a set with strictly more nets, so on a tie the set found earliest
                     // stays the default.
-                    RulesTranslator.TAllegroWidthRule widthWorkingWidthRule = workingWidthRule;
+                    RulesTranslator.TAllegroWidthRule defaultWidthRule = workingWidthRule;
                     // Nets share a width rule only when all five rule strings match exactly, empty
                     // ones included. For example, a net with min width 5, average width 6 and no
                     // impedance values gets the key "5,6,,,".
@@ -84,12 +84,12 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     widthRuleList.Add(key, workingWidthRule);
                     for (int nn = 1, idx = connectivity.GetNetsCount(); nn < idx; nn++)
                     {
-                        net1 = connectivity.GetNet(nn);
-                        var MinWidth = net1.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
-                        var AvgWidth = net1.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
-                        var MinImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
-                        var AvgImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
-                        var MaxImp = net1.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
+                        currentNet = connectivity.GetNet(nn);
+                        var MinWidth = currentNet.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
+                        var AvgWidth = currentNet.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
+                        var MinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
+                        var AvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                        var MaxImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
                         key = string.Join(",",
                         MinWidth,
                         AvgWidth,
@@ -99,11 +99,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         );
                         // A hit returns the same rule object that is stored in the list, so adding
                         // the net name here updates the stored entry in place.
-                        var tmpWidthRule = widthRuleList.FindValueByKey(key);
-                        if (tmpWidthRule != null)
+                        var storedWidthRule = widthRuleList.FindValueByKey(key);
+                        if (storedWidthRule != null)
                         {
-                            workingWidthRule = tmpWidthRule;
-                            workingWidthRule.FNets.Add(net1.Name);
+                            workingWidthRule = storedWidthRule;
+                            workingWidthRule.FNets.Add(currentNet.Name);
                         }
                         else
                         {
@@ -113,7 +113,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             workingWidthRule.FMinImp = MinImp;
                             workingWidthRule.FAvgImp = AvgImp;
                             workingWidthRule.FMaxImp = MaxImp;
-                            workingWidthRule.FNets.Add(net1.Name);
+                            workingWidthRule.FNets.Add(currentNet.Name);
                             widthRuleList.Add(key, workingWidthRule);
                         }
                     }
@@ -122,14 +122,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     for (int i = 0; i < totalWidthRuleCount; i++)
                     {
                         workingWidthRule = widthRuleList[i].Value;
-                        if (workingWidthRule.FNets.Count > widthWorkingWidthRule.FNets.Count)
-                            widthWorkingWidthRule = workingWidthRule;
+                        if (workingWidthRule.FNets.Count > defaultWidthRule.FNets.Count)
+                            defaultWidthRule = workingWidthRule;
                     }
                     // The set shared by the most nets becomes the board default. Only the other
                     // sets get scoped rules, which keeps the number of rules small.
-                    AddDefaultWidthRule(widthWorkingWidthRule);
+                    AddDefaultWidthRule(defaultWidthRule);
 
-                    //Create Width Constraint for all nets != widthWorkingWidthRule
+                    //Create Width Constraint for all nets != defaultWidthRule
                     int totalAddedWidthRuleCount = widthRuleList.Count;
                     for (int i = 0; i < totalAddedWidthRuleCount; i++)
                     {
@@ -137,7 +137,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         // This compares references, not contents. That works because each key maps
                         // to exactly one rule object and the default was taken from that same
                         // list.
-                        if (!ReferenceEquals(workingWidthRule, widthWorkingWidthRule))
+                        if (!ReferenceEquals(workingWidthRule, defaultWidthRule))
                             AddWidthRule(workingWidthRule);
                     }
 
@@ -160,7 +160,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     // non-empty. If any one is missing, the rule falls back to widths.
                     if (widthRule.FAvgImp.Length > 0 && widthRule.FMinImp.Length > 0 && widthRule.FMaxImp.Length > 0) isDri = true;
 
-                    //Create Width Constraint for all nets != widthWorkingWidthRule
+                    //Create Width Constraint for all nets != defaultWidthRule
                     string strRuleName = "Net_Width";
                     if (PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_MaxMinWidth) is IPCB_MaxMinWidthConstraint iParallelRule)
                     {
