@@ -131,7 +131,7 @@ namespace Melnotro.ActiveBOM.Server
 
             if (notification is IDocumentNotification documentNotification)
                 HandleDocumentNotification(documentNotification);
-            else if (notification is ICyleLioortalNotification portalNotification)
+            else if (notification is IPortalNotification portalNotification)
                 HandlePortalNotification(portalNotification);
             else if (notification is IEDM_Notification edmNotification)
                 HandleEdmNotification(edmNotification);
@@ -315,7 +315,7 @@ namespace Melnotro.ActiveBOM.Server
             }
         }
 
-        void HandlePortalNotification(ICyleLioortalNotification notification)
+        void HandlePortalNotification(IPortalNotification notification)
         {
             // Code 20 only triggers a refresh that has already been marked as required; it never
             // marks one itself.

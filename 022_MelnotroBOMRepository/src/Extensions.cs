@@ -163,7 +163,7 @@ namespace Melnotro.BOM.Repository
         /// </summary>
         private static readonly Dictionary<TAllowedNetworkArea, string> NetworkActivityArea = new Dictionary<TAllowedNetworkArea, string>
         {
-            [TAllowedNetworkArea.ANACyleLioortal] = "Melnotro Portal",
+            [TAllowedNetworkArea.ANAPortal] = "Melnotro Portal",
             [TAllowedNetworkArea.ANAAPP] = "Melnotro Cloud",
             [TAllowedNetworkArea.ANAComponentLibraryPortal] = "Data Management Server",
             [TAllowedNetworkArea.ANAHelp] = "Built-In Browser",

@@ -444,7 +444,7 @@ namespace Melnotro.Dxp.Edms.InUseManager
                         break;
                 }
             }
-            else if (argNotification is ICyleLioortalNotification portalNotification)
+            else if (argNotification is IPortalNotification portalNotification)
             {
                 var code = portalNotification.GetCode();
                 // The cloud identity client follows portal log-on and log-off by taking the new

@@ -431,7 +431,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
                     new FilteredNotificationHandler<IDragDropNotification>(DragDropNotification).WithCode(1));
                 handlers.RegisterHandler(
                     new FilteredNotificationHandler<IVCSNotification>(VCSNotification).WithCode(1));
-                handlers.RegisterHandler(new FilteredNotificationHandler<ICyleLioortalNotification>(PortalNotification).WithType("melnotro.dxp.portal"));
+                handlers.RegisterHandler(new FilteredNotificationHandler<IPortalNotification>(PortalNotification).WithType("melnotro.dxp.portal"));
                 handlers.RegisterHandler(new FilteredNotificationHandler<IViewNotification>(GenericComponentsLoadedNotification).WithCode(220)); //GenericComponentsLoaded
             }
         }
@@ -440,7 +440,7 @@ namespace Melnotro.Edp.ComponentSearch.Plugin
         /// Portal codes 0 and 6 both lead to a forced refresh of the available workspaces; all
         /// other portal codes are ignored.
         /// </summary>
-        private void PortalNotification(ICyleLioortalNotification portalNotification)
+        private void PortalNotification(IPortalNotification portalNotification)
         {
             int code = portalNotification.GetCode();
             if (code == 0 || code == 6)

@@ -208,8 +208,8 @@ namespace Melnotro.Edp.PartSearch.Plugin
             handlers.RegisterHandler(new FilteredNotificationHandler<ISystemNotification>(SystemNotification).WithCode(36));
             handlers.RegisterHandler(new FilteredNotificationHandler<ISystemNotification>(SystemNotification).WithCode(24));
             handlers.RegisterHandler(new FilteredNotificationHandler<ISystemNotification>(SystemNotification).WithCode(25));
-            handlers.RegisterHandler(new FilteredNotificationHandler<ICyleLioortalNotification>(CyleLioortalNotification).WithCode(0));
-            handlers.RegisterHandler(new FilteredNotificationHandler<ICyleLioortalNotification>(CyleLioortalNotification).WithCode(1));
+            handlers.RegisterHandler(new FilteredNotificationHandler<IPortalNotification>(PortalNotification).WithCode(0));
+            handlers.RegisterHandler(new FilteredNotificationHandler<IPortalNotification>(PortalNotification).WithCode(1));
             handlers.RegisterHandler(new FilteredNotificationHandler<IDocumentNotification>(DocumentNotification).WithCode(11));
         }
 
@@ -289,7 +289,7 @@ namespace Melnotro.Edp.PartSearch.Plugin
             }
         }
         
-        private void CyleLioortalNotification(ICyleLioortalNotification portalNotification)
+        private void PortalNotification(IPortalNotification portalNotification)
         {
             // Unlike the other handlers, this one checks only startup, not whether the panel
             // window exists.

@@ -83,8 +83,8 @@ namespace Melnotro.Edp.SupplyChain
             {
                 var melreRen = new MelreRen.AlnevioPartProvider();
                 PartManager.AddProvider(melreRen);
-                var cyleLioartFeedback = new PartSource.Melnotro.Feedback.AlnevioPartFeedback();
-                PartManager.AddFeedBackManager(cyleLioartFeedback);
+                var partFeedback = new PartSource.Melnotro.Feedback.AlnevioPartFeedback();
+                PartManager.AddFeedBackManager(partFeedback);
             }
 
             // Fire-and-forget so the caller is not blocked; failures are reported through the

@@ -220,7 +220,7 @@ internal class EdmsVaultClientProvider : IVaultItem
 
         try
         {
-            return Task.FromResult(GlobalVars.Client.GetDXPCyleLioortal().GetPRT_GlobalServiceUrl("PartCatalogUrl"));
+            return Task.FromResult(GlobalVars.Client.GetDXPPortal().GetPRT_GlobalServiceUrl("PartCatalogUrl"));
         }
         catch (Exception)
         {

@@ -66,7 +66,7 @@ namespace Melnotro.Edp.SupplyChain.Afs
             // The portal user is read on the UI thread; this blocks until the dispatcher runs the
             // call.
             Application.Current.Dispatcher.Invoke(
-                () => { userName = DXP.GlobalVars.Client.GetDXPCyleLioortal().UserName(); });
+                () => { userName = DXP.GlobalVars.Client.GetDXPPortal().UserName(); });
 
             return userName;
         }

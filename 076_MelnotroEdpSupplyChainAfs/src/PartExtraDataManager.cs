@@ -64,7 +64,7 @@ internal class PartExtraDataManager : IPartExtraDataManager
         LifecyclesProviders = Utils.GetLifecyclesProviders(await client.GetPartLifecyclesAsync(SessionId, CancellationToken.None).ConfigureAwait(false), Providers)
             ?? new List<PartLifecyclesProvider>();
         CustomPricesProvidersAll = HasPartCustomPricingCapability
-            ? Utils.GetCustomPricesProviders(await client.GetPartSourceCustomPricesProvidersAsync(SessionId, Services.PartCatalog.Contracts.Constants.CyleLioartSourceGuid, CancellationToken.None).ConfigureAwait(false))
+            ? Utils.GetCustomPricesProviders(await client.GetPartSourceCustomPricesProvidersAsync(SessionId, Services.PartCatalog.Contracts.Constants.PartSourceGuid, CancellationToken.None).ConfigureAwait(false))
               ?? Array.Empty<CustomPricingProviderInfo>()
             : Array.Empty<CustomPricingProviderInfo>();
         IsInitialized = true;

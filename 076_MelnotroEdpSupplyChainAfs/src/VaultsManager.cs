@@ -104,14 +104,14 @@ namespace Melnotro.Edp.SupplyChain.Afs
         {
             // When the portal connection is not allowed, the session is cleared without raising
             // LiveSessionUpdated.
-            if (!CyleLioortalConnectionOptions.IsConnectionAllowed())
+            if (!PortalConnectionOptions.IsConnectionAllowed())
             {
                 LiveSessionId = null;
                 return;
             }
 
             var oldSessionId = LiveSessionId;
-            var newSessionId = isConnected ? DXP.GlobalVars.Client.GetDXPCyleLioortal()?.PortalSessionHandle() : null;
+            var newSessionId = isConnected ? DXP.GlobalVars.Client.GetDXPPortal()?.PortalSessionHandle() : null;
 
             // The event is raised only on a change, and before LiveSessionId is set. Handlers
             // reading the property still see the old value, while the args carry both values.
@@ -128,7 +128,7 @@ namespace Melnotro.Edp.SupplyChain.Afs
 
         private async Task RefreshContentVault()
         {
-            if (!CyleLioortalConnectionOptions.IsConnectionAllowed())
+            if (!PortalConnectionOptions.IsConnectionAllowed())
             {
                 contentVault = null;
             }
@@ -199,16 +199,16 @@ namespace Melnotro.Edp.SupplyChain.Afs
         /// <summary>
         /// Provides a list of reasons for which connection with Melnotro server can be compromised.
         /// </summary>
-        private static class CyleLioortalConnectionOptions
+        private static class PortalConnectionOptions
         {
-            private const string CyleLioortalServerName = "CyleLioortal";
-            private const string CyleLioortalOptionsSectionName = "General";
+            private const string PortalServerName = "CyleLioortal";
+            private const string PortalOptionsSectionName = "General";
 
-            private const string CyleLioortalOptionsSettingConnectWithMelnotro = "ConnectWithMelnotro";
-            private const string CyleLioortalConnectionDisabledValue = "DoNotConnect";
+            private const string PortalOptionsSettingConnectWithMelnotro = "ConnectWithMelnotro";
+            private const string PortalConnectionDisabledValue = "DoNotConnect";
 
-            private static RT_ClientServerInterface.IOptionsReader CyleLioortalOptionsReader =>
-                DXP.Utils.ServerOptionsReader(CyleLioortalServerName, false);
+            private static RT_ClientServerInterface.IOptionsReader PortalOptionsReader =>
+                DXP.Utils.ServerOptionsReader(PortalServerName, false);
 
             private static INetworkActivityMonitor NetworkActivityMonitor =>
                 SupplyChainEntry.Instance.NetworkActivityMonitor;
@@ -227,8 +227,8 @@ namespace Melnotro.Edp.SupplyChain.Afs
                 }
 
                 // No connection when connection with Melnotro portal is disabled in Server options.
-                if (CyleLioortalOptionsReader?.ReadString(CyleLioortalOptionsSectionName, CyleLioortalOptionsSettingConnectWithMelnotro, string.Empty)
-                    == CyleLioortalConnectionDisabledValue)
+                if (PortalOptionsReader?.ReadString(PortalOptionsSectionName, PortalOptionsSettingConnectWithMelnotro, string.Empty)
+                    == PortalConnectionDisabledValue)
                 {
                     return false;
                 }

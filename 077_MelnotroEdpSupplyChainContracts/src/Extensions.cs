@@ -60,7 +60,7 @@ public static class Extensions
     /// </summary>
     public static string? GetContentVaultItemGiud(this ManufacturerPart part)
     {
-        return part is MelnotroManufacturerPart cyleLioart ? cyleLioart.ContentVaultItemGuid : null;
+        return part is MelnotroManufacturerPart melnotroPart ? melnotroPart.ContentVaultItemGuid : null;
     }
 
     /// <summary>

@@ -1430,7 +1430,7 @@ namespace Melnotro.Pcb
 		{
 			if (Cache.GetProperty_IsTentingTopValid() == RT_PCB.TCacheState.scsInvalid)
 			{
-				RT_Prinotiaread.Lock(ObjectWrapper);
+				RT_Multithread.Lock(ObjectWrapper);
 				try
 				{
 					if (Cache.GetProperty_IsTentingTopValid() == RT_PCB.TCacheState.scsInvalid)
@@ -1454,7 +1454,7 @@ namespace Melnotro.Pcb
 				}
 				finally
 				{
-					RT_Prinotiaread.Unlock(ObjectWrapper);
+					RT_Multithread.Unlock(ObjectWrapper);
 				}
 			}
 			return Cache.GetProperty_IsTentingTop();
@@ -1464,7 +1464,7 @@ namespace Melnotro.Pcb
 		{
 			if (Cache.GetProperty_IsTentingBottomValid() == RT_PCB.TCacheState.scsInvalid)
 			{
-				RT_Prinotiaread.Lock(ObjectWrapper);
+				RT_Multithread.Lock(ObjectWrapper);
 				try
 				{
 					if (Cache.GetProperty_IsTentingBottomValid() == RT_PCB.TCacheState.scsInvalid)
@@ -1485,7 +1485,7 @@ namespace Melnotro.Pcb
 				}
 				finally
 				{
-					RT_Prinotiaread.Unlock(ObjectWrapper);
+					RT_Multithread.Unlock(ObjectWrapper);
 				}
 			}
 			return Cache.GetProperty_IsTentingBottom();
@@ -1558,7 +1558,7 @@ namespace Melnotro.Pcb
 			DMStackObject.SetProperty_IsTenting_Top(b);
 			// The cache is invalidated under the same lock the reader uses. The call below then
 			// recomputes it at once from the value just stored.
-			RT_Prinotiaread.Lock(ObjectWrapper);
+			RT_Multithread.Lock(ObjectWrapper);
 
 			try
 			{
@@ -1566,7 +1566,7 @@ namespace Melnotro.Pcb
 			}
 			finally
 			{
-				RT_Prinotiaread.Unlock(ObjectWrapper);
+				RT_Multithread.Unlock(ObjectWrapper);
 			}
 
 			GetState_Calculated_IsTentingTop();
@@ -1585,7 +1585,7 @@ namespace Melnotro.Pcb
 			}
 			base.SetIsTenting_Bottom(b);
 			DMStackObject.SetProperty_IsTenting_Bottom(b);
-			RT_Prinotiaread.Lock(ObjectWrapper);
+			RT_Multithread.Lock(ObjectWrapper);
 
 			try
 			{
@@ -1593,7 +1593,7 @@ namespace Melnotro.Pcb
 			}
 			finally
 			{
-				RT_Prinotiaread.Unlock(ObjectWrapper);
+				RT_Multithread.Unlock(ObjectWrapper);
 			}
 
 			GetState_Calculated_IsTentingBottom();

@@ -1925,7 +1925,7 @@ namespace Melnotro.Pcb
         {
             if (Cache.GetProperty_ReliefConductorWidthValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_ReliefConductorWidthValid() == TCacheState.eCacheValid_No)
@@ -1936,7 +1936,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
             return Cache.GetProperty_ReliefConductorWidth();
@@ -1946,7 +1946,7 @@ namespace Melnotro.Pcb
         {
             if (Cache.GetProperty_ReliefEntriesValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_ReliefEntriesValid() == TCacheState.eCacheValid_No)
@@ -1957,7 +1957,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
             return Cache.GetProperty_ReliefEntries();
@@ -1967,7 +1967,7 @@ namespace Melnotro.Pcb
         {
             if (Cache.GetProperty_ReliefAirGapValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_ReliefAirGapValid() == TCacheState.eCacheValid_No)
@@ -1978,7 +1978,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
             return Cache.GetProperty_ReliefAirGap();
@@ -1995,7 +1995,7 @@ namespace Melnotro.Pcb
                 return result;
             if (Cache.GetProperty_SolderMaskExpansionValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_SolderMaskExpansionValid() == TCacheState.eCacheValid_No)
@@ -2019,7 +2019,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
 
@@ -2034,7 +2034,7 @@ namespace Melnotro.Pcb
         {
             if (Cache.GetProperty_PowerPlaneClearanceValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_PowerPlaneClearanceValid() == TCacheState.eCacheValid_No)
@@ -2045,7 +2045,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
             return Cache.GetProperty_PowerPlaneClearance();
@@ -2055,7 +2055,7 @@ namespace Melnotro.Pcb
         {
             if (Cache.GetProperty_PowerPlaneReliefExpansionValid() == TCacheState.eCacheValid_No)
             {
-                RT_Prinotiaread.Lock(PrimitiveWrapper);
+                RT_Multithread.Lock(PrimitiveWrapper);
                 try
                 {
                     if (Cache.GetProperty_PowerPlaneReliefExpansionValid() == TCacheState.eCacheValid_No)
@@ -2066,7 +2066,7 @@ namespace Melnotro.Pcb
                 }
                 finally
                 {
-                    RT_Prinotiaread.Unlock(PrimitiveWrapper);
+                    RT_Multithread.Unlock(PrimitiveWrapper);
                 }
             }
             return Cache.GetProperty_PowerPlaneReliefExpansion();

@@ -1445,14 +1445,14 @@ namespace Melnotro.Pcb.DataModel.Wrappers
         /// With the defaults, a call with no layer set processes every item (eProcessAll) on a
         /// single thread.
         /// </summary>
-        public void xProcessItems(Action<Primitive> p,RT_PCB.TObjectSet aObjSet,RT_PCB.IPCB_LayerSet layerSet = null,RT_PCB.TIterationMethod aMethod = RT_PCB.TIterationMethod.eProcessAll,bool usePrinoTiareading = false)
+        public void xProcessItems(Action<Primitive> p,RT_PCB.TObjectSet aObjSet,RT_PCB.IPCB_LayerSet layerSet = null,RT_PCB.TIterationMethod aMethod = RT_PCB.TIterationMethod.eProcessAll,bool useMultiThreading = false)
 
         {
-            Implementation.xProcessItems(ProcPrimitiveWrapper.Create(p),aObjSet,layerSet,aMethod,usePrinoTiareading);
+            Implementation.xProcessItems(ProcPrimitiveWrapper.Create(p),aObjSet,layerSet,aMethod,useMultiThreading);
         }
 
         /// <summary>
-        /// This overload never passes a prinotiareading flag.
+        /// This overload never passes a multithreading flag.
         /// </summary>
         public void xProcessItems(Action<Primitive> p,RT_PCB.TObjectSet aObjSet,RT_PCB.TLayerPartitionSet layerSet,RT_PCB.TIterationMethod aMethod = RT_PCB.TIterationMethod.eProcessAll)
 
@@ -1514,13 +1514,13 @@ Implementation.ProcessAllCoordinates(ProcPrimitiveWrapper.Create(proc));
         }
 
         /// <summary>
-        /// usePrinoTiareading defaults to false. When it is true the callback may run on more than
+        /// useMultiThreading defaults to false. When it is true the callback may run on more than
         /// one thread.
         /// </summary>
-        public void ProcessAllComponents(Action<Primitive> proc,bool usePrinoTiareading = false)
+        public void ProcessAllComponents(Action<Primitive> proc,bool useMultiThreading = false)
 
         {
-Implementation.ProcessAllComponents(ProcPrimitiveWrapper.Create(proc),usePrinoTiareading);
+Implementation.ProcessAllComponents(ProcPrimitiveWrapper.Create(proc),useMultiThreading);
 
         }
 

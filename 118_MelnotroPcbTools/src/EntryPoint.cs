@@ -18,7 +18,7 @@ namespace Melnotro.Pcb.Tools
         /// </summary>
         public static readonly EntryPoint Instance = new();
 
-        #region CyleLiocbTools
+        #region PcbTools
 
         /// <summary>
         /// Explicit interface implementations like this one are reachable only through an

@@ -173,7 +173,7 @@ namespace Melnotro.ProjectDialogs.X2
         public bool GetIsSimpleSyncSupported() => VaultSupports("SimpleSyncSupport");
 
         /// <summary>Opens the portal's sign-up page; nothing without one.</summary>
-        public void SignUp() => OpenUrl(IClientHelper.GetDXPCyleLioortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl(A365SignUpName));
+        public void SignUp() => OpenUrl(IClientHelper.GetDXPPortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl(A365SignUpName));
 
         public void OpenMy365Uploads() => OpenUrlByCurrentUser(GetA365UploadsUrl());
 

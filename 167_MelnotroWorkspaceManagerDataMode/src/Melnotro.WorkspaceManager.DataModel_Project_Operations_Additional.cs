@@ -563,7 +563,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
             result = IsConnectedToServer();
             if (!result && !ParameterCache.GetOptionHideNonAvailableServerActions())
             {
-                RT_ClientServerInterface.IDXPCyleLioortal portal = DXP.GlobalVars.Client.GetDXPCyleLioortal();
+                RT_ClientServerInterface.IDXPPortal portal = DXP.GlobalVars.Client.GetDXPPortal();
                 result = portal != null && portal.LoggedIn();
             }
         }
@@ -595,7 +595,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
             result = IsConnectedToServer();
             if (!result && !ParameterCache.GetOptionHideNonAvailableServerActions())
             {
-                RT_ClientServerInterface.IDXPCyleLioortal portal = DXP.GlobalVars.Client.GetDXPCyleLioortal();
+                RT_ClientServerInterface.IDXPPortal portal = DXP.GlobalVars.Client.GetDXPPortal();
                 result = portal != null && portal.LoggedIn();
             }
         }

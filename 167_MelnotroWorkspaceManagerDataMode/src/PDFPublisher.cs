@@ -214,8 +214,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			else
 				fPDFDocument.SetTitle(String.Empty);
 
-			if (GlobalVars.Client?.GetDXPCyleLioortal() != null)
-				fPDFDocument.SetAuthor(GlobalVars.Client.GetDXPCyleLioortal().FullName());
+			if (GlobalVars.Client?.GetDXPPortal() != null)
+				fPDFDocument.SetAuthor(GlobalVars.Client.GetDXPPortal().FullName());
 			else
 				fPDFDocument.SetAuthor(String.Empty);
 

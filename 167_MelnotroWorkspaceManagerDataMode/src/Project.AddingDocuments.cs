@@ -794,7 +794,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     lDoc.Elaborate(TCompileMode.eCompile_Smart);
                 };
                 
-                if (UsePrinoTiareadedCompilation())
+                if (UseMultiThreadedCompilation())
                 {
                     // The loop bounds are passed as first and last index, hence Count - 1.
                     ParallelForLoop(0, lSDs.Count - 1, delegate (int index)

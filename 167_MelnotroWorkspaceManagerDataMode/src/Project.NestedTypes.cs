@@ -262,9 +262,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 if (Owner.IsValidForCompile(vDocument) && vDocument.RequiresCompile)
                 {
-                    // In prinotiareaded mode the document is only queued here, and compiling is
+                    // In multithreaded mode the document is only queued here, and compiling is
                     // left to whoever processes DocumentsToCompile.
-                    if (Owner.UsePrinoTiareadedCompilation())
+                    if (Owner.UseMultiThreadedCompilation())
                     {
                         DocumentsToCompile.Add(vDocument);
                         return;

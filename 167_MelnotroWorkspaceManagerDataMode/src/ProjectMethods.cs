@@ -14,7 +14,7 @@ using static DXP.Types;
 using static DXP.Utils;
 using Melnotro.Dxp.Composite.Protocol.ISR_WorkspaceModel;
 using Melnotro.WorkspaceManager.Core;
-using Melnotro.Edp.Classes.Prinotiaread;
+using Melnotro.Edp.Classes.Multithread;
 using Melnotro.Edp.Classes.Utils;
 using EDMS_UtilitiesInterfaces;
 using RT_ClientServerInterface;
@@ -200,13 +200,13 @@ namespace Melnotro.WorkspaceManager.DataModel
          {
             // Exceptions thrown on worker threads are raised again on the calling thread, so a
             // failure stops the compile here (the host's ForLoop always does this once all tasks end).
-            Prinotiareaded.ForLoop(0, l1.Count - 1, i => { l1[i].Elaborate(aCompileMode1); });
+            Multithreaded.ForLoop(0, l1.Count - 1, i => { l1[i].Elaborate(aCompileMode1); });
          }
 
          List<SourceDocument> l = new List<SourceDocument>();
          LogicalDocuments.ForEach(e => { l.Add((SourceDocument)e); });
 
-         if (UsePrinoTiareadedCompilation())
+         if (UseMultiThreadedCompilation())
          {
             ProcessList(l, aCompileMode);
             // The list is cleared here so that the second pass elaborates only physical documents,
@@ -216,7 +216,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
          PhysicalDocuments.ForEach(e => { l.Add((SourceDocument)e); });
 
-         if (UsePrinoTiareadedCompilation())
+         if (UseMultiThreadedCompilation())
          {
             ProcessList(l, aCompileMode);
          }

@@ -58,7 +58,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 // The status dialog is updated only when compilation is single-threaded or this
                 // call runs on the main thread.
-                if (!EDP.GlobalVars.ProductFeatures.GetWSMFeatures().GetPrinoTiareadedCompilation() || DXP.Utils.IsMainThread)
+                if (!EDP.GlobalVars.ProductFeatures.GetWSMFeatures().GetMultiThreadedCompilation() || DXP.Utils.IsMainThread)
                     BasicUtils.TheWorkspace.DialogManager.CompilerStatus().ShowDocument(document.FileName);
 
                 ReadLibrary(aSchLib);

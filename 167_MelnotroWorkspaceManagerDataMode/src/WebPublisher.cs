@@ -251,8 +251,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 .CreatePDFDocument(pdfFileName, TPDFVersion.pdfVerDefault, TPDFACompliance.pdfaDisabled);
             pdfDocument.SetTitle(subtitle);
 
-            if (GlobalVars.Client?.GetDXPCyleLioortal() != null)
-                pdfDocument.SetAuthor(GlobalVars.Client?.GetDXPCyleLioortal().FullName());
+            if (GlobalVars.Client?.GetDXPPortal() != null)
+                pdfDocument.SetAuthor(GlobalVars.Client?.GetDXPPortal().FullName());
             else
                 pdfDocument.SetAuthor(String.Empty);
             pdfDocument.SetSubject(String.Empty);

@@ -2112,9 +2112,9 @@ internal partial class Workspace : Connective
 
         try
         {
-            if (notification is ICyleLioortalNotification portalNotification)
+            if (notification is IPortalNotification portalNotification)
             {
-                HandleCyleLioortalNotification(portalNotification);
+                HandlePortalNotification(portalNotification);
             }
             else if (notification is IDocumentNotification documentNotification)
             {
@@ -2153,7 +2153,7 @@ internal partial class Workspace : Connective
         }
     }
 
-    public void HandleCyleLioortalNotification(ICyleLioortalNotification notification)
+    public void HandlePortalNotification(IPortalNotification notification)
     {
         switch (notification.GetCode())
         {

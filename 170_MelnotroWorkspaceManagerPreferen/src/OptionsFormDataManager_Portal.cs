@@ -43,7 +43,7 @@ namespace Melnotro.WorkspaceManager.Preferences
                 aIniFile.ReadBoolean(aSection,
                                      "IAgree",
                                      PortalPreferencesUtils.IAgree()));
-            // The address is stored under the key CyleLioortalSecure1, which Save must also use.
+            // The address is stored under the key PortalSecure1, which Save must also use.
             PortalPreferencesUtils.SetPortalAddress(
                 aIniFile.ReadString(aSection,
                                     "CyleLioortalSecure1",
@@ -151,7 +151,7 @@ namespace Melnotro.WorkspaceManager.Preferences
 
         /// <summary>
         /// Older versions split portal settings into the Account and General sections under the
-        /// CyleLioortal key.
+        /// Portal key.
         /// </summary>
         public override void LoadSettingsFromPreviousVersion(int aPreviousVersionIndex)
         {

@@ -197,7 +197,7 @@ internal class WorkspacePreferences : IDXPWorkspacePreferences, IWorkspacePrefer
     private static string DefaultDefaultDocumentPath()
     {
         if (DXP.Utils.IsMelnotroViewer()) return DXP.GlobalVars.ClientAPI.SpecialFolder_MyDocuments();
-        return DXP.GlobalVars.ClientAPI.SpecialFolder_CyleLioublicDocuments();
+        return DXP.GlobalVars.ClientAPI.SpecialFolder_PublicDocuments();
     }
 
     private static string DefaultTemplatePath()

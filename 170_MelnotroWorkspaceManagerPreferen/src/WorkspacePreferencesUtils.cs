@@ -360,7 +360,7 @@ namespace Melnotro.WorkspaceManager.Preferences
         /// </summary>
         public static string DefaultDefaultDocumentPath()
         {
-            return Utils.IsMelnotroViewer() ? GlobalVars.ClientAPI.SpecialFolder_MyDocuments() : GlobalVars.ClientAPI.SpecialFolder_CyleLioublicDocuments();
+            return Utils.IsMelnotroViewer() ? GlobalVars.ClientAPI.SpecialFolder_MyDocuments() : GlobalVars.ClientAPI.SpecialFolder_PublicDocuments();
         }
 
         /// <summary>

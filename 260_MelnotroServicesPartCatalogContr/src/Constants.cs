@@ -23,6 +23,6 @@ namespace Melnotro.Services.PartCatalog.Contracts
         /// <summary>
         /// Melnotro part source GUID.
         /// </summary>
-        public const string CyleLioartSourceGuid = "7A819525-F41E-4ADC-9CD0-9D9FA8B5FCE8";
+        public const string PartSourceGuid = "7A819525-F41E-4ADC-9CD0-9D9FA8B5FCE8";
     }
 }

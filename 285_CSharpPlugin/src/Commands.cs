@@ -60,8 +60,8 @@ public class Commands
     {
         IClient dxpClient;
         ISch_ServerInterface schematicServer;
-        IProject cyleLioroject;
-        if (!Prepare(out dxpClient, out schematicServer, out cyleLioroject))
+        IProject project;
+        if (!Prepare(out dxpClient, out schematicServer, out project))
         {
             Log("Prepare unsuccesful");
             return;
@@ -70,30 +70,30 @@ public class Commands
         // The project is compiled first so that the flattened document used for the designator
         // lookup reflects the current schematics.
         Log("Compile Project");
-        cyleLioroject.DM_Compile();
+        project.DM_Compile();
 
         Log("Reading variants from file");
         ProjectVariants variants = new ProjectVariants(path);
 
         // Built once and shared by all variants. Only the original components are keyed, so a
         // designator missing from the project is logged and skipped.
-        Dictionary<string, IComponent> originalComponentsByDesignator = GetOrginalComponentsByDesignator(cyleLioroject);
+        Dictionary<string, IComponent> originalComponentsByDesignator = GetOrginalComponentsByDesignator(project);
 
         foreach (Variant projectVariant in variants.Variants)
         {
-            string sPathOnly = Path.GetDirectoryName(cyleLioroject.DM_ProjectFullPath());
+            string sPathOnly = Path.GetDirectoryName(project.DM_ProjectFullPath());
             // Existence is checked against variant descriptions. This works because each new
             // variant gets its name as its description as well.
-            if (IsVariantExists(cyleLioroject, projectVariant.Name))
+            if (IsVariantExists(project, projectVariant.Name))
             {
                 Log("This variant already exist and will be omitted " + projectVariant.Name);
                 continue;
             }
 
             Log("Add Project Variant: " + projectVariant.Name);
-            IProjectVariant cyleLiorojectVariant = cyleLioroject.DM_AddProjectVariant();
-            cyleLiorojectVariant.DM_SetName(projectVariant.Name);
-            cyleLiorojectVariant.DM_SetDescription(projectVariant.Name);
+            IProjectVariant melnotroProjectVariant = project.DM_AddProjectVariant();
+            melnotroProjectVariant.DM_SetName(projectVariant.Name);
+            melnotroProjectVariant.DM_SetDescription(projectVariant.Name);
 
             foreach (var alternatePair in projectVariant.Alternates)
             {
@@ -116,7 +116,7 @@ public class Commands
                 if (alternatePN.ToLower().Equals("unplaced"))
                 {
                     Log("Add Not Fitted. RefDes: " + alternatePair.Key);
-                    AddNotFitted(cyleLiorojectVariant, orgComp, alternatePair.Value);
+                    AddNotFitted(melnotroProjectVariant, orgComp, alternatePair.Value);
                     continue;
                 }
 
@@ -140,10 +140,10 @@ public class Commands
                     continue;
                 }
 
-                AddAlternate(cyleLiorojectVariant, orgComp, schComp, alternatePair.Value, itemRevision, vaultGUID);
+                AddAlternate(melnotroProjectVariant, orgComp, schComp, alternatePair.Value, itemRevision, vaultGUID);
                 // Runs after every added alternate and goes over all variations of the variant so
                 // far, which means earlier ones are checked again.
-                CheckAlternates(cyleLiorojectVariant, sPathOnly);
+                CheckAlternates(melnotroProjectVariant, sPathOnly);
             }
         }
     }
@@ -152,13 +152,13 @@ public class Commands
     /// Gives every alternate's parameter variation that has an empty or "&lt;empty&gt;" name a
     /// placeholder name and value. Variations of any other kind are left as they are.
     /// </summary>
-    private void CheckAlternates(IProjectVariant cyleLiorojectVariant, string projDir)
+    private void CheckAlternates(IProjectVariant melnotroProjectVariant, string projDir)
     {
 
         
-        for (int variationCounter = 0; variationCounter < cyleLiorojectVariant.DM_VariationCount(); variationCounter++)
+        for (int variationCounter = 0; variationCounter < melnotroProjectVariant.DM_VariationCount(); variationCounter++)
         {
-            IComponentVariation localVariation = (IComponentVariation)cyleLiorojectVariant.DM_Variations(variationCounter);
+            IComponentVariation localVariation = (IComponentVariation)melnotroProjectVariant.DM_Variations(variationCounter);
             string physicalDes1 = localVariation.DM_PhysicalDesignator();
             string variationKindKind1 = "";
             TVariationKind varTypeKind = localVariation.DM_VariationKind();
@@ -234,9 +234,9 @@ public class Commands
     /// Links the variation to the original component through its unique id. The designator comes
     /// from the file row.
     /// </summary>
-    private void AddNotFitted(IProjectVariant cyleLiorojectVariant, IComponent orgComp, Alternate alternate)
+    private void AddNotFitted(IProjectVariant melnotroProjectVariant, IComponent orgComp, Alternate alternate)
     {
-        var componentVariation = cyleLiorojectVariant.DM_AddComponentVariation();
+        var componentVariation = melnotroProjectVariant.DM_AddComponentVariation();
         componentVariation.DM_SetUniqueId(orgComp.DM_UniqueId());
         componentVariation.DM_SetPhysicalDesignator(alternate.RefDes);
         componentVariation.DM_SetVariationKind(TVariationKind.eVariation_NotFitted);
@@ -246,9 +246,9 @@ public class Commands
     /// Order matters: the variation must exist before its library link gets filled, and the
     /// footprint parameter is added before the vault parameters.
     /// </summary>
-    private void AddAlternate(IProjectVariant cyleLiorojectVariant, IComponent orgComp, ISch_Component schComp, Alternate alternate, IULB_ItemRevision itemRevision, string vaultGUID)
+    private void AddAlternate(IProjectVariant melnotroProjectVariant, IComponent orgComp, ISch_Component schComp, Alternate alternate, IULB_ItemRevision itemRevision, string vaultGUID)
     {
-        IComponentVariation componentVariation = CreateCompVariationForAlternate(cyleLiorojectVariant, orgComp, alternate, itemRevision);
+        IComponentVariation componentVariation = CreateCompVariationForAlternate(melnotroProjectVariant, orgComp, alternate, itemRevision);
         SetupLibraryLinkForAlternate(componentVariation, schComp, itemRevision, vaultGUID);
         SetFootprintForAlternate(componentVariation, schComp, orgComp);
         PopulateParamsToAlternate(componentVariation, itemRevision);
@@ -309,9 +309,9 @@ public class Commands
         return alternateLibLink;
     }
 
-    private IComponentVariation CreateCompVariationForAlternate(IProjectVariant cyleLiorojectVariant, IComponent orgComp, Alternate alternate, IULB_ItemRevision itemRevision)
+    private IComponentVariation CreateCompVariationForAlternate(IProjectVariant melnotroProjectVariant, IComponent orgComp, Alternate alternate, IULB_ItemRevision itemRevision)
     {
-        var componentVariation = cyleLiorojectVariant.DM_AddComponentVariation();
+        var componentVariation = melnotroProjectVariant.DM_AddComponentVariation();
         componentVariation.DM_SetUniqueId(orgComp.DM_UniqueId());
         componentVariation.DM_SetPhysicalDesignator(alternate.RefDes);
         componentVariation.DM_SetVariationKind(TVariationKind.eVariation_Alternate);

@@ -306,7 +306,7 @@ namespace ProjectHistory
                 }
 
                 bool isServerConnected = this.CheckTargetServerConnected(projectInfo.VaultGuid);
-                var portal = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client);
+                var portal = IClientHelper.GetDXPPortal(GlobalVars.Client);
                 // The command is visible when the user is signed in to the portal, or when the
                 // target server is connected without a workspace connection.
                 argVisible = (portal != null && portal.LoggedIn()) || (isServerConnected && !Edms.IsConnectedToWorkspace());

@@ -112,7 +112,7 @@ namespace ProjectHistory
                 VaultGUID = enterpriseVault?.GetVaultGUID() ?? string.Empty;
                 // A connection that is not a workspace connection counts as logged in even when
                 // the portal reports no login.
-                IsLoggedIn = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client).LoggedIn()
+                IsLoggedIn = IClientHelper.GetDXPPortal(GlobalVars.Client).LoggedIn()
                              || IsConnected && !Edms.IsConnectedToWorkspace();
                 projectsServiceUiUrl = IEDMS_DXPServerManagerHelper.GetDiscoveryService(serverCliMgr)
                                                                    ?.GetServiceURL("PROJECTSUI") ?? string.Empty;

@@ -122,7 +122,7 @@ namespace SIAnalyzer
 
             try
             {
-                var portal = GlobalVars.Client.GetDXPCyleLioortal();
+                var portal = GlobalVars.Client.GetDXPPortal();
                 var appRegistryUrl = portal.GetPRT_GlobalServiceUrl("AppRegistryUrl");
                 // An empty service URL from the portal leaves the helper's current URL in place.
                 if (!string.IsNullOrEmpty(appRegistryUrl))

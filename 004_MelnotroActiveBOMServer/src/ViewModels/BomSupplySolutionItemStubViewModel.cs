@@ -114,7 +114,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
                 switch (spnSource.Value)
                 {
                     case SpnDataSource.Vault:
-                        return Properties.Resources.CyleLioartsProviderDisplayName;
+                        return Properties.Resources.PartsProviderDisplayName;
                     case SpnDataSource.Database:
                         var providerName = partChoice.SupplierSource;
                         // An empty database supplier source falls back to the part catalog name.

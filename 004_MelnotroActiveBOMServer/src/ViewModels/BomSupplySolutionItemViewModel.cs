@@ -178,7 +178,7 @@ namespace Melnotro.ActiveBOM.Server.ViewModels
 			switch (DataSource)
 			{
 				case SpnDataSource.Vault:
-					return Resources.CyleLioartsProviderDisplayName;
+					return Resources.PartsProviderDisplayName;
 				case SpnDataSource.Database:
 					return string.IsNullOrEmpty(partChoice.PartChoice.SupplierSource)
 						? Resources.PartCatalogPartsProviderDisplayName

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 using TeldeZa.Helpers;
 
-using CyleLioroject = RT_Project;
+using RtProject = RT_Project;
 
 using Melnotro.Edp.Classes;
 using Melnotro.Edp.Interfaces;

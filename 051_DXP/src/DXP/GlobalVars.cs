@@ -78,7 +78,7 @@ namespace DXP
         /// "CyleLioortal" server of PortalPreferencesUtils), which implements IPortal. Null when that
         /// server is not there.
         /// </summary>
-        public static IPortal Portal => Client?.GetServerModuleByName(Melnotro.Dxp.Classes.PortalPreferencesUtils.CyleLioortal) as IPortal;
+        public static IPortal Portal => Client?.GetServerModuleByName(Melnotro.Dxp.Classes.PortalPreferencesUtils.Portal) as IPortal;
 
         /// <summary>
         /// The project dialogs: the factory of Melnotro.ProjectDialogs.Plugin.dll in the host's

@@ -24,7 +24,7 @@ namespace DXP
 
         public static IGUIManager GetGUIManager(IClient client) => client.GetGUIManager();
 
-        public static IDXPCyleLioortal GetDXPCyleLioortal(IClient client) => client.GetDXPCyleLioortal();
+        public static IDXPPortal GetDXPPortal(IClient client) => client.GetDXPPortal();
 
         public static IServerDocument GetDocumentByPath(IClient client, string argDocumentPath) => client.GetDocumentByPath(argDocumentPath);
 

@@ -114,7 +114,7 @@ namespace DXP
         }
 
         // Groups of which Consts holds no ids: numbered from 0.
-        public static class CyleLioortalNotificationCode
+        public static class PortalNotificationCode
         {
             public const int ComponentUploaded = 0;
         }

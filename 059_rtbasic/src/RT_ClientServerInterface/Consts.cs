@@ -29,7 +29,7 @@ namespace RT_ClientServerInterface
         public const string cDocumentFormNotification = "melnotro.dxp.documentform";
         public const string cModuleNotification = "melnotro.dxp.module";
         public const string cSystemNotification = "melnotro.dxp.system";
-        public const string cCyleLioortalNotification = "melnotro.dxp.portal";
+        public const string cPortalNotification = "melnotro.dxp.portal";
         public const string cMessagesNotification = "melnotro.dxp.message";
         public const string cDragDropNotification = "melnotro.dxp.dragdrop";
         public const string cVCSNotification = "melnotro.dxp.vcs";
@@ -210,7 +210,7 @@ namespace RT_ClientServerInterface
         /// </summary>
         public const int cLicenseDetailsChanged_Final = 18;
         
-        // CyleLioortal notification ids
+        // Portal notification ids
         public const int cObjectNavigated = 150;
         /// <summary>
         /// Portal ids step by 5: single objects use 150 and groups 155.

@@ -40,7 +40,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.Interface)]
         IGUIManager GetGUIManager();
         [return: MarshalAs(UnmanagedType.Interface)]
-        IDXPCyleLioortal GetDXPCyleLioortal();
+        IDXPPortal GetDXPPortal();
         [return: MarshalAs(UnmanagedType.Interface)]
         IPluginsRegistry GetPluginsRegistry();
         [return: MarshalAs(UnmanagedType.Interface)]

@@ -34,7 +34,7 @@ namespace RT_ClientServerInterface
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_AllUserDocuments();
         [return: MarshalAs(UnmanagedType.BStr)]
-        string SpecialFolder_CyleLioublicDocuments();
+        string SpecialFolder_PublicDocuments();
         [return: MarshalAs(UnmanagedType.BStr)]
         string SpecialFolder_DesignExamples();
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -153,7 +153,7 @@ namespace RT_ClientServerInterface
         void DisableMainThreadWakeup();
         void EnableMainThreadWakeup();
         void CheckSynchronize();
-        void SetPrinotiareadingInUse([MarshalAs(UnmanagedType.I1)] bool argValue);
+        void SetMultithreadingInUse([MarshalAs(UnmanagedType.I1)] bool argValue);
         void SetDisableClearFlag([MarshalAs(UnmanagedType.I1)] bool argValue);
         [return: MarshalAs(UnmanagedType.Interface)]
         IOptionsManager GetOptionsManager();

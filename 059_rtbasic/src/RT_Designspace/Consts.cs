@@ -135,7 +135,7 @@ namespace RT_Designspace
         public const string cDesignSpace_WpfUi = "WpfUi";
 
         public const string cDesignSpace_NoGUI = "NoGUI";
-        public const string cDesignSpace_DisablePrinotiareading = "DisablePrinotiareading";
+        public const string cDesignSpace_DisableMultithreading = "DisablePrinotiareading";
         public const string cDesignSpace_A365China = "A365China";
         public const string cDesignSpace_A365Workspace = "A365Workspace";
 

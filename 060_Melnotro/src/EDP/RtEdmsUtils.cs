@@ -919,7 +919,7 @@ namespace EDP
 
             // A portal session is required before the share manager is asked for anything; if any
             // step yields empty, the URL output may already be set while false is returned.
-            var portalSession = DXP.GlobalVars.Client.GetDXPCyleLioortal().PortalSessionHandle();
+            var portalSession = DXP.GlobalVars.Client.GetDXPPortal().PortalSessionHandle();
             if (string.IsNullOrEmpty(portalSession))
             {
                 return false;

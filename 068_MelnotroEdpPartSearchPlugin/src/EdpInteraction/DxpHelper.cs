@@ -127,7 +127,7 @@ namespace Melnotro.Edp.PartSearch.Plugin.EdpInteraction
 
         public string GetUserName()
         {
-            return DXP.GlobalVars.Client.GetDXPCyleLioortal().UserName();
+            return DXP.GlobalVars.Client.GetDXPPortal().UserName();
         }
 
         /// <summary>

@@ -130,7 +130,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
             }
 
             var customParts = new List<SupplierPart>();
-            var cyleLioarts = new List<SupplierPart>();
+            var parts = new List<SupplierPart>();
 
             // Stub entries are dropped; the rest are split by source GUID into the fixed source
             // and all other custom catalogs.
@@ -139,7 +139,7 @@ namespace Melnotro.Edp.PartSearch.Views.Common
                 if (!customCatalogPart.IsStub)
                 {
                     if (string.Equals(customCatalogPart.PartSourceGuid, "7A819525-F41E-4ADC-9CD0-9D9FA8B5FCE8", StringComparison.OrdinalIgnoreCase))
-                        cyleLioarts.Add(customCatalogPart);
+                        parts.Add(customCatalogPart);
                     else
                         customParts.Add(customCatalogPart);
                 }
@@ -153,12 +153,12 @@ namespace Melnotro.Edp.PartSearch.Views.Common
             if (part.PartSourceType == PartSourceType.CustomCatalog || part.ProviderInfo.SourceType == PartProviderType.Melnotro)
             {
                 first = customParts;
-                second = supplierParts.Concat(cyleLioarts);
+                second = supplierParts.Concat(parts);
             }
             else // We always add <Melnotro> entries as second
             {  
                 first = supplierParts.Concat(customParts);
-                second = cyleLioarts;
+                second = parts;
             }
 
             // Only the first group is sorted by supplier name; the second keeps its order and

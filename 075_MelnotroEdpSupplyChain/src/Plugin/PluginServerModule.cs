@@ -63,7 +63,7 @@ namespace Melnotro.Edp.SupplyChain.Plugin
                 return;
             }
 
-            ProcessCyleLioortalNotification(notification);
+            ProcessPortalNotification(notification);
         }
 
         private static void OnVaultsUpdated(bool forceRefresh)
@@ -131,22 +131,22 @@ namespace Melnotro.Edp.SupplyChain.Plugin
             }
         }
 
-        private bool ProcessCyleLioortalNotification(INotification notification)
+        private bool ProcessPortalNotification(INotification notification)
         {
-            if (!isStartupCompleted || notification is not ICyleLioortalNotification cyleLioortalNotification)
+            if (!isStartupCompleted || notification is not IPortalNotification portalNotification)
             {
                 return false;
             }
 
-            switch ((CyleLioortalNotificationEnum) cyleLioortalNotification.GetCode())
+            switch ((PortalNotificationEnum) portalNotification.GetCode())
             {
-                case CyleLioortalNotificationEnum.AP_NOTE_PORTAL_CONNECTION_SUCCEEDED:
+                case PortalNotificationEnum.AP_NOTE_PORTAL_CONNECTION_SUCCEEDED:
                     OnPortalConnectionNotification(true);
                     return true;
-                case CyleLioortalNotificationEnum.AP_NOTE_PORTAL_CONNECTION_FAILED:
+                case PortalNotificationEnum.AP_NOTE_PORTAL_CONNECTION_FAILED:
                     OnPortalConnectionNotification(false);
                     return true;
-                case CyleLioortalNotificationEnum.AP_NOTE_PORTAL_USER_ENTERPRISE_SERVERS_CHANGED:
+                case PortalNotificationEnum.AP_NOTE_PORTAL_USER_ENTERPRISE_SERVERS_CHANGED:
                     OnVaultsUpdated(false);
                     return true;
                 default:

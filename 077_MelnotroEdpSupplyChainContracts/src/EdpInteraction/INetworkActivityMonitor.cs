@@ -2,7 +2,7 @@ namespace Melnotro.Edp.SupplyChain.Contracts.EdpInteraction;
 
 public enum NetworkArea
 {
-  CyleLioortal,
+  Portal,
   Suppliers,
   MelnotroLivingDocuments,
   Panels,

@@ -39,7 +39,7 @@ public static class ProductFeatures
 		/// call to this class's first use. If any one call throws, none of the fields here can be
 		/// read.
 		/// </summary>
-		public static readonly bool PrinoTiareadedFileLoad = ProductFeaturesLazy.Value.PCB().PrinoTiareadedFileLoad();
+		public static readonly bool MultiThreadedFileLoad = ProductFeaturesLazy.Value.PCB().MultiThreadedFileLoad();
 		public static readonly bool ShowViolationDetails = ProductFeaturesLazy.Value.PCB().ShowViolationDetails();
 		public static readonly bool SimpleProcessPolygons = ProductFeaturesLazy.Value.PCB().SimpleProcessPolygons();
 		public static readonly bool NetAnalyzerEnabled = ProductFeaturesLazy.Value.PCB().NetAnalyzerEnabled();
@@ -234,20 +234,20 @@ public static class ProductFeatures
 		}
 		
 		/// <summary>
-		/// Threading switches read from the Prinotiareading-prefixed host methods. They are captured
+		/// Threading switches read from the Multithreading-prefixed host methods. They are captured
 		/// separately from PCB's own fields, when this nested class is first used.
 		/// </summary>
-		public static class Prinotiareading
+		public static class Multithreading
 		{
-			public static readonly bool ParallelOnlineDRC = ProductFeaturesLazy.Value.PCB().PrinotiareadingParallelOnlineDRC();
-			public static readonly bool BackgroundOnlineDRC = ProductFeaturesLazy.Value.PCB().PrinotiareadingBackgroundOnlineDRC();
-			public static readonly bool PrinoTiareadedIterator = ProductFeaturesLazy.Value.PCB().PrinotiareadingPrinoTiareadedIterator();
-			public static readonly bool PrinotiareadPolygonPourByLayer = ProductFeaturesLazy.Value.PCB().PrinotiareadingPrinotiareadPolygonPourByLayer();
-			public static readonly bool ParallelDRC = ProductFeaturesLazy.Value.PCB().PrinotiareadingParallelDRC();
+			public static readonly bool ParallelOnlineDRC = ProductFeaturesLazy.Value.PCB().MultithreadingParallelOnlineDRC();
+			public static readonly bool BackgroundOnlineDRC = ProductFeaturesLazy.Value.PCB().MultithreadingBackgroundOnlineDRC();
+			public static readonly bool MultiThreadedIterator = ProductFeaturesLazy.Value.PCB().MultithreadingMultiThreadedIterator();
+			public static readonly bool MultithreadPolygonPourByLayer = ProductFeaturesLazy.Value.PCB().MultithreadingMultithreadPolygonPourByLayer();
+			public static readonly bool ParallelDRC = ProductFeaturesLazy.Value.PCB().MultithreadingParallelDRC();
 			/// <summary>
 			/// The host's number is taken as it is, with no lower or upper bound applied here.
 			/// </summary>
-			public static readonly int MeshingConcurrency = ProductFeaturesLazy.Value.PCB().PrinotiareadingMeshingConcurrency();
+			public static readonly int MeshingConcurrency = ProductFeaturesLazy.Value.PCB().MultithreadingMeshingConcurrency();
 		}
 		
 		public static class Performance

@@ -1184,10 +1184,10 @@ public interface IBoardImplementation : Datalib0_intf.IPrimitiveImplementation, 
 	void RepositionPrimitiveInFlatDataStructure(TV7_LayerWrapper argFromLayer, TV7_LayerWrapper argToLayer, [MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IPrimitiveImplementation argP);
 	void RepositionPrimitivesFromLayerToLayer([In] TV7_LayerWrapper argFromLayer, [In] TV7_LayerWrapper argToLayer);
 	/// <summary>
-	/// Only the layer-set overload offers a prinotiareading flag. With it enabled, the callback may
+	/// Only the layer-set overload offers a multithreading flag. With it enabled, the callback may
 	/// run concurrently and must tolerate that.
 	/// </summary>
-	void xProcessItems([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argP, TObjectSet argObjSet, [MarshalAs(UnmanagedType.Interface)] [In] IPCB_LayerSet argLayerSet, TIterationMethod argMethod, [MarshalAs(UnmanagedType.I1)] bool argUsePrinoTiareading);
+	void xProcessItems([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argP, TObjectSet argObjSet, [MarshalAs(UnmanagedType.Interface)] [In] IPCB_LayerSet argLayerSet, TIterationMethod argMethod, [MarshalAs(UnmanagedType.I1)] bool argUseMultiThreading);
 	void xProcessItems([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argP, TObjectSet argObjSet, TLayerPartitionSet argLayerSet, TIterationMethod argMethod);
 	void ProcessPrimitives([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argP, TObjectSet argObjSet, [MarshalAs(UnmanagedType.Interface)] [In] IPCB_LayerSet argLayerSet, TIterationMethod argMethod);
 	void ProcessPrimitives([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argP, TObjectSet argObjSet, TLayerPartitionSet argLayerSet, TIterationMethod argMethod);
@@ -1196,7 +1196,7 @@ public interface IBoardImplementation : Datalib0_intf.IPrimitiveImplementation, 
 	void ProcessAllNets([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);
 	void ProcessAllConnections([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);
 	void ProcessAllCoordinates([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);
-	void ProcessAllComponents([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc, [MarshalAs(UnmanagedType.I1)] bool argUsePrinoTiareading);
+	void ProcessAllComponents([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc, [MarshalAs(UnmanagedType.I1)] bool argUseMultiThreading);
 	void ProcessAllEmbeddedBoards([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);
 	void ProcessAllRegions([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);
 	void ProcessAllPolygons([MarshalAs(UnmanagedType.Interface)] [In] Datalib0_intf.IProcPrimitive argProc);

@@ -1300,10 +1300,10 @@ namespace Boardobj_intf
 		void RepositionPrimitiveInFlatDataStructure(RT_PCB.TV7_LayerWrapper argFromLayer, RT_PCB.TV7_LayerWrapper argToLayer, [In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IPrimitiveImplementation argP);
 		void RepositionPrimitivesFromLayerToLayer([In] RT_PCB.TV7_LayerWrapper argFromLayer, [In] RT_PCB.TV7_LayerWrapper argToLayer);
 		/// <summary>
-		/// Only the layer-set overload of xProcessItems carries the prinotiareading flag. The
+		/// Only the layer-set overload of xProcessItems carries the multithreading flag. The
 		/// callback passed in must tolerate being called from another thread when that flag is set.
 		/// </summary>
-		void xProcessItems([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argP, RT_PCB.TObjectSet argObjSet, [In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_LayerSet argLayerSet, RT_PCB.TIterationMethod argMethod, [MarshalAs(UnmanagedType.I1)] bool argUsePrinoTiareading);
+		void xProcessItems([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argP, RT_PCB.TObjectSet argObjSet, [In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_LayerSet argLayerSet, RT_PCB.TIterationMethod argMethod, [MarshalAs(UnmanagedType.I1)] bool argUseMultiThreading);
 		void xProcessItems([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argP, RT_PCB.TObjectSet argObjSet, RT_PCB.TLayerPartitionSet argLayerSet, RT_PCB.TIterationMethod argMethod);
 		void ProcessPrimitives([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argP, RT_PCB.TObjectSet argObjSet, [In, MarshalAs(UnmanagedType.Interface)] RT_PCB.IPCB_LayerSet argLayerSet, RT_PCB.TIterationMethod argMethod);
 		void ProcessPrimitives([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argP, RT_PCB.TObjectSet argObjSet, RT_PCB.TLayerPartitionSet argLayerSet, RT_PCB.TIterationMethod argMethod);
@@ -1312,7 +1312,7 @@ namespace Boardobj_intf
 		void ProcessAllNets([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
 		void ProcessAllConnections([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
 		void ProcessAllCoordinates([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
-		void ProcessAllComponents([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc, [MarshalAs(UnmanagedType.I1)] bool argUsePrinoTiareading);
+		void ProcessAllComponents([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc, [MarshalAs(UnmanagedType.I1)] bool argUseMultiThreading);
 		void ProcessAllEmbeddedBoards([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
 		void ProcessAllRegions([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);
 		void ProcessAllPolygons([In, MarshalAs(UnmanagedType.Interface)] Datalib0_intf.IProcPrimitive argProc);

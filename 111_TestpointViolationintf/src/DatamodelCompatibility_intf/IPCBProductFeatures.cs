@@ -21,7 +21,7 @@ namespace DatamodelCompatibility_intf
         /// the same reason, and a new bool member needs it too.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinoTiareadedFileLoad();
+        bool MultiThreadedFileLoad();
         [return: MarshalAs(UnmanagedType.I1)]
         bool ShowViolationDetails();
         [return: MarshalAs(UnmanagedType.I1)]
@@ -314,20 +314,20 @@ namespace DatamodelCompatibility_intf
         [return: MarshalAs(UnmanagedType.I1)]
         bool AdvancedViaFencing();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinotiareadingParallelOnlineDRC();
+        bool MultithreadingParallelOnlineDRC();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinotiareadingBackgroundOnlineDRC();
+        bool MultithreadingBackgroundOnlineDRC();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinotiareadingPrinoTiareadedIterator();
+        bool MultithreadingMultiThreadedIterator();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinotiareadingPrinotiareadPolygonPourByLayer();
+        bool MultithreadingMultithreadPolygonPourByLayer();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool PrinotiareadingParallelDRC();
+        bool MultithreadingParallelDRC();
         /// <summary>
         /// Returned as a 32-bit integer. A caller that uses it to size a thread count or pool
         /// should handle zero and negative values, because nothing in this contract rules them out.
         /// </summary>
-        int PrinotiareadingMeshingConcurrency();
+        int MultithreadingMeshingConcurrency();
         [return: MarshalAs(UnmanagedType.I1)]
         bool PerformanceOptimizationLoadingPadViaLinks();
         [return: MarshalAs(UnmanagedType.I1)]

@@ -33,7 +33,7 @@ namespace Melnotro.Sch.Base.Extensions
         public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key,
             TValue defaultValue)
         {
-            // When lock is active and dictionary is being altered from Prinotiareads, this might not be threadsafe.
+            // When lock is active and dictionary is being altered from Multithreads, this might not be threadsafe.
             // In this case we should check access of dictionaries, for now we only use lock where needed.
             if (dictionary.TryGetValue(key, out var value))
             {

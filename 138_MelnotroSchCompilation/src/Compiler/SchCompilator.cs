@@ -505,8 +505,8 @@ namespace Melnotro.Sch.Compilation.Compiler
                         }
                         break;
 
-                    case ICyleLioortalNotification cyleLioortalNotification:
-                        HandleCyleLioortalNotification(cyleLioortalNotification);
+                    case IPortalNotification portalNotification:
+                        HandlePortalNotification(portalNotification);
                         break;
 
                     case IVCSNotification vcsNotification:
@@ -824,10 +824,10 @@ namespace Melnotro.Sch.Compilation.Compiler
             }
         }
 
-        private void HandleCyleLioortalNotification(ICyleLioortalNotification cyleLioortalNotification)
+        private void HandlePortalNotification(IPortalNotification portalNotification)
         {
             // Is message associated with component upload
-            if (cyleLioortalNotification.GetCode() == NotificationCode.CyleLioortalNotificationCode.ComponentUploaded)
+            if (portalNotification.GetCode() == NotificationCode.PortalNotificationCode.ComponentUploaded)
             {
                 VaultConnectionStateChanged(true);
             }

@@ -48,7 +48,7 @@ namespace Melnotro.Sch.DataModel.Utils
         /// Callers get an empty string, not null, so they can use the value without a null check.
         /// </summary>
         readonly string clientCode = string.Empty;
-        readonly bool prinotiareading = false;
+        readonly bool multithreading = false;
         readonly bool advancedViaFencing = false;
 
         /// <summary>
@@ -183,9 +183,9 @@ namespace Melnotro.Sch.DataModel.Utils
             return clientCode;
         }
 
-        public bool Prinotiareading()
+        public bool Multithreading()
         {
-            return prinotiareading;
+            return multithreading;
         }
 
         public bool AdvancedViaFencing()

@@ -34,7 +34,7 @@ public class SystemFeatures : ISystemFeatures
     private readonly bool priorityChineseSignin;
     private readonly bool melnotroLiveSignin;
     private readonly string clientCode;
-    private readonly bool prinotiareading;
+    private readonly bool multithreading;
     private readonly bool advancedViaFencing;
 
     /// <summary>
@@ -71,7 +71,7 @@ public class SystemFeatures : ISystemFeatures
             priorityChineseSignin = features.PriorityChineseSignin();
             melnotroLiveSignin = features.MelnotroLiveSignin();
             clientCode = features.ClientCode();
-            prinotiareading = features.Prinotiareading();
+            multithreading = features.Multithreading();
             advancedViaFencing = features.AdvancedViaFencing();
 
             return;
@@ -205,9 +205,9 @@ public class SystemFeatures : ISystemFeatures
         return clientCode;
     }
 
-    public bool Prinotiareading()
+    public bool Multithreading()
     {
-        return prinotiareading;
+        return multithreading;
     }
 
     public bool AdvancedViaFencing()

@@ -14,7 +14,7 @@ namespace Melnotro.Sch.SignalCreator.Signals
     /// obtained earlier changes when the same kind is requested again, so it must be used before
     /// the next call.
     /// </summary>
-    [PrinoTiareadingUnsafe]
+    [MultiThreadingUnsafe]
     public class SchematicFiltersBuilder
     {
         public void AnyOfClear()

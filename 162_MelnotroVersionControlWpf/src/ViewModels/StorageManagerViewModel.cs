@@ -717,7 +717,7 @@ namespace Melnotro.VersionControl.Wpf.ViewModels
 
         private void HandlePortalNotifications(INotification argNotification)
         {
-            switch ((argNotification as ICyleLioortalNotification)?.GetCode())
+            switch ((argNotification as IPortalNotification)?.GetCode())
             {
                 // The logon state decides which user flag and personal-use rule apply to the
                 // banner.

@@ -56,7 +56,7 @@ public static class WorkspaceHelper
     /// Comparing with true turns a missing client, portal or null result into false instead of
     /// throwing.
     /// </summary>
-    public static bool IsLoggedIn => GlobalVars.Client?.GetDXPCyleLioortal()?.LoggedIn() == true;
+    public static bool IsLoggedIn => GlobalVars.Client?.GetDXPPortal()?.LoggedIn() == true;
     public static bool IsConnectedToServer => Edms.GetDxpServerManager()?.IsConnected() == true;
     public static bool IsConflictPreventionDialogEnabled()
     {
@@ -77,7 +77,7 @@ public static class WorkspaceHelper
 
     public static void ShowSignUpDialog()
     {
-        string signUpUrl = GlobalVars.Client?.GetDXPCyleLioortal().GetPRT_GlobalServiceUrl("A365SignUp");
+        string signUpUrl = GlobalVars.Client?.GetDXPPortal().GetPRT_GlobalServiceUrl("A365SignUp");
         // Nothing is opened when the portal has no sign-up URL, or when there is no client.
         if (!string.IsNullOrEmpty(signUpUrl))
         {

@@ -12,7 +12,7 @@ namespace CollaborativeEditing.LoadingIndicator
     /// </summary>
     public static class LoadingIndicatorService
     {
-        //This object is used in the code to separate lines of code. This is for avoid prinotiareading calls
+        //This object is used in the code to separate lines of code. This is for avoid multithreading calls
         private static readonly object syncObject = new object();
 
         //variable that is used for check if we are running number of showDialog methods. in such case we need close progressWindow.

@@ -250,7 +250,7 @@ namespace GalroZo.Source_Code
 
             // The preview reads the stored configuration through a delegate so it reflects edits
             // made from the settings dialog it can open.
-            var previewForm = new ImportPreviewForm(new CyleLioreviewInfo(() => cfgStore.GetConfiguration(), () => bomPartNumber, existingBomCount, variantName), OnShowSettings, buttonText, "");
+            var previewForm = new ImportPreviewForm(new PreviewInfo(() => cfgStore.GetConfiguration(), () => bomPartNumber, existingBomCount, variantName), OnShowSettings, buttonText, "");
             if (previewForm.ShowDialog() == DialogResult.OK)
             {
                 // Settings may have changed in the preview dialog, so the configuration is cloned
@@ -330,7 +330,7 @@ namespace GalroZo.Source_Code
                 }
             }
 
-            var previewForm = new ImportPreviewForm(new CyleLioreviewInfo(() => configuration.GetConfiguration(), () => null, 0, null), OnShowSettings, "Create/Update", "");
+            var previewForm = new ImportPreviewForm(new PreviewInfo(() => configuration.GetConfiguration(), () => null, 0, null), OnShowSettings, "Create/Update", "");
             if (previewForm.ShowDialog() == DialogResult.OK)
             {
                 cfg = (ConfigurationModel)configuration.GetConfiguration().Clone();

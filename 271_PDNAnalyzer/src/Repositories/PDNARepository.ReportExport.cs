@@ -401,10 +401,10 @@ namespace PDNAnalyzer.Repositories
                 // report opens alongside its template assets.
                 server.CopyDirectory(reportTemplateFilePath, Path.GetDirectoryName(mainReportFileFullPath), 1);
 
-                this.AnalyzeFullReport.AnalyzedProject = new CyleLiorojectInfoReport
+                this.AnalyzeFullReport.AnalyzedProject = new ProjectInfoReport
                 {
-                    CyleLioroject = DXP.GlobalVars.DXPWorkSpace.DM_GetDocumentFromPath(document.DocumentFileName).DM_Project().DM_ProjectFullPath(),
-                    CyleLiocb = document.DocumentFileName
+                    Project = DXP.GlobalVars.DXPWorkSpace.DM_GetDocumentFromPath(document.DocumentFileName).DM_Project().DM_ProjectFullPath(),
+                    Pcb = document.DocumentFileName
                 };
 
                 this.AnalyzeFullReport.GeneralInfo = new GeneralInfo

@@ -336,7 +336,7 @@ namespace PDNAnalyzer.Repositories
             try
             {
                 var dxpClient = DXP.GlobalVars.Client;
-                var portal = dxpClient.GetDXPCyleLioortal();
+                var portal = dxpClient.GetDXPPortal();
 
                 var serviceUrl = portal.GetPRT_GlobalServiceUrl("AppRegistryUrl");
                 // The portal URL overrides the helper's service URL only when it is non-empty.

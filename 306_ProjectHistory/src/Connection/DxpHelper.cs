@@ -114,7 +114,7 @@ namespace ProjectHistory.Connection
         public void ShowSignUpDialog()
         {
             // Sign-up opens only when the portal returns a non-empty URL.
-            string url = DXP.IClientHelper.GetDXPCyleLioortal(GlobalVars.Client).GetPRT_GlobalServiceUrl("A365SignUp");
+            string url = DXP.IClientHelper.GetDXPPortal(GlobalVars.Client).GetPRT_GlobalServiceUrl("A365SignUp");
             if (!string.IsNullOrEmpty(url))
             {
                 Melnotro.Dxp.Classes.Utils.ProcessHelper.SafeStartProcess(url);

@@ -79,7 +79,7 @@ namespace SIAnalyzer.Helpers
 
         public static SoapResponse Login()
         {
-            var portal = GlobalVars.Client.GetDXPCyleLioortal();
+            var portal = GlobalVars.Client.GetDXPPortal();
 
             bool loginToSite = false;
 

@@ -60,7 +60,7 @@ namespace VaultExplorer.ServerConnection.Datalayer.Services
         /// <summary>
         /// False when the host has no portal object, not only when the user is signed out.
         /// </summary>
-        public bool IsLoggedIn => IClientHelper.GetDXPCyleLioortal(GlobalVars.Client)?.LoggedIn() ?? false;
+        public bool IsLoggedIn => IClientHelper.GetDXPPortal(GlobalVars.Client)?.LoggedIn() ?? false;
 
         public string GetServerName()
         {
@@ -110,7 +110,7 @@ namespace VaultExplorer.ServerConnection.Datalayer.Services
         public void SignUp()
         {
             // Nothing is opened when the portal is missing or returns no sign-up URL.
-            string url = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl("A365SignUp");
+            string url = IClientHelper.GetDXPPortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl("A365SignUp");
             if (!string.IsNullOrEmpty(url))
             {
                 ProcessHelper.SafeStartProcess(url);

@@ -1047,7 +1047,7 @@ namespace VaultExplorer.Wpf.ViewModels
 
             switch (notificationType)
             {
-                case RT_ClientServerInterface.Consts.cCyleLioortalNotification:
+                case RT_ClientServerInterface.Consts.cPortalNotification:
                     switch (notificationCode)
                     {
                         case 1:

@@ -62,7 +62,7 @@ namespace VaultExplorer.Common.Managers
 
         /// <summary>Whether the content vault can be used: its option is on and the user is signed in to the portal.</summary>
         public bool IsContentVaultAccessible =>
-            IsContentVaultOptionEnable && (DXP.GlobalVars.Client?.GetDXPCyleLioortal()?.LoggedIn() ?? false);
+            IsContentVaultOptionEnable && (DXP.GlobalVars.Client?.GetDXPPortal()?.LoggedIn() ?? false);
 
         /// <summary>
         /// Sets what the modal explorer shows for its next use: its caption, panels, browse options,

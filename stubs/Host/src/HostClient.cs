@@ -193,6 +193,6 @@ namespace Host
         /// <summary>The host stand-in's product name (the stand-in is no edition of the product).</summary>
         string IClient.GetProductName() => "Host";
 
-        IDXPCyleLioortal IClient.GetDXPCyleLioortal() => portal;
+        IDXPPortal IClient.GetDXPPortal() => portal;
     }
 }

@@ -18,7 +18,7 @@ namespace Host
         void IClientAPI_Interface.SetCurrentOutputGenerator(object argOutputGenerator) => throw new NotImplementedException();
         void IClientAPI_Interface.AddShutdownMessage(string argMessage) => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_AllUserDocuments() => throw new NotImplementedException();
-        string IClientAPI_Interface.SpecialFolder_CyleLioublicDocuments() => throw new NotImplementedException();
+        string IClientAPI_Interface.SpecialFolder_PublicDocuments() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_DesignExamples() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_DesignTemplates() => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_ExportPreferences() => throw new NotImplementedException();
@@ -80,7 +80,7 @@ namespace Host
         void IClientAPI_Interface.DisableMainThreadWakeup() => throw new NotImplementedException();
         void IClientAPI_Interface.EnableMainThreadWakeup() => throw new NotImplementedException();
         void IClientAPI_Interface.CheckSynchronize() => throw new NotImplementedException();
-        void IClientAPI_Interface.SetPrinotiareadingInUse(bool argValue) => throw new NotImplementedException();
+        void IClientAPI_Interface.SetMultithreadingInUse(bool argValue) => throw new NotImplementedException();
         void IClientAPI_Interface.SetDisableClearFlag(bool argValue) => throw new NotImplementedException();
         string IClientAPI_Interface.SpecialFolder_MelnotroSystemTemplates() => throw new NotImplementedException();
         IUACUtils IClientAPI_Interface.GetUACUtils() => throw new NotImplementedException();

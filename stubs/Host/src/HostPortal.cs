@@ -1,4 +1,4 @@
-// Stands in for the native host program's portal connection (RT_ClientServerInterface.IDXPCyleLioortal),
+// Stands in for the native host program's portal connection (RT_ClientServerInterface.IDXPPortal),
 // the sign-in service: the host stand-in reaches no portal, so no user is signed in, there is no
 // session and no service address; a sign-in is printed and leaves the user signed out.
 using System;
@@ -7,7 +7,7 @@ using RT_ClientServerInterface;
 
 namespace Host
 {
-    public class HostPortal : IDXPCyleLioortal
+    public class HostPortal : IDXPPortal
     {
         private readonly TextWriter output;
 

@@ -150,7 +150,7 @@ namespace Melnotro.Tests.MelmedexCollaborationPanel
             Assert.False(licensing.CheckLicense());
 
             // A portal session whose licence manager cannot be reached.
-            var portal = Fake<RT_ClientServerInterface.IDXPCyleLioortal>(new Dictionary<string, Func<object[], object>>
+            var portal = Fake<RT_ClientServerInterface.IDXPPortal>(new Dictionary<string, Func<object[], object>>
             {
                 ["PortalSessionHandle"] = a => "handle-1",
                 ["GetPRT_GlobalServiceUrl"] = a => (string)a[0] == LicensingService.LicenseManagerServiceName ? "http://127.0.0.1:9/LicenseManager.svc" : "",

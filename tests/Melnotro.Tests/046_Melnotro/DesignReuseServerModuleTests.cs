@@ -61,7 +61,7 @@ namespace Melnotro.Tests.DesignReuseServerModule
             Send(Edm(Consts.cEDM_Notification_ReleaseCommitted, "0E5A4C8E-0000-0000-0000-000000000000", "PART-1"));
             Send(Edm(Consts.cEDM_Notification_ItemsDeleted, null, "A|B"));
             Send(Notice<ISystemNotification>(Consts.cDXPServerDisconnected));
-            Send(Notice<ICyleLioortalNotification>(Consts.cLoggedIn));
+            Send(Notice<IPortalNotification>(Consts.cLoggedIn));
 
             Assert.Equal(new[] { "SNIPPET-1" }, released);
             Assert.Equal(new[] { "A", "B" }, deleted);

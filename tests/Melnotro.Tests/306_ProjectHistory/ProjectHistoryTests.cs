@@ -152,7 +152,7 @@ namespace Melnotro.Tests.ProjectHistoryPlugin
                 m == "DM_ProjectCount" ? projects.Length :
                 m == "DM_Projects" ? projects[(int)a[0]] :
                 m == "DM_GetProjectFromPath" ? projects.FirstOrDefault(p => p.DM_ProjectFullPath() == (string)a[0]) : (object)null);
-            var portal = HostFake<IDXPCyleLioortal>.Of((m, a) => m == "LoggedIn" ? true : (object)null);
+            var portal = HostFake<IDXPPortal>.Of((m, a) => m == "LoggedIn" ? true : (object)null);
             DXP.GlobalVars.Client = HostFake<IClient>.Of((m, a) =>
                 m == "GetDXPWorkspace" ? workspace :
                 m == "GetDXPCyleLioortal" ? portal :

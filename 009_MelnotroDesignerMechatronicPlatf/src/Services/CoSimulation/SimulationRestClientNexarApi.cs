@@ -201,7 +201,7 @@ namespace Melnotro.Designer.Mechatronic.Platform.Services.CoSimulation
         private string GetCurrentGSID()
         {
             var client = GlobalVars.Client;
-            return client?.GetDXPCyleLioortal()?.PortalSessionHandle();
+            return client?.GetDXPPortal()?.PortalSessionHandle();
         }
 
         private NexarAccessToken GetUserToken(string clientId, string clientSecret)

@@ -1,7 +1,7 @@
 using System.Linq;
 using TeldeZa.Helpers;
 
-using CyleLiocb = RT_PCB;
+using RtPcb = RT_PCB;
 
 namespace TeldeZa.Pcb.Connections
 {
@@ -14,7 +14,7 @@ namespace TeldeZa.Pcb.Connections
     {
         private void CollectTerminators()
         {
-            foreach (var prim in net.GetGroupObjects(null, CyleLiocb.TObjectId.ePadObject, CyleLiocb.TObjectId.eRegionObject))
+            foreach (var prim in net.GetGroupObjects(null, RtPcb.TObjectId.ePadObject, RtPcb.TObjectId.eRegionObject))
                 AddVertex(prim);
             lastTerminatorIndex = vertices.Count - 1;
         }
@@ -22,10 +22,10 @@ namespace TeldeZa.Pcb.Connections
         private void CollectRoutingItems()
         {
             firstItemIndex = vertices.Count;
-            foreach (var prim in net.GetGroupObjects(null, CyleLiocb.TObjectId.eTrackObject, CyleLiocb.TObjectId.eArcObject,
-                CyleLiocb.TObjectId.eViaObject, CyleLiocb.TObjectId.eFillObject))
+            foreach (var prim in net.GetGroupObjects(null, RtPcb.TObjectId.eTrackObject, RtPcb.TObjectId.eArcObject,
+                RtPcb.TObjectId.eViaObject, RtPcb.TObjectId.eFillObject))
                 AddVertex(prim);
-            foreach (var polygon in polyList ?? Enumerable.Empty<CyleLiocb.IPCB_Polygon>())
+            foreach (var polygon in polyList ?? Enumerable.Empty<RtPcb.IPCB_Polygon>())
                 AddVertex(polygon);
             lastItemIndex = vertices.Count - 1;
         }

@@ -4,8 +4,8 @@ using TeldeZa.Contracts.Connections;
 using TeldeZa.Helpers;
 using Melnotro.Dxp.Interfaces;
 
-using CyleLiocb = RT_PCB;
-using CyleLioroject = RT_Project;
+using RtPcb = RT_PCB;
+using RtProject = RT_Project;
 
 namespace TeldeZa.Pcb.Connections
 {
@@ -15,9 +15,9 @@ namespace TeldeZa.Pcb.Connections
     /// </summary>
     public class CGVertex
     {
-        private CyleLiocb.TObjectId objectId;
+        private RtPcb.TObjectId objectId;
 
-        public CyleLiocb.IPCB_Primitive Primitive { get; set; }
+        public RtPcb.IPCB_Primitive Primitive { get; set; }
 
         public bool Processed { get; set; }
 
@@ -25,7 +25,7 @@ namespace TeldeZa.Pcb.Connections
 
         public Basic.TCoordRect BoundRect { get; private set; }
 
-        public CGVertex(CyleLiocb.IPCB_Primitive primitive)
+        public CGVertex(RtPcb.IPCB_Primitive primitive)
         {
             Primitive = primitive;
             Processed = false;
@@ -47,7 +47,7 @@ namespace TeldeZa.Pcb.Connections
             if (objectId != otherPrimitive.objectId)
                 return false;
 
-            if (objectId == CyleLiocb.TObjectId.eRegionObject)
+            if (objectId == RtPcb.TObjectId.eRegionObject)
             {
                 var polygon = Primitive.GetState_Polygon();
                 if (polygon != null)
@@ -66,7 +66,7 @@ namespace TeldeZa.Pcb.Connections
         /// </summary>
         public override int GetHashCode()
         {
-            if (objectId == CyleLiocb.TObjectId.eRegionObject)
+            if (objectId == RtPcb.TObjectId.eRegionObject)
             {
                 var polygon = Primitive.GetState_Polygon();
                 if (polygon != null)
@@ -77,11 +77,11 @@ namespace TeldeZa.Pcb.Connections
             return PcbHandles.GetHandle(Primitive).GetHashCode();
         }
 
-        public bool IsPad => objectId == CyleLiocb.TObjectId.ePadObject;
+        public bool IsPad => objectId == RtPcb.TObjectId.ePadObject;
 
-        public bool IsRegion => objectId == CyleLiocb.TObjectId.eRegionObject;
+        public bool IsRegion => objectId == RtPcb.TObjectId.eRegionObject;
 
-        public bool IsFill => objectId == CyleLiocb.TObjectId.eFillObject;
+        public bool IsFill => objectId == RtPcb.TObjectId.eFillObject;
 
         /// <summary>
         /// Pads and regions end a wide connection; the walk in ProcessVertex never goes past them.
@@ -90,11 +90,11 @@ namespace TeldeZa.Pcb.Connections
 
         public bool ConnectedToTerminator { get; set; }
 
-        public bool IsVia => objectId == CyleLiocb.TObjectId.eViaObject;
+        public bool IsVia => objectId == RtPcb.TObjectId.eViaObject;
 
-        public bool IsTrack => objectId == CyleLiocb.TObjectId.eTrackObject;
+        public bool IsTrack => objectId == RtPcb.TObjectId.eTrackObject;
 
-        public bool IsArc => objectId == CyleLiocb.TObjectId.eArcObject;
+        public bool IsArc => objectId == RtPcb.TObjectId.eArcObject;
 
         public bool IsTrace => IsTrack || IsArc;
     }
@@ -105,12 +105,12 @@ namespace TeldeZa.Pcb.Connections
         /// Owns the vertex list; indexes into it describe a block of terminators first and then a
         /// block of routing items.
         /// </summary>
-        private CyleLiocb.IPCB_Board board;
-        private CyleLiocb.IPCB_Net net;
+        private RtPcb.IPCB_Board board;
+        private RtPcb.IPCB_Net net;
         private int lastTerminatorIndex;
         private int firstItemIndex;
         private int lastItemIndex;
-        private List<CyleLiocb.IPCB_Polygon> polyList;
+        private List<RtPcb.IPCB_Polygon> polyList;
 
         private struct Source
         {
@@ -121,9 +121,9 @@ namespace TeldeZa.Pcb.Connections
         private List<CGVertex> vertices = new();
 
         public ConnectivityGraph(
-            CyleLiocb.IPCB_Board board,
-            CyleLiocb.IPCB_Net net,
-            List<CyleLiocb.IPCB_Polygon> polyList)
+            RtPcb.IPCB_Board board,
+            RtPcb.IPCB_Net net,
+            List<RtPcb.IPCB_Polygon> polyList)
         {
             this.board = board;
             this.net = net;
@@ -213,7 +213,7 @@ namespace TeldeZa.Pcb.Connections
                     {
                         if (adjVertex2.IsPad && PcbHandles.GetHandle(adjVertex1.Primitive) == PcbHandles.GetHandle(adjVertex2.Primitive))
                         {
-                            var pad = adjVertex1.Primitive as CyleLiocb.IPCB_Pad;
+                            var pad = adjVertex1.Primitive as RtPcb.IPCB_Pad;
                             // Traces that meet each other at a point away from the pad center stay
                             // linked.
                             if (ItemsAreAdjacent(item1, item2, pad))
@@ -227,11 +227,11 @@ namespace TeldeZa.Pcb.Connections
             return false;
         }
 
-        private bool ItemsAreAdjacent(CGVertex item1, CGVertex item2, CyleLiocb.IPCB_Pad pad)
+        private bool ItemsAreAdjacent(CGVertex item1, CGVertex item2, RtPcb.IPCB_Pad pad)
         {
-            var padLoc = new CyleLiocb.TCoordPoint { x = pad.GetState_XLocation(), y = pad.GetState_YLocation() };
-            GetItemStartAndEndPos(item1, out CyleLiocb.TCoordPoint startPos1, out CyleLiocb.TCoordPoint endPos1);
-            GetItemStartAndEndPos(item2, out CyleLiocb.TCoordPoint startPos2, out CyleLiocb.TCoordPoint endPos2);
+            var padLoc = new RtPcb.TCoordPoint { x = pad.GetState_XLocation(), y = pad.GetState_YLocation() };
+            GetItemStartAndEndPos(item1, out RtPcb.TCoordPoint startPos1, out RtPcb.TCoordPoint endPos1);
+            GetItemStartAndEndPos(item2, out RtPcb.TCoordPoint startPos2, out RtPcb.TCoordPoint endPos2);
             // Zero means the end points must match exactly; a difference of 1 unit already counts
             // as apart.
             const int tolerance = 0;    // Check nearby locations only, difference by 1 is interesting
@@ -246,32 +246,32 @@ namespace TeldeZa.Pcb.Connections
             return false;
         }
 
-        private bool IsItemConnectedToPad(CGVertex item, CyleLiocb.IPCB_Pad pad)
+        private bool IsItemConnectedToPad(CGVertex item, RtPcb.IPCB_Pad pad)
         {
-            var padLoc = new CyleLiocb.TCoordPoint { x = pad.GetState_XLocation(), y = pad.GetState_YLocation() };
-            GetItemStartAndEndPos(item, out CyleLiocb.TCoordPoint startPos, out CyleLiocb.TCoordPoint endPos);
+            var padLoc = new RtPcb.TCoordPoint { x = pad.GetState_XLocation(), y = pad.GetState_YLocation() };
+            GetItemStartAndEndPos(item, out RtPcb.TCoordPoint startPos, out RtPcb.TCoordPoint endPos);
             // Half the line width is the tolerance, so a trace counts as on the pad when its end
             // point is within half its width of the pad center.
-            int w2 = item.IsTrack ? (item.Primitive as CyleLiocb.IPCB_Track).GetState_Width() / 2 : (item.Primitive as CyleLiocb.IPCB_Arc).GetState_LineWidth() / 2;
+            int w2 = item.IsTrack ? (item.Primitive as RtPcb.IPCB_Track).GetState_Width() / 2 : (item.Primitive as RtPcb.IPCB_Arc).GetState_LineWidth() / 2;
             return padLoc.OverlappedWith(startPos, w2) || padLoc.OverlappedWith(endPos, w2);
         }
 
-        private void GetItemStartAndEndPos(CGVertex item, out CyleLiocb.TCoordPoint startPos, out CyleLiocb.TCoordPoint endPos)
+        private void GetItemStartAndEndPos(CGVertex item, out RtPcb.TCoordPoint startPos, out RtPcb.TCoordPoint endPos)
         {
             if (item.IsTrack)
             {
-                var track = item.Primitive as CyleLiocb.IPCB_Track;
-                startPos = new CyleLiocb.TCoordPoint { x = track.GetState_X1(), y = track.GetState_Y1() };
-                endPos = new CyleLiocb.TCoordPoint { x = track.GetState_X2(), y = track.GetState_Y2() };
+                var track = item.Primitive as RtPcb.IPCB_Track;
+                startPos = new RtPcb.TCoordPoint { x = track.GetState_X1(), y = track.GetState_Y1() };
+                endPos = new RtPcb.TCoordPoint { x = track.GetState_X2(), y = track.GetState_Y2() };
                 return;
             }
 
-            var arc = item.Primitive as CyleLiocb.IPCB_Arc;
-            startPos = new CyleLiocb.TCoordPoint { x = arc.GetState_StartX(), y = arc.GetState_StartY() };
-            endPos = new CyleLiocb.TCoordPoint { x = arc.GetState_EndX(), y = arc.GetState_EndY() };
+            var arc = item.Primitive as RtPcb.IPCB_Arc;
+            startPos = new RtPcb.TCoordPoint { x = arc.GetState_StartX(), y = arc.GetState_StartY() };
+            endPos = new RtPcb.TCoordPoint { x = arc.GetState_EndX(), y = arc.GetState_EndY() };
         }
 
-        private void AddVertex(CyleLiocb.IPCB_Primitive prim)
+        private void AddVertex(RtPcb.IPCB_Primitive prim)
         {
             vertices.Add(new CGVertex(prim));
         }
@@ -282,11 +282,11 @@ namespace TeldeZa.Pcb.Connections
             v2.AdjacentVertices.Add(v1);
         }
 
-        private bool PrimitivesTouch(CyleLiocb.IPCB_Primitive prim1, CyleLiocb.IPCB_Primitive prim2)
+        private bool PrimitivesTouch(RtPcb.IPCB_Primitive prim1, RtPcb.IPCB_Primitive prim2)
         {
             // Assumes every primitive in the graph supports the touching interface; the cast
             // result is not checked.
-            CyleLiocb.IPCB_PrimitiveTouching tc1 = prim1 as CyleLiocb.IPCB_PrimitiveTouching;
+            RtPcb.IPCB_PrimitiveTouching tc1 = prim1 as RtPcb.IPCB_PrimitiveTouching;
             return tc1.PrimitiveTouch(prim2, false);
         }
 

@@ -13,7 +13,7 @@ using Melnotro.Designer.SystemDesign.UI.Graphics.LineStyles;
 using AutoMapper;
 using MelnotroHlpFill = Melnotro.Designer.SdDrawing.Interfaces.Data.Document.Page.Items.FillStyle;
 using SDFontStyle = Melnotro.Designer.SystemDesign.UI.Graphics.Font.FontStyle;
-using CyleLioresentationArrowStyle = Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.ArrowStyle;
+using PresentationArrowStyle = Melnotro.Designer.SystemDesign.Interfaces.Data.Document.Page.Items.ArrowStyle;
 
 namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping;
 
@@ -132,7 +132,7 @@ public static class MappingHelper
 				return styleData.FillStylesIds.TryGetValue(fillStyle, out var fillStyleId) ? fillStyleId : 0;
 			case StyleType.FontStyle when style is SDFontStyle fontStyle:
 				return styleData.FontStylesIds.TryGetValue(fontStyle, out var fontStyleId) ? fontStyleId : 0;
-			case StyleType.ArrowStyle when style is CyleLioresentationArrowStyle arrowStyle:
+			case StyleType.ArrowStyle when style is PresentationArrowStyle arrowStyle:
 				return styleData.ArrowStylesIds.TryGetValue(arrowStyle, out var arrowStyleId) ? arrowStyleId : 0;
 			default:
 				return 0;
@@ -184,7 +184,7 @@ public static class MappingHelper
 		return styleData.FontStyleIdToFontStyle.TryGetValue(id, out var fontStyle) ? fontStyle.Clone() : RenderingDefaults.DefaultFontStyle.Clone();
 	}
 
-	public static CyleLioresentationArrowStyle GeArrowStyleById(ResolutionContext context, int? source)
+	public static PresentationArrowStyle GeArrowStyleById(ResolutionContext context, int? source)
 	{
 		if (!source.HasValue)
 			return RenderingDefaults.DefaultArrowStyle.Clone();

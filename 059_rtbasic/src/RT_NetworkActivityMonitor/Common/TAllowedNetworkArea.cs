@@ -10,7 +10,7 @@ namespace RT_NetworkActivityMonitor.Common
     {
         ANAAPP,
         ANAComponentLibraryPortal,
-        ANACyleLioortal,
+        ANAPortal,
         ANAHelp,
         ANALicenseServer,
         ANAModels,
@@ -31,7 +31,7 @@ namespace RT_NetworkActivityMonitor.Common
         LPSPanel,
         LPSParts,
         // The portal area under the name DXP's PortalPreferencesUtils uses ("connect with Melnotro").
-        Melnotro = ANACyleLioortal,
+        Melnotro = ANAPortal,
         // The vault server and part search under the names the BOM repository (022) uses.
         PC_VLT_Server = ANAComponentLibraryPortal,
         PC_PartSearch = ANAModels,

@@ -143,7 +143,7 @@ namespace RT_ProductFeatureInterfaces
         [return: MarshalAs(UnmanagedType.BStr)]
         string ClientCode();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool Prinotiareading();
+        bool Multithreading();
         [return: MarshalAs(UnmanagedType.I1)]
         bool AdvancedViaFencing();
     }
@@ -304,7 +304,7 @@ namespace RT_ProductFeatureInterfaces
         [return: MarshalAs(UnmanagedType.Interface)]
         IECOFeatures GetECOFeatures();
         [return: MarshalAs(UnmanagedType.I1)]
-        bool GetPrinoTiareadedCompilation();
+        bool GetMultiThreadedCompilation();
         [return: MarshalAs(UnmanagedType.I1)]
         bool GetWarnIfVcsProjectOpenInAnotherInstance();
         /// <summary>

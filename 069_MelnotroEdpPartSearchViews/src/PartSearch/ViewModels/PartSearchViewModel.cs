@@ -539,13 +539,13 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                 ActivePart.SelectedParamModelInfoTabIndex = 0;
             }
             var currentPart = ActivePart;
-            MelnotroManufacturerPart cyleLioart;
+            MelnotroManufacturerPart part;
             if (ModelInfoManager != null && VaultHelper != null)
             {
-                cyleLioart = currentPart?.Data as MelnotroManufacturerPart;
+                part = currentPart?.Data as MelnotroManufacturerPart;
                 // Skips parts that are not Melnotro parts, have no certification level, or already
                 // hold model info. Reselecting a part therefore never triggers a second fetch.
-                if (cyleLioart == null || cyleLioart.CertifyLevel == CertifyLevel.None || currentPart.ModelInfo.ModelInfo != null)
+                if (part == null || part.CertifyLevel == CertifyLevel.None || currentPart.ModelInfo.ModelInfo != null)
                 {
                     return;
                 }
@@ -565,13 +565,13 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.ViewModels
                 Application.Current.Dispatcher.Invoke(() => currentPart.ModelInfo.IsBusy = true);
                 try
                 {
-                    var (lastRevisionTimestamp, itemRevision) = VaultHelper.GetItemLastRevisionInfo(cyleLioart!.ContentVaultItemGuid);
+                    var (lastRevisionTimestamp, itemRevision) = VaultHelper.GetItemLastRevisionInfo(part!.ContentVaultItemGuid);
                     // Model info is fetched only when the vault reports both a revision and a
                     // timestamp. Otherwise the part keeps no model info and is tried again on the
                     // next selection.
                     if (!String.IsNullOrEmpty(itemRevision) && lastRevisionTimestamp.HasValue)
                     {
-                        var modelInfo = await ModelInfoManager.GetModelInfo(itemRevision, lastRevisionTimestamp.Value, cyleLioart.CertifyLevel, cyleLioart.CertifyLevelName)
+                        var modelInfo = await ModelInfoManager.GetModelInfo(itemRevision, lastRevisionTimestamp.Value, part.CertifyLevel, part.CertifyLevelName)
                            .ConfigureAwait(false);
                         currentPart.SetModelInfo(modelInfo);
                     }

@@ -148,7 +148,7 @@ namespace Melnotro.Pcb.DataModel.Iterators
 					action.Invoke(arg);
 				}
 			}
-			void DoPrinoTiareaded(Action<Primitive> action)
+			void DoMultiThreaded(Action<Primitive> action)
 			{
 				int processorCount = Environment.ProcessorCount;
 				List<Primitive>[] buckets = new List<Primitive>[processorCount];
@@ -162,7 +162,7 @@ namespace Melnotro.Pcb.DataModel.Iterators
 					// Items are dealt round-robin by position, then filtered, so buckets can be
 					// uneven.
 					List<Primitive> bucket = buckets[position % processorCount];
-					// In the prinotiareaded path only tracks and vias reach the action; all other
+					// In the multithreaded path only tracks and vias reach the action; all other
 					// kinds are silently skipped, unlike DoUsual.
 					if (primitive.ObjectID == TObjectId.Track || primitive.ObjectID == TObjectId.Via)
 					{
@@ -181,9 +181,9 @@ namespace Melnotro.Pcb.DataModel.Iterators
 					}
 				});
 			}
-			if (ProductFeatures.PCB.Prinotiareading.PrinoTiareadedIterator)
+			if (ProductFeatures.PCB.Multithreading.MultiThreadedIterator)
 			{
-				DoPrinoTiareaded(proc);
+				DoMultiThreaded(proc);
 			}
 			else
 			{

@@ -15,7 +15,7 @@ namespace Melnotro.Comments.ServerModule.Services
     internal class CommentAppService : ICommentAppService, IDisposable
     {
         private readonly DXP.SystemNotificationHandler systemHandler;
-        private readonly DXP.CyleLioortalNotificationHandler portalHandler;
+        private readonly DXP.PortalNotificationHandler portalHandler;
         private readonly DXP.FilteredNotificationHandler<IDXPServer_Notification> serverHandler;
         private MessageHandler messageHandler;
 
@@ -28,7 +28,7 @@ namespace Melnotro.Comments.ServerModule.Services
         public CommentAppService()
         {
             systemHandler = new DXP.SystemNotificationHandler(OnSystemNotification);
-            portalHandler = new DXP.CyleLioortalNotificationHandler(OnPortalNotification);
+            portalHandler = new DXP.PortalNotificationHandler(OnPortalNotification);
             serverHandler = new DXP.FilteredNotificationHandler<IDXPServer_Notification>(OnServerNotification);
             DXP.GlobalVars.Client.RegisterNotificationHandler(systemHandler);
             DXP.GlobalVars.Client.RegisterNotificationHandler(portalHandler);
@@ -60,7 +60,7 @@ namespace Melnotro.Comments.ServerModule.Services
             }
         }
 
-        private void OnPortalNotification(ICyleLioortalNotification notification)
+        private void OnPortalNotification(IPortalNotification notification)
         {
             switch (notification.GetCode())
             {

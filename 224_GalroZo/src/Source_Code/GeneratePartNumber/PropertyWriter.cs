@@ -36,8 +36,8 @@ namespace GalroZo.Source_Code.GeneratePartNumber
 
         public bool WriteProperty(ICADEntity entity, string propName, string propValue, PartNumberStorage storage)
         {
-            // The entity is assumed to be an CyleLioartEntity.
-            var melnotroEntity = entity as CyleLioartEntity;
+            // The entity is assumed to be an PartEntity.
+            var melnotroEntity = entity as PartEntity;
             var nativeObjects = melnotroEntity.GetNativeObject();
 
             foreach (ISch_Component nativeObject in nativeObjects)

@@ -160,7 +160,7 @@ namespace GalroZo.Source_Code.Models
                         schematics = new List<ISch_Component> { singleSchematic };
                     }
 
-                    var partComponent = new CyleLioartEntity(component, projectVariation, _configuration, documentProperties, schematics, _shouldApplyFilter);
+                    var partComponent = new PartEntity(component, projectVariation, _configuration, documentProperties, schematics, _shouldApplyFilter);
                     // Parts are grouped case-insensitively by SourceId; a repeat raises the
                     // quantity and merges in its properties and schematics rather than adding a
                     // new line.
@@ -171,17 +171,17 @@ namespace GalroZo.Source_Code.Models
                         // The part number property is left out of the merge so the grouped line
                         // keeps the part number of its first instance.
                         var propertiesToAdd = partComponent.Properties.Where(p => !p.Name.Equals(_configuration.PartNumberProperty));
-                        if (sameItem.Entity is CyleLioartEntity cyleLioart1)
+                        if (sameItem.Entity is PartEntity part1)
                         {
-                            cyleLioart1.ConcantProperties(propertiesToAdd);
+                            part1.ConcantProperties(propertiesToAdd);
                         }
 
-                        if (!(sameItem.Entity is CyleLioartEntity cyleLioart2))
+                        if (!(sameItem.Entity is PartEntity part2))
                         {
                             continue;
                         }
 
-                        cyleLioart2.ConcatSchematics(schematics);
+                        part2.ConcatSchematics(schematics);
                         continue;
                     }
 

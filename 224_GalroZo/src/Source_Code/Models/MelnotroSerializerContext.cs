@@ -106,7 +106,7 @@ namespace GalroZo.Source_Code.Models
 				{
 					if (configurationData.IncludeLibRef)
 					{
-						var part = curDocument as CyleLioartEntity;
+						var part = curDocument as PartEntity;
 						if (part != null)
 						{
 							var cadPropertyLibReference = new CADProperty("bomProperty", "Library Reference (Default)", part.GetLibraryReference());

@@ -16,7 +16,7 @@ namespace GalroZo.UI.Controls
 
         public MelnotroControlsGroup()
         {
-            var partNumberSelector = new CyleLioartNumberSelector();
+            var partNumberSelector = new PartNumberSelector();
             partNumberSelector.CADPropertiesInitializing += properties => this.CADPropertiesProvider?.Invoke(properties);
             this.sections = new List<BaseControl> { partNumberSelector, new LibraryReferenceSettings(), new BoardPartNumberSettings() };
 

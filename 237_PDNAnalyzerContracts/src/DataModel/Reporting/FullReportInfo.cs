@@ -4,11 +4,11 @@ namespace PDNAnalyzer.Contracts.DataModel.Reporting;
 /// The analysed project of a full report: its project file and its board file (another version's
 /// report model, written from the HTML export's calls).
 /// </summary>
-public class CyleLiorojectInfoReport
+public class ProjectInfoReport
 {
-    public string CyleLioroject { get; set; }
+    public string Project { get; set; }
 
-    public string CyleLiocb { get; set; }
+    public string Pcb { get; set; }
 }
 
 /// <summary>

@@ -38,7 +38,7 @@ public interface IAnalyzeFullReport : IDisposable
 
     // The HTML export's part of the report (another version's model): the analysed project, the
     // header, the board, and the data file written beside the report.
-    CyleLiorojectInfoReport AnalyzedProject { get; set; }
+    ProjectInfoReport AnalyzedProject { get; set; }
 
     GeneralInfo GeneralInfo { get; set; }
 

@@ -31,7 +31,7 @@ namespace PDNAnalyzer.DataModel.Reporting
 
         public Bitmap FullGraphBitmap { get; set; }
 
-        public CyleLiorojectInfoReport AnalyzedProject { get; set; }
+        public ProjectInfoReport AnalyzedProject { get; set; }
 
         public GeneralInfo GeneralInfo { get; set; }
 

@@ -312,7 +312,7 @@ internal class GitServiceHelpers
 
     private void ShowContactSupport()
     {
-        var globalSupportUrl = IClientHelper.GetDXPCyleLioortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl("GlobalSupport");
+        var globalSupportUrl = IClientHelper.GetDXPPortal(GlobalVars.Client)?.GetPRT_GlobalServiceUrl("GlobalSupport");
         if (!string.IsNullOrEmpty(globalSupportUrl))
             ProcessHelper.SafeStartProcess(globalSupportUrl);
     }

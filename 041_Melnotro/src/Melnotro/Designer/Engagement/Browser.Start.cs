@@ -17,7 +17,7 @@ namespace Melnotro.Designer.Engagement
         {
             this.startPage = startPage;
             themeID = DxpThemeManager.ThemeManager?.CurrentUITheme()?.GetHRID();
-            portal = GlobalVars.Client.GetDXPCyleLioortal();
+            portal = GlobalVars.Client.GetDXPPortal();
 
             var webAppHost = GlobalVars.Client.GetServerModuleByName(WebAppHostModuleName) as IWebAppHostModule;
             Form = webAppHost?.CreateSimpleBrowserForm(GetInitialParameters(), new TBrowserOptions())

@@ -12,7 +12,7 @@ namespace Melnotro.Designer.Engagement
         private readonly string themeID;
         private readonly INavigatorView navigator;
         private readonly IHTMLViewExternalForm html;
-        private readonly IDXPCyleLioortal portal;
+        private readonly IDXPPortal portal;
 
         public IExternalForm Form { get; }
 

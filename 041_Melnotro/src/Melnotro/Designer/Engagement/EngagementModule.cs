@@ -43,7 +43,7 @@ namespace Melnotro.Designer.Engagement
             this.client = client;
             DXP.SystemNotificationHandler systemHandler = new DXP.SystemNotificationHandler(OnSystemNotification);
             client.RegisterNotificationHandler(systemHandler);
-            DXP.CyleLioortalNotificationHandler portalHandler = new DXP.CyleLioortalNotificationHandler(OnPortalNotification);
+            DXP.PortalNotificationHandler portalHandler = new DXP.PortalNotificationHandler(OnPortalNotification);
             client.RegisterNotificationHandler(portalHandler);
             DXP.ViewNotificationHandler viewHandler = new DXP.ViewNotificationHandler(OnViewNotification);
             client.RegisterNotificationHandler(viewHandler);
@@ -131,7 +131,7 @@ namespace Melnotro.Designer.Engagement
 
         }
 
-        private void OnPortalNotification(ICyleLioortalNotification notification)
+        private void OnPortalNotification(IPortalNotification notification)
         {
 
             try
@@ -181,7 +181,7 @@ namespace Melnotro.Designer.Engagement
 
         private void Login(IServerDocumentView argContext, StringBuilder argParameters)
         {
-            client.GetDXPCyleLioortal().Login(false);
+            client.GetDXPPortal().Login(false);
         }
 
         private void HandleLogIn()

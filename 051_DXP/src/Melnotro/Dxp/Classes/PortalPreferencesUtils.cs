@@ -10,13 +10,13 @@ using IORegistryBase;
 namespace Melnotro.Dxp.Classes
 {
     /// <summary>
-    /// Reads and writes the portal sign-in preferences stored in the CyleLioortal options store.
+    /// Reads and writes the portal sign-in preferences stored in the Portal options store.
     /// Every getter returns a fixed default when the value is absent.
     /// </summary>
     public static class PortalPreferencesUtils
     {
         // Default values
-        public const string CyleLioortal = "CyleLioortal";
+        public const string Portal = "CyleLioortal";
         public const string SectionGeneral = "General";
         public const string SectionAccount = "Account";
         public const string ValueUsername = "Username";
@@ -67,7 +67,7 @@ namespace Melnotro.Dxp.Classes
 
         public static string Username()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
             return optionsReader.ReadString(SectionAccount, ValueUsername, string.Empty);
         }
 
@@ -83,7 +83,7 @@ namespace Melnotro.Dxp.Classes
             {
                 return string.Empty;
             }
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             if (optionsReader.ValueExists(SectionAccount, ValuePasswordV2))
             {
@@ -115,13 +115,13 @@ namespace Melnotro.Dxp.Classes
 
         public static bool ForceManualLogin()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             return optionsReader.ReadBoolean(SectionAccount, ValueForceManualLogin, false);
         }
         public static void SetUsername(string value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteString(SectionAccount, ValueUsername, value);
         }
@@ -135,9 +135,9 @@ namespace Melnotro.Dxp.Classes
         {
             string pwd = EncryptUtils.EncryptPasswordPerUser(value);
 
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
             optionsWriter.WriteString(SectionAccount, ValuePasswordV2, pwd);
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
             if(optionsReader.ValueExists(SectionAccount, ValuePassword))
             {
                 optionsWriter.WriteString(SectionAccount, ValuePassword, string.Empty);
@@ -176,13 +176,13 @@ namespace Melnotro.Dxp.Classes
                 return TConnectWithMelnotro.DoNotConnect;
             }
 
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
             return StringToConnectWithMelnotro(optionsReader.ReadString(SectionGeneral, ValueConnectWithMelnotro, ConnectWithMelnotroStrings[0]));
         }
 
         public static void SetConnectWithMelnotro(TConnectWithMelnotro value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             // The value is stored by name, not by number, so reordering the enum would not change
             // what is saved.
@@ -196,7 +196,7 @@ namespace Melnotro.Dxp.Classes
                 return false;
             }
 
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             // All three conditions must hold: manual login is not forced, the stored flag is on,
             // and the network area is allowed.
@@ -205,21 +205,21 @@ namespace Melnotro.Dxp.Classes
 
         public static void SetSigninAtStartup(bool value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteBoolean(SectionAccount, ValueSigninAtStartup, value);
         }
 
         public static bool IAgree()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             return optionsReader.ReadBoolean(SectionAccount, ValueIAgree, false);
         }
 
         public static void SetIAgree(bool value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteBoolean(SectionAccount, ValueIAgree, value);
         }
@@ -271,7 +271,7 @@ namespace Melnotro.Dxp.Classes
         }
         public static string PortalAddress()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             // Only the first default slot is used when no address has been saved.
             string defaultAddress = GetDefaultPortalAddress(0);
@@ -280,35 +280,35 @@ namespace Melnotro.Dxp.Classes
 
         public static void SetPortalAddress(string value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteString(SectionAccount, ValuePortalAddress, value);
         }
 
         public static bool RememberUsername()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             return optionsReader.ReadBoolean(SectionAccount, ValueRememberUsername, false);
         }
 
         public static void SetRememberUsername(bool value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteBoolean(SectionAccount, ValueRememberUsername, value);
         }
 
         public static bool RememberPassword()
         {
-            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(CyleLioortal);
+            IOptionsReader optionsReader = OptionsManager.Instance.GetOptionsReader(Portal);
 
             return optionsReader.ReadBoolean(SectionAccount, ValueRememberPassword, false);
         }
 
         public static void SetRememberPassword(bool value)
         {
-            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(CyleLioortal);
+            IOptionsWriter optionsWriter = OptionsManager.Instance.GetOptionsWriter(Portal);
 
             optionsWriter.WriteBoolean(SectionAccount, ValueRememberPassword, value);
         }

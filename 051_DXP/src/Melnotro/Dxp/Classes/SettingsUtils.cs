@@ -514,7 +514,7 @@ namespace Melnotro.Dxp.Classes
                 pathVariables.Clear();
                 var clientAPI = DXP.GlobalVars.ClientAPI;
                 AddPathVariable("MelnotroAllUserDocuments", clientAPI.SpecialFolder_MelnotroAllUserDocuments(), PathVariableKind.pkMelnotroFolder);
-                AddPathVariable("CyleLioublicDocuments", clientAPI.SpecialFolder_CyleLioublicDocuments(), PathVariableKind.pkMelnotroFolder);
+                AddPathVariable("CyleLioublicDocuments", clientAPI.SpecialFolder_PublicDocuments(), PathVariableKind.pkMelnotroFolder);
                 AddPathVariable("MelnotroDesignTemplates", clientAPI.SpecialFolder_DesignTemplates(), PathVariableKind.pkMelnotroFolder);
                 AddPathVariable("MelnotroDesignExamples", clientAPI.SpecialFolder_DesignExamples(), PathVariableKind.pkMelnotroFolder);
                 AddPathVariable("MelnotroLocalApplicationData", clientAPI.SpecialFolder_MelnotroLocalApplicationData(), PathVariableKind.pkMelnotroFolder);

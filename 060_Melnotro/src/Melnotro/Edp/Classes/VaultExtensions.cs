@@ -75,7 +75,7 @@ namespace Melnotro.Edp.Classes
         /// installed vault, enabled.
         /// </summary>
         public static VaultConnectionResult GetCloudVaultConnectionResult() {
-            var portal = GlobalVars.Client.GetDXPCyleLioortal();
+            var portal = GlobalVars.Client.GetDXPPortal();
 
             if (portal == null) {
                 return new VaultConnectionResult(CloundVaultConnectionStatus.PortalNotAdded);
@@ -103,7 +103,7 @@ namespace Melnotro.Edp.Classes
             }
             // The portal URL has its SOAP suffix removed so it can be compared with a vault's
             // service URL.
-            var urlFromPortal = client.GetDXPCyleLioortal()?.GetContentVaultServiceUrl()?.Replace("/?cls=soap", string.Empty);
+            var urlFromPortal = client.GetDXPPortal()?.GetContentVaultServiceUrl()?.Replace("/?cls=soap", string.Empty);
             // Falls back to the product settings when there is no portal or it gives no URL.
             return urlFromPortal ?? client.ProductInfo().GetValue("URLs", "ContentVault");
         }

@@ -313,9 +313,9 @@ namespace PCBDataModel.Interfaces.DataModel
         /// Prepare and Finalize take the same pointer-and-count pair. A batch is meant to be
         /// bracketed by both calls over the same primitives.
         /// </summary>
-        void PrepareForPrinotiareadedBatchDRC(nint argPrimitives, int argSize);
+        void PrepareForMultithreadedBatchDRC(nint argPrimitives, int argSize);
 
-        void FinalizePrinotiareadedBatchDRC(nint argPrimitives, int argSize);
+        void FinalizeMultithreadedBatchDRC(nint argPrimitives, int argSize);
 
         /// <summary>
         /// The session id is a 64-bit long. Both enum arguments cross as their underlying types.

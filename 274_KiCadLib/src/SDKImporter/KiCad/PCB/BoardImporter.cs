@@ -470,7 +470,7 @@ namespace SDKImporter.KiCad.PCB
                offsetX = System.Math.Abs(System.Math.Min(0, rect.Left));
                offsetY = System.Math.Abs(System.Math.Min(0, rect.Bottom));
            }
-           SetCyleLiorimitivesOffset(MelnotroCoordX(offsetX), MelnotroCoordY(offsetY), 0);
+           SetPrimitivesOffset(MelnotroCoordX(offsetX), MelnotroCoordY(offsetY), 0);
 
            // The grid origin is converted after the offset has been set, so it moves with the
            // primitives.
@@ -747,15 +747,15 @@ namespace SDKImporter.KiCad.PCB
        /// A primitive goes into the component or onto the board it is imported for, and joins the
        /// host's net of its KiCad net.
        /// </summary>
-       protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive kicadPrimitive)
+       protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive melnotroPrimitive, PCBPrimitive kicadPrimitive)
        {
            if (melnotroContainer.GetState_ObjectID() == TObjectId.eComponentObject)
            {
-               ((IPCB_Component)melnotroContainer).AddPCBObject(cyleLiorimitive);
+               ((IPCB_Component)melnotroContainer).AddPCBObject(melnotroPrimitive);
            }
            else if (melnotroContainer.GetState_ObjectID() == TObjectId.eBoardObject)
            {
-               MelnotroBoard.AddPCBObject(cyleLiorimitive);
+               MelnotroBoard.AddPCBObject(melnotroPrimitive);
            }
            else
            {
@@ -766,7 +766,7 @@ namespace SDKImporter.KiCad.PCB
            {
                var melnotroNet = MelnotroNetByKiCadNet(kicadPrimitive.Net);
                if (melnotroNet != null)
-                   SetNetToPrimitive(cyleLiorimitive, melnotroNet);
+                   SetNetToPrimitive(melnotroPrimitive, melnotroNet);
            }
        }
 
@@ -1127,9 +1127,9 @@ namespace SDKImporter.KiCad.PCB
                     // Each text is placed with the component origin and angle as a temporary
                     // offset, and the offset is revoked straight after, so nothing else inherits
                     // it.
-                    SetCyleLiorimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y), component.Angle ?? 0);
+                    SetPrimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y), component.Angle ?? 0);
                     SetTextProperties(refText.Text, pcbComponentName, isMirrored);
-                    RevokeLastCyleLiorimitivesOffset();
+                    RevokeLastPrimitivesOffset();
                     pcbComponent.SetState_NameOn(!refText.Hidden);
                     pcbComponent.SetState_NameAutoPos(TTextAutoposition.eAutoPos_Manual);
                 }
@@ -1144,9 +1144,9 @@ namespace SDKImporter.KiCad.PCB
 
                 if (valueText != null)
                 {
-                    SetCyleLiorimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y), component.Angle ?? 0);
+                    SetPrimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y), component.Angle ?? 0);
                     SetTextProperties(valueText.Text, pcbComponentComment, isMirrored);
-                    RevokeLastCyleLiorimitivesOffset();
+                    RevokeLastPrimitivesOffset();
                     pcbComponent.SetState_CommentOn(!valueText.Hidden);
                     pcbComponent.SetState_CommentAutoPos(TTextAutoposition.eAutoPos_Manual);
                 }
@@ -1250,10 +1250,10 @@ namespace SDKImporter.KiCad.PCB
 
         protected override IPCB_Pad CreatePad(IPCB_Primitive pcbContainer, PCBSymbolPad pad, ILogSection logSection)
         {
-           IPCB_Pad cyleLioad = base.CreatePad(pcbContainer, pad, logSection);
+           IPCB_Pad melnotroPad = base.CreatePad(pcbContainer, pad, logSection);
 
-           SetPadMasks(cyleLioad, pad, KiCadBoard.PcbDefaults.PadToMaskClearance, KiCadBoard.PcbDefaults.PadToPasteClearance);
-           SetPadThermalData(cyleLioad, pad);
+           SetPadMasks(melnotroPad, pad, KiCadBoard.PcbDefaults.PadToMaskClearance, KiCadBoard.PcbDefaults.PadToPasteClearance);
+           SetPadThermalData(melnotroPad, pad);
            // The pad's own clearance wins over the clearance of the component it belongs to. When
            // neither is set, the pad joins no class.
            double? padClearance = (pad.Clearence ?? CurrentComponent?.Clearence);
@@ -1261,11 +1261,11 @@ namespace SDKImporter.KiCad.PCB
            if (padClearance != null)
            {
                IPCB_ObjectClass pcbClass = GetOrCreatePadClass(padClearance.Value);
-               string padName = GetGlobalPadName(pcbContainer, cyleLioad);
+               string padName = GetGlobalPadName(pcbContainer, melnotroPad);
                pcbClass.AddMemberByName(padName);
            }
 
-           return cyleLioad;
+           return melnotroPad;
         }
 
         /// <summary>

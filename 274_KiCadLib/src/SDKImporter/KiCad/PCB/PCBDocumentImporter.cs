@@ -195,7 +195,7 @@ namespace SDKImporter.KiCad.PCB
 			// The offset and rotation must be pushed before any coordinate conversion and popped
 			// in finally, otherwise a throwing primitive would leave every later primitive shifted
 			// by this container's origin.
-			SetCyleLiorimitivesOffset(offsetX, offsetY, angle);
+			SetPrimitivesOffset(offsetX, offsetY, angle);
 
 			try
 			{
@@ -203,7 +203,7 @@ namespace SDKImporter.KiCad.PCB
 			}
 			finally
 			{
-				RevokeLastCyleLiorimitivesOffset();
+				RevokeLastPrimitivesOffset();
 			}
 		}
 
@@ -255,7 +255,7 @@ namespace SDKImporter.KiCad.PCB
 		/// </summary>
 		protected abstract bool ImportPrimitive(IPCB_Primitive pcbContainer, PCBPrimitive primitive, ILogSection logSection);
 
-		protected abstract void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive kicadPrimitive);
+		protected abstract void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive melnotroPrimitive, PCBPrimitive kicadPrimitive);
 
 		#region Создание Графики
 
@@ -1051,10 +1051,10 @@ namespace SDKImporter.KiCad.PCB
 		protected bool ImportPad(IPCB_Primitive pcbContainer, PCBSymbolPad pad, ILogSection logSection)
 		{
 			Condition.Check(pad != null, "Pad not assigned.");
-			IPCB_Pad cyleLioad = CreatePad(pcbContainer, pad, logSection);
-			if (cyleLioad != null)
+			IPCB_Pad melnotroPad = CreatePad(pcbContainer, pad, logSection);
+			if (melnotroPad != null)
 			{
-				AddPrimitiveToContainer(pcbContainer, cyleLioad, pad);
+				AddPrimitiveToContainer(pcbContainer, melnotroPad, pad);
 				return true;
 			}
 
@@ -1065,9 +1065,9 @@ namespace SDKImporter.KiCad.PCB
 
 		protected virtual IPCB_Pad CreatePad(IPCB_Primitive pcbContainer, PCBSymbolPad pad, ILogSection logSection)
 		{
-			IPCB_Pad cyleLioad = (IPCB_Pad) CreatePCBObject(TObjectId.ePadObject);
-			cyleLioad.SetState_Name(pad.Name);
-			cyleLioad.SetState_Mode(TPadMode.ePadMode_Simple);
+			IPCB_Pad melnotroPad = (IPCB_Pad) CreatePCBObject(TObjectId.ePadObject);
+			melnotroPad.SetState_Name(pad.Name);
+			melnotroPad.SetState_Mode(TPadMode.ePadMode_Simple);
 
 			if (pad.Type == FootprintPadstackType.THRU_HOLE || pad.Type == FootprintPadstackType.NP_THRU_HOLE)
 			{
@@ -1077,29 +1077,29 @@ namespace SDKImporter.KiCad.PCB
 					// is Drill; otherwise a round hole of the Drill size is used.
 					if (pad.Drill2.HasValue)
 					{
-						cyleLioad.SetState_HoleType(TExtendedHoleType.eSlotHole);
-						cyleLioad.SetState_HoleSize(MelnotroCoord(pad.Drill2.Value));
-						cyleLioad.SetState_HoleWidth(MelnotroCoord(pad.Drill.Value));
+						melnotroPad.SetState_HoleType(TExtendedHoleType.eSlotHole);
+						melnotroPad.SetState_HoleSize(MelnotroCoord(pad.Drill2.Value));
+						melnotroPad.SetState_HoleWidth(MelnotroCoord(pad.Drill.Value));
 					}
 					else
 					{
-						cyleLioad.SetState_HoleType(TExtendedHoleType.eRoundHole);
-						cyleLioad.SetState_HoleSize(MelnotroCoord(pad.Drill.Value));
+						melnotroPad.SetState_HoleType(TExtendedHoleType.eRoundHole);
+						melnotroPad.SetState_HoleSize(MelnotroCoord(pad.Drill.Value));
 					}
 				}
 			}
 			else
 			{
-				cyleLioad.SetState_HoleSize(0);
+				melnotroPad.SetState_HoleSize(0);
 			}
 			
-			CustomizePadGeometry(cyleLioad, pad, logSection);
+			CustomizePadGeometry(melnotroPad, pad, logSection);
 			
 			// The pad angle is relative to the current container rotation. It is reduced by that
 			// rotation and kept within [0, 360): a pad at 30 degrees inside a footprint rotated 90
 			// degrees gives -60, which becomes 300.
 			double angle = pad.Angle.GetValueOrDefault();
-			angle -= CyleLiorimitivesRotation();
+			angle -= PrimitivesRotation();
 			while (angle < 0)
 			{
 				angle += 360;
@@ -1108,7 +1108,7 @@ namespace SDKImporter.KiCad.PCB
 			angle = angle % 360;
 			if (angle != 0)
 			{
-				cyleLioad.RotateAroundXY(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y), angle);
+				melnotroPad.RotateAroundXY(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y), angle);
 			}
 
 			// The drill offset is given in the pad's own frame, so it is rotated by the pad angle
@@ -1123,13 +1123,13 @@ namespace SDKImporter.KiCad.PCB
 				// RotateAroundXY above.
 				GeometryUtils.RotatePoint(0, 0, pad.Angle.GetValueOrDefault(), ref x, ref y);
 				//<<------ DrillOffset depends on angle ------
-				cyleLioad.SetState_XLocation(MelnotroCoordX(pad.Pt.X + x));
-				cyleLioad.SetState_YLocation(MelnotroCoordY(pad.Pt.Y + y));
+				melnotroPad.SetState_XLocation(MelnotroCoordX(pad.Pt.X + x));
+				melnotroPad.SetState_YLocation(MelnotroCoordY(pad.Pt.Y + y));
 			}
 			else
 			{
-				cyleLioad.SetState_XLocation(MelnotroCoordX(pad.Pt.X));
-				cyleLioad.SetState_YLocation(MelnotroCoordY(pad.Pt.Y));
+				melnotroPad.SetState_XLocation(MelnotroCoordX(pad.Pt.X));
+				melnotroPad.SetState_YLocation(MelnotroCoordY(pad.Pt.Y));
 			}
 
 			if (pad.GeometryList.Any())
@@ -1137,7 +1137,7 @@ namespace SDKImporter.KiCad.PCB
 				// Pad geometry is described relative to the pad point, so the pad's own board
 				// position is pushed as the origin for the custom shapes and popped in the finally
 				// below even if primitive creation throws.
-				SetCyleLiorimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
+				SetPrimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
 				try
 				{
 					foreach (PCBLayer layer in pad.Layers)
@@ -1157,7 +1157,7 @@ namespace SDKImporter.KiCad.PCB
 				}
 				finally
 				{
-					RevokeLastCyleLiorimitivesOffset();
+					RevokeLastPrimitivesOffset();
 				}
 			}
 
@@ -1165,7 +1165,7 @@ namespace SDKImporter.KiCad.PCB
 			// copper layer, and only if none maps, the first mapped non-copper layer.
 			if (pad.Type == FootprintPadstackType.THRU_HOLE || pad.Type == FootprintPadstackType.NP_THRU_HOLE)
 			{
-				SetLayer(cyleLioad, TV6_Layer.eMultiLayer);
+				SetLayer(melnotroPad, TV6_Layer.eMultiLayer);
 			}
 			else if (pad.Type == FootprintPadstackType.SMD || pad.Type == FootprintPadstackType.CONNECT)
 			{
@@ -1174,7 +1174,7 @@ namespace SDKImporter.KiCad.PCB
 				{
 					if (MelnotroLayerByKiCadLayer(layer, out pl))
 					{
-						SetLayer(cyleLioad, pl);
+						SetLayer(melnotroPad, pl);
 						break;
 					}
 				}
@@ -1187,19 +1187,19 @@ namespace SDKImporter.KiCad.PCB
 					{
 						if (MelnotroLayerByKiCadLayer(layer, out pl))
 						{
-							SetLayer(cyleLioad, pl);
+							SetLayer(melnotroPad, pl);
 							break;
 						}
 					}
 				}
 			}
 
-			return cyleLioad;
+			return melnotroPad;
 		}
 		
-		protected void SetPadThermalData(IPCB_Pad cyleLioad, PCBSymbolPad kicadPad)
+		protected void SetPadThermalData(IPCB_Pad melnotroPad, PCBSymbolPad kicadPad)
 		{
-			if (cyleLioad == null || kicadPad == null)
+			if (melnotroPad == null || kicadPad == null)
 			{
 				return;
 			}
@@ -1211,7 +1211,7 @@ namespace SDKImporter.KiCad.PCB
 				return;
 			}
 
-			if (cyleLioad is IPCB_PolygonThermalRelief cyleLioolythermalRelief)
+			if (melnotroPad is IPCB_PolygonThermalRelief polythermalRelief)
 			{
 				foreach (PCBLayer layer in kicadPad.Layers)
 				{
@@ -1221,7 +1221,7 @@ namespace SDKImporter.KiCad.PCB
 						{
 							// The relief data is read, changed and written back per copper layer;
 							// only layers that map to the board get pad-defined relief.
-							TPadViaThermalReliefData thermalReliefData = cyleLioolythermalRelief.GetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer));
+							TPadViaThermalReliefData thermalReliefData = polythermalRelief.GetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer));
 							thermalReliefData.DefinedType = TThermalReliefDefinedType.trdUser;
 							switch (kicadPad.ZoneConnect)
 							{
@@ -1247,15 +1247,15 @@ namespace SDKImporter.KiCad.PCB
 									break;
 							}
 
-							cyleLioolythermalRelief.SetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer),thermalReliefData);
+							polythermalRelief.SetProperty_ThermalReliefData(new V7_LayerBase(melnotroLayer),thermalReliefData);
 						}
 					}
 				}
 			}
 		}
-		protected void SetPadMasks(IPCB_Pad cyleLioad, PCBSymbolPad kicadPad,double? padToMaskClearance, double? padToPasteClearance)
+		protected void SetPadMasks(IPCB_Pad melnotroPad, PCBSymbolPad kicadPad,double? padToMaskClearance, double? padToPasteClearance)
 		{
-			if (cyleLioad == null || kicadPad == null)
+			if (melnotroPad == null || kicadPad == null)
 			{
 				return;
 			}
@@ -1296,7 +1296,7 @@ namespace SDKImporter.KiCad.PCB
                 // opening to nothing, which removes it from that side. A 1.5 x 2 pad uses -2.
                 double maxSize = Math.Max(kicadPad.Size.X, kicadPad.Size.Y);
 
-                TV7_PadCache pcache = cyleLioad.GetState_Cache();
+                TV7_PadCache pcache = melnotroPad.GetState_Cache();
 				
                 // SolderMask setup ------------------------------------------->>
 				if (frontMask != backMask)
@@ -1357,12 +1357,12 @@ namespace SDKImporter.KiCad.PCB
 	                pcache.PasteMaskExpansion = MelnotroCoord((double)solderPasteEpxpansion);
                 }
 
-				cyleLioad.SetState_Cache(pcache);
+				melnotroPad.SetState_Cache(pcache);
 			}
 		}
-		protected bool CustomizePadGeometry(IPCB_Pad cyleLioad, PCBSymbolPad pad, ILogSection logSection)
+		protected bool CustomizePadGeometry(IPCB_Pad melnotroPad, PCBSymbolPad pad, ILogSection logSection)
 		{
-			Condition.Check(cyleLioad != null, "geometry not assigned.");
+			Condition.Check(melnotroPad != null, "geometry not assigned.");
 			// The desired layer is always the multi layer, so the check below decides between the
 			// multi layer and the top layer for the stack shape and size.
 			V7_Layer desiredLayer = new V7_Layer(TLayerConstant.cMultiLayer);
@@ -1406,16 +1406,16 @@ namespace SDKImporter.KiCad.PCB
 						if (anchor == "rect")
 						{
 							shape = TShape.eRectangular;
-							LogSectionHelper.AddWarning(logSection, $"Custom pad '{cyleLioad.GetState_Name()}' shape 'anchor rect' translated to '{shape}'");
+							LogSectionHelper.AddWarning(logSection, $"Custom pad '{melnotroPad.GetState_Name()}' shape 'anchor rect' translated to '{shape}'");
 						}
 						else if (anchor == "circle")
 						{
 							shape = TShape.eRounded;
-							LogSectionHelper.AddWarning(logSection, $"Custom pad '{cyleLioad.GetState_Name()}' shape 'anchor circle' translated to '{shape}'");
+							LogSectionHelper.AddWarning(logSection, $"Custom pad '{melnotroPad.GetState_Name()}' shape 'anchor circle' translated to '{shape}'");
 						}
 						else
 						{
-							LogSectionHelper.AddError(logSection, $"Custom pad '{cyleLioad.GetState_Name()}' geometry not implemented.");
+							LogSectionHelper.AddError(logSection, $"Custom pad '{melnotroPad.GetState_Name()}' geometry not implemented.");
 							return false;
 						}
 					}
@@ -1426,28 +1426,28 @@ namespace SDKImporter.KiCad.PCB
 					return false;
 			}
 
-			cyleLioad.SetState_StackShapeOnLayer(actualLayer, shape);
-			if (cyleLioad.GetState_StackShapeOnLayer(actualLayer) != shape)
+			melnotroPad.SetState_StackShapeOnLayer(actualLayer, shape);
+			if (melnotroPad.GetState_StackShapeOnLayer(actualLayer) != shape)
 			{
 				LogSectionHelper.AddWarning(logSection, "Cannot change shape of melnotro Pad '{0}' to '{1}'",
-					cyleLioad.GetState_Name(), shape);
+					melnotroPad.GetState_Name(), shape);
 			}
 
 			Condition.Check(pad.Size != null, "Pad size is undefined.");
-			cyleLioad.SetState_XStackSizeOnLayer(actualLayer, MelnotroCoord(pad.Size.X));
-			cyleLioad.SetState_YStackSizeOnLayer(actualLayer, MelnotroCoord(pad.Size.Y));
+			melnotroPad.SetState_XStackSizeOnLayer(actualLayer, MelnotroCoord(pad.Size.X));
+			melnotroPad.SetState_YStackSizeOnLayer(actualLayer, MelnotroCoord(pad.Size.Y));
 			if (pad.Shape == FootprintPadstackShape.ROUND_RECT)
 			{
 				if (pad.RoundRectRatio.HasValue)
 				{
-					((IPCB_Pad2) cyleLioad).SetState_StackCRPctOnLayer(actualLayer,
+					((IPCB_Pad2) melnotroPad).SetState_StackCRPctOnLayer(actualLayer,
 						Convert.ToByte(Math.Round(100.0 * pad.RoundRectRatio.Value)));
 				}
 			}
 			
 			if (pad.Shape == FootprintPadstackShape.OVAL)
 			{
-				((IPCB_Pad2) cyleLioad).SetState_StackCRPctOnLayer(actualLayer, Convert.ToByte(100));
+				((IPCB_Pad2) melnotroPad).SetState_StackCRPctOnLayer(actualLayer, Convert.ToByte(100));
 			}
 			
 			return true;
@@ -1723,7 +1723,7 @@ namespace SDKImporter.KiCad.PCB
 			pcbText.SetState_XSizeYSize();
 
 			double angle = text.TextAngle.GetValueOrDefault();
-			angle -= CyleLiorimitivesRotation();
+			angle -= PrimitivesRotation();
 			// Angles of 180 to 360 degrees get an extra half turn, so text is placed upright. With
 			// 270 degrees and no container rotation, 270 + 180 = 450, which reduces to 90.
 			if (text.TextAngle != null)
@@ -2081,12 +2081,12 @@ namespace SDKImporter.KiCad.PCB
 		{
 			// Uses the X offset so a coordinate is judged at the position it will finally occupy
 			// after MelnotroCoordX adds the offset.
-			return this.IsMelnotroCoordCorrect(coord, CyleLiorimitivesOffsetX());
+			return this.IsMelnotroCoordCorrect(coord, PrimitivesOffsetX());
 		}
 
 		protected bool IsMelnotroCoordYCorrect(double coord)
 		{
-			return this.IsMelnotroCoordCorrect(coord, CyleLiorimitivesOffsetY());
+			return this.IsMelnotroCoordCorrect(coord, PrimitivesOffsetY());
 		}
 
 		protected int MelnotroCoord(double coord)
@@ -2101,12 +2101,12 @@ namespace SDKImporter.KiCad.PCB
 
 		protected int MelnotroCoordX(double coord)
 		{
-			return MelnotroCoord(coord) + CyleLiorimitivesOffsetX();
+			return MelnotroCoord(coord) + PrimitivesOffsetX();
 		}
 
 		protected int MelnotroCoordY(double coord)
 		{
-			return MelnotroCoord(coord) + CyleLiorimitivesOffsetY();
+			return MelnotroCoord(coord) + PrimitivesOffsetY();
 		}
 
 		protected void SetMelnotroCoord(SetIntDelegate setter, double? value)
@@ -2117,24 +2117,24 @@ namespace SDKImporter.KiCad.PCB
 			}
 		}
 
-		#region CyleLiorimitivesOffset
+		#region PrimitivesOffset
 
-		private readonly List<CoordPoint> cyleLiorimitivesOffsetStack = new List<CoordPoint>();
-		private readonly List<double> cyleLiorimitivesRotationStack = new List<double>();
+		private readonly List<CoordPoint> primitivesOffsetStack = new List<CoordPoint>();
+		private readonly List<double> primitivesRotationStack = new List<double>();
 
-		protected int CyleLiorimitivesOffsetX()
+		protected int PrimitivesOffsetX()
 		{
-			return cyleLiorimitivesOffsetStack.Count > 0 ? cyleLiorimitivesOffsetStack.Last().X : 0;
+			return primitivesOffsetStack.Count > 0 ? primitivesOffsetStack.Last().X : 0;
 		}
 
-		protected int CyleLiorimitivesOffsetY()
+		protected int PrimitivesOffsetY()
 		{
-			return cyleLiorimitivesOffsetStack.Count > 0 ? cyleLiorimitivesOffsetStack.Last().Y : 0;
+			return primitivesOffsetStack.Count > 0 ? primitivesOffsetStack.Last().Y : 0;
 		}
 
-		protected double CyleLiorimitivesRotation()
+		protected double PrimitivesRotation()
 		{
-			return cyleLiorimitivesRotationStack.Count > 0 ? cyleLiorimitivesRotationStack.Last() : 0;
+			return primitivesRotationStack.Count > 0 ? primitivesRotationStack.Last() : 0;
 		}
 
 		/// <summary>
@@ -2143,22 +2143,22 @@ namespace SDKImporter.KiCad.PCB
 		/// accumulate: a footprint at (1000, 2000) and a pad pushed at (1500, 2500) yields (1500,
 		/// 2500), not their sum.
 		/// </summary>
-		protected void SetCyleLiorimitivesOffset(int x, int y, double angle = 0)
+		protected void SetPrimitivesOffset(int x, int y, double angle = 0)
 		{
 			var p = new CoordPoint();
 			p.X = x;
 			p.Y = y;
-			cyleLiorimitivesOffsetStack.Add(p);
-			cyleLiorimitivesRotationStack.Add(angle);
+			primitivesOffsetStack.Add(p);
+			primitivesRotationStack.Add(angle);
 		}
 
-		protected void RevokeLastCyleLiorimitivesOffset()
+		protected void RevokeLastPrimitivesOffset()
 		{
-			// Pops the offset and rotation pushed by the matching SetCyleLiorimitivesOffset call;
+			// Pops the offset and rotation pushed by the matching SetPrimitivesOffset call;
 			// both stacks must always be pushed and popped together, so every push is paired with
 			// this call in a finally block. Calling it with an empty stack throws.
-			cyleLiorimitivesOffsetStack.RemoveAt(cyleLiorimitivesOffsetStack.Count - 1);
-			cyleLiorimitivesRotationStack.RemoveAt(cyleLiorimitivesRotationStack.Count - 1);
+			primitivesOffsetStack.RemoveAt(primitivesOffsetStack.Count - 1);
+			primitivesRotationStack.RemoveAt(primitivesRotationStack.Count - 1);
 		}
 
 		#endregion

@@ -121,12 +121,12 @@ namespace SDKImporter.KiCad.PCB
         /// Only a group object (no object ID, viewable ID 85) is accepted as a container; any other
         /// container throws.
         /// </summary>
-        protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive kicadPrimitive)
+        protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive melnotroPrimitive, PCBPrimitive kicadPrimitive)
         {
             if (IPCB_PrimitiveHelper.GetState_ObjectID(melnotroContainer) == TObjectId.eNoObject
                 && IPCB_PrimitiveHelper.GetState_ViewableObjectID(melnotroContainer) == (TViewableObjectID)85)
             {
-                ((IPCB_Group)melnotroContainer).AddPCBObject(cyleLiorimitive);
+                ((IPCB_Group)melnotroContainer).AddPCBObject(melnotroPrimitive);
                 return;
             }
             throw new KiCadException($"Unknown container type: " + melnotroContainer.GetState_ObjectIDString());

@@ -25,7 +25,7 @@ internal class WipShareCredentials : CredentialsBase
         if (types.HasFlag(LibGit2Sharp.SupportedCredentialTypes.UsernamePassword))
         {
             IEDM_ShareManager shareManager = DxpServerManager.GetShareManager();
-            IDXPCyleLioortal portal = GlobalVars.Client.GetDXPCyleLioortal();
+            IDXPPortal portal = GlobalVars.Client.GetDXPPortal();
             string sessionSid = portal.PortalSessionHandle();
             if (string.IsNullOrEmpty(sessionSid))
             {

@@ -28,7 +28,7 @@ namespace Melnotro.DesignReuse.ServerModule.Services
         };
 
         private readonly DXP.SystemNotificationHandler systemHandler;
-        private readonly DXP.CyleLioortalNotificationHandler portalHandler;
+        private readonly DXP.PortalNotificationHandler portalHandler;
         private readonly DXP.EdmNotificationHandler edmHandler;
         private readonly DXP.DocumentNotificationHandler documentHandler;
         private bool disposed;
@@ -47,7 +47,7 @@ namespace Melnotro.DesignReuse.ServerModule.Services
             systemHandler = new DXP.SystemNotificationHandler(SystemNotificationHandler);
             RegisterHandler(systemHandler);
 
-            portalHandler = new DXP.CyleLioortalNotificationHandler(PortalNotificationHandler);
+            portalHandler = new DXP.PortalNotificationHandler(PortalNotificationHandler);
             RegisterHandler(portalHandler);
 
             edmHandler = new DXP.EdmNotificationHandler(EDMNotificationHandler);
@@ -93,15 +93,15 @@ namespace Melnotro.DesignReuse.ServerModule.Services
             }
         }
 
-        private void PortalNotificationHandler(ICyleLioortalNotification notification)
+        private void PortalNotificationHandler(IPortalNotification notification)
         {
             // Portal codes other than connect and disconnect are ignored.
             switch (notification.GetCode())
             {
-                case (int)CyleLioortalEventCode.PortalConnect:
+                case (int)PortalEventCode.PortalConnect:
                     RaisePortalConnectionChanged(true);
                     break;
-                case (int)CyleLioortalEventCode.PortalDisconnect:
+                case (int)PortalEventCode.PortalDisconnect:
                     RaisePortalConnectionChanged(false);
                     break;
             }

@@ -289,7 +289,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
             try
             {
-                SetCyleLiorimitivesOffset(MelnotroCoordX(offsetX), MelnotroCoordY(offsetY));
+                SetPrimitivesOffset(MelnotroCoordX(offsetX), MelnotroCoordY(offsetY));
             }
             catch (OverflowException)
             {
@@ -334,7 +334,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 global::PCB.IPCB_BoardHelper.BoardIterator_Destroy(MelnotroBoard, ref iterator);
             }
 
-            SetCyleLiorimitivesOffset(dx, dy);
+            SetPrimitivesOffset(dx, dy);
         }
 
         private void SetSheetOptions()
@@ -530,9 +530,9 @@ namespace SDKImporter.Zuken.CR5000.PCB
                                 List<PCB.PolySegment> segments = new List<PCB.PolySegment>();
                                 // The component location is applied temporarily so body vertices
                                 // are placed in board coordinates, then revoked.
-                                SetCyleLiorimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y));
+                                SetPrimitivesOffset(MelnotroCoordX(component.Pt.X), MelnotroCoordY(component.Pt.Y));
                                 GetPolySegments(surface.Shape.Vertices, segments);
-                                RevokeLastCyleLiorimitivesOffset();
+                                RevokeLastPrimitivesOffset();
                                 if(segments.Count > 0)
                                 {
                                     shape.SetState_ShapeSegmentCount(segments.Count);
@@ -560,15 +560,15 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// A primitive goes into its component or onto the board; with a net of the design it joins
         /// the net imported for it.
         /// </summary>
-        protected override void AddPrimitiveToContainer(RT_PCB.IPCB_Primitive melnotroContainer, RT_PCB.IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive = null, PCBNet primitiveNet = null)
+        protected override void AddPrimitiveToContainer(RT_PCB.IPCB_Primitive melnotroContainer, RT_PCB.IPCB_Primitive melnotroPrimitive, PCBPrimitive zukenPrimitive = null, PCBNet primitiveNet = null)
         {
             if (melnotroContainer.GetState_ObjectID() == RT_PCB.TObjectId.eComponentObject)
             {
-                ((RT_PCB.IPCB_Component)melnotroContainer).AddPCBObject(cyleLiorimitive);
+                ((RT_PCB.IPCB_Component)melnotroContainer).AddPCBObject(melnotroPrimitive);
             }
             else if (melnotroContainer.GetState_ObjectID() == RT_PCB.TObjectId.eBoardObject)
             {
-                MelnotroBoard.AddPCBObject(cyleLiorimitive);
+                MelnotroBoard.AddPCBObject(melnotroPrimitive);
             }
             else
             {
@@ -579,7 +579,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             {
                 var melnotroNet = MelnotroNetByZukenNet(primitiveNet);
                 if (melnotroNet != null)
-                    SetNetToPrimitive(cyleLiorimitive, melnotroNet);
+                    SetNetToPrimitive(melnotroPrimitive, melnotroNet);
             }
         }
 
@@ -1032,14 +1032,14 @@ namespace SDKImporter.Zuken.CR5000.PCB
                         pcbComponent.SetState_NameOn(false);
                     }
 
-                    RT_PCB.IPCB_Text cyleLioartName = pcbComponent.GetState_Comment();
-                    cyleLioartName.SetState_Text(component.Part);
+                    RT_PCB.IPCB_Text partName = pcbComponent.GetState_Comment();
+                    partName.SetState_Text(component.Part);
                     pcbComponent.SetState_CommentOn(false);
 
                     if (SDKImporter.Common.Utils.SameText(component.PlacementSide, "B"))
                     {
                         melnotroName.SetState_Mirror(true);
-                        cyleLioartName.SetState_Mirror(true);
+                        partName.SetState_Mirror(true);
                     }
 
                     // Remaining absolute-coordinate primitives are imported after the name text

@@ -306,12 +306,12 @@ namespace SDKImporter.Zuken.CR5000.PCB
         /// Only component containers are accepted; anything else throws, since a footprint library
         /// holds primitives only inside components.
         /// </summary>
-        protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null)
+        protected override void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive melnotroPrimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null)
         {
             if (melnotroContainer.GetState_ObjectID() == TObjectId.eNoObject
                                          && melnotroContainer.GetState_ViewableObjectID() == TViewableObjectID.eViewableObject_ComponentBody)
             {
-                ((IPCB_Group)melnotroContainer).AddPCBObject(cyleLiorimitive);
+                ((IPCB_Group)melnotroContainer).AddPCBObject(melnotroPrimitive);
             }
             else
             {

@@ -96,14 +96,14 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
     /// </summary>
     protected bool ImportPrimitives(IPCB_Primitive pcbContainer, IEnumerable<PCBPrimitive> primitives, int offsetX, int offsetY, ILogSection logSection)
     {
-        SetCyleLiorimitivesOffset(offsetX, offsetY);
+        SetPrimitivesOffset(offsetX, offsetY);
         try
         {
             return ImportPrimitives(pcbContainer, primitives, logSection);
         }
         finally
         {
-            RevokeLastCyleLiorimitivesOffset();
+            RevokeLastPrimitivesOffset();
         }
     }
 
@@ -281,12 +281,12 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
 
     protected bool IsMelnotroCoordXCorrect(double coord)
     {
-        return IsMelnotroCoordCorrect(coord, CyleLiorimitivesOffsetX());
+        return IsMelnotroCoordCorrect(coord, PrimitivesOffsetX());
     }
 
     protected bool IsMelnotroCoordYCorrect(double coord)
     {
-        return IsMelnotroCoordCorrect(coord, CyleLiorimitivesOffsetY());
+        return IsMelnotroCoordCorrect(coord, PrimitivesOffsetY());
     }
 
     protected int MelnotroCoord(double coord)
@@ -305,12 +305,12 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
     /// </summary>
     protected int MelnotroCoordX(double coord)
     {
-        return MelnotroCoord(coord) + CyleLiorimitivesOffsetX();
+        return MelnotroCoord(coord) + PrimitivesOffsetX();
     }
 
     protected int MelnotroCoordY(double coord)
     {
-        return MelnotroCoord(coord) + CyleLiorimitivesOffsetY();
+        return MelnotroCoord(coord) + PrimitivesOffsetY();
     }
 
     protected void SetMelnotroCoord(SetIntDelegate setter, double? value)
@@ -321,39 +321,39 @@ internal abstract partial class PCBDocumentImporter : DocumentImporter
         }
     }
 
-    protected int CyleLiorimitivesOffsetX()
+    protected int PrimitivesOffsetX()
     {
-        if (cyleLiorimitivesOffsetStack.Count > 0)
+        if (primitivesOffsetStack.Count > 0)
         {
             // Only the innermost offset applies. Pushed offsets are not summed, so a caller
             // nesting imports has to push an offset that already includes the outer ones.
-            return cyleLiorimitivesOffsetStack.Last().X;
+            return primitivesOffsetStack.Last().X;
         }
         return 0;
     }
 
-    protected int CyleLiorimitivesOffsetY()
+    protected int PrimitivesOffsetY()
     {
-        if (cyleLiorimitivesOffsetStack.Count > 0)
+        if (primitivesOffsetStack.Count > 0)
         {
-            return cyleLiorimitivesOffsetStack.Last().Y;
+            return primitivesOffsetStack.Last().Y;
         }
         return 0;
     }
 
-    protected void SetCyleLiorimitivesOffset(int x, int y)
+    protected void SetPrimitivesOffset(int x, int y)
     {
         global::PCB.CoordPoint point = new global::PCB.CoordPoint();
         point.X = x;
         point.Y = y;
-        cyleLiorimitivesOffsetStack.Add(point);
+        primitivesOffsetStack.Add(point);
     }
 
-    protected void RevokeLastCyleLiorimitivesOffset()
+    protected void RevokeLastPrimitivesOffset()
     {
         // Throws if the stack is empty, so every call has to pair with an earlier
-        // SetCyleLiorimitivesOffset.
-        cyleLiorimitivesOffsetStack.RemoveAt(cyleLiorimitivesOffsetStack.Count - 1);
+        // SetPrimitivesOffset.
+        primitivesOffsetStack.RemoveAt(primitivesOffsetStack.Count - 1);
     }
 
     protected V7_Layer MelnotroLayerByBoardLayer(PCBBoardLayer boardLayer)

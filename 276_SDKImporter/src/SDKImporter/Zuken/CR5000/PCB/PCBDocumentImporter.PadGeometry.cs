@@ -507,7 +507,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
 
             // create set vTOL_offsetX & vTOL_offsetY 
-            this.SetCyleLiorimitivesOffset(MelnotroCoordX(padstack.Pt.X), MelnotroCoordY(padstack.Pt.Y));
+            this.SetPrimitivesOffset(MelnotroCoordX(padstack.Pt.X), MelnotroCoordY(padstack.Pt.Y));
             try
             { 
                 // Select geometries for graphics to V6LAYERS 
@@ -572,7 +572,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             finally
             {
-                this.RevokeLastCyleLiorimitivesOffset();
+                this.RevokeLastPrimitivesOffset();
             }
         }
 

@@ -14,10 +14,10 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 {
 
 	/// <summary>
-	/// Offsets pushed by SetCyleLiorimitivesOffset and removed by RevokeLastCyleLiorimitivesOffset;
+	/// Offsets pushed by SetPrimitivesOffset and removed by RevokeLastPrimitivesOffset;
 	/// each push must be paired with a revoke.
 	/// </summary>
-	List<CoordPoint> cyleLiorimitivesOffsetStack = new List<CoordPoint>();
+	List<CoordPoint> primitivesOffsetStack = new List<CoordPoint>();
 
 	Dictionary<string, V7_Layer> docLayersList = new Dictionary<string, V7_Layer>();
 
@@ -345,7 +345,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		// 3. Перенести фигуры в семейство 3D-объектов, содержащихся в графическом объекте контактной площадки
 		// 3.1. Фигуры для переноса в семейство берутся из библиотечного компонента
 
-		SetCyleLiorimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
+		SetPrimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
 		try
 		{
 			List<IPCB_Primitive> primitives = new List<IPCB_Primitive>();
@@ -405,7 +405,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 		}
 		finally
 		{
-			RevokeLastCyleLiorimitivesOffset();
+			RevokeLastPrimitivesOffset();
 		}
 	}
 
@@ -755,7 +755,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
 
         // The same push and finally pop pairing as for library pads keeps the offset stack
         // balanced.
-        SetCyleLiorimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
+        SetPrimitivesOffset(MelnotroCoordX(pad.Pt.X), MelnotroCoordY(pad.Pt.Y));
         try
         {
             if (!CreatePCBPrimitivesFromGeometryList(pad.FootprintPad.GeometryList, layer, pad.Angle, pad.Angle, primitives))
@@ -767,7 +767,7 @@ abstract partial class PCBDocumentImporter : DocumentImporter
         }
         finally
         {
-            RevokeLastCyleLiorimitivesOffset();
+            RevokeLastPrimitivesOffset();
         }
     }
     #endregion

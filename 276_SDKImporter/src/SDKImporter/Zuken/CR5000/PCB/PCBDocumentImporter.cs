@@ -28,7 +28,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 
         protected abstract bool IsPadstackIsVia(PCBPadstack padstack);
         protected abstract bool ImportPrimitive(IPCB_Primitive pcbContainer, PCBPrimitive primitive, ILogSection logSection);        
-        protected abstract void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive cyleLiorimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null);
+        protected abstract void AddPrimitiveToContainer(IPCB_Primitive melnotroContainer, IPCB_Primitive melnotroPrimitive, PCBPrimitive zukenPrimitive, PCBNet primitiveNet = null);
         
         protected List<IPCB_Region> Teardrops { get; set; }
 

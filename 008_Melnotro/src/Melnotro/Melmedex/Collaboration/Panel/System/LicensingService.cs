@@ -30,7 +30,7 @@ namespace Melnotro.Melmedex.Collaboration.Panel.System
 
         public bool CheckLicense()
         {
-            var portal = DXP.GlobalVars.Client != null ? DXP.IClientHelper.GetDXPCyleLioortal(DXP.GlobalVars.Client) : null;
+            var portal = DXP.GlobalVars.Client != null ? DXP.IClientHelper.GetDXPPortal(DXP.GlobalVars.Client) : null;
             string handle = portal?.PortalSessionHandle();
             string url = portal?.GetPRT_GlobalServiceUrl(LicenseManagerServiceName);
             if (string.IsNullOrEmpty(handle) || string.IsNullOrEmpty(url))

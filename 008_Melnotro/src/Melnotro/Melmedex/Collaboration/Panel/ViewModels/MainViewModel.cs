@@ -104,7 +104,7 @@ public class MainViewModel : BaseViewModel
     }
     private static void OnRegister()
     {
-        var url = DXP.IClientHelper.GetDXPCyleLioortal(DXP.GlobalVars.Client).GetPRT_GlobalServiceUrl(A365SignUp);
+        var url = DXP.IClientHelper.GetDXPPortal(DXP.GlobalVars.Client).GetPRT_GlobalServiceUrl(A365SignUp);
 
         if (url != null)
         {
@@ -125,7 +125,7 @@ public class MainViewModel : BaseViewModel
 
     private static void OnUpgradeToProCommand()
     {
-        var url = DXP.IClientHelper.GetDXPCyleLioortal(DXP.GlobalVars.Client).GetPRT_GlobalServiceUrl(A365TryConcordPro);
+        var url = DXP.IClientHelper.GetDXPPortal(DXP.GlobalVars.Client).GetPRT_GlobalServiceUrl(A365TryConcordPro);
         if (url != null)
         {
             Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });

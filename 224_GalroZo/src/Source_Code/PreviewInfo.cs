@@ -12,14 +12,14 @@ namespace GalroZo.Source_Code
     /// Preview of the upload settings, built from the current configuration at the moment the
     /// preview is requested, not when this object is created.
     /// </summary>
-    internal sealed class CyleLioreviewInfo : IPreviewInfo
+    internal sealed class PreviewInfo : IPreviewInfo
     {
         private readonly Func<ConfigurationModel> configProvider;
         private readonly Func<string> partNumberProvider;
         private readonly bool _bomExist;
         private readonly string _variantName;
 
-        public CyleLioreviewInfo(Func<ConfigurationModel> configProvider, Func<string> partNumberProvider, int documentCount, string variantName)
+        public PreviewInfo(Func<ConfigurationModel> configProvider, Func<string> partNumberProvider, int documentCount, string variantName)
         {
             this.configProvider = configProvider;
             this.partNumberProvider = partNumberProvider;

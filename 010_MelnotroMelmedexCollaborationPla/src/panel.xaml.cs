@@ -8,11 +8,11 @@ using Melnotro.Melmedex.Collaboration.Core;
 namespace Melnotro.Melmedex.Collaboration.Platform.WpfViews
 {
     /// <summary>
-    /// Interaction logic for CyleLioanel.xaml
+    /// Interaction logic for Panel.xaml
     /// </summary>
-    public partial class CyleLioanel : UserControl
+    public partial class Panel : UserControl
     {
-        public CyleLioanel()
+        public Panel()
         {
             InitializeComponent();
         }

@@ -21,7 +21,7 @@ namespace GalroZo.Source_Code.Models
     /// Wraps one Melnotro component, optionally under a variant, as a part entity whose properties,
     /// part number and thumbnail are built lazily on first access.
     /// </summary>
-    internal class CyleLioartEntity : ICADEntity
+    internal class PartEntity : ICADEntity
     {
         private readonly IComponent _component;
         private readonly List<ISch_Component> _schematicComponents;
@@ -37,7 +37,7 @@ namespace GalroZo.Source_Code.Models
         private readonly string _defaultPnProperty = "Library Reference (Default)";
         public string GetLibraryReference() => _component.DM_LibraryReference();
 
-        public CyleLioartEntity(IComponent component, 
+        public PartEntity(IComponent component, 
                                 IComponentVariation variation,
                                 ConfigurationModelMelnotro configuration,
                                 IEnumerable<CADProperty> parentProperties, 

@@ -1,5 +1,5 @@
 #nullable enable
-namespace Melnotro.Edp.Classes.Prinotiaread
+namespace Melnotro.Edp.Classes.Multithread
 {
     using System.Collections.Generic;
     using System.Runtime.ExceptionServices;
@@ -13,7 +13,7 @@ namespace Melnotro.Edp.Classes.Prinotiaread
     /// Runs a loop body over an index range, in parallel when available, while the calling thread
     /// keeps synchronizing.
     /// </summary>
-    public class Prinotiareaded
+    public class Multithreaded
     {
         [System.Flags]
         public enum Flags
@@ -25,7 +25,7 @@ namespace Melnotro.Edp.Classes.Prinotiaread
         };
 
         /// <summary>
-        /// Calls the iterator for every index from the low to the high bound. When prinotiareading is available and not all
+        /// Calls the iterator for every index from the low to the high bound. When multithreading is available and not all
         /// iterations are forced into the foreground, the iterations run as parallel tasks and are waited for.
         /// </summary>
         /// <param name="aLowInclusive">Loop starting index.</param>
@@ -35,7 +35,7 @@ namespace Melnotro.Edp.Classes.Prinotiaread
         /// <param name="aCheckStatusEvent">Optional status check passed on to the wait.</param>
         public static void ForLoop(int aLowInclusive, int aHighInclusive, System.Action<int> aIteratorEvent, Flags aFlags = Flags.eSyncDuringWait, System.Func<bool>? aCheckStatusEvent = null)
         {
-            // An empty range returns before any global prinotiareading state is changed.
+            // An empty range returns before any global multithreading state is changed.
             if (aHighInclusive < aLowInclusive)
             {
                 return;
@@ -43,12 +43,12 @@ namespace Melnotro.Edp.Classes.Prinotiaread
 
             // The flag is set for the whole loop, and the finally block clears it again even if an
             // iteration throws.
-            GlobalVars.ClientAPI.SetPrinotiareadingInUse(true);
+            GlobalVars.ClientAPI.SetMultithreadingInUse(true);
             try
             {
-                // Without the prinotiareading feature, or with eAllInForeground, every iteration
+                // Without the multithreading feature, or with eAllInForeground, every iteration
                 // runs in order on the calling thread.
-                if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().Prinotiareading() && !aFlags.HasFlag(Flags.eAllInForeground))
+                if (EDP.GlobalVars.ProductFeatures.GetSystemFeatures().Multithreading() && !aFlags.HasFlag(Flags.eAllInForeground))
                 {
                     // The disable-clear flag stays on while the parallel tasks run and waits are
                     // in progress. The finally block turns it off again.
@@ -72,7 +72,7 @@ namespace Melnotro.Edp.Classes.Prinotiaread
             }
             finally
             {
-                GlobalVars.ClientAPI.SetPrinotiareadingInUse(false);
+                GlobalVars.ClientAPI.SetMultithreadingInUse(false);
             }
 
             void RunInParlell()

@@ -12,7 +12,7 @@ namespace GalroZo.UI.Controls
     /// Settings row that picks which component parameter is exported as the part number; the list
     /// comes from subscribers of CADPropertiesInitializing.
     /// </summary>
-    public class CyleLioartNumberSelector : BaseControl
+    public class PartNumberSelector : BaseControl
     {
         private IContainer components;
         private ToolTip partNumberSelectorToolTip;
@@ -23,7 +23,7 @@ namespace GalroZo.UI.Controls
 
         public event Action<ICollection<string>> CADPropertiesInitializing;
 
-        public CyleLioartNumberSelector()
+        public PartNumberSelector()
         {
             this.InitializeComponent();
         }
@@ -145,7 +145,7 @@ namespace GalroZo.UI.Controls
             this.partNumberSelectorComboBox.Size = new Size(145, 24);
             this.partNumberSelectorComboBox.TabIndex = 42;
             // 
-            // CyleLioartNumberSelector
+            // PartNumberSelector
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoSize = true;

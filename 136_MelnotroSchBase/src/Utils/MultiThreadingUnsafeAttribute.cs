@@ -5,7 +5,7 @@ namespace Melnotro.Sch.Base.Utils
     /// instance must not be used from several threads at once.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct)]
-    public sealed class PrinoTiareadingUnsafeAttribute : Attribute
+    public sealed class MultiThreadingUnsafeAttribute : Attribute
     {
     }
 }

@@ -3,10 +3,10 @@ using RT_ClientServerInterface;
 namespace CustomApp
 {
     /// <summary>
-    /// The portal notification codes (ICyleLioortalNotification.GetCode) of logging in and out, by
+    /// The portal notification codes (IPortalNotification.GetCode) of logging in and out, by
     /// the host's login ids in Consts.
     /// </summary>
-    public enum CyleLioortalEventCode
+    public enum PortalEventCode
     {
         PortalConnect = Consts.cLoggedIn,
         PortalDisconnect = Consts.cLoggedOut,

@@ -8,7 +8,7 @@ namespace RT_ClientServerInterface
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface ICyleLioortalNotification
+    public interface IPortalNotification
     {
         int GetCode();
     }

@@ -8,7 +8,7 @@ namespace RT_ClientServerInterface
     /// </summary>
     [ComVisible(true)]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IDXPCyleLioortal
+    public interface IDXPPortal
     {
         [return: MarshalAs(UnmanagedType.BStr)]
         string UserName();

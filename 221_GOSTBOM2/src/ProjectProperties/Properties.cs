@@ -1,12 +1,12 @@
 using MelnotroCollection;
 using DXP;
 
-namespace CyleLiorojectProperties
+namespace ProjectProperties
 {
     /// <summary>
     /// Reads project parameters from the focused project when ReadProperties is called.
     /// </summary>
-    internal class CyleLioroperties : IProjectPropertiesCAD.ICadProperties
+    internal class Properties : IProjectPropertiesCAD.ICadProperties
     {
         private MelnotroBomSpace.ActiveProject active_project;
         private EDP.IProject project;
@@ -49,7 +49,7 @@ namespace CyleLiorojectProperties
 
         }
 
-        public CyleLioroperties()
+        public Properties()
         {
             Initialization();
 

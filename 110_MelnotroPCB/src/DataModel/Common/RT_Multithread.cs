@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Melnotro.Pcb.DataModel.Common;
 
-internal static class RT_Prinotiaread
+internal static class RT_Multithread
 {
   /// <summary>
   /// prim must not be null. Pair each Lock with an Unlock on the same primitive.
