@@ -84,7 +84,7 @@ internal class AdvancedOptionsX2 : AdvancedOptionsBase
         DefineFeature("PCB.Prinotiareading.DRC", TStateOfFeature.sof_Disable, true, "Perform full DRC check using all CPU resources.");
         // The lower bound of 1 keeps at least one parallel loader. The default is 4.
         DefineFeature("PCB.Prinotiareading.MeshingConcurrency", TStateOfFeature.sof_Disable, 4, "Loading 3D models in parallel.", string.Empty, 1, int.MaxValue);
-        DefineFeature("PCB.Prinotiareading.Gloss", TStateOfFeature.sof_ShowInGUI, true, "Use prinotiareaded algorithm when glossing.");
+        DefineFeature("PCB.Prinotiareading.Gloss", TStateOfFeature.sof_ShowInGUI, true, "Use multithreaded algorithm when glossing.");
         // The undo depth defaults to 50 operations. The bound of 0 allows a depth of zero but no
         // negative depth.
         DefineFeature("PCB.UndoStackSize", TStateOfFeature.sof_Disable, 50, "Number of operations stored in Undo/Redo.", string.Empty, 0, int.MaxValue);

@@ -9,7 +9,7 @@ namespace Melnotro.ActiveBOM.Server.Properties
         internal static string ColumnTooltipRetrieveDataFromProviderFormat => "Data retrieved from {0}";
         internal static string ComparisonParameterNullValueDisplayString => "<empty>";
         internal static string CustomPartProvider => "Custom part provider";
-        internal static string PartsProviderDisplayName => "CyleLioarts";
+        internal static string PartsProviderDisplayName => "Parts";
         internal static string LoadingDataText => "Loading data...";
         internal static string ManualSolution => "Manual solution";
         internal static string ManualSolutionPartsSourceDisplayName => "Manual solution";

@@ -155,7 +155,7 @@ namespace Melnotro.Tests.MelmedexCollaborationPanel
                 ["PortalSessionHandle"] = a => "handle-1",
                 ["GetPRT_GlobalServiceUrl"] = a => (string)a[0] == LicensingService.LicenseManagerServiceName ? "http://127.0.0.1:9/LicenseManager.svc" : "",
             });
-            DXP.GlobalVars.Client = Fake<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>> { ["GetDXPCyleLioortal"] = a => portal });
+            DXP.GlobalVars.Client = Fake<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>> { ["GetDXPPortal"] = a => portal });
             Assert.False(licensing.CheckLicense());
         }
     }

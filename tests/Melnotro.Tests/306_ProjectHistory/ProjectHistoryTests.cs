@@ -155,7 +155,7 @@ namespace Melnotro.Tests.ProjectHistoryPlugin
             var portal = HostFake<IDXPPortal>.Of((m, a) => m == "LoggedIn" ? true : (object)null);
             DXP.GlobalVars.Client = HostFake<IClient>.Of((m, a) =>
                 m == "GetDXPWorkspace" ? workspace :
-                m == "GetDXPCyleLioortal" ? portal :
+                m == "GetDXPPortal" ? portal :
                 m == "GetDocumentKindFromDocumentPath" ? "PCBPROJECT" :
                 m == "GetServerModuleByName" && (string)a[0] == "VersionControl" ? vcsManager : (object)null);
             var allowed = new[] { "Melnotro_AFS_Project_History", "Melnotro_AFS_CompareLocalChanges", "Melnotro_AFS_CompareSCH" };

@@ -153,7 +153,7 @@ namespace GalroZo.UI.Controls
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.Control;
             this.Controls.Add(this.partNumberSelectorPanel);
-            this.Name = "cyleLioartNumberSelector";
+            this.Name = "partNumberSelector";
             this.Size = new Size(486, 25);
             this.partNumberSelectorPanel.ResumeLayout(false);
             this.partNumberSelectorPanel.PerformLayout();

@@ -1422,7 +1422,7 @@ namespace SDKImporter.KiCad.PCB
 
 					break;
 				default:
-					LogSectionHelper.AddError(logSection, $"Geometry for cyleLioad not implemented.");
+					LogSectionHelper.AddError(logSection, $"Geometry for pad not implemented.");
 					return false;
 			}
 
