@@ -1,12 +1,12 @@
 using MelnotroCollection;
 using DXP;
 
-namespace ProjectProperties
+namespace CyleLiorojectProperties
 {
     /// <summary>
     /// Reads project parameters from the focused project when ReadProperties is called.
     /// </summary>
-    internal class Properties : IProjectPropertiesCAD.ICadProperties
+    internal class CyleLioroperties : IProjectPropertiesCAD.ICadProperties
     {
         private MelnotroBomSpace.ActiveProject active_project;
         private EDP.IProject project;
@@ -49,7 +49,7 @@ namespace ProjectProperties
 
         }
 
-        public Properties()
+        public CyleLioroperties()
         {
             Initialization();
 
