@@ -126,10 +126,10 @@ internal class Board
         // This runs after every record and default chain is built, because connection sources are
         // only collected while objects build.
         RebuildConnections(state);
-        global::Melnotro.Importers.Allegro.FileReader.BoardData.Board obj2 = new global::Melnotro.Importers.Allegro.FileReader.BoardData.Board(x1, y1, x2, y2, accuracy, unit, state.Classes, state.Layers, defaultDrawOrigins, defaultFootprint, defaultPadstacks, net, defaultManufactoring, defaultDrawObjects, defaultObjects, defaultCutout, defaultGroups, defaultGraphicSymbols);
-        obj2.Nets.AddRange(state.Nets);
-        obj2.TextSizes.AddRange(state.TextSizes);
-        return obj2;
+        global::Melnotro.Importers.Allegro.FileReader.BoardData.Board board = new global::Melnotro.Importers.Allegro.FileReader.BoardData.Board(x1, y1, x2, y2, accuracy, unit, state.Classes, state.Layers, defaultDrawOrigins, defaultFootprint, defaultPadstacks, net, defaultManufactoring, defaultDrawObjects, defaultObjects, defaultCutout, defaultGroups, defaultGraphicSymbols);
+        board.Nets.AddRange(state.Nets);
+        board.TextSizes.AddRange(state.TextSizes);
+        return board;
     }
 
     /// <summary>
@@ -212,7 +212,7 @@ internal class Board
     /// </summary>
     private Dictionary<uint, string> ReadStrings(global::System.IO.Stream stream, BoardOffsets offsets)
     {
-        Dictionary<uint, string> obj = new Dictionary<uint, string>();
+        Dictionary<uint, string> strings = new Dictionary<uint, string>();
         stream.Position = offsets.StringsCount;
         int count = Utils.ReadInt32(stream);
         int stringsSize = Utils.ReadInt32(stream);
@@ -221,13 +221,13 @@ internal class Board
         {
             uint offset = Utils.ReadUInt32(stream);
             string text = Utils.ReadString(stream);
-            obj.Add(offset, text);
+            strings.Add(offset, text);
         }
         if (stream.Position - offsets.Strings != stringsSize)
         {
             throw new InvalidOperationException();
         }
-        return obj;
+        return strings;
     }
 
     /// <summary>
