@@ -1453,14 +1453,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 					{
 						var otype = aObj.GetObjId();
 						tmpStr.Append((int)otype);
-						var obj = (TAllegroLine)aObj;
-						tmpStr.Append(obj.FStartPt.x);
-						tmpStr.Append(obj.FStartPt.y);
-						tmpStr.Append(obj.FEndPt.x);
-						tmpStr.Append(obj.FEndPt.y);
-						tmpStr.Append(obj.FWidth);
-						tmpStr.Append(obj.LayerName);
-						tmpStr.Append(obj.NetName);
+						var line = (TAllegroLine)aObj;
+						tmpStr.Append(line.FStartPt.x);
+						tmpStr.Append(line.FStartPt.y);
+						tmpStr.Append(line.FEndPt.x);
+						tmpStr.Append(line.FEndPt.y);
+						tmpStr.Append(line.FWidth);
+						tmpStr.Append(line.LayerName);
+						tmpStr.Append(line.NetName);
 
 						if (otype == TAllegroObjectId.eAllegroArc)
 						{
