@@ -29,30 +29,30 @@ public static partial class AllegroTranslator
       // and arcs.
       if (contour.GetState_ObjectID() == TObjectId.eTrackObject)
       {
-        IPCB_Track iPCB_Track = (IPCB_Track)(object)contour;
+        IPCB_Track track = (IPCB_Track)contour;
         startPoint = new TCoordPoint
         {
-          x = iPCB_Track.GetState_X1(),
-          y = iPCB_Track.GetState_Y1()
+          x = track.GetState_X1(),
+          y = track.GetState_Y1()
         };
         endPoint = new TCoordPoint
         {
-          x = iPCB_Track.GetState_X2(),
-          y = iPCB_Track.GetState_Y2()
+          x = track.GetState_X2(),
+          y = track.GetState_Y2()
         };
       }
       else
       {
-        IPCB_Arc iPCB_Arc = (IPCB_Arc)(object)contour;
+        IPCB_Arc arc = (IPCB_Arc)contour;
         startPoint = new TCoordPoint
         {
-          x = iPCB_Arc.GetState_StartX(),
-          y = iPCB_Arc.GetState_StartY()
+          x = arc.GetState_StartX(),
+          y = arc.GetState_StartY()
         };
         endPoint = new TCoordPoint
         {
-          x = iPCB_Arc.GetState_EndX(),
-          y = iPCB_Arc.GetState_EndY()
+          x = arc.GetState_EndX(),
+          y = arc.GetState_EndY()
         };
       }
       if (AllegroUtils.PointsNear(startPoint, pointA))
@@ -82,12 +82,12 @@ public static partial class AllegroTranslator
       // visited.
       for (int i = data.Count - 1; i >= 0; i--)
       {
-        IPCB_Primitive iPCB_Primitive = data[i];
-        if (iPCB_Primitive.GetState_ObjectID() != TObjectId.eArcObject && iPCB_Primitive.GetState_ObjectID() != TObjectId.eTrackObject)
+        IPCB_Primitive prim = data[i];
+        if (prim.GetState_ObjectID() != TObjectId.eArcObject && prim.GetState_ObjectID() != TObjectId.eTrackObject)
           data.RemoveAt(i);
-        else if (iPCB_Primitive.GetState_V7Layer().ID != outlineLayer.ID && iPCB_Primitive.GetState_V7Layer().ID != cutoutLayer.ID)
+        else if (prim.GetState_V7Layer().ID != outlineLayer.ID && prim.GetState_V7Layer().ID != cutoutLayer.ID)
         {
-          otherLayerPrims.Add(iPCB_Primitive);
+          otherLayerPrims.Add(prim);
           data.RemoveAt(i);
         }
         else
@@ -98,7 +98,7 @@ public static partial class AllegroTranslator
           for (int j = i - 1; j >= 0; j--)
           {
             IPCB_Primitive earlierPrim = data[j];
-            if (iPCB_Primitive.GetState_ObjectID() == earlierPrim.GetState_ObjectID() && iPCB_Primitive.GetState_V7Layer().ID == earlierPrim.GetState_V7Layer().ID && BaseGeometry.AreEqual(GetStartPoint(iPCB_Primitive), GetStartPoint(earlierPrim)) && BaseGeometry.AreEqual(GetEndPoint(iPCB_Primitive), GetEndPoint(earlierPrim)))
+            if (prim.GetState_ObjectID() == earlierPrim.GetState_ObjectID() && prim.GetState_V7Layer().ID == earlierPrim.GetState_V7Layer().ID && BaseGeometry.AreEqual(GetStartPoint(prim), GetStartPoint(earlierPrim)) && BaseGeometry.AreEqual(GetEndPoint(prim), GetEndPoint(earlierPrim)))
             {
               data.RemoveAt(i);
               break;
@@ -110,10 +110,10 @@ public static partial class AllegroTranslator
       // either end until a full scan of the list adds nothing more.
       while (data.Count > 0)
       {
-        IPCB_Primitive iPCB_Primitive = data[data.Count - 1];
+        IPCB_Primitive prim = data[data.Count - 1];
         data.RemoveAt(data.Count - 1);
         AllegroUtils.TOutlinePolygonBuilder builder = new AllegroUtils.TOutlinePolygonBuilder();
-        builder.List.Add(iPCB_Primitive);
+        builder.List.Add(prim);
         bool grew = true;
         while (grew)
         {
@@ -193,14 +193,14 @@ public static partial class AllegroTranslator
       if (prim.GetState_ObjectID() == TObjectId.eTrackObject)
         result = new TCoordPoint
         {
-          x = ((IPCB_Track)(object)prim).GetState_X1(),
-          y = ((IPCB_Track)(object)prim).GetState_Y1()
+          x = ((IPCB_Track)prim).GetState_X1(),
+          y = ((IPCB_Track)prim).GetState_Y1()
         };
       else if (prim.GetState_ObjectID() == TObjectId.eArcObject)
         result = new TCoordPoint
         {
-          x = ((IPCB_Arc)(object)prim).GetState_StartX(),
-          y = ((IPCB_Arc)(object)prim).GetState_StartY()
+          x = ((IPCB_Arc)prim).GetState_StartX(),
+          y = ((IPCB_Arc)prim).GetState_StartY()
         };
       else
         result = new TCoordPoint
@@ -218,14 +218,14 @@ public static partial class AllegroTranslator
       if (prim.GetState_ObjectID() == TObjectId.eTrackObject)
         result = new TCoordPoint
         {
-          x = ((IPCB_Track)(object)prim).GetState_X2(),
-          y = ((IPCB_Track)(object)prim).GetState_Y2()
+          x = ((IPCB_Track)prim).GetState_X2(),
+          y = ((IPCB_Track)prim).GetState_Y2()
         };
       else if (prim.GetState_ObjectID() == TObjectId.eArcObject)
         result = new TCoordPoint
         {
-          x = ((IPCB_Arc)(object)prim).GetState_EndX(),
-          y = ((IPCB_Arc)(object)prim).GetState_EndY()
+          x = ((IPCB_Arc)prim).GetState_EndX(),
+          y = ((IPCB_Arc)prim).GetState_EndY()
         };
       else
         result = new TCoordPoint
@@ -436,55 +436,55 @@ public static partial class AllegroTranslator
     /// Builds a confinement rule from the region outline. A mid layer gets no rule and returns
     /// null. Each rule created also advances Gv_RoomId, which keeps the rule names unique.
     /// </summary>
-    private IPCB_ConfinementConstraint CreateRoomConstraint(IPCB_Region i_region1, string layerName, ref RoomConstraintContext context)
+    private IPCB_ConfinementConstraint CreateRoomConstraint(IPCB_Region region, string layerName, ref RoomConstraintContext context)
     {
       V7_Layer v7_Layer = ConvertLayerNameToCylelorLayer(layerName);
       if (!v7_Layer.IsMidLayer())
       {
-        IPCB_RegionShape iPCB_RegionShape = i_region1 as IPCB_RegionShape;
-        if (iPCB_RegionShape != null && PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_ConfinementConstraint) is IPCB_ConfinementConstraint iPCB_ConfinementConstraint)
+        IPCB_RegionShape regionShape = region as IPCB_RegionShape;
+        if (regionShape != null && PCB.GlobalVars.PCBServer.PCBRuleFactory(TRuleKind.eRule_ConfinementConstraint) is IPCB_ConfinementConstraint constraint)
         {
-          iPCB_ConfinementConstraint.SetState_PointCount(iPCB_RegionShape.GetState_ShapeSegmentCount());
-          for (int i = 0, count = iPCB_RegionShape.GetState_ShapeSegmentCount(); i < count; i++)
+          constraint.SetState_PointCount(regionShape.GetState_ShapeSegmentCount());
+          for (int i = 0, count = regionShape.GetState_ShapeSegmentCount(); i < count; i++)
           {
-            var segments = iPCB_ConfinementConstraint.GetState_Segments(i);
-            segments.Kind = iPCB_RegionShape.GetState_ShapeSegment(i).Kind;
-            segments.vx = iPCB_RegionShape.GetState_ShapeSegment(i).vx;
-            segments.vy = iPCB_RegionShape.GetState_ShapeSegment(i).vy;
+            var segments = constraint.GetState_Segments(i);
+            segments.Kind = regionShape.GetState_ShapeSegment(i).Kind;
+            segments.vx = regionShape.GetState_ShapeSegment(i).vx;
+            segments.vy = regionShape.GetState_ShapeSegment(i).vy;
             if (segments.Kind == TPolySegmentType.ePolySegmentArc)
             {
-              segments.cx = iPCB_RegionShape.GetState_ShapeSegment(i).cx;
-              segments.cy = iPCB_RegionShape.GetState_ShapeSegment(i).cy;
-              segments.Angle1 = iPCB_RegionShape.GetState_ShapeSegment(i).Angle1;
-              segments.Angle2 = iPCB_RegionShape.GetState_ShapeSegment(i).Angle2;
-              segments.Radius = iPCB_RegionShape.GetState_ShapeSegment(i).Radius;
+              segments.cx = regionShape.GetState_ShapeSegment(i).cx;
+              segments.cy = regionShape.GetState_ShapeSegment(i).cy;
+              segments.Angle1 = regionShape.GetState_ShapeSegment(i).Angle1;
+              segments.Angle2 = regionShape.GetState_ShapeSegment(i).Angle2;
+              segments.Radius = regionShape.GetState_ShapeSegment(i).Radius;
             }
-            iPCB_ConfinementConstraint.SetState_Segments(i, segments);
+            constraint.SetState_Segments(i, segments);
           }
 
           // Writes a copy of the first vertex at index PointCount as a line segment, which repeats
           // the start point after the last one.
-          var closingSegment = iPCB_ConfinementConstraint.GetState_Segments(0);
+          var closingSegment = constraint.GetState_Segments(0);
           closingSegment.Kind = TPolySegmentType.ePolySegmentLine;
-          iPCB_ConfinementConstraint.SetState_Segments(iPCB_ConfinementConstraint.GetState_PointCount(), closingSegment);
+          constraint.SetState_Segments(constraint.GetState_PointCount(), closingSegment);
 
           if (!context.isKeepIn)
           {
-            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfineOut);
-            iPCB_ConfinementConstraint.SetState_Name("RoomsKeepOut"+Gv_RoomId);
+            constraint.SetState_Kind(TConfinementStyle.eConfineOut);
+            constraint.SetState_Name("RoomsKeepOut"+Gv_RoomId);
           }
           else
           {
-            iPCB_ConfinementConstraint.SetState_Kind(TConfinementStyle.eConfineIn);
-            iPCB_ConfinementConstraint.SetState_Name("RoomsKeepin"+Gv_RoomId);
+            constraint.SetState_Kind(TConfinementStyle.eConfineIn);
+            constraint.SetState_Name("RoomsKeepin"+Gv_RoomId);
           }
 
-          iPCB_ConfinementConstraint.SetState_Scope1Expression("All");
+          constraint.SetState_Scope1Expression("All");
           Gv_RoomId++;
 
-          iPCB_ConfinementConstraint.SetState_ConstraintLayer(V7_Layer.V7ToV6(v7_Layer.Data));
-          iPCB_ConfinementConstraint.SetState_V7Layer(v7_Layer.Data);
-          return iPCB_ConfinementConstraint;
+          constraint.SetState_ConstraintLayer(V7_Layer.V7ToV6(v7_Layer.Data));
+          constraint.SetState_V7Layer(v7_Layer.Data);
+          return constraint;
         }
       }
 
