@@ -135,38 +135,38 @@ public static class Path
             int arcRadius = TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[0].FRadius));
             RT_PCB.IPCB_Primitive[] result = null;
             Array.Resize(ref result, 4);
-            RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
-            iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(center.x);
-            iPCB_Arc.SetState_CenterY(center.y);
-            iPCB_Arc.SetState_Radius(arcRadius);
-            iPCB_Arc.SetState_StartAngle(0.0);
-            iPCB_Arc.SetState_EndAngle(90.0);
-            result[0] = iPCB_Arc;
-            iPCB_Arc = PcbTranslateUtils.BuildADArc();
-            iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(center.x);
-            iPCB_Arc.SetState_CenterY(center.y);
-            iPCB_Arc.SetState_Radius(arcRadius);
-            iPCB_Arc.SetState_StartAngle(90.0);
-            iPCB_Arc.SetState_EndAngle(180.0);
-            result[1] = iPCB_Arc;
-            iPCB_Arc = PcbTranslateUtils.BuildADArc();
-            iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(center.x);
-            iPCB_Arc.SetState_CenterY(center.y);
-            iPCB_Arc.SetState_Radius(arcRadius);
-            iPCB_Arc.SetState_StartAngle(180.0);
-            iPCB_Arc.SetState_EndAngle(270.0);
-            result[2] = iPCB_Arc;
-            iPCB_Arc = PcbTranslateUtils.BuildADArc();
-            iPCB_Arc.SetState_LineWidth(GetADWidth());
-            iPCB_Arc.SetState_CenterX(center.x);
-            iPCB_Arc.SetState_CenterY(center.y);
-            iPCB_Arc.SetState_Radius(arcRadius);
-            iPCB_Arc.SetState_StartAngle(270.0);
-            iPCB_Arc.SetState_EndAngle(360.0);
-            result[3] = iPCB_Arc;
+            RT_PCB.IPCB_Arc arc = PcbTranslateUtils.BuildADArc();
+            arc.SetState_LineWidth(GetADWidth());
+            arc.SetState_CenterX(center.x);
+            arc.SetState_CenterY(center.y);
+            arc.SetState_Radius(arcRadius);
+            arc.SetState_StartAngle(0.0);
+            arc.SetState_EndAngle(90.0);
+            result[0] = arc;
+            arc = PcbTranslateUtils.BuildADArc();
+            arc.SetState_LineWidth(GetADWidth());
+            arc.SetState_CenterX(center.x);
+            arc.SetState_CenterY(center.y);
+            arc.SetState_Radius(arcRadius);
+            arc.SetState_StartAngle(90.0);
+            arc.SetState_EndAngle(180.0);
+            result[1] = arc;
+            arc = PcbTranslateUtils.BuildADArc();
+            arc.SetState_LineWidth(GetADWidth());
+            arc.SetState_CenterX(center.x);
+            arc.SetState_CenterY(center.y);
+            arc.SetState_Radius(arcRadius);
+            arc.SetState_StartAngle(180.0);
+            arc.SetState_EndAngle(270.0);
+            result[2] = arc;
+            arc = PcbTranslateUtils.BuildADArc();
+            arc.SetState_LineWidth(GetADWidth());
+            arc.SetState_CenterX(center.x);
+            arc.SetState_CenterY(center.y);
+            arc.SetState_Radius(arcRadius);
+            arc.SetState_StartAngle(270.0);
+            arc.SetState_EndAngle(360.0);
+            result[3] = arc;
             return result;
         }
 
@@ -284,17 +284,17 @@ public static class Path
                 {
                     if (FCoordinates[nextIndex].FRadius == 0)
                     {
-                        RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
-                        iPCB_Track.SetState_Width(GetADWidth());
+                        RT_PCB.IPCB_Track track = PcbTranslateUtils.BuildADTrack();
+                        track.SetState_Width(GetADWidth());
                         RT_PCB.TCoordPoint startPoint = default(RT_PCB.TCoordPoint);
                         TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref startPoint.x, ref startPoint.y);
-                        iPCB_Track.SetState_X1(startPoint.x);
-                        iPCB_Track.SetState_Y1(startPoint.y);
+                        track.SetState_X1(startPoint.x);
+                        track.SetState_Y1(startPoint.y);
                         RT_PCB.TCoordPoint endPoint = default(RT_PCB.TCoordPoint);
                         TranslateUtils.MECoordPointToAD(FCoordinates[nextIndex].Fx, FCoordinates[nextIndex].Fy, ref endPoint.x, ref endPoint.y);
-                        iPCB_Track.SetState_X2(endPoint.x);
-                        iPCB_Track.SetState_Y2(endPoint.y);
-                        list.Add(iPCB_Track);
+                        track.SetState_X2(endPoint.x);
+                        track.SetState_Y2(endPoint.y);
+                        list.Add(track);
                         if (makePathOrtho && ArePointsNearOrtho45(startPoint, endPoint))
                         {
                             // The unsnapped end is kept here so that a second short track can
@@ -302,35 +302,35 @@ public static class Path
                             // outline would break at this vertex.
                             RT_PCB.TCoordPoint otherEnd = endPoint;
                             MoveOtherEndToMakeOrtho45(startPoint, ref endPoint);
-                            iPCB_Track.SetState_X2(endPoint.x);
-                            iPCB_Track.SetState_Y2(endPoint.y);
-                            iPCB_Track = PcbTranslateUtils.BuildADTrack();
-                            iPCB_Track.SetState_Width(GetADWidth());
-                            iPCB_Track.SetState_X1(endPoint.x);
-                            iPCB_Track.SetState_Y1(endPoint.y);
-                            iPCB_Track.SetState_X2(otherEnd.x);
-                            iPCB_Track.SetState_Y2(otherEnd.y);
-                            list.Add(iPCB_Track);
+                            track.SetState_X2(endPoint.x);
+                            track.SetState_Y2(endPoint.y);
+                            track = PcbTranslateUtils.BuildADTrack();
+                            track.SetState_Width(GetADWidth());
+                            track.SetState_X1(endPoint.x);
+                            track.SetState_Y1(endPoint.y);
+                            track.SetState_X2(otherEnd.x);
+                            track.SetState_Y2(otherEnd.y);
+                            list.Add(track);
                         }
                     }
                 }
                 else
                 {
-                    RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
-                    iPCB_Arc.SetState_LineWidth(GetADWidth());
+                    RT_PCB.IPCB_Arc arc = PcbTranslateUtils.BuildADArc();
+                    arc.SetState_LineWidth(GetADWidth());
                     RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
                     TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref centerPoint.x, ref centerPoint.y);
-                    iPCB_Arc.SetState_CenterX(centerPoint.x);
-                    iPCB_Arc.SetState_CenterY(centerPoint.y);
-                    iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
+                    arc.SetState_CenterX(centerPoint.x);
+                    arc.SetState_CenterY(centerPoint.y);
+                    arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
                     // The sign of the radius gives the arc direction: positive means clockwise,
                     // and its magnitude is the radius. The arc runs from the previous vertex to
                     // the next one.
                     bool clockwiseArc = FCoordinates[i].FRadius > 0;
                     // This reads index i-1, so an arc centre at index 0 would be out of range. Arc
                     // vertices must come after at least one plain point.
-                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
-                    list.Add(iPCB_Arc);
+                    CalculateArcStartEndAngles(arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
+                    list.Add(arc);
                 }
             }
 
@@ -352,17 +352,17 @@ public static class Path
                 {
                     if (FCoordinates[nextIndex].FRadius == 0)
                     {
-                        RT_PCB.IPCB_Track iPCB_Track = PcbTranslateUtils.BuildADTrack();
-                        iPCB_Track.SetState_Width(GetADWidth());
+                        RT_PCB.IPCB_Track track = PcbTranslateUtils.BuildADTrack();
+                        track.SetState_Width(GetADWidth());
                         RT_PCB.TCoordPoint startPoint = default(RT_PCB.TCoordPoint);
                         TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref startPoint.x, ref startPoint.y);
-                        iPCB_Track.SetState_X1(startPoint.x);
-                        iPCB_Track.SetState_Y1(startPoint.y);
+                        track.SetState_X1(startPoint.x);
+                        track.SetState_Y1(startPoint.y);
                         RT_PCB.TCoordPoint endPoint = default(RT_PCB.TCoordPoint);
                         TranslateUtils.MECoordPointToAD(FCoordinates[nextIndex].Fx, FCoordinates[nextIndex].Fy, ref endPoint.x, ref endPoint.y);
-                        iPCB_Track.SetState_X2(endPoint.x);
-                        iPCB_Track.SetState_Y2(endPoint.y);
-                        list.Add(iPCB_Track);
+                        track.SetState_X2(endPoint.x);
+                        track.SetState_Y2(endPoint.y);
+                        list.Add(track);
                         if (makePathOrtho && ArePointsNearOrtho45(startPoint, endPoint))
                         {
                             // The original end is saved before snapping. The extra track added
@@ -370,30 +370,30 @@ public static class Path
                             // closed.
                             RT_PCB.TCoordPoint otherEnd = endPoint;
                             MoveOtherEndToMakeOrtho45(startPoint, ref endPoint);
-                            iPCB_Track.SetState_X2(endPoint.x);
-                            iPCB_Track.SetState_Y2(endPoint.y);
-                            iPCB_Track = PcbTranslateUtils.BuildADTrack();
-                            iPCB_Track.SetState_Width(GetADWidth());
-                            iPCB_Track.SetState_X1(endPoint.x);
-                            iPCB_Track.SetState_Y1(endPoint.y);
-                            iPCB_Track.SetState_X2(otherEnd.x);
-                            iPCB_Track.SetState_Y2(otherEnd.y);
-                            list.Add(iPCB_Track);
+                            track.SetState_X2(endPoint.x);
+                            track.SetState_Y2(endPoint.y);
+                            track = PcbTranslateUtils.BuildADTrack();
+                            track.SetState_Width(GetADWidth());
+                            track.SetState_X1(endPoint.x);
+                            track.SetState_Y1(endPoint.y);
+                            track.SetState_X2(otherEnd.x);
+                            track.SetState_Y2(otherEnd.y);
+                            list.Add(track);
                         }
                     }
                 }
                 else
                 {
-                    RT_PCB.IPCB_Arc iPCB_Arc = PcbTranslateUtils.BuildADArc();
-                    iPCB_Arc.SetState_LineWidth(GetADWidth());
+                    RT_PCB.IPCB_Arc arc = PcbTranslateUtils.BuildADArc();
+                    arc.SetState_LineWidth(GetADWidth());
                     RT_PCB.TCoordPoint centerPoint = default(RT_PCB.TCoordPoint);
                     TranslateUtils.MECoordPointToAD(FCoordinates[i].Fx, FCoordinates[i].Fy, ref centerPoint.x, ref centerPoint.y);
-                    iPCB_Arc.SetState_CenterX(centerPoint.x);
-                    iPCB_Arc.SetState_CenterY(centerPoint.y);
-                    iPCB_Arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
+                    arc.SetState_CenterX(centerPoint.x);
+                    arc.SetState_CenterY(centerPoint.y);
+                    arc.SetState_Radius(TranslateUtils.MECoordToAD(Math.Abs(FCoordinates[i].FRadius)));
                     bool clockwiseArc = FCoordinates[i].FRadius > 0;
-                    CalculateArcStartEndAngles(iPCB_Arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
-                    list.Add(iPCB_Arc);
+                    CalculateArcStartEndAngles(arc, clockwiseArc, FCoordinates[i - 1], FCoordinates[nextIndex]);
+                    list.Add(arc);
                 }
             }
 
@@ -894,11 +894,11 @@ public static class Path
         /// </summary>
         public void ReportPath()
         {
-            RT_PCB.IPCB_Primitive[] array = PathADSegmentList();
-            for (int i = 0; i <= array.Length - 1; i++)
+            RT_PCB.IPCB_Primitive[] segments = PathADSegmentList();
+            for (int i = 0; i <= segments.Length - 1; i++)
             {
-                RT_PCB.IPCB_Primitive iPCB_Primitive = array[i];
-                if (iPCB_Primitive is RT_PCB.IPCB_Track track)
+                RT_PCB.IPCB_Primitive segment = segments[i];
+                if (segment is RT_PCB.IPCB_Track track)
                 {
                     if (i == 0)
                     {
@@ -909,7 +909,7 @@ public static class Path
                 }
                 else
                 {
-                    if (!(iPCB_Primitive is RT_PCB.IPCB_Arc arc))
+                    if (!(segment is RT_PCB.IPCB_Arc arc))
                     {
                         continue;
                     }
