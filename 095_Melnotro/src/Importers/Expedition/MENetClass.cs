@@ -28,18 +28,18 @@ public class TMENetClass
     /// </summary>
     public IPCB_ObjectClass Translate()
     {
-        var iPCB_ObjectClass = PcbTranslateUtils.BuildADObjectClass();
-        iPCB_ObjectClass.SetState_MemberKind(TClassMemberKind.eClassMemberKind_Net);
-        iPCB_ObjectClass.SetState_Name(fName);
+        var objectClass = PcbTranslateUtils.BuildADObjectClass();
+        objectClass.SetState_MemberKind(TClassMemberKind.eClassMemberKind_Net);
+        objectClass.SetState_Name(fName);
         var index = 0;
         var netCount = fNets.Count;
         while (index < netCount)
         {
             var tMENet = (MENet.TMENet)fNets[index];
-            iPCB_ObjectClass.AddMemberByName(tMENet.Name);
+            objectClass.AddMemberByName(tMENet.Name);
             index++;
         }
-        return iPCB_ObjectClass;
+        return objectClass;
     }
 
     public void AddNet(MENet.TMENet net)

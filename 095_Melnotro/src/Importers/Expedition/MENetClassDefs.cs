@@ -142,10 +142,10 @@ public class TMENetClassDefs
             var tMENetClass = fNetClasses[i];
             if (tMENetClass != null)
             {
-                var iPCB_ObjectClass = tMENetClass.Translate();
-                if (iPCB_ObjectClass != null)
+                var objectClass = tMENetClass.Translate();
+                if (objectClass != null)
                 {
-                    board.AddPCBObject(iPCB_ObjectClass);
+                    board.AddPCBObject(objectClass);
                 }
                 TranslateUtils.Gv_Handler.PercentInc(1);
             }
