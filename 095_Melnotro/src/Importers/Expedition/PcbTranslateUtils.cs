@@ -121,27 +121,27 @@ namespace Melnotro.Importers.Expedition
         public static TCoordRect BoundingBox(IPCB_Group aDCompObj)
         {
             TCoordRect aRect = Common.Utils.Geometry.RectUtils.CreateEmpty();
-            IPCB_GroupIterator iPCB_GroupIterator;
-            iPCB_GroupIterator = aDCompObj.GroupIterator_Create();
+            IPCB_GroupIterator iterator;
+            iterator = aDCompObj.GroupIterator_Create();
             try
             {
                 // The filter takes a V6 layer set, so the V7 set is built first and then
                 // converted.
                 var v7_layers = Common.Utils.EnumSetUtils.Extend(Common.Utils.EnumSetUtils.Extend(Common.Utils.EnumSetUtils.Extend(Common.Utils.EnumSetUtils.Extend(Common.Utils.EnumSetUtils.CreateSet(RT_PCB.Consts.V7_SignalLayers), PCB.PCBConstant.V7SilkscreenLayers), RT_PCB.Consts.V7_SolderMaskLayers), RT_PCB.Consts.V7_PasteMaskLayers), RT_PCB.Consts.V7_MultiLayers);
                 TV6_LayerSet v6_layers = Common.Utils.V7LayerHelper.ToTV6Set(v7_layers);
-                iPCB_GroupIterator.AddFilter_LayerSet(ref v6_layers);
-                IPCB_Primitive obj = iPCB_GroupIterator.FirstPCBObject();
-                while (obj != null)
+                iterator.AddFilter_LayerSet(ref v6_layers);
+                IPCB_Primitive prim = iterator.FirstPCBObject();
+                while (prim != null)
                 {
-                    aRect = Common.Utils.Geometry.RectUtils.Add(aRect, obj.BoundingRectangle());
-                    obj = iPCB_GroupIterator.NextPCBObject();
+                    aRect = Common.Utils.Geometry.RectUtils.Add(aRect, prim.BoundingRectangle());
+                    prim = iterator.NextPCBObject();
                 }
             }
             finally
             {
                 // The iterator is destroyed in finally so it is released even if reading a
                 // bounding rectangle throws.
-                aDCompObj.GroupIterator_Destroy(ref iPCB_GroupIterator);
+                aDCompObj.GroupIterator_Destroy(ref iterator);
             }
             return aRect;
         }
