@@ -77,7 +77,6 @@ namespace Melnotro.Importers.Expedition
 
         public static string MEDoubleToStr(double value)
         {
-            string str = string.Empty;
             // Four decimals with trailing zeroes trimmed.
             return Common.Utils.CommonUtils.StrW(value, 1, 4).TrimZeroes();
         }
@@ -93,23 +92,23 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MECoordToDisplayUnit(int mECoord)
         {
-            string str = "";
+            string displayText = "";
             switch (TranslateUtils.mEDisplayUnits)
             {
                 case TranslateUtils.TMEDisplayUnits.eMEInches:
-                    str = TranslateUtils.MECoordToInch(mECoord);
+                    displayText = TranslateUtils.MECoordToInch(mECoord);
                     break;
                 case TranslateUtils.TMEDisplayUnits.eMEMillimeters:
-                    str = TranslateUtils.MECoordToMM(mECoord);
+                    displayText = TranslateUtils.MECoordToMM(mECoord);
                     break;
                 case TranslateUtils.TMEDisplayUnits.eMEMicrons:
-                    str = TranslateUtils.MECoordToUM(mECoord);
+                    displayText = TranslateUtils.MECoordToUM(mECoord);
                     break;
                 case TranslateUtils.TMEDisplayUnits.eMEThousandths:
-                    str = TranslateUtils.MECoordToMil(mECoord);
+                    displayText = TranslateUtils.MECoordToMil(mECoord);
                     break;
             }
-            return str;
+            return displayText;
         }
 
         /// <summary>
@@ -149,12 +148,11 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MECoordToInch(int mECoord)
         {
-            string s = string.Empty;
             // For example, 12700000 divided by 25400000 gives "0.5in". This uses four decimals
             // where the other units use three.
-            string str = Common.Utils.CommonUtils.StrW((double)mECoord / 25400000, 1, 4);
+            string formatted = Common.Utils.CommonUtils.StrW((double)mECoord / cMEUnitsPerInch, 1, 4);
 
-            return str.TrimZeroes() + "in";
+            return formatted.TrimZeroes() + "in";
         }
 
         /// <summary>
@@ -162,11 +160,10 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MECoordToMM(int mECoord)
         {
-            string s = string.Empty;
             // For example, 1500000 gives "1.5mm".
-            string str = Common.Utils.CommonUtils.StrW((double)mECoord / (1000 * 1000), 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW((double)mECoord / cMEUnitsPerMM, 1, 3);
 
-            return str.TrimZeroes() + "mm";
+            return formatted.TrimZeroes() + "mm";
         }
 
         /// <summary>
@@ -174,10 +171,9 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MECoordToUM(int mECoord)
         {
-            string s = string.Empty;
-            string str = Common.Utils.CommonUtils.StrW((double)mECoord / 1000, 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW((double)mECoord / cMEUnitsPerUM, 1, 3);
 
-            return str.TrimZeroes() + "um";
+            return formatted.TrimZeroes() + "um";
         }
 
         /// <summary>
@@ -185,11 +181,10 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MECoordToMil(int mECoord)
         {
-            string s = string.Empty;
             // For example, 127000 gives "5mil".
-            string str = Common.Utils.CommonUtils.StrW((double)mECoord / 25400, 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW((double)mECoord / cMEUnitsPerMil, 1, 3);
 
-            return str.TrimZeroes() + "mil";
+            return formatted.TrimZeroes() + "mil";
         }
 
         /// <summary>
@@ -197,11 +192,10 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MEDelayToNS(double delay)
         {
-            string s = string.Empty;
             // Input is in seconds. For example, 1.5e-9 gives "1.5ns".
-            string str = Common.Utils.CommonUtils.StrW(delay * 1000 * 1000 * 1000, 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW(delay * 1000 * 1000 * 1000, 1, 3);
 
-            return str.TrimZeroes() + "ns";
+            return formatted.TrimZeroes() + "ns";
         }
 
         /// <summary>
@@ -209,10 +203,9 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MEVoltabeToV(double voltage)
         {
-            string s = string.Empty;
-            string str = Common.Utils.CommonUtils.StrW(voltage, 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW(voltage, 1, 3);
 
-            return str.TrimZeroes() + "V";
+            return formatted.TrimZeroes() + "V";
         }
 
         /// <summary>
@@ -220,11 +213,10 @@ namespace Melnotro.Importers.Expedition
         /// </summary>
         public static string MEVoltabeTomV(double voltage)
         {
-            string s = string.Empty;
             // Input is in volts. For example, 0.25 gives "250mV".
-            string str = Common.Utils.CommonUtils.StrW(voltage * 1000, 1, 3);
+            string formatted = Common.Utils.CommonUtils.StrW(voltage * 1000, 1, 3);
 
-            return str.TrimZeroes() + "mV";
+            return formatted.TrimZeroes() + "mV";
         }
 
         /// <summary>
