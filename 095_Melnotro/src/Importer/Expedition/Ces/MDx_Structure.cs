@@ -858,43 +858,43 @@ public static class MDX_Structure
         {
             TBuiltInPortType result = TBuiltInPortType.port_NO_SPEC;
 
-            string str;
+            string portKind;
 
             if (fPortList.Count > 0)
             {
-                str = fPortList.GetValue(index);
+                portKind = fPortList.GetValue(index);
 
-                if (!String.IsNullOrEmpty(str))
+                if (!String.IsNullOrEmpty(portKind))
                 {
-                    if (DXP.StringUtils.SameText(str, "PORT_IN"))
+                    if (DXP.StringUtils.SameText(portKind, "PORT_IN"))
                     {
                         result = TBuiltInPortType.port_PORT_IN;
                     }
-                    else if (DXP.StringUtils.SameText(str, "PORT_OUT"))
+                    else if (DXP.StringUtils.SameText(portKind, "PORT_OUT"))
                     {
                         result = TBuiltInPortType.port_PORT_OUT;
                     }
-                    else if (DXP.StringUtils.SameText(str, "PORT_BI"))
+                    else if (DXP.StringUtils.SameText(portKind, "PORT_BI"))
                     {
                         result = TBuiltInPortType.port_PORT_BI;
                     }
-                    else if (DXP.StringUtils.SameText(str, "SHEET_PINS"))
+                    else if (DXP.StringUtils.SameText(portKind, "SHEET_PINS"))
                     {
                         result = TBuiltInPortType.port_SHEET_PINS;
                     }
-                    else if (DXP.StringUtils.SameText(str, "POWER_PINS"))
+                    else if (DXP.StringUtils.SameText(portKind, "POWER_PINS"))
                     {
                         result = TBuiltInPortType.port_POWER_PINS;
                     }
-                    else if (DXP.StringUtils.SameText(str, "GROUND_PINS"))
+                    else if (DXP.StringUtils.SameText(portKind, "GROUND_PINS"))
                     {
                         result = TBuiltInPortType.port_GROUND_PINS;
                     }
-                    else if (DXP.StringUtils.SameText(str, "RWTERM"))
+                    else if (DXP.StringUtils.SameText(portKind, "RWTERM"))
                     {
                         result = TBuiltInPortType.port_RWTERM;
                     }
-                    else if (DXP.StringUtils.SameText(str, "NET_RIPPER"))
+                    else if (DXP.StringUtils.SameText(portKind, "NET_RIPPER"))
                     {
                         result = TBuiltInPortType.port_NET_RIPPER;
                     }
