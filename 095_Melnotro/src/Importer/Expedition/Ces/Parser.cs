@@ -32,12 +32,12 @@ namespace Melnotro.Importer.Expedition.Ces
             {
                 if (Directory.Exists(dataBlockFolderName))
                 {
-                    string text;
+                    string filePath;
                     string[] files = Directory.GetFiles(dataBlockFolderName, "*.v");
                     for (int i = 0; i <= files.Length - 1; i++)
                     {
-                        text = Path.Combine(dataBlockFolderName, files[i]);
-                        ExportFile(text);
+                        filePath = Path.Combine(dataBlockFolderName, files[i]);
+                        ExportFile(filePath);
                     }
                 }
             }
@@ -111,12 +111,12 @@ namespace Melnotro.Importer.Expedition.Ces
             {
                 if (Directory.Exists(dataBlockFolderName))
                 {
-                    string text;
+                    string filePath;
                     string[] files = Directory.GetFiles(dataBlockFolderName, "grpobj");
                     for (int i = 0; i <= files.Length - 1; i++)
                     {
-                        text = Path.Combine(dataBlockFolderName, files[i]);
-                        ExportObjFile(text);
+                        filePath = Path.Combine(dataBlockFolderName, files[i]);
+                        ExportObjFile(filePath);
                     }
                 }
             }
