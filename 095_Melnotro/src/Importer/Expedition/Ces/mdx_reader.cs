@@ -1072,8 +1072,8 @@ namespace Melnotro.Importer.Expedition.Ces
 			{
 				TMDx_GroupEntry newGrp;
 				StreamReader inputFile;
-				string s = string.Empty;
-				string q = string.Empty;
+				string mdlIdText = string.Empty;
+				string grpIdText = string.Empty;
 				string uid = string.Empty;
 				if (File.Exists(fFIleName))
 				{
@@ -1085,16 +1085,16 @@ namespace Melnotro.Importer.Expedition.Ces
 							uid = DXP.StringUtils.Unnull(inputFile.ReadLine());
 							if (string.IsNullOrEmpty(uid))
 								return;
-							s = DXP.StringUtils.Unnull(inputFile.ReadLine());
-							if (string.IsNullOrEmpty(s))
+							mdlIdText = DXP.StringUtils.Unnull(inputFile.ReadLine());
+							if (string.IsNullOrEmpty(mdlIdText))
 								return;
-							q = DXP.StringUtils.Unnull(inputFile.ReadLine());
-							if (string.IsNullOrEmpty(q))
+							grpIdText = DXP.StringUtils.Unnull(inputFile.ReadLine());
+							if (string.IsNullOrEmpty(grpIdText))
 								return;
 							newGrp = new TMDx_GroupEntry();
 							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt64(uid, out newGrp.UID);
-							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(q, out newGrp.GrpID);
-							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(s, out newGrp.MdlID);
+							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(grpIdText, out newGrp.GrpID);
+							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(mdlIdText, out newGrp.MdlID);
 							if (string.IsNullOrEmpty(uid))
 								break;
 							fUIDS.Add(uid, newGrp);
