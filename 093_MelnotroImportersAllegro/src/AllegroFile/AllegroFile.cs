@@ -3331,9 +3331,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				}
 				fViasHolder.Clear();
 
-				void SplitByLayers(string index, TAllegroVia via1)
+				void SplitByLayers(string index, TAllegroVia via)
 				{
-					var viaLayers = via1.LayerShapes.ToList();
+					var viaLayers = via.LayerShapes.ToList();
 					// Only regular pads count. Anti and thermal layers neither trigger a split nor
 					// stop one.
 					for (int i = viaLayers.Count - 1; i >= 0; i--)
@@ -3359,23 +3359,23 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 						    !string.Equals(viaLayer1.StackName, viaLayer2.StackName))
 						{
 							var newVia = new TAllegroVia();
-							newVia.Location = via1.Location;
-							newVia.ViaStackName = via1.ViaStackName;
+							newVia.Location = via.Location;
+							newVia.ViaStackName = via.ViaStackName;
 							newVia.FRecordTagMajor = viaLayer2.RecordTagMajor;
 							newVia.FRecordTagMinor = viaLayer2.RecordTagMinor;
 							newVia.NetName = viaLayer2.NetName;
-							int startIndex = via1.LayerShapes.IndexOf(viaLayer2);
-							var n2 = via1.LayerShapes.Count;
-							for (int k1 = startIndex; k1 < n2; k1++)
+							int startIndex = via.LayerShapes.IndexOf(viaLayer2);
+							var layerShapeCount = via.LayerShapes.Count;
+							for (int k1 = startIndex; k1 < layerShapeCount; k1++)
 							{
-								var viaLayer = via1.LayerShapes[k1];
+								var viaLayer = via.LayerShapes[k1];
 								newVia.LayerShapes.Add(viaLayer);
 							}
 
 							int n3 = startIndex;
-							for (int k = via1.LayerShapes.Count - 1; k >= n3; k--)
+							for (int k = via.LayerShapes.Count - 1; k >= n3; k--)
 							{
-								via1.LayerShapes.RemoveAt(k);
+								via.LayerShapes.RemoveAt(k);
 							}
 
 							fViasHolder.Add(index + "-1", newVia);
