@@ -165,8 +165,8 @@ public static partial class AllegroTranslator
         AllegroUtils.TOutlinePolygonBuilder polyBuilder = ((AllegroUtils.TOutlinePolygonBuilder)polyObjs[outlineIndex]);
         AddObjectsToBoard(polyBuilder.List);
         AddPCBObjectToCollection(polyBuilder.Poly);
-        int count2 = polyObjs.Count;
-        for (int i = 0; i < count2; i++)
+        int polyObjCount = polyObjs.Count;
+        for (int i = 0; i < polyObjCount; i++)
         {
           if (i != outlineIndex)
           {

@@ -377,7 +377,7 @@ public static partial class AllegroTranslator
 			RT_PCB.IPCB_Text comment = pcbComp.GetState_Comment();
 			comment.SetState_Text(symDef.SymbolType);
 
-			PCB.V7_Layer v7Layer1;
+			PCB.V7_Layer textLayer;
 			// First pass: it picks which REF DES attribute becomes the designator. A text equal to
 			// the refdes on the top overlay wins at once; otherwise the first equal one is used,
 			// and failing that, the first REF DES found.
@@ -386,8 +386,8 @@ public static partial class AllegroTranslator
 			{
 				TAllegroAttribute allegroAttribute = symDef.GetAttr(i);
 
-				v7Layer1 = GetTextLayer(allegroAttribute.LayerName);
-				if (v7Layer1.IsNoLayer())
+				textLayer = GetTextLayer(allegroAttribute.LayerName);
+				if (textLayer.IsNoLayer())
 					continue;
 
 				string keyword = allegroAttribute.Keyword;
@@ -398,7 +398,7 @@ public static partial class AllegroTranslator
 
 					if (DXP.StringUtils.SameText(symInst.Refdes, allegroAttribute.Value))
 					{
-						if (v7Layer1.IsTopOverlay())
+						if (textLayer.IsTopOverlay())
 						{
 							iRefDesTextForDesignator = i;
 							break;
@@ -419,8 +419,8 @@ public static partial class AllegroTranslator
 			{
 				TAllegroAttribute allegroAttribute = symDef.GetAttr(i);
 
-				v7Layer1 = GetTextLayer(allegroAttribute.LayerName);
-				if (v7Layer1.IsNoLayer())
+				textLayer = GetTextLayer(allegroAttribute.LayerName);
+				if (textLayer.IsNoLayer())
 					continue;
 
 				string keyword = allegroAttribute.Keyword;
@@ -431,7 +431,7 @@ public static partial class AllegroTranslator
 						description.SetState_Text(symInst.Refdes);
 						// The designator text is mirrored when exactly one of the instance and the
 						// attribute is mirrored.
-						SetupText(description, allegroAttribute, v7Layer1, symInst.MirrorFlag ^ allegroAttribute.MirrorFlag);
+						SetupText(description, allegroAttribute, textLayer, symInst.MirrorFlag ^ allegroAttribute.MirrorFlag);
 						pcbComp.SetState_NameOn(true);
 					}
 					else
@@ -448,7 +448,7 @@ public static partial class AllegroTranslator
 							{
 								parameterText.SetState_Text(allegroAttribute.Value);
 							}
-							SetupText(parameterText, allegroAttribute, v7Layer1, allegroAttribute.MirrorFlag);
+							SetupText(parameterText, allegroAttribute, textLayer, allegroAttribute.MirrorFlag);
 							AddObjectToComponent(parameterText, pcbComp, locationOffset, symInst.MirrorFlag);
 						}
 					}
@@ -465,7 +465,7 @@ public static partial class AllegroTranslator
 					if (parameterText != null)
 					{
 						parameterText.SetState_Text(allegroAttribute.Value);
-						SetupText(parameterText, allegroAttribute, v7Layer1, allegroAttribute.MirrorFlag);
+						SetupText(parameterText, allegroAttribute, textLayer, allegroAttribute.MirrorFlag);
 						AddObjectToComponent(parameterText, pcbComp, locationOffset, symInst.MirrorFlag);
 					}
 				}
@@ -624,8 +624,8 @@ public static partial class AllegroTranslator
 			AddObjectsToBoard(pcbList);
 
 			fStatusHandler.PercentBegin(symbolsView.FreePins.Count);
-			int count1 = symbolsView.FreePins.Count;
-			for (int i = 0; i < count1; i++)
+			int freePinCount = symbolsView.FreePins.Count;
+			for (int i = 0; i < freePinCount; i++)
 			{
 				fStatusHandler.PercentInc(1);
 				TAllegroPin freePad = symbolsView.FreePins[i];
