@@ -646,7 +646,7 @@ public static partial class AllegroTranslator
 
         // The full side is the straight part plus both corner radii. For example, a 40000 line
         // with a 10000 radius gives 60000.
-        aWidth = length1 + ((int)2 * aRadius);
+        aWidth = length1 + (2 * aRadius);
 
         length1 = BaseGeometry.Distance(lines2[0].StartPt, lines2[0].EndPt);
         length2 = BaseGeometry.Distance(lines2[1].StartPt, lines2[1].EndPt);
@@ -655,7 +655,7 @@ public static partial class AllegroTranslator
             return FAILED_RESULT;
         }
 
-        aHeight = length1 + ((int)2 * aRadius);
+        aHeight = length1 + (2 * aRadius);
 
         // The sides are swapped so the longer one becomes aHeight, and the rotation is taken from
         // the group whose lines lie along that height.
