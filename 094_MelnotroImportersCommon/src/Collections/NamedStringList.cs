@@ -106,9 +106,9 @@ public class NamedStringList : IReadOnlyCollection<(string Name, string Value)>
         int i = value.IndexOf('=');
         if (i != -1)
         {
-            var n = value.Substring(0, i).Trim();
-            var v = value.Substring(i + 1).Trim();
-            Add(n, v);
+            var entryName = value.Substring(0, i).Trim();
+            var entryValue = value.Substring(i + 1).Trim();
+            Add(entryName, entryValue);
         }
         else
         {
@@ -118,10 +118,10 @@ public class NamedStringList : IReadOnlyCollection<(string Name, string Value)>
 
     public string GetRawValue(int index)
     {
-        var t = list[index];
+        var entry = list[index];
         // Rebuilds the text around the trimmed name and value; entries without '=' return only the
         // name.
-        return t.Value != null ? t.Name + "=" + t.Value : t.Name ?? ""; 
+        return entry.Value != null ? entry.Name + "=" + entry.Value : entry.Name ?? ""; 
     }
 
     /// <summary>
