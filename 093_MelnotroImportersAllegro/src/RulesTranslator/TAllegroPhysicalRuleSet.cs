@@ -198,15 +198,15 @@ internal class TAllegroPhysicalRuleSet : IAllegroRuleSet
     }
 
 
-    private static void UpdateList(List<int> dest, List<int> sOurce1)
+    private static void UpdateList(List<int> dest, List<int> source)
     {
         dest.Clear();
-        dest.AddRange(sOurce1);
+        dest.AddRange(source);
     }
 
-    private static void UpdateList(List<string> dest, List<string> sOurce1)
+    private static void UpdateList(List<string> dest, List<string> source)
     {
         dest.Clear();
-        dest.AddRange(sOurce1);
+        dest.AddRange(source);
     }
 }
