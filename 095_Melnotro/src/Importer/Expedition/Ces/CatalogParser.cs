@@ -384,11 +384,11 @@ public static class CatalogParser
         /// </summary>
         protected override void IncData()
         {
-            int from = (int)(fData);
-            int to = (int)((ulong)fData >> 32);
+            int low = (int)(fData);
+            int high = (int)((ulong)fData >> 32);
 
-            to = to + 1;
-            fData = ((long)to << 32) + from;
+            high = high + 1;
+            fData = ((long)high << 32) + low;
         }
 
         /// <summary>
@@ -709,20 +709,20 @@ public static class CatalogParser
         {
             // Adds 1 to the high 32 bits and keeps the low 32 bits unsigned, so there is no borrow
             // as there is in the UID type.
-            uint l1 = (uint)(fData);
-            uint l2 = (uint)((ulong)fData >> 32);
+            uint low = (uint)(fData);
+            uint high = (uint)((ulong)fData >> 32);
             
-            l2 = (uint)l2 + 1;
-            fData = l2;
-            fData = (fData << 32 ) + l1;
+            high = high + 1;
+            fData = high;
+            fData = (fData << 32 ) + low;
         }
 
         public override void PrintData()
         {
-            uint l1 = (uint)(fData);
-            uint l2 = (uint)((ulong)fData >> 32);
-            fOutput.WriteLine($"{l1,8:x}");
-            fOutput.WriteLine($"{l2,8:x}");
+            uint low = (uint)(fData);
+            uint high = (uint)((ulong)fData >> 32);
+            fOutput.WriteLine($"{low,8:x}");
+            fOutput.WriteLine($"{high,8:x}");
         }
 
         protected TCatalogSrcTmProperty(BinaryReader reader, string name, System.IO.TextWriter output)
