@@ -109,9 +109,9 @@ namespace Melnotro.Importer.Expedition.Ces
         if (!xmlConstraints.HasElements) {
           XNode xnd = xmlConstraints.PreviousNode;
           while ((xnd is XText) && string.IsNullOrWhiteSpace(((XText)xnd).Value)) {
-            XNode tmp = xnd;
+            XNode whitespaceNode = xnd;
             xnd = xnd.PreviousNode;
-            tmp.Remove();
+            whitespaceNode.Remove();
           }
           xmlConstraints.Remove();
         }
@@ -335,17 +335,17 @@ namespace Melnotro.Importer.Expedition.Ces
           }
           // A slot with no pin data is skipped, so pairs without pins never reach ConstraintToXml.
           if (j >= 0 && PropPinPair.Data[j] != null) {
-            TNumberArray tmp = PropPinPair.Data[j];
+            TNumberArray pinIndexes = PropPinPair.Data[j];
             xmlPair = new XElement("PinPair");
             xmlPairs.Add(xmlPair);
-            xmlPair.SetAttributeValue("name", GetPinName(tmp.Data[0]) +"," + GetPinName(tmp.Data[1]));
+            xmlPair.SetAttributeValue("name", GetPinName(pinIndexes.Data[0]) +"," + GetPinName(pinIndexes.Data[1]));
             ConstraintToXml(xmlPair, PropConstraintList.Data[j], TMDx_CesObjType.TMDx_CesObjType_CesPinPair);
             XElement xmlPin = new XElement("PinRef");
             xmlPair.Add(xmlPin);
-            xmlPin.SetAttributeValue("name", GetPinName(tmp.Data[0]));
+            xmlPin.SetAttributeValue("name", GetPinName(pinIndexes.Data[0]));
             xmlPin = new XElement("PinRef");
             xmlPair.Add(xmlPin);
-            xmlPin.SetAttributeValue("name", GetPinName(tmp.Data[1]));
+            xmlPin.SetAttributeValue("name", GetPinName(pinIndexes.Data[1]));
           }
         }
       }
@@ -1265,9 +1265,9 @@ namespace Melnotro.Importer.Expedition.Ces
         // The selector must be set before any catalog property is read, because every later lookup
         // goes through DataBase.Configs. Without a named top block, the last sheet's top-level
         // ancestor is used.
-        string tmpbb = TopBlockUID(topBlockName);
-        if (!string.IsNullOrEmpty(tmpbb)) {
-          DataBase.Configs.Selector = tmpbb;
+        string topBlockUid = TopBlockUID(topBlockName);
+        if (!string.IsNullOrEmpty(topBlockUid)) {
+          DataBase.Configs.Selector = topBlockUid;
         }
         else {
           DataBase.Configs.Selector = FindSheetUID(DataBase.SheetList.Sheets[DataBase.SheetList.SheetCount-1]);
