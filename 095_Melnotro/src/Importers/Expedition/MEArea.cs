@@ -126,12 +126,12 @@ namespace Melnotro.Importers.Expedition
         if (prop != null)
         {
           fProps.Add (prop);
-          int tmp;
+          int priority;
           // A priority prop sets Priority only when its text parses as an integer; otherwise the
           // prop is stored and Priority keeps its current value (-1 by default).
-          if (prop.IsPriority() && Int32.TryParse(prop.TextString, out tmp))
+          if (prop.IsPriority() && Int32.TryParse(prop.TextString, out priority))
           {
-            Priority = tmp;
+            Priority = priority;
           }
         }
       }
@@ -361,14 +361,14 @@ namespace Melnotro.Importers.Expedition
 
         for (int i = 0; i <= boundaryTracks.Length -1; i++)
         {
-          RT_PCB.IPCB_Primitive t = boundaryTracks[i];
-          t.SetState_V7Layer(pPlane.GetState_V7Layer());
-          t.SetState_Board(board);
+          RT_PCB.IPCB_Primitive segment = boundaryTracks[i];
+          segment.SetState_V7Layer(pPlane.GetState_V7Layer());
+          segment.SetState_Board(board);
 
-          if (t is RT_PCB.IPCB_Track) ((RT_PCB.IPCB_Track) t).SetState_Width(100000);
-          else if (t is RT_PCB.IPCB_Arc) ((RT_PCB.IPCB_Arc) t).SetState_LineWidth(100000);
+          if (segment is RT_PCB.IPCB_Track) ((RT_PCB.IPCB_Track) segment).SetState_Width(100000);
+          else if (segment is RT_PCB.IPCB_Arc) ((RT_PCB.IPCB_Arc) segment).SetState_LineWidth(100000);
           
-          board.AddPCBObject (t);
+          board.AddPCBObject (segment);
         }
 
         board.AddPCBObject (pPlane);
@@ -473,10 +473,10 @@ namespace Melnotro.Importers.Expedition
 			{
 				RT_PCB.TLayerPartition partition;
 				
-        MELayer.TMELayer tmp = layerDefs.GetSignalLayerFromLayerStackup(fLayerId);
+        MELayer.TMELayer signalLayer = layerDefs.GetSignalLayerFromLayerStackup(fLayerId);
 				// Leaves when the stackup has no signal layer for this id or that layer has no
 				// partition, before any conversion of the layer.
-				if ((tmp == null) || (tmp.ADLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer))
+				if ((signalLayer == null) || (signalLayer.ADLayer.LayerPartition() == RT_PCB.TLayerPartition.eV7_NoLayer))
 				{
 					return;
 				}
