@@ -288,15 +288,15 @@ public static class MELayerDefs
         public MELayer.TMELayer GetSignalLayerFromLayerStackup(int layerNumber)
         {
             //Returns ithConductor Layer
-            MELayer.TMELayer temp;
+            MELayer.TMELayer layer;
             MELayer.TMELayer Result = null;
             int i;
             for (i = 1; i <= fLayerStackup.Length - 1; i++)
             {
-                temp = fLayerStackup[i];
-                if (temp != null && temp.ConducitveLayerNumber == layerNumber)
+                layer = fLayerStackup[i];
+                if (layer != null && layer.ConducitveLayerNumber == layerNumber)
                 {
-                    Result = temp;
+                    Result = layer;
                     break;
                 }
             }
@@ -311,14 +311,14 @@ public static class MELayerDefs
 
         public PCB.V7_Layer GetADLayerFromConductiveLayer(int conductiveLayer)
         {
-            MELayer.TMELayer temp;
+            MELayer.TMELayer layer;
             PCB.V7_Layer result = RT_PCB.TLayerPartition.Invalid.ToV7();
             for (int i = 1; i <= fSignalLayers.Length - 1; i++)
             {
-                temp = fSignalLayers[i];
-                if (temp.ConducitveLayerNumber == conductiveLayer)
+                layer = fSignalLayers[i];
+                if (layer.ConducitveLayerNumber == conductiveLayer)
                 {
-                    result = temp.ADLayer;
+                    result = layer.ADLayer;
                     break;
                 }
             }
@@ -327,8 +327,8 @@ public static class MELayerDefs
         }
         public PCB.V7_Layer GetADLayerFromNonSignalLayer(int nonSignalLayer, bool topSide)
         {
-            int tempInt;
-            MELayer.TMELayer temp;
+            int userLayerNumber;
+            MELayer.TMELayer layer;
             PCB.V7_Layer result = RT_PCB.TLayerPartition.Invalid.ToV7();
             switch (nonSignalLayer)
             {
@@ -363,15 +363,15 @@ public static class MELayerDefs
                     result = RT_PCB.TLayerPartition.eV7_DrillDrawing.ToV7();
                     break;
                 default:
-                    tempInt = nonSignalLayer & ~cUserLayerMask;
-                    if (~tempInt > 0)
+                    userLayerNumber = nonSignalLayer & ~cUserLayerMask;
+                    if (~userLayerNumber > 0)
                         return result;
                     for (int i = 1; i <= fUserLayers.Length - 1; i++)
                     {
-                        temp = fUserLayers[i];
-                        if (temp.UserLayerNumber[""] == tempInt)
+                        layer = fUserLayers[i];
+                        if (layer.UserLayerNumber[""] == userLayerNumber)
                         {
-                            result = temp.ADLayer;
+                            result = layer.ADLayer;
                             break;
                         }
                     }
@@ -403,28 +403,28 @@ public static class MELayerDefs
 
         public MELayer.TMELayer GetLayerByName(string layerName)
         {
-            MELayer.TMELayer temp;
+            MELayer.TMELayer layer;
             MELayer.TMELayer Result = null;
             int i;
             for (i = 0; i <= fSignalLayers.Length - 1; i++)
             {
-                temp = fSignalLayers[i];
-                if (temp != null && DXP.StringUtils.SameText(temp.Name, layerName))
-                    return temp;
+                layer = fSignalLayers[i];
+                if (layer != null && DXP.StringUtils.SameText(layer.Name, layerName))
+                    return layer;
             }
 
             for (i = 0; i <= fUserLayers.Length - 1; i++)
             {
-                temp = fUserLayers[i];
-                if (temp != null && DXP.StringUtils.SameText(temp.Name, layerName))
-                    return temp;
+                layer = fUserLayers[i];
+                if (layer != null && DXP.StringUtils.SameText(layer.Name, layerName))
+                    return layer;
             }
 
             for (i = 0; i <= fUserLayers.Length - 1; i++)
             {
-                temp = fUserLayers[i];
-                if (temp != null && DXP.StringUtils.SameText(temp.Description, layerName))
-                    return temp;
+                layer = fUserLayers[i];
+                if (layer != null && DXP.StringUtils.SameText(layer.Description, layerName))
+                    return layer;
             }
 
             return Result;
@@ -1057,8 +1057,8 @@ public static class MELayerDefs
                 tempLayer = new MELayer.TMELayer(userLayerNameSection.Data[i].AsString());
                 tempLayer.Name = tempLayer.Description;
                 tempLayer.LayerType = MELayer.TMELayerType.eMEUserLayer;
-                MEReader.TDataItem temp = userLayerNumberSection.FindDataItemByIndex(userLayerNameSection.Data[i].FIndex);
-                tempLayer.UserLayerNumber[""] = temp.AsInteger();
+                MEReader.TDataItem numberItem = userLayerNumberSection.FindDataItemByIndex(userLayerNameSection.Data[i].FIndex);
+                tempLayer.UserLayerNumber[""] = numberItem.AsInteger();
                 fUserLayers[startIndex] = tempLayer;
                 startIndex++;
             }
