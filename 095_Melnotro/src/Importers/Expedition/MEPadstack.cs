@@ -111,42 +111,42 @@ namespace Melnotro.Importers.Expedition
                 // Rect and poly-arc shapes are tested against their bounding box with strict
                 // inequalities, so a point exactly on the edge is outside. Other shapes are
                 // rebuilt as a PCB contour for an exact point-in-polygon test.
-                bool PointInPolygonPath_(Path.TPath path_, RT_PCB.TCoordPoint location_1)
+                bool PointInPolygonPath(Path.TPath shapePath, RT_PCB.TCoordPoint testPoint)
                 {
-                    bool result_1 = false;
+                    bool isInside = false;
 
-                    if (path_.PathType == Path.TPathType.eMEPolyArcShape || path_.PathType == Path.TPathType.eMERectShape)
+                    if (shapePath.PathType == Path.TPathType.eMEPolyArcShape || shapePath.PathType == Path.TPathType.eMERectShape)
                     {
-                        RT_PCB.TCoordLine tmpSz = path_.BoundRect();
+                        RT_PCB.TCoordLine bounds = shapePath.BoundRect();
 
-                        if ((location_1.x > tmpSz.x1) && (location_1.x < tmpSz.x2) && (location_1.y > tmpSz.y1) && (location_1.y < tmpSz.y2))
-                            result_1 = true;
+                        if ((testPoint.x > bounds.x1) && (testPoint.x < bounds.x2) && (testPoint.y > bounds.y1) && (testPoint.y < bounds.y2))
+                            isInside = true;
                     }
                     else
                     {
                         // The contour comes from the PCB server factory and is destroyed in the
                         // finally block, so it is released even if PointInContour throws.
-                        RT_PCB.IPCB_Contour tmpContour = PCB.GlobalVars.PCBServer.PCBContourFactory();
+                        RT_PCB.IPCB_Contour contour = PCB.GlobalVars.PCBServer.PCBContourFactory();
 
                         try
                         {
-                            tmpContour.SetState_Count(path_.FCoordinates.Length - 1 + 1);
+                            contour.SetState_Count(shapePath.FCoordinates.Length - 1 + 1);
 
-                            for (int i = 0; i <= (path_.FCoordinates.Length - 1); i++)
+                            for (int i = 0; i <= (shapePath.FCoordinates.Length - 1); i++)
                             {
-                                tmpContour.SetState_PointX(i, path_.FCoordinates[i].Fx);
-                                tmpContour.SetState_PointY(i, path_.FCoordinates[i].Fy);
+                                contour.SetState_PointX(i, shapePath.FCoordinates[i].Fx);
+                                contour.SetState_PointY(i, shapePath.FCoordinates[i].Fy);
                             }
 
-                            result_1 = PCB.GlobalVars.PCBServer.PCBContourUtilities().PointInContour(tmpContour, location_1.x, location_1.y);
+                            isInside = PCB.GlobalVars.PCBServer.PCBContourUtilities().PointInContour(contour, testPoint.x, testPoint.y);
                         }
                         finally
                         {
-                            PCB.GlobalVars.PCBServer.DestroyPCBContour(ref tmpContour);
+                            PCB.GlobalVars.PCBServer.DestroyPCBContour(ref contour);
                         }
                     }
 
-                    return result_1;
+                    return isInside;
                 }
 
                 // Only custom pads have geometry to measure. Every other shape yields 0.
@@ -216,7 +216,7 @@ namespace Melnotro.Importers.Expedition
                         // Polyline shapes count only if they contain the given location. Each
                         // edge, closing back to vertex 0, yields twice its distance from the
                         // origin.
-                        if (PointInPolygonPath_(graph.Path, location))
+                        if (PointInPolygonPath(graph.Path, location))
                         {
                             if (graph.Path.FCoordinates.Length != 0)
                             {
@@ -255,7 +255,7 @@ namespace Melnotro.Importers.Expedition
                         // with the sign choosing its direction.
                         if (graph.Path.FCoordinates.Length != 0)
                         {
-                            if (PointInPolygonPath_(graph.Path, location))
+                            if (PointInPolygonPath(graph.Path, location))
                             {
                                 for (int j = 0; j <= (graph.Path.FCoordinates.Length - 1); j++)
                                 {
@@ -345,7 +345,7 @@ namespace Melnotro.Importers.Expedition
                     }
                     else if (graph.Path.PathType == Path.TPathType.eMERectShape)
                     {
-                        if (PointInPolygonPath_(graph.Path, location))
+                        if (PointInPolygonPath(graph.Path, location))
                         {
                             // For a rectangle containing the location, the shorter side is one
                             // candidate. The four edges, built from the two corner coordinates,
