@@ -2799,13 +2799,13 @@ namespace Melnotro.Importers.Expedition
             {
                 // When the cell name is in the dictionary, the cell is translated once per entry,
                 // each time with that entry's height and name.
-                void UpdateCellsByDictionary(MECell.TMECell cell1)
+                void UpdateCellsByDictionary(MECell.TMECell cell)
                 {
-                    if (cSVDictionary.ContainsKey(cell1.Name))
+                    if (cSVDictionary.ContainsKey(cell.Name))
                     {
                         try
                         {
-                            var current = cSVDictionary[cell1.Name];
+                            var current = cSVDictionary[cell.Name];
                             int i = 0;
                             do
                             {
@@ -2815,13 +2815,13 @@ namespace Melnotro.Importers.Expedition
                                 // height.
                                 var partHeight = (int)Math.Round(CommonUtils.ConvertMeasureUnits(GetHeight(fileName), TMeasureUnit.cUnitMil, TMeasureUnit.cUnitMM) * 25400.000000000000);
                                 if (partHeight != 0)
-                                    cell1.PartHeight = partHeight;
+                                    cell.PartHeight = partHeight;
                                 fileName = current.GetValue(fileName);
                                 // The rename stays on the cell, so a later entry, or a later log
                                 // message, sees the new name.
                                 if (!string.IsNullOrEmpty(fileName))
-                                    cell1.Name = fileName;
-                                cell1.Translate(aPCBLibrary, ref fUsedFootprintNames, fixupSL);
+                                    cell.Name = fileName;
+                                cell.Translate(aPCBLibrary, ref fUsedFootprintNames, fixupSL);
                                 i++;
                             } while (i != current.Count);
                         }
@@ -2829,18 +2829,18 @@ namespace Melnotro.Importers.Expedition
                         {
                             // Any failure during these translations is logged and the rest of the
                             // cell's entries are skipped. The import goes on with the next cell.
-                            TranslateUtils.GetLogSection().AddLogMessage("Could not update component: " + cell1.Name);
+                            TranslateUtils.GetLogSection().AddLogMessage("Could not update component: " + cell.Name);
                         }
                     }
                 }
-                static double GetHeight(string s1)
+                static double GetHeight(string heightText)
                 {
-                    double aDouble;
+                    double height;
                     // Tries the current culture first, then a dot-decimal parse. Text that neither
                     // accepts gives 0.
-                    if (!double.TryParse(s1, out aDouble) && !CommonUtils.TryStrToFloatDot(s1, out aDouble))
-                        aDouble = 0.00000000;
-                    return aDouble;
+                    if (!double.TryParse(heightText, out height) && !CommonUtils.TryStrToFloatDot(heightText, out height))
+                        height = 0.00000000;
+                    return height;
                 }
                 int i;
                 MELayer.TMELayer aUserLayerDef;
