@@ -54,13 +54,13 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader
 
         public static double ReadDouble(Stream stream)
         {
-            long v1 = Utils.ReadInt32(stream);
-            uint v2 = (uint)Utils.ReadInt32(stream);
-            // The high word is read first. Only v2 is cast to uint, so its sign bit does not fill
+            long high = Utils.ReadInt32(stream);
+            uint low = (uint)Utils.ReadInt32(stream);
+            // The high word is read first. Only low is cast to uint, so its sign bit does not fill
             // the upper half.
-            long i = (v1 << 32) | v2;
+            long bits = (high << 32) | low;
 
-            return BitConverter.Int64BitsToDouble(i);
+            return BitConverter.Int64BitsToDouble(bits);
         }
 
         public static void CheckIsAligned(uint count)
