@@ -34,8 +34,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Reader.Dto.Attachments
 
         public static void AlignPointer(ReadState state, int size)
         {
-            var i3 = state.V172OrAbove ? 3 : 2;
-            state.Stream.Position = state.Stream.Position + 32 + i3 * 4 + size;
+            var wordCount = state.V172OrAbove ? 3 : 2;
+            state.Stream.Position = state.Stream.Position + 32 + wordCount * 4 + size;
             Utils.AlignPointer(state.Stream);
         }
 
