@@ -305,14 +305,14 @@ public static partial class AllegroTranslator
       try
       {
         int countH = hContour1.GetState_Count();
-        for (int l1 = 0; l1 < countH; l1++)
+        for (int hIndex = 0; hIndex < countH; hIndex++)
         {
-          hPoint1.x = hContour1.GetState_PointX(l1);
-          hPoint1.y = hContour1.GetState_PointY(l1);
-          if (l1 < hContour1.GetState_Count() - 1)
+          hPoint1.x = hContour1.GetState_PointX(hIndex);
+          hPoint1.y = hContour1.GetState_PointY(hIndex);
+          if (hIndex < hContour1.GetState_Count() - 1)
           {
-            hPoint2.x = hContour1.GetState_PointX(l1 + 1);
-            hPoint2.y = hContour1.GetState_PointY(l1 + 1);
+            hPoint2.x = hContour1.GetState_PointX(hIndex + 1);
+            hPoint2.y = hContour1.GetState_PointY(hIndex + 1);
           }
           else
           {
@@ -326,14 +326,14 @@ public static partial class AllegroTranslator
             continue;
 
           int countF = fContour1.GetState_Count();
-          for (int l2 = 0; l2 < countF; l2++)
+          for (int fIndex = 0; fIndex < countF; fIndex++)
           {
-            fPoint1.x = fContour1.GetState_PointX(l2);
-            fPoint1.y = fContour1.GetState_PointY(l2);
-            if (l2 < fContour1.GetState_Count() - 1)
+            fPoint1.x = fContour1.GetState_PointX(fIndex);
+            fPoint1.y = fContour1.GetState_PointY(fIndex);
+            if (fIndex < fContour1.GetState_Count() - 1)
             {
-              fPoint2.x = fContour1.GetState_PointX(l2 + 1);
-              fPoint2.y = fContour1.GetState_PointY(l2 + 1);
+              fPoint2.x = fContour1.GetState_PointX(fIndex + 1);
+              fPoint2.y = fContour1.GetState_PointY(fIndex + 1);
             }
             else
             {
@@ -372,26 +372,26 @@ public static partial class AllegroTranslator
         // This grouping runs in finally, so split lines found before an exception are still added
         // to the context.
         List<TPoint2D[]> group = new List<TPoint2D[]>();
-        for (int l3 = aPolyArrayList.Count - 1; l3 >= 0; l3 = aPolyArrayList.Count - 1)
+        for (int lastIndex = aPolyArrayList.Count - 1; lastIndex >= 0; lastIndex = aPolyArrayList.Count - 1)
         {
-          edge = aPolyArrayList[l3];
-          aPolyArrayList.RemoveAt(l3);
+          edge = aPolyArrayList[lastIndex];
+          aPolyArrayList.RemoveAt(lastIndex);
           group.Add(edge);
           int count = aPolyArrayList.Count;
-          for (int l4 = 0; l4 < count; l4++)
+          for (int candidateIndex = 0; candidateIndex < count; candidateIndex++)
           {
-            if (l3 == l4)
+            if (lastIndex == candidateIndex)
               continue;
 
-            TPoint2D[] candidateEdge = aPolyArrayList[l4];
+            TPoint2D[] candidateEdge = aPolyArrayList[candidateIndex];
             for (int k = group.Count - 1; k >= 0; k--)
             {
               TPoint2D[] groupEdge = group[k];
               if (AllegroUtils.DistanceSegmentToSegment(groupEdge[0].X, groupEdge[0].Y, groupEdge[1].X, groupEdge[1].Y, candidateEdge[0].X, candidateEdge[0].Y, candidateEdge[1].X, candidateEdge[1].Y) < 10000d)
               {
                 group.Add(candidateEdge);
-                aPolyArrayList.RemoveAt(l4);
-                l4--;
+                aPolyArrayList.RemoveAt(candidateIndex);
+                candidateIndex--;
                 count--;
                 break;
               }
@@ -402,13 +402,13 @@ public static partial class AllegroTranslator
           double maxLength = double.MinValue;
           int indexMax = -1;
           int groupCount = group.Count;
-          for (int l5 = 0; l5 < groupCount; l5++)
+          for (int groupIndex = 0; groupIndex < groupCount; groupIndex++)
           {
-            double length = AllegroUtils.Distance(group[l5][0], group[l5][1]);
+            double length = AllegroUtils.Distance(group[groupIndex][0], group[groupIndex][1]);
             if (length > maxLength)
             {
               maxLength = length;
-              indexMax = l5;
+              indexMax = groupIndex;
             }
           }
 
