@@ -49,9 +49,9 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             // The shared union is created first, and the region is then linked
                             // into it and shown on this layer.
                             padPrimitive.CreateSharedUnion();
-                            var tmpUnion = padPrimitive.GetState_SharedUnion();
-                            tmpUnion.LinkPrimitive(region);
-                            tmpUnion.ShowPrimitivesOnLayer(layer.Data);
+                            var sharedUnion = padPrimitive.GetState_SharedUnion();
+                            sharedUnion.LinkPrimitive(region);
+                            sharedUnion.ShowPrimitivesOnLayer(layer.Data);
                         }
                     }
                 }
@@ -531,35 +531,35 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
                 if (sourceObjs.Count > 0)
                 {
-                    var tmpObj = sourceObjs[0];
+                    var sourceObj = sourceObjs[0];
                     // The layer of the first object is applied to every void created here. If that
                     // layer has no board equivalent, no voids are made at all.
-                    var layer = ConvertLayerNameToCylelorLayer(tmpObj.LayerName);
+                    var layer = ConvertLayerNameToCylelorLayer(sourceObj.LayerName);
                     if (!layer.IsNoLayer())
                     {
                         j = 0;
                         while (j < sourceObjs.Count)
                         {
-                            tmpObj = sourceObjs[j];
-                            var currentVoidNumer = tmpObj.RecordTagMinor;
-                            objsByVoid.Add(tmpObj);
+                            sourceObj = sourceObjs[j];
+                            var currentVoidNumber = sourceObj.RecordTagMinor;
+                            objsByVoid.Add(sourceObj);
                             j++;
                             for (; j < sourceObjs.Count; j++)
                             {
-                                tmpObj = sourceObjs[j];
-                                if (tmpObj.RecordTagMinor != currentVoidNumer)
+                                sourceObj = sourceObjs[j];
+                                if (sourceObj.RecordTagMinor != currentVoidNumber)
                                     break;
-                                objsByVoid.Add(tmpObj);
+                                objsByVoid.Add(sourceObj);
                             }
 
                             if (objsByVoid.Count > 0)
                             {
                                 // we've collected a set of objects 
-                                tmpObj = objsByVoid[0];
+                                sourceObj = objsByVoid[0];
                                 // Voids carrying a net are only imported when auto cutouts or
                                 // precalculated regions are enabled. Voids with no net are always
                                 // imported.
-                                if (string.IsNullOrEmpty(tmpObj.NetName) || this.ImportAutoCutouts || this.AllegroFile.ImportPrecalculatedRegions)
+                                if (string.IsNullOrEmpty(sourceObj.NetName) || this.ImportAutoCutouts || this.AllegroFile.ImportPrecalculatedRegions)
                                 {
                                     var voidObject = CreateRegion(objsByVoid);
                                     if (voidObject != null)
@@ -685,8 +685,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
             {
                 TAllegroText textObj;
                 PCB.V7_Layer layer;
-                string tmpString;
-                RT_PCB.TCoordPoint tmpPoint;
+                string textValue;
+                RT_PCB.TCoordPoint location;
 
                 RT_PCB.IPCB_Text text = null;
 
@@ -699,22 +699,22 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     if (AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, RT_PCB.TObjectId.eTextObject) is RT_PCB.IPCB_Text textObject)
                     {
                         text = textObject;
-                        tmpString = textObj.Value;
+                        textValue = textObj.Value;
                         if (fIsLibrary)
                         {
                             // In library mode every '*' in the text is replaced by '?'.
-                            tmpString = tmpString.Replace('*', '?');
+                            textValue = textValue.Replace('*', '?');
                         }
                         // The anchor point is shifted according to the source justification before
                         // it is stored.
-                        tmpPoint = AdjustLocationByJustification(textObj);
-                        text.SetState_Text(tmpString);
+                        location = AdjustLocationByJustification(textObj);
+                        text.SetState_Text(textValue);
                         text.SetState_V7Layer(layer.Data);
                         text.SetState_Board(fIBoard);
                         text.SetState_UseTTFonts(false);
-                        text.SetState_FontID(2); // sans serif
-                        text.SetState_XLocation(tmpPoint.x);
-                        text.SetState_YLocation(tmpPoint.y);
+                        text.SetState_FontID((int)RT_PCB.TTextFontStockID.eTextFontStockID_Sans_Serif);
+                        text.SetState_XLocation(location.x);
+                        text.SetState_YLocation(location.y);
                         // Font height and width are rounded to whole board units.
                         text.SetState_Size((int)Math.Round(textObj.FontHeight));
                         text.SetState_Width((int)Math.Round(textObj.FontWidth));
