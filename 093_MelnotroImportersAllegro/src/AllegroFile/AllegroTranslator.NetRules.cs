@@ -212,14 +212,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             iParallelRule.SetState_MaxWidth(V7LayerHelper.ToTV7(TLayerConstant.cTopLayer), favWidth);
                         }
 
-                        var tmpNetName = widthRule.FNets[0];
+                        var scopeNetName = widthRule.FNets[0];
                         // FNets[0] is always present here because of the count check above. For
                         // nets A and B the scope becomes "InNet('A') Or InNet('B')".
-                        string rule = "InNet('" + tmpNetName + "')";
+                        string rule = "InNet('" + scopeNetName + "')";
                         for (int i = 1, count = widthRule.FNets.Count; i < count; i++)
                         {
-                            tmpNetName = widthRule.FNets[i];
-                            rule += " Or InNet('" + tmpNetName + "')";
+                            scopeNetName = widthRule.FNets[i];
+                            rule += " Or InNet('" + scopeNetName + "')";
                         }
                         iParallelRule.SetState_Scope1Expression(rule);
 
@@ -509,14 +509,14 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     }
                     else
                     {
-                        var tmpLayer = fAllegroFile.LayerStackView.GetLayerByName(convertedLayerName);
-                        if (tmpLayer != null && tmpLayer.CylelorLayer.IsElectricalLayer())
+                        var stackLayer = fAllegroFile.LayerStackView.GetLayerByName(convertedLayerName);
+                        if (stackLayer != null && stackLayer.CylelorLayer.IsElectricalLayer())
                         {
                             // A signal layer maps to its mirror in the stack. With 4 signal
                             // layers, index 0 gives 4 and maps to layer [3], and index 3 gives 1
                             // and maps to layer [0]. A layer not in the list has index -1, which
                             // gives 5, fails the range check and keeps its name.
-                            convertedcount = fAllegroFile.LayerStackView.SignalLayers.Count - fAllegroFile.LayerStackView.SignalLayers.IndexOf(tmpLayer);
+                            convertedcount = fAllegroFile.LayerStackView.SignalLayers.Count - fAllegroFile.LayerStackView.SignalLayers.IndexOf(stackLayer);
                             if (convertedcount > 0 && convertedcount <= fAllegroFile.LayerStackView.SignalLayers.Count)
                             {
                                 convertedLayerName = fAllegroFile.LayerStackView.SignalLayers[convertedcount - 1].LayerName;
@@ -549,15 +549,15 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 }
                 else
                 {
-                    var tmpLayer = fAllegroFile.LayerStackView.GetLayerByName(convertedLayerName);
-                    if (tmpLayer != null)
+                    var stackLayer = fAllegroFile.LayerStackView.GetLayerByName(convertedLayerName);
+                    if (stackLayer != null)
                     {
                         // Disabled layers map to no layer. Unknown names map to the highest
                         // mechanical layer and produce a warning rather than failing.
-                        if (tmpLayer.Enabled == false)
+                        if (stackLayer.Enabled == false)
                             cylelorLayer = TV6_Layer.eNoLayer.ToV7();
                         else
-                            cylelorLayer = tmpLayer.CylelorLayer;
+                            cylelorLayer = stackLayer.CylelorLayer;
                     }
                     else
                     {
@@ -606,11 +606,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
             {
                 // A missing overall height uses DefaultOverallHeight, and a missing standoff uses
                 // 0. Only the two placement-bound layers produce bodies.
-                var tmpOverallHeight = overallHeight.GetValueOrDefault(DefaultOverallHeight);
+                var effectiveOverallHeight = overallHeight.GetValueOrDefault(DefaultOverallHeight);
                 if (DXP.StringUtils.SameText(layerName, "PLACE_BOUND_TOP")) Update3DBody(regn, layerName, pcbComp, offset, standoffHeight.GetValueOrDefault(),
-                    tmpOverallHeight);
+                    effectiveOverallHeight);
                 else if (DXP.StringUtils.SameText(layerName, "PLACE_BOUND_BOTTOM")) Update3DBody(regn, layerName, pcbComp,
-                            offset, standoffHeight.GetValueOrDefault(), tmpOverallHeight);
+                            offset, standoffHeight.GetValueOrDefault(), effectiveOverallHeight);
             }
 
             public void Update3DBody(IPCB_Region regn, string layerName, IPCB_Group pcbComp, TCoordPoint offSet, int standoffHeight, int overallHeight)
