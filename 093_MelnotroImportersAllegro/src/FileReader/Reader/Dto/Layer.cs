@@ -92,14 +92,14 @@ internal class Layer
         {
             // Bit 0 marks an embedded plane and bit 1 an edge; any higher bits are logged as
             // unknown.
-            int value1 = state.ReadInt32(AlgVersion.V163, AlgVersion.V241);
-            IsEmbeddedPlane = (value1 & 0x1) != 0;
-            HasEdge = (value1 & 0x2) != 0;
+            int layerFlags = state.ReadInt32(AlgVersion.V163, AlgVersion.V241);
+            IsEmbeddedPlane = (layerFlags & 0x1) != 0;
+            HasEdge = (layerFlags & 0x2) != 0;
 
-            int dbLayerType = value1 >> 2;
+            int dbLayerType = layerFlags >> 2;
             if (dbLayerType != 0)
             {
-                BinaryFileReaderLogger.LogWarn($"Unknown dbLayerType ( 0x{value1:X}) for 0:{value:X}. Layer type: {LayerType}.");
+                BinaryFileReaderLogger.LogWarn($"Unknown dbLayerType ( 0x{layerFlags:X}) for 0:{value:X}. Layer type: {LayerType}.");
             }
         }
 
