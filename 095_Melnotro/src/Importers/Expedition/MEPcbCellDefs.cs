@@ -388,14 +388,14 @@ public static partial class MEPcbCellDefs
             }
         }
 
-        // Reads all fixup files ending in ".Fixup.CSV" from the absolute folder path1
-        internal static void ReadFixupFiles(string path1, NamedStringList fixupList1)
+        // Reads all fixup files ending in ".Fixup.CSV" from the absolute folderPath
+        internal static void ReadFixupFiles(string folderPath, NamedStringList fixupList)
         {
-            string[] data1;
-            foreach (string fileName in Directory.GetFiles(path1, "*.Fixup.CSV"))
+            string[] lines;
+            foreach (string fileName in Directory.GetFiles(folderPath, "*.Fixup.CSV"))
             {
-                data1 = File.ReadAllLines(System.IO.Path.Combine(path1, fileName));
-                fixupList1.AddAndParseStrings(data1);
+                lines = File.ReadAllLines(System.IO.Path.Combine(folderPath, fileName));
+                fixupList.AddAndParseStrings(lines);
             }
         }
 
