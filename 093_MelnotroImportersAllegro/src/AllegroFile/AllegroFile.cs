@@ -391,13 +391,13 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 		/// </summary>
 		private static TCoordPoint ConvertLocation(string strX, string strY, int offsetX, int offsetY)
 		{
-			var tmpLocation = default(TCoordPoint);
+			var location = default(TCoordPoint);
 			var x = ConvertFloatStrToDbUnits64(strX) + offsetX;
 			var y = ConvertFloatStrToDbUnits64(strY) + offsetY;
 
-			tmpLocation.x = ClampInt64ToInteger(x);
-			tmpLocation.y = ClampInt64ToInteger(y);
-			return tmpLocation;
+			location.x = ClampInt64ToInteger(x);
+			location.y = ClampInt64ToInteger(y);
+			return location;
 		}
 
 		/// <summary>
@@ -1447,31 +1447,31 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				{
 					// Values are appended with no separators, so the count prefix keeps containers
 					// with different shape counts from producing the same key.
-					var tmpStr = new StringBuilder(fShape.Count.ToString());
+					var shapeKey = new StringBuilder(fShape.Count.ToString());
 
 					foreach (var aObj in fShape)
 					{
 						var otype = aObj.GetObjId();
-						tmpStr.Append((int)otype);
+						shapeKey.Append((int)otype);
 						var line = (TAllegroLine)aObj;
-						tmpStr.Append(line.FStartPt.x);
-						tmpStr.Append(line.FStartPt.y);
-						tmpStr.Append(line.FEndPt.x);
-						tmpStr.Append(line.FEndPt.y);
-						tmpStr.Append(line.FWidth);
-						tmpStr.Append(line.LayerName);
-						tmpStr.Append(line.NetName);
+						shapeKey.Append(line.FStartPt.x);
+						shapeKey.Append(line.FStartPt.y);
+						shapeKey.Append(line.FEndPt.x);
+						shapeKey.Append(line.FEndPt.y);
+						shapeKey.Append(line.FWidth);
+						shapeKey.Append(line.LayerName);
+						shapeKey.Append(line.NetName);
 
 						if (otype == TAllegroObjectId.eAllegroArc)
 						{
 							var arc = (TAllegroArc)aObj;
-							tmpStr.Append(arc.CenterPt.x);
-							tmpStr.Append(arc.CenterPt.y);
-							tmpStr.Append((int)arc.Direction);
-							tmpStr.Append(arc.Radius);
+							shapeKey.Append(arc.CenterPt.x);
+							shapeKey.Append(arc.CenterPt.y);
+							shapeKey.Append((int)arc.Direction);
+							shapeKey.Append(arc.Radius);
 						}
 					}
-					fShapeStr = tmpStr.ToString();
+					fShapeStr = shapeKey.ToString();
 				}
 				return fShapeStr;
 			}
@@ -3286,7 +3286,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 				ProcessVias(layerStackView);
 
 				int index;
-				var tmpContainer = new Dictionary<string, TAllegroContainer>();
+				var containersByShape = new Dictionary<string, TAllegroContainer>();
 				var delList = new List<int>();
 				try
 				{
@@ -3296,8 +3296,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 						TAllegroContainer aContainer;
 						if (fObjsDat.TryGetValue(index, out aContainer) && aContainer.IsShape())
 						{
-							if (!tmpContainer.ContainsKey(aContainer.GetShapeStr()))
-								tmpContainer.Add(aContainer.GetShapeStr(), aContainer);
+							if (!containersByShape.ContainsKey(aContainer.GetShapeStr()))
+								containersByShape.Add(aContainer.GetShapeStr(), aContainer);
 							else
 								delList.Add(index);
 						}
