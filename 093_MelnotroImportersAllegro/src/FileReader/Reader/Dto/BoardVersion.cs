@@ -189,28 +189,28 @@ internal class BoardVersion
     private AlgVersion ReadObsoleteVersion(global::System.IO.Stream stream)
     {
         stream.Seek(248L, SeekOrigin.Begin);
-        string str = Utils.ReadString(stream, 8);
-        if (string.IsNullOrEmpty(str) || str.Length != 8 || !Regex.IsMatch(str, "(all|vie|dbd|bat)v[\\d]{2}-\\d") || !int.TryParse(str.Substring(4, 2), out var result) || !int.TryParse(str.Substring(7), out var result2))
+        string versionText = Utils.ReadString(stream, 8);
+        if (string.IsNullOrEmpty(versionText) || versionText.Length != 8 || !Regex.IsMatch(versionText, "(all|vie|dbd|bat)v[\\d]{2}-\\d") || !int.TryParse(versionText.Substring(4, 2), out var major) || !int.TryParse(versionText.Substring(7), out var minor))
         {
-            BinaryFileReaderLogger.LogWarn("Unknown version: " + str);
+            BinaryFileReaderLogger.LogWarn("Unknown version: " + versionText);
             return AlgVersion.Oldest;
         }
-        obsolete = str.Substring(4, 2) + "." + str.Substring(7);
+        obsolete = versionText.Substring(4, 2) + "." + versionText.Substring(7);
         // Only 16.3, 16.5 and 16.6 are told apart. Every other major or minor is treated as
         // Oldest.
-        if (result != 16)
+        if (major != 16)
         {
             return AlgVersion.Oldest;
         }
-        if (result2 == 3)
+        if (minor == 3)
         {
             return AlgVersion.V163;
         }
-        if (result2 == 5)
+        if (minor == 5)
         {
             return AlgVersion.V165;
         }
-        if (result2 == 6)
+        if (minor == 6)
         {
             return AlgVersion.V166;
         }
