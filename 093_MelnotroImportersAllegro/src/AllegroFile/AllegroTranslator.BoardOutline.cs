@@ -678,10 +678,10 @@ public static partial class AllegroTranslator
       var result = "";
       for (int i = 0, count = AllegroFile.GetNumLayers(); i < count; i++)
       {
-        var tempLayer = AllegroFile.GetLayer(i);
-        if (tempLayer.Enabled && cylelorLayer.ID == tempLayer.CylelorLayer.ID)
+        var allegroLayer = AllegroFile.GetLayer(i);
+        if (allegroLayer.Enabled && cylelorLayer.ID == allegroLayer.CylelorLayer.ID)
         {
-          result = tempLayer.LayerName;
+          result = allegroLayer.LayerName;
           return result;
         }
       }

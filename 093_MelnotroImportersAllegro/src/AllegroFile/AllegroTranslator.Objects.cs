@@ -293,8 +293,7 @@ public static partial class AllegroTranslator
 			}
 			else
 			{
-				string s = "Unable to create component instance " + symInst.Refdes + ".";
-				AddReport(s, TReportKind.eImportWarning, TDetailLevel.eNormal);
+				AddReport("Unable to create component instance " + symInst.Refdes + ".", TReportKind.eImportWarning, TDetailLevel.eNormal);
 			}
 
 			return pcbComponent;
