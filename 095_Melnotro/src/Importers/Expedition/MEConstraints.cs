@@ -980,7 +980,7 @@ namespace Melnotro.Importers.Expedition
 
             private void CreateNetClassRules(string fromC, string toC, string ruleName, string schemeName)
             {
-                string sfd = "";
+                string layerName = "";
                 Dictionary<string, object> cL, dL;
                 Dictionary<string, Dictionary<string, object>> ruleList;
                 TSchemeRules scheme;
@@ -998,13 +998,13 @@ namespace Melnotro.Importers.Expedition
                     dL = cL;
                     foreach (string id in ruleList.Keys)
                     {
-                        sfd = "";
+                        layerName = "";
                         if (fLayerList.ContainsKey(id))
                         {
-                            var d = fLayerList[id];
-                            if (d.ContainsKey("NAME"))
+                            var layerEntry = fLayerList[id];
+                            if (layerEntry.ContainsKey("NAME"))
                             {
-                                sfd = StringUtils.Unnull(d["NAME"] as string);
+                                layerName = StringUtils.Unnull(layerEntry["NAME"] as string);
                             }
                         }
                         cL = ruleList[id];
@@ -1013,9 +1013,9 @@ namespace Melnotro.Importers.Expedition
                         // default. An identical layer entry would just repeat the unlayered rule.
                         // The entry under "" has an empty layer name and therefore always gets
                         // through.
-                        if (string.IsNullOrEmpty(sfd) || (dL == null) || !SameConstList(dL, cL))
+                        if (string.IsNullOrEmpty(layerName) || (dL == null) || !SameConstList(dL, cL))
                         {
-                            CreateClearanceRule(fromC, toC, sfd, schemeName, cL);
+                            CreateClearanceRule(fromC, toC, layerName, schemeName, cL);
                         }
                     }
                 }
