@@ -542,11 +542,11 @@ public class TMELibrary
         fCSVPath = value;
         // Every .csv file in the folder of the chosen path is used, not only the chosen file.
         fCSVFileList.Clear();
-        var s = StringUtils.Unnull(System.IO.Path.GetDirectoryName(fCSVPath));
-        if (!string.IsNullOrEmpty(s))
+        var csvFolder = StringUtils.Unnull(System.IO.Path.GetDirectoryName(fCSVPath));
+        if (!string.IsNullOrEmpty(csvFolder))
         {
-            s = Common.Utils.CommonUtils.IncludeTrailingPathDelimiter(s);
-            fCSVFileList.AddRange(Directory.GetFiles(s, "*.csv"));
+            csvFolder = Common.Utils.CommonUtils.IncludeTrailingPathDelimiter(csvFolder);
+            fCSVFileList.AddRange(Directory.GetFiles(csvFolder, "*.csv"));
         }
     }
 
