@@ -272,8 +272,7 @@ public static class MEReader
 
             for (int i = firstIndex; i <= lastIndex; i++)
             {
-                TDataItem t = new();
-                fDataItems.Add(t);
+                fDataItems.Add(new TDataItem());
                 fDataItems[^1].FIndex = i;
 
                 // The section type decides how each item is read. An unknown type adds empty items
