@@ -307,16 +307,16 @@ public static partial class AllegroTranslator
     }
 
     /// <summary>
-    /// Every contour of every void is added to i_rgn's geometry as a hole. Each void's net is
+    /// Every contour of every void is added to region's geometry as a hole. Each void's net is
     /// cleared, and the caller's list is emptied afterwards.
     /// </summary>
-    private static void UpdateRegionWithVoids(IPCB_Region i_rgn, List<IPCB_Region> voids)
+    private static void UpdateRegionWithVoids(IPCB_Region region, List<IPCB_Region> voids)
     {
-        IPCB_GeometricPolygon pslGeom = i_rgn.GetGeometricPolygon();
+        IPCB_GeometricPolygon pslGeom = region.GetGeometricPolygon();
         for (int j = 0, loopTo = voids.Count; j < loopTo; j++)
         {
             IPCB_GeometricPolygon poly = voids[j].GetGeometricPolygon();
-            for (int k = 0, loopTo1 = poly.GetState_Count(); k < loopTo1; k++)
+            for (int k = 0, contourCount = poly.GetState_Count(); k < contourCount; k++)
             {
                 pslGeom.AddContourIsHole(poly.GetState_Contour(k).Replicate(), true);
             }
