@@ -232,42 +232,42 @@ public static partial class AllegroTranslator
             return fBoardElectricalLayers;
         }
         /// <summary>
-        /// Copies a region outline into a new solid poured polygon on tmp_lyr. Returns null when
+        /// Copies a region outline into a new solid poured polygon on layer. Returns null when
         /// the factory does not give a polygon.
         /// </summary>
-        private IPCB_Polygon Region2Polygon(IPCB_Region i_region, TV7_Layer tmp_lyr, string netName)
+        private IPCB_Polygon Region2Polygon(IPCB_Region region, TV7_Layer layer, string netName)
         {
-            IPCB_Polygon Region2Polygon_result = default;
-            IPCB_RegionShape i_regionShape = null;
+            IPCB_Polygon result = default;
+            IPCB_RegionShape regionShape = null;
             TPolySegment seg = default;
 
-            i_regionShape = (IPCB_RegionShape)i_region;
+            regionShape = (IPCB_RegionShape)region;
 
             IPCB_Polygon poly = WIP.AllegroFileStubs.Utils.AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer, TObjectId.ePolyObject) as IPCB_Polygon;
             if (poly != null)
             {
                 // The point count equals the segment count, so valid indices run from 0 to count -
                 // 1. The extra closing segment below is written at index count.
-                poly.SetState_PointCount(i_regionShape.GetState_ShapeSegmentCount());
-                poly.SetState_V7Layer(tmp_lyr);
+                poly.SetState_PointCount(regionShape.GetState_ShapeSegmentCount());
+                poly.SetState_V7Layer(layer);
                 poly.SetState_PolyHatchStyle(TPolyHatchStyle.ePolySolid);
                 poly.SetState_PourOver(TPolygonPourOver.ePolygonPourOver_SameNet);
                 poly.SetState_TrackSize(Melnotro.Importers.Allegro.AllegroFile.AllegroFile.ConvertFloatStrToDbUnits("1mil"));
                 poly.SetState_PrimitiveLock(false);
 
-                for (int i = 0, loopTo = i_regionShape.GetState_ShapeSegmentCount(); i < loopTo; i++)
+                for (int i = 0, loopTo = regionShape.GetState_ShapeSegmentCount(); i < loopTo; i++)
                 {
                     seg = poly.GetState_Segments(i);
-                    seg.Kind = i_regionShape.GetState_ShapeSegment(i).Kind;
-                    seg.vx = i_regionShape.GetState_ShapeSegment(i).vx;
-                    seg.vy = i_regionShape.GetState_ShapeSegment(i).vy;
+                    seg.Kind = regionShape.GetState_ShapeSegment(i).Kind;
+                    seg.vx = regionShape.GetState_ShapeSegment(i).vx;
+                    seg.vy = regionShape.GetState_ShapeSegment(i).vy;
                     if (seg.Kind == TPolySegmentType.ePolySegmentArc)
                     {
-                        seg.cx = i_regionShape.GetState_ShapeSegment(i).cx;
-                        seg.cy = i_regionShape.GetState_ShapeSegment(i).cy;
-                        seg.Angle1 = i_regionShape.GetState_ShapeSegment(i).Angle1;
-                        seg.Angle2 = i_regionShape.GetState_ShapeSegment(i).Angle2;
-                        seg.Radius = i_regionShape.GetState_ShapeSegment(i).Radius;
+                        seg.cx = regionShape.GetState_ShapeSegment(i).cx;
+                        seg.cy = regionShape.GetState_ShapeSegment(i).cy;
+                        seg.Angle1 = regionShape.GetState_ShapeSegment(i).Angle1;
+                        seg.Angle2 = regionShape.GetState_ShapeSegment(i).Angle2;
+                        seg.Radius = regionShape.GetState_ShapeSegment(i).Radius;
                     }
                     poly.SetState_Segments(i, seg);
                 }
@@ -288,10 +288,10 @@ public static partial class AllegroTranslator
                 }
 
                 this.CheckPolygonIslandSize(poly);
-                Region2Polygon_result = poly;
+                result = poly;
             }
 
-            return Region2Polygon_result;
+            return result;
         }
 
         /// <summary>
