@@ -3091,7 +3091,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 					for (index = 0; index < pinCount; index++)
 					{
 						var aPin = symDef.GetPin(index);
-						for (int j = 0, loopTo2 = aPin.LayerShapes.Count; j < loopTo2; j++)
+						for (int j = 0, layerShapeCount = aPin.LayerShapes.Count; j < layerShapeCount; j++)
 							aPin.LayerShapes[j].GetLayerNames(layer_names);
 					}
 

@@ -405,28 +405,28 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 return layersV7;
             }
 
-            private void SetSolderPasteTentingOrEnabled(PCB.V7_Layer layerV7, RT_PCB.IPCB_Pad i_pad)
+            private void SetSolderPasteTentingOrEnabled(PCB.V7_Layer layerV7, RT_PCB.IPCB_Pad pad)
             {
                 // Mask layers are tented. Paste layers have paste turned off, and only on
                 // IPCB_Pad4. The other pad kinds keep their paste.
                 if (layerV7.IsTopSolder())
                 {
-                    i_pad.SetState_IsTenting_Top(true);
+                    pad.SetState_IsTenting_Top(true);
                 }
                 else if (layerV7.IsBottomSolder())
                 {
-                    i_pad.SetState_IsTenting_Bottom(true);
+                    pad.SetState_IsTenting_Bottom(true);
                 }
                 else if (layerV7.IsTopPaste())
                 {
-                    if(i_pad is RT_PCB.IPCB_Pad4 pad4)
+                    if(pad is RT_PCB.IPCB_Pad4 pad4)
                     {
                        pad4.SetState_IsTopPasteEnabled(false);
                     }
                 }
                 else if (layerV7.IsBottomPaste())
                 {
-                    if(i_pad is RT_PCB.IPCB_Pad4 pad4)
+                    if(pad is RT_PCB.IPCB_Pad4 pad4)
                    {
                        pad4.SetState_IsBottomPasteEnabled(false);
                     }
