@@ -719,8 +719,8 @@ public static class MELayerDefs
                 fSignalLayers[0] = null;
                 midPlaneIndex = 1;
                 internalPlaneIndex = 1;
-                int loopTo1 = conductorLayers.Length - 1;
-                for (i = 1; i <= loopTo1; i++)
+                int lastIndex = conductorLayers.Length - 1;
+                for (i = 1; i <= lastIndex; i++)
                 {
                     tempLayer = conductorLayers[i];
                     if (tempLayer != null)
@@ -875,8 +875,8 @@ public static class MELayerDefs
                 tempLayer.StackPos = stackPositionSection.Data[i].AsInteger();
                 if (nameSection != null)
                 {
-                    int loopTo1 = nameSection.Data.Count - 1;
-                    for (int j = 0; j <= loopTo1; j++)
+                    int lastIndex = nameSection.Data.Count - 1;
+                    for (int j = 0; j <= lastIndex; j++)
                     {
                         if (stackPositionSection.Data[i].FIndex == nameSection.Data[j].FIndex)
                         {
@@ -932,8 +932,8 @@ public static class MELayerDefs
                     continue;
                 constants = null;
                 section.Data[i].AsDoubleArray(out constants);
-                int loopTo1 = constants.Length - 1;
-                for (int j = 0; j <= loopTo1; j++)
+                int lastIndex = constants.Length - 1;
+                for (int j = 0; j <= lastIndex; j++)
                 {
                     tempLayer.DielectricConstant = constants[j];
                 }
@@ -956,8 +956,8 @@ public static class MELayerDefs
                     continue;
                 rate = null;
                 section.Data[i].AsDoubleArray(out rate);
-                int loopTo1 = rate.Length - 1;
-                for (int j = 0; j <= loopTo1; j++)
+                int lastIndex = rate.Length - 1;
+                for (int j = 0; j <= lastIndex; j++)
                 {
                     tempLayer.Resistivity = rate[j];
                 }
@@ -1018,8 +1018,8 @@ public static class MELayerDefs
                     continue;
                 tempLayer.LayerType = MELayer.TMELayerType.eMEPlaneLayer;
                 bool hasTextDataItem = false;
-                int loopTo1 = indexes.Length - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                int lastIndex = indexes.Length - 1;
+                for (int i = 0; i <= lastIndex; i++)
                 {
                     planeNetNameItem = planeNetNameSection.FindDataItemByIndex(indexes[i]);
                     if (planeNetNameItem != null)

@@ -281,7 +281,7 @@ public static partial class MEPcbCellDefs
                 i = section.Data[j].FIndex;
                 partNO = section.Data[j].AsString();
                 cells = GetCellsByPartNumber(partNO);
-                for (int k = 0, loopTo1 = cells.Count; k < loopTo1; ++k)
+                for (int k = 0, cellCount = cells.Count; k < cellCount; ++k)
                 {
                     cell = (MEPcbCell.TMEPcbCell)cells[k];
                     ReadPartProperties(mEReaderPartsDB, i, prpValueID, prpHeightID, cell);
