@@ -859,7 +859,7 @@ namespace Melnotro.Importer.Expedition.Ces
 							Melnotro.Importers.Common.Utils.CommonUtils.HexToUInt(s, out index);
 							
 							int aIndex = arrayList.Count - 1;
-							for (int r = 0, _to16 = (int)index; r <= _to16; r++)
+							for (int r = 0, lastRepeat = (int)index; r <= lastRepeat; r++)
 							{
 								newNA = new TNumberArray(0);
 								newNA.Assign(Data[(aIndex)]);
@@ -1004,7 +1004,7 @@ namespace Melnotro.Importer.Expedition.Ces
 					Prop.Load();
 					Str = "<" + Prop.FPropName + " Flags=\"" + ((int)Prop.Flags).ToString() + "\">";
 					aFile.Add(Str);
-					for (int j = 0, _to1 = Prop.FLines.Count; j < _to1; j++)
+					for (int j = 0, lineCount = Prop.FLines.Count; j < lineCount; j++)
 						aFile.Add("<d" + j.ToString() + ">" + Prop.FLines[(j)] + "</d" + j.ToString() + ">");
 					Str = "</" + Prop.FPropName + ">";
 					aFile.Add(Str);
