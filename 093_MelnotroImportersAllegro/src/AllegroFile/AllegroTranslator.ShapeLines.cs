@@ -641,7 +641,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                             List<object> objs = CreateShapeObjs((AllegroFile.TAllegroObjShape)aObj);
                             if (objs != null)
                             {
-                                for (int i = 0, i_cnt = objs.Count; i < i_cnt; i++)
+                                for (int i = 0, objCount = objs.Count; i < objCount; i++)
                                 {
                                     aDPad = objs[i] as RT_PCB.IPCB_Primitive;
                                     if (aDPad != null)

@@ -696,8 +696,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                                                 res.Add(sp);
 
                                                 var list = CreateSplitPlaneFrame(splitPlane);
-                                                int cnt2 = list.Count;
-                                                for (int j = 0; j < cnt2; j++)
+                                                int frameCount = list.Count;
+                                                for (int j = 0; j < frameCount; j++)
                                                 {
                                                     res.Add(list[j]);
                                                 }
@@ -733,8 +733,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                                 var shape = CreateShapeObjs(objShape);
                                 if (shape != null)
                                 {
-                                    int cnt2 = shape.Count;
-                                    for (int j = 0; j < cnt2; j++)
+                                    int shapeCount = shape.Count;
+                                    for (int j = 0; j < shapeCount; j++)
                                     {
                                         // Only primitives are kept from the outline objects.
                                         // Anything else the shape produced is dropped.
@@ -761,7 +761,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 for (int i = 0, cnt = sourceObjs.Count; i < cnt; i++)
                 {
                     TAllegroObj obj = sourceObjs[i];
-                    for (int j = 0, cnt2 = fAllegroFile.LayerStackView.GetLayerCount(); j < cnt2; j++)
+                    for (int j = 0, layerCount = fAllegroFile.LayerStackView.GetLayerCount(); j < layerCount; j++)
                     {
                         TAllegroLayer layer = fAllegroFile.LayerStackView.GetLayer(j);
                         if (layer.LayerUse == TAllegroLayerUse.eUseEmbeddedPlane &&
