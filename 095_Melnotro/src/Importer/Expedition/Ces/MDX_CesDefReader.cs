@@ -729,7 +729,7 @@ namespace Melnotro.Importer.Expedition.Ces
                         if (conl.DefType == TMDx_CesConstDefType.TMDx_CesConstDefType_Base ||
                             conl.DefType == TMDx_CesConstDefType.TMDx_CesConstDefType_SchMin)
                         {
-                            for (int i = 0, cnt2 = conl.ParentCnt; i < cnt2; i++)
+                            for (int i = 0, parentCount = conl.ParentCnt; i < parentCount; i++)
                             {
                                 iParentIdx = conl.Parent[i];
 
