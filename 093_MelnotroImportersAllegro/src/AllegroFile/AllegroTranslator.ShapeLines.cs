@@ -292,11 +292,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         // This clears arc so the second cap only uses the new object when creation
                         // succeeds.
                         arc = null;
-                        RT_PCB.IPCB_Arc arc2 = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                        RT_PCB.IPCB_Arc rightCapArc = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                             RT_PCB.TObjectId.eArcObject) as RT_PCB.IPCB_Arc;
-                        if (arc2 != null)
+                        if (rightCapArc != null)
                         {
-                            arc = arc2;
+                            arc = rightCapArc;
                             // The right cap mirrors the left one: its start is taken from the
                             // point below and its end from the point above.
                             p0.x = aShape.Data1 + d;

@@ -719,22 +719,22 @@ public static partial class AllegroTranslator
             {
                 if (StringUtils.SameText(layer.GDataName, "Line"))
                 {
-                    TAllegroLine line2 = new TAllegroLine();
-                    line2.StartPt = layer.StartPt;
-                    line2.EndPt = layer.EndPt;
-                    lines.Add(line2);
-                    linesAndArcs.Add(line2);
+                    TAllegroLine layerLine = new TAllegroLine();
+                    layerLine.StartPt = layer.StartPt;
+                    layerLine.EndPt = layer.EndPt;
+                    lines.Add(layerLine);
+                    linesAndArcs.Add(layerLine);
                 }
                 else if (StringUtils.SameText(layer.GDataName, "Arc"))
                 {
-                    TAllegroArc arc2 = new TAllegroArc();
-                    arc2.StartPt = layer.StartPt;
-                    arc2.EndPt = layer.EndPt;
-                    arc2.CenterPt = layer.CenterPt;
-                    arc2.Radius = layer.Radius;
-                    arc2.Direction = layer.Direction;
-                    arcs.Add(arc2);
-                    linesAndArcs.Add(arc2);
+                    TAllegroArc layerArc = new TAllegroArc();
+                    layerArc.StartPt = layer.StartPt;
+                    layerArc.EndPt = layer.EndPt;
+                    layerArc.CenterPt = layer.CenterPt;
+                    layerArc.Radius = layer.Radius;
+                    layerArc.Direction = layer.Direction;
+                    arcs.Add(layerArc);
+                    linesAndArcs.Add(layerArc);
                 }
                 else
                 {
