@@ -335,9 +335,9 @@ public static partial class AllegroTranslator
         double lineAngle = BaseGeometry.GetAngleFromPoints(aLine.StartPt, aLine.EndPt);
 
         while (lineAngle <= 0)
-            lineAngle = lineAngle + (double)360;
+            lineAngle = lineAngle + 360;
         while (lineAngle >= 180)
-            lineAngle = lineAngle - (double)180;
+            lineAngle = lineAngle - 180;
 
         return lineAngle;
     }
@@ -349,7 +349,7 @@ public static partial class AllegroTranslator
         double lineAngleRef = ComputeSimpleAngle(aLine1);
         double lineAngleTest = ComputeSimpleAngle(aLine2);
 
-        return (Math.Abs(lineAngleTest - lineAngleRef) <= (double)1);
+        return (Math.Abs(lineAngleTest - lineAngleRef) <= 1);
     }
 
     /// <summary>
@@ -395,7 +395,7 @@ public static partial class AllegroTranslator
         bool lineAnglesMatch(TAllegroLine line1, TAllegroLine line2)
         {
             double angle1 = ComputeSimpleAngle(line1);
-            return Math.Abs(ComputeSimpleAngle(line2) - angle1) <= (double)1;
+            return Math.Abs(ComputeSimpleAngle(line2) - angle1) <= 1;
         }
 
         // Sorts lines into two direction groups of at most 2 each. A line matching neither group,
@@ -685,8 +685,8 @@ public static partial class AllegroTranslator
         double ComputeSimpleAngle(TAllegroLine aLine)
         {
             double lineAngle = BaseGeometry.GetAngleFromPoints(aLine.StartPt, aLine.EndPt);
-            while (lineAngle <= (double)0)
-                lineAngle = lineAngle + (double)360;
+            while (lineAngle <= 0)
+                lineAngle = lineAngle + 360;
             return lineAngle;
         }
 
@@ -782,7 +782,7 @@ public static partial class AllegroTranslator
         // When the pad is taller than it is wide, the rotation is turned 90 degrees from the line
         // direction.
         if (aHeight > aWidth)
-            aRotation = aRotation + (double)90;
+            aRotation = aRotation + 90;
 
         return true;
     }
