@@ -1038,7 +1038,7 @@ public static class MELibUtils
         // Arithmetic shift, then a mask of 15, keeps bits 11 to 14. Sign bits brought in from a
         // negative value are masked away. Codes 0 and 6 to 15 give Unknown.
         var objLockType = unchecked((uint)(attributes >> 11));
-        objLockType &= unchecked((uint)15u);
+        objLockType &= 15u;
         switch (objLockType)
         {
             case 1:
