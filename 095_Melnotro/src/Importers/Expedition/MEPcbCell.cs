@@ -78,10 +78,10 @@ namespace Melnotro.Importers.Expedition
     {
       {
         MEPin.TMEPinVia vPinVia;
-        int n1 = 0, n2 = pinVias.Count;
-        while (n1 < n2)
+        int index = 0, count = pinVias.Count;
+        while (index < count)
         {
-          vPinVia = (MEPin.TMEPinVia)(pinVias[n1]);          
+          vPinVia = (MEPin.TMEPinVia)(pinVias[index]);          
           if (vPinVia.Location.x < minX)
           {
             minX = vPinVia.Location.x;
@@ -90,7 +90,7 @@ namespace Melnotro.Importers.Expedition
           {
             minY = vPinVia.Location.y;
           }
-          n1++;
+          index++;
         }
       }
     }
@@ -226,9 +226,9 @@ namespace Melnotro.Importers.Expedition
         MEGraphic.TMEGraphic vGraphic;
         RT_PCB.IPCB_Text vAttr;
 
-        Int32 n1 = fGraphics.Count;
+        Int32 graphicCount = fGraphics.Count;
         i = 0;
-        while(i < n1)
+        while(i < graphicCount)
         {
           vGraphic = ((MEGraphic.TMEGraphic)(fGraphics[i]));          
           if (fPushed)
@@ -240,9 +240,9 @@ namespace Melnotro.Importers.Expedition
           i++;
         }
 
-        int n2 = fProps.Count;
+        int propCount = fProps.Count;
         i = 0;
-        while (i < n2)
+        while (i < propCount)
         {
           vAttr = ((MEProp.TMEProp)(fProps[i])).Translate(layerDefs);
           if (vAttr != null)
@@ -603,9 +603,9 @@ namespace Melnotro.Importers.Expedition
         Dictionary<MEPin.TMEPin, List<RT_PCB.IPCB_Pad>> pin2PadDict = new Dictionary<MEPin.TMEPin, List<RT_PCB.IPCB_Pad>>();
         try
         {
-          int n1 = fPins.Count;
+          int pinCount = fPins.Count;
           i = 0;
-          while (i < n1)
+          while (i < pinCount)
           {
             MEPin.TMEPin mEPin = (MEPin.TMEPin)fPins[i];
             if (mEPin.IsSurfaceMountTop() || mEPin.IsSurfaceMountBtm())
@@ -621,11 +621,11 @@ namespace Melnotro.Importers.Expedition
             List<RT_PCB.IPCB_Pad> aDPadList = mEPin.TranslateToPad(layerDefs, graphicDefs);
             try
             {
-              if (aDPadList.Count > (int)0)
+              if (aDPadList.Count > 0)
               {
-                Int32 n2 = aDPadList.Count;
+                Int32 padCount = aDPadList.Count;
                 Int32 j = 0;
-                while(j < n2)
+                while(j < padCount)
                 {
                   totalPsX += aDPadList[j].GetState_XLocation();
                   totalPsY += aDPadList[j].GetState_YLocation();
@@ -845,12 +845,12 @@ namespace Melnotro.Importers.Expedition
       {
         {
           MEPin.TMEPin vPin;
-          int n1 = 0, n2 = fPins.Count;
-          while (n1 < n2)
+          int index = 0, count = fPins.Count;
+          while (index < count)
           {
-            vPin = (MEPin.TMEPin)(fPins[n1]);
+            vPin = (MEPin.TMEPin)(fPins[index]);
             if (vPin.Padstack == padStack) pinsList.Add(vPin);
-            n1++;
+            index++;
           }
         }
       }
@@ -859,12 +859,12 @@ namespace Melnotro.Importers.Expedition
       {
         {
           MEPin.TMEVia vVia;
-          int n1 = 0, n2 = fVias.Count;
-          while (n1 < n2)
+          int index = 0, count = fVias.Count;
+          while (index < count)
           {
-            vVia = (MEPin.TMEVia)(fVias[n1]);
+            vVia = (MEPin.TMEVia)(fVias[index]);
             if (vVia.Padstack == padStack) viasList.Add(vVia);
-            n1++;
+            index++;
           }
         }
       }
@@ -1020,13 +1020,13 @@ namespace Melnotro.Importers.Expedition
           KeyValuePair<MEPadstack.TMELayerPad, String> keyValue;
           RT_PCB.IPCB_SharedUnion psuObj;
 
-          int n1 = 0, iCnt1 = pinArray.Count;
-          while (n1 < iCnt1)
+          int pinIndex = 0, pinCount = pinArray.Count;
+          while (pinIndex < pinCount)
           {
-            mEPin = (MEPin.TMEPin)(pinArray[n1]);
+            mEPin = (MEPin.TMEPin)(pinArray[pinIndex]);
 
             if (pin2PadDict != null)
-              psList = pin2PadDict[(MEPin.TMEPin)(pinArray[n1])];
+              psList = pin2PadDict[(MEPin.TMEPin)(pinArray[pinIndex])];
             else
               psList = null;
 
@@ -1157,7 +1157,7 @@ namespace Melnotro.Importers.Expedition
                 }
               }
             }
-            n1++;
+            pinIndex++;
           }
         }
       }
