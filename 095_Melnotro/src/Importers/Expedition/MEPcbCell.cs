@@ -688,9 +688,9 @@ namespace Melnotro.Importers.Expedition
           }
         }
 
-        int n3 = fVias.Count;
+        int viaCount = fVias.Count;
         i = 0;
-        while (i < n3)
+        while (i < viaCount)
         {
           MEPin.TMEVia mEVia = ((MEPin.TMEVia)(fVias[i]));
           // Padstacks that are not of via type, such as fiducials, become pads; only true vias
@@ -711,9 +711,9 @@ namespace Melnotro.Importers.Expedition
             List<RT_PCB.IPCB_Pad> aDPadList = mEVia.TranslateToPad(layerDefs, graphicDefs);
             if (aDPadList.Count > 0)
             {
-              Int32 n4 = aDPadList.Count;
+              Int32 viaPadCount = aDPadList.Count;
               Int32 j = 0;
-              while (j < n4)
+              while (j < viaPadCount)
               {
                 MENet.TMENet vNet = netDefs.FindNetByName(mEVia.NetName);
                 if (vNet != null)
@@ -790,9 +790,9 @@ namespace Melnotro.Importers.Expedition
             aDComp.GetState_Name().SetState_XLocation(suX);
             aDComp.GetState_Name().SetState_YLocation(suY);
 
-            Int32 n5 = vGroupCompPrims.Count;
+            Int32 primCount = vGroupCompPrims.Count;
             i = 0;
-            while (i < n5)
+            while (i < primCount)
             {
               // Each primitive was detached before the component moved, so it is shifted by the
               // negative pin centroid and then by the new component origin, which leaves it at its
@@ -1086,8 +1086,8 @@ namespace Melnotro.Importers.Expedition
             {
               if (primArray.Length - 1 >= 0)
               {
-                int iCnt2 = psList.Count;
-                for (i = 0; i < iCnt2; i++)
+                int padCount = psList.Count;
+                for (i = 0; i < padCount; i++)
                 {
                   for (vLayer = RT_PCB.TV6_Layer.eV6_TopLayer; vLayer <= RT_PCB.TV6_Layer.eV6_BottomLayer; vLayer++)
                   {
@@ -1122,8 +1122,8 @@ namespace Melnotro.Importers.Expedition
 
             if ((mEPin.Padstack != null) && (mEPin.Padstack.UserPadsCount>0))
             {
-              int iCnt3 = mEPin.Padstack.UserPadsCount;
-              for (i = 0; i < iCnt3; i++)
+              int userPadCount = mEPin.Padstack.UserPadsCount;
+              for (i = 0; i < userPadCount; i++)
               {
                 keyValue = mEPin.Padstack.UserPads[i];
                 vLyr = layerDefs.GetLayerByName(keyValue.Value);
