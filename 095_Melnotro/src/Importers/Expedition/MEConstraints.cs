@@ -331,14 +331,14 @@ namespace Melnotro.Importers.Expedition
                                 }
                                 else if (n.Name.LocalName.SameText("LayerClearRules"))
                                 {
-                                    foreach (XElement n2 in n.Elements())
+                                    foreach (XElement layerNode in n.Elements())
                                     {
-                                        layerID = (string)n2.Attribute("number") ?? string.Empty;
+                                        layerID = (string)layerNode.Attribute("number") ?? string.Empty;
                                         if (!ruleList.ContainsKey(layerID))
                                         {
                                             constList = new Dictionary<string, object>();
                                             ruleList.Add(layerID, constList);
-                                            FindAndLoadConstraints(n2, constList);
+                                            FindAndLoadConstraints(layerNode, constList);
                                         }
                                     }
                                 }
@@ -374,14 +374,14 @@ namespace Melnotro.Importers.Expedition
                                 }
                                 else if (n.Name.LocalName.SameText("LayerRules"))
                                 {
-                                    foreach (XElement n2 in n.Elements())
+                                    foreach (XElement layerNode in n.Elements())
                                     {
-                                        layerID = (string)n2.Attribute("number") ?? string.Empty;
+                                        layerID = (string)layerNode.Attribute("number") ?? string.Empty;
                                         if (!ruleList.ContainsKey(layerID))
                                         {
                                             constList = new Dictionary<string, object>();
                                             ruleList.Add(layerID, constList);
-                                            FindAndLoadConstraints(n2, constList);
+                                            FindAndLoadConstraints(layerNode, constList);
                                         }
                                     }
                                 }
