@@ -105,10 +105,10 @@ namespace Melnotro.Importers.Allegro.Utils
             /// </summary>
             public int Compare((string, T) x, (string, T) y)
             {
-                var xy = StringComparer.InvariantCultureIgnoreCase.Compare(x.Item1, y.Item1);
-                if (xy == 0)
-                    xy = -1;
-                return xy;
+                var comparison = StringComparer.InvariantCultureIgnoreCase.Compare(x.Item1, y.Item1);
+                if (comparison == 0)
+                    comparison = -1;
+                return comparison;
             }
         }
 
@@ -121,10 +121,10 @@ namespace Melnotro.Importers.Allegro.Utils
             /// </summary>
             public int Compare((string, T) x, (string, T) y)
             {
-                var xy = StringComparer.InvariantCultureIgnoreCase.Compare(x.Item1, y.Item1);
-                if (xy == 0)
-                    xy = 1;
-                return xy;
+                var comparison = StringComparer.InvariantCultureIgnoreCase.Compare(x.Item1, y.Item1);
+                if (comparison == 0)
+                    comparison = 1;
+                return comparison;
             }
         }
     }
