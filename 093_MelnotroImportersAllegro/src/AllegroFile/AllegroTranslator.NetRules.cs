@@ -678,7 +678,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
 
             public ILogSection LogSection { get => fLogSection; set => fLogSection = value; }
 
-            internal static bool CheckIfInRegion(IPCB_Polygon polygon1, IPCB_Region region1, ref IPCB_GeometricPolygon gP)
+            internal static bool CheckIfInRegion(IPCB_Polygon polygon, IPCB_Region region, ref IPCB_GeometricPolygon gP)
             {
                 bool bxRet = false;
                 // Arc resolution is global server state, so it is saved and then restored in the
@@ -690,11 +690,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     // gP is passed by ref so the caller can reuse the contour built on the first
                     // call.
                     if (gP == null)
-                        gP = PCB.GlobalVars.PCBServer.PCBContourMaker().MakeContour(polygon1, 10000, polygon1.GetState_Layer());
+                        gP = PCB.GlobalVars.PCBServer.PCBContourMaker().MakeContour(polygon, 10000, polygon.GetState_Layer());
                     if (gP != null && gP.GetState_Count() > 0)
                     {
                         var holes = gP.Replicate();
-                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region1.GetGeometricPolygon(), gP, holes);
+                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region.GetGeometricPolygon(), gP, holes);
                         // This returns true only when the AND of the region and the polygon leaves
                         // no contours, that is, when they do not overlap.
                         bxRet = holes.GetState_Count() == 0;
@@ -706,7 +706,7 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 }
                 return bxRet;
             }
-            internal static bool CheckIfInRegion(IPCB_SplitPlane polygon1, IPCB_Region region1, ref IPCB_GeometricPolygon gP)
+            internal static bool CheckIfInRegion(IPCB_SplitPlane splitPlane, IPCB_Region region, ref IPCB_GeometricPolygon gP)
             {
                 bool bxRet = false;
                 int saveResolution = PCB.GlobalVars.PCBServer.PCBContourMaker().GetState_ArcResolution();
@@ -714,11 +714,11 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 {
                     PCB.GlobalVars.PCBServer.PCBContourMaker().SetState_ArcResolution(1000);
                     if (gP == null)
-                        gP = PCB.GlobalVars.PCBServer.PCBContourMaker().MakeContour(polygon1, 10000, polygon1.GetState_Layer());
+                        gP = PCB.GlobalVars.PCBServer.PCBContourMaker().MakeContour(splitPlane, 10000, splitPlane.GetState_Layer());
                     if (gP != null && gP.GetState_Count() > 0)
                     {
                         var holes = gP.Replicate();
-                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region1.GetGeometricPolygon(), gP, holes);
+                        PCB.GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, region.GetGeometricPolygon(), gP, holes);
                         bxRet = holes.GetState_Count() == 0;
                     }
                 }
