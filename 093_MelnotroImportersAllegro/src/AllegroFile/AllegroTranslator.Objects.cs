@@ -334,12 +334,12 @@ public static partial class AllegroTranslator
 				return ConvertLayerNameToCylelorLayer(layerName);
 			}
 
-			void SetupText(RT_PCB.IPCB_Text text, TAllegroAttribute allegroAttribute, PCB.V7_Layer layer1, bool mirror)
+			void SetupText(RT_PCB.IPCB_Text text, TAllegroAttribute allegroAttribute, PCB.V7_Layer targetLayer, bool mirror)
 			{
 				text.SetState_Board(fIBoard);
 				text.SetState_FontID((int)RT_PCB.TTextFontStockID.eTextFontStockID_Sans_Serif);
 				text.SetState_UseTTFonts(false);
-				text.SetState_V7Layer(layer1.Data);
+				text.SetState_V7Layer(targetLayer.Data);
 				text.SetState_Bold(false);
 				text.SetState_Italic(allegroAttribute.FontSlant > 0.0);
 				text.SetState_Size((int)Math.Round(allegroAttribute.FontHeight));

@@ -109,13 +109,13 @@ internal class BoardVersion
     {
         if (Version < minVersion)
         {
-            string readable = ToReadable(minVersion);
-            throw new NotSupportedVersionException("Board version less than " + readable + " is unsupported", 1, ToString(), readable);
+            string minReadable = ToReadable(minVersion);
+            throw new NotSupportedVersionException("Board version less than " + minReadable + " is unsupported", 1, ToString(), minReadable);
         }
         if (Version > maxVersion)
         {
-            string readable2 = ToReadable(maxVersion);
-            throw new NotSupportedVersionException("Board version higher than " + readable2 + " is unsupported", 2, ToString(), readable2);
+            string maxReadable = ToReadable(maxVersion);
+            throw new NotSupportedVersionException("Board version higher than " + maxReadable + " is unsupported", 2, ToString(), maxReadable);
         }
     }
 
