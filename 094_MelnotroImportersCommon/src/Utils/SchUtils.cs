@@ -58,24 +58,24 @@ public static class SchUtils
         else if (unit == Rt_Schematic.TUnit.eAutomatic)
             unit = Rt_Schematic.TUnit.eImperial;
 
-        RT_PCB.TUnit unit2;
+        RT_PCB.TUnit pcbUnit;
         switch (unit)
         {
             case Rt_Schematic.TUnit.eImperial:
             case Rt_Schematic.TUnit.eInch:
             case Rt_Schematic.TUnit.eDXPs:
-                unit2 = RT_PCB.TUnit.eImperial;
+                pcbUnit = RT_PCB.TUnit.eImperial;
                 break;
             case Rt_Schematic.TUnit.eMetric:
             case Rt_Schematic.TUnit.eCentimetres:
             case Rt_Schematic.TUnit.eM:
-                unit2 = RT_PCB.TUnit.eMetric;
+                pcbUnit = RT_PCB.TUnit.eMetric;
                 break;
             default:
                 throw new ArgumentOutOfRangeException(@"unit", unit, null);
         }
 
-        return EDP.Utils.CoordUnitToString(value, unit2);
+        return EDP.Utils.CoordUnitToString(value, pcbUnit);
     }
 
     public static int DxpsToCoord(double value)
