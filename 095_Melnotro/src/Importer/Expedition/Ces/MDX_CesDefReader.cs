@@ -399,17 +399,17 @@ namespace Melnotro.Importer.Expedition.Ces
                 c = reader.ReadInt32();
                 s = reader.ReadBytesAsString(c);
                 fName = s;
-                int count = ReadCount(reader, sizeof(int));
-                for (i = 0; i < count; i++)
+                int levelCount = ReadCount(reader, sizeof(int));
+                for (i = 0; i < levelCount; i++)
                 {
-                    int c1 = reader.ReadInt32();
-                    fListLevel.Add(c1);
+                    int level = reader.ReadInt32();
+                    fListLevel.Add(level);
                 }
-                int count1 = ReadCount(reader, sizeof(int));
-                for (i = 0; i < count1; i++)
+                int parentCount = ReadCount(reader, sizeof(int));
+                for (i = 0; i < parentCount; i++)
                 {
-                    int c2 = reader.ReadInt32();
-                    fListParent.Add(c2);
+                    int parent = reader.ReadInt32();
+                    fListParent.Add(parent);
                 }
             }
 
