@@ -185,15 +185,15 @@ public static class MEAreaDefs
       TSection netAreasSection = mEReaderLayout.FindSection("NetAreas");
       if (!MEReader.IsSectionEmpty(netAreasSection))
       {
-        for (int index1 = 0; index1 <= netAreasSection.Data.Count - 1; ++index1)
+        for (int itemIndex = 0; itemIndex <= netAreasSection.Data.Count - 1; ++itemIndex)
         {
           // Each NetAreas item lists area indices for the net whose id is the item's FIndex.
-          netAreasSection.Data[index1].AsIntegerArray(out indices);
-          for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
+          netAreasSection.Data[itemIndex].AsIntegerArray(out indices);
+          for (int entryIndex = 0; entryIndex <= indices.Length - 1; ++entryIndex)
           {
-            TMEArea tmeArea = this.fAreas[indices[index2]];
+            TMEArea tmeArea = this.fAreas[indices[entryIndex]];
             if (tmeArea != null)
-              tmeArea.NetId = netAreasSection.Data[index1].FIndex;
+              tmeArea.NetId = netAreasSection.Data[itemIndex].FIndex;
           }
         }
       }
@@ -210,18 +210,18 @@ public static class MEAreaDefs
             // Holes are built only when hole geometry, the area-to-hole map and AreaAdvLayer are
             // all present. A hole takes the first layer entry of its parent area.
             this.InitializeHoles(holeGeometrySection);
-            for (int index1 = 0; index1 <= embeddedHolesSection.Data.Count - 1; ++index1)
+            for (int itemIndex = 0; itemIndex <= embeddedHolesSection.Data.Count - 1; ++itemIndex)
             {
-              embeddedHolesSection.Data[index1].AsIntegerArray(out indices);
-              for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
+              embeddedHolesSection.Data[itemIndex].AsIntegerArray(out indices);
+              for (int entryIndex = 0; entryIndex <= indices.Length - 1; ++entryIndex)
               {
-                int holeIndex = indices[index2];
+                int holeIndex = indices[entryIndex];
                 TMEArea tmeArea = new TMEHoleShape();
                 TDataItem tdataItem = holeGeometrySection.FindDataItemByIndex(holeIndex);
                 if (tdataItem != null)
                 {
                   tmeArea.Path = tdataItem.AsPath();
-                  TDataItem dataItemByIndex = holeLayerSection.FindDataItemByIndex(embeddedHolesSection.Data[index1].FIndex);
+                  TDataItem dataItemByIndex = holeLayerSection.FindDataItemByIndex(embeddedHolesSection.Data[itemIndex].FIndex);
                   if (dataItemByIndex != null)
                   {
                     tmeArea.LayerId = dataItemByIndex.FData[0];
@@ -280,17 +280,17 @@ public static class MEAreaDefs
       TSection propsSection = mEReaderLayout.FindSection("AreaProps");
       if (!MEReader.IsSectionEmpty(propsSection))
       {
-        for (int index1 = 0; index1 <= propsSection.Data.Count - 1; ++index1)
+        for (int itemIndex = 0; itemIndex <= propsSection.Data.Count - 1; ++itemIndex)
         {
-          TMEArea tmeArea = this.fAreas[propsSection.Data[index1].FIndex];
+          TMEArea tmeArea = this.fAreas[propsSection.Data[itemIndex].FIndex];
           if (tmeArea != null)
           {
             // Property indices are taken from the same section item, by position, through the
             // section indexer.
-            propsSection[index1].AsIntegerArray(out indices);
-            for (int index2 = 0; index2 <= indices.Length - 1; ++index2)
+            propsSection[itemIndex].AsIntegerArray(out indices);
+            for (int entryIndex = 0; entryIndex <= indices.Length - 1; ++entryIndex)
             {
-              int propIndex = indices[index2];
+              int propIndex = indices[entryIndex];
               tmeArea.AddProp(propDefs[propIndex]);
             }
           }
@@ -306,12 +306,12 @@ public static class MEAreaDefs
       TSection discardBoxWidthSection = mEReaderLayout.FindSection("AreaExtendDiscardAreaBoxWid");
       if (!MEReader.IsSectionEmpty(extendSection))
       {
-        for (int index1 = 0; index1 <= extendSection.Data.Count - 1; ++index1)
+        for (int itemIndex = 0; itemIndex <= extendSection.Data.Count - 1; ++itemIndex)
         {
-          TMEArea tmeArea = this.fAreas[extendSection.Data[index1].FIndex];
+          TMEArea tmeArea = this.fAreas[extendSection.Data[itemIndex].FIndex];
           if (tmeArea != null)
           {
-            int fIndex = extendSection.Data[index1].FIndex;
+            int fIndex = extendSection.Data[itemIndex].FIndex;
             if (!MEReader.IsSectionEmpty(extendSection))
             {
               TDataItem tdataItem = nonViaTieSection?.FindDataItemByIndex(fIndex);
