@@ -501,21 +501,21 @@ namespace Melnotro.Importers.Expedition
                 XNamespace lsmNamespace = "http://melnotro.com/ns/LayerStackManager";
 
                 // Get GUIDS in TypeId for Stackup.
-                string GUIDByLayer(IPCB_LayerObject layer1, string layerTech)
+                string GUIDByLayer(IPCB_LayerObject stackLayer, string layerTech)
                 {
                     // Checks run in sequence and later matches overwrite earlier ones, so overlay
                     // wins over paste mask, which wins over solder mask, and so on. Anything that
                     // matches none stays mechanical.
                     string typeId = mechanicalTypeId;
-                    if (layer1.V7_LayerID().ToV7().InSignalLayers())
+                    if (stackLayer.V7_LayerID().ToV7().InSignalLayers())
                     {
                         typeId = signalLayerTypeId;
                     }
-                    if (layer1.V7_LayerID().ToV7().InInternalPlanes())
+                    if (stackLayer.V7_LayerID().ToV7().InInternalPlanes())
                     {
                         typeId = planeLayerTypeId;
                     }
-                    if (layer1.V7_LayerID().ToV7().InDielectricLayers())
+                    if (stackLayer.V7_LayerID().ToV7().InDielectricLayers())
                     {
                         if (layerTech.SameText("PrePreg"))
                         {
@@ -526,15 +526,15 @@ namespace Melnotro.Importers.Expedition
                             typeId = coreLayerTypeId;
                         }
                     }
-                    if (layer1.V7_LayerID().ToV7().IsSolderMaskLayer())
+                    if (stackLayer.V7_LayerID().ToV7().IsSolderMaskLayer())
                     {
                         typeId = solderMaskLayerTypeId;
                     }
-                    if (layer1.V7_LayerID().ToV7().IsPasteMaskLayer())
+                    if (stackLayer.V7_LayerID().ToV7().IsPasteMaskLayer())
                     {
                         typeId = pasteMaskTypeId;
                     }
-                    if (layer1.V7_LayerID().ToV7().IsOverlayLayer())
+                    if (stackLayer.V7_LayerID().ToV7().IsOverlayLayer())
                     {
                         typeId = overlayLayerTypeId;
                     }
