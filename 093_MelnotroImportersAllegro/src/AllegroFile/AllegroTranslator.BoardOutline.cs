@@ -595,11 +595,11 @@ public static partial class AllegroTranslator
       // on they hold the placed centre that the mirror and the rotation pivot on.
       centerX = context.pin.Location.x + offset.x;
       centerY = context.pin.Location.y + offset.y;
-      ((IPCB_Primitive)result).SetState_Layer(V7LayerHelper.ToTV6(context.cylelorLayer));
-      ((IPCB_Primitive)result).MoveByXY(centerX - shift, centerY);
+      result.SetState_Layer(V7LayerHelper.ToTV6(context.cylelorLayer));
+      result.MoveByXY(centerX - shift, centerY);
       if (context.mirror)
       {
-        ((IPCB_Primitive)result).Mirror(centerY, TMirrorOperation.eVMirror);
+        result.Mirror(centerY, TMirrorOperation.eVMirror);
       }
 
       if (aRot != 0d)
