@@ -871,7 +871,7 @@ public abstract class BaseExporter : IDisposable
             RotateAndOffsetPoint(ref pointX, ref pointY, pc.Angle, 0, pc.Mirrored, pc.Location.X, pc.Location.Y);
         }
 
-        return new Point((int)Utils.ToInteger(pointX), (int)Utils.ToInteger(pointY));
+        return new Point(Utils.ToInteger(pointX), Utils.ToInteger(pointY));
     }
 
     /// <summary>
@@ -883,8 +883,8 @@ public abstract class BaseExporter : IDisposable
         double pointXF = pointX;
         double pointYF = pointY;
         RotateAndOffsetPoint(ref pointXF, ref pointYF, objectAngle, subObjectAngle, mirrored, offsetX, offsetY);
-        pointX = (int)Utils.ToInteger(pointXF);
-        pointY = (int)Utils.ToInteger(pointYF);
+        pointX = Utils.ToInteger(pointXF);
+        pointY = Utils.ToInteger(pointYF);
     }
 
     protected void RotateAndOffsetPoint(ref double pointX, ref double pointY, int objectAngle, int subObjectAngle, bool mirrored, int offsetX, int offsetY)
