@@ -113,8 +113,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
                 // pin extents.
                 CalcSymCenterOfNetPins(placedComponent.NetPin, ref left, ref right, ref bottom, ref top);
                 return new Point(
-                    (int)Math.Round(((long)left + (long)right) / (double)2),
-                    (int)Math.Round(((long)bottom + (long)top) / (double)2));
+                    (int)Math.Round(((long)left + right) / (double)2),
+                    (int)Math.Round(((long)bottom + top) / (double)2));
             }
             else if (placedComponent.ShapeObject is Shape shape)
             {
@@ -142,8 +142,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
                 CalcSymCenterDrawObjects(placedComponent, ref left, ref right, ref bottom, ref top);
                 CalcSymCenterTexts(placedComponent.TextObject, null, null, null, null, ref left, ref right, ref bottom, ref top);
                 return new Point(
-                    (int)Math.Round(((long)left + (long)right) / (double)2),
-                    (int)Math.Round(((long)bottom + (long)top) / (double)2));
+                    (int)Math.Round(((long)left + right) / (double)2),
+                    (int)Math.Round(((long)bottom + top) / (double)2));
             }
             else
             {
@@ -161,8 +161,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
                 CalcSymCenterDrawObjects(placedComponent, ref left, ref right, ref bottom, ref top);
                 CalcSymCenterTexts(placedComponent.TextObject, null, null, null, null, ref left, ref right, ref bottom, ref top);
                 return new Point(
-                    (int)Math.Round(((long)left + (long)right) / (double)2),
-                    (int)Math.Round(((long)bottom + (long)top) / (double)2));
+                    (int)Math.Round(((long)left + right) / (double)2),
+                    (int)Math.Round(((long)bottom + top) / (double)2));
             }
         }
 
