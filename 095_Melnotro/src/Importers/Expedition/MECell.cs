@@ -1428,7 +1428,7 @@ namespace Melnotro.Importers.Expedition
                             for (j = 0; j < count; j++)
                             {
                                 fPins[i].SetADPadIsTestpointProperty(fIsTestpoint, aPads[j]);
-                                aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aPads[j]);
+                                aFootprint.AddPCBObject(aPads[j]);
                                 aFixupLine = aFixupLine + fPins[i].GetPinName() + '|' + TranslateUtils.MECoordToAD(fPins[i].Location.x).ToString() + '|' + TranslateUtils.MECoordToAD(fPins[i].Location.y).ToString() + '|';
                             }
                             // With custom pad shapes on, the extra primitives go on the library
@@ -1611,7 +1611,7 @@ namespace Melnotro.Importers.Expedition
                         aVia = fVias[i].TranslateToVia(null, null);
                         if (aVia != null)
                         {
-                            aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aVia);
+                            aFootprint.AddPCBObject(aVia);
                             if (MEImporterFile.Gv_Options.HandlePadViaTemplateNames)
                             {
                                 ImporterUtil.UpdateTemplateName(aPCBLibrary.GetState_Board().GetState_PadViaLibrary(), aVia, fVias[i].Padstack.Name);
@@ -1651,7 +1651,7 @@ namespace Melnotro.Importers.Expedition
                             aText = fTextObjs[i].Translate();
                             if (aText != null)
                             {
-                                aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aText);
+                                aFootprint.AddPCBObject(aText);
                             }
                         }
                         else if (!string.IsNullOrEmpty(fTextObjs[i].TextKeyword))
@@ -1688,7 +1688,7 @@ namespace Melnotro.Importers.Expedition
                             int count = aPads.Count;
                             for (j = 0; j < count; j++)
                             {
-                                aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aPads[j]);
+                                aFootprint.AddPCBObject(aPads[j]);
                             }
                             if (Allegro.Utils.InternalOptionsHelper.IsPCBPadCustomShapeEnabled())
                             {
@@ -1732,7 +1732,7 @@ namespace Melnotro.Importers.Expedition
                             int count = aPads.Count;
                             for (j = 0; j < count; j++)
                             {
-                                aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aPads[j]);
+                                aFootprint.AddPCBObject(aPads[j]);
                             }
                             if (Allegro.Utils.InternalOptionsHelper.IsPCBPadCustomShapeEnabled())
                             {
@@ -1760,7 +1760,7 @@ namespace Melnotro.Importers.Expedition
                         aVia = fShearingHoles[i].TranslateToVia(null, null);
                         if (aVia != null)
                         {
-                            aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aVia);
+                            aFootprint.AddPCBObject(aVia);
                             if (MEImporterFile.Gv_Options.HandlePadViaTemplateNames)
                             {
                                 ImporterUtil.UpdateTemplateName(aPCBLibrary.GetState_Board().GetState_PadViaLibrary(), aVia, fShearingHoles[i].Padstack.Name);
@@ -1775,7 +1775,7 @@ namespace Melnotro.Importers.Expedition
                         aVia = fToolingHoles[i].TranslateToVia(null, null);
                         if (aVia != null)
                         {
-                            aFootprint.AddPCBObject((RT_PCB.IPCB_Primitive)aVia);
+                            aFootprint.AddPCBObject(aVia);
                             if (MEImporterFile.Gv_Options.HandlePadViaTemplateNames)
                             {
                                 string aName = fToolingHoles[i].Padstack.Name;
@@ -2544,7 +2544,7 @@ namespace Melnotro.Importers.Expedition
                 if (fPartUndersideSpace != cUndefinedValue)
                     aDBody.SetStandoffHeight(TranslateUtils.MECoordToAD(fPartUndersideSpace));
 
-                aDCompObj.AddPCBObject((RT_PCB.IPCB_Primitive)aDBody);
+                aDCompObj.AddPCBObject(aDBody);
             }
         }
 
