@@ -514,7 +514,7 @@ namespace Melnotro.Importers.Expedition
                         Math.Abs(path.FCoordinates[1].Fy) == Math.Abs(path2.FCoordinates[1].Fx))
                     {
                         crossWidth = path.Width;
-                        crossLength = (int)Math.Max(Math.Abs(path.FCoordinates[0].Fx) + Math.Abs(path.FCoordinates[1].Fx),
+                        crossLength = Math.Max(Math.Abs(path.FCoordinates[0].Fx) + Math.Abs(path.FCoordinates[1].Fx),
                                                         Math.Abs(path.FCoordinates[0].Fy) + Math.Abs(path.FCoordinates[1].Fy));
                         result = true;
                     }
@@ -528,7 +528,7 @@ namespace Melnotro.Importers.Expedition
             /// </summary>
             internal static int ComputeMaskExpansion(int xSize, int ySize)
             {
-                return (int)Math.Min(xSize, ySize) / 200;
+                return Math.Min(xSize, ySize) / 200;
             }
         }
 

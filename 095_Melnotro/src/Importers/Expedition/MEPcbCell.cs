@@ -155,7 +155,7 @@ namespace Melnotro.Importers.Expedition
           aDDesignator.SetState_Text(mEDesignator.TextString);
           aDDesignator.SetState_TextKind(RT_PCB.TTextKind.eText_StrokeFont);
           aDDesignator.SetState_UseTTFonts(false);
-          aDDesignator.SetState_Size((int)(TranslateUtils.MECoordToAD(mEDesignator.Height)));
+          aDDesignator.SetState_Size(TranslateUtils.MECoordToAD(mEDesignator.Height));
           if (mEDesignator.StrokeWidth != 0)
           {
             aDDesignator.SetState_Width(TranslateUtils.MECoordToAD(mEDesignator.StrokeWidth));
