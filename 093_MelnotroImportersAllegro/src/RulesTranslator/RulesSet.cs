@@ -20,7 +20,7 @@ internal static class TAllegroDesignInternal
         if (String.IsNullOrWhiteSpace(floatStr))
             return 0;
 
-        var f = floatStr.Replace("_", String.Empty);
+        var valueText = floatStr.Replace("_", String.Empty);
 
         // note that MICRON and UM only differ in the dictionary positions
         var units = new Dictionary<string, TAllegroUnits>();
@@ -34,22 +34,22 @@ internal static class TAllegroDesignInternal
         units["OHM"] = TAllegroUnits.eUserUnitsOhm;
 
         var unit = defaultUserUnit;
-        var f2 = f;
+        var numberText = valueText;
         // Every matching key overwrites the earlier one, so the last match in dictionary
         // enumeration order wins; "MM" also matches inside "MICRON"'s absence only if present,
         // e.g. "5MM" matches MM only.
         foreach (var item in units)
         {
-            var i = AllegroUtils.IndexOfIgnoreCase(f, item.Key);
-            if (i > -1)
+            var unitIndex = AllegroUtils.IndexOfIgnoreCase(valueText, item.Key);
+            if (unitIndex > -1)
             {
                 unit = item.Value;
-                f2 = f[..i];
+                numberText = valueText[..unitIndex];
             }
         }
 
         // Parsed with the current culture, so the decimal separator follows GetDecimalSeparator.
-        if (!Double.TryParse(f2, out var number))
+        if (!Double.TryParse(numberText, out var number))
             return 0;
 
         return ConvertFloatToDbUnits64(number, unit);
