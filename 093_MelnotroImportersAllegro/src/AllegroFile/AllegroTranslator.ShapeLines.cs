@@ -405,60 +405,60 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                 PCB.V7_Layer layer = ConvertLayerNameToCylelorLayer(aShape.LayerName);
                 if (!layer.IsNoLayer())
                 {
-                    RT_PCB.IPCB_Track p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                    RT_PCB.IPCB_Track track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                         RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
-                    if (p != null)
+                    if (track != null)
                     {
-                        p.SetState_X1(aShape.Data1);
-                        p.SetState_Y1(aShape.Data2);
-                        p.SetState_X2(aShape.Data3);
-                        p.SetState_Y2(aShape.Data2);
-                        p.SetState_V7Layer(layer.Data);
-                        p.SetState_Width(10000);
-                        p.SetState_InNet(false);
-                        result.Add(p);
+                        track.SetState_X1(aShape.Data1);
+                        track.SetState_Y1(aShape.Data2);
+                        track.SetState_X2(aShape.Data3);
+                        track.SetState_Y2(aShape.Data2);
+                        track.SetState_V7Layer(layer.Data);
+                        track.SetState_Width(10000);
+                        track.SetState_InNet(false);
+                        result.Add(track);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                         RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
-                    if (p != null)
+                    if (track != null)
                     {
-                        p.SetState_X1(aShape.Data3);
-                        p.SetState_Y1(aShape.Data2);
-                        p.SetState_X2(aShape.Data3);
-                        p.SetState_Y2(aShape.Data4);
-                        p.SetState_V7Layer(layer.Data);
-                        p.SetState_Width(10000);
-                        p.SetState_InNet(false);
-                        result.Add(p);
+                        track.SetState_X1(aShape.Data3);
+                        track.SetState_Y1(aShape.Data2);
+                        track.SetState_X2(aShape.Data3);
+                        track.SetState_Y2(aShape.Data4);
+                        track.SetState_V7Layer(layer.Data);
+                        track.SetState_Width(10000);
+                        track.SetState_InNet(false);
+                        result.Add(track);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                         RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
-                    if (p != null)
+                    if (track != null)
                     {
-                        p.SetState_X1(aShape.Data3);
-                        p.SetState_Y1(aShape.Data4);
-                        p.SetState_X2(aShape.Data1);
-                        p.SetState_Y2(aShape.Data4);
-                        p.SetState_V7Layer(layer.Data);
-                        p.SetState_Width(10000);
-                        p.SetState_InNet(false);
-                        result.Add(p);
+                        track.SetState_X1(aShape.Data3);
+                        track.SetState_Y1(aShape.Data4);
+                        track.SetState_X2(aShape.Data1);
+                        track.SetState_Y2(aShape.Data4);
+                        track.SetState_V7Layer(layer.Data);
+                        track.SetState_Width(10000);
+                        track.SetState_InNet(false);
+                        result.Add(track);
                     }
 
-                    p = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
+                    track = AllegroUtils.PCBObjectFactory(PCB.GlobalVars.PCBServer,
                         RT_PCB.TObjectId.eTrackObject) as RT_PCB.IPCB_Track;
-                    if (p != null)
+                    if (track != null)
                     {
-                        p.SetState_X1(aShape.Data1);
-                        p.SetState_Y1(aShape.Data4);
-                        p.SetState_X2(aShape.Data1);
-                        p.SetState_Y2(aShape.Data2);
-                        p.SetState_V7Layer(layer.Data);
-                        p.SetState_Width(10000);
-                        p.SetState_InNet(false);
-                        result.Add(p);
+                        track.SetState_X1(aShape.Data1);
+                        track.SetState_Y1(aShape.Data4);
+                        track.SetState_X2(aShape.Data1);
+                        track.SetState_Y2(aShape.Data2);
+                        track.SetState_V7Layer(layer.Data);
+                        track.SetState_Width(10000);
+                        track.SetState_InNet(false);
+                        result.Add(track);
                     }
                 }
 
