@@ -44,11 +44,11 @@ internal class Group : BaseLinkedParentObject
     /// </summary>
     public override object CreateObject(BuildState state)
     {
-        var gb = state.GetObjectOptional<BaseGroupBlock>(groupBlockObj);
-        var objects = new List<BoardData.GraphObject>(gb?.ObjectIds?.Length ?? 0);
-        if (gb?.ObjectIds != null)
+        var groupBlock = state.GetObjectOptional<BaseGroupBlock>(groupBlockObj);
+        var objects = new List<BoardData.GraphObject>(groupBlock?.ObjectIds?.Length ?? 0);
+        if (groupBlock?.ObjectIds != null)
         {
-            foreach (var graphObject in gb.ObjectIds)
+            foreach (var graphObject in groupBlock.ObjectIds)
             {
                 if (graphObject == 0)
                     continue;
