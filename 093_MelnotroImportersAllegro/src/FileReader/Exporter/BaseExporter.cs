@@ -855,20 +855,20 @@ public abstract class BaseExporter : IDisposable
         //https://www.cadence.com/content/dam/cadence-www/global/en_US/documents/support/allegro-sigxp/pcb-editor-pad-file-format.pdf
         //Pad_Vialocal=(PadstackOrigin + PinOffset); local pad location referenced relative to padstack origin
 
-        var pc = netPin?.PlacedComponent;
-        var pp = netPin?.PlacedPin;
-        if (pp is null)
+        var placedComponent = netPin?.PlacedComponent;
+        var placedPin = netPin?.PlacedPin;
+        if (placedPin is null)
         {
             return new Point(0, 0);
         }
 
-        double pointX = pp.Location.X;
-        double pointY = pp.Location.Y;
-        if (pc is not null)
+        double pointX = placedPin.Location.X;
+        double pointY = placedPin.Location.Y;
+        if (placedComponent is not null)
         {
             // The component's angle, mirroring and location are applied with no extra sub-object
             // angle.
-            RotateAndOffsetPoint(ref pointX, ref pointY, pc.Angle, 0, pc.Mirrored, pc.Location.X, pc.Location.Y);
+            RotateAndOffsetPoint(ref pointX, ref pointY, placedComponent.Angle, 0, placedComponent.Mirrored, placedComponent.Location.X, placedComponent.Location.Y);
         }
 
         return new Point(Utils.ToInteger(pointX), Utils.ToInteger(pointY));
