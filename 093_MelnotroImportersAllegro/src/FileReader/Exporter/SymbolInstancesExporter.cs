@@ -263,8 +263,7 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
             // Each Next is cast to Text; a non-Text successor throws InvalidCastException.
             for (; text != null; text = (Text)text.Next)
             {
-                var t = text;
-                CalculateTextSize(t,
+                CalculateTextSize(text,
                     x ?? text.X,
                     y ?? text.Y,
                     angle ?? text.Angle,
