@@ -187,7 +187,7 @@ namespace Melnotro.Importer.Expedition.Ces
                 s = reader.ReadBytesAsString(c);
                 fName = s;
                 int count = ReadCount(reader, sizeof(int));
-                for (int i1 = 0, cnt = count; i1 < cnt; i1++)
+                for (int entryIndex = 0, cnt = count; entryIndex < cnt; entryIndex++)
                 {
                     i = reader.ReadInt32();
                     fListDefs.Add(i);
@@ -718,9 +718,9 @@ namespace Melnotro.Importer.Expedition.Ces
                 int iParentIdx;
                 TMDx_ConstDef conl;
 
-                for (int i1 = 0, cnt = DefsCnt; i1 < cnt; i1++)
+                for (int defIndex = 0, cnt = DefsCnt; defIndex < cnt; defIndex++)
                 {
-                    conl = ConstranitByIdx[i1];
+                    conl = ConstranitByIdx[defIndex];
 
                     if (conl != null)
                     {
