@@ -945,8 +945,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (IsFormulaString(aFormula))
             {
-                var str = aFormula;
-                return str.Substring(1, str.Length - 1);
+                return aFormula.Substring(1, aFormula.Length - 1);
             }
             return aFormula;
         }
@@ -954,12 +953,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         public string CalculateParameterValue(Parameter aParameter)
         {
             string formula, result;
-            var parameter = aParameter;
             // The CalculatingFormula flag catches a parameter that, through a formula, refers back
             // to itself. The finally block clears the flag even when evaluation throws.
             if (!aParameter.CalculatingFormula)
             {
-                formula = parameter.RawText;
+                formula = aParameter.RawText;
                 // A parameter with no leading '=' in its raw text returns its stored value without
                 // evaluation.
                 if (!IsFormulaString(formula))
