@@ -631,10 +631,10 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 stringList.StrictDelimiter = true;
                 stringList.CommaText = aString;
-                for (int num = 0, loopTo = stringList.Count - 1; num <= loopTo; num++)
+                for (int i = 0, loopTo = stringList.Count - 1; i <= loopTo; i++)
                 {
                     TErrorKind kind = default;
-                    if (FindErrorKindByString(stringList[num], ref kind))
+                    if (FindErrorKindByString(stringList[i], ref kind))
                     {
                         result.Set(kind);
                     }

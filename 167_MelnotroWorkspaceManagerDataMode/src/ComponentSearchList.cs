@@ -32,8 +32,8 @@ namespace Melnotro.WorkspaceManager.DataModel
         private string GetKey(Part aPart)
         {
             // E.g. designators "u1" and "a" give key "U1;A".
-            string text = aPart.CalculatedDesignator + ";" + aPart.LogicalDesignator;
-            return text.ToUpper();
+            string designators = aPart.CalculatedDesignator + ";" + aPart.LogicalDesignator;
+            return designators.ToUpper();
         }
 
         public void AddComponent(FullComponent aComponent)
