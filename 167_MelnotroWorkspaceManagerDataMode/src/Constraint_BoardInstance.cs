@@ -442,11 +442,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false;
             }
             FName = aConstraintGroup.TargetId;
-            string str = lParameter.Value;
+            string boardName = lParameter.Value;
             for (int i = 0, j = aConstraintBoards.Count; i < j; i++)
             {
                 Constraint_Board constraintBoard = aConstraintBoards[i];
-                if (StringUtils.SameText(constraintBoard.GetTargetBoardName(), str))
+                if (StringUtils.SameText(constraintBoard.GetTargetBoardName(), boardName))
                 {
                     FConstraintBoard = constraintBoard;
                     // Counting instances here stops Constraint_Board from exporting an unscoped
