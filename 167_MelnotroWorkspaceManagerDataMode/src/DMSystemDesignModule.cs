@@ -86,20 +86,20 @@ internal class DMSystemDesignModule : DMSystemDesignObject
     /// </summary>
     public override string GetState_TreeDescriptorString()
     {
-        string text = "Module";
+        string descriptor = "Module";
         if (!string.IsNullOrEmpty(Designator))
         {
-            text = text + " " + Designator;
+            descriptor = descriptor + " " + Designator;
         }
         else if (!string.IsNullOrEmpty(Title))
         {
-            text = text + " " + Title;
+            descriptor = descriptor + " " + Title;
         }
         if (!string.IsNullOrEmpty(Source))
         {
-            text = text + " (" + System.IO.Path.GetFileName(Source) + ")";
+            descriptor = descriptor + " (" + System.IO.Path.GetFileName(Source) + ")";
         }
-        return text;
+        return descriptor;
     }
 
     public override string GetState_ShortDescriptorString()

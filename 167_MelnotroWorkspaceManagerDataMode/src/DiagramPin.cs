@@ -78,12 +78,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override string GetState_TreeDescriptorString()
         {
-            string text = "Pin " + this.PinName;
+            string descriptor = "Pin " + this.PinName;
             if (IsInferredObject)
             {
-                text += " (Inferred)";
+                descriptor += " (Inferred)";
             }
-            return text;
+            return descriptor;
         }
 
         public override string GetState_ShortDescriptorString()

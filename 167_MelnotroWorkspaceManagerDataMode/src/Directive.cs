@@ -51,17 +51,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 		}
 		public override int ImageIndex()
 		{
-			int num = base.ImageIndex();
+			int imageIndex = base.ImageIndex();
 			if (SCHEntity != null)
 			{
 				if (((DirectiveSCHEntity)SCHEntity).IsNoERC)
 				{
 					// The no-ERC icon replaces the base image only when the entity says it is
 					// no-ERC.
-					num = 23;
+					imageIndex = 23;
 				}
 			}
-			return num;
+			return imageIndex;
 		}
 
 		/// <summary>
