@@ -156,8 +156,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             for (int i = 0, n = definitionStrings.Count; i < n; i++)
             {
-                string str = definitionStrings[i];
-                LoadHarnessDefinition(str, aHarnessDefinitionDocument, aHarnessDefinitionsList, i + 1);
+                string definitionString = definitionStrings[i];
+                LoadHarnessDefinition(definitionString, aHarnessDefinitionDocument, aHarnessDefinitionsList, i + 1);
             }
             definitionStrings = null;
         }

@@ -114,9 +114,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             for (int i = 0, n = definitionStrings.Count; i < n; i++)
             {
-                string str = definitionStrings[i];
+                string definitionString = definitionStrings[i];
                 // There is no owning document, so these definitions have a null OwnerDocument.
-                LoadHarnessDefinition(str, null, aHarnessDefinitionsList, i + 1);
+                LoadHarnessDefinition(definitionString, null, aHarnessDefinitionsList, i + 1);
             }
             definitionStrings = null;
         }
