@@ -89,22 +89,22 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public IHealthCheckIssueCategory GetState_GetIssueCategory(int argIndex)
 		{
-			bool flag = false;
+			bool found = false;
 			THealthCheckId healthCheckId = (THealthCheckId)0;
-			int num = 0;
+			int index = 0;
 			// Walks the keys to find the argIndex-th one; the order follows the dictionary's
 			// enumeration, and an out-of-range index returns null.
 			foreach (THealthCheckId key in fViolationRecordsByTypes.Keys)
 			{
 				healthCheckId = key;
-				if (num == argIndex)
+				if (index == argIndex)
 				{
-					flag = true;
+					found = true;
 					break;
 				}
-				num++;
+				index++;
 			}
-			if (flag)
+			if (found)
 			{
 				return new HealthCheckIssueCategory(healthCheckId, fViolationRecordsByTypes[healthCheckId]);
 			}
