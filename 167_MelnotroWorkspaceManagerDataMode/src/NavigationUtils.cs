@@ -255,8 +255,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     ILogicalDocument logicalDocument = (ILogicalDocument)serverDocument;
                                     for (int l = 0; l < logicalDocument.GetPhysicalDocumentCount(); l++)
                                     {
-                                        string str = logicalDocument.GetPhysicalDocuments(l);
-                                        if (StringUtils.SameText(document.DM_PhysicalRoomName(), str))
+                                        string physicalDocumentName = logicalDocument.GetPhysicalDocuments(l);
+                                        if (StringUtils.SameText(document.DM_PhysicalRoomName(), physicalDocumentName))
                                         {
                                             result = true;
                                             break;
