@@ -666,43 +666,43 @@ internal class OpenBusSignalWirer
 					{
 						return;
 					}
-					string text;
+					string netName;
 					ISch_Parameter netParameter = EDP.RtSchUtils.FindParameterByName((ISch_BasicContainer)schPin, "Net");
 					if (netParameter != null)
 					{
-						text = netParameter.GetState_Text();
+						netName = netParameter.GetState_Text();
 					}
 					else if (pinType == TOpenBusInternalPinType.iptReset)
 					{
-						text = GetDefaultReset();
+						netName = GetDefaultReset();
 					}
 					else
 					{
-						text = GetDefaultClock();
+						netName = GetDefaultClock();
 					}
 					Pin? pin = ProcessPin(part, (ISch_Component)component, schPin);
 					if (pin != null)
 					{
 						NetLabel netLabel = new NetLabel((Connective)fReader.Document);
 						fReader.AddSchObject(netLabel, component);
-						netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, text, string.Empty, TPinElectrical.eElectricPassive, false, component, fReader.RunningNormalCompile);
+						netLabel.SetupFromSchParameters(pin.Location.X, pin.Location.Y, fReader.DocumentFileName, netName, string.Empty, TPinElectrical.eElectricPassive, false, component, fReader.RunningNormalCompile);
 						netLabel.WasSelected = false;
 						fReader.AddNetItemToAnalyser(netLabel);
 						// Only the first pin to use each net gets a port, so a net such as CLK_I
 						// is exported once no matter how many components drive or read it. Its
 						// direction is copied from that first pin.
-						if (((TStrings)usedNets).IndexOf(text) == -1)
+						if (((TStrings)usedNets).IndexOf(netName) == -1)
 						{
 							Port port = new Port((Connective)fReader.Document);
 							fReader.AddSchObject(port, schPin);
 							port.WasSelected = schPin.GetState_Selection();
-							port.ID = text;
-							port.ParentID = text;
+							port.ID = netName;
+							port.ParentID = netName;
 							port.Electric = schPin.GetState_Electrical();
 							port.Location = pin.Location;
 							fReader.AddPortToAnalyser(port, port.Location);
 						}
-						((TStrings)usedNets).Add(text);
+						((TStrings)usedNets).Add(netName);
 					}
 					schPin = (ISch_Pin)pinIterator.NextSchObject();
 				}
@@ -1143,13 +1143,13 @@ internal class OpenBusSignalWirer
 		}
 		// Data bus suffix runs from width-1 down to 0, for example a width of 32 gives "[31..0]";
 		// a zero width would give "[-1..0]".
-		string text = "[" + (dataBusWidth - 1) + "..0]";
-		string text2 = string.Empty;
+		string dataRange = "[" + (dataBusWidth - 1) + "..0]";
+		string addressRange = string.Empty;
 		// An address width of exactly 1 gets no range suffix, so the pin is a single bit named
 		// ADR_I or ADR_O; 0 creates no address pin at all.
 		if (addrBusWidth > 1)
 		{
-			text2 = "[" + (addrBusWidth - 1) + "..0]";
+			addressRange = "[" + (addrBusWidth - 1) + "..0]";
 		}
 		// Slave and master sides use the same net names (_STB, _CYC, _ACK, _ADR, _DATOI, _DATIO,
 		// _SEL, _WE) with opposite directions, so the two ends of one link meet on identical nets:
@@ -1161,23 +1161,23 @@ internal class OpenBusSignalWirer
 			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_O", TPinElectrical.eElectricOutput);
 			if (addrBusWidth > 0)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_I" + text2, TPinElectrical.eElectricInput);
+				CreatePin(part, aSchComp, aLinkName + "_ADR" + addressRange, aPinPrefix + "ADR_I" + addressRange, TPinElectrical.eElectricInput);
 			}
 			// Arbiters and interconnects always get both data directions and select lines whatever
 			// the port flags say; other components get them only if the flag is set.
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasOutputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.eElectricOutput);
+				CreatePin(part, aSchComp, aLinkName + "_DATOI" + dataRange, aPinPrefix + "DAT_O" + dataRange, TPinElectrical.eElectricOutput);
 			}
 			else
 			{
 				// A slave without output data still grounds _DATOI, so the master's DAT_I on that
 				// link is tied low instead of floating.
-				CreateGround(part, aSchComp, aLinkName + "_DATOI" + text);
+				CreateGround(part, aSchComp, aLinkName + "_DATOI" + dataRange);
 			}
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasInputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.eElectricInput);
+				CreatePin(part, aSchComp, aLinkName + "_DATIO" + dataRange, aPinPrefix + "DAT_I" + dataRange, TPinElectrical.eElectricInput);
 			}
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasSelectLines)
 			{
@@ -1197,19 +1197,19 @@ internal class OpenBusSignalWirer
 			CreatePin(part, aSchComp, aLinkName + "_ACK", aPinPrefix + "ACK_I", TPinElectrical.eElectricInput);
 			if (addrBusWidth > 0)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_ADR" + text2, aPinPrefix + "ADR_O" + text2, TPinElectrical.eElectricOutput);
+				CreatePin(part, aSchComp, aLinkName + "_ADR" + addressRange, aPinPrefix + "ADR_O" + addressRange, TPinElectrical.eElectricOutput);
 			}
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasInputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATOI" + text, aPinPrefix + "DAT_I" + text, TPinElectrical.eElectricInput);
+				CreatePin(part, aSchComp, aLinkName + "_DATOI" + dataRange, aPinPrefix + "DAT_I" + dataRange, TPinElectrical.eElectricInput);
 			}
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasOutputData)
 			{
-				CreatePin(part, aSchComp, aLinkName + "_DATIO" + text, aPinPrefix + "DAT_O" + text, TPinElectrical.eElectricOutput);
+				CreatePin(part, aSchComp, aLinkName + "_DATIO" + dataRange, aPinPrefix + "DAT_O" + dataRange, TPinElectrical.eElectricOutput);
 			}
 			else
 			{
-				CreateGround(part, aSchComp, aLinkName + "_DATIO" + text);
+				CreateGround(part, aSchComp, aLinkName + "_DATIO" + dataRange);
 			}
 			if (((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckArbiter || ((IOpenBus_Component)aSchComp).GetState_Kind() == TOpenBusComponentKind.obckInterconnect || aHasSelectLines)
 			{
