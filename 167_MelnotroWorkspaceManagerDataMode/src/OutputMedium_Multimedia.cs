@@ -31,13 +31,13 @@ internal class OutputMedium_Multimedia : OutputMedium
 		{
 			Name = Name
 		};
-		var text = System.IO.Path.GetTempFileName();
-		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(text);
+		var tempFileName = System.IO.Path.GetTempFileName();
+		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFileName);
 		PublishMultimediaSettings.Export_ToFile(0, optionsWriter_ForIniFile);
 		optionsWriter_ForIniFile.Flush();
-		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(text);
+		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFileName);
 		outputMedium_Multimedia.PublishMultimediaSettings.Import_FromFile(0, optionsReader_FromIniFile);
-		System.IO.File.Delete(text);
+		System.IO.File.Delete(tempFileName);
 		return outputMedium_Multimedia;
 	}
 
@@ -64,14 +64,14 @@ internal class OutputMedium_Multimedia : OutputMedium
 		{
 			PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
 			PublishMultimediaSettings.GetState_FromParameters(ref parameters);
-			var text = OutputPath(null);
-			var directoryName = DXP.RtUtils.GetDirectoryName(text);
+			var outputPath = OutputPath(null);
+			var directoryName = DXP.RtUtils.GetDirectoryName(outputPath);
 			System.IO.Directory.CreateDirectory(directoryName);
 			// CreateDirectory throws rather than returning on failure, so this check only applies
 			// if the directory still does not exist afterwards.
 			if (!System.IO.Directory.Exists(directoryName))
 			{
-				DXP.Utils.ShowError("Can't create " + text + ": " + DXP.Utils.GetLastErrorMessage(), "");
+				DXP.Utils.ShowError("Can't create " + outputPath + ": " + DXP.Utils.GetLastErrorMessage(), "");
 				return false;
 			}
 			var parameterList = new DXP.ParameterList(parameters);
@@ -86,7 +86,7 @@ internal class OutputMedium_Multimedia : OutputMedium
 			else
 			{
 				BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
-				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: false, text, argReadOnly: false);
+				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: false, outputPath, argReadOnly: false);
 			}
 			if (!result)
 			{
@@ -119,11 +119,11 @@ internal class OutputMedium_Multimedia : OutputMedium
 				// otherwise only its parent is created.
 				if (PublishMultimediaSettings.SeparateFileForEachOutput())
 				{
-					System.IO.Directory.CreateDirectory(text);
+					System.IO.Directory.CreateDirectory(outputPath);
 				}
 				else
 				{
-					System.IO.Directory.CreateDirectory(DXP.RtUtils.GetDirectoryName(text));
+					System.IO.Directory.CreateDirectory(DXP.RtUtils.GetDirectoryName(outputPath));
 				}
 				return PublishManager.PublishOutputJobs(this, PublishMultimediaSettings, Project(), outJobFileName, configurations, OutputGroup, OutputGroup.CurrentConfigurationName, OutputGroup.TargetPrefix);
 			}
