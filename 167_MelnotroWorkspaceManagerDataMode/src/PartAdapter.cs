@@ -273,13 +273,13 @@ internal class PartAdapter : ConnectiveAdapter, IPart, IDMObject, IPartPropertie
     {
         // An empty physical designator is returned as null, so callers test for null only. Setters
         // do the reverse and store null as empty.
-        string str = AdaptedObject.PhysicalDesignator;
-        if (string.IsNullOrEmpty(str))
+        string physicalDesignator = AdaptedObject.PhysicalDesignator;
+        if (string.IsNullOrEmpty(physicalDesignator))
         {
             return null;
         }
 
-        return str;
+        return physicalDesignator;
     }
 
     public int DM_PinCount()
@@ -348,13 +348,13 @@ internal class PartAdapter : ConnectiveAdapter, IPart, IDMObject, IPartPropertie
     public string DM_SourceDesignator()
     {
         // Empty is mapped to null, as in DM_PhysicalDesignator.
-        string str = AdaptedObject.SourceDesignator;
-        if (string.IsNullOrEmpty(str))
+        string sourceDesignator = AdaptedObject.SourceDesignator;
+        if (string.IsNullOrEmpty(sourceDesignator))
         {
             return null;
         }
 
-        return str;
+        return sourceDesignator;
     }
 
     public string DM_SourceHierarchicalPath()
@@ -370,13 +370,13 @@ internal class PartAdapter : ConnectiveAdapter, IPart, IDMObject, IPartPropertie
     public string DM_SourceUniqueId()
     {
         // Empty is mapped to null, so a part with no source id reads as null.
-        string str = AdaptedObject.SourceUniqueId;
-        if (string.IsNullOrEmpty(str))
+        string sourceUniqueId = AdaptedObject.SourceUniqueId;
+        if (string.IsNullOrEmpty(sourceUniqueId))
         {
             return null;
         }
 
-        return str;
+        return sourceUniqueId;
     }
 
     public string DM_SubProject()
@@ -387,13 +387,13 @@ internal class PartAdapter : ConnectiveAdapter, IPart, IDMObject, IPartPropertie
     public string DM_UniqueId()
     {
         // Empty is mapped to null, but HasUniqueID reads the model's own flag and not this value.
-        string str = AdaptedObject.UniqueId;
-        if (string.IsNullOrEmpty(str))
+        string uniqueId = AdaptedObject.UniqueId;
+        if (string.IsNullOrEmpty(uniqueId))
         {
             return null;
         }
 
-        return str;
+        return uniqueId;
     }
 
     public string DM_UniqueIdName()

@@ -644,12 +644,12 @@ internal partial class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.I
     /// </summary>
     public string DM_PhysicalRoomName()
     {
-        string text = AdaptedObject.PhysicalRoomName;
-        if (string.IsNullOrEmpty(text))
+        string roomName = AdaptedObject.PhysicalRoomName;
+        if (string.IsNullOrEmpty(roomName))
         {
-            text = AdaptedObject.PhysicalInstanceName;
+            roomName = AdaptedObject.PhysicalInstanceName;
         }
-        return text;
+        return roomName;
     }
 
     public RT_Workspace.IPinPair DM_PinPair(int argIndex)
