@@ -30,7 +30,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return true;
 			}
-			bool flag = true;
+			bool proceed = true;
 			if (outputConfig.DM_PredefinedOutput().DM_NeedConfirmForUnshelvedOrModifiedPolygons())
 			{
 				IPCB_HealthCheckManagerObserver observer = null;
@@ -39,7 +39,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				IPCB_BoardEx2 board = (IPCB_BoardEx2)pCBServer.GetPCBBoardByPath(outputConfig.DM_GetRawDocumentPath());
 				if (board.GetHealthCheckManager() == null)
 				{
-					return flag;
+					return proceed;
 				}
 				try
 				{
@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					board.GetHealthCheckManager().AddObserver(observer);
 					// Runs checks synchronously with the observer attached so every record is
 					// counted before the dialog.
-					board.GetHealthCheckManager().CheckObjects((THealthCheckScope)2, null);
+					board.GetHealthCheckManager().CheckObjects(THealthCheckScope.eHealthCheckScopeFabricationOutput, null);
 				}
 				finally
 				{
@@ -58,11 +58,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 					DXP.Utils.StatusBarSetState(2, string.Empty);
 					if (((HealthCheckObserver)observer).HasIssues())
 					{
-						flag = ShowHealthCheckResults((IPCB_BoardEx)board, (IHealthCheckIssuesSettings)observer);
+						proceed = ShowHealthCheckResults((IPCB_BoardEx)board, (IHealthCheckIssuesSettings)observer);
 					}
 				}
 			}
-			return flag;
+			return proceed;
 		}
 
 		public static bool IsInProjectReleaseState()
