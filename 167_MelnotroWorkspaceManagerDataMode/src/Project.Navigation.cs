@@ -765,12 +765,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			using (new EDP.ContinuousCompilationSuspendGuard(ProjectFullPath(), true))
 			{
-				bool flag = this.DialogManager().RunComponentVariationForm(this.ProjectAdapter(), sch_Component, physicalSheetName);
-				if (flag)
+				bool accepted = this.DialogManager().RunComponentVariationForm(this.ProjectAdapter(), sch_Component, physicalSheetName);
+				if (accepted)
 				{
 					this.SetModified();
 				}
-				return flag;
+				return accepted;
 			}
 		}
 
@@ -791,12 +791,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			using (new EDP.ContinuousCompilationSuspendGuard(ProjectFullPath(), true))
 			{
-				bool flag = this.DialogManager().RunParameterVariationForm(this.ProjectAdapter(), sch_Parameter, physicalSheetName);
-				if (flag)
+				bool accepted = this.DialogManager().RunParameterVariationForm(this.ProjectAdapter(), sch_Parameter, physicalSheetName);
+				if (accepted)
 				{
 					this.SetModified();
 				}
-				return flag;
+				return accepted;
 			}
 		}
 
