@@ -31,8 +31,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public string FileName()
         {
-            string text = fProject.ProjectFullPath();
-            return text + "Structure";
+            return fProject.ProjectFullPath() + "Structure";
         }
 
         /// <summary>
@@ -46,8 +45,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 TStringList tStringList = new TStringList();
                 try
                 {
-                    int num = ItemCount;
-                    for (int i = 0; i < num; i++)
+                    int itemCount = ItemCount;
+                    for (int i = 0; i < itemCount; i++)
                     {
                         tStringList.Add(GetItem(i).ParamString);
                     }
@@ -86,8 +85,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
             TStringList tStringList = new TStringList();
             tStringList.LoadFromFile(FileName());
-            int num = tStringList.Count;
-            for (int i = 0; i < num; i++)
+            int lineCount = tStringList.Count;
+            for (int i = 0; i < lineCount; i++)
             {
                 ParameterList parameterList = new ParameterList(tStringList[i]);
                 string aValue = null;
