@@ -45,11 +45,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             // after a merge so several continuation lines join in turn.
             while (i < libText.Count - 1)
             {
-                var str = libText[i + 1].Trim();
-                if (!string.IsNullOrEmpty(str) && str[0] == '+')
+                var nextLine = libText[i + 1].Trim();
+                if (!string.IsNullOrEmpty(nextLine) && nextLine[0] == '+')
                 {
-                    str = str.Remove(0, 1);
-                    libText[i] = $"{libText[i]} {str.Trim()}";
+                    nextLine = nextLine.Remove(0, 1);
+                    libText[i] = $"{libText[i]} {nextLine.Trim()}";
                     libText.Delete(i + 1);
                 }
                 else
@@ -65,50 +65,50 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             for (var i = 0; i < libText.Count; i++)
             {
-                var text = libText[i].ToUpper().Trim();
+                var line = libText[i].ToUpper().Trim();
 
                 //MODEL
-                if ((runMode == RunMode.eModelsOnly || runMode == RunMode.eModelsAndSubckts) && text.StartsWith(".MODEL"))
+                if ((runMode == RunMode.eModelsOnly || runMode == RunMode.eModelsAndSubckts) && line.StartsWith(".MODEL"))
                 {
                     // Drops the first six characters, the ".MODEL" the line starts with.
-                    text = text.Remove(0, 6);
+                    line = line.Remove(0, 6);
 
-                    var modelName = GetToken(ref text, true);
+                    var modelName = GetToken(ref line, true);
                     var part = CreatePartFromName(modelName);
 
-                    var modelType = GetToken(ref text, true);
+                    var modelType = GetToken(ref line, true);
                     AddPinsToPartForModelType(part, modelType);
                 }
 
                 //SUBCKT
-                if ((runMode == RunMode.eSubcktsOnly || runMode == RunMode.eModelsAndSubckts) && text.StartsWith(".SUBCKT"))
+                if ((runMode == RunMode.eSubcktsOnly || runMode == RunMode.eModelsAndSubckts) && line.StartsWith(".SUBCKT"))
                 {
                     // Skips the body of the subcircuit, counting nested .SUBCKT/.ENDS pairs, so
                     // its inner lines are not read as parts.
                     level++;
-                    text = text.Remove(0, 7);
-                    var subcktName = GetToken(ref text, true);
+                    line = line.Remove(0, 7);
+                    var subcktName = GetToken(ref line, true);
                     var part = CreatePartFromName(subcktName);
                     //get pins
-                    subcktName = GetToken(ref text, true);
+                    subcktName = GetToken(ref line, true);
                     // Pin tokens run until the list ends or a "Params:" token starts the
                     // parameters.
                     while (!string.IsNullOrEmpty(subcktName) && !StringUtils.SameText(subcktName, "Params:"))
                     {
                         AddPinToPart(part, subcktName);
-                        subcktName = GetToken(ref text, true);
+                        subcktName = GetToken(ref line, true);
                     }
 
                     //move to the next row in the lib, and see if this subckt has a sub subckt (it can)
                     while (i < libText.Count - 1 && level > 0)
                     {
                         i++;
-                        text = libText[i].ToUpper().Trim();
-                        if (text.StartsWith(".SUBCKT"))
+                        line = libText[i].ToUpper().Trim();
+                        if (line.StartsWith(".SUBCKT"))
                         {
                             level++;
                         }
-                        if (text.StartsWith(".ENDS"))
+                        if (line.StartsWith(".ENDS"))
                         {
                             level--;
                         }
