@@ -40,11 +40,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             // The first character is dropped on the assumption that it is the leading dot, so
             // ".pcb" becomes ";PCB;". Wrapping it in semicolons makes only whole entries match, so
             // "PC" does not hit "PCB".
-            string text = $";{fileExt.Substring(1, fileExt.Length - 1).ToUpper()};";
+            string entry = $";{fileExt.Substring(1, fileExt.Length - 1).ToUpper()};";
 
             // The lookup is case-insensitive only because the extension is upper-cased and every
             // entry is upper case, so any new entry must be upper case too.
-            return ";PCB;SCH;LIA;LIB;BRD;ALG;CSA;CPA;CDI;CKT;CSPRJPCB;CSPCBDOC;CSSCHDOC;LBR;EGSCH;EGBRD;EPF;LMC;EXPPCB;PDB;CEL;DAT;PRJ;MDXPRJ;1;MAX;DSN;DBC;ASC;OLB;D;DDB;PRO;KICAD_PCB;LLB;C;P;PCF;FTF;EDS;EDF;".IndexOf(text) >= 0;
+            return ";PCB;SCH;LIA;LIB;BRD;ALG;CSA;CPA;CDI;CKT;CSPRJPCB;CSPCBDOC;CSSCHDOC;LBR;EGSCH;EGBRD;EPF;LMC;EXPPCB;PDB;CEL;DAT;PRJ;MDXPRJ;1;MAX;DSN;DBC;ASC;OLB;D;DDB;PRO;KICAD_PCB;LLB;C;P;PCF;FTF;EDS;EDF;".IndexOf(entry) >= 0;
         }
 
         /// <summary>
