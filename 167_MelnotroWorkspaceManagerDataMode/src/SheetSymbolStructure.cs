@@ -102,21 +102,21 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         private static void ParseSheetSymbolFileValue(string value, TStringList fileValues)
         {
-            string text = value.Trim();
-            while (!string.IsNullOrEmpty(text))
+            string remaining = value.Trim();
+            while (!string.IsNullOrEmpty(remaining))
             {
-                string text2 = text;
-                int num = text.IndexOf(";");
-                if (num >= 0)
+                string entry = remaining;
+                int separatorIndex = remaining.IndexOf(";");
+                if (separatorIndex >= 0)
                 {
-                    text2 = text2.Substring(0, num).Trim();
-                    text = text.Substring(num + 1, text.Length - (num + 1)).Trim();
+                    entry = entry.Substring(0, separatorIndex).Trim();
+                    remaining = remaining.Substring(separatorIndex + 1, remaining.Length - (separatorIndex + 1)).Trim();
                 }
                 else
                 {
-                    text = string.Empty;
+                    remaining = string.Empty;
                 }
-                fileValues.Add(text2);
+                fileValues.Add(entry);
             }
         }
 
