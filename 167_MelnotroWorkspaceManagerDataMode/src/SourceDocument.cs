@@ -683,29 +683,29 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
 
             // Search for naming element that needs to be changed
-            var str = aFormatString;
+            var format = aFormatString;
 
             // aNamingElement must not be empty: IndexOf of an empty string is always 0 and the
             // loop would never end. IndexOf also matches prefixes, so deleting "$Component" would
             // cut into "$ComponentPrefix" or "$ComponentIndex" if they were still present.
-            int index = str.IndexOf(aNamingElement);
+            int index = format.IndexOf(aNamingElement);
             
             while (index >= 0)
             {
                 int count = aNamingElement.Length;
                 for (int i = index - 1; i >= 0; i--)
                 {
-                    if (IsAlphaNumeric(str[i]))
+                    if (IsAlphaNumeric(format[i]))
                         break;
 
                     index--;
                     count++;
                 }
-                str = str.Remove(index, count);
-                index = str.IndexOf(aNamingElement);
+                format = format.Remove(index, count);
+                index = format.IndexOf(aNamingElement);
             }
 
-            return str;
+            return format;
         }
 
         /// <summary>
@@ -1255,18 +1255,18 @@ namespace Melnotro.WorkspaceManager.DataModel
                 for (int i = 0, count = list.Count; i < count; i++)
                 {
                     FullComponent fullComponent = list[i];
-                    string str;
+                    string componentSheetPath;
                     // A component without sub parts is compared using the part's own path, so it
                     // always passes the path test.
                     if (fullComponent.SubParts.Count == 0)
                     {
-                        str = aPartDeviceSheetPath;
+                        componentSheetPath = aPartDeviceSheetPath;
                     }
                     else
                     {
-                        str = CalculatePartDeviceSheetPath((Project)Project, (Part)fullComponent.SubParts[0]);
+                        componentSheetPath = CalculatePartDeviceSheetPath((Project)Project, (Part)fullComponent.SubParts[0]);
                     }
-                    if (StringUtils.SameText(str, aPartDeviceSheetPath) && fullComponent.MaxPartCount == aPart.MaxPartCount && StringUtils.SameText(fullComponent.DesignItemID, aPart.DesignItemID) && !SubPartUsedAlready(fullComponent))
+                    if (StringUtils.SameText(componentSheetPath, aPartDeviceSheetPath) && fullComponent.MaxPartCount == aPart.MaxPartCount && StringUtils.SameText(fullComponent.DesignItemID, aPart.DesignItemID) && !SubPartUsedAlready(fullComponent))
                         return fullComponent;
                 }
                 return null;
