@@ -68,26 +68,26 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         private string GetParamString()
         {
-            string text = string.Empty;
+            string paramString = string.Empty;
             for (int i = 0; i < fParamsOrder.Count; i++)
             {
-                string text2 = fParamsOrder[i];
-                string text3 = ParameterValueByName(text2);
-                if (!string.IsNullOrEmpty(text))
+                string paramName = fParamsOrder[i];
+                string paramValue = ParameterValueByName(paramName);
+                if (!string.IsNullOrEmpty(paramString))
                 {
-                    text += "|";
+                    paramString += "|";
                 }
-                text = text + text2 + "=";
-                if (string.IsNullOrEmpty(text3))
+                paramString = paramString + paramName + "=";
+                if (string.IsNullOrEmpty(paramValue))
                 {
-                    text += " ";
+                    paramString += " ";
                 }
                 else
                 {
-                    text += text3;
+                    paramString += paramValue;
                 }
             }
-            return text;
+            return paramString;
         }
 
         /// <summary>
