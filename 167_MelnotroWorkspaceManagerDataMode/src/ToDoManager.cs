@@ -60,16 +60,16 @@ namespace Melnotro.WorkspaceManager.DataModel
 			// every item after the gap.
 			for (int i = 1; f.ValueExists(sectionId, ValueId(i)); i++)
 			{
-				string text = f.ReadString(sectionId, ValueId(i), System.String.Empty);
-				if (!System.String.IsNullOrEmpty(text))
+				string itemText = f.ReadString(sectionId, ValueId(i), System.String.Empty);
+				if (!System.String.IsNullOrEmpty(itemText))
 				{
-					AddItem(ToDoItem.MakeToDoItem(text));
+					AddItem(ToDoItem.MakeToDoItem(itemText));
 				}
 			}
 			UpdateView();
 			return;
 
-			string ValueId(int index1) { return "ProjectToDo" + index1.ToString(); }
+			string ValueId(int index) { return "ProjectToDo" + index.ToString(); }
 		}
 
 		public int GetCount()

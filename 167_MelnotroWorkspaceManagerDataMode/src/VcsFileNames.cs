@@ -42,19 +42,19 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public void AddStrings(IVcsFileNames argFileNames)
         {
-            int num1 = 0;
-            int num2 = argFileNames.GetCount();
-            while (num1 < num2)
+            int i = 0;
+            int count = argFileNames.GetCount();
+            while (i < count)
             {
                 try
                 {
-                    fStrings.AddObject(argFileNames.GetItems(num1), argFileNames.GetValues(num1));
+                    fStrings.AddObject(argFileNames.GetItems(i), argFileNames.GetValues(i));
                 }
                 catch (NullReferenceException)
                 {
-                    fStrings.Add(argFileNames.GetItems(num1));
+                    fStrings.Add(argFileNames.GetItems(i));
                 }
-                num1++;
+                i++;
             }
         }
 
