@@ -20,12 +20,12 @@ internal class Violation_SdEmptyEntry : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = "Entry \"" + Entry.GetState_TreeDescriptorString() + "\" is empty";
+		string details = "Entry \"" + Entry.GetState_TreeDescriptorString() + "\" is empty";
 		// Module may be null, and in that case the message simply leaves out the "in" clause.
 		if (Module != null)
 		{
-			text = text + " in \"" + Module.GetState_TreeDescriptorString() + "\"";
+			details = details + " in \"" + Module.GetState_TreeDescriptorString() + "\"";
 		}
-		return text;
+		return details;
 	}
 }

@@ -19,12 +19,12 @@ internal class Violation_SdNoExternalNet : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = "\"" + Pin.GetState_TreeDescriptorString() + "\" is not connected in child project";
+		string details = "\"" + Pin.GetState_TreeDescriptorString() + "\" is not connected in child project";
 		// Without a module the message still says "in child project" but does not name which one.
 		if (Module != null)
 		{
-			text = text + " \"" + Module.GetState_TreeDescriptorString() + "\"";
+			details = details + " \"" + Module.GetState_TreeDescriptorString() + "\"";
 		}
-		return text;
+		return details;
 	}
 }

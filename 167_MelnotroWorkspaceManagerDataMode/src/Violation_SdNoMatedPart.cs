@@ -24,11 +24,11 @@ internal class Violation_SdNoMatedPart : Violation
 	public override string GetState_ErrorDetails()
 	{
 		// Part and Entry are dereferenced here without a null check, so both must be set.
-		string text = $"Part \"{Part.GetState_TreeDescriptorString()}\" (Entry {Entry.GetState_TreeDescriptorString()}) doesn’t have Mated Part";
+		string details = $"Part \"{Part.GetState_TreeDescriptorString()}\" (Entry {Entry.GetState_TreeDescriptorString()}) doesn’t have Mated Part";
 		if (Module != null)
 		{
-			text = text + " in \"" + Module.GetState_TreeDescriptorString() + "\"";
+			details = details + " in \"" + Module.GetState_TreeDescriptorString() + "\"";
 		}
-		return text;
+		return details;
 	}
 }

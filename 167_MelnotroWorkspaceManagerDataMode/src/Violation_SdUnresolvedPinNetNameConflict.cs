@@ -29,13 +29,13 @@ internal class Violation_SdUnresolvedPinNetNameConflict : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = $"Unresolved conflict exists: Net \"{OldValue}\" has been renamed to \"{CurrentValue}\" for \"{Pin.GetState_TreeDescriptorString()}\" in child project";
+		string details = $"Unresolved conflict exists: Net \"{OldValue}\" has been renamed to \"{CurrentValue}\" for \"{Pin.GetState_TreeDescriptorString()}\" in child project";
 		// A null module only drops the project name from the text; the rest of the message stays
 		// unchanged.
 		if (Module != null)
 		{
-			text = text + " \"" + Module.GetState_TreeDescriptorString() + "\"";
+			details = details + " \"" + Module.GetState_TreeDescriptorString() + "\"";
 		}
-		return text;
+		return details;
 	}
 }

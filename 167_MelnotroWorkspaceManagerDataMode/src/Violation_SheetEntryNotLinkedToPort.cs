@@ -21,20 +21,20 @@ internal class Violation_SheetEntryNotLinkedToPort : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text;
-		string text2;
+		string entryKind;
+		string targetKind;
 		// Code entries are matched against parameters and sheet entries against ports, so the
 		// message wording depends on which kind this is.
 		if (SheetEntry.IsHighLevelCodeEntry())
 		{
-			text = "Code-Entry";
-			text2 = "Parameter";
+			entryKind = "Code-Entry";
+			targetKind = "Parameter";
 		}
 		else
 		{
-			text = "Sheet-Entry";
-			text2 = "Port";
+			entryKind = "Sheet-Entry";
+			targetKind = "Port";
 		}
-		return text + " " + SheetEntry.ID + " not matched to " + text2 + " at " + SheetEntry.GetLocationString();
+		return entryKind + " " + SheetEntry.ID + " not matched to " + targetKind + " at " + SheetEntry.GetLocationString();
 	}
 }

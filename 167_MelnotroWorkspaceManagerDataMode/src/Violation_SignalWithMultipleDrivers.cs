@@ -22,25 +22,25 @@ internal class Violation_SignalWithMultipleDrivers : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = Signal.GetName();
+		string signalName = Signal.GetName();
 		if (Bit >= 0)
 		{
-			text = text + "[" + Bit.ToString() + "]";
+			signalName = signalName + "[" + Bit.ToString() + "]";
 		}
-		string text2 = "Signal " + text + " has multiple drivers (";
+		string details = "Signal " + signalName + " has multiple drivers (";
 		int i = 0;
 		// The message lists every related object from the driver list, with commas between them
 		// and none after the last.
 		for (int count = RelatedObjects.Count; i < count; i++)
 		{
-			text2 += ((Connective)RelatedObjects[i]).GetState_TreeDescriptorString();
+			details += ((Connective)RelatedObjects[i]).GetState_TreeDescriptorString();
 			if (i != RelatedObjects.Count - 1)
 			{
-				text2 += ",";
+				details += ",";
 			}
 		}
-		text2 += ")";
-		return text2;
+		details += ")";
+		return details;
 	}
 
 	private void AddRelatedNets()

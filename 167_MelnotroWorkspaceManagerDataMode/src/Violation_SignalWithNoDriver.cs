@@ -18,13 +18,13 @@ internal class Violation_SignalWithNoDriver : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = SignalObject.GetName();
+		string signalName = SignalObject.GetName();
 		// A negative Bit prints the bare name. For example, Bit 3 gives "D[3]".
 		if (Bit >= 0)
 		{
-			text = text + "[" + Bit.ToString() + "]";
+			signalName = signalName + "[" + Bit.ToString() + "]";
 		}
-		return "Signal " + text + " has no driver";
+		return "Signal " + signalName + " has no driver";
 	}
 
 	private void AddRelatedNets()

@@ -18,14 +18,14 @@ internal class Violation_SignalWithNoLoad : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = SignalObject.GetName();
+		string signalName = SignalObject.GetName();
 		// As with the no-driver case, a Bit of 0 or above is shown as "[n]" and a negative Bit
 		// prints the bare name.
 		if (Bit >= 0)
 		{
-			text = text + "[" + Bit.ToString() + "]";
+			signalName = signalName + "[" + Bit.ToString() + "]";
 		}
-		return "Signal " + text + " has no load";
+		return "Signal " + signalName + " has no load";
 	}
 
 	private void AddRelatedNets()

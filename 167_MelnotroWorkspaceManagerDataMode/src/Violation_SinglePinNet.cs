@@ -21,12 +21,12 @@ internal class Violation_SinglePinNet : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = "Net " + Net.GetState_FullNetName() + " has only one pin (";
+		string details = "Net " + Net.GetState_FullNetName() + " has only one pin (";
 		// Only the first pin is named; an empty list produces "()".
 		if (Net.Pins().Count > 0)
 		{
-			text += ((Pin)Net.Pins()[0]).GetState_TreeDescriptorString();
+			details += ((Pin)Net.Pins()[0]).GetState_TreeDescriptorString();
 		}
-		return text + ")";
+		return details + ")";
 	}
 }

@@ -32,15 +32,15 @@ internal class Violation_UnconnectedNetItem : Violation
 	{
 		// A 17 by 17 matrix of connection code pairs. Column 16 is the column checked for an
 		// unconnected item.
-		bool[,] array = new bool[17, 17];
-		bool flag = false;
+		bool[,] connectionPairs = new bool[17, 17];
+		bool suppresses = false;
 		if (aDirective.SCHEntity != null && ((DirectiveSCHEntity)aDirective.SCHEntity).IsNoERC)
 		{
-			WorkspaceUtils.SetConnectionPairArrayFromString(ref array, ((DirectiveSCHEntity)aDirective.SCHEntity).StrConnectionPairsToSuppress);
+			WorkspaceUtils.SetConnectionPairArrayFromString(ref connectionPairs, ((DirectiveSCHEntity)aDirective.SCHEntity).StrConnectionPairsToSuppress);
 			// Only a NoERC directive can suppress. The row is this item's connection code.
-			flag = array[(int)NetItem.GetState_ConnectionCode(), 16];
+			suppresses = connectionPairs[(int)NetItem.GetState_ConnectionCode(), (int)TConnectionCode.eCC_UnConnected];
 		}
-		return flag;
+		return suppresses;
 	}
 
 	public override TErrorLevel ErrorLevel()

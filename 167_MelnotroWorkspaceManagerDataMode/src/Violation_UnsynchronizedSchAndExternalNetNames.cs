@@ -35,7 +35,7 @@ internal class Violation_UnsynchronizedSchAndExternalNetNames : Violation
 
 	public override string GetState_ErrorDetails()
 	{
-		string text = Net?.GetState_FullNetName() ?? "No Net";
-		return $"External ({ExternalNetName}) and Schematic ({text}) Net Names are Unsynchronized for \"{Pin.GetState_TreeDescriptorString()}\"";
+		string netName = Net?.GetState_FullNetName() ?? "No Net";
+		return $"External ({ExternalNetName}) and Schematic ({netName}) Net Names are Unsynchronized for \"{Pin.GetState_TreeDescriptorString()}\"";
 	}
 }
