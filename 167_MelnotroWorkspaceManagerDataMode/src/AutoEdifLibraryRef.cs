@@ -37,10 +37,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LibraryRef";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FLibraryName?.Export_ToTreeView(treeView, treeNode1, "LibraryName");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FLibraryName?.Export_ToTreeView(treeView, childNode, "LibraryName");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLibraryRef
 } // namespace Melnotro.WorkspaceManager.DataModel

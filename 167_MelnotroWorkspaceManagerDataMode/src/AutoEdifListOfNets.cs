@@ -40,10 +40,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "ListOfNets";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_Nets, treeView, treeNode1, ImageIndex(), "Nets");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_Nets, treeView, childNode, ImageIndex(), "Nets");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifListOfNets
 } // namespace Melnotro.WorkspaceManager.DataModel

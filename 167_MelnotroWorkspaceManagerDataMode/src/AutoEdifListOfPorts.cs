@@ -43,11 +43,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "ListOfPorts";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_Ports, treeView, treeNode1, ImageIndex(), "Ports");
-            Export_ListToTreeView(List_PortBundles, treeView, treeNode1, ImageIndex(), "PortBundles");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_Ports, treeView, childNode, ImageIndex(), "Ports");
+            Export_ListToTreeView(List_PortBundles, treeView, childNode, ImageIndex(), "PortBundles");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifListOfPorts
 } // namespace Melnotro.WorkspaceManager.DataModel

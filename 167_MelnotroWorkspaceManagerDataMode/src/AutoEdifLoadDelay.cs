@@ -28,11 +28,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LoadDelay";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FLoadDelay_Time?.Export_ToTreeView(treeView, treeNode1, "LoadDelay_Time");
-            FLoadDelay_AcLoad?.Export_ToTreeView(treeView, treeNode1, "LoadDelay_AcLoad");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FLoadDelay_Time?.Export_ToTreeView(treeView, childNode, "LoadDelay_Time");
+            FLoadDelay_AcLoad?.Export_ToTreeView(treeView, childNode, "LoadDelay_AcLoad");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLoadDelay
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -40,11 +40,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LoadDelay_AcLoad";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FMiNoMaxValue?.Export_ToTreeView(treeView, treeNode1, "MiNoMaxValue");
-            FMiNoMaxDisplay?.Export_ToTreeView(treeView, treeNode1, "MiNoMaxDisplay");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FMiNoMaxValue?.Export_ToTreeView(treeView, childNode, "MiNoMaxValue");
+            FMiNoMaxDisplay?.Export_ToTreeView(treeView, childNode, "MiNoMaxDisplay");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLoadDelay_AcLoad
 } // namespace Melnotro.WorkspaceManager.DataModel

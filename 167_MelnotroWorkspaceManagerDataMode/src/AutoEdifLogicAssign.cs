@@ -42,13 +42,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicAssign";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FLogicAssign_Target?.Export_ToTreeView(treeView, treeNode1, "LogicAssign_Target");
-            FLogicAssign_Source?.Export_ToTreeView(treeView, treeNode1, "LogicAssign_Source");
-            FDelay?.Export_ToTreeView(treeView, treeNode1, "Delay");
-            FLoadDelay?.Export_ToTreeView(treeView, treeNode1, "LoadDelay");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FLogicAssign_Target?.Export_ToTreeView(treeView, childNode, "LogicAssign_Target");
+            FLogicAssign_Source?.Export_ToTreeView(treeView, childNode, "LogicAssign_Source");
+            FDelay?.Export_ToTreeView(treeView, childNode, "Delay");
+            FLoadDelay?.Export_ToTreeView(treeView, childNode, "LoadDelay");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicAssign
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -27,12 +27,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicAssign_Source";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
-            FLogicRef?.Export_ToTreeView(treeView, treeNode1, "LogicRef");
-            FTable?.Export_ToTreeView(treeView, treeNode1, "Table");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
+            FLogicRef?.Export_ToTreeView(treeView, childNode, "LogicRef");
+            FTable?.Export_ToTreeView(treeView, childNode, "Table");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicAssign_Source
 } // namespace Melnotro.WorkspaceManager.DataModel

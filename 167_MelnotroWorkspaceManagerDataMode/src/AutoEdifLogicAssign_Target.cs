@@ -27,11 +27,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicAssign_Target";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FNameRefWithMember?.Export_ToTreeView(treeView, treeNode1, "NameRefWithMember");
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicAssign_Target
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -50,13 +50,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicInput";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FPortList?.Export_ToTreeView(treeView, treeNode1, "PortList");
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
-            FNameRefWithMember?.Export_ToTreeView(treeView, treeNode1, "NameRefWithMember");
-            Export_ListToTreeView(List_LogicWaveforms, treeView, treeNode1, ImageIndex(), "LogicWaveforms");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FPortList?.Export_ToTreeView(treeView, childNode, "PortList");
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
+            FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+            Export_ListToTreeView(List_LogicWaveforms, treeView, childNode, ImageIndex(), "LogicWaveforms");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicInput
 } // namespace Melnotro.WorkspaceManager.DataModel

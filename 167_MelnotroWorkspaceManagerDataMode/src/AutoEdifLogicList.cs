@@ -61,12 +61,12 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicList";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_LogicNames, treeView, treeNode1, ImageIndex(), "LogicNames");
-            Export_ListToTreeView(List_LogicOneOfs, treeView, treeNode1, ImageIndex(), "LogicOneOfs");
-            Export_ListToTreeView(List_Ignores, treeView, treeNode1, ImageIndex(), "Ignores");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_LogicNames, treeView, childNode, ImageIndex(), "LogicNames");
+            Export_ListToTreeView(List_LogicOneOfs, treeView, childNode, ImageIndex(), "LogicOneOfs");
+            Export_ListToTreeView(List_Ignores, treeView, childNode, ImageIndex(), "Ignores");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicList
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -39,10 +39,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicMapOutput";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_LogicNames, treeView, treeNode1, ImageIndex(), "LogicNames");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_LogicNames, treeView, childNode, ImageIndex(), "LogicNames");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicMapOutput
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -33,11 +33,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicOneOf";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_LogicName, treeView, treeNode1, ImageIndex(), "LogicName");
-            Export_ListToTreeView(List_LogicLists, treeView, treeNode1, ImageIndex(), "LogicLists");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_LogicName, treeView, childNode, ImageIndex(), "LogicName");
+            Export_ListToTreeView(List_LogicLists, treeView, childNode, ImageIndex(), "LogicLists");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicOneOf
 } // namespace Melnotro.WorkspaceManager.DataModel

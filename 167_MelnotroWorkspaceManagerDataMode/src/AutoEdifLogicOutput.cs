@@ -40,13 +40,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicOutput";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FPortList?.Export_ToTreeView(treeView, treeNode1, "PortList");
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
-            FNameRefWithMember?.Export_ToTreeView(treeView, treeNode1, "NameRefWithMember");
-            FLogicWaveform?.Export_ToTreeView(treeView, treeNode1, "LogicWaveform");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FPortList?.Export_ToTreeView(treeView, childNode, "PortList");
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
+            FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+            FLogicWaveform?.Export_ToTreeView(treeView, childNode, "LogicWaveform");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicOutput
 } // namespace Melnotro.WorkspaceManager.DataModel

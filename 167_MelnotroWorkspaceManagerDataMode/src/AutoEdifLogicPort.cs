@@ -41,13 +41,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicPort";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FNameDefWithArray?.Export_ToTreeView(treeView, treeNode1, "NameDefWithArray");
-            Export_ListToTreeView(List_Propertys, treeView, treeNode1, ImageIndex(), "Propertys");
-            Export_ListToTreeView(List_Comments, treeView, treeNode1, ImageIndex(), "Comments");
-            Export_ListToTreeView(List_UserDataItems, treeView, treeNode1, ImageIndex(), "UserDataItems");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FNameDefWithArray?.Export_ToTreeView(treeView, childNode, "NameDefWithArray");
+            Export_ListToTreeView(List_Propertys, treeView, childNode, ImageIndex(), "Propertys");
+            Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+            Export_ListToTreeView(List_UserDataItems, treeView, childNode, ImageIndex(), "UserDataItems");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicPort
 } // namespace Melnotro.WorkspaceManager.DataModel

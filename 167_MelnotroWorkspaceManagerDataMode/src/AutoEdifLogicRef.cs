@@ -40,11 +40,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicRef";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FLogicName?.Export_ToTreeView(treeView, treeNode1, "LogicName");
-            Export_ListToTreeView(List_LibraryRefs, treeView, treeNode1, ImageIndex(), "LibraryRefs");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FLogicName?.Export_ToTreeView(treeView, childNode, "LogicName");
+            Export_ListToTreeView(List_LibraryRefs, treeView, childNode, ImageIndex(), "LibraryRefs");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicRef
 } // namespace Melnotro.WorkspaceManager.DataModel

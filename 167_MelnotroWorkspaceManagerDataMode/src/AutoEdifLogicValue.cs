@@ -104,26 +104,26 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicValue";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FNameDef?.Export_ToTreeView(treeView, treeNode1, "NameDef");
-            FVoltageMap?.Export_ToTreeView(treeView, treeNode1, "VoltageMap");
-            FCurrentMap?.Export_ToTreeView(treeView, treeNode1, "CurrentMap");
-            FBooleanMap?.Export_ToTreeView(treeView, treeNode1, "BooleanMap");
-            FCompound?.Export_ToTreeView(treeView, treeNode1, "Compound");
-            FWeak?.Export_ToTreeView(treeView, treeNode1, "Weak");
-            FStrong?.Export_ToTreeView(treeView, treeNode1, "Strong");
-            FDominates?.Export_ToTreeView(treeView, treeNode1, "Dominates");
-            FLogicMapOutput?.Export_ToTreeView(treeView, treeNode1, "LogicMapOutput");
-            FLogicMapInput?.Export_ToTreeView(treeView, treeNode1, "LogicMapInput");
-            FIsolated?.Export_ToTreeView(treeView, treeNode1, "Isolated");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FNameDef?.Export_ToTreeView(treeView, childNode, "NameDef");
+            FVoltageMap?.Export_ToTreeView(treeView, childNode, "VoltageMap");
+            FCurrentMap?.Export_ToTreeView(treeView, childNode, "CurrentMap");
+            FBooleanMap?.Export_ToTreeView(treeView, childNode, "BooleanMap");
+            FCompound?.Export_ToTreeView(treeView, childNode, "Compound");
+            FWeak?.Export_ToTreeView(treeView, childNode, "Weak");
+            FStrong?.Export_ToTreeView(treeView, childNode, "Strong");
+            FDominates?.Export_ToTreeView(treeView, childNode, "Dominates");
+            FLogicMapOutput?.Export_ToTreeView(treeView, childNode, "LogicMapOutput");
+            FLogicMapInput?.Export_ToTreeView(treeView, childNode, "LogicMapInput");
+            FIsolated?.Export_ToTreeView(treeView, childNode, "Isolated");
             // Lists come last, in this order: resolves, properties, comments, user data. Empty
             // lists are still passed to the helper.
-            Export_ListToTreeView(List_Resolves, treeView, treeNode1, ImageIndex(), "Resolves");
-            Export_ListToTreeView(List_Properties, treeView, treeNode1, ImageIndex(), "Properties");
-            Export_ListToTreeView(List_Comments, treeView, treeNode1, ImageIndex(), "Comments");
-            Export_ListToTreeView(List_UserDataItems, treeView, treeNode1, ImageIndex(), "UserDataItems");
+            Export_ListToTreeView(List_Resolves, treeView, childNode, ImageIndex(), "Resolves");
+            Export_ListToTreeView(List_Properties, treeView, childNode, ImageIndex(), "Properties");
+            Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+            Export_ListToTreeView(List_UserDataItems, treeView, childNode, ImageIndex(), "UserDataItems");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicValue
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -39,13 +39,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "LogicWaveform";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            Export_ListToTreeView(List_LogicName, treeView, treeNode1, ImageIndex(), "LogicName");
-            Export_ListToTreeView(List_LogicLists, treeView, treeNode1, ImageIndex(), "LogicLists");
-            Export_ListToTreeView(List_LogicOneOfs, treeView, treeNode1, ImageIndex(), "LogicOneOfs");
-            Export_ListToTreeView(List_Ignores, treeView, treeNode1, ImageIndex(), "Ignores");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            Export_ListToTreeView(List_LogicName, treeView, childNode, ImageIndex(), "LogicName");
+            Export_ListToTreeView(List_LogicLists, treeView, childNode, ImageIndex(), "LogicLists");
+            Export_ListToTreeView(List_LogicOneOfs, treeView, childNode, ImageIndex(), "LogicOneOfs");
+            Export_ListToTreeView(List_Ignores, treeView, childNode, ImageIndex(), "Ignores");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifLogicWaveform
 } // namespace Melnotro.WorkspaceManager.DataModel

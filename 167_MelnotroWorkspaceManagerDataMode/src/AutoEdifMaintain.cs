@@ -31,13 +31,13 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "Maintain";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FNameRefWithMember?.Export_ToTreeView(treeView, treeNode1, "NameRefWithMember");
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
-            FDelay?.Export_ToTreeView(treeView, treeNode1, "Delay");
-            FLoadDelay?.Export_ToTreeView(treeView, treeNode1, "LoadDelay");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
+            FDelay?.Export_ToTreeView(treeView, childNode, "Delay");
+            FLoadDelay?.Export_ToTreeView(treeView, childNode, "LoadDelay");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifMaintain
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -54,15 +54,15 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "Match";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FNameRefWithMember?.Export_ToTreeView(treeView, treeNode1, "NameRefWithMember");
-            FPortRef?.Export_ToTreeView(treeView, treeNode1, "PortRef");
-            FPortList?.Export_ToTreeView(treeView, treeNode1, "PortList");
-            FLogicName?.Export_ToTreeView(treeView, treeNode1, "LogicName");
-            FLogicList?.Export_ToTreeView(treeView, treeNode1, "LogicList");
-            FLogicOneOf?.Export_ToTreeView(treeView, treeNode1, "LogicOneOf");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+            FPortRef?.Export_ToTreeView(treeView, childNode, "PortRef");
+            FPortList?.Export_ToTreeView(treeView, childNode, "PortList");
+            FLogicName?.Export_ToTreeView(treeView, childNode, "LogicName");
+            FLogicList?.Export_ToTreeView(treeView, childNode, "LogicList");
+            FLogicOneOf?.Export_ToTreeView(treeView, childNode, "LogicOneOf");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifMatch
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -42,11 +42,11 @@ namespace Melnotro.WorkspaceManager.DataModel
                 forcedCaption = "Member";
             }
 
-            ITreeNode treeNode1 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-            FArrayName?.Export_ToTreeView(treeView, treeNode1, "ArrayName");
-            Export_ListToTreeView(List_Indices, treeView, treeNode1, ImageIndex(), "Indices");
+            ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+            FArrayName?.Export_ToTreeView(treeView, childNode, "ArrayName");
+            Export_ListToTreeView(List_Indices, treeView, childNode, ImageIndex(), "Indices");
 
-            return treeNode1;
+            return childNode;
         }
     } // class AutoEdifMember
 } // namespace Melnotro.WorkspaceManager.DataModel

@@ -31,12 +31,12 @@ internal class AutoEdifMiNoMax : EDIFObject
 		{
 			forcedCaption = "MiNoMax";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		Export_ListToTreeView(List_MiNoMaxValues, treeView, treeNode2, ImageIndex(), "MiNoMaxValues");
-		Export_ListToTreeView(List_MiNoMaxDisplays, treeView, treeNode2, ImageIndex(), "MiNoMaxDisplays");
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		Export_ListToTreeView(List_MiNoMaxValues, treeView, childNode, ImageIndex(), "MiNoMaxValues");
+		Export_ListToTreeView(List_MiNoMaxDisplays, treeView, childNode, ImageIndex(), "MiNoMaxDisplays");
 		// Nested MiNoMax elements recurse through the same export, so depth follows the parsed
 		// nesting.
-		Export_ListToTreeView(List_MiNoMaxs, treeView, treeNode2, ImageIndex(), "MiNoMaxs");
-		return treeNode2;
+		Export_ListToTreeView(List_MiNoMaxs, treeView, childNode, ImageIndex(), "MiNoMaxs");
+		return childNode;
 	}
 }

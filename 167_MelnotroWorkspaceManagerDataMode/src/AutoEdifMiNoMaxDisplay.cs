@@ -25,10 +25,10 @@ internal class AutoEdifMiNoMaxDisplay : EDIFObject
 		{
 			forcedCaption = "MiNoMaxDisplay";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// A missing value adds no child node, so the tree shows only what was parsed.
-		FMiNoMaxValue?.Export_ToTreeView(treeView, treeNode2, "MiNoMaxValue");
-		Export_ListToTreeView(List_Displays, treeView, treeNode2, ImageIndex(), "Displays");
-		return treeNode2;
+		FMiNoMaxValue?.Export_ToTreeView(treeView, childNode, "MiNoMaxValue");
+		Export_ListToTreeView(List_Displays, treeView, childNode, ImageIndex(), "Displays");
+		return childNode;
 	}
 }

@@ -22,10 +22,10 @@ internal class AutoEdifMiNoMaxValue : EDIFObject
 		{
 			forcedCaption = "MiNoMaxValue";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Each present child gets a fixed caption, and absent ones are skipped.
-		FMnm?.Export_ToTreeView(treeView, treeNode2, "Mnm");
-		FScaledInteger?.Export_ToTreeView(treeView, treeNode2, "ScaledInteger");
-		return treeNode2;
+		FMnm?.Export_ToTreeView(treeView, childNode, "Mnm");
+		FScaledInteger?.Export_ToTreeView(treeView, childNode, "ScaledInteger");
+		return childNode;
 	}
 }

@@ -24,12 +24,12 @@ internal class AutoEdifMnm : EDIFObject
 		{
 			forcedCaption = "Mnm";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Children are added in minimal, nominal, maximal order, which is the order the tree
 		// displays.
-		FMnm_Minimal?.Export_ToTreeView(treeView, treeNode2, "Mnm_Minimal");
-		FMnm_Nominal?.Export_ToTreeView(treeView, treeNode2, "Mnm_Nominal");
-		FMnm_Maximal?.Export_ToTreeView(treeView, treeNode2, "Mnm_Maximal");
-		return treeNode2;
+		FMnm_Minimal?.Export_ToTreeView(treeView, childNode, "Mnm_Minimal");
+		FMnm_Nominal?.Export_ToTreeView(treeView, childNode, "Mnm_Nominal");
+		FMnm_Maximal?.Export_ToTreeView(treeView, childNode, "Mnm_Maximal");
+		return childNode;
 	}
 }

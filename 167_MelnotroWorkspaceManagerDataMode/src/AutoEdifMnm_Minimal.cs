@@ -24,11 +24,11 @@ internal class AutoEdifMnm_Minimal : EDIFObject
 		{
 			forcedCaption = "Mnm_Minimal";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Every non-null field is exported, so if several are set they all appear under this node.
-		FScaledInteger?.Export_ToTreeView(treeView, treeNode2, "ScaledInteger");
-		FUndefined?.Export_ToTreeView(treeView, treeNode2, "Undefined");
-		FUnconstrained?.Export_ToTreeView(treeView, treeNode2, "Unconstrained");
-		return treeNode2;
+		FScaledInteger?.Export_ToTreeView(treeView, childNode, "ScaledInteger");
+		FUndefined?.Export_ToTreeView(treeView, childNode, "Undefined");
+		FUnconstrained?.Export_ToTreeView(treeView, childNode, "Unconstrained");
+		return childNode;
 	}
 }

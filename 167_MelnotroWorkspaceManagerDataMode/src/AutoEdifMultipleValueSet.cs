@@ -24,8 +24,8 @@ internal class AutoEdifMultipleValueSet : EDIFObject
 		{
 			forcedCaption = "MultipleValueSet";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		Export_ListToTreeView(List_RangeVectors, treeView, treeNode2, ImageIndex(), "RangeVectors");
-		return treeNode2;
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		Export_ListToTreeView(List_RangeVectors, treeView, childNode, ImageIndex(), "RangeVectors");
+		return childNode;
 	}
 }

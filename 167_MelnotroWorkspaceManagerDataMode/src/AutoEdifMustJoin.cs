@@ -35,11 +35,11 @@ internal class AutoEdifMustJoin : EDIFObject
 		}
 		// Lists export in a fixed order under captions matching their property names, which is the
 		// order the tree shows them.
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		Export_ListToTreeView(List_PortRefs, treeView, treeNode2, ImageIndex(), "PortRefs");
-		Export_ListToTreeView(List_PortLists, treeView, treeNode2, ImageIndex(), "PortLists");
-		Export_ListToTreeView(List_WeakJoineds, treeView, treeNode2, ImageIndex(), "WeakJoineds");
-		Export_ListToTreeView(List_Joineds, treeView, treeNode2, ImageIndex(), "Joineds");
-		return treeNode2;
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		Export_ListToTreeView(List_PortRefs, treeView, childNode, ImageIndex(), "PortRefs");
+		Export_ListToTreeView(List_PortLists, treeView, childNode, ImageIndex(), "PortLists");
+		Export_ListToTreeView(List_WeakJoineds, treeView, childNode, ImageIndex(), "WeakJoineds");
+		Export_ListToTreeView(List_Joineds, treeView, childNode, ImageIndex(), "Joineds");
+		return childNode;
 	}
 }

@@ -24,11 +24,11 @@ internal class AutoEdifName : EDIFObject
 		{
 			forcedCaption = "Name";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// The identifier leaf always uses image index 0; a null identifier gives the caption
 		// "Identifier-".
-		AddTreeNode(treeView, treeNode2, "Identifier-" + FIdentifier, 0, this);
-		Export_ListToTreeView(List_Displays, treeView, treeNode2, ImageIndex(), "Displays");
-		return treeNode2;
+		AddTreeNode(treeView, childNode, "Identifier-" + FIdentifier, 0, this);
+		Export_ListToTreeView(List_Displays, treeView, childNode, ImageIndex(), "Displays");
+		return childNode;
 	}
 }

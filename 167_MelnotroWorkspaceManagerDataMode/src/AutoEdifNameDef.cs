@@ -24,12 +24,12 @@ internal class AutoEdifNameDef : EDIFObject
 		{
 			forcedCaption = "NameDef";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// The identifier leaf is added even when it is null, so the node always has at least one
 		// child.
-		AddTreeNode(treeView, treeNode2, "Identifier-" + FIdentifier, 0, this);
-		FName?.Export_ToTreeView(treeView, treeNode2, "Name");
-		FRename?.Export_ToTreeView(treeView, treeNode2, "Rename");
-		return treeNode2;
+		AddTreeNode(treeView, childNode, "Identifier-" + FIdentifier, 0, this);
+		FName?.Export_ToTreeView(treeView, childNode, "Name");
+		FRename?.Export_ToTreeView(treeView, childNode, "Rename");
+		return childNode;
 	}
 }

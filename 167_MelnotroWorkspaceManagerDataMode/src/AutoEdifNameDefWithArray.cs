@@ -22,9 +22,9 @@ internal class AutoEdifNameDefWithArray : EDIFObject
 		{
 			forcedCaption = "NameDefWithArray";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		FNameDef?.Export_ToTreeView(treeView, treeNode2, "NameDef");
-		FArray?.Export_ToTreeView(treeView, treeNode2, "Array");
-		return treeNode2;
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		FNameDef?.Export_ToTreeView(treeView, childNode, "NameDef");
+		FArray?.Export_ToTreeView(treeView, childNode, "Array");
+		return childNode;
 	}
 }

@@ -22,10 +22,10 @@ internal class AutoEdifNameRef : EDIFObject
 		{
 			forcedCaption = "NameRef";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// The identifier leaf is always added and uses image 0 rather than this type's image.
-		AddTreeNode(treeView, treeNode2, "Identifier-" + FIdentifier, 0, this);
-		FName?.Export_ToTreeView(treeView, treeNode2, "Name");
-		return treeNode2;
+		AddTreeNode(treeView, childNode, "Identifier-" + FIdentifier, 0, this);
+		FName?.Export_ToTreeView(treeView, childNode, "Name");
+		return childNode;
 	}
 }

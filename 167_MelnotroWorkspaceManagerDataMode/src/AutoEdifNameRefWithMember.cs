@@ -22,10 +22,10 @@ internal class AutoEdifNameRefWithMember : EDIFObject
 		{
 			forcedCaption = "NameRefWithMember";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// The reference is exported before the member, so the tree shows the base name first.
-		FNameRef?.Export_ToTreeView(treeView, treeNode2, "NameRef");
-		FMember?.Export_ToTreeView(treeView, treeNode2, "Member");
-		return treeNode2;
+		FNameRef?.Export_ToTreeView(treeView, childNode, "NameRef");
+		FMember?.Export_ToTreeView(treeView, childNode, "Member");
+		return childNode;
 	}
 }

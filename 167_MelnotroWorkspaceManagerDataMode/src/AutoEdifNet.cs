@@ -56,20 +56,20 @@ internal class AutoEdifNet : EDIFObject
 		{
 			forcedCaption = "Net";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Single-valued children come before the lists, so criticality shows above the delays even
 		// though it is declared after them.
-		FNetName?.Export_ToTreeView(treeView, treeNode2, "NetName");
-		FJoined?.Export_ToTreeView(treeView, treeNode2, "Joined");
-		FCriticality?.Export_ToTreeView(treeView, treeNode2, "Criticality");
-		Export_ListToTreeView(List_NetDelays, treeView, treeNode2, ImageIndex(), "NetDelays");
-		Export_ListToTreeView(List_Figures, treeView, treeNode2, ImageIndex(), "Figures");
-		Export_ListToTreeView(List_SubNets, treeView, treeNode2, ImageIndex(), "SubNets");
-		Export_ListToTreeView(List_Ties, treeView, treeNode2, ImageIndex(), "Ties");
-		Export_ListToTreeView(List_CommentGraphics, treeView, treeNode2, ImageIndex(), "CommentGraphics");
-		Export_ListToTreeView(List_Properties, treeView, treeNode2, ImageIndex(), "Properties");
-		Export_ListToTreeView(List_Comments, treeView, treeNode2, ImageIndex(), "Comments");
-		Export_ListToTreeView(List_UserDataItems, treeView, treeNode2, ImageIndex(), "UserDataItems");
-		return treeNode2;
+		FNetName?.Export_ToTreeView(treeView, childNode, "NetName");
+		FJoined?.Export_ToTreeView(treeView, childNode, "Joined");
+		FCriticality?.Export_ToTreeView(treeView, childNode, "Criticality");
+		Export_ListToTreeView(List_NetDelays, treeView, childNode, ImageIndex(), "NetDelays");
+		Export_ListToTreeView(List_Figures, treeView, childNode, ImageIndex(), "Figures");
+		Export_ListToTreeView(List_SubNets, treeView, childNode, ImageIndex(), "SubNets");
+		Export_ListToTreeView(List_Ties, treeView, childNode, ImageIndex(), "Ties");
+		Export_ListToTreeView(List_CommentGraphics, treeView, childNode, ImageIndex(), "CommentGraphics");
+		Export_ListToTreeView(List_Properties, treeView, childNode, ImageIndex(), "Properties");
+		Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+		Export_ListToTreeView(List_UserDataItems, treeView, childNode, ImageIndex(), "UserDataItems");
+		return childNode;
 	}
 }

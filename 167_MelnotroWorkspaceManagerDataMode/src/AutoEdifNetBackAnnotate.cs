@@ -35,13 +35,13 @@ internal class AutoEdifNetBackAnnotate : EDIFObject
 		{
 			forcedCaption = "NetBackAnnotate";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		FNetRef?.Export_ToTreeView(treeView, treeNode2, "NetRef");
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		FNetRef?.Export_ToTreeView(treeView, childNode, "NetRef");
 		// Criticality is exported before the delays, in the same order used for nets.
-		FCriticality?.Export_ToTreeView(treeView, treeNode2, "Criticality");
-		Export_ListToTreeView(List_NetDelays, treeView, treeNode2, ImageIndex(), "NetDelays");
-		Export_ListToTreeView(List_Properties, treeView, treeNode2, ImageIndex(), "Properties");
-		Export_ListToTreeView(List_Comments, treeView, treeNode2, ImageIndex(), "Comments");
-		return treeNode2;
+		FCriticality?.Export_ToTreeView(treeView, childNode, "Criticality");
+		Export_ListToTreeView(List_NetDelays, treeView, childNode, ImageIndex(), "NetDelays");
+		Export_ListToTreeView(List_Properties, treeView, childNode, ImageIndex(), "Properties");
+		Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+		return childNode;
 	}
 }

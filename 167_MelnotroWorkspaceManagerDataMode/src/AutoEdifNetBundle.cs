@@ -44,16 +44,16 @@ internal class AutoEdifNetBundle : EDIFObject
 		{
 			forcedCaption = "NetBundle";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// The name comes first, then the nets, then the lists, so the tree reads as name,
 		// contents, then decoration.
-		FNameDefWithArray?.Export_ToTreeView(treeView, treeNode2, "NameDefWithArray");
-		FListOfNets?.Export_ToTreeView(treeView, treeNode2, "ListOfNets");
-		Export_ListToTreeView(List_Figures, treeView, treeNode2, ImageIndex(), "Figures");
-		Export_ListToTreeView(List_CommentGraphics, treeView, treeNode2, ImageIndex(), "CommentGraphics");
-		Export_ListToTreeView(List_Properties, treeView, treeNode2, ImageIndex(), "Properties");
-		Export_ListToTreeView(List_Comments, treeView, treeNode2, ImageIndex(), "Comments");
-		Export_ListToTreeView(List_UserDataItems, treeView, treeNode2, ImageIndex(), "UserDataItems");
-		return treeNode2;
+		FNameDefWithArray?.Export_ToTreeView(treeView, childNode, "NameDefWithArray");
+		FListOfNets?.Export_ToTreeView(treeView, childNode, "ListOfNets");
+		Export_ListToTreeView(List_Figures, treeView, childNode, ImageIndex(), "Figures");
+		Export_ListToTreeView(List_CommentGraphics, treeView, childNode, ImageIndex(), "CommentGraphics");
+		Export_ListToTreeView(List_Properties, treeView, childNode, ImageIndex(), "Properties");
+		Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+		Export_ListToTreeView(List_UserDataItems, treeView, childNode, ImageIndex(), "UserDataItems");
+		return childNode;
 	}
 }

@@ -30,12 +30,12 @@ internal class AutoEdifNetDelay : EDIFObject
 		{
 			forcedCaption = "NetDelay";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Derivation is exported before the delay it qualifies.
-		FDerivation?.Export_ToTreeView(treeView, treeNode2, "Derivation");
-		FDelay?.Export_ToTreeView(treeView, treeNode2, "Delay");
-		Export_ListToTreeView(List_Transitions, treeView, treeNode2, ImageIndex(), "Transitions");
-		Export_ListToTreeView(List_Becomes, treeView, treeNode2, ImageIndex(), "Becomes");
-		return treeNode2;
+		FDerivation?.Export_ToTreeView(treeView, childNode, "Derivation");
+		FDelay?.Export_ToTreeView(treeView, childNode, "Delay");
+		Export_ListToTreeView(List_Transitions, treeView, childNode, ImageIndex(), "Transitions");
+		Export_ListToTreeView(List_Becomes, treeView, childNode, ImageIndex(), "Becomes");
+		return childNode;
 	}
 }

@@ -27,9 +27,9 @@ internal class AutoEdifNetGroup : EDIFObject
 		{
 			forcedCaption = "NetGroup";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
-		Export_ListToTreeView(List_NameRefWithMembers, treeView, treeNode2, ImageIndex(), "NameRefWithMembers");
-		Export_ListToTreeView(List_NetRefs, treeView, treeNode2, ImageIndex(), "NetRefs");
-		return treeNode2;
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		Export_ListToTreeView(List_NameRefWithMembers, treeView, childNode, ImageIndex(), "NameRefWithMembers");
+		Export_ListToTreeView(List_NetRefs, treeView, childNode, ImageIndex(), "NetRefs");
+		return childNode;
 	}
 }

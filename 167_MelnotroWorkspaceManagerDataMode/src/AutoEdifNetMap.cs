@@ -32,13 +32,13 @@ internal class AutoEdifNetMap : EDIFObject
 		{
 			forcedCaption = "NetMap";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// References come before groups in the tree, the same order as the properties are
 		// declared.
-		Export_ListToTreeView(List_NetRefs, treeView, treeNode2, ImageIndex(), "NetRefs");
-		Export_ListToTreeView(List_NetGroups, treeView, treeNode2, ImageIndex(), "NetGroups");
-		Export_ListToTreeView(List_Comments, treeView, treeNode2, ImageIndex(), "Comments");
-		Export_ListToTreeView(List_UserDataItems, treeView, treeNode2, ImageIndex(), "UserDataItems");
-		return treeNode2;
+		Export_ListToTreeView(List_NetRefs, treeView, childNode, ImageIndex(), "NetRefs");
+		Export_ListToTreeView(List_NetGroups, treeView, childNode, ImageIndex(), "NetGroups");
+		Export_ListToTreeView(List_Comments, treeView, childNode, ImageIndex(), "Comments");
+		Export_ListToTreeView(List_UserDataItems, treeView, childNode, ImageIndex(), "UserDataItems");
+		return childNode;
 	}
 }

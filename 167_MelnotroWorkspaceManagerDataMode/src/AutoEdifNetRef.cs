@@ -30,12 +30,12 @@ internal class AutoEdifNetRef : EDIFObject
 		{
 			forcedCaption = "NetRef";
 		}
-		ITreeNode treeNode2 = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
+		ITreeNode childNode = AddTreeNode(treeView, treeNode, forcedCaption, ImageIndex(), this);
 		// Each part is optional and exported only when set, in declaration order.
-		FNameRefWithMember?.Export_ToTreeView(treeView, treeNode2, "NameRefWithMember");
-		FNetRef?.Export_ToTreeView(treeView, treeNode2, "NetRef");
-		FInstanceRef?.Export_ToTreeView(treeView, treeNode2, "InstanceRef");
-		FViewRef?.Export_ToTreeView(treeView, treeNode2, "ViewRef");
-		return treeNode2;
+		FNameRefWithMember?.Export_ToTreeView(treeView, childNode, "NameRefWithMember");
+		FNetRef?.Export_ToTreeView(treeView, childNode, "NetRef");
+		FInstanceRef?.Export_ToTreeView(treeView, childNode, "InstanceRef");
+		FViewRef?.Export_ToTreeView(treeView, childNode, "ViewRef");
+		return childNode;
 	}
 }

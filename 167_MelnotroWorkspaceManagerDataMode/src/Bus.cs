@@ -249,12 +249,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public override Rt_TreeListAdapter.ITreeNode Export_ToTreeView(Rt_TreeListAdapter.ITree treeView, Rt_TreeListAdapter.ITreeNode treeNode)
 		{
-			Rt_TreeListAdapter.ITreeNode treeNode2 = BasicUtils.AddTreeNode(treeView, treeNode, this.GetState_ShortDescriptorString() + " Bus", this.ImageIndex(), this);
-			base.Export_ToTreeViewParameters(treeView, treeNode2);
+			Rt_TreeListAdapter.ITreeNode childNode = BasicUtils.AddTreeNode(treeView, treeNode, this.GetState_ShortDescriptorString() + " Bus", this.ImageIndex(), this);
+			base.Export_ToTreeViewParameters(treeView, childNode);
 			// The scope column is written only when the tree has a second column.
 			if (treeView.GetColumnCount() > 1)
 			{
-				treeNode2.SetString(1, RT_Workspace.Consts.cNetScopeString[this.Scope]);
+				childNode.SetString(1, RT_Workspace.Consts.cNetScopeString[this.Scope]);
 			}
 			// Only Wires go into the tree; Sections show up only as a count in the list view.
 			this.Wires.ForEach(delegate (object item)
@@ -262,10 +262,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 				Net net = item as Net;
 				if (net != null)
 				{
-					net.Export_ToTreeView(treeView, treeNode2);
+					net.Export_ToTreeView(treeView, childNode);
 				}
 			});
-			return treeNode2;
+			return childNode;
 		}
 
 		public override void Export_ToListView(Rt_TreeListAdapter.ITree listView)
