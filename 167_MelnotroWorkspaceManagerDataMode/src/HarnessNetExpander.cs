@@ -840,9 +840,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                 aNet.NetItems.ForEach(DoNetItem);
 
-                void DoNetItem(object item1)
+                void DoNetItem(object netItemObject)
                 {
-                    if (!(item1 is NetItem ni))
+                    if (!(netItemObject is NetItem ni))
                         return;
 
                     if (!ni.IsInferredFromHarness)
@@ -909,9 +909,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // Inside each logical net, the directions of all net items must also be specified
                 aNet.NetItems.ForEach(DoNetItem);
 
-                void DoNetItem(object item1)
+                void DoNetItem(object netItemObject)
                 {
-                    if (!(item1 is NetItem aNetItem))
+                    if (!(netItemObject is NetItem aNetItem))
                         return;
 
                     // Only operate on net items which came from a signal harness
