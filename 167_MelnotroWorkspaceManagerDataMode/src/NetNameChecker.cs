@@ -164,14 +164,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Every name is compared with the first one, so one mismatch anywhere ends the scan.
             // For example, names "CLK", "CLK", "DATA" return false at the third item.
-            string item0 = aStringFromNetItemFunc(netItem);
+            string firstName = aStringFromNetItemFunc(netItem);
 
             for (int idx = 1; idx < count; idx++)
             {
                 netItem = (NetItem)fConnectiveListNamingObjects[idx];
                 // The comparison is ordinal and case-sensitive, so the name functions upper-case
                 // their results to make the check ignore case.
-                if (string.Equals(aStringFromNetItemFunc(netItem), item0) == false)
+                if (string.Equals(aStringFromNetItemFunc(netItem), firstName) == false)
                 {
                     return false;
                 }
