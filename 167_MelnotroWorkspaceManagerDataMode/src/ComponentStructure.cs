@@ -178,8 +178,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				case TWorkspaceObjectId.eIdDocumentPCBLIB:
 				{
-					TWorkspaceObjectId projectIdFromFullPath3 = BasicUtils.GetProjectIdFromFullPath(aPath);
-					if (projectIdFromFullPath3 == TWorkspaceObjectId.eIdProjectLibrary || projectIdFromFullPath3 == TWorkspaceObjectId.eIdProjectLibrary + 2)
+					TWorkspaceObjectId pathKind = BasicUtils.GetProjectIdFromFullPath(aPath);
+					if (pathKind == TWorkspaceObjectId.eIdProjectLibrary || pathKind == TWorkspaceObjectId.eIdProjectLibrary + 2)
 					{
 						return true;
 					}
@@ -187,8 +187,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 				}
 				case TWorkspaceObjectId.eIdProjectLibrary:
 				{
-					TWorkspaceObjectId projectIdFromFullPath2 = BasicUtils.GetProjectIdFromFullPath(aPath);
-					if ((uint)(projectIdFromFullPath2 - 6) <= 1u || projectIdFromFullPath2 == TWorkspaceObjectId.eIdVariantManager)
+					TWorkspaceObjectId pathKind = BasicUtils.GetProjectIdFromFullPath(aPath);
+					if ((uint)(pathKind - 6) <= 1u || pathKind == TWorkspaceObjectId.eIdVariantManager)
 					{
 						return true;
 					}
@@ -200,8 +200,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 					{
 						return false;
 					}
-					TWorkspaceObjectId projectIdFromFullPath4 = BasicUtils.GetProjectIdFromFullPath(aPath);
-					return projectIdFromFullPath4 switch
+					TWorkspaceObjectId pathKind = BasicUtils.GetProjectIdFromFullPath(aPath);
+					return pathKind switch
 					{
 						TWorkspaceObjectId.eIdProjectBoardLevel => true,
 						TWorkspaceObjectId.eIdMBAEmbeddedDocument => true,
