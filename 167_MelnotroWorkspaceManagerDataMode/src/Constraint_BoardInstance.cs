@@ -463,11 +463,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             for (int j = 0, k = aConstraintBoard.FConstraintGroupsBuffer.Count; j < k; j++)
             {
-                ConstraintGroup lConstraintGroup2 = aConstraintBoard.FConstraintGroupsBuffer[j];
-                if (lConstraintGroup2.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdConnector)
+                ConstraintGroup lConstraintGroup = aConstraintBoard.FConstraintGroupsBuffer[j];
+                if (lConstraintGroup.TargetKind == RT_Workspace.TWorkspaceObjectId.eIdConnector)
                 {
                     Constraint_Connector newConnector = new Constraint_Connector(this);
-                    newConnector.FName = lConstraintGroup2.TargetId;
+                    newConnector.FName = lConstraintGroup.TargetId;
                     FConnectors.Add(newConnector);
                 }
             }

@@ -68,10 +68,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                 // The bus group is renamed to the bus and its FPGA_PINNUM becomes the joined list,
                 // e.g. "A1,,A3" when the middle member has no pin.
                 vPhysicalLink.TargetId = FBusName;
-                Parameter vParameter2 = vPhysicalLink.GetParameterByName("FPGA_PINNUM");
-                if (vParameter2 != null)
+                Parameter vPinNumParameter = vPhysicalLink.GetParameterByName("FPGA_PINNUM");
+                if (vPinNumParameter != null)
                 {
-                    vParameter2.Value = vPortPins.DelimitedText;
+                    vPinNumParameter.Value = vPortPins.DelimitedText;
                 }
                 else
                 {
