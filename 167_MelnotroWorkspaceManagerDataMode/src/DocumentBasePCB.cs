@@ -139,11 +139,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         */
         public override void ResetDuplicateIDs()
         {
-            void ReportMessage(RT_PCB.IPCB_Primitive pcbObject1)
+            void ReportMessage(RT_PCB.IPCB_Primitive pcbObject)
             {
                 EDP.GlobalVars.EDPWorkspace.DM_MessagesManager()
                     .AddMessage("[Warning]",
-                        ("Duplicate ID found " + pcbObject1.GetState_Identifier()), "PCB",
+                        ("Duplicate ID found " + pcbObject.GetState_Identifier()), "PCB",
                         Path.GetFileName(FullPath), string.Empty, string.Empty, 72);
             }
 
@@ -178,31 +178,31 @@ namespace Melnotro.WorkspaceManager.DataModel
                             pcbIterator.AddFilter_LayerSet(ref EDP.RtPcbUtils.V6AllLayers);
                             pcbIterator.AddFilter_ObjectSet(new RT_PCB.TObjectSet(RT_PCB.Consts.AllPrimitives));
                             uniqueIDs.Sorted = true;
-                            RT_PCB.IPCB_Primitive pcbObject1 = pcbIterator.FirstPCBObject();
-                            while (pcbObject1 != null)
+                            RT_PCB.IPCB_Primitive pcbObject = pcbIterator.FirstPCBObject();
+                            while (pcbObject != null)
                             {
                                 // Objects with an empty unique ID are skipped and never counted as
                                 // duplicates.
                                 if (!string
-                                        .IsNullOrEmpty(pcbObject1
+                                        .IsNullOrEmpty(pcbObject
                                         .GetState_UniqueId()))
                                 {
                                     // The first object keeps its ID and later holders get a new
                                     // one. For IDs A, B, A only the third object changes, so
                                     // newUIDs is 1.
-                                    if (uniqueIDs.IndexOf(pcbObject1.GetState_UniqueId()) >= 0)
+                                    if (uniqueIDs.IndexOf(pcbObject.GetState_UniqueId()) >= 0)
                                     {
-                                        pcbObject1.SetState_UniqueID(pcbDocument.GenerateUniqueID());
-                                        ReportMessage(pcbObject1);
+                                        pcbObject.SetState_UniqueID(pcbDocument.GenerateUniqueID());
+                                        ReportMessage(pcbObject);
                                         newUIDs++;
                                     }
 
                                     // The generated ID is recorded too, so a later object that
                                     // already holds it is also renamed.
-                                    uniqueIDs.Add(pcbObject1.GetState_UniqueId());
+                                    uniqueIDs.Add(pcbObject.GetState_UniqueId());
                                 }
 
-                                pcbObject1 = pcbIterator.NextPCBObject();
+                                pcbObject = pcbIterator.NextPCBObject();
                             }
                         }
                         finally

@@ -152,11 +152,11 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override void ResetDuplicateIDs()
         {
-            void ReportMessage(Rt_Schematic.ISch_BasicContainer schObject1)
+            void ReportMessage(Rt_Schematic.ISch_BasicContainer schObject)
             {
                 EDP.GlobalVars.EDPWorkspace.DM_MessagesManager()
                     .AddMessage("[Warning]",
-                        "Duplicate ID found " + schObject1.GetState_DescriptionString(), "Schematic",
+                        "Duplicate ID found " + schObject.GetState_DescriptionString(), "Schematic",
                         Path.GetFileName(FullPath), string.Empty, string.Empty, 72);
             }
             if (DataModel == null)
@@ -188,27 +188,27 @@ namespace Melnotro.WorkspaceManager.DataModel
                         try
                         {
                             uniqueIDs.Sorted = true;
-                            Rt_Schematic.ISch_BasicContainer schObject1 = schIterator.FirstSchObject();
-                            while (schObject1 != null)
+                            Rt_Schematic.ISch_BasicContainer schObject = schIterator.FirstSchObject();
+                            while (schObject != null)
                             {
                                 // Objects with an empty unique ID are skipped and never treated as
                                 // duplicates.
-                                if (!string.IsNullOrEmpty(schObject1.GetState_UniqueId()))
+                                if (!string.IsNullOrEmpty(schObject.GetState_UniqueId()))
                                 {
                                     // The first holder keeps the ID and later ones are renamed.
                                     // Generated IDs are added to the list as well, so a later
                                     // clash with them is caught.
-                                    if (uniqueIDs.IndexOf(schObject1.GetState_UniqueId()) >= 0)
+                                    if (uniqueIDs.IndexOf(schObject.GetState_UniqueId()) >= 0)
                                     {
-                                        schObject1.SetState_UniqueId(schDocument.GenerateUniqueID());
-                                        ReportMessage(schObject1);
+                                        schObject.SetState_UniqueId(schDocument.GenerateUniqueID());
+                                        ReportMessage(schObject);
                                         newUIDs++;
                                     }
 
-                                    uniqueIDs.Add(schObject1.GetState_UniqueId());
+                                    uniqueIDs.Add(schObject.GetState_UniqueId());
                                 }
 
-                                schObject1 = schIterator.NextSchObject();
+                                schObject = schIterator.NextSchObject();
                             }
                         }
                         finally
