@@ -101,7 +101,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (!WMBasicUtils.FlattenModeIsHierarchical(flattenMode)) return;
 
             // first find all the crossprobing groups
-            ConnectiveList nameMatchList3 = new ConnectiveList(null,
+            ConnectiveList nameMatchList = new ConnectiveList(null,
             delegate(Object item1, Object item2) {
                     return DocumentUtils.CompareNetItemsById(item1, item2);
             }, DXP.Types.TDuplicates.dupAccept, 8000, 1000);
@@ -129,7 +129,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                     // for each crossprobing group, Create a list of netitems that leave their
                     // sheet
-                    nameMatchList3.DeleteAll();
+                    nameMatchList.DeleteAll();
                     Nets.ForEach(item => {
                         Net net = item as Net;
                         if (net != null) {
@@ -138,20 +138,20 @@ namespace Melnotro.WorkspaceManager.DataModel
                                     NetItem netItem = netItemObject as NetItem;
                                     if (netItem != null) {
                                         if (netItem.IsCrossSheet())
-                                            nameMatchList3.Add(netItem);
+                                            nameMatchList.Add(netItem);
                                     }
                                 });
                             }
                         }
                     });
-                    MergeNetsByName(nameMatchList3);
-                    nameMatchList3.DeleteAll();
+                    MergeNetsByName(nameMatchList);
+                    nameMatchList.DeleteAll();
                     // Nets is packed after each group so the next group's scan of Nets sees the
                     // merged state without emptied nets.
                     Nets.Pack();
                 }
             } finally {
-                nameMatchList3 = null;
+                nameMatchList = null;
                 crossSheetGroups = null;
             }
         }
@@ -289,7 +289,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Create a list of netitems that are candidates for renaming via port
             // mappings
-            ConnectiveList nameMatchList1 = new ConnectiveList(null,
+            ConnectiveList portMatchList = new ConnectiveList(null,
                                                                 delegate(Object item1, Object item2) {
                                                                     return DocumentUtils.CompareNetItemsById(item1, item2);
                                                                 }, DXP.Types.TDuplicates.dupAccept, 8000, 1000);
@@ -297,7 +297,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // Create a list of netitems that are candidates for renaming via sheet entry
             // mappings
-            ConnectiveList nameMatchList2 = new ConnectiveList(null,
+            ConnectiveList sheetEntryMatchList = new ConnectiveList(null,
                                                                 delegate(Object item1, Object item2) {
                                                                     return DocumentUtils.CompareNetItemsById(item1, item2);
                                                                 }, DXP.Types.TDuplicates.dupAccept, 8000, 1000);
@@ -313,10 +313,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // a target never merges with an entry by name alone.
                                 switch ((aNetItem.ObjectKind)) {
                                     case RT_Workspace.TWorkspaceObjectId.eIdPort:
-                                        nameMatchList1.Add(aNetItem);
+                                        portMatchList.Add(aNetItem);
                                         break;
                                     case RT_Workspace.TWorkspaceObjectId.eIdSheetEntry:
-                                        nameMatchList2.Add(aNetItem);
+                                        sheetEntryMatchList.Add(aNetItem);
                                         break;
                                     default:
                                         break;
@@ -326,19 +326,19 @@ namespace Melnotro.WorkspaceManager.DataModel
                                 // part in global name merging only when the whole design is
                                 // flattened.
                                 if (flattenMode == RT_Workspace.TFlattenMode.eFlatten_Flat && aNetItem.ObjectKind == RT_Workspace.TWorkspaceObjectId.eIdPort) {
-                                    nameMatchList1.Add(aNetItem);
+                                    portMatchList.Add(aNetItem);
                                 }
                             }
                         });
                     }
                 });
-                MergeNetsByName(nameMatchList1);
-                MergeNetsByName(nameMatchList2);
+                MergeNetsByName(portMatchList);
+                MergeNetsByName(sheetEntryMatchList);
 
                 Nets.Pack();
             } finally {
-                nameMatchList1 = null;
-                nameMatchList2 = null;
+                portMatchList = null;
+                sheetEntryMatchList = null;
             }
         }
 
@@ -1465,7 +1465,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
                         // create a new rule based on the net class and delete all the old
                         // rules
-                        LogicalRule rule1 = (LogicalRule)mergeInfoLine.Rules[0];
+                        LogicalRule firstRule = (LogicalRule)mergeInfoLine.Rules[0];
                         // The merged rule takes its kind from the seed rule, and its name,
                         // description, attributes and id from the first applicable rule. Scope
                         // becomes net class against "All".
@@ -1473,10 +1473,10 @@ namespace Melnotro.WorkspaceManager.DataModel
                             Scope1Expression = mergeInfoLine.NetClass.GetState_RuleScope(),
                         };
                         lRule.Scope2Expression = "All";
-                        lRule.RuleName = rule1.RuleName;
-                        lRule.Description = rule1.Description;
-                        lRule.Attributes = rule1.Attributes;
-                        lRule.UniqueId = rule1.UniqueId;
+                        lRule.RuleName = firstRule.RuleName;
+                        lRule.Description = firstRule.Description;
+                        lRule.Attributes = firstRule.Attributes;
+                        lRule.UniqueId = firstRule.UniqueId;
                         lRule.DefinedByLogicalDocument = true;
                         addRules.Add(lRule);
 
