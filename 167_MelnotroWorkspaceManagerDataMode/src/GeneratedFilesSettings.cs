@@ -47,7 +47,7 @@ namespace Melnotro.WorkspaceManager.DataModel
       this.TimestampFolder = project1.TimeStampedOutputFolder;
     }
 
-    protected override IAdapter DoCreateAdapter() => (IAdapter) new GeneratedFilesSettingsAdapter(this);
+    protected override IAdapter DoCreateAdapter() => new GeneratedFilesSettingsAdapter(this);
 
     public override OutputMediumSettings Clone(OutputMediumSettings aClone)
     {
@@ -63,35 +63,35 @@ namespace Melnotro.WorkspaceManager.DataModel
     public override void Export_ToFile(int index, IOptionsWriter aIniFile)
     {
       base.Export_ToFile(index, aIniFile);
-      string index1 = index.ToString();
+      string suffix = index.ToString();
       // Keys get the medium index appended, for example "AddToProject2" for index 2, so several
       // media share one section.
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "AddToProject" + index1, this.AddToProject);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "TimestampFolder" + index1, this.TimestampFolder);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "UseOutputName" + index1, this.UseOutputName);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenODBOutput" + index1, this.OpenOutputs2CAMtastic[1]);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenGerberOutput" + index1, this.OpenOutputs2CAMtastic[2]);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenNCDrillOutput" + index1, this.OpenOutputs2CAMtastic[3]);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenIPCOutput" + index1, this.OpenOutputs2CAMtastic[4]);
-      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "EnableReload" + index1, this.EnableCAMtasticReload);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "AddToProject" + suffix, this.AddToProject);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "TimestampFolder" + suffix, this.TimestampFolder);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "UseOutputName" + suffix, this.UseOutputName);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenODBOutput" + suffix, this.OpenOutputs2CAMtastic[1]);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenGerberOutput" + suffix, this.OpenOutputs2CAMtastic[2]);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenNCDrillOutput" + suffix, this.OpenOutputs2CAMtastic[3]);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "OpenIPCOutput" + suffix, this.OpenOutputs2CAMtastic[4]);
+      aIniFile.WriteBoolean(OutputMediumSettings.CGeneratedFilesSection, "EnableReload" + suffix, this.EnableCAMtasticReload);
     }
 
     public override void Import_FromFile(int index, IOptionsReader aIniFile)
     {
       base.Import_FromFile(index, aIniFile);
-      string index1 = index.ToString();
-      this.AddToProject = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "AddToProject" + index1, this.AddToProject);
-      this.TimestampFolder = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "TimestampFolder" + index1, this.TimestampFolder);
-      this.UseOutputName = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "UseOutputName" + index1, this.UseOutputName);
+      string suffix = index.ToString();
+      this.AddToProject = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "AddToProject" + suffix, this.AddToProject);
+      this.TimestampFolder = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "TimestampFolder" + suffix, this.TimestampFolder);
+      this.UseOutputName = aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "UseOutputName" + suffix, this.UseOutputName);
       // Viewer flags fall back to an older unsuffixed section when the indexed key is absent.
-      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[1], "OpenODBOutput", index1, aIniFile);
-      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[2], "OpenGerberOutput", index1, aIniFile);
-      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[3], "OpenNCDrillOutput", index1, aIniFile);
-      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[4], "OpenIPCOutput", index1, aIniFile);
-      this.Import_FromFileCAMtasticOption(ref this.EnableCAMtasticReload, "EnableReload", index1, aIniFile);
+      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[1], "OpenODBOutput", suffix, aIniFile);
+      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[2], "OpenGerberOutput", suffix, aIniFile);
+      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[3], "OpenNCDrillOutput", suffix, aIniFile);
+      this.Import_FromFileCAMtasticOption(ref this.OpenOutputs2CAMtastic[4], "OpenIPCOutput", suffix, aIniFile);
+      this.Import_FromFileCAMtasticOption(ref this.EnableCAMtasticReload, "EnableReload", suffix, aIniFile);
       // A missing key counts as true and leaves the folder choice alone; only an explicit false
       // switches to the common folder.
-      if (aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "SeparateFolderForEachOutput" + index1, true))
+      if (aIniFile.ReadBoolean(OutputMediumSettings.CGeneratedFilesSection, "SeparateFolderForEachOutput" + suffix, true))
         return;
       this.OutputFolder_OutputerSelector = TOutputFolderSelector.ofsNone;
     }
@@ -100,7 +100,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     {
       base.GetState_FromParameters(ref parameters);
       ParameterList parameterList = new ParameterList(parameters);
-      string aValue = (string) null;
+      string aValue = null;
       // Parameters hold text; only "True", in any case, gives true, any other present value gives
       // false, and absent keys keep the current value.
       if (parameterList.GetParameterAsString("TimestampFolder", ref aValue))
