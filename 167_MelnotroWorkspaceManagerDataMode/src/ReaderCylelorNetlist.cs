@@ -356,10 +356,10 @@ namespace Melnotro.WorkspaceManager.DataModel
         private void SetLocationFromNetlistFile(Connective connective)
         {
             rt_basic.TLocation location = new rt_basic.TLocation();
-            location.X = (int)1;
+            location.X = 1;
             // X is always 1. Y is the 1-based line number, so it equals currentLineNumber + 1 at
             // the time of the call.
-            location.Y = (int)(currentLineNumber + 1);
+            location.Y = currentLineNumber + 1;
             connective.Location = location;
         }
 
