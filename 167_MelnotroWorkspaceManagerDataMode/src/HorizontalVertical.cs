@@ -214,17 +214,17 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             var collectionPtr = GetCollectionPtrFromCoord(n);
             collectionPtr?.Add(t);
-            var collectionPtr2 = GetCollectionPtrFromCoord(n - Rt_Schematic.Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]);
-            if (!ReferenceEquals(collectionPtr2, collectionPtr) & collectionPtr2 is object)
+            var lowerCollectionPtr = GetCollectionPtrFromCoord(n - Rt_Schematic.Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]);
+            if (!ReferenceEquals(lowerCollectionPtr, collectionPtr) & lowerCollectionPtr is object)
             {
-                collectionPtr2.Add(t);
+                lowerCollectionPtr.Add(t);
             }
             else
             {
-                var collectionPtr3 = GetCollectionPtrFromCoord(n + Rt_Schematic.Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]);
-                if (!ReferenceEquals(collectionPtr3, collectionPtr) & collectionPtr3 is object)
+                var upperCollectionPtr = GetCollectionPtrFromCoord(n + Rt_Schematic.Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]);
+                if (!ReferenceEquals(upperCollectionPtr, collectionPtr) & upperCollectionPtr is object)
                 {
-                    collectionPtr3.Add(t);
+                    upperCollectionPtr.Add(t);
                 }
             }
         }
