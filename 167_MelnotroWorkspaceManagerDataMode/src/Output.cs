@@ -136,10 +136,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // The plural DocumentKinds key wins. The single DocumentKind key is read only when the
             // plural one is missing or empty, so the two are never merged.
-            var stringList = StringUtils.Unnull(iniFile.ReadString("OutputGenerator", "DocumentKinds", string.Empty));
-            if (!string.IsNullOrEmpty(stringList))
+            var documentKindsText = StringUtils.Unnull(iniFile.ReadString("OutputGenerator", "DocumentKinds", string.Empty));
+            if (!string.IsNullOrEmpty(documentKindsText))
             {
-                DocumentKinds.DelimitedText = stringList;
+                DocumentKinds.DelimitedText = documentKindsText;
             }
             else
             {
@@ -152,10 +152,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             // ProjectKinds follows the same rule. The plural list wins, and ProjectKind is only a
             // fallback.
-            var stringList2 = StringUtils.Unnull(iniFile.ReadString("OutputGenerator", "ProjectKinds", string.Empty));
-            if (!string.IsNullOrEmpty(stringList2))
+            var projectKindsText = StringUtils.Unnull(iniFile.ReadString("OutputGenerator", "ProjectKinds", string.Empty));
+            if (!string.IsNullOrEmpty(projectKindsText))
             {
-                ProjectKinds.DelimitedText = stringList2;
+                ProjectKinds.DelimitedText = projectKindsText;
             }
             else
             {
