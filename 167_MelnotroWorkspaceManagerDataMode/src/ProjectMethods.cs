@@ -791,18 +791,18 @@ namespace Melnotro.WorkspaceManager.DataModel
          {
             // A managed project never takes over a free document and always creates a new one from
             // the path.
-            SourceDocument doc2 = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
-            if (doc2 != null)
+            SourceDocument freeDocument = BasicUtils.TheWorkspace.FreeDocumentsProject.GetDocumentFromPath(documentPath);
+            if (freeDocument != null)
             {
                // The document is first taken out of the free documents project together with its
                // harness file, so it never belongs to both projects.
-               BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocumentAndAssociatedHarnessFile(doc2, true);
-               LogicalDocuments.AddDeviceSheet(doc2);
+               BasicUtils.TheWorkspace.FreeDocumentsProject.RemoveDocumentAndAssociatedHarnessFile(freeDocument, true);
+               LogicalDocuments.AddDeviceSheet(freeDocument);
                // set the project after the document has been added to the collection.               
-               doc2.Project = this;
-               AddHarnessDefinitionFileIfNecessary_DeviceSheet(doc2);
+               freeDocument.Project = this;
+               AddHarnessDefinitionFileIfNecessary_DeviceSheet(freeDocument);
                BasicUtils.TheWorkspace.NotifyWorkspace(RT_Workspace.TWorkspaceNotification.LoadingProjectDocument, null);
-               return doc2;
+               return freeDocument;
             }
          }
          result = AddLogicalDocumentFromPath(documentPath, WS_BasicDeclarations.TDocumentMode.eDocumentMode_SourceDocument, true);
