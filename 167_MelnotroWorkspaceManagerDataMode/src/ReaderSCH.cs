@@ -2568,12 +2568,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 						}
 						else
 						{
-							var group1 = schObject as IOpenBus_PinGroup;
-							if(group1 != null)
+							var childPinGroup = schObject as IOpenBus_PinGroup;
+							if(childPinGroup != null)
 							{
 								// The function recurses into nested groups, and each level chains
 								// its own designator onto the prefix.
-								ProcessPinGroup(group1, WMBasicUtils.ChainHarnessStrings(aHarnessPrefix, group1.GetState_Designator()));
+								ProcessPinGroup(childPinGroup, WMBasicUtils.ChainHarnessStrings(aHarnessPrefix, childPinGroup.GetState_Designator()));
 							}
 						}
 						schObject = schIterator.NextSchObject();
@@ -2789,21 +2789,21 @@ namespace Melnotro.WorkspaceManager.DataModel
 					pin1.PinNumber = pin1.ID;
 				}
 			}
-			Parameter parameter1 = null, parameter2 = null;
+			Parameter indexAParameter = null, indexBParameter = null;
 			Pin pinA = null, pinB = null;
 			for(int index = 0, count = part.Parameters.Count; index < count; index++)
 			{
 				Parameter parameter = (Parameter)part.Parameters[index];
 				if(StringUtils.SameText(parameter.Name, "IndexA"))
 				{
-					parameter1 = parameter;
+					indexAParameter = parameter;
 				}
 				else if(StringUtils.SameText(parameter.Name, "IndexB"))
 				{
-					parameter2 = parameter;
+					indexBParameter = parameter;
 				}
 			}
-			if((parameter1 == null) || (parameter2 == null))
+			if((indexAParameter == null) || (indexBParameter == null))
 			{
 				return;
 			}
@@ -2824,10 +2824,10 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return;
 			}
-			UpdatePinFromParameter(pinA, parameter1);
-			UpdatePinFromParameter(pinB, parameter2);
-			pinA.AddParameter(parameter1);
-			pinB.AddParameter(parameter2);
+			UpdatePinFromParameter(pinA, indexAParameter);
+			UpdatePinFromParameter(pinB, indexBParameter);
+			pinA.AddParameter(indexAParameter);
+			pinB.AddParameter(indexBParameter);
 		}
 		private void AddPart(Part part)
 		{
