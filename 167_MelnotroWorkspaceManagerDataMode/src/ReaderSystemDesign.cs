@@ -994,9 +994,9 @@ namespace Melnotro.WorkspaceManager.DataModel
             // DiagramHierarchy entry above.
             if (SystemDesignUtils.IsDiagramHierarchySourceProject(source))
             {
-                var structureItem2 = fDocument.Structure.AddItem("SubProject");
-                structureItem2.AddParameter("SourceDocument", fDocument.FileName);
-                structureItem2.AddParameter("ProjectPath", source);
+                var subProjectItem = fDocument.Structure.AddItem("SubProject");
+                subProjectItem.AddParameter("SourceDocument", fDocument.FileName);
+                subProjectItem.AddParameter("ProjectPath", source);
             }
         }
     }
