@@ -66,14 +66,14 @@ internal class SheetEntry : NetItem
         var codedId = ID;
         codedId = InstanceUtils.RemoveSpacesFrom(codedId);
         realId = string.Empty;
-        var dLoc1 = codedId.IndexOf("(");
-        if (dLoc1 < 0) return false;
+        var openIndex = codedId.IndexOf("(");
+        if (openIndex < 0) return false;
         // If ")" comes before "(", the Substring length below is negative and Substring throws.
-        var dLoc2 = codedId.IndexOf(")");
-        if (dLoc2 < 0) return false;
+        var closeIndex = codedId.IndexOf(")");
+        if (closeIndex < 0) return false;
         // The word before "(" is matched by SameText, so "REPEAT(...)" also counts.
-        if (!DXP.StringUtils.SameText(codedId.Substring(0, dLoc1), "Repeat")) return false;
-        realId = codedId.Substring(dLoc1 + 1, dLoc2 - dLoc1 - 1);
+        if (!DXP.StringUtils.SameText(codedId.Substring(0, openIndex), "Repeat")) return false;
+        realId = codedId.Substring(openIndex + 1, closeIndex - openIndex - 1);
         return true;
     }
 

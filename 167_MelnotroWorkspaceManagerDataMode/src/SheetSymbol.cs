@@ -294,12 +294,12 @@ internal class SheetSymbol : Connective
         var s2 = string.Empty;
         rangeValue1 = -1;
         rangeValue2 = -1;
-        var dLoc1 = s.IndexOf("(");
-        if (dLoc1 < 0) return false;
-        var dLoc2 = s.IndexOf(")");
-        if (dLoc2 < 0) return false;
-        if (!DXP.StringUtils.SameText(s.Substring(0, dLoc1), "Repeat")) return false;
-        s = s.Substring(dLoc1 + 1, dLoc2 - dLoc1 - 1);
+        var openIndex = s.IndexOf("(");
+        if (openIndex < 0) return false;
+        var closeIndex = s.IndexOf(")");
+        if (closeIndex < 0) return false;
+        if (!DXP.StringUtils.SameText(s.Substring(0, openIndex), "Repeat")) return false;
+        s = s.Substring(openIndex + 1, closeIndex - openIndex - 1);
         var cLoc = s.IndexOf(",");
         if (cLoc < 0) return false;
         prefix = s.Substring(0, cLoc);
