@@ -387,32 +387,32 @@ internal class Signal : SignalObject
         }
 
         // Draw from the outside in
-        var min1 = RangeValue1 < RangeValue2 ? RangeValue1 : RangeValue2;
-        var max1 = RangeValue1 < RangeValue2 ? RangeValue2 : RangeValue1;
+        var minValue = RangeValue1 < RangeValue2 ? RangeValue1 : RangeValue2;
+        var maxValue = RangeValue1 < RangeValue2 ? RangeValue2 : RangeValue1;
 
-        if (rangeValue1 < min1)
-            min1 = rangeValue1;
-        if (rangeValue2 < min1)
-            min1 = rangeValue2;
+        if (rangeValue1 < minValue)
+            minValue = rangeValue1;
+        if (rangeValue2 < minValue)
+            minValue = rangeValue2;
 
-        if (rangeValue1 > max1)
-            max1 = rangeValue1;
-        if (rangeValue2 > max1)
-            max1 = rangeValue2;
+        if (rangeValue1 > maxValue)
+            maxValue = rangeValue1;
+        if (rangeValue2 > maxValue)
+            maxValue = rangeValue2;
 
         // The bus kind sets the stored order. Down stores min then max (0, 10); any other kind
         // stores max then min (10, 0). Range1/Range2 text is rewritten to match.
         if (BusKind == Rt_Util.TBusKind.eBusKindLowValueFirst)
         {
-            RangeValue1 = min1;
-            RangeValue2 = max1;
+            RangeValue1 = minValue;
+            RangeValue2 = maxValue;
             Range1 = RangeValue1.ToString();
             Range2 = RangeValue2.ToString();
         }
         else
         {
-            RangeValue1 = max1;
-            RangeValue2 = min1;
+            RangeValue1 = maxValue;
+            RangeValue2 = minValue;
             Range1 = RangeValue1.ToString();
             Range2 = RangeValue2.ToString();
         }

@@ -706,18 +706,18 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 ((Signal) Signals[index]).Export_ToDebug();
             }
-            var count2 = SubNets.Count;
-            for (var index = 0; index < count2; index++)
+            var subNetCount = SubNets.Count;
+            for (var index = 0; index < subNetCount; index++)
             {
                 ((SubNet) SubNets[index]).Export_ToDebug();
             }
-            var count3 = EntityPorts.Count;
-            for (var index = 0; index < count3; index++)
+            var entityPortCount = EntityPorts.Count;
+            for (var index = 0; index < entityPortCount; index++)
             {
                 ((EntityPort) EntityPorts[index]).Export_ToDebug();
             }
-            var count4 = Instances.Count;
-            for (var index = 0; index < count4; index++)
+            var instanceCount = Instances.Count;
+            for (var index = 0; index < instanceCount; index++)
             {
                 ((Instance) Instances[index]).Export_ToDebug();
             }
@@ -1021,14 +1021,14 @@ namespace Melnotro.WorkspaceManager.DataModel
         public Signal GetSignalFromPrefix(string prefix)
         {
             Signal result = null;
-            Signal signal2 = CreateSignal(prefix);
+            Signal searchSignal = CreateSignal(prefix);
             var index = 0;
-            if (Signals.Find(signal2, ref index))
+            if (Signals.Find(searchSignal, ref index))
             {
                 result = (Signal) Signals[index];
             }
-            ObjectStore.Remove(signal2);
-            signal2 = null;
+            ObjectStore.Remove(searchSignal);
+            searchSignal = null;
             return result;
         }
 
