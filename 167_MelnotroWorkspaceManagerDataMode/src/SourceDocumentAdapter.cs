@@ -864,17 +864,17 @@ internal partial class SourceDocumentAdapter : ConnectiveAdapter, RT_Workspace.I
         if (DXP.StringUtils.SameText(AdaptedObject.DocumentKind(), "HarnessWiringDiagram") || DXP.StringUtils.SameText(AdaptedObject.DocumentKind(), "HarnessLayoutDrawing"))
         {
             bool result = false;
-            if (AdaptedObject.Project is not Project project2)
+            if (AdaptedObject.Project is not Project project)
             {
                 return result;
             }
             RT_Workspace.IDDMHarnessProject iDDMHarnessProject = null;
-            if (AdapterUtils.TryGetDDMHarnessProject(project2, ref iDDMHarnessProject))
+            if (AdapterUtils.TryGetDDMHarnessProject(project, ref iDDMHarnessProject))
             {
-                RT_Workspace.IDocument documentByPath2 = iDDMHarnessProject.GetDocumentByPath(AdaptedObject.FullPath);
-                if (documentByPath2 != null)
+                RT_Workspace.IDocument documentByPath = iDDMHarnessProject.GetDocumentByPath(AdaptedObject.FullPath);
+                if (documentByPath != null)
                 {
-                    result = documentByPath2.DM_SpatialAnalysis(argForce, argAllowAbort, argAbortOnMouseMove);
+                    result = documentByPath.DM_SpatialAnalysis(argForce, argAllowAbort, argAbortOnMouseMove);
                 }
             }
             return result;
