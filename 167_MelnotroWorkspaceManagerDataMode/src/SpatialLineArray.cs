@@ -119,16 +119,16 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					continue;
 				}
-				SpatialLine spatialLine2 = new SpatialLine(OwnerDocument);
-				if (spatialLine2 != null)
+				SpatialLine tailLine = new SpatialLine(OwnerDocument);
+				if (tailLine != null)
 				{
-					spatialLine2.SCHEntity = spatialLine.SCHEntity;
-					spatialLine2.PCBEntity = spatialLine.PCBEntity;
-					spatialLine2.End1 = location;
-					spatialLine2.End2 = spatialLine.End2;
+					tailLine.SCHEntity = spatialLine.SCHEntity;
+					tailLine.PCBEntity = spatialLine.PCBEntity;
+					tailLine.End1 = location;
+					tailLine.End2 = spatialLine.End2;
 					// The new piece goes right after the original so list order follows the wire;
 					// i++ then skips it, which stops it being split again on this pass.
-					Insert(i + 1, spatialLine2);
+					Insert(i + 1, tailLine);
 					spatialLine.End2 = location;
 					i++;
 					// A segment within tolerance of a channel boundary is also held by the
@@ -141,13 +141,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 						SpatialLineArray channel = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord));
 						if (channel != this && channel != null)
 						{
-							channel.Add(spatialLine2);
+							channel.Add(tailLine);
 							continue;
 						}
 						SpatialLineArray channel2 = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord2));
 						if (channel2 != this && channel2 != null)
 						{
-							channel2.Add(spatialLine2);
+							channel2.Add(tailLine);
 						}
 					}
 				}
@@ -167,14 +167,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					continue;
 				}
-				SpatialLine spatialLine2 = new SpatialLine(OwnerDocument);
-				if (spatialLine2 != null)
+				SpatialLine tailLine = new SpatialLine(OwnerDocument);
+				if (tailLine != null)
 				{
-					spatialLine2.SCHEntity = spatialLine.SCHEntity;
-					spatialLine2.PCBEntity = spatialLine.PCBEntity;
-					spatialLine2.End1 = location;
-					spatialLine2.End2 = spatialLine.End2;
-					Insert(i + 1, spatialLine2);
+					tailLine.SCHEntity = spatialLine.SCHEntity;
+					tailLine.PCBEntity = spatialLine.PCBEntity;
+					tailLine.End1 = location;
+					tailLine.End2 = spatialLine.End2;
+					Insert(i + 1, tailLine);
 					spatialLine.End2 = location;
 					i++;
 					if (OwnerChannelsList != null)
@@ -184,13 +184,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 						SpatialLineArray channel = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord));
 						if (channel != this && channel != null)
 						{
-							channel.Add(spatialLine2);
+							channel.Add(tailLine);
 							continue;
 						}
 						SpatialLineArray channel2 = OwnerChannelsList.GetChannel(SpatialUtils.GetChannelIndexFromCoord(ref aCoord2));
 						if (channel2 != this && channel2 != null)
 						{
-							channel2.Add(spatialLine2);
+							channel2.Add(tailLine);
 						}
 					}
 				}
@@ -208,14 +208,14 @@ namespace Melnotro.WorkspaceManager.DataModel
 				SpatialLine spatialLine = (SpatialLine)base[i];
 				if (spatialLine != null && (Math.Abs(location.X - spatialLine.End1.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End1.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && (Math.Abs(location.X - spatialLine.End2.X) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem] || Math.Abs(location.Y - spatialLine.End2.Y) > Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]) && SpatialUtils.CheckPointOnLine(location.X, location.Y, spatialLine.End1.X, spatialLine.End1.Y, spatialLine.End2.X, spatialLine.End2.Y, Consts.cSchInternalTolerance[SpatialUtils.UvSheetUnitSystem]))
 				{
-					SpatialLine spatialLine2 = new SpatialLine(OwnerDocument);
-					if (spatialLine2 != null)
+					SpatialLine tailLine = new SpatialLine(OwnerDocument);
+					if (tailLine != null)
 					{
-						spatialLine2.SCHEntity = spatialLine.SCHEntity;
-						spatialLine2.PCBEntity = spatialLine.PCBEntity;
-						spatialLine2.End1 = location;
-						spatialLine2.End2 = spatialLine.End2;
-						Insert(i + 1, spatialLine2);
+						tailLine.SCHEntity = spatialLine.SCHEntity;
+						tailLine.PCBEntity = spatialLine.PCBEntity;
+						tailLine.End1 = location;
+						tailLine.End2 = spatialLine.End2;
+						Insert(i + 1, tailLine);
 						spatialLine.End2 = location;
 						i++;
 					}
