@@ -440,54 +440,54 @@ internal class SymbolGenerator : AbstractObject
         // X when the top side is empty.
         int rightY = 0;
 
-        SymbolPin pin1 = GetFirstPin(SymbolSide.eSymbolSide_Left);
-        if (pin1 != null)
+        SymbolPin firstPin = GetFirstPin(SymbolSide.eSymbolSide_Left);
+        if (firstPin != null)
         {
-            rightY = pin1.LocationY;
+            rightY = firstPin.LocationY;
         }
 
-        pin1 = GetFirstPin(SymbolSide.eSymbolSide_Right);
-        if (pin1 != null)
+        firstPin = GetFirstPin(SymbolSide.eSymbolSide_Right);
+        if (firstPin != null)
         {
-            rightY = Math.Max(pin1.LocationY, rightY);
+            rightY = Math.Max(firstPin.LocationY, rightY);
         }
 
         int leftY = 0;
-        pin1 = GetLastPin(SymbolSide.eSymbolSide_Top);
+        firstPin = GetLastPin(SymbolSide.eSymbolSide_Top);
 
-        if (pin1 != null)
+        if (firstPin != null)
         {
-            leftY = pin1.LocationX;
+            leftY = firstPin.LocationX;
         }
 
-        pin1 = GetLastPin(SymbolSide.eSymbolSide_Bottom);
-        if (pin1 != null)
+        firstPin = GetLastPin(SymbolSide.eSymbolSide_Bottom);
+        if (firstPin != null)
         {
-            leftY = Math.Min(pin1.LocationX, leftY);
+            leftY = Math.Min(firstPin.LocationX, leftY);
         }
 
         for (int i = 0, iCount = fLeftPins.Count; i < iCount; i++)
         {
-            pin1 = (SymbolPin)fLeftPins[i];
-            pin1.LocationY -= rightY;
+            firstPin = (SymbolPin)fLeftPins[i];
+            firstPin.LocationY -= rightY;
         }
 
         for (int i = 0, iCount = fRightPins.Count; i < iCount; i++)
         {
-            pin1 = (SymbolPin)fRightPins[i];
-            pin1.LocationY -= rightY;
+            firstPin = (SymbolPin)fRightPins[i];
+            firstPin.LocationY -= rightY;
         }
 
         for (int i = 0, iCount = fTopPins.Count; i < iCount; i++)
         {
-            pin1 = (SymbolPin)fTopPins[i];
-            pin1.LocationX -= leftY;
+            firstPin = (SymbolPin)fTopPins[i];
+            firstPin.LocationX -= leftY;
         }
 
         for (int i = 0, iCount = fBottomPins.Count; i < iCount; i++)
         {
-            pin1 = (SymbolPin)fBottomPins[i];
-            pin1.LocationX -= leftY;
+            firstPin = (SymbolPin)fBottomPins[i];
+            firstPin.LocationX -= leftY;
         }
     }
 
@@ -595,22 +595,22 @@ internal class SymbolGenerator : AbstractObject
     protected void DrawComponentInSchematicLibrary(ISch_Lib sheet)
     {
         //  Remove previously existing components with the same name.
-        ISch_Component component1 = FindComponentInLibrary(sheet, Options.ComponentName);
+        ISch_Component oldComponent = FindComponentInLibrary(sheet, Options.ComponentName);
 
         //  Create a new component and give the new component a name.
-        ISch_Component component2 = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eSchComponent, TObjectCreationMode.eCreate_Default) as ISch_Component;
+        ISch_Component newComponent = SCH.GlobalVars.SchServer.SchObjectFactory(TObjectId.eSchComponent, TObjectCreationMode.eCreate_Default) as ISch_Component;
 
         //  If the new component could not be created, exit.
-        if (component2 == null)
+        if (newComponent == null)
         {
             return;
         }
 
         //  Set the state of the newly created component.
-        component2.SetState_LibReference(Options.ComponentName);
-        component2.SetState_ComponentDescription(Options.Description);
+        newComponent.SetState_LibReference(Options.ComponentName);
+        newComponent.SetState_ComponentDescription(Options.Description);
         //  Set the component's initial designators to have "U?" designators.
-        component2.GetState_SchDesignator().SetState_Text("U?");
+        newComponent.GetState_SchDesignator().SetState_Text("U?");
 
         // Body geometry: the left edge is at X = pinLength, so left pins, whose location is X =
         // pinLength, meet it. The top edge is raised by fTopOffset to leave room for the top pin
@@ -622,7 +622,7 @@ internal class SymbolGenerator : AbstractObject
         if (Options.CoreGraphics)
         {
             //  Two rectangles and a label.
-            CreateRectangle(component2,
+            CreateRectangle(newComponent,
                 pinLength,
                 0 + CCompCoreRect1X1Offset[(int)fUnitSystem] + fTopOffset,
                 0 + pinLength + width,
@@ -630,7 +630,7 @@ internal class SymbolGenerator : AbstractObject
                 Options.UseColor,
                 Options.OuterRectColor);
 
-            CreateRectangle(component2,
+            CreateRectangle(newComponent,
                 pinLength + CCompCoreRect2X1Offset[(int)fUnitSystem],
                 0 + CCompCoreRect2Y1Offset[(int)fUnitSystem] + fTopOffset,
                 0 + pinLength + width - CCompCoreRect2X2Offset[(int)fUnitSystem],
@@ -639,7 +639,7 @@ internal class SymbolGenerator : AbstractObject
 
             if (!string.IsNullOrEmpty(Options.CoreLabel))
             {
-                CreateLabel(component2,
+                CreateLabel(newComponent,
                     pinLength + Options.LabelOffset,
                     0 + CComponentLabelYOffset[(int)fUnitSystem] - height,
                     Options.CoreLabel, Options.UseColor,
@@ -649,7 +649,7 @@ internal class SymbolGenerator : AbstractObject
         else
         {
             //  Single rectangle to represent the component
-            CreateRectangle(component2,
+            CreateRectangle(newComponent,
                 pinLength,
                 0 + CComponentRectY1Offset[(int)fUnitSystem] + fTopOffset,
                 0 + pinLength + width,
@@ -659,55 +659,55 @@ internal class SymbolGenerator : AbstractObject
 
         // The width passed here must be the same one used for the rectangle, so that right pins
         // start on the right edge.
-        DrawPins(component2, width);
-        DrawParameters(component2);
+        DrawPins(newComponent, width);
+        DrawParameters(newComponent);
 
         //  Add the schematic component to the current schematic document.
-        sheet.AddSchComponent(component2);
+        sheet.AddSchComponent(newComponent);
 
         //  Editing purpose
-        sheet.SetState_Current_SchComponent(component2);
+        sheet.SetState_Current_SchComponent(newComponent);
 
         //  Notify the schematic robot of the change.
         SCH.GlobalVars.SchServer.GetState_RobotManager().SendMessage(sheet,
             null,
             CSchRobotNotification,
-            component2);
+            newComponent);
 
         //  Remove previously existing components with the same name
-        if (component1 != null)
+        if (oldComponent != null)
         {
             //  Remove the component from the schematic tree for the schematic library.
-            sheet.RemoveSchComponent(component1);
+            sheet.RemoveSchComponent(oldComponent);
 
             //  Notify the schematic robot of the change.
             SCH.GlobalVars.SchServer.GetState_RobotManager().SendMessage(sheet,
                 null,
                 CSchRobotNotification,
-                component1);
+                oldComponent);
 
             // The reference is cleared before DestroySchObject takes the object by ref, so no
             // local keeps pointing at the destroyed part.
-            ISch_BasicContainer basic = component1;
-            component1 = null;
+            ISch_BasicContainer basic = oldComponent;
+            oldComponent = null;
             SCH.GlobalVars.SchServer.DestroySchObject(ref basic);
         }
 
-        component1 = FindComponentInLibrary(sheet, "COMPONENT_1");
+        oldComponent = FindComponentInLibrary(sheet, "COMPONENT_1");
 
-        if (component1 != null)
+        if (oldComponent != null)
         {
             //  Remove the component from the schematic tree for the schematic library.
-            sheet.RemoveSchComponent(component1);
+            sheet.RemoveSchComponent(oldComponent);
 
             //  Notify the schematic robot of the change.
             SCH.GlobalVars.SchServer.GetState_RobotManager().SendMessage(sheet,
                 null,
                 CSchRobotNotification,
-                component1);
+                oldComponent);
 
-            ISch_BasicContainer aBasic = component1;
-            component1 = null;
+            ISch_BasicContainer aBasic = oldComponent;
+            oldComponent = null;
             SCH.GlobalVars.SchServer.DestroySchObject(ref aBasic);
         }
     }
