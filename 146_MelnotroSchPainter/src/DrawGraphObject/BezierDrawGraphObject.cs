@@ -76,12 +76,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Segments share their end vertex: vertices 1-4, then 4-7, and so on. Vertices left
             // over after the last full group of three are not drawn. For example, 6 vertices draw
             // only the 1-4 segment.
-            for (int num = 1; num + 3 <= vCount; num += 3)
+            for (int vertexIndex = 1; vertexIndex + 3 <= vCount; vertexIndex += 3)
             {
-                Point c1 = TLocationHelper.ToPoint(bezier.GetState_Vertex(num));
-                Point h = TLocationHelper.ToPoint(bezier.GetState_Vertex(num + 1));
-                Point h2 = TLocationHelper.ToPoint(bezier.GetState_Vertex(num + 2));
-                Point c2 = TLocationHelper.ToPoint(bezier.GetState_Vertex(num + 3));
+                Point c1 = TLocationHelper.ToPoint(bezier.GetState_Vertex(vertexIndex));
+                Point h = TLocationHelper.ToPoint(bezier.GetState_Vertex(vertexIndex + 1));
+                Point h2 = TLocationHelper.ToPoint(bezier.GetState_Vertex(vertexIndex + 2));
+                Point c2 = TLocationHelper.ToPoint(bezier.GetState_Vertex(vertexIndex + 3));
                 DrawBezeirPart(context, pen, c1, h, h2, c2);
             }
         }

@@ -47,21 +47,21 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             }
             // In auto-wire mode a single vertex draws nothing. Two vertices draw one dotted line.
             // More vertices draw a solid run followed by a dotted final stretch.
-            int num = schBus.GetState_VerticesCount();
+            int vertexCount = schBus.GetState_VerticesCount();
             if (schBus.GetState_AutoWire())
             {
                 Color color = ColorManager.FromDelphiColor(schBus.GetState_Color());
                 int width = SchematicConstants.BusLineWidth[schBus.GetState_LineWidth()];
-                if (num == 1)
+                if (vertexCount == 1)
                 {
                     return;
                 }
-                if (num != 2)
+                if (vertexCount != 2)
                 {
-                    Point[] range = GetVertexRange(schBus, 1, num - 2);
+                    Point[] range = GetVertexRange(schBus, 1, vertexCount - 2);
                     GetWirePens(context, color, width, SchematicConstants.LineStyle[schBus.GetState_LineStyle()], out var dark2LightShadowPen, out var dark2DarkShadowPen, out var penInfo);
                     DrawPolyLine(context, graphicalObject, range, dark2LightShadowPen, dark2DarkShadowPen, penInfo);
-                    Point[] range2 = GetVertexRange(schBus, num - 2, 2);
+                    Point[] range2 = GetVertexRange(schBus, vertexCount - 2, 2);
                     GetPenInfo(context, color, width, DashStyleInfo.Dot);
                     GetWirePens(context, color, width, DashStyleInfo.Dot, out dark2LightShadowPen, out dark2DarkShadowPen, out penInfo);
                     DrawPolyLine(context, graphicalObject, range2, dark2LightShadowPen, dark2DarkShadowPen, penInfo);
@@ -73,7 +73,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     DrawLine(context, lineColor, range3[0].X, range3[0].Y, range3[1].X, range3[1].Y);
                 }
             }
-            else if (num != 2 && schBus.GetState_EditingEndPoint())
+            else if (vertexCount != 2 && schBus.GetState_EditingEndPoint())
             {
                 base.DrawWireWithLookAhead(graphicalObject, schBus, context);
             }
