@@ -78,7 +78,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             int y = location.Y;
             // The name sits 700000 units from the marker along the orientation axis; the
             // horizontal cases add a further 200000 gap, so x moves 900000 in total.
-            int num = 700000;
+            int nameOffset = 700000;
             Rt_Schematic.TRotationBy90 rotation = harnessNoConnect.GetState_Orientation();
             TextAlignment textAlignment = TextAlignment.Bottom;
             string state_DisplayString = harnessNoConnect.GetState_DisplayString();
@@ -90,26 +90,26 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                 i_fontId = context.Settings.HorizontalSysFontId;
             }
             FontInfo fontInfo = GetFontInfo(context, i_fontId);
-            int num4 = 200000;
+            int horizontalGap = 200000;
             switch (rotation)
             {
                 case Rt_Schematic.TRotationBy90.eRotate180:
                     textAlignment = TextAlignment.Right | TextAlignment.Bottom;
-                    x -= num + num4;
+                    x -= nameOffset + horizontalGap;
                     // Half the text height is subtracted so the text is vertically centred on the
                     // marker for horizontal orientations.
                     y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
                     break;
                 case Rt_Schematic.TRotationBy90.eRotate90:
                     textAlignment = TextAlignment.Center | TextAlignment.Bottom;
-                    y += num;
+                    y += nameOffset;
                     break;
                 case Rt_Schematic.TRotationBy90.eRotate270:
                     textAlignment = TextAlignment.Center;
-                    y -= num;
+                    y -= nameOffset;
                     break;
                 case Rt_Schematic.TRotationBy90.eRotate0:
-                    x += num + num4;
+                    x += nameOffset + horizontalGap;
                     y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
                     break;
             }
