@@ -45,13 +45,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             // so the later normal-width pass leaves an outline around it.
             if (connector.GetState_Color() != borderColor)
             {
-                PenInfo pen2 = GetPenInfo(context, borderColorInfo, (int)pen.Width + SchematicConstants.SymbolBorderWidth);
+                PenInfo borderPen = GetPenInfo(context, borderColorInfo, (int)pen.Width + SchematicConstants.SymbolBorderWidth);
                 foreach (var line in lines)
                 {
-                    DrawLine(context, pen2, line.x1, line.y1, line.x2, line.y2);
+                    DrawLine(context, borderPen, line.x1, line.y1, line.x2, line.y2);
                 }
 
-                DrawLine(context, pen2, wireLine1X1, wireLine1Y1, wireLine2X1, wireLine2Y1);
+                DrawLine(context, borderPen, wireLine1X1, wireLine1Y1, wireLine2X1, wireLine2Y1);
             }
 
             foreach (var line2 in lines)
