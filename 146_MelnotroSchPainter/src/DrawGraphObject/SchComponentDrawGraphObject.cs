@@ -288,8 +288,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         /// </summary>
         private void DrawText(ISchPainterContext context, DrawObjectInfo drawObject, ISchComponent comp, IVariantOption variantOption)
         {
-            var str = variantOption.DM_SCHText();
-            if (string.IsNullOrEmpty(str))
+            var noteText = variantOption.DM_SCHText();
+            if (string.IsNullOrEmpty(noteText))
             {
                 return;
             }
@@ -300,13 +300,13 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
             Rectangle rect = GetNonAccessibleChildrenBounds(drawObject);
             FontInfo fontInfo = GetFontInfo(context, fontID);
-            Size textSize = MeasureString(context, str, fontInfo, false);
+            Size textSize = MeasureString(context, noteText, fontInfo, false);
             Color color = GetDrawingColorForObject(drawObject, context, ColorManager.FromDelphiColor(variantOption.DM_SCHTextColor()));
             int x = (rect.Left + rect.Right) / 2;
             // The text is centred horizontally. The baseline is set half a text height past the
             // middle, so the text sits vertically centred in the bounds.
             int y = (rect.Top + rect.Bottom + textSize.Height) / 2;
-            DrawSingleLineText(context, x, y, str, fontInfo, GetBrushInfo(context, color, true),
+            DrawSingleLineText(context, x, y, noteText, fontInfo, GetBrushInfo(context, color, true),
                 TextAlignment.Center, TRotationBy90.eRotate0, true);
         }
 
@@ -520,10 +520,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 for (int i = list.Count - 1; i >= 0; i--)
                 {
-                    var obj = list[i];
-                    if (obj.ObjectId == TObjectId.eParameter)
+                    var drawInfo = list[i];
+                    if (drawInfo.ObjectId == TObjectId.eParameter)
                     {
-                        if (obj.DrawObj is ISchParameter item)
+                        if (drawInfo.DrawObj is ISchParameter item)
                         {
                             string name = item.GetState_Name();
                             if (variantComp.GetState_ParameterByName(name) == null)

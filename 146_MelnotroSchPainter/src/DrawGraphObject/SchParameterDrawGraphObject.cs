@@ -22,9 +22,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			if (schParameter.GetState_IsHidden())
 				return;
 
-      var str = schParameter.GetState_DisplayString() ?? string.Empty;
+      var displayString = schParameter.GetState_DisplayString() ?? string.Empty;
 
-			if (string.CompareOrdinal(str, "<no parameter>") == 0)
+			if (string.CompareOrdinal(displayString, "<no parameter>") == 0)
 				return;
 
       var color = GetDrawingColorForObject(graphicalObject, context, ColorManager.FromDelphiColor(schParameter.GetState_DisplayColor()));
@@ -38,7 +38,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
           && !string.IsNullOrEmpty(schParameter.GetState_Url())) {
         color = ColorManager.ApplyLight(color, 80);
       }
-			else if (str.Length > 0 && str[0] == '=')
+			else if (displayString.Length > 0 && displayString[0] == '=')
 			{
 				color = ColorManager.FromDelphiColor(context.Preferences.Get_EmptyValueTextColor());
 				isEmptyValue = true;
@@ -49,7 +49,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			if (!isEmptyValue || !context.Settings.IsMetaFile)
 			{
 				var fontInfo = GetFontInfo(context, schParameter.GetState_DisplayFontId());
-				DrawSingleLineText(context, point.X, point.Y,  str, fontInfo,
+				DrawSingleLineText(context, point.X, point.Y,  displayString, fontInfo,
 					GetBrushInfo(context, color, true), TextAlignment.Bottom,
 					schParameter.GetState_DrawOrientation(), true);
 			}
@@ -59,7 +59,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
 			// The special string is drawn only when the display string differs from the raw text,
 			// meaning the text was resolved.
-			if (context.Preferences.Get_DisplayNameSpecialString() && !String.Equals(str, schParameter.GetState_Text()) && !context.Settings.IsMetaFile)
+			if (context.Preferences.Get_DisplayNameSpecialString() && !String.Equals(displayString, schParameter.GetState_Text()) && !context.Settings.IsMetaFile)
 			  DrawDisplayNameSpecialString(context, schParameter);
     }
 

@@ -509,9 +509,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
                 var fontID = entry.GetState_TextFontID();
                 var fontInfo = GetFontInfo(context, fontID);
-                var str = entry.GetState_DisplayString();
+                var displayString = entry.GetState_DisplayString();
 
-                var textSize = MeasureString(context, str, fontInfo, false);
+                var textSize = MeasureString(context, displayString, fontInfo, false);
 
                 var htxt = textSize.Height / 2;
                 int y;
@@ -535,7 +535,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 var drawingColor = GetDrawingColorForObject(drawObject, context,
                     ColorManager.FromDelphiColor(entry.GetState_TextColor()),
                     ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
-                DrawTextWithOverline(context, x, y, str, fontInfo, drawingColor,
+                DrawTextWithOverline(context, x, y, displayString, fontInfo, drawingColor,
                     ta.Or(TextAlignment.Bottom),
                     TRotationBy90.eRotate90);
             }
@@ -555,9 +555,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                             SchematicConstants.RotateBy90Angle[TRotationBy90.eRotate0]);
                 }
 
-                var str = entry.GetState_DisplayString();
+                var displayString = entry.GetState_DisplayString();
 
-                var textSize = MeasureString(context, str, fontInfo, false);
+                var textSize = MeasureString(context, displayString, fontInfo, false);
 
                 var htxt = textSize.Height / 2;
                 int x;
@@ -578,7 +578,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                 var drawingColor = GetDrawingColorForObject(drawObject, context,
                     ColorManager.FromDelphiColor(entry.GetState_TextColor()),
                     ColorManager.FromDelphiColor(entry.GetState_AreaColor()));
-                DrawTextWithOverline(context, x, y, str, fontInfo, drawingColor,
+                DrawTextWithOverline(context, x, y, displayString, fontInfo, drawingColor,
                     ta.Or(TextAlignment.Bottom),
                     TRotationBy90.eRotate0);
             }
