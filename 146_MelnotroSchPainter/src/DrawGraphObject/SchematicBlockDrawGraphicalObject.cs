@@ -92,8 +92,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
     public override Rt_Schematic.THitTestResult HitTest(ISchPainterContext context, DrawObjectInfo graphObject,
       SCHInterfaces.ISCHHitTester hitTester, int x, int y) {
-      var obj = graphObject.DrawObj as SCHInterfaces.ISchSchematicBlock;
-      if (obj == null) {
+      var block = graphObject.DrawObj as SCHInterfaces.ISchSchematicBlock;
+      if (block == null) {
         // A non-block object is reported as a body hit rather than passed to the base test.
         return Rt_Schematic.THitTestResult.eHitTest_Move;
       }
@@ -101,12 +101,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
       var location = new rt_basic.TLocation { X = x, Y = y };
       // A control hit counts as a body hit and is checked before handles, so it wins even where a
       // handle overlaps.
-      if (obj.IsControlHit(location, 0))
+      if (block.IsControlHit(location, 0))
         return Rt_Schematic.THitTestResult.eHitTest_Move;
 
       // Handles are only hit-tested while the block is selected, which matches when they are
       // drawn.
-      if (obj.GetState_Selection()) {
+      if (block.GetState_Selection()) {
         var p = PrepareGraphicalHandlesLocation(graphObject);
 
         if (context.Settings.IsPointOnHandle(p.LocationRightTop, x, y)) {
