@@ -825,16 +825,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             // The line width is looked up from the symbol's width state; an out-of-range state
             // would throw on the array index.
-            int num = SchematicConstants.SheetSymbolLineWidth[symbol.GetState_LineWidth()];
+            int lineWidth = SchematicConstants.SheetSymbolLineWidth[symbol.GetState_LineWidth()];
             // The caller has already applied scale to the whole group, which would widen strokes
             // as well. Dividing the width by scale keeps the stroke at its table width. For
             // example, with width 10 and scale 0.5 the pen is made 20, which scales back to 10.
             // Zero or negative scale skips the division, so no divide by zero.
             if (scale > 0f)
             {
-                num = (int)((float)num / scale);
+                lineWidth = (int)(lineWidth / scale);
             }
-            PenInfo penInfo = GetPenInfo(context, symbol.GetState_Color(), num, DashStyleInfo.Solid);
+            PenInfo penInfo = GetPenInfo(context, symbol.GetState_Color(), lineWidth, DashStyleInfo.Solid);
             // Filled shapes use the sheet surface colour, so arrows look hollow against the sheet
             // but still hide anything under them.
             BrushInfo brushInfo = GetBrushInfo(context, context.Settings.SurfaceColor, false);

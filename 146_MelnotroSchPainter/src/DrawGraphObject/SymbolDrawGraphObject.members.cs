@@ -28,12 +28,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             bool state_IsMirrored = symbol.GetState_IsMirrored();
             // The stored scale factor is divided by 1,000,000, so a stored 1000000 gives 1.0 and
             // 500000 gives 0.5. The same value is passed on so the pen width can be adjusted.
-            float num = symbol.GetState_ScaleFactor() * 1f / 100000f / 10f;
+            float scale = symbol.GetState_ScaleFactor() * 1f / 100000f / 10f;
             // Scaling is anchored at location so the symbol grows or shrinks about its own anchor
             // point and does not move.
-            using (context.DrawGroup.PushTransform(new ScaleTransform((double)location.X, (double)location.Y, (double)num, (double)num)))
+            using (context.DrawGroup.PushTransform(new ScaleTransform((double)location.X, (double)location.Y, (double)scale, (double)scale)))
             {
-                this.DrawSymbolGraphics(context, symbol, location, state_Orientation, state_Symbol, state_IsMirrored, num);
+                this.DrawSymbolGraphics(context, symbol, location, state_Orientation, state_Symbol, state_IsMirrored, scale);
             }
         }
 
