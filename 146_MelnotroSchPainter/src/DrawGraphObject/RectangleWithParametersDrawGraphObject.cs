@@ -16,8 +16,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			string uniqueIdentifier = grafObject.GetUniqueIdentifier(context);
 			if (context.Graphics.CreateOrFindEmptyGroup(context.DrawGroup, uniqueIdentifier, out var group))
 			{
-				ISchPainterContext context2 = context.CloneWithNewGroup(group);
-				base.Draw(grafObject, context2, allowHandles, allowGuideLines, ignoreEnableDraw);
+				ISchPainterContext groupContext = context.CloneWithNewGroup(group);
+				base.Draw(grafObject, groupContext, allowHandles, allowGuideLines, ignoreEnableDraw);
 				ISch_BasicContainer obj = grafObject.DrawObj as ISch_BasicContainer;
 				if (obj != null)
 				{
@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 					// looked up through the original context.
 					DrawGraphObjectBase.IterateContainer(obj, delegate(ISch_BasicContainer x)
 					{
-						DrawGraphObjectBase.Export_ToScreen_Show(context2, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject), allowHandles, allowGuideLines, ignoreEnableDraw);
+						DrawGraphObjectBase.Export_ToScreen_Show(groupContext, DrawObjectInfo.GetObjectInfo(context, x as IGraphicalObject), allowHandles, allowGuideLines, ignoreEnableDraw);
 					}, SchematicConstants.SpatialObjectsSet, TIterationDepth.__None);
 				}
 			}

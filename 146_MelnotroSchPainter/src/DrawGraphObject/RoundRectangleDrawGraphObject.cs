@@ -36,14 +36,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			int state_CornerYRadius = roundRectangle.GetState_CornerYRadius();
 			if (roundRectangle.GetState_IsSolid())
 			{
-				Color color2 = ColorManager.FromDelphiColor(roundRectangle.GetState_AreaColor());
+				Color areaColor = ColorManager.FromDelphiColor(roundRectangle.GetState_AreaColor());
 				// Transparent fills keep their colour but get alpha 125 out of 255, about half
 				// opacity.
 				if (roundRectangle.GetState_Transparent())
 				{
-					color2 = Color.FromArgb(125, color2);
+					areaColor = Color.FromArgb(125, areaColor);
 				}
-				BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, color2, false);
+				BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, areaColor, false);
 				// The fill goes before the outline so the outline stays visible on top.
 				base.FillRoundedRectangle(context, brushInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y, state_CornerXRadius, state_CornerYRadius);
 			}
