@@ -187,8 +187,8 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
         {
             // The lime halo is 3 small widths wider than the line, and the white overlay 1.5
             // wider, so a lime rim shows on each side.
-            var thicknes = penLines.Width + SchematicConstants.LineWidth[TSize.eSmall] * 3;
-            var thicknes1 = penLines.Width + SchematicConstants.LineWidth[TSize.eSmall] * 1.5;
+            var haloThickness = penLines.Width + SchematicConstants.LineWidth[TSize.eSmall] * 3;
+            var overlayThickness = penLines.Width + SchematicConstants.LineWidth[TSize.eSmall] * 1.5;
             var color = System.Drawing.Color.Lime;
             if (harnessLine != null)
             {
@@ -199,10 +199,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     color = System.Drawing.Color.FromArgb((int)harnessLine.GetState_CustomHighlightColor());
                 }
             }
-            var pen = GetPenInfo(context, color, (int)thicknes, penLines.DashStyle);
+            var pen = GetPenInfo(context, color, (int)haloThickness, penLines.DashStyle);
             DrawLines(context, pen, points);
 
-            pen = GetPenInfo(context, System.Drawing.Color.FromArgb(200, System.Drawing.Color.White), (int)thicknes1, penLines.DashStyle);
+            pen = GetPenInfo(context, System.Drawing.Color.FromArgb(200, System.Drawing.Color.White), (int)overlayThickness, penLines.DashStyle);
             DrawLines(context, pen, points);
         }
 
@@ -229,9 +229,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
                     var linesDragging = GetVertexRange(wire, vertices - 1, 2);
                     var pen = GetPenInfo(context, color, 0, DashStyleInfo.Solid);
                     DrawLine(context, pen, linesFixed[linesFixed.Length - 1].X, linesFixed[linesFixed.Length - 1].Y, linesDragging[0].X, linesDragging[0].Y);
-                    var pen1 = GetPenInfo(context, color, 1, DashStyleInfo.Dot);
+                    var dotPen = GetPenInfo(context, color, 1, DashStyleInfo.Dot);
 
-                    DrawLine(context, pen1, linesDragging[0].X, linesDragging[0].Y, linesDragging[1].X, linesDragging[1].Y);
+                    DrawLine(context, dotPen, linesDragging[0].X, linesDragging[0].Y, linesDragging[1].X, linesDragging[1].Y);
                 }
                 else if (wireMode == TLinePlaceMode.eLinePlaceMode_ManuallyRectilinear)
                 {
@@ -259,11 +259,11 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 
         protected void DrawUnderlined(ISchPainterContext context, DrawObjectInfo drawObject, IWire wire, System.Drawing.Color color, int thickness)
         {
-            var color01 = GetDrawingColorForObject(drawObject, context, color);
+            var underlineColor = GetDrawingColorForObject(drawObject, context, color);
             // Alpha 125 leaves the underlying wire visible through the underline.
-            color01 = System.Drawing.Color.FromArgb(125, color01);
+            underlineColor = System.Drawing.Color.FromArgb(125, underlineColor);
 
-            GetWirePens(context, color01, thickness, DashStyleInfo.Solid, out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
+            GetWirePens(context, underlineColor, thickness, DashStyleInfo.Solid, out PenInfo linePen, out PenInfo hatchPen, out PenInfo conduitPen);
             var lines = GetVertexRange(wire, 1, wire.GetState_VerticesCount());
 
             DrawPolyLine(context, drawObject, lines, linePen, hatchPen, conduitPen);
