@@ -846,18 +846,18 @@ namespace Melnotro.Sch.Painter
       double dashPartSize = 0;
       var currentItem = 0;
       var dash = CalculateDashSize(pen);
-      var pen2 = new PenInfo(pen.Color, pen.Width, DashStyleInfo.Solid, pen.MinWidth, thickened: false);
+      var solidPen = new PenInfo(pen.Color, pen.Width, DashStyleInfo.Solid, pen.MinWidth, thickened: false);
       for (int index = 0; index < numberOfPoints; ++index)
       {
         if (!closed && index == numberOfPoints - 1)
           break;
-        int index2 = index + 1;
-        if (index2 == numberOfPoints)
-          index2 = 0;
-        var start = points[index].X;
-        var start2 = points[index].Y;
-        var lenX = points[index2].X - start;
-        var lenY = points[index2].Y - start2;
+        int nextIndex = index + 1;
+        if (nextIndex == numberOfPoints)
+          nextIndex = 0;
+        var startX = points[index].X;
+        var startY = points[index].Y;
+        var lenX = points[nextIndex].X - startX;
+        var lenY = points[nextIndex].Y - startY;
         var len = Math.Sqrt(lenX * lenX + lenY * lenY);
         double dashedlen = 0;
         while (dashedlen < len)
@@ -866,13 +866,13 @@ namespace Melnotro.Sch.Painter
           // whichever comes first. The dash phase carries over between edges, so the pattern
           // continues around the corners.
           var right = Math.Min(len - dashedlen, dash[currentItem] - dashPartSize);
-          var stop = start + lenX * (right / len);
-          var stop2 = start2 + lenY * (right / len);
+          var stopX = startX + lenX * (right / len);
+          var stopY = startY + lenY * (right / len);
           // Even pattern entries are drawn and odd entries are gaps.
           if (currentItem % 2 == 0)
-            DrawLine(context, pen2, start, start2, stop, stop2);
-          start = stop;
-          start2 = stop2;
+            DrawLine(context, solidPen, startX, startY, stopX, stopY);
+          startX = stopX;
+          startY = stopY;
           dashedlen += right;
           dashPartSize += right;
           if (dashPartSize >= dash[currentItem] - 0.000001)
@@ -1361,24 +1361,24 @@ namespace Melnotro.Sch.Painter
     public virtual void DrawError(DrawObjectInfo graphicalObject, ISchPainterContext context)
     {
       var brushInfo = GetErrorColorForObject(graphicalObject, context);
-      Rectangle rectangle2 = graphicalObject.NonAccessibleChildrenBounds;
+      Rectangle bounds = graphicalObject.NonAccessibleChildrenBounds;
 
-      if(rectangle2.Right == rectangle2.Left)
+      if(bounds.Right == bounds.Left)
       {
         // For vertical line draw horizontal ZigZag line at the bottom of object
-        DrawZigZag(context, rectangle2.Left - 500000, rectangle2.Bottom - 100000, rectangle2.Right + 500000, rectangle2.Bottom - 100000, brushInfo);
+        DrawZigZag(context, bounds.Left - 500000, bounds.Bottom - 100000, bounds.Right + 500000, bounds.Bottom - 100000, brushInfo);
       }
       else
       {
         // For angled or horizontal line draw horizontal ZigZag line at the bottom of object
-        if (Math.Abs((rectangle2.Top - rectangle2.Bottom) / (rectangle2.Right - rectangle2.Left)) < 1)
+        if (Math.Abs((bounds.Top - bounds.Bottom) / (bounds.Right - bounds.Left)) < 1)
         {
-          DrawZigZag(context, rectangle2.Left, rectangle2.Bottom - 100000, rectangle2.Right, rectangle2.Bottom - 100000, brushInfo);
+          DrawZigZag(context, bounds.Left, bounds.Bottom - 100000, bounds.Right, bounds.Bottom - 100000, brushInfo);
         }
         // For angled line with angle between 45 and 89 draw vertical ZigZag line at the right of object
         else
         {
-          DrawZigZag(context, rectangle2.Right - 100000, rectangle2.Bottom, rectangle2.Right - 100000, rectangle2.Top, brushInfo);
+          DrawZigZag(context, bounds.Right - 100000, bounds.Bottom, bounds.Right - 100000, bounds.Top, brushInfo);
         }
       }
     }
@@ -1768,9 +1768,9 @@ namespace Melnotro.Sch.Painter
       if (string.IsNullOrEmpty(str))
         return;
 
-      var brush2 = brush;
+      var textBrush = brush;
       if (context.Settings.PaintColorMode == TPaintColorMode.ePaintColorMode_Monochrome)
-        brush2 = new BrushInfo(Color.Black);
+        textBrush = new BrushInfo(Color.Black);
 
       if (applyAlignment)
       {
@@ -1780,12 +1780,12 @@ namespace Melnotro.Sch.Painter
         var transform = ApplyTextAlignment(context, ref finalX, ref finalY, str, font, justifyFlag, orientation);
         using (context.DrawGroup.PushTransform(transform))
         {
-          context.DrawGroup.DrawString(str, font, brush2, finalX, finalY);
+          context.DrawGroup.DrawString(str, font, textBrush, finalX, finalY);
         }
       }
       else
       {
-        context.DrawGroup.DrawString(str, font, brush2, x, y);
+        context.DrawGroup.DrawString(str, font, textBrush, x, y);
       }
     }
 

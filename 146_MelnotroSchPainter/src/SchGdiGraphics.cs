@@ -65,15 +65,15 @@ public class SchGdiGraphics : GdiGraphics
             base.FillRoundedRectangle(brush, x1, y1, x2, y2, cornerXRadius, cornerYRadius);
             return;
         }
-        var brush2 = brush;
+        var fillBrush = brush;
         var radiusPoints = new PointF[] { new PointF(cornerXRadius, cornerYRadius) };
         // Radii are compared in device units. The opaque brush is used only when both transformed
         // radii are at least 1; otherwise the original brush is passed on.
         Transform.TransformVectors(radiusPoints);
         if (radiusPoints[0].X >= 1 && radiusPoints[0].Y >= 1)
-            brush2 = new BrushInfo(System.Drawing.Color.FromArgb(255, brush.Color));
+            fillBrush = new BrushInfo(System.Drawing.Color.FromArgb(255, brush.Color));
         SetAlphaBrush(brush.Color.A);
-        base.FillRoundedRectangle(brush2, x1, y1, x2, y2, cornerXRadius, cornerYRadius);
+        base.FillRoundedRectangle(fillBrush, x1, y1, x2, y2, cornerXRadius, cornerYRadius);
         SetAlphaBrush(255);
     }
 
