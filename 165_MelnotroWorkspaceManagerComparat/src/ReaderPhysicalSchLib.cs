@@ -154,7 +154,7 @@ public class ReaderPhysicalSchLib : IReaderPhysical
 
     private int GetComponentCount(ISch_Lib aSchLib)
     {
-        int num = 0;
+        int count = 0;
         ISch_Iterator iSch_Iterator = aSchLib.SchLibIterator_Create();
         try
         {
@@ -162,10 +162,10 @@ public class ReaderPhysicalSchLib : IReaderPhysical
             iSch_Iterator.AddFilter_ObjectSet(ref filterOn);
             for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
             {
-                num++;
+                count++;
             }
 
-            return num;
+            return count;
         }
         finally
         {
@@ -207,8 +207,8 @@ public class ReaderPhysicalSchLib : IReaderPhysical
     {
         if (aSchObject is ISch_Parameter iSch_Parameter)
         {
-            string text = iSch_Parameter.GetState_Name();
-            if (text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkCurrentPartID]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkPartCount]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayMode]) || text.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayModeCount]))
+            string parameterName = iSch_Parameter.GetState_Name();
+            if (parameterName.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkCurrentPartID]) || parameterName.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkPartCount]) || parameterName.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayMode]) || parameterName.SameText(Consts.cSystemParameterNames[TSystemParameterKind.spkDisplayModeCount]))
             {
                 return false;
             }
