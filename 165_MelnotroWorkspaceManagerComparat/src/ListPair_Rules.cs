@@ -103,15 +103,15 @@ namespace Melnotro.WorkspaceManager.Comparators
                 {
                     String RemoveMaskExpansionMode(String s)
                     {
-                        var str = s;
+                        var result = s;
                         // The Remove length adds 1 to also drop the character that follows the
                         // pair, so a trailing separator does not leave an empty field. This
                         // drops it only when something follows the matched text; if the pair ends
                         // the string, only the pair is removed.
-                        var index = str.IndexOf("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None");
+                        var index = result.IndexOf("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None");
                         if (index >= 0)
-                            str = str.Remove(index, Math.Min("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None".Length + 1, str.Length - index));
-                        return str;
+                            result = result.Remove(index, Math.Min("SOLDERMASKEXPANSIONMODE=None|PASTEMASKEXPANSIONMODE=None".Length + 1, result.Length - index));
+                        return result;
                     }
 
                     String RemoveUnsupportedParams(TRuleKind aKind, String s)
