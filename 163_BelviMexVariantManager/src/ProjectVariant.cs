@@ -88,8 +88,8 @@ namespace BelviMex.VariantManager
             // Parameters are cleared before copying so the copy ends up with exactly the source's
             // name and value pairs.
             ClearParameters();
-            var num = variant.DM_ParameterCount();
-            for (var i = 0; i < num; i++)
+            var parameterCount = variant.DM_ParameterCount();
+            for (var i = 0; i < parameterCount; i++)
             {
                 var parameter = variant.DM_Parameters(i);
                 DM_AddParameter(parameter.DM_Name(), parameter.DM_Value());
