@@ -213,8 +213,7 @@ public static class VariantsUtils
     {
         if (path != null)
         {
-            var num = path.Length;
-            var index = num;
+            var index = path.Length;
             while (--index >= 0)
             {
                 var ch = path[index];
@@ -237,10 +236,10 @@ public static class VariantsUtils
             return null;
         }
 
-        int num;
+        int dotIndex;
         // Only the last dot counts, so "a.b.c" becomes "a.b". A name with no dot is returned
         // whole.
-        return (num = path.LastIndexOf('.')) != -1 ? path[..num] : path;
+        return (dotIndex = path.LastIndexOf('.')) != -1 ? path[..dotIndex] : path;
     }
 
     /// <summary>
