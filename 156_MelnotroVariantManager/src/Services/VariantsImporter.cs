@@ -897,18 +897,18 @@ namespace Melnotro.VariantManager.Services
 
                 // Differences are collected per component: an existing record is extended and
                 // stored back. Local edits, shown by IsDirty, turn the change into a conflict.
-                var obj = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
+                var difference = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
 
                 if (component.IsDirty)
                 {
-                    obj.AddConflict(variant, localState, externalState);
+                    difference.AddConflict(variant, localState, externalState);
                 }
                 else
                 {
-                    obj.AddChanges(variant, localState, externalState);
+                    difference.AddChanges(variant, localState, externalState);
                 }
 
-                repository.AddComponentVariationDifference(obj);
+                repository.AddComponentVariationDifference(difference);
             }
         }
 
@@ -922,18 +922,18 @@ namespace Melnotro.VariantManager.Services
                     localState = vPart as VariantValue;
                 }
 
-                var obj = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
+                var difference = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
 
                 if (component.IsDirty)
                 {
-                    obj.AddConflict(variant, localState, VariantValue.NotFitted);
+                    difference.AddConflict(variant, localState, VariantValue.NotFitted);
                 }
                 else
                 {
-                    obj.AddChanges(variant, localState, VariantValue.NotFitted);
+                    difference.AddChanges(variant, localState, VariantValue.NotFitted);
                 }
 
-                repository.AddComponentVariationDifference(obj);
+                repository.AddComponentVariationDifference(difference);
             }
         }
 
@@ -941,20 +941,20 @@ namespace Melnotro.VariantManager.Services
         {
             if (!IsComponentVariationHasFittedState(component, variant))
             {
-                var obj = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
+                var difference = repository.GetComponentVariationDifference(component) as ComponentVariantDifference ?? new ComponentVariantDifference(component);
 
                 if (component.IsDirty)
                 {
                     // The indexer cannot throw here, because the fitted check only fails when the
                     // mapping holds a non-null entry.
-                    obj.AddConflict(variant, component.VariantToPartMapping[variant], VariantValue.Fitted);
+                    difference.AddConflict(variant, component.VariantToPartMapping[variant], VariantValue.Fitted);
                 }
                 else
                 {
-                    obj.AddChanges(variant, component.VariantToPartMapping[variant], VariantValue.Fitted);
+                    difference.AddChanges(variant, component.VariantToPartMapping[variant], VariantValue.Fitted);
                 }
 
-                repository.AddComponentVariationDifference(obj);
+                repository.AddComponentVariationDifference(difference);
             }
         }
 
