@@ -426,9 +426,9 @@ internal sealed class VariantEntityAdapter : BaseEntityAdapter, IVariantsEntity
         // Only the current variant, and only when it is fitted, is preselected in the dialog.
         if (variant != null && isVariantComponentAvailable)
         {
-            var el = new VariantSelectorItemViewModel(Document, variant, Repository, Messenger);
-            el.IsChecked = true;
-            viewModel.AddVariants(el);
+            var variantItem = new VariantSelectorItemViewModel(Document, variant, Repository, Messenger);
+            variantItem.IsChecked = true;
+            viewModel.AddVariants(variantItem);
         }
 
         viewModel.GetParamsByComponentInfo(info);
@@ -438,35 +438,35 @@ internal sealed class VariantEntityAdapter : BaseEntityAdapter, IVariantsEntity
         if (messageBoxResult ?? false)
         {
             var affectedVariants = new HashSet<IVariant>(viewModel.GetAffectedVariants());
-            var params1 = viewModel.GetAffectedParameters();
+            var affectedParameters = viewModel.GetAffectedParameters();
 
-            foreach (var i in affectedVariants)
+            foreach (var affectedVariant in affectedVariants)
             {
                 // Variants with no part for this component get an alternate fitted part first, so
                 // the lookup below finds one.
-                if (!sourceComponent.VariantToPartMapping.ContainsKey(i))
+                if (!sourceComponent.VariantToPartMapping.ContainsKey(affectedVariant))
                 {
-                    Repository.CreateAlternateFittedPart(sourceComponent, i);
+                    Repository.CreateAlternateFittedPart(sourceComponent, affectedVariant);
                 }
 
-                var affectedValue = sourceComponent.VariantToPartMapping[i];
+                var affectedValue = sourceComponent.VariantToPartMapping[affectedVariant];
                 if (affectedValue.VariationKind == VariationKind.NotFitted)
                 {
                     // NotFitted variants are skipped; the remaining variants are still updated.
                     continue;
                 }
 
-                foreach (var i2 in params1)
+                foreach (var affectedParameter in affectedParameters)
 
                 {
-                    var comParam = sourceComponent.Component.GetParameterByName(i2.Key);
-                    var varParam = affectedValue.GetParameterByName(i2.Key);
+                    var comParam = sourceComponent.Component.GetParameterByName(affectedParameter.Key);
+                    var varParam = affectedValue.GetParameterByName(affectedParameter.Key);
 
                     // Only parameters the variant value already holds are updated; others are
                     // skipped.
                     if (varParam != null)
                     {
-                        Repository.SetParameterValue(comParam, affectedValue, ref varParam, i2.Value);
+                        Repository.SetParameterValue(comParam, affectedValue, ref varParam, affectedParameter.Value);
                     }
                 }
             }
