@@ -981,8 +981,8 @@ internal class VariantManagerRepository : IVariantManagerRepository
             return;
         }
 
-        var params1 = $"VaultGUID={component.VaultGuid}&RevisionGUID={component.RevisionGuid}&Plugin=Folders";
-        DXP.Utils.MessageRouterSendCommandToModule("VaultExplorer:Navigate", params1);
+        var navigateParameters = $"VaultGUID={component.VaultGuid}&RevisionGUID={component.RevisionGuid}&Plugin=Folders";
+        DXP.Utils.MessageRouterSendCommandToModule("VaultExplorer:Navigate", navigateParameters);
     }
 
     public IVariantValue ReplacePart(
@@ -1048,13 +1048,13 @@ internal class VariantManagerRepository : IVariantManagerRepository
             return componentSearch.TrySelectComponentToReplace(identifier, out componentResult);
         }
 
-        LibraryComponentIdentifier identifier1 = new()
+        LibraryComponentIdentifier libraryIdentifier = new()
         {
             DesignItemID = sourceComponent?.DesignItemId,
             LibraryIdentifier = sourceComponent?.LibraryIdentifier,
             FootprintName = sourceComponent?.FootprintName,
         };
-        return componentSearch.TrySelectLibraryComponentToReplace(identifier1, out componentResult);
+        return componentSearch.TrySelectLibraryComponentToReplace(libraryIdentifier, out componentResult);
     }
 
     public IVariantValue ClonePart(IComponent sourceComponent, IVariantValue variantValue)
@@ -1298,8 +1298,8 @@ internal class VariantManagerRepository : IVariantManagerRepository
                 continue;
             }
 
-            var variant1 = component.VariantToPartMapping[variant];
-            var isActive = variant1 is { VariationKind: not VariationKind.NotFitted };
+            var mappedValue = component.VariantToPartMapping[variant];
+            var isActive = mappedValue is { VariationKind: not VariationKind.NotFitted };
 
             // The reference is the first mapped, non-null value. A variant with no mapping is
             // skipped, not treated as fitted. Once the reference is active, the next active value
@@ -1308,7 +1308,7 @@ internal class VariantManagerRepository : IVariantManagerRepository
             if (hasReferenceValue && isActive)
             {
                 var refParameter = ((VariantValue)value)?.GetParameterByName(parameter.Name);
-                var currentParameter = ((VariantValue)variant1)?.GetParameterByName(parameter.Name);
+                var currentParameter = ((VariantValue)mappedValue)?.GetParameterByName(parameter.Name);
                 var equal = string.Equals(refParameter?.Value, currentParameter?.Value, StringComparison.OrdinalIgnoreCase);
 
                 // Only the first active value after the reference is compared. Later variants are
@@ -1323,9 +1323,9 @@ internal class VariantManagerRepository : IVariantManagerRepository
 
             // A NotFitted value can also become the reference. hasReferenceValue then stays false,
             // so the next active value returns true through the state-mismatch branch.
-            if (variant1 is not null && value is null)
+            if (mappedValue is not null && value is null)
             {
-                value = variant1;
+                value = mappedValue;
                 hasReferenceValue = value?.VariationKind != VariationKind.NotFitted;
             }
         }
