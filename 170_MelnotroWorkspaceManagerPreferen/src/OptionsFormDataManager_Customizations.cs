@@ -16,14 +16,14 @@ internal class OptionsFormDataManager_Customizations : WSMOptionsFormDataManager
 
     public override void SaveSettingsToFiles(IStrings aSettingsFiles)
     {
-        string text = DXP.GlobalVars.Client.SaveCustomizationsForExport();
-        if (File.Exists(text))
+        string exportFile = DXP.GlobalVars.Client.SaveCustomizationsForExport();
+        if (File.Exists(exportFile))
         {
-            aSettingsFiles.Add(text);
+            aSettingsFiles.Add(exportFile);
         }
         // The client's export may leave a companion file with the same name and a .RAF extension.
         // Each file is listed only if it exists.
-        string path = Path.ChangeExtension(text, ".RAF");
+        string path = Path.ChangeExtension(exportFile, ".RAF");
         if (File.Exists(path))
         {
             aSettingsFiles.Add(path);
