@@ -185,10 +185,10 @@ internal class OptionsFormDataManager_FileTypes : WSMOptionsFormDataManager, Opt
                 // The bool is interpolated as "True" or "False", which the script reads as a
                 // Boolean literal. Values are quoted with single quotes and not escaped, so they
                 // must not contain a quote.
-                string str = $"        SetFileAssociation('{assoc.Key}', '{assoc.Value}', '{assoc.Display}', " +
+                string scriptLine = $"        SetFileAssociation('{assoc.Key}', '{assoc.Value}', '{assoc.Display}', " +
                     $"'{assoc.Icon}', '{ResolveMacros(assoc.OpenCommand)}', {isSet});";
 
-                writer.WriteLine(str);
+                writer.WriteLine(scriptLine);
             }
         });
 
@@ -197,10 +197,10 @@ internal class OptionsFormDataManager_FileTypes : WSMOptionsFormDataManager, Opt
         {
             // The application file name is passed so the script can also rewrite associations
             // whose open command already points at this executable.
-            string str = $"        UpdateFileAssociationFromPrevDXP('{assoc.Key}', '{assoc.Value}', '{assoc.Display}', " +
+            string scriptLine = $"        UpdateFileAssociationFromPrevDXP('{assoc.Key}', '{assoc.Value}', '{assoc.Display}', " +
                 $"'{assoc.Icon}', '{ResolveMacros(assoc.OpenCommand)}', '{ApplicationFileName}');";
 
-            writer.WriteLine(str);
+            writer.WriteLine(scriptLine);
         });
 
     /// <summary>
